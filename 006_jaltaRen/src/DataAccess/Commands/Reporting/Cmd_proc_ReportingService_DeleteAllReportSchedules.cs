@@ -1,0 +1,106 @@
+namespace jaltaRen.DataAccess.Commands.Reporting {
+    using System;
+    using System.Data.SqlClient;
+    
+    /// <summary>
+    /// Wraps proc_ReportingService_DeleteAllReportSchedules, which has no input parameters.
+    /// </summary>
+    public class Cmd_proc_ReportingService_DeleteAllReportSchedules
+    {
+        /// <summary> Creates a new Cmd_proc_ReportingService_DeleteAllReportSchedules Instance. </summary>
+        public Cmd_proc_ReportingService_DeleteAllReportSchedules() : 
+                this(ConnectionUtilty.GetConnectionString())
+        {
+        }
+        
+        protected string _connectionString = string.Empty;
+        protected int _returnValue;
+        /// <summary>
+        /// -1 until Execute completes; afterwards it holds the server's count, which can itself be
+        /// -1.
+        /// </summary>
+        protected int _recordsAffected = -1;
+        
+        /// <summary> 
+        /// Creates a new Cmd_proc_ReportingService_DeleteAllReportSchedules object. 
+        /// </summary>
+        /// <param name="connectionString">
+        /// The connection string that Execute will use for connecting to the database.
+        /// </param>
+        public Cmd_proc_ReportingService_DeleteAllReportSchedules(string connectionString) {
+            this.ConnectionString = connectionString;
+        }
+        
+        /// <summary> Gets or Sets the connection string that Execute will use for connecting to the database. </summary>
+        public string ConnectionString {
+            get {
+                return _connectionString;
+            }
+            set {
+                _connectionString = value;
+            }
+        }
+        
+        /// <summary> Gets the value returned by calling Execute. </summary>
+        public int ReturnValue {
+            get {
+                return _returnValue;
+            }
+        }
+        
+        /// <summary> Gets the number of records affected by calling Execute. </summary>
+        public int RecordsAffected {
+            get {
+                return _recordsAffected;
+            }
+        }
+
+        /// <summary> Performs the actual call to the database </summary>
+        public virtual void Execute() {
+            SqlCommand localCommand = new SqlCommand();
+            SqlConnection localConnection = new SqlConnection(this.ConnectionString);
+            try
+            {
+                localCommand.Connection = localConnection;
+                localCommand.CommandText = "["+"dbo"+"]."+"["+"proc_ReportingService_DeleteAllReportSchedules"+"]";
+                localCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                
+                SqlParameter returnParameter = localCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
+                returnParameter.Direction = System.Data.ParameterDirection.ReturnValue;
+
+                // The connection is opened immediately before the call and released in the finally
+                // block.
+                localConnection.Open();
+                _recordsAffected = localCommand.ExecuteNonQuery();
+                // If the procedure returns no value, _returnValue keeps its earlier value, or 0 on
+                // a new instance.
+                if ((returnParameter.Value != null)
+                            && (returnParameter.Value != DBNull.Value)) {
+                    _returnValue = ((int)(returnParameter.Value));
+                }
+            }
+            finally {
+                // Close is skipped when Open failed; disposal still runs.
+                if ((localConnection.State == System.Data.ConnectionState.Open)) {
+                    localConnection.Close();
+                }
+                localConnection.Dispose();
+                localCommand.Dispose();
+            }
+        }
+        
+        /// <summary>
+        /// A static method to call any derived class command object.
+        /// </summary>
+        /// <param name="connectionString">
+        /// The string to use to create a new connection.
+        /// </param>
+        public static void Execute(string connectionString) {
+            // The connection string from the constructor is replaced by the argument before
+            // Execute runs.
+            Cmd_proc_ReportingService_DeleteAllReportSchedules command = new Cmd_proc_ReportingService_DeleteAllReportSchedules();
+            command.ConnectionString = connectionString;
+            command.Execute();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace jaltaRen.DataAccess.Commands.Reporting {
+    /// <summary>
+    /// Typed enumerator; Current is valid only after MoveNext returns true.
+    /// </summary>
+    public interface ICmd_proc_ReportingService_Reports_Voice_Custom_TelreVo_SingleQueueGroupRowEnumerator {
+        Cmd_proc_ReportingService_Reports_Voice_Custom_TelreVo_SingleQueueGroupRow Current {
+            get;
+        }
+
+        bool MoveNext();
+
+        void Reset();
+    }
+}

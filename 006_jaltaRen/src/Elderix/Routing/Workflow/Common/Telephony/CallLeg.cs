@@ -1,0 +1,12 @@
+namespace Elderix.Routing.Workflow.Common.Telephony
+{
+    /// <summary>
+    /// Starts at 1, so the default 0 is not a named member.
+    /// </summary>
+    public enum CallLeg
+    {
+        Both = 1,
+        Caller = 2,
+        Agent = 3
+    }
+}

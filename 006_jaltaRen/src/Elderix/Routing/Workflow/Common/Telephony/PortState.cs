@@ -1,0 +1,11 @@
+namespace Elderix.Routing.Workflow.Common.Telephony
+{
+    public enum PortState
+    {
+        /// <summary>
+        /// Normal is 0 and is the default for an unset field.
+        /// </summary>
+        Normal,
+        Emergency
+    }
+}

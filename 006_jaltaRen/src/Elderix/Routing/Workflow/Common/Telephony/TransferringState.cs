@@ -1,0 +1,16 @@
+namespace Elderix.Routing.Workflow.Common.Telephony
+{
+    public enum TransferringState
+    {
+        /// <summary>
+        /// Unknown is 0; the transfer states follow in the order a transfer normally progresses.
+        /// </summary>
+        Unknown,
+        TransferInitiated,
+        TransferWaiting,
+        TransferRinging,
+        TransferAnswered,
+        TransferCleared,
+        TransferFailed,
+    }
+}

@@ -1,0 +1,35 @@
+namespace Elderix.Routing.Workflow.Common.Telephony
+{
+    // COMMENT: User defined enumeration for the state of a line
+    public enum eLineState
+    {
+        /// <summary>
+        /// Values are grouped by sixteen: 0–3 idle, 16 ringing, 32–33 dialing, 48–52 talking. For
+        /// example, 49 is 48 + 1, TALKING_HELD.
+        /// </summary>
+        UNKNOWN = -1,
+        IDLE = 0,
+        IDLE_DO_NOT_DISTURB = 1,
+        IDLE_CLEARED = 2,
+        IDLE_IN_SERVICE = 3,
+        RINGING = 16,
+        DIALING = 32,
+        DIALING_TRANSFER = 33,
+        TALKING = 48,
+        TALKING_HELD = 49,
+        TALKING_HOLDING = 50,
+        TALKING_UPDATED_CALLER = 51,
+        TALKING_CONFERENCED = 52,
+
+        /// <summary>
+        /// Error states are negative, from -100 up to -95, so they stay clear of UNKNOWN (-1) and
+        /// the grouped states.
+        /// </summary>
+        ERROR = -100,
+        ERR_INVALID_DESTINATION = -99,
+        ERR_BUSY_DESTINATION = -98,
+        ERR_PRIVILEGE = -97,
+        ERR_NETWORK = -96,
+        ERR_OUTOFORDER = -95
+    }
+}

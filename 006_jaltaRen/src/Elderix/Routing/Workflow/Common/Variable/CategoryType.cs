@@ -1,0 +1,17 @@
+namespace Elderix.Routing.Workflow.Common.Variable
+{
+    public enum CategoryType
+    {
+        /// <summary>
+        /// Values are explicit, so members can be reordered without changing stored numbers.
+        /// </summary>
+        System = 0,
+        Custom = 1, // User variables 
+        Chat = 2,
+        Email = 3,
+        Voice = 4,
+        OpenMedia = 5,
+        Sms = 6,
+        Inqueue = 7,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Elderix.Routing.Workflow.Common.Variable
+{
+    public enum DataType
+    {
+        /// <summary>
+        /// Values are explicit, so stored numbers stay the same if members are reordered.
+        /// </summary>
+        String = 0,
+        Integer = 1,
+        Lookup = 2,        
+        Boolean = 3,
+    }
+}

@@ -1,0 +1,23 @@
+namespace Elderix.Routing.Workflow.Common.Variable
+{
+    public enum VariableType
+    {
+        /// <summary>
+        /// Value 6 is not used; the currency members start at 7.
+        /// </summary>
+        Unspecified = 0,
+        DN = 1,
+        Digits = 2,
+        Number = 3,
+        Queue = 4,
+        PromptEntity = 5,
+        Currency_Dollars = 7,
+        Currency_Euros = 8,
+        Currency_Pounds = 9,
+        Subroutine = 10,
+        HuntGroup = 11,
+        DateTime = 12,
+        Boolean = 13,
+        Duration = 14
+    }
+}

@@ -1,0 +1,241 @@
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.SqlTypes;
+using System.Text;
+using System;
+using System.Globalization;
+
+namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporting.Adherence
+{
+	/// <summary>
+	/// Wraps one call to proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent. Set the connection (or
+	/// a connection string), the properties, then call Execute; ToString renders the same call as
+	/// SQL text.
+	/// </summary>
+	public class Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent 
+	{
+		
+		protected SqlConnection _connection; 
+		protected SqlTransaction _transaction; 
+		protected int _returnValue;
+		/// <summary>
+		/// Each Set flag records that the property was assigned, even when it was assigned SqlTypes
+		/// Null, so Execute still gives that parameter a value.
+		/// </summary>
+		protected bool _eventIDSet;
+		protected bool _eventTypeSet;
+		protected bool _actualStartSet;
+		protected bool _actualEndSet;
+
+		protected string _connectionString = string.Empty;
+		protected bool _ownsConnection = true;
+		/// <summary>
+		/// Stays -1 until Execute completes; ExecuteNonQuery can itself return -1 when the
+		/// procedure suppresses row counts.
+		/// </summary>
+		protected int _recordsAffected = -1;
+		protected SqlGuid _eventID = SqlGuid.Null;
+		protected SqlByte _eventType = SqlByte.Null;
+		protected SqlDateTime _actualStart = SqlDateTime.Null;
+		protected SqlDateTime _actualEnd = SqlDateTime.Null;
+
+		public Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent()
+		{
+		}
+		public Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent(string connectionString)
+		{
+			ConnectionString = connectionString;
+		}
+		public Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent(SqlConnection connection)
+		{
+			Connection = connection;
+		}
+		public Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent(SqlConnection connection
+			, SqlTransaction transaction)
+		{
+			Connection = connection;
+			Transaction = transaction;
+		}
+
+		public string ConnectionString
+		{
+			set{ _connectionString = value; }
+			get { return _connectionString; }
+		}
+		
+		public SqlConnection Connection
+		{
+			set { _connection = value; }
+			get { return _connection; }
+		}
+		
+		public SqlTransaction Transaction
+		{
+			set { _transaction = value; }
+			get { return _transaction; }
+		}
+		
+		public int ReturnValue
+		{
+			get { return _returnValue; }
+		}
+
+		public int RecordsAffected
+		{
+			get{ return _recordsAffected; }
+		}
+
+		 public SqlGuid EventID
+		{
+			get { return _eventID; }
+			set 
+			{ 
+				_eventID = value; 
+				_eventIDSet = true;
+			}
+		}
+		
+		public SqlByte EventType
+		{
+			get { return _eventType; }
+			set 
+			{ 
+				_eventType = value; 
+				_eventTypeSet = true;
+			}
+		}
+		
+		public SqlDateTime ActualStart
+		{
+			get { return _actualStart; }
+			set 
+			{ 
+				_actualStart = value; 
+				_actualStartSet = true;
+			}
+		}
+		
+		public SqlDateTime ActualEnd
+		{
+			get { return _actualEnd; }
+			set 
+			{ 
+				_actualEnd = value; 
+				_actualEndSet = true;
+			}
+		}
+		
+		/// <summary>
+		/// A caller-supplied connection is borrowed, so Execute leaves it open and undisposed. Once
+		/// a connection has been supplied, _ownsConnection stays false for this instance even if
+		/// Connection is later set to null.
+		/// </summary>
+		private SqlConnection GetConnection()
+		{
+			if (Connection != null)
+			{
+				_ownsConnection = false;
+				return Connection;
+			}
+			
+			return new SqlConnection(ConnectionString);
+		}
+		
+		public virtual void Execute()
+		{
+
+			SqlCommand cmd = new SqlCommand();
+			SqlConnection cn = GetConnection();
+
+			
+			try 
+			{
+				cmd.Connection = cn;
+				// The transaction must belong to cn; SqlClient rejects a command whose transaction
+				// is on another connection.
+				cmd.Transaction = Transaction;
+				cmd.CommandText = "[dbo].[proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent]";
+				cmd.CommandType = CommandType.StoredProcedure;
+
+				SqlParameter prm_returnValue = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
+				prm_returnValue.Direction = ParameterDirection.ReturnValue;
+
+				SqlParameter param_eventID = cmd.Parameters.Add("@EventID", SqlDbType.UniqueIdentifier);
+				param_eventID.Direction = ParameterDirection.Input;
+				// A parameter left without a Value is sent with no value, so the procedure falls
+				// back to its own default or reports a missing argument. An assigned SqlGuid.Null
+				// is sent as SQL NULL instead.
+				if(_eventIDSet || !EventID.IsNull) param_eventID.Value = EventID; 
+				
+				SqlParameter param_eventType = cmd.Parameters.Add("@EventType", SqlDbType.TinyInt);
+				param_eventType.Direction = ParameterDirection.Input;
+				if(_eventTypeSet || !EventType.IsNull) param_eventType.Value = EventType; 
+				
+				SqlParameter param_actualStart = cmd.Parameters.Add("@ActualStart", SqlDbType.DateTime);
+				param_actualStart.Direction = ParameterDirection.Input;
+				if(_actualStartSet || !ActualStart.IsNull) param_actualStart.Value = ActualStart; 
+				
+				SqlParameter param_actualEnd = cmd.Parameters.Add("@ActualEnd", SqlDbType.DateTime);
+				param_actualEnd.Direction = ParameterDirection.Input;
+				if(_actualEndSet || !ActualEnd.IsNull) param_actualEnd.Value = ActualEnd; 
+				// A borrowed connection may already be open, and opening it again would throw.
+				if (cn.State != ConnectionState.Open) cn.Open(); 
+
+				_recordsAffected = cmd.ExecuteNonQuery();
+				// ReturnValue keeps its previous value when the procedure yields no return value.
+				if(prm_returnValue.Value != null && prm_returnValue.Value != DBNull.Value ) _returnValue = (int) prm_returnValue.Value; 
+			}
+			finally 
+			{ 
+				// Only a connection built here from ConnectionString is closed and disposed; a
+				// borrowed one stays open for the caller's transaction.
+				if (_ownsConnection)
+				{
+				  if (cn.State == ConnectionState.Open) cn.Close();
+				  cn.Dispose();
+				}
+				cmd.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// One-shot form: it always opens and closes its own connection and runs without a
+		/// transaction.
+		/// </summary>
+		public static void Execute(string connectionString
+			, SqlGuid eventID
+			, SqlByte eventType
+			, SqlDateTime actualStart
+			, SqlDateTime actualEnd
+			)
+		{
+			Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent cmd = new Cmd_proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent();
+			cmd.ConnectionString = connectionString;
+			cmd.EventID = eventID;
+			cmd.EventType = eventType;
+			cmd.ActualStart = actualStart;
+			cmd.ActualEnd = actualEnd;
+
+			cmd.Execute();
+		}
+
+		public override string ToString()
+		{
+			// The text is for display or logging and uses positional arguments in the parameter
+			// order. Dates are written as month/day/year under invariant culture, matching set
+			// dateformat mdy, e.g. 03/07/2024 14:05:00 is 7 March.
+			StringBuilder builder = new StringBuilder(@"set dateformat mdy;exec [dbo].[proc_CCS_SA_InsertUpdatetblCCS_SA_ActualTimeEvent]");
+
+			if(EventID.IsNull)builder.Append(@" null, ");
+			else builder.Append(string.Format(@" '{0}',", EventID));
+			if(EventType.IsNull)builder.Append(@" null, ");
+			else builder.Append(string.Format(@" {0},", EventType));
+			if(ActualStart.IsNull)builder.Append(@" null, ");
+			else builder.Append(string.Format(@" '{0}',", ActualStart.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)));
+			// The last argument takes no trailing comma.
+			if(ActualEnd.IsNull)builder.Append(@" null ");
+			else builder.Append(string.Format(@" '{0}'", ActualEnd.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)));
+			return builder.ToString();
+		}	
+	}
+}

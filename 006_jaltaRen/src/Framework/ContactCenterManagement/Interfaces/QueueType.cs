@@ -1,0 +1,21 @@
+using System.ComponentModel;
+using jaltaRen.Framework.ContactCenterManagement.Util;
+
+namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
+    /// <summary>
+    /// The converter supplies localized display names, so renaming a member also changes its
+    /// resource lookup.
+    /// </summary>
+    [TypeConverter(typeof(LocalizedEnumConverter))]
+    public enum QueueType {
+        Path,
+        RingGroup,
+        Email,
+        Chat,
+        Sms,
+        OpenMedia,
+        FrontEnd,
+        Callator,
+        SIP
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+using jaltaRen.Framework.ContactCenterManagement.Util;
+
+namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
+    /// <summary>
+    /// The converter supplies localized display names for each member.
+    /// </summary>
+    [TypeConverter(typeof(LocalizedEnumConverter))]
+    public enum RingAlgorithm {
+        RingAll,
+        TerminalCascade,
+        Terminal,
+        Circular,
+        CircularCascade
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using jaltaRen.Framework.ContactCenterManagement.Util;
+
+namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
+    /// <summary>
+    /// The kind of destination a <see cref="TransferRequest"/> is destinined for.
+    /// </summary>
+    public enum TransferDestinationType {
+        /// <summary>
+        /// Queue is 0 and therefore the default destination kind for a value that has not been set.
+        /// </summary>
+        Queue,
+        Employee,
+        External,
+        VoiceMail,
+        EndPoint,
+    }
+}

@@ -1,0 +1,28 @@
+namespace jaltaRen.Framework.ContactCenterManagement.MCC
+{
+    /// <summary>
+    /// MCC Case State
+    /// </summary>
+    public enum CaseState
+    {
+        /// <summary>
+        /// None is 0 and therefore the default, so a case state that has not been set reads as
+        /// None.
+        /// </summary>
+        None,
+
+        Pending,
+        
+        InProgress,
+
+        WaitingForCustomer,
+
+        FollowUpRequired,
+
+        Expunged,
+
+        Resolved,
+
+        Closed
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+
+namespace jaltaRen.RTStream
+{
+    //ANNOTATIONS
+    public class ClientCallAnnotationMsg : ClientCallDetailMsg
+    {
+        #region Constructors
+
+        /// <summary>
+        /// An annotation is sent as call details: the text goes into CallInfo unwrapped and the
+        /// time stamp is the local time now.
+        /// </summary>
+        public ClientCallAnnotationMsg(Int16 seqNumber, Guid media, String extn, string miTAICallID, String annotation) :
+            base(seqNumber, DateTime.Now, media, extn, miTAICallID, annotation)
+        {
+            this.m_type = ClientMsgType.ClientCallAnnotationMsg;
+        }
+
+        /// <summary>
+        /// Sets the type again after the chained constructor, which has already set it.
+        /// </summary>
+        public ClientCallAnnotationMsg(Guid media, String extn, string miTAICallID, String annotation) :
+            this( INVALID_SEQ_NUMBER, media, extn, miTAICallID, annotation)
+        { 
+            this.m_type = ClientMsgType.ClientCallAnnotationMsg;
+        }
+        #endregion
+
+        #region Properties
+
+        public string Annotation
+        {
+            get { return CallInfo; }
+        }
+        
+        #endregion    
+    }
+
+    //ANNOTATIONS
+    public class ClientCallAnnotationMonitorMsg : ClientCallDetailMonitorMsg
+    {
+        private Int32 m_maxNumberOfAnnotationsToReceive;
+
+        #region Constructors
+
+        public ClientCallAnnotationMonitorMsg(Int16 seqNumber, Guid media, string miTAICallID, Int32 maxAnnotations)
+            : base(seqNumber, DateTime.Now, media, miTAICallID)
+        {
+            this.m_type = ClientMsgType.ClientCallAnnotationMonitorMsg;
+
+            // The cast to Int16 truncates: values outside -32768 to 32767 wrap, for example 40000
+            // becomes -25536.
+            this.m_maxNumberOfAnnotationsToReceive = ( Int16)maxAnnotations;
+        }
+
+        public ClientCallAnnotationMonitorMsg(Guid media, string miTAICallID, Int32 maxAnnotations)
+            : this(INVALID_SEQ_NUMBER, media, miTAICallID, maxAnnotations)
+        { }
+        #endregion
+
+        #region Properties
+        public Int32 MaxAnnotationCount
+        {
+            get { return m_maxNumberOfAnnotationsToReceive; }
+        }
+
+        #endregion    
+
+    }
+}

@@ -1,0 +1,476 @@
+using System;
+
+namespace jaltaRen.RTStream
+{
+    /// <summary>
+    /// Sent as a byte, so the position of each member is its wire value; reordering breaks
+    /// compatibility with peers, and new types belong before Max.
+    /// </summary>
+    public enum ClientMsgType : byte
+    {
+        Login,
+        WatchDog,
+        Monitor,
+        DeviceCtrl,
+        ReplayLoadDay,
+        ReplayPlay,
+        ReplayForward,
+        ReplayPause,
+        ReplayStop,
+        ClearAlarm,
+        ResetDataLink,
+        CallCtrl,
+        VisualQueueCtrl,
+        MCCMsgCtrl,
+        MCCWebChatCtrl,
+        SoftphoneClientMessage,
+        ForceAlarm,
+        EmployeeDeviceCtrl,
+        AddClientCallDetail,
+        AddClientCallDetailMonitor,
+        BatchMonitor,
+        AddClientCallAnnotation,
+        AddClientCallAnnotationMonitor,
+        /// <summary>
+        /// Max is a count marker, not a message; it equals the number of real types before it.
+        /// </summary>
+        Max
+    }
+
+    /// <summary>
+    /// Values are explicit so the byte on the wire stays fixed whatever the order of members.
+    /// </summary>
+    public enum ClientType : byte
+    {
+        eUnknown = 0,
+        eSuperAdvisor = 1,
+        eSuperAuditor = 2,
+        eAgentAdvisor = 3,
+        eNetworkMonitor = 4,
+        eWallboarder = 5,
+        eMCCPlugin = 6,
+        eSoftphone = 7,
+        eAPIToolkit = 8,
+        eSalesForce = 9,
+        eCommunicator = 10,
+        ServiceLogin = 11,
+        eMultimediaRouter = 12,
+        eIgnite = 13,
+    }
+
+    /// <summary>
+    /// Implicit byte values from 0; inserting a member shifts the wire value of every later action.
+    /// </summary>
+    public enum DeviceCtrlActionType : byte
+    {
+        AgentLogin,
+        AgentLogout,
+        AgentSetMKB,
+        AgentRemMKB,
+        QueueSetDND,
+        QueueRemDND,
+        RedirectCall,
+        RemoveCall,
+        RemoveAbandonedCall,
+        CallbackAbandonedCall,
+        CancelWorkTimer,
+        HotDskUsrLogin,
+        HotDskUsrLogout,
+        AgentLoginToAllGroups,
+        DeviceJoinGroup,
+        DeviceJoinAllGroups,
+        DeviceLeaveGroup,
+        DeviceLeaveAllGroups,
+        ExtnSetDND,
+        ExtnRemDND,
+        ExtnAddClassificationCode,
+        ExternalAgentLogin,
+        ExternalAgentLogout,
+        ExternalHotDskUsrLogin,
+        ExternalHotDskUsrLogout,
+        TestHotDeskBlankPin,
+        CancelReseizeTimer,
+        TagAsJunk,
+        TransferToQueue,
+        PickEmail,
+        BulkJunking,
+        FowardEmail,
+        RemoveEmailFromView,
+        AgentLogoutAndRequeueActiveChats,
+        AcceptCall,
+        HoldCall,
+        RetrieveCall,
+        ClearCall,
+        DeviceSnapShot,
+    }
+
+    /// <summary>
+    /// Numbering differs from MCCCtrlActionTypes, e.g. TransferToQueue is 5 here and 10 there, so
+    /// the two must not be cast into each other.
+    /// </summary>
+    public enum MCCChatCtrlActionTypes : int 
+	{
+	    Unknown = 0,
+        Pick    = 1,
+        SendMsg = 2,
+        CloseSession = 3,
+        TransferToAgent = 4,
+        TransferToQueue = 5,
+        ForceForward = 6,
+        CreditAccountCode = 7,
+        CoBrowseBegin = 8,
+        CoBrwoseEnd = 9,
+        CoBrowseSetURL = 10,
+	    PingExchangeServer = 11,
+    }
+
+    public enum MCCCtrlActionTypes : int
+    {
+        Unknown = 0,
+        Pick = 1,
+        Reply = 2,
+        NoReplyNeeded = 3,
+        Junk = 4,
+        Hold = 5,
+        RemoveHold = 6,
+        ForceForward = 7,
+        CreditAccountCode = 8,
+        TransferToAgent = 9,
+        TransferToQueue = 10,
+        TransferExternal = 11,
+        PingExchangeServer = 12,
+    }
+
+    /// <summary>
+    /// Starts at 1; a zero value is not a defined result.
+    /// </summary>
+    public enum MCCRoutingRCTypes : int
+    {
+        Success = 1,  // success
+        Failure = 2,   // failure
+        UnexpectedMsgState = 3,
+        UnexpectedAgentState = 4,
+        MsgNotInAgentInbox = 5,
+        ExchangeDown = 6,
+        MultipleAgentLogin = 7,
+    }
+
+    public enum MCCSrvrMsgTypes : byte
+    {
+        Unknown = 0,
+        ItemOffered = 1,
+        ItemEstablished = 2,
+        ItemHandled = 3,
+        ItemDeleted = 4,
+        ChatMsgReceived = 5,
+        ChatSessionClosed = 6,
+        ChatCoBrowseBeginByCustomer = 7,
+        ChatCoBrowseNewPageByCustomer = 8,
+        ChatCoBrowseEndByCustomer = 9,
+        ChatCloseSessionRequestDenied = 10
+    }
+    
+    public enum MediaFamilyTypes : int
+	{
+		Unknown,
+		Voice,
+		Email,
+		Fax,
+		Chat,
+        Sms
+	}
+
+	public enum MonitorActionTypes : int
+	{
+		Add,
+		Remove,
+		Refresh
+	}
+
+    /// <summary>
+    /// Implicit byte values from 0 in pairs of Add then Remove, so for most pairs Add is even and
+    /// Remove is the next odd value; Presence has no Remove and shifts the pairs after it.
+    /// </summary>
+    public enum MonitorType : byte
+    {
+        AddAgentState,
+        RemoveAgentState,
+        AddAgentShift,
+        RemoveAgentShift,
+        AddQueueByPeriod,
+        RemoveQueueByPeriod,
+        AddQueueNow,
+        RemoveQueueNow,
+        AddAgentGroup,
+        RemoveAgentGroup,
+        AddQueueGroupNow,
+        RemoveQueueGroupNow,
+        AddQueueGroupTotals,
+        RemoveQueueGroupTotals,
+        AddQueueTotals,
+        RemoveQueueTotals,
+        AddExtensionState,
+        RemoveExtensionState,
+
+        AddEmployeeState,
+        RemoveEmployeeState,
+        AddPBXTime,
+        RemovePBXTime,
+        AddStreamStats,
+        RemoveStreamStats,
+        AddAlarm,
+        RemoveAlarm,
+        AddVisualQueue,
+        RemoveVisualQueue,
+        AddEmployeeMultiMediaState,
+        RemoveEmployeeMultiMediaState,
+        AddEmployeeAdherence,
+        RemoveEmployeeAdherence,
+        AddActualEventAdherence,
+        RemoveActualEventAdherence,
+        AddOutOfAdherence,
+        RemoveOutOfAdherence,
+        AddQueueGroupByPeriod,
+        RemoveQueueGroupByPeriod,
+        Presence,
+        AddCallbackGlobal,
+        RemoveCallbackGlobal,
+        AddCallbackVisualQ,
+        RemoveCallbackVisualQ,
+        AddPort,
+        RemovePort,
+        AddAgentInbox,
+        RemoveAgentInbox,
+        AddEmployeeShiftDay,
+        RemoveEmployeeShiftDay,
+        AddExtensionNow,
+        RemoveExtensionNow,
+
+        AddIVRState,
+        RemoveIVRState,
+
+        AddConcurrentAgents,
+        RemoveConcurrentAgents
+    }
+
+    public enum RTClientReturnCode
+    {
+        Success = 0,
+        AckTimeout = 1
+    }
+
+    /// <summary>
+    /// Success is 1, not 0, so a zero return is not success; codes are grouped by hundreds, login
+    /// near 100 and monitor and device near 200.
+    /// </summary>
+    public enum RTServerReturnCode
+    {
+        Success = 1,
+        Failure = 2,
+
+        LoginAuthenticationError = 100,
+        LoginUserAlreadyLoggedIn = 101,
+        LoginMultipleUserLogin = 102,
+        LoginClientNotLoggedIn = 103,
+
+        MonitorAlreadyAdded = 200,
+        MonitorTypeUnknown = 201,
+        
+        MediaServerUnavailable = 202,
+        MediaOffline = 203,
+        MediaNotInteractive = 204,
+
+        InvalidDevice = 205,
+
+        DeviceCtrlActionUnknown = 206,
+
+        InternalError = 207,
+
+        InvalidCallId = 208,
+
+        InvalidDN = 209,
+
+        NotLicensed = 210,
+
+        LicenseCountExceeded = 211
+    }
+
+    /// <summary>
+    /// Byte-sized with implicit values from 0.
+    /// </summary>
+    public enum RealtimeRCType : byte
+    {
+        Unknown = 0,
+        RTClient,
+        RTServer,
+        Collector,
+        MiTAI,
+        MCCRoutingEngine
+    }
+
+    /// <summary>
+    /// Flags over a 32-bit unsigned value so several alarms can be combined with bitwise OR, e.g.
+    /// NodeOffline | LowDiskSpace = 0x42.
+    /// </summary>
+    [Flags]
+    public enum AlarmTypes : UInt32
+    {
+        None =                  0x00000000,
+
+        InvalidConfig =         0x00000001,
+        NodeOffline =           0x00000002,
+        NoAlarmsConfigured =    0x00000004,
+        DataFilingIOError =     0x00000008,
+
+        SQLError =              0x00000010,
+        MSMQError =             0x00000020,
+        LowDiskSpace =          0x00000040,
+        TooManyAgentsLoggedIn = 0x00000080,
+
+        TooManyNodes =          0x00000100,
+        PBX_PC_TimeDrift =      0x00000200,
+        SMDRRecordError =       0x00000400,
+        SMDRNotExtended =       0x00000800,
+
+        ACDRecordError =        0x00001000,
+        ACDSequenceNumberError= 0x00002000,
+        ExchangeLinkDown =      0x00004000,
+        /// <summary>
+        /// Bit 0x00008000 is not assigned between ExchangeLinkDown and this member.
+        /// </summary>
+        WebChatServerLinkDown = 0x00010000,
+
+        IISError =              0x00020000,
+        MiTAISequenceNumberError=0x00040000,
+        PortsExceeded =         0x00080000,
+        AlarmOutsideOfBusinessHours=0x00100000,
+
+        SMDRLinkDown =          0x00200000,
+        SMDRDataTimeout =       0x00400000,
+        ACDLinkDown =           0x00800000,
+        ACDDataTimeout =        0x01000000,
+        MiTAILinkDown =         0x02000000,
+
+        NoRemainingACDLicenses = 0x04000000,
+        SQLDatabaseSize =        0x08000000,
+        OSInstallDriveUsage =    0x10000000,
+        ZENVAFENInstallDriveUsage =   0x20000000,
+        SQLInstallDriveUsage =   0x40000000,
+
+        /// <summary>
+        /// All sets every bit, including the unassigned ones and 0x80000000.
+        /// </summary>
+        All =                  0xffffffff
+    }
+
+    //Monitor Begin ------------------------------------------------
+    public enum LegacyMonitorTypes
+    {
+        AGTSTATE_MONITOR = 0,
+        AGTSHIFT_MONITOR,
+        QBYPERIOD_MONITOR,
+        QNOW_MONITOR,
+        QTOTALS_MONITOR,
+        SYSTEM_MONITOR,
+        AGTGRP_MONITOR,
+        QGRP_NOW_MONITOR,
+        QGRP_TOTALS_MONITOR,
+        AGRP_NOW_MONITOR,
+        EXTN_STATE_MONITOR
+    }
+    //Monitor End -----------------------------------------------------
+
+
+    //Legacy Begin ------------------------------------------------
+    public enum LegacyMsgTypes : int
+    {
+        /// <summary>
+        /// Numbering starts at 1000 and the following names count up from it implicitly.
+        /// </summary>
+        SERVER_RECEIVED = 1000,
+        SERVER_LOGIN,
+        SERVER_LOGIN_DENIED,
+        SERVER_DATA,
+        SERVER_ARE_YOU_THERE,
+        SERVER_UPDATE_AGTSTATE_MONITOR,
+        SERVER_UPDATE_AGTSHIFT_MONITOR,
+        SERVER_UPDATE_QBYPERIOD_MONITOR,
+        SERVER_UPDATE_QNOW_MONITOR,
+        SERVER_UPDATE_QTOTALS_MONITOR,
+        SERVER_UPDATE_SYSTEM_MONITOR,
+        SERVER_UPDATE_AGTGRP_MONITOR,
+        SERVER_UPDATE_QGRP_NOW_MONITOR,
+        SERVER_UPDATE_QGRP_TOTALS_MONITOR,
+        SERVER_SYNC_CLOCK,
+        RT_SERVER_UPDATE_CYBERACD_DB_ATTRIBUTES,
+        RT_SERVER_DB_DNLD_START,
+        RT_SERVER_DB_DNLD_ABORT,
+        RT_SERVER_DB_DNLD_ADD_NEXT,
+        RT_SERVER_DB_DNLD_END,
+        RT_SERVER_SYNC_CLOCK_EX,
+        SERVER_UPDATE_QNOW_MONITOR_EX,
+        SERVER_UPDATE_QGRP_NOW_MONITOR_EX,
+        SERVER_LOGIN_AGENT,
+        RT_SERVER_ROLE_ATTR_DNLD_START,
+        RT_SERVER_ROLE_ATTR_DNLD_ABORT,
+        RT_SERVER_ROLE_ATTR_DNLD_ADD_NEXT,
+        RT_SERVER_ROLE_ATTR_DNLD_END,
+        RT_SERVER_ROLE_ATTR_DNLD_NO_ATTR,
+        SERVER_LOGIN_AGENT2,
+        /// <summary>
+        /// Pinned to 64000 so wallboarder IDs form their own block; the following names count on
+        /// from 64001.
+        /// </summary>
+        WALLBOARDER_MSG_ID_BASE = 64000,
+        WALLBOARDER_CLIENT_IDENT_EX,
+        WALLBOARDER_CLIENT_LOGIN_REQ,
+        WALLBOARDER_LOGIN_SUCCEEDED,
+        WALLBOARDER_LOGIN_FAILED,
+        WALLBOARDER_CLIENT_CLOCK_REQ,
+        WALLBOARDER_CLOCK_UPDATE,
+        WALLBOARDER_CLIENT_REQ_MONITOR,
+        WALLBOARDER_CLIENT_REQ_REMOVE_MONITOR,
+        WALLBOARDER_NETWORK_COMMAND,
+        /// <summary>
+        /// End marker of the wallboarder block, not a message.
+        /// </summary>
+        WALLBOARDER_MSG_IDS_END
+    }
+    //Legacy End -----------------------------------------------------
+
+    public enum LegacyDeviceTypes
+    {
+        eDeviceType_Unknown = 0,
+        eDeviceType_AccountCode,
+        eDeviceType_Agent,
+        eDeviceType_AgentGroup,
+        eDeviceType_ANI,
+        eDeviceType_DNIS,
+        eDeviceType_DNISGroup,
+        eDeviceType_Employee,
+        eDeviceType_EmployeeGroup,
+        eDeviceType_VoiceExtension,
+        eDeviceType_VoiceExtensionGroup,
+        eDeviceType_Queue,
+        eDeviceType_QueueGroup,
+        eDeviceType_Team,
+        eDeviceType_Trunk,
+        eDeviceType_TrunkGroup,
+        eDeviceType_MakeBusyReasonCode,
+        eDeviceType_VoiceMailExtension,
+        eDeviceType_VoiceMailExtensionGroup,
+        eDeviceType_iQueueExtension,
+        eDeviceType_iQueueExtensionGroup,
+        eDeviceType_iQueueVoiceCallBackQueue,
+		eDeviceType_iQueueVoiceCallBackQueueGroup,
+		eDeviceType_iQueueMenuExitCode,
+		eDeviceType_iQueueMenuNode,
+        eDeviceType_iQueueMenuNodeGroup,
+        eDeviceType_iQueueWebCallBackQueue,
+		eDeviceType_iQueueWebCallBackQueueGroup,
+        /// <summary>
+        /// Count marker equal to the number of device types before it.
+        /// </summary>
+        eDeviceType_MaxType
+    }
+}

@@ -1,0 +1,47 @@
+namespace jaltaRen.Storage.Common.Models
+{
+    /// <summary>
+    /// Only Receive has an explicit value, 0. Every other member is numbered by its position, so
+    /// inserting a member shifts all the values after it.
+    /// </summary>
+    public enum ActionType
+    {
+        Receive = 0,
+        Reply,
+        ReplyAll, 
+        Transfer,
+        Forward,
+        ForwardTransfer,
+        NoReply,
+        Junk,
+        Draft,
+        Sent,
+        Hold,
+		/// <summary>
+        /// Declined can occur if an item is given to an agent and they are in 
+        /// the midst of creating a draft and then they decline yet the draft
+        /// is already one item and to record the draft we use ActionType.Draft
+        /// so tehre needs to be a marker of Decline to show that this item was
+        /// declined.
+        /// </summary>
+        Decline, 
+        /// <summary>
+        /// These members follow Decline, so each one's value depends on everything declared above
+        /// it.
+        /// </summary>
+        RemoveHold,
+        Reroute,
+        None,
+        NewDraft,
+        Accept,
+        /// <summary>
+        /// EndSession is one of the values used for speak sessions.
+        /// </summary>
+        EndSession, // speak session
+        Retry,
+        /// <summary>
+        /// Add new actions after this member so the existing values are kept.
+        /// </summary>
+        RetrySent
+    }
+}

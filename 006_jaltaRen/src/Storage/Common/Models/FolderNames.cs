@@ -1,0 +1,28 @@
+namespace jaltaRen.Storage.Common.Models
+{
+    /// <summary>
+    /// All the values are implicit, with Inbox as 0. Reordering the members changes which number
+    /// each folder has.
+    /// </summary>
+    public enum FolderNames
+    {
+        Inbox,
+        Handled,
+        Hold,
+        Junk,
+        NoReply,
+        Outbox,
+        Sent,
+        SystemInbox,
+        FailedRoute,
+        Temp, // used to store quarantined drafts
+        Ringing,
+        InQueue,
+        Draft,
+        NewDraft,
+        InboxDraft,
+        ForwardDraft,
+        HoldDraft,
+        InactiveDraft,
+    }
+}

@@ -1,0 +1,19 @@
+namespace jaltaRen.Storage.Common.Models
+{
+    /// <summary>
+    /// The values do not match eMediaType. For example, Chat is 1 here but 2 in eMediaType, so
+    /// convert by name rather than by number.
+    /// </summary>
+    public enum MediaType
+    {
+        Email = 0,
+        Chat = 1,
+        SMS = 2,
+        OpenMedia = 3,
+        Voice = 4,
+        /// <summary>
+        /// None is 5. Because it is not 0, the default value of this enum is Email.
+        /// </summary>
+        None = 5
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using jaltaRen.Lookup;
+using jaltaRen.Server.Registry;
+using jaltaRen.Framework.Common.Logging;
+
+namespace DalvoRia
+{
+    public class LocalizationUtility 
+    {
+        /// <summary>
+        /// Mapping of culture codes to directory suffix used for pathing down to the help location of each HTML help set.
+        /// </summary>
+        public static Dictionary<string, string> CultureToDir = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase)
+        {
+            {"nl-BE", "nl"},
+            {"nl-NL", "nl"},
+            {"fr-FR", "frfr"},
+            {"es-ES", "eses"},
+            {"en-US", "en"},
+            {"en-GB", "en"},
+            {"fr-CA", "frca"},
+            {"es-CL", "escl"},
+            {"zh-CN", "zhcn"},
+            {"pt-BR", "ptbr"},
+            {"it-IT", "itit"},
+            {"de-DE", "de"},
+            {"sv-SE", "svse"},
+            {"nb-NO", "nbno"},
+            {"cy-GB", "cygb"}
+        };
+
+        /// <summary>
+        /// Gets the site's default language code from the registry, falling back to en-US.
+        /// </summary>
+        public static string GetSiteDefaultLanguageCodeFromRegistry()
+        {
+            // This preset value is kept when anything below fails.
+            string result = Languages.en_us.ToString();
+            try
+            {
+                // The registry value's text must name a Languages member, or Enum.Parse throws.
+                // The result is the member name, such as "en_us", not a hyphenated culture code.
+                result = Enum.Parse(typeof(Languages), new V46110ZENVAFENCommon().DefaultLanguage.ToString()).ToString();
+            }
+            catch (Exception defaultLanguageException)
+            {
+                Logger.Log(Level.WARN, string.Format("LocalizationUtility: Unable to retrieve the default language code from the registry. Setting language to en-US instead. Error was: {0}", defaultLanguageException.InnerException));
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Maps the session's language code to the matching language.
+        /// </summary>
+        public static Languages GetLanguageEnumForSessionLangCode()
+        {
+            Languages result = Languages.en_us;
+            // The match is exact and case-sensitive. Codes not listed, such as "ru-RU", fall back
+            // to en_us.
+            switch (GetLanguageCodeFromSession())
+            {
+                case "en-US":
+                    result = Languages.en_us;
+                    break;
+                case "en-GB":
+                    result = Languages.en_uk;
+                    break;
+                case "it-IT":
+                    result = Languages.it_it;
+                    break;
+                case "nl-NL":
+                    result = Languages.nl_nl;
+                    break;
+                case "fr-CA":
+                    result = Languages.fr_ca;
+                    break;
+                case "es-ES":
+                    result = Languages.es_es;
+                    break;
+                case "es-CL":
+                    result = Languages.es_cl;
+                    break;
+                case "fr-FR":
+                    result = Languages.fr_fr;
+                    break;
+                case "zh-CN":
+                    result = Languages.zh_cn;
+                    break;
+                case "pt-BR":
+                    result = Languages.pt_br;
+                    break;
+                case "sv-SE":
+                    result = Languages.sv_se;
+                    break;
+                case "nb-NO":
+                    result = Languages.nb_no;
+                    break;
+                case "cy-GB":
+                    result = Languages.cy_gb;
+                    break;
+                default:
+                    result = Languages.en_us;
+                    break;
+            }
+            return result;
+        }
+
+        public static string GetLanguageCodeFromSession()
+        {
+            // Falls back to the registry default when the session has no language code.
+            string result;
+            // A session must exist. Only null triggers the registry fallback, and any other stored
+            // object is turned into text with ToString.
+            if (HttpContext.Current.Session["LangCode"] == null)
+            {
+                result = GetSiteDefaultLanguageCodeFromRegistry();
+            }
+            else
+            {
+                result = HttpContext.Current.Session["LangCode"].ToString();
+            }
+
+            return result;
+        }
+    }
+}

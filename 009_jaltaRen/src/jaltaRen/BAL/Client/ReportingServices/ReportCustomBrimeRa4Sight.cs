@@ -1,0 +1,376 @@
+using System;
+using System.Data;
+using jaltaRen.BAL;
+using jaltaRen.Configuration.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;
+using jaltaRen.Configuration.EnterpriseServices.Types;
+using jaltaRen.Interfaces;
+using System.Collections;
+using ClientServiceFactory = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory;
+using System.ServiceModel;
+
+namespace jaltaRen.BAL.Client.ReportingServices
+{
+    /// <summary>
+    /// Provide serverside reporting engine server core functionality for the custom 4Sight queue report.
+    /// </summary>
+    public class ReportCustomBrimeRa4Sight : ReportBase, IValidate
+    {
+        #region Variables
+        private static ReportCustomBrimeRa4SightCollection m_Reports = new ReportCustomBrimeRa4SightCollection();
+        private Guid m_Queue = Guid.Empty;
+        private DateTime m_StartDate;
+        private DateTime m_EndDate;
+        private bool m_IncludeDataForMon;
+        private bool m_IncludeDataForTue;
+        private bool m_IncludeDataForWed;
+        private bool m_IncludeDataForThu;
+        private bool m_IncludeDataForFri;
+        private bool m_IncludeDataForSat;
+        private bool m_IncludeDataForSun;
+        private bool m_OverMidnight;
+        private TimeIntervals m_LowTimeIntervalKey;
+        private TimeIntervals m_HighTimeIntervalKey;
+        private PeriodIntervals m_ReportPeriodIntervalKey;
+        #endregion
+
+        #region Constructor
+        public ReportCustomBrimeRa4Sight()
+        {
+            InializeObject();
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Adds a new instance of a given report in queue for creation the next time the update method is called.Up to 1000 reports can be added at a time.
+        /// </summary>
+        /// <param name="report">An instance of the report you wish to add.</param>
+        public static void Add(ReportCustomBrimeRa4Sight report)
+        {
+            report.RequestDate = System.DateTime.Now;
+            report.FlatRequestDate = report.RequestDate.Date;
+            report.ReportIdentifier = ReportIndentifiers.eRt_CustomBrimeRa4Sight;
+            report.Validate();
+            m_Reports.Add(report);
+        }
+
+
+        /// <summary>
+        /// Updates the report server with all the pending report request added to it.
+        /// </summary>
+        public static void Update()
+        {
+            DSReporting ds = new DSReporting();
+            ds.EnforceConstraints = false;
+
+            //add base and custom table rows
+            foreach (ReportCustomBrimeRa4Sight report in m_Reports)
+            {
+                //add base table rows
+                ds.tblReport_Base.Rows.Add(report.CreateBaseTableRow(ds));
+
+                //add custom data rows
+                DSReporting.tblReport_Custom_BrimeRa4SightRow row =
+                    ds.tblReport_Custom_BrimeRa4Sight.NewtblReport_Custom_BrimeRa4SightRow();
+
+                if (report.ScheduleUniqueID == Guid.Empty)
+                {
+                    row.EndDate = report.EndDate;
+                    row.StartDate = report.StartDate;
+                }
+
+                row.FKBaseReport = report.ReportUniqueID;
+                row.FKQueue = report.Queue;
+                row.FKInterval_EndHour = (int)report.HighTimeIntervalKey;
+                row.FKInterval_StartHour = (int)report.LowTimeIntervalKey;
+                row.FKReportPeriodInterval = (int)report.ReportPeriodIntervalKey;
+                row.IncludeDataForFri = report.IncludeDataForFri;
+                row.IncludeDataForMon = report.IncludeDataForMon;
+                row.IncludeDataForSat = report.IncludeDataForSat;
+                row.IncludeDataForSun = report.IncludeDataForSun;
+                row.IncludeDataForThu = report.IncludeDataForThu;
+                row.IncludeDataForTue = report.IncludeDataForTue;
+                row.IncludeDataForWed = report.IncludeDataForWed;
+                row.OverMidnight = report.OverMidnight;
+                ds.tblReport_Custom_BrimeRa4Sight.Rows.Add(row);
+            }
+
+            EnterpriseReportingService proxy = ClientServiceFactory.Reporting.CreateEnterpriseReportingService();
+            AddReportsRequest request = new AddReportsRequest();
+            AddReportsResponse response = new AddReportsResponse();
+
+            ds.Namespace = "http://schemas.jaltaren.com/reporting/07/05/DSBrimeRa4SightReport.xsd";
+            request.ReportingDataSet = ds;
+
+            try
+            {
+                response = proxy.AddReports(request);
+                if (response.HasErrors)
+                {
+                    throw ESException.FromESException(response.Error);
+                }
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                m_Reports.Clear();
+            }
+        }
+
+        public void Validate()
+        {
+            ValidateDateRange();
+            ValidateDeviceID();
+            ValidateTimeRange();
+            ValidateUserID();
+            ValidateWeekDays();
+        }
+
+        private void InializeObject()
+        {
+            this.ReportPeriodIntervalKey = PeriodIntervals.eRpti_30Mins;
+        }
+
+        private void ValidateDateRange()
+        {
+            if (DateTime.Compare(m_StartDate, m_EndDate) > 0)
+            {
+                throw new InvalidDateRangeException(rm.GetString("intStr238"));
+            }
+        }
+
+        private void ValidateTimeRange()
+        {
+            if (!this.m_OverMidnight && (int)m_LowTimeIntervalKey > (int)m_HighTimeIntervalKey)
+            {
+                throw new InvalidTimeRangeException(rm.GetString("intStr240"));
+            }
+        }
+
+        private void ValidateDeviceID()
+        {
+            if (this.m_Queue.Equals(Guid.Empty))
+            {
+                throw new InvalidDeviceIDException(rm.GetString("intStr237"));
+            }
+        }
+
+        private void ValidateWeekDays()
+        {
+            if (!m_IncludeDataForMon && !m_IncludeDataForTue
+                && !m_IncludeDataForWed && !m_IncludeDataForThu
+                && !m_IncludeDataForFri && !m_IncludeDataForSat
+                && !m_IncludeDataForSun)
+            {
+                throw new MissingWeekDaysException(rm.GetString("intStr239"));
+            }
+        }
+        #endregion
+
+        #region Propeties
+        public DateTime StartDate
+        {
+            get { return m_StartDate; }
+            set { m_StartDate = value; }
+        }
+
+        public DateTime EndDate
+        {
+            get { return m_EndDate; }
+            set { m_EndDate = value; }
+        }
+
+        public bool IncludeDataForMon
+        {
+            get { return m_IncludeDataForMon; }
+            set { m_IncludeDataForMon = value; }
+        }
+
+        public bool IncludeDataForTue
+        {
+            get { return m_IncludeDataForTue; }
+            set { m_IncludeDataForTue = value; }
+        }
+
+        public bool IncludeDataForWed
+        {
+            get { return m_IncludeDataForWed; }
+            set { m_IncludeDataForWed = value; }
+        }
+
+        public bool IncludeDataForThu
+        {
+            get { return m_IncludeDataForThu; }
+            set { m_IncludeDataForThu = value; }
+        }
+
+        public bool IncludeDataForFri
+        {
+            get { return m_IncludeDataForFri; }
+            set { m_IncludeDataForFri = value; }
+        }
+
+        public bool IncludeDataForSat
+        {
+            get { return m_IncludeDataForSat; }
+            set { m_IncludeDataForSat = value; }
+        }
+
+        public bool IncludeDataForSun
+        {
+            get { return m_IncludeDataForSun; }
+            set { m_IncludeDataForSun = value; }
+        }
+
+        public bool OverMidnight
+        {
+            get { return m_OverMidnight; }
+            set { m_OverMidnight = value; }
+        }
+
+        public System.Guid Queue
+        {
+            get { return m_Queue; }
+            set { m_Queue = value; }
+        }
+
+        public TimeIntervals LowTimeIntervalKey
+        {
+            get { return m_LowTimeIntervalKey; }
+            set { m_LowTimeIntervalKey = value; }
+        }
+
+        public TimeIntervals HighTimeIntervalKey
+        {
+            get { return m_HighTimeIntervalKey; }
+            set { m_HighTimeIntervalKey = value; }
+        }
+
+        public PeriodIntervals ReportPeriodIntervalKey
+        {
+            get { return m_ReportPeriodIntervalKey; }
+            set { m_ReportPeriodIntervalKey = value; }
+        }
+        #endregion
+    }
+
+    internal class ReportStandardGuidDeviceCollection : CollectionBase
+    {
+        #region Constructor
+        public ReportStandardGuidDeviceCollection()
+        {
+        }
+        #endregion
+
+        #region Properties
+        public ReportStandardGuidDevice this[int index]
+        {
+            get
+            {
+                return ((ReportStandardGuidDevice)(this.List[index]));
+            }
+            set
+            {
+                this.List[index] = value;
+            }
+        }
+        #endregion
+
+        #region Methods
+        public int Add(ReportStandardGuidDevice value)
+        {
+            return (this.List.Add(value));
+        }
+
+        public bool Contains(ReportStandardGuidDevice value)
+        {
+            return (this.List.Contains(value));
+        }
+
+        public int IndexOf(ReportStandardGuidDevice value)
+        {
+            return (this.List.IndexOf(value));
+        }
+
+        public void Remove(ReportStandardGuidDevice value)
+        {
+            this.List.Remove(value);
+        }
+
+        public ReportStandardGuidDeviceCollectionEnumerator GetEnumerator()
+        {
+            return new ReportStandardGuidDeviceCollectionEnumerator(this);
+        }
+
+        public void Insert(int index, ReportStandardGuidDevice value)
+        {
+            this.List.Insert(index, value);
+        }
+
+        public class ReportStandardGuidDeviceCollectionEnumerator : System.Collections.IEnumerator
+        {
+            private int _index;
+            private ReportStandardGuidDevice _currentElement;
+            private ReportStandardGuidDeviceCollection _collection;
+
+            internal ReportStandardGuidDeviceCollectionEnumerator(ReportStandardGuidDeviceCollection collection)
+            {
+                _index = -1;
+                _collection = collection;
+            }
+
+            public ReportStandardGuidDevice Current
+            {
+                get
+                {
+                    if ((_index == -1) || (_index >= _collection.Count))
+                    {
+                        throw new System.IndexOutOfRangeException("Enumerator not started.");
+                    }
+                    return _currentElement;
+                }
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get
+                {
+                    if ((_index == -1) || (_index >= _collection.Count))
+                    {
+                        throw new System.IndexOutOfRangeException("Enumerator not started.");
+                    }
+                    return _currentElement;
+                }
+            }
+
+            public void Reset()
+            {
+                _index = -1;
+                _currentElement = null;
+            }
+
+
+
+            public bool MoveNext()
+            {
+                if (_index < (_collection.Count - 1))
+                {
+                    _index++;
+                    _currentElement = _collection[_index];
+                    return true;
+                }
+
+                _index = _collection.Count;
+                return false;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using jaltaRen.Lookup.Translation;
+using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Types;
+using jaltaRen.Interfaces;
+using jaltaRen.Server.Registry.DALS.V4_4_1.Reporting;
+
+namespace jaltaRen.BAL.Client.ReportingServices
+{
+}

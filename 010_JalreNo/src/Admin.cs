@@ -1,0 +1,1 @@
+using JalreNo.Admin;

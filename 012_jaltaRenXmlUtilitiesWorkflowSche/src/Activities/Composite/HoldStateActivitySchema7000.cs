@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.Linq;
+using jaltaRen.Xml.Utilities.Workflow;
+using System.Xml;
+using Attr = jaltaRen.Xml.Utilities.Workflow.Attributes;
+using jaltaRen.Xml.Utilities.Workflow.Schemas.FlowChart;
+using jaltaRen.Xml.Utilities.Workflow.Base;
+
+namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
+{
+    /// <summary>
+    /// Schema for the 7.X hold-state activity, with success and failure branches only.
+    /// </summary>
+    [Attr.PFXmlVersion("7.X")]
+    [Attr.PFXmlName("HoldStateActivity",
+                    "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [Attr.PFXmlNamespace("x",
+                         "http://schemas.microsoft.com/winfx/2006/xaml")]
+    [Attr.PFXmlNamespace("prwais",
+                         "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [Attr.PFXmlNamespace("prwab",
+                         "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
+    public class HoldStateActivitySchema7000 : PFXmlSchema
+    {
+        /// <summary>
+        /// Registers the static properties below for this type.
+        /// </summary>
+        public HoldStateActivitySchema7000()
+        {
+            this.Add<HoldStateActivitySchema7000>();
+        }
+
+        /// <summary>
+        /// ID and the audit fields reuse the 6.X property definitions; the rest use 7.X ones.
+        /// </summary>
+        public static XmlProperty ID = Constants6X.Properties.ID;
+        public static XmlProperty SystemName = Constants7X.Properties.SystemName;
+        public static XmlProperty DisplayName = Constants7X.Properties.DisplayName;
+        public static XmlProperty Bookmark = Constants7X.Properties.Bookmark;
+        public static XmlProperty LastModifiedOn = Constants6X.Properties.LastModifiedOn;
+        public static XmlProperty CreatedOn = Constants6X.Properties.CreatedOn;
+        public static XmlProperty LastModifiedBy = Constants6X.Properties.LastModifiedBy;
+        public static XmlProperty CreatedBy = Constants6X.Properties.CreatedBy;
+        public static XmlProperty Timeout = Constants7X.Properties.Timeout;
+        public static XmlProperty MediaRecord = Constants7X.Properties.MediaRecord;
+        public static XmlProperty SuccessBranch = Constants7X.Properties.SuccessBranch;
+        public static XmlProperty FailureBranch = Constants7X.Properties.FailureBranch;
+        public static XmlProperty AnnotationText = Constants7X.Properties.AnnotationText;
+
+        /// <summary>
+        /// Lists the bookmark and both branch containers so their nested activities are converted;
+        /// Union drops a node already listed by the base.
+        /// </summary>
+        public override IEnumerable<XmlNode> ChildrenToProcess(XmlNode converted, XmlProcessContext context)
+        {
+            return base.ChildrenToProcess(converted, context).Union(new List<XmlNode>() { 
+                Bookmark[converted], 
+                SuccessBranch[converted],
+                FailureBranch[converted]
+            });
+        }
+
+    }
+}

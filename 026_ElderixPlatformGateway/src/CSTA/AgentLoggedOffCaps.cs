@@ -1,0 +1,78 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute("AgentLoggedOffCaps")]
+    public class AgentLoggedOffCaps : EntityBase<AgentLoggedOffCaps> {
+        
+        [System.Xml.Serialization.XmlElementAttribute("agentID")]
+        public bool AgentID {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("agentIDSpecified")]
+        public bool AgentIDSpecified {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("acdGroup")]
+        public bool AcdGroup {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("acdGroupSpecified")]
+        public bool AcdGroupSpecified {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("agentPassword")]
+        public bool AgentPassword {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("agentPasswordSpecified")]
+        public bool AgentPasswordSpecified {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("cause")]
+        public bool Cause {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("causeSpecified")]
+        public bool CauseSpecified {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("privateData")]
+        public bool PrivateData {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("privateDataSpecified")]
+        public bool PrivateDataSpecified {
+            get;
+            set;
+        }
+    }
+}

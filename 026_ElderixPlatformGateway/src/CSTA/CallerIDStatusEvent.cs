@@ -1,0 +1,95 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Elderix.PlatformGateway.CSTA
+{
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute("CallerIDStatusEvent", Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
+    public class CallerIDStatusEvent : EntityBase<CallerIDStatusEvent>
+    {
+        #region Fields
+
+private string monitorCrossRefIDField;
+
+private DeviceID deviceField;
+
+private bool callerIDProvidedField;
+
+private CSTACommonArguments extensionsField;
+
+#endregion
+
+
+public CallerIDStatusEvent()
+{
+this.extensionsField = new CSTACommonArguments();
+this.deviceField = new DeviceID();
+}
+
+		#region Properties
+
+
+/// <remarks/>
+[System.Xml.Serialization.XmlElementAttribute("monitorCrossRefID")]
+public string MonitorCrossRefID
+{
+    get
+    {
+        return this.monitorCrossRefIDField;
+    }
+    set
+    {
+        this.monitorCrossRefIDField = value;
+    }
+}
+
+/// <remarks/>
+[System.Xml.Serialization.XmlElementAttribute("device")]
+public DeviceID Device
+{
+    get
+    {
+        return this.deviceField;
+    }
+    set
+    {
+        this.deviceField = value;
+    }
+}
+
+/// <remarks/>
+[System.Xml.Serialization.XmlElementAttribute("callerIDProvided")]
+public bool CallerIDProvided
+{
+    get
+    {
+        return this.callerIDProvidedField;
+    }
+    set
+    {
+        this.callerIDProvidedField = value;
+    }
+}
+
+/// <remarks/>
+[System.Xml.Serialization.XmlElementAttribute("extensions")]
+public CSTACommonArguments Extensions
+{
+    get
+    {
+        return this.extensionsField;
+    }
+    set
+    {
+        this.extensionsField = value;
+    }
+}
+
+		#endregion
+	}
+}

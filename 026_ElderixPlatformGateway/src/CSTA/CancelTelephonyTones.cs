@@ -1,0 +1,23 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
+    public class CancelTelephonyTones : EntityBase<CancelTelephonyTones>  {
+        [System.Xml.Serialization.XmlElementAttribute("connectionToStopTone")]
+        public ConnectionID ConnectionToStopTone { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("extensions")]
+        public CSTACommonArguments Extensions { get; set; }
+
+        public CancelTelephonyTones() {
+            this.Extensions = new CSTACommonArguments();
+            this.ConnectionToStopTone = new ConnectionID();
+        }
+    }
+}

@@ -1,0 +1,105 @@
+namespace Elderix.PlatformGateway.CSTA
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute("ConferenceCallCaps")]
+    public class ConferenceCallCaps : EntityBase<ConferenceCallCaps>
+    {
+        [System.Xml.Serialization.XmlElementAttribute("activeCallConnected")]
+        public bool ActiveCallConnected { get; set; }
+
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("activeCallConnectedSpecified")]
+        public bool ActiveCallConnectedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("activeCallHold")]
+        public bool ActiveCallHold { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("activeCallHoldSpecified")]
+        public bool ActiveCallHoldSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("heldCallConnected")]
+        public bool HeldCallConnected { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("heldCallConnectedSpecified")]
+        public bool HeldCallConnectedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("heldCallHold")]
+        public bool HeldCallHold { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("heldCallHoldSpecified")]
+        public bool HeldCallHoldSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("privateData")]
+        public bool PrivateData { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("privateDataSpecified")]
+        public bool PrivateDataSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("connectionParameterInAck")]
+        public bool ConnectionParameterInAck { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("connectionParameterInAckSpecified")]
+        public bool ConnectionParameterInAckSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("endpointDeviceID")]
+        public bool EndpointDeviceID { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("endpointDeviceIDSpecified")]
+        public bool EndpointDeviceIDSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("resultingConnectionInfo")]
+        public bool ResultingConnectionInfo { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("resultingConnectionInfoSpecified")]
+        public bool ResultingConnectionInfoSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("conferenceCallOnfoInAck")]
+        public bool ConferenceCallOnfoInAck { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("conferenceCallOnfoInAckSpecified")]
+        public bool ConferenceCallOnfoInAckSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("privateDataInAck")]
+        public bool PrivateDataInAck { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("privateDataInAckSpecified")]
+        public bool PrivateDataInAckSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("protectedAgainstClearing")]
+        public bool ProtectedAgainstClearing { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("protectedAgainstClearingSpecified")]
+        public bool ProtectedAgainstClearingSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("deviceIDOnly")]
+        public bool DeviceIDOnly { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("deviceIDOnlySpecified")]
+        public bool DeviceIDOnlySpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("ackModelMultiStep")]
+        public bool AckModelMultiStep { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("ackModelMultiStepSpecified")]
+        public bool AckModelMultiStepSpecified { get; set; }
+    }
+}

@@ -1,0 +1,109 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Collections.Generic;
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
+    public class ConnectionClearedEvent : EntityBase<ConnectionClearedEvent> {
+        
+        private System.Nullable<LocalConnectionState> _localConnectionInfo;
+
+        [System.Xml.Serialization.XmlElementAttribute("monitorCrossRefID")]
+        public string MonitorCrossRefID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("droppedConnection")]
+        public ConnectionID DroppedConnection { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("releasingDevice")]
+        public SubjectDeviceID ReleasingDevice { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("correlatorData")]
+        public CorrelatorData CorrelatorData { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("userData")]
+        public UserData UserData { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("chargingInfo")]
+        public ChargingInfo ChargingInfo { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("cause")]
+        public EventCause Cause { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("servicesPermitted")]
+        public ServicesPermitted ServicesPermitted { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("mediaCallCharacteristics")]
+        public MediaCallCharacteristics MediaCallCharacteristics { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("callCharacteristics")]
+        public CallCharacteristics CallCharacteristics { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("droppedConnectionInfo")]
+        public ConnectionInformation DroppedConnectionInfo { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("callLinkageData")]
+        public CallLinkageData CallLinkageData { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("languagePreferences")]
+        public string LanguagePreferences { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        public List<DeviceHistoryListItem> DeviceHistory { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
+        public List<LocationInfo> LocationInfoList { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute("extensions")]
+        public CSTACommonArguments Extensions { get; set; }
+
+        public ConnectionClearedEvent() {
+            Extensions = new CSTACommonArguments();
+            LocationInfoList = new List<LocationInfo>();
+            this.DeviceHistory = new List<DeviceHistoryListItem>();
+            this.CallLinkageData = new CallLinkageData();
+            DroppedConnectionInfo = new ConnectionInformation();
+            this.CallCharacteristics = new CallCharacteristics();
+            this.MediaCallCharacteristics = new MediaCallCharacteristics();
+            this.ServicesPermitted = new ServicesPermitted();
+            this.ChargingInfo = new ChargingInfo();
+            this.UserData = new UserData();
+            this.CorrelatorData = new CorrelatorData();
+            ReleasingDevice = new SubjectDeviceID();
+            DroppedConnection = new ConnectionID();
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("localConnectionInfo")]
+        public LocalConnectionState LocalConnectionInfo {
+            get {
+                if ((_localConnectionInfo.HasValue == true)) {
+                    return _localConnectionInfo.Value;
+                }
+                else {
+                    return LocalConnectionState.@null;
+                }
+            }
+            set {
+                _localConnectionInfo = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("localConnectionInfoSpecified")]
+        public bool LocalConnectionInfoSpecified {
+            get {
+                return _localConnectionInfo.HasValue;
+            }
+            set {
+                if ((value == false)) {
+                    _localConnectionInfo = null;
+                }
+            }
+        }
+    }
+}

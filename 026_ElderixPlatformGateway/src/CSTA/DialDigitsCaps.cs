@@ -1,0 +1,48 @@
+namespace Elderix.PlatformGateway.CSTA
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute("DialDigitsCaps")]
+    public class DialDigitsCaps : EntityBase<DialDigitsCaps>
+    {
+        [System.Xml.Serialization.XmlElementAttribute("correlatorData")]
+        public bool CorrelatorData { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("correlatorDataSpecified")]
+        public bool CorrelatorDataSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("privateData")]
+        public bool PrivateData { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("privateDataSpecified")]
+        public bool PrivateDataSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("privateDataInAck")]
+        public bool PrivateDataInAck { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("privateDataInAckSpecified")]
+        public bool PrivateDataInAckSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("deviceIDOnly")]
+        public bool DeviceIDOnly { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("deviceIDOnlySpecified")]
+        public bool DeviceIDOnlySpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("ackModelMultiStep")]
+        public bool AckModelMultiStep { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute]
+        [System.Xml.Serialization.XmlElementAttribute("ackModelMultiStepSpecified")]
+        public bool AckModelMultiStepSpecified { get; set; }
+    }
+}

@@ -1,0 +1,58 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Xml.Serialization;
+    
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
+    public class GroupPickupCall : EntityBase<GroupPickupCall> {
+        
+        /// <remarks/>
+        public GroupPickupCall() {
+            this.NewDestination = new DeviceID();
+            this.PickGroup = new DeviceID();
+            this.CorrelatorData = new CorrelatorData();
+            this.UserData = new UserData();
+            this.Extensions = new CSTACommonArguments();
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("newDestination")]
+        public DeviceID NewDestination {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pickGroup")]
+        public DeviceID PickGroup {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("correlatorData")]
+        public CorrelatorData CorrelatorData {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("userData")]
+        public UserData UserData {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("extensions")]
+        public CSTACommonArguments Extensions {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Xml.Serialization;
+    
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
+    public class HoldCall : EntityBase<HoldCall> {
+        
+        /// <remarks/>
+        public HoldCall() {
+            this.CallToBeHeld = new ConnectionID();
+            this.Extensions = new CSTACommonArguments();
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("callToBeHeld")]
+        public ConnectionID CallToBeHeld {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("connectionReservation")]
+        public bool ConnectionReservation {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("connectionReservationSpecified")]
+        public bool ConnectionReservationSpecified {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("extensions")]
+        public CSTACommonArguments Extensions {
+            get;
+            set;
+        }
+    }
+}

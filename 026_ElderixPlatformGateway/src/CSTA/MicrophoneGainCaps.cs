@@ -1,0 +1,52 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute("MicrophoneGainCaps")]
+    public class MicrophoneGainCaps : EntityBase<MicrophoneGainCaps> {
+        
+        [System.Xml.Serialization.XmlElementAttribute("microphoneGainAbs")]
+        public bool MicrophoneGainAbs {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("microphoneGainAbsSpecified")]
+        public bool MicrophoneGainAbsSpecified {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("microphoneGainInc")]
+        public bool MicrophoneGainInc {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("microphoneGainIncSpecified")]
+        public bool MicrophoneGainIncSpecified {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("privateData")]
+        public bool PrivateData {
+            get;
+            set;
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("privateDataSpecified")]
+        public bool PrivateDataSpecified {
+            get;
+            set;
+        }
+    }
+}

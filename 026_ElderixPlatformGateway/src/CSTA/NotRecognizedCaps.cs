@@ -1,0 +1,59 @@
+namespace Elderix.PlatformGateway.CSTA
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute("NotRecognizedCaps")]
+    public class NotRecognizedCaps : EntityBase<NotRecognizedCaps>
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("resource")]
+        public bool Resource { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("resourceSpecified")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ResourceSpecified { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("result")]
+        public bool Result { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("resultSpecified")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ResultSpecified { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("cause")]
+        public bool Cause { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("causeSpecified")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CauseSpecified { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("servicesPermitted")]
+        public bool ServicesPermitted { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("servicesPermittedSpecified")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ServicesPermittedSpecified { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("privateData")]
+        public bool PrivateData { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("privateDataSpecified")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PrivateDataSpecified { get; set; }
+    }
+}

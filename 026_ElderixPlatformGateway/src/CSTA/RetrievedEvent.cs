@@ -1,0 +1,92 @@
+namespace Elderix.PlatformGateway.CSTA {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
+    public class RetrievedEvent : EntityBase<RetrievedEvent> {
+        private System.Nullable<LocalConnectionState> _localConnectionInfo;
+        [System.Xml.Serialization.XmlElementAttribute("monitorCrossRefID")]
+        public string MonitorCrossRefID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("retrievedConnection")]
+        public ConnectionID RetrievedConnection { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("retrievingDevice")]
+        public SubjectDeviceID RetrievingDevice { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("correlatorData")]
+        public CorrelatorData CorrelatorData { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("cause")]
+        public EventCause Cause { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("servicesPermitted")]
+        public ServicesPermitted ServicesPermitted { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("mediaCallCharacteristics")]
+        public MediaCallCharacteristics MediaCallCharacteristics { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("callCharacteristics")]
+        public CallCharacteristics CallCharacteristics { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("retrievedConnectionInfo")]
+        public ConnectionInformation RetrievedConnectionInfo { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("callLinkageData")]
+        public CallLinkageData CallLinkageData { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("languagePreferences")]
+        public string LanguagePreferences { get; set; }
+
+        [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
+        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("extensions")]
+        public CSTACommonArguments Extensions { get; set; }
+        public RetrievedEvent () {
+            this.Extensions = new CSTACommonArguments();
+            this.LocationInfoList = new System.Collections.Generic.List<LocationInfo>();
+            this.CallLinkageData = new CallLinkageData();
+            this.RetrievedConnectionInfo = new ConnectionInformation();
+            this.CallCharacteristics = new CallCharacteristics();
+            this.MediaCallCharacteristics = new MediaCallCharacteristics();
+            this.ServicesPermitted = new ServicesPermitted();
+            this.CorrelatorData = new CorrelatorData();
+            this.RetrievingDevice = new SubjectDeviceID();
+            this.RetrievedConnection = new ConnectionID();
+        }
+        [System.Xml.Serialization.XmlElementAttribute("localConnectionInfo")]
+        public LocalConnectionState LocalConnectionInfo {
+            get {
+                if (this._localConnectionInfo.HasValue) {
+                    return this._localConnectionInfo.Value;
+                }
+                else {
+                    return LocalConnectionState.@null;
+                }
+            }
+            set {
+                this._localConnectionInfo = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("localConnectionInfoSpecified")]
+        public bool LocalConnectionInfoSpecified {
+            get {
+                return this._localConnectionInfo.HasValue;
+            }
+            set {
+                if ((value == false)) {
+                    this._localConnectionInfo = default(System.Nullable<LocalConnectionState>);
+                }
+            }
+        }
+    }
+}

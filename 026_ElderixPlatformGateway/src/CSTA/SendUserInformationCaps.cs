@@ -1,0 +1,47 @@
+namespace Elderix.PlatformGateway.CSTA;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+[System.Xml.Serialization.XmlRootAttribute("SendUserInformationCaps")]
+public class SendUserInformationCaps : EntityBase<SendUserInformationCaps>
+{
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute("privateData")]
+    public bool PrivateData { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    [System.Xml.Serialization.XmlElementAttribute("privateDataSpecified")]
+    public bool PrivateDataSpecified { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute("privateDataInAck")]
+    public bool PrivateDataInAck { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    [System.Xml.Serialization.XmlElementAttribute("privateDataInAckSpecified")]
+    public bool PrivateDataInAckSpecified { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute("deviceIDOnly")]
+    public bool DeviceIDOnly { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    [System.Xml.Serialization.XmlElementAttribute("deviceIDOnlySpecified")]
+    public bool DeviceIDOnlySpecified { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute("ackModelMultiStep")]
+    public bool AckModelMultiStep { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    [System.Xml.Serialization.XmlElementAttribute("ackModelMultiStepSpecified")]
+    public bool AckModelMultiStepSpecified { get; set; }
+}

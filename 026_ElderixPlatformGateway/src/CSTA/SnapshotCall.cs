@@ -1,0 +1,33 @@
+namespace Elderix.PlatformGateway.CSTA
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Takes a snapshot of a specified call to determine its state.
+    /// </summary>
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.0.30319.33440")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
+    [XmlRoot(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable = false)]
+    public class SnapshotCall : EntityBase<SnapshotCall>
+    {
+        [XmlElement("snapshotObject")]
+        public ConnectionID SnapshotObject { get; set; }
+
+        [XmlElement("extensions")]
+        public CSTACommonArguments Extensions { get; set; }
+
+        public SnapshotCall() :
+                base()
+        {
+            this.Extensions = new CSTACommonArguments();
+            this.SnapshotObject = new ConnectionID();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace Elderix.PlatformGateway.Oig.StandardEventing {
+    
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://elderix.com/oig/cc")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    public enum standardEventMsgEventType {
+        
+        /// <remarks/>
+        UNKNOWN,
+        
+        /// <remarks/>
+        CALL_EVENT,
+        
+        /// <remarks/>
+        FEATURE_EVENT,
+        
+        /// <remarks/>
+        ACD_EVENT,
+        
+        /// <remarks/>
+        SYSTEM_EVENT,
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elderix.PlatformGateway.Oig.StandardEventing {
+    
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://elderix.com/oig/cc")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    public enum standardEventMsgSystemEventEventType {
+        
+        /// <remarks/>
+        ICP_COMMUNICATION_EVENT,
+        
+        /// <remarks/>
+        OIG_SHUTDOWN,
+    }
+}

@@ -1,0 +1,7 @@
+using System.Security.Cryptography;
+using MelmeTro;
+
+namespace RssFormatters {
+    internal class FormatterRoot : global::FormatterRoot {
+    }
+}

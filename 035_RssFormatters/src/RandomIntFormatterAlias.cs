@@ -1,0 +1,8 @@
+using MelmeTro;
+
+namespace RssFormatters
+{
+    class RandomIntFormatterAlias : RandomIntFormatter
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using MelmeTro;
+
+namespace RssFormatters
+{
+    /// <summary>
+    /// Adds nothing, so this name behaves exactly like RegexMatchFormatter.
+    /// </summary>
+    class RegexMatchFormatterCopy : RegexMatchFormatter
+    {
+    }
+}

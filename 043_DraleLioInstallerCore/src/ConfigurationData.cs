@@ -1,0 +1,42 @@
+using jaltaRen.Framework.Common.DraleLioSetup;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+
+
+using DraleLio.Installer.Core.Actions;
+using jaltaRen.Security.Cryptography;
+using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.Logging;
+using Newtonsoft.Json;
+
+namespace DraleLio.Installer.Core
+{
+    /// <summary>
+    /// Product line of the deployment.
+    /// </summary>
+    public enum BusinessStream
+    {
+        Elderix,
+        Microsoft,
+        Neutral
+    }
+}
+
+namespace DraleLio.Installer.Core.Data
+{
+    /// <summary>
+    /// How SQL connections authenticate.
+    /// </summary>
+    public enum SqlAuthenticationMode
+    {
+        WindowsAuthentication,
+        SqlAuthentication
+    }
+
+    /// <summary>
+    /// Data that carries a feature selector.
+    /// </summary>
+    public interface IEnableFeatureData
+    {
+        SelectorData SelectorData { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Elderix.Routing.Workflow.Activities.Agent
+{
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public partial class TransferParkedCallWorkflow
+    {
+    }
+}

@@ -1,0 +1,385 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using Csla;
+using Elderix.Routing.Workflow.Common;
+using Elderix.Routing.Workflow.Common.Media;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
+using jaltaRen.Framework.Common.Logging;
+using Token = jaltaRen.Framework.Common.Logging.Token;
+
+namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
+{
+    [Serializable()]
+    public class QuerySettings
+    {
+
+        public const string c_ColumnName = "Column_Name";
+        public const string CCMDATA_DATABASENAME = "CCMDATA";
+
+        private DatabaseProvider m_databaseProvider = null;
+        private DataTable m_columnName = new DataTable();
+        private BindingList<VariableColumnMapping> m_mappings = new BindingList<VariableColumnMapping>();
+        private BindingList<VariableColumnMapping> m_mappingParameter = new BindingList<VariableColumnMapping>();
+
+        public QuerySettings()
+        {
+            m_columnName.Columns.Add(new DataColumn(c_ColumnName));
+        }
+
+        public QuerySettings(QuerySettings settings)
+        {
+            this.TableName = settings.TableName;
+            this.SqlStatement = settings.SqlStatement;
+            this.DatabaseProviderID = settings.DatabaseProviderID;
+            settings.ListVariables.ToList().ForEach(c => m_mappings.Add(c));
+            settings.ParameterVariables.ToList().ForEach(c => m_mappingParameter.Add(c));
+            this.WhereClauseNameField = settings.WhereClauseNameField;
+            this.PreDefinedLookUp = settings.PreDefinedLookUp;
+            this.QueryFormType = settings.QueryFormType;
+            this.DBCommandType = settings.DBCommandType;
+            this.CommandType = settings.CommandType;
+        }
+
+        public string WhereClauseNameField { get; set; }
+
+        public QueryFormType QueryFormType { get; set; }
+
+        public CommandType CommandType { get; set; }
+
+        public Guid DatabaseProviderID { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DatabaseProvider DatabaseProvider
+        {
+            get
+            {
+                if (this.DatabaseProviderID != Guid.Empty && m_databaseProvider == null)
+                {
+                    m_databaseProvider = DatabaseProvider.GetByID(this.DatabaseProviderID);
+                }
+
+                return m_databaseProvider;
+            }
+            set
+            {
+                m_databaseProvider = value;
+            }
+        }
+
+
+        public string TableName { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DataTable Tables { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DataTable Columns
+        {
+            get { return m_columnName; }
+            private set { m_columnName = value; }
+        }
+
+        public void ClearSettings()
+        {
+            if (this.Tables != null && this.Columns != null)
+            {
+                this.Tables.Clear();
+                this.Columns.Clear();
+            }
+        }
+
+
+
+        public BindingList<VariableColumnMapping> ListVariables
+        {
+            get
+            {
+                if (m_mappings == null)
+                {
+                    m_mappings = new BindingList<VariableColumnMapping>();
+                }
+
+                return m_mappings;
+            }
+            set
+            {
+                m_mappings = value;
+            }
+        }
+
+        public BindingList<VariableColumnMapping> ParameterVariables
+        {
+            get
+            {
+                if (m_mappingParameter == null)
+                {
+                    m_mappingParameter = new BindingList<VariableColumnMapping>();
+                }
+
+                return m_mappingParameter;
+            }
+            set
+            {
+                m_mappingParameter = value;
+            }
+        }
+
+        public String SqlStatement
+        {
+            get;
+            set;
+        }
+
+        public string PreDefinedLookUp
+        {
+            get;
+            set;
+        }
+
+        public System.Data.CommandType DBCommandType
+        {
+            get;
+            set;
+        }
+
+
+        public DataTable LoadTableNames()
+        {
+            if (this.Tables == null || this.Tables.Rows.Count == 0)
+            {
+                DatabaseDataCommand c;
+
+                if (this.DatabaseProvider.RunQueryOnServer())
+                {
+                    c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
+                        new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Tables")) as DatabaseDataCommand;
+                }
+                else
+                {
+                    c = Csla.DataPortal.Execute<DatabaseDataCommand>(
+                        new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Tables"));
+                }
+
+                if (c.Result.Tables.Count > 0)
+                {
+                    this.Tables = c.Result.Tables[0];
+                }
+            }
+
+            return this.Tables;
+        }
+
+
+        public DataTable LoadColumnNames()
+        {
+            if (this.Columns == null || this.Columns.Rows.Count == 0)
+            {
+                DatabaseDataCommand c = null;
+
+                if (this.DatabaseProvider.RunQueryOnServer())
+                {
+                    c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
+                        new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Columns"));
+                }
+                else
+                {
+                    c = Csla.DataPortal.Execute<DatabaseDataCommand>(
+                        new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Columns"));
+                }
+
+
+                if (c.Result.Tables.Count > 0)
+                {
+                    this.Columns = c.Result.Tables[0];
+                }
+            }
+
+            return this.Columns;
+        }
+
+        public DataTable LoadColumnNamesForTable(string tableName)
+        {
+            DatabaseDataCommand c = null;
+
+            if (this.DatabaseProvider.RunQueryOnServer())
+            {
+                c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
+                    new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "TableColumns " + tableName));
+            }
+            else
+            {
+                c = Csla.DataPortal.Execute<DatabaseDataCommand>(
+                    new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "TableColumns " + tableName));
+            }
+
+
+            if (c.Result.Tables.Count > 0)
+            {
+                this.Columns = c.Result.Tables[0];
+            }
+
+            return this.Columns;
+        }
+        public DataTable ExecuteQuery(DatabaseDataCommand.DBActionType actionType, object[] parameterValues)
+        {
+            DatabaseDataCommand c;
+
+            if (this.DatabaseProvider.RunQueryOnServer())
+            {
+                c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
+                    new DatabaseRunOnServerDataCommand(this.DatabaseProvider, actionType, this.SqlStatement, parameterValues));
+            }
+            else
+            {
+                c = Csla.DataPortal.Execute<DatabaseDataCommand>(
+                    new DatabaseDataCommand(this.DatabaseProvider, actionType, this.SqlStatement, parameterValues));
+            }
+
+            DataTable dt = new DataTable();
+            if (c.Result.Tables.Count > 0)
+            {
+                dt = c.Result.Tables[0];
+            }
+
+            return dt;
+        }
+
+
+        public void SetColumns(DataTable dataTable)
+        {
+            m_columnName = dataTable.Copy();
+        }
+
+        public void SetColumnDataTableToNull()
+        {
+            m_columnName = null;
+        }
+
+        public void SetColumns(List<string> list)
+        {
+            m_columnName.Rows.Clear();
+
+            foreach (string s in list)
+            {
+                DataRow dr = m_columnName.NewRow();
+                dr[this.DatabaseProvider.ColumnNameField] = s;
+                m_columnName.Rows.Add(dr);
+            }
+
+        }
+
+
+        public string ConvertToPropertyText(string aPropertyName)
+        {
+            return SqlStatement;
+        }
+
+        #region Static Methods For ActivityUtils
+
+        public static bool TestCredentials(DatabaseProvider dataProvider)
+        {
+            if (dataProvider.RunQueryOnServer())
+            {
+                return Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(new DatabaseRunOnServerDataCommand(dataProvider, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType.TestCredentials, string.Empty)).Success;
+            }
+            else if (dataProvider.DatabaseType == DatabaseType.EZPower)
+            {
+                return dataProvider.TestDatabaseConnection();
+            }
+            else
+            {
+                return Csla.DataPortal.Execute<DatabaseDataCommand>(new DatabaseDataCommand(dataProvider, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType.TestCredentials, string.Empty)).Success;
+            }
+
+        }
+
+        public static DataSet ExecuteQuery(string sqlStatement, DatabaseProvider dataProvider)
+        {
+            DatabaseDataCommand c;
+
+            if (dataProvider.RunQueryOnServer())
+            {
+                c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
+                    new DatabaseRunOnServerDataCommand(dataProvider, DatabaseDataCommand.DBActionType.ExecuteQuery, sqlStatement));
+            }
+            else
+            {
+                c = Csla.DataPortal.Execute<DatabaseDataCommand>(
+                    new DatabaseDataCommand(dataProvider, DatabaseDataCommand.DBActionType.ExecuteQuery, sqlStatement));
+            }
+
+            return c.Result;
+        }
+
+        public static DataSet ExecuteQuery(string sqlStatement, DatabaseProvider dataProvider, IMediaRecord mediaRecord, BindingList<VariableColumnMapping> variableColumnMap, Token token)
+        {
+            Variable.CallVariableDisplay cvText = ActivityHelper.ReplaceCallVariablesWithValues(sqlStatement, mediaRecord, variableColumnMap, dataProvider.SupportsLikeSyntax(), false);
+
+            Logger.Log(Level.Debug, token, "{0} - Conducting DB Query {1}  " +
+                                                           "Raw Query:[{2}] Runtime Query:[{3}].",
+                                    MethodBase.GetCurrentMethod().Name,
+                                    dataProvider.Name,
+                                    sqlStatement,
+                                    cvText);
+
+            return QuerySettings.ExecuteQuery(cvText.ActualValue, dataProvider);
+
+        }
+
+        public static bool CheckSyntax(DatabaseProvider dataProvider, string sqlStatement)
+        {
+            DatabaseDataCommand c;
+
+            if (dataProvider.RunQueryOnServer())
+            {
+                c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
+                    new DatabaseRunOnServerDataCommand(dataProvider, DatabaseDataCommand.DBActionType.CheckQuerySyntax, sqlStatement));
+            }
+            else
+            {
+
+                c = Csla.DataPortal.Execute<DatabaseDataCommand>(
+                    new DatabaseDataCommand(dataProvider, DatabaseDataCommand.DBActionType.CheckQuerySyntax, sqlStatement));
+            }
+
+            return c.Success;
+        }
+
+        #endregion
+
+        public static Boolean ContainsSQLVariablesParameters(string sqlText)
+        {
+            bool blnMatch = ActivityHelper.GetSQLParameterRegEx().Match(sqlText).Success;
+            return blnMatch;
+        }
+
+        public static Boolean ContainCallVariableParameterNotation(string sqlText)
+        {
+            bool blnMatch = ActivityHelper.GetVariableRegex().Match(sqlText).Success;
+            return blnMatch;
+        }
+
+        public static string ReplaceCallVariableNotationWithSqlVersion(string aRawString)
+        {
+            String sqlText = aRawString;
+            MatchCollection matches = ActivityHelper.GetVariableRegex().Matches(aRawString);
+
+            foreach (Match m in matches)
+            {
+                string replacementString = String.Format("@{0}", m.Value.Replace("<<", "").Replace(">>", ""));
+                sqlText = sqlText.Replace(m.Value, replacementString);
+            }
+
+            return sqlText;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Activities;
+using Elderix.Routing.Workflow.Activities.Base;
+using Elderix.Routing.Workflow.Activities.Base.Interface;
+
+namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
+{
+  /// <summary>
+  /// Adds no members, so it runs exactly as DynamicBranchActivity does.
+  /// </summary>
+  public class ToActivity : DynamicBranchActivity
+  {
+  }
+}

@@ -1,0 +1,20 @@
+using jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryParser;
+
+namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.SearchString
+{
+	/// <summary>
+	/// Represents a delimited search parameters to a catch object and its respective parsing implementations.
+	/// </summary>
+	internal class VoiceSearchString : SearchStringBase<VoiceSearchString>
+	{
+		/// <summary>
+		/// Gets an additional filter to query with an elastic search for this query type.
+		/// </summary>
+		/// <returns></returns>
+		public override string GetWhereRestrictions()
+		{
+			// No extra filter for voice searches.
+			return string.Empty;
+		}
+	}
+}

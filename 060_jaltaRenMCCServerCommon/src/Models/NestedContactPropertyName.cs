@@ -1,0 +1,15 @@
+namespace jaltaRen.MCC.Server.Common.Models
+{
+    /// <summary>
+    /// Contact fields inside a record; the prefix names the nested path.
+    /// </summary>
+    public enum NestedContactPropertyName
+    {
+        Contacts_Id,
+        Contacts_Name,
+        Contacts_Email,
+        Contacts_Phone,
+        Contacts_MobilePhone,
+        Contacts_Extension
+    }
+}

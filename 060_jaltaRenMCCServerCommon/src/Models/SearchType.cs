@@ -1,0 +1,37 @@
+namespace jaltaRen.MCC.Server.Common.Models
+{
+    /// <summary>
+    /// Different types of search available
+    /// </summary>
+    public enum SearchType
+    {
+        /// <summary>
+        /// Only messages
+        /// </summary>
+        Messages = 0,
+        /// <summary>
+        /// Only voice 
+        /// </summary>
+        VoiceCalls,
+        /// <summary>
+        /// Messages and voice
+        /// </summary>
+        MessagesAndVoiceCalls,
+        /// <summary>
+        /// Contacts only
+        /// </summary>
+        Contacts,
+        /// <summary>
+        /// Cases only 
+        /// </summary>
+        Cases,
+        /// <summary>
+        /// PopularityDetails only 
+        /// </summary>
+        PopularityDetails,
+        /// <summary>
+        /// ReplyTemplates only
+        /// </summary>
+        ReplyTemplates
+    }
+}

@@ -1,0 +1,9 @@
+namespace Microsoft.Office.Communicator
+{
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// Result event: hr is the outcome of removing pUser from the MLIST list.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void DMsgrObjectEvents_OnListRemoveResultEventHandler([In] int hr, [In, ComAliasName("Microsoft.Office.Communicator.MLIST")] MLIST MLIST, [In, MarshalAs(UnmanagedType.Interface)] IMsgrUser pUser);
+}

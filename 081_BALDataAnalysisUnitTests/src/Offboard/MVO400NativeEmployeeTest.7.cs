@@ -1,0 +1,23 @@
+using BAL.DataAnalysis.Offboard;
+using BAL.DataAnalysis.Offboard.Interfaces;
+using DataAnalysis;
+using DataAnalysis.BusinessProcessors;
+using DataAnalysis.BusinessProcessors.Interfaces;
+using DataAnalysis.Interfaces;
+using DataAnalysis.Utilities;
+using NUnit.Framework;
+using jaltaRen.UnitTests.Common;
+using jaltaRen.UnitTests.Common.Interfaces;
+using Rhino.Mocks;
+
+namespace BAL.DataAnalysis.UnitTests.Offboard
+{
+    public partial class MVO400NativeEmployeeTest : OffboardTesterBase
+    {
+        /// <summary>
+        /// NUnit builds the fixture through this public parameterless constructor;
+        /// OffboardTesterBase's parameterless constructor runs first, implicitly.
+        /// </summary>
+        public MVO400NativeEmployeeTest() { }
+    }
+}

@@ -1,0 +1,105 @@
+namespace jaltaRen.Application.Data.RealTime.StateProviders
+{
+    using jaltaRen.Realtime;
+
+    using System;
+
+    using jaltaRen.RTClient;
+
+    /// <summary>
+    /// Forwards port state changes to a single callback, with subscriptions counted per device by
+    /// the base class.
+    /// </summary>
+    internal class PortStateProvider : StateProviderBase, IDisposable
+    {
+        /// <summary>
+        /// Receives every port state change; it must be non-null.
+        /// </summary>
+        private readonly Action<PortStateChangedEventArgs> mEventInvoker;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PortStateProvider"/> class.
+        /// </summary>
+        /// <param name="realTimeClientWrapper">The real time client wrapper.</param>
+        /// <param name="eventInvoker">The event invoker.</param>
+        public PortStateProvider(RealTimeClientWrapper realTimeClientWrapper,
+                                 Action<PortStateChangedEventArgs> eventInvoker)
+            : base(realTimeClientWrapper)
+        {
+            // The base constructor attached the handler before this assignment.
+            mEventInvoker = eventInvoker;
+        }
+
+        #region IStateProvider Members
+
+        /// <summary>
+        /// Refreshes the monitor.
+        /// </summary>
+        /// <param name="devicePKey">The device P key.</param>
+        public override void RefreshMonitor(Guid devicePKey)
+        {
+            // Refresh for a port that already has subscribers; false marks it as a repeat request.
+            MonitorClient.AddPortMonitor(devicePKey, false);
+        }
+
+        #endregion IStateProvider Members
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Performs application-defined tasks associated with freeing, releasing, or resetting unmanaged resources.
+        /// </summary>
+        public void Dispose()
+        {
+            // Detaches one attachment only.
+            MonitorClient.PortStateChanged -= OnPortStateChanged;
+        }
+
+        #endregion IDisposable Members
+
+        #region Overridden member implementations
+
+        /// <summary>
+        /// Send the add monitor request
+        /// </summary>
+        /// <param name="devicePKey">The device's private key</param>
+        protected override void SendAddMonitorRequest(Guid devicePKey)
+        {
+            // Sent for the first subscriber, and for every key on reinitialisation.
+            MonitorClient.AddPortMonitor(devicePKey);
+        }
+
+        /// <summary>
+        /// Sends the remove monitor request.
+        /// </summary>
+        /// <param name="devicePKey">The device P key.</param>
+        protected override void SendRemoveMonitorRequest(Guid devicePKey)
+        {
+            // Sent only when the subscription count reaches zero.
+            MonitorClient.RemovePortMonitor(devicePKey);
+        }
+
+        /// <summary>
+        /// ReInitialize the real-time <see cref="MonitorClient"/>.
+        /// </summary>
+        protected override void ReInitializeRealTimeClientEvents()
+        {
+            // Attached from the base constructor and on each reinitialisation with no removal
+            // first.
+            MonitorClient.PortStateChanged += OnPortStateChanged;
+        }
+
+        #endregion Overridden member implementations
+
+        /// <summary>
+        /// Called when [port state changed].
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="args">The <see cref="PortStateChangedEventArgs"/> instance containing the event data.</param>
+        private void OnPortStateChanged(object sender, PortStateChangedEventArgs args)
+        {
+            // Runs on the monitor client's event thread.
+            mEventInvoker.Invoke(args);
+        }
+    }
+}

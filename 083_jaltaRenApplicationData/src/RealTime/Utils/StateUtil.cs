@@ -1,0 +1,560 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using jaltaRen.Application.Data.RealTime.Statistics;
+using jaltaRen.BAL;
+using jaltaRen.BAL.DataAnalysis;
+using Interaction_InboxItemState = jaltaRen.Interfaces.InboxItemState;
+
+#endregion
+
+namespace jaltaRen.Application.Data.RealTime.Utils
+{
+    /// <summary>
+    /// Stateless extension methods that translate agent and conversation states between the enums
+    /// used in real-time monitoring. All lookup tables are static readonly and never modified after
+    /// type initialisation, so concurrent reads need no locking.
+    /// </summary>
+    public static class StateUtil
+    {
+        /// <summary>
+        /// Only the keys of this table are used: it defines which eAGENT_STATES count as voice
+        /// states, and the int values are ignored. Every per-media table below must have exactly
+        /// the same key set. A key added here but not there passes ValidateIsVoice and then fails
+        /// the table lookup with KeyNotFoundException.
+        /// </summary>
+        static readonly Dictionary<Realtime.eAGENT_STATES, int> mVoiceStates = new Dictionary<Realtime.eAGENT_STATES, int>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, 0 },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, 0 },
+            { Realtime.eAGENT_STATES.IDLE, 0 },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, 0 },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, 0 },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, 0 },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, 0 },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, 0 },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, 0 },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, 0 },
+            { Realtime.eAGENT_STATES.ACW_TIMER, 0 },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, 0 },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, 0 },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, 0 },
+            { Realtime.eAGENT_STATES.OFF_HOOK, 0 },
+            { Realtime.eAGENT_STATES.CAMPED_ON, 0 },
+            { Realtime.eAGENT_STATES.FORWARD, 0 },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, 0 },
+        };
+        /// <summary>
+        /// This table and the chat, open-media, SMS and employee tables follow one pattern: each
+        /// voice state maps to the same-named state with a media prefix, such as IDLE to
+        /// EMAIL_IDLE.
+        /// </summary>
+        static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mEmailStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.EMAIL_LOGGED_OFF },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.EMAIL_CTI_INITIALIZING },
+            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.EMAIL_IDLE },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.EMAIL_IN_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.EMAIL_HOLDING_ACD },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.EMAIL_IN_NON_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.EMAIL_HOLDING_NON_ACD },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.EMAIL_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.EMAIL_HOLDING_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.EMAIL_DO_NOT_DISTURB },
+            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.EMAIL_ACW_TIMER },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.EMAIL_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.EMAIL_INCOMING_CALL },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.EMAIL_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.EMAIL_OFF_HOOK },
+            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.EMAIL_CAMPED_ON },
+            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.EMAIL_FORWARD },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.EMAIL_LOGGED_OFF_NOT_PRESENT },
+        };
+        static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mChatStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.CHAT_LOGGED_OFF },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.CHAT_CTI_INITIALIZING },
+            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.CHAT_IDLE },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.CHAT_IN_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.CHAT_HOLDING_ACD },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.CHAT_IN_NON_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.CHAT_HOLDING_NON_ACD },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.CHAT_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.CHAT_HOLDING_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.CHAT_DO_NOT_DISTURB },
+            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.CHAT_ACW_TIMER },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.CHAT_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.CHAT_INCOMING_CALL },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.CHAT_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.CHAT_OFF_HOOK },
+            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.CHAT_CAMPED_ON },
+            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.CHAT_FORWARD },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.CHAT_LOGGED_OFF_NOT_PRESENT },
+        };
+        static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mOpenMediaStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.OMNI_LOGGED_OFF },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.OMNI_CTI_INITIALIZING },
+            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.OMNI_IDLE },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.OMNI_IN_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.OMNI_HOLDING_ACD },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.OMNI_IN_NON_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.OMNI_HOLDING_NON_ACD },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.OMNI_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.OMNI_HOLDING_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.OMNI_DO_NOT_DISTURB },
+            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.OMNI_ACW_TIMER },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.OMNI_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.OMNI_INCOMING_CALL },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.OMNI_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.OMNI_OFF_HOOK },
+            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.OMNI_CAMPED_ON },
+            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.OMNI_FORWARD },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.OMNI_LOGGED_OFF_NOT_PRESENT },
+        };
+        /// <summary>
+        /// Unlike the other per-media tables, some extension names do not follow the source names.
+        /// For example, ACW_TIMER maps to EXTENSION_WORK_TIMER and IN_ACD_CALL maps to
+        /// EXTENSION_ACD. Match entries by key, not by name pattern.
+        /// </summary>
+        static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mExtStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.EXTENSION_LOGGED_OFF },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.EXTENSION_CTI_INITIALIZING },
+            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.EXTENSION_IDLE },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.EXTENSION_ACD },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.EXTENSION_ACD_HOLD },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.EXTENSION_IN_NON_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.EXTENSION_NON_ACD_HOLD },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.EXTENSION_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.EXTENSION_HOLDING_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.EXTENSION_DO_NOT_DISTURB },
+            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.EXTENSION_WORK_TIMER },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.EXTENSION_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.EXTENSION_INCOMING_CALL },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.EXTENSION_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.EXTENSION_OFF_HOOK },
+            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.EXTENSION_CAMPED_ON },
+            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.EXTENSION_FORWARD },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT },
+        };
+        static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mSmsStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.SMS_LOGGED_OFF },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.SMS_CTI_INITIALIZING },
+            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.SMS_IDLE },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.SMS_IN_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.SMS_HOLDING_ACD },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.SMS_IN_NON_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.SMS_HOLDING_NON_ACD },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.SMS_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.SMS_HOLDING_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.SMS_DO_NOT_DISTURB },
+            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.SMS_ACW_TIMER },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.SMS_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.SMS_INCOMING_CALL },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.SMS_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.SMS_OFF_HOOK },
+            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.SMS_CAMPED_ON },
+            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.SMS_FORWARD },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.SMS_LOGGED_OFF_NOT_PRESENT },
+        };
+        static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mEmployeeStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
+        {
+            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.EMPLOYEE_LOGGED_OFF },
+            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.EMPLOYEE_CTI_INITIALIZING },
+            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.EMPLOYEE_IDLE },
+            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.EMPLOYEE_IN_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.EMPLOYEE_HOLDING_ACD },
+            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.EMPLOYEE_IN_NON_ACD_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.EMPLOYEE_HOLDING_NON_ACD },
+            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.EMPLOYEE_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.EMPLOYEE_HOLDING_OUTGOING_CALL },
+            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.EMPLOYEE_DO_NOT_DISTURB },
+            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.EMPLOYEE_ACW_TIMER },
+            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.EMPLOYEE_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.EMPLOYEE_INCOMING_CALL },
+            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.EMPLOYEE_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.EMPLOYEE_OFF_HOOK },
+            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.EMPLOYEE_CAMPED_ON },
+            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.EMPLOYEE_FORWARD },
+            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.EMPLOYEE_LOGGED_OFF_NOT_PRESENT },
+        };
+
+        /// <summary>
+        /// Only these five media types are mapped. Any other eMediaType makes the indexer in the
+        /// eMediaType overload of VoiceToMccState throw KeyNotFoundException. Chat maps to
+        /// NodeTypes.ChatUrl, not ChatJoin, so chat conversions use mChatStates.
+        /// </summary>
+        static readonly Dictionary<Realtime.eMediaType, NodeTypes> mMediaToNodeType = new Dictionary<Realtime.eMediaType, NodeTypes>
+        {
+            { Realtime.eMediaType.Voice, NodeTypes.Voice },
+            { Realtime.eMediaType.Email, NodeTypes.Email },
+            { Realtime.eMediaType.Chat, NodeTypes.ChatUrl },
+            { Realtime.eMediaType.OpenMedia, NodeTypes.OpenMedia },
+            { Realtime.eMediaType.SMS, NodeTypes.SMS },
+        };
+        /// <summary>
+        /// Voice is deliberately absent from this table. The switch in VoiceToMccState returns the
+        /// voice state unchanged for Voice and the other non-media node types, so those never reach
+        /// this lookup. A node type added to the first case group of that switch also needs an
+        /// entry here.
+        /// </summary>
+        static readonly Dictionary<NodeTypes, Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>> mNodeTypeStates = new Dictionary<NodeTypes, Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>>
+        {
+            { NodeTypes.Email, mEmailStates },
+            { NodeTypes.OpenMedia, mOpenMediaStates },
+            { NodeTypes.SMS, mSmsStates },
+            { NodeTypes.ChatUrl, mChatStates },
+        };
+
+        /// <summary>
+        /// Converts a voice state into its equivalent for the given node type. Node types without
+        /// their own state set return the input unchanged. The input must be a voice state, meaning
+        /// a key of mVoiceStates.
+        /// </summary>
+        public static Realtime.eAGENT_STATES VoiceToMccState(this Realtime.eAGENT_STATES state, NodeTypes nodeType)
+        {
+            // Validation runs before the table lookup so that a non-voice input gets a
+            // NotSupportedException with a clear message rather than a KeyNotFoundException. It
+            // also rejects a state that has already been converted. For example, passing
+            // EMAIL_IDLE back in throws instead of being mapped a second time.
+            ValidateIsVoice(state);
+
+            switch (nodeType)
+            {
+                case NodeTypes.Email:
+                case NodeTypes.OpenMedia:
+                case NodeTypes.SMS:
+                case NodeTypes.ChatUrl:
+                    // Only Email, OpenMedia, SMS and ChatUrl reach this line, and each has an
+                    // entry in mNodeTypeStates. Because ValidateIsVoice has already passed, the
+                    // inner lookup succeeds as long as the per-media tables keep the same keys as
+                    // mVoiceStates.
+                    return mNodeTypeStates[nodeType][state];
+                case NodeTypes.Voice:
+                case NodeTypes.VoiceMail:
+                case NodeTypes.eMail:
+                case NodeTypes.IVR:
+                case NodeTypes.eService:
+                case NodeTypes.VoiceGroup:
+                case NodeTypes.ChatJoin:
+                case NodeTypes.ScreenPop:
+                case NodeTypes.Routing:
+                case NodeTypes.Database:
+                case NodeTypes.Web:
+                case NodeTypes.PopConsultat:
+                case NodeTypes.Recording:
+                case NodeTypes.Dtmf:
+                case NodeTypes.Error:
+                case NodeTypes.Callback:
+                case NodeTypes.Fax:
+                    // These node types have no separate agent state set, so the validated voice
+                    // state is returned as is.
+                    return state;
+                default:
+                    // A NodeTypes value not listed in either group throws. Every new enum member
+                    // has to be placed in one of the two groups above.
+                    throw new ArgumentOutOfRangeException("nodeType", nodeType, null);
+            }
+        }
+
+        /// <summary>
+        /// This overload maps the media type to a node type and delegates to the overload above, so
+        /// the same voice-only rule applies.
+        /// </summary>
+        public static Realtime.eAGENT_STATES VoiceToMccState(this Realtime.eAGENT_STATES state, Realtime.eMediaType nodeType)
+        {
+            // For media types missing from mMediaToNodeType, the indexer throws
+            // KeyNotFoundException before any state validation happens.
+            return VoiceToMccState(state, mMediaToNodeType[nodeType]);
+        }
+
+        /// <summary>
+        /// Returns true only for the base voice states listed as keys in mVoiceStates. It returns
+        /// false for every media-prefixed state and for UNKNOWN.
+        /// </summary>
+        public static bool IsVoice(this Realtime.eAGENT_STATES state)
+        {
+            return mVoiceStates.ContainsKey(state);
+        }
+
+        /// <returns>extension state mapped from.</returns>
+        public static Realtime.eAGENT_STATES GetExtensionFromVoiceState(this Realtime.eAGENT_STATES state)
+        {
+            // Validated first so that a non-voice input throws NotSupportedException rather than
+            // KeyNotFoundException from the table.
+            ValidateIsVoice(state);
+            return mExtStates[state];
+        }
+
+        /// <returns>employee state mapped from.</returns>
+        public static Realtime.eAGENT_STATES GetEmployeeStateFromVoiceState(this Realtime.eAGENT_STATES state)
+        {
+            ValidateIsVoice(state);
+            return mEmployeeStates[state];
+        }
+
+        /// <summary>
+        /// This is the shared guard for all voice-only conversions. It throws NotSupportedException
+        /// for any state that is not a key of mVoiceStates.
+        /// </summary>
+        private static void ValidateIsVoice(Realtime.eAGENT_STATES state)
+        {
+            if (!IsVoice(state))
+            {
+                throw new NotSupportedException("only voice eAGENT_STATES are supported for this method.");
+            }
+        }
+
+        /// <summary>
+        /// Converts an event-level agent state into a CurrentState. Any AgentStates value not
+        /// listed here throws ArgumentOutOfRangeException.
+        /// </summary>
+        public static CurrentState ToCurrentState(this AgentStates eventState, bool presentInGroups)
+        {
+            switch (eventState)
+            {
+                case AgentStates.Unknown:
+                    return CurrentState.Unknown;
+                case AgentStates.LoggedOut:
+                    return CurrentState.LoggedOut;
+                case AgentStates.Idle:
+                    // This is the only case that depends on presentInGroups. An idle agent who is
+                    // not in any of its groups is reported as logged in but not present rather
+                    // than idle.
+                    return presentInGroups ? CurrentState.Idle : CurrentState.LoggedInNotPresent;
+                case AgentStates.Acd:
+                    return CurrentState.Acd;
+                case AgentStates.AcdHold:
+                    return CurrentState.AcdHold;
+                case AgentStates.NonAcd:
+                    return CurrentState.NonAcd;
+                case AgentStates.NonAcdHold:
+                    return CurrentState.NonAcdHold;
+                case AgentStates.Outbound:
+                    return CurrentState.Outbound;
+                case AgentStates.OutboundHold:
+                    return CurrentState.OutboundHold;
+                case AgentStates.DoNotDisturb:
+                    return CurrentState.DoNotDisturb;
+                case AgentStates.WorkTimer:
+                    return CurrentState.WorkTimer;
+                case AgentStates.MakeBusy:
+                    return CurrentState.MakeBusy;
+                case AgentStates.Incoming:
+                    return CurrentState.Incoming;
+                case AgentStates.SystemMakeBusy:
+                    return CurrentState.SystemMakeBusy;
+                case AgentStates.OffHook:
+                    return CurrentState.OffHook;
+                case AgentStates.CampOn:
+                    return CurrentState.CampOn;
+                case AgentStates.ForwardedTo:
+                    return CurrentState.ForwardedTo;
+                // LoggedoutNp and Idle with presentInGroups false both produce LoggedInNotPresent,
+                // so the two cannot be told apart after conversion.
+                case AgentStates.LoggedoutNp:
+                    return CurrentState.LoggedInNotPresent;
+                case AgentStates.IncomingNonAcd:
+                    return CurrentState.IncomingNonAcd;
+                default:
+                    throw new ArgumentOutOfRangeException("eventState", eventState, null);
+            }
+        }
+
+        /// <summary>
+        /// Converts a CurrentState back into an AgentStates value. Any value not listed throws
+        /// ArgumentOutOfRangeException.
+        /// </summary>
+        public static AgentStates ToBalState(this CurrentState currentState)
+        {
+            switch (currentState)
+            {
+                case CurrentState.Unknown:
+                    return AgentStates.Unknown;
+                case CurrentState.LoggedOut:
+                    return AgentStates.LoggedOut;
+                case CurrentState.Idle:
+                // Two CurrentState values collapse into one AgentStates value here, so the round
+                // trip is lossy. For example, AgentStates.Idle with presentInGroups false becomes
+                // CurrentState.LoggedInNotPresent, and this method turns that back into
+                // AgentStates.Idle. The presence information cannot be recovered from the result.
+                case CurrentState.LoggedInNotPresent:
+                    return AgentStates.Idle;
+                case CurrentState.Acd:
+                    return AgentStates.Acd;
+                case CurrentState.AcdHold:
+                    return AgentStates.AcdHold;
+                case CurrentState.NonAcd:
+                    return AgentStates.NonAcd;
+                case CurrentState.NonAcdHold:
+                    return AgentStates.NonAcdHold;
+                case CurrentState.Outbound:
+                    return AgentStates.Outbound;
+                case CurrentState.OutboundHold:
+                    return AgentStates.OutboundHold;
+                case CurrentState.DoNotDisturb:
+                    return AgentStates.DoNotDisturb;
+                case CurrentState.WorkTimer:
+                    return AgentStates.WorkTimer;
+                case CurrentState.MakeBusy:
+                    return AgentStates.MakeBusy;
+                case CurrentState.Incoming:
+                    return AgentStates.Incoming;
+                case CurrentState.SystemMakeBusy:
+                    return AgentStates.SystemMakeBusy;
+                case CurrentState.OffHook:
+                    return AgentStates.OffHook;
+                case CurrentState.CampOn:
+                    return AgentStates.CampOn;
+                case CurrentState.ForwardedTo:
+                    return AgentStates.ForwardedTo;
+                case CurrentState.IncomingNonAcd:
+                    return AgentStates.IncomingNonAcd;
+                default:
+                    throw new ArgumentOutOfRangeException("currentState", currentState, null);
+            }
+        }
+
+        /// <summary>
+        /// UNKNOWN is not a key in mVoiceStates. If a caller chains this result into
+        /// VoiceToMccState, GetExtensionFromVoiceState or GetEmployeeStateFromVoiceState, a
+        /// CurrentState.Unknown input ends in NotSupportedException.
+        /// </summary>
+        public static Realtime.eAGENT_STATES ToCccAgentState(this CurrentState currentState)
+        {
+            switch (currentState)
+            {
+                case CurrentState.Unknown:
+                    return Realtime.eAGENT_STATES.UNKNOWN;
+                case CurrentState.LoggedOut:
+                    return Realtime.eAGENT_STATES.LOGGED_OFF;
+                case CurrentState.Idle:
+                    return Realtime.eAGENT_STATES.IDLE;
+                case CurrentState.Acd:
+                    return Realtime.eAGENT_STATES.IN_ACD_CALL;
+                case CurrentState.AcdHold:
+                    return Realtime.eAGENT_STATES.HOLDING_ACD;
+                case CurrentState.NonAcd:
+                    return Realtime.eAGENT_STATES.IN_NON_ACD_CALL;
+                case CurrentState.NonAcdHold:
+                    return Realtime.eAGENT_STATES.HOLDING_NON_ACD;
+                case CurrentState.Outbound:
+                    return Realtime.eAGENT_STATES.OUTGOING_CALL;
+                case CurrentState.OutboundHold:
+                    return Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL;
+                case CurrentState.DoNotDisturb:
+                    return Realtime.eAGENT_STATES.DO_NOT_DISTURB;
+                case CurrentState.WorkTimer:
+                    return Realtime.eAGENT_STATES.ACW_TIMER;
+                case CurrentState.MakeBusy:
+                    return Realtime.eAGENT_STATES.MAKE_BUSY;
+                case CurrentState.Incoming:
+                    return Realtime.eAGENT_STATES.INCOMING_CALL;
+                case CurrentState.SystemMakeBusy:
+                    return Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY;
+                case CurrentState.OffHook:
+                    return Realtime.eAGENT_STATES.IDLE;
+                case CurrentState.CampOn:
+                    return Realtime.eAGENT_STATES.CAMPED_ON;
+                case CurrentState.ForwardedTo:
+                    return Realtime.eAGENT_STATES.FORWARD;
+                case CurrentState.LoggedInNotPresent:
+                    return Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT;
+                case CurrentState.IncomingNonAcd:
+                    return Realtime.eAGENT_STATES.IDLE;
+                default:
+                    throw new ArgumentOutOfRangeException("currentState", currentState, null);
+            }
+        }
+
+        /// <summary>
+        /// Derives the conversation type from an inbox item state. Unknown and RONA give Unknown.
+        /// AbandonedNonAcd is not listed, so it reaches the default case and throws
+        /// ArgumentOutOfRangeException.
+        /// </summary>
+        public static ConversationType ToConversationType(this Interaction_InboxItemState state)
+        {
+            switch (state)
+            {
+                case Interaction_InboxItemState.Unknown:
+                case Interaction_InboxItemState.RONA:
+                    return ConversationType.Unknown;
+                case Interaction_InboxItemState.WaitingAcd:
+                case Interaction_InboxItemState.HoldingAcd:
+                case Interaction_InboxItemState.AbandonedAcd:
+                case Interaction_InboxItemState.AcdWorkTimer:
+                    return ConversationType.Acd;
+                case Interaction_InboxItemState.WaitingNonAcd:
+                case Interaction_InboxItemState.HoldingNonAcd:
+                case Interaction_InboxItemState.OutboundHold:
+                case Interaction_InboxItemState.Outbound:
+                    return ConversationType.NonAcd;
+                default:
+                    throw new ArgumentOutOfRangeException("state", state, null);
+            }
+        }
+
+        /// <summary>
+        /// Derives the conversation direction from an inbox item state. Only Outbound and
+        /// OutboundHold give Outbound. As in ToConversationType, AbandonedNonAcd is not listed and
+        /// throws ArgumentOutOfRangeException.
+        /// </summary>
+        public static ConversationDirection ToConversationDirection(this Interaction_InboxItemState state)
+        {
+            switch (state)
+            {
+                case Interaction_InboxItemState.Unknown:
+                case Interaction_InboxItemState.RONA:
+                    return ConversationDirection.Unknown;
+                case Interaction_InboxItemState.WaitingAcd:
+                case Interaction_InboxItemState.WaitingNonAcd:
+                case Interaction_InboxItemState.HoldingAcd:
+                case Interaction_InboxItemState.HoldingNonAcd:
+                case Interaction_InboxItemState.AbandonedAcd:
+                case Interaction_InboxItemState.AcdWorkTimer:
+                    return ConversationDirection.Inbound;
+                case Interaction_InboxItemState.Outbound:
+                case Interaction_InboxItemState.OutboundHold:
+                    return ConversationDirection.Outbound;
+                default:
+                    throw new ArgumentOutOfRangeException("state", state, null);
+            }
+        }
+
+        /// <summary>
+        /// Derives the conversation state from an inbox item state. This is the only one of the
+        /// three inbox conversions that accepts AbandonedNonAcd, so a caller converting one item
+        /// with all three methods can still get an exception from the other two.
+        /// </summary>
+        public static ConversationState ToConversationState(this Interaction_InboxItemState state)
+        {
+            switch (state)
+            {
+                case Interaction_InboxItemState.Unknown:
+                    return ConversationState.Unknown;
+                case Interaction_InboxItemState.WaitingAcd:
+                    return ConversationState.Offered;
+                case Interaction_InboxItemState.WaitingNonAcd:
+                    return ConversationState.Offered;
+                case Interaction_InboxItemState.HoldingAcd:
+                case Interaction_InboxItemState.HoldingNonAcd:
+                case Interaction_InboxItemState.Outbound:
+                    return ConversationState.Active;
+                case Interaction_InboxItemState.AbandonedAcd:
+                case Interaction_InboxItemState.OutboundHold:
+                    return ConversationState.Held;
+                case Interaction_InboxItemState.RONA:
+                    return ConversationState.Ended;
+                case Interaction_InboxItemState.AcdWorkTimer:
+                    return ConversationState.Worktimer;
+                case Interaction_InboxItemState.AbandonedNonAcd:
+                    return ConversationState.Abandoned;
+                default:
+                    throw new ArgumentOutOfRangeException("state", state, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using NUnit.Framework;
+using jaltaRen.Framework.Common;
+using jaltaRen.Framework.ContactCenterManagement;
+using jaltaRen.Framework.ContactCenterManagement.DataAnalysis;
+using jaltaRen.UnitTests.Common;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+	[TestFixture]
+	partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	{
+	}
+}

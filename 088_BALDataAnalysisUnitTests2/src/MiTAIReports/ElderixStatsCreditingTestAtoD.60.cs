@@ -1,0 +1,11 @@
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    using System.Dynamic;
+    using Microsoft.CSharp.RuntimeBinder;
+
+    using NUnit.Framework;
+
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    {
+    }
+}

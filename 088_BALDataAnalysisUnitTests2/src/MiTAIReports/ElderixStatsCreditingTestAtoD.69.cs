@@ -1,0 +1,17 @@
+using System.Dynamic;
+
+using NUnit.Framework;
+using jaltaRen.BAL.DataAnalysis.Repos;
+using System.Data.SqlClient;
+using jaltaRen.Framework.DAL.Utility;
+using jaltaRen.BAL.DataAnalysis;
+using jaltaRen.Framework.Common;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    [TestFixture]
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    {
+
+    }
+}

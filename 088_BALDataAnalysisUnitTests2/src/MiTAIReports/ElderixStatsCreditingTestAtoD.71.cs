@@ -1,0 +1,16 @@
+using System.Dynamic;
+
+using BAL.DataAnalysis.ElderixServices;
+using NUnit.Framework;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// Body is empty, so every test here is inherited from ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    {
+
+    }
+}

@@ -1,0 +1,22 @@
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
+    using System.Dynamic;
+    using BAL.DataAnalysis;
+    using jaltaRen.BAL;
+
+    using jaltaRen.Framework.ContactCenterManagement;
+    using jaltaRen.Framework.Common;
+    using jaltaRen.Framework.ContactCenterManagement.BC;
+    using NUnit.Framework;
+    using jaltaRen.Framework.Common.Utilities;
+    using System.CodeDom.Compiler;
+    using System.Data.SqlClient;
+    using jaltaRen.BAL.DataAnalysis;
+
+    /// <summary>
+    /// Declares no tests of its own; NUnit runs the test methods inherited from
+    /// ElderixStatsCreditingParent under this fixture.
+    /// </summary>
+    [TestFixture]
+    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent {
+    }
+}

@@ -1,0 +1,14 @@
+using MiTAIReports;
+using NUnit.Framework;
+using UnitTestsCommon;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// Empty body: NUnit runs the test methods inherited from ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using jaltaRen.Framework.ContactCenterManagement.BO;
+using jaltaRen.BAL.DataAnalysis.UiPath.MiTAIReports;
+using jaltaRen.BAL.DataAnalysis.UiPath;
+using jaltaRen.Framework.ContactCenterManagement.BO.InformationStatistics;
+using NunitAssert = NUnit.Framework.Assert;
+using NUnit.Framework;
+
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// Declares no tests of its own; every case it runs is inherited from
+    /// ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    {
+
+    }
+}

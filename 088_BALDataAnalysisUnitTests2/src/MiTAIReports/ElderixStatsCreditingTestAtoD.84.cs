@@ -1,0 +1,23 @@
+using System.Data.SqlClient;
+using System.Dynamic;
+using NUnit.Framework;
+using jaltaRen.BAL.DataAnalysis;
+using jaltaRen.BAL.DataAnalysis.MiTAIReports;
+using jaltaRen.Configuration;
+using jaltaRen.Configuration.Caching;
+using jaltaRen.Framework.Factories;
+using jaltaRen.UnitTests.Common;
+
+#nullable enable
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// The class body is empty, so NUnit runs only the tests this fixture inherits from
+    /// ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    {
+    }
+}

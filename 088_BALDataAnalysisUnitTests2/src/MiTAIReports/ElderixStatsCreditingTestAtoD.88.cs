@@ -1,0 +1,22 @@
+using System.Dynamic;
+using AGG = jaltaRen.BAL.DataAnalysis.MiTAIReports.Aggregation;
+using BCI = jaltaRen.BAL.ConfigurationInterface;
+using DAR = jaltaRen.BAL.DataAnalysis.MiTAIReports;
+using FWK = jaltaRen.Framework.Common;
+using FWT = jaltaRen.Framework.ContactCenterManagement;
+using IND = jaltaRen.BAL.DataAnalysis.MiTAIReports.Indicator;
+using NUnit.Framework;
+using jaltaRen.Configuration;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// NUnit runs tests inherited from ElderixStatsCreditingParent here; the class needs
+    /// TestFixture and no abstract modifier to be discovered.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestAtoD :
+        ElderixStatsCreditingParent
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using jaltaRen.UnitTests.Common;
+using NUnit.Framework;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// Empty body: NUnit runs the tests inherited from ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestItoL :
+        ElderixStatsCreditingParent
+    {
+    }
+}

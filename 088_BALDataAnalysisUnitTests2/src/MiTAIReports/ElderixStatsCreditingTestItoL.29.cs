@@ -1,0 +1,16 @@
+using NUnit.Framework;
+using Jaltaren.UnitTests.Common;
+using jaltaRen.BAL.DataAnalysis;
+using jaltaRen.BAL.ReportManagement;
+using jaltaRen.Framework.ContactCenterManagement;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{    
+    /// <summary>
+    /// Empty fixture; NUnit runs the test methods inherited from ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    {
+    }
+}

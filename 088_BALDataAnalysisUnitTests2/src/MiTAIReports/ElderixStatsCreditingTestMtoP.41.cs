@@ -1,0 +1,6 @@
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+	internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using BAL.DataAnalysis;
+using jaltaRen.UnitTests.Common;
+using jaltaRen.Framework.Configuration;
+using jaltaRen.Framework.ContactCenterManagement.DataTable;
+using jaltaRen.Framework.ContactCenterManagement;
+using jaltaRen.Framework.ContactCenterManagement.DataAnalysis;
+using System.Dynamic;
+using NUnit.Framework;
+using Microsoft.CSharp.RuntimeBinder;
+using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.Utilities;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using NUnit.Framework;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    /// <summary>
+    /// Empty fixture; all setup and tests come from ElderixStatsCreditingParent.
+    /// </summary>
+    [TestFixture]
+    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using BAL.DataAnalysis.Repository.Modularization;
+using NUnit.Framework;
+
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    [TestFixture]
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    {
+    }
+}

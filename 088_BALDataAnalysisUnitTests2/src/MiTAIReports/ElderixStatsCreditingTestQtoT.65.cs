@@ -1,0 +1,15 @@
+namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
+{
+    using System.Data.SqlTypes;
+    using System.Dynamic;
+    using BAL.DataAnalysis.BusinessAssemblies;
+
+    using NUnit.Framework;
+
+    [TestFixture]
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    {
+
+
+    }
+}

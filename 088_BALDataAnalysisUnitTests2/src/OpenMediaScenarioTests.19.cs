@@ -1,0 +1,21 @@
+using System.Data;
+using BAL.DataAnalysis;
+using BAL.DataAnalysis.Agents;
+using BAL.DataAnalysis.Core.StaticTables;
+using BAL.DataAnalysis.Core.Tables;
+using BAL.DataAnalysis.UnitTests;
+using BAL.DataAnalysis.Utility;
+using DataTable = BAL.DataAnalysis.Core.Tables.DataTable;
+using NUnit.Framework;
+
+namespace BAL.DataAnalysis.UnitTests2
+{
+    /// <summary>
+    /// Declares no tests itself; NUnit runs only what this fixture inherits from
+    /// MCCScenarioTestsBase.
+    /// </summary>
+    [NUnit.Framework.TestFixture]
+    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    {
+    }
+}

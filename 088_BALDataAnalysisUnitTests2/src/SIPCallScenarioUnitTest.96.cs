@@ -1,0 +1,14 @@
+namespace BAL.DataAnalysis.UnitTests2
+{
+    using NUnit.Framework;
+    using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
+    using jaltaRen.DomainEntities.ExternalConfigurationManagement;
+    using jaltaRen.UnitTests.Common;
+
+    /// <summary>
+    /// This unit test covers various use cases in the SIP scenarios.
+    /// </summary>
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
+    {
+    }
+}

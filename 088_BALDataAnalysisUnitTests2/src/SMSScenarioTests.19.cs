@@ -1,0 +1,23 @@
+using BAL.DataAnalysis.UnitTests;
+using ContactCenterManagement;
+using ContactCenterManagement.Account;
+using ContactCenterManagement.Multimedia;
+using Configuration;
+using Framework.UnitTests;
+using NUnit.Framework;
+
+namespace BAL.DataAnalysis.UnitTests2
+{
+    [TestFixture]
+    public class SMSScenarioTests : MCCScenarioTestsBase
+    {
+        /// <summary>
+        /// Relative path resolves against the process working directory; the backslashes make it a
+        /// Windows-style path.
+        /// </summary>
+        string TestFolder = ".\\Multimedia\\SMSReportingData";
+        public SMSScenarioTests()
+        {
+        }
+    }
+}

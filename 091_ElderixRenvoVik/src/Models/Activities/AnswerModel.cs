@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+
+namespace Elderix.RenvoVik.Models.Activities
+{
+	public class AnswerModel : ActivityBranchModel
+	{
+		public AnswerModel()
+		{
+			Name = "Answer";
+			Type = "Answer";
+			SystemName = "Answer" + Guid.NewGuid().ToString("N");
+			ChildBranches = new List<BranchModel>();
+			// Every answer starts with the Invalid, Timeout and Failure system branches and no
+			// child branches.
+			SystemBranches = new[] { new BranchModel { Name = "Invalid", IsSystem = true }, new BranchModel { Name = "Timeout", IsSystem = true }, new BranchModel { Name = "Failure", IsSystem = true } };
+		}
+	}
+}

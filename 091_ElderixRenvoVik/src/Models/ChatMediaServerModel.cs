@@ -1,0 +1,11 @@
+using to;
+
+namespace Elderix.RenvoVik.Models
+{
+    /// <summary>
+    /// Adds no members to MediaServerModel.
+    /// </summary>
+    public class ChatMediaServerModel : MediaServerModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Elderix.RenvoVik.Models
+{
+    /// <summary>
+    /// Email server; adds no fields to MediaServerModel.
+    /// </summary>
+    public class EmailMediaServerModel : MediaServerModel
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Elderix.RenvoVik.Models
+{
+    /// <summary>
+    /// Note with the customer's text attached.
+    /// </summary>
+    public class UserNoteModel : NoteModel
+    {
+        public string CustomerText { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Elderix.RenvoVik.Models
+{
+    /// <summary>
+    /// Voice server; adds no fields to MediaServerModel.
+    /// </summary>
+    public class VoiceMediaServerModel : MediaServerModel
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using jaltaRen.EnterpriseServices.Applications.Messages;
+using jaltaRen.EnterpriseServices.Applications.Types;
+//# User added imports start
+//# User added imports end
+
+namespace jaltaRen.EnterpriseServices.Applications
+{
+	public partial class CCSService : ICCSService
+	{
+		#region Constructors ------------------------------------------------
+
+		/// <summary>
+		/// Stateless, so each web service instance can create its own copy without shared setup.
+		/// </summary>
+		public CCSService ()
+		{
+		}
+
+		#endregion
+	}
+}

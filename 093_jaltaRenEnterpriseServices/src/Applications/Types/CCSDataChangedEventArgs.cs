@@ -1,0 +1,12 @@
+using System;
+
+namespace jaltaRen.EnterpriseServices.Applications.Types
+{
+	/// <summary>
+	/// Event args for when CCS data has changed.
+	/// </summary>
+	[Serializable]
+	public class CCSDataChangedEventArgs : EventArgs
+	{
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+
+using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.EnterpriseServices.Client;
+using jaltaRen.EnterpriseServices.Messages.Management;
+using jaltaRen.EnterpriseServices.Messages.Configuration;
+using System.Windows.Forms;
+
+namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+{
+    /// <summary>
+    /// Carries the extensions a contact-list context menu acts on.
+    /// </summary>
+    public class ChatContactListContextMenuEventArgs : EventArgs
+    {
+        #region Private Members
+
+        readonly List<string> m_extensions;
+
+        #endregion
+
+        #region Public Properties
+
+        public List<string> Extensions
+        {
+            get { return m_extensions; }
+        }
+
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Starts with an empty list, so Extensions is never null when this constructor is used.
+        /// </summary>
+        public ChatContactListContextMenuEventArgs()
+        {
+            m_extensions = new List<string>();
+        }
+
+        /// <summary>
+        /// Keeps the caller's list by reference. Passing null makes Extensions null.
+        /// </summary>
+        public ChatContactListContextMenuEventArgs(List<string> extensions)
+        {
+            m_extensions = extensions;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+
+using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.EnterpriseServices.Client;
+using jaltaRen.EnterpriseServices.Messages.Management;
+using jaltaRen.EnterpriseServices.Messages.Configuration;
+using System.Windows.Forms;
+
+namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+{
+    /// <summary>
+    /// Carries the user whose status changed. ChatSession ignores events whose User is null.
+    /// </summary>
+    public class ChatUserStatusChangedEventArgs : EventArgs
+    {
+        #region Private Members
+
+        readonly ChatUser m_chatUser;
+
+        #endregion
+
+        #region Public Properties
+        public ChatUser User
+        {
+            get{return m_chatUser;}
+        }
+
+        #endregion
+        #region Constructors
+        public ChatUserStatusChangedEventArgs(ChatUser aChatUser)
+        {
+            m_chatUser = aChatUser;
+        }
+        #endregion
+    }
+}

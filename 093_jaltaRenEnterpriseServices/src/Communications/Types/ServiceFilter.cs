@@ -1,0 +1,33 @@
+using System.Xml.Serialization;
+
+namespace jaltaRen.EnterpriseServices.Communications.Types
+{
+    [XmlTypeAttribute(Namespace = "http://www.jaltaren.com/es/2005/07/communications/types/", TypeName = "ServiceFilter")]
+    public class ServiceFilter
+    {
+        private bool m_filterUserServices;
+        private bool m_filterSystemServices;
+        private string m_filterExpression = null;
+
+        public ServiceFilter()
+        {}
+
+        public bool FilterUserServices
+        {
+            get { return m_filterUserServices; }
+            set { m_filterUserServices = value; }
+        }
+
+        public bool FilterSystemServices
+        {
+            get { return m_filterSystemServices; }
+            set { m_filterSystemServices = value; }
+        }
+
+        public string FilterExpression
+        {
+            get { return m_filterExpression; }
+            set { m_filterExpression = value; }
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+
+using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.ResourceManager;
+using jaltaRen.Tools;
+
+namespace jaltaRen.EnterpriseServices.Configuration.Messages
+{
+    /// <summary>
+    /// Lists scheduled VA data jobs as work items.
+    /// </summary>
+    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
+    [Serializable]
+    public class GetAllScheduledVADataJobsResponse : jaltaRen.EnterpriseServices.Messages.Response
+    {
+        #region Private Members
+        private List<WorkItemData> m_jobs;
+        #endregion
+
+        #region Public Properties
+        public List<WorkItemData> Jobs
+        {
+            // Created on first read, so callers never get null, even after Jobs is set to null.
+            get 
+            {
+                if (m_jobs == null)
+                {
+                    m_jobs = new List<WorkItemData>();
+                }
+                return m_jobs;
+            }
+            set { m_jobs = value; }
+        }
+
+        #endregion
+        #region Constructors
+        public GetAllScheduledVADataJobsResponse():
+            base()
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Xml.Serialization;
+
+using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.ResourceManager;
+
+using jaltaRen.EnterpriseServices.Configuration.Types;
+
+namespace jaltaRen.EnterpriseServices.Configuration.Messages
+{
+    /// <summary>
+    /// Typed view over GetDataResponse for phone number data.
+    /// </summary>
+    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName = "GetPhoneNumberDataResponse")]
+    [Serializable]
+    public class GetPhoneNumberDataResponse : GetDataResponse
+    {
+        #region Constructors
+        public GetPhoneNumberDataResponse()
+        {
+        }
+        #endregion
+        /// <summary>
+        /// Hides the base Data. The cast yields null if the base holds another dataset type.
+        /// </summary>
+        public new DSPhoneNumber Data 
+        { 
+            get { return base.Data as DSPhoneNumber; }
+            set { base.Data = value; }
+        }
+
+        public override void CreateDataSet()
+        {
+            DSPhoneNumber ds = new DSPhoneNumber();
+            Data = ds;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Xml.Serialization;
+
+using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.ResourceManager;
+using jaltaRen.Tools;
+
+namespace jaltaRen.EnterpriseServices.Configuration.Messages
+{
+    /// <summary>
+    /// Asks for VA data using only the base GetDataRequest fields.
+    /// </summary>
+    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
+    [Serializable]
+    public class GetVADataRequest : GetDataRequest
+    {
+        #region Constructors
+        public GetVADataRequest()
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Xml.Serialization;
+
+using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.ResourceManager;
+using jaltaRen.Tools;
+
+namespace jaltaRen.EnterpriseServices.Configuration.Messages
+{
+    /// <summary>
+    /// Sends a DSCallAccounting change set for update. The type name is part of the XML contract.
+    /// </summary>
+    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName="UpdateCallAccountingDataRequest")]
+    [Serializable]
+    public class UpdateCallAccountingDataRequest : jaltaRen.EnterpriseServices.Messages.Request
+    {
+        #region Private Member
+
+        private DSCallAccounting m_dataChangeSet;
+
+        #endregion
+        #region Public Properties
+        public DSCallAccounting DataChangeSet
+        {
+            get { return m_dataChangeSet; }
+            set { m_dataChangeSet = value; }
+        }
+        #endregion
+
+        #region Constructors
+        public UpdateCallAccountingDataRequest()
+        {
+        }
+        #endregion
+    }
+}

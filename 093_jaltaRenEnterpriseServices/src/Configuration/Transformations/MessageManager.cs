@@ -1,0 +1,70 @@
+using System;
+using jaltaRen.EventLogger.ClientEventLogger;
+using jaltaRen.EventLogger.Core;
+using System.Windows.Forms;
+
+namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+{
+    /// <summary>
+    /// Logs through ClientEventLogger and keeps the latest status and error text in static fields
+    /// for display.
+    /// </summary>
+    public sealed class MessageManager
+    {
+        /// <summary>
+        /// Static and unsynchronised, so concurrent callers overwrite each other and the last write
+        /// wins.
+        /// </summary>
+        private static string m_MostRecentMessage = string.Empty;
+        private static string m_LastError = string.Empty;
+
+        /// <summary>
+        /// Every log call replaces the status; only LogError also replaces the stored error text.
+        /// </summary>
+        public static void LogError(Exception ex, string msg)
+        {
+            ClientEventLogger.GetInstance().LogEvent(msg, ex);
+            SetStatusMessage(msg);
+            SetErrorMessage(ex.Message, ex.StackTrace);
+        }
+
+        public static void LogVerbose(string msg)
+        {
+            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Verbose, msg);
+            SetStatusMessage(msg);
+        }
+
+        public static void LogWarning(string msg)
+        {
+            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Warning, msg);
+            SetStatusMessage(msg);
+        }
+
+        public static void LogInformation(string msg)
+        {
+            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Information, msg);
+            SetStatusMessage(msg);
+        }
+
+        public static void SetStatusMessage(string msg)
+        {
+            m_MostRecentMessage = msg;
+        }
+
+        public static void SetErrorMessage(string description, string stacktrace)
+        {
+            // Stored as message and stack trace joined by a line break.
+            m_LastError = description + "\r\n" + stacktrace;
+        }
+
+        public static string GetMostRecentErrorMessage()
+        {
+            return m_LastError;
+        }
+
+        public static string GetMostRecentStatusMessage()
+        {
+            return m_MostRecentMessage;
+        }
+    }
+}

@@ -1,0 +1,642 @@
+namespace jaltaRen.EnterpriseServices.Configuration.Types {
+    
+    
+    /// <summary>
+    ///Represents a strongly typed in-memory cache of data.
+    ///</summary>
+    public partial class DSYourSite : global::System.Data.DataSet {
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class tblConfig_MakeBusyReasonCodeDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
+                global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
+                global::System.Xml.Schema.XmlSchemaSequence sequence = new global::System.Xml.Schema.XmlSchemaSequence();
+                DSYourSite ds = new DSYourSite();
+                global::System.Xml.Schema.XmlSchemaAny any1 = new global::System.Xml.Schema.XmlSchemaAny();
+                any1.Namespace = "http://www.w3.org/2001/XMLSchema";
+                any1.MinOccurs = new decimal(0);
+                any1.MaxOccurs = decimal.MaxValue;
+                any1.ProcessContents = global::System.Xml.Schema.XmlSchemaContentProcessing.Lax;
+                sequence.Items.Add(any1);
+                global::System.Xml.Schema.XmlSchemaAny any2 = new global::System.Xml.Schema.XmlSchemaAny();
+                any2.Namespace = "urn:schemas-microsoft-com:xml-diffgram-v1";
+                any2.MinOccurs = new decimal(1);
+                any2.ProcessContents = global::System.Xml.Schema.XmlSchemaContentProcessing.Lax;
+                sequence.Items.Add(any2);
+                global::System.Xml.Schema.XmlSchemaAttribute attribute1 = new global::System.Xml.Schema.XmlSchemaAttribute();
+                attribute1.Name = "namespace";
+                attribute1.FixedValue = ds.Namespace;
+                type.Attributes.Add(attribute1);
+                global::System.Xml.Schema.XmlSchemaAttribute attribute2 = new global::System.Xml.Schema.XmlSchemaAttribute();
+                attribute2.Name = "tableTypeName";
+                attribute2.FixedValue = "tblConfig_MakeBusyReasonCodeDataTable";
+                type.Attributes.Add(attribute2);
+                type.Particle = sequence;
+                global::System.Xml.Schema.XmlSchema dsSchema =  ds.GetSchemaSerializable();
+                if (xs.Contains(dsSchema.TargetNamespace)) {
+                    global::System.IO.MemoryStream s1 = new global::System.IO.MemoryStream();
+                    global::System.IO.MemoryStream s2 = new global::System.IO.MemoryStream();
+                    try {
+                        global::System.Xml.Schema.XmlSchema schema =  null;
+                        dsSchema.Write(s1);
+                        for (global::System.Collections.IEnumerator schemas = xs.Schemas(dsSchema.TargetNamespace).GetEnumerator(); schemas.MoveNext(); ) {
+                            schema =  ((global::System.Xml.Schema.XmlSchema)(schemas.Current));
+                            s2.SetLength(0);
+                            schema.Write(s2);
+                            if ((s1.Length == s2.Length)) {
+                                s1.Position = 0;
+                                s2.Position = 0;
+                                for (; ((s1.Position != s1.Length) 
+                                            && (s1.ReadByte() == s2.ReadByte())); ) {
+                                    ;
+                                }
+                                if ((s1.Position == s1.Length)) {
+                                    return type;
+                                }
+                            }
+                        }
+                    }
+                    finally {
+                        if ((s1 != null)) {
+                            s1.Close();
+                        }
+                        if ((s2 != null)) {
+                            s2.Close();
+                        }
+                    }
+                }
+                xs.Add(dsSchema);
+                return type;
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
+        public partial class tblConfig_QueueDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+            
+            private global::System.Data.DataColumn columnPkey;
+            
+            private global::System.Data.DataColumn columnName;
+            
+            private global::System.Data.DataColumn columnReporting;
+            
+            private global::System.Data.DataColumn columnLast_Modified;
+            
+            private global::System.Data.DataColumn columnShort_Abd;
+            
+            private global::System.Data.DataColumn columnShort_Talk;
+            
+            private global::System.Data.DataColumn columnService_Level;
+            
+            private global::System.Data.DataColumn columnDialable;
+            
+            private global::System.Data.DataColumn columnAuto_Programmed;
+            
+            private global::System.Data.DataColumn columnServiceLevelGoalPercentage;
+            
+            private global::System.Data.DataColumn columnFKNode;
+            
+            private global::System.Data.DataColumn columnFKBusinessHourProfileForRealTimeAndReporting;
+            
+            private global::System.Data.DataColumn columnGenerateRealTimeStatsDuringBusHoursOnly;
+            
+            private global::System.Data.DataColumn columnPriority;
+            
+            private global::System.Data.DataColumn columnInterflow;
+            
+            private global::System.Data.DataColumn columnInterflowTimeSeconds;
+            
+            private global::System.Data.DataColumn columnInterflowDirectoryNumber;
+            
+            private global::System.Data.DataColumn columnAllowOverflowToInterflowBeforeTimeOut;
+            
+            private global::System.Data.DataColumn columnUnavailableAnswerPointDirectoryNumber;
+            
+            private global::System.Data.DataColumn columnRealTimeEventsEnabled;
+            
+            private global::System.Data.DataColumn columnExistsOnPBX;
+            
+            private global::System.Data.DataColumn columnLastModifiedIdentity;
+            
+            private global::System.Data.DataColumn columnInterflowEnabled;
+            
+            private global::System.Data.DataColumn columnisActive;
+            
+            private global::System.Data.DataColumn columnIsRealTime;
+            
+            private global::System.Data.DataColumn columnCreatedOn;
+            
+            private global::System.Data.DataColumn columnCreatedBy;
+            
+            private global::System.Data.DataColumn columnModifiedOn;
+            
+            private global::System.Data.DataColumn columnModifiedBy;
+            
+            private global::System.Data.DataColumn columnIsEnabledForMitai;
+            
+            private global::System.Data.DataColumn columnIncludeWorkTimer;
+            
+            private global::System.Data.DataColumn columnIsClassificationCodeMandatory;
+            
+            private global::System.Data.DataColumn columnWrapUpTimerValue;
+            
+            private global::System.Data.DataColumn columnIsWrapUpTimeEnabled;
+            
+            private global::System.Data.DataColumn columnClassificationCodeCancelsWorkTimer;
+            
+            private global::System.Data.DataColumn columnCreatedByClientId;
+            
+            private global::System.Data.DataColumn columnModifiedByClientId;
+            
+            private global::System.Data.DataColumn columnFKCallbackPlanAbandon;
+            
+            private global::System.Data.DataColumn columnFKQueueDestinationAbandon;
+            
+            private global::System.Data.DataColumn columnFKCallbackQueueCondition;
+            
+            private global::System.Data.DataColumn columnEnableQueueForWebCallbacks;
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tblConfig_QueueDataTable() {
+                this.TableName = "tblConfig_Queue";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal tblConfig_QueueDataTable(global::System.Data.DataTable table) {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected tblConfig_QueueDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PkeyColumn {
+                get {
+                    return this.columnPkey;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ReportingColumn {
+                get {
+                    return this.columnReporting;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn Last_ModifiedColumn {
+                get {
+                    return this.columnLast_Modified;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn Short_AbdColumn {
+                get {
+                    return this.columnShort_Abd;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn Short_TalkColumn {
+                get {
+                    return this.columnShort_Talk;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn Service_LevelColumn {
+                get {
+                    return this.columnService_Level;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DialableColumn {
+                get {
+                    return this.columnDialable;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn Auto_ProgrammedColumn {
+                get {
+                    return this.columnAuto_Programmed;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ServiceLevelGoalPercentageColumn {
+                get {
+                    return this.columnServiceLevelGoalPercentage;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FKNodeColumn {
+                get {
+                    return this.columnFKNode;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FKBusinessHourProfileForRealTimeAndReportingColumn {
+                get {
+                    return this.columnFKBusinessHourProfileForRealTimeAndReporting;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn GenerateRealTimeStatsDuringBusHoursOnlyColumn {
+                get {
+                    return this.columnGenerateRealTimeStatsDuringBusHoursOnly;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PriorityColumn {
+                get {
+                    return this.columnPriority;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn InterflowColumn {
+                get {
+                    return this.columnInterflow;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn InterflowTimeSecondsColumn {
+                get {
+                    return this.columnInterflowTimeSeconds;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn InterflowDirectoryNumberColumn {
+                get {
+                    return this.columnInterflowDirectoryNumber;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AllowOverflowToInterflowBeforeTimeOutColumn {
+                get {
+                    return this.columnAllowOverflowToInterflowBeforeTimeOut;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UnavailableAnswerPointDirectoryNumberColumn {
+                get {
+                    return this.columnUnavailableAnswerPointDirectoryNumber;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn RealTimeEventsEnabledColumn {
+                get {
+                    return this.columnRealTimeEventsEnabled;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ExistsOnPBXColumn {
+                get {
+                    return this.columnExistsOnPBX;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LastModifiedIdentityColumn {
+                get {
+                    return this.columnLastModifiedIdentity;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn InterflowEnabledColumn {
+                get {
+                    return this.columnInterflowEnabled;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn isActiveColumn {
+                get {
+                    return this.columnisActive;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsRealTimeColumn {
+                get {
+                    return this.columnIsRealTime;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CreatedOnColumn {
+                get {
+                    return this.columnCreatedOn;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CreatedByColumn {
+                get {
+                    return this.columnCreatedBy;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ModifiedOnColumn {
+                get {
+                    return this.columnModifiedOn;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ModifiedByColumn {
+                get {
+                    return this.columnModifiedBy;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsEnabledForMitaiColumn {
+                get {
+                    return this.columnIsEnabledForMitai;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IncludeWorkTimerColumn {
+                get {
+                    return this.columnIncludeWorkTimer;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsClassificationCodeMandatoryColumn {
+                get {
+                    return this.columnIsClassificationCodeMandatory;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn WrapUpTimerValueColumn {
+                get {
+                    return this.columnWrapUpTimerValue;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsWrapUpTimeEnabledColumn {
+                get {
+                    return this.columnIsWrapUpTimeEnabled;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ClassificationCodeCancelsWorkTimerColumn {
+                get {
+                    return this.columnClassificationCodeCancelsWorkTimer;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CreatedByClientIdColumn {
+                get {
+                    return this.columnCreatedByClientId;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ModifiedByClientIdColumn {
+                get {
+                    return this.columnModifiedByClientId;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FKCallbackPlanAbandonColumn {
+                get {
+                    return this.columnFKCallbackPlanAbandon;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FKQueueDestinationAbandonColumn {
+                get {
+                    return this.columnFKQueueDestinationAbandon;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FKCallbackQueueConditionColumn {
+                get {
+                    return this.columnFKCallbackQueueCondition;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EnableQueueForWebCallbacksColumn {
+                get {
+                    return this.columnEnableQueueForWebCallbacks;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tblConfig_QueueRow this[int index] {
+                get {
+                    return ((tblConfig_QueueRow)(this.Rows[index]));
+                }
+            }
+            
+            public event tblConfig_QueueRowChangeEventHandler tblConfig_QueueRowChanging;
+            
+            public event tblConfig_QueueRowChangeEventHandler tblConfig_QueueRowChanged;
+            
+            public event tblConfig_QueueRowChangeEventHandler tblConfig_QueueRowDeleting;
+            
+            public event tblConfig_QueueRowChangeEventHandler tblConfig_QueueRowDeleted;
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void AddtblConfig_QueueRow(tblConfig_QueueRow row) {
+                this.Rows.Add(row);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tblConfig_QueueRow AddtblConfig_QueueRow(System.Guid Pkey, string Name, string Reporting, System.DateTime Last_Modified, int Short_Abd, int Short_Talk, int Service_Level, string Dialable, bool Auto_Programmed, short ServiceLevelGoalPercentage, tblEnterpriseConfig_NodeRow parenttblEnterpriseConfig_NodeRowBytblEnterpriseConfig_Node_tblConfig_Queue_fk_constraint, tblConfig_ScheduleRow parenttblConfig_ScheduleRowBytblConfig_Schedule_tblConfig_Queue_fk_constraint, bool GenerateRealTimeStatsDuringBusHoursOnly, int Priority, bool Interflow, int InterflowTimeSeconds, string InterflowDirectoryNumber, bool AllowOverflowToInterflowBeforeTimeOut, string UnavailableAnswerPointDirectoryNumber, bool RealTimeEventsEnabled, bool ExistsOnPBX, string LastModifiedIdentity, bool InterflowEnabled, bool isActive, bool IsRealTime, System.DateTime CreatedOn, string CreatedBy, System.DateTime ModifiedOn, string ModifiedBy, bool IsEnabledForMitai, bool IncludeWorkTimer, bool IsClassificationCodeMandatory, int WrapUpTimerValue, bool IsWrapUpTimeEnabled, bool ClassificationCodeCancelsWorkTimer, System.Guid CreatedByClientId, System.Guid ModifiedByClientId, tblConfig_VWM_CallbackPlanRow parenttblConfig_VWM_CallbackPlanRowBytblConfig_VWM_CallbackPlan_tblConfig_Queue_fk_constraint, tblConfig_QueueRow parenttblConfig_QueueRowBytblConfig_Queue_tblConfig_Queue_fk_constraint, System.Guid FKCallbackQueueCondition, bool EnableQueueForWebCallbacks) {
+                tblConfig_QueueRow rowtblConfig_QueueRow = ((tblConfig_QueueRow)(this.NewRow()));
+                object[] columnValuesArray = new object[] {
+                        Pkey,
+                        Name,
+                        Reporting,
+                        Last_Modified,
+                        Short_Abd,
+                        Short_Talk,
+                        Service_Level,
+                        Dialable,
+                        Auto_Programmed,
+                        ServiceLevelGoalPercentage,
+                        null,
+                        null,
+                        GenerateRealTimeStatsDuringBusHoursOnly,
+                        Priority,
+                        Interflow,
+                        InterflowTimeSeconds,
+                        InterflowDirectoryNumber,
+                        AllowOverflowToInterflowBeforeTimeOut,
+                        UnavailableAnswerPointDirectoryNumber,
+                        RealTimeEventsEnabled,
+                        ExistsOnPBX,
+                        LastModifiedIdentity,
+                        InterflowEnabled,
+                        isActive,
+                        IsRealTime,
+                        CreatedOn,
+                        CreatedBy,
+                        ModifiedOn,
+                        ModifiedBy,
+                        IsEnabledForMitai,
+                        IncludeWorkTimer,
+                        IsClassificationCodeMandatory,
+                        WrapUpTimerValue,
+                        IsWrapUpTimeEnabled,
+                        ClassificationCodeCancelsWorkTimer,
+                        CreatedByClientId,
+                        ModifiedByClientId,
+                        null,
+                        null,
+                        FKCallbackQueueCondition,
+                        EnableQueueForWebCallbacks};
+                if ((parenttblEnterpriseConfig_NodeRowBytblEnterpriseConfig_Node_tblConfig_Queue_fk_constraint != null)) {
+                    columnValuesArray[10] = parenttblEnterpriseConfig_NodeRowBytblEnterpriseConfig_Node_tblConfig_Queue_fk_constraint[0];
+                }
+                if ((parenttblConfig_ScheduleRowBytblConfig_Schedule_tblConfig_Queue_fk_constraint != null)) {
+                    columnValuesArray[11] = parenttblConfig_ScheduleRowBytblConfig_Schedule_tblConfig_Queue_fk_constraint[0];
+                }
+                if ((parenttblConfig_VWM_CallbackPlanRowBytblConfig_VWM_CallbackPlan_tblConfig_Queue_fk_constraint != null)) {
+                    columnValuesArray[37] = parenttblConfig_VWM_CallbackPlanRowBytblConfig_VWM_CallbackPlan_tblConfig_Queue_fk_constraint[0];
+                }
+                if ((parenttblConfig_QueueRowBytblConfig_Queue_tblConfig_Queue_fk_constraint != null)) {
+                    columnValuesArray[38] = parenttblConfig_QueueRowBytblConfig_Queue_tblConfig_Queue_fk_constraint[0];
+                }
+                rowtblConfig_QueueRow.ItemArray = columnValuesArray;
+                this.Rows.Add(rowtblConfig_QueueRow);
+                return rowtblConfig_QueueRow;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tblConfig_QueueRow FindByPkey(System.Guid Pkey) {
+                return ((tblConfig_QueueRow)(this.Rows.Find(new object[] {
+                            Pkey})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public virtual global::System.Collections.IEnumerator GetEnumerator() {
+                return this.Rows.GetEnumerator();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                tblConfig_QueueDataTable cln = ((tblConfig_QueueDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataTable CreateInstance() {
+                return new tblConfig_QueueDataTable();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnPkey = base.Columns["Pkey"];
+                this.columnName = base.Columns["Name"];
+                this.columnReporting = base.Columns["Reporting"];
+                this.columnLast_Modified = base.Columns["Last_Modified"];
+                this.columnShort_Abd = base.Columns["Short_Abd"];
+                this.columnShort_Talk = base.Columns["Short_Talk"];
+                this.columnService_Level = base.Columns["Service_Level"];
+                this.columnDialable = base.Columns["Dialable"];
+                this.columnAuto_Programmed = base.Columns["Auto_Programmed"];
+                this.columnServiceLevelGoalPercentage = base.Columns["ServiceLevelGoalPercentage"];
+                this.columnFKNode = base.Columns["FKNode"];
+                this.columnFKBusinessHourProfileForRealTimeAndReporting = base.Columns["FKBusinessHourProfileForRealTimeAndReporting"];
+                this.columnGenerateRealTimeStatsDuringBusHoursOnly = base.Columns["GenerateRealTimeStatsDuringBusHoursOnly"];
+                this.columnPriority = base.Columns["Priority"];
+                this.columnInterflow = base.Columns["Interflow"];
+                this.columnInterflowTimeSeconds = base.Columns["InterflowTimeSeconds"];
+                this.columnInterflowDirectoryNumber = base.Columns["InterflowDirectoryNumber"];
+                this.columnAllowOverflowToInterflowBeforeTimeOut = base.Columns["AllowOverflowToInterflowBeforeTimeOut"];
+                this.columnUnavailableAnswerPointDirectoryNumber = base.Columns["UnavailableAnswerPointDirectoryNumber"];
+                this.columnRealTimeEventsEnabled = base.Columns["RealTimeEventsEnabled"];
+                this.columnExistsOnPBX = base.Columns["ExistsOnPBX"];
+                this.columnLastModifiedIdentity = base.Columns["LastModifiedIdentity"];
+                this.columnInterflowEnabled = base.Columns["InterflowEnabled"];
+                this.columnisActive = base.Columns["isActive"];
+                this.columnIsRealTime = base.Columns["IsRealTime"];
+                this.columnCreatedOn = base.Columns["CreatedOn"];
+                this.columnCreatedBy = base.Columns["CreatedBy"];
+                this.columnModifiedOn = base.Columns["ModifiedOn"];
+                this.columnModifiedBy = base.Columns["ModifiedBy"];
+                this.columnIsEnabledForMitai = base.Columns["IsEnabledForMitai"];
+                this.columnIncludeWorkTimer = base.Columns["IncludeWorkTimer"];
+                this.columnIsClassificationCodeMandatory = base.Columns["IsClassificationCodeMandatory"];
+                this.columnWrapUpTimerValue = base.Columns["WrapUpTimerValue"];
+                this.columnIsWrapUpTimeEnabled = base.Columns["IsWrapUpTimeEnabled"];
+                this.columnClassificationCodeCancelsWorkTimer = base.Columns["ClassificationCodeCancelsWorkTimer"];
+                this.columnCreatedByClientId = base.Columns["CreatedByClientId"];
+                this.columnModifiedByClientId = base.Columns["ModifiedByClientId"];
+                this.columnFKCallbackPlanAbandon = base.Columns["FKCallbackPlanAbandon"];
+                this.columnFKQueueDestinationAbandon = base.Columns["FKQueueDestinationAbandon"];
+                this.columnFKCallbackQueueCondition = base.Columns["FKCallbackQueueCondition"];
+                this.columnEnableQueueForWebCallbacks = base.Columns["EnableQueueForWebCallbacks"];
+            }
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,546 @@
+#pragma warning disable 1591
+
+namespace jaltaRen.EnterpriseServices.Configuration.Types {
+    
+    
+    /// <summary>
+    ///Represents a strongly typed in-memory cache of data.
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
+    [global::System.Xml.Serialization.XmlRootAttribute("DSYourSite")]
+    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class DSYourSite : global::System.Data.DataSet {
+        /// <summary>
+        /// Deserialization constructor. Passing false to the base constructor stops DataSet from
+        /// building the schema itself, so this constructor has to rebuild it along one of two
+        /// paths: binary, or schema-based. Any SerializationException from the info lookups below
+        /// goes straight to the caller, and no partly built instance is returned.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected DSYourSite(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
+                base(info, context, false) {
+            // Binary path. Here the base constructor has already restored tables, relations and
+            // rows from the binary payload, so nothing is parsed from XmlSchema and
+            // GetSerializationData is skipped by the early return.
+            if ((this.IsBinarySerialized(info, context) == true)) {
+                // InitVars(false) is used because the tables already exist in the restored
+                // collection. The typed fields only need to point at them, and new tables must not
+                // be created or added.
+                this.InitVars(false);
+                // Hooked here before returning, because the early return skips the shared hook-up
+                // at the end of the constructor. Without it, later schema changes to a
+                // binary-restored instance would not reach SchemaChanged.
+                global::System.ComponentModel.CollectionChangeEventHandler schemaChangedHandler1 = new global::System.ComponentModel.CollectionChangeEventHandler(this.SchemaChanged);
+                this.Tables.CollectionChanged += schemaChangedHandler1;
+                this.Relations.CollectionChanged += schemaChangedHandler1;
+                // This return keeps the XML schema path and the row load at the end from running a
+                // second time over data that the binary restore has already filled.
+                return;
+            }
+            // XmlSchema must be present in the info for both the IncludeSchema and ExcludeSchema
+            // paths. SerializationInfo.GetValue throws SerializationException when the name is
+            // missing, and a null or empty string makes the later schema read fail.
+            string strSchema = ((string)(info.GetValue("XmlSchema", typeof(string))));
+            // IncludeSchema means the stream carries its own schema. That schema is read into a
+            // scratch DataSet first, so each known table can be wrapped in its typed class before
+            // the generic Merge step adds the rest.
+            if ((this.DetermineSchemaSerializationMode(info, context) == global::System.Data.SchemaSerializationMode.IncludeSchema)) {
+                // This scratch DataSet holds schema only. It is the source for the typed table
+                // constructors and for the DataSet-level settings copied below, and it is
+                // discarded after Merge.
+                global::System.Data.DataSet ds = new global::System.Data.DataSet();
+                // The XmlTextReader and StringReader here are not disposed. They hold only the
+                // in-memory string.
+                ds.ReadXmlSchema(new global::System.Xml.XmlTextReader(new global::System.IO.StringReader(strSchema)));
+                // Each table is optional. When the stream's schema lacks a table, that typed table
+                // is simply not added here and its field stays unbound until InitVars runs. The
+                // lookup name must match the serialized table name exactly, because the typed
+                // wrapper is built only on a match. A renamed table would fall through to Merge as
+                // a plain DataTable.
+                if ((ds.Tables["tblConfig_AccountCode"] != null)) {
+                    // The typed constructor takes its columns from the schema table. Tables are
+                    // added in this listed order, which fixes their index positions in Tables but
+                    // not their names.
+                    base.Tables.Add(new tblConfig_AccountCodeDataTable(ds.Tables["tblConfig_AccountCode"]));
+                }
+                if ((ds.Tables["tblConfig_Agent"] != null)) {
+                    base.Tables.Add(new tblConfig_AgentDataTable(ds.Tables["tblConfig_Agent"]));
+                }
+                if ((ds.Tables["tblConfig_AgentGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_AgentGroupDataTable(ds.Tables["tblConfig_AgentGroup"]));
+                }
+                if ((ds.Tables["tblConfig_AgentGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_AgentGroupMembersDataTable(ds.Tables["tblConfig_AgentGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_ANI"] != null)) {
+                    base.Tables.Add(new tblConfig_ANIDataTable(ds.Tables["tblConfig_ANI"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_6150_Employee"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_6150_EmployeeDataTable(ds.Tables["tblConfig_Attributes_6150_Employee"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_Chat_Queue"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_Chat_QueueDataTable(ds.Tables["tblConfig_Attributes_Chat_Queue"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_Exchange_AgentGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_Exchange_AgentGroupDataTable(ds.Tables["tblConfig_Attributes_Exchange_AgentGroup"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_Exchange_Queue"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_Exchange_QueueDataTable(ds.Tables["tblConfig_Attributes_Exchange_Queue"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_Fax_AgentGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_Fax_AgentGroupDataTable(ds.Tables["tblConfig_Attributes_Fax_AgentGroup"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_Fax_Queue"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_Fax_QueueDataTable(ds.Tables["tblConfig_Attributes_Fax_Queue"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_Mitai_Queue"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_Mitai_QueueDataTable(ds.Tables["tblConfig_Attributes_Mitai_Queue"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_User_Employee"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_User_EmployeeDataTable(ds.Tables["tblConfig_Attributes_User_Employee"]));
+                }
+                if ((ds.Tables["tblConfig_DNIS"] != null)) {
+                    base.Tables.Add(new tblConfig_DNISDataTable(ds.Tables["tblConfig_DNIS"]));
+                }
+                if ((ds.Tables["tblConfig_DNISGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_DNISGroupDataTable(ds.Tables["tblConfig_DNISGroup"]));
+                }
+                if ((ds.Tables["tblConfig_DNISGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_DNISGroupMembersDataTable(ds.Tables["tblConfig_DNISGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_Employee"] != null)) {
+                    base.Tables.Add(new tblConfig_EmployeeDataTable(ds.Tables["tblConfig_Employee"]));
+                }
+                if ((ds.Tables["tblConfig_EmployeeExtensionMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_EmployeeExtensionMembersDataTable(ds.Tables["tblConfig_EmployeeExtensionMembers"]));
+                }
+                if ((ds.Tables["tblConfig_EmployeeGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_EmployeeGroupDataTable(ds.Tables["tblConfig_EmployeeGroup"]));
+                }
+                if ((ds.Tables["tblConfig_EmployeeGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_EmployeeGroupMembersDataTable(ds.Tables["tblConfig_EmployeeGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_Exchange_Response"] != null)) {
+                    base.Tables.Add(new tblConfig_Exchange_ResponseDataTable(ds.Tables["tblConfig_Exchange_Response"]));
+                }
+                if ((ds.Tables["tblConfig_Extension"] != null)) {
+                    base.Tables.Add(new tblConfig_ExtensionDataTable(ds.Tables["tblConfig_Extension"]));
+                }
+                if ((ds.Tables["tblConfig_ExtensionGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_ExtensionGroupDataTable(ds.Tables["tblConfig_ExtensionGroup"]));
+                }
+                if ((ds.Tables["tblConfig_ExtensionGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_ExtensionGroupMembersDataTable(ds.Tables["tblConfig_ExtensionGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueAction"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueActionDataTable(ds.Tables["tblConfig_IQueueAction"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueActionGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueActionGroupDataTable(ds.Tables["tblConfig_IQueueActionGroup"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueActionGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueActionGroupMembersDataTable(ds.Tables["tblConfig_IQueueActionGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueExitReason"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueExitReasonDataTable(ds.Tables["tblConfig_IQueueExitReason"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueVoiceCallbackQueue"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueVoiceCallbackQueueDataTable(ds.Tables["tblConfig_IQueueVoiceCallbackQueue"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueVoiceCallbackQueueGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueVoiceCallbackQueueGroupDataTable(ds.Tables["tblConfig_IQueueVoiceCallbackQueueGroup"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueVoiceCallbackQueueGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueVoiceCallbackQueueGroupMembersDataTable(ds.Tables["tblConfig_IQueueVoiceCallbackQueueGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueWebCallbackQueue"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueWebCallbackQueueDataTable(ds.Tables["tblConfig_IQueueWebCallbackQueue"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueWebCallbackQueueGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueWebCallbackQueueGroupDataTable(ds.Tables["tblConfig_IQueueWebCallbackQueueGroup"]));
+                }
+                if ((ds.Tables["tblConfig_IQueueWebCallbackQueueGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_IQueueWebCallbackQueueGroupMembersDataTable(ds.Tables["tblConfig_IQueueWebCallbackQueueGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_MakeBusyReasonCode"] != null)) {
+                    base.Tables.Add(new tblConfig_MakeBusyReasonCodeDataTable(ds.Tables["tblConfig_MakeBusyReasonCode"]));
+                }
+                if ((ds.Tables["tblConfig_Queue"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueDataTable(ds.Tables["tblConfig_Queue"]));
+                }
+                if ((ds.Tables["tblConfig_QueueAgentGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueAgentGroupMembersDataTable(ds.Tables["tblConfig_QueueAgentGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_QueueControlPlan"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueControlPlanDataTable(ds.Tables["tblConfig_QueueControlPlan"]));
+                }
+                if ((ds.Tables["tblConfig_QueueControlPlan_DecisionTree"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueControlPlan_DecisionTreeDataTable(ds.Tables["tblConfig_QueueControlPlan_DecisionTree"]));
+                }
+                if ((ds.Tables["tblConfig_QueueGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueGroupDataTable(ds.Tables["tblConfig_QueueGroup"]));
+                }
+                if ((ds.Tables["tblConfig_QueueGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueGroupMembersDataTable(ds.Tables["tblConfig_QueueGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_QueueSpectrums"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueSpectrumsDataTable(ds.Tables["tblConfig_QueueSpectrums"]));
+                }
+                if ((ds.Tables["tblConfig_Schedule"] != null)) {
+                    base.Tables.Add(new tblConfig_ScheduleDataTable(ds.Tables["tblConfig_Schedule"]));
+                }
+                if ((ds.Tables["tblConfig_Schedule_ExclusionDays"] != null)) {
+                    base.Tables.Add(new tblConfig_Schedule_ExclusionDaysDataTable(ds.Tables["tblConfig_Schedule_ExclusionDays"]));
+                }
+                if ((ds.Tables["tblConfig_Schedule_ExclusionDaysList"] != null)) {
+                    base.Tables.Add(new tblConfig_Schedule_ExclusionDaysListDataTable(ds.Tables["tblConfig_Schedule_ExclusionDaysList"]));
+                }
+                if ((ds.Tables["tblConfig_Team"] != null)) {
+                    base.Tables.Add(new tblConfig_TeamDataTable(ds.Tables["tblConfig_Team"]));
+                }
+                if ((ds.Tables["tblConfig_TeamAgentGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_TeamAgentGroupMembersDataTable(ds.Tables["tblConfig_TeamAgentGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_Trunk"] != null)) {
+                    base.Tables.Add(new tblConfig_TrunkDataTable(ds.Tables["tblConfig_Trunk"]));
+                }
+                if ((ds.Tables["tblConfig_TrunkGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_TrunkGroupDataTable(ds.Tables["tblConfig_TrunkGroup"]));
+                }
+                if ((ds.Tables["tblConfig_TrunkGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_TrunkGroupMembersDataTable(ds.Tables["tblConfig_TrunkGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_CA_Subscriber"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberDataTable(ds.Tables["tblConfig_CA_Subscriber"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberAccountCodeMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberAccountCodeMembersDataTable(ds.Tables["tblConfig_CA_SubscriberAccountCodeMembers"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberExtensionMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberExtensionMembersDataTable(ds.Tables["tblConfig_CA_SubscriberExtensionMembers"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberGroupDataTable(ds.Tables["tblConfig_CA_SubscriberGroup"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberPlan"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberPlanDataTable(ds.Tables["tblConfig_CA_SubscriberPlan"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberPlan_BillingPeriodOption_MembersDataTable(ds.Tables["tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberPlanDNISRates"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberPlanDNISRatesDataTable(ds.Tables["tblConfig_CA_SubscriberPlanDNISRates"]));
+                }
+                if ((ds.Tables["tblConfig_CA_BillingPeriodOption"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_BillingPeriodOptionDataTable(ds.Tables["tblConfig_CA_BillingPeriodOption"]));
+                }
+                if ((ds.Tables["tblConfig_CA_CallType"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_CallTypeDataTable(ds.Tables["tblConfig_CA_CallType"]));
+                }
+                if ((ds.Tables["tblConfig_CA_CarrierPlan"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_CarrierPlanDataTable(ds.Tables["tblConfig_CA_CarrierPlan"]));
+                }
+                if ((ds.Tables["tblConfig_CA_CarrierPlanDNISRates"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_CarrierPlanDNISRatesDataTable(ds.Tables["tblConfig_CA_CarrierPlanDNISRates"]));
+                }
+                if ((ds.Tables["tblConfig_CA_DigitPatterns"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_DigitPatternsDataTable(ds.Tables["tblConfig_CA_DigitPatterns"]));
+                }
+                if ((ds.Tables["tblConfig_DNDReasonCode"] != null)) {
+                    base.Tables.Add(new tblConfig_DNDReasonCodeDataTable(ds.Tables["tblConfig_DNDReasonCode"]));
+                }
+                if ((ds.Tables["tblConfig_CA_DigitPatterns_SubscriberRate_Members"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_DigitPatterns_SubscriberRate_MembersDataTable(ds.Tables["tblConfig_CA_DigitPatterns_SubscriberRate_Members"]));
+                }
+                if ((ds.Tables["tblConfig_CA_PhoneNumberGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_PhoneNumberGroupDataTable(ds.Tables["tblConfig_CA_PhoneNumberGroup"]));
+                }
+                if ((ds.Tables["tblConfig_CA_PhoneNumberGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_PhoneNumberGroupMembersDataTable(ds.Tables["tblConfig_CA_PhoneNumberGroupMembers"]));
+                }
+                if ((ds.Tables["tblConfig_CA_Rate"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_RateDataTable(ds.Tables["tblConfig_CA_Rate"]));
+                }
+                if ((ds.Tables["tblConfig_CA_ChargeBand"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_ChargeBandDataTable(ds.Tables["tblConfig_CA_ChargeBand"]));
+                }
+                // A table under a different name prefix is handled the same way. Only the exact
+                // name string decides whether the typed wrapper is used.
+                if ((ds.Tables["tblCCS_Recurrence"] != null)) {
+                    base.Tables.Add(new tblCCS_RecurrenceDataTable(ds.Tables["tblCCS_Recurrence"]));
+                }
+                if ((ds.Tables["tblConfig_CA_SubscriberGroup_Members"] != null)) {
+                    base.Tables.Add(new tblConfig_CA_SubscriberGroup_MembersDataTable(ds.Tables["tblConfig_CA_SubscriberGroup_Members"]));
+                }
+                // Enterprise, node and site tables follow the same rule: each is optional and
+                // wrapped only when the serialized schema contains a table with this exact name.
+                if ((ds.Tables["tblEnterprise_ClusterName"] != null)) {
+                    base.Tables.Add(new tblEnterprise_ClusterNameDataTable(ds.Tables["tblEnterprise_ClusterName"]));
+                }
+                if ((ds.Tables["tblEnterprise_Computer"] != null)) {
+                    base.Tables.Add(new tblEnterprise_ComputerDataTable(ds.Tables["tblEnterprise_Computer"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Enterprise"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_EnterpriseDataTable(ds.Tables["tblEnterpriseConfig_Enterprise"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_NodeDataTable(ds.Tables["tblEnterpriseConfig_Node"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_AlarmRules"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_AlarmRulesDataTable(ds.Tables["tblEnterpriseConfig_Node_AlarmRules"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_Exchange"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_ExchangeDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_Exchange"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_iQueue"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_iQueueDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_iQueue"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_SX200"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_SX200DataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_SX200"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_SX2000ACD"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_SX2000ACDDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_SX2000ACD"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_SX2000MiTAI"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_SX2000MiTAIDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_SX2000MiTAI"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_SX2000UCD"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_SX2000UCDDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_SX2000UCD"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_SX200RT"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_SX200RTDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_SX200RT"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_Callator5000"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_Callator5000DataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_Callator5000"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Site"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_SiteDataTable(ds.Tables["tblEnterpriseConfig_Site"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Site_Priority"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Site_PriorityDataTable(ds.Tables["tblEnterpriseConfig_Site_Priority"]));
+                }
+                if ((ds.Tables["tblLookup_AuditCalls"] != null)) {
+                    base.Tables.Add(new tblLookup_AuditCallsDataTable(ds.Tables["tblLookup_AuditCalls"]));
+                }
+                if ((ds.Tables["tblLookup_Country"] != null)) {
+                    base.Tables.Add(new tblLookup_CountryDataTable(ds.Tables["tblLookup_Country"]));
+                }
+                if ((ds.Tables["tblLookup_NodeType"] != null)) {
+                    base.Tables.Add(new tblLookup_NodeTypeDataTable(ds.Tables["tblLookup_NodeType"]));
+                }
+                if ((ds.Tables["tblLookup_TimeInterval"] != null)) {
+                    base.Tables.Add(new tblLookup_TimeIntervalDataTable(ds.Tables["tblLookup_TimeInterval"]));
+                }
+                if ((ds.Tables["tblSmtpServers"] != null)) {
+                    base.Tables.Add(new tblSmtpServersDataTable(ds.Tables["tblSmtpServers"]));
+                }
+                if ((ds.Tables["tblConfig_AccountCodeGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_AccountCodeGroupDataTable(ds.Tables["tblConfig_AccountCodeGroup"]));
+                }
+                if ((ds.Tables["tblConfig_AccountCodeGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_AccountCodeGroupMembersDataTable(ds.Tables["tblConfig_AccountCodeGroupMembers"]));
+                }
+                if ((ds.Tables["tblContact_MailAddress"] != null)) {
+                    base.Tables.Add(new tblContact_MailAddressDataTable(ds.Tables["tblContact_MailAddress"]));
+                }
+                if ((ds.Tables["tblContact_MailGroupMembers"] != null)) {
+                    base.Tables.Add(new tblContact_MailGroupMembersDataTable(ds.Tables["tblContact_MailGroupMembers"]));
+                }
+                // The mail group table is added after its members table. Adding a table does not
+                // create relations, so this order does not matter here. Relations come only from
+                // Merge and InitVars.
+                if ((ds.Tables["tblContact_MailGroup"] != null)) {
+                    base.Tables.Add(new tblContact_MailGroupDataTable(ds.Tables["tblContact_MailGroup"]));
+                }
+                if ((ds.Tables["tblConfig_COS"] != null)) {
+                    base.Tables.Add(new tblConfig_COSDataTable(ds.Tables["tblConfig_COS"]));
+                }
+                if ((ds.Tables["tblConfig_COR"] != null)) {
+                    base.Tables.Add(new tblConfig_CORDataTable(ds.Tables["tblConfig_COR"]));
+                }
+                if ((ds.Tables["tblConfig_SystemOptions"] != null)) {
+                    base.Tables.Add(new tblConfig_SystemOptionsDataTable(ds.Tables["tblConfig_SystemOptions"]));
+                }
+                if ((ds.Tables["tblConfig_SMDROptions"] != null)) {
+                    base.Tables.Add(new tblConfig_SMDROptionsDataTable(ds.Tables["tblConfig_SMDROptions"]));
+                }
+                if ((ds.Tables["tblConfig_DeleteTracking"] != null)) {
+                    base.Tables.Add(new tblConfig_DeleteTrackingDataTable(ds.Tables["tblConfig_DeleteTracking"]));
+                }
+                if ((ds.Tables["tblCCS_Schedule"] != null)) {
+                    base.Tables.Add(new tblCCS_ScheduleDataTable(ds.Tables["tblCCS_Schedule"]));
+                }
+                if ((ds.Tables["tblCCS_EmployeeSchedulingProfile"] != null)) {
+                    base.Tables.Add(new tblCCS_EmployeeSchedulingProfileDataTable(ds.Tables["tblCCS_EmployeeSchedulingProfile"]));
+                }
+                if ((ds.Tables["tblCCS_EmployeePayroll"] != null)) {
+                    base.Tables.Add(new tblCCS_EmployeePayrollDataTable(ds.Tables["tblCCS_EmployeePayroll"]));
+                }
+                if ((ds.Tables["tblCCS_ScheduleEmployeeRelation"] != null)) {
+                    base.Tables.Add(new tblCCS_ScheduleEmployeeRelationDataTable(ds.Tables["tblCCS_ScheduleEmployeeRelation"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_OCSFrontEnd"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_OCSFrontEndDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_OCSFrontEnd"]));
+                }
+                if ((ds.Tables["tblEnterpriseConfig_Node_Attributes_OCSMediation"] != null)) {
+                    base.Tables.Add(new tblEnterpriseConfig_Node_Attributes_OCSMediationDataTable(ds.Tables["tblEnterpriseConfig_Node_Attributes_OCSMediation"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_OCS_Queue"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_OCS_QueueDataTable(ds.Tables["tblConfig_Attributes_OCS_Queue"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_OCS_Employee"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_OCS_EmployeeDataTable(ds.Tables["tblConfig_Attributes_OCS_Employee"]));
+                }
+                if ((ds.Tables["tblConfig_OCSACDPresenceState"] != null)) {
+                    base.Tables.Add(new tblConfig_OCSACDPresenceStateDataTable(ds.Tables["tblConfig_OCSACDPresenceState"]));
+                }
+                if ((ds.Tables["tblConfig_MusicOnHold"] != null)) {
+                    base.Tables.Add(new tblConfig_MusicOnHoldDataTable(ds.Tables["tblConfig_MusicOnHold"]));
+                }
+                if ((ds.Tables["tblSecurity_Role"] != null)) {
+                    base.Tables.Add(new tblSecurity_RoleDataTable(ds.Tables["tblSecurity_Role"]));
+                }
+                if ((ds.Tables["tblConfig_QueueCondition_DecisionTree"] != null)) {
+                    base.Tables.Add(new tblConfig_QueueCondition_DecisionTreeDataTable(ds.Tables["tblConfig_QueueCondition_DecisionTree"]));
+                }
+                if ((ds.Tables["tblConfig_Attributes_User_Preferences"] != null)) {
+                    base.Tables.Add(new tblConfig_Attributes_User_PreferencesDataTable(ds.Tables["tblConfig_Attributes_User_Preferences"]));
+                }
+                if ((ds.Tables["tblConfig_Country"] != null)) {
+                    base.Tables.Add(new tblConfig_CountryDataTable(ds.Tables["tblConfig_Country"]));
+                }
+                if ((ds.Tables["tblConfig_CountryPrefix"] != null)) {
+                    base.Tables.Add(new tblConfig_CountryPrefixDataTable(ds.Tables["tblConfig_CountryPrefix"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_CallbackPlan"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_CallbackPlanDataTable(ds.Tables["tblConfig_VWM_CallbackPlan"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Callflow"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_CallflowDataTable(ds.Tables["tblConfig_VWM_Callflow"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_PortGroups"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_PortGroupsDataTable(ds.Tables["tblConfig_VWM_PortGroups"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_ManagementPlan"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_ManagementPlanDataTable(ds.Tables["tblConfig_VWM_ManagementPlan"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Subroutine"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_SubroutineDataTable(ds.Tables["tblConfig_VWM_Subroutine"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_PromptMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_PromptMembersDataTable(ds.Tables["tblConfig_VWM_PromptMembers"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Prompts"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_PromptsDataTable(ds.Tables["tblConfig_VWM_Prompts"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Rules_RoutingRules"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_Rules_RoutingRulesDataTable(ds.Tables["tblConfig_VWM_Rules_RoutingRules"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Rules"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_RulesDataTable(ds.Tables["tblConfig_VWM_Rules"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Rules_Variables"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_Rules_VariablesDataTable(ds.Tables["tblConfig_VWM_Rules_Variables"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_Variables"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_VariablesDataTable(ds.Tables["tblConfig_VWM_Variables"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_UPiQ_Settings"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_UPiQ_SettingsDataTable(ds.Tables["tblConfig_VWM_UPiQ_Settings"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_UPiQ_PositionPromptMapping"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_UPiQ_PositionPromptMappingDataTable(ds.Tables["tblConfig_VWM_UPiQ_PositionPromptMapping"]));
+                }
+                if ((ds.Tables["tblConfig_PlayList"] != null)) {
+                    base.Tables.Add(new tblConfig_PlayListDataTable(ds.Tables["tblConfig_PlayList"]));
+                }
+                if ((ds.Tables["tblConfig_PlayListComputerMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_PlayListComputerMembersDataTable(ds.Tables["tblConfig_PlayListComputerMembers"]));
+                }
+                if ((ds.Tables["tblConfig_PlayListQueueMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_PlayListQueueMembersDataTable(ds.Tables["tblConfig_PlayListQueueMembers"]));
+                }
+                if ((ds.Tables["tblConfig_PlayListSongMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_PlayListSongMembersDataTable(ds.Tables["tblConfig_PlayListSongMembers"]));
+                }
+                if ((ds.Tables["tblConfig_Song"] != null)) {
+                    base.Tables.Add(new tblConfig_SongDataTable(ds.Tables["tblConfig_Song"]));
+                }
+                if ((ds.Tables["tblConfig_HuntGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_HuntGroupDataTable(ds.Tables["tblConfig_HuntGroup"]));
+                }
+                if ((ds.Tables["tblConfig_HuntGroupMembers"] != null)) {
+                    base.Tables.Add(new tblConfig_HuntGroupMembersDataTable(ds.Tables["tblConfig_HuntGroupMembers"]));
+                }
+                if ((ds.Tables["tblCCS_Holiday"] != null)) {
+                    base.Tables.Add(new tblCCS_HolidayDataTable(ds.Tables["tblCCS_Holiday"]));
+                }
+                if ((ds.Tables["tblConfig_VWM_CallbackGlobalProperties"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_CallbackGlobalPropertiesDataTable(ds.Tables["tblConfig_VWM_CallbackGlobalProperties"]));
+                }
+                // This is the last typed table checked. Any table that appears in the stream but
+                // not in this list is still added by Merge below, without its typed wrapper.
+                if ((ds.Tables["tblConfig_VWM_DBConnection"] != null)) {
+                    base.Tables.Add(new tblConfig_VWM_DBConnectionDataTable(ds.Tables["tblConfig_VWM_DBConnection"]));
+                }
+                // The DataSet-level settings are copied from the schema DataSet before Merge.
+                // Merge then works under the same Locale and CaseSensitive rules that the stream
+                // described, and name and key comparisons match what was serialized.
+                this.DataSetName = ds.DataSetName;
+                // Prefix and Namespace are copied so that a later WriteXml or GetXmlSchema call
+                // emits the same XML names that were deserialized.
+                this.Prefix = ds.Prefix;
+                this.Namespace = ds.Namespace;
+                // Locale is set before Merge because it drives the culture used for string
+                // comparison in sorting, filtering and unique constraints on the merged tables.
+                this.Locale = ds.Locale;
+                // CaseSensitive follows Locale for the same reason. If it is changed after rows
+                // load, existing unique keys are re-checked under the new rule.
+                this.CaseSensitive = ds.CaseSensitive;
+                // EnforceConstraints is copied as serialized, not forced on. A stream that was
+                // written with constraints off will load rows that would otherwise break a key or
+                // foreign key.
+                this.EnforceConstraints = ds.EnforceConstraints;
+                // Merge with MissingSchemaAction.Add brings in every table, column and relation
+                // that the typed tables above did not cover. A table in the stream with an unknown
+                // name therefore still arrives as a plain DataTable and is not dropped. Passing
+                // false means the schema DataSet wins on any conflict. That DataSet holds only
+                // schema and no rows, so nothing the typed tables hold is lost.
+                this.Merge(ds, false, global::System.Data.MissingSchemaAction.Add);
+                // InitVars runs after Merge so the typed table fields and relation fields bind to
+                // the final contents of Tables and Relations. Calling it earlier would miss
+                // anything that Merge added.
+                this.InitVars();
+            }
+            else {
+                // ExcludeSchema path. The stream's schema is read straight into this instance with
+                // no typed wrapping step. The typed tables are then only those the XML schema maps
+                // to this class, and InitVars is not called on this path.
+                this.ReadXmlSchema(new global::System.Xml.XmlTextReader(new global::System.IO.StringReader(strSchema)));
+            }
+            // Row data is read only after the schema exists in either form. GetSerializationData
+            // needs the tables and columns in place to load rows into them, so moving this call
+            // above the schema branches would leave the rows with nowhere to go.
+            this.GetSerializationData(info, context);
+            // The schema-change handler is attached only after all tables and relations are in
+            // place. Otherwise every Tables.Add and Merge step above would fire SchemaChanged
+            // while the DataSet is still half built. One handler instance serves both collections,
+            // so a later -= with it removes both subscriptions.
+            global::System.ComponentModel.CollectionChangeEventHandler schemaChangedHandler = new global::System.ComponentModel.CollectionChangeEventHandler(this.SchemaChanged);
+            // Subscribing through base.Tables and this.Relations reaches the same collections. The
+            // handler reacts to later additions and removals, not to the construction already
+            // finished above.
+            base.Tables.CollectionChanged += schemaChangedHandler;
+            this.Relations.CollectionChanged += schemaChangedHandler;
+        }
+    }
+}
+
+#pragma warning restore 1591

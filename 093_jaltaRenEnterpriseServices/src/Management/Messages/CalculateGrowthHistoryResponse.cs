@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+using jaltaRen.EnterpriseServices.Messages;
+
+namespace jaltaRen.EnterpriseServices.Management.Messages
+{
+    [XmlType("CalculateGrowthHistoryResponse", Namespace = "http://www.jaltaren.com/es/2005/07/management/messages/")]
+    public class CalculateGrowthHistoryResponse : jaltaRen.EnterpriseServices.Messages.Response
+    {
+    }
+}

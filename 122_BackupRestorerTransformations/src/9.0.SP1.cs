@@ -1,0 +1,44 @@
+using System;
+using System.Activities;
+using System.Activities.XamlIntegration;
+using System.Data;
+using Elderix.Routing.Workflow.Activities.Common;
+using Elderix.Routing.Workflow.Activities.Messages.Voice;
+using Elderix.Routing.Workflow.Common.Telephony;
+using Elderix.Routing.Workflow.Common.Variable;
+using jaltaRen.BAL.DataInterfaces.Services;
+using jaltaRen.BAL.DataStructures;
+using jaltaRen.BAL.Entity.Framework;
+using jaltaRen.Framework.Common.Data;
+using jaltaRen.Framework.Common.Data.Utilities.BackupRestorer;
+using jaltaRen.Configuration;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.Monitoring.V2;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Configuration.BusinessObjects.Security;
+using jaltaRen.Configuration.BusinessObjects.Config;
+
+namespace BackupRestorer.Transformations
+{
+    /// <summary>
+    /// Transformer for 9.0 SP1.
+    /// Encapsulates all transformations for 9.0 SP1 DB Schema changes once these are stable.
+    /// </summary>
+    class Version9_0SP1Transformer : TransformerBase
+    {
+        /// <summary>
+        /// For 9.0 SP1 the only change is the IsContinuingCase system variable.
+        /// </summary>
+        protected override void Transform(DataSet aRawData, DataSet aTransformedData)
+        {
+            CreateSystemCallVariables(aTransformedData);
+        }
+
+        private static void CreateSystemCallVariables(DataSet aTransformedData)
+        {
+            Logger.Log(Level.Info, "Create IsContinuingCase System Variable");
+            // Boolean system variable with unspecified date and time formats.
+            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarIsContinuingCase.Name, VariableType.Boolean, CategoryType.System, "IsContinuingCaseDescription", "System", false, DateFormatType.Unspecified, TimeFormatType.Unspecified, true, false);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Data;
+using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.Utils;
+using Microsoft.Win32;
+using jaltaRen.Framework.Common.Registry;
+
+namespace BackupRestorer.Transformations
+{
+	internal class Version7_0FP2Transformer : TransformerBase
+	{
+		private readonly string c_PATHTO_ZENVAFEN = @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\";
+		private readonly string c_ENTERPRISE = @"Enterprise\";
+		private readonly string c_SMTPPASSWORD = "SmtpPassword";
+		private readonly string c_IncommingPassword = "IncommingPassword";
+
+
+		protected override void Transform(DataSet aRawData, DataSet aTransformedData)
+		{
+			// Outgoing and incoming passwords are handled independently, so one being absent does
+			// not stop the other.
+			EncryptMailServerPasswordsInRegistry(c_SMTPPASSWORD);
+			EncryptMailServerPasswordsInRegistry(c_IncommingPassword);
+		}
+
+		private void EncryptMailServerPasswordsInRegistry(string regName)
+		{
+			// The value is read through the 32-bit registry view and decrypted with the existing
+			// scheme; a missing value or key yields no password.
+			var password = SMTPPassword.GetDecryptedPassword(RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, $"{c_PATHTO_ZENVAFEN}{c_ENTERPRISE}").GetValue(regName) as string);
+
+			// Empty or unreadable passwords are left untouched rather than overwritten with an
+			// encrypted empty string.
+			if (!string.IsNullOrEmpty(password))
+			{
+				RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, $"{c_PATHTO_ZENVAFEN}{c_ENTERPRISE}", RegistryKeyPermissionCheck.ReadWriteSubTree).SetValue(regName, SMTPPassword.GetEnryptedSMTPPassowrd(password));
+			}
+		}
+	} 
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Data.SqlTypes;
+
+using rfo160;
+
+namespace rfo160R
+{
+  // GetDeleted
+  class Dwm : DJJ, DS
+  {
+    public String j()
+    {
+      String ret = "<rsb:info desc='Get the deleted records within the given timespan for the specified object.'><ns prefix='sf' name='http://www.melmetro.com/ns?SfOps/v1/'/><input name='serverurl' desc='Server URL from the login response. Needed if providing sessionid, otherwise provide loginurl, user and password.' /><input name='loginurl'  desc='URL to the Salesforce server used for logging in. Needed if providing user and password to this call.' default='https://www.salesforce.com/services/Soap/c/21.0' source='sf_loginurl' /><input name='sessionid' desc='Session ID from the login response. If this is unknown, enter your user and password in the respective fields to login.' /><input name='user'      desc='Your Salesforce user name. This is required if no serverurl and sessionid have been provided.' source='sf_user' /><input name='password'  desc='Your Salesforce password. This is required if no serverurl and sessionid have been provided.' source='sf_password' /><input name='accesstoken'  desc='Your Salesforce access token. This can optionally be appended to your password instead of being input separately. It can be obtained via your personal information on salesforce.com.' source='sf_accesstoken'/><input name=sslcert             desc='The SSL certificate to be accepted from the server. Any other certificate will be rejected. This can take the form of a full PEM certificate, the path to a file containing the certificate, the public key, the MD5 thumbprint, or the SHA-1 thumbprint. If not specified any valid certificate will be accepted.' def='TRUSTED'/><input name=showsslstatus       desc='Whether to return the list of SSL status messages.' values='FALSE,TRUE' default='FALSE'/><input name='timeout'           desc='The timeout, in seconds, for the operation to complete. Zero (0) means no timeout.' default='60' /><input name='proxy_server'      desc='The IP address or host name of the proxy server used for the request.' source='proxy_server' /><input name='proxy_auto'        desc='Whether or not the proxy should be detected from Windows system settings. This takes precedence over other proxy settings and is not available in Java.' source='proxy_auto' value='TRUE,FALSE' default='FALSE' /><input name='proxy_port'        desc='The port number of the proxy server.' source='proxy_port' /><input name='proxy_user'        desc='The user Id used to authenticate with the proxy server.' source='proxy_user' /><input name='proxy_password'    desc='The password used to authenticate with the proxy server.' source='proxy_password' /><input name='proxy_authscheme'  desc='The authentication scheme of the proxy server.'  values='BASIC, DIGEST, PROPRIETARY, NONE, NTLM' def='BASIC' /><input name='proxy_authtoken'   desc='The proxy authentication token.' /><input name='proxy_ssltype'     desc='The SSL type of the proxy server.'  values='AUTO, ALWAYS, NEVER, TUNNEL' def='AUTO'/><input name='firewall_server'   desc='The IP address or host name of the firewall.' source='firewall_host' /><input name='firewall_port'     desc='The port number of the firewall.' source='firewall_port' /><input name='firewall_user'     desc='The user Id used to authenticate with the firewall.' source='firewall_user' /><input name='firewall_password' desc='The password used to authenticate with the firewall.' source='firewall_password' /><input name='firewall_type'     desc='The type of the firewall.' values='NONE,TUNNEL,SOCKS4,SOCKS5' source='firewall_type' default='NONE'/><input name=sslcert             desc='The SSL certificate to be accepted from the server. Any other certificate will be rejected. This can take the form of a full PEM certificate, the path to a file containing the certificate, the public key, the MD5 thumbprint, or the SHA-1 thumbprint. If not specified any valid certificate will be accepted.' def='TRUSTED'/><input name='logfile'           desc='The file where exchanged/transferred data is logged.'/><input name=internalconfig#     desc='Sets an internal configuration setting.'/><input name='objectname' desc='Name of the object to be operated (i.e. Account, Campaign, Event, etc.).' required='true'/><input name='startdate' desc='Startdate of the timespan to retrieve the data, please convert datetime to UTC (format: yyyy-MM-ddTHH:mm:ssZ).' required='true'/><input name='enddate'   desc='Eeddate of the timespan to retrieve the data, please convert datetime to UTC (format: yyyy-MM-ddTHH:mm:ssZ).' required='true'/><output name='deletedDate'  desc='deletedDate.'/><output name='id'   desc='id.'/></rsb:info>";
+      return ret;
+    }
+
+    public void h(DDX t)
+    {
+      if (iu.U())
+      {
+        iu.sa(t, null);
+      }
+      if ((iu.Up(t.by("objectname"))))
+      {
+        throw DwT.J("QueryException", "The 'objectname' input attribute must be specified.");
+      }
+      if ((iu.Up(t.by("startdate")) || iu.Up(t.by("enddate"))))
+      {
+        throw DwT.J("QueryException", "The 'startdate' or 'enddate' input attribute must be specified.");
+      }
+
+      C = t;
+      L(t, "getDeleted", t.by("objectname"));
+    }
+  }
+}

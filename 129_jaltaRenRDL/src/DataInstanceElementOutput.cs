@@ -1,0 +1,20 @@
+using System.Xml.Serialization;
+namespace jaltaRen.RDL
+{
+    /// <remarks/>
+    [System.Serializable()]
+    public enum DataInstanceElementOutput
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Output")]
+        Output,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("NoOutput")]
+        NoOutput,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("ContentsOnly")]
+        ContentsOnly,
+    }
+}

@@ -1,0 +1,20 @@
+using System.Xml.Serialization;
+namespace jaltaRen.RDL
+{
+    /// <remarks/>
+    [System.Serializable()]
+    public enum UsedInQuery
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("False")]
+        False,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("True")]
+        True,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Auto")]
+        Auto,
+    }
+}

@@ -1,0 +1,98 @@
+using nsoftware.IPWorks;
+using App.Pairs;
+using System;
+using System.Collections.Generic;
+
+namespace MelmeTro.GoogleOps 
+{ 
+	/// <summary>
+	/// Gets one task list and writes each top-level field of the response as an output attribute.
+	/// </summary>
+	public class TaskListsGet : TaskCore, RSBOperation
+	{
+		public void Exec(RSBContext ctx) 
+		{
+			//Init
+			if (!ApiHelper.jj()) ApiHelper.kd(ctx, null); 
+	
+			this.Context = ctx;
+			
+			// Authenticate to Google and obtain OAuth Access token
+			string AuthToken;
+			AuthToken = Authorize(ctx, SERVICE);
+			
+			// Assign URL to TURL var
+			string URL = TURL + "users/@me/lists/";
+		
+			Client = new GoogleClient(ctx);
+			//Build Query Parameter
+			string Id = ctx.GetInput("id");
+			if (ApiHelper.jI(Id)) //if required parameter not exist
+			{
+				throw new OperationException("The 'id' parameter must be specified.");
+			}
+			URL += Id;
+			
+			string res = "";
+			//Send Request...
+    		try
+    		{
+    			res = HttpRequest(REQUEST_GET,null,AuthToken,URL);
+    		}
+    		catch (RSBException e) //error 40X tuser
+    		{
+    			if (!ApiHelper.jI(res))
+    			{
+    				throw new OperationException(res);
+    			}
+    			ParseJSONException(e);
+    		}
+		
+    		//Response...
+    		_jparser = new EJSON();
+			_jparser.Conversion = true;
+			_jparser.Config("CacheContent=true");
+			_jparser.Config("ReturnRawString=false");
+			_jparser.InputMessage = res;
+
+			// This reads the fields at the root of the response object, unlike the list
+			// operations, which walk "/json/items".
+			_jparser.XPath = "/json/";
+			int TotElements = _jparser.Count;
+			// If the response has no title field, the item label ends up as just "Get List ".
+			string title = "";
+			for(int e=0; e < TotElements; e++)
+			{
+				String _value = _jparser.get_Value(e);
+				ctx.SetOutput(_jparser.get_Attribute(e), _value);
+				if (_jparser.get_Attribute(e).Equals("title"))
+				{
+					title = _value;
+				}
+			}
+			ctx.PushItem("Get List " + title);
+		}
+		
+		public string Info()
+		{
+			InfoBuilder SB = new InfoBuilder();
+SB.qB("<rsb:info desc='Get a task list in a Google account.'>");
+SB.qB(NS);
+SB.qB(IN_AUTHTOKEN);
+SB.qB(IN_EMAIL);
+SB.qB(IN_PASS);
+SB.qB(IN_CORE_COMMON);
+SB.qB(IN_SHARE_AUTH_TOKEN);
+SB.qB(IN_API_KEY);   
+SB.qB("<input name=id              desc='The task list identifier.' required='true'/>");
+SB.qB("<output name=kind           desc='The type of the resource.'/>");
+SB.qB("<output name=id             desc='The task list identifier.'/>");
+SB.qB("<output name=title          desc='The title of the task list.'/>");
+SB.qB("<output name=updated        desc='The last modification time of the task list.'/>");
+SB.qB("<output name=selflink       desc='The URL pointing to this task list. Used to retrieve, update, or delete this task list.'/>");
+SB.qB("<output name=etag           desc='The ETag of the resource.'/>");
+SB.qB("</rsb:info>");
+			string InfoRes = SB.jq();	
+			return InfoRes;
+		}
+	} }

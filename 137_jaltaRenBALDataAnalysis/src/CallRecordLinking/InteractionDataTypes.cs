@@ -1,0 +1,121 @@
+namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
+{
+	/// <summary>
+	/// Unknown is 0, the value an interaction has before any disposition is recorded.
+	/// </summary>
+	public enum Disposition
+	{
+		Unknown,
+		Queued,
+		AgentDecline,
+		Interflow,
+		Requeue,
+		Unavailable,
+		AgentAnswer,
+		EmailPark,
+		AccountCode,
+		Transfer,
+		Complete,
+		Abandon,
+		Worktimer,
+		Failed,
+		Conference,
+		OffHook,
+		Hold,
+		Ringing,
+		CalledPartyAnswer,
+		ClassificationCode
+	}
+
+	/// <summary>
+	/// Unknown is the default 0 value; Acd and NonAcd separate queued calls from direct calls.
+	/// </summary>
+	public enum CallType
+	{
+		Unknown,
+		Acd,
+		NonAcd,
+		Outbound
+	}
+}
+namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
+{
+
+
+	public enum CallEventDataType
+	{
+		Unknown,
+		SysDateChange,
+		RefreshTime,
+		AgentLogin,
+		AgentLogout,
+		AgtSetDnd,
+		AgtRemDnd,
+		SetMkb,
+		RemMkb,
+		JoinGroup,
+		LeaveGroup,
+		QueueSetDnd,
+		QueueRemDnd,
+		Queued,
+		Dequeued,
+		CallCleared,
+		Ringing,		
+		Established,
+		Held,
+		Retrieved,
+		Transferred,
+		Failed,
+		Conferenced,
+		Originated,
+		Diverted,
+		Requeued,
+		AgentDeclined,
+		EmailParked,
+		ParkRefresh,
+		CustomerResponse,
+		AgentResponse,
+		SetWorktimer,
+		RemWorktimer,
+		SetAccountCode,
+		Abandoned,
+		Picked,
+		Unavailable,
+		Bridged
+	}
+
+	public enum CallEventDeviceState
+	{
+		Unknown,
+		Active,
+		Inactive
+	}
+
+	/// <summary>
+	/// Unrecognised is 0, so a detail type that cannot be matched falls back to it by default.
+	/// </summary>
+	public enum CallEventDetailType
+	{
+		Unrecognised,
+		//IVR
+		PFANI,
+		PFCALLERNAME,
+		PFDNIS,
+		PFDNISNAME,
+		Queue,
+		PFCOLLECTEDDIGITS,
+		PFVERIFIEDCOLLECTEDDIGITS,
+
+		//Transfer
+		ReceivingAgent,
+		ReceivingExtension,
+		SendingAgent,
+		SendingExtension,
+
+		//CallBack Messaging
+		PFCOLLECTEDINFO,
+
+		//Conference
+		CallParticipants,
+	}
+}

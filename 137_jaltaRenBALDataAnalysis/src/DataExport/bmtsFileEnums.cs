@@ -1,0 +1,20 @@
+namespace jaltaRen.BAL.DataAnalysis.DataExport
+{
+	public enum MSMQFilingType
+	{
+		ByPeriod,
+		Trace,
+		LifeCycle
+	}
+
+	/// <summary>
+	/// The _sameLength variants keep the original length of the masked value; the others do not.
+	/// </summary>
+	public enum MaskingType
+	{
+		Zeros,
+		Xes,
+		Zeros_sameLength,
+		Xes_sameLength
+	}
+}

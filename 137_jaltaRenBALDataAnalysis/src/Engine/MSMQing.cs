@@ -1,0 +1,3 @@
+namespace jaltaRen.BAL.DataAnalysis.Engine
+{
+}

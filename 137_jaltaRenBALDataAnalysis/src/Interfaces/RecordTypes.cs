@@ -1,0 +1,16 @@
+namespace jaltaRen.BAL.DataAnalysis.Interfaces
+{
+    /// <summary>
+    /// Identifies which parser or record format produced a record.
+    /// </summary>
+    public enum RecordTypes
+    {
+        ACDRecord,
+        SX200SMDRRecord,
+        SX2KSMDRRecord,
+        CostedRecord,
+        ALVOTORecord,
+        IQACDRecord,
+        IQSMDRRecord
+    }
+}

@@ -1,0 +1,15 @@
+namespace jaltaRen.BAL.DataAnalysis.Interfaces
+{
+    /// <summary>
+    /// NoError is not the default value; Unknown is the default.
+    /// </summary>
+    public enum SMDRParserErrors
+    {
+        Unknown,
+        NoError,
+        BadLength,
+        BadDataField,
+        NotSMDR,
+        BlankCallingParty
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+using jaltaRen.BAL.DataAnalysis.Interfaces;
+using jaltaRen.BAL.DataAnalysis.Statistics.Interval;
+
+namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
+{
+	/// <summary>
+	/// Interval bin for a conversation extension; adds nothing to the base bin.
+	/// </summary>
+	public class ConvExtnInterval : ExtnInterval
+	{
+		public ConvExtnInterval(ConvExtn device, DateTime time)
+			: base(time, device)
+		{
+		}
+
+		
+	}
+}

@@ -1,0 +1,22 @@
+namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
+{
+    /// <summary>
+    /// Each call type has a separate hold state, so leaving hold returns the line to the matching
+    /// talk state.
+    /// </summary>
+    public enum LineStates
+    {
+        Idle,            
+        Ringing,
+        ACD,              
+        ACDHold,
+        NonACDRinging,
+        NonACD,  
+        NonACDHold,
+        Outbound,
+        OutboundHold,
+        Worktimer,
+        OffHook,
+        Unknown,
+    }
+}

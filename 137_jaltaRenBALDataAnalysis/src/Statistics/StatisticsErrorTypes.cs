@@ -1,0 +1,11 @@
+namespace jaltaRen.BAL.DataAnalysis.Statistics
+{
+    /// <summary>
+    /// None means no error was reported.
+    /// </summary>
+    public enum StatisticsErrorTypes
+    {
+        None,
+        TooManyAgentsLoggedIn
+    }
+}

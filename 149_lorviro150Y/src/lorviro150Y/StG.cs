@@ -1,0 +1,10 @@
+using System.Data.CData.SimpleDB;
+using System.Transactions;
+
+namespace lorviro150Y
+{
+	/// <summary>
+	/// Adds no members; it only gives mW a name in this namespace.
+	/// </summary>
+	internal class StG: mW {}
+}

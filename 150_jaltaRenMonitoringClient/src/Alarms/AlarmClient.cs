@@ -1,0 +1,32 @@
+namespace jaltaRen.Monitoring.Client.Alarms {
+    using System;
+    using jaltaRen.Framework.Common.WCF;
+    using jaltaRen.Monitoring.Client.Alarms.Messages;
+    using System.ServiceModel;
+
+    public class AlarmClient :ServiceProxyBase<IAlarmDataReceiver>,  IAlarmDataReceiver {
+        public AlarmClient()
+            : base(Configuration.GetBinding<NetMsmqBinding>(), ConnectionUtil.CreateAlarmDataReceiverConnectionUri<IAlarmDataReceiver>()) {
+        }
+
+        public void PostAlarmData(params PostAlarmDataRequest[] requests) {
+            InvokeServer("PostAlarmData", requests);
+        }
+
+        public void PostGeneralAlarm(Guid alarmId, string classifier, bool isAlerting, string addtionalDetails = null) {
+            PostAlarmData(new PostAlarmDataRequest(alarmId, classifier, isAlerting, addtionalDetails));
+        }
+
+        public void PostMediaServerAlarm(Guid alarmId, Guid mediaServerId, bool isAlerting, string additionalDetails = null) {
+            PostGeneralAlarm(alarmId, mediaServerId.ToString(), isAlerting, additionalDetails);
+        }
+
+        private void InvokeServer(string methodName, object request) {
+            try {
+                this.Invoke(methodName, new[] { request });
+            } catch (Exception ex) {
+                ClientConnectionLogger.LogClientException(typeof(AlarmClient), methodName, ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace BrariTo.RAI
+{
+    /// <summary>
+    /// Implicit values run from 0 to 3.
+    /// </summary>
+    public enum RaiGroupMemberAction
+    {
+        Add = 0,
+        Delete,
+        AddToGroup,
+        RemoveFromGroup
+    }
+}

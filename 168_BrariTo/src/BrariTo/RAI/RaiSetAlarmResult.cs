@@ -1,0 +1,10 @@
+namespace BrariTo.RAI
+{
+    public enum RaiSetAlarmResult
+    {
+        /// <summary>
+        /// Alarm successfuly set
+        /// </summary>
+        Ok = 0
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using RecorderShared.Net.Client;
+
+namespace BrariTo.RAI.Sync.Requests.Handlers {
+	/// <summary>
+	/// Invoke blocks until the result arrives; dispose after use.
+	/// </summary>
+	interface ISyncRequestHandler<ResultType> : IDisposable {
+		ResultType Invoke();
+	}
+}

@@ -1,0 +1,4 @@
+namespace SqlFunctions
+{
+    internal class PlaceholderFormatter : EqualsFormatter { }
+}

@@ -1,0 +1,4 @@
+using System;
+using System.Xml;
+namespace SqlFunctions{internal class QueryState{public QueryDefinition Source;public ItemList<ColumnInfo2
+>matchedRows;public EntryMap<string,ItemList<ColumnInfo2>>rowMap;public ItemList<NamedValue>parameters;public CacheConnection settings;public NameTable options;public int Ordinal;public QueryState(int ordinal,QueryDefinition source,EntryMap<string,ItemList<ColumnInfo2>>rows,ItemList<NamedValue>parameters,NameTable options,CacheConnection connection){Ordinal=ordinal;Source=source;rowMap=rows;ArrayListEnumerator keys;string key,tableName;if(rows.JH()==1){keys=rows.JX();while(keys.IsAtEnd()){key=(string)keys.NextItem();matchedRows=rows.JY(key);}}else if(source.Z()!=null){tableName=source.Z().ada.ToLower();matchedRows=rows.JY(tableName);}this.parameters=parameters;settings=connection;this.options=options;}}}

@@ -1,0 +1,11 @@
+namespace Elderix.Routing.Workflow.Common.Media
+{
+    /// <summary>
+    /// Hold action for a call. The numbers 0 and 1 are fixed values.
+    /// </summary>
+    public enum HoldTypes
+    {
+        HOLD = 0,
+        HOLD_CANCEL = 1       
+    }
+}

@@ -1,0 +1,8 @@
+using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
+
+namespace Elderix.Routing.Common.Elasticsearch
+{
+    public partial class NullSearch : ISearch
+    {
+    }
+}

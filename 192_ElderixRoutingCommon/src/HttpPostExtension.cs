@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Activities.Hosting;
+using jaltaRen.Framework.Common.Logging;
+using System.Reactive.Linq;
+using jaltaRen.Framework.Common.Collections;
+using System.Reactive;
+using System.Activities;
+
+namespace Elderix.Routing.Common
+{
+    public class HttpPostExtension : IWorkflowInstanceExtension, IHttpPostExtension, IDisposable
+    {
+        private bool mAddedCallback = false;
+        private IDisposable mDisposable;
+        private IDisposable mTimeout;
+        private WorkflowInstanceProxy mWorkflowInstanceProxy;
+
+        public IEnumerable<object> GetAdditionalExtensions()
+        {
+            return null;
+        }
+
+        public void SetInstance(WorkflowInstanceProxy instance)
+        {
+            this.mWorkflowInstanceProxy = instance;
+        }
+
+        public void AddAcdRouterCallback(IConversationRouterExtension conversationRouterExtension, String bookmarkName, AcdRouterConversationState completeReason)
+        {
+            if (!this.mAddedCallback)
+            {
+                this.mAddedCallback = true;
+                this.mDisposable = conversationRouterExtension.RoutingEvents.AsCollectionObservable()
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Add)
+                    .SelectMany(e => e.NewItems)
+                    .Where(routerEvent => routerEvent.State == completeReason)
+                    .Subscribe(routerEvent =>
+                    {
+                        this.mWorkflowInstanceProxy.BeginResumeBookmark(new Bookmark(bookmarkName), routerEvent, er =>
+                        {
+                            this.mWorkflowInstanceProxy.EndResumeBookmark(er);
+                        }, null);
+
+                        this.Dispose();
+                    });
+
+
+                this.mTimeout = Observable.Timer(TimeSpan.FromSeconds(Properties.Settings.Default.HttpPostActivityTimeout)).Subscribe(time =>
+                {
+                    this.mWorkflowInstanceProxy.BeginResumeBookmark(new Bookmark(bookmarkName), null, er =>
+                    {
+                        this.mWorkflowInstanceProxy.EndResumeBookmark(er);
+                    }, null);
+                    this.Dispose();
+                });
+            }
+        }
+
+        public bool IsValidState(AcdRouterConversationState state)
+        {
+            return true;
+        }
+
+        public void Dispose()
+        {
+            if (this.mDisposable != null)
+            {
+                this.mDisposable.Dispose();
+            }
+            if (this.mTimeout != null)
+            {
+                this.mTimeout.Dispose();
+            }
+        }
+    }
+}

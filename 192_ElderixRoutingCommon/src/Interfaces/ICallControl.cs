@@ -1,0 +1,39 @@
+using Common.Logging;
+using Elderix.Routing.Common.Extensions;
+using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Telephony;
+using Elderix.Routing.Workflow.Common.Utilities;
+using jaltaRen.Configuration.BusinessObjects.Security;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Workflow.RealTime;
+using jaltaRen.Framework.ContactCenterManagement.MCC;
+using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Enumerations;
+using System.Threading.Tasks;
+using System.Web;
+using ContactCenterManagementException = jaltaRen.Framework.ContactCenterManagement.Diagnostics.ExceptionHandling.ContactCenterManagementException;
+
+namespace Elderix.Routing.Common.Interfaces
+{
+    /// <summary>
+    /// Call control for the current call; the awaited methods report whether the command succeeded.
+    /// </summary>
+    public interface ICallControl
+    {
+        void HangupCall();
+        void StopPrompt();
+        Task<bool> AnswerCall();
+        void PressDTMF(string dtmf);
+        Task<bool> PlayPrompt(CallLeg callLeg, string audioPath, bool bargeInEnabled);
+        /// <summary>
+        /// The timeout is an int whose unit is set by the implementation.
+        /// </summary>
+        Task<CommandResponse> MakeCall(string destination, bool isExternal, int timeout, string callerName);
+        /// <summary>
+        /// The destination and timeout follow the same rules as in MakeCall.
+        /// </summary>
+        Task<CommandResponse> TransferCall(TransferTypes transferType, string destination, int timeout);
+    }
+}

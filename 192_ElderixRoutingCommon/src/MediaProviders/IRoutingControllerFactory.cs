@@ -1,0 +1,10 @@
+namespace Elderix.Routing.Common.MediaProviders
+{
+    /// <summary>
+    /// Supplies routing controller instances.
+    /// </summary>
+    public interface IRoutingControllerFactory
+    {
+        IRoutingController CreateRoutingController();
+    }
+}

@@ -1,0 +1,24 @@
+using jaltaRen.CallControl.Events;
+
+namespace Elderix.Routing.Common.Reporting.Data
+{
+    using System.Runtime.Serialization;
+    using Elderix.Routing.Workflow.Common.Telephony;
+    using Elderix.Routing.Workflow.Common.Workflow;
+    using jaltaRen.Common;
+
+    /// <summary>
+    /// Identifies the workflow and device for a request, plus whether the call is inbound.
+    /// </summary>
+    public class DataRequest
+    {
+        [DataMember]
+        public string WorkflowName { get; set; }
+
+        [DataMember]
+        public string DeviceID { get; set; }
+
+        [DataMember]
+        public bool IsInbound { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Elderix.Routing.Common.Reporting.Data
+{
+    using System;
+    using System.Runtime.Serialization;
+    using Elderix.Routing.Workflow.Common.Telephony;
+    using Elderix.Routing.Workflow.Common.Workflow;
+    using jaltaRen.Common;
+
+    /// <summary>
+    /// Has no members yet, so it serializes as an empty contract under the ivr namespace.
+    /// </summary>
+    [Serializable]
+    [DataContract(Namespace= "http://www.jaltaren.com/ivr")]
+    public class DataResponse
+	{
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace Elderix.Routing.Common.Reporting.MessageQueueing
+{
+    /// <summary>
+    /// Builds MSMQ messages for reporting records with the binary formatter, so payloads must be
+    /// [Serializable].
+    /// </summary>
+    [Serializable]
+    public class MessageWrapper
+    {
+        public bool Recoverable { get; set; }
+
+        public System.Messaging.Message CreateMessage( object request )
+        {
+            // The label is the request's ToString, which for reporting records lists every
+            // property.
+            return new System.Messaging.Message( request ) { Label = request.ToString(), Recoverable = Recoverable, Formatter = new System.Messaging.BinaryMessageFormatter() };
+        }
+
+        public MessageWrapper( bool recoverable )
+        {
+            Recoverable = recoverable;
+        }
+
+        /// <summary>
+        /// Messages default to recoverable, so they are kept on disk and survive a queue restart.
+        /// </summary>
+        public MessageWrapper()
+            : this( true )
+        {
+        }       
+    }// class MessageWrapper
+}// namespace Elderix.Routing.Common.Reporting.MessageQueueing

@@ -1,0 +1,43 @@
+namespace Elderix.Routing.Common.WorkflowExtensions
+{
+    /// <summary>
+    /// Defines the AcdConversation state machine used to control in-queue workflow action.
+    /// </summary>
+    public enum HoldPositionInQueueState
+    {
+        /// <summary>
+        /// Default state, unknown what the HPiQ state is.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Conversation is ready to start HPiQ workflow. Media workflow will check this state upon arriving at AssignToAgent activity.
+        /// </summary>
+        Enabled = 1,
+
+        /// <summary>
+        /// Conversation has queued operation related with HPiQ pending due to workflow event is inprocessing. 
+        /// </summary>
+        Pending = 2,
+
+        /// <summary>
+        /// HPiQ workflow is ready to be loaded to start the HPiQ queue service.
+        /// </summary>
+        Ready = 3,
+
+        /// <summary>
+        /// Abort the HPiQ workflow. Fail to load the HPiQ workflow.
+        /// </summary>
+        Aborted = 4,
+
+        /// <summary>
+        /// Workflow is recovered and prepared for restart.
+        /// </summary>
+        Recovered = 5,
+
+        /// <summary>
+        /// Conversation is completed, stop HPiQ workflow. Media workflow will check this state when agent disconnects from the call.
+        /// </summary>
+        Completed = 6,
+    }
+}

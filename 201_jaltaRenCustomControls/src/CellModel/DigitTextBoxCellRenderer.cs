@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Grid;
+
+namespace jaltaRen.CustomControls.CellModel
+{
+	public class DigitTextBoxCellRenderer : GridTextBoxCellRenderer
+	{
+		public DigitTextBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel)
+		{
+		}
+
+		/// <summary>
+		/// Control characters pass so Backspace and clipboard shortcuts still work; every other
+		/// non-digit is swallowed.
+		/// </summary>
+		protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
+		{
+			// only allow control characters and numbers
+			if (Char.IsDigit(e.KeyChar) || Char.IsControl(e.KeyChar))
+			{
+				base.OnKeyPress(e);
+				return;
+			}
+
+			e.Handled = true;
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Syncfusion.Windows.Forms.Grid;
+namespace jaltaRen.CustomControls.CellModel
+{
+    /// <summary>
+    /// Draws a cell normally unless its value equals the null value.
+    /// </summary>
+    public class NullableCellRenderer<T> : GridStaticCellRenderer
+	{
+        private T m_nullValue;
+        
+        public NullableCellRenderer(GridControlBase grid, GridCellModelBase cellModel,T nullValue): base(grid, cellModel)
+        {
+            m_nullValue = nullValue;            
+        }
+        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+		{
+            // only draw if not null
+            if (!((T)Grid.Model[rowIndex, colIndex].CellValue).Equals( m_nullValue))
+            {
+                // The cast to T throws if the cell holds a value of some other type.
+                base.OnDraw(g, clientRectangle, rowIndex, colIndex, style);
+            }
+		}
+    }
+}

@@ -1,0 +1,333 @@
+using System;
+using System.ComponentModel;
+
+namespace jaltaRen.Common
+{
+
+    /// <summary>
+    /// The types of states of agents that are supported
+    /// </summary>
+    [TypeConverter(typeof(LocalizedEnumConverter<EnumAgentPresence>))]
+    public enum EnumAgentPresence
+    {
+        Absent = 0,
+        Present = 1,
+        NotApplicable = 2,
+        LastKnown = 3
+    }
+
+    /// <summary>
+    /// The types of operators used when comparing values
+    /// </summary>
+    public enum eOperator
+    {
+        GreaterThan = 0,
+        GreaterThanOrEqual = 1,
+        LessThan = 2,
+        LessThanOrEqual = 3,
+        Equal = 4,
+        NotEqual = 5,
+        Contains = 6,
+        StartsWith = 7,
+        Length = 8
+    }
+
+    /// <summary>
+    /// Operators used for combining filter expressions (And/Or)
+    /// </summary>
+    [Serializable]
+    public enum CombinationOperator
+    {
+        And = 0,
+        Or = 1
+    }
+
+    public enum eQueueStatType : int
+    {
+        /// <summary>
+        /// Explicit values fix each statistic's number, so new kinds should take unused values.
+        /// </summary>
+        AGENTS_AVAILABLE = 0,
+        AGENTS_UNAVAILABLE = 1,
+        AGENTS_IDLE = 2,
+        CALL_LOAD = 3,
+        LONGEST_WAIT_TIME = 4,
+        NUMBER_CALLS_WAITING = 5,
+        PATH_DND = 6,
+        EXPECTED_WAIT_TIME = 7,
+        AVERAGE_TIME_TO_ABANDON = 8,
+        AVERAGE_TIME_TO_ANSWER = 9,
+        SERVICE_LEVEL = 10,
+        LAST_QUEUE_UPDATE_RECEIVED = 11,
+        PATH_UNAVAILABLE = 12
+    }
+
+    public enum ePFHourFormat
+    {
+        eSysDefault = 0,
+        e12Hours = 1,
+        e24Hours = 2
+    }
+
+    public enum ePFDayFormat
+    {
+        eHideDay = 0,
+        eShowDay = 1
+    }
+
+
+    public enum ePFTimeFormat
+    {
+        eLeadingZero = 0,
+        eNoLeadingZero = 1
+    }
+
+    public enum eTrueFalse
+    {
+        /// <summary>
+        /// FALSE 0 and TRUE 1 match Convert.ToInt32 of a bool.
+        /// </summary>
+        FALSE = 0,
+        TRUE = 1
+    }
+    
+    public enum eCurrencyUnit
+    {
+        /// <summary>
+        /// None is -1, so default(eCurrencyUnit) and any unset field read as Dollars (0), not None.
+        /// </summary>
+        None = -1,
+        Dollars = 0,
+        Euros = 1,
+        Pounds = 2,
+        Digits = 3,
+        Yuan = 4,
+        Real = 5
+    }
+    
+    public enum eCurrencyFractional
+    {
+        /// <summary>
+        /// Same pattern: an unset value reads as Cents, not None.
+        /// </summary>
+        None = -1,
+        Cents = 0,
+        Pence = 1,
+        Fen = 2
+    }
+    
+    public enum ePFGender
+    {
+        /// <summary>
+        /// An unset value reads as Male (0), not None.
+        /// </summary>
+        None = -1,
+        Male = 0,
+        Female = 1
+    }
+
+    public enum CallbackType
+    {
+        Voice = 0,
+        WebCallback = 1,
+        CallerAbandon = 2
+    }
+    
+
+    public enum CallbackRequestPriority
+    {
+        /// <summary>
+        /// A lower number means a higher priority, so an ascending sort puts HIGH first. The gaps
+        /// of 5 leave room for levels in between.
+        /// </summary>
+        HIGH = 0,
+        NORMAL = 5,
+        LOW = 10
+    }
+
+    public enum CallbackRequestStatus
+    {
+        /// <summary>
+        /// Unknown is -1, so an unset status reads as NewRequest.
+        /// </summary>
+        Unknown = -1,
+        NewRequest = 0,
+        InProgress = 1,
+        Requeued = 2,
+        Completed = 3
+    }
+
+    public enum CallbackRequestReason
+    {
+        /// <summary>
+        /// General reasons sit at 1, 16, 48 and 80, with detailed reasons just above each. Requeued
+        /// details run from 49 to 65.
+        /// </summary>
+        Unknown = 0,
+        NewRequest = 1,
+        NewRequest_Web = 2,
+        NewRequest_Voice = 3,
+        NewRequest_Abandon = 4,
+
+        InProgress = 16,
+        InProgress_Conditions = 17,
+        InProgress_Dialing_Agent = 18,
+        InProgress_Dialing_Client = 19,
+        InProgress_Agent = 20,
+        InProgress_Queued = 21,
+        InProgress_Connecting_Client = 22,
+        InProgress_Establishing_Client = 23,
+
+        Requeued = 48,
+        Requeued_Agent = 49,
+        Requeued_NoAnswer_Agent = 50,
+        Requeued_NoAnswer_Client = 51,
+        Requeued_Busy_Agent = 52,
+        Requeued_Busy_Client = 53,
+        Requeued_AnsweringMachine_Client = 54,
+        Requeued_Fail_Conference = 55,
+        Requeued_Fail_PBX = 56,
+        Requeued_Fail_DataService = 57,
+        Requeued_WaitingForQueue = 58,
+        Requeued_WaitingForSchedule = 59,
+        Requeued_Fail_ConnectToDestination = 60,
+
+        Requeued_NoAnswer_AgentUnavailable = 61,
+        Requeued_NoAnswer_AgentNotLoggedIn = 62,
+        Requeued_NoAnswer_QueueUnavailable = 63,
+
+        Requeued_RecordingNotSyncd = 64,
+        Requeued_NoPortsProgrammedOnQueueController = 65,
+
+        Completed = 80,
+        Completed_Success = 81,
+        Completed_Rejected_Agent = 82,
+        Completed_Rejected_Client = 83,
+        Completed_Expired_Agent = 84,
+        Completed_Expired_Client = 85,
+        Completed_Invalid_Destination_Agent = 86,
+        Completed_Invalid_Destination_Client = 87,
+        Completed_Fail_Exceeded_Client_Attempts = 88,
+        Completed_Deleted_Agent = 89
+    }
+
+
+    public enum ServerType
+    {
+        Default = 0,
+        
+        /// <summary>
+        /// Remote (0x10) and FrontEnd (0x20) use distinct bits above Default 0.
+        /// </summary>
+        Remote = 0x10,
+
+        FrontEnd = 0x20
+
+    }
+
+
+    /// <summary>
+    /// Types of Comparison Techniques to use when executing various schedule rule conditions against a time period.
+    /// </summary>
+    public enum ScheduleConditionType
+    {
+        Date = 0,
+        DOW = 1,
+        Time = 2,
+        Holiday = 3,
+        Schedule = 4
+    }
+
+    public enum LocalizedBaseEnum
+    {
+        Null = 0
+    }
+
+    public enum ServiceStartupType
+    {
+        /// <summary>
+        /// Starts at 2 so that Automatic, Manual and Disabled equal the Windows service start types
+        /// 2, 3 and 4.
+        /// </summary>
+        Automatic = 2,
+        Manual,
+        Disabled
+    }
+
+    public enum SilentMonitorLevel
+    {
+        None = 0,
+        /// <summary>
+        /// Implicit values 1-3, so member order is part of the numbering.
+        /// </summary>
+        SilentMonitor,
+        Coach,
+        Barge
+    }
+
+
+    public enum ChangeType
+    {
+        None = 0,
+        Add = 1,
+        Update = 2,
+        Delete = 3
+    }
+
+    public interface IPersistedControl
+    {
+        event EventHandler ControlIsDirty;
+        bool IsDirty { get; set; }
+        string ControlName { get; set; }
+        void Save();
+        void Cancel();
+    }
+
+    public interface IShortCutFactory
+    {
+        void CreateShortCut(string location, string shortcutName, string targetApplicationPath, string workingDirectory, string iconPath, string arguments, bool forceCreateDestinationFolder = false);
+
+        void DeleteShortCut(string location, string shortcutName);
+    }
+
+    public enum eSystemTrayIcon
+    {
+        NORMAL = 0,
+        NM_WARNING = 1,
+        NM_CRITICAL = 2,
+        SOFTPHONE = 3,
+        CHAT = 4
+    }
+
+
+    // Delegates
+    public delegate void OtherInstanceCallback(string[] args);
+
+
+    /// <summary>SLGP_FLAGS</summary>
+    [FlagsAttribute]
+    public enum SLGP_FLAGS
+    {
+        /// <summary>The short (8.3 format) file name.</summary>
+        SLGP_SHORTPATH = 1,
+        /// <summary>The universal naming convention (UNC) path name.</summary>
+        SLGP_UNCPRIORITY = 2,
+        /// <summary>The raw path name, in which environment variables are not expanded.</summary>
+        SLGP_RAWPATH = 4
+    }
+
+    public enum StartType
+    {
+        /// <summary>
+        /// Implicit values 0-5. The first five follow the Windows service start-type order (boot 0
+        /// through disabled 4), so members must not be reordered.
+        /// </summary>
+        boot,
+        system,
+        automatic,
+        manual,
+        disabled,
+        unknown
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace jaltaRen.Framework.Common.Installation
+{
+    public interface IApplicationInstalledCheckerFactory
+    {
+        IApplicationInstalledChecker Create();
+    }
+}

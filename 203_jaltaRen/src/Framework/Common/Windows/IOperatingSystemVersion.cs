@@ -1,0 +1,10 @@
+namespace jaltaRen.Framework.Common.Windows
+{
+    public interface IOperatingSystemVersion
+    {
+        /// <summary>
+        /// Gets the current operating system version 
+        /// </summary>
+        OperatingSystemVersion Current { get; }
+    }
+}

@@ -1,0 +1,29 @@
+using jaltaRen.Framework.Common;
+
+namespace jaltaRen.Lookup
+{
+    /// <summary>
+    /// Numeric values have gaps and are likely persisted; never renumber, and add new languages
+    /// with unused values only.
+    /// </summary>
+    public enum Languages
+    {
+        [StringValue("en-US")] English_UnitedStates = 1,
+        [StringValue("fr-CA")] French_Canada = 2,
+        [StringValue("es-ES")] Spanish_Spain = 3,
+        [StringValue("en-GB")] English_UnitedKingdom = 5,
+        /// <summary>
+        /// Unlike the other entries, this culture string carries no region.
+        /// </summary>
+        [StringValue("nl")] Dutch_TheNetherlands = 9,
+        [StringValue("de-DE")] German_Germany = 11,
+        [StringValue("it-IT")] Italian_Italy = 12,
+        [StringValue("fr-FR")] French_France = 13,
+        [StringValue("es-CL")] Spanish_Chile = 14,
+        [StringValue("zh-CN")] Chinese_Simplified = 15,
+        [StringValue("pt-BR")] Portuguese_Brazil = 16,
+        [StringValue("ru-RU")] Russian_Russia = 18,
+        [StringValue("sv-SE")] Swedish_Sweden = 19,
+        [StringValue("nb-NO")] Norwegian_Norway = 20
+    }
+}

@@ -1,0 +1,18 @@
+using System.ComponentModel;
+using jaltaRen.Common;
+
+namespace jaltaRen.Lookup
+{
+    /// <summary>
+    /// Values start at 1, so 0 is not a valid spectrum type.
+    /// </summary>
+    [TypeConverter(typeof(LocalizedEnumConverter<SpectrumTypeFromDB>))]
+    public enum SpectrumTypeFromDB
+    {
+        Abandon = 1,
+        Answer = 2,
+        Interflow = 3,
+        Talk = 4,
+        Ringing = 5
+    }
+}

@@ -1,0 +1,29 @@
+using System.Activities.Presentation.Model;
+using System.Activities.Presentation.View;
+using System.Activities.Presentation.Toolbox;
+using System.Xaml;
+using System.Windows;
+using System.Activities;
+using System.Activities.Presentation;
+using System.Windows.Controls;
+using System.Activities.Presentation.Validation;
+using System.Activities.Statements;
+using System.Windows.Automation.Peers;
+
+
+namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
+{
+    /// <summary>
+    /// Interaction logic for AsyncActivityWrapperDesigner.xaml
+    /// </summary>
+    public partial class AsyncActivityWrapperDesigner : ActivityDesigner
+    {
+        /// <summary>
+        /// InitializeComponent is never called here, so nothing declared in the paired XAML is
+        /// loaded; the designer shows only the base ActivityDesigner defaults.
+        /// </summary>
+        public AsyncActivityWrapperDesigner()
+        {
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Concurrent;
+using System.Reactive;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using MassTransit;
+using Microsoft.Rtc.Collaboration.AudioVideo;
+using Elderix.PlatformGateway.Entities;
+using Elderix.PlatformGateway.Messages;
+using Elderix.Routing.Common;
+using Elderix.Routing.Common.DataAccess;
+using Elderix.Routing.Common.Logging;
+using Elderix.Routing.Common.MediaData;
+using Elderix.Routing.Common.MediaProviders;
+using Elderix.Routing.Common.Providers.Services;
+using Elderix.Routing.Common.WorkflowExtensions;
+using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Telephony;
+using jaltaRen.Application.Data;
+using jaltaRen.Configuration;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Lookup;
+using jaltaRen.Routing.Acd.Data.MediaProviders;
+using jaltaRen.Routing.Acd.Data.MediaProviders.Data;
+using jaltaRen.Routing.Common.MediaProviders;
+using jaltaRen.Routing.Microsoft.Data;
+using jaltaRen.Routing.Microsoft.MediaProviders;
+using jaltaRen.Server.Messaging;
+
+namespace Elderix.Routing.Microsoft.MediaProviders
+{
+    public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
+    {
+
+        #region Queue
+        /// <summary>
+        /// Only queued UCMA sessions have hold music to stop; any other session, or none, is logged
+        /// and left alone.
+        /// </summary>
+        public async Task StopMusicOnHoldActionAsync(Workflow.Common.Media.IMediaRecord mediaRecord)
+        {
+            var callSession = GetCallSession(mediaRecord);
+            if (callSession != null && (callSession.VoiceConversationSession as UcmaQueuedAudioVideoCallSession) is not null)
+            {
+                await callSession.VoiceConversationSession.StopMusicOnHold();
+            }
+            else
+            {
+                Logger.Log(this, Level.Verbose, "{0} - Ignore stop music for this call session", this);
+            }
+        }
+        #endregion
+
+
+        #region Interactive
+
+        public async Task RunTransferActionAsync(
+            Workflow.Common.Media.IMediaRecord mediaRecord,
+            Workflow.Common.Media.TransferTypes transferType,
+            string destination,
+            bool campOnBusy,
+            bool isInterflow,
+            int actionTimeout,
+            bool maintainPriority)
+        {
+            // Fall back to Consult transfer for now.
+            if (transferType == TransferTypes.ConsultOffer)
+                transferType = TransferTypes.Consult;
+
+            // The fallback above has already turned ConsultOffer into Consult, so this branch is
+            // never taken as the code stands.
+            if (transferType == TransferTypes.ConsultOffer)
+            {
+                var callSession = CheckAndGetCallSession(mediaRecord);
+                var consultOfferCallSession = callSession.VoiceConversationSession as UcmaQueuedAudioVideoCallSession;
+                if (consultOfferCallSession is null)
+                    throw new MediaProviderFailureException("Call session is not of type: UcmaQueuedAudioVideoCallSession!");
+
+                // Read the agent address before offering, since the offer may change which agent
+                // the session holds.
+                var agentSipAddress = consultOfferCallSession.AgentSipAddress;
+
+                // The language is stored as an int variable and cast to the Languages enum.
+                var agentLanguage = (Languages)mediaRecord.GetVariableData<int>("<<Language>>");
+
+                // The agent is removed only after the offer completes, so the caller always has a
+                // party on the line.
+                await consultOfferCallSession.OfferToAgent(destination, TransferTypes.Transfer, agentLanguage, actionTimeout);
+                await consultOfferCallSession.RemoveFromConference(agentSipAddress);
+            }
+            else
+            {
+                await base.RunTransferActionAsync(mediaRecord, transferType, destination, campOnBusy, isInterflow,
+                    actionTimeout, maintainPriority);
+            }
+        }
+        #endregion
+        
+        #region IVoiceActionsAsync Members
+
+        public async Task PlayPromptActionAsync(
+            Workflow.Common.Media.IMediaRecord mediaRecord,
+            Workflow.Common.Telephony.CallLeg callLeg,
+            bool appendBeep,
+            Guid promptId,
+            bool bargeInEnabled)
+        {
+            var callSession = CheckAndGetCallSession(mediaRecord);
+
+            // An empty Guid means the call is not a queued callback, so no keypad barge-in is
+            // wired up.
+            var callbackId = mediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>");
+            if (callbackId != Guid.Empty)
+            {
+                var queueConversation = FetchQueueConversation(callbackId);
+                // Keypad tones come from the queued callback conversation, not from the session
+                // that plays the prompt.
+                if (queueConversation is not null && bargeInEnabled)
+                {
+                    var session = (UcmaQueuedAudioVideoCallSession)queueConversation.VoiceConversationSession;
+                    // Any tone stops playback on the prompt session; failures of that stop are
+                    // logged, not rethrown to the tone stream.
+                    IDisposable observableToBeDisposed = session.ObserveDtmfTones().Subscribe(s => callSession?.VoiceConversationSession.StopAudioPlayback().LogExceptions());
+                    // we have observer we want it get disposed when
+                    // UcmaQueuedCallSession get disposed
+                    session.RegisterDisposable(observableToBeDisposed);
+                }
+            }
+            
+            // The prompt is always played, whether or not a tone subscription was set up.
+            await base.PlayPromptActionAsync(mediaRecord, callLeg, appendBeep, promptId,
+                bargeInEnabled);
+        }
+
+        #endregion
+    }
+ }

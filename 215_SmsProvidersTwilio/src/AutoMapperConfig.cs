@@ -1,0 +1,18 @@
+using AutoMapper;
+using Sms.Common.Attributes;
+using Sms.Common.AutoMapper;
+using Sms.Common.Models;
+using TwilioMessageResource = Twilio.Rest.Api.V2010.Account.MessageResource;
+
+namespace Sms.Providers.Twilio
+{
+    [AutoMapper(TwilioConnection.TwilioProviderType)]
+    public class AutoMapperConfig : IAutoMapperMapping
+    {
+        public void RegisterMappings()
+        {
+            Mapper.CreateMap<TwilioMessageResource, MessageEntity>()
+                .ForMember(me => me.Id, m => m.MapFrom(twilioMsg => twilioMsg.Sid));
+        }
+    }
+}

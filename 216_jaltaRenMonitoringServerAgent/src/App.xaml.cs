@@ -1,0 +1,19 @@
+using System.Windows;
+
+namespace jaltaRen.Monitoring.ServerAgent
+{
+	public partial class App : Application
+	{
+		public ServerMonitor ServerMonitor { get; set; }
+
+		protected override void OnStartup ( StartupEventArgs aArgs )
+		{
+			this.MainWindow = new MainWindow ();
+			this.MainWindow.Show ();
+
+			base.OnStartup ( aArgs );
+
+			this.ServerMonitor.StartMonitoring ();
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace jaltaRen.Server.Messaging
+{
+	/// <summary>
+	/// Numbers are set explicitly, so reordering the members keeps every value the same.
+	/// </summary>
+	public enum AgentGreetingAction
+	{
+		RecordNew = 0,
+		AddNew = 1,
+		Update = 2,
+		Delete = 3,
+
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using MassTransit;
+
+namespace jaltaRen.Server.Messaging
+{
+    /// <summary>
+    /// Responds to EmployeeAcdLoginRequest
+    /// </summary>
+    [Serializable]
+    public class EmployeAcdLoginResponse : CorrelatedBy<Guid>
+    {
+        /// <summary>
+        /// This property is private, so the response code passed to the constructor is kept on the
+        /// object but is not part of its public contract.
+        /// </summary>
+        private EmployeeAcdLoginResponseCodes Response { get; set; }
+        /// <summary>  EmployeeId </summary>
+        public Guid EmployeeId { get; set; }
+        /// <summary>  SuccessfullMedias </summary>
+        public Guid[] SuccessfullMedias { get; set; }
+        /// <summary>  FailedMedias</summary>
+        public Guid[] FailedMedias { get; set; }
+
+        /// <summary>  CorrelationId </summary>
+        public Guid CorrelationId { get; private set; }
+
+        /// <summary>
+        /// Standard constructor
+        /// </summary>
+        public EmployeAcdLoginResponse(EmployeeAcdLoginResponseCodes response, Guid employeeId, Guid[] successMedia, Guid[] failedMedia, Guid correlationId)
+        {
+            // The media arrays are stored as given with no null check, so readers must handle a
+            // null SuccessfullMedias or FailedMedias.
+            Response = response;
+            EmployeeId = employeeId;
+            SuccessfullMedias = successMedia;
+            FailedMedias = failedMedia;
+            CorrelationId = correlationId;
+        }
+    }
+}

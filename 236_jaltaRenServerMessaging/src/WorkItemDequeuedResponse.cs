@@ -1,0 +1,19 @@
+using System;
+
+using jaltaRen.Lookup;
+using jaltaRen.Server.Messaging.Common;
+
+namespace jaltaRen.Server.Messaging
+{
+    /// <summary>
+    /// Reply to a WorkItemDequeuedRequest. It carries that request's correlation id.
+    /// </summary>
+    [Serializable]
+    public class WorkItemDequeuedResponse : ServiceBusMessageResponse
+    {
+        public WorkItemDequeuedResponse( Guid correlationId, string messageId, DateTimeOffset eventTime )
+            : base( correlationId, messageId, eventTime )
+        {
+        }
+    }
+}

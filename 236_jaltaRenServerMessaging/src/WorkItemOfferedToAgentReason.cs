@@ -1,0 +1,11 @@
+namespace jaltaRen.Server.Messaging
+{
+    /// <summary>
+    /// Zero is Routed, so an offer with no reason set reads as routed.
+    /// </summary>
+    public enum WorkItemOfferedToAgentReason
+    {
+        Routed = 0,
+        AgentPicked
+    }
+}

@@ -1,0 +1,7 @@
+namespace DynamoDbConnector {
+	sealed class DynamoDbOperationFactory : OperationFactoryBase {
+		public override IOperation CreateOperation() {
+			return new OperationAdapter();
+		}
+	}
+}

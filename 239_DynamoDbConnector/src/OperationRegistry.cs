@@ -1,0 +1,6 @@
+using System.Data.Common;
+
+namespace DynamoDbConnector {
+  internal class OperationRegistry {
+  }
+}

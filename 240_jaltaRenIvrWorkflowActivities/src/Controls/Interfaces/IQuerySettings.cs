@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+
+namespace jaltaRen.Ivr.Workflow.Activities.Controls.Interfaces
+{
+        #region IQuerySettings
+
+        /// <summary>
+        /// Contract for query setting editors: build the SQL text, return the settings, and run a
+        /// test query using the given control.
+        /// </summary>
+        public interface IQuerySettings
+        {
+            string GetSqlString();
+            QuerySettings GetQuerySetting();
+            void TestExecute(Control control);
+        }
+
+        #endregion IQuerySettings
+
+}

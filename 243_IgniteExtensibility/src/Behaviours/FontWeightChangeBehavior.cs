@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace Ignite.Extensibility.Behaviours
+{
+   /// <summary>
+   /// FontWeight version of ValueChangeBehavior.
+   /// </summary>
+   public class FontWeightChangeBehavior : ValueChangeBehavior<FontWeight>
+   {
+   }
+}

@@ -1,0 +1,12 @@
+namespace Ignite.Extensibility.Enterprise
+{
+    /// <summary>
+    /// Kinds of external chat and phone client.
+    /// </summary>
+    public enum CommunicatorType
+    {
+        MiCollab,
+        Lync,
+        Other
+    }
+} 

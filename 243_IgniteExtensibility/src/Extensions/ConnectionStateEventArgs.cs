@@ -1,0 +1,16 @@
+using System;
+using Ignite.Extensibility.App;
+using Ignite.Extensibility.Enterprise;
+using jaltaRen.Configuration.BusinessObjects.Profiles;
+using jaltaRen.Framework.Common.Logging;
+using Ignite.Extensibility;
+
+namespace Ignite.Extensibility.Extensions
+{
+    /// <summary>
+    /// Carries no data; the event only signals that a connection state changed.
+    /// </summary>
+    public class ConnectionStateEventArgs : EventArgs
+    {
+    }
+}

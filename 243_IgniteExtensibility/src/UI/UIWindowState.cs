@@ -1,0 +1,14 @@
+namespace Ignite.Extensibility.UI
+{
+    public enum UIWindowState
+    {
+        /// <summary>
+        /// Docked is a state of its own besides the usual window states.
+        /// </summary>
+        Normal,
+        Minimized,
+        Maximized,
+        Fullscreen,
+        Docked
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalriDex {
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Receives the GetUpdatedFinished result set as a COM interface reference.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _ISForceSessionEvents4_GetUpdatedFinishedEventHandler([In, MarshalAs(UnmanagedType.Interface)] ref QueryResultSet4 pIQR);
+}

@@ -1,0 +1,23 @@
+namespace DalvoRia
+{
+    /// <summary>
+    /// Base page that admits only roles with AccessWebSite, checked on the first request only.
+    /// </summary>
+    public class BaseSecurityAccessWebSite : BaseWebForm
+    {
+        public BaseSecurityAccessWebSite()
+        {
+            this.Init += this.Page_Init;
+
+        }
+
+        private void Page_Init(object sender, System.EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().AccessWebSite);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Windows.Forms;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.MCC.Server.Common.Elasticsearch;
+
+namespace Mi.GridComponent
+{
+  public partial class FormShowStats : Form
+  {
+    public delegate void CommonHandlerWithEventArgs(Object myObject, EventArgs myArgs);
+
+    private string mIndexName = "";
+    private string mInfo = "";
+
+
+    public FormShowStats()
+    {
+      InitializeComponent();
+    }
+
+
+    /// <summary>
+    /// Runs on the calling thread and blocks it until the request returns. On failure the error
+    /// text goes to the text box, the log and a dialog.
+    /// </summary>
+    private void PopulateStats()
+    {
+      try
+      {
+        mInfo = ElasticsearchUtil.GetIndexStats(mIndexName);
+
+        txtInfo.Text = mInfo;
+      }
+      catch (Exception ex)
+      {
+        txtInfo.Text = ex.Message;
+
+        Logger.Log(this, Level.ERROR, "PopulateStats() - Failed to get stats for index '{0}'. {1}",
+          mIndexName, ex.Message);
+
+        MessageBox.Show(string.Format("Failed to get stats for index '{0}'.",
+          mIndexName), "Stats Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
+    }
+
+    private void btnClose_Click(object sender, System.EventArgs e)
+    {
+      this.Close();
+    }
+
+    /// <summary>
+    /// Only a non-empty name updates the label and loads stats. Null or empty input is just logged,
+    /// and the label keeps its designer text.
+    /// </summary>
+    public void SetIndexName(string indexName)
+    {
+      if (string.IsNullOrEmpty(indexName) == false)
+      {
+        mIndexName = indexName;
+
+        lblIndexName.Text = "Index: " + mIndexName;
+
+        PopulateStats();
+      }
+      else
+      {
+        Logger.Log(this, Level.ERROR, "SetIndexName() - indexName is empty");
+      }
+    }
+  }
+}

@@ -1,0 +1,41 @@
+using jaltaRen.Application.Data.Configuration.ApplicationData;
+using jaltaRen.Application.Data.RealTime;
+using jaltaRen.RTStream;
+
+namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl
+{
+    /// <summary>
+    /// Represents the grid employee cancel reseize timer device control command.
+    /// </summary>
+    public class GridEmployeeCancelReseizeTimerDeviceControlCommand : GridEmployeeDeviceControlCommand
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GridEmployeeCancelReseizeTimerDeviceControlCommand"/> class.
+        /// </summary>
+        /// <param name="employeeRows">
+        /// The employee rows.
+        /// </param>
+        /// <param name="mediaType">
+        /// The media type.
+        /// </param>
+        public GridEmployeeCancelReseizeTimerDeviceControlCommand(tblConfig_EmployeeRow[] employeeRows, MediaFamilyTypes mediaType) : base(employeeRows, mediaType)
+        {
+        }
+
+        /// <summary>
+        /// Executes this instance.
+        /// </summary>
+        public override void Execute()
+        {
+            // One confirmation covers every selected row.
+            if (DeviceUtil.ConfirmMonitorWideAction())
+            {
+                foreach (var employeeDataRow in mEmployeeRows)
+                {
+                    // One cancel request per row, sent in row order.
+                    RealTimeFactory.GetDeviceControlClient().EmployeeCancelReseizeTimer(employeeDataRow.Pkey);
+                }
+            }
+        }
+    }
+}

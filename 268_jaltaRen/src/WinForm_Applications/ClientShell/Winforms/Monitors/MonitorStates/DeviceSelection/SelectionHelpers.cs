@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using jaltaRen.Configuration.BusinessObjects.DataProviders;
+using jaltaRen.WinForm_Applications.ClientShell.Configuration;
+using jaltaRen.WinForm_Applications.ClientShell.Properties;
+
+using jaltaRen.WinForms.CustomControls;
+
+using DevExpress.XtraGrid;
+using jaltaRen.Framework.ContactCenterManagement.Interfaces;
+using jaltaRen.Common;
+using System.Data;
+using jaltaRen.Application.Data.Configuration;
+using jaltaRen.Framework.Common.Collections;
+using jaltaRen.Lookup;
+using jaltaRen.UC.CustomControls;
+
+namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorStates.DeviceSelection
+{
+    /// <summary>
+    /// Offers only ACD queues before the base queue filter runs.
+    /// </summary>
+    internal class IVQueueSelectionHelper : QueueSelectionHelper
+    {
+        protected override IEntityCollection FilterDeviceCollection( IEntityCollection aCollection )
+        {
+            return base.FilterDeviceCollection( aCollection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, QueueType.ACD, CriteriaOperator.Equal, CombinationOperator.And) );
+        }
+    }
+
+    internal class PortSelectionHelper : SelectionHelperBase
+    {
+        /// <summary>
+        /// Hunt-group column bound to the Dialable field but shown under the "Reporting" caption,
+        /// 75 pixels wide.
+        /// </summary>
+        private static readonly SelectionColumnInfo mDialableColumn = new SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup.Properties.Dialable.FieldName, DisplayName = Resources.Reporting, Width = 75 };
+
+
+        public override IEnumerable<SelectionColumnInfo> DeviceColumns
+        {
+            get { return mNodeReportingNameColumns; }
+        }
+
+        public override IEnumerable<SelectionColumnInfo> GroupColumns
+        {
+            get { return new List<SelectionColumnInfo> { mDialableColumn, mNameColumn }; }
+        }
+
+        public override string DeviceGridHeaderText
+        {
+            get { return Resources.Ports; }
+        }
+
+        public override string GroupGridHeaderText
+        {
+            get { return Resources.HuntGroups; }
+        }
+
+        public override EMonitorType MonitorType
+        {
+            get { return EMonitorType.Port; }
+        }
+
+        /// <summary>
+        /// Port monitors select extension records. FilterDeviceCollection narrows them to real-time
+        /// ports.
+        /// </summary>
+        public override DeviceTypes DeviceType
+        {
+            get { return DeviceTypes.Extension; }
+        }
+
+        public override DeviceTypes GroupType
+        {
+            get { return DeviceTypes.HuntGroup; }
+        }
+
+        protected override IEntityCollection FilterDeviceCollection( IEntityCollection aCollection )
+        {
+            return aCollection.Where(ExtensionCollection.RealTimePortOnlyClause());
+        }
+    }
+
+    internal class AdherenceSelectionHelper : SelectionHelperBase
+    {
+        public override IEnumerable<SelectionColumnInfo> DeviceColumns
+        {
+            get { return mReportingLastFirstNameColumns; }
+        }
+
+        /// <summary>
+        /// A single 75-pixel column keyed by the group sort column, with no display name.
+        /// </summary>
+        public override IEnumerable<SelectionColumnInfo> GroupColumns
+        {
+            get { return new List<SelectionColumnInfo> { new SelectionColumnInfo { Name = GroupSortByColumn, Width = 75 } }; }
+        }
+
+        public override string DeviceGridHeaderText
+        {
+            get { return Resources.Employees; }
+        }
+
+        public override string GroupGridHeaderText
+        {
+            get { return Resources.Schedules; }
+        }
+
+        public override EMonitorType MonitorType
+        {
+            get { return EMonitorType.Adherence; }
+        }
+
+        public override DeviceTypes DeviceType
+        {
+            get { return DeviceTypes.Employee; }
+        }
+
+        public override DeviceTypes GroupType
+        {
+            get { return DeviceTypes.Schedule; }
+        }
+    }
+
+    internal class AgentByQueueSelectionHelper : QueueSelectionHelper
+    {
+        public override EMonitorType MonitorType
+        {
+            get { return EMonitorType.Agent; }
+        }
+
+        /// <summary>
+        /// The title names the first checked entity. If it is a queue group, the group's Reporting
+        /// text is used and the virtual tag is appended. Otherwise the first queue resolved from
+        /// the checked entities is used. If neither resolves, the reporting text is empty.
+        /// </summary>
+        public override string MonitorTitle( string aCurrentTitle, ICollection<Guid> aCheckedEntities )
+        {
+			var config = App.Configuration.GetApplicationData();
+
+            // FirstOrDefault on an empty set gives Guid.Empty, which is expected to find no group.
+            var queueGroup = config.tblConfig_QueueGroup.FindByPkey(aCheckedEntities.FirstOrDefault());
+            var queue = config.GetQueuesFor(aCheckedEntities).FirstOrDefault();
+
+            string reporting = string.Empty;
+            if (queueGroup != null)
+            {
+                reporting = queueGroup.Reporting;
+            }
+            else if (queue != null)
+            {
+                reporting = queue.Reporting;
+			}
+
+			return string.Format( Resources.AgentStateByQueueByTimeTitle, reporting) +
+				( queueGroup == null ? string.Empty : ( " " + Resources.VirtualTag ) );
+        }
+
+        public override string GroupGridHeaderText
+        {
+            get { return Resources.VirtualQueueGroups; }
+        }
+
+        /// <summary>
+        /// Restricted to ACD queues, the same as the IV queue helper, before the base filter runs.
+        /// </summary>
+        protected override IEntityCollection FilterDeviceCollection( IEntityCollection aCollection )
+        {
+            return base.FilterDeviceCollection( aCollection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, QueueType.ACD, CriteriaOperator.Equal, CombinationOperator.And) );
+        }
+
+        /// <summary>
+        /// The cast assumes the collection passed in is a QueueGroupCollection; any other type
+        /// throws. Only virtual queue groups are listed.
+        /// </summary>
+        protected override IEntityCollection FilterGroupCollection( IEntityCollection aCollection )
+        {
+            return ( ( QueueGroupCollection )aCollection ).Where( QueueGroup.Properties.IsVirtual, true );
+        }
+    }
+
+    internal class AgentSelectionHelper : SelectionHelperBase
+    {
+        public override IEnumerable<SelectionColumnInfo> DeviceColumns
+        {
+            get { return mNodeReportingLastFirstNameColumns; }
+        }
+
+        public override IEnumerable<SelectionColumnInfo> GroupColumns
+        {
+            get { return mNodeReportingNameColumns; }
+        }
+
+        /// <summary>
+        /// Agents are sorted by last name rather than the base default.
+        /// </summary>
+        public override string DeviceSortByColumn
+        {
+            get { return cLastName; }
+        }
+
+        public override string DeviceGridHeaderText
+        {
+            get { return Resources.Agents; }
+        }
+
+        public override string GroupGridHeaderText
+        {
+            get { return Resources.AgentGroups; }
+        }
+
+        public override EMonitorType MonitorType
+        {
+            get { return EMonitorType.Agent; }
+        }
+
+        public override DeviceTypes DeviceType
+        {
+            get { return DeviceTypes.Agent; }
+        }
+
+        public override DeviceTypes GroupType
+        {
+            get { return DeviceTypes.AgentGroup; }
+        }
+    }
+}
+
+namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorStates.DeviceSelection
+{
+    internal class SelectionColumnInfo
+    {
+        /// <summary>
+        /// Columns allow filtering by default. CellType starts empty, not null.
+        /// </summary>
+        public SelectionColumnInfo()
+        {
+            AllowFiltering = true;
+            CellType = string.Empty;
+        }
+
+        public string Name
+        {
+            get;
+            set;
+        }
+
+        public int Width
+        {
+            get;
+            set;
+        }
+
+        public string CellType
+        {
+            get;
+            set;
+        }
+
+        public bool AllowFiltering
+        {
+            get;
+            set;
+        }
+
+        public string DisplayName
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
+using jaltaRen.WinForm_Applications.ClientShell.Configuration;
+
+namespace jaltaRen.WinForms.Monitors {
+	/// <summary>
+	/// Subscribes to both agent and agent shift statistics for one agent, and unsubscribes from
+	/// both.
+	/// </summary>
+	public class AgentShiftMonitorHelper : IMonitorHelper
+	{
+		public void AddMonitor(Guid aPKey)
+		{
+			App.MonitorManager.AddAgentMonitor(aPKey);
+			// For Agent Schedule Adherence monitor, we'd like to get the notifications for agent state which includes agent schedule adherence information.
+            App.MonitorManager.AddAgentShiftMonitor(aPKey);
+		}
+
+		/// <summary>
+		/// Removes both subscriptions added together in AddMonitor.
+		/// </summary>
+		public void RemoveMonitor(Guid pKey)
+		{
+			App.MonitorManager.RemoveAgentMonitor(pKey);
+            App.MonitorManager.RemoveAgentShiftMonitor(pKey);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+namespace dno160F {
+  internal class AttachOperation : NetSuiteOperation, t {
+public string i() {
+       string info = "<rsb:info desc='Attaches a specified attachment to a given record.'><ns prefix='netsuite' name='http://www.ops.example/ns?NetsuiteOps/v1/'/><input name='webservicesurl' desc='The url for the web services the user is connecting to. For example: https://webservices.na1.netsuite.com' /><input name='resturl'   desc='The url for the rest domain the user is connecting to. For example: https://rest.na1.netsuite.com' /><input name='systemurl' desc='The url for the system domain the user is connecting to. For example: https://system.na1.netsuite.com' /><input name='roleid'    desc='The id of the role for the user.' /><input name='accountid' desc='The account associated with the user.' /><input name='user'      desc='Your netsuite user name.' /><input name='password'  desc='Your netsuite password.' /><input name='consumerkey'      desc='You consumer key for the integration.' /><input name='consumersecret'   desc='Your consumer secret for the integration.' /><input name='tokenid'          desc='Your token id for the user.' /><input name='tokensecret'      desc='Your token secret for the user.' /><input name='cookies'   desc='Optional cookies to pass to NetSuite in case a session is already established.' /><input name='applicationid'   desc='As of version 2015.2, requests to NetSuite require an application ID or token-based authentication details.'  default='YOUR_APPLICATION_ID' /><input name='version'   desc='The version of the NetSuite API in usage.' default='2013_1' required='true'/><input name='usesandbox'  desc='A boolean indicating if you would like to use the sandbox.' default='false'/><input name='warningAsError'  desc='A boolean indicating if warnings should be returned as errors.' default='false'/><input name='disableMandatoryCustomFieldValidation'  desc='A boolean indicating if mandatory custom field validation should be disabled.' default='false'/><input name='ignoreReadOnlyFields'  desc='A boolean indicating if you would like to use the sandbox.' default='true'/><input name='useaggregatepostfix'  desc='A boolean indicating if you would like to append the aggregate postfix to aggregate column names.' default='true'/><input name=sslcert             desc='The SSL certificate to be accepted from the server. Any other certificate will be rejected. This can take the form of a full PEM certificate, the path to a file containing the certificate, the public key, the MD5 thumbprint, or the SHA-1 thumbprint. If not specified any valid certificate will be accepted.' def='TRUSTED'/><input name=showsslstatus       desc='Whether to return the list of SSL status messages.' values='FALSE,TRUE' default='FALSE'/><input name='timeout'           desc='The timeout, in seconds, for the operation to complete. Zero (0) means no timeout.' default='60' /><input name='proxy_server'      desc='The IP address or host name of the proxy server used for the request.' source='proxy_server' /><input name='proxy_auto'        desc='Whether or not the proxy should be detected from Windows system settings. This takes precedence over other proxy settings and is not available in Java.' source='proxy_auto' value='TRUE,FALSE' default='FALSE' /><input name='proxy_port'        desc='The port number of the proxy server.' source='proxy_port' /><input name='proxy_user'        desc='The user Id used to authenticate with the proxy server.' source='proxy_user' /><input name='proxy_password'    desc='The password used to authenticate with the proxy server.' source='proxy_password' /><input name='proxy_authscheme'  desc='The authentication scheme of the proxy server.'  values='BASIC, DIGEST, PROPRIETARY, NONE, NTLM' def='BASIC' /><input name='proxy_authtoken'   desc='The proxy authentication token.' /><input name='proxy_ssltype'     desc='The SSL type of the proxy server.'  values='AUTO, ALWAYS, NEVER, TUNNEL' def='AUTO'/><input name='firewall_server'   desc='The IP address or host name of the firewall.' source='firewall_host' /><input name='firewall_port'     desc='The port number of the firewall.' source='firewall_port' /><input name='firewall_user'     desc='The user Id used to authenticate with the firewall.' source='firewall_user' /><input name='firewall_password' desc='The password used to authenticate with the firewall.' source='firewall_password' /><input name='firewall_type'     desc='The type of the firewall.' values='NONE,TUNNEL,SOCKS4,SOCKS5' source='firewall_type' default='NONE'/><input name=sslcert             desc='The SSL certificate to be accepted from the server. Any other certificate will be rejected. This can take the form of a full PEM certificate, the path to a file containing the certificate, the public key, the MD5 thumbprint, or the SHA-1 thumbprint. If not specified any valid certificate will be accepted.' def='TRUSTED'/><input name='logfile'           desc='The file where exchanged/transferred data is logged.'/><input name=internalconfig#     desc='Sets an internal configuration setting.'/><input name='attachToInternalId' desc='The internalId of the record to attach the attachment to.'/><input name='attachToRecordType' desc='The record type of the record to attach the attachment to.'/><input name='attachmentInternalId' desc='The internalId of the attachment.'/><input name='attachmentRecordType' desc='The record type of the attachment.'/><input name=sslcert             desc='The SSL certificate to be accepted from the server. Any other certificate will be rejected. This can take the form of a full PEM certificate, the path to a file containing the certificate, the public key, the MD5 thumbprint, or the SHA-1 thumbprint. If not specified any valid certificate will be accepted.' def='TRUSTED'/><input name=showsslstatus       desc='Whether to return the list of SSL status messages.' values='FALSE,TRUE' default='FALSE'/><output name='*' desc='Outputs will vary depending on the record being returned.'/>" + SslOutputsInfo + "</rsb:info>";
+return info;
+
+}
+/// <summary>
+/// The required checks use capitalised names, while the body reads lower-camel names. This works
+/// only if setting lookups ignore case.
+/// </summary>
+public void O(NNv input) {
+       base.I = input;
+VerifyProperty("webservicesurl");
+VerifyProperty("AttachToInternalId");
+VerifyProperty("AttachToRecordType");
+VerifyProperty("AttachmentInternalId");
+VerifyProperty("AttachmentRecordType");
+InitClient();
+Client.k(GetInstanceUrl());
+Client.h("attach");
+Client.b(string.Format("urn:messages_{0}.platform.webservices.netsuite.com", input.xn("version")));
+string template = "    <attach xmlns=\"urn:messages_{0}.platform.webservices.netsuite.com\">\r\n      <attachReference xsi:type=\"platformCore:AttachBasicReference\">\r\n        <platformCore:attachTo xsi:type=\"platformCore:RecordRef\" platformCore:type=\"{1}\" platformCore:internalId=\"{2}\"/>\r\n        <platformCore:attachedRecord xsi:type=\"platformCore:RecordRef\"  platformCore:type=\"{3}\" platformCore:internalId=\"{4}\"/>\r\n      </attachReference>\r\n    </attach>\r\n";
+// Record types and ids are inserted without hy.Op, unlike the passport values.
+Client.D(string.Format(template, input.xn("version"), input.xn("attachToRecordType"), input.xn("attachToInternalId"), input.xn("attachmentRecordType"), input.xn("attachmentInternalId")));
+Client.k(GetEndpointUrl());
+string response = Client.N();
+var parser = new NvJ(input);
+var errorPaths = new NDL<string>();
+// Status details under the single writeresponse are routed to error handling. No push-errors
+// option is read here.
+errorPaths.Add("/envelope/body/attachresponse/writeresponse/status/statusdetail");
+parser.t(errorPaths);
+var resultPaths = new NDL<string>();
+// The whole writeresponse is returned as the output, so its fields vary with the record.
+resultPaths.Add("/envelope/body/attachresponse/writeresponse");
+parser.s(response, resultPaths);
+}
+}
+}

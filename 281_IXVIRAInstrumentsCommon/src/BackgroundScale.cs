@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+using System.Security.Cryptography;
+
+namespace IXVIRA.Instruments.Common {
+    /// <summary>
+    /// How a background is scaled into the control.
+    /// </summary>
+    public enum BackgroundScale {
+        CenteredSquare,
+        LowerLeftDynamic,
+    }
+}

@@ -1,0 +1,5 @@
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+namespace IXVIRA.Instruments.Common {
+}

@@ -1,0 +1,10 @@
+namespace IXVIRA.Instruments.Common {
+    /// <summary>
+    /// AutoDetect picks horizontal or vertical layout.
+    /// </summary>
+    public enum DisplayOrientation {
+        AutoDetect,
+        Horizontal,
+        Vertical        
+    }
+}

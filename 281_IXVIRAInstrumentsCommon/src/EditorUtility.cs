@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+
+namespace IXVIRA.Instruments.Common {
+}

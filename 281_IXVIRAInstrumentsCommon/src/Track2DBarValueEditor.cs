@@ -1,0 +1,80 @@
+using System;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.Drawing.Design;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Reflection;
+
+using System.Runtime.CompilerServices;
+
+namespace IXVIRA.Instruments.Common
+{
+    /// <summary>
+    /// Drop-down editor for a PointFF property: shows a Track2DBar set up by the edited component
+    /// and writes each reported value straight back to the property.
+    /// </summary>
+    public class Track2DBarValueEditor : UITypeEditor
+    {
+        protected ITypeDescriptorContext cont;
+
+        private Track2DBar trackBar;
+    
+        private IWindowsFormsEditorService edSvc = null;
+        
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
+        {
+            if ((context != null) && (context.Instance != null) && (provider != null))
+            {
+                edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+
+                if (edSvc != null)
+                {
+                    trackBar = new Track2DBar();
+                    cont = context;
+
+                    ((ITrack2DBarInfo)context.Instance).Configure(context.PropertyDescriptor.Name, trackBar);
+
+                    trackBar.ValueChanged += new EventHandler(this.ValueChanged);
+                    trackBar.ShowValue = true;
+                    // Set after subscribing; OnValueChanged does not raise the event, so this
+                    // assignment writes nothing back.
+                    trackBar.Value = (PointFF)value;
+
+                    edSvc.DropDownControl(trackBar);
+                }
+            }
+            // Returns the original value; the new value is already on the component via reflection
+            // in ValueChanged.
+            return value;
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            if ((context != null) && (context.Instance != null))
+            {
+                return UITypeEditorEditStyle.DropDown;
+            }
+            return base.GetEditStyle(context);
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
+        private void ValueChanged(object sender, EventArgs e)
+        {
+            // Writes by reflection on the property name, bypassing the PropertyDescriptor, so no
+            // change notification is sent through it.
+            PropertyInfo pi = cont.Instance.GetType().GetProperty(cont.PropertyDescriptor.Name);
+
+            pi.SetValue(cont.Instance, trackBar.Value, null);
+
+            // Only the null-sender call from mouse up closes the drop-down.
+            if (edSvc != null && sender == null)
+            {
+                edSvc.CloseDropDown();
+            }
+        }          
+    }
+
+}

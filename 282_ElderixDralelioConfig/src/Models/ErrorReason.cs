@@ -1,0 +1,10 @@
+namespace Elderix.DralelioConfig.Models
+{
+    public enum ErrorReason
+    {
+        /// <summary>
+        /// Security is 0, so an uninitialised reason reads as Security.
+        /// </summary>
+        Security = 0, Dnd, AgentGroup, FailedRouteHandled, Offline
+    }
+}

@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Claims;
+using System.Web;
+using Microsoft.AspNet.Identity;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
+using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using jaltaRen.Framework.ContactCenterManagement.Interfaces;
+using Csla;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using jaltaRen.Configuration.BusinessObjects;
+using Lang = jaltaRen.Lookup.Languages;
+using Csla.Validation;
+using jaltaRen.Lookup;
+using WorkflowType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType;
+
+namespace Elderix.DralelioConfig.Models
+{
+    public static partial class ModelExtensions
+    {
+        #region CallData
+
+        private const string SecondaryGlobalCallId = "SecondaryGlobalCallId";
+        private const string OldestGlobalCallId = "OldestGlobalCallId";
+        private const string GlobalCallId = "GlobalCallId";
+        private const string AllCallIDs = "AllCallIDs";
+        private const string mSupplementalDetailsValue = "value";
+        private const string mSupplementalDetailsDisplayName = "displayName";
+
+        #endregion
+
+        #region Languages
+
+        /// <summary>
+        /// This maps each interface language to the culture code sent to the client. It is kept as
+        /// the exact reverse of GetLanguageFromCode, so a language survives a round trip, e.g.
+        /// Lang.Uk -&gt; "en-GB" -&gt; Lang.Uk. Dutch is the only neutral code ("nl"); every other
+        /// entry carries a region.
+        /// </summary>
+        public static string GetLanguageCode(this jaltaRen.Lookup.Languages language)
+        {
+            switch (language)
+            {
+                case Lang.Chsye:
+                    return "zh-CN";
+                case Lang.Dutch:
+                    return "nl";
+                case Lang.EnUs:
+                    return "en-US";
+                case Lang.FrCanada:
+                    return "fr-CA";
+                case Lang.FrFrance:
+                    return "fr-FR";
+                case Lang.Germany:
+                    return "de-DE";
+                case Lang.Italy:
+                    return "it-IT";
+                case Lang.PtBrazil:
+                    return "pt-BR";
+                case Lang.Russian:
+                    return "ru-RU";
+                case Lang.Spagnol:
+                    // Lang.Spagnol and Lang.SpEspana both map to Spanish but stay distinct through
+                    // their regions, es-CL and es-ES.
+                    return "es-CL";
+                case Lang.SpEspana:
+                    return "es-ES";
+                case Lang.Swedish:
+                    return "sv-SE";
+                case Lang.Norway:
+                    return "nb-NO";
+                case Lang.Uk:
+                    return "en-GB";
+            }
+            // A language without a case here gets "en-US", so adding a language value needs a case
+            // in both this method and GetLanguageFromCode.
+            return "en-US";
+        }
+
+        public static jaltaRen.Lookup.Languages GetLanguageFromCode(string code)
+        {
+            // Matching is exact and case-sensitive. "en-us", "fr" or "zh-Hans" all fall through to
+            // EnUs, and so does a null code, because a switch on a null string takes no case.
+            switch (code)
+            {
+                case "zh-CN":
+                    return Lang.Chsye;
+                case "nl":
+                    return Lang.Dutch;
+                case "en-US":
+                    return Lang.EnUs;
+                case "en-GB":
+                    return Lang.Uk;
+                case "fr-CA":
+                    return Lang.FrCanada;
+                case "fr-FR":
+                    return Lang.FrFrance;
+                case "de-DE":
+                    return Lang.Germany;
+                case "it-IT":
+                    return Lang.Italy;
+                case "pt-BR":
+                    return Lang.PtBrazil;
+                case "ru-RU":
+                    return Lang.Russian;
+                case "es-CL":
+                    return Lang.Spagnol;
+                case "es-ES":
+                    return Lang.SpEspana;
+                case "nb-NO":
+                    return Lang.Norway;
+                case "sv-SE":
+                    return Lang.Swedish;
+            }
+            // An unknown code falls back to EnUs, the same as GetLanguageCode's fallback, so
+            // unknown input never fails.
+            return Lang.EnUs;
+        }
+
+        #endregion
+
+        #region LookupItems
+
+        // requires Microsoft.AspNet.Identity to use FindFirstValue
+        public static System.Guid GetEmployeeIdFromClaimsIdentity(this ClaimsIdentity identity)
+        {
+            Guid employeeId;
+            // When the Sid claim is missing, FindFirstValue returns null. When the claim is not a
+            // valid Guid, TryParse returns false. In both cases employeeId keeps its default
+            // Guid.Empty, so callers must treat Guid.Empty as "no employee". This never throws for
+            // a bad or absent claim.
+            Guid.TryParse(identity.FindFirstValue(ClaimTypes.Sid), out employeeId);
+            return employeeId;
+        }
+        /// <summary>
+        /// Busy and DND reason codes share ReasonCodeModel. Type "Busy" or "Dnd" is the only field
+        /// that tells them apart.
+        /// </summary>
+        public static ReasonCodeModel ToModel(this MakeBusyReason makeBusyReason)
+        {
+            return new ReasonCodeModel()
+            {
+                Id = makeBusyReason.ID,
+                Name = makeBusyReason.Name,
+                Type = "Busy",
+                Reporting = makeBusyReason.Reporting,
+                SiteRefId = makeBusyReason.SiteRefId != Guid.Empty ? makeBusyReason.SiteRefId : (Guid?)null
+            };
+        }
+
+        public static ReasonCodeModel ToModel(this DNDReasonCode dndReasonCode)
+        {
+            return new ReasonCodeModel()
+            {
+                Id = dndReasonCode.ID,
+                Name = dndReasonCode.Name,
+                Type = "Dnd",
+                Reporting = dndReasonCode.Reporting,
+                SiteRefId = dndReasonCode.SiteRefId != Guid.Empty ? dndReasonCode.SiteRefId : (Guid?)null
+            };
+        }
+
+        /// <summary>
+        /// This builds the common queue fields for every queue type, then adds type-specific
+        /// options, then the member list.
+        /// </summary>
+        public static QueueModel ToModel(this QueueBase item)
+        {
+            var model = new QueueModel()
+            {
+                Id = item.ID,
+                Name = item.Name,
+                Reporting = item.Reporting,
+                Dialable = item.Dialable,
+                MediaType = ToMediaType(item.MediaServerType),
+                MediaServer = item.MediaServerName,
+                MediaServerRefId = item.MediaServerRefId,
+                IsClassificationCodeEnabled = item.IsClassificationCodeEnabled,
+                GenerateStatsDuringBusinessHoursOnly = item.GenerateStatsDuringBusinessHoursOnly,
+                BusinessHoursRefId = item.BusinessHoursRefId, // Base attribute also
+                ServiceLevel = item.ServiceLevel,
+                ServiceLevelGoalPercentage = item.ServiceLevelGoalPercentage,
+                Priority = item.Priority,
+                IsWorkTimerIncluded = item.IsWorkTimerIncluded,
+                ShortTalk = item.ShortTalk,
+                UseQueueWorkTimer = item.IsWrapUpTimeEnabled,
+                QueueWorkTimer = item.WrapUpTimerValue,
+                IsRealTime = item.IsRealTime,
+            };
+            // The casts below assume QueueType matches the runtime class of the item, so a Chat
+            // queue must be a ChatQueue and so on. If they disagree, the cast throws
+            // InvalidCastException. Any queue type not listed here leaves options unset.
+            switch (item.QueueType)
+            {
+                case QueueType.Chat:
+                    var chatQueue = (ChatQueue)item;
+                    model.options = new QueueAttributesModel()
+                    {
+                        HoldRequeueTimeOut = chatQueue.HoldRequeueTimeOut,
+                        DeliverTranscript = chatQueue.DeliverTranscript,
+                        TranscriptAddress = chatQueue.TranscriptAddress
+                    };
+                    break;
+                case QueueType.Email:
+                    var emailQueue = (EmailQueue)item;
+                    model.options = new QueueAttributesModel()
+                    {
+                        IsEmailSignEnabled = emailQueue.IsEmailSignEnabled,
+                        EmailSignFilePath = emailQueue.EmailSignFilePath,
+                        RequeueOnLogout = emailQueue.RequeueOnLogout,
+                        HoldRequeueTimeOut = emailQueue.HoldRequeueTimeOut,
+                        AllowPickFromAddress = emailQueue.AllowPickFromAddress
+                    };
+                    break;
+                case QueueType.Sms:
+                    var smsQueue = (SMSQueue)item;
+                    model.options = new QueueAttributesModel()
+                    {
+                        HoldRequeueTimeOut = smsQueue.HoldRequeueTimeOut
+                    };
+                    break;
+                case QueueType.Voice:
+                    var voiceQueue = (VoiceQueue)(item);
+                    model.options = new QueueAttributesModel()
+                    {
+                        UnavailableAnswerPointDirectoryNumber = voiceQueue.UnavailableAnswerPointDirectoryNumber,
+                        InterflowEnabled = voiceQueue.InterflowEnabled,
+                        InterflowTimer = voiceQueue.InterflowTimer,
+                        InterflowDirectoryNumber = voiceQueue.InterflowDirectoryNumber,
+                        AllowOverflowToInterflowBeforeTimeOut = voiceQueue.AllowOverflowToInterflowBeforeTimeOut,
+                        InterflowToThisQueueUsesThisQueuesPriority = voiceQueue.InterflowToThisQueueUsesThisQueuesPriority,
+                        CallbackAbandonDestination = voiceQueue.CallbackAbandonDestination,
+                        OutboundCallbackWorkflowAbandonId = voiceQueue.OutboundCallbackWorkflowAbandonId,
+                        RepeatRecordingEnabled = voiceQueue.RepeatRecordingEnabled,
+                        RepeatRecordingInterval = voiceQueue.RepeatRecordingInterval,
+                        DtmfReceiverUnavailableAction = voiceQueue.DtmfReceiverUnavailableAction,
+                        DtmfReceiverUnavailableAnswerPointDialable = voiceQueue.DtmfReceiverUnavailableAnswerPointDialable,
+                        EnableQueueControl = voiceQueue.EnableQueueControl,
+                        BusinessHoursRefId = voiceQueue.BusinessHoursRefId,
+                        QueueControlPlanRefId = voiceQueue.QueueControlPlanRefId,
+                        QueueControlScheduleRefId = voiceQueue.QueueControlScheduleRefId,
+                        IsClassificationCodeEnabled = voiceQueue.IsClassificationCodeEnabled,
+                        IsWorkTimerCancelable = voiceQueue.IsWorkTimerCancelable,
+                        ShortAbandon = voiceQueue.ShortAbandon,
+                        // Recordings
+                        Recording1Dialable = voiceQueue.Recording1Dialable,
+                        Recording1StartDelay = voiceQueue.Recording1StartDelay,
+                        Recording1InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
+                        Recording1ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
+                        Recording1EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
+                        Recording1AlternativeDialable = voiceQueue.Recording1AlternativeDialable,
+
+                        Recording2Dialable = voiceQueue.Recording1Dialable,
+                        Recording2StartDelay = voiceQueue.Recording1StartDelay,
+                        Recording2InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
+                        Recording2ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
+                        Recording2EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
+                        Recording2AlternativeDialable = voiceQueue.Recording1AlternativeDialable,
+
+                        Recording3Dialable = voiceQueue.Recording1Dialable,
+                        Recording3StartDelay = voiceQueue.Recording1StartDelay,
+                        Recording3InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
+                        Recording3ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
+                        Recording3EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
+                        Recording3AlternativeDialable = voiceQueue.Recording1AlternativeDialable,
+
+                        Recording4Dialable = voiceQueue.Recording1Dialable,
+                        Recording4StartDelay = voiceQueue.Recording1StartDelay,
+                        Recording4InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
+                        Recording4ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
+                        Recording4EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
+                        Recording4AlternativeDialable = voiceQueue.Recording1AlternativeDialable
+                    };
+                    break;
+            }
+
+            // Members is read only after LoadMembers has run on this item. Keep the call ahead of
+            // the Select below.
+            item.LoadMembers();
+            // ToList takes the member models once, so later changes to item.Members do not show in
+            // the model.
+            var queueMembers = item.Members.Select(iteme => iteme.ToModel()).ToList();
+            model.Members = queueMembers;
+            return model;
+        }
+
+        public static BrokenRuleCollection ToModel(this BrokenRule item)
+        {
+            return new BrokenRuleCollection()
+            {
+                RuleName = item.RuleName,
+                RuleIdentifier = item.RuleIdentifier,
+                SuggestedValue = item.SuggestedValue,
+                Description = item.Description,
+                Property = item.Property,
+                Severity = item.Severity,
+                Priority = item.Priority,
+            };
+        }
+
+        public static QueueMemberModel ToModel(this QueueMember item)
+        {
+            return new QueueMemberModel
+            {
+                MemberRefId = item.MemberRefId,
+                Name = item.Name,
+                ID = item.ID,
+                NodeType = item.NodeType,
+                Reporting = item.Reporting,
+                MemberMediaServerRefId = item.MemberMediaServerRefId,
+                ExistsOnPBX = item.ExistsOnPBX,
+                ExistsOnMediaServer = item.ExistsOnMediaServer,
+                SkillPriority = item.SkillPriority,
+                PredictiveOverflowAverageCallSeconds = item.PredictiveOverflowAverageCallSeconds,
+                OverflowTimerSeconds = item.OverflowTimerSeconds,
+                AnswerByPosition = item.AnswerByPosition,
+                QueueReporting = item.QueueReporting,
+                MemberType = item.MemberType,
+                QueueName = item.QueueName,
+                QueueMediaServerRefId = item.QueueMediaServerRefId,
+                SiteRefId = item.SiteRefId,
+                QueueRefId = item.QueueRefId,
+            };
+        }
+
+        /// <summary>
+        /// The spectrum's Spectrum text becomes the model's Name.
+        /// </summary>
+        public static QueueSpectrumModel ToModel(this QueueSpectrum item)
+        {
+            return new QueueSpectrumModel
+            {
+                Id = item.ID,
+                Name = item.Spectrum,
+                ThreshHold1 = item.ThreshHold1,
+                ThreshHold2 = item.ThreshHold2,
+                ThreshHold3 = item.ThreshHold3,
+                ThreshHold4 = item.ThreshHold4,
+                ThreshHold5 = item.ThreshHold5,
+                ThreshHold6 = item.ThreshHold6,
+                ThreshHold7 = item.ThreshHold7,
+                ThreshHold8 = item.ThreshHold8,
+                ThreshHold9 = item.ThreshHold9,
+                QueueRefID = item.QueueRefID,
+                SiteRefId = item.SiteRefId,
+                SpectrumTypeRefID = item.SpectrumTypeRefID,
+            };
+        }
+
+        /// <summary>
+        /// The seven per-day flags and start and end times are copied one to one. Exclusion days
+        /// are added only when the schedule points at an exclusion list.
+        /// </summary>
+        public static BusinessScheduleModel ToModel(this BusinessSchedule schedule)
+        {
+            var businessScheduleModel = new BusinessScheduleModel()
+            {
+                IsSunDisabled = schedule.IsSunDisabled,
+                IsMonDisabled = schedule.IsMonDisabled,
+                IsTuesDisabled = schedule.IsTuesDisabled,
+                IsWedDisabled = schedule.IsWedDisabled,
+                IsThursDisabled = schedule.IsThursDisabled,
+                IsFriDisabled = schedule.IsFriDisabled,
+                IsSatDisabled = schedule.IsSatDisabled,
+                SunStartTime = schedule.SunStartTime,
+                MonStartTime = schedule.MonStartTime,
+                TuesStartTime = schedule.TuesStartTime,
+                WedStartTime = schedule.WedStartTime,
+                ThursStartTime = schedule.ThursStartTime,
+                FriStartTime = schedule.FriStartTime,
+                SatStartTime = schedule.SatStartTime,
+                SunEndTime = schedule.SunEndTime,
+                MonEndTime = schedule.MonEndTime,
+                TuesEndTime = schedule.TuesEndTime,
+                WedEndTime = schedule.WedEndTime,
+                ThursEndTime = schedule.ThursEndTime,
+                FriEndTime = schedule.FriEndTime,
+                SatEndTime = schedule.SatEndTime
+            };
+
+            // Guid.Empty means the schedule has no exclusion list. In that case ExcludedDays is
+            // left as the model sets it and the lookup below is skipped.
+            if (schedule.ScheduleExclusionDaysListRefId != Guid.Empty)
+            {
+                var excludedDays = new List<string>();
+                // This scans every exclusion day in the lookup and keeps only those whose list id
+                // matches this schedule. The work grows with the size of the whole lookup, not
+                // just this schedule's list.
+                foreach (var scheduleExclusionDay in LookUpManager.ScheduleExclusionDays)
+                {
+                    // Every entry in LookUpManager.ScheduleExclusionDays must be a
+                    // ScheduleExclusionDay, or this cast throws.
+                    var exclusionDay = (ScheduleExclusionDay)scheduleExclusionDay;
+                    if (exclusionDay.ScheduleExclusionDaysListRefId == schedule.ScheduleExclusionDaysListRefId)
+                    {
+                        // ToShortDateString follows the current thread culture. The same day can
+                        // come out as "12/25/2024" under en-US or "25/12/2024" under en-GB, so
+                        // anything that parses these strings must use the same culture.
+                        excludedDays.Add(exclusionDay.ExcludeDay.ToShortDateString());
+                    }
+                }
+                businessScheduleModel.ExcludedDays = excludedDays.AsEnumerable();
+            }
+
+            return businessScheduleModel;
+        }
+        #endregion
+
+        #region WorkFlow
+
+        /// <summary>
+        /// Only Id, Name and Type are copied. MediaType is worked out from Type below.
+        /// </summary>
+        public static WorkflowModel ToModel(this IWorkflowEntity item)
+        {
+            var model = new WorkflowModel
+            {
+                Id = item.ID,
+                Name = item.Name,
+                Type = item.Type
+            };
+
+            // Every case falls to a media type, so MediaType is always set. Types not listed,
+            // including any added to WorkflowType later, end up as Voice through the default
+            // branch.
+            switch (item.Type)
+            {
+                case WorkflowType.Chat:
+                case WorkflowType.CallProgressChat:
+                case WorkflowType.ValidationChat:
+                case WorkflowType.OutofHoursChat:
+                case WorkflowType.OpenMediaChat:
+                    model.MediaType = MediaType.Chat;
+                    break;
+
+                case WorkflowType.Email:
+                case WorkflowType.CallProgressEmail:
+                case WorkflowType.OutOfHoursEmail:
+                case WorkflowType.ValidationEmail:
+                case WorkflowType.OpenMediaEmail:
+                    model.MediaType = MediaType.Email;
+                    break;
+
+                case WorkflowType.OpenMediaAllScenario:
+                case WorkflowType.OpenMediaBusinessHoursScenario:
+                case WorkflowType.OpenMediaClassificationScenario:
+                case WorkflowType.OpenMediaPriorityScenario:
+                    model.MediaType = MediaType.OpenMedia;
+                    break;
+
+                case WorkflowType.Sms:
+                case WorkflowType.OpenMediaSmsScenario:
+                case WorkflowType.CallValidationSms:
+                case WorkflowType.SMSOOH:
+                    model.MediaType = MediaType.Sms;
+                    break;
+
+                case WorkflowType.DID:
+                case WorkflowType.CTI:
+                case WorkflowType.CallAssured:
+                case WorkflowType.Ani:
+                case WorkflowType.CallValidation:
+                case WorkflowType.HoldingQueue:
+                case WorkflowType.HoldingQueueSystem:
+                case WorkflowType.HoldingQueueLevel2:
+                case WorkflowType.ValidationSystem:
+                case WorkflowType.ShortCallClassification:
+                case WorkflowType.Out:
+                case WorkflowType.OutBusinessHours:
+                    model.MediaType = MediaType.Voice;
+                    break;
+                default:
+                    // Types with no media type of their own are shown as Voice.
+                    model.MediaType = MediaType.Voice; // temporary for CCC don't have media type
+                    break;
+            }
+
+            return model;
+        }
+
+        #endregion
+    }
+}

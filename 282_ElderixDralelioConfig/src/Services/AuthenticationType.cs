@@ -1,0 +1,16 @@
+using Elderix.DralelioConfig.Models;
+using Elderix.DralelioConfig.Models.EntityFramework;
+using Elderix.DralelioConfig.Services.Helpers;
+
+namespace Elderix.DralelioConfig.Services
+{
+    public enum AuthenticationType
+    {
+        /// <summary>
+        /// Basic is implicitly 0 and is the default authentication type.
+        /// </summary>
+        Basic,
+        Windows,
+        External
+    }
+}

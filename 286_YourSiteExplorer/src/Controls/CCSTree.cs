@@ -1,0 +1,17 @@
+using YourSiteExplorer.ObjectModel;
+
+namespace YourSiteExplorer.Controls
+{
+	public class CCSTree : TreeBase
+	{
+
+
+        /// <summary>
+        /// Tree panel for the CCS section.
+        /// </summary>
+        public CCSTree() : base(App.CCSSectionIdentifier)
+		{
+		}
+
+	}
+}

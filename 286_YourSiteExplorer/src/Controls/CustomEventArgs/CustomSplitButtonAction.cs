@@ -1,0 +1,14 @@
+namespace YourSiteExplorer.Controls.CustomEventArgs
+{
+    /// <summary>
+    /// Actions offered by the custom split button.
+    /// </summary>
+    public enum CustomSplitButtonAction
+    {
+        AddMakeReporting,
+        MakeHistorical,
+        Edit,
+        Delete,
+        Disassociate
+    }
+}

@@ -1,0 +1,8 @@
+namespace YourSiteExplorer.Controls
+{
+    public enum FormattingStringAlign
+    {
+        Left,
+        Right
+    }
+}

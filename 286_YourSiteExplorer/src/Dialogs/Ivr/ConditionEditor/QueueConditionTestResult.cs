@@ -1,0 +1,6 @@
+namespace YourSiteExplorer.Dialogs.Ivr.ConditionEditor
+{
+    public partial class QueueConditionTestResult : ITestResult
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace YourSiteExplorer.Dialogs.Ivr
+{
+    /// <summary>
+    /// Whether reporting items are hidden or all shown.
+    /// </summary>
+    public enum ReportingLevel
+    {
+        HideAll,
+        ShowAll,
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.QuickSetup;
+using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using YourSiteExplorer.Properties;
+
+namespace YourSiteExplorer.Pages
+{
+    public partial class QueueGroupQuickSetupPage : QuickSetupBasePage
+    {
+        /// <summary>
+        /// The parameterless constructor builds the controls; passing false lets a caller skip
+        /// InitializeComponent.
+        /// </summary>
+        public QueueGroupQuickSetupPage() : this(true) { }
+
+        public QueueGroupQuickSetupPage(bool initialize) : base(initialize)
+        {
+            if (initialize)
+            {
+                InitializeComponent();
+            }
+        }
+
+        protected override void updateHeader()
+        {
+            kryptonHeader.Values.Heading = Resources.QueueGroup + " " + YourSiteExplorer.Properties.Resources.QuickSetup_Text;
+            kryptonHeader.Values.Image = Resources.QuickSetupImg32x32;
+        }
+
+        protected override void RunButtonClicked(object sender, System.EventArgs e)
+        {
+            mQuickSetupStatusMessage = Resources.QuickSetupQueueGroupsProcessing;
+            // The start text's length is passed along with the numbers, so a start typed as 007
+            // keeps its width of three even though Convert.ToInt32 yields 7.
+            mQuickSetupInfo = new QuickSetupInfoQueueGroup
+                (Convert.ToInt32(this.txtStart.Text),
+                Convert.ToInt32(this.txtEnd.Text),this.txtPrefix.Text, this.txtPostfix.Text,
+                this.txtStart.Text.Length,
+                ClientContext.AssociatedSite);
+            // The base page calls this function on a background thread with mQuickSetupInfo, so
+            // both must be set before the base handler runs.
+            mQuickSetupFunc = QueueGroupCollection.QuickSetUp;
+            base.RunButtonClicked(sender, e);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using jaltaRen.Configuration.BusinessObjects.Messages;
+using jaltaRen.Configuration.BusinessObjects.QuickSetup;
+using System;
+using YourSiteExplorer.Properties;
+
+namespace YourSiteExplorer.Pages
+{
+	public partial class TimeOffQuickSetupPage : QuickSetupBasePage
+	{
+		public TimeOffQuickSetupPage() : this(true)	{
+		}
+
+		public TimeOffQuickSetupPage( bool initialize ) : base(initialize)
+		{
+			if (initialize)		{
+				InitializeComponent();
+			}
+		}
+
+		#region Header
+
+		protected override void updateHeader()
+		{
+			this.kryptonHeader.Values.Heading	= Resources.TimeOff + " " + Resources.QuickSetup_Text;
+		}
+
+		#region Quick set up
+
+		protected override void RunButtonClicked(object sender, EventArgs e)
+        {
+            // The status message is the same resource string that the team quick setup uses.
+            mQuickSetupStatusMessage = Resources.QuickSetupTeamsProcessing;
+
+            // The count includes both ends, for example 1 to 10 gives 10. Non-numeric text makes
+            // Convert.ToInt32 throw.
+            int qty = Convert.ToInt32( this.txtEnd.Text ) - Convert.ToInt32( this.txtStart.Text ) + 1;
+
+            // The length of the start text sets the number width, so "01" gives width 2. No site
+            // is passed, unlike in team quick setup.
+            mQuickSetupInfo = new QuickSetupInfoTimeOff( Convert.ToInt32( this.txtStart.Text ),
+                                                        Convert.ToInt32( this.txtEnd.Text ),
+                                                        this.txtPrefix.Text,
+                                                        this.txtPostfix.Text,
+                                                        this.txtStart.Text.Length );
+
+            // The function and info must both be set before the base handler runs them.
+            mQuickSetupFunc = jaltaRen.Configuration.BusinessObjects.CCS.TimeOffCollection.QuickSetUp;
+            
+            base.RunButtonClicked( sender, e );
+        }
+        #endregion
+
+        #endregion
+
+	}
+}

@@ -1,0 +1,71 @@
+namespace YourSiteExplorer.Pages
+{
+    partial class TrafficCategoryPage
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panelContentContainer.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupingFilteredList
+            // 
+            this.groupingFilteredList.IsSupportedQuickSetUp = false;
+            this.groupingFilteredList.Size = new System.Drawing.Size(718, 359);
+            // 
+            // kryptonHeader
+            // 
+            this.kryptonHeader.Size = new System.Drawing.Size(718, 40);
+            this.kryptonHeader.StateCommon.Back.ImageStyle = ComponentFactory.Krypton.Toolkit.PaletteImageStyle.CenterMiddle;
+            this.kryptonHeader.Values.Description = YourSiteExplorer.Properties.Resources.TrafficTitle;
+            this.kryptonHeader.Values.Heading = YourSiteExplorer.Properties.Resources.TrafficTitle;
+            this.kryptonHeader.Values.Image = null;            
+            // 
+            // informationBarControl
+            // 
+            this.informationBarControl.CloseVisible = false;
+            this.informationBarControl.Size = new System.Drawing.Size(718, 22);
+            // 
+            // panelContentContainer
+            // 
+            this.panelContentContainer.Size = new System.Drawing.Size(718, 381);
+            // 
+            // TrafficCategoryPage
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.HeaderVisible = true;
+            this.Name = "TrafficCategoryPage";
+            this.UsePagingControl = true;
+            this.Controls.SetChildIndex(this.kryptonHeader, 0);
+            this.Controls.SetChildIndex(this.panelContentContainer, 0);
+            this.panelContentContainer.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

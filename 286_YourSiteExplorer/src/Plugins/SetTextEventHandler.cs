@@ -1,0 +1,9 @@
+using System;
+
+namespace YourSiteExplorer.Plugins
+{
+    /// <summary>
+    /// Delegate that passes text to display.
+    /// </summary>
+    public delegate void SetTextEventHandler(String text);
+}

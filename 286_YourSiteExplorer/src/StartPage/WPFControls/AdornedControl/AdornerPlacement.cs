@@ -1,0 +1,8 @@
+namespace YourSiteExplorer.StartPage.WPFControls.AdornedControl
+{
+    public enum AdornerPlacement
+    {
+        Inside,
+        Outside
+    }
+}

@@ -1,0 +1,9 @@
+namespace AzureProvider.Internal {
+/// <summary>
+/// Reads the next item as a byte array.
+/// </summary>
+internal interface IRawReader
+{
+	byte[] ReadRaw();
+}
+}

@@ -1,0 +1,9 @@
+namespace AzureProvider.Internal {
+/// <summary>
+/// Reads the next row as shZ.
+/// </summary>
+internal interface IRowReader
+{
+	shZ Read();
+}
+}

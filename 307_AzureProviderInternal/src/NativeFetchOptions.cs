@@ -1,0 +1,15 @@
+using System.Data.Common;
+using System.Security.Permissions;
+using System.Xml.Serialization;
+using System.ComponentModel.Design;
+
+namespace AzureProvider.Internal {
+/// <summary>
+/// Adds nothing to its base type LZ.
+/// </summary>
+internal class NativeFetchOptions : LZ {
+	
+	public NativeFetchOptions() : base() { }
+	
+}
+}

@@ -1,0 +1,13 @@
+using System.Data.Common;
+using System.Security.Permissions;
+using System.Xml.Serialization;
+using System.ComponentModel.Design;
+
+namespace AzureProvider.Internal {
+/// <summary>
+/// Adds nothing to its base type Er.
+/// </summary>
+internal class NativeSessionOptions : Er {
+	public NativeSessionOptions() : base() { }
+}
+}

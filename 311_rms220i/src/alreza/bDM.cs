@@ -1,0 +1,11 @@
+namespace alreza
+{
+	internal class bDM : bDK, by, bps
+	{
+		protected internal override bnV cn()
+		{
+			bnV service = bnV.X(this.e, new bnM(this));
+			return service;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace alreza {
+    using EvdeFen.DynamicsCRM;
+
+    internal class bDZ : bDV
+	{
+		protected internal override bnV tD(bnC c)
+        {
+			bnV svc = bnV.X(e, c);
+			return svc;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using rms220i;
+
+namespace rms220i {
+internal class IHs : IHw
+{
+	protected internal override IDe IC(IIK key)
+	{
+		IDe result = IDe.U(((ItA)this).v, key, base.M);
+		return result;
+	}
+}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using rms220i;
+
+namespace rms220i {
+internal class IHu : IHo
+{
+	protected internal override IDe It(IIK key)
+	{
+		IDe result = IDe.U(this.v, key, base.M);
+		return result;
+	}
+}
+}

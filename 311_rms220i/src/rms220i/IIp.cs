@@ -1,0 +1,15 @@
+namespace rms220i {
+    internal class IIp: IID, RY ,ItN  {
+    /// <summary>
+    /// Uses the U client in place of w; the request and reply handling stay the same.
+    /// </summary>
+    override protected internal IDe Iq(IIK handler) {
+      IDe client=IDe.U(this.v,handler,this.M);
+      return client;
+    }
+
+
+    public IIp(){}
+
+    }
+}

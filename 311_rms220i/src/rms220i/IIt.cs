@@ -1,0 +1,18 @@
+namespace rms220i {
+    internal class IIt: IML, RY ,ItN  {
+
+
+
+    /// <summary>
+    /// Uses the U client in place of w; the request and reply handling stay the same.
+    /// </summary>
+    protected internal override IDe IX(IIK handler) {
+      IDe client=IDe.U(this.v,handler,this.M);
+      return client;
+    }
+
+
+    public IIt(){}
+
+    }
+}

@@ -1,0 +1,15 @@
+namespace rms220i {
+    internal class IIx: IIN, RY ,ItN  {
+
+    /// <summary>
+    /// Uses the U client in place of w; the request and reply handling stay the same.
+    /// </summary>
+    protected internal override IDe ID(IIK handler) {
+      IDe client=IDe.U(this.v,handler,this.M);
+      return client;
+    }
+
+    public IIx(){}
+
+    }
+}

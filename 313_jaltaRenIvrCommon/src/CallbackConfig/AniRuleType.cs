@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+using jaltaRen.Ivr.Common;
+using jaltaRen.Framework.Common.DataBindingUtilities;
+using jaltaRen.Ivr.Common.Properties;
+
+namespace jaltaRen.Ivr.Common.CallbackConfig
+{
+    [DataContract(IsReference=true)]
+    public partial class AniRule : BaseRuleType
+    {
+
+
+        #region Constructor
+        public AniRule() : base()
+        {
+            // Fixing RuleType in the constructor ties the class to the Ani kind whenever it is
+            // constructed.
+            this.RuleType = RuleTypes.Ani;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+using jaltaRen.Ivr.Common;
+using jaltaRen.Framework.Common.DataBindingUtilities;
+using jaltaRen.Ivr.Common.Properties;
+
+namespace jaltaRen.Ivr.Common.CallbackConfig
+{
+    /// <summary>
+    /// Restriction parameters
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public enum RestrictedType
+    {
+        /// <summary>
+        /// NONE is 0, ALLOWED is 1 and DISALLOWED is 2, so a restriction left unset reads as NONE.
+        /// </summary>
+        [LocalizedName(EnumName = "NONE", ValueType = typeof(Resource))]
+        NONE,
+
+        [LocalizedName(EnumName = "ALLOWED", ValueType = typeof(Resource))]
+        ALLOWED,
+
+        [LocalizedName(EnumName = "DISALLOWED", ValueType = typeof(Resource))]
+        DISALLOWED,
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+using jaltaRen.Ivr.Common;
+using jaltaRen.Framework.Common.DataBindingUtilities;
+using jaltaRen.Ivr.Common.Properties;
+
+namespace jaltaRen.Ivr.Common.CallbackConfig
+{
+    [DataContract(IsReference=true)]
+    public partial class ScheduleRule : BaseRuleType
+    {
+        #region Constructor
+        public ScheduleRule() : base()
+        {
+            // Fixing RuleType in the constructor ties the class to the Schedule kind whenever it
+            // is constructed.
+            this.RuleType = RuleTypes.Schedule;
+        }
+        #endregion
+    }
+}

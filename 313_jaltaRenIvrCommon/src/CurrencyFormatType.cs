@@ -1,0 +1,19 @@
+using System.ComponentModel;
+using jaltaRen.Common;
+using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.ComponentModel;
+using jaltaRen.Ivr.Common.Resources;
+using System.Xml.Serialization;
+
+namespace jaltaRen.Ivr.Common
+{
+    [TypeConverter(typeof(LocalizedEnumConverter))]
+    public enum CurrencyFormatType
+    {
+        /// <summary>
+        /// Chooses whether currency is spoken as whole dollars or with cents.
+        /// </summary>
+        DollarsOnly    = 0,
+        DollarsAndCents = 1,
+    }
+}

@@ -1,0 +1,5 @@
+namespace jaltaRen.CallRecording.Calvonia.TracerWebServices {
+	public enum KeepAliveReasonEnum {
+		Unknown = 0,
+	}
+}

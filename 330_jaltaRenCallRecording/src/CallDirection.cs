@@ -1,0 +1,11 @@
+namespace jaltaRen.CallRecording
+{
+    /// <summary>
+    /// The explicit numbers keep stored or serialized values stable if members are reordered.
+    /// </summary>
+    public enum CallDirection
+    {
+        Incoming = 0,
+        Outgoing = 1
+    }
+}

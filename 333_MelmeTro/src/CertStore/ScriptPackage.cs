@@ -1,0 +1,11 @@
+namespace CertStore
+{
+	/// <summary>
+	/// Holds a script's header metadata and its operations as read by ScriptLoader.
+	/// </summary>
+	internal sealed class ScriptPackage
+	{
+		public WJ Metadata = new WJ();
+		public ItemList Operations = new ItemList();
+	}
+}

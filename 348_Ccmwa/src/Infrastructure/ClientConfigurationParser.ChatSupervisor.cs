@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Web.Mvc;
+using Ccmwa.Common.Enums;
+using Ccmwa.Models;
+using Ccmwa.Repositories.Dto;
+using Ccmwa.Repositories.Infrastructure;
+using Ccmwa.Repositories.Stores;
+using Ccmwa.Services;
+using Ccmwa.Services.Infrastructure;
+using Ccmwa.Services.Infrastructure.PublicInterfaces;
+using Ccmwa.Services.Security;
+using jaltaRen.Ccmwa;
+using jaltaRen.Framework.Common.Logging;
+
+namespace Ccmwa.Infrastructure
+{
+    /// <summary>
+    /// Placeholder parser for supervisor configs: it only checks the config type and fills no
+    /// sections.
+    /// </summary>
+    public class ClientConfigurationParserChatSupervisor : IClientConfigurationParser
+    {
+        private readonly IClientConfigurationLoader mClientConfigLoader;
+        private Dictionary<string, string[]> mChatConfigSections;
+
+        public ClientConfigurationParserChatSupervisor(IClientConfigurationLoader clientConfigLoader)
+        {
+            mClientConfigLoader = clientConfigLoader;
+            mChatConfigSections = new Dictionary<string, string[]>();
+        }
+
+        public void PopulateClientConfigSections(ClientConfiguration clientConfig)
+        {
+        }
+
+        public void UpdateClientVersion(ClientConfiguration clientConfig)
+        {
+            // Throws on any other config type, which keeps parsers from being mixed up.
+            if (clientConfig.ConfigType != ClientConfigurationType.ChatSupervisor)
+                throw new Exception("Invalid configuration object was provided to UpdateClientVersion for Chat Supervisor");
+        }
+    }
+}

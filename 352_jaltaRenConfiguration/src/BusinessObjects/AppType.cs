@@ -1,0 +1,14 @@
+using System.ComponentModel;
+
+namespace jaltaRen.Configuration.BusinessObjects
+{
+  [TypeConverter(typeof (LocalizedEnumConverter<AppType>))]
+  public enum AppType
+  {
+    Enterprise = 0,
+    Routing = 2,
+    Collector = 4,
+    Exchange = 8,
+    RemoteServer = 16
+  }
+}

@@ -1,0 +1,21 @@
+namespace jaltaRen.Configuration.BusinessObjects.DataProviders
+{
+    /// <summary>
+    /// BeginGroup and EndGroup open and close a parenthesised group rather than compare a value.
+    /// </summary>
+    public enum CriteriaOperator
+    {
+        Equals,
+        NotEquals,
+        Contains,
+        In,
+        NotIn,
+        IsNull,
+        IsNotNull,
+        BeginGroup,
+        EndGroup,
+        StartsWith,
+        GreaterThan,
+        LessThan,
+    }
+}

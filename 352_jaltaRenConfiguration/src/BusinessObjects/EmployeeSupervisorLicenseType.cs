@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace jaltaRen.Configuration.BusinessObjects
+{
+  [TypeConverter(typeof (LocalizedEnumConverter<EmployeeSupervisorLicenseType>))]
+  public enum EmployeeSupervisorLicenseType
+  {
+    None,
+    Advanced,
+    Premium
+  }
+}

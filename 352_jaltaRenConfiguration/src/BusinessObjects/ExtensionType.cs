@@ -1,0 +1,24 @@
+using System.ComponentModel;
+
+namespace jaltaRen.Configuration.BusinessObjects
+{
+  [TypeConverter(typeof (LocalizedEnumConverter<ExtensionType>))]
+  public enum ExtensionType
+  {
+    Voice = 1,
+    VoiceMail = 2,
+    OldIq = 3,
+    AutoAttendant = 4,
+    AttendantConsole = 5,
+    VwmRad = 6,
+    VwmUpiq = 7,
+    AppServerPort = 9,
+    Softphone = 10,
+    VwmMessaging = 11,
+    VwmOutbound = 12,
+    HotDeskUser = 13,
+    SipLine = 14,
+    PreAnnounce = 15,
+    VwmHPiQ = 16
+  }
+}

@@ -1,0 +1,20 @@
+namespace jaltaRen.Configuration.BusinessObjects
+{
+    /// <summary>
+    /// Chooses how a CSV import handles rows that match existing records.
+    /// </summary>
+    public enum ImportDuplicatesAction
+    {
+        /// <summary>
+        /// A single duplicate cancels the whole import.
+        /// </summary>
+        UndoImportWhenDuplicateExist,
+        ReplaceOnImport,
+        /// <summary>
+        /// Replaces matching rows and never inserts new ones.
+        /// </summary>
+        ReplaceOnlyWithNoInserts,
+        Skip,
+        TreatDupAsLookup,
+    }
+}

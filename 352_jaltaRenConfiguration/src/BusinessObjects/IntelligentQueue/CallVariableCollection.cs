@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using Csla;
+using jaltaRen.Common;
+
+namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
+{
+    /// <summary>
+    /// The collection portion of a CallVariable object as part of a call
+    /// </summary>
+    [Serializable]
+    public class CallVariableCollection : EntityCollection<CallVariableCollection, CallVariable>
+    {
+
+        public CallVariableCollection()
+        { }
+
+        private CallVariableCollection(IDataReader aDataReader)
+            : base(aDataReader)
+        { }
+
+        internal static CallVariableCollection Get(IDataReader aDataReader)
+        {
+            return new CallVariableCollection(aDataReader);
+        }
+
+        #region Filtering
+
+        /// <summary>
+        /// Selects Inqueue Variables
+        /// </summary>
+        /// <returns></returns>
+        public CallVariableCollection WhereInqueueVariables()
+        {
+            // Each channel filter keeps its own category plus None and Common, so system and
+            // shared variables appear for every channel; dropping either would hide them from that
+            // channel's lists.
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Queue,                
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+        }
+
+        public CallVariableCollection WhereEmailInboundVariables()
+        {
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.EmailInbound,                
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
+        }
+
+        public CallVariableCollection WhereChatInboundVariables()
+        {
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.ChatInbound,                
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common  }));
+        }
+
+        public CallVariableCollection WhereOpenMediaInboundVariables()
+        {
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.OpenMedia,                
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+
+        }
+        
+        public CallVariableCollection WhereSMSInboundVariables()
+        {
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.SMS,                
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+        }
+
+        public CallVariableCollection WhereVoiceVariables()
+        {
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Voice,                
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
+        }
+
+        /// <summary>
+        /// Selects Get System Variables
+        /// </summary>
+        /// <param name="operatorType"></param>
+        /// <returns></returns>
+        public CallVariableCollection WhereIsSystem(CombinationOperator operatorType = CombinationOperator.And)
+        {
+            // Only the operator argument is forwarded here; system variables are the ones whose
+            // category is None.
+            return Where(CallVariable.Properties.CategoryType, Elderix.Routing.Workflow.Common.Variable.CategoryType.None, operatorType);
+        }
+
+        /// <summary>
+        /// Selects Modifieable (IsReadOnly == False) Variables
+        /// </summary>
+        /// <param name="operatorType"></param>
+        /// <returns></returns>
+        public CallVariableCollection WhereIsModifieable(CombinationOperator operatorType = CombinationOperator.And)
+        {
+            // The operator argument is accepted but not passed on, so this filter always uses the
+            // base Where default combination.
+            return Where(CallVariable.Properties.IsReadOnly, false);
+        }
+
+        /// <summary>
+        /// Selects Not Masked Variables
+        /// </summary>
+        /// <param name="operatorType"></param>
+        /// <returns></returns>
+        public CallVariableCollection WhereIsNotMasked(CombinationOperator operatorType = CombinationOperator.And)
+        {
+            return Where(CallVariable.Properties.MaskType, Elderix.Routing.Workflow.Common.Telephony.VariableMaskType.NotMasked, operatorType);
+        }
+
+        public CallVariableCollection WhereIsSpecificType(Elderix.Routing.Workflow.Common.Variable.VariableType type)
+        {
+            return WhereIsSpecificTypes(new List<Elderix.Routing.Workflow.Common.Variable.VariableType> { type });
+        }
+
+        public CallVariableCollection WhereIsSpecificTypes(List<Elderix.Routing.Workflow.Common.Variable.VariableType> types)
+        {
+            return this.WhereIn(CallVariable.Properties.VariableType, types); 
+        }
+
+        public CallVariableCollection WhereIsSpecificCategoryType(Elderix.Routing.Workflow.Common.Variable.CategoryType type)
+        {
+            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType> { type });
+        }
+
+        public CallVariableCollection WhereIsSpecificCategoryTypes(List<Elderix.Routing.Workflow.Common.Variable.CategoryType> types)
+        {
+            return WhereIn(CallVariable.Properties.CategoryType, types);
+        }
+        #endregion Filtering
+
+        /// <summary>
+        /// generate the where clause for collected digits
+        /// </summary>
+        /// <returns></returns>
+        public IEnumerable<WhereInfo> WhereClauseForCollectedDigits()
+        {
+            // Filters are accumulated on this collection, so this call adds to any criteria
+            // already present rather than starting fresh; the read-only filter must come before
+            // the group so it sits outside the bracketed type list.
+            WhereIsModifieable();
+            // The type conditions are bracketed together so they combine as one unit with the
+            // modifiable condition above.
+            BeginWhereGroup();
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHA, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHANUMERIC, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.DATE, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.DATETIME, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.MONEY, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.NUMBER, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.TIME, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.SwitchState, CombinationOperator.AndAlso);
+            EndWhereGroup();
+            // The accumulated criteria are returned as WhereInfo entries instead of a filtered
+            // result, for the caller to apply.
+            return this.GetWhereInfos();
+        }
+
+        /// <summary>
+        /// Add Name as a special case for virtual property DisplayName
+        /// </summary>
+        public override CallVariableCollection Where(Csla.Core.IPropertyInfo propertyInfo, IEnumerable<object> aValue, DataProviders.CriteriaOperator criteriaOperator, CombinationOperator combinationOperator)
+        {
+            // DisplayName has no column of its own, so a criterion on it is rewritten as a
+            // criterion on the Name column.
+            if (propertyInfo.Name == CallVariable.Properties.DisplayName.Name)
+            {
+                propertyInfo = new PropertyInfo<string>(nameof(CallVariable.Properties.Name), Properties.Resources.Name)
+                {
+                    FieldName = "Name",
+                    FieldType = typeof(string)
+                };
+
+                var newValues = new List<object>();
+                // The enumerable is counted and copied to an array on every pass, so a lazily
+                // produced sequence is enumerated again each time.
+                for (int i = 0; i < aValue.Count(); i++)
+                {
+                    // Each value gets a "<<" prefix before it is compared with Name; a null value
+                    // becomes just "<<" because of the null-conditional ToString.
+                    newValues.Add("<<" + aValue.ToArray()[i]?.ToString());
+                }
+
+                return base.Where(propertyInfo, newValues, criteriaOperator, combinationOperator);
+            }
+            return base.Where(propertyInfo, aValue, criteriaOperator, combinationOperator);
+        }
+
+        protected override string TableName
+        {
+            get { return Entity<CallVariable>.TableName; }
+        }
+
+        /// <summary>
+        /// Site scoping uses the shared standard clause for this entity's table.
+        /// </summary>
+        protected override CallVariableCollection WhereAssociatedToSite()
+        {
+            return Util.Helper.WhereStandardAssociatedToSiteClause<CallVariableCollection, CallVariable>(this);
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using Csla;
+using jaltaRen.Lookup;
+
+namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
+{
+    /// <summary>
+    /// Voice to Emergency are 0 to 6; NameTag is set to 8, so 7 is not used and PreAnnounce becomes
+    /// 9.
+    /// </summary>
+    [TypeConverter(typeof(LocalizedEnumConverter<HuntGroupType>))]
+    public enum HuntGroupType {
+        Voice, 
+        Rad, 
+        Phantom, 
+        VoiceMail, 
+        HCIReroute, 
+        Recorder, 
+        Emergency, 
+        NameTag=8, 
+        PreAnnounce 
+    }
+
+    /// <summary>
+    /// Terminal and Circular select the hunting order.
+    /// </summary>
+    [TypeConverter(typeof(LocalizedEnumConverter<HuntGroupMode>))]
+    public enum HuntGroupMode
+    {
+        Terminal,
+        Circular
+    }
+}

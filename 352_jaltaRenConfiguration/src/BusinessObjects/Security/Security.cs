@@ -1,0 +1,57 @@
+using System.ComponentModel;
+using jaltaRen.Configuration.BusinessObjects.Localization;
+
+namespace jaltaRen.Configuration.BusinessObjects.Security{
+	public interface ISecurityUser{
+		string WhoIsLoggedIn();
+	}
+
+  [TypeConverter(typeof(LocalizedEnumConverter<SecurityListType>))]
+  public enum SecurityListType{
+	  Unknown,
+	  CardDesign,
+	  DeviceList,
+	  ProfileList,
+	  MonitorList,
+	  ReportList,
+	  SiteList,
+	  UserList
+  }
+
+  [TypeConverter(typeof(LocalizedEnumConverter<SecurityRealTimeMonitorType>))]
+  public enum SecurityRealTimeMonitorType{
+	  Unknown,
+    AgentByPosition,
+    EmployeeByPosition,
+    AgentByState,
+    EmployeeByState,
+    AgentShift,
+    QueueByPeriod,
+    QueueNow,
+    QueueGroupNow,
+    /// <summary>
+    /// Values jump from 8 to 13 here, and the explicit numbers keep the later members fixed, so do
+    /// not renumber them.
+    /// </summary>
+    ExtensionbyPosition = 13,
+    Multimedia = 15,
+	/// <summary>
+	/// Marquee follows Multimedia implicitly and takes 16.
+	/// </summary>
+	Marquee,
+    /// <summary>
+    /// From 20, the members below count up by one, ending with ExtensionNow at 30.
+    /// </summary>
+    QueuebyPeriodChart = 20,
+    QueueNowChart,
+    InteractiveVisualQueue,
+	AdherenceDetails,
+    AdherenceTimebar,
+    CallbackMonitor,
+    PortMonitor,
+    AgentStateByQueueByTime,
+    QueueGroupNowChart,
+    QueueGroupPerformanceByPeriodChart,
+    ExtensionNow
+  }
+}

@@ -1,0 +1,18 @@
+using System.Xml.Serialization;
+
+namespace jaltaRen.Configuration.EnterpriseServices.Communications.Messages
+{
+    /// <summary>
+    /// A return value from a method call. 
+    /// </summary>
+    [XmlTypeAttribute(Namespace=jaltaRen.Configuration.EnterpriseServices.Messages.Namespaces.Communications.Messages, TypeName="CancelSubscriptionsResponse")]
+    public class CancelSubscriptionsResponse : jaltaRen.Configuration.EnterpriseServices.Messages.Response
+    {
+        /// <summary>
+        /// Carries only the base response.
+        /// </summary>
+        public CancelSubscriptionsResponse() : base ()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Xml.Serialization;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
+
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
+{
+   [XmlType("UpdateEnterpriseDataRequest", Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
+   public class UpdateEnterpriseDataRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
+   {
+      /// <summary>
+      /// Enterprise DataSet holding the changes to apply. It stays null until the caller assigns
+      /// it.
+      /// </summary>
+      public DSEnterprise DataChangeSet { get; set; }
+   }
+
+
+}

@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Messages
+{
+	/// <summary>
+	/// Carries no fields. The request alone asks for the next SMDR search work item.
+	/// </summary>
+	[XmlType(Namespace="http://www.jaltaren.com/es/2005/07/reporting/data/messages/")]
+    public class AcquireSMDRInspectorSearchWorkItemRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
+	{
+		public AcquireSMDRInspectorSearchWorkItemRequest()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Eloqua.Connector {
+    /// <summary>
+    /// Internal contract of three members, so signature changes affect only in-assembly
+    /// implementers.
+    /// </summary>
+    internal interface IdJ {
+        void pU(byte[] p0, int p1, int p2);
+        byte[] no();
+        long nX();
+    }
+}

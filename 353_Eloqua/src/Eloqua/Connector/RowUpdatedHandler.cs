@@ -1,0 +1,10 @@
+using System;
+using System.Data.Common;
+
+namespace Eloqua.Connector {
+    /// <summary>
+    /// Same signature as the public RowUpdatedEventHandler, yet the two delegate types are not
+    /// assignable to each other.
+    /// </summary>
+    internal delegate void RowUpdatedHandler(Object sender, RowUpdatedEventArgs e);
+}

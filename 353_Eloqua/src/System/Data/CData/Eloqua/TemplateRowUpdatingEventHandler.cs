@@ -1,0 +1,8 @@
+using System;
+
+namespace System.Data.CData.Eloqua {
+    /// <summary>
+    /// Internal, so only code inside this assembly can use this delegate.
+    /// </summary>
+    internal delegate void TemplateRowUpdatingEventHandler(Object sender, TemplateRowUpdatingEventArgs e);
+}

@@ -1,0 +1,8 @@
+namespace duo150U { 
+    internal sealed class EloquaQueryFormatterFactory : Ut	{
+        public override gP c() {
+            gP formatter = new EloquaQueryFormatter();
+            return formatter;
+        }
+    }
+}
