@@ -150,7 +150,7 @@ namespace jaltaRen.Tools
 						num2 += num;
 						fileCopyEventArgs.PercentDone = Convert.ToInt32(num2);
 						OnFileCopy(fileCopyEventArgs);
-						Application.DoEvents();
+						System.Windows.Forms.Application.DoEvents();
 						bool flag7 = mblnCancelAction;
 						if (flag7)
 						{

@@ -100,7 +100,7 @@ namespace jaltaRen.ResourceManagerNS
 
 		public void SetLanguageCulture()
 		{
-			string ClientLastLoginCulture = Client.LastLoginCulture;
+			string ClientLastLoginCulture = jaltaRen.BAL.Settings.Client.LastLoginCulture;
 
 			if (ClientLastLoginCulture != null)
 			{

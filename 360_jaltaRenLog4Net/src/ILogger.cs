@@ -29,7 +29,12 @@ namespace jaltaRen.Log4Net
     {
         CLIENT,
         SERVER,
-        UNKNOWN
+        UNKNOWN,
+        // The kinds Logger.SetLogFolder places logs by: the user's documents, or the LogsDir
+        // of the machine's registry.
+        TEMPORARY,
+        LOCAL,
+        NETWORK
     }
 
     // Defines the log levels allowed

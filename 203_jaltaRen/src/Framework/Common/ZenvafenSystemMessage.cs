@@ -116,8 +116,8 @@ namespace jaltaRen.Framework.Common
             }
 
             var intervalInSeconds = SuspendedThresholdDuration.TotalSeconds;
-            var currentIndex = Math.Floor(EventDateTime.TimeOfDay.TotalSeconds / intervalInSeconds);
-            var lastIndex = Math.Floor(exceptionDate.TimeOfDay.TotalSeconds / intervalInSeconds);
+            var currentIndex = System.Math.Floor(EventDateTime.TimeOfDay.TotalSeconds / intervalInSeconds);
+            var lastIndex = System.Math.Floor(exceptionDate.TimeOfDay.TotalSeconds / intervalInSeconds);
             // A later date always counts as a new interval, even if the time-of-day index is
             // lower.
             bool newInterval = (currentIndex > lastIndex) || (EventDateTime.Date > exceptionDate.Date);

@@ -161,6 +161,22 @@ namespace jaltaRen.Framework.Common.Collections
             aMatchingItems.ForEach( aCollection.Add );
         }
 
+        public static void ForEach<T>( this IEnumerable<T> aCollection, Action<T> aAction )
+        {
+            foreach ( T lItem in aCollection )
+            {
+                aAction( lItem );
+            }
+        }
+
+        /// <summary>
+        /// Sorts by the key in descending order of the given comparison.
+        /// </summary>
+        public static IOrderedEnumerable<T> OrderByDescending<T, TKey>( this IEnumerable<T> aCollection, Func<T, TKey> aKeySelector, Func<TKey, TKey, int> aComparison )
+        {
+            return Enumerable.OrderByDescending( aCollection, aKeySelector, Comparer<TKey>.Create( ( aLeft, aRight ) => aComparison( aLeft, aRight ) ) );
+        }
+
         public static void RemoveLast<T>( this ICollection<T> aCollection )
         {
             if ( aCollection.Any() )

@@ -692,7 +692,7 @@ namespace jaltaRen.Framework.Common.Logging
             /// </summary>
             private void SetupRedirects()
             {
-                Configuration config = (HttpContext.Current != null)
+                System.Configuration.Configuration config = (HttpContext.Current != null)
                                            ? WebConfigurationManager.OpenWebConfiguration("~")
                                            : ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 

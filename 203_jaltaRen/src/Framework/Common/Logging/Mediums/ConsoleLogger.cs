@@ -64,7 +64,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                         // 23-character message counts as 4 tabs, so 15 - 4 = 11 tabs are added.
                         int blanks = space;
                         int length = eventToLog.Message.Length;
-                        int numTabs = Math.DivRem(length, mTabSize, out remainder);
+                        int numTabs = System.Math.DivRem(length, mTabSize, out remainder);
 
                         if (numTabs < mHeaderTabs) blanks = mHeaderTabs - numTabs;
                         string tabs = new string('\t', blanks);

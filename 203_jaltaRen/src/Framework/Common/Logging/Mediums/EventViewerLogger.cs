@@ -136,7 +136,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 				RegistryKey regkey = null;
 				try
 				{
-					regkey = Registry.LocalMachine
+					regkey = Microsoft.Win32.Registry.LocalMachine
 						.OpenSubKey("SYSTEM")
 						.OpenSubKey("CurrentControlSet")
 						.OpenSubKey("Services")
@@ -169,7 +169,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                 // eventLogName is.
                 if (alwaysOverwrite)
                 {
-                    Registry.LocalMachine.CreateSubKey(c_PATHTO_EVENTLOG + c_JALTAREN).SetValue(c_RETENTION, 0, RegistryValueKind.DWord);
+                    Microsoft.Win32.Registry.LocalMachine.CreateSubKey(c_PATHTO_EVENTLOG + c_JALTAREN).SetValue(c_RETENTION, 0, RegistryValueKind.DWord);
                 }
             }
             catch(Exception)

@@ -432,7 +432,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 
                     //when a fatal event is logged, generate a log file for just that fatal event
                     //this allows devs or QA to see the specific log associated with a crash
-                    if (aEvent.EventLevel == (int)Level.FATAL)
+                    if (aEvent.EventLevel == (int)Level.Fatal)
                     {
                         try
                         {
