@@ -30,6 +30,39 @@ namespace jaltaRen.Framework.Common.Logging
         /// <summary>
         /// Indicates a Trace log
         /// </summary>
-        Trace = 5
+        Trace = 5,
+
+        // Other names the callers use for the same levels.
+        FATAL = Fatal,
+        ERROR = Error, error = Error, eError = Error, Err = Error, ERR = Error, Exception = Error, EXCEPTION = Error,
+        Critical = Error, CRITICAL = Error, CRITICAL_ERROR = Error, SYSTEM_ERR = Error, Severe = Error, Emergency = Error, Alert = Error, LogError = Error,
+        Warn = Warning, WARN = Warning, warn = Warning, WARNING = Warning, warning = Warning, eWarn = Warning, SYSTEM_WARN = Warning, LogWarning = Warning,
+        INFO = Info, info = Info, eInfo = Info, Information = Info, INFORMATION = Info, Informational = Info, INFORMATIONAL = Info, INFORMATIONAL_MESSAGE = Info,
+        INFORM = Info, Inform = Info, LogInformation = Info, Msg = Info, Message = Info, Normal = Info, Notice = Info, Notification = Info,
+        Debug = Verbose, DEBUG = Verbose, debug = Verbose, eDebug = Verbose, SYSTEM_DEBUG = Verbose, Debugging = Verbose, VERBOSE = Verbose, verbose = Verbose,
+        Detailed = Verbose, Detail = Verbose, detail = Verbose, Diagnostic = Verbose, DIAGNOSTIC = Verbose, Fine = Verbose,
+        TRACE = Trace, SYSTEM_TRACE = Trace, Finer = Trace, FINEST = Trace
+    }
+
+    /// <summary>
+    /// The one name each level is written under, since an enum value with several names may
+    /// print as any of them.
+    /// </summary>
+    public static class LevelName
+    {
+        public static string Of(int aLevel)
+        {
+            switch (aLevel)
+            {
+                case (int)Level.Fatal: return "Fatal";
+                case (int)Level.None: return "None";
+                case (int)Level.Error: return "Error";
+                case (int)Level.Warning: return "Warning";
+                case (int)Level.Info: return "Info";
+                case (int)Level.Verbose: return "Verbose";
+                case (int)Level.Trace: return "Trace";
+                default: return aLevel.ToString();
+            }
+        }
     }
 }

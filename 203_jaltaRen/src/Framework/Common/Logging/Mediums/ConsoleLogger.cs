@@ -68,7 +68,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 
                         if (numTabs < mHeaderTabs) blanks = mHeaderTabs - numTabs;
                         string tabs = new string('\t', blanks);
-                        outputMassage = string.Format("{0}: {1}   {2}{3}({4})", (Level)eventToLog.EventLevel,
+                        outputMassage = string.Format("{0}: {1}   {2}{3}({4})", LevelName.Of(eventToLog.EventLevel),
                             eventToLog.TimeStamp, eventToLog.Message, tabs, eventToLog.Header);
                     }
                     else
@@ -78,7 +78,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                         outputMassage =
                             string.Format(
                                 "{0,-10}{1,-25}{2}\t{3}",
-                                (Level)eventToLog.EventLevel,
+                                LevelName.Of(eventToLog.EventLevel),
                                 eventToLog.TimeStamp,
                                 string.IsNullOrEmpty(eventToLog.Header) ? eventToLog.Message : eventToLog.Header,
                                 string.IsNullOrEmpty(eventToLog.Header) ? "" : eventToLog.Message);

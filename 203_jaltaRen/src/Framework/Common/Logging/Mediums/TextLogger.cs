@@ -386,7 +386,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                                     aEvent.GetFormattedTimeStamp(),
                                     aEvent.OperatingSystem,
                                     aEvent.RuntimeDLLVersion,
-                                    Logger.Detailed == null ? (Level)Settings.Default.LoggingLevel : Logger.Detailed.LoggingLevel,
+                                    LevelName.Of(Logger.Detailed == null ? Settings.Default.LoggingLevel : (int)Logger.Detailed.LoggingLevel),
                                     aEvent.Is64BitMode.ToString(CultureInfo.InvariantCulture),
                                     aEvent.EntryFileVersion,
                                     Environment.NewLine);
@@ -411,11 +411,11 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                             // single tab.
                             int tabs = aEvent.Message.Length / mTabSize;
                             string extraTabs = new string('\t', (tabs < mHeaderTabs ? (mHeaderTabs - tabs) : 1));
-                            message = String.Format("{0}: {1}   {2}{3}({4})", (Level)aEvent.EventLevel, aEvent.GetFormattedTimeStamp(), aEvent.Message, extraTabs, aEvent.Header);
+                            message = String.Format("{0}: {1}   {2}{3}({4})", LevelName.Of(aEvent.EventLevel), aEvent.GetFormattedTimeStamp(), aEvent.Message, extraTabs, aEvent.Header);
                         }
                         else
                         {
-                            message = String.Format("{0,-10}{1,-26} {2}\t{3}", (Level)aEvent.EventLevel, aEvent.GetFormattedTimeStamp(), string.IsNullOrEmpty(aEvent.Header) ? aEvent.Message : aEvent.Header, string.IsNullOrEmpty(aEvent.Header) ? "" : aEvent.Message);
+                            message = String.Format("{0,-10}{1,-26} {2}\t{3}", LevelName.Of(aEvent.EventLevel), aEvent.GetFormattedTimeStamp(), string.IsNullOrEmpty(aEvent.Header) ? aEvent.Message : aEvent.Header, string.IsNullOrEmpty(aEvent.Header) ? "" : aEvent.Message);
                         }
                         if (!String.IsNullOrEmpty(aEvent.StackTrace))
                         {
