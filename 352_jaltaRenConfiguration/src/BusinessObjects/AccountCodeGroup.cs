@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.ComponentModel;
 using Csla;
+using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;

@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 
 using Csla.Validation;
 using Csla;
+using Csla.Core;
 
 using jaltaRen.Common;
 using jaltaRen.Common.Security;

@@ -25,6 +25,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Csla;
+using Csla.Core;
 using Csla.Validation;
 using Microsoft.Win32;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;

@@ -8,6 +8,7 @@ using System.Configuration;
 using System.Data;
 using System.Text;
 using Csla;
+using Csla.Core;
 using Csla.Validation;
 
 using jaltaRen.Configuration.BusinessObjects.Reusable;

@@ -8,6 +8,7 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.DAL;
 
 using Csla;
+using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Common.Exceptions;
 using jaltaRen.Configuration.BusinessObjects.Exceptions;

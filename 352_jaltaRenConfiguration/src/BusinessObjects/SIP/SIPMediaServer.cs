@@ -772,7 +772,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         private static bool CheckForIpOrDNSAndAllowMultiplesWithSemiColon(object target, Csla.Validation.RuleArgs ruleArgs)
         {
             bool retVal = false;
-            string ipAddress = (string)Csla.Utilities.CallByName(target, ruleArgs.PropertyName, Csla.CallType.Get);
+            string ipAddress = (string)target.GetType().GetProperty(ruleArgs.PropertyName).GetValue(target, null);
 
             // A null or whitespace-only value fails with the "no address" message instead of the
             // "invalid" one.

@@ -1,4 +1,5 @@
 using System;
+using Csla;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
