@@ -1,0 +1,291 @@
+// Stand-in for ComponentFactory.Krypton.Toolkit: designer-set members of the controls, written by the helper from the
+// properties, events and enum values that the parts' files set and name. Plain storage only.
+#pragma warning disable CS0067
+namespace ComponentFactory.Krypton.Toolkit
+{
+    public partial class BackValues
+    {
+        public global::System.Drawing.Color Color1 { get; set; }
+        public global::System.Drawing.Color Color2 { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteColorStyle ColorStyle { get; set; }
+        public global::System.Drawing.Image Image { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteImageStyle ImageStyle { get; set; }
+    }
+    public partial class BorderValues
+    {
+        public global::System.Drawing.Color Color1 { get; set; }
+        public global::System.Drawing.Color Color2 { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.InheritBool Draw { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteDrawBorders DrawBorders { get; set; }
+    }
+    public partial class ButtonCustom1Values
+    {
+        public global::ComponentFactory.Krypton.Toolkit.OverrideDefaultValues OverrideDefault { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideDefaultValues();
+        public global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues OverrideFocus { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues();
+        public global::ComponentFactory.Krypton.Toolkit.StateTrackingValues StateTracking { get; } = new global::ComponentFactory.Krypton.Toolkit.StateTrackingValues();
+    }
+    public partial class ButtonLowProfileValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.OverrideDefaultValues OverrideDefault { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideDefaultValues();
+        public global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues OverrideFocus { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues();
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+        public global::ComponentFactory.Krypton.Toolkit.StateTrackingValues StateTracking { get; } = new global::ComponentFactory.Krypton.Toolkit.StateTrackingValues();
+    }
+    public partial class ButtonSpecHeaderGroup
+    {
+        public global::System.Drawing.Image ExtraText { get; set; }
+        public object Image { get; set; }
+        public object ToolTipImage { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle Type { get; set; }
+        public string UniqueName { get; set; }
+    }
+    public enum ButtonStyle { ListItem, LowProfile }
+    public partial class ButtonStylesValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ButtonCustom1Values ButtonCustom1 { get; } = new global::ComponentFactory.Krypton.Toolkit.ButtonCustom1Values();
+        public global::ComponentFactory.Krypton.Toolkit.ButtonLowProfileValues ButtonLowProfile { get; } = new global::ComponentFactory.Krypton.Toolkit.ButtonLowProfileValues();
+    }
+    public partial class CommonValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+    }
+    public partial class ContentValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.InheritBool DrawFocus { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.ImageValues Image { get; } = new global::ComponentFactory.Krypton.Toolkit.ImageValues();
+        public global::ComponentFactory.Krypton.Toolkit.LongTextValues LongText { get; } = new global::ComponentFactory.Krypton.Toolkit.LongTextValues();
+        public global::ComponentFactory.Krypton.Toolkit.ShortTextValues ShortText { get; } = new global::ComponentFactory.Krypton.Toolkit.ShortTextValues();
+    }
+    public partial class HeaderCommonValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+    }
+    public partial class HeaderPrimaryValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.BackValues Back { get; } = new global::ComponentFactory.Krypton.Toolkit.BackValues();
+        public global::ComponentFactory.Krypton.Toolkit.BorderValues Border { get; } = new global::ComponentFactory.Krypton.Toolkit.BorderValues();
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+    }
+    public enum HeaderStyle { Primary, Secondary }
+    public partial class HeaderStylesValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.HeaderCommonValues HeaderCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.HeaderCommonValues();
+    }
+    public partial class ImageValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.PaletteImageEffect Effect { get; set; }
+    }
+    public partial class ImagesValues
+    {
+        public global::System.Drawing.Image CheckedNormal { get; set; }
+        public global::System.Drawing.Image CheckedPressed { get; set; }
+        public global::System.Drawing.Image CheckedTracking { get; set; }
+        public global::System.Drawing.Image UncheckedDisabled { get; set; }
+        public global::System.Drawing.Image UncheckedNormal { get; set; }
+        public global::System.Drawing.Image UncheckedPressed { get; set; }
+        public global::System.Drawing.Image UncheckedTracking { get; set; }
+    }
+    public enum InheritBool { False, True }
+    public partial class KryptonBorderEdge
+    {
+        public global::ComponentFactory.Krypton.Toolkit.PaletteBorderStyle BorderStyle { get; set; }
+        public string Name { get; set; }
+        public global::System.Windows.Forms.Orientation Orientation { get; set; }
+        public bool Visible { get; set; }
+    }
+    public partial class KryptonButton
+    {
+        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
+        public global::System.Windows.Forms.AutoSizeMode AutoSizeMode { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.ButtonStyle ButtonStyle { get; set; }
+        public global::System.Windows.Forms.Cursors Cursor { get; set; }
+        public global::System.Windows.Forms.DialogResult DialogResult { get; set; }
+        public global::System.Windows.Forms.DockStyle Dock { get; set; }
+        public bool Enabled { get; set; }
+        public object ForeColor { get; set; }
+        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public string Name { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues OverrideFocus { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues();
+        public global::ComponentFactory.Krypton.Toolkit.PaletteMode PaletteMode { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+        public global::ComponentFactory.Krypton.Toolkit.StateDisabledValues StateDisabled { get; } = new global::ComponentFactory.Krypton.Toolkit.StateDisabledValues();
+        public global::ComponentFactory.Krypton.Toolkit.StateNormalValues StateNormal { get; } = new global::ComponentFactory.Krypton.Toolkit.StateNormalValues();
+        public global::ComponentFactory.Krypton.Toolkit.StatePressedValues StatePressed { get; } = new global::ComponentFactory.Krypton.Toolkit.StatePressedValues();
+        public int TabIndex { get; set; }
+        public string Text { get; set; }
+        public bool Visible { get; set; }
+        public event global::System.EventHandler Click;
+    }
+    public partial class KryptonCheckBox
+    {
+        public global::System.Windows.Forms.CheckState CheckState { get; set; }
+        public bool Checked { get; set; }
+        public string Name { get; set; }
+    }
+    public partial class KryptonCheckButton
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ButtonStyle ButtonStyle { get; set; }
+        public bool Checked { get; set; }
+        public global::System.Windows.Forms.Cursors Cursor { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public string Name { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.KryptonPalette Palette { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteMode PaletteMode { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public int TabIndex { get; set; }
+        public string Tag { get; set; }
+        public string Text { get; set; }
+    }
+    public partial class KryptonGroup
+    {
+        public global::System.Drawing.Point Location { get; set; }
+        public string Name { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public int TabIndex { get; set; }
+    }
+    public partial class KryptonHeader
+    {
+        public bool AutoSize { get; set; }
+        public global::System.Windows.Forms.DockStyle Dock { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public global::System.Windows.Forms.Padding Margin { get; set; }
+        public global::System.Drawing.Size MinimumSize { get; set; }
+        public string Name { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+        public int TabIndex { get; set; }
+        public string Text { get; set; }
+    }
+    public partial class KryptonHeaderGroup
+    {
+        public bool AutoSize { get; set; }
+        public global::System.Windows.Forms.Cursors Cursor { get; set; }
+        public global::System.Windows.Forms.DockStyle Dock { get; set; }
+        public object Enabled { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteBackStyle GroupBackStyle { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteBorderStyle GroupBorderStyle { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.HeaderStyle HeaderStylePrimary { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public global::System.Windows.Forms.Padding Margin { get; set; }
+        public string Name { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+        public int TabIndex { get; set; }
+        public string Text { get; set; }
+        public event global::System.EventHandler Resize;
+    }
+    public partial class KryptonLabel
+    {
+        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public string Name { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public int TabIndex { get; set; }
+        public string Text { get; set; }
+    }
+    public partial class KryptonPalette
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ButtonStylesValues ButtonStyles { get; } = new global::ComponentFactory.Krypton.Toolkit.ButtonStylesValues();
+        public global::ComponentFactory.Krypton.Toolkit.CommonValues Common { get; } = new global::ComponentFactory.Krypton.Toolkit.CommonValues();
+        public global::ComponentFactory.Krypton.Toolkit.HeaderStylesValues HeaderStyles { get; } = new global::ComponentFactory.Krypton.Toolkit.HeaderStylesValues();
+        public global::ComponentFactory.Krypton.Toolkit.LabelStylesValues LabelStyles { get; } = new global::ComponentFactory.Krypton.Toolkit.LabelStylesValues();
+    }
+    public partial class KryptonPanel
+    {
+        public bool AutoSize { get; set; }
+        public global::System.Windows.Forms.AutoSizeMode AutoSizeMode { get; set; }
+        public global::System.Windows.Forms.DockStyle Dock { get; set; }
+        public bool Enabled { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public global::System.Windows.Forms.Padding Margin { get; set; }
+        public global::System.Drawing.Size MinimumSize { get; set; }
+        public string Name { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+        public global::ComponentFactory.Krypton.Toolkit.StateDisabledValues StateDisabled { get; } = new global::ComponentFactory.Krypton.Toolkit.StateDisabledValues();
+        public int TabIndex { get; set; }
+        public bool Visible { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.ItemCollection<global::System.Windows.Forms.FlowLayoutPanel> Controls { get; } = new global::ComponentFactory.Krypton.Toolkit.ItemCollection<global::System.Windows.Forms.FlowLayoutPanel>();
+    }
+    public partial class KryptonRadioButton
+    {
+        public bool Checked { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.ImagesValues Images { get; } = new global::ComponentFactory.Krypton.Toolkit.ImagesValues();
+        public string Name { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+        public event global::System.EventHandler CheckedChanged;
+    }
+    public partial class LabelCommonValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
+    }
+    public partial class LabelStylesValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.LabelCommonValues LabelCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.LabelCommonValues();
+    }
+    public partial class LongTextValues
+    {
+        public global::System.Drawing.Color Color1 { get; set; }
+        public global::System.Drawing.Color Color2 { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.InheritBool MultiLine { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign TextV { get; set; }
+    }
+    public partial class OverrideDefaultValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+    }
+    public partial class OverrideFocusValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+    }
+    public enum PaletteBackStyle { ControlStandalone }
+    public enum PaletteBorderStyle { ButtonLowProfile, TabLowProfile }
+    public enum PaletteButtonSpecStyle { ArrowDown }
+    public enum PaletteColorStyle { SeriesScreenFade, Solid }
+    [System.Flags] public enum PaletteDrawBorders { Bottom = 1, Left = 2, Right = 4, Top = 8 }
+    public enum PaletteImageEffect { Disabled, LightLight, Normal }
+    public enum PaletteImageStyle { BottomRight, ButtonListItem, CenterLeft, CenterMiddle, CenterPixel, Centre, FitBoth, FormMainHeader, GlassBottom, GlassBottomLeft, GlassPlanar, HeaderDesktopBottom, HeaderForm, HorizontalCenter, HorizontalLarge, LeftBottom, LinearVertical, LinearVerticalBottomLeft, RadialBottomRight, RadialDown, RadialPercent, Stretch, Tile, TileFlipXYRotate90, TileUnnecessary, TopMiddle, TopRight, VerticalLeft }
+    public enum PaletteMode { Custom, Office2007Blue }
+    public enum PaletteRelativeAlign { Center, Far }
+    public enum PaletteRelativeEdgeAlign { Far, Inherit }
+    public partial class ShortTextValues
+    {
+        public global::System.Drawing.Color Color1 { get; set; }
+        public global::System.Drawing.Color Color2 { get; set; }
+        public global::System.Drawing.Font Font { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.InheritBool MultiLine { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign TextH { get; set; }
+    }
+    public partial class StateCommonValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.BackValues Back { get; } = new global::ComponentFactory.Krypton.Toolkit.BackValues();
+        public global::ComponentFactory.Krypton.Toolkit.BorderValues Border { get; } = new global::ComponentFactory.Krypton.Toolkit.BorderValues();
+        public global::System.Drawing.Color Color1 { get; set; }
+        public global::System.Drawing.Color Color2 { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteColorStyle ColorStyle { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+        public global::ComponentFactory.Krypton.Toolkit.HeaderPrimaryValues HeaderPrimary { get; } = new global::ComponentFactory.Krypton.Toolkit.HeaderPrimaryValues();
+        public global::ComponentFactory.Krypton.Toolkit.ShortTextValues ShortText { get; } = new global::ComponentFactory.Krypton.Toolkit.ShortTextValues();
+    }
+    public partial class StateDisabledValues
+    {
+        public global::System.Drawing.Color Color1 { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+    }
+    public partial class StateNormalValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.BackValues Back { get; } = new global::ComponentFactory.Krypton.Toolkit.BackValues();
+        public global::ComponentFactory.Krypton.Toolkit.BorderValues Border { get; } = new global::ComponentFactory.Krypton.Toolkit.BorderValues();
+    }
+    public partial class StatePressedValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+    }
+    public partial class StateTrackingValues
+    {
+        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
+    }
+    public enum VisualOrientation { Right, Top }
+}

@@ -1,0 +1,226 @@
+// Stand-in for Syncfusion.Grid.Windows: designer-set members of the controls, written by the helper from the
+// properties, events and enum values that the parts' files set and name. Plain storage only.
+#pragma warning disable CS0067
+namespace Syncfusion.Grouping
+{
+    [System.Flags] public enum EngineOptimizations { DisableCounters = 1, PassThroughSort = 2 }
+    public delegate void RecordEventHandler(object sender, global::Syncfusion.Grouping.RecordEventArgs e);
+    public enum RelationKind { RelatedMasterDetails }
+    public enum ShowRelationFields { ShowAllRelatedFields }
+    public partial class SourceListSetEntry
+    {
+        public SourceListSetEntry() { }
+        public SourceListSetEntry(object p0, object p1) { }
+    }
+}
+namespace Syncfusion.Linq
+{
+    public enum FilterBehavior { StringTyped }
+    public enum FilterType { Equals }
+}
+namespace Syncfusion.Windows.Forms.Grid
+{
+    public partial class ContinousTimeCellRenderer
+    {
+        public ContinousTimeCellRenderer() { }
+        public ContinousTimeCellRenderer(object p0, object p1) { }
+    }
+    public partial class GridBaseStyle
+    {
+        public GridBaseStyle() { }
+    }
+    public partial class GridBorder
+    {
+        public GridBorder() { }
+        public GridBorder(global::Syncfusion.Windows.Forms.Grid.GridBorderStyle p0) { }
+    }
+    public enum GridBorderStyle { Custom, FixedSingle, None, Solid }
+    public partial class GridBoundColumn
+    {
+        public GridBoundColumn() { }
+        public string HeaderText { get; set; }
+        public string MappingName { get; set; }
+        public bool ReadOnly { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.StyleInfoValues StyleInfo { get; } = new global::Syncfusion.Windows.Forms.Grid.StyleInfoValues();
+    }
+    public enum GridCellActivateAction { ClickOnCell, SelectAll }
+    public enum GridCellAppearance { Flat, Raised, Sunken }
+    public delegate void GridCellClickEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e);
+    public partial class GridCellComboBoxButton : global::System.Windows.Forms.ComboBox
+    {
+        public GridCellComboBoxButton() { }
+        public GridCellComboBoxButton(object p0) { }
+    }
+    public partial class GridColWidth
+    {
+        public GridColWidth() { }
+        public GridColWidth(int p0, int p1) { }
+    }
+    public partial class GridControlBaseImp
+    {
+        public GridControlBaseImp() { }
+    }
+    public partial class GridDataBoundGrid : global::System.Windows.Forms.Control, global::System.ComponentModel.ISupportInitialize
+    {
+        public GridDataBoundGrid() { }
+        public bool AllowDragSelectedCols { get; set; }
+        public bool AllowResizeToFit { get; set; }
+        public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
+        public string DataMember { get; set; }
+        public object DataSource { get; set; }
+        public int DefaultColWidth { get; set; }
+        public bool EnableAddNew { get; set; }
+        public bool EnableEdit { get; set; }
+        public bool EnableRemove { get; set; }
+        public global::Syncfusion.Windows.Forms.GridVisualStyles GridVisualStyles { get; set; }
+        public object ListBoxSelectionMode { get; set; }
+        public bool OptimizeInsertRemoveCells { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.PropertiesValues Properties { get; } = new global::Syncfusion.Windows.Forms.Grid.PropertiesValues();
+        public global::Syncfusion.Windows.Forms.Grid.GridShowCurrentCellBorder ShowCurrentCellBorderBehavior { get; set; }
+        public bool ShowDisabledGridAsGray { get; set; }
+        public bool SmartSizeBox { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.GridSortBehavior SortBehavior { get; set; }
+        public object TableStyle { get; set; }
+        public bool ThemesEnabled { get; set; }
+        public bool TransparentBackground { get; set; }
+        public bool UseListChangedEvent { get; set; }
+        public bool UseRightToLeftCompatibleTextBox { get; set; }
+        public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBaseStyle> BaseStylesMap { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBaseStyle>();
+        public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBoundColumn> GridBoundColumns { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBoundColumn>();
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+    public enum GridDragDropFlags { Compose }
+    public enum GridDropDownStyle { Editable, Exclusive }
+    public partial class GridListControl
+    {
+        public GridListControl() { }
+    }
+    public partial class GridQueryOleDataSourceDataEventArgs
+    {
+        public GridQueryOleDataSourceDataEventArgs() { }
+        public GridQueryOleDataSourceDataEventArgs(object p0, object p1, global::Syncfusion.Windows.Forms.Grid.GridDragDropFlags p2, object p3, object p4) { }
+    }
+    public partial class GridRangeStyle
+    {
+        public GridRangeStyle() { }
+    }
+    public enum GridResizeCellsReason { DoubleClick }
+    public partial class GridResizingColumnsEventArgs : global::System.EventArgs
+    {
+
+    }
+    public delegate void GridResizingColumnsEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridResizingColumnsEventArgs e);
+    public partial class GridResizingRowsEventArgs : global::System.EventArgs
+    {
+
+    }
+    public delegate void GridResizingRowsEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridResizingRowsEventArgs e);
+    public partial class GridRowColSizeChangedEventArgs : global::System.EventArgs
+    {
+
+    }
+    public delegate void GridRowColSizeChangedEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridRowColSizeChangedEventArgs e);
+    public partial class GridRowColSizeChangingEventArgs : global::System.ComponentModel.CancelEventArgs
+    {
+
+    }
+    public delegate void GridRowColSizeChangingEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridRowColSizeChangingEventArgs e);
+    public delegate void GridRowColSizeEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridRowColSizeEventArgs e);
+    public partial class GridRowHeight
+    {
+        public GridRowHeight() { }
+        public GridRowHeight(int p0, int p1) { }
+    }
+    public partial class GridSelectionChangingEventArgs : global::System.ComponentModel.CancelEventArgs
+    {
+
+    }
+    public delegate void GridSelectionChangingEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridSelectionChangingEventArgs e);
+    public enum GridSerializeCellsBehavior { CurrentGridMetrics }
+    public enum GridShowCurrentCellBorder { GrayWhenLostFocus }
+    public enum GridSortBehavior { DoubleClick }
+    public partial class GridUtil
+    {
+
+    }
+    public partial class PropertiesValues
+    {
+        public object BackgroundColor { get; set; }
+    }
+    public partial class StyleInfoValues
+    {
+        public bool AllowEnter { get; set; }
+        public string CellType { get; set; }
+        public object CellValueType { get; set; }
+        public global::System.Windows.Forms.BindingSource DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.GridDropDownStyle DropDownStyle { get; set; }
+        public string ValueMember { get; set; }
+    }
+}
+namespace Syncfusion.Windows.Forms.Grid.Grouping
+{
+    public partial class AlternateRecordFieldCellValues
+    {
+        public bool AutoSize { get; set; }
+        public global::Syncfusion.Drawing.BrushInfo Interior { get; set; }
+    }
+    public partial class AnyRecordFieldCellValues
+    {
+        public bool AutoSize { get; set; }
+        public global::Syncfusion.Drawing.BrushInfo Interior { get; set; }
+    }
+    public partial class AppearanceValues
+    {
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.AlternateRecordFieldCellValues AlternateRecordFieldCell { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.AlternateRecordFieldCellValues();
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.AnyRecordFieldCellValues AnyRecordFieldCell { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.AnyRecordFieldCellValues();
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.GroupCaptionCellValues GroupCaptionCell { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.GroupCaptionCellValues();
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.RecordFieldCellValues RecordFieldCell { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.RecordFieldCellValues();
+    }
+    public partial class ChildGroupOptionsValues
+    {
+        public string CaptionText { get; set; }
+        public bool ShowCaption { get; set; }
+    }
+    public partial class GridGroupingControl
+    {
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.AppearanceValues Appearance { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.AppearanceValues();
+        public global::System.Drawing.Color BackColor { get; set; }
+        public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues ChildGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues();
+        public string Name { get; set; }
+        public global::Syncfusion.Grouping.ShowRelationFields ShowRelationFields { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues TableOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues();
+        public bool ThemesEnabled { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues TopLevelGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues();
+        public string VersionInfo { get; set; }
+    }
+    public enum GridListBoxSelectionColorOptions { ApplySelectionColor }
+    public enum GridListBoxSelectionCurrentCellOptions { WhiteCurrentCell }
+    public enum GridListChangedInsertRemoveBehavior { Activate, None, SortOnInsertRemove }
+    public delegate void GridTableCellStyleInfoEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventArgs e);
+    public delegate void GridTableControlResizingColumnsEventHandler(object sender, global::System.EventArgs e);
+    public partial class GroupCaptionCellValues
+    {
+        public global::Syncfusion.Windows.Forms.Grid.GridCellAppearance CellAppearance { get; set; }
+        public global::Syncfusion.Drawing.BrushInfo Interior { get; set; }
+    }
+    public partial class RecordFieldCellValues
+    {
+        public global::Syncfusion.Drawing.BrushInfo Interior { get; set; }
+    }
+    public partial class TableOptionsValues
+    {
+        public bool ShowRowHeader { get; set; }
+    }
+    public partial class TopLevelGroupOptionsValues
+    {
+        public string CaptionText { get; set; }
+        public bool IsExpandedInitialValue { get; set; }
+        public bool ShowCaption { get; set; }
+        public bool ShowColumnHeaders { get; set; }
+        public bool ShowGroupHeader { get; set; }
+        public bool ShowGroupPreview { get; set; }
+    }
+}

@@ -1,0 +1,626 @@
+// Stand-in for Syncfusion.Grid.Windows: a cell grid. GridModel keeps the rows, columns and the
+// style (value, text, type, colours) of each cell and gives them back; GridControlBase paints
+// them, raises QueryCellInfo/QueryColWidth/CellClick, and cell models/renderers are registered
+// by name in CellModels as the code does.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+    public enum GridRangeInfoType { Empty, Cells, Rows, Cols, Table }
+
+    /// <summary>A block of cells: one cell, rows, columns or the whole table.</summary>
+    public partial class GridRangeInfo
+    {
+        public GridRangeInfo() { RangeType = GridRangeInfoType.Empty; }
+        GridRangeInfo(GridRangeInfoType t, int top, int left, int bottom, int right)
+        {
+            RangeType = t; Top = top; Left = left; Bottom = bottom; Right = right;
+        }
+
+        public GridRangeInfoType RangeType { get; }
+        public int Top { get; }
+        public int Left { get; }
+        public int Bottom { get; }
+        public int Right { get; }
+        public bool IsEmpty => RangeType == GridRangeInfoType.Empty;
+        public bool IsCells => RangeType == GridRangeInfoType.Cells;
+        public bool IsRows => RangeType == GridRangeInfoType.Rows;
+        public bool IsCols => RangeType == GridRangeInfoType.Cols;
+        public bool IsTable => RangeType == GridRangeInfoType.Table;
+        public int Height => Bottom - Top + 1;
+        public int Width => Right - Left + 1;
+
+        public static GridRangeInfo Empty => new GridRangeInfo();
+        public static GridRangeInfo Cell(int row, int col) => new GridRangeInfo(GridRangeInfoType.Cells, row, col, row, col);
+        public static GridRangeInfo Cells(int top, int left, int bottom, int right) => new GridRangeInfo(GridRangeInfoType.Cells, top, left, bottom, right);
+        public static GridRangeInfo Row(int row) => new GridRangeInfo(GridRangeInfoType.Rows, row, 0, row, int.MaxValue);
+        public static GridRangeInfo Rows(int top, int bottom) => new GridRangeInfo(GridRangeInfoType.Rows, top, 0, bottom, int.MaxValue);
+        public static GridRangeInfo Col(int col) => new GridRangeInfo(GridRangeInfoType.Cols, 0, col, int.MaxValue, col);
+        public static GridRangeInfo Cols(int left, int right) => new GridRangeInfo(GridRangeInfoType.Cols, 0, left, int.MaxValue, right);
+        public static GridRangeInfo Table() => new GridRangeInfo(GridRangeInfoType.Table, 0, 0, int.MaxValue, int.MaxValue);
+
+        public bool Contains(int row, int col) => !IsEmpty && row >= Top && row <= Bottom && col >= Left && col <= Right;
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "{0}({1},{2},{3},{4})", RangeType, Top, Left, Bottom, Right);
+    }
+
+    public partial class GridRangeInfoList : List<GridRangeInfo>
+    {
+        public GridRangeInfo ActiveRange => Count > 0 ? this[Count - 1] : GridRangeInfo.Empty;
+        public void AddRange(GridRangeInfo r) { Add(r); }
+    }
+
+    /// <summary>The value and look of one cell.</summary>
+    public partial class GridStyleInfo
+    {
+        object cellValue;
+        readonly Dictionary<object, object> values = new Dictionary<object, object>();
+
+        public GridStyleInfo() { }
+        public GridStyleInfo(GridStyleInfo other) { if (other != null) CopyFrom(other); }
+
+        public object CellValue { get { return cellValue; } set { cellValue = value; } }
+        public Type CellValueType { get; set; }
+
+        public string Text
+        {
+            get { return FormatValue(cellValue); }
+            set { cellValue = value; }
+        }
+
+        public string FormattedText { get { return Text; } set { Text = value; } }
+
+        public string FormatValue(object v)
+        {
+            if (v == null || v is DBNull) return "";
+            if (!string.IsNullOrEmpty(Format) && v is IFormattable f) return f.ToString(Format, CultureInfo ?? CultureInfo.CurrentCulture);
+            return Convert.ToString(v, CultureInfo ?? CultureInfo.CurrentCulture);
+        }
+
+        public string CellType { get; set; } = "TextBox";
+        public string Format { get; set; }
+        public CultureInfo CultureInfo { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Clickable { get; set; } = true;
+        public bool WrapText { get; set; }
+        public bool ShowButtons_ { get; set; }
+        public Color BackColor { get; set; } = SystemColors.Window;
+        public Color TextColor { get; set; } = SystemColors.WindowText;
+        public GridFontInfo Font { get; set; } = new GridFontInfo();
+        public Font GdipFont => Font.GdipFont;
+        public GridHorizontalAlignment HorizontalAlignment { get; set; }
+        public GridVerticalAlignment VerticalAlignment { get; set; }
+        public HorizontalAlignment TextAlign { get; set; }
+        public string CellTipText { get; set; }
+        public string Description { get; set; }
+        public string Error { get; set; }
+        public object Tag { get; set; }
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public System.Collections.Specialized.StringCollection ChoiceList { get; set; } = new System.Collections.Specialized.StringCollection();
+        public Syncfusion.Drawing.BrushInfo Interior { get; set; }
+        public bool IsEmpty => cellValue == null;
+
+        public object GetValue(object key) { object v; return values.TryGetValue(key, out v) ? v : null; }
+        public void SetValue(object key, object value) { values[key] = value; }
+        public bool HasValue(object key) => values.ContainsKey(key);
+
+        public virtual void CopyFrom(GridStyleInfo o)
+        {
+            cellValue = o.cellValue; CellValueType = o.CellValueType; CellType = o.CellType; Format = o.Format;
+            ReadOnly = o.ReadOnly; Enabled = o.Enabled; BackColor = o.BackColor; TextColor = o.TextColor;
+            HorizontalAlignment = o.HorizontalAlignment; VerticalAlignment = o.VerticalAlignment; CellTipText = o.CellTipText;
+            Tag = o.Tag; DataSource = o.DataSource; DisplayMember = o.DisplayMember; ValueMember = o.ValueMember;
+            foreach (var kv in o.values) values[kv.Key] = kv.Value;
+        }
+
+        public void ModifyStyle(GridStyleInfo style, Syncfusion.Styles.StyleModifyType how) { if (style != null) CopyFrom(style); }
+        public override string ToString() => Text;
+    }
+
+    public partial class GridFontInfo
+    {
+        public string Facename { get; set; }
+        public float Size { get; set; }
+        public bool Bold { get; set; }
+        public bool Italic { get; set; }
+        public bool Underline { get; set; }
+
+        public Font GdipFont
+        {
+            get
+            {
+                var b = SystemFonts.DefaultFont;
+                var st = (Bold ? FontStyle.Bold : 0) | (Italic ? FontStyle.Italic : 0) | (Underline ? FontStyle.Underline : 0);
+                return new Font(Facename ?? b.FontFamily.Name, Size > 0 ? Size : b.Size, st);
+            }
+        }
+    }
+
+    public enum GridHorizontalAlignment { Left, Center, Right }
+    public enum GridVerticalAlignment { Top, Middle, Bottom }
+
+    /// <summary>Widths of columns or heights of rows, with a default.</summary>
+    public class GridRowColSizes
+    {
+        readonly Dictionary<int, int> sizes = new Dictionary<int, int>();
+        public GridRowColSizes(int def) { DefaultSize = def; }
+        public int DefaultSize { get; set; }
+        public int this[int index] { get { int v; return sizes.TryGetValue(index, out v) ? v : DefaultSize; } set { sizes[index] = value; } }
+        public void ResizeToFit(GridRangeInfo range) { }
+        public void SetRange(int from, int to, int size) { for (int i = from; i <= to; i++) sizes[i] = size; }
+    }
+
+    public partial class GridModelOptions
+    {
+    }
+
+    /// <summary>The cells of a grid.</summary>
+    public partial class GridModel : Component
+    {
+        readonly Dictionary<long, GridStyleInfo> cells = new Dictionary<long, GridStyleInfo>();
+        int rowCount, colCount;
+
+        public GridModel()
+        {
+            CellModels = new GridCellModelCollection(this);
+            ColWidths = new GridRowColSizes(64);
+            RowHeights = new GridRowColSizes(20);
+        }
+
+        public int RowCount { get { return rowCount; } set { rowCount = value; OnChanged(); } }
+        public int ColCount { get { return colCount; } set { colCount = value; OnChanged(); } }
+        public GridRowColSizes ColWidths { get; }
+        public GridRowColSizes RowHeights { get; }
+        public GridCellModelCollection CellModels { get; }
+        public GridModelOptions Options { get; } = new GridModelOptions();
+        public GridRangeInfoList SelectedRanges { get; } = new GridRangeInfoList();
+        public GridCurrentCellInfo CurrentCellInfo { get; set; }
+        public GridStyleInfo BaseStylesMap { get; set; }
+        public GridControlBase ActiveGridView { get; internal set; }
+        public GridStyleInfo TableStyle { get; } = new GridStyleInfo();
+
+        public event GridQueryCellInfoEventHandler QueryCellInfo;
+        public event GridSaveCellInfoEventHandler SaveCellInfo;
+        public event GridRowColSizeEventHandler QueryColWidth;
+        public event GridRowColSizeEventHandler QueryRowHeight;
+        public event GridRowColCountEventHandler QueryRowCount;
+        public event GridRowColCountEventHandler QueryColCount;
+        public event EventHandler Changed;
+
+        internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); ActiveGridView?.Invalidate(); }
+
+        static long Key(int r, int c) => ((long)r << 32) | (uint)c;
+
+        /// <summary>The stored style of a cell, then what QueryCellInfo puts in it.</summary>
+        public GridStyleInfo this[int row, int col]
+        {
+            get
+            {
+                GridStyleInfo s;
+                if (!cells.TryGetValue(Key(row, col), out s))
+                {
+                    s = new GridStyleInfo();
+                    cells[Key(row, col)] = s;
+                }
+                var q = QueryCellInfo;
+                if (q != null) q(this, new GridQueryCellInfoEventArgs(row, col, s));
+                return s;
+            }
+            set
+            {
+                cells[Key(row, col)] = value;
+                SaveCellInfo?.Invoke(this, new GridSaveCellInfoEventArgs(row, col, value));
+                OnChanged();
+            }
+        }
+
+        public int GetRowCount()
+        {
+            var e = new GridRowColCountEventArgs(rowCount);
+            QueryRowCount?.Invoke(this, e);
+            return e.Count;
+        }
+
+        public int GetColCount()
+        {
+            var e = new GridRowColCountEventArgs(colCount);
+            QueryColCount?.Invoke(this, e);
+            return e.Count;
+        }
+
+        public int GetColWidth(int col)
+        {
+            var e = new GridRowColSizeEventArgs(col, ColWidths[col]);
+            QueryColWidth?.Invoke(this, e);
+            return e.Size;
+        }
+
+        public int GetRowHeight(int row)
+        {
+            var e = new GridRowColSizeEventArgs(row, RowHeights[row]);
+            QueryRowHeight?.Invoke(this, e);
+            return e.Size;
+        }
+
+        public void ChangeCells(GridRangeInfo range, GridStyleInfo style)
+        {
+            int rows = GetRowCount(), cols = GetColCount();
+            for (int r = Math.Max(0, range.Top); r <= Math.Min(range.Bottom, rows); r++)
+                for (int c = Math.Max(0, range.Left); c <= Math.Min(range.Right, cols); c++)
+                    this[r, c].CopyFrom(style);
+            OnChanged();
+        }
+
+        public void ClearCells(GridRangeInfo range, bool clearStyle)
+        {
+            var keys = new List<long>(cells.Keys);
+            foreach (var k in keys)
+                if (range.Contains((int)(k >> 32), (int)(k & 0xffffffff))) cells.Remove(k);
+            OnChanged();
+        }
+
+        public void ResetVolatileData() { ActiveGridView?.Invalidate(); }
+        public void Refresh() { ActiveGridView?.Refresh(); }
+        public void BeginUpdate() { }
+        public void EndUpdate() { OnChanged(); }
+        public void EndUpdate(bool b) { OnChanged(); }
+        public void ScrollCellInView(GridRangeInfo range) { }
+        public void ScrollCellInView(int row, int col) { }
+    }
+
+    public class GridCurrentCellInfo
+    {
+        public GridCurrentCellInfo(int row, int col) { RowIndex = row; ColIndex = col; }
+        public int RowIndex { get; }
+        public int ColIndex { get; }
+    }
+
+    /// <summary>Cell models by their cell type name.</summary>
+    public class GridCellModelCollection : Dictionary<string, GridCellModelBase>
+    {
+        readonly GridModel model;
+        internal GridCellModelCollection(GridModel model) : base(StringComparer.OrdinalIgnoreCase) { this.model = model; }
+
+        public new void Add(string name, GridCellModelBase cellModel) { this[name] = cellModel; }
+        public void AddIfMissing(string name, GridCellModelBase cellModel) { if (!ContainsKey(name)) this[name] = cellModel; }
+        public GridCellModelBase GetCellModel(string name) { GridCellModelBase m; return TryGetValue(name, out m) ? m : null; }
+    }
+
+    /// <summary>A kind of cell: makes the renderer that draws and edits it.</summary>
+    public abstract partial class GridCellModelBase
+    {
+        protected GridCellModelBase(GridModel grid) { Grid = grid; }
+        public GridModel Grid { get; }
+        public GridModel Model => Grid;
+        public bool AllowFloating { get; set; }
+        public Type CellValueType { get; set; }
+        public bool ButtonBarSize_ { get; set; }
+        public abstract GridCellRendererBase CreateRenderer(GridControlBase control);
+
+        public virtual string GetFormattedText(GridStyleInfo style, object value, int textInfo) => style.FormatValue(value);
+        public virtual bool ApplyFormattedText(GridStyleInfo style, string text, int textInfo) { style.CellValue = text; return true; }
+        public virtual bool ApplyText(GridStyleInfo style, string text) { style.CellValue = text; return true; }
+        public virtual Size CalculatePreferredCellSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);
+        public virtual string GetActivateState(GridStyleInfo style) => "";
+    }
+
+    public enum GridQueryBounds { Width, Height }
+
+    public partial class GridStaticCellModel : GridCellModelBase
+    {
+        public GridStaticCellModel(GridModel grid) : base(grid) { }
+        public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridStaticCellRenderer(control, this);
+    }
+
+    public partial class GridTextBoxCellModel : GridCellModelBase
+    {
+        public GridTextBoxCellModel(GridModel grid) : base(grid) { }
+        public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridTextBoxCellRenderer(control, this);
+    }
+
+    public partial class GridComboBoxCellModel : GridTextBoxCellModel
+    {
+        public GridComboBoxCellModel(GridModel grid) : base(grid) { }
+        public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridComboBoxCellRenderer(control, this);
+    }
+
+    public partial class GridNumericUpDownCellModel : GridTextBoxCellModel
+    {
+        public GridNumericUpDownCellModel(GridModel grid) : base(grid) { }
+        public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridNumericUpDownCellRenderer(control, this);
+    }
+
+    public partial class GridDropDownGridCellModel : GridComboBoxCellModel
+    {
+        public GridDropDownGridCellModel(GridModel grid) : base(grid) { }
+        public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridDropDownGridCellRenderer(control, this);
+    }
+
+    /// <summary>Draws a cell and edits its value.</summary>
+    public abstract partial class GridCellRendererBase : IDisposable
+    {
+        protected GridCellRendererBase(GridControlBase grid, GridCellModelBase cellModel) { Grid = grid; Model = cellModel; }
+        public GridControlBase Grid { get; }
+        public GridCellModelBase Model { get; }
+        public int RowIndex { get; protected set; }
+        public int ColIndex { get; protected set; }
+        public Control CurrentCellControl { get; protected set; }
+        public virtual object ControlValue { get; set; }
+        public virtual string ControlText { get { return Convert.ToString(ControlValue); } set { ControlValue = value; } }
+        public bool IsModified { get; set; }
+
+        public void Draw(Graphics g, Rectangle r, int row, int col, GridStyleInfo style)
+        {
+            RowIndex = row; ColIndex = col;
+            OnDraw(g, r, row, col, style);
+        }
+
+        protected virtual void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        {
+            using (var b = new SolidBrush(style.BackColor)) g.FillRectangle(b, clientRectangle);
+            var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis |
+                        (style.HorizontalAlignment == GridHorizontalAlignment.Right ? TextFormatFlags.Right :
+                         style.HorizontalAlignment == GridHorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter : 0);
+            TextRenderer.DrawText(g, Model.GetFormattedText(style, style.CellValue, 0), style.GdipFont, clientRectangle, style.TextColor, flags);
+        }
+
+        protected virtual void OnInitialize(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+        protected virtual void InitializeControlText(object value) { ControlValue = value; }
+        protected virtual bool OnSaveChanges() { Grid.Model[RowIndex, ColIndex].CellValue = ControlValue; return true; }
+        protected virtual bool OnValidate() => true;
+        protected virtual void OnKeyDown(KeyEventArgs e) { }
+        protected virtual void OnKeyPress(KeyPressEventArgs e) { }
+        protected virtual bool ProcessKeyEventArgs(ref Message m) => false;
+        protected virtual void OnButtonClicked(int rowIndex, int colIndex, int button) { }
+        protected virtual void OnClick(int rowIndex, int colIndex, MouseEventArgs e) { }
+        protected virtual void OnDeactivated(int rowIndex, int colIndex) { }
+        protected virtual void OnActivated(int rowIndex, int colIndex) { }
+        public virtual void Dispose() { }
+    }
+
+    public partial class GridStaticCellRenderer : GridCellRendererBase
+    {
+        public GridStaticCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+    }
+
+    public partial class GridTextBoxCellRenderer : GridStaticCellRenderer
+    {
+        public GridTextBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+        public TextBox TextBox { get; } = new TextBox();
+    }
+
+    public partial class GridComboBoxCellRenderer : GridTextBoxCellRenderer
+    {
+        public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+        public GridComboBoxListBoxPart ListBoxPart { get; } = new GridComboBoxListBoxPart();
+        protected virtual void OnCloseDropDown(Syncfusion.Windows.Forms.PopupCloseType reason) { }
+        protected virtual void OnDropDownContainerShowing(object sender, CancelEventArgs e) { }
+        public virtual void DropDownContainerShowingDropDown(object sender, CancelEventArgs e) { }
+    }
+
+    public partial class GridComboBoxListBoxPart : ListBox
+    {
+    }
+
+    public partial class GridNumericUpDownCellRenderer : GridTextBoxCellRenderer
+    {
+        public GridNumericUpDownCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+    }
+
+    public partial class GridDropDownGridCellRenderer : GridComboBoxCellRenderer
+    {
+        public GridDropDownGridCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+    }
+
+    /// <summary>A grid on screen: paints the model's cells with their renderers.</summary>
+    public partial class GridControlBase : Control, ISupportInitialize
+    {
+        readonly Dictionary<string, GridCellRendererBase> renderers = new Dictionary<string, GridCellRendererBase>(StringComparer.OrdinalIgnoreCase);
+        GridModel model;
+
+        public GridControlBase() : this(new GridModel()) { }
+
+        public GridControlBase(GridModel model)
+        {
+            Model = model;
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            BackColor = SystemColors.Window;
+        }
+
+        public GridModel Model
+        {
+            get { return model; }
+            set { model = value; if (model != null) model.ActiveGridView = this; Invalidate(); }
+        }
+
+        public GridCurrentCell CurrentCell { get; } = new GridCurrentCell();
+        public int TopRowIndex { get; set; } = 1;
+        public int LeftColIndex { get; set; } = 1;
+        public bool ThemesEnabled { get; set; }
+
+        public event GridCellClickEventHandler CellClick;
+        public event GridCellClickEventHandler CellDoubleClick;
+        public event GridDrawCellEventHandler DrawCell;
+
+        public GridCellRendererBase GetCellRenderer(int row, int col)
+        {
+            var type = Model[row, col].CellType ?? "Static";
+            GridCellRendererBase r;
+            if (renderers.TryGetValue(type, out r)) return r;
+            var cm = Model.CellModels.GetCellModel(type) ?? new GridStaticCellModel(Model);
+            r = cm.CreateRenderer(this);
+            renderers[type] = r;
+            return r;
+        }
+
+        public bool PointToRowCol(Point pt, out int row, out int col)
+        {
+            row = col = -1;
+            int y = 0, rows = Model.GetRowCount(), cols = Model.GetColCount();
+            for (int r = 0; r <= rows; r++)
+            {
+                int h = Model.GetRowHeight(r);
+                if (pt.Y >= y && pt.Y < y + h) { row = r; break; }
+                y += h;
+            }
+            int x = 0;
+            for (int c = 0; c <= cols; c++)
+            {
+                int w = Model.GetColWidth(c);
+                if (pt.X >= x && pt.X < x + w) { col = c; break; }
+                x += w;
+            }
+            return row >= 0 && col >= 0;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int rows = Model.GetRowCount(), cols = Model.GetColCount(), y = 0;
+            for (int r = 0; r <= rows && y < Height; r++)
+            {
+                int h = Model.GetRowHeight(r), x = 0;
+                for (int c = 0; c <= cols && x < Width; c++)
+                {
+                    int w = Model.GetColWidth(c);
+                    if (w > 0 && h > 0)
+                    {
+                        var rect = new Rectangle(x, y, w, h);
+                        var style = Model[r, c];
+                        if (r == 0 || c == 0) style.BackColor = SystemColors.Control;
+                        var args = new GridDrawCellEventArgs(e.Graphics, r, c, rect, style);
+                        DrawCell?.Invoke(this, args);
+                        if (!args.Cancel) GetCellRenderer(r, c).Draw(e.Graphics, rect, r, c, style);
+                        e.Graphics.DrawRectangle(SystemPens.ControlLight, rect);
+                    }
+                    x += w;
+                }
+                y += h;
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            int r, c;
+            if (PointToRowCol(e.Location, out r, out c))
+            {
+                CurrentCell.MoveTo(r, c);
+                CellClick?.Invoke(this, new GridCellClickEventArgs(r, c, e));
+            }
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            int r, c;
+            if (PointToRowCol(e.Location, out r, out c))
+                CellDoubleClick?.Invoke(this, new GridCellClickEventArgs(r, c, e));
+        }
+
+        public void BeginUpdate() { }
+        public void EndUpdate() { Invalidate(); }
+        public void EndUpdate(bool b) { Invalidate(); }
+        public void RefreshRange(GridRangeInfo range) { Invalidate(); }
+        public void ScrollCellInView(int row, int col) { }
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+    }
+
+    public partial class GridCurrentCell
+    {
+        public int RowIndex { get; private set; } = -1;
+        public int ColIndex { get; private set; } = -1;
+        public bool HasCurrentCell => RowIndex >= 0;
+        public bool IsEditing { get; set; }
+        public event EventHandler MoveCurrentCell;
+        public bool MoveTo(int row, int col) { RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); return true; }
+        public bool MoveTo(GridRangeInfo r) => MoveTo(r.Top, r.Left);
+        public void Deactivate(bool discardChanges) { IsEditing = false; }
+        public bool EndEdit() { IsEditing = false; return true; }
+        public void CancelEdit() { IsEditing = false; }
+        public void BeginEdit() { IsEditing = true; }
+    }
+
+    /// <summary>A grid holding its own cells: grid[row, col].</summary>
+    public partial class GridControl : GridControlBase
+    {
+        public GridStyleInfo this[int row, int col] { get { return Model[row, col]; } set { Model[row, col] = value; } }
+        public int RowCount { get { return Model.RowCount; } set { Model.RowCount = value; } }
+        public int ColCount { get { return Model.ColCount; } set { Model.ColCount = value; } }
+        public GridRowColSizes ColWidths => Model.ColWidths;
+        public GridRowColSizes RowHeights => Model.RowHeights;
+        public event GridQueryCellInfoEventHandler QueryCellInfo { add { Model.QueryCellInfo += value; } remove { Model.QueryCellInfo -= value; } }
+        public event GridRowColSizeEventHandler QueryColWidth { add { Model.QueryColWidth += value; } remove { Model.QueryColWidth -= value; } }
+    }
+
+    public class GridQueryCellInfoEventArgs : HandledEventArgs
+    {
+        public GridQueryCellInfoEventArgs(int row, int col, GridStyleInfo style) { RowIndex = row; ColIndex = col; Style = style; }
+        public int RowIndex { get; }
+        public int ColIndex { get; }
+        public GridStyleInfo Style { get; }
+    }
+    public delegate void GridQueryCellInfoEventHandler(object sender, GridQueryCellInfoEventArgs e);
+
+    public class GridSaveCellInfoEventArgs : GridQueryCellInfoEventArgs
+    {
+        public GridSaveCellInfoEventArgs(int row, int col, GridStyleInfo style) : base(row, col, style) { }
+    }
+    public delegate void GridSaveCellInfoEventHandler(object sender, GridSaveCellInfoEventArgs e);
+
+    public partial class GridRowColSizeEventArgs : HandledEventArgs
+    {
+        public GridRowColSizeEventArgs(int index, int size) { Index = index; Size = size; }
+        public int Index { get; }
+        public int Size { get; set; }
+    }
+
+    public class GridRowColCountEventArgs : HandledEventArgs
+    {
+        public GridRowColCountEventArgs(int count) { Count = count; }
+        public int Count { get; set; }
+    }
+    public delegate void GridRowColCountEventHandler(object sender, GridRowColCountEventArgs e);
+
+    public partial class GridCellClickEventArgs : CancelEventArgs
+    {
+        public GridCellClickEventArgs(int row, int col, MouseEventArgs e) { RowIndex = row; ColIndex = col; MouseEventArgs = e; }
+        public int RowIndex { get; }
+        public int ColIndex { get; }
+        public MouseEventArgs MouseEventArgs { get; }
+    }
+
+    public class GridDrawCellEventArgs : CancelEventArgs
+    {
+        public GridDrawCellEventArgs(Graphics g, int row, int col, Rectangle bounds, GridStyleInfo style)
+        {
+            Graphics = g; RowIndex = row; ColIndex = col; Bounds = bounds; Style = style;
+        }
+        public Graphics Graphics { get; }
+        public int RowIndex { get; }
+        public int ColIndex { get; }
+        public Rectangle Bounds { get; }
+        public GridStyleInfo Style { get; }
+    }
+    public delegate void GridDrawCellEventHandler(object sender, GridDrawCellEventArgs e);
+
+    public class GridPrepareViewStyleInfoEventArgs : GridQueryCellInfoEventArgs
+    {
+        public GridPrepareViewStyleInfoEventArgs(int row, int col, GridStyleInfo style) : base(row, col, style) { }
+    }
+    public delegate void GridPrepareViewStyleInfoEventHandler(object sender, GridPrepareViewStyleInfoEventArgs e);
+}
+
+namespace Syncfusion.Styles
+{
+    public enum StyleModifyType { Override, ApplyNew, Changes, Copy, Remove }
+}
