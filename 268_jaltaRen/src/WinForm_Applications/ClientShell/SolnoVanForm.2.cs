@@ -14,7 +14,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 	using System.Threading;
 	using System.Windows.Forms;
 	using Microsoft.ApplicationBlocks.UIProcess;
-	using Microsoft.ApplicationBlocks.UIProcess.State;
+	using StateChangedEventHandler = Microsoft.ApplicationBlocks.UIProcess.State.StateChangedEventHandler;
 	using Microsoft.Win32;
 	using Microsoft.WindowsAPICodePack;
 	using Microsoft.WindowsAPICodePack.Dialogs;

@@ -6,7 +6,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Linq;
 using Microsoft.ApplicationBlocks.UIProcess;
-using Microsoft.ApplicationBlocks.UIProcess.State;
+using StateChangedEventHandler = Microsoft.ApplicationBlocks.UIProcess.State.StateChangedEventHandler;
 using Xceed.Editors;
 using Xceed.Grid;
 using Xceed.Utils.Globalization;

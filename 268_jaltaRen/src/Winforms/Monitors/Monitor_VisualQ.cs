@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Xceed.Grid;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 
-using Microsoft.ApplicationBlocks.UIProcess.State;
+using StateChangedEventHandler = Microsoft.ApplicationBlocks.UIProcess.State.StateChangedEventHandler;
 
 using jaltaRen.WinForms.Common;
 using jaltaRen.WinForms.Common.Monitor;

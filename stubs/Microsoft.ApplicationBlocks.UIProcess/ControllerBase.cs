@@ -1,0 +1,59 @@
+// Stand-in for Microsoft.ApplicationBlocks.UIProcess: the base of a task's controllers. It reaches
+// the task's shared state and moves the task on through its Navigator.
+using System;
+
+namespace Microsoft.ApplicationBlocks.UIProcess
+{
+    public abstract class ControllerBase
+    {
+        private readonly Navigator mNavigator;
+
+        protected ControllerBase(Navigator navigator)
+        {
+            mNavigator = navigator;
+        }
+
+        public Navigator Navigator
+        {
+            get { return mNavigator; }
+        }
+
+        public State State
+        {
+            get { return mNavigator == null ? null : mNavigator.CurrentState; }
+        }
+
+        /// <summary>Called once when the task starts, before its first view shows.</summary>
+        public virtual void EnterTask(TaskArgumentsHolder taskArguments)
+        {
+        }
+
+        /// <summary>Moves to the view that the state's NavigateValue leads to.</summary>
+        public void Navigate()
+        {
+            mNavigator.Navigate(State.NavigateValue);
+        }
+
+        public void Navigate(string navigateValue)
+        {
+            mNavigator.Navigate(navigateValue);
+        }
+
+        /// <summary>Saves the state so the task can be resumed later.</summary>
+        protected virtual void SuspendTask()
+        {
+            State.Save();
+        }
+
+        public void CallSuspendTask()
+        {
+            SuspendTask();
+        }
+
+        /// <summary>Ends the task: its views close and its state is dropped from the running tasks.</summary>
+        public virtual void CompleteTask()
+        {
+            mNavigator.CompleteTask();
+        }
+    }
+}

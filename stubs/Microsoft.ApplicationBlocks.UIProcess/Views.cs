@@ -1,0 +1,203 @@
+// Stand-in for Microsoft.ApplicationBlocks.UIProcess: the WinForms views of a task (forms and user
+// controls) and the register of the views each running task has open.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Microsoft.ApplicationBlocks.UIProcess
+{
+    public interface IView
+    {
+        ControllerBase Controller { get; }
+        string ViewName { get; }
+        Guid TaskId { get; }
+        void Initialize(TaskArgumentsHolder args, ViewSettings settings);
+        void Attach(Navigator navigator, ControllerBase controller, string viewName);
+    }
+
+    public class WindowsFormView : Form, IView
+    {
+        private Navigator mNavigator;
+        private ControllerBase mController;
+        private string mViewName;
+
+        public WindowsFormView()
+        {
+            Load += WinFormViewOnLoad;
+        }
+
+        public ControllerBase Controller
+        {
+            get { return mController; }
+        }
+
+        public Navigator Navigator
+        {
+            get { return mNavigator; }
+        }
+
+        public string ViewName
+        {
+            get { return mViewName; }
+        }
+
+        public Guid TaskId
+        {
+            get { return mController == null || mController.State == null ? Guid.Empty : mController.State.TaskId; }
+        }
+
+        public void Attach(Navigator navigator, ControllerBase controller, string viewName)
+        {
+            mNavigator = navigator;
+            mController = controller;
+            mViewName = viewName;
+        }
+
+        public virtual void Initialize(TaskArgumentsHolder args, ViewSettings settings)
+        {
+        }
+
+        public virtual void WinFormViewOnLoad(object source, EventArgs e)
+        {
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (mController != null)
+            {
+                WindowsFormViewManager.Unregister(TaskId, mViewName, this);
+            }
+        }
+    }
+
+    /// <summary>The view type of the main window; it is a WindowsFormView.</summary>
+    public class WindowsFormRibbonView : WindowsFormView
+    {
+    }
+
+    public class WindowsFormControlView : UserControl, IView
+    {
+        private Navigator mNavigator;
+        private ControllerBase mController;
+        private string mViewName;
+
+        public ControllerBase Controller
+        {
+            get { return mController; }
+        }
+
+        public Navigator Navigator
+        {
+            get { return mNavigator; }
+        }
+
+        public string ViewName
+        {
+            get { return mViewName; }
+        }
+
+        public Guid TaskId
+        {
+            get { return mController == null || mController.State == null ? Guid.Empty : mController.State.TaskId; }
+        }
+
+        public void Attach(Navigator navigator, ControllerBase controller, string viewName)
+        {
+            mNavigator = navigator;
+            mController = controller;
+            mViewName = viewName;
+        }
+
+        public virtual void Initialize(TaskArgumentsHolder args, ViewSettings settings)
+        {
+        }
+    }
+
+    /// <summary>The open views of each running task, by task id and view name.</summary>
+    public static class WindowsFormViewManager
+    {
+        private static readonly Dictionary<Guid, Hashtable> sViews = new Dictionary<Guid, Hashtable>();
+        private static readonly Dictionary<Guid, Hashtable> sControls = new Dictionary<Guid, Hashtable>();
+
+        /// <summary>The open forms of the task by view name, or null when it has none.</summary>
+        public static Hashtable GetCurrentViews(Guid taskId)
+        {
+            return Get(sViews, taskId);
+        }
+
+        /// <summary>The user-control views of the task by view name, or null when it has none.</summary>
+        public static Hashtable GetCurrentControls(Guid taskId)
+        {
+            return Get(sControls, taskId);
+        }
+
+        private static Hashtable Get(Dictionary<Guid, Hashtable> table, Guid taskId)
+        {
+            lock (table)
+            {
+                Hashtable views;
+                return table.TryGetValue(taskId, out views) && views.Count > 0 ? views : null;
+            }
+        }
+
+        internal static IView GetView(Guid taskId, string viewName)
+        {
+            Hashtable views = GetCurrentViews(taskId) ?? GetCurrentControls(taskId);
+            return views == null ? null : views[viewName] as IView;
+        }
+
+        internal static void Register(Guid taskId, string viewName, IView view)
+        {
+            Dictionary<Guid, Hashtable> table = view is Control && !(view is Form) ? sControls : sViews;
+            lock (table)
+            {
+                Hashtable views;
+                if (!table.TryGetValue(taskId, out views))
+                {
+                    views = new Hashtable();
+                    table[taskId] = views;
+                }
+                views[viewName] = view;
+            }
+        }
+
+        internal static void Unregister(Guid taskId, string viewName, IView view)
+        {
+            foreach (Dictionary<Guid, Hashtable> table in new[] { sViews, sControls })
+            {
+                lock (table)
+                {
+                    Hashtable views;
+                    if (table.TryGetValue(taskId, out views) && views[viewName] == view)
+                    {
+                        views.Remove(viewName);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Drops the task and returns the views it had.</summary>
+        internal static List<IView> Unregister(Guid taskId)
+        {
+            List<IView> removed = new List<IView>();
+            foreach (Dictionary<Guid, Hashtable> table in new[] { sViews, sControls })
+            {
+                lock (table)
+                {
+                    Hashtable views;
+                    if (table.TryGetValue(taskId, out views))
+                    {
+                        foreach (IView view in views.Values)
+                        {
+                            removed.Add(view);
+                        }
+                        table.Remove(taskId);
+                    }
+                }
+            }
+            return removed;
+        }
+    }
+}
