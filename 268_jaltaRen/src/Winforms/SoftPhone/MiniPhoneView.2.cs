@@ -31,7 +31,6 @@ using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.MiTAI.MiTAIEngineLib.Types;
 using jaltaRen.Realtime;
 using jaltaRen.UC.ClientCtrl;
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 using jaltaRen.ApplicationBlockExtensions.Security;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Application.Data.Telephony;
