@@ -171,12 +171,12 @@ namespace jaltaRen.Server.Messaging.Helpers
         /// </summary>
         public IEndpointAddress Address { get; private set; }
 
-        public MassTransit.Transports.IInboundTransport InboundTransport { get; private set; }
+        public global::MassTransit.Transports.IInboundTransport InboundTransport { get; private set; }
 
-        public MassTransit.Transports.IOutboundTransport OutboundTransport { get; private set; }
+        public global::MassTransit.Transports.IOutboundTransport OutboundTransport { get; private set; }
 
-        public MassTransit.Transports.IOutboundTransport ErrorTransport { get; private set; }
+        public global::MassTransit.Transports.IOutboundTransport ErrorTransport { get; private set; }
 
-        public MassTransit.Serialization.IMessageSerializer Serializer { get; private set; }
+        public global::MassTransit.Serialization.IMessageSerializer Serializer { get; private set; }
     }
 }

@@ -1,0 +1,45 @@
+// Stand-in for Magnum: the small extension methods (time spans from numbers, string tests) that
+// the program calls, plus the Guard helper of the root namespace.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Magnum
+{
+    public static class Guard
+    {
+        public static void AgainstNull(object value, string name)
+        {
+            if (value == null) throw new ArgumentNullException(name);
+        }
+    }
+}
+
+namespace Magnum.Extensions
+{
+    public static class ExtensionsToTimeSpan
+    {
+        public static TimeSpan Milliseconds(this int value) => TimeSpan.FromMilliseconds(value);
+        public static TimeSpan Seconds(this int value) => TimeSpan.FromSeconds(value);
+        public static TimeSpan Minutes(this int value) => TimeSpan.FromMinutes(value);
+        public static TimeSpan Hours(this int value) => TimeSpan.FromHours(value);
+        public static TimeSpan Days(this int value) => TimeSpan.FromDays(value);
+    }
+
+    public static class ExtensionsToString
+    {
+        public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);
+        public static bool IsNotEmpty(this string value) => !string.IsNullOrEmpty(value);
+    }
+}
+
+namespace Magnum.Linq
+{
+    public static class ExtensionsToEnumerable
+    {
+        public static void Each<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items) action(item);
+        }
+    }
+}
