@@ -1,7 +1,6 @@
 using System;
 using NUnit.Framework;
 using jaltaRen.UnitTests;
-using NUnit.Framework.SyntaxHelpers;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.UnitTests.Common;

@@ -11,7 +11,7 @@ using System.Linq;
 namespace BAL.DataAnalysis.UnitTests2
 {
   [TestFixture]
-  public class ChatScenarioTests : MCCScenarioTestsBase
+  public partial class ChatScenarioTests : MCCScenarioTestsBase
   {
     [Test]
     public void NonACDDeliveredAsAbandon_507840()

@@ -12,7 +12,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void AbandonWhileRingingAgent()

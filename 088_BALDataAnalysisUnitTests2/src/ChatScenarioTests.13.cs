@@ -7,7 +7,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void RequeueFromQueueNotAgentDecline()

@@ -13,7 +13,7 @@ using static jaltaRen.BAL.DataAnalysis.IP.ElderixFactsExtensions;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void CC_AgentPickReplyQueuePreview()

@@ -22,7 +22,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.FactBuilders.V2;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         /// <summary>
         /// Replays the recorded chat named after this method: answered from queue 4001 by agent

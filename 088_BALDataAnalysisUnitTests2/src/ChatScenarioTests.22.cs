@@ -17,7 +17,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         #region --[ Data Driven Tests ]---------------------------------------
 

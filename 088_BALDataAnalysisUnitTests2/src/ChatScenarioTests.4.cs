@@ -8,7 +8,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture()]
-    public class ChatScenarioTests: MCCScenarioTestsBase
+    public partial class ChatScenarioTests: MCCScenarioTestsBase
     {
         [Test()]
         public void AgentPickFromQueue()

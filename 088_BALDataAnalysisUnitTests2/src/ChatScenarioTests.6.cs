@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void AnsACDWithTransferToAgent()

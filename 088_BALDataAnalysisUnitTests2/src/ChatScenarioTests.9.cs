@@ -17,7 +17,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class ChatScenarioTests : MCCScenarioTestsBase
+    public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void Supervisor_TransferFromQueueToQueue()

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
     namespace MiTAIReports
     {
         [TestFixture]
-        class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+        partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
         {
             [Test]
             public void NonACDA1_SupervisedXferExt()

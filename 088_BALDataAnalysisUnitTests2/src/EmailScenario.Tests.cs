@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         private string TestFolder;
         [SetUp]

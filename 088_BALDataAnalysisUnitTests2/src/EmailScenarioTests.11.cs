@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// hand-computed values taken from that recording.
     /// </summary>
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void AnsACDWithAccountCode()

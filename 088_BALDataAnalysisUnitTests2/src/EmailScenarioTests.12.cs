@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// taken from that recording.
     /// </summary>
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void AnsACDWithTransferToAgent()

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2
     [TestFixture]
 
 
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
 
         // ACD with transfer to queue.

@@ -9,7 +9,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
 
         [Test]

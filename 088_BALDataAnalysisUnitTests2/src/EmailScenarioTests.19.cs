@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void Supervisor_TransferFromQueueToAgent()

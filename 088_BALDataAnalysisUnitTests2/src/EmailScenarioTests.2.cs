@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// recording and checks the resulting facts.
     /// </summary>
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void JunkEmail_AgentFromPreview()

@@ -11,7 +11,7 @@ using static BAL.DataAnalysis.UnitTests2.TestDataSetup;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void OpenInInboxOvernight()

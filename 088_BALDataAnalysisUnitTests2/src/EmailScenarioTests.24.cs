@@ -7,7 +7,7 @@ namespace BAL.DataAnalysis.UnitTests2
     using System.Dynamic;
 
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void WaitingOvernight()

@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         /// <summary>
         /// This test replays a recorded email that agent 2303 answers from queue 3304 and then

@@ -9,7 +9,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void NoReply_AgentDuringPreview_500569()

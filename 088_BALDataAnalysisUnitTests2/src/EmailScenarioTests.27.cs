@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2
   #region EmailScenarioTests
 
   [TestFixture]
-  public class EmailScenarioTests : MCCScenarioTestsBase
+  public partial class EmailScenarioTests : MCCScenarioTestsBase
   {
     #region Tests
 

@@ -20,7 +20,7 @@ using jaltaRen.Framework.Common.Processor;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void Q1A1Code1_512357()

@@ -13,7 +13,7 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 namespace BAL.DataAnalysis.UnitTests2
 {
 	[TestFixture]
-	public class EmailScenarioTests : MCCScenarioTestsBase
+	public partial class EmailScenarioTests : MCCScenarioTestsBase
 	{
 		[Test]
 		public void NoReply_AgentFromPreview()

@@ -34,7 +34,7 @@ using Common.UnitTests;
 namespace BAL.DataAnalysis.UnitTests2
     {
         [TestFixture]
-        public class EmailScenarioTests: MCCScenarioTestsBase
+        public partial class EmailScenarioTests: MCCScenarioTestsBase
             {
                 #region TestCase(s)
 

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// it against hand-worked expectations.
     /// </summary>
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         /// <summary>
         /// Agent 2301 declines the email, the next offer goes unanswered, then it is re-queued and

@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2
     using jaltaRen.BAL.DataAnalysis.Devices;
 
     [TestFixture]
-    public class EmailScenarioTests : MCCScenarioTestsBase
+    public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void JunkEmail_QueueNoReplySpam()

@@ -14,7 +14,7 @@ using jaltaRen.Framework.Common.Deployment;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class OpenMediaScenarioTests: MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests: MCCScenarioTestsBase
     {
         [Test]
         public void Pick_AgentToJunk()

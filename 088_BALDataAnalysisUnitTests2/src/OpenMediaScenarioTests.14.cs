@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
 
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
         #region Tests
 

@@ -13,7 +13,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2
 {
 	[TestFixture]
-	public class OpenMediaScenarioTests : MCCScenarioTestsBase
+	public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
 
 

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// MCCScenarioTestsBase.
     /// </summary>
     [NUnit.Framework.TestFixture]
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
     }
 }

@@ -12,7 +12,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void AnsACDNoReplyJunk()

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// interaction against them and checks the credited statistics.
     /// </summary>
     [TestFixture]
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void AgentHoldRetrieve3Times()

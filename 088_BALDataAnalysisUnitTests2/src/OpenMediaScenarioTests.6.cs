@@ -11,7 +11,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void NoReply_AgentFromPreview()

@@ -11,7 +11,7 @@ using Global = jaltaRen.BAL.DataAnalysis.Devices.Global;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
 
         [Test]

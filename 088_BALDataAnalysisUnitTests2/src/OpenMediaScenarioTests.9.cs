@@ -21,7 +21,7 @@ using Telephony;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class OpenMediaScenarioTests : MCCScenarioTestsBase
+    public partial class OpenMediaScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void Junk_SupervisorFromQueue()

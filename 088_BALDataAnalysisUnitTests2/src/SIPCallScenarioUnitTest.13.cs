@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
 	/// resulting agent state, so the JSON strings are data and must not be reformatted.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioUnitTest : OffboardTesterBase
+	public partial class SIPCallScenarioUnitTest : OffboardTesterBase
 	{
 		/// <summary>
 		/// Events are injected out of timestamp order, and the platform events use UTC while the

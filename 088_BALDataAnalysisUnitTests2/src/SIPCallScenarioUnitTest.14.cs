@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// recorded JSON events, then checks the resulting agent state.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// This replays one recorded call from start to finish. The events must stay in the

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// and checks per-agent results.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Scenario: the customer calls queue 520, agent 200 answers and conferences queue 522,

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// depends on UseNodeAs having registered that node first.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Scenario: agent1 (1406) places an outbound call and consults agent2 (1405), then

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests2
 	/// stage, so the position of every inject call is part of what is being tested.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioUnitTest : OffboardTesterBase
+	public partial class SIPCallScenarioUnitTest : OffboardTesterBase
 	{
 		/// <summary>
 		/// The stages are: monitors set, agents idle, agent1 calls agent2, agent1 holds and calls

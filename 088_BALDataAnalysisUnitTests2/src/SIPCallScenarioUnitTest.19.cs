@@ -8,7 +8,7 @@ using System;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         #region TFS/Bug Tests
 

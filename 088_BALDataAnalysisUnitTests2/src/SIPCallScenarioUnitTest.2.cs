@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// checks agent state and inbox contents between groups of events.
     /// </summary>
     [TestFixture()]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         #region Inbound Call Tests
 

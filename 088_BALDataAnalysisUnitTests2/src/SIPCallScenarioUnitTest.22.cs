@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests2
 	/// that checkpoint sees.
 	/// </summary>
 	[TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
 	{
 		// Bug#1772 'Tnx ex' is stuck on the WallBoard when call transfer takes more than 3 seconds.
 		// Verify the above issue even for native supervised transfers

@@ -11,7 +11,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 namespace BAL.DataAnalysis.UnitTests2
 {
 	[TestFixture]
-	public class SIPCallScenarioUnitTest : OffboardTesterBase
+	public partial class SIPCallScenarioUnitTest : OffboardTesterBase
 	{
 
 		/// <summary>

@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// durations are tied to this exact sequence.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// One call is tracked end to end under call id cf7a4abc-…. It reaches 8000, moves to queue

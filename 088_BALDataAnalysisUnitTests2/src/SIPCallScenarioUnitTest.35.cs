@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// would not give a single defined order.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : jaltaRen.UnitTests.Common.OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : jaltaRen.UnitTests.Common.OffboardTesterBase
     {
         /// <summary>
         /// The recorded timestamps come in two forms. "IsNative" events use a -05:00 offset, and

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests2
   /// recorded call against them.
   /// </summary>
   [TestFixture]
-  public class SIPCallScenarioUnitTest :OffboardTesterBase
+  public partial class SIPCallScenarioUnitTest :OffboardTesterBase
   {
     /// <summary>
     /// Replays one recorded call. It queues on 520, is answered by agent 200 and transferred to

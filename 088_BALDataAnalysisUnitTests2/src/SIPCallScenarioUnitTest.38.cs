@@ -13,7 +13,7 @@ using System.Linq;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         [Test]
         public void MiVC_513216_Customer()

@@ -13,7 +13,7 @@ using jaltaRen.BAL.DataAnalysis.BusinessObjects;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         [Test]
         public void OutboundCallToRoutePoint_TFS514341()

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
     //Feature to block promote/demote call to Agent in case 
     //Special Line Appearance(SLAS) is configured in the PBX.
     [TestFixture]
-    public class SIPCallScenarioUnitTest : jaltaRen.UnitTests.Common.OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : jaltaRen.UnitTests.Common.OffboardTesterBase
     {
         [Test]
         public void MiVC_ConsultToRoutePoint()

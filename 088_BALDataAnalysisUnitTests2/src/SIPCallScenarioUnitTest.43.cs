@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// used below. Each test builds its own topology on top of these before replaying events.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// This test replays one recorded session in strict order and checks both agents at six

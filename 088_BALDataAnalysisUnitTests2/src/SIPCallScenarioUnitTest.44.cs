@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// agent state between batches. Setup and injection come from OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         #region Public Methods
         /// <summary>

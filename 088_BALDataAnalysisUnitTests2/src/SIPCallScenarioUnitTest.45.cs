@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests2 {
     /// the assertions depend on that order and not on the timestamps inside the payloads.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The scenario text below describes the recorded call flow. The assertions only check

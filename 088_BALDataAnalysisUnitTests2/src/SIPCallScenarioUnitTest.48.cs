@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests2
 	/// come from OffboardTesterBase.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioUnitTest : OffboardTesterBase
+	public partial class SIPCallScenarioUnitTest : OffboardTesterBase
 	{
 		/// <summary>
 		/// Scenario: a caller (5000) reaches queue 520 and agent 200. Agent 200 consults by

@@ -17,7 +17,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         #region MiVC
         [Test]

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2
     //https://opensips.org/Documentation/Script-CDRs-3-1
     
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         
         /// <summary>

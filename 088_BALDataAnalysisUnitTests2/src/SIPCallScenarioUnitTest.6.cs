@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// The fixture base provides the agents, queue and media server the tests configure.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         #region v15.0.3.0 
         /// <summary>

@@ -14,7 +14,7 @@ using BallAgtSt = jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         #region extn utility functions
         /// <summary>

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// Agent2 is still open, and after the transfer completes and the call ends.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The events must be injected in exactly this order. Several share one timestamp, so their

@@ -8,7 +8,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// fsQueue fields and the injection helpers used below.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded call through routing, agent handling, a transfer attempt and a

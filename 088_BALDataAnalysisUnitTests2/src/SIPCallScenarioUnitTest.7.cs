@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// helpers and checks the agent state that results.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The scenario runs in these steps. Both agents log in, and a customer call from 5705

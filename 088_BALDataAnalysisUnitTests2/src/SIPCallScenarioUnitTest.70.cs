@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// OffboardTesterBase by injecting recorded JSON events.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded session in the order it happened. Agent 200 calls 201 and puts that

@@ -31,7 +31,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// by OffboardTesterBase, then checks the agent state that results.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Replays a queued call on 751 answered by agent 201. Agent 201 then consults queue 752,

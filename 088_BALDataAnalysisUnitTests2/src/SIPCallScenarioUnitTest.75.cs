@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// setup calls below.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Passing means that after the full replay no tracked call remains under either checked

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// exactly the order written.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The call lands on the first queue, is handled by agent 202, and is then

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// below.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
 
         /// <summary>

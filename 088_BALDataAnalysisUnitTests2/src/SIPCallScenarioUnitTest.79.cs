@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// objects and the event-injection helper.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Events are fed in listed order, not timestamp order. Several batches are out of time

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// This fixture drives the event model through the helpers it inherits from OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// Every event in this test is injected with the second argument set to 2, the same node

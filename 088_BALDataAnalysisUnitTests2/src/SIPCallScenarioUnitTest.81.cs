@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// server prepared through the base class, then checks agent state and inbox counts.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The scenario: a call arrives on route 668 from caller 115, goes to queue 520, and is

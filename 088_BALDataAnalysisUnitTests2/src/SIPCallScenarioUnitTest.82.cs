@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// at the top of the method must come before the first injection.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest:OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest:OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded call in injection order and checks both agents' overriding state

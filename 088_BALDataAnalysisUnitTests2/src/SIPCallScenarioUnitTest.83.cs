@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// UseNodeAs(2, ...) in the test below, so the two numbers must change together.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The replay is order-sensitive. Events are fed in the order written here, not sorted by

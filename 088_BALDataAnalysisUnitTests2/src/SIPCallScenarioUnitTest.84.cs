@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// These unit tests are to support captured SIP scenarios
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
 
         /// <summary>

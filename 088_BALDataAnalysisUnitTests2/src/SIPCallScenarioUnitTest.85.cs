@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// were written against that order.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The caller reaches endpoint 668 and is offered to extension 202. The call is then

@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// moved across an assertion block.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         /// <summary>
         /// The call reaches main endpoint 668, is blind transferred to agent extension 202, then

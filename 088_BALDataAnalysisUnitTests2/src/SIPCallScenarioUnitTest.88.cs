@@ -18,7 +18,7 @@ using ACE = jaltaRen.Framework.ContactCenterManagement.Events;
 namespace BAL.DataAnalysis.UnitTests2
 {
 	[TestFixture]
-	public class SIPCallScenarioUnitTest : OffboardTesterBase
+	public partial class SIPCallScenarioUnitTest : OffboardTesterBase
 	{
 		[Test]
 		public void InterflowConsultTransferToQ2InterflowToA3()

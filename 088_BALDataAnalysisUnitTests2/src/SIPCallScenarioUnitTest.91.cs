@@ -6,7 +6,7 @@ using System.Linq;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         [Test]
         public void InternalNonMiccbDevicePutsAgentOnHold()

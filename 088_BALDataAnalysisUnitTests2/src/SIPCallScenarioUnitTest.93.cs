@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// loading statistics.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         [Test]
         public void A1Q1BlindTransferQ2CallerAbandonWhileRingingA2()

@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// queue fields come from OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioUnitTest : OffboardTesterBase
+    public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {
         [Test]
         public void AgentOnACDCallReceivesDirectCall()

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2
   /// so renaming a test method means renaming its data as well.
   /// </summary>
   [TestFixture]
-  public class SMSScenarioTests : MCCScenarioTestsBase
+  public partial class SMSScenarioTests : MCCScenarioTestsBase
   {
     [Test]
     public void Transfer_A1toA2WithCode()

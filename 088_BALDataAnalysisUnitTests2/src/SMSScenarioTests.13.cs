@@ -10,7 +10,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SMSScenarioTests : MCCScenarioTestsBase
+    public partial class SMSScenarioTests : MCCScenarioTestsBase
     {
         #region NUnits: MIAU distribution scenario
 

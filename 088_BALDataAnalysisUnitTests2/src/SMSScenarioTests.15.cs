@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// and checks the resulting facts field by field.
     /// </summary>
     [TestFixture]
-    public class SMSScenarioTests : MCCScenarioTestsBase
+    public partial class SMSScenarioTests : MCCScenarioTestsBase
     {
         /// <summary>
         /// Scenario: the interaction enters queue 3310, overflows to 3311 after 15 s, and is

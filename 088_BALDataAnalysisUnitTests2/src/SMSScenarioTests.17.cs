@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2
     /// device facts they produce.
     /// </summary>
     [TestFixture]
-    public class SMSScenarioTests: MCCScenarioTestsBase
+    public partial class SMSScenarioTests: MCCScenarioTestsBase
     {
         [Test]
         public void Junk_SupervisorFromQueue()

@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SMSScenarioTests : MCCScenarioTestsBase
+    public partial class SMSScenarioTests : MCCScenarioTestsBase
     {
         /// <summary>
         /// Relative path resolves against the process working directory; the backslashes make it a

@@ -7,7 +7,7 @@ using System.Linq;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SMSScenarioTests : MCCScenarioTestsBase
+    public partial class SMSScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void Junk_AgentFromPreview()

@@ -9,7 +9,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SMSScenarioTests : MCCScenarioTestsBase
+    public partial class SMSScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void Junk_AgentFromQueue()

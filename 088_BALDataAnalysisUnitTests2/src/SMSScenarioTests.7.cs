@@ -12,7 +12,7 @@ using static BAL.DataAnalysis.UnitTests.Common.ElderixDevices;
 namespace BAL.DataAnalysis.UnitTests2
 {
     [TestFixture]
-    public class SMSScenarioTests : MCCScenarioTestsBase
+    public partial class SMSScenarioTests : MCCScenarioTestsBase
     {
         [Test]
         public void NoReply_AgentFromQueue()

@@ -19,7 +19,7 @@ using Framework.Configuration;
 namespace BAL.DataAnalysis.UnitTests2
 {
   [TestFixture]
-	public class SMSScenarioTests : MCCScenarioTestsBase
+	public partial class SMSScenarioTests : MCCScenarioTestsBase
 	{
 
         [Test]

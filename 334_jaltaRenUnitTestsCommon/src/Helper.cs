@@ -501,7 +501,7 @@ namespace jaltaRen.UnitTests.Common
             string prefix = string.IsNullOrEmpty(messagePrefix) ? string.Empty : string.Format("{0} : ", messagePrefix);
 
             // Passes when the participant string is empty. GetCallParticipants never returns null.
-            Assert.IsNullOrEmpty(GetCallParticipants(inboxItem), string.Format("{0}AssertCallParticipants", prefix));
+            Assert.That(GetCallParticipants(inboxItem), Is.Null.Or.Empty, string.Format("{0}AssertCallParticipants", prefix));
         }
 
         public static void AssertAgentState(Agent agent, AgentStates agentState, AgentAvailableState availableState, string messagePrefix = "")

@@ -21,7 +21,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         /// <summary>
         /// Checks the first seven segments of one queued chat against fixed expectations: queued,

@@ -10,7 +10,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         private void AcdChat_ValidateCDR(List<ConversationDetailSegment> segments, string methodName)
         {

@@ -6,7 +6,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         private void AcdChatWithTransferToQueueWorktimer_ValidateCDR(List<ConversationDetailSegment> segments, string methodName)
         {

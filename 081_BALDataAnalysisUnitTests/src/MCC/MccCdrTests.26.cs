@@ -6,7 +6,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         /// <summary>
         /// Checks the first five segments of one queued e-mail contact with work time, in recorded

@@ -12,7 +12,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : jaltaRen.UnitTests.Common.GenericSipTestBase
+    public partial class MccCdrTests : jaltaRen.UnitTests.Common.GenericSipTestBase
     {
 
         [Test]

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
     /// Test fixture for call-detail segmentation; shared assertion helpers AssertMock and
     /// AssertFacts come from GenericSipTestBase.
     /// </summary>
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         /// <summary>
         /// Expects at least seven segments in order: Queued, Ringing, AgentAnswer, EmailPark,

@@ -5,7 +5,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         /// <summary>
         /// Checks the eight segments in order: queued, ringing at agent 4010, answered, transferred

@@ -8,7 +8,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
 
         /// <summary>

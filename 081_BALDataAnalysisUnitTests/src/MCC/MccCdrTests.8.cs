@@ -15,7 +15,7 @@ using jaltaRen.Framework.ContactCenterManagement.QueueManagement;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {
-    public class MccCdrTests : GenericSipTestBase
+    public partial class MccCdrTests : GenericSipTestBase
     {
         /// <summary>
         /// Checks that the first nine segments, in list order, match one queued chat: queued,

@@ -9,7 +9,7 @@ using System.Linq;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class ConversationSummaryTests : GenericSipTestBase
+    public partial class ConversationSummaryTests : GenericSipTestBase
     {
         [Test]
         public void AcdCallWithBlindTransferToAgent()

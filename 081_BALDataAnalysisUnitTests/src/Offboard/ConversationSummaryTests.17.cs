@@ -8,7 +8,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     // ReSharper disable once InconsistentNaming
-    public class ConversationSummaryTests : GenericSipTestBase
+    public partial class ConversationSummaryTests : GenericSipTestBase
     {
         [Test]
         public void AcdCallWithConference()

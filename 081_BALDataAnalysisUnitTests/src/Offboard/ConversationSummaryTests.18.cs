@@ -16,7 +16,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-	public class ConversationSummaryTests : GenericSipTestBase
+	public partial class ConversationSummaryTests : GenericSipTestBase
 	{
 		#region AcdCallWithAbandon
 

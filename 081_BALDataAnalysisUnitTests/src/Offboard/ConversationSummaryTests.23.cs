@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// then checks how it is split into linked summary segments. The helper methods come from
     /// GenericSipTestBase.
     /// </summary>
-    public class ConversationSummaryTests : GenericSipTestBase
+    public partial class ConversationSummaryTests : GenericSipTestBase
     {
         #region Methods
 

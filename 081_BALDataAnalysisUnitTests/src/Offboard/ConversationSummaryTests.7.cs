@@ -17,7 +17,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.RandomAccess;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    public class ConversationSummaryTests : GenericSipTestBase
+    public partial class ConversationSummaryTests : GenericSipTestBase
     {
         [Test]
         public void AcdCallWithHoldWorktimerClassCode()

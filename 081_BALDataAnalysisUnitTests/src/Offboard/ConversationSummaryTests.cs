@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// segments it builds. The base class supplies the setup helpers and the injection and summary
     /// calls.
     /// </summary>
-    public class ConversationSummaryTests : GenericSipTestBase
+    public partial class ConversationSummaryTests : GenericSipTestBase
     {
         [Test]
         public void NonAcdCallWithHold()

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// The base class supplies the event injector and the fsAgent1 and fsAgent2 fields used below.
     /// </summary>
     [TestFixture]
-    public class MVO400NativeEmployeeTest : OffboardTesterBase
+    public partial class MVO400NativeEmployeeTest : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded event stream through the base-class injector and checks agent state

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// declared in this class, so they come from OffboardTesterBase.
 	/// </summary>
 	[TestFixture]
-    public class MVO400NativeEmployeeTest : OffboardTesterBase
+    public partial class MVO400NativeEmployeeTest : OffboardTesterBase
 	{
         #region Tests
 

@@ -20,7 +20,7 @@ using jaltaRen.Framework.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class MVO400NativeEmployeeTest : OffboardTesterBase
+    public partial class MVO400NativeEmployeeTest : OffboardTesterBase
     {
         [Test]
         public void BlindTransferExternalDestination_TestCase331943()

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// queue state from fixture fields that the base class populates.
     /// </summary>
     [TestFixture]
-    public class MVO400NativeEmployeeTest : OffboardTesterBase
+    public partial class MVO400NativeEmployeeTest : OffboardTesterBase
     {
         /// <summary>
         /// The order of the InjectConversationEvent calls is the order the engine sees. Timestamps

@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// through fsAgent1 and fsAgent2, whose setup is not in this file.
     /// </summary>
     [TestFixture]
-    public class MVO400NativeEmployeeTest : OffboardTesterBase
+    public partial class MVO400NativeEmployeeTest : OffboardTesterBase
     {
 
         #region Test Cases

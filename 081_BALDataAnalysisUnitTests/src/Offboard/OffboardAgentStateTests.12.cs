@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// same second argument, 2.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests
+    public partial class OffboardAgentStateTests
       : OffboardTesterBase
     {
         #region CallLogs

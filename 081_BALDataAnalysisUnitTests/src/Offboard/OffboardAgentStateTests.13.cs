@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// agents and devices these events refer to.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded call from start to finish. The caller 6201 reaches 1007 and is

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// Test agent state.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Test an agent's overriding state when offboard is receiving native events.

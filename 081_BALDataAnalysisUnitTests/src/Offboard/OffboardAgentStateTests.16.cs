@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// agent states the reporting engine derives from them.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
 
         #region AGENT OVERRIDE TESTS

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the agent state that results, using agents and nodes set up by OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Two agents on devices 2000 and 2001 take part in one internal call, 1395. After it

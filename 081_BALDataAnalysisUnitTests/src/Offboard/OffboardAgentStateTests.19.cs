@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// </remarks>
     #endregion
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         [Test]
         public void A1CallsA2ThenA2CallsEndpointWhichDelaysAndTransfersCallA2hasOnly1InboxItemInsteadOf2()

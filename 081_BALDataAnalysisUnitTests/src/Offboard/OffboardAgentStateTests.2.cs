@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
 
         /// <summary>

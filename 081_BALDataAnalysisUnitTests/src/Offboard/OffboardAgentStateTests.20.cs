@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// state reached after every event injected so far.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         #region Outbound
 

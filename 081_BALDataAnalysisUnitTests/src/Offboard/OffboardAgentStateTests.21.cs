@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// others.
 	/// </summary>
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase
+	public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// This test replays a full recorded consultation sequence and checks only the final

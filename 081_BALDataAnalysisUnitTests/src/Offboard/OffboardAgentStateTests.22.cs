@@ -8,7 +8,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// AgnAgentExternalOutbound and AgnAgentInternalOutbound statistics

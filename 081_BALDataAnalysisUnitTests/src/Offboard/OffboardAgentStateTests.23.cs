@@ -14,7 +14,7 @@ using jaltaRen.BAL.DataAnalysis;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Every event is injected as a RoutingPoint device event, whatever device it describes, so

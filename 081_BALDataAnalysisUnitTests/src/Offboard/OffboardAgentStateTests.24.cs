@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// inherited from OffboardTesterBase.
     /// </summary>
     [TestFixture()]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         #region BugFixing
         /// <summary>

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// base class, then checks the state each agent ends in.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// The order of the injected events is part of the scenario. Each event is applied on top

@@ -7,7 +7,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
   [TestFixture]
-  public class OffboardAgentStateTests : OffboardTesterBase
+  public partial class OffboardAgentStateTests : OffboardTesterBase
   {
     /// <summary>
     /// This test replays a supervised transfer from a queued call to agent 4000, who brings in

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// from OffboardTesterBase.
 	/// </summary>
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase
+	public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// Replays a recorded sequence in order: three agents log in, 4005 calls 4000 and then 3012

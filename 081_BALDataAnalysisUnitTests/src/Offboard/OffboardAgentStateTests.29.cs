@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// or deduplicated.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         #region UCI OUTBOUND CALL CONVERSATIONS
 

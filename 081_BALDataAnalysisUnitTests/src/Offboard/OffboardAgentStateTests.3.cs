@@ -29,7 +29,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// reordering any injected event can change every later expectation.
 	/// </summary>
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase
+	public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		#region Tests
 		

@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// that comes before each check.
 	/// </summary>
 	[TestFixture]
-	public class OffboardAgentStateTests : jaltaRen.UnitTests.Common.OffboardTesterBase
+	public partial class OffboardAgentStateTests : jaltaRen.UnitTests.Common.OffboardTesterBase
 	{
 		/// <summary>
 		/// Replays one call that is transferred between three agents, where the transfer is

@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     /// agent states and inbox counts at four points along the way.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase {
+    public partial class OffboardAgentStateTests : OffboardTesterBase {
         [Test]
         public void SwapHoldStateVerificationFromAgent2() {
             // Registers node 2. Every InjectConversationEvent call below passes 2 as its last

@@ -17,7 +17,7 @@ using jaltaRen.Framework.ContactCenterManagement.Persistance;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         #region OffboardAgentStateTests
 

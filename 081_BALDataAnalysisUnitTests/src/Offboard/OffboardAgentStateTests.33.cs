@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// base class. Assertions on agent state, if any, come from members of the base class.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// The method name is used as it stands. Renaming it changes the test's identity in NUnit

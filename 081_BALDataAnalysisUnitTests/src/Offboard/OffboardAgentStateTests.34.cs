@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// so moving or dropping one event changes what every later assert sees.
 	/// </summary>
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase
+	public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// Replays a supervised transfer from agent 3012 to agent 4006. The caller first reaches

@@ -12,7 +12,7 @@ using jaltaRen.Interfaces;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded event stream in order and checks the agent's overriding state and

@@ -3,7 +3,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase 
+    public partial class OffboardAgentStateTests : OffboardTesterBase 
     {
         /// <summary>
         /// Tests that an Offboard outbound transfer- where the agent is on the far end of the transfer - is recorded properly as transfferred.

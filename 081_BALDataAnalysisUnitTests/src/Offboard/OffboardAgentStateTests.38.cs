@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// order.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
 
         /// <summary>

@@ -4,7 +4,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase
+	public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		[Test]
 		public void OffboardAgentConsultationThenRetrieveHold()

@@ -7,7 +7,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the events are fed into.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : jaltaRen.UnitTests.Common.OffboardTesterBase
+    public partial class OffboardAgentStateTests : jaltaRen.UnitTests.Common.OffboardTesterBase
     {
         /// <summary>
         /// This replays one recorded scenario in its recorded order. Extensions 814, 842 and 915

@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// used for offboard agent state test
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Tests a blind transfer to an agent.

@@ -9,7 +9,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         [Test]
         public void SupervisedNonACDTransfer_TFS410656()

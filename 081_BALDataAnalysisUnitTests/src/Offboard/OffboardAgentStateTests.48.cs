@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// of its ancestors; this class adds only the test.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded event stream in arrival order and asserts only on the final state.

@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the position of each event matters.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         [Test]
         public void OffboardHoldRetrieveTest()

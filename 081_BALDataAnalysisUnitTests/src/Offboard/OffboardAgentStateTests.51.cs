@@ -8,7 +8,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase { 
+	public partial class OffboardAgentStateTests : OffboardTesterBase { 
         #region bugs
 
         [Test]

@@ -10,7 +10,7 @@ using jaltaRen.Interfaces;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture()]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// offboard case while using dr report.

@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// after each stage, so the order of the InjectConversationEvent calls is part of the test.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Agent 1 places an outbound call to 6662. The call then goes through queue 4000, where

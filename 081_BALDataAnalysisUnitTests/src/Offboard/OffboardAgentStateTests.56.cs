@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// so every state it checks comes from the entries fed in before it.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// The replay has six checkpoints, each asserting state and inbox count for 4005 (fsAgent1)

@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// OffboardTesterBase, then checks agent state and inbox contents.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Scenario: caller 5705 ("H.AAF") reaches queue 520 and abandons. Agent 200 calls the

@@ -13,7 +13,7 @@ using Rhino.Mocks;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         [Test]
         public void OffboardAgentIsAcdAfterPickingFromQueue()

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// it, not by the last one alone.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// The events must stay in the order written. Several are injected earlier than their own

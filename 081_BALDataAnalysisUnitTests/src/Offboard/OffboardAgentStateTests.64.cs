@@ -9,7 +9,7 @@ using System;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         [Test]
         public void DuplicateNativeDeliveredEvtA1CallsA2Webgnite()

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the fields used here come from OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// The scenario: a queued call reaches the first agent, who then asks the second agent for

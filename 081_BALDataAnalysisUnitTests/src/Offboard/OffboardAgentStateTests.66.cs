@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// without rechecking the expected values.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
 
         [Test]

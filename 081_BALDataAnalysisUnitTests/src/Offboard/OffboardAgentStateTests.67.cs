@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// stages. The events share mutable engine state, so every stage depends on the ones before it.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// In this variation of the MiV-C Call Forwarding scenario, the incoming call to the extension device is forwarded to voicemail

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// incidental.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// Three agents share one node. Agent 204 takes a queued call and places an outbound call

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the fsAgent fields are not declared here, so they come from OffboardTesterBase.
     /// </summary>
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         /// <summary>
         /// The stages are a baseline, then a queue call forwarded to fsAgent1, then a consultation

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// Each test replays a fixed event sequence and then checks the state that builds up from it.
 	/// </summary>
 	[TestFixture]
-  public class OffboardAgentStateTests : OffboardTesterBase
+  public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// The events are applied in the order written, so the final assertions depend on the whole

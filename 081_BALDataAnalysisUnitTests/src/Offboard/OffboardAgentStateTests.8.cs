@@ -29,7 +29,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         //This only tests the inbound intercepted call scenario.
         //The inbound intercepted call scenario from OCM probably will always generate the

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// class sets up.
 	/// </summary>
 	[TestFixture]
-	public class OffboardAgentStateTests : OffboardTesterBase
+	public partial class OffboardAgentStateTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// Replays one recorded call in the order it was captured. Events are fed one at a time

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// rely on another's state.
     /// </summary>
     [TestFixture()]
-    public class OffboardAgentStateTests : OffboardTesterBase
+    public partial class OffboardAgentStateTests : OffboardTesterBase
     {
         [Test]
         public void LyncAgentLoginLogoutTest()

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// statistics service.
     /// </summary>
     [TestFixture]
-    public class OffboardCDRTests : OffboardTesterBase
+    public partial class OffboardCDRTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded internal call whose global call id is

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [Localizable(true)]
     [TestFixture]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         #region Make Busy
 

@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// </summary>
     [NUnit.Framework.TestFixture]
     [System.ComponentModel.Localizable(true)]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         [NUnit.Framework.Test]
         public void InboundBaselineTest2()

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// </summary>
 	[System.ComponentModel.Localizable(true)]
 	[TestFixture]
-	public class OffboardInboxTests : GenericSipTestBase
+	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>
 		/// Replays one supervised transfer to a queue through the engine, event by event, and

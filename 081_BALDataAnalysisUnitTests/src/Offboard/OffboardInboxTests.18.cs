@@ -18,7 +18,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture, Localizable(true)]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]
         public void NonACDCallWithNativeConferenceToQueue()

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
 	[Localizable(true)]
 	[TestFixture]
-	public class OffboardInboxTests : GenericSipTestBase
+	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>
         /// Agent 1 needs to execute a native blind transfer.  This test verifies various inbox events are raised properly as a non acd customer call is being blindly transfered to an acd queue.

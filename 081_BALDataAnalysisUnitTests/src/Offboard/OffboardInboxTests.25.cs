@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// </summary>
 	[Localizable(true)]
 	[TestFixture]
-	public class OffboardInboxTests : GenericSipTestBase
+	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>
 		/// The events are recorded stream resources with suffixes 0 to 70. They must be injected in

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
     [TestFixture]
     [System.ComponentModel.Localizable(true)]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]
         public void NonACDCallWithSupervisedTransfer()

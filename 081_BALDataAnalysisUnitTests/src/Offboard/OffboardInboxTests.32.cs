@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [System.ComponentModel.Localizable(true)]
     [TestFixture]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         #region Callback
         [Test]

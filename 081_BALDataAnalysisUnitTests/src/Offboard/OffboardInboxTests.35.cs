@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
   /// never gain inbox items.
   /// </summary>
   [TestFixture, Localizable(true)]
-  public class OffboardInboxTests: GenericSipTestBase
+  public partial class OffboardInboxTests: GenericSipTestBase
   {
     #region NonACDCallWithSupervisedTransferToAgent
 

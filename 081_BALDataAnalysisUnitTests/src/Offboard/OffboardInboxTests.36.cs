@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
     [Localizable(true)]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]
         public void OutboundCall()

@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
 	[ Localizable(true)]
 	[TestFixture] 
-	public class OffboardInboxTests : GenericSipTestBase
+	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>
 		/// Replays one recorded inbound call, with numbered events injected strictly in order. Each

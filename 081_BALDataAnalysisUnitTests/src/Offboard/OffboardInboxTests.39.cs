@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [Localizable(true)]
     [TestFixture]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]
         public void NonACDCallWithSilentMonitorAndSupervisedTransfer()

@@ -44,7 +44,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// </summary>
     [Localizable( true )]
     [TestFixture]
-    public class OffboardInboxTests : jaltaRen.UnitTests.Common.GenericSipTestBase
+    public partial class OffboardInboxTests : jaltaRen.UnitTests.Common.GenericSipTestBase
         {
         #region Data Members
 

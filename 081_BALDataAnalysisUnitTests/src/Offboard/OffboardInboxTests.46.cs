@@ -8,7 +8,7 @@ using Statistics = jaltaRen.BAL.DataAnalysis.Statistics;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [global::System.ComponentModel.LocalizableAttribute(true), TestFixtureAttribute]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         /// <summary>
         /// Holds the interval start that all statistic lookups in the test share.

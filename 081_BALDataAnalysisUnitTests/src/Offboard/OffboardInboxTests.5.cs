@@ -15,7 +15,7 @@ using jaltaRen.UnitTests.Common.TestDevices;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture, Localizable(true)]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         #region Testcases
 

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [Localizable(true)]
     [TestFixture]
-    public class OffboardInboxTests : GenericSipTestBase
+    public partial class OffboardInboxTests : GenericSipTestBase
     {
         private DateTime mTestInterval;
 

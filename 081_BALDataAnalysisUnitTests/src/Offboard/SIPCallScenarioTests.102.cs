@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the inject calls is the scenario itself.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         #region Offboard Tests
         #region Scenario39

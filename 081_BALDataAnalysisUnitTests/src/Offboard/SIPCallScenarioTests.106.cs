@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// each test.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioTests : OffboardTesterBase
+	public partial class SIPCallScenarioTests : OffboardTesterBase
 	{
 		[Test]
 		public void MultipleSilentMonitorOneCoach()

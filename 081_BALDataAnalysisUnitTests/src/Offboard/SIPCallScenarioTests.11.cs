@@ -27,7 +27,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// checks the interval statistics the engine builds from them.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         #region Supervised Transfer Tests
 

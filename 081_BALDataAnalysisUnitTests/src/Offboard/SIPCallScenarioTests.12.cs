@@ -13,7 +13,7 @@ using Statistics = jaltaRen.BAL.DataAnalysis.Statistics;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void SupervisedTransferToQueue()

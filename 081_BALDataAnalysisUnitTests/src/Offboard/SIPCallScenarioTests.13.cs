@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the resulting agent and queue interval statistics.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded call that is queued, answered by device 3025 and handed to device

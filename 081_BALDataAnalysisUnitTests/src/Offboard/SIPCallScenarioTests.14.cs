@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
   /// Tests severl SIP call situations
   /// </summary>
   [TestFixture]
-  public class SIPCallScenarioTests : jaltaRen.UnitTests.Common.OffboardTesterBase
+  public partial class SIPCallScenarioTests : jaltaRen.UnitTests.Common.OffboardTesterBase
   {
     /// <summary>
     /// Test occurs when agent2 starts a supervised transfer (agent1->agent2) then agent2 offers call back to agent1

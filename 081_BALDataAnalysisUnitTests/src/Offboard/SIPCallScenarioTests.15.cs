@@ -12,7 +12,7 @@ using System.Collections.Generic;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void SupervisedTransferToQueueDataTests()

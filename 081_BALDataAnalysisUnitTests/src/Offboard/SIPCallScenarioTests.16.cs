@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// asserts depend on how many events come before them and in what order.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioTests : OffboardTesterBase
+	public partial class SIPCallScenarioTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// Test for Bug: 11295 (Supervisor transfers call to an employee. The employee hangs up before transfer is finalized. The call results in a hard wrap for the supervisor.

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// events cannot be reordered or removed without changing the expected results.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Scenario: an ACD call reaches queue 8022 and is answered by agent 4006 (fsAgent2). That

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// SIP call scenarios
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
 
 

@@ -26,7 +26,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// (fsQueue1, fsQueue2) and the account code (fsCode4321).
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         #region Tests
         /// <summary>

@@ -15,7 +15,7 @@ using jaltaRen.Framework.ContactCenterManagement.Entities.CampaignEntities;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void ACDSupTransToQWithIflowCallerHangsUp()

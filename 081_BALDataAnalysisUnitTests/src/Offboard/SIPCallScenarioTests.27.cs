@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// changes the scenario being checked.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// A call is queued and routed to agent 3025, and the caller hangs up. The agent interval

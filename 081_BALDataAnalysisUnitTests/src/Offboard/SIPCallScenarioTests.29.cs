@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void ACDCallerHangsUpWhileRingingAgent()

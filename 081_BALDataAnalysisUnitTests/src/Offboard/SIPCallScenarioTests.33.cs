@@ -14,7 +14,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void ConferenceCallPeggingToEmployees()

@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// </summary>
 
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays three calls that all reach the same voice-response number and then checks the

@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     /// they are inherited from OffboardTesterBase or its bases.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase {
+    public partial class SIPCallScenarioTests : OffboardTesterBase {
         /// <summary>
         /// A queued customer call reaches fsAgent1. fsAgent1 starts a supervised transfer that
         /// reaches fsAgent2 through a second queue, the two calls are swapped repeatedly, and the

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// only on their timestamps.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Step 1: Simple inbound call, accepted by Consultation-Destination user.

@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     using jaltaRen.BAL.DataAnalysis.Devices;
 
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase {
+    public partial class SIPCallScenarioTests : OffboardTesterBase {
         [Test]
         public void ACDSupTransWithSwapsCustomerHangsUp() {
             // Setup for the agents and queues referenced below as fsAgent1, fsAgent2, fsQueue1 and

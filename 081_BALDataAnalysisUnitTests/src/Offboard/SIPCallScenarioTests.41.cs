@@ -20,7 +20,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void SupervisedTransferSwapToNonConfiguredDN()

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     ///  Test Data Analysis framework with SIP call scenario.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         #region Tests
 

@@ -6,7 +6,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Verify that calls that come in to a queue on sip actors can be ACD'ed properly

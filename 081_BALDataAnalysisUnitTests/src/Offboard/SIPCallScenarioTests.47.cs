@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// part of the scenario.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioTests : OffboardTesterBase
+	public partial class SIPCallScenarioTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// The call enters queue 8021 and leaves it about 26 seconds later. It is then dialled out

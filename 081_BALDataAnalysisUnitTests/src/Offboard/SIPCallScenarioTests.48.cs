@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
  /// two queues exposed as fsQueue1 and fsQueue2 are credited.
  /// </summary>
  [TestFixture] 
- public class SIPCallScenarioTests : OffboardTesterBase
+ public partial class SIPCallScenarioTests : OffboardTesterBase
  {
   
 

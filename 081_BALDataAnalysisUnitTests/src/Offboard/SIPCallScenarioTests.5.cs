@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// asserted at the end.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one internal SIP call from extension 2998 to the agent on 3025. The checks run

@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// controls when a make-busy state set during a call counts as started.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// With the default setting, make busy counts from the event that requested it, even though

@@ -41,7 +41,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     //C                       31 FacilityRejectedCallDeviceEvent  "CallDoesNotExist"	0x29	Cd=0x2 mean the call is not valid but the CLD info in the packet in the wire doesn’t prove it(if the LF DIds info is useful on this situation).
 
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded call from extension 3025 into queue 8022 that never reaches an

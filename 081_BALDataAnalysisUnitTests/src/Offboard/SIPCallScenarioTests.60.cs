@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// then reads per-agent interval figures back out of it.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : jaltaRen.UnitTests.Common.OffboardTesterBase
+    public partial class SIPCallScenarioTests : jaltaRen.UnitTests.Common.OffboardTesterBase
     {
         /// <summary>
         /// Scenario: a queued call is answered by the first agent, who transfers it through a

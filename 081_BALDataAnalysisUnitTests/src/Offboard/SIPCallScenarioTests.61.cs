@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     using jaltaRen.UnitTests.Common;
 
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         #region Tests
 

@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// order of injected events.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Scenario: a non-queue call reaches the first extension, which then transfers it into the

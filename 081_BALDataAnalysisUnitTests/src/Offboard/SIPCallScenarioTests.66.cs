@@ -28,7 +28,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// injected.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Test CallQueues

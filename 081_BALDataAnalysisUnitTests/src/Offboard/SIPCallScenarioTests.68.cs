@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
    /// Data is taken from tms-HQ-2018-09-11_17-15-11_localhost_CR.sql.zip
    /// </summary>
    [TestFixture]
-   public class SIPCallScenarioTests : OffboardTesterBase
+   public partial class SIPCallScenarioTests : OffboardTesterBase
    {
       /// <summary>
       /// The replay starts with separate sessions for devices 3025 and 4006 and ends with one event

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     /// passed as 2 on every call.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void SupervisedTransToEmployee()

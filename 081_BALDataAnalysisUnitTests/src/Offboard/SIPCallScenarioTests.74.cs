@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the injected sequence and the configuration call.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Covers one scenario. An answered inbound call has a supervised transfer to queue 8022,

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// fixture depends entirely on that base's setup and on the devices and groups it registers.
 	/// </summary>
 	[TestFixture]
-	public class SIPCallScenarioTests:OffboardTesterBase
+	public partial class SIPCallScenarioTests:OffboardTesterBase
 	{
 		/// <summary>
 		/// The first agent's inbox item must keep the queue and message it was created with. That

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// and fsAgent1, so the replay and the asserts share that base's state.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
 
         /// <summary>

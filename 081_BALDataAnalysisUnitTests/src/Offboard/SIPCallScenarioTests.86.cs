@@ -8,7 +8,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
   /// Tests a simple SIP call scenario constructed from log data.
   /// </summary>
   [TestFixture]
-  public class SIPCallScenarioTests : OffboardTesterBase
+  public partial class SIPCallScenarioTests : OffboardTesterBase
   {
     /// <summary>
     /// Injects the events of an ACD call that a supervisor transfers to another extension.

@@ -24,7 +24,7 @@ using jaltaRen.BAL.DataAnalysis.Messages.Support;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /*  T - Timestamp 
             ET - Event Type

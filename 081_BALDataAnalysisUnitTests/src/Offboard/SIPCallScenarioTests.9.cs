@@ -25,7 +25,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// Interval duration 30 mins full hours
     /// </summary>
 	[TestFixture]
-	public class SIPCallScenarioTests : OffboardTesterBase
+	public partial class SIPCallScenarioTests : OffboardTesterBase
 	{
         /// <summary>
         /// Replays one recorded event stream in order, then checks agent, queue and account-code

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// rather than through direct calls.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// This test replays one long recorded capture in stream order and then checks only the end

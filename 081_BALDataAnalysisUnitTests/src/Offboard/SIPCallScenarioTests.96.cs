@@ -13,7 +13,7 @@ using System.Threading;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         [Test]
         public void ConferenceACDMiVC()

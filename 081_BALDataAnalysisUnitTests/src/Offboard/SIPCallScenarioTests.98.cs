@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// them.
     /// </summary>
     [TestFixture]
-    public class SIPCallScenarioTests : OffboardTesterBase
+    public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>
         /// Replays one recorded run of SIP and native events on node 2 in the recorded order. Each

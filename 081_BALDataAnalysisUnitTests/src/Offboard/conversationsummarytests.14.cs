@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// This class checks that a recorded event stream is reduced to the expected conversation
     /// summary. Server setup, entity creation and event injection all come from GenericSipTestBase.
     /// </summary>
-    public class ConversationSummaryTests : GenericSipTestBase
+    public partial class ConversationSummaryTests : GenericSipTestBase
     {
         /// <summary>
         /// This test covers a call routed through the IVR and queue Q1, answered by agent 4010,

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// before each test.
     /// </summary>
     [TestFixture]
-    public class AgnQueueTests: OffboardTesterBase
+    public partial class AgnQueueTests: OffboardTesterBase
     {
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// inbox counts.
     /// </summary>
     [TestFixture()]
-    public class AgnQueueTests : OffboardTesterBase
+    public partial class AgnQueueTests : OffboardTesterBase
     {
         /// <summary>
         /// NUnit skips this test because of [Ignore]; it only runs when that attribute is removed.

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 	/// on every call, and fsAgent1 and fsQueue1 are the objects whose statistics are checked.
 	/// </summary>
 	[TestFixture]
-	public class AgnQueueTests : OffboardTesterBase
+	public partial class AgnQueueTests : OffboardTesterBase
 	{
 		[Test]
 		public void QueueNowRequeueCallsPeg()

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// then read the resulting agent and queue statistics.
     /// </summary>
     [TestFixture]
-    public class AgnQueueTests : jaltaRen.UnitTests.Common.OffboardTesterBase
+    public partial class AgnQueueTests : jaltaRen.UnitTests.Common.OffboardTesterBase
     {
         /// <summary>
         /// NUnit skips this test while the Ignore attribute is present, so these assertions are not

@@ -13,7 +13,7 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
    [TestFixture]
-   public class AgnQueueTests : OffboardTesterBase
+   public partial class AgnQueueTests : OffboardTesterBase
    {
       [Test]
       [Ignore]

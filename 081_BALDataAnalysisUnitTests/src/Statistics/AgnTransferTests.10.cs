@@ -17,6 +17,6 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// passes with nothing to check.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase
+    public partial class AgnTransferTests : OffboardTesterBase
     { }
 }

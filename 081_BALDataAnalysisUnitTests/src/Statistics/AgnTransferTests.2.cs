@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 	/// state, work items and queue along the way, and the resulting statistics at the end.
 	/// </summary>
 	[TestFixture]
-	public class AgnTransferTests : OffboardTesterBase
+	public partial class AgnTransferTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// Agents, queue and statistics sink come from the base fixture. Expected figures depend on

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
     /// starting state every assertion here relies on.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase {
+    public partial class AgnTransferTests : OffboardTesterBase {
 
         /// <summary>
         /// NUnit skips this test while Ignore is present. Removing it makes the replay run and

@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// fsQueue1 come from OffboardTesterBase, so this class creates none of them.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase
+    public partial class AgnTransferTests : OffboardTesterBase
     {
         /// <summary>
         /// NUnit skips this test in normal runs because of [Ignore]. Removing that attribute makes

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// class. It then reads the fsAgent1 to fsAgent3 objects that the base class provides.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase
+    public partial class AgnTransferTests : OffboardTesterBase
     {
         /// <summary>
         /// This test is marked Ignore, so the runner skips it. Removing the attribute lets it run.

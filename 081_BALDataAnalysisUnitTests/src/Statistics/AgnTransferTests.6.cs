@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 	/// scenario.
 	/// </summary>
 	[TestFixture]
-	public class AgnTransferTests : OffboardTesterBase
+	public partial class AgnTransferTests : OffboardTesterBase
 	{
 		/// <summary>
 		/// This test is marked Ignore, so NUnit skips it in normal runs. Its assertions only take

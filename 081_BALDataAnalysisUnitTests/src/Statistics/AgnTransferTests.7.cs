@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// removing or inserting an event can change every later expected value.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase
+    public partial class AgnTransferTests : OffboardTesterBase
     {
         /// <summary>
         /// NUnit skips this test because of [Ignore]. It compiles but runs only if that attribute

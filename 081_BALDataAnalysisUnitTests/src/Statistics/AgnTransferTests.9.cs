@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// processed.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase
+    public partial class AgnTransferTests : OffboardTesterBase
     {
         // Consult transfer from FS, to DMCC
         [Test]

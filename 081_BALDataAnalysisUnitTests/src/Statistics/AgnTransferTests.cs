@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// expected values that follow.
     /// </summary>
     [TestFixture]
-    public class AgnTransferTests : OffboardTesterBase
+    public partial class AgnTransferTests : OffboardTesterBase
     {
         /// <summary>
         /// A single test covers the whole scenario. The agent-state asserts run mid-stream and the

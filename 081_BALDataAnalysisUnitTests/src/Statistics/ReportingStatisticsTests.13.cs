@@ -14,7 +14,7 @@ using jaltaRen.UnitTests.Common.TestDevices;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
-    class ReportingStatisticsTests : ReportingStatisticsTestBase
+    partial class ReportingStatisticsTests : ReportingStatisticsTestBase
     {
         [Test]
         public void AcdCallWithSupervisedTransferSwapCustomerHangsUp()

@@ -28,7 +28,7 @@ using VirtualStation = jaltaRen.BAL.DataAnalysis.Devices.VirtualStation;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
-    class ReportingStatisticsTests : ReportingStatisticsTestBase
+    partial class ReportingStatisticsTests : ReportingStatisticsTestBase
     {
         #region R58704
         #region CreditTransferredACDCallsAsACDForAllTransferredSegments

@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// live state and interval statistics. Agents, queues, extensions, the trunk and the dialled
     /// number come from the shared base class.
     /// </summary>
-    class ReportingStatisticsTests : ReportingStatisticsTestBase
+    partial class ReportingStatisticsTests : ReportingStatisticsTestBase
     {
         /// <summary>
         /// Covers a call routed through the voice menu and queue 1 to agent 1. It is then

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
    /// data.
    /// </summary>
    [TestFixture]
-   internal class RingGroupByPeriodDataTests : RingGroupBase
+   internal partial class RingGroupByPeriodDataTests : RingGroupBase
     {
        [Test]
        public void RingGroupInterflowThenAbandonPeriod()

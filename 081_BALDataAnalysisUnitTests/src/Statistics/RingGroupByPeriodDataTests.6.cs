@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// Test class to validate the queue spectrum data tab
     /// </summary>
     [TestFixture]
-    class RingGroupByPeriodDataTests:RingGroupBase
+    partial class RingGroupByPeriodDataTests:RingGroupBase
     {
         /// <summary>
         /// Replays a scripted stream of records into one ring group and checks its statistics as

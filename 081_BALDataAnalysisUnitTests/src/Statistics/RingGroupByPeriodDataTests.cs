@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     /// is tested.
     /// </summary>
     [TestFixture]
-    class RingGroupByPeriodDataTests : RingGroupBase
+    partial class RingGroupByPeriodDataTests : RingGroupBase
     {
         /// <summary>
         /// The many records shown add up to exactly one abandoned call. The asserts below expect

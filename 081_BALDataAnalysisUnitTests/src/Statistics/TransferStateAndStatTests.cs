@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// ACD calls as ACD on every transferred segment and turn stat auditing off, so the states
         /// asserted below are checked under that configuration.
         /// </summary>
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void Setup()
         {
             // Reload the global statistics first so the replacement settings below sit on a
@@ -40,7 +40,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// Runs once after all tests. It restores settings with auditing on, so fixtures that run
         /// later see auditing enabled again.
         /// </summary>
-        [TestFixtureTearDown]
+        [OneTimeTearDown]
         public void TearDown()
         {
             StatisticGlobal.ForceLoad();

@@ -9,7 +9,7 @@ using jaltaRen.Framework.ContactCenterManagement.Enums;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void Q1A1_ConsultEmp2_CancelTransfer_CustomHangup()

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Unit tests to validate that the statistics crediting from Elderix CallRecords/Call Events is according to Elderix Interaction Taxomonmy (MiTAI)
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         /// <summary>
         /// Tests that a Call Attempt offered to a queue is credited as a long abandon

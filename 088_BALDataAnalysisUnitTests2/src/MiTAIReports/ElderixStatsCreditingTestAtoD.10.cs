@@ -18,7 +18,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void A1Out_SupervisedXferExternal()

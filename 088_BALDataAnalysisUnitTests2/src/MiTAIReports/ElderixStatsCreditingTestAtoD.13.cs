@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     ///   This is a test class for ElderixStatsCreditingTestAToD and is intended to contain all ElderixStatsCreditingTestAToD Unit Tests
     /// </summary>
     [TestFixture()]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         /// <summary>
         /// Replays a recorded scenario in which agent 2302 on node 4 places an outside call and

@@ -11,7 +11,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports;
 
 [TestFixture]
-internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
 {
     #region NodeDevices
 

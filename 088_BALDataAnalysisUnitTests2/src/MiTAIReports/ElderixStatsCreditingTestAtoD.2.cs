@@ -17,7 +17,7 @@ using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-	internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
 		[Test]
 		public void A1CallsA2_A2ConferencesA3_A1Abandons()

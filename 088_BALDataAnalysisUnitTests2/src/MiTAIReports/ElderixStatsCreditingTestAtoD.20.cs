@@ -9,7 +9,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MiTAIStats;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void ACDA1RequeueAnsByA2()

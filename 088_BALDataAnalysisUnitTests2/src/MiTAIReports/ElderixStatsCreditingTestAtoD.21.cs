@@ -13,7 +13,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void ACDAbandon_496248()

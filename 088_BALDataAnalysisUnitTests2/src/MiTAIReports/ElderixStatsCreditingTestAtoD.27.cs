@@ -20,7 +20,7 @@ using yf = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.YoursiteCom
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD: ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD: ElderixStatsCreditingParent
     {
         [Test]
         public void ACDCallQueue1AG2Agt2NoQueue()

@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using System.Reflection;
 
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void ACDCallQueue1AG4Agt4()

@@ -12,7 +12,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD: ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD: ElderixStatsCreditingParent
     {
         [Test]
         public void ACDCallQueue1AG4Agt4NoQueue()

@@ -20,7 +20,7 @@ using BALReports = jaltaRen.BAL.DataAnalysis.Reports;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void ACDCallQueue1Agent1CallerHangsUpFirst()

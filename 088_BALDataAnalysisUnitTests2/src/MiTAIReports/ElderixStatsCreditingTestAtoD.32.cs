@@ -21,7 +21,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-	internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
 	{
 		#region ACDCallQueue1Agent1CallerHangsUpOnHold
 		[Test]

@@ -26,7 +26,7 @@ using ExtensionTypes = jaltaRen.BAL.ExtensionTypes;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         #region Scenarios
 

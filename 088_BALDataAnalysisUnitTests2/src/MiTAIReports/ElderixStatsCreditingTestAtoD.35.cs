@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     // Real Plot Test For CallCrediting of Stats
 
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         //  ACD - Call Queued To Queue
         //           - 1. ACD

@@ -13,7 +13,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
 	{
 		#region ACDCallToQueue1AB1WithIVR
 

@@ -13,7 +13,7 @@ using NUnit.Framework;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
   [TestFixture]
-  class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+  partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
   {
     [Test]
     public void ACDCallWithHold()

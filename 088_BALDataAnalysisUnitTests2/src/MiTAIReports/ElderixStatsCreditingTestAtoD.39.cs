@@ -14,7 +14,7 @@ using MiCCAT = jaltaRen.BAL.DataAnalysis.Devices.Extensions.DraleLio.AgentTransa
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	internal class ElderixStatsCreditingTestAtoD: ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestAtoD: ElderixStatsCreditingParent
 	{
 
 		#region SCENARIO A

@@ -17,7 +17,7 @@ using BAL.DataAnalysis.UnitTests2.Attributes;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         #region - Leg Tests -
 

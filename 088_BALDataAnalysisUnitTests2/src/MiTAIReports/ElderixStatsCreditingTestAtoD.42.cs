@@ -13,7 +13,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         /// <summary>
         /// ACDQ1A1_ConsA2_Swap4Times_TransToA2_CustHangsUp

@@ -12,7 +12,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
 
         [Test]

@@ -12,7 +12,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void ACDQueue1Agent1SupTransferQ2NoAgentCallerHangsupOnHold()

@@ -11,7 +11,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD :
+    internal partial class ElderixStatsCreditingTestAtoD :
         ElderixStatsCreditingParent
     {
         [Test]

@@ -14,7 +14,7 @@ using jaltaRen.BAL.DataAnalysis.UnitTests2.TestDataCreators.ElderixDataCreators;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void ClassFacts_A1ReqA2_CodeNoQueue()

@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
   /// executes the parent's tests under this fixture.
   /// </summary>
   [TestFixture]
-  class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent {
+  partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent {
     
   }
 }

@@ -40,7 +40,7 @@ using jaltaRen.BAL.DataAnalysis.UnitTests2.MiTAIReports;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         //Outbound on A1 before consultant answers, A2 swap them to the transfered to device.
         [Test]

@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Declares no members, so every test it runs comes from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
 
     }

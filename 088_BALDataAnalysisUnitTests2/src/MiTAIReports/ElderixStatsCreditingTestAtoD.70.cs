@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// that later cases see unless they overwrite it.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
 
         #region TestCasesAToD

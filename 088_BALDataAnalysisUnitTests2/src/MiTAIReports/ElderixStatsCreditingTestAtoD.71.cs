@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Body is empty, so every test here is inherited from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
 
     }

@@ -17,6 +17,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
     /// ElderixStatsCreditingParent under this fixture.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent {
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent {
     }
 }

@@ -6,7 +6,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// NUnit runs every test inherited from ElderixStatsCreditingParent under this fixture.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
     }
 }

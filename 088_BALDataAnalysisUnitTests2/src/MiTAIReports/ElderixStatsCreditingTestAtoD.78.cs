@@ -8,7 +8,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Empty body: NUnit runs the test methods inherited from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
     }
 }

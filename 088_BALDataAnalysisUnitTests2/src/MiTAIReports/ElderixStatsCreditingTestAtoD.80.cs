@@ -12,7 +12,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// checked by any assertion.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void A2D1_Q2C2_QA2_QL1_H1()

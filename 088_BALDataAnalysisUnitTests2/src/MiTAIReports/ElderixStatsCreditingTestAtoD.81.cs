@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
 
     }

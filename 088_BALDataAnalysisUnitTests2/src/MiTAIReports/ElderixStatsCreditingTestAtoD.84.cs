@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
     }
 }

@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD:ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD:ElderixStatsCreditingParent
     {
 
         /// <summary>

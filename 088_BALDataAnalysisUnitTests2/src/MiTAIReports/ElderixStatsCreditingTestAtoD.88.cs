@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// TestFixture and no abstract modifier to be discovered.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD :
+    partial class ElderixStatsCreditingTestAtoD :
         ElderixStatsCreditingParent
     {
     }

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// changes which scenario it loads.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void A1Out_SupervisedXferA2ReturnCaller()

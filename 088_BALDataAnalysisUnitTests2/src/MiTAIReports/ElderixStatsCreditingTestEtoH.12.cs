@@ -15,7 +15,7 @@ using System.Linq;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestEtoH : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestEtoH : ElderixStatsCreditingParent
 	{		
 		/// <summary>
 		/// Answered Internal Call To Ivr.

@@ -15,7 +15,7 @@ using jaltaRen.Common.CallRecordLinking;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestEtoH : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestEtoH : ElderixStatsCreditingParent
     {
         #region E1OutToE2_E1ConsultsE3_E2HangsUpWhileHolding
 

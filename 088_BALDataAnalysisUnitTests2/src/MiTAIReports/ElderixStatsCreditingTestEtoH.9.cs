@@ -15,7 +15,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestEtoH : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestEtoH : ElderixStatsCreditingParent
     {
         #region public methods
         #region tests

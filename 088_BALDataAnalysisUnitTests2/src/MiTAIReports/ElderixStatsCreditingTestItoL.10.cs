@@ -11,7 +11,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [global::NUnit.Framework.TestFixtureAttribute]
-    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
 
         [global::NUnit.Framework.TestAttribute()]

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
     [TestFixture]
-    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
         [Test]
         public void IVRBlindTransToA1C1()

@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture()]
-    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
         #region Tests I-L
 

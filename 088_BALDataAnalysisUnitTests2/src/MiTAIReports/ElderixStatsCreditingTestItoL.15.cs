@@ -13,7 +13,7 @@ using jaltaRen.BAL.DataAnalysis;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-	internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
 	{
         [Test]
         public void IVRNonACD_A1_SameC2()

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
   /// such as yf, statsMgr and mCallBible come from ElderixStatsCreditingParent.
   /// </summary>
   [TestFixture]
-  class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+  partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
   {
     #region NON ACD Inbound
 

@@ -11,7 +11,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [NUnit.Framework.TestFixture]
-    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
         [NUnit.Framework.Test]
         public void IVRNonACDA1_BlindXferInvalid()

@@ -19,7 +19,7 @@ using CM = jaltaRen.Framework.ContactCenterManagement.DAL;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture()]
-    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
 
         #region Test Methods

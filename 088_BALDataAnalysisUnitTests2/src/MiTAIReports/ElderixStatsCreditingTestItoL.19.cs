@@ -15,7 +15,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
         [Test]
         public void IVRQ1_A1_ClassCode1()

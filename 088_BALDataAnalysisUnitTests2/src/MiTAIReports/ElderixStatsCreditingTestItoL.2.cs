@@ -21,7 +21,7 @@ using jaltaRen.BAL.BusinessProcessor;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
         #region  Internal Call Scenarios - Accepted  
 

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 	/// here until the expected values below are reviewed.
 	/// </summary>
 	[TestFixture]
-	class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
 	{
 		#region ParameterizedTests
 

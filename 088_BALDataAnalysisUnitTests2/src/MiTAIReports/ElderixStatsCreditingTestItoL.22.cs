@@ -50,7 +50,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     #region Attributes
     #endregion
         [TestFixture]
-        class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+        partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
         {
             #region Interaction States Q1-A1
             /// <summary>

@@ -2,7 +2,6 @@ using jaltaRen.BAL.DataAnalysis.Queries.Reference;
 using jaltaRen.BAL.DataAnalysis.Queries.RawTables;
 using jaltaRen.Framework.ContactCenterManagement.BAL.Entities;
 using jaltaRen.Framework.ContactCenterManagement.BAL.Entities.Reference;
-using TechTalk.SpecFlow;
 using NUnit.Framework;
 using jaltaRen.Framework.Common;
 

@@ -7,7 +7,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Empty body: NUnit runs the tests inherited from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestItoL :
+    partial class ElderixStatsCreditingTestItoL :
         ElderixStatsCreditingParent
     {
     }

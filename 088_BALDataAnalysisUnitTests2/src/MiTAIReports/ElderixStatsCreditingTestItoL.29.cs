@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Empty fixture; NUnit runs the test methods inherited from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
     }
 }

@@ -15,7 +15,7 @@ using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void InternalDeviceCallsQueue()

@@ -10,7 +10,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestItoL: ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestItoL: ElderixStatsCreditingParent
     {
         [Test]
         public void InternalNotConfiguredDeviceCallsQueue()

@@ -18,7 +18,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {		
 	[TestFixture]
-	internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void IVR_NonACD_CallerHangsUp()

@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Description of ElderixStatsCreditingTestItoL.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
 
         /// <summary>

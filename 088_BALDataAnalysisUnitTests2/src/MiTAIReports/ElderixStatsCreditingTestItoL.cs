@@ -13,7 +13,7 @@ using jaltaRen.Framework.Common;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestItoL : ElderixStatsCreditingParent
     {
         [Test]
         public void IFlowToQ2_496397()

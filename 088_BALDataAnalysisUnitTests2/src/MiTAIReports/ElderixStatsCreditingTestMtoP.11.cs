@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 #if DEBUG
     [TestFixture]
 #endif
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
 
         // Agent 2601 NONACD, Agent 2602 ACD as normal for q 6602

@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
 	{
 		/// <summary>
 		/// Agent 2601 takes a direct call, consults 2602 and then conferences 2602 in. The test

@@ -12,7 +12,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void NonACDA1_SupervisedXferA2()

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     #region Inbound Transfer on IP POTS
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         #region Non-ACD
 

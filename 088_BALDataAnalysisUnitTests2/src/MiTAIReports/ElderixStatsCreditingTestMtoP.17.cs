@@ -23,7 +23,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         #region NonACDA1_SupervisedXferExternal... Transfered a direct called to VM. Transfer-out Not Ringing. Connected for 27 seconds.
         [Test]

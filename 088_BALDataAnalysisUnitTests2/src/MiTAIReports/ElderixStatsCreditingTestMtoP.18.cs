@@ -17,7 +17,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         [Test]
         public void NonACDA1_SupervisedXferInternal()

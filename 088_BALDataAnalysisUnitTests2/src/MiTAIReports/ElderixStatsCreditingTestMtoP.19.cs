@@ -36,7 +36,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
 
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         [Test]
         public void NonACDA1_SupervisedXferQ()

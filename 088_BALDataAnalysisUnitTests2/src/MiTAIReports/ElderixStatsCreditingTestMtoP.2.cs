@@ -13,7 +13,7 @@ using jaltaRen.Framework.Common;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-    internal class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
 
         [TestAttribute]

@@ -11,7 +11,7 @@ using System.Reflection;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         [Test]
         public void NonACDA1_SupervisedXferQ_NoAgents()

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
     /// the queue. Every expected value below is taken from that recording.
     /// </summary>
     [TestFixture()]
-    class ElderixStatsCreditingTestMtoP:ElderixStatsCreditingParent {
+    partial class ElderixStatsCreditingTestMtoP:ElderixStatsCreditingParent {
         [Test()]
         public void NonACDA1_SupervisedXferQSwap() {
             dynamic expando = new System.Dynamic.ExpandoObject();

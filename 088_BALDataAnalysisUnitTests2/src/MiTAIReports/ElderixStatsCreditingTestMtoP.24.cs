@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 	#region EstablishedMToP
 
 	[TestFixture]
-	class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void NonACDHold()

@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 
     [TestFixture]
-    internal class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         //
         // These tests all assume that Callstate codes are mapped in a specific way.

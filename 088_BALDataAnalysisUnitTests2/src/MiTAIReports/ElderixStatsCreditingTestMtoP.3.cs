@@ -16,7 +16,7 @@ using jaltaRen.BAL.DataAnalysis.UnitTests2;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestClass]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         #region "Routed Calls"
         /// <summary>

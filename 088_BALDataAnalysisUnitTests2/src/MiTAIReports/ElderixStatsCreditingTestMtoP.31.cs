@@ -24,7 +24,7 @@ using jaltaRen.BAL.ContactCenterManagement.MiTAI;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void OutCallMultipleHolds()

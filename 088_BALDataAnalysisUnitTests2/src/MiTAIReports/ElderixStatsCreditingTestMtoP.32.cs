@@ -8,7 +8,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     #region MtoP calls
 
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         #region OutHoldDurationLessThan0 tests
 

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using NUnit.Framework;
 
     [TestFixture]
-    internal class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         [Test]
         public void OverMidnightCall1_505595()

@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 /// ends at 00:03:59 on 20200602.
 /// </summary>
 [TestFixture]
-internal class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         [Test]
         public void OverMidnightCall3_505595()

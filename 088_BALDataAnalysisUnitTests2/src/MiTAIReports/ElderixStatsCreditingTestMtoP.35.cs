@@ -14,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
     }
 }

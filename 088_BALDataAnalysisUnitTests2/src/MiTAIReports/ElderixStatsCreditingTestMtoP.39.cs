@@ -11,8 +11,6 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.UnitTests2.UnitTestsCommon;
 using ReportAnalysis.Utils;
 using System.Dynamic;
-using Telerik.Documents.Spreadsheet.FormatProviders.Xlsx;
-using Telerik.Windows.Documents.Spreadsheet.Formulas.Functions;
 using ExpandoObject = System.Dynamic.ExpandoObject;
 
 #endregion

@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
     /// 
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
 
       

@@ -6,7 +6,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Empty fixture; all setup and tests come from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
     }
 }

@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// expected values, field by field.
     /// </summary>
     [TestFixture()]
-    class ElderixStatsCreditingTestMtoP
+    partial class ElderixStatsCreditingTestMtoP
         : ElderixStatsCreditingParent
     {
         #region Call Scenarios

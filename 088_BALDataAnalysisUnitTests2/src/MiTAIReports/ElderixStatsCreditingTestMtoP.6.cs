@@ -15,7 +15,7 @@ using jaltaRen.BAL.DataAnalysis.UnitTests.ComparisonRecords.ElderixComparision;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         [Test]
         public void NonACDA1_BlindXferA2()

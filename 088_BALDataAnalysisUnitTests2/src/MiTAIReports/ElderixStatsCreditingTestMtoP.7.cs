@@ -15,7 +15,7 @@ using NUnit.Framework;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
   [TestFixture]
-  class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+  partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
   {
     #region Merged2 - Creds
 

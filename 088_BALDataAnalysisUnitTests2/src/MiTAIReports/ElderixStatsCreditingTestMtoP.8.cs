@@ -31,7 +31,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
 	*/
 	[TestFixture]
-	internal class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
 	{
 
 		/// <summary>

@@ -14,7 +14,7 @@ using System.Dynamic;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestMtoP : ElderixStatsCreditingParent
     {
         // [505297] - Negative TimeWorking is causing constraint errors
         [Test]

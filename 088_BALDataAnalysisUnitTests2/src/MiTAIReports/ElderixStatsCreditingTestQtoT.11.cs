@@ -18,7 +18,7 @@ using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
   [TestFixture]
-  internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+  internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
   {
     #region Single Attempt
     /// <summary>

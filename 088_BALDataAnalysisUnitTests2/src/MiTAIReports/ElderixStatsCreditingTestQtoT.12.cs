@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// table the call credits. It relies on the setup in ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
 
         /// <summary>

@@ -17,7 +17,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [NUnit.Framework.TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         /// <summary>
         /// Agent1 answers

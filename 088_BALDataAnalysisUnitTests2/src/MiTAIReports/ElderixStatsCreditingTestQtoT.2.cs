@@ -14,7 +14,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void Q1A1_BlindA2_A2MissingQueueInteractionKey()

@@ -30,7 +30,7 @@ using jaltaRen.UnitTests.Common.Tools;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         /// <summary>
         /// Test that when a call's legs contain the same queue processor but different queue predail strings, 

@@ -18,7 +18,7 @@ using jaltaRen.BAL.DataAnalysis.UnitTestHelpers;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         #region Test_Q1A1interflowstoQ2A1_511864
 

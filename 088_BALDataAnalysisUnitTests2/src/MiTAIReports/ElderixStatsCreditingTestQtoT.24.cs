@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// then interflows to extension 60*02 on node 2, which is not monitored.
     /// </summary>
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void Q1InterflowedToUnmonitoredExtn_496325()

@@ -13,7 +13,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Summary description for ElderixStatsCreditingTest.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : 
+    internal partial class ElderixStatsCreditingTestQtoT : 
         ElderixStatsCreditingParent
     {
         [Test]

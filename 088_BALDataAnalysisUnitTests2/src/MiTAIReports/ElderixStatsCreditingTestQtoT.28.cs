@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         #region RESILIENCY
         [Test]

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         #region [ Resiliency ]
 

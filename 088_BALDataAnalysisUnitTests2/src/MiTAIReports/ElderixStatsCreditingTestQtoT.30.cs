@@ -31,7 +31,7 @@ using jaltaRen.BAL.Helpers;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
 	{
 
 		[Test()]

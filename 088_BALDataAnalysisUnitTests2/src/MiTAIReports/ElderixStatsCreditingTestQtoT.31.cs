@@ -22,7 +22,7 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         /// <summary>Ring group</summary>
         /// <remarks>Ring Group: Ring all answered</remarks>

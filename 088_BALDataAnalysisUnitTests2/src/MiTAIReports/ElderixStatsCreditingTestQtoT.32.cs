@@ -9,7 +9,7 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent {
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent {
         #region SCENARIO_01
         /**
         <summary>

@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
     /// mCallBible.Facts under one key per fact type.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent {
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent {
         #region Tests to reach 80% code coverage
 
         /// <summary>

@@ -12,7 +12,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
 	{
 		/// <summary>
 		/// Replays the recorded call for this test, in which messaging port 1313 answers an outside

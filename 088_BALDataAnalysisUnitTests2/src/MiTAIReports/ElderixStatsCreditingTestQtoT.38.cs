@@ -12,7 +12,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void RingGroup_Cascade_AbnAtLastExtn()

@@ -13,7 +13,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void RingGroup_Cascade_AnsByE1()

@@ -20,7 +20,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void Q1A1_ClassCode_Same2()

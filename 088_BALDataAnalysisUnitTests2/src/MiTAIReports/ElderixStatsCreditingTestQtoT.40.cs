@@ -42,7 +42,7 @@ using jaltaRen.CommonLogger.UnitTesting;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void RingGroup_Circular_CustHangup()

@@ -15,7 +15,7 @@ using jaltaRen.BAL.DataAnalysis.Enums;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT
+    partial class ElderixStatsCreditingTestQtoT
         : ElderixStatsCreditingParent
     {
         #region RingGroup

@@ -17,7 +17,7 @@ using jaltaRen.Framework.Logging;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+	partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
 	{
 		[Test]
 		public void RingGroup_OverflowAfterWait_ToExtnNoIVR( )

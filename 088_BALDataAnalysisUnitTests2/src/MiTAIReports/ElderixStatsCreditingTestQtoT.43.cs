@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     #endregion
     
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void RingGroup_OverflowToEHDA()

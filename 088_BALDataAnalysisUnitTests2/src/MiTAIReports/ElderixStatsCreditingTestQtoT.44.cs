@@ -11,7 +11,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using System.Reflection;
 
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT
+    internal partial class ElderixStatsCreditingTestQtoT
     : ElderixStatsCreditingParent
     {
         [Test]

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Holds legs where terminations occur to the same terminal extn
     /// </summary>
     [nunit.TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [nunit.Test]
         public void RingGroup_Terminal_E1Ans_E1Hangsup()

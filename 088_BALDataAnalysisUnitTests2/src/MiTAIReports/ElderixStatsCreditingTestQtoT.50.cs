@@ -25,7 +25,7 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void RingGroup_TerminalCascade_505715()

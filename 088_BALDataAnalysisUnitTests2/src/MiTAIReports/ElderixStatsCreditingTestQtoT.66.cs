@@ -10,7 +10,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Empty fixture; every test it runs comes from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
     }
 }

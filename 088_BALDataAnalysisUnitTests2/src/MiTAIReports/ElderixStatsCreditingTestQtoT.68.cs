@@ -31,7 +31,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 	/// tests under this class.
 	/// </summary>
 	[TestFixture]
-	internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
 	{
 	}
 }

@@ -8,7 +8,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
   /// Empty body: NUnit runs every test inherited from ElderixStatsCreditingParent.
   /// </summary>
   [TestFixture]
-  class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+  partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
   {
 
   }

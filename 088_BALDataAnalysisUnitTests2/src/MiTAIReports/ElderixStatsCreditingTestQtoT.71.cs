@@ -6,7 +6,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// Empty fixture: NUnit runs the test methods inherited from ElderixStatsCreditingParent.
     /// </summary>
     [TestFixture]
-    internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
     }
 }

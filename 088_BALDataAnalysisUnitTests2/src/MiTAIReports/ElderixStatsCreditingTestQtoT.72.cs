@@ -24,7 +24,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 	/// parent's tests.
 	/// </summary>
 	[TestFixture]
-	internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
 	{
 	}
 }

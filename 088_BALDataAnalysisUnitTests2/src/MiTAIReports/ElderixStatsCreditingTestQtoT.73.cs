@@ -9,7 +9,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     /// </summary> 
 
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
     }
 }

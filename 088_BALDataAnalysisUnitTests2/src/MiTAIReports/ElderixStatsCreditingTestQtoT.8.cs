@@ -10,7 +10,7 @@ using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         [Test]
         public void Q1A1_ClassCode2_DuringWT()

@@ -27,7 +27,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+    partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
     {
         /// <summary>
         /// One inbound call is checked through each fact table it produces: it rings queue 3301,

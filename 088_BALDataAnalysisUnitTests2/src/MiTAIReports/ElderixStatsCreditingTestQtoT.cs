@@ -19,7 +19,7 @@ using Common;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture()]
-	internal class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestQtoT : ElderixStatsCreditingParent
 	{
 		[Test()]
 		public void Q1_A1_NonCompliant_IVR()

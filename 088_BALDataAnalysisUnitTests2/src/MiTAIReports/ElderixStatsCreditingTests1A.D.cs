@@ -17,7 +17,7 @@ using Gl = jaltaRen.BAL.DataAnalysis.Devices.Global;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]
-    internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+    internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
     {
         [Test]
         public void ACDCallToQueue1A1WithIVR()

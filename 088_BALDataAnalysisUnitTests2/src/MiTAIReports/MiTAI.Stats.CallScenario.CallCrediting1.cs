@@ -17,7 +17,7 @@ using jaltaRen.Common;
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 	[TestFixture]
-	internal class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
+	internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingParent
 	{
 		#region Call Scenario #1 [Out_SupervisedXferInternal]
 

@@ -1,4 +1,3 @@
-using ikvm.extensions;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;

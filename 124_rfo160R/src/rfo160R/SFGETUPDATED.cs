@@ -3,9 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using Spring.Core.TypeConversion;
-using Spring.Core.TypeResolution;
-using Spring.Expressions;
 
 using EvdeFen.Ado.Net.Internal;
 using EvdeFen.Ado.Net.Internal.Expressions;

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using Spring.Core.TypeConversion;
-using Spring.Core.TypeResolution;
-using Spring.Expressions;
 
 using EvdeFen.Ado.Net.Internal;
 using EvdeFen.Ado.Net.Internal.Expressions;

@@ -6,7 +6,6 @@ using Elderix.DralelioConfig.Properties;
 using Elderix.DralelioConfig.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using NJsonSchema.References;
 using NSwag.Annotations;
 using jaltaRen.Common;
 using jaltaRen.Configuration;

@@ -18,7 +18,6 @@ using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using YourSiteExplorer.ObjectModel.Templates;
-using System.Linq.Dynamic;
 
 namespace YourSiteExplorer.Pages
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Linq.Dynamic;
 using System.Text;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;

@@ -11,7 +11,7 @@ using jaltaRen.UnitTests.Common;
 namespace jaltaRen.BAL.DataAnalysis.UnitTests
 {
 	[TestFixture]
-	public class TestAgentStateChanges : StatisticTesterBase
+	public partial class TestAgentStateChanges : StatisticTesterBase
 	{
 		// This maybe should not be here, but in another test fixture
         [Test]

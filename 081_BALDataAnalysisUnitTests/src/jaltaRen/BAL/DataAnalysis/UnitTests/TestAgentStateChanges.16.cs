@@ -11,7 +11,7 @@ using jaltaRen.BAL.DataAnalysis.Stream;
 namespace jaltaRen.BAL.DataAnalysis.UnitTests
 {
 	[TestFixture]
-	public class TestAgentStateChanges : StatisticTesterBase
+	public partial class TestAgentStateChanges : StatisticTesterBase
 	{
 		[Test]
 		public void WorktimerOnSecondaryLineNotEndedWhenPrimaryLineGoesIdle()

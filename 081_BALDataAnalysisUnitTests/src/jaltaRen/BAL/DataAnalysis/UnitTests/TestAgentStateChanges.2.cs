@@ -13,7 +13,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 	/// after each event checks the agent's overriding state and the queue's live counts.
 	/// </summary>
 	[TestFixture]
-	public class TestAgentStateChanges : jaltaRen.UnitTests.Common.StatisticTesterBase
+	public partial class TestAgentStateChanges : jaltaRen.UnitTests.Common.StatisticTesterBase
 	{
 		[Test]
 		public void TestAnswerACDOutboundOnSecondLine()

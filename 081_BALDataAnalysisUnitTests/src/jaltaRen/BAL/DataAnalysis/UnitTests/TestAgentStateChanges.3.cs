@@ -15,7 +15,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
     /// Ringing and others.
     /// </summary>
     [TestFixture]
-    public class TestAgentStateChanges : StatisticTesterBase
+    public partial class TestAgentStateChanges : StatisticTesterBase
     {
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 	/// change that moves the agent into the wrong bucket fails even when the state itself is right.
 	/// </summary>
 	[TestFixture]
-	public class TestAgentStateChanges : StatisticTesterBase
+	public partial class TestAgentStateChanges : StatisticTesterBase
 	{
 		[Test]
 		public void TestAnswerACDWithRingingAndWorkTimer()

@@ -11,7 +11,7 @@ using jaltaRen.UnitTests.BAL.DataAnalysis.Stream;
 namespace jaltaRen.BAL.DataAnalysis.UnitTests
 {
     [TestFixture]
-    public class TestAgentStateChanges : StatisticTesterBase
+    public partial class TestAgentStateChanges : StatisticTesterBase
     {
         /// <summary>
         /// Drives one agent who never logged in through ringing, answer, hold, retrieve, wrap-up

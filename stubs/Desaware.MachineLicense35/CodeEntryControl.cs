@@ -1,0 +1,36 @@
+// Stand-in for Desaware MachineLicense35's CodeEntryControl: a text box for an install code. It
+// raises LicenseCodeEntered as the code changes; no code counts as valid (see ClientLicense).
+using System;
+using System.Windows.Forms;
+
+namespace Desaware.MachineLicense35
+{
+    public class CodeEntryEventArgs : EventArgs
+    {
+        public CodeEntryEventArgs(bool isValid) { IsValid = isValid; }
+        public bool IsValid { get; private set; }
+    }
+
+    public class CodeEntryControl : UserControl
+    {
+        public delegate void LicenseCodeEnteredEventHandler(object sender, CodeEntryEventArgs e);
+
+        public event LicenseCodeEnteredEventHandler LicenseCodeEntered;
+
+        readonly TextBox box = new TextBox { Dock = DockStyle.Fill };
+
+        public CodeEntryControl()
+        {
+            Controls.Add(box);
+            box.TextChanged += (s, e) =>
+            {
+                if (LicenseCodeEntered != null)
+                    LicenseCodeEntered(this, new CodeEntryEventArgs(false));
+            };
+        }
+
+        public string InstallCode { get { return box.Text; } set { box.Text = value; } }
+
+        public ToolTip ToolTip { get; set; }
+    }
+}
