@@ -1,5 +1,6 @@
 // Stand-in for Desaware MachineLicense35's CodeEntryControl: a text box for an install code. It
-// raises LicenseCodeEntered as the code changes; no code counts as valid (see ClientLicense).
+// raises LicenseCodeEntered as the code changes, valid only when its License accepts the code,
+// which the stand-in ClientLicense never does.
 using System;
 using System.Windows.Forms;
 
@@ -25,12 +26,14 @@ namespace Desaware.MachineLicense35
             box.TextChanged += (s, e) =>
             {
                 if (LicenseCodeEntered != null)
-                    LicenseCodeEntered(this, new CodeEntryEventArgs(false));
+                    LicenseCodeEntered(this, new CodeEntryEventArgs(License != null && License.VerifyInstallationCode(box.Text)));
             };
         }
 
         public string InstallCode { get { return box.Text; } set { box.Text = value; } }
 
         public ToolTip ToolTip { get; set; }
+
+        public ClientLicense License { get; set; }
     }
 }
