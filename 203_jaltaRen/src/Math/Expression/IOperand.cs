@@ -22,6 +22,37 @@ namespace jaltaRen.Math.Expression
         ET_LOGICAL = (1 << 2), // 4
     }
 
+    /// <summary>
+    /// A named value on the evaluation stack.
+    /// </summary>
+    public interface IOperand
+    {
+        string Name { get; }
+        object Value { get; }
+    }
+
+    public interface IArithmeticOperations
+    {
+        IOperand Plus(IOperand rhs);
+        IOperand Minus(IOperand rhs);
+        IOperand Multiply(IOperand rhs);
+        IOperand Divide(IOperand rhs);
+        IOperand Modulo(IOperand rhs);
+    }
+
+    public interface IComparisonOperations
+    {
+        IOperand EqualTo(IOperand rhs);
+        IOperand NotEqualTo(IOperand rhs);
+        IOperand LessThan(IOperand rhs);
+        IOperand LessThanOrEqualTo(IOperand rhs);
+        IOperand GreaterThan(IOperand rhs);
+        IOperand GreaterThanOrEqualTo(IOperand rhs);
+        IOperand Contains(IOperand rhs);
+        IOperand StartsWith(IOperand rhs);
+        IOperand Length(IOperand rhs);
+    }
+
     public interface ILogicalOperations
     {
         IOperand OR(IOperand rhs);
