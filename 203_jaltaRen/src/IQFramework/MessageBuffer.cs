@@ -192,7 +192,7 @@ namespace jaltaRen.IQFramework
 
                 // Gives the worker five of its longest waits to finish, e.g. rates 200 and 500
                 // give 2500 ms.
-                var waitinterval = Math.Max(m_dataRate, m_pollingRate) * 5;
+                var waitinterval = System.Math.Max(m_dataRate, m_pollingRate) * 5;
                 Logger.Log(Level.Verbose, string.Format("Waiting up to {0} milliseconds for Message Buffer to finish.", waitinterval));
 
                 // Stop before Start reaches this with a null thread; the resulting exception is

@@ -7,9 +7,9 @@ namespace jaltaRen.IQFramework
 	{
         private static readonly Object m_syncLock = new Object();
 
-		private static ThreadPool m_instance = new ThreadPool();
+		private static jaltaRen.Threading.ThreadPool m_instance = new jaltaRen.Threading.ThreadPool();
 
-		public static ThreadPool GetInstance
+		public static jaltaRen.Threading.ThreadPool GetInstance
 		{
 			get
 			{

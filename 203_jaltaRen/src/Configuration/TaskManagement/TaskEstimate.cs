@@ -319,7 +319,7 @@ namespace jaltaRen.Configuration.TaskManagement
                                 // 10%.
                                 double percent = 1 - (seconds / maxSeconds);
 
-                                if (Math.Abs(percent) > .1)
+                                if (System.Math.Abs(percent) > .1)
                                 {
                                     m_compensationFactor =percent;
                                 }

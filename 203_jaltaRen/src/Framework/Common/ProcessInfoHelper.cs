@@ -133,9 +133,9 @@ namespace jaltaRen.Framework.Common
             int availIOCPThreads;
 
             // Only worker-thread figures are written; the IOCP counts are read but not reported.
-            ThreadPool.GetMinThreads(out minWorkerThreads, out minIOCPThreads);
-            ThreadPool.GetMaxThreads(out maxWorkerThreads, out maxIOCPThreads);
-            ThreadPool.GetAvailableThreads(out availWorkerThreads, out availIOCPThreads);
+            System.Threading.ThreadPool.GetMinThreads(out minWorkerThreads, out minIOCPThreads);
+            System.Threading.ThreadPool.GetMaxThreads(out maxWorkerThreads, out maxIOCPThreads);
+            System.Threading.ThreadPool.GetAvailableThreads(out availWorkerThreads, out availIOCPThreads);
 
             sb.AppendLine(
                 string.Format(

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlTypes;
 using System.Data.Common;
-using jaltaRen.Framework.RegularExpressionUtilities;
 using System.Data.SqlClient;
 
 namespace jaltaRen.Framework.Sql

@@ -18,10 +18,10 @@ namespace jaltaRen.Net.Sockets
         /// The handler types are nested in Client, so implementers depend on that class for their
         /// signatures.
         /// </summary>
-        event Client.ConnectedEvent Connected;
-        event Client.DataReceivedEvent DataReceived;
-        event  Client.DisconnectedEvent Disconnected;
-        event  Client.ErrorEvent Error;
+        event jaltaRen.Net.Sockets.Client.ConnectedEvent Connected;
+        event jaltaRen.Net.Sockets.Client.DataReceivedEvent DataReceived;
+        event  jaltaRen.Net.Sockets.Client.DisconnectedEvent Disconnected;
+        event  jaltaRen.Net.Sockets.Client.ErrorEvent Error;
     }
 
     internal enum RegistrationOnServer

@@ -8,7 +8,7 @@ namespace jaltaRen.Net.Sockets
 {
     public class ClientHandler : SocketState
     {
-        protected Server m_server;
+        protected jaltaRen.Net.Sockets.Server m_server;
         protected AsyncCallback m_receiveCallback;
         protected AsyncCallback m_sendCallback;
         private readonly Object m_receiveLock = new Object();
@@ -22,7 +22,7 @@ namespace jaltaRen.Net.Sockets
             m_rtClientUsesAsync = jaltaRen.Framework.Common.Properties.Settings.Default.RTClientUsesAsync;
         }
         
-        public ClientHandler(Server server, Socket clientSocket)
+        public ClientHandler(jaltaRen.Net.Sockets.Server server, Socket clientSocket)
             : base(clientSocket, 10 * 1024)
         {
             this.m_server = server;

@@ -22,7 +22,7 @@ namespace jaltaRen.Net.Sockets
             m_rtClientInactivityTimeout = TimeSpan.FromMilliseconds(jaltaRen.Framework.Common.Properties.Settings.Default.RTClientInactivityTimeout);
         }
 
-        public ThreadBasedClientHandler(Server server, Socket clientSocket)
+        public ThreadBasedClientHandler(jaltaRen.Net.Sockets.Server server, Socket clientSocket)
             : base(server, clientSocket)
         {
             m_queue = new ConcurrentQueue<Tuple<byte[], int>>();

@@ -290,7 +290,7 @@ namespace jaltaRen.Framework.Common.Collections
                 var typedArgs = new NotifyCollectionChangedEventArgs<T>(args);
                 if (args.Action == NotifyCollectionChangedAction.Reset)
                 {
-                    typedArgs = new NotifyCollectionChangedEventArgs<T>(NotifyCollectionChangedAction.Reset, -1, this.ToList());
+                    typedArgs = new NotifyCollectionChangedEventArgs<T>(NotifyCollectionChangedAction.Reset, -1, this.ToList(), -1, null);
                 }
 
                 MarshalAction(() => MirrorChange(typedArgs));

@@ -28,7 +28,7 @@ namespace jaltaRen.Framework.Common.PluginFramework
         {
         }
 
-        public PluginLoader(Configuration aConfiguration)
+        public PluginLoader(System.Configuration.Configuration aConfiguration)
         {
             // Cast throws InvalidCastException when a "plugins" section is declared with another
             // handler type; an absent section gives null, which later calls treat as "no plugins".

@@ -103,7 +103,7 @@ namespace jaltaRen.Framework.Common.ServiceProcess
         public static int StartupType(this ServiceController service)
         {
             RegistryKey key =
-                Registry.LocalMachine.OpenSubKey(
+                Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
                     string.Format(@"SYSTEM\CurrentControlSet\services\{0}", service.ServiceName));
             // Throws if the service key does not exist, since the key is null then; returns -1
             // when it has no Start value.

@@ -159,7 +159,7 @@ namespace jaltaRen.Framework.Common.TimeServices
             // Adding 0.49 makes this round up almost always. E.g. 7 min to 15 min: 0.467 + 0.49
             // gives 1, so the result is 15 min. Exact multiples stay put, but a fraction under
             // 0.01 rounds down. A zero aRoundTo makes FromMilliseconds throw.
-            double round = Math.Round( div + 0.49 );
+            double round = System.Math.Round( div + 0.49 );
 
             return TimeSpan.FromMilliseconds( round * aRoundTo.TotalMilliseconds );
         }

@@ -65,7 +65,7 @@ namespace jaltaRen.Framework.Common.Utils
         /// </summary>
         private void CheckAndSetInternetExplorerCompatibilityForProcessName(string subKey, string processName)
         {
-            var hklm = Registry.LocalMachine;
+            var hklm = Microsoft.Win32.Registry.LocalMachine;
             try
             {
                 // --- Checking whether sub-key not present

@@ -38,7 +38,7 @@ namespace jaltaRen.Framework.Common.Utils
             var datasourceNames = new Dictionary<string, ODBCDriverType>();
 
             var lstKeys = new List<RegistryKey>();
-            lstKeys.Add(Registry.LocalMachine.OpenSubKey("Software"));
+            lstKeys.Add(Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software"));
             // Both the default view and the 64-bit view are read so DSNs from 32-bit and 64-bit
             // registrations are found; the first key in the list wins on duplicate names.
             lstKeys.Add(RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey("Software"));
@@ -51,7 +51,7 @@ namespace jaltaRen.Framework.Common.Utils
         public Dictionary<string, ODBCDriverType> GetUserDataSourceNames()
         {
             var lstKeys = new List<RegistryKey>();
-            lstKeys.Add(Registry.CurrentUser.OpenSubKey("Software"));
+            lstKeys.Add(Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software"));
             lstKeys.Add(RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64).OpenSubKey("Software"));
 
             var datasourceNames = GetDSNList(lstKeys);

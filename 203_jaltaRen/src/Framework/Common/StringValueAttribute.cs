@@ -1,6 +1,6 @@
 using System;
 
-namespace jaltaRen.Common
+namespace jaltaRen.Framework.Common
 {
     /// <summary>
     /// The string an enum member stands for, e.g. the Windows time zone ID of a TimeZoneRegion.
