@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Xml.XPath;
 
 namespace jaltaRen.DataAccess {
-	public class SyncAdapters {
+	public partial class SyncAdapters {
 		/// <summary>
 		/// Builds the sync adapter for the queue group table, which is keyed by the single Guid
 		/// column Pkey. Every command filters or stamps rows with the calling client's id so that a

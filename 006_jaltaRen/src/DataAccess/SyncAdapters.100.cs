@@ -22,7 +22,7 @@ namespace jaltaRen.DataAccess
 	/// read conflicting rows, and select changes made by other clients between two datetime
 	/// anchors.
 	/// </summary>
-	public class SyncAdapters
+	public partial class SyncAdapters
 
 	{
 		/// <summary>

@@ -5,7 +5,7 @@ using Microsoft.Synchronization.Data.Server;
 
 namespace jaltaRen.DataAccess
 {
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         /// Creates an instance of the SyncAdapter for tblConfig_GatewayMediaServer

@@ -7,7 +7,7 @@ namespace jaltaRen.DataAccess {
     using System.Data.SqlClient;
     
     
-    public class SyncAdapters {
+    public partial class SyncAdapters {
         
         /// <summary>
         /// Builds the Sync Framework adapter for tblConfig_Attributes_User_Preferences. Every

@@ -11,7 +11,7 @@ namespace jaltaRen.DataAccess
     /// Builds the Sync Framework adapters for the dialled-number group tables. Each call returns a
     /// new adapter with new commands, so callers never share parameter state.
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         
         /// <summary>

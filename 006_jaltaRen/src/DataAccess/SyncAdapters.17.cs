@@ -5,7 +5,7 @@ using Microsoft.Synchronization.Data.Server;
 
 namespace jaltaRen.DataAccess
 {
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         ///   Get the InsertCommand, UpdateCommand, DeleteCommand and SelectRow SqlCommand objects for the table tblConfig_EmployeeExtensionMembers.

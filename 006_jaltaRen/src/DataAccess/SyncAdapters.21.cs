@@ -13,7 +13,7 @@ namespace jaltaRen.DataAccess {
     /// which apply changes coming in. Deletions are recorded in tblConfig_DeleteTracking so they
     /// can be passed on after the row itself is gone.
     /// </summary>
-    public class SyncAdapters {
+    public partial class SyncAdapters {
         public static SyncAdapter Get_tblConfig_IQueueActionAdapter() {
             SyncAdapter syncAdapter = new SyncAdapter();
             syncAdapter.InsertCommand = new SqlCommand();

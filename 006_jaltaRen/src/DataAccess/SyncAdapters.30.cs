@@ -11,7 +11,7 @@ namespace jaltaRen.DataAccess {
     /// <summary>
     ///Configure the DbSyncAdapters for the Server
     ///</summary>
-    public class SyncAdapters {
+    public partial class SyncAdapters {
         
         /// <summary>
         /// Builds the server-side adapter for tblConfig_QueueControlPlan_DecisionTree. Every

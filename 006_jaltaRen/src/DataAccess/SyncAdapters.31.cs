@@ -9,7 +9,7 @@ namespace jaltaRen.DataAccess
     /// new adapter with its own command objects, so callers can change one adapter without touching
     /// another.
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         /// Builds the adapter for tblConfig_QueueGroup, which is keyed by the single column Pkey.

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 
 namespace jaltaRen.DataAccess
 {
-   public class SyncAdapters
+   public partial class SyncAdapters
    {
 
       #region SyncAdapter: tblConfig_TrunkGroupMembersAdapter

@@ -18,7 +18,6 @@ using Microsoft.Synchronization;
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Synchronization.Tools.CodeGenerators.DbSyncSchemaAndSproc", "4.0.0.0 - 5.4.5")]
-        [System.ComponentModel.DataObject(true)]
         public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_AgentGroupMembersAdapter()
         {
             // Create Adapter
@@ -180,7 +179,6 @@ using Microsoft.Synchronization;
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Synchronization.Tools.CodeGenerators.DbSyncSchemaAndSproc", "4.0.0.0 - 5.4.5")]
-        [System.ComponentModel.DataObject(true)]
         public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_ANIAdapter()
         {
             // Create Adapter

@@ -4,7 +4,7 @@ namespace jaltaRen.DataAccess
     using System.Data;
     using System.Data.SqlClient;
     
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblCCS_RecurrenceAdapter()
         {

@@ -5,7 +5,7 @@ namespace jaltaRen.DataAccess
     /// <summary>
     /// Provides the Sync Framework SyncAdapters.
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         /// Gets the value of the 'tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIAdapter' SyncAdapter

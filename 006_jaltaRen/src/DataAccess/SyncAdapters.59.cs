@@ -3,7 +3,7 @@ namespace jaltaRen.DataAccess
     /// <summary>
     /// Contains the SyncAdapters used to synchronize each supported table.
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         /// Builds a new adapter on every call that tells the sync framework how to apply and

@@ -11,7 +11,7 @@ namespace jaltaRen.DataAccess
     /// Factory for the Sync Framework adapters of the lookup tables. Each call builds a new adapter
     /// with its own commands, so callers never share SqlCommand instances.
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         
         /// <summary>

@@ -10,7 +10,7 @@ using Microsoft.Synchronization.Data.Server;
 
 namespace jaltaRen.DataAccess
 {
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
 		
 				#region tblConfig_AccountCodeGroupAdapter

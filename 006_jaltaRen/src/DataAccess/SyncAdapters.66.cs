@@ -1,6 +1,6 @@
 namespace jaltaRen.DataAccess
 {
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         /// Builds the adapter for tblConfig_Contact. Changes are found by comparing CreatedOn,

@@ -7,7 +7,7 @@ namespace jaltaRen.DataAccess
     /// <summary>
     ///    Initializes and provides access to the sync adapters
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         ///    Gets the tblConfig_COSAdapter.

@@ -7,7 +7,7 @@ using jaltaRen.DataAccess;
 
 namespace jaltaRen.DataAccess
 {
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         public static global::Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_CORAdapter()
         {

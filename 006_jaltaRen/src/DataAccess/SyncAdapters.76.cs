@@ -7,7 +7,7 @@ using System.Data.Common;
 using Microsoft.Synchronization;
 using Microsoft.Synchronization.Data;
 using Microsoft.Synchronization.Data.Server;
-public class SyncAdapters
+public partial class SyncAdapters
 {
     /// <summary>
     /// Builds a new adapter on each call, with every command bound to the

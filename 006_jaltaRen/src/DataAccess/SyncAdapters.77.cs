@@ -7,7 +7,7 @@ namespace jaltaRen.DataAccess {
     /// <summary>
     /// Class for configuring SyncAdapters for use with Microsoft Sync Framework.
     /// </summary>
-    public class SyncAdapters {
+    public partial class SyncAdapters {
 
         /// <summary>
         /// Configures SyncAdapter for tblCCS_Schedule.

@@ -8,7 +8,7 @@ namespace jaltaRen.DataAccess
 	/// <summary>
 	/// Holds factory methods for SyncAdapter instances, one per synchronized table.
 	/// </summary>
-	public class SyncAdapters
+	public partial class SyncAdapters
 	{
         /// <summary>
         /// Builds the Sync Framework adapter for tblConfig_Attributes_OpenMedia_Queue. Each call

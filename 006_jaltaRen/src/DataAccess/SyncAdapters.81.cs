@@ -8,7 +8,7 @@ namespace jaltaRen.DataAccess {
     /// This class holds factory methods that produce one configured SyncAdapter per synchronized
     /// table.
     /// </summary>
-    public class SyncAdapters {
+    public partial class SyncAdapters {
         
         /// <summary>
         /// This method builds the Sync Framework adapter for tblConfig_QueueAnnouncement. Each call

@@ -11,7 +11,7 @@ namespace jaltaRen.DataAccess
 	/// Factory for the sync adapter of tblConfig_VWM_Variables. Deletions are recorded in
 	/// tblConfig_DeleteTracking, keyed by table name and DeletedRecordId1.
 	/// </summary>
-	public class SyncAdapters
+	public partial class SyncAdapters
 	{
 		
 	

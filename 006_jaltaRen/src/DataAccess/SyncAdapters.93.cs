@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace jaltaRen.DataAccess
 {
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
         /// <summary>
         /// Builds the Sync Framework adapter for tblConfig_VWM_DBConnection. A new adapter and new

@@ -11,7 +11,7 @@ namespace jaltaRen.DataAccess
     /// (insert, update, delete), download (incremental selects) and conflict lookup. The SELECT
     /// column lists and parameter names must match what the framework and the client schema expect.
     /// </summary>
-    public class SyncAdapters
+    public partial class SyncAdapters
     {
 
         /// <summary>
