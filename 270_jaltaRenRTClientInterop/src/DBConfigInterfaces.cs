@@ -15,29 +15,4 @@ namespace jaltaRen.RTClient.Interop
 		void OnDBConfigChanged();
 		void OnDBLoaded();
 	}
-
-
-
-	[Guid("812fbb43-5014-4490-8bba-40ffd3844c72"),
-	 InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-	public interface IDBConfig
-	{
-		void Login(System.String entepriseUrl, System.String username, System.String password);
-
-		/// <summary>
-		/// The load is asynchronous. Completion is signalled by OnDBLoaded.
-		/// </summary>
-		void BeginLoadDBConfig();
-		IMediaServerIterator	GetMediaServerIterator();
-		IQueueIterator		GetQueueIterator();
-		IAgentIterator		GetAgentIterator();
-		IEmployeeIterator		GetEmployeeIterator();
-		IMkbCodeIterator		GetMkbCodeIterator();
-		IAccountCodeIterator	GetAccountCodeIterator();
-		
-		IAgentIterator		GetAssociatedAgentIterator(System.String employee);
-		void GetAssociatedEmployee(System.String username, out System.String employeeID, out System.String reporting, out System.String name, out System.String publicFolder);
-
-		void PingWrapper();
-	}
 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using jaltaRen.Lookup;
 using System.Data;
 using jaltaRen.Framework.Common;
+using NodeFamilies = jaltaRen.BAL.NodeFamilies;
 #endregion
 
 namespace jaltaRen.Interfaces

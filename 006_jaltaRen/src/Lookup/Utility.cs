@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using System.Data;
 
 using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
+using NodeFamilies = jaltaRen.BAL.NodeFamilies;
+using NodeTypes = jaltaRen.BAL.NodeTypes;
 
 namespace jaltaRen.Lookup
 {

@@ -1,4 +1,3 @@
-using jaltaRen.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using Elderix.PlatformGateway.Messaging;
 
@@ -36,6 +35,14 @@ namespace jaltaRen.CallControl.Events
 
         protected BaseCallControlEvent()
         {
+        }
+
+        /// <summary>
+        /// Events that have an MCC conversation form override this; the others have none.
+        /// </summary>
+        public virtual ConversationEvent ToConversationEvent()
+        {
+            return null;
         }
     }
 }

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
+using jaltaRen.Framework.Common.Registry;
+
+namespace jaltaRen.BAL.Settings
+{
+	/// <summary>
+	/// Settings shared by every ZENVAFEN component on this machine, kept as values of the
+	/// HKLM "Common" key beside the Client, Server and Router keys. A value never written reads as
+	/// empty, false or 0.
+	/// </summary>
+	public class Common
+	{
+		internal const string c_COMMON_REGISTRY_SUBKEY = @"Common";
+		internal const string c_FEATURES_SUBKEY = @"Common\Features";
+
+		private static readonly object mFeatureLock = new object();
+		private static Dictionary<jaltaRen.ZENVAFEN.DraleLioFeature, bool> mFeatureList;
+
+		internal static object GetValue(string subKey, string name, object defaultValue)
+		{
+			RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + subKey);
+			return key == null ? defaultValue : key.GetValue(name, defaultValue);
+		}
+
+		internal static void SetValue(string subKey, string name, object value)
+		{
+			RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + subKey).SetValue(name, value);
+		}
+
+		private static string Get(string name) { return Convert.ToString(GetValue(c_COMMON_REGISTRY_SUBKEY, name, string.Empty)); }
+		private static bool GetBool(string name) { return Convert.ToBoolean(GetValue(c_COMMON_REGISTRY_SUBKEY, name, false)); }
+		private static int GetInt(string name) { return Convert.ToInt32(GetValue(c_COMMON_REGISTRY_SUBKEY, name, 0)); }
+		private static void Set(string name, object value) { SetValue(c_COMMON_REGISTRY_SUBKEY, name, value); }
+
+		public static string InstallDir { get { return Get("InstallDir"); } set { Set("InstallDir", value); } }
+		public static string ElasticDataDir { get { return Get("ElasticDataDir"); } set { Set("ElasticDataDir", value); } }
+		public static string ElasticLogsDir { get { return Get("ElasticLogsDir"); } set { Set("ElasticLogsDir", value); } }
+		public static bool CustomWorkHasBeenDone { get { return GetBool("CustomWorkHasBeenDone"); } set { Set("CustomWorkHasBeenDone", value); } }
+		public static bool GCPInstance { get { return GetBool("GCPInstance"); } set { Set("GCPInstance", value); } }
+		public static string GCPZone { get { return Get("GCPZone"); } set { Set("GCPZone", value); } }
+		public static string GCPProject { get { return Get("GCPProject"); } set { Set("GCPProject", value); } }
+		public static string IVRSharedDir { get { return Get("IVRSharedDir"); } set { Set("IVRSharedDir", value); } }
+		public static string ProductVersion { get { return Get("ProductVersion"); } set { Set("ProductVersion", value); } }
+		public static string ServerVersion { get { return Get("ServerVersion"); } set { Set("ServerVersion", value); } }
+		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }
+		public static string LogsDir { get { return Get("LogsDir"); } set { Set("LogsDir", value); } }
+		public static string DataDir { get { return Get("DataDir"); } set { Set("DataDir", value); } }
+		public static string BackupDir { get { return Get("BackupDir"); } set { Set("BackupDir", value); } }
+		public static string MultimediaStoragePath { get { return Get("MultimediaStoragePath"); } set { Set("MultimediaStoragePath", value); } }
+		public static string ComputerName { get { return Get("ComputerName"); } set { Set("ComputerName", value); } }
+		public static bool IsServer { get { return GetBool("IsServer"); } set { Set("IsServer", value); } }
+		public static string WorkflowCompiledDir { get { return Get("WorkflowCompiledDir"); } set { Set("WorkflowCompiledDir", value); } }
+		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
+		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
+		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }
+		public static string EnterpriseIPAddress { get { return Get("EnterpriseIPAddress"); } set { Set("EnterpriseIPAddress", value); } }
+		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value); } }
+		public static int CloudLinkGatewayListeningPortYSE { get { return GetInt("CloudLinkGatewayListeningPortYSE"); } set { Set("CloudLinkGatewayListeningPortYSE", value); } }
+		public static int CloudLinkGatewayListeningPortCCC { get { return GetInt("CloudLinkGatewayListeningPortCCC"); } set { Set("CloudLinkGatewayListeningPortCCC", value); } }
+		public static int CloudLinkGatewayListeningPortFLEX { get { return GetInt("CloudLinkGatewayListeningPortFLEX"); } set { Set("CloudLinkGatewayListeningPortFLEX", value); } }
+		public static int CloudLinkGatewayListeningPortWFS { get { return GetInt("CloudLinkGatewayListeningPortWFS"); } set { Set("CloudLinkGatewayListeningPortWFS", value); } }
+		public static int CloudLinkGatewayListeningPortInspectors { get { return GetInt("CloudLinkGatewayListeningPortInspectors"); } set { Set("CloudLinkGatewayListeningPortInspectors", value); } }
+		public static int CloudLinkGatewayListeningPortForecasting { get { return GetInt("CloudLinkGatewayListeningPortForecasting"); } set { Set("CloudLinkGatewayListeningPortForecasting", value); } }
+
+		/// <summary>
+		/// The licensed features, one value a feature under Common\Features. The same dictionary is
+		/// handed out on every read; setting it writes every entry back.
+		/// </summary>
+		public static Dictionary<jaltaRen.ZENVAFEN.DraleLioFeature, bool> FeatureList
+		{
+			get
+			{
+				lock (mFeatureLock)
+				{
+					if (mFeatureList == null)
+					{
+						var features = new Dictionary<jaltaRen.ZENVAFEN.DraleLioFeature, bool>();
+						RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_FEATURES_SUBKEY);
+						if (key != null)
+						{
+							foreach (string name in key.GetValueNames())
+							{
+								jaltaRen.ZENVAFEN.DraleLioFeature feature;
+								if (Enum.TryParse(name, true, out feature))
+									features[feature] = Convert.ToBoolean(key.GetValue(name, false));
+							}
+						}
+						mFeatureList = features;
+					}
+					return mFeatureList;
+				}
+			}
+			set
+			{
+				lock (mFeatureLock)
+				{
+					foreach (var entry in value)
+						SetValue(c_FEATURES_SUBKEY, entry.Key.ToString(), entry.Value);
+					mFeatureList = value;
+				}
+			}
+		}
+	}
+}

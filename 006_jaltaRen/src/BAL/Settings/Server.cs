@@ -1,0 +1,36 @@
+using System;
+
+namespace jaltaRen.BAL.Settings
+{
+	/// <summary>
+	/// Settings of the ZENVAFEN server on this machine, kept as values of the HKLM "Server" key.
+	/// A value never written reads as empty or false.
+	/// </summary>
+	public class Server
+	{
+		internal const string c_SERVER_REGISTRY_SUBKEY = @"Server";
+
+		private static string Get(string name) { return Convert.ToString(Common.GetValue(c_SERVER_REGISTRY_SUBKEY, name, string.Empty)); }
+		private static void Set(string name, object value) { Common.SetValue(c_SERVER_REGISTRY_SUBKEY, name, value); }
+
+		public static bool Installed
+		{
+			get { return Convert.ToBoolean(Common.GetValue(c_SERVER_REGISTRY_SUBKEY, "Installed", false)); }
+			set { Set("Installed", value); }
+		}
+
+		public static string InstallDir { get { return Get("InstallDir"); } set { Set("InstallDir", value); } }
+		public static string ConnectionString { get { return Get("ConnectionString"); } set { Set("ConnectionString", value); } }
+		public static string MCCConnectionString { get { return Get("MCCConnectionString"); } set { Set("MCCConnectionString", value); } }
+		public static string BackupFilePath { get { return Get("BackupFilePath"); } set { Set("BackupFilePath", value); } }
+		public static string SqlDir { get { return Get("SqlDir"); } set { Set("SqlDir", value); } }
+		public static string ADUsername { get { return Get("ADUsername"); } set { Set("ADUsername", value); } }
+		public static string ADPassword { get { return Get("ADPassword"); } set { Set("ADPassword", value); } }
+		public static string ElasticsearchUsername { get { return Get("ElasticsearchUsername"); } set { Set("ElasticsearchUsername", value); } }
+		public static string ElasticsearchPassword { get { return Get("ElasticsearchPassword"); } set { Set("ElasticsearchPassword", value); } }
+		public static string TimeZone { get { return Get("TimeZone"); } set { Set("TimeZone", value); } }
+		public static string Country { get { return Get("Country"); } set { Set("Country", value); } }
+		public static string LastScriptRun { get { return Get("LastScriptRun"); } set { Set("LastScriptRun", value); } }
+		public static string LanguageCode { get { return Get("LanguageCode"); } set { Set("LanguageCode", value); } }
+	}
+}
