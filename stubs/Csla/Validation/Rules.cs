@@ -52,6 +52,8 @@ namespace Csla.Validation
         public bool StopProcessing { get; set; }
         /// <summary>A name the program gives a rule to find it again.</summary>
         public string RuleIdentifier { get; set; }
+        /// <summary>A code for the failure that the program reports along with the text.</summary>
+        public string ErrorMessageCode { get; set; }
         /// <summary>A value a rule suggests for the property to mend it; copied to the broken rule.</summary>
         public object SuggestedValue { get; set; }
         public virtual string Description
@@ -95,6 +97,7 @@ namespace Csla.Validation
             Severity = args.Severity;
             SuggestedValue = args.SuggestedValue;
             RuleIdentifier = args.RuleIdentifier;
+            ErrorMessageCode = args.ErrorMessageCode;
             Priority = priority;
         }
 
@@ -104,6 +107,7 @@ namespace Csla.Validation
         public RuleSeverity Severity { get; }
         public object SuggestedValue { get; }
         public string RuleIdentifier { get; }
+        public string ErrorMessageCode { get; }
         public int Priority { get; }
 
         public override string ToString() => Description;
