@@ -1,9 +1,9 @@
-using jaltaRen.EnterpriseServices.Applications.Messages;
-using jaltaRen.EnterpriseServices.Applications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Types;
 //# User added imports start
 //# User added imports end
 
-namespace jaltaRen.EnterpriseServices.Applications
+namespace jaltaRen.Configuration.EnterpriseServices.Applications
 {
 	public partial class CCSService : ICCSService
 	{

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 //# User added imports start
 //# User added imports end
 
-namespace jaltaRen.EnterpriseServices.Applications
+namespace jaltaRen.Configuration.EnterpriseServices.Applications
 {
 	/// <summary>
 	/// Every call to this endpoint must satisfy the WSE "pfSecurity" policy; clients without a

@@ -1,7 +1,7 @@
-using jaltaRen.EnterpriseServices.Applications.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 
 
-namespace jaltaRen.EnterpriseServices.Applications
+namespace jaltaRen.Configuration.EnterpriseServices.Applications
 {
     /// <summary>
     /// Contract for fetching schedule data with a request and a response message.

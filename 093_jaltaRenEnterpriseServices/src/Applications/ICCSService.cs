@@ -1,7 +1,7 @@
-using jaltaRen.EnterpriseServices.Applications;
-using jaltaRen.EnterpriseServices.Applications.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Applications;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 
-namespace jaltaRen.EnterpriseServices.Applications
+namespace jaltaRen.Configuration.EnterpriseServices.Applications
 {
 	/// <summary>
 	/// The ICCSService is the interface for the CCS Service.

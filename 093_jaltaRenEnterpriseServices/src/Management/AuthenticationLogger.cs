@@ -1,8 +1,8 @@
 using jaltaRen.Framework.Common.Logging;
 
-namespace jaltaRen.EnterpriseServices.Management
+namespace jaltaRen.Configuration.EnterpriseServices.Management
 {
-    using jaltaRen.EnterpriseServices.Management.Messages;
+    using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 
     class AuthenticationLogger
     {

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace jaltaRen.EnterpriseServices.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Messages
 {
     /// <summary>
     /// Base for responses that report whether the data came from a cache; both flags default to

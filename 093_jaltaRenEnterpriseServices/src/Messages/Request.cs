@@ -2,9 +2,9 @@ using System;
 using System.Text;
 using System.IO;
 using System.Xml.Serialization;
-using jaltaRen.EnterpriseServices.Management.Types;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
-namespace jaltaRen.EnterpriseServices.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Messages
 {
     /// <summary>
     /// Base for every request. It carries the caller identity used by the server.

@@ -5,11 +5,11 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.IO;
 
-using jaltaRen.EnterpriseServices.Types;
-using jaltaRen.EnterpriseServices.Configuration.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Security;
 
-namespace jaltaRen.EnterpriseServices.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Messages
 {
     /// <summary>
     /// Base for every service reply. Errors travel as data (HasErrors plus Error) rather than as

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Messages
 {
 	#region usings
 

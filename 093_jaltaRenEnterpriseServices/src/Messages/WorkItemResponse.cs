@@ -1,10 +1,10 @@
-namespace jaltaRen.EnterpriseServices.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Messages
 {
 	#region usings
 
 	using System;
 	using System.Xml.Serialization;
-	using jaltaRen.EnterpriseServices.Types;
+	using jaltaRen.Configuration.EnterpriseServices.Types;
 
 	#endregion
 

@@ -2,7 +2,7 @@ using System;
 using jaltaRen.Lookup;
 
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Values a client shows for one report entry, including its state, its unique ID and the file

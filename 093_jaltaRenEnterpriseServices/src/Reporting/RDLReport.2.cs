@@ -3,11 +3,11 @@ using System.Web;
 using System.Web.SessionState;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Any type that exposes a start and an end date can be used through this interface; both dates

@@ -4,15 +4,15 @@ using System.Data.SqlTypes;
 using System.Collections.Generic;
 using System.IO;
 
-using jaltaRen.EnterpriseServices;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.DE;
-using jaltaRen.EnterpriseServices.Reporting.Messages;
-using jaltaRen.EnterpriseServices.Reporting.Types;
-using jaltaRen.EnterpriseServices.Settings;
+using jaltaRen.Configuration.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.DE;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Settings;
 
-using FR = jaltaRen.EnterpriseServices.Reporting.Types.DSRDLReports.tblFlexibleReportsRow;
-using SR = jaltaRen.EnterpriseServices.Reporting.Types.DSRDLReports.proc_ReportingService_GetSubmittedRDLReportRow;
+using FR = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSRDLReports.tblFlexibleReportsRow;
+using SR = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSRDLReports.proc_ReportingService_GetSubmittedRDLReportRow;
 using ST = jaltaRen.Lookup.States;
 using RT = jaltaRen.RDL.Render.RenderType;
 using RP = jaltaRen.RDL.ReportParameterTypes;
@@ -21,7 +21,7 @@ using jaltaRen.DataAccess.Helper;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.DataAccess.Commands;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
     /// <summary>
     /// Summary description for RDLReport.

@@ -6,21 +6,21 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Web;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using System.Data.SqlTypes;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.ResourceManagerNS;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.EnterpriseServices.Messages;
-using jaltaRen.EnterpriseServices.Management;
-using jaltaRen.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Management;
+using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common;
 using Core = jaltaRen.RDL.Norrinix.Core;
-using States = jaltaRen.EnterpriseServices.Reporting.Types.States;
+using States = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.States;
 
 
-namespace jaltaRen.EnterpriseServices.Reporting 
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting 
 {
 	/// <summary>
 	/// Provides common report properties and behaviors for all reports.
@@ -300,7 +300,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 			// Builds a new tblReport_Base row for a fresh request. The row is returned, not added,
 			// so the caller must add it to ds.tblReport_Base and save it. Every call gets a new
 			// Pkey from Guid.NewGuid, so two calls yield two separate report requests.
-			jaltaRen.EnterpriseServices.Reporting.Types.DSReporting.tblReport_BaseRow row = ds.tblReport_Base.NewtblReport_BaseRow();
+			jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting.tblReport_BaseRow row = ds.tblReport_Base.NewtblReport_BaseRow();
 
 			Guid newID = System.Guid.NewGuid();
 
@@ -495,7 +495,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 			cmd.Execute();
 		}
 
-		public jaltaRen.EnterpriseServices.Management.ILicenseService LicenseService
+		public jaltaRen.Configuration.EnterpriseServices.Management.ILicenseService LicenseService
 		{
 			get 
 			{
@@ -821,12 +821,12 @@ namespace jaltaRen.EnterpriseServices.Reporting
 		{
 			string companyName = "?????";
 
-			jaltaRen.EnterpriseServices.Management.Messages.GetLicenseInformationRequest request = new jaltaRen.EnterpriseServices.Management.Messages.GetLicenseInformationRequest();
+			jaltaRen.Configuration.EnterpriseServices.Management.Messages.GetLicenseInformationRequest request = new jaltaRen.Configuration.EnterpriseServices.Management.Messages.GetLicenseInformationRequest();
 			request.IgnoreAllocationInformation = true;
 
 			try
 			{
-				jaltaRen.EnterpriseServices.Management.Messages.GetLicenseInformationResponse response = LicenseService.GetLicenseInformation(request);
+				jaltaRen.Configuration.EnterpriseServices.Management.Messages.GetLicenseInformationResponse response = LicenseService.GetLicenseInformation(request);
 				response.CheckErrorsAndThrow();
 				companyName = response.License.CompanyName;
 			}
@@ -1260,23 +1260,23 @@ namespace jaltaRen.EnterpriseServices.Reporting
 			get {return m_ReportStateString;}
 		}
 
-		public static jaltaRen.EnterpriseServices.Reporting.Types.DSReportPropertyBag GetPropertyBagForReport(Guid reportID, Languages language, PropertyBagPropertyTypes propType)
+		public static jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReportPropertyBag GetPropertyBagForReport(Guid reportID, Languages language, PropertyBagPropertyTypes propType)
 		{
-			jaltaRen.EnterpriseServices.Reporting.Types.DSReportPropertyBag ReportBagData = null;
+			jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReportPropertyBag ReportBagData = null;
 			jaltaRen.DataAccess.Commands.Reporting.Cmd_proc_ReportingService_GetSingleReportBase cmd = new jaltaRen.DataAccess.Commands.Reporting.Cmd_proc_ReportingService_GetSingleReportBase();
 			cmd.PIn_reportID = (System.Data.SqlTypes.SqlGuid) reportID;
-			jaltaRen.EnterpriseServices.Reporting.Types.DSReporting ds = new jaltaRen.EnterpriseServices.Reporting.Types.DSReporting();
+			jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting ds = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting();
 			// Disable constraints
 			ds.EnforceConstraints = false;
 			cmd.FillDataSet(ds, ds.tblReport_Base.TableName);
 
-			jaltaRen.EnterpriseServices.Reporting.Types.DSReporting.tblReport_BaseRow row;
+			jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting.tblReport_BaseRow row;
 			// Only an exact single match builds a report. Zero or duplicate rows give back an
 			// empty property bag instead of throwing.
 			if(ds.tblReport_Base.Rows.Count == 1)
 			{
 				ReportBase report = null;
-				row = (jaltaRen.EnterpriseServices.Reporting.Types.DSReporting.tblReport_BaseRow) ds.tblReport_Base.Rows[0];
+				row = (jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting.tblReport_BaseRow) ds.tblReport_Base.Rows[0];
 				if(row.ReportType == FlexibleReportType)
 				{
 					report = ReportFactory.GetFlexibleReportInstance(language);
@@ -1300,7 +1300,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 			}
 			else
 			{
-				ReportBagData = new jaltaRen.EnterpriseServices.Reporting.Types.DSReportPropertyBag();
+				ReportBagData = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReportPropertyBag();
 			}
 			return ReportBagData;
 

@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using jaltaRen.DataAccess.Commands.Reporting;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess;
 using jaltaRen.Lookup;
 using Translation = jaltaRen.Lookup.Translation;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Custom report over one agent group for a date range; it has no day-of-week or time-interval

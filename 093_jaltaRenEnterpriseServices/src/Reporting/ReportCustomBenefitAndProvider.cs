@@ -6,7 +6,7 @@ using System.Text;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Settings for a report comparing a benefit queue with a provider queue over a date range, a
@@ -62,67 +62,67 @@ namespace jaltaRen.EnterpriseServices.Reporting
 		#endregion
 
 		#region Public Properties
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public override string Reporting
 		{
 			// Reporting and DeviceName expose the benefit-queue side. The provider side is
 			// available only through its own properties.
 			get{ return this.m_BenefitReporting; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public override string DeviceName
 		{
 			get{ return this.m_BenefitDeviceName; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string StartHourIntervalString
 		{
 			get{ return this.m_StartHourIntervalString; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string EndHourIntervalString
 		{
 			get{ return this.m_EndHourIntervalString; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string StartDateString
 		{
 			get{ return this.m_StartDateString; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string EndDateString
 		{
 			get{ return this.m_EndDateString; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string IncludeDataForDays
 		{
 			get{ return this.m_IncludeDataForDays; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string BenefitReporting
 		{
 			get{ return this.m_BenefitReporting; }
 			set{ this.m_BenefitReporting = value; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string ProviderReporting
 		{
 			get{ return this.m_ProviderReporting; }
 			set{ this.m_ProviderReporting = value; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public override string MediaServerName
 		{
 			get{ return this.m_MediaServerName; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string ProviderDeviceName
 		{
 			get{ return this.m_ProviderDeviceName; }
 			set{ this.m_ProviderDeviceName = value; }
 		}
-		[PropertyBag( jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
+		[PropertyBag( jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI )]
 		public string BenefitDeviceName
 		{
 			get{ return this.m_BenefitDeviceName; }
@@ -203,8 +203,8 @@ namespace jaltaRen.EnterpriseServices.Reporting
 		/// </summary>
 		protected override void FillBaseProperties( System.Data.DataRow dataRow )
 		{
-			jaltaRen.EnterpriseServices.Reporting.Types.DSBenefitAndProviderReport.proc_ReportingService_GetSingleCustomBenefitAndProviderReportRow row;
-			row = (jaltaRen.EnterpriseServices.Reporting.Types.DSBenefitAndProviderReport.proc_ReportingService_GetSingleCustomBenefitAndProviderReportRow)dataRow;
+			jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSBenefitAndProviderReport.proc_ReportingService_GetSingleCustomBenefitAndProviderReportRow row;
+			row = (jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSBenefitAndProviderReport.proc_ReportingService_GetSingleCustomBenefitAndProviderReportRow)dataRow;
 			
 			// Nullable columns are copied only when present, so a null keeps the field's existing
 			// value. Non-nullable columns are assigned directly.
@@ -295,7 +295,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 		#region DataLayer
 		public override Boolean Load( System.Guid reportID )
 		{
-			var ds = new jaltaRen.EnterpriseServices.Reporting.Types.DSBenefitAndProviderReport();
+			var ds = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSBenefitAndProviderReport();
 			var cmd = new jaltaRen.DataAccess.Commands.Reporting.Cmd_proc_ReportingService_GetSingleCustomBenefitAndProviderReport();
 			cmd.PIn_FKBaseReport = reportID;
 			cmd.FillDataSet( ds , ds.proc_ReportingService_GetSingleCustomBenefitAndProviderReport.TableName );
@@ -413,7 +413,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 		
 		public override void SubmitForGeneration()
 		{
-			var ds = new jaltaRen.EnterpriseServices.Reporting.Types.DSReporting();
+			var ds = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting();
 			// Constraints are switched off while the base row and the custom row are built.
 			// FKBaseReport is set from the base row's key before either row is added to its table.
 			ds.EnforceConstraints = false;

@@ -7,10 +7,10 @@ using System.Data.SqlTypes;
 using System.Drawing.Design;
 using System.Text;
 
-using jaltaRen.EnterpriseServices;
-using jaltaRen.EnterpriseServices.Reporting.Types;
-using jaltaRen.EnterpriseServices.Reporting.Types.UITypeEditors;
-using jaltaRen.EnterpriseServices.Messaging;
+using jaltaRen.Configuration.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types.UITypeEditors;
+using jaltaRen.Configuration.EnterpriseServices.Messaging;
 using jaltaRen.DataAccess;
 using jaltaRen.DataAccess.SqlDb;
 using jaltaRen.DataAccess.Commands.Reporting;
@@ -19,7 +19,7 @@ using jaltaRen.Lookup.Translation;
 
 #endregion
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// A forecasting report for one queue. It covers a date range, chosen weekdays and a daily time

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 
     using System;
@@ -6,7 +6,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
     using System.Text;
 
     using jaltaRen.DataAccess.Commands.Reporting;
-    using jaltaRen.EnterpriseServices.Reporting.Types;
+    using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
     using jaltaRen.Lookup;
     using jaltaRen.Lookup.Translation;
 

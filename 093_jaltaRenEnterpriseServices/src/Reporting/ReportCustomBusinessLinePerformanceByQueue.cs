@@ -2,14 +2,14 @@
 using System;
 using System.Data;
 using jaltaRen.Lookup;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using Translation = jaltaRen.Lookup.Translation;
 using Cmds = jaltaRen.DataAccess.Commands.Reporting;
 
 #endregion NameSpaces
 
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 
 	/// <summary>

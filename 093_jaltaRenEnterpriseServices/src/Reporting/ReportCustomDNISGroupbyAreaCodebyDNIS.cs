@@ -2,11 +2,11 @@ using System;
 using System.Data;
 using System.Text;
 using jaltaRen.DataAccess.Commands.Reporting;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess;
 using jaltaRen.Lookup;
 using Translation = jaltaRen.Lookup.Translation;
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Custom report that groups calls to one dialled-number group by caller area code; the request

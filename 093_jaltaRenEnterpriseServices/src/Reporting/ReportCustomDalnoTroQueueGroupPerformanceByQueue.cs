@@ -5,10 +5,10 @@ using System.Text;
 
 using jaltaRen.Lookup;
 using jaltaRen.DataAccess.Commands.Reporting;
-using jaltaRen.EnterpriseServices.Reporting.ReportProcessing;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.ReportProcessing;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Report definition for one queue group's performance per queue. It holds the saved date

@@ -7,12 +7,12 @@ using System.Data;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using jaltaRen.DataAccess.Commands.Reporting;
-using jaltaRen.EnterpriseServices.Reporting;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 #endregion End of using directives
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
     /// <summary>
     /// Class encapsulates the properties and functions related to a particular 

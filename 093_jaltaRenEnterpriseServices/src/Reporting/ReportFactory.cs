@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
     /// <summary>
     /// Maps a requested report type to the ReportBase subclass that knows how to load, submit and

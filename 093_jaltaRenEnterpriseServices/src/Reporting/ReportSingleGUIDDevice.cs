@@ -3,10 +3,10 @@ using System.Runtime.CompilerServices;
 using System.Data;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 
     /// <summary>

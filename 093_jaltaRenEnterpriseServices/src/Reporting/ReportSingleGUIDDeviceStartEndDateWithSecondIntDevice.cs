@@ -2,13 +2,13 @@ using System;
 using System.Data;
 using jaltaRen.Business;
 using jaltaRen.Lookup;
-using jaltaRen.EnterpriseServices.Reporting.Types;
-using jaltaRen.EnterpriseServices.Reporting;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting;
 using jaltaRen.Lookup.Translation;
 using jaltaRen.DataAccess.Commands;
 using jaltaRen.DataAccess.Commands.Reporting;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// Report request for one main device and a second device over a start/end date range; the
@@ -54,43 +54,43 @@ namespace jaltaRen.EnterpriseServices.Reporting
 		}
 
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public override string DeviceName
 		{
 			get { return m_DeviceName;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string SecondDeviceName
 		{
 			get { return m_SecondDeviceName;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string DeviceTypeString
 		{
 			get {return m_DeviceTypeString;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string SecondDeviceTypeString
 		{
 			get {return m_SecondDeviceTypeString;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public override string Reporting
 		{
 			get { return m_Reporting;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string SecondDeviceReporting
 		{
 			get { return m_SecondDeviceReporting;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public override string MediaServerName
 		{
 			get {return m_MediaServerName;}
@@ -108,13 +108,13 @@ namespace jaltaRen.EnterpriseServices.Reporting
 			set	{ m_SecondDeviceKey = value;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string StartDateString
 		{
 			get { return m_StartDateString;}
 		}
 
-		[jaltaRen.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string EndDateString
 		{
 			get { return m_EndDateString; }

@@ -4,7 +4,7 @@ using System.Text;
 
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess.Commands.Reporting;
 
 using jaltaRen.EventLogger.ClientEventLogger;
@@ -12,7 +12,7 @@ using jaltaRen.EventLogger.ClientEventLogger;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using States = jaltaRen.Lookup.States;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// A report that covers a date range, chosen weekdays, a time-of-day window made of 15-minute
@@ -73,64 +73,64 @@ namespace jaltaRen.EnterpriseServices.Reporting
         #region Public Properties
 
         #region UI
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public override string DeviceName
         {
             get { return m_DeviceName; }
         }
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string LowTimeIntervalString
         {
             get { return m_LowTimeIntervalString; }
         }
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string HighTimeIntervalString
         {
             get { return m_HighTimeIntervalString; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string StartDateString
         {
             get { return m_StartDateString; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string EndDateString
         {
             get { return m_EndDateString; }
         }
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string ReportPeriodIntervalString
         {
             get { return m_ReportPeriodIntervalString; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string DeviceTypeString
         {
             get { return m_DeviceTypeString; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string OverMidnightString
         {
             get { return m_OverMidnightString; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public string IncludeDataForDays
         {
             get { return m_IncludeDataForDays; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public override string Reporting
         {
             get { return m_Reporting; }
         }
 
-        [PropertyBag(jaltaRen.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+        [PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
         public override string MediaServerName
         {
             get { return m_MediaServerName; }

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.DataAccess.Commands;
 using System.Data.SqlTypes;
@@ -11,7 +11,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using System.Resources;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
 	/// A report request for one device over a date range, filtered by weekday and a time-of-day

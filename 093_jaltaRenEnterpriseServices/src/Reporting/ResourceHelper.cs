@@ -1,7 +1,7 @@
 using System.Reflection;
 using System.Resources;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
     public sealed class ResourceHelper
     {

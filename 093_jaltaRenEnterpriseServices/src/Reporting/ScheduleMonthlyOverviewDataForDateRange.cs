@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using jaltaRen.Lookup;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	public class ScheduleMonthlyOverviewDataForDateRange : ReportSingleGUIDDeviceStartEndDate
 	{

@@ -1,7 +1,7 @@
 using System.Data;
 using jaltaRen.Lookup;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	public class ScheduleOverviewDataForSupervisorForDateRangeWithBreaks : ReportSingleGUIDDeviceStartEndDateWithSecondIntDevice
 	{

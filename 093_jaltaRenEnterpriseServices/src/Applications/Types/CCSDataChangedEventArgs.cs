@@ -1,6 +1,6 @@
 using System;
 
-namespace jaltaRen.EnterpriseServices.Applications.Types
+namespace jaltaRen.Configuration.EnterpriseServices.Applications.Types
 {
 	/// <summary>
 	/// Event args for when CCS data has changed.

@@ -1,11 +1,11 @@
 using System;
-using jaltaRen.EnterpriseServices.Applications;
+using jaltaRen.Configuration.EnterpriseServices.Applications;
 using Microsoft.Web.Services3;
-using jaltaRen.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Client;
 //# User added imports start
 //# User added imports end
 
-namespace jaltaRen.EnterpriseServices.Client.Applications
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Applications
 {
 	/// <summary>
 	/// Provides access to the methods of the applications services. 

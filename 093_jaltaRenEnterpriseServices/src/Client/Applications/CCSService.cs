@@ -8,17 +8,17 @@ using System.Diagnostics;
 using System.Xml;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Design;
-using jaltaRen.EnterpriseServices.Applications;
-using jaltaRen.EnterpriseServices.Client.Communications;
-using jaltaRen.EnterpriseServices.Client.Communications.Chat;
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Applications.Messages;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Applications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Applications;
+using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
+using jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Types;
 //# User added imports start
 //# User added imports end
 
-namespace jaltaRen.EnterpriseServices.Client.Applications
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Applications
 {
 	public class CCSService : ICCSService
 	{
@@ -35,7 +35,7 @@ namespace jaltaRen.EnterpriseServices.Client.Applications
 		public CCSService ()
 		{
 			if (BAL.Settings.Common.IsServer)
-				m_svc = new jaltaRen.EnterpriseServices.Applications.CCSService();
+				m_svc = new jaltaRen.Configuration.EnterpriseServices.Applications.CCSService();
 			else
 			{
 				Applications.CCSWebServiceWse svc = new CCSWebServiceWse();
@@ -204,19 +204,19 @@ namespace jaltaRen.EnterpriseServices.Client.Applications
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.jaltaren.com/es/2005/07/applications/GetScheduleData", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
 		[return: System.Xml.Serialization.XmlElementAttribute("GetScheduleDataResponse", Namespace="http://www.jaltaren.com/es/2005/07/management/messages/")]
-		public jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataResponse GetScheduleData([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.jaltaren.com/es/2005/07/applications/messages/")] jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
+		public jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataResponse GetScheduleData([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.jaltaren.com/es/2005/07/applications/messages/")] jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
 			object[] results = this.Invoke("GetScheduleData", new object[] {
 					GetScheduleDataRequest});
-			return ((jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataResponse)(results[0]));
+			return ((jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataResponse)(results[0]));
 		}
 		
 		/// <remarks/>
-		public void GetScheduleDataAsync(jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
+		public void GetScheduleDataAsync(jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
 			this.GetScheduleDataAsync(GetScheduleDataRequest, null);
 		}
 		
 		/// <remarks/>
-		public void GetScheduleDataAsync(jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest, object userState) {
+		public void GetScheduleDataAsync(jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest, object userState) {
 			if ((this.GetScheduleDataOperationCompleted == null)) {
 				this.GetScheduleDataOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetScheduleDataOperationCompleted);
 			}
@@ -313,19 +313,19 @@ namespace jaltaRen.EnterpriseServices.Client.Applications
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.jaltaren.com/es/2005/07/applications/GetScheduleData", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
 		[return: System.Xml.Serialization.XmlElementAttribute("GetScheduleDataResponse", Namespace="http://www.jaltaren.com/es/2005/07/management/messages/")]
-		public jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataResponse GetScheduleData([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.jaltaren.com/es/2005/07/applications/messages/")] jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
+		public jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataResponse GetScheduleData([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.jaltaren.com/es/2005/07/applications/messages/")] jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
 			object[] responseValues = this.Invoke("GetScheduleData", new object[] {
 					GetScheduleDataRequest});
-			return ((jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataResponse)(responseValues[0]));
+			return ((jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataResponse)(responseValues[0]));
 		}
 		
 		/// <remarks/>
-		public void GetScheduleDataAsync(jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
+		public void GetScheduleDataAsync(jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest) {
 			this.GetScheduleDataAsync(GetScheduleDataRequest, null);
 		}
 		
 		/// <remarks/>
-		public void GetScheduleDataAsync(jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest, object userState) {
+		public void GetScheduleDataAsync(jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataRequest GetScheduleDataRequest, object userState) {
 			if ((this.GetScheduleDataOperationCompleted == null)) {
 				this.GetScheduleDataOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetScheduleDataOperationCompleted);
 			}
@@ -373,10 +373,10 @@ namespace jaltaRen.EnterpriseServices.Client.Applications
 		}
 		
 		/// <remarks/>
-		public jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataResponse Result {
+		public jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataResponse Result {
 			get {
 				this.RaiseExceptionIfNecessary();
-				return ((jaltaRen.EnterpriseServices.Applications.Messages.GetScheduleDataResponse)(this.results[0]));
+				return ((jaltaRen.Configuration.EnterpriseServices.Applications.Messages.GetScheduleDataResponse)(this.results[0]));
 			}
 		}
 	}

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
-using jaltaRen.EnterpriseServices.CallRecording;
+using jaltaRen.Configuration.EnterpriseServices.CallRecording;
 using jaltaRen.Framework.Common.Logging;
 
-namespace jaltaRen.EnterpriseServices.Client.CallRecording
+namespace jaltaRen.Configuration.EnterpriseServices.Client.CallRecording
 {    
     /// <summary>
     /// Hands out recording proxies from a per-transport cache shared by the whole process.

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using jaltaRen.EnterpriseServices.Configuration;
-using jaltaRen.EnterpriseServices.Client.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 
-namespace jaltaRen.EnterpriseServices.Client.Configuration {
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration {
     /// <summary>
     /// This class contains all the factory methods responsible for creating objects related
     /// to the configuration services that the server offers.

@@ -1,16 +1,16 @@
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 
 
-namespace jaltaRen.EnterpriseServices.Communications.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Communications.Messages
 {
    /// <summary>
    /// Asks for the messages queued for one endpoint. The XML type name and namespace are part of
    /// the wire contract.
    /// </summary>
    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/communications/messages/", TypeName="GetMessagesRequest")]
-	public class GetMessagesRequest : jaltaRen.EnterpriseServices.Messages.Request
+	public class GetMessagesRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
     {
         #region Private Members
         private EndPoint m_endPoint;

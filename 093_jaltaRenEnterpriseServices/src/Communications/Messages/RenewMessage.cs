@@ -1,8 +1,8 @@
-namespace jaltaRen.EnterpriseServices.Communications.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Communications.Messages
 {
 	using System;
 	using System.Xml.Serialization;
-	using jaltaRen.EnterpriseServices.Messages;
+	using jaltaRen.Configuration.EnterpriseServices.Messages;
 
     /// <summary>
     /// A Renew Request Message
@@ -15,7 +15,7 @@ namespace jaltaRen.EnterpriseServices.Communications.Messages
         /// unless set.
         /// </summary>
         private string m_subscriptionID;
-        private jaltaRen.EnterpriseServices.Communications.Types.EndPoint m_endTo;
+        private jaltaRen.Configuration.EnterpriseServices.Communications.Types.EndPoint m_endTo;
         /// <summary>
         /// Initializes a new instance of the <see cref="RenewRequest"/> class.
         /// </summary>
@@ -35,7 +35,7 @@ namespace jaltaRen.EnterpriseServices.Communications.Messages
         /// Gets or sets the end to.
         /// </summary>
         /// <value>The end to.</value>
-        public jaltaRen.EnterpriseServices.Communications.Types.EndPoint EndTo
+        public jaltaRen.Configuration.EnterpriseServices.Communications.Types.EndPoint EndTo
         {
             get{ return m_endTo;}
             set{m_endTo = value;}

@@ -1,20 +1,20 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Sends a DSVA change set to be committed.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
     [Serializable]
-    public class CommitVADataRequest : jaltaRen.EnterpriseServices.Messages.Request
+    public class CommitVADataRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
     {
         #region Private Member
 

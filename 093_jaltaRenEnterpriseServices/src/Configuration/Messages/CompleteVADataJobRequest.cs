@@ -1,20 +1,20 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Reports a VA data job as done by sending back its work item.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
     [Serializable]
-    public class CompleteVADataJobRequest : jaltaRen.EnterpriseServices.Messages.Request
+    public class CompleteVADataJobRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
     {
         #region Private Members
         private WorkItemData m_workItem;

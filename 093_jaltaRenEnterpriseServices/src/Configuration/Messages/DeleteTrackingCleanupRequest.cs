@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// This request does not derive from Request, unlike the other messages in this namespace.

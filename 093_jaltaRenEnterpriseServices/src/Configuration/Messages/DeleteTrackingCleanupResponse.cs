@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using jaltaRen.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// This type carries XML, binary and data-contract serialization attributes at once.
@@ -11,7 +11,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Messages
     [XmlType("DeleteTrackingCleanupResponse",
         Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
     [System.Runtime.Serialization.DataContract]
-    public class DeleteTrackingCleanupResponse : jaltaRen.EnterpriseServices.Messages.Response
+    public class DeleteTrackingCleanupResponse : jaltaRen.Configuration.EnterpriseServices.Messages.Response
     {
         public DeleteTrackingCleanupResponse()
         {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using jaltaRen.EnterpriseServices.Messages;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.ModuleNames;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.ModuleNames;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Gets the Agent data from an MCC.

@@ -2,20 +2,20 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Lists scheduled VA data jobs as work items.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/")]
     [Serializable]
-    public class GetAllScheduledVADataJobsResponse : jaltaRen.EnterpriseServices.Messages.Response
+    public class GetAllScheduledVADataJobsResponse : jaltaRen.Configuration.EnterpriseServices.Messages.Response
     {
         #region Private Members
         private List<WorkItemData> m_jobs;

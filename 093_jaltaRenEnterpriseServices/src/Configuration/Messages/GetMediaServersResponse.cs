@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
-using jaltaRen.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Declares no members of its own beyond the base Response.

@@ -1,12 +1,12 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Asks for phone number data, optionally limited to the given security role identifiers.

@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Serialization;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     [XmlType(Namespace = NamespaceConstants.Messages, TypeName = "GetServiceStatusResponse")]
     public class GetServiceStatusResponse : Response

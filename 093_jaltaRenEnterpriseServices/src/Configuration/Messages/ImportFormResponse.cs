@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Does not derive from Response and carries no members.

@@ -1,17 +1,17 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Response to a call accounting update. It adds nothing to the base response.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName="UpdateCallAccountingDataResponse")]
     [Serializable]
-    public class UpdateCallAccountingDataResponse : jaltaRen.EnterpriseServices.Messages.Response
+    public class UpdateCallAccountingDataResponse : jaltaRen.Configuration.EnterpriseServices.Messages.Response
     {
         #region Constructors
         public UpdateCallAccountingDataResponse()

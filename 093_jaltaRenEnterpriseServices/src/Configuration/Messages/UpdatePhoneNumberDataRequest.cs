@@ -1,19 +1,19 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Sends a DSPhoneNumber change set for update. The type name is part of the XML contract.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName="UpdatePhoneNumberDataRequest")]
     [Serializable]
-    public class UpdatePhoneNumberDataRequest : jaltaRen.EnterpriseServices.Messages.Request
+    public class UpdatePhoneNumberDataRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
     {
         #region Private Member
 

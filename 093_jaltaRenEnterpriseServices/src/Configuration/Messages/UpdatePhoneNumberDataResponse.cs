@@ -1,17 +1,17 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.ErrorHandling;
+using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.ResourceManager;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
     /// Response to a phone number update. It adds nothing to the base response.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName="UpdatePhoneNumberDataResponse")]
     [Serializable]
-    public class UpdatePhoneNumberDataResponse : jaltaRen.EnterpriseServices.Messages.Response
+    public class UpdatePhoneNumberDataResponse : jaltaRen.Configuration.EnterpriseServices.Messages.Response
     {
         #region Constructors
         public UpdatePhoneNumberDataResponse()

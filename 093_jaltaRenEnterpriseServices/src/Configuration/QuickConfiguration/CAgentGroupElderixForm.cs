@@ -2,7 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Text.RegularExpressions;
 
-namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfiguration
 {
 	public class CAgentGroupElderixForm : BaseElderixForm
 	{

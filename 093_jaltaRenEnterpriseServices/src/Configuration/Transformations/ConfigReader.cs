@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Configuration;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
 	/// <summary>
 	/// Builds a TablesConfiguration either from a config section or from a standalone XML file.

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
 	/// <summary>
 	/// Describes one foreign key column and the table and column it points to.

@@ -1,7 +1,7 @@
 using System.Configuration;
 using System.Data;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
 	/// <summary>
 	/// Interface for the configuration operational data transformations

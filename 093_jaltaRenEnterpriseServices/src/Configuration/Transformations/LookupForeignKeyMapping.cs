@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
 	/// <summary>
 	/// A foreign key whose target table depends on a type value in the row, resolved by

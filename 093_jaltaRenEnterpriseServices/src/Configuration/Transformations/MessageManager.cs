@@ -3,7 +3,7 @@ using jaltaRen.EventLogger.ClientEventLogger;
 using jaltaRen.EventLogger.Core;
 using System.Windows.Forms;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     /// <summary>
     /// Logs through ClientEventLogger and keeps the latest status and error text in static fields

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
 	/// <summary>
 	/// Names a table's key column and the table that owns it.

@@ -2,7 +2,7 @@ using System;
 using System.Resources;
 using System.Reflection;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
 	/// <summary>
 	/// Looks up localised strings by id; any failure yields "?".

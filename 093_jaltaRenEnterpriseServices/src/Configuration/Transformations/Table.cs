@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-using jaltaRen.EnterpriseServices.Extensibility.Transformations;
+using jaltaRen.Configuration.EnterpriseServices.Extensibility.Transformations;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     /// <summary>
     /// One table entry from the tables configuration. The name and base-table flag are fixed when

@@ -2,9 +2,9 @@ using System;
 using System.Xml;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using jaltaRen.EnterpriseServices.Extensibility.Transformations;
+using jaltaRen.Configuration.EnterpriseServices.Extensibility.Transformations;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     public class TransformFactory
     {

@@ -15,7 +15,7 @@ using jaltaRen.Common.Configuration;
 using jaltaRen.Common.ResourceManagement;
 using Microsoft.Win32;
 #endregion
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     /// <summary>
     /// Upgrades a version 4 configuration backup, supplied through SetOperationalInformation, into
@@ -1557,7 +1557,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Transformations
                         {
                             add = true;
                             scheduleRow["FKExclusionDaysList"] = System.DBNull.Value;
-                            m_warnings.Add(jaltaRen.EnterpriseServices.Properties.Resources.ReconfigureExclusionDays + " - " +  scheduleRow["Description"]);
+                            m_warnings.Add(jaltaRen.Configuration.EnterpriseServices.Properties.Resources.ReconfigureExclusionDays + " - " +  scheduleRow["Description"]);
                             MessageManager.LogVerbose(scheduleRow["Description"] + " Exclusion days were not restored properly. You must reconfigure your exclusion days list for this schedule");
                         }
                     }
@@ -1565,7 +1565,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Transformations
 
                 if (add)
                 {
-                    m_warnings.Add(jaltaRen.EnterpriseServices.Properties.Resources.MissingExclusionDays);
+                    m_warnings.Add(jaltaRen.Configuration.EnterpriseServices.Properties.Resources.MissingExclusionDays);
                 }
             }
 

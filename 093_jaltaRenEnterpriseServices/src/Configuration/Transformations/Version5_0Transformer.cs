@@ -3,9 +3,9 @@ using System.IO;
 using System.Data;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using jaltaRen.EnterpriseServices.Properties;
+using jaltaRen.Configuration.EnterpriseServices.Properties;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     /// <summary>
     /// Upgrades a version 5.0 configuration backup into the current data layout described by

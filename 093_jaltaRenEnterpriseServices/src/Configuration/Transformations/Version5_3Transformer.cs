@@ -5,7 +5,7 @@ using System.Text;
 using System.IO;
 using System.Xml.Schema;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     /// <summary>
     /// Class used to transform backed up configuration data to the current version.
@@ -111,7 +111,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Transformations
                 {
                     strErrors = getDataSetErrors(m_v5DS);
                 }
-                throw new Exception(jaltaRen.EnterpriseServices.Properties.Resources.Transform5Failed + "\n" + exc.ToString() +
+                throw new Exception(jaltaRen.Configuration.EnterpriseServices.Properties.Resources.Transform5Failed + "\n" + exc.ToString() +
                     "\n\n" + strErrors);
             }
 

@@ -1,22 +1,22 @@
 #region Using Declarations
 using System;
 using System.Collections.Generic;
-using jaltaRen.EnterpriseServices.Interfaces;
+using jaltaRen.Configuration.EnterpriseServices.Interfaces;
 using System.Data.SqlClient;
 using System.IO;
 using System.Data;
 using jaltaRen.Common.Interfaces;
 using System.Threading;
 using Microsoft.Win32;
-using jaltaRen.EnterpriseServices.Exceptions;
-using jaltaRen.EnterpriseServices.Transformations;
+using jaltaRen.Configuration.EnterpriseServices.Exceptions;
+using jaltaRen.Configuration.EnterpriseServices.Transformations;
 using jaltaRen.EventLogger.Core;
 using jaltaRen.EventLogger.ClientEventLogger;
 using jaltaRen.EventLogger.Mediums;
-using jaltaRen.EnterpriseServices.Properties;
+using jaltaRen.Configuration.EnterpriseServices.Properties;
 using jaltaRen.Tools;
 #endregion
-namespace jaltaRen.EnterpriseServices.Configuration.Transformations
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     public class VersionPre4ToVersion5Transformer : IDataTransformer, IAsyncStatus
     {
@@ -47,12 +47,12 @@ namespace jaltaRen.EnterpriseServices.Configuration.Transformations
             configureLogging();
             logMessage("VersionPre4ToVersion5Transformer initializing.");
             
-            m_TempConnectionString = jaltaRen.EnterpriseServices.Properties.Settings.Default.DefaultSQLExpressString;
+            m_TempConnectionString = jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.DefaultSQLExpressString;
             m_DatabaseDirectory = Path.Combine(InstallDir, @"Database\");
             m_ESDirectory = Path.Combine(InstallDir, @"Websites\EnterpriseServicesWeb\");
             m_LoggingDirectory = Path.Combine(InstallDir, @"Logs\");
-            m_TableExclusionListConfigLocation = jaltaRen.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.BackupPre45ExclusionFileLocation.ToString();
-            m_TableListConfigLocation = jaltaRen.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.BackupPre45FileLocation.ToString();
+            m_TableExclusionListConfigLocation = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.BackupPre45ExclusionFileLocation.ToString();
+            m_TableListConfigLocation = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.BackupPre45FileLocation.ToString();
         }
         #endregion
 
@@ -202,8 +202,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.Transformations
                     // Reads the file backupToVersion4568 writes. The file name and the logging
                     // directory must match in both places.
                     v4.SetOperationalInformation(File.ReadAllText(m_LoggingDirectory + "v4_xml_backup.xml"));
-                    v4.SchemaFilePath = jaltaRen.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.DatabaseSchemaXSDLocation;
-                    v4.TransformConfigFileLocation = jaltaRen.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.Version5TransformControlFileLocation.ToString();
+                    v4.SchemaFilePath = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.DatabaseSchemaXSDLocation;
+                    v4.TransformConfigFileLocation = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.Version5TransformControlFileLocation.ToString();
 
                     logMessage("Database... Transform... to Version 5.0");
 
@@ -382,7 +382,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Transformations
                 SqlConnection.ClearAllPools();
                 // Connects with the configured default string rather than m_TempConnectionString,
                 // which by now names the temporary database itself.
-                SqlConnection sqlCon = new SqlConnection(jaltaRen.EnterpriseServices.Properties.Settings.Default.DefaultSQLExpressString);
+                SqlConnection sqlCon = new SqlConnection(jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.DefaultSQLExpressString);
                 try
                 {
                     logMessage("Detach " + m_pf_tempdb + " database.");

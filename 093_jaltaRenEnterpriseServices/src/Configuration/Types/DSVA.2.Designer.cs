@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     public partial class DSVA : global::System.Data.DataSet {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]

@@ -3,12 +3,12 @@ using System.Data;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Data;
-using jaltaRen.EnterpriseServices.Messages;
-using jaltaRen.EnterpriseServices.Configuration.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Types
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
 {
 	#region DataLogicalServiceClient events
 	#region UpgradeStatusEventArgs

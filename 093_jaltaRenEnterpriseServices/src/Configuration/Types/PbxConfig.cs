@@ -14,7 +14,7 @@ using System.Xml.Serialization;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Types
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
 {
     [Serializable]
     [HelpKeyword("vs.data.DataSet")]

@@ -1,11 +1,11 @@
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
 
-namespace jaltaRen.EnterpriseServices.Management.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Management.Messages
 {
     [XmlType("CalculateGrowthHistoryRequest", Namespace = "http://www.jaltaren.com/es/2005/07/management/messages/")]
-    public class CalculateGrowthHistoryRequest : jaltaRen.EnterpriseServices.Messages.Request
+    public class CalculateGrowthHistoryRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
     {
     }
 }

@@ -1,11 +1,11 @@
 using System.Xml.Serialization;
 
-using jaltaRen.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
 
-namespace jaltaRen.EnterpriseServices.Management.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Management.Messages
 {
     [XmlType("ExecuteDBIntegrityCheckRequest", Namespace = "http://www.jaltaren.com/es/2005/07/management/messages/")]
-    public class ExecuteDBIntegrityCheckRequest : jaltaRen.EnterpriseServices.Messages.Request
+    public class ExecuteDBIntegrityCheckRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
     {
     }
 }

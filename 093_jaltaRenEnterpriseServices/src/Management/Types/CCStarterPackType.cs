@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 
-namespace jaltaRen.EnterpriseServices.Management.Types
+namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 {
 	/// <summary>
 	/// Members have no explicit values, so the numbers follow declaration order; inserting or

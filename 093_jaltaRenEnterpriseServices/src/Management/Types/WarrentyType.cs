@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace jaltaRen.EnterpriseServices.Management.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Management.Types {
     [Serializable]
     [XmlType(Namespace = "http://www.vendor.example/es/2005/07/management/types/", TypeName = "WarrentyType")]
     public enum WarrentyType {

@@ -1,13 +1,13 @@
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace jaltaRen.EnterpriseServices.Reporting.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Messages
 {
 	/// <summary>
 	/// Request type in the messages namespace.
 	/// </summary>
 	[System.Xml.Serialization.XmlType(Namespace="http://www.jaltaren.com/es/2005/07/reporting/messages/")]
-	public class PurgeReportsRequest : jaltaRen.EnterpriseServices.Messages.Request
+	public class PurgeReportsRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
 	{
 		private int m_deleteReportsOlderThanDays;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.EnterpriseServices.Reporting.Messages;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 using jaltaRen.ContactCenterManagement;
 using jaltaRen.DataAccess;
@@ -10,7 +10,7 @@ using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Lookup;
 
 
-namespace jaltaRen.EnterpriseServices.Reporting.ReportClasses
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 {
     /// <summary>
     /// Converts stored standard reports into rows of the newer report-definition format, one
@@ -21,11 +21,11 @@ namespace jaltaRen.EnterpriseServices.Reporting.ReportClasses
         #region repair reports
        
         #region Variables
-        jaltaRen.EnterpriseServices.Reporting.Types.DSReporting m_reports;
+        jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting m_reports;
         #endregion
         #region Properties
 
-        public jaltaRen.EnterpriseServices.Reporting.Types.DSReporting Reports
+        public jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting Reports
         {
             get { return m_reports; }
             set { m_reports = value; }

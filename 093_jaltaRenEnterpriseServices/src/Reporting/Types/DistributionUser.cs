@@ -9,7 +9,7 @@ using jaltaRen.Framework.Common;
 
 
 
-namespace jaltaRen.EnterpriseServices.Reporting.Types
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types
 {
     #region Classes
     [XmlType( Namespace = "http://www.jaltaren.com/es/2005/07/reporting/data/types/", TypeName="DistributionUser")]

@@ -1,7 +1,7 @@
 using System;
-using jaltaRen.EnterpriseServices.Client.Communications;
+using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 
-namespace jaltaRen.EnterpriseServices.SyncServices.MediaSync
+namespace jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync
 {
     /// <summary>
     /// Carries an InformationType notice for a media sync.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using jaltaRen.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
 	/// <summary>
 	/// EventArgs for the AddChatUsersRequestEventArgs event/.

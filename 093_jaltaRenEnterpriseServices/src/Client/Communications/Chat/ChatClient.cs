@@ -8,16 +8,16 @@ using System.Security.Principal;
 using System.Threading;
 using System.Timers;
 
-using jaltaRen.EnterpriseServices.Communications.Messages;
-using jaltaRen.EnterpriseServices.Management;
-using jaltaRen.EnterpriseServices.Management.Types;
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Configuration.Messages;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Management;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Messages;
 using System.Data;
 
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
   /// <summary>
   /// This is the actual implementation class which performs the work of a ChatClient.  It has been
@@ -36,7 +36,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
         /// It is important to note that this property may return null if there has been a comm failure
         /// when we have tried loading it. 
         /// </summary>
-        public jaltaRen.EnterpriseServices.Configuration.Types.DSAgent AgentData
+        public jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSAgent AgentData
         {
             get
             {
@@ -56,7 +56,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
         /// synchronized read and write methods so there is never any chance of fetching partial
         /// data (while the data is being rewritten for example).
         /// </summary>
-        public jaltaRen.EnterpriseServices.Configuration.Types.DSEmployee EmployeeData
+        public jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEmployee EmployeeData
         {
             get
             {
@@ -180,9 +180,9 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
           // logs out when LogIn set this to true.
           m_responsibleForAuthentication = false;
 
-          if (jaltaRen.EnterpriseServices.Management.Authentication.Instance.IsLoggedIn)
+          if (jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.IsLoggedIn)
           {
-            m_owner = new ChatUser(jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
+            m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
             // The idle logic reads this value, so it must hold the owner's starting status before
             // the timer runs.
             m_ownerStatusBeforeGoingIdle = m_owner.Status;
@@ -258,17 +258,17 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
         private SortedDictionary<string, Stack<ChatUser>> m_allContacts;
         private string m_serverAddress;
         private ChatUser m_owner;
-        private jaltaRen.EnterpriseServices.Management.Types.LoginStatus m_loginStatus;
+        private jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus m_loginStatus;
         private bool m_responsibleForAuthentication;
         private RemoteEvent m_userStatusChangedRemoteEvent;
         private RemoteEvent m_userLoggedInRemoteEvent;
         private RemoteEvent m_userLoggedOutRemoteEvent;
 
-        private jaltaRen.EnterpriseServices.Client.Configuration.EnterpriseConfigService m_configService;
-        private jaltaRen.EnterpriseServices.Configuration.Types.DSAgent m_agentData;  /// Data downloaded from the AgentConfigService on a Data Changed event
-        private jaltaRen.EnterpriseServices.Configuration.Types.DSEmployee m_employeeData; /// Data downloaded from the EmployeeConfigService on a Data Changed event
+        private jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService m_configService;
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSAgent m_agentData;  /// Data downloaded from the AgentConfigService on a Data Changed event
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEmployee m_employeeData; /// Data downloaded from the EmployeeConfigService on a Data Changed event
         private Dictionary<string, Guid> m_hEmployeeIDLookup; /// Lookup table to map userName to EmployeeGuid
-        private jaltaRen.EnterpriseServices.Configuration.Types.DSExtension m_extensionData; /// Data downloaded from the Extension on a Data Changed event
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSExtension m_extensionData; /// Data downloaded from the Extension on a Data Changed event
         private ChatUserStatus m_ownerStatusBeforeGoingIdle;
         private bool m_isIdle;
 
@@ -379,7 +379,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
       {
           get
           {
-              return jaltaRen.EnterpriseServices.Management.Authentication.Instance.IsLoggedIn;
+              return jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.IsLoggedIn;
           }
       }
 
@@ -387,7 +387,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
       {
           get
           {
-              return Enum.GetName(typeof(jaltaRen.EnterpriseServices.Management.Types.LoginStatus), m_loginStatus);
+              return Enum.GetName(typeof(jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus), m_loginStatus);
           }
       }
 
@@ -413,8 +413,8 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
           get
           {
               // check to see if owner has Chat priviledges...
-              jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["scope"] = "Chat";
-              return jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.CheckAccess();
+              jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["scope"] = "Chat";
+              return jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.CheckAccess();
           }
       }
 
@@ -906,15 +906,15 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
                   //
                   // just lookup registered services and setup a list of handles...
                   //
-                  jaltaRen.EnterpriseServices.Communications.Messages.GetRegisteredServicesRequest aRegisteredServicesRequest = new jaltaRen.EnterpriseServices.Communications.Messages.GetRegisteredServicesRequest();
-                  jaltaRen.EnterpriseServices.Communications.Types.ServiceFilter aServiceFilter = new jaltaRen.EnterpriseServices.Communications.Types.ServiceFilter();
+                  jaltaRen.Configuration.EnterpriseServices.Communications.Messages.GetRegisteredServicesRequest aRegisteredServicesRequest = new jaltaRen.Configuration.EnterpriseServices.Communications.Messages.GetRegisteredServicesRequest();
+                  jaltaRen.Configuration.EnterpriseServices.Communications.Types.ServiceFilter aServiceFilter = new jaltaRen.Configuration.EnterpriseServices.Communications.Types.ServiceFilter();
                   aServiceFilter.FilterSystemServices = true;
                   // Only services matching this pattern, and no system services, are listed as
                   // possible contacts.
                   aServiceFilter.FilterExpression = "%SolnoVan%";
                   aRegisteredServicesRequest.Filter = aServiceFilter;
 
-                  jaltaRen.EnterpriseServices.Communications.Messages.GetRegisteredServicesResponse aRegisteredServicesResponse = this.MessagingService.GetRegisteredServices(aRegisteredServicesRequest);
+                  jaltaRen.Configuration.EnterpriseServices.Communications.Messages.GetRegisteredServicesResponse aRegisteredServicesResponse = this.MessagingService.GetRegisteredServices(aRegisteredServicesRequest);
 
                   if (aRegisteredServicesResponse == null)
                   {
@@ -957,7 +957,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
       /// </summary>
       public void ChangeOwnerUserStatus(ChatUserStatus status)
       {
-          jaltaRen.EnterpriseServices.Communications.Types.Message aMessage = new jaltaRen.EnterpriseServices.Communications.Types.Message();
+          jaltaRen.Configuration.EnterpriseServices.Communications.Types.Message aMessage = new jaltaRen.Configuration.EnterpriseServices.Communications.Types.Message();
 
           // The local UserStatusChanged event is raised before the status is sent to others.
           m_owner.Status = status;
@@ -972,7 +972,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
       /// </summary>
       public void BroadcastMyUserStatus()
       {
-          jaltaRen.EnterpriseServices.Communications.Types.Message aMessage = new jaltaRen.EnterpriseServices.Communications.Types.Message();
+          jaltaRen.Configuration.EnterpriseServices.Communications.Types.Message aMessage = new jaltaRen.Configuration.EnterpriseServices.Communications.Types.Message();
 
           aMessage.SetObject(m_owner);
           FireChangeUserStatus(aMessage);
@@ -1009,7 +1009,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
               // second call is needed.
               if (IsLoggedIn)
               {
-                jaltaRen.EnterpriseServices.Management.Authentication.Instance.Logout();
+                jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.Logout();
               }
               else
               {
@@ -1017,14 +1017,14 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
 
                   // The status is kept even on failure, so LoginStatus reports why a login did not
                   // succeed.
-                  m_loginStatus = jaltaRen.EnterpriseServices.Management.Authentication.Instance.LoginUser(m_serverAddress, userName, password, true);
-                  if (m_loginStatus == jaltaRen.EnterpriseServices.Management.Types.LoginStatus.Success)
+                  m_loginStatus = jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.LoginUser(m_serverAddress, userName, password, true);
+                  if (m_loginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
                   {
                       //
                       // instances must be created with an endpoint that includes the correct machine name so that
                       // IsEqual type of operations work properly on both ends...
                       //
-                      m_owner = new ChatUser(jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
+                      m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
                       m_responsibleForAuthentication = true;
                       HookEvents();
                   }
@@ -1040,7 +1040,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
       /// </summary>
       public void LogOut()
       {
-        jaltaRen.EnterpriseServices.Management.Authentication.Instance.Logout();
+        jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.Logout();
       }
 
 
@@ -1182,8 +1182,8 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
             //
             // Verify user priviledges...
             //
-            jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["operation"] = "uuid://CHAT/" + userName;
-            return jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.CheckAccess();
+            jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["operation"] = "uuid://CHAT/" + userName;
+            return jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.CheckAccess();
         }
 
 
@@ -1266,7 +1266,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
         /// Used to send our own user's status to all participants in the chat client.
         /// </summary>
         /// <param name="aMessage"></param>
-        private void FireChangeUserStatus(jaltaRen.EnterpriseServices.Communications.Types.Message aMessage)
+        private void FireChangeUserStatus(jaltaRen.Configuration.EnterpriseServices.Communications.Types.Message aMessage)
         {
             try
             {
@@ -1338,9 +1338,9 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
 
         private Guid[] getSecurityRoles()
         {
-            jaltaRen.EnterpriseServices.Management.Types.UserIdentity user =
-                jaltaRen.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity
-                    as jaltaRen.EnterpriseServices.Management.Types.UserIdentity;
+            jaltaRen.Configuration.EnterpriseServices.Management.Types.UserIdentity user =
+                jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity
+                    as jaltaRen.Configuration.EnterpriseServices.Management.Types.UserIdentity;
             if (user != null)
                 return user.SecurityRoleIDs;
 
@@ -1353,29 +1353,29 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
 
         #region Soap Response Handler Methods
 
-        private jaltaRen.EnterpriseServices.Configuration.Types.DSAgent GetAgentData(GetAgentDataResponse response)
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSAgent GetAgentData(GetAgentDataResponse response)
         {
             checkResponse(response);
             return response.Data;
         }
 
-        private jaltaRen.EnterpriseServices.Configuration.Types.DSEmployee GetEmployeeData(GetEmployeeDataResponse response)
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEmployee GetEmployeeData(GetEmployeeDataResponse response)
         {
             checkResponse(response);
             return response.Data;
         }
 
-        private jaltaRen.EnterpriseServices.Configuration.Types.DSExtension GetExtensionData(GetExtensionDataResponse response)
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSExtension GetExtensionData(GetExtensionDataResponse response)
         {
             checkResponse(response);
             return response.Data;
         }
 
-        private void checkResponse(jaltaRen.EnterpriseServices.Messages.Response response)
+        private void checkResponse(jaltaRen.Configuration.EnterpriseServices.Messages.Response response)
         {
             if (response.HasErrors)
             {
-                throw jaltaRen.EnterpriseServices.Types.ESException.FromESException(response.Error);
+                throw jaltaRen.Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
             }
         }
 

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
     /// <summary>
     /// The numeric values are explicit and should not change for the named reasons.

@@ -1,12 +1,12 @@
 using System;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Messages.Management;
-using jaltaRen.EnterpriseServices.Messages.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Messages.Management;
+using jaltaRen.Configuration.EnterpriseServices.Messages.Configuration;
 using System.Windows.Forms;
 
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
     /// <summary>
     /// Carries no data. Raising the event is itself the signal that a send was requested.

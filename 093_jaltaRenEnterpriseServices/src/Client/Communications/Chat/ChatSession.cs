@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Messages.Management;
-using jaltaRen.EnterpriseServices.Messages.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Messages.Management;
+using jaltaRen.Configuration.EnterpriseServices.Messages.Configuration;
 using System.Windows.Forms;
 
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
     /// <summary>
     /// Client-side state of one chat: its participants, its session identifier and a lazily created
@@ -203,11 +203,11 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
         {
             try
             {
-                jaltaRen.EnterpriseServices.Communications.Messages.SendMessageRequest request = new jaltaRen.EnterpriseServices.Communications.Messages.SendMessageRequest();
+                jaltaRen.Configuration.EnterpriseServices.Communications.Messages.SendMessageRequest request = new jaltaRen.Configuration.EnterpriseServices.Communications.Messages.SendMessageRequest();
                 request.To = ParticipantsExcludingMyself.ToArray();
                 request.From = aChatMessage.From;
                 request.Message = aChatMessage;
-                jaltaRen.EnterpriseServices.Communications.Messages.SendMessageResponse response = MessagingService.SendMessage(request);
+                jaltaRen.Configuration.EnterpriseServices.Communications.Messages.SendMessageResponse response = MessagingService.SendMessage(request);
                 if (response == null || response.HasErrors)
                 {
                     return false;
@@ -228,14 +228,14 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
         {
             try
             {
-                jaltaRen.EnterpriseServices.Communications.Messages.SendMessageRequest request = new jaltaRen.EnterpriseServices.Communications.Messages.SendMessageRequest();
+                jaltaRen.Configuration.EnterpriseServices.Communications.Messages.SendMessageRequest request = new jaltaRen.Configuration.EnterpriseServices.Communications.Messages.SendMessageRequest();
                 // ParticipantsExcludingMyself is built twice, once for the message and once for
                 // the recipients, so the two lists are separate instances.
                 ChatMessage chatMessage = new ChatMessage(m_SessionID, strMessage, ParticipantsExcludingMyself, Authentication.Instance.CurrentIdentity.EndPoint);
                 request.To = ParticipantsExcludingMyself.ToArray();
                 request.From = chatMessage.From;
                 request.Message = chatMessage;
-                jaltaRen.EnterpriseServices.Communications.Messages.SendMessageResponse response = MessagingService.SendMessage(request);
+                jaltaRen.Configuration.EnterpriseServices.Communications.Messages.SendMessageResponse response = MessagingService.SendMessage(request);
                 if (response == null || response.HasErrors)
                 {
                     return false;
@@ -341,7 +341,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
             // Online.
             if (m_participants.Count == 0)
             {
-                m_participants.Add(new ChatUser(aChatMessage.From, jaltaRen.EnterpriseServices.Communications.Types.ChatUserStatus.Online));
+                m_participants.Add(new ChatUser(aChatMessage.From, jaltaRen.Configuration.EnterpriseServices.Communications.Types.ChatUserStatus.Online));
             }
             foreach (ChatUser participant in aChatMessage.Participants)
             {

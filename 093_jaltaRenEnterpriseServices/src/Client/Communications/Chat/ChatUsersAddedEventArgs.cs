@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.EnterpriseServices.Communications.Types;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Messages.Management;
-using jaltaRen.EnterpriseServices.Messages.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Messages.Management;
+using jaltaRen.Configuration.EnterpriseServices.Messages.Configuration;
 using System.Windows.Forms;
 
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
     /// <summary>
     /// Carries only the participants newly added to a session, never those that were already

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Client.Communications.Chat
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 {
 	/// <summary>
 	/// Holds a size field and a time field, each a 32-bit unsigned value.
