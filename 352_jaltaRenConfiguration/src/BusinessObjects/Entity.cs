@@ -16,7 +16,6 @@ using Newtonsoft.Json;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.ReusableAttributes;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
