@@ -25,10 +25,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public ContinousTimeCellRenderer() { }
         public ContinousTimeCellRenderer(object p0, object p1) { }
     }
-    public partial class GridBaseStyle
-    {
-        public GridBaseStyle() { }
-    }
     public partial class GridBorder
     {
         public GridBorder() { }
@@ -60,35 +56,40 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridControlBaseImp() { }
     }
-    public partial class GridDataBoundGrid : global::System.Windows.Forms.Control, global::System.ComponentModel.ISupportInitialize
+    public partial class GridDataBoundGrid
     {
-        public GridDataBoundGrid() { }
         public bool AllowDragSelectedCols { get; set; }
+        public bool AllowDrop { get; set; }
         public bool AllowResizeToFit { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public string DataMember { get; set; }
-        public object DataSource { get; set; }
         public int DefaultColWidth { get; set; }
+        public global::System.Windows.Forms.DockStyle Dock { get; set; }
         public bool EnableAddNew { get; set; }
         public bool EnableEdit { get; set; }
         public bool EnableRemove { get; set; }
+        public global::System.Drawing.Font Font { get; set; }
         public global::Syncfusion.Windows.Forms.GridVisualStyles GridVisualStyles { get; set; }
         public object ListBoxSelectionMode { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
+        public global::System.Windows.Forms.Padding Margin { get; set; }
+        public string Name { get; set; }
         public bool OptimizeInsertRemoveCells { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.PropertiesValues Properties { get; } = new global::Syncfusion.Windows.Forms.Grid.PropertiesValues();
         public global::Syncfusion.Windows.Forms.Grid.GridShowCurrentCellBorder ShowCurrentCellBorderBehavior { get; set; }
         public bool ShowDisabledGridAsGray { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
         public bool SmartSizeBox { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.GridSortBehavior SortBehavior { get; set; }
+        public int TabIndex { get; set; }
         public object TableStyle { get; set; }
-        public bool ThemesEnabled { get; set; }
+        public string Text { get; set; }
         public bool TransparentBackground { get; set; }
         public bool UseListChangedEvent { get; set; }
         public bool UseRightToLeftCompatibleTextBox { get; set; }
+        public event global::System.EventHandler MouseMove;
+        public event global::System.EventHandler MouseUp;
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBaseStyle> BaseStylesMap { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBaseStyle>();
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBoundColumn> GridBoundColumns { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBoundColumn>();
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public enum GridDragDropFlags { Compose }
     public enum GridDropDownStyle { Editable, Exclusive }

@@ -45,6 +45,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public static GridRangeInfo Cols(int left, int right) => new GridRangeInfo(GridRangeInfoType.Cols, 0, left, int.MaxValue, right);
         public static GridRangeInfo Table() => new GridRangeInfo(GridRangeInfoType.Table, 0, 0, int.MaxValue, int.MaxValue);
 
+        public GridRangeInfo ExpandRange(int top, int left, int bottom, int right) =>
+            new GridRangeInfo(RangeType == GridRangeInfoType.Empty ? GridRangeInfoType.Cells : RangeType, Math.Max(Top, top), Math.Max(Left, left), Math.Min(Bottom, bottom), Math.Min(Right, right));
         public bool Contains(int row, int col) => !IsEmpty && row >= Top && row <= Bottom && col >= Left && col <= Right;
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "{0}({1},{2},{3},{4})", RangeType, Top, Left, Bottom, Right);
     }
@@ -53,6 +55,7 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridRangeInfo ActiveRange => Count > 0 ? this[Count - 1] : GridRangeInfo.Empty;
         public void AddRange(GridRangeInfo r) { Add(r); }
+        public bool AnyRangeIntersects(GridRangeInfo r) => this.Exists(x => x.Top <= r.Bottom && r.Top <= x.Bottom && x.Left <= r.Right && r.Left <= x.Right);
     }
 
     /// <summary>The value and look of one cell.</summary>
@@ -310,6 +313,12 @@ namespace Syncfusion.Windows.Forms.Grid
         public virtual bool ApplyText(GridStyleInfo style, string text) { style.CellValue = text; return true; }
         public virtual Size CalculatePreferredCellSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);
         public virtual string GetActivateState(GridStyleInfo style) => "";
+        public virtual TypeConverter GetTypeConverter(GridStyleInfo style) => TypeDescriptor.GetConverter(style.CellValueType ?? typeof(string));
+        public virtual void FillWithChoices(ListBox listBox, GridStyleInfo style, out bool exclusive)
+        {
+            exclusive = false;
+            foreach (var c in style.ChoiceList) listBox.Items.Add(c);
+        }
     }
 
     public enum GridQueryBounds { Width, Height }
@@ -383,7 +392,29 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnClick(int rowIndex, int colIndex, MouseEventArgs e) { }
         protected virtual void OnDeactivated(int rowIndex, int colIndex) { }
         protected virtual void OnActivated(int rowIndex, int colIndex) { }
-        public virtual void Dispose() { }
+        protected virtual void OnPrepareViewStyleInfo(GridPrepareViewStyleInfoEventArgs e) { }
+        protected virtual Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);
+        protected virtual void OnDrawCellButton(GridCellButton button, Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style) { }
+        protected virtual Rectangle OnLayout(int rowIndex, int colIndex, GridStyleInfo style, Rectangle innerBounds, Rectangle[] buttonsBounds) => innerBounds;
+        protected virtual void OnSetControlText(string text) { ControlValue = text; }
+        protected virtual void OnDeactived(int rowIndex, int colIndex) { }
+        protected virtual bool ValidateString(string text) => true;
+        protected virtual void OnMouseDown(int rowIndex, int colIndex, MouseEventArgs e) { }
+        public GridCellButton[] Buttons_ { get; set; }
+        public void Dispose() { Dispose(true); }
+        protected virtual void Dispose(bool disposing) { }
+    }
+
+    /// <summary>A button drawn in a cell.</summary>
+    public partial class GridCellButton
+    {
+        public GridCellButton(GridCellRendererBase control) { Renderer = control; }
+        public GridCellRendererBase Renderer { get; }
+        public Rectangle Bounds { get; set; }
+        public virtual void Draw(Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
+        {
+            ControlPaint.DrawButton(g, Bounds, ButtonState.Normal);
+        }
     }
 
     public partial class GridStaticCellRenderer : GridCellRendererBase

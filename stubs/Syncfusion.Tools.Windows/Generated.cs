@@ -772,11 +772,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public int TimerInterval { get; set; }
         public TrackBarEx(int p0, int p1) { }
     }
-    public partial class TreeNodeAdv
-    {
-        public TreeNodeAdv() { }
-        public TreeNodeAdv(object p0) { }
-    }
     public partial class TreeNodeAdvCancelableEditEventArgs : global::System.ComponentModel.CancelEventArgs
     {
 
@@ -798,20 +793,25 @@ namespace Syncfusion.Windows.Forms.Tools
     }
     public enum TreeSelectionMode { MultiSelectAll, MultiSelectSameLevel }
     public enum TreeStyle { Default, Metro }
-    public partial class TreeViewAdv : global::System.Windows.Forms.Control, global::System.ComponentModel.ISupportInitialize
+    public partial class TreeViewAdv
     {
-        public TreeViewAdv() { }
         public global::Syncfusion.Windows.Forms.AccelerateScrollingBehavior AccelerateScrolling { get; set; }
         public bool AddSeparatorAtEnd { get; set; }
+        public bool AllowDrop { get; set; }
+        public global::System.Drawing.Color BackColor { get; set; }
         public global::System.Windows.Forms.Border3DStyle Border3DStyle { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public bool CanSelectDisabledNode { get; set; }
         public int ClosedImgIndex { get; set; }
+        public global::System.Windows.Forms.ContextMenuStrip ContextMenuStrip { get; set; }
+        public global::System.Windows.Forms.Cursors Cursor { get; set; }
         public int DefaultCollapseImageIndex { get; set; }
         public int DefaultExpandImageIndex { get; set; }
+        public global::System.Windows.Forms.DockStyle Dock { get; set; }
         public bool DragOnText { get; set; }
         public bool EnableIntelliMouse { get; set; }
+        public global::System.Drawing.Color ForeColor { get; set; }
         public bool FullRowSelect { get; set; }
         public global::Syncfusion.Windows.Forms.OfficeScrollBars GridOfficeScrollBars { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.HelpTextControlValues HelpTextControl { get; } = new global::Syncfusion.Windows.Forms.Tools.HelpTextControlValues();
@@ -823,7 +823,9 @@ namespace Syncfusion.Windows.Forms.Tools
         public int ItemHeight { get; set; }
         public global::System.Windows.Forms.ImageList LeftImageList { get; set; }
         public global::System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
+        public global::System.Drawing.Point Location { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
+        public string Name { get; set; }
         public int NoChildrenImgIndex { get; set; }
         public bool Office2007ScrollBars { get; set; }
         public int OpenImgIndex { get; set; }
@@ -834,22 +836,29 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::Syncfusion.Drawing.BrushInfo SelectedNodeBackground { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.TreeSelectionMode SelectionMode { get; set; }
         public bool ShowFocusRect { get; set; }
+        public global::System.Drawing.Size Size { get; set; }
         public bool SortWithChildNodes { get; set; }
         public global::System.Windows.Forms.ImageList StateImageList { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.TreeStyle Style { get; set; }
+        public int TabIndex { get; set; }
         public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.ToolTipControlValues ToolTipControl { get; } = new global::Syncfusion.Windows.Forms.Tools.ToolTipControlValues();
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventHandler AfterNodePaint;
         public event global::System.EventHandler AfterSelect;
         public event global::Syncfusion.Windows.Forms.Tools.TreeViewAdvCancelableNodeEventHandler BeforeExpand;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventHandler BeforeNodePaint;
+        public event global::System.EventHandler Click;
+        public event global::System.Windows.Forms.DragEventHandler DragDrop;
+        public event global::System.EventHandler DragLeave;
+        public event global::System.Windows.Forms.DragEventHandler DragOver;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventHandler EditCancelled;
         public event global::System.Windows.Forms.ItemDragEventHandler ItemDrag;
+        public event global::System.Windows.Forms.KeyEventHandler KeyUp;
+        public event global::System.Windows.Forms.MouseEventHandler MouseDown;
+        public event global::System.Windows.Forms.MouseEventHandler MouseUp;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvCancelableEditEventHandler NodeEditorValidateString;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventHandler NodeEditorValidated;
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StyleNamePair> BaseStylePairs { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StyleNamePair>();
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public partial class TreeViewAdvCancelableNodeEventArgs : global::System.ComponentModel.CancelEventArgs
     {

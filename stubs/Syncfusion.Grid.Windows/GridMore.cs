@@ -1,0 +1,79 @@
+// Stand-in for Syncfusion.Grid.Windows: the data-bound grid (rows of its DataSource, one column a
+// property or data column), base styles, and the grid namespaces imported without a type used.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+    public partial class GridBaseStyle
+    {
+        public GridBaseStyle() { }
+        public GridBaseStyle(string name, bool system) { Name = name; }
+        public string Name { get; set; }
+        public GridStyleInfo StyleInfo { get; } = new GridStyleInfo();
+    }
+
+    public partial class GridModelDataBinder
+    {
+        internal IList List;
+        internal PropertyDescriptorCollection Props;
+        public object DataSource { get; internal set; }
+        public string DataMember { get; set; }
+        public int RecordCount => List?.Count ?? 0;
+        public object GetRecordAt(int index) => List != null && index >= 0 && index < List.Count ? List[index] : null;
+        public int RowIndexToPosition(int rowIndex) => rowIndex - 1;
+        public int PositionToRowIndex(int position) => position + 1;
+    }
+
+    /// <summary>A grid of the rows of its DataSource, one column a field.</summary>
+    public partial class GridDataBoundGrid : GridControlBase
+    {
+        object dataSource;
+
+        public GridDataBoundGrid()
+        {
+            Model.QueryRowCount += (s, e) => e.Count = Binder.RecordCount;
+            Model.QueryColCount += (s, e) => e.Count = Binder.Props?.Count ?? 0;
+            Model.QueryCellInfo += (s, e) =>
+            {
+                var p = e.ColIndex >= 1 && Binder.Props != null && e.ColIndex <= Binder.Props.Count ? Binder.Props[e.ColIndex - 1] : null;
+                if (p == null) return;
+                if (e.RowIndex == 0) e.Style.CellValue = p.DisplayName;
+                else { var o = Binder.GetRecordAt(e.RowIndex - 1); if (o != null) e.Style.CellValue = p.GetValue(o); }
+            };
+        }
+
+        public GridModelDataBinder Binder { get; } = new GridModelDataBinder();
+        public GridRangeInfoList Selections => Model.SelectedRanges;
+
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                var ls = value as IListSource;
+                Binder.List = ls != null ? ls.GetList() : value as IList;
+                Binder.DataSource = value;
+                var typed = Binder.List as ITypedList;
+                Binder.Props = typed != null ? typed.GetItemProperties(null)
+                    : Binder.List != null && Binder.List.Count > 0 ? TypeDescriptor.GetProperties(Binder.List[0]) : null;
+                Invalidate();
+            }
+        }
+
+        public string DataMember { get { return Binder.DataMember; } set { Binder.DataMember = value; } }
+    }
+}
+
+namespace Syncfusion.Grid { internal static class NamespaceHolder { } }
+namespace Syncfusion.Grid.Grouping { internal static class NamespaceHolder { } }
+namespace Syncfusion.Linq { internal static class NamespaceHolder { } }
+namespace Syncfusion.Data { internal static class NamespaceHolder { } }
+namespace Syncfusion.Data.Extensions { internal static class NamespaceHolder { } }
+namespace Syncfusion.Windows.Forms.GridHelperClasses { internal static class NamespaceHolder { } }
+namespace Syncfusion.Windows.Forms.GridSizeChanger { internal static class NamespaceHolder { } }
+namespace Syncfusion.GridExcelConverter.ExcelConversionImpl { internal static class NamespaceHolder { } }
