@@ -39,7 +39,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle Type { get; set; }
         public string UniqueName { get; set; }
     }
-    public enum ButtonStyle { ListItem, LowProfile }
+    public enum ButtonStyle { BreadCrumb, ListItem, LowProfile }
     public partial class ButtonStylesValues
     {
         public global::ComponentFactory.Krypton.Toolkit.ButtonCustom1Values ButtonCustom1 { get; } = new global::ComponentFactory.Krypton.Toolkit.ButtonCustom1Values();
@@ -54,6 +54,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::ComponentFactory.Krypton.Toolkit.InheritBool DrawFocus { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.ImageValues Image { get; } = new global::ComponentFactory.Krypton.Toolkit.ImageValues();
         public global::ComponentFactory.Krypton.Toolkit.LongTextValues LongText { get; } = new global::ComponentFactory.Krypton.Toolkit.LongTextValues();
+        public global::System.Windows.Forms.Padding Padding { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.ShortTextValues ShortText { get; } = new global::ComponentFactory.Krypton.Toolkit.ShortTextValues();
     }
     public partial class HeaderCommonValues
@@ -71,6 +72,12 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public global::ComponentFactory.Krypton.Toolkit.HeaderCommonValues HeaderCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.HeaderCommonValues();
     }
+    public partial class ImageStatesValues
+    {
+        public object ImageCheckedNormal { get; set; }
+        public object ImageCheckedPressed { get; set; }
+        public object ImageCheckedTracking { get; set; }
+    }
     public partial class ImageValues
     {
         public global::ComponentFactory.Krypton.Toolkit.PaletteImageEffect Effect { get; set; }
@@ -85,105 +92,44 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::System.Drawing.Image UncheckedPressed { get; set; }
         public global::System.Drawing.Image UncheckedTracking { get; set; }
     }
-    public enum InheritBool { False, True }
+    public enum InheritBool { False, Inherit, True }
     public partial class KryptonBorderEdge
     {
         public global::ComponentFactory.Krypton.Toolkit.PaletteBorderStyle BorderStyle { get; set; }
-        public string Name { get; set; }
         public global::System.Windows.Forms.Orientation Orientation { get; set; }
-        public bool Visible { get; set; }
     }
     public partial class KryptonButton
     {
-        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
-        public global::System.Windows.Forms.AutoSizeMode AutoSizeMode { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.ButtonStyle ButtonStyle { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
-        public global::System.Windows.Forms.DialogResult DialogResult { get; set; }
-        public global::System.Windows.Forms.DockStyle Dock { get; set; }
-        public bool Enabled { get; set; }
-        public object ForeColor { get; set; }
-        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues OverrideFocus { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues();
         public global::ComponentFactory.Krypton.Toolkit.PaletteMode PaletteMode { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
         public global::ComponentFactory.Krypton.Toolkit.StateDisabledValues StateDisabled { get; } = new global::ComponentFactory.Krypton.Toolkit.StateDisabledValues();
         public global::ComponentFactory.Krypton.Toolkit.StateNormalValues StateNormal { get; } = new global::ComponentFactory.Krypton.Toolkit.StateNormalValues();
         public global::ComponentFactory.Krypton.Toolkit.StatePressedValues StatePressed { get; } = new global::ComponentFactory.Krypton.Toolkit.StatePressedValues();
-        public int TabIndex { get; set; }
-        public string Text { get; set; }
-        public bool Visible { get; set; }
-        public event global::System.EventHandler Click;
-    }
-    public partial class KryptonCheckBox
-    {
-        public global::System.Windows.Forms.CheckState CheckState { get; set; }
-        public bool Checked { get; set; }
-        public string Name { get; set; }
     }
     public partial class KryptonCheckButton
     {
         public global::ComponentFactory.Krypton.Toolkit.ButtonStyle ButtonStyle { get; set; }
-        public bool Checked { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.KryptonPalette Palette { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteMode PaletteMode { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
-        public int TabIndex { get; set; }
-        public string Tag { get; set; }
-        public string Text { get; set; }
     }
-    public partial class KryptonGroup
+    public partial class KryptonCheckSet
     {
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
-        public int TabIndex { get; set; }
+        public object CheckedIndex { get; set; }
     }
     public partial class KryptonHeader
     {
-        public bool AutoSize { get; set; }
-        public global::System.Windows.Forms.DockStyle Dock { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public global::System.Windows.Forms.Padding Margin { get; set; }
-        public global::System.Drawing.Size MinimumSize { get; set; }
-        public string Name { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
-        public int TabIndex { get; set; }
-        public string Text { get; set; }
     }
     public partial class KryptonHeaderGroup
     {
-        public bool AutoSize { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
-        public global::System.Windows.Forms.DockStyle Dock { get; set; }
-        public object Enabled { get; set; }
+        public object Collapsed { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteBackStyle GroupBackStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteBorderStyle GroupBorderStyle { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.VisualOrientation HeaderPositionPrimary { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.HeaderStyle HeaderStylePrimary { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public global::System.Windows.Forms.Padding Margin { get; set; }
-        public string Name { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
-        public int TabIndex { get; set; }
-        public string Text { get; set; }
-        public event global::System.EventHandler Resize;
-    }
-    public partial class KryptonLabel
-    {
-        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
-        public int TabIndex { get; set; }
-        public string Text { get; set; }
     }
     public partial class KryptonPalette
     {
@@ -194,28 +140,13 @@ namespace ComponentFactory.Krypton.Toolkit
     }
     public partial class KryptonPanel
     {
-        public bool AutoSize { get; set; }
-        public global::System.Windows.Forms.AutoSizeMode AutoSizeMode { get; set; }
-        public global::System.Windows.Forms.DockStyle Dock { get; set; }
-        public bool Enabled { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public global::System.Windows.Forms.Padding Margin { get; set; }
-        public global::System.Drawing.Size MinimumSize { get; set; }
-        public string Name { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
         public global::ComponentFactory.Krypton.Toolkit.StateDisabledValues StateDisabled { get; } = new global::ComponentFactory.Krypton.Toolkit.StateDisabledValues();
-        public int TabIndex { get; set; }
-        public bool Visible { get; set; }
-        public global::ComponentFactory.Krypton.Toolkit.ItemCollection<global::System.Windows.Forms.FlowLayoutPanel> Controls { get; } = new global::ComponentFactory.Krypton.Toolkit.ItemCollection<global::System.Windows.Forms.FlowLayoutPanel>();
     }
     public partial class KryptonRadioButton
     {
-        public bool Checked { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.ImagesValues Images { get; } = new global::ComponentFactory.Krypton.Toolkit.ImagesValues();
-        public string Name { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
-        public event global::System.EventHandler CheckedChanged;
     }
     public partial class LabelCommonValues
     {
@@ -229,6 +160,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public global::System.Drawing.Color Color1 { get; set; }
         public global::System.Drawing.Color Color2 { get; set; }
+        public object Font { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.InheritBool MultiLine { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign TextV { get; set; }
     }
@@ -240,16 +172,16 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
     }
-    public enum PaletteBackStyle { ControlStandalone }
+    public enum PaletteBackStyle { ControlStandalone, FormMain }
     public enum PaletteBorderStyle { ButtonLowProfile, TabLowProfile }
     public enum PaletteButtonSpecStyle { ArrowDown }
-    public enum PaletteColorStyle { SeriesScreenFade, Solid }
+    public enum PaletteColorStyle { ButtonStandalone, ExpertPressed, SeriesScreenFade, Solid }
     [System.Flags] public enum PaletteDrawBorders { Bottom = 1, Left = 2, Right = 4, Top = 8 }
     public enum PaletteImageEffect { Disabled, LightLight, Normal }
     public enum PaletteImageStyle { BottomRight, ButtonListItem, CenterLeft, CenterMiddle, CenterPixel, Centre, FitBoth, FormMainHeader, GlassBottom, GlassBottomLeft, GlassPlanar, HeaderDesktopBottom, HeaderForm, HorizontalCenter, HorizontalLarge, LeftBottom, LinearVertical, LinearVerticalBottomLeft, RadialBottomRight, RadialDown, RadialPercent, Stretch, Tile, TileFlipXYRotate90, TileUnnecessary, TopMiddle, TopRight, VerticalLeft }
-    public enum PaletteMode { Custom, Office2007Blue }
-    public enum PaletteRelativeAlign { Center, Far }
-    public enum PaletteRelativeEdgeAlign { Far, Inherit }
+    public enum PaletteMode { Custom, Office2007Blue, ProfessionalOffice2003 }
+    public enum PaletteRelativeAlign { Center, Far, Inherit, Near }
+    public enum PaletteRelativeEdgeAlign { Far, Inherit, Near }
     public partial class ShortTextValues
     {
         public global::System.Drawing.Color Color1 { get; set; }

@@ -3,7 +3,7 @@
 #pragma warning disable CS0067
 namespace Syncfusion.Grouping
 {
-    [System.Flags] public enum EngineOptimizations { DisableCounters = 1, PassThroughSort = 2 }
+    [System.Flags] public enum EngineOptimizations { DisableCounters = 1, PassThroughSort = 2, VirtualMode = 4 }
     public delegate void RecordEventHandler(object sender, global::Syncfusion.Grouping.RecordEventArgs e);
     public enum RelationKind { RelatedMasterDetails }
     public enum ShowRelationFields { ShowAllRelatedFields }
@@ -16,7 +16,7 @@ namespace Syncfusion.Grouping
 namespace Syncfusion.Linq
 {
     public enum FilterBehavior { StringTyped }
-    public enum FilterType { Equals }
+    public enum FilterType { Equals, LessThan }
 }
 namespace Syncfusion.Windows.Forms.Grid
 {
@@ -24,6 +24,16 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public ContinousTimeCellRenderer() { }
         public ContinousTimeCellRenderer(object p0, object p1) { }
+    }
+    public partial class FontValues
+    {
+        public bool Bold { get; set; }
+        public string Facename { get; set; }
+        public bool Italic { get; set; }
+        public float Size { get; set; }
+        public bool Strikeout { get; set; }
+        public bool Underline { get; set; }
+        public global::System.Drawing.GraphicsUnit Unit { get; set; }
     }
     public partial class GridBorder
     {
@@ -39,7 +49,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool ReadOnly { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.StyleInfoValues StyleInfo { get; } = new global::Syncfusion.Windows.Forms.Grid.StyleInfoValues();
     }
-    public enum GridCellActivateAction { ClickOnCell, SelectAll }
+    public enum GridCellActivateAction { ClickOnCell, DblClickOnCell, SelectAll }
     public enum GridCellAppearance { Flat, Raised, Sunken }
     public delegate void GridCellClickEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e);
     public partial class GridCellComboBoxButton : global::System.Windows.Forms.ComboBox
@@ -59,40 +69,33 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridDataBoundGrid
     {
         public bool AllowDragSelectedCols { get; set; }
-        public bool AllowDrop { get; set; }
         public bool AllowResizeToFit { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public int DefaultColWidth { get; set; }
-        public global::System.Windows.Forms.DockStyle Dock { get; set; }
         public bool EnableAddNew { get; set; }
         public bool EnableEdit { get; set; }
         public bool EnableRemove { get; set; }
-        public global::System.Drawing.Font Font { get; set; }
         public global::Syncfusion.Windows.Forms.GridVisualStyles GridVisualStyles { get; set; }
         public object ListBoxSelectionMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public global::System.Windows.Forms.Padding Margin { get; set; }
-        public string Name { get; set; }
         public bool OptimizeInsertRemoveCells { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.PropertiesValues Properties { get; } = new global::Syncfusion.Windows.Forms.Grid.PropertiesValues();
         public global::Syncfusion.Windows.Forms.Grid.GridShowCurrentCellBorder ShowCurrentCellBorderBehavior { get; set; }
         public bool ShowDisabledGridAsGray { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
         public bool SmartSizeBox { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.GridSortBehavior SortBehavior { get; set; }
-        public int TabIndex { get; set; }
         public object TableStyle { get; set; }
-        public string Text { get; set; }
         public bool TransparentBackground { get; set; }
         public bool UseListChangedEvent { get; set; }
         public bool UseRightToLeftCompatibleTextBox { get; set; }
-        public event global::System.EventHandler MouseMove;
-        public event global::System.EventHandler MouseUp;
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBaseStyle> BaseStylesMap { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBaseStyle>();
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBoundColumn> GridBoundColumns { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Grid.GridBoundColumn>();
     }
     public enum GridDragDropFlags { Compose }
     public enum GridDropDownStyle { Editable, Exclusive }
+    public partial class GridFontInfo
+    {
+        public bool Strikeout { get; set; }
+    }
     public partial class GridListControl
     {
         public GridListControl() { }
@@ -105,6 +108,8 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridRangeStyle
     {
         public GridRangeStyle() { }
+        public global::Syncfusion.Windows.Forms.Grid.GridRangeInfo Range { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.StyleInfoValues StyleInfo { get; } = new global::Syncfusion.Windows.Forms.Grid.StyleInfoValues();
     }
     public enum GridResizeCellsReason { DoubleClick }
     public partial class GridResizingColumnsEventArgs : global::System.EventArgs
@@ -152,11 +157,14 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class StyleInfoValues
     {
         public bool AllowEnter { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.GridCellAppearance CellAppearance { get; set; }
         public string CellType { get; set; }
         public object CellValueType { get; set; }
         public global::System.Windows.Forms.BindingSource DataSource { get; set; }
         public string DisplayMember { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.GridDropDownStyle DropDownStyle { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.FontValues Font { get; } = new global::Syncfusion.Windows.Forms.Grid.FontValues();
+        public global::Syncfusion.Drawing.BrushInfo Interior { get; set; }
         public string ValueMember { get; set; }
     }
 }
@@ -182,30 +190,61 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     public partial class ChildGroupOptionsValues
     {
         public string CaptionText { get; set; }
+        public bool ShowAddNewRecordBeforeDetails { get; set; }
         public bool ShowCaption { get; set; }
+        public bool ShowColumnHeaders { get; set; }
+        public bool ShowEmptyGroups { get; set; }
+        public bool ShowGroupHeader { get; set; }
+    }
+    public partial class FontValues
+    {
+        public bool Bold { get; set; }
+    }
+    public partial class GridColumnAppearance
+    {
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.GroupCaptionCellValues GroupCaptionCell { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.GroupCaptionCellValues();
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.GroupHeaderSectionCellValues GroupHeaderSectionCell { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.GroupHeaderSectionCellValues();
+    }
+    public partial class GridColumnDescriptor
+    {
+        public bool SortByDisplayMember { get; set; }
     }
     public partial class GridGroupingControl
     {
         public global::Syncfusion.Windows.Forms.Grid.Grouping.AppearanceValues Appearance { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.AppearanceValues();
-        public global::System.Drawing.Color BackColor { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues ChildGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues();
-        public string Name { get; set; }
+        public object DataMember { get; set; }
+        public bool FilterRuntimeProperties { get; set; }
         public global::Syncfusion.Grouping.ShowRelationFields ShowRelationFields { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues TableOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues();
         public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues TopLevelGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues();
         public string VersionInfo { get; set; }
+        public event global::System.EventHandler TableControlCurrentCellChanged;
     }
     public enum GridListBoxSelectionColorOptions { ApplySelectionColor }
     public enum GridListBoxSelectionCurrentCellOptions { WhiteCurrentCell }
-    public enum GridListChangedInsertRemoveBehavior { Activate, None, SortOnInsertRemove }
+    public enum GridListChangedInsertRemoveBehavior { Activate, Default, DoNothing, InvalidateAll, InvalidateVisible, Never, NoAction, None, Reset, ScrollWithImmediateUpdate, SortOnInsertRemove }
     public delegate void GridTableCellStyleInfoEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventArgs e);
     public delegate void GridTableControlResizingColumnsEventHandler(object sender, global::System.EventArgs e);
+    public partial class GridTableDescriptor
+    {
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues ChildGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues();
+        public bool ForceEmptyRelations { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues TableOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues();
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues TopLevelGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues();
+    }
     public partial class GroupCaptionCellValues
     {
         public global::Syncfusion.Windows.Forms.Grid.GridCellAppearance CellAppearance { get; set; }
+        public global::Syncfusion.Windows.Forms.Grid.Grouping.FontValues Font { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.FontValues();
         public global::Syncfusion.Drawing.BrushInfo Interior { get; set; }
+    }
+    public partial class GroupHeaderSectionCellValues
+    {
+        public global::Syncfusion.Windows.Forms.Grid.GridCellAppearance CellAppearance { get; set; }
+        public string CellType { get; set; }
     }
     public partial class RecordFieldCellValues
     {
@@ -213,12 +252,17 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     }
     public partial class TableOptionsValues
     {
+        public int CaptionRowHeight { get; set; }
+        public int DefaultColumnWidth { get; set; }
+        public bool DrawTextWithGdiInterop { get; set; }
+        public int GroupHeaderSectionHeight { get; set; }
         public bool ShowRowHeader { get; set; }
     }
     public partial class TopLevelGroupOptionsValues
     {
         public string CaptionText { get; set; }
         public bool IsExpandedInitialValue { get; set; }
+        public bool ShowAddNewRecordBeforeDetails { get; set; }
         public bool ShowCaption { get; set; }
         public bool ShowColumnHeaders { get; set; }
         public bool ShowGroupHeader { get; set; }

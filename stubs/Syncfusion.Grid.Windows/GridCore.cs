@@ -55,6 +55,26 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridRangeInfo ActiveRange => Count > 0 ? this[Count - 1] : GridRangeInfo.Empty;
         public void AddRange(GridRangeInfo r) { Add(r); }
+        public GridRangeInfoList Ranges => this;
+        public GridRangeInfoList GetSelectedRows(bool includeCurrent, bool considerCurrentCell)
+        {
+            var l = new GridRangeInfoList();
+            foreach (var r in this) if (r.IsRows || r.IsCells) l.Add(GridRangeInfo.Rows(r.Top, r.Bottom));
+            return l;
+        }
+        public event GridSelectionChangingEventHandler SelectionChanging;
+        public event EventHandler SelectionChanged;
+        /// <summary>Adds or removes a range, asking SelectionChanging first.</summary>
+        public bool ChangeSelection(GridRangeInfo oldRange, GridRangeInfo newRange)
+        {
+            var e = new GridSelectionChangingEventArgs();
+            SelectionChanging?.Invoke(this, e);
+            if (e.Cancel) return false;
+            if (oldRange != null) RemoveAll(x => x.ToString() == oldRange.ToString());
+            if (newRange != null && !newRange.IsEmpty) Add(newRange);
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
         public bool AnyRangeIntersects(GridRangeInfo r) => this.Exists(x => x.Top <= r.Bottom && r.Top <= x.Bottom && x.Left <= r.Right && r.Left <= x.Right);
     }
 
@@ -92,7 +112,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool Enabled { get; set; } = true;
         public bool Clickable { get; set; } = true;
         public bool WrapText { get; set; }
-        public bool ShowButtons_ { get; set; }
         public Color BackColor { get; set; } = SystemColors.Window;
         public Color TextColor { get; set; } = SystemColors.WindowText;
         public GridFontInfo Font { get; set; } = new GridFontInfo();
@@ -109,6 +128,11 @@ namespace Syncfusion.Windows.Forms.Grid
         public string ValueMember { get; set; }
         public System.Collections.Specialized.StringCollection ChoiceList { get; set; } = new System.Collections.Specialized.StringCollection();
         public Syncfusion.Drawing.BrushInfo Interior { get; set; }
+        public GridBordersInfo Borders { get; } = new GridBordersInfo();
+        public string BaseStyle { get; set; }
+        public GridCheckBoxCellInfo CheckBoxOptions { get; set; } = new GridCheckBoxCellInfo();
+        public GridDropDownStyle DropDownStyle { get; set; }
+        public bool ShowButtons { get; set; }
         public bool IsEmpty => cellValue == null;
 
         public object GetValue(object key) { object v; return values.TryGetValue(key, out v) ? v : null; }
@@ -126,6 +150,28 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public void ModifyStyle(GridStyleInfo style, Syncfusion.Styles.StyleModifyType how) { if (style != null) CopyFrom(style); }
         public override string ToString() => Text;
+    }
+
+    public partial class GridBordersInfo
+    {
+        public GridBorder All { get; set; }
+        public GridBorder Top { get; set; }
+        public GridBorder Bottom { get; set; }
+        public GridBorder Left { get; set; }
+        public GridBorder Right { get; set; }
+    }
+
+    public partial class GridCheckBoxCellInfo
+    {
+        public GridCheckBoxCellInfo() { }
+        public GridCheckBoxCellInfo(string checkedValue, string uncheckedValue, string indeterminateValue, bool flatLook)
+        {
+            CheckedValue = checkedValue; UncheckedValue = uncheckedValue; IndeterminateValue = indeterminateValue; FlatLook = flatLook;
+        }
+        public string CheckedValue { get; set; } = "True";
+        public string UncheckedValue { get; set; } = "False";
+        public string IndeterminateValue { get; set; } = "";
+        public bool FlatLook { get; set; }
     }
 
     public partial class GridFontInfo
@@ -185,6 +231,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridCellModelCollection CellModels { get; }
         public GridModelOptions Options { get; } = new GridModelOptions();
         public GridRangeInfoList SelectedRanges { get; } = new GridRangeInfoList();
+        public GridRangeInfoList Selections => SelectedRanges;
+        public event GridSelectionChangingEventHandler SelectionChanging { add { SelectedRanges.SelectionChanging += value; } remove { SelectedRanges.SelectionChanging -= value; } }
         public GridCurrentCellInfo CurrentCellInfo { get; set; }
         public GridStyleInfo BaseStylesMap { get; set; }
         public GridControlBase ActiveGridView { get; internal set; }
@@ -462,6 +510,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridControlBase(GridModel model)
         {
             Model = model;
+            CurrentCell.Grid = this;
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
             BackColor = SystemColors.Window;
         }
@@ -473,6 +522,7 @@ namespace Syncfusion.Windows.Forms.Grid
         }
 
         public GridCurrentCell CurrentCell { get; } = new GridCurrentCell();
+        void BindCurrentCell() { CurrentCell.Grid = this; }
         public int TopRowIndex { get; set; } = 1;
         public int LeftColIndex { get; set; } = 1;
         public bool ThemesEnabled { get; set; }
@@ -568,12 +618,37 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public partial class GridCurrentCell
     {
+        public GridCurrentCell() { }
+        public GridCurrentCell(GridControlBase grid) { Grid = grid; }
+        public GridControlBase Grid { get; internal set; }
+        public int MoveFromRowIndex { get; private set; } = -1;
+        public int MoveFromColIndex { get; private set; } = -1;
+        public bool IsModified { get; set; }
+        public bool IsInEditMode => IsEditing;
+        public bool IsDroppedDown { get; private set; }
+        public void ShowDropDown() { IsDroppedDown = true; }
+        public void CloseDropDown(Syncfusion.Windows.Forms.PopupCloseType reason) { IsDroppedDown = false; }
+        public void Refresh() { Grid?.Invalidate(); }
+        public void Reactivate() { }
+        public void NotifyChanged() { IsModified = true; }
+        public bool Move(GridDirectionType direction, int count, bool extendSelection)
+        {
+            switch (direction)
+            {
+                case GridDirectionType.Up: return MoveTo(RowIndex - count, ColIndex);
+                case GridDirectionType.Down: return MoveTo(RowIndex + count, ColIndex);
+                case GridDirectionType.Left: return MoveTo(RowIndex, ColIndex - count);
+                default: return MoveTo(RowIndex, ColIndex + count);
+            }
+        }
+        public bool MoveUp() => Move(GridDirectionType.Up, 1, false);
+        public bool MoveDown() => Move(GridDirectionType.Down, 1, false);
         public int RowIndex { get; private set; } = -1;
         public int ColIndex { get; private set; } = -1;
         public bool HasCurrentCell => RowIndex >= 0;
         public bool IsEditing { get; set; }
         public event EventHandler MoveCurrentCell;
-        public bool MoveTo(int row, int col) { RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); return true; }
+        public bool MoveTo(int row, int col) { MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); return true; }
         public bool MoveTo(GridRangeInfo r) => MoveTo(r.Top, r.Left);
         public void Deactivate(bool discardChanges) { IsEditing = false; }
         public bool EndEdit() { IsEditing = false; return true; }
@@ -592,6 +667,16 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridQueryCellInfoEventHandler QueryCellInfo { add { Model.QueryCellInfo += value; } remove { Model.QueryCellInfo -= value; } }
         public event GridRowColSizeEventHandler QueryColWidth { add { Model.QueryColWidth += value; } remove { Model.QueryColWidth -= value; } }
     }
+
+    public enum GridDirectionType { Up, Down, Left, Right, Home, End }
+
+    public class GridCellTextEventArgs : HandledEventArgs
+    {
+        public GridCellTextEventArgs(string text, GridStyleInfo style) { Text = text; Style = style; }
+        public string Text { get; set; }
+        public GridStyleInfo Style { get; }
+    }
+    public delegate void GridCellTextEventHandler(object sender, GridCellTextEventArgs e);
 
     public class GridQueryCellInfoEventArgs : HandledEventArgs
     {
@@ -651,7 +736,3 @@ namespace Syncfusion.Windows.Forms.Grid
     public delegate void GridPrepareViewStyleInfoEventHandler(object sender, GridPrepareViewStyleInfoEventArgs e);
 }
 
-namespace Syncfusion.Styles
-{
-    public enum StyleModifyType { Override, ApplyNew, Changes, Copy, Remove }
-}

@@ -25,6 +25,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public int RecordCount => List?.Count ?? 0;
         public object GetRecordAt(int index) => List != null && index >= 0 && index < List.Count ? List[index] : null;
         public int RowIndexToPosition(int rowIndex) => rowIndex - 1;
+        public int RowIndexToListManagerPosition(int rowIndex) => rowIndex - 1;
         public int PositionToRowIndex(int position) => position + 1;
     }
 

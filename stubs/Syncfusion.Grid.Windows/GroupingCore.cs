@@ -114,7 +114,7 @@ namespace Syncfusion.Grouping
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
 
-    public enum SelectedRecordsChangedType { Added, Removed, Clear, Changed }
+    public enum SelectedRecordsChangedType { Added, Removed, Clear, Clearing, Changed }
 
     public partial class SelectedRecordsChangedEventArgs : EventArgs
     {
@@ -129,6 +129,17 @@ namespace Syncfusion.Grouping
         public SelectedRecord SelectedRecord { get; }
     }
     public delegate void SelectedRecordsChangedEventHandler(object sender, SelectedRecordsChangedEventArgs e);
+
+    public enum SortOrder { Ascending, Descending, None }
+
+    public class TableListChangedEventArgs : EventArgs
+    {
+        public TableListChangedEventArgs(Table table, ListChangedEventArgs inner) { Table = table; Inner = inner; }
+        public Table Table { get; }
+        public ListChangedEventArgs Inner { get; }
+        public ListChangedType ListChangedType => Inner.ListChangedType;
+    }
+    public delegate void TableListChangedEventHandler(object sender, TableListChangedEventArgs e);
 
     public enum RecordChangedType { Added, Removed, Changed, ItemChanged }
 
@@ -393,7 +404,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public int ColumnToRowColIndex(string name) { var l = ShownColumns(); for (int i = 0; i < l.Count; i++) if (l[i].Name == name) return i + 1; return -1; }
     }
 
-    public enum GridTableCellType { None, RecordFieldCell, AlternateRecordFieldCell, ColumnHeaderCell, CaptionCell, RecordRowHeaderCell, ColumnHeaderRowHeaderCell, AddNewRecordFieldCell }
+    public enum GridTableCellType { None, RecordFieldCell, AlternateRecordFieldCell, ColumnHeaderCell, CaptionCell, RecordRowHeaderCell, AlternateRecordRowHeaderCell, ColumnHeaderRowHeaderCell, AddNewRecordFieldCell, CaptionLabelCell, CaptionSection, CaptionSummaryCell, DetailsRecordFieldCell, ExpandableGroupCaptionCell, GroupCaptionCell, NestedTableControl }
 
     public partial class GridTableCellStyleInfo : GridStyleInfo
     {
@@ -468,6 +479,34 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridTableDescriptor TableDescriptor => owner.TableDescriptor;
         public GridTableModel TableModel => (GridTableModel)null ?? new GridTableModel(Model);
     }
+
+    public class GridTableControlEventArgs : EventArgs
+    {
+        public GridTableControlEventArgs(GridTableControl tableControl) { TableControl = tableControl; }
+        public GridTableControl TableControl { get; }
+    }
+    public delegate void GridTableControlEventHandler(object sender, GridTableControlEventArgs e);
+
+    public class GridTableControlCancelEventArgs : CancelEventArgs
+    {
+        public GridTableControlCancelEventArgs(GridTableControl tableControl) { TableControl = tableControl; }
+        public GridTableControl TableControl { get; }
+    }
+    public delegate void GridTableControlCancelEventHandler(object sender, GridTableControlCancelEventArgs e);
+
+    public class GridTableControlKeyPressEventArgs : GridTableControlEventArgs
+    {
+        public GridTableControlKeyPressEventArgs(GridTableControl tableControl, KeyPressEventArgs inner) : base(tableControl) { Inner = inner; }
+        public KeyPressEventArgs Inner { get; }
+    }
+    public delegate void GridTableControlKeyPressEventHandler(object sender, GridTableControlKeyPressEventArgs e);
+
+    public class GridTableControlKeyEventArgs : GridTableControlEventArgs
+    {
+        public GridTableControlKeyEventArgs(GridTableControl tableControl, KeyEventArgs inner) : base(tableControl) { Inner = inner; }
+        public KeyEventArgs Inner { get; }
+    }
+    public delegate void GridTableControlKeyEventHandler(object sender, GridTableControlKeyEventArgs e);
 
     public partial class GridTableModel
     {

@@ -3,7 +3,7 @@ using System;
 
 namespace Syncfusion.Collections
 {
-    public enum ListPropertyChangedType { Add, AddRange, Remove, Insert, Clear, Set, PropertyChanged, Move, Refresh }
+    public enum ListPropertyChangedType { Add, AddRange, Remove, Insert, Clear, Set, PropertyChanged, Move, Refresh, Added, Cleared, ItemChanged }
 
     public class ListPropertyChangedEventArgs : EventArgs
     {

@@ -25,3 +25,81 @@ namespace Syncfusion.Windows.Forms.Ribbon { internal static class NamespaceHolde
 namespace Syncfusion.ShortcutManager { internal static class NamespaceHolder { } }
 namespace Syncfusion.Schedule { internal static class NamespaceHolder { } }
 namespace Syncfusion.WinForms.Controls { internal static class NamespaceHolder { } }
+
+namespace Syncfusion.Windows.Forms
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+
+    public enum PopupCloseType { None, Done, Canceled, Deactivated }
+
+    public class PopupClosedEventArgs : EventArgs
+    {
+        public PopupClosedEventArgs(PopupCloseType type) { PopupCloseType = type; }
+        public PopupCloseType PopupCloseType { get; }
+    }
+
+    public delegate void PopupClosedEventHandler(object sender, PopupClosedEventArgs e);
+
+    /// <summary>A panel shown as a popup below a control; closes on Done/Cancel.</summary>
+    public partial class PopupControlContainer : Panel
+    {
+        Form popup;
+
+        public bool IgnoreDialogKey { get; set; }
+        public Form PopupHost => popup;
+        public Control ParentControl { get; set; }
+        public bool IsShowing() => popup != null && popup.Visible;
+        public event CancelEventHandler BeforeCloseUp;
+        public event PopupClosedEventHandler CloseUp;
+        public event EventHandler BeforePopup;
+        public event EventHandler Popup;
+
+        public void ShowPopup(Point location)
+        {
+            BeforePopup?.Invoke(this, EventArgs.Empty);
+            popup = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = location, Size = Size };
+            Dock = DockStyle.Fill;
+            popup.Controls.Add(this);
+            popup.Deactivate += (s, e) => HidePopup(PopupCloseType.Deactivated);
+            popup.Show();
+            Popup?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void HidePopup(PopupCloseType type)
+        {
+            if (popup == null) return;
+            var e = new CancelEventArgs();
+            BeforeCloseUp?.Invoke(this, e);
+            if (e.Cancel) return;
+            var p = popup; popup = null;
+            p.Controls.Remove(this);
+            p.Close();
+            CloseUp?.Invoke(this, new PopupClosedEventArgs(type));
+        }
+
+        public void HidePopup() { HidePopup(PopupCloseType.Done); }
+    }
+}
+
+namespace Syncfusion.Styles
+{
+    using System;
+
+    public enum StyleModifyType { Override, ApplyNew, Changes, Copy, Remove }
+
+    public sealed class StyleInfoProperty
+    {
+        public StyleInfoProperty(Type componentType, string name) { ComponentType = componentType; PropertyName = name; }
+        public Type ComponentType { get; }
+        public string PropertyName { get; }
+        public override string ToString() => PropertyName;
+    }
+
+    public class StyleChangedEventArgs : EventArgs
+    {
+        public StyleChangedEventArgs(StyleInfoProperty property) { Property = property; }
+        public StyleInfoProperty Property { get; }
+    }
+}

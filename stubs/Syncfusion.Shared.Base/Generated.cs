@@ -69,6 +69,7 @@ namespace Syncfusion.Windows.Forms
     public partial class BannerTextInfo
     {
         public BannerTextInfo() { }
+        public bool Visible { get; set; }
     }
     public partial class BannerTextProvider : global::System.ComponentModel.Component
     {
@@ -85,19 +86,22 @@ namespace Syncfusion.Windows.Forms
         public global::Syncfusion.Windows.Forms.Office2007Theme Office2007ColorScheme { get; set; }
         public bool PushButton { get; set; }
         public bool ResetStateOnLostFocus { get; set; }
+        public object State { get; set; }
         public bool UseVisualStyle { get; set; }
     }
-    public enum ButtonAdvState { Pushed }
+    public enum ButtonAdvState { Default, Normal, Pressed, Pushed }
     public enum ButtonAppearance { Metro, Office2007, Office2010, Office2016White, Standard, Themed }
     public partial class ColorPickerButton : global::System.Windows.Forms.Button
     {
         public ColorPickerButton() { }
         public global::System.Drawing.Size ColorUISize { get; set; }
+        public object SelectedColor { get; set; }
         public event global::System.EventHandler ColorSelected;
     }
     public partial class ColorUIControl
     {
         public ColorUIControl() { }
+        public global::System.Drawing.Color BackColor { get; set; }
         public global::Syncfusion.Windows.Forms.ColorUIGroups ColorGroups { get; set; }
         public bool Flag { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
@@ -109,19 +113,22 @@ namespace Syncfusion.Windows.Forms
     }
     [System.Flags] public enum ColorUIGroups { RecentlyUsedColors = 1, Standard = 2 }
     public enum ColorUISelectedGroup { RecentColors, StandardColors }
-    public enum GridVisualStyles { Office2007Blue }
+    public enum GridVisualStyles { Office2007Blue, Office2007Silver }
     public partial class MetroColorTabel
     {
         public MetroColorTabel() { }
+        public global::System.Drawing.Color ArrowChecked { get; set; }
+        public global::System.Drawing.Color ArrowInActive { get; set; }
+        public global::System.Drawing.Color ArrowNormal { get; set; }
+        public global::System.Drawing.Color ArrowPushed { get; set; }
+        public global::System.Drawing.Color ScrollerBackground { get; set; }
+        public global::System.Drawing.Color ThumbChecked { get; set; }
+        public global::System.Drawing.Color ThumbInActive { get; set; }
+        public global::System.Drawing.Color ThumbNormal { get; set; }
+        public global::System.Drawing.Color ThumbPushed { get; set; }
     }
     public enum Office2003Colors { DockBarColorLight }
     public enum Office2007Theme { Blue }
     public enum OfficeScrollBars { Metro }
-    public enum PopupCloseType { Done }
-    public partial class PopupClosedEventArgs
-    {
-        public PopupClosedEventArgs() { }
-        public PopupClosedEventArgs(global::Syncfusion.Windows.Forms.PopupCloseType p0) { }
-    }
-    public enum VisualStyle { Default, Metro, Office2007, Office2007Outlook, Office2010, VS2010 }
+    public enum VisualStyle { Default, Metro, Office2003, Office2007, Office2007Outlook, Office2010, VS2010 }
 }

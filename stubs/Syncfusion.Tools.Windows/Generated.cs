@@ -3,7 +3,6 @@
 #pragma warning disable CS0067
 namespace Syncfusion.Windows.Forms.Tools
 {
-    public enum AnchorTypes { Center, Left, None }
     public enum AnimationDirection { Default, RightToLeft }
     public partial class AuxPanelValues
     {
@@ -22,7 +21,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public string Text { get; set; }
         public bool Visible { get; set; }
     }
-    public enum ButtonTypes { Normal }
+    public partial class BodyValues
+    {
+        public object Text { get; set; }
+    }
+    public enum ButtonTypes { Combo, Normal, SyncfusionCommunicator }
     public partial class CalendarValues
     {
         public bool AllowMultipleSelection { get; set; }
@@ -87,6 +90,8 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public ComboDropDown() { }
         public global::Syncfusion.Windows.Forms.ColorUIControl PopupControl { get; set; }
+        public object Style { get; set; }
+        public global::Syncfusion.Windows.Forms.Tools.TextBoxValues TextBox { get; } = new global::Syncfusion.Windows.Forms.Tools.TextBoxValues();
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -101,6 +106,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.CalendarValues Calendar { get; } = new global::Syncfusion.Windows.Forms.Tools.CalendarValues();
         public global::System.Drawing.Size CalendarSize { get; set; }
+        public global::System.Globalization.CultureInfo Culture { get; set; }
         public object DropDownImage { get; set; }
         public bool EnableNullDate { get; set; }
         public bool EnableNullKeys { get; set; }
@@ -122,14 +128,25 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public DockingManager() { }
         public global::System.Drawing.Font ActiveCaptionFont { get; set; }
+        public bool AutoHideEnabled { get; set; }
+        public global::System.Drawing.Color BorderColor { get; set; }
+        public object DockLabelAlignment { get; set; }
         public global::System.IO.MemoryStream DockLayoutStream { get; set; }
+        public object DockTabAlignment { get; set; }
+        public object DragProviderStyle { get; set; }
+        public bool EnableContextMenu { get; set; }
         public object HostControl { get; set; }
+        public object HostForm { get; set; }
         public global::System.Drawing.Font InActiveCaptionFont { get; set; }
         public global::System.Drawing.Color MetroButtonColor { get; set; }
         public global::System.Drawing.Color MetroCaptionColor { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
         public bool Office2007MdiChildForm { get; set; }
+        public global::Syncfusion.Windows.Forms.Office2007Theme Office2007Theme { get; set; }
+        public bool PaintBorders { get; set; }
+        public bool PersistState { get; set; }
         public bool ReduceFlickeringInRtl { get; set; }
+        public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.VisualStyle VisualStyle { get; set; }
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.CaptionButton> CaptionButtons { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.CaptionButton>();
         public DockingManager(global::System.ComponentModel.IContainer container) { container?.Add(this); }
@@ -141,7 +158,6 @@ namespace Syncfusion.Windows.Forms.Tools
 
     }
     public delegate void DropDownEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.DropDownEventArgs e);
-    public enum FillType { Both, None }
     public partial class FinishButtonValues
     {
         public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
@@ -180,21 +196,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class GridBagConstraints
+    public partial class GridBagLayout
     {
-        public GridBagConstraints() { }
-        public GridBagConstraints(int p0, int p1, int p2, int p3, double p4, double p5, global::Syncfusion.Windows.Forms.Tools.AnchorTypes p6, global::Syncfusion.Windows.Forms.Tools.FillType p7, global::Syncfusion.Windows.Forms.Tools.Insets p8, int p9, int p10, bool p11) { }
-    }
-    public partial class GridBagLayout : global::System.ComponentModel.Component, global::System.ComponentModel.ISupportInitialize
-    {
-        public GridBagLayout() { }
-        public global::System.Windows.Forms.GroupBox ContainerControl { get; set; }
         public int HorzFarMargin { get; set; }
         public int HorzNearMargin { get; set; }
         public int TopMargin { get; set; }
-        public GridBagLayout(global::System.ComponentModel.IContainer container) { container?.Add(this); }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public partial class GridBagLayoutValues
     {
@@ -231,6 +237,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Color ForeColor { get; set; }
         public bool LargeImageMode { get; set; }
         public int Padding { get; set; }
+        public object Tag { get; set; }
     }
     public partial class GroupBarItemSelectionChangingEventArgs : global::System.ComponentModel.CancelEventArgs
     {
@@ -268,6 +275,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool TextWrap { get; set; }
         public bool ThemesEnabled { get; set; }
         public event global::System.EventHandler GroupViewItemsReordered;
+        public global::Syncfusion.Collections.ItemCollection<object> GroupViewItems { get; } = new global::Syncfusion.Collections.ItemCollection<object>();
     }
     public partial class GroupViewItem
     {
@@ -300,30 +308,16 @@ namespace Syncfusion.Windows.Forms.Tools
         public string Text { get; set; }
     }
     public enum HorzFlowAlign { Center, Right }
-    public partial class Insets
+    public partial class IntegerTextBox
     {
-        public Insets() { }
-        public Insets(int p0, int p1, int p2, int p3) { }
-    }
-    public partial class IntegerTextBox : global::System.Windows.Forms.TextBox, global::System.ComponentModel.ISupportInitialize
-    {
-        public IntegerTextBox() { }
         public bool AllowLeadingZeros { get; set; }
-        public bool AllowNull { get; set; }
         public global::System.Drawing.Color BackGroundColor { get; set; }
         public global::System.Windows.Forms.Border3DStyle Border3DStyle { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.CurrencyClipModes ClipMode { get; set; }
-        public long IntegerValue { get; set; }
         public global::System.Drawing.Color Metrocolor { get; set; }
-        public long MinValue { get; set; }
-        public string NullString { get; set; }
         public string NumberGroupSeparator { get; set; }
-        public object OverflowIndicatorToolTipText { get; set; }
         public bool SelectAllOnFocus { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.SpecialCultureValues SpecialCultureValue { get; set; }
-        public object Style { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public enum LauncherStyle { Metro, VS2010 }
     public partial class MainPanelValues
@@ -341,9 +335,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class MonthCalendarAdv : global::System.Windows.Forms.MonthCalendar, global::System.ComponentModel.ISupportInitialize
+    public partial class MonthCalendarAdv
     {
-        public MonthCalendarAdv() { }
         public bool AllowMultipleSelection { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public global::System.Globalization.CultureInfo Culture { get; set; }
@@ -366,8 +359,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Font WeekFont { get; set; }
         public global::Syncfusion.Drawing.BrushInfo WeekInterior { get; set; }
         public event global::System.EventHandler Load;
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public partial class NextButtonValues
     {
@@ -424,6 +415,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Color BackColor { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.CaptionTextStyle CaptionTextStyle { get; set; }
         public global::System.Windows.Forms.Cursors Cursor { get; set; }
+        public object Enabled { get; set; }
         public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
         public string Name { get; set; }
         public global::System.Windows.Forms.RightToLeft RightToLeft { get; set; }
@@ -469,8 +461,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public enum ProgressBarBackgroundStyles { Custom, Glossy, Gradient, Tube, TubeGradient }
-    public enum ProgressBarStyles { Custom, GradientTube, Segmented, Tube, WaitingGradient }
+    public enum ProgressBarBackgroundStyles { Custom, Glossy, Gradient, Office2007, Tube, TubeGradient }
+    public enum ProgressBarStyles { Custom, GradientTube, Marquee, Metro, Segmented, Tube, WaitingGradient }
     public enum ProgressBarTextStyles { Custom }
     public partial class ProgressBarValueChangedEventArgs : global::System.EventArgs
     {
@@ -500,11 +492,8 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class RibbonControlAdv
     {
         public global::System.Windows.Forms.AutoValidate AutoValidate { get; set; }
-        public global::System.Drawing.Color BackColor { get; set; }
         public global::Syncfusion.Windows.Forms.BackStageView BackStageView { get; set; }
         public global::System.Drawing.Font CaptionFont { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
-        public global::System.Drawing.Color ForeColor { get; set; }
         public string MaximizeToolTip { get; set; }
         public bool MenuButtonEnabled { get; set; }
         public global::System.Drawing.Font MenuButtonFont { get; set; }
@@ -512,7 +501,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public int MenuButtonWidth { get; set; }
         public global::System.Drawing.Color MenuColor { get; set; }
         public string MinimizeToolTip { get; set; }
-        public string Name { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.Office2013ColorScheme Office2013ColorScheme { get; set; }
         public object OfficeColorScheme { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.OfficeMenuValues OfficeMenu { get; } = new global::Syncfusion.Windows.Forms.Tools.OfficeMenuValues();
@@ -537,13 +525,14 @@ namespace Syncfusion.Windows.Forms.Tools
     public delegate void SelectedIndexChangingEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.SelectedIndexChangingEventArgs e);
     public enum SlideStyle { FadeIn }
     public enum SpecialCultureValues { InstalledCulture, InvariantCulture, None }
-    public enum SplashAlignment { SystemTray, Top }
+    public enum SplashAlignment { Custom, SystemTray, Top, TopCenter }
     public partial class SplashPanel : global::System.Windows.Forms.Panel
     {
         public SplashPanel() { }
         public global::Syncfusion.Windows.Forms.Tools.AnimationDirection AnimationDirection { get; set; }
         public global::Syncfusion.Drawing.BrushInfo BackgroundColor { get; set; }
         public bool CloseOnClick { get; set; }
+        public bool CloseOnLostFocus { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.SplashAlignment DesktopAlignment { get; set; }
         public global::System.Drawing.Point DiscreetLocation { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.SplashPanelMarqueeDirection MarqueeDirection { get; set; }
@@ -611,35 +600,28 @@ namespace Syncfusion.Windows.Forms.Tools
     }
     public partial class SuperToolTip
     {
-        public SuperToolTip() { }
-        public SuperToolTip(object p0) { }
-        public SuperToolTip(global::System.Windows.Forms.Control p0) { }
+        public global::Syncfusion.Windows.Forms.Tools.BodyValues Body { get; } = new global::Syncfusion.Windows.Forms.Tools.BodyValues();
+        public int InitialDelay { get; set; }
+        public int MaxWidth { get; set; }
+        public int ToolTipDuration { get; set; }
     }
     public partial class SystemTextValues
     {
         public string QuickAccessDialogDropDownName { get; set; }
     }
-    public partial class TabControlAdv : global::System.Windows.Forms.TabControl, global::System.ComponentModel.ISupportInitialize
+    public partial class TabControlAdv
     {
-        public TabControlAdv() { }
         public global::System.Drawing.Color ActiveTabColor { get; set; }
         public global::System.Drawing.Font ActiveTabFont { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
+        public global::System.Drawing.Color FixedSingleBorderColor { get; set; }
         public bool FocusOnTabClick { get; set; }
-        public global::System.Drawing.Color InactiveTabColor { get; set; }
         public bool RotateTextWhenVertical { get; set; }
-        public int TabGap { get; set; }
-        public global::System.Drawing.Color TabPanelBackColor { get; set; }
-        public object TabStyle { get; set; }
         public bool ThemesEnabled { get; set; }
         public event global::Syncfusion.Windows.Forms.Tools.SelectedIndexChangingEventHandler SelectedIndexChanging;
-        public void BeginInit() { }
-        public void EndInit() { }
     }
-    public partial class TabPageAdv : global::System.Windows.Forms.TabPage
+    public partial class TabPageAdv
     {
-        public TabPageAdv() { }
-        public object Image { get; set; }
         public global::System.Drawing.Size ImageSize { get; set; }
         public bool ShowCloseButton { get; set; }
         public global::System.Drawing.Color TabBackColor { get; set; }
@@ -649,9 +631,9 @@ namespace Syncfusion.Windows.Forms.Tools
     }
     public enum TabSizeMode { FillToRight }
     public enum TextAlignment { Center, Right }
-    public partial class TextBoxExt : global::System.Windows.Forms.TextBox
+    public partial class TextBoxValues
     {
-        public TextBoxExt() { }
+        public object Text { get; set; }
     }
     public partial class TodayButtonValues
     {
@@ -704,6 +686,9 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class ToolStripGalleryItem
     {
         public ToolStripGalleryItem() { }
+        public global::System.Drawing.Image Image { get; set; }
+        public string Tag { get; set; }
+        public string ToolTipText { get; set; }
     }
     public partial class ToolStripGalleryItemEventArgs : global::System.EventArgs
     {
@@ -715,6 +700,7 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public ToolStripPanelItem() { }
         public bool CausesValidation { get; set; }
+        public object Enabled { get; set; }
         public global::System.Drawing.Color ForeColor { get; set; }
         public bool GroupedButtons { get; set; }
         public global::System.Windows.Forms.ToolStripLayoutStyle LayoutStyle { get; set; }
@@ -738,13 +724,19 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class ToolStripTabGroup
     {
         public ToolStripTabGroup() { }
+        public global::System.Drawing.Color Color { get; set; }
+        public global::System.Drawing.Font Font { get; set; }
+        public string Name { get; set; }
+        public bool Visible { get; set; }
     }
     public partial class ToolStripTabItem
     {
         public ToolStripTabItem() { }
+        public global::System.Drawing.Color BackColor { get; set; }
         public string Name { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.PanelValues Panel { get; } = new global::Syncfusion.Windows.Forms.Tools.PanelValues();
         public int Position { get; set; }
+        public bool Visible { get; set; }
     }
     public partial class ToolTipControlValues
     {
@@ -762,7 +754,12 @@ namespace Syncfusion.Windows.Forms.Tools
     }
     public partial class ToolTipInfo
     {
-        public ToolTipInfo() { }
+        public global::System.Drawing.Color BackColor { get; set; }
+        public bool Separator { get; set; }
+    }
+    public partial class ToolTipText
+    {
+        public global::System.Windows.Forms.Padding TextMargin { get; set; }
     }
     public enum ToolstripGalleryBorderStyle { None }
     public partial class TrackBarEx : global::System.Windows.Forms.TrackBar
@@ -790,6 +787,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class TreeNodeAdvStyleInfo
     {
         public TreeNodeAdvStyleInfo() { }
+        public bool EnsureDefaultOptionedChild { get; set; }
     }
     public enum TreeSelectionMode { MultiSelectAll, MultiSelectSameLevel }
     public enum TreeStyle { Default, Metro }
@@ -797,65 +795,40 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public global::Syncfusion.Windows.Forms.AccelerateScrollingBehavior AccelerateScrolling { get; set; }
         public bool AddSeparatorAtEnd { get; set; }
-        public bool AllowDrop { get; set; }
-        public global::System.Drawing.Color BackColor { get; set; }
         public global::System.Windows.Forms.Border3DStyle Border3DStyle { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
-        public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public bool CanSelectDisabledNode { get; set; }
         public int ClosedImgIndex { get; set; }
-        public global::System.Windows.Forms.ContextMenuStrip ContextMenuStrip { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
         public int DefaultCollapseImageIndex { get; set; }
         public int DefaultExpandImageIndex { get; set; }
-        public global::System.Windows.Forms.DockStyle Dock { get; set; }
         public bool DragOnText { get; set; }
         public bool EnableIntelliMouse { get; set; }
-        public global::System.Drawing.Color ForeColor { get; set; }
-        public bool FullRowSelect { get; set; }
         public global::Syncfusion.Windows.Forms.OfficeScrollBars GridOfficeScrollBars { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.HelpTextControlValues HelpTextControl { get; } = new global::Syncfusion.Windows.Forms.Tools.HelpTextControlValues();
-        public bool HideSelection { get; set; }
-        public bool HotTracking { get; set; }
         public bool IgnoreThemeBackground { get; set; }
         public global::Syncfusion.Drawing.BrushInfo InactiveSelectedNodeBackground { get; set; }
         public global::System.Drawing.Color InactiveSelectedNodeForeColor { get; set; }
-        public int ItemHeight { get; set; }
         public global::System.Windows.Forms.ImageList LeftImageList { get; set; }
         public global::System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
-        public string Name { get; set; }
         public int NoChildrenImgIndex { get; set; }
+        public global::System.Windows.Forms.ImageList NodeStateImageList { get; set; }
         public bool Office2007ScrollBars { get; set; }
         public int OpenImgIndex { get; set; }
         public bool OwnerDrawNodes { get; set; }
         public bool OwnerDrawNodesBackground { get; set; }
-        public string PathSeparator { get; set; }
         public global::System.Windows.Forms.ImageList RightImageList { get; set; }
         public global::Syncfusion.Drawing.BrushInfo SelectedNodeBackground { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.TreeSelectionMode SelectionMode { get; set; }
+        public bool ShouldSelectNodeOnEnter { get; set; }
         public bool ShowFocusRect { get; set; }
-        public global::System.Drawing.Size Size { get; set; }
         public bool SortWithChildNodes { get; set; }
-        public global::System.Windows.Forms.ImageList StateImageList { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.TreeStyle Style { get; set; }
-        public int TabIndex { get; set; }
         public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.ToolTipControlValues ToolTipControl { get; } = new global::Syncfusion.Windows.Forms.Tools.ToolTipControlValues();
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventHandler AfterNodePaint;
-        public event global::System.EventHandler AfterSelect;
-        public event global::Syncfusion.Windows.Forms.Tools.TreeViewAdvCancelableNodeEventHandler BeforeExpand;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventHandler BeforeNodePaint;
-        public event global::System.EventHandler Click;
-        public event global::System.Windows.Forms.DragEventHandler DragDrop;
-        public event global::System.EventHandler DragLeave;
-        public event global::System.Windows.Forms.DragEventHandler DragOver;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventHandler EditCancelled;
-        public event global::System.Windows.Forms.ItemDragEventHandler ItemDrag;
-        public event global::System.Windows.Forms.KeyEventHandler KeyUp;
-        public event global::System.Windows.Forms.MouseEventHandler MouseDown;
-        public event global::System.Windows.Forms.MouseEventHandler MouseUp;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvCancelableEditEventHandler NodeEditorValidateString;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventHandler NodeEditorValidated;
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StyleNamePair> BaseStylePairs { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StyleNamePair>();
@@ -865,6 +838,10 @@ namespace Syncfusion.Windows.Forms.Tools
 
     }
     public delegate void TreeViewAdvCancelableNodeEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeViewAdvCancelableNodeEventArgs e);
+    public partial class TreeViewAdvDragHighlightTracker
+    {
+        public object EdgeSensitivityOnTop { get; set; }
+    }
     public partial class WizardContainer : global::System.Windows.Forms.Panel
     {
         public WizardContainer() { }
@@ -873,16 +850,16 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public WizardControl() { }
         public global::Syncfusion.Windows.Forms.Tools.BackButtonValues BackButton { get; } = new global::Syncfusion.Windows.Forms.Tools.BackButtonValues();
-        public global::System.Windows.Forms.PictureBox Banner { get; set; }
+        public global::System.Windows.Forms.Control Banner { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.GradientPanel BannerPanel { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.CancelButtonValues CancelButton { get; } = new global::Syncfusion.Windows.Forms.Tools.CancelButtonValues();
-        public global::System.Windows.Forms.Label Description { get; set; }
+        public global::System.Windows.Forms.Control Description { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.FinishButtonValues FinishButton { get; } = new global::Syncfusion.Windows.Forms.Tools.FinishButtonValues();
         public global::Syncfusion.Windows.Forms.Tools.GridBagLayoutValues GridBagLayout { get; } = new global::Syncfusion.Windows.Forms.Tools.GridBagLayoutValues();
         public global::Syncfusion.Windows.Forms.Tools.HelpButtonValues HelpButton { get; } = new global::Syncfusion.Windows.Forms.Tools.HelpButtonValues();
         public global::Syncfusion.Windows.Forms.Tools.NextButtonValues NextButton { get; } = new global::Syncfusion.Windows.Forms.Tools.NextButtonValues();
         public global::Syncfusion.Windows.Forms.Tools.WizardControlPage SelectedWizardPage { get; set; }
-        public global::System.Windows.Forms.Label Title { get; set; }
+        public global::System.Windows.Forms.Control Title { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.WizardContainer WizardPageContainer { get; set; }
         public event global::Syncfusion.Windows.Forms.Tools.Wizard.WizardPageSelectEventHandler AfterPageSelect;
         public event global::System.ComponentModel.CancelEventHandler BeforeNext;
@@ -920,7 +897,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public event global::System.EventHandler NextClick;
         public event global::System.EventHandler PageLoad;
         public event global::System.ComponentModel.CancelEventHandler ValidatePage;
-        public WizardControlPage(object p0) { }
         public WizardControlPage(global::System.ComponentModel.IContainer container) { container?.Add(this); }
         public void BeginInit() { }
         public void EndInit() { }
