@@ -1,0 +1,98 @@
+// Stand-in for Xceed Grid for .NET (Xceed.Grid.Editors / Viewers): editor and viewer managers
+// that wrap a WinForms control, used by the grid to edit and draw cells.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Xceed.Grid.Editors
+{
+    /// <summary>Edits a cell with a WinForms control placed over it.</summary>
+    public class CellEditorManager : ICellEditor
+    {
+        public CellEditorManager() : this(new TextBox()) { }
+        public CellEditorManager(Control template) { TemplateControl = template; }
+        public Control TemplateControl { get; }
+        public virtual Control Control => TemplateControl;
+        public bool HandleActivationClick => true;
+        public bool InPlace => true;
+        public event CellEditorEventHandler ActivatingControl;
+        public event CellEditorEventHandler DeactivatingControl;
+        public virtual void ActivateControl(Cell cell) => ActivatingControl?.Invoke(this, new CellEditorEventArgs(Control, cell));
+        public virtual object GetControlValue()
+        {
+            var c = Control;
+            if (c is ComboBox cb && cb.SelectedValue != null) return cb.SelectedValue;
+            if (c is CheckBox chk) return chk.Checked;
+            if (c is NumericUpDown n) return n.Value;
+            if (c is DateTimePicker d) return d.Value;
+            return c.Text;
+        }
+        public virtual void SetControlValue(object value, IFormatProvider provider)
+        {
+            var c = Control;
+            if (c is ComboBox cb && cb.ValueMember != "" && value != null) { cb.SelectedValue = value; return; }
+            if (c is CheckBox chk) { chk.Checked = value is bool b && b; return; }
+            if (c is NumericUpDown n) { try { n.Value = Convert.ToDecimal(value); } catch { } return; }
+            if (c is DateTimePicker d && value is DateTime dt) { d.Value = dt; return; }
+            c.Text = Convert.ToString(value, provider);
+        }
+        public int GetFittedHeight(AutoHeightMode mode) => Control.PreferredSize.Height;
+        public int GetFittedWidth() => Control.PreferredSize.Width;
+        public bool IsActivationChar(char charCode) => !char.IsControl(charCode);
+        public bool IsActivationKey(Keys keyData) => keyData == Keys.F2;
+        public bool IsInputChar(char charCode) => true;
+        public bool IsInputKey(Keys keyData) => true;
+        internal void RaiseDeactivating(Cell cell) => DeactivatingControl?.Invoke(this, new CellEditorEventArgs(Control, cell));
+    }
+
+    public class TextEditor : CellEditorManager { public TextEditor() : base(new TextBox()) { } public new TextBox TemplateControl => (TextBox)base.TemplateControl; }
+    public class ComboBoxEditor : CellEditorManager { public ComboBoxEditor() : base(new GridComboBox()) { } }
+    public class CheckBoxEditor : CellEditorManager { public CheckBoxEditor() : base(new CheckBox()) { } }
+    public class NumericEditor : CellEditorManager { public NumericEditor() : base(new NumericUpDown()) { } }
+    public class DateEditor : CellEditorManager { public DateEditor() : base(new DateTimePicker()) { } }
+
+    public class CellEditorEventArgs : EventArgs
+    {
+        public CellEditorEventArgs(Control control, Cell cell) { Control = control; Cell = cell; }
+        public Control Control { get; }
+        public Cell Cell { get; }
+    }
+    public delegate void CellEditorEventHandler(object sender, CellEditorEventArgs e);
+
+    /// <summary>Draws a cell's value as text (optionally through a format).</summary>
+    public class CellViewerManager : ICellViewer
+    {
+        public CellViewerManager() { }
+        public CellViewerManager(Control template) { TemplateControl = template; }
+        public CellViewerManager(Control template, string propertyName) { TemplateControl = template; PropertyName = propertyName; }
+        public Control TemplateControl { get; }
+        public string PropertyName { get; }
+        public virtual int GetFittedHeight(Cell cell, AutoHeightMode mode) => cell.Font.Height + 4;
+        public virtual int GetFittedWidth(Cell cell) => TextRenderer.MeasureText(cell.GetDisplayText(), cell.Font).Width + 6;
+        public virtual bool PaintCellValue(GridPaintEventArgs e, Cell cell)
+        {
+            TextRenderer.DrawText(e.Graphics, GetText(cell), cell.Font, e.ClientRectangle, cell.ForeColor.IsEmpty ? SystemColors.WindowText : cell.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            return true;
+        }
+        protected virtual string GetText(Cell cell) => cell.GetDisplayText();
+    }
+
+    /// <summary>A combo box for cells; shows the display member of the item whose value is the cell's.</summary>
+    public class GridComboBox : ComboBox { }
+    public class GridImageBox : PictureBox { }
+    public class GridCheckBox : CheckBox { }
+}
+
+namespace Xceed.Grid.Viewers
+{
+    public class ImageViewer : Editors.CellViewerManager { }
+    public class CheckBoxViewer : Editors.CellViewerManager
+    {
+        public override bool PaintCellValue(GridPaintEventArgs e, Cell cell)
+        {
+            var r = new Rectangle((e.ClientRectangle.Width - 13) / 2, (e.ClientRectangle.Height - 13) / 2, 13, 13);
+            ControlPaint.DrawCheckBox(e.Graphics, r, cell.Value is bool b && b ? ButtonState.Checked : ButtonState.Normal);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,533 @@
+// Stand-in for Xceed Grid for .NET (Xceed.Grid): the grid elements (rows, cells, columns,
+// groups, styles). Rows hold cells, cells hold values; a data row's cells are filled from the
+// bound data source by field name and written back to it when an edit ends.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Xceed.Grid.Collections;
+
+namespace Xceed.Grid
+{
+    public enum HorizontalAlignment { Default, Left, Center, Right }
+    public enum VerticalAlignment { Default, Top, Center, Bottom }
+    public enum ImageStyle { Default, Centered, Stretched, Tiled, TopLeft, Normal }
+    public enum SortDirection { None, Ascending, Descending, AutomaticDateAscending }
+    public enum AutoHeightMode { None, Cells, AllContent }
+    public enum VisualGridElementState { None, Idle, Normal, Selected, Highlighted, InactiveSelection }
+    [Flags] public enum GridScrollBars { None = 0, Horizontal = 1, Vertical = 2, Both = 3, ForcedHorizontal = 5, ForcedVertical = 10, ForcedBoth = 15 }
+    public enum GridLineStyle { None, Solid, Dot, Dash }
+
+    /// <summary>Style values of an element: null/empty means "inherit".</summary>
+    public class GridElementStyle
+    {
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public Font Font { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public Image BackgroundImage { get; set; }
+        public ImageStyle BackgroundImageStyle { get; set; }
+        public string FormatSpecifier { get; set; }
+        public IFormatProvider FormatProvider { get; set; }
+        public Image Image { get; set; }
+        public bool WordWrap { get; set; }
+        public bool OverrideUIStyle { get; set; }
+    }
+
+    public class VisualGridElementStyle : GridElementStyle
+    {
+        public VisualGridElementStyle() { }
+        public VisualGridElementStyle(VisualGridElementStyle other)
+        {
+            if (other == null) return;
+            BackColor = other.BackColor; ForeColor = other.ForeColor; Font = other.Font;
+            HorizontalAlignment = other.HorizontalAlignment; VerticalAlignment = other.VerticalAlignment;
+            BackgroundImage = other.BackgroundImage; BackgroundImageStyle = other.BackgroundImageStyle;
+            FormatSpecifier = other.FormatSpecifier; FormatProvider = other.FormatProvider;
+        }
+    }
+
+    /// <summary>A style sheet: named styles applied to a grid.</summary>
+    public class StyleSheet
+    {
+        public VisualGridElementStyle Grid { get; } = new VisualGridElementStyle();
+        public VisualGridElementStyle DataRows { get; } = new VisualGridElementStyle();
+        public VisualGridElementStyle ColumnManagerRows { get; } = new VisualGridElementStyle();
+        public static StyleSheet Default => new StyleSheet();
+        public static StyleSheet Xceed => new StyleSheet();
+        public static StyleSheet Load(string path) => new StyleSheet();
+        public static StyleSheet Load(System.IO.Stream stream) => new StyleSheet();
+        public void Save(string path) { System.IO.File.WriteAllText(path, "<StyleSheet />"); }
+    }
+
+    /// <summary>Base of everything a grid is made of.</summary>
+    public abstract class GridElement : ICloneable, ISupportInitialize
+    {
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+        internal GridControl m_grid;
+        public virtual GridControl GridControl => m_grid ?? ParentGrid?.GridControl;
+        public virtual DetailGrid ParentGrid { get; internal set; }
+        public object Tag { get; set; }
+        public virtual object Clone() => MemberwiseClone();
+        internal void Redraw() { GridControl?.Invalidate(); }
+    }
+
+    /// <summary>An element that is drawn: colours, font, alignment.</summary>
+    public abstract class VisualGridElement : GridElement
+    {
+        private Color m_back = Color.Empty, m_fore = Color.Empty;
+        private Font m_font;
+        private bool m_visible = true;
+        public virtual Color BackColor { get => m_back.IsEmpty && InheritFrom != null ? InheritFrom.BackColor : m_back; set { m_back = value; Redraw(); } }
+        public virtual Color ForeColor { get => m_fore.IsEmpty && InheritFrom != null ? InheritFrom.ForeColor : m_fore; set { m_fore = value; Redraw(); } }
+        public virtual Font Font { get => m_font ?? InheritFrom?.Font ?? GridControl?.Font ?? Control.DefaultFont; set { m_font = value; Redraw(); } }
+        public virtual HorizontalAlignment HorizontalAlignment { get; set; }
+        public virtual VerticalAlignment VerticalAlignment { get; set; }
+        public Image BackgroundImage { get; set; }
+        public ImageStyle BackgroundImageStyle { get; set; }
+        public Image Image { get; set; }
+        public bool WordWrap { get; set; }
+        public string ToolTipText { get; set; }
+        public string Description { get; set; }
+        public Cursor Cursor { get; set; }
+        public virtual bool Visible { get => m_visible; set { if (m_visible == value) return; m_visible = value; Redraw(); VisibleChanged?.Invoke(this, EventArgs.Empty); } }
+        public virtual bool ReadOnly { get; set; }
+        public bool CanBeSelected { get; set; } = true;
+        public bool CanBeCurrent { get; set; } = true;
+        public VisualGridElementStyle VisualStyle { get; set; }
+        public virtual ContextMenu ContextMenu { get; set; }
+        public virtual ContextMenuStrip ContextMenuStrip { get; set; }
+        internal virtual VisualGridElement InheritFrom => null;
+
+        public VisualGridElementStyle GetDisplayVisualStyle(VisualGridElementState state)
+        {
+            var s = new VisualGridElementStyle(VisualStyle)
+            {
+                BackColor = BackColor, ForeColor = ForeColor.IsEmpty ? SystemColors.WindowText : ForeColor, Font = Font,
+                HorizontalAlignment = HorizontalAlignment, VerticalAlignment = VerticalAlignment
+            };
+            if (state == VisualGridElementState.Selected || state == VisualGridElementState.Highlighted)
+            {
+                s.BackColor = SystemColors.Highlight; s.ForeColor = SystemColors.HighlightText;
+            }
+            return s;
+        }
+        public void ResetBackColor() { m_back = Color.Empty; Redraw(); }
+        public void ResetForeColor() { m_fore = Color.Empty; Redraw(); }
+        public void ResetFont() { m_font = null; Redraw(); }
+        public void Invalidate() { Redraw(); }
+        public virtual void BringIntoView() { }
+        public Rectangle DisplayRectangle { get; internal set; }
+        public Rectangle ClientRectangle => new Rectangle(Point.Empty, DisplayRectangle.Size);
+
+        public event EventHandler VisibleChanged;
+        public event EventHandler Click;
+        public event EventHandler DoubleClick;
+        public event MouseEventHandler MouseDown;
+        public event MouseEventHandler MouseUp;
+        public event MouseEventHandler MouseMove;
+        public event EventHandler MouseEnter;
+        public event EventHandler MouseLeave;
+        public event KeyEventHandler KeyDown;
+        public event GridPaintEventHandler Paint;
+        internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
+        internal void RaiseDoubleClick() => DoubleClick?.Invoke(this, EventArgs.Empty);
+        internal void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
+        internal void RaiseMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);
+        internal void RaiseMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
+        internal void RaiseMouseEnter() => MouseEnter?.Invoke(this, EventArgs.Empty);
+        internal void RaiseMouseLeave() => MouseLeave?.Invoke(this, EventArgs.Empty);
+        internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
+        internal bool RaisePaint(GridPaintEventArgs e) { if (Paint == null) return false; Paint(this, e); return true; }
+
+        public override object Clone()
+        {
+            var c = (VisualGridElement)base.Clone();
+            c.VisibleChanged = null; c.Click = null; c.DoubleClick = null; c.MouseDown = null; c.MouseUp = null;
+            c.MouseMove = null; c.MouseEnter = null; c.MouseLeave = null; c.KeyDown = null; c.Paint = null;
+            return c;
+        }
+    }
+
+    public class GridPaintEventArgs : EventArgs
+    {
+        public GridPaintEventArgs(Graphics graphics, Rectangle clientRectangle, Rectangle displayRectangle, Rectangle clipRectangle)
+        { Graphics = graphics; ClientRectangle = clientRectangle; DisplayRectangle = displayRectangle; ClipRectangle = clipRectangle; }
+        public GridPaintEventArgs(Graphics graphics, Rectangle clientRectangle, Rectangle displayRectangle, Rectangle clipRectangle, VisualGridElement element)
+            : this(graphics, clientRectangle, displayRectangle, clipRectangle) { Element = element; }
+        public Graphics Graphics { get; }
+        public Rectangle ClientRectangle { get; }
+        public Rectangle DisplayRectangle { get; }
+        public Rectangle ClipRectangle { get; }
+        public VisualGridElement Element { get; }
+        public bool Handled { get; set; }
+    }
+    public delegate void GridPaintEventHandler(object sender, GridPaintEventArgs e);
+
+    /// <summary>Draws a cell's value in place of the grid's text drawing.</summary>
+    public interface ICellViewer
+    {
+        int GetFittedHeight(Cell cell, AutoHeightMode mode);
+        int GetFittedWidth(Cell cell);
+        bool PaintCellValue(GridPaintEventArgs e, Cell cell);
+    }
+
+    /// <summary>A control that edits a cell's value.</summary>
+    public interface ICellEditor
+    {
+        void ActivateControl(Cell cell);
+        Control Control { get; }
+        object GetControlValue();
+        int GetFittedHeight(AutoHeightMode mode);
+        int GetFittedWidth();
+        bool HandleActivationClick { get; }
+        bool InPlace { get; }
+        bool IsActivationChar(char charCode);
+        bool IsActivationKey(Keys keyData);
+        bool IsInputChar(char charCode);
+        bool IsInputKey(Keys keyData);
+        void SetControlValue(object value, IFormatProvider customFormatProvider);
+    }
+
+    /// <summary>A column: title, field, width, order, sorting and the viewer/editor of its cells.</summary>
+    public class Column : VisualGridElement
+    {
+        private string m_title;
+        private int m_width = 75;
+        private SortDirection m_sort;
+        internal int m_visibleIndex = -1;
+        public Column() { }
+        public Column(string fieldName) { FieldName = fieldName; }
+        public Column(string fieldName, Type dataType) { FieldName = fieldName; DataType = dataType; }
+        public virtual string FieldName { get; set; }
+        public void Initialize(string fieldName, Type dataType) { FieldName = fieldName; DataType = dataType; }
+        public string Title { get => m_title ?? FieldName; set { m_title = value; Redraw(); } }
+        public Type DataType { get; set; } = typeof(object);
+        public int Width { get => m_width; set { if (m_width == value) return; m_width = value; Redraw(); WidthChanged?.Invoke(this, EventArgs.Empty); } }
+        public int MaxWidth { get; set; }
+        public int MinWidth { get; set; }
+        public int Index => ParentColumns == null ? -1 : ParentColumns.IndexOf(this);
+        public int VisibleIndex
+        {
+            get => ParentColumns == null ? m_visibleIndex : ParentColumns.VisibleIndexOf(this);
+            set { m_visibleIndex = value; ParentColumns?.MoveVisible(this, value); Redraw(); VisibleIndexChanged?.Invoke(this, EventArgs.Empty); }
+        }
+        public SortDirection SortDirection
+        {
+            get => m_sort;
+            set { m_sort = value; ParentColumns?.Owner?.OnSortChanged(this); }
+        }
+        public bool Fixed { get; set; }
+        public bool CanBeSorted { get; set; } = true;
+        public bool CanBeGrouped { get; set; } = true;
+        public bool CanBeReordered { get; set; } = true;
+        public bool CanBeResized { get; set; } = true;
+        public string FormatSpecifier { get; set; }
+        public IFormatProvider FormatProvider { get; set; }
+        public string NullText { get; set; }
+        public object DefaultValue { get; set; }
+        public IComparer DataComparer { get; set; }
+        public ICellViewer CellViewer { get; set; }
+        public ICellEditor CellEditor { get; set; }
+        public Editors.CellViewerManager CellViewerManager { get; set; }
+        public Editors.CellEditorManager CellEditorManager { get; set; }
+        public object MaxValue { get; set; }
+        public object MinValue { get; set; }
+        public bool Selected { get; set; }
+        internal ColumnList ParentColumns { get; set; }
+        public event EventHandler WidthChanged;
+        public event EventHandler VisibleIndexChanged;
+        public override object Clone()
+        {
+            var c = (Column)base.Clone();
+            c.ParentColumns = null; c.WidthChanged = null; c.VisibleIndexChanged = null;
+            return c;
+        }
+        public override string ToString() => Title;
+    }
+
+    /// <summary>A column bound to a field of the data source.</summary>
+    public class DataBoundColumn : Column
+    {
+        public DataBoundColumn() { }
+        public DataBoundColumn(string fieldName) : base(fieldName) { }
+        public DataBoundColumn(string fieldName, Type dataType) : base(fieldName, dataType) { }
+        public bool IsPrimaryKey { get; set; }
+    }
+
+    /// <summary>One cell: a value in a row under a column.</summary>
+    public class Cell : VisualGridElement
+    {
+        internal object m_value;
+        internal string m_fieldName;
+        public Cell() { }
+        public Cell(Column parentColumn) { m_column = parentColumn; m_fieldName = parentColumn?.FieldName; }
+        internal Column m_column;
+        public CellRow ParentRow { get; internal set; }
+        public Column ParentColumn => m_column ?? FindColumn();
+        public string FieldName => m_fieldName ?? m_column?.FieldName;
+        public override GridControl GridControl => ParentRow?.GridControl ?? base.GridControl;
+        public override DetailGrid ParentGrid { get => ParentRow?.ParentGrid ?? base.ParentGrid; internal set => base.ParentGrid = value; }
+        internal override VisualGridElement InheritFrom => (VisualGridElement)ParentRow ?? ParentColumn;
+        public void Initialize(string fieldName) { m_fieldName = fieldName; }
+        public virtual object Value
+        {
+            get => m_value;
+            set
+            {
+                if (Equals(m_value, value)) return;
+                m_value = value;
+                OnValueChanged();
+            }
+        }
+        internal virtual void OnValueChanged()
+        {
+            ParentRow?.OnCellValueChanged(this);
+            Redraw();
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public string ValueText => GetDisplayText();
+        public virtual string GetDisplayText()
+        {
+            var v = m_value;
+            if (v == null || v is DBNull) return ParentColumn?.NullText ?? "";
+            var fmt = FormatSpecifier ?? ParentColumn?.FormatSpecifier;
+            var fp = FormatProvider ?? ParentColumn?.FormatProvider;
+            if (!string.IsNullOrEmpty(fmt) && v is IFormattable f) return f.ToString(fmt, fp);
+            return Convert.ToString(v, fp ?? System.Globalization.CultureInfo.CurrentCulture);
+        }
+        public string FormatSpecifier { get; set; }
+        public IFormatProvider FormatProvider { get; set; }
+        public string NullText { get; set; }
+        public ICellViewer CellViewer { get; set; }
+        public ICellEditor CellEditor { get; set; }
+        public Editors.CellViewerManager CellViewerManager { get; set; }
+        public Editors.CellEditorManager CellEditorManager { get; set; }
+        public string ErrorDescription { get; set; }
+        public Image ErrorImage { get; set; }
+        public bool IsBeingEdited { get; private set; }
+        public bool IsCurrent => GridControl?.CurrentCell == this;
+        public override bool ReadOnly { get => base.ReadOnly || (ParentColumn?.ReadOnly ?? false) || (GridControl?.ReadOnly ?? false); set => base.ReadOnly = value; }
+        public void EnterEdit() { if (ReadOnly) return; IsBeingEdited = true; GridControl?.RaiseEnteringEdit(this); }
+        public void LeaveEdit(bool commit)
+        {
+            if (!IsBeingEdited) return;
+            var args = new LeavingEditEventArgs(this, m_value, commit);
+            LeavingEdit?.Invoke(this, args);
+            if (args.Cancel) return;
+            IsBeingEdited = false;
+            if (commit) Value = args.NewValue;
+            EditLeft?.Invoke(this, new EditLeftEventArgs(this, commit));
+        }
+        internal void SetPendingValue(LeavingEditEventArgs args)
+        {
+            if (!IsBeingEdited) return;
+            LeavingEdit?.Invoke(this, args);
+            if (args.Cancel) return;
+            IsBeingEdited = false;
+            if (args.Commit) Value = args.NewValue;
+            EditLeft?.Invoke(this, new EditLeftEventArgs(this, args.Commit));
+        }
+        public void CancelEdit() => LeaveEdit(false);
+        public void EndEdit() => LeaveEdit(true);
+        public int GetFittedWidth() => CellViewer?.GetFittedWidth(this) ?? TextRenderer.MeasureText(GetDisplayText(), Font).Width + 6;
+        public int GetFittedHeight() => CellViewer?.GetFittedHeight(this, AutoHeightMode.Cells) ?? Font.Height + 4;
+        public bool IsValueAtDefault => m_value == null || m_value is DBNull;
+        internal Column FindColumn()
+        {
+            var cols = ParentRow?.OwnerColumns;
+            var fn = m_fieldName;
+            if (cols == null || fn == null) return null;
+            return cols[fn];
+        }
+        public event EventHandler ValueChanged;
+        public event LeavingEditEventHandler LeavingEdit;
+        public event EditLeftEventHandler EditLeft;
+        public event CellValidationErrorEventHandler ValidationError;
+        internal void RaiseValidationError(CellValidationErrorEventArgs e) => ValidationError?.Invoke(this, e);
+        public override object Clone()
+        {
+            var c = (Cell)base.Clone();
+            c.ParentRow = null; c.ValueChanged = null; c.LeavingEdit = null; c.EditLeft = null; c.ValidationError = null;
+            c.IsBeingEdited = false;
+            return c;
+        }
+        public override string ToString() => GetDisplayText();
+    }
+
+    public class DataCell : Cell
+    {
+        public DataCell() { }
+        public DataCell(Column parentColumn) : base(parentColumn) { }
+        public new DataRow ParentRow => (DataRow)base.ParentRow;
+    }
+    public class ValueCell : Cell
+    {
+        public ValueCell() { }
+        public ValueCell(Column parentColumn) : base(parentColumn) { }
+    }
+    public class InsertionCell : Cell
+    {
+        public InsertionCell() { }
+        public InsertionCell(Column parentColumn) : base(parentColumn) { }
+    }
+    /// <summary>A column header cell: shows the column's title and sorts it when clicked.</summary>
+    public class ColumnManagerCell : Cell
+    {
+        public ColumnManagerCell() { }
+        public ColumnManagerCell(Column parentColumn) : base(parentColumn) { }
+        public override string GetDisplayText() => ParentColumn?.Title ?? FieldName ?? "";
+        public override object Value { get => ParentColumn?.Title; set { if (ParentColumn != null) ParentColumn.Title = value as string; } }
+    }
+    public class SummaryCell : Cell
+    {
+        public SummaryCell() { }
+        public SummaryCell(Column parentColumn) : base(parentColumn) { }
+        public string StatFieldName { get; set; }
+        public string TitleFormat { get; set; }
+    }
+
+    /// <summary>Base of all rows.</summary>
+    public abstract class Row : VisualGridElement
+    {
+        private int m_height = -1;
+        public int Height { get => m_height < 0 ? Font.Height + 6 : m_height; set { m_height = value; Redraw(); HeightChanged?.Invoke(this, EventArgs.Empty); } }
+        public RowSelector RowSelector { get; } = new RowSelector();
+        public Group ParentGroup { get; internal set; }
+        public virtual int Index => -1;
+        public bool IsSelected
+        {
+            get => GridControl?.SelectedRows.Contains(this) ?? false;
+            set { var g = GridControl; if (g == null) return; if (value) g.SelectedRows.Add(this); else g.SelectedRows.Remove(this); }
+        }
+        public bool IsCurrent => GridControl?.CurrentRow == this;
+        public AutoHeightMode AutoHeightMode { get; set; }
+        public event EventHandler HeightChanged;
+        internal virtual ColumnList OwnerColumns => ParentGrid?.Columns ?? m_grid?.Columns;
+        public virtual void Remove()
+        {
+            var g = GridControl;
+            g?.FixedHeaderRows.Remove(this); g?.FixedFooterRows.Remove(this); g?.HeaderRows.Remove(this); g?.FooterRows.Remove(this);
+        }
+        public override object Clone() { var r = (Row)base.Clone(); r.HeightChanged = null; return r; }
+    }
+
+    public class RowSelector : VisualGridElement { public int Width { get; set; } = 20; }
+
+    /// <summary>A row made of cells, one a column.</summary>
+    public abstract class CellRow : Row
+    {
+        public CellRow() { Cells = new CellList(this); }
+        public CellList Cells { get; private set; }
+        internal virtual void OnCellValueChanged(Cell cell) { }
+        internal virtual Cell CreateCell(Column column) => new DataCell(column);
+        /// <summary>Gives the row a cell for each column that has none.</summary>
+        internal void SyncCells(ColumnList columns)
+        {
+            if (columns == null) return;
+            foreach (Column c in columns)
+                if (Cells[c.FieldName] == null) Cells.Add(CreateCell(c));
+        }
+        public override object Clone()
+        {
+            var r = (CellRow)base.Clone();
+            r.Cells = new CellList(r);
+            foreach (Cell c in Cells) r.Cells.Add((Cell)c.Clone());
+            return r;
+        }
+    }
+
+    /// <summary>A row of a data source item (or added in code).</summary>
+    public class DataRow : CellRow
+    {
+        internal object m_source;
+        private bool m_editing;
+        internal DetailGridList m_details;
+        public DataRow() { }
+        public object SourceObject => m_source;
+        public int SourceIndex { get; internal set; } = -1;
+        public override int Index => Owner?.DataRows.IndexOf(this) ?? -1;
+        internal IGridOwner Owner => (IGridOwner)ParentGrid ?? GridControl;
+        public DetailGridList DetailGrids => m_details ?? (m_details = new DetailGridList());
+        public bool IsBeingEdited => m_editing;
+        public bool IsDirty { get; private set; }
+        public void BeginEdit() { m_editing = true; }
+        public void EndEdit()
+        {
+            m_editing = false;
+            if (IsDirty) { IsDirty = false; Owner?.Data.WriteBack(this); }
+            Owner?.Data.OnRowEdited(this);
+        }
+        public void CancelEdit() { m_editing = false; IsDirty = false; Owner?.Data.Reload(this); }
+        public override void Remove() { Owner?.Data.RemoveRow(this); }
+        public bool Expanded { get; set; }
+        internal override Cell CreateCell(Column column) => new DataCell(column);
+        internal override void OnCellValueChanged(Cell cell)
+        {
+            if (Owner == null || Owner.Data.Filling) return;
+            IsDirty = true;
+            if (!m_editing) EndEdit();
+        }
+        public event EventHandler EditBegun;
+        public event EventHandler EditEnded;
+        public event EventHandler EditCanceled;
+        public event RowValidationErrorEventHandler ValidationError;
+        internal void RaiseEditEnded() => EditEnded?.Invoke(this, EventArgs.Empty);
+        public override object Clone()
+        {
+            var r = (DataRow)base.Clone();
+            r.m_source = null; r.m_details = null; r.SourceIndex = -1; r.m_editing = false;
+            r.EditBegun = null; r.EditEnded = null; r.EditCanceled = null; r.ValidationError = null;
+            return r;
+        }
+    }
+
+    public class ValueRow : CellRow { internal override Cell CreateCell(Column column) => new ValueCell(column); }
+    public class InsertionRow : CellRow { internal override Cell CreateCell(Column column) => new InsertionCell(column); }
+    public class SummaryRow : CellRow
+    {
+        public string TitleFormat { get; set; }
+        internal override Cell CreateCell(Column column) => new SummaryCell(column);
+    }
+
+    /// <summary>The row of column headers.</summary>
+    public class ColumnManagerRow : CellRow
+    {
+        public bool AllowColumnReorder { get; set; } = true;
+        public bool AllowColumnResize { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        internal override Cell CreateCell(Column column) => new ColumnManagerCell(column);
+    }
+
+    /// <summary>The row where columns are dropped to group by them.</summary>
+    public class GroupByRow : Row
+    {
+        public string NoGroupText { get; set; }
+        public int CellSpacing { get; set; }
+    }
+
+    /// <summary>A text row (title, note).</summary>
+    public class TextRow : Row
+    {
+        public TextRow() { }
+        public TextRow(string text) { Text = text; }
+        public string Text { get; set; }
+    }
+
+    /// <summary>The header row of a group: shows the group's title.</summary>
+    public class GroupManagerRow : Row
+    {
+        public string TitleFormat { get; set; } = "%GroupTitle%";
+        public string Text => ParentGroup == null ? "" : (TitleFormat ?? "%GroupTitle%")
+            .Replace("%GroupTitle%", ParentGroup.Title ?? "").Replace("%GroupKey%", Convert.ToString(ParentGroup.Key))
+            .Replace("%DataRowCount%", ParentGroup.GetSortedDataRows(false).Count.ToString());
+    }
+
+    public class GroupMargin : VisualGridElement { public int Width { get; set; } = 16; }
+    public class RowSelectorPane : VisualGridElement { public int Width { get; set; } = 20; }
+    public class FixedColumnSplitter : VisualGridElement { public int Width { get; set; } = 4; }
+    public class ScrollBarStyle { }
+}
