@@ -9,28 +9,11 @@ using Syncfusion.Windows.Forms.Tools;
 namespace jaltaRen.WinForm_Applications.ClientShell
 {
     /// <summary>
-    /// Controller for the shell; it only passes the navigator to ControllerBase and hosts the types
-    /// below.
+    /// The shell controller's docking data for groups of views; the rest of the class stands in
+    /// 268_jaltaRen's ShellController.cs.
     /// </summary>
-    public class ShellController : ControllerBase
+    public partial class ShellController : ControllerBase
     {
-        public ShellController(Navigator navigator) : base(navigator) { }
-
-        /// <summary>
-        /// Serializable, so a TaskInfo can be stored inside a saved state.
-        /// </summary>
-        [Serializable]
-        public struct TaskInfo
-        {
-            public Guid TaskId;
-            public string NavGraph;
-            public TaskInfo(Guid taskId, string navGraph)
-            {
-                this.TaskId = taskId;
-                this.NavGraph = navGraph;
-            }
-        }
-
         /// <summary>
         /// Docking data for a group of views; it always starts with one form, and later forms are
         /// added through SortedForms.

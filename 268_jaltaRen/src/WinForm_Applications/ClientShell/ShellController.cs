@@ -33,7 +33,7 @@ using jaltaRen.Framework.Common;
 
 namespace jaltaRen.WinForm_Applications.ClientShell
 {
-    public class ShellController : Microsoft.ApplicationBlocks.UIProcess.ControllerBase
+    public partial class ShellController : Microsoft.ApplicationBlocks.UIProcess.ControllerBase
     {
 
         private const string c_SHELLPROFILEEXTENSION = "spd";

@@ -1,0 +1,67 @@
+namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
+    
+    // The client shell's settings that its code reads (App.config applicationSettings section
+    // "jaltaRen.WinForm_Applications.ClientShell.Properties.Settings"); Settings.Designer.cs holds
+    // the rest of the class.
+    internal sealed partial class Settings {
+        
+        /// <summary>Culture name for the UI; empty uses the last login culture.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string uiSettingOverride {
+            get {
+                return ((string)(this["uiSettingOverride"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan AlarmRefreshFrequency {
+            get {
+                return ((global::System.TimeSpan)(this["AlarmRefreshFrequency"]));
+            }
+        }
+        
+        /// <summary>Seconds; empty or not a number uses the command's own default.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string AsyncCommandWithResultTimeout {
+            get {
+                return ((string)(this["AsyncCommandWithResultTimeout"]));
+            }
+        }
+        
+        /// <summary>Seconds; empty or not a number uses the command's own default.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string JoinLeaveGroupTimeout {
+            get {
+                return ((string)(this["JoinLeaveGroupTimeout"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string InspectorsToolBaseDir {
+            get {
+                return ((string)(this["InspectorsToolBaseDir"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ForecastingToolBaseDir {
+            get {
+                return ((string)(this["ForecastingToolBaseDir"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool UseCccChatOnly {
+            get {
+                return ((bool)(this["UseCccChatOnly"]));
+            }
+        }
+    }
+}
