@@ -534,12 +534,19 @@ namespace Ninject
             if (Argument(p.Name, context) != null || p.HasDefaultValue) return true;
             var t = p.ParameterType;
             if (t == typeof(IKernel) || t == typeof(IResolutionRoot) || EnumerableElement(t) != null) return true;
-            var request = new Request { Service = t };
+            var request = new Request { Service = t, Constraint = NameConstraint(p) };
             return Candidates(request).Count > 0 || SelfBindable(t) && !mResolving.Value.Contains(t) && ConstructibleLater(t);
         }
 
         /// <summary>A self-bound class counts only if it has a public constructor.</summary>
         static bool ConstructibleLater(Type t) => t.GetConstructors().Length > 0;
+
+        static Func<IBindingMetadata, bool> NameConstraint(ICustomAttributeProvider member)
+        {
+            var named = (NamedAttribute)member.GetCustomAttributes(typeof(NamedAttribute), true).FirstOrDefault();
+            if (named == null) return null;
+            return m => m.Name == named.Name;
+        }
 
         object Supply(ParameterInfo p, ConstructorInfo ctor, Context context)
         {
@@ -547,6 +554,7 @@ namespace Ninject
             var target = new Target(p.Name, p.ParameterType, ctor);
             if (argument != null) return argument.GetValue(context, target);
             var request = ChildRequest(p.ParameterType, target, context, p.HasDefaultValue);
+            request.Constraint = NameConstraint(p);
             var value = Resolve(request).FirstOrDefault();
             return value == null && p.HasDefaultValue ? p.DefaultValue : value;
         }
@@ -569,7 +577,11 @@ namespace Ninject
                     if (value != null)
                         p.SetValue(instance, value.GetValue(context, new Target(p.Name, p.PropertyType, p)));
                     else if (p.IsDefined(typeof(InjectAttribute), true) && p.CanWrite)
-                        p.SetValue(instance, Resolve(ChildRequest(p.PropertyType, new Target(p.Name, p.PropertyType, p), context, false)).FirstOrDefault());
+                    {
+                        var request = ChildRequest(p.PropertyType, new Target(p.Name, p.PropertyType, p), context, false);
+                        request.Constraint = NameConstraint(p);
+                        p.SetValue(instance, Resolve(request).FirstOrDefault());
+                    }
                 }
                 foreach (var m in t.GetMethods(all | BindingFlags.DeclaredOnly).Where(m => m.IsDefined(typeof(InjectAttribute), true)))
                     m.Invoke(instance, m.GetParameters()

@@ -28,6 +28,14 @@ namespace Ninject
     {
     }
 
+    /// <summary>On a parameter or property: inject the binding of this name.</summary>
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Field)]
+    public class NamedAttribute : Attribute
+    {
+        public NamedAttribute(string name) { Name = name; }
+        public string Name { get; }
+    }
+
     /// <summary>Called once the kernel has injected an instance.</summary>
     public interface IInitializable
     {
