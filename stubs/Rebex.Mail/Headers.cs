@@ -8,18 +8,29 @@ using System.Linq;
 
 namespace Rebex.Mime.Headers
 {
+    /// <summary>An address as a mail header holds it, read leniently: "Name" &lt;address&gt; or a bare address, not validated.</summary>
     public class MailAddress
     {
         public MailAddress(string address)
         {
-            var parsed = new System.Net.Mail.MailAddress(address.Trim());
-            Address = parsed.Address;
-            DisplayName = parsed.DisplayName;
+            string a = (address ?? string.Empty).Trim();
+            int lt = a.LastIndexOf('<');
+            int gt = a.LastIndexOf('>');
+            if (lt >= 0 && gt > lt)
+            {
+                Address = a.Substring(lt + 1, gt - lt - 1).Trim();
+                DisplayName = a.Substring(0, lt).Trim().Trim('"').Trim();
+            }
+            else
+            {
+                Address = a;
+                DisplayName = string.Empty;
+            }
         }
 
         public MailAddress(string address, string displayName)
         {
-            Address = new System.Net.Mail.MailAddress(address.Trim()).Address;
+            Address = (address ?? string.Empty).Trim();
             DisplayName = displayName ?? string.Empty;
         }
 
@@ -57,8 +68,8 @@ namespace Rebex.Mime.Headers
         public void Add(string addresses)
         {
             if (string.IsNullOrWhiteSpace(addresses)) return;
-            foreach (System.Net.Mail.MailAddress a in new System.Net.Mail.MailAddressCollection { addresses.Replace(';', ',') })
-                Add(new MailAddress(a.Address, a.DisplayName));
+            foreach (string part in System.Text.RegularExpressions.Regex.Split(addresses, @"[,;](?=(?:[^""]*""[^""]*"")*[^""]*$)"))
+                if (!string.IsNullOrWhiteSpace(part)) Add(new MailAddress(part));
         }
 
         public override string ToString() { return string.Join(", ", this.Select(a => a.ToString())); }

@@ -44,6 +44,8 @@ namespace Rebex.Mail
 
         public Stream GetContentStream() { return new MemoryStream(content, false); }
 
+        public byte[] GetData() { return (byte[])content.Clone(); }
+
         public void Save(string path) { File.WriteAllBytes(path, content); }
 
         public void Save(Stream stream) { stream.Write(content, 0, content.Length); }

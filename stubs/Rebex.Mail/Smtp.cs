@@ -30,6 +30,14 @@ namespace Rebex.Net
         public SmtpException(string message, Exception inner) : base(message, inner) { }
     }
 
+    public class EwsException : Exception
+    {
+        public EwsException(string message) : base(message) { }
+        public EwsException(string message, Exception inner) : base(message, inner) { }
+    }
+
+    public enum ImapExceptionStatus { Success, ProtocolError, OperationFailure, ConnectFailure, Timeout, UnclassifiableError }
+
     public class SmtpSettings
     {
         public bool SslAcceptAllCertificates { get; set; }
