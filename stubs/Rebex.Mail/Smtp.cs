@@ -38,11 +38,7 @@ namespace Rebex.Net
 
     public enum ImapExceptionStatus { Success, ProtocolError, OperationFailure, ConnectFailure, Timeout, UnclassifiableError }
 
-    public class SmtpSettings
-    {
-        public bool SslAcceptAllCertificates { get; set; }
-        public int SslMinimumDiffieHellmanKeySize { get; set; }
-    }
+    public class SmtpSettings : TlsSettings { }
 
     public class Smtp : IDisposable
     {
@@ -86,6 +82,11 @@ namespace Rebex.Net
         {
             RequireConnection();
             credentials = new NetworkCredential(userName, password);
+        }
+
+        public void Login(string accessToken, EwsAuthentication method)
+        {
+            throw new SmtpException("Authentication method " + method + " is not supported by System.Net.Mail.");
         }
 
         public void Login(string initialResponse, SmtpAuthentication method)

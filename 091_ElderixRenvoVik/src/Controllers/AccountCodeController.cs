@@ -1,4 +1,4 @@
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
 using Csla.Core;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -702,7 +702,7 @@ namespace Elderix.RenvoVik.Controllers
             model.AddLink("state", state);
         }
 
-        private void ExpandLinks(System.Web.OData.Query.ODataQueryOptions options, AgentModel model)
+        private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, AgentModel model)
         {
             if (options == null || options.SelectExpand == null)
             {
@@ -759,7 +759,7 @@ namespace Elderix.RenvoVik.Controllers
             }
         }
 
-        private void ExpandLinks(System.Web.OData.Query.ODataQueryOptions options, AgentStateModel model)
+        private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, AgentStateModel model)
         {
             if (options == null || options.SelectExpand == null)
             {
@@ -782,7 +782,7 @@ namespace Elderix.RenvoVik.Controllers
             }
         }
 
-        private void ExpandLinks(System.Web.OData.Query.ODataQueryOptions options, AgentGroupModel model, AgentGroup item)
+        private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, AgentGroupModel model, AgentGroup item)
         {
             if (options == null || options.SelectExpand == null)
             {

@@ -11,7 +11,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 
 namespace Elderix.RenvoVik.Controllers
 {

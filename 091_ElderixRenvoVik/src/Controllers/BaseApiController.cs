@@ -13,11 +13,11 @@ using Microsoft.Owin.Security;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using Newtonsoft.Json;
-using System.Web.OData;
-using System.Web.OData.Extensions;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Query;
 using Microsoft.OData.Edm;
-using System.Web.OData.Builder;
+using Microsoft.AspNet.OData.Builder;
 
 namespace Elderix.RenvoVik.Controllers
 {

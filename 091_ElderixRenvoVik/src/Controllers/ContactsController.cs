@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Logging;

@@ -1,7 +1,7 @@
 namespace Elderix.RenvoVik.Controllers
 {
     using Infrastructure;
-    using Microsoft.OData.Core;
+    using Microsoft.OData;
     using Microsoft.OData.Edm;
     using Models;
     using MassTransit;
@@ -43,7 +43,7 @@ namespace Elderix.RenvoVik.Controllers
     using System.Web.Http;
     using System.Web.Http.Description;
     using System.Web.Http.Results;
-    using System.Web.OData.Query;
+    using Microsoft.AspNet.OData.Query;
     using MediaType = Models.MediaType;
 
     [Authorize]

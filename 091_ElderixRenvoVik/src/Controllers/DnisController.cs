@@ -11,8 +11,8 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
-using System.Web.OData.Query;
-using Microsoft.OData.Core;
+using Microsoft.AspNet.OData.Query;
+using Microsoft.OData;
 using NSwag.Annotations;
 
 namespace Elderix.RenvoVik.Controllers

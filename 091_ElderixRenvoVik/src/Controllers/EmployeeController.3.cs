@@ -266,7 +266,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, ex);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
@@ -332,7 +332,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, ex);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
@@ -390,7 +390,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, ex);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
@@ -461,7 +461,7 @@ namespace Elderix.RenvoVik.Controllers
                 // done when the response is sent.
                 return this.Accepted();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
@@ -494,7 +494,7 @@ namespace Elderix.RenvoVik.Controllers
                 mEmployeeControl.UpdateAgentGreeting(caller.ID, request, actionName, fileToDelete);                
                 return this.Accepted();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);

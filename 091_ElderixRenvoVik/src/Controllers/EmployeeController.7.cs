@@ -28,10 +28,10 @@ using System.Threading.Tasks;
 using System.Data;
 using System.Web.Hosting;
 using System.Web.Http;
-using System.Web.OData;
-using System.Web.OData.Extensions;
-using System.Web.OData.Query;
-using System.Web.OData.Routing;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Query;
+using Microsoft.AspNet.OData.Routing;
 using Elderix.RenvoVik.Constants;
 using NSwag.Annotations;
 using jaltaRen.Framework.ContactCenterManagement;
@@ -410,7 +410,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, e);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException e)
+            catch (Microsoft.OData.ODataException e)
             {
                 Logger.Log(this, e);
                 return BadRequest(e.Message);

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;
@@ -127,7 +127,7 @@ namespace Elderix.RenvoVik.Controllers
                 }
                 return this.Ok(results);
             }
-            catch (Microsoft.OData.Core.ODataException x)
+            catch (Microsoft.OData.ODataException x)
             {
                 Logger.Log(this, x);
                 return this.BadRequest(x.Message);
@@ -525,7 +525,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, x);
                 return this.NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException x)
+            catch (Microsoft.OData.ODataException x)
             {
                 Logger.Log(this, x);
                 return this.BadRequest(x.Message);
@@ -571,7 +571,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, x);
                 return this.NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException x)
+            catch (Microsoft.OData.ODataException x)
             {
                 Logger.Log(this, x);
                 return this.BadRequest(x.Message);
@@ -617,7 +617,7 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, x);
                 return this.NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException x)
+            catch (Microsoft.OData.ODataException x)
             {
                 Logger.Log(this, x);
                 return this.BadRequest(x.Message);

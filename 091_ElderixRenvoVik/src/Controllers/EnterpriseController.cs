@@ -15,7 +15,7 @@ using System.Web.Http.Results;
 using NSwag.Annotations;
 using IConfiguration = Elderix.RenvoVik.Services.IConfiguration;
 using Elderix.RenvoVik.Infrastructure;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -1,5 +1,5 @@
 using FastMember;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Microsoft.OData.UriParser;
 using Elderix.RenvoVik.Documentation;
 using Elderix.RenvoVik.Infrastructure;
@@ -29,10 +29,10 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Cors;
 using System.Web.Http.Description;
-using System.Web.OData.Extensions;
-using System.Web.OData.Formatter.Deserialization;
-using System.Web.OData.Query;
-using System.Web.OData.Routing;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Formatter.Deserialization;
+using Microsoft.AspNet.OData.Query;
+using Microsoft.AspNet.OData.Routing;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -65,7 +65,7 @@ namespace Elderix.RenvoVik.Controllers
                 collection.AddLink("mailserver", collection.Links.self.href + "/{id}", true);
                 return this.Ok(collection);
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);

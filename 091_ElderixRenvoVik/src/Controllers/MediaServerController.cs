@@ -6,8 +6,8 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
-using Microsoft.OData.Core;
+using Microsoft.AspNet.OData;
+using Microsoft.OData;
 
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;

@@ -412,7 +412,7 @@ namespace Elderix.RenvoVik.Controllers
 
 				return Ok(collection);
 			}
-			catch (Microsoft.OData.Core.ODataException ex)
+			catch (Microsoft.OData.ODataException ex)
 			{
 				Logger.Log(this, ex);
 				return BadRequest(ex.Message);

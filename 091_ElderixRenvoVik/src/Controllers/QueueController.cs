@@ -10,9 +10,9 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
-using System.Web.OData.Extensions;
-using Microsoft.OData.Core;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.OData;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -27,7 +27,7 @@ using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using NSwag.Annotations;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using Monitoring = jaltaRen.Monitoring.Client.Monitoring;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
@@ -571,9 +571,9 @@ namespace Elderix.RenvoVik.Controllers
         /// <returns>Queue member resources matching the queue identifier specified.</returns>
         [Route("{id}/members", Name = "GetQueueMembersById")]
         [ResponseType(typeof(ResourceCollection<QueueMemberModel>))]
-        [EnableQuery(AllowedQueryOptions = System.Web.OData.Query.AllowedQueryOptions.Filter | System.Web.OData.Query.AllowedQueryOptions.Expand
-                     | System.Web.OData.Query.AllowedQueryOptions.OrderBy | System.Web.OData.Query.AllowedQueryOptions.Top | System.Web.OData.Query.AllowedQueryOptions.Skip
-                     | System.Web.OData.Query.AllowedQueryOptions.Count | System.Web.OData.Query.AllowedQueryOptions.Format)]
+        [EnableQuery(AllowedQueryOptions = Microsoft.AspNet.OData.Query.AllowedQueryOptions.Filter | Microsoft.AspNet.OData.Query.AllowedQueryOptions.Expand
+                     | Microsoft.AspNet.OData.Query.AllowedQueryOptions.OrderBy | Microsoft.AspNet.OData.Query.AllowedQueryOptions.Top | Microsoft.AspNet.OData.Query.AllowedQueryOptions.Skip
+                     | Microsoft.AspNet.OData.Query.AllowedQueryOptions.Count | Microsoft.AspNet.OData.Query.AllowedQueryOptions.Format)]
         public IHttpActionResult GetQueueMembersById(string id)
         {
             try

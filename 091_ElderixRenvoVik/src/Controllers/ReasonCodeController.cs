@@ -3,7 +3,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Logging;

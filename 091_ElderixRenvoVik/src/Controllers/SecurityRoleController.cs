@@ -4,7 +4,7 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
 
-using Microsoft.OData.Core;
+using Microsoft.OData;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
@@ -107,7 +107,7 @@ namespace Elderix.RenvoVik.Controllers
 		/// Only an expand containing "authdata" embeds the role's authorization data; a null
 		/// options or select-expand leaves the model unchanged.
 		/// </summary>
-		private static void Expand(System.Web.OData.Query.ODataQueryOptions options, Resource model, SecurityRole role)
+		private static void Expand(Microsoft.AspNet.OData.Query.ODataQueryOptions options, Resource model, SecurityRole role)
         {
             if (options == null || options.SelectExpand == null)
             {

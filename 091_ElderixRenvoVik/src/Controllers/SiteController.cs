@@ -1,7 +1,7 @@
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Newtonsoft.Json;
 using NSwag.Annotations;
 using jaltaRen.Configuration;
@@ -18,7 +18,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -10,7 +10,7 @@ using System.Net.Http;
 using System.Security.Principal;
 using System.Web.Http;
 using System.Web.Http.Description;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 
 
 namespace Elderix.RenvoVik.Controllers

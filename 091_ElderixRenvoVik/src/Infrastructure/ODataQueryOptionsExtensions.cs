@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using System.Web.OData.Query;
-using Microsoft.OData.Core;
+using Microsoft.AspNet.OData.Query;
+using Microsoft.OData;
 
 namespace Elderix.RenvoVik.Infrastructure
 {

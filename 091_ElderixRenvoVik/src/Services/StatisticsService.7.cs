@@ -91,10 +91,10 @@ using System.Security.Cryptography;
 using System.Timers;
 using System.Web;
 using System.Web.Http;
-using System.Web.OData;
-using System.Web.OData.Extensions;
-using System.Web.OData.Formatter;
-using System.Web.OData.Routing;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Formatter;
+using Microsoft.AspNet.OData.Routing;
 using System.Xml.Serialization;
 
 namespace Elderix.RenvoVik.Services

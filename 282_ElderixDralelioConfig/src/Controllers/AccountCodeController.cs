@@ -1,5 +1,5 @@
 using Microsoft.AspNet.SignalR.Infrastructure;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
@@ -26,7 +26,7 @@ using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
 using System.Web.Http.Results;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 
 
 namespace Elderix.DralelioConfig.Controllers

@@ -14,7 +14,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Services;
@@ -22,8 +22,8 @@ using jaltaRen.Framework.Common.Logging;
 using Elderix.DralelioConfig.Properties;
 using NSwag.Annotations;
 using System.Text.RegularExpressions;
-using System.Web.OData;
-using Microsoft.OData.Core;
+using Microsoft.AspNet.OData;
+using Microsoft.OData;
 
 namespace Elderix.DralelioConfig.Controllers
 {

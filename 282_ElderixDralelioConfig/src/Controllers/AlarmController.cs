@@ -49,7 +49,7 @@ namespace Elderix.DralelioConfig.Controllers
                 });
                 return this.Ok(result);
             }
-            catch (Microsoft.OData.Core.ODataException oe)
+            catch (Microsoft.OData.ODataException oe)
             {
                 Logger.Log(this, oe);
                 return BadRequest(oe.Message);

@@ -10,7 +10,7 @@ namespace Elderix.DralelioConfig.Controllers
     using Elderix.DralelioConfig.Services;
     using Elderix.DralelioConfig.Models;
     using jaltaRen.Configuration.BusinessObjects.UserAlarm;
-    using Microsoft.OData.Core;
+    using Microsoft.OData;
 
     /// <summary>
     /// Every action here requires an authenticated caller; the route prefix fixes the public path

@@ -6,7 +6,7 @@ namespace Elderix.DralelioConfig.Controllers
     using System.Web.Http.Description;
     using NSwag.Annotations;
     using jaltaRen.Framework.Common.Logging;
-    using Microsoft.OData.Core;
+    using Microsoft.OData;
     using Elderix.DralelioConfig.Models;
     using Elderix.DralelioConfig.Security.Filters;
     using Elderix.DralelioConfig.Services;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Routing;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using Elderix.DralelioConfig.Security.Extensions;
 using Elderix.MccConfiguration.Common.Configuration;
 using Ninject;

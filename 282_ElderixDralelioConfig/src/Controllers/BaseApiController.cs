@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using System.Web.Http;
 using System.Web.Http.Description;
 using System.Web.Http.Results;
-using System.Web.OData.Extensions;
+using Microsoft.AspNet.OData.Extensions;
 using Csla.Validation;
 using Microsoft.OData.Edm;
 using Microsoft.Owin;
@@ -62,20 +62,20 @@ namespace Elderix.DralelioConfig.Controllers
             }
         }
 
-        protected System.Web.OData.Query.ODataQuerySettings GetODataQuerySettings()
+        protected Microsoft.AspNet.OData.Query.ODataQuerySettings GetODataQuerySettings()
         {
-            return new System.Web.OData.Query.ODataQuerySettings()
+            return new Microsoft.AspNet.OData.Query.ODataQuerySettings()
             {
                 PageSize = MaxCollectionResults
             };
         }
 
-        protected static System.Web.OData.Query.ODataValidationSettings GetODataValidationSettings()
+        protected static Microsoft.AspNet.OData.Query.ODataValidationSettings GetODataValidationSettings()
         {
-            return new System.Web.OData.Query.ODataValidationSettings();
+            return new Microsoft.AspNet.OData.Query.ODataValidationSettings();
         }
 
-        protected static System.Web.OData.Query.ODataQueryOptions GetODataQueryOptions<T>(HttpRequestMessage request) where T : class
+        protected static Microsoft.AspNet.OData.Query.ODataQueryOptions GetODataQueryOptions<T>(HttpRequestMessage request) where T : class
         {
             IEdmModel edmModel;
             var resultsType = typeof(T);
@@ -85,19 +85,19 @@ namespace Elderix.DralelioConfig.Controllers
             // because the models are equivalent.
             if (!mEdmCache.TryGetValue(resultsType, out edmModel))
             {
-                var odataModelBuilder = new System.Web.OData.Builder.ODataConventionModelBuilder();
+                var odataModelBuilder = new Microsoft.AspNet.OData.Builder.ODataConventionModelBuilder();
                 odataModelBuilder.EntitySet<T>(typeof(T).Name);
                 edmModel = odataModelBuilder.GetEdmModel();
                 mEdmCache.AddOrUpdate(resultsType, edmModel, (a, b) => { return edmModel; });
             }
 
-            return new System.Web.OData.Query.ODataQueryOptions(new System.Web.OData.ODataQueryContext(edmModel, resultsType, null), request);
+            return new Microsoft.AspNet.OData.Query.ODataQueryOptions(new Microsoft.AspNet.OData.ODataQueryContext(edmModel, resultsType, null), request);
         }
 
-        protected ResourceCollection ODataMyCollection<T>(Func<System.Web.OData.Query.ODataQueryOptions, IEnumerable<T>> search) where T : class
+        protected ResourceCollection ODataMyCollection<T>(Func<Microsoft.AspNet.OData.Query.ODataQueryOptions, IEnumerable<T>> search) where T : class
         {
             var originalUri = Request.RequestUri;
-            System.Web.OData.Query.ODataQueryOptions optionsWithExpand, optionsWithoutExpand;
+            Microsoft.AspNet.OData.Query.ODataQueryOptions optionsWithExpand, optionsWithoutExpand;
             HttpRequestMessage odataRequestWithExpand = Request;
             var settings = GetODataQuerySettings();
             ResourceCollection resourceCollection;
@@ -225,7 +225,7 @@ namespace Elderix.DralelioConfig.Controllers
             return linkBuilder.Uri;
         }
 
-        protected virtual ResourceCollection SetODataResults<T>(Func<System.Web.OData.Query.ODataQueryOptions, IEnumerable<T>> search, System.Web.OData.Query.ODataQueryOptions optionsWithExpand, System.Web.OData.Query.ODataQueryOptions optionsWithoutExpand, System.Web.OData.Query.ODataQuerySettings settings, HttpRequestMessage odataRequestWithExpand)
+        protected virtual ResourceCollection SetODataResults<T>(Func<Microsoft.AspNet.OData.Query.ODataQueryOptions, IEnumerable<T>> search, Microsoft.AspNet.OData.Query.ODataQueryOptions optionsWithExpand, Microsoft.AspNet.OData.Query.ODataQueryOptions optionsWithoutExpand, Microsoft.AspNet.OData.Query.ODataQuerySettings settings, HttpRequestMessage odataRequestWithExpand)
         {
             // The search receives the options with expand, but filter, sort and paging are applied
             // to its results in memory using the options without expand.

@@ -1,4 +1,4 @@
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;

@@ -20,7 +20,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 
 namespace Elderix.DralelioConfig.Controllers
 {

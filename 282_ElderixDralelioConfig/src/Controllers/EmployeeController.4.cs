@@ -57,7 +57,7 @@ namespace Elderix.DralelioConfig.Controllers
                 Logger.Log(this, ex);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
@@ -118,7 +118,7 @@ namespace Elderix.DralelioConfig.Controllers
                 Logger.Log(this, ex);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
@@ -203,7 +203,7 @@ namespace Elderix.DralelioConfig.Controllers
                 Logger.Log(this, ex);
                 return NotFound();
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);

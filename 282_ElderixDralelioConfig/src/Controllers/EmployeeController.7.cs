@@ -23,8 +23,8 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Results;
-using System.Web.OData.Extensions;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Query;
 using UseCase = Elderix.DralelioConfig.AuthorizationPolicies.UseCase;
 
 namespace Elderix.DralelioConfig.Controllers

@@ -36,8 +36,8 @@ namespace Elderix.DralelioConfig.Controllers
     using System.Web.Http;
     using System.Web.Http.Description;
     using System.Web.Http.Results;
-    using System.Web.OData;
-    using System.Web.OData.Query;
+    using Microsoft.AspNet.OData;
+    using Microsoft.AspNet.OData.Query;
     using File = System.IO.File;
     using Settings = jaltaRen.BAL.Settings;
 

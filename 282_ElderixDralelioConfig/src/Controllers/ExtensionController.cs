@@ -1,4 +1,4 @@
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
 using System.Web.Http.Results;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using IConfiguration = Elderix.DralelioConfig.Services.IConfiguration;
 
 namespace Elderix.DralelioConfig.Controllers

@@ -17,7 +17,7 @@ using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
 using Elderix.Routing.Workflow.Common.Telephony;
 using NSwag.Annotations;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 
 namespace Elderix.DralelioConfig.Controllers
 {

@@ -18,8 +18,8 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Extensions;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Query;
 using System.Web.Http.ModelBinding;
 
 namespace Elderix.DralelioConfig.Controllers
@@ -66,7 +66,7 @@ namespace Elderix.DralelioConfig.Controllers
                 models.AddLink("mailserver", url, true);
                 return Ok(models);
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);

@@ -1,5 +1,5 @@
 using Microsoft.CSharp.RuntimeBinder;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Microsoft.Owin.Security.OAuth;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
@@ -27,8 +27,8 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
 using System.Web.Http.ExceptionHandling;
-using System.Web.OData;
-using System.Web.OData.Results;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Results;
 using Formatting = Newtonsoft.Json.Formatting;
 
 namespace Elderix.DralelioConfig.Controllers

@@ -1,4 +1,4 @@
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Microsoft.OData.Edm;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Infrastructure;
@@ -17,9 +17,9 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using Elderix.DralelioConfig.Properties;
 using System.Web;
-using System.Web.OData;
-using System.Web.OData.Query;
-using System.Web.OData.Routing;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Query;
+using Microsoft.AspNet.OData.Routing;
 
 namespace Elderix.DralelioConfig.Controllers
 {

@@ -1,4 +1,4 @@
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
@@ -10,7 +10,7 @@ using System.Web.Http.Description;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using System.Net.Http;
 using Swagger = NSwag.Annotations;
 

@@ -1,7 +1,7 @@
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -11,7 +11,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using NSwag.Annotations;
 
 namespace Elderix.DralelioConfig.Controllers

@@ -1,4 +1,4 @@
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
@@ -15,7 +15,7 @@ using System.Security.Principal;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 
 using OriginalComputerCollection = jaltaRen.Configuration.BusinessObjects.ComputerCollection;
 using OriginalComputer = jaltaRen.Configuration.BusinessObjects.Computer;

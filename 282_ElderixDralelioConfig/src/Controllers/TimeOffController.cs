@@ -16,9 +16,9 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Logging;
 using NSwag.Annotations;
 using Elderix.DralelioConfig.Infrastructure;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using jaltaRen.Common;
-using System.Web.OData.Extensions;
+using Microsoft.AspNet.OData.Extensions;
 
 namespace Elderix.DralelioConfig.Controllers
 {
@@ -73,7 +73,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                 return Ok(retVal);
             }
-            catch (Microsoft.OData.Core.ODataException oe)
+            catch (Microsoft.OData.ODataException oe)
             {
                 Logger.Log(this, oe);
                 return BadRequest(oe.Message);

@@ -43,7 +43,7 @@ namespace Elderix.DralelioConfig.Controllers
 
         return Ok(new jaltaRen.Configuration.BusinessObjects.WorkLoadCollection().Load().OfType<WorkLoad>().ToList().Select(item => item.ToModel()).ToList());
       }
-      catch (Microsoft.OData.Core.ODataException ode)
+      catch (Microsoft.OData.ODataException ode)
       {
         Logger.Log(this, ode);
 
@@ -341,7 +341,7 @@ namespace Elderix.DralelioConfig.Controllers
       }
     }
 
-    private void ExpandLinks(System.Web.OData.Query.ODataQueryOptions options, WorkLoadModel model)
+    private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, WorkLoadModel model)
     {
       if (options == null || options.SelectExpand == null)
       {

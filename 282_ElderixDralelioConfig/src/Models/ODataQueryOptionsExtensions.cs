@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using Elderix.DralelioConfig.Models;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Elderix.DralelioConfig.Properties;
 
 namespace Elderix.DralelioConfig.Models

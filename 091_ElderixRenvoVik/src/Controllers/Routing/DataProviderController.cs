@@ -98,7 +98,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                 // well as the caller.
                 return this.Ok(collection);
             }
-            catch(Microsoft.OData.Core.ODataException exception)
+            catch(Microsoft.OData.ODataException exception)
             {
                 // ODataException comes from a malformed or unsupported query. It is reported as
                 // 400 with the parser's message, not as a server fault.

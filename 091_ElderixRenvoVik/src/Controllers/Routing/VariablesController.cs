@@ -7,7 +7,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
     using System.Threading.Tasks;
     using System.Web.Http;
     using System.Web.Http.Description;
-    using System.Web.OData;
+    using Microsoft.AspNet.OData;
 
     using Elderix.RenvoVik.Infrastructure;
     using Elderix.RenvoVik.Services;
@@ -20,7 +20,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
     using Elderix.RenvoVik.Models;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using Elderix.Routing.Workflow.Common.Variable;
-    using Microsoft.OData.Core;
+    using Microsoft.OData;
     using System.Resources;
     using System.Reflection;
     using System.Globalization;

@@ -70,7 +70,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
 
                 return Ok(result);
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 //OData query issue
                 Logger.Log(this, ex);
@@ -244,7 +244,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
 
                 return Ok(result);
             }
-            catch (Microsoft.OData.Core.ODataException ex)
+            catch (Microsoft.OData.ODataException ex)
             {
                 //OData query issue
                 Logger.Log(this, ex);

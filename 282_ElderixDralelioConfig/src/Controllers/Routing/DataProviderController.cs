@@ -8,7 +8,7 @@ using Elderix.DralelioConfig.Services;
 using Elderix.DralelioConfig.SignalR;
 using Elderix.DralelioConfig.SignalR.Models;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Newtonsoft.Json;
 using NSwag.Annotations;
 using jaltaRen.Application.Data;
@@ -40,8 +40,8 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Query;
 using Timer = System.Timers.Timer;
 
 namespace Elderix.DralelioConfig.Controllers.Routing

@@ -4,7 +4,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData.Query;
 using Microsoft.OData.Edm;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
@@ -69,7 +69,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
                 return Ok(models);
             }
-            catch (global::Microsoft.OData.Core.ODataException ex)
+            catch (global::Microsoft.OData.ODataException ex)
             {
                 Logger.Log(this, ex);
                 return BadRequest(ex.Message);
