@@ -269,6 +269,27 @@ namespace jaltaRen.Common
         }
 
         /// <summary>
+        /// The localized text of the value: its resource in the culture, or its name where the
+        /// resource is missing. A [Flags] value that combines several defined flags gives their
+        /// texts joined by commas, the form ConvertBack reads.
+        /// </summary>
+        public override string Convert(E value, object parameter, CultureInfo culture)
+        {
+            if (this.HasFlags && !Enum.IsDefined(typeof(E), value))
+            {
+                var parts = this.LocalizationTable.Keys.Where(flag => HasFlag(value, flag)).Select(flag => this.Convert(flag, parameter, culture)).ToList();
+                if (parts.Count > 0)
+                {
+                    return string.Join(",", parts);
+                }
+            }
+
+            string key;
+            string text = this.LocalizationTable.TryGetValue(value, out key) ? this.Resources.GetString(key, culture) : null;
+            return string.IsNullOrEmpty(text) ? value.ToString() : text;
+        }
+
+        /// <summary>
         /// Convert a Localized value back into the Enumeration (restricted to current language)
         /// </summary>
         /// <param name="value">

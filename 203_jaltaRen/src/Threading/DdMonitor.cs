@@ -75,4 +75,21 @@ namespace jaltaRen.Threading
         }
     }
 
+
+    /// <summary>
+    /// The monitor TimedLock enters and leaves: a Monitor whose TryEnter gives up after the
+    /// timeout, so a lock held in a deadlock is reported instead of waited on forever.
+    /// </summary>
+    public static class DdMonitor
+    {
+        public static bool TryEnter(object aTarget, TimeSpan aTimeout)
+        {
+            return Monitor.TryEnter(aTarget, aTimeout);
+        }
+
+        public static void Exit(object aTarget)
+        {
+            Monitor.Exit(aTarget);
+        }
+    }
 }

@@ -6,6 +6,9 @@ namespace jaltaRen.Framework.Common.SerializationServices
     public enum CompressionType
     {
         DeflateStream,
-        GZipStream
+        GZipStream,
+        // Other names the callers use.
+        GZip = GZipStream,
+        gzip = GZipStream
     }
 }

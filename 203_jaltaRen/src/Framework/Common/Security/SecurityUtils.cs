@@ -1,0 +1,21 @@
+using jaltaRen.Security.Cryptography;
+
+namespace jaltaRen.Framework.Common.Security
+{
+    /// <summary>
+    /// Encrypts and decrypts stored secrets (passwords, protected settings files) with the
+    /// program's CryptoProvider and its default key. Blank text stays blank.
+    /// </summary>
+    public static class SecurityUtils
+    {
+        public static string Encrypt(string aPlainText)
+        {
+            return new CryptoProvider().Encrypt(aPlainText);
+        }
+
+        public static string Decrypt(string aEncryptedText)
+        {
+            return new CryptoProvider().Decrypt(aEncryptedText);
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace jaltaRen.Framework.Common.SerializationServices
+{
+    /// <summary>
+    /// Turns objects into XML (XmlSerializer or DataContractSerializer) or bytes (the binary
+    /// formatter, optionally compressed) and back. A data set travels in bytes as its XML schema
+    /// and diffgram, so row states and original values survive.
+    /// </summary>
+    public static class Serializer
+    {
+        public static string ToXml(object aObject)
+        {
+            using (var lWriter = new StringWriter())
+            {
+                new XmlSerializer(aObject.GetType()).Serialize(lWriter, aObject);
+                return lWriter.ToString();
+            }
+        }
+
+        public static T FromXml<T>(string aXml)
+        {
+            using (var lReader = new StringReader(aXml))
+            {
+                return (T)new XmlSerializer(typeof(T)).Deserialize(lReader);
+            }
+        }
+
+        public static string ToDataContract(object aObject)
+        {
+            using (var lWriter = new StringWriter())
+            {
+                using (XmlWriter lXmlWriter = XmlWriter.Create(lWriter))
+                {
+                    new DataContractSerializer(aObject.GetType()).WriteObject(lXmlWriter, aObject);
+                }
+                return lWriter.ToString();
+            }
+        }
+
+        public static T FromXmlToContractObject<T>(string aXml)
+        {
+            using (var lReader = new StringReader(aXml))
+            using (XmlReader lXmlReader = XmlReader.Create(lReader))
+            {
+                return (T)new DataContractSerializer(typeof(T)).ReadObject(lXmlReader);
+            }
+        }
+
+        public static byte[] ToBytes(object aObject)
+        {
+            using (var lStream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(lStream, aObject);
+                return lStream.ToArray();
+            }
+        }
+
+        public static object FromBytes(byte[] aBytes)
+        {
+            using (var lStream = new MemoryStream(aBytes))
+            {
+                return new BinaryFormatter().Deserialize(lStream);
+            }
+        }
+
+        public static byte[] CompressToBytes(object aObject)
+        {
+            return Compress(ToBytes(aObject), CompressionType.DeflateStream);
+        }
+
+        public static object DecompressFromBytes(byte[] aBytes)
+        {
+            return FromBytes(Decompress(aBytes, CompressionType.DeflateStream));
+        }
+
+        /// <summary>
+        /// The data set's schema and diffgram, compressed.
+        /// </summary>
+        public static byte[] ToCompressedDiffGram<T>(T aDataSet, CompressionType aCompression = CompressionType.DeflateStream) where T : DataSet
+        {
+            aDataSet.RemotingFormat = SerializationFormat.Xml;
+            return Compress(ToBytes(aDataSet), aCompression);
+        }
+
+        public static T FromCompressedBytes<T>(byte[] aBytes, CompressionType aCompression = CompressionType.DeflateStream)
+        {
+            return (T)FromBytes(Decompress(aBytes, aCompression));
+        }
+
+        private static byte[] Compress(byte[] aBytes, CompressionType aCompression)
+        {
+            using (var lOutput = new MemoryStream())
+            {
+                using (Stream lCompressor = aCompression == CompressionType.DeflateStream
+                    ? (Stream)new DeflateStream(lOutput, CompressionMode.Compress)
+                    : new GZipStream(lOutput, CompressionMode.Compress))
+                {
+                    lCompressor.Write(aBytes, 0, aBytes.Length);
+                }
+                return lOutput.ToArray();
+            }
+        }
+
+        private static byte[] Decompress(byte[] aBytes, CompressionType aCompression)
+        {
+            using (var lInput = new MemoryStream(aBytes))
+            using (Stream lDecompressor = aCompression == CompressionType.DeflateStream
+                ? (Stream)new DeflateStream(lInput, CompressionMode.Decompress)
+                : new GZipStream(lInput, CompressionMode.Decompress))
+            using (var lOutput = new MemoryStream())
+            {
+                lDecompressor.CopyTo(lOutput);
+                return lOutput.ToArray();
+            }
+        }
+    }
+}
