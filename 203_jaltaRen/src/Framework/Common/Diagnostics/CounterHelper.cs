@@ -19,6 +19,8 @@ namespace jaltaRen.Framework.Common.Diagnostics
         public abstract PerformanceCounter GetInstance(T counter);
         /// <summary>The base counter of a fraction or average counter; null for other counters.</summary>
         public abstract PerformanceCounter GetBaseInstance(T counter);
+        /// <summary>The counter's calculated value (PerformanceCounter.NextValue).</summary>
+        public abstract float NextValue(T counter);
         public abstract void Dispose();
     }
 }

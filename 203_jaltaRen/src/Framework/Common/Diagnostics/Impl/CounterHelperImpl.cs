@@ -83,6 +83,12 @@ namespace jaltaRen.Framework.Common.Diagnostics.Impl
             return mBaseCounters.TryGetValue(counter, out lCounter) ? lCounter : null;
         }
 
+        public override float NextValue(T counter)
+        {
+            PerformanceCounter lCounter = GetInstance(counter);
+            return lCounter == null ? 0 : lCounter.NextValue();
+        }
+
         public override void Dispose()
         {
             foreach (PerformanceCounter lCounter in mCounters.Values)
