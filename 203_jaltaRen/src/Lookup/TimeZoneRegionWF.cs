@@ -1,9 +1,7 @@
 #region Using
-using Common.Properties;
 using jaltaRen.Common;
 using jaltaRen.Data;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Exceptions;
 using System.Linq;
 #endregion
 
