@@ -95,7 +95,9 @@ namespace jaltaRen.Common.WaveLib
             BADFORMAT       = (uint)WAVERR.BADFORMAT,
             STILLPLAYING    = (uint)WAVERR.STILLPLAYING,
             UNPREPARED      = (uint)WAVERR.UNPREPARED,
-            SYNC            = (uint)WAVERR.SYNC
+            SYNC            = (uint)WAVERR.SYNC,
+            // The name the callers use for SUCCESS.
+            MMSYSERR_NOERROR = SUCCESS
 		}
 		#endregion
 
@@ -202,7 +204,10 @@ namespace jaltaRen.Common.WaveLib
 				/// <summary>
 				/// Reserved for driver
 				/// </summary>
-				INQUEUE		= 0x00000010
+				INQUEUE		= 0x00000010,
+				// The names the callers use for the loop flags.
+				WHDR_BEGINLOOP	= BEGINLOOP,
+				WHDR_ENDLOOP	= ENDLOOP
 			}
 
 			#region Constructors

@@ -332,7 +332,7 @@ namespace jaltaRen.Common.WaveLib
                             //--------------------------------------------------
                             // Get to work, fill Buffers to start
                             //--------------------------------------------------
-                            uint maxRun = Math.Min(BuffersRequired, m_bufferCount);
+                            uint maxRun = System.Math.Min(BuffersRequired, m_bufferCount);
                             // Every starting buffer is filled and prepared before any is sent.
                             // This way the device gets a contiguous run once sending begins.
                             for (uint i = 0; i != maxRun; ++i)

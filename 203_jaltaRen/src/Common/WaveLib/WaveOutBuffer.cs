@@ -238,7 +238,7 @@ namespace jaltaRen.Common.WaveLib
 
                 // Example: a 4096-byte buffer with maxLength 1000 reads at most 1000 bytes even if
                 // more are available.
-                result = (uint)reader.Read(m_rawDataBuffer, 0, (int)Math.Min(m_rawDataBuffer.Length, maxLength));
+                result = (uint)reader.Read(m_rawDataBuffer, 0, (int)System.Math.Min(m_rawDataBuffer.Length, maxLength));
 
                 // A short count is treated as end of file, though a capped maxLength also triggers
                 // this message.
@@ -258,7 +258,7 @@ namespace jaltaRen.Common.WaveLib
                 m_waveHeader.dwBufferLength = result;
 
                 // Copies the data to the buffers data block
-                System.Runtime.InteropServices.Marshal.Copy(m_rawDataBuffer, 0, m_waveHeader.lpData, (int)Math.Min(m_rawDataBuffer.Length, result));
+                System.Runtime.InteropServices.Marshal.Copy(m_rawDataBuffer, 0, m_waveHeader.lpData, (int)System.Math.Min(m_rawDataBuffer.Length, result));
             }
 
             return result;
