@@ -15,6 +15,9 @@ namespace jaltaRen.RTStream
 	/// </summary>
 	public abstract class ClientMsg
 	{
+		/// <summary>The sequence number of a message not numbered yet.</summary>
+		protected const Int16 INVALID_SEQ_NUMBER = -1;
+
 		/// <summary>
 		/// This holds the ClientMsgType value as a byte, and it is written as the first byte on the
 		/// wire.

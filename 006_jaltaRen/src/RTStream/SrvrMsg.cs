@@ -11,6 +11,8 @@ namespace jaltaRen.RTStream
 	/// </summary>
 	public abstract class SrvrMsg
 	{
+        /// <summary>The sequence number of a message not numbered for acknowledgement yet.</summary>
+        protected const short INVALID_ACK_SEQ_NUMBER = -1;
 
         protected SrvrMsg(short seqNumber)
         {

@@ -1,4 +1,5 @@
 using System;
+using jaltaRen.Ivr.Common;
 
 namespace Elderix.Routing.Workflow.Common.Prompt
 {

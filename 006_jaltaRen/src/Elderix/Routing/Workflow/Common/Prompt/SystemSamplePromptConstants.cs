@@ -1,4 +1,5 @@
 using System;
+using jaltaRen.Ivr.Common;
 using jaltaRen.Framework.ContactCenterManagement.Properties;
 
 namespace Elderix.Routing.Workflow.Common.Prompt
