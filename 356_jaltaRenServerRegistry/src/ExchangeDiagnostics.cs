@@ -70,7 +70,7 @@ namespace jaltaRen.Server.Registry
 			{
 				// Stored as a DWORD-style integer 1 or 0 rather than a string, so the getter's
 				// Convert.ToInt32 can parse it.
-				SetValue(S_ROOT_FOLDER_USES_MEDIA_SERVER_ID , Math.Abs(Convert.ToInt32(value)));
+				SetValue(S_ROOT_FOLDER_USES_MEDIA_SERVER_ID , System.Math.Abs(Convert.ToInt32(value)));
 			}
 		}
 

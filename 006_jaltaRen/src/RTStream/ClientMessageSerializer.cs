@@ -678,7 +678,7 @@ namespace jaltaRen.RTStream
             string caller = DeserializeString(reader);
 
 			// groups
-			int numGroups = Math.Max(0, (int) reader.ReadInt16());
+			int numGroups = System.Math.Max(0, (int) reader.ReadInt16());
 			List<string> groups = new List<string>(numGroups);
 			while (numGroups-- > 0)
 			{
@@ -830,7 +830,7 @@ namespace jaltaRen.RTStream
 			int dataLen = reader.ReadInt32();
 			if (dataLen > 0 && reader.BaseStream.CanSeek)
 			{
-				dataLen = (int) Math.Min(dataLen, reader.BaseStream.Length - reader.BaseStream.Position);
+				dataLen = (int) System.Math.Min(dataLen, reader.BaseStream.Length - reader.BaseStream.Position);
 			}
 			byte[] byteData = reader.ReadBytes(dataLen);
 			return new SoftphoneClientMsg(seqNumber) {RawData = byteData};

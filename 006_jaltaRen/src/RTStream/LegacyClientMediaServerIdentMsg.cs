@@ -508,7 +508,7 @@ namespace jaltaRen.RTStream
                 byte[] bytes = reader.ReadBytes(stringBufferSize);
                 // The length is capped by the bytes read, for example length 50 with a 13-byte
                 // buffer gives 13 characters.
-                str = Encoding.ASCII.GetString(bytes, 0, Math.Min(stringLength, bytes.Length));
+                str = Encoding.ASCII.GetString(bytes, 0, System.Math.Min(stringLength, bytes.Length));
             }
             return str;
         }

@@ -502,7 +502,7 @@ namespace jaltaRen.RTStream
                 int remaining = count;
                 while (remaining > 0)
                 {
-                    byte[] chunk = reader.ReadBytes(Math.Min(remaining, 81920));
+                    byte[] chunk = reader.ReadBytes(System.Math.Min(remaining, 81920));
                     if (chunk.Length == 0)
                         break;
                     buffer.Write(chunk, 0, chunk.Length);
