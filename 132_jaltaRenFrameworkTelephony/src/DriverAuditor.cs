@@ -460,7 +460,7 @@ namespace jaltaRen.Framework.Telephony
                     eLogType.DBUG,
                     string.Format("{0} - Setting Audit Timeout To {1:00}m{2:00}s",
                     this,
-                    Math.Floor(tspan.TotalMinutes),
+                    System.Math.Floor(tspan.TotalMinutes),
                     tspan.Seconds)));
             }
 

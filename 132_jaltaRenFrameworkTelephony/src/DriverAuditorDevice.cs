@@ -317,7 +317,7 @@ namespace jaltaRen.Framework.Telephony
             // Floor of 1.5 minutes is 1, and Seconds is 30.
             TimeSpan ts = TimeSpan.FromMilliseconds(TimespanTimeout.Timeout);
 
-            FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Detail, eLogType.AuditItems, DeviceID, string.Format("{0} - Port has been idle for {1:00}m{2:00}s. Evaluating Audit...", this, Math.Floor(ts.TotalMinutes), ts.Seconds)));
+            FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Detail, eLogType.AuditItems, DeviceID, string.Format("{0} - Port has been idle for {1:00}m{2:00}s. Evaluating Audit...", this, System.Math.Floor(ts.TotalMinutes), ts.Seconds)));
 
             lock (m_lockSync)
             {

@@ -191,7 +191,7 @@ namespace jaltaRen.Framework.Telephony
                     {
                         int callsWaiting = this.CallsWaiting;
                         // The operands are already clamped to be non-negative.
-                        expWaitTime = Math.Abs( this.AvgTalkTime * callsWaiting / this.AgentsAvailable );
+                        expWaitTime = System.Math.Abs( this.AvgTalkTime * callsWaiting / this.AgentsAvailable );
                     }
                 }
 
@@ -226,7 +226,7 @@ namespace jaltaRen.Framework.Telephony
                         if ( this.AgentsAvailable > 0 )
                         {
                             double divResult = (double) this.CallsWaiting / (double) this.AgentsAvailable;
-                            callLoad = (int) Math.Round( divResult );
+                            callLoad = (int) System.Math.Round( divResult );
                         }
                         else
                         {
@@ -406,7 +406,7 @@ namespace jaltaRen.Framework.Telephony
                     pos = 1;
                 }
 
-                expWaitTime = Math.Abs(this.AvgTalkTime * pos / this.AgentsAvailable);
+                expWaitTime = System.Math.Abs(this.AvgTalkTime * pos / this.AgentsAvailable);
             }
 
             if (expWaitTime < MIN_TIME)

@@ -25,7 +25,7 @@ namespace jaltaRen.Server.Registry
 			}
 			set
 			{
-				SetValue(S_ENABLE_LOGGING , Math.Abs(Convert.ToInt32(value)));
+				SetValue(S_ENABLE_LOGGING , System.Math.Abs(Convert.ToInt32(value)));
 			}
 		}
 		public int PollingInterval

@@ -190,7 +190,7 @@ namespace jaltaRen.Server.Registry
 			{
 				// The flag is stored as 0 or 1. Math.Abs turns the VB conversion of true, which is
 				// -1, into 1.
-				SetValue("IsRemote", Math.Abs(Conversions.ToInteger(value)));
+				SetValue("IsRemote", System.Math.Abs(Conversions.ToInteger(value)));
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace jaltaRen.Server.Registry
 			}
 			set
 			{
-				SetValue("SSL", Math.Abs(Conversions.ToInteger(value)));
+				SetValue("SSL", System.Math.Abs(Conversions.ToInteger(value)));
 			}
 		}
 

@@ -565,7 +565,7 @@ namespace jaltaRen.RTClient
                     // A message out of sequence is dropped. A gap of up to 5 is tolerated; for
                     // example, previous 10 and current 17 gives a gap of 7 and forces a reconnect.
                     Logger.Log(Level.Error, "RTClient Parse() - Message sequence is broken. " + "Previous [{0}], Current [{1}]", m_msgSequencer.PreviousIncoming, m_msgSequencer.CurrentIncoming);
-                    if (Math.Abs(m_msgSequencer.CurrentIncoming - m_msgSequencer.PreviousIncoming) > 5)
+                    if (System.Math.Abs(m_msgSequencer.CurrentIncoming - m_msgSequencer.PreviousIncoming) > 5)
                     {
                         DisconnectAndTriggerReconnect();
                         return;
@@ -1069,7 +1069,7 @@ namespace jaltaRen.RTClient
             {
                 // At most 20 messages are taken per pass. For example, 45 queued messages are
                 // handled as 20, 20 and 5.
-                int msgsToProcess = Math.Min(RTClient.INCOMING_MESSAGES_TO_PROCESS_AT_ONCE, m_inMsgQueue.Count);
+                int msgsToProcess = System.Math.Min(RTClient.INCOMING_MESSAGES_TO_PROCESS_AT_ONCE, m_inMsgQueue.Count);
                 tmpQueue = new Queue<SrvrMsg>(msgsToProcess);
                 for (int i = 0; i < msgsToProcess; i++)
                 {
@@ -1113,7 +1113,7 @@ namespace jaltaRen.RTClient
                 {
                     // At most 20 messages are framed into one send. The rest wait for the next
                     // pass, and the event stays set.
-                    int msgsToProcess = Math.Min(RTClient.OUTGOING_MESSAGES_TO_PROCESS_AT_ONCE, m_outMsgQueue.Count);
+                    int msgsToProcess = System.Math.Min(RTClient.OUTGOING_MESSAGES_TO_PROCESS_AT_ONCE, m_outMsgQueue.Count);
                     tmpQueue = new Queue<ClientMsg>(msgsToProcess);
                     for (int i = 0; i < msgsToProcess; i++)
                     {

@@ -1659,7 +1659,7 @@ namespace jaltaRen.Realtime
                 // The count is promoted to Int32 and clamped at 0 for the capacity. A negative
                 // value from the stream yields an empty list instead of an
                 // ArgumentOutOfRangeException.
-                items = new List<PresenceDataItem>(Math.Max(count, 0)); //ensure in line with count or at least 0 items!
+                items = new List<PresenceDataItem>(System.Math.Max(count, 0)); //ensure in line with count or at least 0 items!
                 // A non-positive count never enters the loop.
                 while (count-- > 0)
                 {

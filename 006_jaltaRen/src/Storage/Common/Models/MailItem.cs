@@ -157,7 +157,7 @@ namespace jaltaRen.Storage.Common.Models
                     var remainder = 0;
                     // Keeps maxSize / 2 characters; for a limit of 1001 that is 500 characters,
                     // about 1000 bytes, and the odd remainder is dropped.
-                    var halfMaxSize = Math.DivRem(maxSize, 2, out remainder);
+                    var halfMaxSize = System.Math.DivRem(maxSize, 2, out remainder);
                     BodyText = BodyText.Substring(0, halfMaxSize);
                 }
             }

@@ -1019,7 +1019,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces.CallControl.Call
             // Only milliseconds are considered. Ticks below one millisecond are dropped before
             // rounding.
             double seconds = originalTime.Second + (originalTime.Millisecond / 1000d);
-            seconds = Math.Round(seconds, 0, MidpointRounding.ToEven);
+            seconds = System.Math.Round(seconds, 0, MidpointRounding.ToEven);
 
             return result.AddSeconds(seconds);
         }
