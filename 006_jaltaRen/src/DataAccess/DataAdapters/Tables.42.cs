@@ -8,7 +8,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 	/// Static factory for the data adapter of the queue settings table; it holds no state, so every
 	/// call builds a new, independent adapter.
 	/// </summary>
-	public class Tables
+	public partial class Tables
 	{
 	    /// <summary>
 	    /// Every command gets the caller's connection and transaction, and the caller keeps
