@@ -8,8 +8,6 @@ using System.Linq;
 using jaltaRen.Application.Data.Properties;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
-using jaltaRen.CCS.Data.TimeEventData;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;

@@ -13,7 +13,6 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Encryption.Engine;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Lookup;

@@ -6,7 +6,6 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Configuration;
 using jaltaRen.Lookup;
 using jaltaRen.Realtime;
 using jaltaRen.RTClient;

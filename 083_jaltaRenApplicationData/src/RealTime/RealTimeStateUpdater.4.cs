@@ -8,7 +8,6 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.CCS.Data.Configuration;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.Realtime;

@@ -14,9 +14,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
 using jaltaRen.Framework.ContactCenterManagement.Realtime.Common;
 using jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData;
-using jaltaRen.CallControl.Data;
 using jaltaRen.RTClient;
-using jaltaRen.CallControl.Data.Types;
 using jaltaRen.Framework.ContactCenterManagement;
 
 namespace jaltaRen.Application.Data.RealTime

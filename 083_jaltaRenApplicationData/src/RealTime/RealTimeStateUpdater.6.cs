@@ -1,26 +1,18 @@
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Application.Data.Configuration.AcdConversationsTableAdapters;
 using jaltaRen.Application.Data.Properties;
-using jaltaRen.ZENVAFEN.Entities;
-using jaltaRen.ZENVAFEN.EntityManagers;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.TimeServices;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.RTClient;
-using jaltaRen.Shared.Entity;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using jaltaRen.CallControl.Events.MediaDescriptions;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Entities.Constants;
-using jaltaRen.Framework.Common.Exception;
-using jaltaRen.Messaging.Events;
 
 namespace jaltaRen.Application.Data.RealTime
 {

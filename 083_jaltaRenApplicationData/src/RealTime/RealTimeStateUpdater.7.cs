@@ -9,7 +9,6 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Extensions;
 using jaltaRen.Interfaces;
 using jaltaRen.RTClient;
 using System.Xml.Linq;

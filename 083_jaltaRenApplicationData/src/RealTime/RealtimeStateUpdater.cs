@@ -11,26 +11,19 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Application.Data.Configuration;
 using System.Threading;
-using jaltaRen.Framework.ContactCenterManagement.Base.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Graphing; 
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
 using Rec = jaltaRen.Framework.ContactCenterManagement.Realtime.Common.RecordData;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
-using jaltaRen.Application.Data.RealTime.Data;
 using ApplicationData = jaltaRen.Application.Data.Configuration.ApplicationData;
 using TheAgent = jaltaRen.MiTAI.MiTAIEngineLib.IMTAgent;
 using EmpState = jaltaRen.Realtime.eAGENT_STATES;
 using Ext = jaltaRen.MiTAI.MiTAIEngineLib.IMTExtension;
 using ShiftStatistic = jaltaRen.Realtime.ShiftStatisticsDataRec;
-using jaltaRen.Framework.ContactCenterManagement.Realtime.Common.RecordData;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using RTClient = jaltaRen.RTClient;
 using Type = jaltaRen.Framework.ContactCenterManagement.Base.Common.RecordData.ConversationType;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using Csla.Core;
-using jaltaRen.Application.Data.RealTime.Services.Excpetions;
-using jaltaRen.Framework.ContactCenterManagement.XVOutboundCampaignServer.Records;
-using jaltaRen.Framework.ContactCenterManagement.Base.Common.RecordData;
 
 namespace jaltaRen.Application.Data.RealTime
 {    

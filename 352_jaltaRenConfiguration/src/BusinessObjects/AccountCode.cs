@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.BusinessObjects.Commands.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using System.Collections.Generic;
 using System.Data;

@@ -13,9 +13,7 @@ using jaltaRen.Framework.Common;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Configuration.BusinessObjects.Messages;
-using jaltaRen.Configuration.BusinessObjects.Mapping;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Framework.Logging;
 using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects

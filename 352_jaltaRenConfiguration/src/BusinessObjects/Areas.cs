@@ -1,6 +1,5 @@
 using Csla;
 using jaltaRen.Configuration.BusinessObjects.Commands;
-using jaltaRen.Configuration.BusinessObjects.Commands.Factories;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;

@@ -2,7 +2,6 @@ using Csla;
 using Csla.Core;
 using System;
 using System.Collections.Generic;
-using jaltaRen.Configuration.BusinessObjects.Lookup;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects

@@ -4,7 +4,6 @@ using Csla.Validation;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Data;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

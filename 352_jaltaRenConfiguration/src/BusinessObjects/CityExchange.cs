@@ -7,8 +7,6 @@ using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using System.Collections.Generic;
-using jaltaRen.Configuration.BusinessObjects.Util.AttributeUtil;
-using jaltaRen.Configuration.EnterpriseServices.Authorization.Types.CommonEnums;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

@@ -10,20 +10,16 @@ using Csla;
 using Csla.Core;
 
 using jaltaRen.Common;
-using jaltaRen.Common.Security;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Commands.Reporting;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
-using jaltaRen.Configuration.BusinessObjects.CallAccounting.OverlappingRange;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 
 namespace jaltaRen.Configuration.BusinessObjects

@@ -8,7 +8,6 @@ using Csla;
 using Csla.Core;
 using Csla.Serialization;
 using Csla.Validation;
-using jaltaRen.Equal;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;

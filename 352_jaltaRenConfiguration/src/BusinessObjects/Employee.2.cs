@@ -9,11 +9,9 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Configuration.BusinessObjects.ScreenPop;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Lookup;
-using jaltaRen.Security.Types;
 using jaltaRen.Security.Cryptography;
 
 namespace jaltaRen.Configuration.BusinessObjects

@@ -7,13 +7,11 @@ using Csla;
 using Csla.Validation;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Rules;
 using jaltaRen.Lookup;
 
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.Util;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 
 using AgentCollection = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentCollection;

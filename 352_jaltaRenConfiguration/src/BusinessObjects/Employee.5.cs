@@ -8,10 +8,8 @@ using jaltaRen.Common;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Tables;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.DataLayer;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 

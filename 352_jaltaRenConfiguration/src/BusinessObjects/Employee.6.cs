@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Business.Common;
 using jaltaRen.Framework.Common;
 using System.Collections;
 

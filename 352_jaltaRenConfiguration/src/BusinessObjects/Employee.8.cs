@@ -13,34 +13,18 @@ using Csla.Validation;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.Diagnostics;
-using jaltaRen.Configuration.BusinessObjects.DN;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
-using jaltaRen.Configuration.BusinessObjects.Logging;
-using jaltaRen.Configuration.BusinessObjects.Management;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
-using jaltaRen.Configuration.BusinessObjects.Microsoft;
-using jaltaRen.Configuration.BusinessObjects.OCT;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.DataAccess;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Entity.Configuration.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Framework.Common.Security.Enumerations;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Callback;
-using jaltaRen.ConfigurationService.Common.Util;
-using jaltaRen.Framework.Common.Serialization;
-using jaltaRen.ConfigurationService.Common.Enums;
-using jaltaRen.ConfigurationService.Common.ConfigurationService;
-using jaltaRen.Services.Agent.Wallboard.Settings;
-using jaltaRen.Business.Management.Security;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

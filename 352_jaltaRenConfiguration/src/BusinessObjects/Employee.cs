@@ -7,11 +7,8 @@ using Csla.Rules;
 using Csla.Rules.CommonRules;
 using Csla.DataPortalClient;
 
-using jaltaRen.Business;
-using jaltaRen.Framework.ServiceFacades;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Email;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Monitoring.Client.Reselling;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

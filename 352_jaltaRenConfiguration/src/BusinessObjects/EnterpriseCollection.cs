@@ -1,5 +1,3 @@
-using jaltaRen.Framework.Common.DataAccess;
-using jaltaRen.Framework.Common.Checksum;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Data;

@@ -18,8 +18,6 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Linq;
-using jaltaRen.Framework.Common.State;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Framework.ContactCenterManagement;
 

@@ -1,7 +1,6 @@
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.BAL;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
-using jaltaRen.Configuration.BusinessObjects.Data.Providers;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -12,7 +11,6 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.IQInterfaces;
 using jaltaRen.Lookup;

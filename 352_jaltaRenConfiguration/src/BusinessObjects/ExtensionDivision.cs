@@ -4,7 +4,6 @@ using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.AppData;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;

@@ -13,7 +13,6 @@ using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
-using jaltaRen.Lookup.Entity;
 
 
 namespace jaltaRen.Configuration.BusinessObjects

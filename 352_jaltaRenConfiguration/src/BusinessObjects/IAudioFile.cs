@@ -1,6 +1,5 @@
 using Csla;
 using Csla.Core;
-using jaltaRen.Data.Objects;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects

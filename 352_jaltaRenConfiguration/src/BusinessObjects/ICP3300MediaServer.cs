@@ -22,13 +22,11 @@ namespace jaltaRen.Configuration.BusinessObjects
     using jaltaRen.Configuration.BusinessObjects.Properties;
     using jaltaRen.Configuration.BusinessObjects.Reusable;
     using jaltaRen.Configuration.BusinessObjects.Util;
-    using jaltaRen.Configuration.BusinessObjects.Validation;
     using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Data;
-    using jaltaRen.Framework.Common.Exceptions;
     using jaltaRen.Framework.Common.TimeServices;
     using jaltaRen.Framework.Common.Utils;
     using jaltaRen.Lookup;

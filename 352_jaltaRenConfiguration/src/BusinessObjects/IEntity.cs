@@ -1,7 +1,6 @@
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Data.Objects;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,21 +11,17 @@ using jaltaRen.Configuration.BusinessObjects.Commands;
 using Csla;
 using Csla.Serialization;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Executor;
 using Csla.Core;
 
 using System.ServiceModel;
 using System.IO;
 
-using jaltaRen.Configuration.ConfigurationService;
 
 using jaltaRen.Lookup;
 
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
-using jaltaRen.Configuration.BusinessObjects.Reports;
 
-using jaltaRen.Configuration.TelephonyRoutingPsMonitor;
 namespace jaltaRen.Configuration.BusinessObjects
 {
     /// <summary>

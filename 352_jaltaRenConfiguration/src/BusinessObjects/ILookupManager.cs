@@ -1,6 +1,5 @@
 using Csla.Rules;
 
-using jaltaRen.Configuration.BusinessObjects.Iwc;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;

@@ -1,11 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using Csla;
-using jaltaRen.Framework.Common.Component;
-using jaltaRen.Framework.Common.CslaAdditions;
 using jaltaRen.Framework.Common.Interfaces;
-using jaltaRen.Framework.Common.Nullable;
-using jaltaRen.Framework.Common.Scrambler;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;

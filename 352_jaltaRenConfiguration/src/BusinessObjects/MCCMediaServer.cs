@@ -14,13 +14,8 @@ using XmlDocument = System.Xml.XmlDocument;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.CallRecording;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.MediaServers.CallFlow.MonitoringWorkFlow;
 using Elderix.Routing.Workflow.Common.Telephony;
-using Elderix.Routing.Workflow.Common.Reports;
-using Elderix.Framework.cISCP.ObjectModels;
-using Elderix.Framework.IntelligentRouter.ObjectModels.Routing;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Users;
 using DbWrapper = jaltaRen.Configuration.BusinessObjects.DataProviders.DataProviderManager;
 namespace jaltaRen.Configuration.BusinessObjects
 {

@@ -8,7 +8,6 @@ using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Common;
 using jaltaRen.Lookup;
-using jaltaRen.Configuration.BusinessObjects.Events;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 

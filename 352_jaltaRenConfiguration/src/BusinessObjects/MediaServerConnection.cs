@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Csla;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.BusinessObjects.DataObjects;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using System.Linq;
 

@@ -4,7 +4,6 @@ using System.Data;
 using Csla;
 using Csla.Core;
 using jaltaRen.CallRecording;
-using jaltaRen.Configuration.BusinessObjects.DataEnums;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Lookup;
 using Elderix.Routing.Workflow.Common.Telephony;

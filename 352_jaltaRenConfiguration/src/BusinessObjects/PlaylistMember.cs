@@ -9,8 +9,6 @@ using Csla;
 using Csla.Core;
 using Csla.Data;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.DataAccess;
-using jaltaRen.Common.Extensions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Lookup;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

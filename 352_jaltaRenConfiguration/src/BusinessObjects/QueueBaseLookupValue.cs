@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Resources;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
-using jaltaRen.Configuration.BusinessObjects.Media;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-using jaltaRen.Business.CSLA;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Reusable.constants;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 
 using Csla;

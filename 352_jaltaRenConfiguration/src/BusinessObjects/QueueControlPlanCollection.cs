@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using jaltaRen.Business.CSLA;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 

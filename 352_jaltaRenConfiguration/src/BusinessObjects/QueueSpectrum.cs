@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common.Collections;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.Configuration.BusinessObjects.Exceptions;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

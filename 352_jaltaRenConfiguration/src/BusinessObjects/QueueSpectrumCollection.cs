@@ -1,7 +1,6 @@
 using System;
 using jaltaRen.Framework.Common;
 using Csla;
-using jaltaRen.Configuration.DataAccess;
 using System.Data;
 using Csla.Data;
 using jaltaRen.Configuration.BusinessObjects.Reusable;

@@ -6,10 +6,8 @@ using System.Xml.Serialization;
 using Csla;
 using Csla.Data;
 
-using jaltaRen.Framework.BusinessObjects;
 using jaltaRen.Framework.Common;
 using jaltaRen.Data;
-using jaltaRen.Framework.Core;
 
 using eSupportCollection = jaltaRen.Configuration.BusinessObjects.SMDROptionsCollection;
 using eSupport = jaltaRen.Configuration.BusinessObjects.SMDROptions;

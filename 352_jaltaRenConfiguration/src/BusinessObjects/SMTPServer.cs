@@ -9,7 +9,6 @@ using Csla.Core;
 using Csla.Validation;
 using System.Text.RegularExpressions;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 
 
 namespace jaltaRen.Configuration.BusinessObjects

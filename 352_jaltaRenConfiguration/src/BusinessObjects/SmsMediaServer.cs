@@ -13,11 +13,8 @@ using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.Logging;
-using jaltaRen.Configuration.BusinessObjects.ObjectReusable;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.VersioningSchemes;
 using jaltaRen.Lookup;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 

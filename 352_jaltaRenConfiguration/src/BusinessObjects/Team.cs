@@ -7,7 +7,6 @@ using Csla.Core;
 using Csla.Validation;
 
 using Res = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
-using jaltaRen.Configuration.BusinessObjects.ACD4ASD;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Util;

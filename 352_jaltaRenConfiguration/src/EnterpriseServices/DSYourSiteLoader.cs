@@ -9,7 +9,6 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Common;
 using System.Collections.Generic;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Utils;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Configuration.EnterpriseServices.SyncServices;

@@ -11,7 +11,6 @@ using jaltaRen.Configuration.EnterpriseServices.Properties;
 using jaltaRen.Configuration.EnterpriseServices.Reporting;
 using jaltaRen.Framework.Common.MessageQueueing;
 using jaltaRen.Framework.Common.WCF;
-using jaltaRen.Framework.Common.WCF.Behaviors;
 using jaltaRen.Framework.Common.WCF.ServiceModelEx;
 using jaltaRen.Framework.Common.WCF.ServiceModelEx.Duplex;
 using System.Collections.Generic;

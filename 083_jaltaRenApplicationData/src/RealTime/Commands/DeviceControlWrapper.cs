@@ -1,12 +1,5 @@
 using jaltaRen.CCS.Data;
-using jaltaRen.RealTimeData.Lib;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Routing.Real.Context;
-using jaltaRen.Routing.Real.OG;
-using jaltaRen.Routing.Real.OG.FP;
-using jaltaRen.Routing.Real.RTDataService;
-using jaltaRen.Routing.Real.RTDataService.DeviceControl.Lib;
 using System;
 using jaltaRen.RTStream;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Application.Data.CCS;
 using jaltaRen.CCS.Data;
 using jaltaRen.Framework.ContactCenterManagement.Realtime;
 using jaltaRen.Framework.Common.PropertyServices;

@@ -3,7 +3,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using jaltaRen.Application.Data.RealTime.StateProviders;
-using jaltaRen.Application.Data.RealTime.StateProviders.PersistentState;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Math;
 using jaltaRen.Framework.ContactCenterManagement;

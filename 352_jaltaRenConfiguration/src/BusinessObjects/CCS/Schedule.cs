@@ -5,10 +5,7 @@ using Csla;
 using Csla.Core;
 using jaltaRen.Framework.Common.TimeServices;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.BusinessObjects.DataAccess;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Validation;
-using jaltaRen.Framework.Common.TextServices;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {

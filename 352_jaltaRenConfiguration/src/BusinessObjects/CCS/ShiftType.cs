@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.BusinessObjects.DataAccess;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Validation;
 using System;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS

@@ -11,11 +11,9 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 
-using jaltaRen.Configuration.BusinessObjects.Datasets;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
-using jaltaRen.Framework.Common.BitServices;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.TimeServices;

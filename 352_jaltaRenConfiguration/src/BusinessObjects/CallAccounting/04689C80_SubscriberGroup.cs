@@ -9,8 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Model;
-using jaltaRen.Configuration.BusinessObjects.Model.Reporting;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {

@@ -3,7 +3,6 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
   using System;
   using System.Collections.Generic;
   using System.Data;
-  using jaltaRen.Configuration.EnterpriseServices.Configuration.Annotations;
   using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
   using Csla;
   using Csla.Data;

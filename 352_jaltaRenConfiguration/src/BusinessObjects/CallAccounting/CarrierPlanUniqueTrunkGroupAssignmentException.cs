@@ -2,7 +2,6 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {
   using System;
   using System.Runtime.Serialization;
-  using jaltaRen.Configuration.EnterpriseServices.Configuration.Validation;
   using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
   /// <summary>

@@ -15,8 +15,6 @@ using System.Security.Permissions;
 
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
-using jaltaRen.Configuration.BusinessObjects.CallAccounting.Service;
-using jaltaRen.Configuration.BusinessObjects.Network;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting

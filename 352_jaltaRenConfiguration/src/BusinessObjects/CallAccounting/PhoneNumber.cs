@@ -16,7 +16,6 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using PF = jaltaRen.Configuration.BusinessObjects.Properties;
 using RE = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using EnterpriseConfigTypes = jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.BusinessObjects.Validation;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using PHM = jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching;

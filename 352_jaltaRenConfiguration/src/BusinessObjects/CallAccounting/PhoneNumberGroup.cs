@@ -5,13 +5,10 @@ using System.Reflection;
 using System.Transactions;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.DAL;
 
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Common.Exceptions;
-using jaltaRen.Configuration.BusinessObjects.Exceptions;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {

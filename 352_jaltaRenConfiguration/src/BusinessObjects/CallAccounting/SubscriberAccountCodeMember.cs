@@ -6,7 +6,6 @@ using Csla.Reflection;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.ExceptionType;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {

@@ -8,7 +8,6 @@ using Csla.Core;
 using Csla.Data;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
-using jaltaRen.Configuration.Core;
 using Data;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration;

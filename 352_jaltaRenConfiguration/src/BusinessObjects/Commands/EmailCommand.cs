@@ -13,7 +13,6 @@ using Rebex.Mail;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Storage.Common.Helpers;
-using jaltaRen.Framework.Common.Email;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Csla;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Framework.Common.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands
 {

@@ -2,7 +2,6 @@ using System;
 using Csla;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Framework.Common.Validation;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands

@@ -5,7 +5,6 @@ using Csla;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.Rights.Services.SecurityManagement.Messages;
 
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands

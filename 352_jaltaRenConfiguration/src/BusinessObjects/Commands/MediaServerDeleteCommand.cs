@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.Components.Feature;
-using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.Components.Manager;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;

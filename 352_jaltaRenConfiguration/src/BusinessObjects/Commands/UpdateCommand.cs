@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using jaltaRen.Business;
 using System.Collections.Generic;
 using Csla;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;

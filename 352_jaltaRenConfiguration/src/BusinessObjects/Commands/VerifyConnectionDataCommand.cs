@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using jaltaRen.Configuration.BusinessObjects.CallRecording;
 using jaltaRen.CallRecording;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands

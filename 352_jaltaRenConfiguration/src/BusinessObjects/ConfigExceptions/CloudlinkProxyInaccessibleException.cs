@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Framework.CommonWrapper;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects.ConfigExceptions

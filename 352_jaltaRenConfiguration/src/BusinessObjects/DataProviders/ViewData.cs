@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using jaltaRen.Configuration.BusinessObjects.Monitoring.Stats;
 using jaltaRen.Framework.Common.ExtensionMethods;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using jaltaRen.Common;
-using jaltaRen.Configuration.BusinessObjects.Collections;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;

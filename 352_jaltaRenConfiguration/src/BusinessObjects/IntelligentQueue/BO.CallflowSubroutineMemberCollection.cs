@@ -2,7 +2,6 @@
 
 using System;
 
-using jaltaRen.Configuration.BusinessObjects.Collections;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.Configuration.BusinessObjects.Collections;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;

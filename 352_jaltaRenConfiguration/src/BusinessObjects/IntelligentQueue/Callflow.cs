@@ -13,24 +13,16 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 	using Csla.Validation;
 	using jaltaRen.Common;
 	using jaltaRen.Configuration.BusinessObjects.Properties;
-	using jaltaRen.Configuration.BusinessObjects.MediaObjects;
 	using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 	using jaltaRen.Configuration.BusinessObjects.Reusable;
 	using jaltaRen.Configuration.BusinessObjects.DataProviders;
-	using jaltaren.CCS.BusinessObjects.MediaObjects.Communication;
 	using jaltaRen.Configuration.BusinessObjects;
 	
 	using jaltaRen.Configuration.BusinessObjects.MediaServers;
 	using jaltaRen.Framework.ContactCenterManagement;
 	using jaltaRen.Xml.Utilities.Workflow;
 	using System.Web.Services;
-	using jaltaRen.Configuration.BusinessObjects.WebServices;
-	using jaltaRen.CallCenter;
-	using jaltaRen.CallCenter.Directory;
 	using jaltaRen.Configuration.BusinessObjects.Licensing;
-	using jaltaRen.Configuration.BusinessObjects.AgentConfiguration;
-	using jaltaren.CCS.BusinessObjects.TrunkingAndRouting;
-	using jaltaRen.Global.Interfaces;
 	
 	[Serializable]
 	public class Callflow : WorkflowEntity<Callflow>

@@ -1,7 +1,4 @@
 using jaltaRen.Common;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Activities;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Activities.VBActivities;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Predicates;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using System;

@@ -5,7 +5,6 @@ using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using Elderix.Routing.Workflow.Common.Telephony;
-using jaltaRen.Configuration.BusinessObjects.RDL.Form;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Common;

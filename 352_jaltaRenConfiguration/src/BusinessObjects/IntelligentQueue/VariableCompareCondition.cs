@@ -14,7 +14,6 @@ using System.Linq;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Elderix.Configuration.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.BusinessRules;
 using System.ServiceModel;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;

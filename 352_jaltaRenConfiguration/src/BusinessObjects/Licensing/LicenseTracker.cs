@@ -6,8 +6,6 @@ using System.Linq;
 using System.Threading;
 using Csla;
 using Csla.Core;
-using jaltaRen.Business.CustomBusinessObjects.ACD.Helpers;
-using jaltaRen.Business.CustomDataSets.ACDLicensing;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;

@@ -1,9 +1,7 @@
 using jaltaRen.BAL.Settings;
-using jaltaRen.BAL.Settings.Site;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.Main.Login;
 using jaltaRen.Security;
 using jaltaRen.Security.Cryptography;
 using System;

@@ -9,23 +9,18 @@ using System.Data.SqlClient;
 using System.Security;
 using System.Linq;
 
-using jaltaRen.Configuration.BusinessObjects.BusinessRules;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Reporting;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Util;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Validation;
 
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Entities;
 using jaltaRen.Framework.Common.Security;
 
 using jaltaRen.Lookup;

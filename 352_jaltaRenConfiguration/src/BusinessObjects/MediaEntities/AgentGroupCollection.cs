@@ -4,7 +4,6 @@ using Csla;
 
 using System.Linq;
 using System.Data;
-using jaltaRen.Configuration.BusinessObjects.Commands.Actions;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.Licensing;

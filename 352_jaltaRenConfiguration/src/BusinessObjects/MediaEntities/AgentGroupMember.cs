@@ -5,7 +5,6 @@ using System.Linq;
 
 using jaltaRen.Common;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.Configuration.BusinessObjects.Classifications;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;

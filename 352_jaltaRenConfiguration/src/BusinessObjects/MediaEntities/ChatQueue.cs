@@ -17,7 +17,6 @@ using System.Data;
 using BReception = jaltaRen.ical.Reception;
 using UUtil = jaltaRen.Configuration.BusinessObjects.Util;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
-using jaltaRen.Configuration.BusinessObjects.Exceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 

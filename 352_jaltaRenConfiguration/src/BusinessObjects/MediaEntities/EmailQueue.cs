@@ -8,22 +8,15 @@ using Csla.Core;
 using Csla.Validation;
 
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Reusable.DependencyInjection;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
 using ccsFramework.Authentication;
 using jaltaRen.Lookup;
-using jaltaRen.Framework.ContactCenterManagement.Entities;
-using jaltaRen.Configuration.BusinessObjects.ServiceStats;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.CallFlow;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Commands;
-using jaltaRen.Configuration.BusinessObjects.OrganizationGroups;
-using jaltaRen.Configuration.BusinessObjects.Entities;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Configuration.BusinessObjects.Queues;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {

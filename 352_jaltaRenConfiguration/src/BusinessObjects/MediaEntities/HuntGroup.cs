@@ -13,7 +13,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Framework.Common.Enums;
 using jaltaRen.Lookup;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 

@@ -15,7 +15,6 @@ using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Lookup;
 

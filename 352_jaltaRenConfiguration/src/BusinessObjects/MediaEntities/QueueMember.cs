@@ -7,12 +7,8 @@ using System.Linq;
 using Csla;
 using Csla.Core;
 
-using jaltaRen.Configuration.BusinessObjects.CollectionUtilities;
-using jaltaRen.Configuration.BusinessObjects.Lookups;
-using jaltaRen.Configuration.BusinessObjects.PropertyValidation;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.DataProvider;
 using jaltaRen.Lookup;
 
 using Properties = jaltaRen.Configuration.BusinessObjects.Properties;

@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Utils;
 using jaltaRen.Common;
 using Csla;
 using Csla.Core;

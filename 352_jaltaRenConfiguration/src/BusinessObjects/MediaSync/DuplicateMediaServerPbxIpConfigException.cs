@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using jaltaRen.Configuration.Exceptions;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 {

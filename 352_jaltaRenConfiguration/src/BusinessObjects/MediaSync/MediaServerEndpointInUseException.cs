@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Runtime.Serialization;
-using jaltaRen.Configuration.Exceptions;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using jaltaRen.Configuration.Exceptions;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 {

@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.BusinessObjects.Exceptions;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;

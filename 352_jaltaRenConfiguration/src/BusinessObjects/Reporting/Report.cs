@@ -3,7 +3,6 @@ using Csla;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using BusRules = Csla.Validation.CommonRules;
-using jaltaRen.Configuration.BusinessObjects.Extensions;
 using System.Collections.Generic;
 using System.Text;
 using jaltaRen.Configuration.EnterpriseServices;
@@ -22,10 +21,8 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Exceptions;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Settings;
-using jaltaRen.Configuration.EnterpriseServices.Translation;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting

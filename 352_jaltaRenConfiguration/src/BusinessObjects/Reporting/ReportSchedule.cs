@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Reusable.PropertyInformation;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Csla;
 using Csla.Core;
-using jaltaRen.Common.Serialization;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using jaltaRen.Common.Serialization;
 using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.DataProviders.Reporting;
 using jaltaRen.Lookup;
-using jaltaRen.Configuration.BusinessObjects.DataProviders.Licensing;
 
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting

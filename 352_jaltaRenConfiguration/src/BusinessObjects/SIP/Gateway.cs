@@ -11,7 +11,6 @@ using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Framework.Common.Exception;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.SIP

@@ -8,9 +8,7 @@ using Csla;
 using Csla.Validation;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
-using jaltaRen.Configuration.BusinessObjects.Credentials;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.BusinessRules;
 using ConfigResources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 

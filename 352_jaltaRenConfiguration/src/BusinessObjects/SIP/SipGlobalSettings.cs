@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using jaltaRen.Configuration.BusinessObjects.Localization;
 
 namespace jaltaRen.Configuration.BusinessObjects.SIP
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using jaltaRen.Configuration.BusinessObjects.Localization;
 
 namespace jaltaRen.Configuration.BusinessObjects.SupportedDevices {
 	[TypeConverter(typeof(LocalizedEnumConverter<OpenMediaProviderType>))]

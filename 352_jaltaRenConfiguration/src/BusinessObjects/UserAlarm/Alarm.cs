@@ -7,7 +7,6 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Util.Extensions;
 using Guid = System.Guid;
 using TimeSpan = System.TimeSpan;
 

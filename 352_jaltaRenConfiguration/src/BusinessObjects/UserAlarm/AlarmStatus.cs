@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Common;
 using Newtonsoft.Json.Linq;
-using jaltaRen.Configuration.BusinessObjects.Entities;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using Csla;

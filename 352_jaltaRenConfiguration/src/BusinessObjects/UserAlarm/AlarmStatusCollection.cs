@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Configuration.BusinessObjects.Entities;
 
 namespace jaltaRen.Configuration.BusinessObjects.UserAlarm
 {

@@ -1,6 +1,5 @@
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Collections;
 using jaltaRen.Lookup;
 using System;
 using System.Collections.Generic;

@@ -1,17 +1,11 @@
 using Csla;
 using Newtonsoft.Json;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.CSTA;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Framework.Common.Administration;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Configuration;
-using jaltaRen.Framework.Common.DataProvider;
-using jaltaRen.Framework.Common.Localization;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.SqlHelperProvider;
-using jaltaRen.Framework.Common.Xml;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using System;

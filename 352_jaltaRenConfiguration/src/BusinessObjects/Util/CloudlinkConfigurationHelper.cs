@@ -4,7 +4,6 @@ using Polly;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -14,22 +14,18 @@ using System.Xml;
 using System.Xml.Serialization;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using jaltaRen.Configuration.EnterpriseServices.Client.UIProcessHost;
 using Microsoft.Synchronization;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.BusinessObjects.Helpers;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using moUtil = jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Collections;
 using jaltaRen.Framework.Common.Interfaces;
 using System.Xml.Serialization.Advanced;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.Configuration.BusinessObjects.Server;
 
 namespace jaltaRen.Configuration.BusinessObjects.Util
 {

@@ -3,7 +3,6 @@ using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Framework.Common.Client.Connections;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Framework.Common.Events;

@@ -1,7 +1,6 @@
 using System;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using System.Xml.Serialization;
-using jaltaRen.Configuration.EnterpriseServices.Utilities;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using System.Web.Services;
 using Microsoft.Web.Services3;

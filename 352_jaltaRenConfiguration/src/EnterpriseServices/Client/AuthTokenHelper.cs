@@ -1,5 +1,4 @@
 namespace jaltaRen.Configuration.EnterpriseServices.Client {
-    using jaltaRen.Channel.Contract.Model;
     using jaltaRen.Configuration.EnterpriseServices.Properties;
     using jaltaRen.Framework.Common.Logging;
     using Newtonsoft.Json.Linq;

@@ -4,7 +4,6 @@ using System.Messaging;
 using System.Configuration;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Communications

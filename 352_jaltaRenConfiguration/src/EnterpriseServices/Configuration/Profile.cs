@@ -5,11 +5,8 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Linq;
 using System.Web;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Factories;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Security.Authentication;
 using jaltaRen.Configuration.EnterpriseServices.Properties;
-using jaltaRen.Framework.ContactCenterManagement.CustomAttributes.Data;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
 

@@ -23,7 +23,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 
 using jaltaRen.DataAccess;
-using jaltaRen.BAL.ReportManagement;
 using jaltaRen.Framework.Common.Logging;
 using System.Configuration;
 

@@ -3,10 +3,8 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using System.Web.Services;
 using jaltaRen.Framework.Common;
-using jaltaRen.Security.Authorization;
 using System.Web.Services.Protocols;
 using CommandLogic = jaltaRen.Configuration.Logic.Services.Management.SecurityService.Commands;
-using jaltaRen.Configuration.Logic.Services.Management.SecurityService.Commands;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 

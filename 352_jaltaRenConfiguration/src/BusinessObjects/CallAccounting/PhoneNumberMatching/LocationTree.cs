@@ -8,7 +8,6 @@ using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.EntityTypes.Configuration;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.SerializationServices;
@@ -18,7 +17,6 @@ using TypeSerializer = jaltaRen.Framework.Common.SerializationServices.Serialize
 using jaltaRen.DigitTree;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.EntityWrappers;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching
 {

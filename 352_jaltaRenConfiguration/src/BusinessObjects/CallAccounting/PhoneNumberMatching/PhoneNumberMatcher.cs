@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.EntityWrappers;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.BusinessObjects.Utils;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching

@@ -9,9 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects.Properties;
-using jaltaRen.Configuration.BusinessObjects.Utility;
-using jaltaRen.Framework.Common.xml.utilities.Extensions;
-using jaltaRen.Framework.Common.extensions;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates
 {

@@ -10,9 +10,6 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Framework.Common;
-using jaltaRen.Configuration.BusinessObjects.Utility;
-using jaltaRen.Framework.Common.xml.utilities.Extensions;
-using jaltaRen.Framework.Common.extensions;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates
 {

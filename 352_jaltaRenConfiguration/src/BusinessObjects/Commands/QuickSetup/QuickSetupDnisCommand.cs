@@ -6,7 +6,6 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 	using jaltaRen.Configuration.BusinessObjects.Messages;
 	using jaltaRen.Configuration.BusinessObjects.MediaSync;
 	using jaltaRen.Configuration.BusinessObjects.QuickSetup;
-	using jaltaRen.Configuration.Business.Template;
 	
 	using jaltaRen.Framework.Common.Collections;
 

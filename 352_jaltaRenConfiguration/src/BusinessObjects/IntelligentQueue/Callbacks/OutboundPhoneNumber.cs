@@ -1,4 +1,3 @@
-using jaltaRen.BAL.BusinessObjects;
 using Csla;
 using jaltaRen.Lookup;
 using System;

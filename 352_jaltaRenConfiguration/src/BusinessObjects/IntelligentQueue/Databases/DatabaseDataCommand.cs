@@ -1,10 +1,8 @@
 using Csla;
-using jaltaRen.Configuration.BusinessObjects.DVM;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Framework.Common.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using Csla;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Runtime;
 using jaltaRen.Framework.Common.Security;
 using System;
 using System.Linq;

@@ -9,8 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.AgentManagement;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Tables;
 using jaltaRen.Framework.Common.Logging;
 using System.Text.RegularExpressions;
 using System.Reflection;

@@ -14,11 +14,8 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Globalization;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Common.Notification;
 using Elderix.Routing.Workflow.Common.Prompt;
-using Elderix.Routing.Workflow.Common.Queue;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 

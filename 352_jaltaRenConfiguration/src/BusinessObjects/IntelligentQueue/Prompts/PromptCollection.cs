@@ -9,8 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using System;
-using jaltaRen.Configuration.BusinessObjects.Producers;
-using jaltaRen.Configuration.BusinessObjects.Commands.Producer;
 
 using jaltaRen.BAL.Settings;
 using System.IO;

@@ -5,7 +5,6 @@ using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Data;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
 using System.ComponentModel;
@@ -15,7 +14,6 @@ using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.TextToSpeech;
 using Elderix.Routing.Workflow.Common;
 using System.Reflection;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.ModelClasses;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 {

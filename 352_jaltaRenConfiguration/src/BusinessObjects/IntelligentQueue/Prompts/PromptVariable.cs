@@ -7,7 +7,6 @@ using Csla.Core;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Framework.Localization;
 using jaltaRen.Lookup;
 
 using Elderix.Routing.Workflow.Common.Media;

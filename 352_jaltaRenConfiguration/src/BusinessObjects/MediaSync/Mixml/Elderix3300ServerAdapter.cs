@@ -2,8 +2,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Facades;
-using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.Adapter;
-using jaltaRen.Configuration.BusinessObjects.Misc;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
 

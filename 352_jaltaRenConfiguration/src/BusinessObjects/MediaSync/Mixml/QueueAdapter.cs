@@ -8,7 +8,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Facades;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Exceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
-using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.Adapter;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using MediaServers = jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.MediaGateway;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
 {

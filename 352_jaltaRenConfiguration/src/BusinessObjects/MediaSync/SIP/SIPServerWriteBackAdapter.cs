@@ -5,10 +5,8 @@ using System.Linq;
 using System.Net;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.OCS;
-using jaltaRen.Configuration.BusinessObjects.Reusable.MCD;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Service.Monitoring;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 

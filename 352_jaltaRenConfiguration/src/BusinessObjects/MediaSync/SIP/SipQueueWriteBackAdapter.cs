@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.EnterpriseServices.Service.Monitoring;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP

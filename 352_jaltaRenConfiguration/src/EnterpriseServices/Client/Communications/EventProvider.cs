@@ -5,7 +5,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
     using System.Linq;
     using jaltaRen.BAL.Settings;
     using jaltaRen.Configuration.EnterpriseServices.Communications;
-    using jaltaRen.Configuration.EnterpriseServices.Client.Security;
 
     /// <summary>
     /// Keeps one multicast delegate per kind of notification. Adding, removing and raising handlers

@@ -7,7 +7,6 @@ using jaltaRen.Configuration.EnterpriseServices.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Types;
-using jaltaRen.Framework.Common.WCF.ServiceModelEx.Hosting;
 using jaltaRen.Framework.Common.WCF.ServiceModelEx.Duplex;
 using System.Collections.Generic;
 using System;

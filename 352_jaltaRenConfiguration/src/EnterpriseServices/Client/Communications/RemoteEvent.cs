@@ -8,13 +8,10 @@ using System.ServiceModel;
 using jaltaRen.Configuration.EnterpriseServices.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Helpers;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
-using jaltaRen.Framework.ContactCenterManagement.Entities;
-using jaltaRen.Configuration.EnterpriseServices.Security.Messages;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
 {

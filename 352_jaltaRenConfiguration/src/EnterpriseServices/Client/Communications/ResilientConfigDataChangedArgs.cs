@@ -2,7 +2,6 @@ using System;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Helpers;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Logging;

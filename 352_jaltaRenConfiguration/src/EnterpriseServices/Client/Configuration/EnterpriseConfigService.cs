@@ -9,7 +9,6 @@ using System.Threading;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Client.Data;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;

@@ -4,7 +4,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Security.Authentication;
 using jaltaRen.Framework.Common.Reflection;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.ServiceModel;
 
-using jaltaRen.Configuration.EnterpriseServices.ProxyClasses;
 using Microsoft.Synchronization.Data;
 using jaltaRen.Configuration.EnterpriseServices.SyncServices;
 using jaltaRen.Framework.Common.SerializationServices;

@@ -1,11 +1,9 @@
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 {
 	using System;
-	using jaltaRen.BAL.Base;
 	using jaltaRen.Framework.Common.Alarms;
 	using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 	using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
-	using jaltaRen.Configuration.EnterpriseServices.Logging;
 
 	/// <summary>
 	/// Relays alarms through a remote event channel keyed by a fixed event URI; local handlers see

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Security.Principal;
-using jaltaRen.BAL.Base;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Lookup;
 

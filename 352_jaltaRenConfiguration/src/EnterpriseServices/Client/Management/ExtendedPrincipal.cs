@@ -3,7 +3,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
     using System;
     using System.Collections;
     using System.Security.Principal;
-    using jaltaRen.BAL.Base;
     using jaltaRen.Lookup;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
     using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;

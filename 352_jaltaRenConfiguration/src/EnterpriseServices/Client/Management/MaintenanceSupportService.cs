@@ -2,7 +2,6 @@ using System;
 
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using jaltaRen.Configuration.EnterpriseServices.Client.Security;
 using jaltaRen.Configuration.EnterpriseServices.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management;

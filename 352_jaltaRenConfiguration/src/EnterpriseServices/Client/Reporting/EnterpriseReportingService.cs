@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using jaltaRen.Configuration.EnterpriseServices.Client.ServiceAgents;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;

@@ -1,7 +1,5 @@
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Reporting
 {
-    using jaltaRen.BAL.EnterpriseServices;
-    using jaltaRen.BAL.EnterpriseServices.Reporting;
     using jaltaRen.Configuration.EnterpriseServices.Communications;
     using jaltaRen.Configuration.EnterpriseServices.Messages;
     using jaltaRen.Configuration.EnterpriseServices.Types;

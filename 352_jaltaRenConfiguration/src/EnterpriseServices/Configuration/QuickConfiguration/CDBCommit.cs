@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Diagnostics;
 using System.Data.SqlClient;
-using jaltaRen.Configuration.Enums;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfiguration

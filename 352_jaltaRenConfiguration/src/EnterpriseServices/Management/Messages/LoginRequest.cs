@@ -4,7 +4,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.PublishSubscribe;
 using jaltaRen.Framework.Common.Security;
 using System.Diagnostics;
 using System.Xml.Serialization;

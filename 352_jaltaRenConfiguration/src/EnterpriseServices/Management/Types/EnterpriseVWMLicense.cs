@@ -1,4 +1,3 @@
-using jaltaRen.ICM.Business;
 using Microsoft.VisualBasic;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -9,7 +9,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.SerializationServices;
-    using jaltaRen.Framework.Common.Versioning;
 
     #region Schema Information
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Framework.Common.Globalization;
 using jaltaRen.Configuration.EnterpriseServices.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 
