@@ -30,11 +30,15 @@ namespace Rebex.Net
         public SmtpException(string message, Exception inner) : base(message, inner) { }
     }
 
-    public class SmtpSettings
+    public class EwsException : Exception
     {
-        public bool SslAcceptAllCertificates { get; set; }
-        public int SslMinimumDiffieHellmanKeySize { get; set; }
+        public EwsException(string message) : base(message) { }
+        public EwsException(string message, Exception inner) : base(message, inner) { }
     }
+
+    public enum ImapExceptionStatus { Success, ProtocolError, OperationFailure, ConnectFailure, Timeout, UnclassifiableError }
+
+    public class SmtpSettings : TlsSettings { }
 
     public class Smtp : IDisposable
     {
@@ -78,6 +82,11 @@ namespace Rebex.Net
         {
             RequireConnection();
             credentials = new NetworkCredential(userName, password);
+        }
+
+        public void Login(string accessToken, EwsAuthentication method)
+        {
+            throw new SmtpException("Authentication method " + method + " is not supported by System.Net.Mail.");
         }
 
         public void Login(string initialResponse, SmtpAuthentication method)
