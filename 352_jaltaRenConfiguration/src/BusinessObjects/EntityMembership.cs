@@ -171,7 +171,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         #region Operations
 
-        protected abstract string SiteRefIdPropertyFieldName { get; }
+        protected virtual string SiteRefIdPropertyFieldName { get { return Entity<T>.SiteRefIdPropertyFieldName; } }
 
         #endregion
 
@@ -892,7 +892,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         private bool HasFkSiteProperty()
         {
-            // Matches the field name ignoring case against the site field each subclass names.
+            // Matches the field name ignoring case against the site field (the entity's FKSite unless a subclass names another).
             return GetAllPropertyInfos().Where(strPropInfo => strPropInfo.Value.FieldName.EqualsIgnoreCase(SiteRefIdPropertyFieldName)).Any();
         }
 
