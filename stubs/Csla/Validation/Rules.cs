@@ -119,7 +119,8 @@ namespace Csla.Validation
     {
         internal BrokenRulesCollection()
         {
-            AllowNew = false; AllowEdit = false; AllowRemove = false;
+            // AllowRemove stays on: the rule engine removes mended rules through RemoveItem
+            AllowNew = false; AllowEdit = false;
         }
 
         public int ErrorCount => this.Count(r => r.Severity == RuleSeverity.Error);

@@ -1,14 +1,13 @@
 // Stand-in for CSLA .NET: the WCF data portal host (Csla.Server.Hosts.WcfPortal/IWcfPortal) and its
-// request/response messages. Objects and criteria travel with the NetDataContractSerializer, so the
-// server gets the real business types; the server side runs Csla.Server.DataPortal.
+// request/response messages. Objects, criteria and context travel as one binary-serialized payload
+// inside each message, so the server gets the real business types whatever the binding's data
+// contract serializer; the server side runs Csla.Server.DataPortal.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
-using System.ServiceModel.Description;
-using System.ServiceModel.Dispatcher;
-using System.Xml;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Csla.Server.Hosts.WcfChannel;
 
 namespace Csla.Server.Hosts
@@ -16,10 +15,10 @@ namespace Csla.Server.Hosts
     [ServiceContract(Namespace = "http://ws.lhotka.net/WcfDataPortal")]
     public interface IWcfPortal
     {
-        [OperationContract] [UseNetDataContract] WcfResponse Create(CreateRequest request);
-        [OperationContract] [UseNetDataContract] WcfResponse Fetch(FetchRequest request);
-        [OperationContract] [UseNetDataContract] WcfResponse Update(UpdateRequest request);
-        [OperationContract] [UseNetDataContract] WcfResponse Delete(DeleteRequest request);
+        [OperationContract] WcfResponse Create(CreateRequest request);
+        [OperationContract] WcfResponse Fetch(FetchRequest request);
+        [OperationContract] WcfResponse Update(UpdateRequest request);
+        [OperationContract] WcfResponse Delete(DeleteRequest request);
     }
 
     /// <summary>The service: each call runs the server-side data portal; a failure goes back as the result.</summary>
@@ -50,92 +49,74 @@ namespace Csla.Server.Hosts
             }
         }
     }
-
-    /// <summary>Makes an operation serialize its messages with the NetDataContractSerializer.</summary>
-    [AttributeUsage(AttributeTargets.Method)]
-    public sealed class UseNetDataContractAttribute : Attribute, IOperationBehavior
-    {
-        public void AddBindingParameters(OperationDescription description, BindingParameterCollection parameters) { }
-        public void ApplyClientBehavior(OperationDescription description, ClientOperation proxy) => Replace(description);
-        public void ApplyDispatchBehavior(OperationDescription description, DispatchOperation dispatch) => Replace(description);
-        public void Validate(OperationDescription description) { }
-
-        private static void Replace(OperationDescription description)
-        {
-            var dcs = description.Behaviors.Find<DataContractSerializerOperationBehavior>();
-            if (dcs == null || dcs is NetDataContractOperationBehavior) return;
-            var index = description.Behaviors.IndexOf(dcs);
-            description.Behaviors.Remove(dcs);
-            description.Behaviors.Insert(index, new NetDataContractOperationBehavior(description) { MaxItemsInObjectGraph = dcs.MaxItemsInObjectGraph });
-        }
-
-        private sealed class NetDataContractOperationBehavior : DataContractSerializerOperationBehavior
-        {
-            public NetDataContractOperationBehavior(OperationDescription operation) : base(operation) { }
-
-            public override XmlObjectSerializer CreateSerializer(Type type, string name, string ns, IList<Type> knownTypes)
-                => new NetDataContractSerializer(name, ns);
-
-            public override XmlObjectSerializer CreateSerializer(Type type, XmlDictionaryString name, XmlDictionaryString ns, IList<Type> knownTypes)
-                => new NetDataContractSerializer(name, ns);
-        }
-    }
 }
 
 namespace Csla.Server.Hosts.WcfChannel
 {
+    /// <summary>Packs the message's values into bytes and back.</summary>
+    internal static class Payload
+    {
+        public static byte[] Pack(params object[] values)
+        {
+            using (var buffer = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(buffer, values);
+                return buffer.ToArray();
+            }
+        }
+
+        public static object[] Unpack(byte[] data)
+        {
+            using (var buffer = new MemoryStream(data))
+                return (object[])new BinaryFormatter().Deserialize(buffer);
+        }
+    }
+
     [DataContract]
     public class CreateRequest
     {
-        public CreateRequest(Type objectType, object criteria, DataPortalContext context)
-        {
-            ObjectType = objectType; Criteria = criteria; Context = context;
-        }
-        [DataMember] public Type ObjectType { get; set; }
-        [DataMember] public object Criteria { get; set; }
-        [DataMember] public DataPortalContext Context { get; set; }
+        public CreateRequest(Type objectType, object criteria, DataPortalContext context) { Data = Payload.Pack(objectType, criteria, context); }
+        [DataMember] public byte[] Data { get; set; }
+        public Type ObjectType => (Type)Payload.Unpack(Data)[0];
+        public object Criteria => Payload.Unpack(Data)[1];
+        public DataPortalContext Context => (DataPortalContext)Payload.Unpack(Data)[2];
     }
 
     [DataContract]
     public class FetchRequest
     {
-        public FetchRequest(Type objectType, object criteria, DataPortalContext context)
-        {
-            ObjectType = objectType; Criteria = criteria; Context = context;
-        }
-        [DataMember] public Type ObjectType { get; set; }
-        [DataMember] public object Criteria { get; set; }
-        [DataMember] public DataPortalContext Context { get; set; }
+        public FetchRequest(Type objectType, object criteria, DataPortalContext context) { Data = Payload.Pack(objectType, criteria, context); }
+        [DataMember] public byte[] Data { get; set; }
+        public Type ObjectType => (Type)Payload.Unpack(Data)[0];
+        public object Criteria => Payload.Unpack(Data)[1];
+        public DataPortalContext Context => (DataPortalContext)Payload.Unpack(Data)[2];
     }
 
     [DataContract]
     public class UpdateRequest
     {
-        public UpdateRequest(object obj, DataPortalContext context)
-        {
-            Object = obj; Context = context;
-        }
-        [DataMember] public object Object { get; set; }
-        [DataMember] public DataPortalContext Context { get; set; }
+        public UpdateRequest(object obj, DataPortalContext context) { Data = Payload.Pack(obj, context); }
+        [DataMember] public byte[] Data { get; set; }
+        public object Object => Payload.Unpack(Data)[0];
+        public DataPortalContext Context => (DataPortalContext)Payload.Unpack(Data)[1];
     }
 
     [DataContract]
     public class DeleteRequest
     {
-        public DeleteRequest(Type objectType, object criteria, DataPortalContext context)
-        {
-            ObjectType = objectType; Criteria = criteria; Context = context;
-        }
-        [DataMember] public Type ObjectType { get; set; }
-        [DataMember] public object Criteria { get; set; }
-        [DataMember] public DataPortalContext Context { get; set; }
+        public DeleteRequest(Type objectType, object criteria, DataPortalContext context) { Data = Payload.Pack(objectType, criteria, context); }
+        [DataMember] public byte[] Data { get; set; }
+        public Type ObjectType => (Type)Payload.Unpack(Data)[0];
+        public object Criteria => Payload.Unpack(Data)[1];
+        public DataPortalContext Context => (DataPortalContext)Payload.Unpack(Data)[2];
     }
 
     /// <summary>A DataPortalResult, or the exception the server ran into.</summary>
     [DataContract]
     public class WcfResponse
     {
-        public WcfResponse(object result) { Result = result; }
-        [DataMember] public object Result { get; set; }
+        public WcfResponse(object result) { Data = Payload.Pack(result); }
+        [DataMember] public byte[] Data { get; set; }
+        public object Result => Payload.Unpack(Data)[0];
     }
 }
