@@ -18,8 +18,6 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Linq;
-using jaltaRen.Framework.Common.State;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Framework.ContactCenterManagement;
 
@@ -173,7 +171,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         #region Operations
 
-        protected abstract string SiteRefIdPropertyFieldName { get; }
+        protected virtual string SiteRefIdPropertyFieldName { get { return Entity<T>.SiteRefIdPropertyFieldName; } }
 
         #endregion
 
@@ -894,7 +892,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         private bool HasFkSiteProperty()
         {
-            // Matches the field name ignoring case against the site field each subclass names.
+            // Matches the field name ignoring case against the site field (the entity's FKSite unless a subclass names another).
             return GetAllPropertyInfos().Where(strPropInfo => strPropInfo.Value.FieldName.EqualsIgnoreCase(SiteRefIdPropertyFieldName)).Any();
         }
 
