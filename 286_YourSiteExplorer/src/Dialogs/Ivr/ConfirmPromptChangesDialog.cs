@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Syncfusion.Grouping;
 
 using jaltaRen.Framework;
-using jaltaRen.Framework.ExceptionManagement;
 using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects;
 
