@@ -100,11 +100,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridListControl() { }
     }
-    public partial class GridQueryOleDataSourceDataEventArgs
-    {
-        public GridQueryOleDataSourceDataEventArgs() { }
-        public GridQueryOleDataSourceDataEventArgs(object p0, object p1, global::Syncfusion.Windows.Forms.Grid.GridDragDropFlags p2, object p3, object p4) { }
-    }
     public partial class GridRangeStyle
     {
         public GridRangeStyle() { }

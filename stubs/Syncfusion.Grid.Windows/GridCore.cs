@@ -56,6 +56,19 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridRangeInfo ActiveRange => Count > 0 ? this[Count - 1] : GridRangeInfo.Empty;
         public void AddRange(GridRangeInfo r) { Add(r); }
         public GridRangeInfoList Ranges => this;
+        public bool GetSelectedRanges(out GridRangeInfoList ranges, bool considerCurrentCell)
+        {
+            ranges = new GridRangeInfoList();
+            ranges.AddRange(this);
+            return ranges.Count > 0;
+        }
+        public bool AnyRangeContains(GridRangeInfo r) => Exists(x => x.Top <= r.Top && x.Bottom >= r.Bottom && x.Left <= r.Left && x.Right >= r.Right);
+        public GridRangeInfoList GetRangesContaining(GridRangeInfo r)
+        {
+            var l = new GridRangeInfoList();
+            foreach (var x in this) if (x.Top <= r.Top && x.Bottom >= r.Bottom && x.Left <= r.Left && x.Right >= r.Right) l.Add(x);
+            return l;
+        }
         public GridRangeInfoList GetSelectedRows(bool includeCurrent, bool considerCurrentCell)
         {
             var l = new GridRangeInfoList();
@@ -232,6 +245,9 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridModelOptions Options { get; } = new GridModelOptions();
         public GridRangeInfoList SelectedRanges { get; } = new GridRangeInfoList();
         public GridRangeInfoList Selections => SelectedRanges;
+        public GridTextDataExchange TextDataExchange => new GridTextDataExchange(this);
+        public event GridQueryOleDataSourceDataEventHandler QueryOleDataSourceData;
+        public void RaiseQueryOleDataSourceData(GridQueryOleDataSourceDataEventArgs e) { QueryOleDataSourceData?.Invoke(this, e); }
         public event GridSelectionChangingEventHandler SelectionChanging { add { SelectedRanges.SelectionChanging += value; } remove { SelectedRanges.SelectionChanging -= value; } }
         public GridCurrentCellInfo CurrentCellInfo { get; set; }
         public GridStyleInfo BaseStylesMap { get; set; }
@@ -327,6 +343,50 @@ namespace Syncfusion.Windows.Forms.Grid
         public void ScrollCellInView(int row, int col) { }
     }
 
+    /// <summary>Copies cells as text: a tab between cells, a line a row.</summary>
+    public class GridTextDataExchange
+    {
+        readonly GridModel model;
+        internal GridTextDataExchange(GridModel model) { this.model = model; }
+
+        public bool CopyTextToBuffer(out string buffer, GridRangeInfoList ranges, out int left, out int top)
+        {
+            var sb = new System.Text.StringBuilder();
+            left = top = int.MaxValue;
+            foreach (var r in ranges)
+            {
+                int bottom = Math.Min(r.Bottom, model.GetRowCount()), right = Math.Min(r.Right, model.GetColCount());
+                top = Math.Min(top, r.Top); left = Math.Min(left, r.Left);
+                for (int row = Math.Max(r.Top, 0); row <= bottom; row++)
+                {
+                    for (int col = Math.Max(r.Left, 0); col <= right; col++)
+                    {
+                        if (col > Math.Max(r.Left, 0)) sb.Append('\t');
+                        sb.Append(model[row, col].Text);
+                    }
+                    sb.Append("\r\n");
+                }
+            }
+            if (top == int.MaxValue) top = left = 0;
+            buffer = sb.ToString();
+            return buffer.Length > 0;
+        }
+    }
+
+    public partial class GridQueryOleDataSourceDataEventArgs : HandledEventArgs
+    {
+        public GridQueryOleDataSourceDataEventArgs(DataObject dataObject, GridRangeInfoList rangeList, GridDragDropFlags flags, int left, int top)
+        {
+            DataObject = dataObject; RangeList = rangeList; Flags = flags; Left = left; Top = top;
+        }
+        public DataObject DataObject { get; }
+        public GridRangeInfoList RangeList { get; }
+        public GridDragDropFlags Flags { get; }
+        public int Left { get; }
+        public int Top { get; }
+    }
+    public delegate void GridQueryOleDataSourceDataEventHandler(object sender, GridQueryOleDataSourceDataEventArgs e);
+
     public class GridCurrentCellInfo
     {
         public GridCurrentCellInfo(int row, int col) { RowIndex = row; ColIndex = col; }
@@ -357,6 +417,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public abstract GridCellRendererBase CreateRenderer(GridControlBase control);
 
         public virtual string GetFormattedText(GridStyleInfo style, object value, int textInfo) => style.FormatValue(value);
+        public string GetFormattedOrActiveTextAt(int rowIndex, int colIndex, GridStyleInfo style) => GetFormattedText(style, style.CellValue, 0);
         public virtual bool ApplyFormattedText(GridStyleInfo style, string text, int textInfo) { style.CellValue = text; return true; }
         public virtual bool ApplyText(GridStyleInfo style, string text) { style.CellValue = text; return true; }
         public virtual Size CalculatePreferredCellSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);

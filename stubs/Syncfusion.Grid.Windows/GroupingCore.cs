@@ -380,6 +380,12 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
 
     public partial class GridVisibleColumnDescriptorCollection : NotifyList<GridVisibleColumnDescriptor>
     {
+        public void Move(int from, int to)
+        {
+            var c = this[from];
+            RemoveAt(from);
+            Insert(Math.Min(to, Count), c);
+        }
         public GridVisibleColumnDescriptor this[string name] => this.FirstOrDefault(c => c.Name == name);
         public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
         public bool Contains(string name) => IndexOf(name) >= 0;
@@ -512,6 +518,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     {
         public GridTableModel(GridModel model) { Model = model; }
         public GridModel Model { get; }
+        public GridControlBase ActiveGridView => Model.ActiveGridView;
         public GridCellModelCollection CellModels => Model.CellModels;
         public GridRowColSizes RowHeights => Model.RowHeights;
         public GridRowColSizes ColWidths => Model.ColWidths;

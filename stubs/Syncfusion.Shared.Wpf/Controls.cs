@@ -40,7 +40,9 @@ namespace Syncfusion.Windows.Shared
 
     public class TimeSpanEdit : TextBox
     {
-        public TimeSpan Value { get; set; }
+        public static readonly DependencyProperty ValueProperty =
+            DependencyProperty.Register("Value", typeof(TimeSpan), typeof(TimeSpanEdit), new FrameworkPropertyMetadata(TimeSpan.Zero, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public TimeSpan Value { get { return (TimeSpan)GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
     }
 }
 
@@ -114,3 +116,5 @@ namespace Syncfusion.Windows.Tools.Controls
         public void OnCancel() { Cancel?.Invoke(this, new RoutedEventArgs()); }
     }
 }
+
+namespace Syncfusion.Windows.Controls { internal static class NamespaceHolder { } }

@@ -206,11 +206,11 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public global::Syncfusion.Windows.Forms.Tools.WizardControl ContainerControl { get; set; }
     }
-    public partial class GroupBar : global::System.Windows.Forms.Panel, global::System.ComponentModel.ISupportInitialize
+    public partial class GroupBar
     {
-        public GroupBar() { }
         public bool AnimatedSelection { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
+        public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public global::System.Drawing.Image CollapseImage { get; set; }
         public object ExpandButtonToolTip { get; set; }
         public global::System.Drawing.Image ExpandImage { get; set; }
@@ -220,28 +220,16 @@ namespace Syncfusion.Windows.Forms.Tools
         public object MinimizeButtonToolTip { get; set; }
         public object NavigationPaneTooltip { get; set; }
         public global::System.Drawing.Size PopupClientSize { get; set; }
-        public int SelectedItem { get; set; }
         public bool ShowChevron { get; set; }
         public bool StackedMode { get; set; }
         public global::Syncfusion.Windows.Forms.VisualStyle VisualStyle { get; set; }
-        public event global::Syncfusion.Windows.Forms.Tools.GroupBarItemSelectionChangingEventHandler GroupBarItemSelectionChanging;
-        public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.GroupBarItem> GroupBarItems { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.GroupBarItem>();
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public partial class GroupBarItem
     {
-        public GroupBarItem() { }
         public global::System.Drawing.Color BackColor { get; set; }
-        public object Client { get; set; }
         public global::System.Drawing.Color ForeColor { get; set; }
         public bool LargeImageMode { get; set; }
         public int Padding { get; set; }
-        public object Tag { get; set; }
-    }
-    public partial class GroupBarItemSelectionChangingEventArgs : global::System.ComponentModel.CancelEventArgs
-    {
-
     }
     public delegate void GroupBarItemSelectionChangingEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.GroupBarItemSelectionChangingEventArgs e);
     public partial class GroupView : global::System.Windows.Forms.Panel
@@ -630,7 +618,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool ThemesEnabled { get; set; }
     }
     public enum TabSizeMode { FillToRight }
-    public enum TextAlignment { Center, Right }
     public partial class TextBoxValues
     {
         public object Text { get; set; }
@@ -668,7 +655,6 @@ namespace Syncfusion.Windows.Forms.Tools
     }
     public partial class ToolStripGallery
     {
-        public ToolStripGallery() { }
         public string CaptionText { get; set; }
         public global::System.Drawing.Size Dimensions { get; set; }
         public global::System.Drawing.Size DropDownDimensions { get; set; }
@@ -677,22 +663,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Size ItemImageSize { get; set; }
         public global::System.Drawing.Size ItemSize { get; set; }
         public global::System.Windows.Forms.TextImageRelation ItemTextImageRelation { get; set; }
-        public string Name { get; set; }
-        public global::System.Windows.Forms.Padding Padding { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.ToolStripGalleryScrollerType ScrollerType { get; set; }
         public bool ShowToolTip { get; set; }
-        public event global::Syncfusion.Windows.Forms.Tools.ToolStripGalleryItemEventHandler GalleryItemClicked;
-    }
-    public partial class ToolStripGalleryItem
-    {
-        public ToolStripGalleryItem() { }
-        public global::System.Drawing.Image Image { get; set; }
-        public string Tag { get; set; }
-        public string ToolTipText { get; set; }
-    }
-    public partial class ToolStripGalleryItemEventArgs : global::System.EventArgs
-    {
-
     }
     public delegate void ToolStripGalleryItemEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.ToolStripGalleryItemEventArgs e);
     public enum ToolStripGalleryScrollerType { Both }
