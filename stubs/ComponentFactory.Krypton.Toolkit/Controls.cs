@@ -46,8 +46,9 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public partial class KryptonButton : Button, ISupportInitialize
     {
-        public KryptonButton() { Values = new KryptonValues(this); }
+        public KryptonButton() { Values = new KryptonValues(this); StateCommon = new StateCommonValues(this); }
         public KryptonValues Values { get; }
+        public StateCommonValues StateCommon { get; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -60,9 +61,11 @@ namespace ComponentFactory.Krypton.Toolkit
             Appearance = Appearance.Button;
             TextAlign = ContentAlignment.MiddleCenter;
             Values = new KryptonValues(this);
+            StateCommon = new StateCommonValues(this);
         }
 
         public KryptonValues Values { get; }
+        public StateCommonValues StateCommon { get; }
     }
 
     public partial class KryptonDropButton : Button
@@ -90,26 +93,31 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public partial class KryptonLabel : Label, ISupportInitialize
     {
-        public KryptonLabel() { AutoSize = true; Values = new KryptonValues(this); }
+        public KryptonLabel() { AutoSize = true; Values = new KryptonValues(this); StateCommon = new StateCommonValues(this); }
         public KryptonValues Values { get; }
+        public StateCommonValues StateCommon { get; }
         public void BeginInit() { }
         public void EndInit() { }
     }
 
     public partial class KryptonRadioButton : RadioButton
     {
-        public KryptonRadioButton() { Values = new KryptonValues(this); }
+        public KryptonRadioButton() { Values = new KryptonValues(this); StateCommon = new StateCommonValues(this); }
         public KryptonValues Values { get; }
+        public StateCommonValues StateCommon { get; }
     }
 
     public partial class KryptonCheckBox : CheckBox
     {
-        public KryptonCheckBox() { Values = new KryptonValues(this); }
+        public KryptonCheckBox() { Values = new KryptonValues(this); StateCommon = new StateCommonValues(this); }
         public KryptonValues Values { get; }
+        public StateCommonValues StateCommon { get; }
     }
 
     public partial class KryptonPanel : Panel, ISupportInitialize
     {
+        public KryptonPanel() { StateCommon = new StateCommonValues(this); }
+        public StateCommonValues StateCommon { get; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -124,11 +132,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonHeader()
         {
             Values = new KryptonValues(this);
+            StateCommon = new StateCommonValues(this);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
             Size = new Size(200, 31);
         }
 
         public KryptonValues Values { get; }
+        public StateCommonValues StateCommon { get; }
         public HeaderStyle HeaderStyle { get; set; }
         public void BeginInit() { }
         public void EndInit() { }

@@ -5,11 +5,8 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public partial class BackValues
     {
-        public global::System.Drawing.Color Color1 { get; set; }
         public global::System.Drawing.Color Color2 { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteColorStyle ColorStyle { get; set; }
-        public global::System.Drawing.Image Image { get; set; }
-        public global::ComponentFactory.Krypton.Toolkit.PaletteImageStyle ImageStyle { get; set; }
     }
     public partial class BorderValues
     {
@@ -53,9 +50,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public global::ComponentFactory.Krypton.Toolkit.InheritBool DrawFocus { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.ImageValues Image { get; } = new global::ComponentFactory.Krypton.Toolkit.ImageValues();
-        public global::ComponentFactory.Krypton.Toolkit.LongTextValues LongText { get; } = new global::ComponentFactory.Krypton.Toolkit.LongTextValues();
         public global::System.Windows.Forms.Padding Padding { get; set; }
-        public global::ComponentFactory.Krypton.Toolkit.ShortTextValues ShortText { get; } = new global::ComponentFactory.Krypton.Toolkit.ShortTextValues();
     }
     public partial class HeaderCommonValues
     {
@@ -103,7 +98,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::ComponentFactory.Krypton.Toolkit.ButtonStyle ButtonStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues OverrideFocus { get; } = new global::ComponentFactory.Krypton.Toolkit.OverrideFocusValues();
         public global::ComponentFactory.Krypton.Toolkit.PaletteMode PaletteMode { get; set; }
-        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
         public global::ComponentFactory.Krypton.Toolkit.StateDisabledValues StateDisabled { get; } = new global::ComponentFactory.Krypton.Toolkit.StateDisabledValues();
         public global::ComponentFactory.Krypton.Toolkit.StateNormalValues StateNormal { get; } = new global::ComponentFactory.Krypton.Toolkit.StateNormalValues();
         public global::ComponentFactory.Krypton.Toolkit.StatePressedValues StatePressed { get; } = new global::ComponentFactory.Krypton.Toolkit.StatePressedValues();
@@ -117,10 +111,6 @@ namespace ComponentFactory.Krypton.Toolkit
     public partial class KryptonCheckSet
     {
         public object CheckedIndex { get; set; }
-    }
-    public partial class KryptonHeader
-    {
-        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
     }
     public partial class KryptonHeaderGroup
     {
@@ -140,13 +130,11 @@ namespace ComponentFactory.Krypton.Toolkit
     }
     public partial class KryptonPanel
     {
-        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
         public global::ComponentFactory.Krypton.Toolkit.StateDisabledValues StateDisabled { get; } = new global::ComponentFactory.Krypton.Toolkit.StateDisabledValues();
     }
     public partial class KryptonRadioButton
     {
         public global::ComponentFactory.Krypton.Toolkit.ImagesValues Images { get; } = new global::ComponentFactory.Krypton.Toolkit.ImagesValues();
-        public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
     }
     public partial class LabelCommonValues
     {
@@ -184,22 +172,16 @@ namespace ComponentFactory.Krypton.Toolkit
     public enum PaletteRelativeEdgeAlign { Far, Inherit, Near }
     public partial class ShortTextValues
     {
-        public global::System.Drawing.Color Color1 { get; set; }
         public global::System.Drawing.Color Color2 { get; set; }
-        public global::System.Drawing.Font Font { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.InheritBool MultiLine { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign TextH { get; set; }
     }
     public partial class StateCommonValues
     {
-        public global::ComponentFactory.Krypton.Toolkit.BackValues Back { get; } = new global::ComponentFactory.Krypton.Toolkit.BackValues();
         public global::ComponentFactory.Krypton.Toolkit.BorderValues Border { get; } = new global::ComponentFactory.Krypton.Toolkit.BorderValues();
-        public global::System.Drawing.Color Color1 { get; set; }
         public global::System.Drawing.Color Color2 { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteColorStyle ColorStyle { get; set; }
-        public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
         public global::ComponentFactory.Krypton.Toolkit.HeaderPrimaryValues HeaderPrimary { get; } = new global::ComponentFactory.Krypton.Toolkit.HeaderPrimaryValues();
-        public global::ComponentFactory.Krypton.Toolkit.ShortTextValues ShortText { get; } = new global::ComponentFactory.Krypton.Toolkit.ShortTextValues();
     }
     public partial class StateDisabledValues
     {

@@ -28,6 +28,7 @@ namespace jaltaRen.Tests.Forms
                 var all = Find<KryptonRadioButton>(dialog, "kryptonRadioButtonApplyChangesToAll");
                 var ok = Find<KryptonButton>(dialog, "kryptonButtonOk");
                 Assert.True(thisOnly.Checked);
+                Assert.True(thisOnly.Font.Bold);
                 Assert.Equal("OK", ok.Text);
                 Assert.True(ok.Visible && ok.Bounds.Bottom <= dialog.ClientSize.Height);
                 Assert.True(all.Top > thisOnly.Top);
@@ -36,8 +37,8 @@ namespace jaltaRen.Tests.Forms
 
                 Assert.True(all.Checked);
                 Assert.False(thisOnly.Checked);
-                Assert.True(all.StateCommon.ShortText.Font.Bold);
-                Assert.False(thisOnly.StateCommon.ShortText.Font.Bold);
+                Assert.True(all.Font.Bold);
+                Assert.False(thisOnly.Font.Bold);
             }
         }
 
