@@ -5,7 +5,6 @@ namespace Elderix.DralelioConfig.Controllers
     using Google.Apis.Compute.v1.Data;
     using Google.Apis.Services;
     using Google.Cloud.Storage.V1;
-    using ikvm.extensions;
     using Elderix.DralelioConfig.Infrastructure;
     using Elderix.DralelioConfig.Models;
     using Elderix.DralelioConfig.Provider;
@@ -37,8 +36,8 @@ namespace Elderix.DralelioConfig.Controllers
     using System.Web.Http;
     using System.Web.Http.Description;
     using System.Web.Http.Results;
-    using System.Web.OData;
-    using System.Web.OData.Query;
+    using Microsoft.AspNet.OData;
+    using Microsoft.AspNet.OData.Query;
     using File = System.IO.File;
     using Settings = jaltaRen.BAL.Settings;
 
