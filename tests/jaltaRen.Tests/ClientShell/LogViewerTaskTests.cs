@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.WinForm_Applications.ClientShell;
 using Microsoft.ApplicationBlocks.UIProcess;
@@ -7,19 +8,8 @@ using Xunit;
 
 namespace jaltaRen.Tests.ClientShell
 {
-    // Plain views for the log viewer task of App.config: they only record what the task hands them.
-    public class LogPageView : WindowsFormView
-    {
-        public TaskArgumentsHolder Arguments;
-
-        public override void Initialize(TaskArgumentsHolder args, ViewSettings settings)
-        {
-            base.Initialize(args, settings);
-            Arguments = args;
-        }
-    }
-
-    public class LogDetailsView : LogPageView
+    // A plain view that the log viewer task of App.config moves on to from the shell's LogMonitor.
+    public class LogDetailsView : WindowsFormView
     {
     }
 
@@ -27,29 +17,22 @@ namespace jaltaRen.Tests.ClientShell
     // task's views move on through the task's LogMonitorController.
     public class LogViewerTaskTests
     {
-        private static Guid StartLogViewer(Guid shellTaskId)
+        private static LogMonitor StartLogViewer()
         {
-            UIPManager.StartNavigationTask("LogViewerTask", new TaskArgumentsHolder(shellTaskId, "MainTask", null));
-            foreach (Form form in System.Windows.Forms.Application.OpenForms)
-            {
-                LogPageView view = form as LogPageView;
-                if (view != null && view.Arguments != null && view.Arguments.OriginatingTaskID == shellTaskId)
-                {
-                    return view.TaskId;
-                }
-            }
-            throw new InvalidOperationException("no log view opened");
+            LogMonitor[] before = System.Windows.Forms.Application.OpenForms.OfType<LogMonitor>().ToArray();
+            UIPManager.StartNavigationTask("LogViewerTask", new TaskArgumentsHolder(Guid.NewGuid(), "MainTask", null));
+            return System.Windows.Forms.Application.OpenForms.OfType<LogMonitor>().Single(lView => !before.Contains(lView));
         }
 
         [Fact]
-        public void ControllerNavigatesFromTheLogViewToTheNextOverOneState()
+        public void ControllerNavigatesFromTheLogMonitorToTheNextViewOverOneState()
         {
-            Guid taskId = StartLogViewer(Guid.NewGuid());
-            Hashtable views = WindowsFormViewManager.GetCurrentViews(taskId);
-            LogPageView first = (LogPageView)views["LogMonitor"];
-            LogMonitorController controller = Assert.IsType<LogMonitorController>(first.Controller);
-            Assert.True(first.Visible);
+            LogMonitor monitor = StartLogViewer();
+            Guid taskId = monitor.TaskId;
+            LogMonitorController controller = Assert.IsType<LogMonitorController>(monitor.Controller);
+            Assert.Same(monitor, WindowsFormViewManager.GetCurrentViews(taskId)["LogMonitor"]);
             Assert.Equal("LogMonitor", controller.State.CurrentView);
+            Assert.NotEqual(string.Empty, monitor.Controls[0].Text);
 
             controller.State["Filter"] = "Error";
             controller.State.NavigateValue = "details";
@@ -57,14 +40,14 @@ namespace jaltaRen.Tests.ClientShell
 
             LogDetailsView next = (LogDetailsView)WindowsFormViewManager.GetCurrentViews(taskId)["LogDetails"];
             Assert.True(next.Visible);
-            Assert.True(first.IsDisposed);
+            Assert.True(monitor.IsDisposed);
             Assert.Null(WindowsFormViewManager.GetCurrentViews(taskId)["LogMonitor"]);
             Assert.Same(controller, next.Controller);
             Assert.Equal("LogDetails", next.Controller.State.CurrentView);
             Assert.Equal("Error", next.Controller.State["Filter"]);
 
             next.Navigator.Navigate("log");
-            Assert.True(((Form)WindowsFormViewManager.GetCurrentViews(taskId)["LogMonitor"]).Visible);
+            Assert.IsType<LogMonitor>(WindowsFormViewManager.GetCurrentViews(taskId)["LogMonitor"]);
             controller.CompleteTask();
             Assert.Null(WindowsFormViewManager.GetCurrentViews(taskId));
         }
@@ -72,14 +55,13 @@ namespace jaltaRen.Tests.ClientShell
         [Fact]
         public void NavigateValueWithoutTransitionFailsAndKeepsTheView()
         {
-            Guid taskId = StartLogViewer(Guid.NewGuid());
-            LogPageView first = (LogPageView)WindowsFormViewManager.GetCurrentViews(taskId)["LogMonitor"];
+            LogMonitor monitor = StartLogViewer();
 
-            Assert.Throws<UIPException>(() => first.Controller.Navigate("mainpage"));
+            Assert.Throws<UIPException>(() => monitor.Controller.Navigate("mainpage"));
 
-            Assert.True(first.Visible);
-            Assert.Equal("LogMonitor", first.Controller.State.CurrentView);
-            first.Controller.CompleteTask();
+            Assert.True(monitor.Visible);
+            Assert.Equal("LogMonitor", monitor.Controller.State.CurrentView);
+            monitor.Controller.CompleteTask();
         }
     }
 }
