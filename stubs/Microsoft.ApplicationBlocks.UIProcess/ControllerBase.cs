@@ -39,10 +39,10 @@ namespace Microsoft.ApplicationBlocks.UIProcess
             mNavigator.Navigate(navigateValue);
         }
 
-        /// <summary>Saves the state so the task can be resumed later.</summary>
+        /// <summary>Called before the task's views close. The state is not saved here: only an
+        /// explicit State.Save() writes it (the shell's close asks the user first).</summary>
         protected virtual void SuspendTask()
         {
-            State.Save();
         }
 
         public void CallSuspendTask()

@@ -86,6 +86,11 @@ namespace Microsoft.ApplicationBlocks.UIProcess
             }
 
             mState.CurrentView = viewName;
+            if (instance != null && instance.TaskId != Guid.Empty && instance.TaskId != mState.TaskId)
+            {
+                // A view handed on from an earlier task (the main window when its task restarts).
+                WindowsFormViewManager.Unregister(instance.TaskId, instance.ViewName, instance);
+            }
             if (isNew)
             {
                 view.Attach(this, GetController(settings), viewName);

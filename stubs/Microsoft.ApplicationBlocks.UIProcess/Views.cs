@@ -113,6 +113,15 @@ namespace Microsoft.ApplicationBlocks.UIProcess
         public virtual void Initialize(TaskArgumentsHolder args, ViewSettings settings)
         {
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && mController != null)
+            {
+                WindowsFormViewManager.Unregister(TaskId, mViewName, this);
+            }
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>The open views of each running task, by task id and view name.</summary>
