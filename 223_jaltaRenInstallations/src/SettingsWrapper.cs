@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.BAL;
+using Settings = jaltaRen.BAL.Settings;
 
 namespace jaltaRen.Installations
 {

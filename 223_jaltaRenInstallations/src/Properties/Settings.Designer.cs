@@ -7,6 +7,7 @@ using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Installations.Properties {
+    using Common = jaltaRen.BAL.Settings.Common;
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
