@@ -134,15 +134,6 @@ namespace MassTransit
             request.Start(r => bus.Publish(message, c => r.Stamp(c)));
             return request;
         }
-
-        public static bool SendRequest<T>(this IEndpoint endpoint, T message, IServiceBus bus, Action<InlineRequestConfigurator<T>> configureCallback) where T : class
-        {
-            var request = new RequestImpl<T>(bus, message);
-            configureCallback(request);
-            request.Start(r => endpoint.Send(message, c => r.Stamp(c)));
-            request.Task.Wait();
-            return true;
-        }
     }
 
     internal class RequestImpl<TRequest> : InlineRequestConfigurator<TRequest>, TaskRequestConfigurator<TRequest>, ITaskRequest<TRequest>
