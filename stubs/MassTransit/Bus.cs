@@ -254,6 +254,19 @@ namespace MassTransit
         readonly List<IOutboundMessageInterceptor> mOutbound = new List<IOutboundMessageInterceptor>();
         readonly List<IInboundMessageInterceptor> mInbound = new List<IInboundMessageInterceptor>();
 
+        readonly Queue<string> mTrace = new Queue<string>();
+        internal int TraceDepth;
+
+        void Trace(Envelope env)
+        {
+            if (TraceDepth == 0) return;
+            lock (mTrace)
+            {
+                mTrace.Enqueue(DateTime.UtcNow.ToString("o") + " " + env.MessageType.FullName + " " + env.MessageId + " from " + env.SourceAddress);
+                while (mTrace.Count > TraceDepth) mTrace.Dequeue();
+            }
+        }
+
         internal void AddInterceptor(IOutboundMessageInterceptor interceptor) { mOutbound.Add(interceptor); }
         internal void AddInterceptor(IInboundMessageInterceptor interceptor) { mInbound.Add(interceptor); }
 
@@ -310,6 +323,7 @@ namespace MassTransit
                 {
                     var env = mQueue.Take(mStop.Token);
                     if (env.ExpirationTime.HasValue && env.ExpirationTime.Value < DateTime.UtcNow) continue;
+                    Trace(env);
                     Subscription[] targets;
                     lock (mSubscriptions)
                         targets = mSubscriptions.Where(s => s.MessageType.IsInstanceOfType(env.Message)).ToArray();
@@ -443,6 +457,8 @@ namespace MassTransit
             probe.Add("mt.consumer_threads", mWorkers.Count);
             foreach (var t in SubscribedTypes().Distinct())
                 probe.Add("mt.subscription", t.FullName);
+            lock (mTrace)
+                foreach (var line in mTrace) probe.Add("mt.trace", line);
         }
 
         public void Dispose()

@@ -35,6 +35,12 @@ namespace MassTransit
         /// <summary>Control messages share the bus here: ControlBus is the bus itself.</summary>
         public static void UseControlBus(this ServiceBusConfigurator configurator) { }
 
+        /// <summary>Keeps the last 100 messages each bus received, reported by IServiceBus.Inspect.</summary>
+        public static void EnableMessageTracing(this ServiceBusConfigurator configurator)
+        {
+            configurator.AddBusConfigurator(new PostCreateBusBuilderConfigurator(bus => ((ServiceBus)bus).TraceDepth = 100));
+        }
+
         /// <summary>There is no distributed transaction coordinator to check for in-process.</summary>
         public static void VerifyMsDtcConfiguration(this ServiceBusConfigurator configurator) { }
     }
@@ -148,7 +154,7 @@ namespace MassTransit.SubscriptionConfigurators
     }
 }
 
-namespace MassTransit.Pipeline
+namespace MassTransit
 {
     /// <summary>Called around every message the bus sends or publishes.</summary>
     public interface IOutboundMessageInterceptor

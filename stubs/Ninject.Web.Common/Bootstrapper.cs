@@ -1,6 +1,7 @@
 // Stand-in for Ninject.Web.Common: the bootstrapper that holds the application's kernel, the
 // request scope (one instance per HttpContext) and the HTTP modules that end it.
 using System;
+using System.Collections.Generic;
 using System.Web;
 using Ninject.Syntax;
 
@@ -49,12 +50,36 @@ namespace Ninject.Web.Common
         }
     }
 
-    /// <summary>Injects the kernel's bindings into the application's [Inject] members.</summary>
+    /// <summary>Starts every HTTP module that the kernel has bindings for.</summary>
     public sealed class NinjectHttpModule : IHttpModule
     {
+        readonly List<IHttpModule> mModules = new List<IHttpModule>();
+
         public void Init(HttpApplication application)
         {
-            new Bootstrapper().Kernel?.Inject(application);
+            var kernel = new Bootstrapper().Kernel;
+            if (kernel == null) return;
+            mModules.AddRange(kernel.GetAll<IHttpModule>());
+            foreach (var module in mModules) module.Init(application);
+        }
+
+        public void Dispose()
+        {
+            foreach (var module in mModules) module.Dispose();
+            mModules.Clear();
+        }
+    }
+
+    /// <summary>Injects the kernel's bindings into the application's [Inject] members.</summary>
+    public sealed class HttpApplicationInitializationHttpModule : IHttpModule
+    {
+        readonly Func<IKernel> mLazyKernel;
+
+        public HttpApplicationInitializationHttpModule(Func<IKernel> lazyKernel) { mLazyKernel = lazyKernel; }
+
+        public void Init(HttpApplication application)
+        {
+            mLazyKernel()?.Inject(application);
         }
 
         public void Dispose()

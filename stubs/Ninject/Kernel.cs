@@ -687,6 +687,12 @@ namespace Ninject
             catch (ActivationException) { return default(T); }
         }
 
+        public static object TryGet(this IResolutionRoot root, Type service, params IParameter[] parameters)
+        {
+            try { return Resolve(root, service, null, parameters, true, true).SingleOrDefault(); }
+            catch (ActivationException) { return null; }
+        }
+
         public static IEnumerable<T> GetAll<T>(this IResolutionRoot root, params IParameter[] parameters) =>
             Resolve(root, typeof(T), null, parameters, true, false).Cast<T>();
 
