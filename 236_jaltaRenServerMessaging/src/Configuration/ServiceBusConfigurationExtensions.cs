@@ -14,7 +14,7 @@ namespace jaltaRen.Server.Messaging.Configuration
         /// </summary>
         public static ServiceBusConfigurator Setup(this ServiceBusConfigurator config, string endpoint)
         {
-            return Setup(config, endpoint, Common.ComputerName);
+            return Setup(config, endpoint, BAL.Settings.Common.ComputerName);
         }
 
         public static ServiceBusConfigurator Setup(this ServiceBusConfigurator config, string endpoint, string computerName)

@@ -53,7 +53,7 @@ namespace jaltaRen.Server.Messaging.Helpers
 
                     // Only the main server starts the runtime service. Other servers just try to
                     // connect to it.
-                    if (Common.IsServer)
+                    if (BAL.Settings.Common.IsServer)
                     {
                         InitializeMassTransitService(tokenValue, connectionAttemptCompletionAction);
                     }
@@ -124,7 +124,7 @@ namespace jaltaRen.Server.Messaging.Helpers
             var serviceStatus = massTransitRuntimeService.Status;
             // Both conditions must hold. A running service that is not yet ready keeps the loop
             // polling.
-            while (serviceStatus != ServiceControllerStatus.Running || !Common.IsMassTransitReady)
+            while (serviceStatus != ServiceControllerStatus.Running || !BAL.Settings.Common.IsMassTransitReady)
             {
                 // Reports false on every poll, so a caller may receive many false results before a
                 // true one.
@@ -134,11 +134,11 @@ namespace jaltaRen.Server.Messaging.Helpers
                 // that startup was cancelled.
                 if (token != CancellationToken.None && token.IsCancellationRequested)
                 {
-                    Logger.Log(Level.Error, "Cancellation was triggered via token, stopping initialization of Mass Transit. Service Status : {0}, IsMassTransitReady : {1}", serviceStatus, Common.IsMassTransitReady);
+                    Logger.Log(Level.Error, "Cancellation was triggered via token, stopping initialization of Mass Transit. Service Status : {0}, IsMassTransitReady : {1}", serviceStatus, BAL.Settings.Common.IsMassTransitReady);
                     break;
                 }
 
-                if (Common.IsMassTransitReady == false)
+                if (BAL.Settings.Common.IsMassTransitReady == false)
                     Logger.Log(Level.Info, "MassTransit ready status: [false]");
 
                 // Refreshed before the start check, so a service stopped after the first read is
@@ -169,7 +169,7 @@ namespace jaltaRen.Server.Messaging.Helpers
                 Thread.Sleep(5*1000);
             }
 
-            Logger.Log(Level.Info, "MassTransit ready status: [{0}]", Common.IsMassTransitReady);
+            Logger.Log(Level.Info, "MassTransit ready status: [{0}]", BAL.Settings.Common.IsMassTransitReady);
         }
 
         /// <summary>

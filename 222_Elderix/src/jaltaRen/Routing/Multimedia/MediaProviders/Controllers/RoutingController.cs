@@ -1370,7 +1370,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					context.SetTimeout(Settings.Default.MediaProvider_LastChatQueueTimeout);
 				});
 			}
-			catch (MassTransit.Exceptions.RequestTimeoutException)
+			catch (global::MassTransit.Exceptions.RequestTimeoutException)
 			{
 				this.ConversationLog(Level.Warn, interactionId, "Timed out retrieving the last chat queue. RequestChatTranscript not set.");
 			}
