@@ -9,6 +9,8 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
 
 namespace System.Web.Http.SelfHost
 {
@@ -41,11 +43,39 @@ namespace System.Web.Http.SelfHost
         public HttpSelfHostServer(HttpSelfHostConfiguration configuration) : base(configuration)
         {
             mConfiguration = configuration;
+            TolerateUnloadableTypes(configuration);
         }
 
         public HttpSelfHostServer(HttpSelfHostConfiguration configuration, HttpMessageHandler dispatcher) : base(configuration, dispatcher)
         {
             mConfiguration = configuration;
+            TolerateUnloadableTypes(configuration);
+        }
+
+        /// <summary>
+        /// Web API looks for controllers among every type of the loaded assemblies; a type whose
+        /// members name an assembly that this runtime lacks (WPF under Mono) throws there. Such a
+        /// type is passed over, as Web API already does for assemblies that fail to load.
+        /// </summary>
+        static void TolerateUnloadableTypes(HttpConfiguration configuration)
+        {
+            if (configuration.Services.GetHttpControllerTypeResolver()?.GetType() != typeof(DefaultHttpControllerTypeResolver)) return;
+            configuration.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(t =>
+            {
+                try
+                {
+                    return t != null && t.IsClass && t.IsVisible && !t.IsAbstract && typeof(IHttpController).IsAssignableFrom(t)
+                           && t.Name.Length > "Controller".Length && t.Name.EndsWith("Controller", StringComparison.OrdinalIgnoreCase);
+                }
+                catch (TypeLoadException)
+                {
+                    return false;
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
+            }));
         }
 
         /// <summary>Starts listening; the task fails if the address cannot be bound.</summary>
