@@ -7,8 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Lync.Controls;
-using Microsoft.Lync.Controls.Framework;
 
 using Microsoft.Lync.Model;
 using Microsoft.Lync.Model.Conversation;

@@ -1,5 +1,4 @@
 using jaltaRen.CustomControls.CommonLogin.Models;
-using Microsoft.Lync.Model.Call;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;

@@ -1,0 +1,338 @@
+// Stand-in for the Lync client SDK (Microsoft.Lync.Model). A plain stand-in for the Lync desktop
+// client, a communications program that is not on this host: LyncClient.GetClient and
+// GetAutomation fail with ClientNotFoundException as they do where Lync is not running, so the
+// program's "Lync not available" paths run. The model types hold their values for real.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Microsoft.Lync.Model.Conversation;
+using Microsoft.Lync.Model.Extensibility;
+using Microsoft.Lync.Model.Group;
+
+namespace Microsoft.Lync.Model
+{
+    public class LyncClientException : Exception
+    {
+        public LyncClientException(string message) : base(message) { }
+    }
+
+    public class ClientNotFoundException : LyncClientException
+    {
+        public ClientNotFoundException(string message) : base(message) { }
+    }
+
+    public enum ClientState { Invalid = -1, Uninitialized, SignedOut, SigningIn, SignedIn, SigningOut, ShuttingDown, Initializing }
+
+    public enum ContactAvailability { Invalid = -1, None = 0, Free = 3500, FreeIdle = 5000, Busy = 6500, BusyIdle = 7500, DoNotDisturb = 9500, TemporarilyAway = 12500, Away = 15500, Offline = 18500 }
+
+    public enum ContactInformationType { Availability, DisplayName, PersonalNote, ActivityId, Activity, EmailAddresses, Title, Company, Department, Location, ContactEndpoints, PrimaryEmailAddress }
+
+    public enum PublishableContactInformationType { Availability, PersonalNote, ActivityId, LocationName }
+
+    [Flags]
+    public enum ModalityTypes { None = 0, InstantMessage = 1, AudioVideo = 2, ContentSharing = 4, ApplicationSharing = 8 }
+
+    public class ContactInformationChangedEventArgs : EventArgs
+    {
+        public ContactInformationChangedEventArgs(IEnumerable<ContactInformationType> changed) { ChangedContactInformation = changed; }
+        public IEnumerable<ContactInformationType> ChangedContactInformation { get; private set; }
+    }
+
+    public class ClientStateChangedEventArgs : EventArgs
+    {
+        public ClientStateChangedEventArgs(ClientState oldState, ClientState newState) { OldState = oldState; NewState = newState; }
+        public ClientState OldState { get; private set; }
+        public ClientState NewState { get; private set; }
+        public int StatusCode { get { return 0; } }
+    }
+
+    public class Contact
+    {
+        readonly Dictionary<ContactInformationType, object> information = new Dictionary<ContactInformationType, object>();
+
+        public Contact(string uri) { Uri = uri; CustomGroups = new GroupCollection(); }
+
+        public event EventHandler<ContactInformationChangedEventArgs> ContactInformationChanged;
+
+        public string Uri { get; private set; }
+        public GroupCollection CustomGroups { get; private set; }
+
+        public object GetContactInformation(ContactInformationType type)
+        {
+            object value;
+            return information.TryGetValue(type, out value) ? value : null;
+        }
+
+        internal void SetContactInformation(ContactInformationType type, object value)
+        {
+            information[type] = value;
+            if (ContactInformationChanged != null) ContactInformationChanged(this, new ContactInformationChangedEventArgs(new[] { type }));
+        }
+    }
+
+    public class Self
+    {
+        internal Self(Contact contact) { Contact = contact; }
+
+        public Contact Contact { get; private set; }
+
+        public IAsyncResult BeginPublishContactInformation(IDictionary<PublishableContactInformationType, object> values, AsyncCallback callback, object state)
+        {
+            foreach (KeyValuePair<PublishableContactInformationType, object> v in values)
+                Contact.SetContactInformation((ContactInformationType)Enum.Parse(typeof(ContactInformationType), v.Key.ToString()), v.Value);
+            var result = new Done(state);
+            if (callback != null) callback(result);
+            return result;
+        }
+
+        public void EndPublishContactInformation(IAsyncResult result) { }
+    }
+
+    public class ContactManager
+    {
+        readonly Dictionary<string, Contact> contacts = new Dictionary<string, Contact>(StringComparer.OrdinalIgnoreCase);
+
+        internal ContactManager() { Groups = new GroupCollection(); }
+
+        public GroupCollection Groups { get; private set; }
+
+        public Contact GetContactByUri(string contactUri)
+        {
+            Contact c;
+            if (!contacts.TryGetValue(contactUri, out c)) contacts[contactUri] = c = new Contact(contactUri);
+            return c;
+        }
+    }
+
+    public class LyncClient
+    {
+        LyncClient() { }
+
+        public event EventHandler<ClientStateChangedEventArgs> StateChanged;
+
+        public ClientState State { get { return ClientState.Invalid; } }
+        public Self Self { get; private set; }
+        public ContactManager ContactManager { get; private set; }
+        public ConversationManager ConversationManager { get; private set; }
+        public bool InSuppressedMode { get { return false; } }
+
+        public static LyncClient GetClient() { throw NotRunning(); }
+
+        public static Automation GetAutomation() { throw NotRunning(); }
+
+        public IAsyncResult BeginSignIn(string userUri, string domainAndUsername, string password, AsyncCallback callback, object state) { throw NotRunning(); }
+
+        public void EndSignIn(IAsyncResult result) { }
+
+        public IAsyncResult BeginSignOut(AsyncCallback callback, object state) { throw NotRunning(); }
+
+        public void EndSignOut(IAsyncResult result) { }
+
+        internal static ClientNotFoundException NotRunning()
+        {
+            return new ClientNotFoundException("The Lync client is not running on this host.");
+        }
+    }
+
+    internal class Done : IAsyncResult
+    {
+        public Done(object state) { AsyncState = state; }
+        public object AsyncState { get; private set; }
+        public System.Threading.WaitHandle AsyncWaitHandle { get { return new System.Threading.ManualResetEvent(true); } }
+        public bool CompletedSynchronously { get { return true; } }
+        public bool IsCompleted { get { return true; } }
+    }
+}
+
+namespace Microsoft.Lync.Model.Group
+{
+    public class Group : IEnumerable<Contact>
+    {
+        readonly List<Contact> contacts = new List<Contact>();
+        public Group(string name) { Name = name; }
+        public string Name { get; private set; }
+        public int Count { get { return contacts.Count; } }
+        public IEnumerator<Contact> GetEnumerator() { return contacts.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class GroupCollection : Collection<Group> { }
+}
+
+namespace Microsoft.Lync.Model.Conversation
+{
+    public enum ConversationState { Inactive, Active, Parked, Terminated, Invalid }
+
+    public enum ConversationProperty { Id, Subject, Modalities, SimpleUri, IsAccepted, Reserved2, Inviter, NumberOfParticipantsRecording }
+
+    public enum ModalityState { Invalid, Disconnected, Connecting, Notified, Connected, OnHold, Joining, ConnectingToCaller }
+
+    public class Participant
+    {
+        public Participant(Contact contact) { Contact = contact; }
+        public Contact Contact { get; private set; }
+        public bool IsSelf { get; internal set; }
+    }
+
+    public class ConversationStateChangedEventArgs : EventArgs
+    {
+        public ConversationStateChangedEventArgs(ConversationState oldState, ConversationState newState) { OldState = oldState; NewState = newState; }
+        public ConversationState OldState { get; private set; }
+        public ConversationState NewState { get; private set; }
+    }
+
+    public class ConversationPropertyChangedEventArgs : EventArgs
+    {
+        public ConversationPropertyChangedEventArgs(ConversationProperty property, object value) { Property = property; Value = value; }
+        public ConversationProperty Property { get; private set; }
+        public object Value { get; private set; }
+    }
+
+    public class ParticipantCollectionChangedEventArgs : EventArgs
+    {
+        public ParticipantCollectionChangedEventArgs(Participant participant) { Participant = participant; }
+        public Participant Participant { get; private set; }
+    }
+
+    public class ModalityStateChangedEventArgs : EventArgs
+    {
+        public ModalityStateChangedEventArgs(ModalityState oldState, ModalityState newState) { OldState = oldState; NewState = newState; }
+        public ModalityState OldState { get; private set; }
+        public ModalityState NewState { get; private set; }
+    }
+
+    public class Modality
+    {
+        public event EventHandler<ModalityStateChangedEventArgs> ModalityStateChanged;
+        public ModalityState State { get; protected set; }
+        public Conversation Conversation { get; internal set; }
+
+        public IAsyncResult BeginConnect(AsyncCallback callback, object state) { throw LyncClient.NotRunning(); }
+
+        public void EndConnect(IAsyncResult result) { }
+
+        public IAsyncResult BeginDisconnect(ModalityDisconnectReason reason, AsyncCallback callback, object state) { throw LyncClient.NotRunning(); }
+
+        public void EndDisconnect(IAsyncResult result) { }
+    }
+
+    public enum ModalityDisconnectReason { None, Decline, NotAcceptableHere }
+
+    public class Conversation
+    {
+        readonly Dictionary<ConversationProperty, object> properties = new Dictionary<ConversationProperty, object>();
+
+        public Conversation()
+        {
+            Participants = new ObservableCollection<Participant>();
+            Modalities = new Dictionary<ModalityTypes, Modality>
+            {
+                { ModalityTypes.InstantMessage, new Modality { Conversation = this } },
+                { ModalityTypes.AudioVideo, new AudioVideo.AVModality { Conversation = this } }
+            };
+            properties[ConversationProperty.Id] = Guid.NewGuid().ToString();
+        }
+
+        public event EventHandler<ConversationStateChangedEventArgs> StateChanged;
+        public event EventHandler<ConversationPropertyChangedEventArgs> PropertyChanged;
+        public event EventHandler<ParticipantCollectionChangedEventArgs> ParticipantAdded;
+        public event EventHandler<ParticipantCollectionChangedEventArgs> ParticipantRemoved;
+        public event EventHandler ActionAvailabilityChanged;
+
+        public ConversationState State { get; private set; }
+        public IDictionary<ConversationProperty, object> Properties { get { return properties; } }
+        public ObservableCollection<Participant> Participants { get; private set; }
+        public IDictionary<ModalityTypes, Modality> Modalities { get; private set; }
+
+        public Participant AddParticipant(Contact contact)
+        {
+            var p = new Participant(contact);
+            Participants.Add(p);
+            if (ParticipantAdded != null) ParticipantAdded(this, new ParticipantCollectionChangedEventArgs(p));
+            return p;
+        }
+
+        public void RemoveParticipant(Participant participant)
+        {
+            if (Participants.Remove(participant) && ParticipantRemoved != null) ParticipantRemoved(this, new ParticipantCollectionChangedEventArgs(participant));
+        }
+
+        public void End()
+        {
+            ConversationState old = State;
+            State = ConversationState.Terminated;
+            if (StateChanged != null) StateChanged(this, new ConversationStateChangedEventArgs(old, State));
+        }
+    }
+
+    public class ConversationManagerEventArgs : EventArgs
+    {
+        public ConversationManagerEventArgs(Conversation conversation) { Conversation = conversation; }
+        public Conversation Conversation { get; private set; }
+    }
+
+    public class ConversationManager
+    {
+        public ConversationManager() { Conversations = new ObservableCollection<Conversation>(); }
+
+        public event EventHandler<ConversationManagerEventArgs> ConversationAdded;
+        public event EventHandler<ConversationManagerEventArgs> ConversationRemoved;
+
+        public ObservableCollection<Conversation> Conversations { get; private set; }
+
+        public Conversation AddConversation()
+        {
+            var c = new Conversation();
+            Conversations.Add(c);
+            if (ConversationAdded != null) ConversationAdded(this, new ConversationManagerEventArgs(c));
+            return c;
+        }
+
+        public void RemoveConversation(Conversation conversation)
+        {
+            if (Conversations.Remove(conversation) && ConversationRemoved != null) ConversationRemoved(this, new ConversationManagerEventArgs(conversation));
+        }
+    }
+}
+
+namespace Microsoft.Lync.Model.Conversation.AudioVideo
+{
+    public class AVModality : Modality { }
+}
+
+namespace Microsoft.Lync.Model.Extensibility
+{
+    [Flags]
+    public enum AutomationModalities { InstantMessage = 1, Audio = 2, Video = 4, ApplicationSharing = 8, FileTransfer = 16 }
+
+    public enum AutomationModalitySettings { FirstInstantMessage, SendFirstInstantMessageImmediately, SendIM, Subject, AudioVideoCallType }
+
+    public class ConversationWindow
+    {
+        public Conversation.Conversation Conversation { get; internal set; }
+        public IntPtr Handle { get { return IntPtr.Zero; } }
+        public bool IsDocked { get; private set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public bool NeedsAttention { get { return false; } }
+        public void Dock(IntPtr handle) { IsDocked = true; }
+        public void Undock() { IsDocked = false; }
+        public void Close() { }
+    }
+
+    public class Automation
+    {
+        Automation() { }
+
+        public IAsyncResult BeginStartConversation(AutomationModalities modalities, IEnumerable<string> participantUris,
+            IDictionary<AutomationModalitySettings, object> settings, AsyncCallback callback, object state)
+        {
+            throw LyncClient.NotRunning();
+        }
+
+        public ConversationWindow EndStartConversation(IAsyncResult result) { throw LyncClient.NotRunning(); }
+
+        public ConversationWindow GetConversationWindow(Conversation.Conversation conversation) { throw LyncClient.NotRunning(); }
+    }
+}
