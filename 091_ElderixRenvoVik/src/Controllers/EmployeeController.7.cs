@@ -37,6 +37,7 @@ using NSwag.Annotations;
 using jaltaRen.Framework.ContactCenterManagement;
 using System.Threading;
 using jaltaRen.Configuration.Cache;
+using ikvm.extensions;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -20,6 +20,7 @@ using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using Elderix.Routing.Workflow.Common.Telephony;
+using ikvm.extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,6 +5,7 @@ namespace Elderix.DralelioConfig.Controllers
     using Google.Apis.Compute.v1.Data;
     using Google.Apis.Services;
     using Google.Cloud.Storage.V1;
+    using ikvm.extensions;
     using Elderix.DralelioConfig.Infrastructure;
     using Elderix.DralelioConfig.Models;
     using Elderix.DralelioConfig.Provider;

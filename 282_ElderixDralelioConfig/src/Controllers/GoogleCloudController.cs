@@ -16,6 +16,7 @@ namespace Elderix.DralelioConfig.Controllers
     using Google.Apis.Compute.v1.Data;
     using Google.Apis.Services;
     using Google.Cloud.Storage.V1;
+    using ikvm.extensions;
     using Infrastructure;
     using Microsoft.Win32;
     using Models;
