@@ -115,10 +115,15 @@ namespace Microsoft.Rtc.Sip
         public IEnumerator GetEnumerator() { return headers.GetEnumerator(); }
     }
 
+    public enum MessageOrigin { Unknown, Network, ApplicationCreated }
+
     public class AuthenticationInfo
     {
         public string User { get; set; }
         public string Protocol { get; set; }
+        public MessageOrigin Origin { get; set; }
+        public bool ReceivedFromInternalServer { get; set; }
+        public string TlsPeer { get; set; }
         public override string ToString() { return Protocol + ":" + User; }
     }
 
@@ -178,6 +183,8 @@ namespace Microsoft.Rtc.Sip
         }
 
         public int StatusCode { get; private set; }
+        /// <summary>The hundreds digit of the status code (1 provisional ... 6 global failure).</summary>
+        public int StatusClass { get { return StatusCode / 100; } }
         public string ReasonPhrase { get; private set; }
         public Request OriginalRequest { get; private set; }
     }

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Web;
 using System.Web.Http;
-using System.Web.Http.OData;
+using Microsoft.AspNet.OData;
 
 namespace jaltaRen.MCCWA.Controllers.Api
 {
