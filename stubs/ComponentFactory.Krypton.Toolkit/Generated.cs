@@ -150,7 +150,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::System.Drawing.Color Color2 { get; set; }
         public object Font { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.InheritBool MultiLine { get; set; }
-        public global::ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign TextV { get; set; }
     }
     public partial class OverrideDefaultValues
     {

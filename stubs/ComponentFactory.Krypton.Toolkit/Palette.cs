@@ -83,6 +83,8 @@ namespace ComponentFactory.Krypton.Toolkit
         Color color1;
 
         public ShortTextValues() : this(null) { }
+        public PaletteRelativeAlign MultiLineH { get; set; }
+        public PaletteRelativeAlign TextV { get; set; }
         public ShortTextValues(Control owner) { this.owner = owner; }
 
         public Font Font
@@ -96,5 +98,12 @@ namespace ComponentFactory.Krypton.Toolkit
             get { return color1; }
             set { color1 = value; if (owner != null && value.A == 255) owner.ForeColor = value; }
         }
+    }
+
+    public partial class LongTextValues
+    {
+        public PaletteRelativeAlign TextH { get; set; }
+        public PaletteRelativeAlign TextV { get; set; }
+        public PaletteRelativeAlign MultiLineH { get; set; }
     }
 }

@@ -7,11 +7,6 @@ namespace Syncfusion.Grouping
     public delegate void RecordEventHandler(object sender, global::Syncfusion.Grouping.RecordEventArgs e);
     public enum RelationKind { RelatedMasterDetails }
     public enum ShowRelationFields { ShowAllRelatedFields }
-    public partial class SourceListSetEntry
-    {
-        public SourceListSetEntry() { }
-        public SourceListSetEntry(object p0, object p1) { }
-    }
 }
 namespace Syncfusion.Linq
 {

@@ -78,3 +78,4 @@ namespace Syncfusion.Data.Extensions { internal static class NamespaceHolder { }
 namespace Syncfusion.Windows.Forms.GridHelperClasses { internal static class NamespaceHolder { } }
 namespace Syncfusion.Windows.Forms.GridSizeChanger { internal static class NamespaceHolder { } }
 namespace Syncfusion.GridExcelConverter.ExcelConversionImpl { internal static class NamespaceHolder { } }
+namespace Syncfusion.Linq.Base { internal static class NamespaceHolder { } }

@@ -242,6 +242,18 @@ namespace Syncfusion.Grouping
         }
     }
 
+    public partial class SourceListSetEntry
+    {
+        public SourceListSetEntry(string name, object list) { Name = name; List = list; }
+        public string Name { get; }
+        public object List { get; }
+    }
+
+    /// <summary>Data sources by name, for related tables.</summary>
+    public partial class SourceListSet : Dictionary<string, SourceListSetEntry>
+    {
+    }
+
     public partial class FieldDescriptor
     {
         public FieldDescriptor() { }
@@ -548,6 +560,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridTableControl TableControl { get; }
         public GridTableModel TableModel => TableControl.TableModel;
         public GridEngine Engine { get; } = new GridEngine();
+        public SourceListSet SourceListSet { get; } = new SourceListSet();
         public event EventHandler DataSourceChanged;
 
         public event GridTableCellStyleInfoEventHandler QueryCellStyleInfo

@@ -103,3 +103,14 @@ namespace Syncfusion.Styles
         public StyleInfoProperty Property { get; }
     }
 }
+
+namespace Syncfusion.Windows.Forms
+{
+    public class CancelMouseEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public CancelMouseEventArgs(System.Windows.Forms.MouseEventArgs e) { MouseEventArgs = e; }
+        public System.Windows.Forms.MouseEventArgs MouseEventArgs { get; }
+    }
+
+    public delegate void CancelMouseEventHandler(object sender, CancelMouseEventArgs e);
+}

@@ -118,3 +118,4 @@ namespace Syncfusion.Windows.Tools.Controls
 }
 
 namespace Syncfusion.Windows.Controls { internal static class NamespaceHolder { } }
+namespace Syncfusion.Windows.Data { internal static class NamespaceHolder { } }

@@ -9,18 +9,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Font Font { get; set; }
         public string Text { get; set; }
     }
-    public partial class BackButtonValues
-    {
-        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
-        public global::Syncfusion.Windows.Forms.ButtonAppearance Appearance { get; set; }
-        public bool AutoSize { get; set; }
-        public bool Enabled { get; set; }
-        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
-        public bool Visible { get; set; }
-    }
     public partial class BodyValues
     {
         public object Text { get; set; }
@@ -58,17 +46,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::Syncfusion.Windows.Forms.Tools.TodayButtonValues TodayButton { get; } = new global::Syncfusion.Windows.Forms.Tools.TodayButtonValues();
         public global::System.Drawing.Font WeekFont { get; set; }
         public global::Syncfusion.Drawing.BrushInfo WeekInterior { get; set; }
-    }
-    public partial class CancelButtonValues
-    {
-        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
-        public global::Syncfusion.Windows.Forms.ButtonAppearance Appearance { get; set; }
-        public bool AutoSize { get; set; }
-        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
-        public event global::System.EventHandler Click;
     }
     public enum CaptionAlignment { Far }
     public partial class CaptionButton : global::System.Windows.Forms.Button
@@ -124,9 +101,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public DockingClientPanel() { }
         public bool SizeToFit { get; set; }
     }
-    public partial class DockingManager : global::System.ComponentModel.Component, global::System.ComponentModel.ISupportInitialize
+    public partial class DockingManager
     {
-        public DockingManager() { }
         public global::System.Drawing.Font ActiveCaptionFont { get; set; }
         public bool AutoHideEnabled { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
@@ -135,8 +111,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public object DockTabAlignment { get; set; }
         public object DragProviderStyle { get; set; }
         public bool EnableContextMenu { get; set; }
-        public object HostControl { get; set; }
-        public object HostForm { get; set; }
         public global::System.Drawing.Font InActiveCaptionFont { get; set; }
         public global::System.Drawing.Color MetroButtonColor { get; set; }
         public global::System.Drawing.Color MetroCaptionColor { get; set; }
@@ -149,28 +123,12 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.VisualStyle VisualStyle { get; set; }
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.CaptionButton> CaptionButtons { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.CaptionButton>();
-        public DockingManager(global::System.ComponentModel.IContainer container) { container?.Add(this); }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
     public partial class DropDownEventArgs : global::System.EventArgs
     {
 
     }
     public delegate void DropDownEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.DropDownEventArgs e);
-    public partial class FinishButtonValues
-    {
-        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
-        public global::Syncfusion.Windows.Forms.ButtonAppearance Appearance { get; set; }
-        public bool AutoSize { get; set; }
-        public bool Enabled { get; set; }
-        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
-        public bool Visible { get; set; }
-        public event global::System.EventHandler Click;
-    }
     public partial class FontListBox
     {
         public FontListBox() { }
@@ -201,10 +159,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public int HorzFarMargin { get; set; }
         public int HorzNearMargin { get; set; }
         public int TopMargin { get; set; }
-    }
-    public partial class GridBagLayoutValues
-    {
-        public global::Syncfusion.Windows.Forms.Tools.WizardControl ContainerControl { get; set; }
     }
     public partial class GroupBar
     {
@@ -269,18 +223,6 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public GroupViewItem() { }
         public GroupViewItem(object p0, int p1) { }
-    }
-    public partial class HelpButtonValues
-    {
-        public global::Syncfusion.Windows.Forms.ButtonAppearance Appearance { get; set; }
-        public bool AutoSize { get; set; }
-        public bool Enabled { get; set; }
-        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
-        public bool Visible { get; set; }
-        public event global::System.EventHandler Click;
     }
     public partial class HelpTextControlValues
     {
@@ -347,17 +289,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Font WeekFont { get; set; }
         public global::Syncfusion.Drawing.BrushInfo WeekInterior { get; set; }
         public event global::System.EventHandler Load;
-    }
-    public partial class NextButtonValues
-    {
-        public global::System.Windows.Forms.AnchorStyles Anchor { get; set; }
-        public global::Syncfusion.Windows.Forms.ButtonAppearance Appearance { get; set; }
-        public bool AutoSize { get; set; }
-        public bool Enabled { get; set; }
-        public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
-        public global::System.Drawing.Point Location { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
     }
     public partial class NoneButtonValues
     {
@@ -564,11 +495,9 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class StatusStripButton : global::System.Windows.Forms.StatusStrip
+    public partial class StatusStripButton : global::System.Windows.Forms.ToolStripButton
     {
         public StatusStripButton() { }
-        public bool AutoToolTip { get; set; }
-        public int MergeIndex { get; set; }
     }
     public partial class StatusStripEx : global::System.Windows.Forms.StatusStrip
     {
@@ -576,7 +505,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Color MetroColor { get; set; }
         public object OfficeColorScheme { get; set; }
     }
-    public partial class StatusStripLabel : global::System.Windows.Forms.Label
+    public partial class StatusStripLabel : global::System.Windows.Forms.ToolStripStatusLabel
     {
         public StatusStripLabel() { }
         public bool EndOfGroup { get; set; }
@@ -633,25 +562,19 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool UseVisualStyle { get; set; }
         public bool Visible { get; set; }
     }
-    public partial class ToolStripCheckBox : global::System.Windows.Forms.CheckBox
+    public partial class ToolStripCheckBox : global::System.Windows.Forms.ToolStripButton
     {
         public ToolStripCheckBox() { }
     }
-    public partial class ToolStripEx : global::System.Windows.Forms.Control
+    public partial class ToolStripEx : global::System.Windows.Forms.ToolStrip
     {
         public ToolStripEx() { }
         public global::Syncfusion.Windows.Forms.Tools.CaptionTextStyle CaptionTextStyle { get; set; }
-        public global::System.Windows.Forms.ToolStripDropDownDirection DefaultDropDownDirection { get; set; }
-        public global::System.Windows.Forms.ToolStripGripStyle GripStyle { get; set; }
         public global::System.Drawing.Image Image { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.LauncherStyle LauncherStyle { get; set; }
-        public global::System.Windows.Forms.ToolStripLayoutStyle LayoutStyle { get; set; }
         public bool Office12Mode { get; set; }
         public bool ShowCaption { get; set; }
-        public bool ShowItemToolTips { get; set; }
         public bool ShowLauncher { get; set; }
-        public bool Stretch { get; set; }
-        public global::Syncfusion.Collections.ItemCollection<global::System.Windows.Forms.ToolStripItem> Items { get; } = new global::Syncfusion.Collections.ItemCollection<global::System.Windows.Forms.ToolStripItem>();
     }
     public partial class ToolStripGallery
     {
@@ -668,28 +591,23 @@ namespace Syncfusion.Windows.Forms.Tools
     }
     public delegate void ToolStripGalleryItemEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.ToolStripGalleryItemEventArgs e);
     public enum ToolStripGalleryScrollerType { Both }
-    public partial class ToolStripPanelItem
+    public partial class ToolStripPanelItem : global::System.Windows.Forms.ToolStripButton
     {
         public ToolStripPanelItem() { }
         public bool CausesValidation { get; set; }
-        public object Enabled { get; set; }
-        public global::System.Drawing.Color ForeColor { get; set; }
         public bool GroupedButtons { get; set; }
         public global::System.Windows.Forms.ToolStripLayoutStyle LayoutStyle { get; set; }
-        public string Name { get; set; }
-        public global::System.Windows.Forms.Padding Padding { get; set; }
         public int RowCount { get; set; }
         public bool ShowItemToolTips { get; set; }
         public bool Transparent { get; set; }
         public bool UseStandardLayout { get; set; }
         public global::Syncfusion.Collections.ItemCollection<global::System.Windows.Forms.ToolStripItem> Items { get; } = new global::Syncfusion.Collections.ItemCollection<global::System.Windows.Forms.ToolStripItem>();
     }
-    public partial class ToolStripRadioButton : global::System.Windows.Forms.RadioButton
+    public partial class ToolStripRadioButton : global::System.Windows.Forms.ToolStripButton
     {
         public ToolStripRadioButton() { }
-        public global::System.Windows.Forms.CheckState CheckState { get; set; }
     }
-    public partial class ToolStripSplitButtonEx : global::System.Windows.Forms.Control
+    public partial class ToolStripSplitButtonEx : global::System.Windows.Forms.ToolStripSplitButton
     {
         public ToolStripSplitButtonEx() { }
     }
@@ -814,36 +732,15 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public object EdgeSensitivityOnTop { get; set; }
     }
-    public partial class WizardContainer : global::System.Windows.Forms.Panel
+    public partial class WizardControl
     {
-        public WizardContainer() { }
-    }
-    public partial class WizardControl : global::System.Windows.Forms.Panel, global::System.ComponentModel.ISupportInitialize
-    {
-        public WizardControl() { }
-        public global::Syncfusion.Windows.Forms.Tools.BackButtonValues BackButton { get; } = new global::Syncfusion.Windows.Forms.Tools.BackButtonValues();
         public global::System.Windows.Forms.Control Banner { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.GradientPanel BannerPanel { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.CancelButtonValues CancelButton { get; } = new global::Syncfusion.Windows.Forms.Tools.CancelButtonValues();
         public global::System.Windows.Forms.Control Description { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.FinishButtonValues FinishButton { get; } = new global::Syncfusion.Windows.Forms.Tools.FinishButtonValues();
-        public global::Syncfusion.Windows.Forms.Tools.GridBagLayoutValues GridBagLayout { get; } = new global::Syncfusion.Windows.Forms.Tools.GridBagLayoutValues();
-        public global::Syncfusion.Windows.Forms.Tools.HelpButtonValues HelpButton { get; } = new global::Syncfusion.Windows.Forms.Tools.HelpButtonValues();
-        public global::Syncfusion.Windows.Forms.Tools.NextButtonValues NextButton { get; } = new global::Syncfusion.Windows.Forms.Tools.NextButtonValues();
-        public global::Syncfusion.Windows.Forms.Tools.WizardControlPage SelectedWizardPage { get; set; }
         public global::System.Windows.Forms.Control Title { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.WizardContainer WizardPageContainer { get; set; }
-        public event global::Syncfusion.Windows.Forms.Tools.Wizard.WizardPageSelectEventHandler AfterPageSelect;
-        public event global::System.ComponentModel.CancelEventHandler BeforeNext;
-        public event global::System.EventHandler Cancel;
-        public event global::System.EventHandler Finish;
-        public event global::System.EventHandler Load;
-        public void BeginInit() { }
-        public void EndInit() { }
     }
-    public partial class WizardControlPage : global::System.Windows.Forms.Panel, global::System.ComponentModel.ISupportInitialize
+    public partial class WizardControlPage
     {
-        public WizardControlPage() { }
         public bool BackEnabled { get; set; }
         public bool BackVisible { get; set; }
         public global::Syncfusion.Drawing.BrushInfo BackgroundColor { get; set; }
@@ -851,7 +748,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool CancelEnabled { get; set; }
         public bool CancelOverFinish { get; set; }
         public bool CancelVisible { get; set; }
-        public string Description { get; set; }
         public bool FinishEnabled { get; set; }
         public bool FinishVisible { get; set; }
         public bool FullPage { get; set; }
@@ -859,23 +755,13 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool HelpVisible { get; set; }
         public string LayoutName { get; set; }
         public bool NextEnabled { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.WizardControlPage NextPage { get; set; }
         public bool NextVisible { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.WizardControlPage PreviousPage { get; set; }
-        public string Title { get; set; }
         public event global::System.EventHandler BackClick;
         public event global::System.EventHandler FinishClick;
         public event global::System.EventHandler HelpClick;
         public event global::System.EventHandler NextClick;
         public event global::System.EventHandler PageLoad;
         public event global::System.ComponentModel.CancelEventHandler ValidatePage;
-        public WizardControlPage(global::System.ComponentModel.IContainer container) { container?.Add(this); }
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
-    public partial class WizardPageSelectEventArgs : global::System.EventArgs
-    {
-
     }
 }
 namespace Syncfusion.Windows.Forms.Tools.Enums
@@ -891,20 +777,14 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 {
     public partial class BarItem
     {
-        public BarItem() { }
         public int CategoryIndex { get; set; }
-        public bool Checked { get; set; }
-        public bool Enabled { get; set; }
         public string ID { get; set; }
         public int ImageIndex { get; set; }
         public bool IsRecentlyUsedItem { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.XPMenus.PaintStyle PaintStyle { get; set; }
         public global::System.Windows.Forms.Shortcut Shortcut { get; set; }
         public string ShortcutText { get; set; }
-        public string Text { get; set; }
         public string Tooltip { get; set; }
-        public bool Visible { get; set; }
-        public event global::System.EventHandler Click;
     }
     public partial class MainFrameBarManager
     {
@@ -914,10 +794,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
     public enum PaintStyle { Default }
     public partial class ParentBarItem
     {
-        public ParentBarItem() { }
         public int CategoryIndex { get; set; }
         public bool CloseOnClick { get; set; }
-        public bool Enabled { get; set; }
         public string ID { get; set; }
         public int ImageIndex { get; set; }
         public bool IsRecentlyUsedItem { get; set; }
@@ -925,20 +803,11 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         public global::Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItemStyle ParentStyle { get; set; }
         public global::System.Windows.Forms.Shortcut Shortcut { get; set; }
         public string ShortcutText { get; set; }
-        public string Text { get; set; }
         public string Tooltip { get; set; }
         public bool UsePartialMenus { get; set; }
-        public bool Visible { get; set; }
-        public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.XPMenus.BarItem> Items { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.XPMenus.BarItem>();
         public global::Syncfusion.Collections.ItemCollection<int> SeparatorIndices { get; } = new global::Syncfusion.Collections.ItemCollection<int>();
     }
     public enum ParentBarItemStyle { Default }
-    public partial class PopupMenu : global::System.ComponentModel.Component
-    {
-        public PopupMenu() { }
-        public global::Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem ParentBarItem { get; set; }
-        public PopupMenu(global::System.ComponentModel.IContainer container) { container?.Add(this); }
-    }
     public partial class PopupMenusManager : global::System.ComponentModel.Component
     {
         public PopupMenusManager() { }

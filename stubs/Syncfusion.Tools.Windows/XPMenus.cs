@@ -1,0 +1,83 @@
+// Stand-in for Syncfusion.Tools.Windows (XP menus): bar items with a Click event, parent items
+// holding items, and the popup menu, shown as a WinForms context menu whose entries click the
+// bar items.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Syncfusion.Collections;
+
+namespace Syncfusion.Windows.Forms.Tools.XPMenus
+{
+    public partial class BarItem : Component
+    {
+        public BarItem() { }
+        public BarItem(string text) { Text = text; }
+        public string Text { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public bool Checked { get; set; }
+        public object Tag { get; set; }
+        public Image Image { get; set; }
+        public event EventHandler Click;
+        public void PerformClick() { Click?.Invoke(this, EventArgs.Empty); }
+
+        internal virtual ToolStripItem ToMenuItem()
+        {
+            var mi = new ToolStripMenuItem(Text, Image) { Enabled = Enabled, Visible = Visible, Checked = Checked, Tag = this };
+            mi.Click += (s, e) => PerformClick();
+            return mi;
+        }
+    }
+
+    public partial class ParentBarItem : BarItem
+    {
+        public ParentBarItem() { }
+        public ParentBarItem(string text) : base(text) { }
+        public ItemCollection<BarItem> Items { get; } = new ItemCollection<BarItem>();
+        public event EventHandler Popup;
+        public event EventHandler BeforePopup;
+
+        internal void OnPopup() { BeforePopup?.Invoke(this, EventArgs.Empty); Popup?.Invoke(this, EventArgs.Empty); }
+
+        internal void Fill(ToolStripItemCollection target)
+        {
+            foreach (var item in Items) target.Add(item.ToMenuItem());
+        }
+
+        internal override ToolStripItem ToMenuItem()
+        {
+            var mi = (ToolStripMenuItem)base.ToMenuItem();
+            mi.DropDownOpening += (s, e) => OnPopup();
+            Fill(mi.DropDownItems);
+            return mi;
+        }
+    }
+
+    public partial class PopupMenu : Component
+    {
+        ContextMenuStrip strip;
+
+        public PopupMenu() { }
+        public PopupMenu(IContainer container) { container?.Add(this); }
+        public ParentBarItem ParentBarItem { get; set; } = new ParentBarItem();
+
+        public void Show(Control control, Point location)
+        {
+            ParentBarItem.OnPopup();
+            strip?.Dispose();
+            strip = new ContextMenuStrip();
+            ParentBarItem.Fill(strip.Items);
+            strip.Show(control, location);
+        }
+
+        public void Show(Point screenLocation)
+        {
+            ParentBarItem.OnPopup();
+            strip?.Dispose();
+            strip = new ContextMenuStrip();
+            ParentBarItem.Fill(strip.Items);
+            strip.Show(screenLocation);
+        }
+    }
+}
