@@ -66,6 +66,9 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonValues Values { get; }
         public StateCommonValues StateCommon { get; }
+
+        /// <summary>Clicks the button as the user would: it toggles and raises Click.</summary>
+        public void PerformClick() { if (CanSelect) OnClick(EventArgs.Empty); }
     }
 
     public partial class KryptonDropButton : Button
