@@ -36,6 +36,7 @@ using Microsoft.ApplicationBlocks.Updater.Configuration;
 using Microsoft.Win32;
 using jaltaRen.Updater;
 using EnterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService;
+using jaltaRen.Updater.ApplicationBlocks.ActivationProcessors.Utilities;
 
 namespace jaltaRen.Installations
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using jaltaRen.Framework.Common.Config;
 using System.Windows.Forms;
 
 using jaltaRen.Framework.Common.Logging;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using jaltaRen.Common;
-using jaltaRen.WinForms.SystemTrayIconProvider;
 
 namespace jaltaRen.ApplicationBlockExtensions.UIProcess
 {

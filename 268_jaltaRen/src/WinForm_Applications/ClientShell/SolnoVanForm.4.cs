@@ -1,3 +1,4 @@
+using Microsoft.ApplicationBlocks.Extensions;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.ApplicationBlocks.UIProcess;

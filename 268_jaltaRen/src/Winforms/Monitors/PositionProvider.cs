@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using jaltaRen.Extensions.Framework;
 using jaltaRen.WinForms.CustomControls;
 
 namespace jaltaRen.WinForms.Monitors

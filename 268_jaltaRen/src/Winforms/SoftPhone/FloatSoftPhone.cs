@@ -1,4 +1,3 @@
-using jaltaRen.Framework.Common.ExceptionHandling;
 using jaltaRen.Framework.Common.Logging;
 using Microsoft.ApplicationBlocks.UIProcess;
 using System.CodeDom.Compiler;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using jaltaRen.WinForms.Properties;
 using System.Drawing.Drawing2D;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.CMenu;

@@ -1,5 +1,4 @@
 using jaltaRen.WinForms.Controls;
-using jaltaRen.WinForm_Applications.ClientShell.MonitorFactory;
 using jaltaRen.WinForms.CustomControls;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl
