@@ -355,10 +355,38 @@ namespace Ninject
         /// <summary>Loads every concrete module type of the assemblies that has a parameterless constructor.</summary>
         public void Load(IEnumerable<Assembly> assemblies)
         {
-            Load(assemblies.SelectMany(a => a.GetTypes())
-                .Where(t => typeof(INinjectModule).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && t.GetConstructor(Type.EmptyTypes) != null)
+            Load(assemblies.SelectMany(LoadableTypes)
+                .Where(IsLoadableModule)
                 .Select(t => (INinjectModule)Activator.CreateInstance(t))
                 .Where(m => !mModules.ContainsKey(m.Name)));
+        }
+
+        static bool IsLoadableModule(Type t)
+        {
+            try
+            {
+                return typeof(INinjectModule).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && t.GetConstructor(Type.EmptyTypes) != null;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+            catch (System.IO.IOException)
+            {
+                return false;
+            }
+        }
+
+        static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
         }
 
         public bool HasModule(string name) => mModules.ContainsKey(name);
