@@ -163,12 +163,12 @@ namespace MassTransit
 
         public void SetTimeout(TimeSpan timeout) { Timeout = timeout; }
 
-        public void HandleTimeout(TimeSpan timeout, Action timeoutCallback) { HandleTimeout(timeout, r => timeoutCallback()); }
+        public void HandleTimeout(TimeSpan timeout, Action handler) { HandleTimeout(timeout, r => handler()); }
 
-        public void HandleTimeout(TimeSpan timeout, Action<TRequest> timeoutCallback)
+        public void HandleTimeout(TimeSpan timeout, Action<TRequest> handler)
         {
             Timeout = timeout;
-            mTimeoutHandler = timeoutCallback;
+            mTimeoutHandler = handler;
         }
 
         void InlineRequestConfigurator<TRequest>.Handle<TResponse>(Action<TResponse> handler) { Handle(handler); }
@@ -200,8 +200,16 @@ namespace MassTransit
             mHandlers.Add(bus => bus.Configure(p => p.Subscribe<Fault<TRequest>>(c =>
             {
                 if (mDone.Task.IsCompleted) return;
-                faultCallback(c.Message);
-                Complete(new RequestException("The request faulted: " + string.Join("; ", c.Message.Messages)));
+                var fault = new RequestException("The request faulted: " + string.Join("; ", c.Message.Messages));
+                try
+                {
+                    faultCallback(c.Message);
+                }
+                catch (Exception ex)
+                {
+                    fault = new RequestException(fault.Message, ex);
+                }
+                Complete(fault);
             }, c => c.RequestId == RequestId)));
         }
 
@@ -236,8 +244,16 @@ namespace MassTransit
         void OnTimeout()
         {
             if (mDone.Task.IsCompleted) return;
-            try { mTimeoutHandler?.Invoke(Request); }
-            finally { Complete(new RequestTimeoutException("Timeout waiting for response, RequestId: " + RequestId)); }
+            Exception outcome = new RequestTimeoutException("Timeout waiting for response, RequestId: " + RequestId);
+            try
+            {
+                mTimeoutHandler?.Invoke(Request);
+            }
+            catch (Exception ex)
+            {
+                outcome = ex;
+            }
+            Complete(outcome);
         }
 
         void Complete(Exception ex)
@@ -276,8 +292,8 @@ namespace MassTransit.RequestResponse.Configurators
         string RequestId { get; }
         TimeSpan Timeout { get; set; }
         void SetTimeout(TimeSpan timeout);
-        void HandleTimeout(TimeSpan timeout, Action timeoutCallback);
-        void HandleTimeout(TimeSpan timeout, Action<TRequest> timeoutCallback);
+        void HandleTimeout(TimeSpan timeout, Action handler);
+        void HandleTimeout(TimeSpan timeout, Action<TRequest> handler);
         void HandleFault(Action<Fault<TRequest>> faultCallback);
     }
 
