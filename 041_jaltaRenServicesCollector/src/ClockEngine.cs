@@ -278,7 +278,7 @@ namespace jaltaRen.Services.Collector
             bool ok = true;
             // Returns true when the difference is within five seconds either way and false beyond
             // that. Exactly 5 seconds still passes.
-            if (Math.Abs(diff) > FIVE_SECONDS)
+            if (System.Math.Abs(diff) > FIVE_SECONDS)
             {
                 ok = false;
                 Logger.Log(Level.Warning, "Check Time received {0} different from new time {1} by {2} seconds.)", checkTime, benchMark, diff / TimeSpan.TicksPerSecond);

@@ -50,7 +50,7 @@ namespace jaltaRen.Services.Collector
                     int i = 0;
                     // A record is capped at 512 bytes, or at what is buffered if that is less;
                     // with 40 bytes buffered and no marker, only those 40 are scanned.
-                    int maxLength = Math.Min(m_iCount, c_MaxRecordLength);
+                    int maxLength = System.Math.Min(m_iCount, c_MaxRecordLength);
                     Boolean endMarkerFound = false;
                     while (i < maxLength)
                     {

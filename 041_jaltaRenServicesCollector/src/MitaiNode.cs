@@ -1279,7 +1279,7 @@ namespace jaltaRen.Services.Collector
 			// hour. For example, 500 devices give 3600 s, and 5000 devices give 5000 s. Larger
 			// sites are rechecked less often. It is called at the end of Load, so the counts
 			// include all devices just loaded.
-			m_tsMonitorCheckThreshold = TimeSpan.FromSeconds(Math.Max(3600, (m_queues.Count + m_Extns.Count + m_Agents.Count + m_RingGroups.Count)));
+			m_tsMonitorCheckThreshold = TimeSpan.FromSeconds(System.Math.Max(3600, (m_queues.Count + m_Extns.Count + m_Agents.Count + m_RingGroups.Count)));
 		}
 
 		protected void LogNumberOfMiTAIMonitorsSet()

@@ -687,9 +687,9 @@ namespace jaltaRen.Services.Collector
         public static int GetMaxMediaServers()
         {
             int maxMediaServers = Collector.GetInstance().ConfigurationLoader.LoadInt("MaxMediaServers", DefaultMitaiMediaServers);
-            maxMediaServers = Math.Max(maxMediaServers, MinimumMitaiMediaServers);
+            maxMediaServers = System.Math.Max(maxMediaServers, MinimumMitaiMediaServers);
             int yourSiteNodesCount = YourSiteLoader.YourSiteDataSet.tblEnterpriseConfig_Node.Rows.Count;
-            maxMediaServers = Math.Max(maxMediaServers, yourSiteNodesCount + 10);
+            maxMediaServers = System.Math.Max(maxMediaServers, yourSiteNodesCount + 10);
 
             Logger.Log(Level.Info, new Token(typeof(NodeMgr)), "Initialising MiTAI with {0} possible MiTAI media servers", maxMediaServers);
             return maxMediaServers;

@@ -1011,7 +1011,7 @@ namespace jaltaRen.Services.Collector
                     // gives 1800 s.
                     if (m_streamType == StreamTypes.RealtimeAgent)
                     {
-                        return Math.Min(m_node.DataAlarmTimeoutMins * 60, c_DataTimeoutSecs);
+                        return System.Math.Min(m_node.DataAlarmTimeoutMins * 60, c_DataTimeoutSecs);
                     }
                     return (m_node.DataAlarmTimeoutMins * 60);
                 }
@@ -1029,7 +1029,7 @@ namespace jaltaRen.Services.Collector
             if (configuredValue <= 0)
                 return DefaultTimeout;
 
-            return Math.Min(configuredValue, DefaultTimeout);
+            return System.Math.Min(configuredValue, DefaultTimeout);
         }
 
         public int DataTimeoutSeconds
@@ -1099,7 +1099,7 @@ namespace jaltaRen.Services.Collector
                         }
                         else // Make sure we're aren't exceeded 75 mins
                         {
-                            return Math.Min(seconds, 4500); 
+                            return System.Math.Min(seconds, 4500); 
                         }
                     }
 
@@ -1109,7 +1109,7 @@ namespace jaltaRen.Services.Collector
                         return c_DataTimeoutSecs;
                     }
 
-                    return Math.Min(seconds, c_DataTimeoutSecs);
+                    return System.Math.Min(seconds, c_DataTimeoutSecs);
                 }
 
                 // SMDR passes the rule value unchanged, including -1, which HasTimedOut treats as

@@ -69,7 +69,7 @@ namespace jaltaRen.Services.Collector
                 }
 
                 // service the buffer(s)
-                int bytes = Math.Min(m_periodBuffer.Length, m_dataBuffer.GetAvailableForRead());
+                int bytes = System.Math.Min(m_periodBuffer.Length, m_dataBuffer.GetAvailableForRead());
                 if (m_dataBuffer.GetAvailableForRead() > 0)
                 {
                     m_dataBuffer.Read(m_periodBuffer, bytes);

@@ -289,7 +289,7 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
 			try
 			{
 				// Count is read once, so messages queued during this pass wait for the next tick.
-				int msgCount = Math.Min(m_MSG_PROCESS_COUNT_PER_CYCLE, m_InboundMessageQueue.Count);
+				int msgCount = System.Math.Min(m_MSG_PROCESS_COUNT_PER_CYCLE, m_InboundMessageQueue.Count);
 				for (int i = 0; i < msgCount; i++)
 				{
 					MsgHeader msg = m_InboundMessageQueue.Dequeue();

@@ -1238,7 +1238,7 @@ namespace jaltaRen.Forecasting
                 // moved onto a multiple of the increment. Setting picker.Value raises ValueChanged
                 // again, and that second call finds a remainder of 0 and leaves the value as it
                 // is.
-                int minuteIncrement = 15 * (int)(Math.Pow(2, this.Interval.SelectedIndex));
+                int minuteIncrement = 15 * (int)(System.Math.Pow(2, this.Interval.SelectedIndex));
 
                 int minuteRemainder = picker.Value.Minute % minuteIncrement;
                 if (minuteRemainder == 1)

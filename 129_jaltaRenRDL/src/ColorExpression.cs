@@ -24,7 +24,7 @@ namespace jaltaRen.RDL
         =iif(RowNumber(Nothing) mod 3, "#FFFFFF", "#D3D3D3")
         =iif(RowNumber(Nothing) mod 1, "#FFFFFF", "#D3D3D3")
         =iif(RowNumber(Nothing) mod 1, "#D3D3D3", "#FFFFFF")
-        =IIf((System.Convert.ToInt32(Math.Ceiling(RowNumber("ReportData")/5)) Mod 2 = 0, "#D3D3D3", "#EDF6FC")
+        =IIf((System.Convert.ToInt32(System.Math.Ceiling(RowNumber("ReportData")/5)) Mod 2 = 0, "#D3D3D3", "#EDF6FC")
         */
 
         public static Boolean IsAlternateColor(string expression)
@@ -38,7 +38,7 @@ namespace jaltaRen.RDL
         }
         /// <summary>
         /// Picks by comma position. '=iif(RowNumber(Nothing) mod 2, "#FFFFFF", "#D3D3D3")' gives
-        /// "#D3D3D3". The Math.Ceiling form '... Mod 2 = 0, "#D3D3D3", "#EDF6FC")' takes its first
+        /// "#D3D3D3". The System.Math.Ceiling form '... Mod 2 = 0, "#D3D3D3", "#EDF6FC")' takes its first
         /// colour, "#D3D3D3". A colour argument containing a comma shifts the indexes.
         /// </summary>
         public static String GetAlternateColor(string expression)
@@ -47,7 +47,7 @@ namespace jaltaRen.RDL
             if (IsAlternateColor(expression))
             {
                 var exp = expression.Split(',');
-                if (expression.Contains("Math.Ceiling"))
+                if (expression.Contains("System.Math.Ceiling"))
                 {
                     retVal = exp[1].Replace('"', ' ').Replace(')', ' ').Replace('\\', ' ').Trim();
                 }
@@ -59,7 +59,7 @@ namespace jaltaRen.RDL
             return retVal;
         }
         /// <summary>
-        /// Mirror of GetAlternateColor. The Math.Ceiling example gives "#EDF6FC", and the mod
+        /// Mirror of GetAlternateColor. The System.Math.Ceiling example gives "#EDF6FC", and the mod
         /// example gives "#FFFFFF". Non-row expressions are returned unchanged.
         /// </summary>
         public static String GetPrimaryColor(string expression)
@@ -68,7 +68,7 @@ namespace jaltaRen.RDL
             if (IsAlternateColor(expression))
             {
                 var exp = expression.Split(',');
-                if (expression.Contains("Math.Ceiling"))
+                if (expression.Contains("System.Math.Ceiling"))
                 {
                     retVal = exp[2].Replace('"', ' ').Replace(')', ' ').Replace('\\', ' ').Trim();
                 }
@@ -86,7 +86,7 @@ namespace jaltaRen.RDL
         =iif(RowNumber(Nothing) mod 3, "#FFFFFF", "#D3D3D3")
         =iif(RowNumber(Nothing) mod 1, "#FFFFFF", "#D3D3D3")
         =iif(RowNumber(Nothing) mod 1, "#D3D3D3", "#FFFFFF")
-        =IIf((System.Convert.ToInt32(Math.Ceiling(RowNumber("ReportData")/5)) Mod 2 = 0, "#D3D3D3", "#EDF6FC")
+        =IIf((System.Convert.ToInt32(System.Math.Ceiling(RowNumber("ReportData")/5)) Mod 2 = 0, "#D3D3D3", "#EDF6FC")
         */
 
         public static Int32 GetAlternatingRowCount(string expression)
@@ -99,7 +99,7 @@ namespace jaltaRen.RDL
                 retVal = expression.Replace("=iif(RowNumber(Nothing) mod", " ").Trim();
                 retVal = retVal.Substring(0, retVal.IndexOf(','));
             }                
-            else if (expression.StartsWith("=IIf((System.Convert.ToInt32(Math.Ceiling(RowNumber")) {
+            else if (expression.StartsWith("=IIf((System.Convert.ToInt32(System.Math.Ceiling(RowNumber")) {
                 // Reads the text between the first "/" and the first "))". For
                 // 'RowNumber("ReportData")/5))' that is "5", and the space in " / 5" written by
                 // ConvertToExpression is trimmed.
@@ -118,9 +118,9 @@ namespace jaltaRen.RDL
         {
             // Colours rows in bands of rowCount. With 5, rows 1-5 have ceiling 1, which is odd,
             // and get PrimaryColor. Rows 6-10 have ceiling 2, which is even, and get
-            // AlternateColor. The output matches the Math.Ceiling branch of
+            // AlternateColor. The output matches the System.Math.Ceiling branch of
             // GetAlternatingRowCount, so the count can be read back.
-            var retVal = String.Format("=IIf((System.Convert.ToInt32(Math.Ceiling(RowNumber(\"ReportData\") / {0})) Mod 2 = 0), \"{1}\", \"{2}\")", rowCount, AlternateColor, PrimaryColor);
+            var retVal = String.Format("=IIf((System.Convert.ToInt32(System.Math.Ceiling(RowNumber(\"ReportData\") / {0})) Mod 2 = 0), \"{1}\", \"{2}\")", rowCount, AlternateColor, PrimaryColor);
             return retVal;
         }
     }

@@ -78,7 +78,7 @@ namespace jaltaRen.RDL
 
         #region Static
         /// <summary>
-        /// Reads N from a background-colour expression. With Math.Ceiling it is the divisor after
+        /// Reads N from a background-colour expression. With System.Math.Ceiling it is the divisor after
         /// RowNumber("ReportData")/ and before ")", which gives bands of N rows; otherwise it is
         /// the number after "Mod" and before the first comma. Non-IIf expressions return 0.
         /// </summary>
@@ -92,7 +92,7 @@ namespace jaltaRen.RDL
                 {
                     // The replacement is case sensitive and must match exactly, or the text is not
                     // removed and the conversion fails.
-                    string tmp = str.Replace("=IIf((System.Convert.ToInt32(Math.Ceiling(RowNumber(\"ReportData\")/", "");              
+                    string tmp = str.Replace("=IIf((System.Convert.ToInt32(System.Math.Ceiling(RowNumber(\"ReportData\")/", "");              
                     // Convert.ToInt16 limits N to 32767 and throws on text that is not a number.
                     i = Convert.ToInt16(tmp.Substring(0, tmp.IndexOf(")")));
                 }
@@ -107,7 +107,7 @@ namespace jaltaRen.RDL
         }
 
         /// <summary>
-        /// Returns the base row colour, which is the last IIf argument in the Math.Ceiling form and
+        /// Returns the base row colour, which is the last IIf argument in the System.Math.Ceiling form and
         /// the middle one otherwise. It defaults to White.
         /// </summary>
         public static System.Drawing.Color GetRowBackGroundColor(string expression)

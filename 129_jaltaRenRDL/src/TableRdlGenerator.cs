@@ -564,7 +564,7 @@ namespace jaltaRen.RDL
 			if(this.Table.Style.AltRowCount <= 0)
 				rdlTableCellStyle.BackgroundColorCollection.Add(this.Table.Style.BackGroundColor);
 			else
-				rdlTableCellStyle.BackgroundColorCollection.Add("=IIf((System.Convert.ToInt32(Math.Ceiling(RowNumber(\"ReportData\")/" + this.Table.Style.AltRowCount.ToString() + ")) Mod 2 = 0)," + "  \"" + this.Table.Style.AltBackGroundColor.Trim() + "\"" + ",  \"" + this.Table.Style.BackGroundColor + "\")");
+				rdlTableCellStyle.BackgroundColorCollection.Add("=IIf((System.Convert.ToInt32(System.Math.Ceiling(RowNumber(\"ReportData\")/" + this.Table.Style.AltRowCount.ToString() + ")) Mod 2 = 0)," + "  \"" + this.Table.Style.AltBackGroundColor.Trim() + "\"" + ",  \"" + this.Table.Style.BackGroundColor + "\")");
 			rdlTableCellStyle.BorderStyleCollection.Add(this.createTableCellBorderStyle(rdlStyle));
 			rdlTableCellStyle.BorderWidthCollection.Add(this.createTableCellBorderWidth());
 			rdlTableCellStyle.TextAlignCollection.Add(rdlStyle.TextAlign);

@@ -38,7 +38,7 @@ namespace jaltaRen.Reporting.Translation
                 // Rounding to whole seconds happens before splitting, so 59.5 s becomes 60 s and
                 // shows as 00:01:00 rather than 00:00:60; midpoints always round up for positive
                 // values.
-                TimeSpan timeSpan = TimeSpan.FromSeconds(Math.Round(duration, MidpointRounding.AwayFromZero));
+                TimeSpan timeSpan = TimeSpan.FromSeconds(System.Math.Round(duration, MidpointRounding.AwayFromZero));
                 int hours = 0;
 
                 // Whole days fold into the hour field instead of wrapping, so 90000 s (one day and

@@ -861,16 +861,16 @@ namespace jaltaRen
                 mySQLConn = new SqlConnection(ConnStr);
                 // @IsWallSignBeingValidated is 0 on this path, and @SignGroup is not sent at all.
                 // The procedure therefore has to give @SignGroup a default.
-                ExecuteSprocNoReturn(vSprocName, ref mySQLConn, new SqlParameter("@Comport", Comport), new SqlParameter("@ComputerID", ComputerNamePkey), new SqlParameter("@DevicePkey", DevicePkey), new SqlParameter("@IsWallSignBeingValidated", Math.Abs(0)), param);
+                ExecuteSprocNoReturn(vSprocName, ref mySQLConn, new SqlParameter("@Comport", Comport), new SqlParameter("@ComputerID", ComputerNamePkey), new SqlParameter("@DevicePkey", DevicePkey), new SqlParameter("@IsWallSignBeingValidated", System.Math.Abs(0)), param);
             }
             else
             {
                 string vSprocName = "proc_ValidateMediaServerComport";
                 mySQLConn = new SqlConnection(ConnStr);
-                // Math.Abs(-1) gives 1, so this path sends @IsWallSignBeingValidated = 1 together
+                // System.Math.Abs(-1) gives 1, so this path sends @IsWallSignBeingValidated = 1 together
                 // with the sign group. The two calls differ only in that flag and the extra
                 // @SignGroup parameter.
-                ExecuteSprocNoReturn(vSprocName, ref mySQLConn, new SqlParameter("@Comport", Comport), new SqlParameter("@ComputerID", ComputerNamePkey), new SqlParameter("@DevicePkey", DevicePkey), new SqlParameter("@IsWallSignBeingValidated", Math.Abs(-1)), new SqlParameter("@SignGroup", SignGroup), param);
+                ExecuteSprocNoReturn(vSprocName, ref mySQLConn, new SqlParameter("@Comport", Comport), new SqlParameter("@ComputerID", ComputerNamePkey), new SqlParameter("@DevicePkey", DevicePkey), new SqlParameter("@IsWallSignBeingValidated", System.Math.Abs(-1)), new SqlParameter("@SignGroup", SignGroup), param);
             }
 
             // ToBoolean maps the bit output to true or false. A DBNull output converts to false.

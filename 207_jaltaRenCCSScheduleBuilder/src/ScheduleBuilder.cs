@@ -306,7 +306,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
             // compare it.
             Int32 firstDayOfScheduleWeek = scheduleRow.FirstDayOfScheduleWeek;
             // Partial days count as a whole day. For example, a 36-hour span gives 2 day columns.
-            Int32 numberOfDays = (Int32)Math.Ceiling((m_scheduleBuilderRequirements.EndDate - m_scheduleBuilderRequirements.StartDate).TotalDays);
+            Int32 numberOfDays = (Int32)System.Math.Ceiling((m_scheduleBuilderRequirements.EndDate - m_scheduleBuilderRequirements.StartDate).TotalDays);
             m_employeeDailyWorkHours = new Int32[m_scheduleBuilderRequirements.SortedEmployeeList.Count, numberOfDays];
 
             // Begin weekly accumlators

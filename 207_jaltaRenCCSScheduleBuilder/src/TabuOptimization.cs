@@ -422,7 +422,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                 // midnight.
                 int dayBusinessHoursStartInterval = businessHours[actualDayOfWeek, 0] + (i * intervalsPerDay);
                 // Clamped to the forecast length so the last day cannot index past the array.
-                int dayBusinessHoursEndInterval = Math.Min(forecast.Length, ((businessHours[actualDayOfWeek, 1] == -1 ? intervalsPerDay : businessHours[actualDayOfWeek, 1]) + (i * intervalsPerDay)));
+                int dayBusinessHoursEndInterval = System.Math.Min(forecast.Length, ((businessHours[actualDayOfWeek, 1] == -1 ? intervalsPerDay : businessHours[actualDayOfWeek, 1]) + (i * intervalsPerDay)));
                 DateTime startMissingForecast = DateTime.MinValue;
 
                 for (int j = dayBusinessHoursStartInterval; j < dayBusinessHoursEndInterval; j++)
@@ -1012,7 +1012,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
             }
 
             // progress Report
-            totalMajorSteps = (int)Math.Ceiling(((double)offset + (double)numberOfIntervals) / (intervalsPerSchedulingPeriod - (intervalsPerDay / 2))) + 2;
+            totalMajorSteps = (int)System.Math.Ceiling(((double)offset + (double)numberOfIntervals) / (intervalsPerSchedulingPeriod - (intervalsPerDay / 2))) + 2;
 
             for (;
                 offset < numberOfIntervals;
@@ -1196,7 +1196,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                     // The largest absolute difference is tracked only to tell "exactly balanced
                     // everywhere" (isOK) from "over and under cancel out" (isNormal) when the
                     // total is zero.
-                    if (Math.Abs(difference) > Math.Abs(greatestOverUnderDifference))
+                    if (System.Math.Abs(difference) > System.Math.Abs(greatestOverUnderDifference))
                     {
                         greatestOverUnderDifference = difference;
                     }
@@ -3320,18 +3320,18 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                                     {
 
                                                         int startInterval = shiftEarliestStartTime[shiftTypeIndex] + startingDayOffset;
-                                                        startInterval = Math.Max(startInterval, periodOffsetFromStart);
+                                                        startInterval = System.Math.Max(startInterval, periodOffsetFromStart);
 
                                                         if (businessHours[actualDayOfWeek, 0] != -1)
                                                         {
-                                                            startInterval = Math.Max(startInterval, businessHours[actualDayOfWeek, 0] + startingDayOffset);
+                                                            startInterval = System.Math.Max(startInterval, businessHours[actualDayOfWeek, 0] + startingDayOffset);
                                                         }
 
                                                         for (int offset = startInterval; offset <= shiftLatestStartTime[shiftTypeIndex] + startingDayOffset; offset++)
                                                         {
                                                             endInterval = offset + shiftMaximumDuration[shiftTypeIndex] - 1;
-                                                            endInterval = Math.Min(endInterval, periodOffsetFromStart + intervalsPerSchedulingPeriod - 1);
-                                                            endInterval = Math.Min(endInterval, numberOfIntervals - 1);
+                                                            endInterval = System.Math.Min(endInterval, periodOffsetFromStart + intervalsPerSchedulingPeriod - 1);
+                                                            endInterval = System.Math.Min(endInterval, numberOfIntervals - 1);
 
                                                             if (!overrideDailyWorkHours)
                                                             {
@@ -3340,7 +3340,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                                                 // example, a 32-interval maximum with 20 used leaves
                                                                 // 12 intervals from the start. Hitting the cap marks
                                                                 // the parameter as not fully tried.
-                                                                endInterval = Math.Min(endInterval, offset + employeeMaximumDailyWorkHours[personIndex] - employeeDailyWorkedHours[personIndex, dateOffset] - 1);
+                                                                endInterval = System.Math.Min(endInterval, offset + employeeMaximumDailyWorkHours[personIndex] - employeeDailyWorkedHours[personIndex, dateOffset] - 1);
 
                                                                 if (intervalBeforeModification != endInterval)
                                                                 {
@@ -3350,7 +3350,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
 
                                                             if (businessHours[actualDayOfWeek, 1] != -1)
                                                             {
-                                                                endInterval = Math.Min(endInterval, businessHours[actualDayOfWeek, 1] + startingDayOffset);
+                                                                endInterval = System.Math.Min(endInterval, businessHours[actualDayOfWeek, 1] + startingDayOffset);
                                                             }
 
                                                             // A shift may not run into an excluded day; its end
@@ -3359,7 +3359,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                                             if (excludedDays[endInterval / intervalsPerDay])
                                                             {
                                                                 int dayEndInsteadOfExcludedDayEnd = ((endInterval / intervalsPerDay) * intervalsPerDay) - 1;
-                                                                endInterval = Math.Min(endInterval, dayEndInsteadOfExcludedDayEnd);
+                                                                endInterval = System.Math.Min(endInterval, dayEndInsteadOfExcludedDayEnd);
                                                             }
 
                                                             bool availabilityMet = overrideAvailability;
@@ -3784,7 +3784,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                     double taskPenalty = numberOfEmployeesScheduled[i] - numberOfEmployeesForecasted[i];
 
                     // PenaltyCache holds, per interval, the last difference seen and its penalty,
-                    // so Math.Pow runs only when the difference changes. The cache starts at (0,
+                    // so System.Math.Pow runs only when the difference changes. The cache starts at (0,
                     // 0), which is already correct for a zero difference. It depends only on the
                     // difference and the balance, so it stays valid across periods and across
                     // restores of the best solution.
@@ -3798,11 +3798,11 @@ namespace jaltaRen.CCS.ScheduleBuilder
 
                         if (taskPenalty < 0)
                         {
-                            taskPenaltyOffset = Math.Pow(Math.Abs(taskPenalty), underScheduleRelativeWeight);
+                            taskPenaltyOffset = System.Math.Pow(System.Math.Abs(taskPenalty), underScheduleRelativeWeight);
                         }
                         else if (taskPenalty > 0)
                         {
-                            taskPenaltyOffset = Math.Pow(Math.Abs(taskPenalty), overScheduleRelativeWeight);
+                            taskPenaltyOffset = System.Math.Pow(System.Math.Abs(taskPenalty), overScheduleRelativeWeight);
                         }
 
                         penalty += taskPenaltyOffset;
@@ -4668,7 +4668,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
             for (int i = 0; i < numberOfIntervals; i++)
             {
                 int volumeDelta = numberOfEmployeesScheduled[i] - numberOfEmployeesForecasted[i];
-                deltaTotal += Math.Abs(volumeDelta);
+                deltaTotal += System.Math.Abs(volumeDelta);
                 deltaSquareSum += (volumeDelta * volumeDelta);
 
                 if (deltaMatrix.ContainsKey(volumeDelta))

@@ -108,7 +108,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // call is already connected, and not only when it is still alerting.
                 TelephonyResponse currentResponse = 
                     TelephonyActivityHelper.WaitForLineState(executionContext, 
-                    threshHold, Convert.ToInt32(Math.Ceiling(iterations)), 
+                    threshHold, Convert.ToInt32(System.Math.Ceiling(iterations)), 
                     ePrimeLineState.Ringing, ePrimeLineState.CallHold);
 
                 // Unknown stays in place when the wait returns nothing or returns a response that

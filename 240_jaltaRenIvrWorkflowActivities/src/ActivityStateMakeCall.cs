@@ -347,7 +347,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             Logger.Log(Level.DEBUGGING, ActivityHelper.GetLoggingToken(executionContext),
                 String.Format("{0} - Waiting up to {1}ms to get line state [IDLE].", this, iterations * 100));
 
-            TelephonyResponse response = TelephonyActivityHelper.WaitForLineState(executionContext, intervalms, Convert.ToInt32(Math.Ceiling(iterations)), ePrimeLineState.IDLE, ePrimeLineState.NONE);
+            TelephonyResponse response = TelephonyActivityHelper.WaitForLineState(executionContext, intervalms, Convert.ToInt32(System.Math.Ceiling(iterations)), ePrimeLineState.IDLE, ePrimeLineState.NONE);
 
             return response;
         }

@@ -532,11 +532,11 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         // Each digit restarts the wait using the activity's between-digit delay,
                         // at least 1, so the caller can type several digits before
                         // HandleTimeoutMessage judges them.
-                        ResetTimeout(executionContext, Math.Max(1, ((ActivityMenu)asyncActivity).InBetweenDigitDelay));
+                        ResetTimeout(executionContext, System.Math.Max(1, ((ActivityMenu)asyncActivity).InBetweenDigitDelay));
                     }
                     else if (asyncActivity is ActivityCollectDigits)
                     {
-                        ResetTimeout(executionContext, Math.Max(1, ((ActivityCollectDigits)asyncActivity).InBetweenDigitDelay));
+                        ResetTimeout(executionContext, System.Math.Max(1, ((ActivityCollectDigits)asyncActivity).InBetweenDigitDelay));
                     }
                     else
                     {

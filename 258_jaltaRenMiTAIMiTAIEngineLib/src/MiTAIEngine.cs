@@ -2252,7 +2252,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 
                 // Sleep at least 5 minutes, longer (250 ms per queued command)
                 // when many commands are waiting
-                Thread.Sleep(Math.Max(5*60*1000,
+                Thread.Sleep(System.Math.Max(5*60*1000,
                                            m_commandQueue.Count*250));
             }
         }

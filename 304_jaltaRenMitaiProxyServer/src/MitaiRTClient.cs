@@ -321,7 +321,7 @@ namespace jaltaRen.MitaiProxyServer
             }
             else
             {
-                count = Math.Min(count, m_inboundMessageQueue.Count);
+                count = System.Math.Min(count, m_inboundMessageQueue.Count);
             }
 
             while (count-- > 0 && m_inboundMessageQueue.Count > 0)

@@ -308,7 +308,7 @@ namespace jaltaRen.Ivr.Common
                 TimeSpan ts = TimeSpan.FromMilliseconds(timeoutValue);
 
                 Logger.Log(Level.INFORMATIONAL, "{0} - Setting Audit Timeout To {1:00}m{2:00}s", 
-                    this, Math.Floor(ts.TotalMinutes), ts.Seconds);
+                    this, System.Math.Floor(ts.TotalMinutes), ts.Seconds);
             }
             catch (Exception ex)
             {

@@ -264,7 +264,7 @@ namespace jaltaRen.Ivr.Common
                     {
                         // Integer division truncates. For example, talk time 100, 5 waiting and 2
                         // available gives 500/2 = 250.
-                        temp = Math.Abs((AvgTalkTime * CallsWaiting) / AgentsAvailable);  // integral part of equation
+                        temp = System.Math.Abs((AvgTalkTime * CallsWaiting) / AgentsAvailable);  // integral part of equation
                     }
                 }
 
@@ -299,7 +299,7 @@ namespace jaltaRen.Ivr.Common
                         if (AgentsAvailable > 0)
                         {
                             tempD = (double)(CallsWaiting) / (double)AgentsAvailable;
-                            temp = (int)Math.Round(tempD);
+                            temp = (int)System.Math.Round(tempD);
                         }
                         else
                         {
@@ -530,7 +530,7 @@ namespace jaltaRen.Ivr.Common
             {
                 if (newPosition == 0)
                     newPosition = 1;
-                temp = Math.Abs((this.AvgTalkTime * newPosition) / this.AgentsAvailable);  // integral part of equation
+                temp = System.Math.Abs((this.AvgTalkTime * newPosition) / this.AgentsAvailable);  // integral part of equation
             }
 
             // Clean up the numbers so they don't exceed our expectations

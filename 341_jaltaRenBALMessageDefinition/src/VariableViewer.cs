@@ -209,9 +209,9 @@ namespace jaltaRen.BAL.MessageDefinition
 			if(showLeadingZeros)
 				Result = "{0:00:}{1:00:}{2:00}"; //HH:mm:ss
 
-			// Math.Floor is needed because TotalHours is fractional; 1.75 h would otherwise round
+			// System.Math.Floor is needed because TotalHours is fractional; 1.75 h would otherwise round
 			// to 02 under the "00" format.
-			return string.Format(Result, Math.Floor(ts.TotalHours), ts.Minutes, ts.Seconds);
+			return string.Format(Result, System.Math.Floor(ts.TotalHours), ts.Minutes, ts.Seconds);
 		}
 	}
 

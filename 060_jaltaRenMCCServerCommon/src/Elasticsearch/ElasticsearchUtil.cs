@@ -2192,7 +2192,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
 				Logger.Log(Level.Warning, mToken, "GetHighDiskWatermarkBytes() - Error getting value, using default 20GB. {0}", e.Message);
 				// The catch-all fallback is 20 GiB, the same as the "20gb" default for the high
 				// watermark.
-				currentValue = 20 * Math.Pow(1024, 3);
+				currentValue = 20 * System.Math.Pow(1024, 3);
 			}
 
 			Logger.Log(Level.Information, mToken, "GetHighDiskWatermarkBytes() - returned [{0}]", currentValue);
@@ -2364,12 +2364,12 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
 				if (value.EndsWith("gb", StringComparison.OrdinalIgnoreCase))
 				{
 					//Convert to bytes using regex to pull out any letters (Works with both gb & Gb)
-					return double.Parse(Regex.Match(value, @"\d+").Value) * Math.Pow(1024, 3);
+					return double.Parse(Regex.Match(value, @"\d+").Value) * System.Math.Pow(1024, 3);
 				}
 				if (value.EndsWith("mb", StringComparison.OrdinalIgnoreCase))
 				{
 					//Convert to gb using regex to pull out any letters (Works with both mb & Mb)
-					return (double.Parse(Regex.Match(value, @"\d+").Value) / 1000) * Math.Pow(1024, 3);
+					return (double.Parse(Regex.Match(value, @"\d+").Value) / 1000) * System.Math.Pow(1024, 3);
 				}
 				// A bare number is treated as a ratio of the drive size, for example "0.9". Any
 				// parse failure returns 0, which callers read as "invalid".

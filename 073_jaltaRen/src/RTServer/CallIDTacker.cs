@@ -46,7 +46,7 @@ namespace jaltaRen.RTServer
             }
             finally
             {
-                msWait = Math.Max(0, msWait);
+                msWait = System.Math.Max(0, msWait);
                 // Assigning a static readonly field is allowed here only because this is the
                 // static constructor.
                 WaitBeforeSend = TimeSpan.FromMilliseconds(msWait);

@@ -2471,7 +2471,7 @@ namespace jaltaRen.RTServer
                 {
                     {
                         ClientMsg pMsg;
-                        int nMsgsToProcess = Math.Min(count, m_inboundMessageQueue.Count);
+                        int nMsgsToProcess = System.Math.Min(count, m_inboundMessageQueue.Count);
                         for (int nLoop = 0; nLoop != nMsgsToProcess; ++nLoop)
                         {
                             try

@@ -207,7 +207,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     // Bottom of the last occupied row, capped to the control height. With 5
                     // employee rows, 2 supervisor rows, RowOffset 1, CellHeight 20 and HeaderSpace
                     // 60, this is (5 + 2 - 1) * 20 + 60 = 180.
-                    int lastDrawablePixel = Math.Min(Height, (int)(EmployeeRowMappings.Count * CellHeight + SupervisorRowMappings.Count * CellHeight - RowOffset * CellHeight) + HeaderSpace);
+                    int lastDrawablePixel = System.Math.Min(Height, (int)(EmployeeRowMappings.Count * CellHeight + SupervisorRowMappings.Count * CellHeight - RowOffset * CellHeight) + HeaderSpace);
 
                     // Draw the vertical line dividers
                     using (var divider = new Pen(DarkDividerColor, 1f))
@@ -295,7 +295,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                         float collapseExpandVerticalSpace = (CellHeight - collapseExpandRenderedHeight) / 2f;
                         // Names are shifted right by the icon width, rounded up, so employee names
                         // line up with the supervisor names.
-                        textLeftBlankTextSpace += (int)Math.Ceiling(collapseExpanedRenderedWidth);
+                        textLeftBlankTextSpace += (int)System.Math.Ceiling(collapseExpanedRenderedWidth);
                         lock (mMappingsLock)
                         {
                             foreach (Guid supevisorID in SupervisorRowMappings.Keys)
@@ -413,10 +413,10 @@ namespace jaltaRen.CCS.Client.TimebarView
             // Converts the click to a row index that counts scrolled rows. With HeaderSpace 60,
             // CellHeight 20, y = 105 and RowOffset 3, this is floor(45 / 20) + 3 = 5. Clicks in
             // the header give a negative index before the offset is added.
-            int selectedRow = (int)Math.Floor((p.Y - HeaderSpace) / CellHeight) + RowOffset;
+            int selectedRow = (int)System.Math.Floor((p.Y - HeaderSpace) / CellHeight) + RowOffset;
 
             // Unlike the paint code, this height ignores RowOffset.
-            int usableHeight = Math.Min(Height, (int)(EmployeeRowMappings.Count * CellHeight) + (int)(SupervisorRowMappings.Count * CellHeight) + HeaderSpace);
+            int usableHeight = System.Math.Min(Height, (int)(EmployeeRowMappings.Count * CellHeight) + (int)(SupervisorRowMappings.Count * CellHeight) + HeaderSpace);
 
             bool oneOfTheSupervisorGroupsWasClicked = false;
             foreach (RectangleF collapseExpandImage in m_collapseExpandImages)

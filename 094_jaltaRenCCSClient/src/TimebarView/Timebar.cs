@@ -1022,7 +1022,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             if (IsVisible && DrawImage && Image != null)
             {
                 graphics.DrawImage(Image, m_imageRectangle);
-                contentOffset = (int) Math.Ceiling(m_imageRectangle.Width + 2);
+                contentOffset = (int) System.Math.Ceiling(m_imageRectangle.Width + 2);
             }
 
             //Draws the recurring and locked icons
@@ -1037,7 +1037,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     if (recurrentRectangle.Height > 0 && recurrentRectangle.Width > 0)
                     {
                         graphics.DrawImage(recurrentIcon, recurrentRectangle);
-                        contentOffset += (int) Math.Ceiling(m_recurrenceImageRectangle.Width + 2);
+                        contentOffset += (int) System.Math.Ceiling(m_recurrenceImageRectangle.Width + 2);
                     }
                 }
 
@@ -1050,7 +1050,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     if (m_lockedImageRectangle.Height > 0 && m_lockedImageRectangle.Width > 0)
                     {
                         graphics.DrawImage(lockedIcon, m_lockedImageRectangle);
-                        contentOffset += (int)Math.Ceiling(m_lockedImageRectangle.Width + 2);
+                        contentOffset += (int)System.Math.Ceiling(m_lockedImageRectangle.Width + 2);
                     }
                 }
             }
@@ -1096,7 +1096,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             containerRect.Inflate(-6, -3);
 
             SizeF textSize = graphics.MeasureString(painterText.ToString(), Font, containerRect.Size, testFormat);
-            contentOffset += (int) Math.Ceiling(textSize.Width + 2);
+            contentOffset += (int) System.Math.Ceiling(textSize.Width + 2);
 
             return contentOffset;
         }

@@ -1018,7 +1018,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     // Grid lines stop at the last populated row, counting employee rows plus
                     // supervisor rows minus the rows scrolled off the top. The value is never
                     // taller than the control.
-                    int rangeHeight = (int)Math.Min((float)Height, 
+                    int rangeHeight = (int)System.Math.Min((float)Height, 
                         (float)CellHeight * (EmployeeRowMappings.Count +
                         SupervisorRowIndexes.Length - RowOffset));
 

@@ -564,7 +564,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                             clientRectangle.Offset(timebar.ParentTimebar.ClientRectangle.Location);
                         // Whichever edge is nearer decides the resize direction. Ties go to right
                         // resizing.
-                        if (Math.Abs(e.X - clientRectangle.X) < Math.Abs(e.X - clientRectangle.Right))
+                        if (System.Math.Abs(e.X - clientRectangle.X) < System.Math.Abs(e.X - clientRectangle.Right))
                             m_currentAction = TimebarContainerAction.LeftResizing;
                         else
                             m_currentAction = TimebarContainerAction.RightResizing;

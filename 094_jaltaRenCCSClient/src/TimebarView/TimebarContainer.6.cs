@@ -800,10 +800,10 @@ namespace jaltaRen.CCS.Client.TimebarView
             // converts back to pixels. With MinutesPerCell 60, CellWidth 40 and 15-minute
             // snapping, x = 35 gives 35*60/(40*15) = 3.5, floored to 3, which is 3*15*40/60 = 30
             // px.
-            snappedX = (float)(Math.Floor((x * MinutesPerCell) / (CellWidth * m_snapToGridMinutes)) * m_snapToGridMinutes * CellWidth / MinutesPerCell);
+            snappedX = (float)(System.Math.Floor((x * MinutesPerCell) / (CellWidth * m_snapToGridMinutes)) * m_snapToGridMinutes * CellWidth / MinutesPerCell);
             // Floors Y to the top edge of its row, so every point in a row snaps to the same
             // offset. With CellHeight 20, y = 47 becomes 40.
-            snappedY = (float)Math.Floor(y / CellHeight) * CellHeight;
+            snappedY = (float)System.Math.Floor(y / CellHeight) * CellHeight;
 
             return new Point((int)snappedX, (int)snappedY);
         }
@@ -823,8 +823,8 @@ namespace jaltaRen.CCS.Client.TimebarView
             int segments = m_snapToGridMinutes * 60;
             // Rounds to the nearest snap interval. This differs from snapToLocation, which always
             // floors. With 15-minute snapping, 7m30s rounds to 900 seconds (15 minutes).
-            // Math.Round uses banker's rounding, so an exact midpoint goes to the even multiple.
-            int seconds = Convert.ToInt32((Math.Round(ts.TotalSeconds / segments) * segments));
+            // System.Math.Round uses banker's rounding, so an exact midpoint goes to the even multiple.
+            int seconds = Convert.ToInt32((System.Math.Round(ts.TotalSeconds / segments) * segments));
 
             return new TimeSpan(0, 0, seconds);
         }

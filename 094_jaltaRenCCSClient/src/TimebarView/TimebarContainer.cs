@@ -675,7 +675,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         {
             // Partially visible columns count: 610px / 60px = 10.17, which rounds up to 11
             // columns. VisibleWholeColumnsCount gives 10.
-            get { return (int)Math.Ceiling(this.Width / this.CellWidth); }
+            get { return (int)System.Math.Ceiling(this.Width / this.CellWidth); }
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         /// </summary>
         public int VisibleRowsCount
         {
-            get { return (int)Math.Ceiling(this.Height / this.CellHeight); }
+            get { return (int)System.Math.Ceiling(this.Height / this.CellHeight); }
         }
 
         /// <summary>
@@ -693,7 +693,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         /// </summary>
         public int VisibleWholeColumnsCount
         {
-            get { return (int)Math.Floor(this.Width / this.CellWidth); }
+            get { return (int)System.Math.Floor(this.Width / this.CellWidth); }
         }
 
         /// <summary>
@@ -702,7 +702,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         /// </summary>
         public int VisibleWholeRowsCount
         {
-            get { return (int)Math.Floor(this.Height / this.CellHeight); }
+            get { return (int)System.Math.Floor(this.Height / this.CellHeight); }
         }
                
         /// <summary>

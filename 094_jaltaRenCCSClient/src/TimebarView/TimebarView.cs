@@ -853,7 +853,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			this.AdjustHorizontalScrollbars();
 
 			// adjust capacity
-			int visibleColumnsCount = (int)Math.Ceiling((this.splitContainer1.Panel2.Width - this.verticalScroll.Width) / this.CellWidth);
+			int visibleColumnsCount = (int)System.Math.Ceiling((this.splitContainer1.Panel2.Width - this.verticalScroll.Width) / this.CellWidth);
 			DateTime visibleEnd = this.FirstVisibleDateTime.AddMinutes(visibleColumnsCount * this.timeHeader.MinutesPerIntervals);
 			SchedulingData.Instance.FilteredPrimaryTimeEventList.SetFilterRange(this.FirstVisibleDateTime, visibleEnd);
 		}
@@ -862,7 +862,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 		{
 			// Rows round down, counting only fully visible rows below the header and above the
 			// horizontal scrollbar; a very short panel can give a negative count.
-			int visibleRowsCount = (int)Math.Floor((this.splitContainer1.Panel2.Height - this.timeHeader.Height - this.horizontalScroll.Height) / this.CellHeight);
+			int visibleRowsCount = (int)System.Math.Floor((this.splitContainer1.Panel2.Height - this.timeHeader.Height - this.horizontalScroll.Height) / this.CellHeight);
 
 			// Employee and supervisor header rows together make up the scrollable rows.
 			if (visibleRowsCount < (this.employeeList.EmployeeRowMappings.Count + this.employeeList.SupervisorRowMappings.Count))

@@ -357,7 +357,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications
         {
             lock (mQueueLock)
             {
-                var msgCount = Math.Min(count, mInboundMessageQueue.Count);
+                var msgCount = System.Math.Min(count, mInboundMessageQueue.Count);
 
                 for (var i = 0; i != msgCount; ++i)
                 {

@@ -118,7 +118,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 	    response =  TelephonyActivityHelper.WaitForLineState(
 				    executionContext,
 				    intervalDuration,
-				    Convert.ToInt32(Math.Ceiling(retryCounts)),
+				    Convert.ToInt32(System.Math.Ceiling(retryCounts)),
 				    new []{ePrimeLineState.ePrimeLineStateIdle, ePrimeLineState.ePrimeLineStatePhoneIdle});
 
 	    return response;

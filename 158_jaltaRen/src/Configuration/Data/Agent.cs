@@ -334,7 +334,7 @@ namespace jaltaRen.Configuration.Data
             {
         new SqlParameter("@NodeID",  RuntimeHelpers.GetObjectValue(Interaction.IIf(vintNodeID.Equals(Guid.Empty), (object) DBNull.Value,  (object) vintNodeID))),
         new SqlParameter("@MasterAgent", (object) vintAgentID),
-        new SqlParameter("@KeepIt", (object) Math.Abs(Convert.ToInt32(!vblnCheckedNode ? 0 : -1)))
+        new SqlParameter("@KeepIt", (object) System.Math.Abs(Convert.ToInt32(!vblnCheckedNode ? 0 : -1)))
             });
         }
 

@@ -105,7 +105,7 @@ namespace jaltaRen.Configuration.Data
             prmReturn.SqlDbType = SqlDbType.Int;
 
             // set parameters
-            colParms = new SqlParameter[] { prmReturn, new SqlParameter("@Name", vstrName), new SqlParameter("@Reporting", vstrReporting), new SqlParameter("@FKNode", vintNode), new SqlParameter("@ExtensionType", (int)vType), new SqlParameter("@IsCosted", Math.Abs(Convert.ToInt32(isCosted))), new SqlParameter("@applyIsCostedToAllExtensions", Math.Abs(Convert.ToInt32(applyIsCostedToAllExtensions))), new SqlParameter("@FKFailOver", FailOver == Guid.Empty ? (object)DBNull.Value : FailOver), new SqlParameter("@isActive", true) };
+            colParms = new SqlParameter[] { prmReturn, new SqlParameter("@Name", vstrName), new SqlParameter("@Reporting", vstrReporting), new SqlParameter("@FKNode", vintNode), new SqlParameter("@ExtensionType", (int)vType), new SqlParameter("@IsCosted", System.Math.Abs(Convert.ToInt32(isCosted))), new SqlParameter("@applyIsCostedToAllExtensions", System.Math.Abs(Convert.ToInt32(applyIsCostedToAllExtensions))), new SqlParameter("@FKFailOver", FailOver == Guid.Empty ? (object)DBNull.Value : FailOver), new SqlParameter("@isActive", true) };
 
             // execute
             Guid retval = DataUtilities.ExecuteSprocAddNew(getStoredProc(enuStoredProcName.AddNew), _objCNN, (SqlParameter[])colParms);
@@ -140,8 +140,8 @@ namespace jaltaRen.Configuration.Data
                 new SqlParameter("@Name", vstrName),
                 new SqlParameter("@Reporting", vstrReporting),
                 new SqlParameter("@FKNode", vintNode),
-                new SqlParameter("@IsCosted", Math.Abs(Convert.ToInt32(isCosted))),
-                new SqlParameter("@applyIsCostedToAllExtensions", Math.Abs(Convert.ToInt32(applyIsCostedToAllExtensions))),
+                new SqlParameter("@IsCosted", System.Math.Abs(Convert.ToInt32(isCosted))),
+                new SqlParameter("@applyIsCostedToAllExtensions", System.Math.Abs(Convert.ToInt32(applyIsCostedToAllExtensions))),
                 new SqlParameter("@FKFailOver", FailOver == Guid.Empty ? (object)System.DBNull.Value : FailOver),
                 new SqlParameter("@ExtensionType", Convert.ToInt32(vType)), new SqlParameter("@isActive", true), prmReturn
             };

@@ -63,13 +63,13 @@ namespace jaltaRen.Configuration.Data
 						 new SqlParameter(SPROC_PARAM_SATEND, vintSatEnd),
 						 new SqlParameter(SPROC_PARAM_SUNST, vintSunSt),
 						 new SqlParameter(SPROC_PARAM_SUNEND, vintSunEnd),
-						 new SqlParameter("@IsMonEnabled", Math.Abs(System.Convert.ToInt32(bIsMonEnabled))),
-						 new SqlParameter("@IsTueEnabled", Math.Abs(System.Convert.ToInt32(bIsTueEnabled))),
-						 new SqlParameter("@IsWedEnabled", Math.Abs(System.Convert.ToInt32(bIsWedEnabled))),
-						 new SqlParameter("@Isthuenabled", Math.Abs(System.Convert.ToInt32(bIsThuEnabled))),
-						 new SqlParameter("@Isfrienabled", Math.Abs(System.Convert.ToInt32(bIsFriEnabled))),
-						 new SqlParameter("@Issatenabled", Math.Abs(System.Convert.ToInt32(bIsSatEnabled))),
-						 new SqlParameter("@IsSunenabled", Math.Abs(System.Convert.ToInt32(bIsSunEnabled))),
+						 new SqlParameter("@IsMonEnabled", System.Math.Abs(System.Convert.ToInt32(bIsMonEnabled))),
+						 new SqlParameter("@IsTueEnabled", System.Math.Abs(System.Convert.ToInt32(bIsTueEnabled))),
+						 new SqlParameter("@IsWedEnabled", System.Math.Abs(System.Convert.ToInt32(bIsWedEnabled))),
+						 new SqlParameter("@Isthuenabled", System.Math.Abs(System.Convert.ToInt32(bIsThuEnabled))),
+						 new SqlParameter("@Isfrienabled", System.Math.Abs(System.Convert.ToInt32(bIsFriEnabled))),
+						 new SqlParameter("@Issatenabled", System.Math.Abs(System.Convert.ToInt32(bIsSatEnabled))),
+						 new SqlParameter("@IsSunenabled", System.Math.Abs(System.Convert.ToInt32(bIsSunEnabled))),
                          new SqlParameter("@FKExclusionDaysList", RuntimeHelpers.GetObjectValue(Interaction.IIf(FKExclusionDaysList.Equals(System.Guid.Empty), System.DBNull.Value, FKExclusionDaysList)))});
 
 		}
@@ -101,13 +101,13 @@ namespace jaltaRen.Configuration.Data
 						 new SqlParameter(SPROC_PARAM_SATEND, vintSatEnd),
 						 new SqlParameter(SPROC_PARAM_SUNST, vintSunSt),
 						 new SqlParameter(SPROC_PARAM_SUNEND, vintSunEnd),
-                         new SqlParameter("@IsMonEnabled", Math.Abs(System.Convert.ToInt32(bIsMonEnabled))),
-						 new SqlParameter("@IsTueEnabled", Math.Abs(System.Convert.ToInt32(bIsTueEnabled))),
-						 new SqlParameter("@IsWedEnabled", Math.Abs(System.Convert.ToInt32(bIsWedEnabled))),
-						 new SqlParameter("@Isthuenabled", Math.Abs(System.Convert.ToInt32(bIsThuEnabled))),
-						 new SqlParameter("@Isfrienabled", Math.Abs(System.Convert.ToInt32(bIsFriEnabled))),
-						 new SqlParameter("@Issatenabled", Math.Abs(System.Convert.ToInt32(bIsSatEnabled))),
-						 new SqlParameter("@IsSunenabled", Math.Abs(System.Convert.ToInt32(bIsSunEnabled))),
+                         new SqlParameter("@IsMonEnabled", System.Math.Abs(System.Convert.ToInt32(bIsMonEnabled))),
+						 new SqlParameter("@IsTueEnabled", System.Math.Abs(System.Convert.ToInt32(bIsTueEnabled))),
+						 new SqlParameter("@IsWedEnabled", System.Math.Abs(System.Convert.ToInt32(bIsWedEnabled))),
+						 new SqlParameter("@Isthuenabled", System.Math.Abs(System.Convert.ToInt32(bIsThuEnabled))),
+						 new SqlParameter("@Isfrienabled", System.Math.Abs(System.Convert.ToInt32(bIsFriEnabled))),
+						 new SqlParameter("@Issatenabled", System.Math.Abs(System.Convert.ToInt32(bIsSatEnabled))),
+						 new SqlParameter("@IsSunenabled", System.Math.Abs(System.Convert.ToInt32(bIsSunEnabled))),
                         new SqlParameter("@FKExclusionDaysList", RuntimeHelpers.GetObjectValue(Interaction.IIf(FKExclusionDaysList.Equals(System.Guid.Empty), System.DBNull.Value, FKExclusionDaysList)))});
         }
         

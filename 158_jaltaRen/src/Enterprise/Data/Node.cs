@@ -100,16 +100,16 @@ namespace jaltaRen.Enterprise.Data
 			{
 				sqlCmd.Parameters.Add("@Name", SqlDbType.NVarChar).Value = vName;
 				sqlCmd.Parameters.Add("@IPAddress", SqlDbType.NVarChar).Value = vIPAddress;
-				// Math.Abs(true ? -1 : 0) yields 1 and false yields 0, so the bit parameter
+				// System.Math.Abs(true ? -1 : 0) yields 1 and false yields 0, so the bit parameter
 				// receives 1 or 0.
-				sqlCmd.Parameters.Add("@BindToThisIPOnly", SqlDbType.Bit).Value = Math.Abs(BindToThisIPOnly ? -1 : 0);
+				sqlCmd.Parameters.Add("@BindToThisIPOnly", SqlDbType.Bit).Value = System.Math.Abs(BindToThisIPOnly ? -1 : 0);
 				sqlCmd.Parameters.Add("@IPPort", SqlDbType.Int).Value = vIPPort;
 				// A zero for any of the three audit intervals is stored as NULL rather than as 0
 				// seconds.
 				sqlCmd.Parameters.Add("@AuditHoldingCalls", SqlDbType.Int).Value = (vAuditHoldingCallsAfterXXSec==0 ? DBNull.Value : (object)vAuditHoldingCallsAfterXXSec);
 				sqlCmd.Parameters.Add("@AuditPrimeLineCalls", SqlDbType.Int).Value = (vAuditPrimeLineCallsAfterXXSec==0 ? DBNull.Value : (object)vAuditPrimeLineCallsAfterXXSec);
 				sqlCmd.Parameters.Add("@AuditSecondaryLineCalls", SqlDbType.Int).Value = (vAuditSecondaryLineCallsAfterXXSec==0 ? DBNull.Value : (object)vAuditSecondaryLineCallsAfterXXSec);
-				sqlCmd.Parameters.Add("@IgnoreAllAgentSecondaryLines", SqlDbType.Bit).Value = Math.Abs(vIgnoreAllAgentSecondaryLines ? -1 : 0);
+				sqlCmd.Parameters.Add("@IgnoreAllAgentSecondaryLines", SqlDbType.Bit).Value = System.Math.Abs(vIgnoreAllAgentSecondaryLines ? -1 : 0);
 				sqlCmd.Parameters.Add("@NodeType", SqlDbType.Int).Value = vNodeType;
 				// Guid.Empty means "not set" and is sent as NULL. @FKCountry, @FKArea and
 				// @FKSchedule below have no such check and pass Guid.Empty through as a value.
@@ -207,7 +207,7 @@ namespace jaltaRen.Enterprise.Data
 			sqlParams.Add("@AuditHoldingCalls", SqlDbType.Int).Value = (vAuditHoldingCallsAfterXXSec==0 ? DBNull.Value : (object)vAuditHoldingCallsAfterXXSec);
 			sqlParams.Add("@AuditPrimeLineCalls", SqlDbType.Int).Value = (vAuditPrimeLineCallsAfterXXSec==0 ? DBNull.Value : (object)vAuditPrimeLineCallsAfterXXSec);
 			sqlParams.Add("@AuditSecondaryLineCalls", SqlDbType.Int).Value = (vAuditSecondaryLineCallsAfterXXSec==0 ? DBNull.Value : (object)vAuditSecondaryLineCallsAfterXXSec);
-			sqlParams.Add("@IgnoreAllAgentSecondaryLines", SqlDbType.Bit).Value = Math.Abs(vIgnoreAllAgentSecondaryLines ? -1 : 0);
+			sqlParams.Add("@IgnoreAllAgentSecondaryLines", SqlDbType.Bit).Value = System.Math.Abs(vIgnoreAllAgentSecondaryLines ? -1 : 0);
 			sqlParams.Add("@NodeType", SqlDbType.Int).Value = vNodeType;
 			sqlParams.Add("@Site", SqlDbType.UniqueIdentifier).Value = vSite;
 			sqlParams.Add("@ComputerNameID", SqlDbType.UniqueIdentifier).Value = vComputerName;
@@ -217,7 +217,7 @@ namespace jaltaRen.Enterprise.Data
 				sqlParams.Add("@DefaultCarrierPlan", SqlDbType.UniqueIdentifier).Value = DefaultCarrierPlan;
 			}
 
-			sqlParams.Add("@BindToThisIPOnly", SqlDbType.Bit).Value = Math.Abs(BindToThisIPOnly ? -1 : 0);
+			sqlParams.Add("@BindToThisIPOnly", SqlDbType.Bit).Value = System.Math.Abs(BindToThisIPOnly ? -1 : 0);
 			if (vFailOver.Equals(Guid.Empty)) {
 				sqlParams.Add("@FKFailOver", SqlDbType.UniqueIdentifier).Value = DBNull.Value;
 			} else {

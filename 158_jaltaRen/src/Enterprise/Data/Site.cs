@@ -67,10 +67,10 @@ namespace jaltaRen.Enterprise.Data
       oParams.Add(pPKey);
       oParams.Add("@Name", SqlDbType.NVarChar).Value = vName;
       oParams.Add("@TimeZone", SqlDbType.Int).Value = vTimeZone;
-      oParams.Add("@IsSmartAlgorithmsEnabled", SqlDbType.Bit).Value = Math.Abs(vIsSmartAlgorithmsEnabled ? 1 : 0);
+      oParams.Add("@IsSmartAlgorithmsEnabled", SqlDbType.Bit).Value = System.Math.Abs(vIsSmartAlgorithmsEnabled ? 1 : 0);
       oParams.Add("@MailServer", string.Empty);
       oParams.Add("@Language", Language);
-      oParams.Add("@IsDefault", Math.Abs(IsDefaultSite ? 1 : 0));
+      oParams.Add("@IsDefault", System.Math.Abs(IsDefaultSite ? 1 : 0));
       // Guid.Empty means "no clock node" and is stored as NULL rather than as an all-zero key.
       if (vNodeToClockAgainstPKey.Equals(Guid.Empty))
       {
@@ -132,7 +132,7 @@ namespace jaltaRen.Enterprise.Data
       {
         oParams.Add("@NodeToClockAgainstID", SqlDbType.UniqueIdentifier).Value = vNodeToClockAgainstPKey;
       }
-      oParams.Add("@IsSmartAlgorithmsEnabled", SqlDbType.Bit).Value = Math.Abs(vIsSmartAlgorithmsEnabled ? 1 : 0);
+      oParams.Add("@IsSmartAlgorithmsEnabled", SqlDbType.Bit).Value = System.Math.Abs(vIsSmartAlgorithmsEnabled ? 1 : 0);
       // These flags are sent as negated ints: true becomes -1 and false becomes 0, unlike the 1 or
       // 0 used for the other flags.
       oParams.Add("@Overridemail", -(OverrideAllMailServers ? 1 : 0));

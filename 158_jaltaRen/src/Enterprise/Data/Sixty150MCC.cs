@@ -33,12 +33,12 @@ namespace jaltaRen.Enterprise.Data
                 _AutoNumber.Direction = ParameterDirection.Output;
                 SqlParameterCollection _SqlParams = Sc.Parameters;
                 _SqlParams.Add(_AutoNumber);
-                // Math.Abs of the negated flag still gives 1 for true and 0 for false, so the bit
+                // System.Math.Abs of the negated flag still gives 1 for true and 0 for false, so the bit
                 // parameters always receive 0 or 1.
-                _SqlParams.Add("@IsSMDRTraceEnabled", SqlDbType.Bit).Value = Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)));
-                _SqlParams.Add("@Is24HourEnabled", SqlDbType.Bit).Value = Math.Abs((-(bIs24HourEnabled ? 1 : 0)));
+                _SqlParams.Add("@IsSMDRTraceEnabled", SqlDbType.Bit).Value = System.Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)));
+                _SqlParams.Add("@Is24HourEnabled", SqlDbType.Bit).Value = System.Math.Abs((-(bIs24HourEnabled ? 1 : 0)));
                 _SqlParams.Add("@DeleteAgentSentOlderthan", SqlDbType.Int).Value = iDeleteAgentSentOlderThan;
-                _SqlParams.Add("@EnableDeleteAgentSent", SqlDbType.Bit).Value = Math.Abs((-(bEnableDeleteAgentSent ? 1 : 0)));
+                _SqlParams.Add("@EnableDeleteAgentSent", SqlDbType.Bit).Value = System.Math.Abs((-(bEnableDeleteAgentSent ? 1 : 0)));
                 _SqlParams.Add("@BaseNodeKey", SqlDbType.UniqueIdentifier).Value = iBaseNodeKey;
                 Sc.Connection.Open();
                 Sc.ExecuteNonQuery();
@@ -74,10 +74,10 @@ namespace jaltaRen.Enterprise.Data
                 Sc.CommandType = CommandType.StoredProcedure;
                 Sc.Connection = base._CNN;
                 SqlParameterCollection _SqlParams = Sc.Parameters;
-                _SqlParams.Add("@IsSMDRTraceEnabled", SqlDbType.Bit).Value = Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)));
-                _SqlParams.Add("@Is24HourEnabled", SqlDbType.Bit).Value = Math.Abs((-(bIs24HourEnabled ? 1 : 0)));
+                _SqlParams.Add("@IsSMDRTraceEnabled", SqlDbType.Bit).Value = System.Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)));
+                _SqlParams.Add("@Is24HourEnabled", SqlDbType.Bit).Value = System.Math.Abs((-(bIs24HourEnabled ? 1 : 0)));
                 _SqlParams.Add("@DeleteAgentSentOlderthan", SqlDbType.Int).Value = iDeleteAgentSentOlderThan;
-                _SqlParams.Add("@EnableDeleteAgentSent", SqlDbType.Bit).Value = Math.Abs((-(bEnableDeleteAgentSent ? 1 : 0)));
+                _SqlParams.Add("@EnableDeleteAgentSent", SqlDbType.Bit).Value = System.Math.Abs((-(bEnableDeleteAgentSent ? 1 : 0)));
                 _SqlParams.Add("@BaseNodeKey", SqlDbType.UniqueIdentifier).Value = iBaseNodeKey;
                 Sc.Connection.Open();
                 Sc.ExecuteNonQuery();

@@ -27,7 +27,7 @@ namespace jaltaRen.Enterprise.Data
     {
       // Each flag is sent as 1 or 0. An empty cluster ID, a port of 0, and a null or empty traffic
       // string or controller address are all stored as NULL.
-      return DataUtilities.ExecuteSprocAddNew("proc_AddVoice3300ICPMiTAI", _CNN, new SqlParameter("@IsSMDRTraceEnabled", Math.Abs(bIsSMDRTraceEnabled ? 1 : 0)), new SqlParameter("@Is24HourEnabled", Math.Abs(bIs24HourEnabled ? 1 : 0)), new SqlParameter("@DoCreditNonAnsOutboundCalls", Math.Abs(bDoCreditNonAnsOutboundCalls ? 1 : 0)), new SqlParameter("@SecondsToDelayOpen", iSecondsToDelayOpen), new SqlParameter("@MaxMessagesPerSecond", iMaxMessagesPerSecond), new SqlParameter("@AutoSyncMinutes", iAutoSyncMinutes), new SqlParameter("@FKMitaiRuntimeVersion", iFKMiTAIRunTimeVersion), new SqlParameter("@SMDRComportSettings", sSMDRComportSettings), new SqlParameter("@ACDComportSettings", sACDComportSettings), new SqlParameter("@ClusterID", Interaction.IIf(sClusterID.Length == 0, DBNull.Value, sClusterID)), new SqlParameter("@FileAllACDStreamRedundantEvents", Math.Abs(bFileAllACDStreamRedundantEvents ? 1 : 0)), new SqlParameter("@IgnoreACDRTSeqErrorsAsRecordErrors", Math.Abs(bIgnoreACDRTSeqErrorsAsRecordErrors ? 1 : 0)), new SqlParameter("@BaseNodeKey", iBaseNodeKey), new SqlParameter("@IsMDREnabled", Math.Abs(bIsMDREnabled ? 1 : 0)), new SqlParameter("@RunInSimulationMode", Math.Abs(RunInSimulationMode ? 1 : 0)), new SqlParameter("@SimStartTime", SimStartTime), new SqlParameter("@SimEndTime", SimEndTime), new SqlParameter("@PBXDays", PBXDays), new SqlParameter("@SimMultiplier", SimMultiplier), new SqlParameter("@IsMiTAILive", Math.Abs(IsMiTaiLive ? 1 : 0)), new SqlParameter("@CalcRingState", Math.Abs(CalcRingState ? 1 : 0)), new SqlParameter("@MitaiPort", Interaction.IIf(MiTAIPort == 0, DBNull.Value, MiTAIPort)), new SqlParameter("@TrafficComportSettings", Interaction.IIf(string.IsNullOrEmpty(TrafficConnectivityString), DBNull.Value, TrafficConnectivityString)), new SqlParameter("@HasACDHotDesking", Math.Abs(HasACDHotDesking ? 1 : 0))
+      return DataUtilities.ExecuteSprocAddNew("proc_AddVoice3300ICPMiTAI", _CNN, new SqlParameter("@IsSMDRTraceEnabled", System.Math.Abs(bIsSMDRTraceEnabled ? 1 : 0)), new SqlParameter("@Is24HourEnabled", System.Math.Abs(bIs24HourEnabled ? 1 : 0)), new SqlParameter("@DoCreditNonAnsOutboundCalls", System.Math.Abs(bDoCreditNonAnsOutboundCalls ? 1 : 0)), new SqlParameter("@SecondsToDelayOpen", iSecondsToDelayOpen), new SqlParameter("@MaxMessagesPerSecond", iMaxMessagesPerSecond), new SqlParameter("@AutoSyncMinutes", iAutoSyncMinutes), new SqlParameter("@FKMitaiRuntimeVersion", iFKMiTAIRunTimeVersion), new SqlParameter("@SMDRComportSettings", sSMDRComportSettings), new SqlParameter("@ACDComportSettings", sACDComportSettings), new SqlParameter("@ClusterID", Interaction.IIf(sClusterID.Length == 0, DBNull.Value, sClusterID)), new SqlParameter("@FileAllACDStreamRedundantEvents", System.Math.Abs(bFileAllACDStreamRedundantEvents ? 1 : 0)), new SqlParameter("@IgnoreACDRTSeqErrorsAsRecordErrors", System.Math.Abs(bIgnoreACDRTSeqErrorsAsRecordErrors ? 1 : 0)), new SqlParameter("@BaseNodeKey", iBaseNodeKey), new SqlParameter("@IsMDREnabled", System.Math.Abs(bIsMDREnabled ? 1 : 0)), new SqlParameter("@RunInSimulationMode", System.Math.Abs(RunInSimulationMode ? 1 : 0)), new SqlParameter("@SimStartTime", SimStartTime), new SqlParameter("@SimEndTime", SimEndTime), new SqlParameter("@PBXDays", PBXDays), new SqlParameter("@SimMultiplier", SimMultiplier), new SqlParameter("@IsMiTAILive", System.Math.Abs(IsMiTaiLive ? 1 : 0)), new SqlParameter("@CalcRingState", System.Math.Abs(CalcRingState ? 1 : 0)), new SqlParameter("@MitaiPort", Interaction.IIf(MiTAIPort == 0, DBNull.Value, MiTAIPort)), new SqlParameter("@TrafficComportSettings", Interaction.IIf(string.IsNullOrEmpty(TrafficConnectivityString), DBNull.Value, TrafficConnectivityString)), new SqlParameter("@HasACDHotDesking", System.Math.Abs(HasACDHotDesking ? 1 : 0))
     ,new SqlParameter("@IPAddress_SCR1", Interaction.IIf(string.IsNullOrEmpty(IPAddress_SCR1), DBNull.Value, IPAddress_SCR1)), new SqlParameter("@IPAddress_SCR2", Interaction.IIf(string.IsNullOrEmpty(IPAddress_SCR2), DBNull.Value, IPAddress_SCR2)));
     }
 
@@ -41,9 +41,9 @@ namespace jaltaRen.Enterprise.Data
       // The cluster ID, port and traffic string become NULL under the same rules as in AddNew.
       // Unlike AddNew, the two controller addresses are passed exactly as given.
       DataUtilities.ExecuteSprocNoReturn("proc_UpdateVoice3300ICPMiTAI", ref _CNN,
-      new SqlParameter("@IsSMDRTraceEnabled", Math.Abs(bIsSMDRTraceEnabled ? 1 : 0)),
-      new SqlParameter("@Is24HourEnabled", Math.Abs(bIs24HourEnabled ? 1 : 0)),
-      new SqlParameter("@DoCreditNonAnsOutboundCalls", Math.Abs(bDoCreditNonAnsOutboundCalls ? 1 : 0)),
+      new SqlParameter("@IsSMDRTraceEnabled", System.Math.Abs(bIsSMDRTraceEnabled ? 1 : 0)),
+      new SqlParameter("@Is24HourEnabled", System.Math.Abs(bIs24HourEnabled ? 1 : 0)),
+      new SqlParameter("@DoCreditNonAnsOutboundCalls", System.Math.Abs(bDoCreditNonAnsOutboundCalls ? 1 : 0)),
       new SqlParameter("@SecondsToDelayOpen", iSecondsToDelayOpen),
       new SqlParameter("@MaxMessagesPerSecond", iMaxMessagesPerSecond),
       new SqlParameter("@AutoSyncMinutes", iAutoSyncMinutes),
@@ -51,20 +51,20 @@ namespace jaltaRen.Enterprise.Data
       new SqlParameter("@SMDRComportSettings", sSMDRComportSettings),
       new SqlParameter("@ACDComportSettings", sACDComportSettings),
       new SqlParameter("@ClusterID", Interaction.IIf(sClusterID.Length == 0, DBNull.Value, sClusterID)),
-      new SqlParameter("@FileAllACDStreamRedundantEvents", Math.Abs(bFileAllACDStreamRedundantEvents ? 1 : 0)),
-      new SqlParameter("@IgnoreACDRTSeqErrorsAsRecordErrors", Math.Abs(bIgnoreACDRTSeqErrorsAsRecordErrors ? 1 : 0)),
+      new SqlParameter("@FileAllACDStreamRedundantEvents", System.Math.Abs(bFileAllACDStreamRedundantEvents ? 1 : 0)),
+      new SqlParameter("@IgnoreACDRTSeqErrorsAsRecordErrors", System.Math.Abs(bIgnoreACDRTSeqErrorsAsRecordErrors ? 1 : 0)),
       new SqlParameter("@BaseNodeKey", iBaseNodeKey),
-      new SqlParameter("@IsMDREnabled", Math.Abs(bIsMDREnabled ? 1 : 0)),
-      new SqlParameter("@RunInSimulationMode", Math.Abs(RunInSimulationMode ? 1 : 0)),
+      new SqlParameter("@IsMDREnabled", System.Math.Abs(bIsMDREnabled ? 1 : 0)),
+      new SqlParameter("@RunInSimulationMode", System.Math.Abs(RunInSimulationMode ? 1 : 0)),
       new SqlParameter("@SimStartTime", SimStartTime),
       new SqlParameter("@SimEndTime", SimEndTime),
       new SqlParameter("@PBXDays", PBXDays),
       new SqlParameter("@SimMultiplier", SimMultiplier),
-      new SqlParameter("@IsMiTAILive", Math.Abs(IsMiTaiLive ? 1 : 0)),
-      new SqlParameter("@CalcRingState", Math.Abs(CalcRingState ? 1 : 0)),
+      new SqlParameter("@IsMiTAILive", System.Math.Abs(IsMiTaiLive ? 1 : 0)),
+      new SqlParameter("@CalcRingState", System.Math.Abs(CalcRingState ? 1 : 0)),
       new SqlParameter("@MitaiPort", Interaction.IIf(mitaiPort == 0, DBNull.Value, mitaiPort)),
       new SqlParameter("@TrafficComportSettings", Interaction.IIf(string.IsNullOrEmpty(TrafficConnectivityString), DBNull.Value, TrafficConnectivityString)),
-      new SqlParameter("@HasACDHotDesking", Math.Abs(HasACDHotDesking ? 1 : 0)),
+      new SqlParameter("@HasACDHotDesking", System.Math.Abs(HasACDHotDesking ? 1 : 0)),
       new SqlParameter("@IPAddress_SCR1", IPAddress_SCR1), new SqlParameter("@IPAddress_SCR2", IPAddress_SCR2));
     }
 

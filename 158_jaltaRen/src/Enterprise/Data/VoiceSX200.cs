@@ -26,21 +26,21 @@ namespace jaltaRen.Enterprise.Data
         public System.Guid AddNew(bool bIsSMDRTraceEnabled, bool bIs24HourEnabled, bool bDoCreditNonAnsOutboundCalls, bool bIsMDREnabled, string sSMDRComportSettings, System.Guid iBaseNodeKey, bool RunInSimulationMode, int SimStartTime, int SimEndTime, int PBXDays, int SimMultiplier, bool CalcRingState, string TrafficConnectivityString, string sClusterID, bool bIs24HourClockFormat)
         {
             return DataUtilities.ExecuteSprocAddNew("proc_AddVoiceSX200", _CNN,
-                new System.Data.SqlClient.SqlParameter("@IsSMDRTraceEnabled", Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)))),
-                new System.Data.SqlClient.SqlParameter("@Is24HourEnabled", Math.Abs((-(bIs24HourEnabled ? 1 : 0)))),
-                new System.Data.SqlClient.SqlParameter("@DoCreditNonAnsOutboundCalls", Math.Abs((-(bDoCreditNonAnsOutboundCalls ? 1 : 0)))),
-                new System.Data.SqlClient.SqlParameter("@IsMDREnabled", Math.Abs((-(bIsMDREnabled ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@IsSMDRTraceEnabled", System.Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@Is24HourEnabled", System.Math.Abs((-(bIs24HourEnabled ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@DoCreditNonAnsOutboundCalls", System.Math.Abs((-(bDoCreditNonAnsOutboundCalls ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@IsMDREnabled", System.Math.Abs((-(bIsMDREnabled ? 1 : 0)))),
                 new System.Data.SqlClient.SqlParameter("@SMDRComportSettings", sSMDRComportSettings),
                 new System.Data.SqlClient.SqlParameter("@BaseNodeKey", iBaseNodeKey),
-                new System.Data.SqlClient.SqlParameter("@RunInSimulationMode", Math.Abs((-(RunInSimulationMode ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@RunInSimulationMode", System.Math.Abs((-(RunInSimulationMode ? 1 : 0)))),
                 new System.Data.SqlClient.SqlParameter("@SimStartTime", SimStartTime),
                 new System.Data.SqlClient.SqlParameter("@SimEndTime", SimEndTime),
                 new System.Data.SqlClient.SqlParameter("@PBXDays", PBXDays),
                 new System.Data.SqlClient.SqlParameter("@SimMultiplier", SimMultiplier),
-                new System.Data.SqlClient.SqlParameter("@CalcRingState", Math.Abs((-(CalcRingState ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@CalcRingState", System.Math.Abs((-(CalcRingState ? 1 : 0)))),
                 new System.Data.SqlClient.SqlParameter("@TrafficComportSettings", (TrafficConnectivityString)),
                 new System.Data.SqlClient.SqlParameter("@ClusterID", Interaction.IIf((sClusterID.Length == 0), ((object)(System.DBNull.Value)), sClusterID)),
-                new System.Data.SqlClient.SqlParameter("@Is24HourClockFormat", Math.Abs((-(bIs24HourClockFormat ? 1 : 0)))));
+                new System.Data.SqlClient.SqlParameter("@Is24HourClockFormat", System.Math.Abs((-(bIs24HourClockFormat ? 1 : 0)))));
         }
         
         /// <summary>
@@ -50,21 +50,21 @@ namespace jaltaRen.Enterprise.Data
         public void Update(bool bIsSMDRTraceEnabled, bool bIs24HourEnabled, bool bDoCreditNonAnsOutboundCalls, bool bIsMDREnabled, string sSMDRComportSettings, System.Guid iBaseNodeKey, bool RunInSimulationMode, int SimStartTime, int SimEndTime, int PBXDays, int SimMultiplier, bool CalcRingState, string TrafficConnectivityString, string sClusterID, bool bIs24HourClockFormat)
         {
             DataUtilities.ExecuteSprocNoReturn("proc_UpdateVoiceSX200", ref _CNN,
-                new System.Data.SqlClient.SqlParameter("@IsSMDRTraceEnabled", Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)))),
-                new System.Data.SqlClient.SqlParameter("@Is24HourEnabled", Math.Abs((-(bIs24HourEnabled ? 1 : 0)))),
-                new System.Data.SqlClient.SqlParameter("@DoCreditNonAnsOutboundCalls", Math.Abs((-(bDoCreditNonAnsOutboundCalls ? 1 : 0)))),
-                new System.Data.SqlClient.SqlParameter("@IsMDREnabled", Math.Abs((-(bIsMDREnabled ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@IsSMDRTraceEnabled", System.Math.Abs((-(bIsSMDRTraceEnabled ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@Is24HourEnabled", System.Math.Abs((-(bIs24HourEnabled ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@DoCreditNonAnsOutboundCalls", System.Math.Abs((-(bDoCreditNonAnsOutboundCalls ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@IsMDREnabled", System.Math.Abs((-(bIsMDREnabled ? 1 : 0)))),
                 new System.Data.SqlClient.SqlParameter("@SMDRComportSettings", (sSMDRComportSettings)),
                 new System.Data.SqlClient.SqlParameter("@BaseNodeKey", (iBaseNodeKey)),
-                new System.Data.SqlClient.SqlParameter("@RunInSimulationMode", Math.Abs((-(RunInSimulationMode ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@RunInSimulationMode", System.Math.Abs((-(RunInSimulationMode ? 1 : 0)))),
                 new System.Data.SqlClient.SqlParameter("@SimStartTime", SimStartTime),
                 new System.Data.SqlClient.SqlParameter("@SimEndTime", SimEndTime),
                 new System.Data.SqlClient.SqlParameter("@PBXDays", PBXDays),
                 new System.Data.SqlClient.SqlParameter("@SimMultiplier", SimMultiplier),
-                new System.Data.SqlClient.SqlParameter("@CalcRingState", Math.Abs((-(CalcRingState ? 1 : 0)))),
+                new System.Data.SqlClient.SqlParameter("@CalcRingState", System.Math.Abs((-(CalcRingState ? 1 : 0)))),
                 new System.Data.SqlClient.SqlParameter("@TrafficComportSettings", Interaction.IIf(((Operators.CompareString(TrafficConnectivityString, string.Empty, true) == 0)), ((object)(System.DBNull.Value)), TrafficConnectivityString)),
                 new System.Data.SqlClient.SqlParameter("@ClusterID", Interaction.IIf((sClusterID.Length == 0), ((object)(System.DBNull.Value)), sClusterID)),
-                new System.Data.SqlClient.SqlParameter("@Is24HourClockFormat", Math.Abs((-(bIs24HourClockFormat ? 1 : 0)))));
+                new System.Data.SqlClient.SqlParameter("@Is24HourClockFormat", System.Math.Abs((-(bIs24HourClockFormat ? 1 : 0)))));
         }
         
         /// <summary>

@@ -75,20 +75,20 @@ namespace jaltaRen.Reporting.Data
             // match the keys the procedure expects.
             dbCommand.Parameters.Add("@FKHighTimeInterval", SqlDbType.Int).Value = eFKHighTimeInterval;
             dbCommand.Parameters.Add("@FKLowTimeInterval", SqlDbType.Int).Value = eFKLowTimeInterval;
-            // The Visual Basic conversion turns true into -1 and false into 0. Math.Abs turns that
+            // The Visual Basic conversion turns true into -1 and false into 0. System.Math.Abs turns that
             // into 1 or 0 for the bit column, so true becomes -1 and then 1. The same pattern is
             // used for every day flag in this file.
-            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             // This report passes the flag to the procedure and also uses it to choose the
             // procedure name. The by-period, by-queue and benefit reports below only use it to
             // choose the name.
-            dbCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+            dbCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
             try
             {
                 new SqlDataAdapter(dbCommand).Fill(dsReport);
@@ -133,13 +133,13 @@ namespace jaltaRen.Reporting.Data
             // The period enum goes to @FKReportPeriodInterval, not to a parameter named after the
             // argument.
             dbCommand.Parameters.Add("@FKReportPeriodInterval", SqlDbType.Int).Value = eFKPeriodInterval;
-            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             dbCommand.Parameters.Add("@FKHighTimeInterval", SqlDbType.Int).Value = eFKHighTimeInterval;
             try
             {
@@ -183,15 +183,15 @@ namespace jaltaRen.Reporting.Data
             dbCommand.Parameters.Add("@FKLowTimeInterval", SqlDbType.Int).Value = eFKLowTimeInterval;
             // The flag is sent as it arrives, so true means the extended end is not used.
             // @FKExtendedEndInterval is still sent in that case.
-            dbCommand.Parameters.Add("@DonotUseExtendedEnd", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bDisableExtendedHours));
+            dbCommand.Parameters.Add("@DonotUseExtendedEnd", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bDisableExtendedHours));
             dbCommand.Parameters.Add("@FKExtendedEndInterval", SqlDbType.Int).Value = eFKExtendedHoursEnd;
-            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             try
             {
                 new SqlDataAdapter(dbCommand).Fill(dsReport);
@@ -232,13 +232,13 @@ namespace jaltaRen.Reporting.Data
             dbCommand.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
             dbCommand.Parameters.Add("@FKHighTimeInterval", SqlDbType.Int).Value = eFKHighTimeInterval;
             dbCommand.Parameters.Add("@FKLowTimeInterval", SqlDbType.Int).Value = eFKLowTimeInterval;
-            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             try
             {
                 new SqlDataAdapter(dbCommand).Fill(dsReport);
@@ -281,15 +281,15 @@ namespace jaltaRen.Reporting.Data
             dbCommand.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = datStartDate;
             dbCommand.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
             dbCommand.Parameters.Add("@RequestDate", SqlDbType.DateTime).Value = datRequestDateTime;
-            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             dbCommand.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-            dbCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+            dbCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
             dbCommand.Parameters.Add("@WrapUpTime", SqlDbType.Int).Value = iWrapUpTime;
             dbCommand.Parameters.Add("@FKQueueGroup", SqlDbType.Int).Value = iFKQueueGroup;
             dbCommand.Parameters.Add("@FKUser", SqlDbType.Int).Value = iFKUser;
@@ -347,15 +347,15 @@ namespace jaltaRen.Reporting.Data
             dbCommand.CommandType = CommandType.StoredProcedure;
             dbCommand.Parameters.Add(S_PARAM_NAME_RETVAL, SqlDbType.Int);
             dbCommand.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
-            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            dbCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            dbCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            dbCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            dbCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            dbCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            dbCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            dbCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             dbCommand.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-            dbCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+            dbCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
             dbCommand.Parameters.Add("@WrapUpTime", SqlDbType.Int).Value = iWrapUpTime;
             dbCommand.Parameters.Add("@FKQueueGroup", SqlDbType.Int).Value = iFKQueueGroup;
             dbCommand.Parameters.Add("@FKInterval_EndHour", SqlDbType.Int).Value = eFKHighTimeInterval;

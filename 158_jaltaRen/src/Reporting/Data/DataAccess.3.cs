@@ -47,17 +47,17 @@ namespace jaltaRen.Reporting.Data
 			cmd.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
 			// This is the local server clock at call time, not the datRequestDate argument.
 			cmd.Parameters.Add("@RequestDate", SqlDbType.DateTime).Value = datCurrentDateTime;
-			// VB conversion turns true into -1 and false into 0, so Math.Abs maps them to 1 and 0
+			// VB conversion turns true into -1 and false into 0, so System.Math.Abs maps them to 1 and 0
 			// for the bit column.
-			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
 			cmd.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
 			cmd.Parameters.Add("@WrapUpTime", SqlDbType.Int).Value = iWrapUpTime;
 			cmd.Parameters.Add("@FKQueue", SqlDbType.Int).Value = iFKQueue;
 			cmd.Parameters.Add("@FKUser", SqlDbType.Int).Value = iFKUser;
@@ -129,17 +129,17 @@ namespace jaltaRen.Reporting.Data
 			cmd.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
 			// Required Parameters
-			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
 			// Each day flag becomes 1 or 0 through the same VB conversion as in the one-off
-			// request (true is -1 before Math.Abs).
-			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+			// request (true is -1 before System.Math.Abs).
+			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
 			cmd.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
 			cmd.Parameters.Add("@WrapUpTime", SqlDbType.Int).Value = iWrapUpTime;
 			cmd.Parameters.Add("@FKQueue", SqlDbType.Int).Value = iFKQueue;
 			// High maps to the end hour and low maps to the start hour, as in the one-off request.
@@ -420,17 +420,17 @@ namespace jaltaRen.Reporting.Data
 			cmd.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = datStartDate;
 			cmd.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
 			cmd.Parameters.Add("@RequestDate", SqlDbType.DateTime).Value = datCurrentDateTime;
-			// true becomes -1 under VB conversion, so Math.Abs is needed to send 1 into the bit
+			// true becomes -1 under VB conversion, so System.Math.Abs is needed to send 1 into the bit
 			// parameter.
-			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
 			cmd.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
 			cmd.Parameters.Add("@FKDNISGroup", SqlDbType.Int).Value = iFKDNISGroup;
 			cmd.Parameters.Add("@FKUser", SqlDbType.Int).Value = iFKUser;
 			cmd.Parameters.Add("@FKState", SqlDbType.Int).Value = eFKState;
@@ -491,15 +491,15 @@ namespace jaltaRen.Reporting.Data
 			cmd.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
 			// Required Parameters
-			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+			cmd.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+			cmd.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+			cmd.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+			cmd.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+			cmd.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+			cmd.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+			cmd.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
 			cmd.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bOverMidnight));
+			cmd.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bOverMidnight));
 			cmd.Parameters.Add("@FKDNISGroup", SqlDbType.Int).Value = iFKDNISGroup;
 			cmd.Parameters.Add("@FKInterval_EndHour", SqlDbType.Int).Value = eFKHighTimeInterval;
 			cmd.Parameters.Add("@FKInterval_StartHour", SqlDbType.Int).Value = eFKLowTimeInterval;

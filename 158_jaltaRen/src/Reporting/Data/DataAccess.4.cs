@@ -65,18 +65,18 @@ namespace jaltaRen.Reporting.Data
             oCommand.Parameters.Add("@RequestDate",                     SqlDbType.DateTime).Value = TheDateTime;
 
             // Add days of the week to include
-            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
-            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
-            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
-            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
-            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
-            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
-            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
+            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
+            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
+            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
+            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
+            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
+            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
+            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
 
             // Priority is passed through as given, with no range check here.
             oCommand.Parameters.Add("@Priority",                        SqlDbType.Int).Value = iPriority;
             // This flag is sent with the same true-to-1 mapping as the day flags.
-            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
+            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
 
             oCommand.Parameters.Add("@FKUser",                          SqlDbType.Int).Value = iFKUser;
             // Enum values are sent as their underlying integers. The numbering of States and the
@@ -170,16 +170,16 @@ namespace jaltaRen.Reporting.Data
             oCommand.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
             // Add days of the week to include
-            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
-            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
-            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
-            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
-            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
-            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
-            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
+            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
+            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
+            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
+            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
+            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
+            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
+            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
 
             oCommand.Parameters.Add("@Priority",                        SqlDbType.Int).Value = iPriority;
-            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
+            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
 
             oCommand.Parameters.Add("@FKInterval_EndBusinessDay",       SqlDbType.Int).Value = eFKInterval_EndBusinessDay;
             oCommand.Parameters.Add("@FKInterval_StartBusinessDay",     SqlDbType.Int).Value = eFKInterval_StartBusinessDay;
@@ -268,19 +268,19 @@ namespace jaltaRen.Reporting.Data
             oCommand.Parameters.Add("@RequestDate",                     SqlDbType.DateTime).Value = TheDateTime;
 
             // Add days of the week to include
-            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
-            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
-            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
-            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
-            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
-            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
-            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
+            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
+            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
+            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
+            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
+            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
+            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
+            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
 
             oCommand.Parameters.Add("@Priority",                        SqlDbType.Int).Value = iPriority;
-            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
+            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
             // This flag is sent with the same true-to-1 mapping. The extended-hours end interval
             // below is sent whatever this flag's value is.
-            oCommand.Parameters.Add("@DisableExtendedHours",            SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bDisableExtendedHours) );
+            oCommand.Parameters.Add("@DisableExtendedHours",            SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bDisableExtendedHours) );
 
             oCommand.Parameters.Add("@FKUser",                          SqlDbType.Int).Value = iFKUser;
             oCommand.Parameters.Add("@FKState",                         SqlDbType.Int).Value = eFKState;
@@ -370,17 +370,17 @@ namespace jaltaRen.Reporting.Data
             oCommand.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
             // Add days of the week to include
-            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
-            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
-            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
-            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
-            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
-            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
-            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
+            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
+            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
+            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
+            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
+            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
+            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
+            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
 
             oCommand.Parameters.Add("@Priority",                        SqlDbType.Int).Value = iPriority;
-            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
-            oCommand.Parameters.Add("@DisableExtendedHours",            SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bDisableExtendedHours) );
+            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
+            oCommand.Parameters.Add("@DisableExtendedHours",            SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bDisableExtendedHours) );
 
             // The parameter name here matches the one-off call. The argument's i prefix does not
             // change that it is sent as the enum's integer value.
@@ -468,16 +468,16 @@ namespace jaltaRen.Reporting.Data
             oCommand.Parameters.Add("@RequestDate",                     SqlDbType.DateTime).Value = TheDateTime;
 
             // Add days of the week to include
-            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
-            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
-            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
-            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
-            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
-            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
-            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
+            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
+            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
+            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
+            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
+            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
+            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
+            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
 
             oCommand.Parameters.Add("@Priority",                        SqlDbType.Int).Value = iPriority;
-            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
+            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
 
             oCommand.Parameters.Add("@FKUser",                          SqlDbType.Int).Value = iFKUser;
             oCommand.Parameters.Add("@FKState",                         SqlDbType.Int).Value = eFKState;
@@ -562,16 +562,16 @@ namespace jaltaRen.Reporting.Data
             oCommand.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
             // Add days of the week to include
-            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
-            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
-            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
-            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
-            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
-            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
-            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
+            oCommand.Parameters.Add("@IncludeDataForMon",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForMon) );
+            oCommand.Parameters.Add("@IncludeDataForTue",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForTue) );
+            oCommand.Parameters.Add("@IncludeDataForWed",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForWed) );
+            oCommand.Parameters.Add("@IncludeDataForThu",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForThu) );
+            oCommand.Parameters.Add("@IncludeDataForFri",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForFri) );
+            oCommand.Parameters.Add("@IncludeDataForSat",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSat) );
+            oCommand.Parameters.Add("@IncludeDataForSun",               SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bIncludeDataForSun) );
 
             oCommand.Parameters.Add("@Priority",                        SqlDbType.Int).Value = iPriority;
-            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
+            oCommand.Parameters.Add("@OverMidnight",                    SqlDbType.Bit).Value = System.Math.Abs( Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(bOverMidnight) );
 
             // The interval pair is sent as enum integers, just as in the one-off request.
             oCommand.Parameters.Add("@FKHighTimeInterval",              SqlDbType.Int).Value = eFKHighTimeInterval;

@@ -118,8 +118,8 @@ namespace jaltaRen.Reporting.Data
             cUPDATE.Parameters.Add("@FKExcelDistID", SqlDbType.Int).Value = iFKExcelDistID;
             // True becomes -1 under Visual Basic conversion, and Abs makes it 1, so the bit column
             // only ever gets 0 or 1.
-            cUPDATE.Parameters.Add("@IncludeChart", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeChart));
-            cUPDATE.Parameters.Add("@MailOut", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bMailOut));
+            cUPDATE.Parameters.Add("@IncludeChart", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeChart));
+            cUPDATE.Parameters.Add("@MailOut", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bMailOut));
             // A mail group id of 0 means no mail group and is stored as NULL, so 0 must never be
             // used as a real mail group key.
             if (iFKMailGroup == 0)
@@ -130,7 +130,7 @@ namespace jaltaRen.Reporting.Data
             {
                 cUPDATE.Parameters.Add("@FKMailGroup", SqlDbType.Int).Value = iFKMailGroup;
             }
-            cUPDATE.Parameters.Add("@PrintOut", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bPrintOut));
+            cUPDATE.Parameters.Add("@PrintOut", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bPrintOut));
 
             try
             {
@@ -169,8 +169,8 @@ namespace jaltaRen.Reporting.Data
             cINSERT.Parameters.Add("@FKScheduleID", SqlDbType.Int).Value = iFKScheduleID;
             // True becomes -1 under Visual Basic conversion, and Abs makes it 1, so the bit column
             // only ever gets 0 or 1.
-            cINSERT.Parameters.Add("@IncludeChart", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeChart));
-            cINSERT.Parameters.Add("@MailOut", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bMailOut));
+            cINSERT.Parameters.Add("@IncludeChart", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeChart));
+            cINSERT.Parameters.Add("@MailOut", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bMailOut));
             // Same rule as the update: 0 is stored as NULL, meaning the rule has no mail group.
             if (iFKMailGroup == 0)
             {
@@ -180,7 +180,7 @@ namespace jaltaRen.Reporting.Data
             {
                 cINSERT.Parameters.Add("@FKMailGroup", SqlDbType.Int).Value = iFKMailGroup;
             }
-            cINSERT.Parameters.Add("@PrintOut", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bPrintOut));
+            cINSERT.Parameters.Add("@PrintOut", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bPrintOut));
 
             try
             {
@@ -545,15 +545,15 @@ namespace jaltaRen.Reporting.Data
             cGET.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = datStartDate;
             cGET.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
             // Conversions.ToDecimal follows Visual Basic rules and turns True into -1 and False
-            // into 0. Math.Abs turns that into 1 or 0 for the bit parameter. The same pattern is
+            // into 0. System.Math.Abs turns that into 1 or 0 for the bit parameter. The same pattern is
             // used for every weekday flag.
-            cGET.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
-            cGET.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
-            cGET.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
-            cGET.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
-            cGET.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
-            cGET.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
-            cGET.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
+            cGET.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForMon));
+            cGET.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForTue));
+            cGET.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForWed));
+            cGET.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForThu));
+            cGET.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForFri));
+            cGET.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSat));
+            cGET.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Conversions.ToDecimal(bIncludeDataForSun));
             // The enum values are sent as raw integers and used as foreign keys. Renumbering
             // TimeIntervals or PeriodIntervals would point at different rows.
             cGET.Parameters.Add("@FKHighTimeInterval", SqlDbType.Int).Value = (int)eFKHighTimeInterval;

@@ -126,15 +126,15 @@ namespace jaltaRen.Reporting.Data
             cmdSQL.Parameters.Add("@FKDevice",				SqlDbType.Int).Value = iFKDevice;
             cmdSQL.Parameters.Add("@StartDate",				SqlDbType.DateTime).Value = datStartDate;
             cmdSQL.Parameters.Add("@EndDate",				SqlDbType.DateTime).Value = datEndDate;
-            // Convert.ToDecimal turns true into 1 and false into 0, and Math.Abs leaves both
+            // Convert.ToDecimal turns true into 1 and false into 0, and System.Math.Abs leaves both
             // unchanged. The bit parameter therefore always receives 1 or 0.
-            cmdSQL.Parameters.Add("@IncludeDataForMon",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
-            cmdSQL.Parameters.Add("@IncludeDataForTue",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
-            cmdSQL.Parameters.Add("@IncludeDataForWed",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
-            cmdSQL.Parameters.Add("@IncludeDataForThu",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
-            cmdSQL.Parameters.Add("@IncludeDataForFri",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
-            cmdSQL.Parameters.Add("@IncludeDataForSat",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
-            cmdSQL.Parameters.Add("@IncludeDataForSun",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
+            cmdSQL.Parameters.Add("@IncludeDataForMon",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
+            cmdSQL.Parameters.Add("@IncludeDataForTue",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
+            cmdSQL.Parameters.Add("@IncludeDataForWed",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
+            cmdSQL.Parameters.Add("@IncludeDataForThu",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
+            cmdSQL.Parameters.Add("@IncludeDataForFri",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
+            cmdSQL.Parameters.Add("@IncludeDataForSat",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
+            cmdSQL.Parameters.Add("@IncludeDataForSun",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
             // The enum is sent as its underlying integer, which the procedure treats as a key into
             // the time-interval lookup.
             cmdSQL.Parameters.Add("@FKHighTimeInterval",	SqlDbType.Int).Value = eFKHighTimeInterval;
@@ -203,18 +203,18 @@ namespace jaltaRen.Reporting.Data
             cmdSQL.Parameters.Add(S_PARAM_NAME_RETVAL, SqlDbType.Int);
             cmdSQL.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
-            cmdSQL.Parameters.Add("@IncludeDataForMon",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
-            cmdSQL.Parameters.Add("@IncludeDataForTue",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
-            cmdSQL.Parameters.Add("@IncludeDataForWed",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
-            cmdSQL.Parameters.Add("@IncludeDataForThu",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
-            cmdSQL.Parameters.Add("@IncludeDataForFri",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
-            cmdSQL.Parameters.Add("@IncludeDataForSat",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
-            cmdSQL.Parameters.Add("@IncludeDataForSun",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
+            cmdSQL.Parameters.Add("@IncludeDataForMon",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
+            cmdSQL.Parameters.Add("@IncludeDataForTue",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
+            cmdSQL.Parameters.Add("@IncludeDataForWed",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
+            cmdSQL.Parameters.Add("@IncludeDataForThu",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
+            cmdSQL.Parameters.Add("@IncludeDataForFri",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
+            cmdSQL.Parameters.Add("@IncludeDataForSat",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
+            cmdSQL.Parameters.Add("@IncludeDataForSun",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
 
             cmdSQL.Parameters.Add("@Priority",				SqlDbType.Int).Value = iPriority;
             // Here over-midnight is stored with the job as a bit, and the procedure name is never
             // suffixed.
-            cmdSQL.Parameters.Add("@OverMidnight",			SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bOverMidnight));
+            cmdSQL.Parameters.Add("@OverMidnight",			SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bOverMidnight));
             cmdSQL.Parameters.Add("@FKDevice",				SqlDbType.Int).Value = iFKDevice;
             cmdSQL.Parameters.Add("@FKHighTimeInterval",	SqlDbType.Int).Value = eFKHighTimeInterval;
             cmdSQL.Parameters.Add("@FKLowTimeInterval",		SqlDbType.Int).Value = eFKLowTimeInterval;
@@ -308,15 +308,15 @@ namespace jaltaRen.Reporting.Data
 			cmdSQL.Parameters.Add("@StartDate",				SqlDbType.DateTime).Value = datStartDate;
 			cmdSQL.Parameters.Add("@EndDate",				SqlDbType.DateTime).Value = datEndDate;
 			cmdSQL.Parameters.Add("@RequestDate",			SqlDbType.DateTime).Value = datRequestDateTime;
-			cmdSQL.Parameters.Add("@IncludeDataForMon",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
-			cmdSQL.Parameters.Add("@IncludeDataForTue",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
-			cmdSQL.Parameters.Add("@IncludeDataForWed",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
-			cmdSQL.Parameters.Add("@IncludeDataForThu",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
-			cmdSQL.Parameters.Add("@IncludeDataForFri",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
-			cmdSQL.Parameters.Add("@IncludeDataForSat",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
-			cmdSQL.Parameters.Add("@IncludeDataForSun",		SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
+			cmdSQL.Parameters.Add("@IncludeDataForMon",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
+			cmdSQL.Parameters.Add("@IncludeDataForTue",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
+			cmdSQL.Parameters.Add("@IncludeDataForWed",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
+			cmdSQL.Parameters.Add("@IncludeDataForThu",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
+			cmdSQL.Parameters.Add("@IncludeDataForFri",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
+			cmdSQL.Parameters.Add("@IncludeDataForSat",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
+			cmdSQL.Parameters.Add("@IncludeDataForSun",		SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
 			cmdSQL.Parameters.Add("@Priority",				SqlDbType.Int).Value = iPriority;
-			cmdSQL.Parameters.Add("@OverMidnight",			SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bOverMidnight));
+			cmdSQL.Parameters.Add("@OverMidnight",			SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bOverMidnight));
 			cmdSQL.Parameters.Add("@FKDevice",				SqlDbType.Int).Value = iFKDevice;
 			cmdSQL.Parameters.Add("@FKUser",				SqlDbType.Int).Value = iFKUser;
 			cmdSQL.Parameters.Add("@FKState",				SqlDbType.Int).Value = iFKState;
@@ -404,15 +404,15 @@ namespace jaltaRen.Reporting.Data
 			cmdSQL.Parameters.Add(S_PARAM_NAME_RETVAL, SqlDbType.Int);
 			cmdSQL.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
-			cmdSQL.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
-			cmdSQL.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
-			cmdSQL.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
-			cmdSQL.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
-			cmdSQL.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
-			cmdSQL.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
-			cmdSQL.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
+			cmdSQL.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
+			cmdSQL.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
+			cmdSQL.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
+			cmdSQL.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
+			cmdSQL.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
+			cmdSQL.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
+			cmdSQL.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
 			cmdSQL.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-			cmdSQL.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bOverMidnight));
+			cmdSQL.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bOverMidnight));
 			cmdSQL.Parameters.Add("@FKDevice", SqlDbType.Int).Value = iFKDevice;
 			cmdSQL.Parameters.Add("@FKHighTimeInterval", SqlDbType.Int).Value = eFKHighTimeInterval;
 			cmdSQL.Parameters.Add("@FKLowTimeInterval", SqlDbType.Int).Value = eFKLowTimeInterval;
@@ -486,15 +486,15 @@ namespace jaltaRen.Reporting.Data
 			cmdSQL.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = datStartDate;
 			cmdSQL.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
 			cmdSQL.Parameters.Add("@RequestDate", SqlDbType.DateTime).Value = datRequestDateTime;
-			cmdSQL.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
-			cmdSQL.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
-			cmdSQL.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
-			cmdSQL.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
-			cmdSQL.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
-			cmdSQL.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
-			cmdSQL.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
+			cmdSQL.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
+			cmdSQL.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
+			cmdSQL.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
+			cmdSQL.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
+			cmdSQL.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
+			cmdSQL.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
+			cmdSQL.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
 			cmdSQL.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-			cmdSQL.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bOverMidnight));
+			cmdSQL.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bOverMidnight));
 			cmdSQL.Parameters.Add("@FKDevice", SqlDbType.Int).Value = iFKDevice;
 			cmdSQL.Parameters.Add("@FKUser", SqlDbType.Int).Value = iFKUser;
 			cmdSQL.Parameters.Add("@FKState", SqlDbType.Int).Value = iFKState;
@@ -583,13 +583,13 @@ namespace jaltaRen.Reporting.Data
 			cmdSQL.Parameters.Add("@FKDevice", SqlDbType.Int).Value = iFKDevice;
 			cmdSQL.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = datStartDate;
 			cmdSQL.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = datEndDate;
-			cmdSQL.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
-			cmdSQL.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
-			cmdSQL.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
-			cmdSQL.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
-			cmdSQL.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
-			cmdSQL.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
-			cmdSQL.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
+			cmdSQL.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForMon));
+			cmdSQL.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForTue));
+			cmdSQL.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForWed));
+			cmdSQL.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForThu));
+			cmdSQL.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForFri));
+			cmdSQL.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSat));
+			cmdSQL.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(Convert.ToDecimal(bIncludeDataForSun));
 			cmdSQL.Parameters.Add("@FKHighTimeInterval", SqlDbType.Int).Value = eFKHighTimeInterval;
 			cmdSQL.Parameters.Add("@FKLowTimeInterval", SqlDbType.Int).Value = eFKLowTimeInterval;
 

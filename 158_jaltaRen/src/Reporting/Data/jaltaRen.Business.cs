@@ -48,17 +48,17 @@ namespace jaltaRen.Reporting.Data
                 // from the caller.
                 objSQLCommand.Parameters.Add("@RequestDate", SqlDbType.DateTime).Value = datNow;
 
-                // Convert.ToDecimal turns true into 1 and false into 0, and Math.Abs leaves those
+                // Convert.ToDecimal turns true into 1 and false into 0, and System.Math.Abs leaves those
                 // values as they are. The Bit parameter therefore always receives 0 or 1.
-                objSQLCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForMon));
-                objSQLCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForTue));
-                objSQLCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForWed));
-                objSQLCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForThu));
-                objSQLCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForFri));
-                objSQLCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForSat));
-                objSQLCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForSun));
+                objSQLCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForMon));
+                objSQLCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForTue));
+                objSQLCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForWed));
+                objSQLCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForThu));
+                objSQLCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForFri));
+                objSQLCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForSat));
+                objSQLCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForSun));
                 objSQLCommand.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-                objSQLCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bOverMidnight));
+                objSQLCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bOverMidnight));
 
                 objSQLCommand.Parameters.Add("@FKDevice", SqlDbType.Int).Value = iFKDevice;
                 objSQLCommand.Parameters.Add("@FKUser", SqlDbType.Int).Value = iFKUser;
@@ -151,15 +151,15 @@ namespace jaltaRen.Reporting.Data
                 objSQLCommand.Parameters.Add(S_PARAM_NAME_RETVAL, SqlDbType.Int);
                 objSQLCommand.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
-                objSQLCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForMon));
-                objSQLCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForTue));
-                objSQLCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForWed));
-                objSQLCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForThu));
-                objSQLCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForFri));
-                objSQLCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForSat));
-                objSQLCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeDataForSun));
+                objSQLCommand.Parameters.Add("@IncludeDataForMon", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForMon));
+                objSQLCommand.Parameters.Add("@IncludeDataForTue", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForTue));
+                objSQLCommand.Parameters.Add("@IncludeDataForWed", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForWed));
+                objSQLCommand.Parameters.Add("@IncludeDataForThu", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForThu));
+                objSQLCommand.Parameters.Add("@IncludeDataForFri", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForFri));
+                objSQLCommand.Parameters.Add("@IncludeDataForSat", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForSat));
+                objSQLCommand.Parameters.Add("@IncludeDataForSun", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeDataForSun));
                 objSQLCommand.Parameters.Add("@Priority", SqlDbType.Int).Value = iPriority;
-                objSQLCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bOverMidnight));
+                objSQLCommand.Parameters.Add("@OverMidnight", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bOverMidnight));
 
                 objSQLCommand.Parameters.Add("@FKDevice", SqlDbType.Int).Value = iFKDevice;
                 objSQLCommand.Parameters.Add("@FKValidReport", SqlDbType.Int).Value = eReportNumber;
@@ -221,8 +221,8 @@ namespace jaltaRen.Reporting.Data
                 objSQLCommand.Parameters[S_PARAM_NAME_RETVAL].Direction = ParameterDirection.ReturnValue;
 
                 objSQLCommand.Parameters.Add("@FKReport", SqlDbType.Int).Value = iFKReportNumber;
-                objSQLCommand.Parameters.Add("@IncludeChart", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bIncludeChart));
-                objSQLCommand.Parameters.Add("@MailOut", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bMailOut));
+                objSQLCommand.Parameters.Add("@IncludeChart", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bIncludeChart));
+                objSQLCommand.Parameters.Add("@MailOut", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bMailOut));
                 // A mail group of 0 means no group and is stored as NULL. The shown code does not
                 // tie this to the bMailOut flag.
                 if (iFKMailGroup == 0)
@@ -234,7 +234,7 @@ namespace jaltaRen.Reporting.Data
                     objSQLCommand.Parameters.Add("@FKMailGroup", SqlDbType.Int).Value = iFKMailGroup;
                 }
 
-                objSQLCommand.Parameters.Add("@PrintOut", SqlDbType.Bit).Value = Math.Abs(System.Convert.ToDecimal(bPrintOut));
+                objSQLCommand.Parameters.Add("@PrintOut", SqlDbType.Bit).Value = System.Math.Abs(System.Convert.ToDecimal(bPrintOut));
 
                 try
                 {

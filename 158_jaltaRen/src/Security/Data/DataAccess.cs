@@ -771,44 +771,44 @@ public object AddSecurityRole(string sRoleName, string sRoleDescription, System.
 				cmdAddSecurityRole.Parameters.Add("@FKRealTimeUserChatList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKRealTimeUserChatList);
 				cmdAddSecurityRole.Parameters.Add("@FKRealTimeInteractiveDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKRealTimeInteractiveDeviceList);
 				cmdAddSecurityRole.Parameters.Add("@FKRealTimeDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKRealTimeDeviceList);
-				// The ternary gives 0 or 1, so negating and taking Math.Abs still yields 0 or 1.
+				// The ternary gives 0 or 1, so negating and taking System.Math.Abs still yields 0 or 1.
 				// This overload infers the SQL type from the boxed value, so each flag goes out as
 				// Int, not Bit.
-				cmdAddSecurityRole.Parameters.Add("@IsDefaultRole", Math.Abs(-(isDefaultRole ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayUseSoftPhone", Math.Abs(-(AccessSoftPhone ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayUseManagementConsole", Math.Abs(-(AccessManagementConsole ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayManageGlobalCardDesigner", Math.Abs(-(MayManageGlobalCardDesigner ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@IsDefaultRole", System.Math.Abs(-(isDefaultRole ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayUseSoftPhone", System.Math.Abs(-(AccessSoftPhone ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayUseManagementConsole", System.Math.Abs(-(AccessManagementConsole ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayManageGlobalCardDesigner", System.Math.Abs(-(MayManageGlobalCardDesigner ? 1 : 0)));
 				cmdAddSecurityRole.Parameters.Add("@FKCardDesignList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKCardDesignList);
-				cmdAddSecurityRole.Parameters.Add("@MayManageLocalCardDesigner", Math.Abs(-(MayManageLocalCardDesigner ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayAccessLifeCycleReports", Math.Abs(-(MayAccessLifeCycleReports ? 1 : 0)));
-				// Math.Abs turns a negative level into a positive one, so -2 is sent as 2. Passing
+				cmdAddSecurityRole.Parameters.Add("@MayManageLocalCardDesigner", System.Math.Abs(-(MayManageLocalCardDesigner ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayAccessLifeCycleReports", System.Math.Abs(-(MayAccessLifeCycleReports ? 1 : 0)));
+				// System.Math.Abs turns a negative level into a positive one, so -2 is sent as 2. Passing
 				// int.MinValue throws OverflowException before the command runs.
-				cmdAddSecurityRole.Parameters.Add("@MayManageEnterpriseConfig", Math.Abs(MayManageEnterpriseConfig));
-				cmdAddSecurityRole.Parameters.Add("@MayManageDeviceConfig", Math.Abs(MaymanageDeviceConfig));
-				cmdAddSecurityRole.Parameters.Add("@RoleType", Math.Abs(RoleType));
-				cmdAddSecurityRole.Parameters.Add("@MayChangePresenceOfOwnAgent", Math.Abs(-(MayChangePresenceOfOwnAgent ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayChangePresenceOfOtherAgents", Math.Abs(-(MayChangePresenceOfOtherAgents ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayManageEnterpriseConfig", System.Math.Abs(MayManageEnterpriseConfig));
+				cmdAddSecurityRole.Parameters.Add("@MayManageDeviceConfig", System.Math.Abs(MaymanageDeviceConfig));
+				cmdAddSecurityRole.Parameters.Add("@RoleType", System.Math.Abs(RoleType));
+				cmdAddSecurityRole.Parameters.Add("@MayChangePresenceOfOwnAgent", System.Math.Abs(-(MayChangePresenceOfOwnAgent ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayChangePresenceOfOtherAgents", System.Math.Abs(-(MayChangePresenceOfOtherAgents ? 1 : 0)));
 				cmdAddSecurityRole.Parameters.Add("@FKAgentGroupPresenceDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(FKAgentGroupPresenceDeviceList);
-				cmdAddSecurityRole.Parameters.Add("@MayManageVWMDeviceConfiguration", Math.Abs(MayManageVWMDeviceConfiguration));
-				cmdAddSecurityRole.Parameters.Add("@MayManageVWMCallflowPortDeviceConfiguration", Math.Abs(MayManageVWMCallflowPortDeviceConfiguration));
-				cmdAddSecurityRole.Parameters.Add("@MayAccessEmployeePortal", Math.Abs(-(MayAccessEmployeePortal ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayViewOtherEmployeesOfSchedule", Math.Abs(-(MayViewOtherEmployeesInSchedule ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayTradeShifts", Math.Abs(-(MayTradeShifts ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayRequestTimeOff", Math.Abs(-(MayRequestTimeOff ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayRequestAvailabilityChanges", Math.Abs(-(MayRequestChangesToAvailability ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayManageVWMPromptDeviceConfiguration", Math.Abs(MayManageVWMPromptDeviceConfiguration));
-				cmdAddSecurityRole.Parameters.Add("@MayPickAndReplyContacts", Math.Abs(-(MayPickAndReplyContacts ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayTransferContacts", Math.Abs(-(MayTransferContacts ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayJunkContacts", Math.Abs(-(MayJunkContacts ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayAccessCDRReports", Math.Abs(-(MayAccessCDRReports ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayManageVWMDeviceConfiguration", System.Math.Abs(MayManageVWMDeviceConfiguration));
+				cmdAddSecurityRole.Parameters.Add("@MayManageVWMCallflowPortDeviceConfiguration", System.Math.Abs(MayManageVWMCallflowPortDeviceConfiguration));
+				cmdAddSecurityRole.Parameters.Add("@MayAccessEmployeePortal", System.Math.Abs(-(MayAccessEmployeePortal ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayViewOtherEmployeesOfSchedule", System.Math.Abs(-(MayViewOtherEmployeesInSchedule ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayTradeShifts", System.Math.Abs(-(MayTradeShifts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayRequestTimeOff", System.Math.Abs(-(MayRequestTimeOff ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayRequestAvailabilityChanges", System.Math.Abs(-(MayRequestChangesToAvailability ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayManageVWMPromptDeviceConfiguration", System.Math.Abs(MayManageVWMPromptDeviceConfiguration));
+				cmdAddSecurityRole.Parameters.Add("@MayPickAndReplyContacts", System.Math.Abs(-(MayPickAndReplyContacts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayTransferContacts", System.Math.Abs(-(MayTransferContacts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayJunkContacts", System.Math.Abs(-(MayJunkContacts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayAccessCDRReports", System.Math.Abs(-(MayAccessCDRReports ? 1 : 0)));
 				// This goes in through the object overload without CheckForDBNull. Guid.Empty is
 				// therefore sent as a real all-zero key, not as NULL, unlike the list foreign keys
 				// above.
 				cmdAddSecurityRole.Parameters.Add("@FKSite", FKSite);
-				cmdAddSecurityRole.Parameters.Add("@MaySeeSuggestions", Math.Abs(-(MaySeeSuggestions ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayEditContacts", Math.Abs(-(MayEditContacts ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayDeleteContacts", Math.Abs(-(MayDeleteContacts ? 1 : 0)));
-				cmdAddSecurityRole.Parameters.Add("@MayImportContacts", Math.Abs(-(MayImportContacts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MaySeeSuggestions", System.Math.Abs(-(MaySeeSuggestions ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayEditContacts", System.Math.Abs(-(MayEditContacts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayDeleteContacts", System.Math.Abs(-(MayDeleteContacts ? 1 : 0)));
+				cmdAddSecurityRole.Parameters.Add("@MayImportContacts", System.Math.Abs(-(MayImportContacts ? 1 : 0)));
 				cmdAddSecurityRole.Parameters.Add("@FKSilentMonitorDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKSilentMonitorDeviceList);
 			}
 
@@ -858,34 +858,34 @@ public object AddSecurityRole(string sRoleName, string sRoleDescription, System.
 				cmdUpdateSecurityRole.Parameters.Add("@FKRealTimeUserChatList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKRealTimeUserChatList);
 				cmdUpdateSecurityRole.Parameters.Add("@FKRealTimeInteractiveDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKRealTimeInteractiveDeviceList);
 				cmdUpdateSecurityRole.Parameters.Add("@FKRealTimeDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKRealTimeDeviceList);
-				cmdUpdateSecurityRole.Parameters.Add("@MayUseSoftPhone", Math.Abs(-(AccessSoftPhone ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayUseManagementConsole", Math.Abs(-(AccessManagementConsole ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageGlobalCardDesigner", Math.Abs(-(MayManageGlobalCardDesigner ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayUseSoftPhone", System.Math.Abs(-(AccessSoftPhone ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayUseManagementConsole", System.Math.Abs(-(AccessManagementConsole ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageGlobalCardDesigner", System.Math.Abs(-(MayManageGlobalCardDesigner ? 1 : 0)));
 				cmdUpdateSecurityRole.Parameters.Add("@FKCardDesignList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(iFKCardDesignList);
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageLocalCardDesigner", Math.Abs(-(MayManageLocalCardDesigner ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayAccessLifeCycleReports", Math.Abs(-(MayAccessLifeCycleReports ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageEnterpriseConfig", Math.Abs(MayManageEnterpriseConfig));
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageDeviceConfig", Math.Abs(MaymanageDeviceConfig));
-				cmdUpdateSecurityRole.Parameters.Add("@RoleType", Math.Abs(RoleType));
-				cmdUpdateSecurityRole.Parameters.Add("@MayChangePresenceOfOwnAgent", Math.Abs(-(MayChangePresenceOfOwnAgent ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayChangePresenceOfOtherAgents", Math.Abs(-(MayChangePresenceOfOtherAgents ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageLocalCardDesigner", System.Math.Abs(-(MayManageLocalCardDesigner ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayAccessLifeCycleReports", System.Math.Abs(-(MayAccessLifeCycleReports ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageEnterpriseConfig", System.Math.Abs(MayManageEnterpriseConfig));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageDeviceConfig", System.Math.Abs(MaymanageDeviceConfig));
+				cmdUpdateSecurityRole.Parameters.Add("@RoleType", System.Math.Abs(RoleType));
+				cmdUpdateSecurityRole.Parameters.Add("@MayChangePresenceOfOwnAgent", System.Math.Abs(-(MayChangePresenceOfOwnAgent ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayChangePresenceOfOtherAgents", System.Math.Abs(-(MayChangePresenceOfOtherAgents ? 1 : 0)));
 				cmdUpdateSecurityRole.Parameters.Add("@FKAgentGroupPresenceDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(FKAgentGroupPresenceDeviceList);
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageVWMDeviceConfiguration", Math.Abs(MayManageVWMDeviceConfiguration));
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageVWMCallflowPortDeviceConfiguration", Math.Abs(MayManageVWMCallflowPortDeviceConfiguration));
-				cmdUpdateSecurityRole.Parameters.Add("@MayAccessEmployeePortal", Math.Abs(-(MayAccessEmployeePortal ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayViewOtherEmployeesOfSchedule", Math.Abs(-(MayViewOtherEmployeesInSchedule ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayTradeShifts", Math.Abs(-(MayTradeShifts ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayRequestAvailabilityChanges", Math.Abs(-(MayRequestChangesToAvailability ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayRequestTimeOff", Math.Abs(-(MayRequestTimeOff ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayManageVWMPromptDeviceConfiguration", Math.Abs(MayManageVWMPromptDeviceConfiguration));
-				cmdUpdateSecurityRole.Parameters.Add("@MayPickAndReplyContacts", Math.Abs(-(MayPickAndReplyContacts ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayTransferContacts", Math.Abs(-(MayTransferContacts ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayJunkContacts", Math.Abs(-(MayJunkContacts ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayAccessCDRReports", Math.Abs(-(MayAccessCDRReports ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MaySeeSuggestions", Math.Abs(-(MaySeeSuggestions ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayEditContacts", Math.Abs(-(MayEditContacts ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayDeleteContacts", Math.Abs(-(MayDeleteContacts ? 1 : 0)));
-				cmdUpdateSecurityRole.Parameters.Add("@MayImportContacts", Math.Abs(-(MayImportContacts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageVWMDeviceConfiguration", System.Math.Abs(MayManageVWMDeviceConfiguration));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageVWMCallflowPortDeviceConfiguration", System.Math.Abs(MayManageVWMCallflowPortDeviceConfiguration));
+				cmdUpdateSecurityRole.Parameters.Add("@MayAccessEmployeePortal", System.Math.Abs(-(MayAccessEmployeePortal ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayViewOtherEmployeesOfSchedule", System.Math.Abs(-(MayViewOtherEmployeesInSchedule ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayTradeShifts", System.Math.Abs(-(MayTradeShifts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayRequestAvailabilityChanges", System.Math.Abs(-(MayRequestChangesToAvailability ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayRequestTimeOff", System.Math.Abs(-(MayRequestTimeOff ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayManageVWMPromptDeviceConfiguration", System.Math.Abs(MayManageVWMPromptDeviceConfiguration));
+				cmdUpdateSecurityRole.Parameters.Add("@MayPickAndReplyContacts", System.Math.Abs(-(MayPickAndReplyContacts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayTransferContacts", System.Math.Abs(-(MayTransferContacts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayJunkContacts", System.Math.Abs(-(MayJunkContacts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayAccessCDRReports", System.Math.Abs(-(MayAccessCDRReports ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MaySeeSuggestions", System.Math.Abs(-(MaySeeSuggestions ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayEditContacts", System.Math.Abs(-(MayEditContacts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayDeleteContacts", System.Math.Abs(-(MayDeleteContacts ? 1 : 0)));
+				cmdUpdateSecurityRole.Parameters.Add("@MayImportContacts", System.Math.Abs(-(MayImportContacts ? 1 : 0)));
 				cmdUpdateSecurityRole.Parameters.Add("@FKSilentMonitorDeviceList", SqlDbType.UniqueIdentifier).Value = CheckForDBNull(FKSilentMonitorDeviceList);
 				}
 

@@ -58,7 +58,7 @@ namespace jaltaRen.WallBoard.Data
 
             // Parameters go by name, so their order in this list does not have to follow the
             // procedure's declaration.
-            return DataUtilities.ExecuteSprocAddNew(GetStoredProc(BaseData.SprocType.AddNew), _Cnn, P_ComputerName, new System.Data.SqlClient.SqlParameter("@SitePKey", SiteID), new System.Data.SqlClient.SqlParameter("@PriorityMessageActive", Math.Abs((PriorityMessageActive == true ? 1 : 0))), PM_PKey, new System.Data.SqlClient.SqlParameter("@PriorityBeep", Math.Abs((PriorityMessageBeep == true ? 1 : 0))), new System.Data.SqlClient.SqlParameter("@CountDown", CountDown));
+            return DataUtilities.ExecuteSprocAddNew(GetStoredProc(BaseData.SprocType.AddNew), _Cnn, P_ComputerName, new System.Data.SqlClient.SqlParameter("@SitePKey", SiteID), new System.Data.SqlClient.SqlParameter("@PriorityMessageActive", System.Math.Abs((PriorityMessageActive == true ? 1 : 0))), PM_PKey, new System.Data.SqlClient.SqlParameter("@PriorityBeep", System.Math.Abs((PriorityMessageBeep == true ? 1 : 0))), new System.Data.SqlClient.SqlParameter("@CountDown", CountDown));
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace jaltaRen.WallBoard.Data
             // Update goes through ExecuteSproc, which returns a table, rather than
             // ExecuteSprocNoReturn; Online is sent as a bool, unlike the 0/1 ints for the other
             // flags.
-            DataUtilities.ExecuteSproc(GetStoredProc(BaseData.SprocType.Update), ref _Cnn, new System.Data.SqlClient.SqlParameter("@ID", ID), P_ComputerName, new System.Data.SqlClient.SqlParameter("@PriorityMessageActive", Math.Abs((PriorityMessageActive == true ? 1 : 0))), PM_PKey, new System.Data.SqlClient.SqlParameter("@PriorityBeep", Math.Abs((PriorityMessageBeep == true ? 1 : 0))), new System.Data.SqlClient.SqlParameter("@CountDown", CountDown), new System.Data.SqlClient.SqlParameter("@Online", Online));
+            DataUtilities.ExecuteSproc(GetStoredProc(BaseData.SprocType.Update), ref _Cnn, new System.Data.SqlClient.SqlParameter("@ID", ID), P_ComputerName, new System.Data.SqlClient.SqlParameter("@PriorityMessageActive", System.Math.Abs((PriorityMessageActive == true ? 1 : 0))), PM_PKey, new System.Data.SqlClient.SqlParameter("@PriorityBeep", System.Math.Abs((PriorityMessageBeep == true ? 1 : 0))), new System.Data.SqlClient.SqlParameter("@CountDown", CountDown), new System.Data.SqlClient.SqlParameter("@Online", Online));
 
             return pkey;
         }

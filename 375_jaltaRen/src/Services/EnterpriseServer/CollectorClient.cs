@@ -292,7 +292,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
             int messagesToProcess = 0;
             lock (m_inboundMessageQueue)
-                messagesToProcess = Math.Min(Settings.Default.CollectorRecordRate, m_inboundMessageQueue.Count);
+                messagesToProcess = System.Math.Min(Settings.Default.CollectorRecordRate, m_inboundMessageQueue.Count);
 
             for (int i = 0; i != messagesToProcess; i++)
             {

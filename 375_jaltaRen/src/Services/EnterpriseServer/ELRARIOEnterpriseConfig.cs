@@ -425,7 +425,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // min(500000, 600000) = 500000.
                 if (m_MSMQPurgeQueueSize <= m_MSMQAlarmQueueSize)
                 {
-                    m_MSMQPurgeQueueSize = Math.Min(500000, m_MSMQAlarmQueueSize * 2);
+                    m_MSMQPurgeQueueSize = System.Math.Min(500000, m_MSMQAlarmQueueSize * 2);
                 }
             }
 

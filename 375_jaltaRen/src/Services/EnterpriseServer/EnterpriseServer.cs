@@ -1365,8 +1365,8 @@ namespace jaltaRen.Services.EnterpriseServer
                         // 1000 ms interval, a 50 ms minimum and a 300 ms cycle, it sleeps 700 ms;
                         // with a 1200 ms cycle it sleeps 50 ms.
                         var sleepTime = (int)(ELRARIOEnterpriseConfig.MainTimerInterval - executeTime.TotalMilliseconds);
-                        sleepTime = Math.Max(ELRARIOEnterpriseConfig.MainTimerMinimumInterval, sleepTime); // setting the minimum sleep time
-                        sleepTime = Math.Min(sleepTime, 5000);
+                        sleepTime = System.Math.Max(ELRARIOEnterpriseConfig.MainTimerMinimumInterval, sleepTime); // setting the minimum sleep time
+                        sleepTime = System.Math.Min(sleepTime, 5000);
                         Thread.Sleep(sleepTime);
                     }
                 }

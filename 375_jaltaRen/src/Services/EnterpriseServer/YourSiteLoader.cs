@@ -219,7 +219,7 @@ namespace jaltaRen.Services.EnterpriseServer
 				m_numOfAsyncLoads++;
 				// The cap of 2 means one load running plus one queued. Any further requests made
 				// during a load fold into the queued one.
-				m_numOfAsyncLoads = Math.Min(2, m_numOfAsyncLoads);
+				m_numOfAsyncLoads = System.Math.Min(2, m_numOfAsyncLoads);
 			}
 		}
 

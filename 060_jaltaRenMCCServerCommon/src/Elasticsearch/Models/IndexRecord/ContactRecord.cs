@@ -126,7 +126,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
             var result = new string(chars);
             
             // A number shorter than 10 digits is kept whole.
-            return result.Substring(0, Math.Min(result.Length, 10));
+            return result.Substring(0, System.Math.Min(result.Length, 10));
         }
     }
 }

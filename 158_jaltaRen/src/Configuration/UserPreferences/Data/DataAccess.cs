@@ -29,8 +29,8 @@ namespace jaltaRen.Configuration.UserPreferences.Data
 			objCommand.Parameters.Add("@Language", System.Data.SqlDbType.Int).Value = eLanguage;
 			objCommand.Parameters.Add("@ItemsToList", ItemsToList);
 			// Convert.ToInt32 on a bool gives 1 or 0, so the procedure receives 1 for true and 0
-			// for false; Math.Abs leaves both unchanged.
-			objCommand.Parameters.Add("@HammerEmployeeAssociations", Math.Abs(Convert.ToInt32(HammerEmployeeAssociations)));
+			// for false; System.Math.Abs leaves both unchanged.
+			objCommand.Parameters.Add("@HammerEmployeeAssociations", System.Math.Abs(Convert.ToInt32(HammerEmployeeAssociations)));
 			try
 			{
 				objCommand.Connection.Open();

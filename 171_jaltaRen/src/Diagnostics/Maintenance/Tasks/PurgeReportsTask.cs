@@ -264,7 +264,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                         {
                             sqlCommand.Connection = sqlConnection;
 
-                            int end = Math.Min(start + c_MaxFileNamesPerCommand, fileNames.Count);
+                            int end = System.Math.Min(start + c_MaxFileNamesPerCommand, fileNames.Count);
                             for (int index = start; index < end; ++index)
                             {
                                 // Parameter names use the overall index, so they stay unique, e.g.

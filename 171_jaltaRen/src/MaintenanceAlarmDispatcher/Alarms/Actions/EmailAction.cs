@@ -623,7 +623,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
       try
       {
         if (mEnterprise != null)
-          timeoutmin = Math.Max(5d, mEnterprise.GetEmailNotificationInterval().TotalMinutes);
+          timeoutmin = System.Math.Max(5d, mEnterprise.GetEmailNotificationInterval().TotalMinutes);
       }
       catch (Exception e)
       {
