@@ -29,7 +29,24 @@ namespace jaltaRen.Common
         NotEqual = 5,
         Contains = 6,
         StartsWith = 7,
-        Length = 8
+        Length = 8,
+        // Operators the callers use that had no member: a suffix match, and a comparison with
+        // another variable's value.
+        EndsWith = 9,
+        CompareVariable = 10,
+        // Other names the callers use for the operators above.
+        Is = Equal,
+        IsNot = NotEqual,
+        GraterThanOrEqualTo = GreaterThanOrEqual,
+        GreaterThanOrEqualsTo = GreaterThanOrEqual,
+        LessThanOrEqualTo = LessThanOrEqual,
+        LessThanOrEqualsTo = LessThanOrEqual,
+        eEqualTo = Equal,
+        eNotEqualTo = NotEqual,
+        eGreaterThan = GreaterThan,
+        eGreaterThanOrEqual = GreaterThanOrEqual,
+        eLessThan = LessThan,
+        eLessThanOrEqual = LessThanOrEqual
     }
 
     /// <summary>
