@@ -123,6 +123,26 @@ namespace jaltaRen.Tests.Framework.Logging
         }
 
         [Fact]
+        public void StandardLoggingWritesToTheProcessLogFileInTheGivenFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), NewToken());
+            try
+            {
+                Logger.Detailed.SetupStandardLogging(folder, "Job.log");
+                Logger.Log(Level.Warning, "standard {0}", "line");
+
+                FileInfo file = new DirectoryInfo(folder).GetFiles("Job*.log").Single();
+                Assert.True(WaitFor(() => ReadShared(file).Contains("standard line")));
+                Assert.Equal(Level.Info, Logger.Detailed.LoggingLevel);
+            }
+            finally
+            {
+                Logger.Detailed.RemoveLoggingMedium(string.Empty);
+                Logger.Detailed.AddLoggerMedium(Level.Trace, sDefaultMedium, string.Empty);
+            }
+        }
+
+        [Fact]
         public void SystemMessagePastItsThresholdIsSuspended_AndItsEventStaysOutOfTheEventViewer()
         {
             string code = NewToken();

@@ -331,7 +331,7 @@ namespace jaltaRen.Framework.Common.Logging
                 // Counts every running process with the same name, this one included. The third
                 // copy of App writes App.3.log, so instances do not share one file. Instances that
                 // have exited are not counted, so numbers can repeat.
-                int lProcessCount = Process.GetProcesses().Count(aProcess => aProcess.ProcessName == lProcessName);
+                int lProcessCount = Process.GetProcessesByName(lProcessName).Length;
 
                 if (lProcessCount > 1)
                 {
@@ -434,7 +434,7 @@ namespace jaltaRen.Framework.Common.Logging
                 }
 
                 string lProcessName = Process.GetCurrentProcess().ProcessName;
-                int lProcessCount = Process.GetProcesses().Count(aProcess => aProcess.ProcessName == lProcessName);
+                int lProcessCount = Process.GetProcessesByName(lProcessName).Length;
 
                 if (lProcessCount > 1)
                 {
