@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using jaltaRen.CallControl.Common;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData;
 using jaltaRen.CallControl.Events.Formatters;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces.CallControl.CallControlEvents.Formatters;
-using jaltaRen.Framework4.Interfaces.OutBoundEvents;
 using jaltaRen.Interfaces;
 using IVRStateData = jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData.IVRStateData;
 using ExtensionNowData = jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData.ExtensionNowData;
@@ -1661,7 +1659,7 @@ namespace jaltaRen.Realtime
                 // The count is promoted to Int32 and clamped at 0 for the capacity. A negative
                 // value from the stream yields an empty list instead of an
                 // ArgumentOutOfRangeException.
-                items = new List<PresenceDataItem>(Math.Max(count, 0)); //ensure in line with count or at least 0 items!
+                items = new List<PresenceDataItem>(System.Math.Max(count, 0)); //ensure in line with count or at least 0 items!
                 // A non-positive count never enters the loop.
                 while (count-- > 0)
                 {

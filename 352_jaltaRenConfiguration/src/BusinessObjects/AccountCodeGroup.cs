@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.ComponentModel;
 using Csla;
+using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
@@ -12,9 +13,7 @@ using jaltaRen.Framework.Common;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Configuration.BusinessObjects.Messages;
-using jaltaRen.Configuration.BusinessObjects.Mapping;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Framework.Logging;
 using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects

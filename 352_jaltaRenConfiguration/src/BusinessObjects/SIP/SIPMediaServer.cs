@@ -13,17 +13,12 @@ using Csla.Core;
 using Csla.Validation;
 using jaltaRen.CallRecording;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.DataProviders.Impl;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.SIP;
 using jaltaRen.Configuration.BusinessObjects.OCS;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.ScheduleManagement;
-using jaltaRen.Configuration.BusinessObjects.ScheduleManagement.BusinessRules;
-using jaltaRen.Configuration.BusinessObjects.TelephonyZoneManagement;
-using jaltaRen.Configuration.BusinessObjects.TelephonyZoneManagement.BusinessRules;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
@@ -772,7 +767,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         private static bool CheckForIpOrDNSAndAllowMultiplesWithSemiColon(object target, Csla.Validation.RuleArgs ruleArgs)
         {
             bool retVal = false;
-            string ipAddress = (string)Csla.Utilities.CallByName(target, ruleArgs.PropertyName, Csla.CallType.Get);
+            string ipAddress = (string)target.GetType().GetProperty(ruleArgs.PropertyName).GetValue(target, null);
 
             // A null or whitespace-only value fails with the "no address" message instead of the
             // "invalid" one.
