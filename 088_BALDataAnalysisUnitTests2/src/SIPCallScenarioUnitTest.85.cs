@@ -2,7 +2,6 @@ using jaltaRen.BAL.DataAnalysis.CallTypes;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
-using jaltaRen.Framework.Common.Types;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.MessageBus;

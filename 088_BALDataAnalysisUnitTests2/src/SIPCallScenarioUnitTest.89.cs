@@ -13,7 +13,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement.Routing;
 using jaltaRen.Framework.Common.Events;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests2

@@ -13,7 +13,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.PropertyObjects.Statistics;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Text;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Data;

@@ -9,7 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.Alarms.Definitions;
 using jaltaRen.Configuration.BusinessObjects.Observers;
 using jaltaRen.Configuration.BusinessObjects.Servers;
 using jaltaRen.Framework.Common.BusinessObjects.Settings;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Informer.Report.Security.BusinessObjects;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Widget.Windows.ReportScheduler.BusinessObjects;

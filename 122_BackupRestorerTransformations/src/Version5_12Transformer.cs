@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Exceptions;
 
 namespace BackupRestorer.Transformations
 {

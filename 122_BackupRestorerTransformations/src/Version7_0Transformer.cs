@@ -23,7 +23,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Resources;
 using jaltaRen.Framework.Common.Security;
 using jaltaRen.Framework.Common.Spectrum;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.Common.Web.Report;
 using jaltaRen.Framework.Common.Zip;
 using jaltaRen.Framework.Common.Zip.ZipInterfaces;

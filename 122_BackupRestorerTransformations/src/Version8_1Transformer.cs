@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;

@@ -1,5 +1,4 @@
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data;

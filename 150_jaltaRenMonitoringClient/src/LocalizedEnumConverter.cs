@@ -10,7 +10,7 @@ namespace jaltaRen.Monitoring.Client
   internal class LocalizedEnumConverter : ResourceEnumConverter
   {
     public LocalizedEnumConverter(Type aType)
-      : base(aType, Resources.ResourceManager)
+      : base(aType, Properties.Resources.ResourceManager)
     {
     }
   }

@@ -23,7 +23,6 @@ using jaltaRen.Server.Messaging.Diagnostics;
 using MassTransit;
 using jaltaRen.Server.Messaging.Configuration;
 using System.IO;
-using jaltaRen.Framework.Common.Helpers;
 using jaltaRen.Framework.Common.Resources;
 using jaltaRen.Framework.Common.Text;
 using jaltaRen.Framework.ContactCenterManagement.Workflow;

@@ -11,7 +11,6 @@ using jaltaRen.Framework.Common.Background;
 using jaltaRen.Framework.Common.ContactCenters;
 using jaltaRen.Framework.Common.ContactCenters.Workgroups;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Messaging;
 using jaltaRen.Framework.Common.Models.Media;
 using jaltaRen.Monitoring.Client.Events;
 using jaltaRen.Server.Messaging;

@@ -23,7 +23,6 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;

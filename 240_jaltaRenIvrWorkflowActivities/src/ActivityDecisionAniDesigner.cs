@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Design;
 using jaltaRen.Common;
-using jaltaRen.Framework.Common.Types;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;

@@ -10,7 +10,6 @@ using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Design;
 using System.Xml.Serialization;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Framework.Common.Types;
 using jaltaRen.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Exceptions;

@@ -8,7 +8,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.ExtensionMethods;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;

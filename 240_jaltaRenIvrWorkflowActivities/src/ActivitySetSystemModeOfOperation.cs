@@ -20,7 +20,6 @@ using jaltaRen.Configuration.BusinessObjects.Telephony;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Converters;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Ivr.Common;

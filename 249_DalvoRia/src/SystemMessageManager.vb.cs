@@ -4,7 +4,6 @@ using System.Collections;
 using System.Web.UI.WebControls;
 using Csla;
 using jaltaRen.Business;
-using jaltaRen.Framework.Common.Utilities;
 using ASPnetMenu;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration;

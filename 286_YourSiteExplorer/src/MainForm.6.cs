@@ -22,7 +22,6 @@ namespace YourSiteExplorer
     using jaltaRen.CustomControls.Types;
     using jaltaRen.Framework.Common.Authorization;
     using jaltaRen.Framework.Common.Events;
-    using jaltaRen.Framework.Common.Extensions;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.Printing;
     using jaltaRen.Framework.Common.Serialization;

@@ -1,6 +1,5 @@
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Messaging;
 
 using YourSiteExplorer.Commands;
 using YourSiteExplorer.Commands.BuiltIn;

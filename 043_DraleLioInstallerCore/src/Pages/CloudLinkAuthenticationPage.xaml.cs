@@ -1,7 +1,6 @@
 using IHttpMachine.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using DraleLio.Installer.Core.Data;

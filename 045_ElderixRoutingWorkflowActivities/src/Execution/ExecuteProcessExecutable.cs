@@ -12,7 +12,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Reporting;
 
 namespace Elderix.Routing.Workflow.Activities.Execution
 {

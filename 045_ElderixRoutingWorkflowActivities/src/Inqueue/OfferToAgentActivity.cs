@@ -7,7 +7,6 @@ using System.Threading;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using Elderix.Routing.Common.Configuration;
-using jaltaRen.Framework.Common.Localization;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Activities.Base;

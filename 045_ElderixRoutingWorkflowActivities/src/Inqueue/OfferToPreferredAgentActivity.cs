@@ -15,7 +15,6 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.TypeConverters;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Localization;
 using jaltaRen.Framework.Common.Tracing;
 
 namespace Elderix.Routing.Workflow.Activities.Inqueue

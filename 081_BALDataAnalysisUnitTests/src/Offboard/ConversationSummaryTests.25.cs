@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Offboard.Reporting;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.EntityClasses;
 using jaltaRen.Configuration.ProxyClasses;
-using jaltaRen.Framework.Common.Messaging;
 using jaltaRen.Framework.ContactCenterManagement.Messages.Events.CallCenterElement.External;
 using jaltaRen.UnitTests.Common;
 using System;

@@ -4,7 +4,6 @@ using BAL.DataAnalysis.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.AgentGroup;
 using jaltaRen.UnitTests.Common;

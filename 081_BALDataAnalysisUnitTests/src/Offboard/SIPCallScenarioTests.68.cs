@@ -12,7 +12,6 @@ using jaltaRen.BAL.DataAnalysis.ConversationAndMediaEvents;
 using jaltaRen.BAL.DataAnalysis.Configuration.Setup;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Stations;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.Configuration.DataAccess;
 using jaltaRen.Framework.DataAccess.DALC;
 using jaltaRen.Framework.ReportsConfiguration.Module.Business;

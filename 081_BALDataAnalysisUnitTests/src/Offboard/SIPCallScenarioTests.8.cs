@@ -16,7 +16,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Registry;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.BAL.DataAnalysis.Workflow;
 using jaltaRen.Configuration;
-using jaltaRen.Framework.Common.DataAccess;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.Common.VoiceSwitch;
 using jaltaRen.Framework.ContactCenterManagement;

@@ -10,7 +10,6 @@ using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Interfaces.DataAdapter;
 using jaltaRen.BAL.DataAnalysis.Calls;
-using jaltaRen.Framework.Common.Utilities;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

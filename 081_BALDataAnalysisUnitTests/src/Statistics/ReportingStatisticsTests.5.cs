@@ -1,5 +1,4 @@
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.Framework.Common.Reporting;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.UnitTests.Common.TestDevices;
 using NUnit.Framework;

@@ -7,7 +7,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.ContactCenterManagement.BC;
     using NUnit.Framework;
-    using jaltaRen.Framework.Common.Utilities;
     using System.CodeDom.Compiler;
     using System.Data.SqlClient;
     using jaltaRen.BAL.DataAnalysis;

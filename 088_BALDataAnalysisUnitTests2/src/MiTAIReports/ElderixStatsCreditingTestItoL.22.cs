@@ -11,12 +11,9 @@ using System.Reflection;
 using System.Dynamic;
 
 using jaltaRen.DataAccess.TableDataGateways;
-using jaltaRen.Framework.Common.DataAccess;
-using jaltaRen.Framework.Common.Exceptions;
 
 using jaltaRen.configuration;
 
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.Common.Utilities.Threading;
 using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis;

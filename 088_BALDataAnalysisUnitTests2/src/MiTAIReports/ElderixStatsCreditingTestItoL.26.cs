@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using NUnit.Framework;
 using BAL.UnitTests.Common;
 using jaltaRen.Framework.Common.Transformation;
-using jaltaRen.Framework.Common.Reporting;
 using jaltaRen.BAL.DataAnalysis;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

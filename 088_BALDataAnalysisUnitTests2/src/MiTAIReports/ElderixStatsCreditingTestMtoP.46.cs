@@ -8,7 +8,6 @@ using System.Dynamic;
 using NUnit.Framework;
 using Microsoft.CSharp.RuntimeBinder;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Utilities;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -15,7 +15,6 @@ namespace Elderix.RenvoVik.Controllers
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.BaseServices;
     using jaltaRen.Framework.Common.Collections;
-    using jaltaRen.Framework.Common.Exceptions;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.Utils;
     using jaltaRen.MCC.Server.Common;

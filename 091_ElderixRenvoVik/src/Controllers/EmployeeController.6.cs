@@ -30,7 +30,6 @@ using Microsoft.AspNet.OData;
 using Microsoft.AspNet.OData.Query;
 using System.Security.Claims;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Extensions;
 using System.DirectoryServices.Linq;
 namespace Elderix.RenvoVik.Controllers
 {

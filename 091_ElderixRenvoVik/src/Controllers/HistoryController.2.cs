@@ -15,7 +15,6 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.DataAccess.Model;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Storage.Common.Models;
 using System;

@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
 using jaltaRen.Lookup;

@@ -14,7 +14,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.Network.Registrations;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Monitoring.Client;

@@ -4,7 +4,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Authentication.Client;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Threading;
 using jaltaRen.Lookup;

@@ -8,7 +8,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Reporting;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.Media.Framework;

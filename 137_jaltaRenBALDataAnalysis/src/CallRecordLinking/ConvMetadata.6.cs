@@ -23,7 +23,6 @@ using jaltaRen.Framework.Common.ErrorHandling;
 using jaltaRen.Framework.Common.ErrorHandling.Exceptions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Remoting;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Features;
 using jaltaRen.Framework.Logging.Common;

@@ -15,7 +15,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.BAL.DataAnalysis.Configuration;
 using System.Text;
 using System.Xml;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.BAL.DataAnalysis.Event;
 using System.IO;

@@ -6,7 +6,7 @@ namespace jaltaRen.Monitoring.Client.Alarms {
 
     public class AlarmClient :ServiceProxyBase<IAlarmDataReceiver>,  IAlarmDataReceiver {
         public AlarmClient()
-            : base(Configuration.GetBinding<NetMsmqBinding>(), ConnectionUtil.CreateAlarmDataReceiverConnectionUri<IAlarmDataReceiver>()) {
+            : base(global::jaltaRen.Framework.Common.WCF.Configuration.GetBinding<NetMsmqBinding>(), ConnectionUtil.CreateAlarmDataReceiverConnectionUri<IAlarmDataReceiver>()) {
         }
 
         public void PostAlarmData(params PostAlarmDataRequest[] requests) {

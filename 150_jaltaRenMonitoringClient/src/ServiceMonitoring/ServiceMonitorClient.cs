@@ -19,7 +19,7 @@ namespace jaltaRen.Monitoring.Client.ServiceMonitoring
     }
 
     public ServiceMonitorClient(string aAddress)
-      : base((System.ServiceModel.Channels.Binding) Configuration.GetBinding<System.ServiceModel.NetTcpBinding>(), ConnectionUtil.CreateServiceMonitorConnectionUri<IServiceMonitor>(aAddress))
+      : base((System.ServiceModel.Channels.Binding) global::jaltaRen.Framework.Common.WCF.Configuration.GetBinding<System.ServiceModel.NetTcpBinding>(), ConnectionUtil.CreateServiceMonitorConnectionUri<IServiceMonitor>(aAddress))
     {
     }
 
@@ -132,7 +132,7 @@ namespace jaltaRen.Monitoring.Client.ServiceMonitoring
     /// </summary>
     private static void InvokeAsync(Action aAction)
     {
-      ThreadPool.QueueUserWorkItem((WaitCallback) (aState =>
+      System.Threading.ThreadPool.QueueUserWorkItem((WaitCallback) (aState =>
       {
         try
         {

@@ -49,7 +49,6 @@ using Elderix.PlatformGateway.Freeswitch;
 using Elderix.PlatformGateway.Freeswitch.Messaging;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using Elderix.PlatformGateway.MediaProcessing.FreeswitchStreaming.Messaging;
-using jaltaRen.Framework.Common.Types;
 using Elderix.PlatformGateway.Messaging.ConversationStrategy;
 using jaltaRen.Configuration.CallControlCommon.TrunkGroup;
 

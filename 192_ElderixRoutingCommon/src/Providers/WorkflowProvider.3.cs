@@ -24,7 +24,6 @@ using Elderix.Routing.Common.Reporting.Data;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using System.Net;
 using System.Net.Http;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.Common.Monitoring;
 using System.Data.Entity.Core;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using Elderix.Routing.Workflow.Common.Prompt;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using System;

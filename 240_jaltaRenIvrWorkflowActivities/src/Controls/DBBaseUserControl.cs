@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Framework.Common.DataAccess;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls
 {

@@ -23,7 +23,6 @@ using jaltaRen.Configuration.BusinessObjects.ValidationRules;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Core.Serialization;
 using jaltaRen.Lookup;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Routing.Common.Routing.Strategies.Enumerations;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.DataProviders.Extensions;

@@ -8,7 +8,6 @@ using NSwag.Annotations;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Routing.Common;
 using System;

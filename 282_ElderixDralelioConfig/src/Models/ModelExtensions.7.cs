@@ -13,7 +13,6 @@ using jaltaRen.Configuration.Server;
 using jaltaRen.Configuration.Server.Search.Models;
 using jaltaRen.Configuration.Server.Search.Models.Sql;
 using jaltaRen.Configuration.Server.Search.Models.Tds;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common;

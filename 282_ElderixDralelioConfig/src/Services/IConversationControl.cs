@@ -8,7 +8,6 @@ using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Application.Data.Interfaces;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.Common.Messaging;
 using jaltaRen.Framework.Common.Messaging.MessagingEntities;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;

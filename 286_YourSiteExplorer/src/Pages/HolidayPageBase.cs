@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Controls;
 using jaltaRen.Framework.Common.Forms;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.Common.Context;
 using jaltaRen.Framework.Common.MvvmModels;
 

@@ -11,7 +11,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Administration;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.UserManagement;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Monitoring.BusinessObjects;
 
 using jaltaRen.Framework.Common;

@@ -8,7 +8,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Framework.Common.Types;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;

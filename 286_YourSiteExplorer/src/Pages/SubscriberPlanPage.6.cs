@@ -14,7 +14,6 @@ using YourSiteExplorer.Explorer;
 using YourSiteExplorer.Pages;
 using YourSiteExplorer.Properties;
 using PagingEventArgs = jaltaRen.CustomControls.PagingEventArgs;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Types;
 
 namespace YourSiteExplorer.Pages

@@ -9,7 +9,6 @@ using YourSiteExplorer.Tickets;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Commands;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Framework.Common.Extensions;
 
 namespace YourSiteExplorer.Pages
 {

@@ -3,7 +3,6 @@ using System.IO;
 using Elderix.MCC.Routing;
 using jaltaRen.Application.Data;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;

@@ -6,7 +6,6 @@ using System.Text;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Enum;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using System.Reflection;
 using System.Web.Hosting;

@@ -32,7 +32,6 @@ using OSVersionInfo = jaltaRen.Framework.Common.Windows.OSVersionInfo;
 using OSVersions = jaltaRen.Framework.Common.Windows.OSVersionInfo;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.SystemCheck;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Framework.Common.Collections;
 
 #endregion

@@ -6,7 +6,6 @@ using DraleLio.Installer.Core.Utilities.Wrappers;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Framework.Common.Utils;

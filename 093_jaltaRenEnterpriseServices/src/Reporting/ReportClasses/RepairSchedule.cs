@@ -6,7 +6,6 @@ using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 using jaltaRen.ContactCenterManagement;
 using jaltaRen.DataAccess;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Lookup;
 
 

@@ -9,7 +9,6 @@ using jaltaRen.MCC.Server.Common.Models.Search;
 using jaltaRen.Storage.Common.Comparers;
 using jaltaRen.MCC.Server.Common.Managers.Queues;
 using jaltaRen.MCC.Server.Common.Managers.Reply;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.MCC.Server.Common.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.Queues;

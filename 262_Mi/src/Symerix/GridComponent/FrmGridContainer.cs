@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Mail.Controllers.Settings;
 using jaltaRen.Framework.Common.Mail.Controllers.Settings.Settings;
 using jaltaRen.Framework.Common.String;
-using jaltaRen.Framework.Common.Types;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;

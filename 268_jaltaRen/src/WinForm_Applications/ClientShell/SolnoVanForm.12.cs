@@ -25,7 +25,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Resources;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Container.Shared.Collections;
 using jaltaRen.Framework.Common.Principal.Fyrerole;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.IO.Storage;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reporting.Execute;

@@ -34,7 +34,6 @@ using jaltaRen.Eventing.Responses;
 using jaltaRen.Eventing.Subscription;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Text;
 using jaltaRen.Lookup;

@@ -40,7 +40,6 @@ using Xceed.Grid;
 using jaltaRen.WinForms.Extensions.UI;
 using System.Runtime.Versioning;
 using System.Resources;
-using jaltaRen.Framework.Common.Extensions;
 using BusinessObject = jaltaRen.WinForms.Monitors.ACardBusinessObject;
 using jaltaRen.ContactCenterClient.BestPractices.Windows.Forms.UIAM;
 

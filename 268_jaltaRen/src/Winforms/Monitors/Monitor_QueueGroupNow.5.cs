@@ -6,7 +6,6 @@ using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.BC.Data.Monitors;
 using jaltaRen.Framework.ContactCenterManagement.ReportingElements;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Extensions.DataExtensions;
 using jaltaRen.Framework.Common.Extensions.ToolComponentsExtensions;
 using jaltaRen.ManagementSuite.Client.ManagementServiceRef;

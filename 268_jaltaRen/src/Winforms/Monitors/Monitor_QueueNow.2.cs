@@ -11,7 +11,6 @@ using System.Linq;
 using Xceed.Grid;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.Framework.Common.Collections;

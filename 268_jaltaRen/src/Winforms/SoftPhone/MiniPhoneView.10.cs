@@ -36,8 +36,6 @@ using jaltaRen.WinForms.SoftPhone;
 
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Util;
-using jaltaRen.Framework.Common.Exceptions;
-using jaltaRen.Framework.Common.Messaging;
 
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.Extensions.PluginFramework.Workspace;

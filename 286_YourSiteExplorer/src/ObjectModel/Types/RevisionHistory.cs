@@ -1,4 +1,3 @@
-using jaltaRen.Framework.Common.Helpers;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.ContactCenterManagement.Common.Base;
 using jaltaRen.Framework.ContactCenterManagement.Common.DataObjects;

@@ -25,7 +25,6 @@ using jaltaRen.Configuration.BusinessObjects.Windows3300MediaServer;
 using jaltaRen.Configuration.BusinessObjects.Windows4200MediaServer;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Extensions;
 using System.Data.SqlClient;
 using YourSiteExplorer.ObjectModel.Messages;
 using YourSiteExplorer.Properties;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 
-using jaltaRen.Framework.Common.Helpers;
 using jaltaRen.Framework.Common.Interfaces;
 
 namespace YourSiteExplorer.ObjectModel.Types

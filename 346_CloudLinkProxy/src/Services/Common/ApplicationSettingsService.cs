@@ -2,7 +2,6 @@ using CloudLinkProxy.Models;
 using CloudLinkProxy.Properties;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Logging;
 using System;
 

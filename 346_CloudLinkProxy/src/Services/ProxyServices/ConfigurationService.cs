@@ -23,7 +23,6 @@ using System.Text;
 using System.Threading.Tasks;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Http;
 using jaltaRen.Framework.Common.Logging;

@@ -3,7 +3,6 @@ using CloudLinkProxy.Models.Interfaces;
 using CloudLinkProxy.Services.Common;
 using CloudLinkProxy.Services.ConsumerServices.Dralelio;
 using Ninject;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Concurrent;

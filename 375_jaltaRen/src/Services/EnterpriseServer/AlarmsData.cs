@@ -7,7 +7,6 @@ namespace jaltaRen.Services.EnterpriseServer
     using System.Text;
 
     using jaltaRen.BAL.DataAnalysis.Interfaces;
-    using jaltaRen.Framework.Common.Extensions;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.RTStream;
     using jaltaRen.Server.RegistryManager;

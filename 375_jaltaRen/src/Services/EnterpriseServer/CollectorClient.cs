@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Helpers;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Net.Sockets;
 using jaltaRen.Interfaces;

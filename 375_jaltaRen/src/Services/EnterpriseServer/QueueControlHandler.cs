@@ -7,7 +7,6 @@ using jaltaRen.Interfaces;
 using jaltaRen.MCC.Common;
 using jaltaRen.MCC.CallRecord;
 using jaltaRen.MCC.SocialIX;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using QC = jaltaRen.QueueControlLib;
 using jaltaRen.Server.Commands;

@@ -8,7 +8,6 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Admin
     using CloudLinkProxy.Services.Common;
     using Newtonsoft.Json.Linq;
     using Ninject;
-    using jaltaRen.Framework.Common.CloudLink;
     using jaltaRen.Framework.Common.Logging;
     using System;
     using System.Collections.Generic;

@@ -7,7 +7,6 @@ using CloudLinkProxy.Services.Common;
 using CloudLinkProxy.Services.ProxyServices;
 using CloudLinkProxy.Properties;
 using Ninject;
-using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Logging;
 
 namespace CloudLinkProxy.Services.CloudlinkServices.Auth

@@ -25,7 +25,6 @@ using jaltaRen.Services.EnterpriseServer.Scheduler;
 using MassTransit;
 using jaltaRen.BAL.DataAnalysis.Statistics.Iex;
 using System.Threading;
-using jaltaRen.Framework.Common.Utilities;
 using Csla;
 using jaltaRen.BAL.DataAnalysis.Statistics.RingingAlternateAgent;
 using jaltaRen.Routing.Common.Settings.WorkItem;

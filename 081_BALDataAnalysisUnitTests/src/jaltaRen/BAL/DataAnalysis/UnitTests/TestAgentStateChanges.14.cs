@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.BAL;
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests

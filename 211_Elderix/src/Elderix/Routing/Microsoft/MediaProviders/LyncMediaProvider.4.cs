@@ -27,7 +27,6 @@ using jaltaRen.Configuration.BusinessObjects.Version2;
 using System.Reactive.Linq;
 using jaltaRen.Configuration.BusinessObjects.Alarms;
 using jaltaRen.Configuration.BusinessObjects.Dispositions;
-using jaltaRen.Framework.Common.Messaging;
 using jaltaRen.Framework.Common.Encryption;
 using jaltaRen.Monitoring.Common.Counters;
 using Elderix.Routing.Common.Runtime;
