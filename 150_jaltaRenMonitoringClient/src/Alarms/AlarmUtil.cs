@@ -64,15 +64,15 @@ namespace jaltaRen.Monitoring.Client.Alarms
             switch (aSeverity)
             {
                 case AlarmSeverity.Normal:
-                    return (Image)Resources.NormalStatus;
+                    return (Image)Properties.Resources.NormalStatus;
                 case AlarmSeverity.Minor:
-                    return (Image)Resources.MinorStatus;
+                    return (Image)Properties.Resources.MinorStatus;
                 case AlarmSeverity.Major:
-                    return (Image)Resources.MajorStatus;
+                    return (Image)Properties.Resources.MajorStatus;
                 case AlarmSeverity.Critical:
-                    return (Image)Resources.CriticalStatus;
+                    return (Image)Properties.Resources.CriticalStatus;
                 default:
-                    return (Image)Resources.UnknownStatus;
+                    return (Image)Properties.Resources.UnknownStatus;
             }
         }
 
@@ -162,16 +162,16 @@ namespace jaltaRen.Monitoring.Client.Alarms
             switch (aSeverity)
             {
                 case AlarmSeverity.Critical:
-                    return Resources.AlarmSeverity_Critical;
+                    return Properties.Resources.AlarmSeverity_Critical;
                 case AlarmSeverity.Major:
-                    return Resources.AlarmSeverity_Major;
+                    return Properties.Resources.AlarmSeverity_Major;
                 case AlarmSeverity.Minor:
-                    return Resources.AlarmSeverity_Minor;
+                    return Properties.Resources.AlarmSeverity_Minor;
                 case AlarmSeverity.Normal:
-                    return Resources.AlarmSeverity_Normal;
+                    return Properties.Resources.AlarmSeverity_Normal;
                 default:
                     // Any value not listed, including Unknown, uses the Unknown text.
-                    return Resources.AlarmSeverity_Unknown;
+                    return Properties.Resources.AlarmSeverity_Unknown;
             }
         }
 

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using jaltaRen.Framework.Common.WCF;
+using WcfConfiguration = jaltaRen.Framework.Common.WCF.Configuration;
 using Xunit;
 
 namespace jaltaRen.Tests.Framework.WCF
@@ -55,7 +56,7 @@ namespace jaltaRen.Tests.Framework.WCF
         {
             string live = FreeAddress();
             var host = new ServiceHost(new EchoService());
-            host.AddServiceEndpoint(typeof(IEchoService), Configuration.GetBinding(live), live);
+            host.AddServiceEndpoint(typeof(IEchoService), WcfConfiguration.GetBinding(live), live);
             host.Open();
             try
             {
@@ -84,7 +85,7 @@ namespace jaltaRen.Tests.Framework.WCF
         [Fact]
         public void UnknownAddressSchemeHasNoBinding()
         {
-            Assert.Throws<Exception>(() => Configuration.GetBinding("ftp://127.0.0.1/Echo"));
+            Assert.Throws<Exception>(() => WcfConfiguration.GetBinding("ftp://127.0.0.1/Echo"));
         }
     }
 }
