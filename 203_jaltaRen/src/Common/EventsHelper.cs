@@ -16,7 +16,7 @@ namespace jaltaRen.Common
         /// <summary>
         /// A subscriber's exception stops the remaining ones and reaches the caller.
         /// </summary>
-        public static void Fire(Delegate aDelegate, params object[] aArgs)
+        public static void Fire(this Delegate aDelegate, params object[] aArgs)
         {
             if (aDelegate == null)
                 return;

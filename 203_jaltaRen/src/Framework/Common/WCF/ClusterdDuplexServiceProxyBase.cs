@@ -5,7 +5,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Timers;
 using jaltaRen.Common;
-using jaltaRen.Framework.Common.Components;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Properties;
 

@@ -16,6 +16,8 @@ namespace jaltaRen.Framework.Common.WCF
 	{
 		private readonly object mLock = new object();
 		private ChannelFactory<T> mFactory;
+		private Binding mBinding;
+		private EndpointAddress mAddress;
 		private T mChannel;
 
 		public event EventHandler Faulted;
@@ -23,7 +25,8 @@ namespace jaltaRen.Framework.Common.WCF
 
 		public ServiceProxyBase(Binding aBinding, EndpointAddress aAddress)
 		{
-			mFactory = CreateFactory(aBinding, aAddress);
+			mBinding = aBinding;
+			mAddress = aAddress;
 		}
 
 		/// <summary>
@@ -31,9 +34,23 @@ namespace jaltaRen.Framework.Common.WCF
 		/// </summary>
 		public ServiceEndpoint Endpoint
 		{
-			get { return mFactory.Endpoint; }
+			get { return Factory.Endpoint; }
 		}
 
+		private ChannelFactory<T> Factory
+		{
+			get
+			{
+				lock (mLock)
+				{
+					return mFactory ?? (mFactory = CreateFactory(mBinding, mAddress));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Makes the factory on first use, so that a derived proxy's fields are set by then.
+		/// </summary>
 		protected virtual ChannelFactory<T> CreateFactory(Binding aBinding, EndpointAddress aAddress)
 		{
 			return new ChannelFactory<T>(aBinding, aAddress);
@@ -50,7 +67,7 @@ namespace jaltaRen.Framework.Common.WCF
 				{
 					if (mChannel == null)
 					{
-						var channel = mFactory.CreateChannel();
+						var channel = Factory.CreateChannel();
 						var communication = (ICommunicationObject)channel;
 						communication.Faulted += OnChannelFaulted;
 						communication.Closed += OnChannelClosed;
@@ -106,7 +123,8 @@ namespace jaltaRen.Framework.Common.WCF
 			{
 				DropChannel(true);
 				CloseFactory();
-				mFactory = CreateFactory(aBinding, new EndpointAddress(aAddress));
+				mBinding = aBinding;
+				mAddress = new EndpointAddress(aAddress);
 			}
 		}
 
@@ -173,20 +191,30 @@ namespace jaltaRen.Framework.Common.WCF
 
 		private void CloseFactory()
 		{
+			ChannelFactory<T> factory;
+			lock (mLock)
+			{
+				factory = mFactory;
+				mFactory = null;
+			}
+			if (factory == null)
+			{
+				return;
+			}
 			try
 			{
-				if (mFactory.State == CommunicationState.Opened)
+				if (factory.State == CommunicationState.Opened)
 				{
-					mFactory.Close();
+					factory.Close();
 				}
 				else
 				{
-					mFactory.Abort();
+					factory.Abort();
 				}
 			}
 			catch (Exception)
 			{
-				mFactory.Abort();
+				factory.Abort();
 			}
 		}
 
