@@ -5,6 +5,6 @@ namespace jaltaRen.Framework.Common.Windows
         /// <summary>
         /// Gets the current operating system version 
         /// </summary>
-        OperatingSystemVersion Current { get; }
+        OSVersionInfo Current { get; }
     }
 }
