@@ -129,7 +129,7 @@ namespace jaltaRen.Realtime
                     SerializePresence(data as PresenceData, writer);
                     break;
                 case StateDataType.EmployeeAdherence:
-                    SerializeEmployeeAdherence(data as jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData.EmployeeAdherenceData, writer);
+                    SerializeEmployeeAdherence(data as EmployeeAdherenceData, writer);
                     break;
                 case StateDataType.ActualEventAdherenceSnapShot:
                     SerializeActualEventAdherenceSnapShot(data as ActualEventAdherenceSnapShotData, writer);
