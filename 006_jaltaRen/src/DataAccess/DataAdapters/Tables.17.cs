@@ -116,7 +116,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // This creates a new connection that is never opened here. The adapter opens and
             // closes it around each Fill or Update. The caller owns the returned adapter, and
             // through it this connection.
-            return Get_tblConfig_AlarmAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.DataAdapters.ConnectionUtilty.GetConnectionString()), null);
+            return Get_tblConfig_AlarmAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
         }
         
         /// <summary>
@@ -317,7 +317,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static System.Data.SqlClient.SqlDataAdapter Get_tblConfig_ANIAdapter() {
             // This creates a new, unopened connection from the configured connection string. The
             // returned adapter opens and closes it around each Fill or Update.
-            return Get_tblConfig_ANIAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.DataAdapters.ConnectionUtilty.GetConnectionString()), null);
+            return Get_tblConfig_ANIAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
         }
         
         /// <summary>

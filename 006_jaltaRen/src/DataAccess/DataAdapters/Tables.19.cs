@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using jaltaRen.Framework.ContactCenterManagement.System.Authentication;
 
 namespace jaltaRen.DataAccess.DataAdapters
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using jaltaRen.DataAccess.Providers;
-using jaltaRen.DataAccess.DataSets;
-using jaltaRen.DataAccess.Contracts;
-using jaltaRen.DataAccess.DataAccessExceptions;
 
 namespace jaltaRen.DataAccess.DataAdapters
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Configuration;
-using jaltaRen.DataAccess.Providers;
 using jaltaRen.DataAccess.DataAdapters;
 
 namespace jaltaRen.DataAccess.DataAdapters {

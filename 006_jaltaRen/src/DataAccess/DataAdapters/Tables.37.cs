@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using jaltaRen.DataAccess.TypedData;
 
 namespace jaltaRen.DataAccess.DataAdapters {
     public partial class Tables {

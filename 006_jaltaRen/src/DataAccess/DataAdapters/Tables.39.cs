@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using jaltaRen.Common;
-using jaltaRen.Common.Extensions;
 
 namespace jaltaRen.DataAccess.DataAdapters
 {

@@ -43,7 +43,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// This creates a new connection from the configured connection string and passes no
 			// transaction. The adapter opens a closed connection for each Update and closes it
 			// afterwards, so the caller does not have to open it.
-			return Get_tblConfig_QueueControlPlanAdapter(new SqlConnection(jaltaRen.Framework.ContactCenterManagement.ConnectionUtilty.GetConnectionString()), null);
+			return Get_tblConfig_QueueControlPlanAdapter(new SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
 		}
 		
 		/// <summary>
@@ -157,7 +157,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			// This creates a new connection from the configured connection string and passes no
 			// transaction, so every row is written outside any transaction.
-			return Get_tblConfig_QueueControlPlan_DecisionTreeAdapter(new SqlConnection(jaltaRen.Framework.ContactCenterManagement.ConnectionUtilty.GetConnectionString()), null);
+			return Get_tblConfig_QueueControlPlan_DecisionTreeAdapter(new SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
 		}
 		
 		/// <summary>
@@ -265,7 +265,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			// This creates a new connection from the configured connection string with no
 			// transaction.
-			return Get_tblConfig_QueueGroupAdapter(new SqlConnection(jaltaRen.Framework.ContactCenterManagement.ConnectionUtilty.GetConnectionString()), null);
+			return Get_tblConfig_QueueGroupAdapter(new SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
 		}
 		
 		/// <summary>

@@ -153,7 +153,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// disposing it.
         /// </summary>
         public static System.Data.SqlClient.SqlDataAdapter Get_tblEnterpriseConfig_EnterpriseAdapter() {
-            return Get_tblEnterpriseConfig_EnterpriseAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.DataAdapters.ConnectionUtilty.GetConnectionString()), ((System.Data.SqlClient.SqlTransaction)(null)));
+            return Get_tblEnterpriseConfig_EnterpriseAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), ((System.Data.SqlClient.SqlTransaction)(null)));
         }
 
         /// <summary>

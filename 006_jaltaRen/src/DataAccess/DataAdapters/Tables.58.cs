@@ -11,8 +11,6 @@ using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.Runtime;
 using jaltaRen.Framework;
 using jaltaRen.Framework.Common;
-using jaltaRen.DataAccess.BusinessObjects;
-using jaltaRen.DataAccess.BusinessObjects.MCCEvent;
 
 namespace jaltaRen.DataAccess.DataAdapters
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using jaltaRen.CommonCode.Legacy;
 
 namespace jaltaRen.DataAccess.DataAdapters {
 	public partial class Tables {

@@ -1,9 +1,4 @@
-using jaltaRen.Framework.Common.JaltaRenTypes;
-using jaltaRen.Framework.ContactCenterManagement.BusinessLogic;
-using jaltaRen.Framework.ContactCenterManagement.Enums;
-using jaltaRen.Framework.ContactCenterManagement.Events;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Providers.AWA;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -185,7 +185,7 @@ ELSE
         /// </summary>
         public static System.Data.SqlClient.SqlDataAdapter Get_tblCCS_SA_AdherenceParameterAdapter()
         {
-            return Get_tblCCS_SA_AdherenceParameterAdapter(new SqlConnection(jaltaRen.DataAccess.DataAdapters.ConnectionUtilty.GetConnectionString()), null);
+            return Get_tblCCS_SA_AdherenceParameterAdapter(new SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
         }
 
         /// <summary>

@@ -3,8 +3,6 @@ namespace jaltaRen.DataAccess.DataAdapters {
 	using System.Data; 
 	using System.Data.SqlClient;
 	using jaltaRen.Framework.Common;
-	using jaltaRen.DataAccess.DataTables; 
-	using jaltaRen.Framework.CustomExceptions;
 
     public partial class Tables
     {

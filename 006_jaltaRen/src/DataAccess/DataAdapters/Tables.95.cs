@@ -3,11 +3,7 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using jaltaRen.Common;
-using jaltaRen.Common.ErrorLogging;
-using jaltaRen.Common.Serialization;
-using jaltaRen.Common.ExceptionHandling;
 using jaltaRen.DataAccess.DataAdapters;
-using jaltaRen.DataAccess.DataTables;
 
 
 namespace jaltaRen.DataAccess.DataAdapters

@@ -3,7 +3,6 @@ namespace jaltaRen.DataAccess.DataAdapters
     using System;
     using System.Data;
     using System.Data.SqlClient;
-    using jaltaRen.CommonCode.Common;
     
     
     public partial class Tables

@@ -143,7 +143,7 @@ namespace jaltaRen.DataAccess.DataAdapters
         /// </summary>
         public static SqlDataAdapter Get_tblCCS_PreferenceAdapter()
         {
-            return Get_tblCCS_PreferenceAdapter(new SqlConnection(jaltaRen.DataAccess.DataAdapters.ConnectionUtilty.GetConnectionString()), null);
+            return Get_tblCCS_PreferenceAdapter(new SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace jaltaRen.DataAccess.DataAdapters
         /// </summary>
         public static SqlDataAdapter Get_tblCCS_RecurrenceAdapter()
         {
-            return Get_tblCCS_RecurrenceAdapter(new SqlConnection(jaltaRen.DataAccess.DataAdapters.ConnectionUtilty.GetConnectionString()), null);
+            return Get_tblCCS_RecurrenceAdapter(new SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 namespace jaltaRen.DataAccess.Commands.Reporting {
-    using jaltaRen.DataAccess.Mappers.Reporting;
     using System.Data;
     using System.Data.SqlClient;
     using System.Data.SqlTypes;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
-using jaltaRen.DataAccess.Connections;
 
 namespace jaltaRen.DataAccess.Commands.Reporting {
 	// Stored Procedure: [dbo].[proc_DeleteReportsOldThanNDays]

@@ -333,7 +333,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         /// The parameterless constructor resolves the connection string at construction through
         /// ConnectionUtilty; the static helpers overwrite it straight away.
         /// </summary>
-        public Cmd_proc_ReportingService_GetReportsForScheduleIDByDate() : this(jaltaRen.DataAccess.Commands.ConnectionUtilty.GetConnectionString()) { }
+        public Cmd_proc_ReportingService_GetReportsForScheduleIDByDate() : this(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()) { }
         public Cmd_proc_ReportingService_GetReportsForScheduleIDByDate(string connectionString) 
         {
             ConnectionString = connectionString;

@@ -3,11 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 
-using jaltaRen.Core;
-using jaltaRen.Core.OCM.DataAccess;
-using jaltaRen.Core.Commands;
 
-using jaltaRen.DataAccess.CompositeRowTypes.Reporting;
 
 namespace jaltaRen.DataAccess.Commands.Reporting
 {

@@ -499,7 +499,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         /// <summary>
         /// Takes the connection string from ConnectionUtilty.GetConnectionString().
         /// </summary>
-        public Cmd_proc_ReportingService_GetSingleStandardReport() : this(jaltaRen.DataAccess.Commands.ConnectionUtilty.GetConnectionString())
+        public Cmd_proc_ReportingService_GetSingleStandardReport() : this(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString())
         {
         }
 

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using jaltaRen.Framework.Common;      
-using jaltaRen.DataAccess.Diagnosis;
-using jaltaRen.DataAccess.RecordState;
 namespace jaltaRen.DataAccess.Commands.Reporting {
 /// <summary>
 /// Wraps one stored procedure call. Each PIn_ property is sent as a parameter, and the four Execute

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Data;
 using System.Data.SqlClient;
-using jaltaRen.Common.Data;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlTypes;
 
 using jaltaRen.DataAccess;
-using jaltaRen.Framework.Common.Core.Utilities;
 namespace jaltaRen.DataAccess.Commands.Reporting
 {
 	/// <summary>

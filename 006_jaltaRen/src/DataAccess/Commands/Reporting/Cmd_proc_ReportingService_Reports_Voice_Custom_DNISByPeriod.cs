@@ -2,7 +2,6 @@
   using System.Data;
   using System.Data.SqlClient;
   using System.Data.SqlTypes;
-  using jaltaRen.Framework.Medialink.Cti.Utilities;
 
   namespace jaltaRen.DataAccess.Commands.Reporting
   {

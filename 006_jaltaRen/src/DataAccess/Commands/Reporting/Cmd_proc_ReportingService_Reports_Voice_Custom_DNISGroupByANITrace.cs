@@ -4,10 +4,6 @@ namespace jaltaRen.DataAccess.Commands.Reporting
    using System.Data;
    using System.Data.SqlClient;
    using System.Data.SqlTypes;
-   using jaltaRen.Elements;
-   using jaltaRen.Elements.Collections;
-   using jaltaRen.Elements.Constants;
-   using jaltaRen.Elements.Enumerations;
 
 
 

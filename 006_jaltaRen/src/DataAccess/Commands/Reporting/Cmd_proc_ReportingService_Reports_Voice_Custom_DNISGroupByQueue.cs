@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlTypes;
 using System.Data;
 using System.Data.SqlClient;
-using jaltaRen.Framework.Core.InstanceSegregation;
 
 namespace jaltaRen.DataAccess.Commands.Reporting
 {

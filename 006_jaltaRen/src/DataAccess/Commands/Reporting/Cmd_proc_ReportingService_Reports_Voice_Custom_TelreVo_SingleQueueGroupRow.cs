@@ -9,8 +9,6 @@ namespace jaltaRen.DataAccess.Commands.Reporting
     using System.Data.Common;
     using jaltaRen.Framework.Common;
     using jaltaRen.DataAccess;
-    using jaltaRen.DataAccess.DataContexts;
-    using jaltaRen.Framework.Common.Exceptions;
 
 #region Cmd_proc_ReportingService_Reports_Voice_Custom_TelreVo_SingleQueueGroupRow
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using jaltaRen.MS.DataAccess;
 
 namespace jaltaRen.DataAccess.Commands.Reporting
 {

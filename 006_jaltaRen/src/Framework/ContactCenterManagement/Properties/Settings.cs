@@ -3,7 +3,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Properties
     /// <summary>
     /// Application settings of this library, read from the applicationSettings section
     /// "jaltaRen.Framework.ContactCenterManagement.Properties.Settings" of the program's config file.
-    /// The defaults size the RecyclableMemoryStream pool that ServerMessageSerializer uses: 128 KB
+    /// DataSetExecution takes its adapter and bulk copy timeouts (30 s by default) from here.
+    /// The other defaults size the RecyclableMemoryStream pool that ServerMessageSerializer uses: 128 KB
     /// blocks, 1 MB large buffers, at most 8 MB a buffer; a pool multiplier of 0 leaves that free
     /// pool unbounded.
     /// </summary>
@@ -49,6 +50,20 @@ namespace jaltaRen.Framework.ContactCenterManagement.Properties
         public int ServerMessageSerializerMaximumFreeSmallPoolBytesMultiplier
         {
             get { return (int)this["ServerMessageSerializerMaximumFreeSmallPoolBytesMultiplier"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
+        public string DataAdapterTimeOutInSeconds
+        {
+            get { return (string)this["DataAdapterTimeOutInSeconds"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
+        public int DataSetExecBulkCopyTimeoutSeconds
+        {
+            get { return (int)this["DataSetExecBulkCopyTimeoutSeconds"]; }
         }
     }
 }

@@ -47,7 +47,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
         /// Constructor using the default connection string
         /// </summary>
         public Cmd_proc_InsertUpdateData_AgentByMakeBusyCode()
-	        : this (Reporting.Data.ConnectionUtilty.GetConnectionString())
+	        : this (jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString())
         {
         }
 

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using System.Text;
-using jaltaRen.Framework.Common.Debug;
-using jaltaRen.Framework.Common.Constant;
 
 namespace jaltaRen.DataAccess.Commands.Reporting.Data
 {
