@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace jaltaRen.DataAccess.Commands
+namespace jaltaRen.DataAccess.Commands.Reporting
 {
     /// <summary>The rows the command returns, in the order the reader gave them.</summary>
     public class Cmd_proc_ReportingService_Reports_Voice_CustomDNISGroupByAreaCodeByDNISRowCollection : List<Cmd_proc_ReportingService_Reports_Voice_CustomDNISGroupByAreaCodeByDNISRow>

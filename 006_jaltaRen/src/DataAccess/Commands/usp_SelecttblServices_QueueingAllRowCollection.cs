@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace jaltaRen.DataAccess.Commands
+namespace jaltaRen.DataAccess.Commands.Communications
 {
     /// <summary>The rows the command returns, in the order the reader gave them.</summary>
     public class usp_SelecttblServices_QueueingAllRowCollection : List<usp_SelecttblServices_QueueingAllRow>

@@ -113,7 +113,7 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // The connection is created here but not opened or disposed. The adapter opens it for
             // each operation and closes it afterwards because it was closed beforehand.
-            return (Get_tblConfig_ExtensionGroupDivisionMembersAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.Framework.ContactCenterManagement.Utilities.ConnectionUtilty.GetConnectionString()), null));
+            return (Get_tblConfig_ExtensionGroupDivisionMembersAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null));
         }
         public static System.Data.SqlClient.SqlDataAdapter Get_tblConfig_ExtensionGroupDivisionMembersAdapter(System.Data.SqlClient.SqlConnection connection)
         {
@@ -183,7 +183,7 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Uses a new, unopened connection from the configured connection string and no
             // transaction, so each row is saved on its own.
-            return (Get_tblSecurity_DeviceList_ExtensionDivision_MembersAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.Framework.ContactCenterManagement.Utilities.ConnectionUtilty.GetConnectionString()), null));
+            return (Get_tblSecurity_DeviceList_ExtensionDivision_MembersAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null));
         }
         public static System.Data.SqlClient.SqlDataAdapter Get_tblSecurity_DeviceList_ExtensionDivision_MembersAdapter(System.Data.SqlClient.SqlConnection connection)
         {
@@ -260,7 +260,7 @@ namespace jaltaRen.DataAccess.DataAdapters
       
         public static System.Data.SqlClient.SqlDataAdapter Get_tblConfig_DNDReasonCodeAdapter()
         {
-            return (Get_tblConfig_DNDReasonCodeAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.Framework.ContactCenterManagement.Utilities.ConnectionUtilty.GetConnectionString()), null));
+            return (Get_tblConfig_DNDReasonCodeAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null));
         }
         public static System.Data.SqlClient.SqlDataAdapter Get_tblConfig_DNDReasonCodeAdapter(System.Data.SqlClient.SqlConnection connection)
         {
@@ -351,7 +351,7 @@ namespace jaltaRen.DataAccess.DataAdapters
         /// </summary>
         public static System.Data.SqlClient.SqlDataAdapter Get_tblConfig_VWM_PortGroupsAdapter()
         {
-            return (Get_tblConfig_VWM_PortGroupsAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.Framework.ContactCenterManagement.Utilities.ConnectionUtilty.GetConnectionString()), null));
+            return (Get_tblConfig_VWM_PortGroupsAdapter(new System.Data.SqlClient.SqlConnection(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString()), null));
         }
     }
 }
