@@ -9,7 +9,6 @@ namespace jaltaRen.DataAccess.Commands.Reporting
     using System.Data.Common;
     using jaltaRen.Framework.Common;
     using jaltaRen.DataAccess;
-    using jaltaRen.DataAccess.DataContexts;
 
 #region Cmd_proc_ReportingService_Reports_Voice_Custom_TelreVo_SingleQueueGroupRow
 
