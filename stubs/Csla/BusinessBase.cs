@@ -1,6 +1,7 @@
 // Stand-in for CSLA .NET: Csla.BusinessBase<T>, the editable root or child object with Save and Clone.
 using System;
 using System.ComponentModel;
+using System.Linq.Expressions;
 using Csla.Core;
 using Csla.Validation;
 
@@ -14,6 +15,23 @@ namespace Csla
         /// <summary>Registers a property of T.</summary>
         protected static PropertyInfo<P> RegisterProperty<P>(PropertyInfo<P> info)
             => PropertyInfoManager.RegisterProperty(typeof(T), info);
+
+        /// <summary>Registers a property of T named by a lambda (c => c.Name).</summary>
+        protected static PropertyInfo<P> RegisterProperty<P>(Expression<Func<T, object>> propertyLambdaExpression)
+            => RegisterProperty(new PropertyInfo<P>(MemberName(propertyLambdaExpression)));
+
+        protected static PropertyInfo<P> RegisterProperty<P>(Expression<Func<T, object>> propertyLambdaExpression, string friendlyName)
+            => RegisterProperty(new PropertyInfo<P>(MemberName(propertyLambdaExpression), friendlyName));
+
+        protected static PropertyInfo<P> RegisterProperty<P>(Expression<Func<T, object>> propertyLambdaExpression, string friendlyName, P defaultValue)
+            => RegisterProperty(new PropertyInfo<P>(MemberName(propertyLambdaExpression), friendlyName, defaultValue));
+
+        private static string MemberName(Expression<Func<T, object>> lambda)
+        {
+            var body = lambda.Body is UnaryExpression convert ? convert.Operand : lambda.Body;
+            if (body is MemberExpression member) return member.Member.Name;
+            throw new ArgumentException("The expression must name a property of " + typeof(T).Name, nameof(lambda));
+        }
 
         public virtual T Clone() => (T)GetClone();
 

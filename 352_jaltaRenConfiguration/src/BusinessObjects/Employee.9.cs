@@ -12,7 +12,6 @@ namespace jaltaRen.Configuration.BusinessObjects
 	/// of the application, having certain access and rights to 
 	/// functionality.
 	/// </summary>
-	[Serializable()]
 	public partial class Employee : Entity<Employee>
 	{
 		/// <summary>
