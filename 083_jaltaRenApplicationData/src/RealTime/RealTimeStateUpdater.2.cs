@@ -7,6 +7,8 @@ using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.Realtime;
 using jaltaRen.RTClient;
 using jaltaRen.Application.Data.RealTime.Statistics;

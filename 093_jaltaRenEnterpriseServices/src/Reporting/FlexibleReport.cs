@@ -9,18 +9,18 @@ using jaltaRen.DataAccess;
 using jaltaRen.RDL;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.EnterpriseServices;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Messages.MessageTypes;
-using jaltaRen.EnterpriseServices.Common;
-using jaltaRen.EnterpriseServices.Types.ContactRouting;
+using jaltaRen.Configuration.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Messages.MessageTypes;
+using jaltaRen.Configuration.EnterpriseServices.Common;
+using jaltaRen.Configuration.EnterpriseServices.Types.ContactRouting;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.EnterpriseServices.Reporting.Types;
-using jaltaRen.EnterpriseServices.Reporting.Types.DSReportingTableAdapters;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReportingTableAdapters;
 using States = jaltaRen.Lookup.States;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	public class FlexibleReport : ReportBase, IDateRange, IRDLReport
 	{

@@ -905,6 +905,15 @@ namespace jaltaRen.Configuration.BusinessObjects {
             SetPublicStaticFieldName("TableName", aTableName);
         }
         public static readonly string TableName;
+
+        /// <summary>
+        /// The table of an entity that sets no static TableName; entities that do not call
+        /// SetTableName override it.
+        /// </summary>
+        protected virtual string GetTableName()
+        {
+            return TableName;
+        }
         /// <value>The empty.</value>
         public static T Empty {
             get { return DataPortal.Create<T>( Guid.Empty ); }

@@ -9,6 +9,13 @@ namespace jaltaRen.Configuration.BusinessObjects
     public sealed class LinkPropertyMetadataAttribute : PropertyMetadataAttribute
     {
         /// <summary>
+        /// Joins on the secondary table's key, "Pkey".
+        /// </summary>
+        public LinkPropertyMetadataAttribute(string aFieldName, string aSecondaryTableName, string aSecondaryJoinFieldName)
+            : this(aFieldName, aSecondaryTableName, aSecondaryJoinFieldName, "Pkey")
+        { }
+
+        /// <summary>
         /// Defaults LinkOrder to 1.
         /// </summary>
         public LinkPropertyMetadataAttribute(string aFieldName, string aSecondaryTableName, string aSecondaryJoinFieldName, string aPrimaryJoinFieldName)

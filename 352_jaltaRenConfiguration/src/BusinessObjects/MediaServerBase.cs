@@ -25,6 +25,8 @@ using jaltaRen.Framework.Common.TimeServices;
 using jaltaRen.Framework.IO;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Lookup;
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.Security.Cryptography;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using Elderix.Routing.Workflow.Common.Telephony;

@@ -12,6 +12,15 @@ namespace jaltaRen.Configuration.BusinessObjects
     public class PropertyMetadataAttribute : System.Attribute
     {
         /// <summary>
+        /// Constructor for an attribute whose values are all given by name
+        /// (ClassPropertyName, FieldName, FieldType).
+        /// </summary>
+        public PropertyMetadataAttribute()
+            : this(null, null)
+        {
+        }
+
+        /// <summary>
         /// Constructor to create a new PropertyMetadataAttribute.
         /// </summary>
         /// <param name="fieldName"> The name of the associated database 
@@ -58,6 +67,11 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// setting the associated property's value. 
         /// </summary>
         public string FieldName { get; set; }
+
+        /// <summary>
+        /// Name of the class property that the attribute describes.
+        /// </summary>
+        public string ClassPropertyName { get; set; }
 
         /// <summary>
         /// Entry in the resources file containing a localized version of

@@ -16,6 +16,8 @@ using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Lookup;
 
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 #if MOCKED_UT
 #else
 using jaltaRen.BAL;

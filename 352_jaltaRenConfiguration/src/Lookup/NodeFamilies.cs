@@ -1,0 +1,60 @@
+namespace jaltaRen.Lookup
+{
+    /// <summary>
+    /// The node families that the business objects, services and clients name. Families that are
+    /// also in the older jaltaRen.BAL.NodeFamilies keep its numbers; the others are numbered from 100.
+    /// </summary>
+    public enum NodeFamilies
+    {
+        None = 0,
+        Voice = 1,
+        Email = 2,
+        OpenMedia = 4,
+        CUSTOMFAMILY = 5,
+        Chat = 7,
+        MULTIMEDIAFAMILY = 8,
+        TRAFFICNODEFAMILY = 13,
+        VWMNODEFAMILY = 14,
+        SMS = 15,
+        AGENT = 100,
+        ATTENDANT = 101,
+        Admin = 102,
+        AgentGroup = 103,
+        CALLBACKNODEFAMILY = 104,
+        CHAT = 105,
+        CHATNODEFAMILY = 106,
+        CVPNODEFAMILY = 107,
+        ChatMessaging = 108,
+        ChatVirtualServer = 109,
+        ContactCenter = 110,
+        CustomDalnoTroQueueGroupPerformanceByQueueReport = 111,
+        EMAIL = 112,
+        EMAILNODEFAMILY = 113,
+        LEGACYCVPNODEFAMILY = 114,
+        MCC = 115,
+        MTCP = 116,
+        MediaServer = 117,
+        MediaServerDevice = 118,
+        Messaging = 119,
+        OPENMEDIA = 120,
+        OpenMediaMessaging = 121,
+        PRIMARY = 122,
+        Phone = 123,
+        RealTimeCommunication = 124,
+        ReportNode = 125,
+        Reporting = 126,
+        SIP = 127,
+        SIPNODEFAMILY = 128,
+        SLA = 129,
+        SMSNODEFAMILY = 130,
+        SOCIALMEDIIA_NODE_FAMILY = 131,
+        SYSTEMNODEFAMILY = 132,
+        SmsMessaging = 133,
+        Unknown = 134,
+        VOICENODEFAMILY = 135,
+        VOIPNODEFAMILY = 136,
+        WORKFLOWNODEFAMILY = 137,
+        SipLanDevices = 138,
+        TUI_CallAccounting = 139
+    }
+}
