@@ -13,9 +13,9 @@ using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 
 //Security imports
-using jaltaRen.EnterpriseServices.Client.Management;
+using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using Authentication = jaltaRen.EnterpriseServices.Client.Authentication;
-using jaltaRen.EnterpriseServices.Management.Types;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime 
 { 

@@ -11,13 +11,13 @@ using System.Security.Permissions;
 
 //Realtime imports
 using jaltaRen.Realtime;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Client.Management;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using Authentication = jaltaRen.EnterpriseServices.Client.Authentication;
-using jaltaRen.EnterpriseServices.Management.Types;
-using jaltaRen.EnterpriseServices.Configuration.Types;
-using jaltaRen.EnterpriseServices.Configuration.Messages;
-using jaltaRen.EnterpriseServices.Client.Configuration ;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Client.Configuration ;
 
 
 //UIP imports 

@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 
-using jaltaRen.EnterpriseServices.Client.Configuration;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using System.Windows.Forms;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.EnterpriseServices.Configuration.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 
 namespace jaltaRen.BAL.Client
 {

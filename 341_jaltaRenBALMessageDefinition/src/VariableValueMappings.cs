@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 
 namespace jaltaRen.BAL.MessageDefinition {
 	/// <summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using jaltaRen.BAL;
 using jaltaRen.BAL.Client;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.EventLogger.ClientEventLogger;
 
 namespace jaltaRen.Realtime {

@@ -1,5 +1,5 @@
 using System;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 
 namespace jaltaRen.Realtime {
 	/// <summary>

@@ -1,6 +1,6 @@
 using System;
 using jaltaRen.RTClient;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 
 namespace jaltaRen.Realtime
 {

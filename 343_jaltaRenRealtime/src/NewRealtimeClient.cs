@@ -6,9 +6,9 @@ using System.Security.Principal;
 
 using jaltaRen.BAL.Client;
 using jaltaRen.RTClient;
-using jaltaRen.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.EventLogger.ClientEventLogger;
-using jaltaRen.EnterpriseServices.Configuration.Types.DSEnterprise;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
 using jaltaRen.RTStream;
 using jaltaRen.Interfaces.MiTAI;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using jaltaRen.BAL.Client;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.RTClient;
 using jaltaRen.Framework.Common;
 

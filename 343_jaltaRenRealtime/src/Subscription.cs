@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using jaltaRen.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common;
 
 namespace jaltaRen.Realtime

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
 using jaltaRen.Common;
 using jaltaRen.Forecasting.BaseData;
 using jaltaRen.Configuration;
-using jaltaRen.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices;
 using Microsoft.CSharp.RuntimeBinder;
 
 using Excel = Interop.ExcelStrong;

@@ -17,6 +17,7 @@ using jaltaRen.Configuration.EnterpriseServices.Types.ContactRouting;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReportingTableAdapters;
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 using States = jaltaRen.Lookup.States;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 

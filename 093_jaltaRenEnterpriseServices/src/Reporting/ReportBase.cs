@@ -16,6 +16,7 @@ using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common;
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 using Core = jaltaRen.RDL.Norrinix.Core;
 using States = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.States;
 

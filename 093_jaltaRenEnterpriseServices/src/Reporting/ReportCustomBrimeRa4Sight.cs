@@ -17,6 +17,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 #endregion
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting

@@ -11,6 +11,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
     using jaltaRen.Lookup.Translation;
 
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
     /// <summary>
     /// Business Line Perforamnce By Period Report for Voice
     /// </summary>

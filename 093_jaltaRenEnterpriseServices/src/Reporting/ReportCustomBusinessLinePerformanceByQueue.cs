@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 using Translation = jaltaRen.Lookup.Translation;
 using Cmds = jaltaRen.DataAccess.Commands.Reporting;
 

@@ -5,6 +5,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess;
 using jaltaRen.Lookup;
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 using Translation = jaltaRen.Lookup.Translation;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {

@@ -8,6 +8,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.ReportProcessing;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>

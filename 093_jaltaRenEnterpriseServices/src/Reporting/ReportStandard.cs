@@ -9,6 +9,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 
 using jaltaRen.EventLogger.ClientEventLogger;
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using States = jaltaRen.Lookup.States;
 

@@ -11,6 +11,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using System.Resources;
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>

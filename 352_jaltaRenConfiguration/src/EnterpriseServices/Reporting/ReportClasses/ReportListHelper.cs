@@ -7,6 +7,7 @@ using jaltaRen.Lookup.Translation;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 {
 	/// <summary>
