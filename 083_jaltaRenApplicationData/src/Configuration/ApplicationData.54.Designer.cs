@@ -1,6 +1,5 @@
 namespace jaltaRen.Application.Data.Configuration {
     public partial class ApplicationData : global::System.Data.DataSet {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class tblConfig_QueueAnnouncementRow : global::System.Data.DataRow {
             
             private tblConfig_QueueAnnouncementDataTable tabletblConfig_QueueAnnouncement;

@@ -7,7 +7,6 @@ namespace jaltaRen.Application.Data.Configuration {
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
     public partial class ApplicationData : global::System.Data.DataSet {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class tblEnterpriseConfig_EndpointRow : global::System.Data.DataRow {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

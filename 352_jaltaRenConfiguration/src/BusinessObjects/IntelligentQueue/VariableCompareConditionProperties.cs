@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
-    [Serializable]
     public partial class VariableCompareCondition
     {
         /// <summary>

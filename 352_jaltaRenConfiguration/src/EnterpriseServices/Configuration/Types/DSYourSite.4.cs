@@ -4,13 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
-    [System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [System.Xml.Serialization.XmlRootAttribute("DSYourSite")]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.ComponentModel.ToolboxItem(true)]
-    [System.Serializable()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-    [System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class DSYourSite : DataSet {
 
         public partial class tblConfig_RecordedAnnouncementRowChangeEvent : System.EventArgs {
