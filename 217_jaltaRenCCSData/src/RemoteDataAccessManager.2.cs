@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using jaltaRen.Configuration;
 using jaltaRen.CCS.Common;
-using jaltaRen.CCS.Common.DataAccess;
 
 namespace jaltaRen.CCS.Data
 {

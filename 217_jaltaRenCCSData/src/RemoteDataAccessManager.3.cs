@@ -6,7 +6,6 @@ using soar = jaltaRen.Framework.ContactCenterManagement;
 using System.Data.Common;
 using jaltaRen.Common;
 using jaltaRen.CCS.Common;
-using jaltaRen.CCS.Common.Schemas;
 
 using SchedulingData = jaltaRen.CCS.Common.Schemas.SchedulingData;
 

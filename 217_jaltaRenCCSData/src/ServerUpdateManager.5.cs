@@ -2,7 +2,6 @@ using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data.BusinessObjects;
-using jaltaRen.CCS.Data.Import;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;

@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Applications.Types;
 //# User added imports start
 //# User added imports end

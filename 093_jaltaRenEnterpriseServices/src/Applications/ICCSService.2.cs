@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 
 
 namespace jaltaRen.Configuration.EnterpriseServices.Applications

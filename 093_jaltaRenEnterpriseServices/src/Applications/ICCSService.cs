@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.EnterpriseServices.Applications;
-using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Applications
 {

@@ -6,7 +6,6 @@ using System.IO;
 
 using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.DE;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Settings;
@@ -17,7 +16,6 @@ using ST = jaltaRen.Lookup.States;
 using RT = jaltaRen.RDL.Render.RenderType;
 using RP = jaltaRen.RDL.ReportParameterTypes;
 
-using jaltaRen.DataAccess.Helper;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.DataAccess.Commands;
 

@@ -9,10 +9,7 @@ using System.Text;
 
 using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
-using jaltaRen.Configuration.EnterpriseServices.Reporting.Types.UITypeEditors;
-using jaltaRen.Configuration.EnterpriseServices.Messaging;
 using jaltaRen.DataAccess;
-using jaltaRen.DataAccess.SqlDb;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;

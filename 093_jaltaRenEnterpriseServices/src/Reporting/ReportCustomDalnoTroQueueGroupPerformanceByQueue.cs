@@ -5,7 +5,6 @@ using System.Text;
 
 using jaltaRen.Lookup;
 using jaltaRen.DataAccess.Commands.Reporting;
-using jaltaRen.Configuration.EnterpriseServices.Reporting.ReportProcessing;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using jaltaRen.Business;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting;

@@ -1,4 +1,3 @@
-using jaltaRen.Framework.ContactCenterManagement.Models;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

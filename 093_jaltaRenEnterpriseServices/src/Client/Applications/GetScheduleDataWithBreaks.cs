@@ -2,7 +2,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 
-using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Applications {
     /// <remarks/>

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
-using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages

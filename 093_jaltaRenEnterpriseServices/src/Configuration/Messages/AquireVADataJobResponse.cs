@@ -4,8 +4,6 @@ using System.IO;
 
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
-using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages

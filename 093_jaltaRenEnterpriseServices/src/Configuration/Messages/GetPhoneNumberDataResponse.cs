@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
-using jaltaRen.ResourceManager;
 
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
 using jaltaRen.Tools;
 
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;

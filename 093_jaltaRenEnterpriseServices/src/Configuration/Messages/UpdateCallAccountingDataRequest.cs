@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.ErrorHandling;
-using jaltaRen.ResourceManager;
 using jaltaRen.Tools;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages

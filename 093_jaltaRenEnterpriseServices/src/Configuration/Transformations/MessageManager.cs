@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.EventLogger.ClientEventLogger;
-using jaltaRen.EventLogger.Core;
 using System.Windows.Forms;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations

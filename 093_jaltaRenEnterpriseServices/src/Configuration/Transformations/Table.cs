@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using jaltaRen.Configuration.EnterpriseServices.Extensibility.Transformations;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using jaltaRen.Configuration.EnterpriseServices.Extensibility.Transformations;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {

@@ -9,10 +9,7 @@ using System.Collections.Specialized;
 using jaltaRen.BAL.Settings;
 
 using jaltaRen.Common;
-using jaltaRen.Common.DataAccess;
 using jaltaRen.Common.Interfaces;
-using jaltaRen.Common.Configuration;
-using jaltaRen.Common.ResourceManagement;
 using Microsoft.Win32;
 #endregion
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations

@@ -1,18 +1,13 @@
 #region Using Declarations
 using System;
 using System.Collections.Generic;
-using jaltaRen.Configuration.EnterpriseServices.Interfaces;
 using System.Data.SqlClient;
 using System.IO;
 using System.Data;
 using jaltaRen.Common.Interfaces;
 using System.Threading;
 using Microsoft.Win32;
-using jaltaRen.Configuration.EnterpriseServices.Exceptions;
-using jaltaRen.Configuration.EnterpriseServices.Transformations;
-using jaltaRen.EventLogger.Core;
 using jaltaRen.EventLogger.ClientEventLogger;
-using jaltaRen.EventLogger.Mediums;
 using jaltaRen.Configuration.EnterpriseServices.Properties;
 using jaltaRen.Tools;
 #endregion

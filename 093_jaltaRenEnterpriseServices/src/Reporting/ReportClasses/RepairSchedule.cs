@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
-using jaltaRen.ContactCenterManagement;
 using jaltaRen.DataAccess;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Lookup;
 
 

@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Data.Common;
 using System.Data.SqlClient;
-using jaltaRen.Business;
 using jaltaRen.Framework.Common;
 
 

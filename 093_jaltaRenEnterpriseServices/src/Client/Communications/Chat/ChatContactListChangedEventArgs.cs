@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Messages.Management;
-using jaltaRen.Configuration.EnterpriseServices.Messages.Configuration;
 using System.Windows.Forms;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
