@@ -25,7 +25,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using S = jaltaRen.BAL.Settings.Common;
-using DbWrapper = jaltaRen.Configuration.BusinessObjects.Util.DbWrapper;
+using DbWrapper = jaltaRen.Configuration.BusinessObjects.Reusable.DbWrapper;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
