@@ -4,23 +4,19 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 
-using jaltaRen.Tools.Data;
 using jaltaRen.DataAccess;
 using jaltaRen.RDL;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.EnterpriseServices;
-using jaltaRen.EnterpriseServices.Client;
-using jaltaRen.EnterpriseServices.Messages.MessageTypes;
-using jaltaRen.EnterpriseServices.Common;
-using jaltaRen.EnterpriseServices.Types.ContactRouting;
+using jaltaRen.Configuration.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.EnterpriseServices.Reporting.Types;
-using jaltaRen.EnterpriseServices.Reporting.Types.DSReportingTableAdapters;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 using States = jaltaRen.Lookup.States;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	public class FlexibleReport : ReportBase, IDateRange, IRDLReport
 	{
@@ -675,25 +671,6 @@ namespace jaltaRen.EnterpriseServices.Reporting
 			m_reportInterval = t.getSingleStringValueForKey((int)m_reportPeriodIntervalKey);
 		}
         #endregion
-    }
-
-    /// <summary>
-    /// Marks a property for property-bag collection. Only one attribute is allowed on each
-    /// property.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple=false)]
-    public class PropertyBagAttribute : Attribute 
-    {
-        private PropertyBagPropertyTypes m_PropertBagPropertyTypesFlag;
-        public PropertyBagPropertyTypes SupportedPropertyBagProperties 
-        {
-            get{ return m_PropertBagPropertyTypesFlag; }
-        }
-
-        public PropertyBagAttribute(PropertyBagPropertyTypes typesToInclude) 
-        {
-            m_PropertBagPropertyTypesFlag = typesToInclude;
-        }
     }
 
 	public class ReportBaseCollection : System.Collections.CollectionBase

@@ -4,13 +4,12 @@ using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.DataAccess.Commands;
 using System.Data.SqlTypes;
-using jaltaRen.DataAccess.Commands.Administration;
 using System.Data;
-using jaltaRen.MediaServerAccess;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using System.Resources;
 
+using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
-using jaltaRen.ContactCenterManagement;
 using jaltaRen.DataAccess;
 using jaltaRen.Lookup;
 
