@@ -39,6 +39,9 @@ namespace Sms.Gateway
             Bind<ISetMessageReadCommand>().To<SetMessageReadCommand>().InTransientScope();
             Bind<ISaveConfigurationCommand>().To<SaveConfigurationCommand>().InTransientScope();
             Bind<IGenerateXmlConfigCommand>().To<GenerateXmlConfigCommand>().InTransientScope();
+            Bind<ISaveMessagesCommand>().To<SaveMessagesCommand>().InTransientScope();
+            Bind<IGetLatestMessagesCommand>().To<GetLatestMessagesCommand>().InTransientScope();
+            Bind<IGetMessagesCommand>().To<GetMessagesCommand>().InTransientScope();
         }
     }
 }

@@ -1,3 +1,4 @@
+using Sms.Common.Attributes;
 using Sms.Common.AutoMapper;
 using Sms.Common.Exceptions;
 using Sms.Common.Helpers;

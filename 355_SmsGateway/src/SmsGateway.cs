@@ -671,7 +671,7 @@ namespace Sms.Gateway
                 FileFilter = "SmsConfig.xml",
                 WatchPath = AppDomain.CurrentDomain.BaseDirectory,
                 MonitorPathInterval = 500, // check the existance of directory every half second
-                BufferKBytes = 8u
+                BufferKBytes = 8
             });
 
             // watch for last modified changes
