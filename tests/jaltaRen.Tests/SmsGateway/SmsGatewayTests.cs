@@ -35,11 +35,12 @@ namespace jaltaRen.Tests.SmsGateway
         }
 
         [Fact]
-        public void ProviderLoader_finds_the_mock_provider_as_a_debug_provider()
+        public void ProviderLoader_finds_the_provider_plugins_beside_the_assembly()
         {
             var providers = new ProviderLoader(new ActivatorWrapper()).GetProviderTypeList(null);
 
             Assert.True(providers["Mock"].IsDebugProvider);
+            Assert.False(providers["HttpGeneric"].IsDebugProvider);
             Assert.Contains(providers["Mock"].ConfigurableProperties, p => p.Item1 == "PhoneNumber");
         }
 
