@@ -35,7 +35,7 @@ namespace Elderix.Routing.Common
         private readonly IAlarmProvider mAlarmProvider;
         private readonly IRealtimeProvider mRealTimeProvider;
 		private readonly TransferDestinationType mDestinationType;
-		private readonly Elderix.Routing.Common.Configuration.IConfigProvider mConfigProvider;
+		private readonly global::Elderix.Routing.Common.Configuration.IConfigProvider mConfigProvider;
 		private readonly jaltaRen.Configuration.BusinessObjects.Notifications.IObservableEntityCache mEntityCache;
 
 		/// <summary>

@@ -299,10 +299,10 @@ namespace Elderix.Routing.Acd
         /// database. It returns null when the tracker is missing, the database is disconnected, or
         /// the query fails. Callers must handle null as well as an empty sequence.
         /// </summary>
-        IEnumerable<Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord> GetSystemInboxConversations()
+        IEnumerable<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord> GetSystemInboxConversations()
         {
-            List<Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord> records = null;
-            List<Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord> mediaRecords = null;
+            List<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord> records = null;
+            List<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord> mediaRecords = null;
             if (mZenvafenRoutingDbTracker != null && mZenvafenRoutingDbTracker.IsDatabaseConnected())
             {
                 try
@@ -316,11 +316,11 @@ namespace Elderix.Routing.Acd
                     {
                         // An unfinished workflow is marked by WorkflowEnded equal to
                         // SqlDateTime.MinValue, not by null.
-                        records = zenvafenRoutingContext.Set<Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.EmailInbound)
+                        records = zenvafenRoutingContext.Set<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.EmailInbound)
                                                                                       && r.WorkflowEnded == System.Data.SqlTypes.SqlDateTime.MinValue
                                                                                       && r.WorkflowStarted > transitionTimeBuffer).ToList();
 
-                        mediaRecords = zenvafenRoutingContext.Set<Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.OpenMediaInbound || (WorkflowType)r.WorkflowType == WorkflowType.ChatInbound || (WorkflowType)r.WorkflowType == WorkflowType.SmsInbound)
+                        mediaRecords = zenvafenRoutingContext.Set<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.OpenMediaInbound || (WorkflowType)r.WorkflowType == WorkflowType.ChatInbound || (WorkflowType)r.WorkflowType == WorkflowType.SmsInbound)
                                                                                       && r.WorkflowEnded == System.Data.SqlTypes.SqlDateTime.MinValue
                                                                                       && r.WorkflowStarted > transitionTimeBuffer).ToList();
 
@@ -354,7 +354,7 @@ namespace Elderix.Routing.Acd
             }
             // If records is null, the whole result is null. Otherwise email records come first,
             // followed by media records.
-            return records?.Concat<Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>(mediaRecords);
+            return records?.Concat<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>(mediaRecords);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ namespace Elderix.Routing.Acd
 {
     using DeviceMgr;
     using MemberMgr;
-    using Elderix.Routing.Common.MediaMgr.Cc;
+    using global::Elderix.Routing.Common.MediaMgr.Cc;
     using jaltaRen.Application.Data.RealTime;
     using jaltaRen.CallControl;
     using jaltaRen.CallControl.Commands;
@@ -31,7 +31,7 @@ namespace Elderix.Routing.Acd
     using jaltaRen.FreeSwitchConfigurator;
     using jaltaRen.FreeSwitchConfigurator.Xml;
     using jaltaRen.FreeSwitchConfigurator.Xml.Directory;
-    using Elderix.Routing.Acd.FreeSwitch;
+    using global::Elderix.Routing.Acd.FreeSwitch;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
@@ -40,19 +40,19 @@ namespace Elderix.Routing.Acd
     using System.Linq;
     using System.Threading.Tasks;
     using System.Timers;
-    using Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.Configuration;
     using jaltaRen.Routing.Common.Providers;
     using jaltaRen.Routing.Workflow.Common.ConferenceMembers;
     using MassTransit;
     using Polly;
     using IActivity = jaltaRen.Routing.Workflow.Common.Activities.IActivity;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using ConversationController = Elderix.Routing.Acd.Controllers.ConversationController;
-    using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using ConversationController = global::Elderix.Routing.Acd.Controllers.ConversationController;
+    using AcdConversation = global::Elderix.Routing.Acd.DeviceMgr.AcdConversation;
     using jaltaRen.Messages.Events;
     using jaltaRen.Fsapi.Core;
     using jaltaRen.Configuration.Common.EntityModel;
-    using Elderix.Routing.Common.Logging;
+    using global::Elderix.Routing.Common.Logging;
     using jaltaRen.Framework.Common.Configuration;
 
     /// <summary>
@@ -381,7 +381,7 @@ namespace Elderix.Routing.Acd
                             {
                                 // A failed media transfer is logged and swallowed, so the
                                 // conversation stays on the router in its current state.
-                                await (conversation.VoiceActions as Elderix.Routing.Workflow.Common.Media.IFreeSwitchActions).TransferExistingCall(conversation.MediaRecord, destination, fromId, Guid.Empty);
+                                await (conversation.VoiceActions as global::Elderix.Routing.Workflow.Common.Media.IFreeSwitchActions).TransferExistingCall(conversation.MediaRecord, destination, fromId, Guid.Empty);
                             }
                             catch (Exception e)
                             {

@@ -64,7 +64,7 @@ using System.Net.Http;
 
 namespace Elderix.Routing.Acd
 {
-    public partial class ConversationRouter: IConversationRouter, Elderix.Routing.Common.Providers.IMediaProvider
+    public partial class ConversationRouter: IConversationRouter, global::Elderix.Routing.Common.Providers.IMediaProvider
     {
         private Dictionary<string, RouterStateRecord> GetActiveConversationsFromDb(DateTime conversationsStartedBefore)
         {

@@ -64,7 +64,7 @@ namespace Elderix.RoutingMediaService {
 
       // When no arguments are given, the default switches run outbound handling for email and chat
       // only; SMS, open media and voice run without it.
-      svc.Main(interactive: (bool)interactive, args: args?.Length > 0 ? args : argsToPass);
+      svc.Main(serverMode: (bool)interactive, args: args?.Length > 0 ? args : argsToPass);
     }
 
 

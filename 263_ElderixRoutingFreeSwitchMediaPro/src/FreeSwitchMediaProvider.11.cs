@@ -212,7 +212,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                     // Blocks on the participant query; the cast assumes the session is a
                     // FreeSWITCH session, and any failure here is caught and logged below.
-                    var conferenceMembers = (acdConversation!.VoiceConversationSession as Elderix.PlatformGateway.Freeswitch.FreeswitchAudioVideoCallSession)!.GetConferenceParticipantInfos()!.Result!.ToList().Select(c => c.CallId);
+                    var conferenceMembers = (acdConversation!.VoiceConversationSession as global::Elderix.PlatformGateway.Freeswitch.FreeswitchAudioVideoCallSession)!.GetConferenceParticipantInfos()!.Result!.ToList().Select(c => c.CallId);
 
 
                     // Stores the other participants' call IDs in a runtime variable that is

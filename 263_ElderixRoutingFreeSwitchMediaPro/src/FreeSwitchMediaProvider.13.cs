@@ -27,23 +27,23 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
     using jaltaRen.Server.Messaging;
 
-    using Elderix.PlatformGateway;
+    using global::Elderix.PlatformGateway;
 
-    using Elderix.PlatformGateway.Freeswitch;
+    using global::Elderix.PlatformGateway.Freeswitch;
 
-    using Elderix.PlatformGateway.Freeswitch.FSSocket;
+    using global::Elderix.PlatformGateway.Freeswitch.FSSocket;
 
-    using Elderix.PlatformGateway.Messaging;
+    using global::Elderix.PlatformGateway.Messaging;
 
-    using Elderix.PlatformGateway.Utils;
+    using global::Elderix.PlatformGateway.Utils;
 
-    using Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.Configuration;
 
-    using Elderix.Routing.Common.MediaProviders;
+    using global::Elderix.Routing.Common.MediaProviders;
 
-    using Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
 
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     public partial class FreeSwitchMediaProvider :
         VoiceMediaProvider,

@@ -584,7 +584,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         protected override ConversationEvent GetSessionDetails(string callId)
         {
             return (((FreeswitchPlatform) mFreeSwitchPlatform).Connections.FirstOrDefault(c => c.Value.IsStarted).Value
-                as Elderix.PlatformGateway.Freeswitch.FSSocket.FSSocketPlatformConnection).GetSessionDetails(callId);
+                as global::Elderix.PlatformGateway.Freeswitch.FSSocket.FSSocketPlatformConnection).GetSessionDetails(callId);
         }
     }
 }

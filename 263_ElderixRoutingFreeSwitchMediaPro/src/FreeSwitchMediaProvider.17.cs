@@ -18,10 +18,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
     /// FreeSwitch (media layer) run-time.
     /// </summary>
     public partial class FreeSwitchMediaProvider : VoiceMediaProvider,
-            Elderix.Routing.Workflow.Common.Media.IFreeSwitchActions,
-            Elderix.Routing.Workflow.Common.Media.IVoiceActions,
-            Elderix.Routing.Workflow.Common.Media.IInteractiveActions,
-            Elderix.Routing.Workflow.Common.Media.IRoutingActions,
+            global::Elderix.Routing.Workflow.Common.Media.IFreeSwitchActions,
+            global::Elderix.Routing.Workflow.Common.Media.IVoiceActions,
+            global::Elderix.Routing.Workflow.Common.Media.IInteractiveActions,
+            global::Elderix.Routing.Workflow.Common.Media.IRoutingActions,
             Consumes<OriginateConversation>.Context,
             Consumes<AddDeviceToConference>.Context,
             Consumes<WorkItemNativePhoneMessage>.Context,

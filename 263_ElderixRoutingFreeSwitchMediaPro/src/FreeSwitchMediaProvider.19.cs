@@ -78,7 +78,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             // The sub-address is stripped off the address. The bare device number is what the
             // agent lookup and the ConnectingToDN tag expect.
             string destNoSubAddess =
-                Elderix.PlatformGateway.Utils.FSHelper.GetDeviceNumber(freeSwitchDestinationAddress);
+                global::Elderix.PlatformGateway.Utils.FSHelper.GetDeviceNumber(freeSwitchDestinationAddress);
 
             if (IsDialPlan(destinationDeviceType))
             {
@@ -319,7 +319,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // The StartsWith check stops the label from being added twice when the caller
                     // name already starts with it.
                     if (outboundCallbackref != Guid.Empty &&
-                        !callerName.StartsWith(Elderix.Routing.Common.Properties.Resources.CallbackText))
+                        !callerName.StartsWith(global::Elderix.Routing.Common.Properties.Resources.CallbackText))
                     {
                         // Bsensor-1395
                         if (!variablesToExport.Any(c =>

@@ -8,14 +8,14 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
     using MassTransit;
 
-    using Elderix.PlatformGateway;
-    using Elderix.PlatformGateway.Freeswitch;
-    using Elderix.PlatformGateway.Utils;
-    using Elderix.Routing.Acd;
-    using Elderix.Routing.Common.Logging;
-    using Elderix.Routing.Common.MediaProviders;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.PlatformGateway;
+    using global::Elderix.PlatformGateway.Freeswitch;
+    using global::Elderix.PlatformGateway.Utils;
+    using global::Elderix.Routing.Acd;
+    using global::Elderix.Routing.Common.Logging;
+    using global::Elderix.Routing.Common.MediaProviders;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.SIP;
@@ -327,7 +327,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     context =>
                         {
                             context.Handle<WorkItemConferencingResponse>(response => { });
-                            context.SetTimeout(Elderix.Routing.Common.Properties.Settings.Default.MassTransitResponseTimeout);
+                            context.SetTimeout(global::Elderix.Routing.Common.Properties.Settings.Default.MassTransitResponseTimeout);
                         });
 
                 // A failed or timed-out request is logged and does not stop the invite.
@@ -469,7 +469,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     {
                         if (participantConversation.VoiceConversationSession.Tags != null && participantConversation.VoiceConversationSession.Tags.ContainsKey("RequestReason") && participantConversation.VoiceConversationSession.Tags["RequestReason"].Equals("EnhanceTransfer"))
                         {
-                            this.RemoveTag(participantConversation.MediaRecord, Elderix.Routing.Common.MediaProviders.VoiceMediaProvider.RequestReason);
+                            this.RemoveTag(participantConversation.MediaRecord, global::Elderix.Routing.Common.MediaProviders.VoiceMediaProvider.RequestReason);
                         }
 
                         participantConversation.VoiceConversationSession.IsInConference = true;

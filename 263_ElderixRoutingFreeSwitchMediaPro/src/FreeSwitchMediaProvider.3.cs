@@ -97,16 +97,16 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     }
 
                     //SBC Transfer Scenario
-                    if (string.IsNullOrEmpty(agentLegCallId) && isFromIvr && !IsDialPlan(deviceType) && fsVoiceConversation.Tags.ContainsKey(Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferAgentLeg))
+                    if (string.IsNullOrEmpty(agentLegCallId) && isFromIvr && !IsDialPlan(deviceType) && fsVoiceConversation.Tags.ContainsKey(global::Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferAgentLeg))
                     {
                         await this.MakeCall(mediaRecord, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(MediaRecordKeys.CallerName), mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), transferType == TransferTypes.Blind);
                         return;
                     }
 
                     //CT Scenario
-                    if (!IsDialPlan(deviceType) && fsVoiceConversation.Tags.ContainsKey(Elderix.PlatformGateway.Freeswitch.FSUtils.ConsultingAgentCallId))
+                    if (!IsDialPlan(deviceType) && fsVoiceConversation.Tags.ContainsKey(global::Elderix.PlatformGateway.Freeswitch.FSUtils.ConsultingAgentCallId))
                     {
-                        var agentConversation = mConversationMgr.GetConversation(fsVoiceConversation.Tags[Elderix.PlatformGateway.Freeswitch.FSUtils.ConsultingAgentCallId]);
+                        var agentConversation = mConversationMgr.GetConversation(fsVoiceConversation.Tags[global::Elderix.PlatformGateway.Freeswitch.FSUtils.ConsultingAgentCallId]);
                         if (agentConversation != null)
                         {
                             await this.MakeCall(agentConversation.MediaRecord, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(MediaRecordKeys.CallerName), mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), transferType == TransferTypes.Blind);

@@ -3,10 +3,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
     using System;
     using System.Linq;
     using System.Threading.Tasks;
-    using Elderix.PlatformGateway;
-    using Elderix.PlatformGateway.Freeswitch;
-    using Elderix.PlatformGateway.Messaging;
-    using Elderix.PlatformGateway.Utils;
+    using global::Elderix.PlatformGateway;
+    using global::Elderix.PlatformGateway.Freeswitch;
+    using global::Elderix.PlatformGateway.Messaging;
+    using global::Elderix.PlatformGateway.Utils;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
     using jaltaRen.Configuration.BusinessObjects.SIP;

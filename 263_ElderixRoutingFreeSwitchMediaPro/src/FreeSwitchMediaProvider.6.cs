@@ -251,7 +251,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 Logger.Log(Level.ERROR, "{0}\n{1}", ex.Message, ex.StackTrace);
                 // Any failure in the lookups above ends here and is reported to the requester with
                 // reason UNKNOWN; TimedOut is set only when the exception is a TimeoutException.
-                context.Respond(new OriginateConversationResponse(message.CorrelationId, message.MessageID, Elderix.Routing.Workflow.Common.Telephony.OriginateResponseReason.UNKNOWN)
+                context.Respond(new OriginateConversationResponse(message.CorrelationId, message.MessageID, global::Elderix.Routing.Workflow.Common.Telephony.OriginateResponseReason.UNKNOWN)
                 {
                     TimedOut = ex is System.TimeoutException,
                     Exception = ex

@@ -154,7 +154,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 callSession = conv.MediaRecord.GetCallSession() as IAudioVideoCallSession;
                 if (callSession != null)
                 {
-                    if (conv.MediaRecord.GetTagData(Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferCustomerLeg, out targetToBridgeTo))
+                    if (conv.MediaRecord.GetTagData(global::Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferCustomerLeg, out targetToBridgeTo))
                     {
                         // A consulting leg carrying the customer-leg tag is a supervised transfer,
                         // so the agent leg is hung up once the customer is bridged in.
@@ -472,7 +472,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 destconv.OriginatingAgentId = fromAgent.ID;
             }
 
-            var workItem = new WorkItemOfferRequest(mkcall.CallId, fromAgent.ID, to, Elderix.Routing.Acd.TimeManager.CurrentTime);
+            var workItem = new WorkItemOfferRequest(mkcall.CallId, fromAgent.ID, to, global::Elderix.Routing.Acd.TimeManager.CurrentTime);
             workItem.Reason = reason;
 
 

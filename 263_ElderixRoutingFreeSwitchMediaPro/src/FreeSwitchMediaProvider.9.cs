@@ -1,13 +1,13 @@
 namespace Elderix.Routing.FreeSwitch.MediaProvider {
     using MassTransit;
-    using Elderix.PlatformGateway;
-    using Elderix.PlatformGateway.Freeswitch;
-    using Elderix.PlatformGateway.Messaging;
-    using Elderix.Routing.Common;
-    using Elderix.Routing.Common.Configuration;
-    using Elderix.Routing.Common.MediaProviders;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.PlatformGateway;
+    using global::Elderix.PlatformGateway.Freeswitch;
+    using global::Elderix.PlatformGateway.Messaging;
+    using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.MediaProviders;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Framework.Common.Configuration;
     using jaltaRen.Framework.Common.Logging;

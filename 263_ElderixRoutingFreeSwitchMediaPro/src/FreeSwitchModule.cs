@@ -14,7 +14,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         {
             // One shared instance answers both interfaces, so media provider and FreeSwitch action
             // callers reach the same object and state.
-            Bind<IMediaProvider, Elderix.Routing.Workflow.Common.Media.IFreeSwitchActions>().To<FreeSwitchMediaProvider>().InSingletonScope();
+            Bind<IMediaProvider, global::Elderix.Routing.Workflow.Common.Media.IFreeSwitchActions>().To<FreeSwitchMediaProvider>().InSingletonScope();
         }
     }
 }

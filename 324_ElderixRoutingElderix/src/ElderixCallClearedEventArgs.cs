@@ -1,6 +1,6 @@
 namespace Elderix.Routing.Elderix
 {
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using System;
 
     /// <summary>

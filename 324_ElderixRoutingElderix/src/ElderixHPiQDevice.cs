@@ -1,15 +1,15 @@
 namespace Elderix.Routing.Elderix
 {
-    using Elderix.Routing.Common;
-    using Elderix.Routing.Common.Interfaces;
-    using Elderix.Routing.Common.Providers;
-    using Elderix.Routing.Common.Reporting;
-    using Elderix.Routing.Common.Reporting.Data;
-    using Elderix.Routing.Elderix.Mitai;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Realtime;
-    using Elderix.Routing.Workflow.Common.Speech;
-    using Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.Interfaces;
+    using global::Elderix.Routing.Common.Providers;
+    using global::Elderix.Routing.Common.Reporting;
+    using global::Elderix.Routing.Common.Reporting.Data;
+    using global::Elderix.Routing.Elderix.Mitai;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Realtime;
+    using global::Elderix.Routing.Workflow.Common.Speech;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Framework.Common.Logging;

@@ -5,11 +5,11 @@ namespace Elderix.Routing.Common.MediaProviders
     using System.Linq;
     using System.Threading.Tasks;
 
-    using Elderix.PlatformGateway;
-    using Elderix.PlatformGateway.Freeswitch;
-    using Elderix.PlatformGateway.Messaging;
-    using Elderix.PlatformGateway.Messaging.Conferencing;
-    using Elderix.PlatformGateway.Utils;
+    using global::Elderix.PlatformGateway;
+    using global::Elderix.PlatformGateway.Freeswitch;
+    using global::Elderix.PlatformGateway.Messaging;
+    using global::Elderix.PlatformGateway.Messaging.Conferencing;
+    using global::Elderix.PlatformGateway.Utils;
 
     using jaltaRen.CallControl.Events;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -453,7 +453,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         && callSession.Cause != EventCause.VoiceTransferInitiatedOnAgentLeg)
                     {
                         //Possible race condition call the agent hung up before we could set the callId (can happen when stranded)
-                        conversation.VoiceConversationSession.CustomHeaders.Remove(Elderix.PlatformGateway.Freeswitch.FSUtils.VariableInitialCallId);
+                        conversation.VoiceConversationSession.CustomHeaders.Remove(global::Elderix.PlatformGateway.Freeswitch.FSUtils.VariableInitialCallId);
                         // Pointed at the target before the hangup so this session's other party is
                         // the leg being ended.
                         callSession.OtherPartyCallId = conversation.VoiceConversationSession.CallId;

@@ -152,7 +152,7 @@ namespace Elderix.Routing.Common.MediaProviders
         /// Called when the caller hangs up while a conference is still being set up. It hangs up
         /// the agent-side conversation linked through ConferencingCallId.
         /// </summary>
-        private void AbortConferenceCreation(Elderix.PlatformGateway.Freeswitch.FreeswitchAudioVideoCallSession voiceConversationSession)
+        private void AbortConferenceCreation(global::Elderix.PlatformGateway.Freeswitch.FreeswitchAudioVideoCallSession voiceConversationSession)
         {
             try
             {
@@ -176,7 +176,7 @@ namespace Elderix.Routing.Common.MediaProviders
                             agentCallId = voiceConversationSession.OtherPartyCallId;
                         }
 
-                        string agentExtension = Elderix.PlatformGateway.Utils.FSHelper.GetDeviceNumber(voiceConversationSession.Connection.GetVariable("channel_name", conferenceCallId));
+                        string agentExtension = global::Elderix.PlatformGateway.Utils.FSHelper.GetDeviceNumber(voiceConversationSession.Connection.GetVariable("channel_name", conferenceCallId));
                         Logger.Log(Level.Warning, "AbortConferenceCreation - Aborting Conference due to Caller: [{0}] - CallID: [{1}] hanging up while Conferencing Device: [{2}] - CallID: [{3}]", voiceConversationSession.FromUri, agentCallId, agentExtension, conferenceCallId);
 
                         agentConversation.VoiceConversationSession.Hangup(true, true, HangupCause.None, true);

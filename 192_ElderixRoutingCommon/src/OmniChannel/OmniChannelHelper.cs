@@ -195,7 +195,7 @@ namespace Elderix.Routing.Common.OmniChannel
             return caseId;
         }
 
-        public void UpdateElasticsearch(Elderix.Routing.Common.Configuration.IConfigProvider configProvider, QueueBase queue, string callId, NodeTypes nodeType)
+        public void UpdateElasticsearch(global::Elderix.Routing.Common.Configuration.IConfigProvider configProvider, QueueBase queue, string callId, NodeTypes nodeType)
         {
             try
             {

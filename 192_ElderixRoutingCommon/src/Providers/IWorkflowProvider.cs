@@ -5,7 +5,7 @@ namespace Elderix.Routing.Common.Providers
     using global::System.Threading.Tasks;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using jaltaRen.Common;
 
     /// <summary>

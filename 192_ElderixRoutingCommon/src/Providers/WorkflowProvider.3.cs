@@ -388,7 +388,7 @@ namespace Elderix.Routing.Common.Providers
         /// workflow is not validated, or it has no file path. If the activity cannot be loaded, it
         /// returns a null task and a null application.
         /// </summary>
-        public Task<Exception> RunInqueueWorkflow(Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord, Guid queue, out WorkflowApplication workflowApplication, params object[] extensions)
+        public Task<Exception> RunInqueueWorkflow(global::Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord, Guid queue, out WorkflowApplication workflowApplication, params object[] extensions)
         {
             Task<Exception> workflowTask = null;
             WorkflowApplication wfApplication = null;

@@ -7,14 +7,14 @@ namespace Elderix.Routing.Common.Providers
     using System.Linq;
     using System.Threading.Tasks;
 
-    using Elderix.Routing.Common.Configuration;
-    using Elderix.Routing.Common.Logging;
-    using Elderix.Routing.Common.Reporting;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using Elderix.Routing.Common.WorkflowExtensions.Tracking;
-    using Elderix.Routing.Workflow.Common;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Realtime;
+    using global::Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.Logging;
+    using global::Elderix.Routing.Common.Reporting;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Common.WorkflowExtensions.Tracking;
+    using global::Elderix.Routing.Workflow.Common;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Realtime;
     using System.IO;
 
     using jaltaRen.Configuration.BusinessObjects;
@@ -433,7 +433,7 @@ namespace Elderix.Routing.Common.Providers
                     Guid guidTest;
                     // Only custom variables with data are indexed. Names that parse as a GUID and
                     // names in mRedundantVariableNames are skipped.
-                    if (variable.CategoryType == Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom &&
+                    if (variable.CategoryType == global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom &&
                         variable.Data != null &&
                         !Guid.TryParse(variable.Name, out guidTest) &&
                         !mRedundantVariableNames.Contains(variable.Name))

@@ -70,7 +70,7 @@ namespace Elderix.Routing.Common.Realtime
 
             mEntityCache = entityCache;
 
-            Logger.Log(Level.Debug, "Elderix.Routing.Common.Properties.Settings.AddIVQMonitor: {0}", Elderix.Routing.Common.Properties.Settings.Default.AddIVQMonitor);
+            Logger.Log(Level.Debug, "Elderix.Routing.Common.Properties.Settings.AddIVQMonitor: {0}", global::Elderix.Routing.Common.Properties.Settings.Default.AddIVQMonitor);
 
             ProviderManager = providerManager;
             mMediaServerTypes = new HashSet<NodeTypes>(mediaServerTypes);
@@ -160,7 +160,7 @@ namespace Elderix.Routing.Common.Realtime
             // queue members.
             var queues = mEntityCache.GetDevices<QueueBase>();
 
-            if (Elderix.Routing.Common.Properties.Settings.Default.AddIVQMonitor)
+            if (global::Elderix.Routing.Common.Properties.Settings.Default.AddIVQMonitor)
             {
                 // Visual-queue monitors depend on the AddIVQMonitor setting. Queue-now monitors
                 // are always added.
@@ -181,7 +181,7 @@ namespace Elderix.Routing.Common.Realtime
                                // Each new queue waits AddingRealtimeMonitorsDelay on the task pool
                                // before its monitor is added. If the add fails, the queue is held
                                // in the pending map until the next reconnect.
-                               Task.Delay(Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
+                               Task.Delay(global::Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
                                                                                                                                     {
                                                                                                                                         AddVisualQueueMonitor(q);
                                                                                                                                         return true;
@@ -230,7 +230,7 @@ namespace Elderix.Routing.Common.Realtime
                 .SelectMany(q => q.NewItems)
                 .Subscribe(q =>
                 {
-                    Task.Delay(Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
+                    Task.Delay(global::Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
                     {
                         AddQueueGroupNowMonitor(q);
                         return true;
@@ -253,7 +253,7 @@ namespace Elderix.Routing.Common.Realtime
                     }
                 }, ex => Logger.Log(ex));
 
-            if(Elderix.Routing.Common.Properties.Settings.Default.AddAgentEmployeeMonitor)
+            if(global::Elderix.Routing.Common.Properties.Settings.Default.AddAgentEmployeeMonitor)
             {
                 // add Acd Conversations monitors
                 Logger.Log(this, Level.Info, "Getting ACD conversations");
@@ -269,7 +269,7 @@ namespace Elderix.Routing.Common.Realtime
                     .SelectMany(q => q.NewItems)
                     .Subscribe(a =>
                                {
-                                   Task.Delay(Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
+                                   Task.Delay(global::Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
                                                                                                                                         {
                                                                                                                                             AddAcdConversationMonitor(a);
                                                                                                                                             return true;
@@ -333,7 +333,7 @@ namespace Elderix.Routing.Common.Realtime
                     .Where(a => mediaTypes.ContainsKey(a.MediaServerType))
                      .Subscribe(a =>
                      {
-                         Task.Delay(Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
+                         Task.Delay(global::Elderix.Routing.Common.Properties.Settings.Default.AddingRealtimeMonitorsDelay).ContinueWith(x =>
                          {
                              AddAgentStateMonitor(a);
                              return true;

@@ -1,12 +1,12 @@
 namespace Elderix.Routing.Common.Reporting
 {
     using global::System;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using jaltaRen.Application.Data.Proxy;
     using jaltaRen.Common;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-    using Elderix.Routing.Common.Reporting.Data;
+    using global::Elderix.Routing.Common.Reporting.Data;
 
     #region IReportingProvider Etc
 

@@ -40,4 +40,4 @@ namespace Elderix.Routing.Common.Reporting
             return string.Format( "Global:{0} Primary:{1} Secondary:{2}", GlobalCallId, PrimaryGlobalCallId, SecondaryGlobalCallId );
         }
     }// class MiTAICallId
-}// namespace Elderix.Routing.Common.Reporting
+}// namespace global::Elderix.Routing.Common.Reporting

@@ -102,4 +102,4 @@ namespace Elderix.Routing.Common.Reporting
         /// </summary>
         public abstract string ToDataFiling();
     }
-}// namespace Elderix.Routing.Common.Reporting
+}// namespace global::Elderix.Routing.Common.Reporting

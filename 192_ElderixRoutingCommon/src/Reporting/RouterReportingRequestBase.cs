@@ -60,4 +60,4 @@ namespace Elderix.Routing.Common.Reporting
             GlobalContactID = globalContactID;
         }
     }// class RouterReportingRequestBase
-}// namespace Elderix.Routing.Common.Reporting
+}// namespace global::Elderix.Routing.Common.Reporting

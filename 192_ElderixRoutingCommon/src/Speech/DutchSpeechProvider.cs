@@ -7,7 +7,7 @@ namespace Elderix.Routing.Common.Speech
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Lookup;
-    using Elderix.Routing.Workflow.Common.Prompt;
+    using global::Elderix.Routing.Workflow.Common.Prompt;
 
     /// <summary>
     /// Builds Dutch number, decimal, duration and currency readouts as ordered lists of recordings,

@@ -1,6 +1,6 @@
 namespace Elderix.Routing.Common.SyncFiles
 {
-    using Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.Configuration;
 
     /// <summary>
     /// Interface to sync provider.

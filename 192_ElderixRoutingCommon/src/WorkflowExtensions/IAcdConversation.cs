@@ -4,8 +4,8 @@ namespace Elderix.Routing.Common.WorkflowExtensions
     using global::System.Collections.Generic;
     using global::System.Threading;
 
-    using Elderix.PlatformGateway;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.PlatformGateway;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using jaltaRen.Server.Messaging;
 
     /// <summary>

@@ -5,8 +5,8 @@ namespace Elderix.Routing.Common.WorkflowExtensions
     using global::System.Collections.Generic;
     using global::System.Threading.Tasks;
 
-    using Elderix.PlatformGateway;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.PlatformGateway;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Server.Messaging;
 

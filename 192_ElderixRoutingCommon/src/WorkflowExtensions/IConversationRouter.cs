@@ -9,7 +9,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Lookup;
     using jaltaRen.Server.Messaging;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     /// <summary>
     /// Router conversation state values.
@@ -220,7 +220,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// <summary>
         /// Replaces the router's platform connections with the given concurrent dictionary.
         /// </summary>
-        void SetPlatformConnections(System.Collections.Concurrent.ConcurrentDictionary<string, Elderix.PlatformGateway.IPlatformConnection> connections);
+        void SetPlatformConnections(System.Collections.Concurrent.ConcurrentDictionary<string, global::Elderix.PlatformGateway.IPlatformConnection> connections);
 
         /// <summary>
         /// Has no lock flag, unlike the IConversationMgr lookups.

@@ -3,7 +3,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
     using global::System;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     /// <summary>
     /// Used by the OfferToAgentGroup activity to wait on router events.

@@ -1,6 +1,6 @@
 namespace Elderix.Routing.Common.WorkflowExtensions
 {
-    using Elderix.Routing.Common.WorkflowExtensions.Tracking;
+    using global::Elderix.Routing.Common.WorkflowExtensions.Tracking;
 
     /// <summary>
     /// RouterDbContextFactory interface. 

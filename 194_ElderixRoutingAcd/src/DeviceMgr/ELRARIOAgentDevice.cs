@@ -13,7 +13,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
     using jaltaRen.Routing.Common.Configuration;
     using jaltaRen.Server.Messaging;
     using jaltaRen.BAL.DataAnalysis;
-    using Elderix.Routing.Common;
+    using global::Elderix.Routing.Common;
 
     /// <summary>
     /// Contains statistics regarding an agent.

@@ -5,7 +5,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
     using System.Collections.Generic;
     using System.Linq;
 
-    using Elderix.Routing.Common;
+    using global::Elderix.Routing.Common;
 
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Lookup;

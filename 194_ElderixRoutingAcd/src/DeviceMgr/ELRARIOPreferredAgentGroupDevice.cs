@@ -2,7 +2,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
 {
     using System;
 
-    using Elderix.Routing.Common;
+    using global::Elderix.Routing.Common;
 
     /// <summary>
     /// Preferred Agent Group Device

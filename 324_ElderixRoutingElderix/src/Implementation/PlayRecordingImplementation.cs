@@ -1,7 +1,7 @@
 namespace Elderix.Routing.Elderix.Implementation
 {
     using jaltaRen.Framework.Common.Logging;
-    using Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
     using System;
     using System.Reactive.Linq;
 

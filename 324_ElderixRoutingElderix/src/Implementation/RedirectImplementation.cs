@@ -4,7 +4,7 @@ namespace Elderix.Routing.Elderix.Implementation
     using System.Reactive.Linq;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Interfaces.MiTAI;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     /// <summary>
     /// Redirects the call on a device and completes on the first ACTION_RETURN or failure return

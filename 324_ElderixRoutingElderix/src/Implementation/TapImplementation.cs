@@ -5,7 +5,7 @@ namespace Elderix.Routing.Elderix.Implementation
 {
     using System;
     using System.Reactive.Linq;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     /// <summary>
     /// Hands a queued call to a UPiQ/HPiQ port, then reports how the tap ends. In callback mode the

@@ -3,7 +3,7 @@ namespace Elderix.Routing.Elderix.Implementation
     using System;
     using System.Reactive.Linq;
     using jaltaRen.Framework.Common.Logging;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     /// <summary>
     /// Blocks until an HPiQ port reaches the agent, or the call fails or the line goes out of

@@ -152,4 +152,4 @@ namespace Elderix.Routing.Common.Reporting.Conditions
             return string.Empty;
         }
     }// class ConditionReportingDataRequest
-}// namespace Elderix.Routing.Common.Reporting.Conditions
+}// namespace global::Elderix.Routing.Common.Reporting.Conditions

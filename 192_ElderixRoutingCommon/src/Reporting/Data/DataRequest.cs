@@ -3,8 +3,8 @@ using jaltaRen.CallControl.Events;
 namespace Elderix.Routing.Common.Reporting.Data
 {
     using System.Runtime.Serialization;
-    using Elderix.Routing.Workflow.Common.Telephony;
-    using Elderix.Routing.Workflow.Common.Workflow;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Workflow.Common.Workflow;
     using jaltaRen.Common;
 
     /// <summary>

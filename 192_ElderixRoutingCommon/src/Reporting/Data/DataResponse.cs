@@ -2,8 +2,8 @@ namespace Elderix.Routing.Common.Reporting.Data
 {
     using System;
     using System.Runtime.Serialization;
-    using Elderix.Routing.Workflow.Common.Telephony;
-    using Elderix.Routing.Workflow.Common.Workflow;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Workflow.Common.Workflow;
     using jaltaRen.Common;
 
     /// <summary>

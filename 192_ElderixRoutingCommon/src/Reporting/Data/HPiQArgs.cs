@@ -37,4 +37,4 @@ namespace Elderix.Routing.Common.Reporting.Data
         [DataMember]
         public String CallID { get; set; }
     }// class HPiQArgs
-}// namespace Elderix.Routing.Common.Reporting.Data
+}// namespace global::Elderix.Routing.Common.Reporting.Data

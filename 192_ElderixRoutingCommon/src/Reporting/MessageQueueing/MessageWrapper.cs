@@ -31,4 +31,4 @@ namespace Elderix.Routing.Common.Reporting.MessageQueueing
         {
         }       
     }// class MessageWrapper
-}// namespace Elderix.Routing.Common.Reporting.MessageQueueing
+}// namespace global::Elderix.Routing.Common.Reporting.MessageQueueing

@@ -29,4 +29,4 @@ namespace Elderix.Routing.Common.Reporting.MessageQueueing
         {
         }
     }// class RequestEntity
-}// namespace Elderix.Routing.Common.Reporting.MessageQueueing
+}// namespace global::Elderix.Routing.Common.Reporting.MessageQueueing

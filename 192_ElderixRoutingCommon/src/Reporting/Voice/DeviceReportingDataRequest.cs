@@ -205,4 +205,4 @@ namespace Elderix.Routing.Common.Reporting.Voice
             return string.Empty;
         }
     }// class DeviceReportingDataRequest
-}// namespace Elderix.Routing.Common.Reporting.Voice
+}// namespace global::Elderix.Routing.Common.Reporting.Voice

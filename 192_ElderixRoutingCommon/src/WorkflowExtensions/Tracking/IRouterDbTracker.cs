@@ -44,7 +44,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
         /// <param name="workflowType"></param>
         /// <param name="workflowInstanceId"></param>
         /// <param name="mediaRecord"></param>
-        void UpdateWorkflowStartedState(DateTime time, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType workflowType, Guid workflowInstanceId, Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord);
+        void UpdateWorkflowStartedState(DateTime time, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType workflowType, Guid workflowInstanceId, global::Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord);
 
         /// <summary>
         /// Update the database record for a conversation which has ended. 
@@ -53,7 +53,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
         /// <param name="time">The current time of update.</param>
         /// <param name="workflowInstanceId">The unique identifier for the conversation.</param>
         /// <param name="mediaRecord">the mediaRecord for current conversation.</param>
-        void UpdateWorkflowEndedState(DateTime time, Guid workflowInstanceId, Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord);
+        void UpdateWorkflowEndedState(DateTime time, Guid workflowInstanceId, global::Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord);
 
         /// <summary>
         /// Update the performed action in the router's database for an in queue event based on provided input.
@@ -61,7 +61,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
         /// <param name="time"></param>
         /// <param name="mediaRecord"></param>
         /// <param name="workItemEnqueued"></param>
-        void UpdateLastInqueueRecord(DateTime time, Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord, jaltaRen.Server.Messaging.WorkItemEnqueued workItemEnqueued);
+        void UpdateLastInqueueRecord(DateTime time, global::Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord, jaltaRen.Server.Messaging.WorkItemEnqueued workItemEnqueued);
 
         /// <summary>
         /// Start the routing database tracking.

@@ -77,4 +77,4 @@ namespace Elderix.Routing.Common.Reporting.Voice.Callbacks
             return string.Empty;
         }
     }// class CallbackAgentEventReportingDataRequest
-}// namespace Elderix.Routing.Common.Reporting.Voice.Callbacks
+}// namespace global::Elderix.Routing.Common.Reporting.Voice.Callbacks

@@ -41,4 +41,4 @@ namespace Elderix.Routing.Common.Reporting.Voice.Callbacks
         [DataMember]// necessary for proper serialization
         public ChangeType ChangeType { get; set; }
     }// class CallbackDataResponse
-}// namespace Elderix.Routing.Common.Reporting.Voice.Callbacks
+}// namespace global::Elderix.Routing.Common.Reporting.Voice.Callbacks

@@ -82,4 +82,4 @@ namespace Elderix.Routing.Common.Reporting.Voice.Callbacks
             return string.Empty;
         }
     }// class CallbackQueueReportingDataRequest
-}// namespace Elderix.Routing.Common.Reporting.Voice.Callbacks
+}// namespace global::Elderix.Routing.Common.Reporting.Voice.Callbacks

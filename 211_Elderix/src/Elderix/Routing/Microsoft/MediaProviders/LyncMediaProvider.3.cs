@@ -222,7 +222,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         {
             // The call is accepted and answered before the conversation is recorded. This lets the
             // presence offer and the later lookup by CallId find it.
-            call.Accept(Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
+            call.Accept(global::Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
             call.Answer(mConfigProvider.PlatformSettings);
             
             this.mConversationManager.AddConversation(call.CallId, this.CreateMediaRecord(mediaServer, call), call.Contact.Uri);
@@ -255,7 +255,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
             var conversation = this.mConversationManager.GetConversation(call.CallId);
 
-            call.Accept(Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
+            call.Accept(global::Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
 
             // Opens in Band3 Communicator or when in correct region of Communicator.
             call.Answer(this.mConfigProvider.PlatformSettings);
@@ -379,7 +379,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         {
             Logger.Log(this, Level.Info, "{0} - Attempting to Start MusicEngine for Media Server [{1}].", this, fms.Name);
 
-            Elderix.MusicEngine.MusicEngine musicEngine = null;
+            global::Elderix.MusicEngine.MusicEngine musicEngine = null;
             IEnumerable<QueueBase> queues = null;
 
             var reasonFailed = string.Empty;
@@ -396,7 +396,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                     // again.
                     if (queues.Any())
                     {
-                        musicEngine = new Elderix.MusicEngine.MusicEngine(MediaPlatformType.Lync, this.mAlarmProvider) { Name = fms.Name, MediaServerRefId = fms.ID };
+                        musicEngine = new global::Elderix.MusicEngine.MusicEngine(MediaPlatformType.Lync, this.mAlarmProvider) { Name = fms.Name, MediaServerRefId = fms.ID };
                         this.mMusicEngines.TryAdd(fms.Name, musicEngine);
                     }
                     else

@@ -9,15 +9,15 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     using System.Threading;
     using System.Threading.Tasks;
     using System.Timers;
-    using Elderix.MusicEngine;
-    using Elderix.MusicEngine.Common.Enums;
-    using Elderix.Presence;
-    using Elderix.Routing.Acd.BusinessObjects;
-    using Elderix.Routing.Common;
-    using Elderix.Routing.Common.MediaProviders;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.MusicEngine;
+    using global::Elderix.MusicEngine.Common.Enums;
+    using global::Elderix.Presence;
+    using global::Elderix.Routing.Acd.BusinessObjects;
+    using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.MediaProviders;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
     using global::Microsoft.Rtc.Collaboration;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -43,7 +43,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     using jaltaRen.Server.MessagingAbstractions;
     using jaltaRen.Server.MessagingAbstractions.Containers;
     using jaltaRen.Application.Data;
-    using Elderix.PlatformGateway;
+    using global::Elderix.PlatformGateway;
 
     /// <summary>
     /// This is the Microsft Lync Specific MediaProvider called by the WWE Activity Set: SystemPrimitives.CM.LyncMessaging.Activities
@@ -208,10 +208,10 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             }
             // Only HoldTypes.Silence takes the hold path. Every other hold type takes the
             // RemoveHold and StopMusic path.
-            if (holdType == Elderix.Routing.Workflow.Common.Media.HoldTypes.Silence)
+            if (holdType == global::Elderix.Routing.Workflow.Common.Media.HoldTypes.Silence)
             {
                 //put the call on hold
-                await acdConversation.VoiceConversationSession.Hold(Elderix.PlatformGateway.HoldType.Dynamic, "");
+                await acdConversation.VoiceConversationSession.Hold(global::Elderix.PlatformGateway.HoldType.Dynamic, "");
                 //look after music
                 await PlayMusic(mediaRecord, new TimeSpan(0, 0, 0, 0, timeout));
             }

@@ -61,7 +61,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         protected readonly ISearchIndexWrapper mSearchIndexWrapper;
         protected readonly IRoutingControllerFactory mRoutingControllerFactory;
         private readonly IMediaRecordConstructorFactory mMediaRecordConstructorFactory;
-        protected Elderix.Routing.Multimedia.Properties.IAlarmMonitor mAlarmMonitor;
+        protected global::Elderix.Routing.Multimedia.Properties.IAlarmMonitor mAlarmMonitor;
         protected MediaType mMediaType;
 
         public ChatSmsMediaProviderBase(IConfigProvider configProvider,

@@ -1,18 +1,18 @@
 namespace Elderix.Routing.Multimedia.MediaProviders
 {
-    using Elderix.Routing.Common;
-    using Elderix.Routing.Common.Ccmwa;
-    using Elderix.Routing.Common.Configuration;
-    using Elderix.Routing.Common.Elasticsearch;
-    using Elderix.Routing.Common.Interfaces;
-    using Elderix.Routing.Common.Logging;
-    using Elderix.Routing.Common.OmniChannel;
-    using Elderix.Routing.Common.Platforms;
-    using Elderix.Routing.Common.Providers;
-    using Elderix.Routing.Common.Sms;
-    using Elderix.Routing.Workflow.Common;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Realtime;
+    using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.Ccmwa;
+    using global::Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.Elasticsearch;
+    using global::Elderix.Routing.Common.Interfaces;
+    using global::Elderix.Routing.Common.Logging;
+    using global::Elderix.Routing.Common.OmniChannel;
+    using global::Elderix.Routing.Common.Platforms;
+    using global::Elderix.Routing.Common.Providers;
+    using global::Elderix.Routing.Common.Sms;
+    using global::Elderix.Routing.Workflow.Common;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Realtime;
 
     using Newtonsoft.Json;
 

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Elderix.Routing.Diagnostics.Commands;
+using jaltaRen.Server.Messaging.Diagnostics;
+using MassTransit;
+using Xunit;
+
+namespace jaltaRen.Tests.Routing
+{
+    /// <summary>
+    /// The routing diagnostics console: CommandManager matches a typed command to an ICommand, and
+    /// GetQueueList asks the router over the bus (ServiceBusDiagnosticRequestController) and
+    /// formats its QueueListResponse. The router's side is a responder on a second in-process bus.
+    /// </summary>
+    public class DiagnosticCommandTests : IDisposable
+    {
+        readonly IServiceBus mConsoleBus = ServiceBusFactory.New(c => c.ReceiveFrom("msmq://localhost/diagnostics_test_console"));
+        readonly IServiceBus mRouterBus = ServiceBusFactory.New(c => c.ReceiveFrom("msmq://localhost/diagnostics_test_router"));
+        readonly CommandManager mManager = new CommandManager(Path.GetTempPath(), "no-commands-*.dll");
+
+        public DiagnosticCommandTests()
+        {
+            mManager.RegisterCommand(new GetQueueListCommand());
+            mManager.RegisterCommand(new GetQueueStateCommand());
+            mManager.RegisterCommand(new ExitCommand());
+        }
+
+        public void Dispose()
+        {
+            mConsoleBus.Dispose();
+            mRouterBus.Dispose();
+        }
+
+        [Fact]
+        public void GetQueueList_asks_the_router_over_the_bus_and_lists_its_queues()
+        {
+            mRouterBus.SubscribeContextHandler<QueueListRequest>(ctx => ctx.Respond(new QueueListResponse(ctx.Message.CorrelationId)
+            {
+                Queues = new List<Queue> { new Queue("Sales", "P100", "Node A", 7) { NodeType = "Voice" }, null }
+            }));
+            ServiceBusDiagnosticRequestController.Initialize(mConsoleBus);
+
+            string output;
+            Assert.True(mManager.TryHandleCommand("getqueuel", out output));
+
+            Assert.Equal("Queue [Sales - P100] NodeType [Voice] Node [Node A - 7]" + Environment.NewLine, output);
+        }
+
+        [Fact]
+        public void Unknown_ambiguous_and_malformed_commands_are_refused()
+        {
+            string output;
+            Assert.False(mManager.TryHandleCommand("reboot", out output));
+            Assert.Equal("'reboot' is not a valid command.", output);
+
+            Assert.False(mManager.TryHandleCommand("GetQueue", out output));
+            Assert.StartsWith("'GetQueue' is ambiguous:", output);
+
+            Assert.False(mManager.TryHandleCommand("GetQueueList -a 1 -a 2", out output));
+            Assert.Equal("Invalid Command", output);
+
+            // A recognised command refuses an option it does not take, before asking the router.
+            Assert.True(mManager.TryHandleCommand("GetQueueList -verbose", out output));
+            Assert.Equal("Invalid argument: 'verbose'.", output);
+        }
+
+        [Fact]
+        public void Exit_answers_end_of_file_and_a_second_command_of_a_taken_name_is_refused()
+        {
+            object output;
+            Assert.True(mManager.TryHandleCommand("exit", out output));
+            Assert.Equal(ExitCommand.Eof, output);
+
+            Assert.Throws<CommandAmbiguityException>(() => mManager.RegisterCommand(new ExitCommand()));
+        }
+    }
+}
