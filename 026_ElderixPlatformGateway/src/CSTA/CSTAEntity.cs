@@ -1,3 +1,4 @@
+using EventCause = Elderix.PlatformGateway.Messaging.EventCause; // the CSTA event cause list, held in Messaging
 using System;
 using System.Collections.Generic;
 using Elderix.PlatformGateway.CSTA;
