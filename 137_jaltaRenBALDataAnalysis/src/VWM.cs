@@ -24,7 +24,7 @@ namespace jaltaRen.BAL.DataAnalysis
     [Serializable]
     [DataContract(Namespace = "http://www.jaltaren.com/ivr")]
     [KnownType(typeof(VWMPort))]
-    [KnownType(typeof(Elderix.Routing.Common.Reporting.Voice.DeviceReportingDataRequest))]
+    [KnownType(typeof(global::Elderix.Routing.Common.Reporting.Voice.DeviceReportingDataRequest))]
     public class VWMPort : DeviceReportingDataRequest
     {
         /// <summary>
@@ -47,7 +47,7 @@ namespace jaltaRen.BAL.DataAnalysis
     [Serializable]
     [DataContract(Namespace = "http://www.jaltaren.com/ivr")]
     [KnownType(typeof(VWMQueue))]
-    [KnownType(typeof(Elderix.Routing.Common.Reporting.Voice.Callbacks.CallbackQueueReportingDataRequest))]
+    [KnownType(typeof(global::Elderix.Routing.Common.Reporting.Voice.Callbacks.CallbackQueueReportingDataRequest))]
     public class VWMQueue : CallbackQueueReportingDataRequest
     {
         /// <summary>
@@ -64,7 +64,7 @@ namespace jaltaRen.BAL.DataAnalysis
     [Serializable]
     [DataContract(Namespace = "http://www.jaltaren.com/ivr")]
     [KnownType(typeof(VWMAgent))]
-    [KnownType(typeof(Elderix.Routing.Common.Reporting.Voice.Callbacks.CallbackAgentEventReportingDataRequest))]
+    [KnownType(typeof(global::Elderix.Routing.Common.Reporting.Voice.Callbacks.CallbackAgentEventReportingDataRequest))]
     public class VWMAgent : CallbackAgentEventReportingDataRequest
     {
         /// <summary>
@@ -88,7 +88,7 @@ namespace jaltaRen.BAL.DataAnalysis
     [Serializable]
     [DataContract(Namespace = "http://www.jaltaren.com/ivr")]
     [KnownType(typeof(VWMCondition))]
-    [KnownType(typeof(Elderix.Routing.Common.Reporting.Conditions.ConditionReportingDataRequest))]
+    [KnownType(typeof(global::Elderix.Routing.Common.Reporting.Conditions.ConditionReportingDataRequest))]
     public class VWMCondition : ConditionReportingDataRequest
     {
     }
@@ -100,7 +100,7 @@ namespace jaltaRen.BAL.DataAnalysis
     [Serializable]
     [DataContract(Namespace = "http://www.jaltaren.com/ivr")]
     [KnownType(typeof(VWMPhone))]
-    [KnownType(typeof(Elderix.Routing.Common.Reporting.Data.DeviceDataEventArgs))]
+    [KnownType(typeof(global::Elderix.Routing.Common.Reporting.Data.DeviceDataEventArgs))]
     public class VWMPhone: DeviceDataEventArgs
     {
         /// <summary>

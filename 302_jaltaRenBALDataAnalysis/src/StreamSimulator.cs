@@ -4,7 +4,6 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Simulation;
 
-using jaltaRen.BAL.ACD.RT;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Stream;
 

@@ -1,6 +1,6 @@
 namespace jaltaRen.Validation.Validators
 {
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+    using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
     using jaltaRen.Validation.HealthCheckValidator.ValidationEngine;
     using System;
     using System.Collections.Generic;

@@ -1,26 +1,19 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.BAL.Configuration.Trunks;
 using jaltaRen.BAL.DataAnalysis.AdvancedInspection.RowTypes;
-using jaltaRen.BAL.DataAnalysis.Alarms;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
-using jaltaRen.BAL.DataAnalysis.Routesets;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.DNIS;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.MediaServers;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Routing;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.BAL.Settings;
-using jaltaRen.BAL.Settings.Monitoring;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Routing.Enumerators;
 using jaltaRen.Framework.Sql;
 
 namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection

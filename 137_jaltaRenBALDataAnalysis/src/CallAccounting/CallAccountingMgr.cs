@@ -6,7 +6,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
-using jaltaRen.BAL.DataAnalysis.Statistics.LRC;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Engine;

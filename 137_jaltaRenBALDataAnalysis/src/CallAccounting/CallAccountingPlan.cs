@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using jaltaRen.DigitTree;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.BAL.DataAnalysis.Configuration;
-using jaltaRen.Configuration.BusinessObjects.CallAccounting.Plans;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;

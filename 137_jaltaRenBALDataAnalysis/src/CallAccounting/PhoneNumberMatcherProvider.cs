@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 

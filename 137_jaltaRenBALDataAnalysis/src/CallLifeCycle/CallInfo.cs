@@ -15,6 +15,7 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.BAL.DataAnalysis.DataExport;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 
+using CallEvent = jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents.CallEvent;
 namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 {
     /// <summary>

@@ -19,6 +19,8 @@ using VoiceAgent = jaltaRen.BAL.DataAnalysis.Statistics.Agents.VoiceAgent;
 using VoiceExtn = jaltaRen.BAL.DataAnalysis.Statistics.Extension.VoiceExtn;
 using StatisticsQueue = jaltaRen.BAL.DataAnalysis.Statistics.Queues.StatisticsQueue;
 
+using CallEvent = jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents.CallEvent;
+using CallEventData = jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallEventData;
 namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 {
     public class CallInfoMgr

@@ -1,8 +1,6 @@
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.DataExport;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.SysCalls;
-using jaltaRen.Framework.Common.Utillity;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

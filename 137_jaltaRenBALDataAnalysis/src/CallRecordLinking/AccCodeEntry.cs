@@ -1,7 +1,6 @@
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {
     using global::jaltaRen.BAL.DataAnalysis.Devices;
-    using Monitoring;
     using System;
 
     public class AccCodeEntry

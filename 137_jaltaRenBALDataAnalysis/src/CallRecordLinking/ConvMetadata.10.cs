@@ -2,23 +2,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {
     using Framework.Common.Logging;
     using Framework.ContactCenterManagement;
-    using global::jaltaRen.BAL.DataAnalysis.CallRecordLinking.Devices;
     using global::jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
     using global::jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
     using global::jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
-    using global::jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.VoiceStatistics;
     using global::jaltaRen.BAL.DataAnalysis.Engine;
-    using global::jaltaRen.BAL.DataAnalysis.FieldData;
-    using global::jaltaRen.BAL.DataAnalysis.Monitoring;
     using global::jaltaRen.BAL.DataAnalysis.Statistics;
     using global::jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-    using global::jaltaRen.Framework.Common.Abstractions.Configuration;
-    using global::jaltaRen.Framework.Common.Abstractions.Data;
-    using global::Elderix.Routing.Workflow.Common.DataTypes;
     using global::Elderix.Routing.Workflow.Common.Telephony;
-    using global::Monitoring;
     using global::jaltaRen.Routing.Common;
-    using Elderix.Routing.Workflow.Common.Workflow;
     using System;
     using System.Collections.Generic;
     using System.Linq;

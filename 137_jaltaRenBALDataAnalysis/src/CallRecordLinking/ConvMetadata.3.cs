@@ -316,7 +316,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// handled as an acd vs. a dequeued abandon
         /// </summary>
         /// <param name="queue"></param>
-        public void AddDequeuedUnanswered(Queue queue, DateTime time, Elderix.PlatformGateway.Messaging.EventCause cause)
+        public void AddDequeuedUnanswered(Queue queue, DateTime time, global::Elderix.PlatformGateway.Messaging.EventCause cause)
         {
             if (queue != null)
             {

@@ -5,15 +5,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml;
-using jaltaRen.BAL.Admin.CallCenterStatus;
-using jaltaRen.BAL.DataAnalysis.AccountCodeExtraction;
-using jaltaRen.BAL.DataAnalysis.CallRecordCaching;
-using jaltaRen.BAL.DataAnalysis.Conversations;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.ContactCenterManagement.DataAccessLayer.CDRAnalysisDataSetTableAdapters;
-using jaltaRen.Framework.ContactCenterManagement.ZENVAFENData;
 using Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

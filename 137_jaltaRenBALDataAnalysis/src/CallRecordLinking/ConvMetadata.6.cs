@@ -7,33 +7,13 @@ using System.Linq;
 using System.Text;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.InboundMatch;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.SystemEvents;
-using jaltaRen.CallControl.Trace;
-using jaltaRen.Database.DataAccess;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.CCS.ClientRemoting.Interface;
-using jaltaRen.DAL.Config.CCManager;
-using jaltaRen.Database.ExpressQuery;
-using jaltaRen.Framework.Common.Config;
-using jaltaRen.Framework.Common.Db;
-using jaltaRen.Framework.Common.ErrorHandling;
-using jaltaRen.Framework.Common.ErrorHandling.Exceptions;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Remoting;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Features;
-using jaltaRen.Framework.Logging.Common;
-using jaltaRen.Framework.Logging.Diagnostics;
 using jaltaRen.RTStream;
-using jaltaRen.RTStream.BusinessLogic.Configuration;
-using jaltaRen.Server.DacQueuePool;
-using jaltaRen.BAL.MediumGraphs;
 
-using jaltaRen.BAL.DataAnalysis.Statistics.Messaging;
 using Elderix.PlatformGateway.Messaging;
 
 #endregion

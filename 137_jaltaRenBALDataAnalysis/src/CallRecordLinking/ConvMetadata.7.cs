@@ -3,18 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
 using jaltaRen.CallControl;
-using jaltaRen.CallControl.ConversationMetadata;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.Call;
-using jaltaRen.CallControl.Device;
-using jaltaRen.CallControl.DataType;
-using jaltaRen.Framework.Core;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Event;
 using Elderix.PlatformGateway.Messaging;
-using jaltaRen.BAL.DataAnalysis.OpsDataDBHelpers;
-using jaltaRen.BAL.DataAnalysis.Properties;
-using jaltaRen.Framework.Configuration.Entities;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 

@@ -4,26 +4,18 @@ using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Linq;
 using Elderix.PlatformGateway.Utils;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatsCallParticipant;
 using System.Collections.Generic;
-using jaltaRen.BAL.DataAnalysis.Statistics.Agents.EmployeeStates;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.PhoneNumber;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using System.Text;
 using System.Xml;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.BAL.DataAnalysis.Event;
 using System.IO;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Pipes;
-using jaltaRen.BAL.DataAnalysis.PFNotification;
 using System.Collections.Specialized;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatEvent;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

@@ -14,7 +14,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.CallControl;
 using jaltaRen.CallControl.Events;
 using Csla.C5;
-using jaltaRen.BAL.DataAnalysis.Statistics.AgentStatistics;
 using jaltaRen.Configuration;
 using jaltaRen.Interfaces;
 using Elderix.PlatformGateway.Messaging;

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Framework.Common.Constants;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Linq;
 using jaltaRen.Framework.Common;

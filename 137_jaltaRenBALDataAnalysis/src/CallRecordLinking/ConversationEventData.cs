@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jaltaRen.BAL.DataAnalysis.Acd;
 using jaltaRen.BAL.DataAnalysis.AdvancedInspection;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.MediaService;
-using jaltaRen.BAL.DataAnalysis.PcmaAPI;
-using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.Configuration.BusinessObjects.SIP;

@@ -1,11 +1,7 @@
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.IO;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Call;
-using jaltaRen.BAL.DataAnalysis.Statistics.DeviceInformation;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RTStream;

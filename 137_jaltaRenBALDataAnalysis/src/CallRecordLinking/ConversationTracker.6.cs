@@ -17,14 +17,12 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.CallControl.Events;
-using jaltaRen.BAL.DataAnalysis.Devices.DeviceFactory;
 using jaltaRen.BAL.DataAnalysis.Event;
 using System.Configuration;
 
 using EventType = Elderix.PlatformGateway.Messaging.EventType;
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.DbOperations;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

@@ -8,25 +8,18 @@ using System.Configuration;
 
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Util;
 using jaltaRen.Configuration.BusinessObjects;
 
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Extensions;
-using jaltaRen.BAL.DataAnalysis.Registry;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.ErrorTrack;
-using jaltaRen.BAL.DataAnalysis.Utils;
-using jaltaRen.BAL.DataAnalysis.Scores;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 
 using jaltaRen.RTStream;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.Conv;
 using Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

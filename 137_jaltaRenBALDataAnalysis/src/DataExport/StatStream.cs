@@ -7,18 +7,10 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallNotes;
 using jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents;
 using jaltaRen.BAL.DataAnalysis.CallLifeCycle;
-using jaltaRen.BAL.DataAnalysis.Statistics.AlertsPopup;
-using jaltaRen.BAL.DataAnalysis.Alerts;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
-using jaltaRen.BAL.DataAnalysis.Statistics.Admin;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interfaces.Agents;
-using jaltaRen.BAL.DataAnalysis.Collections;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.PollingService;
 
 namespace jaltaRen.BAL.DataAnalysis.DataExport
 {

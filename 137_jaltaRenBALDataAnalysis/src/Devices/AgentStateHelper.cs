@@ -1,9 +1,5 @@
 using System.Linq;
-using jaltaRen.BAL.DataAnalysis.Notifications;
-using jaltaRen.BAL.DataAnalysis.Properties;
-using jaltaRen.BAL.Devices;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.DataAnalysis.Devices.RealTime;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices;
 

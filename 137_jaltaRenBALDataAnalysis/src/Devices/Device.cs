@@ -2,13 +2,10 @@ using System;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.DigitalProcessing;
-using jaltaRen.DigitalProcessing.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.PlatformGateway.Messaging;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.Common.CSTAControl.ThirdPartyControl;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.CallControl.Events;
 

@@ -1,31 +1,15 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Statistics;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Tools;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using Agent = jaltaRen.BAL.DataAnalysis.Statistics.Agents.Agent;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices.PassiveDevices;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.Configuration;
-using jaltaRen.Framework.Common.TimeZones;
 using Common.TimeZones;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallManagement;
-using jaltaRen.BAL.DataAnalysis.Statistics.PassiveDevices;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallPath;
-using jaltaRen.BAL.DataAnalysis.Statistics.ReadOnly;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Statistics.Offhours;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.DataStreams;
-using jaltaRen.BAL.DataAnalysis.Statistics.API;
-using jaltaRen.BAL.DataAnalysis.Statistics.Calls;
-using jaltaRen.BAL.DataAnalysis.Statistics.IQ.ExitCode;
 using jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port;
-using jaltaRen.BAL.DataAnalysis.Devices.PassiveDevices;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices
 {

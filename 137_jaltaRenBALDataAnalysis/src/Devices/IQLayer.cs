@@ -6,7 +6,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices
 {
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+    using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Configuration.BusinessObjects;

@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Framework.Common;
-using jaltaRen.BAL.DataAnalysis.Devices.PassiveDevices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices.PassiveDevices;
-using jaltaRen.BAL.DataAnalysis.Configuration;
-using jaltaRen.BAL.DataAnalysis.Statistics.SMDR;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Tools;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.TimeZones;
-using jaltaRen.BAL.DataAnalysis.Parameters;
 using jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices

@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Statistics.IVR;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Monitoring.Client.Alarms;

@@ -9,17 +9,14 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Statistics.Nodes;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Adherence;
-using jaltaRen.Framework.CC.Routing;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.ConcurrentAgents;
 using jaltaRen.Realtime;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
-using jaltaRen.BAL.DataAnalysis.Graphing;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.Framework.Common.Collections;
 #endregion Using Directives

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Utils;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
@@ -21,6 +20,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
     /// </remarks> 
     public class IQACDParser : IParser, IComparable, ICloneable
     {
+		/// <summary>
+		///     Node ID number of the phone system the record comes from. Not used on this platform.
+		/// </summary>
+		public void SetNodeID(int ID)
+		{
+		}
+
         public int DataFileLineNumber { get; set; }
 
         public DateTime DataFileDate { get; set; }

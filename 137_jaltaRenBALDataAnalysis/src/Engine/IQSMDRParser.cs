@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Utils;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
@@ -34,6 +33,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
     /// </summary>
     public class IQSMDRParser : IParser, IComparable, ICloneable
     {
+		/// <summary>
+		///     Node ID number of the phone system the record comes from. Not used on this platform.
+		/// </summary>
+		public void SetNodeID(int ID)
+		{
+		}
+
         public int DataFileLineNumber { get; set; }
 
         public DateTime DataFileDate { get; set; }

@@ -11,6 +11,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
     //
     public class SX200ACDParser : IACDParser, IParser, IComparable, ICloneable, IACDFunctionCode
     {
+		/// <summary>
+		///     Node ID number of the phone system the record comes from. Not used on this platform.
+		/// </summary>
+		public void SetNodeID(int ID)
+		{
+		}
+
         public const int SX200_MIN_LEN_ANY_EVT = 9;
         public const int SX200_MAX_LEN_ANY_EVT = 100;
 

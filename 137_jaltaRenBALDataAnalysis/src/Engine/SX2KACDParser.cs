@@ -12,7 +12,14 @@ using System.Text.RegularExpressions;
 namespace jaltaRen.BAL.DataAnalysis.Engine
 {
 	public class SX2KACDParser : IACDParser, IParser, IComparable, ICloneable, IACDFunctionCode, IMiTAIFunctionCode, IACDParserMiTAIQueueSync
-	{		
+	{
+		/// <summary>
+		///     Node ID number of the phone system the record comes from. Not used on this platform.
+		/// </summary>
+		public void SetNodeID(int ID)
+		{
+		}
+		
         public override string ToString()
         {
             return Record;

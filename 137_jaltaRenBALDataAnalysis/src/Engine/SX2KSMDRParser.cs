@@ -19,6 +19,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 	/// </summary>
 	public class SX2KSMDRParser : ISMDRParser, IParser, IComparable, ICloneable
 	{
+		/// <summary>
+		///     Node ID number of the phone system the record comes from. Not used on this platform.
+		/// </summary>
+		public void SetNodeID(int ID)
+		{
+		}
+
 		protected string		m_Record;
 
 		private char			m_longCall;

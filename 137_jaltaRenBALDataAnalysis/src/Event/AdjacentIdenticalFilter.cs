@@ -45,7 +45,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// </summary>
 		/// <param name="cEvent">The event.</param>
 		/// <returns>if the event shouldbe ignored.</returns>
-		protected override bool DoInstanceFilter(Elderix.PlatformGateway.Messaging.ConversationEvent cEvent)
+		protected override bool DoInstanceFilter(global::Elderix.PlatformGateway.Messaging.ConversationEvent cEvent)
 		{
 			try
 			{

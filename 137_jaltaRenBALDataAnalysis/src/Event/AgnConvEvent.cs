@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Routing.Common;
 using System;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.DataAnalysis.Media;
 using jaltaRen.BAL.DataAnalysis;
 using EventType = Elderix.PlatformGateway.Messaging.EventType;
 using EventCause = Elderix.PlatformGateway.Messaging.EventCause;
@@ -26,7 +25,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
         /// <summary>
         /// Internal representation of all the event data
         /// </summary>
-        public Elderix.PlatformGateway.Messaging.ConversationEvent MyConversationEvent { get; protected set; }
+        public global::Elderix.PlatformGateway.Messaging.ConversationEvent MyConversationEvent { get; protected set; }
 
         //Basic
         public override EventType EventType
@@ -152,7 +151,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             }
         }
 
-        public AgnConvEvent(Elderix.PlatformGateway.Messaging.ConversationEvent message, StatisticMgr deviceMgr, string mediaId)
+        public AgnConvEvent(global::Elderix.PlatformGateway.Messaging.ConversationEvent message, StatisticMgr deviceMgr, string mediaId)
             : base(deviceMgr, mediaId)
         {
             MyConversationEvent = message;
@@ -205,7 +204,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
         /// <summary>
         /// To get the primary device id for an event
         /// </summary>
-        public static void GetPrimaryDevice(Elderix.PlatformGateway.Messaging.ConversationEvent evt, out string primaryDevice, out string secondaryDevice)
+        public static void GetPrimaryDevice(global::Elderix.PlatformGateway.Messaging.ConversationEvent evt, out string primaryDevice, out string secondaryDevice)
         {
             primaryDevice = null;
             secondaryDevice = null;

@@ -3,21 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using DnsReturn = jaltaRen.Framework.ContactCenterManagement.DataAccess.Proxy.Xml.DN.DnsReturn;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Exceptions;
-using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatsMedia.Profiles;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatsQueue;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.PlatformGateway.Messaging;
 
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 namespace jaltaRen.BAL.DataAnalysis.Event
 {
 	/// <summary>
@@ -213,7 +209,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets the event type.
 		/// </summary>
-		public virtual Elderix.PlatformGateway.Messaging.EventType EventType
+		public virtual global::Elderix.PlatformGateway.Messaging.EventType EventType
 		{
 			get { return MyConversationEvent.EventType; }
 		}
@@ -221,7 +217,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets event cause.
 		/// </summary>
-		public virtual Elderix.PlatformGateway.Messaging.EventCause EventCause
+		public virtual global::Elderix.PlatformGateway.Messaging.EventCause EventCause
 		{
 			get { return MyConversationEvent.Cause; }
 		}
@@ -229,7 +225,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets the state of the device.
 		/// </summary>
-		public virtual Elderix.PlatformGateway.Messaging.DeviceState DeviceState
+		public virtual global::Elderix.PlatformGateway.Messaging.DeviceState DeviceState
 		{
 			get { return MyConversationEvent.DeviceState; }
 		}

@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Stream;
-using jaltaRen.Framework.Common.Linq;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -23,7 +23,11 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		/// <summary>
 		/// Record processing failed.
 		/// </summary>
-		Failure
+		Failure,
+		/// <summary>
+		/// The name the unit tests read for a failed record.
+		/// </summary>
+		PROCESS_FAILED = Failure
 	}
 
 	

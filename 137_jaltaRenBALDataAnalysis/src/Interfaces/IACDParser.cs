@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.CallControl.Events.Model;
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.CallControl.Events.Model;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
 
@@ -12,20 +11,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {
-     /// <summary>
-     /// NONE is zero; every other code names the lookup that failed.
-     /// </summary>
-     public enum ACDRecordReturnCodes : int
-	 {
-		  NONE = 0,
-		  INVALID_AGENT,
-		  INVALID_EXTN,
-		  INVALID_QUEUE,
-		  INVALID_ACC_CODE,
-		  INVALID_DNIS
-	 }
-
-
 	 /// <summary>
 	 /// An agent event record after its agent, extension, queue and codes have been looked up.
 	 /// </summary>

@@ -4,12 +4,10 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Model;
 
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 
-using jaltaRen.Utility.CallRecord;
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {

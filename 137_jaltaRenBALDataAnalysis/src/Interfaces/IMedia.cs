@@ -4,7 +4,6 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
-using jaltaRen.Framework.ContactCenterManagement.Management.Base;
 
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces

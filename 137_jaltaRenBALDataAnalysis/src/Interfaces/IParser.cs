@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Management.Base;
 
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces

@@ -6,6 +6,7 @@ using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 
 
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {
 	/// <summary>

@@ -22,6 +22,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 
 
+using CallEventData = jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallEventData;
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {
     /// <summary>

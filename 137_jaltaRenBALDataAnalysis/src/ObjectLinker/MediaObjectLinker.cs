@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Configuration.EnterpriseServices.Logging;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 

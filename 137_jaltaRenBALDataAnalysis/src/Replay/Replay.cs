@@ -15,7 +15,6 @@ using jaltaRen.BAL.DataAnalysis.Stream.ReplayStream;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
-using jaltaRen.BAL.DataAnalysis.Intervals;
 
 namespace jaltaRen.BAL.DataAnalysis.Replay
 {

@@ -1,13 +1,11 @@
 using System;
 using jaltaRen.Framework.Configuration;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.DataAnalysis.Databases;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Replay;
-using jaltaRen.BAL.DataAnalysis.Statistics.Types;
 
 namespace jaltaRen.BAL.DataAnalysis.Replay
 {

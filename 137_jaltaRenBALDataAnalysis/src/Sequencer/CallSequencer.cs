@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Framework.Common.Threading;
-using jaltaRen.Framework.Common.Util;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Sequencer

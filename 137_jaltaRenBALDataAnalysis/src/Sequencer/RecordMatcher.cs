@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Types;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 
 namespace jaltaRen.BAL.DataAnalysis.Sequencer

@@ -3,7 +3,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
     #region Using directives.
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
     using jaltaRen.BAL.DataAnalysis.Devices;
-    using jaltaRen.BAL.DataAnalysis.Events.EventArgs;
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
     using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;

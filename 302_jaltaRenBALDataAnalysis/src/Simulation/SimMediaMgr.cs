@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using jaltaRen.BAL.ACD.MT;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 

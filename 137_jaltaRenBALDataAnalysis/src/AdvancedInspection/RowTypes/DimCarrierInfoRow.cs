@@ -1,5 +1,5 @@
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using System;
 using System.Collections.Generic;
 

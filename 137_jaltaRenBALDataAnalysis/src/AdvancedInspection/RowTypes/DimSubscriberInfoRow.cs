@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 
 namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection.RowTypes
 {

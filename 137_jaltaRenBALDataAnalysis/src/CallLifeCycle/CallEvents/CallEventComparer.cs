@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.Transfers;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.Framework.Common.Logging;
 

@@ -4,14 +4,8 @@ using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.AgentGroups;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.Lines;
-using jaltaRen.BAL.DataAnalysis.Statistics.LineGroups;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Transfers;
-using jaltaRen.BAL.DataAnalysis.Statistics.Accounts;
-using jaltaRen.BAL.DataAnalysis.Statistics.Skills;
 
 namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
 {

@@ -1,17 +1,13 @@
-using jaltaRen.BAL.DataAnalysis.Configuration.Metrics;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.VirtualDevices;
 using jaltaRen.CallControl.Events;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using jaltaRen.BAL.DataAnalysis.CallLifeCycle.Debug;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.CallControl.Events.Common;
 
 namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
 {

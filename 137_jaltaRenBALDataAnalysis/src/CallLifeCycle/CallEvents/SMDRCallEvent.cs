@@ -14,11 +14,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.ANI;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.DataExport;
-using jaltaRen.BAL.DataAnalysis.Redundancy;
-using jaltaRen.BAL.DataAnalysis.AlarmsAndNotifications;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.BAL.Common.Devices;
-using jaltaRen.BAL.DataAnalysis.CallMonitoringState;
 
 
 

@@ -3,7 +3,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Elderix.DraleLio.Reporting;
+    using global::Elderix.DraleLio.Reporting;
 
     using jaltaRen.CallControl.Events;
     using jaltaRen.Framework.Common.Collections;

@@ -7,8 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Configuration.DataAccess;
-using jaltaRen.Configuration.DataAccess.ConfigurationDataSetTableAdapters;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces.CallControl.CallControlEvents;

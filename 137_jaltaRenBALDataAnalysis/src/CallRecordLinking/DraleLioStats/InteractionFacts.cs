@@ -1,7 +1,7 @@
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
 {
     using System;
-    using Elderix.DraleLio.Reporting;
+    using global::Elderix.DraleLio.Reporting;
 
     using jaltaRen.CallControl.Events;
     using jaltaRen.Framework.Common.Collections;

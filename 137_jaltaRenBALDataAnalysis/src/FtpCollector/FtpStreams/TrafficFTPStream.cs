@@ -5,8 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.DataProcessing;
-using jaltaRen.Framework.ContactCenterManagement.Engine;
 
 namespace jaltaRen.BAL.DataAnalysis.FtpCollector.FtpStreams
 {

@@ -1,4 +1,3 @@
-using jaltaRen.BAL.DataAnalysis.Data;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Logging;
 using System;

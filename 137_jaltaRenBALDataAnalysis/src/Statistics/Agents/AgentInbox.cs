@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.CallControl;

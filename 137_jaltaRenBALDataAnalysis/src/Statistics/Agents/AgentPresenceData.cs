@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Managers;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;

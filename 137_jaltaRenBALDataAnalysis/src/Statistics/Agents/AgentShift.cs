@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 

@@ -7,9 +7,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Realtime;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Threading;
-using jaltaRen.BAL.DataAnalysis.DataManagment;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallQualityMonitoring;
 using System.Collections.Generic;
 using jaltaRen.Monitoring.Client;
 

@@ -4,14 +4,11 @@ using System.Linq;
 using jaltaRen.Tools;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.NodeState;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Statistics.FilterMgr;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -4,7 +4,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
     using System.Collections.Generic;
     using System.Linq;
 
-    using jaltaRen.DAL.LinkingModel;
     using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
     using jaltaRen.Realtime;
     using jaltaRen.Framework.Common.Logging;
@@ -14,9 +13,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
     using jaltaRen.BAL.DataAnalysis.Event;
     using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-    using jaltaRen.Framework.Common.Extensions.Collections;
 
-    using Elderix.PlatformGateway.Messaging;
+    using global::Elderix.PlatformGateway.Messaging;
 
     /// <summary>
     /// Keeps a map from each conversation UniqueID to the inbox message id currently shown for it,

@@ -3,20 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Diagnostics;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Expressions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
-using jaltaRen.Server.RegistryManager.Ini;
-using jaltaRen.Server.RegistryManager.SSO.Configuration;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.PlatformGateway.Messaging;
-using Elderix.Routing.Workflow.Common.Exceptions;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 	public abstract partial class ConvAgent : Agent {

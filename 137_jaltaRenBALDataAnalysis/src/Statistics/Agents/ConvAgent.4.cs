@@ -4,47 +4,24 @@ using System.Collections.Generic;
 using System.Linq;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Comparison;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Distributed;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Billing;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Statistics.TimeUtils;
-using jaltaRen.BAL.Services;
-using jaltaRen.BAL.Notifiers.Download.FileTask;
-using jaltaRen.BAL.Notifiers.Storage;
-using jaltaRen.BAL.Notifiers.Storage.Tasks;
-using jaltaRen.BAL.RTAppNotifiers.WebbrickMsgTask;
-using jaltaRen.BAL.DataAnalysis.Reports.BrowsableData;
-using jaltaRen.BAL.DataAnalysis.Reports.BrowsableData.Search;
-using jaltaRen.Framework.MediaServices;
 
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Configuration;
-using jaltaRen.Framework.Announcements;
-using jaltaRen.Framework.SystemMetrics;
-using jaltaRen.Framework.Common.TimeUtils;
 
 using jaltaRen.RTStream;
-using jaltaRen.RTStream.Messaging;
 
-using jaltaRen.Routing.Common.Data;
-using jaltaRen.Routing.Common.Monitor.RequestWorkType;
 
 using Elderix.PlatformGateway.Messaging;
 
-using jaltaRen.CCS.Messaging;
-using jaltaRen.CCS.Messaging.CoreMessages;
-using jaltaRen.CCS.Messaging.Iaa.Configuration.Enums;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extension.Scheduler;
-using jaltaRen.BAL.DataAnalysis.Statistics.Filters;
 using jaltaRen.Framework.ContactCenterManagement;
 #endregion
 

@@ -24,7 +24,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
     using BAL.DataAnalysis.Event;
     using BAL.DataAnalysis.Statistics.Extension;
 
-    using Elderix.PlatformGateway.Messaging;
+    using global::Elderix.PlatformGateway.Messaging;
 
     #endregion
 

@@ -1,10 +1,7 @@
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Classification;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.StatDBMgr;
-using jaltaRen.BAL.DataAnalysis.Statistics.Aggregated;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Statistics;

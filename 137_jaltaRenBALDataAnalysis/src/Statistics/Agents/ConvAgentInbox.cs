@@ -7,7 +7,6 @@ using jaltaRen.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.Realtime;
-using jaltaRen.BAL.DataAnalysis.Statistics.Objects;
 using System.Linq;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents

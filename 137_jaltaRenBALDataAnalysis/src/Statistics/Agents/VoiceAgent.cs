@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.GenericInformation;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
@@ -15,7 +14,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.ConcurrentAgents;
 using System.Linq;
 using System.Collections.Concurrent;
-using jaltaRen.BAL.DataAnalysis.CallVariable;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Framework.Common.PropertyAttributes;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents

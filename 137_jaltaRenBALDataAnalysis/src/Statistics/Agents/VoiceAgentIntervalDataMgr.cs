@@ -1,9 +1,8 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.Framework.Common.PropertyAttributes;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.BAL.DataAnalysis.Agents;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -1,6 +1,5 @@
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.Framework.Common.PropertyAttributes;
 using System;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents

@@ -1,9 +1,6 @@
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.DataAnalysis.Banking.EventIQ;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.IntervalSettings;
-using jaltaRen.Framework.Common.DatabaseAccessHelpers;
 using System;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Framework.ContactCenterManagement.Statistics;
 using jaltaRen.Framework.Common.ExtensionMethods ;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
@@ -8,8 +7,7 @@ using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Compatibility.v3;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 

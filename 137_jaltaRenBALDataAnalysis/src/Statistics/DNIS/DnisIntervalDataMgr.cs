@@ -3,7 +3,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extension.ReportingByInterval.VoiceADC;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extension.ReportingByInterval;
-using jaltaRen.BAL.DataAnalysis.Statistics.Summary;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 {

@@ -9,9 +9,7 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.BAL.DataAnalysis.Extensions;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 {
@@ -27,8 +25,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.ExtensionMethods;
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
-    using jaltaRen.BAL.DataAnalysis.Extensions;
 
     /// <summary>
     /// One interval of statistics for a dialed-number service: each setter marks the row dirty so

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Plugins.FunctionPlugin;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
@@ -11,7 +10,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.DNIS;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.CCS.Common.SessionManagement;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using jaltaRen.BAL.DataAnalysis.Statistics.ExtensionMethods;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.CCS.Common.SessionManagement;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Engine;
 

@@ -1,7 +1,6 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.CCS.Common.SessionManagement;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
 {

@@ -1,7 +1,6 @@
 using System;
 
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interval;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 {

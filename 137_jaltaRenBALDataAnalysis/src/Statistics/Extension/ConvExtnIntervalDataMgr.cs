@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Intervals;
-using jaltaRen.BAL.DataAnalysis.Statistics.Call;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 {

@@ -9,12 +9,8 @@ using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interval.Agent;
-using jaltaRen.BAL.DataAnalysis.Interop;
-using jaltaRen.BAL.DataAnalysis.Statistics.Intervals;
-using jaltaRen.BAL.DataAnalysis.Statistics.MsgMan;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
-using jaltaRen.BAL.DataAnalysis.Statistics.IntervalData;
+using static jaltaRen.BAL.DataAnalysis.Statistics.IntervalData;
 using jaltaRen.Realtime;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension

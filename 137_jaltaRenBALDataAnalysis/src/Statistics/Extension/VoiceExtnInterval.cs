@@ -1,17 +1,13 @@
 using System;
-using jaltaRen.BAL.DataAnalysis.Banking.SMDR;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Agents;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.BAL.DataAnalysis.RepositoryMigration;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.Statistics.Statistics;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 {

@@ -1,10 +1,8 @@
 using System;
-using jaltaRen.BAL.DataAnalysis.Banking.SMDR;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Properties;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Configuration;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Configuration;
 

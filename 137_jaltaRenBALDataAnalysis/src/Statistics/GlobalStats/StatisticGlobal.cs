@@ -3,8 +3,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Database;
-using jaltaRen.Framework.Common.Database;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats
 {

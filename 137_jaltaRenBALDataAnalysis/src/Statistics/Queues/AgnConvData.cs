@@ -3,12 +3,11 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Statistic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue;
 using jaltaRen.CallControl.Events;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.BAL.DataAnalysis.Event;
 using Elderix.PlatformGateway.Messaging;
 

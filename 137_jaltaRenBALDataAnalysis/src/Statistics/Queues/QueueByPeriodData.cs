@@ -10,11 +10,9 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.NodeManagement;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.StringProcessing;
 using jaltaRen.Realtime;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues

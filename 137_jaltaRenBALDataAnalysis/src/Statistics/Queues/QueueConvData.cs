@@ -10,8 +10,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
     using jaltaRen.BAL.DataAnalysis.Event;
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.CallControl.Events;
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourQueue;
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+    using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
     using jaltaRen.Framework.Common.Logging;
 
     /// <summary>

@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Common.Reporting;
-using Elderix.Routing.Common.Reporting.Fcs.Statistics.vPath.VWMQueue;
 using jaltaRen.BAL;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues

@@ -4,7 +4,6 @@ using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.Elderix;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 

@@ -6,7 +6,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
     using System.Threading;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-    using jaltaRen.Realtime.Shared;
     using Framework.Common.Logging;
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
     using DataAnalysis.Event;

@@ -1,14 +1,9 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Classes;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Global;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Monitoring;
-using jaltaRen.BAL.DataAnalysis.Statistics.Database;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.Statistics.Voice.Services.Databases;
 using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.Persistence;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using System.Diagnostics;
 using jaltaRen.BAL.DataAnalysis.Interfaces;

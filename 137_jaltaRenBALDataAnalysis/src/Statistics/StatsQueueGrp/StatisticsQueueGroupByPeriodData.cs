@@ -7,7 +7,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
     using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
     using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.ContactCenterManagement.Common.AgentMgmt;
     /// <summary>
     /// Per-interval statistics for one queue group; a record is credited only when its queue
     /// belongs to the group's queue map.

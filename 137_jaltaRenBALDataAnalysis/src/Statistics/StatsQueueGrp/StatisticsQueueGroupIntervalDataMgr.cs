@@ -9,7 +9,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
     using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
     using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.ContactCenterManagement.Common.AgentMgmt;
     /// <summary>
     /// Keeps the group's 15-minute intervals and carries queue-event peaks forward across intervals
     /// that got no queue events.

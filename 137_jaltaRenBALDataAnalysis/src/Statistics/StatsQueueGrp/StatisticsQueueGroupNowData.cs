@@ -1,26 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes.HelperClasses;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData;
-using jaltaRen.BAL.DataAnalysis.Statistics.ReadOnly;
-using jaltaRen.BAL.DataAnalysis.Interfaces.CallInterfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.DataStreams;
 using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
 {

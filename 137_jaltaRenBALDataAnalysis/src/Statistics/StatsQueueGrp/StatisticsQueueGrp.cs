@@ -7,9 +7,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
     using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
     using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
     using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-    using jaltaRen.BAL.DataAnalysis.Statistics.QueueVisual;
     using jaltaRen.CallControl.Events;
-    using jaltaRen.Framework.ContactCenterManagement.Common.AgentMgmt;
 
     /// <summary>
     /// Queue group device; feeds group live data, daily totals, intervals and visual data from

@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.DataAnalysis.Engine.ServerRecords;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
 {

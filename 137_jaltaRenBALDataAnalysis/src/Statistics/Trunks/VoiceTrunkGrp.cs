@@ -2,7 +2,6 @@ using System;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Engine.ServerRecords;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.Framework.Common.Logging;
 

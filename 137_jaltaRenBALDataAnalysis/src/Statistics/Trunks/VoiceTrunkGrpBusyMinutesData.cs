@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Engine.ServerRecords;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.Framework.Common.Logging;
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks

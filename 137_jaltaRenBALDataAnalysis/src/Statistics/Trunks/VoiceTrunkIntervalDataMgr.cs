@@ -1,11 +1,9 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.Framework.Common.ServiceAssist;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Engine.ServerRecords;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks

@@ -6,7 +6,6 @@ using System.Text;
 using jaltaRen.CallControl;
 using jaltaRen.CallControl.Events;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Client;
 using jaltaRen.Framework.Common.Logging;
 
 

@@ -3,8 +3,6 @@ using System.IO;
 
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Constants;
-using jaltaRen.Framework.Common.Helper;
 
 namespace jaltaRen.BAL.DataAnalysis.Stream.ReplayStream
 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.ServiceProcess;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Events.EventArguments;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Logging.Mediums;
 

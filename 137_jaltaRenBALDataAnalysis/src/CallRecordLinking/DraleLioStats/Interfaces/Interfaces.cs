@@ -19,7 +19,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.Interfaces
 		/// <summary>
 		/// Takes raw reporting events one at a time to build statistics.
 		/// </summary>
-		void ProcessDraleLioEvent(Elderix.DraleLio.Reporting.DralelioRawReportingEvent callEvent);
+		void ProcessDraleLioEvent(global::Elderix.DraleLio.Reporting.DralelioRawReportingEvent callEvent);
 	}
 
 	public interface IInteractionFacts

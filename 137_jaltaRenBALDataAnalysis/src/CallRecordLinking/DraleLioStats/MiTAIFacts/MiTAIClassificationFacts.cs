@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.Interfaces;
-using jaltaRen.CCS.Interface.Data.Obj.DataAnalysis;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.DraleLio.Reporting;
 

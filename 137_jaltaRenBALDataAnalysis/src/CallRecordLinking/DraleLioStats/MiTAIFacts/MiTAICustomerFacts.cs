@@ -1,7 +1,6 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.Interfaces;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CCS.Interface.Data.Obj.DataAnalysis;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.DraleLio.Reporting;
 using jaltaRen.BAL.DataAnalysis.Devices;

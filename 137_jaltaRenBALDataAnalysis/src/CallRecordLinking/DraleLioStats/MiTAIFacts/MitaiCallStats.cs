@@ -6,7 +6,6 @@ using System.Reactive;
 using Elderix.DraleLio.Reporting;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Utilities;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces.CallControl.CallControlEvents.Formatters;
@@ -4200,7 +4199,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         /// </summary>
         /// <param name="cause"></param>
         /// <returns></returns>
-        private bool IsEventDiverted(Elderix.DraleLio.Reporting.EventCause cause)
+        private bool IsEventDiverted(global::Elderix.DraleLio.Reporting.EventCause cause)
         {
             // This was generated from the external device query functions, a number of the causes did not fit the naming convention.
             if ((int)cause == (int)MiTAIFacts.DevQueryEventCauses.STR_NO_ANSWER ||

@@ -4,10 +4,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
     using System.Collections.Generic;
     using System.Linq;
     using jaltaRen.BAL.DataAnalysis.Devices;
-    using jaltaRen.BAL.DataAnalysis.ElderixEvents;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-    using Elderix.DraleLio.Reporting;
+    using global::Elderix.DraleLio.Reporting;
     using jaltaRen.CallControl.Events;
     using DeviceTypes = jaltaRen.BAL.DeviceTypes;
     using EventClass = jaltaRen.CallControl.Events.EventClass;
@@ -194,7 +193,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
         /// Processes the call event.
         /// </summary>
         /// <param name="dralelioEvt">The event.</param>
-        private void ProcessMCCEvent(Elderix.DraleLio.Reporting.DralelioRawReportingEvent dralelioEvt)
+        private void ProcessMCCEvent(global::Elderix.DraleLio.Reporting.DralelioRawReportingEvent dralelioEvt)
         {
             try
             {
@@ -297,7 +296,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
         /// Processes the path event.
         /// </summary>
         /// <param name="dralelioEvt">The event.</param>
-        private void ProcessPathEvent(Elderix.DraleLio.Reporting.DralelioRawReportingEvent dralelioEvt)
+        private void ProcessPathEvent(global::Elderix.DraleLio.Reporting.DralelioRawReportingEvent dralelioEvt)
         {
             try
             {
@@ -452,7 +451,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
         /// </summary>
         /// <param name="dralelioEvt">The Dralelio event.</param>
         /// <param name="qFact">The queue fact.</param>
-        private void ProcessCallTransferredEvent(Elderix.DraleLio.Reporting.DralelioRawReportingEvent dralelioEvt, QueueFacts qFact)
+        private void ProcessCallTransferredEvent(global::Elderix.DraleLio.Reporting.DralelioRawReportingEvent dralelioEvt, QueueFacts qFact)
         {
             // A transfer without a called number is ignored entirely, including for the
             // transferring device.

@@ -1,13 +1,11 @@
 using System;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Positron.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Engine;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
 using jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer

@@ -1,10 +1,8 @@
 using System;
 
-using jaltaRen.BAL.DataAnalysis.Extensions;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
@@ -13,11 +11,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer
 {
     using System;
 
-    using jaltaRen.BAL.DataAnalysis.Extensions;
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.BAL.DataAnalysis.Devices;
-    using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
     using jaltaRen.BAL.DataAnalysis.Engine;
     using jaltaRen.BAL.DataAnalysis.Sequencer;
     using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;

@@ -3,11 +3,9 @@ using System;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.DataAnalysis.Extensions;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
-using jaltaRen.Positron.Common;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer
 {

@@ -1,8 +1,6 @@
 using System;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Positron.Common;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 

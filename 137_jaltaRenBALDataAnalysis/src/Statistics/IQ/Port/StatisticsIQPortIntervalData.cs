@@ -4,21 +4,13 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Interfaces.PrimitiveState;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes.HelperClasses;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes;
 using jaltaRen.Framework.Common;
-using jaltaRen.BAL.DataAnalysis.Statistics.ReadOnly;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallPath;
-using jaltaRen.BAL.DataAnalysis.Statistics.DataStreams;
 using jaltaRen.BAL.DataAnalysis.Statistics.MCC;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.API;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.BAL.DataAnalysis.Interfaces.CallInterfaces;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port
 {

@@ -2,21 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using jaltaRen.BAL.Configuration;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Configuration.IServiceProvider;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Plugin;
-using jaltaRen.BAL.DataAnalysis.Repositories;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Delta;
-using jaltaRen.BAL.DataAnalysis.Statistics.System;
 
-using jaltaRen.BAL.DataAnalysis.Statistics.System.SLA;
-using jaltaRen.Framework.Common.Components;
-using jaltaRen.Framework.Common.Interfaces.Messaging;
 using jaltaRen.Interfaces;
 using jaltaRen.Realtime;
 

@@ -1,11 +1,8 @@
 using System;
 
-using jaltaRen.BAL.Configuration;
-using jaltaRen.BAL.DataAnalysis.Configuration.IServiceProvider;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.Framework.Common.Components.Types;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 {

@@ -2,19 +2,12 @@ using System;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Data.SqlTypes;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes.HelperClasses;
-using jaltaRen.BAL.DataAnalysis.Statistics.DataStreams;
 using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.TimeZones;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.DataAnalysis.Statistics.Calls;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Interfaces.CallInterfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 

@@ -2,13 +2,10 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Customers;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
-using jaltaRen.Framework.Common.FileSystem;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Struct;
 using System;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 

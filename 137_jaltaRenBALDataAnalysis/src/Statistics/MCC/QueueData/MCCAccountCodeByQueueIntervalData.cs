@@ -2,14 +2,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
 {
     using System;
 
-    using jaltaRen.Framework.Common.Configuration.Entity.AccountCode;
 
-    using jaltaRen.BAL.AccountCode;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using jaltaRen.BAL.DataAnalysis.Engine;
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-    using jaltaRen.BAL.ServerInfo;
     
 
     /// <summary>

@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 
-using jaltaRen.Framework.Common.Extensions;
 
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData

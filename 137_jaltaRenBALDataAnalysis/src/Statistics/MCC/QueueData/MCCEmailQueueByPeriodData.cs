@@ -3,7 +3,6 @@ using System;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData

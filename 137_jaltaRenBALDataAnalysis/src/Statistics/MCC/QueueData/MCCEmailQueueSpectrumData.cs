@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Statistics.Spectrum;
 using jaltaRen.BAL.DataAnalysis.Devices;

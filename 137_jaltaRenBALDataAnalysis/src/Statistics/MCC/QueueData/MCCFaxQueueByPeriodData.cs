@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes;
-using jaltaRen.BAL.DataAnalysis.Statistics.MemberTypes.HelperClasses;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.BAL.DataAnalysis.Interfaces.CallInterfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.Framework.Common;
 

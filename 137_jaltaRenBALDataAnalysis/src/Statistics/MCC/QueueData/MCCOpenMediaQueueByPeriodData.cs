@@ -1,6 +1,5 @@
 using System;
 
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;

@@ -1,5 +1,4 @@
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.DataAccess;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;

@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Enums;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData;
 using jaltaRen.Framework.Common.Logging;
 

@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Spectrum;
-using jaltaRen.BAL.DataAnalysis.DataAccess;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData

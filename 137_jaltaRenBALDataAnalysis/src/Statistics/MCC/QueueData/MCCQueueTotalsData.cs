@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interval.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.MsgMan;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Framework.Common.Exceptions;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda.DataStream.Acd
