@@ -1,0 +1,25 @@
+namespace jaltaRen.BAL.DataAnalysis.Devices
+{
+    /// <summary>
+    /// The kinds of queue performance spectrum that a device keeps (SpectrumCollection holds one
+    /// SpectrumValues each); counts, and the times that the spectrum intervals bucket.
+    /// Missing from the sources: written from its callers.
+    /// </summary>
+    public enum SpectrumTypes
+    {
+        Offered,
+        ACD,
+        Abandoned,
+        Interflowed,
+        ACDTime,
+        AbandonedTime,
+        InterflowTime,
+        TalkTime,
+        HandledTime,
+        ActiveTime,
+        ActiveTimeInterflow,
+        AgentWorkTime,
+        CompletedTalk,
+        OverallCompletedTalk
+    }
+}
