@@ -14,7 +14,7 @@ using Ignite.Extensibility.Models;
 using Ignite.Extensibility.Resources;
 using Ignite.Extensibility.Utilities;
 using Ignite.Extensibility.Databinding;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Enterprise;
 
 using RealtimeExtension.Controllers;

@@ -12,7 +12,7 @@ using System.Windows.Media;
 using jaltaRen.Framework.EnterpriseSupport;
 using Ignite.Extensibility.UI.Controls;
 using Ignite.Extensibility.UI.Commands;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Framework.Common.Logging;
 using System.Windows.Threading;

@@ -14,7 +14,7 @@ using System.Windows.Input;
 
 using Ignite.Extensibility.Models;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 
 using jaltaRen.Configuration.BusinessObjects;

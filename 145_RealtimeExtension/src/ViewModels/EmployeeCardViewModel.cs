@@ -13,7 +13,7 @@ using Ignite.Extensibility.Models;
 using Ignite.Extensibility.Utilities;
 using Ignite.Extensibility.Communication;
 using Ignite.Extensibility.Databinding;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Extended.UX;
 

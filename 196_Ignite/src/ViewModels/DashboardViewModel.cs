@@ -22,7 +22,7 @@ using Ignite.Controllers;
 using Ignite.Extensibility.EventArguments;
 using Ignite.Extensibility.Models;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Services;

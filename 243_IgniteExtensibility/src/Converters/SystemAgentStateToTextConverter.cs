@@ -1,7 +1,7 @@
 using System.Globalization;
 using System.Windows.Data;
 using Ignite.Extensibility.Properties;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Converters
 {

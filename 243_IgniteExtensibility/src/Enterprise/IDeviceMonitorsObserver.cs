@@ -1,5 +1,5 @@
 using jaltaRen.Application.Data.RealTime.Statistics;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Enterprise
 {

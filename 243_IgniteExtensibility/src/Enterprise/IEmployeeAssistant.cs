@@ -6,7 +6,7 @@ using Ignite.Extensibility.Services;
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Enterprise
 {

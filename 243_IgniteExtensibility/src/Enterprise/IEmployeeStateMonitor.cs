@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Enterprise
 {

@@ -1,7 +1,7 @@
 using System;
 using jaltaRen.Lookup;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Enterprise
 {

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Enterprise
 {

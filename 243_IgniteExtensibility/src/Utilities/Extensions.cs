@@ -24,7 +24,7 @@ using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 
 namespace Ignite.Extensibility.Utilities

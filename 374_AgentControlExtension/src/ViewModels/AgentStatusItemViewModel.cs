@@ -7,7 +7,7 @@ using System.Windows;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using Ignite.Extensibility.Utilities.CommonEnums;
 using jaltaRen.Application.Data.RealTime.Statistics;

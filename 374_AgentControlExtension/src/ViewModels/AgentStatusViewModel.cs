@@ -6,7 +6,7 @@ using Ignite.Extensibility.UI;
 using System.Collections.ObjectModel;
 using jaltaRen.Lookup;
 using jaltaRen.DTO;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using AgentControlExtension.Services;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.Utilities;

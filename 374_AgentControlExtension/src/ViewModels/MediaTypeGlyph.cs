@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Media;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace AgentControlExtension.ViewModels
 {

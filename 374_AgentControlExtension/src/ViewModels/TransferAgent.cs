@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Linq;
 
 using Ignite.Extensibility.Models;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using AgentControlExtension.ViewModels;
 using jaltaRen.Framework.Common;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using jaltaRen.Framework.Common.UI;
 using jaltaRen.Framework.Common.Globalization;
 using jaltaRen.Configuration.BusinessObjects.CCO;

@@ -1,7 +1,7 @@
 using AgentControlExtension.ViewModels;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using System.Windows;
 using System.Windows.Controls;

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using AgentControlExtension.Properties;
 namespace AgentControlExtension.Views {

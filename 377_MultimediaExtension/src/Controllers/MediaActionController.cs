@@ -1,5 +1,5 @@
 using Ignite.Extensibility.Enterprise;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using jalreVia;
 using jaltaRen.Application.Data.RealTime.Commands;
 using jaltaRen.Application.Data.RealTime.Statistics;

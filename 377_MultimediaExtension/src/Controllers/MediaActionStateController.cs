@@ -1,7 +1,7 @@
 using Ignite.Extensibility;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using MultimediaExtension.Models;
 using MultimediaExtension.Parsing;

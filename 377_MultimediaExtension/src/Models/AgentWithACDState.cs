@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Models;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using MultimediaExtension.ViewModels;
 using jaltaRen.Application.Data.RealTime.Statistics;

@@ -24,7 +24,7 @@ using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using System.Threading.Tasks;

@@ -1,7 +1,7 @@
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using MultimediaExtension.Properties;
 using MultimediaExtension.Views;

@@ -6,7 +6,7 @@ using Ignite.Extensibility.Models;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.UI.Controls;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using MultimediaExtension.Base;
 using MultimediaExtension.Controllers;

@@ -1,4 +1,4 @@
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using System.Collections.ObjectModel;
 using System.Linq;
 
