@@ -159,4 +159,21 @@ namespace jaltaRen.CustomControls.CommonLogin.LoginHelpers
             }
         }
     }
+
+    /// <summary>
+    /// A command without a parameter (the login view's exit, minimize and sign-in buttons).
+    /// </summary>
+    public class RelayCommand : RelayCommand<object>
+    {
+        public RelayCommand(Action execute)
+            : this(execute, null)
+        {
+        }
+
+        public RelayCommand(Action execute, Func<bool> canExecute)
+            : base(execute == null ? null : new Action<object>(p => execute()),
+                   canExecute == null ? null : new Func<object, bool>(p => canExecute()))
+        {
+        }
+    }
 }

@@ -1,0 +1,3 @@
+// Build glue: the programs under projects/ whose entry file reads the library's internal classes
+// (ClientShell's EntryPoint reads its Properties.Settings, Strings and Configuration.App).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ClientShell")]
