@@ -6,24 +6,22 @@ using jaltaRen.Application.Data;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects.Login;
-using jaltaRen.Configuration.Services.Login;
 using jaltaRen.CustomControls.CommonLogin;
 using jaltaRen.CustomControls.CommonLogin.LoginHelpers;
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.CustomControls;
-using jaltaRen.MiTAI.MiTAIEngineLib.Misc;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
-using jaltaRen.ApplicationBlocks.UIProcess.Views;
 using GalaSoft.MvvmLight.Threading;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.CallControl.Toolkit.Proserv;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using Microsoft.ApplicationBlocks.UIProcess;
 
 namespace jaltaRen.WinForm_Applications.ClientShell
 {
+    using Common = jaltaRen.BAL.Settings.Common;
+
     /// <summary>
     /// Summary description for SplashForm.
     /// </summary>
