@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using System.Transactions;
 using jaltaRen.Framework.Common.Data;
 using Xunit;
 
@@ -26,7 +27,9 @@ namespace jaltaRen.Tests.Framework.Data
         {
             DataSet target = NewSet(typeof(int), 1);
 
-            DataSetUtil.MergeWithRollback(ref target, NewSet(typeof(int), 2));
+            // its own transaction, whatever ambient one an earlier test on this thread left
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                DataSetUtil.MergeWithRollback(ref target, NewSet(typeof(int), 2));
 
             Assert.Equal(2, target.Tables["Agent"].Rows.Count);
         }
@@ -36,7 +39,8 @@ namespace jaltaRen.Tests.Framework.Data
         {
             DataSet target = NewSet(typeof(int), 1);
 
-            Assert.Throws<MergeFailedException>(() => DataSetUtil.MergeWithRollback(ref target, NewSet(typeof(string), "x")));
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                Assert.Throws<MergeFailedException>(() => DataSetUtil.MergeWithRollback(ref target, NewSet(typeof(string), "x")));
 
             Assert.Equal(typeof(int), target.Tables["Agent"].Columns["Id"].DataType);
             Assert.Single(target.Tables["Agent"].Rows.Cast<DataRow>());
