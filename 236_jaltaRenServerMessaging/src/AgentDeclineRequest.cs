@@ -1,7 +1,5 @@
 using System;
 
-using jaltaRen.ServiceBusMessages;
-
 namespace jaltaRen.Server.Messaging
 {
     /// <summary>

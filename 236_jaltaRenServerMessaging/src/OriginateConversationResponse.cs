@@ -24,8 +24,8 @@ namespace jaltaRen.Server.Messaging
             : base( correlationId, messageId, DateTimeOffset.Now )
         {
             Reason = reason;
-            // Success is true only for OriginateCompleted. Every other reason reports failure.
-            Success = (reason == OriginateResponseReason.OriginateCompleted);
+            // Success is true only for the Success reason. Every other reason reports failure.
+            Success = (reason == OriginateResponseReason.Success);
         }
     }
 }

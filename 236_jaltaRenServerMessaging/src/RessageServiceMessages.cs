@@ -424,7 +424,7 @@ namespace jaltaRen.Server.Messaging
         /// <param name="folderName">Name of the folder were we have to search for the transcript.</param>
         public SearchStorageSetFolder(
             string messageID, FolderNames folderName)
-            :this(messageID, folderName, FailedRouteReason.NoFailedRoute)
+            :this(messageID, folderName, FailedRouteReason.None)
         {
         }
 
@@ -438,7 +438,7 @@ namespace jaltaRen.Server.Messaging
             string messageID, FolderNames folderName, FailedRouteReason failedRouteReason)
             : base(messageID, DateTimeOffset.Now)
         {
-            // The shorter constructor passes FailedRouteReason.NoFailedRoute, so this property
+            // The shorter constructor passes FailedRouteReason.None, so this property
             // always holds a value, unlike the nullable one on SaveTranscript.
             FolderName = folderName;
             FailedRouteReason = failedRouteReason;

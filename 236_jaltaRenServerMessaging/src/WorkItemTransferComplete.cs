@@ -10,12 +10,12 @@ using jaltaRen.Server.Messaging.Common;
 namespace jaltaRen.Server.Messaging
 {
     /// <summary>
-    /// Marks a finished transfer. The state defaults to None.
+    /// Marks a finished transfer. The state defaults to Unknown.
     /// </summary>
     [Serializable]
     public class WorkItemTransferComplete : ServiceBusMessage
     {
-        public WorkItemTransferComplete( string messageID, Guid fromDeviceID, Guid toDeviceId, DateTimeOffset eventTime, TransferringState transferrringState = TransferringState.None ) 
+        public WorkItemTransferComplete( string messageID, Guid fromDeviceID, Guid toDeviceId, DateTimeOffset eventTime, TransferringState transferrringState = TransferringState.Unknown ) 
             : base( messageID, eventTime )
         {
             FromDeviceID = fromDeviceID;

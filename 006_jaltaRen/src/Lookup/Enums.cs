@@ -131,6 +131,7 @@ namespace jaltaRen.Lookup
         WarningReason = 56,
         ScoringStopTerm = 57,
         SpecialDeviceDN = 58,
+        Endpoint = 59,
     };
 
     public enum EmployeeRoles

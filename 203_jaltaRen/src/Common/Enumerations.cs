@@ -279,7 +279,8 @@ namespace jaltaRen.Common
         /// </summary>
         SilentMonitor,
         Coach,
-        Barge
+        Barge,
+        RequestHelp
     }
 
 

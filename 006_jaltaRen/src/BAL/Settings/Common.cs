@@ -46,6 +46,7 @@ namespace jaltaRen.BAL.Settings
 		public static string ServerVersion { get { return Get("ServerVersion"); } set { Set("ServerVersion", value); } }
 		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }
 		public static string LogsDir { get { return Get("LogsDir"); } set { Set("LogsDir", value); } }
+		public static bool IsMassTransitReady { get { return GetBool("MassTransitReady"); } set { Set("MassTransitReady", value); } }
 		public static string DataDir { get { return Get("DataDir"); } set { Set("DataDir", value); } }
 		public static string BackupDir { get { return Get("BackupDir"); } set { Set("BackupDir", value); } }
 		public static string MultimediaStoragePath { get { return Get("MultimediaStoragePath"); } set { Set("MultimediaStoragePath", value); } }

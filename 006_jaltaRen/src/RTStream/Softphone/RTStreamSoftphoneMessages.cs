@@ -206,6 +206,7 @@ namespace jaltaRen.RTStream.Softphone
         BlindTransfer,
         TapCallBackSetup,
         TapCallBackComplete,
+        OriginateCall,
     }
 
     /// <summary>

@@ -24,5 +24,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         FeatureNotAllowed,
         OnlyOneCoachAllowed,
         InvalidSilentMonitorEscalation,
+        Answered,
     }
 }
