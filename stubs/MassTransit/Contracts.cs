@@ -165,6 +165,11 @@ namespace MassTransit.Saga
     {
         IServiceBus Bus { get; set; }
     }
+
+    /// <summary>Where the instances of a saga are kept (NHibernateIntegration's repository keeps them in a database).</summary>
+    public interface ISagaRepository<TSaga> where TSaga : class, ISaga
+    {
+    }
 }
 
 namespace MassTransit.Exceptions

@@ -51,7 +51,7 @@ namespace jaltaRen.Services.MassTransitRuntimeServices {
             try {
                 // Logging setup failures are swallowed so a bad log directory cannot stop the
                 // service from starting.
-                Logger.Detailed.SetupStandardLogging(Common.LogsDir, Framework.Common.Logging.Level.Verbose);                
+                Logger.Detailed.SetupStandardLogging(BAL.Settings.Common.LogsDir, Framework.Common.Logging.Level.Verbose);                
             } catch {
             }
         }

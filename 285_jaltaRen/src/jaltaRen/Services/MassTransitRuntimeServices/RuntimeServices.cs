@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Helpers;
 using Topshelf;
 
 namespace jaltaRen.Services.MassTransitRuntimeServices {
@@ -59,8 +58,8 @@ namespace jaltaRen.Services.MassTransitRuntimeServices {
             startTask
                 .ContinueWith(t => {
                     Logger.Log(Framework.Common.Logging.Level.Debug, "Setting Mass Transit Ready to {0}", mSubscriptionServiceStarted);
-                    Common.IsMassTransitReady = mSubscriptionServiceStarted;
-                    if (!Common.IsMassTransitReady) {
+                    BAL.Settings.Common.IsMassTransitReady = mSubscriptionServiceStarted;
+                    if (!BAL.Settings.Common.IsMassTransitReady) {
                         Logger.Log(Framework.Common.Logging.Level.Info, "Attempting to start subscription once again - {0}", Environment.StackTrace);
                         StartSubscriptionServiceUntilSuccessful();
                     } else {
@@ -155,7 +154,7 @@ namespace jaltaRen.Services.MassTransitRuntimeServices {
         /// Builds a connection string given the database credentials saved inside of the application.
         /// </summary>
         public static string GetConnectionString() {
-            var dbSettings = Server.MCCConnectionString;
+            var dbSettings = BAL.Settings.Server.MCCConnectionString;
             // An empty setting is only logged; the builder below still runs and the later
             // connection attempt fails, which triggers a retry.
             if (string.IsNullOrEmpty(dbSettings)) {
@@ -214,7 +213,7 @@ namespace jaltaRen.Services.MassTransitRuntimeServices {
                 ShutdownEvent.Set();
                 if (mSubscriptionServiceStarted) {
                     Logger.Log(Framework.Common.Logging.Level.Debug, "Setting Mass Transit Ready to false");
-                    Common.IsMassTransitReady = false;
+                    BAL.Settings.Common.IsMassTransitReady = false;
                     mSubscriptionService.Resolve().Stop();
                 }
             } catch (Exception ex) {
