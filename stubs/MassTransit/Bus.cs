@@ -164,7 +164,7 @@ namespace MassTransit
         }
     }
 
-    public class Endpoint : IEndpoint
+    internal class Endpoint : IEndpoint
     {
         public Endpoint(Uri uri) { Address = new EndpointAddress(uri); }
 
