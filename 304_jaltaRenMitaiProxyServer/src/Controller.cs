@@ -52,7 +52,7 @@ namespace jaltaRen.MitaiProxyServer
         public DateTime NextPulseTime {get; private set;}
         internal SoftphoneServer SoftphoneServer { get; private set; }
         public ServiceBusProvider ServiceBusProvider { get { return mServiceBusProvider; } }
-        public MassTransit.IServiceBus ServiceBus { get { return mBus; } }
+        public global::MassTransit.IServiceBus ServiceBus { get { return mBus; } }
 
         #endregion
 
@@ -61,7 +61,7 @@ namespace jaltaRen.MitaiProxyServer
         private readonly ServiceMonitorClient mServiceMonitor;
         private readonly AutoResetEvent mWaitForConfig;
         private readonly ServiceBusMessageHandler mServiceBusMessageHandler;
-        private static MassTransit.IServiceBus mBus;
+        private static global::MassTransit.IServiceBus mBus;
         private static ServiceBusProvider mServiceBusProvider;
         private int mMassTransitSubscriptionTimeout;
 

@@ -35,21 +35,21 @@ using static jaltaRen.MiTAI.MiTAIEngineLib.MiTAIEngine;
 namespace jaltaRen.MitaiProxyServer
 {
     public partial class ServiceBusMessageHandler
-    : MassTransit.Consumes<AgentAcceptRequest>.All
-    , MassTransit.Consumes<AgentHoldWorkItem>.All
-    , MassTransit.Consumes<AgentRemoveHoldOnWorkItem>.All
-    , MassTransit.Consumes<WorkItemCompleteRequest>.All
-    , MassTransit.Consumes<WorkItemTransferred>.All
-    , MassTransit.Consumes<WorkItemTransferredExternally>.All
-    , MassTransit.Consumes<SetAccountCode>.All
-    , MassTransit.Consumes<TagSilentMonitor>.Context
-    , MassTransit.Consumes<PerformRequestHelp>.Context
-    , MassTransit.Consumes<PerformConsultationCall>.All
-    , MassTransit.Consumes<OriginateConversation>.Context
-    , MassTransit.Consumes<AddDeviceToConference>.Context
-    , MassTransit.Consumes<CancelMessage>.All
-    , MassTransit.Consumes<SwapHoldMessage>.All
-    , MassTransit.Consumes<Dtmf>.All
+    : global::MassTransit.Consumes<AgentAcceptRequest>.All
+    , global::MassTransit.Consumes<AgentHoldWorkItem>.All
+    , global::MassTransit.Consumes<AgentRemoveHoldOnWorkItem>.All
+    , global::MassTransit.Consumes<WorkItemCompleteRequest>.All
+    , global::MassTransit.Consumes<WorkItemTransferred>.All
+    , global::MassTransit.Consumes<WorkItemTransferredExternally>.All
+    , global::MassTransit.Consumes<SetAccountCode>.All
+    , global::MassTransit.Consumes<TagSilentMonitor>.Context
+    , global::MassTransit.Consumes<PerformRequestHelp>.Context
+    , global::MassTransit.Consumes<PerformConsultationCall>.All
+    , global::MassTransit.Consumes<OriginateConversation>.Context
+    , global::MassTransit.Consumes<AddDeviceToConference>.Context
+    , global::MassTransit.Consumes<CancelMessage>.All
+    , global::MassTransit.Consumes<SwapHoldMessage>.All
+    , global::MassTransit.Consumes<Dtmf>.All
     {
 
         /// <summary>

@@ -23,11 +23,11 @@ using System.Linq;
 
 namespace jaltaRen.MitaiProxyServer
 {
-    public partial class ServiceBusMessageHandler : MassTransit.Consumes<AgentAcceptRequest>.All, MassTransit.Consumes<AgentHoldWorkItem>.All, MassTransit.Consumes<AgentRemoveHoldOnWorkItem>.All,
-                                  MassTransit.Consumes<WorkItemCompleteRequest>.All, MassTransit.Consumes<WorkItemTransferred>.All, MassTransit.Consumes<WorkItemTransferredExternally>.All,
-                                  MassTransit.Consumes<SetAccountCode>.All, MassTransit.Consumes<TagSilentMonitor>.Context, MassTransit.Consumes<PerformRequestHelp>.Context,
-                                  MassTransit.Consumes<PerformConsultationCall>.All, MassTransit.Consumes<OriginateConversation>.Context, MassTransit.Consumes<AddDeviceToConference>.Context, MassTransit.Consumes<CancelMessage>.All,
-                                  MassTransit.Consumes<SwapHoldMessage>.All, MassTransit.Consumes<Dtmf>.All
+    public partial class ServiceBusMessageHandler : global::MassTransit.Consumes<AgentAcceptRequest>.All, global::MassTransit.Consumes<AgentHoldWorkItem>.All, global::MassTransit.Consumes<AgentRemoveHoldOnWorkItem>.All,
+                                  global::MassTransit.Consumes<WorkItemCompleteRequest>.All, global::MassTransit.Consumes<WorkItemTransferred>.All, global::MassTransit.Consumes<WorkItemTransferredExternally>.All,
+                                  global::MassTransit.Consumes<SetAccountCode>.All, global::MassTransit.Consumes<TagSilentMonitor>.Context, global::MassTransit.Consumes<PerformRequestHelp>.Context,
+                                  global::MassTransit.Consumes<PerformConsultationCall>.All, global::MassTransit.Consumes<OriginateConversation>.Context, global::MassTransit.Consumes<AddDeviceToConference>.Context, global::MassTransit.Consumes<CancelMessage>.All,
+                                  global::MassTransit.Consumes<SwapHoldMessage>.All, global::MassTransit.Consumes<Dtmf>.All
 
     {
         /// <summary>
@@ -46,7 +46,7 @@ namespace jaltaRen.MitaiProxyServer
         /// reply can be sent once the phone system completes the request. A second request with the
         /// same correlation id shares this key.
         /// </summary>
-        private readonly ConcurrentDictionary<Guid, MassTransit.IMessageContext> mServiceBusMessageContextCollection;
+        private readonly ConcurrentDictionary<Guid, global::MassTransit.IMessageContext> mServiceBusMessageContextCollection;
         private readonly ConcurrentDictionary<Guid, ClientDeviceControlMessage> mClientDeviceCtrlMessageCollection;
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace jaltaRen.MitaiProxyServer
 
         #region "Originating calls"
 
-        public void Consume( MassTransit.IConsumeContext<OriginateConversation> ctx )
+        public void Consume( global::MassTransit.IConsumeContext<OriginateConversation> ctx )
         {
             try
             {
@@ -272,7 +272,7 @@ namespace jaltaRen.MitaiProxyServer
             }
         }
 
-        public void Consume( MassTransit.IConsumeContext<AddDeviceToConference> ctx )
+        public void Consume( global::MassTransit.IConsumeContext<AddDeviceToConference> ctx )
         {
             try
             {
@@ -340,7 +340,7 @@ namespace jaltaRen.MitaiProxyServer
             }
         }
 
-        public void Consume( MassTransit.IConsumeContext<TagSilentMonitor> ctx )
+        public void Consume( global::MassTransit.IConsumeContext<TagSilentMonitor> ctx )
         {
             OriginateResponseReason reason = OriginateResponseReason.Success;
             try
@@ -422,7 +422,7 @@ namespace jaltaRen.MitaiProxyServer
             }
         }
 
-        public void Consume( MassTransit.IConsumeContext<PerformRequestHelp> ctx )
+        public void Consume( global::MassTransit.IConsumeContext<PerformRequestHelp> ctx )
         {
             try
             {

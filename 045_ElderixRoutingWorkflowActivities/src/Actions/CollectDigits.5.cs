@@ -254,21 +254,21 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
             }
 
             [System.Diagnostics.DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.eActivityReturns __Expr120Get() {
+            public global::Elderix.Routing.Workflow.Common.eActivityReturns __Expr120Get() {
                 return this.ReturnCode;
             }
 
-            public Elderix.Routing.Workflow.Common.eActivityReturns ValueType___Expr120Get() {
+            public global::Elderix.Routing.Workflow.Common.eActivityReturns ValueType___Expr120Get() {
                 this.GetValueTypeValues();
                 return this.__Expr120Get();
             }
 
             [System.Diagnostics.DebuggerHidden()]
-            public void __Expr120Set(Elderix.Routing.Workflow.Common.eActivityReturns value) {
+            public void __Expr120Set(global::Elderix.Routing.Workflow.Common.eActivityReturns value) {
                 this.ReturnCode = value;
             }
 
-            public void ValueType___Expr120Set(Elderix.Routing.Workflow.Common.eActivityReturns value) {
+            public void ValueType___Expr120Set(global::Elderix.Routing.Workflow.Common.eActivityReturns value) {
                 this.GetValueTypeValues();
                 this.__Expr120Set(value);
                 this.SetValueTypeValues();
@@ -280,21 +280,21 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
             }
 
             [System.Diagnostics.DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.eActivityReturns __Expr122Get() {
+            public global::Elderix.Routing.Workflow.Common.eActivityReturns __Expr122Get() {
                 return this.ReturnCode;
             }
 
-            public Elderix.Routing.Workflow.Common.eActivityReturns ValueType___Expr122Get() {
+            public global::Elderix.Routing.Workflow.Common.eActivityReturns ValueType___Expr122Get() {
                 this.GetValueTypeValues();
                 return this.__Expr122Get();
             }
 
             [System.Diagnostics.DebuggerHidden()]
-            public void __Expr122Set(Elderix.Routing.Workflow.Common.eActivityReturns value) {
+            public void __Expr122Set(global::Elderix.Routing.Workflow.Common.eActivityReturns value) {
                 this.ReturnCode = value;
             }
 
-            public void ValueType___Expr122Set(Elderix.Routing.Workflow.Common.eActivityReturns value) {
+            public void ValueType___Expr122Set(global::Elderix.Routing.Workflow.Common.eActivityReturns value) {
                 this.GetValueTypeValues();
                 this.__Expr122Set(value);
                 this.SetValueTypeValues();
@@ -747,11 +747,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
             }
 
             [System.Diagnostics.DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.Speech.GrammarTypes __Expr74Get() {
+            public global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes __Expr74Get() {
                 return Elderix.Routing.Workflow.Common.Speech.GrammarTypes.YesNo;
             }
 
-            public Elderix.Routing.Workflow.Common.Speech.GrammarTypes ValueType___Expr74Get() {
+            public global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes ValueType___Expr74Get() {
                 this.GetValueTypeValues();
                 return this.__Expr74Get();
             }

@@ -128,7 +128,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         /// <summary>
         /// MediaRecord
         /// </summary>
-        public InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord> MediaRecord {
+        public InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord> MediaRecord {
             get {
                 return this._MediaRecord;
             }
@@ -140,7 +140,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         /// <summary>
         /// ReturnCode
         /// </summary>
-        public OutArgument<Elderix.Routing.Workflow.Common.eActivityReturns> ReturnCode {
+        public OutArgument<global::Elderix.Routing.Workflow.Common.eActivityReturns> ReturnCode {
             get {
                 return this._ReturnCode;
             }
@@ -152,7 +152,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         /// <summary>
         /// ConfirmDigit
         /// </summary>
-        public InArgument<Elderix.Routing.Workflow.Common.Telephony.eDigitNoDefault> ConfirmDigit {
+        public InArgument<global::Elderix.Routing.Workflow.Common.Telephony.eDigitNoDefault> ConfirmDigit {
             get {
                 return this._ConfirmDigit;
             }
@@ -212,7 +212,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         /// <summary>
         /// ConfirmGrammarType
         /// </summary>
-        public InArgument<Elderix.Routing.Workflow.Common.Speech.GrammarTypes> ConfirmGrammarType {
+        public InArgument<global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes> ConfirmGrammarType {
             get {
                 return this._ConfirmGrammarType;
             }

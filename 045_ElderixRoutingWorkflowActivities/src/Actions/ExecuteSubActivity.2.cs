@@ -60,7 +60,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                     base(locationReferences)
             {
             }
-            protected Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess theProcess
+            protected global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess theProcess
             {
                 get
                 {
@@ -73,7 +73,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                                     + this.locationsOffset), value);
                 }
             }
-            protected Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord
+            protected global::Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord
             {
                 get
                 {
@@ -86,7 +86,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                                     + this.locationsOffset), value);
                 }
             }
-            protected Elderix.Routing.Workflow.Activities.Execution.ExecutionResult Result
+            protected global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult Result
             {
                 get
                 {
@@ -112,7 +112,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                                     + this.locationsOffset), value);
                 }
             }
-            protected Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity parent
+            protected global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity parent
             {
                 get
                 {
@@ -140,21 +140,21 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr4Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr4Get()
             {
                 return this.Result;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr4Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr4Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr4Get();
             }
             [DebuggerHidden()]
-            public void __Expr4Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void __Expr4Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.Result = value;
             }
-            public void ValueType___Expr4Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void ValueType___Expr4Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.GetValueTypeValues();
                 this.__Expr4Set(value);
@@ -166,21 +166,21 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr12Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr12Get()
             {
                 return this.Result;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr12Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr12Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr12Get();
             }
             [DebuggerHidden()]
-            public void __Expr12Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void __Expr12Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.Result = value;
             }
-            public void ValueType___Expr12Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void ValueType___Expr12Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.GetValueTypeValues();
                 this.__Expr12Set(value);
@@ -192,21 +192,21 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr19Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr19Get()
             {
                 return this.Result;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr19Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr19Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr19Get();
             }
             [DebuggerHidden()]
-            public void __Expr19Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void __Expr19Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.Result = value;
             }
-            public void ValueType___Expr19Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void ValueType___Expr19Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.GetValueTypeValues();
                 this.__Expr19Set(value);
@@ -218,21 +218,21 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr27Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult __Expr27Get()
             {
                 return this.Result;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr27Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult ValueType___Expr27Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr27Get();
             }
             [DebuggerHidden()]
-            public void __Expr27Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void __Expr27Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.Result = value;
             }
-            public void ValueType___Expr27Set(Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
+            public void ValueType___Expr27Set(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult value)
             {
                 this.GetValueTypeValues();
                 this.__Expr27Set(value);
@@ -353,7 +353,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                     base(locationReferences)
             {
             }
-            protected Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess theProcess
+            protected global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess theProcess
             {
                 get
                 {
@@ -361,7 +361,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                                     + this.locationsOffset))));
                 }
             }
-            protected Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord
+            protected global::Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord
             {
                 get
                 {
@@ -369,7 +369,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                                     + this.locationsOffset))));
                 }
             }
-            protected Elderix.Routing.Workflow.Activities.Execution.ExecutionResult Result
+            protected global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult Result
             {
                 get
                 {
@@ -385,7 +385,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                                     + this.locationsOffset))));
                 }
             }
-            protected Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity parent
+            protected global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity parent
             {
                 get
                 {
@@ -499,11 +499,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.Media.IMediaRecord __Expr7Get()
+            public global::Elderix.Routing.Workflow.Common.Media.IMediaRecord __Expr7Get()
             {
                 return this.MediaRecord;
             }
-            public Elderix.Routing.Workflow.Common.Media.IMediaRecord ValueType___Expr7Get()
+            public global::Elderix.Routing.Workflow.Common.Media.IMediaRecord ValueType___Expr7Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr7Get();
@@ -514,11 +514,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess __Expr8Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess __Expr8Get()
             {
                 return this.theProcess;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess ValueType___Expr8Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess ValueType___Expr8Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr8Get();
@@ -529,11 +529,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity __Expr9Get()
+            public global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity __Expr9Get()
             {
                 return this.parent;
             }
-            public Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity ValueType___Expr9Get()
+            public global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity ValueType___Expr9Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr9Get();
@@ -604,11 +604,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.Media.IMediaRecord __Expr15Get()
+            public global::Elderix.Routing.Workflow.Common.Media.IMediaRecord __Expr15Get()
             {
                 return this.MediaRecord;
             }
-            public Elderix.Routing.Workflow.Common.Media.IMediaRecord ValueType___Expr15Get()
+            public global::Elderix.Routing.Workflow.Common.Media.IMediaRecord ValueType___Expr15Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr15Get();
@@ -619,11 +619,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess __Expr16Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess __Expr16Get()
             {
                 return this.theProcess;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess ValueType___Expr16Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess ValueType___Expr16Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr16Get();
@@ -634,11 +634,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity __Expr17Get()
+            public global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity __Expr17Get()
             {
                 return this.parent;
             }
-            public Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity ValueType___Expr17Get()
+            public global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity ValueType___Expr17Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr17Get();
@@ -694,11 +694,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.Media.IMediaRecord __Expr22Get()
+            public global::Elderix.Routing.Workflow.Common.Media.IMediaRecord __Expr22Get()
             {
                 return this.MediaRecord;
             }
-            public Elderix.Routing.Workflow.Common.Media.IMediaRecord ValueType___Expr22Get()
+            public global::Elderix.Routing.Workflow.Common.Media.IMediaRecord ValueType___Expr22Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr22Get();
@@ -709,11 +709,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess __Expr23Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess __Expr23Get()
             {
                 return this.theProcess;
             }
-            public Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess ValueType___Expr23Get()
+            public global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess ValueType___Expr23Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr23Get();
@@ -724,11 +724,11 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 return this.RewriteExpressionTree(exprTree);
             }
             [DebuggerHidden()]
-            public Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity __Expr24Get()
+            public global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity __Expr24Get()
             {
                 return this.parent;
             }
-            public Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity ValueType___Expr24Get()
+            public global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity ValueType___Expr24Get()
             {
                 this.GetValueTypeValues();
                 return this.__Expr24Get();

@@ -8,7 +8,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
     using System.Reactive.Linq;
     using System.Activities;
     using jaltaRen.Framework.Common.Logging;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     /// <summary>
     /// Workflow Activity to execute a process as a subprocess

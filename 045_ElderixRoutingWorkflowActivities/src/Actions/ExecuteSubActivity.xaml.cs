@@ -14,9 +14,9 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
     using System.Runtime.InteropServices;
     using System.Xaml;
     using System.Xml;
-    using Elderix.Routing.Workflow.Activities.Execution;
-    using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Activities.Execution;
+    using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
+    using global::Elderix.Routing.Workflow.Common.Media;
     
 
     [ComVisible(false)]
@@ -24,23 +24,23 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
 
         private bool _contentLoaded;
 
-        private System.Activities.InArgument<Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess> _theProcess;
+        private System.Activities.InArgument<global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess> _theProcess;
 
         private System.Activities.InArgument<bool> _WaitForCompletion;
 
         private System.Activities.InArgument<jaltaRen.Framework.Common.Logging.Token> _token;
 
-        private System.Activities.InArgument<Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity> _parent;
+        private System.Activities.InArgument<global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity> _parent;
 
         private System.Activities.InArgument<int> _Timeout;
 
-        private System.Activities.OutArgument<Elderix.Routing.Workflow.Activities.Execution.ExecutionResult> _Result;
+        private System.Activities.OutArgument<global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult> _Result;
 
         private System.Activities.InArgument<bool> _BargeIn;
 
         private System.Activities.InArgument<System.Guid> _WaitingForExecutionPromptRefID;
 
-        private System.Activities.InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord> _MediaRecord;
+        private System.Activities.InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord> _MediaRecord;
 
         private System.Activities.Activity rootActivity;
 
@@ -134,7 +134,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         // <summary>
         // Gets or sets the process instance.
         // </summary>
-        public System.Activities.InArgument<Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess> theProcess {
+        public System.Activities.InArgument<global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess> theProcess {
             get {
                 return this._theProcess;
             }
@@ -167,7 +167,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
             }
         }
 
-        public System.Activities.InArgument<Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity> parent {
+        public System.Activities.InArgument<global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.ExecuteActivity> parent {
             get {
                 return this._parent;
             }
@@ -191,7 +191,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         /// <summary>
         /// (Out) Stores result of the execution, including output.
         /// </summary>
-        public System.Activities.OutArgument<Elderix.Routing.Workflow.Activities.Execution.ExecutionResult> Result {
+        public System.Activities.OutArgument<global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult> Result {
             get {
                 return this._Result;
             }
@@ -227,7 +227,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         // <summary>
         // Active Media Record
         // </summary>
-        public System.Activities.InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord> MediaRecord {
+        public System.Activities.InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord> MediaRecord {
             get {
                 return this._MediaRecord;
             }

@@ -2,13 +2,13 @@ namespace Elderix.Routing.Workflow.Activities.Agent
 {
     using System;
     using System.Activities;
-    using Elderix.Routing.Workflow.Activities.Base;
-    using Elderix.Routing.Workflow.Activities.Designer;
-    using Elderix.Routing.Workflow.Activities.Enums;
-    using Elderix.Routing.Workflow.Activities.Properties;
-    using Elderix.Routing.Workflow.Common;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Workflow.Activities.Base;
+    using global::Elderix.Routing.Workflow.Activities.Designer;
+    using global::Elderix.Routing.Workflow.Activities.Enums;
+    using global::Elderix.Routing.Workflow.Activities.Properties;
+    using global::Elderix.Routing.Workflow.Common;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
     using jaltaRen.Framework.Common.Logging;
 
     /// <summary>

@@ -2,12 +2,12 @@ namespace Elderix.Routing.Workflow.Activities.Agent
 {
     using System;
     using System.Activities;
-    using Elderix.Routing.Workflow.Activities.Base;
-    using Elderix.Routing.Workflow.Activities.Designer;
-    using Elderix.Routing.Workflow.Activities.Enums;
-using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
-    using Elderix.Routing.Workflow.Activities.Properties;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Activities.Base;
+    using global::Elderix.Routing.Workflow.Activities.Designer;
+    using global::Elderix.Routing.Workflow.Activities.Enums;
+using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
+    using global::Elderix.Routing.Workflow.Activities.Properties;
+    using global::Elderix.Routing.Workflow.Common.Media;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Framework.Common.Logging;
 

@@ -3,8 +3,8 @@ namespace Elderix.Routing.Workflow.Activities.Base
     #region Using
 
     using System;
-    using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
-    using Elderix.Routing.Workflow.Activities.Properties;
+    using global::Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
+    using global::Elderix.Routing.Workflow.Activities.Properties;
     using jaltaRen.Framework.Common;
     #endregion
 

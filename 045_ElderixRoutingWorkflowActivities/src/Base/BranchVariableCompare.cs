@@ -4,8 +4,8 @@ namespace Elderix.Routing.Workflow.Activities.Base
 
     using System.Activities;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-    using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
-    using Elderix.Routing.Workflow.Activities.Properties;
+    using global::Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
+    using global::Elderix.Routing.Workflow.Activities.Properties;
     using jaltaRen.Framework.Common;
     #endregion
 

@@ -14,7 +14,7 @@ using jaltaRen.Framework.Common.DataStructures;
 
 namespace Elderix.Routing.Workflow.Activities.Execution
 {
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     [Serializable]
     public class ExecuteProcessCrm : ExecuteProcess

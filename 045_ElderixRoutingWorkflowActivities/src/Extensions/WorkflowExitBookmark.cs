@@ -58,7 +58,7 @@ namespace Elderix.Routing.Workflow.Activities.Extensions
         }
     }
 
-    public class GoToParentWorkflowException : Elderix.Routing.Common.WorkflowExtensions.WorkflowInfoException
+    public class GoToParentWorkflowException : global::Elderix.Routing.Common.WorkflowExtensions.WorkflowInfoException
     {
         public GoToParentWorkflowException()
             : base()

@@ -5,7 +5,7 @@ namespace Elderix.Routing.Workflow.Activities.Media
     {
         private bool _contentLoaded;
 
-        private System.Activities.InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord> _MediaRecord;
+        private System.Activities.InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord> _MediaRecord;
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("XamlBuildTask", "16.0.0.0")]
         public WaitForQueueExitBody()
@@ -13,7 +13,7 @@ namespace Elderix.Routing.Workflow.Activities.Media
             this.InitializeComponent();
         }
 
-        public System.Activities.InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord> MediaRecord
+        public System.Activities.InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord> MediaRecord
         {
             get
             {

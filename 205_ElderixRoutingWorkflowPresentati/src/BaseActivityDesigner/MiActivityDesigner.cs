@@ -1,6 +1,6 @@
 namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner {
-    using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
-    using Elderix.Routing.Workflow.Presentation.Designer.Base.Theme;
+    using global::Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
+    using global::Elderix.Routing.Workflow.Presentation.Designer.Base.Theme;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -7,7 +7,7 @@ namespace jaltaRen.MCCWA.Models
     using System.Web.Mvc;
 
     using MassTransit;
-    using MassTransit.RequestResponse;
+    using global::MassTransit.RequestResponse;
     using Storage.Common;
     using MCC.Server.Common;
     using MCC.Server.Common.Elasticsearch.Controllers;

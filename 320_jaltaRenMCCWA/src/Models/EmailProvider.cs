@@ -27,7 +27,7 @@ namespace jaltaRen.MCCWA.Models
         private readonly Guid WORKFLOWGUID = new Guid("9d3b8e05-9eb0-4c6b-8a52-9dc407c6f08b");
         private readonly IHelper mHelper;
         private readonly jaltaRen.MCC.Server.Common.Models.IEmail mMail;
-        private readonly MassTransit.IServiceBus mServiceBus;
+        private readonly global::MassTransit.IServiceBus mServiceBus;
         private readonly jaltaRen.MCC.Server.Common.Models.IConfigProvider mConfigProvider;
         private readonly IMessageIndexController mMessageIndexController;
         private readonly ISearch mSearch;
@@ -35,7 +35,7 @@ namespace jaltaRen.MCCWA.Models
         private Dictionary<string, FileResourceInfo>? mFilesToEmbed;
         private static System.Collections.Concurrent.ConcurrentDictionary<Guid, long>? smtpMaxMessageSizes;
         private readonly string mRetryLockString = "RetryLock";
-        public EmailProvider(jaltaRen.MCC.Server.Common.Models.IConfigProvider configProvider, MassTransit.IServiceBus serviceBus, jaltaRen.MCC.Server.Common.Models.IEmail emailConverter, IMessageIndexController messageIndexController, ISearch search)
+        public EmailProvider(jaltaRen.MCC.Server.Common.Models.IConfigProvider configProvider, global::MassTransit.IServiceBus serviceBus, jaltaRen.MCC.Server.Common.Models.IEmail emailConverter, IMessageIndexController messageIndexController, ISearch search)
         {
             mConfigProvider = configProvider;
             mServiceBus = serviceBus;

@@ -3,7 +3,7 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.Speech;
 using Elderix.Routing.Workflow.Common.Telephony;
-using Elderix.Routing.Elderix.Common;
+using global::Elderix.Routing.Elderix.Common;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.MiAudioLib.Device;
 using jaltaRen.MiAudioLib.Events;

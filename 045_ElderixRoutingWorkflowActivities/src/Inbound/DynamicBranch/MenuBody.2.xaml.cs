@@ -12,7 +12,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
     using System.Diagnostics.CodeAnalysis;
     using System.Linq.Expressions;
     using System.Runtime.CompilerServices;
-    using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
+    using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
     
     
     public partial class MenuBody : Activity, ISupportInitialize, ICompiledExpressionRoot

@@ -116,7 +116,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
                     base(locationReferences) {
             }
             
-            protected Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting CollectedDataSettings {
+            protected global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting CollectedDataSettings {
                 get {
                     return ((Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)(this.GetVariableValue((2 + this.locationsOffset))));
                 }
@@ -125,7 +125,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
                 }
             }
             
-            protected Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord {
+            protected global::Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord {
                 get {
                     return ((Elderix.Routing.Workflow.Common.Media.IMediaRecord)(this.GetVariableValue((3 + this.locationsOffset))));
                 }
@@ -235,13 +235,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
                     base(locationReferences) {
             }
             
-            protected Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting CollectedDataSettings {
+            protected global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting CollectedDataSettings {
                 get {
                     return ((Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)(this.GetVariableValue((2 + this.locationsOffset))));
                 }
             }
             
-            protected Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord {
+            protected global::Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord {
                 get {
                     return ((Elderix.Routing.Workflow.Common.Media.IMediaRecord)(this.GetVariableValue((3 + this.locationsOffset))));
                 }
@@ -671,11 +671,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
             }
             
             [System.Diagnostics.DebuggerHidden()]
-            public Elderix.Routing.Workflow.Common.Speech.GrammarTypes __Expr33Get() {
+            public global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes __Expr33Get() {
                 return this.CollectedDataSettings.SpeechGrammarType;
             }
             
-            public Elderix.Routing.Workflow.Common.Speech.GrammarTypes ValueType___Expr33Get() {
+            public global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes ValueType___Expr33Get() {
                 this.GetValueTypeValues();
                 return this.__Expr33Get();
             }

@@ -381,11 +381,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 				return RewriteExpressionTree(expression);
 			}
 			[System.Diagnostics.DebuggerHidden]
-			public Elderix.Routing.Workflow.Common.Speech.GrammarTypes __Expr9Get()
+			public global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes __Expr9Get()
 			{
 				return CollectedDataSettings.SpeechGrammarType;
 			}
-			public Elderix.Routing.Workflow.Common.Speech.GrammarTypes ValueType___Expr9Get()
+			public global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes ValueType___Expr9Get()
 			{
 				GetValueTypeValues();
 				return __Expr9Get();

@@ -2,8 +2,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 {
     using System.Activities;
 
-    using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
-    using Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
+    using global::Elderix.Routing.Workflow.Common.Media;
 
     public partial class MenuBody : Activity
     {

@@ -5,16 +5,16 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
     using Common;
 	using Extensions;
-    using Elderix.Routing.Common;
-    using Elderix.Routing.Common.Configuration;
-    using Elderix.Routing.Common.Reporting;
-    using Elderix.Routing.Workflow.Activities.Base;
-    using Elderix.Routing.Workflow.Activities.Extensions;
-    using Elderix.Routing.Workflow.Activities.Properties;
-    using Elderix.Routing.Workflow.Common;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Speech;
-    using Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.Reporting;
+    using global::Elderix.Routing.Workflow.Activities.Base;
+    using global::Elderix.Routing.Workflow.Activities.Extensions;
+    using global::Elderix.Routing.Workflow.Activities.Properties;
+    using global::Elderix.Routing.Workflow.Common;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Speech;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
 
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -32,7 +32,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     
-    using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
+    using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
 
     using Newtonsoft.Json;
 

@@ -380,7 +380,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         public IWorkflowInstanceInfo WorkflowInstanceInfo { get; set; }
 
-        public Elderix.Routing.Common.WorkflowExtensions.Tracking.ITrackingParticipant TrackingParticipant { get; set; }
+        public global::Elderix.Routing.Common.WorkflowExtensions.Tracking.ITrackingParticipant TrackingParticipant { get; set; }
 
         public IBounceProtectionExtension BounceProtectionExtension { get; set; }
 

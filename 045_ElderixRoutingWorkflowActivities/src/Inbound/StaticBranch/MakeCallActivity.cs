@@ -10,19 +10,19 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.Logging;
-    using Elderix.Routing.Common;
-    using Elderix.Routing.Common.Configuration;
-    using Elderix.Routing.Common.MediaProviders;
-    using Elderix.Routing.Common.Providers;
-    using Elderix.Routing.Common.Reporting;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using Elderix.Routing.Workflow.Activities.Base;
-    using Elderix.Routing.Workflow.Activities.Extensions;
-    using Elderix.Routing.Workflow.Common;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.Realtime;
-    using Elderix.Routing.Workflow.Common.Telephony;
-    using Elderix.Routing.Workflow.Common.Variable;
+    using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.Configuration;
+    using global::Elderix.Routing.Common.MediaProviders;
+    using global::Elderix.Routing.Common.Providers;
+    using global::Elderix.Routing.Common.Reporting;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Workflow.Activities.Base;
+    using global::Elderix.Routing.Workflow.Activities.Extensions;
+    using global::Elderix.Routing.Workflow.Common;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Realtime;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Workflow.Common.Variable;
 
     /// <summary>
     /// Async workflow step that dials a destination and continues on one branch. A normal return

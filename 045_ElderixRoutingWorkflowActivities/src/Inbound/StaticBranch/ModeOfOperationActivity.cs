@@ -13,10 +13,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     using jaltaRen.Framework.Common.Logging;
     
 
-    using Elderix.Routing.Workflow.Activities.Base;
-    using Elderix.Routing.Workflow.Common;
+    using global::Elderix.Routing.Workflow.Activities.Base;
+    using global::Elderix.Routing.Workflow.Common;
 
-    using Elderix.Routing.Workflow.Activities.Extensions;
+    using global::Elderix.Routing.Workflow.Activities.Extensions;
 
 
     #endregion

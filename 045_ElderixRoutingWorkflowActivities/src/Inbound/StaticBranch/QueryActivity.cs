@@ -59,7 +59,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         readonly Func<IMediaRecord, IDatabaseExtension, IInteractiveActions, Token, IWorkflowInstanceInfo,
             ITrackingParticipant, object> QueryDelegate;
 
-        private Elderix.Routing.Common.IAlarmProvider mAlarmProvider;
+        private global::Elderix.Routing.Common.IAlarmProvider mAlarmProvider;
         #endregion
 
         #region Variables

@@ -131,7 +131,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         /// FormatPromptName, and a timestamp is appended if requested. The directory part is
         /// returned joined to the cleaned file name.
         /// </summary>
-        public static string GenerateFilename(IMediaRecord mediaRecord, Elderix.Routing.Common.Configuration.IConfigProvider configProvider, string outputFilename, bool appendTimeStamp)
+        public static string GenerateFilename(IMediaRecord mediaRecord, global::Elderix.Routing.Common.Configuration.IConfigProvider configProvider, string outputFilename, bool appendTimeStamp)
         {
             // If outputFilename contains variables, replace them
             var fnAfterReplacementProcessing = ActivityHelper.ReplaceCallVariablesWithValues(outputFilename, mediaRecord).ActualValue;

@@ -5,13 +5,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     using System.Activities.Presentation.Model;
     using System.Activities.Statements;
     using System.Linq.Expressions;
-    using Elderix.Routing.Workflow.Activities.PlayPrompt;
-    using Elderix.Routing.Workflow.Activities.RecordMessage;
-    using Elderix.Routing.Workflow.Activities.RetrieveText;
-    using Elderix.Routing.Workflow.Common.Media;
-    using Elderix.Routing.Workflow.Common.ServiceDiscovery;
-    using Elderix.Routing.Workflow.Common.Telephony;
-    using Elderix.Routing.Workflow.Reports.Messages;
+    using global::Elderix.Routing.Workflow.Activities.PlayPrompt;
+    using global::Elderix.Routing.Workflow.Activities.RecordMessage;
+    using global::Elderix.Routing.Workflow.Activities.RetrieveText;
+    using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.ServiceDiscovery;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Workflow.Reports.Messages;
 
     /// <summary>
     /// Interaction logic for RecordBody.xaml

@@ -231,7 +231,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         /// OffBoardHPiQWaiting state and the HPiQCallback workflow. Any exception is logged and
         /// treated as false.
         /// </summary>
-        private bool isOffBoardHPiQRecordPending(IMediaRecord mediaRecord, Elderix.Routing.Common.WorkflowExtensions.HoldPositionInQueueState hpiqState, tblAction_VWM_CallbackRequest callBackRequest)
+        private bool isOffBoardHPiQRecordPending(IMediaRecord mediaRecord, global::Elderix.Routing.Common.WorkflowExtensions.HoldPositionInQueueState hpiqState, tblAction_VWM_CallbackRequest callBackRequest)
         {
             try
             {

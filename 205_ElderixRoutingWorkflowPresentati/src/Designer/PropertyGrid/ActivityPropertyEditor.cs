@@ -3,7 +3,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
     using System.Windows;
     using System.ComponentModel;
     using Mindscape.WpfPropertyGrid;
-    using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
+    using global::Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 
     /// <summary>
     /// Editor that applies to a node only when both its name and its exact type match the

@@ -9,7 +9,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
     using System.Reflection;
     using System.Windows;
 
-    using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
+    using global::Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 
     /// <summary>
     /// Wraps one ModelItem so a property grid sees only the properties chosen for the source type,

@@ -12,7 +12,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 	{
 		private readonly IEmailProvider mEmailProvider;
 
-		public UtilityController(IConfigProvider configProvider, MassTransit.IServiceBus serviceBus,
+		public UtilityController(IConfigProvider configProvider, global::MassTransit.IServiceBus serviceBus,
 			jaltaRen.MCC.Server.Common.Models.IEmail emailConverter,
 			IMessageIndexController messageIndexController)
 		{

@@ -19,15 +19,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 
 	using jaltaRen.Math.Expression;
 
-	using Elderix.Routing.Common.Configuration;
+	using global::Elderix.Routing.Common.Configuration;
 
-	using Elderix.Routing.Workflow.Activities.Base;
+	using global::Elderix.Routing.Workflow.Activities.Base;
 
-	using Elderix.Routing.Workflow.Common;
-	using Elderix.Routing.Workflow.Common.Media;
-	using Elderix.Routing.Workflow.Common.Realtime;
-	using Elderix.Routing.Workflow.Common.Telephony;
-	using Elderix.Routing.Workflow.Common.Variable;
+	using global::Elderix.Routing.Workflow.Common;
+	using global::Elderix.Routing.Workflow.Common.Media;
+	using global::Elderix.Routing.Workflow.Common.Realtime;
+	using global::Elderix.Routing.Workflow.Common.Telephony;
+	using global::Elderix.Routing.Workflow.Common.Variable;
 
 	public static class ExpressionHelper
 	{

@@ -62,7 +62,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
                 return null;
             }
 
-            if ((treeNode.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable).SystemName == systemName)
+            if ((treeNode.Activity as global::Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable).SystemName == systemName)
             {
                 return treeNode.Activity;
             }

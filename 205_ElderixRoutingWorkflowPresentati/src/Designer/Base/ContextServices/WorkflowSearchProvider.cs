@@ -10,7 +10,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
 
 
 
-    public class WorkflowSearchProvider : Elderix.Routing.Workflow.Presentation.Designer.ShellBar.IShellBarItem, System.ComponentModel.INotifyPropertyChanged, Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.IThemedObject
+    public class WorkflowSearchProvider : global::Elderix.Routing.Workflow.Presentation.Designer.ShellBar.IShellBarItem, System.ComponentModel.INotifyPropertyChanged, global::Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.IThemedObject
     {
         private System.Activities.Presentation.WorkflowDesigner mHost;
         private WorkflowTheme mTheme;
@@ -213,7 +213,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
             }
         }
 
-        public Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.ThemeContext ThemeContext
+        public global::Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.ThemeContext ThemeContext
         {
             get
             {
@@ -229,7 +229,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
         /// </summary>
         /// <param name="theme">the new theme to apply to the shell</param>
         /// <param name="context">the context to apply the theme to</param>
-        public void ApplyTheme(WorkflowTheme theme, Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.ThemeContext context)
+        public void ApplyTheme(WorkflowTheme theme, global::Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.ThemeContext context)
         {
             //nop
         }

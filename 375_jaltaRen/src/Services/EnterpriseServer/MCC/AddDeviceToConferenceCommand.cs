@@ -15,7 +15,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
     public class AddDeviceToConferenceCommand : MCCRouterCommand
     {
         AddDeviceToConference mMessage;
-        MassTransit.IConsumeContext<AddDeviceToConference> mMessageContext;
+        global::MassTransit.IConsumeContext<AddDeviceToConference> mMessageContext;
 
         public AddDeviceToConferenceCommand(IConsumeContext<AddDeviceToConference> message, EnterpriseServer enterpriseServer)
             : base(enterpriseServer)

@@ -239,9 +239,9 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
     public class AgentRetrievingHeldPartyRequestCommamnd : MCCRouterCommand
     {
         private AgentRetrievingHeldPartyRequest mMessage;
-        private MassTransit.IConsumeContext<AgentRetrievingHeldPartyRequest>  mMessageContext;
+        private global::MassTransit.IConsumeContext<AgentRetrievingHeldPartyRequest>  mMessageContext;
 
-        public AgentRetrievingHeldPartyRequestCommamnd(MassTransit.IConsumeContext<AgentRetrievingHeldPartyRequest> message, EnterpriseServer enterpriseServer)
+        public AgentRetrievingHeldPartyRequestCommamnd(global::MassTransit.IConsumeContext<AgentRetrievingHeldPartyRequest> message, EnterpriseServer enterpriseServer)
             : base(enterpriseServer)
         {
             mMessageContext = message;

@@ -10,7 +10,7 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.Reporting.Data;
 using Elderix.Routing.Elderix;
 using Elderix.Routing.Elderix.MediaProvider;
-using Elderix.Routing.Elderix.Mitai;
+using global::Elderix.Routing.Elderix.Mitai;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.Telephony;
