@@ -2,7 +2,6 @@ using System;
 
 using jaltaRen.RTClient;
 using jaltaRen.EventLogger.ClientEventLogger;
-using Microsoft.Practices.EnterpriseLibrary.Configuration;
 
 namespace jaltaRen.Realtime
 {

@@ -189,14 +189,17 @@ namespace Microsoft.Rtc.Sip
         public Request OriginalRequest { get; private set; }
     }
 
-    public class ServerTransaction
+    /// <summary>What server and client transactions share.</summary>
+    public abstract class Transaction { }
+
+    public class ServerTransaction : Transaction
     {
         public bool EnableForking { get; set; }
         public ClientTransaction CreateBranch() { return new ClientTransaction(this); }
         public void SendResponse(Response response) { throw ServerAgent.NoFrontEnd(); }
     }
 
-    public class ClientTransaction
+    public class ClientTransaction : Transaction
     {
         internal ClientTransaction(ServerTransaction serverTransaction) { ServerTransaction = serverTransaction; }
         public ServerTransaction ServerTransaction { get; private set; }

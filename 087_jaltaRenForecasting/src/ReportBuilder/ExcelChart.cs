@@ -25,7 +25,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         protected bool m_OmitAxisFormatting;
 
         protected System.Xml.XmlNode m_ChartNode;
-        protected Interop.ExcelStrong.Worksheet mChartSheet;
+        protected global::Interop.ExcelStrong.Worksheet mChartSheet;
         
         
         #endregion //Class Declarations
@@ -171,7 +171,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         /// A worksheet assigned here is released by Dispose, so it must not be released again
         /// elsewhere.
         /// </summary>
-        public Interop.ExcelStrong.Worksheet ChartSheet
+        public global::Interop.ExcelStrong.Worksheet ChartSheet
         {
             get { return mChartSheet; }
             set { mChartSheet = value; }

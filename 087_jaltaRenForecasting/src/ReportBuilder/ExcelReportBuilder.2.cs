@@ -80,7 +80,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         private void DeleteAllButFirstCellValueInRange(string sRangeName)
         {
             int i;
-            Interop.ExcelStrong.Range myRange = null;
+            global::Interop.ExcelStrong.Range myRange = null;
             int iSize;
 
             myRange = m_DataSheet.Range[sRangeName];
@@ -99,7 +99,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         {
             int i;
             string sPrevValue = null;
-            Interop.ExcelStrong.Range myRange = null;
+            global::Interop.ExcelStrong.Range myRange = null;
             int iSize;
 
             myRange = m_DataSheet.Range[sRangeName];
@@ -195,7 +195,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 {
                     // Workbooks.Add with a file path makes a new unsaved workbook from the
                     // template and leaves the template file as it is.
-                    m_WorkBook = m_ExcelApp.Workbooks.Add(TemplateFileName) as Interop.ExcelStrong.Workbook;
+                    m_WorkBook = m_ExcelApp.Workbooks.Add(TemplateFileName) as global::Interop.ExcelStrong.Workbook;
                     // One sheet is needed for each enterprise data entry. Missing sheets are added
                     // by copying the last sheet after itself. If the template already has as many
                     // sheets or more, numsheets is zero or negative and nothing is added.
@@ -204,7 +204,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
                     {
                         // The index is read again on every pass, so each copy is made from the
                         // sheet added by the pass before it.
-                        Interop.ExcelStrong.Worksheet worksheet = m_WorkBook.Worksheets[m_WorkBook.Worksheets.Count] as Interop.ExcelStrong.Worksheet;
+                        global::Interop.ExcelStrong.Worksheet worksheet = m_WorkBook.Worksheets[m_WorkBook.Worksheets.Count] as global::Interop.ExcelStrong.Worksheet;
                         System.Diagnostics.Trace.WriteLine(DebugManager.GetMsgWithElapsedTime("LoadTemplate::Adding sheet " + x.ToString()));
                         worksheet.Copy(Type.Missing, worksheet);
                     }
@@ -453,7 +453,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             }
         }
 
-        private void AddTableWithChildRelationToRange(TableWithChildRelation MyTableWithChildRelation, Interop.ExcelStrong.Worksheet MyWorkSheet)
+        private void AddTableWithChildRelationToRange(TableWithChildRelation MyTableWithChildRelation, global::Interop.ExcelStrong.Worksheet MyWorkSheet)
         {
             DataTable MyDataTable;
             object[,] arrResults;
@@ -465,7 +465,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             MyWorkSheet.Range[MyTableWithChildRelation.RangeName].Value = arrResults;
         }
 
-        private void AddTableToRangeByColumns(DataTable MyTable, Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
+        private void AddTableToRangeByColumns(DataTable MyTable, global::Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
         {
             DataTable newTable = new DataTable();
             DataColumn aDataColumn = null;
@@ -498,7 +498,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             }
             AddTableToRange(newTable, MyWorkSheet, sRangeName);
         }
-        private void AddTableToRange(DataTable MyTable, Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
+        private void AddTableToRange(DataTable MyTable, global::Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
         {
             object[,] arrResults;
 
@@ -510,7 +510,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             arrResults = null;
         }
 
-        private void AddTableColumnToRange(DataTable MyTable, string sColName, Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
+        private void AddTableColumnToRange(DataTable MyTable, string sColName, global::Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
         {
             object[,] arrResults;
 
@@ -520,7 +520,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             arrResults = null;
         }
 
-        private void AddTableToDisconnectedRange(DataTable MyTable, Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
+        private void AddTableToDisconnectedRange(DataTable MyTable, global::Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
         {
             object[,] arrResults;
             int MaxX;
@@ -535,7 +535,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             // table has columns.
             MaxX = arrResults.GetUpperBound(1);
             MaxY = arrResults.GetUpperBound(0);
-            sRanges = MyWorkSheet.Range[sRangeName].get_Address(Type.Missing, Type.Missing, Interop.ExcelStrong.XlReferenceStyle.xlA1, Type.Missing, Type.Missing).Split(',');
+            sRanges = MyWorkSheet.Range[sRangeName].get_Address(Type.Missing, Type.Missing, global::Interop.ExcelStrong.XlReferenceStyle.xlA1, Type.Missing, Type.Missing).Split(',');
             for (Ypos = 0; Ypos <= MaxY; Ypos++)
             {
                 for (Xpos = 0; Xpos <= MaxX; Xpos++)
@@ -547,7 +547,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             }
         }
 
-        private void AddPropertyToSheet(string sPropertyName, Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
+        private void AddPropertyToSheet(string sPropertyName, global::Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
         {
             try
             {
@@ -576,14 +576,14 @@ namespace jaltaRen.Forecasting.ReportBuilder
             }
         }
 
-        private void AddRangeRCFormulaToSheet(string sRangeName, Interop.ExcelStrong.Worksheet MySheet, string sFormula)
+        private void AddRangeRCFormulaToSheet(string sRangeName, global::Interop.ExcelStrong.Worksheet MySheet, string sFormula)
         {
-            Interop.ExcelStrong.Range MyRange = null;
+            global::Interop.ExcelStrong.Range MyRange = null;
             MyRange = null;
             try
             {
                 MyRange = MySheet.Range[sRangeName];
-                foreach (Interop.ExcelStrong.Range aCell in MyRange.Cells)
+                foreach (global::Interop.ExcelStrong.Range aCell in MyRange.Cells)
                 {
                     aCell.FormulaR1C1 = sFormula;
                 }
@@ -604,9 +604,9 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 MyRange = null;
             }
         }
-        private void ConvertRangeToTime(string sRangeName, Interop.ExcelStrong.Worksheet MySheet)
+        private void ConvertRangeToTime(string sRangeName, global::Interop.ExcelStrong.Worksheet MySheet)
         {
-            Interop.ExcelStrong.Range MyRange = null;
+            global::Interop.ExcelStrong.Range MyRange = null;
             MyRange = null;
             try
             {
@@ -614,11 +614,11 @@ namespace jaltaRen.Forecasting.ReportBuilder
 
                 foreach (var myCell in MyRange.Cells)
                 {
-                    Interop.ExcelStrong.Range myRange = myCell as Interop.ExcelStrong.Range;
+                    global::Interop.ExcelStrong.Range myRange = myCell as global::Interop.ExcelStrong.Range;
                     // The cell holds seconds, and dividing by 86400 (seconds per day) gives
                     // Excel's day fraction. For example, 5400 becomes 0.0625, which displays as
                     // 01:30 with a time format. A text cell makes the dynamic division throw.
-                    myRange.Value = (myCell as Interop.ExcelStrong.Range).Value / 86400;
+                    myRange.Value = (myCell as global::Interop.ExcelStrong.Range).Value / 86400;
                 }
 
                 return;
@@ -633,7 +633,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 MyRange = null;
             }
         }
-        private void HideSingleColumn(Interop.ExcelStrong.Worksheet MySheet, string sColumnLetter)
+        private void HideSingleColumn(global::Interop.ExcelStrong.Worksheet MySheet, string sColumnLetter)
         {
             // The letter is used to build an A1 column reference such as "C:C". A letter span like
             // "C:D" given here would produce an invalid reference.
@@ -650,14 +650,14 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 this.m_DataSheet.Range["Create_Date"].Value = this.m_CreateDate;
             }
         }
-        private bool RangeExists(string sRangeName, Interop.ExcelStrong.Worksheet MySheet)
+        private bool RangeExists(string sRangeName, global::Interop.ExcelStrong.Worksheet MySheet)
         {
             bool Rtn = false;
             // Names are looked up on the parent workbook, not on the sheet, so a workbook-level
             // name counts as present. The match ignores case.
             foreach (var aName in MySheet.Parent.Names)
             {
-                if (string.Compare(((Interop.ExcelStrong.Name)aName).Name.ToString(), sRangeName, true) == 0)
+                if (string.Compare(((global::Interop.ExcelStrong.Name)aName).Name.ToString(), sRangeName, true) == 0)
                 {
                     Rtn = true;
                     break;

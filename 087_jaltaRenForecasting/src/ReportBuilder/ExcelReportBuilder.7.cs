@@ -31,7 +31,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 
 	public partial class ExcelReportBuilder : IDisposable {
 
-        private void FormatSubtotalRow(Interop.ExcelStrong.Range myRow) {
+        private void FormatSubtotalRow(global::Interop.ExcelStrong.Range myRow) {
 
             int intSubtotalRow = 0;
             string firstColumn = null;
@@ -42,12 +42,12 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 
                 intSubtotalRow = myRow.Row;
 
-                ExcelAddress workbookInfo = new ExcelAddress(m_DataSheet.Range[S_RANGE_DATA, System.Type.Missing].Address[System.Type.Missing, System.Type.Missing, Interop.ExcelStrong.XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing]);
+                ExcelAddress workbookInfo = new ExcelAddress(m_DataSheet.Range[S_RANGE_DATA, System.Type.Missing].Address[System.Type.Missing, System.Type.Missing, global::Interop.ExcelStrong.XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing]);
 
                 lastColumn = workbookInfo.LastColumn;
                 firstColumn = workbookInfo.FirstColumn;
 
-                workbookInfo.Address = myRow.Address[System.Type.Missing, System.Type.Missing, Interop.ExcelStrong.XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing];
+                workbookInfo.Address = myRow.Address[System.Type.Missing, System.Type.Missing, global::Interop.ExcelStrong.XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing];
 
                 // The row number is re-read from the parsed A1 address, so the trace message after
                 // this point reports the sheet row of the subtotal.
@@ -58,29 +58,29 @@ namespace jaltaRen.Forecasting.ReportBuilder {
                 // styling.
                 myColumn = workbookInfo.FirstColumn;
 
-                Interop.ExcelStrong.Range firstRange = m_DataSheet.Range[string.Format("${0}${1}:${2}${3}", firstColumn, intSubtotalRow, myColumn, intSubtotalRow), System.Type.Missing];
+                global::Interop.ExcelStrong.Range firstRange = m_DataSheet.Range[string.Format("${0}${1}:${2}${3}", firstColumn, intSubtotalRow, myColumn, intSubtotalRow), System.Type.Missing];
                 // Both ranges include myColumn, so that cell is blanked here and then styled as
                 // the first cell of the subtotal block.
                 firstRange.Cells.Value = string.Empty;
 
-                firstRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].LineStyle = Interop.ExcelStrong.XlLineStyle.xlContinuous;
-                firstRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].Weight = Interop.ExcelStrong.XlBorderWeight.xlThin;
+                firstRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].LineStyle = global::Interop.ExcelStrong.XlLineStyle.xlContinuous;
+                firstRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].Weight = global::Interop.ExcelStrong.XlBorderWeight.xlThin;
 
-                Interop.ExcelStrong.Range secondRange = m_DataSheet.Range[string.Format("${0}${1}:${2}${3}", myColumn, intSubtotalRow, lastColumn, intSubtotalRow), System.Type.Missing];
+                global::Interop.ExcelStrong.Range secondRange = m_DataSheet.Range[string.Format("${0}${1}:${2}${3}", myColumn, intSubtotalRow, lastColumn, intSubtotalRow), System.Type.Missing];
                 secondRange.Font.Bold = true;
 
                 secondRange.Interior.ColorIndex = 54;
-                secondRange.Interior.Pattern = Interop.ExcelStrong.Constants.xlBoth;
-                secondRange.Interior.PatternColorIndex = Interop.ExcelStrong.Constants.xlAutomatic;
+                secondRange.Interior.Pattern = global::Interop.ExcelStrong.Constants.xlBoth;
+                secondRange.Interior.PatternColorIndex = global::Interop.ExcelStrong.Constants.xlAutomatic;
 
-                secondRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeLeft].LineStyle = Interop.ExcelStrong.XlLineStyle.xlContinuous;
-                secondRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeLeft].Weight = Interop.ExcelStrong.XlBorderWeight.xlThin;
+                secondRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeLeft].LineStyle = global::Interop.ExcelStrong.XlLineStyle.xlContinuous;
+                secondRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeLeft].Weight = global::Interop.ExcelStrong.XlBorderWeight.xlThin;
 
-                secondRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].LineStyle = Interop.ExcelStrong.XlLineStyle.xlContinuous;
-                secondRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].Weight = Interop.ExcelStrong.XlBorderWeight.xlThin;
+                secondRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].LineStyle = global::Interop.ExcelStrong.XlLineStyle.xlContinuous;
+                secondRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeBottom].Weight = global::Interop.ExcelStrong.XlBorderWeight.xlThin;
 
-                secondRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].LineStyle = Interop.ExcelStrong.XlLineStyle.xlContinuous;
-                secondRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].Weight = Interop.ExcelStrong.XlBorderWeight.xlThin;
+                secondRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].LineStyle = global::Interop.ExcelStrong.XlLineStyle.xlContinuous;
+                secondRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].Weight = global::Interop.ExcelStrong.XlBorderWeight.xlThin;
 
             }
             catch (Exception myException) {
@@ -90,7 +90,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
             }
         }
 
-        private void LoadColorizeSectionsByNonBlankValueToSheet(Interop.ExcelStrong.Worksheet MySheet) {
+        private void LoadColorizeSectionsByNonBlankValueToSheet(global::Interop.ExcelStrong.Worksheet MySheet) {
             // Declared outside the loop, so the shading state carries over from one rule's range
             // into the next.
             bool blnColor = false;
@@ -99,7 +99,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
                 return;
             }
             foreach (NameValue nv in m_XMLRule.ColorizeSectionsByNonBlankValue) {
-                Interop.ExcelStrong.Range rangeOfCells = MySheet.Range[nv.Name, System.Type.Missing];
+                global::Interop.ExcelStrong.Range rangeOfCells = MySheet.Range[nv.Name, System.Type.Missing];
                 int intRow = 0;
                 int intColumn = 0;
                 // Throws FormatException if the rule value is not an integer, which aborts the
@@ -111,28 +111,28 @@ namespace jaltaRen.Forecasting.ReportBuilder {
                 // or shaded. The loop bound is the row count although the variable is named
                 // intColumn.
                 for (intRow = 2; intRow <= intColumn; intRow++) {
-                    Interop.ExcelStrong.Range oRange = rangeOfCells.Rows[intRow, System.Type.Missing];
+                    global::Interop.ExcelStrong.Range oRange = rangeOfCells.Rows[intRow, System.Type.Missing];
 
                     // Section starts are rows whose cell in column intOption (1-based within the
                     // range) is non-empty; each start draws a top border and flips the shading, so
                     // every row of a section up to the next non-empty key shares one state.
                     if (oRange.Cells[intOption, System.Type.Missing].Value != string.Empty) {
-                        oRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].LineStyle = Interop.ExcelStrong.XlLineStyle.xlContinuous;
-                        oRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].Weight = Interop.ExcelStrong.XlBorderWeight.xlThin;
-                        oRange.Borders[Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].ColorIndex = Interop.ExcelStrong.XlColorIndex.xlColorIndexAutomatic;
+                        oRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].LineStyle = global::Interop.ExcelStrong.XlLineStyle.xlContinuous;
+                        oRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].Weight = global::Interop.ExcelStrong.XlBorderWeight.xlThin;
+                        oRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].ColorIndex = global::Interop.ExcelStrong.XlColorIndex.xlColorIndexAutomatic;
 
                         blnColor = !blnColor;
                     }
                     if (blnColor) {
                         oRange.Interior.ColorIndex = 9;
-                        oRange.Interior.Pattern = Interop.ExcelStrong.Constants.xlBoth;
-                        oRange.Interior.PatternColorIndex = Interop.ExcelStrong.Constants.xlAutomatic;
+                        oRange.Interior.Pattern = global::Interop.ExcelStrong.Constants.xlBoth;
+                        oRange.Interior.PatternColorIndex = global::Interop.ExcelStrong.Constants.xlAutomatic;
                     }
                 }
             }
         }
 
-		private void MoveRanges(Interop.ExcelStrong.Worksheet MySheet) {
+		private void MoveRanges(global::Interop.ExcelStrong.Worksheet MySheet) {
 
 			foreach(NameValue nv in m_XMLRule.MoveRanges) {
 				// Each move is cut from the Name range and pasted at the Value range through the
@@ -147,7 +147,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 			}
         }
 
-		private void LoadDynamicTranslationsToSheet(Interop.ExcelStrong.Worksheet MySheet) {
+		private void LoadDynamicTranslationsToSheet(global::Interop.ExcelStrong.Worksheet MySheet) {
 			// Every translator is built with the output language as its single constructor
 			// argument; an unknown OutputLanguageKey throws here before any cell is changed.
 			object[] arguments = new Object[] {Enum.Parse(typeof(jaltaRen.Lookup.Languages), this.GetProperty("OutputLanguageKey"))};
@@ -161,7 +161,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 				// Assign the translation
 
 				try {
-					foreach(Interop.ExcelStrong.Range oCell in MySheet.Range[nv.Name, System.Type.Missing].Cells) {
+					foreach(global::Interop.ExcelStrong.Range oCell in MySheet.Range[nv.Name, System.Type.Missing].Cells) {
 						try {
 							if (oCell.Value != null && Convert.ToString(oCell.Value) != string.Empty) {
 								oCell.Value = oTranslator.getSingleStringValueForKey(oCell.Value);
@@ -180,9 +180,9 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 			}
 		}
 
-		private void LoadPrefixToRangeValuesToSheet(Interop.ExcelStrong.Worksheet MySheet) {
+		private void LoadPrefixToRangeValuesToSheet(global::Interop.ExcelStrong.Worksheet MySheet) {
 			foreach (NameValue nv in m_XMLRule.PrefixToRangeValues) {
-				Interop.ExcelStrong.Range oCell = MySheet.Range[nv.Name, System.Type.Missing];
+				global::Interop.ExcelStrong.Range oCell = MySheet.Range[nv.Name, System.Type.Missing];
 				// Prefix rules prepend the resource string for nv.Value to the existing cell text;
 				// a missing resource yields null, which Concat treats as empty, so the cell keeps
 				// its text.
@@ -190,14 +190,14 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 			}
 		}
 
-		private void LoadPostfixToRangeValuesToSheet(Interop.ExcelStrong.Worksheet MySheet) {
+		private void LoadPostfixToRangeValuesToSheet(global::Interop.ExcelStrong.Worksheet MySheet) {
 			foreach (NameValue nv in m_XMLRule.PostfixToRangeValues) {
-				Interop.ExcelStrong.Range oCell = MySheet.Range[nv.Name, System.Type.Missing];
+				global::Interop.ExcelStrong.Range oCell = MySheet.Range[nv.Name, System.Type.Missing];
 				oCell.Value = string.Concat(MySheet.Range[nv.Name, System.Type.Missing].Value, m_ResMan.GetString(nv.Value));
 			}
 		}
 
-		private void LoadTranslationsToSheet(Interop.ExcelStrong.Worksheet MySheet) {
+		private void LoadTranslationsToSheet(global::Interop.ExcelStrong.Worksheet MySheet) {
 			// Overwrites the whole range with the resource string, replacing whatever the data
 			// held.
 			foreach (NameValue nv in m_XMLRule.Translations)

@@ -28,7 +28,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             // Name holds the 1-based series index as text, and Value holds the resource key. A key
             // that is missing from the resources gives a null name.
             foreach (NameValue MyNameValue in MyChart.SeriesNames)
-                ((dynamic)((Interop.ExcelStrong._Worksheet)MyChart.ChartSheet).ChartObjects(1)).Chart.SeriesCollection(Convert.ToInt32(MyNameValue.Name)).Name = m_ResMan.GetString(MyNameValue.Value);
+                ((dynamic)((global::Interop.ExcelStrong._Worksheet)MyChart.ChartSheet).ChartObjects(1)).Chart.SeriesCollection(Convert.ToInt32(MyNameValue.Name)).Name = m_ResMan.GetString(MyNameValue.Value);
 
         }
 
@@ -39,7 +39,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             int iSeriesPoint = 0;
 
             // Only the first series of the first chart object gets point labels.
-            Interop.ExcelStrong.Series SeriesOne = (Interop.ExcelStrong.Series)((dynamic)((Interop.ExcelStrong._Worksheet)MyChart.ChartSheet).ChartObjects(1)).Chart.SeriesCollection(1);
+            global::Interop.ExcelStrong.Series SeriesOne = (global::Interop.ExcelStrong.Series)((dynamic)((global::Interop.ExcelStrong._Worksheet)MyChart.ChartSheet).ChartObjects(1)).Chart.SeriesCollection(1);
             foreach (NameValue MyNameValue in MyChart.SeriesPointNames)
             {
                 iSeriesPoint = Convert.ToInt32(MyNameValue.Name);
@@ -58,7 +58,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         {
             // Values is assigned the resource string itself, not a range object.
             foreach (NameValue MyNameValue in MyChart.SeriesCollectionXValues)
-                ((dynamic)((Interop.ExcelStrong._Worksheet)MyChart.ChartSheet).ChartObjects(1)).Chart.SeriesCollection(Convert.ToInt32(MyNameValue.Name)).Values = m_ResMan.GetString(MyNameValue.Value);
+                ((dynamic)((global::Interop.ExcelStrong._Worksheet)MyChart.ChartSheet).ChartObjects(1)).Chart.SeriesCollection(Convert.ToInt32(MyNameValue.Name)).Values = m_ResMan.GetString(MyNameValue.Value);
 
         }
 
@@ -253,7 +253,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
 
         #region Public Properties
 
-        public Interop.ExcelStrong.Worksheet DataSheet
+        public global::Interop.ExcelStrong.Worksheet DataSheet
         {
             get { return m_DataSheet; }
         }
