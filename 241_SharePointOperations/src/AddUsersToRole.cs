@@ -1,3 +1,4 @@
+using nsoftware.InSP;
 namespace SharePointOperations
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using nsoftware.InSP;
 using System;
 
 namespace SharePointOperations
