@@ -1,5 +1,4 @@
 using System;
-using nsoftware.IPWorksRSBS;
 using nsoftware.IPWorksSSL;
 using System.Security.Cryptography.X509Certificates;
 

@@ -37,27 +37,27 @@ namespace MelmeTro.SapOps {
 
       SapClient1 = new ESapClient(this);
 
-      SapClient1.bt();
+      SapClient1.config();
 
       // Handle parameters related to logging.
       // LogPerformanceData and LogRawData are set separately from LogFile as these are better suited to debugging connection issues.
       if(!Conversions.WA(ctx.GetInput("logfile"))) {
         logFile = ctx.GetInput("logfile");
-        SapClient1.yG("LogPerformanceData=true");
+        SapClient1.set("LogPerformanceData=true");
         if(Conversions.WA(ctx.GetInput("verbosity")) == false && Conversions.WD(ctx.GetInput("verbosity"), 1) > 2)
-          SapClient1.yG("LogRawData=True");
+          SapClient1.set("LogRawData=True");
       }
 
       if(!Conversions.WA(ctx.GetInput("verbosity")))
         verbosity = Conversions.Dm(ctx.GetInput("verbosity"));
 
       if(!Conversions.WA(ctx.GetInput(InputNameConstants.Ds))) {
-        SapClient1.yI(Conversions.s(ctx, InputNameConstants.Ds, "sapops"));
+        SapClient1.setBundlePath(Conversions.s(ctx, InputNameConstants.Ds, "sapops"));
       }
 
       string recordToFile = ctx.GetInput("recordtofile");
       if(!Conversions.WA(recordToFile)) {
-        SapClient1.yG("RecordToFile=\"" + recordToFile + "\"");
+        SapClient1.set("RecordToFile=\"" + recordToFile + "\"");
       }
 
       if(!Conversions.WA(ctx.GetInput("charset")))
@@ -66,28 +66,28 @@ namespace MelmeTro.SapOps {
       // Endian is -1 if it is undefined so if it's not undefined then find out what it is.
       if (!Conversions.WA(ctx.GetInput("endiantype"))) {
         if (ctx.GetInput("endiantype").ToLower().Equals("little"))
-          SapClient1.yG("IntType=0");
+          SapClient1.set("IntType=0");
         else if (ctx.GetInput("endiantype").ToLower().Equals("big"))
-          SapClient1.yG("IntType=1");
+          SapClient1.set("IntType=1");
       }
 
       if (!Conversions.WA(ctx.GetInput("language"))) {
-        SapClient1.yp(ctx.GetInput("language"));
+        SapClient1.setLanguage(ctx.GetInput("language"));
       }
 
       // Find the connection type ( -1 by default ). Assume Netweaver if unspecified.
       if (!Conversions.WA(ctx.GetInput("connectiontype"))) {
         string connectionType = ctx.GetInput("connectiontype").ToUpper();
         if (connectionType.Equals("NETWEAVER"))
-          SapClient1.yy(CONNECTION_TYPE_NETWEAVER);
+          SapClient1.connect(CONNECTION_TYPE_NETWEAVER);
         else if (connectionType.Equals("CLASSIC"))
-          SapClient1.yy(CONNECTION_TYPE_CLASSIC);
+          SapClient1.connect(CONNECTION_TYPE_CLASSIC);
         else if (connectionType.Equals("CLASSIC_UNICODE"))
-          SapClient1.yy(CONNECTION_TYPE_CLASSIC_UNICODE);
+          SapClient1.connect(CONNECTION_TYPE_CLASSIC_UNICODE);
         else if (connectionType.Equals("SOAP"))
-          SapClient1.yy(CONNECTION_TYPE_SOAP);
+          SapClient1.connect(CONNECTION_TYPE_SOAP);
         else if (connectionType.Equals("JCO"))
-          SapClient1.yy(CONNECTION_TYPE_JCO);
+          SapClient1.connect(CONNECTION_TYPE_JCO);
         else {
           throw new OperationException("Could not understand connection type \"" + ctx.GetInput("connectiontype") + "\". Please enter either Netweaver, Classic, Classic_Unicode, Soap, or Jco as the connection type.");
         }
@@ -103,28 +103,28 @@ namespace MelmeTro.SapOps {
       if (ctx.GetInputCount(InputNameConstants.DX) > 0) {
         int numberOfInputItems = ctx.GetInputItem().GetAttrCount(InputNameConstants.DX);
         for (int itemsIndex = 0; itemsIndex < numberOfInputItems; itemsIndex++) {
-          SapClient1.yG(ctx.GetInput(InputNameConstants.DX, itemsIndex));
+          SapClient1.set(ctx.GetInput(InputNameConstants.DX, itemsIndex));
         }
 
       }
 
       // Set authentication information based on what the user passed in.
-      SapClient1.yb(ctx.GetInput("client"));
-      SapClient1.yt(ctx.GetInput("user"));
-      SapClient1.yX(ctx.GetInput("password"));
+      SapClient1.setClient(ctx.GetInput("client"));
+      SapClient1.setUser(ctx.GetInput("user"));
+      SapClient1.setPassword(ctx.GetInput("password"));
 
       // If a destination was specified then use it to connect rather than connecting individually
       if (!Conversions.WA(ctx.GetInput("destination")))
-        SapClient1.yN(ctx.GetInput("destination"));
+        SapClient1.setDestination(ctx.GetInput("destination"));
 
       // SystemNumber defaults to 0 so by default you should connect to system 0
-      SapClient1.yQ(Conversions.WD(ctx.GetInput("systemNumber"), 0));
+      SapClient1.setSystemNumber(Conversions.WD(ctx.GetInput("systemNumber"), 0));
 
       if (!Conversions.WA(ctx.GetInput("gatewayHost")))
-        SapClient1.ys(ctx.GetInput("gatewayHost"));
+        SapClient1.setGatewayHost(ctx.GetInput("gatewayHost"));
 
       if (!Conversions.WA(ctx.GetInput("gatewayService")))
-        SapClient1.yo(ctx.GetInput("gatewayService"));
+        SapClient1.setGatewayService(ctx.GetInput("gatewayService"));
 
       // Sets the correct SNC information based on what the user entered
       bool sncMode = false;
@@ -132,36 +132,36 @@ namespace MelmeTro.SapOps {
         sncMode = Conversions.WA(ctx.GetInput("sncmode"), false);
 
       if (sncMode) { // SncMode must be true to enable this
-        SapClient1.yG("SncMode=\"" + sncMode + "\"");
+        SapClient1.set("SncMode=\"" + sncMode + "\"");
         if (!Conversions.WA(ctx.GetInput("SncName")))
-          SapClient1.yG("SncName=\"" + ctx.GetInput("SncName") + "\"");
+          SapClient1.set("SncName=\"" + ctx.GetInput("SncName") + "\"");
         if (!Conversions.WA(ctx.GetInput("SncQop")))
-          SapClient1.yG("SncQop=\"" + ctx.GetInput("SncQop") + "\"");
+          SapClient1.set("SncQop=\"" + ctx.GetInput("SncQop") + "\"");
         if (!Conversions.WA(ctx.GetInput("SncPartnerName")))
-          SapClient1.yG("SncPartnerName=\"" + ctx.GetInput("SncPartnerName") + "\"");
+          SapClient1.set("SncPartnerName=\"" + ctx.GetInput("SncPartnerName") + "\"");
         if (!Conversions.WA(ctx.GetInput("SncLibPath")))
-          SapClient1.yG("SncLibPath=\"" + ctx.GetInput("SncLibPath") + "\"");
+          SapClient1.set("SncLibPath=\"" + ctx.GetInput("SncLibPath") + "\"");
       }
 
       // These options only work in specific connection types
       string systemId = ctx.GetInput("systemid");
       if (!Conversions.WA(systemId))
-        SapClient1.yG("SystemID=\"" + systemId + "\"");
+        SapClient1.set("SystemID=\"" + systemId + "\"");
 
       string group = ctx.GetInput("group");
       if (!Conversions.WA(group))
-        SapClient1.yG("Group=\"" + group + "\"");
+        SapClient1.set("Group=\"" + group + "\"");
 
       // Connect to the Rfc
       if(!Conversions.WA(ctx.GetInput("rfcurl"))) {
-        SapClient1.yc(ctx.GetInput("rfcurl"));
-        SapClient1.yy(CONNECTION_TYPE_SOAP);
+        SapClient1.setRfcUrl(ctx.GetInput("rfcurl"));
+        SapClient1.connect(CONNECTION_TYPE_SOAP);
       } else if (!Conversions.WA(ctx.GetInput("host"))) {
-        SapClient1.yL(ctx.GetInput("host"));
-        SapClient1.bQ();
+        SapClient1.setHost(ctx.GetInput("host"));
+        SapClient1.connect();
       } else if (!Conversions.WA(ctx.GetInput("messageserver"))) {
-        SapClient1.yG("MessageServer=\"" + ctx.GetInput("messageserver") + "\"");
-        SapClient1.bQ();
+        SapClient1.set("MessageServer=\"" + ctx.GetInput("messageserver") + "\"");
+        SapClient1.connect();
       } else {
         throw new OperationException("The \"host\", \"messageserver\", or the \"rfcurl\" must be specified.");
       }
@@ -173,8 +173,8 @@ namespace MelmeTro.SapOps {
 
       if (isAutoProxy)
       {
-        SapClient1.yG("RaiseProxyReadErrors=false");
-        SapClient1.yG("ProxyAutoDetect=True");
+        SapClient1.set("RaiseProxyReadErrors=false");
+        SapClient1.set("ProxyAutoDetect=True");
       }
       else
       {
@@ -185,28 +185,28 @@ namespace MelmeTro.SapOps {
           if (!Conversions.WA(proxyAuthScheme))
           {
             if (proxyAuthScheme.ToLower().Equals("basic"))
-              SapClient1.yG("ProxyAuthScheme=" + InputNameConstants.cqr);
+              SapClient1.set("ProxyAuthScheme=" + InputNameConstants.cqr);
             else if (proxyAuthScheme.ToLower().Equals("digest"))
-              SapClient1.yG("ProxyAuthScheme=" + InputNameConstants.cqv);
+              SapClient1.set("ProxyAuthScheme=" + InputNameConstants.cqv);
             else if (proxyAuthScheme.ToLower().Equals("proprietary"))
-              SapClient1.yG("ProxyAuthScheme=" + InputNameConstants.cqt);
+              SapClient1.set("ProxyAuthScheme=" + InputNameConstants.cqt);
             else if (proxyAuthScheme.ToLower().Equals("none"))
-              SapClient1.yG("ProxyAuthScheme=" + InputNameConstants.cqs);
+              SapClient1.set("ProxyAuthScheme=" + InputNameConstants.cqs);
             else if (proxyAuthScheme.ToLower().Equals("ntlm"))
-              SapClient1.yG("ProxyAuthScheme=" + InputNameConstants.cqu);
+              SapClient1.set("ProxyAuthScheme=" + InputNameConstants.cqu);
           }
 
-          SapClient1.yG("ProxyServer=" + ctx.GetInput(InputNameConstants.DA));
-          SapClient1.yG("ProxyPort=" + ctx.GetInput(InputNameConstants.DJ));
+          SapClient1.set("ProxyServer=" + ctx.GetInput(InputNameConstants.DA));
+          SapClient1.set("ProxyPort=" + ctx.GetInput(InputNameConstants.DJ));
 
           if (!Conversions.WA(ctx.GetInput(InputNameConstants.DF)))
           {
-            SapClient1.yG("ProxyUser=" + ctx.GetInput(InputNameConstants.DF));
-            SapClient1.yG("ProxyPassword=" + ctx.GetInput(InputNameConstants.Du));
+            SapClient1.set("ProxyUser=" + ctx.GetInput(InputNameConstants.DF));
+            SapClient1.set("ProxyPassword=" + ctx.GetInput(InputNameConstants.Du));
           }
 
           if (!Conversions.WA(ctx.GetInput(InputNameConstants.DN)))
-            SapClient1.yG("ProxyAuthorization=" + ctx.GetInput(InputNameConstants.DN));
+            SapClient1.set("ProxyAuthorization=" + ctx.GetInput(InputNameConstants.DN));
         }
       }
     }
@@ -220,22 +220,22 @@ namespace MelmeTro.SapOps {
         if (!Conversions.WA(firewallType))
         {
           if (firewallType.ToLower().Equals("none"))
-            SapClient1.yG("FirewallType=" + InputNameConstants.cqn);
+            SapClient1.set("FirewallType=" + InputNameConstants.cqn);
           else if (firewallType.ToLower().Equals("tunnel"))
-            SapClient1.yG("FirewallType=" + InputNameConstants.cqo);
+            SapClient1.set("FirewallType=" + InputNameConstants.cqo);
           else if (firewallType.ToLower().Equals("socks4"))
-            SapClient1.yG("FirewallType=" + InputNameConstants.cqp);
+            SapClient1.set("FirewallType=" + InputNameConstants.cqp);
           else if (firewallType.ToLower().Equals("socks5"))
-            SapClient1.yG("FirewallType=" + InputNameConstants.cqq);
+            SapClient1.set("FirewallType=" + InputNameConstants.cqq);
         }
 
-        SapClient1.yG("FirewallHost=" + ctx.GetInput(InputNameConstants.Z));
-        SapClient1.yG("FirewallPort=" + ctx.GetInput(InputNameConstants.Dh));
+        SapClient1.set("FirewallHost=" + ctx.GetInput(InputNameConstants.Z));
+        SapClient1.set("FirewallPort=" + ctx.GetInput(InputNameConstants.Dh));
 
         if (!Conversions.WA(ctx.GetInput(InputNameConstants.DD)))
         {
-          SapClient1.yG("FirewallUser=" + ctx.GetInput(InputNameConstants.DD));
-          SapClient1.yG("FirewallPassword=" + ctx.GetInput(InputNameConstants.DW));
+          SapClient1.set("FirewallUser=" + ctx.GetInput(InputNameConstants.DD));
+          SapClient1.set("FirewallPassword=" + ctx.GetInput(InputNameConstants.DW));
         }
       }
     }
@@ -245,8 +245,8 @@ namespace MelmeTro.SapOps {
     */
     protected internal void CloseConnection(ESapClient SapClient1, string connectionguid) {
       try{
-        if(SapClient1.bb()==true) {
-          SapClient1.bX();
+        if(SapClient1.isConnected()==true) {
+          SapClient1.close();
         }
 
         // Remove the connectionguid and the connection from the table
