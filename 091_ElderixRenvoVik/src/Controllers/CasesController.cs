@@ -14,6 +14,7 @@ using Microsoft.AspNet.OData.Query;
 using System.Web.Http.Description;
 using Microsoft.OData;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.BaseServices;

@@ -6,6 +6,7 @@ namespace Elderix.RenvoVik.Controllers
     using Models;
     using MassTransit;
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
     using jaltaRen.Application.Data.RealTime.Commands;
     using jaltaRen.Application.Data.RealTime.Statistics;
     using jaltaRen.Configuration.BusinessObjects;

@@ -20,6 +20,7 @@ using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using System;
 
 namespace Elderix.RenvoVik.Controllers

@@ -14,6 +14,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using Microsoft.AspNet.OData.Query;
 using Microsoft.OData;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 namespace Elderix.RenvoVik.Controllers
 {

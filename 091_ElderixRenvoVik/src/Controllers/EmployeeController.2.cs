@@ -21,6 +21,7 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 

@@ -2,6 +2,7 @@ using Elderix.RenvoVik.Common;
 using Elderix.RenvoVik.Models;
 using Newtonsoft.Json;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Application.Data.RealTime.Commands;
 using jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects;
 using jaltaRen.Application.Data.RealTime.Commands.Validation;

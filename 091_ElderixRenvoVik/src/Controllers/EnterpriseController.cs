@@ -13,6 +13,7 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using System.Web.Http.Results;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using IConfiguration = Elderix.RenvoVik.Services.IConfiguration;
 using Elderix.RenvoVik.Infrastructure;
 using Microsoft.AspNet.OData.Query;

@@ -7,6 +7,7 @@ using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.CallRecording;
 using jaltaRen.CallRecording.MIR;
 using jaltaRen.Configuration.BusinessObjects;

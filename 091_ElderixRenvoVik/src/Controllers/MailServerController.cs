@@ -11,6 +11,7 @@ using Elderix.RenvoVik.Services;
 using System.Net.Http;
 using System.Web.Http.Description;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using System.Linq;
 
 namespace Elderix.RenvoVik.Controllers

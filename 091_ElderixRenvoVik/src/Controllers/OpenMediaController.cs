@@ -14,6 +14,7 @@ using Elderix.RenvoVik.Models.OpenMedia;
 using Elderix.RenvoVik.Services;
 using Newtonsoft.Json;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -18,6 +18,7 @@ using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using Nest;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;

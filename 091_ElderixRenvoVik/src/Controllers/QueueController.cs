@@ -27,6 +27,7 @@ using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using Microsoft.AspNet.OData.Query;
 using Monitoring = jaltaRen.Monitoring.Client.Monitoring;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;

@@ -11,6 +11,7 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Logging;
 
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;

@@ -4,6 +4,7 @@ using Elderix.RenvoVik.Services;
 using Microsoft.OData;
 using Newtonsoft.Json;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;

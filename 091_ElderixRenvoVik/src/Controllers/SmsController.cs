@@ -7,6 +7,7 @@ using System.Web.Http.Description;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using Elderix.RenvoVik.Infrastructure;

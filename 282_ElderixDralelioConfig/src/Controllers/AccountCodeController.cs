@@ -7,6 +7,7 @@ using Elderix.DralelioConfig.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Common;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;

@@ -21,6 +21,7 @@ using Elderix.DralelioConfig.Services;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.DralelioConfig.Properties;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using System.Text.RegularExpressions;
 using Microsoft.AspNet.OData;
 using Microsoft.OData;

@@ -6,6 +6,7 @@ namespace Elderix.DralelioConfig.Controllers
     using System.Web.Http.Description;
     using jaltaRen.Framework.Common.Logging;
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
     using Elderix.DralelioConfig.Security.Filters;
     using Elderix.DralelioConfig.Services;
     using Elderix.DralelioConfig.Models;

@@ -5,6 +5,7 @@ namespace Elderix.DralelioConfig.Controllers
     using System.Web.Http;
     using System.Web.Http.Description;
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
     using jaltaRen.Framework.Common.Logging;
     using Microsoft.OData;
     using Elderix.DralelioConfig.Models;

@@ -11,6 +11,7 @@ using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
 using jaltaRen.Framework.Common.Logging;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 namespace Elderix.DralelioConfig.Controllers
 {

@@ -7,6 +7,7 @@ using Elderix.DralelioConfig.Properties;
 using Elderix.DralelioConfig.Services;
 using Elderix.DralelioConfig.Utility;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;

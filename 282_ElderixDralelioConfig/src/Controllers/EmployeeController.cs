@@ -25,6 +25,7 @@ using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
 using Elderix.DralelioConfig.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Lookup.Employee;

@@ -13,6 +13,7 @@ namespace Elderix.DralelioConfig.Controllers
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.EnterpriseServices.Client;
     using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;

@@ -3,6 +3,7 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using Elderix.DralelioConfig.Models;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
 

@@ -23,6 +23,7 @@ namespace Elderix.DralelioConfig.Controllers
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
     using jaltaRen.BAL.Settings;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.EnterpriseServices.Client.Management;

@@ -17,6 +17,7 @@ using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
 using Elderix.Routing.Workflow.Common.Telephony;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using Microsoft.OData;
 
 namespace Elderix.DralelioConfig.Controllers

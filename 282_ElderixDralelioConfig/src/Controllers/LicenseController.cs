@@ -4,6 +4,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.Validation;
 using jaltaRen.Configuration.EnterpriseServices.Validation;

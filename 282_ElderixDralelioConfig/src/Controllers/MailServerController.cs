@@ -5,6 +5,7 @@ using Elderix.DralelioConfig.Services.Ccr;
 using Elderix.DralelioConfig.Services.Routing;
 using Newtonsoft.Json.Linq;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;

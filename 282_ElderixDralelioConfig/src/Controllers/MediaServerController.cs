@@ -8,6 +8,7 @@ using Elderix.DralelioConfig.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;

@@ -4,6 +4,7 @@ using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
 using Elderix.DralelioConfig.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -3,6 +3,7 @@ using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using System;
 using System.Linq;
 using System.Web.Http;

@@ -13,6 +13,7 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using Microsoft.AspNet.OData.Query;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 namespace Elderix.DralelioConfig.Controllers
 {

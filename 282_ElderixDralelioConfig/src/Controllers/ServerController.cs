@@ -5,6 +5,7 @@ using Elderix.DralelioConfig.Properties;
 using Elderix.DralelioConfig.Services;
 using Newtonsoft.Json;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;

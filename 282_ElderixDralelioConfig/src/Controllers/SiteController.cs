@@ -5,6 +5,7 @@ using Elderix.DralelioConfig.Services;
 using Elderix.DralelioConfig.Workflows;
 using Microsoft.OData;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.EnterpriseServices.Client;

@@ -1,6 +1,7 @@
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 using System.Collections.Generic;
 using System.Net.Http;

@@ -15,6 +15,7 @@ using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Logging;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using Elderix.DralelioConfig.Infrastructure;
 using Microsoft.AspNet.OData.Query;
 using jaltaRen.Common;

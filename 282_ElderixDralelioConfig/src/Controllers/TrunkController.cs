@@ -5,6 +5,7 @@ using System.Web.Http.Description;
 using Microsoft.AspNet.OData;
 using Elderix.DralelioConfig.Models;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
 using Microsoft.OData;

@@ -3,6 +3,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
     using Elderix.RenvoVik.Infrastructure;
     using Elderix.RenvoVik.Services;
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using System.Threading.Tasks;
     using System;

@@ -13,6 +13,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
     using Elderix.RenvoVik.Services;
 
     using NSwag.Annotations;
+    using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -11,6 +11,7 @@ using Elderix.Routing.Common.WorkflowExtensions;
 using Microsoft.OData;
 using Newtonsoft.Json;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Application.Data;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.AgentManagement;

@@ -11,6 +11,7 @@ using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
 using Elderix.DralelioConfig.Services;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;

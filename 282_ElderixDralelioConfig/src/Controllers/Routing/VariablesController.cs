@@ -20,6 +20,7 @@ using Elderix.DralelioConfig.Services;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using Elderix.Routing.Workflow.Common.Variable;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 namespace Elderix.DralelioConfig.Controllers.Routing
 {

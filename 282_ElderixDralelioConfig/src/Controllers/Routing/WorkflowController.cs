@@ -17,6 +17,7 @@ using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common.Logging;
 using NSwag.Annotations;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using Elderix.DralelioConfig.Services;
 using Elderix.DralelioConfig.Infrastructure;
 using jaltaRen.Configuration.EnterpriseServices.Client;
