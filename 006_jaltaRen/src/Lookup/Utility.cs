@@ -3,9 +3,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
-using NodeFamilies = jaltaRen.BAL.NodeFamilies;
-using NodeTypes = jaltaRen.BAL.NodeTypes;
 
 namespace jaltaRen.Lookup
 {
@@ -72,78 +69,78 @@ namespace jaltaRen.Lookup
         {
             switch (eLanguageCode)
             {
-                case Languages.Dutch:
+                case Languages.Dutch_TheNetherlands:
                     {
                         return "nl-NL";
                     }
 
-                case Languages.BritishEnglish:
+                case Languages.English_UnitedKingdom:
                     {
                         return "en-GB";
                     }
 
-                case Languages.AmericanEnglish:
+                case Languages.English_UnitedStates:
                 default:
                     {
                         return "en-US";
                     }
 
-                case Languages.FrenchCanada:
+                case Languages.French_Canada:
                     {
                         return "fr-CA";
                     }
 
-                case Languages.German:
+                case Languages.German_Germany:
                     {
                         return "de-DE";
                     }
 
-                case Languages.Italian:
+                case Languages.Italian_Italy:
                     {
                         return "it-IT";
                     }
 
-                case Languages.Spanish:
+                case Languages.Spanish_Spain:
                     {
                         return "es-ES";
                     }
 
-                case Languages.SpanishCL:
+                case Languages.Spanish_Chile:
                     {
                         return "es-CL";
                     }
 
-                case Languages.French:
+                case Languages.French_France:
                     {
                         return "fr-FR";
                     }
 
-                case Languages.Portugese:
+                case Languages.Portuguese_Brazil:
                     {
                         return "pt-BR";
                     }
 
-                case Languages.Chinese:
+                case Languages.Chinese_Simplified:
                     {
                         return "zh-CN";
                     }
 
-                case Languages.Russian:
+                case Languages.Russian_Russia:
                     {
                         return "ru-RU";
                     }
 
-                case Languages.Swedish:
+                case Languages.Swedish_Sweden:
                     {
                         return "sv-SE";
                     }
 
-                case Languages.Norwegian:
+                case Languages.Norwegian_Norway:
                     {
                         return "nb-NO";
                     }
 
-                case Languages.Welsh:
+                case Languages.Welsh_UnitedKingdom:
                     {
                         return "cy-GB";
                     }
@@ -151,7 +148,7 @@ namespace jaltaRen.Lookup
         }
 
         /// <summary>
-        /// Comparison is case-insensitive; unknown strings map to AmericanEnglish, and a null
+        /// Comparison is case-insensitive; unknown strings map to English_UnitedStates, and a null
         /// string throws.
         /// </summary>
         public static Languages getLanguageEnumForCultureString(string cultureString)
@@ -159,50 +156,50 @@ namespace jaltaRen.Lookup
             switch (cultureString.ToLower())
             {
                 case "nl-nl":
-                    return Languages.Dutch;
+                    return Languages.Dutch_TheNetherlands;
 
                 case "en-gb":
-                    return Languages.BritishEnglish;
+                    return Languages.English_UnitedKingdom;
 
                 case "en-us":
                 default:
-                    return Languages.AmericanEnglish;
+                    return Languages.English_UnitedStates;
 
                 case "fr-ca":
-                    return Languages.FrenchCanada;
+                    return Languages.French_Canada;
 
                 case "de-de":
-                    return Languages.German;
+                    return Languages.German_Germany;
 
                 case "it-it":
-                    return Languages.Italian;
+                    return Languages.Italian_Italy;
 
                 case "es-es":
-                    return Languages.Spanish;
+                    return Languages.Spanish_Spain;
 
                 case "es-cl":
-                    return Languages.SpanishCL;
+                    return Languages.Spanish_Chile;
 
                 case "fr-fr":
-                    return Languages.French;
+                    return Languages.French_France;
 
                 case "pt-br":
-                    return Languages.Portugese;
+                    return Languages.Portuguese_Brazil;
 
                 case "zh-cn":
-                    return Languages.Chinese;
+                    return Languages.Chinese_Simplified;
 
                 case "ru-ru":
-                    return Languages.Russian;
+                    return Languages.Russian_Russia;
 
                 case "sv-se":
-                    return Languages.Swedish;
+                    return Languages.Swedish_Sweden;
 
                 case "nb-no":
-                    return Languages.Norwegian;
+                    return Languages.Norwegian_Norway;
 
                 case "cy-gb":
-                    return Languages.Welsh;
+                    return Languages.Welsh_UnitedKingdom;
             }
         }
 
@@ -460,14 +457,14 @@ namespace jaltaRen.Lookup
             string nodeList = string.Empty;
             var nodeTypeCollection = new[]
             {
-                NodeTypes.ICP3300,
-                NodeTypes.ICP3300withMiTAI,
-                NodeTypes.SX2000ACD,
-                NodeTypes.SX2000UCD,
-                NodeTypes.SX2000withMiTAI,
-                NodeTypes.SX200ACD,
-                NodeTypes.SX200ACDwithRealTime,
-                NodeTypes.Callator5000
+                BAL.NodeTypes.ICP3300,
+                BAL.NodeTypes.ICP3300withMiTAI,
+                BAL.NodeTypes.SX2000ACD,
+                BAL.NodeTypes.SX2000UCD,
+                BAL.NodeTypes.SX2000withMiTAI,
+                BAL.NodeTypes.SX200ACD,
+                BAL.NodeTypes.SX200ACDwithRealTime,
+                BAL.NodeTypes.Callator5000
             };
 
             nodeList = nodeTypeCollection.Aggregate(
@@ -492,13 +489,13 @@ namespace jaltaRen.Lookup
             string nodeList = string.Empty;
             var nodeTypeCollection = new[]
             {
-                NodeTypes.ICP3300,
-                NodeTypes.ICP3300withMiTAI,
-                NodeTypes.SX2000ACD,
-                NodeTypes.SX2000UCD,
-                NodeTypes.SX2000withMiTAI,
-                NodeTypes.SX200ACD,
-                NodeTypes.SX200ACDwithRealTime
+                BAL.NodeTypes.ICP3300,
+                BAL.NodeTypes.ICP3300withMiTAI,
+                BAL.NodeTypes.SX2000ACD,
+                BAL.NodeTypes.SX2000UCD,
+                BAL.NodeTypes.SX2000withMiTAI,
+                BAL.NodeTypes.SX200ACD,
+                BAL.NodeTypes.SX200ACDwithRealTime
             };
 
             nodeList = nodeTypeCollection.Aggregate(
@@ -518,42 +515,42 @@ namespace jaltaRen.Lookup
         /// </summary>
         /// <param name="nodeType"></param>
         /// <returns></returns>
-        public static NodeFamilies ToFamily(this NodeTypes nodeType)
+        public static BAL.NodeFamilies ToFamily(this BAL.NodeTypes nodeType)
         {
             switch (nodeType)
             {
-                case NodeTypes.Unknown:
-                case NodeTypes.Reserved6:
-                case NodeTypes.Reserved8:
-                case NodeTypes.Reserved12:
-                case NodeTypes.Reserved13:
-                    return NodeFamilies.None;
-                case NodeTypes.CCS6120:
-                    return NodeFamilies.CCS6120;
-                case NodeTypes.ICP3300:
-                case NodeTypes.ICP3300withMiTAI:
-                case NodeTypes.Callator5000:
-                case NodeTypes.SIP:
-                case NodeTypes.SX2000ACD:
-                case NodeTypes.SX200ACD:
-                case NodeTypes.SX200ACDwithRealTime:
-                case NodeTypes.SX2000UCD:
-                case NodeTypes.SX2000withMiTAI:
-                case NodeTypes.VWM:
-                    return NodeFamilies.Voice;
-                case NodeTypes.MCCEmail:
-                    return NodeFamilies.Email;
-                case NodeTypes.Motive:
-                case NodeTypes.WallBoard:
-                    return NodeFamilies.Custom;
-                case NodeTypes.MCCWebChat:
-                    return NodeFamilies.Chat;
-                case NodeTypes.MCCSms:
-                    return NodeFamilies.SMS;
-                case NodeTypes.MCCOpenMedia:
-                    return NodeFamilies.OpenMedia;
+                case BAL.NodeTypes.Unknown:
+                case BAL.NodeTypes.Reserved6:
+                case BAL.NodeTypes.Reserved8:
+                case BAL.NodeTypes.Reserved12:
+                case BAL.NodeTypes.Reserved13:
+                    return BAL.NodeFamilies.None;
+                case BAL.NodeTypes.CCS6120:
+                    return BAL.NodeFamilies.CCS6120;
+                case BAL.NodeTypes.ICP3300:
+                case BAL.NodeTypes.ICP3300withMiTAI:
+                case BAL.NodeTypes.Callator5000:
+                case BAL.NodeTypes.SIP:
+                case BAL.NodeTypes.SX2000ACD:
+                case BAL.NodeTypes.SX200ACD:
+                case BAL.NodeTypes.SX200ACDwithRealTime:
+                case BAL.NodeTypes.SX2000UCD:
+                case BAL.NodeTypes.SX2000withMiTAI:
+                case BAL.NodeTypes.VWM:
+                    return BAL.NodeFamilies.Voice;
+                case BAL.NodeTypes.MCCEmail:
+                    return BAL.NodeFamilies.Email;
+                case BAL.NodeTypes.Motive:
+                case BAL.NodeTypes.WallBoard:
+                    return BAL.NodeFamilies.Custom;
+                case BAL.NodeTypes.MCCWebChat:
+                    return BAL.NodeFamilies.Chat;
+                case BAL.NodeTypes.MCCSms:
+                    return BAL.NodeFamilies.SMS;
+                case BAL.NodeTypes.MCCOpenMedia:
+                    return BAL.NodeFamilies.OpenMedia;
                 default:
-                    // New NodeTypes values must be added here or this throws at run time.
+                    // New BAL.NodeTypes values must be added here or this throws at run time.
                     throw new ArgumentOutOfRangeException("nodeType", nodeType, string.Format("Unknown value of {0} encountered for nodeType", nodeType));
             }
         }

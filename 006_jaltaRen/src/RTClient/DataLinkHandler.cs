@@ -28,7 +28,7 @@ namespace jaltaRen.RTClient
             VerifyConnection();
             // -1 is passed as the first argument, as in every add, reset and alarm command in this
             // class.
-            var cmd = new MonitorMsg(-1, pkey, MonitorType.PBXTime, persist);
+            var cmd = new MonitorMsg(-1, pkey, MonitorType.AddPBXTime, persist);
             if (persist)
             {
                 // The monitor is saved before sending, so it is recorded even if SendMsg throws.
@@ -56,7 +56,7 @@ namespace jaltaRen.RTClient
         public void AddStreamStatusMonitor(Guid pkey, bool persist)
         {
             VerifyConnection();
-            var cmd = new MonitorMsg(-1, pkey, MonitorType.StreamStats, persist);
+            var cmd = new MonitorMsg(-1, pkey, MonitorType.AddStreamStats, persist);
             if (persist)
             {
                 SaveMonitorMessage(cmd);
@@ -89,7 +89,7 @@ namespace jaltaRen.RTClient
         public void AddAlarmMonitor(Guid pkey, bool persist)
         {
             VerifyConnection();
-            var cmd = new MonitorMsg(-1, pkey, MonitorType.Alarm, persist);
+            var cmd = new MonitorMsg(-1, pkey, MonitorType.AddAlarm, persist);
             if (persist)
             {
                 SaveMonitorMessage(cmd);

@@ -164,7 +164,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, "", "", DeviceCtrlActionType.AgentCancelReseizeTimer, null);
+            DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, "", "", DeviceCtrlActionType.CancelReseizeTimer, null);
             m_client.SendMsg(msg, ACKS_REQUIRED);
 
             // The log text names a different operation than this method performs, so search the
@@ -254,7 +254,7 @@ namespace jaltaRen.RTClient
 			// This overload uses the eight-argument constructor so that the notes travel in the
 			// slot that AgentLogin uses for the PIN. With the five-argument form the notes would
 			// be lost.
-			DeviceCtrlMsg msg = new DeviceCtrlMsg(-1, agentPkey, extn, code, notes, null, DeviceCtrlActionType.AgentSetDND, caller);
+			DeviceCtrlMsg msg = new DeviceCtrlMsg(-1, agentPkey, extn, code, notes, null, DeviceCtrlActionType.ExtnSetDND, caller);
 			m_client.SendMsg(msg, ACKS_REQUIRED);	
 			
 			logEvent(string.Format("AgentSetDND, pKey:{0}, extension:{1}, dndCode:{2}, caller:{3}", agentPkey, extn, code, caller));
@@ -271,7 +271,7 @@ namespace jaltaRen.RTClient
 		{
 			VerifyConnection();
 			
-			DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, extn, string.Empty, DeviceCtrlActionType.AgentRemDND, caller);	
+			DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, extn, string.Empty, DeviceCtrlActionType.ExtnRemDND, caller);	
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 			logEvent(string.Format("AgentRemDND, pKey:{0}, extension:{1}, caller:{2}", pkey, extn, caller));
 			return msg;
@@ -287,7 +287,7 @@ namespace jaltaRen.RTClient
 			// Sends the agent DND action code with the extension key in the key slot and an empty
 			// extension string. The server presumably tells extension DND from agent DND by that
 			// empty extension, so passing an extension number here would change its meaning.
-			DeviceCtrlMsg msg = new DeviceCtrlMsg(-1, extnPkey, string.Empty, code, notes, null, DeviceCtrlActionType.AgentSetDND, caller);
+			DeviceCtrlMsg msg = new DeviceCtrlMsg(-1, extnPkey, string.Empty, code, notes, null, DeviceCtrlActionType.ExtnSetDND, caller);
 			m_client.SendMsg(msg, ACKS_REQUIRED);	
 			
 			logEvent(string.Format("ExtnSetDND, pKey:{0}, code:{1}, notes:{2}, caller:{3}", extnPkey, code, notes,  caller));
@@ -305,7 +305,7 @@ namespace jaltaRen.RTClient
 			
 			// Uses the agent remove-DND action with the extension key and empty strings, mirroring
 			// ExtnSetDND.
-			DeviceCtrlMsg msg = new DeviceCtrlMsg(-1, extnPkey, string.Empty, string.Empty, string.Empty, null, DeviceCtrlActionType.AgentRemDND, caller);
+			DeviceCtrlMsg msg = new DeviceCtrlMsg(-1, extnPkey, string.Empty, string.Empty, string.Empty, null, DeviceCtrlActionType.ExtnRemDND, caller);
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 			logEvent(string.Format("ExtnRemDND, pKey:{0}, caller:{1}", extnPkey, caller));
 			return msg;
@@ -321,7 +321,7 @@ namespace jaltaRen.RTClient
 		{
 			VerifyConnection();
 			
-			DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, extn, "", DeviceCtrlActionType.AgentCancelWorkTimer, null);	
+			DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, extn, "", DeviceCtrlActionType.CancelWorkTimer, null);	
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 			logEvent(string.Format("AgentCancelWorkTimer, pKey:{0}, extension:{1}", pkey, extn));
 			return msg;
@@ -422,7 +422,7 @@ namespace jaltaRen.RTClient
 		public DeviceCtrlMsg IVQTagAsJunk(Guid queue, string globalID)
 		{
 			VerifyConnection();
-			VisualQueueCtrlMsg msg = new VisualQueueCtrlMsg(-1, queue, string.Empty, globalID, DeviceCtrlActionType.IVQTagAsJunk, null);
+			VisualQueueCtrlMsg msg = new VisualQueueCtrlMsg(-1, queue, string.Empty, globalID, DeviceCtrlActionType.TagAsJunk, null);
 			// Sent through the single-argument SendMsg overload, so ACKS_REQUIRED does not apply
 			// here.
 			m_client.SendMsg(msg);
@@ -453,7 +453,7 @@ namespace jaltaRen.RTClient
 		{
 			VerifyConnection();
 			
-			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, agentPkey, extension, "", DeviceCtrlActionType.EmployeeLogin, pin);
+			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, agentPkey, extension, "", DeviceCtrlActionType.AgentLogin, pin);
 			m_client.SendMsg(msg, ACKS_REQUIRED);
 
 			return msg;
@@ -519,7 +519,7 @@ namespace jaltaRen.RTClient
 			// The argument order is notes then code, which is the reverse of this method's
 			// parameters. Check the EmployeeDeviceCtrlMsg constructor before reordering anything
 			// here.
-			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, notes, code, DeviceCtrlActionType.AgentSetDND, null);	
+			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, notes, code, DeviceCtrlActionType.ExtnSetDND, null);	
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 
 			return msg;
@@ -533,7 +533,7 @@ namespace jaltaRen.RTClient
 		{
 			VerifyConnection();
 			
-			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, "", "", DeviceCtrlActionType.AgentRemDND, null);	
+			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, "", "", DeviceCtrlActionType.ExtnRemDND, null);	
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 			
 			return msg;
@@ -547,7 +547,7 @@ namespace jaltaRen.RTClient
 		{
 			VerifyConnection();
 			
-			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, "", "", DeviceCtrlActionType.AgentCancelWorkTimer, null);	
+			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, "", "", DeviceCtrlActionType.CancelWorkTimer, null);	
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 
 			return msg;
@@ -560,7 +560,7 @@ namespace jaltaRen.RTClient
 		{
 			VerifyConnection();
 			
-			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, "", "", DeviceCtrlActionType.AgentCancelReseizeTimer, null);	
+			EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(employeePkey, Guid.Empty, "", "", DeviceCtrlActionType.CancelReseizeTimer, null);	
 			m_client.SendMsg(msg, ACKS_REQUIRED);			
 
 			return msg;
@@ -620,7 +620,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, extn, code, DeviceCtrlActionType.AgentAddClassificationCode, null);
+            DeviceCtrlMsg msg = new DeviceCtrlMsg(pkey, extn, code, DeviceCtrlActionType.ExtnAddClassificationCode, null);
             m_client.SendMsg(msg, ACKS_REQUIRED);
             // The log label says Extn, although the action sent is the agent classification
             // action.

@@ -28,7 +28,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCWebChatCtrlMsgTypes.SendChatMsg, msgID, string.Empty, string.Empty, msgBody, String.Empty, String.Empty, String.Empty);
+            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCChatCtrlActionTypes.SendMsg, msgID, string.Empty, string.Empty, msgBody, String.Empty, String.Empty, String.Empty);
             // Only chat text is sent straight away; the co-browse and close commands use the
             // default send.
             m_client.SendMsg(refMsg, true); // need the message to hit the wire now!
@@ -41,7 +41,7 @@ namespace jaltaRen.RTClient
             VerifyConnection();
 
 
-            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCWebChatCtrlMsgTypes.CoBrowseBegin, msgID, string.Empty, string.Empty, string.Empty, code, string.Empty, string.Empty);
+            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCChatCtrlActionTypes.CoBrowseBegin, msgID, string.Empty, string.Empty, string.Empty, code, string.Empty, string.Empty);
             m_client.SendMsg(refMsg); 
 
             return refMsg;
@@ -52,7 +52,7 @@ namespace jaltaRen.RTClient
             VerifyConnection();
 
 
-            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCWebChatCtrlMsgTypes.CoBrowseEnd, msgID, string.Empty, string.Empty, string.Empty,string.Empty, string.Empty, string.Empty);
+            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCChatCtrlActionTypes.CoBrwoseEnd, msgID, string.Empty, string.Empty, string.Empty,string.Empty, string.Empty, string.Empty);
             m_client.SendMsg(refMsg); 
 
             return refMsg;
@@ -62,7 +62,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCWebChatCtrlMsgTypes.CoBrowseSetURL, msgID, String.Empty, String.Empty, String.Empty, String.Empty, URL, target);
+            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCChatCtrlActionTypes.CoBrowseSetURL, msgID, String.Empty, String.Empty, String.Empty, String.Empty, URL, target);
             m_client.SendMsg(refMsg); 
 
             return refMsg;
@@ -72,7 +72,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCWebChatCtrlMsgTypes.CloseSession, msgID, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
+            MCCWebChatCtrlMsg refMsg = new MCCWebChatCtrlMsg(agentPkey, (Byte)MCCChatCtrlActionTypes.CloseSession, msgID, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
             m_client.SendMsg(refMsg); 
             return refMsg;
         }

@@ -19,7 +19,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.Pick, msgID, string.Empty, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.Pick, msgID, string.Empty, Guid.Empty);
             // The second argument sends at once instead of queueing, for every command in this
             // class.
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
@@ -31,7 +31,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.ForceForward, msgID, string.Empty, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.ForceForward, msgID, string.Empty, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -41,7 +41,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.Reply, msgID, string.Empty, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.Reply, msgID, string.Empty, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -53,7 +53,7 @@ namespace jaltaRen.RTClient
 
             // The text "0" is the value sent with SetReplyNeeded, so this clears the reply-needed
             // flag.
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.SetReplyNeeded, msgID, "0", Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.NoReplyNeeded, msgID, "0", Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -64,7 +64,7 @@ namespace jaltaRen.RTClient
             VerifyConnection();
 
             // The text "1" is the value sent with SetJunk.
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.SetJunk, msgID, "1", Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.Junk, msgID, "1", Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -74,7 +74,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.SetHold, msgID, string.Empty, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.Hold, msgID, string.Empty, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -84,7 +84,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.RemoveHold, msgID, string.Empty, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.RemoveHold, msgID, string.Empty, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -97,7 +97,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
           
-            MCCCtrlMsg msg = new MCCCtrlMsg(nodePkey, (Byte)MCCCtrlMsgTypes.PingExchangeServer, "0", string.Empty, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(nodePkey, (Byte)MCCCtrlActionTypes.PingExchangeServer, "0", string.Empty, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -107,7 +107,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.CreditAccCode, msgID, code, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.CreditAccountCode, msgID, code, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -117,7 +117,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.TransferToEmailAddress, msgID, emailAddress, Guid.Empty);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.TransferExternal, msgID, emailAddress, Guid.Empty);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -128,7 +128,7 @@ namespace jaltaRen.RTClient
             VerifyConnection();
 
             // The destination agent goes in the GUID slot, and the text field is left empty.
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.TransferToAgent, msgID, string.Empty, toAgentPkey);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.TransferToAgent, msgID, string.Empty, toAgentPkey);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;
@@ -138,7 +138,7 @@ namespace jaltaRen.RTClient
         {
             VerifyConnection();
 
-            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlMsgTypes.TransferToQueue, msgID, string.Empty, toQueuePkey);
+            MCCCtrlMsg msg = new MCCCtrlMsg(agentPkey, (Byte)MCCCtrlActionTypes.TransferToQueue, msgID, string.Empty, toQueuePkey);
             m_client.SendMsg(msg, true); // need the message to hit the wire now!
 
             return msg;

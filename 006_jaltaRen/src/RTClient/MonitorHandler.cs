@@ -371,7 +371,7 @@ namespace jaltaRen.RTClient
 		public void AddConcurrentAgentsMonitor( bool persist )
 		{
 			VerifyConnection();
-			MonitorMsg msg = new MonitorMsg( -1, Guid.Empty, MonitorType.AddConcurrentAgentsMonitor, persist );
+			MonitorMsg msg = new MonitorMsg( -1, Guid.Empty, MonitorType.AddConcurrentAgents, persist );
 
 			if( persist )
 				SaveMonitorMessage( msg );

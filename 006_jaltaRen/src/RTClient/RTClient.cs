@@ -344,7 +344,7 @@ namespace jaltaRen.RTClient
         {
             // While recovery is running and a client type is already stored, the recovery thread
             // logs in itself with the stored username, so a second login here is skipped.
-            if (IsRecoveryEnabled && m_recoveryManager.IsRunning && ClientType.Unknown != m_clientType)
+            if (IsRecoveryEnabled && m_recoveryManager.IsRunning && ClientType.eUnknown != m_clientType)
             {
                 return;
             }
@@ -885,9 +885,9 @@ namespace jaltaRen.RTClient
         {
             if (msg.OriginatingMessage != null && msg.OriginatingMessage.MsgType == ClientMsgType.Login)
             {
-                // The login flag is set only on GeneralSuccess. Any other return code leaves the
+                // The login flag is set only on Success. Any other return code leaves the
                 // client logged out.
-                m_bLoggedIn = (msg.RC == (int)RTServerReturnCode.GeneralSuccess);
+                m_bLoggedIn = (msg.RC == (int)RTServerReturnCode.Success);
                 EventHelper.RaiseEvent(LoginRC, this, new SrvrLoginAckEventArgs((RTServerReturnCode)msg.RC));
             }
 
@@ -971,9 +971,9 @@ namespace jaltaRen.RTClient
                 {
                     m_ackPendingMessages.Remove(ticket.OriginatingMessage.SeqNumber);
                     // Each expired request gets a generated acknowledgement with the
-                    // general-failure status type and SEQ_NB as its sequence number. An expired
+                    // RTClient status type and SEQ_NB as its sequence number. An expired
                     // login therefore reaches RaiseAckEvent like a real one.
-                    timeoutAckMsg = new SrvrAckMsg(RTClient.SEQ_NB, ticket.OriginatingMessage.SeqNumber, RealtimeRCType.RT_RC_GENERAL_FAILURE_STATUS, (int)RTServerReturnCode.GeneralSuccess, ticket.OriginatingMessage);
+                    timeoutAckMsg = new SrvrAckMsg(RTClient.SEQ_NB, ticket.OriginatingMessage.SeqNumber, RealtimeRCType.RTClient, (int)RTServerReturnCode.Success, ticket.OriginatingMessage);
                     RaiseAckEvent(timeoutAckMsg);
                 }
             }
@@ -1235,7 +1235,7 @@ namespace jaltaRen.RTClient
         protected void OnSocketError(object sender, jaltaRen.Net.Sockets.ErrorEventArgs args)
         {
             // Refused connections are expected while recovery retries, so they are not logged.
-            if (SocketError.ConnectionRefused != args.ErrorCode)
+            if ((ErrorCode)SocketError.ConnectionRefused != args.ErrorCode)
             {
                 string ErrorString = string.Format("OnSocketError() - Code {0}, Desc: {1}", args.ErrorCode, args.Message);
                 Logger.Log(Level.Error, "RTClient OnSocketError {0}", ErrorString);
@@ -1378,7 +1378,7 @@ namespace jaltaRen.RTClient
 
                         // A client that never called Login has an Unknown type, so recovery only
                         // reconnects and does not log in or restore monitors.
-                        if (clientType != ClientType.Unknown)
+                        if (clientType != ClientType.eUnknown)
                         {
                             Login(username, clientType);
 
@@ -1425,7 +1425,7 @@ namespace jaltaRen.RTClient
                     // arrives on the receiving thread.
                     if (m_ackSignal.WaitOne(RTClient.RECONNECT_DELAY_MS * 4, false))
                     {
-                        ackRecd = (m_ackRC == (int)RTServerReturnCode.GeneralSuccess);
+                        ackRecd = (m_ackRC == (int)RTServerReturnCode.Success);
                     }
                     else
                     {
@@ -1476,7 +1476,7 @@ namespace jaltaRen.RTClient
 
                 if (m_ackSignal.WaitOne(waitDelay, false))
                 {
-                    if (m_ackRC == (int)RTServerReturnCode.GeneralSuccess)
+                    if (m_ackRC == (int)RTServerReturnCode.Success)
                     {
                         ackRecd = true;
                     }
@@ -1530,8 +1530,8 @@ namespace jaltaRen.RTClient
                 // The connection acknowledgement is turned into a return code, so Connect can test
                 // it like a login result.
                 m_ackRC = msg.Accepted
-                    ? (int)RTServerReturnCode.GeneralSuccess
-                    : (int)RTServerReturnCode.GeneralFailure;
+                    ? (int)RTServerReturnCode.Success
+                    : (int)RTServerReturnCode.Failure;
 
                 m_ackSignal.Set();
             }

@@ -25,7 +25,7 @@ namespace jaltaRen.RTStream
         public ClientCallAnnotationsServerMsg(Int16 seqNo, Guid media, string miTAICallID, CallAnnotation[] annotations, string globalCallId = null)
             : base(seqNo)
         {
-            m_type = SrvrMsgType.ClientCallAnnotationsServerMsg;
+            m_type = (byte)SrvrMsgType.ClientCallAnnotations;
             Media = media;
             MiTAICallID = miTAICallID;
             Annotations = annotations;

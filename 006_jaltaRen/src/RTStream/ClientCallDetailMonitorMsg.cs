@@ -25,7 +25,7 @@ namespace jaltaRen.RTStream
         public ClientCallDetailMonitorMsg(Int16 seqNumber, DateTime timeStamp, Guid media, string miTAICallID)
             : base(seqNumber)
         {
-            m_type = ClientMsgType.ClientCallDetailMonitorMsg;
+            m_type = (byte)ClientMsgType.AddClientCallDetailMonitor;
             TimeStamp = timeStamp;
             Media = media;
             MiTAICallID = miTAICallID;

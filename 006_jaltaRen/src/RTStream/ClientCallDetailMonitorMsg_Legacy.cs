@@ -14,7 +14,7 @@ namespace jaltaRen.RTStream
         public ClientCallAnnotationMsg(Int16 seqNumber, Guid media, String extn, string miTAICallID, String annotation) :
             base(seqNumber, DateTime.Now, media, extn, miTAICallID, annotation)
         {
-            this.m_type = ClientMsgType.ClientCallAnnotationMsg;
+            this.m_type = (byte)ClientMsgType.AddClientCallAnnotation;
         }
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace jaltaRen.RTStream
         public ClientCallAnnotationMsg(Guid media, String extn, string miTAICallID, String annotation) :
             this( INVALID_SEQ_NUMBER, media, extn, miTAICallID, annotation)
         { 
-            this.m_type = ClientMsgType.ClientCallAnnotationMsg;
+            this.m_type = (byte)ClientMsgType.AddClientCallAnnotation;
         }
         #endregion
 
@@ -47,7 +47,7 @@ namespace jaltaRen.RTStream
         public ClientCallAnnotationMonitorMsg(Int16 seqNumber, Guid media, string miTAICallID, Int32 maxAnnotations)
             : base(seqNumber, DateTime.Now, media, miTAICallID)
         {
-            this.m_type = ClientMsgType.ClientCallAnnotationMonitorMsg;
+            this.m_type = (byte)ClientMsgType.AddClientCallAnnotationMonitor;
 
             // The cast to Int16 truncates: values outside -32768 to 32767 wrap, for example 40000
             // becomes -25536.

@@ -30,7 +30,7 @@ namespace jaltaRen.RTStream
         public ClientCallDetailMsg(Int16 seqNumber, DateTime timeStamp, Guid media, String extnReporting, string miTAICallID, string valueName, string valueData)
             : base(seqNumber)
         {
-            m_type = ClientMsgType.ClientCallDetailMsg;
+            m_type = (byte)ClientMsgType.AddClientCallDetail;
             TimeStamp = timeStamp;
             Media = media;
             ExtnReporting = extnReporting;
@@ -56,7 +56,7 @@ namespace jaltaRen.RTStream
         public ClientCallDetailMsg(Int16 seqNumber, DateTime timeStamp, Guid media, String extnReporting, string miTAICallID, string callInfo)
             : base(seqNumber)
         {
-            m_type = ClientMsgType.ClientCallDetailMsg;
+            m_type = (byte)ClientMsgType.AddClientCallDetail;
             TimeStamp = timeStamp;
             Media = media;
             ExtnReporting = extnReporting;

@@ -26,7 +26,7 @@ namespace jaltaRen.RTStream
         public ClientCallDetailsServerMsg(Int16 seqNo, DateTime timeStamp, Guid media, string miTAICallID, string callInfo, string globalCallId = null)
             : base(seqNo)
         {
-            m_type = SrvrMsgType.ClientCallDetailsServerMsg;
+            m_type = (byte)SrvrMsgType.ClientCallDetails;
             TimeStamp = timeStamp;
             Media = media;
             MiTAICallID = miTAICallID;

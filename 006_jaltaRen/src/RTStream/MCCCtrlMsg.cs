@@ -25,7 +25,7 @@ namespace jaltaRen.RTStream
         public MCCCtrlMsg(Int16 seqNumber, Guid agentPkey, byte action, string msgID, string code, Guid destPkey)
             : base(seqNumber)
         {
-            this.m_type = ClientMsgType.MCCControl;
+            this.m_type = (byte)ClientMsgType.MCCMsgCtrl;
 
             this.m_agentPkey = agentPkey;
             this.m_action = action;
@@ -94,7 +94,7 @@ namespace jaltaRen.RTStream
         public MCCWebChatCtrlMsg(Int16 seqNumber, Guid agentPkey, byte action, string msgID, string randID, string sessionID, string msgBody, string coBrowseCode, string coBrowseURL, string coBrowseTarget)
             : base(seqNumber, agentPkey, action, msgID, coBrowseCode, System.Guid.Empty )
         {
-            this.m_type = ClientMsgType.MCCWebChatControl;
+            this.m_type = (byte)ClientMsgType.MCCWebChatCtrl;
 
             this.m_randID = randID;
             this.m_sessionID = sessionID;

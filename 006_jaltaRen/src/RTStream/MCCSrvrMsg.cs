@@ -45,7 +45,7 @@ namespace jaltaRen.RTStream
         public MCCSrvrMsg(Int16 seqNumber, MCCSrvrMsgTypes MCCMsgType, Guid pkey, Int32 ticketNumber, string msgBody)
             : base(seqNumber)
         {
-            this.m_type = SrvrMsgType.MCCCommand;
+            this.m_type = (byte)SrvrMsgType.MCC;
 
             this.m_MCCMsgType = MCCMsgType;
             this.m_pkey = pkey;

@@ -12,7 +12,7 @@ namespace jaltaRen.RTStream
         public ReplayLoadDayMsg(Int16 seqNumber, DateTime day) : 
             base(seqNumber)
         {
-            this.m_type = ClientMsgType.LoadReplayDay;
+            this.m_type = (byte)ClientMsgType.ReplayLoadDay;
             this.m_day = day;
         }
 
@@ -38,7 +38,7 @@ namespace jaltaRen.RTStream
         public ReplayPlayMsg(Int16 seqNumber, TimeSpan startTime, int speed)
             : base(seqNumber)
         {
-            this.m_type = ClientMsgType.PlayReplayDay;
+            this.m_type = (byte)ClientMsgType.ReplayPlay;
             this.m_start = startTime;
             this.m_speed = speed;
         }
@@ -69,7 +69,7 @@ namespace jaltaRen.RTStream
         public ReplayForwardMsg(Int16 seqNumber, TimeSpan startTime, TimeSpan fwdAmount)
             : base(seqNumber)
         {
-            this.m_type = ClientMsgType.ForwardReplayDay;
+            this.m_type = (byte)ClientMsgType.ReplayForward;
             this.m_start = startTime;
             this.m_fwdAmount = fwdAmount;
         }
@@ -98,7 +98,7 @@ namespace jaltaRen.RTStream
         public ReplayStopMsg(Int16 seqNumber) : 
             base(seqNumber)
         {
-            this.m_type = ClientMsgType.StopReplayDay;
+            this.m_type = (byte)ClientMsgType.ReplayStop;
         }
 
         public ReplayStopMsg() :
@@ -115,7 +115,7 @@ namespace jaltaRen.RTStream
         public ReplayPauseMsg(Int16 seqNumber) :
             base(seqNumber)
         {
-            this.m_type = ClientMsgType.PauseReplayDay;
+            this.m_type = (byte)ClientMsgType.ReplayPause;
         }
 
         public ReplayPauseMsg() :

@@ -17,7 +17,7 @@ namespace jaltaRen.RTStream
         public SoftphoneClientMsg(short seqNumber)
             : base(seqNumber)
         {
-            m_type = (byte)ClientMsgType.ClientSoftphone;
+            m_type = (byte)ClientMsgType.SoftphoneClientMessage;
         }
 
         public SoftphoneClientMsg()

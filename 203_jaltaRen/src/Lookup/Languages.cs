@@ -24,6 +24,7 @@ namespace jaltaRen.Lookup
         [StringValue("pt-BR")] Portuguese_Brazil = 16,
         [StringValue("ru-RU")] Russian_Russia = 18,
         [StringValue("sv-SE")] Swedish_Sweden = 19,
-        [StringValue("nb-NO")] Norwegian_Norway = 20
+        [StringValue("nb-NO")] Norwegian_Norway = 20,
+        [StringValue("cy-GB")] Welsh_UnitedKingdom = 21
     }
 }

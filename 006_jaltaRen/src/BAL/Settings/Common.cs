@@ -42,6 +42,7 @@ namespace jaltaRen.BAL.Settings
 		public static string GCPZone { get { return Get("GCPZone"); } set { Set("GCPZone", value); } }
 		public static string GCPProject { get { return Get("GCPProject"); } set { Set("GCPProject", value); } }
 		public static string IVRSharedDir { get { return Get("IVRSharedDir"); } set { Set("IVRSharedDir", value); } }
+		public static string IvrNetworkShared { get { return Get("IvrNetworkShared"); } set { Set("IvrNetworkShared", value); } }
 		public static string ProductVersion { get { return Get("ProductVersion"); } set { Set("ProductVersion", value); } }
 		public static string ServerVersion { get { return Get("ServerVersion"); } set { Set("ServerVersion", value); } }
 		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Win32;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Security.Cryptography;
-using jaltaRen.Security.Cryptography.Interfaces;
 
 namespace jaltaRen.BAL.Settings
 {

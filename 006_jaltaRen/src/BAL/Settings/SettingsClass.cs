@@ -183,7 +183,7 @@ namespace jaltaRen.BAL.Settings
 								if (commonOKey != null)
 								{
 									lastLoginCulture = Lookup.Utility.getLanguageCodeForID(
-										(Lookup.Languages)(int) commonOKey.GetValue("Language", (int) Lookup.Languages.enUS));
+										(Lookup.Languages)(int) commonOKey.GetValue("Language", (int) Lookup.Languages.English_UnitedStates));
 								}
 							}
 							catch (Exception)

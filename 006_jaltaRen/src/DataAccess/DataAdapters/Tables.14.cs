@@ -9,6 +9,14 @@ namespace jaltaRen.DataAccess.DataAdapters
 /// </summary>
 public partial class Tables
 {
+public static SqlDataAdapter Get_tblCCS_TimeOffTypeAdapter()
+{
+return Get_tblCCS_TimeOffTypeAdapter(new SqlConnection(ConnectionUtilty.GetConnectionString()), null);
+}
+public static SqlDataAdapter Get_tblCCS_TimeOffTypeAdapter(SqlConnection connection)
+{
+return Get_tblCCS_TimeOffTypeAdapter(connection, null);
+}
 /// <summary>
 /// Builds an adapter whose four commands share the given connection and transaction. A null
 /// transaction runs each statement under autocommit. The caller owns the connection and must

@@ -220,7 +220,7 @@ namespace jaltaRen.Lookup.Translation
     public class StringTranslator
     {
         protected System.Resources.ResourceManager m_ResMan = null;
-        private Languages m_Language = Languages.English;
+        private Languages m_Language = Languages.English_UnitedKingdom;
 
         public StringTranslator(Languages language)
         {
@@ -238,53 +238,53 @@ namespace jaltaRen.Lookup.Translation
 
             switch (m_Language)
             {
-                case Languages.English:
-                case Languages.US:
+                case Languages.English_UnitedKingdom:
+                case Languages.English_UnitedStates:
                     sKey += "en";
                     break;
 
-                case Languages.Dutch:
+                case Languages.Dutch_TheNetherlands:
                     sKey += "nl";
                     break;
 
-                case Languages.FrenchCanadien:
+                case Languages.French_Canada:
                     sKey += "fr-CA";
                     break;
 
-                case Languages.LatinAmerica:
+                case Languages.Spanish_Spain:
                     sKey += "es-ES";
                     break;
 
-                case Languages.German:
+                case Languages.German_Germany:
                     sKey += "de-DE";
                     break;
 
-                case Languages.Italian:
+                case Languages.Italian_Italy:
                     sKey += "it-IT";
                     break;
 
-                case Languages.French:
+                case Languages.French_France:
                     sKey += "fr-FR";
                     break;
 
-                case Languages.Spanish:
+                case Languages.Spanish_Chile:
                     sKey += "es-CL";
                     break;
 
-                case Languages.LatinAmerica2:
+                case Languages.Chinese_Simplified:
                     sKey += "zh-CN";
                     break;
 
-                case Languages.LatinAmerica3:
+                case Languages.Portuguese_Brazil:
                     sKey += "pt-BR";
                     break;
 
-                case Languages.LatinAmerica4:
+                case Languages.Russian_Russia:
                     sKey += "ru-RU";
                     break;
 
                 #region Languages - Unique.
-                case Languages.Welsh:
+                case Languages.Welsh_UnitedKingdom:
                     sKey += "cy-GB";
                     break;
                 #endregion

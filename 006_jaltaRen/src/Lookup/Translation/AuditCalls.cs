@@ -1,6 +1,5 @@
 using System.Linq;
 
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
 
 namespace jaltaRen.Lookup.Translation
 {

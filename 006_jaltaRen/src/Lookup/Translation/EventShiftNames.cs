@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Text;
 
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
 
 namespace jaltaRen.Lookup.Translation
 {

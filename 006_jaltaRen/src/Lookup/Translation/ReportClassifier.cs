@@ -62,7 +62,7 @@ namespace jaltaRen.Lookup.Translation
         #endregion overrides
 
         #region constructor
-        public ReportClassifier(jaltaRen.Common.Languages eLanguage) : base(eLanguage) { }
+        public ReportClassifier(Languages eLanguage) : base(eLanguage) { }
         #endregion constructor
     }
 }

@@ -12,7 +12,7 @@ namespace jaltaRen.Lookup.Translation
     public class ReportNames : TranslatorBase
     {
         #region constructor
-        public ReportNames(jaltaRen.Common.Languages aELanguage) : base(aELanguage) { }
+        public ReportNames(Languages aELanguage) : base(aELanguage) { }
         #endregion constructor
 
         #region overrides

@@ -21,7 +21,7 @@ namespace jaltaRen.Lookup.Translation
         #endregion overrides
 
         #region constructors
-        public ReportPeriodInterval(jaltaRen.Common.Languages eLanguage) : base(eLanguage) { }
+        public ReportPeriodInterval(Languages eLanguage) : base(eLanguage) { }
         #endregion constructors
     }
 }

@@ -28,7 +28,7 @@ namespace jaltaRen.Lookup.Translation
         #endregion overrides
 
         #region constructors
-        public Runtimes(jaltaRen.Common.Languages eLanguage) : base(eLanguage) { }
+        public Runtimes(Languages eLanguage) : base(eLanguage) { }
         #endregion constructors
     }
 }

@@ -34,7 +34,7 @@ namespace jaltaRen.Lookup.Translation
         #endregion overrides
 
         #region constructor
-        public SMDRCallType(jaltaRen.Common.Languages eLanguage) : base(eLanguage) { }
+        public SMDRCallType(Languages eLanguage) : base(eLanguage) { }
         #endregion constructor
     }
 }

@@ -21,7 +21,7 @@ namespace jaltaRen.Lookup.Translation
         #endregion overrides
 
         #region constructor
-        public SMDRTransferConference(jaltaRen.Common.Languages eLanguage) : base(eLanguage) { }
+        public SMDRTransferConference(Languages eLanguage) : base(eLanguage) { }
         #endregion constructor
     }
 }

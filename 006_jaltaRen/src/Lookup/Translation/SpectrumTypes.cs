@@ -20,7 +20,7 @@ namespace jaltaRen.Lookup.Translation
         #endregion overrides
 
         #region constructors
-        public SpectrumTypes(jaltaRen.Common.Languages eLanguage) : base(eLanguage) { }
+        public SpectrumTypes(Languages eLanguage) : base(eLanguage) { }
         #endregion constructors
     }
 }

@@ -16,7 +16,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(4, 958);
 		}
 
-		public SQLServerEditions(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public SQLServerEditions(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -38,7 +38,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(10, 976);
 		}
 
-		public States(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public States(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -54,7 +54,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(4, 1024);
 		}
 
-		public TimeEventTypeLetters(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public TimeEventTypeLetters(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -70,7 +70,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(4, 1019);
 		}
 
-		public TimeEventTypes(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public TimeEventTypes(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -99,7 +99,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(18, 943);
 		}
 
-		public Timespans(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public Timespans(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -184,7 +184,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(74, 293);
 		}
 
-		public Timezones(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public Timezones(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -193,7 +193,7 @@ namespace jaltaRen.Lookup.Translation
 	{
 		protected Hashtable m_ResKeys;
 		protected Hashtable m_CachedResources;
-		protected jaltaRen.Framework.ContactCenterManagement.Languages m_Language;
+		protected jaltaRen.Lookup.Languages m_Language;
 		protected System.Resources.ResourceManager m_ResMan;
 
 		protected abstract void LoadHashTable();
@@ -207,7 +207,7 @@ namespace jaltaRen.Lookup.Translation
 		{
 		}
 
-		public TranslatorBase(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage)
+		public TranslatorBase(jaltaRen.Lookup.Languages eLanguage)
 		{
 			m_ResKeys = new Hashtable();
 			// The capacity is taken before LoadHashTable fills m_ResKeys, so it is always zero
@@ -254,49 +254,49 @@ namespace jaltaRen.Lookup.Translation
 		protected void LoadResFile()
 		{
 			string sLang;
-			// Both eng and en_US load the English set, and any unlisted language falls back to it
+			// Both UK and US English load the English set, and any unlisted language falls back to it
 			// too, so a new language never fails here, it only shows English until a case is
 			// added.
 			switch (m_Language)
 			{
-				case jaltaRen.Framework.ContactCenterManagement.Languages.eng:
-				case jaltaRen.Framework.ContactCenterManagement.Languages.en_US:
+				case jaltaRen.Lookup.Languages.English_UnitedKingdom:
+				case jaltaRen.Lookup.Languages.English_UnitedStates:
 					sLang = "LookupEx.en";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.nld:
+				case jaltaRen.Lookup.Languages.Dutch_TheNetherlands:
 					sLang = "LookupEx.nl";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.fr_CA:
+				case jaltaRen.Lookup.Languages.French_Canada:
 					sLang = "LookupEx.fr-CA";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.es_ES:
+				case jaltaRen.Lookup.Languages.Spanish_Spain:
 					sLang = "LookupEx.es-ES";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.de_DE:
+				case jaltaRen.Lookup.Languages.German_Germany:
 					sLang = "LookupEx.de-DE";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.it_IT:
+				case jaltaRen.Lookup.Languages.Italian_Italy:
 					sLang = "LookupEx.it-IT";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.fr_FR:
+				case jaltaRen.Lookup.Languages.French_France:
 					sLang = "LookupEx.fr-FR";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.es_CL:
+				case jaltaRen.Lookup.Languages.Spanish_Chile:
 					sLang = "LookupEx.es-CL";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.zh_CN:
+				case jaltaRen.Lookup.Languages.Chinese_Simplified:
 					sLang = "LookupEx.zh-CN";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.pt_BR:
+				case jaltaRen.Lookup.Languages.Portuguese_Brazil:
 					sLang = "LookupEx.pt-BR";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.ru_RU:
+				case jaltaRen.Lookup.Languages.Russian_Russia:
 					sLang = "LookupEx.ru-RU";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.nb_NO:
+				case jaltaRen.Lookup.Languages.Norwegian_Norway:
 					sLang = "LookupEx.nb-NO";
 					break;
-				case jaltaRen.Framework.ContactCenterManagement.Languages.sv_SE:
+				case jaltaRen.Lookup.Languages.Swedish_Sweden:
 					sLang = "LookupEx.sv-SE";
 					break;
 				default:
@@ -304,7 +304,7 @@ namespace jaltaRen.Lookup.Translation
 					break;
 			}
 			// The base name is the namespace prefix plus sLang, for example
-			// "jaltaRen.Framework.ContactCenterManagement.LookupEx.nl" for nld. Creating the
+			// "jaltaRen.Framework.ContactCenterManagement.LookupEx.nl" for Dutch_TheNetherlands. Creating the
 			// manager does not check that the resource exists; a wrong name surfaces only when
 			// GetString is first called.
 			m_ResMan = new System.Resources.ResourceManager("jaltaRen.Framework.ContactCenterManagement." + sLang, System.Reflection.Assembly.GetExecutingAssembly());
@@ -360,7 +360,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(1, 2093);
 		}
 
-		public TrueOrFalse(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public TrueOrFalse(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -380,7 +380,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(6, 552);
 		}
 
-		public WallboardMessagePlayingTypes(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallboardMessagePlayingTypes(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -397,7 +397,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(5, 557);
 		}
 
-		public WallboardRunningState(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallboardRunningState(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -428,7 +428,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(19, 944);
 		}
 
-		public WallSignACDVariableTypes(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignACDVariableTypes(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -447,7 +447,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(7, 309);
 		}
 
-		public WallSignColor(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignColor(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -474,7 +474,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(16, 325);
 		}
 
-		public WallSignDisplayMode(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignDisplayMode(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -503,7 +503,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(18, 2018);
 		}
 
-		public WallSignEffect(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignEffect(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -518,7 +518,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(3, 329);
 		}
 
-		public WallSignJustification(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignJustification(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -554,7 +554,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(25, 354);
 		}
 
-		public WallSignMiscDisplayMode(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignMiscDisplayMode(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -571,7 +571,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(4, 358);
 		}
 
-		public WallSignPosition(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignPosition(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -599,7 +599,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(17, 375);
 		}
 
-		public WallSignSpecialDisplayMode(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignSpecialDisplayMode(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -615,7 +615,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(5, 378);
 		}
 
-		public WallSignVariableSourceType(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WallSignVariableSourceType(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -644,7 +644,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add("Saturday", 385);
 		}
 
-		public Weekdays(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public Weekdays(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 
@@ -696,7 +696,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(7, 414);
 		}
 
-		public WeekdaysShortName(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public WeekdaysShortName(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}
@@ -709,7 +709,7 @@ namespace jaltaRen.Lookup.Translation
 			base.m_ResKeys.Add(1, 974);
 		}
 
-		public YesOrNo(jaltaRen.Framework.ContactCenterManagement.Languages eLanguage) : base(eLanguage)
+		public YesOrNo(jaltaRen.Lookup.Languages eLanguage) : base(eLanguage)
 		{
 		}
 	}

@@ -220,6 +220,10 @@ namespace jaltaRen.RTStream.Softphone
         /// </summary>
         Online,
         Offline,
+        /// <summary>
+        /// The state of a message built empty, before its node's state is set.
+        /// </summary>
+        Unknown,
     }
 
     #region Server Message Types

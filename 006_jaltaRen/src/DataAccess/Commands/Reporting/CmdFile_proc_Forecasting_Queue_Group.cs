@@ -230,7 +230,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		/// convenience methods also come through here before they overwrite ConnectionString.
 		/// </summary>
 		public Cmd_proc_Forecasting_Queue_Group()
-			:this(jaltaRen.Framework.ConnectionUtilty.GetConnectionString())
+			:this(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString())
 		{
 		}
 

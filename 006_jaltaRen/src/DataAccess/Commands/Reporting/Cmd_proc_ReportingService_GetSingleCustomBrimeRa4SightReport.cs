@@ -368,7 +368,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         /// through this constructor and then overwrite ConnectionString.
         /// </summary>
         public Cmd_proc_ReportingService_GetSingleCustomBrimeRa4SightReport()
-            : this(jaltaRen.Core.ConnectionUtilty.GetConnectionString())
+            : this(jaltaRen.DataAccess.ConnectionUtilty.GetConnectionString())
             // Empty Constructor
         { }
         protected string _connectionString = String.Empty;

@@ -15,4 +15,17 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         IQ_SMDR = 11,
         IQ_ACD = 12
     }
+
+    /// <summary>
+    /// Which parsers read the ACD stream and which read the SMDR stream (the SX-200, SX-2000 and IQ ones).
+    /// </summary>
+    public static class ParserTypesHelper {
+        public static bool IsACDType(ParserTypes parser) {
+            return parser == ParserTypes.SX200_ACD || parser == ParserTypes.SX2K_ACD || parser == ParserTypes.IQ_ACD;
+        }
+
+        public static bool IsSMDRType(ParserTypes parser) {
+            return parser == ParserTypes.SX200_SMDR || parser == ParserTypes.SX2K_SMDR || parser == ParserTypes.IQ_SMDR;
+        }
+    }
 }

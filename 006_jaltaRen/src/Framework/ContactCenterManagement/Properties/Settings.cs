@@ -6,7 +6,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Properties
     /// DataSetExecution takes its adapter and bulk copy timeouts (30 s by default) from here.
     /// The other defaults size the RecyclableMemoryStream pool that ServerMessageSerializer uses: 128 KB
     /// blocks, 1 MB large buffers, at most 8 MB a buffer; a pool multiplier of 0 leaves that free
-    /// pool unbounded.
+    /// pool unbounded. RTClient waits 30 s for a server acknowledgement; the SIP settings default to no
+    /// special device DNs, quiet Freeswitch logging, recovery after 3 command timeouts and 120 event workers.
     /// </summary>
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
     {
@@ -64,6 +65,41 @@ namespace jaltaRen.Framework.ContactCenterManagement.Properties
         public int DataSetExecBulkCopyTimeoutSeconds
         {
             get { return (int)this["DataSetExecBulkCopyTimeoutSeconds"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("30000")]
+        public int RTClientAckTimeOutMilliseconds
+        {
+            get { return (int)this["RTClientAckTimeOutMilliseconds"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string SpecialDeviceDNs
+        {
+            get { return (string)this["SpecialDeviceDNs"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool EnableFreeswitchVerboseLogging
+        {
+            get { return (bool)this["EnableFreeswitchVerboseLogging"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("3")]
+        public int FSRecoveryCmdTimeOutCountThreshold
+        {
+            get { return (int)this["FSRecoveryCmdTimeOutCountThreshold"]; }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("120")]
+        public int MaxSipEventsThreadWorker
+        {
+            get { return (int)this["MaxSipEventsThreadWorker"]; }
         }
     }
 }

@@ -65,7 +65,7 @@ namespace jaltaRen.Storage.Common.Helpers
         {
             // Every message from the mail library is written at Information, whatever its own
             // level.
-            Logger.Log(Level.Information, this.mLoggingToken, message);
+            Logger.Log(jaltaRen.Framework.Common.Logging.Level.Information, this.mLoggingToken, message);
         }
     }
 }

@@ -41,7 +41,8 @@ namespace jaltaRen.Framework.Common.Logging
         INFORM = Info, Inform = Info, LogInformation = Info, Msg = Info, Message = Info, Normal = Info, Notice = Info, Notification = Info,
         Debug = Verbose, DEBUG = Verbose, debug = Verbose, eDebug = Verbose, SYSTEM_DEBUG = Verbose, Debugging = Verbose, VERBOSE = Verbose, verbose = Verbose,
         Detailed = Verbose, Detail = Verbose, DETAIL = Verbose, detail = Verbose, Diagnostic = Verbose, DIAGNOSTIC = Verbose, Fine = Verbose,
-        TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace
+        TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, Silly = Trace,
+        CONFIG = Info
     }
 
     /// <summary>

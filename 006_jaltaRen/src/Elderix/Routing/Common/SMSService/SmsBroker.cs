@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Framework.Diagnostics.Loggers.Base;
 
 
 namespace Elderix.Routing.Common.SMSService

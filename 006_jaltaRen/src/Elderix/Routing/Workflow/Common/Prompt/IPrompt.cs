@@ -1,4 +1,3 @@
-using jaltaRen.CallControl.Services;
 using System;
 using System.Collections.Generic;
 using Elderix.Routing.Workflow.Common.Media;

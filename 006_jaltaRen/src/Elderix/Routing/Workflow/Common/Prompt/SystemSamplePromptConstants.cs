@@ -17,7 +17,7 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         {
             // Read from resources on each access, but the static fields below copy it once at type
             // initialization, so they keep the category text of the culture active at that moment.
-            get { return Resources.PromptCategory_Samples; }
+            get { return global::jaltaRen.Framework.ContactCenterManagement.Properties.Resources.PromptCategory_Samples; }
         }
 
         //---Prompt Definitions---

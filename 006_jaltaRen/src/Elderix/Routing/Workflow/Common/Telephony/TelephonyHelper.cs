@@ -9,7 +9,6 @@ using System.IO;
 
 using Microsoft.Win32;
 
-using Elderix.Routing.Common.DataAccess.Entity;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
@@ -18,9 +17,7 @@ using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Prompt;
 
-using jaltaRen.BAL.LocalEntity;
 
-using jaltaRen.IQInterfaces.ITelephone;
 
 using jaltaRen;
 using jaltaRen.IQInterfaces;
@@ -403,11 +400,11 @@ namespace Elderix.Routing.Workflow.Common.Telephony
             }
             else
             {
-                // System means no language was chosen, so the en-us folder is used.
-                if(language == jaltaRen.Lookup.Languages.System)
+                // 0 (System) means no language was chosen, so the en-us folder is used.
+                if(language == default(jaltaRen.Lookup.Languages))
                 {
                     Logger.Log(Level.DEBUG, "Language was not set getting the prompt path from en-us");
-                    language = jaltaRen.Lookup.Languages.en_us;
+                    language = jaltaRen.Lookup.Languages.English_UnitedStates;
                 }
                 string langString = StringEnum.GetStringValue(language);
                 string fullPath = string.Empty;

@@ -12,14 +12,24 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         IDLE_DO_NOT_DISTURB = 1,
         IDLE_CLEARED = 2,
         IDLE_IN_SERVICE = 3,
+        // Line device states TelephonyHelper.IsIdle counts as not in a call.
+        CLOSED = 4,
+        OPEN = 5,
+        OPENING = 6,
+        RESETING = 7,
         RINGING = 16,
         DIALING = 32,
         DIALING_TRANSFER = 33,
+        ORIG_DIALING = 34,
         TALKING = 48,
         TALKING_HELD = 49,
         TALKING_HOLDING = 50,
         TALKING_UPDATED_CALLER = 51,
         TALKING_CONFERENCED = 52,
+        TALKING_CONF = 53,
+        TALKING_DATA = 54,
+        TALKING_DATA_FAX = 55,
+        TALKING_MONITOR = 56,
 
         /// <summary>
         /// Error states are negative, from -100 up to -95, so they stay clear of UNKNOWN (-1) and
@@ -30,6 +40,13 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         ERR_BUSY_DESTINATION = -98,
         ERR_PRIVILEGE = -97,
         ERR_NETWORK = -96,
-        ERR_OUTOFORDER = -95
+        ERR_OUTOFORDER = -95,
+        // Hardware and line faults; every error lies below ERR_LASTERROR, as TelephonyHelper.IsError reads it.
+        ERR_BACKPLANE = -94,
+        ERR_HARDWARE = -93,
+        ERR_HARDWARE_CABLE = -92,
+        ERR_HARDWARE_CABLE_CHANNEL = -91,
+        ERR_LINE = -90,
+        ERR_LASTERROR = -89
     }
 }

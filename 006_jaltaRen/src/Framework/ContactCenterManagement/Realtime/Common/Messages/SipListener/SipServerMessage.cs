@@ -11,7 +11,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Realtime.Common.Messages.Si
         /// </summary>
         public SipServerMessage()
         {
-            m_type = jaltaRen.RTStream.SrvrMsg.MessageType.SIPState;
+            m_type = (byte)jaltaRen.RTStream.SrvrMsgType.SipMessage;
         }
 
         public string Message { get; set; }
