@@ -532,7 +532,7 @@ namespace jaltaRen.CallControl.Events.Formatters
                         uidEvt.FeatureType, uidEvt.State);
 
                     // Unknown user types are left out instead of printed as "Unknown".
-                    if (uidEvt.UserType != UserIDUserTypeDef.Unknown)
+                    if (uidEvt.UserType != HotDeskUserType.NillType)
                         builder.AppendFormat(" UserType: [{0}]",
                             uidEvt.UserType);
 

@@ -146,7 +146,7 @@ namespace jaltaRen.Storage.Common.Models
                 // must stay.
                 BodyHtml = string.Empty;
 
-                var maxSize = Settings.Default.EmailBodyMaxSize;
+                var maxSize = Properties.Settings.Default.EmailBodyMaxSize;
 
                 // Length is doubled because each .NET char takes two bytes, so the limit is
                 // treated as a byte count.
