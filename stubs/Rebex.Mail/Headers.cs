@@ -192,6 +192,8 @@ namespace Rebex.Mime.Headers
 
         public void Add(string name, string value) { Add(new MimeHeader(name, value)); }
 
+        public string GetRaw(string name) { MimeHeader h = this[name]; return h == null ? null : h.Raw; }
+
         public void Remove(string name)
         {
             foreach (MimeHeader h in this.Where(h => string.Equals(h.Name, name, StringComparison.OrdinalIgnoreCase)).ToList())
