@@ -1,5 +1,4 @@
 using NAudio.Wave;
-using NAudio.WindowsMediaFormat;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
@@ -9,7 +8,6 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Application;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client;

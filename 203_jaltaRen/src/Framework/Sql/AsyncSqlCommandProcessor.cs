@@ -123,6 +123,14 @@ namespace jaltaRen.Framework.Sql
             get { return m_asyncProcessingMilliseconds; }
             set { m_asyncProcessingMilliseconds = value; }
         }
+
+        // The folder of the token log files, the failed tries after which a message is discarded
+        // (0: never), and the tokens this queue's commands and its SQL exceptions are logged under.
+        public string LogLocation { get; set; }
+        public int MaxRetryAttemptsOnException { get; set; }
+        public Token LoggingToken { get; set; }
+        public Token LoggingExceptionToken { get; set; }
+        private int m_failedAttempts;
         #endregion
 
         #region Constructors
@@ -163,6 +171,9 @@ namespace jaltaRen.Framework.Sql
             try
             {
                 Logger.Log(Level.Verbose, m_queueName + ": Start processing AsyncMode = " + m_processMessagesAsync);
+                foreach (Token token in new[] { LoggingToken, LoggingExceptionToken })
+                    if (token != null && !string.IsNullOrEmpty(LogLocation))
+                        Logger.Detailed.AddLoggerMedium(Level.Verbose, new jaltaRen.Framework.Common.Logging.Mediums.TextLogger(System.IO.Path.Combine(LogLocation, token + ".log")), token.RedirectToken, true);
 
                 MessageQueueUtilities.WaitForServiceRunning();
 
@@ -437,6 +448,12 @@ namespace jaltaRen.Framework.Sql
 			finally 
 			{
 
+                if (!ignoreMsgID && MaxRetryAttemptsOnException > 0 && ++m_failedAttempts > MaxRetryAttemptsOnException)
+                {
+                    Logger.Log(Level.Error, LoggingExceptionToken, "{0}: Message not processed after {1} tries, discarded", m_queueName, m_failedAttempts - 1);
+                    ignoreMsgID = true;
+                }
+                if (ignoreMsgID) m_failedAttempts = 0;
                 if (!ignoreMsgID)
                 {
                     Logger.Log(Level.Warning, m_queueName + ": Message not processed. Waiting " + m_errorRetryIntervalMilliseconds.ToString() + " ms");
@@ -547,7 +564,7 @@ namespace jaltaRen.Framework.Sql
                 }
                 else
                 {
-                    Logger.Log(Level.Verbose, m_queueName + ": Processed SQL Command: {0} Time took : {1} ms", sqlCommand, sw.Elapsed.TotalMilliseconds);
+                    Logger.Log(Level.Verbose, LoggingToken, m_queueName + ": Processed SQL Command: {0} Time took : {1} ms", sqlCommand, sw.Elapsed.TotalMilliseconds);
                 }
             }
         }
@@ -659,7 +676,7 @@ namespace jaltaRen.Framework.Sql
 
                 default:
                     requeueMessage = true;
-                    Logger.Log(Level.Error, m_queueName + ": Database Unavailable or Unknown Error: " +
+                    Logger.Log(Level.Error, LoggingExceptionToken, m_queueName + ": Database Unavailable or Unknown Error: " +
                         "SqlException: {0} {1}", sex.Number, sex);
                     break;
                 

@@ -33,7 +33,7 @@ namespace jaltaRen.Framework.Common.Logging
         Trace = 5,
 
         // Other names the callers use for the same levels.
-        FATAL = Fatal, Unhandled = Fatal,
+        FATAL = Fatal, Unhandled = Fatal, Command = Fatal,
         ERROR = Error, error = Error, eError = Error, Err = Error, ERR = Error, Exception = Error, EXCEPTION = Error,
         Critical = Error, CRITICAL = Error, CRITICAL_ERROR = Error, SYSTEM_ERR = Error, Severe = Error, SEVERE = Error, Emergency = Error, Alert = Error, LogError = Error,
         Warn = Warning, WARN = Warning, warn = Warning, WARNING = Warning, warning = Warning, eWarn = Warning, SYSTEM_WARN = Warning, LogWarning = Warning,
