@@ -1,9 +1,7 @@
 using jaltaRen.CustomControls.CommonLogin.Interfaces;
 using System.Threading.Tasks;
 using jaltaRen.Framework.Common.WebClient;
-using jaltaRen.Framework.Common.Types.DataContract;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
-using jaltaRen.Configuration.Dispatcher;
 using jaltaRen.Common;
 using jaltaRen.CustomControls.Properties;
 using jaltaRen.Configuration;

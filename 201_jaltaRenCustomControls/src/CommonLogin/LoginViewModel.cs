@@ -5,7 +5,6 @@ using jaltaRen.CustomControls.CommonLogin.Interfaces;
 using jaltaRen.CustomControls.CommonLogin.Models;
 using jaltaRen.CustomControls.CommonLogin.Services;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utility;
 using System;
 using System.Diagnostics;
 using System.Globalization;

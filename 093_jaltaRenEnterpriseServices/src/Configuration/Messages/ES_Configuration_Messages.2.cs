@@ -168,12 +168,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
         }
 
         /// <summary>
-        /// Defaults to ConfigurationElement.All, so a request left unconfigured targets every
+        /// Defaults to ConfigurationElement.Everything, so a request left unconfigured targets every
         /// element.
         /// </summary>
         private
         jaltaRen.Lookup.ConfigurationElement m_configElement =
-            jaltaRen.Lookup.ConfigurationElement.All;
+            jaltaRen.Lookup.ConfigurationElement.Everything;
 
         public jaltaRen.Lookup.ConfigurationElement ConfigElement
         {

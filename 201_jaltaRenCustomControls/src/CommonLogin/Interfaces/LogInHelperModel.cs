@@ -41,21 +41,6 @@ namespace jaltaRen.CustomControls.CommonLogin.Interfaces
         event PropertyChangingEventHandler PropertyChanging;
     }
 
-    public interface IAuthServerTokensModel
-    {
-        string AuthenticationToken { get; set; }
-        string RefreshToken { get; set; }
-        string ResponseCode { get; set; }
-        string ResponseErrorMessage { get; set; }
-        /// <summary>
-        /// When the token expires
-        /// </summary>
-        DateTime TokenExpiration { get; set; }
-        bool MustChangePassword { get; set; }
-        string ChangePasswordUri { get; set;}
-        string Username { get; set; }
-    }
-
     /// <summary>
     /// No need to sent the whole login web content model. This avoids the ciruclar reference back to the
     /// host application.

@@ -33,6 +33,11 @@ namespace jaltaRen.CustomControls.CommonLogin.Models
         private bool mIsCloudLinkAuth;
         private bool mIsNotCloudLinkAuth;
 
+        /// <summary>
+        /// ILoginModel's change-announcing event (MVVM Light's ObservableObject gives PropertyChanged only).
+        /// </summary>
+        public event System.ComponentModel.PropertyChangingEventHandler PropertyChanging;
+
         public string ProductVersion
         {
             get

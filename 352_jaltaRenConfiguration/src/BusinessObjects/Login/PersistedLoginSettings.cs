@@ -14,6 +14,8 @@ using MessageBox = System.Windows.Forms.MessageBox;
 namespace jaltaRen.Configuration.BusinessObjects.Login
 {
 	using Common = jaltaRen.BAL.Settings.Common;
+	using Client = jaltaRen.BAL.Settings.Client;
+	using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 	public class PersistedLoginSettings
 	{

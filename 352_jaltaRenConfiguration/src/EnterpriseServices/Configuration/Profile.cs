@@ -6,6 +6,8 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Properties;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;

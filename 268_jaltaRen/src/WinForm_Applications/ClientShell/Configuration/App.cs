@@ -11,7 +11,6 @@ using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Application.Data.RealTime.Commands;
 using jaltaRen.Application.Data.RealTime.Statistics;
-using jaltaRen.ApplicationBlocksExtensions.UIProcess.Monitor;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.CCS.Data;
 using jaltaRen.Configuration.BusinessObjects;
@@ -24,9 +23,7 @@ using jaltaRen.Framework.Common.Properties;
 using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.UC.ClientCtrl;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Shared;
 using jaltaRen.RTStream;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.StatsEngine;
 using ACD=jaltaRen.Configuration.BusinessObjects;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Configuration

@@ -10,6 +10,7 @@ using System.IO;
 using System.Threading;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Properties;
 using Resources = jaltaRen.Configuration.EnterpriseServices.Properties.Resources;
 using jaltaRen.Configuration.EnterpriseServices.Types;

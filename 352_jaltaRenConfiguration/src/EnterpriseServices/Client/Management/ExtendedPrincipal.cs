@@ -6,6 +6,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
     using jaltaRen.Lookup;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
     using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
+    using jaltaRen.Configuration.EnterpriseServices.Configuration;
 
 
 	/// <summary>

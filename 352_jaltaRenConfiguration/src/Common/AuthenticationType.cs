@@ -1,0 +1,15 @@
+namespace jaltaRen.Common
+{
+	/// <summary>
+	/// How the enterprise signs its users in (Enterprise.AuthenticationType, stored as an int;
+	/// GetAuthenticationTypeCommand falls back to DraleLio, the product's own login).
+	/// </summary>
+	public enum AuthenticationType
+	{
+		DraleLio,
+		Windows,
+		CloudLink,
+		IdpForm,
+		CloudLinkGateway
+	}
+}

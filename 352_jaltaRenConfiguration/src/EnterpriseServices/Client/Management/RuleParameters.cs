@@ -1,0 +1,25 @@
+namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
+{
+	/// <summary>
+	/// The rights an access check asks for, or that a security row grants: view, edit, create and
+	/// delete (AuthorizationProvider matches one against the other).
+	/// </summary>
+	public class RuleParameters
+	{
+		public RuleParameters(bool view, bool edit, bool create, bool delete)
+		{
+			View = view;
+			Edit = edit;
+			Create = create;
+			Delete = delete;
+		}
+
+		public bool View { get; private set; }
+
+		public bool Edit { get; private set; }
+
+		public bool Create { get; private set; }
+
+		public bool Delete { get; private set; }
+	}
+}
