@@ -31,14 +31,6 @@ using jaltaRen.Lookup;
 namespace jaltaRen.BAL.DataAnalysis
 {
     /// <summary>
-    /// Callback for status update events
-    /// </summary>
-    /// <param name="sender"></param>
-    /// <param name="args"></param>
-    public delegate void SummarizeStatusUpdate(object sender, SummarizeStatusUpdateEventArgs args);
-    public delegate void SummarizeProcessingCompleted(object sender, SummarizeProcessingCompletedEventArgs args);
-
-    /// <summary>
     /// the main class that does all the work for the database, data agg service
     /// </summary>
     public class Summarize

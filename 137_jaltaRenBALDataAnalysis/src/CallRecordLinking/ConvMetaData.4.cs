@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Runtime.InteropServices;
+using jaltaRen.BAL.DataAnalysis.Properties;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

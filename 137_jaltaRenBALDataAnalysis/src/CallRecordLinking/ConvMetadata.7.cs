@@ -9,6 +9,7 @@ using jaltaRen.BAL.DataAnalysis.Event;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
+using jaltaRen.BAL.DataAnalysis.Properties;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

@@ -12,6 +12,7 @@ using Elderix.PlatformGateway.Messaging;
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 using EventCause = Elderix.PlatformGateway.Messaging.EventCause;
 using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using jaltaRen.BAL.DataAnalysis.Properties;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

@@ -1,5 +1,6 @@
 using System.Linq;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.BAL.DataAnalysis.Properties;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices;
 
@@ -35,7 +36,7 @@ public static class AgentStateHelper {
                 // Wrap-up time is reported as Unavailable or Available depending on a
                 // configuration setting, so the same state can be categorised differently per
                 // installation.
-                if (Settings.Default.IsWorktimerPeggedAsUnavailable)
+                if (Properties.Settings.Default.IsWorktimerPeggedAsUnavailable)
                     return AgentAvailableState.Unavailable;
                 else
                     return AgentAvailableState.Available;

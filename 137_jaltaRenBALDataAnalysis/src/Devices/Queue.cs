@@ -774,7 +774,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         /// This stat is important for the stat to be able to determine things like 
         /// service level and avg talk time.
         /// </summary>
-        public void RecoverState(QueueNowData data)
+        public void RecoverState(jaltaRen.Realtime.QueueNowData data)
         {
             QueueNow.RecoverState(data);
         }

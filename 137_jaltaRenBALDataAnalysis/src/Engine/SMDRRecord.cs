@@ -582,6 +582,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             get { return IsVWMRecord( ExtensionType.ConsultationCalls ); }
         }
 
+        //------------------------------------------------
+        public bool IsVWMCall
+        //------------------------------------------------
+        {
+            get { return IsVWMRecord( ExtensionType.VWM ); }
+        }
+
         private bool IsVWMRecord( params ExtensionType[] filterExtensionTypes )
         {
             if( AssociatedCall != null )

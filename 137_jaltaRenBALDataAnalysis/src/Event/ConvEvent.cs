@@ -14,6 +14,7 @@ using jaltaRen.Framework.Common.Logging;
 using Elderix.PlatformGateway.Messaging;
 
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
+using jaltaRen.BAL.DataAnalysis.Properties;
 namespace jaltaRen.BAL.DataAnalysis.Event
 {
 	/// <summary>

@@ -48,7 +48,12 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		RecordNotACDRTFormat,
 		SeqError,
 		BadFunctionCode,
-		BadDataField
+		BadDataField,
+		/// <summary>
+		/// The names the unit tests read for a parsed record.
+		/// </summary>
+		OK = NoError,
+		PARSE_SUCCESS = NoError
 	}
 
 	

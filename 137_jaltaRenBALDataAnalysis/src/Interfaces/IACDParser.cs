@@ -4,23 +4,6 @@ using System.Collections.Generic;
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {
-	 /// <summary>
-	 /// NONE is zero; the others give the first field that failed to parse.
-	 /// </summary>
-	 public enum ACDParserReturnCodes : int
-	 {
-		  NONE = 0,
-		  INVALID_SEQ_NUMBER,
-		  INVALID_MONTH,
-		  INVALID_DAY,
-		  INVALID_FUNCTION_CODE,
-		  INVALID_TIMESTAMP,
-		  INVALID_AGENT,
-		  INVALID_GRP_NUMBER,
-		  INVALID_QUEUE_NUMBER,
-		  INVALID_DN_NUMBER,
-		  INVALID_ACC_CODE
-	 }
 
 	 /// <summary>
 	 /// Parsed agent event record, also classified through the function-code flags it inherits.

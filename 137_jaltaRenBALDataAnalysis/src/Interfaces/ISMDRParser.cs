@@ -3,23 +3,6 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
 namespace jaltaRen.BAL.DataAnalysis.Interfaces
 {
-	 /// <summary>
-	 /// NONE is pinned to zero so a fresh parser reads as error-free; the rest take consecutive
-	 /// values.
-	 /// </summary>
-	 public enum SMDRParserErrors: int
-	 {
-		  NONE = 0,
-		  INVALID_CALL_DURATION_HOURS,
-		  INVALID_CALL_DURATION_MINS,
-		  INVALID_CALL_DURATION_SECS,
-		  INVALID_TIME_TO_ANSWER_SECS,
-          INVALID_RECORD_DATETIME,
-          INVALID_CALLING_PARTY,
-          INVALID_CALLED_PARTY,
-          INVALID_THIRD_PARTY,
-		  INVALID_ACC_CODE
-	 }
 
 	 /// <summary>
 	 /// Parsed view of one call detail record: times, durations, parties, digits and flags, each

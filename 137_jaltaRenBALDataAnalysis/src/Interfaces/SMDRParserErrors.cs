@@ -10,6 +10,11 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         BadLength,
         BadDataField,
         NotSMDR,
-        BlankCallingParty
+        BlankCallingParty,
+        /// <summary>
+        /// The names the unit tests read for a parsed record.
+        /// </summary>
+        Success = NoError,
+        PROCESS_SUCCESS = NoError
     }
 }

@@ -32,6 +32,7 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.BusinessObjects;
 using EventType = jaltaRen.CallControl.Events.EventType;
 using GatewayEventType = Elderix.PlatformGateway.Messaging.EventType;
+using jaltaRen.BAL.DataAnalysis.Properties;
 
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics

@@ -4,6 +4,7 @@ using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
+using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.CallControl.Events;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.AccountCode

@@ -7,6 +7,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
+using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.CallControl;

@@ -13,6 +13,7 @@ using EventType = Elderix.PlatformGateway.Messaging.EventType;
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 using DeviceState = Elderix.PlatformGateway.Messaging.DeviceState;
 using jaltaRen.BAL;
+using jaltaRen.BAL.DataAnalysis.Properties;
 using TransferringState = Elderix.Routing.Workflow.Common.Telephony.TransferringState;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
+using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Common;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;

@@ -3,11 +3,15 @@ using System.Diagnostics;
 using System.Linq;
 using System.Configuration;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.BAL.DataAnalysis.Properties;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Configuration;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats
 {
+    // jaltaRen.BAL.Settings (a namespace) would otherwise hide the settings class
+    using Settings = jaltaRen.BAL.DataAnalysis.Properties.Settings;
+
     /// <summary>
     /// Holds the statistics engine's settings. The constructor fills in defaults, then overlays
     /// values from the application Settings (when asked to), and always finishes with the
