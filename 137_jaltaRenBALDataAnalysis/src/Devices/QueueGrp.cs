@@ -104,7 +104,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         /// <summary>
         /// The queue group now data
         /// </summary>
-        public StatsQueueGrp.StatsQueueGroupNowData QueueGroupNow
+        public Statistics.StatsQueueGrp.StatsQueueGroupNowData QueueGroupNow
         {
             get;
             set;

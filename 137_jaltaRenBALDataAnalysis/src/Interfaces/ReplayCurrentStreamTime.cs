@@ -5,5 +5,5 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
     /// <summary>
     /// Reports the replay stream's current position in time.
     /// </summary>
-    public delegate void ReplayCurrentStreamTime(object sender, ReplayStream.ReplayCurrentStreamTimeEventArgs e);
+    public delegate void ReplayCurrentStreamTime(object sender, Stream.ReplayStream.ReplayCurrentStreamTimeEventArgs e);
 }

@@ -51,6 +51,8 @@ namespace jaltaRen.BAL.DataAnalysis.Traffic
       private const string C_STR_CCS    = "CCS";
       private const int C_I_BACK_ONE_HOUR = 4;
       private const int C_I_BASE_INTERVAL = 15;
+      // the field separator the attendant and DTMF forms read their columns by
+      protected const string C_STR_SPACE = " ";
 
       #endregion Protected Constants
    #endregion

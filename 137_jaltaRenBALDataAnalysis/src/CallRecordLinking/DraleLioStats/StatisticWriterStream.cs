@@ -17,6 +17,7 @@ using jaltaRen.DataAccess.Commands.Reporting.Data;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.MessageQueueing;
+using Task = System.Threading.Tasks.Task;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
 {

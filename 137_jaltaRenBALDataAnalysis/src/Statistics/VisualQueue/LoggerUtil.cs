@@ -43,7 +43,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
         }
         public static void LogInfo(string source, string message, params object[] arg)
         {
-            if (s_loggingLevel >= LoggingLevel.Information)
+            if (s_loggingLevel >= LoggingLevel.Info)
             {
                 Logger.Log(Level.Information, new Token("jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue.LoggerUtil"), source + message, arg);
             }
