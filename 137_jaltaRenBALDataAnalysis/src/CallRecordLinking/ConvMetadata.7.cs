@@ -18,6 +18,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
     /// </summary>
     public abstract partial class ConvMetadata 
     {
+        // Device lookups a conversation makes; LinkedCall answers them from the configuration.
+        public virtual bool IsIVRPort(string reporting) => MyDeviceMgr != null && MyDeviceMgr.IsIVRPort(reporting);
+
+        public virtual Devices.Device FindDeviceByDeviceNumber(string deviceNumber) => null;
+
         private void UpdateSupplementaryInfo(CallEventData targetEvent)
         {
             foreach (var rDtl in targetEvent.Details)

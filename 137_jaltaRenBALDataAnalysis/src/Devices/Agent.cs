@@ -200,6 +200,8 @@ public abstract class Agent : Device
     public virtual TimeSpan WorkTimerDuration => m_WorkTimerDuration;
 
     public abstract AgentStates GetOverridingState();
+    // The line whose state is the agent's; agents without voice lines (MCC) have none.
+    public virtual LineInfo GetOverridingLine() => null;
     public abstract DateTime MKBStart { get; }
     public abstract DateTime DNDStart { get; }
 

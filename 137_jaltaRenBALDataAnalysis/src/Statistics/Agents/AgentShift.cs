@@ -98,6 +98,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
 		public virtual Extn Extn => null;
 
+		public virtual Extn AssocExtn => null;
+
 		public DateTime Login { get; protected set; }
 
 		/// <summary>

@@ -321,7 +321,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         /// This creates line 0 if it is missing, so it never returns a null line, though
         /// CurrentCall may be null.
         /// </summary>
-        public override ConvMetadata GetLinkedCall()
+        public override ConvMetadata GetCurrentLinkedCall()
         {
             return this.GetCreateLine(0).CurrentCall;
         }
@@ -946,7 +946,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         }
 
-        protected override void LogOut(DateTime time)
+        public override void LogOut(DateTime time)
         {
             if (!this.LoggedIn)
             {
