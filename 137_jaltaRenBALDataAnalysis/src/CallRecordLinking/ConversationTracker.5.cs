@@ -8,7 +8,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Routing.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

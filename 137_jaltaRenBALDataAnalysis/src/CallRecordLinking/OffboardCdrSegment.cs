@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis.AdvancedInspection;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Routing.Common;
 using Exception = System.Exception;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Routing.Common;
 using System;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis;
@@ -97,7 +96,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             get { return MyConversationEvent.Groups; }
         }
 
-        public override DeviceId Caller
+        public DeviceId Caller
         {
             get
             {

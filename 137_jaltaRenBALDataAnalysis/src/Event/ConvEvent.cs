@@ -260,7 +260,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets the MK if its available in the event.
 		/// </summary>
-		public MKBCode MKBCode
+		public virtual MKBCode MKBCode
 		{
 			get
 			{
@@ -278,7 +278,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets the DND code if its available in the event.
 		/// </summary>
-		public DNDCode DNDCode
+		public virtual DNDCode DNDCode
 		{
 			get
 			{
@@ -294,7 +294,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets the groups where the device belongs to.
 		/// </summary>
-		public string[] Groups
+		public virtual string[] Groups
 		{
 			get { return this.MyConversationEvent.Groups; }
 		}
@@ -311,7 +311,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// If this message is a FSEmulatedEvent, contains the callid (UUID in FreeSwitch parlance) 
 		/// that originally triggered the event.
 		/// </summary>
-		public string OriginalCallId
+		public virtual string OriginalCallId
 		{
 			get { return this.MyConversationEvent.FreeSwitchOriginatingCallid; }
 		}
@@ -319,7 +319,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets the Connection ID, which even provides the device ID.
 		/// </summary>
-		public ConnectionId ConnectionID
+		public virtual ConnectionId ConnectionID
 		{
 			get { return this.MyConversationEvent.ConnectionID; }
 		}
@@ -327,7 +327,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// <summary>
 		/// Gets all the connection Id's
 		/// </summary>
-		public List<ConnectionId> ConnectionIDs
+		public virtual List<ConnectionId> ConnectionIDs
 		{
 			get { return MyConversationEvent.ConnectionIDs; }
 		}

@@ -13,7 +13,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Routing.Common;
 using jaltaRen.BAL.DataAnalysis.DataExport;
 
 namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
