@@ -33,15 +33,15 @@ namespace jaltaRen.Framework.Common.Logging
         Trace = 5,
 
         // Other names the callers use for the same levels.
-        FATAL = Fatal, Unhandled = Fatal,
+        FATAL = Fatal, Unhandled = Fatal, Command = Fatal, Always = Fatal,
         ERROR = Error, error = Error, eError = Error, Err = Error, ERR = Error, Exception = Error, EXCEPTION = Error,
-        Critical = Error, CRITICAL = Error, CRITICAL_ERROR = Error, SYSTEM_ERR = Error, Severe = Error, SEVERE = Error, Emergency = Error, Alert = Error, LogError = Error, Fault = Error,
-        Warn = Warning, WARN = Warning, warn = Warning, WARNING = Warning, warning = Warning, eWarn = Warning, SYSTEM_WARN = Warning, LogWarning = Warning,
+        Critical = Error, CRITICAL = Error, CRITICAL_ERROR = Error, SYSTEM_ERR = Error, Severe = Error, SEVERE = Error, Emergency = Error, Alert = Error, LogError = Error, Fault = Error, ErrorLevel = Error, Minimal = Error, Minimum = Error, Major = Error, High = Error, HIGH = Error,
+        Warn = Warning, WARN = Warning, warn = Warning, WARNING = Warning, warning = Warning, eWarn = Warning, SYSTEM_WARN = Warning, LogWarning = Warning, WarnLevel = Warning, Medium = Warning,
         INFO = Info, info = Info, eInfo = Info, Information = Info, INFORMATION = Info, Informational = Info, INFORMATIONAL = Info, INFORMATIONAL_MESSAGE = Info,
-        INFORM = Info, Inform = Info, LogInformation = Info, Msg = Info, Message = Info, Normal = Info, Notice = Info, Notification = Info,
+        INFORM = Info, Inform = Info, LogInformation = Info, Msg = Info, Message = Info, Normal = Info, Notice = Info, NOTICE = Info, Notification = Info, InfoLevel = Info, Status = Info, Standard = Info, Event = Info, EVENT = Info, CONFIG = Info,
         Debug = Verbose, DEBUG = Verbose, debug = Verbose, eDebug = Verbose, SYSTEM_DEBUG = Verbose, Debugging = Verbose, VERBOSE = Verbose, verbose = Verbose,
         Detailed = Verbose, Detail = Verbose, DETAIL = Verbose, detail = Verbose, Diagnostic = Verbose, DIAGNOSTIC = Verbose, Fine = Verbose,
-        TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace
+        TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace
     }
 
     /// <summary>
