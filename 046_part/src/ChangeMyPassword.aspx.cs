@@ -1,6 +1,6 @@
 using System;
 
-using jaltaRen.Framework.Common.Security.SecurityUtils;
+using static jaltaRen.Framework.Common.Security.SecurityUtils;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;

@@ -9,7 +9,7 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Security.SecurityUtils;
+using static jaltaRen.Framework.Common.Security.SecurityUtils;
 using jaltaRen.Security;
 
 namespace ResetZenvafenUserPassword

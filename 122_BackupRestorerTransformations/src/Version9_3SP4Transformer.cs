@@ -3,7 +3,7 @@ using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Data;
 using System.Linq;
-using jaltaRen.Configuration.BusinessObjects.MediaServerBase;
+using static jaltaRen.Configuration.BusinessObjects.MediaServerBase;
 
 namespace BackupRestorer.Transformations
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;

@@ -9,7 +9,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.EnterpriseServices.Data;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
 using jaltaRen.Framework.Common.Data;
 
 namespace jaltaRen.DataSynchronizationEngine

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 

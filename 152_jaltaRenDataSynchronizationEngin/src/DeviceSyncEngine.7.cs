@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Country;
+using static jaltaRen.Configuration.BusinessObjects.Country;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Interactions;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Facades;

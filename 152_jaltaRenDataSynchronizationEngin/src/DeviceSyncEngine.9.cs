@@ -22,7 +22,7 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Configuration.BusinessObjects.BusinessLogic;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Services.DataSource;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 
 namespace jaltaRen.DataSynchronizationEngine

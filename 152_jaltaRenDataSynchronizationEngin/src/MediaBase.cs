@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync.SubPhase;
+using static jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync.SubPhase;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.DataSynchronizationEngine.Progress;
 

@@ -12,7 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync;
-using jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync.Phase;
+using static jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync.Phase;
 using jaltaRen.DataSynchronizationEngine.Progress;
 using jaltaRen.DataSynchronizationEngine.Validation;
 using jaltaRen.Framework.Common.Collections;

@@ -11,7 +11,7 @@ namespace jaltaRen.Services.SipBroadcaster
     using Microsoft.Rtc.Sip;
     using Properties;
     using Reporting;
-    using Utility;
+    using static Utility;
     using System.Reactive.Linq;
 
     /// <summary>

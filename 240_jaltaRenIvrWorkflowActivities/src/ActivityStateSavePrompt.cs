@@ -13,7 +13,7 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.BAL.DAC;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using System.Data;
 using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

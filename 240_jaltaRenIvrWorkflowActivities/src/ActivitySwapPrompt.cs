@@ -12,7 +12,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+    using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.EventBroker;
     using jaltaRen.Framework.Common.Logging;

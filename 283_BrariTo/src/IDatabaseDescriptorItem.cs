@@ -4,7 +4,7 @@ using BrariTo.CTI;
 
 using BrariTo.Interop;
 
-using BrariTo.CTI.CTICmds;
+using static BrariTo.CTI.CTICmds;
 
 
 namespace BrariTo

@@ -1,5 +1,5 @@
 using BrariTo.CTI;
-using BrariTo.CTI.CTICmds;
+using static BrariTo.CTI.CTICmds;
 using System;
 
 namespace BrariTo

@@ -1,7 +1,7 @@
 using System;
 using IXVIRA;
 
-using BrariTo.CTI.CTICmds;
+using static BrariTo.CTI.CTICmds;
 
 
 namespace BrariTo

@@ -5,7 +5,7 @@ using BrariTo.CTI;
 
 using BrariTo.Interop;
 
-using BrariTo.CTI.CTICmds;
+using static BrariTo.CTI.CTICmds;
 
 namespace BrariTo
 {

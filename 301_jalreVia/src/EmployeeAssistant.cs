@@ -1,6 +1,6 @@
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Models;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Common;

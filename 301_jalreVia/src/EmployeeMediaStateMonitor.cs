@@ -6,7 +6,7 @@ using System.Reactive.Linq;
 using System.Windows.Media;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Models;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

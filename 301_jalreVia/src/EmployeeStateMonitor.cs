@@ -16,7 +16,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.MultithreadServices;
 
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 using Ignite.SFx.Plugins;
 using jalreVia.Properties;

@@ -7,7 +7,7 @@ using Ignite.Extensibility;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.UI.DragDrop;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Models;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Application.Data.RealTime.Statistics;

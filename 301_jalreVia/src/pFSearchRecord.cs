@@ -11,7 +11,7 @@ namespace jalreVia
   using Ignite.Extensibility.Enterprise;
   using Ignite.Extensibility.Models;
   using Ignite.Extensibility.UI;
-  using Ignite.Extensibility.UI.UniversalResources;
+  using static Ignite.Extensibility.UI.UniversalResources;
   using Ignite.Extensibility.Utilities;
   using jaltaRen.Application.Data;
   using jaltaRen.Application.Data.RealTime.Commands;

@@ -4,7 +4,7 @@ using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Models;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.UniversalResources;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Configuration.Agents;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -10,7 +10,7 @@ using Polly.CircuitBreaker;
 using jaltaRen.BAL;
 using jaltaRen.CallControl.Events;
 using jaltaRen.CallControl.Softphone;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.RTStream.Softphone;

@@ -10,7 +10,7 @@ using jaltaRen.Call;
 using jaltaRen.CallControl;
 using jaltaRen.CallControl.Softphone;
 using jaltaRen.Common;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.GlobalCallId;
 using jaltaRen.Interfaces;

@@ -1,6 +1,6 @@
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
+using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Types;

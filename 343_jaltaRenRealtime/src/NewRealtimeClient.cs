@@ -8,7 +8,7 @@ using jaltaRen.BAL.Client;
 using jaltaRen.RTClient;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.EventLogger.ClientEventLogger;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
 using jaltaRen.RTStream;
 using jaltaRen.Interfaces.MiTAI;
 

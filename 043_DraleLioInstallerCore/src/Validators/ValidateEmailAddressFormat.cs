@@ -1,4 +1,4 @@
-using jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using jaltaRen.Framework.Common.Linq;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MCC.Server.Common.Util;
+using static jaltaRen.MCC.Server.Common.Util;
 using jaltaRen.Storage.Common.Models;
 
 using jaltaRen.Framework.Common.BaseServices;

@@ -15,7 +15,7 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.Variable;
 using jaltaRen.Application.Data;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Application.Data.RealTime.Commands;
 using jaltaRen.Application.Data.RealTime.Statistics;

@@ -13,7 +13,7 @@ using jaltaRen.Reporting.EventArg;
 using enums = jaltaRen.Reporting.Enum.enums;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;
-using jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
+using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;

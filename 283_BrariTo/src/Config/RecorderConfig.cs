@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Configuration;
-using BrariTo.CTI.CTICmds;
+using static BrariTo.CTI.CTICmds;
 
 namespace BrariTo.Config {
   public class RecorderConfig : ConfigurationSection, IRecorderConfig {

@@ -12,7 +12,7 @@ using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using YourSiteExplorer.Properties;
 using jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.SyncMessages;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;
 
 namespace YourSiteExplorer.Controls
 {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using Syncfusion.Windows.Forms;
 using System.Drawing;
 using YourSiteExplorer.Properties;

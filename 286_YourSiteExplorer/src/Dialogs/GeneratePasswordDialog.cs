@@ -1,7 +1,7 @@
 namespace YourSiteExplorer.Dialogs
 {
     using ComponentFactory.Krypton.Toolkit;
-    using jaltaRen.Framework.Common.Security.SecurityUtils;
+    using static jaltaRen.Framework.Common.Security.SecurityUtils;
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;

@@ -1,7 +1,7 @@
 namespace YourSiteExplorer.Dialogs
 {
     using ComponentFactory.Krypton.Toolkit;
-    using jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+    using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

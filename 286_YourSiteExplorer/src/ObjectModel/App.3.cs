@@ -14,7 +14,7 @@ namespace YourSiteExplorer.ObjectModel
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.CallAccounting;
     using jaltaRen.Configuration.BusinessObjects.Commands;
-    using jaltaRen.Configuration.BusinessObjects.Enterprise;
+    using static jaltaRen.Configuration.BusinessObjects.Enterprise;
     using jaltaRen.Configuration.BusinessObjects.Licensing;
     using jaltaRen.Configuration.EnterpriseServices.Client;
     using jaltaRen.Configuration.EnterpriseServices.Client.Communications;

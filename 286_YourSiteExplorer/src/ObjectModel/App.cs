@@ -46,7 +46,7 @@ using Elderix.Routing.Workflow.Presentation.Designer;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using jaltaRen.BAL.WFUtility;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.BusinessObjects.Sites;
+using static jaltaRen.Configuration.BusinessObjects.Sites;
 
 namespace YourSiteExplorer.ObjectModel
 {

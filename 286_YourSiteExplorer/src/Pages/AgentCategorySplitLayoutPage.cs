@@ -9,7 +9,7 @@ using jaltaRen.CustomControls.Properties;
 using YourSiteExplorer.ObjectModel.Interfaces;
 using YourSiteExplorer.Pages.Interfaces;
 using SortOrder = Syncfusion.Grouping.SortOrder;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel.Exceptions;

@@ -5,7 +5,7 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Enterprise;
+using static jaltaRen.Configuration.BusinessObjects.Enterprise;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallControlVariables;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Collection;

@@ -12,7 +12,7 @@ using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Telephony;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;

@@ -12,7 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using YourSiteExplorer.Utils;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Enterprise;
+using static jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace YourSiteExplorer.Pages
 {

@@ -18,7 +18,7 @@ using System.Windows.Forms;
 using Csla.Validation;
 using EO.Base.UI;
 using EO.WebBrowser;
-using EO.WebBrowser.Runtime;
+using static EO.WebBrowser.Runtime;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.CalculatorUpDown;
 using jaltaRen.CustomControls.CellModel;

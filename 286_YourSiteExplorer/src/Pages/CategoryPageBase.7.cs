@@ -22,7 +22,7 @@ using jaltaRen.Configuration.BusinessObjects.Attributes;
 using jaltaRen.Configuration.BusinessObjects.BusinessObjectRules;
 using jaltaRen.Configuration.BusinessObjects.CAS;
 using jaltaRen.Configuration.BusinessObjects.Contacts;
-using jaltaRen.Configuration.BusinessObjects.DNIS;
+using static jaltaRen.Configuration.BusinessObjects.DNIS;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Schedules;

@@ -5,7 +5,7 @@ using CsvHelper.Configuration.Attributes;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 
 namespace YourSiteExplorer.Pages
 {

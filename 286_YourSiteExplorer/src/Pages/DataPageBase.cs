@@ -32,7 +32,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using  jaltaRen.Configuration.BusinessObjects.Enterprise;
+using static jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace YourSiteExplorer.Pages
 {

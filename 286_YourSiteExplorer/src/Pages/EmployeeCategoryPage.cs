@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using jaltaRen.Common;
-using jaltaRen.Common.Utils;
+using static jaltaRen.Common.Utils;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -27,7 +27,7 @@ using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Presenters;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Utils;
+using static YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {

@@ -12,7 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.Employees;
 using jaltaRen.CustomControls.CellModel;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.TextSearch;
-using YourSiteExplorer.Actions;
+using static YourSiteExplorer.Actions;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Controls.CustomEventArgs;
 using YourSiteExplorer.MessageBoxes;

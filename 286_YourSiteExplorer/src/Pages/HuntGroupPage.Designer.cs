@@ -1,4 +1,4 @@
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.Utils;
 using jaltaRen.CustomControls.CellModel;
 using YourSiteExplorer.Properties;

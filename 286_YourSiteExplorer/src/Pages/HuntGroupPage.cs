@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;

@@ -4,7 +4,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using Syncfusion.Windows.Forms.Tools;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Forms;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

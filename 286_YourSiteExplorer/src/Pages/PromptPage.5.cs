@@ -9,7 +9,7 @@ using jaltaRen.Data.DataBinding.Wpf;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Utils;
 using jaltaRen.CustomControls;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable;
+using static jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable;
 using Elderix.Routing.Workflow.Common;
 using YourSiteExplorer.Properties;
 using jaltaRen.CustomControls.CellModel;

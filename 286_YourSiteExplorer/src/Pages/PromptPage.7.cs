@@ -23,7 +23,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System.Collections;
-using jaltaRen.Configuration.BusinessObjects.Contact;
+using static jaltaRen.Configuration.BusinessObjects.Contact;
 using jaltaRen.Configuration.BusinessObjects.Contact.Milestone;
 using jaltaRen.Configuration.BusinessObjects.Lookup;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.ScheduledEvents;

@@ -13,7 +13,7 @@ using YourSiteExplorer.Controls;
 using YourSiteExplorer.Controls.CustomEventArgs;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.Pages.Queues;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 
 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Configuration;
 using YourSiteExplorer.ObjectModel.Messages;
 using YourSiteExplorer.ObjectModel.Types;

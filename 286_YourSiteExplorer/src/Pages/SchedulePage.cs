@@ -9,7 +9,7 @@ using jaltaRen.Framework.Common;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using ApplicationContext = YourSiteExplorer.ObjectModel.App.ApplicationContext;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;

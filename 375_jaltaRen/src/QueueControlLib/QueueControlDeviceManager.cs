@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Text;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.eCM.dao;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces.MiTAI;

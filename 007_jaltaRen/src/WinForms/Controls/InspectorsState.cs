@@ -9,7 +9,7 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 
-using jaltaRen.Helpers.DevExpressGridView.ExportTypes;
+using static jaltaRen.Helpers.DevExpressGridView.ExportTypes;
 using jaltaRen.Helpers.DevExpressGridView;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Types;

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.LookUpManager;
+using static jaltaRen.Configuration.BusinessObjects.LookUpManager;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.SmartContracts;

@@ -6,7 +6,7 @@ namespace BrariTo.RAI
     using System.Net;
     using System.Collections.Generic;
 
-    using RBSI;
+    using static RBSI;
 
     /// <summary>
     /// Asynchronous recorder connection. Each request method returns immediately, and its result

@@ -7,7 +7,7 @@ using System.ServiceModel.Channels;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Alarms;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
+using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;

@@ -21,7 +21,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 	using Microsoft.WindowsAPICodePack.Taskbar;
 	using jaltaRen.ApplicationBlockExtensions.UIProcess;
 	using jaltaRen.Application.Data;
-	using jaltaRen.Application.Data.Configuration.ApplicationData;
+	using static jaltaRen.Application.Data.Configuration.ApplicationData;
 	using jaltaRen.Application.Data.RealTime;
 	using jaltaRen.CallControl.Toolkit.Proserv;
 	using jaltaRen.CallRecording;

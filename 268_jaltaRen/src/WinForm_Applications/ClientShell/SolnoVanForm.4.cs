@@ -20,7 +20,7 @@ using jaltaRen.MiTAI.Tapi;
 using jaltaRen.UC.ClientCtrl;
 using jaltaRen.WinForm_Applications.BusinessLogic.Shell;
 using jaltaRen.WinForm_Applications.BusinessLogic.Shell.Events;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Controls;
 using jaltaRen.WinForm_Applications.ClientShell.Graphics;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using jaltaRen.Realtime;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Collections;

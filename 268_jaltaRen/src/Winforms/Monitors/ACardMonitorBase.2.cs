@@ -20,7 +20,7 @@ using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.WinForm_Applications.ClientShell.CallRecording;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
 using jaltaRen.WinForms.CustomControls;

@@ -17,7 +17,7 @@ using jaltaRen.Common;
 using jaltaRen.Lookup;
 using jaltaRen.RTClient;
 using jaltaRen.Realtime;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Callback;
 using jaltaRen.Configuration.BusinessObjects;

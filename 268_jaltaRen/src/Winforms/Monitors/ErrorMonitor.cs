@@ -10,7 +10,7 @@ using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.ApplicationBlocks.Mail;
 using jaltaRen.ApplicationBlocks.Print;
 
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.FlowControllers;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Devices;
@@ -25,7 +25,7 @@ using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.Configuration;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.UC.ClientCtrl;
-using jaltaRen.ApplicationBlockExtensions.Configuration.App;
+using static jaltaRen.ApplicationBlockExtensions.Configuration.App;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Monitoring.Contracts;
 using Xceed.Grid;

@@ -27,7 +27,7 @@ using jaltaRen.Alarms.Common;
 using System.Collections.Specialized;
 using jaltaRen.RTClient;
 using System.Collections.Generic;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.CCS.Client.TimebarView;
 using jaltaRen.WinForms.Monitors.Charts;
 using jaltaRen.WinForms.Monitors.Reusable;

@@ -6,7 +6,7 @@ using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using Queue = jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_QueueRow;
 using QueueAgentGroupMember = jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_QueueAgentGroupMembersRow;

@@ -15,7 +15,7 @@ using Xceed.Grid;
 using GridDataRow = Xceed.Grid.DataRow;
 using GridColumn = Xceed.Grid.Column;
 
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;

@@ -90,7 +90,7 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Tip;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.RefreshStatus;
 using jaltaRen.WinForms.CustomControls.Xceed;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.ToolTip;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using XceedUtil = jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed.XceedUtil;
 using Columnnames = jaltaRen.WinForms.Monitors.Resources.Columnnames;
 

@@ -14,7 +14,7 @@ using Csla.Core;
 using Xceed.Grid;
 
 using jaltaRen.Alarms.Common;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.Configuration.ApplicationData.Enums;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;

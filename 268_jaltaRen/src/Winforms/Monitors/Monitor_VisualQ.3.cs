@@ -12,7 +12,7 @@ namespace jaltaRen.WinForms.Monitors
 
     using jaltaRen.ApplicationBlocks.UIProcess;
     using jaltaRen.ApplicationBlockExtensions.UIProcess;
-    using jaltaRen.Application.Data.Configuration.ApplicationData;
+    using static jaltaRen.Application.Data.Configuration.ApplicationData;
     using jaltaRen.Common;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -1,6 +1,6 @@
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.Alarms.Common;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Data.Struct;

@@ -16,7 +16,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Alarms.Client;
     using jaltaRen.Alarms.Common;
     using jaltaRen.ApplicationBlockExtensions.UIProcess;
-    using jaltaRen.Application.Data.Configuration.ApplicationData;
+    using static jaltaRen.Application.Data.Configuration.ApplicationData;
     using jaltaRen.Application.Data.RealTime.Statistics;
     using jaltaRen.Application.Data.RealTime.VisualQueue;
     using jaltaRen.Application.Data.Security;
@@ -30,7 +30,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.WinForms.Monitors.CCSMonitors;
     using jaltaRen.WinForm_Applications.ClientShell;
     using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
-    using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+    using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
     using jaltaRen.WinForm_Applications.ClientShell.Controls;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;

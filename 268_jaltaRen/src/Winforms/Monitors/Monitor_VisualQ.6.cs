@@ -33,7 +33,7 @@ using IconCellItem = jaltaRen.CalleR.Framework.Client.Common.GridControles.IconC
 using SortDirection = Xceed.Grid.SortDirection;
 using System.Threading.Tasks;
 using System.Threading;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.CCS.Data;
 using jaltaRen.Monitoring.Contract.Messages;

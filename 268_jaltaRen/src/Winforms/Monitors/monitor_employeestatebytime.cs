@@ -34,7 +34,7 @@ using jaltaRen.ApplicationBlockExtensions.UIProcess;
 
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Data.Config;
 using jaltaRen.WinForms.Monitors.Reusable;
 

@@ -14,7 +14,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.BAL.Common;
     using jaltaRen.BAL.MessageDefinition;
     using jaltaRen.Framework.Common;
-    using jaltaRen.Application.Data.Configuration.ApplicationData;
+    using static jaltaRen.Application.Data.Configuration.ApplicationData;
 
     using jaltaRen.DataAccessLayer.Common.Misc;
 

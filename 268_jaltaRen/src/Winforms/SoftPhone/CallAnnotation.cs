@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Framework.Common.Logging;
 

@@ -28,7 +28,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Timezone;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.WinForm_Applications.ClientShell;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.Application.Data.Configuration;
 using ApplicationData = jaltaRen.Application.Data.Configuration.ApplicationData;

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Microsoft.ApplicationBlocks.UIProcess;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.CallControl;
 using jaltaRen.CallControl.Events;
 using jaltaRen.CallControl.Toolkit.Proserv;

@@ -21,7 +21,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BusinessObjects;
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using ApplicationContext = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext;
 
 namespace jaltaRen.WinForms.SoftPhone

@@ -23,7 +23,7 @@ using YourSiteExplorer.NestedDesignerHost.Definitions;
 using YourSiteExplorer.NestedDesignerHost.Interfaces;
 using YourSiteExplorer.NestedDesignerHost.NDControls;
 using YourSiteExplorer.NestedDesignerHost.NDOverlays;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Workflow.Definitions;
 using Trans = YourSiteExplorer.Controls.NestedDesignerHost.NDUtility;

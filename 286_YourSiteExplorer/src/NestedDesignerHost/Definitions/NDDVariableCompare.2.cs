@@ -11,7 +11,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     using YourSiteExplorer.NestedDesignerHost.Definitions;
     using YourSiteExplorer.NestedDesignerHost.Interfaces;
     using YourSiteExplorer.NestedDesignerHost.NDOverlays;
-    using YourSiteExplorer.ObjectModel.App;
+    using static YourSiteExplorer.ObjectModel.App;
     using Syncfusion.Windows.Forms.Tools;
     using System.Collections.Generic;
     using System.Drawing;

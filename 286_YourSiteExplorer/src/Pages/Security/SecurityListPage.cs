@@ -16,7 +16,7 @@ using jaltaRen.Lookup;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.App;
+using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel.UI;
 using YourSiteExplorer.ObjectModel.UI.Pages;

@@ -1,5 +1,5 @@
 using JalreNo.Notifications;
-using JalreNo.Notifications.NotificationsService;
+using static JalreNo.Notifications.NotificationsService;
 using JalreNo.Notifications.Websocket;
 using CloudLinkProxy.Infrastructure;
 using CloudLinkProxy.Models;

@@ -5,7 +5,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;

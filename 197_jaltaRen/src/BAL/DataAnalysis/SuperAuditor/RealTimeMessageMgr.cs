@@ -7,8 +7,8 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.CallControl.Events;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Collections;
 
 namespace jaltaRen.BAL.DataAnalysis.SuperAuditor

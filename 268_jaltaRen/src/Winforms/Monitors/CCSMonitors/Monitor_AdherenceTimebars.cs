@@ -11,7 +11,7 @@ using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.BAL.MessageDefinition;

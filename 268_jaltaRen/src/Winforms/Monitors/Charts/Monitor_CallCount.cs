@@ -22,7 +22,7 @@ using jaltaRen.Alarms;
 using jaltaRen.Alarms.Action;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.BAL.Client;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.CCPerformanceMonitor.Client;

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;

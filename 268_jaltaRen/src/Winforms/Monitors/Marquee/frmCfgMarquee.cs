@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee;
 using jaltaRen.WinForms.Controls.MessageConfiguration;
 using Microsoft.ApplicationBlocks.UIProcess;

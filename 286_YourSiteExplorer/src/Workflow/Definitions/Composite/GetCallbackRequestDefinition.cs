@@ -9,7 +9,7 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.Workflow.Definitions.Branches;
 using YourSiteExplorer.Workflow.Definitions.Singleton;
-using Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
+using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
 using System.Windows;

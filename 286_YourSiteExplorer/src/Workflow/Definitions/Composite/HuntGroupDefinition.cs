@@ -11,7 +11,7 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using Elderix.Routing.Workflow.Presentation.WorkflowDesignerHelpers;
-using Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
+using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using YourSiteExplorer.Workflow.Definitions.Branches;

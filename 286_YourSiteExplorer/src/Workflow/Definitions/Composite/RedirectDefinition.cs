@@ -9,7 +9,7 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
+using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using Microsoft.VisualBasic.Activities;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;

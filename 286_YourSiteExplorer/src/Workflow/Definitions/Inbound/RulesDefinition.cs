@@ -10,7 +10,7 @@ using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
-using Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
+using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using Elderix.Routing.Workflow.Presentation.Designer;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using YourSiteExplorer.Workflow.Definitions.Branches;

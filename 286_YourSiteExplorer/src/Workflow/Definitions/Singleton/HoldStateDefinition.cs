@@ -19,7 +19,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     using Elderix.Routing.Workflow.Designer.ContextItems;
     using YourSiteExplorer.Workflow.Definitions.Validation;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-    using jaltaRen.Configuration.EnterpriseServices.Management.Types.LicenseInformation;
+    using static jaltaRen.Configuration.EnterpriseServices.Management.Types.LicenseInformation;
 
     /// <summary>
     /// Designer definition for the hold state step. It has no property editors or menu entries of

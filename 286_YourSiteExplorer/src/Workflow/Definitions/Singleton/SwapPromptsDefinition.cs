@@ -7,7 +7,7 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Extensions;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
+using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Branches;
 using Microsoft.VisualBasic.Activities;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

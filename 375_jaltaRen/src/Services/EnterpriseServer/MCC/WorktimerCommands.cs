@@ -8,7 +8,7 @@ using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.NodeTypes;
+using static jaltaRen.BAL.NodeTypes;
 using jaltaRen.Routing.Workflow.Lexis;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;

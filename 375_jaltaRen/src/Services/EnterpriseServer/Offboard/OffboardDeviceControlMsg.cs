@@ -9,7 +9,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.RunTime.Base;
 using jaltaRen.Services.EnterpriseServer.MCC;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Logging.Token;
+using static jaltaRen.Framework.Common.Logging.Token;
 
 namespace jaltaRen.Services.EnterpriseServer.Offboard
 {

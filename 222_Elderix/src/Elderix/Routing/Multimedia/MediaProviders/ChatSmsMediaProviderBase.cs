@@ -26,7 +26,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
+using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common;

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Microsoft.ApplicationBlocks.UIProcess;
 
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Devices;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using jaltaRen.jaltaren.Framework.Common;

@@ -6,7 +6,7 @@ using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.RTClient;
 using jaltaRen.RTStream;
-using jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
+using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;

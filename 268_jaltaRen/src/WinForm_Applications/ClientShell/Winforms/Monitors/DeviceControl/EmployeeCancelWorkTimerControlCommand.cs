@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Framework.Common.Collections;
 

@@ -1,6 +1,6 @@
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl
 {
-    using jaltaRen.Application.Data.Configuration.ApplicationData;
+    using static jaltaRen.Application.Data.Configuration.ApplicationData;
     using jaltaRen.RTStream;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Realtime;
 

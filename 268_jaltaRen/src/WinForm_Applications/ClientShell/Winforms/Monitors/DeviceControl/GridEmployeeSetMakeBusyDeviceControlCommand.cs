@@ -1,5 +1,5 @@
 using System;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.RTStream;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl
 {

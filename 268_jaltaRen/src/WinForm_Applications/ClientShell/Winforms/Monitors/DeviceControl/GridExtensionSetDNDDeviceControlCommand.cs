@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Application.Data.Configuration.ApplicationData;
+using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl
