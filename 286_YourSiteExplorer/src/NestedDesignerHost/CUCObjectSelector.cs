@@ -12,6 +12,7 @@ using YourSiteExplorer.Properties;
 using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects;
 using Syncfusion.Windows.Forms.Tools;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using jaltaRen.Framework.Common.Utils;

@@ -1,4 +1,3 @@
-using Microsoft.ApplicationBlocks.Extensions;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.ApplicationBlocks.UIProcess;

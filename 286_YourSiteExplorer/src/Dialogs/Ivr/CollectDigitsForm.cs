@@ -21,6 +21,7 @@ using jaltaRen.CustomControls.Dialog;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.DAL.MessageBoxDialogs;
 using jaltaRen.Framework.ContactCenterManagement;
+using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Elderix.Routing.Workflow.Activities.Common.DataHelper;
 using Syncfusion.Grouping;
