@@ -274,7 +274,7 @@ namespace DevExpress.XtraEditors.Repository
     }
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
-        public ContentAlignment ColorAlignment { get; set; }
+        public DevExpress.Utils.HorzAlignment ColorAlignment { get; set; }
         public ColorText ColorText { get; set; }
         public bool StoreColorAsInteger { get; set; }
         public bool ShowCustomColors { get; set; } = true;

@@ -102,7 +102,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public global::Syncfusion.Windows.Forms.Grid.StyleInfoValues StyleInfo { get; } = new global::Syncfusion.Windows.Forms.Grid.StyleInfoValues();
     }
     public enum GridResizeCellsReason { DoubleClick }
-    public partial class GridResizingColumnsEventArgs : global::System.EventArgs
+    public partial class GridResizingColumnsEventArgs : global::System.ComponentModel.CancelEventArgs
     {
 
     }
@@ -217,7 +217,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     public enum GridListBoxSelectionCurrentCellOptions { WhiteCurrentCell }
     public enum GridListChangedInsertRemoveBehavior { Activate, Default, DoNothing, InvalidateAll, InvalidateVisible, Never, NoAction, None, Reset, ScrollWithImmediateUpdate, SortOnInsertRemove }
     public delegate void GridTableCellStyleInfoEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventArgs e);
-    public delegate void GridTableControlResizingColumnsEventHandler(object sender, global::System.EventArgs e);
+    public delegate void GridTableControlResizingColumnsEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.Grouping.GridTableControlResizingColumnsEventArgs e);
     public partial class GridTableDescriptor
     {
         public global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues ChildGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues();

@@ -638,9 +638,11 @@ namespace Syncfusion.Windows.Forms.Grid
                         var rect = new Rectangle(x, y, w, h);
                         var style = Model[r, c];
                         if (r == 0 || c == 0) style.BackColor = SystemColors.Control;
+                        RaisePrepareViewStyleInfo(new GridPrepareViewStyleInfoEventArgs(r, c, style));
                         var args = new GridDrawCellEventArgs(e.Graphics, r, c, rect, style);
                         DrawCell?.Invoke(this, args);
                         if (!args.Cancel) GetCellRenderer(r, c).Draw(e.Graphics, rect, r, c, style);
+                        RaiseCellDrawn(new GridDrawCellEventArgs(e.Graphics, r, c, rect, style));
                         e.Graphics.DrawRectangle(SystemPens.ControlLight, rect);
                     }
                     x += w;
@@ -665,7 +667,10 @@ namespace Syncfusion.Windows.Forms.Grid
             base.OnMouseDoubleClick(e);
             int r, c;
             if (PointToRowCol(e.Location, out r, out c))
+            {
                 CellDoubleClick?.Invoke(this, new GridCellClickEventArgs(r, c, e));
+                if (r == 0 && c > 0) ResizeColumnToFit(c);
+            }
         }
 
         public void BeginUpdate() { }
@@ -709,7 +714,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool HasCurrentCell => RowIndex >= 0;
         public bool IsEditing { get; set; }
         public event EventHandler MoveCurrentCell;
-        public bool MoveTo(int row, int col) { MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); return true; }
+        public bool MoveTo(int row, int col) { if (RowIndex >= 0 && (row != RowIndex || col != ColIndex)) Grid?.RaiseCurrentCellDeactivated(RowIndex, ColIndex); MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); return true; }
         public bool MoveTo(GridRangeInfo r) => MoveTo(r.Top, r.Left);
         public void Deactivate(bool discardChanges) { IsEditing = false; }
         public bool EndEdit() { IsEditing = false; return true; }

@@ -39,6 +39,8 @@ namespace Syncfusion.Grouping
 
         public object GetValue(string name)
         {
+            var unbound = ParentTable?.TableDescriptor.Unbound(name);
+            if (unbound != null) return ParentTable.TableDescriptor.QueryUnbound(this, unbound);
             var row = Data as DataRowView;
             if (row != null) return row.Row.Table.Columns.Contains(name) ? row[name] : null;
             var dr = Data as DataRow;
@@ -50,7 +52,18 @@ namespace Syncfusion.Grouping
 
         public object GetValue(FieldDescriptor f) => GetValue(f.Name);
 
+        /// <summary>Sets a field's value (RecordValueChanging may cancel or change it; an unbound field goes to SaveValue), then raises RecordValueChanged.</summary>
         public void SetValue(string name, object value)
+        {
+            var td = ParentTable?.TableDescriptor;
+            var field = td == null ? null : td.Unbound(name) ?? td.Fields.FirstOrDefault(f => f.Name == name) ?? new FieldDescriptor(name);
+            if (td != null && !td.Changing(this, field, ref value)) return;
+            if (td != null && td.Unbound(name) != null) td.SaveUnbound(this, field, value);
+            else Store(name, value);
+            td?.Changed(this, field);
+        }
+
+        void Store(string name, object value)
         {
             var row = Data as DataRowView;
             if (row != null) { row[name] = value ?? DBNull.Value; return; }
@@ -484,6 +497,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             Model.QueryCellInfo += (s, e) => owner.FillCell(e.RowIndex, e.ColIndex, e.Style);
             CellClick += (s, e) =>
             {
+                var cols = owner.TableDescriptor.ShownColumns();
+                if (e.RowIndex == 0 && e.ColIndex >= 1 && e.ColIndex <= cols.Count) { HeaderClicked(e, cols[e.ColIndex - 1]); return; }
                 var r = owner.RecordAt(e.RowIndex);
                 if (r == null) return;
                 owner.Table.CurrentRecord = r;
@@ -549,6 +564,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             Table = new GridTable(TableDescriptor);
             TableControl = new GridTableControl(this);
             Controls.Add(TableControl);
+            ForwardTableControlEvents();
             TableDescriptor.SortedColumns.Changed += (s, e) => Reload();
             TableDescriptor.Columns.Changed += (s, e) => TableControl.Invalidate();
             TableDescriptor.VisibleColumns.Changed += (s, e) => TableControl.Invalidate();

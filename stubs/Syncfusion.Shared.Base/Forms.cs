@@ -16,7 +16,7 @@ namespace Syncfusion.Windows.Forms
 namespace Syncfusion.Shared { internal static class NamespaceHolder { } }
 namespace Syncfusion.ComponentModel { internal static class NamespaceHolder { } }
 namespace Syncfusion.Diagnostics { internal static class NamespaceHolder { } }
-namespace Syncfusion.Runtime.Serialization { internal static class NamespaceHolder { } }
+namespace Syncfusion.Shared.Base { internal static class NamespaceHolder { } }
 namespace Syncfusion.Reflection { internal static class NamespaceHolder { } }
 namespace Syncfusion.Windows.Forms.Collections { internal static class NamespaceHolder { } }
 namespace Syncfusion.Windows.Forms.CMenu { internal static class NamespaceHolder { } }

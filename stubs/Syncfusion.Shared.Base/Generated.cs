@@ -127,7 +127,11 @@ namespace Syncfusion.Windows.Forms
         public global::System.Drawing.Color ThumbNormal { get; set; }
         public global::System.Drawing.Color ThumbPushed { get; set; }
     }
-    public enum Office2003Colors { DockBarColorLight }
+    /// <summary>The Office 2003 palette colours the code paints with.</summary>
+    public static class Office2003Colors
+    {
+        public static global::System.Drawing.Color DockBarColorLight => global::System.Drawing.Color.FromArgb(227, 239, 255);
+    }
     public enum Office2007Theme { Blue }
     public enum OfficeScrollBars { Metro }
     public enum VisualStyle { Default, Metro, Office2003, Office2007, Office2007Outlook, Office2010, VS2010 }

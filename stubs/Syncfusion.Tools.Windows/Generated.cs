@@ -13,7 +13,6 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public object Text { get; set; }
     }
-    public enum ButtonTypes { Combo, Normal, SyncfusionCommunicator }
     public partial class CalendarValues
     {
         public bool AllowMultipleSelection { get; set; }
@@ -72,7 +71,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public enum CommandBarDockState { Floating }
     public enum CurrencyClipModes { IncludeFormatting }
     public partial class DateTimePickerAdv : global::System.Windows.Forms.DateTimePicker, global::System.ComponentModel.ISupportInitialize
     {
@@ -789,7 +787,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
     public partial class MainFrameBarManager
     {
         public MainFrameBarManager() { }
-        public MainFrameBarManager(object p0) { }
+        public MainFrameBarManager(object p0) { Form = p0 as global::System.Windows.Forms.Form; }
     }
     public enum PaintStyle { Default }
     public partial class ParentBarItem

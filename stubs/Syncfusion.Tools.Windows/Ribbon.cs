@@ -24,3 +24,11 @@ namespace Syncfusion.Windows.Forms.Tools
         }
     }
 }
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+    /// <summary>A panel of the ribbon that hosts controls; ParentForm is the form the ribbon is on.</summary>
+    public class RibbonPanel : Panel
+    {
+    }
+}

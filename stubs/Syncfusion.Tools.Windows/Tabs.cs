@@ -131,7 +131,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public event TabbedMDITabControlEventHandler TabControlAdded;
         public event TabbedMDITabControlEventHandler TabControlRemoved;
-        public event CancelEventHandler BeforeDropDownPopup;
+        public event DropDownPopupEventHandler BeforeDropDownPopup;
 
         public Form AttachedTo { get { return container; } set { AttachToMdiContainer(value); } }
         public Type TabStyle { get; set; }

@@ -61,9 +61,17 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
         public ParentBarItem ParentBarItem { get; set; } = new ParentBarItem();
+        public event CancelMouseEventHandler BeforePopup;
+        bool Cancelled(Point p)
+        {
+            var e = new CancelMouseEventArgs(new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
+            BeforePopup?.Invoke(this, e);
+            return e.Cancel;
+        }
 
         public void Show(Control control, Point location)
         {
+            if (Cancelled(location)) return;
             ParentBarItem.OnPopup();
             strip?.Dispose();
             strip = new ContextMenuStrip();
@@ -73,6 +81,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         public void Show(Point screenLocation)
         {
+            if (Cancelled(screenLocation)) return;
             ParentBarItem.OnPopup();
             strip?.Dispose();
             strip = new ContextMenuStrip();

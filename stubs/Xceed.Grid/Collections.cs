@@ -104,6 +104,8 @@ namespace Xceed.Grid.Collections
         private readonly CellRow m_row;
         public CellList() { }
         internal CellList(CellRow row) { m_row = row; }
+        /// <summary>The index of the cell under the column of this field name; -1 when there is none.</summary>
+        public int IndexOf(string fieldName) => IndexOf(this[fieldName]);
         public Cell this[string fieldName] => m_items.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
         public Cell this[Column column] => column == null ? null : m_items.FirstOrDefault(c => c.ParentColumn == column) ?? this[column.FieldName];
         public void Add(Cell cell) => AddItem(cell);
@@ -177,6 +179,7 @@ namespace Xceed.Grid.Collections
         public void Add(Group group) => AddItem(group);
         public void Insert(int index, Group group) => InsertItem(index, group);
         public void Remove(Group group) => RemoveItem(group);
+        public void RemoveAt(int index) => RemoveItem(m_items[index]);
         public void Clear() => ClearItems();
         internal override void OnAdded(Group g) { g.m_owner = Owner; Owner?.Data.Regroup(); }
         internal override void OnRemoved(Group g) { Owner?.Data.Regroup(); }

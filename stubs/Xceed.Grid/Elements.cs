@@ -3,6 +3,8 @@
 // bound data source by field name and written back to it when an edit ends.
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -49,17 +51,81 @@ namespace Xceed.Grid
         }
     }
 
-    /// <summary>A style sheet: named styles applied to a grid.</summary>
+    /// <summary>A style sheet: the grid's style, the column manager row's and the data rows' (taken in turn, row by row).</summary>
     public class StyleSheet
     {
         public VisualGridElementStyle Grid { get; } = new VisualGridElementStyle();
-        public VisualGridElementStyle DataRows { get; } = new VisualGridElementStyle();
-        public VisualGridElementStyle ColumnManagerRows { get; } = new VisualGridElementStyle();
+        public List<VisualGridElementStyle> DataRows { get; } = new List<VisualGridElementStyle>();
+        public VisualGridElementStyle ColumnManagerRow { get; } = new VisualGridElementStyle();
+
+        private static StyleSheet Make(Color back, Color fore, Color header, Color headerFore, params Color[] rows)
+        {
+            var s = new StyleSheet();
+            s.Grid.BackColor = back; s.Grid.ForeColor = fore;
+            s.ColumnManagerRow.BackColor = header; s.ColumnManagerRow.ForeColor = headerFore;
+            foreach (var c in rows) s.DataRows.Add(new VisualGridElementStyle { BackColor = c, ForeColor = fore });
+            return s;
+        }
         public static StyleSheet Default => new StyleSheet();
-        public static StyleSheet Xceed => new StyleSheet();
-        public static StyleSheet Load(string path) => new StyleSheet();
-        public static StyleSheet Load(System.IO.Stream stream) => new StyleSheet();
-        public void Save(string path) { System.IO.File.WriteAllText(path, "<StyleSheet />"); }
+        public static StyleSheet Xceed => Make(Color.White, Color.Black, Color.FromArgb(214, 223, 247), Color.Navy, Color.White, Color.FromArgb(238, 243, 255));
+        public static StyleSheet WinForm => Make(SystemColors.Window, SystemColors.WindowText, SystemColors.Control, SystemColors.ControlText, SystemColors.Window);
+        public static StyleSheet Army => Make(Color.FromArgb(75, 83, 32), Color.White, Color.FromArgb(51, 56, 22), Color.Khaki, Color.FromArgb(85, 94, 37), Color.FromArgb(107, 117, 48));
+        public static StyleSheet Classic => Make(Color.White, Color.Black, Color.Silver, Color.Black, Color.White, Color.Gainsboro);
+        public static StyleSheet Document => Make(Color.White, Color.Black, Color.White, Color.Black, Color.White);
+        public static StyleSheet Gradient => Make(Color.AliceBlue, Color.Black, Color.SteelBlue, Color.White, Color.AliceBlue, Color.LightSteelBlue);
+        public static StyleSheet InverseGreen => Make(Color.Black, Color.Lime, Color.DarkGreen, Color.Lime, Color.Black);
+        public static StyleSheet Sunshine => Make(Color.LightYellow, Color.Black, Color.Gold, Color.Black, Color.LightYellow, Color.PaleGoldenrod);
+        public static StyleSheet Tan => Make(Color.Linen, Color.Black, Color.Tan, Color.Black, Color.Linen, Color.Wheat);
+        public static StyleSheet Terminal => Make(Color.Black, Color.Silver, Color.DimGray, Color.White, Color.Black);
+        public static StyleSheet TheBlues => Make(Color.LightSteelBlue, Color.Navy, Color.Navy, Color.White, Color.LightSteelBlue, Color.LightBlue);
+        public static StyleSheet TheLargeBlues
+        {
+            get
+            {
+                var s = TheBlues; var f = new Font(FontFamily.GenericSansSerif, 12f);
+                s.Grid.Font = s.ColumnManagerRow.Font = f;
+                foreach (var r in s.DataRows) r.Font = f;
+                return s;
+            }
+        }
+
+        /// <summary>The style a cell of this row takes when its own values are ambient; null when the sheet sets none.</summary>
+        internal VisualGridElementStyle StyleFor(Row row)
+        {
+            if (row is ColumnManagerRow) return ColumnManagerRow;
+            if (row is DataRow d && DataRows.Count > 0) return DataRows[System.Math.Max(0, d.Index) % DataRows.Count];
+            return Grid;
+        }
+
+        public void Save(string path) { using (var f = System.IO.File.Create(path)) Save(f); }
+        public void Save(System.IO.Stream stream)
+        {
+            new System.Xml.Linq.XElement("StyleSheet", Xml("Grid", Grid), Xml("ColumnManagerRow", ColumnManagerRow), DataRows.Select(r => Xml("DataRow", r))).Save(stream);
+        }
+        public static StyleSheet Load(string path) { using (var f = System.IO.File.OpenRead(path)) return Load(f); }
+        public static StyleSheet Load(System.IO.Stream stream)
+        {
+            var x = System.Xml.Linq.XElement.Load(stream);
+            var s = new StyleSheet();
+            Read(x.Element("Grid"), s.Grid); Read(x.Element("ColumnManagerRow"), s.ColumnManagerRow);
+            foreach (var r in x.Elements("DataRow")) { var v = new VisualGridElementStyle(); Read(r, v); s.DataRows.Add(v); }
+            return s;
+        }
+
+        private static readonly FontConverter s_fonts = new FontConverter();
+        private static System.Xml.Linq.XElement Xml(string name, VisualGridElementStyle v) => new System.Xml.Linq.XElement(name,
+            v.BackColor.IsEmpty ? null : new System.Xml.Linq.XAttribute("BackColor", v.BackColor.ToArgb()),
+            v.ForeColor.IsEmpty ? null : new System.Xml.Linq.XAttribute("ForeColor", v.ForeColor.ToArgb()),
+            v.Font == null ? null : new System.Xml.Linq.XAttribute("Font", s_fonts.ConvertToInvariantString(v.Font)),
+            new System.Xml.Linq.XAttribute("HorizontalAlignment", v.HorizontalAlignment));
+        private static void Read(System.Xml.Linq.XElement x, VisualGridElementStyle v)
+        {
+            if (x == null) return;
+            if (x.Attribute("BackColor") != null) v.BackColor = Color.FromArgb((int)x.Attribute("BackColor"));
+            if (x.Attribute("ForeColor") != null) v.ForeColor = Color.FromArgb((int)x.Attribute("ForeColor"));
+            if (x.Attribute("Font") != null) v.Font = (Font)s_fonts.ConvertFromInvariantString((string)x.Attribute("Font"));
+            if (x.Attribute("HorizontalAlignment") != null) v.HorizontalAlignment = (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), (string)x.Attribute("HorizontalAlignment"));
+        }
     }
 
     /// <summary>Base of everything a grid is made of.</summary>
@@ -71,6 +137,8 @@ namespace Xceed.Grid
         public virtual GridControl GridControl => m_grid ?? ParentGrid?.GridControl;
         public virtual DetailGrid ParentGrid { get; internal set; }
         public object Tag { get; set; }
+        public virtual Color ForeColor { get; set; }
+        public virtual Font Font { get; set; }
         public virtual object Clone() => MemberwiseClone();
         internal void Redraw() { GridControl?.Invalidate(); }
     }
@@ -82,8 +150,8 @@ namespace Xceed.Grid
         private Font m_font;
         private bool m_visible = true;
         public virtual Color BackColor { get => m_back.IsEmpty && InheritFrom != null ? InheritFrom.BackColor : m_back; set { m_back = value; Redraw(); } }
-        public virtual Color ForeColor { get => m_fore.IsEmpty && InheritFrom != null ? InheritFrom.ForeColor : m_fore; set { m_fore = value; Redraw(); } }
-        public virtual Font Font { get => m_font ?? InheritFrom?.Font ?? GridControl?.Font ?? Control.DefaultFont; set { m_font = value; Redraw(); } }
+        public override Color ForeColor { get => m_fore.IsEmpty && InheritFrom != null ? InheritFrom.ForeColor : m_fore; set { m_fore = value; Redraw(); } }
+        public override Font Font { get => m_font ?? InheritFrom?.Font ?? GridControl?.Font ?? Control.DefaultFont; set { m_font = value; Redraw(); } }
         public virtual HorizontalAlignment HorizontalAlignment { get; set; }
         public virtual VerticalAlignment VerticalAlignment { get; set; }
         public Image BackgroundImage { get; set; }
@@ -102,6 +170,13 @@ namespace Xceed.Grid
         public virtual ContextMenuStrip ContextMenuStrip { get; set; }
         internal virtual VisualGridElement InheritFrom => null;
 
+        /// <summary>The style the element shows in its present state (selected when its row is).</summary>
+        public VisualGridElementStyle GetDisplayVisualStyle()
+        {
+            var row = this as Row ?? (this as Cell)?.ParentRow;
+            return GetDisplayVisualStyle(row != null && row.IsSelected ? VisualGridElementState.Selected : VisualGridElementState.Normal);
+        }
+
         public VisualGridElementStyle GetDisplayVisualStyle(VisualGridElementState state)
         {
             var s = new VisualGridElementStyle(VisualStyle)
@@ -118,6 +193,12 @@ namespace Xceed.Grid
         public void ResetBackColor() { m_back = Color.Empty; Redraw(); }
         public void ResetForeColor() { m_fore = Color.Empty; Redraw(); }
         public void ResetFont() { m_font = null; Redraw(); }
+        public bool IsBackColorAmbient => m_back.IsEmpty;
+        public bool IsForeColorAmbient => m_fore.IsEmpty;
+        public bool IsFontAmbient => m_font == null;
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
+        public string AccessibleDefaultActionDescription { get; set; }
         public void Invalidate() { Redraw(); }
         public virtual void BringIntoView() { }
         public Rectangle DisplayRectangle { get; internal set; }
@@ -204,6 +285,7 @@ namespace Xceed.Grid
         public Column(string fieldName, Type dataType) { FieldName = fieldName; DataType = dataType; }
         public virtual string FieldName { get; set; }
         public void Initialize(string fieldName, Type dataType) { FieldName = fieldName; DataType = dataType; }
+        public void Initialize(string fieldName) { FieldName = fieldName; }
         public string Title { get => m_title ?? FieldName; set { m_title = value; Redraw(); } }
         public Type DataType { get; set; } = typeof(object);
         public int Width { get => m_width; set { if (m_width == value) return; m_width = value; Redraw(); WidthChanged?.Invoke(this, EventArgs.Empty); } }
@@ -240,6 +322,16 @@ namespace Xceed.Grid
         internal ColumnList ParentColumns { get; set; }
         public event EventHandler WidthChanged;
         public event EventHandler VisibleIndexChanged;
+
+        /// <summary>The width that shows the title and every data row's cell of this column in full.</summary>
+        public int GetFittedWidth()
+        {
+            int w = TextRenderer.MeasureText(Title ?? "", Font).Width + 16;
+            var rows = ParentColumns?.Owner?.DataRows;
+            if (rows != null)
+                foreach (DataRow r in rows) { var c = r.Cells[this]; if (c != null) w = Math.Max(w, c.GetFittedWidth()); }
+            return w;
+        }
         public override object Clone()
         {
             var c = (Column)base.Clone();
@@ -423,6 +515,8 @@ namespace Xceed.Grid
         public CellRow() { Cells = new CellList(this); }
         public CellList Cells { get; private set; }
         internal virtual void OnCellValueChanged(Cell cell) { }
+        /// <summary>Ends the edit of the row's cells; only a data row has values to write back.</summary>
+        public virtual void EndEdit() { }
         internal virtual Cell CreateCell(Column column) => new DataCell(column);
         /// <summary>Gives the row a cell for each column that has none.</summary>
         internal void SyncCells(ColumnList columns)
@@ -455,7 +549,7 @@ namespace Xceed.Grid
         public bool IsBeingEdited => m_editing;
         public bool IsDirty { get; private set; }
         public void BeginEdit() { m_editing = true; }
-        public void EndEdit()
+        public override void EndEdit()
         {
             m_editing = false;
             if (IsDirty) { IsDirty = false; Owner?.Data.WriteBack(this); }
@@ -527,7 +621,7 @@ namespace Xceed.Grid
     }
 
     public class GroupMargin : VisualGridElement { public int Width { get; set; } = 16; }
-    public class RowSelectorPane : VisualGridElement { public int Width { get; set; } = 20; }
+    public class RowSelectorPane : VisualGridElement { public int Width { get; set; } = 20; public bool AllowRowResize { get; set; } = true; }
     public class FixedColumnSplitter : VisualGridElement { public int Width { get; set; } = 4; }
     public class ScrollBarStyle { }
 }

@@ -7,7 +7,13 @@ namespace Xceed.Grid
 {
     public class ColumnAddedEventArgs : EventArgs { public ColumnAddedEventArgs(Column column) { Column = column; } public Column Column { get; } }
     public delegate void ColumnAddedEventHandler(object sender, ColumnAddedEventArgs e);
-    public class GroupAddedEventArgs : EventArgs { public GroupAddedEventArgs(Group group) { Group = group; } public Group Group { get; } }
+    public class GroupAddedEventArgs : EventArgs
+    {
+        public GroupAddedEventArgs(Group group, DataRow dataRow) { Group = group; DataRow = dataRow; }
+        public Group Group { get; }
+        /// <summary>The data row whose keys made the group.</summary>
+        public DataRow DataRow { get; }
+    }
     public delegate void GroupAddedEventHandler(object sender, GroupAddedEventArgs e);
     public class QueryGroupKeysEventArgs : EventArgs
     {

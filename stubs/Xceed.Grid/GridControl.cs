@@ -52,8 +52,10 @@ namespace Xceed.Grid
         public SortedColumnList SortedColumns { get; }
         public SelectedRowList SelectedRows { get; }
         public DataRow DataRowTemplate { get => m_data.Template; set { m_data.Template = value; if (value != null) { value.m_grid = this; value.SyncCells(Columns); } } }
-        public object DataSource { get => m_data.DataSource; set { m_data.DataSource = value; m_data.Bind(); Invalidate(); } }
-        public string DataMember { get => m_data.DataMember; set { m_data.DataMember = value; if (m_data.DataSource != null) m_data.Bind(); } }
+        public object DataSource { get => m_data.DataSource; set { m_data.DataSource = value; m_data.Bind(); Invalidate(); DataSourceChanged?.Invoke(this, EventArgs.Empty); } }
+        public string DataMember { get => m_data.DataMember; set { m_data.DataMember = value; if (m_data.DataSource != null) m_data.Bind(); DataMemberChanged?.Invoke(this, EventArgs.Empty); } }
+        public event EventHandler DataSourceChanged;
+        public event EventHandler DataMemberChanged;
         public bool ReadOnly { get; set; }
         public SelectionMode SelectionMode { get; set; } = SelectionMode.MultiExtended;
         public GridScrollBars ScrollBars { get; set; } = GridScrollBars.Both;
@@ -136,7 +138,7 @@ namespace Xceed.Grid
         }
 
         internal void RaiseColumnAdded(Column c) => ColumnAdded?.Invoke(this, new ColumnAddedEventArgs(c));
-        internal void RaiseGroupAdded(Group g) => GroupAdded?.Invoke(this, new GroupAddedEventArgs(g));
+        internal void RaiseGroupAdded(Group g, DataRow first) => GroupAdded?.Invoke(this, new GroupAddedEventArgs(g, first));
         internal void RaiseQueryGroupKeys(QueryGroupKeysEventArgs e) => QueryGroupKeys?.Invoke(this, e);
         internal void RaiseInitializingDetailGrid(DetailGrid d) => InitializingDetailGrid?.Invoke(this, new InitializingDetailGridEventArgs(d));
         internal void RaiseEnteringEdit(Cell c) => EnteringEdit?.Invoke(this, new EnteringEditEventArgs(c));
@@ -262,6 +264,10 @@ namespace Xceed.Grid
         {
             var style = cell.GetDisplayVisualStyle(selected ? VisualGridElementState.Selected : VisualGridElementState.Normal);
             var back = style.BackColor.IsEmpty ? (header ? SystemColors.Control : BackColor) : style.BackColor;
+            var sheet = selected ? null : StyleSheet?.StyleFor(cell.ParentRow);
+            if (sheet != null && cell.IsBackColorAmbient && !sheet.BackColor.IsEmpty) back = sheet.BackColor;
+            var fore = sheet != null && cell.IsForeColorAmbient && !sheet.ForeColor.IsEmpty ? sheet.ForeColor : style.ForeColor;
+            var font = sheet?.Font != null && cell.IsFontAmbient ? sheet.Font : cell.Font;
             using (var b = new SolidBrush(back)) g.FillRectangle(b, rect);
             using (var p = new Pen(GridLineColor)) g.DrawRectangle(p, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
             var args = new GridPaintEventArgs(g, new Rectangle(Point.Empty, rect.Size), rect, rect, cell);
@@ -284,7 +290,7 @@ namespace Xceed.Grid
                 case HorizontalAlignment.Right: flags |= TextFormatFlags.Right; break;
             }
             var text = header ? (cell.ParentColumn?.Title ?? cell.FieldName) + SortMark(cell.ParentColumn) : cell.GetDisplayText();
-            TextRenderer.DrawText(g, text, cell.Font, Rectangle.Inflate(rect, -2, 0), style.ForeColor, flags);
+            TextRenderer.DrawText(g, text, font, Rectangle.Inflate(rect, -2, 0), fore, flags);
         }
         private static string SortMark(Column c) => c == null ? "" : c.SortDirection == SortDirection.Ascending ? " \u25B2" : c.SortDirection == SortDirection.Descending ? " \u25BC" : "";
 

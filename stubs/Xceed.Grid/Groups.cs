@@ -93,6 +93,8 @@ namespace Xceed.Grid
         public int SideMargin { get; set; }
         public DataRow DataRowTemplate { get => m_dataManager.Template; set => m_dataManager.Template = value; }
         public string DataMember { get; set; }
+        public int TopMargin { get; set; }
+        public int BottomMargin { get; set; }
         public object DataSource { get => m_dataManager.DataSource; set { m_dataManager.DataSource = value; m_dataManager.Bind(); } }
         public bool Collapsed { get => m_collapsed; set { if (m_collapsed == value) return; m_collapsed = value; Redraw(); CollapsedChanged?.Invoke(this, EventArgs.Empty); } }
         public void Collapse() => Collapsed = true;

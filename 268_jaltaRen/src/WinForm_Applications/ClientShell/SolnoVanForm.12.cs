@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using Microsoft.ApplicationBlocks.UIProcess;
 using Microsoft.WindowsAPICodePack.Shell;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.BAL;

@@ -1,6 +1,5 @@
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.BAL.Settings;
 using jaltaRen.CallControl.Client;
 using jaltaRen.CallControl.Client.Remoting;

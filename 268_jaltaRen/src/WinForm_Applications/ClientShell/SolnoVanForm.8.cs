@@ -70,7 +70,6 @@ using Xceed.Utils.Collections;
 
 using EClientControlSetWrapUpCode = jaltaRen.Eventing.Requests.DataClient.EClientControlSetWrapUpCode;
 
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.WinForms.Wizards;
 using jaltaRen.Configuration;
 using jaltaRen.Monitoring.Client;

@@ -12,7 +12,6 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.ChatMonitor;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.WinForms.Monitors;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;

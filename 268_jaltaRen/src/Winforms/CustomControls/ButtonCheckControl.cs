@@ -6,7 +6,6 @@ using System.ComponentModel;
 
 using jaltaRen.WinForms.LocalisationResources;
 
-using jaltaRen.ApplicationBlocks.UIProcess;
 
 using Xceed.Grid;
 using Xceed.Utils.Win32;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using DevExpress.XtraNavBar;
 
 using global::jaltaRen.Application.Data;
-using global::jaltaRen.ApplicationBlocks.UIProcess;
 
 namespace jaltaRen.WinForms.CustomControls
 {

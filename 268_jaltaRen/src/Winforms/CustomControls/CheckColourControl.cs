@@ -6,7 +6,6 @@ using WindowsColor = System.Windows.Media.Color;
 
 using Xceed.Grid;
 
-using jaltaRen.ApplicationBlocks.UIProcess;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Application.Common;
 using jaltaRen.Application.Data.Configuration;

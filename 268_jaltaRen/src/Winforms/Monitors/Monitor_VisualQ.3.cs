@@ -10,7 +10,6 @@ namespace jaltaRen.WinForms.Monitors
     using System.Linq;
     using System.Windows.Forms;
 
-    using jaltaRen.ApplicationBlocks.UIProcess;
     using jaltaRen.ApplicationBlockExtensions.UIProcess;
     using jaltaRen.Application.Data.Configuration.ApplicationData;
     using jaltaRen.Common;

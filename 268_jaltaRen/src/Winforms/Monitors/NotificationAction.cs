@@ -14,7 +14,6 @@ using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.SerializationServices;
 
-using SplashCtrl = Syncfusion.Windows.Forms.Tools.Splash;
 using System.Collections.Generic;
 using jaltaRen.WinForms.Monitors.ContactCenterManagement;
 using jaltaRen.WinForms_Applications;

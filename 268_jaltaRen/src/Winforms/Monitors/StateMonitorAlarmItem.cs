@@ -14,7 +14,6 @@ using AppConfig = jaltaRen.Configuration.Configuration.Nodes.Application;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.WinForms.Monitors.ContactCenterManagement;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.Application.Data.Configuration;
 using ContactCenter.Client.Extensions.ViewModel;
 using ContactCenter.Client.Extensions.ViewModel.GridView;

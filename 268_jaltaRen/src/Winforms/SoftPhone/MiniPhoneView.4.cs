@@ -22,7 +22,6 @@ using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.CallControl.Toolkit.ProSERV;
 using jaltaRen.Licensing.Client;
 using jaltaRen.Configuration.Common;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Common.Enums;
 using jaltaRen.Common.Interfaces;

@@ -5,7 +5,6 @@ namespace jaltaRen.WinForms.SoftPhone {
     using Microsoft.WindowsAPICodePack.Shell.Interop;
     using NAudio.Mixer;
     using Newtonsoft.Json.Linq;
-    using jaltaRen.ApplicationBlocks.UIProcess;
     using jaltaRen.CallControl;
     using jaltaRen.Common.BandwidthUtility;
     using jaltaRen.Common.WaveLib;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using jaltaRen.ApplicationBlocks.UIProcess;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.Lookup;
