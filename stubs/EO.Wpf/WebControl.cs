@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using EO.WebBrowser;
 
-namespace EO.WebBrowser.Wpf
+namespace EO.Wpf
 {
     public class WebControl : Control
     {
@@ -68,3 +68,5 @@ namespace EO.WebBrowser.Wpf
         }
     }
 }
+
+namespace EO.WebBrowser.Wpf { internal static class NamespaceHolder { } }

@@ -57,7 +57,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridColWidth() { }
         public GridColWidth(int p0, int p1) { }
     }
-    public partial class GridControlBaseImp
+    public partial class GridControlBaseImp : GridControlBase
     {
         public GridControlBaseImp() { }
     }

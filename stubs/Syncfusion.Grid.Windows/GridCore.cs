@@ -522,8 +522,17 @@ namespace Syncfusion.Windows.Forms.Grid
         public Rectangle Bounds { get; set; }
         public virtual void Draw(Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
         {
-            ControlPaint.DrawButton(g, Bounds, ButtonState.Normal);
+            DrawButton(g, Bounds, IsMouseDown(rowIndex, colIndex) ? ButtonState.Pushed : ButtonState.Normal, style);
         }
+        protected virtual void DrawButton(Graphics g, Rectangle rect, ButtonState state, GridStyleInfo style) { ControlPaint.DrawButton(g, rect, state); }
+        /// <summary>Whether the mouse is over this button of the cell.</summary>
+        protected bool IsHovering(int rowIndex, int colIndex)
+        {
+            var grid = Renderer?.Grid;
+            return grid != null && grid.IsHandleCreated && Bounds.Contains(grid.PointToClient(Control.MousePosition));
+        }
+        /// <summary>Whether the left button is held down on this button of the cell.</summary>
+        protected bool IsMouseDown(int rowIndex, int colIndex) => (Control.MouseButtons & MouseButtons.Left) != 0 && IsHovering(rowIndex, colIndex);
     }
 
     public partial class GridStaticCellRenderer : GridCellRendererBase
@@ -714,7 +723,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool HasCurrentCell => RowIndex >= 0;
         public bool IsEditing { get; set; }
         public event EventHandler MoveCurrentCell;
-        public bool MoveTo(int row, int col) { if (RowIndex >= 0 && (row != RowIndex || col != ColIndex)) Grid?.RaiseCurrentCellDeactivated(RowIndex, ColIndex); MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); return true; }
+        public bool MoveTo(int row, int col) { if (RowIndex >= 0 && (row != RowIndex || col != ColIndex)) Grid?.RaiseCurrentCellDeactivated(RowIndex, ColIndex); MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); Grid?.RaiseCurrentCellActivated(); return true; }
         public bool MoveTo(GridRangeInfo r) => MoveTo(r.Top, r.Left);
         public void Deactivate(bool discardChanges) { IsEditing = false; }
         public bool EndEdit() { IsEditing = false; return true; }

@@ -42,6 +42,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridPrepareViewStyleInfoEventHandler PrepareViewStyleInfo;
         public event GridDrawCellEventHandler CellDrawn;
         public event GridCurrentCellDeactivatedEventHandler CurrentCellDeactivated;
+        public event EventHandler CurrentCellActivated;
+        internal void RaiseCurrentCellActivated() => CurrentCellActivated?.Invoke(this, EventArgs.Empty);
         public event GridMoveCurrentCellDirectionEventHandler MoveCurrentCellDirection;
         public event GridResizingColumnsEventHandler ResizingColumns;
 

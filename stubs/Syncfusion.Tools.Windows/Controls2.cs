@@ -173,7 +173,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public CurrencyEdit() { Controls.Add(m_text); Size = new Size(121, 22); m_text.TextChanged += (s, e) => OnTextChanged(e); }
         public CurrencyTextBox CurrencyTextBox => m_text;
         public override string Text { get => m_text.Text; set => m_text.Text = value; }
-        public decimal DecimalValue { get => m_text.DecimalValue; set => m_text.DecimalValue = value; }
+        public decimal DecimalValue { get => m_text.DecimalValue; set { m_text.DecimalValue = value; DecimalValueChanged?.Invoke(this, EventArgs.Empty); } }
+        public event EventHandler DecimalValueChanged;
         /// <summary>Calculator options: the stand-in has no built-in calculator, so these are kept and not used.</summary>
         public bool ShowCalculator { get; set; }
         public bool TransferFromCalculator { get; set; }

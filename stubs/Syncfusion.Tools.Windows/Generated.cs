@@ -220,7 +220,12 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class GroupViewItem
     {
         public GroupViewItem() { }
-        public GroupViewItem(object p0, int p1) { }
+        public GroupViewItem(string text, int imageIndex) { Text = text; ImageIndex = imageIndex; }
+        public GroupViewItem(string text, int imageIndex, string name) : this(text, imageIndex) { Name = name; }
+        public string Text { get; set; }
+        public int ImageIndex { get; set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
     }
     public partial class HelpTextControlValues
     {
@@ -726,10 +731,6 @@ namespace Syncfusion.Windows.Forms.Tools
 
     }
     public delegate void TreeViewAdvCancelableNodeEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeViewAdvCancelableNodeEventArgs e);
-    public partial class TreeViewAdvDragHighlightTracker
-    {
-        public object EdgeSensitivityOnTop { get; set; }
-    }
     public partial class WizardControl
     {
         public global::System.Windows.Forms.Control Banner { get; set; }

@@ -188,12 +188,67 @@ namespace Syncfusion.Windows.Forms.Tools
         public void DetachFromMdiContainer(Form form, bool invalidate) { container = null; }
     }
 
+    [Flags] public enum TreeViewDropPositions { None = 0, AboveNode = 1, BelowNode = 2, OnNode = 4, All = 7 }
+    public enum NodePositions { First, Last, Next, Previous, Child }
+
+    public class QueryAllowedPositionsEventArgs : EventArgs
+    {
+        public QueryAllowedPositionsEventArgs(TreeNodeAdv node) { HighlightNode = node; }
+        public TreeNodeAdv HighlightNode { get; }
+        public TreeViewDropPositions AllowedPositions { get; set; } = TreeViewDropPositions.All;
+        public bool ShowSelectionHighlight { get; set; } = true;
+    }
+    public delegate void QueryAllowedPositionsEventHandler(object sender, QueryAllowedPositionsEventArgs e);
+
+    public class QueryDragInsertInfoEventArgs : EventArgs
+    {
+        public QueryDragInsertInfoEventArgs(TreeNodeAdv node, TreeViewDropPositions position) { HighlightNode = node; DropPosition = position; }
+        public TreeNodeAdv HighlightNode { get; }
+        public TreeViewDropPositions DropPosition { get; }
+        public Color DragInsertColor { get; set; } = SystemColors.Highlight;
+    }
+    public delegate void QueryDragInsertInfoEventHandler(object sender, QueryDragInsertInfoEventArgs e);
+
+    /// <summary>Tracks the node under a drag: where a drop would go (above, on or below it, as the
+    /// handlers allow) and marks that place on the tree.</summary>
     public partial class TreeViewAdvDragHighlightTracker
     {
         public TreeViewAdvDragHighlightTracker(TreeViewAdv tree) { Tree = tree; }
         public TreeViewAdv Tree { get; }
-        public TreeNodeAdv HighlightNode { get; set; }
-        public event EventHandler QueryAllowedPositionsForNode;
-        public void ClearHighlightNode() { HighlightNode = null; }
+        public TreeNodeAdv HighlightNode { get; private set; }
+        public TreeViewDropPositions DropPosition { get; private set; }
+        /// <summary>How near (pixels) to a node's top or bottom edge a point drops above or below it.</summary>
+        public int EdgeSensitivityOnTop { get; set; } = 4;
+        public event QueryAllowedPositionsEventHandler QueryAllowedPositionsForNode;
+        public event QueryDragInsertInfoEventHandler QueryDragInsertInfo;
+
+        public void SetHighlightNode(TreeNodeAdv node, Point treePoint)
+        {
+            HighlightNode = node; DropPosition = TreeViewDropPositions.None;
+            Tree.Invalidate();
+            if (node == null) return;
+            var q = new QueryAllowedPositionsEventArgs(node);
+            QueryAllowedPositionsForNode?.Invoke(this, q);
+            var b = node.Bounds;
+            var wanted = treePoint.Y < b.Top + EdgeSensitivityOnTop ? TreeViewDropPositions.AboveNode
+                : treePoint.Y >= b.Bottom - EdgeSensitivityOnTop ? TreeViewDropPositions.BelowNode : TreeViewDropPositions.OnNode;
+            if ((q.AllowedPositions & wanted) == 0)
+                wanted = (q.AllowedPositions & TreeViewDropPositions.OnNode) != 0 ? TreeViewDropPositions.OnNode
+                    : treePoint.Y < b.Top + b.Height / 2 && (q.AllowedPositions & TreeViewDropPositions.AboveNode) != 0 ? TreeViewDropPositions.AboveNode
+                    : q.AllowedPositions & TreeViewDropPositions.BelowNode;
+            DropPosition = wanted;
+            if (wanted == TreeViewDropPositions.None) return;
+            var info = new QueryDragInsertInfoEventArgs(node, wanted);
+            QueryDragInsertInfo?.Invoke(this, info);
+            Tree.Update();
+            using (var g = Tree.CreateGraphics())
+            using (var pen = new Pen(info.DragInsertColor, 2))
+            {
+                if (wanted == TreeViewDropPositions.OnNode) { if (q.ShowSelectionHighlight) g.DrawRectangle(pen, b); }
+                else { int y = wanted == TreeViewDropPositions.AboveNode ? b.Top : b.Bottom; g.DrawLine(pen, b.Left, y, b.Right, y); }
+            }
+        }
+
+        public void ClearHighlightNode() { HighlightNode = null; DropPosition = TreeViewDropPositions.None; Tree.Invalidate(); }
     }
 }

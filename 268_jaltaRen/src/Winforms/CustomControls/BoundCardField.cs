@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using System.Reflection;
 using jaltaRen.Framework.Common.SerializationServices;
 using Xceed.Grid;
+using DataRow = System.Data.DataRow;
 
 namespace jaltaRen.WinForms.CustomControls
 {

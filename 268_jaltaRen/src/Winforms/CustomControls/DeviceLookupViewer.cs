@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using Xceed.Grid;
+using DataRow = System.Data.DataRow;
 
 namespace jaltaRen.WinForms.CustomControls
 {

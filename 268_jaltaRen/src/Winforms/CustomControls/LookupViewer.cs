@@ -1,5 +1,6 @@
 using System;
 using Xceed.Grid;
+using DataRow = System.Data.DataRow;
 using System.Collections;
 using System.Data;
 using System.Drawing;

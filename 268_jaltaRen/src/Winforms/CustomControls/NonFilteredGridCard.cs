@@ -1,5 +1,6 @@
 using System.Data;
 using Xceed.Grid;
+using DataRow = System.Data.DataRow;
 using Xceed.Editors;
 using System.Reflection;
 using System.Drawing;

@@ -7,6 +7,7 @@ using jaltaRen.WinForms.CustomControls;
 using System.Runtime.Serialization;
 using jaltaRen.Framework.Common.SerializationServices;
 using Xceed.Grid;
+using DataRow = System.Data.DataRow;
 using Microsoft.ApplicationBlocks.UIProcess;
 using System.Data;
 using System.Security.Permissions;
