@@ -113,4 +113,10 @@ namespace Syncfusion.Windows.Forms
     }
 
     public delegate void CancelMouseEventHandler(object sender, CancelMouseEventArgs e);
+
+    public class SyncfusionHandledEventArgs : System.ComponentModel.HandledEventArgs
+    {
+        public SyncfusionHandledEventArgs() { }
+        public SyncfusionHandledEventArgs(bool handled) : base(handled) { }
+    }
 }

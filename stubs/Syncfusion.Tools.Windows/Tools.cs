@@ -109,6 +109,10 @@ namespace Syncfusion.Windows.Forms.Tools
         public GridBagConstraints() { }
 
         public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
+            AnchorTypes anchor, FillType fill, Insets insets, int ipadX, int ipadY)
+            : this(gridX, gridY, cellSpanX, cellSpanY, weightX, weightY, anchor, fill, insets, ipadX, ipadY, false) { }
+
+        public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
             AnchorTypes anchor, FillType fill, Insets insets, int ipadX, int ipadY, bool isExcluded)
         {
             GridPosX = gridX; GridPosY = gridY; CellSpanX = cellSpanX; CellSpanY = cellSpanY; WeightX = weightX; WeightY = weightY;
@@ -131,7 +135,13 @@ namespace Syncfusion.Windows.Forms.Tools
 
     /// <summary>Lays out a container's controls in rows and columns: each column and row as wide
     /// as its widest control, the room left shared by weight, each control filled or anchored in its cell.</summary>
-    public partial class GridBagLayout : Component, ISupportInitialize
+    /// <summary>Base of the layout managers: lays out the controls of its container control.</summary>
+    public abstract class LayoutManager : Component
+    {
+        public abstract Control ContainerControl { get; set; }
+    }
+
+    public partial class GridBagLayout : LayoutManager, ISupportInitialize
     {
         readonly Dictionary<Control, GridBagConstraints> constraints = new Dictionary<Control, GridBagConstraints>();
         readonly Dictionary<Control, Size> minimum = new Dictionary<Control, Size>();
@@ -142,7 +152,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public GridBagLayout(IContainer components) { components?.Add(this); }
         public GridBagLayout(Control container) { ContainerControl = container; }
 
-        public Control ContainerControl
+        public override Control ContainerControl
         {
             get { return container; }
             set

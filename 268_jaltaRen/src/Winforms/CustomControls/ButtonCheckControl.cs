@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using jaltaRen.WinForms.LocalisationResources;
 
 
 using Xceed.Grid;

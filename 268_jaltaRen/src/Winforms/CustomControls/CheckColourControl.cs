@@ -1,6 +1,5 @@
 using System;
 
-using jaltaRen.WinForms.LocalisationResources;
 using WinFormsColor = System.Drawing.Color;
 using WindowsColor = System.Windows.Media.Color;
 
