@@ -13,7 +13,6 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public object Text { get; set; }
     }
-    public enum ButtonTypes { Combo, Normal, SyncfusionCommunicator }
     public partial class CalendarValues
     {
         public bool AllowMultipleSelection { get; set; }
@@ -72,7 +71,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public enum CommandBarDockState { Floating }
     public enum CurrencyClipModes { IncludeFormatting }
     public partial class DateTimePickerAdv : global::System.Windows.Forms.DateTimePicker, global::System.ComponentModel.ISupportInitialize
     {
@@ -222,7 +220,12 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class GroupViewItem
     {
         public GroupViewItem() { }
-        public GroupViewItem(object p0, int p1) { }
+        public GroupViewItem(string text, int imageIndex) { Text = text; ImageIndex = imageIndex; }
+        public GroupViewItem(string text, int imageIndex, string name) : this(text, imageIndex) { Name = name; }
+        public string Text { get; set; }
+        public int ImageIndex { get; set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
     }
     public partial class HelpTextControlValues
     {
@@ -728,10 +731,6 @@ namespace Syncfusion.Windows.Forms.Tools
 
     }
     public delegate void TreeViewAdvCancelableNodeEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeViewAdvCancelableNodeEventArgs e);
-    public partial class TreeViewAdvDragHighlightTracker
-    {
-        public object EdgeSensitivityOnTop { get; set; }
-    }
     public partial class WizardControl
     {
         public global::System.Windows.Forms.Control Banner { get; set; }
@@ -789,7 +788,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
     public partial class MainFrameBarManager
     {
         public MainFrameBarManager() { }
-        public MainFrameBarManager(object p0) { }
+        public MainFrameBarManager(object p0) { Form = p0 as global::System.Windows.Forms.Form; }
     }
     public enum PaintStyle { Default }
     public partial class ParentBarItem

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using jaltaRen.WinForms.LocalisationResources;
 
-using jaltaRen.ApplicationBlocks.UIProcess;
 
 using Xceed.Grid;
 using Xceed.Utils.Win32;

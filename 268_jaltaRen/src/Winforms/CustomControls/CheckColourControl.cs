@@ -1,12 +1,10 @@
 using System;
 
-using jaltaRen.WinForms.LocalisationResources;
 using WinFormsColor = System.Drawing.Color;
 using WindowsColor = System.Windows.Media.Color;
 
 using Xceed.Grid;
 
-using jaltaRen.ApplicationBlocks.UIProcess;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
