@@ -25,24 +25,24 @@ namespace jaltaRen.CCS.Common
                         detail = 24;
                         // Example: 1000 px over 24 cells gives floor(41.67) = 41 px per cell,
                         // leaving 16 px unused.
-                        return (float)Math.Floor(timebarContainerSpace / detail);
+                        return (float)System.Math.Floor(timebarContainerSpace / detail);
                     }
                 case ScheduleView.OneWeek:
                     {
                         detail = 7;
-                        return (float)Math.Floor(timebarContainerSpace / detail);
+                        return (float)System.Math.Floor(timebarContainerSpace / detail);
                     }
                 case ScheduleView.TwoWeeks:
                     {
                         detail = 14;
-                        return (float)Math.Floor(timebarContainerSpace / detail);
+                        return (float)System.Math.Floor(timebarContainerSpace / detail);
                     }
                 case ScheduleView.OneMonth:
                     {
                         // totalDays must be above zero; zero yields infinity and a negative value
                         // yields a negative width.
                         detail = totalDays;
-                        return (float)Math.Floor(timebarContainerSpace / detail);
+                        return (float)System.Math.Floor(timebarContainerSpace / detail);
                     }
                 default:
                     throw new ArgumentOutOfRangeException();

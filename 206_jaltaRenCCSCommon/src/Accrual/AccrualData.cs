@@ -307,10 +307,10 @@ namespace jaltaRen.CCS.Common.Accrual
 			switch (accrualMethod)
 			{
 				case(AccrualMethod.Weekly):
-					hoursAccrued = (Math.Round(totalDuration.TotalDays / 7) / 52) * annualAccruedHours;
+					hoursAccrued = (System.Math.Round(totalDuration.TotalDays / 7) / 52) * annualAccruedHours;
 					break;
 				case(AccrualMethod.BiWeekly):
-					hoursAccrued = (Math.Round(totalDuration.TotalDays / 14) / 26) * annualAccruedHours;
+					hoursAccrued = (System.Math.Round(totalDuration.TotalDays / 14) / 26) * annualAccruedHours;
 					break;
 				case(AccrualMethod.Monthly):
 					// Counts month starts from the first of the start month through endDate. From

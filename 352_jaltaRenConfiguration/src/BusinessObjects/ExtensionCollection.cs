@@ -92,7 +92,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// <summary>
         /// A qsInfo that is not a QuickSetupInfoExtension reaches the command as null.
         /// </summary>
-        public static Configuration.BusinessObjects.Messages.QuickSetUpResponse QuickSetUp(IQuickSetupInfo qsInfo)
+        public static jaltaRen.Configuration.BusinessObjects.Messages.QuickSetUpResponse QuickSetUp(IQuickSetupInfo qsInfo)
         {
             var qsInfoVM = qsInfo as QuickSetupInfoExtension;
             return Csla.DataPortal.Execute<QuickSetupExtensionCommand>(new QuickSetupExtensionCommand(qsInfoVM)).Result;

@@ -5,7 +5,6 @@ using System.Windows.Markup;
 using Csla;
 using Csla.Serialization;
 using Elderix.Routing.Workflow.Common;
-using BusiObjTriggers = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Triggers;
 
 using jaltaRen.Lookup;
 

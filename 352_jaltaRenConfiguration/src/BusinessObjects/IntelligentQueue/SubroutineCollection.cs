@@ -1,5 +1,6 @@
 #region
 
+using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using System;
 using System.Data;

@@ -148,7 +148,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 
 		static EnterpriseConfigService()
 		{
-			mServiceName = TypeUtil.GetAssemblyQualifiedName<jaltaRen.Configuration.EnterpriseServices.Configuration.EnterpriseConfigService>(false);
+			// The server class, named by its contract's namespace and assembly so that the proxy does
+			// not need the server code built beside it.
+			mServiceName = typeof(jaltaRen.Configuration.EnterpriseServices.Configuration.IEnterpriseConfigService).Namespace + ".EnterpriseConfigService, " + typeof(jaltaRen.Configuration.EnterpriseServices.Configuration.IEnterpriseConfigService).Assembly.GetName().Name;
             mLockObject = new object();
             mLastConfigChanged = DateTime.MinValue;
             mRetryInterval = Settings.Default.SyncFailureRetryInterval;

@@ -10,7 +10,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
     public class PreprocessQuickConfigurationRequest : Request
     {
         private Guid m_MediaServer;
-        private QuickConfiguration m_QuickConfig;
+        private Types.QuickConfiguration m_QuickConfig;
         private byte[] m_Data;
         private String[] m_AvailableMediaServersNames;
 
@@ -23,14 +23,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
             set { m_Data = value; }
         }
 
-        public QuickConfiguration QuickConfig
+        public Types.QuickConfiguration QuickConfig
         {
             // Created lazily so that callers always get a non-null configuration; the setter still
             // accepts null, which gives a fresh instance on the next read.
             get
             {
                 if (m_QuickConfig == null)
-                    m_QuickConfig = new QuickConfiguration();
+                    m_QuickConfig = new Types.QuickConfiguration();
                 return m_QuickConfig;
             }
             set { m_QuickConfig = value; }

@@ -9,7 +9,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
     public class ProcessQuickConfigurationRequest : Request
     {
         private Guid m_MediaServer;
-        private QuickConfiguration m_QuickConfig;
+        private Types.QuickConfiguration m_QuickConfig;
         private byte[] m_Data;
         private DATETYPE m_DataType;
         private String[] m_AvailableMediaServersNames;
@@ -31,13 +31,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
             set { m_Data = value; }
         }
 
-        public QuickConfiguration QuickConfig
+        public Types.QuickConfiguration QuickConfig
         {
             get
             {
                 // Lazily created, so the getter never returns null even after null is assigned.
                 if (m_QuickConfig == null)
-                    m_QuickConfig = new QuickConfiguration();
+                    m_QuickConfig = new Types.QuickConfiguration();
                 return m_QuickConfig;
             }
             set { m_QuickConfig = value; }
