@@ -4,9 +4,8 @@ using System.Data;
 namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 {
     /// <summary>
-    /// The license violations of the last days as the license service reads them
-    /// (proc_GetLicenseViolations): one table, tblLicense_Violation, whose columns come with the
-    /// rows that are merged in.
+    /// The licence violations of the last days as the licence service returns them: one table,
+    /// tblLicense_Violation, whose columns come from the stored procedure's result merged into it.
     /// </summary>
     [Serializable]
     [System.ComponentModel.DesignerCategory("code")]
@@ -16,10 +15,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
         public DSLicenseViolation()
         {
             DataSetName = "DSLicenseViolation";
-            tblLicense_Violation = new DataTable("tblLicense_Violation");
-            Tables.Add(tblLicense_Violation);
+            Tables.Add("tblLicense_Violation");
         }
 
-        public DataTable tblLicense_Violation { get; private set; }
+        public DataTable tblLicense_Violation { get { return Tables["tblLicense_Violation"]; } }
     }
 }
