@@ -3,11 +3,9 @@ using System.Management.Instrumentation;
 
 namespace jaltaRen.EnterpriseServerInstrumentation
 {
-    using jaltaRen.Framework.Common.Classes;
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Interfaces.Instrumentation;
-    using jaltaRen.MiTAI.Common.Interface;
 
     using WMING = System.Management.Instrumentation;
 

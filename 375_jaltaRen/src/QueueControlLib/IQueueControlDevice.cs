@@ -1,8 +1,6 @@
 namespace jaltaRen.QueueControlLib
 {
     using System;
-    using jaltaRen.Server.RouterMessaging;
-    using jaltaRen.Server.LicensingInfrastructure;
     using jaltaRen.RTStream;
 
     /// <summary>
@@ -43,7 +41,7 @@ namespace jaltaRen.QueueControlLib
 		 string DN { get; }
 		 
 		 bool ConfirmationRequired {get;set;}
-		 jaltaRen.BAL.DataAnalysis.MediaServer MediaServer {get;set;}
+		 MediaServer MediaServer {get;set;}
 
 		 void SendPendingRequest();
 		 void NotifyUserCommand(jaltaRen.RTStream.DeviceCtrlMsg msg);

@@ -34,14 +34,14 @@ namespace jaltaRen.QueueControlLib
 
         public static void LogEvent(MethodBase mb, string message)
         {
-            Logger.Log(Level.Event, new Token(mb.DeclaringType.FullName), "{0} -  {1}", mb.DeclaringType.FullName, message);
+            Logger.Log(Level.Info, new Token(mb.DeclaringType.FullName), "{0} -  {1}", mb.DeclaringType.FullName, message);
         }
         /// <summary>
         /// Same output as LogEvent, event level with the same format.
         /// </summary>
         public static void LogEventEx(MethodBase mb, string message)
         {
-            Logger.Log(Level.Event, new Token(mb.DeclaringType.FullName), "{0} -  {1}", mb.DeclaringType.FullName, message);
+            Logger.Log(Level.Info, new Token(mb.DeclaringType.FullName), "{0} -  {1}", mb.DeclaringType.FullName, message);
         }
 
         public static void LogComment(MethodBase mb, string message)

@@ -1,7 +1,6 @@
 using System;
 using System.Timers;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
-using jaltaRen.BAL.DataAnalysis.WebUI;
 using jaltaRen.Interfaces;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.RTStream;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
-using jaltaRen.BAL.DataAnalysis.WebUI;
 using jaltaRen.Interfaces;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.RTStream;

@@ -4,7 +4,6 @@ using System.Linq;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.BAL.DataAnalysis.WebUI;
 using System.Reflection;
 
 namespace jaltaRen.QueueControlLib

@@ -1,9 +1,5 @@
 using System;
 
-using jaltaRen.DAL.ACD.MiTAI;
-using jaltaRen.DAL.Common;
-using jaltaRen.BAL.DataAnalysis.Media;
-using jaltaRen.Integration.MiTAI.Support;
 
 namespace jaltaRen.QueueControlLib
 {

@@ -2,7 +2,6 @@ using System;
 
 namespace jaltaRen.QueueControlLib
 {
-    using jaltaRen.Framework.ContactCenterManagement.DAL.VoiceBusiness;
 
     /// <summary>
     /// This class contains a pair of monitor queue data and corresponding plan affect device. 

@@ -11,7 +11,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Security.Cryptography;
 
 using ControlTimer = System.Threading.Timer;
-using jaltaRen.BAL.DataAnalysis.Data;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using System.Reflection;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Engine;
-using jaltaRen.DAL.ACD.MiTAI;
 
 namespace jaltaRen.QueueControlLib
 {

@@ -9,8 +9,6 @@ namespace jaltaRen.Services.EnterpriseServer
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.RTStream;
-    using jaltaRen.Server.RegistryManager;
-    using jaltaRen.Serialization;
 
     /// <summary>
     /// Holds alarm state as uint bit flags; each change raises a dirty count that real-time

@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Interfaces.Mitai;
 using jaltaRen.Interfaces;
 using jaltaRen.Net.Sockets;
 using jaltaRen.RTStream;

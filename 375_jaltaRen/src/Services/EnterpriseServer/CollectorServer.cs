@@ -23,7 +23,7 @@ namespace jaltaRen.Services.EnterpriseServer
         /// GetCollector, PulseClients and SyncMediaTime loops read it without the lock.
         /// </summary>
         protected Dictionary<long, CollectorClient> m_clients;
-        protected Server m_server;
+        protected jaltaRen.Net.Sockets.Server m_server;
         protected object m_lockObject;
         private EnterpriseServer mEnterpriseServer;
         protected DateTime m_dtLastConnectionsAudit = Utility.Now;
@@ -348,7 +348,7 @@ namespace jaltaRen.Services.EnterpriseServer
             // The port is read again each time the server is created, so a changed setting takes
             // effect only when InitTcpServer runs.
             m_port =  ELRARIOEnterpriseConfig.CollectorServerPort;
-            m_server = new Server(m_port);
+            m_server = new jaltaRen.Net.Sockets.Server(m_port);
             // Events are wired once for each Server instance; RemoveServerEvents is the matching
             // detach.
             RegisterForServerEvents();
@@ -405,26 +405,26 @@ namespace jaltaRen.Services.EnterpriseServer
 
         protected void RegisterForServerEvents()
         {
-            m_server.ServerStarted += new Server.StartedEvent(server_ServerStarted);
-            m_server.ServerStopped += new Server.StoppedEvent(server_ServerStopped);
-            m_server.ServerError += new Server.ErrorEvent(server_ServerError);
-            m_server.ClientConnected += new Server.ClientConnectedEvent(server_ClientConnected);
-            m_server.ClientDisconnected += new Server.ClientDisonnectedEvent(server_ClientDisconnected);
-            m_server.ClientDataReceived += new Server.ClientDataReceivedEvent(server_ClientDataReceived);
+            m_server.ServerStarted += new jaltaRen.Net.Sockets.Server.StartedEvent(server_ServerStarted);
+            m_server.ServerStopped += new jaltaRen.Net.Sockets.Server.StoppedEvent(server_ServerStopped);
+            m_server.ServerError += new jaltaRen.Net.Sockets.Server.ErrorEvent(server_ServerError);
+            m_server.ClientConnected += new jaltaRen.Net.Sockets.Server.ClientConnectedEvent(server_ClientConnected);
+            m_server.ClientDisconnected += new jaltaRen.Net.Sockets.Server.ClientDisonnectedEvent(server_ClientDisconnected);
+            m_server.ClientDataReceived += new jaltaRen.Net.Sockets.Server.ClientDataReceivedEvent(server_ClientDataReceived);
             m_server.ClientManagerCrashed += new EventHandler(server_ClientManagerCrashed);
-            m_server.ClientError += new Server.ClientErrorEvent(server_ClientError);
+            m_server.ClientError += new jaltaRen.Net.Sockets.Server.ClientErrorEvent(server_ClientError);
         }
 
         protected void RemoveServerEvents()
         {
-            m_server.ServerStarted -= new Server.StartedEvent(server_ServerStarted);
-            m_server.ServerStopped -= new Server.StoppedEvent(server_ServerStopped);
-            m_server.ServerError -= new Server.ErrorEvent(server_ServerError);
-            m_server.ClientConnected -= new Server.ClientConnectedEvent(server_ClientConnected);
-            m_server.ClientDisconnected -= new Server.ClientDisonnectedEvent(server_ClientDisconnected);
-            m_server.ClientDataReceived -= new Server.ClientDataReceivedEvent(server_ClientDataReceived);
+            m_server.ServerStarted -= new jaltaRen.Net.Sockets.Server.StartedEvent(server_ServerStarted);
+            m_server.ServerStopped -= new jaltaRen.Net.Sockets.Server.StoppedEvent(server_ServerStopped);
+            m_server.ServerError -= new jaltaRen.Net.Sockets.Server.ErrorEvent(server_ServerError);
+            m_server.ClientConnected -= new jaltaRen.Net.Sockets.Server.ClientConnectedEvent(server_ClientConnected);
+            m_server.ClientDisconnected -= new jaltaRen.Net.Sockets.Server.ClientDisonnectedEvent(server_ClientDisconnected);
+            m_server.ClientDataReceived -= new jaltaRen.Net.Sockets.Server.ClientDataReceivedEvent(server_ClientDataReceived);
             m_server.ClientManagerCrashed -= new EventHandler(server_ClientManagerCrashed);
-            m_server.ClientError -= new Server.ClientErrorEvent(server_ClientError);
+            m_server.ClientError -= new jaltaRen.Net.Sockets.Server.ClientErrorEvent(server_ClientError);
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // leaves the list empty, so nothing is opened.
                 if (Settings.Default.WCFInqueueEndPointBindings == WCFBinding.WCFNetTcpStandardBinding)
                 {
-                    ServiceHost DataStandardHost = ServiceHostHelper.CreateService<Elderix.Routing.Common.Reporting.Data.IInqueueDataService,
+                    ServiceHost DataStandardHost = ServiceHostHelper.CreateService<global::Elderix.Routing.Common.Reporting.Data.IInqueueDataService,
                                                                                    InqueueDataServer>(
                                                        new[] { mtcInqueueStandardBaseAddress },
                                                        WCFBinding.WCFNetTcpStandardBinding, true);

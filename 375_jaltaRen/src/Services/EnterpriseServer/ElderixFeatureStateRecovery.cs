@@ -3,20 +3,13 @@ using System.Text;
 
 namespace jaltaRen.Services.EnterpriseServer
 {
-    using jaltaRen.BAL.DataAnalysis.Configuration;
-    using jaltaRen.BAL.DataAnalysis.Devices.Type;
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.BAL.DataAnalysis.Statistics;
     using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
     using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-    using jaltaRen.BAL.DataAnalysis.Types;
     using jaltaRen.Configuration;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.ContactCenterManagement.Interfaces.Mitai;
-    using jaltaRen.Framework.ContactCenterManagement.Types;
     using jaltaRen.Interfaces.Instrumentation;
-    using jaltaRen.MiTAI.MiTAIEngineLib.V2;
-    using jaltaRen.Server.Common.Helpers;
 
     /// <summary>
     /// Turns one feature-state report from the phone system into ACD records or extension feature

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Interfaces.Mitai;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.Enumerations;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -12,7 +10,6 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Framework.DataStore;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using Elderix.Routing.Workflow.Common.Telephony;
 using System.Linq;

@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MCC.Server.Common.Hub;
 using jaltaRen.RTStream;
 using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 using MCCAgent = jaltaRen.BAL.DataAnalysis.Statistics.Mcc.MCCAgent;

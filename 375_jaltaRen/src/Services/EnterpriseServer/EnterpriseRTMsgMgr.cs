@@ -260,7 +260,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 return;
             }
 
-            HandleOffboardCallMessageInfo(Elderix.PlatformGateway.Messaging.EventType.OffboardCallMessageInfoRecorded, msg.Media, msg.ExtnReporting,
+            HandleOffboardCallMessageInfo(global::Elderix.PlatformGateway.Messaging.EventType.OffboardCallMessageInfoRecorded, msg.Media, msg.ExtnReporting,
                 msg.GlobalCallID, "CallDetail", msg.CallInfo);
         }
 
@@ -667,7 +667,7 @@ namespace jaltaRen.Services.EnterpriseServer
             node.OnNewRecordReceived(StreamTypes.ACD, record);
         }
 
-        public void InjectConversationEvent(Guid media, Elderix.PlatformGateway.Messaging.ConversationEvent evt)
+        public void InjectConversationEvent(Guid media, global::Elderix.PlatformGateway.Messaging.ConversationEvent evt)
         {
             var node = mEnterpriseServer.NodeMgr.GetNode(media);
             // Unlike InjectACDRecord there is no check here for an unknown media key.
@@ -1853,18 +1853,18 @@ namespace jaltaRen.Services.EnterpriseServer
         /// Wraps a call detail or annotation as a single MessageInfo item in a ConversationEvent
         /// for the extension and call. It is stamped with the call-tracking clock converted to UTC.
         /// </summary>
-        private static void HandleOffboardCallMessageInfo(Elderix.PlatformGateway.Messaging.EventType type, Guid media, string extn, string callId, string contentType, string content)
+        private static void HandleOffboardCallMessageInfo(global::Elderix.PlatformGateway.Messaging.EventType type, Guid media, string extn, string callId, string contentType, string content)
         {
             var node = EnterpriseServer.GetInstance().NodeMgr.GetNode(media);
-            var messageInfoItem = new Elderix.PlatformGateway.Messaging.MessageInfoItem() { ContentTypeAndSubtype = contentType, Contents = content };
-            var messageInfoList = new List<Elderix.PlatformGateway.Messaging.MessageInfoItem>() { messageInfoItem };
-            var evt = new Elderix.PlatformGateway.Messaging.ConversationEvent()
+            var messageInfoItem = new global::Elderix.PlatformGateway.Messaging.MessageInfoItem() { ContentTypeAndSubtype = contentType, Contents = content };
+            var messageInfoList = new List<global::Elderix.PlatformGateway.Messaging.MessageInfoItem>() { messageInfoItem };
+            var evt = new global::Elderix.PlatformGateway.Messaging.ConversationEvent()
             {
-                CallLinkageData = new Elderix.PlatformGateway.Messaging.ConversationLinkageData { GlobalCallId = callId },
-                ConnectionID = new Elderix.PlatformGateway.Messaging.ConnectionId() { DeviceId = extn, CallId = callId },
-                DeviceIds = new List<Elderix.PlatformGateway.Messaging.DeviceId>() { new Elderix.PlatformGateway.Messaging.DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.DN, extn) },
+                CallLinkageData = new global::Elderix.PlatformGateway.Messaging.ConversationLinkageData { GlobalCallId = callId },
+                ConnectionID = new global::Elderix.PlatformGateway.Messaging.ConnectionId() { DeviceId = extn, CallId = callId },
+                DeviceIds = new List<global::Elderix.PlatformGateway.Messaging.DeviceId>() { new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.DN, extn) },
                 EventType = type,
-                Cause = Elderix.PlatformGateway.Messaging.EventCause.TrackingId,
+                Cause = global::Elderix.PlatformGateway.Messaging.EventCause.TrackingId,
                 Time = EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.CallTracking.CurrentTime.ToUniversalTime(),
                 MessageInfo = messageInfoList
             };

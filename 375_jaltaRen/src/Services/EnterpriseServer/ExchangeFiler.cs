@@ -1,13 +1,11 @@
 using System;
 using System.IO;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Management;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.RTStream;
-using jaltaRen.Services.EnterpriseServer.Database;
 using jaltaRen.Services.EnterpriseServer.MCC;
 
 namespace jaltaRen.Services.EnterpriseServer

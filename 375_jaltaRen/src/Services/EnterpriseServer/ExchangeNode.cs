@@ -2,23 +2,14 @@ using System;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Interfaces;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.DataAnalysis.Utilities;
-using jaltaRen.BAL.NVPCollection;
 using jaltaRen.BAL;
 using jaltaRen.RTStream;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Events;
 using jaltaRen.Services.EnterpriseServer.MCC;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Routing;
-using jaltaRen.RTServer.RTStreams.Data;
-using jaltaRen.BAL.DataAnalysis.Statistics.ACD45;
-using jaltaRen.BAL.Helpers;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.Services.EnterpriseServer.RegistryManagement;
-using jaltaRen.BAL.DataAnalysis.Statistics.Exchange;
 using System.Security.Principal;
 
 namespace jaltaRen.Services.EnterpriseServer

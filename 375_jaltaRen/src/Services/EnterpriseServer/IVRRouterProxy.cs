@@ -24,7 +24,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.VWM;
+using static jaltaRen.BAL.DataAnalysis.VWM;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;

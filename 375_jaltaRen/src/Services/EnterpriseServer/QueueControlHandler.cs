@@ -4,16 +4,11 @@ using System.ComponentModel.Design;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Interfaces;
-using jaltaRen.MCC.Common;
-using jaltaRen.MCC.CallRecord;
-using jaltaRen.MCC.SocialIX;
 using jaltaRen.Framework.Common.Logging;
 using QC = jaltaRen.QueueControlLib;
-using jaltaRen.Server.Commands;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using System.Diagnostics;
-using jaltaRen.BAL.DataAnalysis.Repository;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

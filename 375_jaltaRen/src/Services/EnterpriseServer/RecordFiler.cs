@@ -91,7 +91,7 @@ namespace jaltaRen.Services.EnterpriseServer
         /// </summary>
         /// <param name="record">Record to file.</param>
         /// <returns>True if record file successfully; otherwise false.</returns>
-        public virtual bool FileRecord(Elderix.PlatformGateway.Messaging.ConversationEvent record)
+        public virtual bool FileRecord(global::Elderix.PlatformGateway.Messaging.ConversationEvent record)
         {
             return false;
         }

@@ -9,7 +9,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Threading;
 
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSiteTableAdapters;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 
 namespace jaltaRen.Services.EnterpriseServer

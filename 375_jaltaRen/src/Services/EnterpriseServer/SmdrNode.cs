@@ -7,23 +7,15 @@ using System.Data;
 using jaltaRen.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using System.Collections;
-using jaltaRen.BAL.DataAnalysis.Utilities;
-using jaltaRen.BAL.NVPCollection;
 using jaltaRen.BAL;
 using jaltaRen.RTStream;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Events;
 using jaltaRen.Services.EnterpriseServer.MCC;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using System.IO;
-using jaltaRen.BAL.DataAnalysis.Routing;
-using jaltaRen.RTServer.RTStreams.Data;
 using System.Net;
-using jaltaRen.BAL.DataAnalysis.Statistics.ACD45;
-using jaltaRen.BAL.Helpers;
-using jaltaRen.Server.CTlib;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

@@ -6,8 +6,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.StorageServices.Common.DataAccess;
-using jaltaRen.BAL.Common.Interfaces;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

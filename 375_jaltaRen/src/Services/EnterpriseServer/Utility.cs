@@ -6,13 +6,11 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.MiTAI;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Logging;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.Services.EnterpriseServer.ApplicationLogic;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

@@ -5,10 +5,8 @@ using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.Voice.MiTAI;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using jaltaRen.Server.Messaging;
@@ -102,7 +100,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // Polls every 100 ms until the call records a MediaServingEnds event. Events is
             // snapshotted once above, so only the two breaks below end the loop early. Any event
             // that is not ConversationEventData makes the cast null and throws.
-            while (!eventDataList.Any(c => (c as ConversationEventData).ConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.MediaServingEnds))
+            while (!eventDataList.Any(c => (c as ConversationEventData).ConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.MediaServingEnds))
             {
                 System.Threading.Thread.Sleep(100);
                 counter++;
@@ -208,8 +206,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 {
                     base.GenerateConversationEvent(new DeviceId(DeviceType.EndPoint, agent.Employee.LineUri),
                         null,
-                        Elderix.PlatformGateway.Messaging.EventType.Called,
-                        Elderix.PlatformGateway.Messaging.EventCause.Normal,
+                        global::Elderix.PlatformGateway.Messaging.EventType.Called,
+                        global::Elderix.PlatformGateway.Messaging.EventCause.Normal,
                         m_message.EventTime.UtcDateTime, m_message.MessageID, call.CurrentMedia.ID, String.Empty);
                 }
                 return;

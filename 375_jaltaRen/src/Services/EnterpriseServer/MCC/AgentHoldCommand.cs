@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
-using jaltaRen.BAL.MediaTypeHelper;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 using Elderix.PlatformGateway.Messaging;
-using jaltaRen.BAL.DataProvider;
-using jaltaRen.Storage.Common.SystemObjects;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Server.Messaging;

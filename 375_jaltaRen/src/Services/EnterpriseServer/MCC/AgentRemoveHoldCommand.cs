@@ -1,12 +1,9 @@
 using System;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
-using jaltaRen.BAL.MediaTypeHelper;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 using Elderix.PlatformGateway.Messaging;
-using jaltaRen.BAL.DataProvider;
-using jaltaRen.Storage.Common.SystemObjects;
 using jaltaRen.Server.Messaging;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;

@@ -1,5 +1,4 @@
 using jaltaRen.Server.Messaging;
-using jaltaRen.BAL.NodeTypes;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.PlatformGateway.Messaging;
 

@@ -6,18 +6,15 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RTStream;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Configuration.NodeConfiguration;
 
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Management;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Interfaces;
 using jaltaRen.Server.Messaging;
 using MassTransit;
 using BAL = jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.NodeInterfaces.Metrics;
 
 
 namespace jaltaRen.Services.EnterpriseServer.MCC

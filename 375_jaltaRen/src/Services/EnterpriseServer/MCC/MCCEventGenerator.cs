@@ -43,10 +43,10 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         static MCCEventGenerator()
         {
             m_EventGenerators = new Dictionary<NodeTypes, MCCEventGenerator>();
-            m_EventGenerators[NodeTypes.Email] = new MCCEmailEventGenerator();
-            m_EventGenerators[NodeTypes.OpenMedia] = new MCCOpenMediaEventGenerator();
-            m_EventGenerators[NodeTypes.Chat] = new MCCChatEventGenerator();
-            m_EventGenerators[NodeTypes.SMS] = new MCCSMSEventGenerator();
+            m_EventGenerators[NodeTypes.MCCEmail] = new MCCEmailEventGenerator();
+            m_EventGenerators[NodeTypes.MCCOpenMedia] = new MCCOpenMediaEventGenerator();
+            m_EventGenerators[NodeTypes.MCCWebChat] = new MCCChatEventGenerator();
+            m_EventGenerators[NodeTypes.MCCSms] = new MCCSMSEventGenerator();
         }
 
         /// <summary>
@@ -160,9 +160,9 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 case (PFNode_HandledStatus)16:
                     return "SysForceFwd";
 
-                // Both RLAbandon and RLCallerAbandon write "Abandoned", so the record does not
+                // Both Ringing_Abandon and Abandoned write "Abandoned", so the record does not
                 // tell them apart.
-                case (PFNode_HandledStatus)PFNode_HandledStatus.RLAbandon:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.Ringing_Abandon:
                     return "Abandoned";
 
                 case (PFNode_HandledStatus)17:
@@ -172,19 +172,19 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 case (PFNode_HandledStatus)19:
                     return "DeletedFromQueue";
 
-                case (PFNode_HandledStatus)PFNode_HandledStatus.ANSACD:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.ACD_Delivered:
                     return "ACDDelivered";
-                case (PFNode_HandledStatus)PFNode_HandledStatus.ANSPreferred:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.DeliveredToPreferredAgent:
                     return "DeliveredToPreferredAgent";
-                case (PFNode_HandledStatus)PFNode_HandledStatus.ANSNACD:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.NonAcdDelivered:
                     return "NonACDDelivered";
-                case (PFNode_HandledStatus)PFNode_HandledStatus.ANSPick:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.Picked:
                     return "Picked";
-                case (PFNode_HandledStatus)PFNode_HandledStatus.RedirectedViaACD:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.Redirected:
                     return "Redirected";
-                case (PFNode_HandledStatus)PFNode_HandledStatus.RLCallerAbandon:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.Abandoned:
                     return "Abandoned";
-                case (PFNode_HandledStatus)PFNode_HandledStatus.RLSynchronization:
+                case (PFNode_HandledStatus)PFNode_HandledStatus.Synchronization:
                     return "Synchronization";
 
                 // Values with no case write a marker text rather than throwing, so a new enum

@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.NodeTypes;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using jaltaRen.Server.Messaging;

@@ -16,7 +16,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
     {
         private AcdLoginResponse mMessage;
 
-        public OffboardAgentLoginCommand(AcdLoginResponse message, jaltaRen.Services.EnterpriseServer.MCC.EnterpriseServer enterpriseServer)
+        public OffboardAgentLoginCommand(AcdLoginResponse message, jaltaRen.Services.EnterpriseServer.EnterpriseServer enterpriseServer)
             : base(enterpriseServer)
         {
             mMessage = message;

@@ -12,7 +12,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
     {
         private Server.Messaging.IVREnteredExitMessage m_message;
 
-        public OffboardCallEnteredExitedIVR(Server.Messaging.IVREnteredExitMessage message, jaltaRen.Services.EnterpriseServer.MCC.EnterpriseServer enterpriseServer)
+        public OffboardCallEnteredExitedIVR(Server.Messaging.IVREnteredExitMessage message, jaltaRen.Services.EnterpriseServer.EnterpriseServer enterpriseServer)
             : base(enterpriseServer)
         {
             this.m_message = message;

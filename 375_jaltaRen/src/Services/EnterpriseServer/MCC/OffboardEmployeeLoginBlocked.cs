@@ -12,7 +12,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
     {
         Server.Messaging.EmployeeLoginBlocked mMessage;
 
-        public OffboardEmployeeLoginBlocked(Server.Messaging.EmployeeLoginBlocked message, jaltaRen.Services.EnterpriseServer.MCC.EnterpriseServer enterpriseServer)
+        public OffboardEmployeeLoginBlocked(Server.Messaging.EmployeeLoginBlocked message, jaltaRen.Services.EnterpriseServer.EnterpriseServer enterpriseServer)
             : base(enterpriseServer)
         {
             mMessage = message;

@@ -15,7 +15,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
     {
         private EmployeeAcdLoginRequest mMessage;
 
-        public OffboardEmployeeLoginRequest(EmployeeAcdLoginRequest message, jaltaRen.Services.EnterpriseServer.MCC.EnterpriseServer enterpriseServer)
+        public OffboardEmployeeLoginRequest(EmployeeAcdLoginRequest message, jaltaRen.Services.EnterpriseServer.EnterpriseServer enterpriseServer)
             : base(enterpriseServer)
         {
             mMessage = message;

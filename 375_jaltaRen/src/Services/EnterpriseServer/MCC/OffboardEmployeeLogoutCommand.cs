@@ -6,15 +6,12 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.Server.Messaging.Monitoring;
-using jaltaRen.StorageAccessors.DeviceRecords;
 
 using MassTransit;
 using jaltaRen.Common;
 using Elderix.PlatformGateway.Messaging;
 using System.Collections.Generic;
 using jaltaRen.Interfaces;
-using jaltaRen.Enums;
 using jaltaRen.Services.EnterpriseServer.Properties;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC

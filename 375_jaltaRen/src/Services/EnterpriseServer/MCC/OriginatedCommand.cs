@@ -1,17 +1,11 @@
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.EMailStatistics;
-using jaltaRen.BAL.DataAnalysis.SocialMediaCommon.Interface;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.Vos;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.Events.Enum;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Framework.Common.Extension;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.Framework.Common;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC

@@ -6,11 +6,9 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MiTAI.MiTAIEngineLib.MCC.SilentMonitoring;
 using jaltaRen.Server.Messaging;
 using Elderix.Routing.Workflow.Common.Telephony;
 using MassTransit;
-using jaltaRen.MCC.Workflow.Common.MiTAI.SilentMonitoring;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -23,7 +21,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         private readonly PerformRequestHelp mMessage;
         private IConsumeContext<PerformRequestHelp> mMessageContext;
 
-        public PerformRequestHelpCommand(IConsumeContext<PerformRequestHelp> context, jaltaRen.Services.EnterpriseServer.MCC.EnterpriseServer enterpriseServer)
+        public PerformRequestHelpCommand(IConsumeContext<PerformRequestHelp> context, jaltaRen.Services.EnterpriseServer.EnterpriseServer enterpriseServer)
             : base(enterpriseServer)
         {
             mMessageContext = context;

@@ -57,7 +57,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 return;
             }
 
-            if (mMessage.Reason == Elderix.Routing.Workflow.Common.Telephony.OriginateResponseReason.Originated)
+            if (mMessage.Reason == global::Elderix.Routing.Workflow.Common.Telephony.OriginateResponseReason.Originated)
             {
                 // The supervisor is resolved by site plus dialable SIP endpoint. If that endpoint
                 // is not an Employee, the state updates are skipped, but the conversation event

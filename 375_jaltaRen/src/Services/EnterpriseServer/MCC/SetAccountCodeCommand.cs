@@ -7,7 +7,6 @@ using System.Linq;
 using System.Collections.Generic;
 using jaltaRen.Interfaces;
 using jaltaRen.BAL;
-using jaltaRen.BAL.DataAnalysis.Core;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

@@ -9,7 +9,6 @@ using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 using EventCause = Elderix.PlatformGateway.Messaging.EventCause;
 using System;
 using Elderix.Routing.Workflow.Common.Telephony;
-using jaltaRen.Server.ServiceBus;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -132,7 +131,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // final check sets returnQueue, secondCall or its Queue may be null; the resulting
                 // exception is caught below and null is returned.
                 if (returnQueue)
-                    return new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.Multiline, secondCall.Queue.Dialable);
+                    return new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.Multiline, secondCall.Queue.Dialable);
                 else
                     return toDeviceId;
 
@@ -162,7 +161,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 var dest = call.GetData("ToAddress");
                 var destName = call.GetData("ToName");
 
-                devToId = new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.Multiline, dest, destName, null, default(Guid));
+                devToId = new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.Multiline, dest, destName, null, default(Guid));
             }
 
             return devToId;
@@ -278,7 +277,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 {
                     // Reads call.CurrentMedia, so a null call or media here ends up in the catch
                     // block below and is logged as a warning.
-                    GenerateConversationEvent(fromDevId, toDevId, Elderix.PlatformGateway.Messaging.EventType.TransferInitiated, cause,
+                    GenerateConversationEvent(fromDevId, toDevId, global::Elderix.PlatformGateway.Messaging.EventType.TransferInitiated, cause,
                         m_message.EventTime.UtcDateTime, m_message.MessageID, call.CurrentMedia.ID, "", "",
                         null, Elderix.PlatformGateway.Messaging.CallDirection.Unknown, "", false);
                 }

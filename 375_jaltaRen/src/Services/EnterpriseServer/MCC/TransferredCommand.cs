@@ -1,15 +1,11 @@
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Activity.ActivityClasses;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Services;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Framework.Interfaces;
 using jaltaRen.Interfaces;
 using jaltaRen.Routing.Common;
 using PF = jaltaRen;

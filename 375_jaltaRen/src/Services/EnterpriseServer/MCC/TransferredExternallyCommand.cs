@@ -1,21 +1,13 @@
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Activity.ActivityClasses;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Services;
-using jaltaRen.BAL.DataAnalysis.Activity.WorkItemClasses;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Framework.Interfaces;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Communication;
 using jaltaRen.Routing.Common;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.Messaging.BusMessages;
-using jaltaRen.Server.Messaging.ServiceBusEvents;
 using PF = jaltaRen;
 using System;
 using System.Collections.Generic;
@@ -171,7 +163,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                           new DeviceId(DeviceType.Email, mMessage.Destination),
                           EventType.Transfer, EventCause.BlindTransfer, mMessage.EventTime.UtcDateTime, 
                           mMessage.MessageID, call.CurrentMedia.ID, "", "", null,
-                          Elderix.PlatformGateway.Messaging.CallDirection.Inbound);
+                          global::Elderix.PlatformGateway.Messaging.CallDirection.Inbound);
         }
     }
 }

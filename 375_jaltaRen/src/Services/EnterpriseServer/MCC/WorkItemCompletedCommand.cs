@@ -1,22 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jaltaRen.Business.Framework;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Server.Common.Message;
 using jaltaRen.Server.Messaging;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Emails;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.FAX;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
-using jaltaRen.Framework.Common.Settings;
 using ConvDataTypes = jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallEventDetailType;
 using Elderix.PlatformGateway.Messaging;
 
@@ -221,7 +216,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 if (conv != null && !string.IsNullOrEmpty(m_message.ReleasingDevice))
                 {
                     GenerateConversationEvent(
-                        new Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, m_message.ReleasingDevice),
+                        new global::Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, m_message.ReleasingDevice),
                         null,
                         EventType.VALIDATED,
                         m_message.IsConference ? EventCause.EC_CONFERENCE : EventCause.EC_RELEASE_CALL, 
@@ -258,7 +253,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             if (handledStatus == PFNode_HandledStatus.Redirected)
             { //SendingFresh conv.
                 GenerateConversationEvent(
-                    new Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.Extension, beIp),
+                    new global::Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.Extension, beIp),
                     null,
                     EventType.LOGOUT,
                     EventCause.EC_DEFLECT, 
@@ -297,7 +292,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     else
                     {
                         GenerateConversationEvent(
-                            new Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, beIp),
+                            new global::Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, beIp),
                             null,
                             EventType.HANDEDOFF,
                             EventCause.EC_UNKNOWN, 
@@ -392,8 +387,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     if (!releasedByCollector)
                     {
                         GenerateConversationEvent(
-                            new Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, beIp),
-                            new Elderix.PlatformGateway.Messaging.DeviceId(
+                            new global::Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, beIp),
+                            new global::Elderix.PlatformGateway.Messaging.DeviceId(
                                 DeviceType.TelephoneNumber, m_message.ReleasingDevice),
                             EventType.VALIDATED,
                             m_message.IsConference ? EventCause.EC_CONFERENCE : EventCause.EC_RELEASE_CALL, 
@@ -407,7 +402,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             else if (m_message.IsConference)
             {
                 GenerateConversationEvent(
-                    new Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, m_message.ReleasingDevice),
+                    new global::Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.TelephoneNumber, m_message.ReleasingDevice),
                     null,
                     EventType.VALIDATED,
                     EventCause.EC_CONFERENCE, 

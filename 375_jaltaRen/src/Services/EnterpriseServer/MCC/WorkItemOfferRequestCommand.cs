@@ -11,7 +11,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using Elderix.PlatformGateway.Messaging;
 using System.Linq;
 using EventType = Elderix.PlatformGateway.Messaging.EventType;
-using jaltaRen.BAL.Configuration;
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
     public class WorkItemOfferRequestCommand : MCCRouterCommand
@@ -95,8 +94,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 var sourceName = m_message.DestinationName;
                 List<DeviceId> devices = new List<DeviceId>
                     {
-                        new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDCall, m_message.DestinationId, sourceName, m_message.MessageID),
-                        new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, destId,string.Empty,m_message.OriginalCallId)
+                        new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDCall, m_message.DestinationId, sourceName, m_message.MessageID),
+                        new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, destId,string.Empty,m_message.OriginalCallId)
                     };
                 
                 // For a Disposition offer, the target group and phone are added, so the event
@@ -127,31 +126,31 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             destSipEpt = m_message.DestinationId;
                         }
                     }
-                    devices.Add(new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTGroup, destId, destId, m_message.OriginalCallId));
-                    devices.Add(new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTPhone, destSipEpt, destName, m_message.OriginalCallId));
+                    devices.Add(new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTGroup, destId, destId, m_message.OriginalCallId));
+                    devices.Add(new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTPhone, destSipEpt, destName, m_message.OriginalCallId));
                 }
 
                 // Reason maps to event cause: Routed gives OutsideQueueMember, Disposition gives
                 // SwapOffHook, Dispatch gives Unknown, and any other reason gives
                 // SystemForcedOperation.
-                Elderix.PlatformGateway.Messaging.EventCause evCause = Elderix.PlatformGateway.Messaging.EventCause.SystemForcedOperation;
+                global::Elderix.PlatformGateway.Messaging.EventCause evCause = global::Elderix.PlatformGateway.Messaging.EventCause.SystemForcedOperation;
                 if (m_message.Reason == WorkItemOfferRequestReason.Routed)
                 {
-                    evCause = Elderix.PlatformGateway.Messaging.EventCause.OutsideQueueMember;
+                    evCause = global::Elderix.PlatformGateway.Messaging.EventCause.OutsideQueueMember;
                 }
                 else if (m_message.Reason == WorkItemOfferRequestReason.Disposition)
                 {
-                    evCause = Elderix.PlatformGateway.Messaging.EventCause.SwapOffHook;
+                    evCause = global::Elderix.PlatformGateway.Messaging.EventCause.SwapOffHook;
                 }
                 else if (m_message.Reason == WorkItemOfferRequestReason.Dispatch)
                 {
-                    evCause = Elderix.PlatformGateway.Messaging.EventCause.Unknown;
+                    evCause = global::Elderix.PlatformGateway.Messaging.EventCause.Unknown;
                 }
 
                 // Only offboard media get a Queued event here. Other media are only acknowledged.
                 if (device != null && device.MediaServer != null && MediaTypeHelper.IsOffboardMedia(device.MediaServer.NodeType))
                 {
-                    GenerateConversationEvent(new DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, destId, string.Empty, m_message.OriginalCallId), devices, EventType.Queued, 
+                    GenerateConversationEvent(new DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, destId, string.Empty, m_message.OriginalCallId), devices, EventType.Queued, 
                         evCause,      //Agent out of queue
                          m_message.EventTime.UtcDateTime, m_message.MessageID, device == null ? "" : device.MediaServer.ID, m_message.MediaSpecificInfo);
                 }

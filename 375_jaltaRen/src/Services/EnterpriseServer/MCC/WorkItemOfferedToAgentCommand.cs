@@ -8,7 +8,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
-using jaltaRen.BAL.Enums;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging;
 using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
@@ -56,15 +55,15 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // we need to generate this event
                 if (agent.AgentNow.RoutingAllowed || m_message.Reason == WorkItemOfferedToAgentReason.Dispatched /* Agent might have logged on becuase asked to */ )
                 {
-                    List<Elderix.PlatformGateway.Messaging.DeviceId> devices = new List<Elderix.PlatformGateway.Messaging.DeviceId>();
+                    List<global::Elderix.PlatformGateway.Messaging.DeviceId> devices = new List<global::Elderix.PlatformGateway.Messaging.DeviceId>();
                     // AgentId
-                    devices.Add(new Elderix.PlatformGateway.Messaging.DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.Agent, m_message.AnsweringAgentGroup.Value));
+                    devices.Add(new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent, m_message.AnsweringAgentGroup.Value));
                     // OriginalCallId
-                    devices.Add(new Elderix.PlatformGateway.Messaging.DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTGroup,
+                    devices.Add(new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTGroup,
                         m_message.CallingDevice));
                     GenerateConversationEvent(
-                        new Elderix.PlatformGateway.Messaging.DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, agent.Employee.SipAddress), devices,
-                       Elderix.PlatformGateway.Messaging.EventType.Queued, Elderix.PlatformGateway.Messaging.EventCause.Transfer, m_message.EventTime.UtcDateTime,
+                        new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, agent.Employee.SipAddress), devices,
+                       global::Elderix.PlatformGateway.Messaging.EventType.Queued, global::Elderix.PlatformGateway.Messaging.EventCause.Transfer, m_message.EventTime.UtcDateTime,
                        m_message.MessageID, agent.MediaServer.ID, m_message.MediaSpecificInfo);
 
                     Logger.Log(Level.Info, "Publishing ack to mass transit for WorkItemOfferedToAgentCommand");

@@ -273,16 +273,16 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         /// Only Agent and Queue targets are told apart; every other device type is reported as
         /// Unknown.
         /// </summary>
-        private static PFNode_DeviceType GetDestinationDeviceType(DeviceTypes deviceType)
+        private static PFNode_DeviceType GetDestinationDeviceType(jaltaRen.Lookup.DeviceTypes deviceType)
         {
             PFNode_DeviceType destination = PFNode_DeviceType.Unknown;
 
             switch (deviceType)
             {
-                case DeviceTypes.Agent:
+                case jaltaRen.Lookup.DeviceTypes.Agent:
                     destination = PFNode_DeviceType.Agent;
                     break;
-                case DeviceTypes.Queue:
+                case jaltaRen.Lookup.DeviceTypes.Queue:
                     destination = PFNode_DeviceType.Queue;
                     break;
                 default:

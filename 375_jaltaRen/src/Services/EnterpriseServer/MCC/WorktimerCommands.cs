@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
 using MassTransit;
-using jaltaRen.BAL.CallTreatmentBAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.NodeTypes;
-using jaltaRen.Routing.Workflow.Lexis;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common;

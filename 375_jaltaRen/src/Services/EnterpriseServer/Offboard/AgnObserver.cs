@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.TypeExtensions;
 using Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.Offboard

@@ -9,7 +9,6 @@ using System.Collections.Specialized;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Reactive;
 using Elderix.PlatformGateway.BlueStar;
 using Elderix.PlatformGateway.BlueStar.Socket;
 using Elderix.PlatformGateway.Messaging;

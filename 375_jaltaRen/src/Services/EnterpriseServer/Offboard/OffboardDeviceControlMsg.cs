@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.RTStream;
-using jaltaRen.Server.Common.MessageQueueServer;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Global;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.RunTime.Base;
 using jaltaRen.Services.EnterpriseServer.MCC;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Logging.Token;
+using static jaltaRen.Framework.Common.Logging.Token;
 
 namespace jaltaRen.Services.EnterpriseServer.Offboard
 {
