@@ -298,7 +298,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
         }
 
-        public void OnResetDataLink(ResetDataLinkMsg msg)
+        public void OnResetDataLink(jaltaRen.RTStream.ResetDataLinkMsg msg)
         {
             Node node = mEnterpriseServer.GetNode((int)msg.Node);
             if (node != null)

@@ -15,7 +15,6 @@ using System.Linq;
 using System.Data;
 using System.Data.Odbc;
 using Fid = jaltaRen.PSA.MCC.EventFormatting.FormatIdentifiers;
-using Elderix.PlatformGateway.SDK.Conversations;
 using Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC

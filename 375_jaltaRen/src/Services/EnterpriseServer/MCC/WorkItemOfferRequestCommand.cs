@@ -6,7 +6,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using Elderix.PlatformGateway.Dispatcher;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using Elderix.PlatformGateway.Messaging;
 using System.Linq;
