@@ -349,14 +349,14 @@ namespace jaltaRen.Services.EnterpriseServer
                 // This restores the stored code with a set action, so the agent stays busy under
                 // the code they had before being overloaded.
                 msgToCollector = CollectorServerMsg.CreateDeviceControlMsg((long)0, "enterprise server", "MCC smart algorithms", (short)0, mediaServerID, mkbAgent.ID, strReportingDN, mkbAgent.StoredCode.ID, String.Empty, String.Empty,
-                    String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, (short)((int)DeviceCtrlActionType.SetMakeBusyCode));
+                    String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, (short)((int)DeviceCtrlActionType.AgentSetMKB));
             }
             else
             {
                 // Otherwise the given code is cleared, with the system make-busy code passed in
                 // the same slot as for a plain clear.
                 msgToCollector = CollectorServerMsg.CreateDeviceControlMsg((long)0, "enterprise server", "MCC smart algorithms", (short)0, mediaServerID, mkbAgent.ID, strReportingDN, mkbCode, String.Empty, String.Empty,
-                    String.Empty, String.Empty, String.Empty, String.Empty, MKBCode.SystemMakeBusyCode, (short)((int)DeviceCtrlActionType.ClearMakeBusyCode));
+                    String.Empty, String.Empty, String.Empty, String.Empty, MKBCode.SystemMakeBusyCode, (short)((int)DeviceCtrlActionType.AgentRemMKB));
             }
 
             // The message goes to the collector of the agent's own media server.
@@ -445,7 +445,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 String.Empty,
                 String.Empty,
                 String.Empty,
-                (short)DeviceCtrlActionType.SetMakeBusyCode
+                (short)DeviceCtrlActionType.AgentSetMKB
                 );
 
             if (Logger.ShouldLog(Level.Debug))
@@ -936,7 +936,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 else if (a is jaltaRen.BAL.DataAnalysis.Devices.Agent && MediaTypeHelper.IsOffboardMedia(a.MediaServer.NodeType))
                 {
                     OffboardDeviceControlMsg msg = new OffboardDeviceControlMsg(0,
-                                                                                DeviceCtrlActionType.SetMakeBusyCode,
+                                                                                DeviceCtrlActionType.AgentSetMKB,
                                                                                 Int32.Parse(a.MediaServer.ID),
                                                                                 a.ID,
                                                                                 string.Empty,
@@ -976,7 +976,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     }
 
                     OffboardDeviceControlMsg msg = new OffboardDeviceControlMsg(0,
-                                                                           DeviceCtrlActionType.ClearMakeBusyCode,
+                                                                           DeviceCtrlActionType.AgentRemMKB,
                                                                            Int32.Parse(a.MediaServer.ID),
                                                                            a.ID,
                                                                            string.Empty,
@@ -1035,7 +1035,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
             int mediaServerID = Int32.Parse(agent.MediaServer.ID);
             DeviceControlMsg msg = new MCCDeviceControlMsg(0,
-                                                           DeviceCtrlActionType.ClearMakeBusyCode,
+                                                           DeviceCtrlActionType.AgentRemMKB,
                                                            mediaServerID,
                                                            agent.ID,
                                                            String.Empty,
@@ -1059,7 +1059,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
             int mediaServerID = Int32.Parse(agent.MediaServer.ID);
             DeviceControlMsg msg = new MCCDeviceControlMsg(0,
-                                                           DeviceCtrlActionType.SetMakeBusyCode,
+                                                           DeviceCtrlActionType.AgentSetMKB,
                                                            mediaServerID,
                                                            agent.ID,
                                                            String.Empty,

@@ -168,9 +168,9 @@ namespace jaltaRen.Services.EnterpriseServer
                 if (updateActionType != DeviceCtrlActionType.NONE)
                 {
                     string code = string.Empty;
-                    if (updateActionType == DeviceCtrlActionType.SETMKB && voiceAgent.IsMKB )
+                    if (updateActionType == DeviceCtrlActionType.AgentSetMKB && voiceAgent.IsMKB )
                         code = voiceAgent.MKBCode == null ? "0" : voiceAgent.MKBCode.PKey.ToString();
-                    else if(updateActionType == DeviceCtrlActionType.SETDND && voiceAgent.IsDND )
+                    else if(updateActionType == DeviceCtrlActionType.ExtnSetDND && voiceAgent.IsDND )
                         code = voiceAgent.AgentNow.IfDNDThisIsTheReason == null ? "1" : voiceAgent.AgentNow.IfDNDThisIsTheReason.PKey.ToString();
 
                     var mccAgents = getMCCAgents(employee);
@@ -186,7 +186,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // Presence is restored both for a mirrored LOGOUT and for a logout that produced
                 // no action (logout out of a non-call state), so every logout restores default
                 // presence.
-                if ((!voiceAgent.LoggedIn && updateActionType == DeviceCtrlActionType.NONE) || updateActionType == DeviceCtrlActionType.LOGOUT)
+                if ((!voiceAgent.LoggedIn && updateActionType == DeviceCtrlActionType.NONE) || updateActionType == DeviceCtrlActionType.AgentLogout)
                 {
                     // the update action is necessary if the Presence should be restored to its default value
                     UpdatePresenceByDefault(voiceAgent);
@@ -279,7 +279,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     {
                         if (mccAgent.LoggedIn && mccAgent is MCCAgent )
                         {
-                            evaluatePerformActionOnMCCAgent(DeviceCtrlActionType.CANCELWORKTIMER, string.Empty, voiceAgent, mccAgent as MCCAgent);
+                            evaluatePerformActionOnMCCAgent(DeviceCtrlActionType.CancelWorkTimer, string.Empty, voiceAgent, mccAgent as MCCAgent);
                         }
                     }
                 }
@@ -351,7 +351,7 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 if (IsAgentInCall(voiceAgent.PreviousOveridingState))
                 {
-                    action = DeviceCtrlActionType.LOGOUT;
+                    action = DeviceCtrlActionType.AgentLogout;
                 }
                 else
                 {
@@ -361,19 +361,19 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             else if (voiceAgent.IsDND != state.IsDND)
             {
-                action = voiceAgent.IsDND ? DeviceCtrlActionType.SETDND : DeviceCtrlActionType.RESETDND;
+                action = voiceAgent.IsDND ? DeviceCtrlActionType.ExtnSetDND : DeviceCtrlActionType.ExtnRemDND;
             }
             else if (voiceAgent.AgentNow.IfDNDThisIsTheReason != null && voiceAgent.AgentNow.IfDNDThisIsTheReason.ID != state.DNDCode)
             {
-                action = DeviceCtrlActionType.SETDND;
+                action = DeviceCtrlActionType.ExtnSetDND;
             }
             else if (state.IsMKB == false && voiceAgent.IsMKB && voiceAgent.MKBCode != null && voiceAgent.MKBCode.IsOverloadedCode == false)
             {
-                action = DeviceCtrlActionType.SETMKB;
+                action = DeviceCtrlActionType.AgentSetMKB;
             }
             else if (state.IsMKB && voiceAgent.IsMKB == false)
             {
-                action = DeviceCtrlActionType.RESETMKB;
+                action = DeviceCtrlActionType.AgentRemMKB;
             }
             else if (voiceAgent.AgentNow.IfMakeBusyThisIsTheReason != null && 
                 !voiceAgent.MKBCode.IsOverloadedCode &&
@@ -381,15 +381,15 @@ namespace jaltaRen.Services.EnterpriseServer
                 !voiceAgent.MKBCode.IsReseizeTimerCode &&
                 voiceAgent.MKBCode.ID != state.MKBCode)
             {
-                action = DeviceCtrlActionType.SETMKB;
+                action = DeviceCtrlActionType.AgentSetMKB;
             }
             else if ( state.IsMKB && voiceAgent.IsMKB && IsAgentInCall(voiceAgent.PreviousOveridingState) )
             {
-                action = DeviceCtrlActionType.SETMKB;
+                action = DeviceCtrlActionType.AgentSetMKB;
             }
             else if ( state.IsDND && voiceAgent.IsDND && IsAgentInCall(voiceAgent.PreviousOveridingState) )
             {
-                action = DeviceCtrlActionType.SETDND;
+                action = DeviceCtrlActionType.ExtnSetDND;
             }
 
             // The snapshot is replaced after every evaluated event, so each change is compared
@@ -433,11 +433,11 @@ namespace jaltaRen.Services.EnterpriseServer
                     return;
                 }
 
-                if (action == DeviceCtrlActionType.LOGOUT && mccAgent.LoggedIn)
+                if (action == DeviceCtrlActionType.AgentLogout && mccAgent.LoggedIn)
                 {
-                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.LOGOUT);
+                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.AgentLogout);
                 }
-                else if (action == DeviceCtrlActionType.SETMKB)
+                else if (action == DeviceCtrlActionType.AgentSetMKB)
                 {
                     // Skipped when the media agent already holds the same code, unless its server
                     // applies MKB/DND only after a call and the phone was in a call; in that case
@@ -449,9 +449,9 @@ namespace jaltaRen.Services.EnterpriseServer
                         return;
                     }
 
-                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, code, DeviceCtrlActionType.SETMKB);
+                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, code, DeviceCtrlActionType.AgentSetMKB);
                 }
-                else if (action == DeviceCtrlActionType.RESETMKB && mccAgent.IsMKB)
+                else if (action == DeviceCtrlActionType.AgentRemMKB && mccAgent.IsMKB)
                 {
                     // RESETMKB and RESETDND are not mirrored when the phone's flag says MKB or DND
                     // was removed through a voice logout, leaving the media agent's state as it
@@ -461,9 +461,9 @@ namespace jaltaRen.Services.EnterpriseServer
                         Logger.Log(Level.Debug, "EmployeeVoiceStateSynchronizer::evaluatePerformActionOnMCCAgent - voiceAgent[{0}] either logged out or removed MKB from the phone, don't do anything with MCC agent", voiceAgent.ID);
                         return;
                     }
-                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.RESETMKB);
+                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.AgentRemMKB);
                 }
-                else if (action == DeviceCtrlActionType.SETDND)
+                else if (action == DeviceCtrlActionType.ExtnSetDND)
                 {
                     if (mccAgent.IsDND && mccAgent.DNDCode != null &&
                         mccAgent.DNDCode.PKey.ToString() == code &&
@@ -472,9 +472,9 @@ namespace jaltaRen.Services.EnterpriseServer
                         return;
                     }
 
-                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, code, DeviceCtrlActionType.SETDND);
+                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, code, DeviceCtrlActionType.ExtnSetDND);
                 }
-                else if (action == DeviceCtrlActionType.RESETDND && mccAgent.IsDND)
+                else if (action == DeviceCtrlActionType.ExtnRemDND && mccAgent.IsDND)
                 {
                     if (voiceAgent.RemoveDndTriggerByVoiceLogout)
                     {
@@ -482,11 +482,11 @@ namespace jaltaRen.Services.EnterpriseServer
                         return;
                     }
 
-                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.RESETDND);
+                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.ExtnRemDND);
                 }
-                else if (action == DeviceCtrlActionType.CANCELWORKTIMER && mccAgent.IsWorkTimer)
+                else if (action == DeviceCtrlActionType.CancelWorkTimer && mccAgent.IsWorkTimer)
                 {
-                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.CANCELWORKTIMER);
+                    controlMsg = new DeviceCtrlMsg(-1, mccAgent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.CancelWorkTimer);
                 }
                 
                 if (controlMsg != null)

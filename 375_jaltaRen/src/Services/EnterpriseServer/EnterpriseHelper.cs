@@ -1347,7 +1347,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             agentsToLogout.TryRemove(agent.Key, out removed);
                             mEnterpriseServer.RealtimeServer.EnterpriseRTMsgMgr.OnDeviceCtrl(
                                 new DeviceCtrlMsg(agent.Value.PKey, String.Empty, String.Empty,
-                                                  DeviceCtrlActionType.Logout, null),
+                                                  DeviceCtrlActionType.AgentLogout, null),
                                 0,
                                 mEnterpriseServer.ServerIPAddress,
                                 "LicenseExceeded");

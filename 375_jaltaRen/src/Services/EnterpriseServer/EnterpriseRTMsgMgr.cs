@@ -138,7 +138,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             // LOGIN nor MAKE_READY) OR a voice licence is free. Only LOGIN and
                             // MAKE_READY are gated by the licence; every other action goes through
                             // even when no licence is left.
-                            if (msg.ActionType != DeviceCtrlActionType.LOGIN &&
+                            if (msg.ActionType != DeviceCtrlActionType.AgentLogin &&
                                 msg.ActionType != DeviceCtrlActionType.MAKE_READY ||
                                 voiceLicenseData.IsVoiceLicenseAvailable)
                             {
@@ -226,7 +226,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 {
                     MCC.MCCDeviceControlMsg mccDeviceCtrlMsg;
                     // agent.MediaServer.ID must parse as an int, or int.Parse throws here.
-                    mccDeviceCtrlMsg = new MCC.MCCDeviceControlMsg(msg.SeqNumber, DeviceCtrlActionType.EXTN_ADDCLASSCODE,
+                    mccDeviceCtrlMsg = new MCC.MCCDeviceControlMsg(msg.SeqNumber, DeviceCtrlActionType.ExtnAddClassificationCode,
                         int.Parse(agent.MediaServer.ID), agent.ID, string.Empty, clientMachineIP, clientHandle,
                         msg.MsgID, msg.Code, clientUserName, null);
                     mccDeviceCtrlMsg.Handle();
@@ -545,7 +545,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 // logout that has no client waiting for an ack.
                                 Offboard.
                                     OffboardDeviceControlMsg offboardDeviceControlMsg = new Offboard.
-                                    OffboardDeviceControlMsg(0, DeviceCtrlActionType.LOGOUT,
+                                    OffboardDeviceControlMsg(0, DeviceCtrlActionType.AgentLogout,
                                     int.Parse(agent.MediaServer.ID), agent.ID,
                                     string.Empty, string.Empty, 0, string.Empty, string.Empty, userName, null,
                                     string.Empty, DateTime.UtcNow);
@@ -611,7 +611,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         {
                             try
                             {
-                                DeviceCtrlActionType actionType = DeviceCtrlActionType.LOGOUT;
+                                DeviceCtrlActionType actionType = DeviceCtrlActionType.AgentLogout;
                                 // A chat agent that still holds inbox items is made available
                                 // instead of logged out, so those items stay with it.
                                 if (agent.MediaServer.NodeType == NodeTypes.NODE_TYPE_CHAT &&
@@ -748,7 +748,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             }
                         }
                         break;
-                    case DeviceCtrlActionType.CANCELWORKTIMER_MSG:
+                    case DeviceCtrlActionType.CancelWorkTimer:
                         rc = handleDeviceControlActionCancelWorkTimer(msgFromRTClient, node, device, clientHandle,
                             clientMachineIP, clientUserName);
                         break;
@@ -804,7 +804,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 rc = handleDeviceControlActionVisualQueue(msgFromRTClient, (Queue)device, node, clientHandle,
                                     clientMachineIP, clientUserName);
                             }
-                            else if (msgFromRTClient.ActionType == DeviceCtrlActionType.EXTN_ADDCLASSCODE)
+                            else if (msgFromRTClient.ActionType == DeviceCtrlActionType.ExtnAddClassificationCode)
                             {
                                 var e = device as VoiceExtn;
 
@@ -814,8 +814,8 @@ namespace jaltaRen.Services.EnterpriseServer
                                         "OnPBXDeviceCtrl - ExtnAddClassificationCode - device is not VoiceExtn or Code is IsNullOrEmpty");
                                 }
                             }
-                            else if (msgFromRTClient.ActionType == DeviceCtrlActionType.SET_DND ||
-                                     msgFromRTClient.ActionType == DeviceCtrlActionType.CLEAR_DND)
+                            else if (msgFromRTClient.ActionType == DeviceCtrlActionType.ExtnSetDND ||
+                                     msgFromRTClient.ActionType == DeviceCtrlActionType.ExtnRemDND)
                             {
                                 rc = HandleExtensionSetRemoveDND(msgFromRTClient, device, node, clientHandle,
                                     clientMachineIP, clientUserName);
@@ -853,7 +853,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
             switch (msgFromRTClient.ActionType)
             {
-                case DeviceCtrlActionType.LOGIN:
+                case DeviceCtrlActionType.AgentLogin:
                 case DeviceCtrlActionType.MAKE_READY:
                     ConcurrentAgentsData voiceLicenseData = device.DeviceManager.ConcurrentAgentData;
                     if (voiceLicenseData.IsVoiceLicenseAvailable)
@@ -928,7 +928,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             extension = vAgentOriginal.AssocExtn.ID;
                         }
 
-                        if (msgFromRTClient.ActionType == DeviceCtrlActionType.LOGOUT)
+                        if (msgFromRTClient.ActionType == DeviceCtrlActionType.AgentLogout)
                         {
                             // The logout is still sent after this block in both cases. A repeated
                             // attempt also queries the device state from the collector.
@@ -952,8 +952,8 @@ namespace jaltaRen.Services.EnterpriseServer
                             }
                         }
 
-                        if (msgFromRTClient.ActionType == DeviceCtrlActionType.SET_MAKEBUSY ||
-                            msgFromRTClient.ActionType == DeviceCtrlActionType.SET_DND)
+                        if (msgFromRTClient.ActionType == DeviceCtrlActionType.AgentSetMKB ||
+                            msgFromRTClient.ActionType == DeviceCtrlActionType.ExtnSetDND)
                         {
                             // A GUID code names a MAKEBUSYCODE device, and its ID becomes the
                             // native code sent to the collector.
@@ -1135,7 +1135,7 @@ namespace jaltaRen.Services.EnterpriseServer
             // SET_DND into a cancel.
             var dnd = "0"; // default to cancel DND
 
-            if (DeviceCtrlActionType.SET_DND == msgFromRTClient.ActionType)
+            if (DeviceCtrlActionType.ExtnSetDND == msgFromRTClient.ActionType)
             {
                 Guid.TryParse(msgFromRTClient.Code, out var In);
                 if (In == Guid.Empty)
@@ -1180,7 +1180,7 @@ namespace jaltaRen.Services.EnterpriseServer
             if (call != null)
             {
                 string callID = call.ID.ID;
-                if (visMsg.ActionType == DeviceCtrlActionType.REDIRECT)
+                if (visMsg.ActionType == DeviceCtrlActionType.RedirectCall)
                 {
                     string toDN = visMsg.Extn;
                     node.FileInfoRecord(string.Format(
@@ -1199,7 +1199,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     else if (AllowRedirect(node, deviceID, ref toDN))
                     {
                             SendMessageToCollector(mEnterpriseServer, fromQueue, clientHandle, clientMachineIP, clientUserName,
-                            node.Id, DeviceCtrlActionType.REDIRECT, string.Empty,
+                            node.Id, DeviceCtrlActionType.RedirectCall, string.Empty,
                             string.Empty, string.Empty, string.Empty, string.Empty, deviceID, toDN,
                             callID, string.Empty, msgFromRTClient.SeqNumber);
                         rc = RTServerReturnCode.OK;
@@ -1209,7 +1209,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         rc = RTServerReturnCode.INVALID_STATE;
                     }
                 }
-                else if (visMsg.ActionType == DeviceCtrlActionType.REMOVE)
+                else if (visMsg.ActionType == DeviceCtrlActionType.RemoveCall)
                 {
                     node.FileInfoRecord(string.Format(
                         "Visual Q Remove Action: Queue {0}, Call ID {1}, Global ID {2}, Caller {3}-{4}, Caused by IP {5}, User {6}",
@@ -1231,7 +1231,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 }
                 // This is a separate if, not else-if, so TAGASJUNK is checked independently of the
                 // two branches above.
-                if (visMsg.ActionType == DeviceCtrlActionType.TAGASJUNK)
+                if (visMsg.ActionType == DeviceCtrlActionType.TagAsJunk)
                 {
                     node.FileInfoRecord(string.Format(
                         "Visual Q Tag As Junk Action: Queue {0}, Call ID {1}, Global ID {2}, Caller {3}-{4}, Caused by IP {5}, User {6}",
@@ -1243,17 +1243,17 @@ namespace jaltaRen.Services.EnterpriseServer
                     rc = RTServerReturnCode.OK;
                 }
             }
-            else if (visMsg.ActionType == DeviceCtrlActionType.ABANDONED)
+            else if (visMsg.ActionType == DeviceCtrlActionType.RemoveAbandonedCall)
             {
                 callData.RemoveAbandonedCall(visMsg.GlobalID, visMsg.TimeOfferedToQueue);
                 rc = RTServerReturnCode.OK;
             }
-            else if (visMsg.ActionType == DeviceCtrlActionType.CALLBACKABANDONED)
+            else if (visMsg.ActionType == DeviceCtrlActionType.CallbackAbandonedCall)
             {
                 callData.CallbackAbandonedCall(visMsg.GlobalID, visMsg.TimeOfferedToQueue, visMsg.CallbackEmployee);
                 rc = RTServerReturnCode.OK;
             }
-            else if (visMsg.ActionType == DeviceCtrlActionType.REMOVE)
+            else if (visMsg.ActionType == DeviceCtrlActionType.RemoveCall)
             {
                 // Never the less remove it from the call center, under the hood. 
                 callData.RemoveCall(visMsg.GlobalID);
@@ -1331,7 +1331,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // 7123 Verify that we can remove the worktimer if Classification codes are mandatory
                 if ((vExtn.GetOverridingState() == AgentStates.WorkTimerWorkState) && (vExtn.IsPFWorktimer))
                 {
-                    DeviceCtrlActionType eAction = DeviceCtrlActionType.CANCELWORKTIMER_MSG;
+                    DeviceCtrlActionType eAction = DeviceCtrlActionType.CancelWorkTimer;
                     // The message is rebuilt only to carry the resolved extension. Its sequence
                     // number is not copied, which does not matter because the original one is
                     // passed further down.
@@ -1354,7 +1354,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
 
             SendMessageToCollector(mEnterpriseServer, device, clientHandle, clientMachineIP,
-                clientUserName, node.Id, DeviceCtrlActionType.CANCELWORKTIMER_MSG, extension,
+                clientUserName, node.Id, DeviceCtrlActionType.CancelWorkTimer, extension,
                 msgFromRTClient.Code, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
                 string.Empty, msgFromRTClient.SeqNumber);
             rc = RTServerReturnCode.OK;
@@ -1366,7 +1366,7 @@ namespace jaltaRen.Services.EnterpriseServer
             bool retVal = false;
             // Only REMOVE_MAKEBUSY is examined. The device must be a VoiceAgent, or the AssocExtn
             // access throws.
-            if (msg.ActionType == DeviceCtrlActionType.REMOVE_MAKEBUSY)
+            if (msg.ActionType == DeviceCtrlActionType.AgentRemMKB)
             {
                 var vagent = device as VoiceAgent;
                 var voiceExtn = vagent.AssocExtn as VoiceExtn;
@@ -1506,7 +1506,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 mid = nodeId;
                             }
                             SendMessageToCollector(es, extn.AssocAgent, clientHandle, clientMachineIP,
-                                clientUserName, mid, DeviceCtrlActionType.LOGOUT, extensionDn,
+                                clientUserName, mid, DeviceCtrlActionType.AgentLogout, extensionDn,
                                 string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
                                 string.Empty, -1);
                         }
@@ -1520,7 +1520,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 targetDN = device.ID;
             }
             SendMessageToCollector(es, device, clientHandle, clientMachineIP,
-                clientUserName, nodeId, DeviceCtrlActionType.LOGOUT, targetDN,
+                clientUserName, nodeId, DeviceCtrlActionType.AgentLogout, targetDN,
                 string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
                 -1);
         }
@@ -1593,14 +1593,14 @@ namespace jaltaRen.Services.EnterpriseServer
                     {
                         // Handle MKB
                         MCC.MCCDeviceControlMsg mccDeviceCtrlMsgMKB = new MCC.
-                            MCCDeviceControlMsg(0, DeviceCtrlActionType.SET_MAKEBUSY,
+                            MCCDeviceControlMsg(0, DeviceCtrlActionType.AgentSetMKB,
                             node.Id, agent.ID, string.Empty, clientMachineIP,
                             clientHandle, string.Empty, vagent.MKBCode.ID, clientUserName, msg.Groups);
                         mccDeviceCtrlMsgMKB.Handle();
                     }
                     if (vagent.IsDND && vagent.AgentNow.IfDNDThisIsTheReason != null)
                     {
-                        MCC.MCCDeviceControlMsg mccDeviceCtrlMsgDND = new MCC.MCCDeviceControlMsg(0, DeviceCtrlActionType.SET_DND,
+                        MCC.MCCDeviceControlMsg mccDeviceCtrlMsgDND = new MCC.MCCDeviceControlMsg(0, DeviceCtrlActionType.ExtnSetDND,
                             node.Id, agent.ID, string.Empty, clientMachineIP,
                             clientHandle, string.Empty, vagent.AgentNow.IfDNDThisIsTheReason.ID, clientUserName, msg.Groups);
                         mccDeviceCtrlMsgDND.Handle();
@@ -1614,7 +1614,7 @@ namespace jaltaRen.Services.EnterpriseServer
             DeviceCtrlActionType actionType = msg.ActionType;
             // Login and make-ready are re-dispatched against the agent key and never reach the
             // fan-out below.
-            if (actionType == DeviceCtrlActionType.LOGIN
+            if (actionType == DeviceCtrlActionType.AgentLogin
                 || actionType == DeviceCtrlActionType.MAKE_READY)
             {
                 DeviceCtrlMsg alt;
@@ -1644,7 +1644,7 @@ namespace jaltaRen.Services.EnterpriseServer
             {                
                 isVoice = isValidVoiceAgentRequest(agent, msg.ActionType);
                 // Case - agentnow state is workwond, device control ctrl is CANCEL_WORKTIMER
-                bool isInvalidRemoveWorkTimer = ((msg.ActionType == DeviceCtrlActionType.CANCELWORKTIMER_MSG) &&
+                bool isInvalidRemoveWorkTimer = ((msg.ActionType == DeviceCtrlActionType.CancelWorkTimer) &&
                                                  (agent.AgentNow.EventState != AgentStates.WorkTimerWorkState));
                 // Record can get stuck in inbox if the device did not go through the 
                 // expected progression of states. We need to remove it
@@ -1691,8 +1691,8 @@ namespace jaltaRen.Services.EnterpriseServer
 
             if (agent != null && isVoice)
             {
-                if (msg.ActionType == DeviceCtrlActionType.SET_MAKEBUSY
-                    || msg.ActionType == DeviceCtrlActionType.SET_DND)
+                if (msg.ActionType == DeviceCtrlActionType.AgentSetMKB
+                    || msg.ActionType == DeviceCtrlActionType.ExtnSetDND)
                 {
                     Guid In;
 
@@ -1712,7 +1712,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         else
                         {
                             Logger.Log(Level.Severe, "OnEmployeeDeviceCtrl: Can not retrieve {0} code : {1}", 
-                                msg.ActionType == DeviceCtrlActionType.SET_MAKEBUSY ? "MKB" : "DND", msg.Code);
+                                msg.ActionType == DeviceCtrlActionType.AgentSetMKB ? "MKB" : "DND", msg.Code);
                         }
                     }
                 }
@@ -1731,7 +1731,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     // Removing MKB or clearing DND is also applied to every logged-in non-voice
                     // agent of the employee, each with sequence number -1, before the voice agent
                     // itself.
-                    if (msg.ActionType == DeviceCtrlActionType.REMOVE_MAKEBUSY || msg.ActionType == DeviceCtrlActionType.CLEAR_DND)
+                    if (msg.ActionType == DeviceCtrlActionType.AgentRemMKB || msg.ActionType == DeviceCtrlActionType.ExtnRemDND)
                     {
                         List<Agent> employeeAgents = new List<Agent>(employee.ChatAgents.Values);
                         employeeAgents.AddRange(employee.EmailAgents.Values);
@@ -1791,7 +1791,7 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 retVal = false;
             }
-            else if ((actionType == DeviceCtrlActionType.CANCELWORKTIMER_MSG) && (voiceAgent.AgentNow.EventState != AgentStates.WorkTimerWorkState))
+            else if ((actionType == DeviceCtrlActionType.CancelWorkTimer) && (voiceAgent.AgentNow.EventState != AgentStates.WorkTimerWorkState))
             {
                 retVal = false;
             }

@@ -48,7 +48,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         {
                             if (!mccMedia.Is24HourEnabled)
                             {
-                                MyEnterpriseServer.RealtimeServer.EnterpriseRTMsgMgr.OnDeviceCtrl(new DeviceCtrlMsg(agent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.Logout, null), 0, string.Empty, "24HourDisabledLogout");
+                                MyEnterpriseServer.RealtimeServer.EnterpriseRTMsgMgr.OnDeviceCtrl(new DeviceCtrlMsg(agent.PKey, string.Empty, string.Empty, DeviceCtrlActionType.AgentLogout, null), 0, string.Empty, "24HourDisabledLogout");
                             }
                         }
                     }

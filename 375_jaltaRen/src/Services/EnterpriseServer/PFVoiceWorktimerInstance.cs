@@ -131,7 +131,7 @@ namespace jaltaRen.Services.EnterpriseServer
             // is handled elsewhere.
             switch (msg.ActionType)
             {
-                case DeviceCtrlActionType.DEVICE_CNL_WKTM:
+                case DeviceCtrlActionType.CancelWorkTimer:
                     //confirm device is in an overriding state, if not then this message should not have been generated
                     if (Extn.GetOverridingState() == AgentStates.POSTCALLPROCESSING)
                     {
@@ -208,7 +208,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 string.Empty,
                 string.Empty,
                 string.Empty,
-                (short)DeviceCtrlActionType.DEVICE_CNL_WKTM );
+                (short)DeviceCtrlActionType.CancelWorkTimer );
             //use the device control message constructed above to send the cancel worktimer request.
             EnterpriseServer.GetInstance().CollectorServer.SendToCollector(mediaID, devCtrlMsg);
         }

@@ -873,7 +873,7 @@ namespace jaltaRen.Services.EnterpriseServer
         /// </summary>
         public bool Intercept(jaltaRen.BAL.DataAnalysis.Devices.Device device, DeviceCtrlMsg msg, long clientHandle, string clientMachineIP, string clientUserName)
         {
-            if (msg.ActionType != DeviceCtrlActionType.AcceptACDCall)
+            if (msg.ActionType != DeviceCtrlActionType.AcceptCall)
             {
                 return false;
             }

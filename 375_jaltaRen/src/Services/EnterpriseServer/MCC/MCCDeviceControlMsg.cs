@@ -433,60 +433,60 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             {
                 switch (m_action)
                 {
-                    case DeviceCtrlActionType.MCCLogin:
+                    case DeviceCtrlActionType.AgentLogin:
                         OnMCCAgentControlLogin(true);
                         break;
                     case DeviceCtrlActionType.MCCLoginWithoutJoinAllGroups:
                         OnMCCAgentControlLogin(false);
                         break;
-                    case DeviceCtrlActionType.MCCLogout:
+                    case DeviceCtrlActionType.AgentLogout:
                         OnMCCAgentControlLogout(false);
                         break;
                     case DeviceCtrlActionType.MCCForceLogout:
                         OnMCCAgentControlLogout(true);
                         break;
-                    case DeviceCtrlActionType.MCCJoinGroup:
+                    case DeviceCtrlActionType.DeviceJoinGroup:
                     // The "All" variants pass this.Groups through unchanged, and the join and
                     // leave generators receive exactly that array.
-                    case DeviceCtrlActionType.MCCJoinAllned:
+                    case DeviceCtrlActionType.DeviceJoinAllGroups:
                         OnMCCAgentControlJoinGroup(this.Groups);
                         break;
-                    case DeviceCtrlActionType.MCCLeaveGroup:
-                    case DeviceCtrlActionType.MCCLeaveAllned:
+                    case DeviceCtrlActionType.DeviceLeaveGroup:
+                    case DeviceCtrlActionType.DeviceLeaveAllGroups:
                         OnMCCAgentControlLeaveGroup(this.Groups);
                         break;
-                    case DeviceCtrlActionType.MCCSetMKBCode:
+                    case DeviceCtrlActionType.AgentSetMKB:
                         OnMCCAgentControlSetMKB();
                         break;
-                    case DeviceCtrlActionType.MCCRemoveMKBCode:
+                    case DeviceCtrlActionType.AgentRemMKB:
                         OnMCCAgentControlRemoveMKB();
                         break;
-                    case DeviceCtrlActionType.MCCSetDND:
+                    case DeviceCtrlActionType.ExtnSetDND:
                         OnMCCAgentControlSetDND();
                         break;
-                    case DeviceCtrlActionType.MCCRemoveDND:
+                    case DeviceCtrlActionType.ExtnRemDND:
                         OnMCCAgentControlRemoveDND();
                         break;
-                    case DeviceCtrlActionType.MCCCancelWorkTimer:
+                    case DeviceCtrlActionType.CancelWorkTimer:
                         OnMCCAgentControlCancelWorkTimer();
                         break;
-                    case DeviceCtrlActionType.MCCCancelReseizeTimer:
+                    case DeviceCtrlActionType.CancelReseizeTimer:
                         OnMCCAgentControlCancelReseizeTimer();
                         break;
-                    case DeviceCtrlActionType.MCCSetQueueDND:
+                    case DeviceCtrlActionType.QueueSetDND:
                         OnMCCQueueControlSetDND();
                         break;
-                    case DeviceCtrlActionType.MCCRemoveQueueDND:
+                    case DeviceCtrlActionType.QueueRemDND:
                         OnMCCQueueControlRemoveDND();
                         break;
                     case DeviceCtrlActionType.ExtnAddClassificationCode:
                         Logger.Log(Level.ERROR, "Error in MCC device ctrl: ExtnAddClassificationCode is only supported by Service Bus now.");
                         break;
-                    case DeviceCtrlActionType.CallHold:
-                    case DeviceCtrlActionType.CallDeHold:
+                    case DeviceCtrlActionType.HoldCall:
+                    case DeviceCtrlActionType.RetrieveCall:
                     case DeviceCtrlActionType.CallPickUp:
                     case DeviceCtrlActionType.CallTransferToAgent:
-                    case DeviceCtrlActionType.CallTransferToQueue:
+                    case DeviceCtrlActionType.TransferToQueue:
                     case DeviceCtrlActionType.CallExternalTransfer:
                     case DeviceCtrlActionType.CallNoReplyNeeded:
                     case DeviceCtrlActionType.CallReply:

@@ -371,7 +371,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         {
             // int.Parse throws if the media server ID is not numeric.
             MCCDeviceControlMsg deviceCtrlMsg = new MCCDeviceControlMsg(0,
-            DeviceCtrlActionType.Logout,
+            DeviceCtrlActionType.AgentLogout,
             int.Parse(agent.MediaServer.ID),
             agent.ID,
             string.Empty,
@@ -397,7 +397,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     accMKB = agent.Employee.ActiveVoiceAgent.MKBCode.PKey.ToString();
 
                 MCCDeviceControlMsg deviceCtrlMsg = new MCCDeviceControlMsg(0,
-                DeviceCtrlActionType.Login,
+                DeviceCtrlActionType.AgentLogin,
                 int.Parse(agent.MediaServer.ID),
                 agent.ID,
                 string.Empty,

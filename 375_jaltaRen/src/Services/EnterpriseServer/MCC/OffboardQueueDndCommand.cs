@@ -18,11 +18,11 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         {
             // Only DND_ON and DND_OFF set Event; any other action leaves Event at whatever the
             // base class gave it.
-            if (message.Action == jaltaRen.RTStream.DeviceCtrlActionType.DND_ON)
+            if (message.Action == jaltaRen.RTStream.DeviceCtrlActionType.QueueSetDND)
             {
                 Event = EventType.qdnd;
             }
-            else if (message.Action == jaltaRen.RTStream.DeviceCtrlActionType.DND_OFF)
+            else if (message.Action == jaltaRen.RTStream.DeviceCtrlActionType.QueueRemDND)
             {
                 Event = EventType.qnormal;
             }

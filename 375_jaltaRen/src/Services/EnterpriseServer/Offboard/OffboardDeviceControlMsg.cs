@@ -38,10 +38,10 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 				Node watcherNode;
 				switch (m_action)
 				{
-					case DeviceCtrlActionType.opSetMKB:
+					case DeviceCtrlActionType.AgentSetMKB:
 						cmd = new OffboardAgentSetMKBCommand(this, EnterpriseServer.GetInstance());
 						break;
-					case DeviceCtrlActionType.opRemMKB:
+					case DeviceCtrlActionType.AgentRemMKB:
 						cmd = new OffboardAgentRemMKBCommand(this, EnterpriseServer.GetInstance());
 						break;
 					case DeviceCtrlActionType.opDNDSetDevice:
@@ -54,14 +54,14 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 					case DeviceCtrlActionType.opJoinGrpSkillGrp:
 						cmd = new OffboardAgentJoinGroupCommand(this, EnterpriseServer.GetInstance());
 						break;
-					case DeviceCtrlActionType.opLeaveGroup:
+					case DeviceCtrlActionType.DeviceLeaveGroup:
 					case DeviceCtrlActionType.opLeaveGroupSkillGrp:
 						cmd = new OffboardAgentLeaveGroupCommand(this, EnterpriseServer.GetInstance());
 						break;
 					case DeviceCtrlActionType.opSetRecordCounter:
 						cmd = new OffboardAgentCancelWorkTimer(this, EnterpriseServer.GetInstance());
 						break;
-					case DeviceCtrlActionType.opSetDND:
+					case DeviceCtrlActionType.ExtnSetDND:
 					case DeviceCtrlActionType.opCompleteDND:
 						// With queue control enforced, manual queue DND changes are logged and
 						// refused.
@@ -70,7 +70,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 						else
 							cmd = new OffboardQueueDndCommand(this, EnterpriseServer.GetInstance());
 						break;
-					case DeviceCtrlActionType.opRemoveCall:
+					case DeviceCtrlActionType.RemoveCall:
 						watcherNode = EnterpriseServer.GetInstance().GetNode(Node);
 						// Removal happens only on offboard nodes; GetNode or GetQueue returning
 						// null would throw here.
@@ -81,7 +81,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 							queue.CallData.RemoveCall(GlobalCallId);
 						}
 						break;
-					case DeviceCtrlActionType.opRemoveAbandonedCall:
+					case DeviceCtrlActionType.RemoveAbandonedCall:
 						watcherNode = EnterpriseServer.GetInstance().GetNode(Node);
 						if (watcherNode.IsOffboard)
 						{
@@ -92,10 +92,10 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 							abandonedQueue.CallData.RemoveAbandonedCall(GlobalCallId, TimeOfferedToQueue);
 						}
 						break;
-					case DeviceCtrlActionType.opLogout:
+					case DeviceCtrlActionType.AgentLogout:
 						cmd = new OffboardAgentLogoutCommand(this, EnterpriseServer.GetInstance());
 						break;
-					case DeviceCtrlActionType.opLogin:
+					case DeviceCtrlActionType.AgentLogin:
 					case DeviceCtrlActionType.opDataLogin:
 						cmd = new OffboardAgentDeviceCtrlLoginCommand(this, EnterpriseServer.GetInstance());
 						// The login command is handled here and handled again below, because cmd
