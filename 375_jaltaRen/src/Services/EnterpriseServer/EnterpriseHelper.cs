@@ -17,11 +17,9 @@ using jaltaRen.BAL.DataAnalysis.DataExport;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Node;
-using jaltaRen.BAL.NodeTimeChecking;
 using jaltaRen.BAL;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Managers;
 using TblConfigAgentGroupMembersRow = jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.tblConfig_AgentGroupMembersRow;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management;
@@ -35,7 +33,6 @@ using jaltaRen.MCC.Server.Common;
 using jaltaRen.Services.EnterpriseServer.Properties;
 using jaltaRen.Services.EnterpriseServer.RealTime;
 using jaltaRen.Server.Registry;
-using jaltaRen.Server.RTData.Global;
 using jaltaRen.RTStream;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
@@ -1350,7 +1347,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             agentsToLogout.TryRemove(agent.Key, out removed);
                             mEnterpriseServer.RealtimeServer.EnterpriseRTMsgMgr.OnDeviceCtrl(
                                 new DeviceCtrlMsg(agent.Value.PKey, String.Empty, String.Empty,
-                                                  DeviceCtrlActionType.Logout, null),
+                                                  DeviceCtrlActionType.AgentLogout, null),
                                 0,
                                 mEnterpriseServer.ServerIPAddress,
                                 "LicenseExceeded");

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common;
-using jaltaRen.BAL.DataAnalysis.BALStateMachine;
 using jaltaRen.BAL;
 using jaltaRen.RTStream;
 using jaltaRen.BAL.DataAnalysis.Statistics;
@@ -13,19 +12,12 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.CallRecording;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.Messaging.MsgQ;
-using jaltaRen.Services.RegistryServer.Server;
-using jaltaRen.Services.RegistryServer;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.Events.Enum;
-using jaltaRen.Gateway.Events;
-using jaltaRen.Framework.Common.Extension;
 using Elderix.PlatformGateway.Messaging;
 using LocationType = jaltaRen.Server.Messaging.LocationType;
 
@@ -379,7 +371,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         {
             // int.Parse throws if the media server ID is not numeric.
             MCCDeviceControlMsg deviceCtrlMsg = new MCCDeviceControlMsg(0,
-            DeviceCtrlActionType.Logout,
+            DeviceCtrlActionType.AgentLogout,
             int.Parse(agent.MediaServer.ID),
             agent.ID,
             string.Empty,
@@ -405,7 +397,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     accMKB = agent.Employee.ActiveVoiceAgent.MKBCode.PKey.ToString();
 
                 MCCDeviceControlMsg deviceCtrlMsg = new MCCDeviceControlMsg(0,
-                DeviceCtrlActionType.Login,
+                DeviceCtrlActionType.AgentLogin,
                 int.Parse(agent.MediaServer.ID),
                 agent.ID,
                 string.Empty,
