@@ -25,7 +25,7 @@ namespace jaltaRen.Messaging
         private string _LastKnownError = "";
         private bool _ListnerOn = false;
         private System.Diagnostics.TextWriterTraceListener _TextWrterTraceList = null;
-        private jaltaRen.EventLogger.Mediums.TextLogger _FrancisTextLogger = null;
+        private jaltaRen.Framework.Common.Logging.Mediums.TextLogger _FrancisTextLogger = null;
         private System.Collections.Queue _messages = new Queue();
         private PFQueueTypes _CurrentQueueSelected;
         private const string ERR_SRC = "jaltaren.messaging.dll";
@@ -459,7 +459,7 @@ namespace jaltaRen.Messaging
                             "System.String"
                         });
 
-                _FrancisTextLogger.LogEvent(new jaltaRen.EventLogger.Core.Event("Message Sent", sMessage));
+                _FrancisTextLogger.LogEvent(new jaltaRen.Framework.Common.Logging.Core.Event("Message Sent", sMessage));
 
                 objMessage.Body = sMessage;
                 objMessage.Priority = (System.Messaging.MessagePriority)_MessagePriority;
@@ -514,13 +514,13 @@ namespace jaltaRen.Messaging
                 if (_FrancisTextLogger == null)
                 {
                     // = 5mg in bytes
-                    _FrancisTextLogger = new jaltaRen.EventLogger.Mediums.TextLogger(_pathToLogFile, 5242880, 10, true);
+                    _FrancisTextLogger = new jaltaRen.Framework.Common.Logging.Mediums.TextLogger(_pathToLogFile, 5242880, 10, true);
                 }
                 else if (_FrancisTextLogger.FileName != _pathToLogFile)
                 {
                     // File path has changed. Recreate the logger.
                     // = 5mg in bytes
-                    _FrancisTextLogger = new jaltaRen.EventLogger.Mediums.TextLogger(_pathToLogFile, 5242880, 10, true);
+                    _FrancisTextLogger = new jaltaRen.Framework.Common.Logging.Mediums.TextLogger(_pathToLogFile, 5242880, 10, true);
                 }
             }
             catch (Exception ex)
@@ -613,7 +613,7 @@ namespace jaltaRen.Messaging
                 // Permissions
                 try
                 {
-                    _FrancisTextLogger.LogEvent(new jaltaRen.EventLogger.Core.Event("Messaging", "Get Access Control List for permissions"));
+                    _FrancisTextLogger.LogEvent(new jaltaRen.Framework.Common.Logging.Core.Event("Messaging", "Get Access Control List for permissions"));
                     System.Diagnostics.Trace.WriteLine("Get Access Control List for Permissions");
                     _MessageQueue.SetPermissions(jaltaRen.Tools.Utilities.MSMQHelper.GetEveryoneGroup(),
                         System.Messaging.MessageQueueAccessRights.WriteMessage |
@@ -674,7 +674,7 @@ namespace jaltaRen.Messaging
         {
             try
             {
-                _FrancisTextLogger.LogEvent(new jaltaRen.EventLogger.Core.Event(CurrentQueueSelected.ToString(), DateTime.Now.ToString() + "\r\n" + message + "\r\n" + ExtraInfo));
+                _FrancisTextLogger.LogEvent(new jaltaRen.Framework.Common.Logging.Core.Event(CurrentQueueSelected.ToString(), DateTime.Now.ToString() + "\r\n" + message + "\r\n" + ExtraInfo));
             }
             catch (Exception _Err)
             {

@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.IQFramework;
-using jaltaRen.IQFramework.Interpreter;
 using jaltaRen.IQInterfaces;
 
 namespace jaltaRen.Framework.Telephony

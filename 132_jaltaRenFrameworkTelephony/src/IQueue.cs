@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 
 using jaltaRen.IQInterfaces;
-using jaltaRen.Framework.Data;
 
 
 namespace jaltaRen.Framework.Telephony

@@ -1,7 +1,7 @@
 using System.ServiceModel;
 
 using jaltaRen.IQInterfaces;
-using jaltaRen.Framework.Data;
+using jaltaRen.Common;
 
 
 namespace jaltaRen.Framework.Telephony

@@ -140,7 +140,7 @@ namespace jaltaRen.Framework.Telephony
         private jaltaRen.IQInterfaces.IDeviceID m_deviceID;
         private eLineState m_lineState = eLineState.UNKNOWN;
         private CallRecord m_callrecord;
-        private eOwnershipRights m_rights = eOwnershipRights.EXCLUSIVE;
+        private eOwnershipRights m_rights = eOwnershipRights.FullControlExclusive;
         private List<ICertificate> m_certificates = new List<ICertificate>();
 
         #endregion

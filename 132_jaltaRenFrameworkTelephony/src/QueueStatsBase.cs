@@ -4,6 +4,7 @@ using System.Reflection;
 using jaltaRen.IQFramework.IQLogging;
 using jaltaRen.IQInterfaces;
 using jaltaRen.IQFramework;
+using jaltaRen.Common;
 
 namespace jaltaRen.Framework.Telephony
 {

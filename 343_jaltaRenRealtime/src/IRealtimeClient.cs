@@ -15,13 +15,13 @@ namespace jaltaRen.Realtime
 		/// Adds a subscription for realtime information
 		/// </summary>
 		/// <param name="devicePkey"></param>
-		void AddMonitor(RTClient.eDATA_TYPE deviceType, Guid devicePkey);
+		void AddMonitor(eDATA_TYPE deviceType, Guid devicePkey);
 
 		/// <summary>
 		/// Removes a subscription
 		/// </summary>
 		/// <param name="devicePkey"></param>
-		void RemoveMonitor(RTClient.eDATA_TYPE deviceType, Guid devicePkey);
+		void RemoveMonitor(eDATA_TYPE deviceType, Guid devicePkey);
 
 		/// <summary>
 		/// The batch begun here is ended by EndBatchMonitor, which returns the id that

@@ -8,7 +8,7 @@ using jaltaRen.BAL.Client;
 using jaltaRen.RTClient;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.EventLogger.ClientEventLogger;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
 using jaltaRen.RTStream;
 using jaltaRen.Interfaces.MiTAI;
 
@@ -778,15 +778,33 @@ namespace jaltaRen.Realtime
         }
 
 
-        public void RedirectCall(int callID, Guid fromQueue, String dest)
+        public void RedirectCall(string callID, Guid fromQueue, String dest)
         {
             m_rtClient.DeviceCtrl.RedirectCall(callID, fromQueue, dest);
         }
 
-        public void RemoveCall(int callID, Guid fromQueue)
+        public void RemoveCall(string callID, Guid fromQueue)
         {
             m_rtClient.DeviceCtrl.RemoveCall(callID, fromQueue);
         }
+
+        public void RemoveAbandonedCall(Guid fromQueue, DateTime offeredToQueue, string callID)
+        {
+            m_rtClient.DeviceCtrl.RemoveAbandonedCall(fromQueue, offeredToQueue, callID);
+        }
+
+        public void CallbackAbandonedCall(Guid fromQueue, DateTime offeredToQueue, string callID, Guid callbackEmployee)
+        {
+            m_rtClient.DeviceCtrl.CallbackAbandonedCall(fromQueue, offeredToQueue, callID, callbackEmployee);
+        }
+
+        // No state provider of this client monitors these data types, so it never raises them.
+        public event EventHandler<QueueGroupByPeriodEventArgs> QueueGroupByPeriod;
+        public event EventHandler<EmployeeAdherenceChangedEventArgs> EmployeeAdherenceChanged;
+        public event EventHandler<ActualEventAdherenceSnapShotEventArgs> ActualEventAdherenceSnapShot;
+        public event EventHandler<ActualEventAdherenceDeltaEventArgs> ActualEventAdherenceDelta;
+        public event EventHandler<OutOfAdherenceSnapShotEventArgs> OutOfAdherenceSnapShot;
+        public event EventHandler<OutOfAdherenceDeltaEventArgs> OutOfAdherenceDelta;
 
         // call detail events
         event EventHandler<ClientCallDetailsEventArgs> m_onClientCallDetailsReceived;

@@ -87,6 +87,21 @@ namespace jaltaRen.Realtime {
 			}
 		}
 
+		public bool ContainsMonitor(Guid pkey) {
+			lock(m_monitors.SyncRoot) {
+				return m_monitors.Contains(pkey);
+			}
+		}
+
+		/// <summary>
+		/// The subscriber count of the device's monitor; 0 when it is not monitored.
+		/// </summary>
+		public int GetMonitorSubscriptions(Guid pkey) {
+			lock(m_monitors.SyncRoot) {
+				return m_monitors.Contains(pkey) ? m_monitors[pkey].GetNumberOfSubscribers() : 0;
+			}
+		}
+
 		protected abstract void sendAddMonitorRequest(System.Guid devicePKey);
 
 		protected abstract void sendRemoveMonitorRequest(System.Guid devicePKey);

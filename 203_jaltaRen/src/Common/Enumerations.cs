@@ -76,7 +76,11 @@ namespace jaltaRen.Common
         AVERAGE_TIME_TO_ANSWER = 9,
         SERVICE_LEVEL = 10,
         LAST_QUEUE_UPDATE_RECEIVED = 11,
-        PATH_UNAVAILABLE = 12
+        PATH_UNAVAILABLE = 12,
+
+        // The names the telephony framework's queue statistics use for the same kinds.
+        AGENTSAVAILABLE = AGENTS_AVAILABLE, AGENTSIDLE = AGENTS_IDLE, CALLLOAD = CALL_LOAD,
+        LONGESTWAITING = LONGEST_WAIT_TIME, CALLSWAITING = NUMBER_CALLS_WAITING, EXPECTEDWAITTIME = EXPECTED_WAIT_TIME
     }
 
     public enum ePFHourFormat

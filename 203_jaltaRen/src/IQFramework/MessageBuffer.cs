@@ -1,5 +1,6 @@
 using System;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.IQInterfaces;
 using System.Threading;
 using System.Collections.Generic;
 
@@ -108,6 +109,23 @@ namespace jaltaRen.IQFramework
             }
         }
 
+        /// <summary>
+        /// The buffer's log lines, under its LoggingHeader, when anyone subscribes; else they go
+        /// to the Logger.
+        /// </summary>
+        public event EventHandler<TelephonyLogEventArgs> LogEvent;
+
+        private void Log(Level level, string message, Exception exception = null)
+        {
+            var handlers = LogEvent;
+            if (handlers != null)
+                handlers(this, new TelephonyLogEventArgs(m_loggingHeader, level, message, exception));
+            else if (exception != null)
+                Logger.Log(exception);
+            else
+                Logger.Log(level, "{0}", message);
+        }
+
         public string LoggingHeader
         {
             get { return m_loggingHeader; }
@@ -159,7 +177,7 @@ namespace jaltaRen.IQFramework
                 {
                     // Overflow drops the new message, not the oldest; msg must be non-null here or
                     // ToString throws.
-                    Logger.Log(Level.Warning, "Buffer has maxed out [{0}]. Dropping record [{1}]", m_maxBufferSize.ToString(), msg.ToString());
+                    Log(Level.Warning, string.Format("Buffer has maxed out [{0}]. Dropping record [{1}]", m_maxBufferSize.ToString(), msg.ToString()));
                 }
             }
         }
@@ -178,7 +196,7 @@ namespace jaltaRen.IQFramework
                 // Set before the thread starts so the loop does not exit on its first check.
                 m_running = true;
                 m_thread.Start();
-                Logger.Log(Level.Verbose, "Started MessageBuffer");
+                Log(Level.Verbose, "Started MessageBuffer");
             }
         }
 
@@ -193,23 +211,23 @@ namespace jaltaRen.IQFramework
                 // Gives the worker five of its longest waits to finish, e.g. rates 200 and 500
                 // give 2500 ms.
                 var waitinterval = System.Math.Max(m_dataRate, m_pollingRate) * 5;
-                Logger.Log(Level.Verbose, string.Format("Waiting up to {0} milliseconds for Message Buffer to finish.", waitinterval));
+                Log(Level.Verbose, string.Format("Waiting up to {0} milliseconds for Message Buffer to finish.", waitinterval));
 
                 // Stop before Start reaches this with a null thread; the resulting exception is
                 // only logged.
                 if (m_thread.Join(waitinterval))
                 {
-                    Logger.Log(Level.Info, "Message Buffer has gracefully finished.");
+                    Log(Level.Info, "Message Buffer has gracefully finished.");
                 }
                 else
                 {
-                    Logger.Log(Level.Warning, "Message Buffer Did not finish. Attempting an abort.");
+                    Log(Level.Warning, "Message Buffer Did not finish. Attempting an abort.");
                     m_thread.Abort();
                 }
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Log(Level.Error, ex.Message, ex);
             }
         }
 
@@ -227,7 +245,7 @@ namespace jaltaRen.IQFramework
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Log(Level.Error, ex.Message, ex);
             }
 
             return id;

@@ -1,4 +1,4 @@
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSWallboard;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSWallboard;
 
 namespace jaltaRen.RTClient.Interop.WallboardAdapter
 {

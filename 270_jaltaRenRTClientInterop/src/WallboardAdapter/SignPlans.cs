@@ -4,7 +4,7 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
     using System.Collections;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSWallboard;
+    using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSWallboard;
 
     /// <summary>
     /// COM-facing collection of plans keyed by Pkey, walked with one shared cursor.

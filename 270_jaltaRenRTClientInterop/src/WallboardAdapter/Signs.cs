@@ -1,7 +1,7 @@
 namespace jaltaRen.RTClient.Interop.WallboardAdapter
 {
     using System;
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSWallboard;
+    using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSWallboard;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
 

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.IO;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.IQFramework;
+using jaltaRen.IQInterfaces;
 
 namespace jaltaRen.Framework.Configuration
 {
@@ -119,7 +120,7 @@ namespace jaltaRen.Framework.Configuration
            }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Log(ex);
             }
 
             return section;
@@ -151,8 +152,32 @@ namespace jaltaRen.Framework.Configuration
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Log(ex);
             }
+        }
+
+        private event EventHandler<TelephonyLogEventArgs> m_logEventHandler;
+
+        /// <summary>
+        /// While anyone subscribes, the manager's errors go to them instead of the Logger.
+        /// </summary>
+        public void SubscribeLogEvents(EventHandler<TelephonyLogEventArgs> handler)
+        {
+            m_logEventHandler += handler;
+        }
+
+        public void UnsubscribeLogEvents(EventHandler<TelephonyLogEventArgs> handler)
+        {
+            m_logEventHandler -= handler;
+        }
+
+        private void Log(Exception ex)
+        {
+            var handlers = m_logEventHandler;
+            if (handlers != null)
+                handlers(this, new TelephonyLogEventArgs("PFConfigurationManager", Level.Error, ex.Message, ex));
+            else
+                Logger.Log(ex);
         }
 
         /// <param name="handler"></param>
@@ -226,7 +251,7 @@ namespace jaltaRen.Framework.Configuration
                             }
                             catch (Exception ex)
                             {
-                                Logger.Log(ex);
+                                Log(ex);
                             }
                         }
                     }
@@ -250,7 +275,7 @@ namespace jaltaRen.Framework.Configuration
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Log(ex);
             }
         }
 
@@ -284,7 +309,7 @@ namespace jaltaRen.Framework.Configuration
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Log(ex);
             }
         }
 

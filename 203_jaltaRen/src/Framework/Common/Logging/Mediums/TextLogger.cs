@@ -97,6 +97,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
             mMaxFileSize = maxLength;
             mMaxNumFiles = maxNumFiles;
             mDeleteOldFiles = deleteOldFiles;
+            FileName = fileName;
             LogFileInfo = new FileInfo(fileName);
 
             try
@@ -161,6 +162,11 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                 mLogEventHeaderLast = value;
             }
         }
+
+        /// <summary>
+        /// The file name this logger was created for (LogFileInfo may move to a failover file).
+        /// </summary>
+        public string FileName { get; private set; }
 
         public FileInfo LogFileInfo
         {
