@@ -7,7 +7,7 @@ namespace jaltaRen.Realtime
 	/// <summary>
 	/// Typed Guid counterpart of the non-generic collection members.
 	/// </summary>
-	public interface IGuidCollection
+	public interface IGuidCollection : System.Collections.ICollection
 	{
 		int Count { get; }
 		
@@ -20,7 +20,7 @@ namespace jaltaRen.Realtime
 		IGuidEnumerator GetEnumerator();
 	}
 
-	public interface IGuidEnumerator
+	public interface IGuidEnumerator : System.Collections.IEnumerator
 	{
 		Guid Current { get; }
 

@@ -6,7 +6,7 @@ namespace jaltaRen.Realtime
 	/// <summary>
 	/// Typed collection of Guid-keyed monitor subscription entries.
 	/// </summary>
-	public interface IGuidMonitorSubscriptionCollection 
+	public interface IGuidMonitorSubscriptionCollection : System.Collections.ICollection
 	{
 		int Count { get; }
 
@@ -22,7 +22,7 @@ namespace jaltaRen.Realtime
 	/// <summary>
 	/// Enumerates dictionary entries, with Key and Value taken from the current entry.
 	/// </summary>
-	public interface IGuidMonitorSubscriptionEnumerator
+	public interface IGuidMonitorSubscriptionEnumerator : System.Collections.IDictionaryEnumerator
 	{
 		GuidMonitorSubscriptionEntry Current { get; }
 
@@ -41,7 +41,7 @@ namespace jaltaRen.Realtime
 	/// <summary>
 	/// Keyed by Guid; Keys and Values return typed collections.
 	/// </summary>
-	public interface IGuidMonitorSubscriptionDictionary : IGuidMonitorSubscriptionCollection
+	public interface IGuidMonitorSubscriptionDictionary : IGuidMonitorSubscriptionCollection, System.Collections.IDictionary
 	{
 		bool IsFixedSize { get; }
 

@@ -2,7 +2,7 @@
 
 namespace jaltaRen.Realtime
 {
-  public interface IMonitorSubscriptionCollection
+  public interface IMonitorSubscriptionCollection : System.Collections.ICollection
   {
     int Count { get; }
 		
@@ -18,7 +18,7 @@ namespace jaltaRen.Realtime
     IMonitorSubscriptionEnumerator GetEnumerator();
   }
 
-  public interface IMonitorSubscriptionEnumerator
+  public interface IMonitorSubscriptionEnumerator : System.Collections.IEnumerator
   {
     MonitorSubscription Current { get; }
 

@@ -162,7 +162,7 @@ namespace jaltaRen.Realtime
 	}
 
 	[Serializable]
-	public class SubscriptionContainer : IGuidMonitorSubscriptionDictionary, IDictionary, ICollection, IEnumerable, ICloneable
+	public class SubscriptionContainer : IGuidMonitorSubscriptionDictionary, ICloneable
 	{
 		private enum Tag
 		{
@@ -240,7 +240,7 @@ namespace jaltaRen.Realtime
 		}
 
 		[Serializable]
-		private sealed class KeyList : IGuidCollection, ICollection, IEnumerable
+		private sealed class KeyList : IGuidCollection
 		{
 			private SubscriptionContainer _dictionary;
 
@@ -297,7 +297,7 @@ namespace jaltaRen.Realtime
 		}
 
 		[Serializable]
-		private sealed class KeyEnumerator : IGuidEnumerator, IEnumerator
+		private sealed class KeyEnumerator : IGuidEnumerator
 		{
 			private readonly IEnumerator _innerEnumerator;
 
@@ -328,7 +328,7 @@ namespace jaltaRen.Realtime
 		}
 
 		[Serializable]
-		private sealed class ValueList : IMonitorSubscriptionCollection, ICollection, IEnumerable
+		private sealed class ValueList : IMonitorSubscriptionCollection
 		{
 			private SubscriptionContainer _dictionary;
 
@@ -380,7 +380,7 @@ namespace jaltaRen.Realtime
 		}
 
 		[Serializable]
-		private sealed class ValueEnumerator : IMonitorSubscriptionEnumerator, IEnumerator
+		private sealed class ValueEnumerator : IMonitorSubscriptionEnumerator
 		{
 			private readonly IEnumerator _innerEnumerator;
 
