@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Text;
 
-using jaltaRen.EventLogger.ClientEventLogger;
+using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RTClient;
 
 #pragma warning disable 1591
@@ -42,7 +42,7 @@ namespace jaltaRen.Realtime
                     // so a clock change can shorten or stretch the wait.
                     if (DateTime.Now.Ticks - m_lastChecked.Ticks > TimeSpan.FromSeconds(30).Ticks)
                     {
-                        ClientEventLogger.GetInstance().LogEvent("Benchmark Stats", this.ToString());
+                        Logger.Log(Level.Info, "{0} - {1}", "Benchmark Stats", this.ToString());
                         m_lastChecked = DateTime.Now;
                     }
                 }

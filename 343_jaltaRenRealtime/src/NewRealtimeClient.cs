@@ -7,7 +7,7 @@ using System.Security.Principal;
 using jaltaRen.BAL.Client;
 using jaltaRen.RTClient;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.EventLogger.ClientEventLogger;
+using jaltaRen.Framework.Common.Logging;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSEnterprise;
 using jaltaRen.RTStream;
 using jaltaRen.Interfaces.MiTAI;
@@ -210,7 +210,7 @@ namespace jaltaRen.Realtime
         /// <param name="port"></param>
         public void Open(IPAddress ip, int port)
         {
-            ClientEventLogger.GetInstance().LogEvent(String.Format("NewRealtimeClient::Open IP:{0}, Port:{1}", ip, port));
+            Logger.Log(Level.Info, "{0}", String.Format("NewRealtimeClient::Open IP:{0}, Port:{1}", ip, port));
 
             m_ip = ip;
             m_port = port;
@@ -876,7 +876,7 @@ namespace jaltaRen.Realtime
         {
             if (args.Accepted)
             {
-                ClientEventLogger.GetInstance().LogEvent("NewRealtimeClient::m_rtClient_ConnectionAck, Logging in");
+                Logger.Log(Level.Info, "{0}", "NewRealtimeClient::m_rtClient_ConnectionAck, Logging in");
 
                 if (m_bIsAuditor)
                 {
@@ -935,7 +935,7 @@ namespace jaltaRen.Realtime
                             originalMsg = args.Msg.OriginatingMessage.ToString();                       
                         }
                         
-                        ClientEventLogger.GetInstance().LogComment("DeviceControl, " + originalMsg,
+                        Logger.Log(Level.Comment, "{0} - {1}", "DeviceControl, " + originalMsg,
                        "Operation completed successfully");
                     }
                     else
@@ -946,7 +946,7 @@ namespace jaltaRen.Realtime
                         {
                             originalMsg = args.Msg.OriginatingMessage.ToString();
                         }
-                        ClientEventLogger.GetInstance().LogError("DeviceControl Originating message, " + originalMsg,
+                        Logger.Log(Level.Error, "{0} - {1}", "DeviceControl Originating message, " + originalMsg,
                         "returned code " + System.Enum.Parse(typeof(MITAI_RETURN_CODE), args.Msg.RC.ToString()));
                         
                     }
@@ -959,13 +959,13 @@ namespace jaltaRen.Realtime
                     {
                         try
                         {
-                            ClientEventLogger.GetInstance().LogWarning("NewRealtimeClient::OnRTAck, operation timed out " + args.Msg.OriginatingMessage.ToString(),
+                            Logger.Log(Level.Warning, "{0} - {1}", "NewRealtimeClient::OnRTAck, operation timed out " + args.Msg.OriginatingMessage.ToString(),
                                 "returned message type " + System.Enum.Parse(typeof(RealtimeRCType), args.Msg.RCType.ToString()) +
                                 ", returned code " + System.Enum.Parse(typeof(RTServerReturnCode), args.Msg.RC.ToString()));
                         }
                         catch (Exception mye)
                         {
-                            ClientEventLogger.GetInstance().LogError("NewRealtimeClient::OnRTAck, operation timed out",
+                            Logger.Log(Level.Error, "{0} - {1}", "NewRealtimeClient::OnRTAck, operation timed out",
                                 " [Exception] " + mye.Message);
                         }
                         return;
@@ -975,7 +975,7 @@ namespace jaltaRen.Realtime
                 {
                     string currentMessage = (args.Msg.OriginatingMessage != null) ? args.Msg.OriginatingMessage.ToString() : "null";
 
-                    ClientEventLogger.GetInstance().LogError("Originating message, " + currentMessage,
+                    Logger.Log(Level.Error, "{0} - {1}", "Originating message, " + currentMessage,
                         "returned message type " + System.Enum.Parse(typeof(RealtimeRCType), args.Msg.RCType.ToString()) +
                         ", returned code " + System.Enum.Parse(typeof(RTServerReturnCode), args.Msg.RC.ToString()));
                 }
@@ -1028,17 +1028,17 @@ namespace jaltaRen.Realtime
                                 // Replay mode connects to the auditor port, and live mode to the
                                 // realtime port. m_bIsAuditor has already been switched by
                                 // SetReplayMode, so this opens the port for the new mode.
-                                Open(RTUtils.ExtractIPAddress(ipAddress), m_bIsAuditor ? auditorPort : port);
+                                Open(jaltaRen.Application.Data.RealTime.RealTimeUtils.ExtractIpAddress(ipAddress), m_bIsAuditor ? auditorPort : port);
                             }
                             catch (Exception ex)
                             {
-                                ClientEventLogger.GetInstance().LogError("NewRealTimeClient::m_rtClient_DisconnectEvent", ex.Message, ex.StackTrace);
+                                Logger.Log(Level.Error, "{0} - {1} - {2}", "NewRealTimeClient::m_rtClient_DisconnectEvent", ex.Message, ex.StackTrace);
                             }
                         }
                         else
                         {
                             // we don't have anything in the enterprise config table
-                            ClientEventLogger.GetInstance().LogError("NewRealTimeClient::m_rtClient_DisconnectEvent", "No enterprise config row found");
+                            Logger.Log(Level.Error, "{0} - {1}", "NewRealTimeClient::m_rtClient_DisconnectEvent", "No enterprise config row found");
                             return;
                         }
                     }

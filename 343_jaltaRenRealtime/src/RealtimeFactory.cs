@@ -1,7 +1,7 @@
 using System;
 
 using jaltaRen.RTClient;
-using jaltaRen.EventLogger.ClientEventLogger;
+using jaltaRen.Framework.Common.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Configuration;
 
 namespace jaltaRen.Realtime
@@ -38,7 +38,7 @@ namespace jaltaRen.Realtime
             catch (Exception ex)
             {
                 // A configuration failure only logs a warning and keeps the defaults.
-                ClientEventLogger.GetInstance().LogWarning("RealtimeFactory::RealtimeFactory", "Unable to load RT configuration " + ex.Message);
+                Logger.Log(Level.Warning, "{0} - {1}", "RealtimeFactory::RealtimeFactory", "Unable to load RT configuration " + ex.Message);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using jaltaRen.RTClient;
+using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Realtime {
 	/// <summary>
@@ -131,13 +132,13 @@ namespace jaltaRen.Realtime {
 
 		public class LogHelper {
 			public static void LogWarning(string className, string method, string warning) {
-				jaltaRen.EventLogger.ClientEventLogger.ClientEventLogger.GetInstance().LogWarning(className,method,warning);
+				Logger.Log(Level.Warning, "{0} - {1} - {2}", className,method,warning);
 			}
 		
 			public static void LogError(string className, string method, string error, Exception ex) {
 				// The class and method names are joined with no separator, and ex must not be
 				// null.
-				jaltaRen.EventLogger.ClientEventLogger.ClientEventLogger.GetInstance().LogError(className+method, error, ex.StackTrace);
+				Logger.Log(Level.Error, "{0} - {1} - {2}", className+method, error, ex.StackTrace);
 			}
 		}
 	}
