@@ -655,37 +655,4 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
         }
         #endregion
     }
-
-
-    public delegate void WallboardCommandHandler(WallboardCommandType command, string devicePkey, string data);
-    public delegate void WallboardQueueNowDataHandler(
-                                                string devicePkey,
-                                                int available,
-                                                int acd,
-                                                int cw,
-                                                int idle,
-                                                int lw,
-                                                int nonAcd,
-                                                int outbound,
-                                                int state,
-                                                int unavailable);
-    public delegate void WallboardQueueTotalsDataHandler(
-                                                string devicePkey,
-                                                int abnCalls,
-                                                int answCalls,
-                                                double answPct,
-                                                int avgTalkTime,
-                                                int avgTimeAbd,
-                                                int avgTimeAns,
-                                                int currUnavail,
-                                                int interflCalls,
-                                                int reqCalls,
-                                                double servPct,
-                                                int totalTalk,
-                                                int totalUnavail,
-                                                double abnPct);
-    /// <summary>
-    /// The value is whole seconds since 1970-01-01 UTC, as computed in DataLink_MediaTimeChanged.
-    /// </summary>
-    public delegate void WallboardServerTimeChangedHandler(int secondsSinceEpoch);
 }
