@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Microsoft.Build.Utilities;
 using jaltaRen.Framework.Common.Logging;
+using Logger = jaltaRen.Framework.Common.Logging.Logger;
 
 namespace DraleLio.Installer.Core.Utilities.Assembly
 {
