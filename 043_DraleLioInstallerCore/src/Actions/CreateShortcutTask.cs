@@ -30,7 +30,7 @@ namespace DraleLio.Installer.Core.Actions
         private string mWorkingDirectory;
         private string mArguments = string.Empty;
         private bool mForceCreateDestination;
-        private Utility.LicenseType mRequiredLicenseType;
+        private Utilities.Utility.LicenseType mRequiredLicenseType;
 
         private readonly IShortCutFactory mShortCutFactory;
         private readonly ILicenseUtility mLicenseUtility;
@@ -290,7 +290,7 @@ namespace DraleLio.Installer.Core.Actions
                             // leaves the default.
                             if (taskParameter.Value == "elderix")
                             {
-                                mRequiredLicenseType = Utility.LicenseType.Elderix;
+                                mRequiredLicenseType = Utilities.Utility.LicenseType.Elderix;
                             }
                             break;
                     }
