@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
+using System.Transactions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Logging.Core;
 using jaltaRen.Framework.Sql;
@@ -46,7 +47,9 @@ namespace jaltaRen.Tests.Framework.Sql
                     LoggingExceptionToken = new Token(token)
                 };
 
-                Assert.False(processor.Process("UPDATE tblQueue SET Name = 'x'"));
+                // its own transaction, whatever ambient one an earlier test on this thread left
+                using (new TransactionScope(TransactionScopeOption.Suppress))
+                    Assert.False(processor.Process("UPDATE tblQueue SET Name = 'x'"));
                 for (int i = 0; i < 100 && !medium.Events.Any(); i++)
                     Thread.Sleep(50);
                 Assert.Contains(medium.Events, e => e.Message.Contains("Database Unavailable") && e.Message.Contains("sqlwriter_test"));
