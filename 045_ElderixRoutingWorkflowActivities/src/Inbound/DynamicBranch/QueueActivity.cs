@@ -1,5 +1,4 @@
   using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Base.Interface;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 {

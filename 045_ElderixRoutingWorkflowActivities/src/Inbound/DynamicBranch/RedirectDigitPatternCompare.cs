@@ -1,6 +1,5 @@
   using System.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Base.Interface;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch

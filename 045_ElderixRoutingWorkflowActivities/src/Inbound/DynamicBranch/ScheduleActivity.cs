@@ -2,7 +2,6 @@ using System.Activities;
 using System.ComponentModel;
 using jaltaRen.Framework.Common;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Base.Interface;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using jaltaRen.Lookup;
 

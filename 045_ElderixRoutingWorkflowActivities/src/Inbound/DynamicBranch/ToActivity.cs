@@ -1,6 +1,5 @@
 using System.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Base.Interface;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 {

@@ -5,6 +5,7 @@ using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common;
+using jaltaRen.Framework.Common;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 {
