@@ -1,11 +1,7 @@
 using System;
 using jaltaRen.Framework.Common.Logging;
 using System.Collections.Concurrent;
-using jaltaRen.Monitoring.Client.Rest;
-using jaltaRen.Monitoring.Common;
 using System.Net.Http;
-using jaltaRen.Routing.Common.Configuration;
-using jaltaRen.Server.Messaging.Monitoring;
 using jaltaRen.Monitoring.Client.Alarms;
 
 

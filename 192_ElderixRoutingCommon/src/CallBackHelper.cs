@@ -7,7 +7,6 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Variable;
 using Newtonsoft.Json;
 
-using jaltaRen.BAL.Configuration;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.Logging;

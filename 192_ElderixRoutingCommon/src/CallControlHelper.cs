@@ -16,7 +16,6 @@ using jaltaRen.Lookup;
 using jaltaRen.Monitoring.Client.Alarms;
 using Elderix.Routing.Common.Configuration;
 using System.Linq;
-using Elderix.Routing.Common.Models;
 using System.Collections.Generic;
 
 namespace Elderix.Routing.Common

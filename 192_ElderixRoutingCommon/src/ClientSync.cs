@@ -20,11 +20,9 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
-using jaltaRen.Configuration.EnterpriseServices.ServiceIdentities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.HttpExtension;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Exceptions;
 using jaltaRen.Framework.IO;
 
 using Elderix.Routing.Common.Properties;

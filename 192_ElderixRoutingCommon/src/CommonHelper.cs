@@ -4,12 +4,10 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
 
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Configuration;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
 
-using jaltaRen.Ccmwa.ViewModels;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;

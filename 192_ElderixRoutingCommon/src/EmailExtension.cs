@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Workflow;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.BAL.Utility;
 
 
 namespace Elderix.Routing.Common

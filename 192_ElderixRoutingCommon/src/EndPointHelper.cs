@@ -1,4 +1,3 @@
-using Elderix.Routing.Workflow.Common.Configuration;
 
 using jaltaRen.BAL.Settings;
 

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Telephony;
 using WebUtility = System.Net.WebUtility;
 
 namespace Elderix.Routing.Common

@@ -20,7 +20,6 @@ using Microsoft.Speech.AudioFormat;
 using Microsoft.Speech.Synthesis;
 using jaltaRen.BAL.Settings;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControlClient;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Application.Data.RealTime.Statistics;

@@ -25,7 +25,6 @@ namespace Elderix.Routing.Elderix
     using global::Elderix.Routing.Workflow.Common.Telephony;
 
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.Configuration.BusinessObjects.Enums.Media;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 

@@ -13,7 +13,6 @@ using Elderix.Routing.Common;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.Reporting.Data;
-using Elderix.Routing.Common.Workflow;
 using Elderix.Routing.Elderix.MediaProvider;
 using Elderix.Routing.Elderix.Mitai;
 using Elderix.Routing.Elderix.Properties;

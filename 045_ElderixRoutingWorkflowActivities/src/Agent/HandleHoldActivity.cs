@@ -1,8 +1,6 @@
 using System;
 using System.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Designer;
-using Elderix.Routing.Workflow.Activities.Enums;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Framework.Common;

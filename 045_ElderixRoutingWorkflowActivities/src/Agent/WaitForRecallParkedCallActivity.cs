@@ -3,7 +3,6 @@ using System.Activities;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Logging;
 using Elderix.Routing.Workflow.Common.Media;
 
 namespace Elderix.Routing.Workflow.Activities.Agent

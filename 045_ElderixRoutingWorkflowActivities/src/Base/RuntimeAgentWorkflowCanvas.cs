@@ -1,6 +1,5 @@
 using System;
 using System.Activities;
-using Elderix.Routing.Workflow.Activities.Attributes;
 using Elderix.Routing.Workflow.Activities.Common.Reporting;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Common.Media;

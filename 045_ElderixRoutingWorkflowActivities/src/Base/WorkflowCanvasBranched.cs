@@ -5,7 +5,6 @@ using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Designers;
 using Elderix.Routing.Workflow.Designers.Extensions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;

@@ -10,7 +10,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.Common.DataStructures;
 
 namespace Elderix.Routing.Workflow.Activities.Execution
 {

@@ -13,7 +13,6 @@ using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common.Media;
-using jaltaRen.Framework.Common.Tracing;
 
 namespace Elderix.Routing.Workflow.Activities.Inqueue
 {

@@ -12,10 +12,8 @@ using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Common.TypeConverters;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Tracing;
 
 namespace Elderix.Routing.Workflow.Activities.Inqueue
 {

@@ -3,7 +3,6 @@ using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Extensions;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -1,7 +1,6 @@
 using jaltaRen.Ccmwa;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using jaltaRen.Ccmwa.ViewModels;
 using System;
 
 

@@ -9,7 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Challengers;
 
 namespace Elderix.Routing.Common.Configuration
 {

@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.Data;
-using jaltaRen.Configuration.EntityManager;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utilities.StringFormat;
 using System.Reactive.Linq;

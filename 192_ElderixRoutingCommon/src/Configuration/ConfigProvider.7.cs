@@ -8,10 +8,8 @@ using Csla;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.Lookup;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
-using jaltaRen.Configuration.ReferenceObjects;
 using jaltaRen.Configuration.ReferenceObjects.Lookup;
 using jaltaRen.Configuration.ReferenceObjects.MediaEntities;
 

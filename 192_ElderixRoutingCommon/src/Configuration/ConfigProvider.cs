@@ -2,7 +2,6 @@ namespace Elderix.Routing.Common.Configuration
 {
     using System;
     using System.Activities;
-    using jaltaRen.Lookup.Ccmwa;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.Threading;

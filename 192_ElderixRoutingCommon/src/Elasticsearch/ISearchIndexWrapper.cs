@@ -1,13 +1,9 @@
-using jaltaRen.Framework.ContactCenterManagement.Caching;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.Tracing;
-using jaltaRen.Framework.ContactCenterManagement.Configuration;
 using jaltaRen.Framework.ContactCenterManagement.Configuration.Contact;
 using jaltaRen.Framework.ContactCenterManagement.Configuration.Search;
 using jaltaRen.Framework.ContactCenterManagement.Diagnostics;
 using jaltaRen.Lookup;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Data;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Models;

@@ -1,8 +1,6 @@
 using Common.Logging;
-using Elderix.Routing.Common.Extensions;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;
-using Elderix.Routing.Workflow.Common.Utilities;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -10,7 +8,6 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Workflow.RealTime;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Enumerations;
 using System.Threading.Tasks;
 using System.Web;
 using ContactCenterManagementException = jaltaRen.Framework.ContactCenterManagement.Diagnostics.ExceptionHandling.ContactCenterManagementException;

@@ -1,16 +1,12 @@
 using System;
 using System.Activities;
 using System.Threading.Tasks;
-using Elderix.Routing.Common.GlobalStorage;
-using Elderix.Routing.Common.Storage;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.Logging;
-using TrackingRecord = Elderix.Routing.Workflow.Common.TrackingRecord;
-using WorkflowEntity = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Workflow;
 
 namespace Elderix.Routing.Common.Logging
 {

@@ -1,24 +1,17 @@
 using System;
 using System.Linq;
 using Elderix.PlatformGateway;
-using Elderix.PlatformGateway.Framework;
-using Elderix.PlatformGateway.Interfaces;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Freeswitch;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using Elderix.Routing.Common.Constants;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
-using Elderix.Routing.Common.MediaEvents;
 using Elderix.Routing.Framework.Common;
-using Elderix.Routing.Common.MonitorEvents;
 using Elderix.Routing.Common.Providers;
-using Elderix.Routing.Workflow.Common.Providers;
 using Elderix.Routing.Workflow.Common.Telephony;
-using Elderix.Routing.Workflow.Common.Telephony.Events;
 using Elderix.Routing.Common.WorkflowExtensions;
 using jaltaRen.Framework.ContactCenterManagement;
 

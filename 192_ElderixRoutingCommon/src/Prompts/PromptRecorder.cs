@@ -3,7 +3,6 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Common.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.BusinessObjects.Procedures;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Lookup;

@@ -26,11 +26,9 @@ namespace Elderix.Routing.Common.Providers
     using global::Elderix.Routing.Common.EvdezaDesk;
     using global::Elderix.Routing.Workflow.Common.Media;
     using MassTransit;
-    using jaltaRen.Application.Configuration;
     using jaltaRen.Application.Data.RealTime.Statistics;
     using Strings = jaltaRen.Application.Data.Strings;
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.Configuration.BusinessObjects.Attributes;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
@@ -38,7 +36,6 @@ namespace Elderix.Routing.Common.Providers
     using jaltaRen.Framework.Common.Diagnostics;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Server.Messaging;
-    using jaltaRen.Server.Messaging.CallAgent;
     using jaltaRen.Server.Messaging.Workflow;
     using Reporting;
     using Reporting.Data;
@@ -50,10 +47,8 @@ namespace Elderix.Routing.Common.Providers
     using global::Elderix.Routing.Common.WorkflowExtensions;
     using global::Elderix.Routing.Common.WorkflowMonitoring;
     using global::Elderix.Routing.Common.WorkflowExtensions.Common;
-    using jaltaRen.Storage.Common.Models.Open;
     using global::Elderix.Routing.Common.Open;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
-    using jaltaRen.Configuration.BusinessObjects.Extensions;
     using jaltaRen.Storage.Common.Models;
 
     #endregion

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Elderix.Routing.Workflow.Common.Internal;
 using Elderix.Routing.Workflow.Common.Prompt;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Lookup;

@@ -1,4 +1,3 @@
-using Elderix.Routing.Workflow.Common.Logging;
 using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Common;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Activities.Presentation;
 using System.Activities.Presentation.Model;
-using Elderix.Routing.Workflow.Presentation.Metadata;
 using Elderix.Routing.Workflow.Presentation.Properties;
 
 namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners

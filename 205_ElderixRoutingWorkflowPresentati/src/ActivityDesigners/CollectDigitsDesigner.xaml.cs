@@ -6,7 +6,6 @@ using System.ComponentModel.Design;
 using Elderix.Routing.Workflow.Presentation.ActivityDesigners;
 using Elderix.Routing.Workflow.Presentation;
 using System.Activities.Presentation.Model;
-using Elderix.Routing.Workflow.Activities.Translations;
 using Elderix.Routing.Workflow.Presentation.BaseActivityDesigner;
 
 namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Activities.Presentation;
 
 using Elderix.Routing.Workflow.Presentation.Properties;
-using Elderix.Routing.Workflow.Presentation.Metadata;
 using System.Activities.Presentation.Model;
 
 namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using Elderix.Routing.Workflow.Presentation;
-using Elderix.Routing.Workflow.Activities.Translations;
 
 namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
 {

@@ -7,7 +7,6 @@ using System.Activities.Presentation.Model;
 using Elderix.Routing.Workflow.Presentation.Dialogs;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.DesignerOperations;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Converters;
 using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.BaseActivityDesigner;
 

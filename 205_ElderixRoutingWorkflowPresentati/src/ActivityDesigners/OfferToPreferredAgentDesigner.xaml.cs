@@ -5,11 +5,8 @@ using System.Activities.Presentation.Model;
 using Elderix.Routing.Workflow.Presentation.Controls;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Interfaces;
-using jaltaRen.Configuration.BusinessObjects.Users;
-using jaltaRen.Configuration.BusinessObjects.OrganizationStructure;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using jaltaRen.Configuration.BusinessObjects;
-using Elderix.Routing.Workflow.Activities.Translations;
 using Elderix.Routing.Workflow.Presentation.BaseActivityDesigner;
 
 namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners

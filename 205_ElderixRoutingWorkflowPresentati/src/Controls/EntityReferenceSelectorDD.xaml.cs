@@ -18,8 +18,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Interfaces;
-using Elderix.Routing.Workflow.Activities.Helpers;
-using Elderix.Routing.Workflow.Activities.Configuration;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 
 namespace Elderix.Routing.Workflow.Presentation.Controls

@@ -5,8 +5,6 @@ using Elderix.Routing.Workflow.Common.Speech;
 using Elderix.Routing.Workflow.Common.Telephony;
 using global::Elderix.Routing.Elderix.Common;
 using jaltaRen.Interfaces.MiTAI;
-using jaltaRen.MiAudioLib.Device;
-using jaltaRen.MiAudioLib.Events;
 using jaltaRen.CallControl.Events;
 using jaltaRen.CallControlClient.Events;
 using System;

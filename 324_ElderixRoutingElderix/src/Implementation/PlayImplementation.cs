@@ -1,6 +1,5 @@
 using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Common.Reporting;
-using Elderix.Routing.Common.Stats;
 using Elderix.Routing.Elderix.Configuration;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;

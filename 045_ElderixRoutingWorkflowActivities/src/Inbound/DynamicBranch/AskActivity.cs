@@ -1,5 +1,4 @@
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Builders;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
 using Elderix.Routing.Workflow.Activities.Properties;

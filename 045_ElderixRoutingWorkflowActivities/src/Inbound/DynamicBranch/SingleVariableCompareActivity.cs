@@ -6,7 +6,6 @@ using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.Common;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 {

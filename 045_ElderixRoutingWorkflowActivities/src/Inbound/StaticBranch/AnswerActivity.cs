@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using CommonMediaRecord = Elderix.Routing.Workflow.Common.Media.MediaRecord;
 
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Types;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Activities.Base;

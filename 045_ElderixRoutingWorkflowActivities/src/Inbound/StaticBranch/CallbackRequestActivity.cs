@@ -14,7 +14,6 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common.Realtime;
-using Elderix.Routing.Workflow.Activities.Hints;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 

@@ -14,7 +14,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using System.IO;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Common.Configuration;
-using Elderix.Routing.Workflow.Common.Extensions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;

@@ -3,7 +3,6 @@ using System.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Editors.StateContainer;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Common.Threading;
 using jaltaRen.Framework.Common.Logging;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch

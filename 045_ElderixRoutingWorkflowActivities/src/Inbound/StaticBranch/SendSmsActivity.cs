@@ -7,7 +7,6 @@ using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Editors.StateContainer;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Common.Threading;
 using jaltaRen.Framework.Common;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch

@@ -17,7 +17,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.BusinessObjects.SIP.Codes;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 

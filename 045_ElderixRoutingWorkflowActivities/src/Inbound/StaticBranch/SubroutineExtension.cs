@@ -7,8 +7,6 @@ using System.Activities.Hosting;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Extensions;
 
-using Elderix.Routing.Workflow.Activities.Extensions.Factories;
-using Elderix.Routing.Workflow.Activities.Extensions.Markers;
 
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch

@@ -41,7 +41,6 @@ using jaltaRen.Storage.Common.Models;
 
 using MassTransit;
 using Elderix.Routing.Common.Reporting;
-using jaltaRen.Configuration.BusinessObjects.MediaSourceSpecific;
 using Rebex;
 
 

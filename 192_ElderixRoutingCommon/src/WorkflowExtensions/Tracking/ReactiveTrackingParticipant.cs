@@ -7,7 +7,6 @@ using MassTransit;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Email;
 using Elderix.Routing.Common.Providers;
-using Elderix.Routing.Common.Util;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Workflow;

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using Elderix.Routing.Common.Logging;
-using Elderix.Routing.Common.Migrations;
 using Elderix.Routing.Common.Properties;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -6,7 +6,6 @@ using System.Activities.Presentation.Validation;
 
 using Elderix.Routing.Workflow.Presentation.Designer.Base.Theme;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.Utility;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using WorkflowConsoleResources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;

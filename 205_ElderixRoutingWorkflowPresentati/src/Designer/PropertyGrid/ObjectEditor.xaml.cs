@@ -1,7 +1,6 @@
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.EventServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.Theme;
 using Elderix.Routing.Workflow.Presentation.Properties;
 using jaltaRen.Configuration.BusinessObjects;

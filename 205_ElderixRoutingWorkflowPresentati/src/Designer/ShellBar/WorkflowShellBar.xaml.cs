@@ -7,8 +7,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using System.Windows.Shapes;
-using Elderix.Routing.Workflow.Presentation.Designer.Controls;
-using Elderix.Routing.Workflow.Presentation.Designer.MultiLingual;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using System.Activities.Presentation;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;

@@ -2,9 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Activities.Presentation;
-using Elderix.Routing.Workflow.Presentation.Designer.Controls;
-using Elderix.Routing.Workflow.Presentation.Designer.MultiLingual;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.Services;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 

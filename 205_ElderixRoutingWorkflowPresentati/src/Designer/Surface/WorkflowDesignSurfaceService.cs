@@ -3,7 +3,6 @@ using System.Activities.Presentation;
 using System.Windows;
 
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.Utilities;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 
 using Elderix.Routing.Workflow.Presentation.Designer.Base;

@@ -11,7 +11,6 @@ using jaltaRen.BAL;
 
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Microsoft.Win32;
-using jaltaRen.BAL.i3DAL;
 
 namespace Elderix.Routing.Workflow.Presentation.Designer.Surface
 {

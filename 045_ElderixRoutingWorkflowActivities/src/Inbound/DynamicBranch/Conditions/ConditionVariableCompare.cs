@@ -14,7 +14,6 @@ using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Enums;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.Telephony;

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common.Speech;
-using jaltaRen.Configuration.Common;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls;

@@ -5,15 +5,12 @@ using System.Linq;
 
 using System.Activities;
 using System.Activities.Presentation;
-using Elderix.Routing.Workflow.Presentation.ViewModels;
 using System.Activities.Presentation.Model;
 using System.ComponentModel;
 using System.Activities.Presentation.Services;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Ancillary;
 using Elderix.Routing.Workflow.Activities.Inbound;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using MediaWorkflowCanvasActivity = Elderix.Routing.Workflow.Activities.Base.MediaWorkflowCanvas;

@@ -4,7 +4,6 @@ using System.Activities.Presentation;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Presentation.Designer.Search;
 using System.Activities.Presentation.Model;
 using System.Activities;
 

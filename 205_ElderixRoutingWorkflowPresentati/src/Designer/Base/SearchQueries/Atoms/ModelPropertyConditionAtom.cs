@@ -3,7 +3,6 @@ using System.Activities.Presentation.Model;
 using System.ComponentModel;
 using System.Windows;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.RoleRelated;
 using System.Activities.Presentation;
 using System.Activities;
 

@@ -12,9 +12,7 @@ using SS = System.Windows;
 using W = System.Windows.Controls;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.SearchQueries.Atoms;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.SearchQueries.Designers;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.RoleRelated;
 using System.Activities.Statements;
-using Elderix.Routing.Workflow.Common.MSGDISPATCH;
 
 namespace Elderix.Routing.Workflow.Presentation.Designer.Base.SearchQueries.Expressions
 {
