@@ -17,6 +17,7 @@ namespace jaltaRen.Lookup
         Email = 7,
         Chat = 14,
         ICP3300 = 15,
+        ThreeThreeHundredICPWithMiTAI = 16,
         OpenMedia = 17,
         Callator5000 = 19,
         SMS = 22,

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     public partial class DSYourSite : global::System.Data.DataSet {
         public partial class tblConfig_ExtensionDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,7 +1,7 @@
 using System;
 using System.Configuration;
 
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     public partial class DSYourSite : global::System.Data.DataSet {
         public partial class tblConfig_MusicOnHoldRow : global::System.Data.DataRow {
 

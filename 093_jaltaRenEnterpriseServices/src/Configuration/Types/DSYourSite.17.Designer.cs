@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>

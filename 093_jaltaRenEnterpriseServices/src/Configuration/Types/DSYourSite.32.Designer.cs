@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Collections.Concurrent;
 using System.CodeDom.Compiler;
 using System.Xml.Schema;
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>

@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     
     
     /// <summary>
@@ -11,7 +11,6 @@ namespace jaltaRen.EnterpriseServices.Configuration.Types {
         ///</summary>
         public partial class tblConfig_Attributes_OCS_QueueRow : global::System.Data.DataRow {
             
-            private tblConfig_Attributes_OCS_QueueDataTable tabletblConfig_Attributes_OCS_Queue;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Guid FKQueue {

@@ -9,7 +9,7 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 
 
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 #pragma warning disable 1591
 
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     
     
     /// <summary>

@@ -455,7 +455,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                         {
                             globalSettings.Remove(setting);
                         }
-                        globalSettings.WriteToXml(filePath, append: true);//This writes all of them to file.
+                        globalSettings.WriteToXml(filePath);//This writes all of them to file.
                         Logger.Log(this, Level.Info, "Saved Custom Application Settings");
                     }
                 }
