@@ -1,3 +1,4 @@
+using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Services;
 using Elderix.RenvoVik.Models;

@@ -1,3 +1,4 @@
+using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 #region Usings
 
 using System;

@@ -1,3 +1,4 @@
+using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 using FastMember;
 using Microsoft.OData;
 using Microsoft.OData.UriParser;

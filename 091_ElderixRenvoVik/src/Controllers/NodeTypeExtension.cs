@@ -1,3 +1,4 @@
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 using Elderix.RenvoVik.Models;
 using jaltaRen.Lookup;
 

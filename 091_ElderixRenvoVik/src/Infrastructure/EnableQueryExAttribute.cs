@@ -1,3 +1,4 @@
+using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 using System;
 using System.Web.Http;
 using System.Web.Http.Controllers;

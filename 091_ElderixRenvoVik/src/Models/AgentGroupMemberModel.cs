@@ -1,7 +1,6 @@
 using System;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

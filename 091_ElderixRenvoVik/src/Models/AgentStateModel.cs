@@ -1,8 +1,9 @@
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

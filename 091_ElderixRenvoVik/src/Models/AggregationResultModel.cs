@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

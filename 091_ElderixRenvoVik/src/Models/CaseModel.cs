@@ -1,7 +1,7 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,4 +1,3 @@
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,10 +1,10 @@
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using jaltaRen.Configuration.BusinessObjects.ACD.Themes;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,3 +1,4 @@
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using System;
 using System.Collections.Generic;

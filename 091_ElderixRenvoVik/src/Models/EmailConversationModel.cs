@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Elderix.RenvoVik.Services;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.Configuration.BusinessObjects;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,7 +1,6 @@
 using System;
 using jaltaRen.Configuration.BusinessObjects;
 using Newtonsoft.Json;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,4 +1,4 @@
-using Elderix.RenvoVik.Areas.HelpPage.ModelDescriptions;
+using Elderix.DralelioConfig.Areas.HelpPage.ModelDescriptions;
 using System.ComponentModel.DataAnnotations;
 
 namespace Elderix.RenvoVik.Models

@@ -1,3 +1,5 @@
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using System;

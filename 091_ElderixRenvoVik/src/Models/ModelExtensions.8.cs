@@ -1,3 +1,5 @@
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 namespace Elderix.RenvoVik.Models
 {
     using System;

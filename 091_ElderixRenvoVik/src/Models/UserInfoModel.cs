@@ -1,3 +1,4 @@
+using AuthenticationType = Elderix.DralelioConfig.Services.AuthenticationType;
 using Elderix.RenvoVik.Services;
 using Microsoft.AspNet.Identity;
 using System;

@@ -1,6 +1,4 @@
 using Elderix.DralelioConfig.Models;
-using Elderix.DralelioConfig.Models.EntityFramework;
-using Elderix.DralelioConfig.Services.Helpers;
 
 namespace Elderix.DralelioConfig.Services
 {
