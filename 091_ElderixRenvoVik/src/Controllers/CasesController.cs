@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Services;

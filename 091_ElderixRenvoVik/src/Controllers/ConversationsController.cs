@@ -1,3 +1,5 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 namespace Elderix.RenvoVik.Controllers
 {
     using Infrastructure;

@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;

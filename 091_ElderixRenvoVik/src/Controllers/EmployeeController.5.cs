@@ -1,3 +1,5 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
 using System;
 using System.Collections.Generic;
 using System.Linq;

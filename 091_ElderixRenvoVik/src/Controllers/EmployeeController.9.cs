@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.CallRecording.MIR;
 using jaltaRen.CallRecording.Requests;

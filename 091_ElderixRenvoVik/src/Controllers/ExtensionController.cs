@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using Microsoft.OData;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;

@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using System;
 using System.Threading.Tasks;
 using System.Web.Http;

@@ -1,3 +1,5 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
 using System;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;

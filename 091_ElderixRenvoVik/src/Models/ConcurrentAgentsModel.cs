@@ -1,4 +1,3 @@
-using jaltaRen.Primitive.InvariantStrings;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -5,7 +5,7 @@ namespace Elderix.RenvoVik.Models
     /// <summary>
     /// Directory contact, either shared or personal.
     /// </summary>
-    public class ContactModel : to.Resource
+    public class ContactModel : Resource
     {
         public string Id { get; set; }
 

@@ -1,3 +1,4 @@
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using System;

@@ -1,3 +1,4 @@
+using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
 using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using jaltaRen.Configuration.BusinessObjects;

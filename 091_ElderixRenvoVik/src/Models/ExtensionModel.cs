@@ -1,5 +1,4 @@
 using MediaType = Elderix.DralelioConfig.Models.MediaType;
-using jaltaRen.Routing.Core.Routing.WorkflowExecution;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using jaltaRen.Primitive.InvariantStrings;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 namespace Elderix.RenvoVik.Models
 {
     /// <summary>

@@ -1,3 +1,5 @@
+using VariableType = Elderix.DralelioConfig.Models.VariableType;
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using jaltaRen.Primitive.InvariantStrings;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using jaltaRen.Configuration;
 using jaltaRen.Lookup;
-using jaltaRen.Routing.Core.Routing.WorkflowExecution;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -2,7 +2,6 @@ using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using jaltaRen.Primitive.InvariantStrings;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,4 +1,3 @@
-using Elderix.RenvoVik.Infrastructure.Hypermedia;
 using Newtonsoft.Json;
 using System.Web.Http;
 

@@ -1,5 +1,5 @@
+using VariableType = Elderix.DralelioConfig.Models.VariableType;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Routing.Core.Routing.WorkflowExecution;
 using System;
 using System.ComponentModel.DataAnnotations;
 

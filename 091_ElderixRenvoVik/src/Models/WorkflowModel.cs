@@ -1,5 +1,4 @@
 using MediaType = Elderix.DralelioConfig.Models.MediaType;
-using Elderix.RenvoVik.Infrastructure.Hypermedia;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System;
 using System.Web;

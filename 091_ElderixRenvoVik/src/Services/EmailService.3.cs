@@ -1,3 +1,4 @@
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;

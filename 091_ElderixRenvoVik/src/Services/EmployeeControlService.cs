@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using FileType = Elderix.DralelioConfig.Models.FileType;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using Elderix.RenvoVik.Controllers;
 using Elderix.RenvoVik.Infrastructure.DirectorySearch;
 using Elderix.RenvoVik.Models;

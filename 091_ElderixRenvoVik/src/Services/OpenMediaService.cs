@@ -1,3 +1,4 @@
+using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Threading;

@@ -1,3 +1,4 @@
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Newtonsoft.Json;

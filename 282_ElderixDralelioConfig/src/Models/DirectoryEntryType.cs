@@ -5,6 +5,6 @@ namespace Elderix.DralelioConfig.Models
         /// <summary>
         /// Implicit values start at 0 with Employee; append new types at the end.
         /// </summary>
-        Employee, Queue, DbContact, ElasticContact, ADUser, ADContact, ADGroup, Dummy, EndPoint
+        Employee, Queue, DbContact, ElasticContact, ADUser, ADContact, ADGroup, Dummy, EndPoint, Extension
     }
 }

@@ -1,4 +1,3 @@
-using Elderix.RenvoVik.Infrastructure.Hypermedia;
 using System;
 
 namespace Elderix.RenvoVik.Models.OpenMedia

@@ -1,3 +1,4 @@
+using ActionType = Elderix.DralelioConfig.Models.OpenMedia.ActionType;
 using System;
 using System.Web;
 
