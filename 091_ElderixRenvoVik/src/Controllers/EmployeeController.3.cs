@@ -19,7 +19,7 @@ using Elderix.RenvoVik.Services;
 using Newtonsoft.Json;
 using jaltaRen.Configuration;
 
-using EmployeeGreetingModel = jaltaRen.Framework.ContactCenterManagement.DataTransferObjects.EmployeeGreetingModel;
+using EmployeeGreetingModel = AgentControlExtension.Models.EmployeeGreetingModel;
 using EmployeeGreetingRequestModel = jaltaRen.Framework.ContactCenterManagement.DataTransferObjects.EmployeeGreetingRequestModel;
 
 namespace Elderix.RenvoVik.Controllers
@@ -372,7 +372,7 @@ namespace Elderix.RenvoVik.Controllers
                 preannounce.Where(g => g.QueueId != Guid.Empty)
                     .ForEach(g =>
                     {
-                        ret.QueueGreetings.Add(new jaltaRen.Framework.ContactCenterManagement.DataTransferObjects.QueueGreetingModel
+                        ret.QueueGreetings.Add(new AgentControlExtension.Models.QueueGreetingModel
                         {
                             Name = g.Name,
                             QueueRefId = g.QueueId

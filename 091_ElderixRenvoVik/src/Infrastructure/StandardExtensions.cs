@@ -41,7 +41,7 @@ namespace Elderix.RenvoVik.Infrastructure
             // First, look for a "ValueToString" string in the resource file
             var resourceKey = string.Concat(typeof(T).Name, "_", value.ToString());
 
-            var stringResourceValue = Resources.ResourceManager.GetString(resourceKey);
+            var stringResourceValue = Properties.Resources.ResourceManager.GetString(resourceKey);
             // A missing key and an empty resource value both fall back to ToString.
             if (string.IsNullOrEmpty(stringResourceValue))
             {

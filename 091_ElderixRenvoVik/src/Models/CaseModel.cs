@@ -1,3 +1,4 @@
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using EmployeeGreetingModel = AgentControlExtension.Models.EmployeeGreetingModel;
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using System;
 using System.Collections.Generic;

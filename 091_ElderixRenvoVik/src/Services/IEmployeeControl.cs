@@ -1,3 +1,4 @@
+using EmployeeGreetingModel = AgentControlExtension.Models.EmployeeGreetingModel;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -4,6 +4,7 @@ namespace Elderix.DralelioConfig.Controllers
     using System.IO;
     using System.Net.Http;
     using System.Web.Http;
+    using System.Web.Http.Description;
     using Infrastructure;
     using Elderix.Routing.Workflow.Common.Speech;
     using Services;

@@ -3,7 +3,6 @@ using Newtonsoft.Json.Converters;
 using System;
 using System.Collections.Generic;
 using System.Web;
-using DataValidation = Resources.DataValidation;
 
 namespace Elderix.DralelioConfig.Models
 {

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Configuration.BusinessObjects.Telephony;
 
 namespace Elderix.DralelioConfig.Models
 {

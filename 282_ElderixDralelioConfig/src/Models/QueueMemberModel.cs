@@ -1,3 +1,5 @@
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
+using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using jaltaRen.BAL;
 using jaltaRen.Lookup;
 using System;

@@ -1,3 +1,4 @@
+using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using System;
 
 namespace Elderix.RenvoVik.Models.OpenMedia
