@@ -1,5 +1,4 @@
 using FileType = Elderix.DralelioConfig.Models.FileType;
-using jaltaRen.Business.Utilities;
 using jaltaRen.Common;
 
 namespace Elderix.RenvoVik.Models

@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.BusinessObjects.Applications.Agents.MediaServers.IntegratedSoftphone;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.Lookup;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
-using Elderix.RenvoVik.Interfaces;
 using Elderix.RenvoVik.Models;
 using jaltaRen.Framework.Common.Logging;
 

@@ -1,4 +1,3 @@
-using Elderix.RenvoVik.Interfaces;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

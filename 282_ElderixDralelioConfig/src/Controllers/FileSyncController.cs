@@ -17,7 +17,6 @@ using System.Security;
 using System.ServiceModel.Security;
 using System.Text;
 using System.Web.Http;
-using jaltaRen.Routing.BusinessObjects;
 
 namespace Elderix.DralelioConfig.Controllers
 {

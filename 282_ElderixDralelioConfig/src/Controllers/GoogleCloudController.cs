@@ -30,7 +30,6 @@ namespace Elderix.DralelioConfig.Controllers
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.Logging;
     using Services;
-    using Storage.Common;
     using IConfiguration = Services.IConfiguration;
     using Object = Google.Apis.Storage.v1.Data.Object;
     using Snapshot = Google.Apis.Compute.v1.Data.Snapshot;

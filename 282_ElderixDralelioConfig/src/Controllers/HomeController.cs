@@ -1,4 +1,3 @@
-using Elderix.DralelioConfig.Models.Common;
 using Microsoft.Win32;
 using System.Web.Http;
 using System.Web.Mvc;

@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.EnterpriseServices.Connection;
 
 namespace Elderix.DralelioConfig.Models
 {

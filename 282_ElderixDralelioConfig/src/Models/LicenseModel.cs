@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.EnterpriseServices.Management.Classes;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using System;
 using System.Collections.Generic;

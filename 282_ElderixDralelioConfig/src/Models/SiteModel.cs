@@ -1,6 +1,5 @@
 namespace Elderix.DralelioConfig.Models
 {
-    using jaltaRen.Configuration.BusinessObjects.DataObjects;
     using jaltaRen.Lookup;
     using System;
 

@@ -3,7 +3,6 @@ using System.Web;
 
 namespace Elderix.DralelioConfig.Models.OpenMedia
 {
-    using jaltaRen.Framework.ContactCenterManagement.OpenMedia.Interfaces;
 
     /// <summary>
     /// OpenMedia UpdateRequestModel
