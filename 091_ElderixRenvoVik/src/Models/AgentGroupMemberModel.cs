@@ -1,7 +1,7 @@
+using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
 using System;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
-using to;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,4 +1,4 @@
-using jaltaRen.Routing.Core.Routing.WorkflowExecution;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 
 namespace Elderix.RenvoVik.Models

@@ -1,3 +1,5 @@
+using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,5 @@
+using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using jaltaRen.Configuration.BusinessObjects;
 

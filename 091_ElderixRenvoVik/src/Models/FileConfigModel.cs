@@ -1,4 +1,4 @@
-using jaltaRen.Business.Utilities;
+using FileType = Elderix.DralelioConfig.Models.FileType;
 using jaltaRen.Common;
 
 namespace Elderix.RenvoVik.Models

@@ -1,7 +1,7 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using jaltaRen.Primitive.InvariantStrings;
 
 namespace Elderix.RenvoVik.Models
 {

@@ -1,4 +1,4 @@
-using Elderix.RenvoVik.Infrastructure.Hypermedia;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System;
 using System.Web;

@@ -1,4 +1,4 @@
-using Elderix.RenvoVik.Infrastructure.Hypermedia;
+using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using System;
 
 namespace Elderix.RenvoVik.Models.OpenMedia
