@@ -25,6 +25,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using CallType = jaltaRen.BAL.DataAnalysis.CallAccounting.CallType;
+using CarrierPlan = jaltaRen.BAL.DataAnalysis.CallAccounting.CarrierPlan;
+using DigitPattern = jaltaRen.BAL.DataAnalysis.CallAccounting.DigitPattern;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices
 {

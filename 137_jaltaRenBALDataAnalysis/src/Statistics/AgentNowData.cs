@@ -8,6 +8,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
 using System;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics
 {

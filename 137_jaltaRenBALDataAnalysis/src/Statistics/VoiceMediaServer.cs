@@ -33,6 +33,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using EventType = jaltaRen.CallControl.Events.EventType;
 using GatewayEventType = Elderix.PlatformGateway.Messaging.EventType;
 using jaltaRen.BAL.DataAnalysis.Properties;
+using Trunk = jaltaRen.BAL.DataAnalysis.Devices.Trunk;
 
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics

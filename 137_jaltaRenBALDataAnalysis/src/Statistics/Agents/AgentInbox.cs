@@ -16,6 +16,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData;
 using jaltaRen.Interfaces;
 using jaltaRen.Realtime;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

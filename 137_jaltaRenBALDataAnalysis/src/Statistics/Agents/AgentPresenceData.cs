@@ -6,6 +6,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

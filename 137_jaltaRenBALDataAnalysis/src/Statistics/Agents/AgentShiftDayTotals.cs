@@ -12,6 +12,7 @@ using jaltaRen.Monitoring.Client;
 
 
 using System.Threading;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 #endregion
 

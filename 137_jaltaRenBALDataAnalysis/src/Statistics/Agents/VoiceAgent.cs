@@ -14,6 +14,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.ConcurrentAgents;
 using System.Linq;
 using System.Collections.Concurrent;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -14,6 +14,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.Realtime;
 using Level = jaltaRen.Framework.Common.Logging.Level;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
 {
