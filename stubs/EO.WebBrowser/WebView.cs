@@ -248,6 +248,68 @@ namespace EO.WebBrowser
         public object ReturnValue { get; set; }
     }
 
+    /// <summary>A navigation is about to start.</summary>
+    public class BeforeNavigateEventArgs : EventArgs
+    {
+        internal BeforeNavigateEventArgs(string newUrl, bool isMainFrame, string frameName)
+        {
+            NewUrl = newUrl;
+            IsMainFrame = isMainFrame;
+            FrameName = frameName;
+        }
+
+        public string NewUrl { get; private set; }
+        public bool IsMainFrame { get; private set; }
+        public string FrameName { get; private set; }
+    }
+
+    public enum ConsoleMessageSeverity { Log, Warning, Error, Debug }
+
+    /// <summary>A message a page's script wrote to the console (no script runs here, so none is raised).</summary>
+    public class ConsoleMessageEventArgs : EventArgs
+    {
+        public ConsoleMessageEventArgs(ConsoleMessageSeverity severity, string message, string source, int lineNumber)
+        {
+            Severity = severity;
+            Message = message;
+            Source = source;
+            LineNumber = lineNumber;
+        }
+
+        public ConsoleMessageSeverity Severity { get; private set; }
+        public string Message { get; private set; }
+        public string Source { get; private set; }
+        public int LineNumber { get; private set; }
+    }
+
+    /// <summary>A file being downloaded to FullPath.</summary>
+    public class DownloadItem
+    {
+        internal DownloadItem(string fullPath) { FullPath = fullPath; }
+        public string FullPath { get; internal set; }
+        public bool IsCanceled { get; private set; }
+        public void Cancel() { IsCanceled = true; }
+    }
+
+    /// <summary>A download is about to start: the handler may change the target path or cancel it.</summary>
+    public class BeforeDownloadEventArgs : EventArgs
+    {
+        internal BeforeDownloadEventArgs(DownloadItem item) { Item = item; ShowDialog = true; }
+        public DownloadItem Item { get; private set; }
+        public bool ShowDialog { get; set; }
+        public string FilePath { get { return Item.FullPath; } set { Item.FullPath = value; } }
+    }
+
+    public class DownloadEventArgs : EventArgs
+    {
+        internal DownloadEventArgs(DownloadItem item) { Item = item; }
+        public DownloadItem Item { get; private set; }
+    }
+
+    public delegate void BeforeNavigateHandler(object sender, BeforeNavigateEventArgs e);
+    public delegate void ConsoleMessageHandler(object sender, ConsoleMessageEventArgs e);
+    public delegate void BeforeDownloadHandler(object sender, BeforeDownloadEventArgs e);
+    public delegate void DownloadEventHandler(object sender, DownloadEventArgs e);
     public delegate void BeforeContextMenuHandler(object sender, BeforeContextMenuEventArgs e);
     public delegate void CommandHandler(object sender, CommandEventArgs e);
     public delegate void LoadFailedEventHandler(object sender, LoadFailedEventArgs e);
@@ -265,6 +327,8 @@ namespace EO.WebBrowser
         private NavigationTask m_current;
         private SynchronizationContext m_context;
         private volatile bool m_waitingUnpumped;
+        private bool m_wasLoading;
+        private string m_lastUrl = "";
 
         public WebView()
         {
@@ -283,6 +347,26 @@ namespace EO.WebBrowser
         public event GetClientCertificateHandler NeedClientCertificate;
         public event CertificateErrorHandler CertificateError;
         public event NewWindowHandler NewWindow;
+        public event BeforeNavigateHandler BeforeNavigate;
+        public event ConsoleMessageHandler ConsoleMessage;
+        public event EventHandler<EO.Base.UI.WndMsgEventArgs> KeyDown;
+        public event BeforeDownloadHandler BeforeDownload;
+        public event DownloadEventHandler DownloadCompleted;
+        public event EventHandler IsLoadingChanged;
+        public event EventHandler UrlChanged;
+
+        /// <summary>The last error a page's script threw: none here, as no script runs.</summary>
+        public string LastJSException { get; private set; }
+        public bool HasFocus { get; private set; }
+        public void SetFocus(bool focus) { HasFocus = focus; }
+
+        /// <summary>Raises KeyDown for a key message the hosting control saw.</summary>
+        internal void RaiseKeyDown(EO.Base.UI.WndMsgEventArgs e)
+        {
+            EventHandler<EO.Base.UI.WndMsgEventArgs> handler = KeyDown;
+            if (handler != null)
+                handler(this, e);
+        }
 
         /// <summary>Raised (on the view's thread) when the page's state changed, for the hosting control.</summary>
         internal event EventHandler StateChanged;
@@ -322,6 +406,9 @@ namespace EO.WebBrowser
         public NavigationTask LoadUrl(string url)
         {
             m_context = SynchronizationContext.Current;
+            BeforeNavigateHandler navigating = BeforeNavigate;
+            if (navigating != null)
+                navigating(this, new BeforeNavigateEventArgs(url ?? "", true, null));
             m_url = url ?? "";
             Title = null;
             ErrorMessage = null;
@@ -526,6 +613,20 @@ namespace EO.WebBrowser
 
         private void OnStateChanged()
         {
+            if (IsLoading != m_wasLoading)
+            {
+                m_wasLoading = IsLoading;
+                EventHandler loading = IsLoadingChanged;
+                if (loading != null)
+                    loading(this, EventArgs.Empty);
+            }
+            if (m_url != m_lastUrl)
+            {
+                m_lastUrl = m_url;
+                EventHandler urlChanged = UrlChanged;
+                if (urlChanged != null)
+                    urlChanged(this, EventArgs.Empty);
+            }
             EventHandler handler = StateChanged;
             if (handler != null)
                 handler(this, EventArgs.Empty);

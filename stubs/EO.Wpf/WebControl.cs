@@ -48,6 +48,9 @@ namespace EO.Wpf
             if (view == null)
                 return;
             ModifierKeys modifiers = Keyboard.Modifiers;
+            // 0x0104 is WM_SYSKEYDOWN (a key with Alt), 0x0100 WM_KEYDOWN.
+            Key key = e.Key == Key.System ? e.SystemKey : e.Key;
+            view.RaiseKeyDown(new EO.Base.UI.WndMsgEventArgs(IntPtr.Zero, e.Key == Key.System ? 0x0104 : 0x0100, (IntPtr)KeyInterop.VirtualKeyFromKey(key), IntPtr.Zero));
             int command = view.FindShortcut(KeyInterop.VirtualKeyFromKey(e.Key), (modifiers & ModifierKeys.Control) != 0, (modifiers & ModifierKeys.Alt) != 0, (modifiers & ModifierKeys.Shift) != 0);
             if (command != 0)
             {

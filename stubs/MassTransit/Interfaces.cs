@@ -93,3 +93,6 @@ namespace MassTransit.Diagnostics.Introspection
         void Add(string key, object value);
     }
 }
+
+// Namespaces the parts name in a using directive without using a type from them.
+namespace MassTransit.Courier { internal static class NamespaceHolder { } }

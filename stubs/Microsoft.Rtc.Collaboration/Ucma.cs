@@ -218,3 +218,6 @@ namespace Microsoft.Rtc.Collaboration.AudioVideo
         public event EventHandler<ToneControllerEventArgs> ToneReceived;
     }
 }
+
+// Namespaces the parts name in a using directive without using a type from them.
+namespace Microsoft.Rtc.Collaboration.Audio { internal static class NamespaceHolder { } }

@@ -137,3 +137,6 @@ namespace Microsoft.Web.Services3.Xml
         void LoadXml(XmlElement element);
     }
 }
+
+// Namespaces the parts name in a using directive without using a type from them.
+namespace Microsoft.Web.Services3.Security.Tokens { internal static class NamespaceHolder { } }

@@ -134,3 +134,6 @@ namespace Rebex.Net
         }
     }
 }
+
+// Namespaces the parts name in a using directive without using a type from them.
+namespace Rebex.Smtp { internal static class NamespaceHolder { } }

@@ -261,6 +261,9 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridRowColCountEventHandler QueryRowCount;
         public event GridRowColCountEventHandler QueryColCount;
         public event EventHandler Changed;
+        /// <summary>Raised after cells' contents or styles were set, changed or cleared.</summary>
+        public event GridCellsChangedEventHandler CellsChanged;
+        private void OnCellsChanged(GridRangeInfo range) { CellsChanged?.Invoke(this, new GridCellsChangedEventArgs(range)); OnChanged(); }
 
         internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); ActiveGridView?.Invalidate(); }
 
@@ -285,7 +288,7 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 cells[Key(row, col)] = value;
                 SaveCellInfo?.Invoke(this, new GridSaveCellInfoEventArgs(row, col, value));
-                OnChanged();
+                OnCellsChanged(GridRangeInfo.Cell(row, col));
             }
         }
 
@@ -323,7 +326,7 @@ namespace Syncfusion.Windows.Forms.Grid
             for (int r = Math.Max(0, range.Top); r <= Math.Min(range.Bottom, rows); r++)
                 for (int c = Math.Max(0, range.Left); c <= Math.Min(range.Right, cols); c++)
                     this[r, c].CopyFrom(style);
-            OnChanged();
+            OnCellsChanged(range);
         }
 
         public void ClearCells(GridRangeInfo range, bool clearStyle)
@@ -331,7 +334,7 @@ namespace Syncfusion.Windows.Forms.Grid
             var keys = new List<long>(cells.Keys);
             foreach (var k in keys)
                 if (range.Contains((int)(k >> 32), (int)(k & 0xffffffff))) cells.Remove(k);
-            OnChanged();
+            OnCellsChanged(range);
         }
 
         public void ResetVolatileData() { ActiveGridView?.Invalidate(); }
@@ -741,7 +744,15 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridRowColSizes RowHeights => Model.RowHeights;
         public event GridQueryCellInfoEventHandler QueryCellInfo { add { Model.QueryCellInfo += value; } remove { Model.QueryCellInfo -= value; } }
         public event GridRowColSizeEventHandler QueryColWidth { add { Model.QueryColWidth += value; } remove { Model.QueryColWidth -= value; } }
+        public event GridCellsChangedEventHandler CellsChanged { add { Model.CellsChanged += value; } remove { Model.CellsChanged -= value; } }
     }
+
+    public class GridCellsChangedEventArgs : EventArgs
+    {
+        public GridCellsChangedEventArgs(GridRangeInfo range) { Range = range; }
+        public GridRangeInfo Range { get; }
+    }
+    public delegate void GridCellsChangedEventHandler(object sender, GridCellsChangedEventArgs e);
 
     public enum GridDirectionType { Up, Down, Left, Right, Home, End }
 

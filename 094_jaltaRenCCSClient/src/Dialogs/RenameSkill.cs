@@ -4,7 +4,6 @@ using jaltaRen.CCS.Common;
 using DevExpress.Utils.Menu;
 using jaltaRen.CCS.Client.CustomControls;
 using jaltaRen.CCS.Client.Dialogs.ScheduleBuilder;
-using SyncfusionGridElement = Syncfusion.Windows.Forms.Grid.GridElement;
 using jaltaRen.CCS.Client.Common.Shared;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Grid;

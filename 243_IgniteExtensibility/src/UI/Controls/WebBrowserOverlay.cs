@@ -7,6 +7,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using EO.Base;
 using EO.WebBrowser;
+using ExceptionEventArgs = EO.Base.ExceptionEventArgs;
 using Ignite.Extensibility.EventArguments;
 using Ignite.Extensibility.Properties;
 using jaltaRen.Framework.Common.Logging;

@@ -48,6 +48,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 	using System.ComponentModel;
 	using jaltaRen.WinForms.Licensing;
 	using jaltaRen.Client;
+	using CommandBar = Syncfusion.Windows.Forms.Tools.CommandBar;
 
 	/// <summary>
 	/// Main Form of the jaltaRen Client Shell Application.
