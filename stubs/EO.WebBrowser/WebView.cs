@@ -186,9 +186,37 @@ namespace EO.WebBrowser
 
     public class NavigationTask
     {
-        internal NavigationTask(string url) { Url = url; }
+        private static int s_lastId;
+        private bool m_done;
+        private Action m_onDone;
+
+        internal NavigationTask(string url) { Url = url; ID = Interlocked.Increment(ref s_lastId); }
+        public int ID { get; private set; }
         public string Url { get; internal set; }
-        public bool IsDone { get; internal set; }
+        /// <summary>True when a later load replaced this one before it finished.</summary>
+        public bool IsCanceled { get; internal set; }
+
+        public bool IsDone
+        {
+            get { return m_done; }
+            internal set
+            {
+                m_done = value;
+                Action onDone = m_onDone;
+                m_onDone = null;
+                if (value && onDone != null)
+                    onDone();
+            }
+        }
+
+        /// <summary>Runs the action when the load is done (at once if it is).</summary>
+        public void OnDone(Action action)
+        {
+            if (m_done)
+                action();
+            else
+                m_onDone += action;
+        }
     }
 
     public class LoadCompletedEventArgs : EventArgs
@@ -413,6 +441,8 @@ namespace EO.WebBrowser
             Title = null;
             ErrorMessage = null;
             NavigationTask task = new NavigationTask(m_url);
+            if (m_current != null && !m_current.IsDone)
+                m_current.IsCanceled = true;
             m_current = task;
             OnStateChanged();
             ThreadPool.QueueUserWorkItem(_ => Fetch(task));

@@ -41,6 +41,13 @@ namespace MassTransit
             configurator.AddBusConfigurator(new PostCreateBusBuilderConfigurator(bus => ((ServiceBus)bus).TraceDepth = 100));
         }
 
+        /// <summary>Hands every message the bus receives to the interceptor, once the bus is built.</summary>
+        public static void AddInboundInterceptor(this ServiceBusConfigurator configurator, IInboundMessageInterceptor interceptor)
+        {
+            configurator.AddBusConfigurator(new PostCreateBusBuilderConfigurator(bus =>
+                new Pipeline.Configuration.InboundMessageInterceptorConfigurator(((ServiceBus)bus).InboundPipeline).Create(interceptor)));
+        }
+
         /// <summary>There is no distributed transaction coordinator to check for in-process.</summary>
         public static void VerifyMsDtcConfiguration(this ServiceBusConfigurator configurator) { }
     }

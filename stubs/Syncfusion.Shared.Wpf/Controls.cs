@@ -118,4 +118,3 @@ namespace Syncfusion.Windows.Tools.Controls
 }
 
 namespace Syncfusion.Windows.Controls { internal static class NamespaceHolder { } }
-namespace Syncfusion.Windows.Data { internal static class NamespaceHolder { } }

@@ -43,6 +43,7 @@ using jaltaRen.Server.Core.Services.StreamingServices;
 using jaltaRen.Server.Events;
 using jaltaRen.Storage.Common.Models;
 using Rebex.Mail;
+using Attachment = Rebex.Mail.Attachment;
 using Event = jaltaRen.MCC.Server.Common.Events.Event;
 
 namespace Elderix.RenvoVik.Services
