@@ -16,6 +16,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using EO.Base;
 
+[assembly: System.Windows.Markup.XmlnsDefinition("http://schemas.essentialobjects.com/wpf/", "EO.WebBrowser")]
 [assembly: InternalsVisibleTo("EO.WinForm")]
 [assembly: InternalsVisibleTo("EO.Wpf")]
 
@@ -209,13 +210,16 @@ namespace EO.WebBrowser
             }
         }
 
-        /// <summary>Runs the action when the load is done (at once if it is).</summary>
-        public void OnDone(Action action)
+        /// <summary>Runs the action when the load is done (at once if it is); with onCallerContext, on the
+        /// synchronization context of the thread that called this.</summary>
+        public void OnDone(Action action, bool onCallerContext = true)
         {
+            SynchronizationContext context = onCallerContext ? SynchronizationContext.Current : null;
+            Action run = context == null ? action : () => context.Post(_ => action(), null);
             if (m_done)
-                action();
+                run();
             else
-                m_onDone += action;
+                m_onDone += run;
         }
     }
 
