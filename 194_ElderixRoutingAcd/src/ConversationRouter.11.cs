@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using System.Timers;
 using MassTransit;
-using MassTransit.Courier;
 using Elderix.Routing.Acd.CcmwaConnector;
 using Elderix.Routing.Acd.ContactCenters;
 using Elderix.Routing.Acd.DeviceMgr;

@@ -95,4 +95,3 @@ namespace MassTransit.Diagnostics.Introspection
 }
 
 // Namespaces the parts name in a using directive without using a type from them.
-namespace MassTransit.Courier { internal static class NamespaceHolder { } }

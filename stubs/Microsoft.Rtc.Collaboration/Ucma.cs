@@ -220,4 +220,3 @@ namespace Microsoft.Rtc.Collaboration.AudioVideo
 }
 
 // Namespaces the parts name in a using directive without using a type from them.
-namespace Microsoft.Rtc.Collaboration.Audio { internal static class NamespaceHolder { } }

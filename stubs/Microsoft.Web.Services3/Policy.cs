@@ -139,4 +139,3 @@ namespace Microsoft.Web.Services3.Xml
 }
 
 // Namespaces the parts name in a using directive without using a type from them.
-namespace Microsoft.Web.Services3.Security.Tokens { internal static class NamespaceHolder { } }

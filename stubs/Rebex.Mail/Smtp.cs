@@ -136,4 +136,3 @@ namespace Rebex.Net
 }
 
 // Namespaces the parts name in a using directive without using a type from them.
-namespace Rebex.Smtp { internal static class NamespaceHolder { } }

@@ -21,7 +21,6 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 using jaltaRen.Storage.Common.Search;
 using Rebex.Mail;
-using Rebex.Smtp;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

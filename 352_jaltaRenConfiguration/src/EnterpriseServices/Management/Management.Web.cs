@@ -9,7 +9,6 @@ using System.Data;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Design;
 using Microsoft.Web.Services3.Security;
-using Microsoft.Web.Services3.Security.Tokens;
 
 using jaltaRen.Framework.Common.Collections;
 

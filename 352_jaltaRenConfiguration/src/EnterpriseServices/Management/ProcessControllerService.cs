@@ -11,7 +11,6 @@ using System.Web.Services;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Design;
 using Microsoft.Web.Services3.Security;
-using Microsoft.Web.Services3.Security.Tokens;
 
 using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;

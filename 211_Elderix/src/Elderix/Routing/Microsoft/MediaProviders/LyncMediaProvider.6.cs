@@ -22,7 +22,6 @@ using jaltaRen.Server.Messaging;
 
 using Elderix.PlatformGateway;
 using Microsoft.Rtc.Collaboration;
-using Microsoft.Rtc.Collaboration.Audio;
 
 using Elderix.MusicEngine;
 using Elderix.Presence;
