@@ -42,7 +42,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Management.Automation;
-using System.Management.Automation.Host;
 using System.Security.Cryptography;
 using System.Threading;
 using ZetaLongPaths;
