@@ -11,11 +11,11 @@ using jaltaRen.Configuration.EnterpriseServices.Settings;
 using jaltaRen.Framework.Common.Logging;
 using DataSetUtil = jaltaRen.Framework.Common.Data.DataSetUtil;
 using DSPhoneNumbers = jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSPhoneNumbers;
-using BackupRestorer.Properties;
 using jaltaRen.Lookup;
 
 namespace BackupRestorer.Transformations
 {
+    using BackupRestorer.Properties;
     public partial class TransformerChain : IDataTransformer
     {
         private void CreateGlobalCallbackProperties(DataSet aTransformedData)

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using BackupRestorer.Properties;
 using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Registry;
@@ -16,6 +15,7 @@ using System.Linq;
 
 namespace BackupRestorer.Transformations
 {
+    using BackupRestorer.Properties;
 
 	#region using module statements
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using BackupRestorer.Properties;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;
@@ -15,6 +14,7 @@ using Server = jaltaRen.BAL.Settings.Server;
 
 namespace BackupRestorer.Transformations
 {
+    using BackupRestorer.Properties;
     /// <summary>
     ///   This class is responsible for converting v9.3 db to the latest schema
     /// </summary>

@@ -1,4 +1,3 @@
-using BackupRestorer.Properties;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Data;
@@ -7,6 +6,7 @@ using jaltaRen.Framework.Common.Data;
 
 namespace BackupRestorer.Transformations
 {
+    using BackupRestorer.Properties;
     /// <summary>
     /// Seeds the default warning reasons and scoring stop terms into the restored configuration.
     /// </summary>

@@ -5,10 +5,10 @@ using System.Data;
 using System.DirectoryServices;
 using System.Linq;
 using System.Windows.Forms;
-using jaltaRen.CustomControls.Properties;
 
 namespace jaltaRen.CustomControls
 {
+    using jaltaRen.CustomControls.Properties;
     public partial class ActiveDirectorySelector : UserControl
     {
         /// <summary>

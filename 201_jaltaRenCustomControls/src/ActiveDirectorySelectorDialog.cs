@@ -4,10 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.DirectoryServices;
-using jaltaRen.CustomControls.Properties;
 
 namespace jaltaRen.CustomControls
 {
+    using jaltaRen.CustomControls.Properties;
     public partial class ActiveDirectorySelectorDialog : Form
     {
         public ActiveDirectorySelectorDialog()

@@ -7,12 +7,12 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using jaltaRen.Framework.Common.Properties;
 
 #endregion Using Statements
 
 namespace jaltaRen.CustomControls
 {
+    using jaltaRen.Framework.Common.Properties;
     /// <summary>
     /// Day-of-week picker shown in a grid cell. Days go in and out as comma-separated day names
     /// taken from Resources.

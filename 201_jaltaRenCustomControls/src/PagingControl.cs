@@ -2,12 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using jaltaRen.Common;
-using jaltaRen.CustomControls.Properties;
 using System.Runtime.InteropServices;
 using System.Linq;
 
 namespace jaltaRen.CustomControls
 {
+    using jaltaRen.CustomControls.Properties;
 	#region PagingControl
 
 	/// <summary>

@@ -1,7 +1,7 @@
-using jaltaRen.Reporting.Properties;
 
 namespace jaltaRen.Reporting
 {
+    using jaltaRen.Reporting.Properties;
     /// <summary>
     /// 1.  IReportViewerMessages exposes all the words or phrases that appear in the ReportViewer controls.
     /// 2.  You can override all the strings to use your own messages, for example to make them specific to your application.

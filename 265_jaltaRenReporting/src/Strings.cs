@@ -1,7 +1,7 @@
-using jaltaRen.Reporting.Properties;
 
 namespace jaltaRen.Reporting
 {
+    using jaltaRen.Reporting.Properties;
     /// <summary>
     /// Static facade over the generated resource class, so code outside the Properties namespace
     /// can read display texts without touching the internal Resources type. Every getter looks the

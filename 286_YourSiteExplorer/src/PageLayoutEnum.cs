@@ -1,8 +1,8 @@
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer
 {
+    using YourSiteExplorer.Properties;
     public static class PageLayoutEnum
     {
         /// <summary>

@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using YourSiteExplorer.CustomException;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Properties;
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.BAL.Settings;
@@ -22,6 +21,7 @@ using jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks;
 
 namespace YourSiteExplorer
 {
+    using YourSiteExplorer.Properties;
     public class Program
     {
         [STAThread]

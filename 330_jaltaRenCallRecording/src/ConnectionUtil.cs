@@ -4,11 +4,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using jaltaRen.CallRecording.Properties;
 using jaltaRen.Framework.Common.Data;
 
 namespace jaltaRen.CallRecording
 {
+    using jaltaRen.CallRecording.Properties;
     /// <summary>
     /// Builds and checks the Caption/Key/Value tables that carry a recorder's connection settings.
     /// </summary>

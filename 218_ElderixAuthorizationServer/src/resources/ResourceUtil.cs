@@ -4,10 +4,10 @@ using System.Resources;
 using System.Linq;
 using System.Collections;
 using System;
-using Elderix.AuthorizationServer.Properties;
 
 namespace Elderix.AuthorizationServer.resources
 {
+    using Elderix.AuthorizationServer.Properties;
     public static class ResourceUtil
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Ignite.Extensibility.Properties;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -6,6 +5,7 @@ using System.Windows.Data;
 
 namespace Ignite.Extensibility.Converters
 {
+    using Ignite.Extensibility.Properties;
     /// <summary>
     /// DateTime to a relative, abbreviated amount of time from DateTime.Now, e.g., "2m ago".
     /// </summary>

@@ -1,10 +1,10 @@
 using System.Globalization;
 using System.Windows.Data;
-using Ignite.Extensibility.Properties;
 using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite.Extensibility.Converters
 {
+    using Ignite.Extensibility.Properties;
     /// <summary>
     /// Turns an agent state into localized display text.
     /// </summary>

@@ -2,10 +2,10 @@ using System.Collections;
 using System.Globalization;
 using System.Linq;
 
-using Ignite.Extensibility.Properties;
 
 namespace Ignite.Extensibility.Utilities
 {
+    using Ignite.Extensibility.Properties;
     public static class EnumToDictionary
     {
         public static string GetMediaMetaStateString(UI.UniversalResources.MediaMetaState state)

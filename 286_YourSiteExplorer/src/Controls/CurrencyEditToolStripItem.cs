@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Syncfusion.Windows.Forms.Tools;
-using YourSiteExplorer.Properties;
 using jaltaRen.Common;
 
 namespace YourSiteExplorer.Controls
 {
+    using YourSiteExplorer.Properties;
     /// <summary>
     /// The event used for when the user changes the value in the CurrencyEdit
     /// </summary>

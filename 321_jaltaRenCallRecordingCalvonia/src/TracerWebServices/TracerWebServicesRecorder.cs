@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Json;
 using System.Timers;
 using System.Web;
 using System.Collections.Generic;
-using jaltaRen.CallRecording.Calvonia.Properties;
 using jaltaRen.CallRecording.Requests;
 using jaltaRen.CallRecording.Responses;
 using jaltaRen.Framework.Common;
@@ -13,6 +12,7 @@ using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 {
+    using jaltaRen.CallRecording.Calvonia.Properties;
 	#region NIY: Real Baseline not to be mixed with mods
 	/// <summary>
 	/// Recorder that talks to the Tracer REST web services. A session id obtained at login is sent

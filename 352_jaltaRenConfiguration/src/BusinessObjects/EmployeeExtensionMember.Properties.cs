@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Csla;
 using Csla.Core;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     public partial class EmployeeExtensionMember
     {
         /// <summary>

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using Elderix.Routing.Workflow.Common.Telephony;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Represents the current state of a HuntGroup port.
 	/// </summary>

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.Properties;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.Properties;
 	/// <summary>
 	/// The class that represents a language.
 	/// </summary>

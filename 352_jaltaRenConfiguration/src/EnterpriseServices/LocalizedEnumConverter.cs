@@ -1,9 +1,9 @@
 using System.Linq;
 using jaltaRen.Common;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 
 namespace jaltaRen.Configuration.EnterpriseServices
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
     /// <summary>  
     /// Localized enum converter is a type converter that allows localization of enumeration   
     /// values. To use this converter the enum values need to have Description attributes   

@@ -1,4 +1,3 @@
-using MultimediaExtension.Properties;
 using Syncfusion.Windows.Controls.Grid;
 using System.Windows;
 using System.Windows.Controls;
@@ -6,6 +5,7 @@ using System.Windows.Interactivity;
 
 namespace MultimediaExtension.Behaviors
 {
+    using MultimediaExtension.Properties;
     /// <summary>
     /// Opens the grid's column chooser when the attached button triggers.
     /// </summary>

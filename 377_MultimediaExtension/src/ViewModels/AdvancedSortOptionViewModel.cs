@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using Ignite.Extensibility.UI;
-using MultimediaExtension.Properties;
 
 namespace MultimediaExtension.ViewModels
 {
+    using MultimediaExtension.Properties;
     /// <summary>
     /// One sort level with a field choice and direction; a "(None)"-style entry means no sorting at
     /// this level.

@@ -5,13 +5,13 @@ using System.Data.SqlClient;
 using jaltaRen.BAL;
 using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Logging;
-using DraleLio.Installer.Core.Properties;
 using DraleLio.Installer.Core.Utilities.SQL;
 
 #endregion
 
 namespace DraleLio.Installer.Core.Utilities.Wrappers
 {
+    using DraleLio.Installer.Core.Properties;
   internal class ApplicationConfigurationSettingsDbWrapper
   {
     #region Fields

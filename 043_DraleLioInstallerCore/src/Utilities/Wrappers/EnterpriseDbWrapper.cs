@@ -6,13 +6,13 @@ using jaltaRen.BAL;
 using jaltaRen.Common;
 using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Logging;
-using DraleLio.Installer.Core.Properties;
 using DraleLio.Installer.Core.Utilities.SQL;
 
 #endregion
 
 namespace DraleLio.Installer.Core.Utilities.Wrappers
 {
+    using DraleLio.Installer.Core.Properties;
   internal class EnterpriseDbWrapper : IEnterpriseDbWrapper
   {
     #region Fields

@@ -3,10 +3,10 @@ using System.IO;
 using System.Data;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
     /// <summary>
     /// Upgrades a trial configuration backup, passed as DataSet XML through
     /// SetOperationalInformation, into the data layout described by SchemaFilePath. Tranform

@@ -3,10 +3,10 @@ using System.IO;
 using System.Data;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
     /// <summary>
     /// Upgrades a version 5.0 configuration backup into the current data layout described by
     /// SchemaFilePath. The row copy, report fixes and column migrations run in a set order inside

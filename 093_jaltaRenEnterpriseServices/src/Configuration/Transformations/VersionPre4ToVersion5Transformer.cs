@@ -8,11 +8,11 @@ using jaltaRen.Common.Interfaces;
 using System.Threading;
 using Microsoft.Win32;
 using jaltaRen.EventLogger.ClientEventLogger;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 using jaltaRen.Tools;
 #endregion
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
     public class VersionPre4ToVersion5Transformer : IDataTransformer, IAsyncStatus
     {
         #region Member Variables

@@ -7,9 +7,9 @@ using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Common;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
-using jaltaRen.WinForm_Applications.ClientShell.Properties;
 
 namespace jaltaRen.WinForm_Applications.ClientShell {
+    using jaltaRen.WinForm_Applications.ClientShell.Properties;
     public class OptionsForm : WindowsFormView {
         Button button_Ok;
         Button button_Cancel;

@@ -7,10 +7,10 @@ using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat;
-using jaltaRen.WinForms.Chat.Properties;
 
 namespace jaltaRen.WinForms.Chat
 {
+    using jaltaRen.WinForms.Chat.Properties;
     public partial class ChatClientUserControl : UserControl, IDisposable
     {
         /// <summary>

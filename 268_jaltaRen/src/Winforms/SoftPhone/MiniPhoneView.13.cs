@@ -13,13 +13,13 @@ using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.Properties;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 
 namespace jaltaRen.WinForms.SoftPhone
 {
+    using jaltaRen.Configuration.Properties;
     /// <summary>
     /// Page that hosts the mini softphone of the agent.
     /// </summary>

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using Syncfusion.Grouping;
 using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects;
-using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Dialogs.Ivr
 {
+    using YourSiteExplorer.Properties;
     /// <summary>
     /// The ImportForm type
     /// Form for importing available patterns

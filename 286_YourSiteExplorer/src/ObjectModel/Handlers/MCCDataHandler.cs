@@ -4,11 +4,11 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using System;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Properties;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 namespace YourSiteExplorer.ObjectModel.Handlers
 {
+    using YourSiteExplorer.Properties;
     /// <summary>
     /// Builds the first-time cache of server-side objects
     /// </summary>

@@ -2,11 +2,11 @@ using System;
 using Rebex.Mail;
 using Rebex.Net;
 using Rebex.Mime.Headers;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
   [Serializable]
   public class SMTPTestEmailCommand : CommandBase
   {

@@ -2,12 +2,12 @@ using System;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Common;
 using System.Collections.Generic;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     public partial class VariableCompareCondition
     {
         /// <summary>

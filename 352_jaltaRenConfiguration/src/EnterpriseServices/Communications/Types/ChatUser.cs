@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
 
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 
 using System.Runtime.Serialization;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
     [XmlType(Namespace = "http://www.vendor.example/es/2005/07/communications/types/", TypeName = "ChatUser")]
     [Serializable()]
     [DataContract]

@@ -4,12 +4,12 @@ using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.WinForm_Applications.ClientShell.Properties;
 using jaltaRen.WinForms.CustomControls;
 using Xceed.Grid;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed.Lookups
 {
+    using jaltaRen.WinForm_Applications.ClientShell.Properties;
 	internal static class LookupHelpers
 	{
 		public static IStringLookup<DataRow> CreateAgentNameLookup(ApplicationData appData)
