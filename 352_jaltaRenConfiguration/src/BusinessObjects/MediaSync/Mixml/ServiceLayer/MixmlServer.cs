@@ -41,12 +41,12 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
         private static readonly IList<string> cSingleRowTables = new List<string>
         {
             "CUS_SYSTEM_OPTIONS",
-            SchemaTables.CUS_LICENSE_AND_OPTIONS_SELECT,
-            SchemaTables.SX2K_SMDR_OPTION_ASSIGNMENT,
-            SchemaTables.CUS_SX2K_MISC_EQUIP,
-            SchemaTables.SX2K_DIMENSION_SELECTION,
-            SchemaTables.SX2K_CONFIGURATION_SELECT,
-            SchemaTables.CUS_SYS_DATE_TIME
+            MixmlConsts.Tables.LicenseOptionSelection,
+            MixmlConsts.Tables.SmdrOptions,
+            MixmlConsts.Tables.MiscellaneousEquipment,
+            MixmlConsts.Tables.DimensionSelection,
+            MixmlConsts.Tables.ConfigurationSelect,
+            MixmlConsts.Tables.SystemDateTime
         };
 
         /// <summary>
@@ -57,53 +57,53 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
             new Dictionary<string, SearchPredicate[]>
             {
                 // core devices
-                { SchemaTables.SX2K_CORP_DIR, CreateFindAllPredicate("Number") },
-                { SchemaTables.CUS_SX2K_CORP_DIR, CreateFindAllPredicate("Number") },
-                { SchemaTables.SX2K_REMOTE_DN, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.TelDir, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.GdmTelDir, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.RemoteDirectory, CreateFindAllPredicate("Number") },
 
                 // cluster
-                { SchemaTables.SUPER_CUS_NETWORK_ELEMENT, CreateFindAllPredicate("Zone") },
-                { SchemaTables.SX2K_CLUSTER_ELEMENT, CreateFindAllPredicate("Local") },
+                { MixmlConsts.Tables.NetworkElement, CreateFindAllPredicate("Zone") },
+                { MixmlConsts.Tables.ClusterElement, CreateFindAllPredicate("Local") },
 
                 // cor/cos  
-                { SchemaTables.SX2K_FAC, CreateFindPredicatePair("Feature Name") },
-                { SchemaTables.SX2K_COR, CreateFindAllPredicate("Number") },
-                { SchemaTables.SX2K_COS, CreateFindAllPredicate("Class Of Service Number") },
-                { SchemaTables.SX2K_EXT_DATA, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.FeatureAccessCode, CreateFindPredicatePair("Feature Name") },
+                { MixmlConsts.Tables.ClassOfRestriction, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.ClassOfService, CreateFindAllPredicate("Class Of Service Number") },
+                { MixmlConsts.Tables.ExtensionData, CreateFindAllPredicate("Number") },
 
                 // acd
-                { SchemaTables.SX2K_ACD2_AGENT_ID, CreateFindAllPredicate("Agent ID") },
-                { SchemaTables.CUS_AGENT_ID, CreateFindAllPredicate("Agent ID") },
-                { SchemaTables.CUS_AGENT_GROUP_INFO, CreateFindAllPredicate("Skill Group ID Number") },
-                { SchemaTables.CUS_AGENT_GROUP_MEMBERS, CreateFindAllPredicate("Skill Group ID Number") },
-                { SchemaTables.SX2K_ACD2_PATH_DATA, CreateFindAllPredicate("Path Directory Number") },
-                { SchemaTables.CUS_ACD2_PATH_DATA, CreateFindAllPredicate("Path Directory Number") },
+                { MixmlConsts.Tables.Agent, CreateFindAllPredicate("Agent ID") },
+                { MixmlConsts.Tables.GdmAgent, CreateFindAllPredicate("Agent ID") },
+                { MixmlConsts.Tables.AgentGroup, CreateFindAllPredicate("Skill Group ID Number") },
+                { MixmlConsts.Tables.AgentGroupMembers, CreateFindAllPredicate("Skill Group ID Number") },
+                { MixmlConsts.Tables.QueueData, CreateFindAllPredicate("Path Directory Number") },
+                { MixmlConsts.Tables.GdmQueueData, CreateFindAllPredicate("Path Directory Number") },
 
                 // hunt groups  
-                { SchemaTables.CUS_HUNT_GROUP_INFO, CreateFindAllPredicate("Hunt Group") },
-                { SchemaTables.CUS_HUNT_GROUP_DATA, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.HuntGroupInfo, CreateFindAllPredicate("Hunt Group") },
+                { MixmlConsts.Tables.HuntGroupMembers, CreateFindAllPredicate("Number") },
 
                 // trunking  
-                { SchemaTables.SX2K_TRUNK_ANS, CreateFindAllPredicate("Trunk Service Number") },
-                { SchemaTables.CUS_SX2K_ANALOG_TRUNK_ASSIGN, CreateFindAllPredicate("Trunk Number") },
-                { SchemaTables.CUS_SX2K_DIGITAL_TRUNK_ASSIGN, CreateFindAllPredicate("Trunk Number") },
-                { SchemaTables.SX2K_XNET_TRUNK_PROFILE, CreateFindAllPredicate("Trunk Service Number") },
-                { SchemaTables.SX2K_XNET_TRUNK_GROUP, CreateFindAllPredicate("Xnet Trunk Group Number") },
-                { SchemaTables.SX2K_TRUNK_HUNT_INFO, CreateFindPredicatePair("Trunk Group Number", "1") },
-                { SchemaTables.SX2K_TRUNK_HUNT_DATA, CreateFindPredicatePair("Trunk Group Number", "1") },
+                { MixmlConsts.Tables.TrunkAns, CreateFindAllPredicate("Trunk Service Number") },
+                { MixmlConsts.Tables.AnalogTrunk, CreateFindAllPredicate("Trunk Number") },
+                { MixmlConsts.Tables.DigitalTrunk, CreateFindAllPredicate("Trunk Number") },
+                { MixmlConsts.Tables.XnetTrunkProfile, CreateFindAllPredicate("Trunk Service Number") },
+                { MixmlConsts.Tables.XnetTrunkGroup, CreateFindAllPredicate("Xnet Trunk Group Number") },
+                { MixmlConsts.Tables.TrunkHuntInfo, CreateFindPredicatePair("Trunk Group Number", "1") },
+                { MixmlConsts.Tables.TrunkHuntData, CreateFindPredicatePair("Trunk Group Number", "1") },
 
                 // device settings
-                { SchemaTables.CUS_LCI_CONFIG, CreateFindAllPredicate("Form Grouping ID") },
+                { MixmlConsts.Tables.SharedFormsConfig, CreateFindAllPredicate("Form Grouping ID") },
 
                 // local dial
-                { SchemaTables.SX2K_DN_SERVICE_DATA, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.DialableServiceData, CreateFindAllPredicate("Number") },
 
                 // gdm stuff
-                { SchemaTables.ML_GDM_HOSTED_SYSTEM_SERVICE_TYPE, CreateFindAllPredicate("Hosted System Service Type Id") },
-                { SchemaTables.ML_GDM_HOSTED_USER_SERVICE, CreateFindAllPredicate("Service Alias") },
+                { MixmlConsts.Tables.GdmHostedSystemServiceType, CreateFindAllPredicate("Hosted System Service Type Id") },
+                { MixmlConsts.Tables.GdmHostedUserService, CreateFindAllPredicate("Service Alias") },
 
                 // ip phones
-                { SchemaTables.CUS_SX2K_IP_MULTILINE, CreateFindAllPredicate("Number") },
+                { MixmlConsts.Tables.MultiLineSet, CreateFindAllPredicate("Number") },
             };
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
         public string GetVersion(MixmlConnectorNode aNode)
         {
             // The version comes from the local row of the network element table.
-            return MixmlUtility.GetLocalRow(ReadTable(aNode, SchemaTables.SUPER_CUS_NETWORK_ELEMENT))["Version"].ToString();
+            return MixmlUtility.GetLocalRow(ReadTable(aNode, MixmlConsts.Tables.NetworkElement))["Version"].ToString();
         }
 
         public MixmlConnectorNode CreateMixmlConnector(string aAddress, string aUsername, string aPassword)
@@ -252,7 +252,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
         {
             var version = MixmlUtility.ToVersion(GetVersion(aNode));
             return version >= cMinimumGdmVersion &&
-                   IsMetaDataSupportedWithRetry(aNode, SchemaTables.CUS_GDM_USER_CONFIGURATION);
+                   IsMetaDataSupportedWithRetry(aNode, MixmlConsts.Tables.GdmUserConfiguration);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
             retval = retval ?? QueryClusterDigits(aNode, aDialable);
             if (aNode.IsInGdmMode())
             {
-                var hostedUserServiceTable = aNode.ReadTableSchema(SchemaTables.ML_GDM_HOSTED_USER_SERVICE);
+                var hostedUserServiceTable = aNode.ReadTableSchema(MixmlConsts.Tables.GdmHostedUserService);
 
                 // The hosted user service table names these columns differently depending on the
                 // schema, so the longer names are used when they exist and the shorter ones
@@ -276,11 +276,11 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
                 var serviceTypeDescriptionFieldName = hostedUserServiceTable.Columns.Contains("Hosted User Service Type Description") ? "Hosted User Service Type Description" : "Service Type Description";
 
                 retval = retval ??
-                         QueryGdmDialable(aNode, aDialable, SchemaTables.ML_GDM_HOSTED_SYSTEM_SERVICE, "Service Alias",
-                             "Hosted System Service Type Id Ref", SchemaTables.ML_GDM_HOSTED_SYSTEM_SERVICE_TYPE,
+                         QueryGdmDialable(aNode, aDialable, MixmlConsts.Tables.GdmHostedSystemService, "Service Alias",
+                             "Hosted System Service Type Id Ref", MixmlConsts.Tables.GdmHostedSystemServiceType,
                              "Hosted System Service Type Id", "Hosted System Service Type Description") ??
-                         QueryGdmDialable(aNode, aDialable, SchemaTables.ML_GDM_HOSTED_USER_SERVICE, "Service Alias",
-                             "Hosted User Service Type Id", SchemaTables.ML_GDM_HOSTED_USER_SERVICE_TYPE,
+                         QueryGdmDialable(aNode, aDialable, MixmlConsts.Tables.GdmHostedUserService, "Service Alias",
+                             "Hosted User Service Type Id", MixmlConsts.Tables.GdmHostedUserServiceType,
                              serviceTypeIdFieldName, serviceTypeDescriptionFieldName);
             }
             return retval;
@@ -304,7 +304,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 
         private DialableType? QueryClusterDigits(MixmlConnectorNode aNode, string aDialable)
         {
-            return FindRows(aNode, SchemaTables.SX2K_CLUSTER_ELEMENT, 1,
+            return FindRows(aNode, MixmlConsts.Tables.ClusterElement, 1,
                 new SearchPair("Cluster Element ID Digits", aDialable)).FirstOrDefault() != null
                 ? DialableType.ClusterElementDigits
                 : (DialableType?)null;
@@ -312,7 +312,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 
         private DialableType? QueryLocalDialable(MixmlConnectorNode aNode, string aDialable)
         {
-            var row = GetRow(aNode, SchemaTables.SX2K_DN_SERVICE_DATA, new SearchPair("Number", aDialable));
+            var row = GetRow(aNode, MixmlConsts.Tables.DialableServiceData, new SearchPair("Number", aDialable));
             if (row != null)
             {
                 // The Service Type field is cast directly to DialableType. An empty or non-numeric
@@ -320,7 +320,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
                 return (DialableType)int.Parse(MixmlUtility.ReadField(row, "Service Type", ""));
             }
 
-            row = GetRow(aNode, SchemaTables.ML_LOCAL_DN_LIST, new SearchPair("Number", aDialable));
+            row = GetRow(aNode, MixmlConsts.Tables.LocalOnlyDialables, new SearchPair("Number", aDialable));
             if (row != null)
             {
                 return DialableType.UnknownLocalOnlyDialable;
@@ -1070,7 +1070,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 
             switch (tableName)
             {
-                case SchemaTables.CUS_LCI_CONFIG:
+                case MixmlConsts.Tables.SharedFormsConfig:
                     {
                         columns["Form Grouping ID"].DataType = typeof(string);
                         break;
@@ -1084,7 +1084,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
                         columns["Voice Encryption Enabled"].DataType = typeof(string);
                         break;
                     }
-                case SchemaTables.CUS_GDM_USER_CONFIGURATION:
+                case MixmlConsts.Tables.GdmUserConfiguration:
                     {
                         var acdColumn = columns["ACD Enabled"];
                         if (acdColumn.DataType == typeof(bool))
@@ -1099,7 +1099,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
                         break;
                     }
 
-                case SchemaTables.CUS_HUNT_GROUP_DATA:
+                case MixmlConsts.Tables.HuntGroupMembers:
                     {
                         var presenceColumn = columns["Presence"];
                         if (presenceColumn.DataType == typeof(int))
@@ -1109,7 +1109,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
                         }
                         break;
                     }
-                    case SchemaTables.CUS_AGENT_GROUP_INFO:
+                    case MixmlConsts.Tables.AgentGroup:
                     {
                         var resilientColumn = columns["Group Contains A Resilient Logged In and Present Agent"];
                         if (resilientColumn != null)

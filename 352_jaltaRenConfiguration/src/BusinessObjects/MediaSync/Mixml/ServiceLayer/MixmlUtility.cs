@@ -50,7 +50,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 		{
 			var ringGroupMap =
 				new BidirectionalLookup<RingAlgorithm, RingGroupMode>();
-			ringGroupMap.Add(RingAlgorithm.All, RingGroupMode.All);
+			ringGroupMap.Add(RingAlgorithm.RingAll, RingGroupMode.All);
 			ringGroupMap.Add(RingAlgorithm.TerminalCascade, RingGroupMode.TerminalCascade);
 			ringGroupMap.Add(RingAlgorithm.Terminal, RingGroupMode.Terminal);
 			ringGroupMap.Add(RingAlgorithm.CircularCascade, RingGroupMode.CircularCascade);
@@ -275,7 +275,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 		/// <param name="schema">DataTable</param>
 		/// <param name="fieldList">List of MiXML Field arrays</param>
 		/// <returns>DataTable</returns>
-		public static DataTable ConvertToTable(DataTable schema, List<Field[]> fieldList)
+		public static DataTable ConvertToTable(DataTable schema, IList<Field[]> fieldList)
 		{
 			var newTable = schema.Clone();
 			foreach (var fieldRow in fieldList)
