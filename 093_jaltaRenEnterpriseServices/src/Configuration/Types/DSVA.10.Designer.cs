@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace jaltaRen.EnterpriseServices.Configuration.Types {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     
     
     /// <summary>
