@@ -8,7 +8,7 @@ using jaltaRen.Framework.Common.Security;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
-using System.Text;using System.Collections;using System.IO;using System.Reflection;using Csla;using Csla.Core;using Csla.Data;using System.Collections.Generic;using System;using System.Text.RegularExpressions;using Csla.Security;using jaltaRen.Configuration.BusinessObjects.Routing;using Csla.Rules;using Csla.Rules.CommonRules;using Csla.Validation;using jaltaRen.Framework.Common.AvayaCollaborationService;using jaltaRen.Configuration.BusinessObjects.Exceptions;
+using System.Text;using System.Collections;using System.IO;using System.Reflection;using Csla;using Csla.Core;using Csla.Data;using System.Collections.Generic;using System;using System.Text.RegularExpressions;using Csla.Security;using Csla.Rules;using Csla.Rules.CommonRules;using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 #pragma warning disable CS0169, CS1573, CS1591

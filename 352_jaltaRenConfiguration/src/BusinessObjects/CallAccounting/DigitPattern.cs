@@ -505,6 +505,12 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             return new UniqueConstraintException(Name);
         }
 
+        /// <summary>Not read: the uniqueness exception above names the pattern itself.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return null;
+        }
+
         protected override IDbCommand GetDeleteCommand(IDbConnection connection, EntityCriteria criteria)
         {
             // A bare command; SetupDeleteCommand turns it into the stored procedure call.

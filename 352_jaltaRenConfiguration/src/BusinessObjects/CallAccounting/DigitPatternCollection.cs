@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Csla.Core;
 using System.Linq;
 using Csla;
+using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {

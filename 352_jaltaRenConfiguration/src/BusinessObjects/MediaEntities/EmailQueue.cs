@@ -10,7 +10,6 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
-using ccsFramework.Authentication;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 

@@ -753,7 +753,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                    !string.IsNullOrEmpty(Recording4DialableNumber);
         }
 
-        public override jaltaRen.Configuration.BusinessObjects.Reusable.IEntity Copy()
+        public override IEntity Copy()
         {
             // Do default copy first
             VoiceQueue retQueue = (VoiceQueue)base.Copy();

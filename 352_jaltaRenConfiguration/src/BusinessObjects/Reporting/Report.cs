@@ -1061,6 +1061,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         /// Both change-event hooks are empty, so saving a Report raises neither the entity-changed
         /// nor the data-changed event.
         /// </summary>
+        /// <summary>A report row carries no unique value of its own: no constraint values are supplied.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return null;
+        }
+
         protected override void GeneratedEntityChangedEvent()
         {
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Helpers = jaltaRen.Configuration.EnterpriseServices.Messages.Constants;
 using Types = jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Communications.Messages
@@ -17,7 +16,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Messages
         /// Action defaults to the message action constant. Filter, From and Message stay null until
         /// set.
         /// </summary>
-        private string m_action = jaltaRen.Configuration.EnterpriseServices.Messages.Constants.Actions.Messages.MessageAction;
+        private string m_action = MessagingConsts.MessageAction;
         private Types.Message m_message;
         
         /// <summary>

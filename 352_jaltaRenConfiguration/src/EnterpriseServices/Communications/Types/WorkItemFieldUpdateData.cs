@@ -1,4 +1,3 @@
-using Helpers = jaltaRen.Configuration.EnterpriseServices.Messages.Constants;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
 {
