@@ -270,7 +270,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// <summary>
             /// The enum is stored as an integer column.
             /// </summary>
-            public static Csla.PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState = Register<Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState", default(Elderix.Routing.Workflow.Common.Telephony.PortState), "MediaState", typeof(int));
+            public static Csla.PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState = Register<global::Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState", default(global::Elderix.Routing.Workflow.Common.Telephony.PortState), "MediaState", typeof(int));
 
             public static Csla.PropertyInfo<AuditTimeType> AuditHoldingCalls = Register<AuditTimeType>("AuditHoldingCalls", "AuditHoldingCalls", AuditTimeType.None, "FKAuditHoldingCallsAfterXXSecs", typeof(int));
             public static Csla.PropertyInfo<AuditTimeType> AuditSecondaryCalls = Register<AuditTimeType>("AuditSecondaryCalls", "AuditSecondaryCalls", AuditTimeType.None, "FKAuditSecondaryLineCallsAfterXXSecs", typeof(int));

@@ -1575,7 +1575,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             public static PropertyInfo<Guid> ComputerRefID;
             public static PropertyInfo<int> IPPort;
             public static PropertyInfo<string> SubnetMask;
-            public static PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState;
+            public static PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState;
 
             public static PropertyInfo<AuditTimeType> AuditHoldingCalls;
 
@@ -1971,9 +1971,9 @@ namespace jaltaRen.Configuration.BusinessObjects
                 SubnetMask = RegisterProperty<string>(
                     typeof(ICP3300MediaServer),
                     new PropertyInfo<string>("SubnetMask", "SubnetMask") { FieldName = "SubnetMask", FieldType = typeof(string) });
-                MediaState = RegisterProperty<Elderix.Routing.Workflow.Common.Telephony.PortState>(
+                MediaState = RegisterProperty<global::Elderix.Routing.Workflow.Common.Telephony.PortState>(
                     typeof(ICP3300MediaServer),
-                    new PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState")
+                    new PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState")
                     {
                         FieldName = "MediaState",
                         FieldType = typeof(int)

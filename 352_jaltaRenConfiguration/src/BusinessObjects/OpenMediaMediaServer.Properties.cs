@@ -159,7 +159,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// <summary>
             /// Gets the Media State property.
             /// </summary>
-            public static readonly PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState = RegisterProperty<Elderix.Routing.Workflow.Common.Telephony.PortState>(typeof(OpenMediaMediaServer), new PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState", Elderix.Routing.Workflow.Common.Telephony.PortState.UnInitialized) { FieldName = "MediaState", FieldType = typeof(int) });
+            public static readonly PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState = RegisterProperty<global::Elderix.Routing.Workflow.Common.Telephony.PortState>(typeof(OpenMediaMediaServer), new PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState", global::Elderix.Routing.Workflow.Common.Telephony.PortState.UnInitialized) { FieldName = "MediaState", FieldType = typeof(int) });
             /// <summary>
             /// Gets the Audit Holding Calls property.
             /// </summary>

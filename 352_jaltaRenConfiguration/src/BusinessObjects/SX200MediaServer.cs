@@ -136,7 +136,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// The enum is stored in the column as an int. Changing the numeric values of PortState
             /// would change how existing rows are read.
             /// </summary>
-            public static PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState = RegisterProperty<Elderix.Routing.Workflow.Common.Telephony.PortState>(typeof(SX200MediaServer), new PropertyInfo<Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState", default(Elderix.Routing.Workflow.Common.Telephony.PortState)){FieldName = "MediaState", FieldType = typeof(int)});
+            public static PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState> MediaState = RegisterProperty<global::Elderix.Routing.Workflow.Common.Telephony.PortState>(typeof(SX200MediaServer), new PropertyInfo<global::Elderix.Routing.Workflow.Common.Telephony.PortState>("MediaState", "MediaState", default(global::Elderix.Routing.Workflow.Common.Telephony.PortState)){FieldName = "MediaState", FieldType = typeof(int)});
             /// <summary>
             /// AuditHoldingCalls, AuditSecondaryCalls and AuditPrimeLineCalls all store
             /// AuditTimeType as an int in the FK...AfterXXSecs columns. Each defaults to

@@ -54,6 +54,19 @@ namespace jaltaRen.Configuration.BusinessObjects
         private string mIpAddressTTS;
         private string mIpAddressASR;
         private MembershipHelper<Sites, SpeechSynthesisVoiceCollection, SpeechSynthesisVoice> speechSynthesisVoices;
+
+        /// <summary>The site's text-to-speech voices, made on first use with this site as parent.</summary>
+        [Browsable(false)]
+        public MembershipHelper<Sites, SpeechSynthesisVoiceCollection, SpeechSynthesisVoice> SpeechSynthesisVoices
+        {
+            get
+            {
+                return speechSynthesisVoices ?? (speechSynthesisVoices = new SiteMembershipHelper
+                {
+                    Parent = this, DbWrapper = mDbWrapper, PropertyHasChanged = PropertyHasChanged, OnPropertyChanged = OnPropertyChanged, AddParams = AddParams
+                });
+            }
+        }
         /// <summary>
         /// The field defaults to Eastern, but the registered property info defaults to Arizona.
         /// </summary>

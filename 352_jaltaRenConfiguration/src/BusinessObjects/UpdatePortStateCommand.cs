@@ -11,13 +11,13 @@ namespace jaltaRen.Configuration.BusinessObjects
     [Serializable]
     public class UpdatePortStateCommand : CommandBase
     {
-        public UpdatePortStateCommand(Elderix.Routing.Workflow.Common.Telephony.PortState state, string reporting = null)
+        public UpdatePortStateCommand(global::Elderix.Routing.Workflow.Common.Telephony.PortState state, string reporting = null)
         {
             this.State = state;
             this.Reporting = reporting;
         }
 
-        public Elderix.Routing.Workflow.Common.Telephony.PortState State { get; set; }
+        public global::Elderix.Routing.Workflow.Common.Telephony.PortState State { get; set; }
         public string Reporting { get; set; }
         protected override void DataPortal_Execute()
         {

@@ -341,6 +341,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Contacts
             this.mEmailAddress = aQueryResult.GetField<String>(Properties.EmailAddress);
         }
 
+        /// <summary>A membership row has no unique value of its own: no constraint values are supplied.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return new string[0];
+        }
+
         /// <summary>
         /// Must list the same fields as LoadFields so a saved row round-trips; EmployeeRefId is
         /// left out for the same reason.

@@ -316,6 +316,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Contacts
             this.mEmailAddress = aQueryResult.GetField<String>(Properties.EmailAddress);
         }
 
+        /// <summary>A membership row has no unique value of its own: no constraint values are supplied.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return new string[0];
+        }
+
         /// <summary>
         /// Mirrors LoadFields; ContactRefId is left out.
         /// </summary>

@@ -39,51 +39,51 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // Each channel filter keeps its own category plus None and Common, so system and
             // shared variables appear for every channel; dropping either would hide them from that
             // channel's lists.
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Queue,                
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Queue,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
         }
 
         public CallVariableCollection WhereEmailInboundVariables()
         {
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.EmailInbound,                
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.EmailInbound,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
         }
 
         public CallVariableCollection WhereChatInboundVariables()
         {
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.ChatInbound,                
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common  }));
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.ChatInbound,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common  }));
         }
 
         public CallVariableCollection WhereOpenMediaInboundVariables()
         {
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.OpenMedia,                
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.OpenMedia,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
 
         }
         
         public CallVariableCollection WhereSMSInboundVariables()
         {
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.SMS,                
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.SMS,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
         }
 
         public CallVariableCollection WhereVoiceVariables()
         {
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType>(new Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Voice,                
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Voice,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         {
             // Only the operator argument is forwarded here; system variables are the ones whose
             // category is None.
-            return Where(CallVariable.Properties.CategoryType, Elderix.Routing.Workflow.Common.Variable.CategoryType.None, operatorType);
+            return Where(CallVariable.Properties.CategoryType, global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None, operatorType);
         }
 
         /// <summary>
@@ -117,25 +117,25 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// <returns></returns>
         public CallVariableCollection WhereIsNotMasked(CombinationOperator operatorType = CombinationOperator.And)
         {
-            return Where(CallVariable.Properties.MaskType, Elderix.Routing.Workflow.Common.Telephony.VariableMaskType.NotMasked, operatorType);
+            return Where(CallVariable.Properties.MaskType, global::Elderix.Routing.Workflow.Common.Telephony.VariableMaskType.NotMasked, operatorType);
         }
 
-        public CallVariableCollection WhereIsSpecificType(Elderix.Routing.Workflow.Common.Variable.VariableType type)
+        public CallVariableCollection WhereIsSpecificType(global::Elderix.Routing.Workflow.Common.Variable.VariableType type)
         {
-            return WhereIsSpecificTypes(new List<Elderix.Routing.Workflow.Common.Variable.VariableType> { type });
+            return WhereIsSpecificTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.VariableType> { type });
         }
 
-        public CallVariableCollection WhereIsSpecificTypes(List<Elderix.Routing.Workflow.Common.Variable.VariableType> types)
+        public CallVariableCollection WhereIsSpecificTypes(List<global::Elderix.Routing.Workflow.Common.Variable.VariableType> types)
         {
             return this.WhereIn(CallVariable.Properties.VariableType, types); 
         }
 
-        public CallVariableCollection WhereIsSpecificCategoryType(Elderix.Routing.Workflow.Common.Variable.CategoryType type)
+        public CallVariableCollection WhereIsSpecificCategoryType(global::Elderix.Routing.Workflow.Common.Variable.CategoryType type)
         {
-            return WhereIsSpecificCategoryTypes(new List<Elderix.Routing.Workflow.Common.Variable.CategoryType> { type });
+            return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType> { type });
         }
 
-        public CallVariableCollection WhereIsSpecificCategoryTypes(List<Elderix.Routing.Workflow.Common.Variable.CategoryType> types)
+        public CallVariableCollection WhereIsSpecificCategoryTypes(List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType> types)
         {
             return WhereIn(CallVariable.Properties.CategoryType, types);
         }
@@ -154,14 +154,14 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // The type conditions are bracketed together so they combine as one unit with the
             // modifiable condition above.
             BeginWhereGroup();
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHA, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHANUMERIC, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.DATE, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.DATETIME, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.MONEY, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.NUMBER, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.TIME, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, Elderix.Routing.Workflow.Common.Variable.VariableType.SwitchState, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHA, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHANUMERIC, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DATE, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DATETIME, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.MONEY, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.NUMBER, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.TIME, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.SwitchState, CombinationOperator.AndAlso);
             EndWhereGroup();
             // The accumulated criteria are returned as WhereInfo entries instead of a filtered
             // result, for the caller to apply.

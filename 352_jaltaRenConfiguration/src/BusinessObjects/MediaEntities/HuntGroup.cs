@@ -152,7 +152,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             /// <summary>
             /// The property information for the the current state of all members in the hunt group - InService, OOS, Unlicensed
             /// </summary>
-            public static PropertyInfo<PortState> PortState = RegisterProperty<PortState>(typeof(HuntGroup), new PropertyInfo<PortState>("PortState", "PortState", Elderix.Routing.Workflow.Common.Telephony.PortState.InService) { FieldName = "PortState", FieldType = typeof(int) });
+            public static PropertyInfo<PortState> PortState = RegisterProperty<PortState>(typeof(HuntGroup), new PropertyInfo<PortState>("PortState", "PortState", global::Elderix.Routing.Workflow.Common.Telephony.PortState.InService) { FieldName = "PortState", FieldType = typeof(int) });
 
             /// <summary>
             /// The property information for the Callflow

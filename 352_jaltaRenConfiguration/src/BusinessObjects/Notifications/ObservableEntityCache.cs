@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Utils;
-using ArrayExtensions = jaltaRen.Framework.Common.Collections.ArrayExtensions;
 
 namespace jaltaRen.Configuration.BusinessObjects.Notifications
 {

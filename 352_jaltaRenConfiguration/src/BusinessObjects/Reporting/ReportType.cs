@@ -8,6 +8,7 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Lookup;
+using ReportClassifier = jaltaRen.BAL.ReportClassifier;
 
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting
@@ -341,7 +342,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
 
       public static PropertyInfo<ReportClassifier> ReportClassifier = RegisterProperty<ReportClassifier>(
         typeof(ReportType), new PropertyInfo<ReportClassifier>("ReportClassifier", "ReportClassifier",
-        jaltaRen.Lookup.ReportClassifier.Agent, RelationshipTypes.Child) { FieldName = "FKReportClassifier", FieldType = typeof(Int32) });
+        ReportClassifier.Agent, RelationshipTypes.Child) { FieldName = "FKReportClassifier", FieldType = typeof(Int32) });
 
       public static PropertyInfo<ReportGroupClassifier> ReportGroupClassifier =
         RegisterProperty<ReportGroupClassifier>(
@@ -511,6 +512,28 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
 
       this.mReportId = aQueryResult.GetField<ReportIndentifiers>
         (Properties.ReportId);
+    }
+
+    /// <summary>The same columns as LoadFields, so a saved row round-trips.</summary>
+    protected override void AdditionalParams(IDictionary<string, object> aParams)
+    {
+      AddParamTo(aParams, Properties.ReportDeviceType, ReportDeviceType);
+      AddParamTo(aParams, Properties.CustomReportIsVisible, CustomReportIsVisible);
+      AddParamTo(aParams, Properties.IsElderixSupported, IsElderixSupported);
+      AddParamTo(aParams, Properties.IsWorkgroupEdition, IsWorkgroupEdition);
+      AddParamTo(aParams, Properties.IsBusinessReporterEdition, IsBusinessReporterEdition);
+      AddParamTo(aParams, Properties.IsCallAccountingSupported, IsCallAccountingSupported);
+      AddParamTo(aParams, Properties.IsSipSupported, IsSipSupported);
+      AddParamTo(aParams, Properties.NodeFamily, NodeFamily);
+      AddParamTo(aParams, Properties.RdlDocument, RdlDocument);
+      AddParamTo(aParams, Properties.ReportClassifier, ReportClassifier);
+      AddParamTo(aParams, Properties.ReportGroupClassifier, ReportGroupClassifier);
+    }
+
+    /// <summary>Report type names are unique in the lookup table.</summary>
+    protected override string[] ConstraintValues()
+    {
+      return new string[] { TableName, Name };
     }
 
     #endregion

@@ -381,6 +381,32 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         private ComputerMembershipHelper<MediaServerBase, SIPMediaServerMemberCollection, SIPMediaServerMember> mNodeMemberHelper;
         private EndpointMembershipHelper<MediaServerBase> mEndpointHelper;
 
+        /// <summary>The computers (nodes) the server runs on, made on first use with this server as parent.</summary>
+        [Browsable(false)]
+        public ComputerMembershipHelper<MediaServerBase, SIPMediaServerMemberCollection, SIPMediaServerMember> NodeMemberHelper
+        {
+            get
+            {
+                return mNodeMemberHelper ?? (mNodeMemberHelper = new ComputerMembershipHelper<MediaServerBase, SIPMediaServerMemberCollection, SIPMediaServerMember>
+                {
+                    Parent = this, DbWrapper = mDbWrapper, PropertyHasChanged = PropertyHasChanged, OnPropertyChanged = OnPropertyChanged, AddParams = AddParams
+                });
+            }
+        }
+
+        /// <summary>The server's endpoints (lines), made on first use with this server as parent.</summary>
+        [Browsable(false)]
+        public EndpointMembershipHelper<MediaServerBase> EndpointHelper
+        {
+            get
+            {
+                return mEndpointHelper ?? (mEndpointHelper = new EndpointMembershipHelper<MediaServerBase>
+                {
+                    Parent = this, DbWrapper = mDbWrapper, PropertyHasChanged = PropertyHasChanged, OnPropertyChanged = OnPropertyChanged, AddParams = AddParams
+                });
+            }
+        }
+
         /// <summary>
         /// An object giving a little better performance when checking various functions, like IsButtonEnabled without needing
         /// to instantiate a new version of this class

@@ -60,7 +60,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
                 // language
                 customRecording.Language = Info.Language;
                 // type
-                customRecording.PromptType = Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Prompt;
+                customRecording.PromptType = global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Prompt;
                 // site ref id
                 customRecording.SiteRefId = (Guid) Info.FilePromptMapping.Rows[counter]["PromptSite"];
                 // add custom recording to entity

@@ -317,7 +317,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 		/// </summary>
 		/// <value>The selected language.</value>
 		[Browsable(false)]
-        [DefaultValue(Languages.enUS)]
+        [DefaultValue(Languages.English_UnitedStates)]
         public Languages LanguageSelected { get; set; }
         /// <summary>
         /// Delete all members when the Prompt is being updated.
@@ -748,7 +748,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
             m_delay = aQueryResult.GetField<int>(Properties.Delay);
             // Every load resets the language being edited to enUS.
-            LanguageSelected = Languages.enUS;
+            LanguageSelected = Languages.English_UnitedStates;
             
             LoadSiteField(aQueryResult);
         }
@@ -897,14 +897,14 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         private Prompt() 
         {
             m_systemRecordingCollection = null;
-            LanguageSelected = Languages.enUS;
+            LanguageSelected = Languages.English_UnitedStates;
         }
 
         // When a new Prompt entity is created from another object
         public Prompt(Guid id) : base(id)
         {
             m_systemRecordingCollection = null;
-            LanguageSelected = Languages.enUS;
+            LanguageSelected = Languages.English_UnitedStates;
         }
 
         /// <summary>
@@ -962,7 +962,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 {
                     Logger.Log(Level.Warning, LoggingTokens.GetRedirectToken(mediaRecord), 
                         "Using Language variable as en-US since no active language");
-                    getMembers = Members.FilterOnLanguage(Languages.enUS);
+                    getMembers = Members.FilterOnLanguage(Languages.English_UnitedStates);
                 }
                 if (getMembers.Count <= 0)
                 {

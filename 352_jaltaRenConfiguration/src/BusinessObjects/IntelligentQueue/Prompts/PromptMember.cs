@@ -41,12 +41,12 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
             , (aInt) => { return (jaltaRen.Lookup.Languages)aInt; });
 
-            PropertyConverter.GetInstance().Register<Elderix.Routing.Workflow.Common.Prompt.PromptTypes, int>(PromptMember.Properties.PromptType, aPromptType =>
+            PropertyConverter.GetInstance().Register<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes, int>(PromptMember.Properties.PromptType, aPromptType =>
             {
                 return (int)aPromptType;
             }
 
-            , (aInt) => { return (Elderix.Routing.Workflow.Common.Prompt.PromptTypes)aInt; });
+            , (aInt) => { return (global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes)aInt; });
         }
 
         internal PromptMember(Guid id)
@@ -76,22 +76,22 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
          // The PromptType column picks the concrete IPromptMember. Animation, None and any unknown
          // type all fall through to a PromptRecording built from ValueMember, language, type and
          // site.
-         Elderix.Routing.Workflow.Common.Prompt.PromptTypes lPromptType = (Elderix.Routing.Workflow.Common.Prompt.PromptTypes)aResult.GetField<int>("PromptType");
+         global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes lPromptType = (global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes)aResult.GetField<int>("PromptType");
 
          switch (lPromptType)
          {
-            case Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue:
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue:
                Value = new PromptQueue(aResult, aIsChild);
                break;
-            case Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording:
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording:
                // Recordings always pass true for the second argument, whatever aIsChild is.
                Value = new PromptRecording(aResult, true); // Instantiate the ID to the guid
                break;
-            case Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Variable:
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Variable:
                Value = new PromptVariable(aResult, aIsChild);
                break;
-            case Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Animation:
-            case Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None: // Intentionally using the default value
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Animation:
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None: // Intentionally using the default value
             default:
                Value = new PromptRecording(aResult.GetField<string>("ValueMember"),
                     (jaltaRen.Lookup.Languages)aResult.GetField<int>("LanguageType"),
@@ -148,7 +148,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             }
         }
 
-        public Elderix.Routing.Workflow.Common.Prompt.IPromptMember Value { get; set; }
+        public global::Elderix.Routing.Workflow.Common.Prompt.IPromptMember Value { get; set; }
 
         [PropertyMetadata("LanguageType", FieldType = typeof(int), DefaultValue = "jaltaRen.Lookup.Languages.English_UnitedStates")]
         public jaltaRen.Lookup.Languages Langauge { get; set; }
@@ -157,7 +157,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         public string ValueMember { get; set; }
 
         [PropertyMetadata("PromptType", FieldType = typeof(int))]
-        public Elderix.Routing.Workflow.Common.Prompt.PromptTypes PromptType { get; set; }
+        public global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes PromptType { get; set; }
 
         /// <summary>
         /// Sets the name if the prompt registered value contains a name.
@@ -218,8 +218,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         { 
             get 
             {
-                if (Value is Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording)
-                    return ((Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording) Value).Length;
+                if (Value is global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording)
+                    return ((global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording) Value).Length;
 
                 // Only recording values have a length. Every other type shows the NotApplicable
                 // resource.
@@ -231,7 +231,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         {
             get 
             {
-                if (PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
+                if (PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
                 {
                     // This cast assumes that a Queue prompt type always has a PromptQueue value,
                     // which PopulateValue builds for that type.
@@ -243,7 +243,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             }
             set 
             {
-                if (PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
+                if (PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
                 {
                     ((PromptQueue)Value).QueueOrQueueGroupName = value;
                 }
@@ -325,7 +325,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 Priority = RegisterProperty<int>(typeof(PromptMember), new Csla.PropertyInfo<int>("Priority", "Priority", 0) { FieldName = "Priority", FieldType = typeof(int) });
                 Langauge = RegisterProperty<jaltaRen.Lookup.Languages>(typeof(PromptMember), new Csla.PropertyInfo<jaltaRen.Lookup.Languages>("Langauge", "Langauge", jaltaRen.Lookup.Languages.English_UnitedStates) { FieldName = "LanguageType", FieldType = typeof(int) });
                 ValueMember = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("ValueMember", "ValueMember", string.Empty) { FieldName = "ValueMember", FieldType = typeof(string) });
-                PromptType = RegisterProperty<Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(typeof(PromptMember), new Csla.PropertyInfo<Elderix.Routing.Workflow.Common.Prompt.PromptTypes>("PromptType", "PromptType", Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) { FieldName = "PromptType", FieldType = typeof(int) });
+                PromptType = RegisterProperty<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(typeof(PromptMember), new Csla.PropertyInfo<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>("PromptType", "PromptType", global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) { FieldName = "PromptType", FieldType = typeof(int) });
                 Name = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty) { FieldName = "Name", FieldType = typeof(string) });
                 PromptRefID = RegisterProperty<System.Guid>(typeof(PromptMember), new Csla.PropertyInfo<System.Guid>("PromptRefID", "PromptRefID", default(System.Guid)) { FieldName = "FKPrompt", FieldType = typeof(System.Guid) });
 
@@ -372,7 +372,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             public static Csla.PropertyInfo<int> Priority;
             public static Csla.PropertyInfo<jaltaRen.Lookup.Languages> Langauge;
             public static Csla.PropertyInfo<string> ValueMember;
-            public static Csla.PropertyInfo<Elderix.Routing.Workflow.Common.Prompt.PromptTypes> PromptType;
+            public static Csla.PropertyInfo<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes> PromptType;
             public static Csla.PropertyInfo<string> Name;
             public static Csla.PropertyInfo<System.Guid> PromptRefID;
 
@@ -448,7 +448,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
             Langauge = aQueryResult.GetField<jaltaRen.Lookup.Languages>(Properties.Langauge);
             ValueMember = aQueryResult.GetField<string>(Properties.ValueMember);
-            PromptType = aQueryResult.GetField<Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(Properties.PromptType);
+            PromptType = aQueryResult.GetField<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(Properties.PromptType);
 
             ExistsOnDisk = aQueryResult.GetField<bool>(Properties.ExistsOnDisk);
 
@@ -467,7 +467,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                // With site-based security the path includes the prompt's site ID, or Guid.Empty
                // when no prompt is found. This gives MediaDir/PromptType/site/language/Name
                // instead of MediaDir/PromptType/language/Name.
-               if (LookUpManager.Enterprise.UseSiteBasedSecurity && PromptType != Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None)
+               if (LookUpManager.Enterprise.UseSiteBasedSecurity && PromptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None)
                {
                   Prompt Prompt = EntityMembership<Prompt, PromptMember, PromptMemberCollection>.GetByID(PromptRefID);
 
@@ -497,12 +497,12 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             }
         }
 
-        public static bool IsPromptTypeStatic(Elderix.Routing.Workflow.Common.Prompt.PromptTypes promptType)
+        public static bool IsPromptTypeStatic(global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes promptType)
         {
-            return  promptType != Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue &&
-                    promptType != Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording &&
-                    promptType != Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Variable &&
-                    promptType != Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Animation;
+            return  promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue &&
+                    promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording &&
+                    promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Variable &&
+                    promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Animation;
         }
 
         protected override string[] ConstraintValues()
@@ -526,10 +526,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                     return true; // don't report any validation broken rules when the Value is null, the database doesn't know about this
 
                 return
-                    !(PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Custom ||
-                       PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Text ||
-                       PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStatGetter ||
-                       PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) || ExistsOnDisk;
+                    !(PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Custom ||
+                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Text ||
+                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStatGetter ||
+                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) || ExistsOnDisk;
             }
         }
 

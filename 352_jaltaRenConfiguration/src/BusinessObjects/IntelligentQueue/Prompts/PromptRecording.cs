@@ -827,6 +827,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         private DateTime mLastWriteAccess = DateTime.MinValue;
         #endregion
 
-        public Elderix.Routing.Workflow.Common.Prompt.PromptTypes PromptType { get; set; }
+        public global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes PromptType { get; set; }
     }
 }
