@@ -29,10 +29,12 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using Microsoft.Win32;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     [Serializable]
     public class Extension : MediaEntity<Extension>, IModeOfOperation
     {

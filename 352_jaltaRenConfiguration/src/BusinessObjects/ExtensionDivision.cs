@@ -6,10 +6,11 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Messages;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     /// <summary>
     /// A division whose members are extension groups, joined through the members table by the two
     /// FK columns below.

@@ -34,6 +34,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Properties;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

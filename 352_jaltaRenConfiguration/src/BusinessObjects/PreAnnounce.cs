@@ -12,6 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using Settings = jaltaRen.BAL.Settings.Common;
 
 namespace jaltaRen.Configuration.BusinessObjects

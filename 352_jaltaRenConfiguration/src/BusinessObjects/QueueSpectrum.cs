@@ -7,12 +7,13 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Collections;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Utils;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     /// <summary>
     /// One row per queue and spectrum type, holding nine thresholds as TimeSpan values in memory
     /// and whole seconds in the table.

@@ -27,12 +27,13 @@ using jaltaRen.Lookup;
 using S = jaltaRen.BAL.Settings.Common;
 using DbWrapper = jaltaRen.Configuration.BusinessObjects.Reusable.DbWrapper;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 #region Site
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     [Serializable]
     public partial class Sites : Entity<Sites>
     {

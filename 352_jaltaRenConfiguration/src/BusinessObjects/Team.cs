@@ -14,6 +14,7 @@ using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Lookup;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

@@ -13,6 +13,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     using jaltaRen.Configuration.BusinessObjects.Reusable;
     using jaltaRen.Configuration.BusinessObjects.Util;
     using jaltaRen.Lookup;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
     /// <summary>
     /// A trunk on a media server, identified on that server by its reporting number.

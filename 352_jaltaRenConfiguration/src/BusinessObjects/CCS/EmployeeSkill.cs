@@ -6,6 +6,7 @@ using Csla.Validation;
 
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS

@@ -5,6 +5,7 @@ using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {

@@ -33,6 +33,7 @@ using jaltaRen.Framework.IO;
 using jaltaRen.Common;
 using System.Threading;
 using Csla.Data;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {

@@ -14,10 +14,12 @@ using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     /// <summary>
     /// Hunt groups bridge the gap between individual media entities and intelligent queue. In intelligent queue we can 
     /// reference a hunt group, who in turn could contain extensions capable to handle calls.

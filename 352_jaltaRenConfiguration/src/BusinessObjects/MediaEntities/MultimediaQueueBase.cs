@@ -18,6 +18,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
     using jaltaRen.Framework.Common.Logging;
 	using jaltaRen.Framework.ContactCenterManagement.Interfaces;
     using jaltaRen.Lookup;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
     [Serializable]

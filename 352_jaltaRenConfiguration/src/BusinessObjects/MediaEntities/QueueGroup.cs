@@ -17,6 +17,7 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Lookup;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 using Res = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 

@@ -13,7 +13,6 @@ using Csla.Core;
 using Csla.Data;
 using Csla.Validation;
 
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 using IQueryResult = jaltaRen.Configuration.BusinessObjects.Reusable.IQueryResult;
 using NodeTypes = jaltaRen.Lookup.NodeTypes;
@@ -24,6 +23,8 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 namespace jaltaRen.Configuration.BusinessObjects.OCS
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     /// <summary>
     /// Endpoint bound to a media server node through NodeRefID, holding a SIP address and a line
     /// URI.

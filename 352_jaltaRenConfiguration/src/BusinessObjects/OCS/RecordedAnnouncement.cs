@@ -8,7 +8,6 @@ using Csla.Core;
 using Csla.Data;
 using Csla.Validation;
 
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 using IQueryResult = jaltaRen.Configuration.BusinessObjects.Reusable.IQueryResult;
 using Languages = jaltaRen.Lookup.Languages;
@@ -16,6 +15,8 @@ using Util = jaltaRen.Configuration.BusinessObjects.Util;
 
 namespace jaltaRen.Configuration.BusinessObjects.OCS
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     /// <summary>
     /// Recorded announcement stored in the config table; also exposes itself as an IAudioFile so it
     /// can be passed where generic audio files are expected.

@@ -28,6 +28,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Security.Cryptography;
 using Elderix.Routing.Workflow.Common.Telephony;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.SIP
 {

@@ -7,6 +7,7 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using Guid = System.Guid;
 using TimeSpan = System.TimeSpan;
 

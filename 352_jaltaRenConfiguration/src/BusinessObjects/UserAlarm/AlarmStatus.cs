@@ -11,6 +11,7 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Logging;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using NsResources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects.UserAlarm

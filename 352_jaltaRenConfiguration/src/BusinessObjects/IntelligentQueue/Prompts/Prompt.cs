@@ -16,12 +16,13 @@ using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Prompt;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
 	/// <summary>
 	/// The entity object for a Prompt 
 	/// </summary>
