@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using jaltaRen.Lookup;
 using jaltaRen.Common;
-using SharpDbWrapper.Linq;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Properties;

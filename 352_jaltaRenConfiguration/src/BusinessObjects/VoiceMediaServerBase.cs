@@ -16,7 +16,6 @@ using jaltaRen.Lookup;
 using Telephony = Elderix.Routing.Workflow.Common.Telephony;
 using System.Runtime.Serialization;
 using jaltaRen.CallRecording;
-using LicenseType = jaltaRen.Configuration.BusinessObjects.Enums.LicenseType;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using Enums = jaltaRen.Configuration.BusinessObjects.Enums;
 

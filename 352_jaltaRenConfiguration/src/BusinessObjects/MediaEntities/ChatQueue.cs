@@ -14,7 +14,6 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using Lookup = jaltaRen.Lookup;
 using System.Data;
-using BReception = jaltaRen.ical.Reception;
 using UUtil = jaltaRen.Configuration.BusinessObjects.Util;
 using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;

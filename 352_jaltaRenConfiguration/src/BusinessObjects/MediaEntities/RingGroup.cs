@@ -21,7 +21,7 @@ using BusinessObjectsResources = jaltaRen.Configuration.BusinessObjects.Properti
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
     [Serializable]
-    public class RingGroup : MiVBQueue, Mixml.IResiliantMediaEntity
+    public class RingGroup : MiVBQueue, MediaSync.Mixml.IResiliantMediaEntity
     {
         #region class constants
 

@@ -9,7 +9,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using Csla;
 using Csla.Core;
-using Format = jaltaRen.Configuration.EnterpriseServices.Management.Types.Format;
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting
 {
