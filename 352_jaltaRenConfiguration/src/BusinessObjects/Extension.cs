@@ -29,10 +29,12 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using Microsoft.Win32;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     [Serializable]
     public class Extension : MediaEntity<Extension>, IModeOfOperation
     {
@@ -1247,7 +1249,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             public static PropertyInfo<string>          HotDeskUserExternalNumber                   = RegisterProperty<string>(typeof(Extension), new PropertyInfo<string>("HotDeskUserExternalNumber", "HotDeskUserExternalNumber", string.Empty, RelationshipTypes.LazyLoad) { FieldName = "HotDeskUserExternalNumber", FieldType = typeof(string) });
             public static PropertyInfo<ServiceLevel>    ServiceLevel                                = RegisterProperty<ServiceLevel>(typeof(Extension), new PropertyInfo<ServiceLevel>("ServiceLevel", Resources.ServiceLevel, jaltaRen.Configuration.BusinessObjects.ServiceLevel.Unknown, RelationshipTypes.LazyLoad) { FieldName = "ServiceLevel", FieldType = typeof(int) });
             public static PropertyInfo<bool>            HasTrustedServiceLevel                      = RegisterProperty<bool>(typeof(Extension), new PropertyInfo<bool>("HasTrustedServiceLevel", "", false, RelationshipTypes.LazyLoad) { FieldName = "", FieldType = typeof(bool) });
-            public static PropertyInfo<PortState>       PortState                                   = RegisterProperty<PortState>(typeof(Extension), new PropertyInfo<PortState>("PortState", "PortState", Elderix.Routing.Workflow.Common.Telephony.PortState.Disabled, RelationshipTypes.LazyLoad) { FieldName = "PortState", FieldType = typeof(int) });
+            public static PropertyInfo<PortState>       PortState                                   = RegisterProperty<PortState>(typeof(Extension), new PropertyInfo<PortState>("PortState", "PortState", global::Elderix.Routing.Workflow.Common.Telephony.PortState.Disabled, RelationshipTypes.LazyLoad) { FieldName = "PortState", FieldType = typeof(int) });
             public static PropertyInfo<bool>            AcdEnabled                                  = RegisterProperty<bool>(typeof(Extension), new PropertyInfo<bool>("AcdEnabled", "AcdEnabled", false, RelationshipTypes.LazyLoad) { FieldName = "AcdEnabled", FieldType = typeof(bool) });
 
             public static PropertyInfo<string>          Reporting	                                = RegisterProperty<string>(typeof(Extension), new PropertyInfo<string>("Reporting", Resources.Reporting, string.Empty, RelationshipTypes.LazyLoad) { FieldName = "Reporting", FieldType = typeof(string) });

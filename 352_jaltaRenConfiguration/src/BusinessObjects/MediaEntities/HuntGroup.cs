@@ -14,10 +14,12 @@ using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     /// <summary>
     /// Hunt groups bridge the gap between individual media entities and intelligent queue. In intelligent queue we can 
     /// reference a hunt group, who in turn could contain extensions capable to handle calls.
@@ -152,7 +154,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             /// <summary>
             /// The property information for the the current state of all members in the hunt group - InService, OOS, Unlicensed
             /// </summary>
-            public static PropertyInfo<PortState> PortState = RegisterProperty<PortState>(typeof(HuntGroup), new PropertyInfo<PortState>("PortState", "PortState", Elderix.Routing.Workflow.Common.Telephony.PortState.InService) { FieldName = "PortState", FieldType = typeof(int) });
+            public static PropertyInfo<PortState> PortState = RegisterProperty<PortState>(typeof(HuntGroup), new PropertyInfo<PortState>("PortState", "PortState", global::Elderix.Routing.Workflow.Common.Telephony.PortState.InService) { FieldName = "PortState", FieldType = typeof(int) });
 
             /// <summary>
             /// The property information for the Callflow

@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
@@ -753,7 +754,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                    !string.IsNullOrEmpty(Recording4DialableNumber);
         }
 
-        public override jaltaRen.Configuration.BusinessObjects.Reusable.IEntity Copy()
+        public override IEntity Copy()
         {
             // Do default copy first
             VoiceQueue retQueue = (VoiceQueue)base.Copy();
