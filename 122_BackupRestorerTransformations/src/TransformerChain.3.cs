@@ -27,12 +27,7 @@ using jaltaRen.Monitoring.Client.Alarms.Custom;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using SettingsWrapper = jaltaRen.BAL.Settings.Common;
 using jaltaRen.Configuration.BusinessObjects.Migration;
-using SettingsGlobalWrapper = jaltaRen.BAL.Settings.Global;
-using SettingsTels42Wrapper = jaltaRen.BAL.Settings.WallboardMonitoring;
 using jaltaRen.BAL.Settings;
-using SettingsReportsWrapper = jaltaRen.BAL.Settings.ReportConfig;
-using SettingsRecordingWrapper = jaltaRen.BAL.Settings.Recording;
-using jaltaRen.BAL.Settings.ContactCenterManagement;
 
 
 

@@ -33,6 +33,19 @@ namespace Rebex.Security.Certificates
 
         public X509Certificate2 LeafCertificate { get { return leaf; } }
 
+        /// <summary>The chain's certificates from the server's (0) up to its root, as X509Chain builds it.</summary>
+        public Certificate this[int index]
+        {
+            get
+            {
+                if (index == 0)
+                    return new Certificate(leaf);
+                var chain = new X509Chain();
+                chain.Build(leaf);
+                return new Certificate(chain.ChainElements[index].Certificate);
+            }
+        }
+
         public ValidationResult Validate(string serverName, ValidationOptions options)
         {
             ValidationStatus status = 0;
@@ -58,6 +71,18 @@ namespace Rebex.Security.Certificates
                 status |= ValidationStatus.CnNotMatch;
             return new ValidationResult(status, 0);
         }
+    }
+
+    public class Certificate
+    {
+        readonly X509Certificate2 cert;
+
+        public Certificate(X509Certificate2 cert) { this.cert = cert; }
+
+        public string GetSubjectName() { return cert.Subject; }
+        public string GetIssuerName() { return cert.Issuer; }
+        public DateTime GetEffectiveDate() { return cert.NotBefore; }
+        public DateTime GetExpirationDate() { return cert.NotAfter; }
     }
 
     public interface ICertificateVerifier

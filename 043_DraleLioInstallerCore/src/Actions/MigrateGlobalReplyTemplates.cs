@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using DraleLio.Installer.Core.Data;
-using jaltaRen.BAL.Settings.Enums;
+using StorageService.ElasticsearchMigration;
 using jaltaRen.Framework.Common.Logging;
 
 namespace DraleLio.Installer.Core.Actions
@@ -59,7 +59,7 @@ namespace DraleLio.Installer.Core.Actions
                         mErrors.AppendLine("Logger Setup Failed. Please click Retry, and if the problem persists check 'StorageService.ElasticsearchMigration.log' for more information.");
                         Logger.Log(Level.Error, "{0} (LoggerSetupFailed) received. Check 'StorageService.ElasticsearchMigration.log' for more information.", mCommandLineTask.ExitCode);
                         break;
-                    case (int) ExitCode.IncorrectNumberOfArguments:
+                    case (int) ExitCode.IncorrectArguments:
                         mErrors.AppendLine("Incorrect Number Of Arguments. Please click Retry, and if the problem persists check 'StorageService.ElasticsearchMigration.log' for more information.");
                         Logger.Log(Level.Error, "{0} (IncorrectNumberOfArguments) received. Check 'StorageService.ElasticsearchMigration.log' for more information.", mCommandLineTask.ExitCode);
                         break;

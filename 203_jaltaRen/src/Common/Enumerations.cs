@@ -175,7 +175,10 @@ namespace jaltaRen.Common
         NewRequest = 0,
         InProgress = 1,
         Requeued = 2,
-        Completed = 3
+        Completed = 3,
+        Rejected = 4,
+        ReachedMaxAttempts = 5,
+        None = 6
     }
 
     public enum CallbackRequestReason
@@ -229,7 +232,19 @@ namespace jaltaRen.Common
         Completed_Invalid_Destination_Agent = 86,
         Completed_Invalid_Destination_Client = 87,
         Completed_Fail_Exceeded_Client_Attempts = 88,
-        Completed_Deleted_Agent = 89
+        Completed_Deleted_Agent = 89,
+
+        // The reasons tblAction_VWM_CallbackRequest maps to a status; the EA ones come from the
+        // enterprise agent's side of a callback.
+        TooSoon, TooLate, EATooSoon, EATooLate,
+        CallInProgress, AgentWrapup, EAAgentIsUnavailable, EAAgentIncallWhileAssignedACB, EAUnableToAssignCallback,
+        EAClientDisconnectedBeforeConsultCallReceived, EAClientDisconnectedBeforeSupervisorEavesdrop, EAInQueueForSupervisor,
+        NumberUnreachable, NumberBusy, EANumberUnreachable, EANumberBusy, ClientNoAnswer, EAClientNoAnswer,
+        EARequeuedForSelectedAgent, EARequeuedForLastAgentInquired, EARequeuedForLastAgent, EARequeuedForSpecificAgent,
+        EARequeuedForAnyAgent, CallSuccessful, CallUnsuccessful, EAClientAvailable, EAClientNoLongerAvailable,
+        ReRingClient, ReRingClientCompleted,
+        MaxAttemptsReached, EAMaxAttemptsReached, ClientMaxAttemptsReached, EAClientMaxAttemptsReached,
+        AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted
     }
 
 
