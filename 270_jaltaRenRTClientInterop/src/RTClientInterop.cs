@@ -13,7 +13,6 @@ using jaltaRen.BAL;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfig;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common;

@@ -6,7 +6,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
 
     public partial class DSYourSite {
         public partial class tblConfig_AccountCodeDataTable : DSYourSiteTable<tblConfig_AccountCodeRow> {
-            public tblConfig_AccountCodeDataTable() : base("tblConfig_AccountCode", "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "IsClassificationCodeEnabled", typeof(bool), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "CategoryPath", typeof(string), "FKEmployee", typeof(string), "CreatedBy", typeof(string)) { }
+            public tblConfig_AccountCodeDataTable() : base("tblConfig_AccountCode", "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "IsClassificationCodeEnabled", typeof(bool), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "CategoryPath", typeof(string), "FKEmployee", typeof(string), "CreatedBy", typeof(string), "Pkey", typeof(System.Guid), "Reporting", typeof(string), "Name", typeof(string)) { }
             internal tblConfig_AccountCodeDataTable(DataTable table) : base(table) { }
             public DataColumn ModifiedOnColumn => Columns["ModifiedOn"];
             public DataColumn ModifiedByColumn => Columns["ModifiedBy"];
@@ -16,11 +16,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataColumn CategoryPathColumn => Columns["CategoryPath"];
             public DataColumn FKEmployeeColumn => Columns["FKEmployee"];
             public DataColumn CreatedByColumn => Columns["CreatedBy"];
+            public DataColumn PkeyColumn => Columns["Pkey"];
+            public DataColumn ReportingColumn => Columns["Reporting"];
+            public DataColumn NameColumn => Columns["Name"];
             public tblConfig_AccountCodeRow NewtblConfig_AccountCodeRow() => (tblConfig_AccountCodeRow)NewRow();
             public void AddtblConfig_AccountCodeRow(tblConfig_AccountCodeRow row) => Rows.Add(row);
             public void RemovetblConfig_AccountCodeRow(tblConfig_AccountCodeRow row) => Rows.Remove(row);
         }
         public partial class tblConfig_AccountCodeRow { private tblConfig_AccountCodeDataTable tabletblConfig_AccountCode; }
+        public partial class tblConfig_AccountCodeRow { public System.Guid Pkey { get => (System.Guid)this[this.tabletblConfig_AccountCode.PkeyColumn]; set => this[this.tabletblConfig_AccountCode.PkeyColumn] = value; } }
+        public partial class tblConfig_AccountCodeRow { public string Reporting { get => (string)this[this.tabletblConfig_AccountCode.ReportingColumn]; set => this[this.tabletblConfig_AccountCode.ReportingColumn] = value; } }
+        public partial class tblConfig_AccountCodeRow { public string Name { get => (string)this[this.tabletblConfig_AccountCode.NameColumn]; set => this[this.tabletblConfig_AccountCode.NameColumn] = value; } }
         public partial class tblConfig_AccountCodeRow {
             internal tblConfig_AccountCodeRow(DataRowBuilder rb) : base(rb) { this.tabletblConfig_AccountCode = (tblConfig_AccountCodeDataTable)this.Table; }
         }
