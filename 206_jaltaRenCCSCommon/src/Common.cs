@@ -160,7 +160,12 @@ namespace jaltaRen.CCS.Common
 		Timeoff,
 		Unavailable,
 		Shadow,
-		Unassigned
+		Unassigned,
+		Meal,
+		BreakMealUnpaid,
+		Scheduled,
+		TimeOff = Timeoff,
+		Paid = Break
 	}
 
 	/// <summary> 
@@ -179,7 +184,15 @@ namespace jaltaRen.CCS.Common
 		/// <summary>
 		/// Indicates a DataBase delete
 		/// </summary>
-		Delete
+		Delete,
+		// the names the remoting operations and the server's update code use for the same three
+		Insert = Add,
+		AddRow = Add,
+		Update = Modify,
+		UpdateRow = Modify,
+		ModifyRow = Modify,
+		Edit = Modify,
+		DeleteRow = Delete
 	}
 
 	/// <summary> 
@@ -194,7 +207,9 @@ namespace jaltaRen.CCS.Common
 		/// <summary>
 		/// Stores shifts, breaks, jobs
 		/// </summary>
-		TimeEventData
+		TimeEventData,
+		ScheduleDataSet = TimeEventData,
+		SchedulerDataSet = TimeEventData
 	}
 
 	/// <summary>
@@ -222,7 +237,17 @@ namespace jaltaRen.CCS.Common
 		SpecialCase,
 		AddedParentIsConflicting,		
 		Availability,
-		FailedToAddToDatabase
+		FailedToAddToDatabase,
+		DeleteConflictingWithUpdateAndInsert,
+		OutOfOrderInsert,
+		UpdateToBeUpdated,
+		ClientParentConflict,
+		EmployeeTimeEventConflict,
+		DeleteOverriddenByParentDelete,
+		AvailabilityRequestConflict,
+		BusinessHoursChangedInRecalc,
+		RolledBackInUpdate,
+		PrimaryTimeEventConflict
 	};
 
 	public enum ExceedsAnnualAccrualType
@@ -386,7 +411,27 @@ namespace jaltaRen.CCS.Common
 		ActivateDeactivateSchedule = 22,
 		TimeoftelviLorCancelled = 23,
 		TimeEventCollisionsDelete = 24,
-		DummyUpdate = 25
+		DummyUpdate = 25,
+		DUM = DummyUpdate,
+		ForcecastUpdate = Forecast,
+		dbUpdate = 26,
+		dbUpdateSpecialCases = 27,
+		CreateAvailabilityRequests = 28,
+		ChangeMultipleOffNet = 29,
+		ChangeMultipleOffNewSchedule = 30,
+		ChangeMultipleOffSameSchedule = 31,
+		ChangeMultipleOnSameNet = 32,
+		ChangeMultipleOnNet = 33,
+		EmployeePortal = 34,
+		AgentScheduleManagement = 35,
+		TimeEventManagement = 36,
+		TimeEventManagementEventsOnly = 37,
+		ReassignTimeEvents = 38,
+		RunACDDataSchedulerTask = 39,
+		AddCallStaffingProfileData = 40,
+		AddRequirementData = 41,
+		ImportActivityData = 42,
+		AvailabilityRequestFollowUp = 43
 	}
 
 	public enum RequestType: short

@@ -154,6 +154,7 @@ namespace jaltaRen.CCS.Data
         #endregion Properties
 
         #region Events
+        public delegate void CCS_SQLConnectionExceptionHandler(Exception ex);
         public static event CCS_SQLConnectionExceptionHandler CCS_SQLConnectionException;
 
         /// <summary>

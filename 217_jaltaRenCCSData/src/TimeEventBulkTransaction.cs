@@ -75,7 +75,7 @@ namespace jaltaRen.CCS.Data
             // silently dropped rather than sent to the wrong table. Contains compares row
             // references, so the same row object is queued once, but a different row with the same
             // data is not caught.
-            if (primaryRow.EventType == jaltaRen.CCS.Common.EventType.Shift && !m_addedShifts.Contains(primaryRow))
+            if (primaryRow.EventType == (byte)jaltaRen.CCS.Common.EventType.Shift && !m_addedShifts.Contains(primaryRow))
                 m_addedShifts.Add(primaryRow);
         }
 
@@ -84,7 +84,7 @@ namespace jaltaRen.CCS.Data
         /// </summary>
         internal void AddAddedTimeoff(TimeEventData.tblPrimaryTimeEventRow primaryRow)
         {
-            if (primaryRow.EventType == EventType.Timeoff && !m_addedTimeOffs.Contains(primaryRow))
+            if (primaryRow.EventType == (byte)EventType.Timeoff && !m_addedTimeOffs.Contains(primaryRow))
                 m_addedTimeOffs.Add(primaryRow);
         }
 
@@ -93,7 +93,7 @@ namespace jaltaRen.CCS.Data
         /// </summary>
         internal void AddAddedUnavailable(TimeEventData.tblPrimaryTimeEventRow primaryRow)
         {
-            if (primaryRow.EventType == EventType.Unavailable && !m_addedUnavailables.Contains(primaryRow))
+            if (primaryRow.EventType == (byte)EventType.Unavailable && !m_addedUnavailables.Contains(primaryRow))
                 m_addedUnavailables.Add(primaryRow);
         }
 
@@ -105,7 +105,7 @@ namespace jaltaRen.CCS.Data
             // Only Break goes to the break queue; every other embedded type, including an
             // unrecognised one, is queued as a job. Unlike the primary adders, this method applies
             // no duplicate check, so adding the same row twice sends it twice.
-            if (embeddedRow.EventType == EventType.Break)
+            if (embeddedRow.EventType == (byte)EventType.Break)
                 m_addedBreaks.Add(embeddedRow);
             else
                 m_addedJobs.Add(embeddedRow);
