@@ -1,3 +1,4 @@
+using DeviceDomain = jaltaRen.CallControl.Events.DeviceDomain;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallClearedEventCause = jaltaRen.CallControl.Events.CallClearedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

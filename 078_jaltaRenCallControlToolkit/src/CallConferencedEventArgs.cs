@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallConferencedEventCause = jaltaRen.CallControl.Events.CallConferencedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     using System.Collections.Generic;

@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallDeliveredEventCause = jaltaRen.CallControl.Events.CallDeliveredCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallDivertedEventCause = jaltaRen.CallControl.Events.CallDivertedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

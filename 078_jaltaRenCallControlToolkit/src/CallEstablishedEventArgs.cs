@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallEstablishedEventCause = jaltaRen.CallControl.Events.CallEstablishedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
 

@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallFailedEventCause = jaltaRen.CallControl.Events.CallFailedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
 

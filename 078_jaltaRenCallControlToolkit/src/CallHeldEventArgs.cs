@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallHeldEventCause = jaltaRen.CallControl.Events.CallHeldCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

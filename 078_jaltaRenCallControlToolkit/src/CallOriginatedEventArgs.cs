@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallOriginatedEventCause = jaltaRen.CallControl.Events.CallOriginatedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

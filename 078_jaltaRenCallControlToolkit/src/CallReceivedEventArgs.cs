@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallReceivedEventCause = jaltaRen.CallControl.Events.CallReceivedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
     /// <summary>

@@ -1,3 +1,5 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
+using CallRetrievedEventCause = jaltaRen.CallControl.Events.CallRetreivedCause;
 namespace jaltaRen.CallControl.Toolkit
 {
 

@@ -1,3 +1,4 @@
+using EventState = jaltaRen.CallControl.Events.EventState;
 namespace jaltaRen.CallControl.Toolkit
 {
 

@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using System.Collections.Generic;
-using jaltaRen.CallControlClient.v8;
-using jaltaRen.CallControlClient;
 
 namespace jaltaRen.CallControl.Toolkit
 {

@@ -822,7 +822,7 @@ namespace jaltaRen.Client.CallControl
         public bool Enabled
         {
             // True only for FeatureStateOn. Every other FeatureState reads as disabled.
-            get { return m_event.State == FeatureState.FeatureStateOn; }
+            get { return m_event.State == FeatureState.FeatureEnabled; }
         }
 
         /// <summary>
@@ -876,7 +876,7 @@ namespace jaltaRen.Client.CallControl
         public bool AgentLoggedIn
         {
             // Any state other than FeatureStateOn reads as logged out.
-            get { return m_event.State == FeatureState.FeatureStateOn; }
+            get { return m_event.State == FeatureState.FeatureEnabled; }
         }
 
         /// <summary>
@@ -1016,7 +1016,7 @@ namespace jaltaRen.Client.CallControl
         public bool Enabled
         {
             // True only for FeatureStateOn.
-            get { return m_event.State == FeatureState.FeatureStateOn; }
+            get { return m_event.State == FeatureState.FeatureEnabled; }
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Client.CallControl.Mitai;
 using jaltaRen.Client.CallControl.Realtime;
 using jaltaRen.Common;
-using jaltaRen.Common.Data;
 using jaltaRen.Framework;
 using jaltaRen.Framework.Common;
 using jaltaRen.RTStream.Softphone;

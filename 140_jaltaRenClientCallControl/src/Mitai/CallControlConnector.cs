@@ -1,5 +1,4 @@
 using jaltaRen.Common;
-using jaltaRen.Common.Events;
 using jaltaRen.Framework.Common;
 using System;
 using System.Net.Sockets;
@@ -7,7 +6,6 @@ using System.Runtime.CompilerServices;
 using jaltaRen.Client.CallControl.Mitai;
 using jaltaRen.Client.CallControl.Realtime;
 using jaltaRen.RTStream.Softphone;
-using jaltaRen.Common.Data;
 using jaltaRen.Framework;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.CallControl.Events;
