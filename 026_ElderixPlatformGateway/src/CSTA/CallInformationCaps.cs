@@ -1,7 +1,5 @@
 namespace Elderix.PlatformGateway.CSTA {
     using System.Xml.Serialization;
-    using Elderix.PlatformGateway.Base;
-    using static Elderix.PlatformGateway.Base.Enums;
     using System;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
     [System.SerializableAttribute()]

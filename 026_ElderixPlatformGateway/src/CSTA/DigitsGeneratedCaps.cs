@@ -1,7 +1,5 @@
 namespace Elderix.PlatformGateway.CSTA {
     using System.Xml.Serialization;
-    using Elderix.PlatformGateway.Base;
-    using static Elderix.PlatformGateway.Base.Enums;
     using System;
 
 

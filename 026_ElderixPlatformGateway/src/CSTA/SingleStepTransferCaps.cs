@@ -1,6 +1,5 @@
 namespace Elderix.PlatformGateway.CSTA
 {
-    using Elderix.PlatformGateway.Common.Helpers.CSLA;
     using System.Xml.Serialization;
 
     

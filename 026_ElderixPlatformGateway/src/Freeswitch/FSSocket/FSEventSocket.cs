@@ -328,7 +328,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
             //Or maybe not, we have to be careful to check for Password failure
             try
             {
-                if (reply.ReturnCode == ResultCode.SUCCESS)
+                if (reply.ReturnCode == RETURN_CODE.SUCCESS)
                 {
                     RequestEvents();
                     Logger.Log(Level.Informational, "{0} - Successfully Authenticated to Freeswitch -  DraleLioSipSettings.FSRecoveryCmdTimeOutCountThreshold: [{1}]", this, DraleLioSipSettings.FSRecoveryCmdTimeOutCountThreshold);

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using Elderix.PlatformGateway.Common;
+using Elderix.PlatformGateway.Freeswitch.Commands;
+using Elderix.PlatformGateway.Freeswitch.Parser;
+using Xunit;
+
+namespace jaltaRen.Tests.Routing
+{
+    /// <summary>
+    /// The platform gateway's event socket side without a switch: SocketDataParser joins the
+    /// chunks read from the socket into messages, and the commands turn the switch's reply text
+    /// into a CommandReply the platform connection reads.
+    /// </summary>
+    public class PlatformGatewayTests
+    {
+        [Fact]
+        public void Parser_joins_a_split_event_and_a_command_reply_into_messages()
+        {
+            var parser = new SocketDataParser();
+            var messages = new List<PlainEventMsg>();
+            parser.ParsedData += messages.Add;
+
+            const string body = "Event-Name: CHANNEL_ANSWER\nUnique-ID: abc\n\n";
+            parser.Parse("Content-Length: " + body.Length + "\nContent-Type: text/event-plain\n\n" + body.Substring(0, 20));
+            Assert.Empty(messages);
+            parser.Parse(body.Substring(20) + "Content-Type: command/reply\nReply-Text: +OK accepted\n\n");
+
+            Assert.Equal(2, messages.Count);
+            Assert.Equal(SocketDataParser.cTextEventPlain, messages[0].Type);
+            Assert.Equal(body, messages[0].Body);
+            Assert.Equal(SocketDataParser.cCommandReply, messages[1].Type);
+            Assert.Equal("Reply-Text: +OK accepted\n\n", messages[1].Body);
+        }
+
+        [Fact]
+        public void Command_replies_map_to_success_or_failure()
+        {
+            var auth = new AuthCommand("secret");
+            Assert.Equal(RETURN_CODE.FAILURE, auth.CreateReply("Reply-Text: -ERR invalid").ReturnCode);
+            Assert.Equal(RETURN_CODE.SUCCESS, auth.CreateReply("Reply-Text: +OK accepted").ReturnCode);
+            Assert.Equal("auth <password>", auth.ToString());
+
+            var api = new ApiCmd("uuid_getvar", "abc foo");
+            Assert.Equal(RETURN_CODE.FAILURE, api.CreateReply("-ERR No such channel!").ReturnCode);
+            Assert.Equal("-ERR No such channel!", api.CmdReply.ReplyMessage);
+
+            var filter = new FilterFSEventCommand("nixevent", "HEARTBEAT");
+            Assert.Equal(RETURN_CODE.FAILURE, filter.CreateReply("Reply-Text: -ERR invalid event").ReturnCode);
+            Assert.Equal(RETURN_CODE.SUCCESS, filter.CreateReply("Reply-Text: +OK").ReturnCode);
+        }
+    }
+}
