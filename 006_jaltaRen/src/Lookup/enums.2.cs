@@ -114,7 +114,7 @@ namespace jaltaRen.Lookup
     /// </summary>
     public enum States
     {
-        NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail
+        NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing
     }
 
     public enum SummaryCoverageTypes

@@ -17,6 +17,6 @@ namespace jaltaRen.Configuration.EnterpriseServices
         /// Default constructor. Construct a converter instance for a type. By default   
         /// the resources will be drawn from the project's resource file.  
         /// </summary>  
-        public LocalizedEnumConverter() : base(typeof(T), Resources.ResourceManager) {}
+        public LocalizedEnumConverter() : base(typeof(T), Properties.Resources.ResourceManager) {}
     }
 }

@@ -5,7 +5,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 {
 	/// <summary>

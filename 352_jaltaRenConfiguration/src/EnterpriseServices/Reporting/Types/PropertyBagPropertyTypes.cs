@@ -26,6 +26,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types
 		/// <summary>
 		/// When used in a bit mask, all properties will be retrieved.
 		/// </summary>
-		ALL = 4
+		ALL = 4,
+		propertyOnly = 8
 	}
 }

@@ -11,6 +11,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Interfaces;
 using jaltaRen.RDL;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     public class FlexibleReport : ReportBase, IValidate

@@ -10,6 +10,7 @@ using jaltaRen.BAL.Client.Common_v4;
 
 using jaltaRen.Lookup.Translation;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     public class RDLReport : ReportBase, jaltaRen.Interfaces.IValidate 

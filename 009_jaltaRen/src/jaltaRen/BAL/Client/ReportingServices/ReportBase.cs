@@ -7,6 +7,7 @@ using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using DSReporting = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting;
 using jaltaRen.ResourceManagerNS;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     public class ReportBase

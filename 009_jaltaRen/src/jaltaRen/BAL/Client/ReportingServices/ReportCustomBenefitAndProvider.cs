@@ -6,6 +6,7 @@ using jaltaRen.Business.MatrixMapping;
 using jaltaRen.Framework.Common.Helpers;
 using jaltaRen.Framework.Common.Reporting;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

@@ -12,6 +12,7 @@ using System.Collections;
 using ClientServiceFactory = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory;
 using System.ServiceModel;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections;
 
 using jaltaRen.Interfaces;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

@@ -10,6 +10,8 @@ using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Interfaces;
 using ClientServiceFactory = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Resources;
 
 using jaltaRen.Interfaces;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

@@ -9,6 +9,7 @@ using ESTypes = jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using BOB = jaltaRen.Configuration.BusinessObjects;
 using RES = jaltaRen.Configuration.EnterpriseServices.Types;
 
+using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

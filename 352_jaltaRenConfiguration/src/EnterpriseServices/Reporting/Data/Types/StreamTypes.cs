@@ -38,6 +38,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types
         /// <summary>
         /// Unknown
         /// </summary>
-        Unknown
+        Unknown,
+        MIAI
     }
 }
