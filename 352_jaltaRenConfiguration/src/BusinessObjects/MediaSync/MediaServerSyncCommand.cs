@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.SyncMessages;
 using jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync;
 using Csla;
 
