@@ -2,8 +2,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
     
     /// <summary>
     /// The business objects' application settings (section
-    /// jaltaRen.Configuration.BusinessObjects.Properties.Settings of the host's config); here the
-    /// switch (MiXML) connection settings the media sync reads.
+    /// jaltaRen.Configuration.BusinessObjects.Properties.Settings of the host's config): the switch
+    /// (MiXML) connection, data portal, change notification, numbering and SMS settings the business
+    /// objects read.
     /// </summary>
     [global::System.Configuration.SettingsProviderAttribute(typeof(global::System.Configuration.LocalFileSettingsProvider))]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
@@ -133,6 +134,182 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public int MisyncSearchBlockSize {
             get {
                 return ((int)(this["MisyncSearchBlockSize"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan WCFProxyGlobalOperationalTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["WCFProxyGlobalOperationalTimeout"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:02:00")]
+        public global::System.TimeSpan DataPortalInsertFetchCommandTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["DataPortalInsertFetchCommandTimeout"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:02:00")]
+        public global::System.TimeSpan DataPortalInsertUpdateCommandTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["DataPortalInsertUpdateCommandTimeout"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:02:00")]
+        public global::System.TimeSpan DataPortalDeleteCommandTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["DataPortalDeleteCommandTimeout"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("yyyy-MM-dd HH:mm:ss.fff")]
+        public string SQLDateTimeFormatString {
+            get {
+                return ((string)(this["SQLDateTimeFormatString"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool EnforceOverwritePreventionPolicy {
+            get {
+                return ((bool)(this["EnforceOverwritePreventionPolicy"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool DisableConfigChanged {
+            get {
+                return ((bool)(this["DisableConfigChanged"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1000")]
+        public int DeltaChangeCountThreshold {
+            get {
+                return ((int)(this["DeltaChangeCountThreshold"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("50")]
+        public double DeltaChangeSetPercentageThreshold {
+            get {
+                return ((double)(this["DeltaChangeSetPercentageThreshold"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:00:05")]
+        public global::System.TimeSpan OldConfigDataChangedEventDelay {
+            get {
+                return ((global::System.TimeSpan)(this["OldConfigDataChangedEventDelay"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        public int EntityChangedEventMinThresholdSeconds {
+            get {
+                return ((int)(this["EntityChangedEventMinThresholdSeconds"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
+        public int EntityChangedEventMaxThresholdSeconds {
+            get {
+                return ((int)(this["EntityChangedEventMaxThresholdSeconds"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ImportCSVSuspendMemberCollectionToPostSave {
+            get {
+                return ((bool)(this["ImportCSVSuspendMemberCollectionToPostSave"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Cache")]
+        public string LocationTreeUpdates {
+            get {
+                return ((string)(this["LocationTreeUpdates"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("7")]
+        public int DefaultAlternativeMinDigits {
+            get {
+                return ((int)(this["DefaultAlternativeMinDigits"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool AlwaysAppendNationalDialingPrefixForLocalCalls {
+            get {
+                return ((bool)(this["AlwaysAppendNationalDialingPrefixForLocalCalls"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool AdjustPromptsBySiteTimezone {
+            get {
+                return ((bool)(this["AdjustPromptsBySiteTimezone"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool AllowFullAlarmEditing {
+            get {
+                return ((bool)(this["AllowFullAlarmEditing"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
+        public int MaximumAgentGreetingNameLength {
+            get {
+                return ((int)(this["MaximumAgentGreetingNameLength"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8095")]
+        public int SmsServicePort {
+            get {
+                return ((int)(this["SmsServicePort"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool SmsIncludeDebugProviders {
+            get {
+                return ((bool)(this["SmsIncludeDebugProviders"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string UpdaterConfigurationEnterpriseIPAddressOverride {
+            get {
+                return ((string)(this["UpdaterConfigurationEnterpriseIPAddressOverride"]));
             }
         }
     }
