@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using CML.Common;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 {

@@ -247,8 +247,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Fa
 			if (multilineRow.Table.TableName == "CUS_GDM_USER_CONFIGURATION" || multilineRow.Table.TableName == "CUS_USER_CONFIG")
 			{
 				multilineRow["Device Type"] = (int)extensionType;
-				// A false flag writes DoNotChange rather than clearing hot desking.
-				multilineRow["Hot Desking User"] = isHotDeskUser ? HotDeskingUserType.HotDeskingUser : HotDeskingUserType.DoNotChange;
+				// A false flag writes None (no change) rather than No, which would clear hot desking.
+				multilineRow["Hot Desking User"] = isHotDeskUser ? HotDeskingUserType.Yes : HotDeskingUserType.None;
 				multilineRow["ACD Enabled"] = acdEnabled;
 				multilineRow["User PIN"] = integratedSoftphonePassword;
 				// External hot-desk columns are written only when the switch schema has them.
@@ -262,7 +262,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Fa
 			}
 
 			multilineRow["Device type"] = (int)extensionType;
-			multilineRow["Hot Desk User"] = isHotDeskUser ? HotDeskingUserType.HotDeskingUser : HotDeskingUserType.DoNotChange;
+			multilineRow["Hot Desk User"] = isHotDeskUser ? HotDeskingUserType.Yes : HotDeskingUserType.None;
 			multilineRow["ACD Enabled"] = acdEnabled;
 			multilineRow["User PIN"] = integratedSoftphonePassword;
 			if (multilineRow.Table.Columns.Contains("External Hot Desk User License"))
@@ -375,7 +375,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Fa
 
 		private void RemoveFromHuntGroups(string dialable)
 		{
-			DataRowCollection rows = mMixmlNode.FindRows("CUS_HUNT_GROUP_DATA", new SearchPair("Number", dialable));
+			var rows = mMixmlNode.FindRows("CUS_HUNT_GROUP_DATA", new SearchPair("Number", dialable));
 			// Each hunt group row names the group the extension belongs to; the extension is
 			// removed from every such group.
 			foreach (DataRow row in rows)
