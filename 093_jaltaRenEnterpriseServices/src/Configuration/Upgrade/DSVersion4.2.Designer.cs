@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.Configuration.Upgrade {
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
     
     
     public partial class DSVersion4 : global::System.Data.DataSet {
