@@ -1,5 +1,5 @@
-// The typed tables, rows and row events of dsDevices that none of its pieces holds, and the DataSet members they lack:
-// each table's columns and types are those its rows and relations read (else the database table's, as the data adapters of 006 name them).
+// The typed DataSet dsDevices (no piece of it survived): the devices a quick-configuration import reads from the PBX's
+// forms, with the columns the form readers write and CDBCommit sends to the database.
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfiguration {
     using System;
     using System.Data;

@@ -1,5 +1,5 @@
-// The typed tables, rows and row events of DSContacts that none of its pieces holds, and the DataSet members they lack:
-// each table's columns and types are those its rows and relations read (else the database table's, as the data adapters of 006 name them).
+// The typed DataSet DSContacts (no piece of it survived): the e-mail contact tables the configuration service fills by
+// table name (GetEmailContactsData); their columns as 006's data adapters name them.
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     using System;
     using System.Data;

@@ -1,5 +1,5 @@
-// The typed tables, rows and row events of DSMonitorCardDesign that none of its pieces holds, and the DataSet members they lack:
-// each table's columns and types are those its rows and relations read (else the database table's, as the data adapters of 006 name them).
+// The typed DataSet DSMonitorCardDesign (no piece of it survived): the monitors' card designs, filled and saved through
+// the tblProfile_CardDesigns adapter (ProfileStateService); IsShared is the client's own flag (268 CardDesigns).
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     using System;
     using System.Data;

@@ -1,5 +1,5 @@
-// The typed tables, rows and row events of DSSchedule that none of its pieces holds, and the DataSet members they lack:
-// each table's columns and types are those its rows and relations read (else the database table's, as the data adapters of 006 name them).
+// The typed DataSet DSSchedule (no piece of it survived): the schedules and their exclusion days, filled by table name
+// (GetScheduleData); their columns as 006's data adapters name them.
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     using System;
     using System.Data;

@@ -1,5 +1,5 @@
-// The typed tables, rows and row events of DSVersion5 that none of its pieces holds, and the DataSet members they lack:
-// each table's columns and types are those its rows and relations read (else the database table's, as the data adapters of 006 name them).
+// The typed DataSet DSVersion5 (no piece of it survived): the version-5 device mapper and nodes that DataMigration reads
+// to turn version-4 integer device IDs into keys; their columns as 006's data adapters name them.
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
     using System;
     using System.Data;
