@@ -869,7 +869,7 @@ namespace jaltaRen.CallControl.Toolkit
                 if (this.connectSignal.WaitOne(this.ConnectTimeout, false))
                 {
                     // Login to the server, where the user's identity was supplies with constructor of the client instance.
-                    this.clientWrapper.Client.Login(Authentication.Instance.CurrentIdentity.Name ?? this.connectedUsername, "", RTStreamClientType.CCS);
+                    this.clientWrapper.Client.Login(Authentication.Instance.CurrentIdentity.Name ?? this.connectedUsername, "", RTStreamClientType.eAPIToolkit);
 
                     // Wait for login ACK.
                     if (this.loginSignal.WaitOne(this.ConnectTimeout, false))

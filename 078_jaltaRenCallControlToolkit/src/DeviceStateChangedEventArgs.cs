@@ -70,7 +70,7 @@ namespace jaltaRen.CallControl.Toolkit
             CallerNumber = args.Stats.CallerNumber;
             DialedDigits = args.Stats.DialedDigits;
             CollectedDigits = args.Stats.CollectedDigits;
-            DNIS = args.Stats.DNIS;
+            // AgentStateData carries no DNIS (the realtime agent record has none), so DNIS stays null.
             InService = args.Stats.InService;
             IsExternal = args.Stats.IsExternal;
         }

@@ -231,7 +231,7 @@ namespace jaltaRen.CallControl.Toolkit
         {
           // A client in any state other than Connected (connecting, lost and so on) is disposed
           // and replaced. Existing IMonitoredDevice objects were obtained from the old client.
-          if (callControlClient != null && callControlClient.ConnectionState != CallControlConnectionState.Connected)
+          if (callControlClient != null && callControlClient.ConnectionState != CallControlConnectionState.Online)
           {
             callControlClient.Dispose();
             callControlClient = null;
@@ -516,49 +516,49 @@ namespace jaltaRen.CallControl.Toolkit
       // Event types not listed here are not logged.
       switch (e.CallControlEvent.EventType)
       {
-        case EventType.Cleared:
+        case EventType.CallClearedEvent:
           // The "as" casts assume EventType matches the concrete event class. A mismatch gives
           // null and then a NullReferenceException when the fields are read.
           var eventConverted = e.CallControlEvent as CallClearedEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}",
             eventConverted.EventTime, eventConverted.EventType, eventConverted.EventCause, eventConverted.CallID, eventConverted.DN));
           break;
-        case EventType.Conferenced:
+        case EventType.CallConferencedEvent:
           var eventConverted2 = e.CallControlEvent as CallConferencedEvent;
           // The nested device objects (ConferencingDevice and the others below) are dereferenced
           // without null checks, so an event that omits one throws inside DEBUG logging.
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}",
             eventConverted2.EventTime, eventConverted2.EventType, eventConverted2.EventCause, eventConverted2.CallID, eventConverted2.DN, "CONFERENCING DEVICE", eventConverted2.ConferencingDevice.Dn, eventConverted2.ConferencingDevice.CallReferenceID));
           break;
-        case EventType.Delivered:
+        case EventType.CallDeliveredEvent:
           var eventConverted3 = e.CallControlEvent as CallDeliveredEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}, {8} => DN:{9}, CallReferenceID:{10}",
             eventConverted3.EventTime, eventConverted3.EventType, eventConverted3.EventCause, eventConverted3.CallID, eventConverted3.DN, "CALLED DEVICE", eventConverted3.CalledDevice.Dn, eventConverted3.CalledDevice.CallReferenceID, "ORIGINAL DESTINATION DEVICE", eventConverted3.OriginalDestinationDevice.Dn, eventConverted3.OriginalDestinationDevice.CallReferenceID));
           break;
-        case EventType.Diverted:
+        case EventType.CallDivertedEvent:
           var eventConverted4 = e.CallControlEvent as CallDivertedEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}",
             eventConverted4.EventTime, eventConverted4.EventType, eventConverted4.EventCause, eventConverted4.CallID, eventConverted4.DN, "DESTINATION DEVICE", eventConverted4.DestinationDevice.Dn, eventConverted4.DestinationDevice.CallReferenceID));
           break;
         // The enum member is spelled this way in the library's EventType; renaming it here will
         // not compile.
-        case EventType.Esablished:
+        case EventType.CallEstablishedEvent:
           var eventConverted5 = e.CallControlEvent as CallEstablishedEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}, {8} => DN:{9}, CallReferenceID:{10}",
             eventConverted5.EventTime, eventConverted5.EventType, eventConverted5.EventCause, eventConverted5.CallID, eventConverted5.DN, "CONNECTED DEVICE", eventConverted5.ConnectedDevice.Dn, eventConverted5.ConnectedDevice.CallReferenceID, "CONTROLLER DEVICE", eventConverted5.ControllerDevice.Dn, eventConverted5.ControllerDevice.CallReferenceID));
           break;
-        case EventType.Failed:
+        case EventType.CallFailedEvent:
           var eventConverted6 = e.CallControlEvent as CallFailedEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}",
             eventConverted6.EventTime, eventConverted6.EventType, eventConverted6.EventCause, eventConverted6.CallID, eventConverted6.DN, "CALLED DEVICE", eventConverted6.CalledDevice.Dn, eventConverted6.CalledDevice.CallReferenceID));
           break;
-        case EventType.Held:
+        case EventType.CallHeldEvent:
           var eventConverted7 = e.CallControlEvent as CallHeldEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}",
             eventConverted7.EventTime, eventConverted7.EventType, eventConverted7.EventCause, eventConverted7.CallID, eventConverted7.DN));
           break;
         // The enum member is spelled this way in the library's EventType.
-        case EventType.Origianted:
+        case EventType.CallOriginatedEvent:
           var eventConverted8 = e.CallControlEvent as CallOriginatedEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}",
             eventConverted8.EventTime, eventConverted8.EventType, eventConverted8.EventCause, eventConverted8.CallID, eventConverted8.DN));
@@ -568,19 +568,19 @@ namespace jaltaRen.CallControl.Toolkit
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}",
             eventConverted9.EventTime, eventConverted9.EventType, eventConverted9.EventCause, eventConverted9.CallID, eventConverted9.DN, "WAITING DEVICE", eventConverted9.WaitingDevice.Dn, eventConverted9.WaitingDevice.CallReferenceID));
           break;
-        case EventType.Received:
+        case EventType.CallReceivedEvent:
           var eventConverted10 = e.CallControlEvent as CallReceivedEvent;
           // Reads CallingDevice, AcdAgentGroup and OriginalDestinationDevice, so all three must be
           // present on a received event.
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}, {8} => DN:{9}, CallReferenceID:{10}, {11} => DN:{12}, CallReferenceID:{13}",
             eventConverted10.EventTime, eventConverted10.EventType, eventConverted10.EventCause, eventConverted10.CallID, eventConverted10.DN, "CALLING DEVICE", eventConverted10.CallingDevice.Dn, eventConverted10.CallingDevice.CallReferenceID, "ACD AGENT GROUP", eventConverted10.AcdAgentGroup.Dn, eventConverted10.AcdAgentGroup.CallReferenceID, "ORIGINAL DESTINATION DEVICE", eventConverted10.OriginalDestinationDevice.Dn, eventConverted10.OriginalDestinationDevice.CallReferenceID));
           break;
-        case EventType.Retrieved:
+        case EventType.CallRetrievedEvent:
           var eventConverted11 = e.CallControlEvent as CallRetrievedEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}, {5} => DN:{6}, CallReferenceID:{7}, {8} => DN:{9}, CallReferenceID:{10}",
             eventConverted11.EventTime, eventConverted11.EventType, eventConverted11.EventCause, eventConverted11.CallID, eventConverted11.DN, "CONNECTED DEVICE", eventConverted11.ConnectedDevice.Dn, eventConverted11.ConnectedDevice.CallReferenceID, "ACD AGENT GROUP", eventConverted11.AcdAgentGroup.Dn, eventConverted11.AcdAgentGroup.CallReferenceID));
           break;
-        case EventType.Transferred:
+        case EventType.CallTransferredEvent:
           var eventConverted12 = e.CallControlEvent as CallTransferredEvent;
           Utility.LogCustom(e.CallControlEvent.EventType.ToString(), string.Format("MiTAI => Time:{0}, Type:{1}, Cause:{2}, CallID:{3}, DN:{4}",
             eventConverted12.EventTime, eventConverted12.EventType, eventConverted12.EventCause, eventConverted12.CallID, eventConverted12.DN));

@@ -97,7 +97,7 @@ namespace jaltaRen.Client.CallControl
                             sb.AppendFormat("|IsDNComplete|{0}", ani.IsDNComplete);
                             break;
                         }
-                    case DeviceDomain.TRUNK:
+                    case DeviceDomain.External:
                         {
 
                             ExternalDevice ed = device as ExternalDevice;

@@ -356,7 +356,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.ALTERNATE_CALL;
+            msg.ControlMessageType = ControlMessageType.AlternateCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -374,7 +374,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.ANSWER_CALL;
+            msg.ControlMessageType = ControlMessageType.AnswerCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -392,7 +392,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CAMP_ON_CALL;
+            msg.ControlMessageType = ControlMessageType.CamponCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -410,7 +410,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CANCEL_CONSULTATION_CALL;
+            msg.ControlMessageType = ControlMessageType.CancelConsCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -428,7 +428,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CANCEL_WORK_TIMER;
+            msg.ControlMessageType = ControlMessageType.CancelWorkTimer;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
 
@@ -445,7 +445,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CLEAR_CALL;
+            msg.ControlMessageType = ControlMessageType.ClearCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -463,7 +463,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CONFERENCE_CALL;
+            msg.ControlMessageType = ControlMessageType.ConferenceCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -486,7 +486,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CONSULTATION_CALL;
+            msg.ControlMessageType = ControlMessageType.ConsultationCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -508,7 +508,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.HOLD_CALL;
+            msg.ControlMessageType = ControlMessageType.HoldCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -526,7 +526,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.INTRUDE_CALL;
+            msg.ControlMessageType = ControlMessageType.IntrudeCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -544,7 +544,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.LISTEN_IN;
+            msg.ControlMessageType = ControlMessageType.ListenInCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -564,7 +564,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.COACH_CALL;
+            msg.ControlMessageType = ControlMessageType.CoachCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -583,7 +583,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.COACH_ALL;
+            msg.ControlMessageType = ControlMessageType.CoachAll;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -603,7 +603,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.MAKE_CALL;
+            msg.ControlMessageType = ControlMessageType.MakeCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -624,7 +624,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.NEW_CALL;
+            msg.ControlMessageType = ControlMessageType.NewCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -644,7 +644,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
-            msg.ControlMessageType = ControlMessageType.PICKUP_CALL;
+            msg.ControlMessageType = ControlMessageType.PickupCall;
             msg.NodeID = nodeID;
             msg.DestinationDN = RingingNumber;
 
@@ -681,7 +681,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.REDIRECT_CALL;
+            msg.ControlMessageType = ControlMessageType.RedirectCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -700,7 +700,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.RETRIEVE_CALL;
+            msg.ControlMessageType = ControlMessageType.RetreiveCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -719,7 +719,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.SEND_CALLBACK_MESSAGE;
+            msg.ControlMessageType = ControlMessageType.SendCallbackMessage;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -737,7 +737,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.SEND_DIGITS;
+            msg.ControlMessageType = ControlMessageType.SendDigits;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -756,7 +756,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.SET_ACCOUNT_CODE;
+            msg.ControlMessageType = ControlMessageType.SetAccountCode;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -775,7 +775,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.ACD_LOGIN_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetACDLoginStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.DestinationDN = AgentID;
@@ -796,7 +796,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.HOT_DESK_USR_LOGIN_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetHotDskUsrLoginStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.DestinationDN = UserDN;
@@ -816,7 +816,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.EXTERNAL_AGENT_LOGIN_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetExternalAgentLoginStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.DestinationDN = UserDN;
@@ -835,7 +835,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.EXTERNAL_HOT_DESK_USR_LOGIN_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetExternalHotDskUsrLoginStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.DestinationDN = UserDN;
@@ -855,7 +855,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.CANCEL_RESEIZE_TIMER;
+            msg.ControlMessageType = ControlMessageType.CancelReseizeTimer;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.DestinationDN = UserDN;
@@ -872,7 +872,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.HOT_DESK_USR_TEST;
+            msg.ControlMessageType = ControlMessageType.HotDeskUserTestPin;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.DestinationDN = UserDN;
@@ -891,7 +891,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.AUTO_ANSWER;
+            msg.ControlMessageType = ControlMessageType.SetAutoAnswerStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -909,7 +909,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.SET_CALL_ME_BACK;
+            msg.ControlMessageType = ControlMessageType.SetCallMeBack;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -928,7 +928,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.DND_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetDNDStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.ToggleFlag = enable;
@@ -946,7 +946,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.QUEUE_DND_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetQueueDNDStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = path;
             msg.ToggleFlag = enable;
@@ -963,7 +963,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.MKB_STATUS;
+            msg.ControlMessageType = ControlMessageType.SetMKBStatus;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.Code = MKBCode;
@@ -982,7 +982,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.SPLIT_CONFERENCE_CALL;
+            msg.ControlMessageType = ControlMessageType.SplitConferenceCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -1001,7 +1001,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.TRADE_CALL;
+            msg.ControlMessageType = ControlMessageType.TradeCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -1018,7 +1018,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.TRANSFER_CALL;
+            msg.ControlMessageType = ControlMessageType.TransferCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = primeLine;
             msg.SourceLine = line;
@@ -1123,7 +1123,7 @@ namespace jaltaRen.Client.CallControl.Realtime
 
             // An empty group array switches the command to joining all groups, and the group
             // string sent is empty.
-            ControlMessageType controlMsgType = groups.Length > 0 ? ControlMessageType.AGENT_JOIN_GROUP : ControlMessageType.AGENT_JOIN_ALL_GROUPS;
+            ControlMessageType controlMsgType = groups.Length > 0 ? ControlMessageType.AgentJoinGroups : ControlMessageType.AgentJoinAllGroups;
 
             string strGrps = BuildGroupIdString(groups);
 
@@ -1146,7 +1146,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             // An empty group array switches the command to leaving all groups.
-            ControlMessageType controlMsgType = groups.Length > 0 ? ControlMessageType.AGENT_LEAVE_GROUP : ControlMessageType.AGENT_LEAVE_ALL_GROUPS;
+            ControlMessageType controlMsgType = groups.Length > 0 ? ControlMessageType.AgentLeaveGroups : ControlMessageType.AgentLeaveAllGroups;
 
             string strGrps = BuildGroupIdString(groups);
 
@@ -1173,7 +1173,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             VerifyConnectionState();
 
             ClientDeviceControlMessage msg = new ClientDeviceControlMessage();
-            msg.ControlMessageType = ControlMessageType.TAP_CALL;
+            msg.ControlMessageType = ControlMessageType.TapCall;
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = QueueDN;
             msg.SourceLine = QueueDN;
@@ -1199,9 +1199,9 @@ namespace jaltaRen.Client.CallControl.Realtime
             // setup chooses between starting and stopping the callback tap. All other fields are
             // the same for both.
             if (setup)
-                msg.ControlMessageType = ControlMessageType.TAP_CALLBACK;
+                msg.ControlMessageType = ControlMessageType.TapCallBackSetup;
             else
-                msg.ControlMessageType = ControlMessageType.TAP_CALLBACK_STOP;
+                msg.ControlMessageType = ControlMessageType.TapCallBackComplete;
 
             msg.NodeID = nodeID;
             msg.SourcePrimeLine = QueueDN;
@@ -1303,7 +1303,7 @@ namespace jaltaRen.Client.CallControl.Realtime
                 }
                 else if ( timedOut )
                 {
-                    returnCode = (int)MITAI_RETURN_CODE.MITAI_ERROR_SERVER_TIMEOUT;
+                    returnCode = (int)MITAI_RETURN_CODE.SXERR_MITAI_SERVER_TIMEOUT_ERROR;
                 }
 
                 throw new CallControlClientException(
@@ -1769,7 +1769,7 @@ namespace jaltaRen.Client.CallControl.Realtime
 
                     // For device-control messages, the control type is included in the log text so
                     // different commands can be told apart in the log.
-                    string msgType = workItem.ClientMessage.SoftphoneMessageType == ClientMessageType.DEVICE_CONTROL_MESSAGE ?
+                    string msgType = workItem.ClientMessage.SoftphoneMessageType == ClientMessageType.DeviceControlMessage ?
                         string.Format("{0}-{1}", workItem.ClientMessage.SoftphoneMessageType,
                                                     ((ClientDeviceControlMessage)workItem.ClientMessage).ControlMessageType) :
                                                     workItem.ClientMessage.SoftphoneMessageType.ToString();
@@ -1844,7 +1844,7 @@ namespace jaltaRen.Client.CallControl.Realtime
 
             switch (state)
             {
-                case NodeConnectionState.OFFLINE:
+                case NodeConnectionState.Offline:
                     OutOfServiceEvent outOfServiceEvent;
                     try
                     {
@@ -1875,7 +1875,7 @@ namespace jaltaRen.Client.CallControl.Realtime
 
                     break;
 
-                case NodeConnectionState.ONLINE:
+                case NodeConnectionState.Online:
                     InServiceEvent inServiceEvent;
 
                     try
@@ -2281,7 +2281,7 @@ namespace jaltaRen.Client.CallControl.Realtime
             const string method = "RealtimeCallControlClient - m_rtClient_ConnectionAck";
 
             Logger.Log(Level.INFORM, "{0} Connection to server established, logging in...", method);
-            m_rtClient.Login(m_userName, string.Empty, ClientType.API_SOFTPHONE);
+            m_rtClient.Login(m_userName, string.Empty, ClientType.eSoftphone);
         }
 
         /// <summary>
@@ -2372,15 +2372,15 @@ namespace jaltaRen.Client.CallControl.Realtime
 
             switch (message.SoftphoneMessageType)
             {
-                case ServerMessageType.ACK:
+                case ServerMessageType.Ack:
                     HandleServerAckMessage((ServerAckMessage)message);
                     break;
 
-                case ServerMessageType.CALL_CONTROL_EVENT:
+                case ServerMessageType.CallControlEvent:
                     HandleCallControlEvent((ServerCallControlEventMessage)message);
                     break;
 
-                case ServerMessageType.NODE_CONNECTION_STATE_MESSAGE:
+                case ServerMessageType.NodeConnectionState:
                     HandleNodeConnectionStateMessage((ServerNodeConnectionStateMessage)message);
                     break;
 

@@ -230,7 +230,7 @@ namespace jaltaRen.Client.CallControl.Realtime {
                     // Make sure every line has a monitor state entry
                     for (int i = 0; i != m_lines.Length; i++) {
                         if (!m_monitorState.ContainsKey(m_lines[i].Key))
-                            m_monitorState[m_lines[i].Key] = EventState.Unknown;
+                            m_monitorState[m_lines[i].Key] = EventState.NilState;
                     }
 
                     // The snapshot is rebuilt only after a MonitorSet event has cleared it.
@@ -266,13 +266,13 @@ namespace jaltaRen.Client.CallControl.Realtime {
             get {
                 // A hot-desk user and a hot-desk agent are told apart only by whether an agent ID
                 // is present. Both null and "" count as absent, because logout stores "".
-                return (HotDeskUserType == HotDeskUserType.UnattendedHotDesk && (ACDAgent == null || ACDAgent == string.Empty));
+                return (HotDeskUserType == HotDeskUserType.External && (ACDAgent == null || ACDAgent == string.Empty));
             }
         }
 
         public bool IsExtHotDeskAgent {
             get {
-                return (HotDeskUserType == HotDeskUserType.UnattendedHotDesk && ACDAgent != null && ACDAgent != string.Empty);
+                return (HotDeskUserType == HotDeskUserType.External && ACDAgent != null && ACDAgent != string.Empty);
             }
         }
         #endregion
@@ -333,7 +333,7 @@ namespace jaltaRen.Client.CallControl.Realtime {
                 // While a CallConferenced event is held, each ConferenceMember event is folded
                 // into it and is never raised on its own. It also skips the generic
                 // CallControlEventReceived notification, because the method returns early.
-                if (callControlEvent.EventType == EventType.ConferenceMember) {
+                if (callControlEvent.EventType == EventType.CallConferenceMemberEvent) {
                     // Add to the list of tracked members
                     CallConferenceMemberEvent member = (CallConferenceMemberEvent)callControlEvent;
                     m_waitingConferencedEvent.ConferenceMemberCollection.Add(member.ConferenceMemberInfo);
@@ -351,7 +351,7 @@ namespace jaltaRen.Client.CallControl.Realtime {
                     return;
                 } else {
                     // Unexpected event - Fire message and reset status
-                    String reason = String.Format("Unexpected event type - Expected:[{0}] Actual:[{1}]", EventType.ConferenceMember, callControlEvent.EventType);
+                    String reason = String.Format("Unexpected event type - Expected:[{0}] Actual:[{1}]", EventType.CallConferenceMemberEvent, callControlEvent.EventType);
                     // Any other event type ends the wait. The conference is raised with whatever
                     // members have arrived so far, possibly none. The current event is then
                     // processed normally below, so the conference notification always precedes it.
@@ -363,38 +363,38 @@ namespace jaltaRen.Client.CallControl.Realtime {
             }
 
             switch (callControlEvent.EventType) {
-                case EventType.AccountCodeSet:
+                case EventType.AccountCodeSetEvent:
                     break;
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     break;
-                case EventType.CallDiverted:
+                case EventType.CallDivertedEvent:
                     break;
-                case EventType.CallCleared:
+                case EventType.CallClearedEvent:
                     // Call-ending events report whether the after-call work timer is still
                     // running; WorkTimerExpired below forces it off.
                     m_isWorkTimerActive = ((CallClearedEvent)callControlEvent).IsWorkTimerActive;
                     break;
-                case EventType.DeviceDropped:
+                case EventType.DeviceDroppedEvent:
                     m_isWorkTimerActive = ((DeviceDroppedEvent)callControlEvent).IsWorkTimerActive;
                     break;
-                case EventType.CallTransferred:
+                case EventType.CallTransferredEvent:
                     m_isWorkTimerActive = ((CallTransferredEvent)callControlEvent).IsWorkTimerActive;
                     break;
-                case EventType.CallEstablished:
+                case EventType.CallEstablishedEvent:
                     break;
-                case EventType.CallFailed:
+                case EventType.CallFailedEvent:
                     break;
-                case EventType.CallHeld:
+                case EventType.CallHeldEvent:
                     break;
-                case EventType.CallOriginated:
+                case EventType.CallOriginatedEvent:
                     break;
-                case EventType.CallQueued:
+                case EventType.CallQueuedEvent:
                     break;
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     break;
-                case EventType.CallRetrieved:
+                case EventType.CallRetrievedEvent:
                     break;
-                case EventType.CallConferenced:
+                case EventType.CallConferencedEvent:
                     // The conferenced event is held rather than fired, so subscribers receive it
                     // complete with its members. A second CallConferenced event arriving while one
                     // is held first flushes the older one through the unexpected-event branch
@@ -402,26 +402,26 @@ namespace jaltaRen.Client.CallControl.Realtime {
                     m_waitingConferencedEvent = (CallConferencedEvent)callControlEvent;
 
                     return;
-                case EventType.ConferenceMember:
+                case EventType.CallConferenceMemberEvent:
                     // Will be handled above
                     return;
-                case EventType.ConferenceHeld:
+                case EventType.ConferenceHeldEvent:
                     break;
-                case EventType.ExtensionInUse:
+                case EventType.ExtensionInUseEvent:
                     break;
-                case EventType.WorkTimerExpired:
+                case EventType.WorkTimerExpiredEvent:
                     m_isWorkTimerActive = false;
                     break;
-                case EventType.ACDAgentFeature:
+                case EventType.ACDAgentFeatureEvent:
                     // Check to see if logged in agent has changed
                     ACDAgentFeatureEvent ACDAgentEvent = (ACDAgentFeatureEvent)callControlEvent;
 
-                    if (ACDAgentEvent.FeatureType == FeatureType.ACDAgentStatus) {
+                    if (ACDAgentEvent.FeatureType == AgentFeatureType.ACDAgentFeature) {
                         switch (ACDAgentEvent.State) {
-                            case FeatureState.Active: // Agent logged in
+                            case FeatureState.FeatureEnabled: // Agent logged in
                                 m_acdAgent = ACDAgentEvent.AgentID;
                                 break;
-                            case FeatureState.Inactive: // Agent logged out
+                            case FeatureState.FeatureDisabled: // Agent logged out
                                 // Logout stores "" rather than null, and it also clears make-busy.
                                 // Other ACD states leave the cached agent unchanged.
                                 m_acdAgent = "";
@@ -430,48 +430,44 @@ namespace jaltaRen.Client.CallControl.Realtime {
                         }
                     }
                     break;
-                case EventType.ActivateFeature:
+                case EventType.ActivateFeatureEvent:
                     // Check for agent or dnd changes
                     ActivateFeatureEvent activateEvent = (ActivateFeatureEvent)callControlEvent;
 
                     switch (activateEvent.FeatureType) {
-                        case ActivateFeatureType.CallBack:
+                        case ActivateFeatureType.DNDFeature:
+                            m_isDndActive = (activateEvent.State == FeatureState.FeatureEnabled ? true : false);
                             break;
-                        case ActivateFeatureType.SendCallBackMessage:
+                        case ActivateFeatureType.MakeBusyFeature:
+                            m_isMkbActive = (activateEvent.State == FeatureState.FeatureEnabled ? true : false);
                             break;
-                        case ActivateFeatureType.DND:
-                            m_isDndActive = (activateEvent.State == FeatureState.Active ? true : false);
-                            break;
-                        case ActivateFeatureType.MakeBusy:
-                            m_isMkbActive = (activateEvent.State == FeatureState.Active ? true : false);
-                            break;
-                        case ActivateFeatureType.MKBCode:
+                        case ActivateFeatureType.MakeBusyStateFeature:
                             // The code is stored as text, so ActiveMKBCode returns the ToString
                             // form of whatever the event carries.
                             m_activeMkbCode = activateEvent.MakeBusyCode.ToString();
                             break;
-                        case ActivateFeatureType.MsgWaiting:
-                            m_isMsgWaiting = (activateEvent.State == FeatureState.Active ? true : false);
+                        case ActivateFeatureType.MessageWaitingIndicatorFeature:
+                            m_isMsgWaiting = (activateEvent.State == FeatureState.FeatureEnabled ? true : false);
                             break;
-                        case ActivateFeatureType.AutoAnswer:
-                            m_isAutoAnswer = (activateEvent.State == FeatureState.Active ? true : false);
+                        case ActivateFeatureType.AutoAnswerFeature:
+                            m_isAutoAnswer = (activateEvent.State == FeatureState.FeatureEnabled ? true : false);
                             break;
-                        case ActivateFeatureType.ReseizeTimerActive:
-                            m_isReseizeTimerActive = (activateEvent.State == FeatureState.Active ? true : false);
+                        case ActivateFeatureType.ReseizeTimerFeature:
+                            m_isReseizeTimerActive = (activateEvent.State == FeatureState.FeatureEnabled ? true : false);
                             break;
                     }
                     break;
-                case EventType.OutOfService:
+                case EventType.OutOfServiceEvent:
                     Logger.Log(Level.WARN, "HandleCallControlEvent - Phone out of service event received - DN:[{0}]", callControlEvent.DN);
                     break;
-                case EventType.InService:
+                case EventType.InServiceEvent:
                     Logger.Log(Level.INFO, "HandleCallControlEvent - Phone in service event received - DN:[{0}]", callControlEvent.DN);
                     // Coming back into service may mean the phone's features changed while it was
                     // down, so the next property read refetches them. Going out of service keeps
                     // the old values.
                     m_isFeatureStateDirty = true;
                     break;
-                case EventType.MonitorSet:
+                case EventType.MonitorSetEvent:
                     MonitorSetEvent monitorSetEvent = (MonitorSetEvent)callControlEvent;
 
                     lock (m_monitorStateLock) {
@@ -483,9 +479,9 @@ namespace jaltaRen.Client.CallControl.Realtime {
                     break;
                 case EventType.UserIDFeatureEvent:
                     UserIDFeatureEvent hotdeskStatusEvent = (UserIDFeatureEvent)callControlEvent;
-                    if (hotdeskStatusEvent.FeatureType == FeatureType.HotDeskingUserStatus) {
+                    if (hotdeskStatusEvent.FeatureType == UserIDFeatureType.HotDeskUserFeature) {
                         switch (hotdeskStatusEvent.State) {
-                            case FeatureState.Active: // Hot Desk Agent Logged in
+                            case FeatureState.FeatureEnabled: // Hot Desk Agent Logged in
                                 // A hot-desk login reuses the agent field, so ACDAgent reports the
                                 // hot-desk user while they are logged in, and a hot-desk logout
                                 // clears it just as an ACD logout does.
@@ -494,17 +490,17 @@ namespace jaltaRen.Client.CallControl.Realtime {
                                 m_hotDeskUserType = hotdeskStatusEvent.UserType;
                                 Logger.Log(Level.DEBUG, "HandleCallControlEvent - {0}", "HotDeskUserFeature enabled");
                                 break;
-                            case FeatureState.Inactive: // Hot Desk Agent Logged out
+                            case FeatureState.FeatureDisabled: // Hot Desk Agent Logged out
                                 m_acdAgent = "";
                                 m_registrationDN = "";
-                                m_hotDeskUserType = HotDeskUserType.NonUser;
+                                m_hotDeskUserType = HotDeskUserType.NillType;
                                 Logger.Log(Level.DEBUG, "HandleCallControlEvent - {0}", "HotDeskUserFeature disabled");
                                 break;
                         }
                     }
                     break;
-                case EventType.RemotePartyUpdate:
-                case EventType.ForwardFeature:
+                case EventType.RemotePartyUpdateEvent:
+                case EventType.ForwardFeatureEvent:
                     break;
             }
 
@@ -711,101 +707,101 @@ namespace jaltaRen.Client.CallControl.Realtime {
             }
 
             switch (callControlEvent.EventType) {
-                case EventType.AccountCodeSet:
+                case EventType.AccountCodeSetEvent:
                     if (AccountCodeSet != null)
                         AccountCodeSet(this, new AccountCodeSetEventArgs(DN, (AccountCodeSetEvent)callControlEvent));
                     break;
-                case EventType.CallCleared:
+                case EventType.CallClearedEvent:
                     if (CallCleared != null)
                         CallCleared(this, new CallClearedEventArgs(DN, (CallClearedEvent)callControlEvent));
                     break;
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     if (CallDelivered != null)
                         CallDelivered(this, new CallDeliveredEventArgs(DN, (CallDeliveredEvent)callControlEvent));
                     break;
-                case EventType.CallDiverted:
+                case EventType.CallDivertedEvent:
                     if (CallDiverted != null)
                         CallDiverted(this, new CallDivertedEventArgs(DN, (CallDivertedEvent)callControlEvent));
                     break;
-                case EventType.CallEstablished:
+                case EventType.CallEstablishedEvent:
                     if (CallEstablished != null)
                         CallEstablished(this, new CallEstablishedEventArgs(DN, (CallEstablishedEvent)callControlEvent));
                     break;
-                case EventType.CallFailed:
+                case EventType.CallFailedEvent:
                     if (CallFailed != null)
                         CallFailed(this, new CallFailedEventArgs(DN, (CallFailedEvent)callControlEvent));
                     break;
-                case EventType.CallHeld:
+                case EventType.CallHeldEvent:
                     if (CallHeld != null)
                         CallHeld(this, new CallHeldEventArgs(DN, (CallHeldEvent)callControlEvent));
                     break;
-                case EventType.CallOriginated:
+                case EventType.CallOriginatedEvent:
                     if (CallOriginated != null)
                         CallOriginated(this, new CallOriginatedEventArgs(DN, (CallOriginatedEvent)callControlEvent));
                     break;
-                case EventType.CallQueued:
+                case EventType.CallQueuedEvent:
                     if (CallQueued != null)
                         CallQueued(this, new CallQueuedEventArgs(DN, (CallQueuedEvent)callControlEvent));
                     break;
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     if (CallReceived != null)
                         CallReceived(this, new CallReceivedEventArgs(DN, (CallReceivedEvent)callControlEvent));
                     break;
-                case EventType.CallRetrieved:
+                case EventType.CallRetrievedEvent:
                     if (CallRetreived != null)
                         CallRetreived(this, new CallRetreivedEventArgs(DN, (CallRetrievedEvent)callControlEvent));
                     break;
-                case EventType.CallTransferred:
+                case EventType.CallTransferredEvent:
                     if (CallTransferred != null)
                         CallTransferred(this, new CallTransferredEventArgs(DN, (CallTransferredEvent)callControlEvent));
                     break;
-                case EventType.CallConferenced:
+                case EventType.CallConferencedEvent:
                     if (CallConferenced != null)
                         CallConferenced(this, new CallConferencedEventArgs(DN, (CallConferencedEvent)callControlEvent));
                     break;
-                case EventType.ConferenceHeld:
+                case EventType.ConferenceHeldEvent:
                     if (ConferenceHeld != null)
                         ConferenceHeld(this, new ConferenceHeldEventArgs(DN, (ConferenceHeldEvent)callControlEvent));
                     break;
-                case EventType.DeviceDropped:
+                case EventType.DeviceDroppedEvent:
                     if (DeviceDropped != null)
                         DeviceDropped(this, new DeviceDroppedEventArgs(DN, (DeviceDroppedEvent)callControlEvent));
                     break;
-                case EventType.ExtensionInUse:
+                case EventType.ExtensionInUseEvent:
                     if (ExtensionInUse != null)
                         ExtensionInUse(this, new ExtensionInUseEventArgs(DN, (ExtensionInUseEvent)callControlEvent));
                     break;
                 // Service state events carry no DN argument; handlers read it from the event
                 // itself.
-                case EventType.InService:
+                case EventType.InServiceEvent:
                     if (InService != null)
                         InService(this, new CallEventArgs(callControlEvent));
                     break;
-                case EventType.OutOfService:
+                case EventType.OutOfServiceEvent:
                     if (OutOfService != null)
                         OutOfService(this, new CallEventArgs(callControlEvent));
                     break;
-                case EventType.RemotePartyUpdate:
+                case EventType.RemotePartyUpdateEvent:
                     if (RemotePartyUpdated != null)
                         RemotePartyUpdated(this, new RemotePartyUpdatedEventArgs(DN, (RemotePartyUpdateEvent)callControlEvent));
                     break;
-                case EventType.WorkTimerExpired:
+                case EventType.WorkTimerExpiredEvent:
                     if (WorkTimerExpired != null)
                         WorkTimerExpired(this, new CallEventArgs(callControlEvent));
                     break;
-                case EventType.ACDAgentFeature:
+                case EventType.ACDAgentFeatureEvent:
                     if (ACDAgentStateChanged != null)
                         ACDAgentStateChanged(this, new ACDAgentEventArgs((ACDAgentFeatureEvent)callControlEvent));
                     break;
-                case EventType.ActivateFeature:
+                case EventType.ActivateFeatureEvent:
                     if (FeatureActivationChanged != null)
                         FeatureActivationChanged(this, new ActivateFeatureEventArgs((ActivateFeatureEvent)callControlEvent));
                     break;
-                case EventType.ForwardFeature:
+                case EventType.ForwardFeatureEvent:
                     if (ForwardingChanged != null)
                         ForwardingChanged(this, new ForwardingChangedEventArgs((ForwardFeatureEvent)callControlEvent));
                     break;
-                case EventType.MonitorSet:
+                case EventType.MonitorSetEvent:
                     if (MonitorSet != null)
                         MonitorSet(this, new MonitorSetEventArgs((MonitorSetEvent)callControlEvent));
                     break;

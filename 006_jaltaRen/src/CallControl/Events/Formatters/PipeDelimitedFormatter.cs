@@ -1058,7 +1058,7 @@ namespace jaltaRen.CallControl.Events.Formatters
                 return new InformationUpdateEvent();
             }
 
-            private static GroupEvent DeserializeGroupEvent(string[] input, int i)
+            internal static GroupEvent DeserializeGroupEvent(string[] input, int i)
             {
                 // With i at 11, i - 3 is index 8, the cause field. This relies on the caller
                 // passing the position right after the four fixed payload fields.

@@ -728,6 +728,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             internal tblConfig_ExtensionDataTable(DataTable table) { this.TableName = table.TableName; this.CaseSensitive = table.CaseSensitive; this.Locale = table.Locale; this.Namespace = table.Namespace; this.Prefix = table.Prefix; this.MinimumCapacity = table.MinimumCapacity; }
         }
         public partial class tblConfig_ExtensionRow { public tblEnterpriseConfig_NodeRow tblEnterpriseConfig_NodeRowBytblEnterpriseConfig_Node_tblConfig_Extension1_fk_constraint { get => ((DSYourSite)this.Table.DataSet).tblEnterpriseConfig_Node.FindByPkey((Guid)this["FKNode"]); set => this["FKNode"] = value.Pkey; } }
+        public partial class tblConfig_ExtensionRow { public string HotDeskUserExternalDialingPrefix { get => (string)this["HotDeskUserExternalDialingPrefix"]; set => this["HotDeskUserExternalDialingPrefix"] = value; } public string HotDeskUserExternalNumber { get => (string)this["HotDeskUserExternalNumber"]; set => this["HotDeskUserExternalNumber"] = value; } }
         public class tblConfig_ExtensionRowChangeEvent : EventArgs {
             public tblConfig_ExtensionRowChangeEvent(tblConfig_ExtensionRow row, DataRowAction action) { Row = row; Action = action; }
             public tblConfig_ExtensionRow Row { get; }
