@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.MiTAI;
-using jaltaRen.CallControl.Requests;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Common;
 
