@@ -18,6 +18,7 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Security;
 
 using RTStreamClientType = jaltaRen.RTStream.ClientType;
+using NodeFamily = jaltaRen.Lookup.NodeFamilies;
 
 namespace jaltaRen.CallControl.Toolkit
 {
@@ -694,7 +695,7 @@ namespace jaltaRen.CallControl.Toolkit
                 {
                     // Without an address there is nothing to log in to, so the result is forced to
                     // a non-success status.
-                    authenticationStatus = LoginStatus.None;
+                    authenticationStatus = LoginStatus.FailedUnknown;
                     Utility.LogError("Authentication failed, ConnectedAddress not specified");
                 }
             }
@@ -1858,7 +1859,7 @@ namespace jaltaRen.CallControl.Toolkit
                     {
                         switch (e.Msg.OriginatingMessage.MsgType)
                         {
-                            case ClientMsgType.USC:
+                            case ClientMsgType.Login:
                                 jaltaRen.RTClient.RTClient instance = sender as jaltaRen.RTClient.RTClient;
                                 if (instance != null)
                                 {
@@ -1886,7 +1887,7 @@ namespace jaltaRen.CallControl.Toolkit
                                 }
                                 break;
 
-                            case ClientMsgType.DeviceCtrlMsg:
+                            case ClientMsgType.DeviceCtrl:
                                 // The cast yields null for a different message type, which the
                                 // catch below logs.
                                 DeviceCtrlMsg msg = e.Msg.OriginatingMessage as DeviceCtrlMsg;
