@@ -49,7 +49,7 @@ namespace Elderix.PlatformGateway.CSTA {
         [System.Xml.Serialization.XmlElementAttribute("languagePreferences")]
         public string LanguagePreferences { get; set; }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList { get; set; }
         

@@ -137,7 +137,7 @@ public partial class GlobalCallData : EntityBase<GlobalCallData>{
 [System.Xml.Serialization.XmlRootAttribute("GlobalCallLinkageID")]
 public partial class GlobalCallLinkageID : EntityBase<GlobalCallLinkageID>{
 
-    [System.Xml.Serialization.XmlElementAttribute("globallyUniqueCallLinkageID", ElementName="Item")]
+    [System.Xml.Serialization.XmlElementAttribute("globallyUniqueCallLinkageID")]
     [System.Xml.Serialization.XmlElementAttribute("subDomainCallLinkageID")]
     [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
     public string Item {get;set;}
@@ -177,7 +177,7 @@ public partial class ThreadData : EntityBase<ThreadData>{
 [System.Xml.Serialization.XmlRootAttribute("ThreadLinkageID")]
 public partial class ThreadLinkageID : EntityBase<ThreadLinkageID>{
 
-    [System.Xml.Serialization.XmlElementAttribute("globallyUniqueThreadID", ElementName="Item")]
+    [System.Xml.Serialization.XmlElementAttribute("globallyUniqueThreadID")]
     [System.Xml.Serialization.XmlElementAttribute("subDomainThreadID")]
     [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
     public string Item {get;set;}
@@ -371,7 +371,7 @@ public partial class CallingDeviceID : ExtendedDeviceID{
 [System.Xml.Serialization.XmlIncludeAttribute(typeof(CalledDeviceID))]
 [System.Xml.Serialization.XmlIncludeAttribute(typeof(CallingDeviceID))]
 public partial class ExtendedDeviceID : EntityBase<ExtendedDeviceID> {
-    [System.Xml.Serialization.XmlElementAttribute("deviceIdentifier", typeof(DeviceID), ElementName="Item")]
+    [System.Xml.Serialization.XmlElementAttribute("deviceIdentifier", typeof(DeviceID))]
     [System.Xml.Serialization.XmlElementAttribute("notKnown", typeof(Empty))]
     [System.Xml.Serialization.XmlElementAttribute("restricted", typeof(Empty))]
     [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
@@ -548,7 +548,7 @@ public partial class CalledDeviceID : ExtendedDeviceID {
 [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
 [System.Xml.Serialization.XmlRootAttribute("lastRedirectionDevice", Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
 public partial class RedirectionDeviceID : EntityBase<RedirectionDeviceID> {
-    [System.Xml.Serialization.XmlElementAttribute("notKnown", typeof(Empty), ElementName="Item")]
+    [System.Xml.Serialization.XmlElementAttribute("notKnown", typeof(Empty))]
     [System.Xml.Serialization.XmlElementAttribute("notRequired", typeof(Empty))]
     [System.Xml.Serialization.XmlElementAttribute("notSpecified", typeof(Empty))]
     [System.Xml.Serialization.XmlElementAttribute("numberDialed", typeof(DeviceID))]
@@ -568,7 +568,7 @@ public partial class RedirectionDeviceID : EntityBase<RedirectionDeviceID> {
 [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6")]
 [System.Xml.Serialization.XmlRootAttribute("correlatorData", Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
 public partial class CorrelatorData : EntityBase<CorrelatorData> {
-    [System.Xml.Serialization.XmlElementAttribute("private", typeof(CorrelatorDataPrivate), ElementName="Item")]
+    [System.Xml.Serialization.XmlElementAttribute("private", typeof(CorrelatorDataPrivate))]
     [System.Xml.Serialization.XmlElementAttribute("string", typeof(byte[]), DataType="hexBinary")]
     public object Item {get;set;}
 }

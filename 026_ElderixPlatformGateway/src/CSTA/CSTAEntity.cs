@@ -1381,7 +1381,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         private object itemField;
 
-        [System.Xml.Serialization.XmlElementAttribute("call", typeof(ConnectionID), ElementName = "Item")]
+        [System.Xml.Serialization.XmlElementAttribute("call", typeof(ConnectionID))]
         [System.Xml.Serialization.XmlElementAttribute("device", typeof(DeviceID))]
         public object Item
         {

@@ -18,7 +18,7 @@ namespace Elderix.PlatformGateway.CSTA
     [XmlRoot("CSTAObject")]
     public class CSTAObject : EntityBase<CSTAObject>
     {
-        [XmlElement("callObject", typeof(ConnectionID), ElementName = "Item")]
+        [XmlElement("callObject", typeof(ConnectionID))]
         [XmlElement("deviceObject", typeof(DeviceID))]
         public object Item { get; set; }
     }

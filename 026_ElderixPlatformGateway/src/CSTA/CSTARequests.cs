@@ -239,7 +239,7 @@ namespace Elderix.PlatformGateway.CSTA
         public SignallingDetection SignallingDetection { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("destinationDetection")]
+        [System.Xml.Serialization.XmlArrayAttribute("destinationDetection")]
         [System.Xml.Serialization.XmlArrayItemAttribute("detectionItem", IsNullable=false)]
         public System.Collections.Generic.List<DetectionItem> DestinationDetection { get; set; }
         
@@ -633,12 +633,12 @@ namespace Elderix.PlatformGateway.CSTA
         public DeviceID CallingDevice { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("destinationDevices")]
+        [System.Xml.Serialization.XmlArrayAttribute("destinationDevices")]
         [System.Xml.Serialization.XmlArrayItemAttribute("device", IsNullable=false)]
         public System.Collections.Generic.List<DeviceID> DestinationDevices { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
         public System.Collections.Generic.List<MessageInfoItem> MessageInfo { get; set; }
         
@@ -702,7 +702,7 @@ namespace Elderix.PlatformGateway.CSTA
     public class SendMessageResponse : EntityBase<SendMessageResponse>
     {
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("connectionList")]
+        [System.Xml.Serialization.XmlArrayAttribute("connectionList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("connection", IsNullable=false)]
         public System.Collections.Generic.List<ConnectionID> ConnectionList { get; set; }
         
@@ -711,7 +711,7 @@ namespace Elderix.PlatformGateway.CSTA
         public MediaCallCharacteristics MediaCallCharacteristics { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("listOfCallLinkageData")]
+        [System.Xml.Serialization.XmlArrayAttribute("listOfCallLinkageData")]
         [System.Xml.Serialization.XmlArrayItemAttribute("callLinkageData", IsNullable=false)]
         public System.Collections.Generic.List<CallLinkageData> ListOfCallLinkageData { get; set; }
         

@@ -326,7 +326,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
         public List<MessageInfoItem> MessageInfo
         {
@@ -353,7 +353,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public List<DeviceHistoryListItem> DeviceHistory
         {
@@ -367,7 +367,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList
         {
@@ -697,7 +697,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList
         {
@@ -1101,7 +1101,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
         public List<MessageInfoItem> MessageInfo
         {
@@ -1128,7 +1128,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public List<DeviceHistoryListItem> DeviceHistory
         {
@@ -1142,7 +1142,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList
         {
@@ -1553,7 +1553,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
         public List<MessageInfoItem> MessageInfo
         {
@@ -1580,7 +1580,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public List<DeviceHistoryListItem> DeviceHistory
         {
@@ -1594,7 +1594,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList
         {
@@ -2005,7 +2005,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
         public List<MessageInfoItem> MessageInfo
         {
@@ -2032,7 +2032,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public List<DeviceHistoryListItem> DeviceHistory
         {
@@ -2046,7 +2046,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList
         {

@@ -28,7 +28,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlRootAttribute("NumberUnits")]
     public class NumberUnits : EntityBase<NumberUnits> {
 
-        [System.Xml.Serialization.XmlElementAttribute("numberOfChargeUnits", typeof(NumberOfChargingUnits), ElementName="Item")]
+        [System.Xml.Serialization.XmlElementAttribute("numberOfChargeUnits", typeof(NumberOfChargingUnits))]
         [System.Xml.Serialization.XmlElementAttribute("numberOfCurrencyUnits", typeof(NumberOfCurrencyUnits))]
         public object Item { get; set; }
     }

@@ -28,7 +28,7 @@ namespace Elderix.PlatformGateway.CSTA {
         [System.Xml.Serialization.XmlElementAttribute("addedParty")]
         public SubjectDeviceID AddedParty { get; set; }
 
-        [System.Xml.Serialization.XmlElementAttribute("conferenceConnections")]
+        [System.Xml.Serialization.XmlArrayAttribute("conferenceConnections")]
         [System.Xml.Serialization.XmlArrayItemAttribute("connectionListItem", IsNullable=false)]
         public List<ConnectionListItem> ConferenceConnections { get; set; }
         
@@ -56,11 +56,11 @@ namespace Elderix.PlatformGateway.CSTA {
         [System.Xml.Serialization.XmlElementAttribute("languagePreferences")]
         public string LanguagePreferences { get; set; }
         
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public List<DeviceHistoryListItem> DeviceHistory { get; set; }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList { get; set; }
         

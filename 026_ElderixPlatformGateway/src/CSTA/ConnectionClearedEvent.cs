@@ -52,11 +52,11 @@ namespace Elderix.PlatformGateway.CSTA {
         [System.Xml.Serialization.XmlElementAttribute("languagePreferences")]
         public string LanguagePreferences { get; set; }
         
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public List<DeviceHistoryListItem> DeviceHistory { get; set; }
         
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
         public List<LocationInfo> LocationInfoList { get; set; }
         

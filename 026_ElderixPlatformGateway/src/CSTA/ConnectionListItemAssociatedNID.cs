@@ -13,7 +13,7 @@ namespace Elderix.PlatformGateway.CSTA {
         private object itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("deviceID", typeof(DeviceID), ElementName="Item")]
+        [System.Xml.Serialization.XmlElementAttribute("deviceID", typeof(DeviceID))]
         [System.Xml.Serialization.XmlElementAttribute("notKnown", typeof(Empty))]
         public object Item {
             get {

@@ -376,7 +376,7 @@ namespace Elderix.PlatformGateway.CSTA
         public string LocCrossRefId { get; set; }
 
         [XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [XmlElementAttribute(ElementName="locationInfoList")]
+        [XmlArrayAttribute(ElementName="locationInfoList")]
         public List<LocationInfo> LocationInfoList { get; set; }
 
         [XmlElementAttribute(ElementName="locReason")]
@@ -496,7 +496,7 @@ namespace Elderix.PlatformGateway.CSTA
         public DeviceID Device { get; set; }
 
         [XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [XmlElementAttribute(ElementName="locationInfoList")]
+        [XmlArrayAttribute(ElementName="locationInfoList")]
         public List<LocationInfo> LocationInfoList { get; set; }
 
         [XmlElementAttribute(ElementName="extensions")]

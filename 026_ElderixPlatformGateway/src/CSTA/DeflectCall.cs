@@ -31,7 +31,7 @@ namespace Elderix.PlatformGateway.CSTA {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("newDestination")]
+        [System.Xml.Serialization.XmlArrayAttribute("newDestination")]
         [System.Xml.Serialization.XmlArrayItemAttribute("device", IsNullable=false)]
         public System.Collections.Generic.List<DeviceID> NewDestination {
             get;

@@ -29,11 +29,11 @@ namespace Elderix.PlatformGateway.CSTA
 		public string DigitGeneratedList { get; set; }
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("digitDuration", IsNullable=false)]
-		[System.Xml.Serialization.XmlElementAttribute("digitDurationList")]
+		[System.Xml.Serialization.XmlArrayAttribute("digitDurationList")]
 		public List<long> DigitDurationList { get; set; }
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("pauseDuration", IsNullable=false)]
-		[System.Xml.Serialization.XmlElementAttribute("pauseDurationList")]
+		[System.Xml.Serialization.XmlArrayAttribute("pauseDurationList")]
 		public List<long> PauseDurationList { get; set; }
 
 		[System.Xml.Serialization.XmlElementAttribute("connectionInfo")]

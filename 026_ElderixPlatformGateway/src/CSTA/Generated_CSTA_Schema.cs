@@ -22,7 +22,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlRootAttribute("userData", Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed6", IsNullable=false)]
     public class UserData : EntityBase<UserData> {
         
-        [System.Xml.Serialization.XmlElementAttribute("private", typeof(UserDataPrivate), ElementName = "Item")]
+        [System.Xml.Serialization.XmlElementAttribute("private", typeof(UserDataPrivate))]
         [System.Xml.Serialization.XmlElementAttribute("string", typeof(byte[]), DataType = "hexBinary")]
         public object Item { get; set; }
     }
@@ -138,7 +138,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlRootAttribute("ConnectionID")]
     public class ConnectionID : EntityBase<ConnectionID> {
         
-        [System.Xml.Serialization.XmlElementAttribute("callID", typeof(string), ElementName = "Items")]
+        [System.Xml.Serialization.XmlElementAttribute("callID", typeof(string))]
         [System.Xml.Serialization.XmlElementAttribute("deviceID", typeof(LocalDeviceID))]
         public System.Collections.Generic.List<object> Items { get; set; } = new System.Collections.Generic.List<object>();
     }
@@ -282,7 +282,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlRootAttribute("SecurityInfo")]
     public class SecurityInfo : EntityBase<SecurityInfo> {
         
-        [System.Xml.Serialization.XmlElementAttribute("private", typeof(SecurityInfoPrivate), ElementName = "Item")]
+        [System.Xml.Serialization.XmlElementAttribute("private", typeof(SecurityInfoPrivate))]
         [System.Xml.Serialization.XmlElementAttribute("string", typeof(byte[]), DataType = "hexBinary")]
         public object Item { get; set; }
     }
@@ -307,7 +307,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlRootAttribute("CSTAPrivateData")]
     public class CSTAPrivateData : EntityBase<CSTAPrivateData> {
         
-        [System.Xml.Serialization.XmlElementAttribute("private", typeof(CSTAPrivateDataPrivate), ElementName = "Item")]
+        [System.Xml.Serialization.XmlElementAttribute("private", typeof(CSTAPrivateDataPrivate))]
         [System.Xml.Serialization.XmlElementAttribute("string", typeof(byte[]), DataType = "hexBinary")]
         public object Item { get; set; }
     }

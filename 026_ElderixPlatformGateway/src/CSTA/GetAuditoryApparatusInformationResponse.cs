@@ -15,7 +15,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
         [XmlArrayItem("auditoryApparatusItem", IsNullable = false)]
-        [XmlElement("auditoryApparatusList")]
+        [XmlArray("auditoryApparatusList")]
         public List<AuditoryApparatusItem> AuditoryApparatusList { get; set; }
 
         /// <remarks/>

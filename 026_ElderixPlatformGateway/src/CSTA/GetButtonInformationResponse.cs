@@ -15,7 +15,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
         [XmlArrayItem("buttonItem", IsNullable = false)]
-        [XmlElement("buttonList")]
+        [XmlArray("buttonList")]
         public List<ButtonItem> ButtonList { get; set; }
 
         /// <remarks/>
@@ -84,7 +84,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
         [XmlArrayItem("lampID", IsNullable = false)]
-        [XmlElement("lampList")]
+        [XmlArray("lampList")]
         public List<string> LampList { get; set; }
         public ButtonItem()
         {

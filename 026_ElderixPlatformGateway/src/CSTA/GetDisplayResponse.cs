@@ -15,7 +15,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
         [XmlArrayItem("displayListItem", IsNullable = false)]
-        [XmlElement("displayList")]
+        [XmlArray("displayList")]
         public List<DisplayListItem> DisplayList { get; set; }
 
         /// <remarks/>

@@ -15,7 +15,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
         [XmlArrayItem("hookswitchStatusItem", IsNullable = false)]
-        [XmlElement("hookswitchStatusList")]
+        [XmlArray("hookswitchStatusList")]
         public List<HookswitchStatusItem> HookswitchStatusList { get; set; }
 
         /// <remarks/>

@@ -15,7 +15,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
         [XmlArrayItem("lampItem", IsNullable = false)]
-        [XmlElement("lampList")]
+        [XmlArray("lampList")]
         public List<LampItem> LampList { get; set; }
 
         /// <remarks/>

@@ -42,18 +42,18 @@ namespace Elderix.PlatformGateway.CSTA
         public AppearanceType AppearanceType { get; set; }
 
         [XmlArrayItemAttribute("appearance", IsNullable=false)]
-        [XmlElement("appearanceList")]
+        [XmlArray("appearanceList")]
         public List<string> AppearanceList { get; set; }
 
         [XmlArrayItemAttribute("deviceID", IsNullable=false)]
-        [XmlElement("otherPhysicalDeviceList")]
+        [XmlArray("otherPhysicalDeviceList")]
         public List<DeviceID> OtherPhysicalDeviceList { get; set; }
 
         [XmlElement("miscMonitorCaps")]
         public MiscMonitorCaps MiscMonitorCaps { get; set; }
 
         [XmlArrayItemAttribute("deviceID", IsNullable=false)]
-        [XmlElement("associatedGroupList")]
+        [XmlArray("associatedGroupList")]
         public List<DeviceID> AssociatedGroupList { get; set; }
 
         [XmlElement("maxCallbacks")]
@@ -117,15 +117,15 @@ namespace Elderix.PlatformGateway.CSTA
         public MonitorMediaClass MediaClassSupport { get; set; }
 
         [XmlArrayItem("mediaServiceCapsItem", IsNullable=false)]
-        [XmlElement("mediaServiceCapsList")]
+        [XmlArray("mediaServiceCapsList")]
         public List<MediaServiceCapsListMediaServiceCapsItem> MediaServiceCapsList { get; set; }
 
         [XmlArrayItem("connectionRate", IsNullable=false)]
-        [XmlElement("connectionRateList")]
+        [XmlArray("connectionRateList")]
         public List<long> ConnectionRateList { get; set; }
 
         [XmlArrayItem("delayTolerance", IsNullable=false)]
-        [XmlElement("delayToleranceList")]
+        [XmlArray("delayToleranceList")]
         public List<long> DelayToleranceList { get; set; }
 
         [XmlElement("numberOfChannels")]

@@ -14,7 +14,7 @@ namespace Elderix.PlatformGateway.CSTA
     [XmlRoot("GetMonitorsResponseCrossRefIDorRegistrationData")]
     public class GetMonitorsResponseCrossRefIDorRegistrationData : EntityBase<GetMonitorsResponseCrossRefIDorRegistrationData>
     {
-        [XmlElement("monitorList", typeof(MonitorList), ElementName = "Item")]
+        [XmlElement("monitorList", typeof(MonitorList))]
         [XmlElement("serviceCrossRefID", typeof(string))]
         public object Item { get; set; }
     }

@@ -63,11 +63,11 @@ namespace Elderix.PlatformGateway.CSTA
         [System.Xml.Serialization.XmlElement("miscMediaCallCharacteristics")]
         public MiscMediaCallCharacteristics MiscMediaCallCharacteristics { get; set; }
 
-        [System.Xml.Serialization.XmlElement("connectionRateList")]
+        [System.Xml.Serialization.XmlArray("connectionRateList")]
         [System.Xml.Serialization.XmlArrayItem("connectionRate", IsNullable = false)]
         public System.Collections.Generic.List<long> ConnectionRateList { get; set; }
 
-        [System.Xml.Serialization.XmlElement("delayToleranceList")]
+        [System.Xml.Serialization.XmlArray("delayToleranceList")]
         [System.Xml.Serialization.XmlArrayItem("delayTolerance", IsNullable = false)]
         public System.Collections.Generic.List<long> DelayToleranceList { get; set; }
 
@@ -133,7 +133,7 @@ namespace Elderix.PlatformGateway.CSTA
         [System.Xml.Serialization.XmlElement("servEvtsList")]
         public ServEvtsList ServEvtsList { get; set; }
 
-        [System.Xml.Serialization.XmlElement("privateDataVersionList")]
+        [System.Xml.Serialization.XmlArray("privateDataVersionList")]
         [System.Xml.Serialization.XmlArrayItem("privateDataVersion", IsNullable = false)]
         public System.Collections.Generic.List<long> PrivateDataVersionList { get; set; }
 
@@ -154,7 +154,7 @@ namespace Elderix.PlatformGateway.CSTA
         [System.Xml.Serialization.XmlElement("filterThreshold")]
         public FilterThreshold FilterThreshold { get; set; }
 
-        [System.Xml.Serialization.XmlElement("mediaServiceCapsList")]
+        [System.Xml.Serialization.XmlArray("mediaServiceCapsList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("mediaServiceCapsItem", IsNullable = false)]
         public System.Collections.Generic.List<MediaServiceCapsListMediaServiceCapsItem> MediaServiceCapsList { get; set; }
 

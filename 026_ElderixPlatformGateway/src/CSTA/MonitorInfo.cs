@@ -33,7 +33,7 @@ namespace Elderix.PlatformGateway.CSTA
 
 
         [XmlArrayItem("monitorListEntry", IsNullable = false)]
-        [XmlElement("monitorList")]
+        [XmlArray("monitorList")]
         public List<MonitorListEntry> MonitorList { get; set; }
 
 

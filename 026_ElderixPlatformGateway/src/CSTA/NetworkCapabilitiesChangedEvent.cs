@@ -75,7 +75,7 @@ namespace Elderix.PlatformGateway.CSTA {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
         
         /// <remarks/>

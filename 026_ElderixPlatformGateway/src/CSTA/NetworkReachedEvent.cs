@@ -95,12 +95,12 @@ namespace Elderix.PlatformGateway.CSTA {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         public System.Collections.Generic.List<DeviceHistoryListItem> DeviceHistory { get; set; }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
         
         /// <remarks/>

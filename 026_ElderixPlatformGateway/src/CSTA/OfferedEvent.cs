@@ -95,7 +95,7 @@ namespace Elderix.PlatformGateway.CSTA {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         public System.Collections.Generic.List<MessageInfoItem> MessageInfo { get; set; }
         
         /// <remarks/>
@@ -104,12 +104,12 @@ namespace Elderix.PlatformGateway.CSTA {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         public System.Collections.Generic.List<DeviceHistoryListItem> DeviceHistory { get; set; }
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
         
         /// <remarks/>

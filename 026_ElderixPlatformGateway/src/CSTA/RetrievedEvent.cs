@@ -45,7 +45,7 @@ namespace Elderix.PlatformGateway.CSTA {
         public string LanguagePreferences { get; set; }
 
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute("extensions")]

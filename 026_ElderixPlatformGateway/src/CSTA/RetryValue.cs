@@ -16,7 +16,7 @@ namespace Elderix.PlatformGateway.CSTA
 
         /// <remarks/>
 
-        [System.Xml.Serialization.XmlElementAttribute("noCountAvailable", typeof(bool), ElementName = "Item")]
+        [System.Xml.Serialization.XmlElementAttribute("noCountAvailable", typeof(bool))]
         [System.Xml.Serialization.XmlElementAttribute("noListAvailable", typeof(bool))]
         [System.Xml.Serialization.XmlElementAttribute("retryCount", typeof(long))]
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]

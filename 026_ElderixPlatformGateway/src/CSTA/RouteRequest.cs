@@ -69,14 +69,14 @@ namespace Elderix.PlatformGateway.CSTA {
         public string SubjectOfCall { get; set; }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
-        [System.Xml.Serialization.XmlElement("messageInfo")]
+        [System.Xml.Serialization.XmlArray("messageInfo")]
         public System.Collections.Generic.List<MessageInfoItem> MessageInfo { get; set; }
         
         [System.Xml.Serialization.XmlElement("languagePreferences")]
         public string LanguagePreferences { get; set; }
         
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
-        [System.Xml.Serialization.XmlElement("deviceHistory")]
+        [System.Xml.Serialization.XmlArray("deviceHistory")]
         public System.Collections.Generic.List<DeviceHistoryListItem> DeviceHistory { get; set; }
         
         [System.Xml.Serialization.XmlElement("extensions")]

@@ -20,7 +20,7 @@ namespace Elderix.PlatformGateway.CSTA {
         public DeviceID RouteSelected { get; set; }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("deviceID", IsNullable=false)]
-        [System.Xml.Serialization.XmlElement("alternateRoutes")]
+        [System.Xml.Serialization.XmlArray("alternateRoutes")]
         public System.Collections.Generic.List<DeviceID> AlternateRoutes { get; set; }
         
         [System.Xml.Serialization.XmlElement("remainRetries")]

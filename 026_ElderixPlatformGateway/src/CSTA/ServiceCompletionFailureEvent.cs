@@ -37,11 +37,11 @@ namespace Elderix.PlatformGateway.CSTA
 		public PrimaryOrSecondaryCall SecondaryCall { get; set; }
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("otherDevsPrimaryCall", IsNullable=false)]
-		[System.Xml.Serialization.XmlElementAttribute("otherDevsPrimaryCallList")]
+		[System.Xml.Serialization.XmlArrayAttribute("otherDevsPrimaryCallList")]
 		public List<OtherCall> OtherDevsPrimaryCallList { get; set; }
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("otherDevsSecondaryCall", IsNullable=false)]
-		[System.Xml.Serialization.XmlElementAttribute("otherDevsSecondaryCallList")]
+		[System.Xml.Serialization.XmlArrayAttribute("otherDevsSecondaryCallList")]
 		public List<OtherCall> OtherDevsSecondaryCallList { get; set; }
 
 		[System.Xml.Serialization.XmlElementAttribute("mediaCallCharacteristics")]

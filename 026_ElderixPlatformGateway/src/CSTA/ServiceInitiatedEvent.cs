@@ -57,14 +57,14 @@ namespace Elderix.PlatformGateway.CSTA {
         public string SubjectOfCall { get; set; }
 
         [System.Xml.Serialization.XmlArrayItemAttribute("messageInfoItem", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("messageInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("messageInfo")]
         public System.Collections.Generic.List<MessageInfoItem> MessageInfo { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute("languagePreferences")]
         public string LanguagePreferences { get; set; }
 
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute("extensions")]

@@ -13,7 +13,7 @@ namespace Elderix.PlatformGateway.CSTA {
         [System.Xml.Serialization.XmlElementAttribute("transferredCall")]
         public ConnectionID TransferredCall { get; set; }
 
-        [System.Xml.Serialization.XmlElementAttribute("connections")]
+        [System.Xml.Serialization.XmlArrayAttribute("connections")]
         [System.Xml.Serialization.XmlArrayItemAttribute("connectionListItem", IsNullable=false)]
         public List<ConnectionListItem> Connections { get; set; }
 

@@ -50,7 +50,7 @@ namespace Elderix.PlatformGateway.CSTA
 
 
         [XmlArrayItem("messageInfoItem", IsNullable = false)]
-        [XmlElement("messageInfo")]
+        [XmlArray("messageInfo")]
         public List<MessageInfoItem> MessageInfo { get; set; }
 
 
@@ -59,7 +59,7 @@ namespace Elderix.PlatformGateway.CSTA
 
 
         [XmlArrayItem(IsNullable = false)]
-        [XmlElement("deviceHistory")]
+        [XmlArray("deviceHistory")]
         public List<DeviceHistoryListItem> DeviceHistory { get; set; }
 
         [XmlElement("extensions")]

@@ -14,7 +14,7 @@ namespace Elderix.PlatformGateway.CSTA
     [XmlRoot("SnapshotCallResponseCrossRefIDorSnapshotData")]
     public class SnapshotCallResponseCrossRefIDorSnapshotData : EntityBase<SnapshotCallResponseCrossRefIDorSnapshotData>
     {
-        [XmlElement("serviceCrossRefID", typeof(string), ElementName = "Item")]
+        [XmlElement("serviceCrossRefID", typeof(string))]
         [XmlElement("snapshotData", typeof(SnapshotCallDataList))]
         public object Item { get; set; }
     }

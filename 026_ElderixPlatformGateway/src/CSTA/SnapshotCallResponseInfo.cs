@@ -29,7 +29,7 @@ namespace Elderix.PlatformGateway.CSTA
 
 
         [XmlArrayItem("callMediaInfo", IsNullable = false)]
-        [XmlElement("mediaServiceInfoList")]
+        [XmlArray("mediaServiceInfoList")]
         public List<CallMediaInfoListCallMediaInfo> MediaServiceInfoList { get; set; }
 
         [XmlElement("locationInfo")]

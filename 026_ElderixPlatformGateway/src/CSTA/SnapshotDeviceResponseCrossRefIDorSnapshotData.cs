@@ -14,7 +14,7 @@ namespace Elderix.PlatformGateway.CSTA
     [XmlRoot("SnapshotDeviceResponseCrossRefIDorSnapshotData")]
     public class SnapshotDeviceResponseCrossRefIDorSnapshotData : EntityBase<SnapshotDeviceResponseCrossRefIDorSnapshotData>
     {
-        [XmlElement("serviceCrossRefID", typeof(string), ElementName = "Item")]
+        [XmlElement("serviceCrossRefID", typeof(string))]
         [XmlElement("snapshotData", typeof(SnapshotDeviceDataList))]
         public object Item { get; set; }
     }

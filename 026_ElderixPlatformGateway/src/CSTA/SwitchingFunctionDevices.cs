@@ -23,7 +23,7 @@ namespace Elderix.PlatformGateway.CSTA {
         [System.Xml.Serialization.XmlElementAttribute("lastSegment")]
         public bool LastSegment { get; set; }
 
-        [System.Xml.Serialization.XmlElementAttribute("deviceList")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("device", IsNullable=false)]
         public System.Collections.Generic.List<DeviceListDevice> DeviceList { get; set; }
 

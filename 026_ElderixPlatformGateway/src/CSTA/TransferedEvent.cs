@@ -27,7 +27,7 @@ namespace Elderix.PlatformGateway.CSTA {
         public SubjectDeviceID TransferredToDevice { get; set; }
 
         [System.Xml.Serialization.XmlArrayItemAttribute("connectionListItem", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("transferredConnections")]
+        [System.Xml.Serialization.XmlArrayAttribute("transferredConnections")]
         public System.Collections.Generic.List<ConnectionListItem> TransferredConnections { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute("correlatorData")]
@@ -58,11 +58,11 @@ namespace Elderix.PlatformGateway.CSTA {
         public string LanguagePreferences { get; set; }
 
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("deviceHistory")]
+        [System.Xml.Serialization.XmlArrayAttribute("deviceHistory")]
         public System.Collections.Generic.List<DeviceHistoryListItem> DeviceHistory { get; set; }
 
         [System.Xml.Serialization.XmlArrayItemAttribute("locationInfoEntry", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("locationInfoList")]
+        [System.Xml.Serialization.XmlArrayAttribute("locationInfoList")]
         public System.Collections.Generic.List<LocationInfo> LocationInfoList { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute("extensions")]

@@ -11,7 +11,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ErrorValue))]
     public class UniversalFailure : global::Elderix.PlatformGateway.CSTA.EntityBase<UniversalFailure> {
         
-        [System.Xml.Serialization.XmlElementAttribute("operation", typeof(OperationErrors), ElementName="Item")]
+        [System.Xml.Serialization.XmlElementAttribute("operation", typeof(OperationErrors))]
         [System.Xml.Serialization.XmlElementAttribute("performanceManagement", typeof(PerformanceManagementErrors))]
         [System.Xml.Serialization.XmlElementAttribute("privateData", typeof(PrivateDataInfoErrors))]
         [System.Xml.Serialization.XmlElementAttribute("privateErrorCode", typeof(string))]

@@ -330,7 +330,7 @@ namespace Elderix.PlatformGateway.CSTA {
         public string NumberOfRecordsSent { get; set; }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("cdrInformationItem", IsNullable=false)]
-        [System.Xml.Serialization.XmlElementAttribute("cdrInfo")]
+        [System.Xml.Serialization.XmlArrayAttribute("cdrInfo")]
         public List<CDRInformationItem> CdrInfo { get; set; }
         
         [System.Xml.Serialization.XmlElementAttribute("lastStoredCDRReportSent")]
@@ -594,7 +594,7 @@ namespace Elderix.PlatformGateway.CSTA {
     [System.Xml.Serialization.XmlRootAttribute("ChargedDevice")]
     public class ChargedDevice : EntityBase<ChargedDevice> {
         
-        [System.Xml.Serialization.XmlElementAttribute("nonOperator", typeof(DeviceID), ElementName="Item")]
+        [System.Xml.Serialization.XmlElementAttribute("nonOperator", typeof(DeviceID))]
         [System.Xml.Serialization.XmlElementAttribute("operator", typeof(DeviceID))]
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
         public DeviceID Item { get; set; }

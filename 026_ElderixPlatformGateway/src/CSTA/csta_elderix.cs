@@ -513,7 +513,7 @@ namespace Elderix.PlatformGateway.CSTA {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("otherLogicalDeviceList")]
+        [System.Xml.Serialization.XmlArrayAttribute("otherLogicalDeviceList")]
         [System.Xml.Serialization.XmlArrayItemAttribute("deviceID", IsNullable = false)]
         public System.Collections.Generic.List<DeviceID> OtherLogicalDeviceList {
             get;

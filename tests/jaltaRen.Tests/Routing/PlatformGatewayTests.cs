@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using Elderix.PlatformGateway.Common;
+using Elderix.PlatformGateway.CSTA;
+using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Freeswitch.Commands;
 using Elderix.PlatformGateway.Freeswitch.Parser;
 using Xunit;
@@ -9,7 +11,8 @@ namespace jaltaRen.Tests.Routing
     /// <summary>
     /// The platform gateway's event socket side without a switch: SocketDataParser joins the
     /// chunks read from the socket into messages, and the commands turn the switch's reply text
-    /// into a CommandReply the platform connection reads.
+    /// into a CommandReply the platform connection reads; the CSTA (ECMA-323) messages go to and
+    /// from XML through EntityBase.
     /// </summary>
     public class PlatformGatewayTests
     {
@@ -47,6 +50,27 @@ namespace jaltaRen.Tests.Routing
             var filter = new FilterFSEventCommand("nixevent", "HEARTBEAT");
             Assert.Equal(RETURN_CODE.FAILURE, filter.CreateReply("Reply-Text: -ERR invalid event").ReturnCode);
             Assert.Equal(RETURN_CODE.SUCCESS, filter.CreateReply("Reply-Text: +OK").ReturnCode);
+        }
+
+        [Fact]
+        public void Csta_event_reads_from_xml_and_a_wrong_document_is_refused()
+        {
+            const string xml = "<ConnectionClearedEvent xmlns=\"http://www.ecma-international.org/standards/ecma-323/csta/ed6\">" +
+                "<monitorCrossRefID>42</monitorCrossRefID><cause>normalClearing</cause><localConnectionInfo>hold</localConnectionInfo>" +
+                "</ConnectionClearedEvent>";
+
+            Assert.True(ConnectionClearedEvent.Deserialize(xml, out var cleared, out var error), error?.ToString());
+            Assert.Equal("42", cleared.MonitorCrossRefID);
+            Assert.Equal(EventCause.normalClearing, cleared.Cause);
+            Assert.Equal(LocalConnectionState.hold, cleared.LocalConnectionInfo);
+
+            var again = ConnectionClearedEvent.Deserialize(cleared.Serialize());
+            Assert.Equal(EventCause.normalClearing, again.Cause);
+            Assert.True(again.LocalConnectionInfoSpecified);
+
+            Assert.False(ConnectionClearedEvent.Deserialize("<MakeCall/>", out var none, out error));
+            Assert.Null(none);
+            Assert.NotNull(error);
         }
     }
 }
