@@ -63,7 +63,63 @@ namespace jaltaRen.CCS.Common
         General_DisplayedTimebarTypes,
         General_RecentSchedules,
         Warning_ExceedsEmployeeMaximumYearlyWorkHours,
-        Warning_BelowEmployeeMinimumYearlyWorkHours
+        Warning_BelowEmployeeMinimumYearlyWorkHours,
+        ShowWeekends,
+        ShowStopTimes,
+        ShowHyphenBetweenTimes,
+        ShowRTADailyEvents,
+        AutoBuildTooltips,
+        ChunkSize_NATimeFrame,
+        Conglomerate_ActivityCenterColumn,
+        Conglomerate_BeginColumn,
+        Conglomerate_ColumnOrder,
+        Conglomerate_CopyPasteScheduleTextfieldColumns,
+        Conglomerate_DateColumn,
+        Conglomerate_DurationColumn,
+        Conglomerate_EmployeeColumn,
+        Conglomerate_EndColumn,
+        Conglomerate_JobColumn,
+        Conglomerate_NotesColumn,
+        Conglomerate_ScheduleColumn,
+        ConstantEmailOptions_ChunksSubject,
+        ConstantEmailOptions_Signature,
+        ConstantEmailOptions_WholeChunks,
+        ConstantPrintOptions_ActivityCenter,
+        ConstantPrintOptions_AllDates,
+        ConstantPrintOptions_AllDetail,
+        ConstantPrintOptions_Detail,
+        ConstantPrintOptions_Timeframe,
+        ConstantReportOptions_ActivityCenter,
+        ConstantReportOptions_AllDates,
+        ConstantReportOptions_AllDetail,
+        ConstantReportOptions_Detail,
+        ConstantReportOptions_Timeframe,
+        DefaultRange,
+        OrderDays,
+        Preferences_BeginColumn,
+        Preferences_CopyPasteScheduleTextfieldColumns,
+        Preferences_DurationColumn,
+        Preferences_EndColumn,
+        RTABackColor,
+        ScheduleBlockFont,
+        ScheduleBlockKeyTextFont,
+        ScheduleBlockLabelFont,
+        ScheduleBlockSubTextFont,
+        ScheduleBlockTimeOffFont,
+        ScheduleBlockTooltipFont,
+        ScheduleBlockUnavailabilityFont,
+        ScheduleBlockWatermarkFont,
+        ScheduleHeaderMainFont,
+        ScheduleHeaderRuleNamesFont,
+        ScheduleHeaderSecondaryFont,
+        SchedulingBackColor,
+        SchedulingBodyShowCustomTooltips,
+        SchedulingSecondaryBackColor,
+        SchedulingSelectionBackColor,
+        SchedulingTimeOffBackColor,
+        SchedulingUnavailabilityBackColor,
+        ShowHolidays,
+        ShowHostGroup
     }
 
 	/// <summary>
@@ -164,8 +220,14 @@ namespace jaltaRen.CCS.Common
 		Meal,
 		BreakMealUnpaid,
 		Scheduled,
+		ScheduledTimeOff,
 		TimeOff = Timeoff,
-		Paid = Break
+		Paid = Break,
+		Shifts = Shift,
+		Breaks = Break,
+		Jobs = Job,
+		WorkAssignment = Job,
+		ShiftEvent = Shift
 	}
 
 	/// <summary> 
@@ -325,7 +387,22 @@ namespace jaltaRen.CCS.Common
 		/// </summary>
 		EntireRecurrence,
 		FromThisDayForward,
-		ThisEventOnly
+		ThisEventOnly,
+		AllOccurrences = EntireRecurrence,
+		ChangeAll = EntireRecurrence,
+		ThisAndFollowingOccurrences = FromThisDayForward,
+		ChangeOnward = FromThisDayForward,
+		ChangeOccurrence = ThisEventOnly
+	}
+
+	/// <summary>
+	/// How a recurrence ends (its tblRecurrence EndChoice), numbered as the recurrence's EndType.
+	/// </summary>
+	public enum EndChoice: int
+	{
+		None = 0,
+		MaxOccurrences = 1,
+		EndDate = 2
 	}
 
 	/// <summary>
@@ -517,7 +594,9 @@ namespace jaltaRen.CCS.Common
 		Yes = 0,
 		YesToAll = 1,
 		No = 2,
-		NoToAll = 3
+		NoToAll = 3,
+		Cancel = 4,
+		YesToAllLoseChanges = 5
 	}
 
 	public enum ScheduleBuilderRadioButtonTime: int

@@ -988,7 +988,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblTimeOffOverrideRowChangeEventHandler(object sender, tblTimeOffOverrideRowChangeEvent e);
         public partial class tblOvertimeTypeDataTable : CCSDataTable<tblOvertimeTypeRow> {
-            public tblOvertimeTypeDataTable() : base("tblOvertimeType", "OvertimeTypeID", "OvertimeTypeID", typeof(Guid), "DisplayName", typeof(string), "Color", typeof(int), "RateMultiplier", typeof(double), "IsTimeWorkedTriggered", typeof(bool), "DailyTimeWorked", typeof(TimeSpan), "WeeklyTimeWorked", typeof(TimeSpan), "IsDayOfWeekTriggered", typeof(bool), "Sunday", typeof(bool), "Monday", typeof(bool), "Tuesday", typeof(bool), "Wednesday", typeof(bool), "Thursday", typeof(bool), "Friday", typeof(bool), "Saturday", typeof(bool), "IsDayOfYearTriggered", typeof(bool), "DayOfYear", typeof(DateTime), "IsHolidayTriggered", typeof(bool), "HolidayID", typeof(Guid)) { }
+            public tblOvertimeTypeDataTable() : base("tblOvertimeType", "OvertimeTypeID", "OvertimeTypeID", typeof(Guid), "DisplayName", typeof(string), "Color", typeof(int), "RateMultiplier", typeof(float), "IsTimeWorkedTriggered", typeof(bool), "DailyTimeWorked", typeof(TimeSpan), "WeeklyTimeWorked", typeof(TimeSpan), "IsDayOfWeekTriggered", typeof(bool), "Sunday", typeof(bool), "Monday", typeof(bool), "Tuesday", typeof(bool), "Wednesday", typeof(bool), "Thursday", typeof(bool), "Friday", typeof(bool), "Saturday", typeof(bool), "IsDayOfYearTriggered", typeof(bool), "DayOfYear", typeof(DateTime), "IsHolidayTriggered", typeof(bool), "HolidayID", typeof(Guid)) { }
             public DataColumn OvertimeTypeIDColumn => this.Columns["OvertimeTypeID"];
             public DataColumn DisplayNameColumn => this.Columns["DisplayName"];
             public DataColumn ColorColumn => this.Columns["Color"];
@@ -1010,7 +1010,7 @@ namespace jaltaRen.CCS.Data
             public DataColumn HolidayIDColumn => this.Columns["HolidayID"];
             public tblOvertimeTypeRow NewtblOvertimeTypeRow() => (tblOvertimeTypeRow)this.NewRow();
             public void AddtblOvertimeTypeRow(tblOvertimeTypeRow row) => this.Rows.Add(row);
-            public tblOvertimeTypeRow AddtblOvertimeTypeRow(Guid OvertimeTypeID, string DisplayName, int Color, double RateMultiplier, bool IsTimeWorkedTriggered, TimeSpan DailyTimeWorked, TimeSpan WeeklyTimeWorked, bool IsDayOfWeekTriggered, bool Sunday, bool Monday, bool Tuesday, bool Wednesday, bool Thursday, bool Friday, bool Saturday, bool IsDayOfYearTriggered, DateTime DayOfYear, bool IsHolidayTriggered, Guid HolidayID) { var row = NewtblOvertimeTypeRow(); row.ItemArray = new object[] { OvertimeTypeID, DisplayName, Color, RateMultiplier, IsTimeWorkedTriggered, DailyTimeWorked, WeeklyTimeWorked, IsDayOfWeekTriggered, Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, IsDayOfYearTriggered, DayOfYear, IsHolidayTriggered, HolidayID }; this.Rows.Add(row); return row; }
+            public tblOvertimeTypeRow AddtblOvertimeTypeRow(Guid OvertimeTypeID, string DisplayName, int Color, float RateMultiplier, bool IsTimeWorkedTriggered, TimeSpan DailyTimeWorked, TimeSpan WeeklyTimeWorked, bool IsDayOfWeekTriggered, bool Sunday, bool Monday, bool Tuesday, bool Wednesday, bool Thursday, bool Friday, bool Saturday, bool IsDayOfYearTriggered, DateTime DayOfYear, bool IsHolidayTriggered, Guid HolidayID) { var row = NewtblOvertimeTypeRow(); row.ItemArray = new object[] { OvertimeTypeID, DisplayName, Color, RateMultiplier, IsTimeWorkedTriggered, DailyTimeWorked, WeeklyTimeWorked, IsDayOfWeekTriggered, Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, IsDayOfYearTriggered, DayOfYear, IsHolidayTriggered, HolidayID }; this.Rows.Add(row); return row; }
             public void RemovetblOvertimeTypeRow(tblOvertimeTypeRow row) => this.Rows.Remove(row);
             public tblOvertimeTypeRow FindByOvertimeTypeID(Guid OvertimeTypeID) => (tblOvertimeTypeRow)this.Rows.Find(new object[] { OvertimeTypeID });
             public event tblOvertimeTypeRowChangeEventHandler tblOvertimeTypeRowChanged;
@@ -1027,7 +1027,7 @@ namespace jaltaRen.CCS.Data
             public int Color { get => (int)this["Color"]; set => this["Color"] = value; }
             public bool IsColorNull() => this.IsNull("Color");
             public void SetColorNull() => this["Color"] = DBNull.Value;
-            public double RateMultiplier { get => (double)this["RateMultiplier"]; set => this["RateMultiplier"] = value; }
+            public float RateMultiplier { get => (float)this["RateMultiplier"]; set => this["RateMultiplier"] = value; }
             public bool IsRateMultiplierNull() => this.IsNull("RateMultiplier");
             public void SetRateMultiplierNull() => this["RateMultiplier"] = DBNull.Value;
             public bool IsTimeWorkedTriggered { get => (bool)this["IsTimeWorkedTriggered"]; set => this["IsTimeWorkedTriggered"] = value; }
@@ -1150,14 +1150,14 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblHolidayRowChangeEventHandler(object sender, tblHolidayRowChangeEvent e);
         public partial class tblPreferenceDataTable : CCSDataTable<tblPreferenceRow> {
-            public tblPreferenceDataTable() : base("tblPreference", "PreferenceID", "PreferenceID", typeof(int), "Value", typeof(string)) { }
+            public tblPreferenceDataTable() : base("tblPreference", "PreferenceID", "PreferenceID", typeof(short), "Value", typeof(string)) { }
             public DataColumn PreferenceIDColumn => this.Columns["PreferenceID"];
             public DataColumn ValueColumn => this.Columns["Value"];
             public tblPreferenceRow NewtblPreferenceRow() => (tblPreferenceRow)this.NewRow();
             public void AddtblPreferenceRow(tblPreferenceRow row) => this.Rows.Add(row);
-            public tblPreferenceRow AddtblPreferenceRow(int PreferenceID, string Value) { var row = NewtblPreferenceRow(); row.ItemArray = new object[] { PreferenceID, Value }; this.Rows.Add(row); return row; }
+            public tblPreferenceRow AddtblPreferenceRow(short PreferenceID, string Value) { var row = NewtblPreferenceRow(); row.ItemArray = new object[] { PreferenceID, Value }; this.Rows.Add(row); return row; }
             public void RemovetblPreferenceRow(tblPreferenceRow row) => this.Rows.Remove(row);
-            public tblPreferenceRow FindByPreferenceID(int PreferenceID) => (tblPreferenceRow)this.Rows.Find(new object[] { PreferenceID });
+            public tblPreferenceRow FindByPreferenceID(short PreferenceID) => (tblPreferenceRow)this.Rows.Find(new object[] { PreferenceID });
             public event tblPreferenceRowChangeEventHandler tblPreferenceRowChanged;
             public event tblPreferenceRowChangeEventHandler tblPreferenceRowDeleted;
             protected override void OnRowChanged(DataRowChangeEventArgs e) { base.OnRowChanged(e); tblPreferenceRowChanged?.Invoke(this, new tblPreferenceRowChangeEvent((tblPreferenceRow)e.Row, e.Action)); }
@@ -1165,7 +1165,7 @@ namespace jaltaRen.CCS.Data
         }
         public partial class tblPreferenceRow : DataRow {
             internal tblPreferenceRow(DataRowBuilder rb) : base(rb) { }
-            public int PreferenceID { get => (int)this["PreferenceID"]; set => this["PreferenceID"] = value; }
+            public short PreferenceID { get => (short)this["PreferenceID"]; set => this["PreferenceID"] = value; }
             public string Value { get => (string)this["Value"]; set => this["Value"] = value; }
             public bool IsValueNull() => this.IsNull("Value");
             public void SetValueNull() => this["Value"] = DBNull.Value;
@@ -1177,12 +1177,13 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblPreferenceRowChangeEventHandler(object sender, tblPreferenceRowChangeEvent e);
         public partial class tblReasonCodeDataTable : CCSDataTable<tblReasonCodeRow> {
-            public tblReasonCodeDataTable() : base("tblReasonCode", "Pkey", "Pkey", typeof(Guid), "Name", typeof(string)) { }
+            public tblReasonCodeDataTable() : base("tblReasonCode", "Pkey", "Pkey", typeof(Guid), "Name", typeof(string), "IsMKB", typeof(bool)) { }
             public DataColumn PkeyColumn => this.Columns["Pkey"];
             public DataColumn NameColumn => this.Columns["Name"];
+            public DataColumn IsMKBColumn => this.Columns["IsMKB"];
             public tblReasonCodeRow NewtblReasonCodeRow() => (tblReasonCodeRow)this.NewRow();
             public void AddtblReasonCodeRow(tblReasonCodeRow row) => this.Rows.Add(row);
-            public tblReasonCodeRow AddtblReasonCodeRow(Guid Pkey, string Name) { var row = NewtblReasonCodeRow(); row.ItemArray = new object[] { Pkey, Name }; this.Rows.Add(row); return row; }
+            public tblReasonCodeRow AddtblReasonCodeRow(Guid Pkey, string Name, bool IsMKB) { var row = NewtblReasonCodeRow(); row.ItemArray = new object[] { Pkey, Name, IsMKB }; this.Rows.Add(row); return row; }
             public void RemovetblReasonCodeRow(tblReasonCodeRow row) => this.Rows.Remove(row);
             public tblReasonCodeRow FindByPkey(Guid Pkey) => (tblReasonCodeRow)this.Rows.Find(new object[] { Pkey });
             public event tblReasonCodeRowChangeEventHandler tblReasonCodeRowChanged;
@@ -1196,6 +1197,7 @@ namespace jaltaRen.CCS.Data
             public string Name { get => (string)this["Name"]; set => this["Name"] = value; }
             public bool IsNameNull() => this.IsNull("Name");
             public void SetNameNull() => this["Name"] = DBNull.Value;
+            public bool IsMKB { get => (bool)this["IsMKB"]; set => this["IsMKB"] = value; }
         }
         public class tblReasonCodeRowChangeEvent : EventArgs {
             public tblReasonCodeRowChangeEvent(tblReasonCodeRow row, DataRowAction action) { this.Row = row; this.Action = action; }

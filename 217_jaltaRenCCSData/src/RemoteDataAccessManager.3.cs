@@ -7,7 +7,6 @@ using System.Data.Common;
 using jaltaRen.Common;
 using jaltaRen.CCS.Common;
 
-using SchedulingData = jaltaRen.CCS.Common.Schemas.SchedulingData;
 
 namespace jaltaRen.CCS.Data
 {

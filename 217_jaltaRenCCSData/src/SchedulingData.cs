@@ -1,3 +1,4 @@
+using System;
 using jaltaRen.CCS.Data.BusinessObjects;
 
 namespace jaltaRen.CCS.Data
@@ -24,5 +25,23 @@ namespace jaltaRen.CCS.Data
         public ConfigurationData ConfigurationData { get; }
 
         public PrimaryTimeEventList<PrimaryTimeEvent> PrimaryTimeEventList { get; }
+
+        public event SchedulesLoadedEventHandler SchedulesLoading;
+        public event SchedulesLoadedEventHandler SchedulesLoaded;
+        public event SpanLoadedEventHandler SpanLoading;
+        public event SpanLoadedEventHandler SpanLoaded;
+        public event TimeEventMassChangesEventHandler TimeEventMassChangesStarting;
+        public event TimeEventMassChangesEventHandler TimeEventMassChangesCompleted;
+        public event EventHandler ConfigurationChanging;
+        public event EventHandler ConfigurationChanged;
+
+        /// <summary>Tells the listeners that many time events are about to change at once.</summary>
+        public void OnTimeEventMassChangesStarting() => TimeEventMassChangesStarting?.Invoke();
+
+        public void OnTimeEventMassChangesCompleted() => TimeEventMassChangesCompleted?.Invoke();
+
+        public void FireConfigurationChangingEvent() => ConfigurationChanging?.Invoke(this, EventArgs.Empty);
+
+        public void FireConfigurationChangedEvent() => ConfigurationChanged?.Invoke(this, EventArgs.Empty);
     }
 }
