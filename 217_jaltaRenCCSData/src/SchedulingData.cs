@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using jaltaRen.CCS.Data.BusinessObjects;
 
 namespace jaltaRen.CCS.Data
@@ -25,6 +27,37 @@ namespace jaltaRen.CCS.Data
         public ConfigurationData ConfigurationData { get; }
 
         public PrimaryTimeEventList<PrimaryTimeEvent> PrimaryTimeEventList { get; }
+
+        /// <summary>
+        /// The date spans whose time events are loaded: start, end.
+        /// </summary>
+        public SortedList<DateTime, DateTime> LoadedDateTimeSpans { get; } = new SortedList<DateTime, DateTime>();
+
+        /// <summary>
+        /// True while a loaded schedule is one the configuration marks inactive.
+        /// </summary>
+        public bool IsInactiveScheduleLoaded =>
+            TimeEventData.tblLoadedSchedule.Any(loaded => ConfigurationData.tblSchedule.FindByScheduleID(loaded.ScheduleID)?.IsActive == false);
+
+        /// <summary>
+        /// Drops the employees' time events (with their shift, time off, shadow and embedded rows)
+        /// from the local data, as if they had never been loaded: nothing is sent to the database.
+        /// </summary>
+        public void UnloadEmployeeTimeeventData(Guid[] employeeIDs)
+        {
+            var unloaded = new HashSet<Guid>(employeeIDs);
+            foreach (var primary in TimeEventData.tblPrimaryTimeEvent.Where(row => row.RowState != System.Data.DataRowState.Deleted && unloaded.Contains(row.EmployeeID)).ToList())
+            {
+                foreach (var shift in primary.GettblShiftTimeEventRows())
+                {
+                    foreach (var embedded in shift.GettblEmbeddedTimeEventRows()) TimeEventData.tblEmbeddedTimeEvent.RemovetblEmbeddedTimeEventRow(embedded);
+                    TimeEventData.tblShiftTimeEvent.RemovetblShiftTimeEventRow(shift);
+                }
+                foreach (var timeOff in primary.GettblTimeOffTimeEventRows()) TimeEventData.tblTimeOffTimeEvent.RemovetblTimeOffTimeEventRow(timeOff);
+                foreach (var shadow in primary.GettblShadowTimeEventRows()) TimeEventData.tblShadowTimeEvent.RemovetblShadowTimeEventRow(shadow);
+                TimeEventData.tblPrimaryTimeEvent.RemovetblPrimaryTimeEventRow(primary);
+            }
+        }
 
         public event SchedulesLoadedEventHandler SchedulesLoading;
         public event SchedulesLoadedEventHandler SchedulesLoaded;

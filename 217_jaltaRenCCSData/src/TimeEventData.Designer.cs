@@ -440,12 +440,16 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblForecastDataRowChangeEventHandler(object sender, tblForecastDataRowChangeEvent e);
         public partial class tblEmployeeAvailabilityRequestDataTable : CCSDataTable<tblEmployeeAvailabilityRequestRow> {
-            public tblEmployeeAvailabilityRequestDataTable() : base("tblEmployeeAvailabilityRequest", "RequestID", "RequestID", typeof(Guid), "EmployeeID", typeof(Guid)) { }
+            public tblEmployeeAvailabilityRequestDataTable() : base("tblEmployeeAvailabilityRequest", "RequestID", "RequestID", typeof(Guid), "EmployeeID", typeof(Guid), "IsApproved", typeof(bool), "EmployeeNotes", typeof(string), "SupervisorNotes", typeof(string), "SupervisorNotesViewed", typeof(bool)) { }
             public DataColumn RequestIDColumn => this.Columns["RequestID"];
             public DataColumn EmployeeIDColumn => this.Columns["EmployeeID"];
+            public DataColumn IsApprovedColumn => this.Columns["IsApproved"];
+            public DataColumn EmployeeNotesColumn => this.Columns["EmployeeNotes"];
+            public DataColumn SupervisorNotesColumn => this.Columns["SupervisorNotes"];
+            public DataColumn SupervisorNotesViewedColumn => this.Columns["SupervisorNotesViewed"];
             public tblEmployeeAvailabilityRequestRow NewtblEmployeeAvailabilityRequestRow() => (tblEmployeeAvailabilityRequestRow)this.NewRow();
             public void AddtblEmployeeAvailabilityRequestRow(tblEmployeeAvailabilityRequestRow row) => this.Rows.Add(row);
-            public tblEmployeeAvailabilityRequestRow AddtblEmployeeAvailabilityRequestRow(Guid RequestID, Guid EmployeeID) { var row = NewtblEmployeeAvailabilityRequestRow(); row.ItemArray = new object[] { RequestID, EmployeeID }; this.Rows.Add(row); return row; }
+            public tblEmployeeAvailabilityRequestRow AddtblEmployeeAvailabilityRequestRow(Guid RequestID, Guid EmployeeID, bool IsApproved, string EmployeeNotes, string SupervisorNotes, bool SupervisorNotesViewed) { var row = NewtblEmployeeAvailabilityRequestRow(); row.ItemArray = new object[] { RequestID, EmployeeID, IsApproved, EmployeeNotes, SupervisorNotes, SupervisorNotesViewed }; this.Rows.Add(row); return row; }
             public void RemovetblEmployeeAvailabilityRequestRow(tblEmployeeAvailabilityRequestRow row) => this.Rows.Remove(row);
             public tblEmployeeAvailabilityRequestRow FindByRequestID(Guid RequestID) => (tblEmployeeAvailabilityRequestRow)this.Rows.Find(new object[] { RequestID });
             public event tblEmployeeAvailabilityRequestRowChangeEventHandler tblEmployeeAvailabilityRequestRowChanged;
@@ -459,6 +463,18 @@ namespace jaltaRen.CCS.Data
             public Guid EmployeeID { get => (Guid)this["EmployeeID"]; set => this["EmployeeID"] = value; }
             public bool IsEmployeeIDNull() => this.IsNull("EmployeeID");
             public void SetEmployeeIDNull() => this["EmployeeID"] = DBNull.Value;
+            public bool IsApproved { get => (bool)this["IsApproved"]; set => this["IsApproved"] = value; }
+            public bool IsIsApprovedNull() => this.IsNull("IsApproved");
+            public void SetIsApprovedNull() => this["IsApproved"] = DBNull.Value;
+            public string EmployeeNotes { get => (string)this["EmployeeNotes"]; set => this["EmployeeNotes"] = value; }
+            public bool IsEmployeeNotesNull() => this.IsNull("EmployeeNotes");
+            public void SetEmployeeNotesNull() => this["EmployeeNotes"] = DBNull.Value;
+            public string SupervisorNotes { get => (string)this["SupervisorNotes"]; set => this["SupervisorNotes"] = value; }
+            public bool IsSupervisorNotesNull() => this.IsNull("SupervisorNotes");
+            public void SetSupervisorNotesNull() => this["SupervisorNotes"] = DBNull.Value;
+            public bool SupervisorNotesViewed { get => (bool)this["SupervisorNotesViewed"]; set => this["SupervisorNotesViewed"] = value; }
+            public bool IsSupervisorNotesViewedNull() => this.IsNull("SupervisorNotesViewed");
+            public void SetSupervisorNotesViewedNull() => this["SupervisorNotesViewed"] = DBNull.Value;
         }
         public class tblEmployeeAvailabilityRequestRowChangeEvent : EventArgs {
             public tblEmployeeAvailabilityRequestRowChangeEvent(tblEmployeeAvailabilityRequestRow row, DataRowAction action) { this.Row = row; this.Action = action; }
