@@ -242,14 +242,16 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblEmployeeSchedulingProfileRowChangeEventHandler(object sender, tblEmployeeSchedulingProfileRowChangeEvent e);
         public partial class tblEmployeeAvailabilityDataTable : CCSDataTable<tblEmployeeAvailabilityRow> {
-            public tblEmployeeAvailabilityDataTable() : base("tblEmployeeAvailability", "EmployeeID DayOfWeek StartOffset", "EmployeeID", typeof(Guid), "DayOfWeek", typeof(int), "StartOffset", typeof(TimeSpan), "EndOffSet", typeof(TimeSpan)) { }
+            public tblEmployeeAvailabilityDataTable() : base("tblEmployeeAvailability", "EmployeeID DayOfWeek StartOffset", "EmployeeID", typeof(Guid), "DayOfWeek", typeof(int), "StartOffset", typeof(TimeSpan), "EndOffSet", typeof(TimeSpan), "StartTimeOfDay", typeof(TimeSpan), "EndTimeOfDay", typeof(TimeSpan)) { }
             public DataColumn EmployeeIDColumn => this.Columns["EmployeeID"];
             public DataColumn DayOfWeekColumn => this.Columns["DayOfWeek"];
             public DataColumn StartOffsetColumn => this.Columns["StartOffset"];
             public DataColumn EndOffSetColumn => this.Columns["EndOffSet"];
+            public DataColumn StartTimeOfDayColumn => this.Columns["StartTimeOfDay"];
+            public DataColumn EndTimeOfDayColumn => this.Columns["EndTimeOfDay"];
             public tblEmployeeAvailabilityRow NewtblEmployeeAvailabilityRow() => (tblEmployeeAvailabilityRow)this.NewRow();
             public void AddtblEmployeeAvailabilityRow(tblEmployeeAvailabilityRow row) => this.Rows.Add(row);
-            public tblEmployeeAvailabilityRow AddtblEmployeeAvailabilityRow(Guid EmployeeID, int DayOfWeek, TimeSpan StartOffset, TimeSpan EndOffSet) { var row = NewtblEmployeeAvailabilityRow(); row.ItemArray = new object[] { EmployeeID, DayOfWeek, StartOffset, EndOffSet }; this.Rows.Add(row); return row; }
+            public tblEmployeeAvailabilityRow AddtblEmployeeAvailabilityRow(Guid EmployeeID, int DayOfWeek, TimeSpan StartOffset, TimeSpan EndOffSet, TimeSpan StartTimeOfDay, TimeSpan EndTimeOfDay) { var row = NewtblEmployeeAvailabilityRow(); row.ItemArray = new object[] { EmployeeID, DayOfWeek, StartOffset, EndOffSet, StartTimeOfDay, EndTimeOfDay }; this.Rows.Add(row); return row; }
             public void RemovetblEmployeeAvailabilityRow(tblEmployeeAvailabilityRow row) => this.Rows.Remove(row);
             public tblEmployeeAvailabilityRow FindByEmployeeIDDayOfWeekStartOffset(Guid EmployeeID, int DayOfWeek, TimeSpan StartOffset) => (tblEmployeeAvailabilityRow)this.Rows.Find(new object[] { EmployeeID, DayOfWeek, StartOffset });
             public event tblEmployeeAvailabilityRowChangeEventHandler tblEmployeeAvailabilityRowChanged;
@@ -265,6 +267,8 @@ namespace jaltaRen.CCS.Data
             public TimeSpan EndOffSet { get => (TimeSpan)this["EndOffSet"]; set => this["EndOffSet"] = value; }
             public bool IsEndOffSetNull() => this.IsNull("EndOffSet");
             public void SetEndOffSetNull() => this["EndOffSet"] = DBNull.Value;
+            public TimeSpan StartTimeOfDay { get => (TimeSpan)this["StartTimeOfDay"]; set => this["StartTimeOfDay"] = value; }
+            public TimeSpan EndTimeOfDay { get => (TimeSpan)this["EndTimeOfDay"]; set => this["EndTimeOfDay"] = value; }
         }
         public class tblEmployeeAvailabilityRowChangeEvent : EventArgs {
             public tblEmployeeAvailabilityRowChangeEvent(tblEmployeeAvailabilityRow row, DataRowAction action) { this.Row = row; this.Action = action; }
@@ -928,14 +932,27 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblSkillTypeRowChangeEventHandler(object sender, tblSkillTypeRowChangeEvent e);
         public partial class tblTimeOffTypeDataTable : CCSDataTable<tblTimeOffTypeRow> {
-            public tblTimeOffTypeDataTable() : base("tblTimeOffType", "TimeOffTypeID", "TimeOffTypeID", typeof(Guid), "DisplayName", typeof(string), "Color", typeof(int), "IsPaid", typeof(bool)) { }
+            public tblTimeOffTypeDataTable() : base("tblTimeOffType", "TimeOffTypeID", "TimeOffTypeID", typeof(Guid), "DisplayName", typeof(string), "Color", typeof(int), "IsPaid", typeof(bool), "MinimumSeniorityToQualify", typeof(int), "MaximumSeniorityToQualify", typeof(int), "MinimumSchedulingLimit", typeof(TimeSpan), "MaximumSchedulingLimit", typeof(TimeSpan), "MinimumSchedulingLimitIntervalType", typeof(int), "MaximumSchedulingLimitIntervalType", typeof(int), "IsFixedAnnualAmount", typeof(bool), "FixedAnnualAmount", typeof(TimeSpan), "IsFixedAnnualAmountAccrued", typeof(bool), "WorkedHoursPercentAmount", typeof(double), "IsFixedCarryOver", typeof(bool), "FixedCarryOverAmount", typeof(TimeSpan), "PercentCarryOverAmount", typeof(double)) { }
             public DataColumn TimeOffTypeIDColumn => this.Columns["TimeOffTypeID"];
             public DataColumn DisplayNameColumn => this.Columns["DisplayName"];
             public DataColumn ColorColumn => this.Columns["Color"];
             public DataColumn IsPaidColumn => this.Columns["IsPaid"];
+            public DataColumn MinimumSeniorityToQualifyColumn => this.Columns["MinimumSeniorityToQualify"];
+            public DataColumn MaximumSeniorityToQualifyColumn => this.Columns["MaximumSeniorityToQualify"];
+            public DataColumn MinimumSchedulingLimitColumn => this.Columns["MinimumSchedulingLimit"];
+            public DataColumn MaximumSchedulingLimitColumn => this.Columns["MaximumSchedulingLimit"];
+            public DataColumn MinimumSchedulingLimitIntervalTypeColumn => this.Columns["MinimumSchedulingLimitIntervalType"];
+            public DataColumn MaximumSchedulingLimitIntervalTypeColumn => this.Columns["MaximumSchedulingLimitIntervalType"];
+            public DataColumn IsFixedAnnualAmountColumn => this.Columns["IsFixedAnnualAmount"];
+            public DataColumn FixedAnnualAmountColumn => this.Columns["FixedAnnualAmount"];
+            public DataColumn IsFixedAnnualAmountAccruedColumn => this.Columns["IsFixedAnnualAmountAccrued"];
+            public DataColumn WorkedHoursPercentAmountColumn => this.Columns["WorkedHoursPercentAmount"];
+            public DataColumn IsFixedCarryOverColumn => this.Columns["IsFixedCarryOver"];
+            public DataColumn FixedCarryOverAmountColumn => this.Columns["FixedCarryOverAmount"];
+            public DataColumn PercentCarryOverAmountColumn => this.Columns["PercentCarryOverAmount"];
             public tblTimeOffTypeRow NewtblTimeOffTypeRow() => (tblTimeOffTypeRow)this.NewRow();
             public void AddtblTimeOffTypeRow(tblTimeOffTypeRow row) => this.Rows.Add(row);
-            public tblTimeOffTypeRow AddtblTimeOffTypeRow(Guid TimeOffTypeID, string DisplayName, int Color, bool IsPaid) { var row = NewtblTimeOffTypeRow(); row.ItemArray = new object[] { TimeOffTypeID, DisplayName, Color, IsPaid }; this.Rows.Add(row); return row; }
+            public tblTimeOffTypeRow AddtblTimeOffTypeRow(Guid TimeOffTypeID, string DisplayName, int Color, bool IsPaid, int MinimumSeniorityToQualify, int MaximumSeniorityToQualify, TimeSpan MinimumSchedulingLimit, TimeSpan MaximumSchedulingLimit, int MinimumSchedulingLimitIntervalType, int MaximumSchedulingLimitIntervalType, bool IsFixedAnnualAmount, TimeSpan FixedAnnualAmount, bool IsFixedAnnualAmountAccrued, double WorkedHoursPercentAmount, bool IsFixedCarryOver, TimeSpan FixedCarryOverAmount, double PercentCarryOverAmount) { var row = NewtblTimeOffTypeRow(); row.ItemArray = new object[] { TimeOffTypeID, DisplayName, Color, IsPaid, MinimumSeniorityToQualify, MaximumSeniorityToQualify, MinimumSchedulingLimit, MaximumSchedulingLimit, MinimumSchedulingLimitIntervalType, MaximumSchedulingLimitIntervalType, IsFixedAnnualAmount, FixedAnnualAmount, IsFixedAnnualAmountAccrued, WorkedHoursPercentAmount, IsFixedCarryOver, FixedCarryOverAmount, PercentCarryOverAmount }; this.Rows.Add(row); return row; }
             public void RemovetblTimeOffTypeRow(tblTimeOffTypeRow row) => this.Rows.Remove(row);
             public tblTimeOffTypeRow FindByTimeOffTypeID(Guid TimeOffTypeID) => (tblTimeOffTypeRow)this.Rows.Find(new object[] { TimeOffTypeID });
             public event tblTimeOffTypeRowChangeEventHandler tblTimeOffTypeRowChanged;
@@ -955,6 +972,30 @@ namespace jaltaRen.CCS.Data
             public bool IsPaid { get => (bool)this["IsPaid"]; set => this["IsPaid"] = value; }
             public bool IsIsPaidNull() => this.IsNull("IsPaid");
             public void SetIsPaidNull() => this["IsPaid"] = DBNull.Value;
+            public int MinimumSeniorityToQualify { get => (int)this["MinimumSeniorityToQualify"]; set => this["MinimumSeniorityToQualify"] = value; }
+            public bool IsMinimumSeniorityToQualifyNull() => this.IsNull("MinimumSeniorityToQualify");
+            public int MaximumSeniorityToQualify { get => (int)this["MaximumSeniorityToQualify"]; set => this["MaximumSeniorityToQualify"] = value; }
+            public bool IsMaximumSeniorityToQualifyNull() => this.IsNull("MaximumSeniorityToQualify");
+            public TimeSpan MinimumSchedulingLimit { get => (TimeSpan)this["MinimumSchedulingLimit"]; set => this["MinimumSchedulingLimit"] = value; }
+            public bool IsMinimumSchedulingLimitNull() => this.IsNull("MinimumSchedulingLimit");
+            public TimeSpan MaximumSchedulingLimit { get => (TimeSpan)this["MaximumSchedulingLimit"]; set => this["MaximumSchedulingLimit"] = value; }
+            public bool IsMaximumSchedulingLimitNull() => this.IsNull("MaximumSchedulingLimit");
+            public int MinimumSchedulingLimitIntervalType { get => (int)this["MinimumSchedulingLimitIntervalType"]; set => this["MinimumSchedulingLimitIntervalType"] = value; }
+            public int MaximumSchedulingLimitIntervalType { get => (int)this["MaximumSchedulingLimitIntervalType"]; set => this["MaximumSchedulingLimitIntervalType"] = value; }
+            public bool IsFixedAnnualAmount { get => (bool)this["IsFixedAnnualAmount"]; set => this["IsFixedAnnualAmount"] = value; }
+            public bool IsIsFixedAnnualAmountNull() => this.IsNull("IsFixedAnnualAmount");
+            public TimeSpan FixedAnnualAmount { get => (TimeSpan)this["FixedAnnualAmount"]; set => this["FixedAnnualAmount"] = value; }
+            public bool IsFixedAnnualAmountNull() => this.IsNull("FixedAnnualAmount");
+            public bool IsFixedAnnualAmountAccrued { get => (bool)this["IsFixedAnnualAmountAccrued"]; set => this["IsFixedAnnualAmountAccrued"] = value; }
+            public bool IsIsFixedAnnualAmountAccruedNull() => this.IsNull("IsFixedAnnualAmountAccrued");
+            public double WorkedHoursPercentAmount { get => (double)this["WorkedHoursPercentAmount"]; set => this["WorkedHoursPercentAmount"] = value; }
+            public bool IsWorkedHoursPercentAmountNull() => this.IsNull("WorkedHoursPercentAmount");
+            public bool IsFixedCarryOver { get => (bool)this["IsFixedCarryOver"]; set => this["IsFixedCarryOver"] = value; }
+            public bool IsIsFixedCarryOverNull() => this.IsNull("IsFixedCarryOver");
+            public TimeSpan FixedCarryOverAmount { get => (TimeSpan)this["FixedCarryOverAmount"]; set => this["FixedCarryOverAmount"] = value; }
+            public bool IsFixedCarryOverAmountNull() => this.IsNull("FixedCarryOverAmount");
+            public double PercentCarryOverAmount { get => (double)this["PercentCarryOverAmount"]; set => this["PercentCarryOverAmount"] = value; }
+            public bool IsPercentCarryOverAmountNull() => this.IsNull("PercentCarryOverAmount");
         }
         public class tblTimeOffTypeRowChangeEvent : EventArgs {
             public tblTimeOffTypeRowChangeEvent(tblTimeOffTypeRow row, DataRowAction action) { this.Row = row; this.Action = action; }

@@ -619,12 +619,18 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblShiftBulletinBoardRowChangeEventHandler(object sender, tblShiftBulletinBoardRowChangeEvent e);
         public partial class tblInactiveRecurrenceConflictsDataTable : CCSDataTable<tblInactiveRecurrenceConflictsRow> {
-            public tblInactiveRecurrenceConflictsDataTable() : base("tblInactiveRecurrenceConflicts", "TimeEventID", "TimeEventID", typeof(Guid), "RecurrenceID", typeof(Guid)) { }
+            public tblInactiveRecurrenceConflictsDataTable() : base("tblInactiveRecurrenceConflicts", "TimeEventID", "TimeEventID", typeof(Guid), "RecurrenceID", typeof(Guid), "EventType", typeof(byte), "StartDateTime", typeof(DateTime), "EndDateTime", typeof(DateTime), "IsRecurrence", typeof(bool), "IsActive", typeof(bool), "DisplayName", typeof(string)) { }
             public DataColumn TimeEventIDColumn => this.Columns["TimeEventID"];
             public DataColumn RecurrenceIDColumn => this.Columns["RecurrenceID"];
+            public DataColumn EventTypeColumn => this.Columns["EventType"];
+            public DataColumn StartDateTimeColumn => this.Columns["StartDateTime"];
+            public DataColumn EndDateTimeColumn => this.Columns["EndDateTime"];
+            public DataColumn IsRecurrenceColumn => this.Columns["IsRecurrence"];
+            public DataColumn IsActiveColumn => this.Columns["IsActive"];
+            public DataColumn DisplayNameColumn => this.Columns["DisplayName"];
             public tblInactiveRecurrenceConflictsRow NewtblInactiveRecurrenceConflictsRow() => (tblInactiveRecurrenceConflictsRow)this.NewRow();
             public void AddtblInactiveRecurrenceConflictsRow(tblInactiveRecurrenceConflictsRow row) => this.Rows.Add(row);
-            public tblInactiveRecurrenceConflictsRow AddtblInactiveRecurrenceConflictsRow(Guid TimeEventID, Guid RecurrenceID) { var row = NewtblInactiveRecurrenceConflictsRow(); row.ItemArray = new object[] { TimeEventID, RecurrenceID }; this.Rows.Add(row); return row; }
+            public tblInactiveRecurrenceConflictsRow AddtblInactiveRecurrenceConflictsRow(Guid TimeEventID, Guid RecurrenceID, byte EventType, DateTime StartDateTime, DateTime EndDateTime, bool IsRecurrence, bool IsActive, string DisplayName) { var row = NewtblInactiveRecurrenceConflictsRow(); row.ItemArray = new object[] { TimeEventID, RecurrenceID, EventType, StartDateTime, EndDateTime, IsRecurrence, IsActive, DisplayName }; this.Rows.Add(row); return row; }
             public void RemovetblInactiveRecurrenceConflictsRow(tblInactiveRecurrenceConflictsRow row) => this.Rows.Remove(row);
             public tblInactiveRecurrenceConflictsRow FindByTimeEventID(Guid TimeEventID) => (tblInactiveRecurrenceConflictsRow)this.Rows.Find(new object[] { TimeEventID });
             public event tblInactiveRecurrenceConflictsRowChangeEventHandler tblInactiveRecurrenceConflictsRowChanged;
@@ -638,6 +644,22 @@ namespace jaltaRen.CCS.Data
             public Guid RecurrenceID { get => (Guid)this["RecurrenceID"]; set => this["RecurrenceID"] = value; }
             public bool IsRecurrenceIDNull() => this.IsNull("RecurrenceID");
             public void SetRecurrenceIDNull() => this["RecurrenceID"] = DBNull.Value;
+            public byte EventType { get => (byte)this["EventType"]; set => this["EventType"] = value; }
+            public bool IsEventTypeNull() => this.IsNull("EventType");
+            public void SetEventTypeNull() => this["EventType"] = DBNull.Value;
+            public DateTime StartDateTime { get => (DateTime)this["StartDateTime"]; set => this["StartDateTime"] = value; }
+            public bool IsStartDateTimeNull() => this.IsNull("StartDateTime");
+            public void SetStartDateTimeNull() => this["StartDateTime"] = DBNull.Value;
+            public DateTime EndDateTime { get => (DateTime)this["EndDateTime"]; set => this["EndDateTime"] = value; }
+            public bool IsEndDateTimeNull() => this.IsNull("EndDateTime");
+            public void SetEndDateTimeNull() => this["EndDateTime"] = DBNull.Value;
+            public bool IsRecurrence { get => (bool)this["IsRecurrence"]; set => this["IsRecurrence"] = value; }
+            public bool IsActive { get => (bool)this["IsActive"]; set => this["IsActive"] = value; }
+            public bool IsIsActiveNull() => this.IsNull("IsActive");
+            public void SetIsActiveNull() => this["IsActive"] = DBNull.Value;
+            public string DisplayName { get => (string)this["DisplayName"]; set => this["DisplayName"] = value; }
+            public bool IsDisplayNameNull() => this.IsNull("DisplayName");
+            public void SetDisplayNameNull() => this["DisplayName"] = DBNull.Value;
         }
         public class tblInactiveRecurrenceConflictsRowChangeEvent : EventArgs {
             public tblInactiveRecurrenceConflictsRowChangeEvent(tblInactiveRecurrenceConflictsRow row, DataRowAction action) { this.Row = row; this.Action = action; }
