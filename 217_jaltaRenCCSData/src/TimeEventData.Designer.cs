@@ -440,12 +440,16 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblForecastDataRowChangeEventHandler(object sender, tblForecastDataRowChangeEvent e);
         public partial class tblEmployeeAvailabilityRequestDataTable : CCSDataTable<tblEmployeeAvailabilityRequestRow> {
-            public tblEmployeeAvailabilityRequestDataTable() : base("tblEmployeeAvailabilityRequest", "RequestID", "RequestID", typeof(Guid), "EmployeeID", typeof(Guid)) { }
+            public tblEmployeeAvailabilityRequestDataTable() : base("tblEmployeeAvailabilityRequest", "RequestID", "RequestID", typeof(Guid), "EmployeeID", typeof(Guid), "IsApproved", typeof(bool), "EmployeeNotes", typeof(string), "SupervisorNotes", typeof(string), "SupervisorNotesViewed", typeof(bool)) { }
             public DataColumn RequestIDColumn => this.Columns["RequestID"];
             public DataColumn EmployeeIDColumn => this.Columns["EmployeeID"];
+            public DataColumn IsApprovedColumn => this.Columns["IsApproved"];
+            public DataColumn EmployeeNotesColumn => this.Columns["EmployeeNotes"];
+            public DataColumn SupervisorNotesColumn => this.Columns["SupervisorNotes"];
+            public DataColumn SupervisorNotesViewedColumn => this.Columns["SupervisorNotesViewed"];
             public tblEmployeeAvailabilityRequestRow NewtblEmployeeAvailabilityRequestRow() => (tblEmployeeAvailabilityRequestRow)this.NewRow();
             public void AddtblEmployeeAvailabilityRequestRow(tblEmployeeAvailabilityRequestRow row) => this.Rows.Add(row);
-            public tblEmployeeAvailabilityRequestRow AddtblEmployeeAvailabilityRequestRow(Guid RequestID, Guid EmployeeID) { var row = NewtblEmployeeAvailabilityRequestRow(); row.ItemArray = new object[] { RequestID, EmployeeID }; this.Rows.Add(row); return row; }
+            public tblEmployeeAvailabilityRequestRow AddtblEmployeeAvailabilityRequestRow(Guid RequestID, Guid EmployeeID, bool IsApproved, string EmployeeNotes, string SupervisorNotes, bool SupervisorNotesViewed) { var row = NewtblEmployeeAvailabilityRequestRow(); row.ItemArray = new object[] { RequestID, EmployeeID, IsApproved, EmployeeNotes, SupervisorNotes, SupervisorNotesViewed }; this.Rows.Add(row); return row; }
             public void RemovetblEmployeeAvailabilityRequestRow(tblEmployeeAvailabilityRequestRow row) => this.Rows.Remove(row);
             public tblEmployeeAvailabilityRequestRow FindByRequestID(Guid RequestID) => (tblEmployeeAvailabilityRequestRow)this.Rows.Find(new object[] { RequestID });
             public event tblEmployeeAvailabilityRequestRowChangeEventHandler tblEmployeeAvailabilityRequestRowChanged;
@@ -459,6 +463,18 @@ namespace jaltaRen.CCS.Data
             public Guid EmployeeID { get => (Guid)this["EmployeeID"]; set => this["EmployeeID"] = value; }
             public bool IsEmployeeIDNull() => this.IsNull("EmployeeID");
             public void SetEmployeeIDNull() => this["EmployeeID"] = DBNull.Value;
+            public bool IsApproved { get => (bool)this["IsApproved"]; set => this["IsApproved"] = value; }
+            public bool IsIsApprovedNull() => this.IsNull("IsApproved");
+            public void SetIsApprovedNull() => this["IsApproved"] = DBNull.Value;
+            public string EmployeeNotes { get => (string)this["EmployeeNotes"]; set => this["EmployeeNotes"] = value; }
+            public bool IsEmployeeNotesNull() => this.IsNull("EmployeeNotes");
+            public void SetEmployeeNotesNull() => this["EmployeeNotes"] = DBNull.Value;
+            public string SupervisorNotes { get => (string)this["SupervisorNotes"]; set => this["SupervisorNotes"] = value; }
+            public bool IsSupervisorNotesNull() => this.IsNull("SupervisorNotes");
+            public void SetSupervisorNotesNull() => this["SupervisorNotes"] = DBNull.Value;
+            public bool SupervisorNotesViewed { get => (bool)this["SupervisorNotesViewed"]; set => this["SupervisorNotesViewed"] = value; }
+            public bool IsSupervisorNotesViewedNull() => this.IsNull("SupervisorNotesViewed");
+            public void SetSupervisorNotesViewedNull() => this["SupervisorNotesViewed"] = DBNull.Value;
         }
         public class tblEmployeeAvailabilityRequestRowChangeEvent : EventArgs {
             public tblEmployeeAvailabilityRequestRowChangeEvent(tblEmployeeAvailabilityRequestRow row, DataRowAction action) { this.Row = row; this.Action = action; }
@@ -603,12 +619,18 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblShiftBulletinBoardRowChangeEventHandler(object sender, tblShiftBulletinBoardRowChangeEvent e);
         public partial class tblInactiveRecurrenceConflictsDataTable : CCSDataTable<tblInactiveRecurrenceConflictsRow> {
-            public tblInactiveRecurrenceConflictsDataTable() : base("tblInactiveRecurrenceConflicts", "TimeEventID", "TimeEventID", typeof(Guid), "RecurrenceID", typeof(Guid)) { }
+            public tblInactiveRecurrenceConflictsDataTable() : base("tblInactiveRecurrenceConflicts", "TimeEventID", "TimeEventID", typeof(Guid), "RecurrenceID", typeof(Guid), "EventType", typeof(byte), "StartDateTime", typeof(DateTime), "EndDateTime", typeof(DateTime), "IsRecurrence", typeof(bool), "IsActive", typeof(bool), "DisplayName", typeof(string)) { }
             public DataColumn TimeEventIDColumn => this.Columns["TimeEventID"];
             public DataColumn RecurrenceIDColumn => this.Columns["RecurrenceID"];
+            public DataColumn EventTypeColumn => this.Columns["EventType"];
+            public DataColumn StartDateTimeColumn => this.Columns["StartDateTime"];
+            public DataColumn EndDateTimeColumn => this.Columns["EndDateTime"];
+            public DataColumn IsRecurrenceColumn => this.Columns["IsRecurrence"];
+            public DataColumn IsActiveColumn => this.Columns["IsActive"];
+            public DataColumn DisplayNameColumn => this.Columns["DisplayName"];
             public tblInactiveRecurrenceConflictsRow NewtblInactiveRecurrenceConflictsRow() => (tblInactiveRecurrenceConflictsRow)this.NewRow();
             public void AddtblInactiveRecurrenceConflictsRow(tblInactiveRecurrenceConflictsRow row) => this.Rows.Add(row);
-            public tblInactiveRecurrenceConflictsRow AddtblInactiveRecurrenceConflictsRow(Guid TimeEventID, Guid RecurrenceID) { var row = NewtblInactiveRecurrenceConflictsRow(); row.ItemArray = new object[] { TimeEventID, RecurrenceID }; this.Rows.Add(row); return row; }
+            public tblInactiveRecurrenceConflictsRow AddtblInactiveRecurrenceConflictsRow(Guid TimeEventID, Guid RecurrenceID, byte EventType, DateTime StartDateTime, DateTime EndDateTime, bool IsRecurrence, bool IsActive, string DisplayName) { var row = NewtblInactiveRecurrenceConflictsRow(); row.ItemArray = new object[] { TimeEventID, RecurrenceID, EventType, StartDateTime, EndDateTime, IsRecurrence, IsActive, DisplayName }; this.Rows.Add(row); return row; }
             public void RemovetblInactiveRecurrenceConflictsRow(tblInactiveRecurrenceConflictsRow row) => this.Rows.Remove(row);
             public tblInactiveRecurrenceConflictsRow FindByTimeEventID(Guid TimeEventID) => (tblInactiveRecurrenceConflictsRow)this.Rows.Find(new object[] { TimeEventID });
             public event tblInactiveRecurrenceConflictsRowChangeEventHandler tblInactiveRecurrenceConflictsRowChanged;
@@ -622,6 +644,22 @@ namespace jaltaRen.CCS.Data
             public Guid RecurrenceID { get => (Guid)this["RecurrenceID"]; set => this["RecurrenceID"] = value; }
             public bool IsRecurrenceIDNull() => this.IsNull("RecurrenceID");
             public void SetRecurrenceIDNull() => this["RecurrenceID"] = DBNull.Value;
+            public byte EventType { get => (byte)this["EventType"]; set => this["EventType"] = value; }
+            public bool IsEventTypeNull() => this.IsNull("EventType");
+            public void SetEventTypeNull() => this["EventType"] = DBNull.Value;
+            public DateTime StartDateTime { get => (DateTime)this["StartDateTime"]; set => this["StartDateTime"] = value; }
+            public bool IsStartDateTimeNull() => this.IsNull("StartDateTime");
+            public void SetStartDateTimeNull() => this["StartDateTime"] = DBNull.Value;
+            public DateTime EndDateTime { get => (DateTime)this["EndDateTime"]; set => this["EndDateTime"] = value; }
+            public bool IsEndDateTimeNull() => this.IsNull("EndDateTime");
+            public void SetEndDateTimeNull() => this["EndDateTime"] = DBNull.Value;
+            public bool IsRecurrence { get => (bool)this["IsRecurrence"]; set => this["IsRecurrence"] = value; }
+            public bool IsActive { get => (bool)this["IsActive"]; set => this["IsActive"] = value; }
+            public bool IsIsActiveNull() => this.IsNull("IsActive");
+            public void SetIsActiveNull() => this["IsActive"] = DBNull.Value;
+            public string DisplayName { get => (string)this["DisplayName"]; set => this["DisplayName"] = value; }
+            public bool IsDisplayNameNull() => this.IsNull("DisplayName");
+            public void SetDisplayNameNull() => this["DisplayName"] = DBNull.Value;
         }
         public class tblInactiveRecurrenceConflictsRowChangeEvent : EventArgs {
             public tblInactiveRecurrenceConflictsRowChangeEvent(tblInactiveRecurrenceConflictsRow row, DataRowAction action) { this.Row = row; this.Action = action; }
