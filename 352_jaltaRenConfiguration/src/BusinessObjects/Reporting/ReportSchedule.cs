@@ -870,6 +870,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             mScheduleType = aQueryResult.GetField<int>(Properties.ScheduleType);
         }
 
+        /// <summary>Schedule names are unique per table.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return new string[] { TableName, Name };
+        }
+
         /// <summary>
         /// Responsible for defining the additonal params used to support this entity.
         /// </summary>

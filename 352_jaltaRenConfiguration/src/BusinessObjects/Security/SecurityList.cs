@@ -112,6 +112,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Security
             mListType = aQueryResult.GetField<SecurityListType>(Properties.ListType);
         }
 
+        /// <summary>A row of a view has no unique value of its own: no constraint values are supplied.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return new string[0];
+        }
+
         protected override void AdditionalParams(IDictionary<string, object> aParams)
         {
             AddParamTo(aParams, Properties.Description, Description);

@@ -274,6 +274,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Security
 			}
 		}
 
+		/// <summary>A row of a view has no unique value of its own: no constraint values are supplied.</summary>
+		protected override string[] ConstraintValues()
+		{
+		    return new string[0];
+		}
+
 		/// <summary>
 		/// Adds all SecurityListMember-specific fields to the parameter dictionary.
 		/// </summary>
