@@ -246,6 +246,20 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             mShared = aQueryResult.GetField<bool>(Properties.IsShared);
             mReportTitle = aQueryResult.GetField<string>(Properties.Name);
         }
+
+        /// <summary>The same columns as LoadFields (the title is the base Name), so a saved row round-trips.</summary>
+        protected override void AdditionalParams(IDictionary<string, object> aParams)
+        {
+            AddParamTo(aParams, Properties.RdlDocument, RdlDocument);
+            AddParamTo(aParams, Properties.User, User);
+            AddParamTo(aParams, Properties.IsShared, IsShared);
+        }
+
+        /// <summary>Flexible report titles are unique per table.</summary>
+        protected override string[] ConstraintValues()
+        {
+            return new string[] { TableName, Name };
+        }
         #endregion Methods
     }
 
