@@ -1,9 +1,9 @@
 using System.Linq;
 using jaltaRen.Common;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 
 namespace jaltaRen.Configuration.EnterpriseServices
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
     /// <summary>  
     /// Localized enum converter is a type converter that allows localization of enumeration   
     /// values. To use this converter the enum values need to have Description attributes   
@@ -17,6 +17,6 @@ namespace jaltaRen.Configuration.EnterpriseServices
         /// Default constructor. Construct a converter instance for a type. By default   
         /// the resources will be drawn from the project's resource file.  
         /// </summary>  
-        public LocalizedEnumConverter() : base(typeof(T), Resources.ResourceManager) {}
+        public LocalizedEnumConverter() : base(typeof(T), Properties.Resources.ResourceManager) {}
     }
 }
