@@ -85,9 +85,9 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
             m_decision1Active = planRow.Decision1Active;
             m_decision1BeepAtEnd = planRow.Decision1Beep;
             m_decision1EvaluateTo = planRow.Decision1Threshold;
-            // A null evaluation key defaults to GTE. Otherwise the lookup row's Pkey is cast to
+            // A null evaluation key defaults to EvaluateGreaterThanEqual. Otherwise the lookup row's Pkey is cast to
             // EvaluationType, so any unmatched key gives an unnamed enum value.
-            m_decision1Evaluation = planRow.IsFKDecision1EvaluationNull() ? WallboardAdapter.EvaluationType.GTE : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan.Pkey;
+            m_decision1Evaluation = planRow.IsFKDecision1EvaluationNull() ? EvaluationType.EvaluateGreaterThanEqual : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan.Pkey;
             m_decision1MessageToPlayPKey = planRow.IsFKDecision1MessageNull() ? Guid.Empty : planRow.FKDecision1Message;
             m_decision1VariablePKey = planRow.IsFKDecision1VariableNull() ? Guid.Empty : planRow.FKDecision1Variable;
 
@@ -97,21 +97,21 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
             // Each decision reads its own relation, with suffixes 1, 2 and 3 for decisions 2 to 4.
             // Pairing a decision with another decision's relation would silently show the wrong
             // comparison.
-            m_decision2Evaluation = planRow.IsFKDecision2EvaluationNull() ? WallboardAdapter.EvaluationType.GTE : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan1.Pkey;
+            m_decision2Evaluation = planRow.IsFKDecision2EvaluationNull() ? EvaluationType.EvaluateGreaterThanEqual : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan1.Pkey;
             m_decision2MessageToPlayPKey = planRow.IsFKDecision2MessageNull() ? Guid.Empty : planRow.FKDecision2Message;
             m_decision2VariablePKey = planRow.IsFKDecision2VariableNull() ? Guid.Empty : planRow.FKDecision2Variable;
 
             m_decision3Active = planRow.Decision3Active;
             m_decision3BeepAtEnd = planRow.Decision3Beep;
             m_decision3EvaluateTo = planRow.Decision3Threshold;
-            m_decision3Evaluation = planRow.IsFKDecision3EvaluationNull() ? WallboardAdapter.EvaluationType.GTE : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan2.Pkey;
+            m_decision3Evaluation = planRow.IsFKDecision3EvaluationNull() ? EvaluationType.EvaluateGreaterThanEqual : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan2.Pkey;
             m_decision3MessageToPlayPKey = planRow.IsFKDecision3MessageNull() ? Guid.Empty : planRow.FKDecision3Message;
             m_decision3VariablePKey = planRow.IsFKDecision3VariableNull() ? Guid.Empty : planRow.FKDecision3Variable;
 
             m_decision4Active = planRow.Decision4Active;
             m_decision4BeepAtEnd = planRow.Decision4Beep;
             m_decision4EvaluateTo = planRow.Decision4Threshold;
-            m_decision4Evaluation = planRow.IsFKDecision4EvaluationNull() ? WallboardAdapter.EvaluationType.GTE : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan3.Pkey;
+            m_decision4Evaluation = planRow.IsFKDecision4EvaluationNull() ? EvaluationType.EvaluateGreaterThanEqual : (EvaluationType)planRow.tblLookup_WallSignEvaluationTypeRowBytblLookup_WallSignEvaluationType_tblWallBoarder_Plan3.Pkey;
             m_decision4MessageToPlayPKey = planRow.IsFKDecision4MessageNull() ? Guid.Empty : planRow.FKDecision4Message;
             m_decision4VariablePKey = planRow.IsFKDecision4VariableNull() ? Guid.Empty : planRow.FKDecision4Variable;
 

@@ -1785,10 +1785,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public delegate void tblConfig_CA_DigitPatternsRowChangeEventHandler(object sender, tblConfig_CA_DigitPatternsRowChangeEvent e);
         public partial class tblConfig_DNDReasonCodeRow : DataRow {
             internal tblConfig_DNDReasonCodeRow(DataRowBuilder rb) : base(rb) { }
+            public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public string Reporting { get => (string)this["Reporting"]; set => this["Reporting"] = value; }
         }
         public partial class tblConfig_DNDReasonCodeDataTable : DSYourSiteTable<tblConfig_DNDReasonCodeRow> {
-            public tblConfig_DNDReasonCodeDataTable() : base("tblConfig_DNDReasonCode") { }
+            public tblConfig_DNDReasonCodeDataTable() : base("tblConfig_DNDReasonCode", "Pkey", typeof(System.Guid), "Reporting", typeof(string)) { }
             internal tblConfig_DNDReasonCodeDataTable(DataTable table) : base(table) { }
+            public tblConfig_DNDReasonCodeRow NewtblConfig_DNDReasonCodeRow() => (tblConfig_DNDReasonCodeRow)NewRow();
+            public void AddtblConfig_DNDReasonCodeRow(tblConfig_DNDReasonCodeRow row) => Rows.Add(row);
+            public tblConfig_DNDReasonCodeRow FindByPkey(System.Guid Pkey) => (tblConfig_DNDReasonCodeRow)Rows.Find(Pkey);
         }
         public class tblConfig_DNDReasonCodeRowChangeEvent : EventArgs {
             public tblConfig_DNDReasonCodeRowChangeEvent(tblConfig_DNDReasonCodeRow row, DataRowAction action) { Row = row; Action = action; }
@@ -2217,11 +2222,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblEnterpriseConfig_NodeRow { public System.Guid Pkey { get => (System.Guid)this[this.tabletblEnterpriseConfig_Node.PkeyColumn]; set => this[this.tabletblEnterpriseConfig_Node.PkeyColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { public string IPAddress { get => (string)this[this.tabletblEnterpriseConfig_Node.IPAddressColumn]; set => this[this.tabletblEnterpriseConfig_Node.IPAddressColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { private tblEnterpriseConfig_NodeDataTable tabletblEnterpriseConfig_Node; }
+        public partial class tblEnterpriseConfig_NodeRow { public tblLookup_NodeTypeRow tblLookup_NodeTypeRow { get => ((DSYourSite)this.Table.DataSet).tblLookup_NodeType.FindByPKey(this.FKNodeType); set => this.FKNodeType = value.PKey; } }
         public partial class tblEnterpriseConfig_NodeRow {
             internal tblEnterpriseConfig_NodeRow(DataRowBuilder rb) : base(rb) { this.tabletblEnterpriseConfig_Node = (tblEnterpriseConfig_NodeDataTable)this.Table; }
         }
         public partial class tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIDataTable : DSYourSiteTable<tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow> {
-            public tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIDataTable() : base("tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI", "Pkey", typeof(System.Guid), "IsMDREnabled", typeof(bool), "SecondsToDelayOpen", typeof(int), "MaxMessagePerSecond", typeof(int)) { }
+            public tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIDataTable() : base("tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI", "Pkey", typeof(System.Guid), "IsMDREnabled", typeof(bool), "SecondsToDelayOpen", typeof(int), "MaxMessagePerSecond", typeof(int), "HasACDHotDesking", typeof(bool)) { }
             internal tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIDataTable(DataTable table) : base(table) { }
             public DataColumn PkeyColumn => Columns["Pkey"];
             public DataColumn IsMDREnabledColumn => Columns["IsMDREnabled"];
@@ -2232,6 +2238,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public void RemovetblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow(tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow row) => Rows.Remove(row);
             public tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow FindByPkey(System.Guid Pkey) => (tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow)Rows.Find(Pkey);
         }
+        public partial class tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow { public bool HasACDHotDesking { get => (bool)this["HasACDHotDesking"]; set => this["HasACDHotDesking"] = value; } }
         public partial class tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow { public tblEnterpriseConfig_NodeRow tblEnterpriseConfig_NodeRow { get => ((DSYourSite)this.Table.DataSet).tblEnterpriseConfig_Node.FindByPkey((Guid)this["Pkey"]); set => this["Pkey"] = value.Pkey; } }
         public partial class tblEnterpriseConfig_Node_Attributes_ExchangeRow : DataRow {
             internal tblEnterpriseConfig_Node_Attributes_ExchangeRow(DataRowBuilder rb) : base(rb) { }
@@ -2582,6 +2589,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public tblLookup_NodeTypeRow NewtblLookup_NodeTypeRow() => (tblLookup_NodeTypeRow)NewRow();
             public void AddtblLookup_NodeTypeRow(tblLookup_NodeTypeRow row) => Rows.Add(row);
             public void RemovetblLookup_NodeTypeRow(tblLookup_NodeTypeRow row) => Rows.Remove(row);
+            public tblLookup_NodeTypeRow FindByPKey(int PKey) => (tblLookup_NodeTypeRow)Rows.Find(PKey);
         }
         public partial class tblLookup_TimeIntervalDataTable : DSYourSiteTable<tblLookup_TimeIntervalRow> {
             public tblLookup_TimeIntervalDataTable() : base("tblLookup_TimeInterval", "PKey", typeof(int), "StartTime", typeof(string), "EndTime", typeof(string), "CreatedOn", typeof(System.DateTime), "CreatedBy", typeof(string), "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid)) { }
