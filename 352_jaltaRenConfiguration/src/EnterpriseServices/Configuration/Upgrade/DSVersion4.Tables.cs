@@ -6,7 +6,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
 
     public partial class DSVersion4 {
         public partial class tblData_QueueSpectrumByPeriodDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_QueueSpectrumByPeriodRow> {
-            public tblData_QueueSpectrumByPeriodDataTable() : base("tblData_QueueSpectrumByPeriod") { }
+            public tblData_QueueSpectrumByPeriodDataTable() : base("tblData_QueueSpectrumByPeriod", "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_QueueSpectrumByPeriodDataTable(DataTable table) : base(table) { }
             public tblData_QueueSpectrumByPeriodRow NewtblData_QueueSpectrumByPeriodRow() => (tblData_QueueSpectrumByPeriodRow)NewRow();
             public void AddtblData_QueueSpectrumByPeriodRow(tblData_QueueSpectrumByPeriodRow row) => Rows.Add(row);
@@ -17,7 +18,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_QueueSpectrumByPeriodRow(DataRowBuilder rb) : base(rb) { this.tabletblData_QueueSpectrumByPeriod = (tblData_QueueSpectrumByPeriodDataTable)this.Table; }
         }
         public partial class tblData_OutboundTraceDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_OutboundTraceRow> {
-            public tblData_OutboundTraceDataTable() : base("tblData_OutboundTrace") { }
+            public tblData_OutboundTraceDataTable() : base("tblData_OutboundTrace", "FKAccountCode", typeof(System.Guid), "FKAgent", typeof(System.Guid), "FKExtension", typeof(System.Guid), "FKTrunk", typeof(System.Guid)) { }
+            public DataColumn FKAccountCodeColumn => Columns["FKAccountCode"];
+            public DataColumn FKAgentColumn => Columns["FKAgent"];
+            public DataColumn FKExtensionColumn => Columns["FKExtension"];
+            public DataColumn FKTrunkColumn => Columns["FKTrunk"];
             internal tblData_OutboundTraceDataTable(DataTable table) : base(table) { }
             public tblData_OutboundTraceRow NewtblData_OutboundTraceRow() => (tblData_OutboundTraceRow)NewRow();
             public void AddtblData_OutboundTraceRow(tblData_OutboundTraceRow row) => Rows.Add(row);
@@ -28,7 +33,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_OutboundTraceRow(DataRowBuilder rb) : base(rb) { this.tabletblData_OutboundTrace = (tblData_OutboundTraceDataTable)this.Table; }
         }
         public partial class tblData_QueueAbandonByANIDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_QueueAbandonByANIRow> {
-            public tblData_QueueAbandonByANIDataTable() : base("tblData_QueueAbandonByANI") { }
+            public tblData_QueueAbandonByANIDataTable() : base("tblData_QueueAbandonByANI", "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_QueueAbandonByANIDataTable(DataTable table) : base(table) { }
             public tblData_QueueAbandonByANIRow NewtblData_QueueAbandonByANIRow() => (tblData_QueueAbandonByANIRow)NewRow();
             public void AddtblData_QueueAbandonByANIRow(tblData_QueueAbandonByANIRow row) => Rows.Add(row);
@@ -39,7 +45,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_QueueAbandonByANIRow(DataRowBuilder rb) : base(rb) { this.tabletblData_QueueAbandonByANI = (tblData_QueueAbandonByANIDataTable)this.Table; }
         }
         public partial class tblData_QueuePerformanceByPeriodDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_QueuePerformanceByPeriodRow> {
-            public tblData_QueuePerformanceByPeriodDataTable() : base("tblData_QueuePerformanceByPeriod") { }
+            public tblData_QueuePerformanceByPeriodDataTable() : base("tblData_QueuePerformanceByPeriod", "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_QueuePerformanceByPeriodDataTable(DataTable table) : base(table) { }
             public tblData_QueuePerformanceByPeriodRow NewtblData_QueuePerformanceByPeriodRow() => (tblData_QueuePerformanceByPeriodRow)NewRow();
             public void AddtblData_QueuePerformanceByPeriodRow(tblData_QueuePerformanceByPeriodRow row) => Rows.Add(row);
@@ -50,7 +57,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_QueuePerformanceByPeriodRow(DataRowBuilder rb) : base(rb) { this.tabletblData_QueuePerformanceByPeriod = (tblData_QueuePerformanceByPeriodDataTable)this.Table; }
         }
         public partial class tblData_TrunkGroupBusyMinutesDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_TrunkGroupBusyMinutesRow> {
-            public tblData_TrunkGroupBusyMinutesDataTable() : base("tblData_TrunkGroupBusyMinutes") { }
+            public tblData_TrunkGroupBusyMinutesDataTable() : base("tblData_TrunkGroupBusyMinutes", "FKTrunkGroup", typeof(System.Guid)) { }
+            public DataColumn FKTrunkGroupColumn => Columns["FKTrunkGroup"];
             internal tblData_TrunkGroupBusyMinutesDataTable(DataTable table) : base(table) { }
             public tblData_TrunkGroupBusyMinutesRow NewtblData_TrunkGroupBusyMinutesRow() => (tblData_TrunkGroupBusyMinutesRow)NewRow();
             public void AddtblData_TrunkGroupBusyMinutesRow(tblData_TrunkGroupBusyMinutesRow row) => Rows.Add(row);
@@ -61,7 +69,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_TrunkGroupBusyMinutesRow(DataRowBuilder rb) : base(rb) { this.tabletblData_TrunkGroupBusyMinutes = (tblData_TrunkGroupBusyMinutesDataTable)this.Table; }
         }
         public partial class tblData_TrunkPerformanceByPeriodDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_TrunkPerformanceByPeriodRow> {
-            public tblData_TrunkPerformanceByPeriodDataTable() : base("tblData_TrunkPerformanceByPeriod") { }
+            public tblData_TrunkPerformanceByPeriodDataTable() : base("tblData_TrunkPerformanceByPeriod", "FKTrunk", typeof(System.Guid)) { }
+            public DataColumn FKTrunkColumn => Columns["FKTrunk"];
             internal tblData_TrunkPerformanceByPeriodDataTable(DataTable table) : base(table) { }
             public tblData_TrunkPerformanceByPeriodRow NewtblData_TrunkPerformanceByPeriodRow() => (tblData_TrunkPerformanceByPeriodRow)NewRow();
             public void AddtblData_TrunkPerformanceByPeriodRow(tblData_TrunkPerformanceByPeriodRow row) => Rows.Add(row);
@@ -149,7 +158,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_TrafficAnalysis_RoutePlanRow(DataRowBuilder rb) : base(rb) { this.tabletblData_TrafficAnalysis_RoutePlan = (tblData_TrafficAnalysis_RoutePlanDataTable)this.Table; }
         }
         public partial class tblData_TrafficAnalysis_TrunkDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_TrafficAnalysis_TrunkRow> {
-            public tblData_TrafficAnalysis_TrunkDataTable() : base("tblData_TrafficAnalysis_Trunk") { }
+            public tblData_TrafficAnalysis_TrunkDataTable() : base("tblData_TrafficAnalysis_Trunk", "Trunk", typeof(System.Guid)) { }
+            public DataColumn TrunkColumn => Columns["Trunk"];
             internal tblData_TrafficAnalysis_TrunkDataTable(DataTable table) : base(table) { }
             public tblData_TrafficAnalysis_TrunkRow NewtblData_TrafficAnalysis_TrunkRow() => (tblData_TrafficAnalysis_TrunkRow)NewRow();
             public void AddtblData_TrafficAnalysis_TrunkRow(tblData_TrafficAnalysis_TrunkRow row) => Rows.Add(row);
@@ -160,7 +170,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_TrafficAnalysis_TrunkRow(DataRowBuilder rb) : base(rb) { this.tabletblData_TrafficAnalysis_Trunk = (tblData_TrafficAnalysis_TrunkDataTable)this.Table; }
         }
         public partial class tblData_TrafficAnalysis_TrunkGroupDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_TrafficAnalysis_TrunkGroupRow> {
-            public tblData_TrafficAnalysis_TrunkGroupDataTable() : base("tblData_TrafficAnalysis_TrunkGroup") { }
+            public tblData_TrafficAnalysis_TrunkGroupDataTable() : base("tblData_TrafficAnalysis_TrunkGroup", "OutTrunkGroup", typeof(System.Guid)) { }
+            public DataColumn OutTrunkGroupColumn => Columns["OutTrunkGroup"];
             internal tblData_TrafficAnalysis_TrunkGroupDataTable(DataTable table) : base(table) { }
             public tblData_TrafficAnalysis_TrunkGroupRow NewtblData_TrafficAnalysis_TrunkGroupRow() => (tblData_TrafficAnalysis_TrunkGroupRow)NewRow();
             public void AddtblData_TrafficAnalysis_TrunkGroupRow(tblData_TrafficAnalysis_TrunkGroupRow row) => Rows.Add(row);
@@ -281,7 +292,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_DeviceByDeviceRow(DataRowBuilder rb) : base(rb) { this.tabletblData_DeviceByDevice = (tblData_DeviceByDeviceDataTable)this.Table; }
         }
         public partial class tblData_DeviceByDNISDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_DeviceByDNISRow> {
-            public tblData_DeviceByDNISDataTable() : base("tblData_DeviceByDNIS") { }
+            public tblData_DeviceByDNISDataTable() : base("tblData_DeviceByDNIS", "FKDevice", typeof(System.Guid), "FKDeviceType", typeof(int)) { }
+            public DataColumn FKDeviceColumn => Columns["FKDevice"];
+            public DataColumn FKDeviceTypeColumn => Columns["FKDeviceType"];
             internal tblData_DeviceByDNISDataTable(DataTable table) : base(table) { }
             public tblData_DeviceByDNISRow NewtblData_DeviceByDNISRow() => (tblData_DeviceByDNISRow)NewRow();
             public void AddtblData_DeviceByDNISRow(tblData_DeviceByDNISRow row) => Rows.Add(row);
@@ -292,7 +305,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_DeviceByDNISRow(DataRowBuilder rb) : base(rb) { this.tabletblData_DeviceByDNIS = (tblData_DeviceByDNISDataTable)this.Table; }
         }
         public partial class tblData_DeviceByQueueDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_DeviceByQueueRow> {
-            public tblData_DeviceByQueueDataTable() : base("tblData_DeviceByQueue") { }
+            public tblData_DeviceByQueueDataTable() : base("tblData_DeviceByQueue", "FKDevice", typeof(System.Guid), "FKDeviceType", typeof(int), "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKDeviceColumn => Columns["FKDevice"];
+            public DataColumn FKDeviceTypeColumn => Columns["FKDeviceType"];
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_DeviceByQueueDataTable(DataTable table) : base(table) { }
             public tblData_DeviceByQueueRow NewtblData_DeviceByQueueRow() => (tblData_DeviceByQueueRow)NewRow();
             public void AddtblData_DeviceByQueueRow(tblData_DeviceByQueueRow row) => Rows.Add(row);
@@ -303,7 +319,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_DeviceByQueueRow(DataRowBuilder rb) : base(rb) { this.tabletblData_DeviceByQueue = (tblData_DeviceByQueueDataTable)this.Table; }
         }
         public partial class tblData_DNISByCallDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_DNISByCallRow> {
-            public tblData_DNISByCallDataTable() : base("tblData_DNISByCall") { }
+            public tblData_DNISByCallDataTable() : base("tblData_DNISByCall", "FKANI", typeof(System.Guid), "FKDNIS", typeof(System.Guid)) { }
+            public DataColumn FKANIColumn => Columns["FKANI"];
+            public DataColumn FKDNISColumn => Columns["FKDNIS"];
             internal tblData_DNISByCallDataTable(DataTable table) : base(table) { }
             public tblData_DNISByCallRow NewtblData_DNISByCallRow() => (tblData_DNISByCallRow)NewRow();
             public void AddtblData_DNISByCallRow(tblData_DNISByCallRow row) => Rows.Add(row);
@@ -314,7 +332,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_DNISByCallRow(DataRowBuilder rb) : base(rb) { this.tabletblData_DNISByCall = (tblData_DNISByCallDataTable)this.Table; }
         }
         public partial class tblData_DNISPerformanceByPeriodDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_DNISPerformanceByPeriodRow> {
-            public tblData_DNISPerformanceByPeriodDataTable() : base("tblData_DNISPerformanceByPeriod") { }
+            public tblData_DNISPerformanceByPeriodDataTable() : base("tblData_DNISPerformanceByPeriod", "FKDNIS", typeof(System.Guid)) { }
+            public DataColumn FKDNISColumn => Columns["FKDNIS"];
             internal tblData_DNISPerformanceByPeriodDataTable(DataTable table) : base(table) { }
             public tblData_DNISPerformanceByPeriodRow NewtblData_DNISPerformanceByPeriodRow() => (tblData_DNISPerformanceByPeriodRow)NewRow();
             public void AddtblData_DNISPerformanceByPeriodRow(tblData_DNISPerformanceByPeriodRow row) => Rows.Add(row);
@@ -325,7 +344,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_DNISPerformanceByPeriodRow(DataRowBuilder rb) : base(rb) { this.tabletblData_DNISPerformanceByPeriod = (tblData_DNISPerformanceByPeriodDataTable)this.Table; }
         }
         public partial class tblData_EMail_AgentsLogInIntervalDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_EMail_AgentsLogInIntervalRow> {
-            public tblData_EMail_AgentsLogInIntervalDataTable() : base("tblData_EMail_AgentsLogInInterval") { }
+            public tblData_EMail_AgentsLogInIntervalDataTable() : base("tblData_EMail_AgentsLogInInterval", "FKAgent", typeof(System.Guid)) { }
+            public DataColumn FKAgentColumn => Columns["FKAgent"];
             internal tblData_EMail_AgentsLogInIntervalDataTable(DataTable table) : base(table) { }
             public tblData_EMail_AgentsLogInIntervalRow NewtblData_EMail_AgentsLogInIntervalRow() => (tblData_EMail_AgentsLogInIntervalRow)NewRow();
             public void AddtblData_EMail_AgentsLogInIntervalRow(tblData_EMail_AgentsLogInIntervalRow row) => Rows.Add(row);
@@ -336,7 +356,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_EMail_AgentsLogInIntervalRow(DataRowBuilder rb) : base(rb) { this.tabletblData_EMail_AgentsLogInInterval = (tblData_EMail_AgentsLogInIntervalDataTable)this.Table; }
         }
         public partial class tblData_EMail_AgentsLogInShiftsDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_EMail_AgentsLogInShiftsRow> {
-            public tblData_EMail_AgentsLogInShiftsDataTable() : base("tblData_EMail_AgentsLogInShifts") { }
+            public tblData_EMail_AgentsLogInShiftsDataTable() : base("tblData_EMail_AgentsLogInShifts", "FKAgent", typeof(System.Guid)) { }
+            public DataColumn FKAgentColumn => Columns["FKAgent"];
             internal tblData_EMail_AgentsLogInShiftsDataTable(DataTable table) : base(table) { }
             public tblData_EMail_AgentsLogInShiftsRow NewtblData_EMail_AgentsLogInShiftsRow() => (tblData_EMail_AgentsLogInShiftsRow)NewRow();
             public void AddtblData_EMail_AgentsLogInShiftsRow(tblData_EMail_AgentsLogInShiftsRow row) => Rows.Add(row);
@@ -347,7 +368,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_EMail_AgentsLogInShiftsRow(DataRowBuilder rb) : base(rb) { this.tabletblData_EMail_AgentsLogInShifts = (tblData_EMail_AgentsLogInShiftsDataTable)this.Table; }
         }
         public partial class tblData_EMail_QueueIntervalPerformanceDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_EMail_QueueIntervalPerformanceRow> {
-            public tblData_EMail_QueueIntervalPerformanceDataTable() : base("tblData_EMail_QueueIntervalPerformance") { }
+            public tblData_EMail_QueueIntervalPerformanceDataTable() : base("tblData_EMail_QueueIntervalPerformance", "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_EMail_QueueIntervalPerformanceDataTable(DataTable table) : base(table) { }
             public tblData_EMail_QueueIntervalPerformanceRow NewtblData_EMail_QueueIntervalPerformanceRow() => (tblData_EMail_QueueIntervalPerformanceRow)NewRow();
             public void AddtblData_EMail_QueueIntervalPerformanceRow(tblData_EMail_QueueIntervalPerformanceRow row) => Rows.Add(row);
@@ -358,7 +380,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_EMail_QueueIntervalPerformanceRow(DataRowBuilder rb) : base(rb) { this.tabletblData_EMail_QueueIntervalPerformance = (tblData_EMail_QueueIntervalPerformanceDataTable)this.Table; }
         }
         public partial class tblData_ExtensionByAccountCodeDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_ExtensionByAccountCodeRow> {
-            public tblData_ExtensionByAccountCodeDataTable() : base("tblData_ExtensionByAccountCode") { }
+            public tblData_ExtensionByAccountCodeDataTable() : base("tblData_ExtensionByAccountCode", "FKAccountCode", typeof(System.Guid), "FKExtension", typeof(System.Guid)) { }
+            public DataColumn FKAccountCodeColumn => Columns["FKAccountCode"];
+            public DataColumn FKExtensionColumn => Columns["FKExtension"];
             internal tblData_ExtensionByAccountCodeDataTable(DataTable table) : base(table) { }
             public tblData_ExtensionByAccountCodeRow NewtblData_ExtensionByAccountCodeRow() => (tblData_ExtensionByAccountCodeRow)NewRow();
             public void AddtblData_ExtensionByAccountCodeRow(tblData_ExtensionByAccountCodeRow row) => Rows.Add(row);
@@ -579,7 +603,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
         }
         public delegate void tblData_ExtensionPerformanceByPeriodRowChangeEventHandler(object sender, tblData_ExtensionPerformanceByPeriodRowChangeEvent e);
         public partial class tblData_Fax_AgentsLogInIntervalDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_Fax_AgentsLogInIntervalRow> {
-            public tblData_Fax_AgentsLogInIntervalDataTable() : base("tblData_Fax_AgentsLogInInterval") { }
+            public tblData_Fax_AgentsLogInIntervalDataTable() : base("tblData_Fax_AgentsLogInInterval", "FKAgent", typeof(System.Guid)) { }
+            public DataColumn FKAgentColumn => Columns["FKAgent"];
             internal tblData_Fax_AgentsLogInIntervalDataTable(DataTable table) : base(table) { }
             public tblData_Fax_AgentsLogInIntervalRow NewtblData_Fax_AgentsLogInIntervalRow() => (tblData_Fax_AgentsLogInIntervalRow)NewRow();
             public void AddtblData_Fax_AgentsLogInIntervalRow(tblData_Fax_AgentsLogInIntervalRow row) => Rows.Add(row);
@@ -590,7 +615,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_Fax_AgentsLogInIntervalRow(DataRowBuilder rb) : base(rb) { this.tabletblData_Fax_AgentsLogInInterval = (tblData_Fax_AgentsLogInIntervalDataTable)this.Table; }
         }
         public partial class tblData_Fax_AgentsLogInShiftsDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_Fax_AgentsLogInShiftsRow> {
-            public tblData_Fax_AgentsLogInShiftsDataTable() : base("tblData_Fax_AgentsLogInShifts") { }
+            public tblData_Fax_AgentsLogInShiftsDataTable() : base("tblData_Fax_AgentsLogInShifts", "FKAgent", typeof(System.Guid)) { }
+            public DataColumn FKAgentColumn => Columns["FKAgent"];
             internal tblData_Fax_AgentsLogInShiftsDataTable(DataTable table) : base(table) { }
             public tblData_Fax_AgentsLogInShiftsRow NewtblData_Fax_AgentsLogInShiftsRow() => (tblData_Fax_AgentsLogInShiftsRow)NewRow();
             public void AddtblData_Fax_AgentsLogInShiftsRow(tblData_Fax_AgentsLogInShiftsRow row) => Rows.Add(row);
@@ -601,7 +627,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_Fax_AgentsLogInShiftsRow(DataRowBuilder rb) : base(rb) { this.tabletblData_Fax_AgentsLogInShifts = (tblData_Fax_AgentsLogInShiftsDataTable)this.Table; }
         }
         public partial class tblData_Fax_QueueIntervalPerformanceDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_Fax_QueueIntervalPerformanceRow> {
-            public tblData_Fax_QueueIntervalPerformanceDataTable() : base("tblData_Fax_QueueIntervalPerformance") { }
+            public tblData_Fax_QueueIntervalPerformanceDataTable() : base("tblData_Fax_QueueIntervalPerformance", "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_Fax_QueueIntervalPerformanceDataTable(DataTable table) : base(table) { }
             public tblData_Fax_QueueIntervalPerformanceRow NewtblData_Fax_QueueIntervalPerformanceRow() => (tblData_Fax_QueueIntervalPerformanceRow)NewRow();
             public void AddtblData_Fax_QueueIntervalPerformanceRow(tblData_Fax_QueueIntervalPerformanceRow row) => Rows.Add(row);
@@ -612,7 +639,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_Fax_QueueIntervalPerformanceRow(DataRowBuilder rb) : base(rb) { this.tabletblData_Fax_QueueIntervalPerformance = (tblData_Fax_QueueIntervalPerformanceDataTable)this.Table; }
         }
         public partial class tblData_InboundTraceDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_InboundTraceRow> {
-            public tblData_InboundTraceDataTable() : base("tblData_InboundTrace") { }
+            public tblData_InboundTraceDataTable() : base("tblData_InboundTrace", "FKANI", typeof(System.Guid), "FKAccountCode", typeof(System.Guid), "FKAgent", typeof(System.Guid), "FKAgentGroup", typeof(System.Guid), "FKDNIS", typeof(System.Guid), "FKExtension", typeof(System.Guid), "FKQueue", typeof(System.Guid), "FKTrunk", typeof(System.Guid)) { }
+            public DataColumn FKANIColumn => Columns["FKANI"];
+            public DataColumn FKAccountCodeColumn => Columns["FKAccountCode"];
+            public DataColumn FKAgentColumn => Columns["FKAgent"];
+            public DataColumn FKAgentGroupColumn => Columns["FKAgentGroup"];
+            public DataColumn FKDNISColumn => Columns["FKDNIS"];
+            public DataColumn FKExtensionColumn => Columns["FKExtension"];
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
+            public DataColumn FKTrunkColumn => Columns["FKTrunk"];
             internal tblData_InboundTraceDataTable(DataTable table) : base(table) { }
             public tblData_InboundTraceRow NewtblData_InboundTraceRow() => (tblData_InboundTraceRow)NewRow();
             public void AddtblData_InboundTraceRow(tblData_InboundTraceRow row) => Rows.Add(row);
@@ -623,7 +658,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_InboundTraceRow(DataRowBuilder rb) : base(rb) { this.tabletblData_InboundTrace = (tblData_InboundTraceDataTable)this.Table; }
         }
         public partial class tblData_IQueue_ExtensionDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_IQueue_ExtensionRow> {
-            public tblData_IQueue_ExtensionDataTable() : base("tblData_IQueue_Extension") { }
+            public tblData_IQueue_ExtensionDataTable() : base("tblData_IQueue_Extension", "FKExtension", typeof(System.Guid)) { }
+            public DataColumn FKExtensionColumn => Columns["FKExtension"];
             internal tblData_IQueue_ExtensionDataTable(DataTable table) : base(table) { }
             public tblData_IQueue_ExtensionRow NewtblData_IQueue_ExtensionRow() => (tblData_IQueue_ExtensionRow)NewRow();
             public void AddtblData_IQueue_ExtensionRow(tblData_IQueue_ExtensionRow row) => Rows.Add(row);
@@ -634,7 +670,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_IQueue_ExtensionRow(DataRowBuilder rb) : base(rb) { this.tabletblData_IQueue_Extension = (tblData_IQueue_ExtensionDataTable)this.Table; }
         }
         public partial class tblData_IQueue_VoiceMenuDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_IQueue_VoiceMenuRow> {
-            public tblData_IQueue_VoiceMenuDataTable() : base("tblData_IQueue_VoiceMenu") { }
+            public tblData_IQueue_VoiceMenuDataTable() : base("tblData_IQueue_VoiceMenu", "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_IQueue_VoiceMenuDataTable(DataTable table) : base(table) { }
             public tblData_IQueue_VoiceMenuRow NewtblData_IQueue_VoiceMenuRow() => (tblData_IQueue_VoiceMenuRow)NewRow();
             public void AddtblData_IQueue_VoiceMenuRow(tblData_IQueue_VoiceMenuRow row) => Rows.Add(row);
@@ -645,7 +682,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade {
             internal tblData_IQueue_VoiceMenuRow(DataRowBuilder rb) : base(rb) { this.tabletblData_IQueue_VoiceMenu = (tblData_IQueue_VoiceMenuDataTable)this.Table; }
         }
         public partial class tblData_IQueue_VoiceMenuByExitCodeDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<tblData_IQueue_VoiceMenuByExitCodeRow> {
-            public tblData_IQueue_VoiceMenuByExitCodeDataTable() : base("tblData_IQueue_VoiceMenuByExitCode") { }
+            public tblData_IQueue_VoiceMenuByExitCodeDataTable() : base("tblData_IQueue_VoiceMenuByExitCode", "FKExitCode", typeof(System.Guid), "FKQueue", typeof(System.Guid)) { }
+            public DataColumn FKExitCodeColumn => Columns["FKExitCode"];
+            public DataColumn FKQueueColumn => Columns["FKQueue"];
             internal tblData_IQueue_VoiceMenuByExitCodeDataTable(DataTable table) : base(table) { }
             public tblData_IQueue_VoiceMenuByExitCodeRow NewtblData_IQueue_VoiceMenuByExitCodeRow() => (tblData_IQueue_VoiceMenuByExitCodeRow)NewRow();
             public void AddtblData_IQueue_VoiceMenuByExitCodeRow(tblData_IQueue_VoiceMenuByExitCodeRow row) => Rows.Add(row);

@@ -516,7 +516,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                 {
                     sqlComm.CommandText = @"truncate table " + quoteTableName(tableName);
                 }
-                sqlComm.CommandTimeout = Settings.Default.DataMigrationCommandTimeOut;
+                sqlComm.CommandTimeout = Properties.Settings.Default.DataMigrationCommandTimeOut;
                 sqlComm.Connection = cnn;
 
                 sqlComm.Connection.Open();
@@ -558,7 +558,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                             var sqlComm = new SqlCommand
                             {
                                 CommandText = "select count(*) from  " + quoteTableName(currentDt.TableName),
-                                CommandTimeout = Settings.Default.DataMigrationCommandTimeOut,
+                                CommandTimeout = Properties.Settings.Default.DataMigrationCommandTimeOut,
                                 Connection = cnn
                             };
                             sqlComm.Connection.Open();
@@ -779,7 +779,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
             {
                 // Tables named in the DataMigrationExclusionList setting are skipped completely,
                 // and their destination rows are not purged.
-                if (Settings.Default.DataMigrationExclusionList != null && Settings.Default.DataMigrationExclusionList.Contains(tableName))
+                if (Properties.Settings.Default.DataMigrationExclusionList != null && Properties.Settings.Default.DataMigrationExclusionList.Contains(tableName))
                 {
                     Logger.Log(Level.Info, @"Skipping this table. Table exists in the exclusion list " + tableName, Array.Empty<object>());
                     return;
@@ -791,7 +791,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                     var sqlComm = new SqlCommand
                     {
                         CommandText = "select count(*) from  " + quoteTableName(tableName),
-                        CommandTimeout = Settings.Default.DataMigrationCommandTimeOut,
+                        CommandTimeout = Properties.Settings.Default.DataMigrationCommandTimeOut,
                         Connection = cnn
                     };
                     sqlComm.Connection.Open();
@@ -817,9 +817,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                 // A setting of 0, or a table no bigger than one page, loads everything in a single
                 // page. Otherwise the page count is rounded up. For example, 25,000 rows at 10,000
                 // per page gives 2 full pages plus a remainder, so 3 pages.
-                if (Settings.Default.NumberofRowsToMigrateataTime != 0 && rowCountInTable > Settings.Default.NumberofRowsToMigrateataTime)
+                if (Properties.Settings.Default.NumberofRowsToMigrateataTime != 0 && rowCountInTable > Properties.Settings.Default.NumberofRowsToMigrateataTime)
                 {
-                    rowsPerPage = Settings.Default.NumberofRowsToMigrateataTime;
+                    rowsPerPage = Properties.Settings.Default.NumberofRowsToMigrateataTime;
                     totalPages = rowCountInTable / rowsPerPage;
                     if (rowCountInTable % rowsPerPage > 0)
                     {
@@ -949,7 +949,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
 
                         m_taskEstimate.TaskItemsProcessed = m_totalRowsMigrated;
                         string status = @"Processing " + tableName + Environment.NewLine;
-                        var rate = Math.Round(m_taskEstimate.AverageTaskItemsPerSecond, 0);
+                        var rate = System.Math.Round(m_taskEstimate.AverageTaskItemsPerSecond, 0);
                         status += string.Format(@"Migrated {0} of {1} rate {2} per sec", m_totalRowsMigrated, m_totalRows, rate);
                         OnDataMigrationStatus(this, new UpgradeStatusEventArgs(status, m_taskEstimate.TimeRemaining));
                     }
@@ -1014,7 +1014,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
             SqlDataAdapter sqlDap = null;
             try
             {
-                if (Settings.Default.DataMigrationExclusionList != null && Settings.Default.DataMigrationExclusionList.Contains(tableName))
+                if (Properties.Settings.Default.DataMigrationExclusionList != null && Properties.Settings.Default.DataMigrationExclusionList.Contains(tableName))
                 {
                     Logger.Log(Level.Info, @"Skipping this table. Table exists in the exclusion list " + tableName, Array.Empty<object>());
                     return;
@@ -1026,7 +1026,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                     var sqlComm = new SqlCommand
                     {
                         CommandText = "select count(*) from  " + quoteTableName(tableName),
-                        CommandTimeout = Settings.Default.DataMigrationCommandTimeOut,
+                        CommandTimeout = Properties.Settings.Default.DataMigrationCommandTimeOut,
                         Connection = cnn
                     };
 
@@ -1099,7 +1099,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                 {
                     m_taskEstimate.TaskItemsProcessed = m_totalRowsMigrated;
                     string status = @"Processing " + tableName + Environment.NewLine;
-                    var rate = Math.Round(m_taskEstimate.AverageTaskItemsPerSecond, 0);
+                    var rate = System.Math.Round(m_taskEstimate.AverageTaskItemsPerSecond, 0);
                     status += string.Format(@"Migrated {0} of {1} rate {2} per sec", m_totalRowsMigrated, m_totalRows, rate);
                     OnDataMigrationStatus(this, new UpgradeStatusEventArgs(status, m_taskEstimate.TimeRemaining));
                 }
@@ -1139,7 +1139,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
 
         private void createPagingProcedure()
         {
-            SqlScriptHelper.ExecuteScript(Resources.PagingProcedure, ConnVerFour);
+            SqlScriptHelper.ExecuteScript(Properties.Resources.PagingProcedure, ConnVerFour);
         }
 
         /// <summary>
