@@ -1877,7 +1877,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                     {
                         // The completion cause is left-padded to three digits before lookup. For
                         // example, "2" becomes "002".
-                        eventCause = RecogCompletionCauseToEventCause(cause.PadLeft(3, '0').GetRecognitionCompletionCause());
+                        eventCause = RecogCompletionCauseToEventCause(MRCPHelper.GetRecognitionCompletionCause(cause.PadLeft(3, '0')));
                         if (eventCause == EventCause.RecognitionNoMatchCause)
                         {
                             speech.Add(new SpeechInterpretation()
@@ -1914,7 +1914,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                     {
                         // The three characters after the "Completion-Cause:" label are used as the
                         // code. For example, "Completion-Cause: 001 no-match" gives "001".
-                        eventCause = RecogCompletionCauseToEventCause(detectedSpeechResult.Replace("Completion-Cause:", "").Trim().Substring(0, 3).GetRecognitionCompletionCause());
+                        eventCause = RecogCompletionCauseToEventCause(MRCPHelper.GetRecognitionCompletionCause(detectedSpeechResult.Replace("Completion-Cause:", "").Trim().Substring(0, 3)));
                         if (eventCause == EventCause.RecognitionNoMatchCause)
                         {
                             speech.Add(new SpeechInterpretation()
@@ -1926,7 +1926,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                     }
                     else
                     {
-                        List<SpeechInterpretation> speechInterpretationList = detectedSpeechResult.ParseRecognitionResult();
+                        List<SpeechInterpretation> speechInterpretationList = MRCPHelper.ParseRecognitionResult(detectedSpeechResult);
                         if (speechInterpretationList != null && speechInterpretationList.Count > 0)
                         {
                             eventCause = EventCause.RecognitionSuccessCause;

@@ -183,7 +183,7 @@ namespace Elderix.PlatformGateway.Utils
         /// Extracts the device number from a channel address. Returns an empty string for null or
         /// empty input, and otherwise falls back to the input itself.
         /// </summary>
-        public static string GetDeviceNumber(string sipAddress)
+        public static string GetDeviceNumber(this string sipAddress)
         {
             if (string.IsNullOrEmpty(sipAddress))
             {

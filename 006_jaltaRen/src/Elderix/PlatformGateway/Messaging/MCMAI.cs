@@ -18,6 +18,16 @@ namespace Elderix.PlatformGateway.Messaging
         ConfPlaybackComplete = 8,
         ConfPlaying = 9,
         ConfPlaybackError = 10,
+        /// <summary>
+        /// Names written by the switch event processors and the presence client: aliases where they
+        /// mean an existing member, new values after the last number.
+        /// </summary>
+        Start = Playing,
+        End = PlaybackComplete,
+        Error = PlaybackError,
+        Completed = ConfPlaybackComplete,
+        Fail = ConfPlaybackError,
+        Stop = 11,
     }
 
     public enum CallDirection
@@ -25,6 +35,7 @@ namespace Elderix.PlatformGateway.Messaging
         Unknown = 0,
         Inbound = 1,
         Outbound = 2,
+        Out = Outbound,
     }
 
     /// <summary>
@@ -49,6 +60,23 @@ namespace Elderix.PlatformGateway.Messaging
         PARK = 14,
         UNPARK = 15,
         TALKING = 16,
+        /// <summary>
+        /// Names written by the switch event processors and the presence client: aliases where they
+        /// mean an existing member, new values after the last number.
+        /// </summary>
+        Unknown = UNKNOWN,
+        Active = ACTIVE,
+        Answered = ACTIVE,
+        Alerting = RINGING,
+        Hold = HELD,
+        ON_HOLD = HELD,
+        Idle = 17,
+        Paused = 18,
+        Connected = 19,
+        ExitCallQueue = 20,
+        UserBusy = 21,
+        NWEvent = 22,
+        DeviceStateWork = 23,
     }
 
     public enum DeviceType
@@ -73,6 +101,21 @@ namespace Elderix.PlatformGateway.Messaging
         TransferredToDevice = 17,
         SilentMonitoredDevice = 18,
         ForceHangUp = 19,
+        /// <summary>
+        /// Names written by the switch event processors and the presence client: aliases where they
+        /// mean an existing member, new values after the last number.
+        /// </summary>
+        Origin = CallingDevice,
+        Destination = CalledDevice,
+        Holding = HoldingDevice,
+        Releasing = ReleasingDevice,
+        RedirectDestination = NewDestination,
+        EventDestination = 20,
+        LocalOrCalled = 21,
+        Eavesdropper = 22,
+        TransferConference = 23,
+        ParkedPark = 24,
+        Extension = 25,
     }
 
     /// <summary>
@@ -231,6 +274,48 @@ namespace Elderix.PlatformGateway.Messaging
         MonitorRemoved = 139,
         ClearParticipant = 140,
         BlindTransfer = 141,
+        /// <summary>
+        /// Names written by the switch event processors and the presence client: aliases where they
+        /// mean an existing member, new values after the last number.
+        /// </summary>
+        NormalCause = normal,
+        CauseNormal = normal,
+        ConferenceCause = conference,
+        OverflowCause = overflow,
+        PickOffCause = callPickup,
+        RedirectEventCause = redirected,
+        LocalDeviceBusyCause = busy,
+        CallCancelledCause = callCancelled,
+        ConsultationTransferCause = consultation,
+        NoAnswerCause = NoAnswer,
+        NoRouteDestinationCause = NoRouteDestination,
+        UnknownCause = Unknown,
+        CauseUserStateUnknown = Unknown,
+        CauseUserStateAvailable = Available,
+        CauseUserStateAway = Away,
+        CauseUserStateBeRightBack = BeRightBack,
+        CauseUserStateBusy = BusyInACall,
+        CauseUserStateInactive = Inactive,
+        CauseUserStateSignedOut = Signedout,
+        CauseUserStateBlocked = 142,
+        RecognitionStartCause = 143,
+        RecognitionSuccessCause = 144,
+        RecognitionNoMatchCause = 145,
+        RecognitionNoInputCause = 146,
+        RecognitionTimeoutCause = 147,
+        RecognitionErrorCause = 148,
+        RecognitionUnknownCause = 149,
+        AnswerEventCause = 150,
+        UnavailableCause = 151,
+        StopCause = 152,
+        PathQueuedCause = 153,
+        MRCPEventCause = 154,
+        FWConflictObjectSecondary = 155,
+        ConferenceEnteredCause = 156,
+        CaptureAbortedCause = 157,
+        CallRejectedCause = 158,
+        AttendedtransferCause = 159,
+        APICommandCause = 160,
     }
 
     public enum EventType
@@ -290,6 +375,27 @@ namespace Elderix.PlatformGateway.Messaging
         CancelInvite = 52,
         InService = 53,
         OutOfService = 54,
+        /// <summary>
+        /// Names written by the switch event processors and the presence client: aliases where they
+        /// mean an existing member, new values after the last number.
+        /// </summary>
+        CallStateEvent = CallState,
+        Alerting = Delivered,
+        HoldConfirmed = Held,
+        RetrieveConfirmed = Retrieved,
+        QueuedConfirmed = Queued,
+        DTMFConfirmed = DTMF,
+        EventConnectionCleared = ConnectionCleared,
+        UnsuccessfulCall = Failed,
+        DeviceStateChanged = PresenceState,
+        MediaCallQualityChanged = 55,
+        BlustarEndpointStateEvent = 56,
+        ThirdPartyCallAttempt = 57,
+        NetworkReached = 58,
+        EventDebug = 59,
+        Event = 60,
+        Disconnected = 61,
+        DetectSpeech = 62,
     }
 
     public enum HangupCause
@@ -303,6 +409,8 @@ namespace Elderix.PlatformGateway.Messaging
     {
         ERROR = 0,
         OK = 1,
+        Success = OK,
+        Failed = ERROR,
     }
 
     public enum MediaFamilyType
@@ -327,6 +435,7 @@ namespace Elderix.PlatformGateway.Messaging
         MXOne = 9,
         OpenScapeVoice = 10,
         OpenScape4000 = 11,
+        Audio = 12,
     }
 
     /// <summary>
@@ -345,5 +454,7 @@ namespace Elderix.PlatformGateway.Messaging
         Disconnected = 1,
         Historical = 2,
         RealTime = 3,
+        Online = Connected,
+        Offline = Disconnected,
     }
 }

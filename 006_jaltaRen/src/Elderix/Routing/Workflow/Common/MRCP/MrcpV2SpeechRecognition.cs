@@ -13,7 +13,10 @@ namespace Elderix.Routing.Workflow.Common.MRCP
         Timeout = 2,
         UnsupprtedLanguage = 3,
         GrammarFailure = 4,
-        Error = 5
+        Error = 5,
+        NoInputProvided = Timeout,
+        SilenceTimeout = 6,
+        MaxSpeechTimeout = 7
     }
 
     /// <summary>
