@@ -46,7 +46,7 @@ namespace Elderix.PlatformGateway.Utils
         /// Turns a newline-separated "Key: value" block into a map keyed by upper-case names.
         /// Returns an empty map for null or empty input.
         /// </summary>
-        public static IDictionary<string, string> ParseFSEvent(string rawData)
+        public static IDictionary<string, string> ParseFSEvent(this string rawData)
         {
             var keysValueMap = new Dictionary<string, string>();
             try
