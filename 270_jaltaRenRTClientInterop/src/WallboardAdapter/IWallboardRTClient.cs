@@ -171,7 +171,8 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
         EvaluateEqual = 2,
         EvaluateGreaterThan = 3,
         EvaluateLessThanEqual = 4,
-        EvaluateGreaterThanEqual = 5
+        EvaluateGreaterThanEqual = 5,
+        GTE = EvaluateGreaterThanEqual
     }
 
     public enum SignJustification : int

@@ -123,11 +123,11 @@ namespace jaltaRen.BAL.Client.ReportingServices
             row.ReportType = m_ReportType;
 
             // Only one report key is filled, chosen by report type; any other type gets neither.
-            if (m_ReportType == (short) jaltaRen.Lookup.ReportType.MetaReport )
+            if (m_ReportType == (short) jaltaRen.Lookup.SupportedReportTypes.FlexibleReport)
             {
                 row.FKFlexibleReport = m_FlexibleReport;
             }
-            else if (m_ReportType == (short) jaltaRen.Lookup.ReportType.RDLReport)
+            else if (m_ReportType == (short) jaltaRen.Lookup.SupportedReportTypes.RDLReport)
             {
                 row.FKRDLReport = m_rdlReport;
             }
@@ -153,7 +153,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             this.ExcelDistPrintOut = false;
             this.ExcelMailStateKey = jaltaRen.Lookup.States.Unknown;
             this.ExcelPrintStateKey = jaltaRen.Lookup.States.Unknown;
-            this.OutputLanguageKey = jaltaRen.Lookup.Languages.English;
+            this.OutputLanguageKey = jaltaRen.Lookup.Languages.English_UnitedStates;
             // Each instance gets a fresh id, so two objects built for the same request are two
             // different reports unless the id is set.
             this.ReportUniqueID = Guid.NewGuid();

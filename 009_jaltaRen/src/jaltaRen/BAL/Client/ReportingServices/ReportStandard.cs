@@ -28,7 +28,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		/// </summary>
 		static public void Add(ReportStandard report)
 		{
-			report.ReportType = ReportTypes.Standard;
+			report.ReportType = (short)jaltaRen.Lookup.SupportedReportTypes.Standard;
 			// RequestDate uses local time, and FlatRequestDate keeps only its date part. For
 			// example, 14:30 on a given day becomes midnight of that same day.
 			report.RequestDate = System.DateTime.Now;
