@@ -17,7 +17,7 @@ namespace DalvoRia
     /// </summary>
     public class CustomDNISReports : UserControl
     {
-        private jaltaRen.BAL.ReportIndentifiers m_eReportID;
+        private jaltaRen.Lookup.ReportIndentifiers m_eReportID;
         private jaltaRen.Lookup.DeviceTypes m_eDeviceType;
         private bool m_bEnableInterval;
         private bool m_bIsRunOnDemandReport;
@@ -630,7 +630,7 @@ namespace DalvoRia
         {
             set
             {
-                m_eReportID = (jaltaRen.BAL.ReportIndentifiers)value;
+                m_eReportID = (jaltaRen.Lookup.ReportIndentifiers)value;
             }
         }
 

@@ -217,7 +217,7 @@ namespace DalvoRia {
 						if (! chkPerDay.Checked)
 						{
 							reswg = new ReportStandard();
-							reswg.ReportIdentifier = jaltaRen.BAL.ReportIndentifiers.PICTUREREPORT;
+							reswg.ReportIdentifier = jaltaRen.Lookup.ReportIndentifiers.PICTUREREPORT;
 							reswg.StartDate = this.DualModeDateSelectorStart.SelectedDate;
 							reswg.EndDate = this.DualModeDateSelectorEnd.SelectedDate;
 							reswg.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals) Conversions.ToInteger(cboEndInterval.SelectedItem.Value);
@@ -279,7 +279,7 @@ namespace DalvoRia {
 							for (DateTime reportDate = this.DualModeDateSelectorStart.SelectedDate.Date; DateTime.Compare(reportDate.Date, DualModeDateSelectorEnd.SelectedDate.Date) <= 0; reportDate = reportDate.AddDays(1))
 							{
 								reswg = new ReportStandard();
-								reswg.ReportIdentifier = jaltaRen.BAL.ReportIndentifiers.PICTUREREPORT;
+								reswg.ReportIdentifier = jaltaRen.Lookup.ReportIndentifiers.PICTUREREPORT;
 								reswg.StartDate = reportDate;
 								reswg.EndDate = reportDate;
 								reswg.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals) Conversions.ToInteger(cboEndInterval.SelectedItem.Value);
