@@ -46,7 +46,7 @@ namespace Elderix.PlatformGateway.Utils
         /// Turns a newline-separated "Key: value" block into a map keyed by upper-case names.
         /// Returns an empty map for null or empty input.
         /// </summary>
-        public static IDictionary<string, string> ParseFSEvent(string rawData)
+        public static IDictionary<string, string> ParseFSEvent(this string rawData)
         {
             var keysValueMap = new Dictionary<string, string>();
             try
@@ -183,7 +183,7 @@ namespace Elderix.PlatformGateway.Utils
         /// Extracts the device number from a channel address. Returns an empty string for null or
         /// empty input, and otherwise falls back to the input itself.
         /// </summary>
-        public static string GetDeviceNumber(string sipAddress)
+        public static string GetDeviceNumber(this string sipAddress)
         {
             if (string.IsNullOrEmpty(sipAddress))
             {
