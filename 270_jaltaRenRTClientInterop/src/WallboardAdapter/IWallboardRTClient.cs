@@ -171,8 +171,7 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
         EvaluateEqual = 2,
         EvaluateGreaterThan = 3,
         EvaluateLessThanEqual = 4,
-        EvaluateGreaterThanEqual = 5,
-        GTE = EvaluateGreaterThanEqual
+        EvaluateGreaterThanEqual = 5
     }
 
     public enum SignJustification : int
