@@ -11,7 +11,7 @@ using jaltaRen.Common;
 using jaltaRen.Framework.Common.Logging;
 
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 
 namespace DraleLio.Installer.Core.Actions
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 using DraleLio.Utilities.Core.Reflection;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.Configuration.TaskManagement;

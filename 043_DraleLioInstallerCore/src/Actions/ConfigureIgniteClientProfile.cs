@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 using jaltaRen.BAL.Settings;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.Framework.Common.Logging;

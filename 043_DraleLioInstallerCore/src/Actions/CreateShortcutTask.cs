@@ -8,7 +8,6 @@ using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;
 using DraleLio.Installer.Core.Utilities;
 using GlobalDataInstance = DraleLio.Installer.Core.Data.GlobalData;
-using DraleLio.Installer.Utility;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities.Exceptions;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Reflection;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;

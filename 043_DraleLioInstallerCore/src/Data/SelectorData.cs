@@ -1,4 +1,4 @@
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

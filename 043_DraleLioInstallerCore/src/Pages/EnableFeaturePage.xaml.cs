@@ -16,7 +16,6 @@ using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.UserControls;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.BusinessObjects;
-using DraleLio.Installer.Utility;
 using jaltaRen.Configuration.EnterpriseServices.Management;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;

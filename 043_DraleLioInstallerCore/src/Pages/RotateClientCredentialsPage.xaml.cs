@@ -1,6 +1,5 @@
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities;
-using DraleLio.Installer.Utility;
 using Microsoft.Win32;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;

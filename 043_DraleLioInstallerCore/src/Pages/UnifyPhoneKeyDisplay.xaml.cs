@@ -1,6 +1,6 @@
 using DraleLio.Installer.Core.Actions;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.ComponentModel;

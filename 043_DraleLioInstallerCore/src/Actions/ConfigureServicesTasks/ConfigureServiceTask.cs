@@ -17,7 +17,6 @@ using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.Exceptions;
 using DraleLio.Installer.Core.Utilities.SystemCheck;
-using DraleLio.Installer.Utility;
 using jaltaRen.Common;
 using System.Threading;
 using Utility = DraleLio.Installer.Core.Utilities.Utility;

@@ -68,6 +68,6 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
         /// </summary>
         /// <param name="mProductVersionForDeployment">The product version of core engine, typically from the <see cref="CoreEngineConfiguration"/> object.</param>
         /// <returns>bool</returns>
-        bool HasDeployPackageAlreadyBeenApplied(string mProductVersionForDeployment);
+        bool HasDeployPackageAlreadyBeenApplied(string mProductVersionForDeployment = null);
     }
 }

@@ -1,4 +1,4 @@
-namespace DraleLio.Installer.Utility
+namespace DraleLio.Installer.Core.Utilities
 {
     using System;
     using System.Collections.Generic;
