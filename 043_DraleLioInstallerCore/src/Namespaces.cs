@@ -16,7 +16,6 @@ namespace DraleLio.Installer.Core.Actions.AppConfigTasks { }
 namespace jaltaRen.Configuration.Core { }
 namespace jaltaRen.Configuration.Formatting { }
 namespace jaltaRen.Configuration.DataManagement { }
-namespace jaltaRen.Framework.Common.Enums { }
 namespace jaltaRen.Framework.Common.Serialization { }
 namespace jaltaRen.Framework.VersionManagement { }
 namespace jaltaRen.MCC.Server.Common.Settings.Connections { }

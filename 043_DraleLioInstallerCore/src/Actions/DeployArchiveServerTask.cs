@@ -11,6 +11,7 @@ using jaltaRen.Framework.Common.Utils;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace DraleLio.Installer.Core.Actions
 {

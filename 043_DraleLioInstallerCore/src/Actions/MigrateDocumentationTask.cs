@@ -11,6 +11,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.BAL.Settings;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace DraleLio.Installer.Core.Actions
 {

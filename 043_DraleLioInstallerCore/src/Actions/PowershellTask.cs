@@ -7,6 +7,7 @@ using jaltaRen.Framework.Common.Logging;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.Exceptions;
 using DraleLio.Installer.Core.Utilities.SystemCheck;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace DraleLio.Installer.Core.Actions
 {

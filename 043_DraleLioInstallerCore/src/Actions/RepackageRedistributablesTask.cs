@@ -14,6 +14,7 @@ using DraleLio.Installer.Core.Log;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.Wrappers;
 using jaltaRen.BAL.Settings;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace DraleLio.Installer.Core.Actions
 {

@@ -24,6 +24,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using jaltaRen.BAL.Settings;
+using Utility = DraleLio.Installer.Core.Utilities.Utility;
 
 namespace DraleLio.Installer.Core.Pages
 {
