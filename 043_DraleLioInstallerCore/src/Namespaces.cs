@@ -19,3 +19,6 @@ namespace jaltaRen.Configuration.DataManagement { }
 namespace jaltaRen.Framework.Common.Serialization { }
 namespace jaltaRen.Framework.VersionManagement { }
 namespace jaltaRen.MCC.Server.Common.Settings.Connections { }
+namespace DraleLio.Installer.Core.Data.SystemRequirements { }
+namespace jaltaRen.Framework.Common.EncryptionDecryption.Encryptors { }
+namespace jaltaRen.Framework.Common.FileReaderWriter.SerializationStrategies { }
