@@ -4,13 +4,14 @@ using System.Linq;
 using System.IO;
 using System.Reflection;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Utility;
+using DraleLio.Installer.Core.Utilities;
 
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.BAL.Settings;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace DraleLio.Installer.Core.Actions
 {
