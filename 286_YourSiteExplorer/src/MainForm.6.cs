@@ -24,7 +24,6 @@ namespace YourSiteExplorer
     using jaltaRen.Framework.Common.Events;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.Printing;
-    using jaltaRen.Framework.Common.Serialization;
     using jaltaRen.Framework.Common.TemplateModels.Headers;
     using jaltaRen.Framework.ContactCenterManagement.Windows.Forms;
     using jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs;

@@ -1,6 +1,5 @@
 using DraleLio.Installer.Core.Data;
 using jaltaRen.Configuration.TaskManagement;
-using jaltaRen.Framework.Common.CMWMI;
 using jaltaRen.Framework.Common.Logging;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.BusinessObjects;
@@ -13,7 +12,6 @@ using System.Windows;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using DraleLio.Installer.Core.Migrations.Common;
 using jaltaRen.BAL.Settings;
 
 namespace DraleLio.Installer.Core.Actions

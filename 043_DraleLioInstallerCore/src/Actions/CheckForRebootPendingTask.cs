@@ -7,7 +7,6 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Registry;
-using jaltaRen.Framework.Common.Extensions.Collections;
 using jaltaRen.Framework.Common.Utils;
 
 using DraleLio.Installer.Core.Data;

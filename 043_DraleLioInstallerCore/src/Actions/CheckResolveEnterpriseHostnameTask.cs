@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net.Sockets;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Core.Extensions;
 using DraleLio.Installer.Core.Utilities.BusinessObjects;
 using DraleLio.Installer.Core.Utilities.Network;
 using DraleLio.Installer.Core.Utilities.Security;

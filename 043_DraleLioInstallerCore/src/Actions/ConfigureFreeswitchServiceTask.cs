@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities;
-using DraleLio.Utilities.Core.Reflection;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;

@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common.FileReaderWriter;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Core.Log;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.Wrappers;
 using jaltaRen.BAL.Settings;

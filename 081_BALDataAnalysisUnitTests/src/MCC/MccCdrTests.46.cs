@@ -7,7 +7,6 @@ using jaltaRen.BAL.ContactCenterManagement;
 using jaltaRen.BAL.ContactCenterManagement.Enums;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Enums;
-using jaltaRen.Configuration.Core;
 using jaltaRen.Configuration.Core.Controllers;
 using jaltaRen.Framework.Common.Controllers;
 using jaltaRen.Framework.Common.Core.Controllers.Snapshot;

@@ -4,7 +4,6 @@ using NUnit.Framework;
 
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Framework.Common.Serialization;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Objects;
 using jaltaRen.Interfaces;

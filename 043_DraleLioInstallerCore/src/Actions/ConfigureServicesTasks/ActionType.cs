@@ -3,7 +3,6 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.TaskManagement;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Core.Actions.AppConfigTasks;
 using DraleLio.Installer.Core.Properties;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 

@@ -5,11 +5,7 @@ using System.ServiceProcess;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.TaskManagement;
-using DraleLio.Installer.Core.Conditions;
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Core.Wrappers;
-using DraleLio.Installer.Core.Services.Configuration;
-using DraleLio.Installer.Core.Services.Management;
 using DraleLio.Installer.Core.Actions.ConfigureServicesTasks;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 

@@ -4,7 +4,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.TaskManagement;
-using DraleLio.Installer.Core.Conditions;
 using DraleLio.Installer.Core.Data;
 
 namespace DraleLio.Installer.Core.Actions.Elasticsearch

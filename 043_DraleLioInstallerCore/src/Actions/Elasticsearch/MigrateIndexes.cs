@@ -11,7 +11,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 using jaltaRen.MCC.Server.Common.Models;
 
-using DraleLio.Installer.Core.Conditions;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Properties;
 

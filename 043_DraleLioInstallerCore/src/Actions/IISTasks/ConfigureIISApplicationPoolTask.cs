@@ -5,7 +5,6 @@ using DraleLio.Installer.Core.Utilities.SystemCheck;
 using DraleLio.Installer.Core.Utilities.Web;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.TaskManagement;
-using DraleLio.Installer.Core.Data.SystemRequirements;
 using DraleLio.Installer.Core.Data;
 
 namespace DraleLio.Installer.Core.Actions.IISTasks

@@ -9,10 +9,8 @@ using jaltaRen.Framework.Common.Windows;
 using jaltaRen.Configuration.TaskManagement;
 
 using Level = jaltaRen.Framework.Common.Logging.Level;
-using jaltaRen.Framework.Common.Serialization;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Data;
-using jaltaRen.Configuration.Formatting;
 using DraleLio.Installer.Core.Utilities.SystemCheck;
 using DraleLio.Installer.Core.Utilities.Exceptions;
 using System.Xml.Serialization;

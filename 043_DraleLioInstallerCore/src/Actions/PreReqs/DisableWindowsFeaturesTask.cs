@@ -9,7 +9,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Windows;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 
-using jaltaRen.Configuration.Formatting;
 using DraleLio.Installer.Core.Utilities.Exceptions;
 
 namespace DraleLio.Installer.Core.Actions.PreReqs

@@ -4,10 +4,7 @@ using System.Xml.Serialization;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Properties;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Configuration.DataManagement;
-using jaltaRen.Framework.Common.EncryptionDecryption.Encryptors;
 using jaltaRen.Framework.Common.FileReaderWriter;
-using jaltaRen.Framework.Common.FileReaderWriter.SerializationStrategies;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 

@@ -5,7 +5,6 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MCC.Server.Common.Settings.Connections;
 using System;
 using System.Text.RegularExpressions;
 

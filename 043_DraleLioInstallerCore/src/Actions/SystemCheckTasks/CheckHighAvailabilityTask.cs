@@ -23,7 +23,6 @@ using System.ServiceProcess;
 using jaltaRen.Configuration.TaskManagement;
 
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
-using jaltaRen.Framework.VersionManagement;
 using DraleLio.Installer.Core.Data;
 using jaltaRen.Framework.Common.ServiceProcess;
 using DraleLio.Installer.Core.Properties;

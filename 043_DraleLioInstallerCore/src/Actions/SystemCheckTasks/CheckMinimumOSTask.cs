@@ -22,7 +22,6 @@ using jaltaRen.Configuration.TaskManagement;
 using DraleLio.Installer.Core.Data;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
-using jaltaRen.Framework.VersionManagement;
 
 using jaltaRen.Framework.Common.Windows;
 

@@ -6,7 +6,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Serialization;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
