@@ -25,6 +25,7 @@ using jaltaRen.RDL;
 using jaltaRen.ContactCenterManagement;
 using System.Diagnostics;
 using jaltaRen.Lookup.Translation;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.DataAccess;
 using jaltaRen.EnterpriseServices.Settings;
 

@@ -12,6 +12,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.ResourceManagerNS;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management;
 using jaltaRen.Configuration.EnterpriseServices.Client;

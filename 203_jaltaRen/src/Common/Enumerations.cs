@@ -56,7 +56,14 @@ namespace jaltaRen.Common
     public enum CombinationOperator
     {
         And = 0,
-        Or = 1
+        Or = 1,
+        // Other names the callers use: None leaves the conditions joined by And (neither virtual
+        // nor unified); OrWith and AndAlso add another accepted value to a grouped list.
+        AND = And,
+        OR = Or,
+        None = And,
+        OrWith = Or,
+        AndAlso = Or
     }
 
     public enum eQueueStatType : int

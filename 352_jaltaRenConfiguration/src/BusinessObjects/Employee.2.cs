@@ -658,7 +658,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                       
             //*AGENTS
             AgentAssignmentHelper.Assigned.RaiseListChangedEvents = false;
-            mTempAssignedAgents = new Configuration.BusinessObjects.MediaEntities.AgentCollection ();
+            mTempAssignedAgents = new MediaEntities.AgentCollection ();
             
             foreach (Agent _agent in AgentAssignmentHelper.Assigned.Cast<Agent>())
             {	
@@ -694,14 +694,14 @@ namespace jaltaRen.Configuration.BusinessObjects
             return (CreateHash(ID, password));
         }
 
-        public override void OnAfterSave (Configuration.BusinessObjects.Employee updatedItem)
+        public override void OnAfterSave (Employee updatedItem)
         {
             base.OnAfterSave (updatedItem);
             
             AfterSave (updatedItem, true);
         }
 
-        protected override void OnSaveFailed (Configuration.BusinessObjects.Employee failedItem, 
+        protected override void OnSaveFailed (Employee failedItem, 
                 System.Exception e)
         {
             base.OnSaveFailed (failedItem, e);

@@ -630,7 +630,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
         /// </summary>
         public override EntityCriteria GetDeleteCriteria()
         {
-            return new EmployeeTimeOffCriteria(this, Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete)
+            return new EmployeeTimeOffCriteria(this, global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete)
                             {
                                 EmployeeId = this.EmployeeID,
                                 TimeOffTypeId = this.TimeOffTypeID
@@ -653,7 +653,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             {
             }
 
-            public EmployeeTimeOffCriteria(EmployeeTimeOff aEmployeeTimeOff, Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType aChangeType)
+            public EmployeeTimeOffCriteria(EmployeeTimeOff aEmployeeTimeOff, global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType aChangeType)
                 : base(aEmployeeTimeOff, aChangeType)
             {
             }
@@ -723,7 +723,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 CommonRules.EmptyGuidValdation,
                 new RuleArgs(EmployeeTimeOff.Properties.EmployeeID, RuleSeverity.Error)
                 {
-                    Description = String.Format(Configuration.BusinessObjects.Properties.Resources.Invalid_NotSelected, Configuration.BusinessObjects.Properties.Resources.Employee)
+                    Description = String.Format(Properties.Resources.Invalid_NotSelected, Properties.Resources.Employee)
                 },
                 1);
 
@@ -731,7 +731,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 CommonRules.EmptyGuidValdation,
                 new RuleArgs(EmployeeTimeOff.Properties.TimeOffTypeID, RuleSeverity.Error)
                 {
-                    Description = String.Format(Configuration.BusinessObjects.Properties.Resources.Invalid_NotSelected, Configuration.BusinessObjects.Properties.Resources.TimeOff)
+                    Description = String.Format(Properties.Resources.Invalid_NotSelected, Properties.Resources.TimeOff)
                 },
                 1);
         }
@@ -840,7 +840,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<System.DateTime>(
                                      "Created",
-                                     Configuration.BusinessObjects.Properties.Resources.Created,
+                                     Properties.Resources.Created,
                                      default(System.DateTime),
                                      RelationshipTypes.PrivateField)
                                  {
@@ -853,7 +853,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<System.DateTime>(
                                      "LastModified",
-                                     Configuration.BusinessObjects.Properties.Resources.LastModified,
+                                     Properties.Resources.LastModified,
                                      default(System.DateTime),
                                      RelationshipTypes.PrivateField)
                                  {
@@ -866,7 +866,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                RegisterProperty(typeof(EmployeeTimeOff),
                                 new PropertyInfo<string>(
                                     "CreatedBy",
-                                    Configuration.BusinessObjects.Properties.Resources.CreatedBy,
+                                    Properties.Resources.CreatedBy,
                                     string.Empty,
                                     RelationshipTypes.PrivateField)
                                 {
@@ -879,7 +879,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                  RegisterProperty(typeof(EmployeeTimeOff),
                                   new PropertyInfo<string>(
                                       "LastModifiedBy",
-                                      Configuration.BusinessObjects.Properties.Resources.LastModifiedBy,
+                                      Properties.Resources.LastModifiedBy,
                                       string.Empty,
                                       RelationshipTypes.PrivateField)
                                   {
@@ -896,7 +896,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<string>(
                                      "Name",
-                                     Configuration.BusinessObjects.Properties.Resources.DisplayName,
+                                     Properties.Resources.DisplayName,
                                      string.Empty,
                                      RelationshipTypes.PrivateField)
                                  {
@@ -904,7 +904,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                      FieldType = typeof(string),
                                      LinkedProperty = new PropertyInfo<String>(
                                         "DisplayName",
-                                        Configuration.BusinessObjects.Properties.Resources.DisplayName,
+                                        Properties.Resources.DisplayName,
                                         RelationshipTypes.PrivateField)
                                      {
                                          FieldName = "DisplayName",
@@ -932,7 +932,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                RegisterProperty(typeof(EmployeeTimeOff),
                                 new PropertyInfo<System.Guid>(
                                     "EmployeeID",
-                                    Configuration.BusinessObjects.Properties.Resources.EmployeeID,
+                                    Properties.Resources.EmployeeID,
                                     default(System.Guid),
                                     RelationshipTypes.PrivateField
                                     )
@@ -959,7 +959,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsPaid",
-                                   Configuration.BusinessObjects.Properties.Resources.IsPaid,
+                                   Properties.Resources.IsPaid,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -967,7 +967,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                         "IsPaid",
-                                        Configuration.BusinessObjects.Properties.Resources.IsPaid,
+                                        Properties.Resources.IsPaid,
                                         RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsPaid",
@@ -987,7 +987,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "MinimumSchedulingLimit",
-                                   Configuration.BusinessObjects.Properties.Resources.MinimumSchedulingLimit,
+                                   Properties.Resources.MinimumSchedulingLimit,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -995,7 +995,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "MinimumSchedulingLimit",
-                                       Configuration.BusinessObjects.Properties.Resources.MinimumSchedulingLimit,
+                                       Properties.Resources.MinimumSchedulingLimit,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MinimumSchedulingLimit",
@@ -1011,7 +1011,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<byte>(
                                    "MinimumSchedulingLimitIntervalType",
-                                   Configuration.BusinessObjects.Properties.Resources.MinimumSchedulingLimitIntervalType,
+                                   Properties.Resources.MinimumSchedulingLimitIntervalType,
                                    default(byte),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1019,7 +1019,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(byte),
                                    LinkedProperty = new PropertyInfo<byte>(
                                        "MinimumSchedulingLimitIntervalType",
-                                       Configuration.BusinessObjects.Properties.Resources.MinimumSchedulingLimitIntervalType,
+                                       Properties.Resources.MinimumSchedulingLimitIntervalType,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MinimumSchedulingLimitIntervalType",
@@ -1035,7 +1035,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "MaximumSchedulingLimit",
-                                   Configuration.BusinessObjects.Properties.Resources.MaximumSchedulingLimit,
+                                   Properties.Resources.MaximumSchedulingLimit,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1043,7 +1043,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "MaximumSchedulingLimit",
-                                       Configuration.BusinessObjects.Properties.Resources.MaximumSchedulingLimit,
+                                       Properties.Resources.MaximumSchedulingLimit,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MaximumSchedulingLimit",
@@ -1059,7 +1059,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<byte>(
                                    "MaximumSchedulingLimitIntervalType",
-                                   Configuration.BusinessObjects.Properties.Resources.MaximumSchedulingLimitIntervalType,
+                                   Properties.Resources.MaximumSchedulingLimitIntervalType,
                                    default(byte),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1067,7 +1067,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(byte),
                                    LinkedProperty = new PropertyInfo<byte>(
                                        "MaximumSchedulingLimitIntervalType",
-                                       Configuration.BusinessObjects.Properties.Resources.MaximumSchedulingLimitIntervalType,
+                                       Properties.Resources.MaximumSchedulingLimitIntervalType,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MaximumSchedulingLimitIntervalType",
@@ -1083,7 +1083,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<short>(
                                    "MinimumSeniorityToQualify",
-                                   Configuration.BusinessObjects.Properties.Resources.MinimumSeniorityToQualify,
+                                   Properties.Resources.MinimumSeniorityToQualify,
                                    default(short),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1091,7 +1091,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(short),
                                    LinkedProperty = new PropertyInfo<short>(
                                        "MinimumSeniorityToQualify",
-                                       Configuration.BusinessObjects.Properties.Resources.MinimumSeniorityToQualify,
+                                       Properties.Resources.MinimumSeniorityToQualify,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MinimumSeniorityToQualify",
@@ -1107,7 +1107,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<short>(
                                    "MaximumSeniorityToQualify",
-                                   Configuration.BusinessObjects.Properties.Resources.MaximumSeniorityToQualify,
+                                   Properties.Resources.MaximumSeniorityToQualify,
                                    default(short),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1115,7 +1115,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(short),
                                    LinkedProperty = new PropertyInfo<short>(
                                        "MaximumSeniorityToQualify",
-                                       Configuration.BusinessObjects.Properties.Resources.MaximumSeniorityToQualify,
+                                       Properties.Resources.MaximumSeniorityToQualify,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MaximumSeniorityToQualify",
@@ -1131,7 +1131,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
              RegisterProperty(typeof(EmployeeTimeOff),
                               new PropertyInfo<bool>(
                                   "IsScheduleableAmountLimited",
-                                  Configuration.BusinessObjects.Properties.Resources.IsScheduleableAmountLimited,
+                                  Properties.Resources.IsScheduleableAmountLimited,
                                   false,
                                   RelationshipTypes.PrivateField)
                               {
@@ -1139,7 +1139,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                   FieldType = typeof(bool),
                                   LinkedProperty = new PropertyInfo<bool>(
                                       "IsScheduleableAmountLimited",
-                                      Configuration.BusinessObjects.Properties.Resources.IsScheduleableAmountLimited,
+                                      Properties.Resources.IsScheduleableAmountLimited,
                                       RelationshipTypes.PrivateField)
                                   {
                                       FieldName = "IsScheduleableAmountLimited",
@@ -1155,7 +1155,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsFixedAnnualAmount",
-                                   Configuration.BusinessObjects.Properties.Resources.IsFixedAnnualAmount,
+                                   Properties.Resources.IsFixedAnnualAmount,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1163,7 +1163,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                        "IsFixedAnnualAmount",
-                                       Configuration.BusinessObjects.Properties.Resources.IsFixedAnnualAmount,
+                                       Properties.Resources.IsFixedAnnualAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsFixedAnnualAmount",
@@ -1179,7 +1179,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "FixedAnnualAmount",
-                                   Configuration.BusinessObjects.Properties.Resources.FixedAnnualAmount,
+                                   Properties.Resources.FixedAnnualAmount,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1187,7 +1187,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "FixedAnnualAmount",
-                                       Configuration.BusinessObjects.Properties.Resources.FixedAnnualAmount,
+                                       Properties.Resources.FixedAnnualAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "FixedAnnualAmount",
@@ -1203,7 +1203,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsFixedAnnualAmountAccrued",
-                                   Configuration.BusinessObjects.Properties.Resources.IsFixedAnnualAmountAccrued,
+                                   Properties.Resources.IsFixedAnnualAmountAccrued,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1211,7 +1211,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                        "IsFixedAnnualAmountAccrued",
-                                       Configuration.BusinessObjects.Properties.Resources.IsFixedAnnualAmountAccrued,
+                                       Properties.Resources.IsFixedAnnualAmountAccrued,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsFixedAnnualAmountAccrued",
@@ -1227,7 +1227,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<byte>(
                                    "FixedAnnualAmountAccrualMethod",
-                                   Configuration.BusinessObjects.Properties.Resources.FixedAnnualAmountAccrualMethod,
+                                   Properties.Resources.FixedAnnualAmountAccrualMethod,
                                    default(byte),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1235,7 +1235,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(byte),
                                    LinkedProperty = new PropertyInfo<byte>(
                                        "FixedAnnualAmountAccrualMethod",
-                                       Configuration.BusinessObjects.Properties.Resources.FixedAnnualAmountAccrualMethod,
+                                       Properties.Resources.FixedAnnualAmountAccrualMethod,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "FixedAnnualAmountAccrualMethod",
@@ -1251,7 +1251,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<Double>(
                                     "WorkedHoursPercentAmount",
-                                   Configuration.BusinessObjects.Properties.Resources.WorkedHoursPercentAmount,
+                                   Properties.Resources.WorkedHoursPercentAmount,
                                    default(Double),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1259,7 +1259,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Double),
                                    LinkedProperty = new PropertyInfo<Double>(
                                        "WorkedHoursPercentAmount",
-                                       Configuration.BusinessObjects.Properties.Resources.WorkedHoursPercentAmount,
+                                       Properties.Resources.WorkedHoursPercentAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "WorkedHoursPercentAmount",
@@ -1275,7 +1275,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsFixedCarryOver",
-                                   Configuration.BusinessObjects.Properties.Resources.IsFixedCarryOver,
+                                   Properties.Resources.IsFixedCarryOver,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1283,7 +1283,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                        "IsFixedCarryOver",
-                                       Configuration.BusinessObjects.Properties.Resources.IsFixedCarryOver,
+                                       Properties.Resources.IsFixedCarryOver,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsFixedCarryOver",
@@ -1299,7 +1299,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "FixedCarryOverAmount",
-                                   Configuration.BusinessObjects.Properties.Resources.FixedCarryOverAmount,
+                                   Properties.Resources.FixedCarryOverAmount,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1307,7 +1307,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "FixedCarryOverAmount",
-                                       Configuration.BusinessObjects.Properties.Resources.FixedCarryOverAmount,
+                                       Properties.Resources.FixedCarryOverAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "FixedCarryOverAmount",
@@ -1323,7 +1323,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<Double>(
                                     "PercentCarryOverAmount",
-                                   Configuration.BusinessObjects.Properties.Resources.PercentCarryOverAmount,
+                                   Properties.Resources.PercentCarryOverAmount,
                                    default(Double),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1331,7 +1331,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Double),
                                    LinkedProperty = new PropertyInfo<Double>(
                                        "PercentCarryOverAmount",
-                                       Configuration.BusinessObjects.Properties.Resources.PercentCarryOverAmount,
+                                       Properties.Resources.PercentCarryOverAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "PercentCarryOverAmount",
@@ -1347,7 +1347,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<Int32>(
                                    "Color",
-                                   Configuration.BusinessObjects.Properties.Resources.Color,
+                                   Properties.Resources.Color,
                                    0,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1355,7 +1355,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int32),
                                    LinkedProperty = new PropertyInfo<Int32>(
                                        "Color",
-                                       Configuration.BusinessObjects.Properties.Resources.Color,
+                                       Properties.Resources.Color,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "Color",
@@ -1441,7 +1441,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<Guid>(
                                      "SiteRefId",
-                                     Configuration.BusinessObjects.Properties.Resources.SiteRefId,
+                                     Properties.Resources.SiteRefId,
                                      default(Guid),
                                      RelationshipTypes.PrivateField)
                                  {

@@ -19,7 +19,6 @@ using jaltaRen.Framework.Common.MessageQueueing;
 using System.Timers;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
-using System.Data.Services.Client;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Configuration.EnterpriseServices.SyncServices;
 using jaltaRen.Framework.Common.SerializationServices;

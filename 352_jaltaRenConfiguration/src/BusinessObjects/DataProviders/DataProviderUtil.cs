@@ -108,9 +108,9 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 		/// <param name="aOperator">The operator to append.</param>
 		private static void AppendOperator(this StringBuilder aBuilder, CombinationOperator aOperator)
 		{
-			// The enum's name is written between spaces, so the combination operator's names must
-			// be valid keywords in the target expression language.
-			aBuilder.AppendFormat(" {0} ", aOperator);
+			// The operator's keyword is written between spaces; the enum's other names for And and
+			// Or write the same keyword.
+			aBuilder.AppendFormat(" {0} ", aOperator == CombinationOperator.Or ? "Or" : "And");
 		}
 
 		/// <summary>

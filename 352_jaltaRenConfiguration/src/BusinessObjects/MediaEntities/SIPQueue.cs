@@ -28,13 +28,13 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         /// Static so every queue shares one sync controller, and MediaSyncUtil.WriteEntity gets the
         /// same instance on every save.
         /// </summary>
-        static readonly IMediaSyncController<QueueBase> mMediaSyncController;
+        static readonly IMediaSyncController mMediaSyncController;
         static SIPQueue()
         {
             // The controller is built before the property classes initialize, but nothing in this
             // constructor depends on that order.
             mMediaSyncController =
-                new MediaSyncController<QueueBase>(new MediaSyncFactory<QueueBase>());
+                new MediaSyncController(new MediaSyncFactory());
             //This is needed if the CSLA lazy initilizer
             //isnt managed properly
             Properties.Initialize();
@@ -148,7 +148,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             base.InsertUpdateQueryPreOp(aCommand, aConnection);
             // The media sync write uses the same connection as the save, so it happens inside the
             // same save step and not as a separate call afterward.
-            MediaSyncUtil.WriteEntity(mMediaSyncController, this, aConnection, mDbWrapper);
+            MediaSyncUtil.WriteEntity(mMediaSyncController, this);
         }
         #endregion
 

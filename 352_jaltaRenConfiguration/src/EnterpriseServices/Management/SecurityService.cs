@@ -35,7 +35,6 @@ using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Security;
 using jaltaRen.Security.Business;
 using ExtendedPrincipal = jaltaRen.Configuration.EnterpriseServices.Client.Management.ExtendedPrincipal;
-using Policy = jaltaRen.Configuration.EnterpriseServices.Client.Management.Policy;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Identity = jaltaRen.Configuration.EnterpriseServices.Management.Types.Identity;
@@ -873,9 +872,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             return (!userRow.IsNull(columnName)) ? (T)userRow[columnName] : default(T);
         }
 
-        private static SMTPServer CreateSmtpServerFrom(DataRow userRow)
+        private static Types.SMTPServer CreateSmtpServerFrom(DataRow userRow)
         {
-            return new SMTPServer
+            return new Types.SMTPServer
             {
                 SMTPKey = GetValue<Guid>(userRow, "SMTP_PKEY"),
                 SMTPPort = GetValue<int>(userRow, "SMTP_PORT"),
@@ -1093,7 +1092,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             aAuthorizationData.tblApplications.Rows.Add(app);
         }
 
-        private static Enterprise GetEnterprise()
+        private static BusinessObjects.Enterprise GetEnterprise()
         {
             return LookUpManager.Enterprise;
         }
