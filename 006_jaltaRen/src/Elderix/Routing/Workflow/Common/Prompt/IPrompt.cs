@@ -55,7 +55,17 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// Text to convert to speech and play a prompt
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("Text")]
-        Text=7
+        Text=7,
+        /// <summary>
+        /// Text translated into the caller's language before it is spoken.
+        /// </summary>
+        [jaltaRen.Framework.Common.StringValue("TranslatedText")]
+        TranslatedText = 8,
+        /// <summary>
+        /// The configuration's name for QueueStat (a member whose value is a PromptQueue).
+        /// </summary>
+        [jaltaRen.Framework.Common.StringValue("QueueStat")]
+        Queue = QueueStat
     }
 
     public interface IPrompt
