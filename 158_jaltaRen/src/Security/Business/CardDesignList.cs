@@ -45,8 +45,8 @@ namespace jaltaRen.Security.Business
 		/// </remarks>
 		public override void Delete()
 		{
-			DataAccess objData;
-			objData = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objData;
+			objData = new Data.DataAccess(this.m_DBConnectionString);
 			objData.DeleteSecurityCardDesignList(_Key);
 			// Clearing the key means a later Save inserts a fresh list instead of updating the
 			// deleted one.
@@ -59,7 +59,7 @@ namespace jaltaRen.Security.Business
 		/// </summary>
 		public override void Load()
 		{
-			DataAccess objData = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objData = new Data.DataAccess(this.m_DBConnectionString);
 			DataRow dr;
 			// Rows[0] throws if no list has this key, unlike the device list, which falls back to
 			// defaults.
@@ -73,8 +73,8 @@ namespace jaltaRen.Security.Business
 
 		public override void Save()
 		{
-			DataAccess objData;
-			objData = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objData;
+			objData = new Data.DataAccess(this.m_DBConnectionString);
 
 			// An empty key marks a list not yet stored, so Save inserts it and keeps the key the
 			// database returns.
@@ -93,8 +93,8 @@ namespace jaltaRen.Security.Business
 
 		public override	void LoadAllPossibleMembers()
 		{
-				DataAccess  objData;
-				objData = new  DataAccess(this.m_DBConnectionString);
+				Data.DataAccess  objData;
+				objData = new  Data.DataAccess(this.m_DBConnectionString);
 				
 				DataTable tblMembers = objData.GetAllPossibleSecurityCardDesignListMembers(_Key);
 				_AllPossibleItems.SetDataTable(tblMembers);

@@ -33,8 +33,8 @@ namespace jaltaRen.Security.Business
         /// </summary>
         protected override void Delete()
         {
-            DataAccess objData;
-            objData = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+            Data.DataAccess objData;
+            objData = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
             objData.DeleteAllSecurityCardDesignListMembers(m_ParentList.Key);
         }
 
@@ -42,8 +42,8 @@ namespace jaltaRen.Security.Business
         protected override void SaveAll()
         {
             Guid objGuid;
-            DataAccess objData;
-            objData = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+            Data.DataAccess objData;
+            objData = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 
             foreach (object objTempGuid in m_NewMemberArrayList)
             {

@@ -52,8 +52,8 @@ namespace jaltaRen.Security.Business
 		/// </remarks>
 		public override void Delete()
 		{
-			DataAccess objData;
-			objData = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objData;
+			objData = new Data.DataAccess(this.m_DBConnectionString);
 			objData.DeleteSecurityDeviceList(_Key);
 			// Clearing the key makes a later Save insert a new list.
 			_Key = Guid.Empty;
@@ -65,7 +65,7 @@ namespace jaltaRen.Security.Business
 		/// </summary>
 		public override void Load()
 		{
-			DataAccess objData = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objData = new Data.DataAccess(this.m_DBConnectionString);
 			DataTable dt =  objData.GetIndividualDeviceList(_Key);
 			// A missing list is treated as an unrestricted one rather than as an error.
 			if (dt.Rows.Count > 0)
@@ -92,8 +92,8 @@ namespace jaltaRen.Security.Business
 
 		public override void Save()
 		{
-			DataAccess objData;
-			objData = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objData;
+			objData = new Data.DataAccess(this.m_DBConnectionString);
 
 			if (_Key.Equals(Guid.Empty)){
 				// New lists are inserted and take their key from the database before the members
@@ -110,8 +110,8 @@ namespace jaltaRen.Security.Business
 
 		public override	void LoadAllPossibleMembers()
 		{
-				DataAccess  objData;
-				objData = new  DataAccess(this.m_DBConnectionString);
+				Data.DataAccess  objData;
+				objData = new  Data.DataAccess(this.m_DBConnectionString);
 				DataTable dt = objData.GetAllPossibleSecurityDeviceListMembers(_Key);
 				string strAssociatedSite = ClientContext.AssociatedSite.ToString();
 				Guid GUIDEmpty = Guid.Empty;
@@ -130,8 +130,8 @@ namespace jaltaRen.Security.Business
 
 		public override	void LoadMembers()
 		{
-				DataAccess objData;
-				objData = new DataAccess(this.m_DBConnectionString);
+				Data.DataAccess objData;
+				objData = new Data.DataAccess(this.m_DBConnectionString);
 
 				DataTable dt = objData.GetAllPossibleSecurityDeviceListMembersMembers(_Key);
 				_MemberItems.SetDataTable(dt);

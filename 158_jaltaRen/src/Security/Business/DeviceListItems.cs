@@ -35,8 +35,8 @@ namespace jaltaRen.Security.Business
         /// </summary>
 		protected override void Delete()
 		{
-			DataAccess objData;
-			objData = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+			Data.DataAccess objData;
+			objData = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 			objData.DeleteAllSecurityDeviceListMembers(m_ParentList.Key);
 		}
 
@@ -44,8 +44,8 @@ namespace jaltaRen.Security.Business
 		protected override void SaveAll()
 		{
 			DeviceItem objDeviceItem;
-			DataAccess objData;
-			objData = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+			Data.DataAccess objData;
+			objData = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 
 			// Each element is cast to DeviceItem; anything else added to the list would throw
 			// here.

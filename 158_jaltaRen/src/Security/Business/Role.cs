@@ -115,7 +115,7 @@ namespace jaltaRen.Security.Business
         /// </summary>
         protected void LoadRole()
         {
-            DataAccess objDataAccess = new DataAccess(this.m_DBConnectionString);
+            Data.DataAccess objDataAccess = new Data.DataAccess(this.m_DBConnectionString);
             var row = objDataAccess.GetIndividualSecurityRole(this._PropertyBag.Key).Rows[0];
 
             _PropertyBag.IsSystem = Conversions.ToBoolean(row["IsSystem"]);
@@ -196,7 +196,7 @@ namespace jaltaRen.Security.Business
 		/// </summary>
 		public void Save()
 		{
-			DataAccess objDataAccess = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objDataAccess = new Data.DataAccess(this.m_DBConnectionString);
 			// The access chain is enforced before the booleans are packed into the masks, so the
 			// stored masks reflect the adjusted permissions.
 			this._PropertyBag.EnforceAccessChain();
@@ -257,7 +257,7 @@ namespace jaltaRen.Security.Business
 		public void Delete()
 		{
 			this.CheckForDefaultRole();
-			DataAccess objDataAccess = new DataAccess(this.m_DBConnectionString);
+			Data.DataAccess objDataAccess = new Data.DataAccess(this.m_DBConnectionString);
 			objDataAccess.DeleteSecurityRole(this._PropertyBag.Key);
 		}
         /// <summary>

@@ -38,7 +38,7 @@ namespace jaltaRen.Security.Business
 
         public override void Delete()
         {
-            var MyAccess = new DataAccess(this.m_DBConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_DBConnectionString);
             MyAccess.DeleteSecuritySiteList(this._Key);
             // Resetting the key means a later Save on this object inserts a fresh list instead of
             // updating the deleted one.
@@ -47,7 +47,7 @@ namespace jaltaRen.Security.Business
 
         public override void Load()
         {
-            var MyAccess = new DataAccess(this.m_DBConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_DBConnectionString);
             DataRow MyDataRow;
 
             // Takes the first row without checking the count, so an unknown key fails here rather
@@ -62,7 +62,7 @@ namespace jaltaRen.Security.Business
 
         public override void Save()
         {
-            var MyAccess = new DataAccess(this.m_DBConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_DBConnectionString);
 
             // An empty key marks a list not yet stored; the insert returns the new key, which
             // member saving then uses.
@@ -81,7 +81,7 @@ namespace jaltaRen.Security.Business
 
         public override void LoadAllPossibleMembers()
         {
-            var MyAccess  = new DataAccess(this.m_DBConnectionString);
+            var MyAccess  = new Data.DataAccess(this.m_DBConnectionString);
             var MyDataTable = MyAccess.GetAllPossibleSecuritySiteListMembers(this._Key);
 
             this._AllPossibleItems.SetDataTable(MyDataTable);

@@ -21,14 +21,14 @@ namespace jaltaRen.Security.Business
 
         protected override void Delete()
         {
-            var MyAccess = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 
             MyAccess.DeleteAllSecuritySiteListMembers(this.m_ParentList.Key);
         }
 
         protected override void SaveAll()
         {
-            var MyAccess = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 
             // A null entry is stored as Guid.Empty rather than skipped; any other non-Guid entry
             // throws on the cast.

@@ -36,7 +36,7 @@ namespace jaltaRen.Security.Business
 
         public override void Delete()
         {
-            var MyAccess = new DataAccess(this.m_DBConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_DBConnectionString);
             MyAccess.DeleteSecurityUserList(this._Key);
             // Clearing the key makes a later Save insert a new list rather than update the deleted
             // one.
@@ -45,7 +45,7 @@ namespace jaltaRen.Security.Business
 
         public override void Load()
         {
-            var MyAccess = new DataAccess(this.m_DBConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_DBConnectionString);
             // Reads row 0 with no count check, so a missing list throws instead of loading blanks.
             var MyDataRow = MyAccess.GetIndividualUserList(this._Key).Rows[0];
 
@@ -58,7 +58,7 @@ namespace jaltaRen.Security.Business
 
         public override void Save()
         {
-            var MyAccess = new DataAccess(this.m_DBConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_DBConnectionString);
 
             // Empty key means unsaved: insert with both dates set to now, otherwise update with
             // now as the modified time.
@@ -78,7 +78,7 @@ namespace jaltaRen.Security.Business
 
         public override void LoadAllPossibleMembers()
         {
-            var MyAccess    = new DataAccess(this.m_DBConnectionString);
+            var MyAccess    = new Data.DataAccess(this.m_DBConnectionString);
             var MyDataTable = MyAccess.GetAllPossibleSecurityUserListMembers(this._Key);
 
             this._AllPossibleItems.SetDataTable(MyDataTable);

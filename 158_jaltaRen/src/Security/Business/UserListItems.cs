@@ -21,14 +21,14 @@ namespace jaltaRen.Security.Business
 
         protected override void Delete()
         {
-            var MyAccess = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 
             MyAccess.DeleteAllSecurityUserListMembers(this.m_ParentList.Key);
         }
 
         protected override void SaveAll()
         {
-            var MyAccess = new DataAccess(this.m_ParentList.DatabaseConnectionString);
+            var MyAccess = new Data.DataAccess(this.m_ParentList.DatabaseConnectionString);
 
             // Null entries become Guid.Empty and are still added; non-Guid entries throw on the
             // cast.
