@@ -36,6 +36,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using Parameters=jaltaRen.Configuration.BusinessObjects.Reporting.Parameters;
 using CommandType = System.Data.CommandType;
 using jaltaRen.RDL;
