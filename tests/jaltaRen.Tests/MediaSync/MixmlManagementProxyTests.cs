@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.WebServiceProxies.ma;
@@ -35,6 +36,10 @@ namespace jaltaRen.Tests.MediaSync
             listener.Stop();
             http.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             http.Start();
+            // Mono's web-service client installs System.Web's configuration system for the whole process:
+            // the test host's is put back afterwards, so later tests still read their App.config sections.
+            var configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            var hostConfigSystem = configSystem.GetValue(null);
             try
             {
                 var request = Task.Run(() =>
@@ -64,6 +69,7 @@ namespace jaltaRen.Tests.MediaSync
             }
             finally
             {
+                configSystem.SetValue(null, hostConfigSystem);
                 http.Close();
             }
         }
