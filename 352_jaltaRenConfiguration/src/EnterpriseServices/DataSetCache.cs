@@ -42,7 +42,7 @@ namespace jaltaRen.Configuration.EnterpriseServices
                     this.mRootKey = Registry.CurrentUser;
                 }
 
-                if (Settings.Default.DisableDSCache)
+                if (Properties.Settings.Default.DisableDSCache)
                 {
                     Logger.Log(Framework.Common.Logging.Level.Info, "DSCache is disabled and will not be loaded from the disk");
                 }
@@ -334,7 +334,7 @@ namespace jaltaRen.Configuration.EnterpriseServices
             {
                 String lFileName = this.GetCurrentFileName(aCacheKey);
                 // DisableDSCache only blocks reads. Writes still go to disk.
-                if (File.Exists(lFileName) && !Settings.Default.DisableDSCache)
+                if (File.Exists(lFileName) && !Properties.Settings.Default.DisableDSCache)
                 {
                     // Constraints stay off while the file is read, because rows can arrive before
                     // their parent rows. They are checked once the whole set is loaded. A

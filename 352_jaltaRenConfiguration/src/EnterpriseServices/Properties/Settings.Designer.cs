@@ -5,7 +5,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
     /// jaltaRen.Configuration.EnterpriseServices.Properties.Settings of the host's config): the
     /// data migration's command timeout, page size (0 moves each table in one piece) and the tables
     /// it skips; the SOAP compression defaults; the client's re-register intervals and WCF operation
-    /// timeout; where support packages are kept.
+    /// timeout; where support packages are kept; whether the data set cache skips its files on disk.
     /// </summary>
     [global::System.Configuration.SettingsProviderAttribute(typeof(global::System.Configuration.LocalFileSettingsProvider))]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
@@ -15,6 +15,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
         public static Settings Default {
             get {
                 return defaultInstance;
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool DisableDSCache {
+            get {
+                return ((bool)(this["DisableDSCache"]));
             }
         }
         
