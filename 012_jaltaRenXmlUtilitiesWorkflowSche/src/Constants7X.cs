@@ -136,7 +136,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas
             /// </summary>
             internal static IDictionary<string, string> GetVariableDuplicateMapping()
             {
-                string fileSourcePath = Path.Combine(Common.IvrNetworkShared, "VariableNamesTaken.txt");
+                string fileSourcePath = Path.Combine(jaltaRen.BAL.Settings.Common.IvrNetworkShared, "VariableNamesTaken.txt");
                 var variableOriginalNames = new Dictionary<string, string>();
                 if (File.Exists(fileSourcePath))
                 {
@@ -145,7 +145,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas
                     // stops reading the remaining lines.
                     try
                     {
-                        var fileRead = File.ReadAllLines(Path.Combine(Common.IvrNetworkShared, "VariableNamesTaken.txt")).ToList();
+                        var fileRead = File.ReadAllLines(Path.Combine(jaltaRen.BAL.Settings.Common.IvrNetworkShared, "VariableNamesTaken.txt")).ToList();
                         foreach (var element in fileRead)
                         {
                             variableOriginalNames.Add(element.Split(' ')[0], element.Split(' ')[1]);

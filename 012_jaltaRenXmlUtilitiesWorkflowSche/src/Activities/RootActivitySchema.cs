@@ -5,7 +5,7 @@ using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
-using static jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Constants7X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
 {
@@ -99,7 +99,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
 
             // Children are imported into the current document before appending; appending nodes
             // owned by another XmlDocument throws.
-            foreach (var childNode in Transformations.ProcessCanvasChildren(obsolete))
+            foreach (var childNode in Constants7X.Transformations.ProcessCanvasChildren(obsolete))
                 WorkflowCanvasSchema7005.Activities[innerNode].AppendChild(context.CurrentDocument.ImportNode(childNode, deep: true));
 
             result.AppendChild(innerNode);
@@ -120,7 +120,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
                 WorkflowCanvasSchema7005.Type[innerNode].Value = $"WorkflowType_{TelephonySubroutineSchema6000.Type[obsolete].Value}";
                 WorkflowCanvasSchema7005.EnableValidationRule[innerNode].Value = TelephonySubroutineSchema6000.EnableValidationRule[obsolete].Value;
 
-                foreach (var childNode in Transformations.ProcessCanvasChildren(obsolete))
+                foreach (var childNode in Constants7X.Transformations.ProcessCanvasChildren(obsolete))
                     WorkflowCanvasSchema7005.Activities[innerNode].AppendChild(context.CurrentDocument.ImportNode(childNode, true));
 
                 result.AppendChild(innerNode);
@@ -134,7 +134,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
                 OutboundWorkflowCanvasSchema7000.Type[innerNode].Value = $"WorkflowType_{TelephonySubroutineSchema6000.Type[obsolete].Value}";
                 OutboundWorkflowCanvasSchema7000.EnableValidationRule[innerNode].Value = TelephonySubroutineSchema6000.EnableValidationRule[obsolete].Value;
 
-                foreach (var childNode in Transformations.ProcessCanvasChildren(obsolete))
+                foreach (var childNode in Constants7X.Transformations.ProcessCanvasChildren(obsolete))
                     OutboundWorkflowCanvasSchema7000.Activities[innerNode].AppendChild(context.CurrentDocument.ImportNode(childNode, deep: true));
 
                 result.AppendChild(innerNode);
@@ -148,7 +148,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
                 WorkflowCanvasSchema7005.Type[innerNode].Value = $"WorkflowType_{TelephonySubroutineSchema6000.Type[obsolete].Value}";
                 WorkflowCanvasSchema7005.EnableValidationRule[innerNode].Value = TelephonySubroutineSchema6000.EnableValidationRule[obsolete].Value;
 
-                foreach (var childNode in Transformations.ProcessCanvasChildren(obsolete))
+                foreach (var childNode in Constants7X.Transformations.ProcessCanvasChildren(obsolete))
                     WorkflowCanvasSchema7005.Activities[innerNode].AppendChild(context.CurrentDocument.ImportNode(childNode, deep: true));
 
                 result.AppendChild(innerNode);
@@ -191,7 +191,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
             OutboundWorkflowCanvasSchema7000.EnableValidationRule[innerNode].Value = TelephonyOutboundSchema6000.EnableValidationRule[obsolete].Value;
             OutboundWorkflowCanvasSchema7000.ContinuouslyExecute[innerNode].Value = TelephonyOutboundSchema6000.ContinuouslyExecute[obsolete].Value;
 
-            foreach (var childNode in Transformations.ProcessCanvasChildren(obsolete))
+            foreach (var childNode in Constants7X.Transformations.ProcessCanvasChildren(obsolete))
                 OutboundWorkflowCanvasSchema7000.Activities[innerNode].AppendChild(context.CurrentDocument.ImportNode(childNode, deep: true));
 
             result.AppendChild(innerNode);

@@ -13,7 +13,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
      PFXmlMadeObsoleteBy(typeof(RootActivitySchema7000)),
      PFXmlName("TelephonyOutbound", "clr-namespace:jaltaRen.Ivr.Workflow.Activities.Telephony;Assembly=jaltaRen.Ivr.Workflow"),
      PFXmlNamespace("vcm", "clr-namespace:jaltaRen.Ivr.Workflow;Assembly=jaltaRen.Ivr.Workflow"),
-     PFXmlNamespace("x", Constants7X.Namespaces.x.NamespaceUri),
+     PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml"),
      PFXmlNamespace("clr-namespace:jaltaRen.Ivr.Workflow.Activities;Assembly=jaltaRen.Ivr.Workflow.Activities"),
      PFXmlNamespace("clr-namespace:jaltaRen.Ivr.Workflow.Activities.Branch;Assembly=jaltaRen.Ivr.Workflow")]
     public class TelephonyOutboundSchema6000 : PFXmlSchema

@@ -5,7 +5,7 @@ using System.Xml;
 using FrameworkData = jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using static jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Constants7X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
 {

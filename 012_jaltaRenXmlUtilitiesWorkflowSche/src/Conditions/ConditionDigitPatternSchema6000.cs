@@ -1,4 +1,3 @@
-using jaltaRen.Framework.Common.Filter;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Framework.Common.Filter;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using System.Xml;

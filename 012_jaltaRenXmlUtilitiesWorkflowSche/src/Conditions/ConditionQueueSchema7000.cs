@@ -51,8 +51,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Conditions
             // An id that does not parse yields no reference.
             if (Guid.TryParse(QueueId[oldCondition].Value, out id))
             {
-                var configService = context.GetService<ConversionServices.IXmlConfigService>();
-                var backupService = context.GetService<ConversionServices.BackupRestoreDataService>();
+                var configService = context.GetService<Base.ConversionServices.IXmlConfigService>();
+                var backupService = context.GetService<Base.ConversionServices.BackupRestoreDataService>();
 
                 // Live configuration takes priority; backup tables are used only when no
                 // configuration service is present.

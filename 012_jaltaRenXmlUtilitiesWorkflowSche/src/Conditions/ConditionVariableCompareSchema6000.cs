@@ -1,6 +1,6 @@
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Conditions
 {
-    using Workflow.Attributes;
+    using jaltaRen.Xml.Utilities.Workflow.Attributes;
 
     /// <summary>
     /// Version 6 variable-compare condition. The newer schemas reuse its properties as their source

@@ -132,11 +132,11 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Conditions
                         return entry.Key.ToString();
                 }
             if (old == "AgentsUnavailable")
-                return eQueueStatType.AGENTS_NOT_AVAILABLE.ToString();
+                return eQueueStatType.AGENTS_UNAVAILABLE.ToString();
             if (old == "AvgTimeToAbandon")
-                return eQueueStatType.AVG_TIME_TO_ABANDON.ToString();
+                return eQueueStatType.AVERAGE_TIME_TO_ABANDON.ToString();
             if (old == "AvgTimeToAnswer")
-                return eQueueStatType.AVG_TIME_TO_ANSWER.ToString();
+                return eQueueStatType.AVERAGE_TIME_TO_ANSWER.ToString();
             return eQueueStatType.AGENTS_AVAILABLE.ToString();
         });
 

@@ -2,7 +2,6 @@ using System.Xml;
 using System.Xml.XPath;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Constants;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.SupportClasses
 {    

@@ -3,9 +3,6 @@ using System.Xml;
 
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
-using jaltaRen.Xml.Utilities.Workflow.Collections;
-using jaltaRen.Xml.Utilities.Workflow.Helpers;
-using jaltaRen.Xml.Utilities.Workflow.Processors;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.SupportClasses.Execution;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.SupportClasses

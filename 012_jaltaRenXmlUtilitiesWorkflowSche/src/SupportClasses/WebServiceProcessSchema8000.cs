@@ -4,14 +4,8 @@ using System.Linq;
 using System.Xml;
 
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Collections;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.ForeignSchemas;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.SupportClasses.Execution;
-using jaltaRen.Xml.Utilities.Workflow.Helpers;
-using jaltaRen.Xml.Utilities.Workflow.Exceptions;
-using jaltaRen.Xml.Utilities.Workflow.WorkflowElements;
-using jaltaRen.Xml.Utilities.Workflow.Utilities;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.SupportClasses
 {

@@ -15,7 +15,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 	/// </summary>
 	[PFXmlVersion("7.X")
 	,PFXmlName("BranchQueue", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")
-	,PFXmlNamespace("x", PFXmlSchema.NamespaceUrn1)
+	,PFXmlNamespace("x", XamlValues.Namespaces.XamlNamespace)
 	,PFXmlNamespace("prwab", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
 	public class BranchQueueSchema7000 : BranchQueueSchema6000
 	{
@@ -127,7 +127,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 	/// </summary>
 	[PFXmlVersion("6.X")
 	,PFXmlName("ActivityBranchQueue", "clr-namespace:jaltaRen.Ivr.Workflow.Activities;Assembly=jaltaRen.Ivr.Workflow.Activities" )
-	,PFXmlNamespace("x", PFXmlSchema.NamespaceUrn1)
+	,PFXmlNamespace("x", XamlValues.Namespaces.XamlNamespace)
 	,PFXmlNamespace("clr-namespace:jaltaRen.Ivr.Workflow.Activities;Assembly=jaltaRen.Ivr.Workflow.Activities")]
 	public class BranchQueueSchema6000 : PFXmlSchema
 	{
@@ -158,7 +158,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 	/// </summary>
 	[PFXmlVersion("8.X"),
 	 PFXmlName("BranchSchedule", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities"),
-	 PFXmlNamespace("x",PFXmlSchema.NamespaceUrn1),
+	 PFXmlNamespace("x",XamlValues.Namespaces.XamlNamespace),
 	 PFXmlNamespace("sap2010", "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation"),
 	 PFXmlNamespace("mrwab", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
 	public class BranchScheduleSchema8000 : BranchScheduleSchema7000
@@ -200,7 +200,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 	/// </summary>
 	[PFXmlVersion("7.X")
 	,PFXmlName("BranchSchedule", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")
-	,PFXmlNamespace("x", PFXmlSchema.NamespaceUrn1)
+	,PFXmlNamespace("x", XamlValues.Namespaces.XamlNamespace)
 	,PFXmlNamespace("prwab", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
 	public class BranchScheduleSchema7000 : BranchScheduleSchema6000
 	{
@@ -305,7 +305,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 	/// </summary>
 	[PFXmlVersion("6.X")
 	,PFXmlName("ActivityBranchSchedule", "clr-namespace:jaltaRen.Ivr.Workflow.Activities;Assembly=jaltaRen.Ivr.Workflow.Activities" )
-	,PFXmlNamespace("x", PFXmlSchema.NamespaceUrn1)
+	,PFXmlNamespace("x", XamlValues.Namespaces.XamlNamespace)
 	,PFXmlNamespace("clr-namespace:jaltaRen.Ivr.Workflow.Activities;Assembly=jaltaRen.Ivr.Workflow.Activities")]
 	public class BranchScheduleSchema6000 : PFXmlSchema
 	{
@@ -336,7 +336,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 	/// </summary>
 	[PFXmlVersion("8.X"),
 	 PFXmlName("BranchVariableCompare", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities"),
-	 PFXmlNamespace("x",PFXmlSchema.NamespaceUrn1),
+	 PFXmlNamespace("x",XamlValues.Namespaces.XamlNamespace),
 	 PFXmlNamespace("sap2010", "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation"),
 	 PFXmlNamespace("mrwab", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
 	public class BranchVariableCompareSchema8000 : BranchVariableCompareSchema7000

@@ -9,8 +9,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
     /// </summary>
     [PFXmlVersion("8.X"),
      PFXmlName("Branch", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities"),
-     PFXmlNamespace("x", Constants7X.Namespaces.x.NamespaceUri),
-     PFXmlNamespace("sap2010", Constants8X.Namespaces.sap2010.NamespaceUri),
+     PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml"),
+     PFXmlNamespace("sap2010", "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation"),
      PFXmlNamespace("mrwab", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
     public class BranchActivitySchema8000 : BranchActivitySchema7000
     {

@@ -1,7 +1,7 @@
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using System.Xml;
-using static jaltaRen.Xml.Utilities.Workflow.Constants6X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants6X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 {

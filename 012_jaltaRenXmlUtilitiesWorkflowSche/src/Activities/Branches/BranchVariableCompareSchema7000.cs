@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using static jaltaRen.Xml.Utilities.Workflow.Constants7X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
 {
@@ -22,25 +22,25 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
         /// </summary>
         public BranchVariableCompareSchema7000()
 		{
-			this.Remove(XmlProperty.GetStaticXmlProperties<BranchVariableCompareSchema6000>(this).Where(xp => Properties.RemovedIn7X.Contains(xp)));
-			this.Remove(MaskBranchResult);
+			this.Remove<BranchVariableCompareSchema7000>(XmlProperty.GetStaticXmlProperties<BranchVariableCompareSchema6000>(this).Where(xp => Properties.RemovedIn7X.Contains(xp)));
+			this.Remove<BranchVariableCompareSchema7000>(MaskBranchResult);
 			this.Add<BranchVariableCompareSchema7000>();
 
 			// 6.X
-			this.Update(ID, ID, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(ID, ID, Transformations.PassThroughValue);
 			// Update takes the 7.X property first and the 6.X source second, so the 6.X Name value
 			// lands in SystemName.
-			this.Update(SystemName, Name, Transformations.PassThroughValue);
-			this.Update(DisplayName, FriendlyName, Transformations.PassThroughValue);
-			this.Update(LastModifiedOn, LastModifiedOn, Transformations.PassThroughValue);
-			this.Update(LastModifiedBy, LastModifiedBy, Transformations.PassThroughValue);
-			this.Update(CreatedOn, CreatedOn, Transformations.PassThroughValue);
-			this.Update(CreatedBy, CreatedBy, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(SystemName, Name, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(DisplayName, FriendlyName, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(LastModifiedOn, LastModifiedOn, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(LastModifiedBy, LastModifiedBy, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(CreatedOn, CreatedOn, Transformations.PassThroughValue);
+			this.Update<BranchVariableCompareSchema7000>(CreatedBy, CreatedBy, Transformations.PassThroughValue);
 			// Condition is carried as a whole node rather than as a value, so its child markup
 			// survives the upgrade.
-			this.Update(Condition, Condition, Transformations.PassThroughNode);
+			this.Update<BranchVariableCompareSchema7000>(Condition, Condition, Transformations.PassThroughNode);
 			// The value is read as a bool, with false as the fallback.
-			this.Update(IsReportable, IsReportable, Transformations.PassThroughBool(false));
+			this.Update<BranchVariableCompareSchema7000>(IsReportable, IsReportable, Transformations.PassThroughBool(false));
 		}
 
 		public static XmlProperty SystemName = Properties.SystemName;

@@ -8,7 +8,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
     /// Schema for the 6.X database success branch, superseded by the 7.X branch activity. The 7.X
     /// query schema moves its first instance into the success branch.
     /// </summary>
-    [PFXmlMadeObsoleteByAttribute(typeof(BranchActivitySchema7000))]
+    [PFXmlMadeObsoleteBy(typeof(BranchActivitySchema7000))]
     [PFXmlVersion("6.X")]
     [PFXmlNamespace("clr-namespace:jaltaRen.Ivr.Workflow.Activities.Decisions.Branch;Assembly=jaltaRen.Ivr.Workflow.Activities")]
     [PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml")]

@@ -7,7 +7,6 @@ using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.Constants;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite

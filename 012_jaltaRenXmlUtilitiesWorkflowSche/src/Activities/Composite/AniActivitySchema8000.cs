@@ -1,6 +1,5 @@
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using System.Xml;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.Constants;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite

@@ -3,7 +3,6 @@ using System.Xml.Schema;
 using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.Workflows;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {

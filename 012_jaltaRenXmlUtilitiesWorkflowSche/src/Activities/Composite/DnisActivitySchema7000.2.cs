@@ -6,7 +6,6 @@ using System.Xml;
 using Attr = jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.FlowChart;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {

@@ -1,7 +1,6 @@
 using jaltaRen.Xml.Utilities.Workflow;
 using System.Xml;
 using Attr = jaltaRen.Xml.Utilities.Workflow.Attributes;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.FlowChart;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite

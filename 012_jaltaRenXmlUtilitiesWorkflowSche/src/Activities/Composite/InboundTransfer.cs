@@ -10,9 +10,9 @@ using System.Xml;
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {
     [PFXmlVersion("7.X")]
-    [PFXmlName("ToActivity", dcAssembly: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.DynamicBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
-    [PFXmlNamespace("x", uri: "http://schemas.microsoft.com/winfx/2006/xaml")]
-    [PFXmlNamespace("prwaid", uri: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.DynamicBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlName("ToActivity", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.DynamicBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml")]
+    [PFXmlNamespace("prwaid", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.DynamicBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
     public class ToActivitySchema7000 : PFXmlSchema
     {
         public static XmlProperty ID = Constants6X.Properties.ID;
@@ -44,11 +44,11 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
     }
 
     [PFXmlVersion("8.X")]
-    [PFXmlName("TransferActivity", dcAssembly: "clr-namespace:Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
-    [PFXmlNamespace("x", uri: "http://schemas.microsoft.com/winfx/2006/xaml")]
-    [PFXmlNamespace("sap2010", uri: "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation")]
-    [PFXmlNamespace("mrwais", uri: "clr-namespace:Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
-    [PFXmlNamespace("mrwab", uri: "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlName("TransferActivity", "clr-namespace:Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml")]
+    [PFXmlNamespace("sap2010", "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation")]
+    [PFXmlNamespace("mrwais", "clr-namespace:Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlNamespace("mrwab", "clr-namespace:Elderix.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
     public class TransferActivitySchema8000 : TransferActivitySchema7006
     {
         public TransferActivitySchema8000() : base()
@@ -152,10 +152,10 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
         }
     }
     [PFXmlVersion("7.0.0.6-7.X")]
-    [PFXmlName("TransferActivity", dcAssembly: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
-    [PFXmlNamespace("x", uri: "http://schemas.microsoft.com/winfx/2006/xaml")]
-    [PFXmlNamespace("prwais", uri: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
-    [PFXmlNamespace("prwab", uri: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlName("TransferActivity", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml")]
+    [PFXmlNamespace("prwais", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlNamespace("prwab", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities")]
     public class TransferActivitySchema7006 : TransferActivitySchema7005
     {
         public TransferActivitySchema7006() : base()
@@ -283,9 +283,9 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
         }
     }
     [PFXmlVersion("7.0.0.5")]
-    [PFXmlName("TransferActivity", dcAssembly: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
-    [PFXmlNamespace("x", uri: "http://schemas.microsoft.com/winfx/2006/xaml")]
-    [PFXmlNamespace("prwais", uri: "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlName("TransferActivity", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml")]
+    [PFXmlNamespace("prwais", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities")]
     public class TransferActivitySchema7005 : TransferActivitySchema6000
     {
         public static XmlProperty SystemName = Constants7X.Properties.SystemName;

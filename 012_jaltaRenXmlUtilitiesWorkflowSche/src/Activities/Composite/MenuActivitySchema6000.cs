@@ -1,5 +1,4 @@
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite.Base;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches;
 using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;

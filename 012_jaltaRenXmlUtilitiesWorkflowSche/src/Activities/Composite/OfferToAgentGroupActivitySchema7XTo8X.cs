@@ -2,7 +2,7 @@ using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite.Constants8X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants8X;
 
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite

@@ -1,5 +1,5 @@
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
-using static jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite.Constants8X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants8X;
 
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Extensions;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Common;
 

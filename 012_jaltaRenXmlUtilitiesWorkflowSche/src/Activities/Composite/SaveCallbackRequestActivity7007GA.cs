@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Threading;
 
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Extensions;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Common;
 using jaltaRen.Lookup;

@@ -4,7 +4,7 @@ using System;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {
-  using Constants6X = jaltaRen.Xml.Utilities.Workflow.Versioning_6X.Constants6X;
+  using Constants6X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants6X;
 
   /// <summary>
   /// Schema for the 6.X device mode element. It is the base that the 7.X schema renames, trims and

@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {
-  using Constants7X = jaltaRen.Xml.Utilities.Workflow.Versioning_7X.Constants7X;
+  using Constants7X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
   /// <summary>
   /// Schema for the 7.X layout of the device mode step. It converts a 6.X

@@ -4,9 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Constants6X = jaltaRen.Xml.Utilities.Workflow.Versioning_6X.Constants6X;
-using Constants7X = jaltaRen.Xml.Utilities.Workflow.Versioning_7X.Constants7X;
-using Constants8X = jaltaRen.Xml.Utilities.Workflow.Versioning_8X.Constants8X;
+using Constants6X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants6X;
+using Constants7X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
+using Constants8X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants8X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {
@@ -36,7 +36,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
       this.Update<SetSystemModeOfOperationActivitySchema8000>(SetSystemModeOfOperationActivitySchema7000.DisplayName, SetSystemModeOfOperationActivitySchema7000.DisplayName, Transformations.PassThroughValue);
       // The bookmark value is rewritten by BookmarkReferenceTransform rather than copied as it
       // stands.
-      this.Update<SetSystemModeOfOperationActivitySchema8000>(SetSystemModeOfOperationActivitySchema7000.Bookmark, SetSystemModeOfOperationActivitySchema7000.Bookmark, Versioning_8X.Constants8X.Transformations.BookmarkReferenceTransform);
+      this.Update<SetSystemModeOfOperationActivitySchema8000>(SetSystemModeOfOperationActivitySchema7000.Bookmark, SetSystemModeOfOperationActivitySchema7000.Bookmark, Constants8X.Transformations.BookmarkReferenceTransform);
       this.Update<SetSystemModeOfOperationActivitySchema8000>(SetSystemModeOfOperationActivitySchema7000.MediaRecord, SetSystemModeOfOperationActivitySchema7000.MediaRecord, Transformations.PassThroughValue);
       this.Update<SetSystemModeOfOperationActivitySchema8000>(SetSystemModeOfOperationActivitySchema6000.Timeout, SetSystemModeOfOperationActivitySchema6000.Timeout, Transformations.PassThroughValue);
       this.Update<SetSystemModeOfOperationActivitySchema8000>(SetSystemModeOfOperationActivitySchema6000.LastModifiedOn, SetSystemModeOfOperationActivitySchema6000.LastModifiedOn, Transformations.PassThroughValue);

@@ -1,7 +1,7 @@
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using System.Xml;
-using Constants8X = jaltaRen.Xml.Utilities.Workflow.Versioning_8X.Constants8X;
+using Constants8X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants8X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 {
@@ -28,7 +28,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
       this.Update<ToActivitySchema8000>(ToActivitySchema7000.SystemName, ToActivitySchema7000.SystemName, Transformations.PassThroughValue);
       this.Update<ToActivitySchema8000>(ToActivitySchema7000.DisplayName, ToActivitySchema7000.DisplayName, Transformations.PassThroughValue);
       // The bookmark goes through BookmarkReferenceTransform instead of being copied.
-      this.Update<ToActivitySchema8000>(ToActivitySchema7000.Bookmark, ToActivitySchema7000.Bookmark, Versioning_8X.Constants8X.Transformations.BookmarkReferenceTransform);
+      this.Update<ToActivitySchema8000>(ToActivitySchema7000.Bookmark, ToActivitySchema7000.Bookmark, Constants8X.Transformations.BookmarkReferenceTransform);
       // Timeout and MediaRecord are copied as whole nodes, not just their values, unlike the same
       // properties in the system mode schema.
       this.Update<ToActivitySchema8000>(ToActivitySchema7000.Timeout, ToActivitySchema7000.Timeout, Transformations.PassThroughNode);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using static jaltaRen.Xml.Utilities.Workflow.Constants7X;
+using static jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
 {
@@ -22,35 +22,35 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
 		/// </summary>
 		public CallbackrequestActivitySchema7000()
 		{
-			this.Remove(XmlProperty.GetStaticXmlProperties<CallbackrequestActivitySchema6000>(this).Where(xp => Properties.RemovedIn7X.Contains(xp)));
-			this.Remove(CallbackrequestActivitySchema6000.CallbackPlanName);
-			this.Remove(CallbackrequestActivitySchema6000.DestinationEntityChange);
-			this.Remove(CallbackrequestActivitySchema6000.ReturnCode);
-			this.Remove(CallbackrequestActivitySchema6000.CallbackPlanId);
+			this.Remove<CallbackrequestActivitySchema7000>(XmlProperty.GetStaticXmlProperties<CallbackrequestActivitySchema6000>(this).Where(xp => Properties.RemovedIn7X.Contains(xp)));
+			this.Remove<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.CallbackPlanName);
+			this.Remove<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.DestinationEntityChange);
+			this.Remove<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.ReturnCode);
+			this.Remove<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.CallbackPlanId);
 			this.Add<CallbackrequestActivitySchema7000>();
 
 			// 6.X
-			this.Update(CallbackrequestActivitySchema6000.ID, CallbackrequestActivitySchema6000.ID, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.ID, CallbackrequestActivitySchema6000.ID, Transformations.PassThroughValue);
 			// Name and FriendlyName are renamed to SystemName and DisplayName. The values are
 			// unchanged.
-			this.Update(SystemName, CallbackrequestActivitySchema6000.Name, Transformations.PassThroughValue);
-			this.Update(DisplayName, CallbackrequestActivitySchema6000.FriendlyName, Transformations.PassThroughValue);
-			this.Update(Timeout, Timeout, Transformations.PassThroughValue);
-			this.Update(CallbackrequestActivitySchema6000.LastModifiedOn, CallbackrequestActivitySchema6000.LastModifiedOn, Transformations.PassThroughValue);
-			this.Update(CallbackrequestActivitySchema6000.LastModifiedBy, CallbackrequestActivitySchema6000.LastModifiedBy, Transformations.PassThroughValue);
-			this.Update(CallbackrequestActivitySchema6000.CreatedOn, CallbackrequestActivitySchema6000.CreatedOn, Transformations.PassThroughValue);
-			this.Update(CallbackrequestActivitySchema6000.CreatedBy, CallbackrequestActivitySchema6000.CreatedBy, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(SystemName, CallbackrequestActivitySchema6000.Name, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(DisplayName, CallbackrequestActivitySchema6000.FriendlyName, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(Timeout, Timeout, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.LastModifiedOn, CallbackrequestActivitySchema6000.LastModifiedOn, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.LastModifiedBy, CallbackrequestActivitySchema6000.LastModifiedBy, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.CreatedOn, CallbackrequestActivitySchema6000.CreatedOn, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.CreatedBy, CallbackrequestActivitySchema6000.CreatedBy, Transformations.PassThroughValue);
 			// The 6.X CallbackPlanId becomes SubroutineId. Guid.Empty is used when no GUID can be
 			// taken.
-			this.Update(SubroutineId, CallbackrequestActivitySchema6000.CallbackPlanId, Transformations.PassThroughGuid((c) => Guid.Empty));
-			this.Update(SubroutineName, CallbackrequestActivitySchema6000.CallbackPlanName, Transformations.PassThroughValue);
-			this.Update(CallbackrequestActivitySchema6000.DestinationRefId, CallbackrequestActivitySchema6000.DestinationRefId, Transformations.PassThroughGuid((c) => Guid.Empty));
-			this.Update(CallbackrequestActivitySchema6000.DestinationType, CallbackrequestActivitySchema6000.DestinationType, Transformations.PassThroughValue);
-			this.Update(CallbackrequestActivitySchema6000.Destination, CallbackrequestActivitySchema6000.Destination, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(SubroutineId, CallbackrequestActivitySchema6000.CallbackPlanId, Transformations.PassThroughGuid((c) => Guid.Empty));
+			this.Update<CallbackrequestActivitySchema7000>(SubroutineName, CallbackrequestActivitySchema6000.CallbackPlanName, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.DestinationRefId, CallbackrequestActivitySchema6000.DestinationRefId, Transformations.PassThroughGuid((c) => Guid.Empty));
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.DestinationType, CallbackrequestActivitySchema6000.DestinationType, Transformations.PassThroughValue);
+			this.Update<CallbackrequestActivitySchema7000>(CallbackrequestActivitySchema6000.Destination, CallbackrequestActivitySchema6000.Destination, Transformations.PassThroughValue);
 
 			// The outbound properties have no 6.X source. They are added so that they appear with
 			// their generated defaults: an empty name and Guid.Empty.
-			this.Add(new List<XmlProperty>() { OutboundSubroutineName, OutboundSubroutineId });
+			this.Add<CallbackrequestActivitySchema7000>(new List<XmlProperty>() { OutboundSubroutineName, OutboundSubroutineId });
 		}
 
 		public static XmlProperty SystemName = Properties.SystemName;

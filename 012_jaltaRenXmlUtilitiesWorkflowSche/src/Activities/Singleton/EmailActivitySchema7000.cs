@@ -82,11 +82,11 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
                     XmlNode strings = oldSettings.FirstChild;
                     if (strings.HasChildNodes)
                     {
-                        return Schemas.Singleton.ListSchema7000.ArrayToList(oldSettings.FirstChild, PFXmlSchema.GetInstance<ArraySchema6000>(), context);
+                        return Schemas.ListSchema7000.ArrayToList(oldSettings.FirstChild, PFXmlSchema.GetInstance<ArraySchema6000>(), context);
                     }
-                    return PFXmlSchema.GetInstance<Schemas.Singleton.ListSchema7000>().GenerateNode("x:String", context.CurrentDocument, context);
+                    return PFXmlSchema.GetInstance<Schemas.ListSchema7000>().GenerateNode("x:String", context.CurrentDocument, context);
                 }
-                return PFXmlSchema.GetInstance<Schemas.Singleton.ListSchema7000>().GenerateNode("x:String", context.CurrentDocument, context);
+                return PFXmlSchema.GetInstance<Schemas.ListSchema7000>().GenerateNode("x:String", context.CurrentDocument, context);
             };
 
         /// <summary>

@@ -3,8 +3,8 @@ using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using System.Linq;
-using Constants6X = jaltaRen.Xml.Utilities.Workflow.Constants6X;
-using Constants = jaltaRen.Xml.Utilities.Workflow.Constants7X;
+using Constants6X = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants6X;
+using Constants = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton {
   /// <summary>

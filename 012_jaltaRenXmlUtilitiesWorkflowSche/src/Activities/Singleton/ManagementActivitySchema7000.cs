@@ -33,7 +33,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
             SubroutineId = XmlProperty.Generate("SubroutineId", Guid.Empty.ToString());
             // The goto target is written as a parent-qualified child element rather than an
             // attribute, with an empty default.
-            TargetActivity = XmlProperty.Generate("TargetActivity", string.Empty, xmlNodeFormat: XmlNodeFormat.ParentQualifiedElement);
+            TargetActivity = XmlProperty.Generate("TargetActivity", string.Empty, XmlNodeFormat.ParentQualifiedElement);
             AnnotationText = Constants7X.Properties.AnnotationText;
         }
 

@@ -1,6 +1,6 @@
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using Constants = jaltaRen.Xml.Utilities.Workflow.Constants7X;
+using Constants = jaltaRen.Xml.Utilities.Workflow.Schemas.Constants7X;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton {
   /// <summary>

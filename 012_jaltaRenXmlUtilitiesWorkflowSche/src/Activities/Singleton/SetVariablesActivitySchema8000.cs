@@ -2,7 +2,6 @@ using jaltaRen.Xml.Utilities.Workflow.Base;
 using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
-using jaltaRen.Xml.Utilities.Workflow.Schemas.Constants;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
 {

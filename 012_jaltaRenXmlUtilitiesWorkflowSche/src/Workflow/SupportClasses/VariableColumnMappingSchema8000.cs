@@ -1,6 +1,5 @@
 using jaltaRen.Xml.Utilities.Workflow.Base;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
-using jaltaRen.Xml.Utilities.Workflow.Constants;
 using System.Xml.XPath;
 using System.Xml;
 

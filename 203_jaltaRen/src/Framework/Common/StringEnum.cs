@@ -12,7 +12,7 @@ namespace jaltaRen.Framework.Common
         /// <summary>
         /// The StringValue of the member, or null when the member has none.
         /// </summary>
-        public static string GetStringValue(Enum aValue)
+        public static string GetStringValue(this Enum aValue)
         {
             FieldInfo lField = aValue.GetType().GetField(aValue.ToString());
             if (lField == null)

@@ -48,6 +48,12 @@ namespace jaltaRen.Xml.Utilities.Workflow
         /// </summary>
         private List<string> mDesignNamespacePrefix = new List<string>();
 
+        public WorkflowXamlWriter(System.Xml.XmlWriter xmlWriter, XamlSchemaContext schemaContext)
+            : base(xmlWriter, schemaContext)
+        {
+            mAllNamespaces = new HashSet<NamespaceDeclaration>();
+        }
+
         /// <summary>
         /// This Override saves the Namespace Declarations and the prefixes
         /// of the ignored namespaces.
@@ -62,8 +68,6 @@ namespace jaltaRen.Xml.Utilities.Workflow
             //
             if (!mObjectWritten)
             {
-                // mAllNamespaces is never assigned in this class, so this Add relies on it being
-                // set elsewhere before the first namespace is written.
                 mAllNamespaces.Add(namespaceDeclaration);
 
                 //This saves the Namespace Prefix for later use.

@@ -392,7 +392,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
             return Versions.Current;
         }
 
-        internal static PFXmlSchema GetSchema(XmlNode node, Version version)
+        internal static PFXmlSchema GetSchema(this XmlNode node, Version version)
         {
             // verify known version
             if (!Versions.Known.Contains(version))
@@ -405,7 +405,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
                 .SingleOrDefault(schema => schema.IsMatch(node));
         }
 
-        internal static PFXmlSchema GetSchema(XmlNode node)
+        internal static PFXmlSchema GetSchema(this XmlNode node)
         {
             // Searches schemas of all versions; if two match the same node, SingleOrDefault
             // throws.
@@ -413,7 +413,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
                 .SingleOrDefault(schema => schema.IsMatch(node));
         }
 
-        internal static IEnumerable<IGrouping<Type, XmlNode>> GroupBySchemaType(IEnumerable<XmlNode> nodes)
+        internal static IEnumerable<IGrouping<Type, XmlNode>> GroupBySchemaType(this IEnumerable<XmlNode> nodes)
         {
             return nodes.GroupBy(node => {
 

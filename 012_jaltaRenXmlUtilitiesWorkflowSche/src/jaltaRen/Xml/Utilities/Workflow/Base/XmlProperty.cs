@@ -239,6 +239,14 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
             return XmlProperty.Generate(name, String.Empty, defaultValue, XmlNodeFormat.Attribute);
         }
 
+        /// <summary>
+        /// An attribute property whose default is the empty string.
+        /// </summary>
+        public static XmlProperty Generate(String name)
+        {
+            return XmlProperty.Generate(name, String.Empty);
+        }
+
         public static XmlSchemaType GetSchemaType(XmlQualifiedName typeName)
         {
             // Builds a simple type that restricts the named type, with the same name as its base.

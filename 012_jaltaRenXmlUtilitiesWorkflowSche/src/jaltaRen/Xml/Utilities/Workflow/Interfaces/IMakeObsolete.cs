@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Base;
-using jaltaRen.Xml.Utilities.Workflow.Schemas._6X_Damascus;
 
 namespace jaltaRen.Xml.Utilities.Workflow.Interfaces
 {

@@ -90,6 +90,14 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base.ConversionServices
         }
 
         /// <summary>
+        /// Looks a key up by its type: a Guid by ID, anything else by its text as an x:Name.
+        /// </summary>
+        public XmlNode Referenced<T>(T key)
+        {
+            return key is Guid ? this.Referenced((Guid)(object)key) : this.Referenced(Convert.ToString(key));
+        }
+
+        /// <summary>
         /// The clone starts empty and unloaded; it does not copy the indexes.
         /// </summary>
         public object Clone()
