@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml;
 using System.Threading.Tasks;
@@ -79,8 +80,15 @@ namespace jaltaRen.Xml.Utilities.Workflow
             {
                 var schemas = new Dictionary<Type, PFXmlSchema>();
 
-                var schemaTypes = typeof(WorkflowXmlServices).Assembly.GetTypes().Where(t => t != typeof(PFXmlSchema) 
-                    && typeof(PFXmlSchema).IsAssignableFrom(t));
+                // The schemas share one assembly with the WPF and workflow designer code; where the
+                // runtime lacks those libraries (Mono) GetTypes fails on their types, so only the
+                // types that loaded, in this library's namespaces, are looked at.
+                Type[] types;
+                try { types = typeof(WorkflowXmlServices).Assembly.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+
+                var schemaTypes = types.Where(t => t.Namespace != null && t.Namespace.StartsWith(typeof(WorkflowXmlServices).Namespace)
+                    && t != typeof(PFXmlSchema) && typeof(PFXmlSchema).IsAssignableFrom(t));
 
                 foreach (var schemaType in schemaTypes)
                 {
