@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml;
 using System.Threading.Tasks;
@@ -79,8 +80,15 @@ namespace jaltaRen.Xml.Utilities.Workflow
             {
                 var schemas = new Dictionary<Type, PFXmlSchema>();
 
-                var schemaTypes = typeof(WorkflowXmlServices).Assembly.GetTypes().Where(t => t != typeof(PFXmlSchema) 
-                    && typeof(PFXmlSchema).IsAssignableFrom(t));
+                // The schemas share one assembly with the WPF and workflow designer code; where the
+                // runtime lacks those libraries (Mono) GetTypes fails on their types, so only the
+                // types that loaded, in this library's namespaces, are looked at.
+                Type[] types;
+                try { types = typeof(WorkflowXmlServices).Assembly.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+
+                var schemaTypes = types.Where(t => t.Namespace != null && t.Namespace.StartsWith(typeof(WorkflowXmlServices).Namespace)
+                    && t != typeof(PFXmlSchema) && typeof(PFXmlSchema).IsAssignableFrom(t));
 
                 foreach (var schemaType in schemaTypes)
                 {
@@ -392,7 +400,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
             return Versions.Current;
         }
 
-        internal static PFXmlSchema GetSchema(XmlNode node, Version version)
+        internal static PFXmlSchema GetSchema(this XmlNode node, Version version)
         {
             // verify known version
             if (!Versions.Known.Contains(version))
@@ -405,7 +413,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
                 .SingleOrDefault(schema => schema.IsMatch(node));
         }
 
-        internal static PFXmlSchema GetSchema(XmlNode node)
+        internal static PFXmlSchema GetSchema(this XmlNode node)
         {
             // Searches schemas of all versions; if two match the same node, SingleOrDefault
             // throws.
@@ -413,7 +421,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
                 .SingleOrDefault(schema => schema.IsMatch(node));
         }
 
-        internal static IEnumerable<IGrouping<Type, XmlNode>> GroupBySchemaType(IEnumerable<XmlNode> nodes)
+        internal static IEnumerable<IGrouping<Type, XmlNode>> GroupBySchemaType(this IEnumerable<XmlNode> nodes)
         {
             return nodes.GroupBy(node => {
 
