@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using System.Collections.Generic;
 using System.Data;
@@ -20,6 +19,7 @@ using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 
 	[Serializable]
 	public class AccountCode : Entity<AccountCode>, IReportingEntity

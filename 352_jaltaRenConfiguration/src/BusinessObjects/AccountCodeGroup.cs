@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Commands;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common;
 using System.Data;
@@ -18,6 +17,7 @@ using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A group of account codes; membership rows live in a link table keyed by the group and
     /// account code foreign keys, and both Name and Reporting are required before the group is

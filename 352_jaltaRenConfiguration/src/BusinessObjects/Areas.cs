@@ -6,12 +6,12 @@ using jaltaRen.Lookup;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using RuleArgs = Csla.Validation.RuleArgs;
 using RuleSeverity = Csla.Validation.RuleSeverity;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 	/// <summary>
 	/// A light weight object that is used to represent an area code in the drop down lists in the UI.
 	/// </summary>

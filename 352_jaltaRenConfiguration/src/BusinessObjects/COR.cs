@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
    /// <summary>
    /// User Object for a COR
    /// </summary>

@@ -9,7 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
@@ -21,6 +20,7 @@ using Elderix.Routing.Workflow.Common.Telephony;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 	using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 

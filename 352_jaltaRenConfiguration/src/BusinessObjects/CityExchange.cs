@@ -3,13 +3,13 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using System.Collections.Generic;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Entity mapped to the city exchange table; the digit pattern and qualified name are built
     /// from its linked AreaCityCode.

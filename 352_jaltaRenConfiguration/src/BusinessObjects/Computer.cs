@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
@@ -25,6 +24,7 @@ using IDictionary = System.Collections.IDictionary;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 
     /// <summary>
     /// Computer (business object type).<br />

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Configuration;
@@ -11,6 +10,7 @@ using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Carries the entity name and id across serialization boundaries, together with the friendly
     /// message and the captured inner exception text.

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Csla;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// This class contains logic and metadata for the administration of the Contact entity
     /// Business Logic and Validation for Contact

@@ -5,11 +5,11 @@ using System.Data;
 using Csla;
 using Csla.Core;
 
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class CountryDialingPrefix : Entity<CountryDialingPrefix>
     {

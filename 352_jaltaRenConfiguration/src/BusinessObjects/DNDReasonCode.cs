@@ -6,10 +6,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Resources;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
     /// <summary>
     /// A "do not disturb" reason code that has a name, a site and a reporting value. The reporting
     /// value is at most two characters long and must be unique in the table.

@@ -19,11 +19,11 @@ using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	#region --- DNISCollection ---
 	/// <summary>
 	/// A collection of DNIS objects.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using System.Web.Mail;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.Framework.Common.Security;
 using jaltaRen.Framework.Common.Utils;
@@ -14,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 #pragma warning disable CS0169, CS1573, CS1591
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	#region Employee 
 
 	public partial class Employee : Entity<Employee>  

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Csla;
 using Csla.Data;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System.Data;
 using System.ComponentModel;
 using System.IO;
@@ -16,6 +15,7 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     public partial class Employee : Entity<Employee>
     {
         #region Business Rules

@@ -2,11 +2,11 @@ using System;
 using System.Linq;
 using Csla.Serialization;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System.Security.Policy;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// An Employee represents a person that has been defined as a user (or employee) 
 	/// of the application, having certain access and rights to 

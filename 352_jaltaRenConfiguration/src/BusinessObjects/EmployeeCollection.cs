@@ -19,12 +19,12 @@ using jaltaRen.Configuration.BusinessObjects.Contacts;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using BOHelper = jaltaRen.Configuration.BusinessObjects.Util.Helper;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
 	public class EmployeeCollection : EntityCollection<EmployeeCollection, Employee>
 	{

@@ -5,12 +5,12 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Lookup;
 using System.Diagnostics.CodeAnalysis;
 using jaltaRen.Configuration.BusinessObjects.Messages;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A division is an entity whose members are employee groups. Membership rows live in the link
     /// table named below, keyed by the division and group foreign keys.

@@ -14,10 +14,10 @@ using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// An Employee Group is a group of Employee's.
 	/// </summary>

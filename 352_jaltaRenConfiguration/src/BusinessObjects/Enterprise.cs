@@ -30,12 +30,12 @@ using jaltaRen.Configuration.BusinessObjects.Configuration;
 using jaltaRen.Framework.Common;
 using Microsoft.Synchronization;
 using jaltaRen.Common;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using CommonSettings = jaltaRen.BAL.Settings.Common;
 using ServerSettings = jaltaRen.BAL.Settings.Server;
 
 namespace jaltaRen.Configuration.BusinessObjects {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
     [Serializable]
     [KnownType(typeof (PurgeReportDays))]
     [KnownType(typeof (ZipFileDays))]

@@ -14,7 +14,6 @@ using System.Threading;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.Configuration.BusinessObjects.Util;
@@ -33,6 +32,7 @@ using Csla.Validation;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public abstract partial class Entity<T> : BusinessBase<T>, IEntity, INotifyPropertyChanged, INotifyDataChanged, IUniqueID where T : Entity<T> {
         private static readonly IDbWrapper mDefaultDbWrapper = new DbWrapper();

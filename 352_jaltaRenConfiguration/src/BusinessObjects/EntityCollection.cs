@@ -27,12 +27,12 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Base for every configuration record collection. T is the concrete collection type and C is
     /// its entity type. It adds filtering, ordering and paging, batch save and delete, change

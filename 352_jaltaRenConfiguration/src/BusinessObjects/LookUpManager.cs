@@ -20,7 +20,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
@@ -30,6 +29,7 @@ using Elderix.Routing.Workflow.Common.Prompt;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// A static class holding all the lookup lists.  Lists are only loaded once, when first accessed.
 	/// </summary>

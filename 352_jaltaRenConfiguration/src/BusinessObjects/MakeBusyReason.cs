@@ -9,12 +9,12 @@ using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.Properties;
 using jaltaRen.Lookup;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.Properties;
     /// <summary>
     /// Reason code entity keyed by its Reporting code; user codes must be digits only, unique and
     /// within 1 to 99, while the listed system codes skip the format and range checks.

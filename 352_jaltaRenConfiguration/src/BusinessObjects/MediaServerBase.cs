@@ -33,11 +33,11 @@ using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Csla.Core;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Media Server Configuration Business class.
     /// Business class implements IMediaServer interface and inherits from Entity class.

@@ -4,12 +4,12 @@ using System.Data;
 using Csla;
 using Csla.Core;
 using jaltaRen.CallRecording;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Lookup;
 using Elderix.Routing.Workflow.Common.Telephony;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     public partial class OpenMediaMediaServer : MCCMediaServer
     {
         #region Static

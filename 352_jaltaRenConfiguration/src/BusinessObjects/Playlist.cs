@@ -2,7 +2,6 @@ using Aspose.Recurrence;
 
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.IO;
@@ -20,6 +19,7 @@ using System.Linq;
 using System.Windows;
 
 namespace jaltaRen.Configuration.BusinessObjects {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Playlist Object.
     /// </summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System.Data;
 using Csla;
 using Csla.Core;
@@ -15,6 +14,7 @@ using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     #region Playlist Member
 
     /// <summary>

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using Csla.Core;
 using Csla.Validation;
 using Elderix.Routing.Workflow.Common.Prompt;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common;
@@ -17,6 +16,7 @@ using Settings = jaltaRen.BAL.Settings.Common;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Represents an agent greeting prompt.
 	/// </summary>

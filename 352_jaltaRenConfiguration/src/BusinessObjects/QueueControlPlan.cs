@@ -7,7 +7,6 @@ using System.Linq;
 
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 using Csla;
 using Csla.Core;
@@ -15,6 +14,7 @@ using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A plan watches the queue in QueueToMonitor and acts either on QueueToAffect or on the number
     /// in DNToAffect, as chosen by AffectedQueue. Its conditions load lazily, and this object keeps

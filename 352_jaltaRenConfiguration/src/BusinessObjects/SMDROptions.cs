@@ -14,10 +14,10 @@ using jaltaRen.Framework.Common.Logging;
 
 using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
     [Serializable]
     public class SMDROptions : Entity<SMDROptions>
     {

@@ -9,12 +9,12 @@ using Csla.Validation;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Lookup;
 using jaltaRen.CallRecording;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable()]
     public class SX200MediaServer : MediaServerBase, MediaServers.IWorkFlowMediaServer
     {

@@ -5,7 +5,6 @@ using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
@@ -17,6 +16,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class ScheduleExclusionDaysList : Entity<ScheduleExclusionDaysList>
     {

@@ -4,13 +4,13 @@ using System.Data;
 using System.Resources;
 
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Stop term entity stored in tblConfig_ScoringStopTerm; the term text lives in the inherited
     /// Name property.

@@ -12,7 +12,6 @@ using Csla.Core;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Security;
@@ -25,6 +24,7 @@ using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
   [Serializable]
   public class SecurityRole : Entity<SecurityRole>
   {

@@ -16,12 +16,12 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 #endregion
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
     /// <summary>
     /// A single SMS-only media server holds its provider links and session idle timeout. Saves go
     /// through the "proc_InsertUpdate_MCC_SmsMediaServer" stored procedure, and each save or delete

@@ -18,11 +18,11 @@ using Csla.Data;
 using Csla.Reflection;
 using Csla.Serialization;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Sms Provider Information
     /// </summary>

@@ -11,7 +11,6 @@ using System.ComponentModel;
 
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -21,6 +20,7 @@ using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Summary description for Song
     /// </summary>

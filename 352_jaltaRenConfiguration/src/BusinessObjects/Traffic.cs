@@ -9,10 +9,10 @@ using jaltaRen.Lookup;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A contact-center traffic or attendant device record, saved and deleted through stored
     /// procedures rather than generated SQL.

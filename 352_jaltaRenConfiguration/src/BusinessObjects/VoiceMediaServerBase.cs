@@ -8,7 +8,6 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
@@ -22,6 +21,7 @@ using Enums = jaltaRen.Configuration.BusinessObjects.Enums;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// VoiceMediaServerBase<br/>
 	/// This is a generated <see cref="VoiceMediaServerBase"/> business object. This class is

@@ -9,10 +9,10 @@ using Csla.Data;
 using jaltaRen.BAL;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
     /// <summary>
     /// One row of tblConfig_WorkloadMediaType: the concurrency settings a workload applies to a
     /// single media channel. MaxContacts caps simultaneous contacts on that channel, and each

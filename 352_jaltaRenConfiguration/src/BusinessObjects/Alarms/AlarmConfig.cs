@@ -7,7 +7,6 @@ using Csla;
 using Csla.Core;
 using Csla.Data;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using RuleHandler = Csla.Validation.RuleHandler;
@@ -17,6 +16,7 @@ using System.Globalization;
 
 namespace jaltaRen.Configuration.BusinessObjects.Alarms
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     // ReSharper disable once InconsistentNaming
     public class AlarmConfig : Entity<AlarmConfig>

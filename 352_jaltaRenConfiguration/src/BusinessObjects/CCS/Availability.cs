@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 
     /// <summary>
     /// One weekly availability slot for an employee, keyed by employee, weekday and start time

@@ -4,12 +4,12 @@ using System.Diagnostics.Contracts;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Csla;
 using Csla.Core;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System.Collections.Generic;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable()]
 	public class BreakType : Entity<BreakType>
 	{

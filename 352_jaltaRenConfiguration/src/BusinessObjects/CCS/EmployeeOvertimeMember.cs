@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 using Csla.Core;
 using System;
@@ -10,6 +9,7 @@ using System.Diagnostics.Contracts;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// An EmployeeOvertimeMember links an employee to an overtime type. Its own row lives in the
     /// overtime type table, and the employee ID is reached through the relation table named by

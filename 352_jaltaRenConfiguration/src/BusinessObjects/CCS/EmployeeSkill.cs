@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using csla = Csla.Core;
 using Csla.Validation;
 
@@ -11,6 +10,7 @@ using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class EmployeeSkill : Entity<EmployeeSkill>
     {

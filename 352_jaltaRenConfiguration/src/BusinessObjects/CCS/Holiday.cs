@@ -8,7 +8,6 @@ using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla.Data;
 using Csla.Serialization;
 using Csla.Serialization.Mobile;
@@ -21,6 +20,7 @@ using System.Globalization;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// The <see cref="Holiday"/> business object. It also holds all meta data, such
     /// as properties lists, etc...

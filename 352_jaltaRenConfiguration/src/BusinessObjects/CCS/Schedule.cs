@@ -4,11 +4,11 @@ using System.Data;
 using Csla;
 using Csla.Core;
 using jaltaRen.Framework.Common.TimeServices;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Schedule entity stored in tblCCS_Schedule, with its employees held through
     /// tblCCS_ScheduleEmployeeRelation rows that pair a schedule ID with an employee ID.

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Membership view over tblCCS_Employee rows, used as the member type for Schedule. Its parent
     /// and child fields are reversed compared with Schedule: EmployeeID is the parent and

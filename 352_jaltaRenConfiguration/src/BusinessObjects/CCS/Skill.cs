@@ -4,10 +4,10 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class Skill : Entity<Skill>
     {

@@ -5,13 +5,13 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Messages;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     #region SubscriberGroup (EditableChild)
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using Csla;
@@ -9,6 +8,7 @@ using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class BillingPeriodOption : Entity<BillingPeriodOption>
     {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using Csla;
@@ -8,6 +7,7 @@ using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [System.Serializable]
     public class CallType : Entity<CallType>
     {

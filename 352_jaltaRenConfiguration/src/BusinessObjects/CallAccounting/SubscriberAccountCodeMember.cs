@@ -4,11 +4,11 @@ using Csla;
 using Csla.Core;
 using Csla.Reflection;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Maps a row of the account code table to its subscriber through the join table, keeping both
     /// link keys as fields.

@@ -15,11 +15,11 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Imports the given csv column-headers and data into the given entity-collection.
     /// </summary>

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Link entity joining one callflow to one subroutine. Its primary table is the subroutine
     /// table, and FKCallflow is read through the join table matched on FKSubroutine.

@@ -15,7 +15,6 @@ using Csla.Validation;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
 using Newtonsoft.Json;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.Util;
@@ -27,6 +26,7 @@ using Convert = System.Convert;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class CallVariable : Entity<CallVariable>
     {

@@ -6,12 +6,12 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A business object representing a routing rule.
     /// </summary>

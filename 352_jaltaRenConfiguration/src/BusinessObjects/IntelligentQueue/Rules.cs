@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,6 +21,7 @@ using jaltaRen.Common;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Represents the Routing Expression that is applied to the Workflow.
     /// </summary>

@@ -12,12 +12,12 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Common;
 using Action = System.Action;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 #endregion
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Workflow subroutine stored in tblConfig_VWM_Subroutine; saving also rewrites the rows in
 	/// tblConfig_VWM_SubroutineHierarchy that record which other subroutines this one links to.

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.ExtensionMethods;
@@ -14,6 +13,7 @@ using jaltaRen.Framework.Common.ExtensionMethods;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Rule variable row in tblConfig_VWM_Rules_Variables linking a rule (FKRule) to a call
 	/// variable (FKCallVariable) with an Action value.

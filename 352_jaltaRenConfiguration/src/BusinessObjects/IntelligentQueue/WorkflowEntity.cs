@@ -10,7 +10,6 @@ using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.Util.Workflow;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
@@ -37,6 +36,7 @@ using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public abstract class WorkflowEntity<T> : Entity<T>, IWorkflowEntity where T : WorkflowEntity<T>
     {

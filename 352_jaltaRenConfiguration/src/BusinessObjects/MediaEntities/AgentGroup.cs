@@ -8,7 +8,6 @@ using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
@@ -18,6 +17,7 @@ using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A group is tied to a primary media server and an optional failover server, and it carries
     /// its own channel flags and member list. Members are saved through stored procedures rather

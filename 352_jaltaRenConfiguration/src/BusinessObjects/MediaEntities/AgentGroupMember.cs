@@ -6,7 +6,6 @@ using System.Linq;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
@@ -18,6 +17,7 @@ using Csla.Data;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable()]
     public class AgentGroupMember : Entity<AgentGroupMember>
     {

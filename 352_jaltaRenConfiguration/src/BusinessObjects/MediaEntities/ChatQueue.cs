@@ -15,12 +15,12 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using Lookup = jaltaRen.Lookup;
 using System.Data;
 using UUtil = jaltaRen.Configuration.BusinessObjects.Util;
-using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
     /// <summary>
     /// Chat queue business object. It adds the inbox folder and the transcript settings to the
     /// common multimedia queue fields, and stores them in its own attribute table through its own

@@ -4,7 +4,6 @@ using System.Linq;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
@@ -14,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaServers;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class HuntGroupMember : Entity<HuntGroupMember>, IComparable<HuntGroupMember>
     {

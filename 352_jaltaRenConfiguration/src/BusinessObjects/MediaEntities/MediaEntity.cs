@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using System;
 using System.Data;
@@ -14,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Represents a business object that is associated (in one way or another) with a <see cref="IMediaServer"/>.
 	/// </summary>

@@ -11,13 +11,13 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Base for queues and groups that live on a media server. Saving pushes the entity to the
 	/// media server through the sync controller and deleting removes it there, except for SIPQueue,

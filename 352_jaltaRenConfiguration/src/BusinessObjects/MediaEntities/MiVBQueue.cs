@@ -1,11 +1,11 @@
 using System;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.Properties;
 using Csla;
 using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.Properties;
     [Serializable]
     public class MiVBQueue : QueueBase
     {

@@ -8,10 +8,10 @@ using System.Data;
 using jaltaRen.Lookup;
 using Csla.Core;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Serializable because CSLA moves business objects across the data portal by serializing them,
     /// so every field here must be serializable too.

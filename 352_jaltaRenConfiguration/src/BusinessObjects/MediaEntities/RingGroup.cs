@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.Properties;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Lookup;
 using System;
@@ -20,6 +19,7 @@ using BusinessObjectsResources = jaltaRen.Configuration.BusinessObjects.Properti
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
+    using jaltaRen.Configuration.Properties;
     [Serializable]
     public class RingGroup : MiVBQueue, MediaSync.Mixml.IResiliantMediaEntity
     {

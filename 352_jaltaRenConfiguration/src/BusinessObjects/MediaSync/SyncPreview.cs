@@ -11,7 +11,6 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.SyncMessages;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
@@ -22,6 +21,7 @@ using jaltaRen.Framework.Common.Utils;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// Business object for previewing and running a switch sync. The saved PbxConfig travels
 	/// between client and server as a byte array, because the live PbxConfig field is not

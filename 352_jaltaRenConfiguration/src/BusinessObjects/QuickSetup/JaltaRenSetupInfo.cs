@@ -3,10 +3,10 @@ using System.Text;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using Elderix.Routing.Workflow.Common.Telephony;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.QuickSetup
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Base for every quick-setup kind. It holds a numeric range from Start to End, the name prefix
     /// and suffix, a digit length and a site. T names the derived type itself, so each kind is its

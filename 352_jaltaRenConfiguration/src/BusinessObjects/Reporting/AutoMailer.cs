@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Lookup;
@@ -12,6 +11,7 @@ using Csla.Core;
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	[Serializable]
 	public class AutoMailer : Entity<AutoMailer>
 	{

@@ -11,11 +11,11 @@ using Csla.Data;
 using Csla.Core;
 
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A saved report definition stored as one row of tblFlexibleReports, holding title, owner,
     /// sharing flag and report layout.

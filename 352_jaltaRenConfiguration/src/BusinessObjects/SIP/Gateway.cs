@@ -8,13 +8,13 @@ using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.SIP;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Lookup;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Security;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.SIP
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// SIP gateway record with name, user, password and proxy checks; saves encrypt a changed
     /// password and push the change to the media server.

@@ -22,7 +22,6 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
@@ -32,6 +31,7 @@ using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.SIP
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Represents an SIPMediaServer object
     /// <para>

@@ -1,7 +1,6 @@
 using Csla;
 using Csla.Core;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Configuration.BusinessObjects.Reusable; 
 using jaltaRen.Configuration.BusinessObjects.Util;
@@ -16,6 +15,7 @@ using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.Security 
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class SecurityList : EntityMembership<SecurityList, SecurityListMember, SecurityListMemberCollection>
     {

@@ -1,6 +1,5 @@
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
@@ -15,6 +14,7 @@ using Logging = jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Configuration.BusinessObjects.Util
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     internal class ElderixBorderGatewayWriteBackHelper
     {
         /// <summary>

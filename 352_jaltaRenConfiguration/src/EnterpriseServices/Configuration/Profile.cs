@@ -8,12 +8,12 @@ using System.Web;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 {
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
 	/// <summary>
 	/// Class that represents a profile. A profile is a list of name-value pairs used by an application
 	/// to store configurations.

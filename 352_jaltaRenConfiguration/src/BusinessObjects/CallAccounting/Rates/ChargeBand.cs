@@ -8,10 +8,10 @@ using jaltaRen.Framework.Common.TimeServices;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A charge band ties a rate to a time slot, charging FirstCost for the first FirstCostInterval
     /// and SubsequentCostIncrement for each later SubsequentCostInterval.

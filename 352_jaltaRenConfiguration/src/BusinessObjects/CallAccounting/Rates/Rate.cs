@@ -11,10 +11,10 @@ using Csla.Core;
 using Csla.Validation;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.TimeServices;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class Rate : Entity<Rate>
     {

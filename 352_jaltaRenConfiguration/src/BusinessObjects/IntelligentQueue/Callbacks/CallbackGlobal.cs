@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 using Csla.Validation;
 using Csla.Core;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Global callback settings, stored as one row, whose members are the callback prioritization
     /// rules held in their own table.

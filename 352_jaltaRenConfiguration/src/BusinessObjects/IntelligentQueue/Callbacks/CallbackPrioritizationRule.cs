@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla;
 using Csla.Core;
 using System;
@@ -7,6 +6,7 @@ using System.Collections.Generic;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Entity for one callback ordering rule. Rules under the same collection are kept at distinct
     /// priorities and sort by ascending Priority.

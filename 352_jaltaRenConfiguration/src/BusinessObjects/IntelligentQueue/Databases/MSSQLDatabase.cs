@@ -7,11 +7,11 @@ using System.Data;
 using System.Data.SqlClient;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using System.Text.RegularExpressions;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using Csla.Validation;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// The SQL Server data-source provider. It must stay serializable for CSLA to move it across
     /// the data portal.

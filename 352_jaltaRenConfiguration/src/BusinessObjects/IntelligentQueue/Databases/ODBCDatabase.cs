@@ -12,12 +12,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Framework.Common.Utils;
 using System.Text.RegularExpressions;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// A database wrapper class for ODBC
     /// </summary>

@@ -12,11 +12,11 @@ using Csla.Validation;
 using Elderix.Configuration.DataProviders;
 using Newtonsoft.Json.Linq;
 using jaltaRen.Common;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// RSSBusDatabase (editable child object).<br/>
     /// This is a generated <see cref="T:DatabaseProvider"/> business object.

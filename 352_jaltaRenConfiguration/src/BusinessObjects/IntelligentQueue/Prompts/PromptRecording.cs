@@ -10,7 +10,6 @@ using System.Text;
 using Csla.Core;
 using Csla.Validation;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -25,6 +24,7 @@ using Elderix.Routing.Workflow.Common.Telephony;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public class PromptRecording : Entity<PromptRecording>, IPromptMemberRecording, IPromptMember, IAudioFile
     {

@@ -7,10 +7,10 @@ using Csla.Core;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
 	/// <summary>
 	/// A prompt member that is used in callflow or subroutine
 	/// </summary>

@@ -11,8 +11,6 @@ using System.Threading;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Properties;
-using Resources = jaltaRen.Configuration.EnterpriseServices.Properties.Resources;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -20,6 +18,8 @@ using jaltaRen.Configuration.BusinessObjects;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 {
+    using Resources = jaltaRen.Configuration.EnterpriseServices.Properties.Resources;
+    using jaltaRen.Configuration.EnterpriseServices.Properties;
 
     public class ProfileProvider
     {
