@@ -8,6 +8,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
 	using jaltaRen.Configuration.BusinessObjects.Reusable;
 	using jaltaRen.Configuration.BusinessObjects.Util;
+	using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 	using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 

@@ -205,12 +205,12 @@ protected override UniqueConstraintException GenerateUniquenessException()
             // reported before an empty reporting number.
             base.ValidationRules.AddRule(Util.CommonRules.StringRequired, new RuleArgs("Name",
                 RuleSeverity.Error) {
-                Description = string.Format(Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField,
-                Configuration.BusinessObjects.Properties.Resources.Name)}, 1);
+                Description = string.Format(jaltaRen.Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField,
+                jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name)}, 1);
             base.ValidationRules.AddRule(Util.CommonRules.StringRequired, new RuleArgs("Reporting",
                 RuleSeverity.Error) {
-                Description = string.Format(Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField,
-                Configuration.BusinessObjects.Properties.Resources.Reporting)}, 2);
+                Description = string.Format(jaltaRen.Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField,
+                jaltaRen.Configuration.BusinessObjects.Properties.Resources.Reporting)}, 2);
         }
 
         protected override void LoadFields(IQueryResult aQueryResult)
@@ -359,17 +359,17 @@ public static class Properties
    private static object lLookupSync = new object();
       static Properties()
 {
-   Reporting = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("Reporting", Configuration.BusinessObjects.Properties.Resources.Reporting, "", RelationshipTypes.Child){FieldName = "Reporting", FieldType = typeof (string)});
+   Reporting = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("Reporting", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Reporting, "", RelationshipTypes.Child){FieldName = "Reporting", FieldType = typeof (string)});
    // The extension type is declared as an int column under the name FKExtensionType, to match the
    // converter registered in the static constructor.
    ExtensionType = RegisterProperty<jaltaRen.Lookup.ExtensionTypes>(typeof (ExtensionGroup), new PropertyInfo<jaltaRen.Lookup.ExtensionTypes>("ExtensionType", "ExtensionType", jaltaRen.Lookup.ExtensionTypes.VoiceExtension, RelationshipTypes.Child){FieldName = "FKExtensionType", FieldType = typeof (int)});
-   SiteRefId = RegisterProperty<Guid>(typeof (ExtensionGroup), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(Guid), RelationshipTypes.Child){FieldName = "FKSite", FieldType = typeof (Guid)});
+   SiteRefId = RegisterProperty<Guid>(typeof (ExtensionGroup), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(Guid), RelationshipTypes.Child){FieldName = "FKSite", FieldType = typeof (Guid)});
    ID = RegisterProperty<Guid>(typeof (ExtensionGroup), new PropertyInfo<Guid>("ID", "ID", default(Guid), RelationshipTypes.Child){FieldName = "Pkey", FieldType = typeof (Guid)});
-   Name = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, "", RelationshipTypes.Child){FieldName = "Name", FieldType = typeof (string)});
-   Created = RegisterProperty<DateTime>(typeof (ExtensionGroup), new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, default(DateTime), RelationshipTypes.Child){FieldName = "CreatedOn", FieldType = typeof (DateTime)});
-   LastModified = RegisterProperty<DateTime>(typeof (ExtensionGroup), new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, default(DateTime), RelationshipTypes.Child){FieldName = "ModifiedOn", FieldType = typeof (DateTime)});
-   CreatedBy = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, "", RelationshipTypes.Child){FieldName = "CreatedBy", FieldType = typeof (string)});
-   LastModifiedBy = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, "", RelationshipTypes.Child){FieldName = "ModifiedBy", FieldType = typeof (string)});
+   Name = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, "", RelationshipTypes.Child){FieldName = "Name", FieldType = typeof (string)});
+   Created = RegisterProperty<DateTime>(typeof (ExtensionGroup), new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, default(DateTime), RelationshipTypes.Child){FieldName = "CreatedOn", FieldType = typeof (DateTime)});
+   LastModified = RegisterProperty<DateTime>(typeof (ExtensionGroup), new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, default(DateTime), RelationshipTypes.Child){FieldName = "ModifiedOn", FieldType = typeof (DateTime)});
+   CreatedBy = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, "", RelationshipTypes.Child){FieldName = "CreatedBy", FieldType = typeof (string)});
+   LastModifiedBy = RegisterProperty<string>(typeof (ExtensionGroup), new PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, "", RelationshipTypes.Child){FieldName = "ModifiedBy", FieldType = typeof (string)});
 }
 
       public static PropertyInfo<string> Reporting;

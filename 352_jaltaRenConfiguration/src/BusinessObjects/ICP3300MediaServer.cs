@@ -30,6 +30,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     using jaltaRen.Framework.Common.TimeServices;
     using jaltaRen.Framework.Common.Utils;
     using jaltaRen.Lookup;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
     [Serializable]
     public class ICP3300MediaServer : VoiceMediaServerBase

@@ -15,6 +15,7 @@ using Csla.Validation;
 namespace jaltaRen.Configuration.BusinessObjects
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     /// <summary>
     /// A plan watches the queue in QueueToMonitor and acts either on QueueToAffect or on the number
     /// in DNToAffect, as chosen by AffectedQueue. Its conditions load lazily, and this object keeps

@@ -157,27 +157,27 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// <summary>
             /// Property info for the <see cref="Name"/> property.
             /// </summary>
-            public static PropertyInfo<string> Name = RegisterProperty<string>(typeof(Region), new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.Child) { FieldName = "Name", FieldType = typeof(string) });
+            public static PropertyInfo<string> Name = RegisterProperty<string>(typeof(Region), new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.Child) { FieldName = "Name", FieldType = typeof(string) });
             /// <summary>
             /// Property info for the <see cref="Created"/> property.
             /// </summary>
-            public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(Region), new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
+            public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(Region), new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
             /// <summary>
             /// Property info for the <see cref="LastModified"/> property.
             /// </summary>
-            public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(Region), new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
+            public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(Region), new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
             /// <summary>
             /// Property info for the <see cref="CreatedBy"/> property.
             /// </summary>
-            public static PropertyInfo<string> CreatedBy = RegisterProperty<string>(typeof(Region), new PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.Child) { FieldName = "CreatedBy", FieldType = typeof(string) });
+            public static PropertyInfo<string> CreatedBy = RegisterProperty<string>(typeof(Region), new PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.Child) { FieldName = "CreatedBy", FieldType = typeof(string) });
             /// <summary>
             /// Property info for the <see cref="LastModifiedBy"/> property.
             /// </summary>
-            public static PropertyInfo<string> LastModifiedBy = RegisterProperty<string>(typeof(Region), new PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.Child) { FieldName = "ModifiedBy", FieldType = typeof(string) });
+            public static PropertyInfo<string> LastModifiedBy = RegisterProperty<string>(typeof(Region), new PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.Child) { FieldName = "ModifiedBy", FieldType = typeof(string) });
             /// <summary>
             /// Property info for the <see cref="SiteRefId"/> property.
             /// </summary>
-            public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(Region), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, Guid.Empty, RelationshipTypes.Child) {FieldName = "", FieldType = typeof(Guid) });
+            public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(Region), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, Guid.Empty, RelationshipTypes.Child) {FieldName = "", FieldType = typeof(Guid) });
             
             /// <summary>
             /// Initializes the class for use with CSLA.

@@ -238,7 +238,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		{
 			// An error-severity rule on ExcludeDay, so an object with no date is invalid and
 			// cannot be saved. The trailing 2 is the rule priority passed to CSLA.
-			base.ValidationRules.AddRule<ScheduleExclusionDay, Csla.Validation.RuleArgs>(ValidateExcludeDay, new Csla.Validation.RuleArgs(ScheduleExclusionDay.Properties.ExcludeDay.Name, Csla.Validation.RuleSeverity.Error, Configuration.BusinessObjects.Properties.Resources.ErrorExcludeDay), 2);
+			base.ValidationRules.AddRule<ScheduleExclusionDay, Csla.Validation.RuleArgs>(ValidateExcludeDay, new Csla.Validation.RuleArgs(ScheduleExclusionDay.Properties.ExcludeDay.Name, Csla.Validation.RuleSeverity.Error, jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorExcludeDay), 2);
 
 		}
 
@@ -289,7 +289,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// <summary>
             /// Property info for the <see cref="Name"/> property.
             /// </summary>
-            public static PropertyInfo<string> Name = RegisterProperty<string>(typeof(ScheduleExclusionDay), new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.Child) { FieldName = "", FieldType = typeof(string) });
+            public static PropertyInfo<string> Name = RegisterProperty<string>(typeof(ScheduleExclusionDay), new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.Child) { FieldName = "", FieldType = typeof(string) });
             /// <summary>
             /// Property info for the <see cref="ExcludeDay"/> property.
             /// </summary>
@@ -301,23 +301,23 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// <summary>
             /// Property info for the <see cref="Created"/> property.
             /// </summary>
-            public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(ScheduleExclusionDay), new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
+            public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(ScheduleExclusionDay), new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
             /// <summary>
             /// Property info for the <see cref="LastModified"/> property.
             /// </summary>
-            public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(ScheduleExclusionDay), new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
+            public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(ScheduleExclusionDay), new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue, RelationshipTypes.Child) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
             /// <summary>
             /// Property info for the <see cref="CreatedBy"/> property.
             /// </summary>
-            public static PropertyInfo<string> CreatedBy = RegisterProperty<string>(typeof(ScheduleExclusionDay), new PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.Child) { FieldName = "CreatedBy", FieldType = typeof(string) });
+            public static PropertyInfo<string> CreatedBy = RegisterProperty<string>(typeof(ScheduleExclusionDay), new PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.Child) { FieldName = "CreatedBy", FieldType = typeof(string) });
             /// <summary>
             /// Property info for the <see cref="LastModifiedBy"/> property.
             /// </summary>
-            public static PropertyInfo<string> LastModifiedBy = RegisterProperty<string>(typeof(ScheduleExclusionDay), new PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.Child) { FieldName = "ModifiedBy", FieldType = typeof(string) });
+            public static PropertyInfo<string> LastModifiedBy = RegisterProperty<string>(typeof(ScheduleExclusionDay), new PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.Child) { FieldName = "ModifiedBy", FieldType = typeof(string) });
             /// <summary>
             /// Property info for the <see cref="SiteRefId"/> property.
             /// </summary>
-            public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(ScheduleExclusionDay), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, Guid.Empty, RelationshipTypes.Child) {FieldName = "", FieldType = typeof(Guid) });
+            public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(ScheduleExclusionDay), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, Guid.Empty, RelationshipTypes.Child) {FieldName = "", FieldType = typeof(Guid) });
             
             /// <summary>
             /// Initializes the class for use with CSLA.

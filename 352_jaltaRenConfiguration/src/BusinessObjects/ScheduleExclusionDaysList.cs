@@ -17,6 +17,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 namespace jaltaRen.Configuration.BusinessObjects
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     [Serializable]
     public class ScheduleExclusionDaysList : Entity<ScheduleExclusionDaysList>
     {
@@ -162,7 +163,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                         try
                         {
                             Logger.Log(Level.INFO, "Updated Business Schedule for Cloudlink Enabled Queue {0}. Writing Back Queue to Cloudlink Proxy", q.ID);
-                            Configuration.BusinessObjects.Util.CloudlinkConfigurationHelper.PostQueue(q);
+                            jaltaRen.Configuration.BusinessObjects.Util.CloudlinkConfigurationHelper.PostQueue(q);
                         }
                         catch (Exception ex)
                         {

@@ -42,15 +42,15 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// </summary>
             static Properties ()
             {
-                SiteRefId = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(Guid), RelationshipTypes.Child) { FieldName = "FKSite", FieldType = typeof(Guid) });
+                SiteRefId = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(Guid), RelationshipTypes.Child) { FieldName = "FKSite", FieldType = typeof(Guid) });
                 LanguageRefId = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<Languages>("LanguageRefId", "LanguageRefId", Languages.English_UnitedStates, RelationshipTypes.Child) { FieldName = "FKLanguage", FieldType = typeof(int) });
 
                 ID = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<Guid>("ID", "ID", default(Guid), RelationshipTypes.Child) { FieldName = "Pkey", FieldType = typeof(Guid) });
-                Name = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.Child) { FieldName = "Name", FieldType = typeof(string) });
-                Created = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, default(DateTime), RelationshipTypes.Child) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
-                LastModified = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, default(DateTime), RelationshipTypes.Child) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
-                CreatedBy = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<String>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.Child) { FieldName = "CreatedBy", FieldType = typeof(string) });
-                LastModifiedBy = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<String>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.Child) { FieldName = "ModifiedBy", FieldType = typeof(string) });
+                Name = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.Child) { FieldName = "Name", FieldType = typeof(string) });
+                Created = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, default(DateTime), RelationshipTypes.Child) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
+                LastModified = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, default(DateTime), RelationshipTypes.Child) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
+                CreatedBy = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<String>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.Child) { FieldName = "CreatedBy", FieldType = typeof(string) });
+                LastModifiedBy = RegisterProperty(typeof(SpeechSynthesisVoice), new PropertyInfo<String>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.Child) { FieldName = "ModifiedBy", FieldType = typeof(string) });
             }
 
             internal static void Initialize()

@@ -6,6 +6,7 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using Res = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects

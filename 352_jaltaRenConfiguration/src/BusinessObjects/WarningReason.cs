@@ -11,6 +11,7 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 namespace jaltaRen.Configuration.BusinessObjects
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     [Serializable]
     public class WarningReason : Entity<WarningReason>
     {

@@ -66,7 +66,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 
             #region IsTollFraud
 
-            public static PropertyInfo<bool> IsTollFraud = RegisterProperty<bool>(typeof(DigitPattern), new PropertyInfo<bool>("IsTollFraud", Configuration.BusinessObjects.Properties.Resources.TollFraud, false, RelationshipTypes.PrivateField) { FieldName = "IsTollFraud", FieldType = typeof(bool) });
+            public static PropertyInfo<bool> IsTollFraud = RegisterProperty<bool>(typeof(DigitPattern), new PropertyInfo<bool>("IsTollFraud", jaltaRen.Configuration.BusinessObjects.Properties.Resources.TollFraud, false, RelationshipTypes.PrivateField) { FieldName = "IsTollFraud", FieldType = typeof(bool) });
 
             #endregion
 
@@ -75,13 +75,13 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             /// <summary>
             /// Name maps to no column of its own; the value is stored through Pattern.
             /// </summary>
-            public static PropertyInfo<System.String> Name = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.PrivateField) { FieldName = "", FieldType = typeof(System.String) });
+            public static PropertyInfo<System.String> Name = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty, RelationshipTypes.PrivateField) { FieldName = "", FieldType = typeof(System.String) });
 
             #endregion
 
             #region Pattern
 
-            public static PropertyInfo<System.String> Pattern = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("Pattern", Configuration.BusinessObjects.Properties.Resources.Pattern, string.Empty, RelationshipTypes.PrivateField) { FieldName = "Pattern", FieldType = typeof(System.String) });
+            public static PropertyInfo<System.String> Pattern = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("Pattern", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Pattern, string.Empty, RelationshipTypes.PrivateField) { FieldName = "Pattern", FieldType = typeof(System.String) });
 
             #endregion
 
@@ -93,31 +93,31 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 
             #region Created
 
-            public static PropertyInfo<System.DateTime> Created = RegisterProperty<System.DateTime>(typeof(DigitPattern), new PropertyInfo<System.DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, default(System.DateTime), RelationshipTypes.PrivateField) { FieldName = "CreatedOn", FieldType = typeof(System.DateTime) });
+            public static PropertyInfo<System.DateTime> Created = RegisterProperty<System.DateTime>(typeof(DigitPattern), new PropertyInfo<System.DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, default(System.DateTime), RelationshipTypes.PrivateField) { FieldName = "CreatedOn", FieldType = typeof(System.DateTime) });
 
             #endregion
 
             #region LastModified
 
-            public static PropertyInfo<System.DateTime> LastModified = RegisterProperty<System.DateTime>(typeof(DigitPattern), new PropertyInfo<System.DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, default(System.DateTime), RelationshipTypes.PrivateField) { FieldName = "ModifiedOn", FieldType = typeof(System.DateTime) });
+            public static PropertyInfo<System.DateTime> LastModified = RegisterProperty<System.DateTime>(typeof(DigitPattern), new PropertyInfo<System.DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, default(System.DateTime), RelationshipTypes.PrivateField) { FieldName = "ModifiedOn", FieldType = typeof(System.DateTime) });
 
             #endregion
 
             #region CreatedBy
 
-            public static PropertyInfo<System.String> CreatedBy = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.PrivateField) { FieldName = "CreatedBy", FieldType = typeof(System.String) });
+            public static PropertyInfo<System.String> CreatedBy = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty, RelationshipTypes.PrivateField) { FieldName = "CreatedBy", FieldType = typeof(System.String) });
 
             #endregion
 
             #region LastModifiedBy
 
-            public static PropertyInfo<System.String> LastModifiedBy = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.PrivateField) { FieldName = "ModifiedBy", FieldType = typeof(System.String) });
+            public static PropertyInfo<System.String> LastModifiedBy = RegisterProperty<System.String>(typeof(DigitPattern), new PropertyInfo<System.String>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty, RelationshipTypes.PrivateField) { FieldName = "ModifiedBy", FieldType = typeof(System.String) });
 
             #endregion
 
             #region SiteRefId
 
-            public static PropertyInfo<System.Guid> SiteRefId = RegisterProperty<System.Guid>(typeof(DigitPattern), new PropertyInfo<System.Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(System.Guid), RelationshipTypes.PrivateField) { FieldName = "", FieldType = typeof(System.Guid) });
+            public static PropertyInfo<System.Guid> SiteRefId = RegisterProperty<System.Guid>(typeof(DigitPattern), new PropertyInfo<System.Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(System.Guid), RelationshipTypes.PrivateField) { FieldName = "", FieldType = typeof(System.Guid) });
             #endregion
 
             #endregion // Object definitions

@@ -153,7 +153,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 
                 if (rate == null)
                 {
-                    rate = Configuration.BusinessObjects.CallAccounting.Rates.Rate.New();                    
+                    rate = jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates.Rate.New();                    
                     rate.Name = value.ToString();
                     CsvImportNewRates.Add(rate);
                 }

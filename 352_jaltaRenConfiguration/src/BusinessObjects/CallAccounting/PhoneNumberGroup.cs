@@ -122,13 +122,13 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 				Util.CommonRules.StringRequired,
 				new RuleArgs("Name", RuleSeverity.Error)
 				{
-					Description = string.Format(Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField, Configuration.BusinessObjects.Properties.Resources.Name)
+					Description = string.Format(jaltaRen.Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField, jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name)
 				}, 1);
 			base.ValidationRules.AddRule(
 				Util.CommonRules.StringRequired,
 				new RuleArgs("Reporting", RuleSeverity.Error)
 				{
-					Description = string.Format(Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField, Configuration.BusinessObjects.Properties.Resources.Reporting)
+					Description = string.Format(jaltaRen.Configuration.BusinessObjects.Properties.Resources.Invalid_EmptyField, jaltaRen.Configuration.BusinessObjects.Properties.Resources.Reporting)
 				}, 1);
 		}
 
@@ -258,7 +258,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 			#region Property Definitions
 			public static PropertyInfo<string> Reporting
 				= RegisterProperty<string>(typeof(PhoneNumberGroup),
-					new PropertyInfo<string>("Reporting", Configuration.BusinessObjects.Properties.Resources.Reporting, string.Empty)
+					new PropertyInfo<string>("Reporting", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Reporting, string.Empty)
 					{
 						FieldName = "Reporting",
 						FieldType = typeof(string)
@@ -268,7 +268,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 			/// </summary>
 			public static PropertyInfo<Guid> SiteRefId
 				= RegisterProperty<Guid>(typeof(PhoneNumberGroup),
-					new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId)
+					new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId)
 					{
 						FieldName = "",
 						FieldType = typeof(Guid)
@@ -285,35 +285,35 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 					});
 			public static PropertyInfo<string> Name
 				= RegisterProperty<string>(typeof(PhoneNumberGroup),
-					new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty)
+					new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty)
 					{
 						FieldName = "Name",
 						FieldType = typeof(string)
 					});
 			public static PropertyInfo<DateTime> Created
 				= RegisterProperty<DateTime>(typeof(PhoneNumberGroup),
-					new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created)
+					new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created)
 					{
 						FieldName = "CreatedOn",
 						FieldType = typeof(DateTime)
 					});
 			public static PropertyInfo<DateTime> LastModified
 				= RegisterProperty<DateTime>(typeof(PhoneNumberGroup),
-					new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified)
+					new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified)
 					{
 						FieldName = "ModifiedOn",
 						FieldType = typeof(DateTime)
 					});
 			public static PropertyInfo<string> CreatedBy
 				= RegisterProperty<string>(typeof(PhoneNumberGroup),
-					new PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty)
+					new PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty)
 					{
 						FieldName = "CreatedBy",
 						FieldType = typeof(string)
 					});
 			public static PropertyInfo<string> LastModifiedBy
 				= RegisterProperty<string>(typeof(PhoneNumberGroup),
-					new PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty)
+					new PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty)
 					{
 						FieldName = "ModifiedBy",
 						FieldType = typeof(string)

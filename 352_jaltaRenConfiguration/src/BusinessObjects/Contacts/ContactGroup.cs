@@ -416,18 +416,18 @@ namespace jaltaRen.Configuration.BusinessObjects.Contacts
 
 			static Properties()
 			{
-				Description = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("Description", Configuration.BusinessObjects.Properties.Resources.Description, string.Empty) { FieldName = "Description", FieldType = typeof(string) });
+				Description = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("Description", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Description, string.Empty) { FieldName = "Description", FieldType = typeof(string) });
 				FKUser = RegisterProperty<Guid>(typeof(ContactGroup), new PropertyInfo<Guid>("FKUser", "FKUser") { FieldName = "FKUser", FieldType = typeof(Guid) });
-				SiteRefId = RegisterProperty<Guid>(typeof(ContactGroup), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId) { FieldName = "FKSite", FieldType = typeof(Guid) });
+				SiteRefId = RegisterProperty<Guid>(typeof(ContactGroup), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId) { FieldName = "FKSite", FieldType = typeof(Guid) });
 				ID = RegisterProperty<Guid>(typeof(ContactGroup), new PropertyInfo<Guid>("ID", "ID") { FieldName = "Pkey", FieldType = typeof(Guid) });
-				Name = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty) { FieldName = "Name", FieldType = typeof(string) });
-				Created = RegisterProperty<DateTime>(typeof(ContactGroup), new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
-				LastModified = RegisterProperty<DateTime>(typeof(ContactGroup), new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
-				CreatedBy = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty) { FieldName = "CreatedBy", FieldType = typeof(string) });
-				LastModifiedBy = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty) { FieldName = "ModifiedBy", FieldType = typeof(string) });
+				Name = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty) { FieldName = "Name", FieldType = typeof(string) });
+				Created = RegisterProperty<DateTime>(typeof(ContactGroup), new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
+				LastModified = RegisterProperty<DateTime>(typeof(ContactGroup), new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
+				CreatedBy = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty) { FieldName = "CreatedBy", FieldType = typeof(string) });
+				LastModifiedBy = RegisterProperty<string>(typeof(ContactGroup), new PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty) { FieldName = "ModifiedBy", FieldType = typeof(string) });
 				// This second registration reassigns SiteRefId and replaces the earlier one that
 				// mapped it to FKSite.
-				SiteRefId = RegisterProperty(typeof(ContactGroup), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId) { FieldName = String.Empty, FieldType = typeof(Guid) });
+				SiteRefId = RegisterProperty(typeof(ContactGroup), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId) { FieldName = String.Empty, FieldType = typeof(Guid) });
 			}
 
 			public static Csla.Core.IPropertyInfo GetBy(string propertyName)

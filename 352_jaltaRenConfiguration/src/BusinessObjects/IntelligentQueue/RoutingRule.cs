@@ -12,6 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     /// <summary>
     /// A business object representing a routing rule.
     /// </summary>

@@ -22,6 +22,7 @@ using jaltaRen.Common;
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     /// <summary>
     /// Represents the Routing Expression that is applied to the Workflow.
     /// </summary>

@@ -41,7 +41,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             public static readonly PropertyInfo<bool> RealTimeEventsEnabled
                 = RegisterProperty<bool>(typeof (AgentGroup), new PropertyInfo<bool>("RealTimeEventsEnabled", "RealTimeEventsEnabled"));
             public static readonly PropertyInfo<Guid> SiteRefId
-                = RegisterProperty<Guid>(typeof(AgentGroup), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId));
+                = RegisterProperty<Guid>(typeof(AgentGroup), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId));
             public static readonly PropertyInfo<bool> QueueCallersToGroup
                 = RegisterProperty<bool>(typeof (AgentGroup), new PropertyInfo<bool>("QueueCallersToGroup", "QueueCallersToGroup"));
             public static readonly PropertyInfo<bool> GroupUsesSkills
@@ -61,15 +61,15 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             public static readonly PropertyInfo<string> FailOverMediaServerName
                 = RegisterProperty<string>(typeof (AgentGroup), new PropertyInfo<string>("FailOverMediaServerName", "", string.Empty));
             public static readonly PropertyInfo<string> Dialable
-                = RegisterProperty<string>(typeof (AgentGroup), new PropertyInfo<string>("Dialable", Configuration.BusinessObjects.Properties.Resources.Dialable));
+                = RegisterProperty<string>(typeof (AgentGroup), new PropertyInfo<string>("Dialable", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Dialable));
             public static readonly PropertyInfo<Guid> FailOverMediaServerRefId
-                = RegisterProperty<Guid>(typeof (AgentGroup), new PropertyInfo<Guid>("FailOverMediaServerRefId", Configuration.BusinessObjects.Properties.Resources.FailoverMediaServer));
+                = RegisterProperty<Guid>(typeof (AgentGroup), new PropertyInfo<Guid>("FailOverMediaServerRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.FailoverMediaServer));
             public static readonly PropertyInfo<string> MediaServerName =
                 RegisterProperty(typeof(AgentGroup), new PropertyInfo<string>("MediaServerName", "MediaServerName", string.Empty)
                 {
                     FieldName = "MediaServerName",
                     FieldType = typeof(string),
-                    LinkedProperty = new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name)
+                    LinkedProperty = new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name)
                     {
                         FieldName = "Name",
                         FieldType = typeof(string),
@@ -79,13 +79,13 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                     }
                 });
             public static readonly PropertyInfo<Guid> MediaServerRefId =
-                RegisterProperty(typeof(AgentGroup), new PropertyInfo<Guid>("MediaServerRefId", Configuration.BusinessObjects.Properties.Resources.MediaServer));
+                RegisterProperty(typeof(AgentGroup), new PropertyInfo<Guid>("MediaServerRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.MediaServer));
             public static readonly PropertyInfo<bool> IsActive =
-                RegisterProperty(typeof(AgentGroup), new PropertyInfo<bool>("IsActive", Configuration.BusinessObjects.Properties.Resources.IsActive));
+                RegisterProperty(typeof(AgentGroup), new PropertyInfo<bool>("IsActive", jaltaRen.Configuration.BusinessObjects.Properties.Resources.IsActive));
             public static readonly PropertyInfo<bool> IsRealTime =
                 RegisterProperty(typeof (AgentGroup), new PropertyInfo<bool>("IsRealTime", "IsRealTime"));
             public static readonly PropertyInfo<string> Reporting =
-                RegisterProperty(typeof (AgentGroup), new PropertyInfo<string>("Reporting", Configuration.BusinessObjects.Properties.Resources.Reporting));
+                RegisterProperty(typeof (AgentGroup), new PropertyInfo<string>("Reporting", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Reporting));
             public static readonly PropertyInfo<bool> ExistsOnMediaServer =
                 RegisterProperty(typeof (AgentGroup), new PropertyInfo<bool>("ExistsOnMediaServer", "ExistsOnMediaServer"));
             public static readonly PropertyInfo<NodeTypes> MediaServerType =
@@ -127,22 +127,22 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             public static readonly PropertyInfo<Guid> ID =
                 RegisterProperty(typeof (AgentGroup), new PropertyInfo<Guid>("ID", "ID"));
             public static readonly PropertyInfo<string> Name =
-                RegisterProperty(typeof (AgentGroup), new PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name));
+                RegisterProperty(typeof (AgentGroup), new PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name));
             public static readonly PropertyInfo<DateTime> Created =
                 RegisterProperty(typeof (AgentGroup),
-                                 new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created));
+                                 new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created));
 
             public static readonly PropertyInfo<DateTime> LastModified
                   = RegisterProperty(typeof(AgentGroup),
-                          new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified));
+                          new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified));
 
             public static readonly PropertyInfo<string> CreatedBy
                  = RegisterProperty(typeof(AgentGroup),
-                         new PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy));
+                         new PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy));
 
             public static readonly PropertyInfo<string> LastModifiedBy
                         = RegisterProperty(typeof(AgentGroup),
-                                new PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy));
+                                new PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy));
             private static AgentGroup local;
             private static readonly object sync = new object();
             private static IDictionary<string, IPropertyInfo> mPropInfoLookup;
@@ -584,7 +584,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 	    {
 		    get
 		    {
-			    if (!Configuration.BusinessObjects.Properties.Settings.Default.ImportCSVSuspendMemberCollectionToPostSave)
+			    if (!jaltaRen.Configuration.BusinessObjects.Properties.Settings.Default.ImportCSVSuspendMemberCollectionToPostSave)
 			    {
 				    return mCsvEmployeeMembers;
 			    }
@@ -664,7 +664,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             ValidationRules.AddRule(CheckReportingNumber, new RuleArgs("Reporting", RuleSeverity.Error), 2);
 			// The MaxLength of 3 takes effect only on Elderix servers, because
 			// CheckReportingNumberLength passes every other server before the length check runs.
-			ValidationRules.AddRule(CheckReportingNumberLength, new DecoratedRuleArgs("Reporting", RuleSeverity.Error, new Dictionary<string, object>(){{ "MaxLength", 3 }}) { Description = Configuration.BusinessObjects.Properties.Resources.ErrorReportingNumber2to3Digits, ErrorMessageCode = "reporting_number_length_must_be 2_or_3_chars" }, 3);
+			ValidationRules.AddRule(CheckReportingNumberLength, new DecoratedRuleArgs("Reporting", RuleSeverity.Error, new Dictionary<string, object>(){{ "MaxLength", 3 }}) { Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorReportingNumber2to3Digits, ErrorMessageCode = "reporting_number_length_must_be 2_or_3_chars" }, 3);
             // The rule is attached to the voice flag, and the dependent registrations below rerun
             // it whenever any other channel flag changes.
             ValidationRules.AddRule(CheckMediaTypeSelection, new RuleArgs(Properties.IsEnabledForVoice.Name, RuleSeverity.Error), 4);
@@ -677,14 +677,14 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             // depends on it.
             ValidationRules.AddDependentProperty(Properties.IsEnabledForVoice, Properties.MediaServerRefId, true);
             ValidationRules.AddRule(CheckDialable, new RuleArgs("Dialable", RuleSeverity.Error), 6);
-            ValidationRules.AddRule(CheckIsEnabledForVoice, new RuleArgs(Properties.MediaServerRefId.Name, RuleSeverity.Error, Configuration.BusinessObjects.Properties.Resources.ErrorRequireOnboardMediaServer) { ErrorMessageCode = "media_server_required" }, 7);
-            ValidationRules.AddRule(CheckPrimaryAndFailover, new RuleArgs(Properties.FailOverMediaServerRefId, RuleSeverity.Error) { Description = Configuration.BusinessObjects.Properties.Resources.ErrorFailoverMatchingPrimary, ErrorMessageCode = "failover_media_server_cannot_match_primary" }, 7);
+            ValidationRules.AddRule(CheckIsEnabledForVoice, new RuleArgs(Properties.MediaServerRefId.Name, RuleSeverity.Error, jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorRequireOnboardMediaServer) { ErrorMessageCode = "media_server_required" }, 7);
+            ValidationRules.AddRule(CheckPrimaryAndFailover, new RuleArgs(Properties.FailOverMediaServerRefId, RuleSeverity.Error) { Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorFailoverMatchingPrimary, ErrorMessageCode = "failover_media_server_cannot_match_primary" }, 7);
             // Changing the failover server revalidates the primary, so a clash between the two is
             // reported on both fields.
             ValidationRules.AddDependentProperty(Properties.MediaServerRefId, Properties.FailOverMediaServerRefId);
             ValidationRules.AddRule(CheckRealTimeEventsEnabled<AgentGroup>, new RuleArgs("RealTimeEventsEnabled", RuleSeverity.Warning) { RuleIdentifier = "Enable Agent Group Events" }, 8);
-            ValidationRules.AddRule(CheckRemovingLastMember, new RuleArgs(Properties.Members.Name, RuleSeverity.Warning, Configuration.BusinessObjects.Properties.Resources.ErrorEmptyAgentGroup) { ErrorMessageCode = "group_must_contain_at_least_1_agent" }, 9);
-            ValidationRules.AddRule(CheckAGSkillsForBusinessReporterLicense, new RuleArgs(AgentGroup.Properties.GroupUsesSkills.Name, RuleSeverity.Error) { Description = Configuration.BusinessObjects.Properties.Resources.ErrorAgentGroupNotLicensedForSkills, ErrorMessageCode = "agent_group_not_licensed_for_skills" }, 10);
+            ValidationRules.AddRule(CheckRemovingLastMember, new RuleArgs(Properties.Members.Name, RuleSeverity.Warning, jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorEmptyAgentGroup) { ErrorMessageCode = "group_must_contain_at_least_1_agent" }, 9);
+            ValidationRules.AddRule(CheckAGSkillsForBusinessReporterLicense, new RuleArgs(AgentGroup.Properties.GroupUsesSkills.Name, RuleSeverity.Error) { Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorAgentGroupNotLicensedForSkills, ErrorMessageCode = "agent_group_not_licensed_for_skills" }, 10);
         }
 
         protected override void SetupDeleteItemCommand(IDbCommand aCommand, AgentGroupMember aDeletedItem)
@@ -822,7 +822,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             // New groups and inactive groups never raise it.
             if (aTarget.ExistsOnMediaServer && aTarget.IsActive && !aTarget.RealTimeEventsEnabled)
             {
-                aArgs.Description = Configuration.BusinessObjects.Properties.Resources.WarningGroupRealTimeEventsNo;
+                aArgs.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.WarningGroupRealTimeEventsNo;
                 aArgs.ErrorMessageCode = "realtime_events_disabled";
                 return false;
             }
@@ -839,7 +839,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             var isElderix = MediaSyncUtil.IsElderix(aEntity.GetMediaServerLookupValue());
             if (isElderix)
             {
-                aArgs.Description = Configuration.BusinessObjects.Properties.Resources.ErrorAgentGroupReporting;
+                aArgs.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorAgentGroupReporting;
                 aArgs.ErrorMessageCode = "reporting_number_can_contain_2_or_3_digits";
                 // The reporting number must be 2 or 3 digits only. For example, "12" and "123"
                 // pass, while "1", "1234" and "12a" fail.
@@ -851,7 +851,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
             // Every non-Elderix server, including one with no server set, uses the 1 to 7 digit
             // dialable rule instead.
-            aArgs.Description = Configuration.BusinessObjects.Properties.Resources.ErrorReportingNumber7Digits;
+            aArgs.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorReportingNumber7Digits;
             aArgs.ErrorMessageCode = "reporting_number_can_contain_1_to_7_digits";
             return Util.CommonRules.RegExMatch(aEntity, Util.CommonRules.DialableValidator(aArgs.PropertyName, new Util.Range(1, 7)));
         }
@@ -862,12 +862,12 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             {
                 if (MediaSyncUtil.IsCallator(aGroup.GetMediaServerLookupValue()))
                 {
-                    aArgs.Description = Configuration.BusinessObjects.Properties.Resources.ErrorAgentGroupID;
+                    aArgs.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorAgentGroupID;
                     aArgs.ErrorMessageCode = "agent_group_id_can_contain_1_to_7_digits";
                 }
                 else
                 {
-                    aArgs.Description = Configuration.BusinessObjects.Properties.Resources.ErrorSkillGroupID7Digits1;
+                    aArgs.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorSkillGroupID7Digits1;
                     aArgs.ErrorMessageCode = "skill_group_id_can_contain_1_to_7_digits";
                 }
                 return Util.CommonRules.RegExMatch(aGroup, Util.CommonRules.DialableValidator(aArgs.PropertyName, new Util.Range(1, 7)));
@@ -955,7 +955,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             {
                 return true;
             }
-            aArgs.Description = Configuration.BusinessObjects.Properties.Resources.ErrorMandatoryMediaTypeSelection;
+            aArgs.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorMandatoryMediaTypeSelection;
             aArgs.ErrorMessageCode = "media_type_must_be_selected";
             // This covers all five media flags. Adding a new channel flag means extending this
             // check, IsEnabledFor, SupportedMediaServerTypes, MediaServerIds, LoadFields and

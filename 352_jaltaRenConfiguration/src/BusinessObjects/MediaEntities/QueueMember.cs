@@ -425,7 +425,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
             public static PropertyInfo<Guid> QueueRefId = RegisterProperty<Guid>(typeof(QueueMember), new PropertyInfo<Guid>("QueueRefId", "QueueRefId", Guid.Empty, RelationshipTypes.PrivateField) { FieldName = "FKQueue", FieldType = typeof(Guid) });
 
-            public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(QueueMember), new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, Guid.Empty, RelationshipTypes.PrivateField) { FieldName = "FKSite", FieldType = typeof(Guid) });
+            public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(QueueMember), new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, Guid.Empty, RelationshipTypes.PrivateField) { FieldName = "FKSite", FieldType = typeof(Guid) });
 
             public static PropertyInfo<Guid> QueueMediaServerRefId = RegisterProperty<Guid>(typeof(QueueMember), new PropertyInfo<Guid>("QueueMediaServerRefId", "QueueMediaServerRefId", Guid.Empty, RelationshipTypes.PrivateField) { FieldName = "QueueMediaServerRefId", FieldType = typeof(Guid) });
 
@@ -452,7 +452,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
             public static PropertyInfo<Guid> MemberMediaServerRefId = RegisterProperty<Guid>(typeof(QueueMember), new PropertyInfo<Guid>("MemberMediaServerRefId", "MemberMediaServerRefId", Guid.Empty, RelationshipTypes.PrivateField) { FieldName = "FKNode", FieldType = typeof(Guid) });
 
-            public static PropertyInfo<String> Reporting = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("Reporting", Configuration.BusinessObjects.Properties.Resources.Reporting, String.Empty, RelationshipTypes.PrivateField) { FieldName = "Reporting", FieldType = typeof(String) });
+            public static PropertyInfo<String> Reporting = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("Reporting", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Reporting, String.Empty, RelationshipTypes.PrivateField) { FieldName = "Reporting", FieldType = typeof(String) });
 
             public static PropertyInfo<NodeTypes> NodeType = RegisterProperty<NodeTypes>(typeof(QueueMember), new PropertyInfo<NodeTypes>("NodeType", "NodeType", NodeTypes.None, RelationshipTypes.PrivateField) { FieldName = "FKNodeType", FieldType = typeof(Int32) });
 
@@ -465,15 +465,15 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             /// </summary>
             public static PropertyInfo<Guid> ID = RegisterProperty<Guid>(typeof(QueueMember), new PropertyInfo<Guid>("ID", "ID", Guid.Empty, RelationshipTypes.PrivateField) { FieldName = "Pkey", FieldType = typeof(Guid) });
 
-            public static PropertyInfo<String> Name = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("Name", Configuration.BusinessObjects.Properties.Resources.Name, String.Empty, RelationshipTypes.PrivateField) { FieldName = "Name", FieldType = typeof(String) });
+            public static PropertyInfo<String> Name = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, String.Empty, RelationshipTypes.PrivateField) { FieldName = "Name", FieldType = typeof(String) });
 
-            public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(QueueMember), new PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue, RelationshipTypes.PrivateField) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
+            public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(QueueMember), new PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, DateTime.MinValue, RelationshipTypes.PrivateField) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
 
-            public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(QueueMember), new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue, RelationshipTypes.PrivateField) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
+            public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(QueueMember), new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, DateTime.MinValue, RelationshipTypes.PrivateField) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
 
-            public static PropertyInfo<String> CreatedBy = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, String.Empty, RelationshipTypes.PrivateField) { FieldName = "CreatedBy", FieldType = typeof(String) });
+            public static PropertyInfo<String> CreatedBy = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, String.Empty, RelationshipTypes.PrivateField) { FieldName = "CreatedBy", FieldType = typeof(String) });
 
-            public static PropertyInfo<String> LastModifiedBy = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, String.Empty, RelationshipTypes.PrivateField) { FieldName = "ModifiedBy", FieldType = typeof(String) });
+            public static PropertyInfo<String> LastModifiedBy = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, String.Empty, RelationshipTypes.PrivateField) { FieldName = "ModifiedBy", FieldType = typeof(String) });
 
             #endregion RO Properties
 

@@ -20,6 +20,7 @@ using BusinessObjectsResources = jaltaRen.Configuration.BusinessObjects.Properti
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
     using jaltaRen.Configuration.Properties;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
     [Serializable]
     public class RingGroup : MiVBQueue, MediaSync.Mixml.IResiliantMediaEntity
     {

@@ -14,6 +14,7 @@ using System.Data;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 {

@@ -397,33 +397,33 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
       /// </summary>
       public static PropertyInfo<DateTime> Created = RegisterProperty<DateTime>(typeof(ReportType),
           new PropertyInfo<DateTime>("Created",
-          Configuration.BusinessObjects.Properties.Resources.Created, new DateTime(), RelationshipTypes.Child) { FieldName = "", FieldType = typeof(DateTime) });
+          jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, new DateTime(), RelationshipTypes.Child) { FieldName = "", FieldType = typeof(DateTime) });
       /// <summary>
       /// last modified on
       /// </summary>
       public static PropertyInfo<DateTime> LastModified = RegisterProperty<DateTime>(typeof(ReportType),
-          new PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, new DateTime(), RelationshipTypes.Child)
+          new PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, new DateTime(), RelationshipTypes.Child)
           { FieldName = "", FieldType = typeof(DateTime) });
 
       public static PropertyInfo<String> CreatedBy = RegisterProperty<String>(typeof(ReportType),
-          new PropertyInfo<String>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, String.Empty, RelationshipTypes.Child)
+          new PropertyInfo<String>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, String.Empty, RelationshipTypes.Child)
           { FieldName = "", FieldType = typeof(string) });
       /// <summary>
       /// last modified by
       /// </summary>
       public static PropertyInfo<String> LastModifiedBy = RegisterProperty<String>(typeof(ReportType),
-          new PropertyInfo<String>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, String.Empty, RelationshipTypes.Child)
+          new PropertyInfo<String>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, String.Empty, RelationshipTypes.Child)
           { FieldName = "", FieldType = typeof(string) });
 
       /// <summary>
       /// Name keeps its "Name" column. Initialize pushes this name into the base entity's property.
       /// </summary>
       public static PropertyInfo<String> Name = RegisterProperty<String>(typeof(ReportType),
-          new PropertyInfo<String>("Name", Configuration.BusinessObjects.Properties.Resources.Name, String.Empty, RelationshipTypes.Child)
+          new PropertyInfo<String>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, String.Empty, RelationshipTypes.Child)
           { FieldName = "Name", FieldType = typeof(string) });
 
       public static PropertyInfo<Guid> SiteRefId = RegisterProperty<Guid>(typeof(ReportType),
-          new PropertyInfo<Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, new Guid(), RelationshipTypes.Child)
+          new PropertyInfo<Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, new Guid(), RelationshipTypes.Child)
           { FieldName = "", FieldType = typeof(Guid) });
       #endregion
     }

@@ -329,7 +329,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
          {
             // Default MSSQL is overwritten with Excel in New; stored as an int in the DriverType
             // column.
-            DatabaseType = RegisterProperty<DatabaseType>(typeof(OleDatabase), new PropertyInfo<DatabaseType>("DatabaseType", "DatabaseType", Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType.MSSQL, RelationshipTypes.PrivateField)
+            DatabaseType = RegisterProperty<DatabaseType>(typeof(OleDatabase), new PropertyInfo<DatabaseType>("DatabaseType", "DatabaseType", jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType.MSSQL, RelationshipTypes.PrivateField)
             {
                FieldName = "DriverType",
                FieldType = typeof(int)

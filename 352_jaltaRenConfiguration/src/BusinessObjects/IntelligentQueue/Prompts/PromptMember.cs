@@ -326,19 +326,19 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 Langauge = RegisterProperty<jaltaRen.Lookup.Languages>(typeof(PromptMember), new Csla.PropertyInfo<jaltaRen.Lookup.Languages>("Langauge", "Langauge", jaltaRen.Lookup.Languages.English_UnitedStates) { FieldName = "LanguageType", FieldType = typeof(int) });
                 ValueMember = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("ValueMember", "ValueMember", string.Empty) { FieldName = "ValueMember", FieldType = typeof(string) });
                 PromptType = RegisterProperty<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(typeof(PromptMember), new Csla.PropertyInfo<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>("PromptType", "PromptType", global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) { FieldName = "PromptType", FieldType = typeof(int) });
-                Name = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("Name", Configuration.BusinessObjects.Properties.Resources.Name, string.Empty) { FieldName = "Name", FieldType = typeof(string) });
+                Name = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty) { FieldName = "Name", FieldType = typeof(string) });
                 PromptRefID = RegisterProperty<System.Guid>(typeof(PromptMember), new Csla.PropertyInfo<System.Guid>("PromptRefID", "PromptRefID", default(System.Guid)) { FieldName = "FKPrompt", FieldType = typeof(System.Guid) });
 
                 ExistsOnDisk = RegisterProperty<bool>(typeof(PromptMember), new Csla.PropertyInfo<bool>("ExistsOnDisk", "ExistsOnDisk", false) { FieldName = "ExistsOnDisk", FieldType = typeof(bool) });
 
                 // Entity Properties
                 ID = RegisterProperty<System.Guid>(typeof(PromptMember), new Csla.PropertyInfo<System.Guid>("ID", "ID", default(System.Guid)) { FieldName = "Pkey", FieldType = typeof(System.Guid) });
-                Created = RegisterProperty<DateTime>(typeof(PromptMember), new Csla.PropertyInfo<DateTime>("Created", Configuration.BusinessObjects.Properties.Resources.Created, default(DateTime)) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
-                LastModified = RegisterProperty<DateTime>(typeof(PromptMember), new Csla.PropertyInfo<DateTime>("LastModified", Configuration.BusinessObjects.Properties.Resources.LastModified, default(DateTime)) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
-                CreatedBy = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("CreatedBy", Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty) { FieldName = "CreatedBy", FieldType = typeof(string) });
-                LastModifiedBy = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("LastModifiedBy", Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty) { FieldName = "ModifiedBy", FieldType = typeof(string) });
+                Created = RegisterProperty<DateTime>(typeof(PromptMember), new Csla.PropertyInfo<DateTime>("Created", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Created, default(DateTime)) { FieldName = "CreatedOn", FieldType = typeof(DateTime) });
+                LastModified = RegisterProperty<DateTime>(typeof(PromptMember), new Csla.PropertyInfo<DateTime>("LastModified", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModified, default(DateTime)) { FieldName = "ModifiedOn", FieldType = typeof(DateTime) });
+                CreatedBy = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("CreatedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.CreatedBy, string.Empty) { FieldName = "CreatedBy", FieldType = typeof(string) });
+                LastModifiedBy = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("LastModifiedBy", jaltaRen.Configuration.BusinessObjects.Properties.Resources.LastModifiedBy, string.Empty) { FieldName = "ModifiedBy", FieldType = typeof(string) });
                 
-                SiteRefId = RegisterProperty<System.Guid>(typeof(PromptMember), new Csla.PropertyInfo<System.Guid>("SiteRefId", Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(System.Guid)) { FieldName = "", FieldType = typeof(System.Guid) });
+                SiteRefId = RegisterProperty<System.Guid>(typeof(PromptMember), new Csla.PropertyInfo<System.Guid>("SiteRefId", jaltaRen.Configuration.BusinessObjects.Properties.Resources.SiteRefId, default(System.Guid)) { FieldName = "", FieldType = typeof(System.Guid) });
             }
 
             public static Csla.Core.IPropertyInfo GetBy(string propertyName)
@@ -406,7 +406,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             if (!((PromptMember)target).IsFileOnHardDrive)
             {
                 lIsValid = false;
-                e.Description = string.Format(e.Description, Configuration.BusinessObjects.Properties.Resources.SelectedMember);
+                e.Description = string.Format(e.Description, jaltaRen.Configuration.BusinessObjects.Properties.Resources.SelectedMember);
             }
 
             return lIsValid;
