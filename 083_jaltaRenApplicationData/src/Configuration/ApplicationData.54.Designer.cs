@@ -2,7 +2,6 @@ namespace jaltaRen.Application.Data.Configuration {
     public partial class ApplicationData : global::System.Data.DataSet {
         public partial class tblConfig_QueueAnnouncementRow : global::System.Data.DataRow {
             
-            private tblConfig_QueueAnnouncementDataTable tabletblConfig_QueueAnnouncement;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetModifiedByClientIdNull() {

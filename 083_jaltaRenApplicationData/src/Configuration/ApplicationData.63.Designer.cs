@@ -9,7 +9,6 @@ namespace jaltaRen.Application.Data.Configuration {
         ///</summary>
         public partial class tblCCS_EmployeeSchedulingProfileRow : global::System.Data.DataRow {
             
-            private tblCCS_EmployeeSchedulingProfileDataTable tabletblCCS_EmployeeSchedulingProfile;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public long MaximumYearlyWorkTime {

@@ -9,7 +9,6 @@ namespace jaltaRen.Application.Data.Configuration {
         
         public partial class tblConfig_VWM_Rules_RoutingRulesRow : global::System.Data.DataRow {
             
-            private tblConfig_VWM_Rules_RoutingRulesDataTable tabletblConfig_VWM_Rules_RoutingRules;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsModifiedByNull() {

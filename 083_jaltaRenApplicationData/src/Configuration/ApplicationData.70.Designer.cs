@@ -4,7 +4,6 @@ namespace jaltaRen.Application.Data.Configuration {
     public partial class ApplicationData : global::System.Data.DataSet {
         public partial class tblConfig_WorkLoadRow : global::System.Data.DataRow {
             
-            private tblConfig_WorkLoadDataTable tabletblConfig_WorkLoad;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.Guid FKSite {

@@ -724,7 +724,6 @@ namespace jaltaRen.Application.Data.Configuration {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class EmbeddedAdherenceRow : global::System.Data.DataRow {
             
-            private ApplicationData.EmbeddedAdherenceDataTable tableEmbeddedAdherence;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal EmbeddedAdherenceRow(global::System.Data.DataRowBuilder rb) : 

@@ -11,7 +11,6 @@ namespace jaltaRen.Application.Data.Configuration {
     public partial class ApplicationData : DataSet {
         public partial class tblSecurity_RoleRow : DataRow {
             
-            private tblSecurity_RoleDataTable tabletblSecurity_Role;
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.Guid FKSiteList {

@@ -901,7 +901,7 @@ namespace jaltaRen.Application.Data.Configuration
 		/// <param name="applicationData">this typed DataSet</param>
 		/// <param name="shiftTimeEvent">shift to get the expected state descriptions for</param>
 		/// <returns>the expected states for the shift parameter - or empty string if no expected states</returns>
-		public static String GetShiftExpectedStates(this ApplicationData applicationData, tblShiftTimeEventRow shiftTimeEvent)
+		public static String GetShiftExpectedStates(this ApplicationData applicationData, TimeEventData.tblShiftTimeEventRow shiftTimeEvent)
 		{
 			var expectedSb = new System.Text.StringBuilder();
 			var shiftType = SchedulingData.Instance.ConfigurationData.tblShiftType.FindByShiftTypeID(shiftTimeEvent.ShiftTypeID);
@@ -938,7 +938,7 @@ namespace jaltaRen.Application.Data.Configuration
 		/// <param name="applicationData">this typed DataSet</param>
 		/// <param name="embeddedTimeEvent">shift to get the expected state descriptions for</param>
 		/// <returns>the expected states for the embedded time event - or empty string if no expected states</returns>
-		public static String GetEmbeddedExpectedStates(this ApplicationData applicationData, tblEmbeddedTimeEventRow embeddedTimeEvent)
+		public static String GetEmbeddedExpectedStates(this ApplicationData applicationData, TimeEventData.tblEmbeddedTimeEventRow embeddedTimeEvent)
 		{
 			var expectedSb = new System.Text.StringBuilder();
 			// Only Break and Job events have expected states; any other type returns an empty
