@@ -58,7 +58,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         /// </summary>
         public ClientMsg LoginAgent(Guid agentId, string extension = null, string pin = null)
         {
-            return mRealTimeClient.DeviceControlClient.AgentLogin(agentId, extension ?? string.Empty, pin);
+            return mRealTimeClient.DeviceControlClient.AgentLogin(agentId, extension ?? string.Empty, pin, null);
         }
 
         public ClientMsg LoginExternalAgent(Guid agentId)

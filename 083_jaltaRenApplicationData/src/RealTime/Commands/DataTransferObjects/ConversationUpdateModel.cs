@@ -15,8 +15,8 @@ namespace jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects
     {
         public ConversationUpdateModel()
         {
-            // Defaults to None so a model with no action set requests no action.
-            ConversationAction = ConversationActionType.None;
+            // Defaults to Unknown (no valid action) so a model with no action set requests no action.
+            ConversationAction = ConversationActionType.Unknown;
         }
 
         public string Id { get; set; }

@@ -50,6 +50,14 @@ namespace jaltaRen.Framework.Common.PropertyServices
     }
 
     /// <summary>
+    /// Sets the value of a given property as above, naming the property by an expression such as () => Name.
+    /// </summary>
+    protected void SetPropertyValue<T>(ref T aProperty, T aNewValue, System.Linq.Expressions.Expression<Func<T>> aPropertyExpression)
+    {
+      SetPropertyValue(ref aProperty, aNewValue, ((System.Linq.Expressions.MemberExpression)aPropertyExpression.Body).Member.Name);
+    }
+
+    /// <summary>
     /// Raises the PropertyChanged event.
     /// </summary>
     /// <param name="aPropertyNames">The name of the property that has been changed.</param>

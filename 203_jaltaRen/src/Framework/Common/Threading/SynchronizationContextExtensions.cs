@@ -19,5 +19,21 @@ namespace jaltaRen.Framework.Common.Threading
 
             aContext.Post(aState => aAction((T)aState), aArg);
         }
+
+        /// <summary>
+        /// Runs the function on the context (Send: this waits for it) and returns its result; without a
+        /// context it runs right away on the calling thread.
+        /// </summary>
+        public static T Read<T>(this SynchronizationContext aContext, Func<T> aFunc)
+        {
+            if (aContext == null)
+            {
+                return aFunc();
+            }
+
+            T result = default(T);
+            aContext.Send(aState => result = aFunc(), null);
+            return result;
+        }
     }
 }
