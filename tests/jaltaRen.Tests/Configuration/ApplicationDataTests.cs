@@ -1,14 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Data;
 using jaltaRen.Application.Data.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using Xunit;
 
 namespace jaltaRen.Tests.Configuration
 {
     /// <summary>
     /// The client's ApplicationData, loaded from XML as the config provider keeps it (constraints off), and its
-    /// own lookups over the joined pieces: queue groups through their member relations, DND codes, media servers.
+    /// own lookups over the joined pieces: queue groups through their member relations, DND codes, media servers, and a
+    /// DSYourSite merged in by table name as ConfigProvider does.
     /// </summary>
     public class ApplicationDataTests
     {
@@ -61,6 +64,20 @@ namespace jaltaRen.Tests.Configuration
             data.tblEnterpriseConfig_Node.FindByPkey(Node).NodeID = 4;
             Assert.Equal(Node, data.GetMediaServerPkeyFor(4));
             Assert.Equal(Guid.Empty, data.GetMediaServerPkeyFor(3));
+        }
+
+        [Fact]
+        public void A_your_site_merged_in_as_the_config_provider_does_gives_agents_their_node()
+        {
+            var yourSite = DSYourSite.CreateDralelioYourSite();
+            var node = yourSite.Create3300MediaServer("ms1");
+            var agent = yourSite.CreateAgent("a1", "100", node.Pkey);
+
+            var data = new ApplicationData(true) { EnforceConstraints = false };
+            data.Merge(yourSite, false, MissingSchemaAction.Ignore);
+
+            Assert.Equal("ms1", data.tblConfig_Agent.FindByPkey(agent.Pkey).tblEnterpriseConfig_NodeRow.Name);
+            Assert.Equal(node.Pkey, data.GetMediaServerPkeyFor((short)node.NodeID));
         }
     }
 }
