@@ -9,7 +9,7 @@ using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Common.ForecastingSchedulingBridge;
 using jaltaRen.CCS.Common.EventArgs;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.ConfigurationData;
 using jaltaRen.CCS.Client.Dialogs;
 using jaltaRen.CCS.Client.Dialogs.ScheduleBuilder;
 using jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration;

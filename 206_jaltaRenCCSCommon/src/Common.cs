@@ -550,7 +550,12 @@ namespace jaltaRen.CCS.Common
 		/// <summary>
 		/// NoValue is the last member, 7, and lies outside the real view ranges 0 to 6.
 		/// </summary>
-		NoValue = 7
+		NoValue = 7,
+		// The names the client's timebar views use for the same views.
+		Day = OneDay,
+		Week = OneWeek,
+		Weekly = OneWeek,
+		Month = OneMonth
 	}
 
 	[System.Flags]

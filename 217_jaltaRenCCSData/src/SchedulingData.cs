@@ -26,6 +26,9 @@ namespace jaltaRen.CCS.Data
 
         public ConfigurationData ConfigurationData { get; }
 
+        /// <summary>The ACD setup (queues, agent groups, agents) of the schedules' queues, loaded on demand.</summary>
+        public ACDConfigurationData ACDConfigurationData { get; } = new ACDConfigurationData();
+
         public PrimaryTimeEventList<PrimaryTimeEvent> PrimaryTimeEventList { get; }
 
         /// <summary>

@@ -20,19 +20,6 @@ namespace jaltaRen.CCS.Data
 {
     public static partial class ServerUpdateManager
     {
-        #region Events
-        public delegate void BeginServerSynchHandler(DataUpdateType updateType);
-        public delegate void BeginServerUpdateHandler(DataUpdateType updateType);
-        public delegate void DataChangeRequiresResummarizeHandler();
-        public delegate void EndServerSynchHandler(DataUpdateType updateType);
-        public delegate void EndServerUpdateHandler(DataUpdateType updateType, string caption, string message);
-        public delegate void InactiveShiftsDeletedSynchHandler(List<ShiftDetails> deletedInactiveShifts);
-        public delegate void ScheduleActivatedHandler(Guid scheduleID);
-        public delegate void SchedulesDeletedSynchHandler(string[] scheduleNames);
-        public delegate void SendChangesToDatabaseExceptionHandler(Exception ex);
-        public delegate void ShutDownCommandReceivedHandler(string message);
-        #endregion Events
-
         #region Private Methods
 
 

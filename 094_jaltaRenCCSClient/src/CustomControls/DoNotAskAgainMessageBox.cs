@@ -39,7 +39,7 @@ namespace jaltaRen.CCS.Client.CustomControls
             // This default size is kept when the message fits on a single line no wider than 318
             // pixels.
             Size formSize = new Size(400, 121);
-            using (Graphics g = this.CreateGraphics())
+            using (System.Drawing.Graphics g = this.CreateGraphics())
             {
                 SizeF textSize = g.MeasureString(message, this.messageText.Font);
                 if (textSize.Width > MINIMUM_MESSAGE_WIDTH)

@@ -6,8 +6,6 @@ using System.Data;
 using System;
 namespace jaltaRen.CCS.Client.CustomControls
 {
-    public delegate void EventTypeSelectorHandler(IList items);
-
     public partial class ListBoxSelector : UserControl
     {
         #region Event Notifiers

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.ConfigurationData;
 
 namespace jaltaRen.CCS.Client.CustomControls
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
-using jaltaRen.CCS.Data.TimeEventData;
+using static jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.TimeEventData;
 
 namespace jaltaRen.CCS.Client.Dialogs
 {

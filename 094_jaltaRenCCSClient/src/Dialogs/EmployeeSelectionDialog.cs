@@ -345,7 +345,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                 if (!checkEdit.Checked && showPrompt && !m_isNewSchedule)
                 {
                     DoNotAskAgainMessageBox dlg = new DoNotAskAgainMessageBox(
-                        Resources.WarningIcon.ToBitmap(),
+                        Properties.Resources.WarningIcon.ToBitmap(),
                         DialogResources.EmployeeSelectionCaption,
                         DialogResources.EmployeeSelection_RemovingSelectedEmployeeMessage,
                         Preference.Configuration_ShowRemoveSelectedEmployeePrompt);
@@ -392,7 +392,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                     if (!promptShowed && showPrompt && !m_isNewSchedule)
                     {
                         DoNotAskAgainMessageBox dlg = new DoNotAskAgainMessageBox(
-                            Resources.WarningIcon.ToBitmap(),
+                            Properties.Resources.WarningIcon.ToBitmap(),
                             DialogResources.EmployeeSelectionCaption,
                             DialogResources.EmployeeSelection_RemovingSelectedEmployeeMessage,
                             Preference.Configuration_ShowRemoveSelectedEmployeePrompt);
@@ -458,7 +458,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             if (m_dataChanged && showPrompt)
             {
                 DoNotAskAgainMessageBox dlg = new DoNotAskAgainMessageBox(
-                    Resources.WarningIcon.ToBitmap(),
+                    Properties.Resources.WarningIcon.ToBitmap(),
                     DialogResources.Generic_CancelChangeCaption,
                     DialogResources.Generic_CancelChangeMessage, 
                     Preference.Generic_ShowCancelChangesPrompt);

@@ -19,7 +19,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 		{
 			InitializeComponent();
 			label1.Text = message;
-			m_icon = Resources.WarningIcon;
+			m_icon = Properties.Resources.WarningIcon;
 		}
 
 

@@ -837,12 +837,12 @@ namespace jaltaRen.CCS.Client.TimebarView
         }
 
         #region Public Methods
-        public virtual void PaintTimebar(Graphics graphics)
+        public virtual void PaintTimebar(System.Drawing.Graphics graphics)
         {
             PaintTimebar(false, graphics);
         }
 
-        public virtual void PaintTimebar(bool forceRepaintToBackBuffer, Graphics graphics)
+        public virtual void PaintTimebar(bool forceRepaintToBackBuffer, System.Drawing.Graphics graphics)
         {
             if (forceRepaintToBackBuffer)
             {
@@ -940,7 +940,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             }
 
             m_backBuffer = new Bitmap(ClientRectangle.Width, ClientRectangle.Height);
-            Graphics graphics = Graphics.FromImage(m_backBuffer);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(m_backBuffer);
 
             graphics.FillPath(m_backColorBrush, m_controlPath);
             // Detached rows are skipped, so the overtime list and times of a removed shift are

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.ConfigurationData;
 using jaltaRen.CCS.Data.BusinessObjects;
 using jaltaRen.Framework.Common;
 

@@ -1,5 +1,5 @@
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.ConfigurationData;
 using System;
 using System.Collections;
 using System.Collections.Generic;

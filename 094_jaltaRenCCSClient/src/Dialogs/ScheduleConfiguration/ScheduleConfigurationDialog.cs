@@ -11,7 +11,7 @@ using Syncfusion.Windows.Forms.Tools;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Data.BusinessObjects;
-using jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.ConfigurationData;
 using jaltaRen.CCS.Client.CustomControls;
 using jaltaRen.CCS.Client.Reports;
 using jaltaRen.Configuration;

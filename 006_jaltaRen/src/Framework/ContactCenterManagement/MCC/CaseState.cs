@@ -23,6 +23,11 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
 
         Resolved,
 
-        Closed
+        Closed,
+
+        /// <summary>
+        /// A case whose state has not been read.
+        /// </summary>
+        Unknown
     }
 }

@@ -42,6 +42,10 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// Add new actions after this member so the existing values are kept.
         /// </summary>
-        RetrySent
+        RetrySent,
+        /// <summary>
+        /// No agent action recorded yet.
+        /// </summary>
+        Default
     }
 }

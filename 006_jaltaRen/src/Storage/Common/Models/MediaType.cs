@@ -14,6 +14,11 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// None is 5. Because it is not 0, the default value of this enum is Email.
         /// </summary>
-        None = 5
+        None = 5,
+        /// <summary>
+        /// The media of an item whose media is not known; Default names the same value.
+        /// </summary>
+        Unknown = 6,
+        Default = Unknown
     }
 }

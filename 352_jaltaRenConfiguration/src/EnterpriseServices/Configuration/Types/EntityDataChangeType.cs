@@ -7,6 +7,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
   {
     Add = 0,
     Edit = 1,
-    Delete = 2
+    Delete = 2,
+    AssignmentChanged = 3
   }
 }

@@ -1,0 +1,27 @@
+// The resources of the CCS client that its forms and timebars read: blank placeholder pictures
+// (Properties/Resources.resx), looked up by name.
+namespace jaltaRen.CCS.Client.Properties
+{
+    using System.Drawing;
+
+    internal static class Resources
+    {
+        private static System.Resources.ResourceManager s_resourceManager;
+
+        internal static System.Resources.ResourceManager ResourceManager =>
+            s_resourceManager ?? (s_resourceManager = new System.Resources.ResourceManager("jaltaRen.CCS.Client.Properties.Resources", typeof(Resources).Assembly));
+
+        internal static Icon WarningIcon => (Icon)ResourceManager.GetObject("WarningIcon");
+        internal static Bitmap Shift => (Bitmap)ResourceManager.GetObject("Shift");
+        internal static Bitmap Timeoff => (Bitmap)ResourceManager.GetObject("Timeoff");
+        internal static Bitmap Unavailable => (Bitmap)ResourceManager.GetObject("Unavailable");
+        internal static Bitmap Recurring => (Bitmap)ResourceManager.GetObject("Recurring");
+        internal static Bitmap RecurringExempted => (Bitmap)ResourceManager.GetObject("RecurringExempted");
+        internal static Bitmap Locked => (Bitmap)ResourceManager.GetObject("Locked");
+        internal static Bitmap Expanded => (Bitmap)ResourceManager.GetObject("Expanded");
+        internal static Bitmap Collapsed => (Bitmap)ResourceManager.GetObject("Collapsed");
+        internal static Bitmap processing => (Bitmap)ResourceManager.GetObject("processing");
+        internal static Bitmap WizardIcon => (Bitmap)ResourceManager.GetObject("WizardIcon");
+        internal static Bitmap PurpleBar => (Bitmap)ResourceManager.GetObject("PurpleBar");
+    }
+}
