@@ -4,12 +4,9 @@ using jaltaRen.CCS.Common;
 using DevExpress.Utils.Menu;
 using jaltaRen.CCS.Client.CustomControls;
 using jaltaRen.CCS.Client.Dialogs.ScheduleBuilder;
-using jaltaRen.CCS.Client.Common.Shared;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Grid;
 using System.Drawing.Drawing2D;
-using jaltaRen.CCS.Client.Common.Utility;
-using jaltaRen.CCS.Common.SchedulerConstraintData;
 using Syncfusion.Windows.Forms.GridHelperClasses;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.CCS.Data.BusinessObjects;
 using BusinessObjects = jaltaRen.CCS.Data.BusinessObjects;
 
 namespace jaltaRen.CCS.Client.TimebarView
