@@ -21,21 +21,14 @@ using DevExpress.XtraEditors.Controls;
 using Syncfusion.Windows.Forms.Tools;
 using jaltaRen.CCS;
 using jaltaRen.CCS.Client.Dialogs;
-using jaltaRen.CCS.Client.ViewControls;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Data.BusinessObjects;
-using jaltaRen.CCS.Data.UserInterface;
 using jaltaRen.CCS.ClientRemoting;
-using jaltaRen.CCS.DataProxy;
 using jaltaRen.Configuration;
 using jaltaRen.CustomControls.Dialog;
-using jaltaRen.CustomControls.Dialog.PasswordDialogTypes;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Logic;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.ForecastingPlugin;
-using jaltaRen.ForecastingPlugin.DataServices;
 using jaltaRen.Framework.ContactCenterManagement.RecurrenceServices;
 
 namespace jaltaRen.CCS.Client

@@ -9,7 +9,6 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.Threading;
 
-using jaltaRen.ForecastingPlugin;
 using jaltaRen.CCS.Client.Properties;
 
 using jaltaRen.CCS.Data;
@@ -19,10 +18,7 @@ using ScheduleBuilder;
 
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Licensing;
 
-using jaltaRen.CCS.ScheduleBuilder.Common;
-using jaltaRen.CCS.ClientRemoting.TCPFramework;
 
 
 namespace jaltaRen.CCS.Client

@@ -227,7 +227,8 @@ namespace jaltaRen.CCS.Common
 		Breaks = Break,
 		Jobs = Job,
 		WorkAssignment = Job,
-		ShiftEvent = Shift
+		ShiftEvent = Shift,
+		CustomEvent = Unavailable
 	}
 
 	/// <summary> 

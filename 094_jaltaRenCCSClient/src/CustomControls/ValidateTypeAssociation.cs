@@ -1,5 +1,4 @@
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using jaltaRen.CCS.Client.CustomControls.ScheduleBuilder;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 
-using jaltaRen.CCS.Client.Helpers;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 

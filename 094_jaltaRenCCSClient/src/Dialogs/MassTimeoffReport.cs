@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using jaltaRen.CCS.Client.Utility;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Data.BusinessObjects;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using jaltaRen.CCS.Client;
 using jaltaRen.Framework.ContactCenterManagement;
+using RecurrenceServices = jaltaRen.Framework.ContactCenterManagement.RecurrenceServices;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Common;
 

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 using System.Linq;
-using jaltaRen.CCS.CustomControls;
-using jaltaRen.CCS.Data.Enums;
 using System.Threading;
 
 

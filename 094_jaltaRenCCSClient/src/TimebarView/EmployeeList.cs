@@ -6,14 +6,11 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Scheduling.Business;
-using jaltaRen.CodebaseUI.Framework.Services;
 using Resources = jaltaRen.CCS.Client.Properties.Resources;
 using tblEmployeeRow = jaltaRen.CCS.Data.ConfigurationData.tblEmployeeRow;
 
 namespace jaltaRen.CCS.Client.TimebarView
 {
-    public delegate void EmployeeRowMappingResetHandler(Dictionary<Guid, int> newMapping);
 
     public class EmployeeList : UserControl
     {

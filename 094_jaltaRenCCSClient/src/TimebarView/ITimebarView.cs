@@ -5,8 +5,6 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Client.CustomControls;
-using jaltaRen.CCS.Client.CustomControls.ScheduleBuilder;
-using jaltaRen.CCS.Client.Controls.CustomRuleControls;
 using EmployeePriority = System.Nullable<System.Int32>;
 using jaltaRen.Framework.ContactCenterManagement.RecurrenceServices;
 

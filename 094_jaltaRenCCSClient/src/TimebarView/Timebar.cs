@@ -1070,7 +1070,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             graphics.Dispose();
         }
 
-        private int PaintTextOnTimebar(Graphics graphics, int contentOffset, string text)
+        private int PaintTextOnTimebar(System.Drawing.Graphics graphics, int contentOffset, string text)
         {
             RectangleF textRect = new Rectangle(Point.Empty, ClientRectangle.Size);
             textRect.X += contentOffset;

@@ -8,21 +8,17 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 using jaltaRen.CCS.Client;
-using jaltaRen.CCS.Client.Common.Controls;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Data.BusinessObjects;
-using jaltaRen.CCS.RecurrenceUtilities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
+using RecurrenceServices = jaltaRen.Framework.ContactCenterManagement.RecurrenceServices;
 
 namespace jaltaRen.CCS.Client.TimebarView
 {
     #region TimebarContainer class
 
-    public delegate void BeginSuspendGridViewSynchHandler();
-    public delegate void EndSuspendGridViewSynchHandler();
-    public delegate void RecurrenceDialogAbortedHandler();
 
     /// <summary>
     /// This usercontrol handles all the visual entities of a collection of timebars. Its role is 

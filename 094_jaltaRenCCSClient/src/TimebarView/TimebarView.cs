@@ -1,6 +1,5 @@
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Common.Client;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

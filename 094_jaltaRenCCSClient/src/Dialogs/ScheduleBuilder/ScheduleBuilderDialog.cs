@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using GalaSoft.MvvmLight.Command;
-using jaltaRen.CCS.Data.RemoteCaller.Objects;
 using jaltaRen.CCS.ScheduleBuilder;
-using jaltaRen.Framework.Remoting;
 
 
 namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder

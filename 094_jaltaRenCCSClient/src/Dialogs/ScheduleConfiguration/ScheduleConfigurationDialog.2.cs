@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using jaltaRen.CCS.Client.Dialogs;
 using jaltaRen.CCS.Common;
-using jaltaRen.CCS.Client.CommonUtilities;
 using jaltaRen.CCS.Data;
 using ConfigurationData = jaltaRen.CCS.Data.ConfigurationData;
 using SchedulingData = jaltaRen.CCS.Data.SchedulingData;

@@ -12,18 +12,12 @@ using System.ComponentModel;
 using System.Text;
 using System.Xml.Serialization;
 using jaltaRen.CCS.Common;
-using jaltaRen.CCS.Client.Common;
-using jaltaRen.CCS.Client.ContextMenu;
 using jaltaRen.CCS.Client.CustomControls;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Common.Scheduling;
 using jaltaRen.Common;
-using jaltaRen.CCS.Common.DeserializationBinder;
-using jaltaRen.CCS.Data.Localization;
 using Syncfusion.Windows.Forms;
 using Timer = System.Threading.Timer;
 using jaltaRen.CCS.Client.Dialogs;
-using jaltaRen.CCS.Client.CustomControls.WorkforceDashboard;
 using System.Windows.Threading;
 using System.Globalization;
 

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Text;
 using jaltaRen.Common;
 using jaltaRen.CCS.Data;
-using jaltaRen.Common.Security;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.ConfigurationControls;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 

@@ -13,7 +13,6 @@ using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Data.BusinessObjects;
 using static jaltaRen.CCS.Data.ConfigurationData;
 using jaltaRen.CCS.Client.CustomControls;
-using jaltaRen.CCS.Client.Reports;
 using jaltaRen.Configuration;
 using jaltaRen.CustomControls;
 using jaltaRen.Framework.Common;

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Client.CustomControls;
-using jaltaRen.CCS.Utilities;
-using jaltaRen.CustomControls.Elements;
-using jaltaRen.CustomControls.Elements.Grids;
 
 namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 {

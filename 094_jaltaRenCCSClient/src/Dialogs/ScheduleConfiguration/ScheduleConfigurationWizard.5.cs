@@ -16,10 +16,7 @@ using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using jaltaRen.CCS.Data;
 using jaltaRen.CustomControls;
-using jaltaRen.CCS.Data.Scheduling;
 using System.ComponentModel;
-using jaltaRen.CCS.Client.ClientModel;
-using jaltaRen.CCS.Client.ExecutionServices;
 using jaltaRen.Framework.Common;
 
 namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration

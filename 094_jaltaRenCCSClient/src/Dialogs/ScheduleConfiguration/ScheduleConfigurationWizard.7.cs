@@ -8,25 +8,16 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using jaltaRen.CCS.Common;
-using jaltaRen.CCS.Common.Scheduling;
 using jaltaRen.CCS.ScheduleBuilder;
-using jaltaRen.CCS.Common.Forecasting;
-using jaltaRen.CCS.DataSharing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
-using jaltaRen.CCS.Common.LicensingData;
-using jaltaRen.CCS.Client.Common.UserControls;
 using jaltaRen.CCS.Data;
 using DevExpress.XtraGrid.Columns;
-using jaltaRen.CCS.Common.TreeSettingsData;
-using ContactCenterManagement;
 using Syncfusion.Shared;
 using Syncfusion.Windows.Forms.Tools;
 using jaltaRen.CCS.Client.Dialogs.ScheduleBuilder;
 using static jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration.ScheduleConfigurationWizard;
-using jaltaRen.CCS.Common.RoosterSettings;
 using System.Windows.Forms.Design;
-using jaltaRen.CCS.Client.Common;
 using Syncfusion.Windows.Forms;
 
 namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
@@ -36,46 +27,6 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
         #region Private Nested Structures
 
-        /// <summary>
-        /// Pairs a tree node's device kind with the data row behind it. Being a struct, a copy
-        /// taken from a node's tag is independent, so setting DeviceType or DataRow on it leaves
-        /// the stored value unchanged.
-        /// </summary>
-        private struct NodeData
-        {
-            private DeviceType m_deviceType;
-            private DataRow m_dataRow;
-
-            public NodeData(DeviceType deviceType, DataRow dataRow)
-            {
-                m_deviceType = deviceType;
-                m_dataRow = dataRow;
-            }
-
-            public DeviceType DeviceType
-            {
-                get
-                {
-                    return m_deviceType;
-                }
-                set
-                {
-                    m_deviceType = value;
-                }
-            }
-            public DataRow DataRow
-            {
-                get
-                {
-                    return m_dataRow;
-                }
-                set
-                {
-                    m_dataRow = value;
-                }
-            }
-
-        }
 
         /// <summary>
         /// Read-only id and name pair for list controls. ToString returns the name because list
@@ -156,21 +107,5 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
         }
         #endregion
 
-        #region Private Enums
-        /// <summary>
-        /// Byte-backed node kinds. Each group or queue has an Empty and a Filled value, so a node's
-        /// kind also records whether it has children.
-        /// </summary>
-        private enum DeviceType : byte
-        {
-            QueueGroupEmpty = 0,
-            QueueGroupFilled = 1,
-            QueueEmpty = 2,
-            QueueFilled = 3,
-            AgentGroupEmpty = 4,
-            AgentGroupFilled = 5,
-            Employee = 6
-        }
-        #endregion
     }
 }

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using jaltaRen.CCS.Client.WorkforceSchedulingServiceCore;
-using agile;
 using DevExpress.XtraEditors;
 using jaltaRen.CCS.Client.CustomControls;
 using DevExpress.XtraGrid.Columns;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Client.Common;
 
 namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 {
