@@ -990,7 +990,7 @@ namespace jaltaRen.CCS.Data
                     // starts on.  Case in point, "once a day each week" day if we've applied this
                     // recurrence to a new week, we just want a onetime recurrence, so we should generate
                     // that. [T179]
-                    byte dayOfWeekBit = (byte)Math.Pow(2, (byte)templateRow.StartDateTime.DayOfWeek);
+                    byte dayOfWeekBit = (byte)System.Math.Pow(2, (byte)templateRow.StartDateTime.DayOfWeek);
                     // DaysOfWeek is a bit mask with Sunday as bit 0. A template starting on a
                     // Wednesday gives 2^3 = 8, and the AND keeps only that day's bit. If that bit
                     // was not already set in the template rule, the mask becomes 0.

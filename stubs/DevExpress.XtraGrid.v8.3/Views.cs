@@ -168,7 +168,7 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public const int InvalidRowHandle = int.MinValue;
         public string Name { get; set; } = "";
-        public GridControl GridControl { get; private set; }
+        public GridControl GridControl { get; set; }
         public object Tag { get; set; }
         public string PaintStyleName { get; set; } = "Default";
         public ViewAppearances Appearance { get; } = new ViewAppearances();
