@@ -13,12 +13,9 @@ using Elasticsearch.Net;
 using Nest;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MCC.Server.Common.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Extensions;
-using jaltaRen.MCC.Server.Common.Messaging.Data.Queries;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCC.Server.Common.Properties;
 using jaltaRen.Monitoring.Client.Alarms;
@@ -31,6 +28,7 @@ using JsonNetSerializer = Nest.JsonNetSerializer.JsonNetSerializer;
 using HttpUtility = System.Web.HttpUtility;
 using ConnectionSettingsAwareContractResolver = Nest.JsonNetSerializer.ConnectionSettingsAwareContractResolver;
 using JsonSerializerSettings = Newtonsoft.Json.JsonSerializerSettings;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 namespace jaltaRen.MCC.Server.Common
 {

@@ -38,6 +38,7 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCC.Server.Common.Properties;
 using YamlDotNet.Serialization;
 using YamlDotNet.Serialization.NamingConventions;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 #endregion
 

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Polly;
 using Polly.Wrap;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Framework.Common.Caching;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;

@@ -13,7 +13,6 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime.Statistics;
-using jaltaRen.Ccs.MediaService;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Lookup;

@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
-using jaltaRen.Server.Messaging.Messages;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
 

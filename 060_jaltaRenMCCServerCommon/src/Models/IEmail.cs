@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using jaltaRen.Common.Models;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
-using jaltaRen.MCC.Server.Common.Updator;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
 using Rebex.Mail;

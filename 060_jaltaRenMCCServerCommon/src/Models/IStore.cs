@@ -1,4 +1,3 @@
-using jaltaRen.MCC.Server.Common.Updator;
 using jaltaRen.Storage.Common.Models;
 
 namespace jaltaRen.MCC.Server.Common.Models

@@ -23,6 +23,7 @@ using Convert = System.Convert;
 using BusinessObjectsSettings = jaltaRen.Configuration.BusinessObjects.Properties.Settings;
 using Settings = jaltaRen.MCC.Server.Common.Properties.Settings;
 using Resources = jaltaRen.MCC.Server.Common.Properties.Resources;
+using MailAddress = Rebex.Mime.Headers.MailAddress;
 
 namespace jaltaRen.MCC.Server.Common.Models
 {

@@ -37,6 +37,7 @@ namespace jaltaRen.BAL.Settings
 		public static string InstallDir { get { return Get("InstallDir"); } set { Set("InstallDir", value); } }
 		public static string ElasticDataDir { get { return Get("ElasticDataDir"); } set { Set("ElasticDataDir", value); } }
 		public static string ElasticLogsDir { get { return Get("ElasticLogsDir"); } set { Set("ElasticLogsDir", value); } }
+		public static bool ElasticTLS { get { return GetBool("ElasticTLS"); } set { Set("ElasticTLS", value); } }
 		public static bool CustomWorkHasBeenDone { get { return GetBool("CustomWorkHasBeenDone"); } set { Set("CustomWorkHasBeenDone", value); } }
 		public static bool GCPInstance { get { return GetBool("GCPInstance"); } set { Set("GCPInstance", value); } }
 		public static string GCPZone { get { return Get("GCPZone"); } set { Set("GCPZone", value); } }

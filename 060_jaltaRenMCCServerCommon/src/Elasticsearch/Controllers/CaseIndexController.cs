@@ -6,15 +6,11 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.FailedWriteToDisk;
-using jaltaRen.MCC.Server.Common.FailedWriteToDisk.Models;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCC.Server.Common.Properties;
-using jaltaRen.MCC.Server.Common.Serialization;
 using Nest;
 using jaltaRen.Framework.Common.BaseServices;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
-using jaltaRen.MCC.Server.Common.Configuration;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
 {

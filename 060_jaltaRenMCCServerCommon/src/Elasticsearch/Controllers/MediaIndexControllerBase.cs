@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Validation.Extensions;
-using jaltaRen.Framework.ContactCenterManagement.Media.Enums;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 

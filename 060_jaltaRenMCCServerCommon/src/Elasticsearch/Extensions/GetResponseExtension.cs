@@ -4,7 +4,6 @@ using System.Linq;
 using Nest;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
-using jaltaRen.Framework.Common.Time.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 

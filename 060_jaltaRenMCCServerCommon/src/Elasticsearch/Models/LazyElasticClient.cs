@@ -14,7 +14,6 @@ using Nest;
 using Nest.JsonNetSerializer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using jaltaRen.BAL.Utilities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 

@@ -7,6 +7,7 @@ using System.Text;
 using Nest;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Security
 {

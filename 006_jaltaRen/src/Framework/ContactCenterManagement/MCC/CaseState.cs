@@ -23,6 +23,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
 
         Resolved,
 
-        Closed
+        Closed,
+
+        Unknown
     }
 }

@@ -42,6 +42,9 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// Add new actions after this member so the existing values are kept.
         /// </summary>
-        RetrySent
+        RetrySent,
+        Default,
+        Message,
+        MccMessagePreview
     }
 }

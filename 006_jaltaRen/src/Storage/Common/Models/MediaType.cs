@@ -14,6 +14,11 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// None is 5. Because it is not 0, the default value of this enum is Email.
         /// </summary>
-        None = 5
+        None = 5,
+        Unknown = 6,
+        /// <summary>
+        /// The unknown media value under the name the search results start from.
+        /// </summary>
+        Default = Unknown
     }
 }

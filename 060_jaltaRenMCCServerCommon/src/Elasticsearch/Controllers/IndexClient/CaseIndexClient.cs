@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Nest;
-using jaltaRen.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;

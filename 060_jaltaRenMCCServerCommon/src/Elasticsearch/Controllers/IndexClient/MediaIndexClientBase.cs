@@ -1,5 +1,4 @@
 using Nest;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient.Interfaces;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using System;

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
 using Util = jaltaRen.MCC.Server.Common.Util;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 {

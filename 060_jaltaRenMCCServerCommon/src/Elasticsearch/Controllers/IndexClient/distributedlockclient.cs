@@ -8,6 +8,7 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Models;
 using global::Elasticsearch.Net;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 {

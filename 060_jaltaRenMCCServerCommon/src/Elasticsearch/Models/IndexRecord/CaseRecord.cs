@@ -48,14 +48,14 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         /// The setter converts to UTC and truncates below milliseconds, so a value read back may
         /// differ from the one assigned.
         /// </summary>
-        [Date(Format = EsDateTimeFormat, Name = "dateclosed", Store = true)]
+        [Date(Format = mEsDateTimeFormat, Name = "dateclosed", Store = true)]
         public DateTime? DateClosed
         {
             get { return mDateClosed; }
             set { mDateClosed = value.ToUtcMillisecondsTruncatedToThreeDigits(); }
         }
 
-        [Date(Format = EsDateTimeFormat, Name = DateStateModifiedPropertyName, Store = true)]
+        [Date(Format = mEsDateTimeFormat, Name = DateStateModifiedPropertyName, Store = true)]
         public DateTime? DateStateModified
         {
             get { return mDateStateModified; }
@@ -129,7 +129,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         /// <summary>
         /// Stored as UTC with milliseconds truncated, like the other date fields.
         /// </summary>
-        [Date(Format = EsDateTimeFormat, Name = "notificationdatetime", Store = true)]
+        [Date(Format = mEsDateTimeFormat, Name = "notificationdatetime", Store = true)]
         public DateTime? NotificationDateTime
         {
             get { return mNotificationDateTime; }
@@ -148,7 +148,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         [Text(Name = "lastwarningreason", Store = true)]
         public string LastWarningReason { get; set; }
 
-        [Date(Format = EsDateTimeFormat, Name = "datelastwarned", Store = true)]
+        [Date(Format = mEsDateTimeFormat, Name = "datelastwarned", Store = true)]
         public DateTime? DateLastWarned
         {
             get { return mDateLastWarned; }

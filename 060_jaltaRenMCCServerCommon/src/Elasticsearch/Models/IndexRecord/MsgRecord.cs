@@ -6,6 +6,8 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Models;
 using Nest;
 using Rebex.Mail;
+using Attachment = Rebex.Mail.Attachment;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
 {

@@ -43,7 +43,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         /// <summary>
         /// Stored as UTC with milliseconds truncated.
         /// </summary>
-        [Date(Format = EsDateTimeFormat, Name = "dateliked", Store = true)]
+        [Date(Format = mEsDateTimeFormat, Name = "dateliked", Store = true)]
         public DateTime? DateLiked
         {
             get { return mDateLiked; }
@@ -53,7 +53,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         [Number(Name = "reuses", Store = true)]
         public int? Reuses { get; set; }
 
-        [Date(Format = EsDateTimeFormat, Name = "datelastreused", Store = true)]
+        [Date(Format = mEsDateTimeFormat, Name = "datelastreused", Store = true)]
         public DateTime? DateLastReused
         {
             get { return mDateLastReused; }

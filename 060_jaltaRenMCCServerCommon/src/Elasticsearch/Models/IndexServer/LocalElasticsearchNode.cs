@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.IO;
-using jaltaRen.BAL.Utilities;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexServer
 {

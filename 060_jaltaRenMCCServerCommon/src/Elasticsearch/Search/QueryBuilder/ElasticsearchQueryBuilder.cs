@@ -12,17 +12,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.S
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder
 {
-    #region ELASTIC SEARCH QUERY BUILDER INTERFACE
-
-    internal interface IElasticsearchQueryBuilder
-    {
-        string DateDetails { get; }
-
-        string MakeQuery(string searchString);
-    }
-
-    #endregion ELASTIC SEARCH QUERY BUILDER INTERFACE
-
     #region ELASTIC SEARCH QUERY BUILDER BASE
 
     /// <summary>

@@ -5,6 +5,7 @@ using jaltaRen.MCC.Server.Common.Models;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using QueryTerm = jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.QueryTerm;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryParser
 {

@@ -1,6 +1,7 @@
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString;
 using System;
 using System.Collections.Generic;
+using QueryTerm = jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.QueryTerm;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryParser
 {

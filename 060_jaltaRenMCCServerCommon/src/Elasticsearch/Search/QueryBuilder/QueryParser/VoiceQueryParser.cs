@@ -5,6 +5,7 @@ using jaltaRen.MCC.Server.Common.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using QueryTerm = jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.QueryTerm;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryParser
 {

@@ -1,0 +1,13 @@
+using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
+using jaltaRen.MCC.Server.Common.Models;
+
+namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
+{
+    /// <summary>
+    /// Popularity client with plain CRUD and maintenance but no rolling or search aliases.
+    /// </summary>
+    public interface IPopularityIndexClient
+        : IIndexCRUDClient<PopularityRecord, PopularityPropertyName>, IIndexMaintenanceClient
+    {
+    }
+}
