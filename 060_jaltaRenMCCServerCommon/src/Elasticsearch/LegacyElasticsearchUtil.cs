@@ -20,6 +20,7 @@ using HttpResponse = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Http
 using Info = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Info;
 using Snapshot = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Snapshot;
 using Stats = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Stats;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch
 {

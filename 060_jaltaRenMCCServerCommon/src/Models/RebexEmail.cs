@@ -22,7 +22,6 @@ using Attachment = Rebex.Mail.Attachment;
 using Convert = System.Convert;
 using BusinessObjectsSettings = jaltaRen.Configuration.BusinessObjects.Properties.Settings;
 using Settings = jaltaRen.MCC.Server.Common.Properties.Settings;
-using Resources = jaltaRen.MCC.Server.Common.Properties.Resources;
 using MailAddress = Rebex.Mime.Headers.MailAddress;
 
 namespace jaltaRen.MCC.Server.Common.Models
@@ -491,7 +490,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             else
             {
                 // A missing draft file is an error here, unlike Load, which returns silently.
-                throw new Exception(Resources.MailDoesNotExist + ": " + filePath);
+                throw new Exception(Properties.Resources.MailDoesNotExist + ": " + filePath);
             }
         }
 
@@ -530,7 +529,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                     EmailQueue queue = mConfigProvider.GetEmailQueues().Query(queues => queues.FirstOrDefault(q => q.ID.Equals(qId))) as EmailQueue;
                     // An unknown queue is tolerated only when the id is the empty Guid and the
                     // source is SMS. In that case no queue properties or signature are set.
-                    if (queue == null && !(qId == Guid.Empty && isSMSMedia)) throw new Exception(string.Format(Resources.QueueDoesNotExist + ": {0}", queueId));
+                    if (queue == null && !(qId == Guid.Empty && isSMSMedia)) throw new Exception(string.Format(Properties.Resources.QueueDoesNotExist + ": {0}", queueId));
 
 
                     using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
@@ -569,7 +568,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             }
             else
             {
-                throw new Exception(Resources.MailDoesNotExist + ": " + filePath);
+                throw new Exception(Properties.Resources.MailDoesNotExist + ": " + filePath);
             }
 
             return new NewFrom { Signature = signature, FromName = fromName };

@@ -89,8 +89,8 @@ namespace jaltaRen.MCC.Server.Common.Properties
         [global::System.Configuration.ApplicationScopedSetting, global::System.Configuration.DefaultSettingValue("1m")]
         public string ScrollTimeout => (string)this["ScrollTimeout"];
 
-        [global::System.Configuration.ApplicationScopedSetting, global::System.Configuration.DefaultSettingValue("1000")]
-        public int ShardInitializationDelay => (int)this["ShardInitializationDelay"];
+        [global::System.Configuration.ApplicationScopedSetting, global::System.Configuration.DefaultSettingValue("00:00:01")]
+        public global::System.TimeSpan ShardInitializationDelay => (global::System.TimeSpan)this["ShardInitializationDelay"];
 
         [global::System.Configuration.ApplicationScopedSetting, global::System.Configuration.DefaultSettingValue("00:00:30")]
         public global::System.TimeSpan StorageCommonMutexTimeout => (global::System.TimeSpan)this["StorageCommonMutexTimeout"];

@@ -6,6 +6,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
     using Nest;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
     using jaltaRen.MCC.Server.Common.Models;
+    using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
     /// <summary>
     /// Defines the <see cref="ConversationRecordExtension" />.

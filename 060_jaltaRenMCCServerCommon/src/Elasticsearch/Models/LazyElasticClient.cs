@@ -16,6 +16,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
+using Level = jaltaRen.Framework.Common.Logging.Level;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
 {

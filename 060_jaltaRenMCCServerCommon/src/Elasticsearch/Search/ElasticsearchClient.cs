@@ -14,6 +14,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCC.Server.Common.Properties;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
 {

@@ -15,6 +15,7 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCC.Server.Common.Properties;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
+using ActionType = jaltaRen.Storage.Common.Models.ActionType;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
 {

@@ -8,6 +8,8 @@ using jaltaRen.MCC.Server.Common.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Level = jaltaRen.Framework.Common.Logging.Level;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
 {

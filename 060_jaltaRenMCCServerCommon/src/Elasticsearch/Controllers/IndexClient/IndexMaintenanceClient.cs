@@ -4,6 +4,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using System;
 using System.Threading;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 {

@@ -15,7 +15,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
         private static readonly Dictionary<string, IEnumerable<ContactPropertyName>> mAliases = new Dictionary<string, IEnumerable<ContactPropertyName>>(System.StringComparer.InvariantCultureIgnoreCase)
         {
             {
-                Resources.date,
+                Properties.Resources.date,
                 new[]
                 {
                     ContactPropertyName.DateCreated

@@ -47,7 +47,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
             var cultureInfo = new CultureInfo(SearchQueryBuilder.DateDetails.Split(new[] { '|' })[0]);
 
             // try to match with other resources not in the default
-            var resource = Resources.ResourceManager.GetResourceSet(cultureInfo, true, true);
+            var resource = Properties.Resources.ResourceManager.GetResourceSet(cultureInfo, true, true);
             // This matches the typed word against resource values in that culture and translates
             // the resource key instead. Only the first match is used, because of the break.
             foreach (DictionaryEntry entry in resource.Cast<DictionaryEntry>().Where(entry => entry.Value is string && System.String.Equals((string)entry.Value, property, System.StringComparison.OrdinalIgnoreCase)))
@@ -141,23 +141,23 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
             AddAlias("modified", PropertyName.DateModified);
             // Resource strings depend on the current UI culture when this first runs, and the
             // static dictionary keeps that culture's words for the life of the process.
-            AddAlias(Resources.nickname, PropertyName.FromName);
-            AddAlias(Resources.failed, PropertyName.FailedRouteReason);
+            AddAlias(Properties.Resources.nickname, PropertyName.FromName);
+            AddAlias(Properties.Resources.failed, PropertyName.FailedRouteReason);
             // Two aliases map to the same field so that either word finds failure reasons.
-            AddAlias(Resources.failures, PropertyName.FailedRouteReason);
+            AddAlias(Properties.Resources.failures, PropertyName.FailedRouteReason);
 
             // If a localized word equals "folder", "owner" or "modified", the later Add fails.
             // That alias is then only logged, and the earlier mapping wins.
-            AddAlias(Resources.date, PropertyName.DateReceived);
-            AddAlias(Resources.Subject, PropertyName.Subject);
-            AddAlias(Resources.Body, PropertyName.BodyText);
-            AddAlias(Resources.agent, new[] { PropertyName.LastEmployeeName, PropertyName.LastAgentReporting });
-            AddAlias(Resources.queue, new[] { PropertyName.LastQueueName, PropertyName.LastQueueReporting });
+            AddAlias(Properties.Resources.date, PropertyName.DateReceived);
+            AddAlias(Properties.Resources.Subject, PropertyName.Subject);
+            AddAlias(Properties.Resources.Body, PropertyName.BodyText);
+            AddAlias(Properties.Resources.agent, new[] { PropertyName.LastEmployeeName, PropertyName.LastAgentReporting });
+            AddAlias(Properties.Resources.queue, new[] { PropertyName.LastQueueName, PropertyName.LastQueueReporting });
 
-            AddAlias(Resources.from, new[] { PropertyName.From, PropertyName.FromName });
-            AddAlias(Resources.to, new[] { PropertyName.To, PropertyName.ToNames });
-            AddAlias(Resources.cc, new[] { PropertyName.CcAddresses, PropertyName.CcNames });
-            AddAlias(Resources.bcc, new[] { PropertyName.BccAddresses, PropertyName.BccNames });
+            AddAlias(Properties.Resources.from, new[] { PropertyName.From, PropertyName.FromName });
+            AddAlias(Properties.Resources.to, new[] { PropertyName.To, PropertyName.ToNames });
+            AddAlias(Properties.Resources.cc, new[] { PropertyName.CcAddresses, PropertyName.CcNames });
+            AddAlias(Properties.Resources.bcc, new[] { PropertyName.BccAddresses, PropertyName.BccNames });
         }
 
         private void AddAlias(string alias, PropertyName propertyName)

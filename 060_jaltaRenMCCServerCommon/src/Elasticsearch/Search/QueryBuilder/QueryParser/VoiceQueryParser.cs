@@ -86,7 +86,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
         {
             // The alias text depends on the current UI culture when the first instance is built.
             // After that it stays fixed for the process.
-            AddAlias(Resources.date, VoicePropertyName.DateReceived);
+            AddAlias(Properties.Resources.date, VoicePropertyName.DateReceived);
         }
 
         private void AddAlias(string alias, VoicePropertyName propertyName)
