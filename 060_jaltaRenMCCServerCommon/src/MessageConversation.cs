@@ -459,7 +459,7 @@ namespace jaltaRen.MCC.Server.Common
             }
 
             // Plain text is derived from the HTML only when no text body exists.
-            var textContent = string.IsNullOrEmpty(email.BodyText) ? MailItem.GetPlainTextFromHtml(htmlContent) : email.BodyText;
+            var textContent = string.IsNullOrEmpty(email.BodyText) ? jaltaRen.Storage.Common.Models.MailItem.GetPlainTextFromHtml(htmlContent) : email.BodyText;
 
             // Email address has '@' symbol in it. toFormattedNames are html formatted name like "name <email@name.com>" which
             // doesn't have '@' symbol hence filtered out. For consistency purpose, where we converted ";" to "", we also need

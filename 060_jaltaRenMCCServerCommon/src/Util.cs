@@ -29,6 +29,7 @@ using HttpUtility = System.Web.HttpUtility;
 using ConnectionSettingsAwareContractResolver = Nest.JsonNetSerializer.ConnectionSettingsAwareContractResolver;
 using JsonSerializerSettings = Newtonsoft.Json.JsonSerializerSettings;
 using Token = jaltaRen.Framework.Common.Logging.Token;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common
 {

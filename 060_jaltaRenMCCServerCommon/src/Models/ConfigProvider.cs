@@ -17,6 +17,7 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
+using Enterprise = jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace jaltaRen.MCC.Server.Common.Models
 {

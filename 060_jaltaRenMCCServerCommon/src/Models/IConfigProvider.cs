@@ -9,6 +9,7 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
+using Enterprise = jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace jaltaRen.MCC.Server.Common.Models
 {

@@ -11,5 +11,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         CaseClosedAfterXDays,
         InteractionXCouldNotBeSent,
         InteractionXHasRejectedEmailAddressesABC,
+        CaseStateChanged,
     }
 }

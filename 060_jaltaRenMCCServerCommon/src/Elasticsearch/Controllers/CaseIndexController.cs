@@ -421,7 +421,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
                 noteRecords.Add(
                     new NestedNoteRecord
                     (
-                        ticketId: TicketHelper.GetUniqueCode(6),
+                        id: TicketHelper.GetUniqueCode(6),
                         text: systemNoteLocalizedText,
                         from: Properties.Resources.System,
                         createdOn: DateTime.UtcNow,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.Validation.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 

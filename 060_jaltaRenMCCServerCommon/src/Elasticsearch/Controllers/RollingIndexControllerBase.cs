@@ -468,7 +468,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
             try
             {
                 // maxRollAttempts of null leaves the index's own default limit in force.
-                return index.ExecuteRecordExists(i => Client.RecordExists(recordId, i), maxAttempts: maxRollAttempts);
+                return index.ExecuteRecordExists(i => Client.RecordExists(recordId, i), maxRollAttempts: maxRollAttempts);
             }
             catch (Exception ex)
             {
@@ -560,7 +560,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
             {
                 // Existence is checked first so a missing record returns false rather than reading
                 // an empty result.
-                var exists = index.ExecuteRecordExists(i => Client.RecordExists(recordId, i), maxAttempts: maxRollAttempts);
+                var exists = index.ExecuteRecordExists(i => Client.RecordExists(recordId, i), maxRollAttempts: maxRollAttempts);
                 if (!exists)
                 {
                     return false;

@@ -285,9 +285,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
 
                         {  @"\[CURRENTDIRECTORY\]", new FileInfo(Assembly.GetAssembly(typeof(Utility)).Location).DirectoryName },
 
-                        { @"\[STARTMENU\]", EnvironmentEx.GetFolderPath( EnvironmentEx.SpecialFolders.CSIDL_COMMON_DOCUMENTS) },
+                        { @"\[STARTMENU\]", EnvironmentEx.GetFolderPath( EnvironmentEx.SpecialFolders.CommonDocuments) },
 
-                        { @"\[MITELSTARTMENU\]", Path.Combine(EnvironmentEx.GetFolderPath( EnvironmentEx.SpecialFolders.CSIDL_COMMON_DOCUMENTS), @"Elderix") }
+                        { @"\[MITELSTARTMENU\]", Path.Combine(EnvironmentEx.GetFolderPath( EnvironmentEx.SpecialFolders.CommonDocuments), @"Elderix") }
 
                     };
                 }

@@ -103,8 +103,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
                     // connection fault, so the endpoint list only needs to reach one live node.
                     var connSettings = new ConnectionSettings(
                     new SniffingConnectionPool(
-                        endPoints.Select(u => new Uri(u.Trim())),
-                        sniffOnStartup: true),
+                        endPoints.Select(u => new Uri(u.Trim()))),
                     (builtin, settings) =>
                     {
                         // Snake-case naming and skipping nulls decide the field names and payloads

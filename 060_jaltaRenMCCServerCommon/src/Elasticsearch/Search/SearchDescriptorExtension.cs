@@ -70,7 +70,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
                             .DefaultOperator(Operator.And)
                             .Lenient()
                         )
-                    ).Should(orConditions.ToQueryContainerList().ToArray())
+                    ).Should(orConditions.ToQueryContainerList<TIndexRecord>().ToArray())
                     .Filter(filter => filter
                         .Term(t => t.SiteKey, siteKey)
                     ).MinimumShouldMatch(1)
@@ -106,7 +106,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
                         .Lenient()
                         )
                     )
-                    .Should(orConditions.ToQueryContainerList().ToArray())
+                    .Should(orConditions.ToQueryContainerList<TIndexRecord>().ToArray())
                     .MinimumShouldMatch(1)
                 )
             );
@@ -573,7 +573,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
             // makes at least one of them required. Without it they would have no effect beside the
             // must clauses.
             return boolQueryDescriptor
-                    .Should(orConditions.ToQueryContainerList().ToArray())
+                    .Should(orConditions.ToQueryContainerList<TIndexRecord>().ToArray())
                     .MinimumShouldMatch(1);
         }
 

@@ -8,6 +8,7 @@ using Nest;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;
 using Token = jaltaRen.Framework.Common.Logging.Token;
+using Settings = jaltaRen.BAL.Settings;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Security
 {

@@ -25,6 +25,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
 
         Closed,
 
-        Unknown
+        Unknown,
+
+        Archived,
+
+        Locked
     }
 }

@@ -24,5 +24,11 @@ namespace jaltaRen.Storage.Common.Models
         ForwardDraft,
         HoldDraft,
         InactiveDraft,
+        UnsentDraft,
+        EmailUnsentDraft,
+        EmailTrash,
+        RelevantReadEmail,
+        IrrelevantReadEmail,
+        DeletedEmail,
     }
 }

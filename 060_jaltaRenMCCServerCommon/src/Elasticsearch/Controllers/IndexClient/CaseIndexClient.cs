@@ -16,11 +16,11 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
     {
         #region Constructors
 
-        public CaseIndexClient(ILazyElasticClient lazyClient) : base(lazyClient)
+        public CaseIndexClient(ILazyElasticClient lazyClient) : base(lazyClient, false)
         {
         }
 
-        public CaseIndexClient(IDralelioElasticClient client) : base(client)
+        public CaseIndexClient(IDralelioElasticClient client) : base(client, false)
         {
         }
 

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Threading;
 using jaltaRen.MCC.Server.Common.Properties;
 using ElasticsearchClient = Nest.ElasticClient;
+using Health = Elasticsearch.Net.Health;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 {

@@ -14,6 +14,7 @@ using System.Linq.Expressions;
 using System.Threading;
 using Util = jaltaRen.MCC.Server.Common.Util;
 using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 {
@@ -95,7 +96,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                     // A trailing break tag in the HTML and a trailing space in the plain text keep
                     // consecutive appended messages separate.
                     var bodyHtml = $"{Util.ParseNewlinesToHTML(messageTranscript)} <br />";
-                    var bodyText = $"{MailItem.GetPlainTextFromHtml(messageTranscript)} ";
+                    var bodyText = $"{jaltaRen.Storage.Common.Models.MailItem.GetPlainTextFromHtml(messageTranscript)} ";
                     var customerText = isCustomerText ? $"{messageContent}\n" : string.Empty;
                     // The script appends to body and bodytext only when both fields exist; if
                     // either is missing, both are overwritten with this message, so a record

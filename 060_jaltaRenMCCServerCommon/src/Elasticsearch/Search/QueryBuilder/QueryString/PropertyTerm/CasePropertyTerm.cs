@@ -10,6 +10,21 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
     internal class CasePropertyTerm : PropertyTermBase<CasePropertyTerm>
     {
         /// <summary>
+        /// The case's index field names that terms are matched against (lower case, as stored).
+        /// </summary>
+        private static class CasePropertyName
+        {
+            public const string Id = "id";
+            public const string Contacts = CaseRecord.NestedContactsPropertyName;
+            public const string Directory = CaseRecord.NestedDirectoryPropertyName;
+            public const string Notes = CaseRecord.NestedNotesPropertyName;
+            public const string UserNotes = CaseRecord.NestedUserNotesPropertyName;
+            public const string Agents = CaseRecord.NestedAgentsPropertyName;
+            public const string Queues = CaseRecord.NestedQueuesPropertyName;
+            public const string MediaTypes = CaseRecord.NestedMediaTypesPropertyName;
+        }
+
+        /// <summary>
         /// Built once: lower-cased sub-property names of each nested record, plus an escaped
         /// wildcard entry per collection. Notes and user notes share one record type.
         /// </summary>

@@ -43,16 +43,13 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
         /// Exact lower-case match only, so a term has to be lowered before the lookup, as the
         /// implicit conversion does.
         /// </summary>
-        private static readonly IEnumerable<string> NestedPropertyTerms = new NestedAttachmentRecord()
-            .GetType()
+        private static readonly IEnumerable<string> NestedPropertyTerms = typeof(NestedAttachmentRecord)
             .GetProperties()
             .Select(p => $"attachments.{p.Name.ToLower()}")
-            .Concat(new NestedContactRecord()
-                .GetType()
+            .Concat(typeof(NestedContactRecord)
                 .GetProperties()
                 .Select(p => $"contacts.{p.Name.ToLower()}"))
-            .Concat(new NestedDirectoryRecord()
-                .GetType()
+            .Concat(typeof(NestedDirectoryRecord)
                 .GetProperties()
                 .Select(p => $"directory.{p.Name.ToLower()}"))
             .Concat(new[]

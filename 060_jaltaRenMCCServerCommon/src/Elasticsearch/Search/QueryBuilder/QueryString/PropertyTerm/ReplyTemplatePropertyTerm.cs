@@ -33,8 +33,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
         /// Built once per type by reflection, lower-cased to match how terms are stored, e.g. a
         /// property Name gives "queues.name"; the escaped wildcard form is listed too.
         /// </summary>
-        private static readonly IEnumerable<string> NestedPropertyTerms = new NestedQueueRecord()
-            .GetType()
+        private static readonly IEnumerable<string> NestedPropertyTerms = typeof(NestedQueueRecord)
             .GetProperties()
             .Select(p => $"queues.{p.Name.ToLower()}")
             .Concat(new[]

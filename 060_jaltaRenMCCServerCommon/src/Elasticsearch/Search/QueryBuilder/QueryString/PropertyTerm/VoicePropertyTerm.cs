@@ -35,12 +35,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
         /// plus the escaped wildcard form of each, so a term matches whether built from a
         /// sub-property or the all-sub-properties wildcard.
         /// </summary>
-        private static readonly IEnumerable<string> NestedPropertyTerms = new NestedContactRecord()
-            .GetType()
+        private static readonly IEnumerable<string> NestedPropertyTerms = typeof(NestedContactRecord)
             .GetProperties()
             .Select(p => $"contacts.{p.Name.ToLower()}")
-            .Concat(new NestedDirectoryRecord()
-                .GetType()
+            .Concat(typeof(NestedDirectoryRecord)
                 .GetProperties()
                 .Select(p => $"directory.{p.Name.ToLower()}"))
             .Concat(new[] 
