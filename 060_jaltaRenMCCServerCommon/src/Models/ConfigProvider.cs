@@ -17,7 +17,6 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
-using Enterprise = jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace jaltaRen.MCC.Server.Common.Models
 {
@@ -48,7 +47,7 @@ namespace jaltaRen.MCC.Server.Common.Models
         private IObservableCollection<SMTPServer> mSmtpServers;
         private IObservableCollection<SMTPServer> mEmailMediaServerSmtpServers;
         private IObservableCollection<Sites> mSiteList;
-        private IObservableCollection<Enterprise> mEnterprise;
+        private IObservableCollection<jaltaRen.Configuration.BusinessObjects.Enterprise> mEnterprise;
         private string mStoragePath;
 
         #endregion
@@ -199,7 +198,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             return mSiteList;
         }
 
-        public Enterprise GetEnterprise()
+        public jaltaRen.Configuration.BusinessObjects.Enterprise GetEnterprise()
         {
             // Throws if the enterprise list is empty, and so does every caller that depends on it,
             // such as GetEmailMediaServer.
@@ -314,7 +313,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             }
         }
 
-        public IObservableCollection<Enterprise> Enterprise
+        public IObservableCollection<jaltaRen.Configuration.BusinessObjects.Enterprise> Enterprise
         {
             get
             {

@@ -9,7 +9,6 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
-using Enterprise = jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace jaltaRen.MCC.Server.Common.Models
 {
@@ -52,7 +51,7 @@ namespace jaltaRen.MCC.Server.Common.Models
 
         IObservableCollection<Sites> GetSites();
 
-        Enterprise GetEnterprise();
+        jaltaRen.Configuration.BusinessObjects.Enterprise GetEnterprise();
 
         IObservableCollection<Employee> GetEmployees();
 
