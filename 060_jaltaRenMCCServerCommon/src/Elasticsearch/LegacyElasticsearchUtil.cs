@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Polly;
 using Polly.Wrap;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Framework.Common.Caching;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
@@ -21,6 +20,7 @@ using HttpResponse = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Http
 using Info = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Info;
 using Snapshot = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Snapshot;
 using Stats = jaltaRen.MCC.Server.Common.Elasticsearch.Models.Legacy.Stats;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch
 {

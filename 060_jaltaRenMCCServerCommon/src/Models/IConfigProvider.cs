@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
-using jaltaRen.Server.Messaging.Messages;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
 
@@ -52,7 +51,7 @@ namespace jaltaRen.MCC.Server.Common.Models
 
         IObservableCollection<Sites> GetSites();
 
-        Enterprise GetEnterprise();
+        jaltaRen.Configuration.BusinessObjects.Enterprise GetEnterprise();
 
         IObservableCollection<Employee> GetEmployees();
 

@@ -14,9 +14,10 @@ using Nest;
 using Nest.JsonNetSerializer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using jaltaRen.BAL.Utilities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
+using Level = jaltaRen.Framework.Common.Logging.Level;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
 {
@@ -102,8 +103,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
                     // connection fault, so the endpoint list only needs to reach one live node.
                     var connSettings = new ConnectionSettings(
                     new SniffingConnectionPool(
-                        endPoints.Select(u => new Uri(u.Trim())),
-                        sniffOnStartup: true),
+                        endPoints.Select(u => new Uri(u.Trim()))),
                     (builtin, settings) =>
                     {
                         // Snake-case naming and skipping nulls decide the field names and payloads

@@ -7,6 +7,8 @@ using System.Text;
 using Nest;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;
+using Token = jaltaRen.Framework.Common.Logging.Token;
+using Settings = jaltaRen.BAL.Settings;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Security
 {

@@ -28,6 +28,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
         /// <summary>
         /// A case whose state has not been read.
         /// </summary>
-        Unknown
+        Unknown,
+
+        Archived,
+
+        Locked
     }
 }

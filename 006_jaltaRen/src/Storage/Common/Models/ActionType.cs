@@ -46,6 +46,9 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// No agent action recorded yet.
         /// </summary>
-        Default
+        Default,
+
+        Message,
+        MccMessagePreview
     }
 }

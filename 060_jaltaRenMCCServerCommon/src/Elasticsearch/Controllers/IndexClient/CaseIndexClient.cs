@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Nest;
-using jaltaRen.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
@@ -17,11 +16,11 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
     {
         #region Constructors
 
-        public CaseIndexClient(ILazyElasticClient lazyClient) : base(lazyClient)
+        public CaseIndexClient(ILazyElasticClient lazyClient) : base(lazyClient, false)
         {
         }
 
-        public CaseIndexClient(IDralelioElasticClient client) : base(client)
+        public CaseIndexClient(IDralelioElasticClient client) : base(client, false)
         {
         }
 

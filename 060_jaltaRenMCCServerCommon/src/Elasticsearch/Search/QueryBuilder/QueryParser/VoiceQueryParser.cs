@@ -5,6 +5,7 @@ using jaltaRen.MCC.Server.Common.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using QueryTerm = jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.QueryTerm;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryParser
 {
@@ -85,7 +86,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
         {
             // The alias text depends on the current UI culture when the first instance is built.
             // After that it stays fixed for the process.
-            AddAlias(Resources.date, VoicePropertyName.DateReceived);
+            AddAlias(Properties.Resources.date, VoicePropertyName.DateReceived);
         }
 
         private void AddAlias(string alias, VoicePropertyName propertyName)
