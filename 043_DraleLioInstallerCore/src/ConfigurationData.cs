@@ -24,15 +24,6 @@ namespace DraleLio.Installer.Core
 namespace DraleLio.Installer.Core.Data
 {
     /// <summary>
-    /// How SQL connections authenticate.
-    /// </summary>
-    public enum SqlAuthenticationMode
-    {
-        WindowsAuthentication,
-        SqlAuthentication
-    }
-
-    /// <summary>
     /// Data that carries a feature selector.
     /// </summary>
     public interface IEnableFeatureData

@@ -8,7 +8,6 @@ using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.CallControl.Events;
 using jaltaRen.CallControl.Events.Formatters;
-using jaltaRen.Core;
 using jaltaRen.RTStream.Softphone;
 
 namespace jaltaRen.Client.CallControl.Mitai

@@ -631,7 +631,7 @@ namespace DraleLio.Installer.Core.Actions.ConfigureServicesTasks
                                 }
                                 break;
                                 case "sqlwindowsauth":
-                                if (GlobalData.ConfigurationData.GetDataForType<SqlInfoData>().Authentication.Equals(SqlAuthenticationType.Windows))
+                                if (GlobalData.ConfigurationData.GetDataForType<SqlInfoData>().Authentication.Equals(SqlAuthenticationMode.WindowsAuthentication))
                                 {
                                     mHasAdminPriviledges = true;
                                 }
