@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
-using DraleLio.Installer.Core.Utilities.Common;
 using DraleLio.Installer.Core.Utilities.Packaging;
 using DraleLio.Installer.Core.Utilities.Wrappers;
 using DraleLio.Installer.Core.Properties;
@@ -12,7 +11,6 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.DraleLioSetup;
 using jaltaRen.Framework.Common.Utils;
-using Extensions = DraleLio.Installer.Core.Utilities.Common.Extensions;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Data;
 

@@ -50,5 +50,17 @@ namespace DraleLio.Installer.Core.Properties
 
         [ApplicationScopedSetting, DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
         public StringCollection SetupFolderNames => (StringCollection)this["SetupFolderNames"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("*")]
+        public string ZipMergePatchArguments => (string)this["ZipMergePatchArguments"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(@"SOFTWARE\Apache Software Foundation\Procrun 2.0\elasticsearch-service-x64\Parameters\Java")]
+        public string ElasticsearchServiceJavaRegistryPath => (string)this["ElasticsearchServiceJavaRegistryPath"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("Jvm")]
+        public string ElasticsearchServiceJavaRegistryKey => (string)this["ElasticsearchServiceJavaRegistryKey"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(@"jre\bin\server\jvm.dll")]
+        public string ElasticsearchServiceJavaJvmDllPath => (string)this["ElasticsearchServiceJavaJvmDllPath"];
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.TaskManagement;
 using DraleLio.Installer.Core.Utilities.SystemCheck;
-using jaltaRen.Framework.Common.Enums;
 using DraleLio.Installer.Core.Data;
 
 namespace DraleLio.Installer.Core.Actions.IISTasks

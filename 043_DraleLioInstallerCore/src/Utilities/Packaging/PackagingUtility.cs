@@ -14,10 +14,11 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.DraleLioSetup;
 using jaltaRen.Framework.Common.Utils;
-using DraleLio.Installer.Core.Properties;
 
 namespace DraleLio.Installer.Core.Utilities.Packaging
 {
+    using DraleLio.Installer.Core.Properties;
+
     /// <summary>
     /// Builds deployment package manifests, merges patch files into the 7z package, and lists the
     /// files to ship to remote machines.
@@ -61,7 +62,7 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
             try
             {
                 Logger.Log(Level.Notification, "Patch merge starting...");
-                string workingDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                string workingDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 string patchDirectory = Path.Combine(workingDirectory, @"..\Support\Patch");
                 if (Directory.Exists(patchDirectory) == false)
                 {
@@ -166,7 +167,7 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
         public string GetDeploymentPackagePath()
         {
             Logger.Log(Level.Notification, "Looking for deployment package...");
-            string workingDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string workingDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
             IEnumerable<string> files = mFileAndDirectoryManager.GetFiles(workingDirectory, "*.7z", SearchOption.TopDirectoryOnly);
             if (files.Any())
@@ -188,7 +189,7 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
             try
             {
                 Logger.Log(Level.Notification, "Update manifest requested...");
-                string workingDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                string workingDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 
                 string sevenZipExeLocation = Path.Combine(workingDirectory, @"PreReqs\7za.exe");
 
@@ -275,7 +276,7 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
 
             // Log files and the updater service files are left out of the client pack.
             var manifest = mManifestCreator.CreateManifest(ccpFilesToPackage.Select(path=> Path.Combine(SettingsCommonWrapper.InstallDir, path)).ToArray(), new[] { ".log", },null, ccpFilesToExclude);
-            manifest.SetLocationToRelative(true, Path.GetFileName(SettingsCommonWrapper.InstallDir));
+            manifest.SetLocationToRelative(true, new[] { Path.GetFileName(SettingsCommonWrapper.InstallDir) });
 
             return manifest;
         }
@@ -311,7 +312,7 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
         {
             if (mFileAndDirectoryManager.DirectoryExists(Path.Combine(SettingsCommonWrapper.InstallDir, "PFInstallerSetupFiles")))
             {
-                string[] setupFilesDirectory = mFileAndDirectoryManager.GetFiles(Path.Combine(SettingsCommonWrapper.InstallDir, "PFInstallerSetupFiles"), "*.*", SearchOption.AllDirectories);
+                string[] setupFilesDirectory = mFileAndDirectoryManager.GetFiles(Path.Combine(SettingsCommonWrapper.InstallDir, "PFInstallerSetupFiles"), "*.*", SearchOption.AllDirectories).ToArray();
                 foreach (var directoryEntry in setupFilesDirectory)
                 {
                     // Keys are paths relative to PFInstallerSetupFiles, and values are full paths.
@@ -459,7 +460,7 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
         {
             try
             {
-                string[] files = mFileAndDirectoryManager.GetFiles(directory, "*" + filename, SearchOption.TopDirectoryOnly);
+                string[] files = mFileAndDirectoryManager.GetFiles(directory, "*" + filename, SearchOption.TopDirectoryOnly).ToArray();
                 foreach (var file in files)
                 {
                     mFileAndDirectoryManager.DeleteFile(file);

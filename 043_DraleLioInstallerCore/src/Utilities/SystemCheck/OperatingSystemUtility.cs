@@ -76,7 +76,7 @@ namespace DraleLio.Installer.Core.Utilities.SystemCheck
                     return false;
                 }
 
-                using (RegistryKey serviceRegistryKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Settings.Default.ElasticsearchServiceJavaRegistryPath, false))
+                using (RegistryKey serviceRegistryKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, Settings.Default.ElasticsearchServiceJavaRegistryPath, false))
                 {
                     if (serviceRegistryKey == null)
                     {
@@ -149,7 +149,7 @@ namespace DraleLio.Installer.Core.Utilities.SystemCheck
                     return false;
                 }
 
-                using (RegistryKey serviceRegistryKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Settings.Default.ElasticsearchServiceJavaRegistryPath, false))
+                using (RegistryKey serviceRegistryKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, Settings.Default.ElasticsearchServiceJavaRegistryPath, false))
                 {
                     if (serviceRegistryKey == null)
                     {

@@ -1,4 +1,3 @@
-using Algorithms.Helpers.Networking;
 using Microsoft.Web.Administration;
 using Microsoft.Win32;
 using DraleLio.Installer.Core.Actions;
@@ -9,7 +8,6 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.Framework.Common.Web;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +15,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Threading;
-using static jaltaRen.Framework.Common.Enums;
 
 namespace DraleLio.Installer.Core.Utilities.Web
 {
