@@ -35,6 +35,8 @@ namespace jaltaRen.BAL.Settings
 		private static void Set(string name, object value) { SetValue(c_COMMON_REGISTRY_SUBKEY, name, value); }
 
 		public static string InstallDir { get { return Get("InstallDir"); } set { Set("InstallDir", value); } }
+		/// <summary>The installer's cache of deployment workflows (*.deploy, the "Repair ..." files it relaunches).</summary>
+		public static string ProgramDataDraleLioSetup { get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DraleLioSetup"); } }
 		public static string ElasticDataDir { get { return Get("ElasticDataDir"); } set { Set("ElasticDataDir", value); } }
 		public static string ElasticLogsDir { get { return Get("ElasticLogsDir"); } set { Set("ElasticLogsDir", value); } }
 		public static bool CustomWorkHasBeenDone { get { return GetBool("CustomWorkHasBeenDone"); } set { Set("CustomWorkHasBeenDone", value); } }
