@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Text.RegularExpressions;
+using DraleLio.Installer.Core.Utilities.Exceptions;
+using jaltaRen.BAL.Settings;
+using jaltaRen.Configuration.TaskManagement;
+using jaltaRen.Framework.Common.DraleLioSetup;
+using jaltaRen.Framework.Common.Logging;
+
+namespace DraleLio.Installer.Core.Utilities
+{
+    public static partial class Utility
+    {
+        /// <summary>
+        /// Expands a task parameter's path: [INSTALLDIR] is the install folder, [NAME] of a special
+        /// folder (STARTUP, STARTMENU, ...) is that folder, %VAR% an environment variable. Other
+        /// tokens, such as [SEARCHSTORAGE], are left for the caller.
+        /// </summary>
+        public static string ExpandEnvironmentAndSpecialFolders(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return value;
+            }
+            value = Regex.Replace(value, @"\[([A-Za-z_]+)\]", match =>
+            {
+                Environment.SpecialFolder folder;
+                if (match.Groups[1].Value.Equals("INSTALLDIR", StringComparison.OrdinalIgnoreCase))
+                {
+                    return SettingsCommonWrapper.InstallDir.TrimEnd('\\');
+                }
+                return Enum.TryParse(match.Groups[1].Value, true, out folder) ? Environment.GetFolderPath(folder) : match.Value;
+            });
+            return Environment.ExpandEnvironmentVariables(value);
+        }
+
+        /// <summary>
+        /// A task whose requirements were not met is skipped: logs the requirements it did not find.
+        /// </summary>
+        public static void LogRequirementsWereNotMetException(RequirementsWereNotMetException exception)
+        {
+            Logger.Log(Level.Info, "{0}: the task's requirements were not met, so it is skipped.", exception.GetType().Name);
+            foreach (TaskParameter requirement in exception.FailedRequirements ?? Enumerable.Empty<TaskParameter>())
+            {
+                Logger.Log(Level.Info, "Requirement not met: {0} = {1}", requirement.Key, requirement.Value);
+            }
+        }
+
+        /// <summary>
+        /// Starts the Windows service unless it runs already, and waits up to a minute for it;
+        /// false (logged) when it is missing or does not start.
+        /// </summary>
+        public static bool TryStartService(string serviceName)
+        {
+            try
+            {
+                using (var service = new ServiceController(serviceName))
+                {
+                    if (service.Status != ServiceControllerStatus.Running)
+                    {
+                        if (service.Status != ServiceControllerStatus.StartPending)
+                        {
+                            service.Start();
+                        }
+                        service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMinutes(1));
+                    }
+                    return true;
+                }
+            }
+            catch (Exception exception)
+            {
+                Logger.Log(Level.Warning, "Could not start the service {0}: {1}", serviceName, exception.Message);
+                return false;
+            }
+        }
+
+        public static string BuildSQLConnectionString(string instance, bool sqlAuthentication, string username, string password)
+        {
+            return BuildSQLConnectionString(instance, null, sqlAuthentication, username, password);
+        }
+
+        /// <summary>
+        /// A connection string to the instance (and database, when given): SQL authentication with
+        /// the user and password, else Windows authentication.
+        /// </summary>
+        public static string BuildSQLConnectionString(string instance, string database, bool sqlAuthentication, string username, string password)
+        {
+            var builder = new SqlConnectionStringBuilder { DataSource = instance, IntegratedSecurity = !sqlAuthentication };
+            if (!string.IsNullOrEmpty(database))
+            {
+                builder.InitialCatalog = database;
+            }
+            if (sqlAuthentication)
+            {
+                builder.UserID = username;
+                builder.Password = password;
+            }
+            return builder.ConnectionString;
+        }
+
+        /// <summary>
+        /// Where a pack's self-extracting exe unpacks (and CleanupExtractedFilesTask removes it).
+        /// </summary>
+        public static string GetExtractedPackLocation(DeploymentType component = DeploymentType.Full)
+        {
+            return Path.Combine(Path.GetTempPath(), "DraleLioSetup", component.ToString());
+        }
+
+        /// <summary>
+        /// Takes out of the files to zip (install-relative path to full path) each entry of the
+        /// exclusion list: a path ending in a backslash excludes that folder, any other path that file.
+        /// </summary>
+        public static void RemoveExcludedFilesAndFolders(ref Dictionary<string, string> files, IEnumerable<string> exclusions)
+        {
+            foreach (string exclusion in exclusions.Select(e => e.Trim().TrimStart('\\')).Where(e => e.Length > 0))
+            {
+                bool folder = exclusion.EndsWith(@"\");
+                foreach (string key in files.Keys.ToList())
+                {
+                    string relative = key.TrimStart('\\');
+                    if (folder ? relative.StartsWith(exclusion, StringComparison.OrdinalIgnoreCase) : relative.Equals(exclusion, StringComparison.OrdinalIgnoreCase))
+                    {
+                        files.Remove(key);
+                    }
+                }
+            }
+        }
+    }
+}
