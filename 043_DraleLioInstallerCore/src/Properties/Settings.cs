@@ -62,5 +62,70 @@ namespace DraleLio.Installer.Core.Properties
 
         [ApplicationScopedSetting, DefaultSettingValue(@"jre\bin\server\jvm.dll")]
         public string ElasticsearchServiceJavaJvmDllPath => (string)this["ElasticsearchServiceJavaJvmDllPath"];
+
+        // The settings of the action tasks (the values the tasks fall back to; App.config may override
+        // each). Lists whose entries are in no file are empty.
+        private const string ListStart = "<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">";
+        private const string ListEnd = "</ArrayOfString>";
+
+        [ApplicationScopedSetting, DefaultSettingValue("600000")]
+        public int CommandlineTimeoutInMilliseconds => (int)this["CommandlineTimeoutInMilliseconds"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("False")]
+        public bool SkipRebootChecks => (bool)this["SkipRebootChecks"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("")]
+        public string InstantAdminOverridePath => (string)this["InstantAdminOverridePath"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("00:02:00")]
+        public System.TimeSpan ServiceWaitTime => (System.TimeSpan)this["ServiceWaitTime"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("00:30:00")]
+        public System.TimeSpan SqlChangeScriptTransactionalTimeout => (System.TimeSpan)this["SqlChangeScriptTransactionalTimeout"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("10")]
+        public int SqlConnectionNumberOfChecks => (int)this["SqlConnectionNumberOfChecks"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("5")]
+        public int SqlConnectionSecondsToWaitBetweenChecks => (int)this["SqlConnectionSecondsToWaitBetweenChecks"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("00:01:00")]
+        public System.TimeSpan WebClientTimeout => (System.TimeSpan)this["WebClientTimeout"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("elasticsearch-service-x64")]
+        public string ElasticSearchServiceName => (string)this["ElasticSearchServiceName"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("http://localhost:9200")]
+        public string ElasticSearchUrl => (string)this["ElasticSearchUrl"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("10000")]
+        public int ElasticSearchServiceStartWaitTime => (int)this["ElasticSearchServiceStartWaitTime"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + "<string>master</string><string>model</string><string>msdb</string><string>tempdb</string>" + ListEnd)]
+        public StringCollection DefaultSystemDatabases => (StringCollection)this["DefaultSystemDatabases"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + "<string>ZENVAFENData</string>" + ListEnd)]
+        public StringCollection DefaultMiContactCenterDatabases => (StringCollection)this["DefaultMiContactCenterDatabases"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
+        public StringCollection DefaultFormattableSystemDatabases => (StringCollection)this["DefaultFormattableSystemDatabases"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + "<string>Default Web Site</string>" + ListEnd)]
+        public StringCollection DefaultWebSites => (StringCollection)this["DefaultWebSites"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + "<string>DefaultAppPool</string><string>.NET</string>" + ListEnd)]
+        public StringCollection DefaultApplicationPoolKeywords => (StringCollection)this["DefaultApplicationPoolKeywords"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
+        public StringCollection AcceptableApplicationPools => (StringCollection)this["AcceptableApplicationPools"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
+        public StringCollection AntiVirusKeywords => (StringCollection)this["AntiVirusKeywords"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
+        public StringCollection HighAvailabilityServices => (StringCollection)this["HighAvailabilityServices"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
+        public StringCollection PartialDeploymentFileTypes => (StringCollection)this["PartialDeploymentFileTypes"];
     }
 }
