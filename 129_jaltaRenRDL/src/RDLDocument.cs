@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using jaltaRen.Lookup;
 using System.Globalization;
-using jaltaRen.Framework.ContactCenterManagement.Communication;
 using System.Drawing;
 using System.Drawing.Imaging;
 using jaltaRen.Framework.Common.Logging;

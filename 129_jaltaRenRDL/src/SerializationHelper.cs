@@ -55,7 +55,7 @@ namespace jaltaRen.RDL
         /// <param name="xml">The XML to deserialize</param>
         /// <param name="t">The type of object deserialized</param>
         /// <returns>Returns the object deserialized.  The caller needs to cast the value to the type specified</returns>
-        public static object Deserialize(string xml, Type t)
+        public static object Deserialize(string xml, System.Type t)
         {
             // Throws InvalidOperationException if the XML does not match type t.
             TextReader stream = new StringReader(xml);
@@ -69,7 +69,7 @@ namespace jaltaRen.RDL
         /// <param name="stream">The stream to deserialize</param>
         /// <param name="t">The type of object deserialized</param>
         /// <returns>Returns the object deserialized.  The caller needs to cast the value to the type specified</returns>
-        public static object Deserialize(TextReader stream, Type t)
+        public static object Deserialize(TextReader stream, System.Type t)
         {
             // XmlTextReader is wrapped around the TextReader so that the text is read as XML.
             XmlTextReader tr = new XmlTextReader(stream);
@@ -83,7 +83,7 @@ namespace jaltaRen.RDL
         /// <param name="reader">The reader to deserialize</param>
         /// <param name="t">The type of object deserialized</param>
         /// <returns>Returns the object deserialized.  The caller needs to cast the value to the type specified</returns>
-        public static object Deserialize(XmlTextReader reader, Type t)
+        public static object Deserialize(XmlTextReader reader, System.Type t)
         {
             XmlSerializer serializer = new XmlSerializer(t);
             return serializer.Deserialize(reader);

@@ -1,7 +1,5 @@
 using System;
-using jaltaRen.Framework.CustomReportProcessor;
 using System.Xml.Serialization;
-using ReportEngine.RDL;
 using System.Drawing;
 
 namespace jaltaRen.RDL

@@ -47,7 +47,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		private List<int> m_rdlDeviceTypes;
 		private TimeIntervals m_startIntervalKey;
 		private TimeIntervals m_endIntervalKey;
-		private PeriodIntervals m_reportPeriodIntervalKey;
+		private FlexibleReportPeriodIntervals m_reportPeriodIntervalKey;
 		private string m_startInterval;
 		private string m_endInterval;
 		private string m_reportInterval = string.Empty;
@@ -658,7 +658,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			// Interval keys are parsed from the RDL and cast without range checks.
 			m_startIntervalKey = (TimeIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.StartTimeInterval));
 			m_endIntervalKey = (TimeIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.EndTimeInterval));
-			m_reportPeriodIntervalKey = (PeriodIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.ReportPeriodInterval));
+			m_reportPeriodIntervalKey = (FlexibleReportPeriodIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.ReportPeriodInterval));
 			//handle times when the end time is before the start time and they were asked to
 			//include the extra hour.
 			if (m_startIntervalKey > m_endIntervalKey)

@@ -18,7 +18,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common;
 using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
-using Core = jaltaRen.RDL.Norrinix.Core;
 using States = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.States;
 
 

@@ -1,5 +1,5 @@
 // The typed DataSets of the reporting service that no file held, from their callers (the reporting
-// service, its messages and report classes, the BAL reporting client, the report designer, forecasting):
+// service, its messages and report classes (FlexibleReport reads the submitted flexible report's row), the BAL reporting client, the report designer, forecasting):
 // each table has the columns and types its callers read and write; a table the service fills from a
 // procedure and nobody reads by typed column has none (the fill adds them).
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
@@ -41,8 +41,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             DataSetName = "DSFlexibleReports";
             Tables.Add(new tblFlexibleReportsDataTable());
             Tables.Add(new tblDevicesDataTable());
+            Tables.Add(new proc_ReportingService_GetSubmittedFlexibleReportDataTable());
         }
         public tblFlexibleReportsDataTable tblFlexibleReports => (tblFlexibleReportsDataTable)Tables["tblFlexibleReports"];
+        public proc_ReportingService_GetSubmittedFlexibleReportDataTable proc_ReportingService_GetSubmittedFlexibleReport => (proc_ReportingService_GetSubmittedFlexibleReportDataTable)Tables["proc_ReportingService_GetSubmittedFlexibleReport"];
         public tblDevicesDataTable tblDevices => (tblDevicesDataTable)Tables["tblDevices"];
         public partial class tblFlexibleReportsDataTable : DSYourSite.DSYourSiteTable<tblFlexibleReportsRow> {
             public tblFlexibleReportsDataTable() : base("tblFlexibleReports", "Pkey", typeof(Guid), "ReportTitle", typeof(string), "FKCreator", typeof(Guid), "Global", typeof(ushort), "RDLocation", typeof(string)) { }
@@ -70,6 +72,57 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             internal tblDevicesRow(DataRowBuilder rb) : base(rb) { }
             public Guid PKey { get => (Guid)this["PKey"]; set => this["PKey"] = value; }
             public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+        }
+        public partial class proc_ReportingService_GetSubmittedFlexibleReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSubmittedFlexibleReportRow> {
+            public proc_ReportingService_GetSubmittedFlexibleReportDataTable() : base("proc_ReportingService_GetSubmittedFlexibleReport", "Pkey", typeof(Guid), "FKFlexibleReport", typeof(Guid), "ExecuteString", typeof(string), "RDLocation", typeof(string), "RDLContent", typeof(string), "FKState", typeof(int), "FKRenderType", typeof(short), "FlexibleReportTitle", typeof(string), "DataSetFileName", typeof(string), "LoginUserName", typeof(string), "FKUser", typeof(Guid), "ScheduleName", typeof(string), "FKSchedule", typeof(Guid), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelDistPrintOut", typeof(bool), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "ExcelDistFKMailState", typeof(int), "ExcelDistFKPrintState", typeof(int), "FKOutputLanguage", typeof(int), "FlatRequestDate", typeof(DateTime), "RequestDate", typeof(DateTime), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime)) { }
+            internal proc_ReportingService_GetSubmittedFlexibleReportDataTable(DataTable table) : base(table) { }
+            public proc_ReportingService_GetSubmittedFlexibleReportRow Newproc_ReportingService_GetSubmittedFlexibleReportRow() => (proc_ReportingService_GetSubmittedFlexibleReportRow)NewRow();
+            public void Addproc_ReportingService_GetSubmittedFlexibleReportRow(proc_ReportingService_GetSubmittedFlexibleReportRow row) => Rows.Add(row);
+            public proc_ReportingService_GetSubmittedFlexibleReportRow FindByPkey(Guid Pkey) => (proc_ReportingService_GetSubmittedFlexibleReportRow)Rows.Find(new object[] { Pkey });
+            public DataColumn FKRenderTypeColumn => Columns["FKRenderType"];
+        }
+        public partial class proc_ReportingService_GetSubmittedFlexibleReportRow : DataRow {
+            internal proc_ReportingService_GetSubmittedFlexibleReportRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Pkey { get => (Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public Guid FKFlexibleReport { get => (Guid)this["FKFlexibleReport"]; set => this["FKFlexibleReport"] = value; }
+            public string ExecuteString { get => (string)this["ExecuteString"]; set => this["ExecuteString"] = value; }
+            public string RDLocation { get => (string)this["RDLocation"]; set => this["RDLocation"] = value; }
+            public string RDLContent { get => (string)this["RDLContent"]; set => this["RDLContent"] = value; }
+            public int FKState { get => (int)this["FKState"]; set => this["FKState"] = value; }
+            public short FKRenderType { get => (short)this["FKRenderType"]; set => this["FKRenderType"] = value; }
+            public string FlexibleReportTitle { get => (string)this["FlexibleReportTitle"]; set => this["FlexibleReportTitle"] = value; }
+            public bool IsFlexibleReportTitleNull() => IsNull("FlexibleReportTitle");
+            public string DataSetFileName { get => (string)this["DataSetFileName"]; set => this["DataSetFileName"] = value; }
+            public bool IsDataSetFileNameNull() => IsNull("DataSetFileName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public Guid FKUser { get => (Guid)this["FKUser"]; set => this["FKUser"] = value; }
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public Guid FKSchedule { get => (Guid)this["FKSchedule"]; set => this["FKSchedule"] = value; }
+            public bool IsFKScheduleNull() => IsNull("FKSchedule");
+            public bool ExcelDistIncludeChart { get => (bool)this["ExcelDistIncludeChart"]; set => this["ExcelDistIncludeChart"] = value; }
+            public Guid ExcelDistFKMailGroup { get => (Guid)this["ExcelDistFKMailGroup"]; set => this["ExcelDistFKMailGroup"] = value; }
+            public bool IsExcelDistFKMailGroupNull() => IsNull("ExcelDistFKMailGroup");
+            public Guid ExcelDistFKMailContact { get => (Guid)this["ExcelDistFKMailContact"]; set => this["ExcelDistFKMailContact"] = value; }
+            public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
+            public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
+            public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
+            public bool ExcelDistPrintOut { get => (bool)this["ExcelDistPrintOut"]; set => this["ExcelDistPrintOut"] = value; }
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public int ExcelDistFKMailState { get => (int)this["ExcelDistFKMailState"]; set => this["ExcelDistFKMailState"] = value; }
+            public int ExcelDistFKPrintState { get => (int)this["ExcelDistFKPrintState"]; set => this["ExcelDistFKPrintState"] = value; }
+            public int FKOutputLanguage { get => (int)this["FKOutputLanguage"]; set => this["FKOutputLanguage"] = value; }
+            public DateTime FlatRequestDate { get => (DateTime)this["FlatRequestDate"]; set => this["FlatRequestDate"] = value; }
+            public bool IsFlatRequestDateNull() => IsNull("FlatRequestDate");
+            public DateTime RequestDate { get => (DateTime)this["RequestDate"]; set => this["RequestDate"] = value; }
+            public bool IsRequestDateNull() => IsNull("RequestDate");
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public bool IsStartDateNull() => IsNull("StartDate");
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public bool IsEndDateNull() => IsNull("EndDate");
         }
     }
     [Serializable]
