@@ -14,7 +14,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 namespace jaltaRen.RDL
 {
     [XmlType("entityList")]
-    public class EntityList : List<Entity>
+    public partial class EntityList : List<Entity>
     {
         #region construction
 
@@ -400,53 +400,6 @@ namespace jaltaRen.RDL
             return list;
         }
 
-        /// <summary>
-        /// Builds a fresh list only from stored-procedure datasets. It returns null, not an empty
-        /// list, when there are none. Unlike the other loads, this one does not read this instance.
-        /// </summary>
-        public EntityList Load(RDLDocument rdl)
-        {
-            EntityList list = null;
-
-            foreach (DataSets ds in rdl.DataSetField)
-            {
-                if (ds.Query.CommandType == CommandType.StoredProcedure)
-                {
-                    foreach (Field field in ds.Fields)
-                    {
-                        Entity e = new Entity();
-                        e.ColumnWidth = 56.1;
-                        e.DeviceType = 0;
-                        // The dataset name doubles as the device label and the table, so
-                        // UniqueDeviceNames groups these fields by dataset.
-                        e.DisplayDeviceType = ds.Name;
-                        e.DisplayMediaServerFamily = "unknown";
-                        e.DisplayName = field.Name;
-                        e.displayStatType = "unknown";
-                        e.displayStreamType = "unknown";
-                        e.EntityType = eEntityType.Standard;
-                        e.HasDependency = false;
-                        e.MediaServerFamily = 0;
-                        e.ReadOnly = false;
-                        e.RequiredSDC = "unknown";
-                        e.SourceDataColumn = field.Name;
-                        e.Field = field.Name;
-                        e.SourceDataTable = ds.Name;
-                        e.SourceDataType = "unknown";
-                        e.StatType = StatType.Misc;
-                        e.StreamType = StreamType.None;
-
-                        if (list == null)
-                            list = new EntityList();
-                        list.Add(e);
-                    }
-                }
-            }
-
-            return list;
-        }
-
-
         public List<Entity> VoiceEntities()
         {
             Predicate<Entity> finder = new Predicate<Entity>(entityIsVoice);
@@ -735,35 +688,35 @@ namespace jaltaRen.RDL
                         list = AccountCodes();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceAgent:
+                    case DeviceTypes.Agent:
                         list = VoiceAgents();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceAgentGroup:
+                    case DeviceTypes.AgentGroup:
                         list = VoiceAgentGroups();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceQueue:
+                    case DeviceTypes.Queue:
                         list = VoiceQueues();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceQueueGroup:
+                    case DeviceTypes.QueueGroup:
                         list = VoiceQueueGroups();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceTrunk:
+                    case DeviceTypes.Trunk:
                         list = VoiceTrunks();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceTrunkGroup:
+                    case DeviceTypes.TrunkGroup:
                         list = VoiceTrunkGroups();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceDnis:
+                    case DeviceTypes.DNIS:
                         list = VoiceDnis();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceDnisGroup:
+                    case DeviceTypes.DNISGroup:
                         list = VoiceDnisGroup();
                         reeList.Merge(list);
                         break;
@@ -775,7 +728,7 @@ namespace jaltaRen.RDL
                         list = VoiceExtensionGroups();
                         reeList.Merge(list);
                         break;
-                    case DeviceTypes.VoiceMakeBusy:
+                    case DeviceTypes.MakeBusyReasonCode:
                         list = MakeBusyCodes();
                         reeList.Merge(list);
                         break;
@@ -807,7 +760,7 @@ namespace jaltaRen.RDL
         /// </summary>
         private bool entityIsVoice(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice;
         }
 
         private bool entityIsEmployee(Entity e)
@@ -822,7 +775,7 @@ namespace jaltaRen.RDL
 
         private bool entityIsEmail(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.Keyfusion;
+            return e.MediaServerFamily == (int)NodeFamilies.Email;
         }
 
         private bool entityStreamIsACD(Entity e)
@@ -862,17 +815,17 @@ namespace jaltaRen.RDL
 
         private bool entityIsVoiceQueue(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceQueue;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.Queue;
         }
 
         private bool entityIsVoiceQueueGroup(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceQueueGroup;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.QueueGroup;
         }
 
         private bool entityIsMakeBusy(Entity e)
         {
-            return e.DeviceType == (int)DeviceTypes.VoiceMakeBusy;
+            return e.DeviceType == (int)DeviceTypes.MakeBusyReasonCode;
         }
 
         private bool entityIsAccountCode(Entity e)
@@ -882,42 +835,42 @@ namespace jaltaRen.RDL
 
         private bool entityIsVoiceTrunk(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceTrunk;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.Trunk;
         }
 
         private bool entityIsVoiceTrunkGroup(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceTrunkGroup;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.TrunkGroup;
         }
 
         private bool entityIsVoiceDnis(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceDnis;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.DNIS;
         }
 
         private bool entityIsVoiceDnisGroup(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceDnisGroup;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.DNISGroup;
         }
 
         private bool entityIsVoiceExtension(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceExtension;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.VoiceExtension;
         }
 
         private bool entityIsVoiceExtensionGroup(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceExtensionGroup;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.VoiceExtensionGroup;
         }
 
         private bool entityIsVoiceAgent(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceAgent;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.Agent;
         }
         
         private bool entityIsVoiceAgentGroup(Entity e)
         {
-            return e.MediaServerFamily == (int)MediaServerFamily.ACD && e.DeviceType == (int)DeviceTypes.VoiceAgentGroup;
+            return e.MediaServerFamily == (int)NodeFamilies.Voice && e.DeviceType == (int)DeviceTypes.AgentGroup;
         }
         #endregion filters
 
@@ -937,7 +890,7 @@ namespace jaltaRen.RDL
         {
             // Only the exact pair of VoiceAgent and VoiceQueue maps to a combined procedure. Any
             // other mix of two or more types gives an empty string.
-            if (devices.Count == 2 && devices.Contains((int)DeviceTypes.VoiceAgent) && devices.Contains((int)DeviceTypes.VoiceQueue))
+            if (devices.Count == 2 && devices.Contains((int)DeviceTypes.Agent) && devices.Contains((int)DeviceTypes.Queue))
                 return "proc_Reporting_FlexibleReports_AgentandQueueByPeriod";
             else
                 return string.Empty;

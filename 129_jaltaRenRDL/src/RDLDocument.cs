@@ -32,7 +32,7 @@ namespace jaltaRen.RDL
         private List<DataSets> m_datasets = new List<DataSets>();
         private CultureInfo m_culture = new CultureInfo("en-CA");
         private List<IData> m_datasection = new List<IData>();
-        private Languages m_outputLanguage = jaltaRen.Lookup.Languages.English;
+        private Languages m_outputLanguage = jaltaRen.Lookup.Languages.English_UnitedStates;
         private float m_widthInches;
         private StyleType m_pageHeaderStyleType;
         private ReportProperties m_rptProperty;
@@ -965,13 +965,13 @@ namespace jaltaRen.RDL
                 }
                 else
                 {
-                    Load(oRpt, Languages.English);
+                    Load(oRpt, Languages.English_UnitedStates);
                 }
             }
             catch
             {
                 //we have not found a way to retrieve the language which was the report was originaly made in
-                Load(oRpt, Languages.English);
+                Load(oRpt, Languages.English_UnitedStates);
             }
         }//end method Load
         
@@ -1015,13 +1015,13 @@ namespace jaltaRen.RDL
                 }
                 else
                 {
-                    Load(rdlContent, Languages.English);
+                    Load(rdlContent, Languages.English_UnitedStates);
                 }
             }
             catch
             {
                 //we have not found a way to retrieve the language which was the report was originaly made in
-                Load(rdlContent, Languages.English);
+                Load(rdlContent, Languages.English_UnitedStates);
             }
         }//end method Load
 

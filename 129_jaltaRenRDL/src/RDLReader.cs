@@ -39,7 +39,7 @@ namespace jaltaRen.RDL
 
         private List<string> m_code = new List<string>();
 
-        private jaltaRen.Lookup.Languages m_outputLanguage = jaltaRen.Lookup.Languages.English;
+        private jaltaRen.Lookup.Languages m_outputLanguage = jaltaRen.Lookup.Languages.English_UnitedStates;
 
         private RDLColumnNames m_translateColNames;
 
@@ -66,12 +66,12 @@ namespace jaltaRen.RDL
              m_rdlValidator = new RDLValidator();            
         }
         
-        public RDLReader(Report oReport) : this(oReport,Languages.English)
+        public RDLReader(Report oReport) : this(oReport,Languages.English_UnitedStates)
         {
            
         }
 
-        public RDLReader(string rdlContent) : this(rdlContent,Languages.English)
+        public RDLReader(string rdlContent) : this(rdlContent,Languages.English_UnitedStates)
         {
         }
 
