@@ -307,7 +307,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             m_ExcelPrintStateKey = (States)rw.ExcelDistFKPrintState;
             // Labels are translated in the caller's LanguageCode, not in the report output
             // language.
-            TranslatorBase translator = new jaltaRen.Lookup.Translation.States(LanguageCode);
+            TranslatorBase translator = new jaltaRen.Lookup.Translation.States((jaltaRen.Lookup.Languages)LanguageCode);
             m_ExcelMailStateString = translator.getSingleStringValueForKey((int)rw.ExcelDistFKMailState);
             m_ExcelPrintStateString = translator.getSingleStringValueForKey((int)rw.ExcelDistFKPrintState);
             m_ReportStateString = translator.getSingleStringValueForKey((int)rw.FKState);
@@ -316,7 +316,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
         private void SetLanguageProperties(DSFlexibleReports.proc_ReportingService_GetSubmittedFlexibleReportRow rw)
         {
             m_OutputLanguageKey = (Languages)rw.FKOutputLanguage;
-            TranslatorBase translator = new LanguageTypes(LanguageCode);
+            TranslatorBase translator = new LanguageTypes((jaltaRen.Lookup.Languages)LanguageCode);
             m_OutputLanguageString = translator.getSingleStringValueForKey((int)rw.FKOutputLanguage);
         }
         private void SetDatesProperties(DSFlexibleReports.proc_ReportingService_GetSubmittedFlexibleReportRow rw)
@@ -438,7 +438,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		{
 			// The parameter is a comma list of integers, one per weekday starting with Monday. For
 			// example, "1,1,1,1,1,0,0" selects Monday to Friday.
-			string queryParms = m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.UseDays);
+			string queryParms = m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.IncludeDays);
 			//See the stored procedure for the report for a detailed description of how the days are found in the string..
 			string[] daysOfWeek = queryParms.Split(',');
 			for(int i = 0; i < daysOfWeek.Length; i++)
@@ -490,7 +490,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
 		private string GetTranslatedDeviceType(int device)
 		{
-			TranslatorBase deviceTypeTrans = new jaltaRen.Lookup.Translation.DeviceTypes(m_langCode);
+			TranslatorBase deviceTypeTrans = new jaltaRen.Lookup.Translation.DeviceTypes((jaltaRen.Lookup.Languages)m_langCode);
 			return deviceTypeTrans.getSingleStringValueForKey(device);
 		}
 
@@ -511,16 +511,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 				case DeviceTypes.DNISGroup: { val = "FKDevice_DNISGroup ="; break; } //6
 				case DeviceTypes.Employee: { val = "FKDevice_Employee ="; break; } //7
 				case DeviceTypes.EmployeeGroup: { val = "FKDevice_EmployeeGroup ="; break; } //8
-				case DeviceTypes.Extension: { val = "FKDevice_VoiceExt ="; break; } //9
-				case DeviceTypes.ExtensionGroup: { val = "FKDevice_VoiceExtGroup ="; break; } //10
+				case DeviceTypes.VoiceExtension: { val = "FKDevice_VoiceExt ="; break; } //9
+				case DeviceTypes.VoiceExtensionGroup: { val = "FKDevice_VoiceExtGroup ="; break; } //10
 				case DeviceTypes.Queue: { val = "FKDevice_Queue ="; break; } //11
 				case DeviceTypes.QueueGroup: { val = "FKDevice_QueueGroup ="; break; } //12
 				case DeviceTypes.Team: { val = "FKDevice_Team ="; break; } //13
 				case DeviceTypes.Trunk: { val = "FKDevice_Trunk ="; break; } //14
 				case DeviceTypes.TrunkGroup: { val = "FKDevice_TrunkGroup ="; break; } //15
-				case DeviceTypes.BusyRC: { val = "FKDevice_MakeBusyRC ="; break; } //16
-				case DeviceTypes.VoiceMailExt: { val = "FKDevice_VoiceMailExt ="; break; } //17
-				case DeviceTypes.VoiceMailExtGroup: { val = "FKDevice_VoiceMailExtGroup ="; break; } //18
+				case DeviceTypes.MakeBusyReasonCode: { val = "FKDevice_MakeBusyRC ="; break; } //16
+				case DeviceTypes.VoiceMailExtension: { val = "FKDevice_VoiceMailExt ="; break; } //17
+				case DeviceTypes.VoiceMailExtensionGroup: { val = "FKDevice_VoiceMailExtGroup ="; break; } //18
 			}
 			return val;
 		}

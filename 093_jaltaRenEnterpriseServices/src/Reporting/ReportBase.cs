@@ -242,7 +242,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
 		protected string getTranslationForBool(bool bln)
 		{
-			TranslatorBase tb = new TrueOrFalse(m_langCode);
+			TranslatorBase tb = new TrueOrFalse((jaltaRen.Lookup.Languages)m_langCode);
 			// The bool is passed as 0 or 1, so the TrueOrFalse lookup must have entries for both
 			// keys.
 			return tb.getSingleStringValueForKey(Convert.ToInt16(bln));
@@ -457,8 +457,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			currentCulture = Thread.CurrentThread.CurrentUICulture;
 			// The language code must map to a culture name that CultureInfo accepts, or the
 			// constructor throws.
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(m_langCode));
-			Thread.CurrentThread.CurrentCulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(m_langCode));
+			Thread.CurrentThread.CurrentUICulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID((jaltaRen.Lookup.Languages)m_langCode));
+			Thread.CurrentThread.CurrentCulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID((jaltaRen.Lookup.Languages)m_langCode));
 		}
 
 		/// <summary>

@@ -260,7 +260,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         private string TranslateCallDirection(ReportParameter param, Lookup.Languages language)
         {
             string szData = string.Empty;
-            TranslatorBase trans = new CallDirection(language);
+            TranslatorBase trans = new jaltaRen.Lookup.Translation.CallDirection(language);
 
             if (param.Value.Contains("1"))
                 szData = trans.getSingleStringValueForKey(1);
@@ -623,7 +623,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
 
                         // Only this range operator shows both bounds, for example "between 5 and
                         // 10"; every other operator shows Value alone.
-                        if(oper == Lookup.ComparisonOperators.greaterlessthan)
+                        if(oper == Lookup.ComparisonOperators.Between)
                         {
                             sbFilter.Append(compOper.getSingleStringValueForKey((int)oper));
                             sbFilter.Append(" ");
