@@ -113,6 +113,7 @@ namespace Csla
 
         public static T Fetch<T>() => (T)Fetch(typeof(T), EmptyCriteria.Instance);
         public static T Fetch<T>(object criteria) => (T)Fetch(typeof(T), criteria);
+        public static object Fetch(object criteria) => Fetch(ObjectTypeOf(criteria), criteria);
         public static object Fetch(Type objectType, object criteria)
         {
             var method = Server.DataPortal.FindMethod(objectType, "DataPortal_Fetch", criteria);

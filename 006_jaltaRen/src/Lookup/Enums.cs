@@ -132,6 +132,17 @@ namespace jaltaRen.Lookup
         ScoringStopTerm = 57,
         SpecialDeviceDN = 58,
         Endpoint = 59,
+        // names the configuration's business objects use: the first four stand for the members above
+        Extension = VoiceExtension,
+        ExtensionGroup = VoiceExtensionGroup,
+        Dnis = DNIS,
+        DNDReasonCode = DNDReasonCodes,
+        Miscellaneous = 60,
+        COMPASS = 61,
+        Contacts = 62,
+        DNISGroupMgmt = 63,
+        MediaServerTrunk = 64,
+        TelephonyServer = 65,
     };
 
     public enum EmployeeRoles

@@ -80,7 +80,8 @@ namespace jaltaRen.Lookup
 
     public enum SecurityPermission
     {
-        None, Read, ReadWrite, FullControl
+        None, Read, ReadWrite, FullControl,
+        Write = ReadWrite
     }
 
     public enum SecurityRoleType

@@ -9,6 +9,7 @@ namespace jaltaRen.Lookup
     public enum Languages
     {
         [StringValue("en-US")] English_UnitedStates = 1,
+        [StringValue("en-US")] English = English_UnitedStates,
         [StringValue("fr-CA")] French_Canada = 2,
         [StringValue("es-ES")] Spanish_Spain = 3,
         [StringValue("en-GB")] English_UnitedKingdom = 5,

@@ -116,6 +116,7 @@ namespace jaltaRen.Lookup
         /// Eastern and US Eastern are separate IDs.
         /// </summary>
         [StringValue("Eastern Standard Time")]Eastern_Standard_Time = 77,
+        [StringValue("Eastern Standard Time")]EasternStandardTimeZone = Eastern_Standard_Time,
         [StringValue("US Eastern Standard Time")]US_Eastern_Standard_Time = 78,
         [StringValue("Central America Standard Time")]Central_America_Standard_Time = 79,
         [StringValue("Central Standard Time")]Central_Standard_Time = 80,

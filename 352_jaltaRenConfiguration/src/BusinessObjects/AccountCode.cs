@@ -320,7 +320,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				2
 			);
 
-			ValidationRules.AddRule(
+			ValidationRules.AddRule<AccountCode, RuleArgs>(
 				ValidAccountCodeReportingNumber,
 				new RuleArgs( Properties.Reporting )
 				{
@@ -329,7 +329,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				3
 			);
 
-			ValidationRules.AddRule(
+			ValidationRules.AddRule<AccountCode, RuleArgs>(
 				ValidateNameDoesNotContainPathSeparator,
 				new RuleArgs( Properties.Name )
 				{
@@ -338,7 +338,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				4
 			);
 
-			ValidationRules.AddRule(
+			ValidationRules.AddRule<AccountCode, RuleArgs>(
 				IsAccountCodeReportingNumberTooLong,
 				new RuleArgs( Properties.Reporting )
 				{

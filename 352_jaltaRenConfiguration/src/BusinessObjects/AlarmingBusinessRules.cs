@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using System.Threading;
 using System.Threading.Tasks;
 using Csla.Validation;
@@ -672,7 +673,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 {
                     // The assignments must be loaded before Evaluate, because the no-association
                     // warning is judged from them.
-                    cp.LoadAssignedMediaServers();
+                    cp.LoadMediaServerAssignments();
                     cp.LoadAssignedTrunkGroups();
                     Evaluate(cp);
                 }

@@ -20,6 +20,14 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
         }
 
+        /// <summary>
+        /// A new blank cluster on every read, for the lists that offer no cluster.
+        /// </summary>
+        public static Cluster EmptyCluster
+        {
+            get { return new Cluster(); }
+        }
+
         internal Cluster(Guid id)
             : base(id)
         {

@@ -16,7 +16,6 @@ using jaltaRen.Lookup;
 using System.Data;
 using System.Linq.Expressions;
 using System.Reflection;
-using Settings = jaltaRen.BAL.Settings.Common;
 using jaltaRen.Framework.Common.Logging;
 using PropertyConverter = jaltaRen.Configuration.BusinessObjects.Util.PropertyConverter;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
@@ -25,6 +24,7 @@ using IDictionary = System.Collections.IDictionary;
 namespace jaltaRen.Configuration.BusinessObjects
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using Settings = jaltaRen.BAL.Settings.Common;
 
     /// <summary>
     /// Computer (business object type).<br />

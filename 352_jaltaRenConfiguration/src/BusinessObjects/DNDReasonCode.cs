@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Csla;
 using System.Resources;
 
 namespace jaltaRen.Configuration.BusinessObjects

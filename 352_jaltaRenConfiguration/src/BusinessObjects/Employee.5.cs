@@ -3,6 +3,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using Csla;
 using System.DirectoryServices;
 using jaltaRen.Common;
 using jaltaRen.Lookup;

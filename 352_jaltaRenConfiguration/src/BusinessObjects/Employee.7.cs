@@ -393,7 +393,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				var langs = Enum.GetValues(typeof(Languages)).OfType<Languages>().ToList();
 				foreach (var file in files)
 				{
-					string path = Path.Combine(Common.MediaDir,
+					string path = Path.Combine(jaltaRen.BAL.Settings.Common.MediaDir,
 						"Recording",
 						siteBasedSecurity ? SiteRefId.ToString() : string.Empty,
 						Language.GetStringValue(),
@@ -407,7 +407,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 						// with the latest LastWriteTime wins. If no folder holds the file, nothing
 						// is copied.
 						var latestFile = langs
-							.Select(l => Path.Combine(Common.MediaDir,
+							.Select(l => Path.Combine(jaltaRen.BAL.Settings.Common.MediaDir,
 								"Recording",
 								siteBasedSecurity ? SiteRefId.ToString() : string.Empty,
 								l.GetStringValue(),

@@ -772,7 +772,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </summary>
         private static bool EqualsTolerance(double double1, double double2, double tolerance = 0.000000001)
         {
-            return (Math.Abs(double1 - double2) < tolerance);
+            return (System.Math.Abs(double1 - double2) < tolerance);
         }
 
         #endregion

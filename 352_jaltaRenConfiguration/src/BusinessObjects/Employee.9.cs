@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Csla;
 using Csla.Serialization;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using System.Security.Policy;

@@ -141,7 +141,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         public EmployeeCollection WhereIsSupervisor()
         {
             // Any licence value other than None counts as a supervisor.
-            return Where(Employee.Properties.SupervisorLicense, EmployeeSupervisorLicenseType.None, CriteriaOperator.NotEquals);
+            return Where(Employee.Properties.SupervisorLicense, EmployeeSupervisorLicenseType.None, CriteriaOperator.NotEquals, default(CombinationOperator));
         }
 		#endregion
 

@@ -168,7 +168,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                      new Guid(),
                      RelationshipTypes.PrivateField)
                 {
-                    FieldName = Site.Properties.ID.FieldName,
+                    FieldName = Sites.Properties.ID.FieldName,
                     FieldType = typeof(Guid)
                 });          
 

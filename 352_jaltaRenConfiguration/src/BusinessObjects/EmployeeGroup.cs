@@ -186,7 +186,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			ValidationRules.AddRule(RegExMatch, regexReportingArgs, 3);
 
 			// Reporting needs a max length of 50 characters
-			var maxReportingArgs = new MaxLengthRuleArgs(Properties.Reporting.Name, 50);
+			var maxReportingArgs = new Csla.Validation.CommonRules.MaxLengthRuleArgs(Properties.Reporting.Name, 50);
 			maxReportingArgs.Description = Resources.ErrorEmployeeGroupIDInvalid;
 			// Over-length values report the same message as a non-numeric value.
 			ValidationRules.AddRule(StringMaxLength, maxReportingArgs, 4);

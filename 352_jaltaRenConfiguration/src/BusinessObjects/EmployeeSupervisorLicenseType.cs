@@ -6,6 +6,7 @@ namespace jaltaRen.Configuration.BusinessObjects
   public enum EmployeeSupervisorLicenseType
   {
     None,
+    NONE = None,
     Advanced,
     Premium
   }

@@ -30,6 +30,7 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using Helper = jaltaRen.Configuration.BusinessObjects.Util.Helper;
 
 namespace jaltaRen.Configuration.BusinessObjects {
     using jaltaRen.Configuration.BusinessObjects.Properties;
@@ -836,6 +837,18 @@ namespace jaltaRen.Configuration.BusinessObjects {
 
         protected bool SetPropertyValue<K>( ref K property, K newValue, params IPropertyInfo[] propertyInfos ) {
             return SetPropertyValue( ref property, newValue, propertyInfos.Select( aInfo => aInfo.Name ).ToArray() );
+        }
+
+        /// <summary>Sets the field and raises a change for each named property; false when the value is unchanged.</summary>
+        protected bool SetPropertyValue<K>( ref K property, K newValue, params string[] propertyNames ) {
+            if ( Equals( property, newValue ) ) {
+                return false;
+            }
+            property = newValue;
+            foreach ( var name in propertyNames ) {
+                Invoke( () => base.PropertyHasChanged( name ) );
+            }
+            return true;
         }
 
         protected void PropertyHasChanged( IPropertyInfo propertyInfo ) {

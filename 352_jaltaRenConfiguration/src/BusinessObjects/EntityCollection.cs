@@ -320,7 +320,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </summary>
         public void DeleteAll()
         {
-            Delete(ToArray());
+            Delete(this.ToArray());
         }
 
         /// <summary>
@@ -1535,7 +1535,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 T tail = collection.Load(pagesRead, pageSize);
 
                 int dirtyPageRemainder = tailEnd - firstElementIndex;
-                for (int j = firstElementToKeep; j < Math.Min(pageSize - dirtyPageRemainder, tail.Count); j++)
+                for (int j = firstElementToKeep; j < System.Math.Min(pageSize - dirtyPageRemainder, tail.Count); j++)
                 {
                     page.Add(tail[j]);
                 }
@@ -1544,7 +1544,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 if (fillToWhatPosition > 0)
                 {
                     T fill = collection.Load(pagesRead + 1, pageSize);
-                    int fillsUsed = Math.Min(fillToWhatPosition, fill.Count);
+                    int fillsUsed = System.Math.Min(fillToWhatPosition, fill.Count);
                     for (int j = 0; j < fillsUsed; j++)
                     {
                         page.Add(fill[j]);
@@ -3426,9 +3426,9 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         /// <summary>
         /// Reads by index each time, so a list changed during enumeration gives no error but may
-        /// skip or repeat items.
+        /// skip or repeat items. A foreach over the collection itself gets its typed items.
         /// </summary>
-        public IEnumerator<IEntity> GetEnumerator()
+        IEnumerator<IEntity> IEnumerable<IEntity>.GetEnumerator()
         {
             for (int i = 0; i < Count; i++)
             {

@@ -118,7 +118,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
             // Divides as double so any remainder rounds up a page, e.g. 25 records at page size 10
             // give 3 pages; 0 records give 0 pages.
-            return (int) Math.Ceiling(TotalRecords/(double) PageSize);
+            return (int) System.Math.Ceiling(TotalRecords/(double) PageSize);
         }
 
         public bool HasMorePages()

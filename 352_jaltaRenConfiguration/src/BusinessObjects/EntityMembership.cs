@@ -20,6 +20,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Framework.ContactCenterManagement;
+using Helper = jaltaRen.Configuration.BusinessObjects.Util.Helper;
 
 #endregion
 

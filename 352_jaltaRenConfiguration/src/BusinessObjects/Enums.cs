@@ -14,6 +14,8 @@ namespace jaltaRen.Configuration.BusinessObjects
     {
         IPAddress,
         DNSName,
+        IP = IPAddress,
+        DNS = DNSName,
     }
 
     /// <summary>

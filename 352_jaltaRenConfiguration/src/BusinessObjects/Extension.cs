@@ -30,6 +30,7 @@ using Csla.Core;
 using Csla.Validation;
 using Microsoft.Win32;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
@@ -1004,7 +1005,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             if (mOverrideIsServer)
                 return mIsServerValue;
             else
-                return (Settings.Common.IsServer);
+                return (jaltaRen.BAL.Settings.Common.IsServer);
         }
 
         #endregion
@@ -1022,7 +1023,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             try
             {
                 // Get the PBX server configuration.
-                IPHostEntry pbxServerHost = Dns.GetHostEntry(Settings.Common.EnterpriseIPAddress);
+                IPHostEntry pbxServerHost = Dns.GetHostEntry(jaltaRen.BAL.Settings.Common.EnterpriseIPAddress);
 
                 // Get the IP addresses of the PBX server.
                 // Filter out any non-IPv4 addresses or any local IP addresses

@@ -108,7 +108,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             ICP3300MediaServer.Properties.Initialize();
             VoiceMediaServerBase.Properties.Initialize();
             PropertyConverter lPropertyConverter = PropertyConverter.GetInstance();
-            _ = lPropertyConverter.Register<string, int>(
+            lPropertyConverter.Register<string, int>(
                 ICP3300MediaServer.Properties.MiTAIPort,
                 aString =>
                     {
@@ -119,28 +119,28 @@ namespace jaltaRen.Configuration.BusinessObjects
                     },
                 aInt => aInt.ToString());
 
-            _ = lPropertyConverter.Register<NodeTypes, int>(
+            lPropertyConverter.Register<NodeTypes, int>(
                 ICP3300MediaServer.Properties.MediaServerType,
                 aType => (int)aType,
                 aInt => (NodeTypes)aInt);
 
-            _ = lPropertyConverter.Register<NodeFamilies, int>(
+            lPropertyConverter.Register<NodeFamilies, int>(
                 ICP3300MediaServer.Properties.MediaServerFamilyType,
                 aType => (int)aType,
                 aInt => (NodeFamilies)aInt);
 
-            _ = lPropertyConverter.Register<MediaServerFunction, int>(
+            lPropertyConverter.Register<MediaServerFunction, int>(
                 ICP3300MediaServer.Properties.MediaServerFunctionType,
                 aType => (int)aType,
                 aInt => (MediaServerFunction)aInt);
 
-            _ = lPropertyConverter.Register<AuditTimeType, int>(ICP3300MediaServer.Properties.AuditHoldingCalls, aType => (int)aType, ConvertToEnum);
-            _ = lPropertyConverter.Register<AuditTimeType, int>(ICP3300MediaServer.Properties.AuditPrimeLineCalls, aType => (int)aType, ConvertToEnum);
-            _ = lPropertyConverter.Register<AuditTimeType, int>(ICP3300MediaServer.Properties.AuditSecondaryCalls, aType => (int)aType, ConvertToEnum);
+            lPropertyConverter.Register<AuditTimeType, int>(ICP3300MediaServer.Properties.AuditHoldingCalls, aType => (int)aType, ConvertToEnum);
+            lPropertyConverter.Register<AuditTimeType, int>(ICP3300MediaServer.Properties.AuditPrimeLineCalls, aType => (int)aType, ConvertToEnum);
+            lPropertyConverter.Register<AuditTimeType, int>(ICP3300MediaServer.Properties.AuditSecondaryCalls, aType => (int)aType, ConvertToEnum);
             // Stored as whole seconds. The cast truncates, so 90.7 s is stored as 90 and reads
             // back as 90 s.
-            _ = lPropertyConverter.Register<TimeSpan, int>(ICP3300MediaServer.Properties.AgentRingingStateTime, aTimeSpan => (int)aTimeSpan.TotalSeconds, aInt => TimeSpan.FromSeconds(aInt));
-            _ = lPropertyConverter.Register<RecorderName, string>(
+            lPropertyConverter.Register<TimeSpan, int>(ICP3300MediaServer.Properties.AgentRingingStateTime, aTimeSpan => (int)aTimeSpan.TotalSeconds, aInt => TimeSpan.FromSeconds(aInt));
+            lPropertyConverter.Register<RecorderName, string>(
                 ICP3300MediaServer.Properties.CallRecorderType,
                 aRecorderName => aRecorderName.FullName,
                 aString =>
@@ -154,14 +154,14 @@ namespace jaltaRen.Configuration.BusinessObjects
                     });
             // This value is only ever written. Converting from the stored string throws
             // NotSupportedException.
-            _ = lPropertyConverter.Register<DataTable, string>(
+            lPropertyConverter.Register<DataTable, string>(
                 ICP3300MediaServer.Properties.CallRecorderConnectionInfo,
                 aConnectionInfo => aConnectionInfo == null ? null : DataSetUtil.ToString(aConnectionInfo),
                 aString => { throw new NotSupportedException(); });
 
             // Stored in the MaxWorkTimerSeconds column as whole seconds, with the same truncation
             // as the ringing-state time.
-            _ = lPropertyConverter.Register<TimeSpan, int>(
+            lPropertyConverter.Register<TimeSpan, int>(
                 ICP3300MediaServer.Properties.MaxWorkTimer,
                 aType => (int)aType.TotalSeconds,
                 aInt => TimeSpan.FromSeconds(aInt));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Csla;
 using System.Resources;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
@@ -138,16 +139,16 @@ namespace jaltaRen.Configuration.BusinessObjects
 
             // System codes and defaults bypass the digits-only check, which is what lets codes
             // such as "-1" through "0" pass validation.
-            ValidationRules.AddRule(IsNumericMakeBusyReasonCode,
+            ValidationRules.AddRule<MakeBusyReason, RuleArgs>(IsNumericMakeBusyReasonCode,
                 new RuleArgs(Properties.Reporting) { Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorReportingNumberOnlyDigits }, 1);
 
-            ValidationRules.AddRule(UniqueMakeBusyReportingNumber,
+            ValidationRules.AddRule<MakeBusyReason, RuleArgs>(UniqueMakeBusyReportingNumber,
                 new RuleArgs(Properties.Reporting) { Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorMakeBusyCodeNotUnique }, 1);
 
-            ValidationRules.AddRule(IsMakeBusyReasonCodeTooLow,
+            ValidationRules.AddRule<MakeBusyReason, RuleArgs>(IsMakeBusyReasonCodeTooLow,
                 new RuleArgs(Properties.Reporting) {Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.Invalid_ReportingNumberTooLow}, 1);
 
-            ValidationRules.AddRule(IsMakeBusyReasonCodeTooHigh,
+            ValidationRules.AddRule<MakeBusyReason, RuleArgs>(IsMakeBusyReasonCodeTooHigh,
                 new RuleArgs(Properties.Reporting) { Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorReportingMaxLength2}, 1);
         }
 

@@ -34,6 +34,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Csla.Core;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
@@ -1319,27 +1320,27 @@ namespace jaltaRen.Configuration.BusinessObjects
             ValidationRules.AddRule(CommonRules.StringMaxLength, new DecoratedRuleArgs(Properties.Name, RuleSeverity.Error, new Dictionary<string, object> { { "MaxLength", 50 } }) { Description = Resources.ErrorNameMaxLength50 }, 2);
             ValidationRules.AddRule(CommonRules.EmptyGuidValdation, new RuleArgs("SiteRefId", RuleSeverity.Error, string.Format(Resources.ErrorSiteRequired, Resources.Site)), 2);
             ValidationRules.AddRule(CommonRules.StringMaxLength, new DecoratedRuleArgs(Properties.SilentMonitor, RuleSeverity.Error, new Dictionary<string, object>{{"MaxLength", 4}}){ Description = Resources.ErrorSilentMonitorMaxLength }, 4);
-            ValidationRules.AddRule(CheckSilentMonitorValidCharacters, new RuleArgs(Properties.SilentMonitor, RuleSeverity.Error) { Description = Resources.ErrorSilentMonitorInvalidEntry2 }, 5);
-            ValidationRules.AddRule(CheckSilentMonitorNotAllNonAlphaNumeric, new RuleArgs(Properties.SilentMonitor, RuleSeverity.Warning) { Description = Resources.ErrorSilentMonitorInvalidEntry }, 6);
-            ValidationRules.AddRule(ValidateMediaServerType, new RuleArgs("MediaServerType", RuleSeverity.Error, Resources.ErrorMediaServerType), 6);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(CheckSilentMonitorValidCharacters, new RuleArgs(Properties.SilentMonitor, RuleSeverity.Error) { Description = Resources.ErrorSilentMonitorInvalidEntry2 }, 5);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(CheckSilentMonitorNotAllNonAlphaNumeric, new RuleArgs(Properties.SilentMonitor, RuleSeverity.Warning) { Description = Resources.ErrorSilentMonitorInvalidEntry }, 6);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(ValidateMediaServerType, new RuleArgs("MediaServerType", RuleSeverity.Error, Resources.ErrorMediaServerType), 6);
             // The first argument is a resource message, not a property name, so this rule is not
             // tied to any field.
-            ValidationRules.AddRule(ValidateEnoughCALicenses, new RuleArgs(Resources.ErrorCaMediaServerWithoutLicense, RuleSeverity.Error, Resources.CallAccountingWithoutCallAccountingLicense) { RuleIdentifier = "Media server can't be enabled for Call Accounting without a Call Accounting license" }, 7);
-            ValidationRules.AddRule(ValidateCAOnlyLicenseWithNonCAMediaServer, new RuleArgs(Resources.ErrorVoiceMediaServerWithCaOnlyLicense, RuleSeverity.Error, Resources.VoiceWithCallAccountingOnlyLicense) { RuleIdentifier = "Not licensed for Call Accounting with a Call Accounting only license" }, 8);
-            ValidationRules.AddRule(ValidateMediaServerIsEitherCAOrVoiceOrHistorical, new RuleArgs(Resources.ErrorMediaServerMustBeLicensedOrHistorical, RuleSeverity.Error, Resources.MediaServerMustBeHistoricalOrLicensed) { RuleIdentifier = "Neither historical nor licensed" }, 9);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(ValidateEnoughCALicenses, new RuleArgs(Resources.ErrorCaMediaServerWithoutLicense, RuleSeverity.Error, Resources.CallAccountingWithoutCallAccountingLicense) { RuleIdentifier = "Media server can't be enabled for Call Accounting without a Call Accounting license" }, 7);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(ValidateCAOnlyLicenseWithNonCAMediaServer, new RuleArgs(Resources.ErrorVoiceMediaServerWithCaOnlyLicense, RuleSeverity.Error, Resources.VoiceWithCallAccountingOnlyLicense) { RuleIdentifier = "Not licensed for Call Accounting with a Call Accounting only license" }, 8);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(ValidateMediaServerIsEitherCAOrVoiceOrHistorical, new RuleArgs(Resources.ErrorMediaServerMustBeLicensedOrHistorical, RuleSeverity.Error, Resources.MediaServerMustBeHistoricalOrLicensed) { RuleIdentifier = "Neither historical nor licensed" }, 9);
             
 
             // This rule depends on MediaServerType at the time rules are added, so a type changed
             // later does not add or remove it.
             if (MediaServerCollection.All3300MediaServerTypes.Contains(MediaServerType))
             {
-                ValidationRules.AddRule(CheckIsSyncEnabled, new RuleArgs("ExistsOnMediaServer", RuleSeverity.Warning) { Description = Resources.ReadWriteAndFullNotEnabled }, 1);
+                ValidationRules.AddRule<MediaServerBase, RuleArgs>(CheckIsSyncEnabled, new RuleArgs("ExistsOnMediaServer", RuleSeverity.Warning) { Description = Resources.ReadWriteAndFullNotEnabled }, 1);
             }
 
-            ValidationRules.AddRule(IsInboundWorkflowValidationEnabled, new RuleArgs(Properties.InboundWorkflow.Name, RuleSeverity.Warning) { Description = Resources.WorkflowInboundValidationEnabled}, 9);
-            ValidationRules.AddRule(IsOutboundWorkflowValidationEnabled, new RuleArgs(Properties.OutboundWorkflow.Name, RuleSeverity.Warning) { Description = Resources.WorkflowOutboundValidationEnabled}, 10);
-            ValidationRules.AddRule(IsAgentGreetingWorkflowValidationEnabled, new RuleArgs(Properties.AgentGreetingWorkflow.Name, RuleSeverity.Warning) { Description = Resources.WorkflowAgentValidationEnabled},11);
-            ValidationRules.AddRule(CloudlinkConfigured, new RuleArgs(Properties.CloudlinkEnabled.Name, RuleSeverity.Error) {Description = Resources.CloudlinkNotConnected }, 1);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(IsInboundWorkflowValidationEnabled, new RuleArgs(Properties.InboundWorkflow.Name, RuleSeverity.Warning) { Description = Resources.WorkflowInboundValidationEnabled}, 9);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(IsOutboundWorkflowValidationEnabled, new RuleArgs(Properties.OutboundWorkflow.Name, RuleSeverity.Warning) { Description = Resources.WorkflowOutboundValidationEnabled}, 10);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(IsAgentGreetingWorkflowValidationEnabled, new RuleArgs(Properties.AgentGreetingWorkflow.Name, RuleSeverity.Warning) { Description = Resources.WorkflowAgentValidationEnabled},11);
+            ValidationRules.AddRule<MediaServerBase, RuleArgs>(CloudlinkConfigured, new RuleArgs(Properties.CloudlinkEnabled.Name, RuleSeverity.Error) {Description = Resources.CloudlinkNotConnected }, 1);
         }
 
         protected override void AddCanWriteRules()

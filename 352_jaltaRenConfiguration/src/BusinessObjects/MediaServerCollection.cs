@@ -176,6 +176,22 @@ namespace jaltaRen.Configuration.BusinessObjects
             return this.Where(VoiceNodeTypes);
         }
 
+        /// <summary>
+        /// Media servers whose media are devices (the voice nodes).
+        /// </summary>
+        public MediaServerCollection WhereIsDeviceMediaOnly()
+        {
+            return this.Where(VoiceNodeTypes);
+        }
+
+        /// <summary>
+        /// Media servers of the multimedia kinds (chat, email, open media, SMS).
+        /// </summary>
+        public MediaServerCollection WhereIsMultiMediaOnly()
+        {
+            return this.Where(MCCNodeTypes);
+        }
+
         public MediaServerCollection WhereIsOnBoardVoiceOnly()
         {
             return this.Where(OnboardVoiceNodeTypes);

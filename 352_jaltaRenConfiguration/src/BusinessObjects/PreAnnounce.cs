@@ -12,11 +12,11 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
-using Settings = jaltaRen.BAL.Settings.Common;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
+    using Settings = jaltaRen.BAL.Settings.Common;
 	/// <summary>
 	/// Represents an agent greeting prompt.
 	/// </summary>

@@ -11,6 +11,7 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Csla;
 using Csla.Core;
 using Csla.Validation;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {

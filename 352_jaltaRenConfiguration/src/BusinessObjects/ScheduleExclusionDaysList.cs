@@ -257,7 +257,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         protected override void AdditionalParams(IDictionary<string, object> aParams)
         {
-            base.AddParamTo<ScheduleExclusionDaysList>(aParams, Properties.SiteRefId, this.SiteRefId);
+            AddParamTo(aParams, Properties.SiteRefId, this.SiteRefId);
         }
 
         #endregion

@@ -1196,7 +1196,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // of its own fields changed. A site save therefore always rewrites these servers.
             MediaServerCollection lMediaServerPoints = MediaServerCollection.GetAll();
             foreach (SIPMediaServer point in from c in lMediaServerPoints
-                                             where c.SiteRefId == this.ID && (int)c.MediaServerType == (int) MediaServerTypes.SIPServer
+                                             where c.SiteRefId == this.ID && (int)c.MediaServerType == (int) NodeTypes.SIP
                                              select c)
             {
                 point.MarkDirty();
@@ -1270,9 +1270,9 @@ namespace jaltaRen.Configuration.BusinessObjects
             ValidationRules.AddRule<Sites, RuleArgs>(CheckCallbackSettings, new RuleArgs(Properties.CallbackSettingsRefId.Name, RuleSeverity.Error, Resources.CanOnlyBeChangedAfterSave), ruleIndex++);
 
             // An empty ASR address is allowed. Only a non-empty address must pass the IP check.
-            ValidationRules.AddRule((object entity, RuleArgs args) => string.IsNullOrEmpty(((Sites)entity).IpAddressASR) || CommonRules.CheckIPAddress(entity, args), new RuleArgs(Properties.IpAddressASR.Name, RuleSeverity.Error), 1);
+            ValidationRules.AddRule<object, RuleArgs>((object entity, RuleArgs args) => string.IsNullOrEmpty(((Sites)entity).IpAddressASR) || CommonRules.CheckIPAddress(entity, args), new RuleArgs(Properties.IpAddressASR.Name, RuleSeverity.Error), 1);
             // An empty TTS address is allowed. Only a non-empty address must pass the IP check.
-            ValidationRules.AddRule((object entity, RuleArgs args) => string.IsNullOrEmpty(((Sites)entity).IpAddressTTS) || CommonRules.CheckIPAddress(entity, args), new RuleArgs(Properties.IpAddressTTS.Name, RuleSeverity.Error), 1);
+            ValidationRules.AddRule<object, RuleArgs>((object entity, RuleArgs args) => string.IsNullOrEmpty(((Sites)entity).IpAddressTTS) || CommonRules.CheckIPAddress(entity, args), new RuleArgs(Properties.IpAddressTTS.Name, RuleSeverity.Error), 1);
 
             ValidationRules.AddRule<Sites, RuleArgs>(CheckTTSVoiceConfigured, new RuleArgs("TTSVoiceConfigured", RuleSeverity.Error) { Description = Resources.ValidationMsgTTSVoiceNotConfigured }, 1);
             ValidationRules.AddRule<Sites, RuleArgs>(CheckLanguagesAreUnique, new RuleArgs("LanguagesAreUnique", RuleSeverity.Error) { Description = Resources.ValidationMsgMultipleTTSVoice }, 1);

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using Res = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
@@ -50,7 +51,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     /// </summary>
     protected override void AddBusinessRules()
     {
-      ValidationRules.AddRule(ValidateAutoLogoutLastAgentOnNoAnswerOnNonHistoricMediaServer,
+      ValidationRules.AddRule<SystemOption, RuleArgs>(ValidateAutoLogoutLastAgentOnNoAnswerOnNonHistoricMediaServer,
           new RuleArgs(Properties.ACD2000LastLogOn, RuleSeverity.Warning)
           {
             Description = Res.WarningAcdLastLogOnNo,
@@ -60,26 +61,26 @@ namespace jaltaRen.Configuration.BusinessObjects
 
       // Range 1..1 means any feature level other than 1 raises a warning with 1 as the suggested
       // value; the field defaults to 1 on new objects.
-      ValidationRules.AddRule(CommonRules.ValueInRange<int>,
+      ValidationRules.AddRule<object, CommonRules.ValueInRangeRuleArgs<int>>(CommonRules.ValueInRange<int>,
           new CommonRules.ValueInRangeRuleArgs<int>(Properties.ACDRealTimeEvents.Name, Res.WarningAcdRealTimeEventsFeatureLevel0, RuleSeverity.Warning, 1, 1)
           {
             RuleIdentifier = "ACD Real Time Events Feature Level",
             SuggestedValue = 1
           });
-      ValidationRules.AddRule(ValidateACDMakeBusyWalkAwayCodesOnNonHistoricMediaServer,
+      ValidationRules.AddRule<SystemOption, RuleArgs>(ValidateACDMakeBusyWalkAwayCodesOnNonHistoricMediaServer,
           new RuleArgs(Properties.ACDMakeBusyWalkAway, RuleSeverity.Warning)
           {
             Description = Res.WarningACDMakeBusyWalkAwayNo,
             RuleIdentifier = "ACD Make Busy Walk Away Codes",
             SuggestedValue = true
           });
-      ValidationRules.AddRule(ValidateMediaServerRefId,
+      ValidationRules.AddRule<SystemOption, RuleArgs>(ValidateMediaServerRefId,
           new RuleArgs(Properties.MediaServerRefId.Name, RuleSeverity.Error, Res.ErrorMediaServerRefId));
 
-      ValidationRules.AddRule(CheckReplacementAccessCode,
+      ValidationRules.AddRule<SystemOption, RuleArgs>(CheckReplacementAccessCode,
           CommonRules.DialableValidator(Properties.ReplacementAccessCode.Name, Res.ErrorReplacementAccessCode, new Range(0, 10)));
 
-      ValidationRules.AddRule(CheckRegistrationAccessCode,
+      ValidationRules.AddRule<SystemOption, RuleArgs>(CheckRegistrationAccessCode,
           CommonRules.DialableValidator(Properties.RegistrationAccessCode.Name, Res.ErrorRegistrationAccessCode, new Range(0, 10)));
     }
 

@@ -162,7 +162,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			// removed here; the base delete then goes ahead unchanged.
 			if (defaultWorkLoad != null)
 			{
-				employees.ForEach(
+				employees.ForEach<Employee>(
 					employee =>
 					{
 						employee.WorkLoadID = defaultWorkLoad.ID;

@@ -10,6 +10,8 @@ namespace jaltaRen.Common
 		Windows,
 		CloudLink,
 		IdpForm,
-		CloudLinkGateway
+		CloudLinkGateway,
+		// the business objects' names for the members above
+		Internal = DraleLio, Database = DraleLio, ActiveDirectory = Windows, SingleSignOn = IdpForm
 	}
 }

@@ -74,6 +74,7 @@ namespace Csla.Validation
         public DecoratedRuleArgs(string propertyName) : base(propertyName) { _decorations = new Dictionary<string, object>(); }
         public DecoratedRuleArgs(IPropertyInfo propertyInfo) : base(propertyInfo) { _decorations = new Dictionary<string, object>(); }
         public DecoratedRuleArgs(string propertyName, Dictionary<string, object> args) : base(propertyName) { _decorations = args; }
+        public DecoratedRuleArgs(string propertyName, RuleSeverity severity) : base(propertyName, severity) { _decorations = new Dictionary<string, object>(); }
         public DecoratedRuleArgs(IPropertyInfo propertyInfo, Dictionary<string, object> args) : base(propertyInfo) { _decorations = args; }
         public DecoratedRuleArgs(string propertyName, RuleSeverity severity, Dictionary<string, object> args) : base(propertyName, severity) { _decorations = args; }
         public DecoratedRuleArgs(IPropertyInfo propertyInfo, RuleSeverity severity, Dictionary<string, object> args) : base(propertyInfo, severity) { _decorations = args; }

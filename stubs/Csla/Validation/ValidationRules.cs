@@ -57,6 +57,7 @@ namespace Csla.Validation
         public void AddRule<T>(RuleHandler<T, RuleArgs> handler, string propertyName, int priority) => AddRule(handler, new RuleArgs(propertyName), priority);
         public void AddRule<T>(RuleHandler<T, RuleArgs> handler, IPropertyInfo propertyInfo) => AddRule(handler, new RuleArgs(propertyInfo), 0);
         public void AddRule<T>(RuleHandler<T, RuleArgs> handler, IPropertyInfo propertyInfo, int priority) => AddRule(handler, new RuleArgs(propertyInfo), priority);
+        public void AddRule<T>(RuleHandler<T, RuleArgs> handler, RuleArgs args, int priority) => AddRule<T, RuleArgs>(handler, args, priority);
         public void AddRule<T, R>(RuleHandler<T, R> handler, R args) where R : RuleArgs => AddRule(handler, args, 0);
         public void AddRule<T, R>(RuleHandler<T, R> handler, R args, int priority) where R : RuleArgs
             => Add(handler.Method.Name, (t, e) => handler((T)t, (R)e), args, priority, RuleSet.DefaultRuleSet);

@@ -54,6 +54,7 @@ namespace jaltaRen.BAL.Settings
 		public static string ComputerName { get { return Get("ComputerName"); } set { Set("ComputerName", value); } }
 		public static bool IsServer { get { return GetBool("IsServer"); } set { Set("IsServer", value); } }
 		public static string WorkflowCompiledDir { get { return Get("WorkflowCompiledDir"); } set { Set("WorkflowCompiledDir", value); } }
+		public static string WorkflowActivityDir { get { return Get("WorkflowActivityDir"); } set { Set("WorkflowActivityDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
 		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
 		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }

@@ -1153,5 +1153,65 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
                 return ResourceManager.GetString("WorkflowType_VoiceLyncManagement", resourceCulture);
             }
         }
+        public static string WorkforceSchedulingLicense {
+            get {
+                return ResourceManager.GetString("WorkforceSchedulingLicense", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadChatMaxConnectionGreaterThanZero {
+            get {
+                return ResourceManager.GetString("WorkLoadChatMaxConnectionGreaterThanZero", resourceCulture);
+            }
+        }
+        
+        public static string WorkloadDeleteError {
+            get {
+                return ResourceManager.GetString("WorkloadDeleteError", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadEmailMaxConnectionGreaterThanZero {
+            get {
+                return ResourceManager.GetString("WorkLoadEmailMaxConnectionGreaterThanZero", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadMediaCanNotExcludeItsSelf {
+            get {
+                return ResourceManager.GetString("WorkLoadMediaCanNotExcludeItsSelf", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadOpenMediaMaxConnectionGreaterThanZero {
+            get {
+                return ResourceManager.GetString("WorkLoadOpenMediaMaxConnectionGreaterThanZero", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadPairNotMirrored {
+            get {
+                return ResourceManager.GetString("WorkLoadPairNotMirrored", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadSMSMaxConnectionGreaterThanZero {
+            get {
+                return ResourceManager.GetString("WorkLoadSMSMaxConnectionGreaterThanZero", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadVoiceMaxConnectionGreaterThanOne {
+            get {
+                return ResourceManager.GetString("WorkLoadVoiceMaxConnectionGreaterThanOne", resourceCulture);
+            }
+        }
+        
+        public static string WorkLoadVoiceMaxConnectionGreaterThanZero {
+            get {
+                return ResourceManager.GetString("WorkLoadVoiceMaxConnectionGreaterThanZero", resourceCulture);
+            }
+        }
+        
     }
 }

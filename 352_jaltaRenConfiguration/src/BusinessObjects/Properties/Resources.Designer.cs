@@ -1,6 +1,126 @@
 namespace jaltaRen.Configuration.BusinessObjects.Properties {
     public partial class Resources {
 
+        public static string AdminPassword {
+            get {
+                return ResourceManager.GetString("AdminPassword", resourceCulture);
+            }
+        }
+        
+        public static string AdminUsername {
+            get {
+                return ResourceManager.GetString("AdminUsername", resourceCulture);
+            }
+        }
+        
+        public static string AniField {
+            get {
+                return ResourceManager.GetString("AniField", resourceCulture);
+            }
+        }
+        
+        public static string AniSymbolsError {
+            get {
+                return ResourceManager.GetString("AniSymbolsError", resourceCulture);
+            }
+        }
+        
+        public static string April {
+            get {
+                return ResourceManager.GetString("April", resourceCulture);
+            }
+        }
+        
+        public static string AreaCityCode {
+            get {
+                return ResourceManager.GetString("AreaCityCode", resourceCulture);
+            }
+        }
+        
+        public static string August {
+            get {
+                return ResourceManager.GetString("August", resourceCulture);
+            }
+        }
+        
+        public static string CallAccountingWithoutCallAccountingLicense {
+            get {
+                return ResourceManager.GetString("CallAccountingWithoutCallAccountingLicense", resourceCulture);
+            }
+        }
+        
+        public static string CannotManageNonAssociatedSite {
+            get {
+                return ResourceManager.GetString("CannotManageNonAssociatedSite", resourceCulture);
+            }
+        }
+        
+        public static string CanOnlyBeChangedAfterSave {
+            get {
+                return ResourceManager.GetString("CanOnlyBeChangedAfterSave", resourceCulture);
+            }
+        }
+        
+        public static string CFG0050Details {
+            get {
+                return ResourceManager.GetString("CFG0050Details", resourceCulture);
+            }
+        }
+        
+        public static string CFG0050Message {
+            get {
+                return ResourceManager.GetString("CFG0050Message", resourceCulture);
+            }
+        }
+        
+        public static string CFG0050Title {
+            get {
+                return ResourceManager.GetString("CFG0050Title", resourceCulture);
+            }
+        }
+        
+        public static string ChangeSecurityRoleEffectAfterLogin {
+            get {
+                return ResourceManager.GetString("ChangeSecurityRoleEffectAfterLogin", resourceCulture);
+            }
+        }
+        
+        public static string CityExchange {
+            get {
+                return ResourceManager.GetString("CityExchange", resourceCulture);
+            }
+        }
+        
+        public static string CityExchangeCode {
+            get {
+                return ResourceManager.GetString("CityExchangeCode", resourceCulture);
+            }
+        }
+        
+        public static string CloudlinkNotConnected {
+            get {
+                return ResourceManager.GetString("CloudlinkNotConnected", resourceCulture);
+            }
+        }
+        
+        public static string ComputerName {
+            get {
+                return ResourceManager.GetString("ComputerName", resourceCulture);
+            }
+        }
+        
+        public static string ConsolidatedReporting {
+            get {
+                return ResourceManager.GetString("ConsolidatedReporting", resourceCulture);
+            }
+        }
+        
+        public static string ConsumerId {
+            get {
+                return ResourceManager.GetString("ConsumerId", resourceCulture);
+            }
+        }
+        
         public static string ContactName {
             get {
                 return ResourceManager.GetString("ContactName", resourceCulture);

@@ -56,6 +56,19 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         AgentConfiguration = 34,
         SmsAgent = 35,
         OpenMediaAgent = 36,
-        HPiQ = 37
+        HPiQ = 37,
+        // the business objects' names for members above
+        CallBackInbound = CallbackInbound,
+        RAD = Rad,
+        UPiQ = Upiq,
+        SmsResponse = SMSResponse,
+        // workflow kinds the business objects name that the list above lacks
+        CallBackOutbound = 38,
+        OutboundCampaign = 39,
+        UPIQMedia = 40,
+        InboundSMSVoiceCallback = 41,
+        IVRCallflow = 42,
+        DialOutOfQueue = 43,
+        ChatResponseEmailTranscript = 44
     }
 }

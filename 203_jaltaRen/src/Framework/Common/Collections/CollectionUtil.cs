@@ -161,6 +161,16 @@ namespace jaltaRen.Framework.Common.Collections
             aMatchingItems.ForEach( aCollection.Add );
         }
 
+        /// <summary>Keeps the first item for each key, in order.</summary>
+        public static IEnumerable<T> Distinct<T, TKey>( this IEnumerable<T> aCollection, Func<T, TKey> aKeySelector )
+        {
+            var keys = new HashSet<TKey>();
+            foreach ( var item in aCollection )
+            {
+                if ( keys.Add( aKeySelector( item ) ) ) yield return item;
+            }
+        }
+
         public static void ForEach<T>( this IEnumerable<T> aCollection, Action<T> aAction )
         {
             foreach ( T lItem in aCollection )

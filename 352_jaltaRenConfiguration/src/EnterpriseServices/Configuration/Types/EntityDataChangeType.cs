@@ -7,6 +7,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
   {
     Add = 0,
     Edit = 1,
+    Modify = Edit,
     Delete = 2
   }
 }

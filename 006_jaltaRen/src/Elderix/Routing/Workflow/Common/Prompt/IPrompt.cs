@@ -65,7 +65,17 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// The configuration's name for QueueStat (a member whose value is a PromptQueue).
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("QueueStat")]
-        Queue = QueueStat
+        Queue = QueueStat,
+        /// <summary>
+        /// A recorded prompt file (the configuration's prompt recordings).
+        /// </summary>
+        [jaltaRen.Framework.Common.StringValue("Prompt")]
+        Prompt = 9,
+        /// <summary>
+        /// An agent's greeting recording.
+        /// </summary>
+        [jaltaRen.Framework.Common.StringValue("AgentGreeting")]
+        AgentGreeting = 10
     }
 
     public interface IPrompt

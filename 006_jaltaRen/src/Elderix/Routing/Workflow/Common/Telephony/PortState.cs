@@ -6,6 +6,12 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// Normal is 0 and is the default for an unset field.
         /// </summary>
         Normal,
-        Emergency
+        Emergency,
+        // the states the configuration's media servers and devices are given
+        Unknown,
+        UnInitialized,
+        Nothing,
+        Disabled,
+        InService
     }
 }
