@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Csla;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Configuration.BusinessObjects

@@ -545,7 +545,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			if ( int.TryParse( entity.IPAddress.Replace( ".", "" ), out result ) )
 			{
 				aArgs.Description = Resources.ErrorInvalidIPAddressOrDNS;
-				string ipRegex = RegExRuleArgs.GetPattern( RegExPatterns.IPAddress );
+				string ipRegex = Util.CommonRules.RegExRuleArgs.GetPattern( Util.CommonRules.RegExPatterns.IPAddress );
 				return Regex.Match( entity.IPAddress, ipRegex ).Success;
 			}
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using System.Data;
 using Csla.Data;
 using Csla;
@@ -10,6 +9,7 @@ using Csla.Core;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// Links one playlist to the computers that play it. The entity itself maps to the enterprise
     /// computer table, while the links live in the members table.

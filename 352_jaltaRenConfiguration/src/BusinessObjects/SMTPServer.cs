@@ -9,6 +9,7 @@ using Csla.Core;
 using Csla.Validation;
 using System.Text.RegularExpressions;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
+using jaltaRen.Configuration.EnterpriseServices.Client;
 
 
 namespace jaltaRen.Configuration.BusinessObjects

@@ -244,6 +244,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         {
             public enum NullResultOptions { ReturnFalse, ReturnTrue, ConvertToEmptyString }
 
+            public static string GetPattern(RegExPatterns aPattern) => CommonRules.GetPattern(aPattern);
+
             public RegExRuleArgs(string aPropertyName, RegExPatterns aPattern)
                 : this(aPropertyName, GetPattern(aPattern)) { }
 
