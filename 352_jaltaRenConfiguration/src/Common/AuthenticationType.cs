@@ -22,6 +22,8 @@ namespace jaltaRen.Common
 		ApplicationDatabase = Windows,
 		WindowsADSetting = Windows,
 		CloudLinkADSetting = CloudLink,
-		Cloudlink = CloudLink
+		Cloudlink = CloudLink,
+		// the business objects' names for the members above
+		Internal = DraleLio, Database = DraleLio, ActiveDirectory = Windows, SingleSignOn = IdpForm
 	}
 }
