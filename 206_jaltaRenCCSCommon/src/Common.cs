@@ -577,7 +577,8 @@ namespace jaltaRen.CCS.Common
 		/// <summary>
 		/// For example, when May 25 falls on a Wednesday, Victoria Day is Monday May 23.
 		/// </summary>
-		VictoriaDay = 3				// Victoria Day = last Monday before or on May 25th
+		VictoriaDay = 3,			// Victoria Day = last Monday before or on May 25th
+		MemorialDay = 4				// Memorial Day = last Monday of May
 	};
 
 	public enum MassDeleteParameterType: int

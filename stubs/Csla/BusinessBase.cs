@@ -12,6 +12,11 @@ namespace Csla
     {
         [NonSerialized] [NotUndoable] private EventHandler<SavedEventArgs> _saved;
 
+        /// <summary>The rules of the object, typed by T so rule methods taking T bind without type arguments.</summary>
+        protected new ValidationRules<T> ValidationRules => (ValidationRules<T>)base.ValidationRules;
+
+        internal override ValidationRules CreateValidationRules() => new ValidationRules<T>(this);
+
         /// <summary>Registers a property of T.</summary>
         protected static PropertyInfo<P> RegisterProperty<P>(PropertyInfo<P> info)
             => PropertyInfoManager.RegisterProperty(typeof(T), info);

@@ -132,6 +132,34 @@ namespace jaltaRen.Lookup
         ScoringStopTerm = 57,
         SpecialDeviceDN = 58,
         Endpoint = 59,
+        // names the business objects use for the members above
+        VoiceAgent = Agent,
+        Group = AgentGroup,
+        Extension = VoiceExtension,
+        ExtensionGroup = VoiceExtensionGroup,
+        VirtualHuntGroup = HuntGroup,
+        AccountCodeGroup = AccountCodeGroups,
+        Schedule = Schedule6120,
+        Sites = Site,
+        Supervise = Supervisor,
+        QueueName = Queue,
+        AttConfigDivision = Division,
+        // device types of the business objects that the list above lacks
+        ChannelBased = 60,
+        EmailReport = 61,
+        ReportSchedule = 62,
+        Tracking1 = 63,
+        Tracking2 = 64,
+        Tracking3 = 65,
+        Tracking4 = 66,
+        Tracking5 = 67,
+        Tracking6 = 68,
+        Tracking7 = 69,
+        VQMCallflow = 70,
+        SIP = 71,
+        PA = 72,
+        RingGroup = 73,
+        ContactGroup = 74,
     };
 
     public enum EmployeeRoles
@@ -589,7 +617,8 @@ namespace jaltaRen.Lookup
         Equal,
         NotEqual,
         Between,
-        In
+        In,
+        greaterlessthan = Between
     }
 
     public enum FlexibleReportPeriodIntervals

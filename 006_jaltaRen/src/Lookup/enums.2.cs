@@ -114,7 +114,9 @@ namespace jaltaRen.Lookup
     /// </summary>
     public enum States
     {
-        NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing
+        NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
+        // report, print and mail states of the configuration's reports
+        PENDING = Pending, READY, Active, Off
     }
 
     public enum SummaryCoverageTypes

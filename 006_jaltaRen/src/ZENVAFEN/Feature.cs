@@ -55,6 +55,7 @@ namespace jaltaRen.ZENVAFEN
         ProxyUpdater,
         RemoteCollector,
         CloudLinkAuthentication,
-        UnifyPhone
+        UnifyPhone,
+        SitesTenants = SiteBasedSecurity
     }
 }

@@ -46,7 +46,8 @@ namespace jaltaRen.Common
         eGreaterThan = GreaterThan,
         eGreaterThanOrEqual = GreaterThanOrEqual,
         eLessThan = LessThan,
-        eLessThanOrEqual = LessThanOrEqual
+        eLessThanOrEqual = LessThanOrEqual,
+        GTEQUAL = GreaterThanOrEqual
     }
 
     /// <summary>
@@ -87,7 +88,9 @@ namespace jaltaRen.Common
 
         // The names the telephony framework's queue statistics use for the same kinds.
         AGENTSAVAILABLE = AGENTS_AVAILABLE, AGENTSIDLE = AGENTS_IDLE, CALLLOAD = CALL_LOAD,
-        LONGESTWAITING = LONGEST_WAIT_TIME, CALLSWAITING = NUMBER_CALLS_WAITING, EXPECTEDWAITTIME = EXPECTED_WAIT_TIME
+        LONGESTWAITING = LONGEST_WAIT_TIME, CALLSWAITING = NUMBER_CALLS_WAITING, EXPECTEDWAITTIME = EXPECTED_WAIT_TIME,
+        // the statistic the callback abandon queue condition tests
+        MTOT = 13
     }
 
     public enum ePFHourFormat

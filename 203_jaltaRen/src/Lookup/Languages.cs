@@ -25,6 +25,10 @@ namespace jaltaRen.Lookup
         [StringValue("ru-RU")] Russian_Russia = 18,
         [StringValue("sv-SE")] Swedish_Sweden = 19,
         [StringValue("nb-NO")] Norwegian_Norway = 20,
-        [StringValue("cy-GB")] Welsh_UnitedKingdom = 21
+        [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
+        // names the business objects use: the default language, and no language set
+        [StringValue("en-US")] English = English_UnitedStates,
+        None = 0,
+        Unknown = None
     }
 }

@@ -13,6 +13,12 @@ namespace jaltaRen.Lookup
         Answer = 2,
         Interflow = 3,
         Talk = 4,
-        Ringing = 5
+        Ringing = 5,
+        // the default spectrums a new queue gets
+        GOSL = 6,
+        ASL = 7,
+        ALOS = 8,
+        ATWT = 9,
+        ATA = 10
     }
 }

@@ -55,6 +55,12 @@ namespace jaltaRen.Lookup
         VOIPNODEFAMILY = 136,
         WORKFLOWNODEFAMILY = 137,
         SipLanDevices = 138,
-        TUI_CallAccounting = 139
+        TUI_CallAccounting = 139,
+        // names the agent groups give the voice, SMS, chat and email families
+        Concerto = Voice,
+        GenericSms = SMS,
+        ChatAuroraWebServices = Chat,
+        EmailAuroraEmailServices = Email,
+        NotSet = None
     }
 }

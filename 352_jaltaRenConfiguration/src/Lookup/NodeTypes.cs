@@ -178,6 +178,7 @@ namespace jaltaRen.Lookup
         Elderix3300MCCExchangeMediaServer = 253,
         Elderix3300MediaServer = 254,
         Elderix3300VoiceServer = 255,
-        MCCOmniMediaServer = 256
+        MCCOmniMediaServer = 256,
+        TeamsCallingPlan = TeamsCalling
     }
 }

@@ -45,7 +45,9 @@ namespace Csla.Core
 
         #region Rules
 
-        protected ValidationRules ValidationRules => _validationRules ?? (_validationRules = new ValidationRules(this));
+        protected ValidationRules ValidationRules => _validationRules ?? (_validationRules = CreateValidationRules());
+
+        internal virtual ValidationRules CreateValidationRules() => new ValidationRules(this);
 
         /// <summary>Override to add the object's rules; runs for each new or deserialized object.</summary>
         protected virtual void AddBusinessRules() { }
@@ -275,6 +277,14 @@ namespace Csla.Core
         }
 
         protected virtual void PropertyHasChanged(IPropertyInfo propertyInfo) => PropertyHasChanged(propertyInfo.Name);
+
+        /// <summary>PropertyHasChanged for the property whose setter calls it.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected void PropertyHasChanged()
+        {
+            var name = new System.Diagnostics.StackFrame(1).GetMethod().Name;
+            PropertyHasChanged(name.StartsWith("set_") ? name.Substring(4) : name);
+        }
 
         protected virtual void OnPropertyChanged(string propertyName)
         {

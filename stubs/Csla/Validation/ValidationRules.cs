@@ -182,4 +182,21 @@ namespace Csla.Validation
 
         internal void ClearBrokenRules() => _brokenRules.ClearAll();
     }
+
+    /// <summary>
+    /// The rules of a BusinessBase&lt;T&gt;: rule methods that take T (or a base of it) are added
+    /// without naming T.
+    /// </summary>
+    [Serializable]
+    public class ValidationRules<T> : ValidationRules
+    {
+        internal ValidationRules(object target) : base(target) { }
+
+        public void AddRule(RuleHandler<T, RuleArgs> handler, string propertyName) => AddRule<T>(handler, propertyName);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, string propertyName, int priority) => AddRule<T>(handler, propertyName, priority);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, IPropertyInfo propertyInfo) => AddRule<T>(handler, propertyInfo);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, IPropertyInfo propertyInfo, int priority) => AddRule<T>(handler, propertyInfo, priority);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, RuleArgs args) => AddRule<T, RuleArgs>(handler, args);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, RuleArgs args, int priority) => AddRule<T, RuleArgs>(handler, args, priority);
+    }
 }

@@ -9,6 +9,8 @@ using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using Resources = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+
     [Serializable]
     public class EmployeeTimeOff: Entity<EmployeeTimeOff>
     {
@@ -723,7 +725,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 CommonRules.EmptyGuidValdation,
                 new RuleArgs(EmployeeTimeOff.Properties.EmployeeID, RuleSeverity.Error)
                 {
-                    Description = String.Format(Properties.Resources.Invalid_NotSelected, Properties.Resources.Employee)
+                    Description = String.Format(Resources.Invalid_NotSelected, Resources.Employee)
                 },
                 1);
 
@@ -731,7 +733,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 CommonRules.EmptyGuidValdation,
                 new RuleArgs(EmployeeTimeOff.Properties.TimeOffTypeID, RuleSeverity.Error)
                 {
-                    Description = String.Format(Properties.Resources.Invalid_NotSelected, Properties.Resources.TimeOff)
+                    Description = String.Format(Resources.Invalid_NotSelected, Resources.TimeOff)
                 },
                 1);
         }
@@ -840,7 +842,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<System.DateTime>(
                                      "Created",
-                                     Properties.Resources.Created,
+                                     Resources.Created,
                                      default(System.DateTime),
                                      RelationshipTypes.PrivateField)
                                  {
@@ -853,7 +855,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<System.DateTime>(
                                      "LastModified",
-                                     Properties.Resources.LastModified,
+                                     Resources.LastModified,
                                      default(System.DateTime),
                                      RelationshipTypes.PrivateField)
                                  {
@@ -866,7 +868,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                RegisterProperty(typeof(EmployeeTimeOff),
                                 new PropertyInfo<string>(
                                     "CreatedBy",
-                                    Properties.Resources.CreatedBy,
+                                    Resources.CreatedBy,
                                     string.Empty,
                                     RelationshipTypes.PrivateField)
                                 {
@@ -879,7 +881,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                  RegisterProperty(typeof(EmployeeTimeOff),
                                   new PropertyInfo<string>(
                                       "LastModifiedBy",
-                                      Properties.Resources.LastModifiedBy,
+                                      Resources.LastModifiedBy,
                                       string.Empty,
                                       RelationshipTypes.PrivateField)
                                   {
@@ -896,7 +898,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<string>(
                                      "Name",
-                                     Properties.Resources.DisplayName,
+                                     Resources.DisplayName,
                                      string.Empty,
                                      RelationshipTypes.PrivateField)
                                  {
@@ -904,7 +906,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                      FieldType = typeof(string),
                                      LinkedProperty = new PropertyInfo<String>(
                                         "DisplayName",
-                                        Properties.Resources.DisplayName,
+                                        Resources.DisplayName,
                                         RelationshipTypes.PrivateField)
                                      {
                                          FieldName = "DisplayName",
@@ -932,7 +934,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                RegisterProperty(typeof(EmployeeTimeOff),
                                 new PropertyInfo<System.Guid>(
                                     "EmployeeID",
-                                    Properties.Resources.EmployeeID,
+                                    Resources.EmployeeID,
                                     default(System.Guid),
                                     RelationshipTypes.PrivateField
                                     )
@@ -959,7 +961,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsPaid",
-                                   Properties.Resources.IsPaid,
+                                   Resources.IsPaid,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -967,7 +969,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                         "IsPaid",
-                                        Properties.Resources.IsPaid,
+                                        Resources.IsPaid,
                                         RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsPaid",
@@ -987,7 +989,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "MinimumSchedulingLimit",
-                                   Properties.Resources.MinimumSchedulingLimit,
+                                   Resources.MinimumSchedulingLimit,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -995,7 +997,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "MinimumSchedulingLimit",
-                                       Properties.Resources.MinimumSchedulingLimit,
+                                       Resources.MinimumSchedulingLimit,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MinimumSchedulingLimit",
@@ -1011,7 +1013,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<byte>(
                                    "MinimumSchedulingLimitIntervalType",
-                                   Properties.Resources.MinimumSchedulingLimitIntervalType,
+                                   Resources.MinimumSchedulingLimitIntervalType,
                                    default(byte),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1019,7 +1021,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(byte),
                                    LinkedProperty = new PropertyInfo<byte>(
                                        "MinimumSchedulingLimitIntervalType",
-                                       Properties.Resources.MinimumSchedulingLimitIntervalType,
+                                       Resources.MinimumSchedulingLimitIntervalType,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MinimumSchedulingLimitIntervalType",
@@ -1035,7 +1037,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "MaximumSchedulingLimit",
-                                   Properties.Resources.MaximumSchedulingLimit,
+                                   Resources.MaximumSchedulingLimit,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1043,7 +1045,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "MaximumSchedulingLimit",
-                                       Properties.Resources.MaximumSchedulingLimit,
+                                       Resources.MaximumSchedulingLimit,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MaximumSchedulingLimit",
@@ -1059,7 +1061,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<byte>(
                                    "MaximumSchedulingLimitIntervalType",
-                                   Properties.Resources.MaximumSchedulingLimitIntervalType,
+                                   Resources.MaximumSchedulingLimitIntervalType,
                                    default(byte),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1067,7 +1069,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(byte),
                                    LinkedProperty = new PropertyInfo<byte>(
                                        "MaximumSchedulingLimitIntervalType",
-                                       Properties.Resources.MaximumSchedulingLimitIntervalType,
+                                       Resources.MaximumSchedulingLimitIntervalType,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MaximumSchedulingLimitIntervalType",
@@ -1083,7 +1085,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<short>(
                                    "MinimumSeniorityToQualify",
-                                   Properties.Resources.MinimumSeniorityToQualify,
+                                   Resources.MinimumSeniorityToQualify,
                                    default(short),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1091,7 +1093,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(short),
                                    LinkedProperty = new PropertyInfo<short>(
                                        "MinimumSeniorityToQualify",
-                                       Properties.Resources.MinimumSeniorityToQualify,
+                                       Resources.MinimumSeniorityToQualify,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MinimumSeniorityToQualify",
@@ -1107,7 +1109,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<short>(
                                    "MaximumSeniorityToQualify",
-                                   Properties.Resources.MaximumSeniorityToQualify,
+                                   Resources.MaximumSeniorityToQualify,
                                    default(short),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1115,7 +1117,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(short),
                                    LinkedProperty = new PropertyInfo<short>(
                                        "MaximumSeniorityToQualify",
-                                       Properties.Resources.MaximumSeniorityToQualify,
+                                       Resources.MaximumSeniorityToQualify,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "MaximumSeniorityToQualify",
@@ -1131,7 +1133,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
              RegisterProperty(typeof(EmployeeTimeOff),
                               new PropertyInfo<bool>(
                                   "IsScheduleableAmountLimited",
-                                  Properties.Resources.IsScheduleableAmountLimited,
+                                  Resources.IsScheduleableAmountLimited,
                                   false,
                                   RelationshipTypes.PrivateField)
                               {
@@ -1139,7 +1141,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                   FieldType = typeof(bool),
                                   LinkedProperty = new PropertyInfo<bool>(
                                       "IsScheduleableAmountLimited",
-                                      Properties.Resources.IsScheduleableAmountLimited,
+                                      Resources.IsScheduleableAmountLimited,
                                       RelationshipTypes.PrivateField)
                                   {
                                       FieldName = "IsScheduleableAmountLimited",
@@ -1155,7 +1157,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsFixedAnnualAmount",
-                                   Properties.Resources.IsFixedAnnualAmount,
+                                   Resources.IsFixedAnnualAmount,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1163,7 +1165,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                        "IsFixedAnnualAmount",
-                                       Properties.Resources.IsFixedAnnualAmount,
+                                       Resources.IsFixedAnnualAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsFixedAnnualAmount",
@@ -1179,7 +1181,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "FixedAnnualAmount",
-                                   Properties.Resources.FixedAnnualAmount,
+                                   Resources.FixedAnnualAmount,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1187,7 +1189,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "FixedAnnualAmount",
-                                       Properties.Resources.FixedAnnualAmount,
+                                       Resources.FixedAnnualAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "FixedAnnualAmount",
@@ -1203,7 +1205,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsFixedAnnualAmountAccrued",
-                                   Properties.Resources.IsFixedAnnualAmountAccrued,
+                                   Resources.IsFixedAnnualAmountAccrued,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1211,7 +1213,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                        "IsFixedAnnualAmountAccrued",
-                                       Properties.Resources.IsFixedAnnualAmountAccrued,
+                                       Resources.IsFixedAnnualAmountAccrued,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsFixedAnnualAmountAccrued",
@@ -1227,7 +1229,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<byte>(
                                    "FixedAnnualAmountAccrualMethod",
-                                   Properties.Resources.FixedAnnualAmountAccrualMethod,
+                                   Resources.FixedAnnualAmountAccrualMethod,
                                    default(byte),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1235,7 +1237,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(byte),
                                    LinkedProperty = new PropertyInfo<byte>(
                                        "FixedAnnualAmountAccrualMethod",
-                                       Properties.Resources.FixedAnnualAmountAccrualMethod,
+                                       Resources.FixedAnnualAmountAccrualMethod,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "FixedAnnualAmountAccrualMethod",
@@ -1251,7 +1253,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<Double>(
                                     "WorkedHoursPercentAmount",
-                                   Properties.Resources.WorkedHoursPercentAmount,
+                                   Resources.WorkedHoursPercentAmount,
                                    default(Double),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1259,7 +1261,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Double),
                                    LinkedProperty = new PropertyInfo<Double>(
                                        "WorkedHoursPercentAmount",
-                                       Properties.Resources.WorkedHoursPercentAmount,
+                                       Resources.WorkedHoursPercentAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "WorkedHoursPercentAmount",
@@ -1275,7 +1277,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<bool>(
                                    "IsFixedCarryOver",
-                                   Properties.Resources.IsFixedCarryOver,
+                                   Resources.IsFixedCarryOver,
                                    false,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1283,7 +1285,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(bool),
                                    LinkedProperty = new PropertyInfo<bool>(
                                        "IsFixedCarryOver",
-                                       Properties.Resources.IsFixedCarryOver,
+                                       Resources.IsFixedCarryOver,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "IsFixedCarryOver",
@@ -1299,7 +1301,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<TimeSpan>(
                                    "FixedCarryOverAmount",
-                                   Properties.Resources.FixedCarryOverAmount,
+                                   Resources.FixedCarryOverAmount,
                                    default(TimeSpan),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1307,7 +1309,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int64),
                                    LinkedProperty = new PropertyInfo<TimeSpan>(
                                        "FixedCarryOverAmount",
-                                       Properties.Resources.FixedCarryOverAmount,
+                                       Resources.FixedCarryOverAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "FixedCarryOverAmount",
@@ -1323,7 +1325,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<Double>(
                                     "PercentCarryOverAmount",
-                                   Properties.Resources.PercentCarryOverAmount,
+                                   Resources.PercentCarryOverAmount,
                                    default(Double),
                                    RelationshipTypes.PrivateField)
                                {
@@ -1331,7 +1333,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Double),
                                    LinkedProperty = new PropertyInfo<Double>(
                                        "PercentCarryOverAmount",
-                                       Properties.Resources.PercentCarryOverAmount,
+                                       Resources.PercentCarryOverAmount,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "PercentCarryOverAmount",
@@ -1347,7 +1349,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
               RegisterProperty(typeof(EmployeeTimeOff),
                                new PropertyInfo<Int32>(
                                    "Color",
-                                   Properties.Resources.Color,
+                                   Resources.Color,
                                    0,
                                    RelationshipTypes.PrivateField)
                                {
@@ -1355,7 +1357,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                    FieldType = typeof(Int32),
                                    LinkedProperty = new PropertyInfo<Int32>(
                                        "Color",
-                                       Properties.Resources.Color,
+                                       Resources.Color,
                                        RelationshipTypes.PrivateField)
                                    {
                                        FieldName = "Color",
@@ -1441,7 +1443,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                 RegisterProperty(typeof(EmployeeTimeOff),
                                  new PropertyInfo<Guid>(
                                      "SiteRefId",
-                                     Properties.Resources.SiteRefId,
+                                     Resources.SiteRefId,
                                      default(Guid),
                                      RelationshipTypes.PrivateField)
                                  {

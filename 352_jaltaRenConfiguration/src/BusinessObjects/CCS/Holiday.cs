@@ -927,7 +927,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             /// </summary>
             public static readonly PropertyInfo<byte> Day =
                 RegisterProperty<byte>(typeof(Holiday),
-                    new PropertyInfo<byte>("Day", "Day", 0)
+                    new PropertyInfo<byte>("Day", "Day", (byte)0)
                     {
                         FieldName = "Day",
                         FieldType = typeof(byte)
@@ -939,7 +939,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             /// </summary>
             public static readonly PropertyInfo<byte> Month =
                 RegisterProperty<byte>(typeof(Holiday),
-                    new PropertyInfo<byte>("Month", "Month", 0)
+                    new PropertyInfo<byte>("Month", "Month", (byte)0)
                     {
                         FieldName = "Month",
                         FieldType = typeof(byte)
@@ -978,7 +978,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             /// </summary>
             public static readonly PropertyInfo<byte> Count =
                 RegisterProperty<byte>(typeof(Holiday),
-                    new PropertyInfo<byte>("Count", "Count", 0)
+                    new PropertyInfo<byte>("Count", "Count", (byte)0)
                     {
                         FieldName = "Count",
                         FieldType = typeof(byte)
@@ -990,7 +990,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             /// </summary>
             public static readonly PropertyInfo<byte> Marker =
                 RegisterProperty<byte>(typeof(Holiday),
-                    new PropertyInfo<byte>("Marker", "Marker", 0)
+                    new PropertyInfo<byte>("Marker", "Marker", (byte)0)
                     {
                         FieldName = "Marker",
                         FieldType = typeof(byte)
@@ -1003,7 +1003,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             /// </summary>
             public static readonly PropertyInfo<byte> MarkerMonth =
                 RegisterProperty<byte>(typeof(Holiday),
-                    new PropertyInfo<byte>("MarkerMonth", "MarkerMonth", 0)
+                    new PropertyInfo<byte>("MarkerMonth", "MarkerMonth", (byte)0)
                     {
                         FieldName = "MarkerMonth",
                         FieldType = typeof(byte)
@@ -1030,7 +1030,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             /// </summary>
             public static readonly PropertyInfo<byte> CalculationType =
                 RegisterProperty<byte>(typeof(Holiday),
-                    new PropertyInfo<byte>("CalculationType", "CalculationType", 0)
+                    new PropertyInfo<byte>("CalculationType", "CalculationType", (byte)0)
                     {
                         FieldName = "CalculationType",
                         FieldType = typeof(byte)

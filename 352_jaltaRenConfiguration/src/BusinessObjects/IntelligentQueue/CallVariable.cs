@@ -671,7 +671,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         {
             // The property is read by name through reflection, so the rule works for whichever
             // property it is registered on. A null value throws on the regex match.
-            string value = (string)Utilities.CallByName(aCallVaraible, aRuleArgs.PropertyName, CallType.Get);
+            string value = (string)Microsoft.VisualBasic.Interaction.CallByName(aCallVaraible, aRuleArgs.PropertyName, Microsoft.VisualBasic.CallType.Get);
             // Names may not start with a digit or with "xml" in any letter case. For example,
             // "1abc" and "XMLfoo" both fail.
             return !Regex.IsMatch(value, "^\\d") && !value.StartsWith("xml", StringComparison.OrdinalIgnoreCase);

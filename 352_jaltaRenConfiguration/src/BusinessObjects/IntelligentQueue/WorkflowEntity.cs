@@ -565,7 +565,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// </summary>
         public override IEntity Copy()
         {
-            var aCopy = (Entity<T>)Clone();
+            var aCopy = (WorkflowEntity<T>)Clone();
 
             aCopy.Name += " " + Resources.Copy;
             aCopy.SetId(Guid.NewGuid());

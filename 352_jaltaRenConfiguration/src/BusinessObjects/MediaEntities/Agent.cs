@@ -31,6 +31,7 @@ using Csla.Validation;
 
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using CommonMessages = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 #endregion Imports
 

@@ -42,7 +42,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
             lPropertyConverter.Register<EnumAgentPresence, int>(Properties.Presence,
                 aType => (int)aType,
-                aInt => EnumUtil.EnumFrom<EnumAgentPresence>(aInt, EnumAgentPresence.Present));
+                aInt => EnumUtil.EnumFrom<EnumAgentPresence>(aInt, (int)EnumAgentPresence.Present));
         }
 
         private AgentGroupMember() : base()

@@ -15,6 +15,7 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {

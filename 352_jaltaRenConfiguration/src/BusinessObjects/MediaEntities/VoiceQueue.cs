@@ -17,6 +17,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {

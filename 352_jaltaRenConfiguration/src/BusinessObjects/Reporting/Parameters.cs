@@ -260,7 +260,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         private string TranslateCallDirection(ReportParameter param, Lookup.Languages language)
         {
             string szData = string.Empty;
-            TranslatorBase trans = new CallDirection(language);
+            TranslatorBase trans = new jaltaRen.Lookup.Translation.CallDirection(language);
 
             if (param.Value.Contains("1"))
                 szData = trans.getSingleStringValueForKey(1);

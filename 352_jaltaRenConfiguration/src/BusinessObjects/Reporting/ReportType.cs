@@ -342,7 +342,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
 
       public static PropertyInfo<ReportClassifier> ReportClassifier = RegisterProperty<ReportClassifier>(
         typeof(ReportType), new PropertyInfo<ReportClassifier>("ReportClassifier", "ReportClassifier",
-        ReportClassifier.Agent, RelationshipTypes.Child) { FieldName = "FKReportClassifier", FieldType = typeof(Int32) });
+        jaltaRen.BAL.ReportClassifier.Agent, RelationshipTypes.Child) { FieldName = "FKReportClassifier", FieldType = typeof(Int32) });
 
       public static PropertyInfo<ReportGroupClassifier> ReportGroupClassifier =
         RegisterProperty<ReportGroupClassifier>(

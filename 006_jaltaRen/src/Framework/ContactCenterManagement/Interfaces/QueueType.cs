@@ -16,6 +16,22 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         OpenMedia,
         FrontEnd,
         Callator,
-        SIP
+        SIP,
+        // names the business objects use for the members above
+        SMS = Sms,
+        SMSqueue = Sms,
+        Open = OpenMedia,
+        // queue types of the business objects that the list above lacks
+        Voice = 9,
+        VOICE = Voice,
+        Both,
+        NonACD,
+        Normal,
+        Unified,
+        PhoneCallMultimedia,
+        Extension,
+        HoldCallback,
+        SocialMedia,
+        Twitter
     }
 }

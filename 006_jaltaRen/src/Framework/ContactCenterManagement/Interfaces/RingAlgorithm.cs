@@ -11,6 +11,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         TerminalCascade,
         Terminal,
         Circular,
-        CircularCascade
+        CircularCascade,
+        // names the business objects use
+        SimultaneousAll = RingAll,
+        SimultaneousWithCascade = 5,
+        CascadeByDuration
     }
 }

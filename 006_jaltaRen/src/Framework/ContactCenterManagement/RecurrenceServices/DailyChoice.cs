@@ -10,6 +10,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.RecurrenceServices {
         /// None is -1, so EveryNthDay is 0 and the default.
         /// </summary>
         None = -1,
+        NotApplicable = None,
 
         /// <summary>
         /// <seealso cref="DailyRecurrancePattern.EveryNthDay"/>

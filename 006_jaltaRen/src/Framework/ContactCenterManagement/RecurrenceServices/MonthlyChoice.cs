@@ -12,6 +12,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.RecurrenceServices {
         /// None is -1, which makes Day 0 and the default rather than None.
         /// </summary>
         None = -1,
+        NotApplicable = None,
 
         /// <summary>
         /// <seealso cref="MonthlyRecurrancePattern.Day"/>

@@ -25,7 +25,7 @@ namespace jaltaRen.Framework.Common.SerializationServices
             }
         }
 
-        public static T FromXml<T>(string aXml)
+        public static T FromXml<T>(this string aXml)
         {
             using (var lReader = new StringReader(aXml))
             {

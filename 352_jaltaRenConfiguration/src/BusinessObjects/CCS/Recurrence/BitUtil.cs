@@ -18,6 +18,16 @@ namespace jaltaRen.Framework.Common.Collections
             return (byte)packed;
         }
 
+        /// <summary>True when both arrays hold the same bits (null equals only null).</summary>
+        public static bool AreEqual(this BitArray aBits1, BitArray aBits2)
+        {
+            if (aBits1 == null || aBits2 == null) return aBits1 == aBits2;
+            if (aBits1.Length != aBits2.Length) return false;
+            for (int i = 0; i < aBits1.Length; i++)
+                if (aBits1[i] != aBits2[i]) return false;
+            return true;
+        }
+
         public static BitArray ToBitArray(byte aPacked)
         {
             var bits = new BitArray(cBitsInAByte);

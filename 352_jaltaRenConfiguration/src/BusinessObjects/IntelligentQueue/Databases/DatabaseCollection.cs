@@ -97,7 +97,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
 
             // Removal is collected first and applied after the loop, because removing items while
             // enumerating this collection would invalidate the enumerator.
-            this.Remove(odbcToRemove.ToArray());
+            this.Remove(odbcToRemove.ToArray<DatabaseProvider>());
 
             // The sync is persisted at once, so every unfiltered load from SQL storage writes any
             // additions or removals back.

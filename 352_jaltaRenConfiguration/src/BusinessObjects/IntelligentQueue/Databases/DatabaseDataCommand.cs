@@ -26,6 +26,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
             CheckSyntax,
             Discover,
             QueryForceText,
+            Normal = Query,
         }
 
         protected DBActionType m_commandTypes;

@@ -287,7 +287,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
       {
         // Every supported language folder is created before loading, so a missing shared folder is
         // made rather than only reported.
-        var directory = Path.Combine(Common.MediaNetworkShared, PromptTypes.Recording.ToString());
+        var directory = Path.Combine(jaltaRen.BAL.Settings.Common.MediaNetworkShared, PromptTypes.Recording.ToString());
         Util.Helper.CreateDirectoryWithAllSupportedLanguagues(directory, typeof(Languages));
         LoadRecording(directory, PromptTypes.Recording, this);
       }
@@ -354,7 +354,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
     {
       // This runs on the server, where Common.MediaDir names the local media root. It loads
       // recordings first and text-to-speech second into the same collection.
-      CustomDirectory = Common.MediaDir;
+      CustomDirectory = jaltaRen.BAL.Settings.Common.MediaDir;
       Logger.Log(Level.Info, "Using {0} on server to retrieve recordings", CustomDirectory);
       PromptCustomRecordingCollection.LoadRecording(Path.Combine(CustomDirectory, PromptTypes.Recording.ToString()), PromptTypes.Recording, Collection);
       PromptCustomRecordingCollection.LoadRecording(Path.Combine(CustomDirectory, PromptTypes.TextToSpeech.ToString()), PromptTypes.TextToSpeech, Collection);

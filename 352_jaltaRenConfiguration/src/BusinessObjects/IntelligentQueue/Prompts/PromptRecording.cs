@@ -335,10 +335,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         {
             // On a client the enterprise setting decides tenant mode. On the server the licensed
             // feature decides it.
-            if(!Settings.Common.IsServer)
+            if(!jaltaRen.BAL.Settings.Common.IsServer)
             return Enterprise.Get().UseSiteBasedSecurity;
             else
-            return Settings.Common.FeatureList[DraleLioFeature.SitesTenants];
+            return jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.SitesTenants];
         }
 
         public void MarkNew()
@@ -452,7 +452,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
             string folder = StringEnum.GetStringValue(language);
 
-            return Path.Combine(Path.Combine(Path.Combine(Settings.Common.MediaDir, type.ToString()), folder),name);
+            return Path.Combine(Path.Combine(Path.Combine(jaltaRen.BAL.Settings.Common.MediaDir, type.ToString()), folder),name);
             
         }
 
@@ -704,7 +704,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
             // Any path that lies inside the speech or system media folder for the language is left
             // on disk, whatever the prompt type says.
-            if (path.Contains(Settings.Common.GetSpeechMediaDir(tCriteria.Entity.Language)) || path.Contains(Settings.Common.GetSystemMediaDir(tCriteria.Entity.Language)))
+            if (path.Contains(jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(tCriteria.Entity.Language)) || path.Contains(jaltaRen.BAL.Settings.Common.GetSystemMediaDir(tCriteria.Entity.Language)))
             {
                 Logger.Log(Level.Warning, $"{this} - This appears to be a system or speech-related file. Cannot be deleted.");
                 return;

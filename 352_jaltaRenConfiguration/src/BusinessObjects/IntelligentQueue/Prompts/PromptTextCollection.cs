@@ -114,7 +114,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         {
             try
             {
-                string directory = Path.Combine(Common.MediaNetworkShared, PromptTypes.UserMessage.ToString());
+                string directory = Path.Combine(jaltaRen.BAL.Settings.Common.MediaNetworkShared, PromptTypes.UserMessage.ToString());
                 // Creates the language folders before reading.
                 Helper.CreateDirectoryWithAllSupportedLanguagues(directory, typeof(Languages));
                 LoadRecordings(directory, this);

@@ -65,7 +65,30 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// The configuration's name for QueueStat (a member whose value is a PromptQueue).
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("QueueStat")]
-        Queue = QueueStat
+        Queue = QueueStat,
+        // names and prompt types of the configuration's business objects
+        None = Unknown,
+        QueueStatGetter = QueueStat,
+        [jaltaRen.Framework.Common.StringValue("Animation")]
+        Animation = 9,
+        [jaltaRen.Framework.Common.StringValue("Interaction")]
+        Interaction,
+        [jaltaRen.Framework.Common.StringValue("SystemPrompt")]
+        SystemPrompt,
+        [jaltaRen.Framework.Common.StringValue("UserErrorAdjustRetryPrompt")]
+        UserErrorAdjustRetryPrompt,
+        [jaltaRen.Framework.Common.StringValue("SchedulerTreeEvent")]
+        SchedulerTreeEvent,
+        [jaltaRen.Framework.Common.StringValue("UserMessage")]
+        UserMessage,
+        [jaltaRen.Framework.Common.StringValue("TextToSpeech")]
+        TextToSpeech,
+        [jaltaRen.Framework.Common.StringValue("Prompt")]
+        Prompt,
+        [jaltaRen.Framework.Common.StringValue("AgentGreeting")]
+        AgentGreeting,
+        [jaltaRen.Framework.Common.StringValue("UploadedWav")]
+        UploadedWav
     }
 
     public interface IPrompt

@@ -48,5 +48,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// DDMM No year
         /// </summary>
         DDMMNoYear,
+        NoDate = None
     }
 }

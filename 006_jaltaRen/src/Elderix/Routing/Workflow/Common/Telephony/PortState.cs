@@ -6,6 +6,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// Normal is 0 and is the default for an unset field.
         /// </summary>
         Normal,
-        Emergency
+        Emergency,
+        // a hunt group whose members are in normal service
+        InService = Normal
     }
 }

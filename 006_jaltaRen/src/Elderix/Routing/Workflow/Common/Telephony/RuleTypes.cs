@@ -17,5 +17,16 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Queue,
         Emergency,
         HuntGroup,
+        // rule types of the routing rules
+        NotSet,
+        TimeBased,
+        ShiftBased,
+        NumAgentsAvailableGroup,
+        NumAgentsAvailableSite,
+        CallDirection,
+        OnNetwork,
+        CalledNumberRegularExpression,
+        RegularExpressionEmail,
+        CallVariableData,
     }
 }

@@ -10,6 +10,11 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Messaging,
         Callback,
         UPiQ,
-        Unknown
+        Unknown,
+        // the service types workflows run under: UPiQ's light weight one, the outbound callback one,
+        // and the full one of every other workflow
+        LightWeight = UPiQ,
+        Outbound = Callback,
+        fullService
     }
 }

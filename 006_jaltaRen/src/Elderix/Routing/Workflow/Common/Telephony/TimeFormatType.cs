@@ -7,6 +7,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// </summary>
         None = -1,
         AMPM,
-        Military
+        Military,
+        NoTime = None
     }
 }

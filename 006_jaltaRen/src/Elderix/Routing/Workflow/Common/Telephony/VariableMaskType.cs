@@ -9,5 +9,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         FullMask,
         MaskAllExceptLastX,
         MaskAllExceptFirstX,
+        // names the call variables use for no mask
+        Clear = NoMask,
+        NotMasked = NoMask,
     }
 }

@@ -9,5 +9,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Integer = 1,
         Lookup = 2,        
         Boolean = 3,
+        Timespan = 4,
+        Int = Integer,
     }
 }

@@ -18,6 +18,26 @@ namespace Elderix.Routing.Workflow.Common.Variable
         HuntGroup = 11,
         DateTime = 12,
         Boolean = 13,
-        Duration = 14
+        Duration = 14,
+        // variable types of the configuration's call variables
+        Date = 15,
+        Time,
+        Integer,
+        Other,
+        DateOrTime,
+        Invalid,
+        PhoneNumber,
+        QueueName,
+        String,
+        TemplateData,
+        CurrencyPrefix,
+        SwitchState,
+        ALPHANUMERIC,
+        MONEY,
+        DATE = Date,
+        DATETIME = DateTime,
+        NUMBER = Number,
+        TIME = Time,
+        ALPHA = String
     }
 }
