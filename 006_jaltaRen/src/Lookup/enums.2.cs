@@ -115,8 +115,9 @@ namespace jaltaRen.Lookup
     public enum States
     {
         NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
+        Active = Pending, Success = Complete,
         // report, print and mail states of the configuration's reports
-        PENDING = Pending, READY, Active, Off
+        PENDING = Pending, READY = 20, Off = 21
     }
 
     public enum SummaryCoverageTypes

@@ -34,6 +34,8 @@ namespace jaltaRen.Common
         // another variable's value.
         EndsWith = 9,
         CompareVariable = 10,
+        // a condition that always holds
+        Always = 11,
         // Other names the callers use for the operators above.
         Is = Equal,
         IsNot = NotEqual,
@@ -90,7 +92,9 @@ namespace jaltaRen.Common
         AGENTSAVAILABLE = AGENTS_AVAILABLE, AGENTSIDLE = AGENTS_IDLE, CALLLOAD = CALL_LOAD,
         LONGESTWAITING = LONGEST_WAIT_TIME, CALLSWAITING = NUMBER_CALLS_WAITING, EXPECTEDWAITTIME = EXPECTED_WAIT_TIME,
         // the statistic the callback abandon queue condition tests
-        MTOT = 13
+        MTOT = 13,
+        // the statistic a prompt queue member reads by default
+        Voice = 14
     }
 
     public enum ePFHourFormat
@@ -154,7 +158,8 @@ namespace jaltaRen.Common
         /// </summary>
         None = -1,
         Male = 0,
-        Female = 1
+        Female = 1,
+        Off = None
     }
 
     public enum CallbackType

@@ -9,6 +9,7 @@ namespace jaltaRen.Lookup
     public enum Languages
     {
         [StringValue("en-US")] English_UnitedStates = 1,
+        [StringValue("en-US")] English = English_UnitedStates,
         [StringValue("fr-CA")] French_Canada = 2,
         [StringValue("es-ES")] Spanish_Spain = 3,
         [StringValue("en-GB")] English_UnitedKingdom = 5,
@@ -26,8 +27,7 @@ namespace jaltaRen.Lookup
         [StringValue("sv-SE")] Swedish_Sweden = 19,
         [StringValue("nb-NO")] Norwegian_Norway = 20,
         [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
-        // names the business objects use: the default language, and no language set
-        [StringValue("en-US")] English = English_UnitedStates,
+        // no language set
         None = 0,
         Unknown = None
     }

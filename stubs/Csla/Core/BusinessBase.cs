@@ -278,12 +278,12 @@ namespace Csla.Core
 
         protected virtual void PropertyHasChanged(IPropertyInfo propertyInfo) => PropertyHasChanged(propertyInfo.Name);
 
-        /// <summary>PropertyHasChanged for the property whose setter calls it.</summary>
+        /// <summary>Called from a property's setter: the property is the one whose set_ method called this.</summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void PropertyHasChanged()
         {
             var name = new System.Diagnostics.StackFrame(1).GetMethod().Name;
-            PropertyHasChanged(name.StartsWith("set_") ? name.Substring(4) : name);
+            PropertyHasChanged(name.StartsWith("set_", StringComparison.Ordinal) ? name.Substring(4) : name);
         }
 
         protected virtual void OnPropertyChanged(string propertyName)

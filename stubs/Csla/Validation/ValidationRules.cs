@@ -65,6 +65,11 @@ namespace Csla.Validation
         public void AddRule<T, R>(RuleHandler<T, R> handler, R args, int priority, RuleSet ruleSet) where R : RuleArgs
             => Add(handler.Method.Name, (t, e) => handler((T)t, (R)e), args, priority, ruleSet);
 
+        /// <summary>A rule method of a subclass of the object's type (bool M(Sub target, RuleArgs e)), added by its natural delegate type.</summary>
+        public void AddRule(Delegate handler, RuleArgs args) => AddRule(handler, args, 0);
+        public void AddRule(Delegate handler, RuleArgs args, int priority)
+            => Add(handler.Method.Name, (t, e) => (bool)handler.DynamicInvoke(t, e), args, priority, RuleSet.DefaultRuleSet);
+
         private void Add(string methodName, Func<object, RuleArgs, bool> handler, RuleArgs args, int priority, RuleSet set)
         {
             if (args == null) throw new ArgumentNullException(nameof(args));

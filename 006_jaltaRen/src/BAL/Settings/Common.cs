@@ -43,6 +43,11 @@ namespace jaltaRen.BAL.Settings
 		public static string GCPProject { get { return Get("GCPProject"); } set { Set("GCPProject", value); } }
 		public static string IVRSharedDir { get { return Get("IVRSharedDir"); } set { Set("IVRSharedDir", value); } }
 		public static string IvrNetworkShared { get { return Get("IvrNetworkShared"); } set { Set("IvrNetworkShared", value); } }
+		public static string MediaNetworkShared { get { return Get("MediaNetworkShared"); } set { Set("MediaNetworkShared", value); } }
+		public static string WorkflowDir { get { return Get("WorkflowDir"); } set { Set("WorkflowDir", value); } }
+		/// <summary>The folders of a language's system and speech prompts: MediaDir\System\en-US and MediaDir\Speech\en-US.</summary>
+		public static string GetSystemMediaDir(jaltaRen.Lookup.Languages aLanguage) { return global::System.IO.Path.Combine(MediaDir, "System", jaltaRen.Framework.Common.StringEnum.GetStringValue(aLanguage)); }
+		public static string GetSpeechMediaDir(jaltaRen.Lookup.Languages aLanguage) { return global::System.IO.Path.Combine(MediaDir, "Speech", jaltaRen.Framework.Common.StringEnum.GetStringValue(aLanguage)); }
 		public static string ProductVersion { get { return Get("ProductVersion"); } set { Set("ProductVersion", value); } }
 		public static string ServerVersion { get { return Get("ServerVersion"); } set { Set("ServerVersion", value); } }
 		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }
@@ -55,11 +60,6 @@ namespace jaltaRen.BAL.Settings
 		public static bool IsServer { get { return GetBool("IsServer"); } set { Set("IsServer", value); } }
 		public static string WorkflowCompiledDir { get { return Get("WorkflowCompiledDir"); } set { Set("WorkflowCompiledDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
-		public static string MediaNetworkShared { get { return Get("MediaNetworkShared"); } set { Set("MediaNetworkShared", value); } }
-		public static string WorkflowDir { get { return Get("WorkflowDir"); } set { Set("WorkflowDir", value); } }
-		/// <summary>The folders of a language's system and speech prompts: MediaDir\System\en-US and MediaDir\Speech\en-US.</summary>
-		public static string GetSystemMediaDir(jaltaRen.Lookup.Languages aLanguage) { return global::System.IO.Path.Combine(MediaDir, "System", jaltaRen.Framework.Common.StringEnum.GetStringValue(aLanguage)); }
-		public static string GetSpeechMediaDir(jaltaRen.Lookup.Languages aLanguage) { return global::System.IO.Path.Combine(MediaDir, "Speech", jaltaRen.Framework.Common.StringEnum.GetStringValue(aLanguage)); }
 		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
 		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }
 		public static string EnterpriseIPAddress { get { return Get("EnterpriseIPAddress"); } set { Set("EnterpriseIPAddress", value); } }

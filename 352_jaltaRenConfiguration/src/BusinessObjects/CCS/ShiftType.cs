@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using Csla;
 using Csla.Core;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using System;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
+
     /// <summary>
     /// Shift type entity in tblCCS_ShiftType with only an ID and a display name column.
     /// </summary>

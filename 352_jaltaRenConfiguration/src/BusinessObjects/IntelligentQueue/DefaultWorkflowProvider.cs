@@ -625,7 +625,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 					}
 					else if (delta < 0)
 					{
-						delta = Math.Abs(delta);
+						delta = System.Math.Abs(delta);
 						for (int i = 0; i < delta; i++)
 						{
 							// Last() is evaluated again on each pass, so every pass removes the

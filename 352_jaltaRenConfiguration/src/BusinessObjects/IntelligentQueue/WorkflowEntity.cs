@@ -28,6 +28,7 @@ using Csla.Validation;
 using System.Activities.Validation;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Collections;
+using Elderix.PlatformGateway.Freeswitch;
 using jaltaRen.Framework.IO;
 using jaltaRen.Common;
 using System.Threading;

@@ -941,7 +941,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             base.AddBusinessRules();
 
-            User lCurrentUser = Authentication.Instance.CurrentIdentity;
+            var lCurrentUser = Authentication.Instance.CurrentIdentity;
 
             //RULES re-added after user selection
             RuleArgs lRuleArgs = new RuleArgs(Properties.FirstName.FieldName, RuleSeverity.Error, string.Format(CommonMessages.Invalid_EmptyField, CommonMessages.FirstName));

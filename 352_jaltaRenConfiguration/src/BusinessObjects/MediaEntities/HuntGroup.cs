@@ -928,7 +928,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             // The dialable number must match the common dialable pattern, with a length of 1 to 7.
             var lRegex = CommonRules.DialableValidator(aArgs.PropertyName, new Range(1, 7));
-            return aEntity.RegExMatch(lRegex);
+            return CommonRules.RegExMatch(aEntity, lRegex);
         }
 
         private static bool CheckPhaseTimerWithType(HuntGroup aHuntGroup, RuleArgs aArgs)

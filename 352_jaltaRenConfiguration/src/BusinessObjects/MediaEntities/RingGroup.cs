@@ -411,7 +411,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             // This passes only when every member is of kind RingGroup. An empty member list
             // passes.
-            return !aRingGroup.Members.Any(member => member.MemberType != MemberKind.RingGroup);
+            return !aRingGroup.Members.Any(member => member.MemberType != DeviceTypes.RingGroup);
         }
 
         private static bool CosMustBeSetWhenMediaServerIsSet(RingGroup aRingGroup, RuleArgs aArgs)

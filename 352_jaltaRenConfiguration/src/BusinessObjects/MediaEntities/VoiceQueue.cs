@@ -51,7 +51,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
       		}
 			// The first business schedule becomes the default. If there are no schedules, the id
 			// is left empty.
-			var defaultSchedule = LookUpManager.BusinessSchedules.FirstOrDefault();
+			var defaultSchedule = LookUpManager.Schedules.FirstOrDefault();
 		    if (defaultSchedule != null)
 		    {
 		        queue.BusinessHoursRefId = defaultSchedule.ID;

@@ -42,11 +42,6 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
             }
         }
 
-        public static string ComputerName {
-            get {
-                return ResourceManager.GetString("ComputerName", resourceCulture);
-            }
-        }
 
         public static string WorkflowValidationNotEnabled {
             get {

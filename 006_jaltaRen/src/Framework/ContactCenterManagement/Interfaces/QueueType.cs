@@ -17,21 +17,22 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         FrontEnd,
         Callator,
         SIP,
-        // names the business objects use for the members above
+        // Types the callers use that had no member.
+        Voice,
+        HoldCallback,
+        // Other names the callers use for the types above.
+        Extension = Path,
+        SocialMedia = OpenMedia,
+        Twitter = OpenMedia,
+        // names the queues of the business objects use
         SMS = Sms,
         SMSqueue = Sms,
         Open = OpenMedia,
-        // queue types of the business objects that the list above lacks
-        Voice = 9,
         VOICE = Voice,
-        Both,
-        NonACD,
-        Normal,
-        Unified,
-        PhoneCallMultimedia,
-        Extension,
-        HoldCallback,
-        SocialMedia,
-        Twitter
+        Both = 20,
+        NonACD = 21,
+        Normal = 22,
+        Unified = 23,
+        PhoneCallMultimedia = 24
     }
 }

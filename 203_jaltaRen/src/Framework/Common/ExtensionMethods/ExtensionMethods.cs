@@ -13,6 +13,9 @@ namespace jaltaRen.Framework.Common.ExtensionMethods
 {
     public static class ExtensionMethods
     {
+        /// <summary>string.IsNullOrEmpty as an extension: true for null and "".</summary>
+        public static bool IsNullOrEmpty(this string aValue) => string.IsNullOrEmpty(aValue);
+
         /// <summary>
         /// Compresses a string and returns a base64 encoded string
         /// </summary>

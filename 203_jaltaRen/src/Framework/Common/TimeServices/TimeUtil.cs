@@ -181,7 +181,7 @@ namespace jaltaRen.Framework.Common.TimeServices
         /// </summary>
         /// <param name="aTimeZoneRegion">the value to convert</param>
         /// <returns>the timespan value for the given TimeZoneRegion enum</returns>
-        public static TimeSpan ToTimeSpan( TimeZoneRegionFromDB aTimeZoneRegion )
+        public static TimeSpan ToTimeSpan( this TimeZoneRegionFromDB aTimeZoneRegion )
         {
             TimeSpan timeSpan;
             // The plus sign is stripped before parsing, and a minus sign is kept. If there is no

@@ -28,7 +28,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 		[ForceRunServer]
 		protected override void DataPortal_Execute()
 		{
-			this.TextDirectory = Common.MediaDir;
+			this.TextDirectory = jaltaRen.BAL.Settings.Common.MediaDir;
 			Logger.Log(Level.Warning, "Using {0} on server to retrieve recordings", TextDirectory);
 			PromptTextCollection.LoadRecordings(System.IO.Path.Combine(TextDirectory, PromptTypes.UserMessage.ToString()), this.Collection);
 		}

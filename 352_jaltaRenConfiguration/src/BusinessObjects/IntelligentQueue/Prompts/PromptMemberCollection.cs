@@ -30,7 +30,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         /// This loads lookup values for Custom prompt members only, ordered by name. The OrderBy
         /// and Where calls change this collection's stored criteria as they run.
         /// </summary>
-        public IList<PromptMember> LoadPromptMemberLookupValuesList()
+        public IList<jaltaRen.Configuration.BusinessObjects.PromptMemberLookupValue> LoadPromptMemberLookupValuesList()
         {
             OrderBy(PromptMember.Properties.Name);
 

@@ -18,10 +18,11 @@ using jaltaRen.Framework.Common.TimeServices;
 using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.TextToSpeech;
 using paths = jaltaRen.BAL.Settings.Common;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
+    using MaskTypes = global::Elderix.Routing.Workflow.Common.Telephony.VariableMaskType;
     /// <summary>
     /// Runtime prompt member that has a set identified with ID
     /// </summary>

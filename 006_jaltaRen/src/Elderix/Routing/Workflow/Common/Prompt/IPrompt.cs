@@ -25,6 +25,27 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("Custom")]
         Custom = 1,
+        // names and prompt types of the configuration's business objects
+        None = Unknown,
+        QueueStatGetter = QueueStat,
+        [jaltaRen.Framework.Common.StringValue("Animation")]
+        Animation = 11,
+        [jaltaRen.Framework.Common.StringValue("Interaction")]
+        Interaction = 12,
+        [jaltaRen.Framework.Common.StringValue("SystemPrompt")]
+        SystemPrompt = 13,
+        [jaltaRen.Framework.Common.StringValue("UserErrorAdjustRetryPrompt")]
+        UserErrorAdjustRetryPrompt = 14,
+        [jaltaRen.Framework.Common.StringValue("SchedulerTreeEvent")]
+        SchedulerTreeEvent = 15,
+        [jaltaRen.Framework.Common.StringValue("UserMessage")]
+        UserMessage = 16,
+        [jaltaRen.Framework.Common.StringValue("TextToSpeech")]
+        TextToSpeech = 17,
+        [jaltaRen.Framework.Common.StringValue("UploadedWav")]
+        UploadedWav = 18,
+        [jaltaRen.Framework.Common.StringValue("IntelligentQueueWait")]
+        IntelligentQueueWait = 19,
         /// <summary>
         /// QueueStat information
         /// </summary>
@@ -66,29 +87,16 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("QueueStat")]
         Queue = QueueStat,
-        // names and prompt types of the configuration's business objects
-        None = Unknown,
-        QueueStatGetter = QueueStat,
-        [jaltaRen.Framework.Common.StringValue("Animation")]
-        Animation = 9,
-        [jaltaRen.Framework.Common.StringValue("Interaction")]
-        Interaction,
-        [jaltaRen.Framework.Common.StringValue("SystemPrompt")]
-        SystemPrompt,
-        [jaltaRen.Framework.Common.StringValue("UserErrorAdjustRetryPrompt")]
-        UserErrorAdjustRetryPrompt,
-        [jaltaRen.Framework.Common.StringValue("SchedulerTreeEvent")]
-        SchedulerTreeEvent,
-        [jaltaRen.Framework.Common.StringValue("UserMessage")]
-        UserMessage,
-        [jaltaRen.Framework.Common.StringValue("TextToSpeech")]
-        TextToSpeech,
+        /// <summary>
+        /// A recorded prompt file (the configuration's prompt recordings).
+        /// </summary>
         [jaltaRen.Framework.Common.StringValue("Prompt")]
-        Prompt,
+        Prompt = 9,
+        /// <summary>
+        /// An agent's greeting recording.
+        /// </summary>
         [jaltaRen.Framework.Common.StringValue("AgentGreeting")]
-        AgentGreeting,
-        [jaltaRen.Framework.Common.StringValue("UploadedWav")]
-        UploadedWav
+        AgentGreeting = 10
     }
 
     public interface IPrompt

@@ -7,7 +7,11 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// </summary>
         Normal,
         Emergency,
-        // a hunt group whose members are in normal service
-        InService = Normal
+        // the states the configuration's media servers and devices are given
+        Unknown,
+        UnInitialized,
+        Nothing,
+        Disabled,
+        InService
     }
 }

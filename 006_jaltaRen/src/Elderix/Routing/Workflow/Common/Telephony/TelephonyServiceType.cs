@@ -15,6 +15,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         // and the full one of every other workflow
         LightWeight = UPiQ,
         Outbound = Callback,
-        fullService
+        fullService = 4
     }
 }

@@ -12,5 +12,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         // names the call variables use for no mask
         Clear = NoMask,
         NotMasked = NoMask,
+        Mask = FullMask,
     }
 }

@@ -38,6 +38,22 @@ namespace Elderix.Routing.Workflow.Common.Variable
         DATETIME = DateTime,
         NUMBER = Number,
         TIME = Time,
-        ALPHA = String
+        ALPHA = String,
+        // names of the prompt variables
+        TimeSpan = DateTime,
+        TimeLength = Duration,
+        Dollar = Currency_Dollars,
+        Euro = Currency_Euros,
+        Numeric = Number,
+        Decimal = 29,
+        Wav_UploadedWav,
+        // types the variable compare conditions test
+        CallDistTable,
+        CallType,
+        PhoneOffHook,
+        Agent,
+        CalculatedString,
+        Combo,
+        PlayMessage
     }
 }
