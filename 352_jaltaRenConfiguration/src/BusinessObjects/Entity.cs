@@ -283,6 +283,20 @@ namespace jaltaRen.Configuration.BusinessObjects {
             return (K)GetPropertyValue( (IPropertyInfo)propertyInfo );
         }
         /// <summary>
+        /// Registers a property of T named by a lambda, with the column it maps to when fieldName
+        /// ("" for no column) or fieldType is given. A system property is one the program sets,
+        /// not the user; nothing reads the flag.
+        /// </summary>
+        protected static PropertyInfo<P> RegisterProperty<P>( System.Linq.Expressions.Expression<Func<T, object>> property, string friendlyName = null, P defaultValue = default( P ), string fieldName = null, Type fieldType = null, bool system = false ) {
+            var info = EqualityComparer<P>.Default.Equals( defaultValue, default( P ) )
+                ? Csla.BusinessBase<T>.RegisterProperty<P>( property, friendlyName )
+                : Csla.BusinessBase<T>.RegisterProperty( property, friendlyName, defaultValue );
+            if ( fieldName != null ) info.FieldName = fieldName;
+            if ( fieldType != null ) info.FieldType = fieldType;
+            return info;
+        }
+
+        /// <summary>
         /// Sets the value of the specified strongly typed property info.
         /// </summary>
         /// <param name="propertyInfo"></param>

@@ -120,6 +120,8 @@ namespace jaltaRen.Configuration.BusinessObjects
             /// </summary>
             internal EntityMembershipCriteria() { }
 
+            internal EntityMembershipCriteria(Guid id) : base(id) { }
+
             /// <summary>
             /// Overloaded constructor
             /// </summary>

@@ -51,7 +51,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Contacts
         /// </summary>
         private ContactGroupContactMemberCollection WhereContactMembership(Guid aContactGroupId, bool aReturnNonMembers)
         {
-            return WhereMembership(ContactGroupContactMember.Properties.ContactGroupRefId, aContactGroupId, aReturnNonMembers, aMember => aMember.ContactRefId)
+            return WhereMembership<ContactGroupContactMemberCollection, ContactGroupContactMember>(ContactGroupContactMember.Properties.ContactGroupRefId, aContactGroupId, aReturnNonMembers, aMember => aMember.ContactRefId)
                 .OrderBy (ContactGroupContactMember.Properties.LastName);
         }
         #endregion

@@ -48,7 +48,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Contacts
         /// </summary>
         public ContactGroupEmployeeMemberCollection WhereEmployeeContactMembership(Guid aContactGroupId, bool aReturnNonMembers)
         {
-            return WhereMembership(ContactGroupEmployeeMember.Properties.ContactGroupRefId, aContactGroupId, aReturnNonMembers, aMember => aMember.EmployeeRefId)
+            return WhereMembership<ContactGroupEmployeeMemberCollection, ContactGroupEmployeeMember>(ContactGroupEmployeeMember.Properties.ContactGroupRefId, aContactGroupId, aReturnNonMembers, aMember => aMember.EmployeeRefId)
                 .WhereIsNotNullOrEmpty(Employee.Properties.EmailAddress)
                 .OrderBy (Employee.Properties.LastName);
         }

@@ -265,7 +265,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             // The media sync write runs on the same connection before the base command is
             // prepared, so it happens ahead of the main row's insert or update.
-            this.MediaSyncWrite(command.Connection);
+            this.MediaSyncWrite<RingGroup>(command.Connection);
             base.InsertUpdateCommandSetup(command);
         }
 

@@ -939,7 +939,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         protected override void InsertUpdateCommandSetup(IDbCommand command)
         {
             // Media sync is written before the base command setup runs.
-            this.MediaSyncWrite(command.Connection);
+            this.MediaSyncWrite<VoiceQueue>(command.Connection);
             base.InsertUpdateCommandSetup(command);
         }
 

@@ -68,6 +68,12 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 			}
 		}
 
+		/// <summary>As WriteServer's form with the caller's connection: the write goes through the controller alone.</summary>
+		public static void WriteEntity<T>(IMediaSyncController aController, T aEntity, IDbConnection aConnection, IDbWrapper aWrapper) where T : IMediaEntity
+		{
+			WriteEntity(aController, aEntity);
+		}
+
 		public static void WriteServer<T>(IMediaSyncController aController, T aMediaServer) where T : IMediaServer
 		{
 			if (SyncEnabledFor(aMediaServer))

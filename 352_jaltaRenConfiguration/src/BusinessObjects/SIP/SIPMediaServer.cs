@@ -772,7 +772,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
                 // change is reflected on the next call.
                 case AudioCodecs.G729:
                     {
-                        LicenseInformation license = (LicenseTracker.Get()).GetLicenseInformation();
+                        var license = (LicenseTracker.Get()).GetLicenseInformation();
                         retVal = license.IsLicensedForCodecG729;
                     }
                     break;
@@ -1104,7 +1104,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
             // This runs as a remote-event handler, so every exception is logged and swallowed.
             try
             {
-                LicenseInformation licenseInfo = LicenseTracker.Get().GetLicenseInformation();
+                var licenseInfo = LicenseTracker.Get().GetLicenseInformation();
                 // The reload is done only under a SIPCC licence.
                 if (licenseInfo.IsLicensedForSIPCC)
                 {

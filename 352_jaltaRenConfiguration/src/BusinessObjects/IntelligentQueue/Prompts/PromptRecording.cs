@@ -13,6 +13,7 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.Framework.Common;
