@@ -1328,6 +1328,11 @@ namespace jaltaRen.Configuration.BusinessObjects
             return Where(aPropertyInfo, aValue, CriteriaOperator.Equals, aCombinationOperator);
         }
 
+        public T Where<K>(PropertyInfo<K> aPropertyInfo, K aValue, CriteriaOperator criteriaOperator)
+        {
+            return Where(aPropertyInfo, aValue, criteriaOperator, CombinationOperator.And);
+        }
+
         public T Where<K>(PropertyInfo<K> aPropertyInfo, K aValue, CriteriaOperator criteriaOperator, CombinationOperator combinationOperator)
         {
             return Where(aPropertyInfo, new List<K> { aValue }, criteriaOperator, combinationOperator);
@@ -3450,6 +3455,10 @@ namespace jaltaRen.Configuration.BusinessObjects
         IEntityCollection IEntityCollection.WhereMembership(IEntityMembership membership, bool returnNonMembers)
         {
             return WhereMembership(membership, returnNonMembers);
+        }
+        IEntityCollection IEntityCollection.Where(IPropertyInfo propertyInfo, object value, CriteriaOperator criteriaOperator)
+        {
+            return Where(propertyInfo, new List<object>() { value }, criteriaOperator, CombinationOperator.And);
         }
         IEntityCollection IEntityCollection.Where(IPropertyInfo propertyInfo, object value, CriteriaOperator criteriaOperator, CombinationOperator combinationOperator)
         {

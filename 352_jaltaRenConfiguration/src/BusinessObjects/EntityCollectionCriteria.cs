@@ -64,6 +64,8 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </summary>
         public WhereInfo(IPropertyInfo aPropertyInfo, object aParameter, CombinationOperator aOperator) : this(aPropertyInfo, new List<object> {aParameter}, DataProviders.CriteriaOperator.Equals, aOperator) {}
 
+        public WhereInfo(IPropertyInfo aPropertyInfo, IEnumerable<object> aParameters, DataProviders.CriteriaOperator aComparisonOperator) : this(aPropertyInfo, aParameters, aComparisonOperator, CombinationOperator.And) {}
+
         public WhereInfo(IPropertyInfo aPropertyInfo, IEnumerable<object> aParameters, DataProviders.CriteriaOperator aComparisonOperator, CombinationOperator aCombinationOperator)
         {
             CombinationOperator = aCombinationOperator;

@@ -102,6 +102,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// <param name="value">The value.</param>
         /// <param name="criteriaOperator">The criteria operator.</param>
         /// <param name="combinationOperator">The combination operator.</param>
+        IEntityCollection Where(IPropertyInfo propertyInfo, object value, CriteriaOperator criteriaOperator);
         IEntityCollection Where(IPropertyInfo propertyInfo, object value, CriteriaOperator criteriaOperator, CombinationOperator combinationOperator);
 
 
