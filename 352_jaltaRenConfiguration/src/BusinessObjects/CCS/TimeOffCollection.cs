@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using Csla;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
