@@ -122,6 +122,32 @@ namespace jaltaRen.Lookup
         DNDReasonCodes = 46,
         AccountCodeGroups = 48,
         Computer = 49,
+        // names the business objects (MediaEntities, Reporting, SIP, Contacts) use for members of this list
+        VoiceAgent = Agent,
+        Group = AgentGroup,
+        VirtualHuntGroup = HuntGroup,
+        AccountCodeGroup = AccountCodeGroups,
+        Schedule = Schedule6120,
+        Sites = Site,
+        Supervise = Supervisor,
+        QueueName = Queue,
+        AttConfigDivision = Division,
+        // their device types that the list lacks
+        ChannelBased = 100,
+        EmailReport = 101,
+        ReportSchedule = 102,
+        Tracking1 = 103,
+        Tracking2 = 104,
+        Tracking3 = 105,
+        Tracking4 = 106,
+        Tracking5 = 107,
+        Tracking6 = 108,
+        Tracking7 = 109,
+        VQMCallflow = 110,
+        SIP = 111,
+        PA = 112,
+        RingGroup = 113,
+        ContactGroup = 114,
         Port = 50,
         HuntGroup = 51,
         Callflow = 52,
@@ -600,7 +626,8 @@ namespace jaltaRen.Lookup
         Equal,
         NotEqual,
         Between,
-        In
+        In,
+        greaterlessthan = Between
     }
 
     public enum FlexibleReportPeriodIntervals

@@ -45,7 +45,9 @@ namespace Csla.Core
 
         #region Rules
 
-        protected ValidationRules ValidationRules => _validationRules ?? (_validationRules = new ValidationRules(this));
+        protected ValidationRules ValidationRules => _validationRules ?? (_validationRules = CreateValidationRules());
+
+        internal virtual ValidationRules CreateValidationRules() => new ValidationRules(this);
 
         /// <summary>Override to add the object's rules; runs for each new or deserialized object.</summary>
         protected virtual void AddBusinessRules() { }

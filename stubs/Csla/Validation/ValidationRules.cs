@@ -66,6 +66,11 @@ namespace Csla.Validation
         public void AddRule<T, R>(RuleHandler<T, R> handler, R args, int priority, RuleSet ruleSet) where R : RuleArgs
             => Add(handler.Method.Name, (t, e) => handler((T)t, (R)e), args, priority, ruleSet);
 
+        /// <summary>A rule method of a subclass of the object's type (bool M(Sub target, RuleArgs e)), added by its natural delegate type.</summary>
+        public void AddRule(Delegate handler, RuleArgs args) => AddRule(handler, args, 0);
+        public void AddRule(Delegate handler, RuleArgs args, int priority)
+            => Add(handler.Method.Name, (t, e) => (bool)handler.DynamicInvoke(t, e), args, priority, RuleSet.DefaultRuleSet);
+
         private void Add(string methodName, Func<object, RuleArgs, bool> handler, RuleArgs args, int priority, RuleSet set)
         {
             if (args == null) throw new ArgumentNullException(nameof(args));
@@ -182,5 +187,22 @@ namespace Csla.Validation
         public string[] GetRuleDescriptions() => _rules.Select(r => r.RuleName).ToArray();
 
         internal void ClearBrokenRules() => _brokenRules.ClearAll();
+    }
+
+    /// <summary>
+    /// The rules of a BusinessBase&lt;T&gt;: rule methods that take T (or a base of it) are added
+    /// without naming T.
+    /// </summary>
+    [Serializable]
+    public class ValidationRules<T> : ValidationRules
+    {
+        internal ValidationRules(object target) : base(target) { }
+
+        public void AddRule(RuleHandler<T, RuleArgs> handler, string propertyName) => AddRule<T>(handler, propertyName);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, string propertyName, int priority) => AddRule<T>(handler, propertyName, priority);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, IPropertyInfo propertyInfo) => AddRule<T>(handler, propertyInfo);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, IPropertyInfo propertyInfo, int priority) => AddRule<T>(handler, propertyInfo, priority);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, RuleArgs args) => AddRule<T, RuleArgs>(handler, args);
+        public void AddRule(RuleHandler<T, RuleArgs> handler, RuleArgs args, int priority) => AddRule<T, RuleArgs>(handler, args, priority);
     }
 }

@@ -28,6 +28,7 @@ using Csla.Validation;
 using System.Activities.Validation;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Collections;
+using Elderix.PlatformGateway.Freeswitch;
 using jaltaRen.Framework.IO;
 using jaltaRen.Common;
 using System.Threading;
@@ -565,7 +566,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// </summary>
         public override IEntity Copy()
         {
-            var aCopy = (Entity<T>)Clone();
+            var aCopy = (WorkflowEntity<T>)Clone();
 
             aCopy.Name += " " + Resources.Copy;
             aCopy.SetId(Guid.NewGuid());

@@ -31,6 +31,7 @@ using Csla.Validation;
 
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 using CommonMessages = jaltaRen.Configuration.BusinessObjects.Properties.Resources;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 #endregion Imports
 
@@ -940,7 +941,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             base.AddBusinessRules();
 
-            User lCurrentUser = Authentication.Instance.CurrentIdentity;
+            var lCurrentUser = Authentication.Instance.CurrentIdentity;
 
             //RULES re-added after user selection
             RuleArgs lRuleArgs = new RuleArgs(Properties.FirstName.FieldName, RuleSeverity.Error, string.Format(CommonMessages.Invalid_EmptyField, CommonMessages.FirstName));

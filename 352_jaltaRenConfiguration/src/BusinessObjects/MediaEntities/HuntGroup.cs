@@ -15,6 +15,7 @@ using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Lookup;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
@@ -927,7 +928,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             // The dialable number must match the common dialable pattern, with a length of 1 to 7.
             var lRegex = CommonRules.DialableValidator(aArgs.PropertyName, new Range(1, 7));
-            return aEntity.RegExMatch(lRegex);
+            return CommonRules.RegExMatch(aEntity, lRegex);
         }
 
         private static bool CheckPhaseTimerWithType(HuntGroup aHuntGroup, RuleArgs aArgs)

@@ -265,7 +265,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             // The media sync write runs on the same connection before the base command is
             // prepared, so it happens ahead of the main row's insert or update.
-            this.MediaSyncWrite(command.Connection);
+            this.MediaSyncWrite<RingGroup>(command.Connection);
             base.InsertUpdateCommandSetup(command);
         }
 
@@ -411,7 +411,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         {
             // This passes only when every member is of kind RingGroup. An empty member list
             // passes.
-            return !aRingGroup.Members.Any(member => member.MemberType != MemberKind.RingGroup);
+            return !aRingGroup.Members.Any(member => member.MemberType != DeviceTypes.RingGroup);
         }
 
         private static bool CosMustBeSetWhenMediaServerIsSet(RingGroup aRingGroup, RuleArgs aArgs)

@@ -17,6 +17,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 
 namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 {
@@ -50,7 +51,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
       		}
 			// The first business schedule becomes the default. If there are no schedules, the id
 			// is left empty.
-			var defaultSchedule = LookUpManager.BusinessSchedules.FirstOrDefault();
+			var defaultSchedule = LookUpManager.Schedules.FirstOrDefault();
 		    if (defaultSchedule != null)
 		    {
 		        queue.BusinessHoursRefId = defaultSchedule.ID;
@@ -938,7 +939,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         protected override void InsertUpdateCommandSetup(IDbCommand command)
         {
             // Media sync is written before the base command setup runs.
-            this.MediaSyncWrite(command.Connection);
+            this.MediaSyncWrite<VoiceQueue>(command.Connection);
             base.InsertUpdateCommandSetup(command);
         }
 
