@@ -83,7 +83,7 @@ namespace jaltaRen
         // Returns a True/False result to indicate if the login was sucessful based on the provided parameters.
         public static bool LoginUser(string sConnectionString, string sUserName, string sPassword, ref Guid iUserKey, ref Guid iEmployeeKey, ref Guid iSecurityRoleKey)
         {
-            DataAccess oDataAccess = new DataAccess(sConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sConnectionString);
             if (oDataAccess.LoginUser(sUserName, sPassword, ref iUserKey, ref iEmployeeKey, ref iSecurityRoleKey))
             {
                 return true;
@@ -96,55 +96,55 @@ namespace jaltaRen
 
         public static DataTable GetAllDeviceLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllDeviceLists();
         }
 
         public static DataTable GetAllReportLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllReportLists();
         }
 
         public static DataTable GetAllRealTimeMonitorLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllRealTimeMonitorLists();
         }
 
         public static DataTable GetAllRealTimeGlobalProfileLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllRealTimeGlobalProfileLists();
         }
 
         public static DataTable GetAllSiteLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllSiteLists();
         }
 
         public static DataTable GetAllUserLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllUserLists();
         }
 
         public static DataTable GetAllCardDesignLists(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllCardDesignLists();
         }
 
         public static DataTable GetAllRoles(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllSecurityRoles();
         }
 
         public static DataTable GetAllRoles_NoZero(string sDBConnectionString)
         {
-            DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+            Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
             return oDataAccess.GetAllSecurityRoles_NoZero();
         }
 
@@ -160,7 +160,7 @@ namespace jaltaRen
             }
             else
             {
-                DataAccess oDataAccess = new DataAccess(sDBConnectionString);
+                Security.Data.DataAccess oDataAccess = new Security.Data.DataAccess(sDBConnectionString);
                 oDataAccess.DeleteSecurityRole(iID);
             }
         }

@@ -80,7 +80,8 @@ namespace jaltaRen.Lookup
 
     public enum SecurityPermission
     {
-        None, Read, ReadWrite, FullControl
+        None, Read, ReadWrite, FullControl,
+        View = Read, AddEditDelete = ReadWrite, Write = ReadWrite, FullAccess = FullControl, Control = FullControl
     }
 
     public enum SecurityRoleType
@@ -114,7 +115,8 @@ namespace jaltaRen.Lookup
     /// </summary>
     public enum States
     {
-        NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing
+        NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
+        Active = Pending, Success = Complete
     }
 
     public enum SummaryCoverageTypes

@@ -55,7 +55,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                         if (callbackContext != null) {
                             // Set before any call on the channel so a client that stops answering
                             // can only hold a pool thread for the configured timeout.
-                            callbackContext.OperationTimeout = Settings.Default.MessagingServiceCallbackOperationTimeout;
+                            callbackContext.OperationTimeout = Properties.Settings.Default.MessagingServiceCallbackOperationTimeout;
 
                             // get the channel state. If its not open an exception will be caught
                             callbackState = callbackContext.State;
@@ -84,7 +84,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                     // The state test inside the lambda is a snapshot taken before
                                     // queuing, so the channel can still fault before the call
                                     // runs.
-                                    ThreadPool.QueueUserWorkItem(cb => {
+                                    System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
                                                 (callbackState != CommunicationState.Faulted ||
@@ -106,7 +106,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                     });
                                     break;
                                 case Actions.EventAction:
-                                    ThreadPool.QueueUserWorkItem(cb => {
+                                    System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
                                                 (callbackState != CommunicationState.Faulted ||
@@ -139,7 +139,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                     });
                                     break;
                                 case Actions.MessageAction:
-                                    ThreadPool.QueueUserWorkItem(cb => {
+                                    System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
                                                 (callbackState != CommunicationState.Faulted ||

@@ -56,6 +56,10 @@ namespace jaltaRen.BAL.Settings
 		public static string WorkflowCompiledDir { get { return Get("WorkflowCompiledDir"); } set { Set("WorkflowCompiledDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
 		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
+		public static string FlexDir { get { return Get("FlexDir"); } set { Set("FlexDir", value); } }
+		public static string FlexibleReportsRDLDir { get { return Get("FlexibleReportsRDLDir"); } set { Set("FlexibleReportsRDLDir", value); } }
+		public static string MediaServersEnterpriseComputerName { get { return Get("MediaServersEnterpriseComputerName"); } set { Set("MediaServersEnterpriseComputerName", value); } }
+		public static string MediaServersEnterpriseIpAddress { get { return Get("MediaServersEnterpriseIpAddress"); } set { Set("MediaServersEnterpriseIpAddress", value); } }
 		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }
 		public static string EnterpriseIPAddress { get { return Get("EnterpriseIPAddress"); } set { Set("EnterpriseIPAddress", value); } }
 		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value); } }

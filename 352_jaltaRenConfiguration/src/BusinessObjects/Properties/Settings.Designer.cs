@@ -194,6 +194,14 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         }
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool DisableDeltaChanges {
+            get {
+                return ((bool)(this["DisableDeltaChanges"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("1000")]
         public int DeltaChangeCountThreshold {
             get {

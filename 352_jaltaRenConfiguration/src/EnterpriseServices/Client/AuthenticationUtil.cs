@@ -27,10 +27,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
 		private static readonly Token mAuthLoggingToken = new Token(typeof(AuthenticationLogger));
 		private static readonly string mAuthServerServerTokenEndpoint;
 		/// <summary>
-		/// The scheme depends on Common.SSL; the host is resolved once, when the type is first
+		/// The scheme depends on jaltaRen.BAL.Settings.Common.SSL; the host is resolved once, when the type is first
 		/// touched, so later changes to the enterprise address are not picked up.
 		/// </summary>
-		public static readonly string AuthServerServerBaseUri = string.Format("http{0}://{1}/AuthorizationServer", (Common.SSL ? "s" : string.Empty), AuthenticationUtil.GetServerName());
+		public static readonly string AuthServerServerBaseUri = string.Format("http{0}://{1}/AuthorizationServer", (jaltaRen.BAL.Settings.Common.SSL ? "s" : string.Empty), AuthenticationUtil.GetServerName());
 
 		static AuthenticationUtil()
 		{
@@ -329,7 +329,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
 		/// </summary>
 		private static string GetServerName()
 		{
-			string address = Common.EnterpriseIPAddress;
+			string address = jaltaRen.BAL.Settings.Common.EnterpriseIPAddress;
 			address = (string.IsNullOrEmpty(address) ? "localhost" : address);
 			try
 			{

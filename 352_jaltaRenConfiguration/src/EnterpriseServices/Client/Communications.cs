@@ -17,6 +17,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
         WCFNamedPipe,
         
         WCFDualHttp,
+        
+        /// <summary>
+        /// Names other versions give the in-process call (no transport).
+        /// </summary>
+        Dll = None, Local = None, WebserviceDirect = None, ListeningService = None,
     }
     
     public enum FilterTermComparisonOperator {

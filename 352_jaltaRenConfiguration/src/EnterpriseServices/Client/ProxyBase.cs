@@ -24,7 +24,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             mHttpClient = new HttpClient
             {
                 BaseAddress = new Uri(String.Format(@"http{0}://{1}/{2}", 
-                Common.SSL ? "s" : string.Empty, Common.EnterpriseIPAddress, relativePath))
+                jaltaRen.BAL.Settings.Common.SSL ? "s" : string.Empty, jaltaRen.BAL.Settings.Common.EnterpriseIPAddress, relativePath))
             };
 
             // The bearer header is seeded from the current identity when one exists. Without one,

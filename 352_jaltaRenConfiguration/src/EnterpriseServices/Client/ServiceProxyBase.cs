@@ -282,7 +282,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
         protected virtual void ConfigureProxy()
         {
             // If this is being called when from the client...
-            if (!Common.IsServer && m_transport == ProxyTransport.None)
+            if (!jaltaRen.BAL.Settings.Common.IsServer && m_transport == ProxyTransport.None)
             {
                 throw new Exception("You cannot make direct calls when calling from a client. Choose a different transport");
             }

@@ -38,7 +38,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                 insertWorkItem.PIn_LastUpdatedTimeStamp = new SqlDateTime(createdAndLastUpdatedTimeStamp);
                 // Every new item starts in the New state and not marked for deletion, which is
                 // what Acquire needs in order to pick it up.
-                insertWorkItem.PIn_ItemStatus = new SqlByte((byte)WorkItemStatus.New);
+                insertWorkItem.PIn_ItemStatus = new SqlByte((byte)WorkItemStatus.Pending);
                 insertWorkItem.PIn_MarkedForDeletion = new SqlBoolean(false);
                 insertWorkItem.PIn_QueueID = new SqlString(request.QueueID);
                 insertWorkItem.PIn_RequestData = new SqlString(request.RequestData);
@@ -86,7 +86,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                     // A row qualifies only if its status is New and its ExecutionTime is at or
                     // before the current local time. Items scheduled for later stay invisible to
                     // Acquire until then. MarkedForDeletion is not checked here.
-                    SqlBoolean result = workItemRow.ItemStatus == (byte)WorkItemStatus.New;
+                    SqlBoolean result = workItemRow.ItemStatus == (byte)WorkItemStatus.Pending;
                     // DateTime.Now is read again for every row, so the cutoff can move forward
                     // slightly during a long loop.
                     if (result && SqlDateTime.GreaterThanOrEqual(new SqlDateTime(DateTime.Now), workItemRow.ExecutionTime))
@@ -175,7 +175,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                         updateCommand.PIn_LastUpdatedTimeStamp = new SqlDateTime(DateTime.Now);
                         // Setting the status back to New makes the item eligible for Acquire
                         // again, as long as its ExecutionTime has passed.
-                        updateCommand.PIn_ItemStatus = (byte)WorkItemStatus.New;
+                        updateCommand.PIn_ItemStatus = (byte)WorkItemStatus.Pending;
 
                         updateCommand.PIn_CreatedTimeStamp = new SqlDateTime(workItemRow.CreatedTimeStamp.Value);
                         updateCommand.PIn_CustomStatus = workItemRow.CustomStatus.Value;
@@ -241,7 +241,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                     usp_InsertUpdatetblServices_Queueing completeCommand = new usp_InsertUpdatetblServices_Queueing();
                     completeCommand.PIn_Identifier = new SqlGuid(request.Identifier);
                     completeCommand.PIn_LastUpdatedTimeStamp = new SqlDateTime(DateTime.Now);
-                    completeCommand.PIn_ItemStatus = (byte)WorkItemStatus.Done;
+                    completeCommand.PIn_ItemStatus = (byte)WorkItemStatus.Complete;
 
                     completeCommand.PIn_CreatedTimeStamp = new SqlDateTime(workItemRow.CreatedTimeStamp.Value);
                     completeCommand.PIn_QueueID = workItemRow.QueueID.Value;
@@ -350,7 +350,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                     changeCommand.PIn_LastUpdatedTimeStamp = new SqlDateTime(DateTime.Now);
                     // A cancelled item is stored as Done with MarkedForDeletion set, so Acquire
                     // never returns it and Cleanup deletes it on its next run.
-                    changeCommand.PIn_ItemStatus = (byte)WorkItemStatus.Done;
+                    changeCommand.PIn_ItemStatus = (byte)WorkItemStatus.Complete;
                     changeCommand.PIn_MarkedForDeletion = new SqlBoolean(true);
 
                     changeCommand.PIn_CreatedTimeStamp = new SqlDateTime(workItemRow.CreatedTimeStamp.Value);

@@ -155,7 +155,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
         {
             get
             {
-                var installDir = Server.InstallDir;
+                var installDir = jaltaRen.BAL.Settings.Server.InstallDir;
                 if (!installDir.EndsWith("\\"))
                 {
                     installDir += "\\";
@@ -1050,7 +1050,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 				if (request.SummarizeAfterUpgrade)
 				{
                     
-				    var dirInfo = new DirectoryInfo(Server.InstallDir);
+				    var dirInfo = new DirectoryInfo(jaltaRen.BAL.Settings.Server.InstallDir);
 				    var lSInstallDate = dirInfo.CreationTime;
                     TimeSpan ts = DateTime.Now.Date - lSInstallDate.Date;
 
@@ -1113,7 +1113,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 				{
 					Logger.Log(Level.Info, "User wants to Summarize after upgrade.");
 
-				    var dirInfo = new DirectoryInfo(Server.InstallDir);
+				    var dirInfo = new DirectoryInfo(jaltaRen.BAL.Settings.Server.InstallDir);
 				    var lSInstallDate = dirInfo.CreationTime;
 				    var reportingService = new DataService();
 				    TimeSpan ts = DateTime.Now.Date - lSInstallDate.Date;
@@ -1285,7 +1285,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			if (aRequest == null)
 				throw new ArgumentNullException("aRequest");
 
-			ThreadPool.QueueUserWorkItem(obj => Backup(obj as BackupRequest), aRequest);
+			System.Threading.ThreadPool.QueueUserWorkItem(obj => Backup(obj as BackupRequest), aRequest);
 		}
 
 
@@ -1355,7 +1355,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			if (aRequest == null)
 				throw new ArgumentNullException("aRequest");
 
-			ThreadPool.QueueUserWorkItem(obj => Restore(obj as RestoreRequest), aRequest);
+			System.Threading.ThreadPool.QueueUserWorkItem(obj => Restore(obj as RestoreRequest), aRequest);
 		}
 
 	    public RestoreResponse Restore(RestoreRequest aRequest)
@@ -2515,7 +2515,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 		public static int LaunchBackupRestorer(string aCommandLineArgs)
 		{
 		    var overrideBackupRestorerLocation = Properties.Settings.Default.OverrideBackupRestorerLocation;
-            var backupRestorerLocation = String.IsNullOrEmpty(overrideBackupRestorerLocation) ? Path.Combine(Server.InstallDir, @"Services\ConfigService\BackupRestorer.exe") : overrideBackupRestorerLocation;
+            var backupRestorerLocation = String.IsNullOrEmpty(overrideBackupRestorerLocation) ? Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, @"Services\ConfigService\BackupRestorer.exe") : overrideBackupRestorerLocation;
 
             var backupRestorerProcess = new Process
             {
@@ -2626,7 +2626,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			var backupFilesDir = jaltaRen.BAL.Settings.Common.BackupDir; 
             if (string.IsNullOrEmpty(backupFilesDir))
             {
-                backupFilesDir = Path.Combine(Server.InstallDir, c_BACKUPFILESFOLDER);
+                backupFilesDir = Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, c_BACKUPFILESFOLDER);
             }
             
             if (!backupFilesDir.EndsWith("\\"))

@@ -91,7 +91,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             {
                 StartInfo =
                 {
-                    FileName = IO.Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, @"Services\ConfigService\SupportPackager.exe"),
+                    FileName = System.IO.Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, @"Services\ConfigService\SupportPackager.exe"),
                     Arguments = args,
                     UseShellExecute = true,
                     CreateNoWindow = false,
@@ -126,17 +126,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                     {
                         //check our new backup file path
                         string backupDirectory = FileDownloadUtil.GetBackupDirectory();
-                        string destFileName = IO.Path.Combine(backupDirectory, request.AdditionalFileName);
+                        string destFileName = System.IO.Path.Combine(backupDirectory, request.AdditionalFileName);
                         //delete the additional file
-                        if (IsInsideDirectory(backupDirectory, destFileName) && IO.File.Exists(destFileName))
-                            IO.File.Delete(destFileName);
+                        if (IsInsideDirectory(backupDirectory, destFileName) && System.IO.File.Exists(destFileName))
+                            System.IO.File.Delete(destFileName);
                     }
                     else
                     {
                         // delete the transfered additional file.
-                        string destFileName = IO.Path.Combine(FileDownloadUtil.cServerDirectory, request.AdditionalFileName);
-                        if (IsInsideDirectory(FileDownloadUtil.cServerDirectory, destFileName) && IO.File.Exists(destFileName))
-                            IO.File.Delete(destFileName);
+                        string destFileName = System.IO.Path.Combine(FileDownloadUtil.cServerDirectory, request.AdditionalFileName);
+                        if (IsInsideDirectory(FileDownloadUtil.cServerDirectory, destFileName) && System.IO.File.Exists(destFileName))
+                            System.IO.File.Delete(destFileName);
                     }
                 }
             }
@@ -157,10 +157,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         /// </summary>
         private static bool IsInsideDirectory(string baseDirectory, string path)
         {
-            string root = IO.Path.GetFullPath(string.IsNullOrEmpty(baseDirectory) ? "." : baseDirectory);
-            if (!root.EndsWith(IO.Path.DirectorySeparatorChar.ToString()))
-                root += IO.Path.DirectorySeparatorChar;
-            return IO.Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
+            string root = System.IO.Path.GetFullPath(string.IsNullOrEmpty(baseDirectory) ? "." : baseDirectory);
+            if (!root.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                root += System.IO.Path.DirectorySeparatorChar;
+            return System.IO.Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             {
 
 
-                var drives = IO.DriveInfo.GetDrives();
+                var drives = System.IO.DriveInfo.GetDrives();
                 // The array keeps one slot per drive, so drives that are not ready stay null
                 // rather than being skipped. Callers must expect null entries.
                 SI.DriveInfo = new Types.DriveInfo[drives.Length];
@@ -370,7 +370,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                     // The USE statement is prefixed so the script runs against ZENVAFENData regardless
                     // of the connection's default database. The script is read relative to the
                     // process's current directory.
-                    var cmd = new System.Data.SqlClient.SqlCommand(PF_CCMDATA_DB + "\r" + IO.File.ReadAllText("DefragSQLServer.sql"), _connection);
+                    var cmd = new System.Data.SqlClient.SqlCommand(PF_CCMDATA_DB + "\r" + System.IO.File.ReadAllText("DefragSQLServer.sql"), _connection);
                     // A timeout of zero lets the defrag run without limit.
                     cmd.CommandTimeout = 0;
                     cmd.ExecuteNonQuery();

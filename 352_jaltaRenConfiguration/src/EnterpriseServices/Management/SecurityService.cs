@@ -64,8 +64,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 loginMessage.AppendLine();
                 loginMessage.AppendLine("=========== LoginRequest Begin ===========");
 
-                if (request.ApplicationName == ApplicationType.Salesforce.ToString()
-                    || request.ApplicationName == ApplicationType.CTIToolkit.ToString())
+                if (request.ApplicationName == AuthorizationConsts.c_APPLICATIONSALESFORCE
+                    || request.ApplicationName == AuthorizationConsts.c_APPLICATIONCTITOOLKIT)
                 {
                     response = LoginNoAuthServer(request);
                 }
@@ -490,7 +490,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 return;
             }
 
-            if(request.ApplicationName == ApplicationType.IgniteMCC.ToString())
+            if(request.ApplicationName == AuthorizationConsts.c_APPLICATIONIGNITE)
             {
                 if (UsingOffboardVoice() || UsingCloudlinkChat())
                 {
@@ -945,7 +945,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddDataInspectorsAuthorization(DSAuthorization aAuthorizationData, int aSupervisorLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.DataInspectors.ToString();
+            app.Name = AuthorizationConsts.cDataInspectorsApplication;
             app.HasAccess = (
                 !UseSiteBasedSecurity() &&
                 !License.IsLicensedForSIPCC &&
@@ -957,14 +957,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             if (app.HasAccess)
             {
                 var acd = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-                acd.FKApplication = ApplicationType.DataInspectors.ToString();
-                acd.Name = ScopeInfo.AcdInspector;
+                acd.FKApplication = AuthorizationConsts.cDataInspectorsApplication;
+                acd.Name = AuthorizationConsts.cAcdInspectorScope;
                 acd.HasAccess = mRole.PropertyBag.AccessACDInspector;
                 aAuthorizationData.tblSecurityScopes.Rows.Add(acd);
 
                 var smdr = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-                smdr.FKApplication = ApplicationType.DataInspectors.ToString();
-                smdr.Name = ScopeInfo.SmdrInspector;
+                smdr.FKApplication = AuthorizationConsts.cDataInspectorsApplication;
+                smdr.Name = AuthorizationConsts.cSmdrInspectorScope;
                 smdr.HasAccess = mRole.PropertyBag.AccessSMDRInspector;
                 aAuthorizationData.tblSecurityScopes.Rows.Add(smdr);
             }
@@ -978,7 +978,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddForecastingAuthorization(DSAuthorization aAuthorizationData, int aSupervisorLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.Forecasting.ToString();
+            app.Name = AuthorizationConsts.cForecastingApplication;
             app.HasAccess = HasSupervisorLicense(aSupervisorLicense) &&
                             !License.IsBusinessReporterAndOrCallAccountingOnly &&
                             !License.IsLicensedForSIPCC &&
@@ -1001,7 +1001,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             var canManage6110Logins = mRole.PropertyBag.Manage6110Logins;
 
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.YSE.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONYSE;
 
             app.HasAccess = (deviceConfigPermission != SecurityPermission.None
                             || enterpriseConfigPermission != SecurityPermission.None
@@ -1022,7 +1022,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             }
 
             var permissionData = aAuthorizationData.tblApplicationPermissions.NewtblApplicationPermissionsRow();
-            permissionData.Application = ApplicationType.YSE.ToString();
+            permissionData.Application = AuthorizationConsts.c_APPLICATIONYSE;
             permissionData.SubSection = "DeviceConfiguration";
             permissionData.Permission = (HasPremiumSupervisorLicense(aSupervisorLicense)
                 ? (short)mRole.PropertyBag.DeviceConfigPermission
@@ -1031,7 +1031,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             aAuthorizationData.tblApplicationPermissions.Rows.Add(permissionData);
 
             permissionData = aAuthorizationData.tblApplicationPermissions.NewtblApplicationPermissionsRow();
-            permissionData.Application = ApplicationType.YSE.ToString();
+            permissionData.Application = AuthorizationConsts.c_APPLICATIONYSE;
             permissionData.SubSection = "EnterpriseConfiguration";
             var ypc = (short)mRole.PropertyBag.EnterpriseConfigPermission;
 
@@ -1044,7 +1044,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             if (!HasPremiumSupervisorLicense(aSupervisorLicense))
             {
-                return Math.Min(aPermission, (int)SecurityPermission.View);
+                return System.Math.Min(aPermission, (int)SecurityPermission.View);
             }
 
             return aPermission;
@@ -1083,7 +1083,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddFlexAuthorization(DSAuthorization aAuthorizationData, int aSupervisorLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.FLEX.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONFLEX;
 
             app.HasAccess = (mRole.PropertyBag.IsSystem || mRole.PropertyBag.AccessReporting)
                 && (HasPremiumSupervisorLicense(aSupervisorLicense) || License.HasCCStarterPack && HasSupervisorLicense(aSupervisorLicense))
@@ -1100,7 +1100,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddIgniteAuthorization(Guid securityRoleRefId, DSAuthorization aAuthorizationData, bool aHasEmployeeLicense, int aSupervisorLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.IgniteMCC.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONIGNITE;
 
             var noCallAccountingOrBusinessReporter = License.IsBusinessReporterAndOrCallAccountingOnly;
             var employeeIsLicensed = License.HasCCStarterPack & aHasEmployeeLicense;
@@ -1124,7 +1124,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             {
                 var r = authData.tblSecurityOperations.NewtblSecurityOperationsRow();
                 r.Name = "uuid://SilentMonitor/unrestricted";
-                r.FKScope = ScopeInfo.Actions.ToString();
+                r.FKScope = AuthorizationConsts.c_SCOPEIGNITEACTIONS;
                 r.View = r.Edit = r.Create = r.Del = r.Execute = true;
                 authData.tblSecurityOperations.Rows.Add(r);
             }
@@ -1140,7 +1140,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                     {
                         var r = authData.tblSecurityOperations.NewtblSecurityOperationsRow();
                         r.Name = "uuid://SilentMonitor/" + row["Pkey"]?.ToString();
-                        r.FKScope = ScopeInfo.Actions.ToString();
+                        r.FKScope = AuthorizationConsts.c_SCOPEIGNITEACTIONS;
                         r.View = r.Edit = r.Create = r.Del = r.Execute = true;
                         authData.tblSecurityOperations.LoadDataRow(r.ItemArray,LoadOption.OverwriteChanges);
                     }
@@ -1152,7 +1152,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddVwmAuthorization(DSAuthorization aAuthorizationData, int aSupervisorLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.VWM.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONVWM;
 
             app.HasAccess = (mRole.PropertyBag.IsSystem
                              || mRole.PropertyBag.VWMDeviceConfigPermission > 0
@@ -1165,21 +1165,21 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             if (app.HasAccess)
             {
                 var permissionData = aAuthorizationData.tblApplicationPermissions.NewtblApplicationPermissionsRow();
-                permissionData.Application = ApplicationType.VWM.ToString();
+                permissionData.Application = AuthorizationConsts.c_APPLICATIONVWM;
                 permissionData.SubSection = "VWMDeviceConfiguration";
                 permissionData.Permission = (short)LimitVwmDevicePermission(aSupervisorLicense, mRole.PropertyBag.VWMDeviceConfigPermission);
 
                 aAuthorizationData.tblApplicationPermissions.Rows.Add(permissionData);
 
                 permissionData = aAuthorizationData.tblApplicationPermissions.NewtblApplicationPermissionsRow();
-                permissionData.Application = ApplicationType.VWM.ToString();
+                permissionData.Application = AuthorizationConsts.c_APPLICATIONVWM;
                 permissionData.SubSection = "VWMPortCallflowDeviceConfiguration";
                 permissionData.Permission = (short)LimitVwmPortCallflowDevicePermission(aSupervisorLicense, mRole.PropertyBag.VWMCallflowPortDeviceConfigPermission);
 
                 aAuthorizationData.tblApplicationPermissions.Rows.Add(permissionData);
 
                 permissionData = aAuthorizationData.tblApplicationPermissions.NewtblApplicationPermissionsRow();
-                permissionData.Application = ApplicationType.VWM.ToString();
+                permissionData.Application = AuthorizationConsts.c_APPLICATIONVWM;
                 permissionData.SubSection = "VWMPromptDeviceConfiguration";
                 permissionData.Permission = (short)LimitVwmPromptDevicePermission(aSupervisorLicense, mRole.PropertyBag.VWMPromptDeviceConfigPermission);
 
@@ -1190,7 +1190,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddCccAuthorization(DSAuthorization aAuthorizationData, UserIdentity aUser, bool aHasEmployeeLicense, int aSupervisorLicense, bool aHasIntegratedClientLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.CCC.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONCCC;
 
             var accessRoleIsSystemOrCCC = mRole.PropertyBag.IsSystem || mRole.PropertyBag.AccessCCC;
             var roleHasVoiceOrIntegratedClient = HasSupervisorLicense(aSupervisorLicense) | aHasIntegratedClientLicense | aHasEmployeeLicense;
@@ -1212,7 +1212,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddSalesforceAuthorization(DSAuthorization aAuthorizationData, bool aHasEmployeeLicense, bool aHasIntegratedClientLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.Salesforce.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONSALESFORCE;
 
             var hasSalesforceLicense = License.IsLicensedForSalesForceConnector;
 
@@ -1226,7 +1226,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private static void AddCTIToolkitAuthorization(DSAuthorization aAuthorizationData, bool aHasEmployeeLicense, bool aHasIntegratedClientLicense)
         {
             var app = aAuthorizationData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.CTIToolkit.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONCTITOOLKIT;
 
             var isLicensed = aHasEmployeeLicense | aHasIntegratedClientLicense;
 
@@ -1239,7 +1239,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
             scope.Name = "Enterprise";
-            scope.FKApplication = ApplicationType.YSE.ToString();
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONYSE;
             var hasPremiumSupervisorLicense = HasSupervisorLicense(aSupervisorLicense);
             scope.HasAccess = mRole.PropertyBag.EnterpriseConfigPermission != (int)SecurityPermission.None
                               && hasPremiumSupervisorLicense;
@@ -1262,7 +1262,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
             scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
             scope.Name = "Device";
-            scope.FKApplication = ApplicationType.YSE.ToString();
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONYSE;
             scope.HasAccess = mRole.PropertyBag.DeviceConfigPermission != (int)SecurityPermission.None
                               && hasPremiumSupervisorLicense;
 
@@ -1314,7 +1314,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
             scope.Name = "Actions";
-            scope.FKApplication = ApplicationType.IgniteMCC.ToString();
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONIGNITE;
 
             scope.HasAccess = true;
 
@@ -1387,7 +1387,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddWorkforceSchedulingAuthorization(DSAuthorization authData, int aSupervisorLicense)
         {
             var app = authData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.WS.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONWS;
 
             app.HasAccess = CanManageWfs(mRole)
                 && HasSupervisorLicense(aSupervisorLicense)
@@ -1399,31 +1399,31 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void AddEmployeePortalAuthorization(DSAuthorization authData)
         {
             var app = authData.tblApplications.NewtblApplicationsRow();
-            app.Name = ApplicationType.EmployeePortal.ToString();
+            app.Name = AuthorizationConsts.c_APPLICATIONEP;
             app.HasAccess = mRole.PropertyBag.AccessEmployeePortal && !UseSiteBasedSecurity();
             authData.tblApplications.Rows.Add(app);
 
             var scope = authData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.MayViewOtherEmployeesOfSchedule;
-            scope.FKApplication = ApplicationType.EmployeePortal.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPE_MAY_VIEW_OTHER_EMPLOYEES_OF_SCHEDULE;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONEP;
             scope.HasAccess = mRole.PropertyBag.MayViewOtherEmployessInSchedule;
             authData.tblSecurityScopes.Rows.Add(scope);
 
             scope = authData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.MayTradeShifts;
-            scope.FKApplication = ApplicationType.EmployeePortal.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPE_MAY_TRADE_SHIFTS;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONEP;
             scope.HasAccess = mRole.PropertyBag.MayTradeShifts;
             authData.tblSecurityScopes.Rows.Add(scope);
 
             scope = authData.tblSecurityScopes.NewtblSecurityScopesRow();
             scope.Name = "MayRequestAvailabilityChanges";
-            scope.FKApplication = ApplicationType.EmployeePortal.ToString();
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONEP;
             scope.HasAccess = mRole.PropertyBag.MayRequestChangesToAvailability;
             authData.tblSecurityScopes.Rows.Add(scope);
 
             scope = authData.tblSecurityScopes.NewtblSecurityScopesRow();
             scope.Name = "MayRequestTimeoff";
-            scope.FKApplication = ApplicationType.EmployeePortal.ToString();
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONEP;
             scope.HasAccess = mRole.PropertyBag.MayRequestTimeOff;
             authData.tblSecurityScopes.Rows.Add(scope);
         }
@@ -1433,8 +1433,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             var softphoneHasAccess = mRole.PropertyBag.AccessSoftPhone && License.IsLicensedForContactCentrePhoneset && aHasAccessToPsm;
 
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.Softphone;
-            scope.FKApplication = ApplicationType.CCC.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPESOFTPHONE;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
             scope.HasAccess = softphoneHasAccess;
 
             aAuthorizationData.tblSecurityScopes.Rows.Add(scope);
@@ -1516,7 +1516,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             AddOperation(
                 aAuthorization,
-                ScopeInfo.RealTime,
+                AuthorizationConsts.c_SCOPEREALTIME,
                 CreatePresenceAccess(aDeviceType, aDeviceId),
                 true);
         }
@@ -1528,7 +1528,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
         private static void AddRealTimeOperation(DSAuthorization aAuthorization, string aOperation, bool aAllowed)
         {
-            AddOperation(aAuthorization, ScopeInfo.RealTime, aOperation, aAllowed);
+            AddOperation(aAuthorization, AuthorizationConsts.c_SCOPEREALTIME, aOperation, aAllowed);
         }
 
         private static void AddOperation(DSAuthorization aAuthorization, string scope, string operation, bool allowed)
@@ -1553,7 +1553,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             var o = aAuthorizationData.tblSecurityOperations.NewtblSecurityOperationsRow();
             o.Name = "uuid://OPERATION/devicecontrolcurrentuser";
-            o.FKScope = ScopeInfo.RealTime;
+            o.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
             var canManageLoggedInUserInRealTimeInteractive = CanManageLoggedInUserInRealTimeInteractive(aHasEmployeeLicense, aSupervisorLicense);
             o.View = o.Edit = o.Create = o.Del = o.Execute = canManageLoggedInUserInRealTimeInteractive;
 
@@ -1564,7 +1564,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 o = aAuthorizationData.tblSecurityOperations.NewtblSecurityOperationsRow();
                 var canManageDevicesInRealTimeInteractive = CanManageDevicesInRealTimeInteractive(aHasEmployeeLicense, aSupervisorLicense);
                 o.Name = "uuid://OPERATION/devicecontrol";
-                o.FKScope = ScopeInfo.RealTime;
+                o.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
                 o.View = mRole.PropertyBag.ManageRealTimeInteractive;
                 o.Edit = o.Create = o.Del = o.Execute = canManageDevicesInRealTimeInteractive;
 
@@ -1578,7 +1578,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                     var r = aAuthorizationData.tblSecurityOperations.NewtblSecurityOperationsRow();
                     var monitorName = row["MonitorName"].ToString();
                     r.Name = "uuid://MONITOR/" + monitorName;
-                    r.FKScope = ScopeInfo.RealTime;
+                    r.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
                     var licensedForMonitor = License.IsLicensedForMonitor(aHasEmployeeLicense, aSupervisorLicense, monitorName);
                     r.View = r.Edit = r.Create = r.Del = licensedForMonitor;
                     aAuthorizationData.tblSecurityOperations.Rows.Add(r);
@@ -1628,7 +1628,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             {
                 var r = authData.tblSecurityOperations.NewtblSecurityOperationsRow();
                 r.Name = "uuid://DEVICE/unrestricted";
-                r.FKScope = ScopeInfo.RealTime;
+                r.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
                 r.View = user == null ? mRole.PropertyBag.CreateRealTimeMonitors : true;
                 r.Edit = r.Create = r.Del = r.Execute = true;
 
@@ -1652,7 +1652,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 {
                     var r = authData.tblSecurityOperations.NewtblSecurityOperationsRow();
                     r.Name = deviceKey;
-                    r.FKScope = ScopeInfo.RealTime;
+                    r.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
                     r.View = user == null ? mRole.PropertyBag.CreateRealTimeMonitors : true;
                     r.Edit = canManageDevicesInRealTimeInteractive;
                     r.Create = canManageDevicesInRealTimeInteractive;
@@ -1670,7 +1670,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
                     var uriName = "uuid://DEVICE/" + row["FKDeviceType"]?.ToString() + "/" + row["Pkey"]?.ToString();
                     r.Name = uriName;
-                    r.FKScope = ScopeInfo.RealTime;
+                    r.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
                     r.View = user == null ? mRole.PropertyBag.CreateRealTimeMonitors : true;
 
                     if (realTimeInteractiveResourceId == Guid.Empty)
@@ -1701,7 +1701,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
                     var uriName = "uuid://DEVICE/" + row["FKDeviceType"]?.ToString() + "/" + row["Pkey"]?.ToString();
                     r.Name = uriName;
-                    r.FKScope = ScopeInfo.RealTime;
+                    r.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
                     r.View = user == null ? mRole.PropertyBag.CreateRealTimeMonitors : true;
 
                     if (realTimeInteractiveResourceId == Guid.Empty)
@@ -1766,8 +1766,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void CreateRealTimeScope(DSAuthorization aAuthorizationData, UserIdentity aUser, bool aHasEmployeeLicense, int aSupervisorLicense)
         {
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.RealTime;
-            scope.FKApplication = ApplicationType.CCC.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPEREALTIME;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
             scope.HasAccess = mRole.PropertyBag.CreateRealTimeMonitors;
 
             aAuthorizationData.tblSecurityScopes.Rows.Add(scope);
@@ -1788,8 +1788,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void CreateEmployeeBasedFilteringScope(DSAuthorization aAuthorizationData)
         {
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.UsesEmployeeFiltering;
-            scope.FKApplication = ApplicationType.CCC.ToString();
+            scope.Name = AuthorizationConsts.cScopeEmployeeBasedFiltering;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
 
             Guid realtimeResourceId = mRole.PropertyBag.List_RealTimeDeviceList.Key;
 
@@ -1810,7 +1810,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             var localCardDesigner = aAuthorization.tblSecurityOperations.NewtblSecurityOperationsRow();
             localCardDesigner.Name = "uuid://OPERATION/ManagePersonalCardDesigns";
-            localCardDesigner.FKScope = ScopeInfo.RealTime;
+            localCardDesigner.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
             localCardDesigner.View = mRole.PropertyBag.ManageLocalCardDesigner;
             localCardDesigner.Edit = mRole.PropertyBag.ManageLocalCardDesigner;
             localCardDesigner.Create = mRole.PropertyBag.ManageLocalCardDesigner;
@@ -1820,7 +1820,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
             var globalCardDesigner = aAuthorization.tblSecurityOperations.NewtblSecurityOperationsRow();
             globalCardDesigner.Name = "uuid://OPERATION/managecarddesigns";
-            globalCardDesigner.FKScope = ScopeInfo.RealTime;
+            globalCardDesigner.FKScope = AuthorizationConsts.c_SCOPEREALTIME;
             globalCardDesigner.View = mRole.PropertyBag.ManageGlobalCardDesigner;
             globalCardDesigner.Edit = mRole.PropertyBag.ManageGlobalCardDesigner;
             globalCardDesigner.Create = mRole.PropertyBag.ManageGlobalCardDesigner;
@@ -1866,7 +1866,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             var profileScope = authData.tblSecurityScopes.NewtblSecurityScopesRow();
             profileScope.Name = "Profile";
-            profileScope.FKApplication = ApplicationType.CCC.ToString();
+            profileScope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
             profileScope.HasAccess = true;
 
             authData.tblSecurityScopes.Rows.Add(profileScope);
@@ -1928,15 +1928,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void CreateAdministrationScope(DSAuthorization aAuthorizationData, int aSupervisorLicense)
         {
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.Administration;
-            scope.FKApplication = ApplicationType.CCC.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPEADMINISTRATION;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
             scope.HasAccess = mRole.PropertyBag.AccessManagementConsole || mRole.PropertyBag.ManageEnterpriseConfiguration;
 
             aAuthorizationData.tblSecurityScopes.Rows.Add(scope);
 
             var mc = aAuthorizationData.tblSecurityOperations.NewtblSecurityOperationsRow();
             mc.Name = "uuid://MANAGEMENTCONSOLE/";
-            mc.FKScope = ScopeInfo.Administration;
+            mc.FKScope = AuthorizationConsts.c_SCOPEADMINISTRATION;
             mc.View = mRole.PropertyBag.AccessManagementConsole
                       && HasPremiumSupervisorLicense(aSupervisorLicense);
 
@@ -1944,7 +1944,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
             var nm = aAuthorizationData.tblSecurityOperations.NewtblSecurityOperationsRow();
             nm.Name = "uuid://NETWORKMONITOR/";
-            nm.FKScope = ScopeInfo.Administration;
+            nm.FKScope = AuthorizationConsts.c_SCOPEADMINISTRATION;
             nm.View = mRole.PropertyBag.ManageEnterpriseConfiguration;
 
             aAuthorizationData.tblSecurityOperations.Rows.Add(nm);
@@ -1960,8 +1960,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             }
 
             var scope = authData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.Chat;
-            scope.FKApplication = ApplicationType.CCC.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPECHAT;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
             scope.HasAccess = chatHasAccess;
 
             authData.tblSecurityScopes.Rows.Add(scope);
@@ -1979,7 +1979,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                     {
                         var r = authData.tblSecurityOperations.NewtblSecurityOperationsRow();
                         r.Name = "uuid://CHAT/" + row["LoginUserName"]?.ToString();
-                        r.FKScope = ScopeInfo.Chat;
+                        r.FKScope = AuthorizationConsts.c_SCOPECHAT;
                         r.View = true;
                         r.Edit = true;
                         r.Create = true;
@@ -1993,7 +1993,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             {
                 var unrestrictedAccess = authData.tblSecurityOperations.NewtblSecurityOperationsRow();
                 unrestrictedAccess.Name = "uuid://CHAT/unrestricted";
-                unrestrictedAccess.FKScope = ScopeInfo.Chat;
+                unrestrictedAccess.FKScope = AuthorizationConsts.c_SCOPECHAT;
                 unrestrictedAccess.View = true;
                 unrestrictedAccess.Edit = true;
                 unrestrictedAccess.Create = true;
@@ -2006,8 +2006,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private void CreateAuditorScope(DSAuthorization aAuthorizationData, int aSupervisorLicense)
         {
             var scope = aAuthorizationData.tblSecurityScopes.NewtblSecurityScopesRow();
-            scope.Name = ScopeInfo.Auditor;
-            scope.FKApplication = ApplicationType.CCC.ToString();
+            scope.Name = AuthorizationConsts.c_SCOPEAUDITOR;
+            scope.FKApplication = AuthorizationConsts.c_APPLICATIONCCC;
             scope.HasAccess = mRole.PropertyBag.AccessSuperAuditor && HasSupervisorLicense(aSupervisorLicense);
 
             aAuthorizationData.tblSecurityScopes.Rows.Add(scope);

@@ -96,5 +96,180 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
                 return ((bool)(this["isPackageStoredInBackupFilePath"]));
             }
         }
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("808")]
+        public int WCFTcpPort {
+            get {
+                return ((int)(this["WCFTcpPort"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8090")]
+        public int CallRecorderServicePort {
+            get {
+                return ((int)(this["CallRecorderServicePort"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan CallRecorderServiceOperationTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["CallRecorderServiceOperationTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:10:00")]
+        public global::System.TimeSpan CreateSupportPackageTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["CreateSupportPackageTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan MessagingServiceFireEventOperationTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["MessagingServiceFireEventOperationTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan MessagingServiceSendMessageOperationTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["MessagingServiceSendMessageOperationTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan MessagingServicePingOperationTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["MessagingServicePingOperationTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:01:00")]
+        public global::System.TimeSpan MessagingServiceCallbackOperationTimeout {
+            get {
+                return ((global::System.TimeSpan)(this["MessagingServiceCallbackOperationTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2147483647")]
+        public int MessagingServiceWCFNullTransportMaxConcurrentCalls {
+            get {
+                return ((int)(this["MessagingServiceWCFNullTransportMaxConcurrentCalls"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2147483647")]
+        public int MessagingServiceWCFNullTransportMaxConcurrentSessions {
+            get {
+                return ((int)(this["MessagingServiceWCFNullTransportMaxConcurrentSessions"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2147483647")]
+        public int MessagingServiceWCFNullTransportMaxConcurrentInstances {
+            get {
+                return ((int)(this["MessagingServiceWCFNullTransportMaxConcurrentInstances"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
+        public int RemoteEventThrottleBatchSize {
+            get {
+                return ((int)(this["RemoteEventThrottleBatchSize"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public int RemoteEventThrottleMinThreshold {
+            get {
+                return ((int)(this["RemoteEventThrottleMinThreshold"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int RemoteEventThrottleMaxThreshold {
+            get {
+                return ((int)(this["RemoteEventThrottleMaxThreshold"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:00:30")]
+        public global::System.TimeSpan SyncFailureRetryInterval {
+            get {
+                return ((global::System.TimeSpan)(this["SyncFailureRetryInterval"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ByPassDSFilters {
+            get {
+                return ((bool)(this["ByPassDSFilters"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int ConfigChangedEventMinThresholdSeconds {
+            get {
+                return ((int)(this["ConfigChangedEventMinThresholdSeconds"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1.00:00:00")]
+        public global::System.TimeSpan LastSyncExpiryTime {
+            get {
+                return ((global::System.TimeSpan)(this["LastSyncExpiryTime"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool DisableConfigChanged {
+            get {
+                return ((bool)(this["DisableConfigChanged"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string OverrideBackupRestorerLocation {
+            get {
+                return ((string)(this["OverrideBackupRestorerLocation"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool SendSyncDeltasInBinary {
+            get {
+                return ((bool)(this["SendSyncDeltasInBinary"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool DeserializeSyncDataSets {
+            get {
+                return ((bool)(this["DeserializeSyncDataSets"]));
+            }
+        }
     }
 }

@@ -42,6 +42,12 @@ using CommandType = System.Data.CommandType;
 using jaltaRen.RDL;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using Languages = jaltaRen.Lookup.Languages;
+using Utility = jaltaRen.Lookup.Utility;
+using DeviceTypes = jaltaRen.Lookup.Translation.DeviceTypes;
+using DayOfWeek = System.DayOfWeek;
+using SMTPServer = jaltaRen.Configuration.EnterpriseServices.Management.Types.SMTPServer;
+using ReportParameter = jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
@@ -1678,9 +1684,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             {
                 float val = Convert.ToSingle(total) / count;
                 if (val > 1.0f)
-                    return Convert.ToInt32(Math.Round(val, 0));
+                    return Convert.ToInt32(System.Math.Round(val, 0));
                 else
-                    return Convert.ToInt32(Math.Ceiling(val));
+                    return Convert.ToInt32(System.Math.Ceiling(val));
             }
             else
             {

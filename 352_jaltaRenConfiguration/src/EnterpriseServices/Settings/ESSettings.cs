@@ -242,7 +242,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
         {
             get
             {
-                return Common.FlexDir;
+                return jaltaRen.BAL.Settings.Common.FlexDir;
             }
             set
             {
@@ -255,7 +255,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
         {
             get
             {
-                return Common.FlexibleReportsRDLDir;
+                return jaltaRen.BAL.Settings.Common.FlexibleReportsRDLDir;
             }
         }
 

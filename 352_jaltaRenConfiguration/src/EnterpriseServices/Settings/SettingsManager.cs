@@ -37,7 +37,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
         #region Public Methods
 
         [XmlIgnore]
-        public string InstallLocation => Server.InstallDir;
+        public string InstallLocation => jaltaRen.BAL.Settings.Server.InstallDir;
 
         [XmlIgnore]
         public string ESSettingsConfigPath

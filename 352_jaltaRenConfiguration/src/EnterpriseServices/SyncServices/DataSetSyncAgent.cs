@@ -34,7 +34,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
         {
             Transport = proxyTransport;
             // A client may not use direct calls; only a server may run with no proxy transport.
-            if( !Common.IsServer && Transport == ProxyTransport.None )
+            if( !jaltaRen.BAL.Settings.Common.IsServer && Transport == ProxyTransport.None )
             {
                 throw new ArgumentException("You cannot make direct calls when calling from a client. Choose a different transport");
             }

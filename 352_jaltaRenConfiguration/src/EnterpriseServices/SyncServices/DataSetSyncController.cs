@@ -200,10 +200,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
                             type, serverSyncStamp, clientSyncStamp );
                     return true;
                 }
-            if (timeSinceLastSync > Settings.Default.LastSyncExpiryTime)
+            if (timeSinceLastSync > Properties.Settings.Default.LastSyncExpiryTime)
                 {
                 Logger.Log(this, Level.Warning, "Last sync age of {0} exceeds the expiry time of {1}",
-                           timeSinceLastSync, Settings.Default.LastSyncExpiryTime);
+                           timeSinceLastSync, Properties.Settings.Default.LastSyncExpiryTime);
                     return true;
                 }
             return false;

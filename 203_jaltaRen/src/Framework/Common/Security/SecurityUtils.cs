@@ -17,5 +17,18 @@ namespace jaltaRen.Framework.Common.Security
         {
             return new CryptoProvider().Decrypt(aEncryptedText);
         }
+
+        /// <summary>
+        /// A login carries its password encrypted; the service decrypts it with the same key.
+        /// </summary>
+        public static void EncryptPassword(IPasswordStore aStore, string aPassword)
+        {
+            aStore.EncryptedPassword = Encrypt(aPassword);
+        }
+
+        public static string DecryptPassword(IPasswordStore aStore)
+        {
+            return Decrypt(aStore.EncryptedPassword);
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.CallRecording {
 		{
 			if (m_transport == ProxyTransport.WCFTcp)
 			{
-				return new EndpointAddress(string.Format("{0}/{1}", ProxyHelper.GetBaseWCFTcpAddress(Settings.Default.CallRecorderServicePort), this.GetType().Name));
+				return new EndpointAddress(string.Format("{0}/{1}", ProxyHelper.GetBaseWCFTcpAddress(Properties.Settings.Default.CallRecorderServicePort), this.GetType().Name));
 			}
 			else
 			{
@@ -82,7 +82,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.CallRecording {
 		/// </summary>
 		protected override void InitializeChannel()
 		{
-			mDefaultOperationTimeout = Settings.Default.CallRecorderServiceOperationTimeout;
+			mDefaultOperationTimeout = Properties.Settings.Default.CallRecorderServiceOperationTimeout;
 			base.InitializeChannel();
 		}
 

@@ -223,7 +223,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             }
             catch (Exception ex)
             {
-                Logger.LogError("Subscribe failed {0}", ex);
+                Logger.Log(Level.Error, "Subscribe failed {0}", ex);
                 if (this.m_autoSubscribeOnSubscriptionFail)
                 {
                     // The attempt count was already raised by Subscribe, so the first failure uses
@@ -244,7 +244,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             }
             catch (Exception ex)
             {
-                Logger.LogError("UnSubscribe failed {0}", ex);
+                Logger.Log(Level.Error, "UnSubscribe failed {0}", ex);
             }
             // The local state is cleared even if the server call failed, so this instance stops
             // treating itself as subscribed whatever the outcome.
@@ -260,7 +260,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         protected void OnSubscriptionEnded(object sender, ReceivedEventArgs e)
         {
             IsSubscribed = false;
-            Logger.LogDebug("Subscription ended for {0}", this.EventUri.AbsoluteUri);
+            Logger.Log(Level.Verbose, "Subscription ended for {0}", this.EventUri.AbsoluteUri);
             //Fire an event here as well
             if (this.SubscriptionEnded != null)
             {
@@ -275,7 +275,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                 }
                 catch (Exception ex)
                 {
-                    Logger.LogError("Could not auto re-subscribe {0}", ex);
+                    Logger.Log(Level.Error, "Could not auto re-subscribe {0}", ex);
                 }
                 // The timer is only a fallback when re-subscribing leaves IsSubscribed false. With
                 // retries enabled, Subscribe returns before the queued attempt finishes, so this
@@ -333,7 +333,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                     }
                 }
 
-                Logger.LogInfo(sb.ToString());
+                Logger.Log(Level.Info, sb.ToString());
             }
             catch
             {
@@ -387,7 +387,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             // caller.
             if (m_autoSubscribeOnSubscriptionFail)
             {
-                ThreadPool.QueueUserWorkItem(this.beginSubscribe, null);
+                System.Threading.ThreadPool.QueueUserWorkItem(this.beginSubscribe, null);
             }
             else
             {
@@ -413,8 +413,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                     // This flag is false on this path, so the rethrow below always runs.
                     if (m_autoSubscribeOnSubscriptionFail)
                     {
-                        Logger.LogWarning("Couldnt' subscribe will attempt autosubscribe");
-                        ThreadPool.QueueUserWorkItem(this.beginSubscribe, null);
+                        Logger.Log(Level.Warning, "Couldnt' subscribe will attempt autosubscribe");
+                        System.Threading.ThreadPool.QueueUserWorkItem(this.beginSubscribe, null);
                     }
                     else
                     {
@@ -446,7 +446,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                 req.SubscriptionID = m_subscriptionIdentifier.ToString();
                 // The request is queued, so the unsubscribe completes later. IsSubscribed stays
                 // true until beginUnSubscribe has run.
-                ThreadPool.QueueUserWorkItem(this.beginUnSubscribe, req);
+                System.Threading.ThreadPool.QueueUserWorkItem(this.beginUnSubscribe, req);
                 return;
             }
             catch (Exception)
@@ -499,7 +499,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             {
                 msg.SetObject(eventArgs);
             }
-            Logger.LogDebug("Timestamp of Fire {0} EventArgs is {1}", DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt"), eventArgs);
+            Logger.Log(Level.Verbose, "Timestamp of Fire {0} EventArgs is {1}", DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt"), eventArgs);
             re.Fire(msg);
         }
 
@@ -685,7 +685,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             }
             catch (Exception ex)
             {
-                Logger.LogError("RemoteEvent - m_autosubscribeTimer_Elapsed {0}", ex);
+                Logger.Log(Level.Error, "RemoteEvent - m_autosubscribeTimer_Elapsed {0}", ex);
             }
             finally
             {

@@ -153,7 +153,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 			mServiceName = typeof(jaltaRen.Configuration.EnterpriseServices.Configuration.IEnterpriseConfigService).Namespace + ".EnterpriseConfigService, " + typeof(jaltaRen.Configuration.EnterpriseServices.Configuration.IEnterpriseConfigService).Assembly.GetName().Name;
             mLockObject = new object();
             mLastConfigChanged = DateTime.MinValue;
-            mRetryInterval = Settings.Default.SyncFailureRetryInterval;
+            mRetryInterval = Properties.Settings.Default.SyncFailureRetryInterval;
             
 			// Every request type passed to GetResponseAndUpdateCache needs an entry here,
 			// otherwise its lookup fails.
@@ -1034,7 +1034,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 					// Inactive and non-real-time items are removed only when the request asks for
 					// real-time-only data and the ByPassDSFilters setting is off. Access-check
 					// filtering happens regardless.
-					FilterDataSetByRole(response.Data, request.FilterRealTimeOnly && !Settings.Default.ByPassDSFilters);
+					FilterDataSetByRole(response.Data, request.FilterRealTimeOnly && !Properties.Settings.Default.ByPassDSFilters);
 				}
 			}
 
@@ -1366,7 +1366,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 				{
 					// we need to make sure that we only process this event once per second 
 					// or it this is a link to a previous event. 
-					if ((DateTime.Now - mLastConfigChanged).TotalSeconds < Settings.Default.ConfigChangedEventMinThresholdSeconds)
+					if ((DateTime.Now - mLastConfigChanged).TotalSeconds < Properties.Settings.Default.ConfigChangedEventMinThresholdSeconds)
 					{
 						Logger.Log(this, Level.Debug, "Configuration changed received within threshold. Caches alredy in sync");
 						return;
@@ -1740,9 +1740,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 					// Remote URIs are rewritten to the enterprise address, so paths returned by
 					// the server stay reachable from this client. Local file paths and URIs
 					// already on that host are left as they are.
-					if(!uriBuilder.Uri.IsFile && uriBuilder.Host != Common.EnterpriseIPAddress)
+					if(!uriBuilder.Uri.IsFile && uriBuilder.Host != jaltaRen.BAL.Settings.Common.EnterpriseIPAddress)
 					{
-						uriBuilder.Host = Common.EnterpriseIPAddress;
+						uriBuilder.Host = jaltaRen.BAL.Settings.Common.EnterpriseIPAddress;
 						path = uriBuilder.Uri.GetComponents(UriComponents.AbsoluteUri, UriFormat.Unescaped);
 					}
 				}

@@ -780,7 +780,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                     response.EndDate = startRequest.EndDate;
                     response.SummarizeOAIData = startRequest.SummarizeOAIData;
                     response.Tag = startRequest.Tag;
-                    response.DataFilesPath = Server.InstallDir + "DataDirectory\\";
+                    response.DataFilesPath = jaltaRen.BAL.Settings.Server.InstallDir + "DataDirectory\\";
                 }
 
 
@@ -958,7 +958,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
 
         private void BuildDestinationDirectory()
         {
-            string dest = Common.DataDir;
+            string dest = jaltaRen.BAL.Settings.Common.DataDir;
 
             if (!dest.EndsWith("\\"))
                 dest += "\\";
@@ -971,7 +971,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
         {
             try
             {
-                m_WorkingDirectory = Path.Combine(Common.DataDir, "DataConversionTemp\\");
+                m_WorkingDirectory = Path.Combine(jaltaRen.BAL.Settings.Common.DataDir, "DataConversionTemp\\");
                 // just in case, clean the place out.
                 if (Directory.Exists(m_WorkingDirectory))
                     Directory.Delete(m_WorkingDirectory, true);
