@@ -81,7 +81,7 @@ namespace Desaware.MachineLicense35
 
         public TimeServerOptions TimerServerSettings { get; set; }
         public VerificationModes VerificationMode { get; set; }
-        public DateTime SubscriptionExpiration { get; set; }
+        public int SubscriptionExpiration { get; set; }
         public IDictionary ServerMetaData { get; private set; }
 
         public bool Licensed { get { return false; } }

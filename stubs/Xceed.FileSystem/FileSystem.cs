@@ -15,6 +15,12 @@ namespace Xceed.FileSystem
     }
 
     /// <summary>A file on disk.</summary>
+    /// <summary>A folder whose files can be listed (an archive is one).</summary>
+    public abstract class AbstractFolder
+    {
+        public abstract AbstractFile[] GetFiles(bool recursive, params object[] filters);
+    }
+
     public class DiskFile : AbstractFile
     {
         private readonly FileInfo m_info;

@@ -24,7 +24,7 @@ namespace Xceed.Zip
     }
 
     /// <summary>A zip archive kept in a file.</summary>
-    public class ZipArchive
+    public class ZipArchive : AbstractFolder
     {
         private readonly AbstractFile m_zipFile;
 
@@ -37,7 +37,7 @@ namespace Xceed.Zip
 
         /// <summary>The archive's file entries (of every folder when recursive, else of the root only)
         /// whose names match one of the wildcard filters (strings such as "*.txt"); no filter takes all.</summary>
-        public AbstractFile[] GetFiles(bool recursive, params object[] filters)
+        public override AbstractFile[] GetFiles(bool recursive, params object[] filters)
         {
             List<AbstractFile> files = new List<AbstractFile>();
             try

@@ -43,7 +43,9 @@ namespace jaltaRen.Lookup
         EverySunday,
         StartofMonth,
         EndofMonth,
-        EveryWeekDay
+        EveryWeekDay,
+        Daily = EveryDay, DailyMondayToFriday = EveryWeekDay, EachFriday = EveryFriday, OnMonday = EveryMonday, OnTuesday = EveryTuesday,
+        OnWednesday = EveryWednesday, OnThursday = EveryThursday, OnSaturday = EverySaturday, OnSunday = EverySunday, OnThe1st = StartofMonth, OnTheEndOfMonth = EndofMonth
     }
 
     /// <summary>
@@ -308,7 +310,11 @@ namespace jaltaRen.Lookup
         NextMonth,
         Next2Months,
         Next3Months,
-        Next6Months
+        Next6Months,
+        Today = CurrentDay, Yesterday = PreviousDay, ThisWeekFromMondayToDate = Previous5DaysExcludingRunDay, ThisWeekFromSundayToDate = Previous7DaysExcludingRunDay,
+        ThisWeekFromMondayToFriday = Previous5DaysIncludingRunDay, ThisWeekFromSundayToSaturday = Previous7DaysIncludingRunDay, ThisMonthToDate = CurrentMonthToDate,
+        PreviousMonthToDate = PreviousMonth, ThisYearToDate = YearToDate, FromDateToDate = FromGivenStartDateToCurrentDate, Tomorrow = Next5Days, ThisWeekOnwardToSunday = Next7Days,
+        FourteenDaysAhead = Next14Days, ThreeWeeks = Next21Days, OneMonth = NextMonth, TwoMonths = Next2Months, ThreeMonths = Next3Months, SixMonths = Next6Months
     }
 
     public enum WallSignTypes

@@ -10,6 +10,7 @@ namespace jaltaRen.Common
 		Windows,
 		CloudLink,
 		IdpForm,
-		CloudLinkGateway
+		CloudLinkGateway,
+		Database = DraleLio
 	}
 }

@@ -80,7 +80,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                             // up the publisher. Failures inside the work item are handled there,
                             // because the outer catch has already returned.
                             switch (aAction) {
-                                case Actions.PingAction:
+                                case MessagingConsts.PingAction:
                                     // The state test inside the lambda is a snapshot taken before
                                     // queuing, so the channel can still fault before the call
                                     // runs.
@@ -105,7 +105,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                         }
                                     });
                                     break;
-                                case Actions.EventAction:
+                                case MessagingConsts.EventAction:
                                     System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
@@ -138,7 +138,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                         }
                                     });
                                     break;
-                                case Actions.MessageAction:
+                                case MessagingConsts.MessageAction:
                                     System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
@@ -168,12 +168,12 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                     // The failed counter picked here matches the one used by ExceptionHelper, so
                     // both ways of failing feed the same totals.
                     switch (aAction) {
-                        case Actions.PingAction:
+                        case MessagingConsts.PingAction:
                             if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                                 MessagingServicePerformanceCounters.Instance.TotalFailedPings.Increment();
                             }
                             break;
-                        case Actions.EventAction:
+                        case MessagingConsts.EventAction:
                             if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                                 MessagingServicePerformanceCounters.Instance.TotalFailedEvents.Increment();
                             }
@@ -196,12 +196,12 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         /// </summary>
         private static void ExceptionHelper(Exception ex, EndPoint to, string aAction) {
             switch (aAction) {
-                case Actions.PingAction:
+                case MessagingConsts.PingAction:
                     if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                         MessagingServicePerformanceCounters.Instance.TotalFailedPings.Increment();
                     }
                     break;
-                case Actions.EventAction:
+                case MessagingConsts.EventAction:
                     if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                         MessagingServicePerformanceCounters.Instance.TotalFailedEvents.Increment();
                     }

@@ -36,8 +36,8 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         /// </summary>
         public static List<ServiceHost> CreateAllServices(Uri[] baseAddresses, WCFBinding supportedBindings, bool reliableMessagingEnabled) {
             return new List<ServiceHost> {
-                                             CreateService<IMessagingService, MessagingService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
-                                             CreateService<IWorkItemService, WorkItemService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
+                                             CreateService<IMessagingService, jaltaRen.Configuration.EnterpriseServices.Communications.MessagingService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
+                                             CreateService<IWorkItemService, jaltaRen.Configuration.EnterpriseServices.Communications.WorkItemService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
                                              CreateService<IEnterpriseConfigService, EnterpriseConfigService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
                                              CreateService<IMultiMediaService, MultiMediaService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
                                              CreateService<IProfileStateService, ProfileStateService>(baseAddresses, supportedBindings, reliableMessagingEnabled),
@@ -120,7 +120,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
             // Increase the number of maximum concurrent calls from the default 16
             // otherwise you'll get the oh-so-awesome MaxConcurrentCallLimitExceeded error
             if (typeof (T) == typeof (EnterpriseConfigService)) {
-                serviceHost.Description.Behaviors.Find<ServiceThrottlingBehavior>().MaxConcurrentCalls = Settings.Default.ServiceThrottlingBehaviorMaxConcurrentCalls;
+                serviceHost.Description.Behaviors.Find<ServiceThrottlingBehavior>().MaxConcurrentCalls = Properties.Settings.Default.ServiceThrottlingBehaviorMaxConcurrentCalls;
             }
 
             // enable service debug behavior

@@ -260,7 +260,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             {
                 // Int32.MaxValue retries means the task keeps trying until it logs in. The loop
                 // counter cannot pass MaxValue, since the comparison is <=.
-                return LoginProcess(serverAddress, true, Int32.MaxValue, Configuration.EnterpriseServices.Properties.Settings.Default.LoginRetryWait, clientId, clientSecret);
+                return LoginProcess(serverAddress, true, Int32.MaxValue, jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.LoginRetryWait, clientId, clientSecret);
             });
         }
 

@@ -83,7 +83,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
     /// </summary>
     public bool UseProxy
     {
-      get { return !Common.IsServer; }
+      get { return !jaltaRen.BAL.Settings.Common.IsServer; }
     }
 
     /// <summary>

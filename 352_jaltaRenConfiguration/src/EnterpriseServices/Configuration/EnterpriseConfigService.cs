@@ -1795,7 +1795,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 					if (RestoreStarted != null)
 						RestoreStarted(this, lEventArgs);
-                    RemoteEventUtil.FireEvent(RemoteEventUtil.RestoreStarted, lEventArgs, true);
+                    RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.RestoreStartedEvent, lEventArgs, true);
 				}
 			}
 			catch (Exception ex)
@@ -1812,7 +1812,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 				if (BackupStarted != null)
 					BackupStarted(this, lEventArgs);
-				RemoteEventUtil.FireEvent(RemoteEventUtil.BackupStarted, lEventArgs, true);
+				RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.BackupStartedEvent, lEventArgs, true);
 			}
 			catch (Exception ex)
 			{
@@ -1828,7 +1828,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
                 if (BackupComplete != null)
 					BackupComplete(this, lEventArgs);
-				RemoteEventUtil.FireEvent(RemoteEventUtil.BackupComplete, lEventArgs, true);
+				RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.BackupCompleteEvent, lEventArgs, true);
 			}
 			catch (Exception ex)
 			{
@@ -1846,7 +1846,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 					if (RestoreComplete != null)
 						RestoreComplete(this, lEventArgs);
-					RemoteEventUtil.FireEvent(RemoteEventUtil.RestoreComplete, lEventArgs, true);
+					RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.RestoreCompleteEvent, lEventArgs, true);
 				}
 				OnConfigurationDataChanged(GenerateEntityDataChanges("RestoreCompleted", null, true, aRequest));
 			}
@@ -1971,7 +1971,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 				if (ServerAddressChanged != null)
 					ServerAddressChanged(this, lEventArgs);
-				RemoteEventUtil.FireEvent(RemoteEventUtil.ServerAddressChanged, lEventArgs, true);
+				RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.ServerAddressChangedEvent, lEventArgs, true);
 			}
 			catch (Exception ex)
 			{

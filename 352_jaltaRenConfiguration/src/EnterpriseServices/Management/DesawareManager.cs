@@ -221,7 +221,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             }
         }
 
-        public String GetInstallErrorDescription(Configuration.EnterpriseServices.Management.Types.InstallErrorResults aInstallError)
+        public String GetInstallErrorDescription(jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults aInstallError)
         {
             // This maps between the two enums by name, ignoring case. A value with no same-named
             // member throws ArgumentException.

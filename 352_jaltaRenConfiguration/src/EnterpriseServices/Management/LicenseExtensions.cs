@@ -220,7 +220,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             return lCanUse;
         }
 
-        public static bool HasSupervisorLicense(int supervisorLicense)
+        public static bool HasSupervisorLicense(this int supervisorLicense)
         {
             // Any nonzero value counts, including negative values.
             return supervisorLicense != 0;

@@ -845,7 +845,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             // SMTP settings
             identity.SMTPServer = CreateSmtpServerFrom(u);
 
-            identity.LanguageCode = Utility.getLanguageCodeForID((Languages)identity.LanguageID);
+            identity.LanguageCode = jaltaRen.Lookup.Utility.getLanguageCodeForID((Languages)identity.LanguageID);
             identity.SharedFlexFolder = GetSharedFlexFolder();
             identity.EndPoint = request.EndPoint;
 

@@ -271,5 +271,51 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
                 return ((bool)(this["DeserializeSyncDataSets"]));
             }
         }
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:00:30")]
+        public global::System.TimeSpan LoginRetryWait {
+            get {
+                return ((global::System.TimeSpan)(this["LoginRetryWait"]));
+            }
+        }
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:05:00")]
+        public global::System.TimeSpan AuthTokenRefreshInterval {
+            get {
+                return ((global::System.TimeSpan)(this["AuthTokenRefreshInterval"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("00:00:30")]
+        public global::System.TimeSpan AuthTokenRefreshIntervalAfterNoPreviousResponse {
+            get {
+                return ((global::System.TimeSpan)(this["AuthTokenRefreshIntervalAfterNoPreviousResponse"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("600")]
+        public int ReportingCommandTimeout {
+            get {
+                return ((int)(this["ReportingCommandTimeout"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LicensingInternetTimeServerCheckEnabled {
+            get {
+                return ((bool)(this["LicensingInternetTimeServerCheckEnabled"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
+        public int ServiceThrottlingBehaviorMaxConcurrentCalls {
+            get {
+                return ((int)(this["ServiceThrottlingBehaviorMaxConcurrentCalls"]));
+            }
+        }
     }
 }

@@ -43,7 +43,6 @@ using jaltaRen.RDL;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using Languages = jaltaRen.Lookup.Languages;
-using Utility = jaltaRen.Lookup.Utility;
 using DeviceTypes = jaltaRen.Lookup.Translation.DeviceTypes;
 using DayOfWeek = System.DayOfWeek;
 using SMTPServer = jaltaRen.Configuration.EnterpriseServices.Management.Types.SMTPServer;
@@ -109,7 +108,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                         DataTable table = new DataTable();
                         adapter.Fill(table);
 
-                        response.ClientDisplayReportDataSet = ReportListHelper.FillDisplayDataSetForReportsDataSet(table, Utility.getLanguageEnumForCultureString(request.CultureString));
+                        response.ClientDisplayReportDataSet = ReportListHelper.FillDisplayDataSetForReportsDataSet(table, jaltaRen.Lookup.Utility.getLanguageEnumForCultureString(request.CultureString));
                     }
                 }
 
@@ -423,11 +422,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             }
             else if (name == "LowTimeIntervalString" || name == "StartBusinessDayIntervalString")
             {
-                retValue = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)val);
+                retValue = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)val);
             }
             else if (name == "HighTimeIntervalString" || name == "EndBusinessDayIntervalString" || name == "ExtendedHoursEndString")
             {
-                retValue = Utility.CreateTimeStringFor15MinInterval(val + 1);
+                retValue = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(val + 1);
             }
             else if (name == cIncludeDaysColumnName)
             {
@@ -2629,7 +2628,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             try
             {
                 response.SearchTables.Tables.Add(
-                    Utility.getAllTimeIntervals(ConnectionUtilty.GetConnectionString()));
+                    jaltaRen.Lookup.Utility.getAllTimeIntervals(ConnectionUtilty.GetConnectionString()));
             }
             catch (Exception ex)
             {

@@ -7,6 +7,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
     using System.Data.SqlClient;
     using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
     using jaltaRen.Lookup;
+    using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 
     public class ReportingDAL
     {

@@ -487,6 +487,22 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
 			return aDeletedRows.Select(aRow => (object[])aRow.GetPrimaryKey());
 		}
 
+		private static void ChangeRowStates(DataSet aChanges, string aTableName, Action<DataRow> aRowAction, IEnumerable<object[]> aPrimaryKeys)
+		{
+			var lTable = aChanges.Tables[aTableName];
+
+			if (lTable != null)
+			{
+				foreach (var lRow in aPrimaryKeys.Select(aPrimaryKey => lTable.FindByPkey(aPrimaryKey)))
+				{
+					// AcceptChanges first so that Delete, SetAdded or SetModified act on an
+					// Unchanged row; SetAdded and SetModified throw on any other state.
+					lRow.AcceptChanges();
+					aRowAction(lRow);
+				}
+			}
+		}
+
 		private static void LogChanges(DataSet aChanges, Level aLogLevel, string aCallingMethod, string aDirection)
 		{
 			var lMessageHeader = string.Format("DataSetSyncProvider - {0}", aCallingMethod);

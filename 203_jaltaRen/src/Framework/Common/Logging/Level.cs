@@ -41,7 +41,7 @@ namespace jaltaRen.Framework.Common.Logging
         INFORM = Info, Inform = Info, LogInformation = Info, Msg = Info, Message = Info, Normal = Info, Notice = Info, NOTICE = Info, Notification = Info, InfoLevel = Info, Status = Info, Standard = Info, Event = Info, EVENT = Info, CONFIG = Info,
         Debug = Verbose, DEBUG = Verbose, debug = Verbose, eDebug = Verbose, SYSTEM_DEBUG = Verbose, Debugging = Verbose, VERBOSE = Verbose, verbose = Verbose,
         Detailed = Verbose, Detail = Verbose, DETAIL = Verbose, detail = Verbose, Diagnostic = Verbose, DIAGNOSTIC = Verbose, Fine = Verbose,
-        D = Verbose, E = Error, I = Info, TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace
+        D = Verbose, E = Error, I = Info, SqlInfoLevel = Info, TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ namespace jaltaRen.Framework.Common.SerializationServices
         GZipStream,
         // Other names the callers use.
         GZip = GZipStream,
-        gzip = GZipStream
+        gzip = GZipStream,
+        SharpZip = GZipStream
     }
 }

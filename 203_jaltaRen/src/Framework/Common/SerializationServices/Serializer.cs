@@ -54,7 +54,7 @@ namespace jaltaRen.Framework.Common.SerializationServices
             }
         }
 
-        public static byte[] ToBytes(object aObject)
+        public static byte[] ToBytes(this object aObject)
         {
             using (var lStream = new MemoryStream())
             {
@@ -63,7 +63,7 @@ namespace jaltaRen.Framework.Common.SerializationServices
             }
         }
 
-        public static object FromBytes(byte[] aBytes)
+        public static object FromBytes(this byte[] aBytes)
         {
             using (var lStream = new MemoryStream(aBytes))
             {
@@ -84,15 +84,37 @@ namespace jaltaRen.Framework.Common.SerializationServices
         /// <summary>
         /// The data set's schema and diffgram, compressed.
         /// </summary>
-        public static byte[] ToCompressedDiffGram<T>(T aDataSet, CompressionType aCompression = CompressionType.DeflateStream) where T : DataSet
+        public static byte[] ToCompressedDiffGram<T>(T aDataSet, CompressionType aCompression = CompressionType.GZipStream) where T : DataSet
         {
             aDataSet.RemotingFormat = SerializationFormat.Xml;
             return Compress(ToBytes(aDataSet), aCompression);
         }
 
-        public static T FromCompressedBytes<T>(byte[] aBytes, CompressionType aCompression = CompressionType.DeflateStream)
+        public static T FromCompressedBytes<T>(this byte[] aBytes, CompressionType aCompression = CompressionType.GZipStream)
         {
             return (T)FromBytes(Decompress(aBytes, aCompression));
+        }
+
+        /// <summary>
+        /// The compressed forms a service and its clients exchange (sync data sets) share one default,
+        /// GZip, so either side reads what the other wrote.
+        /// </summary>
+        public static byte[] ToCompressedBytes(this object aObject, CompressionType aCompression = CompressionType.GZipStream)
+        {
+            return Compress(ToBytes(aObject), aCompression);
+        }
+
+        public static DataSet FromCompressedDiffGram(byte[] aBytes, CompressionType aCompression = CompressionType.GZipStream)
+        {
+            return FromCompressedBytes<DataSet>(aBytes, aCompression);
+        }
+
+        /// <summary>
+        /// Merges the data set the bytes hold into the caller's data set and its schema.
+        /// </summary>
+        public static void ReadCompressedBytesInto(this byte[] aBytes, CompressionType aCompression, DataSet aDataSet)
+        {
+            aDataSet.Merge(FromCompressedBytes<DataSet>(aBytes, aCompression));
         }
 
         private static byte[] Compress(byte[] aBytes, CompressionType aCompression)

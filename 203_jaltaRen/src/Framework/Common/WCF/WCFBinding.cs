@@ -17,6 +17,8 @@ namespace jaltaRen.Framework.Common.WCF
         WebHttpBinding = 64,
         WSDualHttpBinding = 128,
         WSHttpBindingBase = 256,
-        WSDuplexMsmq = 512
+        WSDuplexMsmq = 512,
+        // Other names the callers use.
+        BasicHttp = BasicHttpBinding, NetMsmqTcpBinding = MsmqBinding, NetDuplexMsmq = WSDuplexMsmq
     }
 }

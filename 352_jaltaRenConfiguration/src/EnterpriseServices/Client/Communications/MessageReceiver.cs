@@ -147,20 +147,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             
             switch(action)
             {
-                case MessagingServiceActionUri.PingActionUri:
+                case jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.PingAction:
                     // Ping notifications get null arguments, so handlers never see the parsed
                     // body.
                     EventProvider.Instance.FirePingReceived(null);
                     break;
 
-                case MessagingServiceActionUri.SubscriptionEndActionUri:
+                case jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.SubscriptionEndAction:
                     // The sender's address identifies the subscription that ended.
                     System.Uri subscriberUri = envelope.Context.Addressing.From.Address.Value;
 
                     EventProvider.Instance.FireSubscriptionEndReceived(subscriberUri, e); 
                     break;
 
-                case MessagingServiceActionUri.EventActionUri:
+                case jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.EventAction:
                     System.Uri msguri = envelope.Context.Addressing.From.Address.Value;
 
                     EventProvider.Instance.FireEventReceived(msguri, e);

@@ -198,7 +198,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                             Publisher.Publish(
                                 request.From,
                                 pt,
-                                MessagingServiceActionUri.MessageActionUri, request.Message);
+                                jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.MessageAction, request.Message);
 
                             to.Remove(pt);
                         }

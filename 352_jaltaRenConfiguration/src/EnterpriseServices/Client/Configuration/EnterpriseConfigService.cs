@@ -1226,7 +1226,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 							// for real time items (active and inactive, filter inactive on web)
 							if (result && applyFilters)
 							{
-								result = agent.isActive && agent.isRealTime;
+								result = agent.isActive && agent.IsRealTime;
 							}
 						}
 

@@ -60,7 +60,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 		/// <param name="ruleParameters">Rules for the access check</param>
 		/// <param name="identity">user identity if known, if not provided Current.Identity will be used to get the user information</param>
 		/// <returns> true if access is granted</returns>
-		public bool CheckAccess(IDictionary parameters, IDictionary ruleParameters, IIdentity identity = null)
+		public bool CheckAccess(IDictionary parameters, RuleParameters ruleParameters, IIdentity identity = null)
 		{
 			// Process identities skip every check, including the argument checks below.
 			if ((identity == null && IsCurrentIdentityProcess()) || identity is ProcessIdentity)

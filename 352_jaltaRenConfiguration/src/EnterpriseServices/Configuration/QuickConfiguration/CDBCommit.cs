@@ -8,6 +8,28 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfiguration
 {
 	/// <summary>
+	/// One row that failed to commit: its device type, dialable and reporting names, the error and
+	/// when it happened.
+	/// </summary>
+	public class CCommitError
+	{
+		private string				m_strDialable;
+		private string				m_strReporting;
+		private string				m_strError;
+		private CFormReader.eDeviceType	m_eDeviceType;
+		private DateTime			m_dtTimeStamp;
+
+		public CCommitError(CFormReader.eDeviceType eDeviceType, string strDialable, string strReporting, string strError)
+		{
+			m_strDialable			= strDialable;
+			m_strReporting			= strReporting;
+			m_strError				= strError;
+			m_eDeviceType			= eDeviceType;
+			m_dtTimeStamp			= DateTime.Now;
+		}
+	}
+
+	/// <summary>
 	/// CCommitErrorCollection is a collection of error objects
 	/// </summary>
 	public class CCommitErrorCollection : System.Collections.CollectionBase 

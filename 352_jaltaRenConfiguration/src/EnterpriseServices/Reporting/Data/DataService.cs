@@ -122,7 +122,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                             try
                             {
                                 // get the raw data file for the dir, id and date
-                                RawDataFile rawDataFile = RawDataFileUtil.GetRawDataFile(media, stream, date,
+                                Types.RawDataFile rawDataFile = RawDataFileUtil.GetRawDataFile(media, stream, date,
                                     request.ReturnFilePathOnly);
 
                                 // add it to the results if it is there

@@ -89,7 +89,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
             // if this is server then it's the actual install directory
             if (BAL.Settings.Common.IsServer)
             {
-                val = Server.InstallDir.TrimEnd(new char[] { '\\', ' ' });
+                val = jaltaRen.BAL.Settings.Server.InstallDir.TrimEnd(new char[] { '\\', ' ' });
             }
             else
             {

@@ -21,7 +21,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 		{
 			m_UserKey = userKey;
 			m_LanguageString = cultureString;
-			m_Language = Utility.getLanguageEnumForCultureString(m_LanguageString);
+			m_Language = jaltaRen.Lookup.Utility.getLanguageEnumForCultureString(m_LanguageString);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ using jaltaRen.Lookup.Translation;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 {
 	/// <summary>
@@ -98,7 +98,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 						}
 					}
 				}
-				States state = new States(eLanguage);
+				jaltaRen.Lookup.Translation.States state = new jaltaRen.Lookup.Translation.States(eLanguage);
 				displayRow.Status = state.getSingleStringValueForKey(displayRow.FKState);
 				displayRow.ReportUniqueID = row["ReportUniqueID"].ToString();
 				dsReports.ClientReportList.Rows.Add(displayRow);

@@ -12,7 +12,7 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 {
 	/// <summary>
@@ -132,7 +132,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 		public ReportSchedule(Guid scheduleID, String cultureString)
 		{
 			m_CultureString = cultureString;
-			m_Language = Utility.getLanguageEnumForCultureString(m_CultureString);
+			m_Language = jaltaRen.Lookup.Utility.getLanguageEnumForCultureString(m_CultureString);
 			m_ScheduleUniqueID = scheduleID;
 			ChangeThreadCulture();
 		}
@@ -360,7 +360,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 			jaltaRen.Lookup.Translation.Timespans timespanTranslations = new jaltaRen.Lookup.Translation.Timespans(language);
 			m_ScheduleRow.TimeSpanDescription = timespanTranslations.getSingleStringValueForKey(m_ScheduleRow.FKTimeSpan);
 			// FKStartInterval counts 15-minute slots from midnight; slot 34 is 08:30.
-			m_ScheduleRow.StartTime = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)m_ScheduleRow.FKStartInterval);
+			m_ScheduleRow.StartTime = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)m_ScheduleRow.FKStartInterval);
 
 		}
 

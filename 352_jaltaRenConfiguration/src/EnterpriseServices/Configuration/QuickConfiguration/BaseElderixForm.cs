@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Collections.Specialized;
 using jaltaRen.DataAccess;
 
-namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
+namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfiguration
 {
     public abstract class BaseElderixForm : IDisposable 
 	{
