@@ -52,6 +52,8 @@ namespace Microsoft.Synchronization.Data
     {
         public SyncGroupProgress() { }
         public SyncGroupProgress(string groupName) { GroupName = groupName; }
+        /// <summary>The progress of the group a data set of changes belongs to.</summary>
+        public SyncGroupProgress(SyncGroupMetadata groupMetadata, DataSet dataSet) : this(groupMetadata.GroupName) { }
         public string GroupName { get; set; }
     }
 

@@ -22,6 +22,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Messages
 			set { m_requestIdentity = value; }
 		}
 
+		/// <summary>
+		/// The process and computer the request comes from, so the server can tell whose change it
+		/// records.
+		/// </summary>
+		public string RequestProcessName { get; set; } = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
+
+		public int RequestProcessId { get; set; } = System.Diagnostics.Process.GetCurrentProcess().Id;
+
+		public string RequestComputerName { get; set; } = Environment.MachineName;
+
 		// An empty Request for use by objects 
 		public static Request Empty
 		{

@@ -1906,7 +1906,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
             }
             else
             {
-                var configType = typeof(Enterprise);
+                var configType = typeof(jaltaRen.Configuration.BusinessObjects.Enterprise);
                 var entityChange = CreateEntityDataChange(description, Guid.Empty, EntityDataChangeType.Edit, configType, modifiedBy,  alarmEvaluationRequired, request);
                 entityChanges.Add(entityChange);
             }

@@ -156,7 +156,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 info.CustomReports += ",";
             }
 
-            using (SqlConnection connection = new SqlConnection(DataAccess.CommandWrapper.DataConnectionString))
+            using (SqlConnection connection = new SqlConnection(DataAccess.ConnectionUtilty.GetConnectionString()))
             {
                 using (SqlCommand command = new SqlCommand("select SecurityReportID from tblRDL_Reports where CustomReportIsVisible = 1", connection))
                 {

@@ -62,7 +62,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
                     {
                         // The Ex subclass is created because it implements IMultiMediaService,
                         // which the inner channel needs.
-                        jaltaRen.Configuration.EnterpriseServices.Client.Configuration.MultiMediaWebServiceWebProxy webServiceWebProxy = new jaltaRen.Configuration.EnterpriseServices.Client.Configuration.MultiMediaWebServiceWebProxyEx();
+                        var webServiceWebProxy = new jaltaRen.Configuration.EnterpriseServices.Client.Configuration.MultiMediaWebServiceWebProxyEx();
                         ProxyHelper.ConfigureProxy(webServiceWebProxy);
                         m_innerChannel = webServiceWebProxy;
                         break;

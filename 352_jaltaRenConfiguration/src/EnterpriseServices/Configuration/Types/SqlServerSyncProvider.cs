@@ -14,7 +14,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
             // The connection must be set before the adapters are initialised against this
             // provider.
             Connection = ConnectionUtilty.CreateConnection();
-            SyncAdapters.InitializeSyncProvider(this);
+            jaltaRen.DataAccess.SyncAdapters.InitializeSyncProvider(this);
 
             InitializeNewAnchorCommand();
         }
