@@ -9,7 +9,6 @@ namespace jaltaRen.BAL
         /// MiVB is 0 and is the default for an unset field.
         /// </summary>
         MiVB = 0,
-        SIP = 1,
-        Standard = MiVB, Agnostic = SIP
+        SIP = 1
     }
 }

@@ -25,8 +25,6 @@ namespace jaltaRen.Lookup
         [StringValue("ru-RU")] Russian_Russia = 18,
         [StringValue("sv-SE")] Swedish_Sweden = 19,
         [StringValue("nb-NO")] Norwegian_Norway = 20,
-        [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
-        [StringValue("en-US")] English = English_UnitedStates,
-        [StringValue("en-US")] en_US = English_UnitedStates
+        [StringValue("cy-GB")] Welsh_UnitedKingdom = 21
     }
 }

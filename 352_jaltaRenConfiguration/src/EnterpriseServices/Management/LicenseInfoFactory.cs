@@ -332,10 +332,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 string lDemoLicensePath = "jaltaRen.Configuration.EnterpriseServices.Management.DemoLicense.PFDLSC";
                 switch(jaltaRen.BAL.Settings.Common.DraleLioPlatform)
                 {
-                    case jaltaRen.BAL.DraleLioPlatform.Standard:
+                    case jaltaRen.BAL.DraleLioPlatform.MiVB:
                         lDemoLicensePath = "jaltaRen.Configuration.EnterpriseServices.Management.DemoLicense.PFDLSC";
                         break;
-                    case jaltaRen.BAL.DraleLioPlatform.Agnostic:
+                    case jaltaRen.BAL.DraleLioPlatform.SIP:
                         lDemoLicensePath = "jaltaRen.Configuration.EnterpriseServices.Management.DemoAgnosticLicense.PFDLSC";
                         break;
 

@@ -17,7 +17,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Messages
         /// <summary>
         /// Language defaults to English when the caller does not set it.
         /// </summary>
-        private jaltaRen.Lookup.Languages m_language = jaltaRen.Lookup.Languages.English;
+        private jaltaRen.Lookup.Languages m_language = jaltaRen.Lookup.Languages.English_UnitedStates;
 
         public List<int> DeviceType
         {

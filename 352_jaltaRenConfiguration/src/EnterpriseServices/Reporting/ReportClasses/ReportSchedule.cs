@@ -27,7 +27,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 		private DSReporting.proc_ReportingService_GetSingleReportScheduleRow m_ScheduleRow;
 		private IEnterpriseConfigService m_configSvc;
 		private readonly string m_CultureString = "en-US";
-		private readonly Languages m_Language = Languages.en_US;
+		private readonly Languages m_Language = Languages.English_UnitedStates;
 		
 		/// <summary>
 		/// Keys of schedules whose next run date is at or before the server's local time now. Each
