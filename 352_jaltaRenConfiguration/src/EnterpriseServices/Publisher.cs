@@ -55,7 +55,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                         if (callbackContext != null) {
                             // Set before any call on the channel so a client that stops answering
                             // can only hold a pool thread for the configured timeout.
-                            callbackContext.OperationTimeout = Settings.Default.MessagingServiceCallbackOperationTimeout;
+                            callbackContext.OperationTimeout = Properties.Settings.Default.MessagingServiceCallbackOperationTimeout;
 
                             // get the channel state. If its not open an exception will be caught
                             callbackState = callbackContext.State;
@@ -80,11 +80,11 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                             // up the publisher. Failures inside the work item are handled there,
                             // because the outer catch has already returned.
                             switch (aAction) {
-                                case Actions.PingAction:
+                                case MessagingConsts.PingAction:
                                     // The state test inside the lambda is a snapshot taken before
                                     // queuing, so the channel can still fault before the call
                                     // runs.
-                                    ThreadPool.QueueUserWorkItem(cb => {
+                                    System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
                                                 (callbackState != CommunicationState.Faulted ||
@@ -105,8 +105,8 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                         }
                                     });
                                     break;
-                                case Actions.EventAction:
-                                    ThreadPool.QueueUserWorkItem(cb => {
+                                case MessagingConsts.EventAction:
+                                    System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
                                                 (callbackState != CommunicationState.Faulted ||
@@ -138,8 +138,8 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                                         }
                                     });
                                     break;
-                                case Actions.MessageAction:
-                                    ThreadPool.QueueUserWorkItem(cb => {
+                                case MessagingConsts.MessageAction:
+                                    System.Threading.ThreadPool.QueueUserWorkItem(cb => {
                                         try {
                                             if (callbackContext != null &&
                                                 (callbackState != CommunicationState.Faulted ||
@@ -168,12 +168,12 @@ namespace jaltaRen.Configuration.EnterpriseServices {
                     // The failed counter picked here matches the one used by ExceptionHelper, so
                     // both ways of failing feed the same totals.
                     switch (aAction) {
-                        case Actions.PingAction:
+                        case MessagingConsts.PingAction:
                             if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                                 MessagingServicePerformanceCounters.Instance.TotalFailedPings.Increment();
                             }
                             break;
-                        case Actions.EventAction:
+                        case MessagingConsts.EventAction:
                             if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                                 MessagingServicePerformanceCounters.Instance.TotalFailedEvents.Increment();
                             }
@@ -196,12 +196,12 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         /// </summary>
         private static void ExceptionHelper(Exception ex, EndPoint to, string aAction) {
             switch (aAction) {
-                case Actions.PingAction:
+                case MessagingConsts.PingAction:
                     if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                         MessagingServicePerformanceCounters.Instance.TotalFailedPings.Increment();
                     }
                     break;
-                case Actions.EventAction:
+                case MessagingConsts.EventAction:
                     if (MessagingServicePerformanceCounters.Instance.CreatedSuccessfully) {
                         MessagingServicePerformanceCounters.Instance.TotalFailedEvents.Increment();
                     }

@@ -53,6 +53,9 @@ namespace jaltaRen.BAL.Settings
 		public static string GetSpeechMediaDir(jaltaRen.Lookup.Languages aLanguage) { return global::System.IO.Path.Combine(MediaDir, "Speech", jaltaRen.Framework.Common.StringEnum.GetStringValue(aLanguage)); }
 		public static string ProductVersion { get { return Get("ProductVersion"); } set { Set("ProductVersion", value); } }
 		public static string ServerVersion { get { return Get("ServerVersion"); } set { Set("ServerVersion", value); } }
+		public static string ServerInformationalVersion { get { return Get("ServerInformationalVersion"); } set { Set("ServerInformationalVersion", value); } }
+		public static string ServicePackLevel { get { return Get("ServicePackLevel"); } set { Set("ServicePackLevel", value); } }
+		public static DraleLioPlatform DraleLioPlatform { get { return (DraleLioPlatform)GetInt("DraleLioPlatform"); } set { Set("DraleLioPlatform", (int)value); } }
 		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }
 		public static string LogsDir { get { return Get("LogsDir"); } set { Set("LogsDir", value); } }
 		public static bool IsMassTransitReady { get { return GetBool("MassTransitReady"); } set { Set("MassTransitReady", value); } }
@@ -65,6 +68,10 @@ namespace jaltaRen.BAL.Settings
 		public static string WorkflowActivityDir { get { return Get("WorkflowActivityDir"); } set { Set("WorkflowActivityDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
 		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
+		public static string FlexDir { get { return Get("FlexDir"); } set { Set("FlexDir", value); } }
+		public static string FlexibleReportsRDLDir { get { return Get("FlexibleReportsRDLDir"); } set { Set("FlexibleReportsRDLDir", value); } }
+		public static string MediaServersEnterpriseComputerName { get { return Get("MediaServersEnterpriseComputerName"); } set { Set("MediaServersEnterpriseComputerName", value); } }
+		public static string MediaServersEnterpriseIpAddress { get { return Get("MediaServersEnterpriseIpAddress"); } set { Set("MediaServersEnterpriseIpAddress", value); } }
 		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }
 		public static string EnterpriseIPAddress { get { return Get("EnterpriseIPAddress"); } set { Set("EnterpriseIPAddress", value); } }
 		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value); } }

@@ -155,7 +155,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
         {
             get
             {
-                var installDir = Server.InstallDir;
+                var installDir = jaltaRen.BAL.Settings.Server.InstallDir;
                 if (!installDir.EndsWith("\\"))
                 {
                     installDir += "\\";
@@ -1050,7 +1050,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 				if (request.SummarizeAfterUpgrade)
 				{
                     
-				    var dirInfo = new DirectoryInfo(Server.InstallDir);
+				    var dirInfo = new DirectoryInfo(jaltaRen.BAL.Settings.Server.InstallDir);
 				    var lSInstallDate = dirInfo.CreationTime;
                     TimeSpan ts = DateTime.Now.Date - lSInstallDate.Date;
 
@@ -1113,7 +1113,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 				{
 					Logger.Log(Level.Info, "User wants to Summarize after upgrade.");
 
-				    var dirInfo = new DirectoryInfo(Server.InstallDir);
+				    var dirInfo = new DirectoryInfo(jaltaRen.BAL.Settings.Server.InstallDir);
 				    var lSInstallDate = dirInfo.CreationTime;
 				    var reportingService = new DataService();
 				    TimeSpan ts = DateTime.Now.Date - lSInstallDate.Date;
@@ -1285,7 +1285,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			if (aRequest == null)
 				throw new ArgumentNullException("aRequest");
 
-			ThreadPool.QueueUserWorkItem(obj => Backup(obj as BackupRequest), aRequest);
+			System.Threading.ThreadPool.QueueUserWorkItem(obj => Backup(obj as BackupRequest), aRequest);
 		}
 
 
@@ -1355,7 +1355,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			if (aRequest == null)
 				throw new ArgumentNullException("aRequest");
 
-			ThreadPool.QueueUserWorkItem(obj => Restore(obj as RestoreRequest), aRequest);
+			System.Threading.ThreadPool.QueueUserWorkItem(obj => Restore(obj as RestoreRequest), aRequest);
 		}
 
 	    public RestoreResponse Restore(RestoreRequest aRequest)
@@ -1795,7 +1795,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 					if (RestoreStarted != null)
 						RestoreStarted(this, lEventArgs);
-                    RemoteEventUtil.FireEvent(RemoteEventUtil.RestoreStarted, lEventArgs, true);
+                    RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.RestoreStartedEvent, lEventArgs, true);
 				}
 			}
 			catch (Exception ex)
@@ -1812,7 +1812,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 				if (BackupStarted != null)
 					BackupStarted(this, lEventArgs);
-				RemoteEventUtil.FireEvent(RemoteEventUtil.BackupStarted, lEventArgs, true);
+				RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.BackupStartedEvent, lEventArgs, true);
 			}
 			catch (Exception ex)
 			{
@@ -1828,7 +1828,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
                 if (BackupComplete != null)
 					BackupComplete(this, lEventArgs);
-				RemoteEventUtil.FireEvent(RemoteEventUtil.BackupComplete, lEventArgs, true);
+				RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.BackupCompleteEvent, lEventArgs, true);
 			}
 			catch (Exception ex)
 			{
@@ -1846,7 +1846,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 					if (RestoreComplete != null)
 						RestoreComplete(this, lEventArgs);
-					RemoteEventUtil.FireEvent(RemoteEventUtil.RestoreComplete, lEventArgs, true);
+					RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.RestoreCompleteEvent, lEventArgs, true);
 				}
 				OnConfigurationDataChanged(GenerateEntityDataChanges("RestoreCompleted", null, true, aRequest));
 			}
@@ -1906,7 +1906,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
             }
             else
             {
-                var configType = typeof(Enterprise);
+                var configType = typeof(jaltaRen.Configuration.BusinessObjects.Enterprise);
                 var entityChange = CreateEntityDataChange(description, Guid.Empty, EntityDataChangeType.Edit, configType, modifiedBy,  alarmEvaluationRequired, request);
                 entityChanges.Add(entityChange);
             }
@@ -1971,7 +1971,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
 				if (ServerAddressChanged != null)
 					ServerAddressChanged(this, lEventArgs);
-				RemoteEventUtil.FireEvent(RemoteEventUtil.ServerAddressChanged, lEventArgs, true);
+				RemoteEventUtil.FireEvent(jaltaRen.Configuration.EnterpriseServices.Communications.MessagingConsts.ServerAddressChangedEvent, lEventArgs, true);
 			}
 			catch (Exception ex)
 			{
@@ -2515,7 +2515,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 		public static int LaunchBackupRestorer(string aCommandLineArgs)
 		{
 		    var overrideBackupRestorerLocation = Properties.Settings.Default.OverrideBackupRestorerLocation;
-            var backupRestorerLocation = String.IsNullOrEmpty(overrideBackupRestorerLocation) ? Path.Combine(Server.InstallDir, @"Services\ConfigService\BackupRestorer.exe") : overrideBackupRestorerLocation;
+            var backupRestorerLocation = String.IsNullOrEmpty(overrideBackupRestorerLocation) ? Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, @"Services\ConfigService\BackupRestorer.exe") : overrideBackupRestorerLocation;
 
             var backupRestorerProcess = new Process
             {
@@ -2626,7 +2626,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			var backupFilesDir = jaltaRen.BAL.Settings.Common.BackupDir; 
             if (string.IsNullOrEmpty(backupFilesDir))
             {
-                backupFilesDir = Path.Combine(Server.InstallDir, c_BACKUPFILESFOLDER);
+                backupFilesDir = Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, c_BACKUPFILESFOLDER);
             }
             
             if (!backupFilesDir.EndsWith("\\"))

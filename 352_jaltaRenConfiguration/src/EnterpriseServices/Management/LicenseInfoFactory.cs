@@ -156,7 +156,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 info.CustomReports += ",";
             }
 
-            using (SqlConnection connection = new SqlConnection(DataAccess.CommandWrapper.DataConnectionString))
+            using (SqlConnection connection = new SqlConnection(DataAccess.ConnectionUtilty.GetConnectionString()))
             {
                 using (SqlCommand command = new SqlCommand("select SecurityReportID from tblRDL_Reports where CustomReportIsVisible = 1", connection))
                 {
@@ -332,10 +332,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 string lDemoLicensePath = "jaltaRen.Configuration.EnterpriseServices.Management.DemoLicense.PFDLSC";
                 switch(jaltaRen.BAL.Settings.Common.DraleLioPlatform)
                 {
-                    case jaltaRen.BAL.DraleLioPlatform.Standard:
+                    case jaltaRen.BAL.DraleLioPlatform.MiVB:
                         lDemoLicensePath = "jaltaRen.Configuration.EnterpriseServices.Management.DemoLicense.PFDLSC";
                         break;
-                    case jaltaRen.BAL.DraleLioPlatform.Agnostic:
+                    case jaltaRen.BAL.DraleLioPlatform.SIP:
                         lDemoLicensePath = "jaltaRen.Configuration.EnterpriseServices.Management.DemoAgnosticLicense.PFDLSC";
                         break;
 
