@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using jaltaRen.Framework.Common.Collections;
 
 namespace jaltaRen.CallRecording

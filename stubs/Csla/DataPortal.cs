@@ -18,6 +18,7 @@ namespace Csla
         protected CriteriaBase() { }
         protected CriteriaBase(Type type) { _typeName = type.AssemblyQualifiedName; }
         public Type ObjectType => _typeName == null ? null : Type.GetType(_typeName, true);
+        public string TypeName => _typeName;
     }
 
     /// <summary>Stands for "no criteria": the parameterless DataPortal_XYZ method is called.</summary>

@@ -132,6 +132,26 @@ namespace jaltaRen.Lookup
         ScoringStopTerm = 57,
         SpecialDeviceDN = 58,
         Endpoint = 59,
+        // Device types the security lists and media sync use that had no member.
+        CallAccountingReport = 60,
+        VsCallTable = 61,
+        AgentQueueTable = 62,
+        AgentQueueLongestTable = 63,
+        AgentTable = 64,
+        ContactCenterAgentState = 65,
+        ContactCenterAgent = 66,
+        ContactCenterQueue = 67,
+        ContactCenterTeam = 68,
+        Shift = 69,
+        UserGroup = 70,
+        IPARSStation = 71,
+        AnnouncementAgent = 72,
+        // Other names the callers use for the types above.
+        Extension = VoiceExtension,
+        VoiceQueue = Queue,
+        InvalidDevice = NoDevice,
+        DN = VoiceExtension,
+        ACD = AgentGroup,
     };
 
     public enum EmployeeRoles
@@ -571,7 +591,10 @@ namespace jaltaRen.Lookup
         Queue = 1,
         Employee,
         QueueGroup,
-        Conversation
+        Conversation,
+        // Other names the alarm configuration uses: an employee resource, a queue (CSQ).
+        Resource = Employee,
+        CSQ = Queue
     }
 
     public enum AgentTraceEvents

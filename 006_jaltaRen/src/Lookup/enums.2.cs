@@ -88,7 +88,10 @@ namespace jaltaRen.Lookup
         None,
         EnterpriseAdmin,
         LocalAdmin,
-        UserDefined
+        UserDefined,
+        // The system roles quick setup gives new agents and users; they had no member.
+        ContactCenterAgent,
+        User
     }
 
     public enum SortableFields

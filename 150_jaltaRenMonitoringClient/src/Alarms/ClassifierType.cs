@@ -22,5 +22,7 @@ namespace jaltaRen.Monitoring.Client.Alarms
       MediaServer,
       General,
       MachineRegisteredServices,
+      // The classifier the alarm configuration starts with; it had no member.
+      PingMonitor,
    }
 }

@@ -13,7 +13,9 @@ namespace jaltaRen.Common
         Absent = 0,
         Present = 1,
         NotApplicable = 2,
-        LastKnown = 3
+        LastKnown = 3,
+        // The name the media presence code uses for an absent agent.
+        Unavailable = Absent
     }
 
     /// <summary>

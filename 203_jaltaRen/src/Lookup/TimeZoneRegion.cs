@@ -132,6 +132,8 @@ namespace jaltaRen.Lookup
         [StringValue("Alaskan Standard Time")] Alaskan_Standard_Time = 88,
         [StringValue("Hawaiian Standard Time")] Hawaiian_Standard_Time = 89,
         [StringValue("Samoa Standard Time")] Samoa_Standard_Time = 90,
-        [StringValue("Dateline Standard Time")] Dateline_Standard_Time = 91
+        [StringValue("Dateline Standard Time")] Dateline_Standard_Time = 91,
+        // The name the call accounting code uses for its default zone (Toronto keeps Eastern time).
+        Toronto = Eastern_Standard_Time
     }
 }

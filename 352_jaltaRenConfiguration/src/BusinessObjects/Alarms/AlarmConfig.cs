@@ -394,7 +394,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Alarms
                                     },
                                     1);
 
-            ValidationRules.AddRule(CheckEmailSchedule,
+            ValidationRules.AddRule<AlarmConfig, RuleArgs>(CheckEmailSchedule,
                                     new RuleArgs(Properties.BusinessHoursRefId, RuleSeverity.Error)
                                     {
                                         Description = Resources.ErrorBusinessHourSchedule
@@ -404,7 +404,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Alarms
             // turning e-mail on without a schedule shows the error at once.
             ValidationRules.AddDependentProperty(Properties.EmailActionEnabled, Properties.BusinessHoursRefId, true);
 
-            ValidationRules.AddRule(CheckSnoozing,
+            ValidationRules.AddRule<AlarmConfig, RuleArgs>(CheckSnoozing,
                                     new RuleArgs(Properties.Enabled, RuleSeverity.Warning)
                                     {
                                         Description = Resources.AlarmDisabled

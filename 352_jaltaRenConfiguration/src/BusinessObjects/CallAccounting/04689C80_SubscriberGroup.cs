@@ -72,8 +72,8 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             /// </summary>
             internal static new void Initialize()
             {
-                jaltaRen.Configuration.BusinessObjects.Model.Entity<SubscriberGroup>.Properties.Name.FieldName = Name.FieldName;
-                jaltaRen.Configuration.BusinessObjects.Model.Entity<SubscriberGroup>.Properties.ID.FieldName = ID.FieldName;
+                Entity<SubscriberGroup>.Properties.Name.FieldName = Name.FieldName;
+                Entity<SubscriberGroup>.Properties.ID.FieldName = ID.FieldName;
             }
 
             // constructor

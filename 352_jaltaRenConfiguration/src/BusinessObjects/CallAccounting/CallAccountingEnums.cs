@@ -16,7 +16,9 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
     public enum PhoneNumberType
     {
         Template,
-        UserDefined
+        UserDefined,
+        // The name the rules use for an unset (templated) type.
+        None = Template
     }
 
     /// <summary>

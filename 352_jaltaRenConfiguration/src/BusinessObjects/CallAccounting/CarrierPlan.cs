@@ -1408,7 +1408,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             newDP.RateRefId = origDP.RateRefId;
             newDP.Name = origDP.Name;
 
-            foreach (var origChild in origDP.Children)
+            foreach (DigitPattern origChild in origDP.Children)
             {
                 var newChild = DigitPattern.New();
                 newChild.ParentRefId = newDP.ID;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Csla;
 
 using jaltaRen.Framework.Common.Logging;
 

@@ -87,7 +87,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
       catch(Exception e)
       {
         HasErrors = true;
-        IQueryable<string> lAgentErrorMessages = lAgents.OfType<Agent>().Select(a => string.Format("Agent ID: {0} Dialable: {1} Name: {2}{3}", a.ID, a.GetDialable(), a.Name, Environment.NewLine));
+        IEnumerable<string> lAgentErrorMessages = lAgents.OfType<Agent>().Select(a => string.Format("Agent ID: {0} Dialable: {1} Name: {2}{3}", a.ID, a.GetDialable(), a.Name, Environment.NewLine));
         Error = new Exception(string.Format("Error making the following agents historical: {0}", lAgentErrorMessages), e);
         Logger.Log(Level.Critical, Error.ToString());
 
@@ -117,7 +117,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
       catch(Exception e)
       {
         HasErrors = true;
-        IQueryable<string> lExtensionErrorMessages = lAgents.OfType<Extension>().Select(ext => string.Format("Extension ID: {0} Name: {1} Dialable: {2}{3}", ext.ID, ext.Name, ext.Dialable, Environment.NewLine));
+        IEnumerable<string> lExtensionErrorMessages = lAgents.OfType<Extension>().Select(ext => string.Format("Extension ID: {0} Name: {1} Dialable: {2}{3}", ext.ID, ext.Name, ext.Dialable, Environment.NewLine));
         Error = new Exception(string.Format("Error making the following extensions historical: {0}", lExtensionErrorMessages), e);
         Logger.Log(Level.Critical, Error.ToString());
 
@@ -151,7 +151,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
       catch(Exception e)
       {
         HasErrors = true;
-        IQueryable<string> lQueueErrorMessages = lAgents.OfType<QueueBase>().Select(q => string.Format("Queue ID: {0} Name: {1} Dialable: {2} Reporting: {3}{4}", q.ID, q.Name, q.Dialable, q.Reporting, Environment.NewLine));
+        IEnumerable<string> lQueueErrorMessages = lAgents.OfType<QueueBase>().Select(q => string.Format("Queue ID: {0} Name: {1} Dialable: {2} Reporting: {3}{4}", q.ID, q.Name, q.Dialable, q.Reporting, Environment.NewLine));
         Error = new Exception(string.Format("Error making the following queues historical: {0}", lQueueErrorMessages), e);
         Logger.Log(Level.Critical, Error.ToString());
 
@@ -180,7 +180,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
       catch(Exception e)
       {
         HasErrors = true;
-        IQueryable<string> lGroupErrorMessages = lAgents.OfType<QueueBase>().Select(ag => string.Format("AgentGroup ID: {0} Name: {1} Dialable: {2}{3}", ag.ID, ag.Name, ag.Dialable, Environment.NewLine));
+        IEnumerable<string> lGroupErrorMessages = lAgents.OfType<QueueBase>().Select(ag => string.Format("AgentGroup ID: {0} Name: {1} Dialable: {2}{3}", ag.ID, ag.Name, ag.Dialable, Environment.NewLine));
         Error = new Exception(string.Format("Error making the following agent groups historical: {0}", lGroupErrorMessages), e);
         Logger.Log(Level.Critical, Error.ToString());
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Collections;
@@ -50,7 +51,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
             if(ag.IsEnabledForVoice)
             {
               // Voice-only groups are left linked and get deleted with the server.
-              if((ag.IsEnabledForChat) || (ag.IsEnabledForEmail) || (ag.IsEnabledForOpenMedia) || (ag.IsEnabledForSms))
+              if((ag.IsEnabledForChat) || (ag.IsEnabledForEmail) || (ag.IsEnabledForOpenMedia) || (ag.IsEnabledForSMS))
               {
                 ag.IsEnabledForVoice = false;
                 ag.MediaServerRefId = Guid.Empty;

@@ -7,6 +7,7 @@ using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using System.Messaging;
 using jaltaRen.Configuration.BusinessObjects.Util;
+using Helper = jaltaRen.Configuration.BusinessObjects.Util.Helper;
 using System.Data;
 using Csla;
 using jaltaRen.Configuration.EnterpriseServices;
@@ -480,7 +481,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Configuration
             // bound, so with settings 10 and 30 the delay is 10 to 29 seconds. If the configured
             // maximum is at or below the raised minimum, Random.Next returns the minimum when they
             // are equal and throws when the maximum is smaller.
-            int seconds = random.Next(Math.Max(Settings.Default.EntityChangedEventMinThresholdSeconds, 5), Settings.Default.EntityChangedEventMaxThresholdSeconds);
+            int seconds = random.Next(System.Math.Max(Settings.Default.EntityChangedEventMinThresholdSeconds, 5), Settings.Default.EntityChangedEventMaxThresholdSeconds);
             TimeSpan timeout = TimeSpan.FromSeconds(seconds);
             return timeout.TotalMilliseconds;
         }

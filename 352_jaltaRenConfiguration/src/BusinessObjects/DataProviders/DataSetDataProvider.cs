@@ -18,6 +18,7 @@ using jaltaRen.Lookup;
 
 using NodeTypes = jaltaRen.Lookup.NodeTypes;
 using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 #if MOCKED_UT
 #else
 using jaltaRen.BAL;
@@ -315,7 +316,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
     private static string CreateSortClause( DataProviderCriteria criteria )
     {
       var sortClause = new StringBuilder();
-      criteria.OrderByInfos.ForEach( aInfo => sortClause.AppendFormat( "{0} {1},", aInfo.PropertyInfo.FieldName, aInfo.SortDirection == OrderByInfo.Direction.Ascending ? "ASC" : "DESC" ) );
+      criteria.OrderByInfos.ForEach( aInfo => sortClause.AppendFormat( "{0} {1},", aInfo.PropertyInfo.FieldName, aInfo.SortDirection == ListSortDirection.Ascending ? "ASC" : "DESC" ) );
       sortClause.RemoveLast();
       return sortClause.ToString();
     }

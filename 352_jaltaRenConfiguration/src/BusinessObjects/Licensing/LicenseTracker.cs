@@ -40,35 +40,35 @@ namespace jaltaRen.Configuration.BusinessObjects.Licensing
             mLicenseInformationCopy = mLicenseInformation.Copy();
 
             MapCriteria("UsedCCPremiumSupervisorLicenses",
-                        jaltaRen.Business.CustomBusinessObjects.Employee.Properties.SupervisorLicense,
+                        jaltaRen.Configuration.BusinessObjects.Employee.Properties.SupervisorLicense,
                         EmployeeSupervisorLicenseType.Premium);
 
             MapCriteria("UsedCCSoftphoneLicenses",
-                        jaltaRen.Business.CustomBusinessObjects.Employee.Properties.TelephonyEndPoint,
+                        jaltaRen.Configuration.BusinessObjects.Employee.Properties.TelephonyEndPoint,
                         TelephonyEndPointType.Softphone);
 
             MapCriteria("UsedMCCEmployeeLicenses",
-                        jaltaRen.Business.CustomBusinessObjects.Employee.Properties.HasLicenseForMCC);
+                        jaltaRen.Configuration.BusinessObjects.Employee.Properties.HasLicenseForMCC);
 
             MapCriteria("UsedVoiceEmployeeLicenses",
-                        jaltaRen.Business.CustomBusinessObjects.Employee.Properties.HasLicenseForVoice);
+                        jaltaRen.Configuration.BusinessObjects.Employee.Properties.HasLicenseForVoice);
 
             MapCriteria("UsedContactCenterScreenPopLicenses",
-                        jaltaRen.Business.CustomBusinessObjects.Employee.Properties.HasLicenseForScreenPop);
+                        jaltaRen.Configuration.BusinessObjects.Employee.Properties.HasLicenseForScreenPop);
 
             MapCriteria("UsedContactCentreSchedulingEmployeeLicenses",
-                        jaltaRen.Business.CustomBusinessObjects.Employee.Properties.IsScheduled);
+                        jaltaRen.Configuration.BusinessObjects.Employee.Properties.IsScheduled);
 
             // A match requires both conditions: the extension type is a VWM type other than
             // PreAnnounce, and the extension is real-time.
             MapCriteria("UsedIVRPortLicenses", new Dictionary<IPropertyInfo, Func<object, bool>>
             {
                 {
-                    jaltaRen.Business.CustomBusinessObjects.Extension.Properties.ExtType,
+                    jaltaRen.Configuration.BusinessObjects.Extension.Properties.ExtType,
                     extType => Extension.IsVWMExtensionType((ExtensionType) extType) && ((ExtensionType) extType != ExtensionType.PreAnnounce)
                 },
                 {
-                    jaltaRen.Business.CustomBusinessObjects.Extension.Properties.IsRealTime,
+                    jaltaRen.Configuration.BusinessObjects.Extension.Properties.IsRealTime,
                     isRealTime => (bool) isRealTime
                 }
             });
@@ -78,11 +78,11 @@ namespace jaltaRen.Configuration.BusinessObjects.Licensing
             MapCriteria("UsedCallAccountingExtensionLicenses", new Dictionary<IPropertyInfo, Func<object, bool>>
             {
                 {
-                    jaltaRen.Business.CustomBusinessObjects.Extension.Properties.ExtType,
+                    jaltaRen.Configuration.BusinessObjects.Extension.Properties.ExtType,
                     extType => !Extension.IsVWMExtensionType((ExtensionType) extType)
                 },
                 {
-                    jaltaRen.Business.CustomBusinessObjects.Extension.Properties.IsCosted,
+                    jaltaRen.Configuration.BusinessObjects.Extension.Properties.IsCosted,
                     isCosted => (bool) isCosted
                 },
             });
@@ -90,7 +90,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Licensing
             // Each node family has its own allocation property, and all of them read
             // MediaServerFamilyType. They form a single criteria, so a change of family moves the
             // count from the old family to the new one.
-            MapCriteria(jaltaRen.Business.CustomBusinessObjects.MediaServerBase.Properties.MediaServerFamilyType, new Dictionary<string, NodeFamilies>
+            MapCriteria(jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.MediaServerFamilyType, new Dictionary<string, NodeFamilies>
             {
                 { "UsedEmailNodeLicenses", NodeFamilies.Email },
                 { "UsedChatNodeLicenses", NodeFamilies.Chat },
@@ -98,9 +98,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Licensing
                 { "UsedOpenMediaNodeLicenses", NodeFamilies.OpenMedia }
             });
 
-            MapCriteria("UsedSIPCCNodeLicenses", jaltaRen.Business.CustomBusinessObjects.MediaServerBase.Properties.MediaServerType, NodeTypes.SIPCC);
+            MapCriteria("UsedSIPCCNodeLicenses", jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.MediaServerType, NodeTypes.SIPCC);
 
-            MapCriteria("UsedVoiceEnterpriseNodeLicenses", jaltaRen.Business.CustomBusinessObjects.MediaServerBase.Properties.IsLicensedForVoice);
+            MapCriteria("UsedVoiceEnterpriseNodeLicenses", jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.IsLicensedForVoice);
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Csla;
 using System.Net;
 using System.Text.RegularExpressions;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;

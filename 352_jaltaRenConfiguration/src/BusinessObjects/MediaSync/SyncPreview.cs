@@ -126,7 +126,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 		    Enterprise.SyncIsActive = true; 
 		    InitializeMisyncMessage();
 			var lBuilder = new StringBuilder();
-			SelectedMediaServers.ForEach(lMediaServer => lBuilder.AppendFormat("{0},", lMediaServer.IPAddress));
+			SelectedMediaServers.ForEach<MediaServerBase>(lMediaServer => lBuilder.AppendFormat("{0},", lMediaServer.IPAddress));
 			lBuilder.RemoveLast();
 
 			DataPortal.Execute(new MediaServerSyncCommand(MisyncMessage));

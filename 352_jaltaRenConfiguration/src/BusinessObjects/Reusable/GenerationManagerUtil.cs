@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Csla;
 using jaltaRen.Framework.Common.Collections;
 using System.Collections.Generic;
 using jaltaRen.Configuration.BusinessObjects;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlTypes;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;

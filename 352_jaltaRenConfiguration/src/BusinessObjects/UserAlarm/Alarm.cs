@@ -4,7 +4,6 @@ using Csla;
 using Csla.Core;
 using Csla.Serialization;
 using Csla.Validation;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
@@ -12,6 +11,7 @@ using Guid = System.Guid;
 using TimeSpan = System.TimeSpan;
 
 namespace jaltaRen.Configuration.BusinessObjects.UserAlarm;
+using jaltaRen.Configuration.BusinessObjects.Properties;
 
 /// <summary>
 /// Business Object for tblConfig_AlarmConfig

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Csla;
 using System.Runtime.Serialization;
 
 namespace jaltaRen.Configuration.BusinessObjects.Util

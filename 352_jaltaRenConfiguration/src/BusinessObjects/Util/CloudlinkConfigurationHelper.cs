@@ -11,6 +11,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -218,8 +219,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
             try
             {
-                if (!string.IsNullOrEmpty(Settings.Server.CloudlinkClientId) &&
-                    !string.IsNullOrEmpty(Settings.Server.CloudlinkClientSecret))
+                if (!string.IsNullOrEmpty(BAL.Settings.Server.CloudlinkClientId) &&
+                    !string.IsNullOrEmpty(BAL.Settings.Server.CloudlinkClientSecret))
                 {
                     configured = true;
                 }
@@ -238,7 +239,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
             try
             {
-                if (Settings.Server.CloudlinkDaemonConfigured)
+                if (BAL.Settings.Server.CloudlinkDaemonConfigured)
                 {
                     configured = true;
                 }
@@ -284,12 +285,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
             try
             {
-                Settings.Server.CloudlinkClientId = clientId;
-                Settings.Server.CloudlinkClientSecret = clientSecret;
+                BAL.Settings.Server.CloudlinkClientId = clientId;
+                BAL.Settings.Server.CloudlinkClientSecret = clientSecret;
 
                 // Reads both values back from the settings store, and treats success as the stored
                 // values matching the ones given.
-                success = Settings.Server.CloudlinkClientId == clientId && Settings.Server.CloudlinkClientSecret == clientSecret;
+                success = BAL.Settings.Server.CloudlinkClientId == clientId && BAL.Settings.Server.CloudlinkClientSecret == clientSecret;
 
             }
             catch (Exception ex)
@@ -313,8 +314,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
             try
             {
-                Settings.Server.CloudlinkClientId = string.Empty;
-                Settings.Server.CloudlinkClientSecret = string.Empty;
+                BAL.Settings.Server.CloudlinkClientId = string.Empty;
+                BAL.Settings.Server.CloudlinkClientSecret = string.Empty;
 
                 // Success means both values now read back as empty, which GetCloudlinkConfigured
                 // treats as not configured.

@@ -417,13 +417,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         }
 
         /// <summary>Breaks (a warning) while the device is inactive.</summary>
-        public static bool CheckInactiveDevice(object aTarget, RuleArgs aArgs)
+        public static bool CheckInactiveDevice<T>(T aTarget, RuleArgs aArgs)
         {
             return Convert.ToBoolean(GetValue(aTarget, aArgs)) || Fail(aArgs, Properties.Resources.WarningInactiveDevice);
         }
 
         /// <summary>Breaks (an information) while the device is reporting only, not real time.</summary>
-        public static bool CheckIsReportingOnly(object aTarget, RuleArgs aArgs)
+        public static bool CheckIsReportingOnly<T>(T aTarget, RuleArgs aArgs)
         {
             return Convert.ToBoolean(GetValue(aTarget, aArgs)) || Fail(aArgs, Properties.Resources.WarningRealTimeDevice);
         }
@@ -432,13 +432,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         /// The warning for a device that already lives on its media server is not shown: the rule
         /// holds whatever the flag says.
         /// </summary>
-        public static bool HideLiveDeviceWarning(object aTarget, RuleArgs aArgs)
+        public static bool HideLiveDeviceWarning<T>(T aTarget, RuleArgs aArgs)
         {
             return true;
         }
 
         /// <summary>Breaks when the failover media server is the device's own (primary) media server.</summary>
-        public static bool FailoverMatchingPrimary(object aTarget, RuleArgs aArgs)
+        public static bool FailoverMatchingPrimary<T>(T aTarget, RuleArgs aArgs)
         {
             object lFailover = GetValue(aTarget, aArgs);
             object lPrimary = GetValue(aTarget, "MediaServerRefId");

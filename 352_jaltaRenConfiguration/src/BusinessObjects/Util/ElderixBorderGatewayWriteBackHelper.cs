@@ -9,6 +9,7 @@ using RestSharp;
 using RestSharp.Authenticators;
 using System;
 using System.Linq;
+using Csla;
 using System.Net;
 using Logging = jaltaRen.Framework.Common.Logging;
 

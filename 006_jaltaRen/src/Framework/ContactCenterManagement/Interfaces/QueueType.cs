@@ -16,6 +16,13 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         OpenMedia,
         FrontEnd,
         Callator,
-        SIP
+        SIP,
+        // Types the callers use that had no member.
+        Voice,
+        HoldCallback,
+        // Other names the callers use for the types above.
+        Extension = Path,
+        SocialMedia = OpenMedia,
+        Twitter = OpenMedia
     }
 }

@@ -487,6 +487,16 @@ namespace jaltaRen.Framework.Common.Data
 
             return default(T);
         }
+        /// <summary>
+        /// The column's value as a long, or long.MinValue (not set) when the row, the column or the
+        /// value is missing.
+        /// </summary>
+        public static long GetLongFieldOrMinimum(this DataRow aDataRow, string aColumnName)
+        {
+            return aDataRow != null && aDataRow.Table.Columns.Contains(aColumnName) && !aDataRow.IsNull(aColumnName)
+                ? Convert.ToInt64(aDataRow[aColumnName])
+                : long.MinValue;
+        }
         #endregion
 
         #region DataSetUtil Merge Overloads

@@ -147,6 +147,15 @@ namespace jaltaRen.Framework.Common.ExtensionMethods
             return rx.Match(phoneNumber).Success;
         }
 
+        /// <summary>
+        /// Whether the number is in E.164 form: '+', then at most 15 digits, the first (of the country
+        /// code) not zero.
+        /// </summary>
+        public static bool IsE164(this string phoneNumber)
+        {
+            return phoneNumber != null && Regex.IsMatch(phoneNumber, @"^\+[1-9][0-9]{0,14}$");
+        }
+
         public static string RemoveNonPhoneNumberDigits(this string @string)
         {
             // Digits, '*', '#' and ',' are not in this class and survive.

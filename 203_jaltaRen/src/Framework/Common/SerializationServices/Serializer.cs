@@ -71,14 +71,14 @@ namespace jaltaRen.Framework.Common.SerializationServices
             }
         }
 
-        public static byte[] CompressToBytes(object aObject)
+        public static byte[] CompressToBytes(object aObject, CompressionType aCompression = CompressionType.DeflateStream)
         {
-            return Compress(ToBytes(aObject), CompressionType.DeflateStream);
+            return Compress(ToBytes(aObject), aCompression);
         }
 
-        public static object DecompressFromBytes(byte[] aBytes)
+        public static object DecompressFromBytes(byte[] aBytes, CompressionType aCompression = CompressionType.DeflateStream)
         {
-            return FromBytes(Decompress(aBytes, CompressionType.DeflateStream));
+            return FromBytes(Decompress(aBytes, aCompression));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using System.Text.RegularExpressions;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;

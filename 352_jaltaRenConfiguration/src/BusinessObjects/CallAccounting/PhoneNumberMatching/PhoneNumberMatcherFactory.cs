@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using System.Text;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Framework.Common.Logging;
@@ -71,7 +72,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
       var countryCodeNumber = new StringBuilder();
       var builder = new StringBuilder();
       var methodName = System.Reflection.MethodBase.GetCurrentMethod().Name;
-      var countries = Country.GetAll();
+      var countries = LookUpManager.CountryAll;
       Logger.Log(Level.Debug, token, string.Format("{0} - ANI is {1} ", methodName, ani));
       var indexOfPN = 0;
       var extensions = new ExtensionCollection()

@@ -360,7 +360,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates
             decimal result = (decimal)TimeUtil.Divide(aRemainingTime, aInterval);
             if (!RoundToCostInterval)
                 return result;
-            return Math.Ceiling(result);
+            return System.Math.Ceiling(result);
         }
 
         /// <summary>

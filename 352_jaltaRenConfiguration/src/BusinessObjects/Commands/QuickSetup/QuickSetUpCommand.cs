@@ -91,7 +91,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 		{
 			var lEntityCollection = new T();
 
-			for (var i = Info.Start; i <= Info.End; i++)
+			for (dynamic i = Info.Start; i <= Info.End; i++)
 			{
 				var lEntity = Entity<C>.New();
 				this.PopulateEntity(i, lEntity);
@@ -180,7 +180,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 				{
 					// The count assumes every number in the range was attempted, e.g. 100 to 104
 					// gives 5.
-					var lInsertedRecords = ((Info.End - Info.Start) + 1);
+					var lInsertedRecords = (((dynamic)Info.End - Info.Start) + 1);
 
 					// Records each collection flagged itself are added to those from the catch
 					// blocks.

@@ -2,6 +2,7 @@ using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 {
@@ -17,7 +18,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 			var lAccountCodeCollection = new AccountCodeCollection();
 			var lEmployeeCollection = new EmployeeCollection();
 
-			for (var i = Info.Start; i <= Info.End; i++)
+			for (dynamic i = Info.Start; i <= Info.End; i++)
 			{
 				var lAccountCode = Entity<AccountCode>.New();
 

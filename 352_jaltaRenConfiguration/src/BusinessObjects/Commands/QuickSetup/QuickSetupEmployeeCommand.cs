@@ -6,6 +6,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
     using jaltaRen.Configuration.BusinessObjects.QuickSetup;
     using System;
     using System.Linq;
+    using Csla;
 
     /// <summary>
     /// Bulk-creates numbered employees over Info.Start..Info.End, optionally with one extension,

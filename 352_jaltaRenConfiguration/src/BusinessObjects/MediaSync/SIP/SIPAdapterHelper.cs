@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;

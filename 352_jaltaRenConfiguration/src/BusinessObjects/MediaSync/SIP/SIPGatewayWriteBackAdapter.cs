@@ -54,7 +54,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
 			var computers = EntityCollection<ComputerCollection, Computer>.GetAll();
 			var tasks = new List<Tuple<HttpClient, bool>>();
 			
-			foreach (var computer in computers)
+			foreach (Computer computer in computers)
 			{
 				var httpClient = SIPAdapterHelper.GetHttpClientForMediaServer(computer.IPAddress, "managed");
 				tasks.Add(new Tuple<HttpClient, bool>(httpClient, computer.IsNew));

@@ -7,6 +7,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
   {
     Add = 0,
     Edit = 1,
-    Delete = 2
+    Delete = 2,
+    // Other names the callers use for the changes above.
+    Insert = Add,
+    Update = Edit
   }
 }
