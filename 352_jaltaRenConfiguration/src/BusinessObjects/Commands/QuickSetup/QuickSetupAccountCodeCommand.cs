@@ -66,7 +66,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 				}
 				else
 				{
-					lDefaultSecurityRole = lSecurityRoleRefIds.FirstOrDefault(role => (role.IsSystem && role.RoleType == Lookup.SecurityRoleType.ContactCenterAgent));
+					lDefaultSecurityRole = lSecurityRoleRefIds.FirstOrDefault(role => (role.IsSystem && role.RoleType == (int)Lookup.SecurityRoleType.ContactCenterAgent));
 				}
 			}
 

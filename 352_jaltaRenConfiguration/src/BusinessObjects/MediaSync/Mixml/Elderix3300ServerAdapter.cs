@@ -1,4 +1,5 @@
 using System.Linq;
+using Csla;
 using System.Runtime.CompilerServices;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Facades;

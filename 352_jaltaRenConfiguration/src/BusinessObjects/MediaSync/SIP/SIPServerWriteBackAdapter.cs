@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using System.Net;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.OCS;
@@ -389,7 +390,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
             localIPAddress = SIPAdapterHelper.GetLocalIPV4AddressOfServer(
                         localIPAddress, ms);
 
-            var externalip = jaltaRen.Configuration.EnterpriseServices.Enterprise.Get().ExternalIP;
+            var externalip = jaltaRen.Configuration.BusinessObjects.Enterprise.Get().ExternalIP;
 
             if (String.IsNullOrEmpty(externalip))
             {

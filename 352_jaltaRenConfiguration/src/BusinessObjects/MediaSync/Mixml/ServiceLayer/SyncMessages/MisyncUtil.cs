@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Csla;
 using System.ServiceProcess;
 using jaltaRen.Configuration.BusinessObjects.Properties;
 
