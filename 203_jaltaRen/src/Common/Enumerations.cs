@@ -14,8 +14,9 @@ namespace jaltaRen.Common
         Present = 1,
         NotApplicable = 2,
         LastKnown = 3,
-        // The name the media presence code uses for an absent agent.
-        Unavailable = Absent
+        // The names the media presence code uses for an absent and a present agent.
+        Unavailable = Absent,
+        Online = Present
     }
 
     /// <summary>

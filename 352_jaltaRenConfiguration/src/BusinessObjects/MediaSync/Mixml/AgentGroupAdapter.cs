@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using System.Linq;
+using Csla;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -49,8 +49,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml
                 // Since updating a member that exists in the group causes an exception to be thrown, remove any existing or removed members and then insert them all
                 List<HuntGroupMember> allMembers = entity.SortedMembers.ToList();
                 // These queries are evaluated lazily inside RemoveAll, once per member.
-                IQueryable<Guid> removedMemberIds = entity.PagingStateHelper.MembersRemoved.Cast<HuntGroupMember>().Select(aMember => aMember.ExtensionRefID);
-                IQueryable<Guid> editedMemberIds = entity.PagingStateHelper.MembersDirtied.Cast<HuntGroupMember>().Select(aMember => aMember.ExtensionRefID);
+                IEnumerable<Guid> removedMemberIds = entity.PagingStateHelper.MembersRemoved.Cast<HuntGroupMember>().Select(aMember => aMember.ExtensionRefID);
+                IEnumerable<Guid> editedMemberIds = entity.PagingStateHelper.MembersDirtied.Cast<HuntGroupMember>().Select(aMember => aMember.ExtensionRefID);
                 allMembers.RemoveAll(member => removedMemberIds.Contains(member.ExtensionRefID) || editedMemberIds.Contains(member.ExtensionRefID));
                 // The edited members replace their stale copies, so each extension appears once.
                 allMembers.AddRange(entity.PagingStateHelper.MembersDirtied.Cast<HuntGroupMember>());

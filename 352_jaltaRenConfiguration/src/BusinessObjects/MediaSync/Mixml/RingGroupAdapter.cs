@@ -84,8 +84,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml
 				// new values. The list is then sent ordered by AnswerByPosition.
 				List<QueueMember> lMembers = entity.SortedMembers.ToList();
 
-				IQueryable<Guid> removedMemberIds = entity.PagingStateHelper.MembersRemoved.Cast<QueueMember>().Select(aMember => aMember.MemberRefId);
-				IQueryable<Guid> editedMemberIds = entity.PagingStateHelper.MembersDirtied.Cast<QueueMember>().Select(aMember => aMember.MemberRefId);
+				IEnumerable<Guid> removedMemberIds = entity.PagingStateHelper.MembersRemoved.Cast<QueueMember>().Select(aMember => aMember.MemberRefId);
+				IEnumerable<Guid> editedMemberIds = entity.PagingStateHelper.MembersDirtied.Cast<QueueMember>().Select(aMember => aMember.MemberRefId);
 
 				lMembers.RemoveAll(aMember => removedMemberIds.Contains(aMember.MemberRefId) || editedMemberIds.Contains(aMember.MemberRefId));
 				lMembers.AddRange(entity.PagingStateHelper.MembersDirtied.Cast<QueueMember>());
