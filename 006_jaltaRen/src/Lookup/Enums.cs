@@ -169,6 +169,25 @@ namespace jaltaRen.Lookup
         DNISGroupMgmt = 63,
         MediaServerTrunk = 64,
         TelephonyServer = 65,
+        // Device types the security lists and media sync use that had no member.
+        CallAccountingReport = 66,
+        VsCallTable = 67,
+        AgentQueueTable = 68,
+        AgentQueueLongestTable = 69,
+        AgentTable = 70,
+        ContactCenterAgentState = 71,
+        ContactCenterAgent = 72,
+        ContactCenterQueue = 73,
+        ContactCenterTeam = 74,
+        Shift = 75,
+        UserGroup = 76,
+        IPARSStation = 77,
+        AnnouncementAgent = 78,
+        // Other names the callers use for the types above.
+        VoiceQueue = Queue,
+        InvalidDevice = NoDevice,
+        DN = VoiceExtension,
+        ACD = AgentGroup,
     };
 
     public enum EmployeeRoles
@@ -608,7 +627,10 @@ namespace jaltaRen.Lookup
         Queue = 1,
         Employee,
         QueueGroup,
-        Conversation
+        Conversation,
+        // Other names the alarm configuration uses: an employee resource, a queue (CSQ).
+        Resource = Employee,
+        CSQ = Queue
     }
 
     public enum AgentTraceEvents

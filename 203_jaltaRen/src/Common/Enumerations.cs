@@ -13,7 +13,10 @@ namespace jaltaRen.Common
         Absent = 0,
         Present = 1,
         NotApplicable = 2,
-        LastKnown = 3
+        LastKnown = 3,
+        // The names the media presence code uses for an absent and a present agent.
+        Unavailable = Absent,
+        Online = Present
     }
 
     /// <summary>

@@ -135,6 +135,8 @@ namespace jaltaRen.Lookup
         [StringValue("Samoa Standard Time")] Samoa_Standard_Time = 90,
         [StringValue("Dateline Standard Time")] Dateline_Standard_Time = 91,
         // the zone a new outbound phone number starts with
-        [StringValue("UTC")] Default = UTC
+        [StringValue("UTC")] Default = UTC,
+        // The name the call accounting code uses for its default zone (Toronto keeps Eastern time).
+        Toronto = Eastern_Standard_Time
     }
 }

@@ -28,6 +28,42 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public static string April {
             get {
                 return ResourceManager.GetString("April", resourceCulture);
+        public static string AccountCode_Text {
+            get {
+                return ResourceManager.GetString("AccountCode_Text", resourceCulture);
+            }
+        }
+        
+        public static string AccountCodeGroup_Text {
+            get {
+                return ResourceManager.GetString("AccountCodeGroup_Text", resourceCulture);
+            }
+        }
+        
+        public static string Agent {
+            get {
+                return ResourceManager.GetString("Agent", resourceCulture);
+            }
+        }
+        
+        public static string AgentGroup {
+            get {
+                return ResourceManager.GetString("AgentGroup", resourceCulture);
+            }
+        }
+        
+        public static string AlarmDisabled {
+            get {
+                return ResourceManager.GetString("AlarmDisabled", resourceCulture);
+            }
+        }
+        
+        public static string AlarmSnoozing {
+            get {
+                return ResourceManager.GetString("AlarmSnoozing", resourceCulture);
+            }
+        }
+        
             }
         }
         
@@ -118,6 +154,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public static string ConsumerId {
             get {
                 return ResourceManager.GetString("ConsumerId", resourceCulture);
+        public static string CityName {
+            get {
+                return ResourceManager.GetString("CityName", resourceCulture);
+            }
+        }
+        
             }
         }
         

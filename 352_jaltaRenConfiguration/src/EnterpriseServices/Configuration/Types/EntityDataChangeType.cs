@@ -9,6 +9,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
     Edit = 1,
     Modify = Edit,
     Delete = 2,
-    AssignmentChanged = 3
+    AssignmentChanged = 3,
+    // Other names the callers use for the changes above.
+    Insert = Add,
+    Update = Edit
   }
 }
