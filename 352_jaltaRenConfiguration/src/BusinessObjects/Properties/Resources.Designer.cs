@@ -28,42 +28,6 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public static string April {
             get {
                 return ResourceManager.GetString("April", resourceCulture);
-        public static string AccountCode_Text {
-            get {
-                return ResourceManager.GetString("AccountCode_Text", resourceCulture);
-            }
-        }
-        
-        public static string AccountCodeGroup_Text {
-            get {
-                return ResourceManager.GetString("AccountCodeGroup_Text", resourceCulture);
-            }
-        }
-        
-        public static string Agent {
-            get {
-                return ResourceManager.GetString("Agent", resourceCulture);
-            }
-        }
-        
-        public static string AgentGroup {
-            get {
-                return ResourceManager.GetString("AgentGroup", resourceCulture);
-            }
-        }
-        
-        public static string AlarmDisabled {
-            get {
-                return ResourceManager.GetString("AlarmDisabled", resourceCulture);
-            }
-        }
-        
-        public static string AlarmSnoozing {
-            get {
-                return ResourceManager.GetString("AlarmSnoozing", resourceCulture);
-            }
-        }
-        
             }
         }
         
@@ -154,12 +118,6 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public static string ConsumerId {
             get {
                 return ResourceManager.GetString("ConsumerId", resourceCulture);
-        public static string CityName {
-            get {
-                return ResourceManager.GetString("CityName", resourceCulture);
-            }
-        }
-        
             }
         }
         
@@ -1384,6 +1342,66 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public static string ErrorCosDoNotDisturb {
             get {
                 return ResourceManager.GetString("ErrorCosDoNotDisturb", resourceCulture);
+            }
+        }
+        
+        public static string AccountCode_Text {
+            get {
+                return ResourceManager.GetString("AccountCode_Text", resourceCulture);
+            }
+        }
+        
+        public static string AccountCodeGroup_Text {
+            get {
+                return ResourceManager.GetString("AccountCodeGroup_Text", resourceCulture);
+            }
+        }
+        
+        public static string Agent {
+            get {
+                return ResourceManager.GetString("Agent", resourceCulture);
+            }
+        }
+        
+        public static string AgentGroup {
+            get {
+                return ResourceManager.GetString("AgentGroup", resourceCulture);
+            }
+        }
+        
+        public static string AlarmDisabled {
+            get {
+                return ResourceManager.GetString("AlarmDisabled", resourceCulture);
+            }
+        }
+        
+        public static string AlarmSnoozing {
+            get {
+                return ResourceManager.GetString("AlarmSnoozing", resourceCulture);
+            }
+        }
+        
+        public static string ApplyToSubtotal {
+            get {
+                return ResourceManager.GetString("ApplyToSubtotal", resourceCulture);
+            }
+        }
+        
+        public static string AreaName {
+            get {
+                return ResourceManager.GetString("AreaName", resourceCulture);
+            }
+        }
+        
+        public static string CityName {
+            get {
+                return ResourceManager.GetString("CityName", resourceCulture);
+            }
+        }
+        
+        public static string WorkforceScheduling {
+            get {
+                return ResourceManager.GetString("WorkforceScheduling", resourceCulture);
             }
         }
     }
