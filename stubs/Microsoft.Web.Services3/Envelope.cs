@@ -44,6 +44,14 @@ namespace Microsoft.Web.Services3
             get { return (XmlElement)DocumentElement.GetElementsByTagName("Header", SoapNamespace)[0]; }
         }
 
+        /// <summary>The envelope's header, made first when the envelope has none.</summary>
+        public XmlElement CreateHeader()
+        {
+            if (DocumentElement.GetElementsByTagName("Header", SoapNamespace).Count == 0)
+                DocumentElement.PrependChild(CreateElement("soap", "Header", SoapNamespace));
+            return Header;
+        }
+
         public XmlElement Body
         {
             get { return (XmlElement)DocumentElement.GetElementsByTagName("Body", SoapNamespace)[0]; }

@@ -136,6 +136,33 @@ namespace Microsoft.Web.Services3.Xml
         XmlElement GetXml(XmlDocument document);
         void LoadXml(XmlElement element);
     }
+
+    /// <summary>Reads and writes the SOAP 1.2 role and mustUnderstand attributes of a header block.</summary>
+    public class Soap12
+    {
+        public const string Namespace = "http://www.w3.org/2003/05/soap-envelope";
+
+        public void SetActorAttribute(XmlDocument document, XmlElement element, string actor)
+        {
+            element.SetAttribute("role", Namespace, actor);
+        }
+
+        public string GetActorAttribute(XmlElement element)
+        {
+            return element.GetAttribute("role", Namespace);
+        }
+
+        public void SetMustUnderstand(XmlDocument document, XmlElement element, bool mustUnderstand)
+        {
+            element.SetAttribute("mustUnderstand", Namespace, mustUnderstand ? "true" : "false");
+        }
+
+        public bool GetMustUnderstand(XmlElement element)
+        {
+            string value = element.GetAttribute("mustUnderstand", Namespace);
+            return value == "true" || value == "1";
+        }
+    }
 }
 
 // Namespaces the parts name in a using directive without using a type from them.

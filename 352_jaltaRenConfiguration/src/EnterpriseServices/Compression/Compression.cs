@@ -4,7 +4,7 @@ using System.Xml;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Xml;
 
-namespace jaltaRen.Configuration.EnterpriseServices.WSCompression
+namespace jaltaRen.Configuration.EnterpriseServices.Compression
 {
 	/// <summary>
 	/// Provides functionality for compressing and decompressing SOAP messages

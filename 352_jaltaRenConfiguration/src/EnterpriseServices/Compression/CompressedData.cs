@@ -5,7 +5,7 @@ using Microsoft.Web.Services3.Xml;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 
-namespace jaltaRen.Configuration.EnterpriseServices.WSCompression
+namespace jaltaRen.Configuration.EnterpriseServices.Compression
 {
 	/// <summary>
 	/// Represents <CompressedData> elements.
