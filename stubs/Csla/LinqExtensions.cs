@@ -23,6 +23,7 @@ namespace Csla
         public static C FirstOrDefault<T, C>(this BusinessListBase<T, C> list) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).FirstOrDefault();
         public static C FirstOrDefault<T, C>(this BusinessListBase<T, C> list, Func<C, bool> predicate) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).FirstOrDefault(predicate);
         public static IEnumerable<C> Where<T, C>(this BusinessListBase<T, C> list, Func<C, bool> predicate) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).Where(predicate);
+        public static IEnumerable<IGrouping<K, C>> GroupBy<T, C, K>(this BusinessListBase<T, C> list, Func<C, K> keySelector) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).GroupBy(keySelector);
         public static IEnumerable<R> Select<T, C, R>(this BusinessListBase<T, C> list, Func<C, R> selector) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).Select(selector);
         public static R Max<T, C, R>(this BusinessListBase<T, C> list, Func<C, R> selector) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).Max(selector);
         public static List<C> ToList<T, C>(this BusinessListBase<T, C> list) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).ToList();

@@ -118,6 +118,8 @@ namespace jaltaRen.Lookup
         [StringValue("Eastern Standard Time")]Eastern_Standard_Time = 77,
         [StringValue("US Eastern Standard Time")]US_Eastern_Standard_Time = 78,
         [StringValue("Central America Standard Time")]Central_America_Standard_Time = 79,
+        // The name the call accounting code uses for its default zone (Toronto keeps Eastern time).
+        Toronto = Eastern_Standard_Time,
         [StringValue("Central Standard Time")]Central_Standard_Time = 80,
         /// <summary>
         /// The brackets belong to the Windows ID, so the StringValue must keep them exactly.
@@ -132,8 +134,6 @@ namespace jaltaRen.Lookup
         [StringValue("Alaskan Standard Time")] Alaskan_Standard_Time = 88,
         [StringValue("Hawaiian Standard Time")] Hawaiian_Standard_Time = 89,
         [StringValue("Samoa Standard Time")] Samoa_Standard_Time = 90,
-        [StringValue("Dateline Standard Time")] Dateline_Standard_Time = 91,
-        // The name the call accounting code uses for its default zone (Toronto keeps Eastern time).
-        Toronto = Eastern_Standard_Time
+        [StringValue("Dateline Standard Time")] Dateline_Standard_Time = 91
     }
 }

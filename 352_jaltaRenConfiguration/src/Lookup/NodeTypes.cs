@@ -177,9 +177,9 @@ namespace jaltaRen.Lookup
         CallatorMCCExchangeMediaServer = 252,
         Elderix3300MCCExchangeMediaServer = 253,
         Elderix3300MediaServer = 254,
-        Elderix3300VoiceServer = 255,
-        MCCOmniMediaServer = 256,
         // The second Elderix 3300 media server type that media sync maps.
-        Elderix3300MediaServer1 = 257
+        Elderix3300MediaServer1 = 257,
+        Elderix3300VoiceServer = 255,
+        MCCOmniMediaServer = 256
     }
 }

@@ -45,7 +45,6 @@ namespace jaltaRen.BAL.Settings
 		public static string IvrNetworkShared { get { return Get("IvrNetworkShared"); } set { Set("IvrNetworkShared", value); } }
 		public static string ProductVersion { get { return Get("ProductVersion"); } set { Set("ProductVersion", value); } }
 		public static string ServerVersion { get { return Get("ServerVersion"); } set { Set("ServerVersion", value); } }
-		public static string ServicePackLevel { get { return Get("ServicePackLevel"); } set { Set("ServicePackLevel", value); } }
 		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }
 		public static string LogsDir { get { return Get("LogsDir"); } set { Set("LogsDir", value); } }
 		public static bool IsMassTransitReady { get { return GetBool("MassTransitReady"); } set { Set("MassTransitReady", value); } }

@@ -1,78 +1,6 @@
 namespace jaltaRen.Configuration.BusinessObjects.Properties {
     public partial class Resources {
 
-        public static string AccountCode_Text {
-            get {
-                return ResourceManager.GetString("AccountCode_Text", resourceCulture);
-            }
-        }
-        
-        public static string AccountCodeGroup_Text {
-            get {
-                return ResourceManager.GetString("AccountCodeGroup_Text", resourceCulture);
-            }
-        }
-        
-        public static string Agent {
-            get {
-                return ResourceManager.GetString("Agent", resourceCulture);
-            }
-        }
-        
-        public static string AgentGroup {
-            get {
-                return ResourceManager.GetString("AgentGroup", resourceCulture);
-            }
-        }
-        
-        public static string AlarmDisabled {
-            get {
-                return ResourceManager.GetString("AlarmDisabled", resourceCulture);
-            }
-        }
-        
-        public static string AlarmSnoozing {
-            get {
-                return ResourceManager.GetString("AlarmSnoozing", resourceCulture);
-            }
-        }
-        
-        public static string ApplyToSubtotal {
-            get {
-                return ResourceManager.GetString("ApplyToSubtotal", resourceCulture);
-            }
-        }
-        
-        public static string AreaCityCode {
-            get {
-                return ResourceManager.GetString("AreaCityCode", resourceCulture);
-            }
-        }
-        
-        public static string AreaName {
-            get {
-                return ResourceManager.GetString("AreaName", resourceCulture);
-            }
-        }
-        
-        public static string CityExchangeCode {
-            get {
-                return ResourceManager.GetString("CityExchangeCode", resourceCulture);
-            }
-        }
-        
-        public static string CityName {
-            get {
-                return ResourceManager.GetString("CityName", resourceCulture);
-            }
-        }
-        
-        public static string WorkforceScheduling {
-            get {
-                return ResourceManager.GetString("WorkforceScheduling", resourceCulture);
-            }
-        }
-        
         public static string ContactName {
             get {
                 return ResourceManager.GetString("ContactName", resourceCulture);
@@ -682,6 +610,66 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
         public static string DtmfReceiverUnavailableAction_Skip {
             get {
                 return ResourceManager.GetString("DtmfReceiverUnavailableAction_Skip", resourceCulture);
+            }
+        }
+        
+        public static string AccountCode_Text {
+            get {
+                return ResourceManager.GetString("AccountCode_Text", resourceCulture);
+            }
+        }
+        
+        public static string AccountCodeGroup_Text {
+            get {
+                return ResourceManager.GetString("AccountCodeGroup_Text", resourceCulture);
+            }
+        }
+        
+        public static string Agent {
+            get {
+                return ResourceManager.GetString("Agent", resourceCulture);
+            }
+        }
+        
+        public static string AgentGroup {
+            get {
+                return ResourceManager.GetString("AgentGroup", resourceCulture);
+            }
+        }
+        
+        public static string AlarmDisabled {
+            get {
+                return ResourceManager.GetString("AlarmDisabled", resourceCulture);
+            }
+        }
+        
+        public static string AlarmSnoozing {
+            get {
+                return ResourceManager.GetString("AlarmSnoozing", resourceCulture);
+            }
+        }
+        
+        public static string ApplyToSubtotal {
+            get {
+                return ResourceManager.GetString("ApplyToSubtotal", resourceCulture);
+            }
+        }
+        
+        public static string AreaName {
+            get {
+                return ResourceManager.GetString("AreaName", resourceCulture);
+            }
+        }
+        
+        public static string CityName {
+            get {
+                return ResourceManager.GetString("CityName", resourceCulture);
+            }
+        }
+        
+        public static string WorkforceScheduling {
+            get {
+                return ResourceManager.GetString("WorkforceScheduling", resourceCulture);
             }
         }
         

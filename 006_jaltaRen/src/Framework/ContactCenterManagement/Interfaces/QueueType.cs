@@ -23,6 +23,16 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         // Other names the callers use for the types above.
         Extension = Path,
         SocialMedia = OpenMedia,
-        Twitter = OpenMedia
+        Twitter = OpenMedia,
+        // names the queues of the business objects use
+        SMS = Sms,
+        SMSqueue = Sms,
+        Open = OpenMedia,
+        VOICE = Voice,
+        Both = 20,
+        NonACD = 21,
+        Normal = 22,
+        Unified = 23,
+        PhoneCallMultimedia = 24
     }
 }

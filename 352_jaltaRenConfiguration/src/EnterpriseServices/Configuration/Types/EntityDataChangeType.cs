@@ -6,10 +6,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
   public enum EntityDataChangeType
   {
     Add = 0,
-    Edit = 1,
-    Delete = 2,
-    // Other names the callers use for the changes above.
+    // Other names the callers use: Insert for Add, Update for Edit.
     Insert = Add,
-    Update = Edit
+    Update = Edit,
+    Edit = 1,
+    Delete = 2
   }
 }
