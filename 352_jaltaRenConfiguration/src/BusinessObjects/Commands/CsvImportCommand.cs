@@ -222,7 +222,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
 				        {
 					        throw new ImportException(String.Format(Resources.ErrorCSVImportExtensionRealtimeLicenseViolation, extensionsWithRtLicense, licenseInformation.GetAllocation().RemainingCallAccountingExtensionLicenses));
 				        }
-                        foreach (Extension ext in collection)
+                        foreach (Extension ext in collection.OfType<Extension>())
                         {
                             // Extensions of this type are forced to the Trusted service level
                             // before saving, overriding whatever the file supplied.
@@ -236,7 +236,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
 			        {
 				        // Each queue is prepared and saved on its own before the collection-wide
 				        // save below.
-				        foreach (QueueBase queue in collection)
+				        foreach (QueueBase queue in collection.OfType<QueueBase>())
 				        {
 					        CSVImportHelper.CSVConfigureForImport(queue);
                             queue.Save();
