@@ -1,6 +1,7 @@
 namespace jaltaRen.Configuration.BusinessObjects
 {
     using System;
+    using System.Collections.Generic;
 
     using Csla;
 
@@ -42,6 +43,14 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             public static readonly PropertyInfo<string> GatewayID = RegisterProperty<string>(typeof(Callator5000MediaServer),
                 new PropertyInfo<string>("GatewayID", "GatewayID", string.Empty) { FieldName = "GatewayID", FieldType = typeof(string) });
+
+            /// <summary>The voice media server's properties and the gateway id, keyed by property name.</summary>
+            public static IDictionary<string, Csla.Core.IPropertyInfo> GetAll()
+            {
+                var all = new Dictionary<string, Csla.Core.IPropertyInfo>(VoiceMediaServerBase.Properties.GetAll());
+                all[GatewayID.Name] = GatewayID;
+                return all;
+            }
         }
     }
 }

@@ -327,7 +327,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // location.
             if (String.IsNullOrWhiteSpace(ReplyTemplateLocation))
             {
-                return Server.ReplyTemplateLocation;
+                return jaltaRen.BAL.Settings.Server.ReplyTemplateLocation;
             }
             else
             {

@@ -276,6 +276,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblConfig_EmployeeRow : DataRow {
             private tblConfig_EmployeeDataTable tabletblConfig_Employee;
             internal tblConfig_EmployeeRow(DataRowBuilder rb) : base(rb) { this.tabletblConfig_Employee = (tblConfig_EmployeeDataTable)this.Table; }
+            /// <summary>Whether the employee counts for realtime, read as DSAgent's row reads it: all but a wallboard licence.</summary>
+            public bool isRealTime => !this.Table.Columns.Contains("LicenseType") || this.IsNull("LicenseType") || (DSAgent.LicenseTypes)Convert.ToInt32(this["LicenseType"]) != DSAgent.LicenseTypes.Wallboards;
             public System.Guid Pkey { get => (System.Guid)this[this.tabletblConfig_Employee.PkeyColumn]; set => this[this.tabletblConfig_Employee.PkeyColumn] = value; }
             public bool IsPkeyNull() => this.IsNull(this.tabletblConfig_Employee.PkeyColumn);
             public void SetPkeyNull() => this[this.tabletblConfig_Employee.PkeyColumn] = Convert.DBNull;
