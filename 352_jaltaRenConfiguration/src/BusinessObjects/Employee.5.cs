@@ -201,10 +201,10 @@ namespace jaltaRen.Configuration.BusinessObjects
                     // Assigned agents are reloaded first so the list reflects the stored
                     // assignments, not just this edit.
                     var cloudMedia = LookUpManager.MediaServersAll.Where(ms => ms.CloudlinkEnabled).Select(ms => ms.ID).ToList();
-                    base.LoadAssignedAgents();
+                    this.LoadAssignedAgents();
                     // Each matching agent must be real-time and of type MiVoiceBusiness. With no
                     // Cloudlink-enabled servers the list is empty and no agent is posted.
-                    base.AssignedAgents.Where(aAgent => aAgent.IsRealTime && aAgent.MediaServerType == MediaServerType.MiVoiceBusiness && cloudMedia.Contains(aAgent.MediaServerRefId)).ForEach(aAgent => CloudlinkConfigurationHelper.PostAgent(aAgent, false, aAgent.ExtendedProperties));
+                    this.AssignedAgents.Where(aAgent => aAgent.IsRealTime && aAgent.MediaServerType == NodeTypes.MiVoiceBusiness && cloudMedia.Contains(aAgent.MediaServerRefId)).ForEach(aAgent => CloudlinkConfigurationHelper.PostAgent(aAgent, false, aAgent.ExtendedProperties));
                 }
             }
                 else if (CloudlinkConfigurationHelper.EmployeeWritableProperties.Any(k => this.ChangedProperties.Contains(k)))
@@ -258,8 +258,8 @@ namespace jaltaRen.Configuration.BusinessObjects
                         }
                         // Agents are re-posted with chat off even when the user delete was
                         // skipped.
-                        base.LoadAssignedAgents();
-                        base.AssignedAgents.Where(aAgent => aAgent.IsRealTime && aAgent.MediaServerType == MediaServerType.MiVoiceBusiness && cloudMedia.Contains(aAgent.MediaServerRefId)).ForEach(aAgent => CloudlinkConfigurationHelper.PostAgent(aAgent, false, aAgent.ExtendedProperties));
+                        this.LoadAssignedAgents();
+                        this.AssignedAgents.Where(aAgent => aAgent.IsRealTime && aAgent.MediaServerType == NodeTypes.MiVoiceBusiness && cloudMedia.Contains(aAgent.MediaServerRefId)).ForEach(aAgent => CloudlinkConfigurationHelper.PostAgent(aAgent, false, aAgent.ExtendedProperties));
                         }
                     else if (needsPost)
                     {

@@ -5,6 +5,7 @@ using jaltaRen.BAL;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.EnterpriseServices.Client;

@@ -1,3 +1,4 @@
+extern alias RestSharpNew;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
@@ -5,8 +6,8 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RestSharp;
-using RestSharp.Authenticators;
+using RestSharpNew::RestSharp;
+using RestSharpNew::RestSharp.Authenticators;
 using System;
 using System.Linq;
 using Csla;

@@ -17,6 +17,7 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common.HttpClient;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
+using jaltaRen.Framework.Common.Security.Cryptography;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Security.Cryptography;
 

@@ -1745,8 +1745,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
         private static bool UsingCloudlinkChat()
         {
-            return Enterprise.CloudlinkConfigured() ||
-                LookUpManager.MediaServersAll.Any(m => m.CloudlinkEnabled);
+            return jaltaRen.Configuration.BusinessObjects.Enterprise.CloudlinkConfigured() ||
+                LookUpManager.MediaServersAll.Any<MediaServerBase>(m => m.CloudlinkEnabled);
         }
 
         private bool CanManageDevicesInRealTimeInteractive(bool aHasEmployeeLicense, int aSupervisorLicense)

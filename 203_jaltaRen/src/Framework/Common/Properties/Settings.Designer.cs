@@ -202,6 +202,22 @@ namespace jaltaRen.Framework.Common.Properties {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string CloudLinkCloud {
+            get {
+                return ((string)(this["CloudLinkCloud"]));
+            }
+        }
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ServiceAuthenticationToken {
+            get {
+                return ((string)(this["ServiceAuthenticationToken"]));
+            }
+        }
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string DefaultADUserDomain {
             get {
                 return ((string)(this["DefaultADUserDomain"]));

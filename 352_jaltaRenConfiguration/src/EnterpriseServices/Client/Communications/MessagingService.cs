@@ -8,6 +8,7 @@ using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Framework.Common.WCF.ServiceModelEx.Duplex;
+using jaltaRen.Framework.Common.WCF.ServiceModelEx.Hosting;
 using System.Collections.Generic;
 using System;
 using System.Linq;

@@ -1,0 +1,27 @@
+namespace jaltaRen.Framework.Common.CloudLink
+{
+    using System;
+
+    /// <summary>
+    /// CloudLink settings shared by the programs that talk to CloudLink. CloudLinkCloud names the
+    /// cloud (empty, or "public", for the public cloud; any other name is a dev cloud).
+    /// </summary>
+    public static class CloudLinkGlobalSettings
+    {
+        /// <summary>
+        /// Stand-in: the id under which this product is registered with CloudLink's sign-in service.
+        /// That registration is the vendor's and is not on this machine, so the id is empty.
+        /// </summary>
+        public const string CloudLinkAuthenticationClientId = "";
+
+        public static string CloudLinkCloud
+        {
+            get { return Properties.Settings.Default.CloudLinkCloud; }
+        }
+
+        public static bool IsDevCloud
+        {
+            get { return !string.IsNullOrEmpty(CloudLinkCloud) && !string.Equals(CloudLinkCloud, "public", StringComparison.OrdinalIgnoreCase); }
+        }
+    }
+}
