@@ -472,6 +472,11 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             }
         }
         /// <summary>
+        /// Further name/value fields that go with this agent when it is written back to the Cloudlink proxy.
+        /// </summary>
+        public IDictionary<string, string> ExtendedProperties { get; } = new Dictionary<string, string>();
+
+        /// <summary>
         /// Gets or sets the Integrated Softphone Password.
         /// </summary>
         [PropertyMetadata("IntegratedSoftphonePassword")] 

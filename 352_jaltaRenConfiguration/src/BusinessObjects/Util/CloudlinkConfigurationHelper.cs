@@ -453,6 +453,39 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             }
         }
 
+        /// <summary>
+        /// Writes back one agent, keyed by its id, with its employee, media server, dialable number,
+        /// whether chat is on for it, and the given further fields.
+        /// </summary>
+        internal static void PostAgent(Agent agent, bool enableChat, IDictionary<string, string> extendedProperties)
+        {
+            try
+            {
+                var requestContent = new Dictionary<string, string>(extendedProperties ?? new Dictionary<string, string>())
+                {
+                    ["DeviceId"] = agent.ID.ToString(),
+                    ["EmployeeId"] = agent.EmployeeRefId.ToString(),
+                    ["MediaServerId"] = agent.MediaServerRefId.ToString(),
+                    ["Dialable"] = agent.Dialable,
+                    ["IsChatEnabled"] = enableChat.ToString()
+                };
+
+                Logger.Log(Level.Verbose, logToken, "Writing back Agent [{0} - {1}]...", agent.Reporting, agent.Name);
+
+                var response = CloudlinkProxy.PostAsync(
+                    "configuration/agent",
+                    () => new StringContent(JsonConvert.SerializeObject(requestContent), Encoding.UTF8, jSon)).Result;
+
+                CheckResponseAndThrow(response);
+
+                Logger.Log(Level.Verbose, logToken, "Writing back Agent complete.");
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex, string.Format("An error occurred posting Agent {0} - {1} to CloudlinkProxy", agent.Reporting, agent.Name));
+            }
+        }
+
         internal static void DeleteUser(Guid employeeId)
         {
             try
