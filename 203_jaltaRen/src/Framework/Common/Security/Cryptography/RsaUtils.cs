@@ -35,7 +35,7 @@ namespace jaltaRen.Framework.Common.Security.Cryptography
 				var parameters = new CspParameters { KeyContainerName = KeyContainerName, Flags = CspProviderFlags.UseMachineKeyStore };
 				using (var rsa = new RSACryptoServiceProvider(parameters))
 				{
-					return Encoding.UTF8.GetString(rsa.Decrypt(Convert.FromBase64String(encryptedText), true));
+					return Encoding.UTF8.GetString(rsa.Decrypt(Convert.FromBase64String(encryptedText), false));
 				}
 			}
 			catch (Exception ex) when (ex is FormatException || ex is CryptographicException || ex is ArgumentNullException)
