@@ -1,5 +1,7 @@
 using System;
+using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 namespace jaltaRen.Configuration.BusinessObjects.Reporting
 {
@@ -12,6 +14,23 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         protected override string TableName
         {
             get { return Entity<ReportType>.TableName; }
+        }
+
+        /// <summary>
+        /// Narrows the collection to the report types that the installed license's edition offers.
+        /// </summary>
+        public ReportTypeCollection GetAllLicensedReports()
+        {
+            LicenseInformation license = LicenseTracker.Get().GetLicenseInformation();
+
+            if (license.IsBusinessReporter)
+                Where(ReportType.Properties.IsBusinessReporterEdition, true);
+            if (license.IsCallAccountingOnly)
+                Where(ReportType.Properties.IsCallAccountingSupported, true);
+            if (license.IsWorkgroupEdition)
+                Where(ReportType.Properties.IsWorkgroupEdition, true);
+
+            return this;
         }
     }
 }

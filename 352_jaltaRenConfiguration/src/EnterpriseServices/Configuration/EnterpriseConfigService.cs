@@ -239,14 +239,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
                 if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.CloudLink)
                     dataChanges.Where(
                         entity =>
-                        entity.DeviceType == DeviceTypes.Employees.ToString() &&
+                        entity.DeviceType == DeviceTypes.Employee.ToString() &&
                         (entity.ChangeType == EntityDataChangeType.Add || entity.ChangeType == EntityDataChangeType.Edit)).
                         ForEach(
                             entity => CreateCloudLinkUser(entity.ID, request.DataChangeSet.tblConfig_Employee));
 
 			    dataChanges.Where(
                         entity =>
-                        entity.DeviceType == DeviceTypes.Agents.ToString() &&
+                        entity.DeviceType == DeviceTypes.Agent.ToString() &&
                         entity.ChangeType == EntityDataChangeType.Edit).
                         ForEach(
                             entity => UpdateMbgIcpSidePassword(entity.ID, request.DataChangeSet.tblConfig_Agent));
@@ -1725,6 +1725,26 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
             var employeeRow = tblConfig_Employee.Where(e => !CollectionUtil.IsNullOrEmpty(e.EmailAddress) && pkey.Equals(e.Pkey)).FirstOrDefault();
             if (employeeRow != null)
                 PostCloudLinkUser(employeeRow);
+        }
+
+        /// <summary>
+        /// Writes an edited agent's integrated softphone password through to the SIP device on its
+        /// border gateway, as saving the agent does, when that gateway has write-back on.
+        /// </summary>
+        private void UpdateMbgIcpSidePassword(Guid pkey, DSYourSite.tblConfig_AgentDataTable tblConfig_Agent)
+        {
+            var agentRow = tblConfig_Agent.FirstOrDefault(a => a.RowState != DataRowState.Deleted && pkey.Equals(a.Pkey));
+            if (agentRow == null || agentRow.IsIntegratedSoftphonePasswordNull() || agentRow.IsFKGatewayMediaServerNull())
+                return;
+
+            var gateway = LookUpManager.GatewayMediaServers.FirstOrDefault(g => g.ID == agentRow.FKGatewayMediaServer);
+            if (gateway == null || gateway.ServerType != GatewayMediaServerType.ElderixBorderGateway || !gateway.WriteBack)
+                return;
+
+            var agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent.GetByID(pkey);
+            agent.GatewayMediaServerRefId = agentRow.FKGatewayMediaServer;
+            agent.IntegratedSoftphonePassword = agentRow.IntegratedSoftphonePassword;
+            ElderixBorderGatewayWriteBackHelper.UpsertSipDevice(agent);
         }
 
         private void PostCloudLinkUser(DSYourSite.tblConfig_EmployeeRow employeeRow)

@@ -47,6 +47,7 @@ using DeviceTypes = jaltaRen.Lookup.Translation.DeviceTypes;
 using DayOfWeek = System.DayOfWeek;
 using SMTPServer = jaltaRen.Configuration.EnterpriseServices.Management.Types.SMTPServer;
 using ReportParameter = jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter;
+using Report = jaltaRen.Configuration.BusinessObjects.Reporting.Report;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
@@ -2391,7 +2392,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                                 cmd.Parameters.Add("@FKCreator", SqlDbType.UniqueIdentifier, 16, "FKCreator").Value = document.Creator;
                                 cmd.Parameters.Add("@Global", SqlDbType.Bit, 1, "Global").Value = document.Global;
                                 cmd.Parameters.Add("@last_updated_datetime", SqlDbType.DateTime).Value = DateTime.Now;
-                                cmd.Parameters.Add("@ReportType", SqlDbType.Int).Value = (int)jaltaRen.RDL.ReportTypes.ReportType.flexible;
+                                cmd.Parameters.Add("@ReportType", SqlDbType.Int).Value = (int)jaltaRen.Lookup.SupportedReportTypes.FlexibleReport;
                                 if ((int)cmd.ExecuteScalar() != 0)
                                     response.DuplicateReportName = true;
                                 cmd.Parameters.Clear();
@@ -2683,7 +2684,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             try
             {
                 var dir = string.Empty;
-                if (request.RenderType == (int)jaltaRen.RDL.ReportTypes.RenderType.Excel)
+                if (request.RenderType == (int)jaltaRen.RDL.Render.RenderType.Excel)
                 {
                     dir = SettingsManager.Instance.GetSettings().ESReportingSettings.ExcelFileLocation;
                 }

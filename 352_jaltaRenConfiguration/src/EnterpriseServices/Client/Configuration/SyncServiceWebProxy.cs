@@ -283,4 +283,92 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration {
             return false;
         }
     }
+
+    /// <remarks/>
+    public delegate void ApplyChangesCompletedEventHandler(object sender, ApplyChangesCompletedEventArgs e);
+
+    /// <remarks/>
+    public class ApplyChangesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal ApplyChangesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public SyncContext Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((SyncContext)(this.results[0]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    public delegate void GetChangesCompletedEventHandler(object sender, GetChangesCompletedEventArgs e);
+
+    /// <remarks/>
+    public class GetChangesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal GetChangesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public SyncContext Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((SyncContext)(this.results[0]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    public delegate void GetSchemaCompletedEventHandler(object sender, GetSchemaCompletedEventArgs e);
+
+    /// <remarks/>
+    public class GetSchemaCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal GetSchemaCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public SyncSchema Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((SyncSchema)(this.results[0]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    public delegate void GetServerInfoCompletedEventHandler(object sender, GetServerInfoCompletedEventArgs e);
+
+    /// <remarks/>
+    public class GetServerInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal GetServerInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public SyncServerInfo Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((SyncServerInfo)(this.results[0]));
+            }
+        }
+    }
 }

@@ -37,7 +37,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public delegate void tblConfig_AccountCodeRowChangeEventHandler(object sender, tblConfig_AccountCodeRowChangeEvent e);
         public partial class tblConfig_AgentDataTable : DSYourSiteTable<tblConfig_AgentRow> {
-            public tblConfig_AgentDataTable() : base("tblConfig_Agent", "FKEmployee", typeof(System.Guid), "FKNode", typeof(System.Guid), "FirstName", typeof(string), "IsOffboardVoice", typeof(bool), "LastName", typeof(string), "Pkey", typeof(System.Guid), "Reporting", typeof(string), "IsEnabledForMitai", typeof(bool), "IsHotDesking", typeof(bool), "FKCOS", typeof(System.Guid), "FKCOR", typeof(System.Guid), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "IsExternalHotDeskUserEnabled", typeof(bool), "HotDeskUserExternalDialingPrefix", typeof(string), "HotDeskUserExternalNumber", typeof(string), "FKMasterAgent", typeof(string), "FKSite", typeof(string), "FKFailOver", typeof(string), "LastModifiedIdentity", typeof(string), "CreatedBy", typeof(string), "ModifiedBy", typeof(string)) { }
+            public tblConfig_AgentDataTable() : base("tblConfig_Agent", "FKEmployee", typeof(System.Guid), "FKNode", typeof(System.Guid), "FirstName", typeof(string), "IsOffboardVoice", typeof(bool), "LastName", typeof(string), "Pkey", typeof(System.Guid), "Reporting", typeof(string), "IsEnabledForMitai", typeof(bool), "IsHotDesking", typeof(bool), "FKCOS", typeof(System.Guid), "FKCOR", typeof(System.Guid), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "IsExternalHotDeskUserEnabled", typeof(bool), "HotDeskUserExternalDialingPrefix", typeof(string), "HotDeskUserExternalNumber", typeof(string), "FKMasterAgent", typeof(string), "FKSite", typeof(string), "FKFailOver", typeof(string), "LastModifiedIdentity", typeof(string), "CreatedBy", typeof(string), "ModifiedBy", typeof(string), "IntegratedSoftphonePassword", typeof(string), "FKGatewayMediaServer", typeof(System.Guid)) { }
             internal tblConfig_AgentDataTable(DataTable table) : base(table) { }
             public DataColumn FKEmployeeColumn => Columns["FKEmployee"];
             public DataColumn FKNodeColumn => Columns["FKNode"];
@@ -61,6 +61,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataColumn LastModifiedIdentityColumn => Columns["LastModifiedIdentity"];
             public DataColumn CreatedByColumn => Columns["CreatedBy"];
             public DataColumn ModifiedByColumn => Columns["ModifiedBy"];
+            public DataColumn IntegratedSoftphonePasswordColumn => Columns["IntegratedSoftphonePassword"];
+            public DataColumn FKGatewayMediaServerColumn => Columns["FKGatewayMediaServer"];
             public tblConfig_AgentRow NewtblConfig_AgentRow() => (tblConfig_AgentRow)NewRow();
             public void AddtblConfig_AgentRow(tblConfig_AgentRow row) => Rows.Add(row);
             public void RemovetblConfig_AgentRow(tblConfig_AgentRow row) => Rows.Remove(row);
@@ -75,6 +77,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblConfig_AgentRow { public System.Guid Pkey { get => (System.Guid)this[this.tabletblConfig_Agent.PkeyColumn]; set => this[this.tabletblConfig_Agent.PkeyColumn] = value; } }
         public partial class tblConfig_AgentRow { public string Reporting { get => (string)this[this.tabletblConfig_Agent.ReportingColumn]; set => this[this.tabletblConfig_Agent.ReportingColumn] = value; } }
         public partial class tblConfig_AgentRow { public tblEnterpriseConfig_NodeRow tblEnterpriseConfig_NodeRow { get => ((DSYourSite)this.Table.DataSet).tblEnterpriseConfig_Node.FindByPkey((Guid)this["FKNode"]); set => this["FKNode"] = value.Pkey; } }
+        public partial class tblConfig_AgentRow { public bool IsIntegratedSoftphonePasswordNull() => this.IsNull(this.tabletblConfig_Agent.IntegratedSoftphonePasswordColumn); }
+        public partial class tblConfig_AgentRow { public string IntegratedSoftphonePassword { get => (string)this[this.tabletblConfig_Agent.IntegratedSoftphonePasswordColumn]; set => this[this.tabletblConfig_Agent.IntegratedSoftphonePasswordColumn] = value; } }
+        public partial class tblConfig_AgentRow { public bool IsFKGatewayMediaServerNull() => this.IsNull(this.tabletblConfig_Agent.FKGatewayMediaServerColumn); }
+        public partial class tblConfig_AgentRow { public System.Guid FKGatewayMediaServer { get => (System.Guid)this[this.tabletblConfig_Agent.FKGatewayMediaServerColumn]; set => this[this.tabletblConfig_Agent.FKGatewayMediaServerColumn] = value; } }
         public partial class tblConfig_AgentRow { private tblConfig_AgentDataTable tabletblConfig_Agent; }
         public partial class tblConfig_AgentRow {
             internal tblConfig_AgentRow(DataRowBuilder rb) : base(rb) { this.tabletblConfig_Agent = (tblConfig_AgentDataTable)this.Table; }
@@ -2198,7 +2204,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblEnterpriseConfig_EnterpriseRow { public string ScheduleSyncFrequency { get => (string)this[this.tabletblEnterpriseConfig_Enterprise.ScheduleSyncFrequencyColumn]; set => this[this.tabletblEnterpriseConfig_Enterprise.ScheduleSyncFrequencyColumn] = value; } }
         public partial class tblEnterpriseConfig_EnterpriseRow { public System.Guid SyncStamp { get => (System.Guid)this[this.tabletblEnterpriseConfig_Enterprise.SyncStampColumn]; set => this[this.tabletblEnterpriseConfig_Enterprise.SyncStampColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeDataTable : DSYourSiteTable<tblEnterpriseConfig_NodeRow> {
-            public tblEnterpriseConfig_NodeDataTable() : base("tblEnterpriseConfig_Node", "FKNodeType", typeof(int), "FKSite", typeof(System.Guid), "IPPort", typeof(int), "Name", typeof(string), "NodeID", typeof(int), "Pkey", typeof(System.Guid), "IPAddress", typeof(string)) { }
+            public tblEnterpriseConfig_NodeDataTable() : base("tblEnterpriseConfig_Node", "FKNodeType", typeof(int), "FKSite", typeof(System.Guid), "IPPort", typeof(int), "Name", typeof(string), "NodeID", typeof(int), "Pkey", typeof(System.Guid), "IPAddress", typeof(string), "EnableManualSummary", typeof(bool)) { }
             internal tblEnterpriseConfig_NodeDataTable(DataTable table) : base(table) { }
             public DataColumn FKNodeTypeColumn => Columns["FKNodeType"];
             public DataColumn FKSiteColumn => Columns["FKSite"];
@@ -2207,6 +2213,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataColumn NodeIDColumn => Columns["NodeID"];
             public DataColumn PkeyColumn => Columns["Pkey"];
             public DataColumn IPAddressColumn => Columns["IPAddress"];
+            public DataColumn EnableManualSummaryColumn => Columns["EnableManualSummary"];
             public tblEnterpriseConfig_NodeRow NewtblEnterpriseConfig_NodeRow() => (tblEnterpriseConfig_NodeRow)NewRow();
             public void AddtblEnterpriseConfig_NodeRow(tblEnterpriseConfig_NodeRow row) => Rows.Add(row);
             public void RemovetblEnterpriseConfig_NodeRow(tblEnterpriseConfig_NodeRow row) => Rows.Remove(row);
@@ -2221,6 +2228,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblEnterpriseConfig_NodeRow { public int NodeID { get => (int)this[this.tabletblEnterpriseConfig_Node.NodeIDColumn]; set => this[this.tabletblEnterpriseConfig_Node.NodeIDColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { public System.Guid Pkey { get => (System.Guid)this[this.tabletblEnterpriseConfig_Node.PkeyColumn]; set => this[this.tabletblEnterpriseConfig_Node.PkeyColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { public string IPAddress { get => (string)this[this.tabletblEnterpriseConfig_Node.IPAddressColumn]; set => this[this.tabletblEnterpriseConfig_Node.IPAddressColumn] = value; } }
+        public partial class tblEnterpriseConfig_NodeRow { public bool EnableManualSummary { get => (bool)this[this.tabletblEnterpriseConfig_Node.EnableManualSummaryColumn]; set => this[this.tabletblEnterpriseConfig_Node.EnableManualSummaryColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { private tblEnterpriseConfig_NodeDataTable tabletblEnterpriseConfig_Node; }
         public partial class tblEnterpriseConfig_NodeRow { public tblLookup_NodeTypeRow tblLookup_NodeTypeRow { get => ((DSYourSite)this.Table.DataSet).tblLookup_NodeType.FindByPKey(this.FKNodeType); set => this.FKNodeType = value.PKey; } }
         public partial class tblEnterpriseConfig_NodeRow {

@@ -1,0 +1,50 @@
+namespace jaltaRen.BAL
+{
+    /// <summary>
+    /// Sorts the media server node types into the kinds of media that reporting summarizes.
+    /// </summary>
+    public static class MediaTypeHelper
+    {
+        /// <summary>
+        /// The voice switches whose devices the server monitors itself (SX-200, SX-2000, 3300 ICP, Callator 5000).
+        /// </summary>
+        public static bool IsVoiceMedia(this NodeTypes nodeType)
+        {
+            switch (nodeType)
+            {
+                case NodeTypes.SX200ACD:
+                case NodeTypes.SX2000ACD:
+                case NodeTypes.SX200ACDwithRealTime:
+                case NodeTypes.SX2000UCD:
+                case NodeTypes.SX2000withMiTAI:
+                case NodeTypes.ICP3300:
+                case NodeTypes.ICP3300withMiTAI:
+                case NodeTypes.Callator5000:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// The multimedia contact center media: email, web chat, open media and SMS.
+        /// </summary>
+        public static bool IsExchangeMedia(this NodeTypes nodeType)
+        {
+            return nodeType == NodeTypes.MCCEmail || nodeType == NodeTypes.MCCWebChat || nodeType == NodeTypes.MCCOpenMedia || nodeType == NodeTypes.MCCSms;
+        }
+
+        public static bool IsVWMMedia(this NodeTypes nodeType)
+        {
+            return nodeType == NodeTypes.VWM;
+        }
+
+        /// <summary>
+        /// Voice off the monitored switches: SIP.
+        /// </summary>
+        public static bool IsOffboardMedia(this NodeTypes nodeType)
+        {
+            return nodeType == NodeTypes.SIP;
+        }
+    }
+}
