@@ -1737,7 +1737,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
             if (agentRow == null || agentRow.IsIntegratedSoftphonePasswordNull() || agentRow.IsFKGatewayMediaServerNull())
                 return;
 
-            var gateway = LookUpManager.GatewayMediaServers.FirstOrDefault(g => g.ID == agentRow.FKGatewayMediaServer);
+            var gateway = LookUpManager.GatewayMediaServers.FirstOrDefault<GatewayMediaServer>(g => g.ID == agentRow.FKGatewayMediaServer);
             if (gateway == null || gateway.ServerType != GatewayMediaServerType.ElderixBorderGateway || !gateway.WriteBack)
                 return;
 
