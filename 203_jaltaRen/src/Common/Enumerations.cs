@@ -97,7 +97,10 @@ namespace jaltaRen.Common
         // the statistic the callback abandon queue condition tests
         MTOT = 13,
         // the statistic a prompt queue member reads by default
-        Voice = 14
+        Voice = 14,
+        // statistics a queue condition shows as seconds, and one it shows as true/false
+        eWaitTimeForLongest_FromAgent = 15, eWaitTimeForLongestAVG = 16, eWaitTimeForLongest_FromVisitor = 17,
+        eSecondsInQueue = 18, SecondsFromLastCall = 19, IsPlayingNothingAvailable = 20
     }
 
     public enum ePFHourFormat

@@ -19,6 +19,8 @@ namespace jaltaRen.Lookup
         ASL = 7,
         ALOS = 8,
         ATWT = 9,
-        ATA = 10
+        ATA = 10,
+        // the names a new spectrum's starting thresholds are chosen by
+        Abandoned = Abandon, ServiceLevel = GOSL, Entered = 11, Coallesced = 12, Offered = 13
     }
 }

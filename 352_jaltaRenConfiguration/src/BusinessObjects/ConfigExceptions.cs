@@ -61,4 +61,21 @@ namespace jaltaRen.Configuration.BusinessObjects
         #endregion
     }
 
+    /// <summary>
+    /// Raised when a media server has no free COS entry left to take a default type.
+    /// </summary>
+    [Serializable]
+    public class COSException : ConfigException
+    {
+        public COSException(string aMessage)
+            : base(aMessage)
+        {
+        }
+
+        // This constructor is for deserialization.
+        public COSException(SerializationInfo aInfo, StreamingContext aContext)
+            : base(aInfo, aContext)
+        {
+        }
+    }
 }

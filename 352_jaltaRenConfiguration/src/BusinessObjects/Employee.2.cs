@@ -800,12 +800,12 @@ namespace jaltaRen.Configuration.BusinessObjects
             
             aCriteria.Entity.LoadAssignedAgents();
             
-            IQueryable<Agent> _mccAgents = 
+            var _mccAgents = 
                 from agent in aCriteria.Entity.AssignedAgents
                 where MediaServerCollection.MCCNodeTypes.Contains(agent.MediaServerType)
                 select agent;
             
-            IQueryable<Agent> _sipAgents = 
+            var _sipAgents = 
                 from agent in aCriteria.Entity.AssignedAgents
                 where MediaServerCollection.SIPNodeTypes.Contains(agent.MediaServerType)
                 select agent;
@@ -828,6 +828,16 @@ namespace jaltaRen.Configuration.BusinessObjects
         }
 
         #region prevent.strange.behavior.with.dirty.flag
+
+        public static partial class Properties
+        {
+            // Names raised when an assignment list changes; the save reads them from ChangedProperties.
+            public const string AssignedOvertime = "AssignedOvertime";
+            public const string AssignedAvailability = mAssignedAvailability;
+            public const string AssignedTimeOffAmountOverride = "AssignedTimeOffAmountOverride";
+            public const string AssignedTimeOff = "AssignedTimeOff";
+            public const string AssignedSkill = "AssignedSkill";
+        }
         
         public void FireOvertimeChanged () {
         	PropertyHasChanged (Properties.AssignedOvertime);

@@ -140,7 +140,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				// either list is empty.
 				var assignedAgents = mNewlyAddedAgentCollection.ToList();
 				if (assignedAgents.Any() && agentGroups.Any())
-					agentGroups.ForEach(agentGroup => agentGroup.AddRange(assignedAgents));
+					agentGroups.ForEach(agentGroup => agentGroup.AddToGroup(assignedAgents.Select(agent => agent.ID)));
 			}
 
 			if (mOvertimeAssignmentsCollection != null && mOvertimeAssignmentsCollection.IsDirty)

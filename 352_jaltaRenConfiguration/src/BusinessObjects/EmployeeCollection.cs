@@ -452,11 +452,10 @@ namespace jaltaRen.Configuration.BusinessObjects
 
             if (icpMediaServer != null)
             {
-                // Hot-desking servers default to the agent-extension CoS; the others use the RSP
-                // platform CoS.
+                // Hot-desking servers default to the agent CoS; the others use the extension CoS.
                 var cosDefaultType = icpMediaServer.HasACDHotDesking
-                    ? CosDefaultType.AgentExtension
-                    : CosDefaultType.RspPlatform;
+                    ? CosDefaultType.Agent
+                    : CosDefaultType.Extension;
                 defaultCosId =
                     (icpMediaServer.GetCosOptionsCollection().Where(COS.Properties.DefaultType, cosDefaultType)
                         .FirstOrDefault()).ID;

@@ -511,7 +511,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // Reads the property named in the rule arguments through reflection, so it is only
             // valid for Guid properties.
             Boolean lResult = (target as QueueControlPlan).AffectedQueue != 2 ||
-                      ((Guid)Utilities.CallByName(target, e.PropertyName, CallType.Get) != Guid.Empty);
+                      ((Guid)Microsoft.VisualBasic.Interaction.CallByName(target, e.PropertyName, Microsoft.VisualBasic.CallType.Get) != Guid.Empty);
             return lResult;
         }
         #endregion

@@ -477,7 +477,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </summary>
         private void CreateStandardLicenseWorkflows()
         {
-            var cultureInfo = new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId));
+            var cultureInfo = new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId));
             Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Creating standard IVR workflows for Site {0}", SiteRefId);
             var licensing = LicenseTracker.Get();
             var information = licensing.GetLicenseInformation();
@@ -515,7 +515,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </summary>
         private void CreatePremiumLicenseWorkflows()
         {
-            var cultureInfo = new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId));
+            var cultureInfo = new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId));
             Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Creating premium IVR workflows for Site {0}.", SiteRefId);
             WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineAbandonedCallbackOutbound, WorkflowType.CallBackOutbound, SiteRefId, cultureInfo);
             IWorkflowEntity subVoiceCallbackOutboundWorkflow = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineVoiceCallbackOutbound, WorkflowType.CallBackOutbound, SiteRefId, cultureInfo);
@@ -539,7 +539,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             try
             {
-                var cultureInfo = new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId));
+                var cultureInfo = new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId));
                 Logger.Log(Level.Info, "Creating Default Inbound SMS Voice Callback Subroutine for Site {0}.", SiteRefId);
 
                 WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineDefaultInboundSMSVoiceCallback, WorkflowType.InboundSMSVoiceCallback, SiteRefId, cultureInfo);
@@ -558,7 +558,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             try
             {
-                var cultureInfo = new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId));
+                var cultureInfo = new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId));
                 Logger.Log(Level.Info, "Creating Default Chat Email Transcript Subroutine for Site {0}.", SiteRefId);
 
                 WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineChatResponseEmailTranscript, WorkflowType.ChatResponseEmailTranscript, SiteRefId, cultureInfo);
@@ -1428,7 +1428,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 File.WriteAllText(sourceworkflowPath, activityDocument.ToString());
                 
                 //create workflow and register it
-                WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineDOQCallBackRequest,WorkflowType.DialOutOfQueue, SiteRefId, new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId)));
+                WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineDOQCallBackRequest,WorkflowType.DialOutOfQueue, SiteRefId, new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId)));
             }
             catch (Exception ex)
             {
@@ -1449,15 +1449,15 @@ namespace jaltaRen.Configuration.BusinessObjects
             {
                 var workflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackSave);
                 Logger.Log(Level.Info, "CreateDefaultHPiQWorkflows - Creating Subroutine '{0}' ...", workflowName);
-                var workflowSubSave = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackSave, WorkflowType.HPiQ, SiteRefId, new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId)));
+                var workflowSubSave = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackSave, WorkflowType.HPiQ, SiteRefId, new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId)));
                 
                 workflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackAgentAnswer);
                 Logger.Log(Level.Info, "CreateDefaultHPiQWorkflows - Creating Subroutine '{0}' ...", workflowName);
-                var workflowSubAgentAnswer = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackAgentAnswer, WorkflowType.HPiQ, SiteRefId, new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId)));
+                var workflowSubAgentAnswer = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackAgentAnswer, WorkflowType.HPiQ, SiteRefId, new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId)));
 
                 workflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.HPiQCallback);
                 Logger.Log(Level.Info, "CreateDefaultHPiQWorkflows - Creating Workflow '{0}' ...", workflowName);
-                var callFlowXmlPath = WorkflowEntity<Callflow>.CreateWorkflow<Callflow>(DefaultWorkflowProvider.DefaultWorkflow.HPiQCallback, WorkflowType.HPiQ, SiteRefId, new System.Globalization.CultureInfo(Utility.getLanguageCodeForID(LanguageRefId))).GetXamlFile().ToString();
+                var callFlowXmlPath = WorkflowEntity<Callflow>.CreateWorkflow<Callflow>(DefaultWorkflowProvider.DefaultWorkflow.HPiQCallback, WorkflowType.HPiQ, SiteRefId, new System.Globalization.CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(LanguageRefId))).GetXamlFile().ToString();
                 XElement xElement = XElement.Load(callFlowXmlPath);
                 
                 var connectToCallerActivity = xElement.Elements().Descendants().Where(n => n.Name.LocalName.ToLower() == XName.Get("ConnectToCallerActivity").LocalName.ToLower()).FirstOrDefault();

@@ -124,10 +124,10 @@ namespace jaltaRen.Configuration.BusinessObjects
             // The default inbound workflow's validation rule is turned off on this instance only.
             result.InboundWorkflow.EnableValidationRule = false;
 
-            // The response workflow comes from the latest platform's SMS response default rather
-            // than from the named default used for inbound.
+            // The response workflow comes from the SMS platform's response default rather than
+            // from the named default used for inbound.
             result.ResponseWorkflow =
-                DefaultWorkflowProvider.GetDefaultWorkFlow(PlatformType.Latest, WorkflowType.SmsResponse);
+                DefaultWorkflowProvider.GetDefaultWorkFlow(PlatformType.SMS, WorkflowType.SmsResponse);
             result.ResponseWorkflow.EnableValidationRule = false;
 
             return result;

@@ -41,7 +41,8 @@ namespace jaltaRen.Security.Cryptography
 			{
 				saltValue = CreateSalt();
 			}
-			return System.Convert.ToBase64String(GetEncryptor(hashType).ComputeHash(System.Text.Encoding.UTF8.GetBytes(saltValue + originalString)));
+			HashAlgorithm encryptor = hashType == HashType.HmacSHA1 ? new HMACSHA1(System.Text.Encoding.UTF8.GetBytes(saltValue)) : GetEncryptor(hashType);
+			return System.Convert.ToBase64String(encryptor.ComputeHash(System.Text.Encoding.UTF8.GetBytes(saltValue + originalString)));
 		}
 
 		private static HashAlgorithm GetEncryptor(HashType type)

@@ -8,7 +8,7 @@ namespace jaltaRen.Security.Cryptography
   public enum HashType : byte
   {
     /// <summary>
-    /// The enum's underlying type is byte, so members are numbered implicitly from 0 to 4.
+    /// The enum's underlying type is byte, so members are numbered implicitly from 0 to 5.
     /// Inserting a member shifts every later value.
     /// </summary>
     MD5 = 0,
@@ -16,6 +16,7 @@ namespace jaltaRen.Security.Cryptography
     SHA1,
     SHA256,
     SHA384,
-    SHA512
+    SHA512,
+    HmacSHA1
   }
 }

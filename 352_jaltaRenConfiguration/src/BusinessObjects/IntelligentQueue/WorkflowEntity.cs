@@ -649,7 +649,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // database are not seen.
             return m_promptWorkflowCollection ??
                    (m_promptWorkflowCollection =
-                    new PromptWorkflowMemberCollection().Where(this).OrderBy(
+                    new PromptWorkflowMemberCollection().Where(this, false).OrderBy(
                         PromptWorkflowMember.Properties.Name).Load());
         }
 
@@ -1355,8 +1355,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 
         private List<XElement> GetElementsByAttributeName(XElement doc, Guid subActId, string attributeName)
         {
+            // Distinct by key is declared both in CollectionUtil and in the Freeswitch utilities.
             return
-                    doc.Descendants().Where((XElement c) =>
+                    CollectionUtil.Distinct(doc.Descendants().Where((XElement c) =>
                                                 {
                                                     if (c.Attribute(attributeName) != null)
                                                     {
@@ -1368,8 +1369,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                                                     {
                                                         return false;
                                                     }
-                                                }).
-                        Distinct(s => s.Attribute(attributeName).Value).ToList();
+                                                }),
+                        s => s.Attribute(attributeName).Value).ToList();
         }
 
         private string GetIdFromElement(XElement item)

@@ -57,7 +57,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Notifications
         // Each resync loads a fresh clone and erases it after copying, so CollectionToObserve
         // itself stays unloaded.
         var criteria = CollectionToObserve.CloneCriteria().Load();
-        var list = criteria.ToList();
+        var list = criteria.ToList<TEntity>();
         criteria.EraseAll();
 
         return list;

@@ -294,10 +294,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         {
             // The removal state is read here, before ResetState clears it below, because that call
             // would also clear the flag that decides whether to reload.
-            bool reload = ReportAssignmentHelper.PagingStateHelper.MembersRemoved.Any();
+            bool reload = ReportAssignmentHelper.PagingStateHelper.MembersRemoved.Any<Report>();
 
             // Remove un-assigned members from this schedule
-            if (ReportAssignmentHelper.PagingStateHelper.MembersRemoved != null && ReportAssignmentHelper.PagingStateHelper.MembersRemoved.Any())
+            if (ReportAssignmentHelper.PagingStateHelper.MembersRemoved != null && ReportAssignmentHelper.PagingStateHelper.MembersRemoved.Any<Report>())
             {
                 // Each report taken off this schedule is deleted by its key from tblReport_Base.
                 // It runs on the connection supplied by the caller, after the schedule row itself

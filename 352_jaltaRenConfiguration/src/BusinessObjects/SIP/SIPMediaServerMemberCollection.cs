@@ -43,7 +43,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP {
     public void ResetLowestThreshold() {
       // Picks the member with the smallest threshold; ties go to the first in enumeration order,
       // since OrderBy is stable. An empty collection changes nothing.
-      var lMember = this.OrderBy(x => x.Threshold).FirstOrDefault();
+      var lMember = this.OrderBy<SIPMediaServerMember, int>(x => x.Threshold).FirstOrDefault();
       if (lMember != null) {
         lMember.Threshold = 0;
       }

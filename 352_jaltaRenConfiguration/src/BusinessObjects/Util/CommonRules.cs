@@ -242,7 +242,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
         public class RegExRuleArgs : RuleArgs
         {
-            public enum NullResultOptions { ReturnFalse, ReturnTrue, ConvertToEmptyString }
+            public enum NullResultOptions { ReturnFalse, ReturnTrue, ConvertToEmptyString, NullOrEmptyReturnTrue }
 
             public static string GetPattern(RegExPatterns aPattern) => CommonRules.GetPattern(aPattern);
 
@@ -257,6 +257,12 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
             public RegExRuleArgs(string aPropertyName, RegExPatterns aPattern, RuleSeverity aSeverity, string aDescription)
                 : this(aPropertyName, GetPattern(aPattern), aSeverity, aDescription) { }
+
+            public RegExRuleArgs(string aPropertyName, RegExPatterns aPattern, RuleSeverity aSeverity, string aDescription, NullResultOptions aNullResult)
+                : this(aPropertyName, GetPattern(aPattern), aSeverity, aDescription)
+            {
+                NullResult = aNullResult;
+            }
 
             public RegExRuleArgs(string aPropertyName, string aPattern)
                 : base(aPropertyName)
@@ -286,6 +292,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         {
             RegExRuleArgs lArgs = (RegExRuleArgs)aArgs;
             object lValue = GetValue(aTarget, aArgs);
+            if (lArgs.NullResult == RegExRuleArgs.NullResultOptions.NullOrEmptyReturnTrue && (lValue == null || string.Empty.Equals(lValue)))
+            {
+                return true;
+            }
             if (lValue == null)
             {
                 if (lArgs.NullResult == RegExRuleArgs.NullResultOptions.ReturnTrue)

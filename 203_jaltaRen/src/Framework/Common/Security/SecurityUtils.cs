@@ -30,5 +30,29 @@ namespace jaltaRen.Framework.Common.Security
         {
             return Decrypt(aStore.EncryptedPassword);
         }
+
+        /// <summary>
+        /// The strength rule an employee's new password must meet: a length within these bounds.
+        /// </summary>
+        public static class PasswordCheck
+        {
+            private const int MinLength = 8;
+            private const int MaxLength = 64;
+
+            public static int GePasswordMinLength()
+            {
+                return MinLength;
+            }
+
+            public static int GePasswordMaxLength()
+            {
+                return MaxLength;
+            }
+
+            public static bool IsValidPassword(string aPassword)
+            {
+                return aPassword != null && aPassword.Length >= MinLength && aPassword.Length <= MaxLength;
+            }
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
       // The result is one representative prompt per case-insensitive category, ordered by that
       // category's original casing.
       var lstUnique =
-          prompts.GroupBy(prompt => prompt, prompt => prompt.Category
+          prompts.GroupBy<Prompt, Prompt, string>(prompt => prompt, prompt => prompt.Category
               ).Select(myGroup => myGroup.Key).Distinct(comparer).OrderBy(d => d.Category).ToList();
 
       var promptCollection = new PromptCollection();
@@ -204,7 +204,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
         );
 
-        mTotalCustomRecords = collection.Count();
+        mTotalCustomRecords = collection.Count<PromptRecording>();
       }
       else
         Logger.Log(Level.Warning, "Directory {0} could not be found which means no recordings will be created", directory);

@@ -669,6 +669,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             new FireEventDel(MessagingService.FireEvent).BeginInvoke(req, callback, asyncState);
         }
 
+        /// <summary>
+        /// Older form: FireEventRequest carries neither flag, so the event is fired as
+        /// FireAsync(message, callback, asyncState, enableThrottling, servicesOnly) fires it.
+        /// </summary>
+        [Obsolete("ignoreRouterState and isOnlyUpdateIQData are not carried by the request")]
+        public void FireAsync(Message message, AsyncCallback callback, Object asyncState, bool ignoreRouterState, bool isOnlyUpdateIQData, bool enableThrottling = false, bool servicesOnly = false)
+        {
+            FireAsync(message, callback, asyncState, enableThrottling, servicesOnly);
+        }
+
         #endregion
 
         private delegate FireEventResponse FireEventDel(FireEventRequest msg);
