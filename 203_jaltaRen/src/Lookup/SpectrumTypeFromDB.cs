@@ -21,6 +21,6 @@ namespace jaltaRen.Lookup
         ATWT = 9,
         ATA = 10,
         // the names a new spectrum's starting thresholds are chosen by
-        Abandoned = Abandon, ServiceLevel = GOSL, Entered = 11, Coallesced = 12, Offered = 13
+        Entered = 11, Coallesced = 12, Offered = 13, ServiceLevel = 14
     }
 }

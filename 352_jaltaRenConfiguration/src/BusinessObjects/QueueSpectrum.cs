@@ -195,7 +195,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                     // which become ThreshHold1 through ThreshHold9 in order.
                     newSpec.SetThresholdsAs(TimeSpan.FromSeconds, 5, 10, 15, 20, 30, 40, 60, 80, 120);
                     break;
-                case SpectrumTypeFromDB.Abandoned:
+                case SpectrumTypeFromDB.Abandon:
                     newSpec.SetThresholdsAs(TimeSpan.FromSeconds, 10, 60, 180, 240, 300, 360, 420, 480, 540);
                     break;
                 case SpectrumTypeFromDB.ServiceLevel:
