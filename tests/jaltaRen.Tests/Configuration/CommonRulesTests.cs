@@ -48,6 +48,17 @@ namespace jaltaRen.Tests.Configuration
             Assert.Equal(valid, CommonRules.RegExMatch(With(value), args));
         }
 
+        [Theory]
+        [InlineData("", true)]
+        [InlineData("9", true)]
+        [InlineData("9a", false)]
+        public void An_optional_dialable_number_passes_when_blank(string value, bool valid)
+        {
+            var args = new CommonRules.RegExRuleArgs("IPAddress", CommonRules.RegExPatterns.DialableNumber, RuleSeverity.Error, "invalid",
+                CommonRules.RegExRuleArgs.NullResultOptions.NullOrEmptyReturnTrue);
+            Assert.Equal(valid, CommonRules.RegExMatch(With(value), args));
+        }
+
         [Fact]
         public void A_character_may_appear_only_as_often_as_the_count_allows()
         {
