@@ -76,8 +76,8 @@ namespace jaltaRen.Lookup
     public enum DeviceTypes
     {
         /// <summary>
-        /// The numbers are explicit and have gaps at 19–27 and 47, which must stay unused so
-        /// existing values keep their meaning.
+        /// The numbers are explicit; 19-27 are the iQueue types (declared at the end) and 47 is
+        /// unused, so existing values keep their meaning.
         /// </summary>
         AccountCode = 1,
         Agent = 2,
@@ -188,6 +188,33 @@ namespace jaltaRen.Lookup
         InvalidDevice = NoDevice,
         DN = VoiceExtension,
         ACD = AgentGroup,
+        // The iQueue types in the gap 19-27, with the numbers the configuration transformers give their tables
+        // (tblConfig_IQueueAction 19, ...ActionGroup 20, ...ExitReason 23), and the names the transformers use.
+        IQueueAction = 19,
+        IQueueActionGroup = 20,
+        IQueueVoiceCallbackQueue = 21,
+        IQueueVoiceCallbackQueueGroup = 22,
+        IQueueExitReason = 23,
+        IQueueWebCallbackQueue = 26,
+        IQueueWebCallbackQueueGroup = 27,
+        ExitReason = IQueueExitReason,
+        SchedName = Schedule6120,
+        CMSNode = Site,
+        ENTNode = MediaServer,
+        ClientMachine = Computer,
+        RoutePlan = TrafficRoutePlan,
+        RouteList = TrafficRouteList,
+        Route = TrafficRoute,
+        AttendantGroup = TrafficAttendantGroup,
+        AttendantConsole = TrafficAttendantConsole,
+        Attendant = TrafficAttendant,
+        DTMFGroup = TrafficDTMFGroup,
+        // types of the transformers' lookup that the list lacks (the skill types share the extension tables)
+        IQueueActionGroupMember = 115,
+        SkillsetDefinition = 116,
+        SkillsetGroup = 117,
+        SkillDefinition = 118,
+        SkillGroup = 119,
     };
 
     public enum EmployeeRoles

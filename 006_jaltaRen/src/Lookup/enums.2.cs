@@ -335,7 +335,8 @@ namespace jaltaRen.Lookup
     {
         Queue = 2,
         AgentGroup = 3,
-        QueueGroup = 5
+        QueueGroup = 5,
+        Group = AgentGroup
     }
 
     /// <summary>

@@ -16,5 +16,18 @@ namespace jaltaRen.Configuration.EnterpriseServices.Applications
 		}
 
 		#endregion
+
+		#region Methods -------------------------------------------
+
+		/// <summary>
+		/// GetScheduleData: the request and response messages carry no fields, so the answer is an
+		/// empty response without errors.
+		/// </summary>
+		public Messages.GetScheduleDataResponse GetScheduleData ( Messages.GetScheduleDataRequest request )
+		{
+			return new Messages.GetScheduleDataResponse();
+		}
+
+		#endregion
 	}
 }

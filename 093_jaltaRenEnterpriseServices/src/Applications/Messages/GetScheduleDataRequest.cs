@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Serialization;
-using jaltaRen.EnterpriseServices.Applications;
-using jaltaRen.EnterpriseServices.Applications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Applications;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Types;
 
-namespace jaltaRen.EnterpriseServices.Applications.Messages
+namespace jaltaRen.Configuration.EnterpriseServices.Applications.Messages
 {
 	/// <summary>
 	/// The XML type name and namespace are part of the wire contract, so renaming either breaks
@@ -11,7 +11,7 @@ namespace jaltaRen.EnterpriseServices.Applications.Messages
 	/// </summary>
 	[Serializable]
 	[XmlTypeAttribute(Namespace = "http://www.jaltaren.com/es/2005/07/applications/messages/", TypeName="GetScheduleDataRequest")]
-	public class GetScheduleDataRequest : jaltaRen.EnterpriseServices.Messages.Request
+	public class GetScheduleDataRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
 	{
 	}
 }

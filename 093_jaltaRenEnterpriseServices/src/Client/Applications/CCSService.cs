@@ -12,6 +12,7 @@ using jaltaRen.Configuration.EnterpriseServices.Applications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Applications.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Applications.Types;
 //# User added imports start

@@ -200,4 +200,30 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
             set { this.m_disableConfigChangedThrottle = value; }
         }
     }
+
+    /// <summary>
+    /// Carries no fields. The request alone starts the synchronization, and the reply returns a
+    /// WorkItemID to follow it by.
+    /// </summary>
+    public class SyncronizeVADataRequest : jaltaRen.Configuration.EnterpriseServices.Messages.Request
+    {
+      public SyncronizeVADataRequest()
+      {
+      }
+    }
+
+    public class SyncronizeVADataResponse : jaltaRen.Configuration.EnterpriseServices.Messages.Response
+    {
+      private System.Guid m_workItemID ;
+
+      public System.Guid WorkItemID 
+      { 
+        get { return m_workItemID; }
+        set { m_workItemID = value; }
+      }
+
+      public SyncronizeVADataResponse()
+      {
+      }
+    }
 }

@@ -21,15 +21,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
         /// <summary>
         /// Hides the base Data. The cast yields null if the base holds another dataset type.
         /// </summary>
-        public new DSPhoneNumber Data 
+        public new DSPhoneNumbers Data 
         { 
-            get { return base.Data as DSPhoneNumber; }
+            get { return base.Data as DSPhoneNumbers; }
             set { base.Data = value; }
         }
 
         public override void CreateDataSet()
         {
-            DSPhoneNumber ds = new DSPhoneNumber();
+            DSPhoneNumbers ds = new DSPhoneNumbers();
             Data = ds;
         }
     }

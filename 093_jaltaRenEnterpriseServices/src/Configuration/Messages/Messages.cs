@@ -244,32 +244,6 @@ namespace jaltaRen.EnterpriseServices.Configuration.Messages
   }
 
   /// <summary>
-  /// Carries no fields. The request alone starts the synchronization, and the reply returns a
-  /// WorkItemID to follow it by.
-  /// </summary>
-  public class SyncronizeVADataRequest : jaltaRen.EnterpriseServices.Messages.Request
-  {
-    public SyncronizeVADataRequest()
-    {
-    }
-  }
-
-  public class SyncronizeVADataResponse : jaltaRen.EnterpriseServices.Messages.Response
-  {
-    private System.Guid m_workItemID ;
-
-    public System.Guid WorkItemID 
-    { 
-      get { return m_workItemID; }
-      set { m_workItemID = value; }
-    }
-
-    public SyncronizeVADataResponse()
-    {
-    }
-  }
-
-  /// <summary>
   /// TransformData goes out as a string and comes back as a DataSet in TransformResponse.
   /// </summary>
   [XmlTypeAttribute(Namespace="http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName="TransformRequest")]

@@ -7,7 +7,7 @@ using jaltaRen.Tools;
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
 {
     /// <summary>
-    /// Sends a DSPhoneNumber change set for update. The type name is part of the XML contract.
+    /// Sends a DSPhoneNumbers change set for update. The type name is part of the XML contract.
     /// </summary>
     [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/configuration/messages/", TypeName="UpdatePhoneNumberDataRequest")]
     [Serializable]
@@ -15,11 +15,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
     {
         #region Private Member
 
-        private DSPhoneNumber m_dataChangeSet;
+        private DSPhoneNumbers m_dataChangeSet;
 
         #endregion
         #region Public Properties
-        public DSPhoneNumber DataChangeSet
+        public DSPhoneNumbers DataChangeSet
         {
             get { return m_dataChangeSet; }
             set { m_dataChangeSet = value; }

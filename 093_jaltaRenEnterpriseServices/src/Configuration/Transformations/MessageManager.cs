@@ -1,11 +1,11 @@
 using System;
-using jaltaRen.EventLogger.ClientEventLogger;
+using jaltaRen.Framework.Common.Logging;
 using System.Windows.Forms;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
     /// <summary>
-    /// Logs through ClientEventLogger and keeps the latest status and error text in static fields
+    /// Logs through the Logger and keeps the latest status and error text in static fields
     /// for display.
     /// </summary>
     public sealed class MessageManager
@@ -22,26 +22,26 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
         /// </summary>
         public static void LogError(Exception ex, string msg)
         {
-            ClientEventLogger.GetInstance().LogEvent(msg, ex);
+            Logger.Log(Level.Error, "{0} - {1}", msg, ex);
             SetStatusMessage(msg);
             SetErrorMessage(ex.Message, ex.StackTrace);
         }
 
         public static void LogVerbose(string msg)
         {
-            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Verbose, msg);
+            Logger.Log(Level.Verbose, "{0}", msg);
             SetStatusMessage(msg);
         }
 
         public static void LogWarning(string msg)
         {
-            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Warning, msg);
+            Logger.Log(Level.Warning, "{0}", msg);
             SetStatusMessage(msg);
         }
 
         public static void LogInformation(string msg)
         {
-            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Information, msg);
+            Logger.Log(Level.Information, "{0}", msg);
             SetStatusMessage(msg);
         }
 

@@ -11,6 +11,7 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Common;
 using jaltaRen.Common.Interfaces;
 using Microsoft.Win32;
+using DeviceType = jaltaRen.Lookup.DeviceTypes;
 #endregion
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {

@@ -7,8 +7,11 @@ using System.Data;
 using jaltaRen.Common.Interfaces;
 using System.Threading;
 using Microsoft.Win32;
-using jaltaRen.EventLogger.ClientEventLogger;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.Logging.Mediums;
+using Logger = jaltaRen.Framework.Common.Logging.Logger;
 using jaltaRen.Tools;
+using BackupRestorer.DataSets;
 #endregion
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformations
 {
@@ -197,7 +200,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                     // Reads the file backupToVersion4568 writes. The file name and the logging
                     // directory must match in both places.
                     v4.SetOperationalInformation(File.ReadAllText(m_LoggingDirectory + "v4_xml_backup.xml"));
-                    v4.SchemaFilePath = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.DatabaseSchemaXSDLocation;
+                    v4.SchemaFilePath = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.MccSchemaXSDLocation;
                     v4.TransformConfigFileLocation = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.Version5TransformControlFileLocation.ToString();
 
                     logMessage("Database... Transform... to Version 5.0");
@@ -320,7 +323,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
                 // Writes v4_xml_backup.xml into the logging directory using the table list
                 // configuration.
-                CreateBackupDataSet cds = new CreateBackupDataSet(m_TableListConfigLocation.ToString(), m_LoggingDirectory + "v4_xml_backup.xml", "", m_TempConnectionString);
+                CreateBackupDataSet cds = new CreateBackupDataSet(m_TableListConfigLocation.ToString(), m_LoggingDirectory + "v4_xml_backup.xml", m_TempConnectionString);
                 cds.CreateDataSet(true);
 
                 logMessage("Backup Successful. (" + DateTime.Now.TimeOfDay.ToString() + ")");
@@ -338,14 +341,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
         private void restoreToVersion4568()
         {
             logMessage("Beginning Restore of Pre-4.5.68 Database. (" + DateTime.Now.TimeOfDay.ToString() + ")");
-            // Tables named in the exclusion list file are passed to RestoreDataSet.
+            // Tables named in the exclusion list file are left out of the restore.
             RestoreDataSet cds = new RestoreDataSet(m_ds, m_TempConnectionString, m_TableExclusionListConfigLocation.ToString());
             cds.EnableDebugLogging = true;
             try
             {
                 logMessage("Restore Mask - (" + m_WideOpenMask  + ")");
                 // m_WideOpenMask is passed through unchanged.
-                cds.RestoreDataSet(m_WideOpenMask);
+                cds.Restore(m_WideOpenMask);
                 logMessage("Restore Successful. (" + DateTime.Now.TimeOfDay.ToString() + ")");              
             }
             catch (SqlException ex)
@@ -487,7 +490,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             }
             catch (Exception ex)
             {
-                ClientEventLogger.GetInstance().LogEvent("Connection failed", ex);
+                Logger.Log(Level.Error, "{0} - {1}", "Connection failed", ex);
                 returnValue = false;
             }
             finally
@@ -513,18 +516,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                 TextLogger infoWarningErrorCriticalLogger = new TextLogger(m_LoggingDirectory + "Pre45Transform_" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + ".log", 10000000, 2);
                 infoWarningErrorCriticalLogger.UseFlatFileFormat = true;
 
-                // The same text logger receives all four event levels.
-                ClientEventLogger.GetInstance().AddLoggerMedium(EEventLevel.Information, infoWarningErrorCriticalLogger);
-                ClientEventLogger.GetInstance().AddLoggerMedium(EEventLevel.Warning, infoWarningErrorCriticalLogger);
-                ClientEventLogger.GetInstance().AddLoggerMedium(EEventLevel.Error, infoWarningErrorCriticalLogger);
-                ClientEventLogger.GetInstance().AddLoggerMedium(EEventLevel.Critical, infoWarningErrorCriticalLogger);
+                // The text logger receives Information and every level above it (warnings, errors).
+                Logger.Detailed.AddLoggerMedium(Level.Information, infoWarningErrorCriticalLogger, string.Empty);
             }
             catch (Exception)
             {
             }
             // Logged even if setting up the text logger failed, since that failure is swallowed
             // above.
-            ClientEventLogger.GetInstance().LogEvent(EEventLevel.Information, new Event("*******************Starting********************", "Pre-4.5.68 Transform has begun"));
+            Logger.Log(Level.Information, "{0} - {1}", "*******************Starting********************", "Pre-4.5.68 Transform has begun");
         }
 
         private void logMessage(string message)

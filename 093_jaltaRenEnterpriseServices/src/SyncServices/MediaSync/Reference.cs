@@ -1,4 +1,4 @@
-namespace jaltaRen.EnterpriseServices.SyncServices.MediaSync
+namespace jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync
 {
 	using System;
 
@@ -9,16 +9,5 @@ namespace jaltaRen.EnterpriseServices.SyncServices.MediaSync
 	public enum InformationType
 	{
 		FinishedAllJobs = 0,
-	}
-
-	public enum ProgressStatus
-	{
-		InProgress = 0,
-
-		Canceled = 1,
-
-		Failed = 2,
-
-		Succeeded = 3,
 	}
 }

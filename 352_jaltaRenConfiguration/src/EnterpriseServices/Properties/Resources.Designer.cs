@@ -682,5 +682,47 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
                 return ResourceManager.GetString("UserName", resourceCulture);
             }
         }
+        
+        internal static string MissingExclusionDays {
+            get {
+                return ResourceManager.GetString("MissingExclusionDays", resourceCulture);
+            }
+        }
+        
+        internal static string PermissionDenied {
+            get {
+                return ResourceManager.GetString("PermissionDenied", resourceCulture);
+            }
+        }
+        
+        internal static string ReconfigureExclusionDays {
+            get {
+                return ResourceManager.GetString("ReconfigureExclusionDays", resourceCulture);
+            }
+        }
+        
+        internal static string SQLServerUnavailable {
+            get {
+                return ResourceManager.GetString("SQLServerUnavailable", resourceCulture);
+            }
+        }
+        
+        internal static string Transform5Failed {
+            get {
+                return ResourceManager.GetString("Transform5Failed", resourceCulture);
+            }
+        }
+        
+        internal static string Transform5TrialFailed {
+            get {
+                return ResourceManager.GetString("Transform5TrialFailed", resourceCulture);
+            }
+        }
+        
+        internal static string TransformFailed {
+            get {
+                return ResourceManager.GetString("TransformFailed", resourceCulture);
+            }
+        }
     }
 }

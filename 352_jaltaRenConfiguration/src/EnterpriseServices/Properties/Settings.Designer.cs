@@ -317,5 +317,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
                 return ((int)(this["ServiceThrottlingBehaviorMaxConcurrentCalls"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=.\\SQLEXPRESS;Initial Catalog=master;Integrated Security=True")]
+        public string DefaultSQLExpressString {
+            get {
+                return ((string)(this["DefaultSQLExpressString"]));
+            }
+        }
     }
 }

@@ -94,7 +94,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
             }
             catch (Exception ex)
             {
-                jaltaRen.EventLogger.ClientEventLogger.ClientEventLogger.GetInstance().LogError("ChatClient::loadAgentData", ex.Message, ex.StackTrace);
+                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "{0} - {1} - {2}", "ChatClient::loadAgentData", ex.Message, ex.StackTrace);
             }
 
         }
@@ -118,7 +118,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
             }
             catch (Exception ex)
             {
-                jaltaRen.EventLogger.ClientEventLogger.ClientEventLogger.GetInstance().LogError("ChatClient::loadEmployeeData", ex.Message, ex.StackTrace);
+                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "{0} - {1} - {2}", "ChatClient::loadEmployeeData", ex.Message, ex.StackTrace);
             }
 
         }
@@ -146,7 +146,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
             }
             catch (Exception ex)
             {
-                jaltaRen.EventLogger.ClientEventLogger.ClientEventLogger.GetInstance().LogError("ChatClient::loadExtensionData", ex.Message, ex.StackTrace);
+                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "{0} - {1} - {2}", "ChatClient::loadExtensionData", ex.Message, ex.StackTrace);
             }
 
         }
@@ -180,9 +180,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
           // logs out when LogIn set this to true.
           m_responsibleForAuthentication = false;
 
-          if (jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.IsLoggedIn)
+          if (jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.IsLoggedIn)
           {
-            m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
+            m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
             // The idle logic reads this value, so it must hold the owner's starting status before
             // the timer runs.
             m_ownerStatusBeforeGoingIdle = m_owner.Status;
@@ -379,7 +379,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
       {
           get
           {
-              return jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.IsLoggedIn;
+              return jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.IsLoggedIn;
           }
       }
 
@@ -413,8 +413,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
           get
           {
               // check to see if owner has Chat priviledges...
-              jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["scope"] = "Chat";
-              return jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.CheckAccess();
+              jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["scope"] = "Chat";
+              return jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentPrincipal.CheckAccess();
           }
       }
 
@@ -791,24 +791,24 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 
                     switch (changeData)
                     {
-                        case jaltaRen.Lookup.ConfigurationElement.Agents:
-                        case jaltaRen.Lookup.ConfigurationElement.Employees:
-                        case jaltaRen.Lookup.ConfigurationElement.Sites:
-                        case jaltaRen.Lookup.ConfigurationElement.EployeeGroups:
-                        case jaltaRen.Lookup.ConfigurationElement.AgentGroups:
+                        case jaltaRen.Lookup.ConfigurationElement.Agent:
+                        case jaltaRen.Lookup.ConfigurationElement.Employee:
+                        case jaltaRen.Lookup.ConfigurationElement.Site:
+                        case jaltaRen.Lookup.ConfigurationElement.EmployeeGroup:
+                        case jaltaRen.Lookup.ConfigurationElement.AgentGroup:
                             {
                                 // Three steps, one for each of the agent, employee and extension
                                 // downloads queued below; the count must match the number of work
                                 // items queued.
                                 AsyncDownloadProgress progress = new AsyncDownloadProgress(3);
                                 WaitCallback downloadAgentDelegate = new WaitCallback(loadAgentData);
-                                ThreadPool.QueueUserWorkItem(downloadAgentDelegate, progress);
+                                System.Threading.ThreadPool.QueueUserWorkItem(downloadAgentDelegate, progress);
 
                                 WaitCallback downloadEmployeeDelegate = new WaitCallback(loadEmployeeData);
-                                ThreadPool.QueueUserWorkItem(downloadEmployeeDelegate, progress);
+                                System.Threading.ThreadPool.QueueUserWorkItem(downloadEmployeeDelegate, progress);
 
                                 WaitCallback downloadExtensionDelegate = new WaitCallback(loadExtensionData);
-                                ThreadPool.QueueUserWorkItem(downloadExtensionDelegate, progress);
+                                System.Threading.ThreadPool.QueueUserWorkItem(downloadExtensionDelegate, progress);
 
 
                             }
@@ -818,7 +818,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
             }
             catch (Exception ex)
             {
-               jaltaRen.EventLogger.ClientEventLogger.ClientEventLogger.GetInstance().LogError("ChatClient::ConfigurationDataChanged", ex.Message, ex.StackTrace);
+               jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "{0} - {1} - {2}", "ChatClient::ConfigurationDataChanged", ex.Message, ex.StackTrace);
             }
         }
 
@@ -1009,7 +1009,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
               // second call is needed.
               if (IsLoggedIn)
               {
-                jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.Logout();
+                jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.Logout();
               }
               else
               {
@@ -1017,14 +1017,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 
                   // The status is kept even on failure, so LoginStatus reports why a login did not
                   // succeed.
-                  m_loginStatus = jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.LoginUser(m_serverAddress, userName, password, true);
+                  m_loginStatus = jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.LoginUser(m_serverAddress, userName, password, true);
                   if (m_loginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
                   {
                       //
                       // instances must be created with an endpoint that includes the correct machine name so that
                       // IsEqual type of operations work properly on both ends...
                       //
-                      m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
+                      m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
                       m_responsibleForAuthentication = true;
                       HookEvents();
                   }
@@ -1040,7 +1040,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
       /// </summary>
       public void LogOut()
       {
-        jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.Logout();
+        jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.Logout();
       }
 
 
@@ -1182,8 +1182,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
             //
             // Verify user priviledges...
             //
-            jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["operation"] = "uuid://CHAT/" + userName;
-            return jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentPrincipal.CheckAccess();
+            jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentPrincipal.AuthorizationParameters["operation"] = "uuid://CHAT/" + userName;
+            return jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentPrincipal.CheckAccess();
         }
 
 
@@ -1339,7 +1339,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
         private Guid[] getSecurityRoles()
         {
             jaltaRen.Configuration.EnterpriseServices.Management.Types.UserIdentity user =
-                jaltaRen.Configuration.EnterpriseServices.Management.Authentication.Instance.CurrentIdentity
+                jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity
                     as jaltaRen.Configuration.EnterpriseServices.Management.Types.UserIdentity;
             if (user != null)
                 return user.SecurityRoleIDs;

@@ -203,9 +203,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             public void SetAnsByNull() => this[this.tableQueueAgrpMembers.AnsByColumn] = Convert.DBNull;
         }
         public partial class AgentDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<AgentRow> {
-            public AgentDataTable() : base("Agent", "Pkey", typeof(System.Guid), "FirstName", typeof(string), "LastName", typeof(string), "Dialable", typeof(string), "FKMediaServer", typeof(System.Guid)) { }
+            public AgentDataTable() : base("Agent", "Pkey", typeof(System.Guid), "FKDeviceType", typeof(int), "CommitStatus", typeof(int), "FirstName", typeof(string), "LastName", typeof(string), "Dialable", typeof(string), "FKMediaServer", typeof(System.Guid)) { }
             internal AgentDataTable(DataTable table) : base(table) { }
             public DataColumn PkeyColumn => Columns["Pkey"];
+            public DataColumn FKDeviceTypeColumn => Columns["FKDeviceType"];
+            public DataColumn CommitStatusColumn => Columns["CommitStatus"];
             public DataColumn FirstNameColumn => Columns["FirstName"];
             public DataColumn LastNameColumn => Columns["LastName"];
             public DataColumn DialableColumn => Columns["Dialable"];
@@ -221,6 +223,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             public System.Guid Pkey { get => (System.Guid)this[this.tableAgent.PkeyColumn]; set => this[this.tableAgent.PkeyColumn] = value; }
             public bool IsPkeyNull() => this.IsNull(this.tableAgent.PkeyColumn);
             public void SetPkeyNull() => this[this.tableAgent.PkeyColumn] = Convert.DBNull;
+            public int FKDeviceType { get => (int)this[this.tableAgent.FKDeviceTypeColumn]; set => this[this.tableAgent.FKDeviceTypeColumn] = value; }
+            public bool IsFKDeviceTypeNull() => this.IsNull(this.tableAgent.FKDeviceTypeColumn);
+            public void SetFKDeviceTypeNull() => this[this.tableAgent.FKDeviceTypeColumn] = Convert.DBNull;
+            public int CommitStatus { get => (int)this[this.tableAgent.CommitStatusColumn]; set => this[this.tableAgent.CommitStatusColumn] = value; }
+            public bool IsCommitStatusNull() => this.IsNull(this.tableAgent.CommitStatusColumn);
+            public void SetCommitStatusNull() => this[this.tableAgent.CommitStatusColumn] = Convert.DBNull;
             public string FirstName { get => (string)this[this.tableAgent.FirstNameColumn]; set => this[this.tableAgent.FirstNameColumn] = value; }
             public bool IsFirstNameNull() => this.IsNull(this.tableAgent.FirstNameColumn);
             public void SetFirstNameNull() => this[this.tableAgent.FirstNameColumn] = Convert.DBNull;
@@ -235,9 +243,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             public void SetFKMediaServerNull() => this[this.tableAgent.FKMediaServerColumn] = Convert.DBNull;
         }
         public partial class AgentGroupDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<AgentGroupRow> {
-            public AgentGroupDataTable() : base("AgentGroup", "Pkey", typeof(System.Guid), "Name", typeof(string), "Reporting", typeof(string), "Dialable", typeof(string), "FKMediaServer", typeof(System.Guid)) { }
+            public AgentGroupDataTable() : base("AgentGroup", "Pkey", typeof(System.Guid), "FKDeviceType", typeof(int), "CommitStatus", typeof(int), "Name", typeof(string), "Reporting", typeof(string), "Dialable", typeof(string), "FKMediaServer", typeof(System.Guid)) { }
             internal AgentGroupDataTable(DataTable table) : base(table) { }
             public DataColumn PkeyColumn => Columns["Pkey"];
+            public DataColumn FKDeviceTypeColumn => Columns["FKDeviceType"];
+            public DataColumn CommitStatusColumn => Columns["CommitStatus"];
             public DataColumn NameColumn => Columns["Name"];
             public DataColumn ReportingColumn => Columns["Reporting"];
             public DataColumn DialableColumn => Columns["Dialable"];
@@ -253,6 +263,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             public System.Guid Pkey { get => (System.Guid)this[this.tableAgentGroup.PkeyColumn]; set => this[this.tableAgentGroup.PkeyColumn] = value; }
             public bool IsPkeyNull() => this.IsNull(this.tableAgentGroup.PkeyColumn);
             public void SetPkeyNull() => this[this.tableAgentGroup.PkeyColumn] = Convert.DBNull;
+            public int FKDeviceType { get => (int)this[this.tableAgentGroup.FKDeviceTypeColumn]; set => this[this.tableAgentGroup.FKDeviceTypeColumn] = value; }
+            public bool IsFKDeviceTypeNull() => this.IsNull(this.tableAgentGroup.FKDeviceTypeColumn);
+            public void SetFKDeviceTypeNull() => this[this.tableAgentGroup.FKDeviceTypeColumn] = Convert.DBNull;
+            public int CommitStatus { get => (int)this[this.tableAgentGroup.CommitStatusColumn]; set => this[this.tableAgentGroup.CommitStatusColumn] = value; }
+            public bool IsCommitStatusNull() => this.IsNull(this.tableAgentGroup.CommitStatusColumn);
+            public void SetCommitStatusNull() => this[this.tableAgentGroup.CommitStatusColumn] = Convert.DBNull;
             public string Name { get => (string)this[this.tableAgentGroup.NameColumn]; set => this[this.tableAgentGroup.NameColumn] = value; }
             public bool IsNameNull() => this.IsNull(this.tableAgentGroup.NameColumn);
             public void SetNameNull() => this[this.tableAgentGroup.NameColumn] = Convert.DBNull;
