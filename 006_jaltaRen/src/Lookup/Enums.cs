@@ -201,7 +201,7 @@ namespace jaltaRen.Lookup
         SchedName = Schedule6120,
         CMSNode = Site,
         ENTNode = MediaServer,
-        ClientMachine = Computer,
+        ClientMachine = NoDevice,
         RoutePlan = TrafficRoutePlan,
         RouteList = TrafficRouteList,
         Route = TrafficRoute,
