@@ -123,7 +123,9 @@ namespace jaltaRen.Lookup
         NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
         Active = Pending, Success = Complete,
         // report, print and mail states of the configuration's reports
-        PENDING = Pending, READY = 20, Off = 21
+        PENDING = Pending, READY = 20, Off = 21,
+        // the report generator's names: a queued report, one that failed, one ready to read, a print or mail nobody asked for
+        Queued = Pending, InError = Failed, Ready = READY, NotRequested = Off
     }
 
     public enum SummaryCoverageTypes

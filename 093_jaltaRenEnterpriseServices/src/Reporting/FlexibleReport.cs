@@ -12,9 +12,10 @@ using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
 using States = jaltaRen.Lookup.States;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
+using Weekday = Microsoft.VisualBasic.FirstDayOfWeek;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
@@ -656,17 +657,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		private void GetIntervalPropertiesDisplay()
 		{
 			// Interval keys are parsed from the RDL and cast without range checks.
-			m_startIntervalKey = (TimeIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.StartTimeInterval));
-			m_endIntervalKey = (TimeIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.EndTimeInterval));
-			m_reportPeriodIntervalKey = (FlexibleReportPeriodIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.ReportPeriodInterval));
+			m_startIntervalKey = (TimeIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.FKLowTimeInterval));
+			m_endIntervalKey = (TimeIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.FKHighTimeInterval));
+			m_reportPeriodIntervalKey = (FlexibleReportPeriodIntervals)int.Parse(m_rdlDoc.GetQueryParameterValue(ReportParameterTypes.FKReportPeriodInterval));
 			//handle times when the end time is before the start time and they were asked to
 			//include the extra hour.
 			if (m_startIntervalKey > m_endIntervalKey)
 			{
 				m_OverMidnightValue = true;
 			}
-			m_startInterval = Utility.CreateTimeStringFor15MinInterval(m_startIntervalKey);
-			m_endInterval = Utility.CreateTimeStringFor15MinInterval(m_endIntervalKey);
+			m_startInterval = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(m_startIntervalKey);
+			m_endInterval = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(m_endIntervalKey);
 			TranslatorBase t = new FRPeriodInterval(m_langCode);
 			m_reportInterval = t.getSingleStringValueForKey((int)m_reportPeriodIntervalKey);
 		}

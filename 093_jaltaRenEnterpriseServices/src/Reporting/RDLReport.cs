@@ -64,7 +64,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
         private string m_execCommand;
         private Lookup.TimeIntervals m_startIntervalKey;
         private Lookup.TimeIntervals m_endIntervalKey;
-        private Lookup.PeriodIntervals m_reportPeriodIntervalKey;	
+        private BAL.PeriodIntervals m_reportPeriodIntervalKey;	
         private string m_startInterval;
         private string m_endInterval;
 
@@ -757,7 +757,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             // that value is still translated below.
             p = m_reportParams.Find(Common.Parameters.ParameterType.ReportPeriodIntervals.ToString());
             if (p != null)
-                m_reportPeriodIntervalKey = (Lookup.PeriodIntervals)int.Parse(p.Value);
+                m_reportPeriodIntervalKey = (BAL.PeriodIntervals)int.Parse(p.Value);
 
             // A start key greater than the end key means the time window wraps past midnight. For
             // example, a window running from a late-evening interval to an early-morning one.

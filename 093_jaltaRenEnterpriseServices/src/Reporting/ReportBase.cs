@@ -17,7 +17,7 @@ using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common;
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
 using States = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.States;
 
 
@@ -242,7 +242,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
 		protected string getTranslationForBool(bool bln)
 		{
-			TranslatorBase tb = new TrueOrFalse((jaltaRen.Lookup.Languages)m_langCode);
+			TranslatorBase tb = new TrueOrFalse(m_langCode);
 			// The bool is passed as 0 or 1, so the TrueOrFalse lookup must have entries for both
 			// keys.
 			return tb.getSingleStringValueForKey(Convert.ToInt16(bln));
@@ -457,8 +457,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			currentCulture = Thread.CurrentThread.CurrentUICulture;
 			// The language code must map to a culture name that CultureInfo accepts, or the
 			// constructor throws.
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID((jaltaRen.Lookup.Languages)m_langCode));
-			Thread.CurrentThread.CurrentCulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID((jaltaRen.Lookup.Languages)m_langCode));
+			Thread.CurrentThread.CurrentUICulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(m_langCode));
+			Thread.CurrentThread.CurrentCulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(m_langCode));
 		}
 
 		/// <summary>
@@ -636,7 +636,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 					try
 					{
 						resultRow.GenerationComplete = false;
-						resultRow.ReportState = (int) States.Queued;
+						resultRow.ReportState = (int) jaltaRen.Lookup.States.Queued;
 						resultRow.ReportID = report.ReportUniqueID;
 						resultRow.ReportName = report.ReportName;
 						resultRow.ReportType = (int) report.ReportIdentifier;
@@ -656,7 +656,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							if(report.StateKey == jaltaRen.Lookup.States.InError)
 							{
 								// in error may have things :(
-								resultRow.ReportState = (int) States.InError;
+								resultRow.ReportState = (int) jaltaRen.Lookup.States.InError;
 								// set as failed state
 								UpdateReportBaseState(States.Failed, report.ReportUniqueID);
 							}
@@ -699,7 +699,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							// write the file out to disk as an XML file
 							resultSet.WriteXml(datasetFileName,XmlWriteMode.WriteSchema);
 							// update row
-							resultRow.ReportState = (int) States.Ready;
+							resultRow.ReportState = (int) jaltaRen.Lookup.States.Ready;
 							// update row with dataset file name
 							resultRow.DataSetFileName = datasetFileName;
 							resultRow.GenerationComplete = true;
@@ -713,7 +713,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							// this obj and all DataSets it returns could pose a scalability issue.
 							jaltaRen.RDL.Render.IRDLRender rndr = jaltaRen.RDL.Render.ServiceFactory.RDLRenderer(report.m_renderType);
 							
-							DSReportProcessing arndrResult = (DSReportProcessing) rndr.Render(report,report.OutputLanguageKey);
+							DSReportProcessing arndrResult = (DSReportProcessing) rndr.Render(report,report.OutputLanguageKey,report.Generate());
 
 							// Only the first row of the renderer's result is read. The renderer
 							// must return at least one row, or the index throws and the catch
@@ -724,7 +724,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							// On success only the file name is saved and the state is left
 							// unchanged. Any other state the renderer returns is written to the
 							// database as it is.
-							if(resultRow.ReportState == (int) States.Ready)
+							if(resultRow.ReportState == (int) jaltaRen.Lookup.States.Ready)
 							{
 								UpdateReportDataSetFileName(LibFile.GetShortFilenameForFilePath(resultRow.DataSetFileName), report.ReportUniqueID);
 							}
@@ -823,7 +823,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			string companyName = "?????";
 
 			jaltaRen.Configuration.EnterpriseServices.Management.Messages.GetLicenseInformationRequest request = new jaltaRen.Configuration.EnterpriseServices.Management.Messages.GetLicenseInformationRequest();
-			request.IgnoreAllocationInformation = true;
+			request.IncludeAllocationInformation = false;
 
 			try
 			{

@@ -4,7 +4,8 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess;
 using jaltaRen.Lookup;
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using States = jaltaRen.Lookup.States;
 using Translation = jaltaRen.Lookup.Translation;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting

@@ -8,6 +8,8 @@ using jaltaRen.Lookup.Translation;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 
 #endregion End of using directives
 

@@ -5,6 +5,9 @@ using System.Text;
 
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
+using States = jaltaRen.Lookup.States;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {

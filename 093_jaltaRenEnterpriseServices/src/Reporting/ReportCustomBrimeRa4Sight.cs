@@ -14,7 +14,10 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using States = jaltaRen.Lookup.States;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 #endregion
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting

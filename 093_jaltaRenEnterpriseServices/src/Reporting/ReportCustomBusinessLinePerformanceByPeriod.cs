@@ -11,7 +11,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
     using jaltaRen.Lookup.Translation;
 
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
     /// <summary>
     /// Business Line Perforamnce By Period Report for Voice
     /// </summary>

@@ -3,7 +3,8 @@ using System;
 using System.Data;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using States = jaltaRen.Lookup.States;
 using Translation = jaltaRen.Lookup.Translation;
 using Cmds = jaltaRen.DataAccess.Commands.Reporting;
 
@@ -384,9 +385,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 					this.m_IncludeDataForDays		= sb.ToString().Substring(0, sb.Length-2);
 				}
 				// Each interval key is rendered as a clock time by the 15-minute interval helper.
-				this.m_StartBusinessDayIntervalString	= Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKInterval_StartBusinessDay);
-				this.m_EndBusinessDayIntervalString		= Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKInterval_EndBusinessDay);
-				this.m_ExtendedHoursEndString			= Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKExtendedHoursEnd);
+				this.m_StartBusinessDayIntervalString	= jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKInterval_StartBusinessDay);
+				this.m_EndBusinessDayIntervalString		= jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKInterval_EndBusinessDay);
+				this.m_ExtendedHoursEndString			= jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKExtendedHoursEnd);
 				// The flag is shown as translated text, in the language chosen above.
 				this.m_DisableExtendedHoursString		= this.getTranslationForBool(row.DisableExtendedHours);
 				//---------------------------------------------------------------------------------

@@ -7,7 +7,8 @@ using jaltaRen.Lookup;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using States = jaltaRen.Lookup.States;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>

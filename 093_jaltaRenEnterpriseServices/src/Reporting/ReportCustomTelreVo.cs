@@ -9,6 +9,8 @@ using jaltaRen.Lookup.Translation;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 
 #endregion End of using directives
 
@@ -575,9 +577,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             // text marks the end of the last selected 15-minute slot. The low bound uses its own
             // key, so it marks the start of its slot.
             m_HighTimeIntervalString =
-                Utility.CreateTimeStringFor15MinInterval(curRow.FKHighTimeInterval + 1);
+                jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(curRow.FKHighTimeInterval + 1);
             m_LowTimeIntervalString =
-                Utility.CreateTimeStringFor15MinInterval((TimeIntervals)curRow.FKLowTimeInterval);
+                jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)curRow.FKLowTimeInterval);
 
             return true;
         }

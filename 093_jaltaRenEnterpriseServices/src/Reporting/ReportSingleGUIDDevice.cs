@@ -4,6 +4,8 @@ using System.Data;
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using Languages = jaltaRen.Lookup.Languages;
+using States = jaltaRen.Lookup.States;
 
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting

@@ -53,43 +53,43 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		}
 
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public override string DeviceName
 		{
 			get { return m_DeviceName;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string SecondDeviceName
 		{
 			get { return m_SecondDeviceName;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string DeviceTypeString
 		{
 			get {return m_DeviceTypeString;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string SecondDeviceTypeString
 		{
 			get {return m_SecondDeviceTypeString;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public override string Reporting
 		{
 			get { return m_Reporting;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string SecondDeviceReporting
 		{
 			get { return m_SecondDeviceReporting;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public override string MediaServerName
 		{
 			get {return m_MediaServerName;}
@@ -107,13 +107,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			set	{ m_SecondDeviceKey = value;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string StartDateString
 		{
 			get { return m_StartDateString;}
 		}
 
-		[jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
+		[jaltaRen.Configuration.EnterpriseServices.Reporting.PropertyBag(jaltaRen.Configuration.EnterpriseServices.Reporting.Types.PropertyBagPropertyTypes.UI)]
 		public string EndDateString
 		{
 			get { return m_EndDateString; }

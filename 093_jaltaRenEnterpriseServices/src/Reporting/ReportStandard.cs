@@ -9,7 +9,8 @@ using jaltaRen.DataAccess.Commands.Reporting;
 
 using jaltaRen.EventLogger.ClientEventLogger;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using States = jaltaRen.Lookup.States;
 
@@ -68,7 +69,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		public ReportStandard() : base()
         {
         
-			m_ReportType = ReportTypes.Standard;
+			m_ReportType = RDL.ReportTypes.Standard;
 		}
 
         #region Public Properties

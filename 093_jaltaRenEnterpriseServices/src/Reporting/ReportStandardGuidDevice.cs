@@ -9,7 +9,9 @@ using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using System.Resources;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
@@ -42,7 +44,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		private string m_LastName;
 		private jaltaRen.Lookup.TimeIntervals m_LowTimeIntervalKey;
 		private jaltaRen.Lookup.TimeIntervals m_HighTimeIntervalKey;
-		private jaltaRen.Lookup.PeriodIntervals m_ReportPeriodIntervalKey;
+		private PeriodIntervals m_ReportPeriodIntervalKey;
 
 		private string m_Reporting;
 		private string m_OverMidnightString;

@@ -9,7 +9,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
     using jaltaRen.Lookup;
     using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 
-    public class ReportingDAL
+    public partial class ReportingDAL
     {
         #region " Private Support Procedures and Functions"
 
@@ -1114,6 +1114,119 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                 }
             }
         }
+        #endregion
+        #region " Single GUID Device and Device Date Range Reports "
+
+        /// <summary>
+        /// Runs the report procedure named by FKReport with the parameters given as name and value
+        /// pairs; each result set becomes one table.
+        /// </summary>
+        private static DataSet ExecuteReportProcedure(ReportIndentifiers FKReport, params object[] parameters)
+        {
+            return ExecuteReportProcedure(((ReportProcedureNames)FKReport).ToString(), parameters);
+        }
+
+        private static DataSet ExecuteReportProcedure(string procedureName, params object[] parameters)
+        {
+            DataSet dsReportData = new DataSet();
+            using (SqlDataAdapter sqlAdapter = new SqlDataAdapter())
+            {
+                SqlConnection cnn = new SqlConnection(ConnectionUtilty.GetConnectionString());
+                SqlCommand cmd = new SqlCommand(procedureName, cnn) { CommandType = CommandType.StoredProcedure };
+                for (int i = 0; i < parameters.Length; i += 2)
+                {
+                    cmd.Parameters.Add(new SqlParameter((string)parameters[i], parameters[i + 1] ?? DBNull.Value));
+                }
+                cmd.CommandTimeout = Properties.Settings.Default.ReportingCommandTimeout;
+                sqlAdapter.SelectCommand = cmd;
+                sqlAdapter.Fill(dsReportData);
+            }
+            return dsReportData;
+        }
+
+        /// <summary>
+        /// Writes the base row and then the rows of the child table through the child procedure, in
+        /// one transaction; the child's columns are passed under their own names.
+        /// </summary>
+        private static void AddChildReport(DSReporting dsReporting, DataTable childTable, string procedureName)
+        {
+            SqlConnection cnn = new SqlConnection(ConnectionUtilty.GetConnectionString());
+            SqlTransaction trans = null;
+            SqlDataAdapter da = new SqlDataAdapter();
+            try
+            {
+                cnn.Open();
+                trans = cnn.BeginTransaction();
+                da.InsertCommand = new SqlCommand { Transaction = trans };
+
+                AddReportBaseRecord(da, dsReporting, cnn);
+
+                da.InsertCommand.CommandText = procedureName;
+                da.InsertCommand.Parameters.Clear();
+                foreach (DataColumn column in childTable.Columns)
+                {
+                    SqlParameter parameter = da.InsertCommand.Parameters.Add("@" + column.ColumnName, SqlDbType.Variant);
+                    parameter.SourceColumn = column.ColumnName;
+                    if (column.DataType == typeof(Guid)) parameter.SqlDbType = SqlDbType.UniqueIdentifier;
+                    else if (column.DataType == typeof(DateTime)) parameter.SqlDbType = SqlDbType.DateTime;
+                    else if (column.DataType == typeof(int)) parameter.SqlDbType = SqlDbType.Int;
+                }
+                da.Update(dsReporting, childTable.TableName);
+
+                trans.Commit();
+            }
+            catch (Exception)
+            {
+                if (trans != null)
+                {
+                    trans.Rollback();
+                }
+                throw;
+            }
+            finally
+            {
+                if (cnn.State != ConnectionState.Closed)
+                {
+                    cnn.Close();
+                }
+            }
+        }
+
+        public static DataSet ExecuteSingleGUIDDeviceReport(Guid FKDevice, ReportIndentifiers FKReport)
+        {
+            return ExecuteReportProcedure(FKReport, "@FKDevice", FKDevice);
+        }
+
+        public static void AddSingleGUIDDeviceReports(DSReporting dsReporting)
+        {
+            AddChildReport(dsReporting, dsReporting.tblReport_SingleGUIDDevice, "proc_ReportingService_AddSingleGUIDDeviceReport");
+        }
+
+        public static DataSet ExecuteSingleGUIDDeviceStartEndDateReport(Guid FKDevice, DateTime StartDate, DateTime EndDate, ReportIndentifiers FKReport)
+        {
+            return ExecuteReportProcedure(FKReport, "@FKDevice", FKDevice, "@StartDate", StartDate, "@EndDate", EndDate);
+        }
+
+        public static void AddSingleGUIDDeviceStartEndDateReports(DSReporting dsReporting)
+        {
+            AddChildReport(dsReporting, dsReporting.tblReport_SingleGUIDDeviceStartEndDate, "proc_ReportingService_AddSingleGUIDDeviceStartEndDateReport");
+        }
+
+        public static void AddSingleDeviceStartEndDateReports(DSReporting dsReporting)
+        {
+            AddChildReport(dsReporting, dsReporting.tblReport_SingleDeviceStartEndDate, "proc_ReportingService_AddSingleDeviceStartEndDateReport");
+        }
+
+        public static DataSet ExecuteSingleGUIDDeviceStartEndDateWithSecondIntDeviceReport(Guid FKDevice, DateTime StartDate, DateTime EndDate, ReportIndentifiers FKReport, Guid FKSecondDevice)
+        {
+            return ExecuteReportProcedure(FKReport, "@FKDevice", FKDevice, "@StartDate", StartDate, "@EndDate", EndDate, "@FKSecondDevice", FKSecondDevice);
+        }
+
+        public static void AddSingleGUIDDeviceStartEndDateWithSecondIntDeviceReports(DSReporting dsReporting)
+        {
+            AddChildReport(dsReporting, dsReporting.tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDevice, "proc_ReportingService_AddSingleGUIDDeviceStartEndDateReportWithSecondIntDevice");
+        }
+
         #endregion
         #region " Standard Reports "
         /// <summary>

@@ -375,31 +375,44 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
         }
         public partial class tblReport_SingleDeviceStartEndDateDataTable : DSYourSite.DSYourSiteTable<tblReport_SingleDeviceStartEndDateRow> {
-            public tblReport_SingleDeviceStartEndDateDataTable() : base("tblReport_SingleDeviceStartEndDate") { }
+            public tblReport_SingleDeviceStartEndDateDataTable() : base("tblReport_SingleDeviceStartEndDate", "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKBaseReport", typeof(Guid)) { }
             internal tblReport_SingleDeviceStartEndDateDataTable(DataTable table) : base(table) { }
             public tblReport_SingleDeviceStartEndDateRow NewtblReport_SingleDeviceStartEndDateRow() => (tblReport_SingleDeviceStartEndDateRow)NewRow();
             public void AddtblReport_SingleDeviceStartEndDateRow(tblReport_SingleDeviceStartEndDateRow row) => Rows.Add(row);
         }
         public partial class tblReport_SingleDeviceStartEndDateRow : DataRow {
             internal tblReport_SingleDeviceStartEndDateRow(DataRowBuilder rb) : base(rb) { }
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public Guid FKDevice { get => (Guid)this["FKDevice"]; set => this["FKDevice"] = value; }
+            public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
         }
         public partial class tblReport_SingleGUIDDeviceDataTable : DSYourSite.DSYourSiteTable<tblReport_SingleGUIDDeviceRow> {
-            public tblReport_SingleGUIDDeviceDataTable() : base("tblReport_SingleGUIDDevice") { }
+            public tblReport_SingleGUIDDeviceDataTable() : base("tblReport_SingleGUIDDevice", "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKBaseReport", typeof(Guid)) { }
             internal tblReport_SingleGUIDDeviceDataTable(DataTable table) : base(table) { }
             public tblReport_SingleGUIDDeviceRow NewtblReport_SingleGUIDDeviceRow() => (tblReport_SingleGUIDDeviceRow)NewRow();
             public void AddtblReport_SingleGUIDDeviceRow(tblReport_SingleGUIDDeviceRow row) => Rows.Add(row);
         }
         public partial class tblReport_SingleGUIDDeviceRow : DataRow {
             internal tblReport_SingleGUIDDeviceRow(DataRowBuilder rb) : base(rb) { }
+            public Guid FKDevice { get => (Guid)this["FKDevice"]; set => this["FKDevice"] = value; }
+            public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
         }
         public partial class tblReport_SingleGUIDDeviceStartEndDateDataTable : DSYourSite.DSYourSiteTable<tblReport_SingleGUIDDeviceStartEndDateRow> {
-            public tblReport_SingleGUIDDeviceStartEndDateDataTable() : base("tblReport_SingleGUIDDeviceStartEndDate") { }
+            public tblReport_SingleGUIDDeviceStartEndDateDataTable() : base("tblReport_SingleGUIDDeviceStartEndDate", "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKBaseReport", typeof(Guid)) { }
             internal tblReport_SingleGUIDDeviceStartEndDateDataTable(DataTable table) : base(table) { }
             public tblReport_SingleGUIDDeviceStartEndDateRow NewtblReport_SingleGUIDDeviceStartEndDateRow() => (tblReport_SingleGUIDDeviceStartEndDateRow)NewRow();
             public void AddtblReport_SingleGUIDDeviceStartEndDateRow(tblReport_SingleGUIDDeviceStartEndDateRow row) => Rows.Add(row);
         }
         public partial class tblReport_SingleGUIDDeviceStartEndDateRow : DataRow {
             internal tblReport_SingleGUIDDeviceStartEndDateRow(DataRowBuilder rb) : base(rb) { }
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public Guid FKDevice { get => (Guid)this["FKDevice"]; set => this["FKDevice"] = value; }
+            public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
         }
         public partial class tblReport_StartEndDateDataTable : DSYourSite.DSYourSiteTable<tblReport_StartEndDateRow> {
             public tblReport_StartEndDateDataTable() : base("tblReport_StartEndDate", "EndDate", typeof(DateTime), "FKBaseReport", typeof(Guid), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKQueueGroup", typeof(Guid), "StartDate", typeof(DateTime)) { }
@@ -443,13 +456,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
         }
         public partial class tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceDataTable : DSYourSite.DSYourSiteTable<tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow> {
-            public tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceDataTable() : base("tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDevice") { }
+            public tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceDataTable() : base("tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDevice", "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKBaseReport", typeof(Guid), "FKSecondDevice", typeof(Guid), "FKSecondDeviceType", typeof(int)) { }
             internal tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceDataTable(DataTable table) : base(table) { }
             public tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow NewtblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow() => (tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow)NewRow();
             public void AddtblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow(tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow row) => Rows.Add(row);
         }
         public partial class tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow : DataRow {
             internal tblReport_SingleGUIDDeviceStartEndDateWithSecondIntDeviceRow(DataRowBuilder rb) : base(rb) { }
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public Guid FKDevice { get => (Guid)this["FKDevice"]; set => this["FKDevice"] = value; }
+            public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
+            public Guid FKSecondDevice { get => (Guid)this["FKSecondDevice"]; set => this["FKSecondDevice"] = value; }
+            public int FKSecondDeviceType { get => (int)this["FKSecondDeviceType"]; set => this["FKSecondDeviceType"] = value; }
         }
         public partial class proc_ReportingService_GetScheduleAutoMailDevicesDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetScheduleAutoMailDevicesRow> {
             public proc_ReportingService_GetScheduleAutoMailDevicesDataTable() : base("proc_ReportingService_GetScheduleAutoMailDevices", "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKGuidDevice", typeof(Guid), "FKReportSchedule", typeof(Guid)) { }

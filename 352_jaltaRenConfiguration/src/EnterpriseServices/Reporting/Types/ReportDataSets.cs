@@ -62,7 +62,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public string RDLocation { get => (string)this["RDLocation"]; set => this["RDLocation"] = value; }
         }
         public partial class tblDevicesDataTable : DSYourSite.DSYourSiteTable<tblDevicesRow> {
-            public tblDevicesDataTable() : base("tblDevices", "PKey", typeof(Guid), "FKDeviceType", typeof(int)) { }
+            public tblDevicesDataTable() : base("tblDevices", "PKey", typeof(Guid), "FKDeviceType", typeof(int), "FullName", typeof(string), "DisplayMediaServer", typeof(string), "Reporting", typeof(string)) { }
             internal tblDevicesDataTable(DataTable table) : base(table) { }
             public tblDevicesRow NewtblDevicesRow() => (tblDevicesRow)NewRow();
             public void AddtblDevicesRow(tblDevicesRow row) => Rows.Add(row);
@@ -72,6 +72,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             internal tblDevicesRow(DataRowBuilder rb) : base(rb) { }
             public Guid PKey { get => (Guid)this["PKey"]; set => this["PKey"] = value; }
             public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+            public string FullName { get => (string)this["FullName"]; set => this["FullName"] = value; }
+            public string DisplayMediaServer { get => (string)this["DisplayMediaServer"]; set => this["DisplayMediaServer"] = value; }
+            public bool IsDisplayMediaServerNull() => IsNull("DisplayMediaServer");
+            public string Reporting { get => (string)this["Reporting"]; set => this["Reporting"] = value; }
         }
         public partial class proc_ReportingService_GetSubmittedFlexibleReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSubmittedFlexibleReportRow> {
             public proc_ReportingService_GetSubmittedFlexibleReportDataTable() : base("proc_ReportingService_GetSubmittedFlexibleReport", "Pkey", typeof(Guid), "FKFlexibleReport", typeof(Guid), "ExecuteString", typeof(string), "RDLocation", typeof(string), "RDLContent", typeof(string), "FKState", typeof(int), "FKRenderType", typeof(short), "FlexibleReportTitle", typeof(string), "DataSetFileName", typeof(string), "LoginUserName", typeof(string), "FKUser", typeof(Guid), "ScheduleName", typeof(string), "FKSchedule", typeof(Guid), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelDistPrintOut", typeof(bool), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "ExcelDistFKMailState", typeof(int), "ExcelDistFKPrintState", typeof(int), "FKOutputLanguage", typeof(int), "FlatRequestDate", typeof(DateTime), "RequestDate", typeof(DateTime), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime)) { }
@@ -169,13 +173,22 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public tblReportProcessingDataTable tblReportProcessing => (tblReportProcessingDataTable)Tables["tblReportProcessing"];
         public partial class tblReportProcessingDataTable : DSYourSite.DSYourSiteTable<tblReportProcessingRow> {
-            public tblReportProcessingDataTable() : base("tblReportProcessing") { }
+            public tblReportProcessingDataTable() : base("tblReportProcessing", "ReportID", typeof(Guid), "ReportName", typeof(string), "ReportType", typeof(int), "ReportState", typeof(int), "UserID", typeof(Guid), "UserName", typeof(string), "DataSetFileName", typeof(string), "GenerationComplete", typeof(bool), "ExceptionStackTraces", typeof(string)) { }
             internal tblReportProcessingDataTable(DataTable table) : base(table) { }
             public tblReportProcessingRow NewtblReportProcessingRow() => (tblReportProcessingRow)NewRow();
             public void AddtblReportProcessingRow(tblReportProcessingRow row) => Rows.Add(row);
         }
         public partial class tblReportProcessingRow : DataRow {
             internal tblReportProcessingRow(DataRowBuilder rb) : base(rb) { }
+            public Guid ReportID { get => (Guid)this["ReportID"]; set => this["ReportID"] = value; }
+            public string ReportName { get => (string)this["ReportName"]; set => this["ReportName"] = value; }
+            public int ReportType { get => (int)this["ReportType"]; set => this["ReportType"] = value; }
+            public int ReportState { get => (int)this["ReportState"]; set => this["ReportState"] = value; }
+            public Guid UserID { get => (Guid)this["UserID"]; set => this["UserID"] = value; }
+            public string UserName { get => (string)this["UserName"]; set => this["UserName"] = value; }
+            public string DataSetFileName { get => (string)this["DataSetFileName"]; set => this["DataSetFileName"] = value; }
+            public bool GenerationComplete { get => (bool)this["GenerationComplete"]; set => this["GenerationComplete"] = value; }
+            public string ExceptionStackTraces { get => (string)this["ExceptionStackTraces"]; set => this["ExceptionStackTraces"] = value; }
         }
     }
     [Serializable]
