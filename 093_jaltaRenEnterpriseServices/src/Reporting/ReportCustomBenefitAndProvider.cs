@@ -408,8 +408,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			
 			// The interval enums are rendered as 15-minute time-of-day text for display. The raw
 			// values stay in the Interval fields.
-			this.m_StartHourIntervalString = Utility.CreateTimeStringFor15MinInterval( (TimeIntervals)row.FKInterval_StartHour );
-			this.m_EndHourIntervalString = Utility.CreateTimeStringFor15MinInterval( (TimeIntervals)row.FKInterval_EndHour );
+			this.m_StartHourIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval( (TimeIntervals)row.FKInterval_StartHour );
+			this.m_EndHourIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval( (TimeIntervals)row.FKInterval_EndHour );
 
 			return true;
 		}

@@ -384,37 +384,37 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 				StringBuilder builder = new StringBuilder();
 				if (m_IncludeDataForSun)
 				{
-					builder.Append(rm.GetString("TranslateSUN", m_uiCulture));
+					builder.Append(rm.GetString("TranslateSUN"));
 					builder.Append(", ");
 				}
 				if (m_IncludeDataForMon)
 				{
-					builder.Append(rm.GetString("TranslateMON", m_uiCulture));
+					builder.Append(rm.GetString("TranslateMON"));
 					builder.Append(", ");
 				}
 				if (m_IncludeDataForTue)
 				{
-					builder.Append(rm.GetString("TranslateTUE", m_uiCulture));
+					builder.Append(rm.GetString("TranslateTUE"));
 					builder.Append(", ");
 				}
 				if (m_IncludeDataForWed)
 				{
-					builder.Append(rm.GetString("TranslateWED", m_uiCulture));
+					builder.Append(rm.GetString("TranslateWED"));
 					builder.Append(", ");
 				}
 				if (m_IncludeDataForThu)
 				{
-					builder.Append(rm.GetString("TranslateTHU", m_uiCulture));
+					builder.Append(rm.GetString("TranslateTHU"));
 					builder.Append(", ");
 				}
 				if (m_IncludeDataForFri)
 				{
-					builder.Append(rm.GetString("TranslateFRI", m_uiCulture));
+					builder.Append(rm.GetString("TranslateFRI"));
 					builder.Append(", ");
 				}
 				if (m_IncludeDataForSat)
 				{
-					builder.Append(rm.GetString("TranslateSAT", m_uiCulture));
+					builder.Append(rm.GetString("TranslateSAT"));
 					builder.Append(", ");
 				}
 				// Each selected day adds its label plus ", ". Cutting the last two characters
@@ -427,8 +427,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
 				// Both labels are built from the 15-minute interval keys stored in the row, the
 				// same values cast into the interval fields above.
-				m_StartHourIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)dataRow.FKInterval_StartHour);
-				m_EndHourIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)dataRow.FKInterval_EndHour);
+				m_StartHourIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)dataRow.FKInterval_StartHour);
+				m_EndHourIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)dataRow.FKInterval_EndHour);
 				m_OverMidnightString = this.getTranslationForBool(dataRow.OverMidnight);
 				#endregion
 

@@ -398,8 +398,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			// The end interval is shifted by one before formatting, so the label shows where the
 			// last selected quarter-hour ends rather than where it starts; the low bound is
 			// formatted as it stands.
-			m_HighTimeIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_EndHour + 1);
-			m_LowTimeIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_StartHour);
+			m_HighTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_EndHour + 1);
+			m_LowTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_StartHour);
 
 			{
 				Translation.TranslatorBase ts = new Translation.ReportPeriodInterval(base.LanguageCode);

@@ -1,11 +1,13 @@
 using System;
 using System.Data;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Lookup;
 using jaltaRen.DataAccess.Commands.Reporting;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
     /// <summary>
     /// Report with no device parameters: it only reads and writes the shared base report row.

@@ -2,10 +2,12 @@ using System;
 using jaltaRen.Lookup.Translation;
 using System.Data;
 using jaltaRen.DataAccess.Commands.Reporting;
-using jaltaRen.EnterpriseServices.Reporting.Types;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Lookup;
 
-namespace jaltaRen.EnterpriseServices.Reporting
+namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
     /// <summary>
     /// Report bound to a single device: the shared base row plus a tblReport_SingleDevice row

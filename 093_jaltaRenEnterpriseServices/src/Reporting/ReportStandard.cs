@@ -13,6 +13,7 @@ using Languages = jaltaRen.Lookup.Languages;
 using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using States = jaltaRen.Lookup.States;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {

@@ -420,8 +420,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 				// The high key is passed one step higher than stored, so the label shows the end
 				// of that 15-minute slot rather than its start. The low key is not shifted, so its
 				// label shows the start of its slot.
-				m_HighTimeIntervalString = Utility.CreateTimeStringFor15MinInterval(row.FKHighTimeInterval + 1);
-				m_LowTimeIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKLowTimeInterval);
+				m_HighTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(row.FKHighTimeInterval + 1);
+				m_LowTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKLowTimeInterval);
 
 				TranslatorBase t = new ReportPeriodInterval(LanguageCode);
 				if (!row.IsFKReportPeriodIntervalNull())

@@ -732,7 +732,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleStandardReportDataTable proc_ReportingService_GetSingleStandardReport => (proc_ReportingService_GetSingleStandardReportDataTable)Tables["proc_ReportingService_GetSingleStandardReport"];
         public partial class proc_ReportingService_GetSingleStandardReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleStandardReportRow> {
-            public proc_ReportingService_GetSingleStandardReportDataTable() : base("proc_ReportingService_GetSingleStandardReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "IncludeDataForMon", typeof(bool), "IncludeDataForTue", typeof(bool), "IncludeDataForWed", typeof(bool), "IncludeDataForThu", typeof(bool), "IncludeDataForFri", typeof(bool), "IncludeDataForSat", typeof(bool), "IncludeDataForSun", typeof(bool), "OverMidnight", typeof(bool), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKHighTimeInterval", typeof(int), "FKLowTimeInterval", typeof(int), "FKReportPeriodInterval", typeof(int), "FKBaseReport", typeof(Guid), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "Reporting", typeof(string), "FirstName", typeof(string), "LastName", typeof(string), "MediaServerName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string)) { }
+            public proc_ReportingService_GetSingleStandardReportDataTable() : base("proc_ReportingService_GetSingleStandardReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "IncludeDataForMon", typeof(bool), "IncludeDataForTue", typeof(bool), "IncludeDataForWed", typeof(bool), "IncludeDataForThu", typeof(bool), "IncludeDataForFri", typeof(bool), "IncludeDataForSat", typeof(bool), "IncludeDataForSun", typeof(bool), "OverMidnight", typeof(bool), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKHighTimeInterval", typeof(int), "FKLowTimeInterval", typeof(int), "FKReportPeriodInterval", typeof(int), "FKBaseReport", typeof(Guid), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "Reporting", typeof(string), "FirstName", typeof(string), "LastName", typeof(string), "MediaServerName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string), "FKFlexibleReport", typeof(Guid)) { }
             internal proc_ReportingService_GetSingleStandardReportDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleStandardReportRow Newproc_ReportingService_GetSingleStandardReportRow() => (proc_ReportingService_GetSingleStandardReportRow)NewRow();
             public void Addproc_ReportingService_GetSingleStandardReportRow(proc_ReportingService_GetSingleStandardReportRow row) => Rows.Add(row);
@@ -822,6 +822,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
             public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
             public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public Guid FKFlexibleReport { get => (Guid)this["FKFlexibleReport"]; set => this["FKFlexibleReport"] = value; }
+            public bool IsFKFlexibleReportNull() => IsNull("FKFlexibleReport");
         }
     }
     [Serializable]
@@ -833,7 +835,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleStandardGuidDeviceReportDataTable proc_ReportingService_GetSingleStandardGuidDeviceReport => (proc_ReportingService_GetSingleStandardGuidDeviceReportDataTable)Tables["proc_ReportingService_GetSingleStandardGuidDeviceReport"];
         public partial class proc_ReportingService_GetSingleStandardGuidDeviceReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleStandardGuidDeviceReportRow> {
-            public proc_ReportingService_GetSingleStandardGuidDeviceReportDataTable() : base("proc_ReportingService_GetSingleStandardGuidDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "IncludeDataForMon", typeof(bool), "IncludeDataForTue", typeof(bool), "IncludeDataForWed", typeof(bool), "IncludeDataForThu", typeof(bool), "IncludeDataForFri", typeof(bool), "IncludeDataForSat", typeof(bool), "IncludeDataForSun", typeof(bool), "OverMidnight", typeof(bool), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKHighTimeInterval", typeof(int), "FKLowTimeInterval", typeof(int), "FKReportPeriodInterval", typeof(int), "FKBaseReport", typeof(Guid), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "Reporting", typeof(string), "FirstName", typeof(string), "LastName", typeof(int), "MediaServerName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string)) { }
+            public proc_ReportingService_GetSingleStandardGuidDeviceReportDataTable() : base("proc_ReportingService_GetSingleStandardGuidDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "IncludeDataForMon", typeof(bool), "IncludeDataForTue", typeof(bool), "IncludeDataForWed", typeof(bool), "IncludeDataForThu", typeof(bool), "IncludeDataForFri", typeof(bool), "IncludeDataForSat", typeof(bool), "IncludeDataForSun", typeof(bool), "OverMidnight", typeof(bool), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "FKHighTimeInterval", typeof(int), "FKLowTimeInterval", typeof(int), "FKReportPeriodInterval", typeof(int), "FKBaseReport", typeof(Guid), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "Reporting", typeof(string), "FirstName", typeof(string), "LastName", typeof(string), "MediaServerName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string)) { }
             internal proc_ReportingService_GetSingleStandardGuidDeviceReportDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleStandardGuidDeviceReportRow Newproc_ReportingService_GetSingleStandardGuidDeviceReportRow() => (proc_ReportingService_GetSingleStandardGuidDeviceReportRow)NewRow();
             public void Addproc_ReportingService_GetSingleStandardGuidDeviceReportRow(proc_ReportingService_GetSingleStandardGuidDeviceReportRow row) => Rows.Add(row);
@@ -915,10 +917,205 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsReportingNull() => IsNull("Reporting");
             public string FirstName { get => (string)this["FirstName"]; set => this["FirstName"] = value; }
             public bool IsFirstNameNull() => IsNull("FirstName");
-            public int LastName { get => (int)this["LastName"]; set => this["LastName"] = value; }
+            public string LastName { get => (string)this["LastName"]; set => this["LastName"] = value; }
             public bool IsLastNameNull() => IsNull("LastName");
             public string MediaServerName { get => (string)this["MediaServerName"]; set => this["MediaServerName"] = value; }
             public bool IsMediaServerNameNull() => IsNull("MediaServerName");
+            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
+            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+        }
+    }
+    [Serializable]
+    public partial class DSNoParamReport : DataSet {
+        public DSNoParamReport() {
+            DataSetName = "DSNoParamReport";
+            Namespace = ReportDataSetNamespaces.DATASET_NAMESPACE_NO_PARAM;
+            Tables.Add(new proc_ReportingService_GetSingleReportBaseDataTable());
+        }
+        public proc_ReportingService_GetSingleReportBaseDataTable proc_ReportingService_GetSingleReportBase => (proc_ReportingService_GetSingleReportBaseDataTable)Tables["proc_ReportingService_GetSingleReportBase"];
+        public partial class proc_ReportingService_GetSingleReportBaseDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleReportBaseRow> {
+            public proc_ReportingService_GetSingleReportBaseDataTable() : base("proc_ReportingService_GetSingleReportBase", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "FKReportClassifier", typeof(int)) { }
+            internal proc_ReportingService_GetSingleReportBaseDataTable(DataTable table) : base(table) { }
+            public proc_ReportingService_GetSingleReportBaseRow Newproc_ReportingService_GetSingleReportBaseRow() => (proc_ReportingService_GetSingleReportBaseRow)NewRow();
+            public void Addproc_ReportingService_GetSingleReportBaseRow(proc_ReportingService_GetSingleReportBaseRow row) => Rows.Add(row);
+            public proc_ReportingService_GetSingleReportBaseRow FindByPkey(Guid Pkey) => (proc_ReportingService_GetSingleReportBaseRow)Rows.Find(new object[] { Pkey });
+        }
+        public partial class proc_ReportingService_GetSingleReportBaseRow : DataRow {
+            internal proc_ReportingService_GetSingleReportBaseRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Pkey { get => (Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public bool IsPkeyNull() => IsNull("Pkey");
+            public int FKReport { get => (int)this["FKReport"]; set => this["FKReport"] = value; }
+            public bool IsFKReportNull() => IsNull("FKReport");
+            public Guid FKSchedule { get => (Guid)this["FKSchedule"]; set => this["FKSchedule"] = value; }
+            public bool IsFKScheduleNull() => IsNull("FKSchedule");
+            public DateTime RequestDate { get => (DateTime)this["RequestDate"]; set => this["RequestDate"] = value; }
+            public bool IsRequestDateNull() => IsNull("RequestDate");
+            public DateTime FlatRequestDate { get => (DateTime)this["FlatRequestDate"]; set => this["FlatRequestDate"] = value; }
+            public bool IsFlatRequestDateNull() => IsNull("FlatRequestDate");
+            public Guid FKUser { get => (Guid)this["FKUser"]; set => this["FKUser"] = value; }
+            public bool IsFKUserNull() => IsNull("FKUser");
+            public int FKState { get => (int)this["FKState"]; set => this["FKState"] = value; }
+            public bool IsFKStateNull() => IsNull("FKState");
+            public int FKOutputLanguage { get => (int)this["FKOutputLanguage"]; set => this["FKOutputLanguage"] = value; }
+            public bool IsFKOutputLanguageNull() => IsNull("FKOutputLanguage");
+            public string DataSetFileName { get => (string)this["DataSetFileName"]; set => this["DataSetFileName"] = value; }
+            public bool IsDataSetFileNameNull() => IsNull("DataSetFileName");
+            public bool ExcelDistIncludeChart { get => (bool)this["ExcelDistIncludeChart"]; set => this["ExcelDistIncludeChart"] = value; }
+            public bool IsExcelDistIncludeChartNull() => IsNull("ExcelDistIncludeChart");
+            public Guid ExcelDistFKMailGroup { get => (Guid)this["ExcelDistFKMailGroup"]; set => this["ExcelDistFKMailGroup"] = value; }
+            public bool IsExcelDistFKMailGroupNull() => IsNull("ExcelDistFKMailGroup");
+            public bool ExcelDistPrintOut { get => (bool)this["ExcelDistPrintOut"]; set => this["ExcelDistPrintOut"] = value; }
+            public bool IsExcelDistPrintOutNull() => IsNull("ExcelDistPrintOut");
+            public int ExcelDistFKPrintState { get => (int)this["ExcelDistFKPrintState"]; set => this["ExcelDistFKPrintState"] = value; }
+            public bool IsExcelDistFKPrintStateNull() => IsNull("ExcelDistFKPrintState");
+            public int ExcelDistFKMailState { get => (int)this["ExcelDistFKMailState"]; set => this["ExcelDistFKMailState"] = value; }
+            public bool IsExcelDistFKMailStateNull() => IsNull("ExcelDistFKMailState");
+            public Guid ExcelDistFKMailContact { get => (Guid)this["ExcelDistFKMailContact"]; set => this["ExcelDistFKMailContact"] = value; }
+            public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
+            public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
+            public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
+            public int FKReportClassifier { get => (int)this["FKReportClassifier"]; set => this["FKReportClassifier"] = value; }
+            public bool IsFKReportClassifierNull() => IsNull("FKReportClassifier");
+        }
+    }
+    [Serializable]
+    public partial class DSSingleDeviceReport : DataSet {
+        public DSSingleDeviceReport() {
+            DataSetName = "DSSingleDeviceReport";
+            Namespace = ReportDataSetNamespaces.DATASET_NAMESPACE_SINGLE_DEVICE;
+            Tables.Add(new proc_ReportingService_GetSingleSingleDeviceReportDataTable());
+        }
+        public proc_ReportingService_GetSingleSingleDeviceReportDataTable proc_ReportingService_GetSingleSingleDeviceReport => (proc_ReportingService_GetSingleSingleDeviceReportDataTable)Tables["proc_ReportingService_GetSingleSingleDeviceReport"];
+        public partial class proc_ReportingService_GetSingleSingleDeviceReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleSingleDeviceReportRow> {
+            public proc_ReportingService_GetSingleSingleDeviceReportDataTable() : base("proc_ReportingService_GetSingleSingleDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "FKBaseReport", typeof(Guid), "FKDevice", typeof(Guid), "FKDeviceType", typeof(int), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "Reporting", typeof(string), "FirstName", typeof(string), "LastName", typeof(string), "MediaServerName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string)) { }
+            internal proc_ReportingService_GetSingleSingleDeviceReportDataTable(DataTable table) : base(table) { }
+            public proc_ReportingService_GetSingleSingleDeviceReportRow Newproc_ReportingService_GetSingleSingleDeviceReportRow() => (proc_ReportingService_GetSingleSingleDeviceReportRow)NewRow();
+            public void Addproc_ReportingService_GetSingleSingleDeviceReportRow(proc_ReportingService_GetSingleSingleDeviceReportRow row) => Rows.Add(row);
+            public proc_ReportingService_GetSingleSingleDeviceReportRow FindByPkey(Guid Pkey) => (proc_ReportingService_GetSingleSingleDeviceReportRow)Rows.Find(new object[] { Pkey });
+        }
+        public partial class proc_ReportingService_GetSingleSingleDeviceReportRow : DataRow {
+            internal proc_ReportingService_GetSingleSingleDeviceReportRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Pkey { get => (Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public bool IsPkeyNull() => IsNull("Pkey");
+            public int FKReport { get => (int)this["FKReport"]; set => this["FKReport"] = value; }
+            public bool IsFKReportNull() => IsNull("FKReport");
+            public Guid FKSchedule { get => (Guid)this["FKSchedule"]; set => this["FKSchedule"] = value; }
+            public bool IsFKScheduleNull() => IsNull("FKSchedule");
+            public DateTime RequestDate { get => (DateTime)this["RequestDate"]; set => this["RequestDate"] = value; }
+            public bool IsRequestDateNull() => IsNull("RequestDate");
+            public DateTime FlatRequestDate { get => (DateTime)this["FlatRequestDate"]; set => this["FlatRequestDate"] = value; }
+            public bool IsFlatRequestDateNull() => IsNull("FlatRequestDate");
+            public Guid FKUser { get => (Guid)this["FKUser"]; set => this["FKUser"] = value; }
+            public bool IsFKUserNull() => IsNull("FKUser");
+            public int FKState { get => (int)this["FKState"]; set => this["FKState"] = value; }
+            public bool IsFKStateNull() => IsNull("FKState");
+            public int FKOutputLanguage { get => (int)this["FKOutputLanguage"]; set => this["FKOutputLanguage"] = value; }
+            public bool IsFKOutputLanguageNull() => IsNull("FKOutputLanguage");
+            public string DataSetFileName { get => (string)this["DataSetFileName"]; set => this["DataSetFileName"] = value; }
+            public bool IsDataSetFileNameNull() => IsNull("DataSetFileName");
+            public bool ExcelDistIncludeChart { get => (bool)this["ExcelDistIncludeChart"]; set => this["ExcelDistIncludeChart"] = value; }
+            public bool IsExcelDistIncludeChartNull() => IsNull("ExcelDistIncludeChart");
+            public Guid ExcelDistFKMailGroup { get => (Guid)this["ExcelDistFKMailGroup"]; set => this["ExcelDistFKMailGroup"] = value; }
+            public bool IsExcelDistFKMailGroupNull() => IsNull("ExcelDistFKMailGroup");
+            public bool ExcelDistPrintOut { get => (bool)this["ExcelDistPrintOut"]; set => this["ExcelDistPrintOut"] = value; }
+            public bool IsExcelDistPrintOutNull() => IsNull("ExcelDistPrintOut");
+            public int ExcelDistFKPrintState { get => (int)this["ExcelDistFKPrintState"]; set => this["ExcelDistFKPrintState"] = value; }
+            public bool IsExcelDistFKPrintStateNull() => IsNull("ExcelDistFKPrintState");
+            public int ExcelDistFKMailState { get => (int)this["ExcelDistFKMailState"]; set => this["ExcelDistFKMailState"] = value; }
+            public bool IsExcelDistFKMailStateNull() => IsNull("ExcelDistFKMailState");
+            public Guid ExcelDistFKMailContact { get => (Guid)this["ExcelDistFKMailContact"]; set => this["ExcelDistFKMailContact"] = value; }
+            public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
+            public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
+            public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
+            public bool IsFKBaseReportNull() => IsNull("FKBaseReport");
+            public Guid FKDevice { get => (Guid)this["FKDevice"]; set => this["FKDevice"] = value; }
+            public bool IsFKDeviceNull() => IsNull("FKDevice");
+            public int FKDeviceType { get => (int)this["FKDeviceType"]; set => this["FKDeviceType"] = value; }
+            public bool IsFKDeviceTypeNull() => IsNull("FKDeviceType");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string Reporting { get => (string)this["Reporting"]; set => this["Reporting"] = value; }
+            public bool IsReportingNull() => IsNull("Reporting");
+            public string FirstName { get => (string)this["FirstName"]; set => this["FirstName"] = value; }
+            public bool IsFirstNameNull() => IsNull("FirstName");
+            public string LastName { get => (string)this["LastName"]; set => this["LastName"] = value; }
+            public bool IsLastNameNull() => IsNull("LastName");
+            public string MediaServerName { get => (string)this["MediaServerName"]; set => this["MediaServerName"] = value; }
+            public bool IsMediaServerNameNull() => IsNull("MediaServerName");
+            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
+            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+        }
+    }
+    [Serializable]
+    public partial class DSStartEndDateReport : DataSet {
+        public DSStartEndDateReport() {
+            DataSetName = "DSStartEndDateReport";
+            Namespace = ReportDataSetNamespaces.DATASET_NAMESPACE_START_END_DATE;
+            Tables.Add(new proc_ReportingService_GetSingleStartEndDateReportDataTable());
+        }
+        public proc_ReportingService_GetSingleStartEndDateReportDataTable proc_ReportingService_GetSingleStartEndDateReport => (proc_ReportingService_GetSingleStartEndDateReportDataTable)Tables["proc_ReportingService_GetSingleStartEndDateReport"];
+        public partial class proc_ReportingService_GetSingleStartEndDateReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleStartEndDateReportRow> {
+            public proc_ReportingService_GetSingleStartEndDateReportDataTable() : base("proc_ReportingService_GetSingleStartEndDateReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "FKBaseReport", typeof(Guid), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string)) { }
+            internal proc_ReportingService_GetSingleStartEndDateReportDataTable(DataTable table) : base(table) { }
+            public proc_ReportingService_GetSingleStartEndDateReportRow Newproc_ReportingService_GetSingleStartEndDateReportRow() => (proc_ReportingService_GetSingleStartEndDateReportRow)NewRow();
+            public void Addproc_ReportingService_GetSingleStartEndDateReportRow(proc_ReportingService_GetSingleStartEndDateReportRow row) => Rows.Add(row);
+            public proc_ReportingService_GetSingleStartEndDateReportRow FindByPkey(Guid Pkey) => (proc_ReportingService_GetSingleStartEndDateReportRow)Rows.Find(new object[] { Pkey });
+        }
+        public partial class proc_ReportingService_GetSingleStartEndDateReportRow : DataRow {
+            internal proc_ReportingService_GetSingleStartEndDateReportRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Pkey { get => (Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public bool IsPkeyNull() => IsNull("Pkey");
+            public int FKReport { get => (int)this["FKReport"]; set => this["FKReport"] = value; }
+            public bool IsFKReportNull() => IsNull("FKReport");
+            public Guid FKSchedule { get => (Guid)this["FKSchedule"]; set => this["FKSchedule"] = value; }
+            public bool IsFKScheduleNull() => IsNull("FKSchedule");
+            public DateTime RequestDate { get => (DateTime)this["RequestDate"]; set => this["RequestDate"] = value; }
+            public bool IsRequestDateNull() => IsNull("RequestDate");
+            public DateTime FlatRequestDate { get => (DateTime)this["FlatRequestDate"]; set => this["FlatRequestDate"] = value; }
+            public bool IsFlatRequestDateNull() => IsNull("FlatRequestDate");
+            public Guid FKUser { get => (Guid)this["FKUser"]; set => this["FKUser"] = value; }
+            public bool IsFKUserNull() => IsNull("FKUser");
+            public int FKState { get => (int)this["FKState"]; set => this["FKState"] = value; }
+            public bool IsFKStateNull() => IsNull("FKState");
+            public int FKOutputLanguage { get => (int)this["FKOutputLanguage"]; set => this["FKOutputLanguage"] = value; }
+            public bool IsFKOutputLanguageNull() => IsNull("FKOutputLanguage");
+            public string DataSetFileName { get => (string)this["DataSetFileName"]; set => this["DataSetFileName"] = value; }
+            public bool IsDataSetFileNameNull() => IsNull("DataSetFileName");
+            public bool ExcelDistIncludeChart { get => (bool)this["ExcelDistIncludeChart"]; set => this["ExcelDistIncludeChart"] = value; }
+            public bool IsExcelDistIncludeChartNull() => IsNull("ExcelDistIncludeChart");
+            public Guid ExcelDistFKMailGroup { get => (Guid)this["ExcelDistFKMailGroup"]; set => this["ExcelDistFKMailGroup"] = value; }
+            public bool IsExcelDistFKMailGroupNull() => IsNull("ExcelDistFKMailGroup");
+            public bool ExcelDistPrintOut { get => (bool)this["ExcelDistPrintOut"]; set => this["ExcelDistPrintOut"] = value; }
+            public bool IsExcelDistPrintOutNull() => IsNull("ExcelDistPrintOut");
+            public int ExcelDistFKPrintState { get => (int)this["ExcelDistFKPrintState"]; set => this["ExcelDistFKPrintState"] = value; }
+            public bool IsExcelDistFKPrintStateNull() => IsNull("ExcelDistFKPrintState");
+            public int ExcelDistFKMailState { get => (int)this["ExcelDistFKMailState"]; set => this["ExcelDistFKMailState"] = value; }
+            public bool IsExcelDistFKMailStateNull() => IsNull("ExcelDistFKMailState");
+            public Guid ExcelDistFKMailContact { get => (Guid)this["ExcelDistFKMailContact"]; set => this["ExcelDistFKMailContact"] = value; }
+            public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
+            public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
+            public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
+            public bool IsFKBaseReportNull() => IsNull("FKBaseReport");
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public bool IsStartDateNull() => IsNull("StartDate");
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public bool IsEndDateNull() => IsNull("EndDate");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
             public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
             public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
             public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
@@ -934,7 +1131,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleCustomBrimeRa4SightReportDataTable proc_ReportingService_GetSingleCustomBrimeRa4SightReport => (proc_ReportingService_GetSingleCustomBrimeRa4SightReportDataTable)Tables["proc_ReportingService_GetSingleCustomBrimeRa4SightReport"];
         public partial class proc_ReportingService_GetSingleCustomBrimeRa4SightReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleCustomBrimeRa4SightReportRow> {
-            public proc_ReportingService_GetSingleCustomBrimeRa4SightReportDataTable() : base("proc_ReportingService_GetSingleCustomBrimeRa4SightReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "OverMidnight", typeof(bool), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "IncludeDataForFri", typeof(bool), "IncludeDataForSat", typeof(bool), "IncludeDataForSun", typeof(bool), "IncludeDataForMon", typeof(bool), "IncludeDataForTue", typeof(bool), "IncludeDataForWed", typeof(bool), "IncludeDataForThu", typeof(bool), "FKInterval_EndHour", typeof(int), "FKInterval_StartHour", typeof(int), "FKReportPeriodInterval", typeof(int), "FKQueue", typeof(Guid), "DeviceName", typeof(string), "MediaServerName", typeof(string), "Reporting", typeof(string), "FKBaseReport", typeof(Guid)) { }
+            public proc_ReportingService_GetSingleCustomBrimeRa4SightReportDataTable() : base("proc_ReportingService_GetSingleCustomBrimeRa4SightReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "OverMidnight", typeof(bool), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "IncludeDataForFri", typeof(bool), "IncludeDataForSat", typeof(bool), "IncludeDataForSun", typeof(bool), "IncludeDataForMon", typeof(bool), "IncludeDataForTue", typeof(bool), "IncludeDataForWed", typeof(bool), "IncludeDataForThu", typeof(bool), "FKInterval_EndHour", typeof(int), "FKInterval_StartHour", typeof(int), "FKReportPeriodInterval", typeof(int), "FKQueue", typeof(Guid), "DeviceName", typeof(string), "MediaServerName", typeof(string), "Reporting", typeof(string), "FKBaseReport", typeof(Guid), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string)) { }
             internal proc_ReportingService_GetSingleCustomBrimeRa4SightReportDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleCustomBrimeRa4SightReportRow Newproc_ReportingService_GetSingleCustomBrimeRa4SightReportRow() => (proc_ReportingService_GetSingleCustomBrimeRa4SightReportRow)NewRow();
             public void Addproc_ReportingService_GetSingleCustomBrimeRa4SightReportRow(proc_ReportingService_GetSingleCustomBrimeRa4SightReportRow row) => Rows.Add(row);
@@ -974,14 +1171,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
             public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
             public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
-            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
-            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
-            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
-            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
-            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
-            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
-            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
-            public bool IsScheduleNameNull() => IsNull("ScheduleName");
             public bool OverMidnight { get => (bool)this["OverMidnight"]; set => this["OverMidnight"] = value; }
             public bool IsOverMidnightNull() => IsNull("OverMidnight");
             public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
@@ -1018,6 +1207,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsReportingNull() => IsNull("Reporting");
             public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
             public bool IsFKBaseReportNull() => IsNull("FKBaseReport");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
         }
     }
     [Serializable]
@@ -1125,7 +1322,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleSingleGUIDDeviceReportDataTable proc_ReportingService_GetSingleSingleGUIDDeviceReport => (proc_ReportingService_GetSingleSingleGUIDDeviceReportDataTable)Tables["proc_ReportingService_GetSingleSingleGUIDDeviceReport"];
         public partial class proc_ReportingService_GetSingleSingleGUIDDeviceReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleSingleGUIDDeviceReportRow> {
-            public proc_ReportingService_GetSingleSingleGUIDDeviceReportDataTable() : base("proc_ReportingService_GetSingleSingleGUIDDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "FKNodeFamily", typeof(int), "FKDevice", typeof(Guid), "FirstName", typeof(string), "FKDeviceType", typeof(int), "MediaServerName", typeof(string), "Reporting", typeof(string), "FKBaseReport", typeof(Guid)) { }
+            public proc_ReportingService_GetSingleSingleGUIDDeviceReportDataTable() : base("proc_ReportingService_GetSingleSingleGUIDDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "FKDevice", typeof(Guid), "FirstName", typeof(string), "FKDeviceType", typeof(int), "MediaServerName", typeof(string), "Reporting", typeof(string), "FKBaseReport", typeof(Guid), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "FKNodeFamily", typeof(int)) { }
             internal proc_ReportingService_GetSingleSingleGUIDDeviceReportDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleSingleGUIDDeviceReportRow Newproc_ReportingService_GetSingleSingleGUIDDeviceReportRow() => (proc_ReportingService_GetSingleSingleGUIDDeviceReportRow)NewRow();
             public void Addproc_ReportingService_GetSingleSingleGUIDDeviceReportRow(proc_ReportingService_GetSingleSingleGUIDDeviceReportRow row) => Rows.Add(row);
@@ -1165,16 +1362,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
             public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
             public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
-            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
-            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
-            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
-            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
-            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
-            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
-            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
-            public bool IsScheduleNameNull() => IsNull("ScheduleName");
-            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
-            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
             public Guid FKDevice { get => (Guid)this["FKDevice"]; set => this["FKDevice"] = value; }
             public bool IsFKDeviceNull() => IsNull("FKDevice");
             public string FirstName { get => (string)this["FirstName"]; set => this["FirstName"] = value; }
@@ -1187,6 +1374,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsReportingNull() => IsNull("Reporting");
             public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
             public bool IsFKBaseReportNull() => IsNull("FKBaseReport");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
+            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
         }
     }
     [Serializable]
@@ -1197,7 +1394,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportDataTable proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReport => (proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportDataTable)Tables["proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReport"];
         public partial class proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportRow> {
-            public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportDataTable() : base("proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "FKNodeFamily", typeof(int), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FirstName", typeof(string), "FKDeviceType", typeof(int), "MediaServerName", typeof(string), "Reporting", typeof(string), "FKBaseReport", typeof(Guid)) { }
+            public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportDataTable() : base("proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FirstName", typeof(string), "FKDeviceType", typeof(int), "MediaServerName", typeof(string), "Reporting", typeof(string), "FKBaseReport", typeof(Guid), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "FKNodeFamily", typeof(int)) { }
             internal proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportRow Newproc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportRow() => (proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportRow)NewRow();
             public void Addproc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportRow(proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateReportRow row) => Rows.Add(row);
@@ -1237,16 +1434,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
             public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
             public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
-            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
-            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
-            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
-            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
-            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
-            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
-            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
-            public bool IsScheduleNameNull() => IsNull("ScheduleName");
-            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
-            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
             public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
             public bool IsStartDateNull() => IsNull("StartDate");
             public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
@@ -1263,6 +1450,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsReportingNull() => IsNull("Reporting");
             public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
             public bool IsFKBaseReportNull() => IsNull("FKBaseReport");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
+            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
         }
     }
     [Serializable]
@@ -1273,7 +1470,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportDataTable proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReport => (proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportDataTable)Tables["proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReport"];
         public partial class proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportRow> {
-            public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportDataTable() : base("proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "FKNodeFamily", typeof(int), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FirstName", typeof(string), "FKDeviceType", typeof(int), "FKSecondDevice", typeof(Guid), "Device2Name", typeof(string), "FKSecondDeviceType", typeof(int), "MediaServerName", typeof(string), "Reporting", typeof(string), "Device2Reporting", typeof(string)) { }
+            public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportDataTable() : base("proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKDevice", typeof(Guid), "FirstName", typeof(string), "FKDeviceType", typeof(int), "FKSecondDevice", typeof(Guid), "Device2Name", typeof(string), "FKSecondDeviceType", typeof(int), "MediaServerName", typeof(string), "Reporting", typeof(string), "Device2Reporting", typeof(string), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "LoginUserName", typeof(string), "ScheduleName", typeof(string), "FKNodeFamily", typeof(int)) { }
             internal proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportRow Newproc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportRow() => (proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportRow)NewRow();
             public void Addproc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportRow(proc_ReportingService_GetSingleSingleGUIDDeviceStartEndDateWithSecondIntDeviceReportRow row) => Rows.Add(row);
@@ -1313,16 +1510,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
             public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
             public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
-            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
-            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
-            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
-            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
-            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
-            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
-            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
-            public bool IsScheduleNameNull() => IsNull("ScheduleName");
-            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
-            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
             public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
             public bool IsStartDateNull() => IsNull("StartDate");
             public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
@@ -1345,6 +1532,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsReportingNull() => IsNull("Reporting");
             public string Device2Reporting { get => (string)this["Device2Reporting"]; set => this["Device2Reporting"] = value; }
             public bool IsDevice2ReportingNull() => IsNull("Device2Reporting");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
+            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
         }
     }
 }
