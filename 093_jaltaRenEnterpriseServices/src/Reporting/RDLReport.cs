@@ -15,6 +15,8 @@ using SR = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSRDLReport
 using ST = jaltaRen.Lookup.States;
 using RT = jaltaRen.RDL.Render.RenderType;
 using RP = jaltaRen.RDL.ReportParameterTypes;
+using Parameters = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters;
+using ReportParameter = jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter;
 
 using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.DataAccess.Commands;
@@ -69,7 +71,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
         private string m_endInterval;
 
         private IEnterpriseReportingService m_reportingSvc;
-        private Common.Parameters m_reportParams;
+        private Parameters m_reportParams;
         private RDL.RDLDocument m_rdlDoc = new RDL.RDLDocument();
         private string m_filter = String.Empty;
 
@@ -301,7 +303,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             m_execCommand = row.ReportParameters;
             // The parameters must be loaded before ExtractPropertiesFromRDL, because
             // FillProperties reads days, intervals, device and filter from them.
-            m_reportParams = new jaltaRen.Common.Parameters();
+            m_reportParams = new Parameters();
             m_rdlFile = GetRDLWithLocation(row.RDLContent);
             m_reportParams = m_reportParams.LoadContent(row.ReportParameters);
 
@@ -510,23 +512,23 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             m_rdlDoc.Load(m_rdlContent);
             m_rdlDoc.StartDate = m_StartDate;
             m_rdlDoc.EndDate = m_EndDate;
-            m_rdlDoc.SetQueryParameterValue(RP.DeviceFKKey, m_curDeviceID.ToString());            
-            m_rdlDoc.SetQueryParameterValue(RP.StartLowTimeInterval, ((int)m_startIntervalKey).ToString());
-            m_rdlDoc.SetQueryParameterValue(RP.StartHighTimeInterval, ((int)m_endIntervalKey).ToString());
-            m_rdlDoc.SetQueryParameterValue(RP.WeekDaysIncludeBit, m_SubmitWeekdays);
-            m_rdlDoc.SetQueryParameterValue(RP.ReportNameDisplays, ((int)m_reportPeriodIntervalKey).ToString());
+            m_rdlDoc.SetQueryParameterValue(RP.FKDevice, m_curDeviceID.ToString());            
+            m_rdlDoc.SetQueryParameterValue(RP.FKLowTimeInterval, ((int)m_startIntervalKey).ToString());
+            m_rdlDoc.SetQueryParameterValue(RP.FKHighTimeInterval, ((int)m_endIntervalKey).ToString());
+            m_rdlDoc.SetQueryParameterValue(RP.IncludeDays, m_SubmitWeekdays);
+            m_rdlDoc.SetQueryParameterValue(RP.FKReportPeriodInterval, ((int)m_reportPeriodIntervalKey).ToString());
 
             List<int> deviceTypes = new List<int>();
             deviceTypes.Add(m_curDeviceType);
             // try to apply the filter parameters if any
-            foreach (jaltaRen.Common.ReportParameter p in m_reportParams)
+            foreach (ReportParameter p in m_reportParams)
             {
                 // Filter parameters become filter expressions. The sort parameter uses Value as
                 // the field and Value2 as the direction. Value2 must match an RDL.Direction name,
                 // otherwise Enum.Parse throws.
                 if (p.IsFilter)
                     m_rdlDoc.AddFilterExpression(p.Name, p.Operator, p.Value);
-                else if(p.Name == Common.Parameters.ParameterType.ReportSortFld.ToString())
+                else if(p.Name == Parameters.ParameterType.SortBy.ToString())
                     m_rdlDoc.AddSortExpression(p.Value, (RDL.Direction)Enum.Parse(typeof(RDL.Direction), p.Value2));
             }
 
@@ -541,12 +543,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
         public override DataSet Generate()
         {
             // This runs the document prepared by FillRDLParameters, so Load must be called first.
-            return ReportingDAL.ExecuteRDLReport(m_rdlDoc.Report);
+            return ReportingDAL.ExecuteRDLReport(m_rdlDoc);
         }
 
         public void FillProperties()
         {
-            m_displayFilter = m_reportParams.GetAppliedFilter();
+            m_displayFilter = m_reportParams.GetAppliedFilter(m_langCode);
             
             LoadDaysOfWeekProperties();
             GetDaysofWeekDisplay();
@@ -556,7 +558,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
         private void LoadDaysOfWeekProperties()
         {
-            jaltaRen.Common.ReportParameter p = m_reportParams.Find(Common.Parameters.ParameterType.ReportWeekDays.ToString());
+            ReportParameter p = m_reportParams.Find(Parameters.ParameterType.Weekdays.ToString());
             
             if(p != null)
             {
@@ -648,7 +650,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
         private void GetDevicePropertiesDisplay()
         {
-            jaltaRen.Common.ReportParameter p = m_reportParams.Find(Common.Parameters.ParameterType.FilterDeviceList.ToString());
+            ReportParameter p = m_reportParams.Find(Parameters.ParameterType.Device.ToString());
             // The device ID is only set when the device list parameter has a value. Otherwise
             // m_curDeviceID stays Guid.Empty, and that is the value written into the query. A
             // value that isn't a GUID throws FormatException.
@@ -656,7 +658,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             {
                 m_curDeviceID = new Guid(p.Value);
 
-                p = m_reportParams.Find(Common.Parameters.ParameterType.FilterDeviceType.ToString());
+                p = m_reportParams.Find(Parameters.ParameterType.DeviceType.ToString());
                 if (p != null)
                 {
                     // The device type is parsed even when no matching device is found, so the
@@ -744,7 +746,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
         private void GetIntervalPropertiesDisplay()
         {
-            jaltaRen.Common.ReportParameter p = m_reportParams.Find(Common.Parameters.ParameterType.ReportIntervals.ToString());
+            ReportParameter p = m_reportParams.Find(Parameters.ParameterType.Intervals.ToString());
             if (p != null)
             {
                 // Value holds the low interval key and Value2 the high one, both as integer text.
@@ -755,7 +757,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
             // If there is no period-interval parameter, the key keeps its default enum value, and
             // that value is still translated below.
-            p = m_reportParams.Find(Common.Parameters.ParameterType.ReportPeriodIntervals.ToString());
+            p = m_reportParams.Find(Parameters.ParameterType.ReportPeriod.ToString());
             if (p != null)
                 m_reportPeriodIntervalKey = (BAL.PeriodIntervals)int.Parse(p.Value);
 

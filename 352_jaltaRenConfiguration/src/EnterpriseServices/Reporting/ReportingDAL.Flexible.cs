@@ -4,7 +4,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
     using System.Collections.Generic;
     using System.Data;
 
-    // Apart from ReportingDAL.cs because it reads the report's RDL (129's RDLDocument).
+    // Apart from ReportingDAL.cs because these read the report's RDL (129's RDLDocument).
     public partial class ReportingDAL
     {
         /// <summary>
@@ -16,6 +16,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             jaltaRen.RDL.RDLDocument rdl = new jaltaRen.RDL.RDLDocument();
             rdl.Load(rdlContent);
             rdl.UpdateQueryParameters(executeString, StartDate, EndDate);
+            return ExecuteReportData(rdl, StartDate, EndDate);
+        }
+
+        /// <summary>
+        /// Runs an RDL report as its document stands once the report has set its query parameters
+        /// (dates, device, intervals, days).
+        /// </summary>
+        public static DataSet ExecuteRDLReport(jaltaRen.RDL.RDLDocument rdl)
+        {
+            return ExecuteReportData(rdl, rdl.StartDate, rdl.EndDate);
+        }
+
+        private static DataSet ExecuteReportData(jaltaRen.RDL.RDLDocument rdl, DateTime StartDate, DateTime EndDate)
+        {
             jaltaRen.RDL.DataSets reportData = rdl.DataSetField.Find(delegate(jaltaRen.RDL.DataSets ds) { return ds.Name == "ReportData"; });
             List<object> parameters = new List<object>();
             foreach (jaltaRen.RDL.QueryParameters queryParameter in reportData.Query.QueryParameters)

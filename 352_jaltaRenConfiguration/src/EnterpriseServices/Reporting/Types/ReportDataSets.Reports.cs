@@ -936,7 +936,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         }
         public proc_ReportingService_GetSingleReportBaseDataTable proc_ReportingService_GetSingleReportBase => (proc_ReportingService_GetSingleReportBaseDataTable)Tables["proc_ReportingService_GetSingleReportBase"];
         public partial class proc_ReportingService_GetSingleReportBaseDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSingleReportBaseRow> {
-            public proc_ReportingService_GetSingleReportBaseDataTable() : base("proc_ReportingService_GetSingleReportBase", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "FKReportClassifier", typeof(int)) { }
+            public proc_ReportingService_GetSingleReportBaseDataTable() : base("proc_ReportingService_GetSingleReportBase", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "FKNodeFamily", typeof(int), "ExcelMailContactName", typeof(string)) { }
             internal proc_ReportingService_GetSingleReportBaseDataTable(DataTable table) : base(table) { }
             public proc_ReportingService_GetSingleReportBaseRow Newproc_ReportingService_GetSingleReportBaseRow() => (proc_ReportingService_GetSingleReportBaseRow)NewRow();
             public void Addproc_ReportingService_GetSingleReportBaseRow(proc_ReportingService_GetSingleReportBaseRow row) => Rows.Add(row);
@@ -976,8 +976,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
             public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
             public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
-            public int FKReportClassifier { get => (int)this["FKReportClassifier"]; set => this["FKReportClassifier"] = value; }
-            public bool IsFKReportClassifierNull() => IsNull("FKReportClassifier");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public int FKNodeFamily { get => (int)this["FKNodeFamily"]; set => this["FKNodeFamily"] = value; }
+            public bool IsFKNodeFamilyNull() => IsNull("FKNodeFamily");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
         }
     }
     [Serializable]

@@ -134,8 +134,94 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
         public DSRDLReports() {
             DataSetName = "DSRDLReports";
             Tables.Add(new tblRDL_ReportsDataTable());
+            Tables.Add(new tblFlexibleReportsDataTable());
+            Tables.Add(new proc_ReportingService_GetSubmittedRDLReportDataTable());
         }
         public tblRDL_ReportsDataTable tblRDL_Reports => (tblRDL_ReportsDataTable)Tables["tblRDL_Reports"];
+        public tblFlexibleReportsDataTable tblFlexibleReports => (tblFlexibleReportsDataTable)Tables["tblFlexibleReports"];
+        public proc_ReportingService_GetSubmittedRDLReportDataTable proc_ReportingService_GetSubmittedRDLReport => (proc_ReportingService_GetSubmittedRDLReportDataTable)Tables["proc_ReportingService_GetSubmittedRDLReport"];
+        // the RDL report definitions, as DSFlexibleReports holds the flexible ones
+        public partial class tblFlexibleReportsDataTable : DSYourSite.DSYourSiteTable<tblFlexibleReportsRow> {
+            public tblFlexibleReportsDataTable() : base("tblFlexibleReports", "Pkey", typeof(Guid), "ReportTitle", typeof(string), "FKCreator", typeof(Guid), "Global", typeof(ushort), "RDLocation", typeof(string)) { }
+            internal tblFlexibleReportsDataTable(DataTable table) : base(table) { }
+        }
+        public partial class tblFlexibleReportsRow : DataRow {
+            internal tblFlexibleReportsRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Pkey { get => (Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public string ReportTitle { get => (string)this["ReportTitle"]; set => this["ReportTitle"] = value; }
+            public string RDLocation { get => (string)this["RDLocation"]; set => this["RDLocation"] = value; }
+        }
+        public partial class proc_ReportingService_GetSubmittedRDLReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSubmittedRDLReportRow> {
+            public proc_ReportingService_GetSubmittedRDLReportDataTable() : base("proc_ReportingService_GetSubmittedRDLReport", "Pkey", typeof(Guid), "FKReport", typeof(int), "FKSchedule", typeof(Guid), "RequestDate", typeof(DateTime), "FlatRequestDate", typeof(DateTime), "FKUser", typeof(Guid), "FKState", typeof(int), "FKOutputLanguage", typeof(int), "DataSetFileName", typeof(string), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistPrintOut", typeof(bool), "ExcelDistFKPrintState", typeof(int), "ExcelDistFKMailState", typeof(int), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "ScheduleName", typeof(string), "LoginUserName", typeof(string), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "FKFlexibleReport", typeof(Guid), "FKRenderType", typeof(int), "ExecuteString", typeof(string), "FlexibleReportTitle", typeof(string), "RDLLocation", typeof(string), "FKRDLReport", typeof(Guid), "RDLContent", typeof(string), "ReportParameters", typeof(string)) { }
+            internal proc_ReportingService_GetSubmittedRDLReportDataTable(DataTable table) : base(table) { }
+            public DataColumn FKRenderTypeColumn => Columns["FKRenderType"];
+            public proc_ReportingService_GetSubmittedRDLReportRow Newproc_ReportingService_GetSubmittedRDLReportRow() => (proc_ReportingService_GetSubmittedRDLReportRow)NewRow();
+            public void Addproc_ReportingService_GetSubmittedRDLReportRow(proc_ReportingService_GetSubmittedRDLReportRow row) => Rows.Add(row);
+            public proc_ReportingService_GetSubmittedRDLReportRow FindByPkey(Guid Pkey) => (proc_ReportingService_GetSubmittedRDLReportRow)Rows.Find(new object[] { Pkey });
+        }
+        public partial class proc_ReportingService_GetSubmittedRDLReportRow : DataRow {
+            internal proc_ReportingService_GetSubmittedRDLReportRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Pkey { get => (Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public bool IsPkeyNull() => IsNull("Pkey");
+            public int FKReport { get => (int)this["FKReport"]; set => this["FKReport"] = value; }
+            public bool IsFKReportNull() => IsNull("FKReport");
+            public Guid FKSchedule { get => (Guid)this["FKSchedule"]; set => this["FKSchedule"] = value; }
+            public bool IsFKScheduleNull() => IsNull("FKSchedule");
+            public DateTime RequestDate { get => (DateTime)this["RequestDate"]; set => this["RequestDate"] = value; }
+            public bool IsRequestDateNull() => IsNull("RequestDate");
+            public DateTime FlatRequestDate { get => (DateTime)this["FlatRequestDate"]; set => this["FlatRequestDate"] = value; }
+            public bool IsFlatRequestDateNull() => IsNull("FlatRequestDate");
+            public Guid FKUser { get => (Guid)this["FKUser"]; set => this["FKUser"] = value; }
+            public bool IsFKUserNull() => IsNull("FKUser");
+            public int FKState { get => (int)this["FKState"]; set => this["FKState"] = value; }
+            public bool IsFKStateNull() => IsNull("FKState");
+            public int FKOutputLanguage { get => (int)this["FKOutputLanguage"]; set => this["FKOutputLanguage"] = value; }
+            public bool IsFKOutputLanguageNull() => IsNull("FKOutputLanguage");
+            public string DataSetFileName { get => (string)this["DataSetFileName"]; set => this["DataSetFileName"] = value; }
+            public bool IsDataSetFileNameNull() => IsNull("DataSetFileName");
+            public bool ExcelDistIncludeChart { get => (bool)this["ExcelDistIncludeChart"]; set => this["ExcelDistIncludeChart"] = value; }
+            public bool IsExcelDistIncludeChartNull() => IsNull("ExcelDistIncludeChart");
+            public Guid ExcelDistFKMailGroup { get => (Guid)this["ExcelDistFKMailGroup"]; set => this["ExcelDistFKMailGroup"] = value; }
+            public bool IsExcelDistFKMailGroupNull() => IsNull("ExcelDistFKMailGroup");
+            public bool ExcelDistPrintOut { get => (bool)this["ExcelDistPrintOut"]; set => this["ExcelDistPrintOut"] = value; }
+            public bool IsExcelDistPrintOutNull() => IsNull("ExcelDistPrintOut");
+            public int ExcelDistFKPrintState { get => (int)this["ExcelDistFKPrintState"]; set => this["ExcelDistFKPrintState"] = value; }
+            public bool IsExcelDistFKPrintStateNull() => IsNull("ExcelDistFKPrintState");
+            public int ExcelDistFKMailState { get => (int)this["ExcelDistFKMailState"]; set => this["ExcelDistFKMailState"] = value; }
+            public bool IsExcelDistFKMailStateNull() => IsNull("ExcelDistFKMailState");
+            public Guid ExcelDistFKMailContact { get => (Guid)this["ExcelDistFKMailContact"]; set => this["ExcelDistFKMailContact"] = value; }
+            public bool IsExcelDistFKMailContactNull() => IsNull("ExcelDistFKMailContact");
+            public string ExcelDistEmailSpecifiedAddress { get => (string)this["ExcelDistEmailSpecifiedAddress"]; set => this["ExcelDistEmailSpecifiedAddress"] = value; }
+            public bool IsExcelDistEmailSpecifiedAddressNull() => IsNull("ExcelDistEmailSpecifiedAddress");
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public bool IsStartDateNull() => IsNull("StartDate");
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public bool IsEndDateNull() => IsNull("EndDate");
+            public string ScheduleName { get => (string)this["ScheduleName"]; set => this["ScheduleName"] = value; }
+            public bool IsScheduleNameNull() => IsNull("ScheduleName");
+            public string LoginUserName { get => (string)this["LoginUserName"]; set => this["LoginUserName"] = value; }
+            public bool IsLoginUserNameNull() => IsNull("LoginUserName");
+            public string ExcelMailGroupName { get => (string)this["ExcelMailGroupName"]; set => this["ExcelMailGroupName"] = value; }
+            public bool IsExcelMailGroupNameNull() => IsNull("ExcelMailGroupName");
+            public string ExcelMailContactName { get => (string)this["ExcelMailContactName"]; set => this["ExcelMailContactName"] = value; }
+            public bool IsExcelMailContactNameNull() => IsNull("ExcelMailContactName");
+            public Guid FKFlexibleReport { get => (Guid)this["FKFlexibleReport"]; set => this["FKFlexibleReport"] = value; }
+            public bool IsFKFlexibleReportNull() => IsNull("FKFlexibleReport");
+            public int FKRenderType { get => (int)this["FKRenderType"]; set => this["FKRenderType"] = value; }
+            public bool IsFKRenderTypeNull() => IsNull("FKRenderType");
+            public string ExecuteString { get => (string)this["ExecuteString"]; set => this["ExecuteString"] = value; }
+            public bool IsExecuteStringNull() => IsNull("ExecuteString");
+            public string FlexibleReportTitle { get => (string)this["FlexibleReportTitle"]; set => this["FlexibleReportTitle"] = value; }
+            public bool IsFlexibleReportTitleNull() => IsNull("FlexibleReportTitle");
+            public string RDLLocation { get => (string)this["RDLLocation"]; set => this["RDLLocation"] = value; }
+            public bool IsRDLLocationNull() => IsNull("RDLLocation");
+            public Guid FKRDLReport { get => (Guid)this["FKRDLReport"]; set => this["FKRDLReport"] = value; }
+            public bool IsFKRDLReportNull() => IsNull("FKRDLReport");
+            public string RDLContent { get => (string)this["RDLContent"]; set => this["RDLContent"] = value; }
+            public bool IsRDLContentNull() => IsNull("RDLContent");
+            public string ReportParameters { get => (string)this["ReportParameters"]; set => this["ReportParameters"] = value; }
+            public bool IsReportParametersNull() => IsNull("ReportParameters");
+        }
         public partial class tblRDL_ReportsDataTable : DSYourSite.DSYourSiteTable<tblRDL_ReportsRow> {
             public tblRDL_ReportsDataTable() : base("tblRDL_Reports") { }
             internal tblRDL_ReportsDataTable(DataTable table) : base(table) { }
