@@ -641,7 +641,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                 case Lookup.DeviceTypes.Team: deviceStr = "FKDevice_Team ="; break;
                 case Lookup.DeviceTypes.Trunk: deviceStr = "FKDevice_Trunk ="; break;
                 case Lookup.DeviceTypes.TrunkGroup: deviceStr = "FKDevice_TrunkGroup ="; break;
-                case Lookup.DeviceTypes.MakeBusyRC: deviceStr = "FKDevice_MakeBusyRC ="; break;
+                case Lookup.DeviceTypes.MakeBusyReasonCode: deviceStr = "FKDevice_MakeBusyRC ="; break;
                 case Lookup.DeviceTypes.VoiceMailExtension: deviceStr = "FKDevice_VoiceMailExt ="; break;
                 case Lookup.DeviceTypes.VoiceMailExtensionGroup: deviceStr = "FKDevice_VoiceMailExtGroup ="; break;
             }
@@ -732,13 +732,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             jaltaRen.Lookup.Translation.TranslatorBase translator = new jaltaRen.Lookup.Translation.Weekdays(m_langCode);
             switch(day)
             {                
-                case 0: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Monday); break;
-                case 1: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Tuesday); break;
-                case 2: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Wendesday); break;
-                case 3: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Thursday); break;
-                case 4: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Friday); break;
-                case 5: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Saturday); break;
-                case 6: dayString = translator.getSingleStringValueForKey((int) jaltaRen.Lookup.Weekdays.Sunday); break;
+                case 0: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Monday); break;
+                case 1: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Tuesday); break;
+                case 2: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Wednesday); break;
+                case 3: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Thursday); break;
+                case 4: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Friday); break;
+                case 5: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Saturday); break;
+                case 6: dayString = translator.getSingleStringValueForKey((int) Microsoft.VisualBasic.FirstDayOfWeek.Sunday); break;
             }
 
             return dayString;

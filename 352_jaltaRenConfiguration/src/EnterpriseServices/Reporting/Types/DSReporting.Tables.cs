@@ -536,13 +536,18 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
         }
         public partial class tblReport_SubmitRDLReportDataTable : DSYourSite.DSYourSiteTable<tblReport_SubmitRDLReportRow> {
-            public tblReport_SubmitRDLReportDataTable() : base("tblReport_SubmitRDLReport") { }
+            public tblReport_SubmitRDLReportDataTable() : base("tblReport_SubmitRDLReport", "StartDate", typeof(DateTime), "EndDate", typeof(DateTime), "FKBaseReport", typeof(Guid), "FKRDLReport", typeof(Guid), "ReportParameters", typeof(string), "FullName", typeof(string), "Reporting", typeof(string), "MediaServerName", typeof(string), "ForecastOptions", typeof(string)) { }
             internal tblReport_SubmitRDLReportDataTable(DataTable table) : base(table) { }
             public tblReport_SubmitRDLReportRow NewtblReport_SubmitRDLReportRow() => (tblReport_SubmitRDLReportRow)NewRow();
             public void AddtblReport_SubmitRDLReportRow(tblReport_SubmitRDLReportRow row) => Rows.Add(row);
         }
         public partial class tblReport_SubmitRDLReportRow : DataRow {
             internal tblReport_SubmitRDLReportRow(DataRowBuilder rb) : base(rb) { }
+            public DateTime StartDate { get => (DateTime)this["StartDate"]; set => this["StartDate"] = value; }
+            public DateTime EndDate { get => (DateTime)this["EndDate"]; set => this["EndDate"] = value; }
+            public Guid FKBaseReport { get => (Guid)this["FKBaseReport"]; set => this["FKBaseReport"] = value; }
+            public Guid FKRDLReport { get => (Guid)this["FKRDLReport"]; set => this["FKRDLReport"] = value; }
+            public string ReportParameters { get => (string)this["ReportParameters"]; set => this["ReportParameters"] = value; }
         }
         public partial class tblRDL_ReportsDataTable : DSYourSite.DSYourSiteTable<tblRDL_ReportsRow> {
             public tblRDL_ReportsDataTable() : base("tblRDL_Reports") { }

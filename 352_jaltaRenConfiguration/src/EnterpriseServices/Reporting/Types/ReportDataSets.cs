@@ -62,7 +62,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public string RDLocation { get => (string)this["RDLocation"]; set => this["RDLocation"] = value; }
         }
         public partial class tblDevicesDataTable : DSYourSite.DSYourSiteTable<tblDevicesRow> {
-            public tblDevicesDataTable() : base("tblDevices", "PKey", typeof(Guid), "FKDeviceType", typeof(int), "FullName", typeof(string), "DisplayMediaServer", typeof(string), "Reporting", typeof(string)) { }
+            public tblDevicesDataTable() : base("tblDevices", "PKey", typeof(Guid), "FKDeviceType", typeof(int), "FullName", typeof(string), "DisplayMediaServer", typeof(string), "Reporting", typeof(string), "FirstName", typeof(string), "LastName", typeof(string)) { }
             internal tblDevicesDataTable(DataTable table) : base(table) { }
             public tblDevicesRow NewtblDevicesRow() => (tblDevicesRow)NewRow();
             public void AddtblDevicesRow(tblDevicesRow row) => Rows.Add(row);
@@ -76,6 +76,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Types {
             public string DisplayMediaServer { get => (string)this["DisplayMediaServer"]; set => this["DisplayMediaServer"] = value; }
             public bool IsDisplayMediaServerNull() => IsNull("DisplayMediaServer");
             public string Reporting { get => (string)this["Reporting"]; set => this["Reporting"] = value; }
+            public string FirstName { get => (string)this["FirstName"]; set => this["FirstName"] = value; }
+            public string LastName { get => (string)this["LastName"]; set => this["LastName"] = value; }
         }
         public partial class proc_ReportingService_GetSubmittedFlexibleReportDataTable : DSYourSite.DSYourSiteTable<proc_ReportingService_GetSubmittedFlexibleReportRow> {
             public proc_ReportingService_GetSubmittedFlexibleReportDataTable() : base("proc_ReportingService_GetSubmittedFlexibleReport", "Pkey", typeof(Guid), "FKFlexibleReport", typeof(Guid), "ExecuteString", typeof(string), "RDLocation", typeof(string), "RDLContent", typeof(string), "FKState", typeof(int), "FKRenderType", typeof(short), "FlexibleReportTitle", typeof(string), "DataSetFileName", typeof(string), "LoginUserName", typeof(string), "FKUser", typeof(Guid), "ScheduleName", typeof(string), "FKSchedule", typeof(Guid), "ExcelDistIncludeChart", typeof(bool), "ExcelDistFKMailGroup", typeof(Guid), "ExcelDistFKMailContact", typeof(Guid), "ExcelDistEmailSpecifiedAddress", typeof(string), "ExcelDistPrintOut", typeof(bool), "ExcelMailGroupName", typeof(string), "ExcelMailContactName", typeof(string), "ExcelDistFKMailState", typeof(int), "ExcelDistFKPrintState", typeof(int), "FKOutputLanguage", typeof(int), "FlatRequestDate", typeof(DateTime), "RequestDate", typeof(DateTime), "StartDate", typeof(DateTime), "EndDate", typeof(DateTime)) { }
