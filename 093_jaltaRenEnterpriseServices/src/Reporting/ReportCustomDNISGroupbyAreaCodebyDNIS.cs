@@ -5,7 +5,9 @@ using jaltaRen.DataAccess.Commands.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.DataAccess;
 using jaltaRen.Lookup;
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using States = jaltaRen.Lookup.States;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 using Translation = jaltaRen.Lookup.Translation;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
@@ -396,8 +398,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			// The end interval is shifted by one before formatting, so the label shows where the
 			// last selected quarter-hour ends rather than where it starts; the low bound is
 			// formatted as it stands.
-			m_HighTimeIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_EndHour + 1);
-			m_LowTimeIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_StartHour);
+			m_HighTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_EndHour + 1);
+			m_LowTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)r2.FKInterval_StartHour);
 
 			{
 				Translation.TranslatorBase ts = new Translation.ReportPeriodInterval(base.LanguageCode);

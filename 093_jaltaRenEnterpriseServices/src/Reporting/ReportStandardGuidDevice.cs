@@ -9,7 +9,9 @@ using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using System.Resources;
 
-using Languages = jaltaRen.Configuration.EnterpriseServices.Reporting.Types.Languages;
+using Languages = jaltaRen.Lookup.Languages;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 {
 	/// <summary>
@@ -42,7 +44,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		private string m_LastName;
 		private jaltaRen.Lookup.TimeIntervals m_LowTimeIntervalKey;
 		private jaltaRen.Lookup.TimeIntervals m_HighTimeIntervalKey;
-		private jaltaRen.Lookup.PeriodIntervals m_ReportPeriodIntervalKey;
+		private PeriodIntervals m_ReportPeriodIntervalKey;
 
 		private string m_Reporting;
 		private string m_OverMidnightString;
@@ -418,8 +420,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 				// The high key is passed one step higher than stored, so the label shows the end
 				// of that 15-minute slot rather than its start. The low key is not shifted, so its
 				// label shows the start of its slot.
-				m_HighTimeIntervalString = Utility.CreateTimeStringFor15MinInterval(row.FKHighTimeInterval + 1);
-				m_LowTimeIntervalString = Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKLowTimeInterval);
+				m_HighTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(row.FKHighTimeInterval + 1);
+				m_LowTimeIntervalString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval((TimeIntervals)row.FKLowTimeInterval);
 
 				TranslatorBase t = new ReportPeriodInterval(LanguageCode);
 				if (!row.IsFKReportPeriodIntervalNull())
