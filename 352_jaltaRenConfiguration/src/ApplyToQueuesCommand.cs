@@ -87,7 +87,7 @@ namespace jaltaRen.Configuration
 			{
 				if (lQueue.IsValid)
 				{
-					if (mOption == ApplyToQueuesOption.QSpectrum)
+					if (mOption == ApplyToQueuesOption.QueueSpectrum)
 					{
 						ExecutionForQueueSpectrum(lQueue, sourceQueue);
 					}

@@ -103,7 +103,10 @@ namespace Rebex.Net
         public string Cipher { get { return Stream == null ? string.Empty : Stream.SslProtocol + " " + Stream.CipherAlgorithm + " " + Stream.CipherStrength; } }
     }
 
-    public class TlsSettings
+    // the TLS settings under their older name (an ImapSettings is an SslSettings)
+    public class TlsSettings : SslSettings { }
+
+    public class SslSettings
     {
         public ICertificateVerifier SslServerCertificateVerifier { get; set; }
         public bool SslAcceptAllCertificates { get; set; }

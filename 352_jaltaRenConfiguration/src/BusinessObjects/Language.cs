@@ -15,21 +15,21 @@ namespace jaltaRen.Configuration.BusinessObjects
 		/// </summary>
 		public new static Dictionary<Languages, string> LanguageStrings = new Dictionary<Languages, string>
 		{
-			{Languages.ChineseSimplified, Resources.LanguageChineseSimplified},
-			{Languages.DutchNetherlands, Resources.LanguageDutchNetherlands},
-			{Languages.EnglishUK, Resources.LanguageEnglishUK},
-			{Languages.EnglisUS, Resources.LanguageEnglisUS},
-			{Languages.FrnchCanada, Resources.LanguageFrnchCanada},
-			{Languages.FrenchFrance, Resources.LanguageFrenchFrance},
-			{Languages.GermanGermany, Resources.LanguageGermanGermany},
-			{Languages.ItalianItaly, Resources.LanguageItalianItaly},
-			{Languages.PortugueseBrasil, Resources.LanguagePortugueseBrasil},
-			{Languages.RussianRussia, Resources.LanguageRussianRussia},
-			{Languages.SpanishChile, Resources.LanguageSpanishChile},
-			{Languages.SpanishSpain, Resources.LanguageSpanishSpain},
-			{Languages.SwedishSweden, Resources.LanguageSwedishSweden},
-			{Languages.NorwegianNorway, Resources.LanguageNorwegianNorway},
-			{Languages.WelshUnitedKingdom, Resources.LanguageWelshUnitedKingdom}
+			{Languages.Chinese_Simplified, Resources.LanguageChineseSimplified},
+			{Languages.Dutch_TheNetherlands, Resources.LanguageDutchNetherlands},
+			{Languages.English_UnitedKingdom, Resources.LanguageEnglishUK},
+			{Languages.English_UnitedStates, Resources.LanguageEnglisUS},
+			{Languages.French_Canada, Resources.LanguageFrnchCanada},
+			{Languages.French_France, Resources.LanguageFrenchFrance},
+			{Languages.German_Germany, Resources.LanguageGermanGermany},
+			{Languages.Italian_Italy, Resources.LanguageItalianItaly},
+			{Languages.Portuguese_Brazil, Resources.LanguagePortugueseBrasil},
+			{Languages.Russian_Russia, Resources.LanguageRussianRussia},
+			{Languages.Spanish_Chile, Resources.LanguageSpanishChile},
+			{Languages.Spanish_Spain, Resources.LanguageSpanishSpain},
+			{Languages.Swedish_Sweden, Resources.LanguageSwedishSweden},
+			{Languages.Norwegian_Norway, Resources.LanguageNorwegianNorway},
+			{Languages.Welsh_UnitedKingdom, Resources.LanguageWelshUnitedKingdom}
 		};
 	}
 }

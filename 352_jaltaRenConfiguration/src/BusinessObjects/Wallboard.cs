@@ -4,10 +4,10 @@ using System.Collections.Generic;
 
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.Configuration.BusinessObjects.Properties;
 
 namespace jaltaRen.Configuration.BusinessObjects
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
     public partial class Wallboard : Entity<Wallboard>
     {
@@ -23,6 +23,16 @@ namespace jaltaRen.Configuration.BusinessObjects
 		public Wallboard()
 		{
 		}
+
+        // Wallboard carries no fields beyond the base entity's, and is unique by name.
+        protected override void LoadFields(IQueryResult aQueryResult) { }
+
+        protected override void AdditionalParams(IDictionary<string, object> aParams) { }
+
+        protected override string[] ConstraintValues()
+        {
+            return new[] { TableName, Name };
+        }
 
         #region Properties wrapper
         
@@ -119,5 +129,10 @@ namespace jaltaRen.Configuration.BusinessObjects
     public partial class WallboardCollection : EntityCollection<WallboardCollection, Wallboard>
     {
         public WallboardCollection() { }
+
+        protected override string TableName
+        {
+            get { return Entity<Wallboard>.TableName; }
+        }
     }
 }

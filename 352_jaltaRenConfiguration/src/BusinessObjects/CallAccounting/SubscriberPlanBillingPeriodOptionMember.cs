@@ -8,10 +8,8 @@ using Csla.Core;
 using Csla.Data;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
-using Data;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration;
-using Utilities;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 
 namespace jaltaRen.Configuration.BusinessObjects.CallAccounting

@@ -47,7 +47,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                 // reference lands in the catch and is reported as Failure.
                 var asd = MediaServerBase.GetByID(mId) as SIPMediaServer;
                 asd.NodeMemberHelper.Members.Load();
-                SIPMediaServerMember sipMediaServerMember = asd.NodeMemberHelper.Members.FirstOrDefault();
+                SIPMediaServerMember sipMediaServerMember = asd.NodeMemberHelper.Members.FirstOrDefault<SIPMediaServerMember>();
                 if (mEnumAction == SIPConnectionEnumAction.Outbound)
                 {
                     // The outbound path uses an empty second argument, while the inbound path uses

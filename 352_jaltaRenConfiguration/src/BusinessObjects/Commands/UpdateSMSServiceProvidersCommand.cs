@@ -18,7 +18,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
             // A provider shared by several servers appears more than once here. The Where filter
             // below still yields each provider only once.
             var allUsedProviders = allSmsMediaServers.SelectMany(smsMediaServer => smsMediaServer.SmsProviderRefIds).ToList();
-            var providersInUse = new SmsProviderCollection().Load().Where(provider => allUsedProviders.Contains(provider.ID)).ToList();
+            var providersInUse = new SmsProviderCollection().Load().Cast<SmsProvider>().Where(provider => allUsedProviders.Contains(provider.ID)).ToList();
             SmsServiceAccessHelper.SendProviderConfigUpdates(providersInUse);
         }
     }

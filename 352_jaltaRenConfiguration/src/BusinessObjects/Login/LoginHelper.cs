@@ -297,7 +297,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Login
 				case LoginStatus.Success:
 					throw new ArgumentException("There is no error message for a successful login", "loginStatus");
 				case LoginStatus.AccessDenied:
-					return Properties.Resources.AccessDenied;
+					return Properties.Resources.LoginStatus_AccessDenied;
 				case LoginStatus.InvalidCredentials:
 					return Properties.Resources.InvalidCredentials;
 				case LoginStatus.ServerUnavailable:

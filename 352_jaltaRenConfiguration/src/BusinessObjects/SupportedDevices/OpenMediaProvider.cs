@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 
-using jaltaRen.Configuration.BusinessObjects.Properties;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.BusinessObjects.Util;
 
 namespace jaltaRen.Configuration.BusinessObjects.SupportedDevices
 {
+    using jaltaRen.Configuration.BusinessObjects.Properties;
     /// <summary>
     /// The integer values (0, 1, 2) are stored in the FaxProviderType column, so reordering or
     /// inserting members changes the meaning of stored rows.

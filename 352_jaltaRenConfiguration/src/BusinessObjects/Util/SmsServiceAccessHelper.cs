@@ -39,7 +39,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                 if (result == null)
                 {
                     var httpClient = new HttpClient();
-                    httpClient.BaseAddress = new Uri($@"http://{Common.EnterpriseIPAddress}:{Settings.Default.SmsServicePort}");
+                    httpClient.BaseAddress = new Uri($@"http://{jaltaRen.BAL.Settings.Common.EnterpriseIPAddress}:{Settings.Default.SmsServicePort}");
                     mSmsServiceHttpClient = httpClient;
                     result = httpClient;
                 }
@@ -135,7 +135,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             {
                 // Each provider becomes one child of root; an empty list produces a document with
                 // a bare root element.
-                configXml.Element("root").Add(new ProviderInfo(provider.ProviderInfo, provider.Name).ToXElement());
+                configXml.Element("root").Add(new ProviderInfo.ProviderInfo(provider.ProviderInfo, provider.Name).ToXElement());
             }
 
             // Convert XML to a string, we can add this to our SERIALIZED json payload.

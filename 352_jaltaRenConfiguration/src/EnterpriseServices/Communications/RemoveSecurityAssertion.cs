@@ -91,7 +91,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                 return SoapFilterResult.Continue;
             }  // End of ProcessMessage
 
-            public override void ValidateMessageSecurity(SoapEnvelope envelope, Security security)
+            public override void ValidateMessageSecurity(SoapEnvelope envelope, Microsoft.Web.Services3.Security.Security security)
             {
             } // End of ValidateMessageSecurity
 
@@ -125,7 +125,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                 return SoapFilterResult.Continue;
             }
 
-            public override void SecureMessage(SoapEnvelope envelope, Security security)
+            public override void SecureMessage(SoapEnvelope envelope, Microsoft.Web.Services3.Security.Security security)
             {
             } // End of SecureMessage
         } // End of ServiceOutputFilter class

@@ -1,4 +1,5 @@
 using System.Web.Services;
+using System.Web.Services.Protocols;
 
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;

@@ -4,7 +4,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using System.Web.Services;
 using jaltaRen.Framework.Common;
 using System.Web.Services.Protocols;
-using CommandLogic = jaltaRen.Configuration.Logic.Services.Management.SecurityService.Commands;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 

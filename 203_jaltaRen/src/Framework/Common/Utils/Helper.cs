@@ -472,5 +472,14 @@ namespace jaltaRen.Framework.Common.Utils
             }
             return userName;
         }
+
+        /// <summary>
+        /// Replaces each run of characters that a file name cannot hold with an underscore, so a
+        /// name such as a mail sender's can go into a log file name.
+        /// </summary>
+        public static string CleanFileName(string name)
+        {
+            return Regex.Replace(name, string.Format("[{0}]+", Regex.Escape(new string(Path.GetInvalidFileNameChars()))), "_");
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
             var entities = new PromptCollection();
             // core variables
             // create variables for looping
-            var counter = Info.Start;
+            dynamic counter = Info.Start;
             // loop
             while(counter < Info.End)
             {

@@ -115,7 +115,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			if ( m_dsData != null )
 			{
 				dsDevices.DevicesRow drDevice = m_dsData.Devices.NewDevicesRow();
-				drDevice.PKey	= (int)CFormReader.eDeviceType.TelephoneDirectory;
+				drDevice.PKey	= (int)CFormReader.eDeviceType.TelDir;
 				drDevice.Name	= "Telephone Directory";
 				m_dsData.Devices.AddDevicesRow( drDevice );
 			}

@@ -99,9 +99,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			// one.
 			if((strMediaServer == String.Empty) | (strMediaServer == "")) 
 			{
-				if (this.QCManager.MeidaServerName != null)
+				if (QCManager.MeidaServerName != null)
 				{
-					strMediaServer = this.QCManager.MeidaServerName; 	
+					strMediaServer = QCManager.MeidaServerName; 	
 				}
 			}
 

@@ -324,6 +324,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             public bool IsPkeyNull() => this.IsNull(this.tableLookupCommitStatus.PkeyColumn);
             public void SetPkeyNull() => this[this.tableLookupCommitStatus.PkeyColumn] = Convert.DBNull;
         }
+        public partial class DevicesDataTable : global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.DSYourSiteTable<DevicesRow> {
+            public DevicesDataTable() : base("Devices", "Pkey", typeof(int), "Name", typeof(string)) { }
+            internal DevicesDataTable(DataTable table) : base(table) { }
+            public DataColumn PKeyColumn => Columns["Pkey"];
+            public DataColumn NameColumn => Columns["Name"];
+            public DevicesRow NewDevicesRow() => (DevicesRow)NewRow();
+            public void AddDevicesRow(DevicesRow row) => Rows.Add(row);
+        }
+        public partial class DevicesRow : DataRow {
+            private DevicesDataTable tableDevices;
+            internal DevicesRow(DataRowBuilder rb) : base(rb) { this.tableDevices = (DevicesDataTable)this.Table; }
+            public int PKey { get => (int)this[this.tableDevices.PKeyColumn]; set => this[this.tableDevices.PKeyColumn] = value; }
+            public string Name { get => (string)this[this.tableDevices.NameColumn]; set => this[this.tableDevices.NameColumn] = value; }
+        }
         private ExtensionDataTable tableExtension;
         public ExtensionDataTable Extension => this.tableExtension;
         private TrunkDataTable tableTrunk;
@@ -346,6 +360,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
         public TelDirDataTable TelDir => this.tableTelDir;
         private LookupCommitStatusDataTable tableLookupCommitStatus;
         public LookupCommitStatusDataTable LookupCommitStatus => this.tableLookupCommitStatus;
+        private DevicesDataTable tableDevices;
+        public DevicesDataTable Devices => this.tableDevices;
         private void InitClass() {
             this.DataSetName = "dsDevices"; this.Namespace = "http://tempuri.org/dsDevices.xsd"; this.EnforceConstraints = false;
             base.Tables.Add(this.tableExtension = new ExtensionDataTable());
@@ -359,6 +375,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             base.Tables.Add(this.tableAgentGroupMembers = new AgentGroupMembersDataTable());
             base.Tables.Add(this.tableTelDir = new TelDirDataTable());
             base.Tables.Add(this.tableLookupCommitStatus = new LookupCommitStatusDataTable());
+            base.Tables.Add(this.tableDevices = new DevicesDataTable());
         }
         internal void InitVars() {
             this.tableExtension = (ExtensionDataTable)base.Tables["Extension"];
@@ -372,6 +389,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             this.tableAgentGroupMembers = (AgentGroupMembersDataTable)base.Tables["AgentGroupMembers"];
             this.tableTelDir = (TelDirDataTable)base.Tables["TelDir"];
             this.tableLookupCommitStatus = (LookupCommitStatusDataTable)base.Tables["LookupCommitStatus"];
+            this.tableDevices = (DevicesDataTable)base.Tables["Devices"];
         }
         public dsDevices() { this.BeginInit(); this.InitClass(); this.EndInit(); }
     }
