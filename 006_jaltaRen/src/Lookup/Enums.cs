@@ -65,7 +65,9 @@ namespace jaltaRen.Lookup
     {
         enuExchange,
         enuChat,
-        enuOpenMedia
+        enuOpenMedia,
+        FaxRole,
+        Exchange = enuExchange, MailRole = enuExchange
     }
 
     /// <summary>
@@ -194,7 +196,9 @@ namespace jaltaRen.Lookup
     {
         enuExchange,
         enuUser,
-        enu6120
+        enu6120,
+        TransactionRole,
+        Exchange = enuExchange, ExchangeRole = enuExchange, User = enuUser, UserRole = enuUser, PFGadget = enu6120
     };
 
     public enum ExchangeDiagnosticActionType
@@ -366,7 +370,10 @@ namespace jaltaRen.Lookup
         VoiceMailExtension = 2,
         iQueueExtension = 3,
         AutoAttendant = 4,
-        Attendant = 5
+        Attendant = 5,
+        // Older names; an extension group is stored with the type of its extensions.
+        VoiceMail = VoiceMailExtension, EXTN_TYPE_VOICEMAIL = VoiceMailExtension, RegularExtensionGroup = VoiceExtension,
+        ACDExtension = iQueueExtension, ACDExtensionGroup = iQueueExtension
     }
 
     public enum LicenseViolationTypes
@@ -381,7 +388,8 @@ namespace jaltaRen.Lookup
     {
         AGENTS_EXT_GATEWAY,
         QUEUING_GATEWAY,
-        ENTERPRISE_NODE
+        ENTERPRISE_NODE,
+        LANCE
     }
 
     /// <summary>

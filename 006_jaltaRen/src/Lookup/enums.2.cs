@@ -77,7 +77,9 @@ namespace jaltaRen.Lookup
         Beginning,
         Anywhere,
         Ending,
-        Exact
+        Exact,
+        StartsWith = Beginning, StartWith = Beginning, Contains = Anywhere, Contain = Anywhere, EndsWith = Ending, EndWith = Ending, ExactMatch = Exact,
+        STARTSWITH = Beginning, CONTAINS = Anywhere, ENDSWITH = Ending
     }
 
     public enum SecurityPermission
@@ -111,7 +113,9 @@ namespace jaltaRen.Lookup
         Answer = 2,
         Interflow = 3,
         Talk = 4,
-        RingTime = 5
+        RingTime = 5,
+        // Load presets of a queue's default thresholds (Configuration.Business.QueueSpectrum).
+        Light = 6, Normal = 7, Heavy = 8, Cisco = 9
     }
 
     /// <summary>

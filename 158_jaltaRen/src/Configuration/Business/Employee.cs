@@ -3,10 +3,10 @@ using jaltaRen.Contact.Business;
 using jaltaRen.Configuration.Data;
 using jaltaRen.CCS6120Helper;
 using jaltaRen.Lookup;
+using Cnvrt = Microsoft.VisualBasic.CompilerServices.Conversions;
 
 using System.Collections;
 using System.Data;
-using jaltaRen.Framework.Business;
 
 #endregion
 
@@ -455,7 +455,7 @@ namespace jaltaRen.Configuration.Business {
                 _Pager = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["PAGERNUMBER"]) ? string.Empty : vData.Rows[0]["PAGERNUMBER"]);
                 _State = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["STATE"]) ? string.Empty : vData.Rows[0]["STATE"]);
                 _PostalCode = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["ZIP"]) ? string.Empty : vData.Rows[0]["ZIP"]);
-                _CountryID = Cnvrt.ToInt32(System.Convert.IsDBNull(vData.Rows[0]["COUNTRY"]) ? 0 : vData.Rows[0]["COUNTRY"]);
+                _CountryID = Cnvrt.ToInteger(System.Convert.IsDBNull(vData.Rows[0]["COUNTRY"]) ? 0 : vData.Rows[0]["COUNTRY"]);
                 _EmergName = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["ECNAME"]) ? string.Empty : vData.Rows[0]["ECNAME"]);
                 _EmergPhone = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["ECPHONE"]) ? string.Empty : vData.Rows[0]["ECPHONE"]);
                 _EmergRelation = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["ECRELATION"]) ? string.Empty : vData.Rows[0]["ECRELATION"]);
@@ -561,7 +561,7 @@ namespace jaltaRen.Configuration.Business {
             if ((dt.Rows.Count == 0))
                 return -1;
             else
-                return Cnvrt.ToInt32(dt.Rows[0]["PKey"]);
+                return Cnvrt.ToInteger(dt.Rows[0]["PKey"]);
         }
 
 

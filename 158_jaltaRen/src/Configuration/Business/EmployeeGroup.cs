@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Data;
 using jaltaRen.Configuration.Data;
-using jaltaRen.Framework.Business;
 
 #endregion
 
@@ -122,6 +121,16 @@ namespace jaltaRen.Configuration.Business
 
         #region "Group Maint Member Related Code"
         //Public methods for group maint
+        public DataTable getMembersOf()
+        {
+            return _EmployeeGroupData.getMembersOf(_intID);
+        }
+
+        public DataTable getNonMembersOf()
+        {
+            return _EmployeeGroupData.getNonMembersOf(_intID);
+        }
+
         public void AddToGroup(Guid vintDeviceID, Guid vintGroupID)
         {
             _EmployeeGroupData.AddToGroup(vintDeviceID, vintGroupID);

@@ -1,10 +1,7 @@
 using System.Data;
-using jaltaRen.ApplicationExceptions;
 using jaltaRen.Configuration.Data;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.Publishing;
 using jaltaRen;
-using jaltaRen.StoredProcedurePersistent;
 
 namespace jaltaRen.Configuration.Business
 {

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Telephony;
 using System.Data;
 using Microsoft.VisualBasic.CompilerServices;
 

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Telephony;
 using Microsoft.VisualBasic;
 
 namespace jaltaRen.Configuration.Business
@@ -111,7 +110,7 @@ namespace jaltaRen.Configuration.Business
         {
             // Cisco thresholds are converted to seconds in place, so calling AddNew or Update
             // twice on the same object multiplies them by 60 again (5 becomes 300, then 18000).
-            if (MediaServerType == Lookup.NodeTypes.CISCO)
+            if (MediaServerType == Lookup.NodeTypes.Cisco)
             {
                 ChangeToSecondsFromMinutes();
             }
@@ -126,7 +125,7 @@ namespace jaltaRen.Configuration.Business
 
         public void Update(bool bApplyToAllQueues, jaltaRen.Lookup.NodeTypes MediaServerType)
         {
-            if (MediaServerType == Lookup.NodeTypes.CISCO)
+            if (MediaServerType == Lookup.NodeTypes.Cisco)
             {
                 ChangeToSecondsFromMinutes();
             }
@@ -159,7 +158,7 @@ namespace jaltaRen.Configuration.Business
         /// <param name="spectrumType"></param>
         public void AddDefaultSpectrums(Lookup.SpectrumTypes spectrumType)
         {
-            AddDefaultSpectrums(Lookup.NodeTypes.UNDEFINED, spectrumType);
+            AddDefaultSpectrums(Lookup.NodeTypes.Unknown, spectrumType);
         }
 
         /// <summary>

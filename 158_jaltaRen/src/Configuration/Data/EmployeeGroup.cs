@@ -142,6 +142,16 @@ public class EmployeeGroup : BaseDeviceGroupData, IIsMemberData
         }
     }
 
+    public DataTable getMembersOf(Guid vintID)
+    {
+        return DataUtilities.ExecuteSproc(getStoredProc(enuStoredProcName.getMembersOf), ref _objCNN, new SqlParameter("@ID", vintID));
+    }
+
+    public DataTable getNonMembersOf(Guid vintId)
+    {
+        return DataUtilities.ExecuteSproc(getStoredProc(enuStoredProcName.getNonMembersOf), ref _objCNN, new SqlParameter("@ID", vintId));
+    }
+
     public void AddToGroup(Guid vintDeviceID, Guid vintGroupID)
     {
         // set parameters

@@ -15,7 +15,6 @@ namespace jaltaRen.Configuration.Data
 	using System;
 	using System.Data;
 	using System.Data.SqlClient;
-	using jaltaRen.Lookup.Client;
 
 	/// <summary>
 	/// Extension group data access. _ExtensionType selects which groups getNonMembers works with;

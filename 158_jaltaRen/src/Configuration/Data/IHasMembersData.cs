@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using jaltaRen;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.Publishing;
-using jaltaRen.StoredProcedurePersistent;
 
 namespace jaltaRen.Configuration.Data
 {

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using jaltaRen;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.Publishing;
-using jaltaRen.StoredProcedurePersistent;
 
 namespace jaltaRen.Configuration.Data
 {

@@ -12,7 +12,6 @@ namespace jaltaRen.Configuration.Data
 	using System;
 	using System.Data;
 	using System.Data.SqlClient;
-	using jaltaRen.Lookup.Client;
 
 	/// <summary>
 	/// Queue extension data access layered on Extension, with its own getAll and procedure mapping.

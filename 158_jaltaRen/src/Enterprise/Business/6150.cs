@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using jaltaRen.Framework.Configuration;
 using jaltaRen.Lookup;
-using Utility = jaltaRen.Enterprise.Data.Utility;
+using Utility = jaltaRen.Utility;
 
 namespace jaltaRen.Enterprise.Business
 {

@@ -1,9 +1,6 @@
 using System;
 using jaltaRen.Enterprise.Data;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Element;
-using jaltaRen.ResourceManager.Wnd32.Files;
-using jaltaRen.ResourceManager;
 using System.Diagnostics;
 
 namespace jaltaRen.Enterprise.Business

@@ -157,7 +157,7 @@ namespace jaltaRen.Enterprise.Business
 
             // Every new site gets a default wallboard site keyed by the same primary key; if this
             // throws, the site row and any priorities are already saved.
-            WallSignService.CreateDefaultWallBoarderSite(this._ConnectionString.ToString(), _iPkey);
+            jaltaRen.WallBoard.Business.WallSignService.CreateDefaultWallBoarderSite(this._ConnectionString.ToString(), _iPkey);
 
             _dtLastModified = DateTime.Now;
 
@@ -182,7 +182,7 @@ namespace jaltaRen.Enterprise.Business
             }
 
             // Same as AddNew except the default wallboard site is tied to the given computer.
-            WallSignService.CreateDefaultWallBoarderSite(this._ConnectionString.ToString(), _iPkey, ComputerID);
+            jaltaRen.WallBoard.Business.WallSignService.CreateDefaultWallBoarderSite(this._ConnectionString.ToString(), _iPkey, ComputerID);
 
             _dtLastModified = DateTime.Now;
 
@@ -198,7 +198,7 @@ namespace jaltaRen.Enterprise.Business
             {
                 // Built with an empty security role ID; AddNew passes that same empty role to the
                 // data layer.
-                Enterprise.Business.Site oSite = new Site(ConnStr, Guid.Empty);
+                Site oSite = new Site(ConnStr, Guid.Empty);
                 jaltaRen.ResourceManagerNS.PFResourceManager Resmngr = null;
                 Resmngr = new jaltaRen.ResourceManagerNS.PFResourceManager();
 
@@ -236,7 +236,7 @@ namespace jaltaRen.Enterprise.Business
         {
             try
             {
-                Enterprise.Business.Site oSite = new Site(ConnStr, Guid.Empty);
+                Site oSite = new Site(ConnStr, Guid.Empty);
                 jaltaRen.ResourceManagerNS.PFResourceManager Resmngr = null;
                 Resmngr = new jaltaRen.ResourceManagerNS.PFResourceManager();
                 // create default site only when there is no site present

@@ -5,8 +5,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using jaltaRen.Framework.Configuration;
 using jaltaRen.Lookup;
-using Utility = jaltaRen.Enterprise.Data.Utility;
-using jaltaRen.Framework.Configuration.Common;
+using Utility = jaltaRen.Utility;
 
 namespace jaltaRen.Enterprise.Business
 {
@@ -302,7 +301,7 @@ namespace jaltaRen.Enterprise.Business
                 o3300.IPAddress = "";
                 o3300.IPPort = 0;
                 o3300.ComputerNameKey = ComputerID;
-                o3300.NodeTypeKey = NodeTypes.Voice3300;
+                o3300.NodeTypeKey = NodeTypes.ICP3300;
                 o3300.NodeFamilyKey = 1;
                 o3300.ClusterID = string.Empty;
                 o3300.IsLicensedForVoice = true;

@@ -409,7 +409,7 @@ namespace jaltaRen.Enterprise.Business
                 // The node is bound to the computer this code is running against, as returned by
                 // GetGuidForServerComputer.
                 voice3300.ComputerNameKey = (Guid)computerKey;
-                voice3300.NodeTypeKey = NodeTypes.Voice3300ICPMiTAI;
+                voice3300.NodeTypeKey = NodeTypes.ThreeThreeHundredICPWithMiTAI;
                 voice3300.NodeFamilyKey = 1; // Media Server
                 voice3300.ClusterID =  string.Empty;
                 voice3300.IsLicensedForVoice = true;

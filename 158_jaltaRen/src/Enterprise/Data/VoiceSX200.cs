@@ -5,8 +5,6 @@ namespace jaltaRen.Enterprise.Data
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using jaltaRen;
-    using jaltaRen.Components.Common;
-    using jaltaRen.Framework.Common.DataAccess;
     
     /// <summary>
     /// SX200 node with a smaller set of settings than the MiTAI node, plus the 24-hour clock format

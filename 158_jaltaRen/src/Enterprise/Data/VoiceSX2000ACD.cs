@@ -6,7 +6,7 @@ using System.Net.Sockets;
 
 namespace jaltaRen.Enterprise.Data
 {
-    public class VoiceSX2000ACD : Enterprise.Data.Node
+    public class VoiceSX2000ACD : Node
     {
         public VoiceSX2000ACD(string connectionString)
             : base(connectionString)
@@ -111,7 +111,7 @@ namespace jaltaRen.Enterprise.Data
         }
     }
 
-    public class VoiceSX2000UCD : Enterprise.Data.Node
+    public class VoiceSX2000UCD : Node
     {
         public VoiceSX2000UCD(string connectionString)
             : base(connectionString)
@@ -204,7 +204,7 @@ namespace jaltaRen.Enterprise.Data
         }
     }
 
-    public class VoiceSX200RT : Enterprise.Data.Node
+    public class VoiceSX200RT : Node
     {
         public VoiceSX200RT(string connectionString)
             : base(connectionString)
@@ -301,7 +301,7 @@ namespace jaltaRen.Enterprise.Data
 
     }
 
-    public class WallSignService : Enterprise.Data.Node
+    public class WallSignService : Node
     {
         public WallSignService(string connectionString)
             : base(connectionString)

@@ -5,8 +5,6 @@ namespace jaltaRen.Enterprise.Data
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using jaltaRen;
-    using jaltaRen.Components.Common;
-    using jaltaRen.Framework.Common.DataAccess;
     
     public class VoiceSX2000MiTAI : Node
     {

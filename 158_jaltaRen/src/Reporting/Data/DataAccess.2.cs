@@ -114,7 +114,7 @@ namespace jaltaRen.Reporting.Data
         /// Stored-procedure parameters bind by name, so the order in which they are added below
         /// does not matter.
         /// </summary>
-        public DataSet ExecuteCustomBuslinessLineByPeriod(int iFKQueue, int iFKAgentGroup, DateTime datStartDate, DateTime datEndDate, Lookup.TimeIntervals eFKHighTimeInterval, Lookup.PeriodIntervals eFKPeriodInterval, bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, Lookup.TimeIntervals eFKLowTimeInterval, bool bOverMidnight)
+        public DataSet ExecuteCustomBuslinessLineByPeriod(int iFKQueue, int iFKAgentGroup, DateTime datStartDate, DateTime datEndDate, Lookup.TimeIntervals eFKHighTimeInterval, jaltaRen.BAL.PeriodIntervals eFKPeriodInterval, bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, Lookup.TimeIntervals eFKLowTimeInterval, bool bOverMidnight)
         {
             SqlCommand dbCommand;
             DataSet dsReport = new DataSet();
@@ -265,7 +265,7 @@ namespace jaltaRen.Reporting.Data
         /// id the add procedure gives as its return value. The procedure name comes from
         /// GetReportStoredProcedureNames, so it changes when that mapping changes.
         /// </summary>
-        public int AddCustomReport_QueueGroupPerformanceByPeriodWithWrapUp(DateTime datStartDate, DateTime datEndDate, DateTime datRequestDate, bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, int iPriority, bool bOverMidnight, int iWrapUpTime, int iFKQueueGroup, int iFKUser, Lookup.States eFKState, Lookup.TimeIntervals eFKHighTimeInterval, Lookup.TimeIntervals eFKLowTimeInterval, Lookup.PeriodIntervals eFKReportPeriodInterval, int iFKSchedule, Lookup.Languages eFKOutputLanguage)
+        public int AddCustomReport_QueueGroupPerformanceByPeriodWithWrapUp(DateTime datStartDate, DateTime datEndDate, DateTime datRequestDate, bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, int iPriority, bool bOverMidnight, int iWrapUpTime, int iFKQueueGroup, int iFKUser, Lookup.States eFKState, Lookup.TimeIntervals eFKHighTimeInterval, Lookup.TimeIntervals eFKLowTimeInterval, jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval, int iFKSchedule, Lookup.Languages eFKOutputLanguage)
         {
             // The request time is taken from the local clock at the moment of the call, and this
             // value is what @RequestDate receives.
@@ -340,7 +340,7 @@ namespace jaltaRen.Reporting.Data
         /// returns that procedure's return value. It sends no dates, user, state or output
         /// language, because those belong to each run of the schedule.
         /// </summary>
-        public int AddCustomScheduledReport_QueueGroupPerformanceByPeriodWithWrapUp(bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, int iPriority, bool bOverMidnight, int iWrapUpTime, int iFKQueueGroup, Lookup.TimeIntervals eFKHighTimeInterval, Lookup.TimeIntervals eFKLowTimeInterval, Lookup.PeriodIntervals eFKReportPeriodInterval, int iFKSchedule)
+        public int AddCustomScheduledReport_QueueGroupPerformanceByPeriodWithWrapUp(bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, int iPriority, bool bOverMidnight, int iWrapUpTime, int iFKQueueGroup, Lookup.TimeIntervals eFKHighTimeInterval, Lookup.TimeIntervals eFKLowTimeInterval, jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval, int iFKSchedule)
         {
             StructReportProcedureNames structProcedureNames = GetReportStoredProcedureNames(Lookup.ReportIndentifiers.ExtendedQueueGroupPerformanceByPeriodWithWrapUp);
             SqlCommand dbCommand = new SqlCommand(structProcedureNames.AddToSchedule, new SqlConnection(m_ConnectionString));

@@ -15,7 +15,7 @@ namespace jaltaRen.Reporting.Data
         /// and returns the procedure's return value, read as the new record's identifier. Any
         /// SqlException from opening or executing reaches the caller unchanged.
         /// </summary>
-        public int AddCustomReport_QueuePerformanceByPeriodWithWrapUp( System.DateTime datStartDate,  System.DateTime  datEndDate,  System.DateTime  datRequestDate,  bool  bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool  bOverMidnight,  int  iWrapUpTime,  int  iFKQueue,  int  iFKUser,  jaltaRen.Lookup.States  eFKState,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.Lookup.PeriodIntervals  eFKReportPeriodInterval,  int  iFKSchedule,  jaltaRen.Lookup.Languages  eFKOutputLanguage) 
+        public int AddCustomReport_QueuePerformanceByPeriodWithWrapUp( System.DateTime datStartDate,  System.DateTime  datEndDate,  System.DateTime  datRequestDate,  bool  bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool  bOverMidnight,  int  iWrapUpTime,  int  iFKQueue,  int  iFKUser,  jaltaRen.Lookup.States  eFKState,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.BAL.PeriodIntervals  eFKReportPeriodInterval,  int  iFKSchedule,  jaltaRen.Lookup.Languages  eFKOutputLanguage) 
 		{
 
 
@@ -115,7 +115,7 @@ namespace jaltaRen.Reporting.Data
 		/// report's schedule procedure. Unlike the one-off request, it sends no dates, user or
 		/// state.
 		/// </summary>
-		public int AddCustomScheduledReport_QueuePerformanceByPeriodWithWrapUp(bool bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool bOverMidnight,  int  iWrapUpTime,  int  iFKQueue,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.Lookup.PeriodIntervals  eFKReportPeriodInterval,  int iFKSchedule)
+		public int AddCustomScheduledReport_QueuePerformanceByPeriodWithWrapUp(bool bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool bOverMidnight,  int  iWrapUpTime,  int  iFKQueue,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.BAL.PeriodIntervals  eFKReportPeriodInterval,  int iFKSchedule)
 		{
 			// I m p l e m e n t a t i o n 
 
@@ -398,7 +398,7 @@ namespace jaltaRen.Reporting.Data
 		/// procedure's return value. Its inputs match the queue performance request, without
 		/// wrap-up time and keyed by dialed-number group.
 		/// </summary>
-		public int AddCustomReport_DNISGroupbyAreaCodebyDNIS( System.DateTime  datStartDate,  System.DateTime  datEndDate,  System.DateTime  datRequestDate,  bool  bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool  bOverMidnight,  int  iFKDNISGroup,  int  iFKUser,  jaltaRen.Lookup.States  eFKState,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.Lookup.PeriodIntervals  eFKReportPeriodInterval,  int iFKSchedule,  jaltaRen.Lookup.Languages eFKOutputLanguage) 
+		public int AddCustomReport_DNISGroupbyAreaCodebyDNIS( System.DateTime  datStartDate,  System.DateTime  datEndDate,  System.DateTime  datRequestDate,  bool  bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool  bOverMidnight,  int  iFKDNISGroup,  int  iFKUser,  jaltaRen.Lookup.States  eFKState,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.BAL.PeriodIntervals  eFKReportPeriodInterval,  int iFKSchedule,  jaltaRen.Lookup.Languages eFKOutputLanguage) 
 		{
 			// I m p l e m e n t a t i o n 
 
@@ -478,7 +478,7 @@ namespace jaltaRen.Reporting.Data
 		/// Adds the dialed-number group report to an existing schedule. It sends no dates, user,
 		/// state or output language.
 		/// </summary>
-		public int AddCustomScheduledReport_DNISGroupbyAreaCodebyDNIS( bool  bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool  bOverMidnight,  int  iFKDNISGroup,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.Lookup.PeriodIntervals  eFKReportPeriodInterval,  int iFKSchedule) 
+		public int AddCustomScheduledReport_DNISGroupbyAreaCodebyDNIS( bool  bIncludeDataForMon,  bool  bIncludeDataForTue,  bool  bIncludeDataForWed,  bool  bIncludeDataForThu,  bool  bIncludeDataForFri,  bool  bIncludeDataForSat,  bool  bIncludeDataForSun,  int  iPriority,  bool  bOverMidnight,  int  iFKDNISGroup,  jaltaRen.Lookup.TimeIntervals  eFKHighTimeInterval,  jaltaRen.Lookup.TimeIntervals  eFKLowTimeInterval,  jaltaRen.BAL.PeriodIntervals  eFKReportPeriodInterval,  int iFKSchedule) 
 		{
 			// I m p l e m e n t a t i o n 
 

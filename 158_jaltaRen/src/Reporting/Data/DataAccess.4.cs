@@ -31,7 +31,7 @@ namespace jaltaRen.Reporting.Data
             States                      eFKState,
             TimeIntervals               eFKInterval_EndBusinessDay,
             TimeIntervals               eFKInterval_StartBusinessDay,
-            Lookup.PeriodIntervals      eFKReportPeriodInterval,
+            jaltaRen.BAL.PeriodIntervals      eFKReportPeriodInterval,
             Lookup.Languages            eFKOutputLanguage,
             int                         iFKQueue,
             int                         iFKAgentGroup,
@@ -149,7 +149,7 @@ namespace jaltaRen.Reporting.Data
 
             TimeIntervals               eFKInterval_EndBusinessDay,
             TimeIntervals               eFKInterval_StartBusinessDay,
-            Lookup.PeriodIntervals      eFKReportPeriodInterval,
+            jaltaRen.BAL.PeriodIntervals      eFKReportPeriodInterval,
             Lookup.Languages            eFKOutputLanguage,
             int                         iFKQueue,
             int                         iFKAgentGroup,

@@ -4,6 +4,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using jaltaRen.Lookup;
+using PeriodIntervals = jaltaRen.BAL.PeriodIntervals;
 namespace jaltaRen.Reporting.Data
 {
 	public partial class DataAccess

@@ -13,7 +13,7 @@ namespace jaltaRen.Reporting.Data
 		/// </summary>
 		protected StructReportProcedureNames GetReportStoredProcedureNames (jaltaRen.Lookup.ReportIndentifiers eReportNumber)
 		{
-			jaltaRen.Reporting.Data.ReportType eReportType; 
+			jaltaRen.Reporting.ReportType eReportType; 
 			StructReportProcedureNames oReportProcedureNames;
 
 			// This is the list of all of the stored
@@ -21,7 +21,7 @@ namespace jaltaRen.Reporting.Data
 			oReportProcedureNames = new StructReportProcedureNames();
 
 			// Determine the type of report this is.
-			eReportType = jaltaRen.Reporting.Data.Utility.GetReportTypeForReportIdentifier (eReportNumber);
+			eReportType = jaltaRen.Reporting.Utility.GetReportTypeForReportIdentifier (eReportNumber);
 
 		#region "Select Case for report type"
 
@@ -39,7 +39,7 @@ namespace jaltaRen.Reporting.Data
 				// and _Standard_<Kind> for the rest. For example, Queue gives
 				// proc_AddStandardReport_Queue and proc_GetIndividualReport_Standard_Queue. Custom
 				// types put Custom where Standard stands.
-				case jaltaRen.Reporting.Data.ReportType.Agent:
+				case jaltaRen.Reporting.ReportType.Agent:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_Agent";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_Agent";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_Agent";
@@ -54,7 +54,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_Agent";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.AgentGroup:
+				case jaltaRen.Reporting.ReportType.AgentGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_AgentGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_AgentGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_AgentGroup";
@@ -74,7 +74,7 @@ namespace jaltaRen.Reporting.Data
 				// a longer or different suffix. Each string must match the stored procedure name
 				// in the database exactly, so copying one suffix across a whole case would point
 				// some calls at names that differ from the ones listed here.
-				case jaltaRen.Reporting.Data.ReportType.CustomBrireraAgentGroupDataExport:
+				case jaltaRen.Reporting.ReportType.CustomBrireraAgentGroupDataExport:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_BRIRERAAgentGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_BRIRERAAgentGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_BRIRERAAgentGroup";
@@ -86,7 +86,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Custom_BRIRERAAgentGroupDataReport";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.CustomBrireraQueueGroupDataExport:
+				case jaltaRen.Reporting.ReportType.CustomBrireraQueueGroupDataExport:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_BRIRERAQueueGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_BRIRERAQueueGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_BRIRERAQueueGroup";
@@ -98,7 +98,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Custom_BRIRERAQueueGroupDataReport";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.CustomDNISGroupByAreaCodeByDNIS:
+				case jaltaRen.Reporting.ReportType.CustomDNISGroupByAreaCodeByDNIS:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_DNISGroupbyAreaCodebyDNIS";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_DNISGroupbyAreaCodebyDNIS";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_DNISGroupbyAreaCodebyDNIS";
@@ -110,7 +110,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Custom_DNISGroupbyAreaCodebyDNIS";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.CustomBrimeRaCustom4SightForecast:
+				case jaltaRen.Reporting.ReportType.CustomBrimeRaCustom4SightForecast:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_BrimeRa4Sight";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_BrimeRa4Sight";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_BrimeRa4Sight";
@@ -125,7 +125,7 @@ namespace jaltaRen.Reporting.Data
 				// The first four names end in BusinessLineByQueueSummary. The other five end in
 				// BusinessLinePerformanceByQueue. Both spellings are kept as written because each
 				// string has to match a procedure name exactly.
-				case jaltaRen.Reporting.Data.ReportType.CustomBusinessLineByQueueSummary:
+				case jaltaRen.Reporting.ReportType.CustomBusinessLineByQueueSummary:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_BusinessLineByQueueSummary";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_BusinessLineByQueueSummary";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_BusinessLineByQueueSummary";
@@ -140,7 +140,7 @@ namespace jaltaRen.Reporting.Data
 				// As in the case above, the add, schedule and delete names use the ByPeriod
 				// suffix, and the distribution, get and update names use
 				// BusinessLinePerformanceByPeriod.
-				case jaltaRen.Reporting.Data.ReportType.CustomBusinessLineByPeriod:
+				case jaltaRen.Reporting.ReportType.CustomBusinessLineByPeriod:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_BusinessLineByPeriod";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_BusinessLineByPeriod";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_BusinessLineByPeriod";
@@ -152,7 +152,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Custom_BusinessLinePerformanceByPeriod";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.CustomBenefitAndProvider:
+				case jaltaRen.Reporting.ReportType.CustomBenefitAndProvider:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_BenefitAndProvider";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_BenefitAndProvider";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_BenefitAndProvider";
@@ -167,7 +167,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "DNIS reports"
 
-				case jaltaRen.Reporting.Data.ReportType.DNIS:
+				case jaltaRen.Reporting.ReportType.DNIS:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_DNIS";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_DNIS";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_DNIS";
@@ -179,7 +179,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_DNIS";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.DNISGroup:
+				case jaltaRen.Reporting.ReportType.DNISGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_DNISGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_DNISGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_DNISGroup";
@@ -194,7 +194,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "Employee reports"
 
-				case jaltaRen.Reporting.Data.ReportType.Employee:
+				case jaltaRen.Reporting.ReportType.Employee:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_Employee";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_Employee";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_Employee";
@@ -206,7 +206,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_Employee";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.EmployeeGroup:
+				case jaltaRen.Reporting.ReportType.EmployeeGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_EmployeeGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_EmployeeGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_EmployeeGroup";
@@ -221,7 +221,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "Extension reports"
 				
-				case jaltaRen.Reporting.Data.ReportType.Extension:
+				case jaltaRen.Reporting.ReportType.Extension:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_Extension";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_Extension";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_Extension";
@@ -233,7 +233,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_Extension";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.ExtensionGroup:
+				case jaltaRen.Reporting.ReportType.ExtensionGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_ExtensionGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_ExtensionGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_ExtensionGroup";
@@ -250,7 +250,7 @@ namespace jaltaRen.Reporting.Data
 
 				// The ForeSight types map to procedure names spelled with 4Sight, not ForeSight.
 				// Building these names from the enum name would not give the same strings.
-				case jaltaRen.Reporting.Data.ReportType.ForeSight:
+				case jaltaRen.Reporting.ReportType.ForeSight:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_4Sight";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_4Sight";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_4Sight";
@@ -262,7 +262,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_4Sight";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.ForeSightGroup:
+				case jaltaRen.Reporting.ReportType.ForeSightGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_4SightGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_4SightGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_4SightGroup";
@@ -277,7 +277,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "Queue reports"
 				
-				case jaltaRen.Reporting.Data.ReportType.Queue:
+				case jaltaRen.Reporting.ReportType.Queue:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_Queue";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_Queue";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_Queue";
@@ -289,7 +289,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_Queue";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.QueueGroup:
+				case jaltaRen.Reporting.ReportType.QueueGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_QueueGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_QueueGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_QueueGroup";
@@ -304,7 +304,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "Team reports"
 
-				case jaltaRen.Reporting.Data.ReportType.Team:
+				case jaltaRen.Reporting.ReportType.Team:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_Team";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_Team";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_Team";
@@ -319,7 +319,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "Trunk reports"
 				
-				case jaltaRen.Reporting.Data.ReportType.Trunk:
+				case jaltaRen.Reporting.ReportType.Trunk:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_Trunk";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_Trunk";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_Trunk";
@@ -331,7 +331,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_Trunk";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.TrunkGroup:
+				case jaltaRen.Reporting.ReportType.TrunkGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_TrunkGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_TrunkGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_TrunkGroup";
@@ -348,7 +348,7 @@ namespace jaltaRen.Reporting.Data
 				
 				// The iQueue types drop the iQueue prefix from the procedure names. For example,
 				// iQueueSmartChoicePort maps to names ending in SmartChoicePort.
-				case jaltaRen.Reporting.Data.ReportType.iQueueSmartChoiceExitCode:
+				case jaltaRen.Reporting.ReportType.iQueueSmartChoiceExitCode:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_SmartChoiceExitCode";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_SmartChoiceExitCode";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_SmartChoiceExitCode";
@@ -360,7 +360,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_SmartChoiceExitCode";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.iQueueSmartChoiceLayerGroup:
+				case jaltaRen.Reporting.ReportType.iQueueSmartChoiceLayerGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_SmartChoiceLayerGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_SmartChoiceLayerGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_SmartChoiceLayerGroup";
@@ -373,7 +373,7 @@ namespace jaltaRen.Reporting.Data
 					break;
 				// This case has no blank line before it, unlike the others, but it is still a
 				// separate case label with its own break.
-				case jaltaRen.Reporting.Data.ReportType.iQueueSmartChoicePort:
+				case jaltaRen.Reporting.ReportType.iQueueSmartChoicePort:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_SmartChoicePort";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_SmartChoicePort";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_SmartChoicePort";
@@ -385,7 +385,7 @@ namespace jaltaRen.Reporting.Data
 					oReportProcedureNames.UpdateReportStatus = "proc_UpdateIndividualReport_Standard_SmartChoicePort";
 					break;
 
-				case jaltaRen.Reporting.Data.ReportType.iQueueSmartChoicePortGroup:
+				case jaltaRen.Reporting.ReportType.iQueueSmartChoicePortGroup:
 					oReportProcedureNames.AddProcedure = "proc_AddStandardReport_SmartChoicePortGroup";
 					oReportProcedureNames.AddToSchedule = "proc_AddStandardScheduledReport_SmartChoicePortGroup";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteStandardReport_SmartChoicePortGroup";
@@ -400,7 +400,7 @@ namespace jaltaRen.Reporting.Data
 
 				#region "Custom reports"
 
-				case jaltaRen.Reporting.Data.ReportType.CustomDalnoTroQueueGroupPerformanceByQueue:
+				case jaltaRen.Reporting.ReportType.CustomDalnoTroQueueGroupPerformanceByQueue:
 					oReportProcedureNames.AddProcedure = "proc_AddCustomReport_DalnoTroQueueGroupPerformanceByQueue";
 					oReportProcedureNames.AddToSchedule = "proc_AddCustomScheduledReport_DalnoTroQueueGroupPerformanceByQueue";
 					oReportProcedureNames.DeleteProcedure = "proc_DeleteCustomReport_DalnoTroQueueGroupPerformanceByQueue";
@@ -414,11 +414,11 @@ namespace jaltaRen.Reporting.Data
 
 				// No names are set for this type, so every property in the result is null, the
 				// same as for a type with no case at all.
-				case jaltaRen.Reporting.Data.ReportType.CustomQueuePerfByPeriodWithWrapUp:
+				case jaltaRen.Reporting.ReportType.CustomQueuePerfByPeriodWithWrapUp:
 					break;
 
 				// As with the case above, this type returns a struct with every name null.
-				case jaltaRen.Reporting.Data.ReportType.CustomQueueGroupPerfByPeriodWithWrapUp:
+				case jaltaRen.Reporting.ReportType.CustomQueueGroupPerfByPeriodWithWrapUp:
 					break;
 				#endregion
 

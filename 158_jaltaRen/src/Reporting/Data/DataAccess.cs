@@ -100,7 +100,7 @@ namespace jaltaRen.Reporting.Data
                                             bool bIncludeDataForSun,
 											jaltaRen.Lookup.TimeIntervals eFKHighTimeInterval,
 											jaltaRen.Lookup.TimeIntervals eFKLowTimeInterval,
-											jaltaRen.Lookup.PeriodIntervals eFKReportPeriodInterval,
+											jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval,
                                             bool bOverMidnight)
         {
             SqlCommand cmdSQL;
@@ -185,7 +185,7 @@ namespace jaltaRen.Reporting.Data
                                                 int iFKDevice,
 												jaltaRen.Lookup.TimeIntervals eFKHighTimeInterval,
 												jaltaRen.Lookup.TimeIntervals eFKLowTimeInterval,
-												jaltaRen.Lookup.PeriodIntervals eFKReportPeriodInterval,
+												jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval,
                                                 jaltaRen.Lookup.Languages eFKOutputLanguage,
                                                 int iFKSchedule,
                                                 bool bOverMidnight)
@@ -282,7 +282,7 @@ namespace jaltaRen.Reporting.Data
 													int iFKState,
 													jaltaRen.Lookup.TimeIntervals eFKHighTimeInterval,
 													jaltaRen.Lookup.TimeIntervals eFKLowTimeInterval,
-													jaltaRen.Lookup.PeriodIntervals eFKReportPeriodInterval,
+													jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval,
 													jaltaRen.Lookup.Languages eFKOutputLanguage,
 													int iFKSchedule,
 													bool bOverMidnight)

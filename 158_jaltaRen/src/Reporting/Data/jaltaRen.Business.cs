@@ -18,7 +18,7 @@ namespace jaltaRen.Reporting.Data
                         bool bIncludeDataForWed, bool bIncludeDataForThu, bool bIncludeDataForFri, bool bIncludeDataForSat,
                         bool bIncludeDataForSun, int iPriority, bool bOverMidnight, int iFKDevice, int iFKUser, int iFKState,
                         jaltaRen.Lookup.TimeIntervals eFKHighTimeInterval, jaltaRen.Lookup.TimeIntervals eFKLowTimeInterval,
-                        jaltaRen.Lookup.PeriodIntervals eFKReportPeriodInterval, jaltaRen.Lookup.Languages eFKOutputLanguage,
+                        jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval, jaltaRen.Lookup.Languages eFKOutputLanguage,
                         int iFKSchedule)
             {
                 // Custom reports are refused before any database work starts. The procedure names
@@ -131,7 +131,7 @@ namespace jaltaRen.Reporting.Data
                         bool bIncludeDataForMon, bool bIncludeDataForTue, bool bIncludeDataForWed, bool bIncludeDataForThu,
                         bool bIncludeDataForFri, bool bIncludeDataForSat, bool bIncludeDataForSun, int iPriority, bool bOverMidnight,
                         int iFKDevice, jaltaRen.Lookup.TimeIntervals eFKHighTimeInterval, jaltaRen.Lookup.TimeIntervals eFKLowTimeInterval,
-                        jaltaRen.Lookup.PeriodIntervals eFKReportPeriodInterval, jaltaRen.Lookup.Languages eFKOutputLanguage,
+                        jaltaRen.BAL.PeriodIntervals eFKReportPeriodInterval, jaltaRen.Lookup.Languages eFKOutputLanguage,
                         int iFKSchedule)
             {
                 // Only standard reports can be scheduled through this method. A custom report
