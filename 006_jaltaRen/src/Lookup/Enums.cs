@@ -373,7 +373,7 @@ namespace jaltaRen.Lookup
         Attendant = 5,
         // Older names; an extension group is stored with the type of its extensions.
         VoiceMail = VoiceMailExtension, EXTN_TYPE_VOICEMAIL = VoiceMailExtension, RegularExtensionGroup = VoiceExtension,
-        ACDExtension = iQueueExtension, ACDExtensionGroup = iQueueExtension
+        ACDExtension = iQueueExtension, ACDExtensionGroup = iQueueExtension, Extension = VoiceExtension, VoiceMailStation = VoiceMailExtension
     }
 
     public enum LicenseViolationTypes

@@ -115,7 +115,9 @@ namespace jaltaRen.Lookup
         Talk = 4,
         RingTime = 5,
         // Load presets of a queue's default thresholds (Configuration.Business.QueueSpectrum).
-        Light = 6, Normal = 7, Heavy = 8, Cisco = 9
+        Light = 6, Normal = 7, Heavy = 8, Cisco = 9,
+        // The spectrums QuickSetup gives each new queue.
+        AHT = 10, CallsAnswered = 11, CallsOffered = 12, ServiceLevel = 13
     }
 
     /// <summary>

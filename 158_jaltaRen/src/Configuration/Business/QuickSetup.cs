@@ -503,7 +503,7 @@ namespace jaltaRen.Configuration.Business
 					// Switch OR (ACD AND a schedule is given). For a Switch node the role is added
 					// even when ScheduleID is empty, and lResult may also be Guid.Empty at this
 					// point.
-					if (lNodeType == NodeTypes.Switch | lNodeType == NodeTypes.ACD & !ScheduleID.Equals(Guid.Empty))
+					if (lNodeType == NodeTypes.ThreeThreeHundredICPWithMiTAI | lNodeType == NodeTypes.VoiceSX2000MiTAI & !ScheduleID.Equals(Guid.Empty))
 					{
 						// create queue MITAI settings for queue, including default schedule
 						RoleMitaiQueue objRoleMitaiQueue = new RoleMitaiQueue(_ConnectionString);

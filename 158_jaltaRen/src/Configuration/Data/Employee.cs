@@ -89,6 +89,15 @@ namespace jaltaRen.Configuration.Data
 
 
         /// <summary>
+        /// Creates an employee with only a name, reporting number, start date and real-time flag
+        /// (the quick setup's form); every other detail is left empty, hired on the start date.
+        /// </summary>
+        public Guid AddNew(string vstrFirstName, string vstrLastName, string vstrReporting, DateTime vdtActiveFrom, bool vblnIsRealTime)
+        {
+            return AddNew(vstrFirstName, vstrLastName, vstrReporting, vdtActiveFrom, vblnIsRealTime, string.Empty, string.Empty, string.Empty, Guid.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0, string.Empty, string.Empty, string.Empty, false, false, vdtActiveFrom, DateTime.MinValue, string.Empty, false);
+        }
+
+        /// <summary>
         /// Creates an employee and returns its key. vbIsResiliant is accepted but never sent to the
         /// procedure.
         /// </summary>

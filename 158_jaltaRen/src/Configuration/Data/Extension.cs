@@ -84,7 +84,7 @@ namespace jaltaRen.Configuration.Data
         /// Forwards to AddNewExtension, which sends isActive as true no matter what the caller
         /// passes.
         /// </summary>
-        public virtual Guid AddNew(string vstrName, string vstrReporting, Guid vintNode, bool isCosted, bool applyIsCostedToAllExtensions, Guid FailOver, bool isResiliant, ExtensionTypes extensionType, bool isActive)
+        public virtual Guid AddNew(string vstrName, string vstrReporting, Guid vintNode, bool isCosted, bool applyIsCostedToAllExtensions, Guid FailOver, bool isResiliant, ExtensionTypes extensionType, bool isActive = true)
 
         {
             return AddNewExtension(vstrName, vstrReporting, vintNode, extensionType, isCosted, applyIsCostedToAllExtensions, FailOver, isResiliant, true);

@@ -6,7 +6,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using jaltaRen.Framework.Configuration;
 using jaltaRen.Lookup;
-using Utility = jaltaRen.Utility;
 
 namespace jaltaRen.Enterprise.Business
 {
