@@ -27,7 +27,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         var recorderTypes = RecorderTypeFactory.GetRecorderTypes();
         if (recorderTypes.ContainsKey(this.mRecorderName))
         {
-          ILocalRecorder aRecorder = recorderTypes[this.mRecorderName].CreateInstance();
+          ICallRecorder aRecorder = recorderTypes[this.mRecorderName].CreateInstance();
           aRecorder.ValidateConfig(this.mConnectionInfo);
         }
       }

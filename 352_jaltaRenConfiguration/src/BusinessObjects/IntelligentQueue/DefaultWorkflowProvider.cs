@@ -10,6 +10,9 @@ using System.Xml;
 using System.Xml.Linq;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
+using EmailActivity = Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.EmailActivity;
+using OfferToAgentGroupActivity = Elderix.Routing.Workflow.Activities.Inqueue.OfferToAgentGroupActivity;
+using ScheduleActivity = Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.ScheduleActivity;
 
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {

@@ -320,5 +320,45 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
                 return ((string)(this["UpdaterConfigurationEnterpriseIPAddressOverride"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string FacebookOAuthKey {
+            get {
+                return ((string)(this["FacebookOAuthKey"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string FacebookOAuthSecret {
+            get {
+                return ((string)(this["FacebookOAuthSecret"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string FacebookSiteUrl {
+            get {
+                return ((string)(this["FacebookSiteUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string TwitterOAuthKey {
+            get {
+                return ((string)(this["TwitterOAuthKey"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string TwitterOAuthSecret {
+            get {
+                return ((string)(this["TwitterOAuthSecret"]));
+            }
+        }
     }
 }

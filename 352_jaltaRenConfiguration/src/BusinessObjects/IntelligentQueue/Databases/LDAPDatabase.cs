@@ -364,7 +364,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                 }
 
                 List<SearchResultEntryCollection> entriesSearchResult = new List<SearchResultEntryCollection>() { };
-                OpenLDAPHelper openLDAPhelper = new OpenLDAPHelper(baseOfSearch, ldapHost, ldapPort, AuthType.Basic, this.Username, LDAP_password, pageSize);
+                OpenLDAPHelper openLDAPhelper = new OpenLDAPHelper(baseOfSearch, ldapHost, ldapPort, System.DirectoryServices.Protocols.AuthType.Basic, this.Username, LDAP_password, pageSize);
 
                 if (!parseSqlToLDAP)
                 {
