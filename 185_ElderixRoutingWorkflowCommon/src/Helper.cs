@@ -11,19 +11,17 @@ using Elderix.Routing.Workflow.Common.Prompt;
 using Newtonsoft.Json;
 using jaltaRen;
 using jaltaRen.Application.Data;
-using jaltaRen.BAL.Help;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
-using jaltaRen.Configuration.BusinessObjects.Reporting.ExportReport;
 using jaltaRen.Configuration.BusinessObjects.Security;
-using jaltaRen.Configuration.BusinessObjects.Security.ActiveDirectroy;
 
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
+using Lookup = jaltaRen.Lookup;
 
 namespace Elderix.Routing.Workflow.Common
 {

@@ -14,7 +14,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client.Alarms;
 
-using static Elderix.Routing.Workflow.Activities.TraceHelper;
+using static Elderix.Routing.Workflow.Activities.Base.TraceHelper;
 
 namespace Elderix.Routing.Workflow.Activities.Base
 {

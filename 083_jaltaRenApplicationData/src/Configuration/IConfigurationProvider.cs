@@ -53,7 +53,7 @@ public interface IConfigurationProvider
 	/// <summary>
 	/// Gets the Enterprise business object for the main headquarters.
 	/// </summary>
-	Enterprise GetEnterprise();
+	jaltaRen.Configuration.BusinessObjects.Enterprise GetEnterprise();
 
 	/// <summary>
 	/// Retrieves media servers from the collection of headquarters.

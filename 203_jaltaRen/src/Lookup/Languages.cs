@@ -10,6 +10,7 @@ namespace jaltaRen.Lookup
     {
         [StringValue("en-US")] English_UnitedStates = 1,
         [StringValue("en-US")] English = English_UnitedStates,
+        [StringValue("en-US")] ENG = English_UnitedStates,
         [StringValue("fr-CA")] French_Canada = 2,
         [StringValue("es-ES")] Spanish_Spain = 3,
         [StringValue("en-GB")] English_UnitedKingdom = 5,
