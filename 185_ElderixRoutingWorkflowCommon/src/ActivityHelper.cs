@@ -3,7 +3,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.Routing.Workflow.Common;
 using Microsoft.Security.Application;

@@ -222,7 +222,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
         protected async Task<bool> ToggleMusicOnHold(NativeActivityContext context, bool enable)
         {
             IMediaRecord mediaRecord = MediaRecord.Get(context);
-            Elderix.Routing.Workflow.Common.Media.IVoiceActions va = context.GetExtension<Elderix.Routing.Workflow.Common.Media.IVoiceActions>();
+            global::Elderix.Routing.Workflow.Common.Media.IVoiceActions va = context.GetExtension<global::Elderix.Routing.Workflow.Common.Media.IVoiceActions>();
             // Only in-queue workflows play music on hold, and only when an IVoiceActions extension
             // is present. For any other workflow type the call does nothing.
             if ((va != null) && (WorkflowTypeHelper.IsInqueueType(mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>"))))

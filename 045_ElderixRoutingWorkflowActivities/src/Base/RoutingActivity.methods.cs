@@ -46,9 +46,9 @@ namespace Elderix.Routing.Workflow.Activities.Base
                 {
                     // The check applies only when the voice extension is the VoiceMediaProvider
                     // implementation; any other IVoiceActions is not checked.
-                    if (mediaActions != null && mediaActions is Elderix.Routing.Common.MediaProviders.VoiceMediaProvider)
+                    if (mediaActions != null && mediaActions is global::Elderix.Routing.Common.MediaProviders.VoiceMediaProvider)
                     {
-                        (mediaActions as Elderix.Routing.Common.MediaProviders.VoiceMediaProvider).CheckAndGetCallSession(mediaRecord);
+                        (mediaActions as global::Elderix.Routing.Common.MediaProviders.VoiceMediaProvider).CheckAndGetCallSession(mediaRecord);
                     }
                 }
                 catch (MediaProviderInvalidCallSessionException mpce)
@@ -268,14 +268,14 @@ namespace Elderix.Routing.Workflow.Activities.Base
                     {
                         var menuActivity = targetActivity as MenuActivity;
                         // Other target types are ignored in both the reset and the counting paths.
-                        ConversationLog(this, Level.Debug, MediaRecord.Get(context), "{0} - ResetRepeatCount Value is [{1}] - Resetting InternalStates for TargetActivity: [{2}].", this, resetRepeatCount, menuActivity.DisplayName);
+                        TraceHelper.ConversationLog(this, Level.Debug, MediaRecord.Get(context), "{0} - ResetRepeatCount Value is [{1}] - Resetting InternalStates for TargetActivity: [{2}].", this, resetRepeatCount, menuActivity.DisplayName);
                         menuActivity.ResetInternalStateValues(MediaRecord.Get(context));
                     }
                     else if (targetActivity is CollectDigitsActivity)
                     {
                         // Cast to CollectDigitsActivity and reset hitcounts.
                         var collectDigitsActivity = targetActivity as CollectDigitsActivity;
-                        ConversationLog(this, Level.Debug, MediaRecord.Get(context), "{0} - ResetRepeatCount Value is [{1}] - Resetting InternalStates for TargetActivity: [{2}].", this, resetRepeatCount, collectDigitsActivity.DisplayName);
+                        TraceHelper.ConversationLog(this, Level.Debug, MediaRecord.Get(context), "{0} - ResetRepeatCount Value is [{1}] - Resetting InternalStates for TargetActivity: [{2}].", this, resetRepeatCount, collectDigitsActivity.DisplayName);
                         collectDigitsActivity.ResetInternalStateValues(MediaRecord.Get(context));
                     }
                 }
@@ -289,7 +289,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
                         // counted visit is allowed and the alarm trips on the next call.
                         var mediaRecord = MediaRecord.Get(context);
                         var callActions = context.GetExtension<IInteractiveActions>();
-                        var alarmProvider = context.GetExtension<Elderix.Routing.Common.IAlarmProvider>();
+                        var alarmProvider = context.GetExtension<global::Elderix.Routing.Common.IAlarmProvider>();
                         var nodeId = mediaRecord.GetVariableData<string>("<<NodeId>>");
                         var workflowName = mediaRecord.GetVariableData<string>("<<WorkflowName>>");
                         // The alarm provider is fetched without a null check; if absent the
@@ -313,7 +313,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 
                         // Logged before mHitCount is cleared, so the message carries the count
                         // that tripped the limit.
-                        ConversationLog(this, Level.Debug, MediaRecord.Get(context), "{0} - Reset Repeat Count isn't set and GoTo HitCount [{1}] has exceeded then MaxGoToHits [{2}]. Performing HangUp.", this, mHitCount, Settings.Default.MaxGoToHits);
+                        TraceHelper.ConversationLog(this, Level.Debug, MediaRecord.Get(context), "{0} - Reset Repeat Count isn't set and GoTo HitCount [{1}] has exceeded then MaxGoToHits [{2}]. Performing HangUp.", this, mHitCount, Settings.Default.MaxGoToHits);
                         // reset the hit count value to 0 before sending it to terminate workflow.
                         mHitCount = 0;
 
@@ -361,7 +361,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
             {
                 // All failures are logged and swallowed, so a GoTo never faults the workflow from
                 // here.
-                ConversationLog(this, MediaRecord.Get(context), err, false);
+                TraceHelper.ConversationLog(this, MediaRecord.Get(context), err, false);
             }
         }
         #endregion

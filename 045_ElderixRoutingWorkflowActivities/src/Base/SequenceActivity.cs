@@ -18,6 +18,7 @@ using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using Elderix.Routing.Workflow.Common.Media;
 using Resx = Elderix.Routing.Workflow.Activities.Properties.Resources;
+using Variable = System.Activities.Variable;
 
 namespace Elderix.Routing.Workflow.Activities.Base
 {

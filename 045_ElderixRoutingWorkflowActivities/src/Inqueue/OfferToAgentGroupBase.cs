@@ -213,14 +213,14 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
                         // runs either way, possibly with AgentId left empty.
                         if (routerEvent.Agent != Guid.Empty)
                         {
-                            var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+                            var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
                             if (configProvider != null)
                             {
                                 // AgentId is recorded even when the agent cannot be found in
                                 // configuration, in which case the reporting and employee fields
                                 // keep their earlier values.
                                 MediaRecord.Get(context).UpdateVariableData("<<AgentId>>", routerEvent.Agent, false);
-                                var agent = configProvider.Agents.Query<Agent>(agents => agents.FirstOrDefault(a => a.ID == routerEvent.Agent));
+                                var agent = configProvider.Agents.Query<jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent>(agents => agents.FirstOrDefault(a => a.ID == routerEvent.Agent));
                                 if (agent != null)
                                 {
                                     MediaRecord.Get(context).UpdateVariableData("<<AgentReporting>>", agent.Reporting, false);

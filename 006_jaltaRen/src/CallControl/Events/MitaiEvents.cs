@@ -557,7 +557,8 @@ namespace jaltaRen.CallControl.Events
         /// This value is independent of OutQueueEventCause.Synchronization (15); the two enums are
         /// numbered separately.
         /// </summary>
-        Synchronization = 8
+        Synchronization = 8,
+        UNKNOWN = Unknown, NEW_INQUEUE = NewItem
 	}
 
 	public enum InServiceCause
@@ -591,7 +592,9 @@ namespace jaltaRen.CallControl.Events
 		Failed = 12,
 		Stale = 13,
 		DialOutOfQueue = 14,
-        Synchronization = 15
+        Synchronization = 15,
+        // an interflow made by a consultation call
+        ConsultationCallInterflow = 16
 	}
 
 	public enum OutServiceCause

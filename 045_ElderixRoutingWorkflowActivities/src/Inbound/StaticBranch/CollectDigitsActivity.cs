@@ -19,7 +19,6 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.UI.CustomControls;
     using jaltaRen.Framework.Common;
     using jaltaRen.Lookup;
     using jaltaRen.Monitoring.Client.Alarms;

@@ -60,31 +60,31 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             base.CacheMetadata(metadata);
 
-            BindArgument<EmailFormatType>(metadata, new RuntimeArgument("MailFormat", typeof(EmailFormatType), ArgumentDirection.In), MailFormat);
+            BindArgument(metadata, new RuntimeArgument("MailFormat", typeof(EmailFormatType), ArgumentDirection.In), MailFormat);
 
-            BindArgument<Guid>(metadata, new RuntimeArgument("SMTPServerRefId", typeof(Guid), ArgumentDirection.In), SMTPServerRefId);
+            BindArgument(metadata, new RuntimeArgument("SMTPServerRefId", typeof(Guid), ArgumentDirection.In), SMTPServerRefId);
 
-            BindArgument<string>(metadata, new RuntimeArgument("FromField", typeof(string), ArgumentDirection.In), FromField);
+            BindArgument(metadata, new RuntimeArgument("FromField", typeof(string), ArgumentDirection.In), FromField);
 
-            BindArgument<string>(metadata, new RuntimeArgument("ToField", typeof(string), ArgumentDirection.In), ToField);
+            BindArgument(metadata, new RuntimeArgument("ToField", typeof(string), ArgumentDirection.In), ToField);
 
-            BindArgument<string>(metadata, new RuntimeArgument("Subject", typeof(string), ArgumentDirection.In), Subject);
+            BindArgument(metadata, new RuntimeArgument("Subject", typeof(string), ArgumentDirection.In), Subject);
 
-            BindArgument<string>(metadata, new RuntimeArgument("BodyText", typeof(string), ArgumentDirection.In), BodyText);
+            BindArgument(metadata, new RuntimeArgument("BodyText", typeof(string), ArgumentDirection.In), BodyText);
 
-            BindArgument<string>(metadata, new RuntimeArgument("EmailTemplate", typeof(string), ArgumentDirection.In), EmailTemplate);
+            BindArgument(metadata, new RuntimeArgument("EmailTemplate", typeof(string), ArgumentDirection.In), EmailTemplate);
 
-            BindArgument<EmailPriorityType>(metadata, new RuntimeArgument("Priority", typeof(EmailPriorityType), ArgumentDirection.In), Priority);
+            BindArgument(metadata, new RuntimeArgument("Priority", typeof(EmailPriorityType), ArgumentDirection.In), Priority);
 
-            BindArgument<string>(metadata, new RuntimeArgument("BccField", typeof(string), ArgumentDirection.In), BccField);
+            BindArgument(metadata, new RuntimeArgument("BccField", typeof(string), ArgumentDirection.In), BccField);
 
-            BindArgument<string>(metadata, new RuntimeArgument("CcField", typeof(string), ArgumentDirection.In), CcField);
+            BindArgument(metadata, new RuntimeArgument("CcField", typeof(string), ArgumentDirection.In), CcField);
 
-            BindArgument<List<string>>(metadata, new RuntimeArgument("Attachments", typeof(List<string>), ArgumentDirection.In), Attachments);
+            BindArgument(metadata, new RuntimeArgument("Attachments", typeof(List<string>), ArgumentDirection.In), Attachments);
 
-            BindArgument<bool>(metadata, new RuntimeArgument("UseTemplate", typeof(bool), ArgumentDirection.In), UseTemplate);
+            BindArgument(metadata, new RuntimeArgument("UseTemplate", typeof(bool), ArgumentDirection.In), UseTemplate);
 
-            BindArgument<string>(metadata, new RuntimeArgument("TemplatePath", typeof(string), ArgumentDirection.In), TemplatePath);
+            BindArgument(metadata, new RuntimeArgument("TemplatePath", typeof(string), ArgumentDirection.In), TemplatePath);
 
         }
 
@@ -108,7 +108,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 EmailClient = context.GetExtension<IEmailExtension>(),
                 ConfigProvider = context.GetExtension<IConfigProvider>(),
                 WorkflowInstanceInfo = context.GetExtension<IWorkflowInstanceInfo>(),
-                TrackingParticipant = context.GetExtension<Elderix.Routing.Common.WorkflowExtensions.Tracking.ITrackingParticipant>(),
+                TrackingParticipant = context.GetExtension<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.ITrackingParticipant>(),
                 BounceProtectionExtension = context.GetExtension<IBounceProtectionExtension>(),
                 ActivityId = ID
             };

@@ -360,5 +360,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
                 return ((string)(this["TwitterOAuthSecret"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string SMTPServerNameToUse {
+            get {
+                return ((string)(this["SMTPServerNameToUse"]));
+            }
+        }
     }
 }

@@ -32,5 +32,9 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         STAR = 10,
         [StringValue("#")]
         POUND = 11,
+        // no terminating digit: recording ends on its timeout or hang-up alone
+        [StringValue("")]
+        None = 12,
+        Digit1 = ONE,
     }
 }

@@ -21,5 +21,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         EmailInbound = Email,
         SMS = Sms,
         Queue = Inqueue,
+        // variables a workflow creates while it runs
+        Runtime = 8,
     }
 }

@@ -11,5 +11,8 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Boolean = 3,
         Timespan = 4,
         Int = Integer,
+        // the runtime variables' types that the list lacks
+        Decimal = 5,
+        Guid = 6,
     }
 }

@@ -14,6 +14,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Currency_Dollars = 7,
         Currency_Euros = 8,
         Currency_Pounds = 9,
+        CurrencyUSD = Currency_Dollars, CurrencyEuro = Currency_Euros, CurrencyPounds = Currency_Pounds,
         Subroutine = 10,
         HuntGroup = 11,
         DateTime = 12,
