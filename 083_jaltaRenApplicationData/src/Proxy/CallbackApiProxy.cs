@@ -5,8 +5,8 @@ namespace jaltaRen.Application.Data.Proxy
     using System;
     using System.Linq;
     using System.Threading.Tasks;
-    using Configuration.EnterpriseServices.Client;
-    using Configuration.EnterpriseServices.Management.Messages;
+    using jaltaRen.Configuration.EnterpriseServices.Client;
+    using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
     using Framework.ContactCenterManagement.DataTransferObjects;
     using Framework.Common.Logging;
     using System.Net.Http;

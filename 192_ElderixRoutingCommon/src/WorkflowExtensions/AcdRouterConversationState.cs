@@ -99,6 +99,19 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// Members have no explicit values, so inserting one shifts every later ordinal. Append new
         /// members at the end.
         /// </summary>
-        QueuedToAgentGroup
+        QueuedToAgentGroup,
+        // the ACD router's event names (Offer to Agent Group): new states after the existing ones,
+        // then the names of states listed above
+        MEDIATASK_ASSIGNED,
+        MEDIATASK_OVERFLOW,
+        CALLER_ABANDONED,
+        CALLER_ABANDONED_UNAVAILABLE,
+        DISCONNECTED,
+        ABORT_WORKFLOW,
+        WAIT_TIMEOUT,
+        CONVERSATION_ASSIGNED = AcceptedByAgent,
+        CALLER_ABANDONED_NO_OVERFLOW = Abandoned,
+        CONVERSATION_REQUEUED = Requeued,
+        INTERVAL_EVENT = Interval
     }
 }

@@ -127,6 +127,11 @@ namespace jaltaRen.Lookup
         /// Dateline is the last member at 91. A new zone should take the next free number rather
         /// than renumber existing members.
         /// </summary>
-        [StringValue("Dateline Standard Time")]			Dateline_Standard_Time  = 91 
+        [StringValue("Dateline Standard Time")]			Dateline_Standard_Time  = 91 ,
+        /// <summary>
+        /// No zone chosen (a schedule activity the designer has not set): the schedule keeps its own zone.
+        /// </summary>
+        Unknown = 92,
+        none = Unknown
     }
 }

@@ -181,6 +181,11 @@ namespace jaltaRen.Lookup
         MCCOmniMediaServer = 256,
         TeamsCallingPlan = TeamsCalling,
         // The second Elderix 3300 media server type that media sync maps.
-        Elderix3300MediaServer1 = 257
+        Elderix3300MediaServer1 = 257,
+        // the SIP media server types the routing service tells apart when it finds an agent
+        AVAYASIPGENERIC = 258,
+        CISCOCUBESIP = 259,
+        CISCOVCS = 260,
+        UNKNOWN = Unknown
     }
 }

@@ -19,7 +19,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         ICP3300 = Elderix,
         Voice = Elderix,
         Openmedia = OpenMedia,
-        UC6000 = 7
+        UC6000 = 7,
+        // a phone system whose calls are reported under their reporting id
+        PHONE_SYSTEM_IXVIRA = 8
     }
 
     public enum WorkflowType
@@ -164,6 +166,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         InboundSMSVoiceCallback = 41,
         IVRCallflow = 42,
         DialOutOfQueue = 43,
-        ChatResponseEmailTranscript = 44
+        ChatResponseEmailTranscript = 44,
+        Overflow = 45,
+        OutboundTransfer = 46
     }
 }
