@@ -72,7 +72,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 			    });
 			    p.Branches.Add(new PickBody() 
 					    {
-						    MediaRecord = new ArgumentValue<Elderix.Routing.Workflow.Common.Media.IMediaRecord>() {ArgumentName = "MediaRecord"},
+						    MediaRecord = new ArgumentValue<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord>() {ArgumentName = "MediaRecord"},
 					    });
 		    }
 
@@ -81,7 +81,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 		    metadata.AddImplementationChild(Body);
 
 		    // Execute calls GetExtension for this extension, so the host must supply it.
-		    metadata.RequireExtension<Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
+		    metadata.RequireExtension<global::Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
 
 		    //validate this workflow
 		    Validate(metadata);
@@ -127,7 +127,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 				// once.
 				if (Sequence.Get(context) == null)
 				{
-					var extension = context.GetExtension<Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
+					var extension = context.GetExtension<global::Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
 
 					//obtaining external control of the conversationTaskInstance, and listen for events on it
 					extension.SubscribeToAcdRouterConversationEvents(context.WorkflowInstanceId);

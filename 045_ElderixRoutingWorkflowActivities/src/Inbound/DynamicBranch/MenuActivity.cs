@@ -610,34 +610,34 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
         {
             if (InstructionPromptRefID == Guid.Empty)
             {
-                CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.MenuInstructionsNotConfigured);
+                CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.MenuInstructionsNotConfigured);
             }
 
             if (AttemptsTimeout > 60000)
             {
-                CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.MenuTimeoutTooGreat);
+                CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.MenuTimeoutTooGreat);
             }
 
             if (MultiDigitDelay < TimeSpan.Zero)
             {
-                CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.MenuMultiDigitDelayNotSet);
+                CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.MenuMultiDigitDelayNotSet);
             }
 
             if (NoDigitTimeout < TimeSpan.Zero)
             {
-                CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.MenuNoDigitTimeoutNotSet);
+                CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.MenuNoDigitTimeoutNotSet);
             }
 
             if (ChildBranches.OfType<Branch>().Count() == 0)
             {
-                CacheError(aMetadata, typeof(MenuActivity).GetProperty("ChildBranches"), Elderix.Routing.Workflow.Activities.Properties.Resources.Error_NoBranchesConfigured);
+                CacheError(aMetadata, typeof(MenuActivity).GetProperty("ChildBranches"), global::Elderix.Routing.Workflow.Activities.Properties.Resources.Error_NoBranchesConfigured);
             }
 
             if (RecognitionEnabled)
             {
                 if ((ConfidenceThreshold < 0) || (ConfidenceThreshold > 100))
                 {
-                    CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.InvalidRange);
+                    CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.InvalidRange);
                 }
             }
         }

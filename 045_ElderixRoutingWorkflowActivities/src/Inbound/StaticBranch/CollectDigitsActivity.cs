@@ -599,15 +599,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // no reference, then speech read-back switched on with no confirmation phrases.
             if (CollectedDataSettings == null || CollectedDataSettings.Count <= 0)
             {
-                this.CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorNoVariableProgrammed);
+                this.CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorNoVariableProgrammed);
             }
             else if (CollectedDataSettings.Any(cds => cds.VariableRefID == Guid.Empty))
             {
-                this.CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_Variable);
+                this.CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_Variable);
             }
             else if (ConfirmRecognitionEnabled && ConfirmSpeech.Count == 0)
             {
-                this.CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_ConfirmSpeechEmpty);
+                this.CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_ConfirmSpeechEmpty);
             }            
         }
 

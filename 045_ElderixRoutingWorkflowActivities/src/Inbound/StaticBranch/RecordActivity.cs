@@ -324,7 +324,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 			base.Execute(context);
 
             var mediaRecord = MediaRecord.Get(context);
-            var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+            var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
 
             var aRecordingOutputFilename = RecordingOutputFilename;
             // Leading backslashes are stripped so the configured name stays relative. Path.Combine
@@ -477,8 +477,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 mediaRecord.UpdateVariableData("<<LastRecordingFilename>>", context.GetValue(FileNameVariable), false);
                 //media_RecordInbound need create DB Recording
                 RecordingHelper.CreatePromptRecording(mediaRecord,
-                                                    context.GetExtension<Elderix.Routing.Common.Reporting.IReportingProvider>(),
-                                                    context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>(), voiceActions);
+                                                    context.GetExtension<global::Elderix.Routing.Common.Reporting.IReportingProvider>(),
+                                                    context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>(), voiceActions);
             }
             else if (branchToSchedule != SaveBranch && branchToSchedule != ReviewBranch)
             {
