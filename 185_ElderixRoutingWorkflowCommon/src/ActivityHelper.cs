@@ -631,7 +631,7 @@ namespace Elderix.Routing.Workflow.Common
                     }
                     break;
                 case Variable.VariableType.DialList:
-                    rEntity = EntityMembership<Prompt, PromptMember, PromptMemberCollection>.GetByID(guidResult);
+                    rEntity = EntityMembership<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.Prompt, PromptMember, PromptMemberCollection>.GetByID(guidResult);
                     break;
                 case Variable.VariableType.GosubVariable:
                     rEntity = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Subroutine.GetByID(guidResult);

@@ -11,6 +11,7 @@ using jaltaRen.Framework.IO;
 using System.IO;
 using Elderix.Routing.Workflow.Common.Prompt;
 using jaltaRen.Configuration.BusinessObjects;
+using Lookup = jaltaRen.Lookup;
 
 namespace Elderix.Routing.Common.Recording
 {

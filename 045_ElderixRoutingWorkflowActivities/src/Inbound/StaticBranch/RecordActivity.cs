@@ -574,12 +574,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             if (RecordingInstructionPromptRefId == Guid.Empty)
             {
                 CacheError(aMetadata,
-                    Properties.Resources.ErrorRecordingInstructionPromptNotConfigured);
+                    Activities.Properties.Resources.ErrorRecordingInstructionPromptNotConfigured);
             }
             if (String.IsNullOrWhiteSpace(RecordingOutputFilename))
             {
                 CacheError(aMetadata,
-                    Properties.Resources.ErrorRecordingOutputPromptNameNotConfigured);
+                    Activities.Properties.Resources.ErrorRecordingOutputPromptNameNotConfigured);
                 return;
             }
 
@@ -605,7 +605,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             
             if(!matches)
                 CacheError(aMetadata,
-                    Properties.Resources.ErrorRecordingOutputPromptNameIsInvalid);
+                    Activities.Properties.Resources.ErrorRecordingOutputPromptNameIsInvalid);
         }
         #endregion
     }
