@@ -186,7 +186,7 @@ namespace jaltaRen.Application.Data.Configuration
             return mConfig;
         }
 
-        public Enterprise GetEnterprise()
+        public jaltaRen.Configuration.BusinessObjects.Enterprise GetEnterprise()
         {                       
             return Enterprise.Get();
         }
