@@ -3,7 +3,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.Routing.Workflow.Common;
 using Microsoft.Security.Application;
@@ -632,7 +631,7 @@ namespace Elderix.Routing.Workflow.Common
                     }
                     break;
                 case Variable.VariableType.DialList:
-                    rEntity = EntityMembership<Prompt, PromptMember, PromptMemberCollection>.GetByID(guidResult);
+                    rEntity = EntityMembership<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.Prompt, PromptMember, PromptMemberCollection>.GetByID(guidResult);
                     break;
                 case Variable.VariableType.GosubVariable:
                     rEntity = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Subroutine.GetByID(guidResult);

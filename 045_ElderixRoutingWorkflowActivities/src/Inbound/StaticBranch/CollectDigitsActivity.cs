@@ -19,7 +19,6 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.UI.CustomControls;
     using jaltaRen.Framework.Common;
     using jaltaRen.Lookup;
     using jaltaRen.Monitoring.Client.Alarms;
@@ -600,15 +599,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // no reference, then speech read-back switched on with no confirmation phrases.
             if (CollectedDataSettings == null || CollectedDataSettings.Count <= 0)
             {
-                this.CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorNoVariableProgrammed);
+                this.CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorNoVariableProgrammed);
             }
             else if (CollectedDataSettings.Any(cds => cds.VariableRefID == Guid.Empty))
             {
-                this.CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_Variable);
+                this.CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_Variable);
             }
             else if (ConfirmRecognitionEnabled && ConfirmSpeech.Count == 0)
             {
-                this.CacheError(aMetadata, Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_ConfirmSpeechEmpty);
+                this.CacheError(aMetadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorCollectedDigit_ConfirmSpeechEmpty);
             }            
         }
 

@@ -324,7 +324,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 			base.Execute(context);
 
             var mediaRecord = MediaRecord.Get(context);
-            var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+            var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
 
             var aRecordingOutputFilename = RecordingOutputFilename;
             // Leading backslashes are stripped so the configured name stays relative. Path.Combine
@@ -477,8 +477,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 mediaRecord.UpdateVariableData("<<LastRecordingFilename>>", context.GetValue(FileNameVariable), false);
                 //media_RecordInbound need create DB Recording
                 RecordingHelper.CreatePromptRecording(mediaRecord,
-                                                    context.GetExtension<Elderix.Routing.Common.Reporting.IReportingProvider>(),
-                                                    context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>(), voiceActions);
+                                                    context.GetExtension<global::Elderix.Routing.Common.Reporting.IReportingProvider>(),
+                                                    context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>(), voiceActions);
             }
             else if (branchToSchedule != SaveBranch && branchToSchedule != ReviewBranch)
             {
@@ -574,12 +574,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             if (RecordingInstructionPromptRefId == Guid.Empty)
             {
                 CacheError(aMetadata,
-                    Properties.Resources.ErrorRecordingInstructionPromptNotConfigured);
+                    Activities.Properties.Resources.ErrorRecordingInstructionPromptNotConfigured);
             }
             if (String.IsNullOrWhiteSpace(RecordingOutputFilename))
             {
                 CacheError(aMetadata,
-                    Properties.Resources.ErrorRecordingOutputPromptNameNotConfigured);
+                    Activities.Properties.Resources.ErrorRecordingOutputPromptNameNotConfigured);
                 return;
             }
 
@@ -605,7 +605,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             
             if(!matches)
                 CacheError(aMetadata,
-                    Properties.Resources.ErrorRecordingOutputPromptNameIsInvalid);
+                    Activities.Properties.Resources.ErrorRecordingOutputPromptNameIsInvalid);
         }
         #endregion
     }
