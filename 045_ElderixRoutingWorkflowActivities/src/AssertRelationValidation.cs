@@ -11,6 +11,16 @@ using Elderix.Routing.Workflow.Activities.Interfaces;
 namespace Elderix.Routing.Workflow.Activities
 {
     /// <summary>
+    /// How AssertRelationValidation judges the relations: All fails when any relation fails the
+    /// Assert predicate, Any fails only when every relation fails it.
+    /// </summary>
+    public enum AssertRule
+    {
+        All,
+        Any
+    }
+
+    /// <summary>
     /// Reports one validation error or warning for Target when its relations fail the Assert
     /// predicate under the chosen AssertRule. The message is followed by a tab and Target.ID.
     /// </summary>

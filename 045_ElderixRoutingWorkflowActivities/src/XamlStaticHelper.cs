@@ -21,5 +21,30 @@ namespace XamlStaticHelperNamespace
                 return schemaContext;
             }
         }
+
+        /// <summary>
+        /// What the generated InitializeComponent of a XAML-compiled activity does: reads the
+        /// type's embedded &lt;Name&gt;.g.xaml into the instance (as CollectDigits does inline).
+        /// </summary>
+        internal static void LoadComponent(Type type, object instance)
+        {
+            string resourceName = null;
+            foreach (string name in type.Assembly.GetManifestResourceNames())
+            {
+                if (name.Contains("." + type.Name + ".g.xaml") || name.Equals(type.Name + ".g.xaml"))
+                {
+                    resourceName = name;
+                    break;
+                }
+            }
+            if (resourceName == null)
+                throw new InvalidOperationException("Resource not found.");
+            using (var reader = System.Xml.XmlReader.Create(type.Assembly.GetManifestResourceStream(resourceName)))
+            using (var xamlReader = new XamlXmlReader(reader, SchemaContext, new XamlXmlReaderSettings { LocalAssembly = type.Assembly, AllowProtectedMembersOnRoot = true }))
+            using (var objectWriter = new XamlObjectWriter(SchemaContext, new XamlObjectWriterSettings { RootObjectInstance = instance, AccessLevel = System.Xaml.Permissions.XamlAccessLevel.PrivateAccessTo(type) }))
+            {
+                XamlServices.Transform(xamlReader, objectWriter);
+            }
+        }
     }
 }

@@ -107,7 +107,11 @@ namespace Elderix.Routing.Workflow.Common.Media
         /// <summary>
         /// Done between the DNs
         /// </summary>
-        Warm
+        Warm,
+        /// <summary>
+        /// Single step transfer: the blind transfer under its other version's name
+        /// </summary>
+        SingleStepTransfer = Blind
     }
 
     /// <summary>

@@ -13,6 +13,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
     using System.Linq.Expressions;
     using System.Runtime.CompilerServices;
     using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
+    using Activity = System.Activities.Activity;
+    using ActivityContext = System.Activities.ActivityContext;
     
     
     public partial class MenuBody : Activity, ISupportInitialize, ICompiledExpressionRoot

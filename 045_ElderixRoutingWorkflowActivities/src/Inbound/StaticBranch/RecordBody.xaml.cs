@@ -2,16 +2,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 {
     using System;
     using System.Activities;
+    using System.ComponentModel;
     using System.Activities.Presentation.Model;
     using System.Activities.Statements;
     using System.Linq.Expressions;
-    using global::Elderix.Routing.Workflow.Activities.PlayPrompt;
-    using global::Elderix.Routing.Workflow.Activities.RecordMessage;
-    using global::Elderix.Routing.Workflow.Activities.RetrieveText;
     using global::Elderix.Routing.Workflow.Common.Media;
-    using global::Elderix.Routing.Workflow.Common.ServiceDiscovery;
     using global::Elderix.Routing.Workflow.Common.Telephony;
-    using global::Elderix.Routing.Workflow.Reports.Messages;
 
     /// <summary>
     /// Interaction logic for RecordBody.xaml
@@ -37,5 +33,38 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         /// Receives the data the caller entered once the step completes.
         /// </summary>
         public OutArgument<string> CollectedDataOut { get; set; }
+    }
+
+    /// <summary>
+    /// The XAML build task's half of RecordBody.xaml (it was not in the tree): the activity
+    /// class, and loading the compiled RecordBody.g.xaml into the instance.
+    /// </summary>
+    public partial class RecordBody : Activity, ISupportInitialize
+    {
+        private bool _contentLoaded;
+
+        public RecordBody()
+        {
+            this.InitializeComponent();
+        }
+
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+            {
+                return;
+            }
+            _contentLoaded = true;
+            XamlStaticHelperNamespace._XamlStaticHelper.LoadComponent(typeof(RecordBody), this);
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            this.InitializeComponent();
+        }
     }
 }

@@ -53,14 +53,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         /// Gets or sets the phone number to dial
         /// </summary>
         [Browsable(true)]
-        [GlobalizedProperty("Destination", Description = "Desc_Destination", Table = Constants.Resources)]
+        [GlobalizedProperty("Destination", Description = "Desc_Destination", Table = ResourceName)]
         [Category("Dialing")]
         public string Destination { get; set; }
 
         /// <summary>
         /// Gets or sets if the call should be transferred externally
         /// </summary>
-        [Browsable(true), GlobalizedProperty("Text_SelectExternalTransfer", Description = "Desc_EmailExtTransfer", Table = Constants.Resources)]
+        [Browsable(true), GlobalizedProperty("Text_SelectExternalTransfer", Description = "Desc_EmailExtTransfer", Table = ResourceName)]
         [Category("Dialing")]
         [RefreshProperties(RefreshProperties.Repaint)]
         [DefaultValue(null)]
@@ -375,6 +375,31 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             }
         }
 
+
+        /// <summary>
+        /// Handles the internal bookmarks: this activity's own runs it again, a branch's is scheduled.
+        /// </summary>
+        public override void Resume(NativeActivityContext context, IBookmarkExtension bookmark)
+        {
+            if (bookmark.Equals(Bookmark))
+            {
+                Execute(context);
+            }
+            else if (this[bookmark] != null)
+            {
+                var bookmarkable = this[bookmark];
+                if (ChildBranches.Contains(bookmarkable as Activity))
+                    ScheduleNextActivity(bookmarkable as Activity, context);
+                else if (bookmarkable == SuccessBranch.Handler)
+                    ScheduleNextAction(SuccessBranch, context);
+                else if (bookmarkable == FailureBranch.Handler)
+                    ScheduleNextAction(FailureBranch, context);
+            }
+            else
+            {
+                throw new InvalidOperationException("Unable to Resume Bookmark");
+            }
+        }
 
         #region Alarms
 

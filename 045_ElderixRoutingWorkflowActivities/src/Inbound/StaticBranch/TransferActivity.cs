@@ -49,7 +49,7 @@ using Rebex;
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
     #region
 
-    using ExtensionMethods;
+    using jaltaRen.Framework.Common.ExtensionMethods;
 
     #endregion
 

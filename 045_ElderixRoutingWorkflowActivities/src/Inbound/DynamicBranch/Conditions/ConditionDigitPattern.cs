@@ -42,6 +42,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             return ActivityHelper.PatternMatches(!String.IsNullOrEmpty(ValueToCompareAgainst) ? ValueToCompareAgainst : mediaRecord.GetVariableData<string>(VariableToCompareAgainst), Patterns, mediaRecord.GetRedirectToken());
         }
 
+        /// <summary>
+        /// Digit patterns are evaluated through Evaluate(activity, context, mediaRecord), as the
+        /// other conditions are; this form has no caller.
+        /// </summary>
+        public override bool Evaluate(NativeActivityContext context, params object[] parameters)
+        {
+            throw new NotSupportedException();
+        }
+
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
