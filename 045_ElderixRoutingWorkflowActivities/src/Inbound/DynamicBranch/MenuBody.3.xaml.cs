@@ -118,7 +118,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
             
             protected global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting CollectedDataSettings {
                 get {
-                    return ((Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)(this.GetVariableValue((2 + this.locationsOffset))));
+                    return ((global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)(this.GetVariableValue((2 + this.locationsOffset))));
                 }
                 set {
                     this.SetVariableValue((2 + this.locationsOffset), value);
@@ -127,7 +127,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
             
             protected global::Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord {
                 get {
-                    return ((Elderix.Routing.Workflow.Common.Media.IMediaRecord)(this.GetVariableValue((3 + this.locationsOffset))));
+                    return ((global::Elderix.Routing.Workflow.Common.Media.IMediaRecord)(this.GetVariableValue((3 + this.locationsOffset))));
                 }
                 set {
                     this.SetVariableValue((3 + this.locationsOffset), value);
@@ -175,11 +175,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
                 }
                 MenuBody.MenuBody_TypedDataContext1.expectedLocationsCount = 6;
                 if (((locationReferences[(offset + 2)].Name != "CollectedDataSettings") 
-                            || (locationReferences[(offset + 2)].Type != typeof(Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)))) {
+                            || (locationReferences[(offset + 2)].Type != typeof(global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)))) {
                     return false;
                 }
                 if (((locationReferences[(offset + 3)].Name != "MediaRecord") 
-                            || (locationReferences[(offset + 3)].Type != typeof(Elderix.Routing.Workflow.Common.Media.IMediaRecord)))) {
+                            || (locationReferences[(offset + 3)].Type != typeof(global::Elderix.Routing.Workflow.Common.Media.IMediaRecord)))) {
                     return false;
                 }
                 if (((locationReferences[(offset + 5)].Name != "CollectedDataOut") 
@@ -237,13 +237,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
             
             protected global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting CollectedDataSettings {
                 get {
-                    return ((Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)(this.GetVariableValue((2 + this.locationsOffset))));
+                    return ((global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)(this.GetVariableValue((2 + this.locationsOffset))));
                 }
             }
             
             protected global::Elderix.Routing.Workflow.Common.Media.IMediaRecord MediaRecord {
                 get {
-                    return ((Elderix.Routing.Workflow.Common.Media.IMediaRecord)(this.GetVariableValue((3 + this.locationsOffset))));
+                    return ((global::Elderix.Routing.Workflow.Common.Media.IMediaRecord)(this.GetVariableValue((3 + this.locationsOffset))));
                 }
             }
             
@@ -278,11 +278,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
                 }
                 MenuBody.MenuBody_TypedDataContext1_ForReadOnly.expectedLocationsCount = 6;
                 if (((locationReferences[(offset + 2)].Name != "CollectedDataSettings") 
-                            || (locationReferences[(offset + 2)].Type != typeof(Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)))) {
+                            || (locationReferences[(offset + 2)].Type != typeof(global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting)))) {
                     return false;
                 }
                 if (((locationReferences[(offset + 3)].Name != "MediaRecord") 
-                            || (locationReferences[(offset + 3)].Type != typeof(Elderix.Routing.Workflow.Common.Media.IMediaRecord)))) {
+                            || (locationReferences[(offset + 3)].Type != typeof(global::Elderix.Routing.Workflow.Common.Media.IMediaRecord)))) {
                     return false;
                 }
                 if (((locationReferences[(offset + 5)].Name != "CollectedDataOut") 
@@ -666,7 +666,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch {
             }
             
             internal System.Linq.Expressions.Expression __Expr33GetTree() {
-                System.Linq.Expressions.Expression<System.Func<Elderix.Routing.Workflow.Common.Speech.GrammarTypes>> expr = () => this.CollectedDataSettings.SpeechGrammarType;
+                System.Linq.Expressions.Expression<System.Func<global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes>> expr = () => this.CollectedDataSettings.SpeechGrammarType;
                 return this.RewriteExpressionTree(expr);
             }
             

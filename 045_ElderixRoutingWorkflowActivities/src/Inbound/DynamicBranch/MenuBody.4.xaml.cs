@@ -376,8 +376,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 			}
 			internal System.Linq.Expressions.Expression __Expr9GetTree()
 			{
-				System.Linq.Expressions.Expression<System.Func<Elderix.Routing.Workflow.Common.Speech.GrammarTypes>> obj = () => CollectedDataSettings.SpeechGrammarType;
-				System.Linq.Expressions.Expression<System.Func<Elderix.Routing.Workflow.Common.Speech.GrammarTypes>> expression = obj;
+				System.Linq.Expressions.Expression<System.Func<global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes>> obj = () => CollectedDataSettings.SpeechGrammarType;
+				System.Linq.Expressions.Expression<System.Func<global::Elderix.Routing.Workflow.Common.Speech.GrammarTypes>> expression = obj;
 				return RewriteExpressionTree(expression);
 			}
 			[System.Diagnostics.DebuggerHidden]

@@ -121,7 +121,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             // Chat conversations are confirmed active first; Wait makes a failed check throw here,
             // so no route is attempted.
-            if (WorkflowTypeHelper.IsChatType(mediaRecord.GetVariableData<WorkflowType>(RouterVariablesConstants.WorkflowType)))
+            if (WorkflowTypeHelper.IsChatType(mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType)))
             {
                 actions.ValidateActiveConversation(mediaRecord, TimeSpan.FromMilliseconds(timeout)).Wait();
             }
@@ -143,7 +143,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                 try
                 {
-                    PlatformType platformType = mediaRecord.GetVariableData<PlatformType>(RouterVariablesConstants.PlatformType);
+                    PlatformType platformType = mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
                     // With no queue found, Guid.Empty is passed on every platform except WhatsApp,
                     // which gets null instead.
                     actions.Route(mediaRecord, queueBase != null ? (Guid?)(queueBase.ID) : ((platformType != PlatformType.WhatsApp) ? (Guid?)(Guid.Empty) : null), TimeSpan.FromMilliseconds(timeout));
@@ -170,7 +170,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             IWorkflowInstanceInfo workflowInstanceInfo, IRealtimeProvider inqueueRealtimeProvider, ITrackingParticipant trackingParticipant,
             IConversationRouterExtension conversationRouterExtension)
         {
-            string conversationId = mediaRecord.GetVariableData<string>(RouterVariablesConstants.GlobalCallId);
+            string conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
             // Destination is checked before call variables are substituted for the null test,
             // while IsValidEmail tests the substituted text.
             if (string.IsNullOrEmpty(Destination) || this.IsValidEmail(Destination, mediaRecord, workflowInstanceInfo, trackingParticipant) == false)
@@ -264,7 +264,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         protected jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase GetQueue(IMediaRecord mediaRecord, IConfigProvider configProvider, bool isInterflow = false)
         {
             QueueBase queueBase;
-            Guid mediaId = mediaRecord.GetVariableData<Guid>(RouterVariablesConstants.MediaId);
+            Guid mediaId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
 
             if (DestinationType == TransferDestinationType.NodeRef)
             {
@@ -275,10 +275,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // The DestinationQueues variable yields a placeholder queue with an empty id and
                 // Reporting "-1" rather than a configuration lookup; isInterflow forces a normal
                 // lookup instead.
-                if (!isInterflow && variable != null && variable.Name == RouterVariablesConstants.DestinationQueues)
+                if (!isInterflow && variable != null && variable.Name == EmailVariableConstants.DestinationQueues)
                 {
                     queueBase = QueueBase.New(Guid.Empty);
-                    queueBase.Name = RouterVariablesConstants.DestinationQueues;
+                    queueBase.Name = EmailVariableConstants.DestinationQueues;
                     queueBase.Reporting = "-1";
                 }
                 else
@@ -324,7 +324,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 this.PerformActionDelegate.EndInvoke(result);
                 if (serviceBus != null)
                 {
-                    var transfer = new MediaTransferred(mediaRecord.GetVariableData<string>(RouterVariablesConstants.GlobalCallId), DateTimeOffset.Now);
+                    var transfer = new MediaTransferred(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), DateTimeOffset.Now);
                     serviceBus.Publish(transfer);
                 }
 
@@ -345,7 +345,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                 if (serviceBus != null)
                 {
-                    var transfer = new MediaTransferFailed(mediaRecord.GetVariableData<string>(RouterVariablesConstants.GlobalCallId), DateTimeOffset.Now);
+                    var transfer = new MediaTransferFailed(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), DateTimeOffset.Now);
                     serviceBus.Publish(transfer);
                 }
 
@@ -363,14 +363,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 if (string.IsNullOrEmpty(Destination))
                 {
-                    CacheError(metadata, Properties.Resources.DestinationBlank);
+                    CacheError(metadata, Resources.DestinationBlank);
                 }
             }
             else
             {
                 if (DestinationRefId == Guid.Empty)
                 {
-                    CacheError(metadata, Properties.Resources.DestinationBlank);
+                    CacheError(metadata, Resources.DestinationBlank);
                 }
             }
         }
@@ -406,7 +406,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         protected void RaiseInvalidDestinationAlarm(IAlarmProvider alarmProvider, IMediaRecord mediaRecord)
         {
             var details = string.Format("DestinationRefId: {0} Destination: {1} Type: {2} ",DestinationRefId,Destination,DestinationType);
-            var workFlowName = mediaRecord.GetVariableData<string>(RouterVariablesConstants.WorkflowName);
+            var workFlowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
             var mediaId = mediaRecord.GetVariableData<Guid>("<<MediaId>>");
             // Raised and cleared with the same identifier, media id and classifiers, so a later
             // successful transfer clears this alarm.
@@ -418,7 +418,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         }
         protected void ClearInvalidDestinationAlarm(IAlarmProvider alarmProvider, IMediaRecord mediaRecord)
         {
-            var workFlowName = mediaRecord.GetVariableData<string>(RouterVariablesConstants.WorkflowName);
+            var workFlowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
             var mediaId = mediaRecord.GetVariableData<Guid>("<<MediaId>>");
             alarmProvider.ClearMediaServerAlarm(
                     AlarmIdentifiers.RouterTransferInvalidDestination,

@@ -32,9 +32,9 @@ namespace jaltaRen.CustomControls.CommonLogin.LoginHelpers
         /// <returns>String value of the product version.</returns>
         public static string GetSoftwareVersion()
         {
-            // "8.0" is passed as the third argument, and the returned object is turned into text
-            // with ToString.
-            return BAL.Registry.GetValue("jaltaRen Software Inc\\ZENVAFEN\\Common", "ProductVersion", "8.0").ToString();
+            // The Common key's ProductVersion; "8.0" where it was never written.
+            string version = BAL.Settings.Common.ProductVersion;
+            return string.IsNullOrEmpty(version) ? "8.0" : version;
         }
     }
 }
