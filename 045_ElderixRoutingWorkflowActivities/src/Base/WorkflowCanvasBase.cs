@@ -73,6 +73,13 @@ namespace Elderix.Routing.Workflow.Activities.Base
             Validate(metadata);
         }
 
+        /// <summary>
+        /// The checks of a kind of canvas beyond the empty-canvas one; the base has none.
+        /// </summary>
+        protected virtual void Validate(NativeActivityMetadata metadata)
+        {
+        }
+
         #endregion
         
         #region Private Methods        
