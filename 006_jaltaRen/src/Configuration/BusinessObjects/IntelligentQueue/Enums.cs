@@ -37,6 +37,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Response = 4,
         // names the business objects (IntelligentQueue, MediaEntities) use for members of this list
         VoiceInbound = Voice,
+        CallInbound = Voice, // the routing activities' name (045 SequenceActivity's default)
         VoiceRAD = Rad,
         VoiceOutbound = Outbound,
         VoiceCallback = Response,
