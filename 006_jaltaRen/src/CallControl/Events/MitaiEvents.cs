@@ -583,6 +583,7 @@ namespace jaltaRen.CallControl.Events
 		NonACDDelivered = 3,
 		Picked = 4,
 		Interflown = 5,
+		Interflowed = Interflown, // 045 InterflowActivity's name
 		Redirected = 6,
 		Abandoned = 7,
 		NoReplyNeeded = 8,
