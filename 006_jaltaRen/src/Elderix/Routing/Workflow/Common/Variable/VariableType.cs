@@ -55,6 +55,10 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Agent,
         CalculatedString,
         Combo,
-        PlayMessage
+        PlayMessage,
+        // the device variable types 185's ActivityHelper resolves to entities
+        DateTimeVariable = DateTime, AgentVariable = Agent, CallQueueVariable = Queue, DialList = PromptEntity,
+        GosubVariable = Subroutine, HuntGroupVariable = HuntGroup, DDIVariable = DN,
+        TimedEventVariable = PlayMessage + 1
     }
 }
