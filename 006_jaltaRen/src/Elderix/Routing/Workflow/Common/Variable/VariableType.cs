@@ -20,6 +20,10 @@ namespace Elderix.Routing.Workflow.Common.Variable
         DateTime = 12,
         Boolean = 13,
         Duration = 14,
+        // the device variable types 185's ActivityHelper resolves to entities
+        DateTimeVariable = DateTime, AgentVariable = Agent, CallQueueVariable = Queue, DialList = PromptEntity,
+        GosubVariable = Subroutine, HuntGroupVariable = HuntGroup, DDIVariable = DN,
+        TimedEventVariable = PlayMessage + 1,
         // variable types of the configuration's call variables
         Date = 15,
         Time,
@@ -55,10 +59,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Agent,
         CalculatedString,
         Combo,
-        PlayMessage,
-        // the device variable types 185's ActivityHelper resolves to entities
-        DateTimeVariable = DateTime, AgentVariable = Agent, CallQueueVariable = Queue, DialList = PromptEntity,
-        GosubVariable = Subroutine, HuntGroupVariable = HuntGroup, DDIVariable = DN,
-        TimedEventVariable = PlayMessage + 1
+        PlayMessage
     }
 }
