@@ -14,7 +14,6 @@ using Timer = System.Timers.Timer;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Common.WorkflowExtensions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Routing.Monitoring.Client;
 
 namespace Elderix.Routing.Common.MediaProviders
 {

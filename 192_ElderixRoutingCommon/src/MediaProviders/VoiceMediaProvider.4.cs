@@ -19,7 +19,6 @@ using System.Linq;
 using System.Net;
 using System.Reactive;
 using System.Reactive.Linq;
-using CsProAicpCommon.Media;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Common.Prompts;
 using Elderix.Routing.Common.Providers;
@@ -33,15 +32,11 @@ using Elderix.Routing.Workflow.Common.TextToSpeech;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common;
 using System.Data;
-using jaltaRen.Configuration.BusinessObjects.OCS.CallControl;
 using Elderix.Routing.Common.WorkflowExtensions;
-using jaltaRen.PlatformGateway.Messaging;
 using jaltaRen.Application.Data;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Freeswitch;
 using jaltaRen.Framework.Common.ExtensionMethods;
-using Elderix.PlatformGateway.MediaProcessing.FreeswitchStreaming.Messaging;
-using jaltaRen.Configuration.CallControlCommon.TrunkGroup;
 
 namespace Elderix.Routing.Common.MediaProviders
 {

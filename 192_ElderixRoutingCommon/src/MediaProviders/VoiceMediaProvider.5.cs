@@ -8,7 +8,6 @@ namespace Elderix.Routing.Common.MediaProviders
     using global::Elderix.PlatformGateway;
     using global::Elderix.PlatformGateway.Freeswitch;
     using global::Elderix.PlatformGateway.Messaging;
-    using global::Elderix.PlatformGateway.Messaging.Conferencing;
     using global::Elderix.PlatformGateway.Utils;
 
     using jaltaRen.CallControl.Events;

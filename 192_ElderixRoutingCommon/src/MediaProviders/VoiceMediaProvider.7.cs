@@ -28,10 +28,8 @@ using System.Threading.Tasks;
 using MediaServerBase = jaltaRen.Configuration.BusinessObjects.MediaServerBase;
 using HoldWorkItemMessage = jaltaRen.Server.Messaging.AgentHoldWorkItemResponse;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 using System.Collections;
-using Team = jaltaRen.Configuration.BusinessObjects.MediaEntities.Team;
-using Queue = jaltaRen.Configuration.BusinessObjects.MediaEntities.Queue;
-using Dialer = jaltaRen.Configuration.BusinessObjects.MediaEntities.Dialer;
 
 namespace Elderix.Routing.Common.MediaProviders
 {

@@ -9,7 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
-using Elderix.Routing.Framework.Common;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Common.WorkflowExtensions;

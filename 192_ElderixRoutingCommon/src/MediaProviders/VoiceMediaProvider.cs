@@ -22,6 +22,7 @@ using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using Elderix.PlatformGateway;
