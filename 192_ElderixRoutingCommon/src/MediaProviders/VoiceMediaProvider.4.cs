@@ -24,6 +24,7 @@ using Elderix.Routing.Common.Prompts;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.Speech;
@@ -121,7 +122,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
                     // Ticket numbers should be unique so ensure this conversation's values are updated
                     // Make an exception for Queue Interflows and Port Interflows
-                    if (mr.GetVariableData<InQueueEventCause>(CallVariableNames.DeliverToQueueCause) != InQueueEventCause.CallInitiated)
+                    if (mr.GetVariableData<InQueueEventCause>(SystemVariableConstants.DeliverToQueueCauseVariableName) != InQueueEventCause.CallInitiated)
                     {
                         // Ticket numbers should be unique so ensure this conversation's values are updated
                         mr.UpdateVariableData("<<CallID>>", call.CallId, false);
@@ -175,11 +176,11 @@ namespace Elderix.Routing.Common.MediaProviders
                     // no PlatformType.
                     if (type == typeof(ICP3300MediaServer))
                     {
-                        mr.UpdateVariableData(CallVariableNames.PlatformType, PlatformType.ICP3300);
+                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.ICP3300);
                     }
                     else if (type == typeof(SIPMediaServer))
                     {
-                        mr.UpdateVariableData(CallVariableNames.PlatformType, PlatformType.SIPMediaServer);
+                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.SIPMediaServer);
                     }
                 }
             }
@@ -227,7 +228,7 @@ namespace Elderix.Routing.Common.MediaProviders
             mediaRecord.UpdateVariableData("<<Name>>", name, false);
             // A non-empty callback reference marks the record as a callback, so every variable
             // whose name starts with "<<callback" is rewritten with the flag set to true.
-            if (mediaRecord.GetVariableData<Guid>(CallVariableNames.CallbackReferenceId) != Guid.Empty)
+            if (mediaRecord.GetVariableData<Guid>(VoiceVariableConstants.CallbackReferenceId) != Guid.Empty)
             {
                 // ToList takes a snapshot first, because UpdateVariableData writes to the same
                 // Variables collection being looped over.
@@ -266,7 +267,7 @@ namespace Elderix.Routing.Common.MediaProviders
                     wfApplicationId = wfApp.Id;
                 }
 
-                var workflowType = mediaRecord.GetVariableData<WorkflowType>(CallVariableNames.WorkflowType);
+                var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                 // Only outbound workflow types submit a callback report when they finish and are
                 // tracked in the outbound workflow map.
                 if (workflowType.IsOutboundType())
@@ -278,7 +279,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         mReportingProvider.UpdateAndSubmitCallbackRecord(mediaRecord);
                     });
 
-                    var mediaServerId = mediaRecord.GetVariableData<string>(CallVariableNames.MediaId);
+                    var mediaServerId = mediaRecord.GetVariableData<string>(SystemVariableConstants.MediaId);
                     MediaServerBase mediaServer = FetchMediaServer(mediaServerId);
                     // Without the workflow application or its media server the map entry is
                     // skipped and a warning is logged; the workflow keeps running.
@@ -457,10 +458,10 @@ namespace Elderix.Routing.Common.MediaProviders
         {
             // The session is looked up before the try block, so a failed lookup escapes this
             // handler and is not logged here.
-            var call = GetCallSession(mediaRecord.GetVariableData<string>(CallVariableNames.CallID));
+            var call = GetCallSession(mediaRecord.GetVariableData<string>(SystemVariableConstants.CallID));
             try
             {
-                var workflowId = mediaRecord.GetVariableData<Guid>(CallVariableNames.WorkflowId);
+                var workflowId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.WorkflowId);
                 // The timers are tied to the workflow id stored on the record, not to the call id.
                 FireStartInputTimersEvent(new InputTimerEventArgs(workflowId, InputTimersActions.Start));
             }
@@ -505,7 +506,7 @@ namespace Elderix.Routing.Common.MediaProviders
         protected IList<IPromptMemberRecording> GetPromptsToPlay(IMediaRecord mediaRecord, Guid promptId, Languages language, bool appendBeep)
         {
             IList<IPromptMemberRecording> prompt = null;
-            var devCall = GetCallSession(mediaRecord.GetVariableData<string>(CallVariableNames.CallID));
+            var devCall = GetCallSession(mediaRecord.GetVariableData<string>(SystemVariableConstants.CallID));
             try
             {
                 // An empty prompt id returns null rather than an empty list, so callers must

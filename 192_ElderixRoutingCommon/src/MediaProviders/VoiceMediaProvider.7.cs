@@ -10,6 +10,7 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Newtonsoft.Json.Linq;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -46,10 +47,10 @@ namespace Elderix.Routing.Common.MediaProviders
         // get the global or site default playlist if nothing has been configured locally
         if (playListId == Guid.Empty)
         {
-          var mediaServer = mEntityCache.GetMediaServersOfType<SIPMediaServer>().FirstOrDefault(s => s.IPAddress == mediaRecord.GetVariableData<string>(StateVariableKeys.MediaIPAddress));
+          var mediaServer = mEntityCache.GetMediaServersOfType<SIPMediaServer>().FirstOrDefault(s => s.IPAddress == mediaRecord.GetVariableData<string>(SystemVariableConstants.MediaIPAddress));
           if (mediaServer != null)
           {
-            var queueId = mediaRecord.GetVariableData<Guid>(StateVariableKeys.QueueId);
+            var queueId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.Queue);
             var commProcIq = mEntityCache.GetDevice<QueueBase>(queueId);
             if (commProcIq != null)
             {
@@ -221,7 +222,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 consultCall.VoiceConversationSession.Hangup(true, true, HangupCause.LoseRace, false);
                 PublishWorkItemCompletedForAgent(consultCall.VoiceConversationSession.CallId,
                     consultCall.VoiceConversationSession.ToUri,
-                    consultCall.MediaRecord.GetVariableData<Guid>(StateVariableKeys.SiteId),
+                    consultCall.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId),
                     WorkItemCompletedReason.ConversationStateChanged);
                 var otherHeldConversation = mConversationMgr.GetAgentsOtherConversations(callSession.VoiceConversationSession.AgentLegCallId, callSession.VoiceConversationSession.CallId).FirstOrDefault(c => c.VoiceConversationSession.IsParked);
 
@@ -317,7 +318,7 @@ namespace Elderix.Routing.Common.MediaProviders
       // CheckAndGetCallSession returning a session.
       IAcdConversation conversation = CheckAndGetCallSession(mediaRecord);
 
-      var workflowType = mediaRecord.GetVariableData<WorkflowType>(StateVariableKeys.WorkflowType);
+      var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
 
       if (WorkflowTypeHelper.IsInqueueType(workflowType))
       {
@@ -333,7 +334,7 @@ namespace Elderix.Routing.Common.MediaProviders
     {
       IAcdConversation conversation = CheckAndGetCallSession(mediaRecord);
 
-      var workflowType = mediaRecord.GetVariableData<WorkflowType>(StateVariableKeys.WorkflowType);
+      var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
       var hasWorkflow = false;
 
       // Hold workflows always get music. In-queue workflows get it only when a media workflow can
@@ -532,7 +533,7 @@ namespace Elderix.Routing.Common.MediaProviders
     /// </summary>
     protected Guid GetSite(IMediaRecord mediaRecord)
     {
-      Guid mediaId = mediaRecord.GetVariableData<Guid>(StateVariableKeys.MediaId);
+      Guid mediaId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
       var media = mEntityCache.GetDevice<MediaServerBase>(mediaId);
       if (media != null)
       {

@@ -7,6 +7,7 @@ namespace jaltaRen.Configuration.BusinessObjects
   {
     None,
     NONE = None,
+    Disabled = None,
     Advanced,
     Premium
   }

@@ -186,6 +186,14 @@ namespace jaltaRen.Lookup
         AVAYASIPGENERIC = 258,
         CISCOCUBESIP = 259,
         CISCOVCS = 260,
+        // workflow and routing node types the routing service names
+        EmailInQueueOusWorkflow = 261,
+        ChatWorkflow = 262,
+        SMSWorkflow = 263,
+        OpenMediaWorkflow = 264,
+        Interflow = 265,
+        ROUTER = 266,
+        CCMSAdmin = 267,
         UNKNOWN = Unknown
     }
 }

@@ -1,3 +1,4 @@
+extern alias RestSharpNew;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +14,7 @@ using System.Text.RegularExpressions;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using Newtonsoft.Json;
-using RestSharp;
+using RestSharpNew::RestSharp;
 using Newtonsoft.Json.Linq;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers

@@ -30,5 +30,8 @@ namespace jaltaRen.Storage.Common.Models
         RelevantReadEmail,
         IrrelevantReadEmail,
         DeletedEmail,
+        SentItems = Sent,
+        Drafts = Draft,
+        Deleted = DeletedEmail,
     }
 }
