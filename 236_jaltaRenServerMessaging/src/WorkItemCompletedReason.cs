@@ -15,6 +15,21 @@ namespace jaltaRen.Server.Messaging
         ConversationNotFound,
         CallCleared,
         CompletedTransfer,
-        CancelHelpRequest
+        CancelHelpRequest,
+        CompleteTransfer = CompletedTransfer,
+        Cleared = CallCleared,
+        AbandonedByCaller = Abandoned,
+        Normal = 10,
+        Error = 11,
+        Serviced = 12,
+        AbandonedByAgent = 13,
+        CompletedByAgent = 14,
+        ConversationEnded = 15,
+        ConversationNewAgentAllocated = 16,
+        ConversationStateChanged = 17,
+        OrphanConversation = 18,
+        SilentMonitorEnded = 19,
+        TransferOrConference = 20,
+        Transferred = 21,
     }
 }

@@ -77,6 +77,19 @@ namespace Elderix.PlatformGateway.Messaging
         UserBusy = 21,
         NWEvent = 22,
         DeviceStateWork = 23,
+        // states the call sessions report: aliases where they mean an existing member, new values after the last
+        Established = ACTIVE,
+        Ringing = RINGING,
+        ALERTING = RINGING,
+        CONNECTED = Connected,
+        OnHold = HELD,
+        Offering = 24,
+        Failed = 25,
+        NetworkReached = 26,
+        DestNetReach = NetworkReached,
+        DestNetReceived = 27,
+        PendingAgentRelease = 28,
+        CS_INIT = 29,
     }
 
     public enum DeviceType
@@ -116,6 +129,10 @@ namespace Elderix.PlatformGateway.Messaging
         TransferConference = 23,
         ParkedPark = 24,
         Extension = 25,
+        // kinds of device ids in a conversation event
+        AGENT = 26,
+        SIP = 27,
+        SYSTEM = 28,
     }
 
     /// <summary>
@@ -316,6 +333,15 @@ namespace Elderix.PlatformGateway.Messaging
         CallRejectedCause = 158,
         AttendedtransferCause = 159,
         APICommandCause = 160,
+        Redirected = redirected,
+        NORMAL_CLEARING = normalClearing,
+        ORIGINATOR_CANCEL = callOriginatorCancelled,
+        UNALLOCATED_NUMBER = numberUnallocated,
+        RequestTerminated = 161,
+        INVITE_TIMED_OUT = 162,
+        QueuedOnAgent = 163,
+        InitialCalleeAnsweredOtherCall = 164,
+        VoiceTransferInitiatedOnAgentLeg = 165,
     }
 
     public enum EventType
@@ -396,6 +422,7 @@ namespace Elderix.PlatformGateway.Messaging
         Event = 60,
         Disconnected = 61,
         DetectSpeech = 62,
+        CONNECTED = Established,
     }
 
     public enum HangupCause
@@ -403,6 +430,12 @@ namespace Elderix.PlatformGateway.Messaging
         NormalClearing = 0,
         OriginatorCancel = 1,
         CallRejected = 2,
+        Normal = NormalClearing,
+        Intended = NormalClearing,
+        None = 3,
+        AppCloseSession = 4,
+        LoseRace = 5,
+        UnknownCause = 6,
     }
 
     public enum JobStatus

@@ -12,5 +12,11 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         TransferAnswered,
         TransferCleared,
         TransferFailed,
+        None = Unknown,
+        NONE = Unknown,
+        TRANSFERRING = TransferInitiated,
+        CANCELED = 7,
+        Declined = 8,
+        Priate = 9,
     }
 }
