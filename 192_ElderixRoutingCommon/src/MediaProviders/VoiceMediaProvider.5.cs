@@ -12,6 +12,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
     using jaltaRen.CallControl.Events;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+    using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Server.Messaging;

@@ -520,7 +520,7 @@ namespace Elderix.Routing.Common.MediaProviders
       {
         Logger.Log(this, Level.Trace, "AcceptConversation correlationID [{0}] conversationID [{1}]", message.CorrelationId, conversation.ConversationId);
         // Kept so the accept request can be answered later; without a conversation it can't be.
-        conversation.AgentAcceptedWorkItemCorrelationId = message.CorrelationId.ToString();
+        conversation.AgentAcceptedWorkItemCorrelationId = message.CorrelationId;
       }
       else
       {

@@ -180,7 +180,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                             // value shown as ReleasingDevice is the call id.
                                             Logger.Log(this, Level.DEBUG, "[DeviceState.HANGUP] - Hangup due to attended transfer ReleasingDevice [{0}] is not an agent do not remove conversation", session.VoiceConversationSession.CallId, session.VoiceConversationSession.ReleasingDevice);                                           
                                             // #CCMS-24801 The caller will be sent to phone and not RNA even though the agent RNA, so tag the session with BlindTransferToIVR.
-                                            AddTag(session.MediaRecord, VoiceMediaProvider.BlindTransferToIVR, "true", true);
+                                            AddTag(session.MediaRecord, BlindTransferToIVR, "true", true);
                                             // This looks up the customer leg whose From URI is the
                                             // releasing device within this conversation. The
                                             // conversation's other-party pointer is then moved to
@@ -1150,7 +1150,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                             // transfer has ended.
                                             RemoveTag(session.MediaRecord, BlindTransferToIVR);
                                             // This removes the play-audio-to-self tag.
-                                            RemoveTag(session.MediaRecord, VoiceMediaProvider.PlayAudioToSelf);
+                                            RemoveTag(session.MediaRecord, PlayAudioToSelf);
                                             // This removes the in-progress-transferring tag.
                                             RemoveTag(session.MediaRecord, InProgressTransferring);
                                             // This removes the active-call-leg tag.
@@ -1216,7 +1216,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                                 RemoveTag(otherPartySession.MediaRecord, InProgressTransferring);
                                                 // This removes the play-audio-to-self tag from the
                                                 // other leg.
-                                                RemoveTag(otherPartySession.MediaRecord, VoiceMediaProvider.PlayAudioToSelf);
+                                                RemoveTag(otherPartySession.MediaRecord, PlayAudioToSelf);
                                                 // This removes the blind-transfer-to-IVR tag from
                                                 // the other leg.
                                                 RemoveTag(otherPartySession.MediaRecord, BlindTransferToIVR);

@@ -397,7 +397,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         MediaServerBase ms = mEntityCache.GetDevice<MediaServerBase>(mediaServerDeviceId);
                         Logger.Log(this, Level.Debug, "Outbound Workflow Completed on media server [{0}]. Workflow InstanceId [{1}]", new object[] { ms.Name, args.InstanceId });
                         // Evaluate the outbound call workflow to start
-                        EvaluateOutboundWfToStart(ms, GetDialerForMediaServer(ms), eventTriggered: true);
+                        EvaluateOutboundWfToStart(ms, GetDialerForMediaServer(ms), wfCompleted: true);
                     }
                 }
             }

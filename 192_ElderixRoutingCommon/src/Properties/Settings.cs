@@ -107,5 +107,11 @@ namespace Elderix.Routing.Common.Properties
         {
             get { return (int)this["ZENVAFENRoutingDbAuditEveryXMinutes"]; }
         }
+
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"0")]
+        public int ThrottleCallBackDelayInSeconds
+        {
+            get { return (int)this["ThrottleCallBackDelayInSeconds"]; }
+        }
     }
 }
