@@ -4,7 +4,10 @@ namespace Elderix.PlatformGateway
     {
         Both,
         AChannel,
-        BChannel
+        BChannel,
+        AgentAndCustomer = Both,
+        Agent = BChannel,
+        None = 3,
     }
 
 
@@ -13,7 +16,9 @@ namespace Elderix.PlatformGateway
         None,
         HoldParty,
         DestinationParty,
-        TransferringParty
+        TransferringParty,
+        NONE = None,
+        AGENT = 4,
     }
 
 

@@ -12,6 +12,8 @@ namespace jaltaRen.Server.Messaging
         System,
         UserBusy,
         Unknown,
-        AgentLoggedOut
+        AgentLoggedOut,
+        InterflowSuccess = 7,
+        AgentNotAvailable = 8,
     }
 }

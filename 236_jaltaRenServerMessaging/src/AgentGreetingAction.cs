@@ -10,5 +10,8 @@ namespace jaltaRen.Server.Messaging
 		Update = 2,
 		Delete = 3,
 
+		Start = 4,
+		Save = 5,
+		AppyToQueue = 6,
 	}
 }

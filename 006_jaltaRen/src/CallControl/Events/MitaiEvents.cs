@@ -558,7 +558,8 @@ namespace jaltaRen.CallControl.Events
         /// numbered separately.
         /// </summary>
         Synchronization = 8,
-        UNKNOWN = Unknown, NEW_INQUEUE = NewItem
+        UNKNOWN = Unknown, NEW_INQUEUE = NewItem,
+        CallInitiated = NewItem,
 	}
 
 	public enum InServiceCause
@@ -594,7 +595,9 @@ namespace jaltaRen.CallControl.Events
 		DialOutOfQueue = 14,
         Synchronization = 15,
         // an interflow made by a consultation call
-        ConsultationCallInterflow = 16
+        ConsultationCallInterflow = 16,
+        NewConversationMade = 17,
+        VoiceHangup = 18,
 	}
 
 	public enum OutServiceCause

@@ -21,7 +21,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Openmedia = OpenMedia,
         UC6000 = 7,
         // a phone system whose calls are reported under their reporting id
-        PHONE_SYSTEM_IXVIRA = 8
+        PHONE_SYSTEM_IXVIRA = 8,
+        SIPMediaServer = SIP,
     }
 
     public enum WorkflowType
@@ -168,6 +169,15 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         DialOutOfQueue = 43,
         ChatResponseEmailTranscript = 44,
         Overflow = 45,
-        OutboundTransfer = 46
+        OutboundTransfer = 46,
+        BlindTransfer = 168,
+        BlindTransferSimulatedRing = 169,
+        BlindTransferWithThanksMessage = 170,
+        Hold = 171,
+        ListenApplication = 172,
+        ListenBargeWhisper = 173,
+        RequestHelp = 174,
+        SipOutbound = 175,
+        SipOutboundHybrid = 176,
     }
 }

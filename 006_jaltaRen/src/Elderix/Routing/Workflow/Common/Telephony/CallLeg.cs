@@ -7,6 +7,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
     {
         Both = 1,
         Caller = 2,
-        Agent = 3
+        Agent = 3,
+        Customer = Caller,
+        AgentAndCustomer = Both,
     }
 }

@@ -45,5 +45,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// </summary>
         Play,
 
+        RemoveMember = Kick,
+        AddMember = 8,
     }
 }
