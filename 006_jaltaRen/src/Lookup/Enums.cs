@@ -217,6 +217,7 @@ namespace jaltaRen.Lookup
         SkillsetGroup = 117,
         SkillDefinition = 118,
         SkillGroup = 119,
+        TrapConference = 120,
     };
 
     public enum EmployeeRoles

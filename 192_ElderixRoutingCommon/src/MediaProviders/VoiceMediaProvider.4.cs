@@ -270,7 +270,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                 // Only outbound workflow types submit a callback report when they finish and are
                 // tracked in the outbound workflow map.
-                if (workflowType.IsOutboundType())
+                if (WorkflowTypeHelper.IsOutboundType(workflowType))
                 {
                     // The report is sent after the workflow task completes, whether it succeeded
                     // or failed.
@@ -390,7 +390,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 if (OnCollectedDataReceived != null)
                 {
                     // The digit is passed to subscribers as a single-character string.
-                    OnCollectedDataReceived(this, new CollectedDataArg(callID, digit.ConvertDigitToChar().ToString()));
+                    OnCollectedDataReceived(this, new CollectedDataArg(callID, TelephonyHelper.ConvertDigitToChar(digit).ToString()));
                 }
                 else
                 {
@@ -515,7 +515,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 {
                     // The language is resolved by GetCustomerLanguageForCallBack, so the language
                     // that is played can differ from the one requested.
-                    prompt = mPromptPlayerFactory.PromptHelper(mediaRecord, mediaRecord.GetCustomerLanguageForCallBack(promptId, language), mTextToSpeechProvider, mRealtimeProvider, mConfigProvider).LoadMembersToPlay(mPromptPlayerFactory, mAlarmProvider, mediaRecord, promptId, appendBeep);
+                    prompt = mPromptPlayerFactory.PromptHelper(mediaRecord, global::Elderix.Routing.Workflow.Common.Helper.GetCustomerLanguageForCallBack(mediaRecord, promptId, language), mTextToSpeechProvider, mRealtimeProvider, mConfigProvider).LoadMembersToPlay(mPromptPlayerFactory, mAlarmProvider, mediaRecord, promptId, appendBeep);
 
                     // An empty list replaces null here, so a configured prompt with no members
                     // plays nothing instead of failing.
@@ -561,7 +561,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 // The active workflow id is read when each speech result arrives, so a change of
                 // workflow after registration is picked up.
                 var speechDetectedSubscription = call.ObserveSpeechDetected().Subscribe(speech => 
-                    OnSpeechDetectedCallBack(call.CallId, WorkflowId: mediaRecord.GetActiveWorkflowId(), speech));
+                    OnSpeechDetectedCallBack(call.CallId, WorkflowId: global::Elderix.Routing.Workflow.Common.Helper.GetActiveWorkflowId(mediaRecord), speech));
                 call.RegisterDisposable(speechDetectedSubscription);
             }
 

@@ -29,6 +29,7 @@ namespace Elderix.Routing.Workflow.Common.Speech
     public enum GrammarTypes
     {
         Builtin = 0,
-        GrXML = 1
+        GrXML = 1,
+        URI = 2,
     }
 }

@@ -7,6 +7,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// Internal is 0, which is what an unset field of this type holds.
         /// </summary>
         Internal,
-        External
+        External,
+        VoIP = 2,
     }
 }
