@@ -213,6 +213,7 @@ namespace jaltaRen.Common
         NewRequest_Web = 2,
         NewRequest_Voice = 3,
         NewRequest_Abandon = 4,
+        AbandonedInQueue = NewRequest_Abandon,
 
         InProgress = 16,
         InProgress_Conditions = 17,
