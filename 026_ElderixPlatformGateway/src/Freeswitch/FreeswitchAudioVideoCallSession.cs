@@ -1,14 +1,45 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 
 namespace Elderix.PlatformGateway.Freeswitch
 {
     /// <summary>
     /// A FreeSWITCH call session (the inbound and outbound sessions derive from it). Written for
     /// this build from its callers (the voice media provider, the ACD); so far it holds the
-    /// conference and transfer state those callers keep on it.
+    /// call's identity and the conference and transfer state those callers keep on it.
     /// </summary>
     public class FreeswitchAudioVideoCallSession : IAudioVideoCallSession
     {
+        private readonly ConcurrentDictionary<string, string> mTags = new ConcurrentDictionary<string, string>();
+
+        public string CallId { get; set; }
+
+        public string OtherPartyCallId { get; set; }
+
+        public string AgentLegCallId { get; set; }
+
+        public string FromUri { get; set; }
+
+        public string ToUri { get; set; }
+
+        public string ReleasingDevice { get; set; }
+
+        public string ActionPerformerDN { get; set; }
+
+        public bool ActionPerformedByConversationOwner { get; set; }
+
+        public bool IsParked { get; set; }
+
+        public DateTime AnsweredTime { get; set; }
+
+        public ConcurrentDictionary<string, string> Tags
+        {
+            get { return mTags; }
+        }
+
+        public Dictionary<string, string> CustomHeaders { get; set; } = new Dictionary<string, string>();
+
         /// <summary>Tag marking a call the outbound dialer placed (the workflow provider's tag of the same name).</summary>
         public static string OutboundDialerTag = "OutboundDialer";
 
