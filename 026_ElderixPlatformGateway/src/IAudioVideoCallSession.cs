@@ -31,6 +31,29 @@ namespace Elderix.PlatformGateway
 
         bool ActionPerformedByConversationOwner { get; set; }
 
+        string GlobalCallId { get; set; }
+
+        string FromName { get; set; }
+
+        string ToName { get; set; }
+
+        /// <summary>The number first dialled, before any redirection.</summary>
+        string ToOriginatingUri { get; set; }
+
+        string OtherPartyOnReleasingDevice { get; set; }
+
+        /// <summary>The call id of a consultation leg that was cancelled.</summary>
+        string ConsultCallLegCancelled { get; set; }
+
+        bool ActionPerformerOfSupervisedTransfer { get; set; }
+
+        bool ProcessingCompleteTransfer { get; set; }
+
+        /// <summary>Whether the media provider may play prompts on the call.</summary>
+        bool AllowedToPlayPrompts { get; set; }
+
+        BlindTransferState BlindTransferInProgress { get; set; }
+
         bool IsInConference { get; set; }
 
         bool IsParked { get; set; }

@@ -29,6 +29,26 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         public bool ActionPerformedByConversationOwner { get; set; }
 
+        public string GlobalCallId { get; set; }
+
+        public string FromName { get; set; }
+
+        public string ToName { get; set; }
+
+        public string ToOriginatingUri { get; set; }
+
+        public string OtherPartyOnReleasingDevice { get; set; }
+
+        public string ConsultCallLegCancelled { get; set; }
+
+        public bool ActionPerformerOfSupervisedTransfer { get; set; }
+
+        public bool ProcessingCompleteTransfer { get; set; }
+
+        public bool AllowedToPlayPrompts { get; set; }
+
+        public BlindTransferState BlindTransferInProgress { get; set; }
+
         public bool IsParked { get; set; }
 
         public DateTime AnsweredTime { get; set; }
