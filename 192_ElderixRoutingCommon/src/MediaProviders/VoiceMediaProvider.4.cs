@@ -19,12 +19,12 @@ using System.Linq;
 using System.Net;
 using System.Reactive;
 using System.Reactive.Linq;
-using CsProAicpCommon.Media;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Common.Prompts;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.Speech;
@@ -33,15 +33,11 @@ using Elderix.Routing.Workflow.Common.TextToSpeech;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common;
 using System.Data;
-using jaltaRen.Configuration.BusinessObjects.OCS.CallControl;
 using Elderix.Routing.Common.WorkflowExtensions;
-using jaltaRen.PlatformGateway.Messaging;
 using jaltaRen.Application.Data;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Freeswitch;
 using jaltaRen.Framework.Common.ExtensionMethods;
-using Elderix.PlatformGateway.MediaProcessing.FreeswitchStreaming.Messaging;
-using jaltaRen.Configuration.CallControlCommon.TrunkGroup;
 
 namespace Elderix.Routing.Common.MediaProviders
 {
@@ -126,7 +122,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
                     // Ticket numbers should be unique so ensure this conversation's values are updated
                     // Make an exception for Queue Interflows and Port Interflows
-                    if (mr.GetVariableData<InQueueEventCause>(CallVariableNames.DeliverToQueueCause) != InQueueEventCause.CallInitiated)
+                    if (mr.GetVariableData<InQueueEventCause>(SystemVariableConstants.DeliverToQueueCauseVariableName) != InQueueEventCause.CallInitiated)
                     {
                         // Ticket numbers should be unique so ensure this conversation's values are updated
                         mr.UpdateVariableData("<<CallID>>", call.CallId, false);
@@ -180,11 +176,11 @@ namespace Elderix.Routing.Common.MediaProviders
                     // no PlatformType.
                     if (type == typeof(ICP3300MediaServer))
                     {
-                        mr.UpdateVariableData(CallVariableNames.PlatformType, PlatformType.ICP3300);
+                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.ICP3300);
                     }
                     else if (type == typeof(SIPMediaServer))
                     {
-                        mr.UpdateVariableData(CallVariableNames.PlatformType, PlatformType.SIPMediaServer);
+                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.SIPMediaServer);
                     }
                 }
             }
@@ -232,7 +228,7 @@ namespace Elderix.Routing.Common.MediaProviders
             mediaRecord.UpdateVariableData("<<Name>>", name, false);
             // A non-empty callback reference marks the record as a callback, so every variable
             // whose name starts with "<<callback" is rewritten with the flag set to true.
-            if (mediaRecord.GetVariableData<Guid>(CallVariableNames.CallbackReferenceId) != Guid.Empty)
+            if (mediaRecord.GetVariableData<Guid>(VoiceVariableConstants.CallbackReferenceId) != Guid.Empty)
             {
                 // ToList takes a snapshot first, because UpdateVariableData writes to the same
                 // Variables collection being looped over.
@@ -271,10 +267,10 @@ namespace Elderix.Routing.Common.MediaProviders
                     wfApplicationId = wfApp.Id;
                 }
 
-                var workflowType = mediaRecord.GetVariableData<WorkflowType>(CallVariableNames.WorkflowType);
+                var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                 // Only outbound workflow types submit a callback report when they finish and are
                 // tracked in the outbound workflow map.
-                if (workflowType.IsOutboundType())
+                if (WorkflowTypeHelper.IsOutboundType(workflowType))
                 {
                     // The report is sent after the workflow task completes, whether it succeeded
                     // or failed.
@@ -283,7 +279,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         mReportingProvider.UpdateAndSubmitCallbackRecord(mediaRecord);
                     });
 
-                    var mediaServerId = mediaRecord.GetVariableData<string>(CallVariableNames.MediaId);
+                    var mediaServerId = mediaRecord.GetVariableData<string>(SystemVariableConstants.MediaId);
                     MediaServerBase mediaServer = FetchMediaServer(mediaServerId);
                     // Without the workflow application or its media server the map entry is
                     // skipped and a warning is logged; the workflow keeps running.
@@ -394,7 +390,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 if (OnCollectedDataReceived != null)
                 {
                     // The digit is passed to subscribers as a single-character string.
-                    OnCollectedDataReceived(this, new CollectedDataArg(callID, digit.ConvertDigitToChar().ToString()));
+                    OnCollectedDataReceived(this, new CollectedDataArg(callID, TelephonyHelper.ConvertDigitToChar(digit).ToString()));
                 }
                 else
                 {
@@ -462,10 +458,10 @@ namespace Elderix.Routing.Common.MediaProviders
         {
             // The session is looked up before the try block, so a failed lookup escapes this
             // handler and is not logged here.
-            var call = GetCallSession(mediaRecord.GetVariableData<string>(CallVariableNames.CallID));
+            var call = GetCallSession(mediaRecord.GetVariableData<string>(SystemVariableConstants.CallID));
             try
             {
-                var workflowId = mediaRecord.GetVariableData<Guid>(CallVariableNames.WorkflowId);
+                var workflowId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.WorkflowId);
                 // The timers are tied to the workflow id stored on the record, not to the call id.
                 FireStartInputTimersEvent(new InputTimerEventArgs(workflowId, InputTimersActions.Start));
             }
@@ -510,7 +506,7 @@ namespace Elderix.Routing.Common.MediaProviders
         protected IList<IPromptMemberRecording> GetPromptsToPlay(IMediaRecord mediaRecord, Guid promptId, Languages language, bool appendBeep)
         {
             IList<IPromptMemberRecording> prompt = null;
-            var devCall = GetCallSession(mediaRecord.GetVariableData<string>(CallVariableNames.CallID));
+            var devCall = GetCallSession(mediaRecord.GetVariableData<string>(SystemVariableConstants.CallID));
             try
             {
                 // An empty prompt id returns null rather than an empty list, so callers must
@@ -519,7 +515,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 {
                     // The language is resolved by GetCustomerLanguageForCallBack, so the language
                     // that is played can differ from the one requested.
-                    prompt = mPromptPlayerFactory.PromptHelper(mediaRecord, mediaRecord.GetCustomerLanguageForCallBack(promptId, language), mTextToSpeechProvider, mRealtimeProvider, mConfigProvider).LoadMembersToPlay(mPromptPlayerFactory, mAlarmProvider, mediaRecord, promptId, appendBeep);
+                    prompt = mPromptPlayerFactory.PromptHelper(mediaRecord, global::Elderix.Routing.Workflow.Common.Helper.GetCustomerLanguageForCallBack(mediaRecord, promptId, language), mTextToSpeechProvider, mRealtimeProvider, mConfigProvider).LoadMembersToPlay(mPromptPlayerFactory, mAlarmProvider, mediaRecord, promptId, appendBeep);
 
                     // An empty list replaces null here, so a configured prompt with no members
                     // plays nothing instead of failing.
@@ -565,7 +561,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 // The active workflow id is read when each speech result arrives, so a change of
                 // workflow after registration is picked up.
                 var speechDetectedSubscription = call.ObserveSpeechDetected().Subscribe(speech => 
-                    OnSpeechDetectedCallBack(call.CallId, WorkflowId: mediaRecord.GetActiveWorkflowId(), speech));
+                    OnSpeechDetectedCallBack(call.CallId, WorkflowId: global::Elderix.Routing.Workflow.Common.Helper.GetActiveWorkflowId(mediaRecord), speech));
                 call.RegisterDisposable(speechDetectedSubscription);
             }
 

@@ -8,11 +8,11 @@ namespace Elderix.Routing.Common.MediaProviders
     using global::Elderix.PlatformGateway;
     using global::Elderix.PlatformGateway.Freeswitch;
     using global::Elderix.PlatformGateway.Messaging;
-    using global::Elderix.PlatformGateway.Messaging.Conferencing;
     using global::Elderix.PlatformGateway.Utils;
 
     using jaltaRen.CallControl.Events;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+    using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Server.Messaging;

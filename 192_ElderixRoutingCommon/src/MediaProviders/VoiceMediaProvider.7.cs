@@ -10,6 +10,7 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Newtonsoft.Json.Linq;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -28,10 +29,8 @@ using System.Threading.Tasks;
 using MediaServerBase = jaltaRen.Configuration.BusinessObjects.MediaServerBase;
 using HoldWorkItemMessage = jaltaRen.Server.Messaging.AgentHoldWorkItemResponse;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 using System.Collections;
-using Team = jaltaRen.Configuration.BusinessObjects.MediaEntities.Team;
-using Queue = jaltaRen.Configuration.BusinessObjects.MediaEntities.Queue;
-using Dialer = jaltaRen.Configuration.BusinessObjects.MediaEntities.Dialer;
 
 namespace Elderix.Routing.Common.MediaProviders
 {
@@ -48,10 +47,10 @@ namespace Elderix.Routing.Common.MediaProviders
         // get the global or site default playlist if nothing has been configured locally
         if (playListId == Guid.Empty)
         {
-          var mediaServer = mEntityCache.GetMediaServersOfType<SIPMediaServer>().FirstOrDefault(s => s.IPAddress == mediaRecord.GetVariableData<string>(StateVariableKeys.MediaIPAddress));
+          var mediaServer = mEntityCache.GetMediaServersOfType<SIPMediaServer>().FirstOrDefault(s => s.IPAddress == mediaRecord.GetVariableData<string>(SystemVariableConstants.MediaIPAddress));
           if (mediaServer != null)
           {
-            var queueId = mediaRecord.GetVariableData<Guid>(StateVariableKeys.QueueId);
+            var queueId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.Queue);
             var commProcIq = mEntityCache.GetDevice<QueueBase>(queueId);
             if (commProcIq != null)
             {
@@ -223,7 +222,7 @@ namespace Elderix.Routing.Common.MediaProviders
                 consultCall.VoiceConversationSession.Hangup(true, true, HangupCause.LoseRace, false);
                 PublishWorkItemCompletedForAgent(consultCall.VoiceConversationSession.CallId,
                     consultCall.VoiceConversationSession.ToUri,
-                    consultCall.MediaRecord.GetVariableData<Guid>(StateVariableKeys.SiteId),
+                    consultCall.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId),
                     WorkItemCompletedReason.ConversationStateChanged);
                 var otherHeldConversation = mConversationMgr.GetAgentsOtherConversations(callSession.VoiceConversationSession.AgentLegCallId, callSession.VoiceConversationSession.CallId).FirstOrDefault(c => c.VoiceConversationSession.IsParked);
 
@@ -319,7 +318,7 @@ namespace Elderix.Routing.Common.MediaProviders
       // CheckAndGetCallSession returning a session.
       IAcdConversation conversation = CheckAndGetCallSession(mediaRecord);
 
-      var workflowType = mediaRecord.GetVariableData<WorkflowType>(StateVariableKeys.WorkflowType);
+      var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
 
       if (WorkflowTypeHelper.IsInqueueType(workflowType))
       {
@@ -335,7 +334,7 @@ namespace Elderix.Routing.Common.MediaProviders
     {
       IAcdConversation conversation = CheckAndGetCallSession(mediaRecord);
 
-      var workflowType = mediaRecord.GetVariableData<WorkflowType>(StateVariableKeys.WorkflowType);
+      var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
       var hasWorkflow = false;
 
       // Hold workflows always get music. In-queue workflows get it only when a media workflow can
@@ -521,7 +520,7 @@ namespace Elderix.Routing.Common.MediaProviders
       {
         Logger.Log(this, Level.Trace, "AcceptConversation correlationID [{0}] conversationID [{1}]", message.CorrelationId, conversation.ConversationId);
         // Kept so the accept request can be answered later; without a conversation it can't be.
-        conversation.AgentAcceptedWorkItemCorrelationId = message.CorrelationId.ToString();
+        conversation.AgentAcceptedWorkItemCorrelationId = message.CorrelationId;
       }
       else
       {
@@ -534,7 +533,7 @@ namespace Elderix.Routing.Common.MediaProviders
     /// </summary>
     protected Guid GetSite(IMediaRecord mediaRecord)
     {
-      Guid mediaId = mediaRecord.GetVariableData<Guid>(StateVariableKeys.MediaId);
+      Guid mediaId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
       var media = mEntityCache.GetDevice<MediaServerBase>(mediaId);
       if (media != null)
       {
