@@ -8,6 +8,7 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
 
+using jaltaRen.Ccmwa.ViewModels;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;

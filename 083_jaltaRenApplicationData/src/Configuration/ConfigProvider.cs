@@ -188,7 +188,7 @@ namespace jaltaRen.Application.Data.Configuration
 
         public jaltaRen.Configuration.BusinessObjects.Enterprise GetEnterprise()
         {                       
-            return Enterprise.Get();
+            return jaltaRen.Configuration.BusinessObjects.Enterprise.Get();
         }
 
         public IEnumerable<MediaServerBase> GetMediaServers(params WhereInfo[] whereInfos)

@@ -1,4 +1,5 @@
 using jaltaRen.Ccmwa;
+using jaltaRen.Ccmwa.ViewModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System;

@@ -4,6 +4,7 @@ namespace Elderix.Routing.Common.Chat
     using System.Threading.Tasks;
 
     using jaltaRen.Ccmwa;
+    using jaltaRen.Ccmwa.ViewModels;
 
     /// <summary>
     /// One logged-in account on the chat server. Task results of type bool report success of the

@@ -4,6 +4,7 @@ namespace Elderix.Routing.Common.Chat
     using System.Collections.Generic;
     using System.Threading.Tasks;
 
+    using jaltaRen.Ccmwa.ViewModels;
 
     /// <summary>
     /// Supplies bots by server kind and streams room and support events as observables.

@@ -7,9 +7,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utilities.StringFormat;
 using System.Reactive.Linq;
-using jaltaRen.Configuration.Data.IO;
 using jaltaRen.Framework.Common.Collections;
 
 namespace Elderix.Routing.Common.Configuration

@@ -10,8 +10,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
-using jaltaRen.Configuration.ReferenceObjects.Lookup;
-using jaltaRen.Configuration.ReferenceObjects.MediaEntities;
 
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;

@@ -7,7 +7,6 @@ namespace Elderix.Routing.Common.Configuration
     using System.Threading;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.CCS;
-    using jaltaRen.Configuration.BusinessObjects.Identity.Managers;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -16,12 +15,11 @@ namespace Elderix.Routing.Common.Configuration
     using jaltaRen.Configuration.BusinessObjects.SIP;
     using jaltaRen.Configuration.EnterpriseServices.Client;
     using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-    using jaltaRen.Configuration.EnterpriseServices.Implementation.Security;
-    using jaltaRen.Configuration.EnterpriseServices.Management.Service.Implementation;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Lookup;
     using EventArgs = System.EventArgs;
+    using SMTPServer = jaltaRen.Configuration.BusinessObjects.SMTPServer;
 
     public partial class ConfigProvider : IConfigProvider
     {

@@ -4,7 +4,6 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 using System;
 using System.Threading.Tasks;
-using MessageFactory = jaltaRen.Server.Messaging.MessageFactory;
 using jaltaRen.Lookup;
 using Elderix.Routing.Common.Elasticsearch;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;

@@ -4,6 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using jaltaRen;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
+using Lookup = jaltaRen.Lookup;
 
 namespace Elderix.Routing.Common.Routing
 {
