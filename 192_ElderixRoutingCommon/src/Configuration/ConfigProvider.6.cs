@@ -9,6 +9,7 @@ using jaltaRen.Configuration.Data;
 using jaltaRen.Framework.Common.Logging;
 using System.Reactive.Linq;
 using jaltaRen.Framework.Common.Collections;
+using Extension = jaltaRen.Configuration.BusinessObjects.Extension;
 
 namespace Elderix.Routing.Common.Configuration
 {
