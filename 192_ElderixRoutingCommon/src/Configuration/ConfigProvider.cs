@@ -224,5 +224,11 @@ namespace Elderix.Routing.Common.Configuration
 
         public string GetQueueNameFromId(Guid queueId) => this.EntityCache.GetDeviceName<QueueBase>(queueId);
         public string GetQueueReportingFromId(Guid queueId) => this.EntityCache.GetDeviceReporting<QueueBase>(queueId);
+
+        /// <summary>
+        /// Runs an IVR handler (ports, queues, workflows, prompts) for each configuration change that
+        /// the source reports.
+        /// </summary>
+        private IDisposable SubscribeToIvrEvent<T>(IObservable<T> source, Action<T> onNext) => source.Subscribe(onNext);
     }
 }

@@ -82,7 +82,7 @@ namespace Elderix.Routing.Common.Recording
                             // failure is only logged, and the save continues without the data.
                             try
                             {
-                                promptFile.FileData = Compressor.Compress(Helper.ReadAllBytes(pathToPromptFile, FileAccess.Read, FileShare.ReadWrite));
+                                promptFile.FileData = Compressor.Compress(jaltaRen.Framework.Common.Utils.Helper.ReadAllBytes(pathToPromptFile, FileAccess.Read, FileShare.ReadWrite));
                             }
                             catch (Exception)
                             {

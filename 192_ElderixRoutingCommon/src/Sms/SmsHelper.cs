@@ -59,11 +59,11 @@ namespace Elderix.Routing.Common.Sms
                             FailedRouteReason = failedRouteReason.ToString()
                         };
 
-                        // Inserting with autoRefresh makes the record searchable at once. Update
+                        // Inserting without a delayed commit makes the record searchable at once. Update
                         // assumes a record for this room already exists.
                         if (createElasticRecord)
                         {
-                            messageIndexController.Insert(msgRecord, autoRefresh: true);
+                            messageIndexController.Insert(msgRecord, delayedCommit: false);
                         }
                         else
                         {
@@ -134,7 +134,7 @@ namespace Elderix.Routing.Common.Sms
 
                             if (createElasticRecord)
                             {
-                                messageIndexController.Insert(msgRecord, autoRefresh: true);
+                                messageIndexController.Insert(msgRecord, delayedCommit: false);
                             }
                             else
                             {
@@ -197,7 +197,7 @@ namespace Elderix.Routing.Common.Sms
                 };
                 Logger.Log(Level.Verbose, "[{0}] Saving transcript and marking conversation to FailedRoute...", roomName);
 
-                messageIndexController.Insert(msgRecord, autoRefresh: true);
+                messageIndexController.Insert(msgRecord, delayedCommit: false);
                 return true;
             }
             catch (Exception ex)

@@ -19,6 +19,18 @@ namespace jaltaRen.Configuration.BusinessObjects
     HotDeskUser = 13,
     SipLine = 14,
     PreAnnounce = 15,
-    VwmHPiQ = 16
+    VwmHPiQ = 16,
+    HuntGroupPort = 17,
+    VesperPort = 18,
+    AgentGreetingPort = 19,
+    MobilePhone = 20,
+    SipIVR = 21,
+    SpeechService = 22,
+    WebService = 23,
+    OzTask = 24,
+    CollabspeakExtension = 25,
+    // Names the routing service gives the VWM port types.
+    RequestAndMessage = VwmRad, Messaging = VwmMessaging, Outbound = VwmOutbound, UIQ = VwmUpiq, UPiQPort = VwmUpiq,
+    HPIQ = VwmHPiQ, HelpPort = VwmHPiQ
   }
 }

@@ -186,6 +186,12 @@ namespace jaltaRen.Lookup
         AVAYASIPGENERIC = 258,
         CISCOCUBESIP = 259,
         CISCOVCS = 260,
+        EmailInQueueOusWorkflow = 261,
+        ChatWorkflow = 262,
+        SMSWorkflow = 263,
+        OpenMediaWorkflow = 264,
+        // The routing service's name for the queues and agents of its SIP media servers.
+        EnhancedRouting = SIP,
         UNKNOWN = Unknown
     }
 }

@@ -30,6 +30,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         MiVoiceConnect,
         MXOne,
         OpenScapeVoice,
-        OpenScape4000
+        OpenScape4000,
+        Lync
     }
 }

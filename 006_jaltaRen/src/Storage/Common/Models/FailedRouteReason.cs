@@ -77,6 +77,7 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// Any new member should follow this one.
         /// </summary>
-        NotInCloudlink = 16
+        NotInCloudlink = 16,
+        ProviderError = 17
     }
 }

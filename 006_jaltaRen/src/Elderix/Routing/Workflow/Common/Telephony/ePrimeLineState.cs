@@ -15,6 +15,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         TALKING = 1,
         DIALING = 2,
         RINGING = 5,
-        HOLDING = 7
+        HOLDING = 7,
+        Undefined = UNKNOWN, Idle = IDLE
     }
 }
