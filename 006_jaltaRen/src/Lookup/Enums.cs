@@ -202,7 +202,7 @@ namespace jaltaRen.Lookup
         ExitReason = IQueueExitReason,
         SchedName = Schedule6120,
         CMSNode = Site,
-        ENTNode = MediaServer,
+        ENTNode = MediaServer, Node = MediaServer,
         ClientMachine = NoDevice,
         RoutePlan = TrafficRoutePlan,
         RouteList = TrafficRouteList,

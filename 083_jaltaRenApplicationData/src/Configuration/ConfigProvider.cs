@@ -149,7 +149,7 @@ namespace jaltaRen.Application.Data.Configuration
 
                     // Asynchronously sync DSYourSite
                     var syncYourSiteSignal = new AutoResetEvent(false);
-                    ThreadPool.QueueUserWorkItem(obj =>
+                    System.Threading.ThreadPool.QueueUserWorkItem(obj =>
                     {
                         try
                         {
@@ -482,6 +482,15 @@ namespace jaltaRen.Application.Data.Configuration
         private static IEnumerable<object[]> GetDeletedPkeys(DataTable deletedTableRows)
         {
             return deletedTableRows.AsEnumerable().Select(row => (object[])(row.GetPrimaryKey(DataRowVersion.Original)));
+        }
+
+        private static void DeleteMatchingStateRows(DataTable stateTable, IEnumerable<object[]> deletedPkeys)
+        {
+            deletedPkeys
+                .Select(pkey => stateTable.FindByPkey(pkey))
+                .Where(stateRow => stateRow != null)
+                .ToList()
+                .ForEach(row => row.Delete());
         }
 
         private void DeleteMatchingRows(DataTable dataTable)

@@ -199,7 +199,9 @@ namespace jaltaRen.Common
         Completed = 3,
         Rejected = 4,
         ReachedMaxAttempts = 5,
-        None = 6
+        None = 6,
+        // The callback API's statuses.
+        Submitted = 7, Queued = 8, Active = InProgress
     }
 
     public enum CallbackRequestReason
@@ -265,7 +267,9 @@ namespace jaltaRen.Common
         EARequeuedForAnyAgent, CallSuccessful, CallUnsuccessful, EAClientAvailable, EAClientNoLongerAvailable,
         ReRingClient, ReRingClientCompleted,
         MaxAttemptsReached, EAMaxAttemptsReached, ClientMaxAttemptsReached, EAClientMaxAttemptsReached,
-        AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted
+        AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted,
+        // The callback API's reasons.
+        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached
     }
 
 
