@@ -8,6 +8,7 @@ namespace jaltaRen.Server.Messaging
         NewCall = 0,
         Transfer,
         EnhanceTransfer,
-        TransferRinging
+        TransferRinging,
+        Assist
     }
 }

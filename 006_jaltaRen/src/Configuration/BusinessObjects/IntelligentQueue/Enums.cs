@@ -21,7 +21,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Openmedia = OpenMedia,
         UC6000 = 7,
         // a phone system whose calls are reported under their reporting id
-        PHONE_SYSTEM_IXVIRA = 8
+        PHONE_SYSTEM_IXVIRA = 8,
+        Mobility = 9
     }
 
     public enum WorkflowType

@@ -25,5 +25,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         OnlyOneCoachAllowed,
         InvalidSilentMonitorEscalation,
         Answered,
+        // the routing service's failure reasons
+        Error, SilentMonitor, Coached, None = Unknown, Busy = DestinationBusy, InvalidNumber = InvalidDestination,
     }
 }

@@ -55,6 +55,8 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Agent,
         CalculatedString,
         Combo,
-        PlayMessage
+        PlayMessage,
+        // names the routing service's speech markup uses
+        Prompt = PromptEntity, Pound = Currency_Pounds, Alphanumeric = ALPHANUMERIC
     }
 }
