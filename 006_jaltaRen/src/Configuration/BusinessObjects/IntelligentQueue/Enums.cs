@@ -169,6 +169,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         DialOutOfQueue = 43,
         ChatResponseEmailTranscript = 44,
         Overflow = 45,
-        OutboundTransfer = 46
+        OutboundTransfer = 46,
+        // the routing service's names
+        OutboundWf = Outbound, InQueueWf = Inqueue, WaitingForAgentHpExecutionModule = HPiQ
     }
 }
