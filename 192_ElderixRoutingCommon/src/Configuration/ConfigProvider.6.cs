@@ -7,10 +7,9 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utilities.StringFormat;
 using System.Reactive.Linq;
-using jaltaRen.Configuration.Data.IO;
 using jaltaRen.Framework.Common.Collections;
+using Extension = jaltaRen.Configuration.BusinessObjects.Extension;
 
 namespace Elderix.Routing.Common.Configuration
 {

@@ -194,6 +194,8 @@ namespace jaltaRen.Lookup
         Interflow = 265,
         ROUTER = 266,
         CCMSAdmin = 267,
+        // The routing service's name for the queues and agents of its SIP media servers.
+        EnhancedRouting = SIP,
         UNKNOWN = Unknown
     }
 }

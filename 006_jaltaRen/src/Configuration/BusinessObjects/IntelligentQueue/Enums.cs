@@ -23,6 +23,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // a phone system whose calls are reported under their reporting id
         PHONE_SYSTEM_IXVIRA = 8,
         SIPMediaServer = SIP,
+        Mobility = 9
     }
 
     public enum WorkflowType
@@ -180,5 +181,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         RequestHelp = 174,
         SipOutbound = 175,
         SipOutboundHybrid = 176,
+        // the routing service's names
+        OutboundWf = Outbound, InQueueWf = Inqueue, WaitingForAgentHpExecutionModule = HPiQ
     }
 }
