@@ -6,6 +6,9 @@ namespace Elderix.Routing.Workflow.Common.Media
     public enum HoldTypes
     {
         HOLD = 0,
-        HOLD_CANCEL = 1       
+        HOLD_CANCEL = 1,
+        // the activities' names: HoldStateActivity holds with CallOnHold and releases with Undefined
+        CallOnHold = HOLD, NormalHoldCall = HOLD,
+        Undefined = HOLD_CANCEL, RetrieveCall = HOLD_CANCEL
     }
 }

@@ -243,6 +243,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         NonAcd = 8,
         Interflowed = 9,
         Outbound = 10,
-        Hold = 11
+        Hold = 11,
+        Interflowing = Interflowed // 045 TransferActivity's name
     }
 }

@@ -28,6 +28,8 @@ namespace jaltaRen.Lookup
         [StringValue("sv-SE")] Swedish_Sweden = 19,
         [StringValue("nb-NO")] Norwegian_Norway = 20,
         [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
+        [StringValue("en-US")] USEnglish = English_UnitedStates,
+        [StringValue("en-CA")] English_Canada = 22,
         // no language set
         None = 0,
         Unknown = None

@@ -196,6 +196,8 @@ namespace jaltaRen.Lookup
         CCMSAdmin = 267,
         // The routing service's name for the queues and agents of its SIP media servers.
         EnhancedRouting = SIP,
+        // 045 RouteActivity's names for the email and chat media server types
+        MediaServerEmailType = Email, MediaServerChatType = Chat,
         UNKNOWN = Unknown
     }
 }

@@ -599,6 +599,10 @@ namespace jaltaRen.CallControl.Events
         ConsultationCallInterflow = 16,
         NewConversationMade = 17,
         VoiceHangup = 18,
+        // 045 TransferActivity's name for an item transferred out by the workflow
+        ItemTransferred = Redirected,
+        // an item handed on by an (external) agent transfer (045 RouteActivity)
+        Agent = 19,
 	}
 
 	public enum OutServiceCause

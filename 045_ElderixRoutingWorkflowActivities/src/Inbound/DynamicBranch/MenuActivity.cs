@@ -19,6 +19,7 @@ using Vmsm = jaltaRen.Monitoring.Client.Alarms.AlarmIdentifiers;
 using Elderix.Routing.Workflow.Common.Speech;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties;
 using Elderix.Routing.Workflow.Common.Telephony;
+using Elderix.Routing.Workflow.Common.Variable;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 {
@@ -265,10 +266,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
         {
             IMediaRecord mediaRecord = MediaRecord.Get(context);
             IAlarmProvider alarmProvider = context.GetExtension<IAlarmProvider>();
-            WorkflowType workflowType = mediaRecord.GetVariableData<WorkflowType>(VariableNames.WorkflowType);
-            PlatformType platformType = MediaRecord.Get(context).GetVariableData<PlatformType>(VariableNames.PlatformType);
-            String nodeId = mediaRecord.GetVariableData<String>(VariableNames.NodeId);
-            String workflowName = mediaRecord.GetVariableData<String>(VariableNames.WorkflowName);
+            WorkflowType workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
+            PlatformType platformType = MediaRecord.Get(context).GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
+            String nodeId = mediaRecord.GetVariableData<String>(SystemVariableConstants.NodeId);
+            String workflowName = mediaRecord.GetVariableData<String>(SystemVariableConstants.WorkflowName);
 
             // An alarm raised on an earlier failed execution is cleared once execution reaches
             // this point again.
@@ -278,8 +279,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
                 mAlarmRaised = false;
             }
 
-            eLineState lastState = unchecked((eLineState)-1);
-            Enum.TryParse(mediaRecord.GetVariableData<String>(LittleCallStrings.LastDeviceState), out lastState);
+            eLineState lastState = eLineState.UNKNOWN;
+            Enum.TryParse(mediaRecord.GetVariableData<String>(SystemVariableConstants.LastDeviceState), out lastState);
 
             // If there are no more Activities to be Executed in the BookmarkIndex then this is a new instance of the activity.  This means the
             // timeout and invalid input counts need to be reset.
@@ -350,7 +351,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
                 // The menu is enabled for recognition.
                 ConfigProvider configProvider = context.GetExtension<ConfigProvider>();
                 IWorkflowEntity workflow = null;
-                String subroutineName = MediaRecord.Get(context).GetVariableData<String>(VariableNames.SubroutineName);
+                String subroutineName = MediaRecord.Get(context).GetVariableData<String>(SystemVariableConstants.SubroutineName);
 
                 if (!String.IsNullOrEmpty(subroutineName))
                 {
@@ -427,7 +428,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
             {
                 // Cleared so that later reads and branch reporting do not see digits from an
                 // earlier attempt.
-                mediaRecord.UpdateVariableData(LittleCallStrings.LastMenuCollectedDigits, string.Empty);
+                mediaRecord.UpdateVariableData(SystemVariableConstants.LastMenuCollectedDigits, string.Empty);
 
                 // increment timeout count
                 int timeoutCount = mediaRecord.GetVariableData<int>(cAttemptedTimeoutCountVarName) + 1;
@@ -464,20 +465,20 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
                     // digits. Confidence is stored as a percentage, so 0.87 becomes 87.
                     if (SpeechResult.TryParse(tempCollectValue, out speechResult))
                     {
-                        mediaRecord.UpdateVariableData(LittleCallStrings.LastMenuCollectedDigits, speechResult.Item);
-                        mediaRecord.UpdateVariableData(LittleCallStrings.LastDataCollected, speechResult.Item);
-                        mediaRecord.UpdateVariableData(LittleCallStrings.LastRecoginitionConfidence, speechResult.Confidence * 100d);
+                        mediaRecord.UpdateVariableData(SystemVariableConstants.LastMenuCollectedDigits, speechResult.Item);
+                        mediaRecord.UpdateVariableData(SystemVariableConstants.LastDataCollected, speechResult.Item);
+                        mediaRecord.UpdateVariableData(VoiceVariableConstants.LastRecoginitionConfidence, speechResult.Confidence * 100d);
                     }
                     else
                     {
-                        mediaRecord.UpdateVariableData(LittleCallStrings.LastMenuCollectedDigits, tempCollectValue);
-                        mediaRecord.UpdateVariableData(LittleCallStrings.LastDataCollected, tempCollectValue);
+                        mediaRecord.UpdateVariableData(SystemVariableConstants.LastMenuCollectedDigits, tempCollectValue);
+                        mediaRecord.UpdateVariableData(SystemVariableConstants.LastDataCollected, tempCollectValue);
                     }
                 }
                 else
                 {
-                    mediaRecord.UpdateVariableData(LittleCallStrings.LastMenuCollectedDigits, CollectDataOutVariable.Get(context));
-                    mediaRecord.UpdateVariableData(LittleCallStrings.LastDataCollected, CollectDataOutVariable.Get(context));
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.LastMenuCollectedDigits, CollectDataOutVariable.Get(context));
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.LastDataCollected, CollectDataOutVariable.Get(context));
                 }
 
                 // Only a matched Branch converts to an Activity here. When nothing matched,
@@ -527,7 +528,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 
                 reportingProvider.ConditionBranchResult(context.WorkflowInstanceId, MediaRecord.Get(context),
                     activity.DisplayName, ((activity as Branch).SystemName),
-                    MediaRecord.Get(context).GetVariableData<string>(LittleCallStrings.LastMenuCollectedDigits),
+                    MediaRecord.Get(context).GetVariableData<string>(SystemVariableConstants.LastMenuCollectedDigits),
                     false, DisplayName, SystemName);
 
                 reportingProvider.SetConditionRepeat(MediaRecord.Get(context), (activity as Branch).DisplayName, (activity as Branch).SystemName);
@@ -579,7 +580,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
                         digitPattern.ValueToCompareAgainst = CollectDataOutVariable.Get(context);
                     }
 
-                    LittleCallVariable lastMenuCollectedDigits = mediaRecord.GetVariable(LittleCallStrings.LastMenuCollectedDigits);
+                    LittleCallVariable lastMenuCollectedDigits = mediaRecord.GetVariable(SystemVariableConstants.LastMenuCollectedDigits);
                     // If the variable has a mask, only the masked form is logged, so raw caller
                     // input is written to the log only for unmasked variables.
                     if (lastMenuCollectedDigits.MaskType != VariableMaskType.None)

@@ -324,7 +324,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // A null lookup is read as a fresh entry and not a resume through this activity's
             // bookmark, so both counters start from 0. A resumed entry keeps its retry count, and
             // Resume has already set the index to 0 before calling Execute.
-            if (context.GetActivityByBookmarkID(Bookmark.BookmarkID.ToString()) == null)
+            if (BookmarkExtension.GetActivityByBookmarkID(context, Bookmark.BookmarkID.ToString()) == null)
             {
                 //Reset Internal State Variables - This is for the Success Scenario
                 ResetInternalStateValues(MediaRecord.Get(context));
@@ -350,7 +350,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             }
             // Do not run collect digit if outdial and call has been released - the platform will set the line state - We don't want to branch to failure branch since we want the workflow to have access to all activities after the collect digit activity
             // leaving an option for other platforms to run collect digit - This is only applicable for outbound calls and active non obvam call platform
-            else if (deviceState.IsIdle() && callPlatform == PlatformType.NonObvam && workflowType.IsOutboundType())
+            else if (deviceState.IsIdle() && callPlatform == PlatformType.NonObvam && WorkflowTypeHelper.IsOutboundType(workflowType))
             {
                 Logger.Log(Level.Info, LoggingTokens.GetRedirectToken(MediaRecord.Get(context)), "{0} - DeviceState is [{1}] - This is an indication that the user hung up - Branching to Failure Branch.", this, deviceState.ToString());
                 ScheduleNextAction(FailureBranch, context);
@@ -401,7 +401,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     // The grammar file name is built from the owning subroutine's or call flow's
                     // ID together with this activity's ID. The lookup matches by name, so the
                     // subroutine name takes priority whenever it is set.
-                    speechGrammarFileName = workflow.ID.ToString().FormatGrammarFileName(ID.ToString());
+                    speechGrammarFileName = SpeechHelper.FormatGrammarFileName(workflow.ID.ToString(), ID.ToString());
                 }
 
                 // Each pass of the body fills exactly one variable, picked by the stored index.
@@ -448,7 +448,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     // The collected digits are reported in their masked form, with a flag telling
                     // whether masking was applied. This step assumes the last collected digits
                     // variable is present on the media record.
-                    reporter.ConditionBranchResult(context.WorkflowInstanceId, MediaRecord.Get(context), action.DisplayName, ((Branch)action.Handler).SystemName, varLastCollectedDigits.MaskedData, varLastCollectedDigits.MaskType != eMaskType.NoMasking, DisplayName, SystemName);
+                    reporter.ConditionBranchResult(context.WorkflowInstanceId, MediaRecord.Get(context), action.DisplayName, ((Branch)action.Handler).SystemName, varLastCollectedDigits.MaskedData, varLastCollectedDigits.MaskType != VariableMaskType.NoMask, DisplayName, SystemName);
                     reporter.SetConditionRepeat(MediaRecord.Get(context), ((Branch)action.Handler).DisplayName, ((Branch)action.Handler).SystemName);
                 }
             }

@@ -281,7 +281,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         /// </summary>
         public static FileInfo GenerateFullPath(string filename, IMediaRecord mediaRecord, bool siteBasedSecurity)
         {
-            var language = mediaRecord.GetVariableData<int>(SystemVariableConstants.Language);
+            var language = mediaRecord.GetVariableData<int>(SystemVariableConstants.ActiveLanguage);
             var isLanguageDefined = Enum.IsDefined(typeof (jaltaRen.Lookup.Languages), language);
             var correctLanguage = isLanguageDefined ? (jaltaRen.Lookup.Languages)language : jaltaRen.Lookup.Languages.English;
             var siteId = siteBasedSecurity ? mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId) : Guid.Empty; 

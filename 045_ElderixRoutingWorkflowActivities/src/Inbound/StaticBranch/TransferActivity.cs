@@ -231,7 +231,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             // Only chat, e-mail and SMS workflows are treated as interflow; voice workflows are
             // transferred by the voice actions.
             var externalDestinationTransferInterflowToCQ = false;
-            context.RegisterIndex(this);
+            BookmarkExtension.RegisterIndex(context, this);
 
             var wfInstanceInfo = context.GetExtension<IWorkflowInstanceInfo>();
             if (wfInstanceInfo != null) {
@@ -443,7 +443,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     var workflowType = record.GetVariableData<WorkflowType>("<<WorkflowType>>");
                     // Chat and SMS rooms are deleted on failure; other media are moved to the
                     // failed-transfers folder instead.
-                    if (workflowType.IsChatType() || workflowType.IsSMSType()) {
+                    if (WorkflowTypeHelper.IsChatType(workflowType) || WorkflowTypeHelper.IsSMSType(workflowType)) {
                         SmsHelper.DeleteRoom(chatSMSUCaaSId, mCcmwaConnector, serviceBus, FailedRouteReason.RouteToAgentAndTransferFailed, mMessageIndexController, workflowType);
                     } else {
                         FailedHelper.SetFolder(serviceBus, record, FolderNames.FailedTransfers, FailedRouteReason.RouteToAgentAndTransferFailed);

@@ -23,7 +23,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // a phone system whose calls are reported under their reporting id
         PHONE_SYSTEM_IXVIRA = 8,
         SIPMediaServer = SIP,
-        Mobility = 9
+        Mobility = 9,
+        // the routing activities' names: the MiVoice PBX (Elderix) platform, and two platforms the list lacks
+        MiVoice = Elderix, NonObvam = Elderix, ZENVAFEN = Elderix,
+        OmniEdge = 10,
+        WhatsApp = 11
     }
 
     public enum WorkflowType
@@ -182,6 +186,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         SipOutbound = 175,
         SipOutboundHybrid = 176,
         // the routing service's names
-        OutboundWf = Outbound, InQueueWf = Inqueue, WaitingForAgentHpExecutionModule = HPiQ
+        OutboundWf = Outbound, InQueueWf = Inqueue, WaitingForAgentHpExecutionModule = HPiQ,
+        // the routing activities' names
+        InboundAudio = Voice, Callback = VoiceCallback, CallMeBack = CallbackInbound, OutgoingCall = OutboundCallRouting,
+        Chat = ChatInbound, Email = EmailInbound, SMS = SMSInbound, EmailInboundQueue = EmailInqueue,
+        EmailInboundQueueV2 = 177
     }
 }

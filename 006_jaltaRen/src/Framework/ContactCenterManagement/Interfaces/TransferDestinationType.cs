@@ -14,5 +14,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         External,
         VoiceMail,
         EndPoint,
+        ExternalAddress = External, // 045 RouteActivity's name
     }
 }

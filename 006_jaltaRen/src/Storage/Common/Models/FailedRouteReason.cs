@@ -78,6 +78,7 @@ namespace jaltaRen.Storage.Common.Models
         /// Any new member should follow this one.
         /// </summary>
         NotInCloudlink = 16,
-        ProviderError = 17
+        ProviderError = 17,
+        RouteToAgentAndTransferFailed = TransferException // 045 TransferActivity's name
     }
 }

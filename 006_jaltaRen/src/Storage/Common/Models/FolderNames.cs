@@ -33,5 +33,6 @@ namespace jaltaRen.Storage.Common.Models
         SentItems = Sent,
         Drafts = Draft,
         Deleted = DeletedEmail,
+        FailedTransfers = FailedRoute,
     }
 }

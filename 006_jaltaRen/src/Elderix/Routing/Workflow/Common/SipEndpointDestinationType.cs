@@ -7,6 +7,7 @@ namespace Elderix.Routing.Workflow.Common
     {
         Unknown,
         LyncExtension,
-        LyncResponseGroup
+        LyncResponseGroup,
+        SipUri = 3 // a plain SIP URI (045 TransferActivity)
     }
 }

@@ -22,6 +22,9 @@ namespace Elderix.Routing.Workflow.Common
         Success = 16,
         Timeout = 17,
         Retry = 18,
+        // 045 CollectDigitsActivity's names: an invalid entry, and a confirmation the caller rejected
+        InvalidInput = Err_InvalidDigit,
+        ConfirmationRejected = 19,
 
         Not_Set = -1,
         Err_Failure = -2,

@@ -27,7 +27,7 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         Custom = 1,
         // names and prompt types of the configuration's business objects
         None = Unknown,
-        QueueStatGetter = QueueStat, RecordingToFile = Recording, PromptRecording = Recording,
+        QueueStatGetter = QueueStat, RecordingToFile = Recording, PromptRecording = Recording, RecordingPrompt = Recording,
         [jaltaRen.Framework.Common.StringValue("Animation")]
         Animation = 11,
         [jaltaRen.Framework.Common.StringValue("Interaction")]

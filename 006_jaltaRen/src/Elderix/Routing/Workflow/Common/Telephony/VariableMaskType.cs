@@ -12,6 +12,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         // names the call variables use for no mask
         Clear = NoMask,
         NotMasked = NoMask,
+        None = NoMask,
         Mask = FullMask,
     }
 }
