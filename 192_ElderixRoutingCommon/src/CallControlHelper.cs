@@ -43,7 +43,7 @@ namespace Elderix.Routing.Common
 		/// </summary>
 		public CallControlHelper(IAlarmProvider alarmProvider, IRealtimeProvider realTimeProvider,
 			string destination, Guid destRefId, TransferDestinationType destinationType, bool isExternalDestination,
-			IMediaRecord mediaRecord, Routing.Common.Configuration.IConfigProvider configProvider,
+			IMediaRecord mediaRecord, global::Elderix.Routing.Common.Configuration.IConfigProvider configProvider,
 			jaltaRen.Configuration.BusinessObjects.Notifications.IObservableEntityCache entityCache)
 		{
 			mMediaRecord = mediaRecord;

@@ -7,7 +7,6 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 
 
-using Data = jaltaRen.Storage.Common.Data;
 
 namespace Elderix.Routing.Common
 {

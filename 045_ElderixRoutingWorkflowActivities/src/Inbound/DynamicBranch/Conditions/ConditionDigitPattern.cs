@@ -39,7 +39,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
         {
             base.Evaluate(activity, context, mediaRecord);
 
-            return ActivityHelper.PatternMatches(!String.IsNullOrEmpty(ValueToCompareAgainst) ? ValueToCompareAgainst : mediaRecord.GetVariableData<string>(VariableToCompareAgainst), Patterns, mediaRecord.GetRedirectToken());
+            return ActivityHelper.PatternMatches(!String.IsNullOrEmpty(ValueToCompareAgainst) ? ValueToCompareAgainst : mediaRecord.GetVariableData<string>(VariableToCompareAgainst), Patterns, LoggingTokens.GetRedirectToken(mediaRecord));
         }
 
         /// <summary>
