@@ -11,6 +11,7 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
+using Helper = jaltaRen.Framework.Common.Utils.Helper;
 using jaltaRen.Lookup;
 
 using jaltaRen.Monitoring.Client.Alarms;

@@ -113,5 +113,11 @@ namespace Elderix.Routing.Common.Properties
         {
             get { return (int)this["ThrottleCallBackDelayInSeconds"]; }
         }
+
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"False")]
+        public bool EnableARSDigitsAddition
+        {
+            get { return (bool)this["EnableARSDigitsAddition"]; }
+        }
     }
 }

@@ -368,5 +368,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Properties {
                 return ((string)(this["SMTPServerNameToUse"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool AlwaysAppendOutboundDigitToE164Number {
+            get {
+                return ((bool)(this["AlwaysAppendOutboundDigitToE164Number"]));
+            }
+        }
     }
 }
