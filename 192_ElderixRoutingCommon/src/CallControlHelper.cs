@@ -11,6 +11,7 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
+using Helper = jaltaRen.Framework.Common.Utils.Helper;
 using jaltaRen.Lookup;
 
 using jaltaRen.Monitoring.Client.Alarms;
@@ -43,7 +44,7 @@ namespace Elderix.Routing.Common
 		/// </summary>
 		public CallControlHelper(IAlarmProvider alarmProvider, IRealtimeProvider realTimeProvider,
 			string destination, Guid destRefId, TransferDestinationType destinationType, bool isExternalDestination,
-			IMediaRecord mediaRecord, Routing.Common.Configuration.IConfigProvider configProvider,
+			IMediaRecord mediaRecord, global::Elderix.Routing.Common.Configuration.IConfigProvider configProvider,
 			jaltaRen.Configuration.BusinessObjects.Notifications.IObservableEntityCache entityCache)
 		{
 			mMediaRecord = mediaRecord;
