@@ -11,6 +11,15 @@ namespace Elderix.PlatformGateway
     }
 
 
+    /// <summary>What the other party of a connected leg is.</summary>
+    public enum PartyTypes
+    {
+        Customer,
+        Callee,
+        External,
+    }
+
+
     public enum BlindTransferState
     {
         None,

@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using Elderix.PlatformGateway.Messaging;
+using Elderix.PlatformGateway.Speech;
+using Elderix.Routing.Workflow.Common.Speech;
+using Elderix.Routing.Workflow.Common.Telephony;
 
 namespace Elderix.PlatformGateway
 {
@@ -66,5 +71,91 @@ namespace Elderix.PlatformGateway
 
         /// <summary>The call's SIP/channel headers and variables.</summary>
         Dictionary<string, string> CustomHeaders { get; set; }
+
+        DeviceState CallState { get; set; }
+
+        /// <summary>Why the call's last event happened (hangup cause among others).</summary>
+        EventCause Cause { get; set; }
+
+        /// <summary>The linked leg of a dial out of the queue, and whether hanging up this call hangs it up too.</summary>
+        Tuple<string, bool> DialOutOfQueueLinkedLeg { get; set; }
+
+        /// <summary>The legs this call is connected to, by call id.</summary>
+        ConcurrentDictionary<string, Tuple<PartyTypes, string, string>> OtherPartiesConnectedTo { get; }
+
+        bool AgentBlindTransferredCall { get; set; }
+
+        bool IsSupervisedTransferBeingPerformed { get; set; }
+
+        bool PerformBridgeAfterConnected { get; set; }
+
+        bool IsExtraConvCallingSpecialDN { get; set; }
+
+        bool IsSelfCalling { get; set; }
+
+        /// <summary>Set to stop the music on hold that is about to start.</summary>
+        bool CancelMoh { get; set; }
+
+        bool CallLegExists(string callId);
+
+        void Hangup(bool isALeg = true, bool force = false, HangupCause cause = HangupCause.NormalClearing, bool currentLeg = false);
+
+        void Hangup(string callId, HangupCause cause);
+
+        void Answer();
+
+        Task EstablishOutbound(string destination, CallOriginateOptions options);
+
+        void CancelBridge();
+
+        Task Transfer(string destination, string destinationCallId, Elderix.Routing.Workflow.Common.Media.TransferTypes type, string ringtone, int timeoutMs);
+
+        Task Hold(string holdingCallLeg, string deviceActionPerformer);
+
+        Task RemoveHold();
+
+        Task PerformConferenceAction(string device, ConferenceActionType action);
+
+        void RemoveOtherPartyConnected(string callId);
+
+        void SetHangupAndParkAfterBridge(bool value);
+
+        void SetMediaByPass(bool enabled);
+
+        void SendTone(string tone);
+
+        /// <summary>Plays the files; the result tells whether the caller barged in.</summary>
+        Task<bool> StartAudioPlayback(List<string> files, AudioPlaybackChannel channel, bool bargeInEnabled);
+
+        void StopAudioPlayback();
+
+        /// <summary>Speaks the text; false when nothing was spoken.</summary>
+        Task<bool> Speak(CallLeg callLeg, string language, string voiceName, string text, bool bargeInEnabled);
+
+        Task StartMusicOnHold();
+
+        void StopMusicOnHold();
+
+        void StartAudioRecording(string fileName);
+
+        void StopAudioRecording();
+
+        Task DeleteAudioRecording();
+
+        Task StartSpeechDetection(string languageCode, SpeechInfo speechInfo, string playFile, bool bargeInEnabled, GrammarTypes grammarType,
+            string grammar, double confidenceThreshold, int noInputTimeout, int recognitionTimeout, int minDigits, int maxDigits);
+
+        Task StopSpeechDetection();
+
+        IObservable<ICallStateChangedEventArgs> ObserveCallState();
+
+        IObservable<eDigit> ObserveDtmfTones();
+
+        IObservable<IEnumerable<SpeechResult>> ObserveSpeechDetected();
+
+        /// <summary>Keeps a subscription on the call until UnRegisterDisposable disposes them all.</summary>
+        void RegisterDisposable(IDisposable disposable);
+
+        void UnRegisterDisposable();
     }
 }

@@ -1,13 +1,25 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using System.Threading.Tasks;
+using Elderix.PlatformGateway.Messaging;
+using Elderix.PlatformGateway.Speech;
+using Elderix.Routing.Workflow.Common.Speech;
+using Elderix.Routing.Workflow.Common.Telephony;
 
 namespace Elderix.PlatformGateway.Freeswitch
 {
     /// <summary>
     /// A FreeSWITCH call session (the inbound and outbound sessions derive from it). Written for
     /// this build from its callers (the voice media provider, the ACD); so far it holds the
-    /// call's identity and the conference and transfer state those callers keep on it.
+    /// call's identity and the conference and transfer state those callers keep on it. The call
+    /// control (hangup, hold, transfer, playback, recording, speech) is a plain stand-in for the
+    /// switch: it keeps the call's state and plays, records and recognises nothing; the inbound
+    /// and outbound sessions override what they drive on the switch.
     /// </summary>
     public class FreeswitchAudioVideoCallSession : IAudioVideoCallSession
     {
@@ -79,5 +91,325 @@ namespace Elderix.PlatformGateway.Freeswitch
         public Guid ActionPerformerId { get; set; }
 
         public bool ForceCancelInvite { get; set; }
+
+        private readonly ConcurrentDictionary<string, Tuple<PartyTypes, string, string>> mOtherParties = new ConcurrentDictionary<string, Tuple<PartyTypes, string, string>>();
+        private readonly Subject<ICallStateChangedEventArgs> mCallStates = new Subject<ICallStateChangedEventArgs>();
+        private readonly Subject<eDigit> mDtmfTones = new Subject<eDigit>();
+        private readonly Subject<IEnumerable<SpeechResult>> mSpeech = new Subject<IEnumerable<SpeechResult>>();
+        private readonly List<IDisposable> mDisposables = new List<IDisposable>();
+
+        public DeviceState CallState { get; set; }
+
+        public EventCause Cause { get; set; }
+
+        public Tuple<string, bool> DialOutOfQueueLinkedLeg { get; set; } = Tuple.Create(string.Empty, false);
+
+        public ConcurrentDictionary<string, Tuple<PartyTypes, string, string>> OtherPartiesConnectedTo
+        {
+            get { return mOtherParties; }
+        }
+
+        public bool AgentBlindTransferredCall { get; set; }
+
+        public bool IsSupervisedTransferBeingPerformed { get; set; }
+
+        public bool PerformBridgeAfterConnected { get; set; }
+
+        public bool IsExtraConvCallingSpecialDN { get; set; }
+
+        public bool IsSelfCalling { get; set; }
+
+        public bool CancelMoh { get; set; }
+
+        public bool HoldMusicEnabled { get; set; }
+
+        public bool HangupAndParkAfterBridge { get; private set; }
+
+        public bool MediaByPass { get; private set; }
+
+        /// <summary>The file of the recording in progress or last made.</summary>
+        public string RecordingFile { get; private set; }
+
+        /// <summary>The kind of device this leg conferences (a trap conference among others).</summary>
+        public jaltaRen.Lookup.DeviceTypes ConferencingDeviceType { get; set; }
+
+        public virtual bool CallLegExists(string callId)
+        {
+            if (string.IsNullOrEmpty(callId))
+            {
+                return false;
+            }
+            if (callId == CallId)
+            {
+                return CallState != DeviceState.HANGUP;
+            }
+            return callId == OtherPartyCallId || mOtherParties.ContainsKey(callId);
+        }
+
+        public virtual void Hangup(bool isALeg = true, bool force = false, HangupCause cause = HangupCause.NormalClearing, bool currentLeg = false)
+        {
+            // A "TerminateCallOnHangup" tag of "false" keeps the call unless force is set.
+            if (!force && Tags.TryGetValue("TerminateCallOnHangup", out var terminate) && terminate == "false")
+            {
+                return;
+            }
+            CallState = DeviceState.HANGUP;
+        }
+
+        public virtual void Hangup(string callId, HangupCause cause)
+        {
+            if (callId == CallId)
+            {
+                CallState = DeviceState.HANGUP;
+            }
+            else
+            {
+                RemoveOtherPartyConnected(callId);
+            }
+        }
+
+        public virtual void Answer()
+        {
+            CallState = DeviceState.Established;
+            if (AnsweredTime == DateTime.MinValue)
+            {
+                AnsweredTime = DateTime.Now;
+            }
+        }
+
+        public virtual Task EstablishOutbound(string destination, CallOriginateOptions options)
+        {
+            ToUri = destination;
+            return Task.CompletedTask;
+        }
+
+        public virtual void CancelBridge()
+        {
+            if (!string.IsNullOrEmpty(OtherPartyCallId) && OtherPartyCallId != CallId)
+            {
+                Hangup(OtherPartyCallId, HangupCause.OriginatorCancel);
+                OtherPartyCallId = CallId;
+            }
+        }
+
+        public virtual Task Transfer(string destination, string destinationCallId, Elderix.Routing.Workflow.Common.Media.TransferTypes type, string ringtone, int timeoutMs)
+        {
+            OtherPartyCallId = destinationCallId;
+            return Task.CompletedTask;
+        }
+
+        public virtual Task Hold(string holdingCallLeg, string deviceActionPerformer)
+        {
+            ActionPerformerDN = deviceActionPerformer;
+            CallState = DeviceState.OnHold;
+            return Task.CompletedTask;
+        }
+
+        public virtual Task RemoveHold()
+        {
+            CallState = DeviceState.Established;
+            return Task.CompletedTask;
+        }
+
+        public virtual Task PerformConferenceAction(string device, ConferenceActionType action)
+        {
+            if (action == ConferenceActionType.AddMember)
+            {
+                mOtherParties.TryAdd(device, Tuple.Create(PartyTypes.External, device, string.Empty));
+                IsInConference = true;
+            }
+            else if (action == ConferenceActionType.RemoveMember)
+            {
+                RemoveOtherPartyConnected(device);
+            }
+            return Task.CompletedTask;
+        }
+
+        public void RemoveOtherPartyConnected(string callId)
+        {
+            if (callId != null)
+            {
+                mOtherParties.TryRemove(callId, out _);
+            }
+        }
+
+        public void SetHangupAndParkAfterBridge(bool value)
+        {
+            HangupAndParkAfterBridge = value;
+        }
+
+        public void SetMediaByPass(bool enabled)
+        {
+            MediaByPass = enabled;
+        }
+
+        public void SetIsParked(bool parked)
+        {
+            IsParked = parked;
+        }
+
+        public virtual void SendTone(string tone)
+        {
+        }
+
+        public virtual Task<bool> StartAudioPlayback(List<string> files, AudioPlaybackChannel channel, bool bargeInEnabled)
+        {
+            return Task.FromResult(false);
+        }
+
+        public virtual void StopAudioPlayback()
+        {
+        }
+
+        public virtual void StopAllAudioPlaybacks()
+        {
+            StopAudioPlayback();
+        }
+
+        public virtual Task<bool> Speak(CallLeg callLeg, string language, string voiceName, string text, bool bargeInEnabled)
+        {
+            return Task.FromResult(false);
+        }
+
+        public virtual Task StartMusicOnHold()
+        {
+            HoldMusicEnabled = !CancelMoh;
+            return Task.CompletedTask;
+        }
+
+        public virtual void StopMusicOnHold()
+        {
+            HoldMusicEnabled = false;
+        }
+
+        public virtual void StartAudioRecording(string fileName)
+        {
+            RecordingFile = fileName;
+        }
+
+        public virtual void StopAudioRecording()
+        {
+        }
+
+        public virtual Task DeleteAudioRecording()
+        {
+            if (!string.IsNullOrEmpty(RecordingFile) && File.Exists(RecordingFile))
+            {
+                File.Delete(RecordingFile);
+            }
+            return Task.CompletedTask;
+        }
+
+        public virtual Task StartSpeechDetection(string languageCode, SpeechInfo speechInfo, string playFile, bool bargeInEnabled, GrammarTypes grammarType,
+            string grammar, double confidenceThreshold, int noInputTimeout, int recognitionTimeout, int minDigits, int maxDigits)
+        {
+            return Task.CompletedTask;
+        }
+
+        public virtual Task StopSpeechDetection()
+        {
+            return Task.CompletedTask;
+        }
+
+        public IObservable<ICallStateChangedEventArgs> ObserveCallState()
+        {
+            return mCallStates.AsObservable();
+        }
+
+        public IObservable<eDigit> ObserveDtmfTones()
+        {
+            return mDtmfTones.AsObservable();
+        }
+
+        public IObservable<IEnumerable<SpeechResult>> ObserveSpeechDetected()
+        {
+            return mSpeech.AsObservable();
+        }
+
+        public void RegisterDisposable(IDisposable disposable)
+        {
+            lock (mDisposables)
+            {
+                mDisposables.Add(disposable);
+            }
+        }
+
+        public void UnRegisterDisposable()
+        {
+            lock (mDisposables)
+            {
+                mDisposables.ForEach(d => d.Dispose());
+                mDisposables.Clear();
+            }
+        }
+
+        /// <summary>Leaves the transfer in progress: no blind or supervised transfer, no cancelled consult leg.</summary>
+        public void ClearTransferringProperties()
+        {
+            BlindTransferInProgress = BlindTransferState.None;
+            ProcessingCompleteTransfer = false;
+            ActionPerformerOfSupervisedTransfer = false;
+            IsSupervisedTransferBeingPerformed = false;
+            ConsultCallLegCancelled = null;
+        }
+
+        public string GetCallerName()
+        {
+            return FromName;
+        }
+
+        public string GetCallerNumber()
+        {
+            return FromUri;
+        }
+
+        public string GetCalleeName()
+        {
+            return ToName;
+        }
+
+        public string GetCalleeNumber()
+        {
+            return ToUri;
+        }
+
+        /// <summary>The number the caller dialled.</summary>
+        public string GetDestinationNumber()
+        {
+            return string.IsNullOrEmpty(ToOriginatingUri) ? ToUri : ToOriginatingUri;
+        }
+
+        public void UpdateCallerDestinationNumber(string number)
+        {
+            ToUri = number;
+        }
+
+        /// <summary>The party the phone of this call shows.</summary>
+        public void UpdatePhoneDisplay(string name, string number)
+        {
+            FromName = name;
+            FromUri = number;
+        }
+
+        /// <summary>The members of this call's conference: this leg and the legs connected to it.</summary>
+        public Task<List<ConferenceParticipantInfo>> GetConferenceParticipantInfos()
+        {
+            var members = new List<ConferenceParticipantInfo>
+            {
+                new ConferenceParticipantInfo { CallId = CallId, CallerNumber = FromUri ?? string.Empty, CalleeNumber = ToUri ?? string.Empty }
+            };
+            members.AddRange(mOtherParties.Select(p => new ConferenceParticipantInfo { CallId = p.Key, CallerNumber = p.Value.Item2 ?? string.Empty, CalleeNumber = string.Empty }));
+            return Task.FromResult(members);
+        }
+    }
+
+    /// <summary>One member of a conference: its leg and the caller and callee numbers.</summary>
+    public class ConferenceParticipantInfo
+    {
+        public string CallId { get; set; }
+
+        public string CallerNumber { get; set; }
+
+        public string CalleeNumber { get; set; }
     }
 }
