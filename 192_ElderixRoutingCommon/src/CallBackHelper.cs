@@ -16,7 +16,6 @@ using jaltaRen.Storage.Common.Models;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Data = jaltaRen.Storage.Common.Data;
 
 namespace Elderix.Routing.Common
 {

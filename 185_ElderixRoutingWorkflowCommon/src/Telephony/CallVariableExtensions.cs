@@ -38,7 +38,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
             // This ignores the collection it is called on and reads the static
             // CallVariableCollection.GetAll(). The result is copied into a list, so later changes
             // to the source are not seen.
-            return (from variable in CallVariableCollection.GetAll()
+            return (from CallVariable variable in CallVariableCollection.GetAll()
                     select variable.ToLittleCallVariable()).ToList();
         }
 

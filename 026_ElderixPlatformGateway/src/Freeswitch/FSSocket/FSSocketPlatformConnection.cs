@@ -15,8 +15,6 @@ using Elderix.PlatformGateway.Socket;
 using Elderix.PlatformGateway.Utils;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
-using Elderix.PlatformGateway.Freeswitch.Utils;
-using Elderix.PlatformGateway.Messaging.States;
 using System.Reactive.Subjects;
 
 namespace Elderix.PlatformGateway.Freeswitch.FSSocket
