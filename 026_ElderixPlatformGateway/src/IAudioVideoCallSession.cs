@@ -114,7 +114,7 @@ namespace Elderix.PlatformGateway
 
         Task RemoveHold();
 
-        Task PerformConferenceAction(string device, ConferenceActionType action);
+        Task PerformConferenceAction(string device, ConferenceActionType action, List<string> filenames = null);
 
         void RemoveOtherPartyConnected(string callId);
 
@@ -127,7 +127,7 @@ namespace Elderix.PlatformGateway
         /// <summary>Plays the files; the result tells whether the caller barged in.</summary>
         Task<bool> StartAudioPlayback(List<string> files, AudioPlaybackChannel channel, bool bargeInEnabled);
 
-        void StopAudioPlayback();
+        Task StopAudioPlayback();
 
         /// <summary>Speaks the text; false when nothing was spoken.</summary>
         Task<bool> Speak(CallLeg callLeg, string language, string voiceName, string text, bool bargeInEnabled);

@@ -211,7 +211,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             return Task.CompletedTask;
         }
 
-        public virtual Task PerformConferenceAction(string device, ConferenceActionType action)
+        public virtual Task PerformConferenceAction(string device, ConferenceActionType action, List<string> filenames = null)
         {
             if (action == ConferenceActionType.AddMember)
             {
@@ -257,8 +257,9 @@ namespace Elderix.PlatformGateway.Freeswitch
             return Task.FromResult(false);
         }
 
-        public virtual void StopAudioPlayback()
+        public virtual Task StopAudioPlayback()
         {
+            return Task.CompletedTask;
         }
 
         public virtual void StopAllAudioPlaybacks()
