@@ -51,6 +51,12 @@ namespace jaltaRen.CCS.Data
             this.Relations.Add(new DataRelation("tblShiftType_tblShiftTypeAdherenceParameterRelation", this.Tables["tblShiftType"].Columns["ShiftTypeID"], this.Tables["tblShiftTypeAdherenceParameterRelation"].Columns["ShiftTypeID"], false));
             this.Relations.Add(new DataRelation("tblBreakType_tblBreakTypeAdherenceParameterRelation", this.Tables["tblBreakType"].Columns["BreakTypeID"], this.Tables["tblBreakTypeAdherenceParameterRelation"].Columns["BreakTypeID"], false));
             this.Relations.Add(new DataRelation("tblJobType_tblJobTypeAdherenceParameterRelation", this.Tables["tblJobType"].Columns["JobTypeID"], this.Tables["tblJobTypeAdherenceParameterRelation"].Columns["JobTypeID"], false));
+            this.Relations.Add(new DataRelation("tblAdherenceParameter_tblShiftTypeAdherenceParameterRelation", this.Tables["tblAdherenceParameter"].Columns["AdherenceParameterID"], this.Tables["tblShiftTypeAdherenceParameterRelation"].Columns["AdherenceParameterID"], false));
+            this.Relations.Add(new DataRelation("tblAdherenceParameter_tblBreakTypeAdherenceParameterRelation", this.Tables["tblAdherenceParameter"].Columns["AdherenceParameterID"], this.Tables["tblBreakTypeAdherenceParameterRelation"].Columns["AdherenceParameterID"], false));
+            this.Relations.Add(new DataRelation("tblAdherenceParameter_tblJobTypeAdherenceParameterRelation", this.Tables["tblAdherenceParameter"].Columns["AdherenceParameterID"], this.Tables["tblJobTypeAdherenceParameterRelation"].Columns["AdherenceParameterID"], false));
+            this.Relations.Add(new DataRelation("tblAdherenceParameter_tblAdherenceParameterStateGroupRelation", this.Tables["tblAdherenceParameter"].Columns["AdherenceParameterID"], this.Tables["tblAdherenceParameterStateGroupRelation"].Columns["AdherenceParameterID"], false));
+            this.Relations.Add(new DataRelation("tblAdherenceParameter_tblAdherenceState", this.Tables["tblAdherenceParameter"].Columns["AdherenceParameterID"], this.Tables["tblAdherenceState"].Columns["AdherenceParameterID"], false));
+            this.Relations.Add(new DataRelation("tblStateGroup_tblAdherenceParameterStateGroupRelation", this.Tables["tblStateGroup"].Columns["StateGroupID"], this.Tables["tblAdherenceParameterStateGroupRelation"].Columns["StateGroupID"], false));
             this.Relations.Add(new DataRelation("tblStateGroup_tblAdherenceState", this.Tables["tblStateGroup"].Columns["StateGroupID"], this.Tables["tblAdherenceState"].Columns["StateGroupID"], false));
             this.Relations.Add(new DataRelation("tblEmployee_tblEmployeeSchedulingProfile", this.Tables["tblEmployee"].Columns["EmployeeID"], this.Tables["tblEmployeeSchedulingProfile"].Columns["EmployeeID"], false));
             this.Relations.Add(new DataRelation("tblSchedule_tblScheduleBusinessHours", this.Tables["tblSchedule"].Columns["ScheduleID"], this.Tables["tblScheduleBusinessHours"].Columns["ScheduleID"], false));
@@ -668,6 +674,7 @@ namespace jaltaRen.CCS.Data
             internal tblShiftTypeAdherenceParameterRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid ShiftTypeID { get => (Guid)this["ShiftTypeID"]; set => this["ShiftTypeID"] = value; }
             public Guid AdherenceParameterID { get => (Guid)this["AdherenceParameterID"]; set => this["AdherenceParameterID"] = value; }
+            public tblAdherenceParameterRow tblAdherenceParameterRow { get => (tblAdherenceParameterRow)this.GetParentRow("tblAdherenceParameter_tblShiftTypeAdherenceParameterRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblAdherenceParameter_tblShiftTypeAdherenceParameterRelation"]); }
             public tblShiftTypeRow tblShiftTypeRow { get => (tblShiftTypeRow)this.GetParentRow("tblShiftType_tblShiftTypeAdherenceParameterRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblShiftType_tblShiftTypeAdherenceParameterRelation"]); }
         }
         public class tblShiftTypeAdherenceParameterRelationRowChangeEvent : EventArgs {
@@ -755,6 +762,7 @@ namespace jaltaRen.CCS.Data
             internal tblBreakTypeAdherenceParameterRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid BreakTypeID { get => (Guid)this["BreakTypeID"]; set => this["BreakTypeID"] = value; }
             public Guid AdherenceParameterID { get => (Guid)this["AdherenceParameterID"]; set => this["AdherenceParameterID"] = value; }
+            public tblAdherenceParameterRow tblAdherenceParameterRow { get => (tblAdherenceParameterRow)this.GetParentRow("tblAdherenceParameter_tblBreakTypeAdherenceParameterRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblAdherenceParameter_tblBreakTypeAdherenceParameterRelation"]); }
             public tblBreakTypeRow tblBreakTypeRow { get => (tblBreakTypeRow)this.GetParentRow("tblBreakType_tblBreakTypeAdherenceParameterRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblBreakType_tblBreakTypeAdherenceParameterRelation"]); }
         }
         public class tblBreakTypeAdherenceParameterRelationRowChangeEvent : EventArgs {
@@ -866,6 +874,7 @@ namespace jaltaRen.CCS.Data
             internal tblJobTypeAdherenceParameterRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid JobTypeID { get => (Guid)this["JobTypeID"]; set => this["JobTypeID"] = value; }
             public Guid AdherenceParameterID { get => (Guid)this["AdherenceParameterID"]; set => this["AdherenceParameterID"] = value; }
+            public tblAdherenceParameterRow tblAdherenceParameterRow { get => (tblAdherenceParameterRow)this.GetParentRow("tblAdherenceParameter_tblJobTypeAdherenceParameterRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblAdherenceParameter_tblJobTypeAdherenceParameterRelation"]); }
             public tblJobTypeRow tblJobTypeRow { get => (tblJobTypeRow)this.GetParentRow("tblJobType_tblJobTypeAdherenceParameterRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblJobType_tblJobTypeAdherenceParameterRelation"]); }
         }
         public class tblJobTypeAdherenceParameterRelationRowChangeEvent : EventArgs {
@@ -1301,6 +1310,8 @@ namespace jaltaRen.CCS.Data
             public TimeSpan AfterEnd { get => (TimeSpan)this["AfterEnd"]; set => this["AfterEnd"] = value; }
             public bool IsAfterEndNull() => this.IsNull("AfterEnd");
             public void SetAfterEndNull() => this["AfterEnd"] = DBNull.Value;
+            public tblAdherenceStateRow[] GettblAdherenceStateRows() => Array.ConvertAll(this.GetChildRows("tblAdherenceParameter_tblAdherenceState"), r => (tblAdherenceStateRow)r);
+            public tblAdherenceParameterStateGroupRelationRow[] GettblAdherenceParameterStateGroupRelationRows() => Array.ConvertAll(this.GetChildRows("tblAdherenceParameter_tblAdherenceParameterStateGroupRelation"), r => (tblAdherenceParameterStateGroupRelationRow)r);
         }
         public class tblAdherenceParameterRowChangeEvent : EventArgs {
             public tblAdherenceParameterRowChangeEvent(tblAdherenceParameterRow row, DataRowAction action) { this.Row = row; this.Action = action; }
@@ -1326,6 +1337,7 @@ namespace jaltaRen.CCS.Data
             internal tblAdherenceParameterStateGroupRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid AdherenceParameterID { get => (Guid)this["AdherenceParameterID"]; set => this["AdherenceParameterID"] = value; }
             public Guid StateGroupID { get => (Guid)this["StateGroupID"]; set => this["StateGroupID"] = value; }
+            public tblStateGroupRow tblStateGroupRow { get => (tblStateGroupRow)this.GetParentRow("tblStateGroup_tblAdherenceParameterStateGroupRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblStateGroup_tblAdherenceParameterStateGroupRelation"]); }
         }
         public class tblAdherenceParameterStateGroupRelationRowChangeEvent : EventArgs {
             public tblAdherenceParameterStateGroupRelationRowChangeEvent(tblAdherenceParameterStateGroupRelationRow row, DataRowAction action) { this.Row = row; this.Action = action; }

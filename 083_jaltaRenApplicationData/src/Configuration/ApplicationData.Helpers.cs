@@ -204,7 +204,7 @@ namespace jaltaRen.Application.Data.Configuration
 		/// <returns>the collection of agent identifiers that are logged out for the specified queue</returns>
 		public static ICollection<Guid> LoggedOutForQueue(this ApplicationData applicationData, Guid queueID)
 		{
-			return applicationData.CollectAgentsFor(queueID, (agentGroupId, agentId) => applicationData.AgentState.FindByPkey(agentId).EventState == (Int32) eAGENT_STATES.LOGGED_OUT);
+			return applicationData.CollectAgentsFor(queueID, (agentGroupId, agentId) => applicationData.AgentState.FindByPkey(agentId).EventState == (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT);
 		}
 
 		/// <summary>Gets the dn to use when invoking an Agent API based on the logged in agent and employee and the agent identifier to invoke against.</summary>
@@ -392,11 +392,11 @@ namespace jaltaRen.Application.Data.Configuration
 			{
 				// FindByPkey gives null when Path is not a queue.
 				var agentQueue = appData.tblConfig_Queue.FindByPkey(stateRow.Path); //can be null for non-supervisor agent.
-				if (stateRow.EventState == (Int32) eAGENT_STATES.WORK_TIMER)
+				if (stateRow.EventState == (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
 				{
 					timeInState = appData.ExtractWorkTimer(stateRow);
 				}
-				else if (stateRow.EventState == (Int32) eAGENT_STATES.MAKE_BUSY && stateRow.MakeBusyCode == mReseizeMakeBusy)
+				else if (stateRow.EventState == (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY && stateRow.MakeBusyCode == mReseizeMakeBusy)
 				{
 					// Counts down: a 30 second reseize timer, 12 seconds in, gives 18 seconds.
 					// Unlike the agent overload, agentQueue is not null-checked here.
@@ -441,12 +441,12 @@ namespace jaltaRen.Application.Data.Configuration
 			var timeInState = TimeSpan.Zero;
 			if (stateRow.EventStartedAt > DateTime.MinValue)
 			{
-				if (!stateRow.IsPathNull() && stateRow.EventState == (Int32) eAGENT_STATES.WORK_TIMER)
+				if (!stateRow.IsPathNull() && stateRow.EventState == (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
 				{
 					var agentQueue = appData.tblConfig_Queue.FindByPkey(stateRow.Path); //can be null for non-supervisor agent.
 					timeInState = appData.CalculateAgentWorkTimer(stateRow, agentQueue);
 				}
-				else if (!stateRow.IsPathNull() && stateRow.EventState == (Int32) eAGENT_STATES.MAKE_BUSY && stateRow.MakeBusyCode == mReseizeMakeBusy)
+				else if (!stateRow.IsPathNull() && stateRow.EventState == (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY && stateRow.MakeBusyCode == mReseizeMakeBusy)
 				{
 					var agentQueue = appData.tblConfig_Queue.FindByPkey(stateRow.Path);
 					// With no queue row the timer counts as 0, so the value goes negative as time
@@ -545,7 +545,7 @@ namespace jaltaRen.Application.Data.Configuration
 		{
 			// Only states from LOGGED_OUT to ALERTING have an "ACD_STATE_n" resource; any other
 			// value gives the N/A text.
-			if (state >= (Int32) eAGENT_STATES.LOGGED_OUT && state <= (Int32) eAGENT_STATES.ALERTING)
+			if (state >= (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT && state <= (Int32) eAGENT_STATES.eAGENT_STATE_VOICE_RINGING)
 			{
 				return Strings.ResourceManager.GetString("ACD_STATE_" + state);
 			}
@@ -856,42 +856,42 @@ namespace jaltaRen.Application.Data.Configuration
 		{
 			switch ((eAGENT_STATES) acdState)
 			{
-				case eAGENT_STATES.TALKING_WITH_ACD:
-					return Resources.eAGENT_STATE_VOICE_TALK_ACD;
-				case eAGENT_STATES.HELD_WITH_ACD:
-					return Resources.eAGENT_STATE_VOICE_HOLD_ACD;
-				case eAGENT_STATES.IDLE:
-					return Resources.eAGENT_STATE_VOICE_IDLE;
-				case eAGENT_STATES.LOGGED_IN_NOT_PRESENT:
-					return Resources.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT;
-				case eAGENT_STATES.TALKING_WITH_NONACD:
-					return Resources.eAGENT_STATE_VOICE_TALK_NONACD;
-				case eAGENT_STATES.HELD_WITH_NONACD:
-					return Resources.eAGENT_STATE_VOICE_HOLD_NONACD;
-				case eAGENT_STATES.TALKING_OUTBOUND:
-					return Resources.eAGENT_STATE_VOICE_TALK_OUT;
-				case eAGENT_STATES.HELD_OUTBOUND:
-					return Resources.eAGENT_STATE_VOICE_HOLD_OUT;
-				case eAGENT_STATES.ALERTING:
-					return Resources.eAGENT_STATE_VOICE_RINGING;
-				case eAGENT_STATES.MAKE_BUSY:
+				case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD:
+					return Properties.Resources.eAGENT_STATE_VOICE_TALK_ACD;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD:
+					return Properties.Resources.eAGENT_STATE_VOICE_HOLD_ACD;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_IDLE:
+					return Properties.Resources.eAGENT_STATE_VOICE_IDLE;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT:
+					return Properties.Resources.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD:
+					return Properties.Resources.eAGENT_STATE_VOICE_TALK_NONACD;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD:
+					return Properties.Resources.eAGENT_STATE_VOICE_HOLD_NONACD;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT:
+					return Properties.Resources.eAGENT_STATE_VOICE_TALK_OUT;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT:
+					return Properties.Resources.eAGENT_STATE_VOICE_HOLD_OUT;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_RINGING:
+					return Properties.Resources.eAGENT_STATE_VOICE_RINGING;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY:
 					var mkbReason = applicationData.tblConfig_MakeBusyReasonCode.FindByPkey(reasonCode);
 					const String mkbFormat = "{0}: {1}";
 					// Shown as "Make Busy: name"; with an unknown reason code the name is left
 					// empty and the colon remains.
-					return String.Format(mkbFormat, Resources.eAGENT_STATE_VOICE_MAKE_BUSY, (mkbReason != null) ? mkbReason.Name : String.Empty);
-				case eAGENT_STATES.SYSTEM_MAKE_BUSY:
-					return Resources.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY;
-				case eAGENT_STATES.WORK_TIMER:
-					return Resources.eAGENT_STATE_VOICE_WORK_TIMER;
-				case eAGENT_STATES.DND:
+					return String.Format(mkbFormat, Properties.Resources.eAGENT_STATE_VOICE_MAKE_BUSY, (mkbReason != null) ? mkbReason.Name : String.Empty);
+				case eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY:
+					return Properties.Resources.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER:
+					return Properties.Resources.eAGENT_STATE_VOICE_WORK_TIMER;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_DND:
 					var dndReason = applicationData.tblConfig_DNDReasonCode.FindByPkey(reasonCode);
 					const String dndFormat = "{0}: {1}";
-					return String.Format(dndFormat, Resources.eAGENT_STATE_VOICE_DND, (dndReason != null) ? dndReason.Name : String.Empty);
-				case eAGENT_STATES.UNKNOWN:
-					return Resources.eAGENT_STATE_VOICE_UNKNOWN;
-				case eAGENT_STATES.LOGGED_OUT:
-					return Resources.eAGENT_STATE_VOICE_LOGGED_OUT;
+					return String.Format(dndFormat, Properties.Resources.eAGENT_STATE_VOICE_DND, (dndReason != null) ? dndReason.Name : String.Empty);
+				case eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN:
+					return Properties.Resources.eAGENT_STATE_VOICE_UNKNOWN;
+				case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT:
+					return Properties.Resources.eAGENT_STATE_VOICE_LOGGED_OUT;
 				default: //all media server events that aren't handled by media notification AcdStates enum, and all states for non-telephony media sources
 					return String.Empty;
 			}
@@ -945,7 +945,7 @@ namespace jaltaRen.Application.Data.Configuration
 			// string.
 			switch (embeddedTimeEvent.EventType)
 			{
-				case (Int32) eTimeEventType.Break:
+				case (Int32) TimeEventTypes.Break:
 					var breakType = SchedulingData.Instance.ConfigurationData.tblBreakType.FindByBreakTypeID(embeddedTimeEvent.EventTypeID);
 					foreach (var shiftTypeParameter in breakType.GettblBreakTypeAdherenceParameterRelationRows())
 					{
@@ -965,7 +965,7 @@ namespace jaltaRen.Application.Data.Configuration
 					}
 
 					break;
-				case (Int32) eTimeEventType.Job:
+				case (Int32) TimeEventTypes.Job:
 					var jobType = SchedulingData.Instance.ConfigurationData.tblJobType.FindByJobTypeID(embeddedTimeEvent.EventTypeID);
 					foreach (var jobTypeParameter in jobType.GettblJobTypeAdherenceParameterRelationRows())
 					{

@@ -189,7 +189,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
       /// Time since the event by the given media server's clock; a future timestamp (clock skew)
       /// yields zero instead of a negative span.
       /// </summary>
-      public static TimeSpan OffsetByMediaServer( Guid mediaServerId, DateTime timeOccurred )
+      public static TimeSpan OffsetByMediaServer( this Guid mediaServerId, DateTime timeOccurred )
       {
          if ( TimeProvider == null )
             return new TimeSpan( 0 );
