@@ -1374,7 +1374,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblStateGroupRowChangeEventHandler(object sender, tblStateGroupRowChangeEvent e);
         public partial class tblAdherenceStateDataTable : CCSDataTable<tblAdherenceStateRow> {
-            public tblAdherenceStateDataTable() : base("tblAdherenceState", "AdherenceStateID", "AdherenceStateID", typeof(Guid), "Pkey", typeof(Guid), "Name", typeof(string), "DisplayName", typeof(string), "ACDEvent", typeof(int), "ReasonCode", typeof(string), "AdherenceParameterID", typeof(Guid), "StateGroupID", typeof(Guid)) { }
+            public tblAdherenceStateDataTable() : base("tblAdherenceState", "AdherenceStateID", "AdherenceStateID", typeof(Guid), "Pkey", typeof(Guid), "Name", typeof(string), "DisplayName", typeof(string), "ACDEvent", typeof(int), "ReasonCode", typeof(Guid), "AdherenceParameterID", typeof(Guid), "StateGroupID", typeof(Guid)) { }
             public DataColumn AdherenceStateIDColumn => this.Columns["AdherenceStateID"];
             public DataColumn PkeyColumn => this.Columns["Pkey"];
             public DataColumn NameColumn => this.Columns["Name"];
@@ -1408,7 +1408,7 @@ namespace jaltaRen.CCS.Data
             public int ACDEvent { get => (int)this["ACDEvent"]; set => this["ACDEvent"] = value; }
             public bool IsACDEventNull() => this.IsNull("ACDEvent");
             public void SetACDEventNull() => this["ACDEvent"] = DBNull.Value;
-            public string ReasonCode { get => (string)this["ReasonCode"]; set => this["ReasonCode"] = value; }
+            public Guid ReasonCode { get => (Guid)this["ReasonCode"]; set => this["ReasonCode"] = value; }
             public bool IsReasonCodeNull() => this.IsNull("ReasonCode");
             public void SetReasonCodeNull() => this["ReasonCode"] = DBNull.Value;
             public Guid AdherenceParameterID { get => (Guid)this["AdherenceParameterID"]; set => this["AdherenceParameterID"] = value; }

@@ -137,7 +137,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
 
             // Rounded to whole seconds and floored at zero; Convert.ToInt32 overflows past about
             // 68 years of seconds.
-            elapsedBusinessTime = TimeSpan.FromSeconds( Math.Max( 0, Convert.ToInt32( ( mediaServerTime - offeredTime ).TotalSeconds ) ) );
+            elapsedBusinessTime = TimeSpan.FromSeconds( System.Math.Max( 0, Convert.ToInt32( ( mediaServerTime - offeredTime ).TotalSeconds ) ) );
          }
          else
          {
@@ -174,7 +174,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
                elapsedBusinessTime += ( schedule.GetEndTimeForDay( day ) - schedule.GetStartTimeForDay( day ) );
             }
 
-            elapsedBusinessTime = TimeSpan.FromSeconds( Math.Max( 0, Convert.ToInt32( elapsedBusinessTime.TotalSeconds ) ) );
+            elapsedBusinessTime = TimeSpan.FromSeconds( System.Math.Max( 0, Convert.ToInt32( elapsedBusinessTime.TotalSeconds ) ) );
          }
 
          if ( negativeValuesAllowed )
