@@ -137,7 +137,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
 
             // Rounded to whole seconds and floored at zero; Convert.ToInt32 overflows past about
             // 68 years of seconds.
-            elapsedBusinessTime = TimeSpan.FromSeconds( Math.Max( 0, Convert.ToInt32( ( mediaServerTime - offeredTime ).TotalSeconds ) ) );
+            elapsedBusinessTime = TimeSpan.FromSeconds( System.Math.Max( 0, Convert.ToInt32( ( mediaServerTime - offeredTime ).TotalSeconds ) ) );
          }
          else
          {
@@ -174,7 +174,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
                elapsedBusinessTime += ( schedule.GetEndTimeForDay( day ) - schedule.GetStartTimeForDay( day ) );
             }
 
-            elapsedBusinessTime = TimeSpan.FromSeconds( Math.Max( 0, Convert.ToInt32( elapsedBusinessTime.TotalSeconds ) ) );
+            elapsedBusinessTime = TimeSpan.FromSeconds( System.Math.Max( 0, Convert.ToInt32( elapsedBusinessTime.TotalSeconds ) ) );
          }
 
          if ( negativeValuesAllowed )
@@ -189,7 +189,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
       /// Time since the event by the given media server's clock; a future timestamp (clock skew)
       /// yields zero instead of a negative span.
       /// </summary>
-      public static TimeSpan OffsetByMediaServer( Guid mediaServerId, DateTime timeOccurred )
+      public static TimeSpan OffsetByMediaServer( this Guid mediaServerId, DateTime timeOccurred )
       {
          if ( TimeProvider == null )
             return new TimeSpan( 0 );
