@@ -280,7 +280,7 @@ namespace Elderix.Routing.Common
         /// </summary>
         /// <param name="mediaServer"> The media server.</param>
         /// <returns>The site language.</returns>    
-        public static jaltaRen.Lookup.Languages GetLanguage(MediaServerBase mediaServer, IConfigProvider configProvider)
+        public static jaltaRen.Lookup.Languages GetLanguage(this MediaServerBase mediaServer, IConfigProvider configProvider)
         {
             // English is returned when no site is found or the lookup throws.
             var language = jaltaRen.Lookup.Languages.English;

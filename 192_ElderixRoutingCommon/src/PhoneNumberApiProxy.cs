@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Ivr.Common.DataContracts;
 using WebUtility = System.Net.WebUtility;
 
 namespace Elderix.Routing.Common

@@ -184,7 +184,9 @@ namespace jaltaRen.Common
         /// </summary>
         HIGH = 0,
         NORMAL = 5,
-        LOW = 10
+        LOW = 10,
+        // the routing service's level for abandoned-call callbacks, between HIGH and NORMAL
+        Two = 2
     }
 
     public enum CallbackRequestStatus
@@ -270,7 +272,9 @@ namespace jaltaRen.Common
         MaxAttemptsReached, EAMaxAttemptsReached, ClientMaxAttemptsReached, EAClientMaxAttemptsReached,
         AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted,
         // The callback API's reasons.
-        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached
+        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
+        // The routing service's names: a caller who hangs up with a callback set abandons the call.
+        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1
     }
 
 

@@ -194,6 +194,8 @@ namespace jaltaRen.Lookup
         Interflow = 265,
         ROUTER = 266,
         CCMSAdmin = 267,
+        // the media server type whose agents are dialled by their employee's line URI
+        TrueCall = 268,
         // The routing service's name for the queues and agents of its SIP media servers.
         EnhancedRouting = SIP,
         // 045 RouteActivity's names for the email and chat media server types

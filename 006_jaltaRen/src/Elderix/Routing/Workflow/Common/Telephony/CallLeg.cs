@@ -10,5 +10,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Agent = 3,
         Customer = Caller,
         AgentAndCustomer = Both,
+        // the leg a speech prompt plays on while recognition runs; PlayPrompt sends it to the customer
+        E = 4,
     }
 }

@@ -9,5 +9,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Internal,
         External,
         VoIP = 2,
+        // a callback dials out to the caller's external number
+        Outbound = External,
     }
 }

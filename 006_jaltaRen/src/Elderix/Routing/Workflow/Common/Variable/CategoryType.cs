@@ -23,5 +23,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Queue = Inqueue,
         // variables a workflow creates while it runs
         Runtime = 8,
+        // the callback variables passed on to the callback's screen pop
+        Callback = 9,
     }
 }

@@ -61,6 +61,8 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Combo,
         PlayMessage,
         // names the routing service's speech markup uses
-        Prompt = PromptEntity, Pound = Currency_Pounds, Alphanumeric = ALPHANUMERIC
+        Prompt = PromptEntity, Pound = Currency_Pounds, Alphanumeric = ALPHANUMERIC,
+        // the routing service's names: a variable holding an entity's ID, and a user's device DN
+        Guid = TimedEventVariable + 1, UserVariable = DN
     }
 }
