@@ -6,6 +6,7 @@ using jaltaRen.Ccmwa.Models.Extension;
 using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Telephony;
+using jaltaRen.Ivr.Common.DataContracts;
 namespace jaltaRen.Ccmwa.Client
 {
 	#region Proxies

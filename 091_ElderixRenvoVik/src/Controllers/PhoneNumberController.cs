@@ -10,6 +10,7 @@ namespace Elderix.RenvoVik.Controllers
     using System.Web.Http.Description;
 
     using Csla;
+    using jaltaRen.Ivr.Common.DataContracts;
 
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.CallAccounting;

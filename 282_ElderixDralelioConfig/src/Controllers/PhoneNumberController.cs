@@ -10,6 +10,7 @@ using jaltaRen.Framework.Common.Logging;
 using Elderix.DralelioConfig.Services;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching;
+using jaltaRen.Ivr.Common.DataContracts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Lookup;
 using Csla;
