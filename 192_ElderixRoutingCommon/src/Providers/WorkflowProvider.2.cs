@@ -4,6 +4,7 @@ namespace Elderix.Routing.Common.Providers
 
     using System;
     using System.Activities;
+    using Activity = System.Activities.Activity;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.Diagnostics;
@@ -13,18 +14,12 @@ namespace Elderix.Routing.Common.Providers
     using System.Runtime.Remoting.Messaging;
     using System.Threading.Tasks;
     using Activities;
-    using Business;
     using Ccmwa;
     using Configuration;
-    using Destinations;
     using Logging;
-    using global::Elderix.Routing.Common.CiscoCCX;
     using global::Elderix.Routing.Common.Sms;
-    using global::Elderix.Routing.Common.Voice;
-    using global::Elderix.Routing.Common.Voice.MemberCountStatistics;
-    using global::Elderix.Routing.Common.Voice.ServicePaceStatistics;
-    using global::Elderix.Routing.Common.EvdezaDesk;
     using global::Elderix.Routing.Workflow.Common.Media;
+    using global::Elderix.Routing.Workflow.Common.Variable;
     using MassTransit;
     using jaltaRen.Application.Data.RealTime.Statistics;
     using Strings = jaltaRen.Application.Data.Strings;
@@ -39,15 +34,9 @@ namespace Elderix.Routing.Common.Providers
     using jaltaRen.Server.Messaging.Workflow;
     using Reporting;
     using Reporting.Data;
-    using Reporting.Dto.Rest.Response;
     using Newtonsoft.Json.Linq;
-    using Configuration.BusinessObjects.Entity.Configuration;
     using jaltaRen.Monitoring.Client;
-    using Workflow.Common.Media.Extensions;
     using global::Elderix.Routing.Common.WorkflowExtensions;
-    using global::Elderix.Routing.Common.WorkflowMonitoring;
-    using global::Elderix.Routing.Common.WorkflowExtensions.Common;
-    using global::Elderix.Routing.Common.Open;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
     using jaltaRen.Storage.Common.Models;
 
@@ -68,30 +57,30 @@ namespace Elderix.Routing.Common.Providers
                 // An empty workflow name marks the first run for this media record, which is
                 // reported as the workflow; a record that already carries a name is reported as a
                 // subroutine, and its stored name is not overwritten.
-                if (string.IsNullOrEmpty(mediaRecord.GetVariableData<string>(LittleCallVariableNames.cWorkflowName)))
+                if (string.IsNullOrEmpty(mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName)))
                 {
-                    mediaRecord.UpdateVariableData(LittleCallVariableNames.cWorkflowName, workflowName);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.WorkflowName, workflowName);
                     executionType = mWorkflow;
                 }
                 else
                 {
                     // On CciscCcx, only the first named subroutine is recorded; later subroutine
                     // runs leave cSubroutineName unchanged.
-                    if (mediaRecord.GetVariableData<PlatformType>(LittleCallVariableNames.cPlatformType) == PlatformType.CciscCcx && string.IsNullOrEmpty(mediaRecord.GetVariableData<string>(LittleCallVariableNames.cSubroutineName)) && !string.IsNullOrEmpty(workflowName))
+                    if (mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType) == PlatformType.CciscCcx && string.IsNullOrEmpty(mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName)) && !string.IsNullOrEmpty(workflowName))
                     {
-                        mediaRecord.UpdateVariableData(LittleCallVariableNames.cSubroutineName, workflowName);
+                        mediaRecord.UpdateVariableData(SystemVariableConstants.SubroutineName, workflowName);
                     }
                 }
 
                 // add today into here, so any part of workflow can use this variable
-                mediaRecord.UpdateVariableData(LittleCallVariableNames.cToday, DateTime.Now.Date);
+                mediaRecord.UpdateVariableData(SystemVariableConstants.Today, DateTime.Now.Date);
 
                 var workflowParameters = new Dictionary<string, object> { { "MediaRecord", mediaRecord } };
                 var startMessage = string.Format("Starting {0} - Name [{1}] MediaRecord [{2}]", executionType, workflowName, mediaRecord.ToDetailedStringInfo());
                 Logger.Log(Level.Info, startMessage);
                 this.ConversationLog(Level.Info, mediaRecord, startMessage);
 
-                conversationId = mediaRecord.GetVariableData<string>(LittleCallVariableNames.cGlobalCallId);
+                conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
                 workflowApplication = new WorkflowApplication(activity, workflowParameters);
                 // If the id is already in the instance map, the run still continues, but
                 // cWorkflowId on the record is not updated to the new id.
@@ -101,7 +90,7 @@ namespace Elderix.Routing.Common.Providers
                 }
                 else
                 {
-                    mediaRecord.UpdateVariableData(LittleCallVariableNames.cWorkflowId, workflowApplication.Id);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.WorkflowId, workflowApplication.Id);
                 }
 
                 if (mReportingProvider != null)
@@ -111,7 +100,7 @@ namespace Elderix.Routing.Common.Providers
                     if (executionType == mWorkflow)
                     {
                         // set the ReportingId to the workflow application id
-                        var variable = mediaRecord.CreateOrGetRuntimeVariable(LittleCallVariableNames.cReportingId);
+                        var variable = mediaRecord.CreateOrGetRuntimeVariable(SystemVariableConstants.ReportingId);
                         mediaRecord.UpdateVariableData(variable.ID, workflowApplication.Id.ToString(), null);
                     }
                 }
@@ -126,16 +115,16 @@ namespace Elderix.Routing.Common.Providers
                 // success; if they were skipped, callers would never see the run finish.
                 AssociateWorkflowDelegates(workflowType, workflowApplication, workflowStateChangedCallback, completionSource, mediaRecord);
 
-                mediaRecord.UpdateVariableData(LittleCallVariableNames.cWorkflowType, workflowType);
+                mediaRecord.UpdateVariableData(SystemVariableConstants.WorkflowType, workflowType);
 
-                var platformType = mediaRecord.GetVariableData<PlatformType>(LittleCallVariableNames.cPlatformType);
+                var platformType = mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
                 if (mReportingProvider != null)
                 {
                     if (platformType == PlatformType.CciscCcx || platformType == PlatformType.Elderix5000CP)
                     {
                         // Outbound, message-play, sync and download workflows are left out of the
                         // started report; only CciscCcx and Elderix5000CP platforms report at all.
-                        if (!workflowType.IsOutboundType() && workflowType != WorkflowType.MessageUrlPlay && workflowType != WorkflowType.WorkflowSync && workflowType != WorkflowType.DownloadConvQueue)
+                        if (!WorkflowTypeHelper.IsOutboundType(workflowType) && workflowType != WorkflowType.MessageUrlPlay && workflowType != WorkflowType.WorkflowSync && workflowType != WorkflowType.DownloadConvQueue)
                         {
                             mReportingProvider.WorkflowStarted(mediaRecord);
                         }
@@ -185,7 +174,7 @@ namespace Elderix.Routing.Common.Providers
 
                 // Chat and SMS rooms are deleted; all other media types are moved to the
                 // failed-transfer folder.
-                if (workflowType.IsChatType() || workflowType.IsSMSType())
+                if (WorkflowTypeHelper.IsChatType(workflowType) || WorkflowTypeHelper.IsSMSType(workflowType))
                 {
                     SmsHelper.DeleteRoom(conversationId, mCcmwaConnector, mServiceBus, FailedRouteReason.FailedToMoveToQueue, mMessageIndexController, workflowType, false);
                 }
@@ -221,7 +210,7 @@ namespace Elderix.Routing.Common.Providers
             enabledForValidation = false;
 
             // remember the queue is optional
-            Guid queueId = mediaRecord.GetVariableData<Guid>(LittleCallVariableNames.cQueueId);
+            Guid queueId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.Queue);
 
             // find queue by guid, which returns other objects that inherit from QueueBase (phone, email, chat etc)
             var queue = mEntityCache.GetDevice<QueueBase>(queueId);
@@ -242,7 +231,7 @@ namespace Elderix.Routing.Common.Providers
                 // If this is a Callback execution ignore destination queue restrictions when checking if workflow can run
                 oubooundMakeCallToQ = false;
 
-            var workflowType = mediaRecord.GetVariableData<WorkflowType>(LittleCallVariableNames.cWorkflowType);
+            var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             var mediaWorkflow = mConfigProvider.Workflows.Query(workflows => workflows.FirstOrDefault(entity => entity.ID == queue.FKMediaWorkflow));
 
             enabledForValidation = mediaWorkflow != null && mediaWorkflow.EnableValidationRule;
@@ -259,7 +248,7 @@ namespace Elderix.Routing.Common.Providers
             Logger.Log(this, Level.Info, "CanRunMediaWorkflow IsSIPQueue {0} MediaWorkflowRefID {1} IsNotOutboundType {2} IsQueueDND {3} IsQueueClosed {4} NotCallQueuedIsCallback {5} IsInConference {6} ",
                 queue is SIPQueue,
                 queue.FKMediaWorkflow,
-                !workflowType.IsOutboundType(),
+                !WorkflowTypeHelper.IsOutboundType(workflowType),
                 !string.Equals(queueState.QueueStatus, Strings.DoNotDisturbShort, StringComparison.InvariantCultureIgnoreCase),
                 !string.Equals(queueState.QueueStatus, Strings.Closed, StringComparison.InvariantCultureIgnoreCase),
                 !oubooundMakeCallToQ,
@@ -270,7 +259,7 @@ namespace Elderix.Routing.Common.Providers
             // make-call-to-queue, and for conference calls.
             return  queue is SIPQueue &&
                     queue.FKMediaWorkflow != Guid.Empty &&
-                    !workflowType.IsOutboundType() &&
+                    !WorkflowTypeHelper.IsOutboundType(workflowType) &&
                     !string.Equals(queueState.QueueStatus, Strings.DoNotDisturbShort, StringComparison.InvariantCultureIgnoreCase) &&
                     !string.Equals(queueState.QueueStatus, Strings.Closed, StringComparison.InvariantCultureIgnoreCase) &&
                     !oubooundMakeCallToQ &&
@@ -300,7 +289,7 @@ namespace Elderix.Routing.Common.Providers
             try
             {
                 var queued = mEntityCache.GetDevice<QueueBase>(queue);
-                var conversationId = mediaRecord.GetVariableData<string>(LittleCallVariableNames.cGlobalCallId);
+                var conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
 
                 // The in-queue run works on a copy of the record, so the queue, workflow type and
                 // name changes below do not reach the caller's record.
@@ -308,30 +297,30 @@ namespace Elderix.Routing.Common.Providers
 
                 // The names are cleared so that RunWorkflow treats this as a new top-level
                 // workflow run rather than a subroutine.
-                newMediaRecord.UpdateVariableData(LittleCallVariableNames.cSubroutineName, string.Empty);
-                newMediaRecord.UpdateVariableData(LittleCallVariableNames.cWorkflowName, string.Empty);
+                newMediaRecord.UpdateVariableData(SystemVariableConstants.SubroutineName, string.Empty);
+                newMediaRecord.UpdateVariableData(SystemVariableConstants.WorkflowName, string.Empty);
 
-                newMediaRecord.UpdateVariableData(LittleCallVariableNames.cQueueId, queue);
+                newMediaRecord.UpdateVariableData(SystemVariableConstants.Queue, queue);
                 // queued is used without a null check; an unknown queue id throws here and is
                 // wrapped as MediaProviderFailureException.
-                newMediaRecord.UpdateVariableData(LittleCallVariableNames.cQueueReporting, queued.Reporting);
+                newMediaRecord.UpdateVariableData(SystemVariableConstants.QueueReporting, queued.Reporting);
 
-                newMediaRecord.UpdateVariableData(LittleCallVariableNames.cWorkflowType, workflow.Type);
+                newMediaRecord.UpdateVariableData(SystemVariableConstants.WorkflowType, workflow.Type);
 
                 newMediaRecord.CreateOrGetRuntimeVariable("<<IsWorkflowRestarted>>");
 
-                var workflowType = newMediaRecord.GetVariableData<WorkflowType>(LittleCallVariableNames.cWorkflowType);
+                var workflowType = newMediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
 
                 IDisposable smsKeepAliveTask = null;
 
-                if (workflowType.IsEmailType())
+                if (WorkflowTypeHelper.IsEmailType(workflowType))
                 {
                     var queueEntity = mEntityCache.GetDevice<QueueBase>(queue);
 
                     var emailQueue = queueEntity as EmailQueue;
                     if (emailQueue != null)
                     {
-                        newMediaRecord.UpdateVariableData(LittleCallVariableNames.cQueuePrimaryEmailAddress, emailQueue.PrimaryEmailAddress);
+                        newMediaRecord.UpdateVariableData(EmailVariableConstants.QueuePrimaryEmailAddress, emailQueue.PrimaryEmailAddress);
                     }
                     else
                     {
@@ -354,19 +343,19 @@ namespace Elderix.Routing.Common.Providers
                 }
                 else
                 {
-                    if (workflowType.IsOpenMediaType())
+                    if (WorkflowTypeHelper.IsOpenMediaType(workflowType))
                     {
-                        var urls = newMediaRecord.GetVariableData<string >(LittleCallVariableNames.cTargetUri);
+                        var urls = newMediaRecord.GetVariableData<string >(SystemVariableConstants.TargetUri);
 
                         // Each open-media value is written back to itself with the extra true
                         // flag.
-                        newMediaRecord.UpdateVariableData(LittleCallVariableNames.cTargetUri, urls, true);
-                        newMediaRecord.UpdateVariableData(LittleCallVariableNames.cPreviewUrl, newMediaRecord.GetVariableData<string>(LittleCallVariableNames.cPreviewUrl), true);
-                        newMediaRecord.UpdateVariableData(LittleCallVariableNames.cHistoryUrl, newMediaRecord.GetVariableData<string>(LittleCallVariableNames.cHistoryUrl), true);
-                        newMediaRecord.UpdateVariableData(LittleCallVariableNames.cTargetUriEmbedded, newMediaRecord.GetVariableData<string>(LittleCallVariableNames.cTargetUriEmbedded), true);
-                        newMediaRecord.UpdateVariableData(LittleCallVariableNames.cOpenMediaPropertyBag, newMediaRecord.GetVariableData<string>(LittleCallVariableNames.cOpenMediaPropertyBag), true);
+                        newMediaRecord.UpdateVariableData(SystemVariableConstants.TargetUri, urls, true);
+                        newMediaRecord.UpdateVariableData(SystemVariableConstants.PreviewUrl, newMediaRecord.GetVariableData<string>(SystemVariableConstants.PreviewUrl), true);
+                        newMediaRecord.UpdateVariableData(SystemVariableConstants.HistoryUrl, newMediaRecord.GetVariableData<string>(SystemVariableConstants.HistoryUrl), true);
+                        newMediaRecord.UpdateVariableData(SystemVariableConstants.TargetUriEmbedded, newMediaRecord.GetVariableData<string>(SystemVariableConstants.TargetUriEmbedded), true);
+                        newMediaRecord.UpdateVariableData(SystemVariableConstants.OpenMediaPropertyBag, newMediaRecord.GetVariableData<string>(SystemVariableConstants.OpenMediaPropertyBag), true);
                     }
-                    else if (workflowType.IsSMSType())
+                    else if (WorkflowTypeHelper.IsSMSType(workflowType))
                     {
                         //Nudge the room as the queueing process can take a long time.
                         SmsHelper.NudgeRoom(conversationId,mCcmwaConnector);
@@ -375,7 +364,7 @@ namespace Elderix.Routing.Common.Providers
                         // The room is nudged at once and then on every interval while the task
                         // waits in queue; the subscription is disposed when the workflow task
                         // completes.
-                        smsKeepAliveTask = Observable.Interval(keepAliveInterval).Subscribe(i => SmsHelper.NudgeRoomProcess(conversationId, mCcmwaConnector));
+                        smsKeepAliveTask = Observable.Interval(keepAliveInterval).Subscribe(i => SmsHelper.NudgeRoom(conversationId, mCcmwaConnector));
                     }
                 }
 

@@ -2,6 +2,7 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Variable;
 using System;
 using System.Activities;
+using Activity = System.Activities.Activity;
 using System.Activities.Statements;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -30,9 +31,7 @@ using System.ComponentModel.DataAnnotations;
 using Elderix.Routing.Workflow.Common.Realtime;
 using jaltaRen.CallControl.Events;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
-using jaltaRen.MessageManagement.Services.Common;
 using jaltaRen.Storage.Common.Models;
-using MediaType = jaltaRen.Configuration.BusinessObjects.MediaEntities.MediaType;
 
 namespace Elderix.Routing.Common.Providers
 {
@@ -459,7 +458,7 @@ namespace Elderix.Routing.Common.Providers
             {
                 ExecutingWorkflow workflow = mConfigProvider.GetHPiQFromQueue(queue);
                
-                if (workflow == null || workflow.workflowID == Guid.Empty)
+                if (workflow == null || workflow.ID == Guid.Empty)
                 {
                     string msg = $"There was no associated HPiQ workflow for queue [{queue}]. Will not run workflow.";
                     this.ConversationLog(Level.ERROR, mediaRecord, msg);

@@ -18,7 +18,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using Elderix.Routing.Common.Models.RenvoVik.Services;
 
 namespace Elderix.Routing.Common.Providers
 {
@@ -250,22 +249,22 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowElderixCounters
                         .Increment(WorkflowElderixPerformanceCounters.ElderixUnhandledExceptionCount);
                 }
-                else if (workflowType.IsEmailType())
+                else if (WorkflowTypeHelper.IsEmailType(workflowType))
                 {
                     mWorkflowEmailCounters
                         .Increment(WorkflowEmailPerformanceCounters.EmailUnhandledExceptionCount);
                 }
-                else if (workflowType.IsChatType())
+                else if (WorkflowTypeHelper.IsChatType(workflowType))
                 {
                     mWorkflowChatCounters
                         .Increment(WorkflowChatPerformanceCounters.ChatUnhandledExceptionCount);
                 }
-                else if (workflowType.IsOpenMediaType())
+                else if (WorkflowTypeHelper.IsOpenMediaType(workflowType))
                 {
                     mWorkflowOpenMediaCounters
                         .Increment(WorkflowOpenMediaPerformanceCounters.OpenMediaUnhandledExceptionCount);
                 }
-                else if (workflowType.IsSMSType())
+                else if (WorkflowTypeHelper.IsSMSType(workflowType))
                 {
                     mWorkflowSMSCounters
                         .Increment(WorkflowSMSPerformanceCounters.SMSUnhandledExceptionCount);
@@ -307,7 +306,7 @@ namespace Elderix.Routing.Common.Providers
 
                 // The Elderix case here accepts any outbound type, while the branches after it
                 // match exact workflow types.
-                if (platformType == PlatformType.Elderix && workflowType.IsOutboundType())
+                if (platformType == PlatformType.Elderix && WorkflowTypeHelper.IsOutboundType(workflowType))
                 {
                     mWorkflowElderixOutboundCounters.Increment(
                         WorkflowElderixOutboundPerformanceCounters
@@ -340,7 +339,7 @@ namespace Elderix.Routing.Common.Providers
 
                 // The inqueue total covers every inqueue type, but only email and chat have their
                 // own per-media inqueue counters.
-                if (workflowType.IsInqueueType())
+                if (WorkflowTypeHelper.IsInqueueType(workflowType))
                 {
                     mWorkflowTotalInqueueCounters.Increment(
                         WorkflowTotalInqueuePerformanceCounters

@@ -1,6 +1,5 @@
 using MassTransit;
 using Elderix.Routing.Common.Performance;
-using Elderix.Ccmwa.Common.Models;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.Reporting;
@@ -14,8 +13,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.IntelligentQueue.Queues;
-using jaltaRen.Framework.Common.IntelligentQueue.Workflows;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using System;

@@ -184,7 +184,8 @@ namespace jaltaRen.Common
         /// </summary>
         HIGH = 0,
         NORMAL = 5,
-        LOW = 10
+        LOW = 10,
+        Urgent = HIGH // 192 WorkflowProvider's name
     }
 
     public enum CallbackRequestStatus
@@ -270,7 +271,9 @@ namespace jaltaRen.Common
         MaxAttemptsReached, EAMaxAttemptsReached, ClientMaxAttemptsReached, EAClientMaxAttemptsReached,
         AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted,
         // The callback API's reasons.
-        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached
+        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
+        // 192 WorkflowProvider's reason for a callback requeued after its HPiQ workflow failed
+        Error = 131
     }
 
 

@@ -29,6 +29,7 @@ namespace jaltaRen.Lookup
         [StringValue("nb-NO")] Norwegian_Norway = 20,
         [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
         [StringValue("en-US")] USEnglish = English_UnitedStates,
+        [StringValue("en-US")] EnglishUs = English_UnitedStates,
         [StringValue("en-CA")] English_Canada = 22,
         // no language set
         None = 0,

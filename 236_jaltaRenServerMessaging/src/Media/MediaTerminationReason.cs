@@ -9,6 +9,7 @@ namespace jaltaRen.Server.Messaging.Media
         TerminatedLocally,
         Abandoned,
         Junk,
-        NoReply
+        NoReply,
+        Aborted = 5 // the media's workflow was aborted (192 WorkflowProvider)
     }
 }

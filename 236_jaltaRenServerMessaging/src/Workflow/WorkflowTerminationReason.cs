@@ -7,6 +7,7 @@ namespace jaltaRen.Server.Messaging.Workflow
     {
         Unknown = 0,
         Completed,
-        Aborted
+        Aborted,
+        NaturalConclusion = Completed // 192 WorkflowProvider's name
     }
 }

@@ -31,6 +31,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     CollabspeakExtension = 25,
     // Names the routing service gives the VWM port types.
     RequestAndMessage = VwmRad, Messaging = VwmMessaging, Outbound = VwmOutbound, UIQ = VwmUpiq, UPiQPort = VwmUpiq,
-    HPIQ = VwmHPiQ, HelpPort = VwmHPiQ
+    HPIQ = VwmHPiQ, HelpPort = VwmHPiQ, HPiQPort = VwmHPiQ
   }
 }

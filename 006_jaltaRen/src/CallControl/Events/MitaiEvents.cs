@@ -603,6 +603,8 @@ namespace jaltaRen.CallControl.Events
         ItemTransferred = Redirected,
         // an item handed on by an (external) agent transfer (045 RouteActivity)
         Agent = 19,
+        // 192 WorkflowProvider's names: an HPiQ workflow ended by its blind transfer out, and one that broke off
+        Blind = Redirected, InvalidCallFlow = Failed,
 	}
 
 	public enum OutServiceCause

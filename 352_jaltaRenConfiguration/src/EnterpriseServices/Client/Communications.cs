@@ -74,6 +74,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications {
         /// DownloadContentType is therefore WorflowFile, not None.
         /// </summary>
         None,
+        
+        // 192 ClientSync's and WorkflowProvider's names
+        Workflow = WorflowFile, Prompt = PromptFile, Workflows = WorkflowFolder,
     }
 }
 

@@ -27,7 +27,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // the routing activities' names: the MiVoice PBX (Elderix) platform, and two platforms the list lacks
         MiVoice = Elderix, NonObvam = Elderix, ZENVAFEN = Elderix,
         OmniEdge = 10,
-        WhatsApp = 11
+        WhatsApp = 11,
+        // the routing service's names: two platforms the list lacks
+        Ems = Elderix, Sip = SIP, CciscCcx = 12, Elderix5000CP = 13
     }
 
     public enum WorkflowType
@@ -190,6 +192,17 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // the routing activities' names
         InboundAudio = Voice, Callback = VoiceCallback, CallMeBack = CallbackInbound, OutgoingCall = OutboundCallRouting,
         Chat = ChatInbound, Email = EmailInbound, SMS = SMSInbound, EmailInboundQueue = EmailInqueue,
-        EmailInboundQueueV2 = 177
+        EmailInboundQueueV2 = 177,
+        // the routing service's (192 WorkflowProvider) names
+        Inbound = Voice, OutboundCall = VoiceOutbound, SendSMS = SMSOutbound, IncomingSipCall = VoiceInbound,
+        AcdAgent = Agent, AcdCallback = Callback, AcdEmailInbound = EmailInbound, AcdChatInbound = ChatInbound,
+        AcdOpenMediaInbound = OpenMediaInbound, AcdSMSInbound = SMSInbound, AcdEmailOutbound = EmailOutbound,
+        AcdChatOutbound = ChatOutbound, AcdOpenMediaOutbound = OpenMediaOutbound, AcdSMSOutbound = SMSOutbound,
+        AcdEmailInqueue = EmailInqueue, AcdChatInqueue = ChatInqueue, AcdOpenMediaInqueue = OpenMediaInqueue,
+        // and its workflow kinds that the list lacks
+        AcdAgentOutbound = 178, AcdDcrEmailOutbound = 179, AcdTemplateEmailOutbound = 180, MessageUrlPlay = 181,
+        WorkflowSync = 182, DownloadConvQueue = 183, OutboundMakeCallToQueue = 184, BotQueue = 185, AnnouncementEvent = 186,
+        BlockedCallerEvent = 187, AgentOutboundIvrWorkflow = 188, AgentOutboundMakeCallToQueue = 189,
+        AgentOutboundMakeCallToQueueEvent = 190, CustomerTransferComingFromWorkflow = 191, CustomerTransferPortalWorkflow = 192
     }
 }

@@ -34,5 +34,6 @@ namespace jaltaRen.Storage.Common.Models
         Drafts = Draft,
         Deleted = DeletedEmail,
         FailedTransfers = FailedRoute,
+        FailedTransferInsertionToQueue = FailedRoute, Routing = FailedRoute, // 192 WorkflowProvider's names
     }
 }

@@ -22,6 +22,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
     /// <summary>
     /// Status equal to 3
     /// </summary>
-    Offline = 3
+    Offline = 3,
+    InProgress = Downloading // 192 ClientSync's name
   };
 }
