@@ -6,6 +6,7 @@ using System.Data;
 using System.Text.RegularExpressions;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Common.WorkflowExtensions;
 using jaltaRen.Configuration.BusinessObjects;
 using Csla;
 using DBActionType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType;

@@ -233,7 +233,7 @@ namespace Elderix.Routing.Common.SyncFiles
             String ext = Path.GetExtension(promptName);
             if (String.IsNullOrEmpty(ext))
             {
-                if (promptRecording.PromptType == Prompt.PromptTypes.SSMLFile)
+                if (promptRecording.PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.SSMLFile)
                     promptName += ".ssml";
                 else
                     promptName += ".wav";

@@ -56,6 +56,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
         Rss,
         SugarCrm,
         Xero,
+        // data sources that test their own connection (192 DatabaseExtension, 045 QuerySettings)
+        Cassandra, EZPower,
     }
 
     /// <summary>

@@ -96,7 +96,10 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// An agent's greeting recording.
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("AgentGreeting")]
-        AgentGreeting = 10
+        AgentGreeting = 10,
+        // a recording kept as SSML text, synced as .ssml (192 ClientSyncProvider)
+        [jaltaRen.Framework.Common.StringValue("SSMLFile")]
+        SSMLFile = 20
     }
 
     public interface IPrompt
