@@ -186,7 +186,8 @@ namespace jaltaRen.Common
         NORMAL = 5,
         LOW = 10,
         // the routing service's level for abandoned-call callbacks, between HIGH and NORMAL
-        Two = 2
+        Two = 2,
+        Urgent = HIGH // 192 WorkflowProvider's name
     }
 
     public enum CallbackRequestStatus
@@ -274,7 +275,9 @@ namespace jaltaRen.Common
         // The callback API's reasons.
         Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
         // The routing service's names: a caller who hangs up with a callback set abandons the call.
-        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1
+        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1,
+        // 192 WorkflowProvider's reason for a callback requeued after its HPiQ workflow failed
+        Error = PartialComplete + 1
     }
 
 
