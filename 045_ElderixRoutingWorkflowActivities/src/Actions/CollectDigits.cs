@@ -21,6 +21,8 @@ using System.Runtime.InteropServices;
 using Elderix.Routing.Workflow.Common.Speech;
 using System.Activities.XamlIntegration;
 using System.Xml.Serialization;
+using Activity = System.Activities.Activity;
+using ActivityContext = System.Activities.ActivityContext;
 
 
 namespace Elderix.Routing.Workflow.Activities.Actions {
@@ -300,6 +302,41 @@ namespace Elderix.Routing.Workflow.Activities.Actions {
         [System.ComponentModel.BrowsableAttribute(false)]
         public string GetLanguage() {
             return "C#";
+        }
+    }
+
+    /// <summary>
+    /// The compiled-expression half of CollectDigits: the expressions of its XAML body and their
+    /// typed data contexts are not in the tree (CollectDigits.2/.4/.5.cs hold fragments of them,
+    /// without the base contexts and most of the 131 expressions), so no expression is compiled
+    /// here: the runtime reports the body's expressions as uncompiled.
+    /// </summary>
+    public partial class CollectDigits
+    {
+        public bool CanExecuteExpression(string expressionText, bool isReference, System.Collections.Generic.IList<LocationReference> locations, out int expressionId)
+        {
+            expressionId = -1;
+            return false;
+        }
+
+        public object InvokeExpression(int expressionId, System.Collections.Generic.IList<Location> locations)
+        {
+            return null;
+        }
+
+        public object InvokeExpression(int expressionId, System.Collections.Generic.IList<LocationReference> locations, ActivityContext activityContext)
+        {
+            return null;
+        }
+
+        public System.Collections.Generic.IList<string> GetRequiredLocations(int expressionId)
+        {
+            return null;
+        }
+
+        public System.Linq.Expressions.Expression GetExpressionTreeForExpression(int expressionId, System.Collections.Generic.IList<LocationReference> locationReferences)
+        {
+            return null;
         }
     }
 }
