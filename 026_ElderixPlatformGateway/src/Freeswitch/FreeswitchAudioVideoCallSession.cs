@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
+using Elderix.PlatformGateway.Freeswitch.FSSocket;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Speech;
 using Elderix.Routing.Workflow.Common.Speech;
@@ -24,6 +25,15 @@ namespace Elderix.PlatformGateway.Freeswitch
     public class FreeswitchAudioVideoCallSession : IAudioVideoCallSession
     {
         private readonly ConcurrentDictionary<string, string> mTags = new ConcurrentDictionary<string, string>();
+
+        public FreeswitchAudioVideoCallSession(FSSocketPlatformConnection connection, bool enableMediaByPass)
+        {
+            Connection = connection;
+            MediaByPass = enableMediaByPass;
+        }
+
+        /// <summary>The event-socket connection to the switch that carries this call.</summary>
+        public FSSocketPlatformConnection Connection { get; }
 
         public string CallId { get; set; }
 
@@ -194,8 +204,20 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         public virtual Task Transfer(string destination, string destinationCallId, Elderix.Routing.Workflow.Common.Media.TransferTypes type, string ringtone, int timeoutMs)
         {
+            return TransferCall(destination, destinationCallId, type, ringtone, TimeSpan.FromMilliseconds(timeoutMs));
+        }
+
+        /// <summary>Bridges the call to the destination; answers the leg to track.</summary>
+        protected virtual Task<string> TransferCall(string destination, string destinationCallId, Elderix.Routing.Workflow.Common.Media.TransferTypes type, string ringback, TimeSpan timeout)
+        {
             OtherPartyCallId = destinationCallId;
-            return Task.CompletedTask;
+            return Task.FromResult(destinationCallId);
+        }
+
+        /// <summary>The leg a transfer moves: this call's own.</summary>
+        public virtual string GetCallIdToTransfer()
+        {
+            return CallId;
         }
 
         public virtual Task Hold(string holdingCallLeg, string deviceActionPerformer)

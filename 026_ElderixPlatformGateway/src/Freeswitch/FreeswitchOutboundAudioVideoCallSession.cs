@@ -1,6 +1,5 @@
 using Elderix.PlatformGateway.Common;
 using Elderix.PlatformGateway.Freeswitch.FSSocket;
-using Elderix.PlatformGateway.Freeswitch.Util;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.Framework.Common.Logging;
 using System;

@@ -1,4 +1,3 @@
-using jaltaRen.Configuration.BusinessObjects.Platform;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Net.Sockets;
 using System;

@@ -1035,9 +1035,9 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                         {
                             FreeSwitchEventProcessor eventProcessor = new FreeSwitchEventProcessor(freeswitchRawEvent.Item1);
                             ConversationEvent evt = eventProcessor.GetFsEvent();
-                            // MEDIA_STATE events whose audio state is NULL are dropped here and
+                            // MEDIA_STATE events whose audio state is NOT_SET are dropped here and
                             // never reach subscribers.
-                            if (evt != null && evt.EventType == EventType.MEDIA_STATE && evt.AudioMediaState == AudioMediaState.NULL) continue;
+                            if (evt != null && evt.EventType == EventType.MEDIA_STATE && evt.AudioMediaState == AudioMediaStatus.NOT_SET) continue;
                             NotifySubscribers(evt, freeswitchRawEvent.Item2);
                         }
                         else

@@ -342,6 +342,12 @@ namespace Elderix.PlatformGateway.Messaging
         QueuedOnAgent = 163,
         InitialCalleeAnsweredOtherCall = 164,
         VoiceTransferInitiatedOnAgentLeg = 165,
+        // the recognition causes the FreeSWITCH connection waits on
+        SUCCESS_SPEECH = RecognitionSuccessCause,
+        NO_INPUT = RecognitionNoInputCause,
+        RECOGNIZER_ERROR = RecognitionErrorCause,
+        RECOGNIZE_STOPPED = StopCause,
+        PREMATURE_SPEECH = RecognitionStartCause,
     }
 
     public enum EventType
@@ -423,6 +429,12 @@ namespace Elderix.PlatformGateway.Messaging
         Disconnected = 61,
         DetectSpeech = 62,
         CONNECTED = Established,
+        // the FreeSWITCH connection's names
+        MEDIA_STATE = MediaCallQualityChanged,
+        RECOGNITION_COMPLETE = DetectSpeech,
+        MRCP_OPEN_RESPONSE_RECEIVED = Event,
+        EVENT_DAYLIGHT_SAVING_NOTIFICATION = Timestamp,
+        GATEWAY_CONNECTION_FAILURE = 63,
     }
 
     public enum HangupCause
@@ -489,5 +501,7 @@ namespace Elderix.PlatformGateway.Messaging
         RealTime = 3,
         Online = Connected,
         Offline = Disconnected,
+        READY = Connected,
+        ERROR = Disconnected,
     }
 }
