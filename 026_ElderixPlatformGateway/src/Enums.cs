@@ -7,6 +7,7 @@ namespace Elderix.PlatformGateway
         BChannel,
         AgentAndCustomer = Both,
         Agent = BChannel,
+        MCC = AChannel,
         None = 3,
     }
 

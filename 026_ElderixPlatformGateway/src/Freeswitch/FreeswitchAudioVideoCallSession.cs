@@ -6,11 +6,14 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
+using Elderix.PlatformGateway.Common;
 using Elderix.PlatformGateway.Freeswitch.FSSocket;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Speech;
+using Elderix.PlatformGateway.Utils;
 using Elderix.Routing.Workflow.Common.Speech;
 using Elderix.Routing.Workflow.Common.Telephony;
+using jaltaRen.Framework.Common.Logging;
 
 namespace Elderix.PlatformGateway.Freeswitch
 {
@@ -220,6 +223,63 @@ namespace Elderix.PlatformGateway.Freeswitch
             return CallId;
         }
 
+        /// <summary>True while a transfer runs: the call plays no prompt.</summary>
+        public bool DisableMediaPlayback { get; set; }
+
+        protected void Log(Level level, string format, params object[] args)
+        {
+            Logger.Log(this, level, format, args);
+        }
+
+        /// <summary>Actions need a live call.</summary>
+        protected bool CheckState()
+        {
+            return !string.IsNullOrEmpty(CallId) && CallState != DeviceState.HANGUP;
+        }
+
+        protected static bool IsRingingOrEstablished(DeviceState state)
+        {
+            return state == DeviceState.Ringing || state == DeviceState.Established;
+        }
+
+        /// <summary>Ends the leg on the switch with the cause; true once the switch has taken the command.</summary>
+        protected bool WaitForHangUp(string callId, HangupCause cause)
+        {
+            string switchCause = cause == HangupCause.OriginatorCancel ? "ORIGINATOR_CANCEL" : cause == HangupCause.CallRejected ? "CALL_REJECTED" : "NORMAL_CLEARING";
+            bool done = FSHelper.GetReturnCode(Connection.ExecuteApi("uuid_kill", callId + " " + switchCause).SerializedData) == RETURN_CODE.SUCCESS;
+            if (done && callId == CallId)
+            {
+                CallState = DeviceState.HANGUP;
+            }
+            return done;
+        }
+
+        /// <summary>Cancels the leg that brought this call into the conference.</summary>
+        protected void OriginateCancel()
+        {
+            WaitForHangUp(ConferencingCallId, HangupCause.OriginatorCancel);
+        }
+
+        /// <summary>Moves the leg to a dialplan destination ("exten XML context") on the switch.</summary>
+        protected void TransferInternally(string callId, string destination, Elderix.Routing.Workflow.Common.Media.TransferTypes type, string ringtone, int timeoutMs)
+        {
+            if (!string.IsNullOrEmpty(ringtone))
+            {
+                Connection.SetVariable("transfer_ringback " + ringtone, callId);
+            }
+            Connection.ExecuteApi("uuid_transfer", callId + " " + destination);
+        }
+
+        /// <summary>The caller's number, without its sip: scheme and host, as the caller id of the legs this call opens.</summary>
+        protected void FormatCallerIDNumber()
+        {
+            string number = (FromUri ?? string.Empty).Replace("sip:", string.Empty).Split('@')[0];
+            if (number.Length > 0)
+            {
+                Connection.SetVariable("effective_caller_id_number " + number, CallId);
+            }
+        }
+
         public virtual Task Hold(string holdingCallLeg, string deviceActionPerformer)
         {
             ActionPerformerDN = deviceActionPerformer;
@@ -295,6 +355,11 @@ namespace Elderix.PlatformGateway.Freeswitch
         }
 
         public virtual Task StartMusicOnHold()
+        {
+            return StartMusicOnHold(AudioPlaybackChannel.Agent);
+        }
+
+        public virtual Task StartMusicOnHold(AudioPlaybackChannel channel)
         {
             HoldMusicEnabled = !CancelMoh;
             return Task.CompletedTask;

@@ -111,7 +111,8 @@ namespace Elderix.Routing.Workflow.Common.Media
         /// <summary>
         /// Single step transfer: the blind transfer under its other version's name
         /// </summary>
-        SingleStepTransfer = Blind
+        SingleStepTransfer = Blind,
+        BLIND = Blind
     }
 
     /// <summary>

@@ -133,6 +133,8 @@ namespace Elderix.PlatformGateway.Messaging
         AGENT = 26,
         SIP = 27,
         SYSTEM = 28,
+        MCC = AGENT,
+        DeviceIdServer = 29,
     }
 
     /// <summary>
@@ -348,6 +350,11 @@ namespace Elderix.PlatformGateway.Messaging
         RECOGNIZER_ERROR = RecognitionErrorCause,
         RECOGNIZE_STOPPED = StopCause,
         PREMATURE_SPEECH = RecognitionStartCause,
+        // the switch's hangup causes the outbound call session reads (as the event processor maps them)
+        Decline = CallRejectedCause,
+        Destination_Out_Of_Order = destOutOfOrder,
+        No_User_Response = FWConflictObjectSecondary,
+        Network_Out_Of_Order = networkOutOfOrder,
     }
 
     public enum EventType
@@ -435,6 +442,7 @@ namespace Elderix.PlatformGateway.Messaging
         MRCP_OPEN_RESPONSE_RECEIVED = Event,
         EVENT_DAYLIGHT_SAVING_NOTIFICATION = Timestamp,
         GATEWAY_CONNECTION_FAILURE = 63,
+        OfferedConference = 64,
     }
 
     public enum HangupCause
