@@ -22,5 +22,18 @@ namespace jaltaRen.Tests.Routing
             Assert.Equal("j-42", ev.BgApiResponse.JobID);
             Assert.Equal(expected, ev.BgApiResponse.JobStatus);
         }
+
+        /// <summary>
+        /// A caller starting to speak must reach the connection's speech detection as the event it waits
+        /// on, with the cause that keeps it waiting (not a recognition failure).
+        /// </summary>
+        [Fact]
+        public void Begin_speaking_keeps_speech_detection_waiting()
+        {
+            var ev = new FreeSwitchEventProcessor("Event-Name: DETECTED_SPEECH\nSpeech-Type: begin-speaking\nUnique-ID: c-1\n").GetFsEvent();
+
+            Assert.Equal(EventType.RECOGNITION_COMPLETE, ev.EventType);
+            Assert.Equal(EventCause.PREMATURE_SPEECH, ev.Cause);
+        }
     }
 }
