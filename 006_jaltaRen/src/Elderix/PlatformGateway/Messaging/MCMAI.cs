@@ -133,6 +133,8 @@ namespace Elderix.PlatformGateway.Messaging
         AGENT = 26,
         SIP = 27,
         SYSTEM = 28,
+        MCC = AGENT,
+        DeviceIdServer = 29,
     }
 
     /// <summary>
@@ -342,6 +344,17 @@ namespace Elderix.PlatformGateway.Messaging
         QueuedOnAgent = 163,
         InitialCalleeAnsweredOtherCall = 164,
         VoiceTransferInitiatedOnAgentLeg = 165,
+        // the recognition causes the FreeSWITCH connection waits on
+        SUCCESS_SPEECH = RecognitionSuccessCause,
+        NO_INPUT = RecognitionNoInputCause,
+        RECOGNIZER_ERROR = RecognitionErrorCause,
+        RECOGNIZE_STOPPED = StopCause,
+        PREMATURE_SPEECH = RecognitionStartCause,
+        // the switch's hangup causes the outbound call session reads (as the event processor maps them)
+        Decline = CallRejectedCause,
+        Destination_Out_Of_Order = destOutOfOrder,
+        No_User_Response = FWConflictObjectSecondary,
+        Network_Out_Of_Order = networkOutOfOrder,
     }
 
     public enum EventType
@@ -423,6 +436,13 @@ namespace Elderix.PlatformGateway.Messaging
         Disconnected = 61,
         DetectSpeech = 62,
         CONNECTED = Established,
+        // the FreeSWITCH connection's names
+        MEDIA_STATE = MediaCallQualityChanged,
+        RECOGNITION_COMPLETE = DetectSpeech,
+        MRCP_OPEN_RESPONSE_RECEIVED = Event,
+        EVENT_DAYLIGHT_SAVING_NOTIFICATION = Timestamp,
+        GATEWAY_CONNECTION_FAILURE = 63,
+        OfferedConference = 64,
     }
 
     public enum HangupCause
@@ -489,5 +509,7 @@ namespace Elderix.PlatformGateway.Messaging
         RealTime = 3,
         Online = Connected,
         Offline = Disconnected,
+        READY = Connected,
+        ERROR = Disconnected,
     }
 }
