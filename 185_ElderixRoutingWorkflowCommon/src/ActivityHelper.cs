@@ -648,7 +648,7 @@ namespace Elderix.Routing.Workflow.Common
             return rEntity;
         }
 
-        public static Guid GetCallBackRefID(Media.IMediaRecord mediaRecord)
+        public static Guid GetCallBackRefID(this Media.IMediaRecord mediaRecord)
         {
             Guid lResult = Guid.Empty;
 

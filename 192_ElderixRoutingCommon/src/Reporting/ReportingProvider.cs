@@ -17,6 +17,7 @@ using Elderix.Routing.Common.Reporting.Voice.Callbacks;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
+using Elderix.Routing.Workflow.Common.Variable;
 using jaltaRen.Application.Data.Proxy;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
@@ -144,7 +145,7 @@ namespace Elderix.Routing.Common.Reporting
                 string key = GetKey(mediaRecord);
                 string globalContactId = GetConversationId(mediaRecord);
 
-                string workflowName = mediaRecord.GetVariableData<string>(WorkflowVariables.WorkflowName);
+                string workflowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
                 var callFlowDeviceRefId = Guid.Empty;
                 // The reference id is taken from a callflow with this workflow name, then from a
                 // subroutine with that name, and otherwise stays Guid.Empty.
@@ -169,12 +170,12 @@ namespace Elderix.Routing.Common.Reporting
                     StartConditionDateTime = dateTimeNow.DateTime,
                     WorkflowRefId = callFlowDeviceRefId,
                     WorkflowName = workflowName,
-                    NodeId = mediaRecord.GetVariableData<int>(WorkflowVariables.NodeId),
+                    NodeId = mediaRecord.GetVariableData<int>(SystemVariableConstants.NodeId),
                     GlobalContactID = globalContactId,
                     BranchSystemName = branchSystemName,
                     BranchFriendlyName = branchFriendlyName.Length > 100 ? branchFriendlyName.Substring(0, 100) : branchFriendlyName,
                     BranchResult = maskDigitResult ? "********" : digitsPressed,
-                    SubroutineName = mediaRecord.GetVariableData<string>(WorkflowVariables.SubroutineName),
+                    SubroutineName = mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName),
                     IsTerminatedByWorkflow = true,
                     IsDirty = true,
                     RepeatCount = -1
@@ -225,8 +226,8 @@ namespace Elderix.Routing.Common.Reporting
 
                 string key = GetKey(mediaRecord);
 
-                string workflowName = mediaRecord.GetVariableData<string>(WorkflowVariables.WorkflowName);
-                string subroutineName = mediaRecord.GetVariableData<string>(WorkflowVariables.SubroutineName);
+                string workflowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
+                string subroutineName = mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName);
 
                 if (IsConditionReportingExists(key))
                 {
@@ -258,8 +259,8 @@ namespace Elderix.Routing.Common.Reporting
 
                 string key = GetKey(mediaRecord);
 
-                string workflowName = mediaRecord.GetVariableData<string>(WorkflowVariables.WorkflowName);
-                string subroutineName = mediaRecord.GetVariableData<string>(WorkflowVariables.SubroutineName);
+                string workflowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
+                string subroutineName = mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName);
 
                 if (IsConditionReportingExists(key))
                 {
@@ -308,8 +309,8 @@ namespace Elderix.Routing.Common.Reporting
 
                 string key = GetKey(mediaRecord);
 
-                string workflowName = mediaRecord.GetVariableData<string>(WorkflowVariables.WorkflowName);
-                string subroutineName = mediaRecord.GetVariableData<string>(WorkflowVariables.SubroutineName);
+                string workflowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
+                string subroutineName = mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName);
 
                 if (IsConditionReportingExists(key))
                 {
@@ -362,10 +363,10 @@ namespace Elderix.Routing.Common.Reporting
                 DateTimeOffset dateTimeNow = DateTimeOffset.Now;
                 string key = GetKey(mediaRecord);
                 string ticketId = GetConversationId(mediaRecord);
-                workflowName = mediaRecord.GetVariableData<string>(WorkflowVariables.WorkflowName);
-                WorkflowType workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariables.WorkflowType);
-                PlatformType platformType = mediaRecord.GetVariableData<PlatformType>(WorkflowVariables.PlatformType);
-                string subroutineName = mediaRecord.GetVariableData<string>(WorkflowVariables.SubroutineName);
+                workflowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
+                WorkflowType workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
+                PlatformType platformType = mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
+                string subroutineName = mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName);
 
                 if (string.IsNullOrWhiteSpace(description))
                 {
@@ -546,14 +547,14 @@ namespace Elderix.Routing.Common.Reporting
         {
             try
             {
-                string workflowName = mediaRecord.GetVariableData<string>(WorkflowVariables.WorkflowName);
+                string workflowName = mediaRecord.GetVariableData<string>(SystemVariableConstants.WorkflowName);
 
-                int nodeId = mediaRecord.GetVariableData<int>(WorkflowVariables.NodeId);
+                int nodeId = mediaRecord.GetVariableData<int>(SystemVariableConstants.NodeId);
 
                 string ticketId = GetConversationId(mediaRecord);
 
-                string ani = mediaRecord.GetVariableData<string>(WorkflowVariables.Ani);
-                string globalCallId = mediaRecord.GetVariableData<string>(WorkflowVariables.GlobalCallId);
+                string ani = mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani);
+                string globalCallId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
 
                 if (string.IsNullOrEmpty(ticketId))
                 {
@@ -561,11 +562,11 @@ namespace Elderix.Routing.Common.Reporting
                     return;
                 }
 
-                string huntGroup = mediaRecord.GetVariableData<string>(WorkflowVariables.HuntGroup);
-                WorkflowType workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariables.WorkflowType);
-                PlatformType platformType = mediaRecord.GetVariableData<PlatformType>(WorkflowVariables.PlatformType);
+                string huntGroup = mediaRecord.GetVariableData<string>(SystemVariableConstants.HuntGroup);
+                WorkflowType workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
+                PlatformType platformType = mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
                 // OCS contacts have no call-control id, so an empty string is stored for them.
-                string callControlId = platformType == PlatformType.OCS ? string.Empty : mediaRecord.GetVariableData<string>(WorkflowVariables.TicketId);
+                string callControlId = platformType == PlatformType.OCS ? string.Empty : mediaRecord.GetVariableData<string>(SystemVariableConstants.TicketId);
 
                 // Only the first WorkflowStarted for a ticket creates and fills the record. Later
                 // calls for the same ticket only log the existing record.
@@ -587,7 +588,7 @@ namespace Elderix.Routing.Common.Reporting
                         }
                     }
 
-                    string endpoint = mediaRecord.GetVariableData<string>(WorkflowVariables.EndpointSipAddress);
+                    string endpoint = mediaRecord.GetVariableData<string>(VoiceVariableConstants.EndpointSipAddress);
 
                     if (!string.IsNullOrEmpty(endpoint))
                     {
@@ -840,18 +841,18 @@ namespace Elderix.Routing.Common.Reporting
         {
             try
             {
-                var callbackRefId = mediaRecord.GetVariableData<Guid>(WorkflowVariables.CallbackReferenceId);
+                var callbackRefId = mediaRecord.GetVariableData<Guid>(VoiceVariableConstants.CallbackReferenceId);
                 if (callbackRefId != Guid.Empty)
                 {
-                    var nodeId = mediaRecord.GetVariableData<int>(WorkflowVariables.NodeId);
+                    var nodeId = mediaRecord.GetVariableData<int>(SystemVariableConstants.NodeId);
                     string globalCallId = GetConversationId(mediaRecord);
                     if (string.IsNullOrEmpty(globalCallId))
                     {
                         return;
                     }
 
-                    var destination = mediaRecord.GetVariableData<string>(WorkflowVariables.CallbackDestination);
-                    var callbackCurrentAttemptsAgent = mediaRecord.GetVariableData<int>(WorkflowVariables.CallbackCurrentAttemptsAgent);
+                    var destination = mediaRecord.GetVariableData<string>(VoiceVariableConstants.CallbackDestination);
+                    var callbackCurrentAttemptsAgent = mediaRecord.GetVariableData<int>(VoiceVariableConstants.CallbackCurrentAttemptsAgent);
                     MediaServerBase mediaServer = mConfigProvider.MediaServers.Query(mediaServers => mediaServers.FirstOrDefault(n => n.NodeID == nodeId));
                     DateTime mediaServerTime = mRealtimeProvider.ProviderManager.GetMediaServerTimeProvider().GetTimeFor(mediaServer.ID);
 
@@ -999,7 +1000,7 @@ namespace Elderix.Routing.Common.Reporting
 
                 Logger.Log(Level.INFO, LoggingTokens.Reporting, "CallbackAnswered - CallBackReportingData: {0}", mCallbackQueueReportingDataRequest[globalCallId]);
 
-                Guid connectedAgentId = mediaRecord.GetVariableData<Guid>(WorkflowVariables.AgentId);
+                Guid connectedAgentId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.AgentId);
                 // A callback agent event is matched only when it is the last one queued for this
                 // call and belongs to the agent who answered.
                 var agentEvent = mCallbackAgentEventReportingDataRequest[globalCallId].LastOrDefault();
@@ -1021,7 +1022,7 @@ namespace Elderix.Routing.Common.Reporting
                     agentEvent.DateTimeUTC = DateTime.Now.ToUniversalTime();
                     agentEvent.Answered = true;
 
-                    var nodeId = mediaRecord.GetVariableData<int>(WorkflowVariables.NodeId);
+                    var nodeId = mediaRecord.GetVariableData<int>(SystemVariableConstants.NodeId);
                     MediaServerBase mediaServer = mConfigProvider.MediaServers.Query(mediaServers => mediaServers.FirstOrDefault(n => n.NodeID == nodeId));
                     DateTime mediaServerTime = mRealtimeProvider.ProviderManager.GetMediaServerTimeProvider().GetTimeFor(mediaServer.ID);
 
@@ -1038,9 +1039,9 @@ namespace Elderix.Routing.Common.Reporting
         {
             try
             {
-                Guid agentId = mediaRecord.GetVariableData<Guid>(WorkflowVariables.AgentId);
+                Guid agentId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.AgentId);
                 string globalCallId = GetConversationId(mediaRecord);
-                int nodeId = mediaRecord.GetVariableData<int>(WorkflowVariables.NodeId);
+                int nodeId = mediaRecord.GetVariableData<int>(SystemVariableConstants.NodeId);
 
                 Agent agent = mConfigProvider.Agents.Query(ags => ags.FirstOrDefault(a => a.ID == agentId));
 
@@ -1209,7 +1210,7 @@ namespace Elderix.Routing.Common.Reporting
                     return;  // callback request has been submitted, do not submit or update callback again
                 }
 
-                CallbackRequestReason reason = mediaRecord.GetVariableData<CallbackRequestReason>(WorkflowVariables.CallbackReasonCode);
+                CallbackRequestReason reason = mediaRecord.GetVariableData<CallbackRequestReason>(VoiceVariableConstants.CallbackReasonCode);
                 // If the reason is still in progress, the agent hung up without finishing. The
                 // request is requeued as UnknownNotInPBX, and that becomes the reason reported
                 // below.
@@ -1218,13 +1219,13 @@ namespace Elderix.Routing.Common.Reporting
                     Logger.Log(Level.WARN, LoggingTokens.Reporting, "{0} - Callback Request - Agent hang up without pressing DTMF - Requeuing callback request.", this);
                     try
                     {
-                        var callbackDurationInMinutes = mediaRecord.GetVariableData<int>(WorkflowVariables.CallbackNextRequestInMinutes);
+                        var callbackDurationInMinutes = mediaRecord.GetVariableData<int>(VoiceVariableConstants.CallbackNextRequestInMinutes);
 
                         tblAction_VWM_CallbackRequest cbRequest = CallbackApiProxy.Get(callback);
                         cbRequest.Reason = CallbackRequestReason.UnknownNotInPBX;
                         reason = cbRequest.Reason.Value;
                         cbRequest.RequestTimeExpirationDuration = callbackDurationInMinutes;
-                        cbRequest.AttemptedCallsClient = mediaRecord.GetVariableData<int>(WorkflowVariables.CallbackMaxAttemptsClient);
+                        cbRequest.AttemptedCallsClient = mediaRecord.GetVariableData<int>(VoiceVariableConstants.CallbackMaxAttemptsClient);
 
                         // The returned task is not awaited. Publish failures and timeouts are not
                         // seen here, and the reporting below goes ahead either way.
@@ -1264,15 +1265,15 @@ namespace Elderix.Routing.Common.Reporting
             {
                 if (callback != Guid.Empty)
                 {
-                    if (tblAction_VWM_CallbackRequest.IsInProgress(mediaRecord.GetVariableData<CallbackRequestReason>(WorkflowVariables.CallbackReasonCode)))
+                    if (tblAction_VWM_CallbackRequest.IsInProgress(mediaRecord.GetVariableData<CallbackRequestReason>(VoiceVariableConstants.CallbackReasonCode)))
                     {
                         Logger.Log(Level.WARN, LoggingTokens.Reporting, "{0} - Callback Request - Call delivered to agent while on HPIQ call back setup. So Cancelling this callback", this);
 
                         // The reference and reason on the media record are cleared before
                         // resubmitting, so a later UpdateAndSubmitCallbackRecord sees Guid.Empty
                         // and returns without requeuing this callback.
-                        mediaRecord.UpdateVariableData(WorkflowVariables.CallbackReferenceId, Guid.Empty);
-                        mediaRecord.UpdateVariableData(WorkflowVariables.CallbackReasonCode, CallbackRequestReason.CompletedByAgent);
+                        mediaRecord.UpdateVariableData(VoiceVariableConstants.CallbackReferenceId, Guid.Empty);
+                        mediaRecord.UpdateVariableData(VoiceVariableConstants.CallbackReasonCode, CallbackRequestReason.CompletedByAgent);
                         try
                         {
                             tblAction_VWM_CallbackRequest cbRequest = CallbackApiProxy.Get(callback);
@@ -1302,7 +1303,7 @@ namespace Elderix.Routing.Common.Reporting
             Token token = LoggingTokens.GetRedirectToken(mediaRecord);
             try
             {
-                var destination = mediaRecord.GetVariableData<string>(WorkflowVariables.CallbackDestination);
+                var destination = mediaRecord.GetVariableData<string>(VoiceVariableConstants.CallbackDestination);
                 var cacheManager = mediaRecord.GetEntityCache();
 
                 if (!string.IsNullOrEmpty(destination))
@@ -1394,7 +1395,7 @@ namespace Elderix.Routing.Common.Reporting
 
         private bool CheckWorkflowTypeReportable(IMediaRecord mediaRecord)
         {
-            var workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariables.WorkflowType);
+            var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             // Workflow types are matched by their enum name against the configured non-reportable
             // list.
             if (Settings.Default.NonReportableWorkflowTypes.Contains(workflowType.ToString()))
@@ -1571,13 +1572,13 @@ namespace Elderix.Routing.Common.Reporting
         /// </summary>
         private static string GetConversationId(IMediaRecord mediaRecord)
         {
-            var platformType = mediaRecord.GetVariableData<PlatformType>(WorkflowVariables.PlatformType);
+            var platformType = mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
 
-            string id = mediaRecord.GetVariableData<string>(WorkflowVariables.GlobalCallId);
+            string id = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
 
             if (platformType == PlatformType.MiTAI)
             {
-                id = mediaRecord.GetVariableData<string>(WorkflowVariables.ReportingId);
+                id = mediaRecord.GetVariableData<string>(SystemVariableConstants.ReportingId);
             }
 
             return id;
@@ -1589,7 +1590,7 @@ namespace Elderix.Routing.Common.Reporting
         /// </summary>
         private static string GetKey(IMediaRecord mediaRecord)
         {
-            var workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariables.WorkflowType);
+            var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             string id = GetConversationId(mediaRecord);
 
             // Example: an Inbound workflow with id 1234 gives the key "Inbound-1234".

@@ -1,4 +1,5 @@
 using System;
+using System.Activities;
 using System.Activities.Hosting;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -1,7 +1,9 @@
 using System;
+using System.Activities;
 using System.Activities.Hosting;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 
 namespace Elderix.Routing.Common.WorkflowExtensions
 {

@@ -274,7 +274,10 @@ namespace jaltaRen.Common
         // The callback API's reasons.
         Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
         // The routing service's names: a caller who hangs up with a callback set abandons the call.
-        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1
+        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1,
+        // The routing service's reporting names: an agent hang-up without a DTMF answer requeues as UnknownNotInPBX.
+        CompletedByAgent = Completed_Success, RejectedByAgent = Completed_Rejected_Agent, AttemptsByClientExhausted = ClientMaxAttemptsReached,
+        TransferredByAgent = PartialComplete + 1, TransferToCallbackQueue, UnknownNotInPBX
     }
 
 

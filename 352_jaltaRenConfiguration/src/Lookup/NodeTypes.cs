@@ -200,6 +200,8 @@ namespace jaltaRen.Lookup
         EnhancedRouting = SIP,
         // 045 RouteActivity's names for the email and chat media server types
         MediaServerEmailType = Email, MediaServerChatType = Chat,
+        // the routing realtime provider's agent monitor types: its routing media servers and the CTA tap server
+        CONNECT_MEDIA_SERVER = 269, CONNECT_MEDIA_SERVER_28 = 270, CONNECT_MEDIA_SERVER_60 = 271, CONNECT_MEDIA_SERVER_64 = 272, CONNECT_MEDIA_SERVER_70 = 273, CONNECT_TAP_SERVER_CTA = 274,
         UNKNOWN = Unknown
     }
 }

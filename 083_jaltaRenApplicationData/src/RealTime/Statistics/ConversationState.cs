@@ -21,7 +21,9 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Active,
         Ended,
         Worktimer,
-        Abandoned
+        Abandoned,
+        // the routing service's name: a conversation ringing at the agent it is transferred to
+        Transferring = Offered
     }
 
     public enum ConversationType

@@ -52,6 +52,23 @@ namespace Elderix.Routing.Common.Reporting.Data
 		public InqueueDataServerProxy(string aIpAddress, WCFBinding bindingType, IProviderManager providerManager) : this(new[] { aIpAddress }, bindingType, providerManager)
 		{ }
 
+		public InqueueDataServerProxy(string[] aIpAddresses, WCFBinding bindingType, IProviderManager providerManager)
+			: base(CreateBinding(bindingType), CreateEndpoint(bindingType))
+		{
+			mProviderManager = providerManager;
+			mWaitTime = 5;
+			Faulted += OnDisconnected;
+			Closed += OnDisconnected;
+		}
+
+		protected override ChannelFactory<IInqueueDataService> CreateFactory(Binding aBinding, EndpointAddress aAddress)
+		{
+			var factory = base.CreateFactory(aBinding, aAddress);
+			factory.Opening += InqueueDataServerProxy_Opening;
+			factory.Opened += InqueueDataServerProxy_Opened;
+			return factory;
+		}
+
 		private int mWaitTime;
 
 		/// <summary>
@@ -95,7 +112,7 @@ namespace Elderix.Routing.Common.Reporting.Data
 
 		private static Binding CreateBinding(WCFBinding type)
 		{
-			return Configuration.GetBinding<NetTcpBinding>();
+			return jaltaRen.Framework.Common.WCF.Configuration.GetBinding<NetTcpBinding>();
 		}
 		#endregion
 

@@ -1,5 +1,4 @@
 using Microsoft.SqlServer.Management.Common;
-using Elderix.Infrastructure.Common.FrameworkWrappers;
 using Microsoft.SqlServer.Management.Smo;
 using System.Data.SqlClient;
 using System.IO;
@@ -28,7 +27,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
             string connectionString = GetConnectionString();
 
             string script = File.ReadAllText(scriptFile);
-            Server server = new Server(new ServerConnection(new SqlConnection(connectionString)));
+            Server server = new Server(new ServerConnection(new global::Microsoft.Data.SqlClient.SqlConnection(connectionString)));
             server.ConnectionContext.ExecuteNonQuery(script);
         }
         

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
+using EntityState = System.Data.Entity.EntityState;
 using System.IO;
 using System.Linq;
 using Elderix.Routing.Common.Logging;
@@ -259,7 +260,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
             // does not serialise database access across different media records.
             lock (mediaRecord.SyncLock)
             {
-                string conversationId = mediaRecord.GetVariableData<string>(VariableKeys.GlobalCallId);
+                string conversationId = mediaRecord.GetVariableData<string>(global::Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.GlobalCallId);
                 var routerStateRecord = FindCreateRouterStateRecord(conversationId);
 
                 if (routerStateRecord != null)
@@ -283,7 +284,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
             lock (mediaRecord.SyncLock)
             {
                 // This reads a literal key, while UpdateWorkflowStartedState uses
-                // VariableKeys.GlobalCallId. Both must name the same variable to reach the same
+                // Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.GlobalCallId. Both must name the same variable to reach the same
                 // row.
                 string conversationId = mediaRecord.GetVariableData<string>("<<GlobalCallId>>");
                 var routerStateRecord = FindCreateRouterStateRecord(conversationId);

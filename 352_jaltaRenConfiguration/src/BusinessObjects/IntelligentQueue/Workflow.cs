@@ -142,7 +142,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// Inbound here also counts SMSMessageOutInQueue, VoiceCallPark and VoiceHandle, which do
         /// not carry Inbound in their names.
         /// </summary>
-        public static bool IsWorkflowInbound(WorkflowType wfType)
+        public static bool IsWorkflowInbound(this WorkflowType wfType)
         {
             switch (wfType)
             {
@@ -269,7 +269,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         }
         
 
-        public static bool IsMultimediaType(WorkflowType workflowEntity)
+        public static bool IsMultimediaType(this WorkflowType workflowEntity)
         {
             return IsChatType(workflowEntity) || IsEmailType(workflowEntity) || IsOpenMediaType(workflowEntity) || IsSMSType(workflowEntity);
         }

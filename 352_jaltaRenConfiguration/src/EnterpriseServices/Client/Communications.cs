@@ -74,6 +74,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications {
         /// DownloadContentType is therefore WorflowFile, not None.
         /// </summary>
         None,
+        
+        // the routing service's names for a single file
+        Workflow = WorflowFile, Prompt = PromptFile,
     }
 }
 

@@ -27,7 +27,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // the routing activities' names: the MiVoice PBX (Elderix) platform, and two platforms the list lacks
         MiVoice = Elderix, NonObvam = Elderix, ZENVAFEN = Elderix,
         OmniEdge = 10,
-        WhatsApp = 11
+        WhatsApp = 11,
+        // the reporting provider's names: MiTAI calls report under their reporting id; OCS (Office Communications Server) is a platform of its own
+        MiTAI = PHONE_SYSTEM_IXVIRA, OCS = 12
     }
 
     public enum WorkflowType
@@ -44,6 +46,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // names the business objects (IntelligentQueue, MediaEntities) use for members of this list
         VoiceInbound = Voice,
         CallInbound = Voice, // the routing activities' name (045 SequenceActivity's default)
+        Inbound = Voice, // the reporting provider's name
         VoiceRAD = Rad,
         VoiceOutbound = Outbound,
         VoiceCallback = Response,

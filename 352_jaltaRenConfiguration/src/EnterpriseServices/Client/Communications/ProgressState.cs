@@ -22,6 +22,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
     /// <summary>
     /// Status equal to 3
     /// </summary>
-    Offline = 3
+    Offline = 3,
+    // the routing service's name while a file downloads
+    InProgress = Downloading
   };
 }
