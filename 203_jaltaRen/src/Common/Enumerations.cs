@@ -277,7 +277,10 @@ namespace jaltaRen.Common
         // The routing service's names: a caller who hangs up with a callback set abandons the call.
         UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1,
         // 192 WorkflowProvider's reason for a callback requeued after its HPiQ workflow failed
-        Error = PartialComplete + 1
+        Error = PartialComplete + 1,
+        // The routing service's reporting names: an agent hang-up without a DTMF answer requeues as UnknownNotInPBX.
+        CompletedByAgent = Completed_Success, RejectedByAgent = Completed_Rejected_Agent, AttemptsByClientExhausted = ClientMaxAttemptsReached,
+        TransferredByAgent = Error + 1, TransferToCallbackQueue, UnknownNotInPBX
     }
 
 

@@ -29,7 +29,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         OmniEdge = 10,
         WhatsApp = 11,
         // the routing service's names: two platforms the list lacks
-        Ems = Elderix, Sip = SIP, CciscCcx = 12, Elderix5000CP = 13
+        Ems = Elderix, Sip = SIP, CciscCcx = 12, Elderix5000CP = 13,
+        // the reporting provider's names: MiTAI calls report under their reporting id; OCS (Office Communications Server) is a platform of its own
+        MiTAI = PHONE_SYSTEM_IXVIRA, OCS = 14
     }
 
     public enum WorkflowType
