@@ -52,7 +52,7 @@ namespace Elderix.Routing.Common.Chat
                     {
                         // Line breaks become <br> for display. Chat workflows are tagged as chat
                         // media and all others as SMS.
-                        var record = new MsgRecord(roomName) { Body = transcript.Replace("\n", "<br>"), Folder = FolderNames.FailedRoute.ToString(), FailedRouteReason = failedRouteReason.ToString(), Media = WorkflowTypeHelper.IsChatType(workflowType) ? MediaType.Chat.ToString() : MediaType.Sms.ToString() };
+                        var record = new MsgRecord(roomName) { Body = transcript.Replace("\n", "<br>"), Folder = FolderNames.FailedRoute.ToString(), FailedRouteReason = failedRouteReason.ToString(), Media = WorkflowTypeHelper.IsChatType(workflowType) ? MediaType.Chat.ToString() : MediaType.SMS.ToString() };
 
                         Logger.Log(Level.Debug, "[{0}] Saving transcript and marking conversation to FailedRoute...", roomName);
                         if (createElasticRecord)
@@ -107,7 +107,7 @@ namespace Elderix.Routing.Common.Chat
                                      Body = smsMessage.Body.Replace("\n", "<br>"),
                                      BodyText = smsMessage.Body.Replace("\n", "<br>"),
                                      Folder = FolderNames.FailedRoute.ToString(),
-                                     Media = MediaType.Sms.ToString(),
+                                     Media = MediaType.SMS.ToString(),
                                      To = smsMessage.To,
                                      From = smsMessage.From,
                                      Ticket = roomName,

@@ -82,8 +82,8 @@ namespace Elderix.Routing.Common.Prompts
                             {
                                 prompt = Prompt.New();
                                 prompt.Name = "Variable Wav File";
-                                var promptRecording = PromptRecording.New(stringData, mLanguage, PromptTypes.VariableWavFile);
-                                prompt.AddToGroup(promptRecording);
+                                var promptRecording = PromptRecording.New(stringData, mLanguage, PromptTypes.UploadedWav);
+                                prompt.AddToGroup(new IEntity[] { promptRecording });
                                 // This returns before stored members are loaded, so the prompt
                                 // plays only the file.
                                 return prompt;
@@ -94,7 +94,7 @@ namespace Elderix.Routing.Common.Prompts
                             prompt = Prompt.New();
                             prompt.Name = "Variable Data Value";
                             var promptVariable = new PromptVariable(Guid.NewGuid()) { VariableId = littleCallVariable.ID };
-                            prompt.AddToGroup(promptVariable);
+                            prompt.AddToGroup(new IEntity[] { promptVariable });
                         }
                     }
                 }
@@ -148,7 +148,7 @@ namespace Elderix.Routing.Common.Prompts
 
                         membersToPlay.ForEach(member =>
                         {
-                            member.SiteRefId = member.PromptType == PromptTypes.SiteVariable ? siteId : prompt.SiteRefId;
+                            member.SiteRefId = member.PromptType == PromptTypes.UploadedWav ? siteId : prompt.SiteRefId;
                         });
 
                         promptMembers = membersToPlay;
@@ -254,6 +254,21 @@ namespace Elderix.Routing.Common.Prompts
             Logger.Log(Level.Debug, mMediaRecord.GetRedirectToken(), "{0} Time to retrieve Prompt [{1}] [{2}ms]", new object[] { this, prompt == null ? "NULL": prompt.Name, watch.ElapsedMilliseconds });
 
             return prompt;
+        }
+
+        /// <summary>
+        /// Hands the call's text to speech provider to the members that speak their values
+        /// (variables and queue statistics).
+        /// </summary>
+        private void SetupPrompt(Prompt prompt)
+        {
+            foreach (PromptMember member in prompt.Members)
+            {
+                if (member.Value is IPromptMemberDynamic dynamicMember)
+                    dynamicMember.TextToSpeechProvider = mTextToSpeechProvider;
+                else if (member.Value is IPromptMemberQueueStats queueStatsMember)
+                    queueStatsMember.TextToSpeechProvider = mTextToSpeechProvider;
+            }
         }
 
         public override string ToString()

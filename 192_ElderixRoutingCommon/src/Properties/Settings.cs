@@ -84,6 +84,18 @@ namespace Elderix.Routing.Common.Properties
             get { return (int)this["RealtimeStatsRetries"]; }
         }
 
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"00:00:05")]
+        public TimeSpan RenvoVikHeartbeatInterval
+        {
+            get { return (TimeSpan)this["RenvoVikHeartbeatInterval"]; }
+        }
+
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"00:00:02")]
+        public TimeSpan RenvoVikHeartbeatIntervalAfterNoPreviousResponse
+        {
+            get { return (TimeSpan)this["RenvoVikHeartbeatIntervalAfterNoPreviousResponse"]; }
+        }
+
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"00:00:30")]
         public TimeSpan Sms_DeleteRoomTimeout
         {

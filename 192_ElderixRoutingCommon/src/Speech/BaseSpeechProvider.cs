@@ -220,13 +220,13 @@ namespace Elderix.Routing.Common.Speech
                 switch (c)
                 {
                     case '.':
-                        prompts.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.System, isMasked));
                         break;
                     case '*':
-                        prompts.Add(PromptRecording.New(GenerateFilename(c_STAR), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(c_STAR), language, PromptTypes.System, isMasked));
                         break;
                     case '#':
-                        prompts.Add(PromptRecording.New(GenerateFilename(c_POUND), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(c_POUND), language, PromptTypes.System, isMasked));
                         break;
                     //digits (0-9) add the recording to play it out.
                     case '0':
@@ -242,7 +242,7 @@ namespace Elderix.Routing.Common.Speech
                         // Each digit maps to a recording named after itself, for example '7' to
                         // "7.wav". Characters other than digits, '.', '*' and '#' are silently
                         // dropped.
-                        prompts.Add(PromptRecording.New(GenerateFilename(new string(c, 1)), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(new string(c, 1)), language, PromptTypes.System, isMasked));
                         break;
                     default:
                         break;
@@ -276,7 +276,7 @@ namespace Elderix.Routing.Common.Speech
                 }
                 foreach (char c in number2Digits.ToCharArray())
                 {
-                    prompts.Add(PromptRecording.New(GenerateFilename(new string(c, 1)), language, PromptTypes.SystemRecording));
+                    prompts.Add(PromptRecording.New(GenerateFilename(new string(c, 1)), language, PromptTypes.System));
                 }
             }
             catch (Exception ex)
@@ -300,11 +300,11 @@ namespace Elderix.Routing.Common.Speech
             // DayOfWeek runs from Sunday = 0 to Saturday = 6, so this gives "DayOfWeek_0.wav"
             // through "DayOfWeek_6.wav". Months use Month_1 to Month_12.
             int intValue = Convert.ToInt32(datetime.DayOfWeek);
-            var promptDay = PromptRecording.New(GenerateFilename(dayOfWeek + intValue.ToString()), language, PromptTypes.SystemRecording);
+            var promptDay = PromptRecording.New(GenerateFilename(dayOfWeek + intValue.ToString()), language, PromptTypes.System);
             intValue = datetime.Month;
-            var promptMonth = PromptRecording.New(GenerateFilename(monthOfYear + intValue.ToString()), language, PromptTypes.SystemRecording);
+            var promptMonth = PromptRecording.New(GenerateFilename(monthOfYear + intValue.ToString()), language, PromptTypes.System);
             intValue = datetime.Day;
-            var promptDay2 = PromptRecording.New(GenerateFilename(intValue.ToString()), language, PromptTypes.SystemRecording);
+            var promptDay2 = PromptRecording.New(GenerateFilename(intValue.ToString()), language, PromptTypes.System);
 
             Logger.Log(Level.Info, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", datetime, language));
 
@@ -316,9 +316,9 @@ namespace Elderix.Routing.Common.Speech
                 {
                     // These formats speak the day before the month, and all other formats speak
                     // the month first.
-                    case DateFormatType.ddmmyyyy:
-                    case DateFormatType.YYYYdmmmm_12:
-                    case DateFormatType.yyyyddmm:
+                    case DateFormatType.DDMM:
+                    case DateFormatType.DDMMNoYear:
+                    case DateFormatType.DDMMYY:
                         prompts.Add(promptDay2);
                         prompts.Add(promptMonth);
                         break;
@@ -328,13 +328,13 @@ namespace Elderix.Routing.Common.Speech
                         break;
                 }
                 // The two _12 formats omit the year.
-                if (dateFormat != DateFormatType.YYYYdmmmm_12 && dateFormat != DateFormatType.YYYYmmmmd_12)
+                if (dateFormat != DateFormatType.DDMMNoYear && dateFormat != DateFormatType.MMDDNoYear)
                 {
                     intValue = datetime.Year;
                     // Keeps the last two digits of the year, so 1987 gives 87 and 2005 gives 5.
                     // This assumes a four-digit year.
                     intValue = int.Parse(intValue.ToString().Substring(2, 2));
-                    var promptYear = PromptRecording.New(GenerateFilename(intValue.ToString()), language, PromptTypes.SystemRecording, isMasked);
+                    var promptYear = PromptRecording.New(GenerateFilename(intValue.ToString()), language, PromptTypes.System, isMasked);
 
                     // A year before 2000 is spoken as century then remainder: 1987 gives "19",
                     // "87". From 2000 on it is "2", "thousand" plus the remainder, and 2000 itself
@@ -342,15 +342,15 @@ namespace Elderix.Routing.Common.Speech
                     if (datetime.Year < 2000)
                     {
                         intValue = datetime.Year;
-                        var promptCentury = PromptRecording.New(GenerateFilename(intValue.ToString().Substring(0, 2)), language, PromptTypes.SystemRecording, isMasked);
+                        var promptCentury = PromptRecording.New(GenerateFilename(intValue.ToString().Substring(0, 2)), language, PromptTypes.System, isMasked);
                         prompts.Add(promptCentury);
                         prompts.Add(promptYear);
                     }
                     else
                     {
                         //Use '2000'
-                        prompts.Add(PromptRecording.New(GenerateFilename("2"), language, PromptTypes.SystemRecording, isMasked));
-                        prompts.Add(PromptRecording.New(GenerateFilename("thousand"), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename("2"), language, PromptTypes.System, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename("thousand"), language, PromptTypes.System, isMasked));
 
                         if (datetime.Year != 2000)
                         {
@@ -364,7 +364,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 // The "@" recording separates the date part from the time part and is only added
                 // when both are spoken.
-                prompts.Add(PromptRecording.New(GenerateFilename("@"), language, PromptTypes.SystemRecording, isMasked));
+                prompts.Add(PromptRecording.New(GenerateFilename("@"), language, PromptTypes.System, isMasked));
             }
 
             if (timeFormat != TimeFormatType.None)
@@ -385,7 +385,7 @@ namespace Elderix.Routing.Common.Speech
                 }
 
                 //Twelve-hour clock
-                if (timeFormat == TimeFormatType.TwelveHour)
+                if (timeFormat == TimeFormatType.AMPM)
                 {
                     // Converts to a 24-hour value before the hour recording is chosen, so 3 PM
                     // plays "15" and 12 AM plays "0".
@@ -398,13 +398,13 @@ namespace Elderix.Routing.Common.Speech
                         hours = 0;
                     }
                 }
-                prompts.Add(PromptRecording.New(GenerateFilename(hours.ToString()), language, PromptTypes.SystemRecording, isMasked));
+                prompts.Add(PromptRecording.New(GenerateFilename(hours.ToString()), language, PromptTypes.System, isMasked));
 
-                if (timeFormat == TimeFormatType.TwelveHour)
+                if (timeFormat == TimeFormatType.AMPM)
                 {
-                    if (language == Languages.EnglishUS || language == Languages.EnglishGB)
+                    if (language == Languages.English_UnitedStates || language == Languages.English_UnitedKingdom)
                     {
-                        prompts.Add(PromptRecording.New(c_HOUR + c_WAV, language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(c_HOUR + c_WAV, language, PromptTypes.System, isMasked));
                     }
                 }
 
@@ -415,21 +415,21 @@ namespace Elderix.Routing.Common.Speech
                     {
                         switch (language)
                         {
-                            case Languages.EnglishUS:
-                            case Languages.EnglishGB:
+                            case Languages.English_UnitedStates:
+                            case Languages.English_UnitedKingdom:
                             {
                                 break;
                             }
                             default:
                             {
-                                prompts.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.SystemRecording, isMasked));
+                                prompts.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System, isMasked));
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[1]), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[1]), language, PromptTypes.System, isMasked));
                     }
                 }
                 else if (timeParts.Count == 4) //hh:oo:ss
@@ -438,22 +438,22 @@ namespace Elderix.Routing.Common.Speech
                     if (timeParts[2] != "0")
                     {
                         // A minute value is preceded by the "Oh" recording.
-                        prompts.Add(PromptRecording.New(GenerateFilename("Oh"), language, PromptTypes.SystemRecording, isMasked));
-                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[2]), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename("Oh"), language, PromptTypes.System, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[2]), language, PromptTypes.System, isMasked));
                     }
 
-                    if (timeFormat == TimeFormatType.TwentyFourHour)
+                    if (timeFormat == TimeFormatType.Military)
                     {
-                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[3]), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[3]), language, PromptTypes.System, isMasked));
                     }
-                    else if (timeFormat == TimeFormatType.TwelveHour)
+                    else if (timeFormat == TimeFormatType.AMPM)
                     {
                         // Outside English, an exact hour on the twelve-hour clock ends with
                         // "Hundred" "hours".
-                        if (timeParts[1] == "0" && timeParts[2] == "0" && language != Languages.EnglishUS && language != Languages.EnglishGB)
+                        if (timeParts[1] == "0" && timeParts[2] == "0" && language != Languages.English_UnitedStates && language != Languages.English_UnitedKingdom)
                         {
-                            prompts.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.SystemRecording, isMasked));
-                            prompts.Add(PromptRecording.New(GenerateFilename(c_HOURS), language, PromptTypes.SystemRecording, isMasked));
+                            prompts.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System, isMasked));
+                            prompts.Add(PromptRecording.New(GenerateFilename(c_HOURS), language, PromptTypes.System, isMasked));
                         }
                     }
                 }
@@ -462,12 +462,12 @@ namespace Elderix.Routing.Common.Speech
                     // Zero minutes are not spoken. Seconds are added only on the 24-hour clock.
                     if (Convert.ToInt32(timeParts[1]) > 0)
                     {
-                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[1]), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[1]), language, PromptTypes.System, isMasked));
                     }
 
-                    if (timeFormat == TimeFormatType.TwentyFourHour)
+                    if (timeFormat == TimeFormatType.Military)
                     {
-                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[2]), language, PromptTypes.SystemRecording, isMasked));
+                        prompts.Add(PromptRecording.New(GenerateFilename(timeParts[2]), language, PromptTypes.System, isMasked));
                     }
                 }
             }

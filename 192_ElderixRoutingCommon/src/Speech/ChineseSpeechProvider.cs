@@ -33,7 +33,7 @@ namespace Elderix.Routing.Common.Speech
         /// <returns></returns>
         static internal List<IPromptMemberRecording> ConvertNumber(Int32 number, Languages language, bool forceTensPrefix)
         {
-            if (language != Languages.cn_zh)
+            if (language != Languages.Chinese_Simplified)
             {
                 throw new NotSupportedException("Attempting to generate Chinese Number with " + language.ToString());
             }
@@ -44,7 +44,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (number < 0)
                 {
-                    promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.NumberPrompt));
+                    promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System));
                     number = -number;
                 }
 
@@ -54,7 +54,7 @@ namespace Elderix.Routing.Common.Speech
                 string strNumber = String.Format("{0:000000}", number);
                 if (number == 0)
                 {
-                    promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.NumberPrompt));
+                    promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System));
                 }
                 else if (1 <= number && number <= cMaxReadbackValueOld)
                 {
@@ -70,9 +70,9 @@ namespace Elderix.Routing.Common.Speech
 
                     if (wanPart != "0" && wanPart != "00")
                     {
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", wanPart)), language, PromptTypes.NumberPrompt));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", wanPart)), language, PromptTypes.System));
                         // "万"
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", c_TENTHOUSAND)), language, PromptTypes.NumberPrompt));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", c_TENTHOUSAND)), language, PromptTypes.System));
                     }
 
                     // "千"
@@ -86,20 +86,20 @@ namespace Elderix.Routing.Common.Speech
                             // not.
                             promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0")));
                         }
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", qianPart)), language, PromptTypes.NumberPrompt));
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", c_THOUSAND)), language, PromptTypes.NumberPrompt));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", qianPart)), language, PromptTypes.System));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", c_THOUSAND)), language, PromptTypes.System));
                     }
                     else if (baiPart != "0" && wanPart != "0" && wanPart != "00")
                     {
                         //千为0但前后面有非0值
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.NumberPrompt));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System));
                     }
 
                     // "百"
                     if (baiPart != "0" && baiPart != "00")
                     {
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", baiPart)), language, PromptTypes.NumberPrompt));
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", c_HUNDRED)), language, PromptTypes.NumberPrompt));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", baiPart)), language, PromptTypes.System));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", c_HUNDRED)), language, PromptTypes.System));
                     }
                     else //百为0
                     {       
@@ -111,7 +111,7 @@ namespace Elderix.Routing.Common.Speech
                             // reads 1 千 0 20, with the zero filling the empty hundreds place.
                             if (qianPart != "0" || wanPart != "0" && wanPart != "00")
                             {
-                                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.NumberPrompt));
+                                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System));
                             }
                         }
                     }
@@ -123,24 +123,24 @@ namespace Elderix.Routing.Common.Speech
                         // becomes 0 then 5.
                         if (forceTensPrefix && shiPart[0] == '0')
                         {
-                            promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(shiPart[0].ToString()), language, PromptTypes.NumberPrompt));
+                            promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(shiPart[0].ToString()), language, PromptTypes.System));
                         }
                         else
                         {
                             //十为0, 后面两位不全0且前面数有值,则拼第一位"O"  
                             if (shiPart[0] == '0' && (baiPart != "0" || qianPart != "0" || wanPart != "0" && wanPart != "00"))
                             {
-                                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.NumberPrompt));
+                                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System));
                             }
                             //十为1, 前面数有值,则拼第一位"1"
                             else if (shiPart[0] == '1' && (baiPart != "0" || qianPart != "0" || wanPart != "0" && wanPart != "00"))
                             {
-                                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("1"), language, PromptTypes.NumberPrompt));
+                                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename("1"), language, PromptTypes.System));
                             }
                         }
 
                         CropTens(ref shiPart);
-                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", shiPart)), language, PromptTypes.NumberPrompt));
+                        promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", shiPart)), language, PromptTypes.System));
                     }                  
                 }
                 else
@@ -169,7 +169,7 @@ namespace Elderix.Routing.Common.Speech
         /// <returns></returns>
         static internal List<IPromptMemberRecording> ConvertNumber(double number, Languages language, bool isMasked)
         {
-            if (language != Languages.cn_zh)
+            if (language != Languages.Chinese_Simplified)
             {
                 throw new NotSupportedException("Attempting to generate Chinese Number with " + language.ToString());
             }
@@ -187,7 +187,7 @@ namespace Elderix.Routing.Common.Speech
             // prompts exist. Otherwise the sign is left out here.
             if ((integerPortion == 0 || (decimalPortions != null && decimalPortions.Count > 0)) && isNegative)
             {
-                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.NumberPrompt, isMasked));
+                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
             }
 
             promptRecordingCollection.AddRange(ConvertNumber(integerPortion, language));
@@ -196,7 +196,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 // The decimal point and the decimal prompts are added only when ConvertDecimals
                 // returned a non-empty list. A null or empty result reads as a whole number.
-                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.NumberPrompt, isMasked));
+                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.System, isMasked));
                 promptRecordingCollection.AddRange(decimalPortions);
             }
 
@@ -210,7 +210,7 @@ namespace Elderix.Routing.Common.Speech
 
         static internal List<IPromptMemberRecording> ConvertTime(TimeSpan timespan, Languages language, bool roundToNearestMinute, bool isMasked)
         {
-            if (language != Languages.cn_zh)
+            if (language != Languages.Chinese_Simplified)
             {
                 throw new NotSupportedException("Attempting to generate Chinese Number with " + language.ToString());
             }
@@ -278,7 +278,7 @@ namespace Elderix.Routing.Common.Speech
 
         static internal List<IPromptMemberRecording> ConvertCurrency(double number, Languages language, string currencyUnitName, string currencyFractionalName, bool isMasked)
         {
-            if (language != Languages.cn_zh)
+            if (language != Languages.Chinese_Simplified)
             {
                 throw new NotSupportedException("Attempting to generate Chinese Number with " + language.ToString());
             }
@@ -289,7 +289,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (number < 0)
                 {
-                    promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.NumberPrompt, isMasked));
+                    promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -310,13 +310,13 @@ namespace Elderix.Routing.Common.Speech
                 // a fractional name is given.
                 List<IPromptMemberRecording> decimalPortions = ConvertNumber(decimalPortion, language);
 
-                PromptRecording currencyUnitPrompt = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.NumberPrompt, isMasked);
+                PromptRecording currencyUnitPrompt = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System, isMasked);
                 PromptRecording currencyFractionalPrompt = null;
                 // An empty fractional name means no fractional prompt is created, and the decimal
                 // digits are dropped from the output.
                 if (currencyFractionalName != String.Empty)
                 {
-                    currencyFractionalPrompt = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.NumberPrompt, isMasked);
+                    currencyFractionalPrompt = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.System, isMasked);
                 }
 
                 promptRecordingCollection.AddRange(integerPortions.ToArray());
@@ -352,7 +352,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 promptRecordingCollection = ConvertNumber(timeValue, language, preceededByOtherTimeValue);
-                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.NumberPrompt, isMasked));
+                promptRecordingCollection.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System, isMasked));
             }
             catch (Exception ex)
             {

@@ -30,7 +30,7 @@ namespace Elderix.Routing.Common.Speech
         internal static List<IPromptMemberRecording> ConvertNumber(int number, Languages language, bool isMasked)
         {
             // ensure language is dutch
-            if (language != Languages.Dutch)
+            if (language != Languages.Dutch_TheNetherlands)
             {
                 // This is raised outside the try block below, so it is not swallowed by the catch.
                 throw new NotSupportedException("Attempting to generate Dutch Number with " + language.ToString());
@@ -235,7 +235,7 @@ namespace Elderix.Routing.Common.Speech
         /// <returns></returns>
         internal static List<IPromptMemberRecording> ConvertNumber(double number, Languages language, bool isMasked)
         {
-            if (language != Languages.Dutch)
+            if (language != Languages.Dutch_TheNetherlands)
             {
                 throw new NotSupportedException("Attempting to generate Dutch Number with " + language.ToString());
             }
@@ -282,7 +282,7 @@ namespace Elderix.Routing.Common.Speech
         /// </returns>
         internal static List<IPromptMemberRecording> ConvertTime(TimeSpan timespan, Languages language, bool roundToNearestMinute, bool isMasked)
         {
-            if (language != Languages.Dutch)
+            if (language != Languages.Dutch_TheNetherlands)
             {
                 throw new NotSupportedException("Attempting to generate Dutch Number with " + language.ToString());
             }
@@ -343,7 +343,7 @@ namespace Elderix.Routing.Common.Speech
         /// <returns>The list of recordings in the requested language...</returns>
         internal static List<IPromptMemberRecording> ConvertCurrency(double number, Languages language, string currencyUnitName, string currencyFractionalName, bool isMasked)
         {
-            if (language != Languages.Dutch)
+            if (language != Languages.Dutch_TheNetherlands)
             {
                 throw new NotSupportedException("Attempting to generate Dutch Number with " + language.ToString());
             }

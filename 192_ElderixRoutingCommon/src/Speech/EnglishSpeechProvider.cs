@@ -19,8 +19,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.English_US:
-                case Languages.English_GB:
+                case Languages.English_UnitedStates:
+                case Languages.English_UnitedKingdom:
                 case Languages.English_AU:
                     List<IPromptMemberRecording> retVal = new List<IPromptMemberRecording>();
                     string numberString = string.Empty;
@@ -29,7 +29,7 @@ namespace Elderix.Routing.Common.Speech
                         if (number < 0)
                         {
                             //Indicate that this is a negative number
-                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, PromptTypes.CallFlow, isMasked));
+                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, PromptTypes.System, isMasked));
                             // Int32.MinValue has no positive counterpart, so negating it leaves it
                             // negative. It then falls into the capped branch and is read as
                             // "negative" followed by the maximum.
@@ -40,7 +40,7 @@ namespace Elderix.Routing.Common.Speech
                         // all-zero group.
                         if (number == 0)
                         {
-                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", numberString)), language, PromptTypes.CallFlow, isMasked));
+                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", numberString)), language, PromptTypes.System, isMasked));
                         }
                         else if (number > 0 && number <= cMaxReadbackValue)
                         {
@@ -93,14 +93,14 @@ namespace Elderix.Routing.Common.Speech
             // the unit prompts elsewhere in this file.
             if (hundreds != "0")
             {
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.CallFlow));
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_HUNDRED), language, PromptTypes.CallFlow));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.System));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_HUNDRED), language, PromptTypes.System));
             }
             // The tens part is compared with "00", so SplitAndFormatNumber must pad it to two
             // characters. The hundreds part is compared with "0", a single character.
             if (tens != "00")
             {
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.CallFlow));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.System));
             }
             if (!string.IsNullOrEmpty(unitTag))
             {
@@ -108,7 +108,7 @@ namespace Elderix.Routing.Common.Speech
                 // reads "one million five" with no "thousand".
                 if (hundreds != "0" || tens != "00")
                 {
-                    retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(unitTag), language, PromptTypes.CallFlow));
+                    retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(unitTag), language, PromptTypes.System));
                 }
             }
             return retVal;
@@ -121,8 +121,8 @@ namespace Elderix.Routing.Common.Speech
             {
                 // Unlike the Int32 overload, this case does not include English_AU, so that
                 // language throws here.
-                case Languages.English_US:
-                case Languages.English_GB:
+                case Languages.English_UnitedStates:
+                case Languages.English_UnitedKingdom:
                     List<IPromptMemberRecording> retVal = new List<IPromptMemberRecording>();
                     // IsNegative takes number by ref, so everything below works with the value it
                     // leaves in number.
@@ -135,14 +135,14 @@ namespace Elderix.Routing.Common.Speech
                     // overload. For example, -0.5 is read as "negative zero point five".
                     if ((integers == 0 || (decimals != null && decimals.Count > 0)) && negative)
                     {
-                        retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, PromptTypes.CallFlow, isMasked));
+                        retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, PromptTypes.System, isMasked));
                     }
                     // This always reads the integer part, even when it is zero. A value of 0.25 is
                     // read as "zero point ...".
                     retVal.AddRange(ConvertNumber(integers, language, isMasked));
                     if (decimals != null && decimals.Count > 0)
                     {
-                        retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_POINT), language, PromptTypes.CallFlow, isMasked));
+                        retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_POINT), language, PromptTypes.System, isMasked));
                         retVal.AddRange(decimals);
                     }
                     return retVal;
@@ -155,15 +155,15 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.English_US:
-                case Languages.English_GB:
+                case Languages.English_UnitedStates:
+                case Languages.English_UnitedKingdom:
                     List<IPromptMemberRecording> retVal = new List<IPromptMemberRecording>();
                     try
                     {
                         if (number < 0)
                         {
                             //Indicate that this is a negative number
-                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, PromptTypes.CallFlow, isMasked));
+                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_NEGATIVE), language, PromptTypes.System, isMasked));
                             number = -number;
                         }
                         // Both parts come from the value after the sign has been removed. The
@@ -178,11 +178,11 @@ namespace Elderix.Routing.Common.Speech
                         // count, including zero, uses the plain name.
                         if (integers == 1)
                         {
-                            unitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.CallFlow, isMasked);
+                            unitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                         }
                         else
                         {
-                            unitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyUnitName), language, PromptTypes.CallFlow, isMasked);
+                            unitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyUnitName), language, PromptTypes.System, isMasked);
                         }
                         PromptRecording decimalUnitName = null;
                         // An empty fractional name means the fractional part is never spoken.
@@ -190,11 +190,11 @@ namespace Elderix.Routing.Common.Speech
                         {
                             if (decimals == 1)
                             {
-                                decimalUnitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.CallFlow, isMasked);
+                                decimalUnitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System, isMasked);
                             }
                             else
                             {
-                                decimalUnitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyFractionalName), language, PromptTypes.CallFlow, isMasked);
+                                decimalUnitName = PromptRecording.New(BaseSpeechProvider.GenerateFilename(currencyFractionalName), language, PromptTypes.System, isMasked);
                             }
                         }
 
@@ -206,7 +206,7 @@ namespace Elderix.Routing.Common.Speech
                         // set, 5.00 reads "... and zero <fraction>".
                         if (vocalDecimals.Count > 0 && currencyFractionalName != string.Empty)
                         {
-                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(c_AND), language, PromptTypes.CallFlow, isMasked));
+                            retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(c_AND), language, PromptTypes.System, isMasked));
                             retVal.AddRange(vocalDecimals.ToArray());
                             retVal.Add(decimalUnitName);
                         }
@@ -230,8 +230,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.English_US:
-                case Languages.English_GB:
+                case Languages.English_UnitedStates:
+                case Languages.English_UnitedKingdom:
                     List<IPromptMemberRecording> retVal = new List<IPromptMemberRecording>();
 
                     // Only the Hours component is read. Whole days in the TimeSpan are not spoken.
@@ -283,7 +283,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 retVal = ConvertNumber(timeValue, language, isMasked);
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(timeunit), language, PromptTypes.CallFlow, isMasked));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(timeunit), language, PromptTypes.System, isMasked));
             }
             catch (Exception ex)
             {

@@ -21,8 +21,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.French:
-                case Languages.QuebecoisFrench:
+                case Languages.French_France:
+                case Languages.French_Canada:
                     {
                         var returnValue = new List<Workflow.Common.Prompt.IPromptMemberRecording>();
                         try
@@ -51,8 +51,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.French:
-                case Languages.QuebecoisFrench:
+                case Languages.French_France:
+                case Languages.French_Canada:
                     {
                         var returnValue = new List<Workflow.Common.Prompt.IPromptMemberRecording>();
                         string myLastNumber = string.Empty;
@@ -161,8 +161,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.French:
-                case Languages.QuebecoisFrench:
+                case Languages.French_France:
+                case Languages.French_Canada:
                     {
                         var returnValue = new List<Workflow.Common.Prompt.IPromptMemberRecording>();
                         try
@@ -174,7 +174,7 @@ namespace Elderix.Routing.Common.Speech
                                 // The feminine check is always made against the Quebec French word
                                 // list, even when the language is French. The same recording names
                                 // therefore serve both variants.
-                                if (Words.GetInstance.HasFeminine(lastNumber, Languages.QuebecoisFrench))
+                                if (Words.GetInstance.HasFeminine(lastNumber, Languages.French_Canada))
                                 {
                                     // Only the final prompt is swapped for its feminine form,
                                     // because lastNumber holds the group spoken last. Example: 21
@@ -200,8 +200,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.French:
-                case Languages.QuebecoisFrench:
+                case Languages.French_France:
+                case Languages.French_Canada:
                     {
                         var returnValue = new List<Workflow.Common.Prompt.IPromptMemberRecording>();
                         // IsNegative takes number by reference, so from here on number is handled
@@ -242,8 +242,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.French:
-                case Languages.QuebecoisFrench:
+                case Languages.French_France:
+                case Languages.French_Canada:
                     {
                         var returnValue = new List<Workflow.Common.Prompt.IPromptMemberRecording>();
                         // Only the Hours, Minutes and Seconds parts are used. Days and fractional
@@ -283,8 +283,8 @@ namespace Elderix.Routing.Common.Speech
         {
             switch (language)
             {
-                case Languages.French:
-                case Languages.QuebecoisFrench:
+                case Languages.French_France:
+                case Languages.French_Canada:
                     {
                         var returnValue = new List<Workflow.Common.Prompt.IPromptMemberRecording>();
                         try
@@ -390,7 +390,7 @@ namespace Elderix.Routing.Common.Speech
                 else
                 {
                     // use the feminine form of the number when the time unit is feminine
-                    if (Words.GetInstance.IsFeminine(timeunit, jaltaRen.Lookup.Languages.QuebecoisFrench) && Words.GetInstance.HasFeminine(lastnumber, jaltaRen.Lookup.Languages.QuebecoisFrench))
+                    if (Words.GetInstance.IsFeminine(timeunit, jaltaRen.Lookup.Languages.French_Canada) && Words.GetInstance.HasFeminine(lastnumber, jaltaRen.Lookup.Languages.French_Canada))
                     {
                         returnValue.RemoveAt(returnValue.Count - 1);
                         returnValue.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}{1}", lastnumber, "f")), language, Workflow.Common.Prompt.PromptTypes.Speech, isMasked, Guid.Empty));

@@ -10,7 +10,7 @@ namespace Elderix.Routing.Common.Speech
 {
     /// <summary>
     /// Builds German read-outs from recorded snippets, one filename per word, in spoken order.
-    /// Every public entry point accepts only Languages.German and throws NotSupportedException for
+    /// Every public entry point accepts only Languages.German_Germany and throws NotSupportedException for
     /// any other language.
     /// </summary>
     internal class GermanSpeechProvider : BaseSpeechProvider
@@ -19,7 +19,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static List<IPromptMemberRecording> ConvertNumber(int number, Languages language, bool isMasked)
         {
-            if (language != Languages.German)
+            if (language != Languages.German_Germany)
             {
                 throw new NotSupportedException("Attempting to generate German Number with " + language.ToString());
             }
@@ -31,7 +31,7 @@ namespace Elderix.Routing.Common.Speech
 
                 if (number < 0)
                 {
-                    prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.RecordedSpeech, isMasked));
+                    prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -44,7 +44,7 @@ namespace Elderix.Routing.Common.Speech
 
                 if (number == 0)
                 {
-                    prompt.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.RecordedSpeech, isMasked));
+                    prompt.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System, isMasked));
                 }
                 else if (number >= 1 && number <= cMaxReadbackValueOld)
                 {
@@ -64,8 +64,8 @@ namespace Elderix.Routing.Common.Speech
 
                     if (hundreds_MillionsAsString != "0")
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds_MillionsAsString)), language, PromptTypes.RecordedSpeech, isMasked));
-                        prompt.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds_MillionsAsString)), language, PromptTypes.System, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System, isMasked));
                     }
 
                     // Exactly one million reads the tens group and then the million word. For
@@ -73,16 +73,16 @@ namespace Elderix.Routing.Common.Speech
                     // so 200000000 reads "2", hundred, million with no "00" snippet.
                     if (millions == 1)
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens_MillionsAsString)), language, PromptTypes.RecordedSpeech, isMasked));
-                        prompt.Add(PromptRecording.New(GenerateFilename(c_MILLION), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens_MillionsAsString)), language, PromptTypes.System, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(c_MILLION), language, PromptTypes.System, isMasked));
                     }
                     else if (millions > 1)
                     {
                         if (millions % 100 != 0)
                         {
-                            prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens_MillionsAsString)), language, PromptTypes.RecordedSpeech, isMasked));
+                            prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens_MillionsAsString)), language, PromptTypes.System, isMasked));
                         }
-                        prompt.Add(PromptRecording.New(GenerateFilename(c_MILLION), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(c_MILLION), language, PromptTypes.System, isMasked));
                     }
 
                     #endregion
@@ -91,13 +91,13 @@ namespace Elderix.Routing.Common.Speech
 
                     if (hundreds_ThousandsAsString != "0")
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds_ThousandsAsString)), language, PromptTypes.RecordedSpeech, isMasked));
-                        prompt.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds_ThousandsAsString)), language, PromptTypes.System, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System, isMasked));
                     }
 
                     if (tens_ThousandsAsString != "00")
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens_ThousandsAsString)), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens_ThousandsAsString)), language, PromptTypes.System, isMasked));
                     }
 
                     // The thousand word is spoken once, and only when the thousands group has a
@@ -105,7 +105,7 @@ namespace Elderix.Routing.Common.Speech
                     // 1000005 skips thousand entirely.
                     if (hundreds_ThousandsAsString != "0" || tens_ThousandsAsString != "00")
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(c_THOUSAND), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(c_THOUSAND), language, PromptTypes.System, isMasked));
                     }
 
                     #endregion
@@ -114,13 +114,13 @@ namespace Elderix.Routing.Common.Speech
 
                     if (hundredsAsString != "0")
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundredsAsString)), language, PromptTypes.RecordedSpeech, isMasked));
-                        prompt.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundredsAsString)), language, PromptTypes.System, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System, isMasked));
                     }
 
                     if (tensAsString != "00")
                     {
-                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tensAsString)), language, PromptTypes.RecordedSpeech, isMasked));
+                        prompt.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tensAsString)), language, PromptTypes.System, isMasked));
                     }
 
                     #endregion
@@ -147,7 +147,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static List<IPromptMemberRecording> ConvertNumber(double number, Languages language, bool isMasked)
         {
-            if (language != Languages.German)
+            if (language != Languages.German_Germany)
             {
                 throw new NotSupportedException("Attempting to generate German Number with " + language.ToString());
             }
@@ -164,7 +164,7 @@ namespace Elderix.Routing.Common.Speech
             // example, for -0.5 the integer part is 0, so its own read-out cannot carry the sign.
             if ((integersPart == 0 || decimalPromptParts != null && decimalPromptParts.Count > 0) && isNegative)
             {
-                prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.RecordedSpeech, isMasked));
+                prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
             }
 
             prompt.AddRange(ConvertNumber(integersPart, language, false));
@@ -173,7 +173,7 @@ namespace Elderix.Routing.Common.Speech
             // something. Otherwise the value is read as a whole number.
             if (decimalPromptParts != null && decimalPromptParts.Count > 0)
             {
-                prompt.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.RecordedSpeech, isMasked));
+                prompt.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.System, isMasked));
 
                 prompt.AddRange(decimalPromptParts);
             }
@@ -189,7 +189,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static List<IPromptMemberRecording> ConvertTime(TimeSpan timespan, Languages language, bool roundToNearestMinute, bool isMasked)
         {
-            if (language != Languages.German)
+            if (language != Languages.German_Germany)
             {
                 throw new NotSupportedException("Attempting to generate German Number with " + language.ToString());
             }
@@ -252,7 +252,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static List<IPromptMemberRecording> ConvertCurrency(double number, Languages language, string currencyUnitName, string currencyFractionalName, bool isMasked)
         {
-            if (language != Languages.German)
+            if (language != Languages.German_Germany)
             {
                 throw new NotSupportedException("Attempting to generate German Number with " + language.ToString());
             }
@@ -265,7 +265,7 @@ namespace Elderix.Routing.Common.Speech
                 // fractional parts.
                 if (number < 0)
                 {
-                    prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.RecordedSpeech, isMasked));
+                    prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -281,11 +281,11 @@ namespace Elderix.Routing.Common.Speech
                 // all other counts use the plural name.
                 if (numberUnit == 1)
                 {
-                    currencyUnitPromptName = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.RecordedSpeech, isMasked);
+                    currencyUnitPromptName = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                 }
                 else
                 {
-                    currencyUnitPromptName = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.RecordedSpeech, isMasked);
+                    currencyUnitPromptName = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System, isMasked);
                 }
 
                 PromptRecording currencyFractionalPromptName = null;
@@ -295,15 +295,15 @@ namespace Elderix.Routing.Common.Speech
                 {
                     if (numberFractional == 1)
                     {
-                        currencyFractionalPromptName = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.RecordedSpeech, isMasked);
+                        currencyFractionalPromptName = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
                     else
                     {
-                        currencyFractionalPromptName = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.RecordedSpeech, isMasked);
+                        currencyFractionalPromptName = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.System, isMasked);
                     }
                 }
 
-                PromptRecording and = PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.RecordedSpeech, isMasked);
+                PromptRecording and = PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMasked);
 
                 prompt.AddRange(promptUnit.ToArray());
                 prompt.Add(currencyUnitPromptName);
@@ -337,7 +337,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 tempPrompt = ConvertNumber(timeValue, language, preceededByOtherTimeValue);
-                tempPrompt.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.RecordedSpeech, isMasked));
+                tempPrompt.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System, isMasked));
             }
             catch (Exception ex)
             {

@@ -31,7 +31,7 @@ namespace Elderix.Routing.Common.Speech
         /// <param name="language">Language in which to convert</param>
         internal static List<IPromptMemberRecording> ConvertNumber(int number, Languages language, bool isMasked)
         {
-            if (language != Languages.Italian)
+            if (language != Languages.Italian_Italy)
                 throw new NotSupportedException("Attempting to generate Italian Number with " + language);
 
             List<IPromptMemberRecording> recordingCollection = new List<IPromptMemberRecording>();
@@ -53,7 +53,7 @@ namespace Elderix.Routing.Common.Speech
         /// </summary>
         internal static List<IPromptMemberRecording> ConvertNumber(int number, Languages language, ePFGender gender, bool isMasked)
         {
-            if (language != Languages.Italian)
+            if (language != Languages.Italian_Italy)
                 throw new NotSupportedException("Attempting to generate Italian Number with " + language);
 
             List<IPromptMemberRecording> recordingCollection = new List<IPromptMemberRecording>();
@@ -80,7 +80,7 @@ namespace Elderix.Routing.Common.Speech
                 // negative after negation and falls to the clamp branch below.
                 if (number < 0)
                 {
-                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.Generated, isMasked));
+                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -91,7 +91,7 @@ namespace Elderix.Routing.Common.Speech
 
                 if (number == 0)
                 {
-                    recordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.Generated, isMasked));
+                    recordingCollection.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System, isMasked));
                 }
                 else if ((number >= 1) && (number <= cMaxReadbackValueOld))
                 {
@@ -114,11 +114,11 @@ namespace Elderix.Routing.Common.Speech
                         // pair. Otherwise the prefix clip carries the plural or gender suffix.
                         if ((hundredK == "1") && (tenThousand == "00"))
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.System, isMasked));
                         }
                         else
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}00{1}", hundredK, plural)), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}00{1}", hundredK, plural)), language, PromptTypes.System, isMasked));
                         }
                     }
 
@@ -132,14 +132,14 @@ namespace Elderix.Routing.Common.Speech
                             // gets a "1" clip, plus the plural suffix, before the "N000" clip. For
                             // 101000 that gives "100m", "1m", "1000".
                             if ((tenThousandInt == 1) && (Convert.ToInt32(hundredK) > 0))
-                                recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("1{0}", plural)), language, PromptTypes.Generated, isMasked));
+                                recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("1{0}", plural)), language, PromptTypes.System, isMasked));
                             // Digits 1 to 9 in the thousands position use a combined "N000" clip.
                             // This is why the separate thousand clip below is added only when the
                             // pair is above 9.
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}000", tenThousand)), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}000", tenThousand)), language, PromptTypes.System, isMasked));
                         }
                         else
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", tenThousand)), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", tenThousand)), language, PromptTypes.System, isMasked));
                     }
 
                     // The thousand clip is added only when the pair is above 9. A case like
@@ -147,18 +147,18 @@ namespace Elderix.Routing.Common.Speech
                     if ((tenThousand != "00") && (tenThousand != "0") || ((hundredK != "0") && (hundredK != "00")))
                     {
                         if (tenThousandInt > 9)
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(c_THOUSAND), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(c_THOUSAND), language, PromptTypes.System, isMasked));
                     }
 
                     if ((thousand != "0") && (thousand != "00"))
                     {
                         if ((thousand == "1") && (hundreds == "00"))
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.Generated));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.System));
                         }
                         else
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}00{1}", thousand, plural)), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}00{1}", thousand, plural)), language, PromptTypes.System, isMasked));
                         }
                     }
 
@@ -167,13 +167,13 @@ namespace Elderix.Routing.Common.Speech
                         // The final pair takes the gender suffix only when the word list says the
                         // value has a masculine or feminine form. For Male the suffix is empty, so
                         // both branches produce the same filename unless the gender is Female.
-                        if (((gender == ePFGender.Male) && Words.GetInstance.HasMasculine(hundreds, Languages.Italian)) || ((gender == ePFGender.Female) && Words.GetInstance.HasFeminine(hundreds, Languages.Italian)))
+                        if (((gender == ePFGender.Male) && Words.GetInstance.HasMasculine(hundreds, Languages.Italian_Italy)) || ((gender == ePFGender.Female) && Words.GetInstance.HasFeminine(hundreds, Languages.Italian_Italy)))
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}{1}", hundreds, singular)), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}{1}", hundreds, singular)), language, PromptTypes.System, isMasked));
                         }
                         else
                         {
-                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", hundreds)), language, PromptTypes.Generated, isMasked));
+                            recordingCollection.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", hundreds)), language, PromptTypes.System, isMasked));
                         }
                     }
                 }
@@ -196,7 +196,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static List<IPromptMemberRecording> ConvertNumber(double number, Languages language, ePFGender gender, bool isMasked)
         {
-            if (language != Languages.Italian)
+            if (language != Languages.Italian_Italy)
                 throw new NotSupportedException("Attempting to generate Italian Number with " + language);
 
             List<IPromptMemberRecording> recordingCollection = new List<IPromptMemberRecording>();
@@ -211,14 +211,14 @@ namespace Elderix.Routing.Common.Speech
             // example, -0.5 still says "negative" even though 0 carries no sign.
             if (((integers == 0) || ((decimals != null) && (decimals.Count > 0))) && isNegative == true)
             {
-                recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.Generated, isMasked));
+                recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
             }
 
             recordingCollection.AddRange(ConvertNumber(integers, language, gender, isMasked));
 
             if ((decimals != null) && (decimals.Count > 0))
             {
-                recordingCollection.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.Generated, isMasked));
+                recordingCollection.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.System, isMasked));
                 recordingCollection.AddRange(decimals);
             }
 
@@ -239,7 +239,7 @@ namespace Elderix.Routing.Common.Speech
         /// </summary>
         internal static List<IPromptMemberRecording> ConvertTime(TimeSpan timespan, Languages language, bool roundToNearestMinute, bool isMasked)
         {
-            if (language != Languages.Italian)
+            if (language != Languages.Italian_Italy)
                 throw new NotSupportedException("Attempting to generate Italian Number with " + language);
 
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
@@ -300,7 +300,7 @@ namespace Elderix.Routing.Common.Speech
         /// <param name="currencyFractionalName">Fractional currency unit in which to convert</param>
         internal static List<IPromptMemberRecording> ConvertCurrency(double number, Languages language, string currencyUnitName, string currencyFractionalName, bool isMasked)
         {
-            if (language != Languages.Italian)
+            if (language != Languages.Italian_Italy)
                 throw new NotSupportedException("Attempting to generate Italian Number with " + language);
 
             List<IPromptMemberRecording> recordingCollection = new List<IPromptMemberRecording>();
@@ -317,7 +317,7 @@ namespace Elderix.Routing.Common.Speech
                 // The sign is spoken once here. Later conversions then receive the positive value.
                 if (number < 0)
                 {
-                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.Generated));
+                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System));
                     number = -number;
                 }
 
@@ -333,22 +333,22 @@ namespace Elderix.Routing.Common.Speech
                 // other amount use the plural name.
                 if (tempIntegerPart == 1)
                 {
-                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.Generated);
+                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System);
                 }
                 else
                 {
-                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.Generated);
+                    currencyPluralRecording = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System);
                 }
 
                 if (currencyFractionalName != string.Empty)
                 {
                     if (tempDecimalPart == 1)
                     {
-                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.Generated);
+                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System);
                     }
                     else
                     {
-                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.Generated);
+                        currencyFracPluralRecording = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.System);
                     }
                 }
 
@@ -358,7 +358,7 @@ namespace Elderix.Routing.Common.Speech
                 // The fractional part is spoken only when a fractional unit name is configured.
                 if ((tempDecRecording.Count > 0) && (currencyFractionalName != string.Empty))
                 {
-                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.Generated));
+                    recordingCollection.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System));
                     recordingCollection.AddRange(tempDecRecording.ToArray());
                     recordingCollection.Add(currencyFracPluralRecording);
                 }
@@ -385,12 +385,12 @@ namespace Elderix.Routing.Common.Speech
             {
                 ePFGender gender = ePFGender.Male;
 
-                if (Words.GetInstance.IsFeminine(timeunit, Languages.Italian))
+                if (Words.GetInstance.IsFeminine(timeunit, Languages.Italian_Italy))
                     gender = ePFGender.Female;
 
                 recordingCollection = ConvertNumber(timeValue, languageIQ, gender, isMasked);
 
-                recordingCollection.Add(PromptRecording.New(GenerateFilename(timeunit), languageIQ, PromptTypes.Generated, isMasked));
+                recordingCollection.Add(PromptRecording.New(GenerateFilename(timeunit), languageIQ, PromptTypes.System, isMasked));
             }
             catch (Exception ex)
             {
@@ -418,16 +418,16 @@ namespace Elderix.Routing.Common.Speech
             // Clip names come from the DayOfWeek enum value and the month number, so the
             // recordings must exist with those numeric suffixes.
             IPromptMemberRecording dayOfWeekText = PromptRecording.New(GenerateFilename(DayOfWeekConst + Convert.ToInt32(datetime.DayOfWeek)),
-                language, PromptTypes.Generated);
+                language, PromptTypes.System);
 
             //convert month in text file 
             const string MonthConst = "Month_";
             IPromptMemberRecording monthText = PromptRecording.New(GenerateFilename(MonthConst + datetime.Month),
-                                       language, PromptTypes.Generated);
+                                       language, PromptTypes.System);
 
             //converting day of a month
             IPromptMemberRecording dayText = PromptRecording.New(GenerateFilename(datetime.Day.ToString()),
-                                     language, PromptTypes.Generated);
+                                     language, PromptTypes.System);
 
             Logger.Log(Level.Verbose, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", datetime, language));
          
@@ -439,13 +439,13 @@ namespace Elderix.Routing.Common.Speech
                 recordings.Add(dayText);
 
                 //convert year to 2 pieces and speak
-                if (dateFormat != DateFormatType.ddmmmm_SpeakDayOfMonth && dateFormat != DateFormatType.mmdd_SpeakDayOfWeek)
+                if (dateFormat != DateFormatType.DDMMNoYear && dateFormat != DateFormatType.MMDDNoYear)
                 {
                     // The last two digits of the year are parsed, so "05" becomes 5 and the clip
                     // is "5". This assumes a four-digit year.
                     int number = int.Parse(datetime.Year.ToString().Substring(2, 2));
                     var yearForYearMinus2000 = PromptRecording.New(GenerateFilename(number.ToString()),
-                              language, PromptTypes.Generated, isMasked);
+                              language, PromptTypes.System, isMasked);
 
                     // Years before 2000 are spoken as two pairs; for example, 1987 becomes "19",
                     // "87".
@@ -454,7 +454,7 @@ namespace Elderix.Routing.Common.Speech
                         //add only 19
                         number = int.Parse(datetime.Year.ToString().Substring(0, 2));
                         var yearForYearLessThan2000 = PromptRecording.New(GenerateFilename(number.ToString()),
-                                                 language, PromptTypes.Generated, isMasked);
+                                                 language, PromptTypes.System, isMasked);
 
                         recordings.Add(yearForYearLessThan2000);
                         recordings.Add(yearForYearMinus2000);
@@ -463,12 +463,12 @@ namespace Elderix.Routing.Common.Speech
                     {
                         number = int.Parse(datetime.Year.ToString());
                         recordings.Add(PromptRecording.New(GenerateFilename(number.ToString()),
-                            language, PromptTypes.Generated, isMasked));
+                            language, PromptTypes.System, isMasked));
                     }
                     else
                     {
-                        recordings.Add(PromptRecording.New(GenerateFilename("2"), language, PromptTypes.Generated, isMasked));
-                        recordings.Add(PromptRecording.New(GenerateFilename("thousand"), language, PromptTypes.Generated, isMasked));
+                        recordings.Add(PromptRecording.New(GenerateFilename("2"), language, PromptTypes.System, isMasked));
+                        recordings.Add(PromptRecording.New(GenerateFilename("thousand"), language, PromptTypes.System, isMasked));
 
                         if (datetime.Year != 2000)
                         {
@@ -498,25 +498,25 @@ namespace Elderix.Routing.Common.Speech
                 }
 
                 //adjust to 24 hour time
-                if (timeFormat == TimeFormatType.HH12_mm_00_TT && timePeriod == "PM" && timeHours < 12)
+                if (timeFormat == TimeFormatType.AMPM && timePeriod == "PM" && timeHours < 12)
                 {
                     timeHours += 12;
                 }
 
                 recordings.Add(PromptRecording.New(GenerateFilename(timeHours.ToString()),
-                                         language, PromptTypes.Generated, isMasked));
+                                         language, PromptTypes.System, isMasked));
 
                 if (times.Count == 2)
                 {
                     if (Convert.ToInt32(times[1]) == 0)
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename(c_HUNDRED),
-                                                 language, PromptTypes.Generated, isMasked));
+                                                 language, PromptTypes.System, isMasked));
                     }
                     else
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename(times[1]),
-                                                 language, PromptTypes.Generated, isMasked));
+                                                 language, PromptTypes.System, isMasked));
                     }
                 }
                 else if (times.Count == 4)
@@ -524,24 +524,24 @@ namespace Elderix.Routing.Common.Speech
                     if (times[2] != "0")
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename("Oh"),
-                            language, PromptTypes.Generated, isMasked));
+                            language, PromptTypes.System, isMasked));
                         recordings.Add(PromptRecording.New(GenerateFilename(times[2].ToString()),
-                                 language, PromptTypes.Generated, isMasked));
+                                 language, PromptTypes.System, isMasked));
                     }
 
                     //speak minutes as words if used time format is 24 hours
-                    if (timeFormat == TimeFormatType.HH24_MM_ZZZ_ZZZZ)
+                    if (timeFormat == TimeFormatType.Military)
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename(times[3]),
-                                                 language, PromptTypes.Generated, isMasked));
+                                                 language, PromptTypes.System, isMasked));
                     }
-                    else if (timeFormat == TimeFormatType.HH12_mm_00_TT && times[1] == "0" && times[2] == "0")
+                    else if (timeFormat == TimeFormatType.AMPM && times[1] == "0" && times[2] == "0")
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename(c_HUNDRED),
-                                                  language, PromptTypes.Generated, isMasked));
+                                                  language, PromptTypes.System, isMasked));
 
                         recordings.Add(PromptRecording.New(GenerateFilename(c_HOURS),
-                                                 language, PromptTypes.Generated, isMasked));
+                                                 language, PromptTypes.System, isMasked));
                     }
                 }
                 else
@@ -549,14 +549,14 @@ namespace Elderix.Routing.Common.Speech
                     if (Convert.ToInt32(times[1]) > 0)
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename(times[1]),
-                                                 language, PromptTypes.Generated, isMasked));
+                                                 language, PromptTypes.System, isMasked));
                     }
 
                     //speak minutes as words if used time format is 24 hours
-                    if (timeFormat == TimeFormatType.HH24_MM_ZZZ_ZZZZ)
+                    if (timeFormat == TimeFormatType.Military)
                     {
                         recordings.Add(PromptRecording.New(GenerateFilename(times[2]),
-                                                 language, PromptTypes.Generated, isMasked));
+                                                 language, PromptTypes.System, isMasked));
                     }
                 }
             }

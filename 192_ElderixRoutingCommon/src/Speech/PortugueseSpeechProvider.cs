@@ -37,7 +37,7 @@ namespace Elderix.Routing.Common.Speech
         {
             // This check sits outside the try, so a wrong language throws to the caller instead of
             // being logged.
-            if (language != Languages.Portuguese)
+            if (language != Languages.Portuguese_Portugal)
             {
                 throw new NotSupportedException("Attempting to generate Portuguese Number with " + language.ToString());
             }
@@ -48,7 +48,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 // This overload always speaks ungendered numbers and swallows failures into the
                 // log.
-                retVal = ConvertNumber(number, language, ePFGender.NoGender, isMasked);
+                retVal = ConvertNumber(number, language, ePFGender.None, isMasked);
             }
             catch (Exception e)
             {
@@ -68,7 +68,7 @@ namespace Elderix.Routing.Common.Speech
         internal static List<IPromptMemberRecording> ConvertNumber(Int32 number, Languages language, ePFGender gender,
             Boolean isMaksed)
         {
-            if (language != Languages.Portuguese)
+            if (language != Languages.Portuguese_Portugal)
             {
                 throw new NotSupportedException("Attempting to generate Portuguese Number with " + language.ToString());
             }
@@ -84,17 +84,17 @@ namespace Elderix.Routing.Common.Speech
                 // "m", so hundreds always name a gendered recording.
                 switch (gender)
                 {
-                    case ePFGender.Feminine:
+                    case ePFGender.Female:
                         pluralMasculineSuffix = "f";
                         pluralFeminineSuffix = "f";
                         break;
 
-                    case ePFGender.Masculine:
+                    case ePFGender.Male:
                         pluralMasculineSuffix = "m";
                         pluralFeminineSuffix = "m";
                         break;
 
-                    case ePFGender.NoGender:
+                    case ePFGender.None:
                     default:
                         pluralMasculineSuffix = String.Empty;
                         pluralFeminineSuffix = "m";
@@ -104,7 +104,7 @@ namespace Elderix.Routing.Common.Speech
                 // The negative prompt is added first and the rest works on the absolute value.
                 if (number < 0)
                 {
-                    retVal.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.PromptItem, isMaksed));
+                    retVal.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMaksed));
                     number = -number;
                 }
 
@@ -117,7 +117,7 @@ namespace Elderix.Routing.Common.Speech
                 if (number == 0)
                 {
                     //We have a number exactly 0 - speak 'zero'
-                    retVal.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.PromptItem, isMaksed));
+                    retVal.Add(PromptRecording.New(GenerateFilename("0"), language, PromptTypes.System, isMaksed));
                 }
                 else if (1 <= number && number <= cMaxReadbackValueOld)
                 {
@@ -141,11 +141,11 @@ namespace Elderix.Routing.Common.Speech
                         // with no gender plays "200m".
                         if (sMillions == "1" && sHundredKs == "00")
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.System, isMaksed));
                         }
                         else
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename(string.Format("{0}00{1}", sMillions, pluralFeminineSuffix)), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename(string.Format("{0}00{1}", sMillions, pluralFeminineSuffix)), language, PromptTypes.System, isMaksed));
                         }
                     }
 
@@ -165,20 +165,20 @@ namespace Elderix.Routing.Common.Speech
                             //Add the 'e' (and)
                             if (sMillions != "00" && sMillions != "0")
                             {
-                                retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.PromptItem, isMaksed));
+                                retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMaksed));
                             }
 
                             // A gendered file is asked for only when Words reports that a gendered
                             // form of this value exists. Otherwise the plain file is used, because
                             // most numbers have a single form.
-                            if (gender == ePFGender.Masculine && Words.GetInstance.HasMasculine(sHundredKs, Languages.Portuguese) ||
-                                gender == ePFGender.Feminine && Words.GetInstance.HasFeminine(sHundredKs, Languages.Portuguese))
+                            if (gender == ePFGender.Male && Words.GetInstance.HasMasculine(sHundredKs, Languages.Portuguese_Portugal) ||
+                                gender == ePFGender.Female && Words.GetInstance.HasFeminine(sHundredKs, Languages.Portuguese_Portugal))
                             {
-                                retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}{1}", sHundredKs, pluralMasculineSuffix)), language, PromptTypes.PromptItem, isMaksed));
+                                retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}{1}", sHundredKs, pluralMasculineSuffix)), language, PromptTypes.System, isMaksed));
                             }
                             else
                             {
-                                retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", sHundredKs)), language, PromptTypes.PromptItem, isMaksed));
+                                retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", sHundredKs)), language, PromptTypes.System, isMaksed));
                             }
                         }
                     }
@@ -186,7 +186,7 @@ namespace Elderix.Routing.Common.Speech
                     //Add the thousand numbers
                     if (sHundredKs != "00" && sHundredKs != "0" || sMillions != "0" && sMillions != "00")
                     {
-                        retVal.Add(PromptRecording.New(GenerateFilename(c_THOUSAND), language, PromptTypes.PromptItem, isMaksed));
+                        retVal.Add(PromptRecording.New(GenerateFilename(c_THOUSAND), language, PromptTypes.System, isMaksed));
                     }
 
                     //Add the 'e' (and) before round hundreds following the thousands
@@ -196,7 +196,7 @@ namespace Elderix.Routing.Common.Speech
                         {
                             if (sTens == "0" || sTens == "00")
                             {
-                                retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.PromptItem, isMaksed));
+                                retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMaksed));
                             }
                         }
                     }
@@ -208,11 +208,11 @@ namespace Elderix.Routing.Common.Speech
                         // 105 plays "100m" (or "100f") followed by "e" and "5".
                         if (sMilliards == "1" && sTens == "00")
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename("100"), language, PromptTypes.System, isMaksed));
                         }
                         else
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename(string.Format("{0}00{1}", sMilliards, pluralFeminineSuffix)), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename(string.Format("{0}00{1}", sMilliards, pluralFeminineSuffix)), language, PromptTypes.System, isMaksed));
                         }
                     }
 
@@ -222,17 +222,17 @@ namespace Elderix.Routing.Common.Speech
                         // spoken. For example, 1005 plays "mil", "e", "5".
                         if (sMilliards != "0" && sMilliards != "00" || (sHundredKs != "0" && sHundredKs != "00" || sMillions != "0" && sMillions != "00"))
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMaksed));
                         }
 
-                        if (gender == ePFGender.Masculine && Words.GetInstance.HasMasculine(sTens, Languages.Portuguese) ||
-                            gender == ePFGender.Feminine && Words.GetInstance.HasFeminine(sTens, Languages.Portuguese))
+                        if (gender == ePFGender.Male && Words.GetInstance.HasMasculine(sTens, Languages.Portuguese_Portugal) ||
+                            gender == ePFGender.Female && Words.GetInstance.HasFeminine(sTens, Languages.Portuguese_Portugal))
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}{1}", sTens, pluralMasculineSuffix)), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}{1}", sTens, pluralMasculineSuffix)), language, PromptTypes.System, isMaksed));
                         }
                         else
                         {
-                            retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", sTens)), language, PromptTypes.PromptItem, isMaksed));
+                            retVal.Add(PromptRecording.New(GenerateFilename(String.Format("{0}", sTens)), language, PromptTypes.System, isMaksed));
                         }    
                     }
                 }
@@ -280,7 +280,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (isNegative)
                 {
-                    retVal.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.PromptItem, isMasked));
+                    retVal.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                 }
             }
 
@@ -291,7 +291,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 // The decimal point prompt is added only when decimal prompts exist, so whole
                 // values play no trailing "point".
-                retVal.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.PromptItem, isMasked));
+                retVal.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.System, isMasked));
                 retVal.AddRange(decimalsResult);
             }
 
@@ -381,7 +381,7 @@ namespace Elderix.Routing.Common.Speech
         internal static List<IPromptMemberRecording> ConvertCurrency(Double number, Languages language,
             String currencyUnitName, String currencyFractionalName, Boolean isMasked)
         {
-            if (language != Languages.Portuguese)
+            if (language != Languages.Portuguese_Portugal)
             {
                 throw new NotSupportedException("Attempting to generate Portuguese Number with " + language.ToString());
             }
@@ -394,7 +394,7 @@ namespace Elderix.Routing.Common.Speech
                 // amount.
                 if (number < 0)
                 {
-                    retVal.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.PromptItem, isMasked));
+                    retVal.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -411,11 +411,11 @@ namespace Elderix.Routing.Common.Speech
                 // 1. Zero and every other amount use the plain (plural) name.
                 if (integerValue == 1)
                 {
-                    currencyUnitPrompt = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.PromptItem, isMasked);
+                    currencyUnitPrompt = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                 }
                 else
                 {
-                    currencyUnitPrompt = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.PromptItem, isMasked);
+                    currencyUnitPrompt = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System, isMasked);
                 }
 
                 PromptRecording currencyFractionalPrompt = null;
@@ -425,11 +425,11 @@ namespace Elderix.Routing.Common.Speech
                 {
                     if (decimalValue == 1)
                     {
-                        currencyFractionalPrompt = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.PromptItem, isMasked);
+                        currencyFractionalPrompt = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
                     else
                     {
-                        currencyFractionalPrompt = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.PromptItem, isMasked);
+                        currencyFractionalPrompt = PromptRecording.New(GenerateFilename(currencyFractionalName), language, PromptTypes.System, isMasked);
                     }
                 }
 
@@ -442,7 +442,7 @@ namespace Elderix.Routing.Common.Speech
                 // exist, so currencyFractionalPrompt is never added while null.
                 if (decimalList.Count > 0 && currencyFractionalName != String.Empty)
                 {
-                    retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.PromptItem, isMasked));
+                    retVal.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMasked));
                     retVal.AddRange(decimalList.ToArray());
                     retVal.Add(currencyFractionalPrompt);
                 }
@@ -476,17 +476,17 @@ namespace Elderix.Routing.Common.Speech
             {
                 // Gender follows the unit word, so feminine units such as hours take feminine
                 // number forms and the others default to masculine.
-                var gender = ePFGender.Masculine;
+                var gender = ePFGender.Male;
 
-                if (Words.GetInstance.IsFeminine(timeunit, Languages.Portuguese))
+                if (Words.GetInstance.IsFeminine(timeunit, Languages.Portuguese_Portugal))
                 {
-                    gender = ePFGender.Feminine;
+                    gender = ePFGender.Female;
                 }
 
                 retVal = ConvertNumber(timeValue, language, gender, isMasked);
                 // The unit prompt always follows the number. If ConvertNumber failed and logged,
                 // the unit is skipped as well, because the exception is caught here first.
-                retVal.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.PromptItem, isMasked));
+                retVal.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System, isMasked));
             }
             catch (Exception e)
             {

@@ -36,7 +36,7 @@ namespace Elderix.Routing.Common.Speech
         /// </summary>
         internal static System.Collections.Generic.List<IPromptMemberRecording> ConvertNumber(int number, Languages language, bool isMasked)
         {
-            if (language != jaltaRen.Lookup.Languages.RuRu)
+            if (language != jaltaRen.Lookup.Languages.Russian_Russia)
             {
                 throw new NotSupportedException("Attempting to generate Russian Number with " + language.ToString());
             }
@@ -50,7 +50,7 @@ namespace Elderix.Routing.Common.Speech
                 // first prompt.
                 if (number < 0)
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.IVR, isMasked));
+                    output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -60,7 +60,7 @@ namespace Elderix.Routing.Common.Speech
                 // for an all-zero group.
                 if (number == 0)
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", input)), language, PromptTypes.IVR, isMasked));
+                    output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", input)), language, PromptTypes.System, isMasked));
                 }
                 else if (number > 0 && number <= cMaxReadbackValue)
                 {
@@ -141,24 +141,24 @@ namespace Elderix.Routing.Common.Speech
 
             if (hundreds != "0")
             {
-                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.IVR));
+                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.System));
                 if (hundreds.EndsWith("1"))
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.IVR));
+                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System));
                 }
                 if (hundreds.EndsWith("2") || hundreds.EndsWith("3") || hundreds.EndsWith("4"))
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_1), language, PromptTypes.IVR));
+                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_1), language, PromptTypes.System));
                 }
                 else
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_2), language, PromptTypes.IVR));
+                    output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_2), language, PromptTypes.System));
                 }
             }
 
             if (tens != "00")
             {
-                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.IVR));
+                output.Add(PromptRecording.New(GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.System));
             }
 
             // The unit word is added only when the group reads at least one number. An empty group
@@ -167,7 +167,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (hundreds != "0" || tens != "00")
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(unitTag), language, PromptTypes.IVR));
+                    output.Add(PromptRecording.New(GenerateFilename(unitTag), language, PromptTypes.System));
                 }
             }
 
@@ -185,7 +185,7 @@ namespace Elderix.Routing.Common.Speech
         /// </summary>
         internal static System.Collections.Generic.List<IPromptMemberRecording> ConvertNumber(double number, Languages language, bool isMasked)
         {
-            if (language != jaltaRen.Lookup.Languages.RuRu)
+            if (language != jaltaRen.Lookup.Languages.Russian_Russia)
             {
                 throw new NotSupportedException("Attempting to generate Russian Number with " + language.ToString());
             }
@@ -204,7 +204,7 @@ namespace Elderix.Routing.Common.Speech
             // carries no sign of its own.
             if ((input_integers == 0 || (input_decimals != null && input_decimals.Count > 0)) && negative)
             {
-                output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.IVR, isMasked));
+                output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
             }
 
             output.AddRange(ConvertNumber(input_integers, language, isMasked));
@@ -213,7 +213,7 @@ namespace Elderix.Routing.Common.Speech
             // whole value therefore ends without "point".
             if (input_decimals != null && input_decimals.Count > 0)
             {
-                output.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.IVR, isMasked));
+                output.Add(PromptRecording.New(GenerateFilename(c_POINT), language, PromptTypes.System, isMasked));
                 output.AddRange(input_decimals);
             }
 
@@ -230,7 +230,7 @@ namespace Elderix.Routing.Common.Speech
         /// </summary>
         internal static System.Collections.Generic.List<IPromptMemberRecording> ConvertCurrency(double number, Languages language, string currencyUnitName, string currencyFractionalName, bool isMasked)
         {
-            if (language != jaltaRen.Lookup.Languages.RuRu)
+            if (language != jaltaRen.Lookup.Languages.Russian_Russia)
             {
                 throw new NotSupportedException("Attempting to generate Russian Number with " + language.ToString());
             }
@@ -241,7 +241,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (number < 0)
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.IVR, isMasked));
+                    output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
                     number = -number;
                 }
 
@@ -261,11 +261,11 @@ namespace Elderix.Routing.Common.Speech
                 {
                     if (input_integers == 1)
                     {
-                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.IVR, isMasked);
+                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
                     else
                     {
-                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.IVR, isMasked);
+                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName), language, PromptTypes.System, isMasked);
                     }
                 }
                 else
@@ -275,15 +275,15 @@ namespace Elderix.Routing.Common.Speech
                     // takes the singular, 23 takes "_1" and 25 takes "_2".
                     if (input_integers.ToString().EndsWith("1"))
                     {
-                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.IVR, isMasked);
+                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
                     else if (input_integers.ToString().EndsWith("2") || input_integers.ToString().EndsWith("3") || input_integers.ToString().EndsWith("4"))
                     {
-                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + "_1"), language, PromptTypes.IVR, isMasked);
+                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + "_1"), language, PromptTypes.System, isMasked);
                     }
                     else
                     {
-                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + "_2"), language, PromptTypes.IVR, isMasked);
+                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + "_2"), language, PromptTypes.System, isMasked);
                     }
                 }
 
@@ -295,15 +295,15 @@ namespace Elderix.Routing.Common.Speech
                 {
                     if (input_decimals.ToString().EndsWith("1"))
                     {
-                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.IVR, isMasked);
+                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
                     else if (input_decimals.ToString().EndsWith("2") || input_decimals.ToString().EndsWith("3") || input_decimals.ToString().EndsWith("4"))
                     {
-                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + "_1"), language, PromptTypes.IVR, isMasked);
+                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + "_1"), language, PromptTypes.System, isMasked);
                     }
                     else
                     {
-                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + "_2"), language, PromptTypes.IVR, isMasked);
+                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + "_2"), language, PromptTypes.System, isMasked);
                     }
                 }
 
@@ -314,7 +314,7 @@ namespace Elderix.Routing.Common.Speech
                 // is zero. For example, 5.00 reads as "and zero" followed by the fractional name.
                 if (input_decimals_rec.Count > 0 && currencyFractionalName != string.Empty)
                 {
-                    output.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.IVR, isMasked));
+                    output.Add(PromptRecording.New(GenerateFilename(c_AND), language, PromptTypes.System, isMasked));
                     output.AddRange(input_decimals_rec.ToArray());
                     output.Add(currencyCentsVoiceRecording);
                 }
@@ -344,7 +344,7 @@ namespace Elderix.Routing.Common.Speech
         /// </summary>
         internal static System.Collections.Generic.List<IPromptMemberRecording> ConvertTime(TimeSpan timespan, Languages language, bool roundToNearestMinute, bool isMasked)
         {
-            if (language != jaltaRen.Lookup.Languages.RuRu)
+            if (language != jaltaRen.Lookup.Languages.Russian_Russia)
             {
                 throw new NotSupportedException("Attempting to generate Russian Number with " + language.ToString());
             }
@@ -424,7 +424,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 output = ConvertNumber(timeValue, language, isMasked);
-                output.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.IVR));
+                output.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System));
             }
             catch (Exception ex)
             {

@@ -45,15 +45,15 @@ namespace Elderix.Routing.Common.Speech
             IPromptMemberRecording ofRecording = PromptRecording.New(GenerateFilename("of"), language, PromptTypes.System);
 			
 			Logger.Log(Level.Debug, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", datetime, language));
-			if (dateFormat != DateFormatType.DateFormatInvalid)
+			if (dateFormat != DateFormatType.None)
 			{
 				// Day-first formats play weekday, day, "of", month. Every other valid format plays
 				// month, weekday, day with no "of".
 				switch(dateFormat)
 				{
 					case DateFormatType.DDMMYY:
-					case DateFormatType.DDMMYYYY:
-					case DateFormatType.DDMMYYYYRecorded:
+					case DateFormatType.DDMM:
+					case DateFormatType.DDMMNoYear:
 						voiceRecordingList.Add(dowRecording);
 						voiceRecordingList.Add(dayRecording);
 						voiceRecordingList.Add(ofRecording);
@@ -66,7 +66,7 @@ namespace Elderix.Routing.Common.Speech
 						break;
 				}
 	            // The Recorded formats stop after the month and never read the year.
-	            if (!(dateFormat == DateFormatType.DDMMYYYYRecorded || dateFormat == DateFormatType.MMDDYYYYRecorded))
+	            if (!(dateFormat == DateFormatType.DDMMNoYear || dateFormat == DateFormatType.MMDDNoYear))
 				{
 					// Ok, we have the day of the week, day and month, now we do the year, also rather convoluted
 					voiceRecordingList.Add(ofRecording);
@@ -95,13 +95,13 @@ namespace Elderix.Routing.Common.Speech
 
             // The "@" joiner goes between date and time, and is added only when both a date and a
             // time are read.
-            if (!(dateFormat == DateFormatType.DateFormatInvalid ||
-                timeFormat == TimeFormatType.TimeFormatInvalid))
+            if (!(dateFormat == DateFormatType.None ||
+                timeFormat == TimeFormatType.None))
             {
                 voiceRecordingList.Add(PromptRecording.New(GenerateFilename("@"), language, PromptTypes.System, isMasked));
             }
 
-            if (!(timeFormat == TimeFormatType.TimeFormatInvalid))
+            if (!(timeFormat == TimeFormatType.None))
 			{
                 List<string> timeStrings = TelephonyHelper.GetTimeParts(datetime);
 
@@ -119,7 +119,7 @@ namespace Elderix.Routing.Common.Speech
 
 				// Only in 12-hour-with-AM/PM mode does a PM hour below 12 gain 12. So 3 PM is read
 				// as 15, and 12 PM stays 12.
-				if (timeFormat == TimeFormatType.TimeFormat12HoursWithAMPM &&
+				if (timeFormat == TimeFormatType.AMPM &&
 					ampm == "PM" &&
                     hour < 12)
 				{
@@ -147,9 +147,9 @@ namespace Elderix.Routing.Common.Speech
 						voiceRecordingList.Add(PromptRecording.New(GenerateFilename(timeStrings[2]), language, PromptTypes.System, isMasked));
 					}
 
-					if (timeFormat == TimeFormatType.TimeFormat24HoursWithoutAMPM)
+					if (timeFormat == TimeFormatType.Military)
 						voiceRecordingList.Add(PromptRecording.New(GenerateFilename(timeStrings[3]), language, PromptTypes.System, isMasked));
-					else if (timeFormat == TimeFormatType.TimeFormat12HoursWithAMPM)
+					else if (timeFormat == TimeFormatType.AMPM)
 					{
 						// In 12-hour mode, c_HUNDRED and c_HOURS are added only when both the
 						// second and third parts are "0".
@@ -166,7 +166,7 @@ namespace Elderix.Routing.Common.Speech
 					if (System.Convert.ToInt32(timeStrings[1]) > 0)
 						voiceRecordingList.Add(PromptRecording.New(GenerateFilename(timeStrings[1]), language, PromptTypes.System, isMasked));
 
-					if (timeFormat == TimeFormatType.TimeFormat24HoursWithoutAMPM)
+					if (timeFormat == TimeFormatType.Military)
 						voiceRecordingList.Add(PromptRecording.New(GenerateFilename(timeStrings[2]), language, PromptTypes.System, isMasked));
 				}
 			}
@@ -185,7 +185,7 @@ namespace Elderix.Routing.Common.Speech
 		{
 			// Only the two Spanish variants are accepted. Any other language throws before any
 			// recording is built.
-			if (language != Languages.Spanish_Castilian && language != Languages.SpanishLatinAmerica)
+			if (language != Languages.Spanish_Spain && language != Languages.Spanish_Chile)
 				throw new NotSupportedException("Attempting to generate Spanish Number with " + language);
             
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
@@ -260,13 +260,13 @@ namespace Elderix.Routing.Common.Speech
         {
             switch(gender)
             {
-                case ePFGender.Netural:
+                case ePFGender.None:
                     break;
-                case ePFGender.Masculine:
+                case ePFGender.Male:
                     sGenderTens = "m";
                     sGenderHundreds = "m";
                     return;
-                case ePFGender.Feminine:
+                case ePFGender.Female:
                     sGenderTens = "f";
                     sGenderHundreds = "f";
                     return;
@@ -329,8 +329,8 @@ namespace Elderix.Routing.Common.Speech
                         // Masculine gets its suffix whenever the word list has a masculine form.
                         // Feminine gets its suffix only for 21, 31, 41 … 91. For example, feminine
                         // 21 plays "21f", while feminine 25 plays "25".
-                        if ((gender == ePFGender.Masculine && Words.GetInstance.HasMasculine(tens, language)) ||
-                            (gender == ePFGender.Feminine && Words.GetInstance.HasFeminine(tens, language) && (tens == "21" || tens == "31" || tens == "41" || tens == "51" || tens == "61" || tens == "71" || tens == "81" || tens == "91")))
+                        if ((gender == ePFGender.Male && Words.GetInstance.HasMasculine(tens, language)) ||
+                            (gender == ePFGender.Female && Words.GetInstance.HasFeminine(tens, language) && (tens == "21" || tens == "31" || tens == "41" || tens == "51" || tens == "61" || tens == "71" || tens == "81" || tens == "91")))
                             recordings.Add(PromptRecording.New(GenerateFilename(tens + sGenderTens), language, PromptTypes.System));
                         else
                             recordings.Add(PromptRecording.New(GenerateFilename(tens), language, PromptTypes.System));
@@ -399,7 +399,7 @@ namespace Elderix.Routing.Common.Speech
         internal static new List<IPromptMemberRecording> ConvertNumber(double number, Languages language, ePFGender gender, bool isMasked)
         {
             // Voice number formater, formates ints and decimals into voice ala: 10.34 -> "ten", "point", "three", "four"
-            if (language != Languages.Spanish_Castilian && language != Languages.SpanishLatinAmerica)
+            if (language != Languages.Spanish_Spain && language != Languages.Spanish_Chile)
                 throw new NotSupportedException("Attempting to generate Spanish Number with " + language);
             
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
@@ -435,7 +435,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static new List<IPromptMemberRecording> ConvertTime(System.TimeSpan timespan, Languages language, bool roundToNearestMinute, bool isMasked)
         {
-            if (language != Languages.Spanish_Castilian && language != Languages.SpanishLatinAmerica)
+            if (language != Languages.Spanish_Spain && language != Languages.Spanish_Chile)
                 throw new NotSupportedException("Attempting to generate Spanish Number with " + language);
 
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
@@ -485,7 +485,7 @@ namespace Elderix.Routing.Common.Speech
 
         internal static new List<IPromptMemberRecording> ConvertCurrency(double number, Languages language, string currencyUnitName, string currencyFractionalName, bool isMasked)
         {
-            if (language != Languages.Spanish_Castilian && language != Languages.SpanishLatinAmerica)
+            if (language != Languages.Spanish_Spain && language != Languages.Spanish_Chile)
                 throw new NotSupportedException("Attempting to generate Spanish Number with " + language);
 
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
@@ -504,9 +504,9 @@ namespace Elderix.Routing.Common.Speech
 
                 // Latin American Spanish reads currency amounts in feminine forms. Castilian uses
                 // neutral forms.
-                ePFGender gender = ePFGender.Netural;
-                if (language == Languages.SpanishLatinAmerica)
-                    gender = ePFGender.Feminine;
+                ePFGender gender = ePFGender.None;
+                if (language == Languages.Spanish_Chile)
+                    gender = ePFGender.Female;
 
                 List<IPromptMemberRecording> intRecordings = ConvertNumber(intVal, language, gender, isMasked);
                 // A zero fractional value still gives a "0" recording, because the integer
@@ -555,17 +555,17 @@ namespace Elderix.Routing.Common.Speech
 		
         internal static List<IPromptMemberRecording> ConvertTime(int timeValue, Languages language, string timeunit, bool isMasked)
         {
-            if (language != Languages.Spanish_Castilian && language != Languages.SpanishLatinAmerica)
+            if (language != Languages.Spanish_Spain && language != Languages.Spanish_Chile)
                 throw new NotSupportedException("Attempting to generate Spanish Number with " + language);
 
             List<IPromptMemberRecording> recordings = new List<IPromptMemberRecording>();
             try
             {
-                ePFGender gender = ePFGender.Masculine;
+                ePFGender gender = ePFGender.Male;
                 // Gender is looked up in the Castilian word list whatever the language, and a unit
                 // not marked feminine is read masculine.
-                if (Words.GetInstance.IsFeminine(timeunit, Languages.Spanish_Castilian))
-                    gender = ePFGender.Feminine;
+                if (Words.GetInstance.IsFeminine(timeunit, Languages.Spanish_Spain))
+                    gender = ePFGender.Female;
 
                 recordings = ConvertNumber(timeValue, language, gender, isMasked);
                 // The unit file always follows the number, so "0" seconds plays "0" then the unit.

@@ -10,6 +10,7 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Prompt;
 using jaltaRen.Common;
 using Elderix.Routing.Workflow.Common.Telephony;
+using Variable = Elderix.Routing.Workflow.Common.Variable;
 
 #endregion
 
@@ -39,12 +40,12 @@ namespace Elderix.Routing.Common.Speech
             {
                 // English, French, Spanish and German read back supports values up to the billions
                 case Languages.English:
-                case Languages.French:
-                case Languages.Spanish:
-                case Languages.EnglishCanada:
-                case Languages.German:
-                case Languages.FrenchCanada:
-                case Languages.SpanishMexico:
+                case Languages.French_France:
+                case Languages.Spanish_Spain:
+                case Languages.English_Canada:
+                case Languages.German_Germany:
+                case Languages.French_Canada:
+                case Languages.Spanish_Chile:
                     return 999999999;
                 default:
                     return 999999;
@@ -96,31 +97,31 @@ namespace Elderix.Routing.Common.Speech
                 // reaches the default branch and is spoken with the English rules.
                 switch (language)
                 {
-                    case Languages.French:
-                    case Languages.FrenchCanada:
+                    case Languages.French_France:
+                    case Languages.French_Canada:
                         returnPromptList.AddRange(FrenchSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.Spanish:
-                    case Languages.SpanishMexico:
+                    case Languages.Spanish_Spain:
+                    case Languages.Spanish_Chile:
                         returnPromptList.AddRange(SpanishSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.Italian:
+                    case Languages.Italian_Italy:
                         returnPromptList.AddRange(ItalianSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.Portuguese:
+                    case Languages.Portuguese_Portugal:
                         returnPromptList.AddRange(PortugueseSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.Chinese:
+                    case Languages.Chinese_Simplified:
                         returnPromptList.AddRange(ChineseSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.Dutch:
+                    case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
                     case Languages.English:
-                    case Languages.EnglishCanada:
+                    case Languages.English_Canada:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.German:
+                    case Languages.German_Germany:
                         returnPromptList.AddRange(GermanSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
                     // Unlisted languages are converted as Languages.English rather than with their
@@ -166,36 +167,36 @@ namespace Elderix.Routing.Common.Speech
 
                 switch (language)
                 {
-                    case Languages.French:
-                    case Languages.FrenchCanada:
+                    case Languages.French_France:
+                    case Languages.French_Canada:
                         returnPromptList.AddRange(FrenchSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Spanish:
-                    case Languages.SpanishMexico:
+                    case Languages.Spanish_Spain:
+                    case Languages.Spanish_Chile:
                         returnPromptList.AddRange(SpanishSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Italian:
+                    case Languages.Italian_Italy:
                         returnPromptList.AddRange(ItalianSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Portuguese:
+                    case Languages.Portuguese_Portugal:
                         returnPromptList.AddRange(PortugueseSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                        case Languages.Chinese:
+                        case Languages.Chinese_Simplified:
                         returnPromptList.AddRange(ChineseSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    case Languages.Dutch:
+                    case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
                     case Languages.English:
-                    case Languages.EnglishCanada:
+                    case Languages.English_Canada:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
                     // Russian uses its own provider for numbers, even though time conversion falls
                     // back to English for it.
-                    case Languages.Russian:
+                    case Languages.Russian_Russia:
                         returnPromptList.AddRange(RussianSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    case Languages.German:
+                    case Languages.German_Germany:
                         returnPromptList.AddRange(GermanSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
                     // Irish uses the English number rules but keeps Languages.Irish as the
@@ -244,37 +245,37 @@ namespace Elderix.Routing.Common.Speech
 
                 switch (language)
                 {
-                    case Languages.French:
-                    case Languages.FrenchCanada:
+                    case Languages.French_France:
+                    case Languages.French_Canada:
                         returnPromptList.AddRange(FrenchSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Spanish:
-                    case Languages.SpanishMexico:
+                    case Languages.Spanish_Spain:
+                    case Languages.Spanish_Chile:
                         returnPromptList.AddRange(SpanishSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Italian:
+                    case Languages.Italian_Italy:
                         returnPromptList.AddRange(ItalianSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Portuguese:
+                    case Languages.Portuguese_Portugal:
                         returnPromptList.AddRange(PortugueseSpeechProvider.ConvertNumber(number, language, gender, isMasked));
                         break;
-                    case Languages.Chinese:
+                    case Languages.Chinese_Simplified:
                         returnPromptList.AddRange(ChineseSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    case Languages.Dutch:
+                    case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    case Languages.Russian:
+                    case Languages.Russian_Russia:
                         returnPromptList.AddRange(RussianSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    case Languages.German:
+                    case Languages.German_Germany:
                         returnPromptList.AddRange(GermanSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
                     // English, English Canada and every unlisted language share this branch. The
                     // original language value is passed through unchanged rather than being
                     // replaced with Languages.English, and Irish lands here as well.
                     case Languages.English:
-                    case Languages.EnglishCanada:
+                    case Languages.English_Canada:
                     default:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
@@ -318,39 +319,39 @@ namespace Elderix.Routing.Common.Speech
                 // moving its case away from the shared base call.
                 switch (language)
                 {
-                    case Languages.French:
-                    case Languages.FrenchCanada:
+                    case Languages.French_France:
+                    case Languages.French_Canada:
                         // LoggingToken is passed exactly as it was set on this instance. It has no
                         // default here, so it stays unset unless the caller assigns it before
                         // converting.
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.Spanish:
+                    case Languages.Spanish_Spain:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                     case Languages.SpanishMexico:
+                     case Languages.Spanish_Chile:
                         returnPromptList.AddRange(SpanishSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.Italian:
+                    case Languages.Italian_Italy:
                         returnPromptList.AddRange(ItalianSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.Portuguese:
+                    case Languages.Portuguese_Portugal:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.Chinese:
+                    case Languages.Chinese_Simplified:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.Dutch:
+                    case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
                     case Languages.English:
-                    case Languages.EnglishCanada:
+                    case Languages.English_Canada:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.Russian:
+                    case Languages.Russian_Russia:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.German:
+                    case Languages.German_Germany:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
                     default:
@@ -391,38 +392,38 @@ namespace Elderix.Routing.Common.Speech
 
             // Determine Dollars versus cents
 
-            if (variable.VariableType == Variable.VariableType.CNC_DOLLAR &&
-                variable.FormatCurrencyType == CurrencyFormatType.Full)
+            if (variable.VariableType == Variable.VariableType.Currency_Dollars &&
+                variable.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
             {
                 dollars = @"Dollars";
                 cents = @"Cents";
             }
-            else if (variable.VariableType == Variable.VariableType.CNC_DOLLAR &&
-                     variable.FormatCurrencyType == CurrencyFormatType.WholeDollar)
+            else if (variable.VariableType == Variable.VariableType.Currency_Dollars &&
+                     variable.FormatCurrencyType == CurrencyFormatType.DollarsOnly)
             {
                 // The whole-unit format leaves cents empty. The provider receives an empty
                 // minor-unit name and works out from that how to speak the value.
                 dollars = @"Dollars";
             }
-            else if (variable.VariableType == Variable.VariableType.CNC_EURO &&
-                     variable.FormatCurrencyType == CurrencyFormatType.Full)
+            else if (variable.VariableType == Variable.VariableType.Currency_Euros &&
+                     variable.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
             {
                 dollars = @"Euros";
                 cents = @"Cents";
             }
-            else if (variable.VariableType == Variable.VariableType.CNC_EURO &&
-                     variable.FormatCurrencyType == CurrencyFormatType.WholeDollar)
+            else if (variable.VariableType == Variable.VariableType.Currency_Euros &&
+                     variable.FormatCurrencyType == CurrencyFormatType.DollarsOnly)
             {
                 dollars = @"Euros";
             }
-            else if (variable.VariableType == Variable.VariableType.CNC_POUND &&
-                     variable.FormatCurrencyType == CurrencyFormatType.Full)
+            else if (variable.VariableType == Variable.VariableType.Currency_Pounds &&
+                     variable.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
             {
                 dollars = @"Pounds";
                 cents = @"Pence";
             }
-            else if (variable.VariableType == Variable.VariableType.CNC_POUND &&
-                     variable.FormatCurrencyType == CurrencyFormatType.WholeDollar)
+            else if (variable.VariableType == Variable.VariableType.Currency_Pounds &&
+                     variable.FormatCurrencyType == CurrencyFormatType.DollarsOnly)
             {
                 dollars = @"Pounds";
             }
@@ -445,38 +446,38 @@ namespace Elderix.Routing.Common.Speech
 
                 // Masking is derived from the variable's mask type rather than passed in. Any mask
                 // type other than None counts as masked.
-                bool isMasked = variable.MaskType != MaskType.None;
+                bool isMasked = variable.MaskType != VariableMaskType.None;
 
                 switch (language)
                 {
-                    case Languages.French:
-                    case Languages.FrenchCanada:
+                    case Languages.French_France:
+                    case Languages.French_Canada:
                         returnPromptList.AddRange(FrenchSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.Spanish:
-                    case Languages.SpanishMexico:
+                    case Languages.Spanish_Spain:
+                    case Languages.Spanish_Chile:
                         returnPromptList.AddRange(SpanishSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.Italian:
+                    case Languages.Italian_Italy:
                         returnPromptList.AddRange(ItalianSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.Portuguese:
+                    case Languages.Portuguese_Portugal:
                         returnPromptList.AddRange(PortugueseSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.Chinese:
+                    case Languages.Chinese_Simplified:
                         returnPromptList.AddRange(ChineseSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.Dutch:
+                    case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
                     case Languages.English:
-                    case Languages.EnglishCanada:
+                    case Languages.English_Canada:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.Russian:
+                    case Languages.Russian_Russia:
                         returnPromptList.AddRange(RussianSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.German:
+                    case Languages.German_Germany:
                         returnPromptList.AddRange(GermanSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
                     // Unlisted languages use the English rules with Languages.English, matching

@@ -1,6 +1,7 @@
 using jaltaRen;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Logging;
+using Lookup = jaltaRen.Lookup;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,7 +95,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 // Only the Canadian French folder is scanned, yet both French and Canadian French
                 // lookups read the lists built from it.
-                string FRDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.CanadianFrench);
+                string FRDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.French_Canada);
                 m_fNumFr = new List<string>();
                 m_fWordFr = new List<string>();
                 DirectoryInfo fr = new DirectoryInfo(FRDir);
@@ -125,7 +126,7 @@ namespace Elderix.Routing.Common.Speech
                 }
                 // Only the Spanish folder is scanned; Spanish and Spanish_Latin lookups both use
                 // these lists.
-                string SpDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.Spanish);
+                string SpDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.Spanish_Spain);
                 m_fNumSp = new List<string>();
                 m_mNumSp = new List<string>();
                 m_fWordSp = new List<string>();
@@ -159,7 +160,7 @@ namespace Elderix.Routing.Common.Speech
                     m_fWordSp.Add("hour");
                     m_fWordSp.Add("hours");
                 }
-                string ItaDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.Italian);
+                string ItaDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.Italian_Italy);
                 m_fNumIta = new List<string>();
                 m_fWordIta = new List<string>();
                 DirectoryInfo ita = new DirectoryInfo(ItaDir);
@@ -181,7 +182,7 @@ namespace Elderix.Routing.Common.Speech
                 }
                 // Portuguese_Latin is never scanned; HasFeminine and IsFeminine return false for
                 // it, and HasMasculine falls to the default.
-                string PortDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.Portuguese);
+                string PortDir = jaltaRen.BAL.Settings.Common.GetSpeechMediaDir(Lookup.Languages.Portuguese_Portugal);
                 m_fNumPort = new List<string>();
                 m_fWordPort = new List<string>();
                 m_mNumPort = new List<string>();
@@ -234,35 +235,35 @@ namespace Elderix.Routing.Common.Speech
                 {
                     // English and Canadian never have gendered forms.
                     case Lookup.Languages.English:
-                    case Lookup.Languages.Canadian:
+                    case Lookup.Languages.English_Canada:
                         break;
-                    case Lookup.Languages.French:
-                    case Lookup.Languages.CanadianFrench:
+                    case Lookup.Languages.French_France:
+                    case Lookup.Languages.French_Canada:
                         if (m_fNumFr.Contains(number + "f"))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Spanish:
-                    case Lookup.Languages.Spanish_Latin:
+                    case Lookup.Languages.Spanish_Spain:
+                    case Lookup.Languages.Spanish_Chile:
                         if (m_fNumSp.Contains(number + "f"))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Italian:
+                    case Lookup.Languages.Italian_Italy:
                         if (m_fNumIta.Contains(number + "f"))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Portuguese:
+                    case Lookup.Languages.Portuguese_Portugal:
                         if (m_fNumPort.Contains(number + "f"))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Portuguese_Latin:
+                    case Lookup.Languages.Portuguese_Brazil:
                         break;
                     default:
                         break;
@@ -286,17 +287,17 @@ namespace Elderix.Routing.Common.Speech
                 switch (language)
                 {
                     case Lookup.Languages.English:
-                    case Lookup.Languages.Canadian:
+                    case Lookup.Languages.English_Canada:
                         break;
-                    case Lookup.Languages.Spanish:
-                    case Lookup.Languages.Spanish_Latin:
+                    case Lookup.Languages.Spanish_Spain:
+                    case Lookup.Languages.Spanish_Chile:
                         // Looks for number + "m", e.g. "1" matches a file "1m.wav".
                         if (m_mNumSp.Contains(number + "m"))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Portuguese:
+                    case Lookup.Languages.Portuguese_Portugal:
                         if (m_mNumPort.Contains(number + "m"))
                         {
                             retValue = true;
@@ -325,10 +326,10 @@ namespace Elderix.Routing.Common.Speech
                 switch (language)
                 {
                     case Lookup.Languages.English:
-                    case Lookup.Languages.Canadian:
+                    case Lookup.Languages.English_Canada:
                         break;
-                    case Lookup.Languages.French:
-                    case Lookup.Languages.CanadianFrench:
+                    case Lookup.Languages.French_France:
+                    case Lookup.Languages.French_Canada:
                         // Matches the word exactly and is case-sensitive, so "Hours" does not
                         // match "hours".
                         if (m_fWordFr.Contains(word))
@@ -336,26 +337,26 @@ namespace Elderix.Routing.Common.Speech
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Spanish:
-                    case Lookup.Languages.Spanish_Latin:
+                    case Lookup.Languages.Spanish_Spain:
+                    case Lookup.Languages.Spanish_Chile:
                         if (m_fWordSp.Contains(word))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Italian:
+                    case Lookup.Languages.Italian_Italy:
                         if (m_fWordIta.Contains(word))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Portuguese:
+                    case Lookup.Languages.Portuguese_Portugal:
                         if (m_fWordPort.Contains(word))
                         {
                             retValue = true;
                         }
                         break;
-                    case Lookup.Languages.Portuguese_Latin:
+                    case Lookup.Languages.Portuguese_Brazil:
                         break;
                     default:
                         break;

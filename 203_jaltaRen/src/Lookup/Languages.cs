@@ -32,6 +32,10 @@ namespace jaltaRen.Lookup
         [StringValue("en-CA")] English_Canada = 22,
         // no language set
         None = 0,
-        Unknown = None
+        Unknown = None,
+        // the speech providers' languages: European Portuguese (the value the other Languages enums give it), Australian and Irish English
+        [StringValue("pt-PT")] Portuguese_Portugal = 10,
+        [StringValue("en-AU")] English_AU = 23,
+        [StringValue("en-IE")] Irish = 24
     }
 }
