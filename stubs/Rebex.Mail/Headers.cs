@@ -98,7 +98,21 @@ namespace Rebex.Mime.Headers
 
     public class MessageIdCollection : Collection<MessageId>
     {
+        public void Add(string id) { Add(new MessageId(id)); }
+
         public override string ToString() { return string.Join(" ", this.Select(m => m.ToString())); }
+    }
+
+    /// <summary>The Content-ID of a part, without its angle brackets.</summary>
+    public class ContentId
+    {
+        public ContentId(string id) { Id = (id ?? string.Empty).Trim().TrimStart('<').TrimEnd('>'); }
+
+        public string Id { get; private set; }
+
+        public override string ToString() { return "<" + Id + ">"; }
+
+        public static implicit operator ContentId(string id) { return id == null ? null : new ContentId(id); }
     }
 
     public class MailDateTime

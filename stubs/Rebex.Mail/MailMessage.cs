@@ -38,7 +38,7 @@ namespace Rebex.Mail
 
         public string FileName { get; set; }
         public string DisplayName { get { return FileName; } set { FileName = value; } }
-        public string ContentId { get; set; }
+        public ContentId ContentId { get; set; }
         public ContentType ContentType { get; set; }
         public long Length { get { return content.LongLength; } }
 
@@ -67,9 +67,18 @@ namespace Rebex.Mail
         public LinkedResource(Stream stream, string mediaType) : base(stream, null, mediaType) { }
 
         internal LinkedResource(byte[] content, string fileName, ContentType type) : base(content, fileName, type) { }
+
+        /// <summary>The part's Content-Location header (how a body without cids names it), or null.</summary>
+        public string ContentLocation { get; set; }
     }
 
     public class LinkedResourceCollection : Collection<LinkedResource> { }
+
+    public class MailSettings
+    {
+        /// <summary>When false, a header line that is not "Name: value" makes Load throw MimeException.</summary>
+        public bool IgnoreUnparsableHeaders { get; set; }
+    }
 
     public class MailMessage
     {
@@ -85,7 +94,11 @@ namespace Rebex.Mail
             Headers = new MimeHeaderCollection();
             InReplyTo = new MessageIdCollection();
             References = new MessageIdCollection();
+            Settings = new MailSettings();
         }
+
+        /// <summary>How Load treats the MIME it reads.</summary>
+        public MailSettings Settings { get; private set; }
 
         public MailAddressCollection From { get; set; }
         public MailAddressCollection To { get; set; }
@@ -105,9 +118,21 @@ namespace Rebex.Mail
         public MessageIdCollection InReplyTo { get; private set; }
         public MessageIdCollection References { get; private set; }
         public MailDateTime Date { get; set; }
-        public DateTime ReceivedDate { get; set; }
+        public MailDateTime ReceivedDate { get; set; }
         public MailPriority Priority { get; set; }
-        public bool IsSigned { get { return false; } }
+        public bool IsSigned { get { return Attachments.Any(IsSignature); } }
+
+        /// <summary>Drops the S/MIME signature parts, leaving the signed content as it was.</summary>
+        public void RemoveSignature()
+        {
+            foreach (Attachment a in Attachments.Where(IsSignature).ToList()) Attachments.Remove(a);
+        }
+
+        static bool IsSignature(Attachment a)
+        {
+            string type = a.ContentType.MediaType;
+            return type == "application/pkcs7-signature" || type == "application/x-pkcs7-signature";
+        }
         public bool IsEncrypted { get { return false; } }
 
         /// <summary>The message as System.Net.Mail builds it: html with its resources, text, attachments.</summary>
@@ -129,7 +154,7 @@ namespace Rebex.Mail
                 if (HasBodyText) m.AlternateViews.Add(System.Net.Mail.AlternateView.CreateAlternateViewFromString(BodyText, Encoding.UTF8, "text/plain"));
                 var html = System.Net.Mail.AlternateView.CreateAlternateViewFromString(BodyHtml, Encoding.UTF8, "text/html");
                 foreach (LinkedResource r in Resources)
-                    html.LinkedResources.Add(new System.Net.Mail.LinkedResource(r.GetContentStream(), r.ContentType.MediaType) { ContentId = r.ContentId });
+                    html.LinkedResources.Add(new System.Net.Mail.LinkedResource(r.GetContentStream(), r.ContentType.MediaType) { ContentId = r.ContentId?.Id, ContentLink = Uri.IsWellFormedUriString(r.ContentLocation, UriKind.Absolute) ? new Uri(r.ContentLocation) : null });
                 m.AlternateViews.Add(html);
             }
             else
@@ -180,7 +205,8 @@ namespace Rebex.Mail
                 {
                     if (m.From == null) m.From = new System.Net.Mail.MailAddress("unknown@localhost");
                     if (m.To.Count + m.CC.Count + m.Bcc.Count == 0) m.To.Add("undisclosed-recipients@localhost");
-                    client.Send(m);
+                    try { client.Send(m); }
+                    catch (System.Net.Mail.SmtpException e) { throw new Rebex.Mime.MimeException("The message cannot be written as MIME: " + e.Message, e); }
                 }
                 return File.ReadAllBytes(Directory.GetFiles(dir).Single());
             }
@@ -206,5 +232,16 @@ namespace Rebex.Mail
             copy.MessageId = MessageId;
             return copy;
         }
+    }
+}
+
+namespace Rebex.Mime
+{
+    /// <summary>MIME that cannot be read or written.</summary>
+    public class MimeException : Exception
+    {
+        public MimeException(string message) : base(message) { }
+
+        public MimeException(string message, Exception inner) : base(message, inner) { }
     }
 }

@@ -18,7 +18,7 @@ namespace Rebex.Mail
         {
             string text = Latin1.GetString(mime);
             string body;
-            List<KeyValuePair<string, string>> headers = SplitHeaders(text, out body);
+            List<KeyValuePair<string, string>> headers = SplitHeaders(text, out body, message.Settings.IgnoreUnparsableHeaders);
             foreach (var h in headers)
             {
                 string v = DecodeWords(h.Value);
@@ -67,12 +67,12 @@ namespace Rebex.Mail
             else if (!attachment && type.MediaType == "text/html" && message.BodyHtml == null)
                 message.BodyHtml = CharsetOf(type).GetString(content);
             else if (inRelated && !attachment)
-                message.Resources.Add(new LinkedResource(content, fileName, type) { ContentId = (Header(headers, "content-id") ?? "").Trim('<', '>', ' ') });
+                message.Resources.Add(new LinkedResource(content, fileName, type) { ContentId = Header(headers, "content-id"), ContentLocation = Header(headers, "content-location") });
             else
-                message.Attachments.Add(new Attachment(content, fileName, type) { ContentId = (Header(headers, "content-id") ?? "").Trim('<', '>', ' ') });
+                message.Attachments.Add(new Attachment(content, fileName, type) { ContentId = Header(headers, "content-id") });
         }
 
-        static List<KeyValuePair<string, string>> SplitHeaders(string text, out string body)
+        static List<KeyValuePair<string, string>> SplitHeaders(string text, out string body, bool ignoreUnparsable = true)
         {
             int end = text.IndexOf("\r\n\r\n", StringComparison.Ordinal);
             int sep = 4;
@@ -84,6 +84,7 @@ namespace Rebex.Mail
             {
                 int colon = line.IndexOf(':');
                 if (colon > 0) list.Add(new KeyValuePair<string, string>(line.Substring(0, colon).Trim(), line.Substring(colon + 1).Trim()));
+                else if (!ignoreUnparsable && line.Trim().Length > 0) throw new Rebex.Mime.MimeException("Unparsable header line: " + line.Trim());
             }
             return list;
         }

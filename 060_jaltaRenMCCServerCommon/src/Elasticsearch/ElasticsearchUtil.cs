@@ -39,11 +39,16 @@ using jaltaRen.MCC.Server.Common.Properties;
 using YamlDotNet.Serialization;
 using YamlDotNet.Serialization.NamingConventions;
 using Token = jaltaRen.Framework.Common.Logging.Token;
+using Level = jaltaRen.Framework.Common.Logging.Level;
+using Settings = jaltaRen.MCC.Server.Common.Properties.Settings;
+using TimeProvider = jaltaRen.Framework.Common.TimeServices.TimeProvider;
 
 #endregion
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch
 {
+	using Utility = jaltaRen.MCC.Server.Common.Elasticsearch.Helpers.Utility; // jaltaRen.Utility (158) hides the imported one
+
 	public static class ElasticsearchUtil
 	{
 		public const string ElasticVersion8ServiceName = "elasticsearchv8";

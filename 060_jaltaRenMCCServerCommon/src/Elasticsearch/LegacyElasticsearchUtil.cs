@@ -24,6 +24,8 @@ using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch
 {
+    using Utility = jaltaRen.MCC.Server.Common.Elasticsearch.Helpers.Utility; // jaltaRen.Utility (158) hides the imported one
+
     public class LegacyElasticsearchUtil
     {
         #region Variable Declarations

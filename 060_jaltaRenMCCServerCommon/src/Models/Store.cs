@@ -269,7 +269,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                     // An unparsable SiteKey leaves siteKey as Guid.Empty.
                     Guid.TryParse(originalConversationPropertyResults[PropertyName.SiteKey], out Guid siteKey);
                     var cloneConversation = duplicateEmail.Clone(mMessageIndexController, mHelper, siteKey);
-                    var clonedConversationPath = cloneConversation.GetFilePath(siteKey, DateTime.UtcNow);
+                    var clonedConversationPath = cloneConversation.GetFilePath(siteKey, DateTime.UtcNow, string.Empty);
 
                     // The same property dictionary is reused for each clone and overwritten with
                     // that clone's id, ticket, origin and queue before it is written.
@@ -319,7 +319,7 @@ namespace jaltaRen.MCC.Server.Common.Models
 
         		    // We are updating the subject of the mail message. URL encoding happens now, so we don't want to make 
                     // the subject readable by a human beforehand
-                    MutexUtil.AcquireAndAct(clonedConversationPath.SanitizeFilePath(), () =>
+                    MutexUtil.AcquireAndAct(Util.SanitizeFilePath(clonedConversationPath), () =>
                     {
                         try
                         {

@@ -257,7 +257,7 @@ namespace jaltaRen.MCC.Server.Common.Models {
             this.Subject = draftConversation.GetProperty(props, PropertyName.Subject);
             // Inline cid references in the body are rewritten against this conversation id, so Id
             // must be set first.
-            this.Body = mail.ConvertCidToEmbedded(draftConversation.GetProperty(props, PropertyName.Body), this.Id, isInline: false);
+            this.Body = mail.ConvertCidToEmbedded(draftConversation.GetProperty(props, PropertyName.Body), this.Id, messageLoaded: false);
             this.FailedRouteReason = draftConversation.GetProperty(props, PropertyName.FailedRouteReason);
             this.Attachments = draftConversation.GetAttachments(serverDateCreated);
         }
@@ -341,7 +341,7 @@ namespace jaltaRen.MCC.Server.Common.Models {
             this.DraftCc = originalConversation.GetProperty(props, PropertyName.DraftCc);
             this.DraftBcc = originalConversation.GetProperty(props, PropertyName.DraftBcc);
             // This runs after Id is assigned, because the cid rewrite builds links from it.
-            this.Body = mail.ConvertCidToEmbedded(originalConversation.GetProperty(props, PropertyName.Body), this.Id, isInline: false);
+            this.Body = mail.ConvertCidToEmbedded(originalConversation.GetProperty(props, PropertyName.Body), this.Id, messageLoaded: false);
             this.FailedRouteReason = originalConversation.GetProperty(props, PropertyName.FailedRouteReason);
             this.Attachments = originalConversation.GetAttachments(serverDateCreated);
         }

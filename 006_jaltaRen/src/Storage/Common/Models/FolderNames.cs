@@ -8,6 +8,7 @@ namespace jaltaRen.Storage.Common.Models
     {
         Inbox,
         Handled,
+        Closed = Handled, // 060/222/141/192's name of the handled folder
         Hold,
         Junk,
         NoReply,
@@ -19,6 +20,7 @@ namespace jaltaRen.Storage.Common.Models
         Ringing,
         InQueue,
         Draft,
+        DraftBox = Draft, // 060 ViewEmail's name
         NewDraft,
         InboxDraft,
         ForwardDraft,
@@ -30,6 +32,7 @@ namespace jaltaRen.Storage.Common.Models
         RelevantReadEmail,
         IrrelevantReadEmail,
         DeletedEmail,
+        Open = 24, // folder of open media items that can be replied to (060 ViewOpenMedia)
         SentItems = Sent,
         Drafts = Draft,
         Deleted = DeletedEmail,

@@ -9,6 +9,7 @@ namespace jaltaRen.Storage.Common.Models
         Email = 0,
         Chat = 1,
         SMS = 2,
+        Sms = SMS, // 060 RebexEmail's name
         OpenMedia = 3,
         Voice = 4,
         /// <summary>
@@ -19,6 +20,7 @@ namespace jaltaRen.Storage.Common.Models
         /// The media of an item whose media is not known; Default names the same value.
         /// </summary>
         Unknown = 6,
-        Default = Unknown
+        Default = Unknown,
+        Undefined = Unknown // 060 RebexEmail's name
     }
 }
