@@ -151,10 +151,16 @@ namespace Rebex.Mail
                 : Priority == MailPriority.Low ? System.Net.Mail.MailPriority.Low : System.Net.Mail.MailPriority.Normal;
             if (HasBodyHtml)
             {
-                if (HasBodyText) m.AlternateViews.Add(System.Net.Mail.AlternateView.CreateAlternateViewFromString(BodyText, Encoding.UTF8, "text/plain"));
+                // Mono writes a lone html view without its resources, so a message with resources keeps a text view too.
+                if (HasBodyText || Resources.Count > 0) m.AlternateViews.Add(System.Net.Mail.AlternateView.CreateAlternateViewFromString(BodyText ?? string.Empty, Encoding.UTF8, "text/plain"));
                 var html = System.Net.Mail.AlternateView.CreateAlternateViewFromString(BodyHtml, Encoding.UTF8, "text/html");
                 foreach (LinkedResource r in Resources)
-                    html.LinkedResources.Add(new System.Net.Mail.LinkedResource(r.GetContentStream(), r.ContentType.MediaType) { ContentId = r.ContentId?.Id, ContentLink = Uri.IsWellFormedUriString(r.ContentLocation, UriKind.Absolute) ? new Uri(r.ContentLocation) : null });
+                {
+                    var resource = new System.Net.Mail.LinkedResource(r.GetContentStream(), r.ContentType.MediaType);
+                    if (r.ContentId != null) resource.ContentId = r.ContentId.Id;
+                    if (Uri.IsWellFormedUriString(r.ContentLocation, UriKind.Absolute)) resource.ContentLink = new Uri(r.ContentLocation);
+                    html.LinkedResources.Add(resource);
+                }
                 m.AlternateViews.Add(html);
             }
             else
