@@ -12,6 +12,7 @@ namespace jaltaRen.Application.Data
 	using System;
 	using System.Reactive.Linq;
 	using System.Threading;
+	using TimeProvider = jaltaRen.Framework.Common.TimeServices.TimeProvider;
 
 	/// <summary>
 	/// Port over of ApiFactory in Manager.

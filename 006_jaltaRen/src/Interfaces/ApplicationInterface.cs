@@ -199,7 +199,19 @@ namespace jaltaRen.Interfaces
 		/// Values are explicit, so a new state can take any unused number without shifting the
 		/// existing ones.
 		/// </summary>
-		Abandoned = 10
+		Abandoned = 10,
+		// The application data layer's (083 StateUtil) names, by the conversation state each
+		// stands for: waiting is offered, holding is handled, an abandoned ACD item is on hold,
+		// RONA is removed.
+		WaitingAcd = RingingACD,
+		WaitingNonAcd = RingingNonACD,
+		HoldingAcd = HandlingACD,
+		HoldingNonAcd = HandlingNonACD,
+		AbandonedAcd = OnHold,
+		RONA = Removed,
+		AcdWorkTimer = Worktimer,
+		OutboundHold = OutboundOnHold,
+		AbandonedNonAcd = Abandoned
 	}
 
     /// <summary>

@@ -652,7 +652,20 @@ namespace jaltaRen.Lookup
         PFCOLLECTEDINFO,
         PFCALLBACKTIMERECEIVED,
         CallbackTimeReceived,
-        PFCALLBACKCLIENTPREFERREDTIME
+        PFCALLBACKCLIENTPREFERREDTIME,
+        // The call record detail's (083) names.
+        ExtensionId = ExtensionKey,
+        AgentId = AgentID,
+        QueueId = Queue,
+        CallerName = PFCALLERNAME,
+        Ani = PFANI,
+        Dnis = PFDNIS,
+        DnisName = PFDNISNAME,
+        CollectedDigits = PFVERIFIEDCOLLECTEDDIGITS,
+        ClientFormInfo = PFCOLLECTEDINFO,
+        CallbackClientTimeClientTimeReceived = PFCALLBACKTIMERECEIVED,
+        CallbackClientTimeAgentTimeReceived = CallbackTimeReceived,
+        CallbackTimePreferred = PFCALLBACKCLIENTPREFERREDTIME
     }
 
     public enum AlarmDeviceType

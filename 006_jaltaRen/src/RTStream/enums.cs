@@ -56,6 +56,10 @@ namespace jaltaRen.RTStream
         ServiceLogin = 11,
         eMultimediaRouter = 12,
         eIgnite = 13,
+        // The application data layer's (083) names: replay logs in as the auditor, command
+        // clients as a service login without a user name.
+        Auditor = eSuperAuditor,
+        Command = ServiceLogin,
     }
 
     /// <summary>
@@ -102,6 +106,10 @@ namespace jaltaRen.RTStream
         RetrieveCall,
         ClearCall,
         DeviceSnapShot,
+        // The realtime client wrapper's (083) names.
+        AddClassificationCode = ExtnAddClassificationCode,
+        MKB_BUTTON_ON = AgentSetMKB,
+        MKB_BUTTON_OFF = AgentRemMKB,
     }
 
     /// <summary>
@@ -153,6 +161,15 @@ namespace jaltaRen.RTStream
         MsgNotInAgentInbox = 5,
         ExchangeDown = 6,
         MultipleAgentLogin = 7,
+        // The application data layer's (083) names; the routing engine's request and cache
+        // failures are results of their own.
+        SUCCESS = Success,
+        MCC_ROUTING_INVALID_REQUEST = 8,
+        CACHE_INVALID_TRANSACTION_REQUEST = 9,
+        CACHE_INVALID_REQUEST = 10,
+        CACHE_NO_RECORD_FOUND = 11,
+        CACHE_INVALID_STATE = 12,
+        CACHE_CLIENT_SIDE_FAILURE = 13,
     }
 
     public enum MCCSrvrMsgTypes : byte
@@ -256,7 +273,11 @@ namespace jaltaRen.RTStream
     public enum RTClientReturnCode
     {
         Success = 0,
-        AckTimeout = 1
+        AckTimeout = 1,
+        // The application data layer's (083) names.
+        None = Success,
+        OK = Success,
+        RT_ACKWAIT_TIMEOUT = AckTimeout
     }
 
     /// <summary>
@@ -292,7 +313,29 @@ namespace jaltaRen.RTStream
 
         NotLicensed = 210,
 
-        LicenseCountExceeded = 211
+        LicenseCountExceeded = 211,
+        // The application data layer's (083) names; the server's backend and database failures
+        // are results of their own.
+        SUCCESS = Success,
+        SRC_SUCCESS = Success,
+        LtFalse = Failure,
+        SRC_INTERNAL_ERROR = InternalError,
+        SRC_CDR_READ_FAILURE = 212,
+        SRC_AGENT_NOT_FOUND_EXTN_DNLIB = 213,
+        SRC_INVALID_MSG_DATA_EMPTY = 214,
+        SRC_NORESP_BACKEND_PROCESS_REQ = 215,
+        SRC_NORESP_BACKEND_REALTIME_SERVER = 216,
+        SRC_NORESP_BACKEND_CONFIG_SERVER = 217,
+        SRC_NORESP_BACKEND_WORKERMANAGER = 218,
+        SRC_FAILED_AMQ_CONSUME_THREAD = 219,
+        SRC_CACHE_FAILURE = 220,
+        SRC_MITAI_SWITCHED_NO_RESPONSE = 221,
+        SRC_MITAI_EXTN_MODE_NO_RESPONSE = 222,
+        SRC_INVALID_REQUEST = 223,
+        SRC_REALTIME_DATABASE_DOWN = 224,
+        SRC_CMS_DATABASE_ACCESS_FAILED = 225,
+        SRC_FAILED_TO_CONNECT_TO_CMSDB = 226,
+        SRC_NET_NOT_FOUND = 227
     }
 
     /// <summary>
@@ -305,7 +348,19 @@ namespace jaltaRen.RTStream
         RTServer,
         Collector,
         MiTAI,
-        MCCRoutingEngine
+        MCCRoutingEngine,
+        // The application data layer's (083) names: whose return code an ack carries (device
+        // control codes are the MiTAI link's).
+        NOT_ASSIGNED = Unknown,
+        RealtimeClientRC = RTClient,
+        RealtimeServerRC = RTServer,
+        MiTAIServerRC = MiTAI,
+        MCCRoutingServerRC = MCCRoutingEngine,
+        RT_CLIENT_RETURN_CODE = RTClient,
+        RT_SERVER_RETURN_CODE = RTServer,
+        RT_CLIENT_DEVICE_CTRL_RETURN_CODE = MiTAI,
+        RT_CLIENT_MCC_ROUTING_RETURN_CODE = MCCRoutingEngine,
+        RT_CLIENT_MCC_ROUTING_UNKNOWN = 6
     }
 
     /// <summary>

@@ -12,5 +12,6 @@ namespace jaltaRen.Realtime
         Chat = 2,
         OpenMedia = 3,
         Sms = 4,
+        SMS = Sms,
     }
 }

@@ -106,7 +106,7 @@ namespace jaltaRen.Application.Data.RealTime
                     // GetEnterprise.
                     if (args.NodeID == 0)
                     {
-                        Enterprise enterprise = mConfigProvider.GetEnterprise();
+                        jaltaRen.Configuration.BusinessObjects.Enterprise enterprise = mConfigProvider.GetEnterprise();
                         if (null != enterprise)
                         {
                             mediaServerId = mEnterpriseId = enterprise.ID;
@@ -165,8 +165,8 @@ namespace jaltaRen.Application.Data.RealTime
                             double currentDeltaDiff = mMediaServerTimeMap[mediaServerId].Delta - newTracker.Delta;
                             double lastDeltaDiff = mLastMediaServerTimeMap[mediaServerId].Delta - newTracker.Delta;
 
-                            if (Math.Abs(currentDeltaDiff) > Properties.Settings.Default.MinimumMediaServerTimeUpdateCurrentDeltaDifference &&
-                                Math.Abs(lastDeltaDiff) < Properties.Settings.Default.MaximumMediaServerTimeUpdateLastDeltaDifference)
+                            if (System.Math.Abs(currentDeltaDiff) > Properties.Settings.Default.MinimumMediaServerTimeUpdateCurrentDeltaDifference &&
+                                System.Math.Abs(lastDeltaDiff) < Properties.Settings.Default.MaximumMediaServerTimeUpdateLastDeltaDifference)
                             {
                                 // Clearing the candidate means the next shift again needs two
                                 // agreeing reports.

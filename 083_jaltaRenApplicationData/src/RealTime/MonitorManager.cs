@@ -518,7 +518,7 @@ namespace jaltaRen.Application.Data.RealTime
     {
       return
         (TimeEventData.tblPrimaryTimeEventRow[]) SchedulingTimeEventData.tblPrimaryTimeEvent.Select(string.Format("EmployeeID = '{0}' AND EventType = {1}",
-                                                                                                     adherenceRow.Pkey, (byte) TimeEventData.EventType.Shift));
+                                                                                                     adherenceRow.Pkey, (byte) jaltaRen.CCS.Common.EventType.Shift));
     }
 
     private DateTime GetMediaServerTimeForQueue(Guid queueId)

@@ -398,13 +398,13 @@ namespace jaltaRen.Application.Data.RealTime {
 
             // Without an authentication instance there is no server address or port to use, and
             // the client stays closed.
-            if (EnterpriseServices.Client.Authentication.Instance == null)
+            if (jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance == null)
             {
                Logger.Log(this, Level.Warning, "Unable to reconnect: ");
                return;
             }
 
-            string realTimeServerIp = EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.RealTimeIPAddress;
+            string realTimeServerIp = jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.RealTimeIPAddress;
 
             // An empty address is only logged; the code still goes on to Open with it, and any
             // failure there is caught and logged below.
@@ -417,8 +417,8 @@ namespace jaltaRen.Application.Data.RealTime {
             // Replay mode uses the auditor port, live monitoring the real-time port, so switching
             // IsAuditor before calling this selects the server.
             int realTimePort = IsAuditor
-                                  ? EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.AuditorPort
-                                  : EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.RealTimePort;
+                                  ? jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.AuditorPort
+                                  : jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.RealTimePort;
 
             try
             {

@@ -200,6 +200,12 @@ namespace jaltaRen.Lookup
         EnhancedRouting = SIP,
         // 045 RouteActivity's names for the email and chat media server types
         MediaServerEmailType = Email, MediaServerChatType = Chat,
-        UNKNOWN = Unknown
+        UNKNOWN = Unknown,
+        // The application data layer's (083 StateUtil) names: the chat media server type, and
+        // the workflow node types that carry voice agent states as they are.
+        ChatUrl = Chat,
+        VoiceMail = 269, eMail = 270, eService = 271, VoiceGroup = 272, ChatJoin = 273, ScreenPop = 274,
+        Routing = 275, Database = 276, Web = 277, PopConsultat = 278, Recording = 279, Dtmf = 280,
+        Error = 281, Callback = 282, Fax = 283
     }
 }

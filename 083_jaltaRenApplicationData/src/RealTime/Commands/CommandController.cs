@@ -310,7 +310,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
             ApplicationData.tblConfig_AgentRow agent = GetAgentFor(employeeId, conversation.MediaServerType);
             ApplicationData.tblConfig_EmployeeRow employee = GetEmployeeFor(employeeId);
 
-            bool isSupervisor = employee.SupervisorLicenseType != SupervisorLicenseTypes.None;
+            bool isSupervisor = employee.SupervisorLicenseType != (int)EmployeeSupervisorLicenseType.None;
 
             // If the employee has no agent for this media type, but is a supervisor, we will try to create a supervisor preview URI
             CommandType command = (conversation.MediaServerType == NodeTypes.InteractiveChat || conversation.MediaServerType == NodeTypes.InteractiveSMS) && isSupervisor && agent == null
@@ -905,7 +905,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         {
             IDictionary<CommandType, Predicate<Conversation>> typeMap;
             Predicate<Conversation> value;
-            return !mConditionallySupportedOperationsMap.TryGetValue(conversation.MediaServerType.ToFamily(),
+            return !mConditionallySupportedOperationsMap.TryGetValue((NodeFamilies)((jaltaRen.BAL.NodeTypes)conversation.MediaServerType).ToFamily(),
                                                                      out typeMap)
                    || !typeMap.TryGetValue(commandType, out value)
                    || value.Invoke(conversation);

@@ -6,6 +6,7 @@ using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using Interaction_InboxItemState = jaltaRen.Interfaces.InboxItemState;
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
 
 #endregion
 

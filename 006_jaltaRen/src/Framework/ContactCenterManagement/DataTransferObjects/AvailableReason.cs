@@ -8,6 +8,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects {
         ClearWorkTimer,
         ClearBusy,
         ClearDoNotDisturb,
-        Login
+        Login,
+        // The command controller's (083) name for the reason a login makes an agent available.
+        BeingReady = Login
     }
 }

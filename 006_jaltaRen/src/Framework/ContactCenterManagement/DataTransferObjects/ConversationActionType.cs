@@ -120,6 +120,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// New members go at the end so that existing numeric values stay the same.
         /// </summary>
         StartRecord,
-        StopRecord
+        StopRecord,
+        // The command controller's (083) name.
+        Conference = ConferenceAction
     }
 }

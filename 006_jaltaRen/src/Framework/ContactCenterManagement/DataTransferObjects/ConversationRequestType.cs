@@ -53,6 +53,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// <summary>
         /// Start a request help interaction
         /// </summary>
-        RequestHelp
+        RequestHelp,
+        // The command controller's (083) names for the interactive media.
+        InteractivChat = Chat,
+        InteractiveSMS = Sms
     }
 }

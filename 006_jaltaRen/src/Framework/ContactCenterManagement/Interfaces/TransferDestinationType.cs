@@ -15,5 +15,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         VoiceMail,
         EndPoint,
         ExternalAddress = External, // 045 RouteActivity's name
+        User = Employee, // 083 CommandController's name
     }
 }

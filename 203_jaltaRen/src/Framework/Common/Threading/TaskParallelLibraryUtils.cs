@@ -9,14 +9,14 @@ namespace jaltaRen.Framework.Common.Threading
     /// </summary>
     public static class TaskParallelLibraryUtils
     {
-        public static Task TraceErrors(Task aTask)
+        public static Task TraceErrors(this Task aTask)
         {
             aTask.ContinueWith(aFaulted => Logger.Log(Level.Error, "Task failed: {0}", aFaulted.Exception),
                 TaskContinuationOptions.OnlyOnFaulted);
             return aTask;
         }
 
-        public static Task<T> TraceErrors<T>(Task<T> aTask)
+        public static Task<T> TraceErrors<T>(this Task<T> aTask)
         {
             TraceErrors((Task)aTask);
             return aTask;
