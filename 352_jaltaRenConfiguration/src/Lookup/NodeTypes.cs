@@ -202,6 +202,12 @@ namespace jaltaRen.Lookup
         MediaServerEmailType = Email, MediaServerChatType = Chat,
         // the routing realtime provider's agent monitor types: its routing media servers and the CTA tap server
         CONNECT_MEDIA_SERVER = 269, CONNECT_MEDIA_SERVER_28 = 270, CONNECT_MEDIA_SERVER_60 = 271, CONNECT_MEDIA_SERVER_64 = 272, CONNECT_MEDIA_SERVER_70 = 273, CONNECT_TAP_SERVER_CTA = 274,
-        UNKNOWN = Unknown
+        UNKNOWN = Unknown,
+        // The application data layer's (083 StateUtil) names: the chat media server type, and
+        // the workflow node types that carry voice agent states as they are.
+        ChatUrl = Chat,
+        VoiceMail = 275, eMail = 276, eService = 277, VoiceGroup = 278, ChatJoin = 279, ScreenPop = 280,
+        Routing = 281, Database = 282, Web = 283, PopConsultat = 284, Recording = 285, Dtmf = 286,
+        Error = 287, Callback = 288, Fax = 289
     }
 }
