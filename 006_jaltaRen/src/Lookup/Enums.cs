@@ -218,6 +218,8 @@ namespace jaltaRen.Lookup
         SkillDefinition = 118,
         SkillGroup = 119,
         TrapConference = 120,
+        CallVariable = Variable,
+        SuperGroup = QueueGroup,
     };
 
     public enum EmployeeRoles

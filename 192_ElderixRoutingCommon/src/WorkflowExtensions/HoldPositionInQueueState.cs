@@ -39,5 +39,8 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// Conversation is completed, stop HPiQ workflow. Media workflow will check this state when agent disconnects from the call.
         /// </summary>
         Completed = 6,
+
+        // an off-board platform's conversation waiting for its hold-position callback
+        OffBoardHPiQWaiting = 7,
     }
 }

@@ -100,7 +100,11 @@ namespace jaltaRen.Common
         Voice = 14,
         // statistics a queue condition shows as seconds, and one it shows as true/false
         eWaitTimeForLongest_FromAgent = 15, eWaitTimeForLongestAVG = 16, eWaitTimeForLongest_FromVisitor = 17,
-        eSecondsInQueue = 18, SecondsFromLastCall = 19, IsPlayingNothingAvailable = 20
+        eSecondsInQueue = 18, SecondsFromLastCall = 19, IsPlayingNothingAvailable = 20,
+        // the queue expressions' names
+        AVERAGE_ABANDONED_WAIT_TIME = AVERAGE_TIME_TO_ABANDON, AVERAGE_ANSWERED_WAIT_TIME = AVERAGE_TIME_TO_ANSWER, CALLS_PER_AGENT = CALL_LOAD,
+        ESTIMATED_WAIT_TIME = EXPECTED_WAIT_TIME, WAITING_CALLS = NUMBER_CALLS_WAITING, IS_QUEUE_CLOSED = PATH_DND, LAST_STATS_UPDATE_TIMESTAMP = LAST_QUEUE_UPDATE_RECEIVED,
+        IS_QUEUE_CLOSED_FROM_SCHEDULE = 21
     }
 
     public enum ePFHourFormat
@@ -172,7 +176,8 @@ namespace jaltaRen.Common
     {
         Voice = 0,
         WebCallback = 1,
-        CallerAbandon = 2
+        CallerAbandon = 2,
+        Holdpositioninqueue = 3
     }
     
 
@@ -274,7 +279,9 @@ namespace jaltaRen.Common
         // The callback API's reasons.
         Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
         // The routing service's names: a caller who hangs up with a callback set abandons the call.
-        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1
+        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1,
+        // the save-callback activity's reasons
+        CallbackFromAutomation, CallbackFromOffHoursVoicemail, HoldPositionInQueue, Callback, OutsideOperatingHoursAndNoAfterHoursPath, AbandonReject
     }
 
 
@@ -301,7 +308,8 @@ namespace jaltaRen.Common
         DOW = 1,
         Time = 2,
         Holiday = 3,
-        Schedule = 4
+        Schedule = 4,
+        DateRange = Date, DayOfWeek = DOW, TimeRange = Time, BusinessSchedule = Schedule
     }
 
     public enum LocalizedBaseEnum

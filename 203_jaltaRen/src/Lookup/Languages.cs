@@ -30,6 +30,7 @@ namespace jaltaRen.Lookup
         [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
         [StringValue("en-US")] USEnglish = English_UnitedStates,
         [StringValue("en-CA")] English_Canada = 22,
+        [StringValue("en-CA")] English_CAN = English_Canada,
         // no language set
         None = 0,
         Unknown = None

@@ -9,6 +9,7 @@ namespace jaltaRen.Server.Messaging.Media
         TerminatedLocally,
         Abandoned,
         Junk,
-        NoReply
+        NoReply,
+        Normal
     }
 }

@@ -180,7 +180,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
 
         protected override void Execute(NativeActivityContext context)
         {
-            context.RegisterIndex(this);
+            BookmarkExtension.RegisterIndex(context, this);
 
             //set the implementation variables
             context.SetValue(this.MediaRecordVariable, MediaRecord.Get(context));

@@ -93,7 +93,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             string className = dynamicActivity.GetType().ToString();
             string activityName = className.Split('.').Last() + "_CompiledExpressionRoot";
-            string activityNamespace = string.Join(".", className.Split('.').Reverse().Skip(1).Reverse());
+            string activityNamespace = string.Join(".", Enumerable.Reverse(className.Split('.')).Skip(1).Reverse());
             TextExpressionCompilerSettings cs = new TextExpressionCompilerSettings
             {
                 Activity = dynamicActivity,

@@ -2,6 +2,7 @@ using System;
 using System.Activities;
 using System.ComponentModel;
 using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common;
 

@@ -22,7 +22,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             base.Execute(context);
                         
-            var globalCallId = MediaRecord.Get(context).GetVariableData<string>(Workflow.Common.Variable.Voice.SystemVariableId.GlobalCallId.ToString());
+            var globalCallId = MediaRecord.Get(context).GetVariableData<string>(Workflow.Common.Variable.SystemVariableConstants.GlobalCallId);
             var office = context.GetExtension<IConversationRouterExtension>();
             TraceHelper.ConversationLog(this, jaltaRen.Framework.Common.Logging.Level.Info, MediaRecord.Get(context), "Overflowing");
             TraceHelper.DbTraceLog(this, context, MediaRecord.Get(context), string.Empty);

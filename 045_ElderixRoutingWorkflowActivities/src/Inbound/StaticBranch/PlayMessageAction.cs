@@ -108,7 +108,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     playPromptTimeStopwatch.Stop();
                     // Stored in seconds as a double, for example 2.5 for a prompt that played two
                     // and a half seconds.
-                    mediaRecord.UpdateVariableData(RouterVariablesConstants.LastWavePlayedDuration, playPromptTimeStopwatch.Elapsed.TotalSeconds);
+                    mediaRecord.UpdateVariableData(VoiceVariableConstants.LastWavePlayedDuration, playPromptTimeStopwatch.Elapsed.TotalSeconds);
                 }
             }
             catch (MediaProviderFailureException e)

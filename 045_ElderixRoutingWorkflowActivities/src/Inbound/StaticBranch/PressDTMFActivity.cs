@@ -28,7 +28,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         public string DTMF
         {
             get { return mDTMF; }
-            set { Set(ref mDTMF, value); }
+            set { Set(ref mDTMF, value, "DTMF"); }
         }
 
         #endregion

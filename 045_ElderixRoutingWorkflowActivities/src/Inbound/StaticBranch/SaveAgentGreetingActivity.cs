@@ -42,8 +42,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             base.Execute(context);
 
             var mediaRecord = MediaRecord.Get(context);
-            var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
-            var reportingProvider = context.GetExtension<Elderix.Routing.Common.Reporting.IReportingProvider>();
+            var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
+            var reportingProvider = context.GetExtension<global::Elderix.Routing.Common.Reporting.IReportingProvider>();
 
             // The agent is looked up by the "<<AgentId>>" call variable by name, not through
             // AgentRefID. If no agent matches, FirstOrDefault returns null and reading

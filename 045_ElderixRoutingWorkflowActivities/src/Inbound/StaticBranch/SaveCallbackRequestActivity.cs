@@ -121,8 +121,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             base.Execute(context);
             var mediaRecord = MediaRecord.Get(context);
-            var reportingProvider = context.GetExtension<Elderix.Routing.Common.Reporting.IReportingProvider>();
-            var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+            var reportingProvider = context.GetExtension<global::Elderix.Routing.Common.Reporting.IReportingProvider>();
+            var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
 
             // Set Variable for access in Generate
             Reason.Set(context, CallbackRequestReason);
@@ -144,7 +144,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             Log(context, Level.Info, "Generating callback request...");
             var callbackRequest = CallBackHelper.GenerateRequest(mediaRecord, configProvider, callbackRequestReason);
 
-            var conversationRouterExtension = context.GetExtension<Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
+            var conversationRouterExtension = context.GetExtension<global::Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
             var globalCallId = mediaRecord.GetVariableData<string>("<<GlobalCallId>>");
             var hpiqCallbackConversation = conversationRouterExtension?.GetConversation(globalCallId);
 
@@ -152,7 +152,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // is sent as a Holdpositioninqueue type request.
             if(hpiqCallbackConversation != null && isOffBoardHPiQRecordPending(mediaRecord, hpiqCallbackConversation.HPiQState, callbackRequest))
             {
-                callbackRequest.Type = (int)CallbackRequestType.Holdpositioninqueue;
+                callbackRequest.Type = (int)CallbackType.Holdpositioninqueue;
             }
             Log(context, Level.Info, $"Submitting callback request {callbackRequest}");
 
@@ -191,7 +191,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // own media record, so either one shows the callback.
                 mediaRecord.UpdateVariableData("<<CallbackWasSubmitted>>", true, false);
 
-                var conversationRouter = context.GetExtension<Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
+                var conversationRouter = context.GetExtension<global::Elderix.Routing.Common.WorkflowExtensions.IConversationRouterExtension>();
                 if (conversationRouter != null)
                 {
                     var conversationid = mediaRecord.GetVariableData<string>("<<GlobalCallId>>");
@@ -239,7 +239,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     callBackRequest.Reason == CallbackRequestReason.HoldPositionInQueue)
                 {
                     var currentWorkflow = mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>");
-                    if (hpiqState == Elderix.Routing.Common.WorkflowExtensions.HoldPositionInQueueState.OffBoardHPiQWaiting && currentWorkflow == WorkflowType.HPiQCallback)
+                    if (hpiqState == global::Elderix.Routing.Common.WorkflowExtensions.HoldPositionInQueueState.OffBoardHPiQWaiting && currentWorkflow == WorkflowType.HPiQCallback)
                     {
                         Logger.Log(Level.Info, "{0} - HPiQSipTrace - isOffBoardHPiQRecordPending - Flagged as HPiQ Record - ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]", this, callBackRequest.GlobalCallId, hpiqState, callBackRequest.Pkey);
                         return true;

@@ -1,7 +1,6 @@
 using System;
 using System.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Editors.StateContainer;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Framework.Common.Logging;
 

@@ -74,7 +74,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             base.Execute(context);
 
-            var trackingToken = mediaRecord.GetRedirectToken();
+            var trackingToken = LoggingTokens.GetRedirectToken(mediaRecord);
             Logger.Log(Level.Info, trackingToken, "ValidateDateTimeActivity - Validating date/time...");
 
             //Request Date/Time variable

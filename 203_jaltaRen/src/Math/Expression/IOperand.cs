@@ -20,6 +20,8 @@ namespace jaltaRen.Math.Expression
         ET_ARITHMETIC = (1 << 0), // 1
         ET_COMPARISON = (1 << 1), // 2
         ET_LOGICAL = (1 << 2), // 4
+        // string comparisons: compared and joined, never split on arithmetic signs
+        StringCompare = ET_COMPARISON | ET_LOGICAL,
     }
 
     /// <summary>

@@ -27,7 +27,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // the routing activities' names: the MiVoice PBX (Elderix) platform, and two platforms the list lacks
         MiVoice = Elderix, NonObvam = Elderix, ZENVAFEN = Elderix,
         OmniEdge = 10,
-        WhatsApp = 11
+        WhatsApp = 11,
+        OffBoard = 12
     }
 
     public enum WorkflowType
@@ -166,6 +167,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         RAD = Rad,
         UPiQ = Upiq,
         SmsResponse = SMSResponse,
+        CHECK_QUEUE = Inqueue, // the queue expressions' name: the caller is already in the queue
         // workflow kinds the business objects name that the list above lacks
         CallBackOutbound = 38,
         OutboundCampaign = 39,

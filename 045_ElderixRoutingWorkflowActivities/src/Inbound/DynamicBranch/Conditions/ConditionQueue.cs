@@ -61,7 +61,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
         {
             // Returns a copy, so adding to the returned list does not change this condition;
             // assign the property instead.
-            get { return mConditions.ToList(); }
+            get { return mConditions.ToList<QueueCondition>(); }
             set
             {
                 if (mConditions == null)
@@ -115,7 +115,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             Groupings = groupings;
             // Called after this(), so these values replace the defaults set by the parameterless
             // constructor.
-            QueueConditions = queueCollection.ToList();
+            QueueConditions = queueCollection.ToList<QueueCondition>();
             Expression = queueExpression;
         }
         #endregion
@@ -184,7 +184,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
 
             // Conditions are ordered by sequence number here, while the expression string uses
             // collection order.
-            this.GetQueueCollection().OrderBy(qcc => qcc.SequenceNumber).ToList().ForEach(qcc =>
+            this.GetQueueCollection().AsEnumerable<QueueCondition>().OrderBy(qcc => qcc.SequenceNumber).ToList().ForEach(qcc =>
             {
                 groups.Where(gg => gg.StartingCondition == qcc.QueueConditionId).ForEach(gg => expressionBuilder.Append("("));
 

@@ -330,6 +330,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
          return expressionBuilder.ToString();
       }
 
+      /// <summary>
+      /// Variable comparisons are evaluated through Evaluate(activity, context, mediaRecord), as the
+      /// other conditions are; this form has no caller.
+      /// </summary>
+      public override bool Evaluate( NativeActivityContext context, params object[] parameters )
+      {
+         throw new NotSupportedException();
+      }
+
       public override bool Evaluate( Activity activity, NativeActivityContext context, IMediaRecord mediaRecord )
       {
          bool success;

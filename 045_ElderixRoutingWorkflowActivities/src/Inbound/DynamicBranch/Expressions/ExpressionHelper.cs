@@ -18,6 +18,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 	using jaltaRen.Lookup;
 
 	using jaltaRen.Math.Expression;
+	using Token = jaltaRen.Framework.Common.Logging.Token;
 
 	using global::Elderix.Routing.Common.Configuration;
 

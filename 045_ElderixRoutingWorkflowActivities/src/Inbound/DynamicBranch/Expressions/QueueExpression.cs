@@ -3,6 +3,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Math.Expression;
 using jaltaRen.Lookup;
 using jaltaRen.Math.Expression;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Workflow.Activities.Interfaces;
@@ -141,7 +142,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
         /// </summary>
         public bool Evaluate(NativeActivityContext context, object queue, IMediaRecord mediaRecord, out string evaluatedExpression)
         {
-            Token printVariableToken = mediaRecord.GetRedirectToken();
+            Token printVariableToken = LoggingTokens.GetRedirectToken(mediaRecord);
             IRealtimeProvider realtimeProvider = context.GetExtension<IRealtimeProvider>();
             IConfigProvider configProvider = context.GetExtension<IConfigProvider>();
 

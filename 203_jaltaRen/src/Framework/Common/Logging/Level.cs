@@ -44,6 +44,7 @@ namespace jaltaRen.Framework.Common.Logging
         Main = Info, Sub = Verbose, ERRORS = Error, D = Verbose, E = Error, I = Info, SqlInfoLevel = Info,
         TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace, Noisy = Trace,
         Audit = Info,
+        Current = Fatal,
     }
 
     /// <summary>

@@ -34,5 +34,6 @@ namespace Elderix.Routing.Workflow.Common
         // text, a call variable, a registered SIP extension, a queue group (a virtual queue)
         PhoneNumber = String, Literal = String, NodeRef = Variable, UserVariable = Variable,
         SIPEndpoint = Extension, QueueGroup = VirtualQueue,
+        Custom = String,
     }
 }

@@ -6,7 +6,9 @@ namespace Elderix.Routing.Workflow.Common.Telephony
     public enum CurrencyFormatType
     {
         DollarsOnly,
-        DollarsAndCents
+        DollarsAndCents,
+        TwoDecimalPoints = DollarsAndCents,
+        DOLLAR = DollarsAndCents
     }
 
     /// <summary>
@@ -48,6 +50,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// DDMM No year
         /// </summary>
         DDMMNoYear,
-        NoDate = None, NotSet = None, DD_MM = DDMMNoYear, MM_DD = MMDDNoYear
+        NoDate = None, NotSet = None, DD_MM = DDMMNoYear, MM_DD = MMDDNoYear,
+        NONE = None
     }
 }

@@ -8,6 +8,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         None = -1,
         AMPM,
         Military,
-        NoTime = None, NotSet = None, Hour12 = AMPM
+        NoTime = None, NotSet = None, Hour12 = AMPM,
+        NONE = None
     }
 }

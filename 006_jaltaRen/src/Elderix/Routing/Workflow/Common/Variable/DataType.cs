@@ -14,5 +14,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         // the runtime variables' types that the list lacks
         Decimal = 5,
         Guid = 6,
+        Numeric = Integer, GUID = Guid,
     }
 }

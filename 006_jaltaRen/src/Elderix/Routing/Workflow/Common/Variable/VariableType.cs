@@ -63,6 +63,11 @@ namespace Elderix.Routing.Workflow.Common.Variable
         // names the routing service's speech markup uses
         Prompt = PromptEntity, Pound = Currency_Pounds, Alphanumeric = ALPHANUMERIC,
         // the routing service's names: a variable holding an entity's ID, and a user's device DN
-        Guid = TimedEventVariable + 1, UserVariable = DN
+        Guid = TimedEventVariable + 1, UserVariable = DN,
+        // the set-variables and format-digits names: a Guid chosen from a lookup table, whole numbers, money
+        GuidLkpTable = Guid + 1, Longinteger = Integer, Currency = MONEY,
+        // the names the queue expressions use: extension, hunt group and queue devices, money, numbers
+        NONE = Unspecified, EXTENSION = Agent, HUNT_GROUP = HuntGroup, QUEUE = Queue, QUEUE_GROUP = GuidLkpTable + 1, BUDDY,
+        DOLLAR = Currency_Dollars, CHARGE = MONEY, RATE = BUDDY + 1, NUMERIC = Number
     }
 }
