@@ -31,6 +31,7 @@ namespace jaltaRen.Lookup
         [StringValue("en-US")] USEnglish = English_UnitedStates,
         [StringValue("en-US")] EnglishUs = English_UnitedStates,
         [StringValue("en-CA")] English_Canada = 22,
+        [StringValue("en-CA")] English_CAN = English_Canada,
         // no language set
         None = 0,
         Unknown = None,

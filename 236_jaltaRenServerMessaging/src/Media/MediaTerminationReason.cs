@@ -10,6 +10,7 @@ namespace jaltaRen.Server.Messaging.Media
         Abandoned,
         Junk,
         NoReply,
-        Aborted = 5 // the media's workflow was aborted (192 WorkflowProvider)
+        Aborted = 5, // the media's workflow was aborted (192 WorkflowProvider)
+        Normal = 6
     }
 }

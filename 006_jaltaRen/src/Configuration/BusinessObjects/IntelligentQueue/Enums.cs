@@ -31,7 +31,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // the routing service's names: two platforms the list lacks
         Ems = Elderix, Sip = SIP, CciscCcx = 12, Elderix5000CP = 13,
         // the reporting provider's names: MiTAI calls report under their reporting id; OCS (Office Communications Server) is a platform of its own
-        MiTAI = PHONE_SYSTEM_IXVIRA, OCS = 14
+        MiTAI = PHONE_SYSTEM_IXVIRA, OCS = 14,
+        OffBoard = 15
     }
 
     public enum WorkflowType
@@ -170,6 +171,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         RAD = Rad,
         UPiQ = Upiq,
         SmsResponse = SMSResponse,
+        CHECK_QUEUE = Inqueue, // the queue expressions' name: the caller is already in the queue
         // workflow kinds the business objects name that the list above lacks
         CallBackOutbound = 38,
         OutboundCampaign = 39,
