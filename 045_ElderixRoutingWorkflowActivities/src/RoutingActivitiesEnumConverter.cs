@@ -8,7 +8,7 @@ namespace Elderix.Routing.Workflow.Activities
     /// </summary>
     public class RoutingActivitiesEnumConverter<T> : LocalizableEnumConverter<T>
     {
-        public RoutingActivitiesEnumConverter() : base(Resources.ResourceManager)
+        public RoutingActivitiesEnumConverter() : base(global::Elderix.Routing.Workflow.Activities.Properties.Resources.ResourceManager)
         {
 
         }

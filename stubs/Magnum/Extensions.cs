@@ -26,6 +26,12 @@ namespace Magnum.Extensions
         public static TimeSpan Days(this int value) => TimeSpan.FromDays(value);
     }
 
+    public static class ExtensionsToObject
+    {
+        // the object as the type the caller knows it holds
+        public static T CastAs<T>(this object value) => (T)value;
+    }
+
     public static class ExtensionsToString
     {
         public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);

@@ -27,6 +27,14 @@ namespace System.Management.Automation
         public CmdletInvocationException(string message, Exception inner) : base(message, inner) { }
     }
 
+    // raised when the execution policy refuses a script
+    public class PSSecurityException : RuntimeException
+    {
+        public PSSecurityException() { }
+        public PSSecurityException(string message) : base(message) { }
+        public PSSecurityException(string message, Exception inner) : base(message, inner) { }
+    }
+
     public enum ErrorCategory { NotSpecified, NotImplemented, ObjectNotFound, InvalidOperation, ResourceUnavailable }
 
     public class ErrorRecord

@@ -53,7 +53,7 @@ namespace Elderix.Routing.Workflow.Activities.Agent
                             var response = new ExecutingWorkflow(worfklow);
                             // The XAML path is checked before running; an invalid path is logged
                             // instead of being started.
-                            if (Elderix.Routing.Common.CommonHelper.IsValidXamlPath(response.FilePath, string.Format("{0}-Response WF", worfklow.Name), alarmProvider))
+                            if (global::Elderix.Routing.Common.CommonHelper.IsValidXamlPath(response.FilePath, string.Format("{0}-Response WF", worfklow.Name), alarmProvider))
                             {
                                 Logger.Log(this, Level.Info, "Running Response workflow {0} for Media Server {1}", response, ms.Name);
                                 // The run is not awaited; its exceptions are only logged, so this

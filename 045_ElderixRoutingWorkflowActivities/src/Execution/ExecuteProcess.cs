@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
+using Helper = jaltaRen.Framework.Common.Utils.Helper;
 
 namespace Elderix.Routing.Workflow.Activities.Execution
 {
@@ -318,7 +319,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 					// written. It is logged only when parameter logging is on.
 					if (Guid.TryParse(outputMapping.Mapping, out var mappingId))
 					{
-						LittleCallVariable variable = mediaRecord.GetVariable(mappingId, includeExpression: false);
+						LittleCallVariable variable = mediaRecord.GetVariable(mappingId, skipRealtimeUpdate: false);
 						if (variable != null)
 						{
 							outputVariables.Add(outputMapping, variable);
@@ -366,7 +367,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 							// is looked up by id.
 							if (Helper.IsGuid(item.Mapping) && Guid.TryParse(item.Mapping, out var variableId))
 							{
-								LittleCallVariable targetVariable = mediaRecord.GetVariable(variableId, includeExpression: false);
+								LittleCallVariable targetVariable = mediaRecord.GetVariable(variableId, skipRealtimeUpdate: false);
 								ExecutionOutput? output = GetOutput(item, executionResult);
 								if (output != null)
 								{

@@ -39,11 +39,11 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       {
         ExecuteProcessExecutable.OutID_ExitCode,
-        Elderix.Routing.Workflow.Activities.Properties.Resources.ExitCode
+        global::Elderix.Routing.Workflow.Activities.Properties.Resources.ExitCode
       },
       {
         ExecuteProcessExecutable.OutID_OutStream,
-        Elderix.Routing.Workflow.Activities.Properties.Resources.OutputPipeline
+        global::Elderix.Routing.Workflow.Activities.Properties.Resources.OutputPipeline
       }
     };
     private char mSeparator;
@@ -82,7 +82,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       get
       {
-        return Elderix.Routing.Workflow.Activities.Properties.Resources.Executable;
+        return global::Elderix.Routing.Workflow.Activities.Properties.Resources.Executable;
       }
     }
 
@@ -90,7 +90,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       get
       {
-        return Elderix.Routing.Workflow.Activities.Properties.Resources.Executable + " | " + (this.Target != null ? this.Target.ToString() : (string) null);
+        return global::Elderix.Routing.Workflow.Activities.Properties.Resources.Executable + " | " + (this.Target != null ? this.Target.ToString() : (string) null);
       }
     }
 
@@ -128,7 +128,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
       else
       {
         this.Target = (object) string.Empty;
-        int num = (int) MessageBox.Show(Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Text, Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        int num = (int) MessageBox.Show(global::Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Text, global::Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 

@@ -40,7 +40,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       get
       {
-        return Elderix.Routing.Workflow.Activities.Properties.Resources.PowerShellScript;
+        return global::Elderix.Routing.Workflow.Activities.Properties.Resources.PowerShellScript;
       }
     }
 
@@ -48,7 +48,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       get
       {
-        return Elderix.Routing.Workflow.Activities.Properties.Resources.PowerShellScript + " | " + (this.Target != null ? this.Target.ToString() : (string) null);
+        return global::Elderix.Routing.Workflow.Activities.Properties.Resources.PowerShellScript + " | " + (this.Target != null ? this.Target.ToString() : (string) null);
       }
     }
 
@@ -156,7 +156,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
       else
       {
         this.Target = (object) string.Empty;
-        int num = (int) MessageBox.Show(Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Text, Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        int num = (int) MessageBox.Show(global::Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Text, global::Elderix.Routing.Workflow.Activities.Properties.Resources.PathNotUNC_Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 

@@ -301,9 +301,9 @@ namespace Elderix.Routing.Workflow.Activities.Execution
             if (Guid.TryParse(mMapping, out lookupID))
             {
                 CallVariableCollection cvc = LookUpManager.CallVariableAll;
-                if (cvc.Any(cv => cv.ID.Equals(lookupID)))
+                if (cvc.Any<CallVariable>(cv => cv.ID.Equals(lookupID)))
                 {
-                    CallVariable cv = cvc.First(a => a.ID.Equals(lookupID));
+                    CallVariable cv = cvc.First<CallVariable>(a => a.ID.Equals(lookupID));
                     
                     if (cv != null)
                     {

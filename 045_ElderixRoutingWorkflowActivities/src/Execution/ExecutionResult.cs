@@ -79,7 +79,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                     (
                         new KeyValuePair<string, string>
                         (
-                            LookUpManager.CallVariableAll.First(cv => cv.ID == Guid.Parse(map.Mapping)).DisplayName,
+                            LookUpManager.CallVariableAll.First<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>(cv => cv.ID == Guid.Parse(map.Mapping)).DisplayName,
                             mProcess.GetOutput(map, this).Value.ToString()
                         )
                     );

@@ -35,8 +35,8 @@ namespace Elderix.Routing.Workflow.Activities.Extensions
             try
             {
                 var curTime = DateTime.Now;
-                var to = Workflow.Common.Media.MediaRecord.RemoveDisplayNamesFromEmailAddressesAsString(toAddresses, ',', ';');
-                var from = Workflow.Common.Media.MediaRecord.RemoveDisplayNamesFromEmailAddressesAsString(fromAddress, ',', ';');
+                var to = Workflow.Common.Media.MediaRecord.RemoveDisplayNamesFromEmailAddressesAsString(toAddresses, new[] { ',', ';' });
+                var from = Workflow.Common.Media.MediaRecord.RemoveDisplayNamesFromEmailAddressesAsString(fromAddress, new[] { ',', ';' });
 
                 var keyPair = new Tuple<Guid, string>(activityId, to);
                 DateTime dt;

@@ -66,7 +66,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
         protected override IAsyncResult BeginExecute(NativeActivityContext context, AsyncCallback callback, object state)
         {
             //Register Index
-            context.RegisterIndex<ConnectToCallerActivity>(this);
+            BookmarkExtension.RegisterIndex<ConnectToCallerActivity>(context, this);
             // The extension, media record, subroutine id and timeout are read here on the workflow
             // thread, because the context must not be touched from the delegate's worker thread.
             return PerformActionDelegate.BeginInvoke(context.GetExtension<IElderixActions>(), MediaRecord.Get(context), SubroutineRefID, Timeout.Get(context), callback, state);

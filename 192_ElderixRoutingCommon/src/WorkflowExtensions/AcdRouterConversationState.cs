@@ -112,6 +112,21 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         CONVERSATION_ASSIGNED = AcceptedByAgent,
         CALLER_ABANDONED_NO_OVERFLOW = Abandoned,
         CONVERSATION_REQUEUED = Requeued,
-        INTERVAL_EVENT = Interval
+        INTERVAL_EVENT = Interval,
+        // the agent and in-queue activities' names (045 WaitForAnswer, WaitForHangup,
+        // WaitforPickRequest, OfferToAgent): the states their wait extensions let through, then
+        // new states after the existing ones
+        Answer = AcceptedByAgent, ActiveStateReceived = AcceptedByAgent,
+        TALK = Completed, CallTerminated = Picked,
+        Terminated = TerminateWorkflow, Disconnected = DISCONNECTED,
+        AnswerCompleted = WAIT_TIMEOUT + 1,
+        PropertyUpdate,
+        ReconnectReceived,
+        Termination,
+        ConversationDropped,
+        BargeInDetected,
+        Unknown,
+        Invalid,
+        PromotionFailure
     }
 }

@@ -39,5 +39,15 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// Conversation is completed, stop HPiQ workflow. Media workflow will check this state when agent disconnects from the call.
         /// </summary>
         Completed = 6,
+
+        /// <summary>
+        /// The caller chose a hold-position option while dialing out of queue (HandleDtmfActivity).
+        /// </summary>
+        Set = 7,
+
+        /// <summary>
+        /// A Set conversation was handed on by interflow to the option's subroutine.
+        /// </summary>
+        Resumed = 8,
     }
 }

@@ -244,6 +244,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         Interflowed = 9,
         Outbound = 10,
         Hold = 11,
-        Interflowing = Interflowed // 045 TransferActivity's name
+        Interflowing = Interflowed, // 045 TransferActivity's name
+        Offered = ReservedOffered // 045 HandleDtmfActivity's name
     }
 }

@@ -560,6 +560,8 @@ namespace jaltaRen.CallControl.Events
         Synchronization = 8,
         UNKNOWN = Unknown, NEW_INQUEUE = NewItem,
         CallInitiated = NewItem,
+        // 045 HandleDtmfActivity's cause for a call the workflow steered here by interflow
+        WorkflowSteeringInterflow = Interflown,
 	}
 
 	public enum InServiceCause
@@ -603,6 +605,8 @@ namespace jaltaRen.CallControl.Events
         ItemTransferred = Redirected,
         // an item handed on by an (external) agent transfer (045 RouteActivity)
         Agent = 19,
+        // 045 HandleDtmfActivity's name
+        DialOutOfQueueCall = DialOutOfQueue,
 	}
 
 	public enum OutServiceCause

@@ -225,7 +225,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 workflowType == WorkflowType.EmailOutboundFollowUp );
         }
 
-        public static bool IsChatType(WorkflowType workflowType)
+        public static bool IsChatType(this WorkflowType workflowType)
         {
             return (workflowType == WorkflowType.MessageChatIn ||
                 workflowType == WorkflowType.MessageChatInResponse ||
@@ -243,7 +243,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 workflowType == WorkflowType.OpenMediaSocial );
         }
 
-        public static bool IsSMSType(WorkflowType workflowType)
+        public static bool IsSMSType(this WorkflowType workflowType)
         {
             return (workflowType == WorkflowType.SMSMessageIn ||
                 workflowType == WorkflowType.SMSMessageResponse ||

@@ -27,7 +27,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // the routing activities' names: the MiVoice PBX (Elderix) platform, and two platforms the list lacks
         MiVoice = Elderix, NonObvam = Elderix, ZENVAFEN = Elderix,
         OmniEdge = 10,
-        WhatsApp = 11
+        WhatsApp = 11,
+        // 045 CollectDataActivity's name for the generic SIP (SIP media server) platform
+        GenericSip = SIP,
+        // 045 OfferToAgentActivity's platform with a delay before the offer, a platform the list lacks
+        Mera = 12
     }
 
     public enum WorkflowType
@@ -44,6 +48,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         // names the business objects (IntelligentQueue, MediaEntities) use for members of this list
         VoiceInbound = Voice,
         CallInbound = Voice, // the routing activities' name (045 SequenceActivity's default)
+        Inbound = Voice, // 045 WorkflowCanvas's default
         VoiceRAD = Rad,
         VoiceOutbound = Outbound,
         VoiceCallback = Response,

@@ -1,7 +1,7 @@
 namespace jaltaRen.Routing.Common.WorkflowExtensions
 {
     using System;
-    using Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
 
     /// <summary>
     /// Event carrying the touch-tone digits a caller entered; the base is always given false for

@@ -63,6 +63,9 @@ namespace Elderix.Routing.Workflow.Common.Variable
         // names the routing service's speech markup uses
         Prompt = PromptEntity, Pound = Currency_Pounds, Alphanumeric = ALPHANUMERIC,
         // the routing service's names: a variable holding an entity's ID, and a user's device DN
-        Guid = TimedEventVariable + 1, UserVariable = DN
+        Guid = TimedEventVariable + 1, UserVariable = DN,
+        // 045 ExecutionParameter's names: a device (extension) variable, a subroutine, and a time zone
+        Device = DN, SubRoutine = Subroutine,
+        TimeZone = Guid + 1
     }
 }
