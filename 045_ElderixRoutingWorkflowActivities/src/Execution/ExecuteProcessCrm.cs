@@ -309,7 +309,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                         {
                             if (LookUpManager.CallVariableAll.Contains(dynamicVal))
                             {
-                                rtrn += "-" + ip.Parameter + " " + LookUpManager.CallVariableAll.First(cv => cv.ID == dynamicVal).Name;
+                                rtrn += "-" + ip.Parameter + " " + LookUpManager.CallVariableAll.First<CallVariable>(cv => cv.ID == dynamicVal).Name;
                             }
                             else
                                 rtrn += "-" + ip.Parameter + " [NULL]";

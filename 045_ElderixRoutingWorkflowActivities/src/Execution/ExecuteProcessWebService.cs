@@ -270,8 +270,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                                         // A GUID names a call variable and is shown by its name;
                                         // an unknown GUID is shown as [NULL], and any other text
                                         // is shown as it is.
-                                        string pName = Guid.TryParse(p.Parameter, out cvID) ? (LookUpManager.CallVariableAll.Contains(cvID) ? LookUpManager.CallVariableAll.First(cv => cv.ID == cvID).Name : "[NULL]") : p.Parameter;
-                                        string pValue = Guid.TryParse(p.Value, out cvID) ? (LookUpManager.CallVariableAll.Contains(cvID) ? LookUpManager.CallVariableAll.First(cv => cv.ID == cvID).Name : "[NULL]") : p.Value;
+                                        string pName = Guid.TryParse(p.Parameter, out cvID) ? (LookUpManager.CallVariableAll.Contains(cvID) ? LookUpManager.CallVariableAll.First<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>(cv => cv.ID == cvID).Name : "[NULL]") : p.Parameter;
+                                        string pValue = Guid.TryParse(p.Value, out cvID) ? (LookUpManager.CallVariableAll.Contains(cvID) ? LookUpManager.CallVariableAll.First<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>(cv => cv.ID == cvID).Name : "[NULL]") : p.Value;
                                         // IndexOf scans the list on every pass, so the comma test
                                         // costs quadratic time and puts no comma before a later
                                         // duplicate of the first item.

@@ -1,8 +1,8 @@
 namespace jaltaRen.Routing.Common.WorkflowExtensions
 {
     using System;
-    using Elderix.Routing.Common.WorkflowExtensions;
-    using Elderix.Routing.Workflow.Common.Telephony;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Workflow.Common.Telephony;
 
     /// <summary>
     /// Event requesting a conference action on one member; passes false to the base like the DTMF

@@ -1,6 +1,6 @@
 namespace jaltaRen.Routing.Common.WorkflowExtensions
 {
-    using Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
 
     /// <summary>
     /// Resumes a waiting workflow only when the conversation reaches the conference action state.

@@ -1,6 +1,6 @@
 namespace jaltaRen.Routing.Common.WorkflowExtensions
 {
-    using Elderix.Routing.Common.WorkflowExtensions;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
 
     public class WaitForQueueExitExtension : WaitExtension
     {
