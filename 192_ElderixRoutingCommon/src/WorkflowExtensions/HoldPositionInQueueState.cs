@@ -42,5 +42,14 @@ namespace Elderix.Routing.Common.WorkflowExtensions
 
         // an off-board platform's conversation waiting for its hold-position callback
         OffBoardHPiQWaiting = 7,
+        /// <summary>
+        /// The caller chose a hold-position option while dialing out of queue (HandleDtmfActivity).
+        /// </summary>
+        Set = 8,
+
+        /// <summary>
+        /// A Set conversation was handed on by interflow to the option's subroutine.
+        /// </summary>
+        Resumed = 9,
     }
 }

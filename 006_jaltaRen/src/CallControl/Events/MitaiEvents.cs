@@ -560,6 +560,8 @@ namespace jaltaRen.CallControl.Events
         Synchronization = 8,
         UNKNOWN = Unknown, NEW_INQUEUE = NewItem,
         CallInitiated = NewItem,
+        // 045 HandleDtmfActivity's cause for a call the workflow steered here by interflow
+        WorkflowSteeringInterflow = Interflown,
 	}
 
 	public enum InServiceCause
@@ -605,6 +607,8 @@ namespace jaltaRen.CallControl.Events
         Agent = 19,
         // 192 WorkflowProvider's names: an HPiQ workflow ended by its blind transfer out, and one that broke off
         Blind = Redirected, InvalidCallFlow = Failed,
+        // 045 HandleDtmfActivity's name
+        DialOutOfQueueCall = DialOutOfQueue,
 	}
 
 	public enum OutServiceCause

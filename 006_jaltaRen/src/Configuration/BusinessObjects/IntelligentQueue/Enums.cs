@@ -32,7 +32,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Ems = Elderix, Sip = SIP, CciscCcx = 12, Elderix5000CP = 13,
         // the reporting provider's names: MiTAI calls report under their reporting id; OCS (Office Communications Server) is a platform of its own
         MiTAI = PHONE_SYSTEM_IXVIRA, OCS = 14,
-        OffBoard = 15
+        OffBoard = 15,
+        // 045 CollectDataActivity's name for the generic SIP (SIP media server) platform
+        GenericSip = SIP,
+        // 045 OfferToAgentActivity's platform with a delay before the offer, a platform the list lacks
+        Mera = 16
     }
 
     public enum WorkflowType

@@ -68,6 +68,9 @@ namespace Elderix.Routing.Workflow.Common.Variable
         GuidLkpTable = Guid + 1, Longinteger = Integer, Currency = MONEY,
         // the names the queue expressions use: extension, hunt group and queue devices, money, numbers
         NONE = Unspecified, EXTENSION = Agent, HUNT_GROUP = HuntGroup, QUEUE = Queue, QUEUE_GROUP = GuidLkpTable + 1, BUDDY,
-        DOLLAR = Currency_Dollars, CHARGE = MONEY, RATE = BUDDY + 1, NUMERIC = Number
+        DOLLAR = Currency_Dollars, CHARGE = MONEY, RATE = BUDDY + 1, NUMERIC = Number,
+        // 045 ExecutionParameter's names: a device (extension) variable, a subroutine, and a time zone
+        Device = DN, SubRoutine = Subroutine,
+        TimeZone = RATE + 1
     }
 }
