@@ -10,6 +10,9 @@ namespace jaltaRen.Application.Data.RealTime {
    using jaltaRen.Framework.Common.Logging;
    using jaltaRen.Realtime;
    using jaltaRen.Application.Data.RealTime.StateProviders;
+   // 343's jaltaRen.Realtime holds providers of the same names for its own client
+   using VisualQueueProvider = jaltaRen.Application.Data.RealTime.StateProviders.VisualQueueProvider;
+   using AgentGroupStateProvider = jaltaRen.Application.Data.RealTime.StateProviders.AgentGroupStateProvider;
 
    using jaltaRen.RTClient;
    using jaltaRen.RTStream;
