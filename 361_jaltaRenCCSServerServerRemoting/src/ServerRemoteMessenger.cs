@@ -119,7 +119,7 @@ namespace jaltaRen.CCSServer.ServerRemoting
                 // because the loop exits as soon as the status is Success.
                 while (loginStatus != LoginStatus.Success)
                 {
-                    loginStatus = Authentication.Instance.LoginProcess(Common.EnterpriseIPAddress, true, null, null);
+                    loginStatus = Authentication.Instance.LoginProcess(BAL.Settings.Common.EnterpriseIPAddress, true, null, null);
                     if (loginStatus == LoginStatus.Success)
                     {
                         // Entity-based data changed.
@@ -759,7 +759,7 @@ namespace jaltaRen.CCSServer.ServerRemoting
         {
             try
             {
-                DataUpdate newUpdate = new DataRowUpdate(DataUpdateType.DataRowUpdate);
+                DataUpdate newUpdate = new DataRowUpdate(DataUpdateType.YSEConfigurationChange);
                 foreach (EntityDataChange change in e.ChangeList)
                 {
                     string table = getTableForEntityType(change.DeviceType);
@@ -768,7 +768,7 @@ namespace jaltaRen.CCSServer.ServerRemoting
                         // add to newUpdate
                         DataOperationType changeType = (DataOperationType)change.ChangeType;
                         DataRowKey key = new DataRowKey(change.ID);
-                        DataRowOperation operation = new DataRowOperation(DataSetType.CCS, table, changeType, key, null, null);
+                        DataRowOperation operation = new DataRowOperation(DataSetType.ConfigurationData, table, changeType, key, null, null);
                         // Changes made by a CCSClient process are skipped. Those clients broadcast
                         // their own updates through the queue, so including them here would send
                         // the same change twice.
@@ -810,12 +810,12 @@ namespace jaltaRen.CCSServer.ServerRemoting
 
         private void config_RestoreStarted(object sender, RestoreStartedEventArgs e)
         {
-            BroadcastServerUpdate(new DataRowUpdate(DataUpdateType.BeginRestoreUpdate));
+            BroadcastServerUpdate(new DataRowUpdate(DataUpdateType.EnterpriseConfigRestoreStarted));
         }
 
 		private void config_RestoreComplete(object sender, RestoreCompleteEventArgs e)
         {
-            BroadcastServerUpdate(new DataRowUpdate(DataUpdateType.EndRestoreUpdate));
+            BroadcastServerUpdate(new DataRowUpdate(DataUpdateType.EnterpriseConfigRestoreComplete));
         }
 
         private void reporting_ForecastDataChanged(object sender, ForecastDataChangedEventArgs e)
