@@ -630,9 +630,9 @@ namespace jaltaRen.MCC.Server.Common
             {
                 return folder == FolderNames.Inbox.ToString() ||
                         folder == FolderNames.Outbox.ToString() ||
-                        folder == FolderNames.SentItems.ToString() ||
-                        folder == FolderNames.Drafts.ToString() ||
-                        folder == FolderNames.Deleted.ToString();
+                        folder == FolderNames.Sent.ToString() ||
+                        folder == FolderNames.Draft.ToString() ||
+                        folder == FolderNames.DeletedEmail.ToString();
             }
             return false;
         }

@@ -42,7 +42,7 @@ namespace StorageService.ElasticsearchMigration
     public static string GetMessageCustomerText(this MailMessage mail, string folder)
     {
       string lastReply = null;
-      if (String.IsNullOrWhiteSpace(folder) || folder == FolderNames.Inbox.ToString() || folder == FolderNames.Spam.ToString() || folder == FolderNames.Outbox.ToString() || folder == FolderNames.Deleted.ToString() || folder == FolderNames.Work.ToString() || folder == FolderNames.QAFail.ToString())
+      if (String.IsNullOrWhiteSpace(folder) || folder == FolderNames.Inbox.ToString() || folder == FolderNames.Spam.ToString() || folder == FolderNames.Outbox.ToString() || folder == FolderNames.DeletedEmail.ToString() || folder == FolderNames.Work.ToString() || folder == FolderNames.QAFail.ToString())
         lastReply = Util.GetLastReplyInEmailPlainTextBody(GetMessageBodyText(mail));
       return lastReply;
     }

@@ -600,14 +600,14 @@ namespace jaltaRen.Forecasting
 			// Key is the primary key, so adding a duplicate key throws.
 			propertyBag.PrimaryKey = new DataColumn[] { key };
 
-			jaltaRen.Lookup.Languages language = jaltaRen.Lookup.Languages.English;
+			jaltaRen.Lookup.Languages language = jaltaRen.Lookup.Languages.English_UnitedStates;
 			// Unlisted languages fall back to English. "br" is a country code, not a language
 			// code, so it would not match the two-letter name; TwoLetterISOLanguageName gives "pt"
 			// for Portuguese.
 			switch (CultureInfo.CurrentCulture.TwoLetterISOLanguageName)
 			{
 				case "en":
-					language = jaltaRen.Lookup.Languages.English;
+					language = jaltaRen.Lookup.Languages.English_UnitedStates;
 					break;
 				case "fr":
 					language = jaltaRen.Lookup.Languages.French;
@@ -631,7 +631,7 @@ namespace jaltaRen.Forecasting
                     language = jaltaRen.Lookup.Languages.BrazilianPortuguese;
                     break;
 				default:
-					language = jaltaRen.Lookup.Languages.English;
+					language = jaltaRen.Lookup.Languages.English_UnitedStates;
 					break;
 			}
 			// The language is passed as the enum's integer value written as a string.

@@ -611,7 +611,7 @@ namespace BackupRestorer.Transformations
 
         private DataRow getCallType(int lookup, bool bCreate)
         {
-            TranslatorBase translator = new jaltaRen.Lookup.Translation.CostAllocationCallTypes(Languages.English);
+            TranslatorBase translator = new jaltaRen.Lookup.Translation.CostAllocationCallTypes(Languages.English_UnitedStates);
             string calltypeName = translator.getSingleStringValueForKey(lookup);
             return getCallType(calltypeName, bCreate);
         }

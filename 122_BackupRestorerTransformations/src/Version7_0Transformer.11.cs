@@ -53,7 +53,7 @@ namespace BackupRestorer.Transformations
                 var isRoundedToMinute = Convert.ToBoolean(row.Key["IsRoundedToMinute"]);
                 var defaultPromptId = new Guid(row.Key["FKDefaultPrompt"].ToString());
                 // English is used whenever the setup row has no LanguageType column.
-                var language = jaltaRen.Lookup.Languages.English;
+                var language = jaltaRen.Lookup.Languages.English_UnitedStates;
                 // Note: The LanguageType setting may not exist if this file was upgraded from another version
                 // most will have it, but it is a chance they don't
                 if (row.Key.Table.Columns.Contains("LanguageType"))

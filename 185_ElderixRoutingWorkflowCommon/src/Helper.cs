@@ -125,7 +125,7 @@ namespace Elderix.Routing.Workflow.Common
                         // This should always show a valid language since the callback queue 
                         // restricting language to the base language of the prompt being called. 
                         // Locking down to English to prevent any potential exceptions.
-                        if (Convert.ToInt16(returnVal) == 0) returnVal = Lookup.Languages.ENG;
+                        if (Convert.ToInt16(returnVal) == 0) returnVal = Lookup.Languages.English_UnitedStates;
                     }
                 }
             }

@@ -283,7 +283,7 @@ namespace Elderix.Routing.Common
         public static jaltaRen.Lookup.Languages GetLanguage(this MediaServerBase mediaServer, IConfigProvider configProvider)
         {
             // English is returned when no site is found or the lookup throws.
-            var language = jaltaRen.Lookup.Languages.English;
+            var language = jaltaRen.Lookup.Languages.English_UnitedStates;
             try
             {
                 var site = configProvider.GetSite(mediaServer);
@@ -311,7 +311,7 @@ namespace Elderix.Routing.Common
         /// <returns>The site language.</returns>    
         public static jaltaRen.Lookup.Languages GetLanguage(int nodeID, IConfigProvider configProvider)
         {
-            var language = jaltaRen.Lookup.Languages.English;
+            var language = jaltaRen.Lookup.Languages.English_UnitedStates;
             try
             {
                 var site = configProvider.GetSite(nodeID);

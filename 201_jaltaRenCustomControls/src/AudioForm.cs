@@ -396,7 +396,7 @@ namespace jaltaRen.CustomControls
             set { pnlLanguage.Visible = value; }
         }
 
-        private Languages m_defaultLanguage = Languages.English;
+        private Languages m_defaultLanguage = Languages.English_UnitedStates;
         public Languages DefaultLanguage
         {
             get { return m_defaultLanguage; }

@@ -50,7 +50,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 		/// <summary>
 		/// New activities default to English until changed in the designer.
 		/// </summary>
-		private Languages m_language = Languages.English;
+		private Languages m_language = Languages.English_UnitedStates;
 		#endregion
 
 		#region Properties

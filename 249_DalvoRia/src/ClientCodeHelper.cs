@@ -141,7 +141,7 @@ namespace DalvoRia
 
             switch (eLanguage)
             {
-                case Languages.English:
+                case Languages.English_UnitedStates:
                 case Languages.EnglishUK:
                     sDirectory += "en/";
                     break;

@@ -246,7 +246,7 @@ namespace DalvoRia
             string str = HttpContext.Current.Session[S_COOKIE_NAME_LANGUAGE_PREFERENCE].ToString().ToLower();
             if ((str == "en-us"))
             {
-                languages = Languages.USEnglish;
+                languages = Languages.English_UnitedStates;
             }
             else if ((str == "en-gb"))
             {
@@ -310,7 +310,7 @@ namespace DalvoRia
             }
             else
             {
-                languages = Languages.USEnglish;
+                languages = Languages.English_UnitedStates;
             }
             return languages;
         }
@@ -346,7 +346,7 @@ namespace DalvoRia
             // getSessionLangCodeAsEnum, plain "nl" is not matched here and falls to USEnglish.
             if ((str2 == "en-US".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.USEnglish));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.English_UnitedStates));
             }
             else if ((str2 == "en-GB".ToLower()))
             {
@@ -406,7 +406,7 @@ namespace DalvoRia
             }
             else
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.USEnglish));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.English_UnitedStates));
             }
             // The enum is turned into an integer string and back again. The result is the same
             // enum value that was picked above.
@@ -875,7 +875,7 @@ namespace DalvoRia
         public static bool IsForeignLanguage()
         {
             Languages languages = getSessionLangCodeAsEnum();
-            bool flag = !(((languages == Languages.UKEnglish) | (languages == Languages.USEnglish)));
+            bool flag = !(((languages == Languages.UKEnglish) | (languages == Languages.English_UnitedStates)));
             return flag;
         }
 

@@ -15,12 +15,12 @@ namespace jaltaRen.Reporting
         /// </summary>
         public static Languages GetPFEnumForDotNetLanguageCode(string langCode)
         {
-            Languages language = Languages.English;
+            Languages language = Languages.English_UnitedStates;
 
             switch (langCode)
             {
                 case "en-US":
-                    language = Languages.English;
+                    language = Languages.English_UnitedStates;
                     break;
                 case "en-GB":
                     language = Languages.EnglishUK;

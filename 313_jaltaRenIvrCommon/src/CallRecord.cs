@@ -90,7 +90,7 @@ namespace jaltaRen.Ivr.Common
         // Static Events
         public static event EventHandler<ScreenPopEventArgs> CallVariablePropertyChange;
         public CallRecord()
-            : this(Languages.English)
+            : this(Languages.English_UnitedStates)
         {
         }
 
@@ -318,7 +318,7 @@ namespace jaltaRen.Ivr.Common
                                 // DefaultLanguage.
                                 if (ActiveLanguage == Languages.None)
                                 {
-                                    ActiveLanguage = Languages.English;
+                                    ActiveLanguage = Languages.English_UnitedStates;
                                 }
                             }
                             // Assigning the same object back raises Replace, so with events hooked

@@ -86,7 +86,7 @@ namespace Elderix.Routing.Elderix
 		protected IDisposable mRxMRCPSpeechDetected = null;
 		protected Action<string, eDigit> OnCollectedDigitReceivedCallBack;
 		protected Action<string, Guid, List<SpeechResult>> OnSpeechDetectedCallBack;
-		protected Languages mLanguage = Languages.English;
+		protected Languages mLanguage = Languages.English_UnitedStates;
 		protected readonly string mPortPBXClassifier;
 		protected Action<WorkflowState, System.Activities.WorkflowApplicationEventArgs> mWorkflowStateChangedCallBack;
 		protected MRCPClient mMrcpClient = null;

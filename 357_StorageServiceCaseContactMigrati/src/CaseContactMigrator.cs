@@ -1001,7 +1001,7 @@ namespace StorageService.CaseContactMigration
                 case FolderNames.SmsInlineWebImages:
                     mCaseRecord.State = CaseState.Draft.ToString();
                     break;
-                case FolderNames.SentItems:
+                case FolderNames.Sent:
                 case FolderNames.ChatSentItems:
                 case FolderNames.ChatActive:
                 case FolderNames.ChatWaiting:

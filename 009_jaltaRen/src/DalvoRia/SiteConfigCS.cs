@@ -76,7 +76,7 @@ namespace DalvoRia
 			catch ( Exception ex )
 			{
 				UtilityCS.WriteErrorToNTEventLog ( ex.Message, ex.StackTrace, EventLogEntryType.Error );
-				return jaltaRen.Lookup.Utility.getLanguageCodeForID( jaltaRen.Lookup.Languages.English );
+				return jaltaRen.Lookup.Utility.getLanguageCodeForID( jaltaRen.Lookup.Languages.English_UnitedStates );
 			}
 		}
 

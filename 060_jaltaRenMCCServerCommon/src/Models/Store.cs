@@ -73,7 +73,7 @@ namespace jaltaRen.MCC.Server.Common.Models
 
                 Logger.Log(this, Level.Info, "Setting preferred agent for {0} that has case {1} ...", newMailMessage.MailItem.MessageId, caseNumber);
                 // Matches only conversations in the Closed folder that carry this case number.
-                var query = $"{PropertyName.Case}:{caseNumber};{PropertyName.Folder}:{FolderNames.Closed}";
+                var query = $"{PropertyName.Case}:{caseNumber};{PropertyName.Folder}:{FolderNames.Handled}";
                 IEnumerable<SearchResultsItem> searchResults;
 
                 // With site-based security the search is limited to the site of the receiving

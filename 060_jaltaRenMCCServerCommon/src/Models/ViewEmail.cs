@@ -290,7 +290,7 @@ namespace jaltaRen.MCC.Server.Common.Models {
             // Reply is offered only for items currently in the inbox, and the draft flag here
             // comes from the folder rather than the caller.
             this.IsReplyEnabled = this.Folder == FolderNames.Inbox.ToString();
-            this.IsDraft = this.Folder == FolderNames.DraftBox.ToString();
+            this.IsDraft = this.Folder == FolderNames.Draft.ToString();
 
             this.Id = originalConversation.GetProperty(props, PropertyName.Id);
             this.EmployeeId = originalConversation.GetProperty(props, PropertyName.HandlingEmployeeId);

@@ -212,7 +212,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
 			// culture name read above is always overwritten, and any unlisted language falls back
 			// to "en".
 			switch ((Lookup.Languages)Enum.Parse(typeof(jaltaRen.Lookup.Languages), this.GetProperty("OutputLanguageKey"))) {
-				case Lookup.Languages.English:
+				case Lookup.Languages.English_UnitedStates:
 				case Lookup.Languages.EnglishUS:
 					cultureName =  "en";
 					break;

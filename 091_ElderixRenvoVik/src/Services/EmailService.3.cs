@@ -398,7 +398,7 @@ namespace Elderix.RenvoVik.Services
                     }
 
                     //Check to see if this is a draft
-                    if ((FolderNames)Enum.Parse(typeof(FolderNames), originalConversation.LoadProperty(PropertyName.Folder)) == FolderNames.Drafts)
+                    if ((FolderNames)Enum.Parse(typeof(FolderNames), originalConversation.LoadProperty(PropertyName.Folder)) == FolderNames.Draft)
                     {
                         // A draft is first detached from the conversation it was created from, and
                         // only then is its own file deleted. This stops the original conversation
@@ -435,7 +435,7 @@ namespace Elderix.RenvoVik.Services
         {
             var originalConversation = new MessageConversation(draftId, mMessageIndexController, mConfiguration.StoragePath);
             var properties = originalConversation.LoadProperties(PropertyName.Folder, PropertyName.InteractionStateReason);
-            if (originalConversation.GetProperty(properties, PropertyName.Folder) == jaltaRen.Storage.Common.Models.FolderNames.Drafts.ToString())
+            if (originalConversation.GetProperty(properties, PropertyName.Folder) == jaltaRen.Storage.Common.Models.FolderNames.Draft.ToString())
             {
                 MessageConversation existingConversation = new MessageConversation(originalConversation.LoadProperty(PropertyName.OriginalConversationId), mMessageIndexController, mConfiguration.StoragePath);
                 Logger.Log(this, Level.Debug, $"Deleting ForwardDraft {draftId} for original conversation {originalConversation.LoadProperty(PropertyName.OriginalConversationId)}");

@@ -582,7 +582,7 @@ namespace Elderix.RenvoVik.Services
 			// every hit is a Cmail, Facebook or Twitter message, the newest one is reused.
 			// Otherwise the newest SMS, telephony or video hit is used, and First throws if none
 			// exists.
-			var searchResultItems = mSearch.SearchQuery($@"{PropertyName.SourceId}:{caseId};{PropertyName.FolderKey}:-{FolderNames.Sent} -{FolderNames.Deleted} -{FolderNames.Drafts}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Document, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.Date.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
+			var searchResultItems = mSearch.SearchQuery($@"{PropertyName.SourceId}:{caseId};{PropertyName.FolderKey}:-{FolderNames.Sent} -{FolderNames.DeletedEmail} -{FolderNames.Draft}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Document, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.Date.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
 			if (searchResultItems.Any())
 			{
 				reuseEmail = searchResultItems.All(m => m.Media == MessageMediaType.Cmail || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
@@ -593,7 +593,7 @@ namespace Elderix.RenvoVik.Services
 			{
 				// The fallback widens the search to everything but deleted items and applies the
 				// same choice.
-				searchResultItems = mSearch.SearchQuery($@"{PropertyName.SourceId}:{caseId};{PropertyName.FolderKey}:-{FolderNames.Deleted}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Document, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.Date.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
+				searchResultItems = mSearch.SearchQuery($@"{PropertyName.SourceId}:{caseId};{PropertyName.FolderKey}:-{FolderNames.DeletedEmail}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Document, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.Date.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
 				if (searchResultItems.Any())
 				{
 					reuseEmail = searchResultItems.All(m => m.Media == MessageMediaType.Cmail || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)

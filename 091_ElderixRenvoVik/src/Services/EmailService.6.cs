@@ -299,7 +299,7 @@ namespace Elderix.RenvoVik.Services
         /// </summary>
         private bool CanSaveOrSend(string draftId, string draftFolder, string failedRouteReason)
         {
-            if (draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Closed.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Discarded.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Transferred.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Outbound.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Sent.ToString())
+            if (draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Handled.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Discarded.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Transferred.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Outbound.ToString() || draftFolder == jaltaRen.Storage.Common.Models.FolderNames.Sent.ToString())
             {
                 Logger.Log(this, Level.ERROR, "Conversation {0} is {1}, can't send/save", draftId, draftFolder);
                 // Sending or saving is now useless

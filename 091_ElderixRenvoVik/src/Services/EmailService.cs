@@ -309,7 +309,7 @@ namespace Elderix.RenvoVik.Services
                         if ((checkDraftConversation.LoadProperty(
                                 PropertyName.EmployeeId) == employeeId) &&
                             ((checkDraftConversation.LoadProperty(PropertyName.Folder) ==
-                              FolderNames.Drafts.ToString())))
+                              FolderNames.Draft.ToString())))
                         {
                             draftConversation = checkDraftConversation;
                             draftId = draftToCheck;

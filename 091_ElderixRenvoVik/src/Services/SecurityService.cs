@@ -297,7 +297,7 @@ namespace Elderix.RenvoVik.Services
                 // need this hack to make this work under Service account.
                 var employee = Entity<Employee>.New();
                 employee.SupervisorLicense = EmployeeSupervisorLicenseType.mmPlus;
-                employee.Language = jaltaRen.Lookup.Languages.English;
+                employee.Language = jaltaRen.Lookup.Languages.English_UnitedStates;
                 employee.IsSupervisor = true;
                 employee.LastName = mServiceName;
                 employee.FirstName = mServiceName;

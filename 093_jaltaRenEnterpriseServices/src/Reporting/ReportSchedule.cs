@@ -38,7 +38,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 
 		private string m_CultureString = "en-US";
         DSYourSite m_configDAL = null;
-		private Languages m_Language = Languages.English;
+		private Languages m_Language = Languages.English_UnitedStates;
 		private Guid m_ScheduleUniqueID ;
 		private DSReporting m_DSReporting ;
 		private DSReporting.proc_ReportingService_GetSingleReportScheduleRow m_ScheduleRow ;

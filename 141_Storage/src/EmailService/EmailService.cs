@@ -509,7 +509,7 @@ namespace Storage.EmailService
             // previous completed check and never waits for the new one. A threshold crossed now
             // only takes effect on a later polling cycle.
             this.mSearch.CountAsync(
-                $"{PropertyName.ConversationType}:{MediaType.Email};{PropertyName.FolderId}:{FolderNames.Closed} OR {FolderNames.Active} OR {FolderNames.Suspended}",
+                $"{PropertyName.ConversationType}:{MediaType.Email};{PropertyName.FolderId}:{FolderNames.Handled} OR {FolderNames.Active} OR {FolderNames.Suspended}",
                     logResult: false)
                 .ContinueWith(
                 task =>
@@ -832,7 +832,7 @@ namespace Storage.EmailService
                 // New conversations are stored in the Closed folder. The active-email count in
                 // ShouldPollConnections includes Closed, so stored mail counts toward
                 // MaxNumberOfActiveEmails.
-                messageConversation.UpdateProperty(PropertyName.FolderId, FolderNames.Closed.ToString());
+                messageConversation.UpdateProperty(PropertyName.FolderId, FolderNames.Handled.ToString());
                 messageConversation.UpdateProperty(PropertyName.SourceFolder, siteId.ToString());
 
                 if (!string.IsNullOrEmpty(dataPath))

@@ -217,7 +217,7 @@ namespace Elderix.Routing.Common.Elasticsearch
 
                 // Closed, ContactNotFound, Fatal and Archive count as ended; any other folder,
                 // including one added to FolderNames later, counts as still valid.
-                if (conversation.Folder == FolderNames.Closed.ToString()
+                if (conversation.Folder == FolderNames.Handled.ToString()
                     || conversation.Folder == FolderNames.ContactNotFound.ToString()
                     || conversation.Folder == FolderNames.Fatal.ToString()
                     || conversation.Folder == FolderNames.Archive.ToString())
@@ -253,7 +253,7 @@ namespace Elderix.Routing.Common.Elasticsearch
 
                 // This is the reverse of the ValidConversationState test: true means the
                 // conversation has ended, false means it is still in a live folder.
-                if (conversation.Folder != FolderNames.Closed.ToString()
+                if (conversation.Folder != FolderNames.Handled.ToString()
                     && conversation.Folder != FolderNames.ContactNotFound.ToString()
                     && conversation.Folder != FolderNames.Fatal.ToString()
                     && conversation.Folder != FolderNames.Archive.ToString())

@@ -181,7 +181,7 @@ namespace Elderix.Routing.Common.Prompts
             // prompt object itself, not a copy.
             foreach (var promptMember in prompt.Members)
             {
-                if (promptMember.Value.PromptType == PromptTypes.Text || promptMember.Value.PromptType == PromptTypes.Variable || promptMember.Value.PromptType == PromptTypes.RecordingToFile || promptMember.Value.PromptType == PromptTypes.QueueProvider)
+                if (promptMember.Value.PromptType == PromptTypes.Text || promptMember.Value.PromptType == PromptTypes.Variable || promptMember.Value.PromptType == PromptTypes.Recording || promptMember.Value.PromptType == PromptTypes.QueueProvider)
                 {
                     if (promptMember.Langauge == Languages.None)
                     {

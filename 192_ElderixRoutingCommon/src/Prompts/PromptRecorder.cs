@@ -37,7 +37,7 @@ namespace Elderix.Routing.Common.Prompts
 
                 // The recording is created before the folder check so that its full path decides
                 // which directory must exist.
-                recording = PromptRecording.New(filename, mLanguage, PromptTypes.RecordingToFile, default);
+                recording = PromptRecording.New(filename, mLanguage, PromptTypes.Recording, default);
 
                 newMembers.Add(recording);
 

@@ -180,7 +180,7 @@ namespace Elderix.Routing.Common.Providers
                 }
                 else
                 {
-                    FailedHelper.SetFolder(mServiceBus, mediaRecord, FolderNames.FailedTransferInsertionToQueue, FailedRouteReason.FailedPersistToQueue);
+                    FailedHelper.SetFolder(mServiceBus, mediaRecord, FolderNames.FailedRoute, FailedRouteReason.FailedPersistToQueue);
                 }
 
                 return Task.FromResult<Exception>(new MediaProviderFailureException());

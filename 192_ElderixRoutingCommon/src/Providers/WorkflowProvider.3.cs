@@ -169,7 +169,7 @@ namespace Elderix.Routing.Common.Providers
                                     // treated as a broken call flow. The conversation is removed
                                     // and moved to the routing failed folder.
                                     conversationManagerExtension.RemoveConversation(conversationId, OutQueueEventCause.InvalidCallFlow);
-                                    FailedHelper.SetFolder(mServiceBus, newMediaRecord, FolderNames.Routing, FailedRouteReason.GatewayFailure);
+                                    FailedHelper.SetFolder(mServiceBus, newMediaRecord, FolderNames.FailedRoute, FailedRouteReason.GatewayFailure);
                                 }
                             }
                             else

@@ -422,7 +422,7 @@ namespace Elderix.Routing.Common.Providers
         {
         }
 
-        public static Dictionary<jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.ImplicitlyLowerCasedKey, object> CreateCustomVariableList(IMediaRecord mediaRecord, WorkflowType workflowType, Languages siteLanguage = Languages.EnglishUs)
+        public static Dictionary<jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.ImplicitlyLowerCasedKey, object> CreateCustomVariableList(IMediaRecord mediaRecord, WorkflowType workflowType, Languages siteLanguage = Languages.English_UnitedStates)
         {
             var customVariables = new Dictionary<jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.ImplicitlyLowerCasedKey, object>();
             try
@@ -556,7 +556,7 @@ namespace Elderix.Routing.Common.Providers
             var entity = mEntityCache.GetDevice<Sites>(null);
 
             // Falls back to EnglishUs when no site entity is cached.
-            Languages siteLanguage = (entity == null) ? Languages.EnglishUs : entity.LanguageRefId;
+            Languages siteLanguage = (entity == null) ? Languages.English_UnitedStates : entity.LanguageRefId;
             var customVariables = CreateCustomVariableList(mediaRecord, workflowType, siteLanguage);
             if (customVariables.Any()) 
             {

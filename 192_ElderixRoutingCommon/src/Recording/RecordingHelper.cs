@@ -37,14 +37,14 @@ namespace Elderix.Routing.Common.Recording
                 voiceProvider.StopRecordingAudioFile(mediaRecord);
                 Logger.Log(Level.Debug, LoggingTokens.GetRedirectToken(mediaRecord), @"{0} - Creating PromptRecording for LastRecordedFilename [{1}] in Language [{2}]", "RecordActivity", lastRecordedFilename, ((Lookup.Languages)language).ToString());
                 // With site-based security off, the prompt is stored under an empty site id.
-                PromptRecording promptFile = PromptRecording.New(lastRecordedFilename, (Lookup.Languages)language, PromptTypes.PromptRecording, Enterprise.Get().UseSiteBasedSecurity ? mediaRecord.GetVariableData<Guid>("<<SiteId>>") : Guid.Empty);
+                PromptRecording promptFile = PromptRecording.New(lastRecordedFilename, (Lookup.Languages)language, PromptTypes.Recording, Enterprise.Get().UseSiteBasedSecurity ? mediaRecord.GetVariableData<Guid>("<<SiteId>>") : Guid.Empty);
                 if (promptFile != null)
                 {
                     var uniqueFileName = mediaRecord.GetVariableData<string>("<<UniqueLastRecordedFileName>>");
                     var siteId = Enterprise.Get().UseSiteBasedSecurity ? mediaRecord.GetVariableData<Guid>("<<SiteId>>") : Guid.Empty;
                     // The unique-name file, when present, replaces the plain-name file so that
                     // path always holds the newest recording.
-                    var uniquePromptFile = PromptRecording.New(uniqueFileName, (Lookup.Languages)language, PromptTypes.PromptRecording, siteId);
+                    var uniquePromptFile = PromptRecording.New(uniqueFileName, (Lookup.Languages)language, PromptTypes.Recording, siteId);
                     // If the move fails and no target exists, an empty file is created so the save
                     // still goes ahead.
                     string pathToPromptFile = promptFile.GetFullPath();

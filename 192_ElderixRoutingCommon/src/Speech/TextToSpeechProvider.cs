@@ -39,7 +39,7 @@ namespace Elderix.Routing.Common.Speech
             switch (language)
             {
                 // English, French, Spanish and German read back supports values up to the billions
-                case Languages.English:
+                case Languages.English_UnitedStates:
                 case Languages.French_France:
                 case Languages.Spanish_Spain:
                 case Languages.English_Canada:
@@ -117,18 +117,18 @@ namespace Elderix.Routing.Common.Speech
                     case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    case Languages.English:
+                    case Languages.English_UnitedStates:
                     case Languages.English_Canada:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
                     case Languages.German_Germany:
                         returnPromptList.AddRange(GermanSpeechProvider.ConvertTime(time, language, roundToNearestMinute, isMasked));
                         break;
-                    // Unlisted languages are converted as Languages.English rather than with their
+                    // Unlisted languages are converted as Languages.English_UnitedStates rather than with their
                     // own value, so the English provider only ever sees an English language value
                     // from this branch.
                     default:
-                        returnPromptList.AddRange(EnglishSpeechProvider.ConvertTime(time, Languages.English, roundToNearestMinute, isMasked));
+                        returnPromptList.AddRange(EnglishSpeechProvider.ConvertTime(time, Languages.English_UnitedStates, roundToNearestMinute, isMasked));
                         break;
                 }
             }
@@ -187,7 +187,7 @@ namespace Elderix.Routing.Common.Speech
                     case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    case Languages.English:
+                    case Languages.English_UnitedStates:
                     case Languages.English_Canada:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
@@ -205,10 +205,10 @@ namespace Elderix.Routing.Common.Speech
                     case Languages.Irish:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, language, isMasked));
                         break;
-                    // Unlisted languages are forced to Languages.English, which differs from the
+                    // Unlisted languages are forced to Languages.English_UnitedStates, which differs from the
                     // double overload below.
                     default:
-                        returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, Languages.English, isMasked));
+                        returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, Languages.English_UnitedStates, isMasked));
                         break;
                 }
             }
@@ -273,8 +273,8 @@ namespace Elderix.Routing.Common.Speech
                         break;
                     // English, English Canada and every unlisted language share this branch. The
                     // original language value is passed through unchanged rather than being
-                    // replaced with Languages.English, and Irish lands here as well.
-                    case Languages.English:
+                    // replaced with Languages.English_UnitedStates, and Irish lands here as well.
+                    case Languages.English_UnitedStates:
                     case Languages.English_Canada:
                     default:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertNumber(number, language, isMasked));
@@ -344,7 +344,7 @@ namespace Elderix.Routing.Common.Speech
                     case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
-                    case Languages.English:
+                    case Languages.English_UnitedStates:
                     case Languages.English_Canada:
                         returnPromptList.AddRange(BaseSpeechProvider.ConvertDateTime(datetime, dateFormat, timeFormat, language, LoggingToken, isMasked));
                         break;
@@ -470,7 +470,7 @@ namespace Elderix.Routing.Common.Speech
                     case Languages.Dutch_TheNetherlands:
                         returnPromptList.AddRange(DutchSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    case Languages.English:
+                    case Languages.English_UnitedStates:
                     case Languages.English_Canada:
                         returnPromptList.AddRange(EnglishSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
@@ -480,10 +480,10 @@ namespace Elderix.Routing.Common.Speech
                     case Languages.German_Germany:
                         returnPromptList.AddRange(GermanSpeechProvider.ConvertCurrency(number, language, dollars, cents, isMasked));
                         break;
-                    // Unlisted languages use the English rules with Languages.English, matching
+                    // Unlisted languages use the English rules with Languages.English_UnitedStates, matching
                     // the time and int number conversions.
                     default:
-                        returnPromptList.AddRange(EnglishSpeechProvider.ConvertCurrency(number, Languages.English, dollars, cents, isMasked));
+                        returnPromptList.AddRange(EnglishSpeechProvider.ConvertCurrency(number, Languages.English_UnitedStates, dollars, cents, isMasked));
                         break;
                 }
             }

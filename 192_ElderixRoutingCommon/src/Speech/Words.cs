@@ -234,7 +234,7 @@ namespace Elderix.Routing.Common.Speech
                 switch (language)
                 {
                     // English and Canadian never have gendered forms.
-                    case Lookup.Languages.English:
+                    case Lookup.Languages.English_UnitedStates:
                     case Lookup.Languages.English_Canada:
                         break;
                     case Lookup.Languages.French_France:
@@ -286,7 +286,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 switch (language)
                 {
-                    case Lookup.Languages.English:
+                    case Lookup.Languages.English_UnitedStates:
                     case Lookup.Languages.English_Canada:
                         break;
                     case Lookup.Languages.Spanish_Spain:
@@ -325,7 +325,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 switch (language)
                 {
-                    case Lookup.Languages.English:
+                    case Lookup.Languages.English_UnitedStates:
                     case Lookup.Languages.English_Canada:
                         break;
                     case Lookup.Languages.French_France:

@@ -9,8 +9,6 @@ namespace jaltaRen.Lookup
     public enum Languages
     {
         [StringValue("en-US")] English_UnitedStates = 1,
-        [StringValue("en-US")] English = English_UnitedStates,
-        [StringValue("en-US")] ENG = English_UnitedStates,
         [StringValue("fr-CA")] French_Canada = 2,
         [StringValue("es-ES")] Spanish_Spain = 3,
         [StringValue("en-GB")] English_UnitedKingdom = 5,
@@ -28,12 +26,9 @@ namespace jaltaRen.Lookup
         [StringValue("sv-SE")] Swedish_Sweden = 19,
         [StringValue("nb-NO")] Norwegian_Norway = 20,
         [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
-        [StringValue("en-US")] USEnglish = English_UnitedStates,
-        [StringValue("en-US")] EnglishUs = English_UnitedStates,
         [StringValue("en-CA")] English_Canada = 22,
         // no language set
         None = 0,
-        Unknown = None,
         // the speech providers' languages: European Portuguese (the value the other Languages enums give it), Australian and Irish English
         [StringValue("pt-PT")] Portuguese_Portugal = 10,
         [StringValue("en-AU")] English_AU = 23,

@@ -55,7 +55,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
         public CallbackPlan CallbackPlan { get { return m_callbackPlan; } set { Set(ref m_callbackPlan, value, "CallbackPlan"); } }
         public Guid? CountryCodeID { get; set; }
         public Guid? AreaCityCodeID { get; set; }
-        [DefaultValue(Languages.English)] // Default English
+        [DefaultValue(Languages.English_UnitedStates)] // Default English
         public Languages LanguageType { get; set; }
         private Guid m_mediaServer = Guid.Empty;
         private string m_arsDigit = string.Empty;

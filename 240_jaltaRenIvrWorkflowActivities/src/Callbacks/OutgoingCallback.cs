@@ -158,7 +158,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
         protected override ActivityExecutionStatus Execute(ActivityExecutionContext executionContext)
         {
             CallRecord cr = TelephonyActivityHelper.GetCallRecord(executionContext);
-            cr.UpdateVariableData("<<Language>>", Languages.English);
+            cr.UpdateVariableData("<<Language>>", Languages.English_UnitedStates);
 
             // This is a shallow copy. Nested reference members stay shared with CallbackRequest,
             // but setting Status and Reason on the copy leaves the original and the other two

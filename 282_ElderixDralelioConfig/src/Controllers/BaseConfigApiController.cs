@@ -89,7 +89,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 var serviceAccount = Employee.New();
                 serviceAccount.SupervisorLicense = EmployeeSupervisorLicenseType.Omni_Channel_Wall_Board;
-                serviceAccount.Language = Languages.English;
+                serviceAccount.Language = Languages.English_UnitedStates;
                 serviceAccount.IsSupervisor = true;
                 serviceAccount.LastName = mServiceName;
                 serviceAccount.FirstName = mServiceName;

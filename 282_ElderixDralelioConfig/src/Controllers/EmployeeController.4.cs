@@ -305,7 +305,7 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     var systemEmployee = Employee.New();
                     systemEmployee.SupervisorLicense = EmployeeSupervisorLicenseType.None;
-                    systemEmployee.Language = Languages.English;
+                    systemEmployee.Language = Languages.English_UnitedStates;
                     systemEmployee.IsSupervisor = true;
                     systemEmployee.LastName = mServiceName;
                     systemEmployee.FirstName = mServiceName;

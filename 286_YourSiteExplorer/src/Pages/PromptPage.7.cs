@@ -587,7 +587,7 @@ namespace YourSiteExplorer.Pages
                         var promptMember = record.Record.GetData() as PromptMember;
                         if (promptMember != null)
                         {
-                            if (promptMember.PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.DataViewer || promptMember.PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
+                            if (promptMember.PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.DataViewer || promptMember.PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStat)
                             {
                                 enablePlayButton = false;
                                 break;

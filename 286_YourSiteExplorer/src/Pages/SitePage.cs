@@ -147,7 +147,7 @@ namespace YourSiteExplorer.Pages
                 // The index depends on the ordering built above. Changing the enum or the sort
                 // changes which zone new sites receive.
                 this.comboBoxTimeZone.SelectedIndex = 11;
-                this.comboBoxSiteLanguage.SelectedItem = jaltaRen.Configuration.BusinessObjects.Language.LanguageStrings[Languages.English];
+                this.comboBoxSiteLanguage.SelectedItem = jaltaRen.Configuration.BusinessObjects.Language.LanguageStrings[Languages.English_UnitedStates];
                 // The tab guard is attached only for new sites, so existing sites can move between
                 // tabs freely.
                 this.tabControlMain.SelectedIndexChanged += this.OnTabChanged;
@@ -596,7 +596,7 @@ namespace YourSiteExplorer.Pages
 
                 var newSpeechSynthesisVoice = SpeechSynthesisVoice.New();
                 // New voices default to English so the language combo starts with a valid key.
-                newSpeechSynthesisVoice.LanguageRefId = Languages.English;
+                newSpeechSynthesisVoice.LanguageRefId = Languages.English_UnitedStates;
                 this.DataSource.SpeechSynthesisVoices.AddToGroup(newSpeechSynthesisVoice);
             }
             catch (Exception ex)

@@ -868,7 +868,7 @@ namespace jaltaRen.MCCWA.Controllers
 
 		private bool CanSaveOrSend(string draftId, string draftFolder, string failedRouteReason)
 		{
-			if (draftFolder == FolderNames.Deleted.ToString() ||
+			if (draftFolder == FolderNames.DeletedEmail.ToString() ||
 				draftFolder == FolderNames.Sent.ToString() ||
 				draftFolder == FolderNames.NoReply.ToString() ||
 				draftFolder == FolderNames.Junk.ToString() ||

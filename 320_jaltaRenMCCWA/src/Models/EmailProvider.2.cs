@@ -136,7 +136,7 @@ namespace jaltaRen.MCCWA.Models
                                 || emailAcceptType == ActionType.DoomsdayEmailSupervisorPickup.ToString())
                             {
                                 var tempDraftConversation = new MessageConversation(draftConversationId, mMessageIndexController, mConfigProvider);
-                                if (tempDraftConversation.LoadProperty(PropertyName.Employee) == employeeId && tempDraftConversation.LoadProperty(PropertyName.FolderName) == FolderNames.Drafts.ToString())
+                                if (tempDraftConversation.LoadProperty(PropertyName.Employee) == employeeId && tempDraftConversation.LoadProperty(PropertyName.FolderName) == FolderNames.Draft.ToString())
                                 {
                                     newDraftConversation = tempDraftConversation;
                                     newDraftId = draftConversationId;

@@ -57,7 +57,7 @@ namespace jaltaRen.MCCWA.Models
                             conversation.UpdateProperty(PropertyName.AgentName, agent.Name);
                             conversation.UpdateProperty(PropertyName.AgentRegistration, agent.Reporting);
                             conversation.UpdateProperty(PropertyName.DateTagged, DateTime.Now.ToElasticsearchDateFormat());
-                            if (folder.Equals(FolderNames.SentItems.ToString()))
+                            if (folder.Equals(FolderNames.Sent.ToString()))
                             {
                                 conversation.UpdateProperty(PropertyName.HandlingType, ActionType.Replied.ToString());
                                 conversation.UpdateProperty(PropertyName.FailedRouteReason, string.Empty);
@@ -79,7 +79,7 @@ namespace jaltaRen.MCCWA.Models
                 string deletedDrafts = string.Empty;
 
                 // try to clear out any forwarding drafts
-                if (folder == FolderNames.SentItems.ToString())
+                if (folder == FolderNames.Sent.ToString())
                 {
                     List<string> items = conversation.GetDrafts(conversation.GetProperty(properties, PropertyName.Drafts));
                     foreach (string item in items.ToList())

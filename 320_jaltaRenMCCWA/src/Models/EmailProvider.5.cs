@@ -498,7 +498,7 @@ namespace jaltaRen.MCCWA.Models
 
         public HttpStatusCodeResult HasValidQueue(string draftFolder, string draftLastQueueId, string employeeId)
         {
-            if (draftFolder != FolderNames.Drafts.ToString())
+            if (draftFolder != FolderNames.Draft.ToString())
             {
                 return new HttpStatusCodeResult(HttpStatusCode.OK);
             }

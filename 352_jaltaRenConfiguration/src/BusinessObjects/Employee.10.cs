@@ -162,7 +162,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				// The enum is stored by its int value through the FKLanguage column, so
 				// renumbering Languages would change the meaning of stored rows. New records
 				// default to English.
-				Language = RegisterField<Languages>("Language", "Language", Languages.English, "FKLanguage", typeof(int));
+				Language = RegisterField<Languages>("Language", "Language", Languages.English_UnitedStates, "FKLanguage", typeof(int));
 				ExistsInAD = RegisterField<bool>("ExistsInAD", "ExistsInAD", false, "ExistsInAD", typeof(bool));
 
 				TelephonyEndPoint =

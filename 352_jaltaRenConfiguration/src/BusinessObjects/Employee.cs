@@ -72,7 +72,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             lPropertyConverter.Register(Properties.TelephonyEndPoint, (TelephonyEndPointType aType) => (int)aType, (int aInt) => (TelephonyEndPointType)aInt);
             // A stored language of 0 is read back as English, so rows without a language still
             // load with a usable value; other integers are cast as they are.
-            lPropertyConverter.Register(Properties.Language, (Lookup.Languages aType) => (int)aType, (int aInt) => (Lookup.Languages)(aInt == 0 ? (int)Lookup.Languages.English : aInt));
+            lPropertyConverter.Register(Properties.Language, (Lookup.Languages aType) => (int)aType, (int aInt) => (Lookup.Languages)(aInt == 0 ? (int)Lookup.Languages.English_UnitedStates : aInt));
         }
 
         #endregion
@@ -466,7 +466,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// <summary>
         /// Defaults to English, which is also what a stored 0 maps to.
         /// </summary>
-        private Lookup.Languages mLanguage = Lookup.Languages.English;
+        private Lookup.Languages mLanguage = Lookup.Languages.English_UnitedStates;
 
         private string mLastName = string.Empty;
 

@@ -1458,7 +1458,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				{
 					// Any failure in reading the tag, such as a null Tag, too few segments or an
 					// unknown language, falls back to an English recording with the same name.
-					return PromptRecording.New(change.Name, Lookup.Languages.English, PromptTypes.Prompt);
+					return PromptRecording.New(change.Name, Lookup.Languages.English_UnitedStates, PromptTypes.Prompt);
 				}
 			}
 			else

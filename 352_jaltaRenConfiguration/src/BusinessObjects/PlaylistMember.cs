@@ -279,7 +279,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// <summary>
         /// Every entry reports English, and assignments are ignored.
         /// </summary>
-        public Languages Language { get { return Languages.English; } set { } }
+        public Languages Language { get { return Languages.English_UnitedStates; } set { } }
 
         public string Extension { get; set; }
 

@@ -477,7 +477,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		/// Gets or sets the language.
 		/// </summary>
 		/// <value>The language.</value>
-		public Languages Language { get { return Languages.English; } set { } }
+		public Languages Language { get { return Languages.English_UnitedStates; } set { } }
 
         /// <summary>
 		/// Gets or sets the file extension.

@@ -564,7 +564,7 @@ namespace MultimediaExtension.ViewModels
 
                     // Drafts are transferred among email agents. Other items go to agents on the
                     // item's own media server type.
-                    if (mediaViewModel.Model.Category == FolderNames.Drafts.ToString())
+                    if (mediaViewModel.Model.Category == FolderNames.Draft.ToString())
                     {
                         agentsList = mediaViewModel.TransferContent.HostViewModel.Extension.EnterpriseAssistant.Agents.ToSafeList().Where(a => a.MediaServerType == NodeTypes.Email);
                     }
@@ -1203,7 +1203,7 @@ namespace MultimediaExtension.ViewModels
         {
             // Drafts key their notification by the original message id. They leave the folder only
             // when the server confirms the junk.
-            if (media.Model.Category == FolderNames.Drafts.ToString())
+            if (media.Model.Category == FolderNames.Draft.ToString())
             {
                 Logger.Log(this, Level.Debug, "[Junk] request in Drafts folder for {0}", media.Model.OriginalMessageIdReplyingTo);
 
@@ -1573,7 +1573,7 @@ namespace MultimediaExtension.ViewModels
 
         internal void NoReplyMedia(MediaViewModel media)
         {
-            if (media.Model.Category == FolderNames.Drafts.ToString())
+            if (media.Model.Category == FolderNames.Draft.ToString())
             {
                 Logger.Log(this, Level.Debug, "[NoReply] request in Drafts folder for {0}", media.Model.OriginalMessageIdReplyingTo);
 
@@ -1723,7 +1723,7 @@ namespace MultimediaExtension.ViewModels
 
         internal void HoldMedia(MediaViewModel media)
         {
-            if (media.Model.Category == FolderNames.Drafts.ToString())
+            if (media.Model.Category == FolderNames.Draft.ToString())
             {
                 // Drafts are held directly, without the controller guard, and move to
                 // ReadyForReview on success.
@@ -1759,7 +1759,7 @@ namespace MultimediaExtension.ViewModels
 
                 if (MediaActionController.RemoveHold(media.Model))
                 {
-                    media.Model.Category = FolderNames.Drafts.ToString();
+                    media.Model.Category = FolderNames.Draft.ToString();
                     media.Model.MediaState = MediaMetaState.Reply;
                 }
             }

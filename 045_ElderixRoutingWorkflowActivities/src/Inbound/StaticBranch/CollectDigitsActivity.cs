@@ -165,7 +165,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             BargeIn = true;
             ConfirmDigit = eDigitNoDefault.Digit1;
             ConfirmRecognitionEnabled = false;
-            ConfirmRecognitionLanguage = Languages.USEnglish;
+            ConfirmRecognitionLanguage = Languages.English_UnitedStates;
             ConfirmConfidenceThreshold = 50;
 
 			ConfirmSpeech = new List<string>();

@@ -283,10 +283,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             var language = mediaRecord.GetVariableData<int>(SystemVariableConstants.ActiveLanguage);
             var isLanguageDefined = Enum.IsDefined(typeof (jaltaRen.Lookup.Languages), language);
-            var correctLanguage = isLanguageDefined ? (jaltaRen.Lookup.Languages)language : jaltaRen.Lookup.Languages.English;
+            var correctLanguage = isLanguageDefined ? (jaltaRen.Lookup.Languages)language : jaltaRen.Lookup.Languages.English_UnitedStates;
             var siteId = siteBasedSecurity ? mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId) : Guid.Empty; 
 
-            var directory = new FileInfo(TelephonyHelper.GetMediaFullPath(correctLanguage, filename, PromptTypes.RecordingPrompt, siteId));
+            var directory = new FileInfo(TelephonyHelper.GetMediaFullPath(correctLanguage, filename, PromptTypes.Recording, siteId));
             return directory;
         }
 

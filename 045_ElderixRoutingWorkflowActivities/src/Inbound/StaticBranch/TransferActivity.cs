@@ -444,9 +444,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     // Chat and SMS rooms are deleted on failure; other media are moved to the
                     // failed-transfers folder instead.
                     if (WorkflowTypeHelper.IsChatType(workflowType) || WorkflowTypeHelper.IsSMSType(workflowType)) {
-                        SmsHelper.DeleteRoom(chatSMSUCaaSId, mCcmwaConnector, serviceBus, FailedRouteReason.RouteToAgentAndTransferFailed, mMessageIndexController, workflowType);
+                        SmsHelper.DeleteRoom(chatSMSUCaaSId, mCcmwaConnector, serviceBus, FailedRouteReason.TransferException, mMessageIndexController, workflowType);
                     } else {
-                        FailedHelper.SetFolder(serviceBus, record, FolderNames.FailedTransfers, FailedRouteReason.RouteToAgentAndTransferFailed);
+                        FailedHelper.SetFolder(serviceBus, record, FolderNames.FailedRoute, FailedRouteReason.TransferException);
                     }
                 }
 

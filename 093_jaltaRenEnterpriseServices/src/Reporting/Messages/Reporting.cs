@@ -243,7 +243,7 @@ namespace jaltaRen.EnterpriseServices.Reporting.Messages
         /// Defaults to English when the caller does not set a language, including when the element
         /// is missing from the XML.
         /// </summary>
-        Languages m_language = Languages.English;
+        Languages m_language = Languages.English_UnitedStates;
 
         public GetPreCannedReportRequest():base()
         {
@@ -1007,7 +1007,7 @@ namespace jaltaRen.EnterpriseServices.Reporting.Messages
         /// </summary>
         private jaltaRen.RDL.Report m_report;
         private Guid m_rdlReport;
-        private Languages m_language = Languages.English;
+        private Languages m_language = Languages.English_UnitedStates;
 
         public Languages Language
         {

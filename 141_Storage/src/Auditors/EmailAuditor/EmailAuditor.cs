@@ -348,7 +348,7 @@ namespace Storage.Auditors.EmailAuditor
                 // excluding Handled, FailedRoute, Archive and Deleted. At most 3500 results are
                 // read per run.
                 var ticketsResults = this.mSearch.SearchQuery(String.Format("{0}:{1};_missing_:{2};_exists_:{3};-{3}:{4} OR {5} OR {6} OR {7}", 
-                    PropertyName.MediaType, MediaType.Chat, PropertyName.EndedBy, PropertyName.Folder, FolderNames.Handled, FolderNames.FailedRoute, FolderNames.Archive, FolderNames.Deleted), 0, 3500, SearchType.UseDefinedRelations, true, 0);
+                    PropertyName.MediaType, MediaType.Chat, PropertyName.EndedBy, PropertyName.Folder, FolderNames.Handled, FolderNames.FailedRoute, FolderNames.Archive, FolderNames.DeletedEmail), 0, 3500, SearchType.UseDefinedRelations, true, 0);
 
                 // Results with an empty Ticket cannot be matched against the active list, so they
                 // are never marked Handled.

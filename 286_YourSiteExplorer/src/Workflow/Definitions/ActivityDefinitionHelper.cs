@@ -944,7 +944,7 @@ namespace YourSiteExplorer.Workflow.Definitions
         public static void AddQuickAddPromptConfigurationForm(ModelProperty mp)
         {
             var previousPrompt = GetPreviousEntity(new Guid(mp.ComputedValue.ToString()));
-            Languages language = Languages.English;
+            Languages language = Languages.English_UnitedStates;
 
             // The recording language comes from the first site when one exists. Otherwise it is
             // English.
@@ -1056,7 +1056,7 @@ namespace YourSiteExplorer.Workflow.Definitions
                 prompt = Entity<Prompt>.New();
             }
             
-            var selectedLanguage = Languages.English;
+            var selectedLanguage = Languages.English_UnitedStates;
 
             var site = LookUpManager.Sites.FirstOrDefault();
             if (site != null)

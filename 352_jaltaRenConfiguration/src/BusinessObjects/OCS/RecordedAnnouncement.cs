@@ -126,7 +126,7 @@ namespace jaltaRen.Configuration.BusinessObjects.OCS
         /// </summary>
         public Languages Language
         {
-            get { return Languages.English; }
+            get { return Languages.English_UnitedStates; }
             set { }
         }
 

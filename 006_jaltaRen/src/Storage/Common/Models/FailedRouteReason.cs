@@ -79,7 +79,6 @@ namespace jaltaRen.Storage.Common.Models
         /// </summary>
         NotInCloudlink = 16,
         ProviderError = 17,
-        RouteToAgentAndTransferFailed = TransferException, // 045 TransferActivity's name
         // the routing service's (192 WorkflowProvider) reasons
         FailedToMoveToQueue = 18, FailedPersistToQueue = 19, GatewayFailure = 20
     }

@@ -8,7 +8,6 @@ namespace jaltaRen.Storage.Common.Models
     {
         Inbox,
         Handled,
-        Closed = Handled, // 060/222/141/192's name of the handled folder
         Hold,
         Junk,
         NoReply,
@@ -20,7 +19,6 @@ namespace jaltaRen.Storage.Common.Models
         Ringing,
         InQueue,
         Draft,
-        DraftBox = Draft, // 060 ViewEmail's name
         NewDraft,
         InboxDraft,
         ForwardDraft,
@@ -33,10 +31,5 @@ namespace jaltaRen.Storage.Common.Models
         IrrelevantReadEmail,
         DeletedEmail,
         Open = 24, // folder of open media items that can be replied to (060 ViewOpenMedia)
-        SentItems = Sent,
-        Drafts = Draft,
-        Deleted = DeletedEmail,
-        FailedTransfers = FailedRoute,
-        FailedTransferInsertionToQueue = FailedRoute, Routing = FailedRoute, // 192 WorkflowProvider's names
     }
 }

@@ -96,7 +96,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                             // If LanguageType does not parse, TryParse leaves language at its
                             // default value. The folder is then read from that member's
                             // StringValue attribute, which must exist or the indexer throws.
-                            Lookup.Languages language = Lookup.Languages.English;
+                            Lookup.Languages language = Lookup.Languages.English_UnitedStates;
                             Enum.TryParse(reader["LanguageType"].ToString(), out language);
                             var memInfo = typeof(Lookup.Languages).GetMember(language.ToString());
                             var languageFolder = ((StringValueAttribute)memInfo[0].GetCustomAttributes(typeof(StringValueAttribute), false)[0]).Value;

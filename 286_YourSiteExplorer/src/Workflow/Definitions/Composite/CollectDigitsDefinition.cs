@@ -101,7 +101,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
 
         private static PropertyConfiguration AddNewPrompt_QuickAdd = new PropertyConfiguration(ConfirmInputPrompt, CollectDigitsDesigner.AddNewPrompt_QuickAdd, delegate(ModelProperty mp)
         {
-            Languages language = Languages.English;
+            Languages language = Languages.English_UnitedStates;
 
             // Quick add uses the language of the first site in the lookup. It falls back to
             // English only when there are no sites at all.

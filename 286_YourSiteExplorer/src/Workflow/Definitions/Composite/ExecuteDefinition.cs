@@ -208,7 +208,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                 {
                     // English is the fallback when no site exists; otherwise the first site's
                     // language is used to read the recordings.
-                    Languages language = Languages.English;
+                    Languages language = Languages.English_UnitedStates;
                     Sites defaultSite = LookUpManager.Sites.FirstOrDefault();
                     if (defaultSite != null)
                     {

@@ -104,7 +104,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             {
                 // English is used when no site exists. Otherwise only the first site's language is
                 // used, even when several sites exist.
-                Languages siteLocalization = Languages.English;
+                Languages siteLocalization = Languages.English_UnitedStates;
                 Sites site = LookUpManager.Sites.FirstOrDefault();
                 if (site != null)
                 {

@@ -99,7 +99,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
              {
                  // Falls back to English when no site is configured. Only the first site's
                  // language is used, even if more than one exists.
-                 Languages site_language = Languages.English;
+                 Languages site_language = Languages.English_UnitedStates;
                  var site = LookUpManager.Sites.FirstOrDefault();
                  if (site != null)
                  {
@@ -188,7 +188,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
              QuickAddConfirmationPromptKey, 
              (mp) =>
              {
-                 Languages site_language = Languages.English;
+                 Languages site_language = Languages.English_UnitedStates;
                  var site = LookUpManager.Sites.FirstOrDefault();
                  if (site != null)
                  {

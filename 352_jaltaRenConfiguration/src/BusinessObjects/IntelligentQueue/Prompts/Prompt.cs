@@ -503,7 +503,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 {
                     lPromptMember.Name = (promptMember as PromptQueue).Name;
                     lPromptMember.Langauge = (promptMember as PromptQueue).Language;
-                    lPromptMember.PromptType = PromptTypes.Queue;
+                    lPromptMember.PromptType = PromptTypes.QueueStat;
                 }
                 else if (promptMember is PromptVariable)
                 {
@@ -857,9 +857,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 			// their queue id in the value column. Variable members store the variable id. All
 			// other members store their name in both.
 			mDbWrapper.AddParamWithValue(aCommand, Prompt.Properties.Name, 
-                                                aMember.PromptType == PromptTypes.Queue ? Convert.ToString((int)((PromptQueue) aMember.Value).QueueStatsType) : aMember.Name);
+                                                aMember.PromptType == PromptTypes.QueueStat ? Convert.ToString((int)((PromptQueue) aMember.Value).QueueStatsType) : aMember.Name);
 			mDbWrapper.AddParamWithValue(aCommand, PromptMember.Properties.ValueMember,
-                                                aMember.PromptType == PromptTypes.Queue ? ((PromptQueue)aMember.Value).QueueRefID.ToString() : 
+                                                aMember.PromptType == PromptTypes.QueueStat ? ((PromptQueue)aMember.Value).QueueRefID.ToString() : 
                                                 (aMember.PromptType == PromptTypes.Variable) ? ((PromptVariable)aMember.Value).VariableId.ToString() : aMember.Name);
 			mDbWrapper.AddParamWithValue(aCommand, PromptMember.Properties.Langauge, aMember.Langauge);
 			mDbWrapper.AddParamWithValue(aCommand, PromptMember.Properties.PromptType, aMember.PromptType);
@@ -1003,7 +1003,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 // The check relies on the enum order: every type from Queue through Variable is
                 // treated as dynamic and is cast to IPromptMemberDynamic. If a type inside that
                 // range does not implement it, the cast throws, and the error is logged below.
-                if (member.PromptType >= PromptTypes.Queue && member.PromptType <= PromptTypes.Variable)
+                if (member.PromptType >= PromptTypes.QueueStat && member.PromptType <= PromptTypes.Variable)
                 { //member needs to be dynamic 
                     IPromptMemberDynamic memberDynamic = (IPromptMemberDynamic) member;
                     listOfMemberRecordings.AddRange(memberDynamic.ConvertToRecordings(MediaRecord));

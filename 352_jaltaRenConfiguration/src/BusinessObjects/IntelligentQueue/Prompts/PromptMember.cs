@@ -80,7 +80,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
          switch (lPromptType)
          {
-            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue:
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStat:
                Value = new PromptQueue(aResult, aIsChild);
                break;
             case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording:
@@ -91,7 +91,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                Value = new PromptVariable(aResult, aIsChild);
                break;
             case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Animation:
-            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None: // Intentionally using the default value
+            case global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Unknown: // Intentionally using the default value
             default:
                Value = new PromptRecording(aResult.GetField<string>("ValueMember"),
                     (jaltaRen.Lookup.Languages)aResult.GetField<int>("LanguageType"),
@@ -231,7 +231,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         {
             get 
             {
-                if (PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
+                if (PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStat)
                 {
                     // This cast assumes that a Queue prompt type always has a PromptQueue value,
                     // which PopulateValue builds for that type.
@@ -243,7 +243,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             }
             set 
             {
-                if (PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue)
+                if (PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStat)
                 {
                     ((PromptQueue)Value).QueueOrQueueGroupName = value;
                 }
@@ -325,7 +325,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 Priority = RegisterProperty<int>(typeof(PromptMember), new Csla.PropertyInfo<int>("Priority", "Priority", 0) { FieldName = "Priority", FieldType = typeof(int) });
                 Langauge = RegisterProperty<jaltaRen.Lookup.Languages>(typeof(PromptMember), new Csla.PropertyInfo<jaltaRen.Lookup.Languages>("Langauge", "Langauge", jaltaRen.Lookup.Languages.English_UnitedStates) { FieldName = "LanguageType", FieldType = typeof(int) });
                 ValueMember = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("ValueMember", "ValueMember", string.Empty) { FieldName = "ValueMember", FieldType = typeof(string) });
-                PromptType = RegisterProperty<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(typeof(PromptMember), new Csla.PropertyInfo<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>("PromptType", "PromptType", global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) { FieldName = "PromptType", FieldType = typeof(int) });
+                PromptType = RegisterProperty<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>(typeof(PromptMember), new Csla.PropertyInfo<global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes>("PromptType", "PromptType", global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Unknown) { FieldName = "PromptType", FieldType = typeof(int) });
                 Name = RegisterProperty<string>(typeof(PromptMember), new Csla.PropertyInfo<string>("Name", jaltaRen.Configuration.BusinessObjects.Properties.Resources.Name, string.Empty) { FieldName = "Name", FieldType = typeof(string) });
                 PromptRefID = RegisterProperty<System.Guid>(typeof(PromptMember), new Csla.PropertyInfo<System.Guid>("PromptRefID", "PromptRefID", default(System.Guid)) { FieldName = "FKPrompt", FieldType = typeof(System.Guid) });
 
@@ -467,7 +467,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                // With site-based security the path includes the prompt's site ID, or Guid.Empty
                // when no prompt is found. This gives MediaDir/PromptType/site/language/Name
                // instead of MediaDir/PromptType/language/Name.
-               if (LookUpManager.Enterprise.UseSiteBasedSecurity && PromptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None)
+               if (LookUpManager.Enterprise.UseSiteBasedSecurity && PromptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Unknown)
                {
                   Prompt Prompt = EntityMembership<Prompt, PromptMember, PromptMemberCollection>.GetByID(PromptRefID);
 
@@ -499,7 +499,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
         public static bool IsPromptTypeStatic(global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes promptType)
         {
-            return  promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Queue &&
+            return  promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStat &&
                     promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording &&
                     promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Variable &&
                     promptType != global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Animation;
@@ -528,8 +528,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 return
                     !(PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Custom ||
                        PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Text ||
-                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStatGetter ||
-                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.None) || ExistsOnDisk;
+                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.QueueStat ||
+                       PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Unknown) || ExistsOnDisk;
             }
         }
 

@@ -489,7 +489,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
         private static bool ValidateLanguage(PromptRecording aObj, RuleArgs aArgs)
         {
-            return aObj.Language != Languages.Unknown;
+            return aObj.Language != Languages.None;
         }
 
         protected override void AddBusinessRules()
@@ -519,7 +519,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
         private void Load(string fileName, Languages langauge, bool isChild)
         {
-            Load(fileName, langauge, PromptTypes.None, isChild, Guid.Empty);    
+            Load(fileName, langauge, PromptTypes.Unknown, isChild, Guid.Empty);    
         }
 
         protected virtual void Load(string fileName, Languages langauge, PromptTypes promptType, bool isChild, Guid siteRefID)

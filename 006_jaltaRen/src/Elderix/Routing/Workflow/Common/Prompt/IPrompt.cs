@@ -25,9 +25,7 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("Custom")]
         Custom = 1,
-        // names and prompt types of the configuration's business objects
-        None = Unknown,
-        QueueStatGetter = QueueStat, RecordingToFile = Recording, PromptRecording = Recording, RecordingPrompt = Recording,
+        // prompt types of the configuration's business objects
         [jaltaRen.Framework.Common.StringValue("Animation")]
         Animation = 11,
         [jaltaRen.Framework.Common.StringValue("Interaction")]
@@ -82,11 +80,6 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         /// </summary>
         [jaltaRen.Framework.Common.StringValue("TranslatedText")]
         TranslatedText = 8,
-        /// <summary>
-        /// The configuration's name for QueueStat (a member whose value is a PromptQueue).
-        /// </summary>
-        [jaltaRen.Framework.Common.StringValue("QueueStat")]
-        Queue = QueueStat,
         /// <summary>
         /// A recorded prompt file (the configuration's prompt recordings).
         /// </summary>

@@ -440,9 +440,9 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 
 					// The folder is forced to Closed unless it is already FailedRoute or Closed,
 					// so a FailedRoute state is never overwritten by a transcript update.
-					if ((folder != FolderNames.FailedRoute.ToString()) && (folder != FolderNames.Closed.ToString()))
+					if ((folder != FolderNames.FailedRoute.ToString()) && (folder != FolderNames.Handled.ToString()))
 					{
-						folder = FolderNames.Closed.ToString();
+						folder = FolderNames.Handled.ToString();
 						messageRecord.Folder = folder;
 					}
 
@@ -623,7 +623,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					{
 						this.mMessageIndexController.Update(new MsgRecord(id)
 						{
-							Folder = FolderNames.Closed.ToString()
+							Folder = FolderNames.Handled.ToString()
 						});
 					}
 				}
@@ -631,7 +631,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 				{
 					this.mMessageIndexController.Update(new MsgRecord(id)
 					{
-						Folder = FolderNames.Closed.ToString()
+						Folder = FolderNames.Handled.ToString()
 					});
 				}
 
