@@ -101,8 +101,8 @@ namespace SummarizeForm
 
         private void setUpLogging()
         {
-            comboBoxLoggingLevel.DataSource = Enum.GetNames(typeof(jaltaRen.Framework.Common.Logging.Level));
-            comboBoxLoggingLevel.Text = Logger.Detailed.LoggingLevel.ToString();
+            comboBoxLoggingLevel.DataSource = Enum.GetValues(typeof(jaltaRen.Framework.Common.Logging.Level)).Cast<int>().Distinct().Select(jaltaRen.Framework.Common.Logging.LevelName.Of).ToArray();
+            comboBoxLoggingLevel.Text = jaltaRen.Framework.Common.Logging.LevelName.Of((int)Logger.Detailed.LoggingLevel);
         }
 
         private void setUpFlushTypes()

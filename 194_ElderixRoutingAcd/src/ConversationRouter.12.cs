@@ -157,7 +157,7 @@ namespace Elderix.Routing.Acd
                         {
                             // This conversation is in the inqueue folder, but is not in the router's database and is not in memory
                             if ((rec.Media == jaltaRen.Storage.Common.Models.MediaType.Chat) ||
-                                (rec.Media == jaltaRen.Storage.Common.Models.MediaType.Sms))
+                                (rec.Media == jaltaRen.Storage.Common.Models.MediaType.SMS))
                             {
                                 // The chat/SMS audit runs on a later call to
                                 // AuditElasticChatSMSConversations. It does not run inside this

@@ -114,7 +114,7 @@ namespace jalreVia
           return NodeTypes.WebCallbackManager;
         case MediaType.Chat:
           return NodeTypes.ChatManager;
-        case MediaType.Sms:
+        case MediaType.SMS:
           return NodeTypes.SmsManager;
         default:
           // Any media type without a mapping falls back to Null rather than throwing.

@@ -438,7 +438,7 @@ namespace StorageService.CaseContactMigration
             var quote = string.Format("\"{0}\"", emailPropertyValue);
             // For SMS, the number is matched against From, FromName or To, but only on SMS media.
             // For email, it is matched against From, To, Cc or Bcc on any media.
-            var query = smsMedia ? string.Format(@"{0}:{1} ({2}:{3} OR {4}:{3} OR {5}:{3})", PropertyName.Media.ToLowerCaseString(), MediaType.Sms, PropertyName.From.ToLowerCaseString(), quote, PropertyName.FromName.ToLowerCaseString(), PropertyName.To.ToLowerCaseString()) : string.Format(@"{0}:{1} OR {2}:{1} OR {3}:{1} OR {4}:{1}", PropertyName.From.ToLowerCaseString(), quote, PropertyName.To.ToLowerCaseString(), PropertyName.CcAddresses.ToLowerCaseString(), PropertyName.BccAddresses.ToLowerCaseString());
+            var query = smsMedia ? string.Format(@"{0}:{1} ({2}:{3} OR {4}:{3} OR {5}:{3})", PropertyName.Media.ToLowerCaseString(), MediaType.SMS, PropertyName.From.ToLowerCaseString(), quote, PropertyName.FromName.ToLowerCaseString(), PropertyName.To.ToLowerCaseString()) : string.Format(@"{0}:{1} OR {2}:{1} OR {3}:{1} OR {4}:{1}", PropertyName.From.ToLowerCaseString(), quote, PropertyName.To.ToLowerCaseString(), PropertyName.CcAddresses.ToLowerCaseString(), PropertyName.BccAddresses.ToLowerCaseString());
 
             ISearchResponse<MsgRecord> elasticResult;
             try

@@ -47,7 +47,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             };
             mId = string.Empty;
             Helper = new HelperCommon();
-            MediaType = MediaType.Undefined;
+            MediaType = MediaType.Unknown;
             ActionByEmployeeId = string.Empty;
             TargetEmployeeId = string.Empty;
             TargetQueueId = string.Empty;
@@ -508,7 +508,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             {
                 if (originalConversation.ConversationId != string.Empty)
                 {
-                    isSMSMedia = originalConversation.LoadProperty(PropertyName.Media) == MediaType.Sms.ToString();
+                    isSMSMedia = originalConversation.LoadProperty(PropertyName.Media) == MediaType.SMS.ToString();
                 }
             }
             catch { }

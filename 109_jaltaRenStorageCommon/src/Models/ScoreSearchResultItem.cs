@@ -185,8 +185,8 @@ namespace jaltaRen.Storage.Common.Models
             FromName = string.Empty;
             Subject = string.Empty;
             CaseId = string.Empty;
-            // MediaType.Default is used as the "unknown media" value, matching SearchResultsItem.
-            Media = MediaType.Default;
+            // MediaType.Unknown is used as the "unknown media" value, matching SearchResultsItem.
+            Media = MediaType.Unknown;
             LastAgentId = Guid.Empty;
             LastAgentName = string.Empty;
             LastAgentReporting = string.Empty;

@@ -291,7 +291,7 @@ namespace jaltaRen.Storage.Common.Models
             Folder = string.Empty;
             OwnerId = Guid.Empty;
             CaseId = string.Empty;
-            Media = MediaType.Default;
+            Media = MediaType.Unknown;
             DateReceived = default(DateTime);
             DateCreatedUtc = default(DateTime);
             DateModified = default(DateTime);

@@ -44,7 +44,7 @@ namespace CloudLinkProxy.Controllers
                 try
                 {
                     Logger.Detailed.LoggingLevel = level;
-                    var logText = $"Logging Level updated to {level}";
+                    var logText = $"Logging Level updated to {LevelName.Of((int)level)}";
                     Logger.Log(this, Level.Info, logText);
                     return Ok(logText);
                 }
@@ -73,7 +73,7 @@ namespace CloudLinkProxy.Controllers
             try
             {
                 mFirstChanceLogLevel = enable ? Level.Verbose : Level.Off;
-                var logText = $"FirstChanceException Logging Level updated to {mFirstChanceLogLevel}";
+                var logText = $"FirstChanceException Logging Level updated to {LevelName.Of((int)mFirstChanceLogLevel)}";
                 Logger.Log(this, Level.Info, logText);
                 return Ok(logText);
             }

@@ -77,7 +77,7 @@ namespace Mi.GridComponent
             {
                 nodeType = NodeTypes.EMAIL;
             }
-            else if (MediaTypeIs(jaltaRen.Storage.Common.Models.MediaType.Sms))
+            else if (MediaTypeIs(jaltaRen.Storage.Common.Models.MediaType.SMS))
             {
                 nodeType = NodeTypes.SMS;
             }

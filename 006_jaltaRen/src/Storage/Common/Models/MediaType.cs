@@ -9,7 +9,6 @@ namespace jaltaRen.Storage.Common.Models
         Email = 0,
         Chat = 1,
         SMS = 2,
-        Sms = SMS, // 060 RebexEmail's name
         OpenMedia = 3,
         Voice = 4,
         /// <summary>
@@ -17,10 +16,8 @@ namespace jaltaRen.Storage.Common.Models
         /// </summary>
         None = 5,
         /// <summary>
-        /// The media of an item whose media is not known; Default names the same value.
+        /// The media of an item whose media is not known.
         /// </summary>
-        Unknown = 6,
-        Default = Unknown,
-        Undefined = Unknown // 060 RebexEmail's name
+        Unknown = 6
     }
 }

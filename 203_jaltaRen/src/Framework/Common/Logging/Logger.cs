@@ -963,7 +963,7 @@ namespace jaltaRen.Framework.Common.Logging
                     {
                         LoggingLevel = (Level)Properties.Settings.Default.LoggingLevel;
                         RuntimeRedirects.UpdateLogLevel((Level)Properties.Settings.Default.RuntimeRedirectLoggingLevel);
-                        Log(Level.Info, new Event(DateTime.Now, 3, string.Empty, "Logging level change detected. Changing level to {0}", (Level)Properties.Settings.Default.LoggingLevel));
+                        Log(Level.Info, new Event(DateTime.Now, 3, string.Empty, "Logging level change detected. Changing level to {0}", LevelName.Of(Properties.Settings.Default.LoggingLevel)));
                     }
                     catch (ConfigurationErrorsException e)
                     {

@@ -159,7 +159,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                         ringingRequestCcmwa.MediaServerId);
                     // Only SMS rooms are deleted when no server matches. A chat room is just
                     // logged and left as it is.
-                    if (mMediaType == MediaType.Sms)
+                    if (mMediaType == MediaType.SMS)
                     {
                         SmsHelper.DeleteRoom(ringingRequestCcmwa.Room.Name, mCcmwaConnector, mServiceBus, FailedRouteReason.MediaServerNotFound, mMessageIndexController,
                             WorkflowType.Sms, true);
@@ -169,7 +169,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 var ringingRequest = new RingingRequestModel
                 {
                     MediaType = ringingRequestCcmwa.IsSms
-                        ? MediaType.Sms.ToString()
+                        ? MediaType.SMS.ToString()
                         : MediaType.Chat.ToString(),
                     ConversationId = ringingRequestCcmwa.Room.Name,
                     From = from,
@@ -440,7 +440,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     mAlarmMonitor.Start();
                 }
             }
-            else if (mMediaType == MediaType.Sms)
+            else if (mMediaType == MediaType.SMS)
             {
                 mConfigProvider.SmsMediaServers.AsCollectionObservable()
                     .Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
@@ -502,7 +502,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             var message = context.Message;
             // Each provider instance receives every close request, so it ignores requests for the
             // other media type. The comparison is case-insensitive.
-            if ((mMediaType == MediaType.Chat && message.MediaType.ToLower() != "chat") || (mMediaType == MediaType.Sms && message.MediaType.ToLower() != "sms")) return;
+            if ((mMediaType == MediaType.Chat && message.MediaType.ToLower() != "chat") || (mMediaType == MediaType.SMS && message.MediaType.ToLower() != "sms")) return;
             var response = new CloseConversationResponse(message.CorrelationId);
             try
             {

@@ -695,7 +695,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 			}
 
 			// properly set the media value on the record
-			if (!this.mRingingRequest.MediaType.Equals(MediaType.Sms.ToString(), StringComparison.InvariantCultureIgnoreCase) && !this.mRingingRequest.MediaType.Equals(MediaType.Chat.ToString(), StringComparison.InvariantCultureIgnoreCase) && !this.mRingingRequest.MediaType.Equals(MediaType.Email.ToString(), StringComparison.InvariantCultureIgnoreCase) && !this.mRingingRequest.MediaType.Equals(MediaType.OpenMedia.ToString(), StringComparison.InvariantCultureIgnoreCase))
+			if (!this.mRingingRequest.MediaType.Equals(MediaType.SMS.ToString(), StringComparison.InvariantCultureIgnoreCase) && !this.mRingingRequest.MediaType.Equals(MediaType.Chat.ToString(), StringComparison.InvariantCultureIgnoreCase) && !this.mRingingRequest.MediaType.Equals(MediaType.Email.ToString(), StringComparison.InvariantCultureIgnoreCase) && !this.mRingingRequest.MediaType.Equals(MediaType.OpenMedia.ToString(), StringComparison.InvariantCultureIgnoreCase))
 			{
 				throw new ValidationException("Mediatype must be Email, Chat, Sms or OpenMedia");
 			}
@@ -1013,7 +1013,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					this.mWorkflowHandler = GlobalKernelAccess.Kernel.Get<IRoutingActions>();
 					break;
 				case MediaType.Chat:
-				case MediaType.Sms:
+				case MediaType.SMS:
 					this.mWorkflowHandler = GlobalKernelAccess.Kernel.Get<IInteractiveActions>();
 					break;
 				case MediaType.OpenMedia:
@@ -1119,7 +1119,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					messageRecord.Subject = this.mRingingRequest.Subject;
 
 					if (this.mRingingRequest.GetMediaType() == MediaType.Chat ||
-						this.mRingingRequest.GetMediaType() == MediaType.Sms)
+						this.mRingingRequest.GetMediaType() == MediaType.SMS)
 					{
 						if (this.mRingingRequest.QueueId != null)
 						{
@@ -1384,7 +1384,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 		{
 			if (this.mRingingRequest.MediaType != null)
 			{
-				if (this.mRingingRequest.MediaType.Equals(MediaType.Sms.ToString(), StringComparison.InvariantCultureIgnoreCase) ||
+				if (this.mRingingRequest.MediaType.Equals(MediaType.SMS.ToString(), StringComparison.InvariantCultureIgnoreCase) ||
 					this.mRingingRequest.MediaType.Equals(MediaType.Chat.ToString(), StringComparison.InvariantCultureIgnoreCase))
 				{
 					Guid conversationId;
@@ -1414,7 +1414,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 							failedRouteReason = FailedRouteReason.WorkflowException;
 						}
 
-						var workflowType = this.mRingingRequest.MediaType.Equals(MediaType.Sms.ToString(), StringComparison.InvariantCultureIgnoreCase) ? WorkflowType.SMSInQueueNormal : WorkflowType.ChatInQueueNormal;
+						var workflowType = this.mRingingRequest.MediaType.Equals(MediaType.SMS.ToString(), StringComparison.InvariantCultureIgnoreCase) ? WorkflowType.SMSInQueueNormal : WorkflowType.ChatInQueueNormal;
 						SmsHelper.DeleteRoom(mRingingRequest.ConversationId, mCcmwaConnector, mServiceBus, failedRouteReason, mMessageIndexController, workflowType);
 					}
 				}
