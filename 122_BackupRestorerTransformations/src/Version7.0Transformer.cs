@@ -283,14 +283,14 @@ namespace BackupRestorer.Transformations
             DataTable newNodeAttributesTable = null;
             // Email is the default. A node type outside the four cases below leaves the attribute
             // table null.
-            var workflowType = WorkflowType.Email;
+            var workflowType = WorkflowType.EmailInbound;
 
             //Select the correct attribute table based of the media server type
             switch ((MediaServerNodeTypes)newNode["FKNodeType"])
             {
                 case MediaServerNodeTypes.Intelliemail:
                     newNodeAttributesTable = aTransformedData.Tables["tblConfig_Attributes_Exchange_Queue"];
-                    workflowType = WorkflowType.Email;
+                    workflowType = WorkflowType.EmailInbound;
                     break;
                 case MediaServerNodeTypes.Exfax:
                     newNodeAttributesTable = aTransformedData.Tables["tblConfig_Attributes_Fax_Queue"];
@@ -298,11 +298,11 @@ namespace BackupRestorer.Transformations
                     break;
                 case MediaServerNodeTypes.SMSServer:
                     newNodeAttributesTable = aTransformedData.Tables["tblConfig_Attributes_SMS_Queue"];
-                    workflowType = WorkflowType.SMS;
+                    workflowType = WorkflowType.SMSInbound;
                     break;
                 case MediaServerNodeTypes.ZeroClick:
                     newNodeAttributesTable = aTransformedData.Tables["tblConfig_Attributes_Chat_Queue"];
-                    workflowType = WorkflowType.Chat;
+                    workflowType = WorkflowType.ChatInbound;
                     break;
             }
 
@@ -318,8 +318,8 @@ namespace BackupRestorer.Transformations
             }
 
             //Non email queues are directly copied to the new mcc server, so are the email queues that are not SMS queues.
-            if (workflowType != WorkflowType.Email ||
-                    workflowType == WorkflowType.Email && !(bool)oldAttributesRow["IsSMSQueue"])
+            if (workflowType != WorkflowType.EmailInbound ||
+                    workflowType == WorkflowType.EmailInbound && !(bool)oldAttributesRow["IsSMSQueue"])
             {
                 //Copy old queue to a new queue.
 

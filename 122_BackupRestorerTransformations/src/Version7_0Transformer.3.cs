@@ -34,7 +34,7 @@ namespace BackupRestorer.Transformations
                 if (workflowRow != null)
                 {
                     workflowRow["Visible"] = 1;
-                    workflowRow["Type"] = WorkflowType.Callback;
+                    workflowRow["Type"] = WorkflowType.Response;
                 }
             }
 
@@ -507,7 +507,7 @@ namespace BackupRestorer.Transformations
                     // processed, so the outbound workflows made from each plan can refer to it.
                     TransformerChain.CreateDefaultWorkflow(aTransformedData, TransformerChain.Legacy_DefaultCallbackOutboundWorkflowId,
                         DefaultWorkflowProvider.DefaultWorkflow.DefaultCallbackOutgoing,
-                        WorkflowType.Callback, cWorkflowTable, true);
+                        WorkflowType.Response, cWorkflowTable, true);
 
                     // fix up default callback workflow information
                     if (aTransformedData.Tables.Contains(cWorkflowTable))

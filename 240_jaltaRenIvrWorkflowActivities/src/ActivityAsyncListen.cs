@@ -21,7 +21,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 	[ToolboxItem(typeof(ActivityListenToolboxItem))]
 	[ToolboxBitmap(typeof(ActivityListen), "Resources.listen32x32.png")]
 	[ActivityToolboxName("ActivityListen")]
-	[WorkflowSupported(WorkflowType.Inbound)]
+	[WorkflowSupported(WorkflowType.Voice)]
 	public class ActivityListen : jaltaRen.Ivr.Workflow.Activities.Telephony.ActivityAsyncTelephony
 	{
 		#region Constructors and Destructors

@@ -36,7 +36,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     {
         jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.VoiceProtocol,
         jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.DataDid,
-        jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Chat,
+        jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.ChatInbound,
         jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Voicemail
     })]
     [ActivityValidator(typeof(ActivityDecisionDBValidator))]

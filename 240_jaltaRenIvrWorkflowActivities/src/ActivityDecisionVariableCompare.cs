@@ -31,9 +31,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ActivityValidator(typeof(ActivityDecisionVariableCompareValidator))]
     [ActivityToolboxName("ActivityDecisionVariableCompare")]
     [WorkflowSupported((EnterpriseVWMLicense.Professional), 
-        new WorkflowType[] {  WorkflowType.Inbound, 
+        new WorkflowType[] {  WorkflowType.Voice, 
                               WorkflowType.Stateful, 
-                              WorkflowType.Callback, 
+                              WorkflowType.Response, 
                               WorkflowType.Outbound } )]
     public class ActivityDecisionVariableCompare : ActivityDecisionDigitPattern
     {

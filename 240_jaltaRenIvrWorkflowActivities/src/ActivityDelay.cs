@@ -27,7 +27,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ActivityToolboxName("ActivityDelay")]
     [ToolboxBitmap(typeof(ActivityDelay), "Resources.delay32x32.png")]
     [Designer(typeof(ActivityDelayDesigner))]
-    [WorkflowSupported(WorkflowType.InboundSingleCall, WorkflowType.InboundSingleWebContact, WorkflowType.OutboundCall, WorkflowType.OutboundSingleWebContact)]
+    [WorkflowSupported(WorkflowType.InboundSingleCall, WorkflowType.InboundSingleWebContact, WorkflowType.Outbound, WorkflowType.OutboundSingleWebContact)]
     [ToolboxItem(typeof(ActivityDelayToolboxItem))]
     public class ActivityDelay : ActivityTelephony
     {

@@ -32,7 +32,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ToolboxBitmap(typeof(ActivityEmail), "Resources.mail32x32.png")]
     [ToolboxItem(typeof(ActivityEmailToolboxItem))]
     [ActivityValidator(typeof(ActivityEmailValidator))]
-    [WorkflowSupported(WorkflowType.Ivr, WorkflowType.EMail, WorkflowType.Chat, WorkflowType.Fax)]
+    [WorkflowSupported(WorkflowType.Ivr, WorkflowType.EMail, WorkflowType.ChatInbound, WorkflowType.Fax)]
     public class ActivityEmail : ActivityTelephony, Properties.IPropertyField
     {
         private string mSubject = string.Empty;

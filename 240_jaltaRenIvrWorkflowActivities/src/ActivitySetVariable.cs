@@ -37,7 +37,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ToolboxItem(typeof(ActivitySetVariableToolboxItem))]
     [ActivityValidator(typeof(ActivitySetVariableValidator))]
     [WorkflowSupported(
-         new WorkflowType[] { WorkflowType.Inbound, WorkflowType.Stateful, WorkflowType.Outbound, WorkflowType.Callback }
+         new WorkflowType[] { WorkflowType.Voice, WorkflowType.Stateful, WorkflowType.Outbound, WorkflowType.Response }
      )]
     [Designer(typeof(ActivitySetVariableDesigner))]
     public class ActivitySetVariable : ActivityTelephony

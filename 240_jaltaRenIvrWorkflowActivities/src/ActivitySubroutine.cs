@@ -44,7 +44,7 @@ using jaltaRen.Ivr.Workflow.Activities.EventArgs;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
-    [WorkflowSupported(WorkflowType.Inbound, WorkflowType.Outbound, WorkflowType.Management)]
+    [WorkflowSupported(WorkflowType.Voice, WorkflowType.Outbound, WorkflowType.Management)]
     [ToolboxBitmap(typeof(ActivitySubroutine), "Resources.subroutines32x32.png")]
     [ActivityToolboxName("ActivitySubroutine")]
     [ToolboxItem(typeof(ActivityInvokeWorkflowToolboxItem))]

@@ -25,7 +25,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ActivityValidator(typeof(ActivityManagementValidator))]
     [System.Drawing.ToolboxBitmap(typeof(ActivityManagement), "Resources.environment.png")]
     [ActivityToolboxName("ActivityManagement")]
-    [WorkflowSupported(WorkflowType.Inbound, WorkflowType.Outbound)]
+    [WorkflowSupported(WorkflowType.Voice, WorkflowType.Outbound)]
     [ToolboxItem(typeof(ActivityManagementToolboxItem))]
     [Designer(typeof(ActivityManagementDesigner))]
     public class ActivityManagement : ActivitySubroutine

@@ -26,7 +26,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ToolboxItem(typeof(ActivityMenuToolboxItem))]
     [System.Drawing.ToolboxBitmap(typeof(ActivityMenu), "Resources.menu_32x32.png")]
     [Designer(typeof(ActivityMenuDesigner))]
-    [WorkflowSupported(WorkflowType.Inbound, WorkflowType.Outbound, WorkflowType.Functional)]
+    [WorkflowSupported(WorkflowType.Voice, WorkflowType.Outbound, WorkflowType.Functional)]
     public class ActivityMenu : ActivityDecisionMenu, IAlarmPlay
     {
         /// <summary>

@@ -186,7 +186,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
             PostSequence =          new ActivityAction { DisplayName = "Post Sequence" };
         }
 
-        public SequenceActivity() : this( WorkflowType.CallInbound )
+        public SequenceActivity() : this( WorkflowType.Voice )
         {
         }
 

@@ -21,7 +21,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
         /// Default constructor using the base implementation
         /// </summary>
         public WorkflowCanvas()
-            : this(jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Inbound)
+            : this(jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Voice)
         {
         }
 

@@ -232,7 +232,7 @@ namespace Elderix.Routing.Common.Configuration
                 // subscription for later additions.
                 try
                 {
-                    if (workflow.Type == WorkflowType.OutboundWf)
+                    if (workflow.Type == WorkflowType.Outbound)
                     {
                         string noOfPortMembers = String.Empty;
                         foreach (Extension extension in EntityCache.GetExtensionsFor(workflow))
@@ -273,7 +273,7 @@ namespace Elderix.Routing.Common.Configuration
             {
                 try
                 {
-                    if (workflow.Type == WorkflowType.InQueueWf)
+                    if (workflow.Type == WorkflowType.Inqueue)
                     {
                         string noOfQueueMembers = String.Empty;
                         foreach (QueueBase queue in EntityCacheExtensions.GetQueuesFor(EntityCache, workflow))

@@ -132,7 +132,7 @@ namespace Elderix.Routing.Common.Configuration
                     {
                         // Only high-priority waiting-for-agent workflows are acted on, and only
                         // their real-time queues are started.
-                        if (workflow.Type == WorkflowType.WaitingForAgentHpExecutionModule)
+                        if (workflow.Type == WorkflowType.HPiQ)
                         {
                             string queueMsg = String.Empty;
 

@@ -192,7 +192,7 @@ namespace Elderix.Routing.Common.Providers
         {
             // Only these outbound types record a start time, so their completed, aborted or
             // terminated events can be paired with it.
-            if (workflowType == WorkflowType.OutboundCall || workflowType == WorkflowType.Callback || workflowType == WorkflowType.SendSMS || workflowType == WorkflowType.OutboundMakeCallToQueue)
+            if (workflowType == WorkflowType.Outbound || workflowType == WorkflowType.Response || workflowType == WorkflowType.SMSOutbound || workflowType == WorkflowType.OutboundMakeCallToQueue)
             {
                 // Add our workflow start information, so we can pair this started information with the completed information
                 // when a Workflow Completed / Aborted / Terminated is fired.

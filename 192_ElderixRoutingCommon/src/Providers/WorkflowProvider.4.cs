@@ -509,7 +509,7 @@ namespace Elderix.Routing.Common.Providers
                     {
                         case WorkflowType.AnnouncementEvent:
                         case WorkflowType.BlockedCallerEvent:
-                        case WorkflowType.OutboundCall:
+                        case WorkflowType.Outbound:
                         case WorkflowType.AgentOutboundIvrWorkflow:
                         case WorkflowType.AgentOutboundMakeCallToQueue:
                         case WorkflowType.AgentOutboundMakeCallToQueueEvent:
@@ -575,7 +575,7 @@ namespace Elderix.Routing.Common.Providers
         {
             // The IncomingSipCall type alone is not enough; the record's platform must also be
             // Sip.
-            return workflowType == WorkflowType.IncomingSipCall
+            return workflowType == WorkflowType.Voice
                     && mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") == PlatformType.Sip;
         }
     }

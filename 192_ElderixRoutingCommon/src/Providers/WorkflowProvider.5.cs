@@ -149,9 +149,9 @@ namespace Elderix.Routing.Common.Providers
 
                 switch (workflowType)
                 {
-                    case WorkflowType.AcdEmailInqueue:
-                    case WorkflowType.AcdChatInqueue:
-                    case WorkflowType.AcdOpenMediaInqueue:
+                    case WorkflowType.EmailInqueue:
+                    case WorkflowType.ChatInqueue:
+                    case WorkflowType.OpenMediaInqueue:
                         break;
                     default:
                         return PersistableIdleAction.None;
@@ -325,14 +325,14 @@ namespace Elderix.Routing.Common.Providers
                 string did = mediaRecord.GetVariableData<string>("<<DNIS>>");
                 string callbackConvId = mediaRecord.GetVariableData<string>("<<CallbackReferenceId>>");
 
-                if (workflowType == WorkflowType.AcdAgent
-                    || (workflowType == WorkflowType.AcdCallback && !string.IsNullOrEmpty(did)))
+                if (workflowType == WorkflowType.Agent
+                    || (workflowType == WorkflowType.Response && !string.IsNullOrEmpty(did)))
                 {
                     string callId = mediaRecord.GetVariableData<string>("<<GlobalCallId>>");
                     int nodeId = mediaRecord.GetVariableData<int>("<<NodeId>>");
                     // AcdAgent is treated as inbound. A qualifying AcdCallback is treated as
                     // outbound.
-                    bool isInbound = workflowType == WorkflowType.AcdAgent;
+                    bool isInbound = workflowType == WorkflowType.Agent;
                     DateTimeOffset timeOfEnter = DateTimeOffset.Now;
 
                     //SWD-9524 On the callback for outbound call from agents
@@ -454,23 +454,23 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowSMSCounters.Increment(WorkflowSMSPerformanceCounters.SMSCompletedCount);
                 }
 
-                if (platformType == PlatformType.Ems && workflowType == WorkflowType.AcdAgent)
+                if (platformType == PlatformType.Ems && workflowType == WorkflowType.Agent)
                 {
                     mWorkflowElderixInboundCounters.Increment(WorkflowElderixInboundPerformanceCounters.ElderixInboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdEmailInbound)
+                else if (workflowType == WorkflowType.EmailInbound)
                 {
                     mWorkflowEmailInboundCounters.Increment(WorkflowEmailInboundPerformanceCounters.EmailInboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdChatInbound)
+                else if (workflowType == WorkflowType.ChatInbound)
                 {
                     mWorkflowChatInboundCounters.Increment(WorkflowChatInboundPerformanceCounters.ChatInboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdOpenMediaInbound)
+                else if (workflowType == WorkflowType.OpenMediaInbound)
                 {
                     mWorkflowOpenMediaInboundCounters.Increment(WorkflowOpenMediaInboundPerformanceCounters.OpenMediaInboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdSMSInbound)
+                else if (workflowType == WorkflowType.SMSInbound)
                 {
                     mWorkflowSMSInboundCounters.Increment(WorkflowSMSInboundPerformanceCounters.SMSInboundCompletedCount);
                 }
@@ -479,19 +479,19 @@ namespace Elderix.Routing.Common.Providers
                 {
                     mWorkflowElderixOutboundCounters.Increment(WorkflowElderixOutboundPerformanceCounters.ElderixOutboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdEmailOutbound)
+                else if (workflowType == WorkflowType.EmailOutbound)
                 {
                     mWorkflowEmailOutboundCounters.Increment(WorkflowEmailOutboundPerformanceCounters.EmailOutboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdChatOutbound)
+                else if (workflowType == WorkflowType.ChatOutbound)
                 {
                     mWorkflowChatOutboundCounters.Increment(WorkflowChatOutboundPerformanceCounters.ChatOutboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdOpenMediaOutbound)
+                else if (workflowType == WorkflowType.OpenMediaOutbound)
                 {
                     mWorkflowOpenMediaOutboundCounters.Increment(WorkflowOpenMediaOutboundPerformanceCounters.OpenMediaOutboundCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdSMSOutbound)
+                else if (workflowType == WorkflowType.SMSOutbound)
                 {
                     mWorkflowSMSOutboundCounters.Increment(WorkflowSMSOutboundPerformanceCounters.SMSOutboundCompletedCount);
                 }
@@ -501,11 +501,11 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowTotalInqueueCounters.Increment(WorkflowTotalInqueuePerformanceCounters.TotalInqueueCompletedCount);
                 }
 
-                if (workflowType == WorkflowType.AcdEmailInqueue)
+                if (workflowType == WorkflowType.EmailInqueue)
                 {
                     mWorkflowEmailInqueueCounters.Increment(WorkflowEmailInqueuePerformanceCounters.EmailInqueueCompletedCount);
                 }
-                else if (workflowType == WorkflowType.AcdChatInqueue)
+                else if (workflowType == WorkflowType.ChatInqueue)
                 {
                     mWorkflowChatInqueueCounters.Increment(WorkflowChatInqueuePerformanceCounters.ChatInqueueCompletedCount);
                 }
@@ -556,23 +556,23 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowSMSCounters.Increment(WorkflowSMSPerformanceCounters.SMSAverageDuration);
                 }
 
-                if (platformType == PlatformType.Ems && workflowType == WorkflowType.AcdAgent)
+                if (platformType == PlatformType.Ems && workflowType == WorkflowType.Agent)
                 {
                     mWorkflowElderixInboundCounters.Increment(WorkflowElderixInboundPerformanceCounters.ElderixInboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdEmailInbound)
+                else if (workflowType == WorkflowType.EmailInbound)
                 {
                     mWorkflowEmailInboundCounters.Increment(WorkflowEmailInboundPerformanceCounters.EmailInboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdChatInbound)
+                else if (workflowType == WorkflowType.ChatInbound)
                 {
                     mWorkflowChatInboundCounters.Increment(WorkflowChatInboundPerformanceCounters.ChatInboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdOpenMediaInbound)
+                else if (workflowType == WorkflowType.OpenMediaInbound)
                 {
                     mWorkflowOpenMediaInboundCounters.Increment(WorkflowOpenMediaInboundPerformanceCounters.OpenMediaInboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdSMSInbound)
+                else if (workflowType == WorkflowType.SMSInbound)
                 {
                     mWorkflowSMSInboundCounters.Increment(WorkflowSMSInboundPerformanceCounters.SMSInboundAverageDuration);
                 }
@@ -581,19 +581,19 @@ namespace Elderix.Routing.Common.Providers
                 {
                     mWorkflowElderixOutboundCounters.Increment(WorkflowElderixOutboundPerformanceCounters.ElderixOutboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdEmailOutbound)
+                else if (workflowType == WorkflowType.EmailOutbound)
                 {
                     mWorkflowEmailOutboundCounters.Increment(WorkflowEmailOutboundPerformanceCounters.EmailOutboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdChatOutbound)
+                else if (workflowType == WorkflowType.ChatOutbound)
                 {
                     mWorkflowChatOutboundCounters.Increment(WorkflowChatOutboundPerformanceCounters.ChatOutboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdOpenMediaOutbound)
+                else if (workflowType == WorkflowType.OpenMediaOutbound)
                 {
                     mWorkflowOpenMediaOutboundCounters.Increment(WorkflowOpenMediaOutboundPerformanceCounters.OpenMediaOutboundAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdSMSOutbound)
+                else if (workflowType == WorkflowType.SMSOutbound)
                 {
                     mWorkflowSMSOutboundCounters.Increment(WorkflowSMSOutboundPerformanceCounters.SMSOutboundAverageDuration);
                 }
@@ -603,11 +603,11 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowTotalInqueueCounters.Increment(WorkflowTotalInqueuePerformanceCounters.TotalInqueueAverageDuration);
                 }
 
-                if (workflowType == WorkflowType.AcdEmailInqueue)
+                if (workflowType == WorkflowType.EmailInqueue)
                 {
                     mWorkflowEmailInqueueCounters.Increment(WorkflowEmailInqueuePerformanceCounters.EmailInqueueAverageDuration);
                 }
-                else if (workflowType == WorkflowType.AcdChatInqueue)
+                else if (workflowType == WorkflowType.ChatInqueue)
                 {
                     mWorkflowChatInqueueCounters.Increment(WorkflowChatInqueuePerformanceCounters.ChatInqueueAverageDuration);
                 }

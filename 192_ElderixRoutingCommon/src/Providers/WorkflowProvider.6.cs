@@ -98,7 +98,7 @@ namespace Elderix.Routing.Common.Providers
                 // Elderix platform run counts here only as Inbound. Any other type falls through
                 // to the per-media inbound branches below, even on the Elderix platform.
                 if (platformType == PlatformType.Elderix &&
-                    workflowType == WorkflowType.Inbound)
+                    workflowType == WorkflowType.Voice)
                 {
                     mWorkflowElderixInboundCounters.Increment(
                         WorkflowElderixInboundPerformanceCounters.ElderixInboundRunCount);
@@ -283,7 +283,7 @@ namespace Elderix.Routing.Common.Providers
                 // run counters. On the Elderix platform, only the plain Inbound type uses the
                 // Elderix inbound group.
                 if (platformType == PlatformType.Elderix &&
-                    workflowType == WorkflowType.Inbound)
+                    workflowType == WorkflowType.Voice)
                 {
                     mWorkflowElderixInboundCounters.Increment(
                         WorkflowElderixInboundPerformanceCounters.ElderixInboundCustomerAbandonedCount);
@@ -402,7 +402,7 @@ namespace Elderix.Routing.Common.Providers
                 // The inbound direction breakdown uses the same branch order as the run and
                 // abandon counters.
                 if (platformType == PlatformType.Elderix &&
-                    workflowType == WorkflowType.Inbound)
+                    workflowType == WorkflowType.Voice)
                 {
                     mWorkflowElderixInboundCounters.Increment(
                         WorkflowElderixInboundPerformanceCounters.ElderixInboundAbortedCount);

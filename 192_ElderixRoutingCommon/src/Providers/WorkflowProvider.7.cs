@@ -275,7 +275,7 @@ namespace Elderix.Routing.Common.Providers
                 // counter. For example, a ChatInbound error outside Elderix bumps total, chat and
                 // chat-inbound.
                 if (platformType == PlatformType.Elderix &&
-                    workflowType == WorkflowType.Inbound)
+                    workflowType == WorkflowType.Voice)
                 {
                     mWorkflowElderixInboundCounters.Increment(
                         WorkflowElderixInboundPerformanceCounters.ElderixInboundUnhandledExceptionCount);

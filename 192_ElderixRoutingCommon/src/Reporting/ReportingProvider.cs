@@ -384,7 +384,7 @@ namespace Elderix.Routing.Common.Reporting
 
                 // For inbound OCS workflows, a missing condition record is expected and is not
                 // logged as an error.
-                bool shouldLog = !(workflowType == WorkflowType.Inbound && platformType == PlatformType.OCS);
+                bool shouldLog = !(workflowType == WorkflowType.Voice && platformType == PlatformType.OCS);
 
                 if (IsConditionReportingExists(key, shouldLog))
                 {

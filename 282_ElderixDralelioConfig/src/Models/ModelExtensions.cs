@@ -429,7 +429,7 @@ namespace Elderix.DralelioConfig.Models
             // branch.
             switch (item.Type)
             {
-                case WorkflowType.Chat:
+                case WorkflowType.ChatInbound:
                 case WorkflowType.CallProgressChat:
                 case WorkflowType.ValidationChat:
                 case WorkflowType.OutofHoursChat:
@@ -437,7 +437,7 @@ namespace Elderix.DralelioConfig.Models
                     model.MediaType = MediaType.Chat;
                     break;
 
-                case WorkflowType.Email:
+                case WorkflowType.EmailInbound:
                 case WorkflowType.CallProgressEmail:
                 case WorkflowType.OutOfHoursEmail:
                 case WorkflowType.ValidationEmail:

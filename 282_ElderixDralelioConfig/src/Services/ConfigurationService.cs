@@ -36,8 +36,8 @@ namespace Elderix.DralelioConfig.Services
     {
         private static readonly Dictionary<WorkflowType, string> mWorkflowNameFileMap = new Dictionary<WorkflowType, string>
         {
-            {WorkflowType.Chat, "DefaultInboundChat"},
-            {WorkflowType.Email, "DefaultInboundEmail"},
+            {WorkflowType.ChatInbound, "DefaultInboundChat"},
+            {WorkflowType.EmailInbound, "DefaultInboundEmail"},
             {WorkflowType.OpenMedia,"DefaultInboundOpenMedia"},
             {WorkflowType.Sms, "DefaultInboundSMS"},
             {WorkflowType.InqueueChat, "DefaultInqueueChat"},

@@ -186,10 +186,10 @@ namespace YourSiteExplorer.Pages
                                                workflowType == WorkflowType.SocialEngagement ||
                                                workflowType == WorkflowType.WorkItem)) ||
                                                 (workflowType == WorkflowType.MSPInfoGatheringForCallers);
-            var showQueueMembershipTab =((workflowType == WorkflowType.Email) ||
-                                       (workflowType == WorkflowType.Chat) ||
+            var showQueueMembershipTab =((workflowType == WorkflowType.EmailInbound) ||
+                                       (workflowType == WorkflowType.ChatInbound) ||
                                        (workflowType == WorkflowType.InQueueWorkflow) ||
-                                       (workflowType == WorkflowType.SMS) ||
+                                       (workflowType == WorkflowType.SMSInbound) ||
                                        (workflowType == WorkflowType.OpenMedia) ||
                                        (workflowType == WorkflowType.EmailEngagement) ||
                                        (workflowType == WorkflowType.ChatEngagement) ||

@@ -518,7 +518,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
             var siteId = mediaRecord.GetVariableData<Guid>("<<SiteId>>");
             var site = ConfigProvider.Sites.Query(sites => sites.SingleOrDefault(s => s.ID == siteId));
 
-            if (workflowType == WorkflowType.AgentGreeting && !site.IsAgentGreetingEnabled)
+            if (workflowType == WorkflowType.Agent && !site.IsAgentGreetingEnabled)
             {
                 Logger.Log(Level.WARN, "{0} - Port: [{1}] - skipping playing prompt  - Agent Greeting is disabled on Site.", this, portdn);
                 return Task.FromResult<object>(null);

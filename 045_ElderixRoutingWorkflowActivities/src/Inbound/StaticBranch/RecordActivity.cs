@@ -163,7 +163,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // Remove invalid characters before calling Path.GetInvalidFileNameChars
             // if there is an escape character at the end of the file name, the ending path will be a invalid character.
             // By removing any invalid characters from the names, the path will be fine
-            if (mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>") != WorkflowType.CallMeBack)
+            if (mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>") != WorkflowType.CallbackInbound)
             {
                 directoryPath = Path.GetDirectoryName(fnAfterReplacementProcessing);
                 directoryPath = Path.GetInvalidPathChars().Aggregate(directoryPath, (current, c) => current.Replace(c.ToString(), string.Empty));

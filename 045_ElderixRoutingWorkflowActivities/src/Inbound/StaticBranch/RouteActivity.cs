@@ -189,7 +189,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             Conversation conversation;
             // Only the two email inbound queue workflow types get a QueuedConversation; all other
             // types get a plain Conversation, with the same id and media server type either way.
-            if(workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInboundQueue && workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInboundQueueV2)
+            if(workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInqueue && workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInboundQueueV2)
             {
                 conversation = new Conversation();
                 conversation.ConversationId = conversationId;

@@ -239,7 +239,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     callBackRequest.Reason == CallbackRequestReason.HoldPositionInQueue)
                 {
                     var currentWorkflow = mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>");
-                    if (hpiqState == Elderix.Routing.Common.WorkflowExtensions.HoldPositionInQueueState.OffBoardHPiQWaiting && currentWorkflow == WorkflowType.HPiQCallback)
+                    if (hpiqState == Elderix.Routing.Common.WorkflowExtensions.HoldPositionInQueueState.OffBoardHPiQWaiting && currentWorkflow == WorkflowType.HPiQ)
                     {
                         Logger.Log(Level.Info, "{0} - HPiQSipTrace - isOffBoardHPiQRecordPending - Flagged as HPiQ Record - ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]", this, callBackRequest.GlobalCallId, hpiqState, callBackRequest.Pkey);
                         return true;

@@ -235,7 +235,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
 
             var wfInstanceInfo = context.GetExtension<IWorkflowInstanceInfo>();
             if (wfInstanceInfo != null) {
-                if (wfInstanceInfo.WorkflowType() == WorkflowType.Chat || wfInstanceInfo.WorkflowType() == WorkflowType.Email || wfInstanceInfo.WorkflowType() == WorkflowType.SMS) {
+                if (wfInstanceInfo.WorkflowType() == WorkflowType.ChatInbound || wfInstanceInfo.WorkflowType() == WorkflowType.EmailInbound || wfInstanceInfo.WorkflowType() == WorkflowType.SMSInbound) {
                     externalDestinationTransferInterflowToCQ = true;
                 }
             }
@@ -316,7 +316,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     mediaRecord.UpdateVariableData(variableInProgress.ID, true, variableInProgress, false);
                     // Position reset is requested only for inbound audio and callback
                     // conversations that run on FreeSwitch actions.
-                    var resetPositionManually = (workflowType == WorkflowType.InboundAudio || workflowType == WorkflowType.Callback) && actions is IFreeSwitchActions;
+                    var resetPositionManually = (workflowType == WorkflowType.Voice || workflowType == WorkflowType.Response) && actions is IFreeSwitchActions;
 
                     var searchRequest = 0;
                     // Without a queue group there is one attempt; with a group, one attempt per
@@ -351,7 +351,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
 
                     // After a FreeSwitch transfer of a voice or callback conversation these tags
                     // keep the original call alive on hangup and mark it as coming from the IVR.
-                    if (workflowType == WorkflowType.InboundAudio || workflowType == WorkflowType.Callback) {
+                    if (workflowType == WorkflowType.Voice || workflowType == WorkflowType.Response) {
                         if (actions is IFreeSwitchActions) {
                             (actions as VoiceMediaProvider).AddTag(mediaRecord, "TerminateCallOnHangup", "false");
                             (actions as VoiceMediaProvider).AddTag(mediaRecord, "OriginalCallIsFromIVR", "true");

@@ -76,15 +76,15 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Email, WorkflowType.EmailInqueue), "DefaultInqueueEmail" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.OpenMedia, WorkflowType.OpenMediaInqueue), "DefaultInqueueOpenMedia" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SMS, WorkflowType.SMSInqueue), "DefaultInqueueSMS" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.SIPInqueue), "DefaultInqueueSIP" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.Inqueue), "DefaultInqueueSIP" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Chat, WorkflowType.ChatResponse), "DefaultResponseChat" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Email, WorkflowType.EmailResponse), "DefaultResponseEmail" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.OpenMedia, WorkflowType.OpenMediaResponse), "DefaultResponseOpenMedia" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.AgentGreeting), "Default Agent Greeting Workflow" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.AgentGreeting), "Default Agent Greeting Workflow" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.QueueMedia), "Default Queue Media Workflow" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.QueueMedia), "Default Queue Media Workflow" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.HPiQCallback), "Default HPiQ Callback Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.Agent), "Default Agent Greeting Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.Agent), "Default Agent Greeting Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.Media), "Default Queue Media Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.Media), "Default Queue Media Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.HPiQ), "Default HPiQ Callback Workflow" },
 
 		};
 
@@ -121,7 +121,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 			{ DefaultWorkflow.Callbackoutbound, "Default Outgoing Callback" },
 			{ DefaultWorkflow.MigratedEmailInbound, "DefaultMigratingInboundEmail" },
 			{ DefaultWorkflow.SamplePCIComplianceWorkflow, "Sample Workflow for PCI Compliant Systems" },
-			{ DefaultWorkflow.SIPInQueue, mWorkflowNameFileMap[new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.SIPInqueue)] },
+			{ DefaultWorkflow.SIPInQueue, mWorkflowNameFileMap[new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.Inqueue)] },
 			{ DefaultWorkflow.AgentGreetingConfigurationWorkflow, "Default Agent Greeting Configuration Workflow"},
 			{ DefaultWorkflow.AgentGreetingWorkflow, "Default Agent Greeting Workflow" },
 			{ DefaultWorkflow.VoiceQueueMediaWorkflow, "Default Queue Media Workflow" },
@@ -551,9 +551,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             else if (queue is OpenMediaQueue)
                 workFlowType = WorkflowType.OpenMediaInqueue;
             else if (queue is SIPQueue)
-                workFlowType = WorkflowType.SIPInqueue;
+                workFlowType = WorkflowType.Inqueue;
             else if (queue is VoiceQueue)
-                workFlowType = WorkflowType.SIPInqueue;
+                workFlowType = WorkflowType.Inqueue;
             else
                 throw new NotSupportedException("Queue type is not supported");
             return workFlowType;
@@ -792,16 +792,16 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 					workFlowType = WorkflowType.SubroutineCustom;
 					break;
 				case DefaultWorkflow.SIPInQueue:
-					workFlowType = WorkflowType.SIPInqueue;
+					workFlowType = WorkflowType.Inqueue;
 					break;
 				case DefaultWorkflow.UPiQInQueue:
-					workFlowType = WorkflowType.SIPInqueue;
+					workFlowType = WorkflowType.Inqueue;
 					break;
 				case DefaultWorkflow.SubroutineUpiq:
 					workFlowType = WorkflowType.SubroutineUpiq;
 					break;
 				case DefaultWorkflow.SubroutineUpiqMedia:
-					workFlowType = WorkflowType.QueueMedia;
+					workFlowType = WorkflowType.Media;
 					break;
 				case DefaultWorkflow.SubroutineAbandonedCallbackOutbound:
 					workFlowType = WorkflowType.OutboundCallback;
@@ -834,13 +834,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 					workFlowType = WorkflowType.EmailInbound;
 					break;
 				case DefaultWorkflow.AgentGreetingConfigurationWorkflow:
-					workFlowType = WorkflowType.AgentGreetingConfiguration;
+					workFlowType = WorkflowType.AgentConfiguration;
 					break;		
 				case DefaultWorkflow.AgentGreetingWorkflow:
-					workFlowType = WorkflowType.AgentGreeting;
+					workFlowType = WorkflowType.Agent;
 					break;
 				case DefaultWorkflow.VoiceQueueMediaWorkflow:
-					workFlowType = WorkflowType.QueueMedia;
+					workFlowType = WorkflowType.Media;
 					break;	
 				case DefaultWorkflow.SIPMediaServerOutbound:
 					workFlowType = WorkflowType.OutboundCallback;
@@ -849,13 +849,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 					workFlowType = WorkflowType.Generic;
 					break;
 				case DefaultWorkflow.HPiQCallback:
-					workFlowType = WorkflowType.HPiQCallback;
+					workFlowType = WorkflowType.HPiQ;
 					break;
 				case DefaultWorkflow.SubroutineHPiQCallbackSave:
-					workFlowType = WorkflowType.HPiQCallback;
+					workFlowType = WorkflowType.HPiQ;
 					break;
 				case DefaultWorkflow.SubroutineHPiQCallbackAgentAnswer:
-					workFlowType = WorkflowType.HPiQCallback;
+					workFlowType = WorkflowType.HPiQ;
 					break;
 				case DefaultWorkflow.SubroutineDefaultInboundSMSVoiceCallback:
 					workFlowType = WorkflowType.SMSInbound;

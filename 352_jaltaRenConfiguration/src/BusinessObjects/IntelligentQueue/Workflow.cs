@@ -146,14 +146,14 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         {
             switch (wfType)
             {
-                case WorkflowType.VoiceInbound:
-                case WorkflowType.VoiceRAD:
+                case WorkflowType.Voice:
+                case WorkflowType.Rad:
                 case WorkflowType.VoiceVerify:
                 case WorkflowType.EmailInbound:
-                case WorkflowType.MessageChatIn:
+                case WorkflowType.ChatInbound:
                 case WorkflowType.OpenMediaInbound:
-                case WorkflowType.SMSMessageIn:
-                case WorkflowType.SMSMessageOutInQueue:
+                case WorkflowType.SMSInbound:
+                case WorkflowType.SMSInqueue:
 	            case WorkflowType.ClickToCallInbound:
                 case WorkflowType.VoiceCallPark:
                 case WorkflowType.VoiceHandle:
@@ -171,13 +171,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         {
             switch (wfType)
             {
-                case WorkflowType.VoiceInbound:
+                case WorkflowType.Voice:
                 case WorkflowType.VoiceVerify:
                 case WorkflowType.EmailInbound:
-                case WorkflowType.MessageChatIn:
+                case WorkflowType.ChatInbound:
                 case WorkflowType.OpenMediaInbound:
-                case WorkflowType.SMSMessageIn:
-                case WorkflowType.SMSMessageOutInQueue:
+                case WorkflowType.SMSInbound:
+                case WorkflowType.SMSInqueue:
                 case WorkflowType.ClickToCallInbound:
                 case WorkflowType.VoiceCallPark:
                 case WorkflowType.VoiceHandle:
@@ -220,35 +220,35 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         {
             return (workflowType == WorkflowType.EmailInbound ||
                 workflowType == WorkflowType.EmailOutbound ||
-                workflowType == WorkflowType.EmailOutboundOnly ||
-                workflowType == WorkflowType.EmailNotAvailableResponse ||
+                workflowType == WorkflowType.EmailInqueue ||
+                workflowType == WorkflowType.EmailResponse ||
                 workflowType == WorkflowType.EmailOutboundFollowUp );
         }
 
         public static bool IsChatType(WorkflowType workflowType)
         {
-            return (workflowType == WorkflowType.MessageChatIn ||
-                workflowType == WorkflowType.MessageChatInResponse ||
-                workflowType == WorkflowType.MessageChatOut ||
-                workflowType == WorkflowType.MessageChatOutInQueue ||
+            return (workflowType == WorkflowType.ChatInbound ||
+                workflowType == WorkflowType.ChatResponse ||
+                workflowType == WorkflowType.ChatOutbound ||
+                workflowType == WorkflowType.ChatInqueue ||
                  workflowType == WorkflowType.MessagingIn);
         }
 
         public static bool IsOpenMediaType(WorkflowType workflowType)
         {
             return (workflowType == WorkflowType.OpenMediaInbound ||
-                workflowType == WorkflowType.OpenResponse ||
+                workflowType == WorkflowType.OpenMediaResponse ||
                 workflowType == WorkflowType.OpenMediaOutbound ||
-                workflowType == WorkflowType.OpenMediaInQueue ||
+                workflowType == WorkflowType.OpenMediaInqueue ||
                 workflowType == WorkflowType.OpenMediaSocial );
         }
 
         public static bool IsSMSType(WorkflowType workflowType)
         {
-            return (workflowType == WorkflowType.SMSMessageIn ||
-                workflowType == WorkflowType.SMSMessageResponse ||
-                workflowType == WorkflowType.SMSMessageOut ||
-                workflowType == WorkflowType.SMSMessageOutInQueue);
+            return (workflowType == WorkflowType.SMSInbound ||
+                workflowType == WorkflowType.SMSResponse ||
+                workflowType == WorkflowType.SMSOutbound ||
+                workflowType == WorkflowType.SMSInqueue);
         }
 
         /// <summary>
@@ -257,11 +257,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// </summary>
         public static bool IsVoice(WorkflowType workflowType)
         {
-            return (workflowType == WorkflowType.VoiceInbound ||
-                workflowType == WorkflowType.VoiceRAD ||
+            return (workflowType == WorkflowType.Voice ||
+                workflowType == WorkflowType.Rad ||
                 workflowType == WorkflowType.VoiceVerify ||
-                workflowType == WorkflowType.VoiceCallback ||
-                workflowType == WorkflowType.VoiceOutbound ||
+                workflowType == WorkflowType.Response ||
+                workflowType == WorkflowType.Outbound ||
                 workflowType == WorkflowType.ClickToCallInbound ||
                 workflowType == WorkflowType.VoiceCallPark ||
                 workflowType == WorkflowType.VoiceHangUp ||
@@ -279,21 +279,21 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// </summary>
         public static bool IsInqueueType(WorkflowType workflowType)
         {
-            return workflowType == WorkflowType.MessageChatOutInQueue ||
-                workflowType == WorkflowType.EmailOutboundOnly ||
-                workflowType == WorkflowType.SMSMessageOutInQueue ||
-                workflowType == WorkflowType.OpenMediaInQueue ||
+            return workflowType == WorkflowType.ChatInqueue ||
+                workflowType == WorkflowType.EmailInqueue ||
+                workflowType == WorkflowType.SMSInqueue ||
+                workflowType == WorkflowType.OpenMediaInqueue ||
                 workflowType == WorkflowType.VoiceCallPark ||
                 workflowType == WorkflowType.History;
         }
 
         public static bool IsResponseType(WorkflowType workflowType)
         {
-            return workflowType == WorkflowType.MessageChatInResponse ||
-                workflowType == WorkflowType.EmailNotAvailableResponse||
-                workflowType == WorkflowType.OpenResponse ||
-                workflowType == WorkflowType.SMSMessageResponse ||
-                workflowType == WorkflowType.VoiceCallback;
+            return workflowType == WorkflowType.ChatResponse ||
+                workflowType == WorkflowType.EmailResponse||
+                workflowType == WorkflowType.OpenMediaResponse ||
+                workflowType == WorkflowType.SMSResponse ||
+                workflowType == WorkflowType.Response;
         }
         /// <summary>
         /// ClickToCallInbound counts as a callback type even though IsWorkflowInbound also returns
@@ -302,23 +302,23 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         public static bool IsCallbackType(WorkflowType workflowType)
         {
             return workflowType == WorkflowType.ClickToCallInbound ||
-                workflowType == WorkflowType.VoiceOutbound;
+                workflowType == WorkflowType.Outbound;
         }
 
         public static bool IsOutboundType(WorkflowType workflowType)
         {
-            return workflowType == WorkflowType.VoiceOutbound ||
+            return workflowType == WorkflowType.Outbound ||
                 workflowType == WorkflowType.VoiceHangUp ||
 
                 workflowType == WorkflowType.EmailOutbound||
-                workflowType == WorkflowType.MessageChatOut ||
+                workflowType == WorkflowType.ChatOutbound ||
                 workflowType == WorkflowType.OpenMediaOutbound ||
-                workflowType == WorkflowType.SMSMessageOut;
+                workflowType == WorkflowType.SMSOutbound;
         }
 
         public static bool IsRadType(WorkflowType workflowType)
         {
-            return workflowType == WorkflowType.VoiceRAD;
+            return workflowType == WorkflowType.Rad;
         }
     }
 }

@@ -45,30 +45,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Management = 2,
         Outbound = 3,
         Response = 4,
-        // names the business objects (IntelligentQueue, MediaEntities) use for members of this list
-        VoiceInbound = Voice,
-        CallInbound = Voice, // the routing activities' name (045 SequenceActivity's default)
-        VoiceRAD = Rad,
-        VoiceOutbound = Outbound,
-        VoiceCallback = Response,
-        EmailOutboundOnly = EmailInqueue,
-        EmailNotAvailableResponse = EmailResponse,
-        MessageChatIn = ChatInbound,
-        MessageChatOut = ChatOutbound,
-        MessageChatOutInQueue = ChatInqueue,
-        MessageChatInResponse = ChatResponse,
-        OpenMediaInQueue = OpenMediaInqueue,
-        OpenResponse = OpenMediaResponse,
-        SMSMessageIn = SMSInbound,
-        SMSMessageOut = SMSOutbound,
-        SMSMessageOutInQueue = SMSInqueue,
-        SMSMessageResponse = SMSResponse,
-        SIPInqueue = Inqueue,
-        AgentGreeting = Agent,
-        AgentGreetingConfiguration = AgentConfiguration,
-        QueueMedia = Media,
-        HPiQCallback = HPiQ,
-        // their workflow types that the list lacks
+        // the business objects' (IntelligentQueue, MediaEntities) workflow types that the list lacks
         VoiceVerify = 100,
         VoiceCallPark = 101,
         VoiceHandle = 102,
@@ -189,19 +166,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         RequestHelp = 174,
         SipOutbound = 175,
         SipOutboundHybrid = 176,
-        // the routing service's names
-        OutboundWf = Outbound, InQueueWf = Inqueue, WaitingForAgentHpExecutionModule = HPiQ,
-        // the routing activities' names
-        InboundAudio = Voice, Callback = VoiceCallback, CallMeBack = CallbackInbound, OutgoingCall = OutboundCallRouting,
-        Chat = ChatInbound, Email = EmailInbound, SMS = SMSInbound, EmailInboundQueue = EmailInqueue,
         EmailInboundQueueV2 = 177,
-        // the routing service's (192 WorkflowProvider) names
-        Inbound = Voice, OutboundCall = VoiceOutbound, SendSMS = SMSOutbound, IncomingSipCall = VoiceInbound,
-        AcdAgent = Agent, AcdCallback = Callback, AcdEmailInbound = EmailInbound, AcdChatInbound = ChatInbound,
-        AcdOpenMediaInbound = OpenMediaInbound, AcdSMSInbound = SMSInbound, AcdEmailOutbound = EmailOutbound,
-        AcdChatOutbound = ChatOutbound, AcdOpenMediaOutbound = OpenMediaOutbound, AcdSMSOutbound = SMSOutbound,
-        AcdEmailInqueue = EmailInqueue, AcdChatInqueue = ChatInqueue, AcdOpenMediaInqueue = OpenMediaInqueue,
-        // and its workflow kinds that the list lacks
+        // the routing service's (192 WorkflowProvider) workflow kinds that the list lacks
         AcdAgentOutbound = 178, AcdDcrEmailOutbound = 179, AcdTemplateEmailOutbound = 180, MessageUrlPlay = 181,
         WorkflowSync = 182, DownloadConvQueue = 183, OutboundMakeCallToQueue = 184, BotQueue = 185, AnnouncementEvent = 186,
         BlockedCallerEvent = 187, AgentOutboundIvrWorkflow = 188, AgentOutboundMakeCallToQueue = 189,

@@ -78,7 +78,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             // All three conditions must hold: the ACD platform, an inbound workflow, and a licence
             // with the Ivr flag set. HasFlag also passes when the licence carries other flags in
             // addition to Ivr.
-            return platform == PlatformType.ACD && workflowType == WorkflowType.Inbound && license.HasFlag(IvrLicenseType.Ivr);
+            return platform == PlatformType.ACD && workflowType == WorkflowType.Voice && license.HasFlag(IvrLicenseType.Ivr);
         }
 
         public override List<IDynamicObject> GetActivityContextMenu(System.Activities.Presentation.Model.ModelItem target)

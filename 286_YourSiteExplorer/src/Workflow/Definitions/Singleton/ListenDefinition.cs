@@ -79,7 +79,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             WorkflowType workflowType = context.Items.GetValue<WorkflowDesignerRequirement<WorkflowType>>().DataSource;
             InternalToolboxItemVisibility visibility = context.Items.GetValue<WorkflowDesignerRequirement<InternalToolboxItemVisibility>>().DataSource;
 
-            var supportedWorkflowTypes = new[] { WorkflowType.Inbound };
+            var supportedWorkflowTypes = new[] { WorkflowType.Voice };
             switch(platformType)
             {
                 case PlatformType.Asterisk:

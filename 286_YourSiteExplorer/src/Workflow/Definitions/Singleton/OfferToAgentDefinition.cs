@@ -76,7 +76,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             var type = (WorkflowType)(target as System.Activities.Presentation.WorkflowViewElement).Context.Items.GetValue<WorkflowDataSource>()["Type"];
             // Callback is checked before the voice check, so it gets two minutes even if IsVoice
             // would also be true for it.
-            if (type == WorkflowType.Callback)
+            if (type == WorkflowType.Response)
             {
                 activity.RequeueTime = TimeSpan.FromMinutes(2);
             }

@@ -33,7 +33,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     /// </summary>
     [Definition(typeof(RouteActivity), typeof(Elderix.Routing.Workflow.Presentation.ActivityDesigners.SuccessOrFailureDesigner),
         new object[] { }, //attribute data
-        new[] { WorkflowType.EmailIn, WorkflowType.Outbound, WorkflowType.Inbound, WorkflowType.TTSOutbound, WorkflowType.OpenMedia, WorkflowType.Callback }, //workflow types
+        new[] { WorkflowType.EmailIn, WorkflowType.Outbound, WorkflowType.Voice, WorkflowType.TTSOutbound, WorkflowType.OpenMedia, WorkflowType.Response }, //workflow types
         new[] { PlatformType.US, PlatformType.AP, PlatformType.EU, PlatformType.TR }, //platform types
         WorkflowToolboxVisibility.Always, //toolbox visibility
         "Transfer_DisplayName", //display name resource key
@@ -61,7 +61,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
         private static bool ShowExternalTransfer(EditingContext context)
         {
             WorkflowType type = ActivityDefinitionHelper.GetWorkflowType(context);
-            if (type == WorkflowType.Inbound || type == WorkflowType.Callback)
+            if (type == WorkflowType.Voice || type == WorkflowType.Response)
                 return false;
             return true;
         }
@@ -194,7 +194,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
 
             if (deployment == PlatformType.AP || deployment == PlatformType.TR)
             {
-                return new[] { WorkflowType.Inbound, WorkflowType.Callback }.Contains(workflow);
+                return new[] { WorkflowType.Voice, WorkflowType.Response }.Contains(workflow);
             }
             else if (deployment == PlatformType.US)
             {
@@ -233,8 +233,8 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             // transfer menu here, although the property grid still shows that check box for it.
             switch (workflowType)
             {
-                case WorkflowType.Inbound:
-                case WorkflowType.Callback:
+                case WorkflowType.Voice:
+                case WorkflowType.Response:
                 case WorkflowType.OpenMedia:
                     return new List<IDynamicObject>()
                     {

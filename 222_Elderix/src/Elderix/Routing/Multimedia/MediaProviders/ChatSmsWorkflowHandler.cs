@@ -223,7 +223,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
                     // An SMS conversation routed with the empty Guid is matched to a queue by the
                     // dialable number in DestinationQueues.
-                    if (workflowType == WorkflowType.SMS)
+                    if (workflowType == WorkflowType.SMSInbound)
                     {
                         var destQueueId = queueId.Value;
                         if (destQueueId == Guid.Empty) // Try to find the sms queue by dialable number (DestinationQueues)
