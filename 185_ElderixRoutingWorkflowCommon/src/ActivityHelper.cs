@@ -182,7 +182,7 @@ namespace Elderix.Routing.Workflow.Common
                         {
                             object castData = callVariable.GetCastedData();
                             
-                            if (callVariable.VariableType == Variable.VariableType.DateTimeVariable)
+                            if (callVariable.VariableType == Variable.VariableType.DateTime)
                             {
                                 var lDateValue = Telephony.TelephonyHelper.ExtractDateTimeValue(Telephony.TelephonyHelper.ConvertToDateTime(castData.ToString(),callVariable.DateFormatType, callVariable.TimeFormatType), callVariable.DateFormatType, callVariable.TimeFormatType);
 
@@ -618,11 +618,11 @@ namespace Elderix.Routing.Workflow.Common
             IEntity rEntity = null;
             switch (variableType)
             {
-                case Variable.VariableType.AgentVariable:
+                case Variable.VariableType.Agent:
                     rEntity = Entity<jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent>.GetByID(guidResult);
                     rEntity = rEntity?? Entity<jaltaRen.Configuration.BusinessObjects.Extension>.GetByID(guidResult);
                     break;
-                case Variable.VariableType.CallQueueVariable:
+                case Variable.VariableType.Queue:
                     rEntity = EntityMembership<QueueBase, QueueMember, QueueMemberCollection>.GetByID(guidResult);
 
                     if (rEntity == null)
@@ -630,17 +630,17 @@ namespace Elderix.Routing.Workflow.Common
                         rEntity = EntityMembership<QueueGroup, QueueBase, QueueCollection>.GetByID(guidResult);
                     }
                     break;
-                case Variable.VariableType.DialList:
+                case Variable.VariableType.PromptEntity:
                     rEntity = EntityMembership<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.Prompt, PromptMember, PromptMemberCollection>.GetByID(guidResult);
                     break;
-                case Variable.VariableType.GosubVariable:
+                case Variable.VariableType.Subroutine:
                     rEntity = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Subroutine.GetByID(guidResult);
                     break;
-                case Variable.VariableType.HuntGroupVariable:
+                case Variable.VariableType.HuntGroup:
                     rEntity = EntityMembership<HuntGroup, HuntGroupMember, HuntGroupMemberCollection>.GetByID(guidResult);
                     break;
                 case Variable.VariableType.TimedEventVariable:
-                case Variable.VariableType.DDIVariable:
+                case Variable.VariableType.DN:
                 default:
                     break;
             }

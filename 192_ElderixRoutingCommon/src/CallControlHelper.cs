@@ -833,7 +833,7 @@ namespace Elderix.Routing.Common
 								if (deviceEntity != null)
 								{
 									deviceLookupFinished = true;
-									varType = VariableType.UserVariable;
+									varType = VariableType.DN;
 								}
 
 							}
@@ -855,7 +855,7 @@ namespace Elderix.Routing.Common
 								deviceEntity = GetAgentById(mediaServerId);
 								if (deviceEntity != null)
 								{
-									varType = VariableType.UserVariable;
+									varType = VariableType.DN;
 									agentDevice = true;
 								}
 							}
@@ -868,7 +868,7 @@ namespace Elderix.Routing.Common
 
 
 						// This is a check for a User Variable
-						if (varType == VariableType.UserVariable && varDataType == DataType.String)
+						if (varType == VariableType.DN && varDataType == DataType.String)
 						{
 							destination = LookupForDN(ref deviceEntity, mediaServerId, destination, agentDevice);
 						}

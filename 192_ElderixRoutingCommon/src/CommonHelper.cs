@@ -114,7 +114,7 @@ namespace Elderix.Routing.Common
                                 #endregion
                                 continue;
                             }
-                            if (lcVariable.VariableType == VariableType.Prompt)
+                            if (lcVariable.VariableType == VariableType.PromptEntity)
                             {
                                 #region If the runtime variable is about an prompt
                                 var prompt = Prompt.GetByID(pKey);
@@ -160,16 +160,16 @@ namespace Elderix.Routing.Common
                         #region do it for a non device variables
                         switch (lcVariable.VariableType)
                         {
-                            case VariableType.Dollar:
+                            case VariableType.Currency_Dollars:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""currency"">${0}</say-as>", lcVariable.Data));
                                 continue;
-                            case VariableType.Euro:
+                            case VariableType.Currency_Euros:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""currency"">EUR{0}</say-as>", lcVariable.Data));
                                 continue;
-                            case VariableType.Pound:
+                            case VariableType.Currency_Pounds:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""currency"">GBP{0}</say-as>", lcVariable.Data));
                                 continue;
-                            case VariableType.Alphanumeric:
+                            case VariableType.ALPHANUMERIC:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""characters"">{0}</say-as>", lcVariable.Data));
                                 continue;
                             case VariableType.Date:

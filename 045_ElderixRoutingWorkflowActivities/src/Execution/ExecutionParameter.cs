@@ -169,7 +169,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                                     retValue = (device as HuntGroup).Reporting;
                                 }
                                 break;
-                            case VariableType.Prompt:
+                            case VariableType.PromptEntity:
                                 device = Prompt.GetByID(objId);
                                 if (device != null)
                                 {

@@ -962,13 +962,13 @@ namespace Elderix.Routing.Workflow.Common.Media
             string currencySymbol = null;
             switch (littleCallVariable.VariableType)
             {
-                case VariableType.CurrencyUSD:
+                case VariableType.Currency_Dollars:
                     currencySymbol = "$";
                     break;
-                case VariableType.CurrencyEuro:
+                case VariableType.Currency_Euros:
                     currencySymbol = "EUR";
                     break;
-                case VariableType.CurrencyPounds:
+                case VariableType.Currency_Pounds:
                     currencySymbol = "GBP";
                     break;
             }

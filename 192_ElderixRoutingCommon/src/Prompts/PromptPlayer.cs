@@ -239,7 +239,7 @@ namespace Elderix.Routing.Common.Prompts
                             // into that prompt's members, with no beep. Any other variable, or
                             // data that is not a Guid, is voiced by the member itself.
                             var variable = MediaRecord.GetVariable(promptVariable.VariableId, false);
-                            if (variable != null && variable.VariableType == VariableType.Prompt && Guid.TryParse(variable.Data.ToString(), out Guid promptId))
+                            if (variable != null && variable.VariableType == VariableType.PromptEntity && Guid.TryParse(variable.Data.ToString(), out Guid promptId))
                             {
                                 var nestedMemberCount = 0;
                                 StringBuilder nestedNameBuilder = new StringBuilder();

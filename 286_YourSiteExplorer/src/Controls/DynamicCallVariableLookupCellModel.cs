@@ -59,7 +59,7 @@ namespace YourSiteExplorer.Controls
                 return typeof(string);
             if (var.VariableType == VariableType.Queue)
                 return typeof(QueueCollection);
-            if (var.VariableType == VariableType.Prompt)
+            if (var.VariableType == VariableType.PromptEntity)
                 return typeof(PromptCollection);
             if (var.VariableType == VariableType.Extension)
                 return typeof(ExtensionCollection);

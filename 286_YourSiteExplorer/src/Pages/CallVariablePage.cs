@@ -257,7 +257,7 @@ namespace YourSiteExplorer.Pages
 		private void SyncCurrencyType(VariableType variableType, CurrencyFormatType currencyType)
 		{
 			mLoadingCurrencyFormat = true;
-			if (variableType == VariableType.Dollar)
+			if (variableType == VariableType.Currency_Dollars)
 			{
 				cmbCurrencyFormat.DataSource = mLECDollarFormatType.GetLocalizedLookup(CultureInfo.CurrentUICulture).ToList();
 				// The lookup uses DataSource.FormatCurrencyType, not the currencyType parameter.
@@ -265,7 +265,7 @@ namespace YourSiteExplorer.Pages
 				cmbCurrencyFormat.SelectedItem = (cmbCurrencyFormat.DataSource as List<KeyValuePair<CurrencyFormatType, string>>).Single(item => item.Key == DataSource.
 					FormatCurrencyType);
 			}
-			else if (variableType == VariableType.Euro)
+			else if (variableType == VariableType.Currency_Euros)
 			{
 				cmbCurrencyFormat.DataSource = mLECEuroFormatType.GetLocalizedLookup(CultureInfo.CurrentUICulture).ToList();
 				// The stored value is a CurrencyFormatType even for Euro variables. Here Dollar
@@ -276,7 +276,7 @@ namespace YourSiteExplorer.Pages
 				else
 					cmbCurrencyFormat.SelectedItem = (cmbCurrencyFormat.DataSource as List<KeyValuePair<EuroFormatType, string>>).Single(item => item.Key == EuroFormatType.European);
 			}
-			else if (variableType == VariableType.Pound)
+			else if (variableType == VariableType.Currency_Pounds)
 			{
 				cmbCurrencyFormat.DataSource = mLECPoundFormatType.GetLocalizedLookup(CultureInfo.CurrentUICulture).ToList();
 				// This uses the same mapping as the Euro case: Dollar maps to
@@ -458,9 +458,9 @@ namespace YourSiteExplorer.Pages
 					tlpDateTimeFormat.Show();
 					tlpCurrencyFormat.Hide();
 				}
-				else if (cmbCategoryType.SelectedValue.ToString() == VariableType.Dollar.ToString() ||
-					cmbCategoryType.SelectedValue.ToString() == VariableType.Euro.ToString() ||
-					cmbCategoryType.SelectedValue.ToString() == VariableType.Pound.ToString())
+				else if (cmbCategoryType.SelectedValue.ToString() == VariableType.Currency_Dollars.ToString() ||
+					cmbCategoryType.SelectedValue.ToString() == VariableType.Currency_Euros.ToString() ||
+					cmbCategoryType.SelectedValue.ToString() == VariableType.Currency_Pounds.ToString())
 				{
 					SyncCurrencyType((VariableType) cmbCategoryType.SelectedValue, DataSource.FormatCurrencyType);
 					tlpDateTimeFormat.Hide();

@@ -249,7 +249,7 @@ namespace jaltaRen.WinForms.SoftPhone
                         displayValue = HuntGroup.GetByID(new Guid(value)).Name;
                         break;
 
-                    case VariableType.Prompt:
+                    case VariableType.PromptEntity:
                         displayValue = Prompt.GetByID(new Guid(value)).Name;
                         break;
 

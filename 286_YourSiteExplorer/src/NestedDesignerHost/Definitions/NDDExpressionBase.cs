@@ -155,7 +155,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 			{VariableType.TelephonyExtension, DataType.String},
 			{VariableType.TelephonyPhoneDurationTime, DataType.Number},
 
-			{VariableType.Prompt, DataType.String},
+			{VariableType.PromptEntity, DataType.String},
 			{VariableType.TelephonyVoiceQueue, DataType.String},
 			{VariableType.Subroutine, DataType.String},
 
@@ -174,7 +174,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             {VariableType.TelephonyExtension, VCOverlayID.Value_GuidString_Extension},
             {VariableType.TelephonyPhoneDurationTime, VCOverlayID.Value_RawNumber},
 
-            {VariableType.Prompt, VCOverlayID.Value_GuidString_Prompts},
+            {VariableType.PromptEntity, VCOverlayID.Value_GuidString_Prompts},
             {VariableType.TelephonyVoiceQueue, VCOverlayID.Value_GuidString_VoiceQueue},
             {VariableType.Subroutine, VCOverlayID.Value_GuidString_Subroutine},
 
@@ -386,7 +386,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 NDDExpressionBase<M, N, O, P>.WhereID.CallVariable_Prompt,
                 new List<WhereInfo>
                 {
-                    new(CallVariable.Properties.VariableType, VariableType.Prompt, CombinationOperator.Or)
+                    new(CallVariable.Properties.VariableType, VariableType.PromptEntity, CombinationOperator.Or)
                 }
             },
             //Boolean

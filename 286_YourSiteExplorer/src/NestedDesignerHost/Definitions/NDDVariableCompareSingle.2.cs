@@ -208,7 +208,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                         else
                             return (String.Empty);
 
-                    case VariableType.Prompt:
+                    case VariableType.PromptEntity:
                         if (LookUpManager.PromptAll.Contains(g) == true)
                             return (LookUpManager.PromptAll[g].Name);
                         else

@@ -267,7 +267,7 @@ namespace YourSiteExplorer.Workflow.Definitions
                     case VariableType.Queue:
                         variableEntity = EntityMembership<QueueBase, QueueMember, QueueMemberCollection>.GetByID(entityGuid);
                         break;
-                    case VariableType.Prompt:
+                    case VariableType.PromptEntity:
                         variableEntity = EntityMembership<Prompt, PromptMember, PromptMemberCollection>.GetByID(entityGuid);
                         break;
                     case VariableType.HuntGroup:
@@ -1009,7 +1009,7 @@ namespace YourSiteExplorer.Workflow.Definitions
         public static void AddVarPromptConfigurationForm(ModelProperty mp)
         {
             var previousPrompt = GetPreviousEntity(new Guid(mp.ComputedValue.ToString()));
-            List<VariableType> cVType = new List<VariableType> { VariableType.Prompt };
+            List<VariableType> cVType = new List<VariableType> { VariableType.PromptEntity };
             using (BrowseEntityCollectionDialog bSCvec = new BrowseEntityCollectionDialog(
                 Resources.AddVariableToPrompt_Text, new string[] { CallVariable.Properties.Name.FieldName, CallVariable.Properties.DisplayName.Name }, true, false, new CallVariablePage(cVType)))
             {

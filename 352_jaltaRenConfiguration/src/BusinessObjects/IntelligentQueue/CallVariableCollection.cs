@@ -154,13 +154,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // The type conditions are bracketed together so they combine as one unit with the
             // modifiable condition above.
             BeginWhereGroup();
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHA, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.String, CombinationOperator.AndAlso);
             Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHANUMERIC, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DATE, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DATETIME, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Date, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DateTime, CombinationOperator.AndAlso);
             Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.MONEY, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.NUMBER, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.TIME, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Number, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Time, CombinationOperator.AndAlso);
             Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.SwitchState, CombinationOperator.AndAlso);
             EndWhereGroup();
             // The accumulated criteria are returned as WhereInfo entries instead of a filtered

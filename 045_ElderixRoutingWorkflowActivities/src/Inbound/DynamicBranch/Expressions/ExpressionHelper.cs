@@ -56,7 +56,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				{
 					variableType = v.VariableType;
 
-					if (v.VariableType == VariableType.DATE)
+					if (v.VariableType == VariableType.Date)
 					{
 						var data = string.Empty;
 						maskData = "NULL";
@@ -193,8 +193,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					// Numeric, time, money and dated variables compare as longs; DATE counts only
 					// when it has a date format.
 					if (v.VariableType == VariableType.CHARGE || v.VariableType == VariableType.DOLLAR || v.VariableType == VariableType.RATE
-						|| (v.VariableType == VariableType.DATE && v.DateFormatType != DateFormatType.NONE)
-						|| v.VariableType == VariableType.NUMERIC || v.VariableType == VariableType.TIME)
+						|| (v.VariableType == VariableType.Date && v.DateFormatType != DateFormatType.NONE)
+						|| v.VariableType == VariableType.NUMERIC || v.VariableType == VariableType.Time)
 					{
 						if (v.VariableType == VariableType.CHARGE || v.VariableType == VariableType.DOLLAR || v.VariableType == VariableType.RATE)
 						{

@@ -169,7 +169,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                         recordings.Add(recording);
                         break;
                     }
-                    case VariableType.TimeSpan:
+                    case VariableType.DateTime:
                     {
                         if (variable.Data == null)
                         {
@@ -213,7 +213,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
                         break;
                     }
-                    case VariableType.TimeLength:
+                    case VariableType.Duration:
                     {
                         // Unlike the other cases, a null duration is skipped without logging.
                         if(variable.Data == null)
@@ -234,9 +234,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                         
                         break;
                     }
-                    case VariableType.Dollar:
+                    case VariableType.Currency_Dollars:
                     case VariableType.Decimal:
-                    case VariableType.Euro:
+                    case VariableType.Currency_Euros:
                     {
                         if (variable.Data == null)
                         {
@@ -274,7 +274,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                             recordings.Add(recording);
                         }
                         //if variable type is numeric (3)
-                        else if (variable.VariableType == VariableType.Numeric)
+                        else if (variable.VariableType == VariableType.Number)
                         {
                             // A numeric value with a decimal point is spoken as a double,
                             // otherwise as an int.

@@ -14,15 +14,12 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Currency_Dollars = 7,
         Currency_Euros = 8,
         Currency_Pounds = 9,
-        CurrencyUSD = Currency_Dollars, CurrencyEuro = Currency_Euros, CurrencyPounds = Currency_Pounds,
         Subroutine = 10,
         HuntGroup = 11,
         DateTime = 12,
         Boolean = 13,
         Duration = 14,
         // the device variable types 185's ActivityHelper resolves to entities
-        DateTimeVariable = DateTime, AgentVariable = Agent, CallQueueVariable = Queue, DialList = PromptEntity,
-        GosubVariable = Subroutine, HuntGroupVariable = HuntGroup, DDIVariable = DN,
         TimedEventVariable = PlayMessage + 1,
         // variable types of the configuration's call variables
         Date = 15,
@@ -39,17 +36,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         SwitchState,
         ALPHANUMERIC,
         MONEY,
-        DATE = Date,
-        DATETIME = DateTime,
-        NUMBER = Number,
-        TIME = Time,
-        ALPHA = String,
         // names of the prompt variables
-        TimeSpan = DateTime,
-        TimeLength = Duration,
-        Dollar = Currency_Dollars,
-        Euro = Currency_Euros,
-        Numeric = Number,
         Decimal = 29,
         Wav_UploadedWav,
         // types the variable compare conditions test
@@ -61,8 +48,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Combo,
         PlayMessage,
         // names the routing service's speech markup uses
-        Prompt = PromptEntity, Pound = Currency_Pounds, Alphanumeric = ALPHANUMERIC,
         // the routing service's names: a variable holding an entity's ID, and a user's device DN
-        Guid = TimedEventVariable + 1, UserVariable = DN
+        Guid = TimedEventVariable + 1,
     }
 }
