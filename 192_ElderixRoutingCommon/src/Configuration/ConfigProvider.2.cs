@@ -37,7 +37,7 @@ namespace Elderix.Routing.Common.Configuration
 				// anywhere in its site, and the first match wins.
 				result = EntityCache
 							.GetDevicesByDialable<QueueBase>(dialable)
-							.Where(q => q.MediaServerType == NodeTypes.EnhancedRouting  && (q.MediaServerRefId.Equals(originMediaServerId) || q.SiteRefId.Equals(siteId)))
+							.Where(q => q.MediaServerType == NodeTypes.SIP  && (q.MediaServerRefId.Equals(originMediaServerId) || q.SiteRefId.Equals(siteId)))
 							.FirstOrDefault();
 
 				if (result == null)
@@ -49,7 +49,7 @@ namespace Elderix.Routing.Common.Configuration
 
 					result = EntityCache
 						.GetDevicesByDialable<QueueBase>(dialable)
-						.Where(q => q.MediaServerType == NodeTypes.EnhancedRouting && eligableSipServers.Contains(q.MediaServerRefId))
+						.Where(q => q.MediaServerType == NodeTypes.SIP && eligableSipServers.Contains(q.MediaServerRefId))
 						.FirstOrDefault();
 				}
 			}
@@ -143,7 +143,7 @@ namespace Elderix.Routing.Common.Configuration
 			if (employee == null) return null;
 			// Only the employee's first enhanced-routing agent is returned; other agent types are
 			// ignored.
-			return EntityCache.GetAgentsFor(employee).FirstOrDefault(a => (a.MediaServerType) == NodeTypes.EnhancedRouting);
+			return EntityCache.GetAgentsFor(employee).FirstOrDefault(a => (a.MediaServerType) == NodeTypes.SIP);
 		}
 
 		public string GetSipAddressByAgent(Guid agentId)

@@ -92,7 +92,7 @@ namespace Elderix.Routing.Common.Configuration
             }
 
             // Obtain the media server. We only need to apply the below logic for SIP since it is the only medium where the users identity is a full number.
-            var mediaServerType = NodeTypes.UNKNOWN;
+            var mediaServerType = NodeTypes.Unknown;
             // An unknown media server id leaves the type UNKNOWN, which skips both the email and
             // the login steps below.
             var media = entityCache.GetDevice<MediaServerBase>(mediaServerRefId);
@@ -459,8 +459,8 @@ namespace Elderix.Routing.Common.Configuration
         /// <param name="deviceId">The device id.</param>
         public static NodeTypes GetDeviceMediaServerType<T>(this IObservableEntityCache entityCache, Guid deviceId) where T : IMediaEntity
         {
-            // An unknown id gives NodeTypes.UNKNOWN.
-            return entityCache.GetDeviceProperty(deviceId, NodeTypes.UNKNOWN, (T device) => device.MediaServerType);
+            // An unknown id gives NodeTypes.Unknown.
+            return entityCache.GetDeviceProperty(deviceId, NodeTypes.Unknown, (T device) => device.MediaServerType);
         }
 
         /// <summary>

@@ -57,10 +57,5 @@ namespace jaltaRen.Lookup
         SipLanDevices = 138,
         TUI_CallAccounting = 139,
         // names the agent groups give the voice, SMS, chat and email families
-        Concerto = Voice,
-        GenericSms = SMS,
-        ChatAuroraWebServices = Chat,
-        EmailAuroraEmailServices = Email,
-        NotSet = None
     }
 }

@@ -179,7 +179,6 @@ namespace jaltaRen.Lookup
         Elderix3300MediaServer = 254,
         Elderix3300VoiceServer = 255,
         MCCOmniMediaServer = 256,
-        TeamsCallingPlan = TeamsCalling,
         // The second Elderix 3300 media server type that media sync maps.
         Elderix3300MediaServer1 = 257,
         // the SIP media server types the routing service tells apart when it finds an agent
@@ -197,11 +196,8 @@ namespace jaltaRen.Lookup
         // the media server type whose agents are dialled by their employee's line URI
         TrueCall = 268,
         // The routing service's name for the queues and agents of its SIP media servers.
-        EnhancedRouting = SIP,
         // 045 RouteActivity's names for the email and chat media server types
-        MediaServerEmailType = Email, MediaServerChatType = Chat,
         // the routing realtime provider's agent monitor types: its routing media servers and the CTA tap server
         CONNECT_MEDIA_SERVER = 269, CONNECT_MEDIA_SERVER_28 = 270, CONNECT_MEDIA_SERVER_60 = 271, CONNECT_MEDIA_SERVER_64 = 272, CONNECT_MEDIA_SERVER_70 = 273, CONNECT_TAP_SERVER_CTA = 274,
-        UNKNOWN = Unknown
     }
 }

@@ -193,13 +193,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 conversation = new Conversation();
                 conversation.ConversationId = conversationId;
-                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.MediaServerEmailType : NodeTypes.MediaServerChatType;
+                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.Email : NodeTypes.Chat;
             }
             else
             {
                 conversation = new QueuedConversation();
                 conversation.ConversationId = conversationId;
-                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.MediaServerEmailType : NodeTypes.MediaServerChatType;
+                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.Email : NodeTypes.Chat;
             }
             // Call variables are replaced once, before the retries, so every attempt uses the same
             // address.

@@ -158,7 +158,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                 {
                     switch (mserver.MediaServerFamilyType)
                     {
-                        case Lookup.NodeFamilies.Concerto:
+                        case Lookup.NodeFamilies.Voice:
                             base.MapPropertyValue(target, AgentGroup.Properties.IsEnabledForVoice.Name, true);
                             // The media server reference is stored only under that license;
                             // without it the group is enabled for voice with no specific server.
@@ -167,13 +167,13 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                                 base.MapPropertyValue(target, AgentGroup.Properties.MediaServerRefId.Name, mserver.ID);
                             }
                             break;
-                        case Lookup.NodeFamilies.GenericSms:
+                        case Lookup.NodeFamilies.SMS:
                             base.MapPropertyValue(target, AgentGroup.Properties.IsEnabledForSMS.Name, true);
                             break;
-                        case Lookup.NodeFamilies.ChatAuroraWebServices:
+                        case Lookup.NodeFamilies.Chat:
                             base.MapPropertyValue(target, AgentGroup.Properties.IsEnabledForChat.Name, true);
                             break;
-                        case Lookup.NodeFamilies.EmailAuroraEmailServices:
+                        case Lookup.NodeFamilies.Email:
                             base.MapPropertyValue(target, AgentGroup.Properties.IsEnabledForEmail.Name, true);
                             break;
                         case Lookup.NodeFamilies.OpenMedia:
@@ -251,18 +251,18 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             if (agrp.IsEnabledForEmail)
             {
                 Guid mediaServerId = LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsEmailOnly()).FirstOrDefault(ms => !ms.IsHistorical).ID;
-                supportedMediaServers.Add(Lookup.NodeFamilies.EmailAuroraEmailServices, mediaServerId);
+                supportedMediaServers.Add(Lookup.NodeFamilies.Email, mediaServerId);
 
             }
             if (agrp.IsEnabledForChat)
             {
                 Guid mediaServerId = LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsChatOnly()).FirstOrDefault(ms => !ms.IsHistorical).ID;
-                supportedMediaServers.Add(Lookup.NodeFamilies.ChatAuroraWebServices, mediaServerId);
+                supportedMediaServers.Add(Lookup.NodeFamilies.Chat, mediaServerId);
             }
             if (agrp.IsEnabledForSMS)
             {
                 Guid mediaServerId = LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsSmsOnly()).FirstOrDefault(ms => !ms.IsHistorical).ID;
-                supportedMediaServers.Add(Lookup.NodeFamilies.GenericSms, mediaServerId);
+                supportedMediaServers.Add(Lookup.NodeFamilies.SMS, mediaServerId);
             }
             if (agrp.IsEnabledForOpenMedia)
             {
@@ -275,7 +275,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                 // server; otherwise it uses the group's own server, which must be in the lookup
                 // list or reading ID throws.
                 Guid mediaServerId = (agrp.MediaServerRefId.Equals(Guid.Empty)) ? new MediaServerCollection().WhereIsVoiceOnly().Load().FirstOrDefault().ID : LookupManagerEx.GetMediaServerBaseLookupList().FirstOrDefault(ms => ms.ID.Equals(agrp.MediaServerRefId)).ID;
-                supportedMediaServers.Add(Lookup.NodeFamilies.Concerto, mediaServerId);
+                supportedMediaServers.Add(Lookup.NodeFamilies.Voice, mediaServerId);
             }
             return supportedMediaServers;
         }

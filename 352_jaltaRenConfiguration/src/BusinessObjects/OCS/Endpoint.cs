@@ -63,7 +63,7 @@ namespace jaltaRen.Configuration.BusinessObjects.OCS
             {
                 return true;
             }
-            if (lMediaServer.MediaServerType == NodeTypes.TeamsCallingPlan)
+            if (lMediaServer.MediaServerType == NodeTypes.TeamsCalling)
             {
                 return true;
             }
@@ -81,7 +81,7 @@ namespace jaltaRen.Configuration.BusinessObjects.OCS
             {
                 return true;
             }
-            if (lMediaServer.MediaServerType != NodeTypes.TeamsCallingPlan)
+            if (lMediaServer.MediaServerType != NodeTypes.TeamsCalling)
             {
                 return true;
             }
@@ -159,7 +159,7 @@ namespace jaltaRen.Configuration.BusinessObjects.OCS
             IMediaServer lMediaServer = GetMediaServer();
             if (lMediaServer != null)
             {
-                if (lMediaServer.MediaServerType == NodeTypes.TeamsCallingPlan)
+                if (lMediaServer.MediaServerType == NodeTypes.TeamsCalling)
                 {
                     Sip = string.Format("sip:{0}", LineUri);
                 }
@@ -290,7 +290,7 @@ namespace jaltaRen.Configuration.BusinessObjects.OCS
         /// </summary>
         public NodeTypes MediaServerType
         {
-            get { return NodeTypes.TeamsCallingPlan; }
+            get { return NodeTypes.TeamsCalling; }
         }
 
         public PbxDeviceName MediaEntityName
