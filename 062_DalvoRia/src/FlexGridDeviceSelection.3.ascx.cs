@@ -185,7 +185,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = aqueue;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.Extension:
+            case (int)jaltaRen.Lookup.DeviceTypes.VoiceExtension:
                 if (dvDevices.Count <= 0)
                 {
                     gridExtension.Visible = false;
@@ -276,7 +276,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = aqueueGroup;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.ExtensionGroup:
+            case (int)jaltaRen.Lookup.DeviceTypes.VoiceExtensionGroup:
                 if (dvDevices.Count <= 0)
                 {
                     gridExtensionGroup.Visible = false;
@@ -475,7 +475,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 m_index++;
                 tabHeader = adivision;
                 break;
-            case (int)jaltaRen.Lookup.DeviceTypes.Node:
+            case (int)jaltaRen.Lookup.DeviceTypes.MediaServer:
                 if (dvDevices.Count <= 0)
                 {
                     gridNode.Visible = false;
@@ -544,7 +544,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = asupervisor;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.Schedule:
+            case (int)jaltaRen.Lookup.DeviceTypes.Schedule6120:
                 if (dvDevices.Count <= 0)
                 {
                     gridSchedule.Visible = false;
@@ -779,7 +779,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
             case jaltaRen.Lookup.DeviceTypes.Trunk:
                 tabGrid = gridTrunk;
                 break;
-            case jaltaRen.Lookup.DeviceTypes.Extension:
+            case jaltaRen.Lookup.DeviceTypes.VoiceExtension:
                 tabGrid = gridExtension;
                 break;
             case jaltaRen.Lookup.DeviceTypes.DNIS:
@@ -794,7 +794,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
             case jaltaRen.Lookup.DeviceTypes.TrunkGroup:
                 tabGrid = gridTrunkGroup;
                 break;
-            case jaltaRen.Lookup.DeviceTypes.ExtensionGroup:
+            case jaltaRen.Lookup.DeviceTypes.VoiceExtensionGroup:
                 tabGrid = gridExtensionGroup;
                 break;            
             case jaltaRen.Lookup.DeviceTypes.DNISGroup:
@@ -843,7 +843,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
             case jaltaRen.Lookup.DeviceTypes.Division:
                 tabGrid = gridDivision;
                 break;
-            case jaltaRen.Lookup.DeviceTypes.Node:
+            case jaltaRen.Lookup.DeviceTypes.MediaServer:
                 tabGrid = gridNode;
                 break;
             case jaltaRen.Lookup.DeviceTypes.Site:
@@ -855,7 +855,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
             case jaltaRen.Lookup.DeviceTypes.ExtensionDivision:
                 tabGrid = gridExtnDiv;
                 break;
-            case jaltaRen.Lookup.DeviceTypes.Schedule:
+            case jaltaRen.Lookup.DeviceTypes.Schedule6120:
                 tabGrid = gridSchedule;
                 break;
             case jaltaRen.Lookup.DeviceTypes.CMHuntGroup:
@@ -882,7 +882,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
     }
     protected void gridNode_Sorting(object sender, GridViewSortEventArgs e)
     {
-        SortDevices(gridNode, jaltaRen.Lookup.DeviceTypes.Node, e.SortExpression, true);
+        SortDevices(gridNode, jaltaRen.Lookup.DeviceTypes.MediaServer, e.SortExpression, true);
     }
     protected void gridSite_Sorting(object sender, GridViewSortEventArgs e)
     {
@@ -903,7 +903,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
     }
     protected void gridExtension_Sorting(object sender, GridViewSortEventArgs e)
     {
-        SortDevices(gridExtension, jaltaRen.Lookup.DeviceTypes.Extension, e.SortExpression, true);
+        SortDevices(gridExtension, jaltaRen.Lookup.DeviceTypes.VoiceExtension, e.SortExpression, true);
     }
     protected void GridDNIS_Sorting(object sender, GridViewSortEventArgs e)
     {
@@ -915,7 +915,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
     }
     protected void gridExtensionGroup_Sorting(object sender, GridViewSortEventArgs e)
     {
-        SortDevices(gridExtensionGroup, jaltaRen.Lookup.DeviceTypes.ExtensionGroup, e.SortExpression, true);
+        SortDevices(gridExtensionGroup, jaltaRen.Lookup.DeviceTypes.VoiceExtensionGroup, e.SortExpression, true);
     }
     protected void gridQueueGroup_Sorting(object sender, GridViewSortEventArgs e)
     {

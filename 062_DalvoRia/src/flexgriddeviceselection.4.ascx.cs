@@ -27,7 +27,7 @@ namespace DalvoRia
             supported == jaltaRen.Lookup.DeviceTypes.SIPCallflow ||
             supported == jaltaRen.Lookup.DeviceTypes.Queue ||
             supported == jaltaRen.Lookup.DeviceTypes.SIPQueue ||
-            supported == jaltaRen.Lookup.DeviceTypes.Extension ||
+            supported == jaltaRen.Lookup.DeviceTypes.VoiceExtension ||
             supported == jaltaRen.Lookup.DeviceTypes.SIPExtension ||
             supported == jaltaRen.Lookup.DeviceTypes.Mailbox;
         }

@@ -741,11 +741,11 @@ namespace DalvoRia
                      secureDevices = jaltaRen.Security.Utility.GetAttendantsForReportingForRole(connectionString, roleKey, mMediaServerFamilyForDevices);
                      break;
 
-                  case DeviceTypes.AttendantGroup:
+                  case DeviceTypes.TrafficAttendantGroup:
                      secureDevices = jaltaRen.Security.Utility.GetAttendantGroupsForReportingForRole(connectionString, roleKey, mMediaServerFamilyForDevices);
                      break;
 
-                  case DeviceTypes.AttendantConsole:
+                  case DeviceTypes.TrafficAttendantConsole:
                      secureDevices = jaltaRen.Security.Utility.GetAttendantConsolesForReportingForRole(connectionString, roleKey, mMediaServerFamilyForDevices);
                      break;
                }
@@ -1121,11 +1121,11 @@ namespace DalvoRia
                nResxKey = 2197;
                break;
 
-            case DeviceTypes.AttendantConsole:
+            case DeviceTypes.TrafficAttendantConsole:
                nResxKey = 2199;
                break;
 
-            case DeviceTypes.AttendantGroup:
+            case DeviceTypes.TrafficAttendantGroup:
                nResxKey = 2201;
                break;
 

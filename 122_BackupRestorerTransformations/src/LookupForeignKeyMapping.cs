@@ -87,8 +87,8 @@ namespace BackupRestorer.Transformations
 			m_DeviceTypeToTables.Add( DeviceTypes.DNISGroup,				"tblConfig_DNISGroup" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Employee,					"tblConfig_Employee" );
 			m_DeviceTypeToTables.Add( DeviceTypes.EmployeeGroup,			"tblConfig_EmployeeGroup" );
-			m_DeviceTypeToTables.Add( DeviceTypes.Extension,				"tblConfig_Extension" );
-			m_DeviceTypeToTables.Add( DeviceTypes.ExtensionGroup,			"tblConfig_ExtensionGroup" );
+			m_DeviceTypeToTables.Add( DeviceTypes.VoiceExtension,				"tblConfig_Extension" );
+			m_DeviceTypeToTables.Add( DeviceTypes.VoiceExtensionGroup,			"tblConfig_ExtensionGroup" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Queue,					"tblConfig_Queue" );
 			m_DeviceTypeToTables.Add( DeviceTypes.QueueGroup,				"tblConfig_QueueGroup" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Team,						"tblConfig_Team" );
@@ -99,15 +99,15 @@ namespace BackupRestorer.Transformations
 			m_DeviceTypeToTables.Add( DeviceTypes.MailboxGroup,				"tblConfig_ExtensionGroup" );
 			m_DeviceTypeToTables.Add( DeviceTypes.ScheduleCode,				"tbl6120_SchedNameCode" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Site,						"tblEnterpriseConfig_Site" );
-			m_DeviceTypeToTables.Add( DeviceTypes.Node,						"tblEnterpriseConfig_Node" );
+			m_DeviceTypeToTables.Add( DeviceTypes.MediaServer,						"tblEnterpriseConfig_Node" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Division,					"tblConfig_Division" );
-			m_DeviceTypeToTables.Add( DeviceTypes.RoutePlan,				"tblConfig_Traffic_RoutePlan" );
-			m_DeviceTypeToTables.Add( DeviceTypes.RouteList,				"tblConfig_Traffic_RouteList" );
-			m_DeviceTypeToTables.Add( DeviceTypes.Route,					"tblConfig_Traffic_Route" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficRoutePlan,				"tblConfig_Traffic_RoutePlan" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficRouteList,				"tblConfig_Traffic_RouteList" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficRoute,					"tblConfig_Traffic_Route" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TaskAttendantGroup,		"tblConfig_Traffic_AttendantGroup" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TaskAttendantConsole,		"tblConfig_Traffic_AttendantConsole" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TaskAttendant,			"tblConfig_Traffic_Attendant" );
-			m_DeviceTypeToTables.Add( DeviceTypes.DTMFGroup,				"tblConfig_Traffic_DTMFGroup" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficDTMFGroup,				"tblConfig_Traffic_DTMFGroup" );
 		}
 
 		/// <summary>
@@ -124,8 +124,8 @@ namespace BackupRestorer.Transformations
 			m_DeviceTypeToPkeys.Add( DeviceTypes.DNISGroup,					FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Employee,					FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.EmployeeGroup,				FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.Extension,					FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.ExtensionGroup,			FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.VoiceExtension,					FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.VoiceExtensionGroup,			FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Queue,						FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.QueueGroup,				FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Team,						FIELD_PKEY );
@@ -137,15 +137,15 @@ namespace BackupRestorer.Transformations
 			// The schedule code table uses its own key column rather than Pkey.
 			m_DeviceTypeToPkeys.Add( DeviceTypes.ScheduleCode,				"SCHEDNAMECODE" );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Site,						FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.Node,						FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.MediaServer,						FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Division,					FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.RoutePlan,					FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.RouteList,					FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.Route,						FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficRoutePlan,					FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficRouteList,					FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficRoute,						FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TaskAttendantGroup,		FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TaskAttendantConsole,		FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TaskAttendant,				FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.DTMFGroup,					FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficDTMFGroup,					FIELD_PKEY );
 		}
 		#endregion
 

@@ -350,7 +350,7 @@ namespace jaltaRen.DataSynchronizationEngine
             ZenvafenConfig.tblConfig_ExtensionDataTable lExtensions = ZenvafenDataset.tblConfig_Extension;
             // Extensions are looked up by the reporting column, while the other Find methods look
             // up by the dialable column.
-            return FindDeviceIdIn(lExtensions.TableName, aPbxMediaServer, lExtensions.ReportingColumn.ColumnName, aExtensionDialable, DeviceTypes.Extension);
+            return FindDeviceIdIn(lExtensions.TableName, aPbxMediaServer, lExtensions.ReportingColumn.ColumnName, aExtensionDialable, DeviceTypes.VoiceExtension);
         }
 
         public Guid FindHuntGroupIdFor(PbxConfig.MediaServerRow aPbxMediaServer, string aHuntGroupDialable)

@@ -157,8 +157,8 @@ namespace DalvoRia
                 case DeviceTypes.Agent:
                 case DeviceTypes.Phantom:
                 case DeviceTypes.Queue:
-                case DeviceTypes.Extension:
-                case DeviceTypes.Route:
+                case DeviceTypes.VoiceExtension:
+                case DeviceTypes.TrafficRoute:
                 case DeviceTypes.Feature:
                 case DeviceTypes.Trunk:
                 case DeviceTypes.DeviceGroup:

@@ -124,17 +124,7 @@ namespace jaltaRen.Lookup
         DNDReasonCodes = 46,
         AccountCodeGroups = 48,
         Computer = 49,
-        // names the business objects (MediaEntities, Reporting, SIP, Contacts) use for members of this list
-        VoiceAgent = Agent,
-        Group = AgentGroup,
-        VirtualHuntGroup = HuntGroup,
-        AccountCodeGroup = AccountCodeGroups,
-        Schedule = Schedule6120,
-        Sites = Site,
-        Supervise = Supervisor,
-        QueueName = Queue,
-        AttConfigDivision = Division,
-        // their device types that the list lacks
+        // the business objects' (MediaEntities, Reporting, SIP, Contacts) device types that the list lacks
         ChannelBased = 100,
         EmailReport = 101,
         ReportSchedule = 102,
@@ -160,11 +150,6 @@ namespace jaltaRen.Lookup
         ScoringStopTerm = 57,
         SpecialDeviceDN = 58,
         Endpoint = 59,
-        // names the configuration's business objects use: the first four stand for the members above
-        Extension = VoiceExtension,
-        ExtensionGroup = VoiceExtensionGroup,
-        Dnis = DNIS,
-        DNDReasonCode = DNDReasonCodes,
         Miscellaneous = 60,
         COMPASS = 61,
         Contacts = 62,
@@ -185,11 +170,6 @@ namespace jaltaRen.Lookup
         UserGroup = 76,
         IPARSStation = 77,
         AnnouncementAgent = 78,
-        // Other names the callers use for the types above.
-        VoiceQueue = Queue,
-        InvalidDevice = NoDevice,
-        DN = VoiceExtension,
-        ACD = AgentGroup,
         // The iQueue types in the gap 19-27, with the numbers the configuration transformers give their tables
         // (tblConfig_IQueueAction 19, ...ActionGroup 20, ...ExitReason 23), and the names the transformers use.
         IQueueAction = 19,
@@ -199,18 +179,6 @@ namespace jaltaRen.Lookup
         IQueueExitReason = 23,
         IQueueWebCallbackQueue = 26,
         IQueueWebCallbackQueueGroup = 27,
-        ExitReason = IQueueExitReason,
-        SchedName = Schedule6120,
-        CMSNode = Site,
-        ENTNode = MediaServer, Node = MediaServer,
-        ClientMachine = NoDevice,
-        RoutePlan = TrafficRoutePlan,
-        RouteList = TrafficRouteList,
-        Route = TrafficRoute,
-        AttendantGroup = TrafficAttendantGroup,
-        AttendantConsole = TrafficAttendantConsole,
-        Attendant = TrafficAttendant,
-        DTMFGroup = TrafficDTMFGroup,
         // types of the transformers' lookup that the list lacks (the skill types share the extension tables)
         IQueueActionGroupMember = 115,
         SkillsetDefinition = 116,

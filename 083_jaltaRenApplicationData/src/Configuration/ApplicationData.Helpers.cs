@@ -35,11 +35,11 @@ namespace jaltaRen.Application.Data.Configuration
 																						 {DeviceTypes.AgentGroup, "tblConfig_AgentGroup"},
 																						 {DeviceTypes.Queue, "tblConfig_Queue"},
 																						 {DeviceTypes.QueueGroup, "tblConfig_QueueGroup"},
-																						 {DeviceTypes.Extension, "tblConfig_Extension"},
-																						 {DeviceTypes.ExtensionGroup, "tblConfig_ExtensionGroup"},
+																						 {DeviceTypes.VoiceExtension, "tblConfig_Extension"},
+																						 {DeviceTypes.VoiceExtensionGroup, "tblConfig_ExtensionGroup"},
 																						 {DeviceTypes.Employee, "tblConfig_Employee"},
 																						 {DeviceTypes.EmployeeGroup, "tblConfig_EmployeeGroup"},
-																						 {DeviceTypes.Schedule, "tblCCS_Schedule"},
+																						 {DeviceTypes.Schedule6120, "tblCCS_Schedule"},
 																						 {DeviceTypes.HuntGroup, "tblConfig_HuntGroup"},
 																					 };
 

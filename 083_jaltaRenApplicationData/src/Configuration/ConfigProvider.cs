@@ -837,7 +837,7 @@ namespace jaltaRen.Application.Data.Configuration
         /// </summary>
         private static readonly IDictionary<string, Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>> mDeviceFilterMap;
 
-        private static readonly IList<DeviceTypes> mNonSecurityDeviceTypes = new List<DeviceTypes> { DeviceTypes.Node };
+        private static readonly IList<DeviceTypes> mNonSecurityDeviceTypes = new List<DeviceTypes> { DeviceTypes.MediaServer };
 
         /// <summary>
         /// Maps a config table name to its live-state table and the columns copied from the config
@@ -867,16 +867,16 @@ namespace jaltaRen.Application.Data.Configuration
             var yourSiteSchema = new DSYourSite();
             mDeviceFilterMap = new Dictionary<string, Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>>
                                                                               {
-                                                                                  {yourSiteSchema.tblEnterpriseConfig_Node.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.Node, CheckIsNotHistoricalNode)},
+                                                                                  {yourSiteSchema.tblEnterpriseConfig_Node.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.MediaServer, CheckIsNotHistoricalNode)},
                                                                                   {yourSiteSchema.tblConfig_AgentGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.AgentGroup, null)},
                                                                                   {yourSiteSchema.tblConfig_Agent.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.Agent, CheckAgentEmployee)},
                                                                                   {yourSiteSchema.tblConfig_EmployeeGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.EmployeeGroup, null)},
                                                                                   {yourSiteSchema.tblConfig_Employee.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.Employee, null)},
                                                                                   {yourSiteSchema.tblConfig_QueueGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.QueueGroup, null)},
                                                                                   {yourSiteSchema.tblConfig_Queue.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.Queue, null)},
-                                                                                  {yourSiteSchema.tblConfig_ExtensionGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.ExtensionGroup, null)},
-                                                                                  {yourSiteSchema.tblConfig_Extension.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.Extension, CheckFilterExtension)},
-                                                                                  {yourSiteSchema.tblConfig_AccountCodeGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.AccountCodeGroup, null)},
+                                                                                  {yourSiteSchema.tblConfig_ExtensionGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.VoiceExtensionGroup, null)},
+                                                                                  {yourSiteSchema.tblConfig_Extension.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.VoiceExtension, CheckFilterExtension)},
+                                                                                  {yourSiteSchema.tblConfig_AccountCodeGroup.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.AccountCodeGroups, null)},
                                                                                   {yourSiteSchema.tblConfig_AccountCode.TableName, new Pair<DeviceTypes, Func<DSYourSite, DataRow, bool>>(DeviceTypes.AccountCode, null)}
                                                                               };
 

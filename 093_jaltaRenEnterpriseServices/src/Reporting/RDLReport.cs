@@ -634,8 +634,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                 case Lookup.DeviceTypes.DNISGroup: deviceStr = "FKDevice_DNISGroup ="; break;
                 case Lookup.DeviceTypes.Employee: deviceStr = "FKDevice_Employee ="; break;
                 case Lookup.DeviceTypes.EmployeeGroup: deviceStr = "FKDevice_EmployeeGroup ="; break;
-                case Lookup.DeviceTypes.Extension: deviceStr = "FKDevice_VoiceExt ="; break;
-                case Lookup.DeviceTypes.ExtensionGroup: deviceStr = "FKDevice_VoiceExtGroup ="; break;
+                case Lookup.DeviceTypes.VoiceExtension: deviceStr = "FKDevice_VoiceExt ="; break;
+                case Lookup.DeviceTypes.VoiceExtensionGroup: deviceStr = "FKDevice_VoiceExtGroup ="; break;
                 case Lookup.DeviceTypes.Queue: deviceStr = "FKDevice_Queue ="; break;
                 case Lookup.DeviceTypes.QueueGroup: deviceStr = "FKDevice_QueueGroup ="; break;
                 case Lookup.DeviceTypes.Team: deviceStr = "FKDevice_Team ="; break;

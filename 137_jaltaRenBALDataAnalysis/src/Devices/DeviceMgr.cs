@@ -2587,7 +2587,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             AgentGrp agentGrp = GetAgentGrp(mediaServer, iD);
             if (agentGrp == null)
             {
-                agentGrp = (CreateDevice(DeviceTypes.Group, pKey, mediaServer, iD, name) as AgentGrp);
+                agentGrp = (CreateDevice(DeviceTypes.AgentGroup, pKey, mediaServer, iD, name) as AgentGrp);
             }
             else
             {
@@ -3019,7 +3019,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             // as exchange media unless the row gives another type. Media "0" with no node row
             // falls back to EmailOld.
             NodeTypes nodeTypes = NodeTypes.Compas;
-            if (type == DeviceTypes.Agent || type == DeviceTypes.Group || type == DeviceTypes.Queue)
+            if (type == DeviceTypes.Agent || type == DeviceTypes.AgentGroup || type == DeviceTypes.Queue)
             {
                 IMedia media = GetMedia(mediaServer);
                 if (media != null)

@@ -2084,7 +2084,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 			{
 				case 'A':
 				{
-					return DeviceTypes.ACD;
+					return DeviceTypes.AgentGroup;
 				}
 
 				case 'M':

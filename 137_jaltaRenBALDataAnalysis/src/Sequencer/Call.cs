@@ -507,7 +507,7 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 									return true;
 								}
 							}
-							if (td.Type == DeviceTypes.Extension)
+							if (td.Type == DeviceTypes.VoiceExtension)
 							{
 								m_terminatingExtension = true;
 								return true;

@@ -191,7 +191,7 @@ namespace jaltaRen.Realtime
                     // already filter by their own node type.
                     associates = voiceOnly ? GetAllAssociatedVoiceAgents(devicePkey) : GetAllAssociatedAgentsFromEmployee(devicePkey);
                     break;
-                case jaltaRen.Lookup.DeviceTypes.Extension:
+                case jaltaRen.Lookup.DeviceTypes.VoiceExtension:
                     associates = GetAllAssociatedAgentsFromExtension(devicePkey);
                     break;
             }

@@ -56,7 +56,7 @@ namespace YourSiteExplorer.Pages
 
             // Only these seven device types are offered; a stored TrafficType outside the list has
             // no matching item.
-            mTrafficTypeComboBox.DataSource = new List<DeviceTypes>() { DeviceTypes.Extension,  DeviceTypes.CallQueue, DeviceTypes.CallerID, DeviceTypes.IP, DeviceTypes.Tone, DeviceTypes.Web, DeviceTypes.Voicemail };
+            mTrafficTypeComboBox.DataSource = new List<DeviceTypes>() { DeviceTypes.VoiceExtension,  DeviceTypes.CallQueue, DeviceTypes.CallerID, DeviceTypes.IP, DeviceTypes.Tone, DeviceTypes.Web, DeviceTypes.Voicemail };
             
             // The control stores only the ID, so the name shown is looked up from the cached media
             // server list.

@@ -33,7 +33,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             mResources = jaltaRen.Configuration.Properties.Resources.ResourceManager;
             Entity<DNDReasonCode>.SetTableName("tblConfig_DNDReasonCode");
-            Entity<DNDReasonCode>.mDeviceType = DeviceTypes.DNDReasonCode;
+            Entity<DNDReasonCode>.mDeviceType = DeviceTypes.DNDReasonCodes;
             Properties.Initialize();
         }
 

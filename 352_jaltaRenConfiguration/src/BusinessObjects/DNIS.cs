@@ -29,7 +29,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             Entity<DNIS>.SetTableName("vw_DnisGetAll");
 
             // The static device type for this class is set to Dnis.
-            mDeviceType = DeviceTypes.Dnis;
+            mDeviceType = DeviceTypes.DNIS;
 
             // Initialize reads the static ID and Name fields of Properties, which forces those
             // registrations to run before the converters below are added.

@@ -69,7 +69,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         static Extension()
         {
             SetTableName("tblConfig_Extension");
-            mDeviceType = DeviceTypes.Extension;
+            mDeviceType = DeviceTypes.VoiceExtension;
             Properties.Initialize();
 
             PropertyConverter pc = PropertyConverter.GetInstance();
@@ -161,7 +161,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         }
 
         public override DeviceTypes DeviceType
-        { get { return DeviceTypes.Extension; } }
+        { get { return DeviceTypes.VoiceExtension; } }
 
         [Browsable(false)]
         public string FailOverMediaServerName

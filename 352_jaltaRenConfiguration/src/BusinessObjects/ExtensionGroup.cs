@@ -36,7 +36,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         static ExtensionGroup()
         {
             Entity<ExtensionGroup>.SetTableName("tblConfig_ExtensionGroup");
-            mDeviceType = DeviceTypes.ExtensionGroup;
+            mDeviceType = DeviceTypes.VoiceExtensionGroup;
 
             Properties.Initialize();
 

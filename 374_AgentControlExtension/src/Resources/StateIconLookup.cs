@@ -117,7 +117,7 @@ namespace AgentControlExtension.Resources
             {
                 case DeviceTypes.Employee:
                     return "Employee";
-                case DeviceTypes.Extension:
+                case DeviceTypes.VoiceExtension:
                     return "Extension";
                 default:
                     throw new ArgumentOutOfRangeException("deviceType", deviceType, "Only Employee and VoiceExtension are supported");

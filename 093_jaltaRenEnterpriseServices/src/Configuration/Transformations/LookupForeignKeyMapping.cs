@@ -125,8 +125,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Employee , "tblConfig_Employee");
 			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.EmployeeGroup, "tblConfig_EmployeeGroup");
 
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Extension , "tblConfig_Extension");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.ExtensionGroup , "tblConfig_ExtensionGroup");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.VoiceExtension , "tblConfig_Extension");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.VoiceExtensionGroup , "tblConfig_ExtensionGroup");
 			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Queue, "tblConfig_Queue");
 			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.QueueGroup , "tblConfig_QueueGroup");
 
@@ -150,20 +150,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.IQueueWebCallbackQueueGroup, "tblConfig_IQueueWebCallbackQueueGroup");
 			// Schedule names resolve to their own table and use SCHEDNAMECODE as the key column
 			// instead of Pkey.
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.SchedName, "tbl6120_SchedNameCode");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Schedule6120, "tbl6120_SchedNameCode");
 			
 			// Both node types map to enterprise tables rather than config tables.
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.CMSNode, "tblEnterpriseConfig_Site"); 
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.ENTNode, "tblEnterpriseConfig_Node"); 
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Site, "tblEnterpriseConfig_Site"); 
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.MediaServer, "tblEnterpriseConfig_Node"); 
 			
 			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Division, "tblConfig_Division");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.RoutePlan, "tblConfig_Traffic_RoutePlan");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.RouteList, "tblConfig_Traffic_RouteList");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Route, "tblConfig_Traffic_Route");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.AttendantGroup, "tblConfig_Traffic_AttendantGroup");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.AttendantConsole, "tblConfig_Traffic_AttendantConsole");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.Attendant, "tblConfig_Traffic_Attendant");
-			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.DTMFGroup, "tblConfig_Traffic_DTMFGroup");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficRoutePlan, "tblConfig_Traffic_RoutePlan");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficRouteList, "tblConfig_Traffic_RouteList");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficRoute, "tblConfig_Traffic_Route");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficAttendantGroup, "tblConfig_Traffic_AttendantGroup");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficAttendantConsole, "tblConfig_Traffic_AttendantConsole");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficAttendant, "tblConfig_Traffic_Attendant");
+			m_DeviceTypeToTables.Add(jaltaRen.Lookup.DeviceTypes.TrafficDTMFGroup, "tblConfig_Traffic_DTMFGroup");
 		}
 
 		/// <summary>
@@ -182,8 +182,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Employee , FIELD_PKEY);
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.EmployeeGroup , FIELD_PKEY);
 
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Extension, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.ExtensionGroup, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.VoiceExtension, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.VoiceExtensionGroup, FIELD_PKEY);
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Queue, FIELD_PKEY);
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.QueueGroup, FIELD_PKEY);
 
@@ -204,19 +204,19 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.IQueueActionGroupMember, FIELD_PKEY);
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.IQueueWebCallbackQueue, FIELD_PKEY);
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.IQueueWebCallbackQueueGroup, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.SchedName, "SCHEDNAMECODE");
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Schedule6120, "SCHEDNAMECODE");
 
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.CMSNode, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.ENTNode, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Site, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.MediaServer, FIELD_PKEY);
 
 			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Division, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.RoutePlan, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.RouteList, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Route, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.AttendantGroup, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.AttendantConsole, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.Attendant, FIELD_PKEY);
-			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.DTMFGroup, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficRoutePlan, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficRouteList, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficRoute, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficAttendantGroup, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficAttendantConsole, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficAttendant, FIELD_PKEY);
+			m_DeviceTypeToPkeys.Add(jaltaRen.Lookup.DeviceTypes.TrafficDTMFGroup, FIELD_PKEY);
 		}
 	}
 }

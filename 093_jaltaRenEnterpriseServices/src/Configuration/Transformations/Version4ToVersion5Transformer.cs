@@ -204,11 +204,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_DNISGroup"],			(int)DeviceType.DNISGroup);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_Employee"],				(int)DeviceType.Employee);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_EmployeeGroup"],		(int)DeviceType.EmployeeGroup);
-            this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_Extension"],            (int)DeviceType.Extension);
-            this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_ExtensionGroup"],       (int)DeviceType.ExtensionGroup);
+            this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_Extension"],            (int)DeviceType.VoiceExtension);
+            this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_ExtensionGroup"],       (int)DeviceType.VoiceExtensionGroup);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables[Version4ToVersion5Transformer.C_STR_iQUEUE_V5_MENUNODE],       (int)DeviceType.IQueueAction);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables[Version4ToVersion5Transformer.C_STR_iQUEUE_V5_MENUNODEGROUP],  (int)DeviceType.IQueueActionGroup);
-            this.ProcessTableForDeviceMappings(m_v5DS.Tables[Version4ToVersion5Transformer.C_STR_iQUEUE_V5_EXITREASON],     (int)DeviceType.ExitReason);
+            this.ProcessTableForDeviceMappings(m_v5DS.Tables[Version4ToVersion5Transformer.C_STR_iQUEUE_V5_EXITREASON],     (int)DeviceType.IQueueExitReason);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_IQueueVoiceCallbackQueue"],                        (int)DeviceType.IQueueVoiceCallbackQueue);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_IQueueVoiceCallbackQueueGroup"],                   (int)DeviceType.IQueueVoiceCallbackQueueGroup);
             this.ProcessTableForDeviceMappings(m_v5DS.Tables["tblConfig_IQueueWebCallbackQueue"],                          (int)DeviceType.IQueueWebCallbackQueue);
@@ -481,7 +481,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             foreach (DataRow standardRow in this.m_v5DS.Tables["tblReport_Standard"].Rows)
             {
                 int devType = (int)standardRow["FKDeviceType"];
-                if (devType != (int)DeviceType.ClientMachine && standardRow["FKDevice"] == DBNull.Value)
+                if (devType != (int)DeviceType.NoDevice && standardRow["FKDevice"] == DBNull.Value)
                 {
                     MessageManager.LogVerbose(string.Format("ValidateReportingDevices - Found a bad report row, report standard had GUID of {0}", standardRow["FKBaseReport"].ToString()));
                     lstStandardDevDL.Add(standardRow);

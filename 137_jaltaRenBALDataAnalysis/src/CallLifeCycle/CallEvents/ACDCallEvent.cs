@@ -350,7 +350,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                     }
                     else if (IACDRecord.Parser.IsExtnValid)
                     {
-                        primaryDevice = new Devices.Device(jaltaRen.BAL.DeviceTypes.Extension, Guid.Empty, IACDRecord.Media, IACDRecord.Parser.Extn, String.Empty, CallInfo.CallInfoManager.DeviceManager);
+                        primaryDevice = new Devices.Device(jaltaRen.BAL.DeviceTypes.VoiceExtension, Guid.Empty, IACDRecord.Media, IACDRecord.Parser.Extn, String.Empty, CallInfo.CallInfoManager.DeviceManager);
                     }
                 }
             }

@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
             : base(member, queue)
         {
             // Extensions are accepted as well as agents; any other type throws.
-            if (DeviceTypes.Agent != member.Type && DeviceTypes.Extension != member.Type)
+            if (DeviceTypes.Agent != member.Type && DeviceTypes.VoiceExtension != member.Type)
             {
                 throw new Exception("Device passed in is not an agent or extension");
             }

@@ -167,7 +167,7 @@ namespace jaltaRen.Configuration.Data
             var paramArray = new SqlParameter[3];
             paramArray[0] = new SqlParameter("@FKEmployee", empPkey);
             paramArray[1] = new SqlParameter("@Member", extPkey);
-            paramArray[2] = new SqlParameter("@MemberType", DeviceTypes.Extension);
+            paramArray[2] = new SqlParameter("@MemberType", DeviceTypes.VoiceExtension);
 
             // add new
             DataUtilities.ExecuteSprocNoReturn("proc_Config_Employee_AddMember", ref _objCNN, paramArray);
@@ -178,7 +178,7 @@ namespace jaltaRen.Configuration.Data
             var paramArray = new SqlParameter[3];
             paramArray[0] = new SqlParameter("@FKEmployee", empPkey);
             paramArray[1] = new SqlParameter("@Member", extPkey);
-            paramArray[2] = new SqlParameter("@MemberType", DeviceTypes.Extension);
+            paramArray[2] = new SqlParameter("@MemberType", DeviceTypes.VoiceExtension);
 
             // remove
             DataUtilities.ExecuteSprocNoReturn("proc_Config_Employee_RemoveMember", ref _objCNN, paramArray);
@@ -219,7 +219,7 @@ namespace jaltaRen.Configuration.Data
                 // build parameters
                 cmdObj.Parameters.Add("@FKEmployee", SqlDbType.UniqueIdentifier).Value = vintGroupID;
                 cmdObj.Parameters.Add("@Member", SqlDbType.UniqueIdentifier).Value = new Guid(vExtension);
-                cmdObj.Parameters.Add("@MemberType", SqlDbType.Int).Value = DeviceTypes.Extension;
+                cmdObj.Parameters.Add("@MemberType", SqlDbType.Int).Value = DeviceTypes.VoiceExtension;
 
                 // add new
                 try
@@ -284,7 +284,7 @@ namespace jaltaRen.Configuration.Data
                 // build parameters
                 cmdObj.Parameters.Add("@FKEmployee", SqlDbType.UniqueIdentifier).Value = vintGroupID;
                 cmdObj.Parameters.Add("@Member", SqlDbType.UniqueIdentifier).Value = new Guid(vExtension);
-                cmdObj.Parameters.Add("@MemberType", SqlDbType.Int).Value = DeviceTypes.Extension;
+                cmdObj.Parameters.Add("@MemberType", SqlDbType.Int).Value = DeviceTypes.VoiceExtension;
 
                 // remove
                 try

@@ -318,7 +318,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                     mEmployeeChatToolStripDrownDownButton.DropDownItems.Clear();
                     mEmployeeChatToolStripEx.Visible = false;
                     break;
-                case DeviceTypes.Extension:
+                case DeviceTypes.VoiceExtension:
                     mExtensionChatToolStripDropDownButton.DropDownItems.Clear();
                     mExtensionChatToolStripEx.Visible = false;
                     break;
@@ -362,7 +362,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                                     mEmployeeChatToolStripDrownDownButton.DropDownItems.Add(cm.Items[0]);
                                     mEmployeeChatToolStripEx.Visible = true;
                                     break;
-                                case DeviceTypes.Extension:
+                                case DeviceTypes.VoiceExtension:
                                     mExtensionChatToolStripDropDownButton.DropDownItems.Add(cm.Items[0]);
                                     mExtensionChatToolStripEx.Visible = true;
                                     break;
@@ -386,7 +386,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                     agentCallRecordingToolStripDropDownButton.DropDownItems.Clear();
                     agentCallRecordingToolStripEx.Visible = false;
                     break;
-                case DeviceTypes.Extension:
+                case DeviceTypes.VoiceExtension:
                     extensionCallRecordingToolStripDropDownButton.DropDownItems.Clear();
                     extensionCallRecordingToolStripEx.Visible = false;
                     break;
@@ -428,7 +428,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                                         agentCallRecordingToolStripDropDownButton.DropDownItems.Add(ddi.DropDownItems[0]);
                                         agentCallRecordingToolStripEx.Visible = true;
                                         break;
-                                    case DeviceTypes.Extension:
+                                    case DeviceTypes.VoiceExtension:
                                         extensionCallRecordingToolStripDropDownButton.DropDownItems.Add(ddi.DropDownItems[0]);
                                         extensionCallRecordingToolStripEx.Visible = true;
                                         break;

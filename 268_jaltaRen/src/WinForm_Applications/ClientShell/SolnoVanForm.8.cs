@@ -372,7 +372,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				case DeviceTypes.Employee:
 					dictionary.Add("employee", false);
 					break;
-				case DeviceTypes.Extension:
+				case DeviceTypes.VoiceExtension:
 					dictionary.Add("extension", false);
 					dictionary.Add("agent", false);
 					break;
@@ -402,7 +402,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 						case DeviceTypes.Employee:
 							dictionary["employee"] = true;
 							break;
-						case DeviceTypes.Extension:
+						case DeviceTypes.VoiceExtension:
 							ApplicationData applicationData = monitorBase.MonitorController.MonitorState.DeviceData;
 							// With an empty id there is no row to look up, so neither "agent" nor
 							// "extension" becomes true.
@@ -446,7 +446,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 						case DeviceTypes.Employee:
 							dictionary["monitor"] = true;
 							break;
-						case DeviceTypes.Extension:
+						case DeviceTypes.VoiceExtension:
 							dictionary["monitor"] = true;
 							break;
 						case DeviceTypes.Position:
@@ -686,7 +686,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 					employeeSoftPhoneToolStripDropDownButton.DropDownItems.Clear();
 					employeeSoftPhoneToolStripEx.Visible = false;
 					break;
-				case DeviceTypes.Extension:
+				case DeviceTypes.VoiceExtension:
 					extensionSoftPhoneToolStripDropDownButton.DropDownItems.Clear();
 					extensionSoftPhoneToolStripEx.Visible = false;
 					break;
@@ -731,7 +731,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 									employeeSoftPhoneToolStripDropDownButton.DropDownItems.Add(aContextMenu.Items[0]);
 									employeeSoftPhoneToolStripEx.Visible = true;
 									break;
-								case DeviceTypes.Extension:
+								case DeviceTypes.VoiceExtension:
 									extensionSoftPhoneToolStripDropDownButton.DropDownItems.Add(aContextMenu.Items[0]);
 									extensionSoftPhoneToolStripEx.Visible = true;
 									break;

@@ -266,7 +266,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                 else
                 {
                     targetDeviceId = extentionDeviceId;
-                    RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.Extension, targetDeviceId);
+                    RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.VoiceExtension, targetDeviceId);
                 }
 
                 string extNum = reporting;
@@ -286,14 +286,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                 {
                     this.extensionExtensionToolStripEx.Text = string.Format(Strings.ExtensionControl, extensionRow["Reporting"]);
                     this.BuildExtensionCommands(extensionRow, extNum, monitor);
-                    this.BuildSoftPhoneCommands(monitor, DeviceTypes.Extension, targetDeviceId, extNum, state);
+                    this.BuildSoftPhoneCommands(monitor, DeviceTypes.VoiceExtension, targetDeviceId, extNum, state);
 
                     // Call recording commands need an ACardMonitorBase. On any other monitor the
                     // recording strip is hidden so that stale buttons from an earlier selection do
                     // not show.
                     if (monitor is ACardMonitorBase)
                     {
-                        this.BuildCallRecordingCommands((ACardMonitorBase)monitor, DeviceTypes.Extension, targetDeviceId, extNum, state);
+                        this.BuildCallRecordingCommands((ACardMonitorBase)monitor, DeviceTypes.VoiceExtension, targetDeviceId, extNum, state);
                     }
                     else
                     {
@@ -347,14 +347,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                     extensionRow.GettblConfig_EmployeeExtensionMembersRows().FirstOrDefault(lExtensionEmployee => (lExtensionEmployee.FKExtension == extensionRow.Pkey));
                 if (employeeExtensionRow != null)
                 {
-                    this.BuildChatCommands(monitor, DeviceTypes.Extension, employeeExtensionRow.FKEmployee, extNum, state);
+                    this.BuildChatCommands(monitor, DeviceTypes.VoiceExtension, employeeExtensionRow.FKEmployee, extNum, state);
                 }
             }
             else
             {
                 // With no device selected, only monitor-wide commands make sense, so the extension
                 // tab is forced off.
-                RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.Extension, Guid.Empty);
+                RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.VoiceExtension, Guid.Empty);
                 RibbonDictionary["extension"] = false;
                 this.CreateExtensionMonitorRibbonTab(monitor, RibbonDictionary);
             }
@@ -379,7 +379,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             // catches that and removes the ribbon.
             if (monitor is Monitor_ExtensionStateByPosition)
             {
-                var extensions = DeviceControl.GetAllExtensionStatesForMonitor((Monitor_ExtensionStateByPosition)monitor, DeviceTypes.Extension);
+                var extensions = DeviceControl.GetAllExtensionStatesForMonitor((Monitor_ExtensionStateByPosition)monitor, DeviceTypes.VoiceExtension);
                 // Set and remove DND act on every extension row the monitor shows, not just the
                 // selected one.
                 setDndCommand = aDndCode =>
@@ -389,7 +389,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             }
             else
             {
-                var extensions = DeviceControl.GetAllExtensionNowRowsForMonitor((MonitorExtensionNow)monitor, DeviceTypes.Extension);
+                var extensions = DeviceControl.GetAllExtensionNowRowsForMonitor((MonitorExtensionNow)monitor, DeviceTypes.VoiceExtension);
                 setDndCommand = aDndCode =>
                        new GridExtensionSetDNDDeviceControlCommand(extensions,
                                                                       aDndCode.Pkey);
@@ -417,14 +417,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             {
                 if (monitor is Monitor_ExtensionStateByPosition)
                 {
-                    var extensions = DeviceControl.GetAllExtensionStatesForMonitor((Monitor_ExtensionStateByPosition)monitor, DeviceTypes.Extension);
+                    var extensions = DeviceControl.GetAllExtensionStatesForMonitor((Monitor_ExtensionStateByPosition)monitor, DeviceTypes.VoiceExtension);
 
                     this.CreateDndMenuItems(
                         aDndCode => new GridExtensionSetDNDDeviceControlCommand(extensions, aDndCode.Pkey), "extensionMonitor");
                 }
                 else
                 {
-                    var extensions = DeviceControl.GetAllExtensionNowRowsForMonitor((MonitorExtensionNow)monitor, DeviceTypes.Extension);
+                    var extensions = DeviceControl.GetAllExtensionNowRowsForMonitor((MonitorExtensionNow)monitor, DeviceTypes.VoiceExtension);
                     this.CreateDndMenuItems(
                         aDndCode => new GridExtensionSetDNDDeviceControlCommand(extensions, aDndCode.Pkey), "extensionMonitor");
                 }
@@ -447,7 +447,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             // The login list is cleared first so that items from the previously selected extension
             // are not kept.
             this.extensionExtensionLogInToolStripDropDownButton.DropDownItems.Clear();
-            foreach (Agent aAgent in DeviceConfigurationHelper.GetAllAssociatedAgentsForDevice(DeviceTypes.Extension, extensionRow.Pkey, false))
+            foreach (Agent aAgent in DeviceConfigurationHelper.GetAllAssociatedAgentsForDevice(DeviceTypes.VoiceExtension, extensionRow.Pkey, false))
             {
                 ToolStripMenuItem aAgentLoginItem = new ToolStripMenuItem()
                                                        {

@@ -336,7 +336,7 @@ namespace jaltaRen.WinForms.Monitors
 					return "tblConfig_Agent";
 				case DeviceTypes.Employee:
 					return "tblConfig_Employee";
-				case DeviceTypes.Extension:
+				case DeviceTypes.VoiceExtension:
 					return "tblConfig_Extension";
 				case DeviceTypes.Queue:
 					return "tblConfig_Queue";

@@ -333,11 +333,11 @@ namespace jaltaRen.WinForms.Monitors
 						}
 						else
 						{
-							contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.Extension, extensionRow.Pkey, extensionRow.Reporting, (Int16) extensionRow.EventState);
+							contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.VoiceExtension, extensionRow.Pkey, extensionRow.Reporting, (Int16) extensionRow.EventState);
 						}
 					}
 					else
-						contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.Extension, Guid.Empty, "", -1);
+						contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.VoiceExtension, Guid.Empty, "", -1);
 				}
 				else
 					// show the monitor menu
@@ -865,7 +865,7 @@ namespace jaltaRen.WinForms.Monitors
 									ContextFunctionalityProvider.GetInstance().FireDeviceDoubleClickEvent(this, DeviceTypes.Employee, empRows[0].FKEmployee, extensionRow.Reporting, e.Button);
 									break;
 								}
-								ContextFunctionalityProvider.GetInstance().FireDeviceDoubleClickEvent(this, DeviceTypes.Extension, extensionRow.Pkey, extensionRow.Reporting, e.Button);
+								ContextFunctionalityProvider.GetInstance().FireDeviceDoubleClickEvent(this, DeviceTypes.VoiceExtension, extensionRow.Pkey, extensionRow.Reporting, e.Button);
 
 
 								break;

@@ -185,7 +185,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             get
             {
-                return DeviceTypes.Extension;
+                return DeviceTypes.VoiceExtension;
             }
         }
 

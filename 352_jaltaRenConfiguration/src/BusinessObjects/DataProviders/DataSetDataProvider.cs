@@ -671,7 +671,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
                                                                                                                       a.qagm.IsNull( "FKAgentGroup" ) ? 
                                                                                                                         a.qagm.GetFieldOrDefault< Guid >( "FKExtension" ) :
                                                                                                                         a.qagm.GetFieldOrDefault< Guid >( "FKAgentGroup" ), 
-                                                                                                                      a.qagm.IsNull( "FKAgentGroup" ) ?  DeviceTypes.DN : DeviceTypes.ACD, 
+                                                                                                                      a.qagm.IsNull( "FKAgentGroup" ) ?  DeviceTypes.VoiceExtension : DeviceTypes.AgentGroup, 
                                                                                                                       null,
                                                                                                                       a.queue.Field< Guid >( "FKNode" ),
                                                                                                                       a.queue.IsNull( "Reporting" ) ? String.Empty :

@@ -87,7 +87,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             // Runs once per type. It sets the table and device type, then copies the name and id
             // field mappings into the shared entity properties.
             SetTableName("tblConfig_Agent"); 
-            mDeviceType = DeviceTypes.VoiceAgent; 
+            mDeviceType = DeviceTypes.Agent; 
             Properties.Initialize(); 
         }
 
@@ -551,7 +551,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         /// </summary>
         public override DeviceTypes DeviceType
         {
-            get { return DeviceTypes.VoiceAgent; }
+            get { return DeviceTypes.Agent; }
         }
 
         /// <summary>

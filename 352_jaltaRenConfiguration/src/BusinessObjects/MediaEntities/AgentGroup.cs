@@ -214,7 +214,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         static AgentGroup()
         {
             SetTableName("tblConfig_AgentGroup");
-            mDeviceType = DeviceTypes.Group;
+            mDeviceType = DeviceTypes.AgentGroup;
             Properties.Initialize();
         }
 
@@ -455,7 +455,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
         public override DeviceTypes DeviceType
         {
-            get { return DeviceTypes.Group; }
+            get { return DeviceTypes.AgentGroup; }
         }
 
         public override MediaEntityID MediaEntityID()

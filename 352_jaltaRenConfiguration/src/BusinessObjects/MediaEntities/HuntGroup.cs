@@ -312,7 +312,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             // The table name and device type must be set before any hunt group is loaded or saved,
             // which is why they are set in the static constructor.
             SetTableName("tblConfig_HuntGroup");
-            mDeviceType = DeviceTypes.VirtualHuntGroup;
+            mDeviceType = DeviceTypes.HuntGroup;
 
             Properties.Initialize();
             var lConverter = PropertyConverter.GetInstance();
@@ -520,7 +520,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         /// </summary>
         public override DeviceTypes DeviceType
         {
-            get { return DeviceTypes.VirtualHuntGroup; }
+            get { return DeviceTypes.HuntGroup; }
         }
 
         #endregion

@@ -1799,7 +1799,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 				mDbWrapper.AddParamWithValue(aCommand, QueueMember.Properties.ID, aMember.ID);
 				mDbWrapper.AddParamWithValue(aCommand, QueueMember.Properties.QueueRefId, ID);
 				mDbWrapper.AddParamWithValue(aCommand, "@FKAgentGroup", aMember.MemberType == DeviceTypes.AgentGroup ? (object)aMember.MemberRefId : DBNull.Value);
-				mDbWrapper.AddParamWithValue(aCommand, "@FKExtension", aMember.MemberType == DeviceTypes.Extension ? (object)aMember.MemberRefId : DBNull.Value);
+				mDbWrapper.AddParamWithValue(aCommand, "@FKExtension", aMember.MemberType == DeviceTypes.VoiceExtension ? (object)aMember.MemberRefId : DBNull.Value);
 				mDbWrapper.AddParamWithValue(aCommand, QueueMember.Properties.AnswerByPosition, aMember.AnswerByPosition);
 				mDbWrapper.AddParamWithValue(aCommand, QueueMember.Properties.OverflowTimerSeconds, aMember.OverflowTimerSeconds);
 				mDbWrapper.AddParamWithValue(aCommand, QueueMember.Properties.PredictiveOverflowAverageCallSeconds, aMember.PredictiveOverflowAverageCallSeconds);

@@ -30,7 +30,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         private int mPredictiveOverflowAverageCallSeconds;
         private Guid mQueueRefId, mMemberRefId;
         private int mAnswerByPosition = int.MaxValue;
-        private DeviceTypes mMemberType = DeviceTypes.Extension;
+        private DeviceTypes mMemberType = DeviceTypes.VoiceExtension;
 
         #endregion
 
@@ -431,7 +431,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
             public static PropertyInfo<String> QueueName = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("QueueName", "QueueName", String.Empty, RelationshipTypes.PrivateField) { FieldName = "QueueName", FieldType = typeof(String) });
 
-            public static PropertyInfo<DeviceTypes> MemberType = RegisterProperty<DeviceTypes>(typeof(QueueMember), new PropertyInfo<DeviceTypes>("MemberType", "MemberType", DeviceTypes.Extension, RelationshipTypes.PrivateField) { FieldName = "MemberType", FieldType = typeof(Int32) });
+            public static PropertyInfo<DeviceTypes> MemberType = RegisterProperty<DeviceTypes>(typeof(QueueMember), new PropertyInfo<DeviceTypes>("MemberType", "MemberType", DeviceTypes.VoiceExtension, RelationshipTypes.PrivateField) { FieldName = "MemberType", FieldType = typeof(Int32) });
 
             public static PropertyInfo<String> QueueReporting = RegisterProperty<String>(typeof(QueueMember), new PropertyInfo<String>("QueueReporting", "QueueReporting", String.Empty, RelationshipTypes.PrivateField) { FieldName = "QueueReporting", FieldType = typeof(String) });
 

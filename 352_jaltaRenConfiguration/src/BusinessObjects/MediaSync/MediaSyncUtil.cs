@@ -320,7 +320,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 
 		public static bool HasUniqueDialableNumber(IDbConnection aConnection, IDbWrapper aWrapper, IMediaEntity aEntity, out DeviceTypes deviceType)
 		{
-			deviceType = DeviceTypes.InvalidDevice;
+			deviceType = DeviceTypes.NoDevice;
 			using (IDbCommand lCommand = aWrapper.CommandFrom(aConnection))
 			{
 				MediaEntityID lMediaEntityID = aEntity.MediaEntityID();
@@ -579,7 +579,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 						{
 							// Only trunks, extensions and voice queues are checked against other
 							// devices on that shared gateway.
-							if (anEntity.DeviceType == DeviceTypes.Trunk || anEntity.DeviceType == DeviceTypes.Extension || anEntity.DeviceType == DeviceTypes.VoiceQueue)
+							if (anEntity.DeviceType == DeviceTypes.Trunk || anEntity.DeviceType == DeviceTypes.VoiceExtension || anEntity.DeviceType == DeviceTypes.Queue)
 							{
 								if (!CheckAllowedDuplicateDialables(anEntity, lReader))
 								{
@@ -622,12 +622,12 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 			{
 				if ((aMediaEntity is QueueBase && lRecordDeviceType == DeviceTypes.IPARSStation) ||
 					(aMediaEntity is AgentGroup && lRecordDeviceType == DeviceTypes.Trunk) ||
-					(aMediaEntity is Agent && lRecordDeviceType == DeviceTypes.Extension) ||
+					(aMediaEntity is Agent && lRecordDeviceType == DeviceTypes.VoiceExtension) ||
 					(aMediaEntity is Extension && lRecordDeviceType == DeviceTypes.AnnouncementAgent) ||
-					(aMediaEntity is AgentGroup && lRecordDeviceType == DeviceTypes.VoiceQueue) ||
+					(aMediaEntity is AgentGroup && lRecordDeviceType == DeviceTypes.Queue) ||
 					(aMediaEntity is Trunk && lRecordDeviceType == DeviceTypes.IPARSStation) ||
 					(aMediaEntity is Extension && lRecordDeviceType == DeviceTypes.IPARSStation) ||
-					(aMediaEntity is AgentGroup && lRecordDeviceType == DeviceTypes.Extension))
+					(aMediaEntity is AgentGroup && lRecordDeviceType == DeviceTypes.VoiceExtension))
 					return true;		
 			}
 			
@@ -638,7 +638,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 			}
 
 			// An agent may reuse an extension's number only when that agent is hot desking.
-			if (aMediaEntity is Agent && lRecordDeviceType == DeviceTypes.Extension) return ((Agent)aMediaEntity).IsHotDesking;
+			if (aMediaEntity is Agent && lRecordDeviceType == DeviceTypes.VoiceExtension) return ((Agent)aMediaEntity).IsHotDesking;
 
 			// The record itself decides, through its AllowsDuplicates column, whether an extension
 			// may share the announcement agent's number.

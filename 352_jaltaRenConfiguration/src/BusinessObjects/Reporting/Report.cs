@@ -795,7 +795,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                                 DeviceReporting = accountCode != null ? DeviceReporting + "," + accountCode.Reporting : DeviceReporting + reporting;
                                 DeviceName = accountCode != null ? DeviceName + "," + accountCode.Name : DeviceName + "," + Name;
                                 break;
-                            case DeviceTypes.AccountCodeGroup:
+                            case DeviceTypes.AccountCodeGroups:
                                 var accountCodeGroup = EntityMembership<AccountCodeGroup, AccountCode, AccountCodeCollection>.GetByID(guidId);
                                 DeviceReporting = accountCodeGroup != null ? DeviceReporting + "," + accountCodeGroup.Reporting : DeviceReporting + reporting;
                                 DeviceName = accountCodeGroup != null ? DeviceName + "," + accountCodeGroup.Name : DeviceName + "," + Name;
@@ -817,7 +817,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                                 // the display-parsed server.
                                 DeviceMediaServerName = MediaServerName = string.Empty;
                                 break;
-                            case DeviceTypes.AttConfigDivision:
+                            case DeviceTypes.Division:
                                 var employeeDivision = EntityMembership<EmployeeDivision, EmployeeGroup, EmployeeGroupCollection>.GetByID(guidId);
                                 DeviceReporting = employeeDivision != null ? DeviceReporting + "," + employeeDivision.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = employeeDivision != null ? DeviceName + "," + employeeDivision.Name : DeviceName + "," + Name;
@@ -872,7 +872,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                                 DeviceReporting = phoneGroup != null ? DeviceReporting + "," + phoneGroup.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = phoneGroup != null ? DeviceName + "," + phoneGroup.Name : DeviceName + "," + Name;
                                 break;
-                            case DeviceTypes.QueueName:
+                            case DeviceTypes.Queue:
                                 var queueName = EntityMembership<QueueBase, QueueMember, QueueMemberCollection>.GetByID(guidId);
                                 DeviceReporting = queueName != null ? queueName.Reporting : reporting;
                                 DeviceName = queueName != null ? queueName.Name : Name;
@@ -885,11 +885,11 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                                 break;
                             // Schedules and sites have no reporting value, so DeviceReporting is
                             // left as it was.
-                            case DeviceTypes.Schedule:
+                            case DeviceTypes.Schedule6120:
                                 var schedule = EntityMembership<CCS.Schedule, Employee, EmployeeCollection>.GetByID(guidId);
                                 DeviceName = schedule != null ? DeviceName + "," + schedule.Name : DeviceName + "," + Name;
                                 break;
-                            case DeviceTypes.Sites:
+                            case DeviceTypes.Site:
                                 var site = Entity<Sites>.GetByID(guidId);
                                 DeviceName = site != null ? DeviceName + "," + site.Name : DeviceName + "," + Name;
                                 break;
@@ -903,7 +903,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                                 DeviceReporting = subGroup != null ? DeviceReporting + "," + subGroup.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = subGroup != null ? DeviceName + "," + subGroup.Name : DeviceName + "," + Name;
                                 break;
-                            case DeviceTypes.Supervise:
+                            case DeviceTypes.Supervisor:
                                 var superviseEmployee = Entity<Employee>.GetByID(guidId);
                                 DeviceReporting = superviseEmployee != null ? DeviceReporting + "," + superviseEmployee.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = superviseEmployee != null ? DeviceName + "," + superviseEmployee.Name : DeviceName + "," + Name;
@@ -936,13 +936,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                                 DeviceName = trunkGroup != null ? DeviceName + "," + trunkGroup.Name : DeviceName + "," + Name;
                                 DeviceMediaServerName = trunkGroup != null ? trunkGroup.MediaServerName : MediaServerName;
                                 break;
-                            case DeviceTypes.Extension:
+                            case DeviceTypes.VoiceExtension:
                                 var extension = Entity<Extension>.GetByID(guidId);
                                 DeviceReporting = extension != null ? DeviceReporting + "," + extension.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = extension != null ? DeviceName + "," + extension.Name : DeviceName + "," + Name;
                                 DeviceMediaServerName = extension != null ? extension.MediaServerName : MediaServerName;
                                 break;
-                            case DeviceTypes.ExtensionGroup:
+                            case DeviceTypes.VoiceExtensionGroup:
                                 var extensionGrp = EntityMembership<ExtensionGroup, Extension, ExtensionCollection>.GetByID(guidId);
                                 DeviceReporting = extensionGrp != null ? DeviceReporting + "," + extensionGrp.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = extensionGrp != null ? DeviceName + "," + extensionGrp.Name : DeviceName + "," + Name;                                

@@ -332,7 +332,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				throw new InvalidOperationException(string.Format("Could not parse an eQueueStatType from text '{0}'", variableName.ToUpper()));
 
 			// Other device types skip the lookup and return an empty string.
-			if ((deviceType == DeviceTypes.SuperGroup) || (deviceType == DeviceTypes.Queue) || (deviceType == DeviceTypes.ACD))
+			if ((deviceType == DeviceTypes.SuperGroup) || (deviceType == DeviceTypes.Queue) || (deviceType == DeviceTypes.AgentGroup))
 			{
 				var stopWatch = new Stopwatch();
 				stopWatch.Start();
@@ -409,7 +409,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					return queueGroup;
 				}
 			}
-			else if (deviceType == DeviceTypes.ACD)
+			else if (deviceType == DeviceTypes.AgentGroup)
 			{
 				IEntity queueEntity = (IEntity)provider.EntityCache.GetDevice<QueueBase>(entity => (entity.Dialable == fuzzyQueue)) ?? provider.EntityCache.GetDevice<QueueGroup>(entity => (entity.Reporting == fuzzyQueue));
 

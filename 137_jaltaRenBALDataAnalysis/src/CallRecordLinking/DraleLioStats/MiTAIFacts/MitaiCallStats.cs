@@ -2672,7 +2672,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 if (callerFacts != null && !ElderixCreditingHelper.IsIVRPort(DeviceMgr, callerFacts.NodeID, callerFacts.DeviceID))
                 {
                     TransferInFrom = callerFacts.DeviceID;
-                    TransferInFromType = DeviceTypes.Extension;
+                    TransferInFromType = DeviceTypes.VoiceExtension;
                     TransferInComplete = 0;
                 }
             }

@@ -71,7 +71,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override DeviceTypes DisplayedDeviceType
         {
-            get { return DeviceTypes.Extension; }
+            get { return DeviceTypes.VoiceExtension; }
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         }
         public override DeviceTypes DeviceType
         {
-            get { return DeviceTypes.Extension; }
+            get { return DeviceTypes.VoiceExtension; }
         }
         /// <summary>
         /// The base class maps this value to ExtensionGroupCollection when it builds the group
@@ -48,7 +48,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         /// </summary>
         public override DeviceTypes GroupType
         {
-            get { return DeviceTypes.ExtensionGroup; }
+            get { return DeviceTypes.VoiceExtensionGroup; }
         }
         #endregion Public Overrides
     }

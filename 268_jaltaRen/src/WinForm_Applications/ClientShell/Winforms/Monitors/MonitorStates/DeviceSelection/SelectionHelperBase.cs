@@ -153,8 +153,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
                                                              {
                                                                  {DeviceTypes.Agent, typeof (AgentCollection)},
                                                                  {DeviceTypes.AgentGroup, typeof (AgentGroupCollection)},
-                                                                 {DeviceTypes.Extension, typeof (ExtensionCollection)},
-                                                                 {DeviceTypes.ExtensionGroup, typeof (ExtensionGroupCollection)},
+                                                                 {DeviceTypes.VoiceExtension, typeof (ExtensionCollection)},
+                                                                 {DeviceTypes.VoiceExtensionGroup, typeof (ExtensionGroupCollection)},
                                                                  {DeviceTypes.Employee, typeof (EmployeeCollection)},
                                                                  {DeviceTypes.EmployeeGroup, typeof (EmployeeGroupCollection)},
                                                                  {DeviceTypes.Queue, typeof (QueueCollection)},

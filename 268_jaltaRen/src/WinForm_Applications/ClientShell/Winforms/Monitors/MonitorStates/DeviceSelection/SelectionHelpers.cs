@@ -72,7 +72,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         /// </summary>
         public override DeviceTypes DeviceType
         {
-            get { return DeviceTypes.Extension; }
+            get { return DeviceTypes.VoiceExtension; }
         }
 
         public override DeviceTypes GroupType
@@ -123,7 +123,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override DeviceTypes GroupType
         {
-            get { return DeviceTypes.Schedule; }
+            get { return DeviceTypes.Schedule6120; }
         }
     }
 
