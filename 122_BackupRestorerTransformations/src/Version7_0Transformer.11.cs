@@ -303,8 +303,8 @@ namespace BackupRestorer.Transformations
                                     Variable = cUpiqPositionVariable,
                                     Operator = jaltaRen.Common.eOperator.GreaterThanOrEqualTo,
                                     ValueToEvaluate = p.Item1.ToString(),
-                                    DecisionType = jaltaRen.Common.CombinationOperator.None,
-                                    GroupingData = jaltaRen.Common.CombinationOperator.None,
+                                    DecisionType = jaltaRen.Common.CombinationOperator.And,
+                                    GroupingData = jaltaRen.Common.CombinationOperator.And,
                                     SequenceNumber = 0
                                 };
                                 var maxPositionalCondition = new VariableCompareCondition()
@@ -312,8 +312,8 @@ namespace BackupRestorer.Transformations
                                     Variable = cUpiqPositionVariable,
                                     Operator = jaltaRen.Common.eOperator.LessThanOrEqualTo,
                                     ValueToEvaluate = p.Item2.ToString(),
-                                    DecisionType = jaltaRen.Common.CombinationOperator.None,
-                                    GroupingData = jaltaRen.Common.CombinationOperator.None,
+                                    DecisionType = jaltaRen.Common.CombinationOperator.And,
+                                    GroupingData = jaltaRen.Common.CombinationOperator.And,
                                     SequenceNumber = 1
                                 };
 

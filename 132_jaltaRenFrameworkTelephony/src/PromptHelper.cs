@@ -18,13 +18,13 @@ namespace jaltaRen.Framework.Telephony
             LoggerUtil.LogComment(MethodBase.GetCurrentMethod(), eLogType.DBUG, string.Format("PromptGroup Conversion: StatType[{0}], Val[{1}], Language[{2}]", queueStatType.ToString(), statsValue, promptsLanguage));
             switch (queueStatType)
             {
-                case eQueueStatType.LONGESTWAITING:
-                case eQueueStatType.EXPECTEDWAITTIME:
+                case eQueueStatType.LONGEST_WAIT_TIME:
+                case eQueueStatType.EXPECTED_WAIT_TIME:
                     {
                         returnPromptList = textToSpeechProvider.FormatTime(statsValue, promptsLanguage);
                         break;
                     }
-                case eQueueStatType.CALLSWAITING:
+                case eQueueStatType.NUMBER_CALLS_WAITING:
                     {
                         // Numbers are spoken with the male grammatical form.
                         returnPromptList = textToSpeechProvider.FormatNumber(statsValue, promptsLanguage, ePFGender.Male);

@@ -17,7 +17,7 @@ namespace jaltaRen.Framework.Telephony
         /// <summary>
         /// The constructor always overwrites this default.
         /// </summary>
-        private eQueueStatType m_queueStatsType = eQueueStatType.CALLLOAD;
+        private eQueueStatType m_queueStatsType = eQueueStatType.CALL_LOAD;
         #endregion
         #region Properties
         public eQueueStatType QueueStatsType

@@ -343,13 +343,13 @@ namespace jaltaRen.Framework.Telephony
             {
                 switch (statType)
                 {
-                    case eQueueStatType.LONGESTWAITING:
+                    case eQueueStatType.LONGEST_WAIT_TIME:
                         retVal = this.LongestWaiting;
                         break;
-                    case eQueueStatType.CALLSWAITING:
+                    case eQueueStatType.NUMBER_CALLS_WAITING:
                         retVal = this.CallsWaiting;
                         break;
-                    case eQueueStatType.EXPECTEDWAITTIME:
+                    case eQueueStatType.EXPECTED_WAIT_TIME:
                         {
                             // A negative position asks for the whole-queue estimate. A position of
                             // 0 or more asks for the estimate for that caller.
@@ -363,13 +363,13 @@ namespace jaltaRen.Framework.Telephony
                             }
                             break;
                         }
-                    case eQueueStatType.AGENTSAVAILABLE:
+                    case eQueueStatType.AGENTS_AVAILABLE:
                         retVal = this.AgentsAvailable;
                         break;
-                    case eQueueStatType.AGENTSIDLE:
+                    case eQueueStatType.AGENTS_IDLE:
                         retVal = this.AgentsIdle;
                         break;
-                    case eQueueStatType.CALLLOAD:
+                    case eQueueStatType.CALL_LOAD:
                         retVal = this.CallLoad;
                         break;
                 }

@@ -88,7 +88,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 Logger.Log(this, Level.DEBUG, "The 2 parties that will be connected once answered will be callingLeg[{0}] calledLeg [{1}]", callingLeg.VoiceConversationSession.CallId, calledLeg.VoiceConversationSession.CallId);
 
-                var TransferState = TransferringState.NONE;
+                var TransferState = TransferringState.Unknown;
                 var LegNumber = string.Empty;
                 var LegName = string.Empty;
                 var IsTransferring = false;

@@ -653,7 +653,6 @@ namespace jaltaRen.Lookup
         NotEqual,
         Between,
         In,
-        greaterlessthan = Between
     }
 
     public enum FlexibleReportPeriodIntervals

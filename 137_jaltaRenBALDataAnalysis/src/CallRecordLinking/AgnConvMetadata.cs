@@ -68,7 +68,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 					//If the transfer was rejected then make sure to reset state so next transfer can take place.
 					if (evt.PrimaryDevice != null && TransferInitiators.ContainsKey(evt.PrimaryDevice.ID))
 					{
-						UpdateTransferInitiators(evt.PrimaryDevice.ID, TransferringState.None, false);
+						UpdateTransferInitiators(evt.PrimaryDevice.ID, TransferringState.Unknown, false);
 					}
 				}
 

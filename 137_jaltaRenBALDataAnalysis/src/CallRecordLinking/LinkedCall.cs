@@ -165,7 +165,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						// transferring and records it holding the waiting device.
 						if (callOriginatedEvent.EventCause == CallOriginatedCause.AutoOutcall)
 						{
-							this.UpdateTransferInitiators(baseEvent.DN, TransferringState.None, false);
+							this.UpdateTransferInitiators(baseEvent.DN, TransferringState.Unknown, false);
 							this.UpdateCallInfoParticipants(((CallEvent)callOriginatedEvent).OtherDevice.Dn, false);
 						}
 						else if (callOriginatedEvent.EventCause == CallOriginatedCause.Consultation)
@@ -325,7 +325,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 							// ControllerDevice is dereferenced without a check. A conference
 							// establish without one throws, and the catch logs it after the caller
 							// fields above were already written.
-							this.UpdateTransferInitiators(callEstablishedEvent.ControllerDevice.Dn, TransferringState.None, false);
+							this.UpdateTransferInitiators(callEstablishedEvent.ControllerDevice.Dn, TransferringState.Unknown, false);
 							this.UpdateHoldInitiatorHeldDevice(callEstablishedEvent.ControllerDevice.Dn, "", false);
 							this.UpdateCallInfoParticipants(callEstablishedEvent.ControllerDevice.Dn, false);
 						}
@@ -352,7 +352,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						{
 							Logger.Log(this, Level.Warn, "CallID: [{0}] missing DroppedDevice DN", new object[] { deviceDroppedEvent.GlobalCallId.GlobalCallId });
 						}
-						this.UpdateTransferInitiators(baseEvent.DN, TransferringState.None, false);
+						this.UpdateTransferInitiators(baseEvent.DN, TransferringState.Unknown, false);
 						// On a drop, the device this DN was holding is also removed from the
 						// participants, except when the drop completes a conference, since the
 						// held party then stays in the call.
@@ -366,7 +366,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						{
 							this.UpdateHoldInitiatorHeldDevice(baseEvent.DN, string.Empty, false);
 							this.UpdateCallInfo(LinkedCall.c_InviteInitiator, string.Empty, true, false);
-							this.UpdateTransferInitiators(baseEvent.DN, TransferringState.None, false);
+							this.UpdateTransferInitiators(baseEvent.DN, TransferringState.Unknown, false);
 						}
 						// The drop is pushed to every remaining participant's agent inbox so their
 						// displayed call info refreshes.
@@ -426,7 +426,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						// transfer and hold state.
 						if (callTransferredEvent.EventCause == CallTransferredCause.BlindTransfer && (callTransferredEvent.EventState == EventState.Idle || callTransferredEvent.EventState == EventState.Alerting))
 						{
-							this.UpdateTransferInitiators(callTransferredEvent.DN, TransferringState.None, false);
+							this.UpdateTransferInitiators(callTransferredEvent.DN, TransferringState.Unknown, false);
 							this.UpdateHoldInitiatorHeldDevice(callTransferredEvent.DN, string.Empty, false);
 							string agentAndAnsweringQueue2 = ConvMetadata.GetAgentAndAnsweringQueue(this);
 							this.UpdateCallInfo(LinkedCall.c_AgentAndQueue, agentAndAnsweringQueue2, true, false);
@@ -479,7 +479,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 							}
 							if (flag)
 							{
-								this.UpdateTransferInitiators(baseEvent.DN, TransferringState.None, false);
+								this.UpdateTransferInitiators(baseEvent.DN, TransferringState.Unknown, false);
 							}
 						}
 						this.UpdateCallInfo(LinkedCall.c_PathRedirectedTo, string.Empty, true, false);
@@ -503,7 +503,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						{
 							if (retrieved.EventCause == CallRetrievedCause.Reconnect)
 							{
-								this.UpdateTransferInitiators(retrieved.DN, TransferringState.None, false);
+								this.UpdateTransferInitiators(retrieved.DN, TransferringState.Unknown, false);
 							}
 							// A retrieve on the original call with no transfer pending ends the
 							// hold. A reconnect ends it only when this DN is recorded as a hold
@@ -545,7 +545,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						RingGroup ringGroup = this.MyDeviceMgr.GetQueueByDialable(voiceMediaServer.Cluster, groupCallDisconnectedEvent.DN) as RingGroup;
 						if (ringGroup != null && this.MyDeviceMgr.IsRingGroup(DeviceTypes.RingGroup, ringGroup.PKey) && ringGroup.QueueNow.DevicesPresent.Count > 1)
 						{
-							this.UpdateTransferInitiators(baseEvent.DN, TransferringState.None, false);
+							this.UpdateTransferInitiators(baseEvent.DN, TransferringState.Unknown, false);
 						}
 						break;
 					}

@@ -172,7 +172,7 @@ namespace Elderix.Routing.Common.MediaProviders
             // stops playback and clears transferring properties needs to know whether a transfer
             // was actually in progress.
             var transferringState = mediaRecord.GetVariableData<TransferringState>("TransferringState");
-            mediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.None);
+            mediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.Unknown);
             var transferringParties = GetTagValue(mediaRecord, "TransferringParties");
             // Other transfer parties are cleared only when the conversation ending is the customer
             // leg recorded on this conversation. The tags on the remaining parties would otherwise
@@ -192,7 +192,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         var partyConversation = mConversationMgr.GetConversation(conversationId);
                         if (partyConversation != null)
                         {
-                            partyConversation.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.None);
+                            partyConversation.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.Unknown);
                             RemoveTag(partyConversation.MediaRecord, FSUtils.SupervisedTransferCustomerLeg);
                             RemoveTag(partyConversation.MediaRecord, FSUtils.SupervisedTransferAgentLeg);
                         }
@@ -215,7 +215,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         // In scenario of transfering the call to agent, we need to add the ActiveCallLeg tag once the other party releases the transfer destination call.
                         // In this scenario, the other party which is released will be the call path towards the agent or transfer device.
                         AddTag(initialConversation.MediaRecord, ActiveCallLeg, initialConversation.VoiceConversationSession.OtherPartyCallId);
-                        initialConversation.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.None);
+                        initialConversation.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.Unknown);
                     }
                 }
                 var otherConversation = mConversationMgr.GetConversation(conversation.VoiceConversationSession.OtherPartyCallId);
@@ -224,9 +224,9 @@ namespace Elderix.Routing.Common.MediaProviders
                     // Only an other party that is still marked as transferring is reset. Its
                     // playback is stopped only if the call has not reached NetworkReached or
                     // PendingAgentRelease.
-                    if (otherConversation.MediaRecord.GetVariableData<TransferringState>("TransferringState") != TransferringState.None)
+                    if (otherConversation.MediaRecord.GetVariableData<TransferringState>("TransferringState") != TransferringState.Unknown)
                     {
-                        otherConversation.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.None);
+                        otherConversation.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, TransferringState.Unknown);
                         FreeswitchAudioVideoCallSession otherFSSession = (otherConversation.VoiceConversationSession as FreeswitchAudioVideoCallSession);
                         if (otherFSSession != null)
                         {
@@ -242,7 +242,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         }
                     }
                 }
-                if (transferringState != TransferringState.None)
+                if (transferringState != TransferringState.Unknown)
                 {
                     FreeswitchAudioVideoCallSession convFSSession = (conversation.VoiceConversationSession as FreeswitchAudioVideoCallSession);
                     if (convFSSession != null)

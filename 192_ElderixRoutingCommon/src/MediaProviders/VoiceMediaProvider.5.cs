@@ -139,7 +139,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
                             // Completing a transfer hangs up the other party's leg, not the
                             // agent's own leg.
-                            if (message.Reason == WorkItemCompletedReason.CompleteTransfer)
+                            if (message.Reason == WorkItemCompletedReason.CompletedTransfer)
                             {
 
                                 var otherCall = mConversationMgr.GetConversation(conversation.VoiceConversationSession.OtherPartyCallId, false);
@@ -306,7 +306,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         // gone, the caller counts as having abandoned.
                                         if (conversation.VoiceConversationSession.Tags.ContainsKey(FSUtils.SupervisedTransferAgentLeg) && !conversation.VoiceConversationSession.CallLegExists(conversation.VoiceConversationSession.Tags[FSUtils.SupervisedTransferAgentLeg]))
                                         {
-                                            PublishWorkItemCompleted(conversationId, message.AgentID, WorkItemCompletedReason.AbandonedByCaller);
+                                            PublishWorkItemCompleted(conversationId, message.AgentID, WorkItemCompletedReason.Abandoned);
                                         }
 
                                     }
@@ -377,7 +377,7 @@ namespace Elderix.Routing.Common.MediaProviders
                             // Reached both for conference members and when the agent leg id
                             // differs from the conversation id, and it publishes AbandonedByCaller
                             // in both cases.
-                            PublishWorkItemCompleted(conversationId, message.AgentID, WorkItemCompletedReason.AbandonedByCaller);
+                            PublishWorkItemCompleted(conversationId, message.AgentID, WorkItemCompletedReason.Abandoned);
                         }
                     }
 
@@ -389,7 +389,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         await HangUpCallAndClearItemIfNeccessary(conversation, message.AgentID, message.MediaSpecificInfo);
                     }
                 }
-                else if (message.Reason != WorkItemCompletedReason.AbandonedByCaller && message.Publisher != mProcessName)
+                else if (message.Reason != WorkItemCompletedReason.Abandoned && message.Publisher != mProcessName)
                 {
                     this.ConversationLog(Level.Info, conversationId, "Could not find conversation: [{0}].  Cannot set to [{1}].", conversationId, message.Reason);
 

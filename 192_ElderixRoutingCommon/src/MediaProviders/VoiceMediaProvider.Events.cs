@@ -319,7 +319,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         if (!session.VoiceConversationSession.IsInConference)
                                         {
                                             // CCMS--14113 & 14095 #CCMS-22200 - Check if there is a need to hang up the other leg.
-                                            if (session.VoiceConversationSession.IsParked == true || (session.VoiceConversationSession.Tags.ContainsKey(FSUtils.ConnectingFromDN) && transferringState != TransferringState.NONE))
+                                            if (session.VoiceConversationSession.IsParked == true || (session.VoiceConversationSession.Tags.ContainsKey(FSUtils.ConnectingFromDN) && transferringState != TransferringState.Unknown))
                                             {
                                                 // This starts true. It is set false only when an
                                                 // agent released and the other leg is parked,
@@ -585,7 +585,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                                 session.VoiceConversationSession.CallId, session.VoiceConversationSession.Cause.ToString(), agentLegConvo != null ? agentLegConvo.VoiceConversationSession.CallId : "n/a", agentLegConvo != null ? agentLegConvo.VoiceConversationSession.Cause.ToString() : "n/a");
 
                                         // #CCMS-36047, #CCMS-36392
-                                        if (!agentLegHungUp && !supportAgentAnswered && transferringState != TransferringState.NONE)
+                                        if (!agentLegHungUp && !supportAgentAnswered && transferringState != TransferringState.Unknown)
                                         {
                                             // The pending transfer is completed only from the
                                             // supervised-transfer target leg. It is skipped when
@@ -785,7 +785,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                                         {
                                                             // The agent conversation is completed as Cleared
                                                             // with no releasing device.
-                                                            PublishWorkItemCompleted(otherCallSessionConv, null, WorkItemCompletedReason.Cleared);
+                                                            PublishWorkItemCompleted(otherCallSessionConv, null, WorkItemCompletedReason.CallCleared);
                                                         }
                                                     }
                                                     // This ends the connected-state case. Workflow
@@ -1019,7 +1019,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                             session.AgentId,  // Supervisor Agent Id
                                             session.AgentId,  // Target Agent with no transfer active
                                             DateTime.Now,     // Transfer ended now
-                                            TransferringState.TRANSFERRING));                                        
+                                            TransferringState.TransferInitiated));                                        
                                     }
                                     // #CCMS-16136 // #CCMS-20882. 
                                     if (args.EventType == EventType.CONNECTED)

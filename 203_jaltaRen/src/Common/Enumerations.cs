@@ -63,13 +63,6 @@ namespace jaltaRen.Common
     {
         And = 0,
         Or = 1,
-        // Other names the callers use: None leaves the conditions joined by And (neither virtual
-        // nor unified); OrWith and AndAlso add another accepted value to a grouped list.
-        AND = And,
-        OR = Or,
-        None = And,
-        OrWith = Or,
-        AndAlso = Or
     }
 
     public enum eQueueStatType : int
@@ -91,9 +84,6 @@ namespace jaltaRen.Common
         LAST_QUEUE_UPDATE_RECEIVED = 11,
         PATH_UNAVAILABLE = 12,
 
-        // The names the telephony framework's queue statistics use for the same kinds.
-        AGENTSAVAILABLE = AGENTS_AVAILABLE, AGENTSIDLE = AGENTS_IDLE, CALLLOAD = CALL_LOAD,
-        LONGESTWAITING = LONGEST_WAIT_TIME, CALLSWAITING = NUMBER_CALLS_WAITING, EXPECTEDWAITTIME = EXPECTED_WAIT_TIME,
         // the statistic the callback abandon queue condition tests
         MTOT = 13,
         // the statistic a prompt queue member reads by default

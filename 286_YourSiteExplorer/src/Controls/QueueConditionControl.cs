@@ -292,10 +292,10 @@ namespace YourSiteExplorer.Controls
                 "DecisionTypeLookup",
                 new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                                           4,
-                                          new List<Enum>() { CombinationOperator.AND, CombinationOperator.OR },
+                                          new List<Enum>() { CombinationOperator.And, CombinationOperator.Or },
                                           "DecisionTypeLookup",
                                           typeof(bool),
-                                          ResourceEnumConverter.ConvertToString(CombinationOperator.AND))
+                                          ResourceEnumConverter.ConvertToString(CombinationOperator.And))
                 { ChoiceConverter = new LocalizableEnumConverter<CombinationOperator>(jaltaRen.Framework.Common.Properties.Resources.ResourceManager) });
         }
 

@@ -169,7 +169,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         {
                             CallFailedEvent cfEvent = evt as CallFailedEvent;
                             call.UpdateCallInfo("InviteInitiator", string.Empty, true, false);
-                            call.UpdateTransferInitiators(evt.DN, TransferringState.None, false);
+                            call.UpdateTransferInitiators(evt.DN, TransferringState.Unknown, false);
                             // The original inbox state stored on the call takes priority. The
                             // item's current state is used only when nothing was stored.
                             InboxItemState itemState = call.GetOriginalInboxState(m_agent, evt.GlobalCallId);
@@ -288,7 +288,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     {
                                         call.UpdateHoldInitiatorHeldDevice(ringCallEvt.DN, string.Empty, false);
                                         call.UpdateCallInfo("InviteInitiator", string.Empty, true, false);
-                                        call.UpdateTransferInitiators(ringCallEvt.DN, TransferringState.None, false);
+                                        call.UpdateTransferInitiators(ringCallEvt.DN, TransferringState.Unknown, false);
                                         // do not update with other device info if ACD release, otherwise it shows customers number as agent's dn caller.
                                         if (!call.IsConference)
                                         {
@@ -464,7 +464,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 {
                                     //call is made up, hold last confparty, setup a new transferconference(229)
                                     call.UpdateCallInfo("InviteInitiator", string.Empty, true, false);
-                                    call.UpdateTransferInitiators(evt.DN, TransferringState.None, false);
+                                    call.UpdateTransferInitiators(evt.DN, TransferringState.Unknown, false);
                                 }
                             }
 
@@ -617,7 +617,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                     case EventType.CallTransferred:
                         CallTransferredEvent transEvt = evt as CallTransferredEvent;
-                        call.UpdateTransferInitiators(transEvt.DN, TransferringState.None, false);
+                        call.UpdateTransferInitiators(transEvt.DN, TransferringState.Unknown, false);
                         HandleCallCleared(evt as CallEvent, transEvt.IsWorkTimerActive);
                         break;
                     case EventType.AgentLoggedOut:

@@ -39,7 +39,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         protected override Dictionary<System.Enum,INestedDesignerHostOverlay> GenerateOverlays(INestedDesignerHost target)
         {
             // The result is not read again in this method.
-            var types = new CallVariableCollection().WhereIsModifieable(CombinationOperator.AND).Load();
+            var types = new CallVariableCollection().WhereIsModifieable(CombinationOperator.And).Load();
 
             var retVal = new Dictionary<System.Enum, INestedDesignerHostOverlay>();
 
@@ -571,12 +571,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         {
             var host = (sender as NestedDesignerVerb).Host;
             // The join passed here is the operator of the new group.
-            GroupExpressions(host, CombinationOperator.AND);
+            GroupExpressions(host, CombinationOperator.And);
         }
         protected override void Group_OR(object sender, EventArgs e)
         {
             var host = (sender as NestedDesignerVerb).Host;
-            GroupExpressions(host, CombinationOperator.OR);
+            GroupExpressions(host, CombinationOperator.Or);
         }
 
         protected void Export_From_Root(object sender, EventArgs e)

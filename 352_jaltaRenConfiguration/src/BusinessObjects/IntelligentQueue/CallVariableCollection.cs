@@ -154,14 +154,14 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // The type conditions are bracketed together so they combine as one unit with the
             // modifiable condition above.
             BeginWhereGroup();
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.String, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHANUMERIC, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Date, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DateTime, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.MONEY, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Number, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Time, CombinationOperator.AndAlso);
-            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.SwitchState, CombinationOperator.AndAlso);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.String, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.ALPHANUMERIC, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Date, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.DateTime, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.MONEY, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Number, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.Time, CombinationOperator.Or);
+            Where(CallVariable.Properties.VariableType, global::Elderix.Routing.Workflow.Common.Variable.VariableType.SwitchState, CombinationOperator.Or);
             EndWhereGroup();
             // The accumulated criteria are returned as WhereInfo entries instead of a filtered
             // result, for the caller to apply.

@@ -59,7 +59,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 		public QueueCollection Where(IEnumerable<NodeTypes> mediaServerTypes)
 		{
 			// Matches a queue whose media server type equals any one of the given types.
-			return base.Where(new[] { new WhereInfo(QueueBase.Properties.MediaServerType, mediaServerTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith) });
+			return base.Where(new[] { new WhereInfo(QueueBase.Properties.MediaServerType, mediaServerTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or) });
 		}
 
 		public QueueCollection WhereVoiceQueuesOnly()
@@ -116,8 +116,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         public QueueCollection WhereNotAssignedToAnotherCallflow()
         {
             BeginWhereGroup();
-            Where(QueueBase.Properties.FKInQueueRoutingWorkflow, Guid.Empty, CriteriaOperator.Equals,CombinationOperator.OrWith);
-            WhereIsNull(QueueBase.Properties.FKInQueueRoutingWorkflow, CombinationOperator.OrWith);
+            Where(QueueBase.Properties.FKInQueueRoutingWorkflow, Guid.Empty, CriteriaOperator.Equals,CombinationOperator.Or);
+            WhereIsNull(QueueBase.Properties.FKInQueueRoutingWorkflow, CombinationOperator.Or);
             EndWhereGroup();
 
             return this;
@@ -129,8 +129,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         public QueueCollection WhereNotAssignedToAnotherAgentCallflow()
         {
             BeginWhereGroup();
-            Where(QueueBase.Properties.FKAgentWorkflow, Guid.Empty, CriteriaOperator.Equals,CombinationOperator.OrWith);
-            WhereIsNull(QueueBase.Properties.FKAgentWorkflow, CombinationOperator.OrWith);
+            Where(QueueBase.Properties.FKAgentWorkflow, Guid.Empty, CriteriaOperator.Equals,CombinationOperator.Or);
+            WhereIsNull(QueueBase.Properties.FKAgentWorkflow, CombinationOperator.Or);
             EndWhereGroup();
 
             return this;
@@ -141,8 +141,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         public QueueCollection WhereNotAssignedToAnotherMediaCallflow()
         {
             BeginWhereGroup();
-            Where(QueueBase.Properties.FKMediaWorkflow, Guid.Empty, CriteriaOperator.Equals, CombinationOperator.OrWith);
-            WhereIsNull(QueueBase.Properties.FKMediaWorkflow, CombinationOperator.OrWith);
+            Where(QueueBase.Properties.FKMediaWorkflow, Guid.Empty, CriteriaOperator.Equals, CombinationOperator.Or);
+            WhereIsNull(QueueBase.Properties.FKMediaWorkflow, CombinationOperator.Or);
             EndWhereGroup();
 
             return this;
@@ -150,37 +150,37 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
         public static WhereInfo AllMccOnlyClause()
         {
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.MCCNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.MCCNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		public static WhereInfo VoiceOnlyClause()
 		{
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.VoiceNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.VoiceNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		public static WhereInfo SIPOnlyClause()
 		{
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.SIPNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.SIPNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		public static WhereInfo ChatOnlyClause()
 		{
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.ChatNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.ChatNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		public static WhereInfo EmailOnlyClause()
 		{
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.EmailNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.EmailNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		public static WhereInfo OpenMediaOnlyClause()
 		{
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.OpenMediaNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.OpenMediaNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		public static WhereInfo SmsOnlyClause()
 		{
-			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.SMSNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.OrWith);
+			return new WhereInfo(QueueBase.Properties.MediaServerType, MediaServerCollection.SMSNodeTypes.Cast<object>().ToList(), CriteriaOperator.Equals, CombinationOperator.Or);
 		}
 
 		#endregion Public

@@ -70,12 +70,12 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         /// </summary>
         public QueueGroupCollection WhereIsVirtualQueue()
         {
-            return this.Where(QueueGroup.Properties.IsVirtual, true, CombinationOperator.AND);
+            return this.Where(QueueGroup.Properties.IsVirtual, true, CombinationOperator.And);
         }
 
         public QueueGroupCollection WhereIsUnifiedQueueGroup()
         {
-            return this.Where(QueueGroup.Properties.IsUnified, true, CombinationOperator.AND);
+            return this.Where(QueueGroup.Properties.IsUnified, true, CombinationOperator.And);
         }
 
         /// <summary>
@@ -85,8 +85,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         public QueueGroupCollection WhereIsReportingQueueGroup()
         {
             BeginWhereGroup();
-            this.Where(QueueGroup.Properties.IsVirtual, false, CombinationOperator.None);
-            this.Where(QueueGroup.Properties.IsUnified, false, CombinationOperator.None);
+            this.Where(QueueGroup.Properties.IsVirtual, false, CombinationOperator.And);
+            this.Where(QueueGroup.Properties.IsUnified, false, CombinationOperator.And);
             EndWhereGroup();
             return this;
         }

@@ -704,7 +704,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             QueueConditionCollection queueConditions = new QueueConditionCollection();
             QueueCondition condition = new QueueCondition
             {
-                DecisionType = CombinationOperator.AND,
+                DecisionType = CombinationOperator.And,
                 SequenceNumber = 1,
                 StatType = eQueueStatType.MTOT,
                 Operator = eOperator.GTEQUAL,

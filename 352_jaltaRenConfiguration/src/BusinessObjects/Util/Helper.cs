@@ -385,9 +385,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             // The three conditions sit in one group so the ORs stay inside it. An entity matches
             // when its site is the client's associated site, Guid.Empty, or null.
             entityCollection.BeginWhereGroup();
-            entityCollection.Where(siteRefIdProperty, ClientContext.AssociatedSite, jaltaRen.Common.CombinationOperator.AND);
-            entityCollection.Where(siteRefIdProperty, Guid.Empty, jaltaRen.Common.CombinationOperator.OR);
-            entityCollection.WhereIsNull(siteRefIdProperty, jaltaRen.Common.CombinationOperator.OR);
+            entityCollection.Where(siteRefIdProperty, ClientContext.AssociatedSite, jaltaRen.Common.CombinationOperator.And);
+            entityCollection.Where(siteRefIdProperty, Guid.Empty, jaltaRen.Common.CombinationOperator.Or);
+            entityCollection.WhereIsNull(siteRefIdProperty, jaltaRen.Common.CombinationOperator.Or);
             entityCollection.EndWhereGroup();
             return entityCollection as C;
         }

@@ -181,7 +181,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             Name = name;
             m_id = Guid.NewGuid();
             // New members join the next member with OR unless changed.
-            DecisionType = CombinationOperator.OR;
+            DecisionType = CombinationOperator.Or;
             switch (this.ScheduleMemberType)
             {
                 case ScheduleConditionType.DateRange:

@@ -179,7 +179,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
         /// </summary>
         private static T FindCreateEntity<T,C>(Csla.Core.IPropertyInfo aPropertyInfo, string aReporting, Func<T> aCreator) where T : IEntity where C: IEntityCollection, new()
         {
-            IEntityCollection lEntities = new C().Where(aPropertyInfo, aReporting, CriteriaOperator.Equals, CombinationOperator.OR)
+            IEntityCollection lEntities = new C().Where(aPropertyInfo, aReporting, CriteriaOperator.Equals, CombinationOperator.Or)
                                                     .Load();
             
             if (lEntities.Count > 0) { return (T)lEntities.FirstOrDefault(); }
