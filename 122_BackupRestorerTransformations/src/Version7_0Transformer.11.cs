@@ -181,7 +181,7 @@ namespace BackupRestorer.Transformations
                                 minCondition.ValueToEvaluate = minPosition.ToString();
                             }
 
-                            var maxCondition = condition.Members.FirstOrDefault(n => n.Variable == cUpiqPositionVariable && n.Operator == jaltaRen.Common.eOperator.LessThanOrEqualTo && n.ValueToEvaluate != cUpiqLastPositionReportedVariable);
+                            var maxCondition = condition.Members.FirstOrDefault(n => n.Variable == cUpiqPositionVariable && n.Operator == jaltaRen.Common.eOperator.LessThanOrEqual && n.ValueToEvaluate != cUpiqLastPositionReportedVariable);
                             if (maxCondition != null)
                             {
                                 Logger.Log(Level.INFO, "{0} Inqueue Conversion: Setting maximum position to {1}", desiredQueueName, maxPosition);
@@ -310,7 +310,7 @@ namespace BackupRestorer.Transformations
                                 var maxPositionalCondition = new VariableCompareCondition()
                                 {
                                     Variable = cUpiqPositionVariable,
-                                    Operator = jaltaRen.Common.eOperator.LessThanOrEqualTo,
+                                    Operator = jaltaRen.Common.eOperator.LessThanOrEqual,
                                     ValueToEvaluate = p.Item2.ToString(),
                                     DecisionType = jaltaRen.Common.CombinationOperator.And,
                                     GroupingData = jaltaRen.Common.CombinationOperator.And,

@@ -361,7 +361,7 @@ namespace Elderix.Routing.Common
         /// </summary>
         public static OriginateResponseReason GetFailureReasonFromException(Exception ex)
         {
-            OriginateResponseReason failureReason = OriginateResponseReason.None;
+            OriginateResponseReason failureReason = OriginateResponseReason.Unknown;
             // Set Failure reason in callback transaction if transfer failed
             if (ex is TimeoutException || ex.InnerException is TimeoutException || ex is MediaProviderNoAnswerException)
             {
@@ -370,11 +370,11 @@ namespace Elderix.Routing.Common
             else if (ex is MediaProviderAgentDisconnectedException || ex.InnerException is MediaProviderAgentDisconnectedException)
             {
                 // Both agent disconnect and user decline map to InvalidNumber.
-                failureReason = OriginateResponseReason.InvalidNumber;
+                failureReason = OriginateResponseReason.InvalidDestination;
             }
             else if (ex is MediaProviderDestinationBusyException || ex.InnerException is MediaProviderDestinationBusyException)
             {
-                failureReason = OriginateResponseReason.Busy;
+                failureReason = OriginateResponseReason.DestinationBusy;
             }
             else if (ex is MediaProviderInvalidDestinationException || ex is MediaProviderFailureException || ex.InnerException is MediaProviderInvalidDestinationException || ex.InnerException is MediaProviderFailureException)
             {
@@ -382,7 +382,7 @@ namespace Elderix.Routing.Common
             }
             else if (ex is MediaProviderUserDeclinedException || ex.InnerException is MediaProviderUserDeclinedException)
             {
-                failureReason = OriginateResponseReason.InvalidNumber;
+                failureReason = OriginateResponseReason.InvalidDestination;
             }
             else if (ex is MediaProviderSilentMonitorException)
             {

@@ -143,13 +143,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 case eOperator.GreaterThan:
                     result = (valCurrent <= valThreshold);
                     break;
-                case eOperator.GreaterThanOrEqualsTo:
+                case eOperator.GreaterThanOrEqual:
                     result = (valCurrent == valThreshold);
                     break;
                 case eOperator.LessThan:
                     result = (valCurrent >= valThreshold);
                     break;
-                case eOperator.LessThanOrEqualsTo:
+                case eOperator.LessThanOrEqual:
                     result = (valCurrent > valThreshold);
                     break;
                 default:

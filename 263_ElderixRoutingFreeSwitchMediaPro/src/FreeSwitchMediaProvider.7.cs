@@ -692,7 +692,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 // When the destination is busy or invalid, the calling agent's work item is
                 // completed as AgentUnavailable. So is the called agent's, when one was resolved.
-                if (failureReason == OriginateResponseReason.Busy)
+                if (failureReason == OriginateResponseReason.DestinationBusy)
                 {
                     var otherCallId = string.Empty;
                     if (variable is MediaProviderDestinationBusyException busyException)

@@ -1473,12 +1473,12 @@ namespace Elderix.PlatformGateway.Freeswitch
                 string jobCommand = this.GetValue(FreeSwitchEventKeys.JobCommand, this.mParsedData);
                 string jobCommandArg = this.GetValue(FreeSwitchEventKeys.JobCommandArg, this.mParsedData);
 
-                JobStatus jobStatus = JobStatus.Failed; 
+                JobStatus jobStatus = JobStatus.ERROR; 
                 // Any status text that contains "Success", in any case, counts as success.
                 // Everything else, including an empty status, is Failed.
-                if(this.GetValue(FreeSwitchEventKeys.CommandStatus, this.mParsedData).Contains(JobStatus.Success.ToString(), StringComparison.OrdinalIgnoreCase))
+                if(this.GetValue(FreeSwitchEventKeys.CommandStatus, this.mParsedData).Contains(JobStatus.OK.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
-                    jobStatus = JobStatus.Success;
+                    jobStatus = JobStatus.OK;
                 }
                 string jobCommandResult = this.GetValue(FreeSwitchEventKeys.CommandResult, this.mParsedData);
 

@@ -300,7 +300,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 mOtherParties.TryAdd(device, Tuple.Create(PartyTypes.External, device, string.Empty));
                 IsInConference = true;
             }
-            else if (action == ConferenceActionType.RemoveMember)
+            else if (action == ConferenceActionType.Kick)
             {
                 RemoveOtherPartyConnected(device);
             }

@@ -407,7 +407,7 @@ namespace jaltaRen.MCC.Server.Common.Models
             {
                 var employee = GetEmployees().Query(employees => employees.FirstOrDefault(current => current.ID == employeeId));
 
-                if (employee != null && employee.SupervisorLicense == EmployeeSupervisorLicenseType.Disabled)
+                if (employee != null && employee.SupervisorLicense == EmployeeSupervisorLicenseType.None)
                     throw new MissingAgentException(string.Format("Could not find an agent for employee Id {0}", employeeId), employeeId);
 
                 return Guid.Empty;

@@ -961,7 +961,7 @@ namespace Elderix.RenvoVik.Controllers
 
             if (global)
             {
-                if ((me.SupervisorLicense == EmployeeSupervisorLicenseType.Disabled) || (!me.IsMaySeeAllQueuesEnabled))
+                if ((me.SupervisorLicense == EmployeeSupervisorLicenseType.None) || (!me.IsMaySeeAllQueuesEnabled))
                 {
                     orConditions = new List<KeyValuePair<string, string>>();
                     List<Guid> myQueueIDs = mConfiguration.GetQueuesForEmployee(me.ID).Where(q => ((q.MediaServerType.ToMediaType() == MediaType.Email) ||

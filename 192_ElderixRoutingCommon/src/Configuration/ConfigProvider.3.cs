@@ -59,12 +59,12 @@ namespace Elderix.Routing.Common.Configuration
 
                 // UPiQ ports have an empty callflow reference, so the query above, which requires
                 // one, never returns them; they are fetched separately here.
-                if (extensionTypesToLoad.Contains(ExtensionType.UPiQPort))
+                if (extensionTypesToLoad.Contains(ExtensionType.VwmUpiq))
                 {
                     // These ports need to be added unconditionally since they are factory defined
                     // they do not have a callflow access id, attached to them.
                     var uPiqPorts = EntityCache.GetDevices<Extension>(extension => extension.IsLocal &&
-                                                                                 extension.ExtType == ExtensionType.UPiQPort &&
+                                                                                 extension.ExtType == ExtensionType.VwmUpiq &&
                                                                                  extension.CallflowRefId == Guid.Empty).ToList();
 
                     Logger.Log(this, Level.Verbose, "Found {0} UPiQ port(s) to load.", uPiqPorts.Count);
@@ -82,9 +82,9 @@ namespace Elderix.Routing.Common.Configuration
                     extensions = (extensions.Union(agentGreetingPorts)).ToList();
                 }
 
-                if (extensionTypesToLoad.Contains(ExtensionType.HelpPort))
+                if (extensionTypesToLoad.Contains(ExtensionType.VwmHPiQ))
                 {
-                    var hPiqPorts = EntityCache.GetDevices<Extension>(extension => extension.IsLocal && extension.ExtType == ExtensionType.HelpPort).ToList();
+                    var hPiqPorts = EntityCache.GetDevices<Extension>(extension => extension.IsLocal && extension.ExtType == ExtensionType.VwmHPiQ).ToList();
 
                     Logger.Log(this, Level.Verbose, "Found {0} HPiQ port(s) to load.", hPiqPorts.Count);
 
@@ -121,7 +121,7 @@ namespace Elderix.Routing.Common.Configuration
         {
             // Unlike the port loading above, this does not require the extensions to be local; any
             // help port on the media server counts.
-            return EntityCache.GetDevices<Extension>(extension => extension.ExtType == ExtensionType.HelpPort && extension.MediaServerRefId == mediaServerRefId)
+            return EntityCache.GetDevices<Extension>(extension => extension.ExtType == ExtensionType.VwmHPiQ && extension.MediaServerRefId == mediaServerRefId)
                               .Any();
         }
 

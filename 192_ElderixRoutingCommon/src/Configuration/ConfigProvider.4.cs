@@ -246,21 +246,21 @@ namespace Elderix.Routing.Common.Configuration
 				// These branches are exclusive and checked in this order, so a filter holding
 				// several types only subscribes to the first match, e.g. Messaging plus Outbound
 				// gives only the message-port subscriptions.
-				if (extTypeFilter.Contains(ExtensionType.RequestAndMessage) || extTypeFilter.Contains(ExtensionType.Messaging))
+				if (extTypeFilter.Contains(ExtensionType.VwmRad) || extTypeFilter.Contains(ExtensionType.VwmMessaging))
 				{
 					SubscribeToRadAndMessagePortEvents();
 				}
-				else if (extTypeFilter.Contains(ExtensionType.Outbound))
+				else if (extTypeFilter.Contains(ExtensionType.VwmOutbound))
 				{
 					SubscribeToOutboundPortEvents();
 					SubscribeToAddOutboundWorkflowEvents();
 				}
-				else if (extTypeFilter.Contains(ExtensionType.UIQ))
+				else if (extTypeFilter.Contains(ExtensionType.VwmUpiq))
 				{
 					SubscribeToUpiqEvents();
 					SubscribeToAddInQueueWorkflowEvents();
 				}
-				else if (extTypeFilter.Contains(ExtensionType.HPIQ))
+				else if (extTypeFilter.Contains(ExtensionType.VwmHPiQ))
 				{
 					SubscribeToHPiQEvents();
 					SubscribeToAddHPiQWorkflowEvents();

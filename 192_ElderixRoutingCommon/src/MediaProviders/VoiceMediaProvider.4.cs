@@ -122,7 +122,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
                     // Ticket numbers should be unique so ensure this conversation's values are updated
                     // Make an exception for Queue Interflows and Port Interflows
-                    if (mr.GetVariableData<InQueueEventCause>(SystemVariableConstants.DeliverToQueueCauseVariableName) != InQueueEventCause.CallInitiated)
+                    if (mr.GetVariableData<InQueueEventCause>(SystemVariableConstants.DeliverToQueueCauseVariableName) != InQueueEventCause.NewItem)
                     {
                         // Ticket numbers should be unique so ensure this conversation's values are updated
                         mr.UpdateVariableData("<<CallID>>", call.CallId, false);

@@ -432,7 +432,7 @@ namespace Elderix.Routing.Common.MediaProviders
             
             // Order matters: the member is removed first, the member list is refreshed next, and
             // pending conference creation is aborted only after that.
-            await conversation.VoiceConversationSession.PerformConferenceAction(releasingDevice, ConferenceActionType.RemoveMember);
+            await conversation.VoiceConversationSession.PerformConferenceAction(releasingDevice, ConferenceActionType.Kick);
 
             await UpdateConferenceMembers(conversation);
 

@@ -450,11 +450,11 @@ namespace Elderix.Routing.Common.MediaProviders
                         if (String.IsNullOrEmpty(callSession.VoiceConversationSession.OtherPartyCallId))
                         {
                             //TAS-22268 the confId is set to the session as well, so we need to flip.
-                            Logger.Log(Level.Warn, $"PlayPrompt - Flipping AudioPlayBackChannel from {callLeg} to {CallLeg.Customer} as" +
+                            Logger.Log(Level.Warn, $"PlayPrompt - Flipping AudioPlayBackChannel from {callLeg} to {CallLeg.Caller} as" +
                                                                                         $" SessionID: {callSession.VoiceConversationSession.CallId} has NO OtherPartyCallID");
                             // With no other party, only the customer leg exists. A request for the
                             // agent leg is redirected to the customer.
-                            callLeg = CallLeg.Customer;
+                            callLeg = CallLeg.Caller;
                         }
 
                         if (WorkflowTypeHelper.IsInqueueType(wfType) ||
@@ -520,7 +520,7 @@ namespace Elderix.Routing.Common.MediaProviders
                     var channel = callLeg switch
                                   {
                                       CallLeg.Agent => AudioPlaybackChannel.Agent,
-                                      CallLeg.AgentAndCustomer => AudioPlaybackChannel.AgentAndCustomer,
+                                      CallLeg.Both => AudioPlaybackChannel.AgentAndCustomer,
                                       _ => AudioPlaybackChannel.None
                                   };
 

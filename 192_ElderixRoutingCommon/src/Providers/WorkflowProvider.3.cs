@@ -253,7 +253,7 @@ namespace Elderix.Routing.Common.Providers
                         // The port goes back to Idle only when the workflow ran on a
                         // high-performance queue port of a known node.
                         if (nodeId != 0 && !string.IsNullOrEmpty(endpointDn)
-                                        && extension.ExtType == ExtensionType.HPiQPort)
+                                        && extension.ExtType == ExtensionType.VwmHPiQ)
                         {
                             mInqueueDataService.UpdateHPiQPort(
                                 new HPiQArgs(HPiQAction.Update, nodeId, endpointDn, HPiQState.Idle, ""));

@@ -244,6 +244,5 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         Interflowed = 9,
         Outbound = 10,
         Hold = 11,
-        Interflowing = Interflowed // 045 TransferActivity's name
     }
 }

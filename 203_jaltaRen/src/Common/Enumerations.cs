@@ -15,8 +15,6 @@ namespace jaltaRen.Common
         NotApplicable = 2,
         LastKnown = 3,
         // The names the media presence code uses for an absent and a present agent.
-        Unavailable = Absent,
-        Online = Present
     }
 
     /// <summary>
@@ -40,19 +38,6 @@ namespace jaltaRen.Common
         // a condition that always holds
         Always = 11,
         // Other names the callers use for the operators above.
-        Is = Equal,
-        IsNot = NotEqual,
-        GraterThanOrEqualTo = GreaterThanOrEqual,
-        GreaterThanOrEqualsTo = GreaterThanOrEqual,
-        LessThanOrEqualTo = LessThanOrEqual,
-        LessThanOrEqualsTo = LessThanOrEqual,
-        eEqualTo = Equal,
-        eNotEqualTo = NotEqual,
-        eGreaterThan = GreaterThan,
-        eGreaterThanOrEqual = GreaterThanOrEqual,
-        eLessThan = LessThan,
-        eLessThanOrEqual = LessThanOrEqual,
-        GTEQUAL = GreaterThanOrEqual
     }
 
     /// <summary>

@@ -116,7 +116,6 @@ namespace jaltaRen.Lookup
         /// Eastern and US Eastern are separate IDs.
         /// </summary>
         [StringValue("Eastern Standard Time")]Eastern_Standard_Time = 77,
-        [StringValue("Eastern Standard Time")]EasternStandardTimeZone = Eastern_Standard_Time,
         [StringValue("US Eastern Standard Time")]US_Eastern_Standard_Time = 78,
         [StringValue("Central America Standard Time")]Central_America_Standard_Time = 79,
         [StringValue("Central Standard Time")]Central_Standard_Time = 80,
@@ -135,8 +134,6 @@ namespace jaltaRen.Lookup
         [StringValue("Samoa Standard Time")] Samoa_Standard_Time = 90,
         [StringValue("Dateline Standard Time")] Dateline_Standard_Time = 91,
         // the zone a new outbound phone number starts with
-        [StringValue("UTC")] Default = UTC,
         // The name the call accounting code uses for its default zone (Toronto keeps Eastern time).
-        Toronto = Eastern_Standard_Time
     }
 }

@@ -225,7 +225,7 @@ namespace YourSiteExplorer.Controls
 
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             2,
-                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GraterThanOrEqualTo, eOperator.LessThan, eOperator.LessThanOrEqualTo },
+                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual },
                             "CallDropDownOperatorList",
                             typeof(QueueConditionCallVariableType),
                             eOperator.Equal)
@@ -235,7 +235,7 @@ namespace YourSiteExplorer.Controls
 
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             2,
-                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GraterThanOrEqualTo, eOperator.LessThan, eOperator.LessThanOrEqualTo },
+                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual },
                             "TimeDropDownOperatorList",
                             typeof(QueueConditionTimeVariableType),
                             eOperator.Equal)
@@ -245,7 +245,7 @@ namespace YourSiteExplorer.Controls
 
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             2,
-                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GraterThanOrEqualTo, eOperator.LessThan, eOperator.LessThanOrEqualTo },
+                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual },
                             "PercentageDropDownOperatorList",
                             typeof(QueueConditionPercentageType),
                             eOperator.Equal)

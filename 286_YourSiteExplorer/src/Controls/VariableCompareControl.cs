@@ -78,23 +78,23 @@ namespace YourSiteExplorer.Controls
             // Each operator list sits in column 2 and is picked by the value type of the row's
             // variable: strings allow only Is, IsNot and CompareVariable, while numbers and dates
             // also allow ordering comparisons.
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot, eOperator.CompareVariable }, "StringOperatorList", typeof(string), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual, eOperator.CompareVariable }, "StringOperatorList", typeof(string), eOperator.Equal));
             
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqualTo }, "NumericOperatorList", typeof(int), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual }, "NumericOperatorList", typeof(int), eOperator.Equal));
 
             // Queues, prompts, extensions, subroutines and hunt groups are compared only by
             // identity, so only Is and IsNot are offered for them.
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot }, "QueueOperatorList", typeof(QueueCollection), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual }, "QueueOperatorList", typeof(QueueCollection), eOperator.Equal));
 
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot }, "PromptOperatorList", typeof(PromptCollection), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual }, "PromptOperatorList", typeof(PromptCollection), eOperator.Equal));
 
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot }, "ExtensionOperatorList", typeof(ExtensionCollection), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual }, "ExtensionOperatorList", typeof(ExtensionCollection), eOperator.Equal));
 
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot }, "SubroutineOperatorList", typeof(SubroutineCollection), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual }, "SubroutineOperatorList", typeof(SubroutineCollection), eOperator.Equal));
 
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot }, "HuntgroupOperatorList", typeof(HuntGroupCollection), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual }, "HuntgroupOperatorList", typeof(HuntGroupCollection), eOperator.Equal));
 
-            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Is, eOperator.IsNot, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqualTo }, "DateTimeOperatorList", typeof(DateTime), eOperator.Is));
+            dynamicCellTypes.Add(new EnumDropDownCellModel(this.groupingFilteredList.Grid.TableModel, 2, new List<Enum> { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual }, "DateTimeOperatorList", typeof(DateTime), eOperator.Equal));
 
             this.m_dynamicLookupCell.LookupCellSelectedValueChanged += new EventHandler<LookupBrowseButtonCellSelectedValueChangedArgs>(m_dynamicLookupCell_LookupCellSelectedValueChanged);
 
@@ -220,7 +220,7 @@ namespace YourSiteExplorer.Controls
             // Choosing a new variable changes which cell types apply to the row, so the operator,
             // value and link cells are reset to their defaults (Is, empty, And) to keep an old
             // value from being read under the new type.
-            this.groupingFilteredList.Grid.TableModel[e.RowIndex, 2].CellValue = eOperator.Is;
+            this.groupingFilteredList.Grid.TableModel[e.RowIndex, 2].CellValue = eOperator.Equal;
             // The value is cleared rather than kept, because a queue, prompt or date picked for
             // the previous variable would not match the new variable's lookup.
             this.groupingFilteredList.Grid.TableModel[e.RowIndex, 3].CellValue = string.Empty;

@@ -1161,11 +1161,11 @@ namespace YourSiteExplorer.Pages
                     // Available.
                     var enumList =  (App.LicenseInfo.IsLicensedForSIPCC || aColumnName != VoicePresenceColumnName) ? new List<Enum>
                     {
-                        EnumAgentPresence.Unavailable,
+                        EnumAgentPresence.Absent,
                         EnumAgentPresence.Available
                     } : new List<Enum>
                     {
-                        EnumAgentPresence.Unavailable,
+                        EnumAgentPresence.Absent,
                         EnumAgentPresence.Available,
                         EnumAgentPresence.DND
                     }; ;
@@ -1199,7 +1199,7 @@ namespace YourSiteExplorer.Pages
                 {
                     // An agent that is not real-time is always reported as Unavailable, whatever
                     // the membership's stored presence is.
-                    presence = agt.IsRealTime ? agtGroupMem.Presence : EnumAgentPresence.Unavailable;
+                    presence = agt.IsRealTime ? agtGroupMem.Presence : EnumAgentPresence.Absent;
                 }
                 else
                 {

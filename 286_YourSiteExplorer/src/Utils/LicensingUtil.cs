@@ -13,7 +13,7 @@ namespace YourSiteExplorer.Utils
 		public static IList<EmployeeSupervisorLicenseType> CreateSupervisorChoices()
 		{
 			return new List<EmployeeSupervisorLicenseType>{
-				EmployeeSupervisorLicenseType.Disabled,
+				EmployeeSupervisorLicenseType.None,
 				EmployeeSupervisorLicenseType.AllServerActivity,
 				EmployeeSupervisorLicenseType.UsersOnlyActivity};
 		}

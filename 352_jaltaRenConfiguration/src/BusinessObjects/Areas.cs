@@ -35,7 +35,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		/// A new area defaults to the Eastern zone, matching the registered property default, until
 		/// a stored value is loaded or a zone is chosen.
 		/// </summary>
-		TimeZoneRegion mTimeZoneRegion = TimeZoneRegion.EasternStandardTimeZone;
+		TimeZoneRegion mTimeZoneRegion = TimeZoneRegion.Eastern_Standard_Time;
 
 		Guid mCountryRefId = Guid.Empty;
 
@@ -311,7 +311,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
 			public static Csla.PropertyInfo<TimeZoneRegion> TimeZoneId =
 				RegisterProperty<TimeZoneRegion>(
-				typeof(AreaCityCode), new Csla.PropertyInfo<TimeZoneRegion>("TimeZoneId", "TimeZoneId", TimeZoneRegion.EasternStandardTimeZone, Csla.RelationshipTypes.LazyLoad)
+				typeof(AreaCityCode), new Csla.PropertyInfo<TimeZoneRegion>("TimeZoneId", "TimeZoneId", TimeZoneRegion.Eastern_Standard_Time, Csla.RelationshipTypes.LazyLoad)
 				{ FieldName = "TimeZoneId", FieldType = typeof(int) });
 
 			public static Csla.PropertyInfo<Guid> ID =

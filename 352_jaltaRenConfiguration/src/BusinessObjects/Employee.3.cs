@@ -405,7 +405,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
 				// This relies on the enum order: any supervisor licence above NONE counts. It only
 				// applies when at least one Cloudlink-enabled media server exists.
-				var supervisorValidForCloudLink = SupervisorLicense > EmployeeSupervisorLicenseType.NONE && cloudMediaServerIds.Any();
+				var supervisorValidForCloudLink = SupervisorLicense > EmployeeSupervisorLicenseType.None && cloudMediaServerIds.Any();
 
 				var cloudlinkLicense = hasCloudLinkAgents || supervisorValidForCloudLink;
 

@@ -6,8 +6,6 @@ namespace jaltaRen.Configuration.BusinessObjects
   public enum EmployeeSupervisorLicenseType
   {
     None,
-    NONE = None,
-    Disabled = None,
     Advanced,
     Premium
   }

@@ -30,7 +30,5 @@ namespace jaltaRen.Configuration.BusinessObjects
     OzTask = 24,
     CollabspeakExtension = 25,
     // Names the routing service gives the VWM port types.
-    RequestAndMessage = VwmRad, Messaging = VwmMessaging, Outbound = VwmOutbound, UIQ = VwmUpiq, UPiQPort = VwmUpiq,
-    HPIQ = VwmHPiQ, HelpPort = VwmHPiQ, HPiQPort = VwmHPiQ
   }
 }

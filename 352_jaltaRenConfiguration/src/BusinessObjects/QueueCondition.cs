@@ -110,7 +110,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         }
 
         private eQueueStatType m_statType;
-        private jaltaRen.Common.eOperator m_operator = eOperator.eEqualTo;
+        private jaltaRen.Common.eOperator m_operator = eOperator.Equal;
         private Guid m_queueConditionId = Guid.Empty;
 
         private string m_valueToEvaluate = string.Empty;
@@ -368,22 +368,22 @@ namespace jaltaRen.Configuration.BusinessObjects
             string _opString = "Not_Set";
             switch (e)
             {
-                case eOperator.eEqualTo:
+                case eOperator.Equal:
                     _opString = "=";
                     break;
-                case eOperator.eGreaterThan:
+                case eOperator.GreaterThan:
                     _opString = ">";
                     break;
-                case eOperator.eGreaterThanOrEqual:
+                case eOperator.GreaterThanOrEqual:
                     _opString = ">=";
                     break;
-                case eOperator.eLessThan:
+                case eOperator.LessThan:
                     _opString = "<";
                     break;
-                case eOperator.eLessThanOrEqual:
+                case eOperator.LessThanOrEqual:
                     _opString = "<=";
                     break;
-                case eOperator.eNotEqualTo:
+                case eOperator.NotEqual:
                     _opString = "!=";
                     break;
             }

@@ -558,8 +558,6 @@ namespace jaltaRen.CallControl.Events
         /// numbered separately.
         /// </summary>
         Synchronization = 8,
-        UNKNOWN = Unknown, NEW_INQUEUE = NewItem,
-        CallInitiated = NewItem,
 	}
 
 	public enum InServiceCause

@@ -380,7 +380,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
                             TerminatingDigit = string.Empty,
                             RecognitionEnabled = this.RecognitionEnabled,
                             ConfidenceThreshold = this.ConfidenceThreshold,
-                            SpeechGrammarType = GrammarTypes.SRGS_ContextFree,
+                            SpeechGrammarType = GrammarTypes.GrXML,
                             SpeechGrammar = grammarFile,
                         };
 

@@ -201,7 +201,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 ConfirmRecognitionEnabled = ConfirmRecognitionEnabledVariable,
                 ConfirmConfidenceThreshold = ConfirmConfidenceThresholdVariable,
                 ConfirmSpeechGrammarFile = ConfirmSpeechGrammarFileVariable,
-                ConfirmGrammarType = (InArgument<GrammarTypes>)GrammarTypes.Number,
+                ConfirmGrammarType = (InArgument<GrammarTypes>)GrammarTypes.Builtin,
                 ReturnCode = new OutArgument<eActivityReturns>(ReturnCodeVariable)
             };
         }
@@ -509,7 +509,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         Logger.Log(Level.Info, token, "CollectDigitsActivity - Branching to TimeoutBranch.");
                         ScheduleNextAction(TimeoutBranch, aContext);
                     }
-                    else if (result == eActivityReturns.InvalidInput)
+                    else if (result == eActivityReturns.Err_InvalidDigit)
                     {
                         Logger.Log(Level.Info, token, "CollectDigitsActivity - Branching to InvalidBranch.");
                         ScheduleNextAction(InvalidBranch, aContext);

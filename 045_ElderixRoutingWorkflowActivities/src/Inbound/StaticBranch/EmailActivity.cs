@@ -300,8 +300,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 			// With send-once on, the mail is skipped on a resync and on any queue cause except a
 			// new item or an unknown cause. && binds tighter than ||, so the cause checks pair up
 			// as written.
-			if (OnlySendOneAutoResponse && (resyncQueue || deliverToQueueCause != InQueueEventCause.NEW_INQUEUE &&
-					deliverToQueueCause != InQueueEventCause.UNKNOWN))
+			if (OnlySendOneAutoResponse && (resyncQueue || deliverToQueueCause != InQueueEventCause.NewItem &&
+					deliverToQueueCause != InQueueEventCause.Unknown))
 			{
 				Logger.Log(this, Level.Warn,
 					  "Not executing email activity for conversation {0} due to workflow being run " +

@@ -289,7 +289,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     var intfTracemessage = string.Format("Attempting to Interflow to queue  [{0}]", queueRefID);
                     TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, intfTracemessage);
                     if (conversationRouter != null) {
-                        conversationRouter.InterflowItem(mediaRecord, queueRefID.ToString(), maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowing).Wait();
+                        conversationRouter.InterflowItem(mediaRecord, queueRefID.ToString(), maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowed).Wait();
                     } else {
                         throw new Exception("ConversationManager is null");
                     }
@@ -304,7 +304,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                         conversation.MediaServerType = mediaServer.MediaServerType;
                         var externalIntfTracemessage = string.Format("Attempting to Interflow to an external destination  [{0}]", mFinalDestination);
                         TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, externalIntfTracemessage);
-                        conversationRouter.InterflowItem(mediaRecord, mFinalDestination, maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowing).Wait();
+                        conversationRouter.InterflowItem(mediaRecord, mFinalDestination, maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowed).Wait();
                     }
                 }
             } else {

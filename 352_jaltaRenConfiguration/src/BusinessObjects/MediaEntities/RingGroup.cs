@@ -182,7 +182,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             lRingGroup.CascadeRingTimer = TimeSpan.FromSeconds(20);
             lRingGroup.CallQueuedTimer = TimeSpan.FromSeconds(20);
             lRingGroup.CallCoverageServiceNumber = "1";
-            lRingGroup.RingAlgorithm = RingAlgorithm.SimultaneousAll;
+            lRingGroup.RingAlgorithm = RingAlgorithm.RingAll;
 
             var bh = BusinessScheduleCollection.GetAll().FirstOrDefault();
             if (bh != null)

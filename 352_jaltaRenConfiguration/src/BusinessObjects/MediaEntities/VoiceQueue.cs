@@ -707,7 +707,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                 DecisionType = CombinationOperator.And,
                 SequenceNumber = 1,
                 StatType = eQueueStatType.MTOT,
-                Operator = eOperator.GTEQUAL,
+                Operator = eOperator.GreaterThanOrEqual,
                 ValueToEvaluate = "1"
             };
             queueConditions.Add(condition);

@@ -78,7 +78,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                 // other value overwrites every voice member's presence. Unavailable is what the
                 // constructor assigns when a channel has no members or an inactive or
                 // non-real-time agent, so these assignments leave member data unchanged.
-                if(mVoicePresence != EnumAgentPresence.Unavailable)
+                if(mVoicePresence != EnumAgentPresence.Absent)
                 { 
                     // The list is null before the constructor fills it; voice can stay null
                     // afterwards, and then a non-Unavailable value is kept here but reaches no
@@ -101,7 +101,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         private EnumAgentPresence mChatPresence;
         [DataMember]
         public EnumAgentPresence ChatPresence { get => mChatPresence; set { mChatPresence = value; 
-                if (mChatPresence != EnumAgentPresence.Unavailable)
+                if (mChatPresence != EnumAgentPresence.Absent)
                 {
                     if (CurrentEmployee != null && EmployeeAgentGroupMemberListChat != null)
                     {
@@ -121,7 +121,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         private EnumAgentPresence mEmailPresence;
         [DataMember]
         public EnumAgentPresence EmailPresence { get => mEmailPresence; set { mEmailPresence = value;
-                if (mEmailPresence != EnumAgentPresence.Unavailable)
+                if (mEmailPresence != EnumAgentPresence.Absent)
                 {
                     if (CurrentEmployee != null && EmployeeAgentGroupMemberListEmail != null)
                     {
@@ -141,7 +141,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         private EnumAgentPresence mFaxPresence;
         [DataMember]
         public EnumAgentPresence FaxPresence { get => mFaxPresence; set { mFaxPresence = value;
-                if (mFaxPresence != EnumAgentPresence.Unavailable)
+                if (mFaxPresence != EnumAgentPresence.Absent)
                 {
                     if (CurrentEmployee != null && EmployeeAgentGroupMemberListFax != null)
                     {
@@ -161,7 +161,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         private EnumAgentPresence mSmsPresence;
         [DataMember]
         public EnumAgentPresence SMSPresence { get => mSmsPresence; set { mSmsPresence = value;
-                if (mSmsPresence != EnumAgentPresence.Unavailable)
+                if (mSmsPresence != EnumAgentPresence.Absent)
                 {
                     if (CurrentEmployee != null && EmployeeAgentGroupMemberListSMS != null)
                     {
@@ -190,7 +190,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             // Voice stays Unavailable, and its member list stays null, when the group has no media
             // server and either is not enabled for voice or has no current offboard-ACD-capable
             // voice server.
-            VoicePresence = EnumAgentPresence.Unavailable;
+            VoicePresence = EnumAgentPresence.Absent;
             // Filters the full agent map down to this employee's agents, keyed by agent ID, so
             // only members backed by one of them are kept; a member whose agent belongs to someone
             // else is dropped.
@@ -263,7 +263,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             var firstAgentGroupMember = employeeAgentGroupMembers.FirstOrDefault();
             if(firstAgentGroupMember == null)
             {
-                return EnumAgentPresence.Unavailable;
+                return EnumAgentPresence.Absent;
             }
 
             // The indexer throws KeyNotFoundException if the member's agent is missing from the
@@ -273,7 +273,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
             if (!agent.IsActive || !agent.IsRealTime)
             {
-                return EnumAgentPresence.Unavailable;
+                return EnumAgentPresence.Absent;
             }
 
             // Only the first member's presence is read, so with two voice members at different

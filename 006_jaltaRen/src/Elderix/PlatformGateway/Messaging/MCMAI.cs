@@ -462,8 +462,6 @@ namespace Elderix.PlatformGateway.Messaging
     {
         ERROR = 0,
         OK = 1,
-        Success = OK,
-        Failed = ERROR,
     }
 
     public enum MediaFamilyType

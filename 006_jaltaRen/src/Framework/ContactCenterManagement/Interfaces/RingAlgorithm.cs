@@ -13,7 +13,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         Circular,
         CircularCascade,
         // names the business objects use
-        SimultaneousAll = RingAll,
         SimultaneousWithCascade = 5,
         CascadeByDuration
     }

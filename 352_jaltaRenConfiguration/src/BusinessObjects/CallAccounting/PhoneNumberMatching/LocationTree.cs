@@ -27,7 +27,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 	public static class LocationTree
 	{
 		private const string cCacheKey = "LocationTree";
-		public const TimeZoneRegion DEFAULT_TIME_ZONE = TimeZoneRegion.Toronto;
+		public const TimeZoneRegion DEFAULT_TIME_ZONE = TimeZoneRegion.Eastern_Standard_Time;
 
 		private static DigitNode<string> mLocationTree;
 		private static readonly object cLocker = new object();

@@ -220,7 +220,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 			var lArea = new AreaCityCodeCollection().Where(AreaCityCode.Properties.CountryRefId, countryId).Load().FirstOrDefault();
 
 			// With no area on record for the country, Toronto is the default time zone.
-			return (lArea != null) ? lArea.TimeZoneId : TimeZoneRegion.Toronto;
+			return (lArea != null) ? lArea.TimeZoneId : TimeZoneRegion.Eastern_Standard_Time;
 		}
 
 		private static IEnumerable<ExtensionInfo> GetExtensions()

@@ -5,14 +5,14 @@ using System;
 namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
 {
     /// <summary>
-    /// Region and time zone of an outbound number. The time zone starts at TimeZoneRegion.Default,
+    /// Region and time zone of an outbound number. The time zone starts at TimeZoneRegion.UTC,
     /// so it is never null after construction.
     /// </summary>
     public class OutboundPhoneNumber
     {
         public OutboundPhoneNumber()
         {
-            TimeZone = TimeZoneRegion.Default;
+            TimeZone = TimeZoneRegion.UTC;
         }
 
         public Guid RegionId { get; set; }

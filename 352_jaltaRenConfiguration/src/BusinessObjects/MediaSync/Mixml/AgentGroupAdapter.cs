@@ -54,7 +54,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml
                     // Only members whose node type is a voice node are sent; others are skipped.
                     // Skill levels go out one higher, so skill level 0 is sent as 1.
                     entity.PagingStateHelper.MembersDirtied.Where(member => MediaServerCollection.VoiceNodeTypes.Contains(member.NodeType))
-                                                           .ForEach(member => agentGroupFacade.InsertUpdateMember(entity.Dialable, member.Reporting, member.SkillLevel + 1, member.Presence == EnumAgentPresence.Online));
+                                                           .ForEach(member => agentGroupFacade.InsertUpdateMember(entity.Dialable, member.Reporting, member.SkillLevel + 1, member.Presence == EnumAgentPresence.Present));
 
                     entity.PagingStateHelper.MembersRemoved.Where(member => MediaServerCollection.VoiceNodeTypes.Contains(member.NodeType))
                                                            .ForEach(member => agentGroupFacade.DeleteMember(entity.Dialable, member.Reporting));

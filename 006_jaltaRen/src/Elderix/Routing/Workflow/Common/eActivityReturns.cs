@@ -23,7 +23,6 @@ namespace Elderix.Routing.Workflow.Common
         Timeout = 17,
         Retry = 18,
         // 045 CollectDigitsActivity's names: an invalid entry, and a confirmation the caller rejected
-        InvalidInput = Err_InvalidDigit,
         ConfirmationRejected = 19,
 
         Not_Set = -1,

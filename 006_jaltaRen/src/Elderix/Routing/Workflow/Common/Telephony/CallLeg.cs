@@ -8,8 +8,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Both = 1,
         Caller = 2,
         Agent = 3,
-        Customer = Caller,
-        AgentAndCustomer = Both,
         // the leg a speech prompt plays on while recognition runs; PlayPrompt sends it to the customer
         E = 4,
     }

@@ -45,7 +45,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// </summary>
         Play,
 
-        RemoveMember = Kick,
         AddMember = 8,
     }
 }

@@ -26,6 +26,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         InvalidSilentMonitorEscalation,
         Answered,
         // the routing service's failure reasons
-        Error, SilentMonitor, Coached, None = Unknown, Busy = DestinationBusy, InvalidNumber = InvalidDestination,
+        Error, SilentMonitor, Coached,
     }
 }
