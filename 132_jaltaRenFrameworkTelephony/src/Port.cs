@@ -354,7 +354,7 @@ namespace jaltaRen.Framework.Telephony
 				lock (m_syncStateLock)
 				{
 					//if linestate is disconnected
-					if (m_lineState == eLineState.DISCONNECTED)
+					if (m_lineState == eLineState.IDLE)
 					{
 						idle = true;
 					}

@@ -8,8 +8,6 @@ namespace jaltaRen.Framework.Telephony
         /// </summary>
         UNKNOWN = -1,
         IDLE = 0,
-        // The name the port's idle check uses: a line with no call on it.
-        DISCONNECTED = IDLE,
         IDLE_DO_NOT_DISTURB = 0x01,
         IDLE_CLEARED = 0x02,
         IDLE_IN_SERVICE = 0x03,

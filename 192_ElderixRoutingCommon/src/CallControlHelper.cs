@@ -157,10 +157,10 @@ namespace Elderix.Routing.Common
 				{
 					switch (mDestinationType)
 					{
-						case TransferDestinationType.Literal:
+						case TransferDestinationType.String:
 							stringBuilder.Append(mDestination);
 							break;
-						case TransferDestinationType.UserVariable:
+						case TransferDestinationType.Variable:
 							var destByVariable = GetDestinationByVariable(mDestinationRefId, virutalQInfo);
 							if (mediaServer is SIPMediaServer)
 							{
@@ -178,7 +178,7 @@ namespace Elderix.Routing.Common
 								return string.Empty;
 							stringBuilder.Append(queueDirectory);
 							break;
-						case TransferDestinationType.QueueGroup:
+						case TransferDestinationType.VirtualQueue:
 							var queueGroupDirectory = GetDestinationByQueueGroup(mDestinationRefId, virutalQInfo);
 							// Same early exit as for a queue: an empty queue group result skips
 							// the default destination fallback.

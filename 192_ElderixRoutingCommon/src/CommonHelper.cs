@@ -177,7 +177,7 @@ namespace Elderix.Routing.Common
                                 var dateValue = dateTimeValue.Date;
                                 var dateString = string.Empty;
                                 var timeString = string.Empty;
-                                if (lcVariable.DateFormatType != DateFormatType.NotSet)
+                                if (lcVariable.DateFormatType != DateFormatType.None)
                                 {
                                     var strDay = dateValue.Day.ToString();
                                     var strMonth = dateValue.Month.ToString();
@@ -186,7 +186,7 @@ namespace Elderix.Routing.Common
                                     // e.g. 2024-3-7 gives "20240307".
                                     if (strMonth.Length < 2) strMonth = string.Format("0{0}", strMonth);
                                     if (strDay.Length < 2) strDay = string.Format("0{0}", strDay);
-                                    if (lcVariable.DateFormatType == DateFormatType.MM_DD || lcVariable.DateFormatType == DateFormatType.DD_MM)
+                                    if (lcVariable.DateFormatType == DateFormatType.MMDDNoYear || lcVariable.DateFormatType == DateFormatType.DDMMNoYear)
                                     {
                                         // For formats without a year, the "????" placeholder lets
                                         // the say-as date omit the year, e.g. "????0307".
@@ -194,12 +194,12 @@ namespace Elderix.Routing.Common
                                     }
                                     dateString = string.Format(@"<say-as interpret-as=""date"">{0}</say-as>", strYear + strMonth + strDay);
                                 }
-                                if (lcVariable.TimeFormatType != TimeFormatType.NotSet)
+                                if (lcVariable.TimeFormatType != TimeFormatType.None)
                                 {
                                     // A 12-hour time renders as "3:05 PM" with format hms12. A
                                     // 24-hour time renders as "15:05" with format hms24.
-                                    var formatType = lcVariable.TimeFormatType == TimeFormatType.Hour12 ? "hms12" : "hms24";
-                                    var timeFormat = lcVariable.TimeFormatType == TimeFormatType.Hour12 ? "h:mm tt" : "H:mm";
+                                    var formatType = lcVariable.TimeFormatType == TimeFormatType.AMPM ? "hms12" : "hms24";
+                                    var timeFormat = lcVariable.TimeFormatType == TimeFormatType.AMPM ? "h:mm tt" : "H:mm";
 
                                     timeString = string.Format(@"<say-as interpret-as=""time"" format=""{0}"">{1}</say-as>", formatType, dateTimeValue.ToString(timeFormat));
                                 }

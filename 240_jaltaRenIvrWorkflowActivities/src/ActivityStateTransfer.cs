@@ -60,7 +60,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // Waits for the line to reach Talking or Idle, with 100 and 10 passed as the
                 // polling arguments. A null result skips the phone-state switch, and the plain
                 // transfer command is sent.
-                TelephonyResponsePhoneState  phoneState =  TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, ePrimeLineState.Talking, ePrimeLineState.Idle) as TelephonyResponsePhoneState;
+                TelephonyResponsePhoneState  phoneState =  TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, ePrimeLineState.Talking, ePrimeLineState.IDLE) as TelephonyResponsePhoneState;
                 CallControlHelper controlHelper = new CallControlHelper(transfer.Destination, transfer.DestinationRefId, transfer.Port, transfer.DestinationType, transfer.ExternalTransfer);
                 controlHelper.CallflowName = ActivityHelper.RootActivity(transfer).Name;
                 // The destination used is the one resolved at run time from the transfer activity,
@@ -95,7 +95,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             transferCommand = eLineCommand.Redirect;
                             break;
                         //nothing to transfer..we are done
-                        case ePrimeLineState.Idle:
+                        case ePrimeLineState.IDLE:
                             // Update line state report
                             if (transferCommand == eLineCommand.BlindTransfer)
                             {

@@ -119,7 +119,7 @@ namespace Elderix.Routing.Elderix
 
                 // The null check covers idle transitions that arrive before
                 // ListenForMiAUDIOIdleEvents has subscribed.
-                if (mMiAudioIdleEvent != null && mMiAudioState == ePrimeLineState.Idle)
+                if (mMiAudioIdleEvent != null && mMiAudioState == ePrimeLineState.IDLE)
                 {
                     mMiAudioIdleEvent(this, new MiAudioIdleEventArgs());
                 }
@@ -493,7 +493,7 @@ namespace Elderix.Routing.Elderix
                         // run continuously, and the line is idle. If any is false the request is
                         // discarded, not queued. Another idle event, workflow end or property
                         // change is needed to try again.
-                        bool runOutboundWorkflow = (mWorkflowEnded == true && mContinuouslyExecute == true && mMiAudioState == ePrimeLineState.Idle);
+                        bool runOutboundWorkflow = (mWorkflowEnded == true && mContinuouslyExecute == true && mMiAudioState == ePrimeLineState.IDLE);
                         Logger.Log(Level.Info, mLoggingToken, "{0} - runOutboundWorkflow = [{1}] -> mWorkflowEnded = [{2}] - mContinuouslyExecute = [{3}] - mMiAudioState = [{4}]",
                             this, runOutboundWorkflow, mWorkflowEnded, mContinuouslyExecute, mMiAudioState.ToString());
 

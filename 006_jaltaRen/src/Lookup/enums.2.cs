@@ -78,8 +78,6 @@ namespace jaltaRen.Lookup
         Anywhere,
         Ending,
         Exact,
-        StartsWith = Beginning, StartWith = Beginning, Contains = Anywhere, Contain = Anywhere, EndsWith = Ending, EndWith = Ending, ExactMatch = Exact,
-        STARTSWITH = Beginning, CONTAINS = Anywhere, ENDSWITH = Ending
     }
 
     public enum SecurityPermission

@@ -1358,7 +1358,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
         #region Events for DataChanged
 
         protected virtual void GeneratedEntityChangedEvent() {
-            Enterprise.NotifyEntityChanged( this as T, IsNew ? EntityDataChangeType.Add : EntityDataChangeType.Modify );
+            Enterprise.NotifyEntityChanged( this as T, IsNew ? EntityDataChangeType.Add : EntityDataChangeType.Edit );
         }
 
         /// <param name="entityDataChange"></param>

@@ -163,7 +163,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             NoDigitTimeout = TimeSpan.FromSeconds(5);
             RetryCount = 3;
             BargeIn = true;
-            ConfirmDigit = eDigitNoDefault.Digit1;
+            ConfirmDigit = eDigitNoDefault.ONE;
             ConfirmRecognitionEnabled = false;
             ConfirmRecognitionLanguage = Languages.English_UnitedStates;
             ConfirmConfidenceThreshold = 50;
@@ -332,7 +332,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             var retryCount = MediaRecord.Get(context).GetVariableData<int>(cRetryCounterVarName);
             var workflowType = MediaRecord.Get(context).GetVariableData<WorkflowType>("<<WorkflowType>>");
-            var deviceState = eLineState.Unknown;
+            var deviceState = eLineState.UNKNOWN;
             // If the stored state is missing or does not parse, deviceState is left at Unknown.
             // TryParse overwrites the initial value, so the default comes from the out parameter
             // and not from the assignment above.

@@ -274,7 +274,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     String output = TelephonyHelper.ExtractDateTimeValue(mDatetimeFormatted, variable.DateFormatType, variable.TimeFormatType);
                     // Without a date format, the extracted text is stored. Otherwise the DateTime
                     // value itself is stored.
-                    if (variable.DateFormatType == DateFormatType.NotSet)
+                    if (variable.DateFormatType == DateFormatType.None)
                     {
                         mediaRecord.UpdateVariableData("<<LastCollectedDigits>>", output, variable.VariableType, variable.DateFormatType,
                                                        variable.TimeFormatType,

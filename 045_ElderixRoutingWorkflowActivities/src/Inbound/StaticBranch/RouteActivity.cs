@@ -221,7 +221,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 {
                     // Result blocks on the command; any exception is caught, and for an
                     // AggregateException only the inner message is kept.
-                    result = inqueueRealtimeProvider.CommandController.TransferConversation(conversation, employeeId, jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType.ExternalAddress, updatedEmail).Result;
+                    result = inqueueRealtimeProvider.CommandController.TransferConversation(conversation, employeeId, jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType.External, updatedEmail).Result;
                 }
                 catch (Exception ex)
                 {
@@ -266,7 +266,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             QueueBase queueBase;
             Guid mediaId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
 
-            if (DestinationType == TransferDestinationType.NodeRef)
+            if (DestinationType == TransferDestinationType.Variable)
             {
                 // For NodeRef, DestinationRefId names a call variable whose value holds the queue,
                 // either as a Guid or as a name.

@@ -200,7 +200,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             CampOnBusy = false;
             DestinationRefId = Guid.Empty;
             Destination = string.Empty;
-            DestinationType = TransferDestinationType.PhoneNumber;
+            DestinationType = TransferDestinationType.String;
             MaintainQueuePriority = false;
             IsAsync = true;
             mPerformActionDelegate = PerformAction;
@@ -272,7 +272,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             // conversation router instead of being transferred by the voice actions.
             if (isInterflow && mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") != PlatformType.Elderix) {
                 var queueRefID = Guid.Empty;
-                if (destinationType == TransferDestinationType.SIPEndpoint) {
+                if (destinationType == TransferDestinationType.Extension) {
                     // A SIP endpoint counts as a queue only when a queue with the same dialable
                     // number exists on the same media server as the contact.
                     var queue = entityCache.GetDevice<QueueBase>(queue1 => queue1.Dialable == mFinalDestination && queue1.MediaServerRefId == mediaServerRefId);
@@ -281,7 +281,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     }
                 }
 
-                if (destinationType == TransferDestinationType.Queue || destinationType == TransferDestinationType.QueueGroup) {
+                if (destinationType == TransferDestinationType.Queue || destinationType == TransferDestinationType.VirtualQueue) {
                     queueRefID = destinationRefID;
                 }
 
@@ -495,7 +495,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
         /// </summary>
         protected virtual void PerformValidate(NativeActivityMetadata aMetadata) {
 
-            if (DestinationType == TransferDestinationType.PhoneNumber) {
+            if (DestinationType == TransferDestinationType.String) {
                 if (string.IsNullOrEmpty(Destination)) {
                     CacheError(aMetadata, Resources.DestinationBlank);
                 } else {

@@ -108,15 +108,15 @@ namespace jaltaRen.Configuration.Data
 				{
 					case SearchType.Exact:
 						break;
-					case SearchType.StartWith:
+					case SearchType.Beginning:
 						// Wildcards are added according to the search type. With "55" the results
 						// are: StartWith "55%", Contain "%55%", EndWith "%55", and Exact "55".
 						tempName += "%";
 						break;
-					case SearchType.Contain:
+					case SearchType.Anywhere:
 						tempName = "%" + tempName + "%";
 						break;
-					case SearchType.EndWith:
+					case SearchType.Ending:
 						tempName = "%" + tempName;
 						break;
 				}
@@ -129,13 +129,13 @@ namespace jaltaRen.Configuration.Data
 				{
 					case SearchType.Exact:
 						break;
-					case SearchType.StartWith:
+					case SearchType.Beginning:
 						tempAni += "%";
 						break;
-					case SearchType.Contain:
+					case SearchType.Anywhere:
 						tempAni = "%" + tempAni + "%";
 						break;
-					case SearchType.EndWith:
+					case SearchType.Ending:
 						tempAni = "%" + tempAni;
 						break;
 				}

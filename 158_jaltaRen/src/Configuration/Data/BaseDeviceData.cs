@@ -192,16 +192,16 @@ namespace jaltaRen.Configuration.Data
                 // with "ab" gives the pattern "ab%".
                 switch (enuST)
                 {
-                    case jaltaRen.Lookup.SearchType.ExactMatch:
+                    case jaltaRen.Lookup.SearchType.Exact:
                         break;
                     // Great.  Just the way we want it.
-                    case jaltaRen.Lookup.SearchType.StartsWith:
+                    case jaltaRen.Lookup.SearchType.Beginning:
                         strName = strName + "%";
                         break;
-                    case jaltaRen.Lookup.SearchType.Contains:
+                    case jaltaRen.Lookup.SearchType.Anywhere:
                         strName = ("%") + strName + ("%");
                         break;
-                    case jaltaRen.Lookup.SearchType.EndsWith:
+                    case jaltaRen.Lookup.SearchType.Ending:
                         strName = ("%") + strName;
                         break;
                 }
@@ -212,16 +212,16 @@ namespace jaltaRen.Configuration.Data
                 bRpt = true;
                 switch (enuST)
                 {
-                    case jaltaRen.Lookup.SearchType.ExactMatch:
+                    case jaltaRen.Lookup.SearchType.Exact:
                         break;
                     // Great.  Just the way we want it.
-                    case jaltaRen.Lookup.SearchType.StartsWith:
+                    case jaltaRen.Lookup.SearchType.Beginning:
                         strRpt = strRpt + "%";
                         break;
-                    case jaltaRen.Lookup.SearchType.Contains:
+                    case jaltaRen.Lookup.SearchType.Anywhere:
                         strRpt = ("%") + strRpt + ("%");
                         break;
-                    case jaltaRen.Lookup.SearchType.EndsWith:
+                    case jaltaRen.Lookup.SearchType.Ending:
                         strRpt = ("%") + strRpt;
                         break;
                 }

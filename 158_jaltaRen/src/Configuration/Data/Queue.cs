@@ -351,15 +351,15 @@ namespace jaltaRen.Configuration.Data
 					// CONTAINS becomes "%Sales%" and matches "Inside Sales Team".
 					switch (venusearchtype)
 					{
-						case SearchType.CONTAINS:
+						case SearchType.Anywhere:
 							//--- Contains
 							strOrigSearchValue = "%" + strOrigSearchValue + "%";
 							break;
-						case SearchType.ENDSWITH:
+						case SearchType.Ending:
 							//--- Ends with
 							strOrigSearchValue = "%" + strOrigSearchValue;
 							break;
-						case SearchType.STARTSWITH:
+						case SearchType.Beginning:
 							//--- Begins With
 							strOrigSearchValue = strOrigSearchValue + "%";
 							break;
@@ -371,15 +371,15 @@ namespace jaltaRen.Configuration.Data
                     bDialable = true;
                     switch (venusearchtype)
                     {
-                        case SearchType.CONTAINS:
+                        case SearchType.Anywhere:
                             //--- Contains
                             strOrigDialableValue = "%" + strOrigDialableValue + "%";
                             break;
-                        case SearchType.ENDSWITH:
+                        case SearchType.Ending:
                             //--- Ends with
                             strOrigDialableValue = "%" + strOrigDialableValue;
                             break;
-                        case SearchType.STARTSWITH:
+                        case SearchType.Beginning:
                             //--- Begins With
                             strOrigDialableValue = strOrigDialableValue + "%";
                             break;
@@ -391,15 +391,15 @@ namespace jaltaRen.Configuration.Data
                     bReporting = true;
                     switch (venusearchtype)
                     {
-                        case SearchType.CONTAINS:
+                        case SearchType.Anywhere:
                             //--- Contains
                             strOrigReportingValue = "%" + strOrigReportingValue + "%";
                             break;
-                        case SearchType.ENDSWITH:
+                        case SearchType.Ending:
                             //--- Ends with
                             strOrigReportingValue = "%" + strOrigReportingValue;
                             break;
-                        case SearchType.STARTSWITH:
+                        case SearchType.Beginning:
                             //--- Begins With
                             strOrigReportingValue = strOrigReportingValue + "%";
                             break;

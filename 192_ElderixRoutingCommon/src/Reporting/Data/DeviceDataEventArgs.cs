@@ -74,7 +74,7 @@ namespace Elderix.Routing.Common.Reporting.Data
 
             // Caller details are read from the media record only for states other than Undefined
             // and Idle. In every other case they are set to empty strings, never left null.
-            if (mediaRecord != null && phoneState != ePrimeLineState.Undefined && phoneState != ePrimeLineState.Idle) //Hides Alerting and Connected notification if IDLE
+            if (mediaRecord != null && phoneState != ePrimeLineState.UNKNOWN && phoneState != ePrimeLineState.IDLE) //Hides Alerting and Connected notification if IDLE
             {
                 this.WorkFlowName = mediaRecord.GetVariableData<string>("<<WorkflowName>>");
                 this.HuntGroupDialable = mediaRecord.GetVariableData<string>("<<HuntGroup>>");

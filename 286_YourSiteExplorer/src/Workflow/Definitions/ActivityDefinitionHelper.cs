@@ -1159,7 +1159,7 @@ namespace YourSiteExplorer.Workflow.Definitions
             // Unlike FindDestinationType, this method has no agent case, so agents map to NULL.
             if (entity is CallVariable) { return Elderix.Routing.Workflow.Common.TransferDestinationType.Variable; }
             if (entity is jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase) { return Elderix.Routing.Workflow.Common.TransferDestinationType.Queue; }
-            if (entity is jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueGroup) { return Elderix.Routing.Workflow.Common.TransferDestinationType.QueueGroup; }
+            if (entity is jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueGroup) { return Elderix.Routing.Workflow.Common.TransferDestinationType.VirtualQueue; }
             if (entity is jaltaRen.Configuration.BusinessObjects.Extension) { return Elderix.Routing.Workflow.Common.TransferDestinationType.Extension; }
             return Elderix.Routing.Workflow.Common.TransferDestinationType.NULL;
         }

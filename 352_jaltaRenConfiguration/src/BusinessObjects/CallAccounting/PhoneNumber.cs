@@ -396,7 +396,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 			// the pre-save state when this runs.
 			ChangeSubEntity(GetLocationEntity(), IsNew
 																					 ? EnterpriseConfigTypes.EntityDataChangeType.Add
-																					 : EnterpriseConfigTypes.EntityDataChangeType.Update);
+																					 : EnterpriseConfigTypes.EntityDataChangeType.Edit);
 		}
 
 		protected override void SetupDeleteCommand(IDbCommand command, EntityCriteria criteria)

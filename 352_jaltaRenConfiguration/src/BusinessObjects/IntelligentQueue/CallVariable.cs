@@ -658,8 +658,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 
         private static bool DateOrTimeRequired(CallVariable aCallVaraible, RuleArgs aRuleArgs)
         {
-            return aCallVaraible.DateFormatType != DateFormatType.NoDate ||
-                   aCallVaraible.TimeFormatType != TimeFormatType.NoTime;
+            return aCallVaraible.DateFormatType != DateFormatType.None ||
+                   aCallVaraible.TimeFormatType != TimeFormatType.None;
         }
 
         public string ApplyMask(object input)

@@ -40,50 +40,50 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // shared variables appear for every channel; dropping either would hide them from that
             // channel's lists.
             return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Queue,                
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Inqueue,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom}));
         }
 
         public CallVariableCollection WhereEmailInboundVariables()
         {
             return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.EmailInbound,                
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Email,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom }));
         }
 
         public CallVariableCollection WhereChatInboundVariables()
         {
             return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.ChatInbound,                
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common  }));
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Chat,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom  }));
         }
 
         public CallVariableCollection WhereOpenMediaInboundVariables()
         {
             return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
                                     global::Elderix.Routing.Workflow.Common.Variable.CategoryType.OpenMedia,                
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom}));
 
         }
         
         public CallVariableCollection WhereSMSInboundVariables()
         {
             return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.SMS,                
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common}));
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Sms,                
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom}));
         }
 
         public CallVariableCollection WhereVoiceVariables()
         {
             return WhereIsSpecificCategoryTypes(new List<global::Elderix.Routing.Workflow.Common.Variable.CategoryType>(new global::Elderix.Routing.Workflow.Common.Variable.CategoryType[] {
                                     global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Voice,                
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None,
-                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Common }));
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System,
+                                    global::Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom }));
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         {
             // Only the operator argument is forwarded here; system variables are the ones whose
             // category is None.
-            return Where(CallVariable.Properties.CategoryType, global::Elderix.Routing.Workflow.Common.Variable.CategoryType.None, operatorType);
+            return Where(CallVariable.Properties.CategoryType, global::Elderix.Routing.Workflow.Common.Variable.CategoryType.System, operatorType);
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         public static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChange CreateChangeData(IEntity entity, Type entityType = null)
         {
             // Members that are new to a group count as inserts, just like new entities.
-            return CreateChangeData(entity, entity.IsNewGroupMember || entity.IsNew ? EntityDataChangeType.Insert : EntityDataChangeType.Update, entityType);
+            return CreateChangeData(entity, entity.IsNewGroupMember || entity.IsNew ? EntityDataChangeType.Add : EntityDataChangeType.Edit, entityType);
         }
 
         /// <summary>
@@ -723,7 +723,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 				// tagged with "PromptType\language", and deleted members carry only the parent id.
 				foreach(IEntity member in prompt.MembersChanged)
 				{
-					var memberData = CreateChangeData(member, member.IsNew ? EntityDataChangeType.Insert : EntityDataChangeType.Update);
+					var memberData = CreateChangeData(member, member.IsNew ? EntityDataChangeType.Add : EntityDataChangeType.Edit);
 					memberData.ParentId = prompt.ID;
 					var promptMember = member as PromptMember;
 					memberData.Tag = Path.Combine(promptMember.PromptType.ToString(), moUtil.StringEnum.GetStringValue(promptMember.Langauge));

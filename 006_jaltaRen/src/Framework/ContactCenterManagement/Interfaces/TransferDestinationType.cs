@@ -14,6 +14,5 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         External,
         VoiceMail,
         EndPoint,
-        ExternalAddress = External, // 045 RouteActivity's name
     }
 }

@@ -150,7 +150,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                  if( ( null != variable ) &&
                      ( !Guid.TryParse( vcc.ValueToEvaluate, out _ ) ) &&
                      ( variable.VariableType == VariableType.DateTime ) &&
-                     ( variable.DateFormatType == DateFormatType.NotSet ) )
+                     ( variable.DateFormatType == DateFormatType.None ) )
                  {
                     var dt = TelephonyHelper.ConvertToDateTime( valueToEvalStr, variable.DateFormatType, variable.TimeFormatType );
                     valueToEvalStr = $"{dt.Hour:00}:{dt.Minute:00}:{dt.Second:00}";
@@ -264,14 +264,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                     // This string is overwritten by every branch below and is never used.
                     valueToEval = dt.ToString();
 
-                    if( lcvVariable.DateFormatType != DateFormatType.NotSet &&
-                        lcvVariable.TimeFormatType == TimeFormatType.NotSet )
+                    if( lcvVariable.DateFormatType != DateFormatType.None &&
+                        lcvVariable.TimeFormatType == TimeFormatType.None )
                     {
                        valueToEval = dt.Ticks
                                        .ToString();
                     }
-                    else if( lcvVariable.DateFormatType == DateFormatType.NotSet &&
-                             lcvVariable.TimeFormatType != TimeFormatType.NotSet )
+                    else if( lcvVariable.DateFormatType == DateFormatType.None &&
+                             lcvVariable.TimeFormatType != TimeFormatType.None )
                     {
                        valueToEval = dt.TimeOfDay.Ticks
                                        .ToString();

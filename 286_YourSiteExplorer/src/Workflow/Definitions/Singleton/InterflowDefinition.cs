@@ -168,7 +168,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             else if (entity is QueueBase)
                 return TransferDestinationType.Queue;
             else if (entity is QueueGroup)
-                return TransferDestinationType.QueueGroup;
+                return TransferDestinationType.VirtualQueue;
             else if (entity is Extension)
                 return TransferDestinationType.Extension;
 

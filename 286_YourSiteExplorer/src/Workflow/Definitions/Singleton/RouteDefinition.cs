@@ -219,7 +219,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             else if (entity is QueueBase)
                 return TransferDestinationType.Queue;
             else if (entity is QueueGroup)
-                return TransferDestinationType.QueueGroup;
+                return TransferDestinationType.VirtualQueue;
             else if (entity is jaltaRen.Configuration.BusinessObjects.Extension)
                 return TransferDestinationType.Extension;
             else

@@ -7,11 +7,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
   {
     Add = 0,
     Edit = 1,
-    Modify = Edit,
     Delete = 2,
     AssignmentChanged = 3,
-    // Other names the callers use for the changes above.
-    Insert = Add,
-    Update = Edit
   }
 }

@@ -29,10 +29,5 @@ namespace Elderix.Routing.Workflow.Common
         /// Target is an Extension
         /// </summary>
         Extension = 4,
-
-        // the names of the transfer activities and CallControlHelper: a dialled number or literal
-        // text, a call variable, a registered SIP extension, a queue group (a virtual queue)
-        PhoneNumber = String, Literal = String, NodeRef = Variable, UserVariable = Variable,
-        SIPEndpoint = Extension, QueueGroup = VirtualQueue,
     }
 }

@@ -48,6 +48,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// DDMM No year
         /// </summary>
         DDMMNoYear,
-        NoDate = None, NotSet = None, DD_MM = DDMMNoYear, MM_DD = MMDDNoYear
     }
 }

@@ -8,6 +8,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         None = -1,
         AMPM,
         Military,
-        NoTime = None, NotSet = None, Hour12 = AMPM
     }
 }

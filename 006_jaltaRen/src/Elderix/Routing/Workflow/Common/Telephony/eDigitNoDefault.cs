@@ -35,6 +35,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         // no terminating digit: recording ends on its timeout or hang-up alone
         [StringValue("")]
         None = 12,
-        Digit1 = ONE,
     }
 }

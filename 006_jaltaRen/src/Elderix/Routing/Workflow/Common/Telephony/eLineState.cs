@@ -8,7 +8,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// example, 49 is 48 + 1, TALKING_HELD.
         /// </summary>
         UNKNOWN = -1,
-        Unknown = UNKNOWN,
         IDLE = 0,
         IDLE_DO_NOT_DISTURB = 1,
         IDLE_CLEARED = 2,

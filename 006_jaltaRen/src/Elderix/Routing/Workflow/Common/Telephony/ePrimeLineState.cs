@@ -16,6 +16,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         DIALING = 2,
         RINGING = 5,
         HOLDING = 7,
-        Undefined = UNKNOWN, Idle = IDLE
     }
 }

@@ -13,14 +13,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         OpenMedia = 5,
         Sms = 6,
         Inqueue = 7,
-        // The configuration's names: None for the system variables, Common for the user
-        // variables every channel shares, and each channel's own category.
-        None = System,
-        Common = Custom,
-        ChatInbound = Chat,
-        EmailInbound = Email,
-        SMS = Sms,
-        Queue = Inqueue,
         // variables a workflow creates while it runs
         Runtime = 8,
         // the callback variables passed on to the callback's screen pop
