@@ -53,7 +53,7 @@ namespace Elderix.Routing.Common
                 LanguageType = mediaRecord.GetVariableData<int>("<<Language>>"),
                 Name = string.IsNullOrEmpty(callbackClientName) ? mediaRecord.GetVariableData<string>("<<CallerName>>") : callbackClientName,
                 OutboundWorkflowId = mediaRecord.GetVariableData<Guid>("<<CallbackOutboundWorkflowId>>"),
-                PhoneNumberType = Workflow.Common.Telephony.PhoneNumberType.Outbound,
+                PhoneNumberType = Workflow.Common.Telephony.PhoneNumberType.External,
                 Port = mediaRecord.GetVariableData<string>("<<PortDN>>"),
                 Priority = mediaRecord.GetVariableData<CallbackRequestPriority>("<<CallbackPriority>>"),
                 RecordedFileName = mediaRecord.GetVariableData<string>("<<LastRecordingFilename>>"),
@@ -136,7 +136,7 @@ namespace Elderix.Routing.Common
                         var workflowType = mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>");
                         var platform = mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>");
 
-                        var callbackRequest = GenerateRequest(mediaRecord, configProvider, CallbackRequestReason.UserHangup);
+                        var callbackRequest = GenerateRequest(mediaRecord, configProvider, CallbackRequestReason.NewRequest_Abandon);
 
                         reportingProvider.SubmitCallbackRequest(callbackRequest);
                     }

@@ -367,9 +367,6 @@ namespace jaltaRen.Lookup
         iQueueExtension = 3,
         AutoAttendant = 4,
         Attendant = 5,
-        // Older names; an extension group is stored with the type of its extensions.
-        VoiceMail = VoiceMailExtension, EXTN_TYPE_VOICEMAIL = VoiceMailExtension, RegularExtensionGroup = VoiceExtension,
-        ACDExtension = iQueueExtension, ACDExtensionGroup = iQueueExtension, Extension = VoiceExtension, VoiceMailStation = VoiceMailExtension
     }
 
     public enum LicenseViolationTypes

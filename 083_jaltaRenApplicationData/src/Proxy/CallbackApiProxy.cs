@@ -273,13 +273,13 @@ namespace jaltaRen.Application.Data.Proxy
 
         public static bool IsCallbackRejected(CallbackRequestReason reason)
         {
-            if (reason == CallbackRequestReason.Invalid || reason == CallbackRequestReason.MaxTriesReached) { return true; }
+            if (reason == CallbackRequestReason.Invalid || reason == CallbackRequestReason.MaxAttemptsReached) { return true; }
             return false;
         }
 
         public static bool IsCallbackActive(CallbackRequestStatus status)
         {
-            if (status == CallbackRequestStatus.Active) { return true; }
+            if (status == CallbackRequestStatus.InProgress) { return true; }
             return false;
         }
 
@@ -292,7 +292,7 @@ namespace jaltaRen.Application.Data.Proxy
             if (status == CallbackRequestStatus.Completed) 
             {
                 if (reason == CallbackRequestReason.Invalid ||
-                    reason == CallbackRequestReason.MaxTriesReached ||
+                    reason == CallbackRequestReason.MaxAttemptsReached ||
                     reason == CallbackRequestReason.OutsideScheduleWindow
                     )
                 {

@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             // The extension and both agents are registered before statsMgr.Load(), so that the
             // loaded data already knows 1305 and 2301.
-            yf.AddExtn(Global.YoursiteDS, "2", "1305", ExtensionTypes.Extension);
+            yf.AddExtn(Global.YoursiteDS, "2", "1305", ExtensionTypes.VoiceExtension);
             yf.AddAgent(Global.YoursiteDS, 2301, true, true, "2");
             yf.AddAgent(Global.YoursiteDS, 2303, true, true, "2");
             statsMgr.Load();

@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 		{
 			// The extension and agent must be registered before Load so the stats manager knows
 			// device 2601 on node 2.
-			yf.AddExtn(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, "2", "2601", jaltaRen.BAL.ExtensionTypes.Extension);
+			yf.AddExtn(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, "2", "2601", jaltaRen.BAL.ExtensionTypes.VoiceExtension);
 			yf.AddAgent(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, 2601, true, true, "2");
 			statsMgr.Load();
 			// The stats are looked up by the test method name, so renaming this method changes

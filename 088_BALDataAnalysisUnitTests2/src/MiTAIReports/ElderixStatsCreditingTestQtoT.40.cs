@@ -48,8 +48,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         public void RingGroup_Circular_CustHangup()
         {
             dynamic legCrit = new System.Dynamic.ExpandoObject();
-            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.Extension);
-            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.Extension);
+            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.VoiceExtension);
+            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.VoiceExtension);
             yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1313");
             // An existing exclusion list is reused when there is one. A new list is added only
             // when the table is empty.

@@ -518,7 +518,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         Port = item.MediaRecord.GetVariableData<string>("<<EndpointSipAddress>>"),
                         Priority = CallbackRequestPriority.Two,
                         Type = 2, // selfserviceCB
-                        Reason = CallbackRequestReason.AbandonedInQueue,
+                        Reason = CallbackRequestReason.NewRequest_Abandon,
                         FKSite = enterprise != null && enterprise.UseSiteBasedSecurity ? siteId : Guid.Empty
                     };
 

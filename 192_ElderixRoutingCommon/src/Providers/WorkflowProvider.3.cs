@@ -222,7 +222,7 @@ namespace Elderix.Routing.Common.Providers
                                             // A request built from nothing after an error is
                                             // raised to Urgent, while a reused request keeps its
                                             // priority.
-                                            request.Priority = CallbackRequestPriority.Urgent;
+                                            request.Priority = CallbackRequestPriority.HIGH;
                                         }
 
                                         mReportingProvider.SubmitCallbackRequest(request);

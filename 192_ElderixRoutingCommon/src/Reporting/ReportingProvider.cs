@@ -1100,9 +1100,9 @@ namespace Elderix.Routing.Common.Reporting
                 // call, the indexer throws and the caller only sees a logged exception.
                 if (mCallbackAgentEventReportingDataRequest[globalCallId].TryDequeue(out CallbackAgentEventReportingDataRequest reportingData))
                 {
-                    reportingData.Handled = cbReason == CallbackRequestReason.CompletedByAgent || cbReason == CallbackRequestReason.TransferredByAgent || cbReason == CallbackRequestReason.TransferToCallbackQueue;
+                    reportingData.Handled = cbReason == CallbackRequestReason.Completed_Success || cbReason == CallbackRequestReason.TransferredByAgent || cbReason == CallbackRequestReason.TransferToCallbackQueue;
                     reportingData.Requeued = tblAction_VWM_CallbackRequest.IsRequeued(cbReason);
-                    reportingData.Rejected = cbReason == CallbackRequestReason.RejectedByAgent;
+                    reportingData.Rejected = cbReason == CallbackRequestReason.Completed_Rejected_Agent;
 
                     if (reportingData.Answered)
                     {
@@ -1149,7 +1149,7 @@ namespace Elderix.Routing.Common.Reporting
                     // removed further down in this method.
                     SubmitCallbackAgentEventData(mediaRecord, reason);
 
-                    if (reason == CallbackRequestReason.CompletedByAgent || reason == CallbackRequestReason.TransferredByAgent || reason == CallbackRequestReason.TransferToCallbackQueue)
+                    if (reason == CallbackRequestReason.Completed_Success || reason == CallbackRequestReason.TransferredByAgent || reason == CallbackRequestReason.TransferToCallbackQueue)
                     {
                         mCallbackQueueReportingDataRequest[globalCallId].Handled = true;
                     }
@@ -1244,7 +1244,7 @@ namespace Elderix.Routing.Common.Reporting
                     // Exhausted client attempts are flagged on the queue record before
                     // SubmitCallbackReportingData removes and publishes it. Doing it after would
                     // have no effect.
-                    if (callbackRequest.Reason == CallbackRequestReason.AttemptsByClientExhausted)
+                    if (callbackRequest.Reason == CallbackRequestReason.ClientMaxAttemptsReached)
                     {
                         SetCallbackMaxRetriesExceeded(GetConversationId(mediaRecord));
                     }
@@ -1273,11 +1273,11 @@ namespace Elderix.Routing.Common.Reporting
                         // resubmitting, so a later UpdateAndSubmitCallbackRecord sees Guid.Empty
                         // and returns without requeuing this callback.
                         mediaRecord.UpdateVariableData(VoiceVariableConstants.CallbackReferenceId, Guid.Empty);
-                        mediaRecord.UpdateVariableData(VoiceVariableConstants.CallbackReasonCode, CallbackRequestReason.CompletedByAgent);
+                        mediaRecord.UpdateVariableData(VoiceVariableConstants.CallbackReasonCode, CallbackRequestReason.Completed_Success);
                         try
                         {
                             tblAction_VWM_CallbackRequest cbRequest = CallbackApiProxy.Get(callback);
-                            cbRequest.Reason = CallbackRequestReason.CompletedByAgent;
+                            cbRequest.Reason = CallbackRequestReason.Completed_Success;
 
                             SubmitCallbackRequest(cbRequest);
                             Logger.Log(Level.INFO, LoggingTokens.Reporting, "{0} - Cancelling Callback Request - {1}", this, cbRequest);

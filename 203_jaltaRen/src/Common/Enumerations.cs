@@ -162,7 +162,6 @@ namespace jaltaRen.Common
         LOW = 10,
         // the routing service's level for abandoned-call callbacks, between HIGH and NORMAL
         Two = 2,
-        Urgent = HIGH // 192 WorkflowProvider's name
     }
 
     public enum CallbackRequestStatus
@@ -179,7 +178,7 @@ namespace jaltaRen.Common
         ReachedMaxAttempts = 5,
         None = 6,
         // The callback API's statuses.
-        Submitted = 7, Queued = 8, Active = InProgress
+        Submitted = 7, Queued = 8,
     }
 
     public enum CallbackRequestReason
@@ -193,7 +192,6 @@ namespace jaltaRen.Common
         NewRequest_Web = 2,
         NewRequest_Voice = 3,
         NewRequest_Abandon = 4,
-        AbandonedInQueue = NewRequest_Abandon,
 
         InProgress = 16,
         InProgress_Conditions = 17,
@@ -248,13 +246,11 @@ namespace jaltaRen.Common
         MaxAttemptsReached, EAMaxAttemptsReached, ClientMaxAttemptsReached, EAClientMaxAttemptsReached,
         AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted,
         // The callback API's reasons.
-        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
-        // The routing service's names: a caller who hangs up with a callback set abandons the call.
-        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1,
+        Invalid, OutsideScheduleWindow,
+        PartialComplete = OutsideScheduleWindow + 1,
         // 192 WorkflowProvider's reason for a callback requeued after its HPiQ workflow failed
         Error = PartialComplete + 1,
         // The routing service's reporting names: an agent hang-up without a DTMF answer requeues as UnknownNotInPBX.
-        CompletedByAgent = Completed_Success, RejectedByAgent = Completed_Rejected_Agent, AttemptsByClientExhausted = ClientMaxAttemptsReached,
         TransferredByAgent = Error + 1, TransferToCallbackQueue, UnknownNotInPBX
     }
 

@@ -131,7 +131,7 @@ namespace YourSiteExplorer.Pages
         public virtual void enableFormByActiveState()
         {
             // A number whose Type is None is shown behind the disabled panel until a type is set.
-            if (this.DataSource.Type == PhoneNumberType.None)
+            if (this.DataSource.Type == PhoneNumberType.Template)
                 this.ShowDisabledPanel();
             else
                 this.HideDisabledPanel();

@@ -805,10 +805,10 @@ namespace jaltaRen.Configuration.Business
 			// plain extension class.
 			switch (vExtensionType)
 			{
-				case ExtensionTypes.Extension:
+				case ExtensionTypes.VoiceExtension:
 					lExtensionData = new jaltaRen.Configuration.Data.Extension(_ConnectionString, _iSecurityRole);
 					break;
-				case ExtensionTypes.VoiceMailStation:
+				case ExtensionTypes.VoiceMailExtension:
 					lExtensionData = new jaltaRen.Configuration.Data.VoiceMailExtension(_ConnectionString, _iSecurityRole);
 					break;
 				default:
@@ -879,10 +879,10 @@ namespace jaltaRen.Configuration.Business
 			// null, and the first AddNew then throws NullReferenceException, which is not caught.
 			switch (vExtensionType)
 			{
-				case ExtensionTypes.Extension:
+				case ExtensionTypes.VoiceExtension:
 					lExtensionGroupData = new jaltaRen.Configuration.Data.ExtensionGroup(_ConnectionString);
 					break;
-				case ExtensionTypes.VoiceMailStation:
+				case ExtensionTypes.VoiceMailExtension:
 					lExtensionGroupData = new jaltaRen.Configuration.Data.VoiceMailExtensionGroup(_ConnectionString);
 					break;
 			}

@@ -45,14 +45,14 @@ namespace jaltaRen.Configuration.Business
         {
             // The three false flags and Guid.Empty are fixed for voicemail extensions. The type is
             // always EXTN_TYPE_VOICEMAIL.
-            _intID = _ExtensionData.AddNew(Name, Reporting, Node, false, false, System.Guid.Empty, false, jaltaRen.Lookup.ExtensionTypes.EXTN_TYPE_VOICEMAIL, _active);
+            _intID = _ExtensionData.AddNew(Name, Reporting, Node, false, false, System.Guid.Empty, false, jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension, _active);
             _dtLastModified = System.DateTime.Now;
         }
 
         //Add/Update
         public override void Update()
         {
-            _ExtensionData.Update(Name, Reporting, Node, PKey, false, false,System.Guid.Empty, false, jaltaRen.Lookup.ExtensionTypes.EXTN_TYPE_VOICEMAIL, _active);
+            _ExtensionData.Update(Name, Reporting, Node, PKey, false, false,System.Guid.Empty, false, jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension, _active);
             _dtLastModified = System.DateTime.Now;
         }
 

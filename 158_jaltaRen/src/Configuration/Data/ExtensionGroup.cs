@@ -34,7 +34,7 @@ namespace jaltaRen.Configuration.Data
 		{
 			// Default for this class; IQueueExtensionGroup overwrites it after this base
 			// constructor runs.
-			_ExtensionType = jaltaRen.Lookup.ExtensionTypes.RegularExtensionGroup;
+			_ExtensionType = jaltaRen.Lookup.ExtensionTypes.VoiceExtension;
 		}
 
 
@@ -44,7 +44,7 @@ namespace jaltaRen.Configuration.Data
             SqlParameter[] parameters = new SqlParameter[1];
             // Always passes the regular group type, whatever _ExtensionType holds, so a subclass
             // needs its own getAll to list its groups.
-            parameters[0] = new SqlParameter("@ExtensionType",jaltaRen.Lookup.ExtensionTypes.RegularExtensionGroup);
+            parameters[0] = new SqlParameter("@ExtensionType",jaltaRen.Lookup.ExtensionTypes.VoiceExtension);
             return DataUtilities.ExecuteSproc(getStoredProc(enuStoredProcName.getAll), ref _objCNN, parameters);
 
         }
@@ -83,7 +83,7 @@ namespace jaltaRen.Configuration.Data
 		// inserts a new record into the given table.
 		public virtual System.Guid AddNew(string vstrName, string vstrReporting)
 		{
-			return AddNewExtensionGroup(vstrName,vstrReporting,jaltaRen.Lookup.ExtensionTypes.RegularExtensionGroup);
+			return AddNewExtensionGroup(vstrName,vstrReporting,jaltaRen.Lookup.ExtensionTypes.VoiceExtension);
 		}
 
 		/// <summary>

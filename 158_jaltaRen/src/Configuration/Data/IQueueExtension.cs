@@ -30,7 +30,7 @@ namespace jaltaRen.Configuration.Data
 		{
 			// Fixed flags and Guid.Empty mean a queue extension gets no secondary-extension
 			// options; only name, reporting number, node and active state vary.
-			return AddNewExtension(vstrName, vstrReporting, vNodeID, jaltaRen.Lookup.ExtensionTypes.ACDExtension, false, false, System.Guid.Empty, false, isActive);
+			return AddNewExtension(vstrName, vstrReporting, vNodeID, jaltaRen.Lookup.ExtensionTypes.iQueueExtension, false, false, System.Guid.Empty, false, isActive);
 		}
 
 		// returns a DataTable containing all Queues in the Resource Management System.

@@ -26,21 +26,21 @@ namespace jaltaRen.Configuration.Data
 		{
 			// Runs after the base constructor, replacing RegularExtensionGroup so getNonMembers
 			// uses the queue group type.
-			_ExtensionType = jaltaRen.Lookup.ExtensionTypes.ACDExtensionGroup;
+			_ExtensionType = jaltaRen.Lookup.ExtensionTypes.iQueueExtension;
 		}
 
 		//'inserts a new record into the given table.
 		public override System.Guid AddNew(string vstrName, string vstrReporting)
 		{
 			// Same duplicate reporting check as the base class, but stores the queue group type.
-			return AddNewExtensionGroup(vstrName,vstrReporting,Lookup.ExtensionTypes.ACDExtensionGroup);
+			return AddNewExtensionGroup(vstrName,vstrReporting,Lookup.ExtensionTypes.iQueueExtension);
 		}
 
         /// <summary>
         /// Hides, rather than overrides, the base getAll, so a call through an ExtensionGroup
         /// reference lists regular groups only.
         /// </summary>
-        public DataTable getAll() { return DataUtilities.ExecuteSproc(getStoredProc(enuStoredProcName.getAll), ref _objCNN, new SqlParameter[] { new SqlParameter("@ID", DBNull.Value), new SqlParameter("@ExtensionType", jaltaRen.Lookup.ExtensionTypes.ACDExtensionGroup) }); }
+        public DataTable getAll() { return DataUtilities.ExecuteSproc(getStoredProc(enuStoredProcName.getAll), ref _objCNN, new SqlParameter[] { new SqlParameter("@ID", DBNull.Value), new SqlParameter("@ExtensionType", jaltaRen.Lookup.ExtensionTypes.iQueueExtension) }); }
         protected override string getStoredProc(enuStoredProcName vintStoredProc) {
 			string strReturn;
 			switch (vintStoredProc)

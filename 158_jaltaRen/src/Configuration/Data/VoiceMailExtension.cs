@@ -16,7 +16,7 @@ namespace jaltaRen.Configuration.Data
 		/// </summary>
 		public override System.Guid AddNew(string vstrName, string vstrReporting, System.Guid vNodeID, bool isCosted, bool applyIsCostedToAllExtensions, System.Guid failOver, bool isResiliant, jaltaRen.Lookup.ExtensionTypes extensionType, bool isActive)
 		{
-			return this.AddNewExtension(vstrName, vstrReporting, vNodeID, jaltaRen.Lookup.ExtensionTypes.VoiceMail, false, false, failOver, isResiliant, isActive);
+			return this.AddNewExtension(vstrName, vstrReporting, vNodeID, jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension, false, false, failOver, isResiliant, isActive);
 		}
 
 		/// <summary>
@@ -25,7 +25,7 @@ namespace jaltaRen.Configuration.Data
 		/// </summary>
 		public override System.Data.DataTable getAll()
 		{
-			return DataUtilities.ExecuteSproc("legacy_proc_Config_getAllExtensionsByType", ref this._objCNN, new System.Data.SqlClient.SqlParameter("@ExtensionType", jaltaRen.Lookup.ExtensionTypes.VoiceMail), new System.Data.SqlClient.SqlParameter("@SecurityRoleID", this._iSecurityRole));
+			return DataUtilities.ExecuteSproc("legacy_proc_Config_getAllExtensionsByType", ref this._objCNN, new System.Data.SqlClient.SqlParameter("@ExtensionType", jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension), new System.Data.SqlClient.SqlParameter("@SecurityRoleID", this._iSecurityRole));
 		}
 
 		protected override string getStoredProc(BaseDeviceData.enuStoredProcName vintStoredProc)

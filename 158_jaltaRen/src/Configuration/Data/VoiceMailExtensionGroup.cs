@@ -9,7 +9,7 @@ namespace jaltaRen.Configuration.Data
 		{
 			// The extension type is fixed in the constructor so that inherited ExtensionGroup
 			// logic always works with voicemail extensions.
-			this._ExtensionType = jaltaRen.Lookup.ExtensionTypes.VoiceMail;
+			this._ExtensionType = jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension;
 		}
 
 		/// <summary>
@@ -18,12 +18,12 @@ namespace jaltaRen.Configuration.Data
 		/// </summary>
 		public System.Data.DataTable getAll()
 		{
-			return DataUtilities.ExecuteSproc(this.getStoredProc(BaseDeviceData.enuStoredProcName.getAll), ref this._objCNN, new System.Data.SqlClient.SqlParameter("@ExtensionType", jaltaRen.Lookup.ExtensionTypes.VoiceMail));
+			return DataUtilities.ExecuteSproc(this.getStoredProc(BaseDeviceData.enuStoredProcName.getAll), ref this._objCNN, new System.Data.SqlClient.SqlParameter("@ExtensionType", jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension));
 		}
 
 		public override System.Guid AddNew(string vstrName, string vstrReporting)
 		{
-			return this.AddNewExtensionGroup(vstrName, vstrReporting, jaltaRen.Lookup.ExtensionTypes.VoiceMail);
+			return this.AddNewExtensionGroup(vstrName, vstrReporting, jaltaRen.Lookup.ExtensionTypes.VoiceMailExtension);
 		}
 
 		public void AutoAddExtensions(System.Guid VoiceMailExtensionGroupId)

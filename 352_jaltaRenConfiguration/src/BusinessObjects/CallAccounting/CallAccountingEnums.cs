@@ -18,7 +18,6 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
         Template,
         UserDefined,
         // The name the rules use for an unset (templated) type.
-        None = Template
     }
 
     /// <summary>

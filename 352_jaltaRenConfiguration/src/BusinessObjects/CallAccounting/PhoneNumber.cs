@@ -333,7 +333,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 
 			mTimeZoneId = aQueryResult.GetField<TimeZoneRegion>( Properties.TimeZoneId );
 
-			if ( m_type == PhoneNumberType.None )
+			if ( m_type == PhoneNumberType.Template )
 				m_type = (PhoneNumberType)aQueryResult.GetField<int>( Properties.AreaUserDefined.FieldName );
 
 			// If the city code is empty, it must be an area code-city code combo, otherwise it must be a city exhcnage number combo
@@ -449,7 +449,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 		/// </summary>
 		private static bool CheckPhoneNumberType(PhoneNumber entity, RuleArgs aArgs)
 		{
-			if (entity.Type == PhoneNumberType.None)
+			if (entity.Type == PhoneNumberType.Template)
 			{
 				aArgs.Description = RE.WarningTemplatedData;
 				return false;

@@ -1251,7 +1251,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             {
                                 tblAction_VWM_CallbackRequest callbackRequest = new tblAction_VWM_CallbackRequest()
                                 {
-                                    Status = CallbackRequestStatus.Active,
+                                    Status = CallbackRequestStatus.InProgress,
                                     Reason = CallbackRequestReason.AbandonedCall,
                                     TimeReceived = System.DateTime.UtcNow,
                                     CallerPhoneNumber = abandonCallRecord.CallerInfo.Dn,

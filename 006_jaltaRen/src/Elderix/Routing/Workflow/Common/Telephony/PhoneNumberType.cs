@@ -9,7 +9,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Internal,
         External,
         VoIP = 2,
-        // a callback dials out to the caller's external number
-        Outbound = External,
     }
 }
