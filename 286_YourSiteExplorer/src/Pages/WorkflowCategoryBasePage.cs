@@ -1055,7 +1055,7 @@ namespace YourSiteExplorer.Pages
 
        private void tsSMSResponse_Click(object sender, EventArgs e)
        {
-           AddNewWorkflow(WorkflowType.SmsResponse);
+           AddNewWorkflow(WorkflowType.SMSResponse);
        }
 
        private void tsVoiceElderixCallbackInbound_Click(object sender, EventArgs e)

@@ -68,7 +68,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             ExtensionType ext = ExtensionType.VwmMessaging;
             switch (type)
             {
-                case WorkflowType.RAD:
+                case WorkflowType.Rad:
                     ext = ExtensionType.VwmRad;
                     break;
                 case WorkflowType.Outbound:

@@ -483,7 +483,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             var information = licensing.GetLicenseInformation();
             if (information.IsLicensedForElderixCC)
             {
-                IWorkflowEntity upiqWorkflow = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineUpiq, WorkflowType.UPiQ, SiteRefId, cultureInfo);
+                IWorkflowEntity upiqWorkflow = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineUpiq, WorkflowType.Upiq, SiteRefId, cultureInfo);
                 string callFlowXml = WorkflowEntity<Callflow>.CreateWorkflow<Callflow>(DefaultWorkflowProvider.DefaultWorkflow.UPiQInQueue, WorkflowType.IVRCallflow, SiteRefId, cultureInfo).GetXamlFile().ToString();
 
                 // XElement.Load takes the string as a file path here. The workflow file on disk is
@@ -521,7 +521,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             IWorkflowEntity subVoiceCallbackOutboundWorkflow = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineVoiceCallbackOutbound, WorkflowType.CallBackOutbound, SiteRefId, cultureInfo);
             WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineWebCallbackOutbound, WorkflowType.CallBackOutbound, SiteRefId, cultureInfo);
             WorkflowEntity<Callflow>.CreateWorkflow<Callflow>(DefaultWorkflowProvider.DefaultWorkflow.Callbackoutbound, WorkflowType.CallBackOutbound, SiteRefId, cultureInfo);
-            IWorkflowEntity _subVoiceCallBackInboundWorkflowEntity = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineVoiceCallbackInbound, WorkflowType.CallBackInbound, SiteRefId, cultureInfo);
+            IWorkflowEntity _subVoiceCallBackInboundWorkflowEntity = WorkflowEntity<Subroutine>.CreateWorkflow<Subroutine>(DefaultWorkflowProvider.DefaultWorkflow.SubroutineVoiceCallbackInbound, WorkflowType.CallbackInbound, SiteRefId, cultureInfo);
             //Create Default DialOutOfQueue Subroutine
             CreateDefaultDialOutOfQueueWorkflow(_subVoiceCallBackInboundWorkflowEntity.ID, subVoiceCallbackOutboundWorkflow.ID);
            

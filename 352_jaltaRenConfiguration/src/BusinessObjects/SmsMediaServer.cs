@@ -127,7 +127,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // The response workflow comes from the SMS platform's response default rather than
             // from the named default used for inbound.
             result.ResponseWorkflow =
-                DefaultWorkflowProvider.GetDefaultWorkFlow(PlatformType.SMS, WorkflowType.SmsResponse);
+                DefaultWorkflowProvider.GetDefaultWorkFlow(PlatformType.SMS, WorkflowType.SMSResponse);
             result.ResponseWorkflow.EnableValidationRule = false;
 
             return result;

@@ -142,11 +142,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         SmsAgent = 35,
         OpenMediaAgent = 36,
         HPiQ = 37,
-        // the business objects' names for members above
-        CallBackInbound = CallbackInbound,
-        RAD = Rad,
-        UPiQ = Upiq,
-        SmsResponse = SMSResponse,
         // workflow kinds the business objects name that the list above lacks
         CallBackOutbound = 38,
         OutboundCampaign = 39,
