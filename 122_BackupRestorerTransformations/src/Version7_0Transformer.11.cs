@@ -53,7 +53,7 @@ namespace BackupRestorer.Transformations
                 var isRoundedToMinute = Convert.ToBoolean(row.Key["IsRoundedToMinute"]);
                 var defaultPromptId = new Guid(row.Key["FKDefaultPrompt"].ToString());
                 // English is used whenever the setup row has no LanguageType column.
-                var language = jaltaRen.Lookup.Languages.English;
+                var language = jaltaRen.Lookup.Languages.English_UnitedStates;
                 // Note: The LanguageType setting may not exist if this file was upgraded from another version
                 // most will have it, but it is a chance they don't
                 if (row.Key.Table.Columns.Contains("LanguageType"))
@@ -181,7 +181,7 @@ namespace BackupRestorer.Transformations
                                 minCondition.ValueToEvaluate = minPosition.ToString();
                             }
 
-                            var maxCondition = condition.Members.FirstOrDefault(n => n.Variable == cUpiqPositionVariable && n.Operator == jaltaRen.Common.eOperator.LessThanOrEqualTo && n.ValueToEvaluate != cUpiqLastPositionReportedVariable);
+                            var maxCondition = condition.Members.FirstOrDefault(n => n.Variable == cUpiqPositionVariable && n.Operator == jaltaRen.Common.eOperator.LessThanOrEqual && n.ValueToEvaluate != cUpiqLastPositionReportedVariable);
                             if (maxCondition != null)
                             {
                                 Logger.Log(Level.INFO, "{0} Inqueue Conversion: Setting maximum position to {1}", desiredQueueName, maxPosition);
@@ -303,17 +303,17 @@ namespace BackupRestorer.Transformations
                                     Variable = cUpiqPositionVariable,
                                     Operator = jaltaRen.Common.eOperator.GreaterThanOrEqualTo,
                                     ValueToEvaluate = p.Item1.ToString(),
-                                    DecisionType = jaltaRen.Common.CombinationOperator.None,
-                                    GroupingData = jaltaRen.Common.CombinationOperator.None,
+                                    DecisionType = jaltaRen.Common.CombinationOperator.And,
+                                    GroupingData = jaltaRen.Common.CombinationOperator.And,
                                     SequenceNumber = 0
                                 };
                                 var maxPositionalCondition = new VariableCompareCondition()
                                 {
                                     Variable = cUpiqPositionVariable,
-                                    Operator = jaltaRen.Common.eOperator.LessThanOrEqualTo,
+                                    Operator = jaltaRen.Common.eOperator.LessThanOrEqual,
                                     ValueToEvaluate = p.Item2.ToString(),
-                                    DecisionType = jaltaRen.Common.CombinationOperator.None,
-                                    GroupingData = jaltaRen.Common.CombinationOperator.None,
+                                    DecisionType = jaltaRen.Common.CombinationOperator.And,
+                                    GroupingData = jaltaRen.Common.CombinationOperator.And,
                                     SequenceNumber = 1
                                 };
 

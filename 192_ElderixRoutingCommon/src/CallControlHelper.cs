@@ -157,10 +157,10 @@ namespace Elderix.Routing.Common
 				{
 					switch (mDestinationType)
 					{
-						case TransferDestinationType.Literal:
+						case TransferDestinationType.String:
 							stringBuilder.Append(mDestination);
 							break;
-						case TransferDestinationType.UserVariable:
+						case TransferDestinationType.Variable:
 							var destByVariable = GetDestinationByVariable(mDestinationRefId, virutalQInfo);
 							if (mediaServer is SIPMediaServer)
 							{
@@ -178,7 +178,7 @@ namespace Elderix.Routing.Common
 								return string.Empty;
 							stringBuilder.Append(queueDirectory);
 							break;
-						case TransferDestinationType.QueueGroup:
+						case TransferDestinationType.VirtualQueue:
 							var queueGroupDirectory = GetDestinationByQueueGroup(mDestinationRefId, virutalQInfo);
 							// Same early exit as for a queue: an empty queue group result skips
 							// the default destination fallback.
@@ -833,7 +833,7 @@ namespace Elderix.Routing.Common
 								if (deviceEntity != null)
 								{
 									deviceLookupFinished = true;
-									varType = VariableType.UserVariable;
+									varType = VariableType.DN;
 								}
 
 							}
@@ -855,7 +855,7 @@ namespace Elderix.Routing.Common
 								deviceEntity = GetAgentById(mediaServerId);
 								if (deviceEntity != null)
 								{
-									varType = VariableType.UserVariable;
+									varType = VariableType.DN;
 									agentDevice = true;
 								}
 							}
@@ -868,7 +868,7 @@ namespace Elderix.Routing.Common
 
 
 						// This is a check for a User Variable
-						if (varType == VariableType.UserVariable && varDataType == DataType.String)
+						if (varType == VariableType.DN && varDataType == DataType.String)
 						{
 							destination = LookupForDN(ref deviceEntity, mediaServerId, destination, agentDevice);
 						}

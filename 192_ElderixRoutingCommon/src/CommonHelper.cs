@@ -114,7 +114,7 @@ namespace Elderix.Routing.Common
                                 #endregion
                                 continue;
                             }
-                            if (lcVariable.VariableType == VariableType.Prompt)
+                            if (lcVariable.VariableType == VariableType.PromptEntity)
                             {
                                 #region If the runtime variable is about an prompt
                                 var prompt = Prompt.GetByID(pKey);
@@ -160,16 +160,16 @@ namespace Elderix.Routing.Common
                         #region do it for a non device variables
                         switch (lcVariable.VariableType)
                         {
-                            case VariableType.Dollar:
+                            case VariableType.Currency_Dollars:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""currency"">${0}</say-as>", lcVariable.Data));
                                 continue;
-                            case VariableType.Euro:
+                            case VariableType.Currency_Euros:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""currency"">EUR{0}</say-as>", lcVariable.Data));
                                 continue;
-                            case VariableType.Pound:
+                            case VariableType.Currency_Pounds:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""currency"">GBP{0}</say-as>", lcVariable.Data));
                                 continue;
-                            case VariableType.Alphanumeric:
+                            case VariableType.ALPHANUMERIC:
                                 resultText = resultText.Replace(runtimeVariable, string.Format(@"<say-as interpret-as=""characters"">{0}</say-as>", lcVariable.Data));
                                 continue;
                             case VariableType.Date:
@@ -177,7 +177,7 @@ namespace Elderix.Routing.Common
                                 var dateValue = dateTimeValue.Date;
                                 var dateString = string.Empty;
                                 var timeString = string.Empty;
-                                if (lcVariable.DateFormatType != DateFormatType.NotSet)
+                                if (lcVariable.DateFormatType != DateFormatType.None)
                                 {
                                     var strDay = dateValue.Day.ToString();
                                     var strMonth = dateValue.Month.ToString();
@@ -186,7 +186,7 @@ namespace Elderix.Routing.Common
                                     // e.g. 2024-3-7 gives "20240307".
                                     if (strMonth.Length < 2) strMonth = string.Format("0{0}", strMonth);
                                     if (strDay.Length < 2) strDay = string.Format("0{0}", strDay);
-                                    if (lcVariable.DateFormatType == DateFormatType.MM_DD || lcVariable.DateFormatType == DateFormatType.DD_MM)
+                                    if (lcVariable.DateFormatType == DateFormatType.MMDDNoYear || lcVariable.DateFormatType == DateFormatType.DDMMNoYear)
                                     {
                                         // For formats without a year, the "????" placeholder lets
                                         // the say-as date omit the year, e.g. "????0307".
@@ -194,12 +194,12 @@ namespace Elderix.Routing.Common
                                     }
                                     dateString = string.Format(@"<say-as interpret-as=""date"">{0}</say-as>", strYear + strMonth + strDay);
                                 }
-                                if (lcVariable.TimeFormatType != TimeFormatType.NotSet)
+                                if (lcVariable.TimeFormatType != TimeFormatType.None)
                                 {
                                     // A 12-hour time renders as "3:05 PM" with format hms12. A
                                     // 24-hour time renders as "15:05" with format hms24.
-                                    var formatType = lcVariable.TimeFormatType == TimeFormatType.Hour12 ? "hms12" : "hms24";
-                                    var timeFormat = lcVariable.TimeFormatType == TimeFormatType.Hour12 ? "h:mm tt" : "H:mm";
+                                    var formatType = lcVariable.TimeFormatType == TimeFormatType.AMPM ? "hms12" : "hms24";
+                                    var timeFormat = lcVariable.TimeFormatType == TimeFormatType.AMPM ? "h:mm tt" : "H:mm";
 
                                     timeString = string.Format(@"<say-as interpret-as=""time"" format=""{0}"">{1}</say-as>", formatType, dateTimeValue.ToString(timeFormat));
                                 }
@@ -283,7 +283,7 @@ namespace Elderix.Routing.Common
         public static jaltaRen.Lookup.Languages GetLanguage(this MediaServerBase mediaServer, IConfigProvider configProvider)
         {
             // English is returned when no site is found or the lookup throws.
-            var language = jaltaRen.Lookup.Languages.English;
+            var language = jaltaRen.Lookup.Languages.English_UnitedStates;
             try
             {
                 var site = configProvider.GetSite(mediaServer);
@@ -311,7 +311,7 @@ namespace Elderix.Routing.Common
         /// <returns>The site language.</returns>    
         public static jaltaRen.Lookup.Languages GetLanguage(int nodeID, IConfigProvider configProvider)
         {
-            var language = jaltaRen.Lookup.Languages.English;
+            var language = jaltaRen.Lookup.Languages.English_UnitedStates;
             try
             {
                 var site = configProvider.GetSite(nodeID);
@@ -361,7 +361,7 @@ namespace Elderix.Routing.Common
         /// </summary>
         public static OriginateResponseReason GetFailureReasonFromException(Exception ex)
         {
-            OriginateResponseReason failureReason = OriginateResponseReason.None;
+            OriginateResponseReason failureReason = OriginateResponseReason.Unknown;
             // Set Failure reason in callback transaction if transfer failed
             if (ex is TimeoutException || ex.InnerException is TimeoutException || ex is MediaProviderNoAnswerException)
             {
@@ -370,11 +370,11 @@ namespace Elderix.Routing.Common
             else if (ex is MediaProviderAgentDisconnectedException || ex.InnerException is MediaProviderAgentDisconnectedException)
             {
                 // Both agent disconnect and user decline map to InvalidNumber.
-                failureReason = OriginateResponseReason.InvalidNumber;
+                failureReason = OriginateResponseReason.InvalidDestination;
             }
             else if (ex is MediaProviderDestinationBusyException || ex.InnerException is MediaProviderDestinationBusyException)
             {
-                failureReason = OriginateResponseReason.Busy;
+                failureReason = OriginateResponseReason.DestinationBusy;
             }
             else if (ex is MediaProviderInvalidDestinationException || ex is MediaProviderFailureException || ex.InnerException is MediaProviderInvalidDestinationException || ex.InnerException is MediaProviderFailureException)
             {
@@ -382,7 +382,7 @@ namespace Elderix.Routing.Common
             }
             else if (ex is MediaProviderUserDeclinedException || ex.InnerException is MediaProviderUserDeclinedException)
             {
-                failureReason = OriginateResponseReason.InvalidNumber;
+                failureReason = OriginateResponseReason.InvalidDestination;
             }
             else if (ex is MediaProviderSilentMonitorException)
             {

@@ -169,7 +169,7 @@ namespace Elderix.Routing.Common.Providers
                                     // treated as a broken call flow. The conversation is removed
                                     // and moved to the routing failed folder.
                                     conversationManagerExtension.RemoveConversation(conversationId, OutQueueEventCause.InvalidCallFlow);
-                                    FailedHelper.SetFolder(mServiceBus, newMediaRecord, FolderNames.Routing, FailedRouteReason.GatewayFailure);
+                                    FailedHelper.SetFolder(mServiceBus, newMediaRecord, FolderNames.FailedRoute, FailedRouteReason.GatewayFailure);
                                 }
                             }
                             else
@@ -222,7 +222,7 @@ namespace Elderix.Routing.Common.Providers
                                             // A request built from nothing after an error is
                                             // raised to Urgent, while a reused request keeps its
                                             // priority.
-                                            request.Priority = CallbackRequestPriority.Urgent;
+                                            request.Priority = CallbackRequestPriority.HIGH;
                                         }
 
                                         mReportingProvider.SubmitCallbackRequest(request);
@@ -253,7 +253,7 @@ namespace Elderix.Routing.Common.Providers
                         // The port goes back to Idle only when the workflow ran on a
                         // high-performance queue port of a known node.
                         if (nodeId != 0 && !string.IsNullOrEmpty(endpointDn)
-                                        && extension.ExtType == ExtensionType.HPiQPort)
+                                        && extension.ExtType == ExtensionType.VwmHPiQ)
                         {
                             mInqueueDataService.UpdateHPiQPort(
                                 new HPiQArgs(HPiQAction.Update, nodeId, endpointDn, HPiQState.Idle, ""));

@@ -15,8 +15,6 @@ namespace jaltaRen.Common
         NotApplicable = 2,
         LastKnown = 3,
         // The names the media presence code uses for an absent and a present agent.
-        Unavailable = Absent,
-        Online = Present
     }
 
     /// <summary>
@@ -40,19 +38,6 @@ namespace jaltaRen.Common
         // a condition that always holds
         Always = 11,
         // Other names the callers use for the operators above.
-        Is = Equal,
-        IsNot = NotEqual,
-        GraterThanOrEqualTo = GreaterThanOrEqual,
-        GreaterThanOrEqualsTo = GreaterThanOrEqual,
-        LessThanOrEqualTo = LessThanOrEqual,
-        LessThanOrEqualsTo = LessThanOrEqual,
-        eEqualTo = Equal,
-        eNotEqualTo = NotEqual,
-        eGreaterThan = GreaterThan,
-        eGreaterThanOrEqual = GreaterThanOrEqual,
-        eLessThan = LessThan,
-        eLessThanOrEqual = LessThanOrEqual,
-        GTEQUAL = GreaterThanOrEqual
     }
 
     /// <summary>
@@ -63,13 +48,6 @@ namespace jaltaRen.Common
     {
         And = 0,
         Or = 1,
-        // Other names the callers use: None leaves the conditions joined by And (neither virtual
-        // nor unified); OrWith and AndAlso add another accepted value to a grouped list.
-        AND = And,
-        OR = Or,
-        None = And,
-        OrWith = Or,
-        AndAlso = Or
     }
 
     public enum eQueueStatType : int
@@ -91,9 +69,6 @@ namespace jaltaRen.Common
         LAST_QUEUE_UPDATE_RECEIVED = 11,
         PATH_UNAVAILABLE = 12,
 
-        // The names the telephony framework's queue statistics use for the same kinds.
-        AGENTSAVAILABLE = AGENTS_AVAILABLE, AGENTSIDLE = AGENTS_IDLE, CALLLOAD = CALL_LOAD,
-        LONGESTWAITING = LONGEST_WAIT_TIME, CALLSWAITING = NUMBER_CALLS_WAITING, EXPECTEDWAITTIME = EXPECTED_WAIT_TIME,
         // the statistic the callback abandon queue condition tests
         MTOT = 13,
         // the statistic a prompt queue member reads by default
@@ -192,7 +167,6 @@ namespace jaltaRen.Common
         LOW = 10,
         // the routing service's level for abandoned-call callbacks, between HIGH and NORMAL
         Two = 2,
-        Urgent = HIGH // 192 WorkflowProvider's name
     }
 
     public enum CallbackRequestStatus
@@ -209,7 +183,7 @@ namespace jaltaRen.Common
         ReachedMaxAttempts = 5,
         None = 6,
         // The callback API's statuses.
-        Submitted = 7, Queued = 8, Active = InProgress
+        Submitted = 7, Queued = 8,
     }
 
     public enum CallbackRequestReason
@@ -223,7 +197,6 @@ namespace jaltaRen.Common
         NewRequest_Web = 2,
         NewRequest_Voice = 3,
         NewRequest_Abandon = 4,
-        AbandonedInQueue = NewRequest_Abandon,
 
         InProgress = 16,
         InProgress_Conditions = 17,
@@ -278,13 +251,11 @@ namespace jaltaRen.Common
         MaxAttemptsReached, EAMaxAttemptsReached, ClientMaxAttemptsReached, EAClientMaxAttemptsReached,
         AgentMaxAttemptsReached, EAAgentMaxAttemptsReached, RequestExpired, EARequestExpired, RequestDeleted, EARequestDeleted,
         // The callback API's reasons.
-        Invalid, OutsideScheduleWindow, MaxTriesReached = MaxAttemptsReached,
-        // The routing service's names: a caller who hangs up with a callback set abandons the call.
-        UserHangup = NewRequest_Abandon, PartialComplete = OutsideScheduleWindow + 1,
+        Invalid, OutsideScheduleWindow,
+        PartialComplete = OutsideScheduleWindow + 1,
         // 192 WorkflowProvider's reason for a callback requeued after its HPiQ workflow failed
         Error = PartialComplete + 1,
         // The routing service's reporting names: an agent hang-up without a DTMF answer requeues as UnknownNotInPBX.
-        CompletedByAgent = Completed_Success, RejectedByAgent = Completed_Rejected_Agent, AttemptsByClientExhausted = ClientMaxAttemptsReached,
         TransferredByAgent = Error + 1, TransferToCallbackQueue, UnknownNotInPBX,
         // the save-callback activity's reasons
         CallbackFromAutomation, CallbackFromOffHoursVoicemail, HoldPositionInQueue, Callback, OutsideOperatingHoursAndNoAfterHoursPath, AbandonReject

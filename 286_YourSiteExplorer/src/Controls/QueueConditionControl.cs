@@ -225,7 +225,7 @@ namespace YourSiteExplorer.Controls
 
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             2,
-                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GraterThanOrEqualTo, eOperator.LessThan, eOperator.LessThanOrEqualTo },
+                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual },
                             "CallDropDownOperatorList",
                             typeof(QueueConditionCallVariableType),
                             eOperator.Equal)
@@ -235,7 +235,7 @@ namespace YourSiteExplorer.Controls
 
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             2,
-                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GraterThanOrEqualTo, eOperator.LessThan, eOperator.LessThanOrEqualTo },
+                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual },
                             "TimeDropDownOperatorList",
                             typeof(QueueConditionTimeVariableType),
                             eOperator.Equal)
@@ -245,7 +245,7 @@ namespace YourSiteExplorer.Controls
 
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             2,
-                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GraterThanOrEqualTo, eOperator.LessThan, eOperator.LessThanOrEqualTo },
+                            new List<Enum>() { eOperator.Equal, eOperator.NotEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.LessThan, eOperator.LessThanOrEqual },
                             "PercentageDropDownOperatorList",
                             typeof(QueueConditionPercentageType),
                             eOperator.Equal)
@@ -292,10 +292,10 @@ namespace YourSiteExplorer.Controls
                 "DecisionTypeLookup",
                 new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                                           4,
-                                          new List<Enum>() { CombinationOperator.AND, CombinationOperator.OR },
+                                          new List<Enum>() { CombinationOperator.And, CombinationOperator.Or },
                                           "DecisionTypeLookup",
                                           typeof(bool),
-                                          ResourceEnumConverter.ConvertToString(CombinationOperator.AND))
+                                          ResourceEnumConverter.ConvertToString(CombinationOperator.And))
                 { ChoiceConverter = new LocalizableEnumConverter<CombinationOperator>(jaltaRen.Framework.Common.Properties.Resources.ResourceManager) });
         }
 

@@ -179,7 +179,6 @@ namespace jaltaRen.Lookup
         Elderix3300MediaServer = 254,
         Elderix3300VoiceServer = 255,
         MCCOmniMediaServer = 256,
-        TeamsCallingPlan = TeamsCalling,
         // The second Elderix 3300 media server type that media sync maps.
         Elderix3300MediaServer1 = 257,
         // the SIP media server types the routing service tells apart when it finds an agent
@@ -196,16 +195,9 @@ namespace jaltaRen.Lookup
         CCMSAdmin = 267,
         // the media server type whose agents are dialled by their employee's line URI
         TrueCall = 268,
-        // The routing service's name for the queues and agents of its SIP media servers.
-        EnhancedRouting = SIP,
-        // 045 RouteActivity's names for the email and chat media server types
-        MediaServerEmailType = Email, MediaServerChatType = Chat,
         // the routing realtime provider's agent monitor types: its routing media servers and the CTA tap server
         CONNECT_MEDIA_SERVER = 269, CONNECT_MEDIA_SERVER_28 = 270, CONNECT_MEDIA_SERVER_60 = 271, CONNECT_MEDIA_SERVER_64 = 272, CONNECT_MEDIA_SERVER_70 = 273, CONNECT_TAP_SERVER_CTA = 274,
-        UNKNOWN = Unknown,
-        // The application data layer's (083 StateUtil) names: the chat media server type, and
-        // the workflow node types that carry voice agent states as they are.
-        ChatUrl = Chat,
+        // The application data layer's (083 StateUtil) workflow node types that carry voice agent states as they are.
         VoiceMail = 275, eMail = 276, eService = 277, VoiceGroup = 278, ChatJoin = 279, ScreenPop = 280,
         Routing = 281, Database = 282, Web = 283, PopConsultat = 284, Recording = 285, Dtmf = 286,
         Error = 287, Callback = 288, Fax = 289

@@ -558,10 +558,6 @@ namespace jaltaRen.CallControl.Events
         /// numbered separately.
         /// </summary>
         Synchronization = 8,
-        UNKNOWN = Unknown, NEW_INQUEUE = NewItem,
-        CallInitiated = NewItem,
-        // 045 HandleDtmfActivity's cause for a call the workflow steered here by interflow
-        WorkflowSteeringInterflow = Interflown,
 	}
 
 	public enum InServiceCause

@@ -163,9 +163,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             NoDigitTimeout = TimeSpan.FromSeconds(5);
             RetryCount = 3;
             BargeIn = true;
-            ConfirmDigit = eDigitNoDefault.Digit1;
+            ConfirmDigit = eDigitNoDefault.ONE;
             ConfirmRecognitionEnabled = false;
-            ConfirmRecognitionLanguage = Languages.USEnglish;
+            ConfirmRecognitionLanguage = Languages.English_UnitedStates;
             ConfirmConfidenceThreshold = 50;
 
 			ConfirmSpeech = new List<string>();
@@ -201,7 +201,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 ConfirmRecognitionEnabled = ConfirmRecognitionEnabledVariable,
                 ConfirmConfidenceThreshold = ConfirmConfidenceThresholdVariable,
                 ConfirmSpeechGrammarFile = ConfirmSpeechGrammarFileVariable,
-                ConfirmGrammarType = (InArgument<GrammarTypes>)GrammarTypes.Number,
+                ConfirmGrammarType = (InArgument<GrammarTypes>)GrammarTypes.Builtin,
                 ReturnCode = new OutArgument<eActivityReturns>(ReturnCodeVariable)
             };
         }
@@ -332,7 +332,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             var retryCount = MediaRecord.Get(context).GetVariableData<int>(cRetryCounterVarName);
             var workflowType = MediaRecord.Get(context).GetVariableData<WorkflowType>("<<WorkflowType>>");
-            var deviceState = eLineState.Unknown;
+            var deviceState = eLineState.UNKNOWN;
             // If the stored state is missing or does not parse, deviceState is left at Unknown.
             // TryParse overwrites the initial value, so the default comes from the out parameter
             // and not from the assignment above.
@@ -509,7 +509,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         Logger.Log(Level.Info, token, "CollectDigitsActivity - Branching to TimeoutBranch.");
                         ScheduleNextAction(TimeoutBranch, aContext);
                     }
-                    else if (result == eActivityReturns.InvalidInput)
+                    else if (result == eActivityReturns.Err_InvalidDigit)
                     {
                         Logger.Log(Level.Info, token, "CollectDigitsActivity - Branching to InvalidBranch.");
                         ScheduleNextAction(InvalidBranch, aContext);

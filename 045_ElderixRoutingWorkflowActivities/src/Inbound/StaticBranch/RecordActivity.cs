@@ -163,7 +163,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // Remove invalid characters before calling Path.GetInvalidFileNameChars
             // if there is an escape character at the end of the file name, the ending path will be a invalid character.
             // By removing any invalid characters from the names, the path will be fine
-            if (mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>") != WorkflowType.CallMeBack)
+            if (mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>") != WorkflowType.CallbackInbound)
             {
                 directoryPath = Path.GetDirectoryName(fnAfterReplacementProcessing);
                 directoryPath = Path.GetInvalidPathChars().Aggregate(directoryPath, (current, c) => current.Replace(c.ToString(), string.Empty));
@@ -283,10 +283,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             var language = mediaRecord.GetVariableData<int>(SystemVariableConstants.ActiveLanguage);
             var isLanguageDefined = Enum.IsDefined(typeof (jaltaRen.Lookup.Languages), language);
-            var correctLanguage = isLanguageDefined ? (jaltaRen.Lookup.Languages)language : jaltaRen.Lookup.Languages.English;
+            var correctLanguage = isLanguageDefined ? (jaltaRen.Lookup.Languages)language : jaltaRen.Lookup.Languages.English_UnitedStates;
             var siteId = siteBasedSecurity ? mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId) : Guid.Empty; 
 
-            var directory = new FileInfo(TelephonyHelper.GetMediaFullPath(correctLanguage, filename, PromptTypes.RecordingPrompt, siteId));
+            var directory = new FileInfo(TelephonyHelper.GetMediaFullPath(correctLanguage, filename, PromptTypes.Recording, siteId));
             return directory;
         }
 

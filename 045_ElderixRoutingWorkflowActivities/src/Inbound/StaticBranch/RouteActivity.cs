@@ -189,17 +189,17 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             Conversation conversation;
             // Only the two email inbound queue workflow types get a QueuedConversation; all other
             // types get a plain Conversation, with the same id and media server type either way.
-            if(workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInboundQueue && workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInboundQueueV2)
+            if(workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInqueue && workflowInstanceInfo.WorkflowType() != WorkflowType.EmailInboundQueueV2)
             {
                 conversation = new Conversation();
                 conversation.ConversationId = conversationId;
-                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.MediaServerEmailType : NodeTypes.MediaServerChatType;
+                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.Email : NodeTypes.Chat;
             }
             else
             {
                 conversation = new QueuedConversation();
                 conversation.ConversationId = conversationId;
-                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.MediaServerEmailType : NodeTypes.MediaServerChatType;
+                conversation.MediaServerType = WorkflowTypeHelper.IsEmailType(workflowInstanceInfo.WorkflowType()) ? NodeTypes.Email : NodeTypes.Chat;
             }
             // Call variables are replaced once, before the retries, so every attempt uses the same
             // address.
@@ -221,7 +221,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 {
                     // Result blocks on the command; any exception is caught, and for an
                     // AggregateException only the inner message is kept.
-                    result = inqueueRealtimeProvider.CommandController.TransferConversation(conversation, employeeId, jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType.ExternalAddress, updatedEmail).Result;
+                    result = inqueueRealtimeProvider.CommandController.TransferConversation(conversation, employeeId, jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType.External, updatedEmail).Result;
                 }
                 catch (Exception ex)
                 {
@@ -266,7 +266,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             QueueBase queueBase;
             Guid mediaId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
 
-            if (DestinationType == TransferDestinationType.NodeRef)
+            if (DestinationType == TransferDestinationType.Variable)
             {
                 // For NodeRef, DestinationRefId names a call variable whose value holds the queue,
                 // either as a Guid or as a name.

@@ -200,7 +200,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             CampOnBusy = false;
             DestinationRefId = Guid.Empty;
             Destination = string.Empty;
-            DestinationType = TransferDestinationType.PhoneNumber;
+            DestinationType = TransferDestinationType.String;
             MaintainQueuePriority = false;
             IsAsync = true;
             mPerformActionDelegate = PerformAction;
@@ -235,7 +235,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
 
             var wfInstanceInfo = context.GetExtension<IWorkflowInstanceInfo>();
             if (wfInstanceInfo != null) {
-                if (wfInstanceInfo.WorkflowType() == WorkflowType.Chat || wfInstanceInfo.WorkflowType() == WorkflowType.Email || wfInstanceInfo.WorkflowType() == WorkflowType.SMS) {
+                if (wfInstanceInfo.WorkflowType() == WorkflowType.ChatInbound || wfInstanceInfo.WorkflowType() == WorkflowType.EmailInbound || wfInstanceInfo.WorkflowType() == WorkflowType.SMSInbound) {
                     externalDestinationTransferInterflowToCQ = true;
                 }
             }
@@ -272,7 +272,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             // conversation router instead of being transferred by the voice actions.
             if (isInterflow && mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") != PlatformType.Elderix) {
                 var queueRefID = Guid.Empty;
-                if (destinationType == TransferDestinationType.SIPEndpoint) {
+                if (destinationType == TransferDestinationType.Extension) {
                     // A SIP endpoint counts as a queue only when a queue with the same dialable
                     // number exists on the same media server as the contact.
                     var queue = entityCache.GetDevice<QueueBase>(queue1 => queue1.Dialable == mFinalDestination && queue1.MediaServerRefId == mediaServerRefId);
@@ -281,7 +281,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     }
                 }
 
-                if (destinationType == TransferDestinationType.Queue || destinationType == TransferDestinationType.QueueGroup) {
+                if (destinationType == TransferDestinationType.Queue || destinationType == TransferDestinationType.VirtualQueue) {
                     queueRefID = destinationRefID;
                 }
 
@@ -289,7 +289,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     var intfTracemessage = string.Format("Attempting to Interflow to queue  [{0}]", queueRefID);
                     TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, intfTracemessage);
                     if (conversationRouter != null) {
-                        conversationRouter.InterflowItem(mediaRecord, queueRefID.ToString(), maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowing).Wait();
+                        conversationRouter.InterflowItem(mediaRecord, queueRefID.ToString(), maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowed).Wait();
                     } else {
                         throw new Exception("ConversationManager is null");
                     }
@@ -304,7 +304,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                         conversation.MediaServerType = mediaServer.MediaServerType;
                         var externalIntfTracemessage = string.Format("Attempting to Interflow to an external destination  [{0}]", mFinalDestination);
                         TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, externalIntfTracemessage);
-                        conversationRouter.InterflowItem(mediaRecord, mFinalDestination, maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowing).Wait();
+                        conversationRouter.InterflowItem(mediaRecord, mFinalDestination, maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowed).Wait();
                     }
                 }
             } else {
@@ -316,7 +316,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     mediaRecord.UpdateVariableData(variableInProgress.ID, true, variableInProgress, false);
                     // Position reset is requested only for inbound audio and callback
                     // conversations that run on FreeSwitch actions.
-                    var resetPositionManually = (workflowType == WorkflowType.InboundAudio || workflowType == WorkflowType.Callback) && actions is IFreeSwitchActions;
+                    var resetPositionManually = (workflowType == WorkflowType.Voice || workflowType == WorkflowType.Response) && actions is IFreeSwitchActions;
 
                     var searchRequest = 0;
                     // Without a queue group there is one attempt; with a group, one attempt per
@@ -351,7 +351,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
 
                     // After a FreeSwitch transfer of a voice or callback conversation these tags
                     // keep the original call alive on hangup and mark it as coming from the IVR.
-                    if (workflowType == WorkflowType.InboundAudio || workflowType == WorkflowType.Callback) {
+                    if (workflowType == WorkflowType.Voice || workflowType == WorkflowType.Response) {
                         if (actions is IFreeSwitchActions) {
                             (actions as VoiceMediaProvider).AddTag(mediaRecord, "TerminateCallOnHangup", "false");
                             (actions as VoiceMediaProvider).AddTag(mediaRecord, "OriginalCallIsFromIVR", "true");
@@ -444,9 +444,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     // Chat and SMS rooms are deleted on failure; other media are moved to the
                     // failed-transfers folder instead.
                     if (WorkflowTypeHelper.IsChatType(workflowType) || WorkflowTypeHelper.IsSMSType(workflowType)) {
-                        SmsHelper.DeleteRoom(chatSMSUCaaSId, mCcmwaConnector, serviceBus, FailedRouteReason.RouteToAgentAndTransferFailed, mMessageIndexController, workflowType);
+                        SmsHelper.DeleteRoom(chatSMSUCaaSId, mCcmwaConnector, serviceBus, FailedRouteReason.TransferException, mMessageIndexController, workflowType);
                     } else {
-                        FailedHelper.SetFolder(serviceBus, record, FolderNames.FailedTransfers, FailedRouteReason.RouteToAgentAndTransferFailed);
+                        FailedHelper.SetFolder(serviceBus, record, FolderNames.FailedRoute, FailedRouteReason.TransferException);
                     }
                 }
 
@@ -495,7 +495,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
         /// </summary>
         protected virtual void PerformValidate(NativeActivityMetadata aMetadata) {
 
-            if (DestinationType == TransferDestinationType.PhoneNumber) {
+            if (DestinationType == TransferDestinationType.String) {
                 if (string.IsNullOrEmpty(Destination)) {
                     CacheError(aMetadata, Resources.DestinationBlank);
                 } else {

@@ -267,7 +267,7 @@ namespace YourSiteExplorer.Workflow.Definitions
                     case VariableType.Queue:
                         variableEntity = EntityMembership<QueueBase, QueueMember, QueueMemberCollection>.GetByID(entityGuid);
                         break;
-                    case VariableType.Prompt:
+                    case VariableType.PromptEntity:
                         variableEntity = EntityMembership<Prompt, PromptMember, PromptMemberCollection>.GetByID(entityGuid);
                         break;
                     case VariableType.HuntGroup:
@@ -944,7 +944,7 @@ namespace YourSiteExplorer.Workflow.Definitions
         public static void AddQuickAddPromptConfigurationForm(ModelProperty mp)
         {
             var previousPrompt = GetPreviousEntity(new Guid(mp.ComputedValue.ToString()));
-            Languages language = Languages.English;
+            Languages language = Languages.English_UnitedStates;
 
             // The recording language comes from the first site when one exists. Otherwise it is
             // English.
@@ -1009,7 +1009,7 @@ namespace YourSiteExplorer.Workflow.Definitions
         public static void AddVarPromptConfigurationForm(ModelProperty mp)
         {
             var previousPrompt = GetPreviousEntity(new Guid(mp.ComputedValue.ToString()));
-            List<VariableType> cVType = new List<VariableType> { VariableType.Prompt };
+            List<VariableType> cVType = new List<VariableType> { VariableType.PromptEntity };
             using (BrowseEntityCollectionDialog bSCvec = new BrowseEntityCollectionDialog(
                 Resources.AddVariableToPrompt_Text, new string[] { CallVariable.Properties.Name.FieldName, CallVariable.Properties.DisplayName.Name }, true, false, new CallVariablePage(cVType)))
             {
@@ -1056,7 +1056,7 @@ namespace YourSiteExplorer.Workflow.Definitions
                 prompt = Entity<Prompt>.New();
             }
             
-            var selectedLanguage = Languages.English;
+            var selectedLanguage = Languages.English_UnitedStates;
 
             var site = LookUpManager.Sites.FirstOrDefault();
             if (site != null)
@@ -1159,7 +1159,7 @@ namespace YourSiteExplorer.Workflow.Definitions
             // Unlike FindDestinationType, this method has no agent case, so agents map to NULL.
             if (entity is CallVariable) { return Elderix.Routing.Workflow.Common.TransferDestinationType.Variable; }
             if (entity is jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase) { return Elderix.Routing.Workflow.Common.TransferDestinationType.Queue; }
-            if (entity is jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueGroup) { return Elderix.Routing.Workflow.Common.TransferDestinationType.QueueGroup; }
+            if (entity is jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueGroup) { return Elderix.Routing.Workflow.Common.TransferDestinationType.VirtualQueue; }
             if (entity is jaltaRen.Configuration.BusinessObjects.Extension) { return Elderix.Routing.Workflow.Common.TransferDestinationType.Extension; }
             return Elderix.Routing.Workflow.Common.TransferDestinationType.NULL;
         }

@@ -704,10 +704,10 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             QueueConditionCollection queueConditions = new QueueConditionCollection();
             QueueCondition condition = new QueueCondition
             {
-                DecisionType = CombinationOperator.AND,
+                DecisionType = CombinationOperator.And,
                 SequenceNumber = 1,
                 StatType = eQueueStatType.MTOT,
-                Operator = eOperator.GTEQUAL,
+                Operator = eOperator.GreaterThanOrEqual,
                 ValueToEvaluate = "1"
             };
             queueConditions.Add(condition);

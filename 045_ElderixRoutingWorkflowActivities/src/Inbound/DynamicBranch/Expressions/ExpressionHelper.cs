@@ -57,7 +57,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				{
 					variableType = v.VariableType;
 
-					if (v.VariableType == VariableType.DATE)
+					if (v.VariableType == VariableType.Date)
 					{
 						var data = string.Empty;
 						maskData = "NULL";
@@ -194,8 +194,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					// Numeric, time, money and dated variables compare as longs; DATE counts only
 					// when it has a date format.
 					if (v.VariableType == VariableType.CHARGE || v.VariableType == VariableType.DOLLAR || v.VariableType == VariableType.RATE
-						|| (v.VariableType == VariableType.DATE && v.DateFormatType != DateFormatType.NONE)
-						|| v.VariableType == VariableType.NUMERIC || v.VariableType == VariableType.TIME)
+						|| (v.VariableType == VariableType.Date && v.DateFormatType != DateFormatType.NONE)
+						|| v.VariableType == VariableType.NUMERIC || v.VariableType == VariableType.Time)
 					{
 						if (v.VariableType == VariableType.CHARGE || v.VariableType == VariableType.DOLLAR || v.VariableType == VariableType.RATE)
 						{
@@ -333,7 +333,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				throw new InvalidOperationException(string.Format("Could not parse an eQueueStatType from text '{0}'", variableName.ToUpper()));
 
 			// Other device types skip the lookup and return an empty string.
-			if ((deviceType == DeviceTypes.SuperGroup) || (deviceType == DeviceTypes.Queue) || (deviceType == DeviceTypes.ACD))
+			if ((deviceType == DeviceTypes.SuperGroup) || (deviceType == DeviceTypes.Queue) || (deviceType == DeviceTypes.AgentGroup))
 			{
 				var stopWatch = new Stopwatch();
 				stopWatch.Start();
@@ -410,7 +410,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					return queueGroup;
 				}
 			}
-			else if (deviceType == DeviceTypes.ACD)
+			else if (deviceType == DeviceTypes.AgentGroup)
 			{
 				IEntity queueEntity = (IEntity)provider.EntityCache.GetDevice<QueueBase>(entity => (entity.Dialable == fuzzyQueue)) ?? provider.EntityCache.GetDevice<QueueGroup>(entity => (entity.Reporting == fuzzyQueue));
 

@@ -50,7 +50,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// DDMM No year
         /// </summary>
         DDMMNoYear,
-        NoDate = None, NotSet = None, DD_MM = DDMMNoYear, MM_DD = MMDDNoYear,
-        NONE = None
     }
 }
