@@ -186,13 +186,13 @@ namespace jaltaRen.Application.Data.RealTime.Utils
         /// <summary>
         /// Only these five media types are mapped. Any other eMediaType makes the indexer in the
         /// eMediaType overload of VoiceToMccState throw KeyNotFoundException. Chat maps to
-        /// NodeTypes.ChatUrl, not ChatJoin, so chat conversions use mChatStates.
+        /// NodeTypes.Chat, not ChatJoin, so chat conversions use mChatStates.
         /// </summary>
         static readonly Dictionary<Realtime.eMediaType, NodeTypes> mMediaToNodeType = new Dictionary<Realtime.eMediaType, NodeTypes>
         {
             { Realtime.eMediaType.Voice, NodeTypes.Voice },
             { Realtime.eMediaType.Email, NodeTypes.Email },
-            { Realtime.eMediaType.Chat, NodeTypes.ChatUrl },
+            { Realtime.eMediaType.Chat, NodeTypes.Chat },
             { Realtime.eMediaType.OpenMedia, NodeTypes.OpenMedia },
             { Realtime.eMediaType.SMS, NodeTypes.SMS },
         };
@@ -207,7 +207,7 @@ namespace jaltaRen.Application.Data.RealTime.Utils
             { NodeTypes.Email, mEmailStates },
             { NodeTypes.OpenMedia, mOpenMediaStates },
             { NodeTypes.SMS, mSmsStates },
-            { NodeTypes.ChatUrl, mChatStates },
+            { NodeTypes.Chat, mChatStates },
         };
 
         /// <summary>
@@ -228,8 +228,8 @@ namespace jaltaRen.Application.Data.RealTime.Utils
                 case NodeTypes.Email:
                 case NodeTypes.OpenMedia:
                 case NodeTypes.SMS:
-                case NodeTypes.ChatUrl:
-                    // Only Email, OpenMedia, SMS and ChatUrl reach this line, and each has an
+                case NodeTypes.Chat:
+                    // Only Email, OpenMedia, SMS and Chat reach this line, and each has an
                     // entry in mNodeTypeStates. Because ValidateIsVoice has already passed, the
                     // inner lookup succeeds as long as the per-media tables keep the same keys as
                     // mVoiceStates.
