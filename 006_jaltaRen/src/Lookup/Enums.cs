@@ -186,8 +186,6 @@ namespace jaltaRen.Lookup
         SkillDefinition = 118,
         SkillGroup = 119,
         TrapConference = 120,
-        CallVariable = Variable,
-        SuperGroup = QueueGroup,
     };
 
     public enum EmployeeRoles

@@ -155,7 +155,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                         string retValue = string.Empty;
                         switch (variable.VariableType)
                         {
-                            case VariableType.Device:
+                            case VariableType.DN:
                                 device = cache.GetDevice<Extension>(objId);
                                 if (device != null)
                                 {
@@ -183,7 +183,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                                     retValue = (device as QueueBase).Dialable;
                                 }
                                 break;
-                            case VariableType.SubRoutine:
+                            case VariableType.Subroutine:
                                 device = cache.GetDevice<Subroutine>(objId);
                                 if (device != null)
                                 {

@@ -148,7 +148,7 @@ namespace Elderix.Routing.Workflow.Activities.Media
 					// announcement starts from fixed values and not from the old queue's figures.
 					mediaRecord.UpdateVariableData(VoiceVariableConstants.CallVariableMapping["<<LastPositionReported>>"], 1, null, false);
 					mediaRecord.UpdateVariableData(VoiceVariableConstants.CallVariableMapping["<<LastExpectedWaitTimeReported>>"], new TimeSpan(0, 1, 0), null, false);
-					mediaRecord.UpdateVariableData("<<DeliverToQueueCause>>", InQueueEventCause.WorkflowSteeringInterflow, false);
+					mediaRecord.UpdateVariableData("<<DeliverToQueueCause>>", InQueueEventCause.Interflown, false);
 					// From here the call runs as a voice workflow, whatever type it had before.
 					mediaRecord.UpdateVariableData("<<WorkflowType>>", WorkflowType.Voice, false);
 					IConversationRouterExtension router = context.GetExtension<IConversationRouterExtension>();

@@ -76,9 +76,6 @@ namespace jaltaRen.Common
         // statistics a queue condition shows as seconds, and one it shows as true/false
         eWaitTimeForLongest_FromAgent = 15, eWaitTimeForLongestAVG = 16, eWaitTimeForLongest_FromVisitor = 17,
         eSecondsInQueue = 18, SecondsFromLastCall = 19, IsPlayingNothingAvailable = 20,
-        // the queue expressions' names
-        AVERAGE_ABANDONED_WAIT_TIME = AVERAGE_TIME_TO_ABANDON, AVERAGE_ANSWERED_WAIT_TIME = AVERAGE_TIME_TO_ANSWER, CALLS_PER_AGENT = CALL_LOAD,
-        ESTIMATED_WAIT_TIME = EXPECTED_WAIT_TIME, WAITING_CALLS = NUMBER_CALLS_WAITING, IS_QUEUE_CLOSED = PATH_DND, LAST_STATS_UPDATE_TIMESTAMP = LAST_QUEUE_UPDATE_RECEIVED,
         IS_QUEUE_CLOSED_FROM_SCHEDULE = 21
     }
 

@@ -27,7 +27,6 @@ namespace jaltaRen.Lookup
         [StringValue("nb-NO")] Norwegian_Norway = 20,
         [StringValue("cy-GB")] Welsh_UnitedKingdom = 21,
         [StringValue("en-CA")] English_Canada = 22,
-        [StringValue("en-CA")] English_CAN = English_Canada,
         // no language set
         None = 0,
         // the speech providers' languages: European Portuguese (the value the other Languages enums give it), Australian and Irish English

@@ -106,7 +106,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             GreetingMsgToCustomerPromptRefID = SystemCallbackPromptsConstants.CallbackPlanAgentCallersMessagePrompt.ID;
             Destination = string.Empty;
             DestinationRefId = Guid.Empty;
-            DestinationType = TransferDestinationType.Custom;
+            DestinationType = TransferDestinationType.String;
         }
 
         protected override void CacheMetadata(NativeActivityMetadata metadata)
@@ -189,7 +189,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             }
             // A Custom destination is validated as a literal number that may contain * and #.
             // Every other type needs only a non-empty reference id.
-            if (DestinationType == TransferDestinationType.Custom)
+            if (DestinationType == TransferDestinationType.String)
             {
                 if (string.IsNullOrEmpty(Destination))
                 {

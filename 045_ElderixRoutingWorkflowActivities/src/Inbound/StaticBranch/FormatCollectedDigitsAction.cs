@@ -291,7 +291,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 }
 
                     // Handle currency and numbers
-                else if (variable.VariableType == VariableType.Longinteger || variable.VariableType == VariableType.Currency || variable.VariableType == VariableType.Decimal)
+                else if (variable.VariableType == VariableType.Integer || variable.VariableType == VariableType.MONEY || variable.VariableType == VariableType.Decimal)
                 {
                     Double valueToFormat = 0;
                     // Unparsable input leaves the value at 0, so it is stored as "0" or "0.00" and

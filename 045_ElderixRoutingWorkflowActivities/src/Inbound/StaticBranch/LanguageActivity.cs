@@ -33,7 +33,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         public LanguageActivity()
         {
             IsAsync = false;
-            Language = jaltaRen.Lookup.Languages.English_CAN;
+            Language = jaltaRen.Lookup.Languages.English_Canada;
         }
 
         protected override void Execute(NativeActivityContext context)

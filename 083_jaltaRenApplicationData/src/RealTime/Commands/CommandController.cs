@@ -582,7 +582,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
                                     {
                                         ConversationAction = ConversationActionType.ConsultationCall,
                                         TransferDestination = destination.ToString(),
-                                        TransferDestinationType = TransferDestinationType.User,
+                                        TransferDestinationType = TransferDestinationType.Employee,
                                         Id = conversation.ConversationId
                                     });
         }

@@ -36,7 +36,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 
 		public static string GetRuntimeValue(StringOperand persistedValue, IMediaRecord mediaRecord, Token loggingToken, ref string maskValue)
 		{
-			VariableType? variableType = VariableType.NONE;
+			VariableType? variableType = VariableType.Unspecified;
 			return GetRuntimeValue(persistedValue, mediaRecord, loggingToken, ref maskValue, ref variableType);
 		}
 
@@ -73,12 +73,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 								// The format flags choose the compared value: date only gives
 								// ticks of midnight, time only gives ticks since midnight,
 								// otherwise full date and time.
-								if (v.DateFormatType != DateFormatType.NONE && v.TimeFormatType == TimeFormatType.NONE)
+								if (v.DateFormatType != DateFormatType.None && v.TimeFormatType == TimeFormatType.None)
 								{
 									//date only
 									data = dtm.Date.Ticks.ToString();
 								}
-								else if (v.DateFormatType == DateFormatType.NONE && v.TimeFormatType != TimeFormatType.NONE)
+								else if (v.DateFormatType == DateFormatType.None && v.TimeFormatType != TimeFormatType.None)
 								{
 									//time only
 									data = dtm.TimeOfDay.Ticks.ToString();
@@ -102,12 +102,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 								//used for displaying in the trace logs
 								maskData = dtm.ToString();
 
-								if (v.DateFormatType != DateFormatType.NONE && v.TimeFormatType == TimeFormatType.NONE)
+								if (v.DateFormatType != DateFormatType.None && v.TimeFormatType == TimeFormatType.None)
 								{
 									//date only
 									data = dtm.Ticks.ToString();
 								}
-								else if (v.DateFormatType == DateFormatType.NONE && v.TimeFormatType != TimeFormatType.NONE)
+								else if (v.DateFormatType == DateFormatType.None && v.TimeFormatType != TimeFormatType.None)
 								{
 									//time only
 									data = dtm.TimeOfDay.Ticks.ToString();
@@ -170,7 +170,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 		}
 		public static Operand UpdateOperandWithMediaRecordValue(StringOperand token, IMediaRecord mediaRecord, Token loggingToken, ref string maskValue)
 		{
-			return UpdateOperandWithMediaRecordValue(token, mediaRecord, loggingToken,VariableType.NONE ,ref maskValue);
+			return UpdateOperandWithMediaRecordValue(token, mediaRecord, loggingToken,VariableType.Unspecified ,ref maskValue);
 		}
 
 		public static Operand UpdateOperandWithMediaRecordValue(StringOperand token, IMediaRecord mediaRecord, Token loggingToken, VariableType lhsvariableType ,ref string maskValue)
@@ -193,11 +193,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				{
 					// Numeric, time, money and dated variables compare as longs; DATE counts only
 					// when it has a date format.
-					if (v.VariableType == VariableType.CHARGE || v.VariableType == VariableType.DOLLAR || v.VariableType == VariableType.RATE
-						|| (v.VariableType == VariableType.Date && v.DateFormatType != DateFormatType.NONE)
-						|| v.VariableType == VariableType.NUMERIC || v.VariableType == VariableType.Time)
+					if (v.VariableType == VariableType.MONEY || v.VariableType == VariableType.Currency_Dollars || v.VariableType == VariableType.RATE
+						|| (v.VariableType == VariableType.Date && v.DateFormatType != DateFormatType.None)
+						|| v.VariableType == VariableType.Number || v.VariableType == VariableType.Time)
 					{
-						if (v.VariableType == VariableType.CHARGE || v.VariableType == VariableType.DOLLAR || v.VariableType == VariableType.RATE)
+						if (v.VariableType == VariableType.MONEY || v.VariableType == VariableType.Currency_Dollars || v.VariableType == VariableType.RATE)
 						{
 							//see if we are dealing with money as currency, if so...force string compare
 							if (v.FormatCurrencyType == CurrencyFormatType.DOLLAR)
@@ -223,11 +223,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					//compares will be incorrect when a string is compared to a long constant
 					switch (lhsvariableType)
 					{
-						case VariableType.EXTENSION:
-						case VariableType.HUNT_GROUP:
+						case VariableType.Agent:
+						case VariableType.HuntGroup:
 						case VariableType.QUEUE_GROUP:
 						case VariableType.BUDDY:
-						case VariableType.QUEUE:
+						case VariableType.Queue:
 							Guid variableContent;
 							if (Guid.TryParse(providedValue, out variableContent))
 							{
@@ -236,14 +236,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 								IEntity entity = ActivityHelper.GetDeviceEntity(variableContent, lhsvariableType);
 								switch (lhsvariableType)
 								{
-									case VariableType.EXTENSION:
+									case VariableType.Agent:
 										{
 											// A missing entity leaves the value empty instead of
 											// failing the branch.
 											if (entity != null) variableData = ((Extension)entity).Reporting;
 											break;
 										}
-									case VariableType.HUNT_GROUP:
+									case VariableType.HuntGroup:
 										{
 											if (entity != null) variableData = ((HuntGroup)entity).Reporting;
 											break;
@@ -254,7 +254,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 											if (entity != null) variableData = entity.Name;
 											break;
 										}
-									case VariableType.QUEUE:
+									case VariableType.Queue:
 										{
 											if (entity != null) variableData = ((QueueBase)entity).Dialable;
 											break;
@@ -333,7 +333,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				throw new InvalidOperationException(string.Format("Could not parse an eQueueStatType from text '{0}'", variableName.ToUpper()));
 
 			// Other device types skip the lookup and return an empty string.
-			if ((deviceType == DeviceTypes.SuperGroup) || (deviceType == DeviceTypes.Queue) || (deviceType == DeviceTypes.AgentGroup))
+			if ((deviceType == DeviceTypes.QueueGroup) || (deviceType == DeviceTypes.Queue) || (deviceType == DeviceTypes.AgentGroup))
 			{
 				var stopWatch = new Stopwatch();
 				stopWatch.Start();
@@ -402,7 +402,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					return queue;
 				}
 			}
-			else if (deviceType == DeviceTypes.SuperGroup)
+			else if (deviceType == DeviceTypes.QueueGroup)
 			{
 				var queueGroup = provider.EntityCache.GetDevice<QueueGroup>(entity => (entity.Reporting == fuzzyQueue));
 				if (queueGroup != null)
@@ -449,17 +449,17 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				case eQueueStatType.AGENTS_UNAVAILABLE:
 					value = queueState.AgentsUnavailable.ToString();
 					break;
-				case eQueueStatType.AVERAGE_ABANDONED_WAIT_TIME:
+				case eQueueStatType.AVERAGE_TIME_TO_ABANDON:
 					maskValue = queueState.AbandonedConversationsAverageDurationToday.ToString();
 					// Durations are returned as tick counts so they compare as longs; maskValue
 					// keeps the readable TimeSpan text for the trace log.
 					value = queueState.AbandonedConversationsAverageDurationToday.Ticks.ToString();
 					break;
-				case eQueueStatType.AVERAGE_ANSWERED_WAIT_TIME:
+				case eQueueStatType.AVERAGE_TIME_TO_ANSWER:
 					maskValue = queueState.AnsweredConversationsAverageDurationToday.ToString();
 					value = queueState.AnsweredConversationsAverageDurationToday.Ticks.ToString();
 					break;
-				case eQueueStatType.CALLS_PER_AGENT:
+				case eQueueStatType.CALL_LOAD:
 					// With no available agents the waiting count is returned as-is, so 0 agents
 					// and 5 waiting yields 5 instead of a divide-by-zero.
 					if (queueState.AgentsAvailable == 0)
@@ -473,13 +473,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 						value = (queueState.WaitingConversations/queueState.AgentsAvailable).ToString();
 					}
 					break;
-				case eQueueStatType.ESTIMATED_WAIT_TIME:
+				case eQueueStatType.EXPECTED_WAIT_TIME:
 					// A new caller is counted as one extra waiting conversation; CHECK_QUEUE drops
 					// it to 0, so with 4 waiting the estimate uses 5 normally and 4 for
 					// CHECK_QUEUE.
 					int queueStateWaitConversations = 1;
 					// issue if caller is in the queue to check that conversations to wait should be 0 otherwise it get 1 
-					if (workflowType == WorkflowType.CHECK_QUEUE)
+					if (workflowType == WorkflowType.Inqueue)
 						queueStateWaitConversations = 0;
 
 					// problem with synchro we calculate time not from queue state
@@ -492,10 +492,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					maskValue = queueState.LongestWaitingConversationDuration.ToString();
 					value = queueState.LongestWaitingConversationDuration.Ticks.ToString();
 					break;
-				case eQueueStatType.WAITING_CALLS:
+				case eQueueStatType.NUMBER_CALLS_WAITING:
 					value = queueState.WaitingConversations.ToString();
 					break;
-				case eQueueStatType.IS_QUEUE_CLOSED:
+				case eQueueStatType.PATH_DND:
 					// Closed means the status matches the do-not-disturb text, compared
 					// case-insensitively; a schedule-closed queue is still false here.
 					value = (queueState.QueueStatus.ToLower() == Strings.DoNotDisturbShort.ToLower()) ? true.ToString() : false.ToString();
@@ -503,7 +503,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				case eQueueStatType.SERVICE_LEVEL:
 					value = queueState.ServiceLevelPercentageToday.ToString();
 					break;
-                case eQueueStatType.LAST_STATS_UPDATE_TIMESTAMP:
+                case eQueueStatType.LAST_QUEUE_UPDATE_RECEIVED:
 					maskValue = queueState.TimeOfLastReceivedUpdate.ToString();
 					// Ticks elapsed between the last update and now, as local time; a timestamp in
 					// the future gives a negative number.
@@ -550,15 +550,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				case eQueueStatType.AGENTS_UNAVAILABLE:
 					value = queueGroupState.AgentsUnavailable.ToString();
 					break;
-				case eQueueStatType.AVERAGE_ABANDONED_WAIT_TIME:
+				case eQueueStatType.AVERAGE_TIME_TO_ABANDON:
 					maskValue = queueGroupState.AbandonedConversationsAverageDurationToday.ToString();
 					value = queueGroupState.AbandonedConversationsAverageDurationToday.Ticks.ToString();
 					break;
-				case eQueueStatType.AVERAGE_ANSWERED_WAIT_TIME:
+				case eQueueStatType.AVERAGE_TIME_TO_ANSWER:
 					maskValue = queueGroupState.AnsweredConversationsAverageDurationToday.ToString();
 					value = queueGroupState.AnsweredConversationsAverageDurationToday.Ticks.ToString();
 					break;
-				case eQueueStatType.CALLS_PER_AGENT:
+				case eQueueStatType.CALL_LOAD:
 					if (queueGroupState.AgentsAvailable == 0)
 					{
 						value = queueGroupState.WaitingConversations.ToString();
@@ -568,12 +568,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 						value = (queueGroupState.WaitingConversations/queueGroupState.AgentsAvailable).ToString();
 					}
 					break;
-				case eQueueStatType.ESTIMATED_WAIT_TIME:
+				case eQueueStatType.EXPECTED_WAIT_TIME:
 					// Same adjustment as for a single queue: one extra waiting conversation unless
 					// the workflow is CHECK_QUEUE.
 					int queueStateWaitConversations = 1;
 					// issue if caller is in the queue to check that conversations to wait should be 0 otherwise it get 1 
-					if (workflowType == WorkflowType.CHECK_QUEUE)
+					if (workflowType == WorkflowType.Inqueue)
 						queueStateWaitConversations = 0;
 					TimeSpan estimatedWaitTime = ActivityHelper.CalculateEstimatedWaitTime(queueGroupState.EstimatedWaitTimeForNewConversations, queueGroupState.WaitingConversations + queueStateWaitConversations, queueGroupState.AgentsAvailable);
 
@@ -584,10 +584,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 					maskValue = queueGroupState.LongestWaitingConversationDuration.ToString();
 					value = queueGroupState.LongestWaitingConversationDuration.Ticks.ToString();
 					break;
-				case eQueueStatType.WAITING_CALLS:
+				case eQueueStatType.NUMBER_CALLS_WAITING:
 					value = queueGroupState.WaitingConversations.ToString();
 					break;
-				case eQueueStatType.IS_QUEUE_CLOSED:
+				case eQueueStatType.PATH_DND:
 				// A queue group has no schedule status here, so both closed checks read the same
 				// do-not-disturb flag.
 				case eQueueStatType.IS_QUEUE_CLOSED_FROM_SCHEDULE:
@@ -596,7 +596,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 				case eQueueStatType.SERVICE_LEVEL:
 					value = queueGroupState.ServiceLevelPercentageToday.ToString();
 					break;
-				case eQueueStatType.LAST_STATS_UPDATE_TIMESTAMP:
+				case eQueueStatType.LAST_QUEUE_UPDATE_RECEIVED:
 					maskValue = queueGroupState.TimeOfLastReceivedUpdate.ToString();
 					value = GetTotalElapsedTicksUpToNow(queueGroupState.TimeOfLastReceivedUpdate);
 					break;
@@ -621,7 +621,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 			eQueueStatType queueStatType;
 			if(Enum.TryParse(variable, true, out queueStatType))
 			{
-				if(queueStatType == eQueueStatType.IS_QUEUE_CLOSED || queueStatType == eQueueStatType.IS_QUEUE_CLOSED_FROM_SCHEDULE)
+				if(queueStatType == eQueueStatType.PATH_DND || queueStatType == eQueueStatType.IS_QUEUE_CLOSED_FROM_SCHEDULE)
 				{
 					type = typeof (bool);
 				}

@@ -197,7 +197,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
                 }
                 else if (q is CallVariable)
                 {
-                    queueType = DeviceTypes.CallVariable;
+                    queueType = DeviceTypes.Variable;
 
                     // For a call variable, the variable's data is used as the queue ID text at run
                     // time.
