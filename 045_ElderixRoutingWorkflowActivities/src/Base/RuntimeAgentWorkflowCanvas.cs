@@ -18,19 +18,19 @@ namespace Elderix.Routing.Workflow.Activities.Base
             PostSequence.Handler = new SequenceActivity
             {
                 DisplayName = "Post Sequence",
-                MediaRecord = new Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord"),
+                MediaRecord = new global::Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord"),
                 Activities = new System.Collections.ObjectModel.Collection<Activity>
                         {
                             new PreAnnounceHangUpActivity()
                             {
                                 // The hang-up runs first, and then the workflow waits for good.
                                 DisplayName="HangUp Activity",
-                                MediaRecord = new Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord")
+                                MediaRecord = new global::Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord")
                             },
                             new DelayActivity() 
                             {
                                 DisplayName="Delay Activity",
-                                MediaRecord = new Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord"),
+                                MediaRecord = new global::Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord"),
                                 Duration = TimeSpan.MaxValue
                             }
                         }

@@ -171,7 +171,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
             Variables = new Collection<Variable>();
             
             // Workflows cannot function without the MediaRecord ( if you have a workflow without one of these an error will be thrown )
-            MediaRecord = new Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord");
+            MediaRecord = new global::Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord");
 
             Type =                  lWorkflowType;
             ID =                    Guid.NewGuid();

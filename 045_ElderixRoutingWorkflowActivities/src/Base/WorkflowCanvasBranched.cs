@@ -36,7 +36,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 
             // Binds MediaRecord to a variable named "MediaRecord" in the enclosing scope, so the
             // hosting workflow must declare that variable.
-            MediaRecord = new Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord");
+            MediaRecord = new global::Microsoft.VisualBasic.Activities.VisualBasicValue<IMediaRecord>("MediaRecord");
             ID = Guid.NewGuid();
             SystemName = string.Format("{0}{1}", GetType().Name, ID);
             // MultipleResume keeps the bookmark alive after each resume, and NonBlocking lets the

@@ -2,9 +2,9 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 {
 	using System;
 	using System.Collections.Generic;
-	using Microsoft.Crm.Services.Utility;
-	using Microsoft.Xrm.Sdk;
-	using Microsoft.Xrm.Sdk.Query;
+	using global::Microsoft.Crm.Services.Utility;
+	using global::Microsoft.Xrm.Sdk;
+	using global::Microsoft.Xrm.Sdk.Query;
 	using Lg = jaltaRen.Framework.Common.Logging;
 
 	public class Crm2011Search
@@ -43,15 +43,15 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 					 orgURI.ToString(), username, entityName, serverVersion));
 
 				cfg.MSCRMVersion = serverVersion;
-				using (Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy serviceProxy = new Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy(orgURI, cfg.MSCRMDiscoveryService, cfg.ClientCredentials, cfg.DeviceCredentials))
+				using (global::Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy serviceProxy = new global::Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy(orgURI, cfg.MSCRMDiscoveryService, cfg.ClientCredentials, cfg.DeviceCredentials))
 				{
 
 
 					// The proxy types behaviour is added only for CrmOnline; other versions use
 					// the proxy as constructed.
-					if (cfg.MSCRMVersion == Microsoft.Crm.Services.Utility.MSCRMVersion.CrmOnline)
+					if (cfg.MSCRMVersion == global::Microsoft.Crm.Services.Utility.MSCRMVersion.CrmOnline)
 					{
-						serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(new Microsoft.Xrm.Sdk.Client.ProxyTypesBehavior());
+						serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(new global::Microsoft.Xrm.Sdk.Client.ProxyTypesBehavior());
 					}
 
 
@@ -74,7 +74,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 					// and queryValues are parallel lists, and IndexOf returns -1 when no "name"
 					// input exists, so the indexer throws; IsValid requires a "name" input for
 					// InsertUpdate for this reason.
-					query.Criteria.AddFilter(Microsoft.Xrm.Sdk.Query.LogicalOperator.And).AddCondition("name", Microsoft.Xrm.Sdk.Query.ConditionOperator.Equal, queryValues[queryAttributes.IndexOf("name")]);
+					query.Criteria.AddFilter(global::Microsoft.Xrm.Sdk.Query.LogicalOperator.And).AddCondition("name", global::Microsoft.Xrm.Sdk.Query.ConditionOperator.Equal, queryValues[queryAttributes.IndexOf("name")]);
 
 
 
@@ -141,13 +141,13 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 					 orgURI.ToString(), username, entityName, serverVersion));
 
 				cfg.MSCRMVersion = serverVersion;
-				using (Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy serviceProxy = new Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy(orgURI, cfg.MSCRMDiscoveryService, cfg.ClientCredentials, cfg.DeviceCredentials))
+				using (global::Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy serviceProxy = new global::Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy(orgURI, cfg.MSCRMDiscoveryService, cfg.ClientCredentials, cfg.DeviceCredentials))
 				{
 
 
-					if (cfg.MSCRMVersion == Microsoft.Crm.Services.Utility.MSCRMVersion.CrmOnline)
+					if (cfg.MSCRMVersion == global::Microsoft.Crm.Services.Utility.MSCRMVersion.CrmOnline)
 					{
-						serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(new Microsoft.Xrm.Sdk.Client.ProxyTypesBehavior());
+						serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(new global::Microsoft.Xrm.Sdk.Client.ProxyTypesBehavior());
 					}
 
 
@@ -166,13 +166,13 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 					};
 					query.ColumnSet.AllColumns = true;
 
-					FilterExpression filter = query.Criteria.AddFilter(Microsoft.Xrm.Sdk.Query.LogicalOperator.And);
+					FilterExpression filter = query.Criteria.AddFilter(global::Microsoft.Xrm.Sdk.Query.LogicalOperator.And);
 					// Each input adds an Equal condition, and all of them are ANDed. With no
 					// inputs, the filter is empty and every record in the first page of up to 1000
 					// is deleted.
 					for (int index = 0; index < queryValues.Count; index++)
 					{
-						filter.AddCondition(queryAttributes[index], Microsoft.Xrm.Sdk.Query.ConditionOperator.Equal, queryValues[index]);
+						filter.AddCondition(queryAttributes[index], global::Microsoft.Xrm.Sdk.Query.ConditionOperator.Equal, queryValues[index]);
 						// The masked value is logged instead of the real one, so values hidden by
 						// their input parameter stay out of the log.
 						Lg.Logger.Log(Lg.Level.Verbose, loggingToken, String.Format("Crm2011Search->Delete adding condition  {0}-{1}", queryAttributes[index], queryValuesMasked[index]));
@@ -238,13 +238,13 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 					 orgURI.ToString(), username, entityName, serverVersion));
 
 				cfg.MSCRMVersion = serverVersion;
-				using (Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy serviceProxy = new Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy(orgURI, cfg.MSCRMDiscoveryService, cfg.ClientCredentials, cfg.DeviceCredentials))
+				using (global::Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy serviceProxy = new global::Microsoft.Xrm.Sdk.Client.OrganizationServiceProxy(orgURI, cfg.MSCRMDiscoveryService, cfg.ClientCredentials, cfg.DeviceCredentials))
 				{
 
 
-					if (cfg.MSCRMVersion == Microsoft.Crm.Services.Utility.MSCRMVersion.CrmOnline)
+					if (cfg.MSCRMVersion == global::Microsoft.Crm.Services.Utility.MSCRMVersion.CrmOnline)
 					{
-						serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(new Microsoft.Xrm.Sdk.Client.ProxyTypesBehavior());
+						serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(new global::Microsoft.Xrm.Sdk.Client.ProxyTypesBehavior());
 					}
 
 
@@ -262,10 +262,10 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 						}
 					};
 					query.ColumnSet.AllColumns = true;
-                    FilterExpression filter = query.Criteria.AddFilter(Microsoft.Xrm.Sdk.Query.LogicalOperator.And);
+                    FilterExpression filter = query.Criteria.AddFilter(global::Microsoft.Xrm.Sdk.Query.LogicalOperator.And);
 					for (int index = 0; index < queryValues.Count; index++)
 					{
-						filter.AddCondition(queryAttributes[index], Microsoft.Xrm.Sdk.Query.ConditionOperator.Equal, queryValues[index]);
+						filter.AddCondition(queryAttributes[index], global::Microsoft.Xrm.Sdk.Query.ConditionOperator.Equal, queryValues[index]);
 						Lg.Logger.Log(Lg.Level.Verbose, loggingToken, String.Format("Crm2011Search->Retrieve adding condition  {0}-{1}", queryAttributes[index], queryValuesMasked[index]));
 
 
