@@ -119,7 +119,7 @@ namespace jaltaRen.Security.Business
 				// belonging to it.
 				if(string.Compare(strAssociatedSite,GUIDEmpty.ToString(), true) != 0)
 				{
-					dt = Utility.DeleteAllNonAssoicatedSiteRows(ClientContext.AssociatedSite, dt);
+					dt = global::jaltaRen.Utility.DeleteAllNonAssoicatedSiteRows(ClientContext.AssociatedSite, dt);
 				}
 				_AllPossibleItems.SetDataTable(dt);
 		}
