@@ -518,35 +518,36 @@ namespace jaltaRen.RTClient.Interop
                 switch (msg.ActionType)
                 {
                     // Both login variants report through the login event, which also carries the
-                    // extension from the original message.
-                    case DeviceCtrlActionType.AGENTLOGIN:
-                    case DeviceCtrlActionType.AGENTLOGIN_MKB:
+                    // extension from the original message; a login without groups, as
+                    // LoginAgent sends it, goes out as AgentLoginToAllGroups.
+                    case DeviceCtrlActionType.AgentLogin:
+                    case DeviceCtrlActionType.AgentLoginToAllGroups:
                         // If FindAgentByPkey throws, no listener is notified of this ack.
                         FindAgentByPkey(msg.DevicePkey, out nodeID, out reporting);
                         FireDeviceControlLoginReturn(OnLoginAgentReturn, nodeID, reporting, msg.Extn, returnCode);
                         break;
 
-                    case DeviceCtrlActionType.AGENTLOGOUT:
+                    case DeviceCtrlActionType.AgentLogout:
                         FindAgentByPkey(msg.DevicePkey, out nodeID, out reporting);
                         FireDeviceControlReturn(OnLogoutAgentReturn, nodeID, reporting, returnCode);
                         break;
 
-                    case DeviceCtrlActionType.AGENT_REMOVE_DND:
+                    case DeviceCtrlActionType.ExtnRemDND:
                         FindAgentByPkey(msg.DevicePkey, out nodeID, out reporting);
                         FireDeviceControlReturn(OnRemoveDNDReturn, nodeID, reporting, returnCode);
                         break;
 
-                    case DeviceCtrlActionType.AGENT_REMOVE_MKB:
+                    case DeviceCtrlActionType.AgentRemMKB:
                         FindAgentByPkey(msg.DevicePkey, out nodeID, out reporting);
                         FireDeviceControlReturn(OnRemoveMKBReturn, nodeID, reporting, returnCode);
                         break;
 
-                    case DeviceCtrlActionType.AGENT_SET_DND:
+                    case DeviceCtrlActionType.ExtnSetDND:
                         FindAgentByPkey(msg.DevicePkey, out nodeID, out reporting);
                         FireDeviceControlReturn(OnSetDNDReturn, nodeID, reporting, returnCode);
                         break;
 
-                    case DeviceCtrlActionType.AGENT_SET_MKB:
+                    case DeviceCtrlActionType.AgentSetMKB:
                         FindAgentByPkey(msg.DevicePkey, out nodeID, out reporting);
                         FireDeviceControlReturn(OnSetMKBReturn, nodeID, reporting, returnCode);
                         break;
@@ -607,26 +608,27 @@ namespace jaltaRen.RTClient.Interop
             sbyte availState = 2;
             switch (state)
             {
-                case AgentStates.AAacd:
+                case AgentStates.ACD:
                     availState = (sbyte)0;
                     break;
-                case AgentStates.AAavail:
+                case AgentStates.Idle:
                     availState = (sbyte)1;
                     break;
-                case AgentStates.AAidle:
+                case AgentStates.LogIn:
                     availState = (sbyte)11;
                     break;
-                case AgentStates.AAlw:
+                case AgentStates.Worktimer:
                     availState = (sbyte)9;
                     break;
-                case AgentStates.AAdevice:
-                case AgentStates.AAdnd:
-                case AgentStates.AAhold:
-                case AgentStates.AAmkb:
-                case AgentStates.AAout:
-                case AgentStates.AATalk:
-                case AgentStates.AAupd:
-                case AgentStates.AAnonacd:
+                case AgentStates.OffHook:
+                case AgentStates.DND:
+                case AgentStates.ACDHold:
+                case AgentStates.NonACDHold:
+                case AgentStates.OutboundHold:
+                case AgentStates.MKB:
+                case AgentStates.SystemMKB:
+                case AgentStates.Outbound:
+                case AgentStates.NonACD:
                     // For busy-type states, a reason code of -99 gives 2, and any other code gives
                     // 11, the same value as idle.
                     if (GetReasonCode(data) == -99)
@@ -799,7 +801,7 @@ namespace jaltaRen.RTClient.Interop
                             // The argument order must match AgentStateDataHandler. upSince is the
                             // node's media time as last set by events and pulses.
                             m_parent.SyncForm.Invoke(listeners[i], new object[]{ nodeID, reporting, e.Stats.AvailableState,
-                                                                                        e.Stats.EventState, e.Stats.IfMakeBusyThisIsTheReason,
+                                                                                        e.Stats.EventState, (int)GetReasonCode(e.Stats),
                                                                                         e.Stats.EventStartedAt, e.Stats.Extension, upSince });
                         }
                         catch (COMException ex) // Listener has a possible communication error

@@ -438,7 +438,7 @@ namespace jaltaRen.RTClient.Interop
 			// for an unknown agent never reaches a listener.
 			switch ( (RTStreamCommon.MCCCtrlActionTypes)msg.ActionType )
 			{
-				case RTStreamCommon.MCCCtrlActionTypes.CreditCode:
+				case RTStreamCommon.MCCCtrlActionTypes.CreditAccountCode:
 
 					FindAgentByPkey ( msg.AgentPkey, out nodeID, out reporting );
 					FireAckHandler ( OnCreditAccountCodeReturn , nodeID , reporting , msg.MsgID , e.Msg.RC );
@@ -473,28 +473,28 @@ namespace jaltaRen.RTClient.Interop
 
 					break;
 
-				case RTStreamCommon.MCCCtrlActionTypes.SendReply:
+				case RTStreamCommon.MCCCtrlActionTypes.Reply:
 
 					FindAgentByPkey ( msg.AgentPkey, out nodeID, out reporting );
 					FireAckHandler ( OnSendReplyReturn , nodeID , reporting , msg.MsgID , e.Msg.RC );
 
 					break;
 
-				case RTStreamCommon.MCCCtrlActionTypes.SetJunk:
+				case RTStreamCommon.MCCCtrlActionTypes.Junk:
 
 					FindAgentByPkey ( msg.AgentPkey, out nodeID, out reporting );
 					FireAckHandler ( OnSetJunkReturn , nodeID , reporting , msg.MsgID , e.Msg.RC );
 
 					break;
 
-				case RTStreamCommon.MCCCtrlActionTypes.SetNoReplyNeeded:
+				case RTStreamCommon.MCCCtrlActionTypes.NoReplyNeeded:
 
 					FindAgentByPkey ( msg.AgentPkey, out nodeID, out reporting );
 					FireAckHandler ( OnSetNoReplyNeededReturn , nodeID , reporting , msg.MsgID , e.Msg.RC );
 
 					break;
 
-				case RTStreamCommon.MCCCtrlActionTypes.TransferToEmail:
+				case RTStreamCommon.MCCCtrlActionTypes.TransferExternal:
 
 					FindAgentByPkey ( msg.AgentPkey, out nodeID, out reporting );
 					// For email transfers the destination passed to listeners is msg.Code.
@@ -525,7 +525,7 @@ namespace jaltaRen.RTClient.Interop
 					break;
 
                 //  --- For bug 7582 -- start
-                case RTStreamCommon.MCCCtrlActionTypes.ServerPingResult:
+                case RTStreamCommon.MCCCtrlActionTypes.PingExchangeServer:
 
 					// The ping result carries only the server return code and has no agent or
 					// message identity.
@@ -552,21 +552,15 @@ namespace jaltaRen.RTClient.Interop
 
 			LoggerUtil.LogComment(functionName, "Received MccRoutingEvent - Type:[{0}] Device:[{1}]", e.MCCMsgType, e.Pkey);
 			
-			// Only MessageClosed maps to an event. The other types still go through the agent
+			// Only ItemDeleted maps to an event. The other types still go through the agent
 			// lookup below, so they can throw when the pkey is unknown even though nothing is
 			// fired.
 			switch (e.MCCMsgType)
 			{
-				case MCCSrvrMsgTypes.NewMessage:
+				case MCCSrvrMsgTypes.ItemOffered:
 					break;
-				case MCCSrvrMsgTypes.MessageClosed:
+				case MCCSrvrMsgTypes.ItemDeleted:
 					handler = OnMessageDeleted;
-					break;
-				case MCCSrvrMsgTypes.TransferToQueue:
-					break;
-				case MCCSrvrMsgTypes.Bifurcation:
-					break;
-				case MCCSrvrMsgTypes.Exception:
 					break;
 				default:
 					break;

@@ -249,26 +249,26 @@ namespace jaltaRen.RTClient.Interop
                 string reporting = "";
 
                 // Each case resolves the agent, so an unknown pkey throws even for the co-browse
-                // acks that raise no event. Only CLOSESESSION and SENDMSG reach a COM listener.
+                // acks that raise no event. Only CloseSession and SendMsg reach a COM listener.
                 switch ((jaltaRen.RTStream.MCCChatCtrlActionTypes)msgCast.ActionType)
                 {
-                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.CLOSESESSION:
+                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.CloseSession:
                         FindAgentByPkey(msgCast.AgentPkey, out nodeID, out reporting);
                         // A close-session ack is reported through OnSessionClosed with the string
-                        // message ID. The server GENERIC_ERR path uses the same event with the
+                        // message ID. The server ChatSessionClosed path uses the same event with the
                         // numeric ticket number.
                         FireMccStatusEvent(this.OnSessionClosed, nodeID, reporting, msgCast.MsgID);
                         break;
-                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.COBROWSE_NEW_PAGE:
+                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.CoBrowseSetURL:
                         FindAgentByPkey(msgCast.AgentPkey, out nodeID, out reporting);
                         break;
-                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.COBROWSE_BEGIN:
+                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.CoBrowseBegin:
                         FindAgentByPkey(msgCast.AgentPkey, out nodeID, out reporting);
                         break;
-                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.COBROWSE_END:
+                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.CoBrwoseEnd:
                         FindAgentByPkey(msgCast.AgentPkey, out nodeID, out reporting);
                         break;
-                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.SENDMSG:
+                    case jaltaRen.RTStream.MCCChatCtrlActionTypes.SendMsg:
                         FindAgentByPkey(msgCast.AgentPkey, out nodeID, out reporting);
                         FireMccActionAckHandler(this.OnSendMsgRC, nodeID, reporting, msgCast.MsgID, e.Msg.RC);
                         break;
@@ -291,28 +291,28 @@ namespace jaltaRen.RTClient.Interop
 
             switch (e.MCCMsgType)
             {
-                case jaltaRen.RTStream.MCCSrvrMsgTypes.MSG:
+                case jaltaRen.RTStream.MCCSrvrMsgTypes.ChatMsgReceived:
                     FindAgentByPkey(e.Pkey, out nodeID, out reporting);
                     FireMccChatMessageReceivedEvent(this.OnMessageReceived, nodeID, reporting, e.TicketNumber, e.MsgBody);
                     break;
-                case jaltaRen.RTStream.MCCSrvrMsgTypes.GENERIC_ERR:
+                case jaltaRen.RTStream.MCCSrvrMsgTypes.ChatSessionClosed:
                     FindAgentByPkey(e.Pkey, out nodeID, out reporting);
-                    // A server-side generic error is raised to listeners as a session close.
+                    // The server closing the session is raised to listeners as OnSessionClosed.
                     FireMccMessageStatusEvent(this.OnSessionClosed, nodeID, reporting, e.TicketNumber);
                     break;
-                case jaltaRen.RTStream.MCCSrvrMsgTypes.CUSTOMER_COBROWSE_BEGIN:
+                case jaltaRen.RTStream.MCCSrvrMsgTypes.ChatCoBrowseBeginByCustomer:
                     FindAgentByPkey(e.Pkey, out nodeID, out reporting);
                     // The customer co-browse events always carry code 0, because the message code
                     // is not read from the event args.
                     Int32 beginCode = 0;
                     FireMccChatCoBrowseByCustomerEvent(this.OnCoBrowseBeginByCustomer, nodeID, reporting, e.TicketNumber, beginCode);
                     break;
-                case jaltaRen.RTStream.MCCSrvrMsgTypes.CUSTOMER_COBROWSE_END:
+                case jaltaRen.RTStream.MCCSrvrMsgTypes.ChatCoBrowseEndByCustomer:
                     FindAgentByPkey(e.Pkey, out nodeID, out reporting);
                     Int32 endCode = 0;
                     FireMccChatCoBrowseByCustomerEvent(this.OnCoBrowseEndByCustomer, nodeID, reporting, e.TicketNumber, endCode);
                     break;
-                case jaltaRen.RTStream.MCCSrvrMsgTypes.CUSTOMER_SET_URL:
+                case jaltaRen.RTStream.MCCSrvrMsgTypes.ChatCoBrowseNewPageByCustomer:
                     FindAgentByPkey(e.Pkey, out nodeID, out reporting);
                     // The URL and target are always empty strings here, so listeners learn that
                     // the page changed but not where it went.

@@ -951,30 +951,28 @@ namespace jaltaRen.RTClient.Interop
 
             switch ((NodeTypes)nodeType)
             {
-                case NodeTypes.Avaya:
-                case NodeTypes.Cisco:
-                case NodeTypes.NEC:
-                case NodeTypes.Nortel:
-                case NodeTypes.Elderix:
-                case NodeTypes.QSigAvaya:
-                case NodeTypes.PhysicalPoint:
+                case NodeTypes.SX200ACD:
+                case NodeTypes.SX2000ACD:
+                case NodeTypes.SX200ACDwithRealTime:
+                case NodeTypes.SX2000UCD:
+                case NodeTypes.SX2000withMiTAI:
+                case NodeTypes.ICP3300:
+                case NodeTypes.ICP3300withMiTAI:
+                case NodeTypes.Callator5000:
+                case NodeTypes.SIP:
                     {
                         mediaType = InterfaceMediaType.Voice;
                         break;
                     }
 
-                case NodeTypes.ContactCenterEMail:
+                case NodeTypes.MCCEmail:
                     {
                         mediaType = InterfaceMediaType.Email;
                         break;
                     }
 
-                case NodeTypes.Fax:
-                    {
-                        mediaType = InterfaceMediaType.Fax;
-                        break;
-                    }
-                case NodeTypes.WebChatInbound:
+                // No node type of this tree is a fax server, so nothing maps to Fax.
+                case NodeTypes.MCCWebChat:
                     {
                         mediaType = InterfaceMediaType.Chat;
                         break;

@@ -144,7 +144,7 @@ namespace jaltaRen.RTClient.Interop
                     // identity match.
                     if (!(Authentication.Instance.IsLoggedIn))
                     {
-                        if (Authentication.Instance.LoginUser(m_strEnterpriseURL, username, password, true) == LoginStatus.Successful)
+                        if (Authentication.Instance.LoginUser(m_strEnterpriseURL, username, password, true) == LoginStatus.Success)
                         {
                             LoggerUtil.LogComment(method,"ESClient login successful");   
                         }
@@ -156,7 +156,7 @@ namespace jaltaRen.RTClient.Interop
                     else if (Authentication.Instance.CurrentIdentity.Name != username)
                     {
                         Authentication.Instance.Logout();
-                        if (Authentication.Instance.LoginUser(m_strEnterpriseURL, username, password, true) == LoginStatus.Successful)
+                        if (Authentication.Instance.LoginUser(m_strEnterpriseURL, username, password, true) == LoginStatus.Success)
                         {
                             LoggerUtil.LogComment(method, "ESClient login successful");
                         }
@@ -168,7 +168,7 @@ namespace jaltaRen.RTClient.Interop
                     
                     // The RT login is sent even when the enterprise login failed, so the caller
                     // can receive both a 100 status and the ack's return code.
-                    m_rtClient.Login(username, password, ClientType.agentDesktop);
+                    m_rtClient.Login(username, password, ClientType.eAgentAdvisor);
                     
                 }
                 else
@@ -518,10 +518,10 @@ namespace jaltaRen.RTClient.Interop
 
                 switch (e.Msg.OriginatingMessage.MsgType)
                 {
-                    case ClientMsgType.LOGIN:
+                    case ClientMsgType.Login:
                         HandleLoginAck(e);
                         break;
-                    case ClientMsgType.MCCCTRL:
+                    case ClientMsgType.MCCMsgCtrl:
                         // For MCC control, the agent key is resolved as a device key to find the
                         // owning media type.
                         InterfaceMediaType mediaType = LookupDeviceParentMediaType((((MCCCtrlMsg)e.Msg.OriginatingMessage).AgentPkey));
@@ -536,14 +536,14 @@ namespace jaltaRen.RTClient.Interop
                         }
                         break;
 
-                    case ClientMsgType.MCCWEBCHATCTRL:
+                    case ClientMsgType.MCCWebChatCtrl:
                         if (m_mccChatActions != null)
                             m_mccChatActions.HandleAck(e);
                         else
                             LoggerUtil.LogComment(strMethodName, "Received MCCWebChatCtrl message for unprogrammed media");
                         break;
 
-                    case ClientMsgType.DEVICECTRL:
+                    case ClientMsgType.DeviceCtrl:
                         mediaType = LookupDeviceParentMediaType((((DeviceCtrlMsg)e.Msg.OriginatingMessage).DevicePkey));
                         DeviceControl deviceControl;
                         if (m_deviceControlMap.TryGetValue(mediaType, out deviceControl))

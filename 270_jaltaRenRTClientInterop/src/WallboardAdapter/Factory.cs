@@ -157,7 +157,7 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
                 LoginStatus loginStatus = Authentication.Instance.LoginProcess(
                     m_ipAddress, true, null, null);
 
-                if (loginStatus != LoginStatus.ESLoginStatusConnected)
+                if (loginStatus != LoginStatus.Success)
                 {
                     throw new ApplicationException(
                         String.Format("ESClient login failure - Status:[{0}]", loginStatus ) );

@@ -154,7 +154,7 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
                         // failure surfaces only in the async callback's log.
                         if (m_rtClient.IsConnected)
                         {
-                            m_rtClient.Login(username, password, jaltaRen.RTStream.ClientType.Util);
+                            m_rtClient.Login(username, password, jaltaRen.RTStream.ClientType.eWallboarder);
                         }
                         else
                         {
