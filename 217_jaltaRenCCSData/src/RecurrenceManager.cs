@@ -449,7 +449,7 @@ namespace jaltaRen.CCS.Data
 
                         var holidayConflictDates = new List<DateTime>();
                         // Don't check if the Alert Holiday preference is false OR the user have canceled all the holiday conflicts of this shift generation!!!
-                        if (bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((int)PreferenceName.AlertHoliday).Value) &&
+                        if (bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_SchedOnCompanyHoliday).Value) &&
                             (holidayAllResult != MultipleQueryResult.Cancel))
                         {
                             foreach (ConfigurationData.tblHolidayRow holidayRow in SchedulingData.Instance.ConfigurationData.tblHoliday)
@@ -600,7 +600,7 @@ namespace jaltaRen.CCS.Data
                                                 {
                                                     if (shiftTradeAllResult != MultipleQueryResult.YesToAll)
                                                     {
-                                                        if (unresolvableConflictDetected.Invoke(templateRows[templateIndex].EmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.ShiftTrade) == MultipleQueryResult.YesToAll)
+                                                        if (unresolvableConflictDetected.Invoke(templateRows[templateIndex].EmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.Shift) == MultipleQueryResult.YesToAll)
                                                         {
                                                             shiftTradeAllResult = MultipleQueryResult.YesToAll;
                                                         }
@@ -984,7 +984,7 @@ namespace jaltaRen.CCS.Data
 
                 // Often we need to set some stuff manually since recurrence rows in some special cases
                 // (such as week templates and previous defaults) have days of week and other stuff, etc.
-                if (toReturn.RecurrenceChoice == (byte)RecurrenceChoice.DaysOfWeek & isWeekTemplate)
+                if (toReturn.RecurrenceChoice == (byte)RecurrenceChoice.Weekly & isWeekTemplate)
                 {
                     // Remove all day of week specification except the day of week was the template row 
                     // starts on.  Case in point, "once a day each week" day if we've applied this
@@ -1500,7 +1500,7 @@ namespace jaltaRen.CCS.Data
                 if (modificationType == RecurrenceModificationType.AllOccurrences)
                 {
                     // Alter all of the tblEmbeddedTimeEvents in the recurrence
-                    Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringBreakTimeEventsToUpdate(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.StartDelta, newStartDelta);
+                    Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringBreakTimeEventsToUpdate(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.StartDelta, newStartDelta).ToArray();
 
                     foreach (Guid embeddedTimeEventID in embeddedTimeEventIDs)
                     {
@@ -1628,7 +1628,7 @@ namespace jaltaRen.CCS.Data
                 if (modificationType == RecurrenceModificationType.AllOccurrences)
                 {
                     // Alter all of the tblEmbeddedTimeEvents in the recurrence
-                    Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringJobTimeEventsToUpdate(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.EventTypeID, selectedEmbeddedTimeEvent.StartDelta, newStartDelta, selectedEmbeddedTimeEvent.Duration, newDuration);
+                    Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringJobTimeEventsToUpdate(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.EventTypeID, selectedEmbeddedTimeEvent.StartDelta, newStartDelta, selectedEmbeddedTimeEvent.Duration, newDuration).ToArray();
 
                     foreach (Guid embeddedTimeEventID in embeddedTimeEventIDs)
                     {
@@ -1743,7 +1743,7 @@ namespace jaltaRen.CCS.Data
                                     // occurrence is left unchanged, whatever the handler returns.
                                     if (SchedulingData.Instance.TimeEventData.tblLoadedSchedule.FindByScheduleID((Guid)possibleConflictTimeEvent[ScheduleIDColumn]) == null)
                                     {
-                                        unresolvableConflictDetected.Invoke(newEmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.ShiftTrade);
+                                        unresolvableConflictDetected.Invoke(newEmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.Shift);
 
                                         editTimeEvent = false;
                                         break;
@@ -2143,7 +2143,7 @@ namespace jaltaRen.CCS.Data
                 if (modificationType == RecurrenceModificationType.AllOccurrences)
                 {
                     // Alter all of the tblEmbeddedTimeEvents in the recurrence
-                    Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringEmbeddedTimeEventsToDelete(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.EventTypeID, selectedEmbeddedTimeEvent.StartDelta, selectedEmbeddedTimeEvent.Duration);
+                    Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringEmbeddedTimeEventsToDelete(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.EventTypeID, selectedEmbeddedTimeEvent.StartDelta, selectedEmbeddedTimeEvent.Duration).ToArray();
 
                     foreach (Guid embeddedTimeEventID in embeddedTimeEventIDs)
                     {

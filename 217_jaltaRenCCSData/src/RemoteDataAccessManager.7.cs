@@ -639,5 +639,42 @@ namespace jaltaRen.CCS.Data
 
             return list;
         }
+
+        /// <summary>
+        /// Returns the breaks and jobs of the given type, start offset and duration in the shifts of
+        /// the recurrence that are not exempted from it. The spans are compared as ticks, as stored.
+        /// </summary>
+        public static List<Guid> GetRecurringEmbeddedTimeEventsToDelete(Guid recurrenceID, Guid eventTypeID, TimeSpan startDelta, TimeSpan duration)
+        {
+            List<Guid> list = new List<Guid>();
+            using (SqlConnection conn = new SqlConnection(m_connectionString))
+            {
+                conn.Open();
+                using (SqlCommand objCommand = createSQLCommand(conn))
+                {
+                    objCommand.CommandType = CommandType.Text;
+                    objCommand.CommandText =
+                        "SELECT e.TimeEventID FROM (SELECT TimeEventID, ParentShiftID, EventTypeID, StartDelta, Duration FROM tblCCS_BreakTimeEvent" +
+                        " UNION ALL SELECT TimeEventID, ParentShiftID, EventTypeID, StartDelta, Duration FROM tblCCS_JobTimeEvent) e" +
+                        " INNER JOIN tblCCS_ShiftTimeEvent s ON s.TimeEventID = e.ParentShiftID" +
+                        " WHERE s.RecurrenceID = @RecurrenceID AND (s.RecurrenceExempted IS NULL OR s.RecurrenceExempted = 0)" +
+                        " AND e.EventTypeID = @EventTypeID AND e.StartDelta = @StartDelta AND e.Duration = @Duration";
+                    objCommand.Parameters.Add("@RecurrenceID", SqlDbType.UniqueIdentifier).Value = recurrenceID;
+                    objCommand.Parameters.Add("@EventTypeID", SqlDbType.UniqueIdentifier).Value = eventTypeID;
+                    objCommand.Parameters.Add("@StartDelta", SqlDbType.BigInt).Value = startDelta.Ticks;
+                    objCommand.Parameters.Add("@Duration", SqlDbType.BigInt).Value = duration.Ticks;
+
+                    using (SqlDataReader readerData = objCommand.ExecuteReader())
+                    {
+                        while (readerData.Read())
+                        {
+                            list.Add(readerData.GetGuid(0));
+                        }
+                    }
+                }
+            }
+
+            return list;
+        }
     }
 }

@@ -62,6 +62,52 @@ namespace jaltaRen.CCS.Data
             }
         }
 
+        /// <summary>
+        /// Loads the employee's time events of the loaded schedules between the dates from the
+        /// database into the local data (rows changed here keep their changes), then brings the
+        /// list of primary time events up to date.
+        /// </summary>
+        public void LoadEmployeeTimeEvents(Guid employeeID, DateTime startDateTime, DateTime endDateTime)
+        {
+            LoadEmployeeTimeEventsWithoutSynchronizingLists(employeeID, startDateTime, endDateTime);
+            SynchTimeEventList();
+        }
+
+        /// <summary>The same load, leaving the list of primary time events to a later SynchTimeEventList.</summary>
+        public void LoadEmployeeTimeEventsWithoutSynchronizingLists(Guid employeeID, DateTime startDateTime, DateTime endDateTime)
+        {
+            List<Guid> schedules = TimeEventData.tblLoadedSchedule.Where(row => row.RowState != System.Data.DataRowState.Deleted).Select(row => row.ScheduleID).ToList();
+            if (schedules.Count == 0)
+                return;
+            TimeEventData.Merge(RemoteDataAccessManager.LoadEmployeeScheduleData(employeeID, startDateTime, endDateTime, schedules), true);
+        }
+
+        /// <summary>
+        /// Brings PrimaryTimeEventList in step with the primary time event table: a business object
+        /// for each row that has none (a shift, time off or unavailable time), none for a row that
+        /// is no longer in the table.
+        /// </summary>
+        public void SynchTimeEventList()
+        {
+            var kept = PrimaryTimeEventList.Cast<PrimaryTimeEvent>().Where(item => item.RowState != System.Data.DataRowState.Detached).ToList();
+            if (kept.Count != PrimaryTimeEventList.Count)
+            {
+                PrimaryTimeEventList.Clear();
+                foreach (PrimaryTimeEvent item in kept) PrimaryTimeEventList.Add(item);
+            }
+            foreach (TimeEventData.tblPrimaryTimeEventRow row in TimeEventData.tblPrimaryTimeEvent.Where(row => row.RowState != System.Data.DataRowState.Deleted).ToList())
+            {
+                if (PrimaryTimeEventList.FindByTimeEventID(row.TimeEventID) != null)
+                    continue;
+                switch ((jaltaRen.CCS.Common.EventType)row.EventType)
+                {
+                    case jaltaRen.CCS.Common.EventType.Shift: PrimaryTimeEventList.Add(new ShiftTimeEvent(row)); break;
+                    case jaltaRen.CCS.Common.EventType.Timeoff: PrimaryTimeEventList.Add(new TimeOffTimeEvent(row)); break;
+                    case jaltaRen.CCS.Common.EventType.Unavailable: PrimaryTimeEventList.Add(new UnavailableTimeEvent(row)); break;
+                }
+            }
+        }
+
         public event SchedulesLoadedEventHandler SchedulesLoading;
         public event SchedulesLoadedEventHandler SchedulesLoaded;
         public event SpanLoadedEventHandler SpanLoading;

@@ -15,7 +15,11 @@ namespace Aspose.Recurrence
 
     public enum EndType { None, Occurrences, Date }
 
-    public class DateArray : Collection<DateTime> { }
+    public class DateArray : Collection<DateTime>
+    {
+        /// <summary>The index of the date, or the complement of where it would go; the dates must be in ascending order.</summary>
+        public int BinarySearch(DateTime value) { return ((System.Collections.Generic.List<DateTime>)Items).BinarySearch(value); }
+    }
 
     public abstract class Recur
     {

@@ -11,6 +11,16 @@ namespace jaltaRen.Framework.ContactCenterManagement.RecurrenceServices
     /// </summary>
     public static class RecurrenceFactory
     {
+        /// <summary>
+        /// Hands the recurrence library the licence kept in the program's resources; the library
+        /// throws when the licence is missing or not valid.
+        /// </summary>
+        public static void LoadLicense()
+        {
+            byte[] licence = jaltaRen.Framework.ContactCenterManagement.Properties.Resources.Aspose_iCalendar;
+            new global::Aspose.Recurrence.License().SetLicense(new System.IO.MemoryStream(licence ?? new byte[0]));
+        }
+
         public static RecurrenceBase CreateFrom(DataRow aRow)
         {
             DateTime start = ((DateTime)aRow["StartDate"]).Date;
