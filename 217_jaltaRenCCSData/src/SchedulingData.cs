@@ -36,6 +36,9 @@ namespace jaltaRen.CCS.Data
         /// </summary>
         public SortedList<DateTime, DateTime> LoadedDateTimeSpans { get; } = new SortedList<DateTime, DateTime>();
 
+        /// <summary>The employees the client's employee list shows, set by that list.</summary>
+        public List<Guid> VisibleEmployeeList { get; set; } = new List<Guid>();
+
         /// <summary>
         /// True while a loaded schedule is one the configuration marks inactive.
         /// </summary>

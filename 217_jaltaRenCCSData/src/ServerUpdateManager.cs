@@ -389,7 +389,7 @@ namespace jaltaRen.CCS.Data
             // this method adds the handlers again.
             m_remoteMessenger.ServerUpdateBroadcast += new ServerUpdateBroadcastHandler(m_remoteMessenger_ServerUpdateBroadcast);
 
-            if (clientType == ClientType.Scheduling)
+            if (clientType == ClientType.CCSClient)
             {
                 m_remoteMessenger.SendChangesToDatabaseSignalled += new SendChangesToDatabaseSignalledHandler(m_remoteMessenger_SendChangesToDatabaseSignalled);
                 m_remoteMessenger.MessageFromEmployeePortal += new MessageFromEmployeePortalHandler(m_remoteMessenger_MessageFromEmployeePortal);
@@ -425,11 +425,10 @@ namespace jaltaRen.CCS.Data
             {
                 switch (updateType)
                 {
-                    case DataUpdateType.SchedDataUpdate:
-                    case DataUpdateType.SchedDataMassDelete:
-                    case DataUpdateType.SchedActivateScheduleWithNoRecurringAppts:
-                    case DataUpdateType.SchedActivateScheduleWithRecurringAppts:
-                    case DataUpdateType.SchedDataTimeEventCollisions:
+                    case DataUpdateType.TimeEventEdit:
+                    case DataUpdateType.MassDelete:
+                    case DataUpdateType.ActivateDeactivateSchedule:
+                    case DataUpdateType.TimeEventCollisionsDelete:
                         // An adherence message is only prepared while the active schedule is
                         // loaded, because edits to an inactive schedule are not sent to adherence
                         // tracking.
@@ -447,9 +446,9 @@ namespace jaltaRen.CCS.Data
             // logging still in progress.
             switch (updateType)
             {
-                case DataUpdateType.SchedDataMassDelete:
-                case DataUpdateType.SchedDataUpdate:
-                case DataUpdateType.SchedDataTimeEventCollisions:
+                case DataUpdateType.MassDelete:
+                case DataUpdateType.TimeEventEdit:
+                case DataUpdateType.TimeEventCollisionsDelete:
                     UndoManager.StartLoggingUserAction();
                     break;
             }

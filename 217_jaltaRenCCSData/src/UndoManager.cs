@@ -78,9 +78,11 @@ namespace jaltaRen.CCS.Data
 
         private static void RowChanging(object sender, DataRowChangeEventArgs e)
         {
-            if (s_currentAction == null || s_currentAction.ContainsKey(e.Row))
+            // Only the user's edits count, not commits, rollbacks or rows loaded from the database.
+            if (s_currentAction == null || s_currentAction.ContainsKey(e.Row) ||
+                (e.Action != DataRowAction.Add && e.Action != DataRowAction.Change && e.Action != DataRowAction.Delete))
                 return;
-            bool isNew = e.Action == DataRowAction.Add || e.Row.RowState == DataRowState.Detached;
+            bool isNew = e.Action == DataRowAction.Add;
             s_currentAction[e.Row] = isNew ? null : (object[])e.Row.ItemArray.Clone();
         }
     }
