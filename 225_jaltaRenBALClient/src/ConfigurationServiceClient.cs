@@ -39,7 +39,7 @@ namespace jaltaRen.BAL.Client
         /// </summary>
         public ConfigurationServiceClient()
         {
-            m_enterpriseConfigService = jaltaRen.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
+            m_enterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
             setConfigDataChangedEvent();
         }
@@ -50,26 +50,26 @@ namespace jaltaRen.BAL.Client
         public ConfigurationServiceClient(Uri enterpriseServicesURL) :
             this(new System.Guid[] { Guid.Empty })
         {
-            m_enterpriseConfigService = jaltaRen.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
+            m_enterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
             setConfigDataChangedEvent();
         }
 
         public ConfigurationServiceClient(Guid[] securityRoles)
         {
-            m_enterpriseConfigService = jaltaRen.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
+            m_enterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
             setConfigDataChangedEvent();
         }
 
         private void setConfigDataChangedEvent()
         {
-            // Teleworker identities never subscribe. For them the caches are only cleared through
+            // A client in teleworker mode never subscribes; its caches are only cleared through
             // FireConfigDataChangedEvent.
-            if (jaltaRen.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.IsUsingTeleworker == false)
+            if (jaltaRen.BAL.Settings.Client.TeleworkerLastKnownMode == false)
             {
                 m_enterpriseConfigService.ConfigurationDataChanged +=
-                       new jaltaRen.EnterpriseServices.Client.Communications.RemoteEventReceivedDelegate(
+                       new jaltaRen.Configuration.EnterpriseServices.Client.Communications.RemoteEventReceivedDelegate(
                   m_enterpriseConfigService_ConfigurationDataChanged);
             }
         }
@@ -113,7 +113,7 @@ namespace jaltaRen.BAL.Client
                 if (!response.HasErrors)
                     m_extensionData.Merge(response.Data);
                 else
-                    throw jaltaRen.EnterpriseServices.Types.ESException.FromESException(response.Error);
+                    throw jaltaRen.Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
             }
 
             return m_extensionData;
@@ -149,7 +149,7 @@ namespace jaltaRen.BAL.Client
                 if (!response.HasErrors)
                     m_employeeData.Merge(response.Data);
                 else
-                    throw jaltaRen.EnterpriseServices.Types.ESException.FromESException(response.Error);
+                    throw jaltaRen.Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
             }
 
             return m_employeeData;
@@ -275,7 +275,7 @@ namespace jaltaRen.BAL.Client
                 if (!response.HasErrors)
                     m_agentData.Merge(response.Data);
                 else
-                    throw jaltaRen.EnterpriseServices.Types.ESException.FromESException(response.Error);
+                    throw jaltaRen.Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
             }
 
             return m_agentData;
@@ -307,7 +307,7 @@ namespace jaltaRen.BAL.Client
                 if (!response.HasErrors)
                     m_enterpriseData.Merge(response.Data);
                 else
-                    throw jaltaRen.EnterpriseServices.Types.ESException.FromESException(response.Error);
+                    throw jaltaRen.Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
             }
 
             return m_enterpriseData;
@@ -407,7 +407,7 @@ namespace jaltaRen.BAL.Client
                 if (!response.HasErrors)
                     m_queueData.Merge(response.Data);
                 else
-                    throw jaltaRen.EnterpriseServices.Types.ESException.FromESException(response.Error);
+                    throw jaltaRen.Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
             }
 
             return m_queueData;

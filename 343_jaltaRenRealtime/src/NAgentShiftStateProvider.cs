@@ -8,7 +8,7 @@ namespace jaltaRen.Realtime {
 	/// </summary>
 	public class NAgentShiftStateProvider : StateProvider, IDisposable {
 
-		public NAgentShiftStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.AgentShift) {}
+		public NAgentShiftStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR) {}
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			// The first add uses the overload without a flag, while refreshMonitor passes false

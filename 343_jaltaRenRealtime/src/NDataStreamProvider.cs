@@ -14,7 +14,7 @@ namespace jaltaRen.Realtime {
 		/// <summary>
 		/// Registers under the WanMonitor data type.
 		/// </summary>
-		public NDataStreamProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.WanMonitor) { }
+		public NDataStreamProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.ENTERPRISE_SERVER_MONITOR) { }
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			// ReInitializeMonitors still gets no re-send for keys already in this list.

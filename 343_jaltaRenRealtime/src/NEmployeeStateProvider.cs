@@ -7,7 +7,7 @@ namespace jaltaRen.Realtime {
 	/// Relays employee state updates from the monitor client.
 	/// </summary>
 	public class NEmployeeStateProvider : StateProvider, IDisposable {
-		public NEmployeeStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.EmployeeState) { }
+		public NEmployeeStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR) { }
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			// The first add uses the default overload, while refreshMonitor passes false.

@@ -6,7 +6,7 @@ namespace jaltaRen.Realtime {
 	/// Relays extension state updates from the monitor client.
 	/// </summary>
 	public class NExtensionStateProvider : StateProvider, IDisposable {
-		public NExtensionStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.ExtensionState) { }
+		public NExtensionStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.EXTN_STATE_RTCLIENT_MONITOR) { }
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			m_rtClient.MonitorClient.AddExtensionStateMonitor(devicePKey);

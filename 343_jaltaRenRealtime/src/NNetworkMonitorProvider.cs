@@ -11,7 +11,7 @@ namespace jaltaRen.Realtime {
 	public class NNetworkMonitorProvider : StateProvider {
 		private List<System.Guid> m_monitoredList = new List<System.Guid>();
 
-		public NNetworkMonitorProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.WanMonitor) { }
+		public NNetworkMonitorProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.ENTERPRISE_SERVER_MONITOR) { }
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			// Skips the server call when the pkey is already listed, including after a reconnect

@@ -10,7 +10,7 @@ namespace jaltaRen.Realtime {
 		/// <summary>
 		/// Relays queue-by-period updates from the monitor client.
 		/// </summary>
-		public NQueueByPeriodStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.QueueByPeriod) { }
+		public NQueueByPeriodStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.QBYPERIOD_RTCLIENT_MONITOR) { }
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			m_rtClient.MonitorClient.AddQueueByPeriodMonitor(devicePKey);

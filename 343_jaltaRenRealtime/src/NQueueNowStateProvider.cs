@@ -6,7 +6,7 @@ namespace jaltaRen.Realtime {
 	/// Relays queue-now updates from the monitor client.
 	/// </summary>
 	public class NQueueNowStateProvider : StateProvider, IDisposable {
-		public NQueueNowStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.QueueNow) { }
+		public NQueueNowStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.QNOW_RTCLIENT_MONITOR) { }
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			m_rtClient.MonitorClient.AddQueueNowMonitor(devicePKey);

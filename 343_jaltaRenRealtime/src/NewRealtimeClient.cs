@@ -226,9 +226,9 @@ namespace jaltaRen.Realtime
 
             m_rtClient.ClientCallDetailsCtrl.ClientCallDetailsReceived += new EventHandler<ClientCallDetailsEventArgs>(ClientCallDetailsCtrl_ClientCallDetailsReceived);
 
-			// The ConfigDataChanged relay is wired only for teleworker identities, so other
+			// The ConfigDataChanged relay is wired only in teleworker mode, so other
 			// clients never receive server config-change pushes through this class.
-			bool bWorkFromHome = Authentication.Instance.CurrentIdentity.IsUsingTeleworker;
+			bool bWorkFromHome = jaltaRen.BAL.Settings.Client.TeleworkerLastKnownMode;
 
             if (bWorkFromHome)
             {
@@ -248,7 +248,7 @@ namespace jaltaRen.Realtime
         /// </summary>
         private void Replay_LoadDayProgress(object sender, ReplayStatusEventArgs e)
         {
-            if (e.StatusType == ReplayStatusTypes.ChunkDoesntExist)
+            if (e.StatusType == ReplayStatusTypes.DayNotLoaded)
             {
                 OnAuditorNoData();
                 return;
@@ -884,7 +884,7 @@ namespace jaltaRen.Realtime
                 }
                 else
                 {
-                    m_rtClient.Login(m_userName, m_password, ClientType.Standard);
+                    m_rtClient.Login(m_userName, m_password, ClientType.eSuperAdvisor);
                 }
             }
         }
@@ -901,7 +901,7 @@ namespace jaltaRen.Realtime
             if (client != null)
             {
                 if (args.Msg.OriginatingMessage != null &&
-                    args.Msg.OriginatingMessage.MsgType == ClientMsgType.login)
+                    args.Msg.OriginatingMessage.MsgType == ClientMsgType.Login)
                 {
                     if (args.Msg.RC == 1)//success
                     {
@@ -918,7 +918,7 @@ namespace jaltaRen.Realtime
                     }
                 }
                 else if (args.Msg.OriginatingMessage != null &&
-                    args.Msg.OriginatingMessage.MsgType == ClientMsgType.RTBatchMonitor)
+                    args.Msg.OriginatingMessage.MsgType == ClientMsgType.BatchMonitor)
                 {
                     FireBatchMonitorCompleted(args.Msg.OriginatingMessage.SeqNumber);
                     return;
@@ -927,7 +927,7 @@ namespace jaltaRen.Realtime
                 {
                     // Return code for all Mitai requests
                     MITAI_RETURN_CODE mitaiRC = (MITAI_RETURN_CODE)args.Msg.RC;
-                    if (mitaiRC == MITAI_RETURN_CODE.MITAI_RC_SUCCESS)
+                    if (mitaiRC == MITAI_RETURN_CODE.SX_OK)
                     {
                         String originalMsg = String.Empty; 
                         if (args != null && args.Msg != null && args.Msg.OriginatingMessage != null)
@@ -952,7 +952,7 @@ namespace jaltaRen.Realtime
                     }
                     
                 }
-                else if (args.Msg.RCType == RealtimeRCType.Monitor)
+                else if (args.Msg.RCType == RealtimeRCType.RTClient)
                 {
                     // operation timed out
                     if (args.Msg.RC == 1)
@@ -1067,7 +1067,7 @@ namespace jaltaRen.Realtime
         /// </summary>
         private void initNodeTime()
         {
-            NodeTimeStateProvider nodeTimeStateProvider = getStateProviderByDataType(eDATA_TYPE.NODE_TIME) as NodeTimeStateProvider;
+            NodeTimeStateProvider nodeTimeStateProvider = getStateProviderByDataType(eDATA_TYPE.NODE_TIME_MONITOR) as NodeTimeStateProvider;
             if (nodeTimeStateProvider != null)
             {
                 ConfigurationServiceClient configurationClient = ConfigurationServiceClient.GetInstance();

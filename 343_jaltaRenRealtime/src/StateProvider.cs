@@ -158,49 +158,49 @@ namespace jaltaRen.Realtime {
 			IACDStateProvider retVal = null;
 			lock(s_lockObject) {
 				switch(dataType) {
-					case (int)MonitorInterface.MonitoredDataType.Agent:
+					case (int)eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR:
 						retVal = new NAgentStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.AgentShift:
+					case (int)eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR:
 						retVal = new NAgentShiftStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.QueueByPeriod:
+					case (int)eDATA_TYPE.QBYPERIOD_RTCLIENT_MONITOR:
 						retVal = new NQueueByPeriodStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.QueueNow:
+					case (int)eDATA_TYPE.QNOW_RTCLIENT_MONITOR:
 						retVal = new NQueueNowStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.QueueTotals:
+					case (int)eDATA_TYPE.QTOTALS_RTCLIENT_MONITOR:
 						retVal = new NQueueTotalsStateProvider(rtClient);
 						break;					
-					case (int)MonitorInterface.MonitoredDataType.QueueGroupNow:
+					case (int)eDATA_TYPE.QGRP_NOW_RTCLIENT_MONITOR:
 						retVal = new NQueueGroupNowStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.QueueGroupTotal:
+					case (int)eDATA_TYPE.QGRP_TOTALS_RTCLIENT_MONITOR:
 						retVal = new NQueueGroupTotalsStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.ExtensionState:
+					case (int)eDATA_TYPE.EXTN_STATE_RTCLIENT_MONITOR:
 						retVal = new NExtensionStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.EmployeeState:
+					case (int)eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR:
 						retVal = new NEmployeeStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.DataStream:
+					case (int)eDATA_TYPE.DATA_STREAM_MONITOR:
 						retVal = new NDataStreamProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.WanMonitor:
+					case (int)eDATA_TYPE.ENTERPRISE_SERVER_MONITOR:
 						retVal = new NNetworkMonitorProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.SwitchMonitor:
+					case (int)eDATA_TYPE.ENTERPRISE_NODE_MONITOR:
 						retVal = new NNetworkMonitorProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.Nodetimestate:
+					case (int)eDATA_TYPE.NODE_TIME_MONITOR:
 						retVal = new NodeTimeStateProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.ArtfpManagerVisualQueue:
+					case (int)eDATA_TYPE.VISUAL_QUEUE_MONITOR:
 						retVal = new VisualQueueProvider(rtClient);
 						break;
-					case (int)MonitorInterface.MonitoredDataType.AgentGroup:
+					case (int)eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR:
 						retVal = new AgentGroupStateProvider(rtClient);
 						break;
 				}
@@ -214,7 +214,7 @@ namespace jaltaRen.Realtime {
 	/// </summary>
 	public class NAgentStateProvider : StateProvider, IDisposable {
 
-		public NAgentStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)MonitorInterface.MonitoredDataType.Agent) {}
+		public NAgentStateProvider(NewRealtimeClient rtClient) : base(rtClient,(int)eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR) {}
 
 		protected override void sendAddMonitorRequest(System.Guid devicePKey) {
 			// The true flag here asks for a full initial send; refreshMonitor passes false.
