@@ -222,7 +222,7 @@ namespace jaltaRen.Application.Data.RealTime
                 UpdateAgentState(stateRow, (AgentStates)stats.EventState, ref updateOccurred);
                 UpdateField(stateRow, agentStateTable.CallerNameColumn, stats.CallerName ?? string.Empty, ref updateOccurred);
                 UpdateField(stateRow, agentStateTable.CallerPhoneNumberColumn, stats.CallerNumber ?? string.Empty, ref updateOccurred);
-                UpdateField(stateRow, agentStateTable.DNISColumn, stats.DNIS ?? string.Empty, ref updateOccurred);
+                UpdateField(stateRow, agentStateTable.DNISColumn, stats.DialedDigits ?? string.Empty, ref updateOccurred);
                 UpdateField(stateRow, agentStateTable.CollectedDigitsColumn, stats.CollectedDigits ?? string.Empty, ref updateOccurred);
                 UpdateField(stateRow, agentStateTable.OutOfServiceColumn, !stats.InService, ref updateOccurred);
                 // The list is created on first use so the sync below can always work on it.
@@ -287,12 +287,12 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         private static eAGENT_STATES GetExtensionPresenceState(eAGENT_STATES cccState, bool presentInQueues, bool isQueueMember)
         {
-            if (cccState == eAGENT_STATES.LIS_STATE_AVAILABLE && isQueueMember && !presentInQueues)
-                return eAGENT_STATES.LIS_STATE_NOT_AVAILABLE;
-            if (cccState == eAGENT_STATES.LIS_STATE_NOT_AVAILABLE && !isQueueMember)
-                return eAGENT_STATES.LIS_STATE_AVAILABLE;
-            if (cccState == eAGENT_STATES.LIS_STATE_NOT_AVAILABLE && presentInQueues)
-                return eAGENT_STATES.LIS_STATE_AVAILABLE;
+            if (cccState == eAGENT_STATES.EXTENSION_IDLE && isQueueMember && !presentInQueues)
+                return eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT;
+            if (cccState == eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT && !isQueueMember)
+                return eAGENT_STATES.EXTENSION_IDLE;
+            if (cccState == eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT && presentInQueues)
+                return eAGENT_STATES.EXTENSION_IDLE;
             return cccState;
         }
 
@@ -304,10 +304,10 @@ namespace jaltaRen.Application.Data.RealTime
         {
             var isOnMultiMediaApp = !stateRow.ObservablePresentInGroups.IsNullOrEmpty();
             var adjustedState = agentState;
-            // Idle with a negative make-busy code, including the -99 "no code", is shown as not
-            // ready.
-            if (agentState == AgentStates.AgentStateSSIdle && stateRow.MakeBusyCode < 0)
-                adjustedState = AgentStates.AgentStateNotReady;
+            // Make busy with a negative make-busy code, including the -99 "no code", was set by
+            // the system, not by the agent (as UpdateEmployeeState reports it).
+            if (agentState == AgentStates.MakeBusy && stateRow.MakeBusyCode < 0)
+                adjustedState = AgentStates.SystemMakeBusy;
             // Agents present in groups are treated as being on a multimedia app, which changes the
             // mapping.
             var curState = adjustedState.ToCurrentState(isOnMultiMediaApp);

@@ -42,20 +42,22 @@ namespace jaltaRen.Application.Data.RealTime
             }
 
             // Only one of talk or idle duration is non-zero at a time. Call states fill talk,
-            // AVAILABLE and NOT_READY fill idle, and any other state zeroes both.
+            // IDLE and the make busy states fill idle, and any other state zeroes both.
             switch (cccState)
             {
-                case eAGENT_STATES.TALKING:
-                case eAGENT_STATES.ON_HOLD:
-                case eAGENT_STATES.RING_BACK:
-                case eAGENT_STATES.DIALING:
-                case eAGENT_STATES.DIALING_C_ON_HOLD:
-                case eAGENT_STATES.RINGING:
+                case eAGENT_STATES.IN_ACD_CALL:
+                case eAGENT_STATES.IN_NON_ACD_CALL:
+                case eAGENT_STATES.OUTGOING_CALL:
+                case eAGENT_STATES.HOLDING_ACD:
+                case eAGENT_STATES.HOLDING_NON_ACD:
+                case eAGENT_STATES.HOLDING_OUTGOING_CALL:
+                case eAGENT_STATES.INCOMING_CALL:
                     shiftRow.AgentStateTalkDuration = timeInState;
                     shiftRow.AgentStateIdleDuration = TimeSpan.Zero;
                     break;
-                case eAGENT_STATES.AVAILABLE:
-                case eAGENT_STATES.NOT_READY:
+                case eAGENT_STATES.IDLE:
+                case eAGENT_STATES.MAKE_BUSY:
+                case eAGENT_STATES.SYSTEM_MAKE_BUSY:
                     shiftRow.AgentStateTalkDuration = TimeSpan.Zero;
                     shiftRow.AgentStateIdleDuration = timeInState;
                     break;
@@ -172,64 +174,40 @@ namespace jaltaRen.Application.Data.RealTime
                     stateRow.BeginEdit();
                     bool updateOccurred = false;
 
-                    bool hasAssociatedAgent = stats.HasAssociatedAgent;
-                    Guid agentId = hasAssociatedAgent ? stats.AssociatedAgentPkey : Guid.Empty;
-                    Guid currentOccupiedCallId = stats.CurrentOccupiedCallId;
+                    // The agent is the one the row is linked to (AgentState_ExtensionState).
+                    bool hasAssociatedAgent = !stateRow.IsFKAgentNull() && stateRow.AgentStateRow != null;
+                    Guid agentId = hasAssociatedAgent ? stateRow.FKAgent : Guid.Empty;
+                    string currentOccupiedCallId = stats.GlobalCallID;
                     // onCamp is true only when an agent is linked by a non-empty key and the stats
                     // report camp-on.
-                    bool onCamp = hasAssociatedAgent && agentId != Guid.Empty && stats.OnCamp;
+                    bool onCamp = hasAssociatedAgent && agentId != Guid.Empty && (AgentStates)stats.EventState == AgentStates.CampOn;
                     // Whether the device is present in any group changes how an agent's state is
                     // mapped.
-                    eAGENT_STATES extensionState = GetExtensionState(stats.EventState, hasAssociatedAgent, stats.GroupsPresentIn.Count > 0);
-                    decimal callCost = stats.CallCost;
+                    eAGENT_STATES extensionState = GetExtensionState((AgentStates)stats.EventState, hasAssociatedAgent, !stateRow.ObservablePresentInGroups.IsNullOrEmpty());
+                    var mediaServerRow = stateRow.GetConfigRow()?.tblEnterpriseConfig_NodeRow;
                     // Holds TimeSpan.MinValue when the node time or the start time is unknown, or
                     // when the state is in mIgnoreTimeInState.
-                    TimeSpan timeSpentInCurrentState = GetTimeInState(stateRow.GetMediaServerRow(), args.Stats.StateStarted, stats.EventState);
+                    TimeSpan timeSpentInCurrentState = mediaServerRow == null ? TimeSpan.MinValue
+                        : GetTimeInState(mediaServerRow, stats.EventStartedAt, extensionState);
 
                     var table = (ApplicationData.ExtensionStateDataTable)stateRow.Table;
-                    UpdateField(stateRow, table.CallCostColumn, callCost, ref updateOccurred);
+                    // The call is costed from its rate; UpdateCallCost fills the cost in on each tick.
+                    CallCostingSetup(stateRow, stats.Rate, stats.CallEstablishedOn, stats.IsTollFraud, ref updateOccurred);
                     UpdateField(stateRow, table.EventStateColumn, extensionState, ref updateOccurred);
-                    UpdateField(stateRow, table.TimeSpentInCurrentStateColumn, timeSpentInCurrentState, ref updateOccurred);
-                    UpdateField(stateRow, table.AcdIdColumn, currentOccupiedCallId, ref updateOccurred);
+                    UpdateField(stateRow, table.TimeInStateColumn, timeSpentInCurrentState, ref updateOccurred);
+                    UpdateField(stateRow, table.AcdIdColumn, currentOccupiedCallId ?? string.Empty, ref updateOccurred);
                     // An empty agent key is stored as null, not as Guid.Empty, so that "no agent"
                     // reads the same as an unset column.
-                    UpdateField(stateRow, table.FKTblConfig_AgentColumn, agentId == Guid.Empty ? (Guid?)null : agentId, ref updateOccurred);
-                    UpdateField(stateRow, table.StateStartedColumn, stats.StateStarted, ref updateOccurred);
+                    if (agentId == Guid.Empty && !stateRow.IsFKAgentNull())
+                    {
+                        stateRow.SetFKAgentNull();
+                        updateOccurred = true;
+                    }
+                    UpdateField(stateRow, table.EventStartedAtColumn, stats.EventStartedAt, ref updateOccurred);
                     UpdateField(stateRow, table.LastDeviceUpdateColumn, DateTime.UtcNow, ref updateOccurred);
                     // A device with an agent keeps the raw event state here. A bare extension gets
                     // the mapped extension state.
-                    UpdateField(stateRow, table.AgentStateColumn, (int)(hasAssociatedAgent ? stats.EventState : extensionState), ref updateOccurred);
-
-                    // Alarm rows are only ensured for devices whose alerts are not ignored. Rows
-                    // that already exist are never removed or reset here.
-                    if (!stats.AlertsIgnored)
-                    {
-                        // here we check if we have alarms for each alarm group, if not we will populate the necessary rows
-                        var alarmGroups = mConfig.tblConfig_AlarmGroup.GetActiveAlarmGroups();
-                        foreach (var alarmGroup in alarmGroups)
-                        {
-                            var alarmRow =
-                                stateRow.GettblAlarmInfoRows()
-                                        .FirstOrDefault(code => code.FKAlarmGroup.Equals(alarmGroup.Pkey));
-
-                            // At most one alarm row is created per active alarm group, so a repeat
-                            // event adds no duplicates.
-                            if (null == alarmRow)
-                            {
-                                alarmRow = mConfig.tblAlarmInfo.NewtblAlarmInfoRow();
-                                alarmRow.ExtensionPkey = stateRow.Pkey;
-                                alarmRow.FKAlarmGroup = alarmGroup.Pkey;
-                                alarmRow.AlarmStarted = DateTime.UtcNow;
-                                // A new row starts in the OK condition with the current UTC time
-                                // as its start.
-                                alarmRow.AlarmCode = AlarmCondition.AL_OK;
-
-                                // These rows belong to tblAlarmInfo, not to the state row being
-                                // edited, so cancelling that edit below does not remove them.
-                                mConfig.tblAlarmInfo.AddtblAlarmInfoRow(alarmRow);
-                            }
-                        }
-                    }
+                    UpdateField(stateRow, table.AgentStateColumn, (int)(hasAssociatedAgent ? (eAGENT_STATES)stats.EventState : extensionState), ref updateOccurred);
 
                     // The edit is committed and listeners are told only when some field actually
                     // changed. Otherwise the row goes back to its state before BeginEdit.
@@ -329,29 +307,97 @@ namespace jaltaRen.Application.Data.RealTime
             var stats = args.Stats;
             CheckStats(args.DevicePKey, stats, () =>
             {
-                var stateRow = mConfig.EmployeeState.FindByPkey(args.DevicePKey);
-                if (null != stateRow)
+                var row = mConfig.EmployeeState.FindByPkey(args.DevicePKey);
+                if (row != null)
                 {
-                    stateRow.BeginEdit();
-                    bool updateOccurred = false;
+                    // Edits are batched between BeginEdit and EndEdit so row change events
+                    // fire once for the whole event.
+                    row.BeginEdit();
 
-                    UpdateEmployeeState(stateRow, stats, ref updateOccurred);
+                    var changed = false;
+                    var p = mConfig.EmployeeState;
+                    UpdateField(row, p.ExtensionColumn, stats.Extension, ref changed);
+                    UpdateField(row, p.PathColumn, stats.Path, ref changed);
+                    UpdateField(row, p.AvailableStateColumn, stats.AvailableState, ref changed);
+                    UpdateField(row, p.EventStartedAtColumn, stats.EventStartedAt, ref changed);
+                    UpdateField(row, p.AgentIDColumn, stats.AgentID, ref changed);
+                    ApplicationData.tblConfig_AgentRow agentRow;
 
-                    if (updateOccurred)
+                    // Only one reason family is kept: the other one's id is cleared to
+                    // Guid.Empty and its code set to -99.
+                    if (stats.ReasonCodeIsMkb)
                     {
-                        stateRow.EndEdit();
+                        UpdateField(row, p.DoNotDisturbIdColumn, Guid.Empty, ref changed);
+                        UpdateField(row, p.DNDCodeColumn, (sbyte)-99, ref changed);
+                        var mb = mConfig.tblConfig_MakeBusyReasonCode.FindByPkey(stats.ReasonCodeIfMakeBusyOrDnd);
+                        UpdateField(row, p.MakeBusyIdColumn, mb == null ? Guid.Empty : mb.Pkey, ref changed);
+                        // -99 marks "no code": used when the reason is not found or its
+                        // Reporting text does not parse as an sbyte (-128 to 127).
+                        UpdateField(row, p.MakeBusyCodeColumn, mb == null || !sbyte.TryParse(mb.Reporting, out sbyte id) ? (sbyte)-99 : id, ref changed);
+                    }
+                    else
+                    {
+                        UpdateField(row, p.MakeBusyIdColumn, Guid.Empty, ref changed);
+                        UpdateField(row, p.MakeBusyCodeColumn, (sbyte)-99, ref changed);
+                        var mb = mConfig.tblConfig_DNDReasonCode.FindByPkey(stats.ReasonCodeIfMakeBusyOrDnd);
+                        UpdateField(row, p.DoNotDisturbIdColumn, mb == null ? Guid.Empty : mb.Pkey, ref changed);
+                        UpdateField(row, p.DNDCodeColumn, mb == null || !sbyte.TryParse(mb.Reporting, out sbyte id) ? (sbyte)-99 : id, ref changed);
+                    }
+
+                    UpdateEmployeeState(row, stats, ref changed);
+
+                    Logger.Log(this, Level.Debug, "Setting employee [{0}] state to {1}", row.Reporting, (CurrentState)row.CurrentState);
+
+                    // Time in state is only computed when the row has an agent and that agent
+                    // is found in configuration.
+                    agentRow = null;
+                    if (row.AgentID != Guid.Empty)
+                    {
+                        agentRow = mConfig.tblConfig_Agent.FindByPkey(stats.AgentID);
+                    }
+
+                    if (agentRow != null)
+                    {
+                        var mediaServerNode = agentRow.tblEnterpriseConfig_NodeRow;
+                        UpdateField(row, p.TimeInStateColumn, GetTimeInState(mediaServerNode, stats.EventStartedAt, (eAGENT_STATES)row.EventState), ref changed);
+                        UpdateField(row, p.DNDNotesColumn, mediaServerNode.IsCallator() ? stats.Misc : string.Empty, ref changed);
+                        UpdateField(row, p.AgentMediaServerIdColumn, mediaServerNode.Pkey, ref changed);
+                    }
+                    else
+                    {
+                        // TimeSpan.MinValue marks the time in state as unknown when there is
+                        // no agent row.
+                        UpdateField(row, p.TimeInStateColumn, TimeSpan.MinValue, ref changed);
+                        UpdateField(row, p.DNDNotesColumn, string.Empty, ref changed);
+                    }
+
+                    UpdateField(row, p.IsSecondaryColumn, stats.IsOnSecondaryMedia, ref changed);
+                    UpdateField(row, p.CallerNameColumn, stats.CallerName ?? string.Empty, ref changed);
+                    UpdateField(row, p.CallerPhoneNumberColumn, stats.CallerNumber ?? string.Empty, ref changed);
+                    UpdateField(row, p.DNISColumn, stats.DialedDigits ?? string.Empty, ref changed);
+                    UpdateField(row, p.CollectedDigitsColumn, stats.CollectedDigits ?? string.Empty, ref changed);
+
+                    // Call costing
+                    CallCostingSetup(row, stats.Rate, stats.CallEstablishedOn, stats.IsTollFraud, ref changed);
+
+                    UpdateField(row, p.IMStateColumn, IMStateProvider.Instance.GetIMStateForEmployeeID(args.DevicePKey), ref changed);
+                    // IM states -1 and 1 queue the employee key in the unknown presence list.
+                    if (row.IMState == -1 || row.IMState == 1)
+                    {
+                        AddPkeyToUnknownList(mEmployeePresenceGuids, args.DevicePKey);
+                    }
+
+                    if (changed)
+                    {
+                        row.EndEdit();
                         if (null != Updated)
                         {
-                            // Conglomerate logon events update the row but do not raise Updated.
-                            if (!(args is ConglomerateLogonEventArgs))
-                            {
-                                Task.Run(() => Updated.Invoke(this, args));
-                            }
+                            Task.Run(() => Updated.Invoke(this, args));
                         }
                     }
                     else
                     {
-                        stateRow.CancelEdit();
+                        row.CancelEdit();
                     }
                 }
             });
@@ -486,10 +532,10 @@ namespace jaltaRen.Application.Data.RealTime
                 stateRow.BeginEdit();
 
                 // clear list, if necessary
-                if (args.Action == PresenceActionTypes.Replace &&
+                if (args.Action == PresenceActionTypes.Refresh &&
                     presentInGroups.Any())
                 {
-                    // Replace means the delta is the full new set, so the old groups are cleared
+                    // Refresh means the delta is the full new set, so the old groups are cleared
                     // first.
                     presentInGroups.Clear();
                 }
@@ -497,13 +543,13 @@ namespace jaltaRen.Application.Data.RealTime
                 // Update groups extension is assigned to
                 foreach (var item in args.Delta)
                 {
-                    if (item.Action == PresenceItemActionTypes.Add &&
+                    if (item.Action == PresenceItemActionTypes.Join &&
                         !presentInGroups.Contains(item.Pkey))
                     {
                         // Adding the same group twice does not create a duplicate entry.
                         presentInGroups.Add(item.Pkey);
                     }
-                    else if (item.Action == PresenceItemActionTypes.Remove)
+                    else if (item.Action == PresenceItemActionTypes.Leave)
                     {
                         presentInGroups.Remove(item.Pkey);
                     }
@@ -574,9 +620,9 @@ namespace jaltaRen.Application.Data.RealTime
             {
                 shiftRow.BeginEdit();
 
-                if (args.Action == PresenceActionTypes.Replace)
+                if (args.Action == PresenceActionTypes.Refresh)
                 {
-                    // Under Replace every queue starts out absent, and only groups in the delta
+                    // Under Refresh every queue starts out absent, and only groups in the delta
                     // become present again.
                     shiftRow.Present = false;
                 }
@@ -590,7 +636,7 @@ namespace jaltaRen.Application.Data.RealTime
                 foreach (var item in args.Delta.Where(item => item.Pkey == shiftRow.PKGroup))
                 {
                     // When the delta names a group more than once, the last item decides presence.
-                    shiftRow.Present = item.Action == PresenceItemActionTypes.Add;
+                    shiftRow.Present = item.Action == PresenceItemActionTypes.Join;
                 }
 
                 // Queue shift rows are always committed, even when nothing changed.
@@ -618,7 +664,7 @@ namespace jaltaRen.Application.Data.RealTime
                 var presentInGroups = stateRow.ObservablePresentInGroups;
 
                 // clear list, if necessary
-                if (args.Action == PresenceActionTypes.Replace &&
+                if (args.Action == PresenceActionTypes.Refresh &&
                     presentInGroups.Any())
                 {
                     presentInGroups.Clear();
@@ -627,16 +673,16 @@ namespace jaltaRen.Application.Data.RealTime
                 // Update groups agent is assigned to
                 foreach (var item in args.Delta)
                 {
-                    if (item.Action == PresenceItemActionTypes.Add &&
+                    if (item.Action == PresenceItemActionTypes.Join &&
                         !presentInGroups.Contains(item.Pkey))
                     {
                         presentInGroups.Add(item.Pkey);
                         updateOccurred = true;
                     }
-                    else if (item.Action == PresenceItemActionTypes.Remove)
+                    else if (item.Action == PresenceItemActionTypes.Leave)
                     {
                         presentInGroups.Remove(item.Pkey);
-                        // A Remove counts as a change even when the group was not in the list.
+                        // A Leave counts as a change even when the group was not in the list.
                         updateOccurred = true;
                     }
                 }

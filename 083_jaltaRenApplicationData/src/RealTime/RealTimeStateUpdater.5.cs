@@ -533,7 +533,7 @@ namespace jaltaRen.Application.Data.RealTime
                                 // A non-default TimeEventType is looked up in the embedded
                                 // adherence table; the default value is looked up in the shift
                                 // adherence table.
-                                DataRow row = (stats.TimeEventType != default(TimeEventType))
+                                DataRow row = (stats.TimeEventType != default(int))
                                                   ? mConfig.EmbeddedAdherence.FindByEmbeddedID(stats.TimeEventID)
                                                   : mConfig.ShiftAdherence.FindByShiftID(stats.TimeEventID);
                                 // When no schedule row is found, the start, end and expected-state

@@ -26,7 +26,7 @@ namespace jaltaRen.Application.Data.RealTime
     /// </summary>
     internal partial class RealTimeStateUpdater : IRealTimeStateUpdater
     {
-        private void LogVisualQueueDataReceived(string header, Guid queueId, ICollection numberOfRecords)
+        private void LogVisualQueueDataReceived<T>(string header, Guid queueId, ICollection<T> numberOfRecords)
         {
             // A null collection is logged as 0 records.
             Logger.Log(this, Level.Debug, "{0} received for {1} with {2} records", header, queueId, numberOfRecords?.Count ?? 0);
@@ -68,7 +68,7 @@ namespace jaltaRen.Application.Data.RealTime
         private void AuditPositionInQueue(Guid queueId, ApplicationData.QueueNowRow queueNowRow)
         {
             // Positions start at 1 and run across the queue itself and every queue that shares a
-            // virtual group with it. Calls are ordered by when they were offered, and Ended rows
+            // virtual group with it. Calls are ordered by when they were offered, and Abandoned rows
             // are skipped.
             int currentPosition = 1;
             var visualQueueDataTable = mConfig.VisualQueue;
@@ -95,7 +95,7 @@ namespace jaltaRen.Application.Data.RealTime
 
             visualQueueDataTable.SelectIn(visualQueueDataTable.QueueIdColumn, queueGroupQueues)
                 .Cast<ApplicationData.VisualQueueRow>()
-                .Where(row => row.State != (Int16)CallState.Ended)
+                .Where(row => row.State != (Int16)CallState.Abandoned)
                 .OrderBy(row => row.TimeOffered)
                 .ForEach(row => UpdatePosition(row, currentPosition++, queueNowRow));
         }
@@ -122,12 +122,12 @@ namespace jaltaRen.Application.Data.RealTime
                 // times the position divided by the available agents: 90 s × 3 / 2 gives 135 s.
                 if (queueNowRow.AgentsAvailable == 0)
                 {
-                    estimatedWaitTime = queueNowRow.AverageTTHandle.Multiply(conversationRow.Position);
+                    estimatedWaitTime = TimeUtil.Multiply(queueNowRow.AverageTTHandle, conversationRow.Position);
                 }
                 else
                 {
-                    estimatedWaitTime = queueNowRow.AverageTalk.Multiply(conversationRow.Position)
-                        .Divide(queueNowRow.AgentsAvailable);
+                    estimatedWaitTime = TimeUtil.Divide(TimeUtil.Multiply(queueNowRow.AverageTalk, conversationRow.Position),
+                        queueNowRow.AgentsAvailable);
                 }
                 UpdateField(conversationRow, virtualQueueTable.EstimatedWaitTimeColumn,
                     estimatedWaitTime, ref updateRequired);
@@ -182,10 +182,10 @@ namespace jaltaRen.Application.Data.RealTime
                 var queueGroupMemberQueueDict = GetQueueGroupMemberToQueueGroupDictFromQueueIds(recordQueueIds);
 
                 Guid abandonedId = Guid.Empty;
-                // Ended calls form one group whatever their queue. A live call is keyed by its
+                // Abandoned calls form one group whatever their queue. A live call is keyed by its
                 // virtual group when its queue maps to one, and otherwise by its own queue.
                 var recordsGroupedbyMostSignificantQueue = from record in records
-                                                           group record by (record.State == CallState.Ended)
+                                                           group record by (record.State == CallState.Abandoned)
                                                                ? abandonedId
                                                                : (queueGroupMemberQueueDict.ContainsKey(record.Queue) &&
                         virtQueuesGroupIds.Contains(queueGroupMemberQueueDict[record.Queue]))
@@ -202,7 +202,7 @@ namespace jaltaRen.Application.Data.RealTime
                     .Where(group => group.Key != abandonedId && !virtQueuesGroupIds.Contains(group.Key))
                     .ForEach(ProcessIvqOrderedQueuedRecords);
 
-                // This is null when the snapshot has no Ended calls; ProcessIvqAbandonedRecords
+                // This is null when the snapshot has no Abandoned calls; ProcessIvqAbandonedRecords
                 // accepts that.
                 var abandonedRecords = recordsGroupedbyMostSignificantQueue.FirstOrDefault(group => group.Key == abandonedId);
                 ProcessIvqAbandonedRecords(abandonedRecords);
@@ -230,7 +230,7 @@ namespace jaltaRen.Application.Data.RealTime
 
             // This renumbers every live call across all member queues of the group, ordered by
             // offer time, and not just the calls in this snapshot.
-            var queueMemberRecords = mConfig.VisualQueue.Where(record => !record.IsStateNull() && record.State != (Int16)CallState.Ended && queueGroupMemberQueueIds.Contains(record.QueueId));
+            var queueMemberRecords = mConfig.VisualQueue.Where(record => !record.IsStateNull() && record.State != (Int16)CallState.Abandoned && queueGroupMemberQueueIds.Contains(record.QueueId));
             int position = 1;
 
             queueMemberRecords.OrderBy(conversation => conversation.TimeOffered).ForEach(conversation =>
@@ -252,8 +252,8 @@ namespace jaltaRen.Application.Data.RealTime
             var queueIds = recordQueueIds.Distinct().ToDictionary(id => id);
             // A queue that belongs to several groups keeps only its first membership, so
             // ToDictionary gets one group per queue and never sees a duplicate key.
-            return AnonymousComparer.Distinct(mConfig.tblConfig_QueueGroupMembers
-                .Where(membersRow => queueIds.ContainsKey(membersRow.FKQueue)), queueGroupMember => queueGroupMember.FKQueue)
+            return mConfig.tblConfig_QueueGroupMembers
+                .Where(membersRow => queueIds.ContainsKey(membersRow.FKQueue)).Distinct(queueGroupMember => queueGroupMember.FKQueue)
                 .ToDictionary(queueGroupMember => queueGroupMember.FKQueue, queueGroupMember => queueGroupMember.FKQueueGroup);
         }
 
@@ -336,32 +336,32 @@ namespace jaltaRen.Application.Data.RealTime
             conversationRow.BeginEdit();
 
             if (mExitedCallStates.Contains(conversationRecord.State) ||
-                    (!mProcessAbandonedConversations && conversationRecord.State == CallState.Ended))
+                    (!mProcessAbandonedConversations && conversationRecord.State == CallState.Abandoned))
             {
                 if (!isNewRow)
                 {
                     // An audit is needed only if the row was still counted in the queue. A row
-                    // that was already Ended held no position.
-                    auditPositionInQueueRequired = conversationRow.State != (Int16)CallState.Ended;
+                    // that was already Abandoned held no position.
+                    auditPositionInQueueRequired = conversationRow.State != (Int16)CallState.Abandoned;
                     conversationRow.State = (int)conversationRecord.State;
                     conversationRow.Delete();
                 }
-                // A record in an exited state, or an Ended record while abandoned calls are not
+                // A record in an exited state, or an Abandoned record while abandoned calls are not
                 // processed, never creates a row. If no row existed, it is discarded.
                 isNewRow = false; //Row did not exist so this record does not add any data
             }
             else
             {
                 auditPositionInQueueRequired = PopulateVisualQueueDataRow(queueId, positionInQueue, conversationRecord, conversationRow, queueNowRow)
-                    || isNewRow || (conversationRow.State != (Int16)CallState.Ended && conversationRecord.State == CallState.Ended);
+                    || isNewRow || (conversationRow.State != (Int16)CallState.Abandoned && conversationRecord.State == CallState.Abandoned);
             }
 
             if (isNewRow)
             {
                 // A new row joins the table only with a position of 1 or more, or when it is
-                // Ended. Abandoned records reach position 0 here, so they are kept only because
-                // their state is Ended.
-                if (conversationRow.Position >= 1 || conversationRecord.State == CallState.Ended)
+                // Abandoned. Abandoned records reach position 0 here, so they are kept only because
+                // their state is Abandoned.
+                if (conversationRow.Position >= 1 || conversationRecord.State == CallState.Abandoned)
                 {
                     virtualQueueDataTable.Rows.Add(conversationRow);
                 }

@@ -42,6 +42,11 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         public event EventHandler<RTClient.PresenceEventArgs> AgentPresenceChanged;
 
+        /// <summary>
+        /// Fires, on the thread pool, after an extension or employee state row changed.
+        /// </summary>
+        public event EventHandler<RTClient.MonitorEventArgs> Updated;
+
         private readonly string mMinutesSuffix;
 
         private readonly bool mProcessAbandonedConversations;
@@ -62,10 +67,10 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         private static readonly IEnumerable<EmpState> mIgnoreTimeInState = new List<EmpState>
         {
-            EmpState.STATE_LOGGED_OFF,
-            EmpState.STATE_IN_TRAINING,
-            EmpState.STATE_CONNECT_ERROR,
-            EmpState.STATE_DISABLE_ERROR
+            EmpState.LOGGED_OFF,
+            EmpState.EXTENSION_LOGGED_OFF,
+            EmpState.CTI_INITIALIZING,
+            EmpState.UNKNOWN
         };
 
         /// <summary>
@@ -73,23 +78,28 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         private static readonly IEnumerable<EmpState> mTrackCallCost = new List<EmpState>
         {
-            EmpState.STATE_CRT_WORK_AFTER_OUT_CALL,
-            EmpState.STATE_CRT_WORK_AFTER_IN_CALL,
-            EmpState.STATE_TALK_IN,
-            EmpState.STATE_TALK_OUT,
-            EmpState.STATE_HOLDING,
-            EmpState.STATE_HELD,
-            EmpState.STATE_CONFERENCING,
-            EmpState.STATE_INBOUND,
-            EmpState.STATE_OUTBOUND,
-            EmpState.STATE_ACW
+            EmpState.ACW_TIMER,
+            EmpState.IN_ACD_CALL,
+            EmpState.IN_NON_ACD_CALL,
+            EmpState.OUTGOING_CALL,
+            EmpState.HOLDING_ACD,
+            EmpState.HOLDING_NON_ACD,
+            EmpState.HOLDING_OUTGOING_CALL,
+            EmpState.EXTENSION_WORK_TIMER,
+            EmpState.EXTENSION_ACD,
+            EmpState.EXTENSION_IN_NON_ACD_CALL,
+            EmpState.EXTENSION_OUTGOING_CALL,
+            EmpState.EXTENSION_ACD_HOLD,
+            EmpState.EXTENSION_NON_ACD_HOLD,
+            EmpState.EXTENSION_HOLDING_OUTGOING_CALL
         };
 
         private static readonly IEnumerable<CallControl.Events.CallState> mExitedCallStates = new List<CallControl.Events.CallState>
         {
-            CallControl.Events.CallState.Drop,
-            CallControl.Events.CallState.Hangup,
-            CallControl.Events.CallState.Abandoned
+            // Abandoned calls are not listed: ProcessConversationRecord keeps them while
+            // mProcessAbandonedConversations is set.
+            CallControl.Events.CallState.ExitedQueue,
+            CallControl.Events.CallState.ExitedQueueViaInterflow
         };
         
         private const sbyte mDefaultDndMakeBusyCode = -99;
@@ -236,7 +246,7 @@ namespace jaltaRen.Application.Data.RealTime
             {
                 var ivrConversation = mConfig.EndpointConversation.FindByConversationId(ivrRecord.ConversationId);
                 // A delete record for a conversation that is not in the table is ignored.
-                if (ivrRecord.RecordState == IVRCallEventState.IVR_RECORD_DELETED)
+                if (ivrRecord.RecordState == IVRCallEventState.Exit)
                 {
                     if (ivrConversation != null)
                     {
@@ -336,7 +346,7 @@ namespace jaltaRen.Application.Data.RealTime
         {
             // This list is narrower than mIgnoreTimeInState, so agents in the connect error and
             // disable error states still get their shift timers refreshed.
-            var ignoreTimeUpdateStates = new EmpState[] { EmpState.STATE_LOGGED_OFF, EmpState.STATE_IN_TRAINING };
+            var ignoreTimeUpdateStates = new EmpState[] { EmpState.LOGGED_OFF };
             // Each agent configured on this node is looked up in AgentShift by the same Pkey.
             // Agents with no shift row are skipped.
             foreach (var shiftRow in (from shiftRow in from node in mediaServerRow.GettblConfig_AgentRows() select mConfig.AgentShift.FindByPkey(node.Pkey)
