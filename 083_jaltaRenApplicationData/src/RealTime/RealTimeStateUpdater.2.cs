@@ -218,7 +218,7 @@ namespace jaltaRen.Application.Data.RealTime
                 }
 
                 // Must run after the make-busy code is set, because a negative MakeBusyCode
-                // changes how an idle state is mapped.
+                // changes how a make busy state is mapped.
                 UpdateAgentState(stateRow, (AgentStates)stats.EventState, ref updateOccurred);
                 UpdateField(stateRow, agentStateTable.CallerNameColumn, stats.CallerName ?? string.Empty, ref updateOccurred);
                 UpdateField(stateRow, agentStateTable.CallerPhoneNumberColumn, stats.CallerNumber ?? string.Empty, ref updateOccurred);
