@@ -40,5 +40,7 @@ namespace jaltaRen.Realtime
         public bool IsOnSecondaryMedia { get; set; }
         public bool IsQueueMember { get; set; }
         public string GlobalCallID { get; set; }
+        /// <summary>When set, no alarm rows are kept for the extension.</summary>
+        public bool AlertsIgnored { get; set; }
     }
 }

@@ -647,6 +647,14 @@ namespace jaltaRen.Application.Data.Configuration {
                 {
                     base.Tables.Add(new ExtensionStateDataTable(ds.Tables["ExtensionState"]));
                 }
+                if ((ds.Tables["tblConfig_AlarmGroup"] != null))
+                {
+                    base.Tables.Add(new tblConfig_AlarmGroupDataTable(ds.Tables["tblConfig_AlarmGroup"]));
+                }
+                if ((ds.Tables["tblAlarmInfo"] != null))
+                {
+                    base.Tables.Add(new tblAlarmInfoDataTable(ds.Tables["tblAlarmInfo"]));
+                }
                 if ((ds.Tables["AgentState"] != null))
                 {
                     base.Tables.Add(new AgentStateDataTable(ds.Tables["AgentState"]));

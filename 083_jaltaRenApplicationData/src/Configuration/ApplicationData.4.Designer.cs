@@ -959,6 +959,8 @@ namespace jaltaRen.Application.Data.Configuration {
                     this.tableExtensionState.InitVars();
                 }
             }
+            this.tabletblConfig_AlarmGroup = ((ApplicationData.tblConfig_AlarmGroupDataTable)(this.Tables["tblConfig_AlarmGroup"]));
+            this.tabletblAlarmInfo = ((ApplicationData.tblAlarmInfoDataTable)(this.Tables["tblAlarmInfo"]));
             this.tableAgentState = ((ApplicationData.AgentStateDataTable)(this.Tables["AgentState"]));
             if ((initTable == true)) {
                 if ((this.tableAgentState != null)) {
@@ -1322,6 +1324,7 @@ namespace jaltaRen.Application.Data.Configuration {
             this.relationFK_QueueNow_AcdConversation = this.Relations["FK_QueueNow_AcdConversation"];
             this.relationFK_AgentState_AcdConversation = this.Relations["FK_AgentState_AcdConversation"];
             this.relationAgentState_ExtensionState = this.Relations["AgentState_ExtensionState"];
+            this.relationExtensionState_tblAlarmInfo = this.Relations["ExtensionState_tblAlarmInfo"];
         }
     }
 }

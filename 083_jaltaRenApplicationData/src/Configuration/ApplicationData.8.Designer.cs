@@ -467,6 +467,16 @@ namespace jaltaRen.Application.Data.Configuration {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
+            public tblAlarmInfoRow[] GettblAlarmInfoRows() {
+                if ((this.Table.ChildRelations["ExtensionState_tblAlarmInfo"] == null)) {
+                    return new tblAlarmInfoRow[0];
+                }
+                else {
+                    return ((tblAlarmInfoRow[])(base.GetChildRows(this.Table.ChildRelations["ExtensionState_tblAlarmInfo"])));
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCode()]
             public bool IsPathNull() {
                 return this.IsNull(this.tableExtensionState.PathColumn);
             }

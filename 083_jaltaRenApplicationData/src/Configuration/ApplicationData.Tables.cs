@@ -7711,6 +7711,45 @@ namespace jaltaRen.Application.Data.Configuration {
         }
         public delegate void ExtensionStateRowChangeEventHandler(object sender, ExtensionStateRowChangeEvent e);
         public ExtensionStateDataTable ExtensionState => this.tableExtensionState;
+        public partial class tblConfig_AlarmGroupDataTable : ApplicationDataTable<tblConfig_AlarmGroupRow> {
+            public tblConfig_AlarmGroupDataTable() : base("tblConfig_AlarmGroup", "Pkey", typeof(System.Guid), "isActive", typeof(bool)) { }
+            internal tblConfig_AlarmGroupDataTable(DataTable table) : base(table) { }
+            public DataColumn PkeyColumn => this.Columns["Pkey"];
+            public DataColumn isActiveColumn => this.Columns["isActive"];
+            public tblConfig_AlarmGroupRow NewtblConfig_AlarmGroupRow() => (tblConfig_AlarmGroupRow)this.NewRow();
+            public void AddtblConfig_AlarmGroupRow(tblConfig_AlarmGroupRow row) => this.Rows.Add(row);
+            public System.Collections.Generic.IEnumerable<tblConfig_AlarmGroupRow> GetActiveAlarmGroups() => System.Linq.Enumerable.Where(this, row => row.isActive);
+        }
+        public partial class tblConfig_AlarmGroupRow : DataRow {
+            private tblConfig_AlarmGroupDataTable tabletblConfig_AlarmGroup;
+            internal tblConfig_AlarmGroupRow(DataRowBuilder rb) : base(rb) { this.tabletblConfig_AlarmGroup = (tblConfig_AlarmGroupDataTable)this.Table; }
+            public System.Guid Pkey { get => (System.Guid)this[this.tabletblConfig_AlarmGroup.PkeyColumn]; set => this[this.tabletblConfig_AlarmGroup.PkeyColumn] = value; }
+            public bool isActive { get => (bool)this[this.tabletblConfig_AlarmGroup.isActiveColumn]; set => this[this.tabletblConfig_AlarmGroup.isActiveColumn] = value; }
+        }
+        private tblConfig_AlarmGroupDataTable tabletblConfig_AlarmGroup;
+        public tblConfig_AlarmGroupDataTable tblConfig_AlarmGroup => this.tabletblConfig_AlarmGroup;
+        // One row per extension and alarm group: the group's alarm condition on that extension.
+        public partial class tblAlarmInfoDataTable : ApplicationDataTable<tblAlarmInfoRow> {
+            public tblAlarmInfoDataTable() : base("tblAlarmInfo", "ExtensionPkey", typeof(System.Guid), "FKAlarmGroup", typeof(System.Guid), "AlarmStarted", typeof(System.DateTime), "AlarmCode", typeof(AlarmCondition)) { }
+            internal tblAlarmInfoDataTable(DataTable table) : base(table) { }
+            public DataColumn ExtensionPkeyColumn => this.Columns["ExtensionPkey"];
+            public DataColumn FKAlarmGroupColumn => this.Columns["FKAlarmGroup"];
+            public DataColumn AlarmStartedColumn => this.Columns["AlarmStarted"];
+            public DataColumn AlarmCodeColumn => this.Columns["AlarmCode"];
+            public tblAlarmInfoRow NewtblAlarmInfoRow() => (tblAlarmInfoRow)this.NewRow();
+            public void AddtblAlarmInfoRow(tblAlarmInfoRow row) => this.Rows.Add(row);
+        }
+        public partial class tblAlarmInfoRow : DataRow {
+            private tblAlarmInfoDataTable tabletblAlarmInfo;
+            internal tblAlarmInfoRow(DataRowBuilder rb) : base(rb) { this.tabletblAlarmInfo = (tblAlarmInfoDataTable)this.Table; }
+            public System.Guid ExtensionPkey { get => (System.Guid)this[this.tabletblAlarmInfo.ExtensionPkeyColumn]; set => this[this.tabletblAlarmInfo.ExtensionPkeyColumn] = value; }
+            public System.Guid FKAlarmGroup { get => (System.Guid)this[this.tabletblAlarmInfo.FKAlarmGroupColumn]; set => this[this.tabletblAlarmInfo.FKAlarmGroupColumn] = value; }
+            public System.DateTime AlarmStarted { get => (System.DateTime)this[this.tabletblAlarmInfo.AlarmStartedColumn]; set => this[this.tabletblAlarmInfo.AlarmStartedColumn] = value; }
+            public AlarmCondition AlarmCode { get => (AlarmCondition)this[this.tabletblAlarmInfo.AlarmCodeColumn]; set => this[this.tabletblAlarmInfo.AlarmCodeColumn] = value; }
+        }
+        private tblAlarmInfoDataTable tabletblAlarmInfo;
+        private DataRelation relationExtensionState_tblAlarmInfo;
+        public tblAlarmInfoDataTable tblAlarmInfo => this.tabletblAlarmInfo;
         public partial class AgentStateRow {
             public bool IsPkeyNull() => this.IsNull(this.tableAgentState.PkeyColumn);
             public void SetPkeyNull() { this[this.tableAgentState.PkeyColumn] = Convert.DBNull; }
@@ -9554,6 +9593,8 @@ namespace jaltaRen.Application.Data.Configuration {
             base.Tables.Add(this.tabletblConfig_AlarmStatus = new tblConfig_AlarmStatusDataTable());
             base.Tables.Add(this.tabletblLookup_AlarmFieldsByDeviceType = new tblLookup_AlarmFieldsByDeviceTypeDataTable());
             base.Tables.Add(this.tableExtensionState = new ExtensionStateDataTable());
+            base.Tables.Add(this.tabletblConfig_AlarmGroup = new tblConfig_AlarmGroupDataTable());
+            base.Tables.Add(this.tabletblAlarmInfo = new tblAlarmInfoDataTable());
             base.Tables.Add(this.tableAgentState = new AgentStateDataTable());
             base.Tables.Add(this.tableAgentShift = new AgentShiftDataTable());
             base.Tables.Add(this.tableEmployeeState = new EmployeeStateDataTable());
@@ -9735,6 +9776,7 @@ namespace jaltaRen.Application.Data.Configuration {
             this.Relations.Add(this.relationFK_QueueNow_AcdConversation = new DataRelation("FK_QueueNow_AcdConversation", this.tableQueueNow.PkeyColumn, this.tableAcdConversation.QueueIdColumn, true));
             this.Relations.Add(this.relationFK_AgentState_AcdConversation = new DataRelation("FK_AgentState_AcdConversation", this.tableAgentState.PkeyColumn, this.tableAcdConversation.AgentIdColumn, true));
             this.Relations.Add(this.relationAgentState_ExtensionState = new DataRelation("AgentState_ExtensionState", this.tableAgentState.PkeyColumn, this.tableExtensionState.FKAgentColumn, true));
+            this.Relations.Add(this.relationExtensionState_tblAlarmInfo = new DataRelation("ExtensionState_tblAlarmInfo", this.tableExtensionState.PkeyColumn, this.tabletblAlarmInfo.ExtensionPkeyColumn, true));
         }
         internal void InitVars() { this.InitVars(true); }
         public override SchemaSerializationMode SchemaSerializationMode { get => this._schemaSerializationMode; set => this._schemaSerializationMode = value; }

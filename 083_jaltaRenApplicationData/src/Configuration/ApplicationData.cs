@@ -535,6 +535,12 @@ namespace jaltaRen.Application.Data.Configuration {
                 if ((ds.Tables["ExtensionState"] != null)) {
                     base.Tables.Add(new ExtensionStateDataTable(ds.Tables["ExtensionState"]));
                 }
+                if ((ds.Tables["tblConfig_AlarmGroup"] != null)) {
+                    base.Tables.Add(new tblConfig_AlarmGroupDataTable(ds.Tables["tblConfig_AlarmGroup"]));
+                }
+                if ((ds.Tables["tblAlarmInfo"] != null)) {
+                    base.Tables.Add(new tblAlarmInfoDataTable(ds.Tables["tblAlarmInfo"]));
+                }
                 if ((ds.Tables["AgentState"] != null)) {
                     base.Tables.Add(new AgentStateDataTable(ds.Tables["AgentState"]));
                 }

@@ -209,6 +209,37 @@ namespace jaltaRen.Application.Data.RealTime
                     // the mapped extension state.
                     UpdateField(stateRow, table.AgentStateColumn, (int)(hasAssociatedAgent ? (eAGENT_STATES)stats.EventState : extensionState), ref updateOccurred);
 
+                    // Alarm rows are only ensured for devices whose alerts are not ignored. Rows
+                    // that already exist are never removed or reset here.
+                    if (!stats.AlertsIgnored)
+                    {
+                        // here we check if we have alarms for each alarm group, if not we will populate the necessary rows
+                        var alarmGroups = mConfig.tblConfig_AlarmGroup.GetActiveAlarmGroups();
+                        foreach (var alarmGroup in alarmGroups)
+                        {
+                            var alarmRow =
+                                stateRow.GettblAlarmInfoRows()
+                                        .FirstOrDefault(code => code.FKAlarmGroup.Equals(alarmGroup.Pkey));
+
+                            // At most one alarm row is created per active alarm group, so a repeat
+                            // event adds no duplicates.
+                            if (null == alarmRow)
+                            {
+                                alarmRow = mConfig.tblAlarmInfo.NewtblAlarmInfoRow();
+                                alarmRow.ExtensionPkey = stateRow.Pkey;
+                                alarmRow.FKAlarmGroup = alarmGroup.Pkey;
+                                alarmRow.AlarmStarted = DateTime.UtcNow;
+                                // A new row starts in the OK condition with the current UTC time
+                                // as its start.
+                                alarmRow.AlarmCode = AlarmCondition.AL_OK;
+
+                                // These rows belong to tblAlarmInfo, not to the state row being
+                                // edited, so cancelling that edit below does not remove them.
+                                mConfig.tblAlarmInfo.AddtblAlarmInfoRow(alarmRow);
+                            }
+                        }
+                    }
+
                     // The edit is committed and listeners are told only when some field actually
                     // changed. Otherwise the row goes back to its state before BeginEdit.
                     if (updateOccurred)

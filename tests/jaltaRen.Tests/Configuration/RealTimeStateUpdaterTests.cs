@@ -16,7 +16,8 @@ namespace jaltaRen.Tests.Configuration
 {
     /// <summary>
     /// The realtime state updater as ApiFactory builds it: an employee state message from the realtime client is
-    /// written into the ApplicationData EmployeeState row, with the make-busy reason resolved from configuration.
+    /// written into the ApplicationData EmployeeState row, with the make-busy reason resolved from configuration; an
+    /// extension state message gives the extension its alarm rows.
     /// </summary>
     public class RealTimeStateUpdaterTests
     {
@@ -38,6 +39,14 @@ namespace jaltaRen.Tests.Configuration
 
         private static readonly Guid Employee = Guid.NewGuid(), Reason = Guid.NewGuid();
 
+        private static Fake<IRealTimeClient> Start(ApplicationData data)
+        {
+            var client = new Fake<IRealTimeClient>(name => name == "get_IsConnected" ? (object)true : null);
+            var config = new Fake<IConfigurationProvider>(name => name == "GetApplicationData" ? data : null);
+            new ApiFactory(null, () => client.Object).CreateRealTimeStateUpdater(config.Object, null);
+            return client;
+        }
+
         private static ApplicationData.EmployeeStateRow Apply(string reasonReporting)
         {
             var data = new ApplicationData(true) { EnforceConstraints = false };
@@ -51,10 +60,7 @@ namespace jaltaRen.Tests.Configuration
             reason.Reporting = reasonReporting;
             data.tblConfig_MakeBusyReasonCode.AddtblConfig_MakeBusyReasonCodeRow(reason);
 
-            var client = new Fake<IRealTimeClient>(name => name == "get_IsConnected" ? (object)true : null);
-            var config = new Fake<IConfigurationProvider>(name => name == "GetApplicationData" ? data : null);
-            new ApiFactory(null, () => client.Object).CreateRealTimeStateUpdater(config.Object, null);
-
+            var client = Start(data);
             var stats = new EmployeeStateData(Employee)
             {
                 Extension = "2001", EventState = (sbyte)AgentStates.MakeBusy, ReasonCodeIsMkb = true,
@@ -84,6 +90,34 @@ namespace jaltaRen.Tests.Configuration
             Assert.Equal((sbyte)-99, row.MakeBusyCode);
             Assert.Equal((int)CurrentState.SystemMakeBusy, row.CurrentState);
             Assert.Equal((sbyte)StateUtil.ToCccAgentState(CurrentState.SystemMakeBusy), row.EventState);
+        }
+
+        [Fact]
+        public void An_extension_state_message_gives_the_extension_one_OK_alarm_row_per_active_alarm_group()
+        {
+            var data = new ApplicationData(true) { EnforceConstraints = false };
+            var extension = data.ExtensionState.NewExtensionStateRow();
+            extension.Pkey = Guid.NewGuid();
+            data.ExtensionState.AddExtensionStateRow(extension);
+            Guid active = Guid.NewGuid(), inactive = Guid.NewGuid();
+            foreach (var key in new[] { active, inactive })
+            {
+                var group = data.tblConfig_AlarmGroup.NewtblConfig_AlarmGroupRow();
+                group.Pkey = key;
+                group.isActive = key == active;
+                data.tblConfig_AlarmGroup.AddtblConfig_AlarmGroupRow(group);
+            }
+
+            var client = Start(data);
+            for (int i = 0; i < 2; i++)
+            {
+                var stats = new ExtensionStateData(extension.Pkey) { EventState = (sbyte)AgentStates.Idle, EventStartedAt = DateTime.Now };
+                client.Handlers["ExtensionStateChanged"].DynamicInvoke(null, new ExtensionStateChangedEventArgs(stats));
+            }
+
+            var alarm = Assert.Single(extension.GettblAlarmInfoRows());
+            Assert.Equal(active, alarm.FKAlarmGroup);
+            Assert.Equal(AlarmCondition.AL_OK, alarm.AlarmCode);
         }
     }
 }
