@@ -1,0 +1,59 @@
+using System;
+using Csla;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using jaltaRen.Configuration.BusinessObjects.OCS;
+using jaltaRen.Configuration.BusinessObjects.SIP;
+using Xunit;
+using static jaltaRen.Tests.Configuration.RootEntityRulesTests;
+
+namespace jaltaRen.Tests.Configuration
+{
+    /// <summary>
+    /// Hunt groups, media servers, SIP gateways and OCS endpoints (352) made through the data portal and checked by their own rules.
+    /// </summary>
+    public class MediaRulesTests
+    {
+        [Fact]
+        public void Hunt_group_dialable_number_takes_one_to_seven_digits()
+        {
+            var group = DataPortal.Create<HuntGroup>(Guid.NewGuid());
+            group.Dialable = "12345678";
+            Assert.True(Broken(group, "Dialable"));
+            group.Dialable = "1234567";
+            Assert.False(Broken(group, "Dialable"));
+        }
+
+        [Fact]
+        public void Media_server_address_must_be_an_ip_address_or_host_name()
+        {
+            var server = DataPortal.Create<ICP3300MediaServer>(Guid.NewGuid());
+            server.IPAddress = "10.1.2";
+            Assert.True(Broken(server, "IPAddress"));
+            server.IPAddress = "10.1.2.3";
+            Assert.False(Broken(server, "IPAddress"));
+        }
+
+        [Fact]
+        public void Sip_gateway_needs_a_proxy()
+        {
+            var gateway = DataPortal.Create<Gateway>(Guid.NewGuid());
+            gateway.Proxy = "sip.example.local";
+            gateway.Proxy = string.Empty;
+            Assert.True(Broken(gateway, "Proxy"));
+            gateway.Proxy = "sip.example.local";
+            Assert.False(Broken(gateway, "Proxy"));
+        }
+
+        [Fact]
+        public void Ocs_endpoint_needs_a_name()
+        {
+            var endpoint = DataPortal.Create<Endpoint>(Guid.NewGuid());
+            endpoint.Name = "Lobby";
+            endpoint.Name = string.Empty;
+            Assert.True(Broken(endpoint, "Name"));
+            endpoint.Name = "Lobby";
+            Assert.False(Broken(endpoint, "Name"));
+        }
+    }
+}
