@@ -52,13 +52,10 @@ namespace jaltaRen.Tests.Configuration
         {
             var dnis = DataPortal.Create<DNIS>(Guid.NewGuid());
             dnis.CallTypeRefId = Guid.NewGuid();
-            dnis.RateRefId = Guid.NewGuid();
             dnis.CarrierPlanRefId = Guid.NewGuid();
-            dnis.RateRefId = Guid.Empty;
-            dnis.CarrierPlanRefId = dnis.CarrierPlanRefId;
             Assert.True(Broken(dnis, "CarrierPlanRefId"));
             dnis.RateRefId = Guid.NewGuid();
-            dnis.CarrierPlanRefId = dnis.CarrierPlanRefId;
+            dnis.Validate();
             Assert.False(Broken(dnis, "CarrierPlanRefId"));
         }
 
