@@ -54,7 +54,7 @@ namespace jaltaRen.RTServer
         protected int                     m_messageProcessCountPerCycle;
         protected readonly TimeSpan       c_tsCheckListeningStatus = new TimeSpan(0, 1, 0);
         
-        protected Server                  m_server;
+        protected jaltaRen.Net.Sockets.Server m_server;
         protected System.Threading.AutoResetEvent m_messageQueuedEvent = new System.Threading.AutoResetEvent(false);
         protected System.Timers.Timer     m_outboundQueueTimer; 
         protected Thread                  m_processOutboundMessagesThread;
@@ -594,7 +594,7 @@ namespace jaltaRen.RTServer
 
             if ( null == m_server )
             {
-                m_server = new Server(m_port);
+                m_server = new jaltaRen.Net.Sockets.Server(m_port);
                 RegisterForServerEvents();
             }
 
@@ -1192,30 +1192,30 @@ namespace jaltaRen.RTServer
 
         protected void RegisterForServerEvents()
         {
-            m_server.ServerStarted += new Server.StartedEvent(this.server_ServerStarted);
-            m_server.ServerStopped += new Server.StoppedEvent(this.server_ServerStopped);
-            m_server.ServerError += new Server.ErrorEvent(this.server_ServerError);
-            m_server.ClientConnected += new Server.ClientConnectedEvent(this.server_ClientConnected);
-            m_server.ClientDisconnected += new Server.ClientDisonnectedEvent(this.server_ClientDisconnected);
-            m_server.ClientSendBufferOverflowed += new Server.ClientSendBufferOverflowedEvent(this.server_ClientSendBufferOverflowed);
+            m_server.ServerStarted += new jaltaRen.Net.Sockets.Server.StartedEvent(this.server_ServerStarted);
+            m_server.ServerStopped += new jaltaRen.Net.Sockets.Server.StoppedEvent(this.server_ServerStopped);
+            m_server.ServerError += new jaltaRen.Net.Sockets.Server.ErrorEvent(this.server_ServerError);
+            m_server.ClientConnected += new jaltaRen.Net.Sockets.Server.ClientConnectedEvent(this.server_ClientConnected);
+            m_server.ClientDisconnected += new jaltaRen.Net.Sockets.Server.ClientDisonnectedEvent(this.server_ClientDisconnected);
+            m_server.ClientSendBufferOverflowed += new jaltaRen.Net.Sockets.Server.ClientSendBufferOverflowedEvent(this.server_ClientSendBufferOverflowed);
 
             m_server.ClientManagerCrashed += server_ClientManagerCrashed;
-            m_server.ClientDataReceived += new Server.ClientDataReceivedEvent(this.server_ClientDataReceived);
-            m_server.ClientError += new Server.ClientErrorEvent(this.server_ClientError);
+            m_server.ClientDataReceived += new jaltaRen.Net.Sockets.Server.ClientDataReceivedEvent(this.server_ClientDataReceived);
+            m_server.ClientError += new jaltaRen.Net.Sockets.Server.ClientErrorEvent(this.server_ClientError);
         }
 
         protected void RemoveServerEvents()
         {
-            m_server.ServerStarted -= new Server.StartedEvent(this.server_ServerStarted);
-            m_server.ServerStopped -= new Server.StoppedEvent(this.server_ServerStopped);
-            m_server.ServerError -= new Server.ErrorEvent(this.server_ServerError);
-            m_server.ClientConnected -= new Server.ClientConnectedEvent(this.server_ClientConnected);
-            m_server.ClientDisconnected -= new Server.ClientDisonnectedEvent(this.server_ClientDisconnected);
-            m_server.ClientSendBufferOverflowed -= new Server.ClientSendBufferOverflowedEvent(this.server_ClientSendBufferOverflowed);
+            m_server.ServerStarted -= new jaltaRen.Net.Sockets.Server.StartedEvent(this.server_ServerStarted);
+            m_server.ServerStopped -= new jaltaRen.Net.Sockets.Server.StoppedEvent(this.server_ServerStopped);
+            m_server.ServerError -= new jaltaRen.Net.Sockets.Server.ErrorEvent(this.server_ServerError);
+            m_server.ClientConnected -= new jaltaRen.Net.Sockets.Server.ClientConnectedEvent(this.server_ClientConnected);
+            m_server.ClientDisconnected -= new jaltaRen.Net.Sockets.Server.ClientDisonnectedEvent(this.server_ClientDisconnected);
+            m_server.ClientSendBufferOverflowed -= new jaltaRen.Net.Sockets.Server.ClientSendBufferOverflowedEvent(this.server_ClientSendBufferOverflowed);
 
             m_server.ClientManagerCrashed -= server_ClientManagerCrashed;
-            m_server.ClientDataReceived -= new Server.ClientDataReceivedEvent(this.server_ClientDataReceived);
-            m_server.ClientError -= new Server.ClientErrorEvent(this.server_ClientError);
+            m_server.ClientDataReceived -= new jaltaRen.Net.Sockets.Server.ClientDataReceivedEvent(this.server_ClientDataReceived);
+            m_server.ClientError -= new jaltaRen.Net.Sockets.Server.ClientErrorEvent(this.server_ClientError);
         }
 
         protected void server_ServerStarted(object sender, EventArgs args)

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Framework.EventPublishing.EventObjects;
 using jaltaRen.RTStream;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using Elderix.PlatformGateway.Messaging;

@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.RTStream;
 using jaltaRen.BAL.DataAnalysis;
 
-using torsaren.EnterpriseServer.ExecutionContext;
 
 namespace jaltaRen.QueueControlLib
 {
@@ -25,7 +24,7 @@ namespace jaltaRen.QueueControlLib
         public abstract void PurgePendingOperations();
         public abstract void SetDND(object sender, string reason);
         public abstract void RemDND(object sender, string reason);
-        public abstract void ReevaluateSchedule(Queue queue);
+        public abstract void ReevaluateSchedule(jaltaRen.BAL.DataAnalysis.Devices.Queue queue);
         public abstract void SendPendingRequest();
         #endregion
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
 
-using torsaren.EnterpriseServer.ExecutionContext;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 
 using DSConfigYourSite = jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;

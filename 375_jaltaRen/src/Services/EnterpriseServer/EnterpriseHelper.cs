@@ -75,7 +75,7 @@ namespace jaltaRen.Services.EnterpriseServer
 		private					DateTime							m_dtLastTimeMSMQStopped;
 		private					LicenseInformation		            m_licenseInfo;
 		private					LicenseInformation		            m_zeroLicense;
-		private					EnterpriseConfigService 			m_configService;
+		private					jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService m_configService;
 		private					AgentLoginLicenseInfo	            m_agentLoginLicenseInfo;
 		private					PerformanceCounter					m_MSMQPerfCounter;
 		private					string								m_byPeriodQueue;
@@ -490,7 +490,7 @@ namespace jaltaRen.Services.EnterpriseServer
 			}
 		}
 
-		public EnterpriseConfigService ConfigService
+		public jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService ConfigService
 		{
 			get
 			{

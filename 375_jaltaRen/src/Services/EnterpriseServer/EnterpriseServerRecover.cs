@@ -40,8 +40,8 @@ namespace jaltaRen.Services.EnterpriseServer
 		private List<AgentShiftData> m_AgentShifts;
 		private Dictionary<Guid, PresenceData> m_AgentsPresence;
 
-		private List<QueueNowData> m_QueueNowData;
-		private List<QueueTotalsData> m_QueueTotals;
+		private List<jaltaRen.Realtime.QueueNowData> m_QueueNowData;
+		private List<jaltaRen.Realtime.QueueTotalsData> m_QueueTotals;
 		private Dictionary<Guid, List<QueueByPeriodStateData>> m_QueueByPeriodData;
 		private Dictionary<string, BaseRecord> m_VisualQueueSnapshot;
 		private PFWorktimerManager m_pfWorktimerMgr;

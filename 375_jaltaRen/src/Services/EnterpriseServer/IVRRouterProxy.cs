@@ -29,6 +29,7 @@ using jaltaRen.Interfaces;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

@@ -2207,7 +2207,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblEnterpriseConfig_EnterpriseRow { public bool UseSiteBasedSecurity { get => (bool)this[this.tabletblEnterpriseConfig_Enterprise.UseSiteBasedSecurityColumn]; set => this[this.tabletblEnterpriseConfig_Enterprise.UseSiteBasedSecurityColumn] = value; } }
         public partial class tblEnterpriseConfig_EnterpriseRow { public System.Guid SyncStamp { get => (System.Guid)this[this.tabletblEnterpriseConfig_Enterprise.SyncStampColumn]; set => this[this.tabletblEnterpriseConfig_Enterprise.SyncStampColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeDataTable : DSYourSiteTable<tblEnterpriseConfig_NodeRow> {
-            public tblEnterpriseConfig_NodeDataTable() : base("tblEnterpriseConfig_Node", "FKNodeType", typeof(int), "FKSite", typeof(System.Guid), "IPPort", typeof(int), "Name", typeof(string), "NodeID", typeof(int), "Pkey", typeof(System.Guid), "IPAddress", typeof(string), "EnableManualSummary", typeof(bool)) { }
+            public tblEnterpriseConfig_NodeDataTable() : base("tblEnterpriseConfig_Node", "FKNodeType", typeof(int), "FKSite", typeof(System.Guid), "IPPort", typeof(int), "Name", typeof(string), "NodeID", typeof(int), "Pkey", typeof(System.Guid), "IPAddress", typeof(string), "EnableManualSummary", typeof(bool), "CallRecorderType", typeof(string), "CallRecorderConnectionInfo", typeof(string)) { }
             internal tblEnterpriseConfig_NodeDataTable(DataTable table) : base(table) { }
             public DataColumn FKNodeTypeColumn => Columns["FKNodeType"];
             public DataColumn FKSiteColumn => Columns["FKSite"];
@@ -2217,6 +2217,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataColumn PkeyColumn => Columns["Pkey"];
             public DataColumn IPAddressColumn => Columns["IPAddress"];
             public DataColumn EnableManualSummaryColumn => Columns["EnableManualSummary"];
+            public DataColumn CallRecorderTypeColumn => Columns["CallRecorderType"];
+            public DataColumn CallRecorderConnectionInfoColumn => Columns["CallRecorderConnectionInfo"];
             public tblEnterpriseConfig_NodeRow NewtblEnterpriseConfig_NodeRow() => (tblEnterpriseConfig_NodeRow)NewRow();
             public void AddtblEnterpriseConfig_NodeRow(tblEnterpriseConfig_NodeRow row) => Rows.Add(row);
             public void RemovetblEnterpriseConfig_NodeRow(tblEnterpriseConfig_NodeRow row) => Rows.Remove(row);
@@ -2233,6 +2235,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblEnterpriseConfig_NodeRow { public string IPAddress { get => (string)this[this.tabletblEnterpriseConfig_Node.IPAddressColumn]; set => this[this.tabletblEnterpriseConfig_Node.IPAddressColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { public bool EnableManualSummary { get => (bool)this[this.tabletblEnterpriseConfig_Node.EnableManualSummaryColumn]; set => this[this.tabletblEnterpriseConfig_Node.EnableManualSummaryColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { private tblEnterpriseConfig_NodeDataTable tabletblEnterpriseConfig_Node; }
+        public partial class tblEnterpriseConfig_NodeRow { public string CallRecorderType { get => (string)this[this.tabletblEnterpriseConfig_Node.CallRecorderTypeColumn]; set => this[this.tabletblEnterpriseConfig_Node.CallRecorderTypeColumn] = value; } }
+        public partial class tblEnterpriseConfig_NodeRow { public bool IsCallRecorderTypeNull() => this.IsNull(this.tabletblEnterpriseConfig_Node.CallRecorderTypeColumn); }
+        public partial class tblEnterpriseConfig_NodeRow { public string CallRecorderConnectionInfo { get => (string)this[this.tabletblEnterpriseConfig_Node.CallRecorderConnectionInfoColumn]; set => this[this.tabletblEnterpriseConfig_Node.CallRecorderConnectionInfoColumn] = value; } }
+        public partial class tblEnterpriseConfig_NodeRow { public bool IsCallRecorderConnectionInfoNull() => this.IsNull(this.tabletblEnterpriseConfig_Node.CallRecorderConnectionInfoColumn); }
         public partial class tblEnterpriseConfig_NodeRow { public tblLookup_NodeTypeRow tblLookup_NodeTypeRow { get => ((DSYourSite)this.Table.DataSet).tblLookup_NodeType.FindByPKey(this.FKNodeType); set => this.FKNodeType = value.PKey; } }
         public partial class tblEnterpriseConfig_NodeRow {
             internal tblEnterpriseConfig_NodeRow(DataRowBuilder rb) : base(rb) { this.tabletblEnterpriseConfig_Node = (tblEnterpriseConfig_NodeDataTable)this.Table; }

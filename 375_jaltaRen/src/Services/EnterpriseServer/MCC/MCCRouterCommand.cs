@@ -19,7 +19,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.CallControl.Events;
 using Elderix.PlatformGateway.Messaging;
-using LocationType = jaltaRen.Server.Messaging.LocationType;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

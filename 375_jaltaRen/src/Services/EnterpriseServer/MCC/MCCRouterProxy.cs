@@ -57,7 +57,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         global::MassTransit.Consumes<AddDeviceToConference>.Context,
         global::MassTransit.Consumes<RefreshEmployeeInbox>.Context
         {
-        readonly Queue m_incomingMCCRouterCommandQueue;
+        readonly System.Collections.Queue m_incomingMCCRouterCommandQueue;
         readonly EnterpriseServer mEnterpriseServer;
         readonly ConcurrentDictionary<Guid, IConsumeContext> mServiceBusConsumeContextCollection;
 
@@ -67,7 +67,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // Every access below also locks this synchronized wrapper itself. Count-then-dequeue
             // and clear are therefore atomic with respect to each other, not just each single
             // call.
-            m_incomingMCCRouterCommandQueue = Queue.Synchronized(new Queue());
+            m_incomingMCCRouterCommandQueue = System.Collections.Queue.Synchronized(new System.Collections.Queue());
             mServiceBusConsumeContextCollection = new ConcurrentDictionary<Guid, IConsumeContext>();
             ServiceBusCounters.Initialize();
         }

@@ -13,7 +13,6 @@ using jaltaRen.Server.Messaging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fid = jaltaRen.PSA.MCC.EventFormatting.FormatIdentifiers;
 using System.Data;
 using System.Data.Odbc;
 using jaltaRen.Framework.Common.Logging;

@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.Odbc;
-using Fid = jaltaRen.PSA.MCC.EventFormatting.FormatIdentifiers;
 using Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
