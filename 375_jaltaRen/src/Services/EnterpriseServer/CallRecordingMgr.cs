@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 
 using jaltaRen.CallRecording;
@@ -23,6 +24,9 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 foreach (DSYourSite.tblEnterpriseConfig_NodeRow row in ds.tblEnterpriseConfig_Node.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted)
+                        continue;
+
                     RecordedNode node;
                     if (!m_nodes.TryGetValue(row.Pkey, out node))
                         m_nodes[row.Pkey] = node = new RecordedNode(row.Pkey);
