@@ -10,7 +10,7 @@ using static jaltaRen.Tests.Configuration.RootEntityRulesTests;
 namespace jaltaRen.Tests.Configuration
 {
     /// <summary>
-    /// Hunt groups, media servers, SIP gateways and OCS endpoints (352) made through the data portal and checked by their own rules.
+    /// Hunt groups, voice queues, media servers, SIP gateways and OCS endpoints (352) made through the data portal and checked by their own rules.
     /// </summary>
     public class MediaRulesTests
     {
@@ -32,6 +32,16 @@ namespace jaltaRen.Tests.Configuration
             Assert.True(Broken(server, "IPAddress"));
             server.IPAddress = "10.1.2.3";
             Assert.False(Broken(server, "IPAddress"));
+        }
+
+        [Fact]
+        public void Voice_queue_interflow_needs_a_timer()
+        {
+            var queue = DataPortal.Create<VoiceQueue>(Guid.NewGuid());
+            queue.InterflowEnabled = true;
+            Assert.True(Broken(queue, "InterflowEnabled"));
+            queue.InterflowTimer = TimeSpan.FromSeconds(30);
+            Assert.False(Broken(queue, "InterflowEnabled"));
         }
 
         [Fact]
