@@ -789,7 +789,7 @@ namespace jaltaRen.BAL.DataAnalysis
                 int.TryParse(blockSizeString, out blockSize);
             if (blockSize == 0)
                 blockSize = totalDays;  // 0 means all the days in one block
-            return Math.Min(Math.Max(blockSize,1),totalDays);
+            return System.Math.Min(System.Math.Max(blockSize,1),totalDays);
         }
 
         /// <summary>

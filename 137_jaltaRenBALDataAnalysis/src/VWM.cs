@@ -292,7 +292,7 @@ namespace jaltaRen.BAL.DataAnalysis
             // The start index is clamped to 0 but only the length is capped. For "<VWMPort ..."
             // the call (1, 8) gives "VWMPort". A length that reaches past the end of the text can
             // still throw.
-            return text.Substring(Math.Max(startIndex, 0), Math.Min(text.Length, length));
+            return text.Substring(System.Math.Max(startIndex, 0), System.Math.Min(text.Length, length));
         }
 
         private static string GetTypeName(string xml)

@@ -200,6 +200,17 @@ namespace jaltaRen.Interfaces
 		/// existing ones.
 		/// </summary>
 		Abandoned = 10,
+
+		// The data analysis server's agent inbox: an offered item picked for delivery and then
+		// delivered, a manual outbound call held before delivery, a conversation resolved into
+		// another, an item whose ringing failed, and an internal call dropped while outbound media
+		// stays up.
+		Delivery = 11,
+		SelectedDelivery = 12,
+		ManualOutForDeliveryOnHold = 13,
+		Resolved = 14,
+		FailedToRing = 15,
+		IntDisconnectWithOutboundMedia = 16,
 		// The application data layer's (083 StateUtil) names, by the conversation state each
 		// stands for: waiting is offered, holding is handled, an abandoned ACD item is on hold,
 		// RONA is removed.

@@ -80,9 +80,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                 Console.WriteLine("***** Adherence engine constructor called.");
             }
 
-            if (Logger.ShouldLog(Level.Level4))
+            if (Logger.ShouldLog(Level.Verbose))
             {
-                Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Constructor called.{0}", string.Empty);
+                Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Constructor called.{0}", string.Empty);
             }
 
             m_engineIsRunning = false;
@@ -142,9 +142,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                 Console.WriteLine("***** Adherence engine constructor finished.");
             }
 
-            if (Logger.ShouldLog(Level.Level4))
+            if (Logger.ShouldLog(Level.Verbose))
             {
-                Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Constructor finished.{0}", string.Empty);
+                Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Constructor finished.{0}", string.Empty);
             }
         }
 
@@ -335,9 +335,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** Adherence engine received first pulse.");
                 }
 
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received first pulse.{0}", string.Empty);
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received first pulse.{0}", string.Empty);
                 }
 
                 // We did not attempt to start the engine when we initialized it.
@@ -384,9 +384,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine($"***** Pulse received from device {devicePkey.ToString()} at {serverTime.ToString()}.");
                 }
 
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Pulse received from device {0} at {1}", devicePkey.ToString(), serverTime.ToString());
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Pulse received from device {0} at {1}", devicePkey.ToString(), serverTime.ToString());
                 }
 
                 var pulse = new ACDRecordsPulse(devicePkey, serverTime);
@@ -737,9 +737,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
             if (m_fromDateTime == DateTime.MinValue)
             {
                 m_adherenceCalculator.AddPastAgentStateChange(change);
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)),
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)),
                         "Agent state change enqueued to the PastAgentStateChanges {0}, {1}, {2}, {3}, {4}.",
                         change.DateTimeOfChange, change.EmployeeID, change.AgentState.ToString(), change.MediaPkey, change.ReasonCode);
                 }
@@ -756,9 +756,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         m_engineEventsQueue.Enqueue(newEvent);
                     }
                     m_engineEventEnqueued.Set();
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)),
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)),
                             "Agent state change enqueued to the EngineEventsQueue {0}, {1}, {2}, {3}, {4}.",
                             change.DateTimeOfChange, change.EmployeeID, change.AgentState.ToString(), change.MediaPkey, change.ReasonCode);
                     }
@@ -770,9 +770,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         EngineEvent newEvent = new EngineEvent(EngineEventType.AgentStateChange, change);
                         m_nextDayEventsQeue.Enqueue(newEvent);
                     }
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)),
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)),
                             "Agent state change enqueued to the NextDayEventsQueue {0}, {1}, {2}, {3}, {4}.",
                             change.DateTimeOfChange, change.EmployeeID, change.AgentState.ToString(), change.MediaPkey, change.ReasonCode);
                     }
@@ -861,9 +861,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** Adherence Engine received AdherenceDataRefresh CCS Server.");
                     }
 
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AdherenceDataRefresh CCS Server.{0}", string.Empty);
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AdherenceDataRefresh CCS Server.{0}", string.Empty);
                     }
 
                 }
@@ -877,9 +877,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** Adherence Engine received AllScheduledEventsRefresh CCS Server.");
                     }
 
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
                     }
 
                 }
@@ -891,9 +891,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** Adherence Engine received EmployeeRefresh CCS Server.");
                     }
 
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received EmployeeRefresh CCS Server.{0}", string.Empty);
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received EmployeeRefresh CCS Server.{0}", string.Empty);
                     }
 
                 }
@@ -912,9 +912,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                                 Console.WriteLine("***** Adherence Engine received ScheduledEventRefresh for employee {0} CCS Server.", employeeID);
                             }
 
-                            if (Logger.ShouldLog(Level.Level4))
+                            if (Logger.ShouldLog(Level.Verbose))
                             {
-                                Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received ScheduledEventRefresh for employee {0} CCS Server.", employeeID);
+                                Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received ScheduledEventRefresh for employee {0} CCS Server.", employeeID);
                             }
 
                         }
@@ -927,9 +927,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                             Console.WriteLine("***** Adherence Engine received AllScheduledEventsRefresh CCS Server.");
                         }
 
-                        if (Logger.ShouldLog(Level.Level4))
+                        if (Logger.ShouldLog(Level.Verbose))
                         {
-                            Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
+                            Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
                         }
                     }
                     else if (message.MassRecurrenceOccured && message.MassRecurrenceAffectedThisDate(m_fromDateTime))
@@ -940,9 +940,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                             Console.WriteLine("***** Adherence Engine received AllScheduledEventsRefresh CCS Server.");
                         }
 
-                        if (Logger.ShouldLog(Level.Level4))
+                        if (Logger.ShouldLog(Level.Verbose))
                         {
-                            Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
+                            Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
                         }
                     }
                 }
@@ -1036,9 +1036,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** Adherence Engine disposed.");
                 }
 
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Adherence Engine disposed.{0}", string.Empty);
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Adherence Engine disposed.{0}", string.Empty);
                 }
             }
         }

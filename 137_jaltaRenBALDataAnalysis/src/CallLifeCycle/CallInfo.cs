@@ -2534,7 +2534,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
         private static bool IsSmdrRecordAcdForDevice(CallEvent callEvent, Device device) {
             int extnId = 0;
             bool useExternalOverride = false;
-            return ((SMDRCallEvent) callEvent).SourceSMDRRecord.CreditAnswerACD(device, out useExternalOverride, out extnId);
+            return ((SMDRCallEvent) callEvent).SourceSMDRRecord.CreditAnswerACD(device, ref useExternalOverride, ref extnId);
         }
 
         /// <summary>

@@ -637,7 +637,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             {
                 // The result is rounded up to whole seconds, so 2.1 s becomes 3 and -0.5 s becomes
                 // 0. A span too large for an int makes Convert.ToInt32 throw OverflowException.
-                duration = Convert.ToInt32(Math.Ceiling(delta.TotalSeconds));
+                duration = Convert.ToInt32(System.Math.Ceiling(delta.TotalSeconds));
             }
 
             return duration;

@@ -172,7 +172,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						SipGcid.ContainsInvalidCallId = false;
 					}
 				}
-				else if (SipGcid.ContainsInvalidCallId && evt.DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.Released)
+				else if (SipGcid.ContainsInvalidCallId && evt.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Released)
 				{
 					var AgentId = evt.GetDeviceIdByType(DeviceType.Station);
 					var PickupId = evt.GetDeviceIdByType(DeviceType.ExternalParty);

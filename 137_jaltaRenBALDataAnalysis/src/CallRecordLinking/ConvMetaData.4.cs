@@ -166,7 +166,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         deviceAffected.CreditConvEvent(ce);
       this.CallParticipants.Clear();
       this.IsFinished = true;
-      Level level = Settings.Default.EnableLinkerTraceInfoLogging ? Level.Debug : Level.Binary;
+      Level level = Properties.Settings.Default.EnableLinkerTraceInfoLogging ? Level.Debug : Level.Binary;
       if (Logger.ShouldLog(level))
         Logger.Log(level, "LinkerTrace ForceKill {0} - {1} call isFinished {2}", new object[3]
         {
@@ -226,7 +226,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
           });
         }
       }
-      Level level = Settings.Default.EnableLinkerTraceInfoLogging ? Level.Debug : Level.Binary;
+      Level level = Properties.Settings.Default.EnableLinkerTraceInfoLogging ? Level.Debug : Level.Binary;
       if (Logger.ShouldLog(level))
         Logger.Log(level, "LinkerTrace Cleaning up Call - Call Participant - Call: {0}", new object[1]
         {

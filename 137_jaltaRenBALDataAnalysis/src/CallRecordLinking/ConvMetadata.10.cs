@@ -13,8 +13,6 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using CallScript;
-    using MccReports;
 
     public abstract partial class ConvMetadata
     {

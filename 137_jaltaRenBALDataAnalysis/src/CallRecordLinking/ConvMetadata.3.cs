@@ -322,7 +322,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 // Any dequeue cause other than OBSERVED marks the whole conversation as ACD. This
                 // overwrites the value set by earlier calls.
-                IsACD = cause != Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
+                IsACD = cause != global::Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
 
                 int durationSeconds = 0;
                 DateTime timeOffered = DateTime.MinValue;
@@ -363,13 +363,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 duData.mTime = time;
                 // The OBSERVED cause sets both dial-out and interflow, which is what the duplicate
                 // test above looks for.
-                duData.mIsDialOutOfQueue = cause == Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
+                duData.mIsDialOutOfQueue = cause == global::Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
                 // A redirect only counts as transferred out with no answer when the queue had no
                 // ACD talk time at all.
                 duData.mIsTransferedOutNoAnswer = (GetTotalACDCallDuration(queue) == 0
-                                                   && cause == Elderix.PlatformGateway.Messaging.EventCause.REDIRECT);
-                duData.mIsInterflow = cause == Elderix.PlatformGateway.Messaging.EventCause.INTERFLOW || cause == Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
-                duData.mIsAbandoned = cause == Elderix.PlatformGateway.Messaging.EventCause.OVERRIDE || cause == Elderix.PlatformGateway.Messaging.EventCause.CUT_ORIGINAL_CALL;
+                                                   && cause == global::Elderix.PlatformGateway.Messaging.EventCause.REDIRECT);
+                duData.mIsInterflow = cause == global::Elderix.PlatformGateway.Messaging.EventCause.INTERFLOW || cause == global::Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
+                duData.mIsAbandoned = cause == global::Elderix.PlatformGateway.Messaging.EventCause.OVERRIDE || cause == global::Elderix.PlatformGateway.Messaging.EventCause.CUT_ORIGINAL_CALL;
                 // The closed state and the available-device count are captured now, because later
                 // checks use the values at dequeue time.
                 duData.mQueueIsClosed = queue.QueueNow.IsClosed;
@@ -385,7 +385,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     if (existingDuData.mIsDialOutOfQueue
                         && existingDuData.mIsInterflow
-                        && cause == Elderix.PlatformGateway.Messaging.EventCause.OVERRIDE
+                        && cause == global::Elderix.PlatformGateway.Messaging.EventCause.OVERRIDE
                         ||
                         existingDuData.mIsAbandoned
                         && duData.mIsAbandoned
@@ -782,7 +782,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 ConversationEventData ced = e as ConversationEventData;
                 return ced != null &&
-                       ced.ConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.TRANSFER &&
+                       ced.ConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.TRANSFER &&
                        ced.ConversationEvent.ConnectionID.CallId.Equals(callid) &&
                        ced.ConversationEvent.TransferringDevice.ID == deviceid;
             });

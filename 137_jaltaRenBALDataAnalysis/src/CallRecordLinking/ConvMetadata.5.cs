@@ -9,6 +9,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
 using Elderix.PlatformGateway.Messaging;
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

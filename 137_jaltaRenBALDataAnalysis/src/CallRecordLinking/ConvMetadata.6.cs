@@ -62,7 +62,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         {
             switch (cEvent.EventType)
             {
-                case Elderix.PlatformGateway.Messaging.EventType.CallForwarded :
+                case global::Elderix.PlatformGateway.Messaging.EventType.CallForwarded :
                     // Only forwarding DNs that resolve to a known device by SIP endpoint are
                     // added, so those devices get cleared along with the call.
                     if (cEvent.ConversationMetadata != null && cEvent.ConversationMetadata.PotentialCallForwardingDNs.Any())
@@ -80,7 +80,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             );
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.HoldConferenceFailed :
+                case global::Elderix.PlatformGateway.Messaging.EventType.HoldConferenceFailed :
                     Queue qf = FindQueueForCall();
                     // The queue is added only while the call is still waiting in it, so a failed
                     // hold conference clears the call from that queue's live waiting list.
@@ -89,7 +89,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         cEvent.AffectedDevices.Add(qf);
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.HoldConferenceStart :
+                case global::Elderix.PlatformGateway.Messaging.EventType.HoldConferenceStart :
                     // On hold conference start, this credits Offered time to the queue for a
                     // transfer to an unknown device. The time runs from the recorded transfer
                     // event to this event; for example, 10:00:05 to 10:00:17 gives 12 seconds.
@@ -116,13 +116,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     }
 
 
-                    if (cEvent.EventCause == Elderix.PlatformGateway.Messaging.EventCause.CallPickup)
+                    if (cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.CallPickup)
                     {
                         cEvent.ConversationMetadata.CallPickup = true;
                     }
                     break;
 
-                case Elderix.PlatformGateway.Messaging.EventType.Connected :
+                case global::Elderix.PlatformGateway.Messaging.EventType.Connected :
                     //we want to remove the 100.101 DN from the call information
                     DeviceId connectedDevice = cEvent.DeviceIDs.FirstOrDefault
                         (d => d.DeviceType == DeviceType.ExtensionDevice && DraleLioSipSettings.SpecialDeviceDNs.Contains(d.Id)
@@ -1082,7 +1082,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     ConvEvent cEvent = (targetEvent as ConversationEventData).ConversationEvent;
                     // Timer events never add call ids.
-                    if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.Timer)
+                    if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Timer)
                     {
                         return;
                     }
@@ -1090,8 +1090,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     // Transfer Conference Created is a NEW call and the GCID is DIFFERENT
                     // We need to save this GCID in the Processing Call, as the prospect for the ORIGINAL GCID
                     // For Media to join back during Transfer Conference Merge.
-                    if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.CallOriginated && 
-                        cEvent.EventCause == Elderix.PlatformGateway.Messaging.EventCause.ConferenceCreated)
+                    if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.CallOriginated && 
+                        cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.ConferenceCreated)
                     {
                         ProspectOriginalCallId = cEvent.GlobalCallId;
                         IsCallCreatedForTransfer = true;

@@ -161,7 +161,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             if (!String.IsNullOrEmpty(answering))
             {                    
                 ConversationDetailSegment segmentExist = Segments.FirstOrDefault(x => ((x.Value.AnsweringParty == answering) && (x.Value.SegmentDisposition == d) && 
-                    (x.Value.SegmentStartTime.ToString(Settings.Default.CDR_ClassCode_NoteTimeStampFormat) == convEvent.EventTime.ToString(Settings.Default.CDR_ClassCode_NoteTimeStampFormat))
+                    (x.Value.SegmentStartTime.ToString(Properties.Settings.Default.CDR_ClassCode_NoteTimeStampFormat) == convEvent.EventTime.ToString(Properties.Settings.Default.CDR_ClassCode_NoteTimeStampFormat))
                     )).Value;
 
                 if (segmentExist != null)
@@ -199,7 +199,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         ConversationEventData tmpEvt = e as ConversationEventData;
                         if (tmpEvt.ConversationEvent != null
                             && tmpEvt.ConversationEvent.IsNative == false
-                            && tmpEvt.ConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.Retrieved
+                            && tmpEvt.ConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Retrieved
                             && tmpEvt.ConversationEvent.DeviceIDs != null
                             && tmpEvt.ConversationEvent.ConnectionID != null && tmpEvt.ConversationEvent.ConnectionID.DeviceId != null
                             && tmpEvt.ConversationEvent.ConnectionID.DeviceId == data.ConversationEvent.ConnectionID.DeviceId)
@@ -270,7 +270,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             if (targetEvent.TraceEventType == CallEventDataType.Bridged && targetEvent is ConversationEventData)
             {
                 ConversationEventData data = targetEvent as ConversationEventData;
-                if (data.ConversationEvent != null && data.ConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.Bridged)
+                if (data.ConversationEvent != null && data.ConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Bridged)
                 {
                     otherPartyRetrievedOnBridgeEvt = IsOtherPartyRetrievedOnBridgeEvt(data);
 
@@ -376,8 +376,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     //use the end work timer event to close the appropriate worktimer segment
                     //all other native events just pass to the active segment
                     if (convEvt != null
-                        && ((convEvt.EventType == Elderix.PlatformGateway.Messaging.EventType.Native && convEvt.EventCause == Elderix.PlatformGateway.Messaging.EventCause.EndWorkTimer)
-                        || (convEvt.EventType == Elderix.PlatformGateway.Messaging.EventType.WorkAssigned))) 
+                        && ((convEvt.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Native && convEvt.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.EndWorkTimer)
+                        || (convEvt.EventType == global::Elderix.PlatformGateway.Messaging.EventType.WorkAssigned))) 
                     {
                         ConversationDetailSegment wtStart = FindWorkTimerStart(convEvt);
                         if (wtStart != null)

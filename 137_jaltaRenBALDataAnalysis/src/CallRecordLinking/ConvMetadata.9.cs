@@ -16,6 +16,7 @@ using jaltaRen.BAL.DataAnalysis.Event;
 using System.IO;
 using jaltaRen.Configuration.BusinessObjects;
 using System.Collections.Specialized;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {
@@ -781,7 +782,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     // The property-bag key is the upper-cased event key passed through
                     // AppendVariable, so lookups must use the same form.
-                    var key = Elderix.PlatformGateway.Freeswitch.FreeSwitchEventKeys.ElderixCallBackRequestCallerNumber.ToUpperInvariant().AppendVariable();
+                    var key = global::Elderix.PlatformGateway.Freeswitch.FreeSwitchEventKeys.ElderixCallBackRequestCallerNumber.ToUpperInvariant().AppendVariable();
                     if (convEvent.MyConversationEvent.PropertyBag.ContainsKey(key))
                     {
                         CallBackRequestCallerNumber = convEvent.MyConversationEvent.PropertyBag[key];

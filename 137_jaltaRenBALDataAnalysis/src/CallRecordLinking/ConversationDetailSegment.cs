@@ -151,7 +151,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             // code.
             ConvEvent lastPGWEvent = Conversation != null ? Conversation.CurrentEvent : null;
             if (lastPGWEvent != null
-                && lastPGWEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.DeviceFieldChanged
+                && lastPGWEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.DeviceFieldChanged
                 && lastPGWEvent.SecondaryDevice != null
                 && lastPGWEvent.SecondaryDevice is AccCode
                 && (lastPGWEvent.SecondaryDevice as AccCode).IsClassificationCode)

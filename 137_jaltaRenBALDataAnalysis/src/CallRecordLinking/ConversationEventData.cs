@@ -106,7 +106,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 // The linker trace setting only raises these messages to Verbose. When it is off
                 // they are still written at Diagnostic level.
-                Level level = Settings.Default.EnableLinkerTraceInfoLogging ? Level.Verbose : Level.Diagnostic;
+                Level level = Properties.Settings.Default.EnableLinkerTraceInfoLogging ? Level.Verbose : Level.Diagnostic;
 
                 if (deviceJoined)
                 {

@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 // Only Established refreshes CurrentEvent so the call keeps pointing at its latest
                 // answered state, not at alerting or clearing.
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationEstablished)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationEstablished)
                 {
                     call.CurrentEvent = cEvent;
                 }
@@ -59,8 +59,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
             switch (cEvent.EventType)
             {
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting:
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationQueued:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationQueued:
                     if (mediaExistsForCall)
                     {
                         // A repeated delivered event for a call that already exists is flagged and
@@ -90,13 +90,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 }
                             }
 
-                            string displayUsername = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName).Id;
-                            string userInfoAccesscodelessName = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.DNAccessCodeless).Id;
+                            string displayUsername = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName).Id;
+                            string userInfoAccesscodelessName = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.DNAccessCodeless).Id;
                             // Alerting on an already established call whose display name is empty,
                             // or equals FastTake plus the access-codeless name, is taken as a
                             // hand-off to a DECT phone; the flag later suppresses the matching
                             // clear.
-                            if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting && call.IsEstablished
+                            if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting && call.IsEstablished
                                   && (string.IsNullOrEmpty(displayUsername) || displayUsername.Equals(FastTake + userInfoAccesscodelessName)))
                             {
                                 call.IsTransferredToDectPhone = true;
@@ -116,7 +116,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationEstablished:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationEstablished:
                     if (mediaExistsForCall)
                     {
                         // A supervisor help-request leg is flagged but processing continues, so
@@ -137,8 +137,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 call = transferCall;
                             }
 
-                            Employee transferringEmployee = cEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.DnidDisplayName) as Employee;
-                            Elderix.PlatformGateway.Messaging.DeviceId userInfoLinedisplayname = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName);
+                            Employee transferringEmployee = cEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.DnidDisplayName) as Employee;
+                            global::Elderix.PlatformGateway.Messaging.DeviceId userInfoLinedisplayname = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName);
                             string[] specialDeviceDNs = DraleLioSipSettings.SpecialDeviceDNs;
 
                             // The transferring employee is mapped to the special DN only when the
@@ -169,7 +169,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                         // The Ani device id is used as the lookup key for both the queue and the
                         // SIP endpoint.
-                        string ToLanguageTag = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Ani).Id;
+                        string ToLanguageTag = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Ani).Id;
 
                         Queue queue = DeviceMgr.GetQueue(cEvent.Media.ID, ToLanguageTag);
                         Device device = DeviceMgr.GetDeviceBySipEndpoint(cEvent.Media.FKSite, ToLanguageTag);
@@ -185,9 +185,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                         else
                         {
-                            Elderix.PlatformGateway.Messaging.DeviceId callingDevice = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Ani);
-                            string calledDevice = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.DnisDisplayName).Id;
-                            Elderix.PlatformGateway.Messaging.DeviceId outboundDestination = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName);
+                            global::Elderix.PlatformGateway.Messaging.DeviceId callingDevice = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Ani);
+                            string calledDevice = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.DnisDisplayName).Id;
+                            global::Elderix.PlatformGateway.Messaging.DeviceId outboundDestination = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName);
                             // This will happen during an intercept pickup - need to ignore the native event.
                             if (DevicesMatch(call.ANI, callingDevice.Id) && DevicesMatch(call.DNIS, calledDevice)
                                 && DevicesMatch(call.OutboundDestination, outboundDestination.Id))
@@ -199,7 +199,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 // The conference check runs only for native voice events with
                                 // cause UknownCause116 whose destination differs from the call's
                                 // ANI.
-                                if (cEvent.IsNative && call.ANI != outboundDestination.Id && cEvent.MyConversationEvent != null && cEvent.EventCause == Elderix.PlatformGateway.Messaging.EventCause.UknownCause116 && cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice)
+                                if (cEvent.IsNative && call.ANI != outboundDestination.Id && cEvent.MyConversationEvent != null && cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.UknownCause116 && cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice)
                                 {
                                     // This section checks to see if it is a 3 party conference from the native CTI's.
                                     // Since we are are trying to track this call as a single call/conversation 
@@ -216,7 +216,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                         call = threePartyCheckCall;
                                         call.Native = wasEverInConference;
                                     }
-                                    else if (call.AltertingDevice == cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).Id)
+                                    else if (call.AltertingDevice == cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).Id)
                                     {
                                         mediaExistsForCall = true;
                                     }
@@ -229,7 +229,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 {
                                     if (!outboundDestination.Id.Equals(call.NativeTransferringDevice.Employee.LineUri))
                                     {
-                                        cEvent.ModifyDeviceId(Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName, call.NativeTransferringDevice.Employee.LineUri);
+                                        cEvent.ModifyDeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.DnDisplayName, call.NativeTransferringDevice.Employee.LineUri);
                                     }
                                 }
                             }
@@ -267,7 +267,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         call = SearchExistingCall(cEvent, out x, false);
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationHeld:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationHeld:
                     {
                         if (mediaExistsForCall)
                         {
@@ -277,7 +277,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationRetrieved:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationRetrieved:
                     {
                         if (mediaExistsForCall)
                         {
@@ -299,7 +299,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             if (cEvent.Media.PBXType == PbxType.Mike_Ronsons || cEvent.Media.PBXType == PbxType.Mike_Burlington ||
                               cEvent.Media.PBXType == PbxType.Mike_Copperleaf || cEvent.Media.PBXType == PbxType.Mike_Brampton)
                             {
-                                string nextDeviceName = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.UserDnidName).Id;
+                                string nextDeviceName = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.UserDnidName).Id;
                                 if (!string.IsNullOrEmpty(nextDeviceName))
                                 {
                                     Employee retrievingEmployee = DeviceMgr.GetDeviceBySipEndpoint(cEvent.Media.FKSite, nextDeviceName) as Employee;
@@ -415,7 +415,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationTransferred:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationTransferred:
                     {
                         Employee transferingFromEmployeeObj = null;
                         if (call != null)
@@ -424,7 +424,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             // Each connection's call id is linked and added to the call.
                             // NativeTransferredCallid ends up holding the last connection's id,
                             // and that id is also mapped to the primary device below.
-                            foreach (Elderix.PlatformGateway.Messaging.ConnectionId id in cEvent.ConnectionIDs)
+                            foreach (global::Elderix.PlatformGateway.Messaging.ConnectionId id in cEvent.ConnectionIDs)
                             {
                                 List<ConvMetadata> calls = GetLinkedCalls(id.CallId);
                                 if (calls.Count > 0)
@@ -441,8 +441,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             call.NativeTransferCallid = cEvent.OriginalCallId;
                             call.AddCallIdByDevice(cEvent.PrimaryDeviceId.DevicePkey.ToString(), call.NativeTransferredCallid);
 
-                            string transferredTo = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id;
-                            string transferredFrom = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultANI).Id;
+                            string transferredTo = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id;
+                            string transferredFrom = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultANI).Id;
                             transferingFromEmployeeObj = DeviceMgr.GetDeviceBySipEndpoint(cEvent.Media.FKSite, transferredFrom) as Employee;
                             if (transferingFromEmployeeObj != null)
                             {
@@ -517,7 +517,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                                                         if (connectedDevices.Count == 1)
                                                         {
-                                                            if (cEvent.Media != null && cEvent.MyConversationEvent != null && cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice)
+                                                            if (cEvent.Media != null && cEvent.MyConversationEvent != null && cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice)
                                                             {
                                                                 // When the one remaining device is a queue or
                                                                 // endpoint of this media, the target is replaced by
@@ -539,8 +539,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                                                 }
                                                             }
 
-                                                            Logger.Log(this, Level.Info, "Changing the TransferredTo DN from [{0}] To[{1}]", cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id, connectedDevices.FirstOrDefault());
-                                                            cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id = connectedDevices.FirstOrDefault();
+                                                            Logger.Log(this, Level.Info, "Changing the TransferredTo DN from [{0}] To[{1}]", cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id, connectedDevices.FirstOrDefault());
+                                                            cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id = connectedDevices.FirstOrDefault();
                                                         }
 
                                                         if (cEvent.ConnectionIDs.Count == 2)
@@ -550,7 +550,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                                             // before the affected employees are resolved from
                                                             // them.
                                                             cEvent.ConnectionIDs[0].DeviceId = call.PotentialTransferDNs.FirstOrDefault();
-                                                            cEvent.ConnectionIDs[1].DeviceId = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id;
+                                                            cEvent.ConnectionIDs[1].DeviceId = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS).Id;
                                                             cEvent.ConnectionIDs.ForEach(c =>
                                                             {
                                                                 if (!string.IsNullOrEmpty(c.DeviceId) && m_deviceMgr.EmployeeByLineUri.ContainsKey(c.DeviceId))
@@ -572,7 +572,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                                                                 callids.Add(heldLine.CurrentCall);
                                                                             }
                                                                         }
-                                                                        if (call is AgnConvMetadata && cEvent.MyConversationEvent != null && cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice)
+                                                                        if (call is AgnConvMetadata && cEvent.MyConversationEvent != null && cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice)
                                                                         {
                                                                             // Only the receiving agent, with a pending
                                                                             // transferred call id, moves their SIP call leg to
@@ -636,9 +636,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                         // CEL transfer event is also being processed as a Conversation event. Since we ignore CEL we need need to explicitly link the call 
                         // for consults where we have an empty block transfer event.
-                        if (call == null || (cEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS) != null && cEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS) == null))
+                        if (call == null || (cEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS) != null && cEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultDNIS) == null))
                         {
-                            Elderix.PlatformGateway.Messaging.DeviceId conversationInitiatedTransferFrom = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultANI);
+                            global::Elderix.PlatformGateway.Messaging.DeviceId conversationInitiatedTransferFrom = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.TransferConsultANI);
                             if (cEvent.PrimaryDeviceId.DeviceId.Equals(conversationInitiatedTransferFrom.Id) || (transferingFromEmployeeObj != null && cEvent.PrimaryDeviceId.DeviceId.Equals(transferingFromEmployeeObj.ID)))
                             {
                                 callids.Add(cEvent.MyConversationEvent.CallLinkageData.SecondaryCallId);
@@ -651,7 +651,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationCleared:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationCleared:
                     {
                         if (mediaExistsForCall)
                         {
@@ -664,7 +664,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                     // global id within 2 seconds, with at most two participants,
                                     // is a leftover from the conference: it is ignored and the
                                     // conference flags are reset.
-                                    if (call.LastEvent.GlobalCallId == cEvent.GlobalCallId && call.LastEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationCleared)
+                                    if (call.LastEvent.GlobalCallId == cEvent.GlobalCallId && call.LastEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationCleared)
                                     {
                                         TimeSpan ts = cEvent.EventTime - call.LastEvent.EventTime;
                                         if (ts.TotalSeconds <= 2 && call.CallInfoParticipants.Count <= 2)
@@ -701,7 +701,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             // The clear from a DECT hand-off is swallowed once and the flag is
                             // reset; a call last in alerting or held state is still cleared
                             // normally.
-                            if (call.IsTransferredToDectPhone && call.LastEvent.EventType != Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting && call.LastEvent.EventType != Elderix.PlatformGateway.Messaging.EventType.ConversationHeld)
+                            if (call.IsTransferredToDectPhone && call.LastEvent.EventType != global::Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting && call.LastEvent.EventType != global::Elderix.PlatformGateway.Messaging.EventType.ConversationHeld)
                             {
                                 call.IsTransferredToDectPhone = false;
                                 cEvent.Ignore = true;
@@ -727,7 +727,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                                     if (cEvent.IsMIVC())
                                     {
-                                        var transferToDevice = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.ConsultDnDisplayName);
+                                        var transferToDevice = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.ConsultDnDisplayName);
                                         List<string> connectedDevices = new List<string>();
                                         // An MIVC clear on the consult target while the agent
                                         // holds a consultation marks every other busy line with
@@ -781,9 +781,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                         // do NOT force-link, because otherwise the agent will end up in WorkTimer because of CheckCloseAndCloseOfflineCall
                                         if (cEvent.IsNative && cEvent.MyConversationEvent != null)
                                         {
-                                            if (cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice ||
-                                                cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Chat ||
-                                                cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Callback)
+                                            if (cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice ||
+                                                cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Chat ||
+                                                cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Callback)
                                             {
                                                 isMVCAgent = true;
                                             }
@@ -795,7 +795,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                         {
                                             Logger.Log(Level.Info, "Ignore Force Linking {0} as CallCleared since the clearing callIds are the same", cEvent.OriginalCallId);
                                         }
-                                        else if (cEvent.EventCause == Elderix.PlatformGateway.Messaging.EventCause.InvalidParty)
+                                        else if (cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.InvalidParty)
                                         {
                                             Logger.Log(Level.Info, "Ignore Force Linking {0} as CallCleared came on callid {1} with no such call since the call is busy", cEvent.OriginalCallId, cEvent.OriginalCallId);
                                         }
@@ -846,7 +846,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                     }
                     break;
-                case Elderix.PlatformGateway.Messaging.EventType.ConversationConferenced:
+                case global::Elderix.PlatformGateway.Messaging.EventType.ConversationConferenced:
                     {
                         List<string> connectionIDs = new List<string>();
                         if (call != null)
@@ -864,7 +864,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 call.WasEverInConference = true;
                             }
 
-                            foreach (Elderix.PlatformGateway.Messaging.ConnectionId id in cEvent.ConnectionIDs)
+                            foreach (global::Elderix.PlatformGateway.Messaging.ConnectionId id in cEvent.ConnectionIDs)
                             {
                                 call.AddCallId(id.CallId.ToString());
                                 if (!call.ConferencedLineParty.Contains(id.DeviceId))
@@ -893,7 +893,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                            
                         ConvAgent conversationInitiatedAgent = null;
-                        Employee conversationInitiatedEmployee = DeviceMgr.GetDeviceBySipEndpoint(cEvent.Media.FKSite, cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.PSTNConferenceInitiator).Id) as Employee;
+                        Employee conversationInitiatedEmployee = DeviceMgr.GetDeviceBySipEndpoint(cEvent.Media.FKSite, cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.PSTNConferenceInitiator).Id) as Employee;
                         if (conversationInitiatedEmployee != null)
                         {
                             conversationInitiatedAgent = conversationInitiatedEmployee.ActiveVoiceAgent as ConvAgent;
@@ -960,9 +960,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 //Create a new call if there is no call reference and the call is a start-call event
                 call = new AgnConvMetadata(cEvent.Media, this);
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting)
                 {
-                    call.AltertingDevice = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).Id;
+                    call.AltertingDevice = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).Id;
                 }
 
                 // Participant changes on a new call are forwarded to HandleCallPariciptantsChange
@@ -1001,20 +1001,20 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 // An unknown-type event marks the call as service-initiated; a later alerting or
                 // queued event may then move the tracking to a real call.
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.UnknownConversationType)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.UnknownConversationType)
                 {
                     call.IsCallCreatedByServiceInititated = true;
                     call.GlobalCallIDs.Add(cEvent.OriginalCallId);
                 }
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationConferenced)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationConferenced)
                 {
-                    Device device = cEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.PSTNConferenceInitiator);
+                    Device device = cEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.PSTNConferenceInitiator);
                     if (device != null && device is Employee)
                     {
                         ConvAgent currentAgent = (device as Employee).ActiveVoiceAgent as ConvAgent;
                         if (currentAgent != null)
                         {
-                            System.Collections.Concurrent.ConcurrentDictionary<string, Elderix.PlatformGateway.Messaging.DeviceId> connectedDevices = new System.Collections.Concurrent.ConcurrentDictionary<string, Elderix.PlatformGateway.Messaging.DeviceId>();
+                            System.Collections.Concurrent.ConcurrentDictionary<string, global::Elderix.PlatformGateway.Messaging.DeviceId> connectedDevices = new System.Collections.Concurrent.ConcurrentDictionary<string, global::Elderix.PlatformGateway.Messaging.DeviceId>();
 
                             // With an idle crediting line, the initiator picked up another line,
                             // so the participants are taken from the line carrying this call and
@@ -1068,7 +1068,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                     Device participantAgent = DeviceMgr.GetDeviceByPkey(p.Value.DevicePkey);
                                     if (participantAgent != null)
                                     {
-                                        Elderix.PlatformGateway.Messaging.DeviceId deviceId = new Elderix.PlatformGateway.Messaging.DeviceId(Elderix.PlatformGateway.Messaging.DeviceType.Unknown, p.Key);
+                                        global::Elderix.PlatformGateway.Messaging.DeviceId deviceId = new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.Unknown, p.Key);
                                         if (cEvent.DeviceIDs.Find(l => (l.Id == p.Key)) == null)
                                         {
                                             deviceId.DevicePkey = p.Value.DevicePkey;
@@ -1107,18 +1107,18 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 ConversationEventData convEventData = new ConversationEventData(cEvent);
                 call.Add(convEventData);
 
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationQueued)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationQueued)
                 {
-                    Guid pkguid = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Ani).DevicePkey;
+                    Guid pkguid = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Ani).DevicePkey;
                     string internalToLanguageTag = pkguid.ToString();
                     // For a native implicitly-held queued event outside the four Mike_ PBX types,
                     // the device called on forward-no-answer is tracked instead of the original
                     // agent.
-                    if (cEvent.EventCause == Elderix.PlatformGateway.Messaging.EventCause.ImplicitlyHeldCall && cEvent.IsNative &&
+                    if (cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.ImplicitlyHeldCall && cEvent.IsNative &&
                         !(cEvent.Media.PBXType == PbxType.Mike_Ronsons || cEvent.Media.PBXType == PbxType.Mike_Burlington ||
                           cEvent.Media.PBXType == PbxType.Mike_Copperleaf || cEvent.Media.PBXType == PbxType.Mike_Brampton))
                     {
-                        Elderix.PlatformGateway.Messaging.DeviceId newAssignedService = GetCalledDeviceForCallforwardNoAnswer(cEvent);
+                        global::Elderix.PlatformGateway.Messaging.DeviceId newAssignedService = GetCalledDeviceForCallforwardNoAnswer(cEvent);
                         // need to track COW call rather than ANL of the original agent.
                         internalToLanguageTag = newAssignedService != null ? newAssignedService.DevicePkey.ToString() : internalToLanguageTag;
                     }
@@ -1126,21 +1126,21 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     call.AddCallIdByDevice(cEvent.ConnectionID.DevicePkey.ToString(), cEvent.ConnectionID.CallId);
                     // The third argument is true for any media other than voice.
                     call.AddCallIdByDevice(internalToLanguageTag, cEvent.ConnectionID.CallId,
-                                            cEvent.MyConversationEvent.MediaType != Elderix.PlatformGateway.Messaging.MediaType.Voice);
+                                            cEvent.MyConversationEvent.MediaType != global::Elderix.PlatformGateway.Messaging.MediaType.Voice);
                 }
 
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationAlerting)
                 {
-                    Guid pkguid = cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).DevicePkey;
+                    Guid pkguid = cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).DevicePkey;
                     string usrInfoLinePkeyString = pkguid.ToString();
 
-                    call.AddCallIdByDevice(cEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).Id, cEvent.ConnectionID.CallId);
+                    call.AddCallIdByDevice(cEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.UserInfoDevice).Id, cEvent.ConnectionID.CallId);
                     call.AddCallIdByDevice(usrInfoLinePkeyString, cEvent.ConnectionID.CallId);
                 }
 
                 // Accepted voice events map the connection device to the global call id, but only
                 // when the device PKey is set.
-                if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ConversationAccepted && cEvent.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice && cEvent.ConnectionID.DevicePkey != Guid.Empty)
+                if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConversationAccepted && cEvent.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice && cEvent.ConnectionID.DevicePkey != Guid.Empty)
                 {
                     call.AddCallIdByDevice(cEvent.ConnectionID.DevicePkey.ToString(), cEvent.GlobalCallId);
                 }

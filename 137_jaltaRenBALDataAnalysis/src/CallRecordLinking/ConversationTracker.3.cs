@@ -17,7 +17,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using Elderix.PlatformGateway.Messaging;
 using BaseEvent = jaltaRen.CallControl.Events.BaseEvent;
-using CallControlEventCause = jaltaRen.CallControl.Events.EventCause;
 using CallControlEventType = jaltaRen.CallControl.Events.EventType;
 using DeviceId = Elderix.PlatformGateway.Messaging.DeviceId;
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
@@ -37,10 +36,10 @@ public partial class ConversationTracker
             // The cleanup delay takes effect only outside unit tests and only when the setting is
             // between 1 and 120 seconds inclusive. Any other value gives 0.
             if (IsUnitTestRunning == false &&
-                Settings.Default.EnableCallObjectsCleanUpAfterXsec > 0 &&
-                Settings.Default.EnableCallObjectsCleanUpAfterXsec <= 120)
+                Properties.Settings.Default.EnableCallObjectsCleanUpAfterXsec > 0 &&
+                Properties.Settings.Default.EnableCallObjectsCleanUpAfterXsec <= 120)
             {
-                return Settings.Default.EnableCallObjectsCleanUpAfterXsec;
+                return Properties.Settings.Default.EnableCallObjectsCleanUpAfterXsec;
             }
             else
             {
@@ -51,7 +50,7 @@ public partial class ConversationTracker
 
     private void HandleCallPariciptantsChange(ConvMetadata call)
     {
-        Level logLevel = Settings.Default.EnableLinkerTraceInfoLogging ? Level.Information : Level.Debug;
+        Level logLevel = Properties.Settings.Default.EnableLinkerTraceInfoLogging ? Level.Information : Level.Debug;
 
         if (Logger.ShouldLog(logLevel))
             Logger.Log(logLevel,
@@ -890,7 +889,7 @@ public partial class ConversationTracker
                     // primary global call ID is dropped and the event data is rebuilt, so the call
                     // is linked on the primary ID alone. The rebuilt data replaces the caller's
                     // reference through ref.
-                    if (cqe != null && cqe.EventCause == CallControlEventCause.ReplacingLocalCallId &&
+                    if (cqe != null && cqe.EventCause == CallQueuedCause.ReplacingLocalCallId &&
                         !String.IsNullOrEmpty(cqe.GlobalCallId.PrimaryGlobalCallId))
                     {
                         cqe.GlobalCallId = new MiTAIGlobalCallId(cqe.GlobalCallId.PrimaryGlobalCallId, string.Empty, string.Empty);
@@ -901,7 +900,7 @@ public partial class ConversationTracker
                     var dde = callEventData.BaseEvent as DeviceDroppedEvent;
                     // This is the same reduction to the primary global call ID, applied to a
                     // device dropped because it was replaced by a new path.
-                    if (dde != null && dde.EventCause == CallControlEventCause.ReplacedByNewPath &&
+                    if (dde != null && dde.EventCause == DeviceDroppedCause.ReplacedByNewPath &&
                         !String.IsNullOrEmpty(dde.GlobalCallId.PrimaryGlobalCallId))
                     {
                         dde.GlobalCallId = new MiTAIGlobalCallId(dde.GlobalCallId.PrimaryGlobalCallId, string.Empty, string.Empty);

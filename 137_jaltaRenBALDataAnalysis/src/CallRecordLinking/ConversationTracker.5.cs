@@ -218,24 +218,24 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         {
             switch (evt.EventType)
             {
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ANSWER:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ORIGINATED:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_CALLLEG_INFO:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_CALL_INFO_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_CALL_PROGRESS_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_DISCONNECT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_INDICATION_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_LAST_PARTY_DISC:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_OFFER_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_ORIGINATED_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_PARTY_CHANGE:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_ADJUNCT_ROUTE:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_TRANSFERRING_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_EST_CONNECTION_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_CONNECTION_CLEARED_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_UI_HELD_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_UI_PARTY_CHANGE_EXT:
-                case Elderix.PlatformGateway.Messaging.EventType.CONV_UI_RETRIEVED_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ANSWER:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ORIGINATED:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_CALLLEG_INFO:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_CALL_INFO_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_CALL_PROGRESS_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_DISCONNECT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_INDICATION_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_LAST_PARTY_DISC:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_OFFER_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_ORIGINATED_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_PARTY_CHANGE:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_ADJUNCT_ROUTE:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_TRANSFERRING_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_EST_CONNECTION_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_CONNECTION_CLEARED_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_UI_HELD_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_UI_PARTY_CHANGE_EXT:
+                case global::Elderix.PlatformGateway.Messaging.EventType.CONV_UI_RETRIEVED_EXT:
                     return true;
             }
             return false;
@@ -381,7 +381,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 // A call-detail call whose last event is a call-leg info event, and which has no
                 // participants, counts as finished once that event is more than 200 ms older than
                 // CurrentTime.
-                if (call.CallParticipants.Count == 0 && call.LastEvent != null && call.LastEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.CONV_CALLLEG_INFO)
+                if (call.CallParticipants.Count == 0 && call.LastEvent != null && call.LastEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.CONV_CALLLEG_INFO)
                 {
                     if (this.CurrentTime.Subtract(call.LastEvent.EventTime) > TimeSpan.FromMilliseconds(200))
                     {
@@ -717,8 +717,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 // For answer and originated events only the abort is logged. The call is still
                 // marked finished and queued below.
-                if (call.LastEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ANSWER ||
-                    call.LastEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ORIGINATED)
+                if (call.LastEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ANSWER ||
+                    call.LastEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.CONV_CCT_ORIGINATED)
                 {
                     if (Logger.ShouldLog(logLevel))
                     {

@@ -23,6 +23,7 @@ using System.Configuration;
 using EventType = Elderix.PlatformGateway.Messaging.EventType;
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {
@@ -773,7 +774,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 Logger.Log(Level.Critical, "Error while populating MiTAI Linker's port ignore list - {0}", exc);
             }
         }
-        private void SetStaleThresholds(GlobalStats.SMSettings setting)
+        private void SetStaleThresholds(Statistics.GlobalStats.SMSettings setting)
         {
             // Each media kind keeps its own stale threshold. Open media takes the fax setting.
             mStaleCallLimitsInSeconds.Voice = setting.VoiceStaleCallFlushingTime;

@@ -41,7 +41,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             //setting device specific values
             switch (startData.ConversationEvent.EventType)
             {
-                case Elderix.PlatformGateway.Messaging.EventType.Queued:
+                case global::Elderix.PlatformGateway.Messaging.EventType.Queued:
                 {
                     // A queued event only records the parties when the device is a queue;
                     // otherwise they stay unset for UpdateDetails to fill.
@@ -55,7 +55,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                     break;
                 }
-                case Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
+                case global::Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
                 {
                     // RawDevice is dereferenced without a null check here, unlike the queued
                     // branch.
@@ -63,7 +63,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     AnsweringParty = startData.RawDevice.ID;
                     // The caller device is optional; without one the originating fields stay
                     // unset.
-                    var originator = startData.ConversationEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.Caller);
+                    var originator = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Caller);
                     if (originator != null)
                     {
                         OriginatingId = originator.PKey;
@@ -100,12 +100,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 switch (confData.ConversationEvent.EventType)
                 {
                     // These event types close the segment without a note.
-                    case Elderix.PlatformGateway.Messaging.EventType.CallFailed:
-                    case Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
-                    case Elderix.PlatformGateway.Messaging.EventType.ForcedAnswer:
-                    case Elderix.PlatformGateway.Messaging.EventType.AccountCodeSuccess:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.CallFailed:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.ForcedAnswer:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.AccountCodeSuccess:
                         break;
-                    case Elderix.PlatformGateway.Messaging.EventType.AgentTerminated:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.AgentTerminated:
                         if ((confData.RawDevice as Queue) != null)
                         {
                             DateTime agentEstablished;
@@ -116,22 +116,47 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 Note = ((int) CallRecordNote.AbandonedCallBeforeAnswered).ToString();
                         }
                         break;
-                    case Elderix.PlatformGateway.Messaging.EventType.Terminated:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.Terminated:
                         Note = ((int)CallRecordNote.CallTerminated).ToString();
                         break;
                 }
             }
         }
 
+        /// <summary>
+        /// True when the event is this segment's own conversation event, or one that maps to the
+        /// same disposition (account codes aside, each of which starts its own segment).
+        /// </summary>
+        public override bool IsDuplicate(CallEventData data)
+        {
+            var conversationEventData = data as ConversationEventData;
+            if (conversationEventData == null)
+            {
+                return false;
+            }
+            if ((EventData as ConversationEventData)?.ConversationEvent.GetHashCode() == conversationEventData.ConversationEvent.GetHashCode())
+            {
+                return true;
+            }
+            var disposition = ConvertEventTypeCauseToDisposition(conversationEventData);
+            return disposition == SegmentDisposition && disposition != Disposition.AccountCode;
+        }
+
+        public override void Link(ConversationDetailSegment segment)
+        {
+            ConvId = segment.ConvId;
+            ConvStartTime = segment.ConvStartTime;
+        }
+
         private Disposition ConvertEventTypeCauseToDisposition(ConversationEventData data)
         {
             switch (data.ConversationEvent.EventType)
             {
-                case Elderix.PlatformGateway.Messaging.EventType.Queued:
+                case global::Elderix.PlatformGateway.Messaging.EventType.Queued:
                     return Disposition.Queued;
-                case Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
+                case global::Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
                     return Disposition.AgentAnswer;
-                case Elderix.PlatformGateway.Messaging.EventType.AccountCodeSuccess:
+                case global::Elderix.PlatformGateway.Messaging.EventType.AccountCodeSuccess:
                     return Disposition.AccountCode;
                 // Any event type other than these three gives Unknown.
                 default:

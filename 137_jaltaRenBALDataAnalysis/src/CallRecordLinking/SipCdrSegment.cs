@@ -158,10 +158,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case Disposition.Conference:
                 case Disposition.CalledPartyAnswer:
                     // in case of an agent decline, the agent device is replaced with a SecondaryDevice of type extn
-                    Elderix.PlatformGateway.Messaging.DeviceId deviceId = startData.ConversationEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Agent);
+                    global::Elderix.PlatformGateway.Messaging.DeviceId deviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent);
                     // A ConvAgent device takes precedence over the Agent device when both are
                     // present.
-                    var agentConvAgentDeviceId = startData.ConversationEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.ConvAgent);
+                    var agentConvAgentDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.ConvAgent);
                     if (agentConvAgentDeviceId != null)
                     {
                         deviceId = agentConvAgentDeviceId;
@@ -178,7 +178,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     // the Agent.Id and Extn.Id are not the same in this case, we need to store the Extn Id and associated Extn Pkey here
                     else if (SegmentDisposition == Disposition.AgentDecline)
                     {
-                        Device extnDevice = startData.ConversationEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.Extn);
+                        Device extnDevice = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Extn);
                         // An AgentDecline segment records the extension, not the agent, so its
                         // answering id and party differ from those on earlier agent segments.
                         AnsweringId = extnDevice != null ? extnDevice.PKey : startData.RawDevice.PKey; // if there's no extn device, use the raw agent device Pkey
@@ -260,11 +260,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     {
                         System.Diagnostics.Trace.WriteLine("why two queued events");
                     }
-                    Device answeringOrCallingDevice = startData.ConversationEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.Agent);
-                    Device origOrCalledDevice = startData.ConversationEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.Extn);
+                    Device answeringOrCallingDevice = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent);
+                    Device origOrCalledDevice = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Extn);
                     // For a platform inbound call the extension is the originator and the agent
                     // the target; otherwise the agent answers and the extension is the caller.
-                    if (startData.ConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.PlatformInboundCall)
+                    if (startData.ConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.PlatformInboundCall)
                     {
                         if (origOrCalledDevice != null)
                         {
@@ -314,7 +314,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     }
                     else
                     {
-                        Elderix.PlatformGateway.Messaging.DeviceId participantDeviceId = startData.ConversationEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Participant);
+                        global::Elderix.PlatformGateway.Messaging.DeviceId participantDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Participant);
                         if (participantDeviceId != null)
                         {
                             AnsweringParty = participantDeviceId.Id;
@@ -325,8 +325,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     ToName = AnsweringParty;
                     break;
                 case Disposition.Ringing:
-                    Elderix.PlatformGateway.Messaging.DeviceId calledDeviceId = startData.ConversationEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Agent);
-                    Elderix.PlatformGateway.Messaging.DeviceId originatingOrCallingDeviceId = startData.ConversationEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Extn);
+                    global::Elderix.PlatformGateway.Messaging.DeviceId calledDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent);
+                    global::Elderix.PlatformGateway.Messaging.DeviceId originatingOrCallingDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Extn);
                     // An existing caller address is kept; the extension id fills it only when
                     // empty.
                     if (string.IsNullOrEmpty(FromAddress) && originatingOrCallingDeviceId != null)
@@ -338,7 +338,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         ConvType = CallType.Outbound;
                         // An outbound call placed through a queue names the queue as target and
                         // the extension as originator.
-                        Elderix.PlatformGateway.Messaging.DeviceId callingDeviceId = startData.ConversationEvent.GetDeviceIdByType(Elderix.PlatformGateway.Messaging.DeviceType.Queue);
+                        global::Elderix.PlatformGateway.Messaging.DeviceId callingDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Queue);
                         if (callingDeviceId != null)
                         {
                             ToId = callingDeviceId.DevicePkey;

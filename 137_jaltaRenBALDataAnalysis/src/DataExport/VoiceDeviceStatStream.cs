@@ -41,6 +41,8 @@ using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.Framework.Common.MessageQueueing;
 
 using CallEventData = jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallEventData;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
+using Trunk = jaltaRen.BAL.DataAnalysis.Devices.Trunk;
 namespace jaltaRen.BAL.DataAnalysis.DataExport
 {
     /// <summary>
@@ -457,7 +459,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
             DateTime nextFlushTime = DateTime.MinValue;
             // Minimum gap between drains, taken from the InlineTraceFilingThrottle setting in
             // seconds. A value of 0 drains on every pass, about once per 100 ms.
-            TimeSpan flushDelta = TimeSpan.FromSeconds(GlobalStats.StatisticGlobal.Settings.InlineTraceFilingThrottle);
+            TimeSpan flushDelta = TimeSpan.FromSeconds(Statistics.GlobalStats.StatisticGlobal.Settings.InlineTraceFilingThrottle);
 
             // These handles come from GetCreateMSMQ, which purges the queue, so starting the
             // worker also clears any messages already in the private queues.
@@ -527,8 +529,8 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                         sleep = 1000 - (int)(DateTime.Now - nextFlushTime).TotalMilliseconds;
                         // Clamped to 100..1000 ms, so the loop never spins and never waits more
                         // than one second.
-                        sleep = Math.Min(sleep, 1000);
-                        sleep = Math.Max(sleep, 100);
+                        sleep = System.Math.Min(sleep, 1000);
+                        sleep = System.Math.Max(sleep, 100);
                         // The next drain is measured from when this drain ended, not from when it
                         // was scheduled, so slow sends push every later drain back.
                         nextFlushTime = DateTime.Now + flushDelta;

@@ -28,6 +28,8 @@ using System.Text.RegularExpressions;
 using CallType = jaltaRen.BAL.DataAnalysis.CallAccounting.CallType;
 using CarrierPlan = jaltaRen.BAL.DataAnalysis.CallAccounting.CarrierPlan;
 using DigitPattern = jaltaRen.BAL.DataAnalysis.CallAccounting.DigitPattern;
+using SubscriberPlan = jaltaRen.BAL.DataAnalysis.CallAccounting.SubscriberPlan;
+using MCCMediaServer = jaltaRen.BAL.DataAnalysis.Statistics.Mcc.MCCMediaServer;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices
 {

@@ -287,7 +287,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                 // setting asks for them. GlobalStats settings must already be available when this
                 // object is built. If they are not, the exception is swallowed and this flag and
                 // the one after it keep their defaults.
-                m_IsLifeCycleReportsOn = config.IsLifeCycleReportsOn || GlobalStats.StatisticGlobal.Settings.ProcessConferenceRecordsInLifeCycle;
+                m_IsLifeCycleReportsOn = config.IsLifeCycleReportsOn || Statistics.GlobalStats.StatisticGlobal.Settings.ProcessConferenceRecordsInLifeCycle;
                 m_IsUseSiteBasedSecurity = config.UseSiteBasedSecurity;
             }
             catch (Exception)

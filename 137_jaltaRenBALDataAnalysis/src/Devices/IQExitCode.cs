@@ -5,9 +5,7 @@ using jaltaRen.Tools;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Engine;
-using Agent = jaltaRen.BAL.DataAnalysis.Statistics.Agents.Agent;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using Common.TimeZones;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port;
 

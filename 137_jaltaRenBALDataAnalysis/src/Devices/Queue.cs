@@ -76,7 +76,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             {
                 if (QueueNow.DevicesAvailable.Count > 0)
                 {
-                    return (int)Math.Round((double)QueueNow.CW / (double)QueueNow.DevicesAvailable.Count);
+                    return (int)System.Math.Round((double)QueueNow.CW / (double)QueueNow.DevicesAvailable.Count);
                 }
                 else
                 {

@@ -8,6 +8,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Event;
+using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;

@@ -204,7 +204,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
             // With this setting on, junk email answered without reply is left out of completed
             // counts.
-            bool subtractJunkEmail = GlobalStats.StatisticGlobal.Settings.SubtractJunkEmailStatsFromCompletedStats;
+            bool subtractJunkEmail = Statistics.GlobalStats.StatisticGlobal.Settings.SubtractJunkEmailStatsFromCompletedStats;
 
             // Abandoned, system transfers and routing failures never count as completed. On chat
             // nodes, spam and non-ACD deliveries are never completed either, whatever the setting.
@@ -695,7 +695,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     dtAnse = dt_End;
                 }
 
-                return Math.Max(0, Convert.ToInt32((dtAnse - dtQueued).TotalSeconds));
+                return System.Math.Max(0, Convert.ToInt32((dtAnse - dtQueued).TotalSeconds));
             }
 
             /*******
@@ -743,7 +743,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 duration += businessDayDuration;
             }
 
-            return Math.Max(0, Convert.ToInt32(duration.TotalSeconds));
+            return System.Math.Max(0, Convert.ToInt32(duration.TotalSeconds));
         }
         #endregion
     }

@@ -1322,9 +1322,9 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
 				// A zero threshold turns this check off. A longer call is flagged as BadDataField
 				// but is still parsed fully, so its fields stay usable while Parse returns false.
-				if(GlobalStats.StatisticGlobal.Settings.SMDRDurationThreshold != TimeSpan.Zero)
+				if(Statistics.GlobalStats.StatisticGlobal.Settings.SMDRDurationThreshold != TimeSpan.Zero)
 				{
-					if(m_durationTotalSecs > GlobalStats.StatisticGlobal.Settings.SMDRDurationThreshold.TotalSeconds)
+					if(m_durationTotalSecs > Statistics.GlobalStats.StatisticGlobal.Settings.SMDRDurationThreshold.TotalSeconds)
 					{
 						m_LastError = SMDRParserErrors.BadDataField;
 					}

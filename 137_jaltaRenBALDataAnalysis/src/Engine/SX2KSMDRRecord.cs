@@ -13,6 +13,8 @@ using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
+using Trunk = jaltaRen.BAL.DataAnalysis.Devices.Trunk;
 
 #endregion
 
@@ -241,7 +243,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
 
 #region Dorretor Special Case
-            if (GlobalStats.StatisticGlobal.Settings.EnableSepcialIPTrunkHandlingForTransferedCalls &&
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.EnableSepcialIPTrunkHandlingForTransferedCalls &&
               IsOutboundCall && Parser.IsCalledPartyIPTrunk && CallSequencer != null)
             {
                 // This looks up the previous record on the called IP trunk. The cast throws if the
@@ -268,7 +270,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             // not change device statistics.
             if (IsInformationalRecord) return false;
 
-            if (GlobalStats.StatisticGlobal.Settings.IsTransConfExtendedCalculations)
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.IsTransConfExtendedCalculations)
             {
                 if (IsInternalCall && IsTransferedConferencedCall && Parser.IsThirdPartyTrunk)
                 {
@@ -300,7 +302,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                                 }
                             }
                         }
-                        else if (GlobalStats.StatisticGlobal.Settings.IgnoreSMDRInfoRecordsForInternalInboundTransferToTrunk)
+                        else if (Statistics.GlobalStats.StatisticGlobal.Settings.IgnoreSMDRInfoRecordsForInternalInboundTransferToTrunk)
                         {
                             // With the setting on, an inbound non-ACD transfer to a trunk is
                             // ignored.
@@ -425,7 +427,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     // conferenced out to a trunk.
                     if (agent != null) agent.UpdateDurationFromACDRTCallComplete(this);
                 }
-                else if (GlobalStats.StatisticGlobal.Settings.ModifyTransferDurationsWithACD)
+                else if (Statistics.GlobalStats.StatisticGlobal.Settings.ModifyTransferDurationsWithACD)
                 {
                     if (VoiceMediaServer.AgentTransfersCallToTrunk(this))
                     {
@@ -435,7 +437,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 }
             }
 
-            if (GlobalStats.StatisticGlobal.Settings.IgnoreShortInternalAbandoned &&
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.IgnoreShortInternalAbandoned &&
                 IsAbandonedCall &&
                 IsInternalCall)
             {
@@ -461,7 +463,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 PreviousRecord != null && PreviousRecord.IsSpeedCall && PreviousRecord.IsTransferedCall && PreviousRecord.CallingParty != CallingParty)
                 return false;
 
-            if (GlobalStats.StatisticGlobal.Settings.HandleInternalAbandonAcdWithFullDigitsDialedAsAnswered)
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.HandleInternalAbandonAcdWithFullDigitsDialedAsAnswered)
             {
                 string ansAgtGrp = Parser.AnsweringAgentGrp;
                 if (IsInternalCallToTheQueueFromValidParty(ansAgtGrp))
@@ -1106,7 +1108,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                             Queue tempQueue = null;
                             // With SysID lookup, only the first dialed part is tried on the call's
                             // system, whatever part the loop is on.
-                            if (GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices &&
+                            if (Statistics.GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices &&
                                 Parser.CallIDNode != null &&
                                 Parser.DigitsDialedParsed.Length > 0)
                             {
@@ -1189,7 +1191,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 DigitsDialedQueue = GetQueue(lookInAllMediaServers, Media.ID, Parser.DigitsDialedParsed[0]);
             }
-            else if (GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices && Parser.CallIDNode != null)
+            else if (Statistics.GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices && Parser.CallIDNode != null)
             {
                 foreach (string part in Parser.DigitsDialedParsed)
                 {
@@ -1214,7 +1216,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
         private void LookForQueueWithPDialableFormat(bool lookInAllMediaServers)
         {
-            if (GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices && Parser.CallIDNode != null)
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices && Parser.CallIDNode != null)
             {
                 // This assumes the first dialed part carries a one-character leading prefix, and
                 // drops it before lookup (for example "P123" is looked up as "123"). An empty
@@ -1349,7 +1351,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             if (!IsRequeuedNetACDCall && !IsPotentialAnswerNetACDCall && !IsPotentialAbandonedNetACDCall)
                 return;
 
-            if (GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices)
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices)
             {
                 GetNetACDDigitDialedDevicesSysIdOn();
             }
@@ -1407,7 +1409,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 // For virtual job calls with no queue, the queue is taken from earlier records, or
                 // the lookup stops when there are none.
-                if (GlobalStats.StatisticGlobal.Settings.CreditCallDurationForConfernceCallsOnVirtualQueues &&
+                if (Statistics.GlobalStats.StatisticGlobal.Settings.CreditCallDurationForConfernceCallsOnVirtualQueues &&
                     CalledParty.Type == DeviceTypes.VirtualJob &&
                     DigitsDialedQueue == null)
                 {
@@ -1954,7 +1956,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         ///</summary>
         private void CorrectInternalTranferToQueueSMDRbug() 
         {
-            if (GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments) 
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments) 
             {
                 // A transfer record with no digits inherits the previous record's queue and group.
                 if (!Parser.IsDigitsDialedValid && IsInternalCall && Parser.IsCallingPartyValid && CalledAgent != null && DigitsDialedQueue == null) {
@@ -1994,7 +1996,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// </summary>
         private void HandleSpecialCaseDorretorQueueAndTrunkOnIVRports()
         {
-            if (GlobalStats.StatisticGlobal.Settings.HandleIVRCallBackAsIncomingACD)
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.HandleIVRCallBackAsIncomingACD)
             {
                 if (! Parser.IsInboundCall)
                 {
@@ -2059,7 +2061,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// </returns>
         private bool ExistsSpecialCaseFenvenorUnsupervisedTransfersByIVR()
         {
-            if (GlobalStats.StatisticGlobal.Settings.HandleIVRCallBackAsIncomingACD)
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.HandleIVRCallBackAsIncomingACD)
             {
                 if (! Parser.IsInboundCall)
                 {
@@ -2534,7 +2536,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
         private void SetQueuePegCountBasedOnOriginalMedia()
         {
-            if (GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices &&
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.UseSysIdToLookupDevices &&
               !Parser.DoesDigitsDialedStartWithQueue &&
               Parser.SysID != Parser.CallIDNode)
             {
@@ -2548,7 +2550,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         {
             // An agent record answering a queue on another media server counts the queue only when
             // the setting allows it.
-            if (GlobalStats.StatisticGlobal.Settings.PegQueueAnsweredFromAgentSMDR == false &&
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.PegQueueAnsweredFromAgentSMDR == false &&
               !Parser.DoesDigitsDialedStartWithQueue &&
               DigitsDialedQueue != null &&
               DigitsDialedQueue.MediaServer != Media)
@@ -2668,7 +2670,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         {
             // An agent leg of a queue that abandoned on another media server is not counted when
             // it is shorter than the minimum talk time.
-            if (Parser.CallDurationTotalSecs < GlobalStats.StatisticGlobal.Settings.MinimumAgentTalkTimeToCredit &&
+            if (Parser.CallDurationTotalSecs < Statistics.GlobalStats.StatisticGlobal.Settings.MinimumAgentTalkTimeToCredit &&
                 IsRecordAbandonedAtQueueButNotAtAgent()
                 )
             {
@@ -2766,7 +2768,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
         private void HandleTransferredACDCalls()
         {
-            if (GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments &&
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments &&
                 !IsACDCall)
             {
                 if (PreviousRecord != null &&
@@ -2794,7 +2796,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 }
             }
 
-            if (GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments &&
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments &&
                      !IsACDCall &&
                      Parser.IsAnsweredCall)
                 {
@@ -2832,7 +2834,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         }
                     }
                 }
-                else if (GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments &&
+                else if (Statistics.GlobalStats.StatisticGlobal.Settings.CreditTransferredACDCallsAsACDForAllTransferredSegments &&
                         PreviousRecord != null &&
                     IsInternalCall && PreviousRecord.ThirdParty == CallingParty &&
                     PreviousRecord.DigitsDialedQueue == DigitsDialedQueue && PreviousRecord.CalledParty == CalledParty)
@@ -2914,7 +2916,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 DNISSuppressNonACDCount = true;
             }
-            if (GlobalStats.StatisticGlobal.Settings.UseDnisFixForPreMCD6 && (DNISDigits != null) && (Parser.DNISDigits != DNISDigits.ID))
+            if (Statistics.GlobalStats.StatisticGlobal.Settings.UseDnisFixForPreMCD6 && (DNISDigits != null) && (Parser.DNISDigits != DNISDigits.ID))
             {
                 DNISSuppressDuration = true;
             }
@@ -3070,7 +3072,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         // virtual queues.
                         Queue queue = GetPreviousRecordQueue(this, part);
                         if (queue == null &&
-                            GlobalStats.StatisticGlobal.Settings.CreditCallDurationForConfernceCallsOnVirtualQueues &&
+                            Statistics.GlobalStats.StatisticGlobal.Settings.CreditCallDurationForConfernceCallsOnVirtualQueues &&
                             IsAnsweredACDCall &&
                             Parser.DoesDigitsDialedContainQueueReporting)
                         {
@@ -3116,7 +3118,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 || !Parser.IsAccCodeValid
                 )
             {
-                if (GlobalStats.StatisticGlobal.Settings.LinkRecordsWithCallSequencer)
+                if (Statistics.GlobalStats.StatisticGlobal.Settings.LinkRecordsWithCallSequencer)
                 {
                     if (CallingParty is Trunk)
                     {
@@ -3220,7 +3222,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 // when the earlier answered inbound continuing record was generated. For example,
                 // a gap of 45 s suppresses the credit, while a gap of 120 s credits it. Math.Abs
                 // makes the check work in either time order.
-                if (Math.Abs((Parser.RecordStarted - lastRecord.Parser.RecordGenerated).TotalSeconds)<90)
+                if (System.Math.Abs((Parser.RecordStarted - lastRecord.Parser.RecordGenerated).TotalSeconds)<90)
                 return false;
             }
             return true;

@@ -51,8 +51,8 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 			{
 				// QueueDetails and ResourceOverflow events are never deduplicated and never enter
 				// the history, so identical copies of them always pass.
-				if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.QueueDetails ||
-					cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.ResourceOverflow)
+				if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.QueueDetails ||
+					cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ResourceOverflow)
 				{
 					return false;
 				}

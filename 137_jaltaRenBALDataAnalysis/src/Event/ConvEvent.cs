@@ -52,7 +52,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 				// non-media-server device; otherwise setting the metadata leaves its domain
 				// untouched.
 				if (mConversationMetadata != null &&
-					this.EventType == Elderix.PlatformGateway.Messaging.EventType.ConnectionCleared &&
+					this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConnectionCleared &&
 					this.HasAtleastOneDevice)
 				{
 					mConversationMetadata.SetDomain(IsExternal ? DeviceDomain.EXTERNAL : DeviceDomain.INTERNAL);
@@ -166,16 +166,16 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		{
 			get
 			{
-				if ((this.EventType == Elderix.PlatformGateway.Messaging.EventType.RouteEnd
-					&& this.DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.SelectiveListening) // Native Park Event
-					|| (this.EventType == Elderix.PlatformGateway.Messaging.EventType.RouteEnd
-					&& DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.OverheardOffered) // Native Park Call Intrude
-					|| (this.EventType == Elderix.PlatformGateway.Messaging.EventType.Diverting
-					&& this.DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.SelectiveListening) // Native Park Call Timeout
-					|| (this.EventType == Elderix.PlatformGateway.Messaging.EventType.Diverting
-					&& this.EventCause == Elderix.PlatformGateway.Messaging.EventCause.CallParked) // Native Call Park
-					|| (this.EventType == Elderix.PlatformGateway.Messaging.EventType.LoopBack
-					&& this.EventCause == Elderix.PlatformGateway.Messaging.EventCause.CallParked) // Native Unsupervised Transfer (IVR)
+				if ((this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.RouteEnd
+					&& this.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.SelectiveListening) // Native Park Event
+					|| (this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.RouteEnd
+					&& DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.OverheardOffered) // Native Park Call Intrude
+					|| (this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Diverting
+					&& this.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.SelectiveListening) // Native Park Call Timeout
+					|| (this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Diverting
+					&& this.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.CallParked) // Native Call Park
+					|| (this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.LoopBack
+					&& this.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.CallParked) // Native Unsupervised Transfer (IVR)
 					|| (EventType == EventType.Delivered && EventCause == EventCause.NewSettings))
 				{
 					return true;
@@ -188,11 +188,11 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		{
 		    get 
 		    { 
-				return  this.EventType == Elderix.PlatformGateway.Messaging.EventType.RouteRequest 
-					|| this.EventType == Elderix.PlatformGateway.Messaging.EventType.Active
-					|| this.DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.OverheardDisconnected
-					|| this.DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.Bridged
-					|| this.EventType == Elderix.PlatformGateway.Messaging.EventType.Transferred;
+				return  this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.RouteRequest 
+					|| this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Active
+					|| this.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.OverheardDisconnected
+					|| this.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Bridged
+					|| this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Transferred;
 		    }
 		}
 
@@ -205,7 +205,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		/// </summary>
 		public bool IsPendingRinging
 		{
-			get { return (EventType == Elderix.PlatformGateway.Messaging.EventType.Delivered && EventCause == Elderix.PlatformGateway.Messaging.EventCause.PendingRinging); }
+			get { return (EventType == global::Elderix.PlatformGateway.Messaging.EventType.Delivered && EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.PendingRinging); }
 		}
 		/// <summary>
 		/// Gets the event type.
@@ -434,7 +434,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 			// An event counts as native when its originating call id is an integer or it is a
 			// NativeServerEmulated event.
 			misNative = (MyConversationEvent != null && (Int32.TryParse(MyConversationEvent.FreeSwitchOriginatingCallid, out freeSwitchId) ||
-																			MyConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.NativeServerEmulated));
+																			MyConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.NativeServerEmulated));
 			if (Media != null && DeviceMgr != null)
 			{
 				ConnectionId primaryDeviceID;
@@ -454,8 +454,8 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 					// Now, since we have the value of both connected and releasing parties, we use this information to complete the processing of CallCleared event.
 					if (misNative &&
 						MyConversationEvent != null &&
-						MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice &&
-						MyConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.CallCleared)
+						MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice &&
+						MyConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.CallCleared)
 					{
 						// Looks for a releasing party marked NotReady with no CLID and an empty
 						// id, which is the case this block fills in.
@@ -526,7 +526,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 				{
 					// For AccountId events the secondary id is an account code, resolved per site
 					// and added to the affected set; other secondaries are not added here.
-					if (message.EventType == Elderix.PlatformGateway.Messaging.EventType.AccountId)
+					if (message.EventType == global::Elderix.PlatformGateway.Messaging.EventType.AccountId)
 					{
 						SecondaryDevice = DeviceMgr.GetAccCode(secondaryDevice, Media.FKSite);
 						if (SecondaryDevice != null)
@@ -583,7 +583,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 							Logger.Log(this, Level.DEV1, "Stripping [{0}] from [{1}] because its the outbound dialing digits StripLeadingDigit is [{2}]",
 								vmd.PhoneRegionalSettings.OutboundDialingPrefix,
 								deviceId.Id,
-								Settings.Default.StripsLeadingDigitsExternalCalls);
+								Properties.Settings.Default.StripsLeadingDigitsExternalCalls);
 							deviceId.Id = deviceId.Id.Substring(vmd.PhoneRegionalSettings.OutboundDialingPrefix.Length);
 							this.IsExternal = true;
 
@@ -592,12 +592,12 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 							// However, leveraging the application configuration for this is not the best.
 							// I don't know whose area code this will impact.
 							//
-							if (!string.IsNullOrEmpty(Settings.Default.StripsLeadingDigitsExternalCalls))
+							if (!string.IsNullOrEmpty(Properties.Settings.Default.StripsLeadingDigitsExternalCalls))
 							{
 								// Given Outbound digits = '9' and LocalNumberMaxLength = 7:
 								// 9905551212 => 95551212 => 5551212
 								// 95551212 => 5551212
-								while (deviceId.Id.StartsWith(Settings.Default.StripsLeadingDigitsExternalCalls))
+								while (deviceId.Id.StartsWith(Properties.Settings.Default.StripsLeadingDigitsExternalCalls))
 								{
 									deviceId.Id = deviceId.Id.Substring(vmd.PhoneRegionalSettings.OutboundDialingPrefix.Length);
 									Logger.Log(this, Level.DEV1,
@@ -716,7 +716,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 			{
 				Device d = null;
 
-				if (EventType == Elderix.PlatformGateway.Messaging.EventType.AccountId && deviceId.DeviceType == DeviceType.Normal)
+				if (EventType == global::Elderix.PlatformGateway.Messaging.EventType.AccountId && deviceId.DeviceType == DeviceType.Normal)
 				{
 					d = DeviceMgr.GetAccCode(deviceId.Id, Media.FKSite);
 				}
@@ -732,7 +732,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 
 				if (d == null)
 				{
-					if (EventType == Elderix.PlatformGateway.Messaging.EventType.Delivered && deviceId.DeviceType == DeviceType.UserGroup)
+					if (EventType == global::Elderix.PlatformGateway.Messaging.EventType.Delivered && deviceId.DeviceType == DeviceType.UserGroup)
 						//This is a service and it has a 0 SIP endpoint
 					{
 						// Services have SIP endpoint "0", so a Delivered user-group id is looked
@@ -886,8 +886,8 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 					this.MyConversationEvent.IsNative &&
 					this.MyConversationEvent.ConnectionID != null &&
 					Int32.TryParse(this.MyConversationEvent.ConnectionID.CallId, out Int32 callId) &&
-					this.MyConversationEvent.MediaType == Elderix.PlatformGateway.Messaging.MediaType.Voice &&
-					this.MyConversationEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.Transferred
+					this.MyConversationEvent.MediaType == global::Elderix.PlatformGateway.Messaging.MediaType.Voice &&
+					this.MyConversationEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Transferred
 					)
 				{
 					var deviceTransferredTo = this.MyConversationEvent.DeviceIds.Find(c => c.DeviceType == DeviceType.TransferedTo);

@@ -14,10 +14,10 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             // Filter out any system events and ACMReports
             // Although some of these could be useful filtering them out
             // makes life easier when analyzing anonymous calls.
-            if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.SystemFailure || cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.SystemRunning)
+            if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.SystemFailure || cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.SystemRunning)
                 return false;
 
-            if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.AcmReport)
+            if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.AcmReport)
                 return false;
 
             if (cEvent.PrimaryDevice == null)
@@ -25,7 +25,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 
             // A queued event on a device other than a queue is treated like a missing primary
             // device.
-            if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.Queued && !(cEvent.PrimaryDevice is Queue))
+            if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Queued && !(cEvent.PrimaryDevice is Queue))
                 return true;
 
             return false;

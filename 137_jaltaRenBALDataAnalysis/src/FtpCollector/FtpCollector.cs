@@ -178,7 +178,7 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector
             //So lets assume we are at (b), then we can get the YYYYMMDD sub-string
             //If we were at (a), then we would capture the first 14 digits of the string
             //              YYYYMMDDHHMM, and drop the seconds, which is no good.
-            string part = filename.Substring(index, Math.Min(14, (numberOfDigits)));
+            string part = filename.Substring(index, System.Math.Min(14, (numberOfDigits)));
             int year = 0;
             int month = 0;
             int day = 0;

@@ -11,7 +11,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 	/// <summary>
 	/// Various IRecord helper functions
 	/// </summary>
-	public class RecordHelper
+	public static class RecordHelper
 	{
 		#region Constants, Enums, Class variables
 
@@ -58,7 +58,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		/// </summary>
 		/// <param name="record">Record in question</param>
 		/// <returns>True if record is ACD record</returns>
-		public static bool IsACD(IRecord record)
+		public static bool IsACD(this IRecord record)
 		{
 			return (record as IACDRecord) != null;
 		}		
@@ -68,7 +68,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		/// </summary>
 		/// <param name="record">Record in question</param>
 		/// <returns>True if record is MCC record</returns>
-		public static bool IsMCC(IRecord record)
+		public static bool IsMCC(this IRecord record)
 		{
             return (record as ALVOTORecord) != null;
 		}
@@ -78,7 +78,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		/// </summary>
 		/// <param name="record">Record in question</param>
 		/// <returns>True if record is SMDR record</returns>
-		public static bool IsSMDR(IRecord record)
+		public static bool IsSMDR(this IRecord record)
 		{
             // A CostedRecord counts as SMDR because it wraps an ISMDRRecord, which SMDRCast
             // unwraps.
@@ -94,7 +94,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         /// </summary>
         /// <param name="record">Source IRecord</param>
         /// <returns>A casted SMDR record</returns>
-        public static ISMDRRecord SMDRCast(IRecord record)
+        public static ISMDRRecord SMDRCast(this IRecord record)
         {
             // A direct ISMDRRecord is returned as it is; only a CostedRecord is unwrapped to its
             // inner Record.

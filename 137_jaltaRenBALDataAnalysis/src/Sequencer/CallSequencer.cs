@@ -384,14 +384,14 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
         /// </summary>
         internal static double MinuteTimeDiff(DateTime start1, DateTime end1, DateTime start2, DateTime end2)
         {
-            var start1_start2 = Math.Abs((start1 - start2).TotalMinutes);
-            var start1_end2 = Math.Abs((start1 - end2).TotalMinutes);
-            var end1_start2 = Math.Abs((end1 - start2).TotalMinutes);
-            var end1_end2 = Math.Abs((end1 - end2).TotalMinutes);
+            var start1_start2 = System.Math.Abs((start1 - start2).TotalMinutes);
+            var start1_end2 = System.Math.Abs((start1 - end2).TotalMinutes);
+            var end1_start2 = System.Math.Abs((end1 - start2).TotalMinutes);
+            var end1_end2 = System.Math.Abs((end1 - end2).TotalMinutes);
 
-            var minDiff = Math.Min(start1_start2, start1_end2);
-            minDiff = Math.Min(minDiff, end1_start2);
-            minDiff = Math.Min(minDiff, end1_end2);
+            var minDiff = System.Math.Min(start1_start2, start1_end2);
+            minDiff = System.Math.Min(minDiff, end1_start2);
+            minDiff = System.Math.Min(minDiff, end1_end2);
 
             return minDiff;
         }

@@ -593,11 +593,11 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
         /// </summary>
         private static double Distance(DateTime start1, DateTime end1, DateTime start2, DateTime end2)
         {
-            double dtStart = Math.Abs((start1 - start2).TotalMinutes);
-            double dtfs = Math.Abs((start1 - end2).TotalMinutes);
-            double dtsf = Math.Abs((end1 - start2).TotalMinutes);
-            double dtfinish = Math.Abs((end1 - end2).TotalMinutes);
-            return Math.Min(Math.Min(Math.Min(dtStart, dtfs), dtsf), dtfinish);
+            double dtStart = System.Math.Abs((start1 - start2).TotalMinutes);
+            double dtfs = System.Math.Abs((start1 - end2).TotalMinutes);
+            double dtsf = System.Math.Abs((end1 - start2).TotalMinutes);
+            double dtfinish = System.Math.Abs((end1 - end2).TotalMinutes);
+            return System.Math.Min(System.Math.Min(System.Math.Min(dtStart, dtfs), dtsf), dtfinish);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
     using System.Linq;
     using System.Threading;
     using System.Timers;
+    using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
     #endregion
 

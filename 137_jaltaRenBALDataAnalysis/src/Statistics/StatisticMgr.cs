@@ -33,6 +33,7 @@ using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client;
 using ConfigurationProxy = jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics
 {
@@ -401,7 +402,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 return m.ACDTime;
             }
 
-            Logger.Log(Level.Diag, "MediaServer: " + media + " not found");
+            Logger.Log(Level.Verbose, "MediaServer: " + media + " not found");
             // An unknown media falls back to the local clock rather than failing.
             return DateTime.Now;
         }
@@ -417,7 +418,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             else
             {
-                Logger.Log(Level.Diag, "MediaServer: " + media + " not found");
+                Logger.Log(Level.Verbose, "MediaServer: " + media + " not found");
             }
 
             return record;
@@ -453,7 +454,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 return m.SMDRTime;
             }
 
-            Logger.Log(Level.Diag, "MediaServer: " + media + " not found");
+            Logger.Log(Level.Verbose, "MediaServer: " + media + " not found");
             return DateTime.Now;
         }
 
@@ -469,7 +470,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 return GetSMDRTimeByMedia(record.Media.ID);
             }
 
-            Logger.Log(Level.Diag, "Unknown Record Type: " + record.RecordType.ToString());
+            Logger.Log(Level.Verbose, "Unknown Record Type: " + record.RecordType.ToString());
             return DateTime.Now;
         }
 
@@ -985,7 +986,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 case DeviceTypes.ContactCenter:
                     break;
                 default:
-                    Logger.Log(Level.Diag, "Unknown DeviceType: " + type.ToString());
+                    Logger.Log(Level.Verbose, "Unknown DeviceType: " + type.ToString());
                     break;
             }
 
@@ -1028,7 +1029,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 // Collections taking over a second to flush are logged for diagnosis.
                 if (sw.ElapsedMilliseconds > 1000)
                 {
-                    Logger.Log(Level.Diag, "StatisticsMgr::Flush() for {0} took {1}", devices.GetType(), sw.Elapsed);
+                    Logger.Log(Level.Verbose, "StatisticsMgr::Flush() for {0} took {1}", devices.GetType(), sw.Elapsed);
                 }
             }
         }
@@ -1164,7 +1165,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Diag, "{0} {1}", ex.Message, ex.StackTrace);
+                Logger.Log(Level.Verbose, "{0} {1}", ex.Message, ex.StackTrace);
             }
         }
 

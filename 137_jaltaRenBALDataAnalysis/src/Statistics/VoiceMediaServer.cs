@@ -34,6 +34,7 @@ using EventType = jaltaRen.CallControl.Events.EventType;
 using GatewayEventType = Elderix.PlatformGateway.Messaging.EventType;
 using jaltaRen.BAL.DataAnalysis.Properties;
 using Trunk = jaltaRen.BAL.DataAnalysis.Devices.Trunk;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
 
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics

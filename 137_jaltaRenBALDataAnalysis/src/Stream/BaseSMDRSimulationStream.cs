@@ -236,7 +236,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         /// </summary>
         protected void ValidateNonNegativeIntegerByLength(ref int iValue, int iLength)
         {
-            int upperBound = (int)Math.Pow(10d, iLength) - 1;
+            int upperBound = (int)System.Math.Pow(10d, iLength) - 1;
             ValidateNonNegativeInteger(ref iValue, upperBound);
         }
 

@@ -201,7 +201,9 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		CallQueued = 164,
 		CallIsWaiting = 169,
-		TransferToBusy = 173
+		TransferToBusy = 173,
+		// The call's local ID is being replaced (the linker keeps only its primary global ID).
+		ReplacingLocalCallId = 174
 	}
 
 	public enum CallReceivedCause
@@ -316,7 +318,9 @@ namespace jaltaRen.CallControl.Events
 	    /// tell them apart.
 	    /// </summary>
 	    ACDSilentMonitorDropped = 445,
-	    ACDSilentMonitorMemberDropped = 445
+	    ACDSilentMonitorMemberDropped = 445,
+	    // The device left because a new path replaced it (the linker keeps only the primary global ID).
+	    ReplacedByNewPath = 446
 	}
 
 	public enum DeviceType

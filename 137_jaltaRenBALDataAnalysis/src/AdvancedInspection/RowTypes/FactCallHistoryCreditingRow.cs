@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 
 namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection.RowTypes
 {

@@ -63,7 +63,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                     if (Properties.Settings.Default.LogCallInfoMgrRecordProcessingVerbosely)
                     {
                         // guarding against int32 cast overflow
-                        if (Math.Abs((eventGeneratedAbsoluteTime - yEventGeneratedAbsoluteTime).TotalSeconds) > Int32.MaxValue)
+                        if (System.Math.Abs((eventGeneratedAbsoluteTime - yEventGeneratedAbsoluteTime).TotalSeconds) > Int32.MaxValue)
                         {
                             if (Logger.ShouldLog(Level.Debug))
                             {
@@ -95,7 +95,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                     if (Properties.Settings.Default.LogCallInfoMgrRecordProcessingVerbosely)
                     {
                         // guarding against int32 cast overflow
-                        if (Math.Abs((eventGeneratedTime - yEventGeneratedTime).TotalSeconds) > Int32.MaxValue)
+                        if (System.Math.Abs((eventGeneratedTime - yEventGeneratedTime).TotalSeconds) > Int32.MaxValue)
                         {
                             if (Logger.ShouldLog(Level.Debug))
                             {

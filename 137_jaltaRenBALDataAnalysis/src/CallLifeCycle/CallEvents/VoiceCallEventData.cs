@@ -413,7 +413,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                 }
 
                 // prevents junk data (invalid dates) from being created in the underlying tables
-                if (m_CallNoteEnteredTime < StartTime || Math.Abs(m_CallNoteEnteredTime.Subtract(StartTime).TotalHours) >= 1)
+                if (m_CallNoteEnteredTime < StartTime || System.Math.Abs(m_CallNoteEnteredTime.Subtract(StartTime).TotalHours) >= 1)
                 {
                     m_CallNoteEnteredTime = StartTime;
                 }

@@ -207,8 +207,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                         // T+300 ms, the sleep is 1000-300 = 700 ms. The next two lines clamp the
                         // result to 100..1000 ms.
                         sleepTime = 1000 - (int)(DateTime.Now - flushMsmqTime).TotalMilliseconds;// we want to write every second
-                        sleepTime = Math.Min(sleepTime, 1000);// At most - write every second
-                        sleepTime = Math.Max(sleepTime, 100);// Avoid spinning out
+                        sleepTime = System.Math.Min(sleepTime, 1000);// At most - write every second
+                        sleepTime = System.Math.Max(sleepTime, 100);// Avoid spinning out
                         // Set after sending, so time spent sending does not count toward the
                         // throttle.
                         flushMsmqTime = DateTime.Now + flushMsmqThrottle;

@@ -47,7 +47,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.AccountCode
                 return null;
 
             // utilizing the binning routine we attempt to get the interval relevant for this time        
-            if (Settings.Default.AccountCodeGroupedByActivityPeriod)
+            if (Properties.Settings.Default.AccountCodeGroupedByActivityPeriod)
             {
                 // When grouping by activity period, the bin is the time of the linked call's first
                 // record, so all segments land in that call's interval.

@@ -127,17 +127,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         public List<IAgentInboxItem> Delta => m_delta;
 
-        public IAgentInboxItem FirstItemBeingHandled => Items.FirstOrDefault((IAgentInboxItem item) => item.State == InboxItemState.Connected || item.State == InboxItemState.InHold);
+        public IAgentInboxItem FirstItemBeingHandled => Items.FirstOrDefault((IAgentInboxItem item) => item.State == InboxItemState.HandlingACD || item.State == InboxItemState.HandlingNonACD || item.State == InboxItemState.OnHold);
 
         /// <summary>
         /// Unlike FirstItemBeingHandled, this ignores held items and picks the connected item
         /// established earliest, not the first in list order.
         /// </summary>
-        public IAgentInboxItem FirstAcdItem => Items.Where((IAgentInboxItem item) => item.State == InboxItemState.Connected).OrderBy((IAgentInboxItem item) => item.TimeEstablishedByAgent).FirstOrDefault();
+        public IAgentInboxItem FirstAcdItem => Items.Where((IAgentInboxItem item) => item.State == InboxItemState.HandlingACD).OrderBy((IAgentInboxItem item) => item.TimeEstablishedByAgent).FirstOrDefault();
 
         public IAgentInboxItem FirstItemOnHold => Items.FirstOrDefault((IAgentInboxItem item) => EnumHelper.IsOnHold(item.State));
 
-        public IAgentInboxItem FirstItemRinging => Items.FirstOrDefault((IAgentInboxItem item) => item.State == InboxItemState.Ringing || item.State == InboxItemState.Offering);
+        public IAgentInboxItem FirstItemRinging => Items.FirstOrDefault((IAgentInboxItem item) => item.State == InboxItemState.RingingACD || item.State == InboxItemState.RingingNonACD);
 
         public IAgentInboxItem this[string messageID]
         {
@@ -185,11 +185,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         public virtual InboxItemState GetAgentInboxItemState(CallEvent evt)
         {
-            return InboxItemState.None;
+            return InboxItemState.Unknown;
         }
 
         /// <summary>
-        /// Audit removal goes through the forced path, which emits a NotConnected delta but does
+        /// Audit removal goes through the forced path, which emits a Removed delta but does
         /// not detach the item from the call record.
         /// </summary>
         public virtual void ForceRemoveInboxItemDueToAudit(string origGlobalID)
@@ -209,7 +209,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             callEvent.GlobalCallId.GlobalCallId = callId;
             // removeRealItem false means the call record is left alone and a plain AgentInboxItem
             // is sent as the remove delta.
-            RemoveInboxItem(callEvent, addDelta: true, removeRealItem: false, InboxItemState.NotConnected);
+            RemoveInboxItem(callEvent, addDelta: true, removeRealItem: false, InboxItemState.Removed);
         }
 
         public virtual void ForceRemovalOfInboxItems(ConvMetadata call)
@@ -416,7 +416,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 // During wrap-up on a call from another queue, the item is credited to the agent's
                 // associated queue.
-                if (!m_agent.AssocQueue.PKey.Equals(queuePkey) && item.State == InboxItemState.AfterCallWork)
+                if (!m_agent.AssocQueue.PKey.Equals(queuePkey) && item.State == InboxItemState.Worktimer)
                 {
                     item.QueueID = m_agent.AssocQueue.PKey;
                 }
@@ -575,7 +575,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 var mCCAgent = m_agent as MCCAgent;
                 // Exchange-media agents get their wrap-up timers rebuilt from recovered
                 // after-call-work items, starting at each item's last transition.
-                if (item.State == InboxItemState.AfterCallWork && !mCCAgent.WorkTimerInstances.ContainsKey(item.MessageID))
+                if (item.State == InboxItemState.Worktimer && !mCCAgent.WorkTimerInstances.ContainsKey(item.MessageID))
                 {
                     mCCAgent.WorkTimerInstances.Add(item.MessageID, item.TimeOfLastTransition);
                 }
@@ -618,7 +618,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             return m_agent.StatisticManager.CallTracking.GetKnownGlobalIDFromCollection(globalID, new HashSet<string>(array));
         }
 
-        protected void RemoveInboxItem(CallEvent evt, bool addDelta, bool removeRealItem = true, InboxItemState state = InboxItemState.NotConnected)
+        protected void RemoveInboxItem(CallEvent evt, bool addDelta, bool removeRealItem = true, InboxItemState state = InboxItemState.Removed)
         {
             if (evt.GlobalCallId != null)
             {

@@ -475,7 +475,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				interval.Shift += offset;
 				// An interval's Shift time never exceeds its 900 seconds, even after repeated
 				// credits.
-				interval.Shift = Math.Min(intervalDuration, interval.Shift);
+				interval.Shift = System.Math.Min(intervalDuration, interval.Shift);
 				FireAgentShiftIntervalChanged(interval, overrideState, false, offset);
 
 				duration -= offset;
@@ -485,7 +485,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					// Walks backwards one interval at a time. duration falls by a full 900 each
 					// step, so the last step uses the remainder from Math.Min.
 					interval = IntervalDataManager.GetCreatePreviousShiftInterval(interval.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					interval.Shift += intervalShift;
 					FireAgentShiftIntervalChanged(interval, overrideState, false, intervalShift);
 					duration -= intervalDuration;
@@ -521,7 +521,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
 				var intervalACD = IntervalDataManager.GetCreateShiftInterval(time);
 				intervalACD.Shift += offset;
-				intervalACD.Shift = Math.Min(intervalDuration, intervalACD.Shift);
+				intervalACD.Shift = System.Math.Min(intervalDuration, intervalACD.Shift);
 				// The shift total takes the full duration at once, while the intervals receive it
 				// piece by piece.
 				this.ACDDuration += duration;
@@ -533,7 +533,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalACD = IntervalDataManager.GetCreatePreviousShiftInterval(intervalACD.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalACD.ACDDuration += intervalShift;
 					intervalACD.Shift += intervalShift;
 					FireAgentShiftIntervalChanged(intervalACD, overrideState, false, intervalShift);
@@ -555,7 +555,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalHoldAcd.Shift += offset;
-				intervalHoldAcd.Shift = Math.Min(intervalDuration, intervalHoldAcd.Shift);
+				intervalHoldAcd.Shift = System.Math.Min(intervalDuration, intervalHoldAcd.Shift);
 				this.HoldACDDuration += duration;
 				intervalHoldAcd.HoldACDDuration += offset;
 				FireAgentShiftIntervalChanged(intervalHoldAcd, overrideState, pegCount, offset);
@@ -565,7 +565,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalHoldAcd = IntervalDataManager.GetCreatePreviousShiftInterval(intervalHoldAcd.IntervalTime);
-					var intervalShift = Math.Min(intervalDuration, duration);
+					var intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalHoldAcd.HoldACDDuration += intervalShift;
 					intervalHoldAcd.Shift += intervalShift;
 					FireAgentShiftIntervalChanged(intervalHoldAcd, overrideState, false, intervalShift);
@@ -605,7 +605,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					}
 
 					interval.Shift += offset;
-					interval.Shift = Math.Min(intervalDuration, interval.Shift);
+					interval.Shift = System.Math.Min(intervalDuration, interval.Shift);
 					this.NonACDDuration += duration;
 					interval.NonACDDuration += offset;
 					FireAgentShiftIntervalChanged(interval, overrideState, pegCount, offset);
@@ -615,7 +615,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					while (duration > 0)
 					{
 						interval = IntervalDataManager.GetCreatePreviousShiftInterval(interval.IntervalTime);
-						Int32 intervalShift = Math.Min(intervalDuration, duration);
+						Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 						interval.NonACDDuration += intervalShift;
 						interval.Shift += intervalShift;
 						FireAgentShiftIntervalChanged(interval, overrideState, false, intervalShift);
@@ -639,7 +639,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalHoldNonAcd.Shift += offset;
-				intervalHoldNonAcd.Shift = Math.Min(intervalDuration, intervalHoldNonAcd.Shift);
+				intervalHoldNonAcd.Shift = System.Math.Min(intervalDuration, intervalHoldNonAcd.Shift);
 				this.HoldNonACDDuration += duration;
 				intervalHoldNonAcd.HoldNonACDDuration += offset;
 				FireAgentShiftIntervalChanged(intervalHoldNonAcd, overrideState, pegCount, offset);
@@ -649,7 +649,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalHoldNonAcd = IntervalDataManager.GetCreatePreviousShiftInterval(intervalHoldNonAcd.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalHoldNonAcd.HoldNonACDDuration += intervalShift;
 					intervalHoldNonAcd.Shift += intervalShift;
 					FireAgentShiftIntervalChanged(intervalHoldNonAcd, overrideState, false, intervalShift);
@@ -671,7 +671,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				interval.Shift += offset;
-				interval.Shift = Math.Min(intervalDuration, interval.Shift);
+				interval.Shift = System.Math.Min(intervalDuration, interval.Shift);
 				FireAgentShiftIntervalChanged(interval, overrideState, pegCount, offset);
 
                 // While a voice agent is silent monitoring, outbound time only fills interval
@@ -684,7 +684,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     {
                         interval = IntervalDataManager.GetCreatePreviousShiftInterval(interval.IntervalTime);
 
-                        var intervalShift = Math.Min(intervalDuration, duration);
+                        var intervalShift = System.Math.Min(intervalDuration, duration);
 
                         interval.Shift += intervalShift;
                         FireAgentShiftIntervalChanged(interval, overrideState, false, intervalShift);
@@ -707,7 +707,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     {
                         interval = IntervalDataManager.GetCreatePreviousShiftInterval(interval.IntervalTime);
 
-                        var intervalShift = Math.Min(intervalDuration, duration);
+                        var intervalShift = System.Math.Min(intervalDuration, duration);
 
                         if ((Agent.MediaServer.CreditNonAnsweredOutboundCalls) || PegCountTracker.GetOutPegDuration(line.LineNumber))
                         {
@@ -735,7 +735,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalHoldOut.Shift += offset;
-				intervalHoldOut.Shift = Math.Min(intervalDuration, intervalHoldOut.Shift);
+				intervalHoldOut.Shift = System.Math.Min(intervalDuration, intervalHoldOut.Shift);
 				this.HoldOutDuration += duration;
 				intervalHoldOut.HoldOutDuration += offset;
 				FireAgentShiftIntervalChanged(intervalHoldOut, overrideState, pegCount, offset);
@@ -745,7 +745,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalHoldOut = IntervalDataManager.GetCreatePreviousShiftInterval(intervalHoldOut.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalHoldOut.HoldOutDuration += intervalShift;
 					intervalHoldOut.Shift += intervalShift;
 					FireAgentShiftIntervalChanged(intervalHoldOut, overrideState, false, intervalShift);
@@ -767,7 +767,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalDnd.Shift += offset;
-				intervalDnd.Shift = Math.Min(intervalDuration, intervalDnd.Shift);
+				intervalDnd.Shift = System.Math.Min(intervalDuration, intervalDnd.Shift);
 				this.DNDDuration += duration;
 				intervalDnd.DNDDuration += offset;
 				FireAgentShiftIntervalChanged(intervalDnd, overrideState, pegCount, offset);
@@ -780,7 +780,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalDnd = IntervalDataManager.GetCreatePreviousShiftInterval(intervalDnd.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalDnd.DNDDuration += intervalShift;
 					intervalDnd.Shift += intervalShift;
 					if (IsDeviceValid && DNDCode != null) intervalDnd.CreditDNDCode(DNDCode,false, intervalShift);
@@ -802,7 +802,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalWt.Shift += offset;
-				intervalWt.Shift = Math.Min(intervalDuration, intervalWt.Shift);
+				intervalWt.Shift = System.Math.Min(intervalDuration, intervalWt.Shift);
 				this.WTDuration += duration;
 				intervalWt.WTDuration += offset;
 				FireAgentShiftIntervalChanged(intervalWt, overrideState, pegCount, offset);
@@ -812,7 +812,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalWt = IntervalDataManager.GetCreatePreviousShiftInterval(intervalWt.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalWt.WTDuration += intervalShift;
 					intervalWt.Shift += intervalShift;
 					FireAgentShiftIntervalChanged(intervalWt, overrideState, false, intervalShift);
@@ -832,7 +832,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalMkb.Shift += offset;
-				intervalMkb.Shift = Math.Min(intervalDuration, intervalMkb.Shift);
+				intervalMkb.Shift = System.Math.Min(intervalDuration, intervalMkb.Shift);
 				this.MKBDuration += duration;
 				intervalMkb.MKBDuration += offset;
 				FireAgentShiftIntervalChanged(intervalMkb, overrideState, pegCount, offset);
@@ -844,7 +844,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalMkb = IntervalDataManager.GetCreatePreviousShiftInterval(intervalMkb.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 					intervalMkb.MKBDuration += intervalShift;
 					intervalMkb.Shift += intervalShift;
 					if (IsDeviceValid && MKBCode != null) intervalMkb.CreditMakeBusyCode(MKBCode, false, intervalShift);
@@ -868,7 +868,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				}
 
 				intervalRinging.Shift += offset;
-				intervalRinging.Shift = Math.Min(intervalDuration, intervalRinging.Shift);
+				intervalRinging.Shift = System.Math.Min(intervalDuration, intervalRinging.Shift);
 
 				var agentExtn = this.Agent.AssocExtn as VoiceExtn;
 				// When the extension has received a recall, ringing time is counted as ACD talk
@@ -891,7 +891,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 				while (duration > 0)
 				{
 					intervalRinging = IntervalDataManager.GetCreatePreviousShiftInterval(intervalRinging.IntervalTime);
-					Int32 intervalShift = Math.Min(intervalDuration, duration);
+					Int32 intervalShift = System.Math.Min(intervalDuration, duration);
 
 					if (agentExtn != null && agentExtn.IsRecallReceived == true)
 					{

@@ -501,7 +501,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // A presence shift closed within one second of this time is resumed rather
                         // than starting a new one, so a brief drop out of and back into group
                         // presence does not split the shift.
-                        if (Math.Abs((LastPresenceShift.Logout - time).TotalSeconds) <= 1)
+                        if (System.Math.Abs((LastPresenceShift.Logout - time).TotalSeconds) <= 1)
                         {
                             CurrentPresenceShift = LastPresenceShift;
                             LastPresenceShift = null;
@@ -702,7 +702,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         private bool AreDateTimesWithinRange(DateTime t1, DateTime t2, double range)
         {
             // Strict comparison: a difference of exactly 500 ms is outside the range.
-            return (Math.Abs((t1 - t2).TotalMilliseconds) < range);
+            return (System.Math.Abs((t1 - t2).TotalMilliseconds) < range);
         }
 
         /// <summary>

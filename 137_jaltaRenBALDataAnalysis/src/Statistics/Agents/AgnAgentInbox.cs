@@ -90,7 +90,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
             string messageId = string.Empty;
             // A mapped conversation is removed with the caller's state and unmapped. The fallback
-            // paths below always report CallEnded.
+            // paths below always report Removed.
             if (mPfUniqueIdToInboxId.TryGetValue(evt.ConversationMetadata.UniqueID, out messageId))
             {
                 this.RemoveInboxItem(addDelta, messageId, state);
@@ -102,12 +102,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             string callId = this.GetCorrectMessageIdFromEvent(evt, (m_agent as ConvAgent).CurrentCredittingLine);
             if (!string.IsNullOrEmpty(callId))
             {
-                this.RemoveInboxItem(addDelta, callId, InboxItemState.CallEnded);
+                this.RemoveInboxItem(addDelta, callId, InboxItemState.Removed);
                 return;
             }
 
             // As a last resort, the original global call id is used as the message id.
-            this.RemoveInboxItem(addDelta, evt.ConversationMetadata.OriginalGlobalCallId, InboxItemState.CallEnded);
+            this.RemoveInboxItem(addDelta, evt.ConversationMetadata.OriginalGlobalCallId, InboxItemState.Removed);
         }
 
         protected override void AddInboxItem(ConvEvent evt, AgnLineInfo line, InboxItemState state)
@@ -192,7 +192,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         /// </summary>
         /// <param name="id">The id to use for removal.</param>
         /// <param name="addDelta">Flag indicating whether the delta should be updated.</param>
-        protected override void RemoveInboxItem(bool addDelta, string id, InboxItemState state = InboxItemState.CallEnded)
+        protected override void RemoveInboxItem(bool addDelta, string id, InboxItemState state = InboxItemState.Removed)
         {
             Logger.Log(Level.TRACE, "InboxTrace::AgnAgentInbox::RemoveInboxItem() Using inbox item ID [{0}] for agent [{1}].", id, this.m_agent.ID);
             // The id is dropped from the id set even if no matching item exists in the inbox.
@@ -240,7 +240,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         public override void ForceRemovalOfInboxItems()
         {
-            // Each removal is reported as CallEnded with a delta. The map is cleared afterwards,
+            // Each removal is reported as Removed with a delta. The map is cleared afterwards,
             // not inside the loop, because removing entries while enumerating would throw.
             foreach (var item in this.mPfUniqueIdToInboxId)
             {

@@ -5,7 +5,6 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using AgentState = jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgentStates;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -7,7 +7,7 @@ using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee;
 using Elderix.PlatformGateway.Messaging;
-using AgentState = jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgentStates;
+using AgentState = jaltaRen.BAL.DataAnalysis.AgentStates;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
@@ -139,7 +139,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 double worktime = 0;
                 if (cMetadata != null)
                 {
-                    worktime = cMetadata.GetStateDuration(this.m_agent, AgentState.AgentWT);
+                    worktime = cMetadata.GetStateDuration(this.m_agent, AgentState.Worktimer);
                 }
                 return worktime;
             }

@@ -557,12 +557,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 							if (StatisticManager.CallTracking.Realtime && Guid.TryParse(f.CurrentCall, out id)) {
 								// Waits synchronously on the HTTP lookup, so event processing
 								// stalls until FreeSWITCH replies.
-								if (!Elderix.PlatformGateway.Freeswitch.FSWebClient.CallLegExists(f.CurrentCall).Result)
+								if (!global::Elderix.PlatformGateway.Freeswitch.FSWebClient.CallLegExists(f.CurrentCall).Result)
 								{
 									Logger.Log(this, Level.Warn, "AuditInbox for Agent {0} - callID {1} does not exist in freeswitch trying to clear the invalid line", ID, f.CurrentCall);
 									// The synthetic event carries only the current ACD time in
 									// UTC. It exists to give SetIdle a timestamp.
-									var Message = new Elderix.PlatformGateway.Messaging.ConversationEvent {
+									var Message = new global::Elderix.PlatformGateway.Messaging.ConversationEvent {
 										Time = MediaServer.ACDTime.ToUniversalTime()
 									};
 									var convEvent = new ConvEvent(Message, DeviceManager, MediaServer.ID);

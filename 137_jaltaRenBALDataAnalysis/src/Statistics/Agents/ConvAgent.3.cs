@@ -13,6 +13,7 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

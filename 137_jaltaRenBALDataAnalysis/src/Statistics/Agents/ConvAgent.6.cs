@@ -39,7 +39,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // Trace logging of call-participant removal is raised from Debug to Information only
             // when the linker trace setting is on; the level is checked again before each trace
             // log below.
-            if (Settings.Default.EnableLinkerTraceInfoLogging == true)
+            if (Properties.Settings.Default.EnableLinkerTraceInfoLogging == true)
                 SetWorktimerLevel = Level.Information;
 
             // got to do this before the idle.

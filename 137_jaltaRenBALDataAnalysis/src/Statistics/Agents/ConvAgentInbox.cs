@@ -37,8 +37,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             try
             {
-                Elderix.PlatformGateway.Messaging.DeviceId callerDevice = null;
-                Elderix.PlatformGateway.Messaging.DeviceId calledDevice = null;
+                global::Elderix.PlatformGateway.Messaging.DeviceId callerDevice = null;
+                global::Elderix.PlatformGateway.Messaging.DeviceId calledDevice = null;
 
                 // Callers may pass a null line, in which case it is resolved from the event. Many
                 // branches below read line.CurrentLineState or line.AssociatedQueue without a null
@@ -52,7 +52,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 // Worked out once, before the switch, so that every removal below is logged as
                 // either Abandon or Completed. Only removal branches use it; adding branches set
                 // their own state.
-                InboxItemState inboxActionState = (MyConvAgent.IsAbandonedCallClearedEvent(evt)) ? InboxItemState.Abandon : InboxItemState.Completed;
+                InboxItemState inboxActionState = (MyConvAgent.IsAbandonedCallClearedEvent(evt)) ? InboxItemState.Abandoned : InboxItemState.Removed;
                 switch (evt.EventType)
                 {
                     case EventType.ClearCall:
@@ -72,13 +72,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             {
                                 AddInboxItem(evt, line, (line.CurrentLineState == LineStates.Outbound) ?
                                     InboxItemState.Outbound :
-                                    InboxItemState.ACD);
+                                    InboxItemState.HandlingACD);
                             }
                             else
                             {
                                 AddInboxItem(evt, line, (line.CurrentLineState == LineStates.Outbound) ?
                                     InboxItemState.Outbound :
-                                    InboxItemState.NonACD);
+                                    InboxItemState.HandlingNonACD);
                             }
                         }
                         break;
@@ -109,17 +109,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             {
                                 if (evt.ConversationMetadata.IsACD)
                                 {
-                                    AddInboxItem(evt, line, InboxItemState.ACDRinging);
+                                    AddInboxItem(evt, line, InboxItemState.RingingACD);
                                 }
                                 else
                                 {
-                                    AddInboxItem(evt, line, InboxItemState.NacdRinging);
+                                    AddInboxItem(evt, line, InboxItemState.RingingNonACD);
                                 }
                             }
                         }
                         else if (evt.DeviceState == DeviceState.Hold)
                         {                        
-                            AddInboxItem(evt, line, InboxItemState.ACDHold);
+                            AddInboxItem(evt, line, InboxItemState.OnHold);
                         }                        
                         // If the !m_agent == active  & passive & endpoint then agent is consulted by an external party, who never transferes the case -> clear case
                         else if (evt.DeviceState == DeviceState.Passive && !ShouldWaitForWorktimer(line.AssociatedQueue) && !m_agent.IsWorkTimer)
@@ -133,18 +133,18 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             {
                                 AddInboxItem(evt, line, (line.CurrentLineState == LineStates.Outbound) ?
                                     InboxItemState.Outbound :
-                                    InboxItemState.ACD);
+                                    InboxItemState.HandlingACD);
                             }
                             else
                             {
                                 AddInboxItem(evt, line, (line.CurrentLineState == LineStates.Outbound) ?
                                     InboxItemState.Outbound :
-                                    InboxItemState.NonACD);
+                                    InboxItemState.HandlingNonACD);
                             }
                         }
                         else if (evt.DeviceState == DeviceState.Idle)
                         {                            
-                            AddInboxItem(evt, line, InboxItemState.ACDHold);
+                            AddInboxItem(evt, line, InboxItemState.OnHold);
                         }                                            
                         break;
                                         
@@ -194,11 +194,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // ids or non-chat media. It also runs after the resume removals above.
                         if (evt.ConversationMetadata.IsACD)
                         {
-                            AddInboxItem(evt, line, InboxItemState.ACD);
+                            AddInboxItem(evt, line, InboxItemState.HandlingACD);
                         }
                         else
                         {
-                            AddInboxItem(evt, line, InboxItemState.NonACD);
+                            AddInboxItem(evt, line, InboxItemState.HandlingNonACD);
                         }
                         break;
                     
@@ -245,7 +245,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         }
                         else
                         {
-                            AddInboxItem(evt, line, evt.ConversationMetadata.IsACD ? InboxItemState.ACDRinging : InboxItemState.NacdRinging);
+                            AddInboxItem(evt, line, evt.ConversationMetadata.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD);
                         }
                         break;
 
@@ -279,7 +279,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // cold transfer consult
                         if (evt.ConversationMetadata.IsACD) //when we don't know it's an ACD call we don't get this info so we use the Wait for WorkTimer later on this is cold transfer consult
                         {
-                            AddInboxItem(evt, line, InboxItemState.ACD);
+                            AddInboxItem(evt, line, InboxItemState.HandlingACD);
                         }
                         else
                         {
@@ -294,7 +294,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             {                             
                                 if (calledDevice != null && calledDevice.Id.Equals(m_agent.Employee.LineUri))
                                 {
-                                    AddInboxItem(evt, line, InboxItemState.NonACD);
+                                    AddInboxItem(evt, line, InboxItemState.HandlingNonACD);
                                 }
                             }
                         }                        
@@ -302,7 +302,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                     //queuecompleted on MDC Confirm Device Status
                     case EventType.QueueCompleted:
-                        AddInboxItem(evt, line, InboxItemState.ACDHold);
+                        AddInboxItem(evt, line, InboxItemState.OnHold);
                         break;
 
                     // Diverted
@@ -316,7 +316,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         else if (evt.EventCause == EventCause.Ok) //Diverted from conversation is a delayed transfer
                         {
                             // With cause Ok, the item state is copied from the line's current
-                            // state. Unmapped line states give InboxItemState.Empty.
+                            // state. Unmapped line states give InboxItemState.Unknown.
                             InboxItemState itemState = ItemInboxStateForLineState(line.CurrentLineState);
                             AddInboxItem(evt, line, itemState);
                         }
@@ -330,13 +330,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         {
                             AddInboxItem(evt, line, (line.CurrentLineState == LineStates.Outbound) ?
                                 InboxItemState.Outbound :
-                                InboxItemState.ACD);
+                                InboxItemState.HandlingACD);
                         }
                         else
                         {
                             AddInboxItem(evt, line, (line.CurrentLineState == LineStates.Outbound) ?
                                  InboxItemState.Outbound :
-                                 InboxItemState.NonACD);
+                                 InboxItemState.HandlingNonACD);
                         }
                         break;
 
@@ -346,7 +346,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // ignore if IC is not an InboxItem
                         if (Contains(evt.GlobalCallId, out callId))
                         {
-                            InboxItemState itemState = InboxItemState.Empty;
+                            InboxItemState itemState = InboxItemState.Unknown;
                             // Get the inbox item state
                             foreach (IAgentInboxItem item in m_inbox)
                             {
@@ -366,7 +366,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     case EventType.Deflect:
                         if (evt.IsParkEvent)
                         {
-                            AddInboxItem(evt, line, InboxItemState.ACDHold);
+                            AddInboxItem(evt, line, InboxItemState.OnHold);
                         }
                         else
                         {
@@ -430,7 +430,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // Removes the previous item under callIdToRemove before the new one is added, so a
             // state change replaces the entry instead of duplicating it. The removal is logged as
             // Completed whatever the old state was.
-            RemoveInboxItem(delta, callIdToRemove, InboxItemState.Completed);
+            RemoveInboxItem(delta, callIdToRemove, InboxItemState.Removed);
 
             if(metadata != null)
             {
@@ -444,7 +444,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 // Offer time and receiving agent are recorded only when the item enters a ringing
                 // state. Establish time is recorded only for the ACD state, so NonACD and Outbound
                 // items set neither.
-                if (item.State == InboxItemState.ACDRinging || item.State == InboxItemState.NacdRinging)
+                if (item.State == InboxItemState.RingingACD || item.State == InboxItemState.RingingNonACD)
                 {
                     metadata.UpdateCallInfo("TimeOfferedToAgent", time.ToString());
                     // Skips recording the receiving agent when the agent has no key, leaving any
@@ -454,7 +454,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         metadata.UpdateCallInfo("ReceivingAgent", m_agent.PKey.ToString(), true );
                     }
                 }
-                else if (item.State == InboxItemState.ACD)
+                else if (item.State == InboxItemState.HandlingACD)
                 {
                     metadata.UpdateCallInfo("TimeAgentEstablished", time.ToString());                            
                 }
@@ -504,27 +504,27 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             // Line states not listed here map to Empty. NonACDHold maps to ACDHold because there
             // is no separate non-ACD hold item state.
-            InboxItemState eState = InboxItemState.Empty;
+            InboxItemState eState = InboxItemState.Unknown;
             // Get the new state                
             switch (currentLineState)
             {
                 case LineStates.Ringing:
-                    eState = InboxItemState.ACDRinging;
+                    eState = InboxItemState.RingingACD;
                     break;
                 case LineStates.ACD:
-                    eState = InboxItemState.ACD;
+                    eState = InboxItemState.HandlingACD;
                     break;
                 case LineStates.ACDHold:
-                    eState = InboxItemState.ACDHold;
+                    eState = InboxItemState.OnHold;
                     break;
                 case LineStates.NonACDRinging:
-                    eState = InboxItemState.NacdRinging;
+                    eState = InboxItemState.RingingNonACD;
                     break;
                 case LineStates.NonACD:
-                    eState = InboxItemState.NonACD;
+                    eState = InboxItemState.HandlingNonACD;
                     break;
                 case LineStates.NonACDHold:
-                    eState = InboxItemState.ACDHold;
+                    eState = InboxItemState.OnHold;
                     break;
                 case LineStates.Outbound:
                     eState = InboxItemState.Outbound;
@@ -554,7 +554,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 m_inboxMessageIds.CopyTo(arrayIds);
                 for (int i = 0; i < arrayIds.Length; i++)
                 {
-                    RemoveInboxItem(true, arrayIds[i], InboxItemState.Completed);                    
+                    RemoveInboxItem(true, arrayIds[i], InboxItemState.Removed);                    
                 }
             }
         }

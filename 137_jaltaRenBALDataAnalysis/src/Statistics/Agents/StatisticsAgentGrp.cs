@@ -140,7 +140,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             joinConv = false;
             leaveConv = false;
 
-            if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.Queued)
+            if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Queued)
             {
                 retVal = CheckOfferedEvent(cEvent);
             }
@@ -155,7 +155,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
             if (EventAffectsMe(evt, ref joinConv, ref leaveConv))
             {
-                if (evt.EventType == Elderix.PlatformGateway.Messaging.EventType.Queued)
+                if (evt.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Queued)
                 {
                     HandleOfferedEvent(evt);
                 }
@@ -183,8 +183,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             bool retVal = false;
 
-            if (cEvent.EventCause == Elderix.PlatformGateway.Messaging.EventCause.Offered &&
-                this.Equals(cEvent.GetDeviceByType(Elderix.PlatformGateway.Messaging.DeviceType.Service)))
+            if (cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.Offered &&
+                this.Equals(cEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Service)))
             {
                 if (Logger.ShouldLog(Level.Notice))
                 {
@@ -493,10 +493,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             var agentStatistics = agent.MCCShiftStats;
                             if (agentStatistics != null && agentStatistics.ShiftDayTotals != null)
                             {
-                                employeeWTDuration = Math.Max(agentStatistics.ShiftDayTotals.WTDuration, employeeWTDuration);
-                                employeeMKBDuration = Math.Max(agentStatistics.ShiftDayTotals.MKBDuration, employeeMKBDuration);
-                                employeeDNDDuration = Math.Max(agentStatistics.ShiftDayTotals.DNDDuration, employeeDNDDuration);
-                                employeeShiftDuration = Math.Max(agentStatistics.ShiftDayTotals.ShiftDuration, employeeShiftDuration);
+                                employeeWTDuration = System.Math.Max(agentStatistics.ShiftDayTotals.WTDuration, employeeWTDuration);
+                                employeeMKBDuration = System.Math.Max(agentStatistics.ShiftDayTotals.MKBDuration, employeeMKBDuration);
+                                employeeDNDDuration = System.Math.Max(agentStatistics.ShiftDayTotals.DNDDuration, employeeDNDDuration);
+                                employeeShiftDuration = System.Math.Max(agentStatistics.ShiftDayTotals.ShiftDuration, employeeShiftDuration);
                             }
                         }
                     }
@@ -508,10 +508,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             var agentStatistics = agent.ShiftStats;
                             if (agentStatistics != null && agentStatistics.ShiftDayTotals != null)
                             {
-                                employeeWTDuration = Math.Max(agentStatistics.ShiftDayTotals.WTDuration, employeeWTDuration);
-                                employeeMKBDuration = Math.Max(agentStatistics.ShiftDayTotals.MKBDuration, employeeMKBDuration);
-                                employeeDNDDuration = Math.Max(agentStatistics.ShiftDayTotals.DNDDuration, employeeDNDDuration);
-                                employeeShiftDuration = Math.Max(agentStatistics.ShiftDayTotals.ShiftDuration, employeeShiftDuration);
+                                employeeWTDuration = System.Math.Max(agentStatistics.ShiftDayTotals.WTDuration, employeeWTDuration);
+                                employeeMKBDuration = System.Math.Max(agentStatistics.ShiftDayTotals.MKBDuration, employeeMKBDuration);
+                                employeeDNDDuration = System.Math.Max(agentStatistics.ShiftDayTotals.DNDDuration, employeeDNDDuration);
+                                employeeShiftDuration = System.Math.Max(agentStatistics.ShiftDayTotals.ShiftDuration, employeeShiftDuration);
                             }
                         }
                     }

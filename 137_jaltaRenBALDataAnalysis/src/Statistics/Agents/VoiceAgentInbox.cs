@@ -13,7 +13,6 @@ using jaltaRen.Realtime;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Workflow.Common.Telephony;
-using AgentType = jaltaRen.BAL.DataAnalysis.Devices.AgentType;
 using LoggingLevel = jaltaRen.Framework.Common.Logging.Level;
 using jaltaRen.Interfaces;
 
@@ -200,7 +199,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         {
                             // State the item takes once connected: Connect for ACD calls,
                             // InternalConnect otherwise.
-                            InboxItemState setState = call.IsACD ? InboxItemState.Connect : InboxItemState.InternalConnect;
+                            InboxItemState setState = call.IsACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                             InboxItemState itemState = call.GetOriginalInboxState(m_agent, evt.GlobalCallId);
                             InboxItemState currentItemState = GetAgentInboxItemState(evt as CallEvent);
                             if (evt.EventType == EventType.CallEstablished)
@@ -210,7 +209,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 // and an item held during an outbound call returns to Outbound.
                                 // The result is stored as the call's original inbox state before
                                 // any caller details are rewritten.
-                                if ((currentItemState == InboxItemState.Ringing) || (currentItemState == InboxItemState.RingingInternal) || (currentItemState == InboxItemState.OnHold))
+                                if ((currentItemState == InboxItemState.RingingACD) || (currentItemState == InboxItemState.RingingNonACD) || (currentItemState == InboxItemState.OnHold))
                                 {
                                     currentItemState = setState;
                                 }
@@ -264,7 +263,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 {
                                     if (call != null)
                                     {
-                                        itemState = call.IsACD ? InboxItemState.Connect : InboxItemState.InternalConnect;
+                                        itemState = call.IsACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                                     }
                                 }
                                 else if (itemState == InboxItemState.IntDisconnectWithOutboundMedia)
@@ -359,7 +358,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 Device dev = null;
                                 call.UpdateCallInfo(aniKeyName, ani, true, false);
                                 //find the name of the device and set it...
-                                if (!Settings.Default.UpdateDeviceNameFromPBX)
+                                if (!Properties.Settings.Default.UpdateDeviceNameFromPBX)
                                 {
                                     dev = call.FindDeviceByDeviceNumber(ani);
                                     if (dev != null)
@@ -370,7 +369,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                                 call.UpdateCallInfo(aniNameKey, anilName, true, false);
                                 call.UpdateCallInfo(dnisKeyName, dnis, true, false);
-                                if (!Settings.Default.UpdateDeviceNameFromPBX)
+                                if (!Properties.Settings.Default.UpdateDeviceNameFromPBX)
                                 {
                                     dev = call.FindDeviceByDeviceNumber(dnis);
                                     if (dev != null)
@@ -411,7 +410,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             {
                                 if (evt.EventType == EventType.CallReceived && call != null)
                                 {
-                                    currentItemState = call.IsACD ? InboxItemState.Ringing : InboxItemState.RingingInternal;
+                                    currentItemState = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                                 }
                                 else if (evt.EventType == EventType.RemotePartyUpdate && call != null && call.Events != null)
                                 {
@@ -424,7 +423,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     }
                                     else
                                     {
-                                        currentItemState = call.IsACD ? InboxItemState.Ringing : InboxItemState.RingingInternal;
+                                        currentItemState = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                                     }
                                 }
                                 else
@@ -490,7 +489,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             }
                             else
                             {
-                                itemState = itemState == InboxItemState.Ringing ? InboxItemState.Connect : InboxItemState.InternalConnect;
+                                itemState = itemState == InboxItemState.RingingACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                             }
 
                             if (evt is CallConferencedEvent)
@@ -621,7 +620,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         HandleCallCleared(evt as CallEvent, transEvt.IsWorkTimerActive);
                         break;
                     case EventType.AgentLoggedOut:
-                        RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.WorkTimer);
+                        RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.Worktimer);
                         break;
 
                     case EventType.DeviceDropped:
@@ -643,14 +642,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 && ((int) devEvt.EventCause != 241))
                             {
                                 //we are propably being the 2nd party in a conference - so call was already destroyed...
-                                RemoveInboxItem(ccevent, true, true, InboxItemState.WorkTimer);
+                                RemoveInboxItem(ccevent, true, true, InboxItemState.Worktimer);
                             }
                             else
                             {
                                 devEvt = evt as DeviceDroppedEvent;
                                 if ((devEvt != null) && devEvt.IsWorkTimerActive)
                                 {
-                                    AddInboxItem(ccevent, InboxItemState.ActiveWorkTimer);
+                                    AddInboxItem(ccevent, InboxItemState.Worktimer);
                                 }
                             }
 
@@ -831,7 +830,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         }
                         else
                         {
-                            RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.WorkTimer);
+                            RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.Worktimer);
                         }
                         break;
 
@@ -839,7 +838,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // A monitor end removes the item only when its state is Clear.
                         if ((evt as CallEvent).EventState == EventState.Clear)
                         {
-                            RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.WorkTimer);
+                            RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.Worktimer);
                         }
                         break;
 
@@ -1024,11 +1023,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 }
                 // The old item is removed before the new one is built, so each call has at most
                 // one item.
-                RemoveInboxItem(evt, false, true, InboxItemState.WorkTimer);
+                RemoveInboxItem(evt, false, true, InboxItemState.Worktimer);
                 // Remove inbox item if the ID is being updated and it exists
                 if (evt is RemotePartyUpdateEvent && m_inbox.Any(i => i.MessageID == (evt).GlobalCallId.GlobalCallId || i.MessageID == (evt).GlobalCallId.PrimaryGlobalCallId))
                 {
-                    RemoveInboxItem(evt, true, true, InboxItemState.WorkTimer);
+                    RemoveInboxItem(evt, true, true, InboxItemState.Worktimer);
                 }
                 var item = GetNewAgentInboxItem(evt, state, globalID, callID);
                 AddInboxItem(item, "", false);
@@ -1049,7 +1048,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 foreach (var item in inbox.Items)
                 {
-                    if (item.State == InboxItemState.ActiveWorkTimer)
+                    if (item.State == InboxItemState.Worktimer)
                     {
                         workTimerItem = (AgentInboxItem) item;
                         Logger.Log(LoggingLevel.Warning, "{0} - HandleCallCleared - Not Adding InboxItem WorkTimer - Agent: [{1}] already has one", this, m_agent.ID);
@@ -1062,7 +1061,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             Logger.Log(LoggingLevel.Info, "{0} - HandleCallCleared - InboxItem WorkTimer - Agent: [{1}] - IsWorktimerActive: [{2}] - hasWorkTimerItem: [{3}]", this, m_agent.ID, isWorktimerActive, hasWorkTimerItem);
             if (!hasWorkTimerItem && isWorktimerActive)
             {                
-                AddInboxItem(evt, InboxItemState.ActiveWorkTimer);
+                AddInboxItem(evt, InboxItemState.Worktimer);
             }
             else
             {
@@ -1087,7 +1086,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 Logger.Log(LoggingLevel.Warning, "{0} - HandleCallCleared - Removing InboxItem WorkTimer - Agent: [{1}] - IsWorktimerActive: [{2}] - hasWorkTimerItem: [{3}]", this, m_agent.ID, isWorktimerActive, hasWorkTimerItem);
 
-                bool isRingingACD = GetAgentInboxItemState(evt) == InboxItemState.Ringing;
+                bool isRingingACD = GetAgentInboxItemState(evt) == InboxItemState.RingingACD;
                 bool isCallClearedEvent = evt.EventType == EventType.CallCleared;
 
                 InboxItemState inboxItemState = GetStateForInboxItemRemoval(isRingingACD, isCallClearedEvent, evt);
@@ -1106,13 +1105,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 if ((int)((CallClearedEvent)evt).EventCause == 381)
                 {
-                    return InboxItemState.WorkTimer;
+                    return InboxItemState.Worktimer;
                 }
                 return InboxItemState.FailedToRing;
             }
             else if (!IsRingingACD)
             {
-                return InboxItemState.WorkTimer;
+                return InboxItemState.Worktimer;
             }
             return InboxItemState.FailedToRing;
         }
@@ -1143,7 +1142,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 switch (evt.EventType)
                 {
                     case EventType.CallDelivered:
-                        inboxItem.State = call.IsACD ? InboxItemState.Ringing : InboxItemState.RingingInternal;
+                        inboxItem.State = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                         var deliveredEvent = evt as CallDeliveredEvent;
                         if (deliveredEvent != null)
                         {
@@ -1154,15 +1153,15 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             }
                             else if (deliveredEvent.EventCause == CallDeliveredCause.RingOnExistingDevice)
                             {
-                                inboxItem.State = call.IsACD ? InboxItemState.Connect : InboxItemState.InternalConnect;
+                                inboxItem.State = call.IsACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                             }
                         }
                         break;
                     case EventType.CallReceived:
-                        inboxItem.State = call.IsACD ? InboxItemState.Ringing : InboxItemState.RingingInternal;
+                        inboxItem.State = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                         break;
                     case EventType.CallEstablished:
-                        InboxItemState newState = call.IsACD ? InboxItemState.Connect : InboxItemState.InternalConnect;
+                        InboxItemState newState = call.IsACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                         // For CallEstablished, outbound items keep their state and only stamp the
                         // established time. All others become Connect or InternalConnect.
                         if (inboxItem.State != InboxItemState.Outbound)
@@ -1177,13 +1176,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 // CallDelivered rings do not stamp the offer time or start the call-info wait.
                 // Only other ringing events do.
                 if ((evt.EventType != EventType.CallDelivered)
-                    && ((inboxItem.State == InboxItemState.Ringing) || (inboxItem.State == InboxItemState.RingingInternal)))
+                    && ((inboxItem.State == InboxItemState.RingingACD) || (inboxItem.State == InboxItemState.RingingNonACD)))
                 {
                     call.UpdateCallInfo("TimeOfferedToAgent", (todaysDate.Add((evt).EventTime.TimeOfDay)).ToString(), true, false);
                     mFirstCheckForCallInfo = DateTime.Now;
                 }
-                else if ((inboxItem.State == InboxItemState.Connect)
-                    || (inboxItem.State == InboxItemState.InternalConnect)
+                else if ((inboxItem.State == InboxItemState.HandlingACD)
+                    || (inboxItem.State == InboxItemState.HandlingNonACD)
                     || (inboxItem.State == InboxItemState.Outbound))
                 {
                     call.UpdateCallInfo("TimeAgentEstablished", (todaysDate.Add((evt).EventTime.TimeOfDay)).ToString(), true, false);
@@ -1246,7 +1245,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 if (!string.IsNullOrEmpty(call.GetData("Queue")))
                 {
-                    if (currentItemState == InboxItemState.InternalConnect)
+                    if (currentItemState == InboxItemState.HandlingNonACD)
                     {
                         call.UpdateCallInfo("Queue", String.Empty, true, false);
                     }
@@ -1283,7 +1282,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         if ((Items != null && Items.Count > 0) || bridgeEvent.BridgeStatus == BridgeStatus.SupervisorCleared)
                         {                            
                             IAgentInboxItem item = Items.FirstOrDefault(i => 
-                                i.State != InboxItemState.ActiveWorkTimer);
+                                i.State != InboxItemState.Worktimer);
 
                             if (item != null)
                             {

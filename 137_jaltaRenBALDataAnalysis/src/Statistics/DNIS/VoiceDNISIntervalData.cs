@@ -422,7 +422,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
             bool isProcessed = false;
             bool isCosted = false;
 
-            if (SMDRRecord.CreditAnswerACD(this.Device, out isSuccessful, out actualOrRingingSeconds, out talkMarkTS))
+            if (SMDRRecord.CreditAnswerACD(this.Device, ref isSuccessful, ref actualOrRingingSeconds, ref talkMarkTS))
             {
                 if (isSuccessful)
                 {
@@ -466,7 +466,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isCosted = isProcessed = true;
             }
-            else if (SMDRRecord.CreditAnswerNonACD(this.Device, out isSuccessful, out actualOrRingingSeconds, out talkMarkTS))
+            else if (SMDRRecord.CreditAnswerNonACD(this.Device, ref isSuccessful, ref actualOrRingingSeconds, ref talkMarkTS))
             {
                 bool mediaIQ = false;
 
@@ -539,7 +539,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isCosted = isProcessed = true;
             }
-            else if (SMDRRecord.CreditACDAbandonned(this.Device, out isSuccessful, out actualOrRingingSeconds))
+            else if (SMDRRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref actualOrRingingSeconds))
             {
                 //abandon logic
                 if (actualOrRingingSeconds < m_DNIS.ShortAbdn)
@@ -559,13 +559,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isCosted = isProcessed = true;
             }
-            else if (SMDRRecord.CreditRequeued(this.Device, out isSuccessful))
+            else if (SMDRRecord.CreditRequeued(this.Device, ref isSuccessful))
             {
                 RequeueCount++;
 
                 isProcessed = true;
             }
-            else if (SMDRRecord.CreditInterflowed(this.Device, out isSuccessful, out actualOrRingingSeconds))
+            else if (SMDRRecord.CreditInterflowed(this.Device, ref isSuccessful, ref actualOrRingingSeconds))
             {
                 InterflowCount++;
 
@@ -590,7 +590,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isProcessed = true;
             }
-            else if (SMDRRecord.CreditUnavailable(this.Device, out isSuccessful, out actualOrRingingSeconds))
+            else if (SMDRRecord.CreditUnavailable(this.Device, ref isSuccessful, ref actualOrRingingSeconds))
             {
                 UnavailableCount++;
 
@@ -655,7 +655,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
             bool isProcessed = false;
             bool isCosted = false;
 
-            if (call.CoreRecord.CreditAnswerACD(this.Device, out isSuccessful, out ringingSeconds, out talkMarkTS))
+            if (call.CoreRecord.CreditAnswerACD(this.Device, ref isSuccessful, ref ringingSeconds, ref talkMarkTS))
             {
                 if (isSuccessful)
                 {
@@ -692,7 +692,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isCosted = isProcessed = true;
             }
-            else if (call.CoreRecord.CreditAnswerNonACD(this.Device, out isSuccessful, out ringingSeconds, out talkMarkTS))
+            else if (call.CoreRecord.CreditAnswerNonACD(this.Device, ref isSuccessful, ref ringingSeconds, ref talkMarkTS))
             {
                 if (isSuccessful)
                 {
@@ -708,7 +708,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isCosted = isProcessed = true;
             }
-            else if (call.CoreRecord.CreditACDAbandonned(this.Device, out isSuccessful, out ringingSeconds))
+            else if (call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds))
             {
                 if (ringingSeconds < m_DNIS.ShortAbdn)
                 {
@@ -726,13 +726,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
                 isCosted = isProcessed = true;
 
             }
-            else if (call.CoreRecord.CreditRequeued(this.Device, out isSuccessful))
+            else if (call.CoreRecord.CreditRequeued(this.Device, ref isSuccessful))
             {
                 RequeueCount++;
 
                 isProcessed = true;
             }
-            else if (call.CoreRecord.CreditInterflowed(this.Device, out isSuccessful, out ringingSeconds))
+            else if (call.CoreRecord.CreditInterflowed(this.Device, ref isSuccessful, ref ringingSeconds))
             {
                 InterflowCount++;
 
@@ -753,7 +753,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
                 isProcessed = true;
             }
-            else if (call.CoreRecord.CreditUnavailable(this.Device, out isSuccessful, out ringingSeconds))
+            else if (call.CoreRecord.CreditUnavailable(this.Device, ref isSuccessful, ref ringingSeconds))
             {
                 UnavailableCount++;
 
@@ -766,22 +766,22 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
 
             // Each terminating-type count skips calls that this device credits as ACD abandons. A
             // call can add to several of these counts if it sets several flags.
-            if (call.IsTerminatingAgent && (false == call.CoreRecord.CreditACDAbandonned(this.Device, out isSuccessful, out ringingSeconds)))
+            if (call.IsTerminatingAgent && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
                 m_terminatingAgent++;
             }
 
-            if (call.IsTerminatingAutoAtt && (false == call.CoreRecord.CreditACDAbandonned(this.Device, out isSuccessful, out ringingSeconds)))
+            if (call.IsTerminatingAutoAtt && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
                 m_terminatingAutoAtt++;
             }
 
-            if (call.IsTerminatingExtension && (false == call.CoreRecord.CreditACDAbandonned(this.Device, out isSuccessful, out ringingSeconds)))
+            if (call.IsTerminatingExtension && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
                 m_terminatingExtension++;
             }
 
-            if (call.IsTerminatingVoiceMail && (false == call.CoreRecord.CreditACDAbandonned(this.Device, out isSuccessful, out ringingSeconds)))
+            if (call.IsTerminatingVoiceMail && (false == call.CoreRecord.CreditACDAbandonned(this.Device, ref isSuccessful, ref ringingSeconds)))
             {
                 m_terminatingVoiceMail++;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Xrm.Contracts.Contracts.Requests;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;

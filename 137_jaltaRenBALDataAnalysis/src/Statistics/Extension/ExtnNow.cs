@@ -315,7 +315,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 LastEventReceived != FirstEventReceived)
             {
 
-                double totaldur = Math.Round((LastEventReceived - FirstEventReceived).TotalSeconds);
+                double totaldur = System.Math.Round((LastEventReceived - FirstEventReceived).TotalSeconds);
                 UnavailablePercent = (int)((DNDDuration * 100) / totaldur);
             }
             else

@@ -2819,7 +2819,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             // record's queue replaces the one taken from the call-control event. For example, a
             // load at 10:00:00 and ringing at 10:00:05 differ by 5 s, which is above 3, so this
             // returns true.
-            if (acdRecord.Parser.IsAgentRingingEvent && (Math.Abs((AssocQueueLoadedFromMitaiTime - acdRecord.ACDTime).TotalSeconds) > MitaiTimeDifferenceThreshold))
+            if (acdRecord.Parser.IsAgentRingingEvent && (System.Math.Abs((AssocQueueLoadedFromMitaiTime - acdRecord.ACDTime).TotalSeconds) > MitaiTimeDifferenceThreshold))
             {
                 return true;
             }

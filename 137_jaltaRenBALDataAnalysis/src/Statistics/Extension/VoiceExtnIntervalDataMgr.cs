@@ -59,7 +59,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     {
                         // With this setting, the account code goes to the interval of the call's
                         // first record, which can differ from the interval of the current record.
-                        if (Settings.Default.AccountCodeGroupedByActivityPeriod)
+                        if (Properties.Settings.Default.AccountCodeGroupedByActivityPeriod)
                         {
                             time = IntervalDataMgr.FindRecordTime(smdrRecord.AssociatedCall.RecordList[0]);
                             extnInterval = GetCreateExtnInterval(time) as VoiceExtnInterval;

@@ -81,7 +81,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         /// Only for extensions with ring groups, states other than None and LoggedOut are dropped
         /// while the extension is not in service.
         /// </summary>
-        public override void CreditState(AgentStates state, DateTime time, AgentStates overridingState = AgentStates.None)
+        public override void CreditState(AgentStates state, DateTime time, AgentStates overridingState = AgentStates.Unknown)
         {
             VoiceExtn extn = Device as VoiceExtn;
             if (extn == null)

@@ -148,7 +148,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats
             // The release frequency may never exceed the hold interval. With an interval of 60 and
             // a configured frequency of 300, the frequency becomes 60. This line must run after
             // both values are read.
-            SMDRReorderBufferReleaseFrequencyInSeconds = Math.Min(SMDRReorderBufferReleaseFrequencyInSeconds, SMDRReorderBufferReleaseIntervalInSeconds);
+            SMDRReorderBufferReleaseFrequencyInSeconds = System.Math.Min(SMDRReorderBufferReleaseFrequencyInSeconds, SMDRReorderBufferReleaseIntervalInSeconds);
             SMDRRecordMatcherExpiryInMinutes = GetAppSetting("SMDRRecordMatcherExpiryInMinutes", 40u, 60u * 60u);
             // The 0..1 cap turns this into a flag. Any positive number is capped to 1 and reads as
             // true, so "7" enables it. A non-numeric value falls back to 0, which is false.

@@ -47,7 +47,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.IVR
         #region Events Handling
         public void HandleCallEntered(string CallID, ConvEvent agEvent)
         {
-            if (agEvent.MyConversationEvent.CallDirection == Elderix.PlatformGateway.Messaging.CallDirection.Inbound)
+            if (agEvent.MyConversationEvent.CallDirection == global::Elderix.PlatformGateway.Messaging.CallDirection.Inbound)
             {
                 // Must be set before GetRecordFromLinker, which reads the direction from this map.
                 IVRCalls[CallID] = CallDirection.Inbound;

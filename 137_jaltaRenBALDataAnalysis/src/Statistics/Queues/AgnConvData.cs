@@ -206,7 +206,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             {
                 // Clamps the configured priority to 0..75 before the byte cast; for example, 120
                 // becomes 75 and -3 becomes 0.
-                Priority = (byte)Math.Max(0, Math.Min(75, queueRow.Priority));
+                Priority = (byte)System.Math.Max(0, System.Math.Min(75, queueRow.Priority));
             }
             catch (Exception e)
             {

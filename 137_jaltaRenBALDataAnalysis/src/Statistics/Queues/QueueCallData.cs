@@ -198,12 +198,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 						if (mediaServer.NodeType != NodeTypes.Arula)
 						{
 							// Priority range 1..64
-							Priority = (byte)(Math.Max(1, Math.Min(64, queueRow.Priority)));
+							Priority = (byte)(System.Math.Max(1, System.Math.Min(64, queueRow.Priority)));
 						}
 						else
 						{
 							// Priority range 0..75
-							Priority = (byte)(Math.Max(0, Math.Min(75, queueRow.Priority)));
+							Priority = (byte)(System.Math.Max(0, System.Math.Min(75, queueRow.Priority)));
 						}
 					}
 				}

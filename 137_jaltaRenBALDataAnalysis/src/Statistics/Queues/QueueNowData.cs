@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;
-using RingGroup = jaltaRen.BAL.DataAnalysis.Devices.RingGroup;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 {

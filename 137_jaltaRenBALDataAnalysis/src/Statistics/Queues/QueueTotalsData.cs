@@ -1461,7 +1461,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                 return 0;
             }
 
-            return (Math.Min(100, (int)Math.Round((double)numerator * 100 / denominator)));
+            return (System.Math.Min(100, (int)System.Math.Round((double)numerator * 100 / denominator)));
         }
 
 

@@ -125,7 +125,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                 var record = mStateDurations[key];
                 // A gap of more than 2 seconds between the record's start and the extension's
                 // start is only logged; crediting goes on.
-                if (Math.Abs((record.StartTime - oldStateStartTime).TotalSeconds) > 2)
+                if (System.Math.Abs((record.StartTime - oldStateStartTime).TotalSeconds) > 2)
                 {
                     Logger.Log(Level.INFORMATIONAL, "The period data's start time does not agree with the state start " +
                             "time as recorded by the extension, this can occur when an agent logs into the extension and leaves.");
@@ -139,7 +139,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 
                 // Seconds are rounded to whole numbers before being added to occupancy, so 12.6 s
                 // counts as 13.
-                result = (int)Math.Round(record.ExitState(oldStateExitTime));
+                result = (int)System.Math.Round(record.ExitState(oldStateExitTime));
 
                 if (AgentStateHelper.IsQueueOccupancyState(oldState))
                 {

@@ -98,7 +98,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             if (numerator <= 0 || denominator <= 0)
                 return 0;
 
-            return Math.Min(100, (int)Math.Round((((double)numerator) * 100) / denominator));
+            return System.Math.Min(100, (int)System.Math.Round((((double)numerator) * 100) / denominator));
         }
 
         /// <summary>

@@ -199,7 +199,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
         public override void CreditConvEvent(ConvEvent cEvent)
         {
             // Presence updates are handled at employee level and never passed on to an agent.
-            if (cEvent.EventType == Elderix.PlatformGateway.Messaging.EventType.PresenceUpdate)
+            if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.PresenceUpdate)
             {
                 HandlePresenceEvent(cEvent);
                 return;

@@ -60,7 +60,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
 
             // The Credit checks run in this order and only the first that matches is credited for
             // a record.
-            if (smdrRecord.CreditAnswerACD(this.Device, ref creditCall, out time, out outTime))
+            if (smdrRecord.CreditAnswerACD(this.Device, ref creditCall, ref time, ref outTime))
             {
                 data = this.GetCreateTrunkInterval(smdrRecord.Parser.RecordTime);
                 if (data != null)
@@ -79,7 +79,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
                     credited = true;
                 }
             }
-            else if (smdrRecord.CreditAnswerNonACD(this.Device, ref creditCall, out time, out outTime))
+            else if (smdrRecord.CreditAnswerNonACD(this.Device, ref creditCall, ref time, ref outTime))
             {
                 data = this.GetCreateTrunkInterval(smdrRecord.Parser.RecordTime);                
                 if (data != null)
@@ -95,7 +95,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
                     credited = true;
                 }
             }
-            else if (smdrRecord.CreditAnswerOutbound(this.Device, media, out creditCall, out time))
+            else if (smdrRecord.CreditAnswerOutbound(this.Device, media, ref creditCall, ref time))
             {
                 data = this.GetCreateTrunkInterval(smdrRecord.Parser.RecordTime);
                 if (data != null)
@@ -121,7 +121,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
                     credited = true; 
                 }
             }
-            else if (smdrRecord.CreditAbandonned(this.Device, out creditCall, out time))
+            else if (smdrRecord.CreditAbandonned(this.Device, ref creditCall, ref time))
             {
                 data = this.GetCreateTrunkInterval(smdrRecord.Parser.RecordTime);
                 if (data != null)
@@ -133,12 +133,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
                     this.m_LastTimeTo = 0;
                 }
             }
-            else if (smdrRecord.CreditRequeued(this.Device, out creditCall, out time))
+            else if (smdrRecord.CreditRequeued(this.Device, ref creditCall, ref time))
             {
                 this.m_LastTimeTo += time;
                 this.CreditTrunkBusy(smdrRecord.Parser.RecordTime, time);
             }
-            else if (smdrRecord.CreditInterflowed(this.Device, out creditCall, out time))
+            else if (smdrRecord.CreditInterflowed(this.Device, ref creditCall, ref time))
             {
                 int intflTime = 0;
                 // External ring-group overflow uses the record's time to answer; other ring-group
@@ -154,7 +154,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
                 this.m_LastTimeTo += intflTime;
                 this.CreditTrunkBusy(smdrRecord.Parser.RecordTime, intflTime);
             }
-            else if (smdrRecord.CreditUnavailable(this.Device, out creditCall, out time))
+            else if (smdrRecord.CreditUnavailable(this.Device, ref creditCall, ref time))
             {
                 this.m_LastTimeTo += time;
                 this.CreditTrunkBusy(smdrRecord.Parser.RecordTime, time);

@@ -1202,7 +1202,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             ref Dictionary<string, DeviceFacts> dFactsCollection,
             ref Dictionary<string, QueueFacts> qFactsCollection)
         {
-            if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.InCompleteCall)
+            if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.InCompleteCall)
             {
                 if (!string.IsNullOrEmpty(dralelioEvt.DestinationDeviceNumber))
                 {
@@ -1229,7 +1229,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                     }
                 }
             }
-            if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.CallBack)
+            if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.CallBack)
             {
                 if (!string.IsNullOrEmpty(dralelioEvt.DestinationDeviceNumber))
                 {
@@ -1576,7 +1576,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             else if (DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN))
             {
                 // Create a fact for the internal transfer.
-                if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.NewCall || dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.MonitoringTimeout)
+                if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NewCall || dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.MonitoringTimeout)
                 {
                     bool isCustomerConnected = false;
                     dFactsCollection = DeviceFacts[dralelioEvt.MonitoredDN];
@@ -1612,7 +1612,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
             //Check for CallPickup and Confirm Device Dropped
             #region DeliveredCallPickup
-            if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.DeliveredCallPickup && !(string.IsNullOrEmpty(dralelioEvt.CalledNumber)))
+            if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.DeliveredCallPickup && !(string.IsNullOrEmpty(dralelioEvt.CalledNumber)))
             {
                 if (DeviceFacts.ContainsKey(dralelioEvt.CalledNumber))
                 {
@@ -1658,7 +1658,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             ref Dictionary<string, QueueFacts> qFactsCollection)
         {
 
-            if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.NewCall)
+            if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NewCall)
             {
                 dFact = GetDeviceFacts(dralelioEvt.MonitoredDN, GlobalCallID);
 
@@ -1732,7 +1732,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             if (qFact == null)
             {
                 // This event is a transfer, we need to find at least a single leg.
-                if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.NewCall)
+                if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NewCall)
                 {
                     if (dFact != null && dFact.ACDCount == 1)
                     {
@@ -1830,7 +1830,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             // MCC-1699
 
             // Customer hold-unhold event
-            if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.HeldRetrieve && !string.IsNullOrEmpty(dralelioEvt.PrimaryCallID))
+            if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.HeldRetrieve && !string.IsNullOrEmpty(dralelioEvt.PrimaryCallID))
             {
                 dFact = GetDeviceFacts(dralelioEvt.MonitoredDN, dralelioEvt.PrimaryCallID);
                 if (dFact != null)
@@ -2322,7 +2322,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
                 // For an intrusion, the intruding device's leg, searched under the global, primary
                 // and secondary IDs, records this device as conference creator.
-                if (!string.IsNullOrEmpty(dralelioEvt.OtherPartyDN) && dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.Intruded && DeviceFacts.ContainsKey(dralelioEvt.OtherPartyDN))
+                if (!string.IsNullOrEmpty(dralelioEvt.OtherPartyDN) && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.Intruded && DeviceFacts.ContainsKey(dralelioEvt.OtherPartyDN))
                 {
                     MiTAIDeviceFacts intrudingDeviceFact = null;
                     Dictionary<string, DeviceFacts> ocDictionary = DeviceFacts[dralelioEvt.OtherPartyDN];
@@ -2455,7 +2455,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 			// being in the conference.  In this case CreditCustomerFacts calls RetrieveAllCustomerLegs
 			// which calls RetrieveReportingEventList which will credit the customer.
 			bool wasPrimaryClear = (GetDeviceFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID) == null &&
-				dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.NormalCall &&
+				dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NormalCall &&
 				DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN));
 			if (wasPrimaryClear && wasInConference)
 			{
@@ -3469,7 +3469,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                     case jaltaRen.CallControl.Events.EventType.Conferenced:
                         {
-                            if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.Intruded)
+                            if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.Intruded)
                             {
                                 KeyValuePair<string, DeviceFacts> kvp = kvpDFacts.FirstOrDefault(item => item.Value.ConferenceJoinCount == 1);
                                 return kvp.Value;
@@ -3533,7 +3533,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             try
             {
-                if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.Intruded)
+                if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.Intruded)
                 {
                     // On an intrusion, the other party of every uncompleted leg and this device
                     // join the conference. The indexer assumes the device has legs; if not, the
@@ -3549,7 +3549,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                     }
                     mMiTAIConferenceMgr.AddParticipant(dralelioEvt.MonitoredDN);
                 }
-                else if (dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.ConferenceInvite)
+                else if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.ConferenceInvite)
                 {
                     mMiTAIConferenceMgr.AddParticipant(dralelioEvt.MonitoredDN);
                 }
@@ -4035,7 +4035,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             try
             {
-                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Diverted && dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.CallBack)
+                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Diverted && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.CallBack)
                 {
                     // Discovered diverted related leg, dispatch to related facts.
                     if (DeviceFacts.ContainsKey(dralelioEvt.DestinationDeviceNumber))
@@ -4065,7 +4065,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                     }
                 }
-                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Cleared && dralelioEvt.Cause == Elderix.DraleLio.Reporting.EventCause.NormalCall)
+                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Cleared && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NormalCall)
                 {
                     if (!string.IsNullOrEmpty(otherPartyDN) && !string.IsNullOrEmpty(otherPartyDN) && DeviceFacts.ContainsKey(otherPartyDN))
                     {
@@ -4203,13 +4203,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             // This was generated from the external device query functions, a number of the causes did not fit the naming convention.
             if ((int)cause == (int)MiTAIFacts.DevQueryEventCauses.STR_NO_ANSWER ||
-                cause == Elderix.DraleLio.Reporting.EventCause.CallDivertedOnCallBusy ||
-                cause == Elderix.DraleLio.Reporting.EventCause.CallForwardedWhenBusy ||
+                cause == global::Elderix.DraleLio.Reporting.EventCause.CallDivertedOnCallBusy ||
+                cause == global::Elderix.DraleLio.Reporting.EventCause.CallForwardedWhenBusy ||
                 (int)cause == (int)MiTAIFacts.DevQueryEventCauses.STR_BUSY ||
-                cause == Elderix.DraleLio.Reporting.EventCause.CallForwarded ||
+                cause == global::Elderix.DraleLio.Reporting.EventCause.CallForwarded ||
                 (int)cause == (int)MiTAIFacts.DevQueryEventCauses.STR_UNCONDITIONAL ||
-                cause == Elderix.DraleLio.Reporting.EventCause.CallDivertedOnNoAnswer ||
-                cause == Elderix.DraleLio.Reporting.EventCause.CallBack)
+                cause == global::Elderix.DraleLio.Reporting.EventCause.CallDivertedOnNoAnswer ||
+                cause == global::Elderix.DraleLio.Reporting.EventCause.CallBack)
             {
                 return true;
             }

@@ -115,7 +115,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             int endTimeSecs = 0;
             bool subtractCompletedStats = StatisticGlobal.Settings.SubtractJunkSMSStatsFromCompletedStats;
             bool credited = false;
-            if (rec.CreditComplete(Agent, out completed, out workTimeSecs, out endTimeSecs))
+            if (rec.CreditComplete(Agent, ref completed, ref workTimeSecs, ref endTimeSecs))
             {
                 if (completed)
                 {

@@ -32,7 +32,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             // Email has its own junk setting, separate from the one used by chat and SMS.
             bool subtractCompletedStats = StatisticGlobal.Settings.SubtractJunkEmailStatsFromCompletedStats;
             bool credited = false;
-            if (rec.CreditComplete(Agent, out complete, out workTimeSecs, out endTimeSecs))
+            if (rec.CreditComplete(Agent, ref complete, ref workTimeSecs, ref endTimeSecs))
             {
                 if (complete)
                 {

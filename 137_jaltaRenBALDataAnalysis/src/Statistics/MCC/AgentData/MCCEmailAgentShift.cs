@@ -36,7 +36,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             // shift crediting.
             bool subtractCompletedStats = StatisticGlobal.Settings.SubtractJunkEmailStatsFromCompletedStats;
             bool credited = false;
-            if (rec.CreditComplete(Agent, out completed, out workTimeSecs, out endTimeSecs))
+            if (rec.CreditComplete(Agent, ref completed, ref workTimeSecs, ref endTimeSecs))
             {
                 if (completed)
                 {

@@ -397,12 +397,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             bool creditInterval = false;
 
             // check for complete first.  We will not check for requeues on completes
-            if (mccrecord.CreditComplete(Agent, out pegCount, out duration, out timetoans))
+            if (mccrecord.CreditComplete(Agent, ref pegCount, ref duration, ref timetoans))
             {
                 int holdDuration = 0;
                 // Overwrites the duration that CreditComplete returned with the message duration,
                 // so the CreditComplete value is discarded.
-                MCCAgentMsgState.GetMsgDuration(mccrecord, out duration, out holdDuration);
+                MCCAgentMsgState.GetMsgDuration(mccrecord, ref duration, ref holdDuration);
                 //hold Duration is not used for statistics.
 
                 Agent.GetCompletedDurationWithoutLoggedOutParkTime(mccrecord.Parser.AnsweredTime, mccrecord.Parser.MessageID, ref duration, mccrecord.Parser.CaseHandledStatus);
@@ -433,7 +433,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
                 CompletedTotalDurationSecs += duration;
             }
-            else if (mccrecord.CreditRequeued(Agent, out pegCount))
+            else if (mccrecord.CreditRequeued(Agent, ref pegCount))
             {
                 if (pegCount)
                 {

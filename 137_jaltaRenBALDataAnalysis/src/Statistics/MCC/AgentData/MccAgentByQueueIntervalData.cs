@@ -276,7 +276,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             bool pegCount = false;
             bool result = false;
 
-            if (MCCRecord.CreditHold(Device, out pegCount))
+            if (MCCRecord.CreditHold(Device, ref pegCount))
             {
                 if (pegCount)
                 {
@@ -284,7 +284,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     result = true;
                 }
             }
-            else if (MCCRecord.CreditRequeued(Device, out pegCount))
+            else if (MCCRecord.CreditRequeued(Device, ref pegCount))
             {
                 if (pegCount)
                 {
@@ -299,7 +299,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     duration = MCCRecord.Parser.MessageDurationTotalSecs;
 
                     int holdDuration = 0;
-                    MCCAgentMsgState.GetMsgHoldDuration(MCCRecord, out holdDuration);
+                    MCCAgentMsgState.GetMsgHoldDuration(MCCRecord, ref holdDuration);
 
                     this.HandledTotalDurationSecs = this.HandledTotalDurationSecs + duration;
                     this.CompletedDurationSecs = this.CompletedDurationSecs + duration;
@@ -314,7 +314,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     }
                 }
             }
-            else if (MCCRecord.CreditAnswered(Device, out pegCount))
+            else if (MCCRecord.CreditAnswered(Device, ref pegCount))
             {
                 if (pegCount)
                 {
@@ -322,7 +322,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     result = true;
                 }
             }
-            else if (MCCRecord.CreditAccountCode(Device, out pegCount, out duration))
+            else if (MCCRecord.CreditAccountCode(Device, ref pegCount, ref duration))
             {
                 if (pegCount)
                 {
@@ -330,7 +330,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     result = true;
                 }
             }
-            else if (MCCRecord.CreditComplete(Device, out pegCount, out duration, out timetoans))
+            else if (MCCRecord.CreditComplete(Device, ref pegCount, ref duration, ref timetoans))
             {
                 result = CreditCompleted(MCCRecord, pegCount, duration, timetoans);
             }
@@ -345,7 +345,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         private bool CreditCompleted(ALVOTORecord MCCRecord, bool PegCount, int Duration, int TimeToAns)
         {
             Int32 holdDuration = 0;
-            MCCAgentMsgState.GetMsgHoldDuration(MCCRecord, out holdDuration);
+            MCCAgentMsgState.GetMsgHoldDuration(MCCRecord, ref holdDuration);
 
             MCCQueue mccQueue = MCCRecord.Queue as MCCQueue;
             MCCAgent mccAgent = MCCRecord.Agent as MCCAgent;

@@ -545,7 +545,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; stateDurationSecs > 0; stateDurationSecs -= 900)
             {
                 shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(shiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.Shift += tempStateDurationSecs;
                 shiftInterval.HoldTotalDuration += tempStateDurationSecs;
                 FireAgentShiftIntervalChanged(shiftInterval, AgentStates.MsgHold, false, tempStateDurationSecs);
@@ -841,7 +841,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; 0 < stateDurationSecs; stateDurationSecs -= 900)
             {
                 shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(shiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.RingingDuration += tempStateDurationSecs;
                 shiftInterval.Shift += tempStateDurationSecs;
                 FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDRinging, false, tempStateDurationSecs);
@@ -859,7 +859,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             ShiftInterval.Shift += currentIntervalStateDurationSecs;
             // Work-timer time is capped at 900 seconds in the current interval only. The earlier
             // intervals filled by the loop below are not capped.
-            ShiftInterval.Shift = Math.Min(900, ShiftInterval.Shift);
+            ShiftInterval.Shift = System.Math.Min(900, ShiftInterval.Shift);
             WTDuration += stateDurationSecs;
             FireAgentShiftIntervalChanged(ShiftInterval, AgentStates.WorkTimer, pegCount, currentIntervalStateDurationSecs);
 
@@ -868,7 +868,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; stateDurationSecs > 0; stateDurationSecs -= 900)
             {
                 ShiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(ShiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 ShiftInterval.Shift += tempStateDurationSecs;
                 FireAgentShiftIntervalChanged(ShiftInterval, AgentStates.WorkTimer, false, tempStateDurationSecs);
             }
@@ -893,7 +893,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; 0 < stateDurationSecs; stateDurationSecs -= 900)
             {
                 shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(shiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.DNDDurationSecs += tempStateDurationSecs;
                 shiftInterval.Shift += tempStateDurationSecs;
                 if (dndCode != null)
@@ -937,7 +937,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; 0 < stateDurationSecs; stateDurationSecs -= 900)
             {
                 shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(shiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 if (isSystemMKB)
                 {
                     shiftInterval.SystemMakeBusyDurationSecs += tempStateDurationSecs;
@@ -971,7 +971,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; 0 < stateDurationSecs; stateDurationSecs -= 900)
             {
                 shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(shiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.HandledTotalDurationSecs += tempStateDurationSecs;
                 shiftInterval.Shift += tempStateDurationSecs;
                 FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDResponse, false, tempStateDurationSecs);
@@ -992,7 +992,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             for (; 0 < stateDurationSecs; stateDurationSecs -= 900)
             {
                 shiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(shiftInterval.IntervalTime);
-                int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
+                int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.Shift += tempStateDurationSecs;
                 shiftInterval.IdleDurationSecs += tempStateDurationSecs;
                 FireAgentShiftIntervalChanged(shiftInterval, AgentStates.Idle, false, tempStateDurationSecs);

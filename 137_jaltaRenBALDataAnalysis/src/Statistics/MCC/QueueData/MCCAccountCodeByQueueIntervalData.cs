@@ -76,7 +76,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
             int duration = 0;
             bool accepted = false;
 
-            if (mccRecord.CreditAccountCode(this.ParentDevice, out accepted, out duration))
+            if (mccRecord.CreditAccountCode(this.ParentDevice, ref accepted, ref duration))
             {
                 if (accepted)
                 {

@@ -105,7 +105,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
 
             // A record that is not an abandon on this device falls straight through to the base
             // crediting.
-            if (MCCRecord.CreditAbandonned(Device, out PegCount, out parkTime))
+            if (MCCRecord.CreditAbandonned(Device, ref PegCount, ref parkTime))
             {
                 // Account correctly for multiple parks of the same message
                 if (MessageIDofLastAbandonPegged == null || (MessageIDofLastAbandonPegged != MCCRecord.Parser.MessageID))

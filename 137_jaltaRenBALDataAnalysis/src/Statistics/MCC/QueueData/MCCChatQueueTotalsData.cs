@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
             int parkTime = 0;
             bool PegCount = false;
             bool bPegged = false;
-            if (MCCRecord.CreditAbandonned(queue, out PegCount, out parkTime))
+            if (MCCRecord.CreditAbandonned(queue, ref PegCount, ref parkTime))
             {
                 // Short abandons are counted on every crediting, with no PegCount or duplicate
                 // check.

@@ -53,7 +53,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     switch (SpectrumType)
                     {
                         case SpectrumTypes.ActiveTime:
-                            if (MCCRecord.CreditComplete(Device, out PegCount, out duration, out timeToAns) && PegCount)
+                            if (MCCRecord.CreditComplete(Device, ref PegCount, ref duration, ref timeToAns) && PegCount)
                             {
                                 if (!bIgnoreJunkEmail || !bSubtractJunkEmailStats)
                                 {
@@ -65,7 +65,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                             break;
                         case SpectrumTypes.HandledTime:
                             {
-                                if (MCCRecord.CreditComplete(Device, out PegCount, out duration, out timeToAns) && PegCount)
+                                if (MCCRecord.CreditComplete(Device, ref PegCount, ref duration, ref timeToAns) && PegCount)
                                 {
                                     if (!bIgnoreJunkEmail || !bSubtractJunkEmailStats)
                                     {
@@ -74,7 +74,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                                         // the value from CreditComplete.
                                         if (MCCRecord.Agent is MCCAgent)
                                         {
-                                            (MCCRecord.Agent as MCCAgent).GetCompletedDurationWithoutLoggedOutParkTime(MCCRecord.Parser.RecordTime, MCCRecord.Parser.MessageID, out duration, MCCRecord.Parser.MsgHandledStatus);
+                                            (MCCRecord.Agent as MCCAgent).GetCompletedDurationWithoutLoggedOutParkTime(MCCRecord.Parser.RecordTime, MCCRecord.Parser.MessageID, ref duration, MCCRecord.Parser.MsgHandledStatus);
                                         }
                                         pegIndex = duration;
                                         accepted = true;
@@ -84,7 +84,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                             break;
                         // Interflowed records are bucketed by duration with no junk check.
                         case SpectrumTypes.ActiveTimeInterflow:
-                            if (MCCRecord.CreditInterflowed(Device, out PegCount, out duration, out timeToAns) && PegCount)
+                            if (MCCRecord.CreditInterflowed(Device, ref PegCount, ref duration, ref timeToAns) && PegCount)
                             {
                                 pegIndex = duration;
                                 accepted = true;

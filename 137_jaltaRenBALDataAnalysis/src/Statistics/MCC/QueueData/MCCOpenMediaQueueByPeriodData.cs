@@ -153,7 +153,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
 
             // Unlike chat, there is no message-ID check here, so each park of the same message is
             // counted again.
-            if (MCCRecord.CreditAbandonned(Device, out PegCount, out parkTime))
+            if (MCCRecord.CreditAbandonned(Device, ref PegCount, ref parkTime))
             {
                 if (PegCount)
                 {

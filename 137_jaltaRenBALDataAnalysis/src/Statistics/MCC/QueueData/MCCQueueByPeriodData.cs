@@ -243,7 +243,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     MCCRecord.Queue.MCCMessages.Remove(MCCRecord.Parser.MessageID);
                 }
             }
-            else if (MCCRecord.CreditInterflowed(this.Device, out CountCompleted, out Duration, out TimeToAns))
+            else if (MCCRecord.CreditInterflowed(this.Device, ref CountCompleted, ref Duration, ref TimeToAns))
             {
                 if (CountCompleted)
                     InterflowCount++;
@@ -257,7 +257,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                 UnavailableCount++;
                 CreditSucess = true;
             }
-            else if (MCCRecord.CreditAnswered(this.Device, out CountCompleted)) // queue  answered only
+            else if (MCCRecord.CreditAnswered(this.Device, ref CountCompleted)) // queue  answered only
             {
                 if (CountCompleted)
                 {
@@ -268,18 +268,18 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     CreditAnswered(MCCRecord);
                 }
             }
-            else if (MCCRecord.CreditComplete(this.Device, out CountCompleted, out Duration, out TimeToAns)) // agent answered 
+            else if (MCCRecord.CreditComplete(this.Device, ref CountCompleted, ref Duration, ref TimeToAns)) // agent answered 
             {
                 CreditSucess = CreditCompleted(MCCRecord, CountCompleted, Duration, TimeToAns);
             }
-            else if (MCCRecord.CreditRequeued(this.Device, out CountCompleted))
+            else if (MCCRecord.CreditRequeued(this.Device, ref CountCompleted))
             {
                 if (CountCompleted)
                 {
                     ReQueued++;
                     CreditSucess = true;
                     int holdDuration = 0;
-                    MCCAgentMsgState.GetMsgDuration(MCCRecord, out Duration, out holdDuration);
+                    MCCAgentMsgState.GetMsgDuration(MCCRecord, ref Duration, ref holdDuration);
                     HoldDurationSecs += holdDuration;
                     CompletedDurationSecs += Duration;
                 }
@@ -337,13 +337,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
             // agent2 who is handling it cannot get the actual time that he is occupied with the chat.
             // In order to get that time, we need to exclude the holdDuration from the calculations of durations.
             int holdDurationSecs = 0;
-            MCCAgentMsgState.GetMsgHoldDuration(MCCRecord, out holdDurationSecs);
+            MCCAgentMsgState.GetMsgHoldDuration(MCCRecord, ref holdDurationSecs);
             MCCAgent agent = MCCRecord.Agent as MCCAgent;
             // When the record has no MCCAgent, the Duration passed in by the caller is used
             // unchanged.
             if(agent != null)
                 agent.GetCompletedDurationWithoutLoggedOutParkTime(MCCRecord.Parser.AnsweredTime, 
-                    MCCRecord.Parser.MessageID, out Duration, MCCRecord.Parser.CaseHandledStatus);
+                    MCCRecord.Parser.MessageID, ref Duration, MCCRecord.Parser.CaseHandledStatus);
 
             MCCQueue queue = MCCRecord.Queue as MCCQueue;
             // Stops before any counter changes when the record has no MCCQueue.

@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     {
                         case SpectrumTypes.Abandoned:
                             
-                            if ((MCCRecord.CreditAbandonned(Device, out CountCompleted, out TimeToAns)) && CountCompleted)
+                            if ((MCCRecord.CreditAbandonned(Device, ref CountCompleted, ref TimeToAns)) && CountCompleted)
                             {
                                 // The same message is counted in the abandoned spectrum only once
                                 // in a row, so repeated abandon records for one ID are ignored.
@@ -64,7 +64,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                             
                             // The out arguments are taken in the other order from CompletedTalk:
                             // this case buckets the first value, CompletedTalk the second.
-                            if ((MCCRecord.CreditComplete(Device, out CountCompleted, out TimeToAns, out TotalTimeInSecs)) && CountCompleted)
+                            if ((MCCRecord.CreditComplete(Device, ref CountCompleted, ref TimeToAns, ref TotalTimeInSecs)) && CountCompleted)
                             {
                                 WaitTime = TimeToAns;
                                 bRecCredited = true;
@@ -72,7 +72,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                             break;
                         case SpectrumTypes.CompletedTalk:
                             
-                            if ((MCCRecord.CreditComplete(Device, out CountCompleted, out TimeToAns, out TotalTimeInSecs)) && CountCompleted)
+                            if ((MCCRecord.CreditComplete(Device, ref CountCompleted, ref TimeToAns, ref TotalTimeInSecs)) && CountCompleted)
                             {
                                 WaitTime = TotalTimeInSecs;
                                 bRecCredited = true;
@@ -80,7 +80,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                             break;
                         case SpectrumTypes.Interflowed:
                             
-                            if ((MCCRecord.CreditInterflowed(Device, out CountCompleted, out TimeToAns, out TotalTimeInSecs)) && CountCompleted)
+                            if ((MCCRecord.CreditInterflowed(Device, ref CountCompleted, ref TimeToAns, ref TotalTimeInSecs)) && CountCompleted)
                             {
                                 WaitTime = TimeToAns;
                                 bRecCredited = true;
