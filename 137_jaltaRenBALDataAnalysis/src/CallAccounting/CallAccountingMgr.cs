@@ -866,7 +866,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
 					currentSysId = sysId;
 				}
 
-				if (deviceType == DeviceTypes.Extn)
+				if (deviceType == DeviceTypes.VoiceExtension)
 				{
 					device = deviceMgr.GetExtn(currentSysId, id);
 				}

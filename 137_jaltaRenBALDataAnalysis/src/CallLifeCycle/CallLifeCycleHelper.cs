@@ -1028,7 +1028,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 
                 if (device == null)
                 {
-                    device = GetDevice(DeviceTypes.Extn, ANIDigits, deviceMgr);
+                    device = GetDevice(DeviceTypes.VoiceExtension, ANIDigits, deviceMgr);
                 }
 
                 if (device == null)
@@ -1068,7 +1068,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         device = deviceMgr.GetAgentByReportingDN(mediaServer.ID, deviceID);
                         break;
 
-                    case DeviceTypes.Extn:
+                    case DeviceTypes.VoiceExtension:
                         device = deviceMgr.GetExtn(mediaServer.ID, deviceID);
                         break;
 

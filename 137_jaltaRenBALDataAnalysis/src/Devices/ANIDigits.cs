@@ -12,6 +12,6 @@ public class ANIDigits : Device {
     /// <summary>
     /// This device has no media server, so its key uses media id "0".
     /// </summary>
-    public ANIDigits(Guid pKey, string iD, string name, StatisticMgr deviceMgr) : base(DeviceTypes.ANIDigits, pKey, null, iD, name, deviceMgr) { }
+    public ANIDigits(Guid pKey, string iD, string name, StatisticMgr deviceMgr) : base(DeviceTypes.ANI, pKey, null, iD, name, deviceMgr) { }
     #endregion
 }

@@ -75,7 +75,7 @@ public class AgentGrp : Device {
     #endregion
 
     #region Construction / Fetch
-    public AgentGrp(Guid pKey, MediaServer mediaServer, string iD, string name, StatisticMgr deviceMgr) : base(DeviceTypes.AgentGrp, pKey, mediaServer, iD, name, deviceMgr) {
+    public AgentGrp(Guid pKey, MediaServer mediaServer, string iD, string name, StatisticMgr deviceMgr) : base(DeviceTypes.AgentGroup, pKey, mediaServer, iD, name, deviceMgr) {
         m_Agents = new();
         m_Dialable = string.Empty;
     }

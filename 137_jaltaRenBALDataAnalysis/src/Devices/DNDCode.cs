@@ -14,7 +14,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             mExternalDND = "-1";
 
         public DNDCode(Guid pKey, string iD, string name, StatisticMgr deviceMgr, Guid? sitepkey)
-            : base(DeviceTypes.DNDCode, pKey, null, iD, name, deviceMgr)
+            : base(DeviceTypes.DNDReasonCode, pKey, null, iD, name, deviceMgr)
         {
             Site = sitepkey;
         }

@@ -3090,7 +3090,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
 
         public bool IsRingGroupExtn(DeviceTypes type, Guid pKey)
         {
-            return type == DeviceTypes.Extn &&
+            return type == DeviceTypes.VoiceExtension &&
                    Global.YoursiteDS.tblConfig_QueueAgentGroupMembers.Count(
                        i => !i.IsFKExtensionNull() && i.FKExtension.Equals(pKey)) > 0;
         }
@@ -3170,7 +3170,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                         }
                         if (activeExtnFound)
                         {
-                            return DeviceTypes.Extn;
+                            return DeviceTypes.VoiceExtension;
                         }
                     }
                     if (historicalAgentFound)
@@ -3183,7 +3183,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     }
                     if (historicalExtnFound)
                     {
-                        return DeviceTypes.Extn;
+                        return DeviceTypes.VoiceExtension;
                     }
                 }
             }
@@ -3352,7 +3352,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             Extn extn = GetExtn(mediaServer, iD);
             if (extn == null)
             {
-                extn = (CreateDevice(DeviceTypes.Extn, pKey, mediaServer, iD, name) as Extn);
+                extn = (CreateDevice(DeviceTypes.VoiceExtension, pKey, mediaServer, iD, name) as Extn);
             }
             else if (!((isCosted && isRealTime) || ((!extn.IsCosted && !extn.IsRealTime) || extn.PKey.Equals(Guid.Empty) || pKey.Equals(extn.PKey))))
             {
@@ -3743,7 +3743,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             AccCode accCode = GetAccCode(iD, siteKey);
             if (accCode == null)
             {
-                accCode = (CreateDevice(DeviceTypes.AccCode, pKey, string.Empty, iD, name, siteKey) as AccCode);
+                accCode = (CreateDevice(DeviceTypes.AccountCode, pKey, string.Empty, iD, name, siteKey) as AccCode);
                 try
                 {
                     AccCodes.Add(siteKey + accCode.ID, accCode);
@@ -3765,7 +3765,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                 accCode.IsValid = true;
                 accCode.Name = name;
                 accCode.PKey = pKey;
-                accCode.Type = DeviceTypes.AccCode;
+                accCode.Type = DeviceTypes.AccountCode;
             }
             if (accCode != null)
             {
@@ -3811,7 +3811,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             MKBCode mKBCode = GetMKBCode(iD, siteKey);
             if (mKBCode == null)
             {
-                mKBCode = (CreateDevice(DeviceTypes.MkbCode, pKey, string.Empty, iD, name, siteKey) as MKBCode);
+                mKBCode = (CreateDevice(DeviceTypes.MakeBusyReasonCode, pKey, string.Empty, iD, name, siteKey) as MKBCode);
                 try
                 {
                     MKBCodes.Add(siteKey + mKBCode.ID, mKBCode);
@@ -3837,7 +3837,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             DNDCode dNDCode = GetDNDCode(iD, siteKey);
             if (dNDCode == null)
             {
-                dNDCode = (CreateDevice(DeviceTypes.DNDCode, pKey, string.Empty, iD, name, siteKey) as DNDCode);
+                dNDCode = (CreateDevice(DeviceTypes.DNDReasonCode, pKey, string.Empty, iD, name, siteKey) as DNDCode);
                 try
                 {
                     DNDCodes.Add(siteKey + dNDCode.ID, dNDCode);

@@ -18,7 +18,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             get { return m_Employees; }
         }
 
-        public EmployeeGrp(Guid pKey, MediaServer mediaServer, string iD, string name, StatisticMgr deviceMgr) : base( DeviceTypes.EmployeeGrp, pKey, mediaServer, iD, name, deviceMgr)
+        public EmployeeGrp(Guid pKey, MediaServer mediaServer, string iD, string name, StatisticMgr deviceMgr) : base( DeviceTypes.EmployeeGroup, pKey, mediaServer, iD, name, deviceMgr)
         {
             m_Employees = new Dictionary<string, Employee>();
         }

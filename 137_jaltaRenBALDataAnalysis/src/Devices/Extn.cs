@@ -196,7 +196,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         public abstract AgentStates GetOverridingState();
 
         protected Extn(Guid pKey, MediaServer mediaServer, string iD, string name, StatisticMgr deviceMgr)
-            : base(DeviceTypes.Extn, pKey, mediaServer, iD, name, deviceMgr)
+            : base(DeviceTypes.VoiceExtension, pKey, mediaServer, iD, name, deviceMgr)
         {
             IsSubscriber = false;
             IsEmployee = false;

@@ -22,7 +22,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         /// The site key may be null; it is stored as given and passed to no other check here.
         /// </summary>
         public MKBCode(Guid pKey, string iD, string name, StatisticMgr deviceMgr,Guid? sitepkey)
-            : base(DeviceTypes.MKBCode, pKey, null, iD, name, deviceMgr)
+            : base(DeviceTypes.MakeBusyReasonCode, pKey, null, iD, name, deviceMgr)
         {
             Site = sitepkey;
         }

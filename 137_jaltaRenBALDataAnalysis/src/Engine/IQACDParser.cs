@@ -555,7 +555,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// <value></value>
         public ParserTypes ParserType
         {
-            get { return ParserTypes.IQACD; }
+            get { return ParserTypes.IQ_ACD; }
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         /// <value></value>
         public ParserTypes ParserType
         {
-            get { return ParserTypes.IQSMDR; }
+            get { return ParserTypes.IQ_SMDR; }
         }
 
 

@@ -65,14 +65,14 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             }
             switch (e.Parser.ParserType)
             {
-                case ParserTypes.IQACD:
+                case ParserTypes.IQ_ACD:
                     {
                         IQACDParser parser = e.Parser as IQACDParser;
                         ProcessACDRecord(parser);
                     }
                     break;
                
-                case ParserTypes.IQSMDR:
+                case ParserTypes.IQ_SMDR:
                     {
                         IQSMDRParser parser = e.Parser as IQSMDRParser;
                         ProcessSMDRRecord(parser);

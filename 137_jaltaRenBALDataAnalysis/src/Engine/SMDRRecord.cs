@@ -843,7 +843,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                             {
                                 return false;
                             }
-                            else if (CalledParty.Type == DeviceTypes.Extn)
+                            else if (CalledParty.Type == DeviceTypes.VoiceExtension)
                             {
                                 if (CalledParty == firstACDTransferRec.First().CalledParty &&
                                     CallingParty == firstACDTransferRec.First().CallingParty)
@@ -1761,7 +1761,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             if (device.Type == DeviceTypes.Agent && CallingParty != null && CallingParty.Type == DeviceTypes.Trunk && !CallingTrunk.IsIntraSwitch &&
                 DigitsDialedQueue == null && CalledParty != null &&
                 ((CalledParty.Type == DeviceTypes.Trunk && CalledTrunk != null && !CalledTrunk.IsIntraSwitch) ||
-                (CalledParty.Type == DeviceTypes.Extn && CalledExtn != null && CalledExtn.ExtensionType == ExtensionType.VoiceMailIVR)))
+                (CalledParty.Type == DeviceTypes.VoiceExtension && CalledExtn != null && CalledExtn.ExtensionType == ExtensionType.VoiceMailIVR)))
             {
                 return false;
             }
@@ -3147,7 +3147,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                             device == conferencedPeggedRecord.CalledAgent ||
                             device == conferencedPeggedRecord.ThirdAgent;
                     }
-                case DeviceTypes.Extn:
+                case DeviceTypes.VoiceExtension:
                     {
                         return conferencedPeggedRecord.CallingExtn == device ||
                             device == conferencedPeggedRecord.CalledExtn ||
@@ -3183,7 +3183,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         case DeviceTypes.Agent:
                             ret = (CallingAgent == device || CalledAgent == device);
                             break;
-                        case DeviceTypes.Extn:
+                        case DeviceTypes.VoiceExtension:
                             ret = (CallingExtn == device || CalledExtn == device);
                             break;
                         default:

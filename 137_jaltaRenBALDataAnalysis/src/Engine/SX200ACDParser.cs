@@ -113,7 +113,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         protected int m_Line = -1;
 
 
-        public ParserTypes ParserType { get { return ParserTypes.Sx200; } }
+        public ParserTypes ParserType { get { return ParserTypes.SX200_ACD; } }
 
         public string Record { get { return m_Record; } set { m_Record = value; } }
         /// <summary>

@@ -599,7 +599,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
         public Framework.ContactCenterManagement.Interfaces.ParserTypes ParserType
         {
-            get => Framework.ContactCenterManagement.Interfaces.ParserTypes.SX200;
+            get => Framework.ContactCenterManagement.Interfaces.ParserTypes.SX200_SMDR;
             
         }
 

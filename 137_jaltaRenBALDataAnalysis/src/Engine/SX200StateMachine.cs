@@ -150,13 +150,13 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
 			switch (e.Parser.ParserType)
 			{
-				case ParserTypes.SMDR:
+				case ParserTypes.SX200_SMDR:
 					// If the cast fails, the parser becomes null and the Process method returns
 					// false without doing anything.
 					var smdrRecord = e.Parser as ISMDRParser;
 					ProcessSMDRRecord(smdrRecord);
 					break;
-				case ParserTypes.ACD:
+				case ParserTypes.SX200_ACD:
 					var acdRecord = e.Parser as IACDParser;
 					ProcessACDRecord(acdRecord);
 					break;

@@ -161,7 +161,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
 		public ParserTypes ParserType
 		{
-			get { return ParserTypes.ACD; }
+			get { return ParserTypes.SX2K_ACD; }
 		}
 		
 		public string Record

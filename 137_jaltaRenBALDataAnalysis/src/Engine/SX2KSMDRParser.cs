@@ -104,7 +104,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		/// </summary>
 		public DateTime DataFileDate { get; set ; }
 
-		public ParserTypes ParserType => ParserTypes.SMDR;
+		public ParserTypes ParserType => ParserTypes.SX2K_SMDR;
 
         public string Record
 		{

@@ -186,14 +186,14 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
             switch (e.Parser.ParserType)
             {
-                case ParserTypes.SmdrCall:
+                case ParserTypes.SX2K_SMDR:
                     {
                         // A failed cast gives null, which ProcessSMDRRecord logs and rejects.
                         ISMDRParser parser = e.Parser as ISMDRParser;
                         ProcessSMDRRecord(parser);
                         break;
                     }
-                case ParserTypes.AcdCall:
+                case ParserTypes.SX2K_ACD:
                     {
                         // A failed cast gives null; the look-ahead and ProcessACDRecord both
                         // ignore it.

@@ -855,7 +855,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     device = new VoiceTrunk(pKey, mediasrv, iD, name, this);
                     break;
 
-                case DeviceTypes.TrkG:
+                case DeviceTypes.TrunkGroup:
                     device = new VoiceTrunkGrp(pKey, mediasrv, iD, name, this);
                     break;
 
@@ -869,7 +869,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case DeviceTypes.AgnG:
+                case DeviceTypes.AgentGroup:
                     device = new StatisticsAgentGrp(pKey, mediasrv, iD, name, this);
                     break;
 
@@ -907,7 +907,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     device = new StatisticsQueueGrp(pKey, null, iD, name, this);
                     break;
 
-                case DeviceTypes.Extn:
+                case DeviceTypes.VoiceExtension:
                     // This reads the media's node type, so an extension needs a known media
                     // server.
                     if (mediasrv.NodeType.IsOffboardMedia())
@@ -919,7 +919,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case DeviceTypes.AccCode:
+                case DeviceTypes.AccountCode:
                     device = new VoiceAccCode(pKey, iD, name, this, site);
                     break;
 
@@ -938,7 +938,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case DeviceTypes.MKBCode:
+                case DeviceTypes.MakeBusyReasonCode:
                     device = new MKBCode(pKey, iD, name, this, site);
                     break;
 
@@ -972,7 +972,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 case DeviceTypes.SubscriberGroup:
                     device = new SubscriberGrp(pKey, null, iD, name, this);
                     break;
-                case DeviceTypes.DNDCode:
+                case DeviceTypes.DNDReasonCode:
                     device = new DNDCode(pKey, iD, name, this, site);
                     break;
                 case DeviceTypes.HuntGroup:

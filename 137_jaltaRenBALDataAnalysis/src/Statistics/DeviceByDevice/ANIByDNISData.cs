@@ -113,7 +113,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         {
             // The type check comes before the cast. The null check after it catches a device whose
             // type says ANIDigits but which is not an ANIDigits instance.
-            if (DeviceTypes.ANIDigits == ani.Type)
+            if (DeviceTypes.ANI == ani.Type)
             {
                 m_ANI = ani as ANIDigits;
             }

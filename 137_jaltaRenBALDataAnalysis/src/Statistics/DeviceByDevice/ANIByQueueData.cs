@@ -16,7 +16,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         public ANIByQueueData(Device ani, Device queue) : base(ani, queue)
         {
             // Only ANI digit devices are accepted as the first device.
-            if (DeviceTypes.ANIDigits != ani.Type)
+            if (DeviceTypes.ANI != ani.Type)
             {
                 throw new Exception("ANI Device passed in is not a ANI");
             }

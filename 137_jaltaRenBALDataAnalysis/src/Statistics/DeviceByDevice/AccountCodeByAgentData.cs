@@ -28,7 +28,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
             // cannot prevent whatever the base does with a null device.
             if (accCode == null) throw new ArgumentNullException("accCode", "Account Code can not be null");
 		
-			if (DeviceTypes.AccCode != accCode.Type)
+			if (DeviceTypes.AccountCode != accCode.Type)
 				throw new Exception( "Account Code Device Passed in is not an account code");
 		}
 

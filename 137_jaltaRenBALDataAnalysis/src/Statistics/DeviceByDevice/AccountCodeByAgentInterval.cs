@@ -50,7 +50,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
 		public AccountCodeByAgentInterval(DateTime time, Device accCode, Device agent)
             : base(time, accCode, agent)
 		{
-			if (DeviceTypes.AccCode != accCode.Type)
+			if (DeviceTypes.AccountCode != accCode.Type)
 				throw new Exception( "Account Code Device passed in is not an Account Code");
 		}
 

@@ -25,7 +25,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
             : base(accCode, extn)
 		{
 			// A null accCode throws NullReferenceException here, not ArgumentNullException.
-			if (DeviceTypes.AccCode != accCode.Type)
+			if (DeviceTypes.AccountCode != accCode.Type)
 				throw new Exception("Account Code Device Passed in is not an account code");
 		}
 		#endregion

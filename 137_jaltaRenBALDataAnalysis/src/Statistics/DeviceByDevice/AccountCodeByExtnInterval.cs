@@ -42,7 +42,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         public AccountCodeByExtnInterval(DateTime time, Device accCode, Device extn)
             : base(time, accCode, extn)
 		{
-			if (DeviceTypes.AccCode != accCode.Type)
+			if (DeviceTypes.AccountCode != accCode.Type)
 				throw new Exception( "Account Code Device passed in is not an Account Code");
 		}
 

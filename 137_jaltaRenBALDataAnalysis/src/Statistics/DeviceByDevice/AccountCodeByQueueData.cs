@@ -27,7 +27,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         public AccountCodeByQueueData(jaltaRen.BAL.DataAnalysis.Devices.Device accCode, jaltaRen.BAL.DataAnalysis.Devices.Device queue)
             : base(accCode, queue)
 		{
-			if (DeviceTypes.AccCode != accCode.Type)
+			if (DeviceTypes.AccountCode != accCode.Type)
 				throw new Exception( "Account Code Device passed in is not a Account Code");
 
             // Type alone is not enough: a device reporting the AccCode type that is not a

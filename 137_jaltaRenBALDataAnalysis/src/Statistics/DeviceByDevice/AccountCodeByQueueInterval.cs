@@ -167,7 +167,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         public AccountCodeByQueueInterval(DateTime intervalTime, Device accCode, Device queue)
             : base(intervalTime, accCode, queue)
 		{
-			if (DeviceTypes.AccCode != accCode.Type)
+			if (DeviceTypes.AccountCode != accCode.Type)
 				throw new Exception( "accCode Device passed in is not an Account Code");
 		}
 

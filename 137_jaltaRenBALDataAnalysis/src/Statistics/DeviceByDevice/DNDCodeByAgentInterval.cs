@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         {
             // The constructor throws unless the first device is a DND code and the second is an
             // Agent. Flush relies on m_Agent being set.
-            if (DeviceTypes.DNDCode != dndCode.Type)
+            if (DeviceTypes.DNDReasonCode != dndCode.Type)
             {
                 throw new Exception("DND Device passed in is not a DNDCode Device");
             }

@@ -646,7 +646,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                         case DeviceTypes.ANI:
                             data = new ANIByDNISData( device, m_Device );
                             break;
-                        case DeviceTypes.Extn:
+                        case DeviceTypes.VoiceExtension:
                             data = new ExtnByDNISData( device, m_Device );
                             break;
                         case DeviceTypes.Queue:
@@ -702,7 +702,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                                 data = new Mcc.QueueData.MCCAccountCodeByQueueDataMgr( device, m_Device );
                             }
                             break;
-                        case DeviceTypes.Extn:
+                        case DeviceTypes.VoiceExtension:
                             Extn e = device as Extn;
                             if( null != e && e.IsCosted )
                             {
@@ -762,7 +762,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                     }
 
                     break;
-                case DeviceTypes.Extn:
+                case DeviceTypes.VoiceExtension:
                     if (device.Type == DeviceTypes.Account)
                     {
                         data = new AccountCodeByExtnData(device, m_Device);

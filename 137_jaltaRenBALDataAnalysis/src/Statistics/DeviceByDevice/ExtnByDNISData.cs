@@ -114,7 +114,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
 
         public ExtnByDNISData(Device extn, Device dnis):base(extn,dnis)
         {
-            if (DeviceTypes.Extn != extn.Type )
+            if (DeviceTypes.VoiceExtension != extn.Type )
             {
                 throw new Exception("Device is not an Extn");
             }

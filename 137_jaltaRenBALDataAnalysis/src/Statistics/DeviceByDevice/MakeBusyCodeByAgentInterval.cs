@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         {
             // The constructor throws unless the code device is a MakeBusyCode and the second
             // device is an Agent. Flush saves through m_Agent.
-            if (DeviceTypes.MakeBusyCode != mkBCode.Type)
+            if (DeviceTypes.MakeBusyReasonCode != mkBCode.Type)
             {
                 throw new Exception("MakeBusy Device passed in is not a MakeBusyCode Device");
             }

@@ -62,7 +62,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
             m_Trunks = new Dictionary<string, int>();
             // The device type is checked before m_TrunkGrp is set, so the null check after it can
             // only fail for a null argument, which already throws above.
-            if (DeviceTypes.TrkGrp != trunkGrp.Type)
+            if (DeviceTypes.TrunkGroup != trunkGrp.Type)
                 throw new Exception("Device must be a trunk group");
             m_TrunkGrp = trunkGrp;
             if (m_TrunkGrp == null)
