@@ -341,7 +341,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     {
                         m_actualTimeEventRecordsByEventID.Remove(eventID);
                         OnActualTimeEventRecordChanged(
-                            AdherenceRecordsOperation.Deleted,
+                            AdherenceRecordsOperation.Removed,
                             employeeID,
                             actualTimeEventRecord);
                     }
@@ -351,7 +351,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         // to MinValue, which elsewhere means still open.
                         actualTimeEventRecord.ActualEnd = DateTime.MinValue;
                         OnActualTimeEventRecordChanged(
-                            AdherenceRecordsOperation.Reopened,
+                            AdherenceRecordsOperation.ReOpened,
                             employeeID,
                             actualTimeEventRecord);
                     }
@@ -379,7 +379,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         // created record, which is the one the last calculation added.
                         var record = records.Values[records.Count - 1];
                         records.RemoveAt(records.Count - 1);
-                        OnOutOfAdherenceRecordChanged(AdherenceRecordsOperation.Deleted, record);
+                        OnOutOfAdherenceRecordChanged(AdherenceRecordsOperation.Removed, record);
                         updateOutOfAdherenceSummary(lastRecordsChanges.OutOfAdherenceRecordCreated, dateTimeOfChange);
                     }
                 }
@@ -393,7 +393,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         // This edits the record in place, so the Reopened event carries the same
                         // object with EndTime back at MinValue.
                         records.Values[records.Count - 1].EndTime = DateTime.MinValue;
-                        OnOutOfAdherenceRecordChanged(AdherenceRecordsOperation.Reopened, record);
+                        OnOutOfAdherenceRecordChanged(AdherenceRecordsOperation.ReOpened, record);
                         updateOutOfAdherenceSummary(lastRecordsChanges.OutOfAdherenceRecordClosed, dateTimeOfChange);
                     }
                 }
@@ -900,9 +900,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                                 {
                                     var previousActualEnd = actualTimeEventRecord.ActualEnd;
                                     actualTimeEventRecord.ActualEnd = DateTime.MinValue;
-                                    OnActualTimeEventRecordChanged(AdherenceRecordsOperation.Reopened, employeeID, actualTimeEventRecord);
+                                    OnActualTimeEventRecordChanged(AdherenceRecordsOperation.ReOpened, employeeID, actualTimeEventRecord);
                                     recordsChanges.ActualTimeEventRecordAffected = eventID;
-                                    recordsChanges.ActualTimeEventRecordAction = AdherenceRecordsOperation.Reopened;
+                                    recordsChanges.ActualTimeEventRecordAction = AdherenceRecordsOperation.ReOpened;
                                     // The old end is saved so an out-of-order change can close the
                                     // record again at the same time.
                                     recordsChanges.ActualTimeEventRecordClosedDateTime = previousActualEnd;

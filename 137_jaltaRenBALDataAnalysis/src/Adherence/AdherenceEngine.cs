@@ -215,7 +215,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
             {
                 string errMsg = "Adherence engine failed to start: " + e.Message + Environment.NewLine + e.StackTrace;
                 Console.WriteLine("***** " + errMsg);
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                 m_engineIsRunning = false;
             }
         }
@@ -371,7 +371,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** " + errMsg);
                     }
 
-                    Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                    Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                     m_engineIsRunning = false;
                     m_enqueuePulses = false;
                 }
@@ -440,7 +440,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                 if (m_engineIsRunning && m_fromDateTime != DateTime.MinValue &&
                     serverTime > m_lastEngineStoppedMsgLogged.AddMinutes(15))
                 {
-                    Logger.Log(Level.Level1,new Token(typeof(AdherenceEngine)), "Adherence Engine Error - The Adherence Engine is not running.");
+                    Logger.Log(Level.Error,new Token(typeof(AdherenceEngine)), "Adherence Engine Error - The Adherence Engine is not running.");
                     m_lastEngineStoppedMsgLogged = serverTime;
                 }
             }
@@ -537,7 +537,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                             Console.WriteLine("***** " + errMsg);
                         }
 
-                        Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                        Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                     }
                 }
                 // Set again on each loop pass, including one-second timeouts with nothing to
@@ -602,7 +602,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                 m_engineIsRunning = false;
                 m_enqueuePulses = false;
             }
@@ -703,7 +703,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
 
             if (agentExtn == null)
             {
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "AdherenceEngine::agentStateChangedHandler - extension for agent {0} is NULL", e.Agent.ID);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "AdherenceEngine::agentStateChangedHandler - extension for agent {0} is NULL", e.Agent.ID);
                 return;
             }
             short agentState = (short)agent.GetOverridingState();
@@ -816,7 +816,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
             }
         }
 
@@ -838,7 +838,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
             }
         }
 
@@ -963,7 +963,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
             }
         }
 

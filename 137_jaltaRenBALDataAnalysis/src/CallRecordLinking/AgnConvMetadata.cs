@@ -9,6 +9,8 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Generic;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {
 	/// <summary>

@@ -19,6 +19,8 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using System.Text;
 using jaltaRen.RTStream;
 using jaltaRen.CallControl.Events;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

@@ -524,12 +524,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             return false;
         }
         /// <summary>
-        /// Sets one call info value. The value is written when overwrite is set, when the key is
+        /// Sets one call info value. The value is written when overwrite is set (the default), when the key is
         /// new or empty, or when the stored value was not set by IVR/transfer and this call is not
         /// either. DNIS, ANI, caller name and DNIS name values are mirrored into the To/From keys.
         /// Any write clears the cached XML.
         /// </summary>
-        public void UpdateCallInfo(string key, string value, bool overwrite, bool setByIVROrTransfer = false)
+        public void UpdateCallInfo(string key, string value, bool overwrite = true, bool setByIVROrTransfer = false)
         {
             bool isDNISDevice = false;
             // A null value is stored as an empty string, so later string operations on the value

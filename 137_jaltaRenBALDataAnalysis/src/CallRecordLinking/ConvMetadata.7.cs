@@ -10,6 +10,7 @@ using Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Properties;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

@@ -23,6 +23,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
+using EventType = jaltaRen.CallControl.Events.EventType;
 
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {

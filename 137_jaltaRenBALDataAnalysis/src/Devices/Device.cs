@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.CallControl.Events;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices;
 

@@ -1188,7 +1188,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 ActualTimeEventRecord record = e.Record;
                 // Adherence record changes are mirrored into the stat stream: deletes remove by
                 // event ID, anything else inserts or updates.
-                if (e.Operation == Realtime.AdherenceRecordsOperation.Delete)
+                if (e.Operation == Realtime.AdherenceRecordsOperation.Removed)
                 {
                     VoiceDeviceStatStream.DeleteActualTimeEventRecord(record.EventID);
                 }
@@ -1208,7 +1208,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 employee.CreditOutOfAdherence(e);
 
                 OutOfAdherenceRecord record = e.Record;
-                if (e.Operation == Realtime.AdherenceRecordsOperation.Delete)
+                if (e.Operation == Realtime.AdherenceRecordsOperation.Removed)
                 {
                     VoiceDeviceStatStream.DeleteOutOfAdherenceRecord(record.EventID, record.EmployeeID, record.StartTime);
                 }

@@ -14,6 +14,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
 using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

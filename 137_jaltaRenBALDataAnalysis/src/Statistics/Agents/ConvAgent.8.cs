@@ -23,6 +23,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
     using BAL.DataAnalysis.CallRecordLinking;
     using BAL.DataAnalysis.Event;
     using BAL.DataAnalysis.Statistics.Extension;
+    using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
 
     using global::Elderix.PlatformGateway.Messaging;
 

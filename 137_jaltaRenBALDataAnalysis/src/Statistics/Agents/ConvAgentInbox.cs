@@ -502,7 +502,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         /// <returns></returns>
         protected InboxItemState ItemInboxStateForLineState(LineStates currentLineState)
         {
-            // Line states not listed here map to Empty. NonACDHold maps to ACDHold because there
+            // Line states not listed here map to Unknown. NonACDHold maps to OnHold because there
             // is no separate non-ACD hold item state.
             InboxItemState eState = InboxItemState.Unknown;
             // Get the new state                

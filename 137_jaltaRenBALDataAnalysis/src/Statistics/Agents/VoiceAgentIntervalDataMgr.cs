@@ -37,7 +37,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 // CreditStarting and CreditFinished bracket the crediting, and CreditFinished
                 // receives the interval actually used, which may have been moved.
-                AdvancedInspection.CreditStarting(Device as VoiceAgent, interval);
+                Devices.Global.AdvancedInspection.CreditStarting(Device as VoiceAgent, interval);
 
                 creditSuccess = interval.CreditInterval(record);
 
@@ -69,7 +69,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     }
                 }
 
-                AdvancedInspection.CreditFinished(Device as VoiceAgent, interval);
+                Devices.Global.AdvancedInspection.CreditFinished(Device as VoiceAgent, interval);
             }
             return creditSuccess ? interval : null;
         }

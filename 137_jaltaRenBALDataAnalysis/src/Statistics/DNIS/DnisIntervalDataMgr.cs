@@ -62,14 +62,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DNIS
                 if (watchDevice)
                 {
                     // Only SMDR crediting is wrapped by the inspection start and finish calls.
-                    AdvancedInspection.CreditStarting(MyVoiceDnis, dnisInterval);
+                    Devices.Global.AdvancedInspection.CreditStarting(MyVoiceDnis, dnisInterval);
                 }
 
                 bRtn = dnisInterval.CreditInterval(record);
 
                 if (watchDevice)
                 {
-                    AdvancedInspection.CreditFinished(MyVoiceDnis, dnisInterval);
+                    Devices.Global.AdvancedInspection.CreditFinished(MyVoiceDnis, dnisInterval);
                 }
             }
 

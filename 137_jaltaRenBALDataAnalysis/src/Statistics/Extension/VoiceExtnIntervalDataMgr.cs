@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 {
                     // CreditStarting and CreditFinished bracket the crediting and must stay paired
                     // for every SMDR record.
-                    AdvancedInspection.CreditStarting(MyExtn, extnInterval);
+                    Devices.Global.AdvancedInspection.CreditStarting(MyExtn, extnInterval);
                 }
 
                 stateCredited = extnInterval.CreditInterval(record);
@@ -73,7 +73,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 {
                     // extnInterval may now be the first record's interval, or null if the cast
                     // failed.
-                    AdvancedInspection.CreditFinished(MyExtn, extnInterval);
+                    Devices.Global.AdvancedInspection.CreditFinished(MyExtn, extnInterval);
                 }
             }
 

@@ -115,9 +115,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
             m_actualStart = e.Record.ActualStart;
             m_actualEnd = e.Record.ActualEnd;
 
-            // Added events start open with no end time; update sets the end and End clears it back
+            // Created events start open with no end time; Closed sets the end and ReOpened clears it back
             // to MinValue.
-            if (e.Operation == AdherenceRecordsOperation.Add)
+            if (e.Operation == AdherenceRecordsOperation.Created)
             {
                 var ad = new ActualEventAdherenceData();
                 ad.TimeEventType = m_timeEventType;
@@ -129,7 +129,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
                     m_snapShot.Add(ad);
                 }
             }
-            else if (e.Operation == AdherenceRecordsOperation.Update)
+            else if (e.Operation == AdherenceRecordsOperation.Closed)
             {
                 lock (m_snapShot)
                 {
@@ -143,7 +143,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
                     }
                 }
             }
-            else if (e.Operation == AdherenceRecordsOperation.End)
+            else if (e.Operation == AdherenceRecordsOperation.ReOpened)
             {
                 lock (m_snapShot)
                 {
@@ -157,7 +157,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
                     }
                 }
             }
-            else if (e.Operation == AdherenceRecordsOperation.Remove)
+            else if (e.Operation == AdherenceRecordsOperation.Removed)
             {
                 for (var i = 0; i < m_snapShot.Count; i++)
                 {

@@ -128,7 +128,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee {
 
             OutOfAdherenceData data;
 
-            if (e.Operation == AdherenceRecordsOperation.Add)
+            if (e.Operation == AdherenceRecordsOperation.Created)
             {
                 data = new OutOfAdherenceData();
                 data.TimeEventType = (int)e.Record.EventType;
@@ -163,7 +163,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee {
                     m_outOfAdherenceRecordDeltaIndex.Add(data.Start, m_delta.Count - 1); // add index to delta
                 }
             }
-            else if (e.Operation == AdherenceRecordsOperation.SetEnd)
+            else if (e.Operation == AdherenceRecordsOperation.Closed)
             {
                 // A SetEnd for an unknown start time does not touch the snapshot, but it can still
                 // add a delta entry.
@@ -189,7 +189,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee {
                     m_delta.Add(data);
                 }
             }
-            else if (e.Operation == AdherenceRecordsOperation.ClearEnd)
+            else if (e.Operation == AdherenceRecordsOperation.ReOpened)
             {
                 if (m_outOfAdherenceRecordSnapshotIndex.ContainsKey(e.Record.StartTime) == true)
                 {
@@ -209,7 +209,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee {
                     m_delta.Add(data);
                 }
             }
-            else if (e.Operation == AdherenceRecordsOperation.Remove)
+            else if (e.Operation == AdherenceRecordsOperation.Removed)
             {
                 if (m_outOfAdherenceRecordSnapshotIndex.ContainsKey(e.Record.StartTime) == true)
                 {

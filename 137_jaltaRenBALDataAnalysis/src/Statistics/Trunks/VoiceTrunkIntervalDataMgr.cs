@@ -53,7 +53,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Trunks
             if (smdrRecord == null) return null;
 
             bool creditCall = false;
-            int time, outTime;
+            int time = 0, outTime = 0;
             bool credited = false;
             VoiceTrunkByPeriodData data = null;
             IMedia media = this.Device.DeviceManager.GetMedia(this.Device.MediaServer.ID);

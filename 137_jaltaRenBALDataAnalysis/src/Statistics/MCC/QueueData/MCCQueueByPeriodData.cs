@@ -226,7 +226,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
 
             int Duration = 0; // TotalTimeInSecs
             int TimeToAns = 0;
-            bool CountCompleted;
+            bool CountCompleted = false;
             bool CreditSucess = false;
 
             if (MCCRecord.CreditDelivered(this.Device))

@@ -41,9 +41,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     if (MCCRecord == null)
                         return false;
 
-                    int TimeToAns, TotalTimeInSecs;
+                    int TimeToAns = 0, TotalTimeInSecs = 0;
                     int WaitTime = -1;
-                    bool CountCompleted;
+                    bool CountCompleted = false;
 
                     switch (SpectrumType)
                     {
