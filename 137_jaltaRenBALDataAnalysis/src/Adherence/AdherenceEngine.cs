@@ -80,9 +80,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                 Console.WriteLine("***** Adherence engine constructor called.");
             }
 
-            if (Logger.ShouldLog(Level.Level4))
+            if (Logger.ShouldLog(Level.Verbose))
             {
-                Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Constructor called.{0}", string.Empty);
+                Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Constructor called.{0}", string.Empty);
             }
 
             m_engineIsRunning = false;
@@ -142,9 +142,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                 Console.WriteLine("***** Adherence engine constructor finished.");
             }
 
-            if (Logger.ShouldLog(Level.Level4))
+            if (Logger.ShouldLog(Level.Verbose))
             {
-                Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Constructor finished.{0}", string.Empty);
+                Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Constructor finished.{0}", string.Empty);
             }
         }
 
@@ -215,7 +215,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
             {
                 string errMsg = "Adherence engine failed to start: " + e.Message + Environment.NewLine + e.StackTrace;
                 Console.WriteLine("***** " + errMsg);
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                 m_engineIsRunning = false;
             }
         }
@@ -335,9 +335,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** Adherence engine received first pulse.");
                 }
 
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received first pulse.{0}", string.Empty);
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received first pulse.{0}", string.Empty);
                 }
 
                 // We did not attempt to start the engine when we initialized it.
@@ -371,7 +371,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** " + errMsg);
                     }
 
-                    Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                    Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                     m_engineIsRunning = false;
                     m_enqueuePulses = false;
                 }
@@ -384,9 +384,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine($"***** Pulse received from device {devicePkey.ToString()} at {serverTime.ToString()}.");
                 }
 
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Pulse received from device {0} at {1}", devicePkey.ToString(), serverTime.ToString());
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Pulse received from device {0} at {1}", devicePkey.ToString(), serverTime.ToString());
                 }
 
                 var pulse = new ACDRecordsPulse(devicePkey, serverTime);
@@ -440,7 +440,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                 if (m_engineIsRunning && m_fromDateTime != DateTime.MinValue &&
                     serverTime > m_lastEngineStoppedMsgLogged.AddMinutes(15))
                 {
-                    Logger.Log(Level.Level1,new Token(typeof(AdherenceEngine)), "Adherence Engine Error - The Adherence Engine is not running.");
+                    Logger.Log(Level.Error,new Token(typeof(AdherenceEngine)), "Adherence Engine Error - The Adherence Engine is not running.");
                     m_lastEngineStoppedMsgLogged = serverTime;
                 }
             }
@@ -537,7 +537,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                             Console.WriteLine("***** " + errMsg);
                         }
 
-                        Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                        Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                     }
                 }
                 // Set again on each loop pass, including one-second timeouts with nothing to
@@ -602,7 +602,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
                 m_engineIsRunning = false;
                 m_enqueuePulses = false;
             }
@@ -703,7 +703,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
 
             if (agentExtn == null)
             {
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "AdherenceEngine::agentStateChangedHandler - extension for agent {0} is NULL", e.Agent.ID);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "AdherenceEngine::agentStateChangedHandler - extension for agent {0} is NULL", e.Agent.ID);
                 return;
             }
             short agentState = (short)agent.GetOverridingState();
@@ -737,9 +737,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
             if (m_fromDateTime == DateTime.MinValue)
             {
                 m_adherenceCalculator.AddPastAgentStateChange(change);
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)),
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)),
                         "Agent state change enqueued to the PastAgentStateChanges {0}, {1}, {2}, {3}, {4}.",
                         change.DateTimeOfChange, change.EmployeeID, change.AgentState.ToString(), change.MediaPkey, change.ReasonCode);
                 }
@@ -756,9 +756,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         m_engineEventsQueue.Enqueue(newEvent);
                     }
                     m_engineEventEnqueued.Set();
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)),
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)),
                             "Agent state change enqueued to the EngineEventsQueue {0}, {1}, {2}, {3}, {4}.",
                             change.DateTimeOfChange, change.EmployeeID, change.AgentState.ToString(), change.MediaPkey, change.ReasonCode);
                     }
@@ -770,9 +770,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         EngineEvent newEvent = new EngineEvent(EngineEventType.AgentStateChange, change);
                         m_nextDayEventsQeue.Enqueue(newEvent);
                     }
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)),
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)),
                             "Agent state change enqueued to the NextDayEventsQueue {0}, {1}, {2}, {3}, {4}.",
                             change.DateTimeOfChange, change.EmployeeID, change.AgentState.ToString(), change.MediaPkey, change.ReasonCode);
                     }
@@ -816,7 +816,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
             }
         }
 
@@ -838,7 +838,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
             }
         }
 
@@ -861,9 +861,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** Adherence Engine received AdherenceDataRefresh CCS Server.");
                     }
 
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AdherenceDataRefresh CCS Server.{0}", string.Empty);
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AdherenceDataRefresh CCS Server.{0}", string.Empty);
                     }
 
                 }
@@ -877,9 +877,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** Adherence Engine received AllScheduledEventsRefresh CCS Server.");
                     }
 
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
                     }
 
                 }
@@ -891,9 +891,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                         Console.WriteLine("***** Adherence Engine received EmployeeRefresh CCS Server.");
                     }
 
-                    if (Logger.ShouldLog(Level.Level4))
+                    if (Logger.ShouldLog(Level.Verbose))
                     {
-                        Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received EmployeeRefresh CCS Server.{0}", string.Empty);
+                        Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received EmployeeRefresh CCS Server.{0}", string.Empty);
                     }
 
                 }
@@ -912,9 +912,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                                 Console.WriteLine("***** Adherence Engine received ScheduledEventRefresh for employee {0} CCS Server.", employeeID);
                             }
 
-                            if (Logger.ShouldLog(Level.Level4))
+                            if (Logger.ShouldLog(Level.Verbose))
                             {
-                                Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received ScheduledEventRefresh for employee {0} CCS Server.", employeeID);
+                                Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received ScheduledEventRefresh for employee {0} CCS Server.", employeeID);
                             }
 
                         }
@@ -927,9 +927,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                             Console.WriteLine("***** Adherence Engine received AllScheduledEventsRefresh CCS Server.");
                         }
 
-                        if (Logger.ShouldLog(Level.Level4))
+                        if (Logger.ShouldLog(Level.Verbose))
                         {
-                            Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
+                            Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
                         }
                     }
                     else if (message.MassRecurrenceOccured && message.MassRecurrenceAffectedThisDate(m_fromDateTime))
@@ -940,9 +940,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                             Console.WriteLine("***** Adherence Engine received AllScheduledEventsRefresh CCS Server.");
                         }
 
-                        if (Logger.ShouldLog(Level.Level4))
+                        if (Logger.ShouldLog(Level.Verbose))
                         {
-                            Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
+                            Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Received AllScheduledEventsRefresh CCS Server.{0}", string.Empty);
                         }
                     }
                 }
@@ -963,7 +963,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** " + errMsg);
                 }
 
-                Logger.Log(Level.Level1, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
+                Logger.Log(Level.Error, new Token(typeof(AdherenceEngine)), "Adherence Engine Error {0}", errMsg);
             }
         }
 
@@ -1036,9 +1036,9 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
                     Console.WriteLine("***** Adherence Engine disposed.");
                 }
 
-                if (Logger.ShouldLog(Level.Level4))
+                if (Logger.ShouldLog(Level.Verbose))
                 {
-                    Logger.Log(Level.Level4, new Token(typeof(AdherenceEngine)), "Adherence Engine disposed.{0}", string.Empty);
+                    Logger.Log(Level.Verbose, new Token(typeof(AdherenceEngine)), "Adherence Engine disposed.{0}", string.Empty);
                 }
             }
         }

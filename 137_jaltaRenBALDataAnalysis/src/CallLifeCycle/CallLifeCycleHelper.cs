@@ -637,7 +637,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             {
                 // The result is rounded up to whole seconds, so 2.1 s becomes 3 and -0.5 s becomes
                 // 0. A span too large for an int makes Convert.ToInt32 throw OverflowException.
-                duration = Convert.ToInt32(Math.Ceiling(delta.TotalSeconds));
+                duration = Convert.ToInt32(System.Math.Ceiling(delta.TotalSeconds));
             }
 
             return duration;
@@ -1028,7 +1028,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 
                 if (device == null)
                 {
-                    device = GetDevice(DeviceTypes.Extn, ANIDigits, deviceMgr);
+                    device = GetDevice(DeviceTypes.VoiceExtension, ANIDigits, deviceMgr);
                 }
 
                 if (device == null)
@@ -1068,7 +1068,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         device = deviceMgr.GetAgentByReportingDN(mediaServer.ID, deviceID);
                         break;
 
-                    case DeviceTypes.Extn:
+                    case DeviceTypes.VoiceExtension:
                         device = deviceMgr.GetExtn(mediaServer.ID, deviceID);
                         break;
 

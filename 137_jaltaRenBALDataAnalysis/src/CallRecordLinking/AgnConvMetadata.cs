@@ -9,6 +9,8 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Generic;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 {
 	/// <summary>
@@ -172,7 +174,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						SipGcid.ContainsInvalidCallId = false;
 					}
 				}
-				else if (SipGcid.ContainsInvalidCallId && evt.DeviceState == Elderix.PlatformGateway.Messaging.DeviceState.Released)
+				else if (SipGcid.ContainsInvalidCallId && evt.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Released)
 				{
 					var AgentId = evt.GetDeviceIdByType(DeviceType.Station);
 					var PickupId = evt.GetDeviceIdByType(DeviceType.ExternalParty);

@@ -33,6 +33,7 @@ using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client;
 using ConfigurationProxy = jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics
 {
@@ -401,7 +402,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 return m.ACDTime;
             }
 
-            Logger.Log(Level.Diag, "MediaServer: " + media + " not found");
+            Logger.Log(Level.Verbose, "MediaServer: " + media + " not found");
             // An unknown media falls back to the local clock rather than failing.
             return DateTime.Now;
         }
@@ -417,7 +418,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             else
             {
-                Logger.Log(Level.Diag, "MediaServer: " + media + " not found");
+                Logger.Log(Level.Verbose, "MediaServer: " + media + " not found");
             }
 
             return record;
@@ -453,7 +454,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 return m.SMDRTime;
             }
 
-            Logger.Log(Level.Diag, "MediaServer: " + media + " not found");
+            Logger.Log(Level.Verbose, "MediaServer: " + media + " not found");
             return DateTime.Now;
         }
 
@@ -469,7 +470,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 return GetSMDRTimeByMedia(record.Media.ID);
             }
 
-            Logger.Log(Level.Diag, "Unknown Record Type: " + record.RecordType.ToString());
+            Logger.Log(Level.Verbose, "Unknown Record Type: " + record.RecordType.ToString());
             return DateTime.Now;
         }
 
@@ -854,7 +855,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     device = new VoiceTrunk(pKey, mediasrv, iD, name, this);
                     break;
 
-                case DeviceTypes.TrkG:
+                case DeviceTypes.TrunkGroup:
                     device = new VoiceTrunkGrp(pKey, mediasrv, iD, name, this);
                     break;
 
@@ -868,7 +869,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case DeviceTypes.AgnG:
+                case DeviceTypes.AgentGroup:
                     device = new StatisticsAgentGrp(pKey, mediasrv, iD, name, this);
                     break;
 
@@ -906,7 +907,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     device = new StatisticsQueueGrp(pKey, null, iD, name, this);
                     break;
 
-                case DeviceTypes.Extn:
+                case DeviceTypes.VoiceExtension:
                     // This reads the media's node type, so an extension needs a known media
                     // server.
                     if (mediasrv.NodeType.IsOffboardMedia())
@@ -918,7 +919,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case DeviceTypes.AccCode:
+                case DeviceTypes.AccountCode:
                     device = new VoiceAccCode(pKey, iD, name, this, site);
                     break;
 
@@ -937,7 +938,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case DeviceTypes.MKBCode:
+                case DeviceTypes.MakeBusyReasonCode:
                     device = new MKBCode(pKey, iD, name, this, site);
                     break;
 
@@ -971,7 +972,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 case DeviceTypes.SubscriberGroup:
                     device = new SubscriberGrp(pKey, null, iD, name, this);
                     break;
-                case DeviceTypes.DNDCode:
+                case DeviceTypes.DNDReasonCode:
                     device = new DNDCode(pKey, iD, name, this, site);
                     break;
                 case DeviceTypes.HuntGroup:
@@ -985,7 +986,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 case DeviceTypes.ContactCenter:
                     break;
                 default:
-                    Logger.Log(Level.Diag, "Unknown DeviceType: " + type.ToString());
+                    Logger.Log(Level.Verbose, "Unknown DeviceType: " + type.ToString());
                     break;
             }
 
@@ -1028,7 +1029,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 // Collections taking over a second to flush are logged for diagnosis.
                 if (sw.ElapsedMilliseconds > 1000)
                 {
-                    Logger.Log(Level.Diag, "StatisticsMgr::Flush() for {0} took {1}", devices.GetType(), sw.Elapsed);
+                    Logger.Log(Level.Verbose, "StatisticsMgr::Flush() for {0} took {1}", devices.GetType(), sw.Elapsed);
                 }
             }
         }
@@ -1164,7 +1165,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Diag, "{0} {1}", ex.Message, ex.StackTrace);
+                Logger.Log(Level.Verbose, "{0} {1}", ex.Message, ex.StackTrace);
             }
         }
 
@@ -1187,7 +1188,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 ActualTimeEventRecord record = e.Record;
                 // Adherence record changes are mirrored into the stat stream: deletes remove by
                 // event ID, anything else inserts or updates.
-                if (e.Operation == Realtime.AdherenceRecordsOperation.Delete)
+                if (e.Operation == Realtime.AdherenceRecordsOperation.Removed)
                 {
                     VoiceDeviceStatStream.DeleteActualTimeEventRecord(record.EventID);
                 }
@@ -1207,7 +1208,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 employee.CreditOutOfAdherence(e);
 
                 OutOfAdherenceRecord record = e.Record;
-                if (e.Operation == Realtime.AdherenceRecordsOperation.Delete)
+                if (e.Operation == Realtime.AdherenceRecordsOperation.Removed)
                 {
                     VoiceDeviceStatStream.DeleteOutOfAdherenceRecord(record.EventID, record.EmployeeID, record.StartTime);
                 }

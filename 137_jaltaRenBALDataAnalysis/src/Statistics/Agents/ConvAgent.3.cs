@@ -13,6 +13,8 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 {
                     // CreditStarting and CreditFinished bracket the crediting and must stay paired
                     // for every SMDR record.
-                    AdvancedInspection.CreditStarting(MyExtn, extnInterval);
+                    Devices.Global.AdvancedInspection.CreditStarting(MyExtn, extnInterval);
                 }
 
                 stateCredited = extnInterval.CreditInterval(record);
@@ -59,7 +59,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     {
                         // With this setting, the account code goes to the interval of the call's
                         // first record, which can differ from the interval of the current record.
-                        if (Settings.Default.AccountCodeGroupedByActivityPeriod)
+                        if (Properties.Settings.Default.AccountCodeGroupedByActivityPeriod)
                         {
                             time = IntervalDataMgr.FindRecordTime(smdrRecord.AssociatedCall.RecordList[0]);
                             extnInterval = GetCreateExtnInterval(time) as VoiceExtnInterval;
@@ -73,7 +73,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 {
                     // extnInterval may now be the first record's interval, or null if the cast
                     // failed.
-                    AdvancedInspection.CreditFinished(MyExtn, extnInterval);
+                    Devices.Global.AdvancedInspection.CreditFinished(MyExtn, extnInterval);
                 }
             }
 
