@@ -201,9 +201,7 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		CallQueued = 164,
 		CallIsWaiting = 169,
-		TransferToBusy = 173,
-		// The call's local ID is being replaced (the linker keeps only its primary global ID).
-		ReplacingLocalCallId = 174
+		TransferToBusy = 173
 	}
 
 	public enum CallReceivedCause
@@ -318,9 +316,7 @@ namespace jaltaRen.CallControl.Events
 	    /// tell them apart.
 	    /// </summary>
 	    ACDSilentMonitorDropped = 445,
-	    ACDSilentMonitorMemberDropped = 445,
-	    // The device left because a new path replaced it (the linker keeps only the primary global ID).
-	    ReplacedByNewPath = 446
+	    ACDSilentMonitorMemberDropped = 445
 	}
 
 	public enum DeviceType
