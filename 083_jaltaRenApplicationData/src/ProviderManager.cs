@@ -255,7 +255,7 @@ namespace jaltaRen.Application.Data
 					client.ClientType = clientType;
 					// Command clients log in with an empty user name; other client types use the
 					// authenticated identity's name.
-					client.UserName = client.ClientType == RTStream.ClientType.Command ? string.Empty : identity.Name;
+					client.UserName = client.ClientType == RTStream.ClientType.ServiceLogin ? string.Empty : identity.Name;
 
 					ManualResetEventSlim waitHandle = new ManualResetEventSlim();
 
@@ -292,7 +292,7 @@ namespace jaltaRen.Application.Data
 					{
 						// A null acknowledgement is logged as LtFalse so the status always has a
 						// value.
-						Logger.Log(this, Level.Error, "Realtime connect failed with status {0}", receivedArgs == null ? RTStream.RTServerReturnCode.LtFalse : receivedArgs.RC);
+						Logger.Log(this, Level.Error, "Realtime connect failed with status {0}", receivedArgs == null ? RTStream.RTServerReturnCode.Failure : receivedArgs.RC);
 					}
 
 					return receivedArgs;
@@ -373,7 +373,7 @@ namespace jaltaRen.Application.Data
 
 					// Initialize runs only after the enterprise login task completes, whether it
 					// succeeded or faulted.
-					SrvrLoginAckEventArgs x = await Initialize(RTStream.ClientType.Command, jaltaRen.BAL.Settings.Common.SSL, marshallingContext).TraceErrors();
+					SrvrLoginAckEventArgs x = await Initialize(RTStream.ClientType.ServiceLogin, jaltaRen.BAL.Settings.Common.SSL, marshallingContext).TraceErrors();
 
 					var e = x;
 

@@ -56,10 +56,6 @@ namespace jaltaRen.RTStream
         ServiceLogin = 11,
         eMultimediaRouter = 12,
         eIgnite = 13,
-        // The application data layer's (083) names: replay logs in as the auditor, command
-        // clients as a service login without a user name.
-        Auditor = eSuperAuditor,
-        Command = ServiceLogin,
     }
 
     /// <summary>
@@ -106,10 +102,6 @@ namespace jaltaRen.RTStream
         RetrieveCall,
         ClearCall,
         DeviceSnapShot,
-        // The realtime client wrapper's (083) names.
-        AddClassificationCode = ExtnAddClassificationCode,
-        MKB_BUTTON_ON = AgentSetMKB,
-        MKB_BUTTON_OFF = AgentRemMKB,
     }
 
     /// <summary>
@@ -161,9 +153,7 @@ namespace jaltaRen.RTStream
         MsgNotInAgentInbox = 5,
         ExchangeDown = 6,
         MultipleAgentLogin = 7,
-        // The application data layer's (083) names; the routing engine's request and cache
-        // failures are results of their own.
-        SUCCESS = Success,
+        // The routing engine's request and cache failures (083).
         MCC_ROUTING_INVALID_REQUEST = 8,
         CACHE_INVALID_TRANSACTION_REQUEST = 9,
         CACHE_INVALID_REQUEST = 10,
@@ -274,10 +264,6 @@ namespace jaltaRen.RTStream
     {
         Success = 0,
         AckTimeout = 1,
-        // The application data layer's (083) names.
-        None = Success,
-        OK = Success,
-        RT_ACKWAIT_TIMEOUT = AckTimeout
     }
 
     /// <summary>
@@ -314,12 +300,7 @@ namespace jaltaRen.RTStream
         NotLicensed = 210,
 
         LicenseCountExceeded = 211,
-        // The application data layer's (083) names; the server's backend and database failures
-        // are results of their own.
-        SUCCESS = Success,
-        SRC_SUCCESS = Success,
-        LtFalse = Failure,
-        SRC_INTERNAL_ERROR = InternalError,
+        // The server's backend and database failures (083).
         SRC_CDR_READ_FAILURE = 212,
         SRC_AGENT_NOT_FOUND_EXTN_DNLIB = 213,
         SRC_INVALID_MSG_DATA_EMPTY = 214,
@@ -349,17 +330,7 @@ namespace jaltaRen.RTStream
         Collector,
         MiTAI,
         MCCRoutingEngine,
-        // The application data layer's (083) names: whose return code an ack carries (device
-        // control codes are the MiTAI link's).
-        NOT_ASSIGNED = Unknown,
-        RealtimeClientRC = RTClient,
-        RealtimeServerRC = RTServer,
-        MiTAIServerRC = MiTAI,
-        MCCRoutingServerRC = MCCRoutingEngine,
-        RT_CLIENT_RETURN_CODE = RTClient,
-        RT_SERVER_RETURN_CODE = RTServer,
-        RT_CLIENT_DEVICE_CTRL_RETURN_CODE = MiTAI,
-        RT_CLIENT_MCC_ROUTING_RETURN_CODE = MCCRoutingEngine,
+        // Whose return code an ack carries (083): device control codes are the MiTAI link's.
         RT_CLIENT_MCC_ROUTING_UNKNOWN = 6
     }
 

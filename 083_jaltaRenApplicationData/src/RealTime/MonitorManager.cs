@@ -44,15 +44,15 @@ namespace jaltaRen.Application.Data.RealTime
       mRealTimeClient = realTimeClient;
       mContext = context;
 
-      mMapper.Add(eDATA_TYPE.eNODE_QUEUE_GROUP_SHIFT, mConfig.tblConfig_AgentGroup, mConfig.QueueAgentGroupShift);
-      mMapper.Add(eDATA_TYPE.eNODE_QUEUE_GROUP_SHIFT, mConfig.tblConfig_AgentGroup, mConfig.AgentGroupNow);
-      mMapper.Add(eDATA_TYPE.eNODE_QUEUE_INTERVAL, mConfig.tblConfig_Queue, mConfig.QueueByPeriod);
-      mMapper.Add(eDATA_TYPE.eNODE_GROUP_QUEUE_INTVL, mConfig.tblConfig_QueueGroup, mConfig.QueueGroupByPeriod);
-      mMapper.Add(eDATA_TYPE.eNODE_AGENT_SHIFT, mConfig.tblConfig_Agent, mConfig.AgentShift);
-      mMapper.Add(eDATA_TYPE.eNODE_AGENT_SHIFT, mConfig.tblConfig_Agent, mConfig.QueueAgentShift);
-      mMapper.Add(eDATA_TYPE.eNODE_EMPLOYEE_SCHEDULED_ADHERENCE_SUMMARY, mConfig.tblConfig_Employee, mConfig.EmployeeAdherence);
-      mMapper.Add(eDATA_TYPE.eNODE_EMPLOYEE_SCHEDULED_SUMMARY, mConfig.tblConfig_Employee, mConfig.EmployeeAdherence);
-      mMapper.Add(eDATA_TYPE.eNODE_CONFIG_EXTENSION, mConfig.tblConfig_Extension, mConfig.ExtensionNow);
+      mMapper.Add(eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR, mConfig.tblConfig_AgentGroup, mConfig.QueueAgentGroupShift);
+      mMapper.Add(eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR, mConfig.tblConfig_AgentGroup, mConfig.AgentGroupNow);
+      mMapper.Add(eDATA_TYPE.QBYPERIOD_RTCLIENT_MONITOR, mConfig.tblConfig_Queue, mConfig.QueueByPeriod);
+      mMapper.Add(eDATA_TYPE.QGROUPBYPERIOD_RTCLIENT_MONITOR, mConfig.tblConfig_QueueGroup, mConfig.QueueGroupByPeriod);
+      mMapper.Add(eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR, mConfig.tblConfig_Agent, mConfig.AgentShift);
+      mMapper.Add(eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR, mConfig.tblConfig_Agent, mConfig.QueueAgentShift);
+      mMapper.Add(eDATA_TYPE.EMPLOYEE_ADHERENCE_MONITOR, mConfig.tblConfig_Employee, mConfig.EmployeeAdherence);
+      mMapper.Add(eDATA_TYPE.ACTUAL_EVENT_ADHERENCE_MONITOR, mConfig.tblConfig_Employee, mConfig.EmployeeAdherence);
+      mMapper.Add(eDATA_TYPE.EXTN_NOW_RTCLIENT_MONITOR, mConfig.tblConfig_Extension, mConfig.ExtensionNow);
 
       // Deleting a state row releases every counted subscription for its key, so counts cannot
       // outlive their rows.
@@ -143,86 +143,86 @@ namespace jaltaRen.Application.Data.RealTime
 
     public void AddQueueGroupNowMonitor(Guid queueGroupId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_3_MIN, queueGroupId);
-      AddStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_30_SEC, queueGroupId);
+      AddStatelessMonitor(eDATA_TYPE.QGRP_TOTALS_RTCLIENT_MONITOR, queueGroupId);
+      AddStatelessMonitor(eDATA_TYPE.QGRP_NOW_RTCLIENT_MONITOR, queueGroupId);
     }
 
     public void RemoveQueueGroupNowMonitor(Guid queueGroupId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_3_MIN, queueGroupId);
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_30_SEC, queueGroupId);
+      RemoveStatelessMonitor(eDATA_TYPE.QGRP_TOTALS_RTCLIENT_MONITOR, queueGroupId);
+      RemoveStatelessMonitor(eDATA_TYPE.QGRP_NOW_RTCLIENT_MONITOR, queueGroupId);
     }
 
     public void AddAgentGroupMonitor(Guid agentGroupId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_SHIFT, agentGroupId);
+      AddStatelessMonitor(eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR, agentGroupId);
     }
 
     public void AddAgentGroupShiftMonitor(Guid agentGroupId, Guid queueId)
     {
-      AddStatefullMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_SHIFT, agentGroupId, new[] {agentGroupId, queueId});
+      AddStatefullMonitor(eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR, agentGroupId, new[] {agentGroupId, queueId});
     }
 
     public void RemoveAgentGroupMonitor(Guid agentGroupId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_SHIFT, agentGroupId);
+      RemoveStatelessMonitor(eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR, agentGroupId);
     }
 
     public void RemoveAgentGroupShiftMonitor(Guid agentGroupId, Guid queueId)
     {
-      RemoveStatefulMonitor(eDATA_TYPE.eNODE_QUEUE_GROUP_SHIFT, agentGroupId, queueId);
+      RemoveStatefulMonitor(eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR, agentGroupId, queueId);
     }
 
     public void AddQueueNowMonitor(Guid queueId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_3_MIN, queueId);
-      AddStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_30_SEC, queueId);
+      AddStatelessMonitor(eDATA_TYPE.QTOTALS_RTCLIENT_MONITOR, queueId);
+      AddStatelessMonitor(eDATA_TYPE.QNOW_RTCLIENT_MONITOR, queueId);
     }
 
     public void AddConcurrentAgentsMonitor()
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_CONCURRENT_AGENTS);
+      AddStatelessMonitor(eDATA_TYPE.CONCURRENT_RTCLIENT_MONITOR);
     }
 
     public void RemoveConcurrentAgentsMonitor()
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_CONCURRENT_AGENTS);
+      RemoveStatelessMonitor(eDATA_TYPE.CONCURRENT_RTCLIENT_MONITOR);
     }
 
     public void RemoveQueueNowMonitor(Guid queueId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_3_MIN, queueId);
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_QUEUE_30_SEC, queueId);
+      RemoveStatelessMonitor(eDATA_TYPE.QTOTALS_RTCLIENT_MONITOR, queueId);
+      RemoveStatelessMonitor(eDATA_TYPE.QNOW_RTCLIENT_MONITOR, queueId);
     }
 
     public void AddQueueByPeriodMonitor(Guid queueId)
     {
-      AddStatefulPeriodMonitor(eDATA_TYPE.eNODE_QUEUE_INTERVAL, queueId, GetMediaServerTimeForQueue);
+      AddStatefulPeriodMonitor(eDATA_TYPE.QBYPERIOD_RTCLIENT_MONITOR, queueId, GetMediaServerTimeForQueue);
     }
 
     public void RemoveQueueByPeriodMonitor(Guid queueId)
     {
-      RemoveStatefulPeriodMonitor(eDATA_TYPE.eNODE_QUEUE_INTERVAL, queueId);
+      RemoveStatefulPeriodMonitor(eDATA_TYPE.QBYPERIOD_RTCLIENT_MONITOR, queueId);
     }
 
     public void AddQueueGroupByPeriodMonitor(Guid queueGroupId)
     {
-      AddStatefulPeriodMonitor(eDATA_TYPE.eNODE_GROUP_QUEUE_INTVL, queueGroupId, GetMediaServerTimeForQueueGroup);
+      AddStatefulPeriodMonitor(eDATA_TYPE.QGROUPBYPERIOD_RTCLIENT_MONITOR, queueGroupId, GetMediaServerTimeForQueueGroup);
     }
 
     public void RemoveQueueGroupByPeriodMonitor(Guid queueGroupId)
     {
-      RemoveStatefulPeriodMonitor(eDATA_TYPE.eNODE_GROUP_QUEUE_INTVL, queueGroupId);
+      RemoveStatefulPeriodMonitor(eDATA_TYPE.QGROUPBYPERIOD_RTCLIENT_MONITOR, queueGroupId);
     }
 
     public void AddExtensionMonitor(Guid extensionId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_EXTENSION, extensionId);
+      AddStatelessMonitor(eDATA_TYPE.EXTN_STATE_RTCLIENT_MONITOR, extensionId);
     }
 
     public void RemoveExtensionMonitor(Guid extensionId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_EXTENSION, extensionId);
+      RemoveStatelessMonitor(eDATA_TYPE.EXTN_STATE_RTCLIENT_MONITOR, extensionId);
     }
 
     public void AddShiftAdherenceMonitors(Guid employeeId)
@@ -232,10 +232,10 @@ namespace jaltaRen.Application.Data.RealTime
         ApplicationData.tblConfig_EmployeeRow employeeRow = mConfig.tblConfig_Employee.FindByPkey(employeeId);
         if (employeeRow != null)
         {
-          AddStatelessMonitor(eDATA_TYPE.eNODE_EMPLOYEE_SHIFT_ADHERENCE, employeeId);
+          AddStatelessMonitor(eDATA_TYPE.OUT_OF_ADHERENCE_MONITOR, employeeId);
           // Adherence rows are built only for the first subscriber of this employee; repeat
           // subscriptions only raise the count.
-          if (AddMonitor(eDATA_TYPE.eNODE_EMPLOYEE_SCHEDULED_SUMMARY, employeeId))
+          if (AddMonitor(eDATA_TYPE.ACTUAL_EVENT_ADHERENCE_MONITOR, employeeId))
           {
             ApplicationData.EmployeeAdherenceRow adherenceRow = mConfig.EmployeeAdherence.FindByPkey(employeeId);
             foreach (TimeEventData.tblPrimaryTimeEventRow timeEvent in GetShiftTimeEvents(adherenceRow))
@@ -287,10 +287,10 @@ namespace jaltaRen.Application.Data.RealTime
 
     public void RemoveShiftAdherenceMonitors(Guid employeeId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_EMPLOYEE_SHIFT_ADHERENCE, employeeId);
+      RemoveStatelessMonitor(eDATA_TYPE.OUT_OF_ADHERENCE_MONITOR, employeeId);
       // Shift adherence rows are removed only when the last scheduled-summary subscription goes
       // away.
-      if (RemoveMonitor(eDATA_TYPE.eNODE_EMPLOYEE_SCHEDULED_SUMMARY, employeeId))
+      if (RemoveMonitor(eDATA_TYPE.ACTUAL_EVENT_ADHERENCE_MONITOR, employeeId))
       {
         Invoke(() =>
         {
@@ -308,32 +308,32 @@ namespace jaltaRen.Application.Data.RealTime
 
     public void AddEmployeeAdherenceMonitor(Guid employeeId)
     {
-      AddStatefullMonitor(eDATA_TYPE.eNODE_EMPLOYEE_SCHEDULED_ADHERENCE_SUMMARY, employeeId,
+      AddStatefullMonitor(eDATA_TYPE.EMPLOYEE_ADHERENCE_MONITOR, employeeId,
                           (stateRow, parentRow) => ((ApplicationData.EmployeeAdherenceRow) stateRow).CurrentlyScheduledTimeEventID = Guid.Empty);
     }
 
     public void RemoveEmployeeAdherenceMonitor(Guid employeeId)
     {
-      RemoveStatefulMonitor(eDATA_TYPE.eNODE_EMPLOYEE_SCHEDULED_ADHERENCE_SUMMARY, employeeId);
+      RemoveStatefulMonitor(eDATA_TYPE.EMPLOYEE_ADHERENCE_MONITOR, employeeId);
     }
 
     public void AddEmployeeMonitor(Guid employeeId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_CONFIG_EMPLOYEE, employeeId);
-      AddStatelessMonitor(eDATA_TYPE.eNODE_EMPLOYEE_STATE, employeeId);
+      AddStatelessMonitor(eDATA_TYPE.EMPLOYEE_SHIFT_DAY, employeeId);
+      AddStatelessMonitor(eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR, employeeId);
     }
 
     public void RemoveEmployeeMonitor(Guid employeeId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_EMPLOYEE_STATE, employeeId);
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_CONFIG_EMPLOYEE, employeeId);
+      RemoveStatelessMonitor(eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR, employeeId);
+      RemoveStatelessMonitor(eDATA_TYPE.EMPLOYEE_SHIFT_DAY, employeeId);
     }
 
     public void AddQueueShiftMonitor(Guid agentId, Guid groupId, Guid queueId)
     {
       // Each queue-shift subscription also adds an agent-state subscription before the row is
       // built, and the matching remove releases it.
-      AddStatefullMonitor(eDATA_TYPE.eNODE_AGENT_SHIFT, agentId, new[] {agentId, groupId, queueId},
+      AddStatefullMonitor(eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR, agentId, new[] {agentId, groupId, queueId},
                           () => AddAgentMonitor(agentId),
                           (stateRow, parentRow) =>
                           {
@@ -348,12 +348,12 @@ namespace jaltaRen.Application.Data.RealTime
 
     public void RemoveQueueShiftMonitor(Guid agentId, Guid groupId, Guid queueId)
     {
-      RemoveStatefulMonitor(eDATA_TYPE.eNODE_AGENT_SHIFT, new[] {agentId, groupId, queueId}, () => RemoveAgentMonitor(agentId));
+      RemoveStatefulMonitor(eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR, new[] {agentId, groupId, queueId}, () => RemoveAgentMonitor(agentId));
     }
 
     public void AddAgentShiftMonitor(Guid agentId)
     {
-      AddStatefullMonitor(eDATA_TYPE.eNODE_AGENT_SHIFT, agentId,
+      AddStatefullMonitor(eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR, agentId,
                           (stateRow, parentRow) =>
                           {
                             var agentShiftRow = (ApplicationData.AgentShiftRow) stateRow;
@@ -369,12 +369,12 @@ namespace jaltaRen.Application.Data.RealTime
 
     public void RemoveAgentShiftMonitor(Guid agentId)
     {
-      RemoveStatefulMonitor(eDATA_TYPE.eNODE_AGENT_SHIFT, agentId);
+      RemoveStatefulMonitor(eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR, agentId);
     }
 
     public void AddExtensionNowMonitor(Guid extensionId)
     {
-      AddStatefullMonitor(eDATA_TYPE.eNODE_CONFIG_EXTENSION, extensionId,
+      AddStatefullMonitor(eDATA_TYPE.EXTN_NOW_RTCLIENT_MONITOR, extensionId,
                           (stateRow, parentRow) =>
                           {
                             var extensionNowRow = (ApplicationData.ExtensionNowRow) stateRow;
@@ -389,59 +389,59 @@ namespace jaltaRen.Application.Data.RealTime
 
     public void RemoveExtensionNowMonitor(Guid extensionId)
     {
-      RemoveStatefulMonitor(eDATA_TYPE.eNODE_CONFIG_EXTENSION, extensionId);
+      RemoveStatefulMonitor(eDATA_TYPE.EXTN_NOW_RTCLIENT_MONITOR, extensionId);
     }
 
     public void AddAgentMonitor(Guid agentId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_AGENT_STATE, agentId);
+      AddStatelessMonitor(eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR, agentId);
     }
 
     public void RemoveAgentMonitor(Guid agentId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_AGENT_STATE, agentId);
+      RemoveStatelessMonitor(eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR, agentId);
     }
 
     public void AddVisualQueueMonitor(Guid queueId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_CONFIG_QUEUE, queueId);
+      AddStatelessMonitor(eDATA_TYPE.VISUAL_QUEUE_MONITOR, queueId);
       AddQueueNowMonitor(queueId);
     }
 
     public void RemoveVisualQueueMonitor(Guid queueId)
     {
       RemoveQueueNowMonitor(queueId);
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_CONFIG_QUEUE, queueId);
+      RemoveStatelessMonitor(eDATA_TYPE.VISUAL_QUEUE_MONITOR, queueId);
     }
 
     public void AddMediaServerTimeMonitor(Guid mediaServerId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_MEDIA_SERVER_TIME, mediaServerId);
+      AddStatelessMonitor(eDATA_TYPE.NODE_TIME_MONITOR, mediaServerId);
     }
 
     public void RemoveMediaServerTimeMonitor(Guid mediaServerId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_MEDIA_SERVER_TIME, mediaServerId);
+      RemoveStatelessMonitor(eDATA_TYPE.NODE_TIME_MONITOR, mediaServerId);
     }
 
     public void AddAcdConversationMontior(Guid agentId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_ACD_CONVERSATION, agentId);
+      AddStatelessMonitor(eDATA_TYPE.AgentInboxMonitor, agentId);
     }
 
     public void RemoveAcdConversationMontior(Guid agentId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_ACD_CONVERSATION, agentId);
+      RemoveStatelessMonitor(eDATA_TYPE.AgentInboxMonitor, agentId);
     }
 
     public void AddIvrStateMonitor(Guid nodeId)
     {
-      AddStatelessMonitor(eDATA_TYPE.eNODE_IVR_STATE, nodeId);
+      AddStatelessMonitor(eDATA_TYPE.IvrEndpoint, nodeId);
     }
 
     public void RemoveIvrStateMonitor(Guid nodeId)
     {
-      RemoveStatelessMonitor(eDATA_TYPE.eNODE_IVR_STATE, nodeId);
+      RemoveStatelessMonitor(eDATA_TYPE.IvrEndpoint, nodeId);
     }
 
     #endregion Public Methods (54)

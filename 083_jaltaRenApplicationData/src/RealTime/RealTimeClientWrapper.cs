@@ -537,7 +537,7 @@ namespace jaltaRen.Application.Data.RealTime {
       public void AddClassificationCode(Guid extnPKey, string extnID, string code)
       {
          Logger.Log(this, Level.Status, "Extn {0} adding classification code {1}", extnID, code);
-         var msg = new DeviceCtrlMsg(extnPKey, extnID, code, DeviceCtrlActionType.AddClassificationCode);
+         var msg = new DeviceCtrlMsg(extnPKey, extnID, code, DeviceCtrlActionType.ExtnAddClassificationCode);
          Client.SendMsg(msg);
       }
 
@@ -546,7 +546,7 @@ namespace jaltaRen.Application.Data.RealTime {
 
          // Enable sends MKB_BUTTON_ON and disable MKB_BUTTON_OFF, with the same extension and
          // code.
-         ClientMsg msg = enable ? new DeviceCtrlMsg(extnPKey, extnID, code, DeviceCtrlActionType.MKB_BUTTON_ON) : new DeviceCtrlMsg(extnPKey, extnID, code, DeviceCtrlActionType.MKB_BUTTON_OFF);
+         ClientMsg msg = enable ? new DeviceCtrlMsg(extnPKey, extnID, code, DeviceCtrlActionType.AgentSetMKB) : new DeviceCtrlMsg(extnPKey, extnID, code, DeviceCtrlActionType.AgentRemMKB);
 
          Client.SendMsg(msg);
       }
@@ -934,9 +934,9 @@ namespace jaltaRen.Application.Data.RealTime {
             Logger.Log(this, Level.Status, "Connection was accepted. Logging in.");
             try
             {
-               // Replay mode always logs in as ClientType.Auditor whatever ClientType is set to;
+               // Replay mode always logs in as ClientType.eSuperAuditor whatever ClientType is set to;
                // the password is always empty.
-               Client.Login(UserName, string.Empty, IsAuditor ? ClientType.Auditor : ClientType);
+               Client.Login(UserName, string.Empty, IsAuditor ? ClientType.eSuperAuditor : ClientType);
             }
             catch (NotConnectedException)
             {
@@ -962,7 +962,7 @@ namespace jaltaRen.Application.Data.RealTime {
             {
                // Monitors are restored before Connected fires, so Connected subscribers see the
                // provider subscriptions already re-sent after a fresh login or reconnect.
-               if (args.Msg.RC == (int)RTServerReturnCode.SUCCESS)
+               if (args.Msg.RC == (int)RTServerReturnCode.Success)
                {
                   ReInitialzeMonitors();
                   FireConnectedEvent();
@@ -975,7 +975,7 @@ namespace jaltaRen.Application.Data.RealTime {
                // matching the value EndBatchMonitor returned.
                FireBatchMonitorCompleted(args.Msg.OriginatingMessage.SeqNumber);
             }
-            else if (args.Msg.RCType == RealtimeRCType.RT_CLIENT_DEVICE_CTRL_RETURN_CODE)
+            else if (args.Msg.RCType == RealtimeRCType.MiTAI)
             {
                var mitaiRetCode = (MITAI_RETURN_CODE)args.Msg.RC;
 
@@ -1008,9 +1008,9 @@ namespace jaltaRen.Application.Data.RealTime {
                }
 
             }
-            else if (args.Msg.RCType == RealtimeRCType.RT_CLIENT_RETURN_CODE)
+            else if (args.Msg.RCType == RealtimeRCType.RTClient)
             {
-               if ((int)RTServerReturnCode.SUCCESS == args.Msg.RC)
+               if ((int)RTServerReturnCode.Success == args.Msg.RC)
                {
                   try
                   {
@@ -1027,7 +1027,7 @@ namespace jaltaRen.Application.Data.RealTime {
                   }
                }
             }
-            else if (args.Msg.RC != (int)RTServerReturnCode.SUCCESS)
+            else if (args.Msg.RC != (int)RTServerReturnCode.Success)
             {
                var msgIsNull = args.Msg.OriginatingMessage != null ? args.Msg.OriginatingMessage.ToString() : "null";
                Logger.Log(this,
@@ -1143,11 +1143,11 @@ namespace jaltaRen.Application.Data.RealTime {
 
             switch (e.Msg.RCType)
             {
-               case RealtimeRCType.RT_CLIENT_RETURN_CODE:
+               case RealtimeRCType.RTClient:
                   {
                      var retCode = (RTClientReturnCode)e.Msg.RC;
 
-                     if (retCode != RTClientReturnCode.OK)
+                     if (retCode != RTClientReturnCode.Success)
                      {
                         Logger.Log(this, Level.Warning, "Device control failed - Return code: {0}; Orgininating message: {1}", retCode, origMsg);
                      }
@@ -1155,11 +1155,11 @@ namespace jaltaRen.Application.Data.RealTime {
                      break;
                   }
 
-               case RealtimeRCType.RT_SERVER_RETURN_CODE:
+               case RealtimeRCType.RTServer:
                   {
                      var retCode = (RTServerReturnCode)e.Msg.RC;
 
-                     if (retCode != RTServerReturnCode.SUCCESS)
+                     if (retCode != RTServerReturnCode.Success)
                      {
                         Logger.Log(this, Level.Warning, "Device control failed - Return code: {0}; Orgininating message: {1}", retCode, origMsg);
                      }
@@ -1167,7 +1167,7 @@ namespace jaltaRen.Application.Data.RealTime {
                      break;
                   }
 
-               case RealtimeRCType.RT_CLIENT_DEVICE_CTRL_RETURN_CODE:
+               case RealtimeRCType.MiTAI:
                   {
                      var retCode = (MITAI_RETURN_CODE)e.Msg.RC;
 
@@ -1189,11 +1189,11 @@ namespace jaltaRen.Application.Data.RealTime {
                      break;
                   }
 
-               case RealtimeRCType.RT_CLIENT_MCC_ROUTING_RETURN_CODE:
+               case RealtimeRCType.MCCRoutingEngine:
                   {
                      var retCode = (MCCRoutingRCTypes)e.Msg.RC;
 
-                     if (retCode != MCCRoutingRCTypes.SUCCESS)
+                     if (retCode != MCCRoutingRCTypes.Success)
                      {
                         Logger.Log(this, Level.Warning, "Device control failed - Return code: {0}; Orgininating message: {1}", retCode, origMsg);
                      }
@@ -1227,58 +1227,58 @@ namespace jaltaRen.Application.Data.RealTime {
          {
              switch (dataType)
              {
-                 case eDATA_TYPE.RT_AGT_STATE:
+                 case eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR:
                      return new AgentStateProvider(this, RaiseAgentStateChanged, RaiseAgentPresenceChanged);
-                 case eDATA_TYPE.RT_AGT_SHIFT:
+                 case eDATA_TYPE.AGTSHIFT_RTCLIENT_MONITOR:
                      return new AgentShiftStateProvider(this, RaiseAgentShiftChanged);
-                 case eDATA_TYPE.RT_QUEUE_GRP_BY_PERIOD:
+                 case eDATA_TYPE.QGROUPBYPERIOD_RTCLIENT_MONITOR:
                      return new QueueGroupByPeriodStateProvider(this, RaiseQueueGroupByPeriodStateChanged);
-                 case eDATA_TYPE.RT_QUEUE_BY_PERIOD:
+                 case eDATA_TYPE.QBYPERIOD_RTCLIENT_MONITOR:
                      return new QueueByPeriodStateProvider(this, RaiseQueueByPeriodStateChanged);
-                 case eDATA_TYPE.RT_QUEUE_NOW:
+                 case eDATA_TYPE.QNOW_RTCLIENT_MONITOR:
                      return new QueueNowStateProvider(this, RaiseQueueNowStateChanged);
-                 case eDATA_TYPE.RT_QUEUE_TOTAL:
+                 case eDATA_TYPE.QTOTALS_RTCLIENT_MONITOR:
                      return new QueueTotalsStateProvider(this, RaiseQueueTotalsStateChanged);
-                 case eDATA_TYPE.RT_QUEUE_GRP_NOW:
+                 case eDATA_TYPE.QGRP_NOW_RTCLIENT_MONITOR:
                      return new QueueGroupNowStateProvider(this, RaiseQueueGroupNowStateChanged);
-                 case eDATA_TYPE.RT_QUEUE_GRP_TOTAL:
+                 case eDATA_TYPE.QGRP_TOTALS_RTCLIENT_MONITOR:
                      return new QueueGroupTotalsStateProvider(this, RaiseQueueGroupTotalsStateChanged);
-                 case eDATA_TYPE.RT_EXTENSION_STATE:
+                 case eDATA_TYPE.EXTN_STATE_RTCLIENT_MONITOR:
                      return new ExtensionStateProvider(this, RaiseExtensionStateChanged, RaiseAgentPresenceChanged);
 
-                 case eDATA_TYPE.RT_EXTENSION_NOW:
+                 case eDATA_TYPE.EXTN_NOW_RTCLIENT_MONITOR:
                      return new ExtensionNowProvider(this, RaiseExtensionNowChanged);
-                 case eDATA_TYPE.RT_EMP_STATE:
+                 case eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR:
                      return new EmployeeStateProvider(this, RaiseEmployeeStateChanged);
-                 case eDATA_TYPE.RT_EMP_SHIFT:
+                 case eDATA_TYPE.EMPLOYEE_SHIFT_DAY:
                      return new EmployeeShiftProvider(this, RaiseEmployeeShiftDayChanged);
-                 case eDATA_TYPE.RT_STREAM_STATS:
+                 case eDATA_TYPE.DATA_STREAM_MONITOR:
                      return new DataStreamProvider(this, RaiseStreamStatsChangedEvent);
-                 case eDATA_TYPE.NW_MONITOR:
+                 case eDATA_TYPE.ENTERPRISE_SERVER_MONITOR:
                      return new NetworkMonitorProvider(this, RaiseAlarmEvent);
-                 case eDATA_TYPE.ALARM:
+                 case eDATA_TYPE.ENTERPRISE_NODE_MONITOR:
                      return new NetworkMonitorProvider(this, RaiseAlarmEvent);
-                 case eDATA_TYPE.RT_TIME:
+                 case eDATA_TYPE.NODE_TIME_MONITOR:
                      return new MediaServerTimeStateProvider(this, RaiseMediaTimeChanged);
-                 case eDATA_TYPE.VISUAL_QUEUE:
+                 case eDATA_TYPE.VISUAL_QUEUE_MONITOR:
                      return new VisualQueueProvider(this, RaiseVisualQueueSnapshotEvent, RaiseVisualQueueDeltaEvent);
-                 case eDATA_TYPE.RT_AGT_GROUP:
+                 case eDATA_TYPE.AGTGRP_RTCLIENT_MONITOR:
                      return new AgentGroupStateProvider(this, RaiseAgentGroupStateChanged);
-                 case eDATA_TYPE.EMP_ADHERENCE:
+                 case eDATA_TYPE.EMPLOYEE_ADHERENCE_MONITOR:
                      return new EmployeeAdherenceProvider(this, RaiseEmployeeAdherenceChanged);
-                 case eDATA_TYPE.PAPI_ADHERENCE:
+                 case eDATA_TYPE.ACTUAL_EVENT_ADHERENCE_MONITOR:
                      return new ActualEventAdherenceProvider(this, RaiseActualEventAdherenceSnapShot, RaiseActualEventAdherenceDelta);
-                 case eDATA_TYPE.OUT_OF_ADHERENCE:
+                 case eDATA_TYPE.OUT_OF_ADHERENCE_MONITOR:
                      return new OutOfAdherenceAdherenceProvider(this, RaiseOutOfAdherenceSnapShot, RaiseOutOfAdherenceDelta);
-                 case eDATA_TYPE.RT_CALLBACK:
+                 case eDATA_TYPE.CALLBACK_MONITOR:
                      return new CallbackStateProvider(this, RaiseExtensionStateChanged);
-                 case eDATA_TYPE.RT_PORT:
+                 case eDATA_TYPE.PORT_MONITOR:
                      return new PortStateProvider(this, RaisePortStateChanged);
-                 case eDATA_TYPE.RT_ACD_CONVERSATION:
+                 case eDATA_TYPE.AgentInboxMonitor:
                      return new AcdConversationProvider(this, RaiseAcdConversationData);
-                 case eDATA_TYPE.RT_IVR_ENDPOINT:
+                 case eDATA_TYPE.IvrEndpoint:
                      return new IvrEndpointStateProvider(this, RaiseIvrEndpointChanged, RaiseIvrSnapshot);
-                 case eDATA_TYPE.CONCURRENT_AGENTS_STATE:
+                 case eDATA_TYPE.CONCURRENT_RTCLIENT_MONITOR:
                      return new ConcurrentAgentsStateProvider(this, RaiseConcurrentAgentsStateChanged);
                 
                  default:

@@ -183,7 +183,7 @@ namespace Elderix.RenvoVik.Services
                 availability = PresenceAvailability.Available;
             else if (state.EventState == jaltaRen.Realtime.eAGENT_STATES.AGENT_LOGIN_FAILED)
                 availability = PresenceAvailability.Offline;
-            else if (state.EventState == jaltaRen.Realtime.eAGENT_STATES.IDLE)
+            else if (state.EventState == jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE)
                 availability = PresenceAvailability.DoNotDisturb;
 
             return new PresenceStateModel

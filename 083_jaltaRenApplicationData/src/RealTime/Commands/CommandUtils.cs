@@ -72,21 +72,21 @@ namespace jaltaRen.Application.Data.RealTime.Commands
             {
                 // NOT_ASSIGNED means no source was set, so the code cannot be read and nothing is
                 // logged.
-                case RealtimeRCType.NOT_ASSIGNED:
+                case RealtimeRCType.Unknown:
                     {
                         return CommandResult.Unknown;
                     }
-                case RealtimeRCType.RealtimeClientRC:
+                case RealtimeRCType.RTClient:
                     return ((RTClientReturnCode)msg.RC).ToCommandResult();
 
-                case RealtimeRCType.RealtimeServerRC:
+                case RealtimeRCType.RTServer:
                     return ((RTServerReturnCode)msg.RC).ToCommandResult();
 
-                case RealtimeRCType.MiTAIServerRC:
+                case RealtimeRCType.MiTAI:
 
                     return ((MITAI_RETURN_CODE)msg.RC).ToCommandResult();
 
-                case RealtimeRCType.MCCRoutingServerRC:
+                case RealtimeRCType.MCCRoutingEngine:
 
                     return ((MCCRoutingRCTypes)msg.RC).ToCommandResult();
             }
@@ -111,9 +111,9 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         {
             switch (statusCode)
             {
-                case RTClientReturnCode.None: // interesting case as the none type is the success state?!?
+                case RTClientReturnCode.Success: // interesting case as the none type is the success state?!?
                     return CommandResult.Success;
-                case RTClientReturnCode.RT_ACKWAIT_TIMEOUT:
+                case RTClientReturnCode.AckTimeout:
                     return CommandResult.Timeout;
             }
 
@@ -153,7 +153,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         {
             switch (statusCode)
             {
-                case MCCRoutingRCTypes.SUCCESS:
+                case MCCRoutingRCTypes.Success:
                     return CommandResult.Success;
                 case MCCRoutingRCTypes.MCC_ROUTING_INVALID_REQUEST:
                 case MCCRoutingRCTypes.CACHE_INVALID_TRANSACTION_REQUEST:
@@ -181,7 +181,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         {
             switch (statusCode)
             {
-                case RTServerReturnCode.SRC_SUCCESS:
+                case RTServerReturnCode.Success:
                     return CommandResult.Success;
 
                 case RTServerReturnCode.SRC_CDR_READ_FAILURE:
@@ -195,7 +195,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
                 case RTServerReturnCode.SRC_CACHE_FAILURE:
                 case RTServerReturnCode.SRC_MITAI_SWITCHED_NO_RESPONSE:
                 case RTServerReturnCode.SRC_MITAI_EXTN_MODE_NO_RESPONSE:
-                case RTServerReturnCode.SRC_INTERNAL_ERROR:
+                case RTServerReturnCode.InternalError:
                 case RTServerReturnCode.SRC_INVALID_REQUEST:
                 case RTServerReturnCode.SRC_REALTIME_DATABASE_DOWN:
                 case RTServerReturnCode.SRC_CMS_DATABASE_ACCESS_FAILED:

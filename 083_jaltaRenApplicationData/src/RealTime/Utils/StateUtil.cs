@@ -27,24 +27,24 @@ namespace jaltaRen.Application.Data.RealTime.Utils
         /// </summary>
         static readonly Dictionary<Realtime.eAGENT_STATES, int> mVoiceStates = new Dictionary<Realtime.eAGENT_STATES, int>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, 0 },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, 0 },
-            { Realtime.eAGENT_STATES.IDLE, 0 },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, 0 },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, 0 },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, 0 },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, 0 },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, 0 },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, 0 },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, 0 },
-            { Realtime.eAGENT_STATES.ACW_TIMER, 0 },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, 0 },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, 0 },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, 0 },
-            { Realtime.eAGENT_STATES.OFF_HOOK, 0 },
-            { Realtime.eAGENT_STATES.CAMPED_ON, 0 },
-            { Realtime.eAGENT_STATES.FORWARD, 0 },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, 0 },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, 0 },
         };
         /// <summary>
         /// This table and the chat, open-media, SMS and employee tables follow one pattern: each
@@ -53,66 +53,66 @@ namespace jaltaRen.Application.Data.RealTime.Utils
         /// </summary>
         static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mEmailStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.EMAIL_LOGGED_OFF },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.EMAIL_CTI_INITIALIZING },
-            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.EMAIL_IDLE },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.EMAIL_IN_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.EMAIL_HOLDING_ACD },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.EMAIL_IN_NON_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.EMAIL_HOLDING_NON_ACD },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.EMAIL_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.EMAIL_HOLDING_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.EMAIL_DO_NOT_DISTURB },
-            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.EMAIL_ACW_TIMER },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.EMAIL_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.EMAIL_INCOMING_CALL },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.EMAIL_SYSTEM_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.EMAIL_OFF_HOOK },
-            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.EMAIL_CAMPED_ON },
-            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.EMAIL_FORWARD },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.EMAIL_LOGGED_OFF_NOT_PRESENT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_LOGGED_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_UNKNOWN },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_IDLE },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_TALK_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_HOLD_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_TALK_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_HOLD_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_TALK_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_HOLD_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_DND },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_WORK_TIMER },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_RINGING },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_OFF_HOOK },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_CAMP_ON },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_FORWARDED_TO },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, Realtime.eAGENT_STATES.eAGENT_STATE_EMAIL_LOGGED_IN_NOT_PRESENT },
         };
         static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mChatStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.CHAT_LOGGED_OFF },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.CHAT_CTI_INITIALIZING },
-            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.CHAT_IDLE },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.CHAT_IN_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.CHAT_HOLDING_ACD },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.CHAT_IN_NON_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.CHAT_HOLDING_NON_ACD },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.CHAT_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.CHAT_HOLDING_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.CHAT_DO_NOT_DISTURB },
-            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.CHAT_ACW_TIMER },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.CHAT_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.CHAT_INCOMING_CALL },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.CHAT_SYSTEM_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.CHAT_OFF_HOOK },
-            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.CHAT_CAMPED_ON },
-            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.CHAT_FORWARD },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.CHAT_LOGGED_OFF_NOT_PRESENT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_LOGGED_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_UNKNOWN },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_IDLE },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_TALK_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_HOLD_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_TALK_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_HOLD_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_TALK_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_HOLD_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_DND },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_WORK_TIMER },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_RINGING },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_OFF_HOOK },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_CAMP_ON },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_FORWARDED_TO },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, Realtime.eAGENT_STATES.eAGENT_STATE_CHAT_LOGGED_IN_NOT_PRESENT },
         };
         static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mOpenMediaStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.OMNI_LOGGED_OFF },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.OMNI_CTI_INITIALIZING },
-            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.OMNI_IDLE },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.OMNI_IN_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.OMNI_HOLDING_ACD },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.OMNI_IN_NON_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.OMNI_HOLDING_NON_ACD },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.OMNI_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.OMNI_HOLDING_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.OMNI_DO_NOT_DISTURB },
-            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.OMNI_ACW_TIMER },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.OMNI_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.OMNI_INCOMING_CALL },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.OMNI_SYSTEM_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.OMNI_OFF_HOOK },
-            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.OMNI_CAMPED_ON },
-            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.OMNI_FORWARD },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.OMNI_LOGGED_OFF_NOT_PRESENT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_LOGGED_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_UNKNOWN },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_IDLE },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_TALK_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_HOLD_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_TALK_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_HOLD_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_TALK_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_HOLD_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_DND },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_WORK_TIMER },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_RINGING },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_OFF_HOOK },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_CAMP_ON },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_FORWARDED_TO },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, Realtime.eAGENT_STATES.eAGENT_STATE_OPENMEDIA_LOGGED_IN_NOT_PRESENT },
         };
         /// <summary>
         /// Unlike the other per-media tables, some extension names do not follow the source names.
@@ -121,66 +121,66 @@ namespace jaltaRen.Application.Data.RealTime.Utils
         /// </summary>
         static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mExtStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.EXTENSION_LOGGED_OFF },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.EXTENSION_CTI_INITIALIZING },
-            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.EXTENSION_IDLE },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.EXTENSION_ACD },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.EXTENSION_ACD_HOLD },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.EXTENSION_IN_NON_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.EXTENSION_NON_ACD_HOLD },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.EXTENSION_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.EXTENSION_HOLDING_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.EXTENSION_DO_NOT_DISTURB },
-            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.EXTENSION_WORK_TIMER },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.EXTENSION_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.EXTENSION_INCOMING_CALL },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.EXTENSION_SYSTEM_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.EXTENSION_OFF_HOOK },
-            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.EXTENSION_CAMPED_ON },
-            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.EXTENSION_FORWARD },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_UNKNOWN },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_IDLE },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_TALK_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_HOLD_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_TALK_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_HOLD_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_TALK_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_HOLD_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_DND },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_WORK_TIMER },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_RINGING },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_OFF_HOOK },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_CAMP_ON },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_FORWARDED_TO },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, Realtime.eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT },
         };
         static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mSmsStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.SMS_LOGGED_OFF },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.SMS_CTI_INITIALIZING },
-            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.SMS_IDLE },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.SMS_IN_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.SMS_HOLDING_ACD },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.SMS_IN_NON_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.SMS_HOLDING_NON_ACD },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.SMS_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.SMS_HOLDING_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.SMS_DO_NOT_DISTURB },
-            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.SMS_ACW_TIMER },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.SMS_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.SMS_INCOMING_CALL },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.SMS_SYSTEM_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.SMS_OFF_HOOK },
-            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.SMS_CAMPED_ON },
-            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.SMS_FORWARD },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.SMS_LOGGED_OFF_NOT_PRESENT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_LOGGED_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_UNKNOWN },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_IDLE },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_TALK_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_HOLD_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_TALK_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_HOLD_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_TALK_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_HOLD_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_DND },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_WORK_TIMER },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_RINGING },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_OFF_HOOK },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_CAMP_ON },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_FORWARDED_TO },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, Realtime.eAGENT_STATES.eAGENT_STATE_SMS_LOGGED_IN_NOT_PRESENT },
         };
         static readonly Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES> mEmployeeStates = new Dictionary<Realtime.eAGENT_STATES, Realtime.eAGENT_STATES>
         {
-            { Realtime.eAGENT_STATES.LOGGED_OFF, Realtime.eAGENT_STATES.EMPLOYEE_LOGGED_OFF },
-            { Realtime.eAGENT_STATES.CTI_INITIALIZING, Realtime.eAGENT_STATES.EMPLOYEE_CTI_INITIALIZING },
-            { Realtime.eAGENT_STATES.IDLE, Realtime.eAGENT_STATES.EMPLOYEE_IDLE },
-            { Realtime.eAGENT_STATES.IN_ACD_CALL, Realtime.eAGENT_STATES.EMPLOYEE_IN_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_ACD, Realtime.eAGENT_STATES.EMPLOYEE_HOLDING_ACD },
-            { Realtime.eAGENT_STATES.IN_NON_ACD_CALL, Realtime.eAGENT_STATES.EMPLOYEE_IN_NON_ACD_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_NON_ACD, Realtime.eAGENT_STATES.EMPLOYEE_HOLDING_NON_ACD },
-            { Realtime.eAGENT_STATES.OUTGOING_CALL, Realtime.eAGENT_STATES.EMPLOYEE_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL, Realtime.eAGENT_STATES.EMPLOYEE_HOLDING_OUTGOING_CALL },
-            { Realtime.eAGENT_STATES.DO_NOT_DISTURB, Realtime.eAGENT_STATES.EMPLOYEE_DO_NOT_DISTURB },
-            { Realtime.eAGENT_STATES.ACW_TIMER, Realtime.eAGENT_STATES.EMPLOYEE_ACW_TIMER },
-            { Realtime.eAGENT_STATES.MAKE_BUSY, Realtime.eAGENT_STATES.EMPLOYEE_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.INCOMING_CALL, Realtime.eAGENT_STATES.EMPLOYEE_INCOMING_CALL },
-            { Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.EMPLOYEE_SYSTEM_MAKE_BUSY },
-            { Realtime.eAGENT_STATES.OFF_HOOK, Realtime.eAGENT_STATES.EMPLOYEE_OFF_HOOK },
-            { Realtime.eAGENT_STATES.CAMPED_ON, Realtime.eAGENT_STATES.EMPLOYEE_CAMPED_ON },
-            { Realtime.eAGENT_STATES.FORWARD, Realtime.eAGENT_STATES.EMPLOYEE_FORWARD },
-            { Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT, Realtime.eAGENT_STATES.EMPLOYEE_LOGGED_OFF_NOT_PRESENT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_LOGGED_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_UNKNOWN },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_IDLE },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_TALK_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_HOLD_ACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_TALK_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_HOLD_NONACD },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_TALK_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_HOLD_OUT },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_DND },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_WORK_TIMER },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_RINGING },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_SYSTEM_MAKE_BUSY },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_OFF_HOOK, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_OFF_HOOK },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_CAMP_ON },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_FORWARDED_TO },
+            { Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT, Realtime.eAGENT_STATES.eAGENT_STATE_EMP_LOGGED_IN_NOT_PRESENT },
         };
 
         /// <summary>
@@ -431,41 +431,41 @@ namespace jaltaRen.Application.Data.RealTime.Utils
                 case CurrentState.Unknown:
                     return Realtime.eAGENT_STATES.UNKNOWN;
                 case CurrentState.LoggedOut:
-                    return Realtime.eAGENT_STATES.LOGGED_OFF;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT;
                 case CurrentState.Idle:
-                    return Realtime.eAGENT_STATES.IDLE;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE;
                 case CurrentState.Acd:
-                    return Realtime.eAGENT_STATES.IN_ACD_CALL;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD;
                 case CurrentState.AcdHold:
-                    return Realtime.eAGENT_STATES.HOLDING_ACD;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD;
                 case CurrentState.NonAcd:
-                    return Realtime.eAGENT_STATES.IN_NON_ACD_CALL;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD;
                 case CurrentState.NonAcdHold:
-                    return Realtime.eAGENT_STATES.HOLDING_NON_ACD;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD;
                 case CurrentState.Outbound:
-                    return Realtime.eAGENT_STATES.OUTGOING_CALL;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT;
                 case CurrentState.OutboundHold:
-                    return Realtime.eAGENT_STATES.HOLDING_OUTGOING_CALL;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT;
                 case CurrentState.DoNotDisturb:
-                    return Realtime.eAGENT_STATES.DO_NOT_DISTURB;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_DND;
                 case CurrentState.WorkTimer:
-                    return Realtime.eAGENT_STATES.ACW_TIMER;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER;
                 case CurrentState.MakeBusy:
-                    return Realtime.eAGENT_STATES.MAKE_BUSY;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY;
                 case CurrentState.Incoming:
-                    return Realtime.eAGENT_STATES.INCOMING_CALL;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_RINGING;
                 case CurrentState.SystemMakeBusy:
-                    return Realtime.eAGENT_STATES.SYSTEM_MAKE_BUSY;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY;
                 case CurrentState.OffHook:
-                    return Realtime.eAGENT_STATES.IDLE;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE;
                 case CurrentState.CampOn:
-                    return Realtime.eAGENT_STATES.CAMPED_ON;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_CAMP_ON;
                 case CurrentState.ForwardedTo:
-                    return Realtime.eAGENT_STATES.FORWARD;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_FORWARDED_TO;
                 case CurrentState.LoggedInNotPresent:
-                    return Realtime.eAGENT_STATES.LOGGED_OFF_NOT_PRESENT;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT;
                 case CurrentState.IncomingNonAcd:
-                    return Realtime.eAGENT_STATES.IDLE;
+                    return Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_IDLE;
                 default:
                     throw new ArgumentOutOfRangeException("currentState", currentState, null);
             }

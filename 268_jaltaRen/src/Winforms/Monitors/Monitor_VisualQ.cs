@@ -391,7 +391,7 @@ namespace jaltaRen.WinForms.Monitors {
                     // One refresh request goes out per displayed queue, all with the VISUAL_QUEUE
                     // data type. For example, three displayed queues mean three separate
                     // RefreshMonitor calls.
-                    realTimeClient.RefreshMonitor(jaltaRen.Realtime.eDATA_TYPE.VISUAL_QUEUE, queue);
+                    realTimeClient.RefreshMonitor(jaltaRen.Realtime.eDATA_TYPE.VISUAL_QUEUE_MONITOR, queue);
                 }
             }
         }
