@@ -209,7 +209,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// held; index 1 is the newer call to agent3. The assertions depend on that order.
 			Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.Outbound, "Agent1 should be Outbound but is {0}", fsAgent1.GetOverridingState()); 
 			Assert.IsTrue(fsAgent1.Inbox.Items.Count == 2, "Agent1 should have 2 inbox items but has {0}", fsAgent1.Inbox.Items.Count);
-			Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OutboundHold, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri);
+			Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OutboundOnHold, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri);
 			Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.Outbound, fsAgent3.Name, fsAgent3.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri);
 			// Only agent2 shows a hold state. Agent3 is a plain NonACD party on the consultation
 			// call.

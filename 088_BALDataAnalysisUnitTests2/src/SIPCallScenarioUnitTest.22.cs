@@ -331,7 +331,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// The check for agent2 reads the same single conversation from the other side, so its
 			// state is NonAcd rather than Outbound.
 			agent = (Agent)this.fsAgent2;
-			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonAcd, "Agent2 should be NonACD but is {0}", agent.GetOverridingState().ToString());
+			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonACD, "Agent2 should be NonACD but is {0}", agent.GetOverridingState().ToString());
 			Assert.IsTrue(((Agent)this.fsAgent2).Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", ((Agent)this.fsAgent2).Inbox.Items.Count);
 			Helper.AssertInboxItem(((Agent)this.fsAgent2).Inbox.Items[0], InboxItemState.Conferenced
 								   , ((Device)this.fsAgent2).Name
@@ -382,7 +382,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// Agent2 is the held party, so its overriding state must be NonAcdHold, and its one
 			// item must show NonAcd instead of Conferenced.
 			agent = (Agent)this.fsAgent2;
-			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonAcdHold, "Agent2 should be NonACDHold but is {0}", agent.GetOverridingState().ToString());
+			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonACDHold, "Agent2 should be NonACDHold but is {0}", agent.GetOverridingState().ToString());
 			Assert.IsTrue(((Agent)this.fsAgent2).Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", ((Agent)this.fsAgent2).Inbox.Items.Count);
 			Helper.AssertInboxItem(((Agent)this.fsAgent2).Inbox.Items[0], InboxItemState.NonAcd
 								   , ((Device)this.fsAgent2).Name
@@ -409,7 +409,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			agent = (Agent)this.fsAgent2;
 			// Agent2 now talks to the external number directly. Its single item must be
 			// conferenced again rather than left on hold.
-			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonAcd, "Agent2 should be NonACD but is {0}", agent.GetOverridingState().ToString());
+			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonACD, "Agent2 should be NonACD but is {0}", agent.GetOverridingState().ToString());
 			Assert.IsTrue(((Agent)this.fsAgent2).Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", ((Agent)this.fsAgent2).Inbox.Items.Count);
 			// The name and the URI of the remote party are both the external number, since no
 			// agent owns it. Agent2 moves to the second pair, which is the reverse of its position

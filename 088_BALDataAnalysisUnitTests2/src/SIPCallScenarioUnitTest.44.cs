@@ -249,7 +249,7 @@ namespace BAL.DataAnalysis.UnitTests2
             #endregion
 
             foreach (string evElement in eventElements) InjectConversationEvent(evElement, 2);
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
 
@@ -307,7 +307,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             foreach (string evElement in eventElements) InjectConversationEvent(evElement, 2);
             // Agent 200 is not checked here. Its final state is checked only after the last batch.
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
 

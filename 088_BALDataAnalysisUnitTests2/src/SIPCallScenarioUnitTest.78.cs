@@ -167,7 +167,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // Once agent 202 leaves the call, only one item is left in its inbox and the agent
             // moves to after-call work. That item is kept for the work timer and is not cleared
             // yet.
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
 
             // The new bridge links the caller's id directly with agent 200's consult leg. This
@@ -197,7 +197,7 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectConversationEvent("{\"T\":\"2023-02-17T16:07:09.243Z\",\"ET\":38,\"Cause\":122,\"CLD\":{\"GCId\":\"0d4a5147-7114-4d19-9e8c-9f7a29b000ce\"},\"CId\":{\"CId\":\"0d4a5147-7114-4d19-9e8c-9f7a29b000ce\",\"DId\":\"sip:200@10.46.56.38\",\"DPkey\":\"96f2270d-6224-431b-a646-1cbcffc911e4\"},\"SS\":3}", 2);
             // Ending agent 200's leg moves it into after-call work with its single item still
             // present. Only the later events for agent 200 clear that item.
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
 
             // The native events for agent 200's local call id arrive after the work timer check

@@ -285,7 +285,7 @@ namespace BAL.DataAnalysis.UnitTests2
       // Agent 202 has let go of the call but has not gone ready, so it is in WorkTimer. Its inbox
       // still holds the call it handled, so the count stays 1.
       Assert.AreEqual(AgentStates.Busy, fsAgent1.GetOverridingState());
-      Assert.AreEqual(AgentStates.WorkTimer, fsAgent2.GetOverridingState());
+      Assert.AreEqual(AgentStates.Worktimer, fsAgent2.GetOverridingState());
       Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
 
       // This unbridges the same pair as at 201, starting agent 200's release.

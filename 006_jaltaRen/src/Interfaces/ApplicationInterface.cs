@@ -200,18 +200,6 @@ namespace jaltaRen.Interfaces
 		/// existing ones.
 		/// </summary>
 		Abandoned = 10,
-		// The application data layer's (083 StateUtil) names, by the conversation state each
-		// stands for: waiting is offered, holding is handled, an abandoned ACD item is on hold,
-		// RONA is removed.
-		WaitingAcd = RingingACD,
-		WaitingNonAcd = RingingNonACD,
-		HoldingAcd = HandlingACD,
-		HoldingNonAcd = HandlingNonACD,
-		AbandonedAcd = OnHold,
-		RONA = Removed,
-		AcdWorkTimer = Worktimer,
-		OutboundHold = OutboundOnHold,
-		AbandonedNonAcd = Abandoned
 	}
 
     /// <summary>

@@ -618,19 +618,6 @@ namespace jaltaRen.Lookup
         PFCALLBACKTIMERECEIVED,
         CallbackTimeReceived,
         PFCALLBACKCLIENTPREFERREDTIME,
-        // The call record detail's (083) names.
-        ExtensionId = ExtensionKey,
-        AgentId = AgentID,
-        QueueId = Queue,
-        CallerName = PFCALLERNAME,
-        Ani = PFANI,
-        Dnis = PFDNIS,
-        DnisName = PFDNISNAME,
-        CollectedDigits = PFVERIFIEDCOLLECTEDDIGITS,
-        ClientFormInfo = PFCOLLECTEDINFO,
-        CallbackClientTimeClientTimeReceived = PFCALLBACKTIMERECEIVED,
-        CallbackClientTimeAgentTimeReceived = CallbackTimeReceived,
-        CallbackTimePreferred = PFCALLBACKCLIENTPREFERREDTIME
     }
 
     public enum AlarmDeviceType

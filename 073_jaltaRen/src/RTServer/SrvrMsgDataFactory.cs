@@ -975,7 +975,7 @@ namespace jaltaRen.RTServer
             {
                 switch (qData.EventState)
                 {
-                    case AgentStates.WorkTimer:
+                    case AgentStates.Worktimer:
                         cData.EventStartedAt = agent.AgentNow.OldestWorktimer;
                         break;
                     case AgentStates.InAcd:

@@ -227,7 +227,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             }
             // This is checked before the closing events so the test proves wrap-up was entered,
             // not just that totals exist afterwards.
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent1.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent1.AgentNow.EventState);
             // The far end's drop for the original call id arrives after wrap-up has started. The
             // state must not leave WorkTimer on this event alone.
             InjectConversationEvent("{\"T\":\"2015-03-01T20:08:26.308\",\"ET\":10,\"Cause\":81,\"CLD\":{\"GCId\":\"276722fc-b0b4-47cf-96de-d9d531b35cd7\"},\"CId\":{\"CId\":\"276722fc-b0b4-47cf-96de-d9d531b35cd7\",\"DId\":\"9000\"},\"DIds\":[{\"DT\":4,\"Id\":\"99999\",\"CLID\":\"99999\",\"DeviceCallid\":\"276722fc-b0b4-47cf-96de-d9d531b35cd7\"},{\"DT\":5,\"Id\":\"9000\",\"DeviceCallid\":\"1d436be5-dc21-4d51-b284-01be8a60ecaf\"},{\"DT\":15,\"Id\":\"99999\",\"CLID\":\"\",\"DeviceCallid\":\"276722fc-b0b4-47cf-96de-d9d531b35cd7\"}],\"DS\":8,\"CD\":1,\"FSCId\":\"\",\"OLLU\":\"\",\"OIP\":\"10.47.24.32\",\"MT\":2,\"SS\":3}", 2);

@@ -178,7 +178,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After the decline, agent 1 stays RingOut, because the call has not yet come back.
             // Agent 2 must be MakeBusy rather than Ready.
             Assert.AreEqual(AgentStates.RingOut, fsAgent1.GetOverridingState());
-            Assert.AreEqual(AgentStates.MakeBusy, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, fsAgent2.GetOverridingState());
 
             // The ID is compared as text, so it must be the string "-1". An integer -1 would not
             // compare equal to it.

@@ -371,7 +371,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent("{\"T\":\"2018-05-24T21:20:54.0510978Z\",\"ET\":38,\"Cause\":122,\"CLD\":{\"GCId\":\"cf0d63e5-7f53-4ef3-b2f2-aab51b2a573a\"},\"CId\":{\"CId\":\"cf0d63e5-7f53-4ef3-b2f2-aab51b2a573a\",\"DId\":\"sip:4904@10.47.32.159\",\"DPkey\":\"f2daa8c9-5df2-4a65-b09d-06cb1efaa627\"},\"SS\":3}", (int) Orientation.Offboard);
             // After the ET 38 above, fsAgent2 is expected in WorkTimer while it still keeps its
             // one item.
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
 
             // T 17:20:53.8401016-04:00 is 21:20:53.8401016Z. That is about 211 ms before the ET 38
@@ -444,7 +444,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent("{\"IsNative\":true,\"T\":\"2018-05-24T17:23:56.3003458-04:00\",\"ET\":1,\"Cause\":105,\"CLD\":{\"GCId\":\"5983\"},\"CId\":{\"CId\":\"5983\",\"DId\":\"4901\",\"DPkey\":\"da235032-8726-461d-98d4-65e703278078\"},\"DIds\":[{\"DT\":5,\"Id\":\"4901\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"da235032-8726-461d-98d4-65e703278078\"},{\"DT\":2,\"Id\":\"4901\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"da235032-8726-461d-98d4-65e703278078\"}],\"FSCId\":\"5983\",\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3}", (int) Orientation.Offboard);
             // fsAgent3 is expected in WorkTimer with its item still held. fsAgent1 is not checked
             // at this point.
-            Assert.AreEqual(AgentStates.WorkTimer, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, fsAgent3.GetOverridingState());
             Assert.AreEqual(1, fsAgent3.Inbox.Items.Count);
 
             // After the WorkTimer assert, the only event is a device event for 4903 with an empty

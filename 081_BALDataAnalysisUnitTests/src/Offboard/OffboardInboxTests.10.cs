@@ -327,7 +327,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             
             // Make-busy is entered while the call is still present, as the Items[0] assertion
             // below shows. It changes AgentStates and AgentAvailableState together.
-            Helper.AssertAgentState(agent1, AgentStates.MakeBusy, AgentAvailableState.MakeBusy, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.MKB, AgentAvailableState.MakeBusy, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_89, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_90, 4);

@@ -117,7 +117,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // available state Resize and the inbox item is removed. The MKB code name must match
             // the one created with code "-2" in the setup; if that row is missing, this lookup has
             // nothing to compare against.
-            Helper.AssertAgentState(a1, AgentStates.MakeBusy, AgentAvailableState.Resize, "Agent 1");
+            Helper.AssertAgentState(a1, AgentStates.MKB, AgentAvailableState.Resize, "Agent 1");
             Assert.AreEqual("Reseize Timer", a1.MKBCode.Name, "Agent 1 MKB Code");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_33, 4);
@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(0, a2.Inbox.Items.Count, "Agent 2 Inbox Items");
             // Agent 2 goes through the same unanswered-reservation path as agent 1 and gets the
             // same MakeBusy/Resize state with the re-seize make busy code.
-            Helper.AssertAgentState(a2, AgentStates.MakeBusy, AgentAvailableState.Resize, "Agent 2");
+            Helper.AssertAgentState(a2, AgentStates.MKB, AgentAvailableState.Resize, "Agent 2");
             Assert.AreEqual("Reseize Timer", a2.MKBCode.Name, "Agent 2 MKB Code");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_46, 4);

@@ -194,7 +194,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             base.InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithSilentMonitor_46, 4);
             // After the customer hangs up, agent 1 enters WorkTimer and is Busy, which comes from
             // the 30-second work timer enabled on queue 1.
-            Helper.AssertAgentState(agent1, AgentStates.WorkTimer, AgentAvailableState.Busy, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.Busy, "Agent 1");
 
             //Agent 1 End Call
             base.InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithSilentMonitor_47, 4);

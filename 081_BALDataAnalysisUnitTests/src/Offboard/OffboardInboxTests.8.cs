@@ -61,9 +61,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             
             // Events 0 to 6 leave both agents in WorkTimer with LoggedOut availability and empty
             // inboxes. This is the starting point the later events build on.
-            Helper.AssertAgentState(agent1, AgentStates.WorkTimer , AgentAvailableState.LoggedOut, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer , AgentAvailableState.LoggedOut, "Agent 1");
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.WorkTimer, AgentAvailableState.LoggedOut, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Worktimer, AgentAvailableState.LoggedOut, "Agent 2");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
 
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_7, 4);
@@ -171,12 +171,12 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Event 44 clears agent 2 before agent 1. The two checks are split to show that each
             // agent's inbox empties on a separate event.
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.WorkTimer, AgentAvailableState.LoggedOut, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Worktimer, AgentAvailableState.LoggedOut, "Agent 2");
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_45, 4);
             
             // Event 45 removes agent 1's last item, the consult item.
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.WorkTimer, AgentAvailableState.LoggedOut, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.LoggedOut, "Agent 1");
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_46, 4);
             
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_47, 4);

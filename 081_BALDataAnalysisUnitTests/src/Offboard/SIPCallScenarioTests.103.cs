@@ -209,7 +209,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The event just before this carries BridgeAId (the inbound voice menu call) and
             // BridgeBId (the outbound leg to 1406). Once that bridge is seen, the agent counts as
             // on a non-ACD call.
-            Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.NonAcd, "Agent1 should be NonACD but is {0}", fsAgent1.GetOverridingState());
+            Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.NonACD, "Agent1 should be NonACD but is {0}", fsAgent1.GetOverridingState());
             // The inbound call and the agent's outbound leg share the global id 259e5a01-…, so
             // they must produce exactly one inbox item, not two.
             Assert.IsTrue(fsAgent1.Inbox.Items.Count == 1, "Agent1 should have1 inbox item but has {0}", fsAgent1.Inbox.Items.Count);
@@ -241,7 +241,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // By now call 70625 was put on hold when the consultation 70147 to 1499 was created,
             // and 70147 has connected. A held call plus an active consultation must give
             // NonAcdHold, not NonAcd.
-            Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.NonAcdHold, "Agent1 should be NonACDHold but is {0}", fsAgent1.GetOverridingState());
+            Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.NonACDHold, "Agent1 should be NonACDHold but is {0}", fsAgent1.GetOverridingState());
             // One item for the held customer call and one for the consultation. The items are
             // neither merged nor dropped while both legs exist.
             Assert.IsTrue(fsAgent1.Inbox.Items.Count == 2, "Agent1 should have 2 inbox item but has {0}", fsAgent1.Inbox.Items.Count);
@@ -269,7 +269,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(@"{""IsNative"":true,""T"":""2019-09-24T13:45:14.3282304-04:00"",""ET"":2,""Cause"":4,""CLD"":{""GCId"":""70625""},""CId"":{""CId"":""70625"",""DId"":""1406"",""DPkey"":""0a601e05-4e17-4486-a33b-ab35190d9cfd""},""CIds"":[{""CId"":""70300"",""DId"":""1406"",""DPkey"":""0a601e05-4e17-4486-a33b-ab35190d9cfd""}],""DIds"":[{""DT"":15,""Id"":""1406"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""0a601e05-4e17-4486-a33b-ab35190d9cfd""},{""DT"":1,""Id"":"""",""CLID"":"""",""DeviceCallid"":""""},{""Id"":""1406"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""0a601e05-4e17-4486-a33b-ab35190d9cfd""}],""FSCId"":""70625"",""OIP"":""10.46.56.146"",""MT"":8,""SS"":3}", 2);
             // This follows the ExecutionAddConversation on 70625 whose CIds names 70300, which
             // joins the consultation into the held call. The agent must return to NonAcd.
-            Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.NonAcd, "Agent1 should be NonACD but is {0}", fsAgent1.GetOverridingState());
+            Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.NonACD, "Agent1 should be NonACD but is {0}", fsAgent1.GetOverridingState());
             // After the merge the item count drops from 2 to 1, so the consultation item must not
             // survive alongside the conference.
             Assert.IsTrue(fsAgent1.Inbox.Items.Count == 1, "Agent1 should have1 inbox item but has {0}", fsAgent1.Inbox.Items.Count);

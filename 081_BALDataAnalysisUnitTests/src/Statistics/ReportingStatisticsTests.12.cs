@@ -342,7 +342,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("50L1406332100   2100   00");
             // Work timer counts as Unavailable. With the events shown, the later WTDuration of 30
             // s covers this state.
-            Helper.AssertAgentState(agent1, AgentStates.WorkTimer, AgentAvailableState.Unavailable, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.Unavailable, "Agent 1");
             Assert.AreEqual(0, queue1.QueueNow.ACD.Count, "Queue1 LoggedOut");
             Assert.AreEqual(1, queue1.QueueNow.Worktimer.Count, "Queue1 Worktimer");
 

@@ -179,7 +179,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("27L1521182100   2100   00");
             // Completing the transfer puts agent1 into work timer with the transferred-out state.
             // Agent2 drops back to idle right away, and queue2 shows idle again.
-            Helper.AssertAgentState(agent1, AgentStates.WorkTimer, AgentAvailableState.TRANSFERRED_OUT, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.TRANSFERRED_OUT, "Agent 1");
             InjectRecord("28J1521182101   2101   000");
             Helper.AssertAgentState(agent2, AgentStates.Idle, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 2");
             Assert.AreEqual(1, queue2.QueueNow.Idle.Count, "Queue2 Idle");

@@ -391,7 +391,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             //Transfer
             InjectRecords(@".\Statistics\CallRecords\Recall-Busy" + Path.DirectorySeparatorChar + "AgentTransferAndBusy");
             // Going busy during the transfer leaves the agent in MakeBusy and NotAvailable.
-            Helper.AssertAgentState(agent2, AgentState.MakeBusy, AgentAvailableState.NotAvailable, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentState.MKB, AgentAvailableState.NotAvailable, "Agent 2");
 
 
             //Agent on Non-ACD call
@@ -402,7 +402,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecords(@".\Statistics\CallRecords\Recall-Busy" + Path.DirectorySeparatorChar + "AgentIdle");
             // The busy state survives the non-ACD call, so after the call the agent returns to
             // MakeBusy instead of becoming available.
-            Helper.AssertAgentState(agent2, AgentState.MakeBusy, AgentAvailableState.NotAvailable, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentState.MKB, AgentAvailableState.NotAvailable, "Agent 2");
         }
 
 

@@ -280,7 +280,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("74L1518582100   2100   00");
             // The call-end record puts the agent on the work timer with a Null available state.
             // Its 31 seconds appear as TotalWorktimer, WkTimerByAgentDuration and WTDuration.
-            Helper.AssertAgentState(agent1, AgentStates.WorkTimer, AgentAvailableState.Null, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.Null, "Agent 1");
 
             //MKB+ - 74 ends ans removes from Not Ans
             InjectRecord("--y151858|90|1|49|2100-|225222532|3001|10|6|831|1|AD2DB9A735A506626C68|||");

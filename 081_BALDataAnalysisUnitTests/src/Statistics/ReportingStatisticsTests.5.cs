@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord(@"40E1411262100   2100   00");//  1421126|11/3/2017 2:11:26 PM|20-106|Agent 2100 logged off
             // Logging off moves the agent from idle into make-busy. That stretch is the 45 seconds
             // the make-busy totals are later expected to hold.
-            Helper.AssertAgentState((Dev.Agent)agent1, AgentStates.MakeBusy, AgentAvailableState.NotCompletingCall, "Agent 1");
+            Helper.AssertAgentState((Dev.Agent)agent1, AgentStates.MKB, AgentAvailableState.NotCompletingCall, "Agent 1");
             Assert.AreEqual(0, ((Dev.Queue)queue1).QueueNow.Idle.Count, "Queue1 Idle Count");
             Assert.AreEqual(1, ((Dev.Queue)queue1).QueueNow.MKB.Count, "Queue1 MKB Count");
 

@@ -166,8 +166,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			InjectRecord("60K13483510200000000000000000");
 			// Agents 1 and 2 are put into make busy so that queue 1 has nobody idle. This forces
 			// the arriving call to wait in queue 1 until the interflow timer fires.
-			Helper.AssertAgentState(agent1, AgentStates.MakeBusy, AgentAvailableState.Unavailable, "Agent 1");
-			Helper.AssertAgentState(agent2, AgentStates.MakeBusy, AgentAvailableState.Unavailable, "Agent 2");			
+			Helper.AssertAgentState(agent1, AgentStates.MKB, AgentAvailableState.Unavailable, "Agent 1");
+			Helper.AssertAgentState(agent2, AgentStates.MKB, AgentAvailableState.Unavailable, "Agent 2");			
 			//agent1 and 2 are in MKB for P100
 			Assert.AreEqual(0, queue1.QueueNow.Idle.Count, "Queue1 Idle Count");
 			Assert.AreEqual(2, queue1.QueueNow.MKB.Count, "Queue1 MKB Count");
@@ -239,7 +239,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			// the agent as neither idle nor ACD.
 			Assert.AreEqual(0, queue2.QueueNow.ACD.Count, "Queue2 ACD count");
 			Assert.AreEqual(0, queue2.QueueNow.Idle.Count, "Queue2 Idle count");
-			Helper.AssertAgentState(agent3, AgentStates.WorkTimer, AgentAvailableState.Unavailable, "Agent 3");
+			Helper.AssertAgentState(agent3, AgentStates.Worktimer, AgentAvailableState.Unavailable, "Agent 3");
 
 			//Agent makes a call
 			InjectRecord("--m1350222102   2102   00                                User Action");

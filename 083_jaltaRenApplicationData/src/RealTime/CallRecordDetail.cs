@@ -62,7 +62,7 @@ namespace jaltaRen.Application.Data.RealTime
                 this.mExtensionId = value;
                 // Guid.ToString() writes the 8-4-4-4-12 hyphenated form, which the Guid
                 // constructor in ParseCallDetailStream accepts.
-                this.MergeCallRecordData(CallInfoStreamType.ExtensionId, value.ToString());
+                this.MergeCallRecordData(CallInfoStreamType.ExtensionKey, value.ToString());
             }
         }
 
@@ -143,7 +143,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mAgentId = value;
-                this.MergeCallRecordData(CallInfoStreamType.AgentId, value.ToString());
+                this.MergeCallRecordData(CallInfoStreamType.AgentID, value.ToString());
             }
         }
 
@@ -183,7 +183,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mQueueId = value;
-                this.MergeCallRecordData(CallInfoStreamType.QueueId, value.ToString());
+                this.MergeCallRecordData(CallInfoStreamType.Queue, value.ToString());
             }
         }
 
@@ -203,7 +203,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mCallerName = value;
-                this.MergeCallRecordData(CallInfoStreamType.CallerName, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFCALLERNAME, value);
             }
         }
 
@@ -223,7 +223,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mAni = value;
-                this.MergeCallRecordData(CallInfoStreamType.Ani, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFANI, value);
             }
         }
 
@@ -243,7 +243,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mDnis = value;
-                this.MergeCallRecordData(CallInfoStreamType.Dnis, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFDNIS, value);
             }
         }
 
@@ -263,7 +263,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mDnisName = value;
-                this.MergeCallRecordData(CallInfoStreamType.DnisName, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFDNISNAME, value);
             }
         }
 
@@ -283,7 +283,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mCollectedDigits = value;
-                this.MergeCallRecordData(CallInfoStreamType.CollectedDigits, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFVERIFIEDCOLLECTEDDIGITS, value);
             }
         }
 
@@ -307,7 +307,7 @@ namespace jaltaRen.Application.Data.RealTime
                 // was. The other string setters pass null straight through to MergeCallRecordData.
                 if (value != null)
                 {
-                    this.MergeCallRecordData(CallInfoStreamType.ClientFormInfo, value);
+                    this.MergeCallRecordData(CallInfoStreamType.PFCOLLECTEDINFO, value);
                 }
             }
         }
@@ -330,8 +330,8 @@ namespace jaltaRen.Application.Data.RealTime
                 this.mCallbackTimeReceived = value;
                 // Both received-time elements get the same value, so the record stays consistent
                 // whichever of them ParseCallDetailStream reads last.
-                this.MergeCallRecordData(CallInfoStreamType.CallbackClientTimeClientTimeReceived, value);
-                this.MergeCallRecordData(CallInfoStreamType.CallbackClientTimeAgentTimeReceived, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFCALLBACKTIMERECEIVED, value);
+                this.MergeCallRecordData(CallInfoStreamType.CallbackTimeReceived, value);
             }
         }
 
@@ -351,7 +351,7 @@ namespace jaltaRen.Application.Data.RealTime
             set
             {
                 this.mCallbackClientPreferredTime = value;
-                this.MergeCallRecordData(CallInfoStreamType.CallbackTimePreferred, value);
+                this.MergeCallRecordData(CallInfoStreamType.PFCALLBACKCLIENTPREFERREDTIME, value);
             }
         }
 
@@ -411,42 +411,42 @@ namespace jaltaRen.Application.Data.RealTime
                     {
                         switch (stream)
                         {
-                            case CallInfoStreamType.CallerName:
+                            case CallInfoStreamType.PFCALLERNAME:
                                 this.mCallerName = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.Ani:
+                            case CallInfoStreamType.PFANI:
                                 this.mAni = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.Dnis:
+                            case CallInfoStreamType.PFDNIS:
                                 this.mDnis = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.DnisName:
+                            case CallInfoStreamType.PFDNISNAME:
                                 this.mDnisName = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.CollectedDigits:
+                            case CallInfoStreamType.PFVERIFIEDCOLLECTEDDIGITS:
                                 this.mCollectedDigits = data.InnerText;
                                 break;
 
                             // Both callback-received elements fill the same field. When both are
                             // present, the one whose enum value is larger is read last and wins.
-                            case CallInfoStreamType.CallbackClientTimeClientTimeReceived:
-                            case CallInfoStreamType.CallbackClientTimeAgentTimeReceived:
+                            case CallInfoStreamType.PFCALLBACKTIMERECEIVED:
+                            case CallInfoStreamType.CallbackTimeReceived:
                                 this.mCallbackTimeReceived = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.CallbackTimePreferred:
+                            case CallInfoStreamType.PFCALLBACKCLIENTPREFERREDTIME:
                                 this.mCallbackClientPreferredTime = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.ClientFormInfo:
+                            case CallInfoStreamType.PFCOLLECTEDINFO:
                                 this.mCollectedInfo = data.InnerText;
                                 break;
 
-                            case CallInfoStreamType.AgentId:
+                            case CallInfoStreamType.AgentID:
                                 // Empty text maps to Guid.Empty. Any other text that is not a
                                 // valid Guid makes the Guid constructor throw a FormatException,
                                 // which aborts construction.
@@ -457,7 +457,7 @@ namespace jaltaRen.Application.Data.RealTime
                                 this.mAgentExtension = data.InnerText == string.Empty ? System.Guid.Empty : new System.Guid(data.InnerText);
                                 break;
 
-                            case CallInfoStreamType.QueueId:
+                            case CallInfoStreamType.Queue:
                                 this.mQueueId = data.InnerText == string.Empty ? System.Guid.Empty : new System.Guid(data.InnerText);
                                 break;
 

@@ -241,7 +241,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
                 AgentStateKey = (short)agentState.State,
             };
 
-            if (agentState.State == AgentStates.MakeBusy || agentState.State == AgentStates.DnD)
+            if (agentState.State == AgentStates.MKB || agentState.State == AgentStates.DnD)
             {
                 row.AgentStateReasonCodeKey = agentState.ReasonCode;
             }
@@ -357,7 +357,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
                     DndReasonCode = null;
 
                     if (newExtn != null
-                        && State == AgentStates.MakeBusy
+                        && State == AgentStates.MKB
                         && newExtn.MKBCode != null)
                     {
                         ReasonCode = newExtn.MKBCode.ID;

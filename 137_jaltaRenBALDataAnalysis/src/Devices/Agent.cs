@@ -139,7 +139,7 @@ public abstract class Agent : Device
 
             // Work-timer time counts as available unless the global setting pegs it as
             // unavailable.
-            if (overridingState == AgentStates.WorkTimer) return !StatisticGlobal.Settings.IsWorktimerPeggedAsUnavailable;
+            if (overridingState == AgentStates.Worktimer) return !StatisticGlobal.Settings.IsWorktimerPeggedAsUnavailable;
             // None, NotPresent and Occupied make a logged-in agent unavailable. Every other
             // overriding state counts as available.
             if (overridingState == AgentStates.None ||
@@ -195,7 +195,7 @@ public abstract class Agent : Device
 
     public virtual DNDCode DNDCode { get; set; }
 
-    public virtual bool IsWorkTimer => AgentNow.EventState == AgentStates.WorkTimer;
+    public virtual bool IsWorkTimer => AgentNow.EventState == AgentStates.Worktimer;
 
     public virtual TimeSpan WorkTimerDuration => m_WorkTimerDuration;
 
@@ -742,7 +742,7 @@ public abstract class Agent : Device
 
         // Work-timer time falls back to WorktimerQueue when there is no associated queue.
         // WorktimerQueue is the associated queue unless a subclass overrides it.
-        if (intervalArgs.StateCredited == AgentStates.WorkTimer && assocQueue == null)
+        if (intervalArgs.StateCredited == AgentStates.Worktimer && assocQueue == null)
             assocQueue = WorktimerQueue;
 
 

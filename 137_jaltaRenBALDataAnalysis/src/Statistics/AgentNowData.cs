@@ -48,7 +48,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 // even if the agent changes state while this runs.
                 AgentStates state = deviceAsAgent.GetOverridingState();
                 // MakeBusy counts here alongside Ringing, so it lands in the same logged flag.
-                bool isRingingOnThisMedia = (state == AgentStates.Ringing || state == AgentStates.MakeBusy);
+                bool isRingingOnThisMedia = (state == AgentStates.Ringing || state == AgentStates.MKB);
                 // Every condition must hold; adding a blocking state means adding one more term
                 // here, and the debug line below will not show it unless it is added there too.
                 bool routingAllowed =

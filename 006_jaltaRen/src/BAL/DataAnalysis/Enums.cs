@@ -37,19 +37,6 @@ namespace jaltaRen.BAL.DataAnalysis
         ForwardedTo = 16,
         LogIn = 17,
         RingingNonACD = 18,
-        // The application data layer's (083 StateUtil) names; LoggedoutNp is logged in but not
-        // present in any group.
-        Acd = ACD,
-        AcdHold = ACDHold,
-        NonAcd = NonACD,
-        NonAcdHold = NonACDHold,
-        DoNotDisturb = DND,
-        WorkTimer = Worktimer,
-        MakeBusy = MKB,
-        Incoming = Ringing,
-        SystemMakeBusy = SystemMKB,
-        LoggedoutNp = LogIn,
-        IncomingNonAcd = RingingNonACD,
     }
 
     /// <summary>

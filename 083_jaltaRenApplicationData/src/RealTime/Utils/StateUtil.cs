@@ -326,27 +326,27 @@ namespace jaltaRen.Application.Data.RealTime.Utils
                     // not in any of its groups is reported as logged in but not present rather
                     // than idle.
                     return presentInGroups ? CurrentState.Idle : CurrentState.LoggedInNotPresent;
-                case AgentStates.Acd:
+                case AgentStates.ACD:
                     return CurrentState.Acd;
-                case AgentStates.AcdHold:
+                case AgentStates.ACDHold:
                     return CurrentState.AcdHold;
-                case AgentStates.NonAcd:
+                case AgentStates.NonACD:
                     return CurrentState.NonAcd;
-                case AgentStates.NonAcdHold:
+                case AgentStates.NonACDHold:
                     return CurrentState.NonAcdHold;
                 case AgentStates.Outbound:
                     return CurrentState.Outbound;
                 case AgentStates.OutboundHold:
                     return CurrentState.OutboundHold;
-                case AgentStates.DoNotDisturb:
+                case AgentStates.DND:
                     return CurrentState.DoNotDisturb;
-                case AgentStates.WorkTimer:
+                case AgentStates.Worktimer:
                     return CurrentState.WorkTimer;
-                case AgentStates.MakeBusy:
+                case AgentStates.MKB:
                     return CurrentState.MakeBusy;
-                case AgentStates.Incoming:
+                case AgentStates.Ringing:
                     return CurrentState.Incoming;
-                case AgentStates.SystemMakeBusy:
+                case AgentStates.SystemMKB:
                     return CurrentState.SystemMakeBusy;
                 case AgentStates.OffHook:
                     return CurrentState.OffHook;
@@ -356,9 +356,9 @@ namespace jaltaRen.Application.Data.RealTime.Utils
                     return CurrentState.ForwardedTo;
                 // LoggedoutNp and Idle with presentInGroups false both produce LoggedInNotPresent,
                 // so the two cannot be told apart after conversion.
-                case AgentStates.LoggedoutNp:
+                case AgentStates.LogIn:
                     return CurrentState.LoggedInNotPresent;
-                case AgentStates.IncomingNonAcd:
+                case AgentStates.RingingNonACD:
                     return CurrentState.IncomingNonAcd;
                 default:
                     throw new ArgumentOutOfRangeException("eventState", eventState, null);
@@ -385,27 +385,27 @@ namespace jaltaRen.Application.Data.RealTime.Utils
                 case CurrentState.LoggedInNotPresent:
                     return AgentStates.Idle;
                 case CurrentState.Acd:
-                    return AgentStates.Acd;
+                    return AgentStates.ACD;
                 case CurrentState.AcdHold:
-                    return AgentStates.AcdHold;
+                    return AgentStates.ACDHold;
                 case CurrentState.NonAcd:
-                    return AgentStates.NonAcd;
+                    return AgentStates.NonACD;
                 case CurrentState.NonAcdHold:
-                    return AgentStates.NonAcdHold;
+                    return AgentStates.NonACDHold;
                 case CurrentState.Outbound:
                     return AgentStates.Outbound;
                 case CurrentState.OutboundHold:
                     return AgentStates.OutboundHold;
                 case CurrentState.DoNotDisturb:
-                    return AgentStates.DoNotDisturb;
+                    return AgentStates.DND;
                 case CurrentState.WorkTimer:
-                    return AgentStates.WorkTimer;
+                    return AgentStates.Worktimer;
                 case CurrentState.MakeBusy:
-                    return AgentStates.MakeBusy;
+                    return AgentStates.MKB;
                 case CurrentState.Incoming:
-                    return AgentStates.Incoming;
+                    return AgentStates.Ringing;
                 case CurrentState.SystemMakeBusy:
-                    return AgentStates.SystemMakeBusy;
+                    return AgentStates.SystemMKB;
                 case CurrentState.OffHook:
                     return AgentStates.OffHook;
                 case CurrentState.CampOn:
@@ -413,7 +413,7 @@ namespace jaltaRen.Application.Data.RealTime.Utils
                 case CurrentState.ForwardedTo:
                     return AgentStates.ForwardedTo;
                 case CurrentState.IncomingNonAcd:
-                    return AgentStates.IncomingNonAcd;
+                    return AgentStates.RingingNonACD;
                 default:
                     throw new ArgumentOutOfRangeException("currentState", currentState, null);
             }
@@ -481,16 +481,16 @@ namespace jaltaRen.Application.Data.RealTime.Utils
             switch (state)
             {
                 case Interaction_InboxItemState.Unknown:
-                case Interaction_InboxItemState.RONA:
+                case Interaction_InboxItemState.Removed:
                     return ConversationType.Unknown;
-                case Interaction_InboxItemState.WaitingAcd:
-                case Interaction_InboxItemState.HoldingAcd:
-                case Interaction_InboxItemState.AbandonedAcd:
-                case Interaction_InboxItemState.AcdWorkTimer:
+                case Interaction_InboxItemState.RingingACD:
+                case Interaction_InboxItemState.HandlingACD:
+                case Interaction_InboxItemState.OnHold:
+                case Interaction_InboxItemState.Worktimer:
                     return ConversationType.Acd;
-                case Interaction_InboxItemState.WaitingNonAcd:
-                case Interaction_InboxItemState.HoldingNonAcd:
-                case Interaction_InboxItemState.OutboundHold:
+                case Interaction_InboxItemState.RingingNonACD:
+                case Interaction_InboxItemState.HandlingNonACD:
+                case Interaction_InboxItemState.OutboundOnHold:
                 case Interaction_InboxItemState.Outbound:
                     return ConversationType.NonAcd;
                 default:
@@ -508,17 +508,17 @@ namespace jaltaRen.Application.Data.RealTime.Utils
             switch (state)
             {
                 case Interaction_InboxItemState.Unknown:
-                case Interaction_InboxItemState.RONA:
+                case Interaction_InboxItemState.Removed:
                     return ConversationDirection.Unknown;
-                case Interaction_InboxItemState.WaitingAcd:
-                case Interaction_InboxItemState.WaitingNonAcd:
-                case Interaction_InboxItemState.HoldingAcd:
-                case Interaction_InboxItemState.HoldingNonAcd:
-                case Interaction_InboxItemState.AbandonedAcd:
-                case Interaction_InboxItemState.AcdWorkTimer:
+                case Interaction_InboxItemState.RingingACD:
+                case Interaction_InboxItemState.RingingNonACD:
+                case Interaction_InboxItemState.HandlingACD:
+                case Interaction_InboxItemState.HandlingNonACD:
+                case Interaction_InboxItemState.OnHold:
+                case Interaction_InboxItemState.Worktimer:
                     return ConversationDirection.Inbound;
                 case Interaction_InboxItemState.Outbound:
-                case Interaction_InboxItemState.OutboundHold:
+                case Interaction_InboxItemState.OutboundOnHold:
                     return ConversationDirection.Outbound;
                 default:
                     throw new ArgumentOutOfRangeException("state", state, null);
@@ -536,22 +536,22 @@ namespace jaltaRen.Application.Data.RealTime.Utils
             {
                 case Interaction_InboxItemState.Unknown:
                     return ConversationState.Unknown;
-                case Interaction_InboxItemState.WaitingAcd:
+                case Interaction_InboxItemState.RingingACD:
                     return ConversationState.Offered;
-                case Interaction_InboxItemState.WaitingNonAcd:
+                case Interaction_InboxItemState.RingingNonACD:
                     return ConversationState.Offered;
-                case Interaction_InboxItemState.HoldingAcd:
-                case Interaction_InboxItemState.HoldingNonAcd:
+                case Interaction_InboxItemState.HandlingACD:
+                case Interaction_InboxItemState.HandlingNonACD:
                 case Interaction_InboxItemState.Outbound:
                     return ConversationState.Active;
-                case Interaction_InboxItemState.AbandonedAcd:
-                case Interaction_InboxItemState.OutboundHold:
+                case Interaction_InboxItemState.OnHold:
+                case Interaction_InboxItemState.OutboundOnHold:
                     return ConversationState.Held;
-                case Interaction_InboxItemState.RONA:
+                case Interaction_InboxItemState.Removed:
                     return ConversationState.Ended;
-                case Interaction_InboxItemState.AcdWorkTimer:
+                case Interaction_InboxItemState.Worktimer:
                     return ConversationState.Worktimer;
-                case Interaction_InboxItemState.AbandonedNonAcd:
+                case Interaction_InboxItemState.Abandoned:
                     return ConversationState.Abandoned;
                 default:
                     throw new ArgumentOutOfRangeException("state", state, null);

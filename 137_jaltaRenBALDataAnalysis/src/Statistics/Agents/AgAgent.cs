@@ -504,7 +504,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             // The work-timer check runs before base.Ringing so the cancel happens before the new
             // ringing is applied.
-            if (GetOverridingState() == AgentStates.WorkTimer)
+            if (GetOverridingState() == AgentStates.Worktimer)
             {
                 ValidateWorkTimerNotLost(cEvent);
             }

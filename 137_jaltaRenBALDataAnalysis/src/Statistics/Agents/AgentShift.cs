@@ -752,7 +752,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					duration -= intervalDuration;
 				}
 			}
-			else if (overrideState == AgentStates.DoNotDisturb)
+			else if (overrideState == AgentStates.DND)
 			{
 				var intervalDnd = IntervalDataManager.GetCreateShiftInterval(time);
 				// DND and make-busy are counted only on a valid device. Their peg flags are
@@ -819,7 +819,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					duration -= intervalDuration;
 				}
 			}
-			else if (overrideState == AgentStates.MakeBusy)
+			else if (overrideState == AgentStates.MKB)
 			{
 				var intervalMkb = IntervalDataManager.GetCreateShiftInterval(time);
 				pegCount = (IsDeviceValid && PegCountTracker.MKBPegCount);

@@ -881,7 +881,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     transConfExtendedCalculations.AddToOutboundCalls(lineInfo.StartTimeOfCall, duration);
                     break;
 
-                case AgentStates.DoNotDisturb:
+                case AgentStates.DND:
                     // Do Not Disturb
                     if (AssocAgent.IsLoggedIn(LastCreditedTime))
                     {
@@ -896,7 +896,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     }
                     break;
 
-                case AgentStates.WorkTimer:
+                case AgentStates.Worktimer:
                     // Work Timer
                     if (AssocAgent.IsLoggedIn(LastCreditedTime))
                     {
@@ -911,7 +911,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     }
                     break;
 
-                case AgentStates.MakeBusy:
+                case AgentStates.MKB:
                     // Make Busy
                     if (AssocAgent.IsLoggedIn(LastCreditedTime))
                     {

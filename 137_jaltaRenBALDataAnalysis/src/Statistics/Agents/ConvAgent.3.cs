@@ -791,7 +791,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 agentQueue = this.LastCreditedQueue;
             }
 
-            if (intervalArgs.StateCredited == AgentStates.WorkTimer && agentQueue == null)
+            if (intervalArgs.StateCredited == AgentStates.Worktimer && agentQueue == null)
             {
                 agentQueue = this.WorktimerQueue;
             }
@@ -825,7 +825,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 // Work timer time is added to the agent's period totals only for queues that
                 // include it. The domain comes from the current call, falling back to Customer.
-                if (intervalArgs.StateCredited == AgentStates.WorkTimer && agentQueue.IncludeWorkTimer)
+                if (intervalArgs.StateCredited == AgentStates.Worktimer && agentQueue.IncludeWorkTimer)
                 {
                     if(this.CurrentCredittingLine != null && this.CurrentCredittingLine.CurrentcallMetadata != null)
                         this.AgentByPeriod.CreditWorkTimer(intervalArgs.Interval.IntervalTime, intervalArgs.StateDuration, this.CurrentCredittingLine.CurrentcallMetadata.CalledDomain);

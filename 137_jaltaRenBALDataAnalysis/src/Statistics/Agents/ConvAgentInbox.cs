@@ -530,7 +530,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     eState = InboxItemState.Outbound;
                     break;
                 case LineStates.OutboundHold:
-                    eState = InboxItemState.OutboundHold;
+                    eState = InboxItemState.OutboundOnHold;
                     break;
                 case LineStates.Worktimer:
                     eState = InboxItemState.Worktimer;

@@ -381,7 +381,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 {
                     if (EventState == AgentStates.Available || EventState == AgentStates.Unknown)
                     {
-                        ForceState(AgentStates.DoNotDisturb);
+                        ForceState(AgentStates.DND);
                     }
                     // A null DND code does not overwrite a reason already recorded, and empty
                     // notes do not overwrite notes already recorded.
@@ -394,7 +394,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                         IfDNDThisIsTheNotes = extn.UserNotes;
                     }
                 }
-                else if (extn.IsDND == false && EventState == AgentStates.DoNotDisturb)
+                else if (extn.IsDND == false && EventState == AgentStates.DND)
                 {
                     ForceState(AgentStates.Available);
                 }

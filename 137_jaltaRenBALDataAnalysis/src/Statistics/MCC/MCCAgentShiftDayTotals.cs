@@ -118,7 +118,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                             m_DNDDuration += stateDuration;
                         break;
                     }
-                case AgentStates.WorkTimer:
+                case AgentStates.Worktimer:
                     m_WTDuration += stateDuration;
                     break;
 
@@ -196,7 +196,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
 
                         break;
 
-                    case AgentStates.WorkTimer:
+                    case AgentStates.Worktimer:
                         reasonPeg = m_AgentShifts.WorkTimerPegCount;
                         if (reasonPeg)
                             m_WTCount++;

@@ -698,7 +698,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                 case AgentStates.Wait:
                     TotalWorktimer += args.StateDuration;
                     break;
-                case AgentStates.MakeBusy:
+                case AgentStates.MKB:
                     TotalMkb += args.StateDuration;
                     break;
             }

@@ -191,7 +191,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
                     interval.HoldACDByAgentDuration += intervalArgs.StateDuration;
                     break;
 
-                case AgentStates.WorkTimer:
+                case AgentStates.Worktimer:
                     if (intervalArgs.StatePegCount)
                         interval.WkTimerByAgentCount++;
                     interval.WkTimerByAgentDuration += intervalArgs.StateDuration;
@@ -214,13 +214,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
                     }
                     break;
 
-                case AgentStates.DoNotDisturb:
+                case AgentStates.DND:
                     if (intervalArgs.StatePegCount)
                         interval.DNDCount++;
                     interval.DNDDuration += intervalArgs.StateDuration;
                     break;
 
-                case AgentStates.MakeBusy:
+                case AgentStates.MKB:
                     if (intervalArgs.StatePegCount)
                         interval.MKBCount++;
                     interval.MKBDuration += intervalArgs.StateDuration;

@@ -101,7 +101,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
 
         public void CreditWorktimerAsInternalACD(AgentShiftIntervalChangedEventArgs intervalArgs)
         {
-            if (intervalArgs.StateCredited == AgentStates.WorkTimer)
+            if (intervalArgs.StateCredited == AgentStates.Worktimer)
             {
                 QueueTotals.CreditWorktimerAsInternalACD(intervalArgs.StateDuration);
             }

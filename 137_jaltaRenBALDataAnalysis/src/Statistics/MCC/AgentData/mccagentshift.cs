@@ -805,7 +805,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     stateDurationSecs = CreditDndDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
-                case AgentStates.WorkTimer:
+                case AgentStates.Worktimer:
                     stateDurationSecs = CreditWorkTimerDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
@@ -861,7 +861,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             // intervals filled by the loop below are not capped.
             ShiftInterval.Shift = Math.Min(900, ShiftInterval.Shift);
             WTDuration += stateDurationSecs;
-            FireAgentShiftIntervalChanged(ShiftInterval, AgentStates.WorkTimer, pegCount, currentIntervalStateDurationSecs);
+            FireAgentShiftIntervalChanged(ShiftInterval, AgentStates.Worktimer, pegCount, currentIntervalStateDurationSecs);
 
             stateDurationSecs -= currentIntervalStateDurationSecs;
 
@@ -870,7 +870,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 ShiftInterval = m_AgentShifts.MCCShiftIntervalData.GetCreatePreviousShiftInterval(ShiftInterval.IntervalTime);
                 int tempStateDurationSecs = Math.Min(900, stateDurationSecs);
                 ShiftInterval.Shift += tempStateDurationSecs;
-                FireAgentShiftIntervalChanged(ShiftInterval, AgentStates.WorkTimer, false, tempStateDurationSecs);
+                FireAgentShiftIntervalChanged(ShiftInterval, AgentStates.Worktimer, false, tempStateDurationSecs);
             }
             return stateDurationSecs;
         }
@@ -1090,7 +1090,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     shiftInterval.CreditDNDCode(dndCode, pegCount, 0);
                     break;
 
-                case AgentStates.WorkTimer:
+                case AgentStates.Worktimer:
                     pegCount = m_AgentShifts.WorkTimerPegCount;
                     if (pegCount)
                     {

@@ -274,7 +274,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // A not-found finish is ignored when the agent's queue has wrap-up enabled
                     // with a positive duration and the agent is currently in the work timer state,
                     // so the wrap-up period is not cut short.
-                    if (duration.TotalSeconds > 0 && agent.GetOverridingState()==AgentStates.WorkTimer)
+                    if (duration.TotalSeconds > 0 && agent.GetOverridingState()==AgentStates.Worktimer)
                     {
                         Logger.Log(Level.Info, "Ignoring WorkItemCompleted with status ConversationNotFound as this call has worktimer configured");
                         workTimerConfigured = true;
@@ -544,7 +544,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 //CloudLink Case : Release Handling is already done by IgniteEvent
                 if (agent.MediaServer.NodeType == NodeTypes.Chat &&
                     agent.MediaServer.CloudlinkEnabled &&
-                    agent.GetOverridingState() == AgentStates.WorkTimer)
+                    agent.GetOverridingState() == AgentStates.Worktimer)
                 {
                     return nodeType;
                 }

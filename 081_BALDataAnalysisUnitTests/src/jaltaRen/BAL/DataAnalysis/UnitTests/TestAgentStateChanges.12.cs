@@ -186,7 +186,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord("1", sim.CreateACDAnswerACD(DateTime.Now, queue.ID, agent.ID, 0));
 
             InjectRecord("1", sim.CreateACDWorktimer(DateTime.Now, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.WorkTimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
             Assert.AreEqual(0, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, queue.QueueNow.ACD.Count);
@@ -223,7 +223,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord("1", sim.CreateACDAnswerACD(DateTime.Now, queue.ID, agent.ID, 0));
 
             InjectRecord("1", sim.CreateACDWorktimer(DateTime.Now, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.WorkTimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
 
             // A direct (non-ACD) call taken during the work timer overrides the reported state
             // with NonACD for as long as the call lasts.
@@ -234,7 +234,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // still running, not to Idle.
             InjectRecord("1", sim.CreateACDIdle(DateTime.Now, extn.ID, agent.ID, 0, IdleAgentModifier.FinishIdle));
 
-            Assert.AreEqual(AgentStates.WorkTimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
 
             // The agent becomes Idle only when the work timer is explicitly removed.
             InjectRecord("1", sim.CreateACDRemoveWorktimer(DateTime.Now, extn.ID, agent.ID, 0));

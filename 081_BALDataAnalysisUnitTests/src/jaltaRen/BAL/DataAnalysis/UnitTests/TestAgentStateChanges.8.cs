@@ -84,7 +84,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
 			InjectRecord("1", sim.CreateACDWorktimer(DateTime.Now, extn.ID , agent.ID , 0));
 
-			Assert.AreEqual(AgentStates.WorkTimer, agent.GetOverridingState());
+			Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState());
 			// The wrap-up timer is the one state here that takes the agent out of
 			// DevicesAvailable, so every count drops to zero except LoggedOut.
 			Assert.AreEqual(0,queue.QueueNow.DevicesAvailable.Count);
@@ -169,7 +169,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
 			InjectRecord("1", sim.CreateACDWorktimer(DateTime.Now, extn.ID , agent.ID , 0));
 
-			Assert.AreEqual(AgentStates.WorkTimer, agent.GetOverridingState());
+			Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState());
 			Assert.AreEqual(0,queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0,queue.QueueNow.Idle.Count);
 			Assert.AreEqual(0,queue.QueueNow.ACD.Count);
