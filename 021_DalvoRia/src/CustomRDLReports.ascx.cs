@@ -713,7 +713,7 @@ namespace DalvoRia
             myReport.RDLDocument = mSelectedReportType.RdlDocument;
             myReport.ReportID = Conversions.ToInteger(Enum.Parse(typeof(jaltaRen.Lookup.ReportIndentifiers), mSelectedReportType.ReportId.ToString()));
             myReport.User = LoginHelper.GetSessionUserKey();
-            myReport.State = jaltaRen.Lookup.States.Active;
+            myReport.State = jaltaRen.Lookup.States.Pending;
             myReport.Language = Languages.cs_CZ;
 
             //Timestamp
@@ -736,7 +736,7 @@ namespace DalvoRia
                 if (ucMailDistribution.PrintSelected == true)
                 {
                     myReport.PrintReport = ucMailDistribution.PrintSelected;
-                    myReport.PrintState = jaltaRen.Lookup.States.Active;
+                    myReport.PrintState = jaltaRen.Lookup.States.Pending;
                 }
                 else
                 {
@@ -749,7 +749,7 @@ namespace DalvoRia
                     myReport.MailContact = ucMailDistribution.ContactKey;
                     myReport.MailEmployee = ucMailDistribution.EmployeeKey;
                     myReport.MailSpecificAddress = ucMailDistribution.SpecificEmailAddress;
-                    myReport.MailState = jaltaRen.Lookup.States.Active;
+                    myReport.MailState = jaltaRen.Lookup.States.Pending;
                 }
                 else
                 {
@@ -774,7 +774,7 @@ namespace DalvoRia
                 if (activeSchedule.GetScheduledReportPrintState() != jaltaRen.Lookup.States.Inactive)
                 {
                     myReport.PrintReport = activeSchedule.PrintReport;
-                    myReport.PrintState = jaltaRen.Lookup.States.Active;
+                    myReport.PrintState = jaltaRen.Lookup.States.Pending;
                 }
                 else
                 {
@@ -787,7 +787,7 @@ namespace DalvoRia
                     myReport.MailContact = activeSchedule.MailContact;
                     myReport.MailEmployee = activeSchedule.MailEmployee;
                     myReport.MailSpecificAddress = activeSchedule.MailAddress;
-                    myReport.MailState = jaltaRen.Lookup.States.Active;
+                    myReport.MailState = jaltaRen.Lookup.States.Pending;
                 }
                 else
                 {

@@ -5,9 +5,6 @@ namespace Elderix.PlatformGateway
         Both,
         AChannel,
         BChannel,
-        AgentAndCustomer = Both,
-        Agent = BChannel,
-        MCC = AChannel,
         None = 3,
     }
 

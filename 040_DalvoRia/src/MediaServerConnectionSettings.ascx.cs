@@ -915,7 +915,7 @@ namespace DalvoRia
 						txtSMDRFileName.Text = _pbxSmdrSettings.SimFilePath;
 						break;
 					case PBXConnectionString.ConnectionTypes.FTP:	
-						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNS)
+						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
 							// The DNS name is stored in the IPAddress field, and TCPNameType tells
 							// which of the two it holds.
@@ -942,7 +942,7 @@ namespace DalvoRia
 						txtFTPPort.Text = _pbxSmdrSettings.PortNumber.ToString() ;
 						break;
                     case PBXConnectionString.ConnectionTypes.TCP:	
-						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNS)
+						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
 							txtTCPDnsName.Text = _pbxSmdrSettings.IPAddress;;
 							ClearRadioIP();
@@ -985,7 +985,7 @@ namespace DalvoRia
 						txtACDFileName.Text = _pbxAcdSettings.SimFilePath;
 						break;
 					case PBXConnectionString.ConnectionTypes.FTP:	
-						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNS)
+						if (_pbxSmdrSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
 							txtFTPDNSName.Text = _pbxSmdrSettings.IPAddress;
 							ClearRadioFTPIP();
@@ -1006,7 +1006,7 @@ namespace DalvoRia
 						txtFTPPort.Text = _pbxSmdrSettings.PortNumber.ToString() ;
 						break;
 					case PBXConnectionString.ConnectionTypes.TCP:	
-						if (_pbxAcdSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNS)
+						if (_pbxAcdSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
 							txtTCPDnsName.Text = _pbxAcdSettings.IPAddress;;
 							ClearRadioIP();
@@ -1051,7 +1051,7 @@ namespace DalvoRia
 					case PBXConnectionString.ConnectionTypes.FTP:	
 						break;
 					case PBXConnectionString.ConnectionTypes.TCP:	
-						if (_pbxTrafficSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNS)
+						if (_pbxTrafficSettings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
 							txtTCPDnsName.Text = _pbxTrafficSettings.IPAddress;
 							ClearRadioIP();
@@ -1083,7 +1083,7 @@ namespace DalvoRia
 				switch (_pbxVT100Settings.ConnectionType)
 				{
 					case PBXConnectionString.ConnectionTypes.VT100:	
-						if (_pbxVT100Settings.TCPNameType == PBXConnectionString.TCPNameTypes.DNS)
+						if (_pbxVT100Settings.TCPNameType == PBXConnectionString.TCPNameTypes.DNSName)
 						{
 							txtVT100DNSName.Text = _pbxVT100Settings.IPAddress;;
 						}

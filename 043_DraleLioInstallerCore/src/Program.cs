@@ -487,7 +487,7 @@ namespace DraleLio.Installer.Core
                                     // with partial arguments are not rejected.
                                     ValidateParameters(args);
 
-                                    bool isServerInstall = GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server;
+                                    bool isServerInstall = GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise;
                                     if (isServerInstall || isUpdateAuthentication)
                                     {
                                         if (String.IsNullOrEmpty(instanceName))
@@ -506,7 +506,7 @@ namespace DraleLio.Installer.Core
                                         }
                                     }
 
-                                    if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server || isUpdateAuthentication)
+                                    if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise || isUpdateAuthentication)
                                     {
                                         if (String.IsNullOrEmpty(sqlUser))
                                             throw new ArgumentNullException("username", @"No username supplied.");
@@ -550,7 +550,7 @@ namespace DraleLio.Installer.Core
                                                                     }, null, gcpUpgradeTimerStartTime, gcpUpgradeTimerInterval);
                                     }
 
-                                    if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server || isUpdateAuthentication)
+                                    if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise || isUpdateAuthentication)
                                     {
                                         SetServiceCredsData(authentication, sqlPassword, sqlUser, cloudLinkAdminAccountUsername, adminUser, adminPassword);
                                     }
@@ -561,7 +561,7 @@ namespace DraleLio.Installer.Core
                                     }
                                     // Elasticsearch credentials are mandatory for server installs;
                                     // SetElasticsearchCredsData throws if they are missing.
-                                    if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server)
+                                    if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise)
                                     {
                                         SetElasticsearchCredsData(elasticUsername, elasticPassword);
                                         SetElasticsearchData(migrationOption, keepOldSnapshots);
@@ -587,7 +587,7 @@ namespace DraleLio.Installer.Core
                                     {
                                         // Set Installed flags
                                         Settings.Client.Installed = GlobalData.ConfigurationData.DeploymentType == DeploymentType.Client;
-                                        Settings.Server.Installed = GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server;
+                                        Settings.Server.Installed = GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise;
                                         Settings.RemoteServer.Installed = GlobalData.ConfigurationData.DeploymentType == DeploymentType.Remote;
                                     }
 
@@ -663,7 +663,7 @@ namespace DraleLio.Installer.Core
                 throw new ArgumentException("Invalid installation path provided", "path");
             }
 
-            if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server)
+            if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise)
             {
                 var authentication = Utility.GetValueFromArg(args, Properties.Settings.Default.AuthenticationArgumentPattern);
                 if (!String.IsNullOrEmpty(authentication) 
@@ -1105,7 +1105,7 @@ namespace DraleLio.Installer.Core
                     return;
                 }
 
-                if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server)
+                if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise)
                 {
                     // Get the SSL Configuration data.
                     var sslConfigData = GlobalData.ConfigurationData.GetDataForType<SslConfigurationData>();

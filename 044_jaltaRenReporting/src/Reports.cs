@@ -194,7 +194,7 @@ namespace jaltaRen.Reporting
             try
             {
                 // We handle to/from by giving sql the states that indicate printing is no longer required
-                List<States> printStates = new List<States>() {States.NotAuthorized, States.Success, States.NoData, States.Failed, States.InvalidDevice};
+                List<States> printStates = new List<States>() {States.NotAuthorized, States.Complete, States.NoData, States.Failed, States.InvalidDevice};
 
                 // We handle to/from by using an IN list based on ordinal position of today and yesterday
                 List<DateTime> datesInList = new List<DateTime>();
@@ -206,7 +206,7 @@ namespace jaltaRen.Reporting
                 // Need a report type of PDF, with a report state of completed
                 // The print state must be a value that indicates printing is complete
                 // The request date must be today or yesterday
-                foreach (Report report in new ReportCollection().Where(Report.Properties.OutputType, (int)ExportFormat.Pdf).Where(Report.Properties.State, States.Success).WhereIn(Report.Properties.PrintState, printStates).WhereIn(Report.Properties.FlatRequestDate, datesInList).Load())
+                foreach (Report report in new ReportCollection().Where(Report.Properties.OutputType, (int)ExportFormat.Pdf).Where(Report.Properties.State, States.Complete).WhereIn(Report.Properties.PrintState, printStates).WhereIn(Report.Properties.FlatRequestDate, datesInList).Load())
                 {
                     // Replace changes every ".pdf" in the name, not just the extension. A name
                     // with ".pdf" in the middle would look for a different file.
@@ -268,7 +268,7 @@ namespace jaltaRen.Reporting
                         // land in the catch below. Only that path counts FailedDistributionToday.
                         if (MailReport(currentReport, fullfilename))
                         {
-                            currentReport.MailState = States.Success;
+                            currentReport.MailState = States.Complete;
                             IncrementCounter(ReportCounters.ReportsMailedToday, -1);
                         }
                         else
@@ -305,7 +305,7 @@ namespace jaltaRen.Reporting
                             {
                                 if (PrintReport(currentReport))
                                 {
-                                    currentReport.PrintState = States.Success;
+                                    currentReport.PrintState = States.Complete;
                                     IncrementCounter(ReportCounters.ReportsPrintedToday, -1);
                                 }
                                 else
@@ -326,7 +326,7 @@ namespace jaltaRen.Reporting
                             ReportHelper.PrintLocal(Authentication.Instance.ServerAddress, fullfilename);
                             // Local printing counts as success as soon as PrintLocal returns
                             // without throwing. No print counter is incremented on this path.
-                            currentReport.PrintState = States.Success;
+                            currentReport.PrintState = States.Complete;
                             Logger.Log(Level.Minimal, string.Format("Engine.DistributeReport Print report {0} to the default printer", fullfilename));
                             if (!string.IsNullOrEmpty(currentReport.ScheduleName))
                             {
@@ -845,7 +845,7 @@ namespace jaltaRen.Reporting
                     {
                         Logger.Log(Level.Advanced, "Reports.Generate():  " + string.Format("{0} was generated as part of schedule: {1}", report.GeneratedReport, report.ScheduleName));
                     }
-                    report.State = States.Success;
+                    report.State = States.Complete;
 
                     // Mark report as a success if we have made it to this point
                     retValue = true;

@@ -920,7 +920,7 @@ namespace DalvoRia
                                 objReport.ExcelDistMailGroupKey = new Guid(cboContactGroups.SelectedItem.Value);
                                 objReport.ExcelDistMailContactKey = new Guid(cboContacts.SelectedValue);
                                 objReport.ExcelDistEmailSpecifiedAddress = txtSpecifyEmailAddress.Text;
-                                objReport.ExcelMailStateKey = jaltaRen.Lookup.States.Active;
+                                objReport.ExcelMailStateKey = jaltaRen.Lookup.States.Pending;
                             }
                             else
                             {
@@ -981,7 +981,7 @@ namespace DalvoRia
                             objReport.ExcelDistMailGroupKey = new Guid(cboContactGroups.SelectedItem.Value);
                             objReport.ExcelDistMailContactKey = new Guid(cboContacts.SelectedValue);
                             objReport.ExcelDistEmailSpecifiedAddress = txtSpecifyEmailAddress.Text;
-                            objReport.ExcelMailStateKey = jaltaRen.Lookup.States.Active;
+                            objReport.ExcelMailStateKey = jaltaRen.Lookup.States.Pending;
                         }
                         else
                         {

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests
             // global call ID is null.
             acdParser.Parse("--g1423061168   1145   http://10.1.1.20/WebReplay?.AutoPlay=1&.ExtraCallInfo=CallId=df5831b3-efb6-4df3-bba3-7d17453a2259%09");
             
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             // 14, 23, 6 are read from 142306, the six digits after the record-type letter.
             AssertParsedTime(14, 23, 6, acdParser);
             Assert.AreEqual("1168", acdParser.CallID, "CallID");
@@ -35,7 +35,7 @@ namespace BAL.DataAnalysis.UnitTests
             // front of the call info. The time and call ID are the same as in the test above.
             acdParser.Parse("--g142306G1168  1145   1234567890123456789012345678901234567890http://10.1.1.20/WebReplay?.AutoPlay=1&.ExtraCallInfo=CallId=df5831b3-efb6-4df3-bba3-7d17453a2259%09");
 
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             AssertParsedTime(14, 23, 6, acdParser);
             Assert.AreEqual("1168", acdParser.CallID, "CallID");
             Assert.AreEqual("1145", acdParser.Extn, "Extn");
@@ -51,7 +51,7 @@ namespace BAL.DataAnalysis.UnitTests
             // and all.
             acdParser.Parse("--w155430660    4566   <?xml version=\"1.0\" encoding=\"utf-16\"?><PFVERIFIEDCOLLECTEDDIGITS>164</PFVERIFIEDCOLLECTEDDIGITS>");
             
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             AssertParsedTime(15, 54, 30, acdParser);
             Assert.AreEqual("660", acdParser.CallID, "CallID");
             Assert.AreEqual("4566", acdParser.Extn, "Extn");
@@ -67,7 +67,7 @@ namespace BAL.DataAnalysis.UnitTests
             // ID off the front of the XML.
             acdParser.Parse("--w155430G660   4566   1234567890123456789012345678901234567890<?xml version=\"1.0\" encoding=\"utf-16\"?><PFVERIFIEDCOLLECTEDDIGITS>164</PFVERIFIEDCOLLECTEDDIGITS>");
 
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             AssertParsedTime(15, 54, 30, acdParser);
             Assert.AreEqual("660", acdParser.CallID, "CallID");
             Assert.AreEqual("4566", acdParser.Extn, "Extn");
@@ -83,7 +83,7 @@ namespace BAL.DataAnalysis.UnitTests
             // the agent. The call ID follows in its own column, then an address and port.
             acdParser.Parse("--a1554301000   2000   1234   255.255.255.255:12345   Fake call annotation");
 
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             AssertParsedTime(15, 54, 30, acdParser);
             Assert.AreEqual("1234", acdParser.CallID, "CallID");
             Assert.AreEqual("1000", acdParser.Extn, "Extn");
@@ -96,7 +96,7 @@ namespace BAL.DataAnalysis.UnitTests
             // nothing from the last parse carries over.
             acdParser.Parse("--a1554301000   2000   1234   10.1.5.30:58131         Fake call annotation");
 
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             AssertParsedTime(15, 54, 30, acdParser);
             Assert.AreEqual("1234", acdParser.CallID, "CallID");
             Assert.AreEqual("1000", acdParser.Extn, "Extn");
@@ -113,7 +113,7 @@ namespace BAL.DataAnalysis.UnitTests
             // as an empty string, not null, and the address spacing is single rather than padded.
             acdParser.Parse("--a1554301000   2000   G12345678901234567890 255.255.255.255:12345 call annotation");
 
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.OK, acdParser.LastError);
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.ACDParserReturnCodes.NoError, acdParser.LastError);
             AssertParsedTime(15, 54, 30, acdParser);
             Assert.AreEqual("", acdParser.CallID, "CallID");
             Assert.AreEqual("1000", acdParser.Extn, "Extn");

@@ -143,7 +143,7 @@ namespace jaltaRen.EnterpriseServices
 			}
 
 			//---------------------- Endpoint with BasicHttp Binding -------------------------
-			if ((aSupportedBindings & WCFBinding.BasicHttp) == WCFBinding.BasicHttp)
+			if ((aSupportedBindings & WCFBinding.BasicHttpBinding) == WCFBinding.BasicHttpBinding)
 			{
 				aServiceHost.AddServiceEndpoint(typeof(I), jaltaRen.Framework.Common.WCF.Configuration.GetBinding<BasicHttpBinding>(), lServiceName);
 

@@ -441,7 +441,7 @@ namespace jaltaRen.CCS.Client
                             SchedulingData.Instance.TimeEventData.tblTimeOffTimeEvent.AddtblTimeOffTimeEventRow(newPrimaryRow3, timeOffTypeID);
                         }
                         break;
-                    case EventType.ShiftEvent:
+                    case EventType.Shift:
                         // The split below copies the schedule and shift type from one child row
                         // only, so more than one child stops the grant.
                         if (affected.GettblShiftTimeEventRows().Length > 1)
@@ -488,7 +488,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow1.EmployeeID = request.EmployeeID;
                             newPrimaryRow1.StartDateTime = originalStart;
                             newPrimaryRow1.EndDateTime = startDateTime;
-                            newPrimaryRow1.EventType = (byte)EventType.ShiftEvent;
+                            newPrimaryRow1.EventType = (byte)EventType.Shift;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow1.RecurrenceID = newPrimRow.RecurrenceID;
@@ -511,7 +511,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow3.EmployeeID = request.EmployeeID;
                             newPrimaryRow3.StartDateTime = endDateTime;
                             newPrimaryRow3.EndDateTime = originalEnd;
-                            newPrimaryRow3.EventType = (byte)EventType.ShiftEvent;
+                            newPrimaryRow3.EventType = (byte)EventType.Shift;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow3.RecurrenceID = newPrimRow.RecurrenceID;
@@ -540,7 +540,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow1.EmployeeID = request.EmployeeID;
                             newPrimaryRow1.StartDateTime = originalStart;
                             newPrimaryRow1.EndDateTime = startDateTime;
-                            newPrimaryRow1.EventType = (byte)EventType.ShiftEvent;
+                            newPrimaryRow1.EventType = (byte)EventType.Shift;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow1.RecurrenceID = newPrimRow.RecurrenceID;
@@ -576,7 +576,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow3.EmployeeID = request.EmployeeID;
                             newPrimaryRow3.StartDateTime = endDateTime;
                             newPrimaryRow3.EndDateTime = originalEnd;
-                            newPrimaryRow3.EventType = (byte)EventType.ShiftEvent;
+                            newPrimaryRow3.EventType = (byte)EventType.Shift;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow3.RecurrenceID = newPrimRow.RecurrenceID;

@@ -331,7 +331,7 @@ namespace jaltaRen.CCS.Client
             bool enabled = SchedulingData.Instance.TimeEventData.tblLoadedSchedule.Count > 0;
             dropInsertToolStripButton.Enabled = enabled && !acceptScheduleToolStripButton.Enabled;
             // Drag insert is also limited to views up to Weekly in enum order.
-            dragInsertToolStripButton.Enabled = enabled && (int)selectedView <= (int)ScheduleView.Weekly && !acceptScheduleToolStripButton.Enabled;
+            dragInsertToolStripButton.Enabled = enabled && (int)selectedView <= (int)ScheduleView.OneWeek && !acceptScheduleToolStripButton.Enabled;
         }
 
         /// <summary>

@@ -511,7 +511,7 @@ namespace ConfigService
                 var licenseInfoService =
                     ServiceHostHelper.CreateService<ILicenseInfoService, LicenseInfoService>(
                         new[] { mLicenseInfoHttpRestBaseAddress },
-                        WCFBinding.BasicHttp);
+                        WCFBinding.BasicHttpBinding);
 
                 var includeExceptionInSoapFaultConfiguration = new CustomBehavior();
 

@@ -337,8 +337,8 @@ namespace BackupRestorer.Transformations
                         lRow["FKCardDesignList"] = DBNull.Value;
                         lRow["MayManageLocalCardDesigner"] = 1;
                         lRow["MayAccessLifeCycleReports"] = 1;
-                        lRow["MayManageEnterpriseConfig"] = SecurityPermission.FullAccess;
-                        lRow["MayManageDeviceConfig"] = SecurityPermission.FullAccess;
+                        lRow["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
+                        lRow["MayManageDeviceConfig"] = SecurityPermission.FullControl;
                         lRow["RoleType"] = SecurityRoleType.SystemRestrictedAdministrator;
                         UpdateAdminRoleVwmConfiuration(lRow);
                         aTransformedData.Tables[mSecurityRoleTable].Rows.Add(lRow);
@@ -352,8 +352,8 @@ namespace BackupRestorer.Transformations
                             lRows[0]["RoleName"] = Resources.LocalAdminTitle;
                             lRows[0]["RoleDescription"] = Resources.LocalAdminDescription;
                             lRows[0]["LastModified"] = DateTime.Now;
-                            lRows[0]["MayManageEnterpriseConfig"] = SecurityPermission.FullAccess;
-                            lRows[0]["MayManageDeviceConfig"] = SecurityPermission.FullAccess;
+                            lRows[0]["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
+                            lRows[0]["MayManageDeviceConfig"] = SecurityPermission.FullControl;
                             lRows[0]["RoleType"] = SecurityRoleType.SystemRestrictedAdministrator;
                             UpdateAdminRoleVwmConfiuration(lRows[0]);
                         }
@@ -412,8 +412,8 @@ namespace BackupRestorer.Transformations
                     lRow["FKCardDesignList"] = DBNull.Value;
                     lRow["MayManageLocalCardDesigner"] = 1;
                     lRow["MayAccessLifeCycleReports"] = 1;
-                    lRow["MayManageEnterpriseConfig"] = SecurityPermission.FullAccess;
-                    lRow["MayManageDeviceConfig"] = SecurityPermission.FullAccess;
+                    lRow["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
+                    lRow["MayManageDeviceConfig"] = SecurityPermission.FullControl;
                     lRow["RoleType"] = SecurityRoleType.SystemAdministrator;
                     lRow["ManageVWMDeviceConfiguration"] = 2;
                     lRow["ManageVWMCallflowPortDeviceConfiguration"] = 2;

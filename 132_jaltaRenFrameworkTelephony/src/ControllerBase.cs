@@ -232,16 +232,16 @@ namespace jaltaRen.Framework.Telephony
                         m_driverList.AddRange(driverObjectList);
                         m_controllerStatus = eControllerStatus.DISCONNECTED;
 
-                        this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.ERROR, eLogType.FW_CONTROLLERS, string.Format("Successfully Initialized {0}.", this.ControllerID)));
+                        this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Error, eLogType.FW_CONTROLLERS, string.Format("Successfully Initialized {0}.", this.ControllerID)));
                     }
                     else
                     {
-                        this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.ERROR, eLogType.FW_CONTROLLERS, string.Format("Failed to initialize {0}. Could not find drivers against configuration.", this.ControllerID)));
+                        this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Error, eLogType.FW_CONTROLLERS, string.Format("Failed to initialize {0}. Could not find drivers against configuration.", this.ControllerID)));
                     }
                 }
                 else
                 {
-                    this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.ERROR, eLogType.FW_CONTROLLERS, string.Format("Failed to initialize {0}. Could not find any configured drivers.", this.ControllerID)));
+                    this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Error, eLogType.FW_CONTROLLERS, string.Format("Failed to initialize {0}. Could not find any configured drivers.", this.ControllerID)));
                 }
             }
         }
@@ -276,7 +276,7 @@ namespace jaltaRen.Framework.Telephony
                 throw new InvalidOperationException(String.Format("[{0}] - Has not been properly initialized. Cannot connect.", this.ControllerID));
             }
 
-            this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.INFORMATION, eLogType.FW_CONTROLLERS, string.Format("Attempting to connect {0}...", this.ControllerID)));
+            this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Event, eLogType.FW_CONTROLLERS, string.Format("Attempting to connect {0}...", this.ControllerID)));
 
             try
             {
@@ -301,7 +301,7 @@ namespace jaltaRen.Framework.Telephony
                 // the status is left unchanged.
                 this.m_controllerStatus = eControllerStatus.CONNECTED;
 
-                this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.INFORMATION, eLogType.FW_CONTROLLERS, string.Format("successfully connected {0}...", this.ControllerID)));
+                this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Event, eLogType.FW_CONTROLLERS, string.Format("successfully connected {0}...", this.ControllerID)));
 
             }
             catch(Exception e)
@@ -321,7 +321,7 @@ namespace jaltaRen.Framework.Telephony
                 throw new InvalidOperationException(String.Format("Uninitialized"));
             }
 
-            this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.INFORMATION, eLogType.FW_CONTROLLERS, string.Format("Attempting to disconnect {0}...", this.ControllerID)));
+            this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Event, eLogType.FW_CONTROLLERS, string.Format("Attempting to disconnect {0}...", this.ControllerID)));
             try
             {
                 if(m_driverList != null)
@@ -340,7 +340,7 @@ namespace jaltaRen.Framework.Telephony
 
                 this.m_controllerStatus = eControllerStatus.DISCONNECTED;
 
-                this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.INFORMATION, eLogType.FW_CONTROLLERS, string.Format("Successfully disconnected {0}.", this.ControllerID)));
+                this.FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Event, eLogType.FW_CONTROLLERS, string.Format("Successfully disconnected {0}.", this.ControllerID)));
 
                
             }

@@ -165,7 +165,7 @@ namespace jaltaRen.Framework.Telephony
         {
             // IsExecuting is cleared before subscribers run, so a subscriber that re-evaluates
             // audits already sees this item as idle.
-            FireLogEvent(new DeviceLogEventArgs("DriverAuditItem - FireCompleteEvent", eLogLevel.Detail, eLogType.AuditItems, DeviceID, string.Format("{0} - Execution Complete.", this)));
+            FireLogEvent(new DeviceLogEventArgs("DriverAuditItem - FireCompleteEvent", eLogLevel.Verbose, eLogType.AuditItems, DeviceID, string.Format("{0} - Execution Complete.", this)));
             IsExecuting = false;
 
             //*** Handles a race condition where the Abort was called.
@@ -286,7 +286,7 @@ namespace jaltaRen.Framework.Telephony
             {
                 // The log and the Complete event are raised after the lock is released, so
                 // subscribers never run while this item's lock is held.
-                FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Detail, eLogType.AuditItems, DeviceID, string.Format("{0} - Timed out...", this)));
+                FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Verbose, eLogType.AuditItems, DeviceID, string.Format("{0} - Timed out...", this)));
                 FireCompleteEvent(EventArgs.Empty);
                 IsExecuting = false;                
             }

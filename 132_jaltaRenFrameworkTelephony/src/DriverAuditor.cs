@@ -89,7 +89,7 @@ namespace jaltaRen.Framework.Telephony
                     if (value && !m_bAuditingEnabled)
                     {
                         this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                            eLogLevel.LOW, 
+                            eLogLevel.Verbose, 
                             eLogType.DBUG,
                             string.Format("{0} - Enabled... ", this)));
                         // This runs while the lock is held. ResetDeviceAuditorTimeouts takes the
@@ -102,7 +102,7 @@ namespace jaltaRen.Framework.Telephony
                     else if (!value && m_bAuditingEnabled)
                     {
                         this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(),
-                            eLogLevel.LOW,
+                            eLogLevel.Verbose,
                             eLogType.DBUG,
                             string.Format("{0} - Disabled... ", this)));
                     }
@@ -169,7 +169,7 @@ namespace jaltaRen.Framework.Telephony
         public virtual void Initialize()
         {
             this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                eLogLevel.LOW, 
+                eLogLevel.Verbose, 
                 eLogType.DBUG,
                 string.Format("{0} - Initializing... ", this)));
             this.InitializeAuditThread();
@@ -187,7 +187,7 @@ namespace jaltaRen.Framework.Telephony
         public virtual void Shutdown()
         {
             this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                eLogLevel.LOW, 
+                eLogLevel.Verbose, 
                 eLogType.DBUG,
                 string.Format("{0} - Shutting down... ", this)));
             this.TerminateAuditThread();
@@ -211,7 +211,7 @@ namespace jaltaRen.Framework.Telephony
             lock (this.m_lockAudit)
             {
                 this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                    eLogLevel.LOW, 
+                    eLogLevel.Verbose, 
                     eLogType.DBUG,
                     string.Format("{0} - Registering Driver [{1}]... ", this, driver.DriverID)));
 
@@ -236,7 +236,7 @@ namespace jaltaRen.Framework.Telephony
                 // This only clears the dictionary. Device subscriptions already made on those
                 // drivers are not undone.
                 this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                    eLogLevel.LOW, 
+                    eLogLevel.Verbose, 
                     eLogType.DBUG,
                     string.Format("{0} - Unregistering All Drivers ({1})... ", this, this.m_dicDrivers.Count)));
                 this.m_dicDrivers.Clear();
@@ -254,7 +254,7 @@ namespace jaltaRen.Framework.Telephony
             lock (this.m_lockAudit)
             {
                 this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                    eLogLevel.LOW, 
+                    eLogLevel.Verbose, 
                     eLogType.DBUG,
                     string.Format("{0} - Unregistering Driver [{1}]... ", this, driver.DriverID)));
                 if (this.m_dicDrivers.ContainsKey(driver.DriverID))
@@ -332,7 +332,7 @@ namespace jaltaRen.Framework.Telephony
                             driverAuditorDevice.Initialize();
 
                             this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                                eLogLevel.HIGH,
+                                eLogLevel.Event,
                                 eLogType.DBUG,
                                 string.Format("{0} - Registered Device Auditor for [{1}:{2}]",
                                 this,
@@ -387,7 +387,7 @@ namespace jaltaRen.Framework.Telephony
                         this.m_dicDeviceAuditors.Remove(deviceID);
 
                         this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                            eLogLevel.HIGH,
+                            eLogLevel.Event,
                             eLogType.DBUG,
                             string.Format("{0} - Unregistered Device Auditor for [{1}:{2}]",
                             this,
@@ -456,7 +456,7 @@ namespace jaltaRen.Framework.Telephony
                 TimeSpan tspan = TimeSpan.FromMilliseconds(timeoutValue);
 
                 this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                    eLogLevel.LOW, 
+                    eLogLevel.Verbose, 
                     eLogType.DBUG,
                     string.Format("{0} - Setting Audit Timeout To {1:00}m{2:00}s",
                     this,
@@ -601,7 +601,7 @@ namespace jaltaRen.Framework.Telephony
                         // the loop ends in any case.
                         this.m_bAuditRunning = false;
                         this.FireLoggingEvent(new TelephonyLogEventArgs(MethodInfo.GetCurrentMethod(), 
-                            eLogLevel.LOW, 
+                            eLogLevel.Verbose, 
                             eLogType.DBUG,
                             string.Format("{0} - Audit Thread Aborted.", this)));
                     }

@@ -317,7 +317,7 @@ namespace jaltaRen.Framework.Telephony
             // Floor of 1.5 minutes is 1, and Seconds is 30.
             TimeSpan ts = TimeSpan.FromMilliseconds(TimespanTimeout.Timeout);
 
-            FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Detail, eLogType.AuditItems, DeviceID, string.Format("{0} - Port has been idle for {1:00}m{2:00}s. Evaluating Audit...", this, System.Math.Floor(ts.TotalMinutes), ts.Seconds)));
+            FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Verbose, eLogType.AuditItems, DeviceID, string.Format("{0} - Port has been idle for {1:00}m{2:00}s. Evaluating Audit...", this, System.Math.Floor(ts.TotalMinutes), ts.Seconds)));
 
             lock (m_lockSync)
             {
@@ -436,7 +436,7 @@ namespace jaltaRen.Framework.Telephony
                 }
                 else
                 {
-                    FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Detail, eLogType.AuditItems, DeviceID, string.Format("{0} - Warning: Can't find associated audit item.", this)));
+                    FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Verbose, eLogType.AuditItems, DeviceID, string.Format("{0} - Warning: Can't find associated audit item.", this)));
                 }
             }
             // Always restarts the idle period, even when no item was found, so audits resume after

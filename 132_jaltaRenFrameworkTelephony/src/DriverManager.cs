@@ -81,7 +81,7 @@ namespace jaltaRen.Framework.Telephony
                         driverInstance.Auditor = Auditor;
                         m_driverInstanceList[deviceID] = driverInstance;
 
-                        FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Debug, eLogType.Device, string.Format("Adding port [{0}] to the instance list", deviceID)));
+                        FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Verbose, eLogType.Device, string.Format("Adding port [{0}] to the instance list", deviceID)));
                     }
                 }
 

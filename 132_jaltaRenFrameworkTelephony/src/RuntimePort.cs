@@ -54,14 +54,14 @@ namespace jaltaRen.Framework.Telephony
 		{
 			try
 			{
-				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.INFORMATIONAL, eLogType.PORT, DeviceID, String.Format("Attemping to connect port [{0}] ...", DeviceID.DN)));
+				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Event, eLogType.PORT, DeviceID, String.Format("Attemping to connect port [{0}] ...", DeviceID.DN)));
 				//controllers are starting up.. spin up the messageBuffer properly also
 				m_msgBuffer = new MessageBuffer<TelephonyEvent>(10, 500, true, 5000);
 
 				m_msgBuffer.ProcessMessageEvent += new EventHandler<MessageBufferEventArgs<TelephonyEvent>>(MessageBuffer_ProcessMessageEvent);
 
 				m_msgBuffer.Start();
-				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.INFORMATIONAL, eLogType.PORT, DeviceID, String.Format("Done connecting port [{0}].", DeviceID.DN)));
+				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Event, eLogType.PORT, DeviceID, String.Format("Done connecting port [{0}].", DeviceID.DN)));
 			}
 			catch (Exception e)
 			{
@@ -77,11 +77,11 @@ namespace jaltaRen.Framework.Telephony
 
 			try
 			{
-				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.INFORMATIONAL, eLogType.PORT, DeviceID, String.Format("Attemping to diconnect port [{0}] ...", DeviceID.DN)));
+				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Event, eLogType.PORT, DeviceID, String.Format("Attemping to diconnect port [{0}] ...", DeviceID.DN)));
 
 				// Stop before Start throws on the null buffer; the exception is caught and logged.
 				m_msgBuffer.Stop();
-				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.INFORMATIONAL, eLogType.PORT, DeviceID, String.Format("Done disconnecting port [{0}] ...", DeviceID.DN)));
+				FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Event, eLogType.PORT, DeviceID, String.Format("Done disconnecting port [{0}] ...", DeviceID.DN)));
 			}
 			catch (Exception e)
 			{
@@ -155,11 +155,11 @@ namespace jaltaRen.Framework.Telephony
 						controller.SubscribeDriverDeviceLogEventHandler(new EventHandler<TelephonyLogEventArgs>(Controller_LogEvent));
 
 						m_controllerList.Add(controller.ControllerID, controller);
-						FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.INFORMATIONAL, eLogType.PORT, this.DeviceID, String.Format("Successfully added [{0}]", controller)));
+						FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Event, eLogType.PORT, this.DeviceID, String.Format("Successfully added [{0}]", controller)));
 					}
 					else
 					{
-						FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.INFORMATIONAL, eLogType.PORT, DeviceID, String.Format("FAILED to add [{0}]. This controller already exists.", controller)));
+						FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Event, eLogType.PORT, DeviceID, String.Format("FAILED to add [{0}]. This controller already exists.", controller)));
 					}
 				}
 			}
@@ -369,7 +369,7 @@ namespace jaltaRen.Framework.Telephony
 					}
 					else
 					{
-						FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.WARNING, eLogType.PORT, DeviceID, String.Format("A target controller could not be found for requst [{0}]", e.Msg.ToString())));
+						FireLogEvent(new DeviceLogEventArgs(MethodInfo.GetCurrentMethod(), eLogLevel.Warning, eLogType.PORT, DeviceID, String.Format("A target controller could not be found for requst [{0}]", e.Msg.ToString())));
 					}
 				}
 				else

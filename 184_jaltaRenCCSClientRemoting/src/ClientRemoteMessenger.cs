@@ -97,8 +97,8 @@ namespace jaltaRen.CCS.ClientRemoting
             m_clientType = clientType;
 
             m_clientID = Guid.NewGuid();
-            m_displayErrorsAsWarnings = ( clientType != ClientType.CCS );
-            m_reconnectIfDisconnected = ( clientType != ClientType.CCS );
+            m_displayErrorsAsWarnings = ( clientType != ClientType.CCSClient );
+            m_reconnectIfDisconnected = ( clientType != ClientType.CCSClient );
             
             return connectToCCSServer();
         }
@@ -164,13 +164,13 @@ namespace jaltaRen.CCS.ClientRemoting
                 {
                     m_callbackServer = new CallbackServer( m_clientType, m_clientID, m_serverRemoteMessenger );
 
-                    if ( m_clientType == ClientType.CCC || m_clientType == ClientType.CCS || m_clientType == ClientType.EmployeePortal )
+                    if ( m_clientType == ClientType.CCC || m_clientType == ClientType.CCSClient || m_clientType == ClientType.EmployeePortal )
                     {
                         Logger.Log( Level.Info, new Token( c_WFSClientRemotingToken ), "connectToCCSServer() subscribe to ServerUpdateBroadcast" );
                         m_callbackServer.ServerUpdateBroadcast += new ServerUpdateBroadcastHandler( m_callbackServer_ServerUpdateBroadcast );
                     }
 
-                    if ( m_clientType == ClientType.CCS )
+                    if ( m_clientType == ClientType.CCSClient )
                     {
                         Logger.Log( Level.Info, new Token( c_WFSClientRemotingToken ), "connectToCCSServer() subscribe to SendChangesToDatabaseSignalled" );
                         m_callbackServer.SendChangesToDatabaseSignalled += new SendChangesToDatabaseSignalledHandler( m_callbackServer_SendChangesToDatabaseSignalled );
@@ -246,7 +246,7 @@ namespace jaltaRen.CCS.ClientRemoting
             // sit here until signalled not to continue connection testing
             while ( m_continueTestingConnection )
             {
-                if ( m_clientType == ClientType.CCS )
+                if ( m_clientType == ClientType.CCSClient )
                 {
                     m_isConnectedToServer = TestServerConnection( DateTime.Now.ToString(), m_clientID );
                 }
@@ -290,13 +290,13 @@ namespace jaltaRen.CCS.ClientRemoting
                 {
                     unregisterTCPChannel();
 
-                    if ( m_clientType == ClientType.CCC || m_clientType == ClientType.CCS || m_clientType == ClientType.EmployeePortal )
+                    if ( m_clientType == ClientType.CCC || m_clientType == ClientType.CCSClient || m_clientType == ClientType.EmployeePortal )
                     {
                         Logger.Log( Level.Info, new Token( c_WFSClientRemotingToken ), "DisconnectFromCCSServer() unsubscribing from ServerUpdateBroadcast" );
                         m_callbackServer.ServerUpdateBroadcast -= new ServerUpdateBroadcastHandler( m_callbackServer_ServerUpdateBroadcast );
                     }
 
-                    if ( m_clientType == ClientType.CCS )
+                    if ( m_clientType == ClientType.CCSClient )
                     {
                         Logger.Log( Level.Info, new Token( c_WFSClientRemotingToken ), "DisconnectFromCCSServer() unsubscribing from SendChangesToDatabaseSignalled" );
                         m_callbackServer.SendChangesToDatabaseSignalled -= new SendChangesToDatabaseSignalledHandler( m_callbackServer_SendChangesToDatabaseSignalled );

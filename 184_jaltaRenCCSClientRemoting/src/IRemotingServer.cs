@@ -15,7 +15,6 @@ namespace jaltaRen.CCS.ClientRemoting
         CCC = 1,
         AdherenceEngine = 2,
         EmployeePortal = 3,
-        CCS = CCSClient,
     }
 }
 

@@ -394,7 +394,7 @@ namespace Elderix.Routing.Common
 
       var fssArgs = new FileSyncStatusEventArgs(id)
         {
-          EntityName = filenameWithoutExtension, RemoteIvrComputerName = SettingsCommonWrapper.ComputerName, Description = string.Format(Resources.SyncingFile, filenameWithoutExtension), State = ProgressState.Started,DownloadContentType = DownloadContentType.Workflow
+          EntityName = filenameWithoutExtension, RemoteIvrComputerName = SettingsCommonWrapper.ComputerName, Description = string.Format(Resources.SyncingFile, filenameWithoutExtension), State = ProgressState.Started,DownloadContentType = DownloadContentType.WorflowFile
         };
 
       if (fireRemoteSyncStaus)
@@ -407,7 +407,7 @@ namespace Elderix.Routing.Common
       var url = string.Format("workflow/{0}/{1}", filename, folderPath);
       this.mClient.AuthGetAsync(url).ContinueWith((requestTask) =>
         {
-          fssArgs.State = ProgressState.InProgress;
+          fssArgs.State = ProgressState.Downloading;
           try
           {
             requestTask = CheckRequestAndRetry(requestTask);
@@ -453,7 +453,7 @@ namespace Elderix.Routing.Common
       foreach (KeyValuePair<Guid, FileSyncStatusEventArgs> kvpair in SyncFileStatuses)
       {
           FileSyncStatusEventArgs statusOld;
-        if ((kvpair.Value.DownloadContentType == DownloadContentType.Workflow) &&
+        if ((kvpair.Value.DownloadContentType == DownloadContentType.WorflowFile) &&
              (kvpair.Value.DownloadSuccessful == false) &&
               SyncFileStatuses.TryRemove(kvpair.Key, out statusOld))
         {
@@ -482,7 +482,7 @@ namespace Elderix.Routing.Common
         .ContinueWith((requestTask) =>
         {
           Logger.Log(this, Level.Debug, "Downloading workflow folder contents for [{0}]...", remoteServer);
-          fssArgs.State = ProgressState.InProgress;
+          fssArgs.State = ProgressState.Downloading;
           try
           {
 
@@ -570,7 +570,7 @@ namespace Elderix.Routing.Common
           RemoteIvrComputerName = SettingsCommonWrapper.ComputerName,
           Description = string.Format(Resources.SyncingFile, filename),
           State = ProgressState.Started,
-          DownloadContentType = DownloadContentType.Prompt
+          DownloadContentType = DownloadContentType.PromptFile
         };
 
       if (fireSyncStatus)
@@ -588,7 +588,7 @@ namespace Elderix.Routing.Common
       {
         try
         {
-          fssArgs.State = ProgressState.InProgress;
+          fssArgs.State = ProgressState.Downloading;
           requestTask = CheckRequestAndRetry(requestTask);
           ReadAndSaveFile(requestTask, SettingsCommonWrapper.MediaDir, sw);
           fssArgs.TimeToCompleteDownload = sw.ElapsedMilliseconds;
@@ -627,7 +627,7 @@ namespace Elderix.Routing.Common
       foreach (KeyValuePair<Guid, FileSyncStatusEventArgs> kvpair in SyncFileStatuses)
       {
           FileSyncStatusEventArgs statusOld;
-        if ((kvpair.Value.DownloadContentType == DownloadContentType.Prompt) &&
+        if ((kvpair.Value.DownloadContentType == DownloadContentType.PromptFile) &&
              (kvpair.Value.DownloadSuccessful == false) &&
               SyncFileStatuses.TryRemove(kvpair.Key, out statusOld))
         {
@@ -655,7 +655,7 @@ namespace Elderix.Routing.Common
         Logger.Log(this, Level.Debug, "Downloading prompt folder contents for [{0}]...", remoteServer);
         try
         {
-          fssArgs.State = ProgressState.InProgress;
+          fssArgs.State = ProgressState.Downloading;
 
           requestTask = CheckRequestAndRetry(requestTask);
           requestTask.Result.EnsureSuccessStatusCode();

@@ -31,8 +31,8 @@ namespace Elderix.Routing.Common
         public DataSet ExecuteQuery(string sqlStatement, DatabaseProvider dataProvider)
         {
             var cmd = DataPortal.Execute<DatabaseDataCommand>(dataProvider.RunQueryOnServer()
-                ? new DatabaseRunOnServerDataCommand(dataProvider, DBActionType.RunQuery, sqlStatement)
-                : new DatabaseDataCommand(dataProvider, DBActionType.RunQuery,
+                ? new DatabaseRunOnServerDataCommand(dataProvider, DBActionType.Query, sqlStatement)
+                : new DatabaseDataCommand(dataProvider, DBActionType.Query,
                     sqlStatement));
             return cmd.Result;
         }
@@ -40,14 +40,14 @@ namespace Elderix.Routing.Common
         {
             if (dataProvider.RunQueryOnServer())
             {
-                var cmd = DataPortal.Execute(new DatabaseRunOnServerDataCommand(dataProvider, DBActionType.CheckConnection, string.Empty));
+                var cmd = DataPortal.Execute(new DatabaseRunOnServerDataCommand(dataProvider, DBActionType.TestConnection, string.Empty));
                 return cmd.Success;
             }
             if (dataProvider.DatabaseType == DatabaseType.Cassandra)
             {
                 return dataProvider.TestDatabaseConnection();
             }
-            return DataPortal.Execute(new DatabaseDataCommand(dataProvider, DBActionType.CheckConnection, string.Empty)).Success;
+            return DataPortal.Execute(new DatabaseDataCommand(dataProvider, DBActionType.TestConnection, string.Empty)).Success;
         }
         public bool CheckSyntax(DatabaseProvider dataProvider, string sqlStatement)
         {

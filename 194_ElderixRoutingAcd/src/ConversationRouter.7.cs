@@ -332,7 +332,7 @@ namespace Elderix.Routing.Acd
                                     // The hold leg is hung up only while it is still ringing.
                                     // Otherwise this leg is hung up, and the other party records
                                     // the cancelled message id.
-                                    if (thisConvOnHold != null && bIsBlindOrSupervisedTransfer && thisConvOnHold.VoiceConversationSession.CallState == DeviceState.Ringing)
+                                    if (thisConvOnHold != null && bIsBlindOrSupervisedTransfer && thisConvOnHold.VoiceConversationSession.CallState == DeviceState.RINGING)
                                     {
                                         Logger.Log(Level.Debug, "Agent [{0}] cancelled transfer while ringing route point. Hangup ringing conversation [{1}]", agentName, thisConvOnHold.ConversationId);
                                         thisConvOnHold.VoiceConversationSession.Hangup(

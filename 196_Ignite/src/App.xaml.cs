@@ -933,7 +933,7 @@ namespace Ignite
                                     // States not listed here leave the presence unchanged.
                                     switch (EmployeeAssistant.EmployeeState)
                                     {
-                                        case SystemAgentState.LoggedOut:
+                                        case SystemAgentState.LoggedOff:
                                             CommunicatorController.SetPresenceStatus(Ignite.Properties.Resources.LoggedOut);
                                             break;
                                         case SystemAgentState.Available:
@@ -951,13 +951,13 @@ namespace Ignite
                                         case SystemAgentState.Ringing:
                                             CommunicatorController.SetPresenceStatus(string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, Ignite.Properties.Resources.Ringing));
                                             break;
-                                        case SystemAgentState.RingingNonACD:
+                                        case SystemAgentState.RingingNonAcd:
                                             CommunicatorController.SetPresenceStatus(string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, Ignite.Properties.Resources.RingingNonAcd));
                                             break;
-                                        case SystemAgentState.ACD:
+                                        case SystemAgentState.Acd:
                                             CommunicatorController.SetPresenceStatus(string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, Ignite.Properties.Resources.ACD));
                                             break;
-                                        case SystemAgentState.ACDHold:
+                                        case SystemAgentState.AcdHold:
                                             CommunicatorController.SetPresenceStatus(string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, Ignite.Properties.Resources.ACDHold));
                                             break;
                                         case SystemAgentState.Busy:
@@ -969,10 +969,10 @@ namespace Ignite
                                                         : string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, EmployeeAssistant.AvailabilityReasonCode.Name);
                                             CommunicatorController.SetPresenceStatus(busyStatus);
                                             break;
-                                        case SystemAgentState.NonACD:
+                                        case SystemAgentState.NonAcd:
                                             CommunicatorController.SetPresenceStatus(string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, Ignite.Properties.Resources.NonACD));
                                             break;
-                                        case SystemAgentState.NonACDHold:
+                                        case SystemAgentState.NonAcdHold:
                                             CommunicatorController.SetPresenceStatus(string.Format("{0} ({1})", Ignite.Properties.Resources.Busy, Ignite.Properties.Resources.NonACDHold));
                                             break;
                                         case SystemAgentState.MakeBusy:

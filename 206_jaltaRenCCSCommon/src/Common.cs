@@ -221,14 +221,6 @@ namespace jaltaRen.CCS.Common
 		BreakMealUnpaid,
 		Scheduled,
 		ScheduledTimeOff,
-		TimeOff = Timeoff,
-		Paid = Break,
-		Shifts = Shift,
-		Breaks = Break,
-		Jobs = Job,
-		WorkAssignment = Job,
-		ShiftEvent = Shift,
-		CustomEvent = Unavailable
 	}
 
 	/// <summary> 
@@ -248,14 +240,6 @@ namespace jaltaRen.CCS.Common
 		/// Indicates a DataBase delete
 		/// </summary>
 		Delete,
-		// the names the remoting operations and the server's update code use for the same three
-		Insert = Add,
-		AddRow = Add,
-		Update = Modify,
-		UpdateRow = Modify,
-		ModifyRow = Modify,
-		Edit = Modify,
-		DeleteRow = Delete
 	}
 
 	/// <summary> 
@@ -271,8 +255,6 @@ namespace jaltaRen.CCS.Common
 		/// Stores shifts, breaks, jobs
 		/// </summary>
 		TimeEventData,
-		ScheduleDataSet = TimeEventData,
-		SchedulerDataSet = TimeEventData
 	}
 
 	/// <summary>
@@ -389,11 +371,6 @@ namespace jaltaRen.CCS.Common
 		EntireRecurrence,
 		FromThisDayForward,
 		ThisEventOnly,
-		AllOccurrences = EntireRecurrence,
-		ChangeAll = EntireRecurrence,
-		ThisAndFollowingOccurrences = FromThisDayForward,
-		ChangeOnward = FromThisDayForward,
-		ChangeOccurrence = ThisEventOnly
 	}
 
 	/// <summary>
@@ -490,8 +467,6 @@ namespace jaltaRen.CCS.Common
 		TimeoftelviLorCancelled = 23,
 		TimeEventCollisionsDelete = 24,
 		DummyUpdate = 25,
-		DUM = DummyUpdate,
-		ForcecastUpdate = Forecast,
 		dbUpdate = 26,
 		dbUpdateSpecialCases = 27,
 		CreateAvailabilityRequests = 28,
@@ -552,11 +527,6 @@ namespace jaltaRen.CCS.Common
 		/// NoValue is the last member, 7, and lies outside the real view ranges 0 to 6.
 		/// </summary>
 		NoValue = 7,
-		// The names the client's timebar views use for the same views.
-		Day = OneDay,
-		Week = OneWeek,
-		Weekly = OneWeek,
-		Month = OneMonth
 	}
 
 	[System.Flags]

@@ -596,7 +596,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                         }
 
                         // Create a time off
-                        if (primaryTimeEvent.EventType == (byte)Common.EventType.TimeOff)
+                        if (primaryTimeEvent.EventType == (byte)Common.EventType.Timeoff)
                         {
                             TimeEventData.tblTimeOffTimeEventRow timeOff = primaryTimeEvent.GettblTimeOffTimeEventRows()[0];
                             ConfigurationData.tblTimeOffTypeRow timeOffType = SchedulingData.Instance.ConfigurationData.tblTimeOffType.FindByTimeOffTypeID(timeOff.TimeOffTypeID);
@@ -1187,7 +1187,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                 primaryTimeEvent.Delete();
                                 numberOfShiftsDeleted++;
                             }
-                            else if (primaryTimeEvent.EventType == (byte)Common.EventType.TimeOff)
+                            else if (primaryTimeEvent.EventType == (byte)Common.EventType.Timeoff)
                             {
                                 primaryTimeEvent.Delete();
                                 numberOfTimeOffsDeleted++;
@@ -1328,7 +1328,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
             primaryTimeEventRow.StartDateTime = timeOffStartDateTime;
             primaryTimeEventRow.EndDateTime = timeOffEndDateTime;
             primaryTimeEventRow.EmployeeID = m_scheduleBuilderRequirements.SortedEmployeeList[employeeIndex].EmployeeID;
-            primaryTimeEventRow.EventType = (Byte)Common.EventType.TimeOff;
+            primaryTimeEventRow.EventType = (Byte)Common.EventType.Timeoff;
             primaryTimeEventRow.Locked = false;
             primaryTimeEventRow.EndEdit();
             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(primaryTimeEventRow);

@@ -49,7 +49,7 @@ namespace jaltaRen.CCS.Data
         {
             get
             {
-                return EventType.Paid;
+                return EventType.Break;
             }
         }
 

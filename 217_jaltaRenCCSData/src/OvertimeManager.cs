@@ -155,7 +155,7 @@ namespace jaltaRen.CCS.Data
                 e.Row as TimeEventData.tblPrimaryTimeEventRow;
             
             if ((e.Action == DataRowAction.Change) 
-                && (primaryTimeEventRow.EventType == (byte)EventType.ShiftEvent))
+                && (primaryTimeEventRow.EventType == (byte)EventType.Shift))
             {
                 TimeEventData.tblShiftTimeEventRow shiftTimeEventRow =
                     SchedulingData.Instance.TimeEventData.tblShiftTimeEvent.FindByTimeEventID(primaryTimeEventRow.TimeEventID);
@@ -365,7 +365,7 @@ namespace jaltaRen.CCS.Data
                 foreach (PrimaryTimeEvent timeEvent in
                     SchedulingData.Instance.PrimaryTimeEventList)
                 {
-                    if (timeEvent.EventType == EventType.ShiftEvent
+                    if (timeEvent.EventType == EventType.Shift
                         && timeEvent.ScheduleID == scheduleID
                         && timeEvent.EmployeeID == employeeID
                         && timeEvent.StartDateTime >= startDateTime
@@ -394,7 +394,7 @@ namespace jaltaRen.CCS.Data
                 // SortedList keys must be unique, so a second shift with an identical start time
                 // is left out of the calculation.
                 if (!shiftTimeEvents.ContainsKey(primaryTimeEvent.StartDateTime) //I don't think this will happen, but lets be safe
-                    && primaryTimeEvent.EventType == EventType.ShiftEvent
+                    && primaryTimeEvent.EventType == EventType.Shift
                     && primaryTimeEvent.ScheduleID == scheduleID
                     && primaryTimeEvent.EmployeeID == employeeID
                     && primaryTimeEvent.StartDateTime >= startDateTime

@@ -433,7 +433,7 @@ namespace jaltaRen.CCS.Data
                             }
                         }
                         // Handle time offs.
-                        else if (templateRows[templateIndex].EventType == (int)EventType.TimeOff)
+                        else if (templateRows[templateIndex].EventType == (int)EventType.Timeoff)
                         {
                             // Copy event type values.
                             TimeEventData.tblTimeOffTimeEventRow shiftTimeEventRow =
@@ -691,7 +691,7 @@ namespace jaltaRen.CCS.Data
                                                     }
                                                 }
                                                 break;
-                                            case EventType.TimeOff:
+                                            case EventType.Timeoff:
                                                 if (timeOffAllResult == MultipleQueryResult.YesToAll)
                                                 {
                                                     int index = holidayConflictDates.BinarySearch(recurrenceEventDates_individualShift[recurrenceIndex]);
@@ -712,7 +712,7 @@ namespace jaltaRen.CCS.Data
                                                     }
                                                     else
                                                     {
-                                                        MultipleQueryResult result = timeEventConflictDetected.Invoke(templateRows[templateIndex].EmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.TimeOff);
+                                                        MultipleQueryResult result = timeEventConflictDetected.Invoke(templateRows[templateIndex].EmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.Timeoff);
 
                                                         switch (result)
                                                         {
@@ -889,7 +889,7 @@ namespace jaltaRen.CCS.Data
                                         SchedulingData.Instance.TimeEventData.tblShiftTimeEvent.Rows.Add(eventTypeValues);
                                     }
                                     // Handle time offs.
-                                    else if (eventType == EventType.TimeOff)
+                                    else if (eventType == EventType.Timeoff)
                                     {
                                         eventTypeValues[timeOffEventColumnOrdinal] = timeEventID;
                                         SchedulingData.Instance.TimeEventData.tblTimeOffTimeEvent.Rows.Add(eventTypeValues);
@@ -1308,7 +1308,7 @@ namespace jaltaRen.CCS.Data
             OnAlteringRecurrence();
 
             // If we are trying to change all occurrences of this recurrence.
-            if (modificationType == RecurrenceModificationType.AllOccurrences)
+            if (modificationType == RecurrenceModificationType.EntireRecurrence)
             {
                 // Loads the last row in the recurrence generation.
                 TimeEventData.tblRecurrenceRow recurrenceRow = selectedTimeEvent.tblRecurrenceRow;
@@ -1351,7 +1351,7 @@ namespace jaltaRen.CCS.Data
                 recurrenceRow.Duration = recurrenceRow.Duration.Add(endDelta - startDelta);
             }
             // If we're trying to change only this and following occurrences.
-            else if (modificationType == RecurrenceModificationType.ThisAndFollowingOccurrences)
+            else if (modificationType == RecurrenceModificationType.FromThisDayForward)
             {
                 // Loads the last row in the recurrence generation for display purposes.
                 TimeEventData.tblRecurrenceRow recurrenceRow = selectedTimeEvent.tblRecurrenceRow;
@@ -1497,7 +1497,7 @@ namespace jaltaRen.CCS.Data
                 }
 
                 // If we are trying to change all occurrences of this recurrence.
-                if (modificationType == RecurrenceModificationType.AllOccurrences)
+                if (modificationType == RecurrenceModificationType.EntireRecurrence)
                 {
                     // Alter all of the tblEmbeddedTimeEvents in the recurrence
                     Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringBreakTimeEventsToUpdate(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.StartDelta, newStartDelta);
@@ -1516,7 +1516,7 @@ namespace jaltaRen.CCS.Data
                     }
                 }
                 // If we're trying to change only this and following occurrences.
-                else if (modificationType == RecurrenceModificationType.ThisAndFollowingOccurrences)
+                else if (modificationType == RecurrenceModificationType.FromThisDayForward)
                 {
                     // Split the recurrence.
                     TimeEventData.tblRecurrenceRow followingRecurrenceRow = SplitRecurrence(selectedTimeEvent, true, true);
@@ -1625,7 +1625,7 @@ namespace jaltaRen.CCS.Data
                 }
 
                 // If we are trying to change all occurrences of this recurrence.
-                if (modificationType == RecurrenceModificationType.AllOccurrences)
+                if (modificationType == RecurrenceModificationType.EntireRecurrence)
                 {
                     // Alter all of the tblEmbeddedTimeEvents in the recurrence
                     Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringJobTimeEventsToUpdate(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.EventTypeID, selectedEmbeddedTimeEvent.StartDelta, newStartDelta, selectedEmbeddedTimeEvent.Duration, newDuration);
@@ -1647,7 +1647,7 @@ namespace jaltaRen.CCS.Data
                     }
                 }
                 // If we're trying to change only this and following occurrences.
-                else if (modificationType == RecurrenceModificationType.ThisAndFollowingOccurrences)
+                else if (modificationType == RecurrenceModificationType.FromThisDayForward)
                 {
                     TimeEventData.tblRecurrenceRow followingRecurrenceRow = SplitRecurrence(selectedTimeEvent, true, true);
 
@@ -1817,7 +1817,7 @@ namespace jaltaRen.CCS.Data
                                     }
                                     break;
 
-                                case EventType.TimeOff:
+                                case EventType.Timeoff:
                                     if (timeOffAllResult == MultipleQueryResult.YesToAll)
                                     {
                                         editTimeEvent = false;
@@ -1841,7 +1841,7 @@ namespace jaltaRen.CCS.Data
                                     }
                                     else
                                     {
-                                        MultipleQueryResult result = timeEventConflictDetected.Invoke(newEmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.TimeOff);
+                                        MultipleQueryResult result = timeEventConflictDetected.Invoke(newEmployeeID, (DateTime)possibleConflictTimeEvent[StartDateTimeColumn], EventType.Timeoff);
 
                                         switch (result)
                                         {
@@ -2050,13 +2050,13 @@ namespace jaltaRen.CCS.Data
             // cascading deletes find their rows.
             SchedulingData.Instance.LoadEmployeeTimeEvents(selectedTimeEventRow.EmployeeID, recurrenceRow.StartDate, generationEndDate.Date.AddDays(1));
             // If we are trying to change all occurrences of this recurrence.
-            if (modificationType == RecurrenceModificationType.AllOccurrences)
+            if (modificationType == RecurrenceModificationType.EntireRecurrence)
             {
                 // Delete the entire recurrence.
                 selectedTimeEventRow.tblRecurrenceRow.Delete();
             }
             // If we're trying to change only this and following occurrences.
-            else if (modificationType == RecurrenceModificationType.ThisAndFollowingOccurrences)
+            else if (modificationType == RecurrenceModificationType.FromThisDayForward)
             {
                 // Create a new recurrence for this and the following occurrences.
                 TimeEventData.tblRecurrenceRow followingRecurrenceRow = SplitRecurrence(selectedTimeEventRow, true, true);
@@ -2140,7 +2140,7 @@ namespace jaltaRen.CCS.Data
                 }
 
                 // If we are trying to change all occurrences of this recurrence.
-                if (modificationType == RecurrenceModificationType.AllOccurrences)
+                if (modificationType == RecurrenceModificationType.EntireRecurrence)
                 {
                     // Alter all of the tblEmbeddedTimeEvents in the recurrence
                     Guid[] embeddedTimeEventIDs = RemoteDataAccessManager.GetRecurringEmbeddedTimeEventsToDelete(recurrenceRow.RecurrenceID, selectedEmbeddedTimeEvent.EventTypeID, selectedEmbeddedTimeEvent.StartDelta, selectedEmbeddedTimeEvent.Duration);
@@ -2160,7 +2160,7 @@ namespace jaltaRen.CCS.Data
 
                 }
                 // If we're trying to change only this and following occurrences.
-                else if (modificationType == RecurrenceModificationType.ThisAndFollowingOccurrences)
+                else if (modificationType == RecurrenceModificationType.FromThisDayForward)
                 {
                     TimeEventData.tblRecurrenceRow followingRecurrenceRow = SplitRecurrence(selectedTimeEvent, true, true);
 

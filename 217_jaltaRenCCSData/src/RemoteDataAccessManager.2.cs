@@ -284,7 +284,7 @@ namespace jaltaRen.CCS.Data
                     {
                         cmd.CommandText = "proc_CCS_DeleteShiftTimeEvent";
                     }
-                    else if (eventType == EventType.TimeOff)
+                    else if (eventType == EventType.Timeoff)
                     {
                         cmd.CommandText = "proc_CCS_DeleteTimeOffTimeEvent";
                     }

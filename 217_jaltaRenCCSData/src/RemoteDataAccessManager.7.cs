@@ -424,7 +424,7 @@ namespace jaltaRen.CCS.Data
                                     tempTimeEventData.tblShiftTimeEvent.Load(readerData);
                                     tempTimeEventData.tblEmbeddedTimeEvent.Load(readerData);
                                     break;
-                                case EventType.TimeOff:
+                                case EventType.Timeoff:
                                     tempTimeEventData.tblTimeOffTimeEvent.Load(readerData);
                                     break;
                             }

@@ -417,9 +417,9 @@ namespace jaltaRen.CCS.Data
                     // The destination table is picked from the first row's EventType alone, so
                     // every row in one call must share that type. An empty array throws here. Any
                     // type other than Breaks or Jobs leaves the destination table name unset.
-                    if (embeddedTimeEventRows[0].EventType == (int)jaltaRen.CCS.Common.EventType.Breaks)
+                    if (embeddedTimeEventRows[0].EventType == (int)jaltaRen.CCS.Common.EventType.Break)
                         bulkCopy.DestinationTableName = "tblCCS_BreakTimeEvent";
-                    else if (embeddedTimeEventRows[0].EventType == (int)jaltaRen.CCS.Common.EventType.Jobs)
+                    else if (embeddedTimeEventRows[0].EventType == (int)jaltaRen.CCS.Common.EventType.Job)
                         bulkCopy.DestinationTableName = "tblCCS_JobTimeEvent";
                     bulkCopy.WriteToServer(dataRows);
                     bulkCopy.Close();
@@ -562,13 +562,13 @@ namespace jaltaRen.CCS.Data
             // An empty ID list skips opening a connection at all.
             if (timeEventIDs.Length == 0)
                 return;
-            bulkDeleteTimeEvents(timeEventIDs, EventType.Shifts);
+            bulkDeleteTimeEvents(timeEventIDs, EventType.Shift);
         }
         internal static void BulkDeleteTimeoffs(Guid[] timeEventIDs)
         {
             if (timeEventIDs.Length == 0)
                 return;
-            bulkDeleteTimeEvents(timeEventIDs, EventType.TimeOff);
+            bulkDeleteTimeEvents(timeEventIDs, EventType.Timeoff);
         }
 
         internal static void BulkDeleteUnavailables(Guid[] timeEventIDs)
@@ -581,13 +581,13 @@ namespace jaltaRen.CCS.Data
         {
             if (timeEventIDs.Length == 0)
                 return;
-            bulkDeleteTimeEvents(timeEventIDs, EventType.Breaks);
+            bulkDeleteTimeEvents(timeEventIDs, EventType.Break);
         }
         internal static void BulkDeleteJobs(Guid[] timeEventIDs)
         {
             if (timeEventIDs.Length == 0)
                 return;
-            bulkDeleteTimeEvents(timeEventIDs, EventType.Jobs);
+            bulkDeleteTimeEvents(timeEventIDs, EventType.Job);
         }
         private static void bulkDeleteTimeEvents(Guid[] timeEventIDs, EventType eventType)
         {
@@ -598,15 +598,15 @@ namespace jaltaRen.CCS.Data
             // An EventType outside the five handled here leaves the table name empty, and the
             // server then rejects the DELETE.
             string tableName = string.Empty;
-            if (eventType == jaltaRen.CCS.Common.EventType.Shifts)
+            if (eventType == jaltaRen.CCS.Common.EventType.Shift)
                 tableName = "tblCCS_ShiftTimeEvent";
-            else if (eventType == jaltaRen.CCS.Common.EventType.TimeOff)
+            else if (eventType == jaltaRen.CCS.Common.EventType.Timeoff)
                 tableName = "tblCCS_TimeOffTimeEvent";
             else if (eventType == jaltaRen.CCS.Common.EventType.Unavailable)
                 tableName = "tblCCS_UnavailableTimeEvent";
-            else if (eventType == jaltaRen.CCS.Common.EventType.Breaks)
+            else if (eventType == jaltaRen.CCS.Common.EventType.Break)
                 tableName = "tblCCS_BreakTimeEvent";
-            else if (eventType == jaltaRen.CCS.Common.EventType.Jobs)
+            else if (eventType == jaltaRen.CCS.Common.EventType.Job)
                 tableName = "tblCCS_JobTimeEvent";
             StringBuilder builder = new StringBuilder("DELETE FROM ");
             // Each ID becomes one equality term joined by OR. For example, three IDs give "WHERE

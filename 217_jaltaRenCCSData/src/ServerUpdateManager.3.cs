@@ -72,7 +72,7 @@ namespace jaltaRen.CCS.Data
 
                     // The three operation type checks are independent ifs. An operation runs only
                     // the branch that matches its type.
-                    if (operation.DataOperationType == DataOperationType.AddRow)
+                    if (operation.DataOperationType == DataOperationType.Add)
                     {
                         DataRow addRow = getDataRowFromOperation(operation);
 
@@ -91,7 +91,7 @@ namespace jaltaRen.CCS.Data
                         }
                     }
 
-                    if (operation.DataOperationType == DataOperationType.ModifyRow)
+                    if (operation.DataOperationType == DataOperationType.Modify)
                     {
                         DataRow modifyRow = getDataRowFromOperation(operation);
 
@@ -123,7 +123,7 @@ namespace jaltaRen.CCS.Data
                     // A deleted row can no longer be found through its table, so it is taken from
                     // the deleted lookup and then removed from it. Each delete key is consumed
                     // exactly once.
-                    if (operation.DataOperationType == DataOperationType.DeleteRow)
+                    if (operation.DataOperationType == DataOperationType.Delete)
                     {
                         // Get the appropriate row from the deleted lookup table
                         DataRow deleteRow = m_deletedDataRowLookup[operation.DataRowKeys];
@@ -322,7 +322,7 @@ namespace jaltaRen.CCS.Data
         /// </summary>
         private static void updateDatabasePrimaryTimeEvent(PrimaryTimeEventOperation operation)
         {
-            if (operation.DataOperationType == DataOperationType.AddRow)
+            if (operation.DataOperationType == DataOperationType.Add)
             {
                 TimeEventData.tblPrimaryTimeEventRow primaryRow = SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.FindByTimeEventID(operation.TimeEventID);
 
@@ -413,7 +413,7 @@ namespace jaltaRen.CCS.Data
                 }
             }
 
-            if (operation.DataOperationType == DataOperationType.ModifyRow)
+            if (operation.DataOperationType == DataOperationType.Modify)
             {
                 TimeEventData.tblPrimaryTimeEventRow primaryRow = SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.FindByTimeEventID((Guid)operation.DataRowKeys[0]);
 
@@ -477,7 +477,7 @@ namespace jaltaRen.CCS.Data
                 }
             }
 
-            if (operation.DataOperationType == DataOperationType.DeleteRow)
+            if (operation.DataOperationType == DataOperationType.Delete)
             {
                 // Get the appropriate row from the deleted lookup table
                 DataRow deletedRow = m_deletedDataRowLookup[operation.DataRowKeys];
@@ -562,7 +562,7 @@ namespace jaltaRen.CCS.Data
         /// </summary>
         private static void updateDatabaseEmbeddedTimeEvent(EmbeddedTimeEventOperation operation)
         {
-            if (operation.DataOperationType == DataOperationType.AddRow)
+            if (operation.DataOperationType == DataOperationType.Add)
             {
                 TimeEventData.tblEmbeddedTimeEventRow embeddedRow = SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.FindByTimeEventID(operation.TimeEventID);
 
@@ -601,7 +601,7 @@ namespace jaltaRen.CCS.Data
                 }
             }
 
-            if (operation.DataOperationType == DataOperationType.ModifyRow)
+            if (operation.DataOperationType == DataOperationType.Modify)
             {
                 TimeEventData.tblEmbeddedTimeEventRow embeddedRow = SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.FindByTimeEventID((Guid)operation.DataRowKeys[0]);
 
@@ -657,7 +657,7 @@ namespace jaltaRen.CCS.Data
                 }
             }
 
-            if (operation.DataOperationType == DataOperationType.DeleteRow)
+            if (operation.DataOperationType == DataOperationType.Delete)
             {
                 // Get the appropriate row from the deleted lookup table
                 DataRow embeddedRow = m_deletedDataRowLookup[operation.DataRowKeys];
@@ -725,7 +725,7 @@ namespace jaltaRen.CCS.Data
         /// </summary>
         private static void updateDatabaseRecurrenceRow(DataRowOperation operation)
         {
-            if (operation.DataOperationType == DataOperationType.AddRow)
+            if (operation.DataOperationType == DataOperationType.Add)
             {
                 TimeEventData.tblRecurrenceRow recRow = SchedulingData.Instance.TimeEventData.tblRecurrence.FindByRecurrenceID((Guid)operation.DataRowKeys[0]);
 
@@ -748,7 +748,7 @@ namespace jaltaRen.CCS.Data
                 }
             }
 
-            if (operation.DataOperationType == DataOperationType.ModifyRow)
+            if (operation.DataOperationType == DataOperationType.Modify)
             {
                 TimeEventData.tblRecurrenceRow recRow = SchedulingData.Instance.TimeEventData.tblRecurrence.FindByRecurrenceID((Guid)operation.DataRowKeys[0]);
 
@@ -771,7 +771,7 @@ namespace jaltaRen.CCS.Data
                 }
             }
 
-            if (operation.DataOperationType == DataOperationType.DeleteRow)
+            if (operation.DataOperationType == DataOperationType.Delete)
             {
                 // Get the appropriate row from the deleted lookup table
                 DataRow recRow = m_deletedDataRowLookup[operation.DataRowKeys];

@@ -25,9 +25,9 @@ namespace jaltaRen.CCS.Data
                 // If an inactive schedule is currently loaded.
                 if (SchedulingData.Instance.IsInactiveScheduleLoaded
                     // If a BMU or time off is being added.
-                    && (primaryOp.EventType == EventType.TimeOff || primaryOp.EventType == EventType.BreakMealUnpaid)
+                    && (primaryOp.EventType == EventType.Timeoff || primaryOp.EventType == EventType.BreakMealUnpaid)
                     // If the operation is an add or an edit.
-                    && (primaryOp.DataOperationType == DataOperationType.Add || primaryOp.DataOperationType == DataOperationType.Edit))
+                    && (primaryOp.DataOperationType == DataOperationType.Add || primaryOp.DataOperationType == DataOperationType.Modify))
                 {
                     // Runs before the add or edit below, so inactive schedule overlap handling
                     // sees the operation even when the event lies outside the loaded time spans.
@@ -57,7 +57,7 @@ namespace jaltaRen.CCS.Data
                                 // A break has no child table, so only the primary row is added.
                                 SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.Rows.Add(newPrimaryRow);
                             }
-                            else if (primaryOp.EventType == EventType.TimeOff &&
+                            else if (primaryOp.EventType == EventType.Timeoff &&
                                 SchedulingData.Instance.VisibleEmployeeList.Contains(primaryOp.EmployeeID))
                             {
                                 // add row
@@ -143,7 +143,7 @@ namespace jaltaRen.CCS.Data
                         }
                     }
                 }
-                else if (primaryOp.DataOperationType == DataOperationType.Edit)
+                else if (primaryOp.DataOperationType == DataOperationType.Modify)
                 {
                     #region Edit
                     // DataRowKeys[0] is cast to Guid, so every edit operation must carry the time
@@ -172,7 +172,7 @@ namespace jaltaRen.CCS.Data
                                     pRow.ItemArray = itemArray;
                                     SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.Rows.Add(pRow);
                                 }
-                                else if (primaryOp.EventType == EventType.TimeOff &&
+                                else if (primaryOp.EventType == EventType.Timeoff &&
                                     SchedulingData.Instance.VisibleEmployeeList.Contains(primaryOp.EmployeeID))
                                 {
                                     // add row
@@ -314,7 +314,7 @@ namespace jaltaRen.CCS.Data
 
                                     }
                                     //If its a time off time event, add it to the table.
-                                    if (primaryOp.EventType == EventType.TimeOff)
+                                    if (primaryOp.EventType == EventType.Timeoff)
                                     {
                                         pRow.ItemArray = itemArray;
                                     }
@@ -338,7 +338,7 @@ namespace jaltaRen.CCS.Data
                     TimeEventData.tblPrimaryTimeEventRow pRow = SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.FindByTimeEventID((Guid)(primaryOp.DataRowKeys[0]));
                     if (pRow != null)
                     {
-                        if (pRow.EventType == (byte)EventType.TimeOff)
+                        if (pRow.EventType == (byte)EventType.Timeoff)
                         {
                             //Get the child timeoff time event row and delete it prior to deleting the parent (No constraints).
                             pRow.GettblTimeOffTimeEventRows()[0].Delete();
@@ -388,7 +388,7 @@ namespace jaltaRen.CCS.Data
                         }
                     }
                 }
-                else if (embeddedOp.DataOperationType == DataOperationType.Edit)
+                else if (embeddedOp.DataOperationType == DataOperationType.Modify)
                 {
                     TimeEventData.tblEmbeddedTimeEventRow eRow = SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.FindByTimeEventID((Guid)(embeddedOp.DataRowKeys[0]));
                     // If the event no longer qualifies or its parent shift is gone, the cached
@@ -466,7 +466,7 @@ namespace jaltaRen.CCS.Data
                     // loaded.
                     checkAddRemoveSupervisor(employeeID);
                 }
-                else if (operation.DataOperationType == DataOperationType.Edit)
+                else if (operation.DataOperationType == DataOperationType.Modify)
                 {
                     // Each edit re-checks licensing with the server, so losing the license removes
                     // the employee locally.

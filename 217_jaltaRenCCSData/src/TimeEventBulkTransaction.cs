@@ -135,7 +135,7 @@ namespace jaltaRen.CCS.Data
             // from AddAddedEmbedded, which queues every non-break as a job.
             if (eventType == EventType.Break)
                 m_deletedBreakIDs.Add(timeEventID);
-            else if (eventType == EventType.WorkAssignment)
+            else if (eventType == EventType.Job)
                 m_deletedJobIDs.Add(timeEventID);
         }
 

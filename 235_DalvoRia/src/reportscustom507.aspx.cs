@@ -218,7 +218,7 @@ public class reportscustom507 : BaseSecurityAccessReporting
                         data.ExcelDistMailGroupKey = this.ucMailDistribution.ContactGroupKey;
                         data.ExcelDistMailContactKey = this.ucMailDistribution.ContactKey;
                         data.ExcelDistEmailSpecifiedAddress = this.ucMailDistribution.SpecificEmailAddress;
-                        data.ExcelMailStateKey = States.Ready;
+                        data.ExcelMailStateKey = States.READY;
                     }
                     else
                     {
@@ -253,7 +253,7 @@ public class reportscustom507 : BaseSecurityAccessReporting
                             data.ExcelDistMailGroupKey = this.ucMailDistribution.ContactGroupKey;
                             data.ExcelDistMailContactKey = this.ucMailDistribution.ContactKey;
                             data.ExcelDistEmailSpecifiedAddress = this.ucMailDistribution.SpecificEmailAddress;
-                            data.ExcelMailStateKey = States.Ready;
+                            data.ExcelMailStateKey = States.READY;
                         }
                         else
                         {

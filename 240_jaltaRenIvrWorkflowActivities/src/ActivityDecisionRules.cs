@@ -204,7 +204,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             {
                                 switch (callVariableToUpdate.DataType)
                                 {
-                                    case IvrVariableDataType.Numeric:
+                                    case IvrVariableDataType.Integer:
                                         {
                                             int valueToUpdateCallVariableInt;
                                             // A numeric action is tried as int first, then as
@@ -263,7 +263,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                             }
                                         }
                                         break;
-                                    case IvrVariableDataType.GUID:
+                                    case IvrVariableDataType.Guid:
                                         {
                                             // The action is expected to be a GUID in text form; a
                                             // malformed value throws, the catch below logs it, and

@@ -926,7 +926,7 @@ namespace DalvoRia {
                 report.ExcelDistMailGroupKey = this.ucMailDistribution.ContactGroupKey;
                 report.ExcelDistMailContactKey = this.ucMailDistribution.ContactKey;
                 report.ExcelDistEmailSpecifiedAddress = this.ucMailDistribution.SpecificEmailAddress;
-                report.ExcelMailStateKey = jaltaRen.Lookup.States.Active;
+                report.ExcelMailStateKey = jaltaRen.Lookup.States.Pending;
             } else {
                 report.ExcelDistMailGroupKey = System.Guid.Empty;
                 report.ExcelDistMailContactKey = System.Guid.Empty;

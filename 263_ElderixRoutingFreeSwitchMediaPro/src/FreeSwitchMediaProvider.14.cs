@@ -255,7 +255,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                         // A rejected or originator-cancelled call leaves the other
                                         // leg in place. Only the base handler runs for it.
                                         if (call.Cause != EventCause.CALL_REJECTED
-                                            && call.Cause != EventCause.ORIGINATOR_CANCEL)
+                                            && call.Cause != EventCause.callOriginatorCancelled)
                                         {
                                             // Let the health check take care to hangup the other leg in case of decline conversation
                                             if (!conversation.VoiceConversationSession.AgentDeclinedconversation &&

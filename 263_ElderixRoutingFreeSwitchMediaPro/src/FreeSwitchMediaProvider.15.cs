@@ -437,7 +437,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         private bool IsCallQueueCancelledByOriginator(IAcdConversation conversation)
         {
             if (conversation.VoiceConversationSession != null
-              && conversation.VoiceConversationSession.Cause == EventCause.ORIGINATOR_CANCEL
+              && conversation.VoiceConversationSession.Cause == EventCause.callOriginatorCancelled
               && conversation.VoiceConversationSession.AnsweredTime == DateTime.MinValue
               && (conversation.State == AcdConversationState.Queued || conversation.State == AcdConversationState.Offered)
               && conversation.QueueId != Guid.Empty)

@@ -301,7 +301,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 DateTime callReceivedTime = mediaRecord.GetVariableData<DateTime>("<<CallReceivedTime>>");
                 hpiqMediaRecord.UpdateVariableData("<<CallReceivedTime>>", callReceivedTime);
                 // PlatformType...
-                hpiqMediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Voice);
+                hpiqMediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Elderix);
                 // CbPKey...
                 Guid cbPkey = mediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>");
                 hpiqMediaRecord.UpdateVariableData("<<CallbackReferenceId>>", cbPkey);

@@ -83,7 +83,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                         // A ringing conversation is hung up and removed instead of held. Holding
                         // it would keep a leg that could block new offers to the agent.
-                        if (otherCall.VoiceConversationSession.CallState == DeviceState.Ringing)
+                        if (otherCall.VoiceConversationSession.CallState == DeviceState.RINGING)
                         {
                             //DO NOT allow ringing calls to any hold, this can interfere with new offering calls to the agent
                             Log(Level.Warn, callSession, "Not placing call id [{0}] on hold due to the fact the call is ringing", otherCall.VoiceConversationSession.CallId);

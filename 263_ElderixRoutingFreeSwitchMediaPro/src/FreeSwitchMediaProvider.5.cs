@@ -42,7 +42,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     {
                         // While the agent is on hold, tones must reach the other party's leg,
                         // because the agent's own leg is held.
-                        if (agentLeg.VoiceConversationSession.CallState == DeviceState.Hold &&
+                        if (agentLeg.VoiceConversationSession.CallState == DeviceState.HELD &&
                             !string.IsNullOrEmpty(agentLeg.VoiceConversationSession.OtherPartyCallId))
                         {
                             this.Log(Level.Inform, agentLeg, "Agent DTMF message using the other party call leg as callID {0} is on hold", agentLeg.VoiceConversationSession.CallId);

@@ -330,7 +330,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     if (conv != null)
                     {
                         ConversationEvent details = (partyOnHold.VoiceConversationSession as FreeswitchAudioVideoCallSession).Connection.GetSessionDetails(partyOnHold.VoiceConversationSession.OtherPartyCallId);
-                        if (details != null && details.DeviceState == DeviceState.Ringing)
+                        if (details != null && details.DeviceState == DeviceState.RINGING)
                         {
                             // A null ringtone path can be returned when GetRingtonePath finds no
                             // SIP media server or fails.

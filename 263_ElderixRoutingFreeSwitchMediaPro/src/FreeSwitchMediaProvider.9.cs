@@ -254,7 +254,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider {
                                             // Otherwise, when very first time customer transfers a call from phone while a parked customer conversation is sitting in the agent queue, 
                                             // any attempt to cancel those parked customer conversaiton from agent pop-up window should result in an error.
                                             // Because "CancelCustomerContactChannelDA" for parked customer conversation(conversation B as in CPty B) lookd for a session in the db.
-                                            SetTransferringParties(agentLegToComplete, agentLegToComplete.VoiceConversationSession, DeviceState.Alerting, true);
+                                            SetTransferringParties(agentLegToComplete, agentLegToComplete.VoiceConversationSession, DeviceState.RINGING, true);
 
                                             agentLegToComplete.AgentId = new Guid(nativePhoneMessage.Message.ReceivingAgtId);
 

@@ -83,16 +83,16 @@ namespace jalreVia
                     mAgentStateNameMap[SystemAgentState.DoNotDisturb] = Resources.DoNotDisturb;
                     mAgentStateNameMap[SystemAgentState.Unknown] = Resources.Unknown;
                     mAgentStateNameMap[SystemAgentState.Idle] = Resources.Idle;
-                    mAgentStateNameMap[SystemAgentState.OnAcd] = Resources.OnACD;
-                    mAgentStateNameMap[SystemAgentState.OnAcdHold] = Resources.OnACDHold;
-                    mAgentStateNameMap[SystemAgentState.OnNonAcd] = Resources.OnNonACD;
-                    mAgentStateNameMap[SystemAgentState.OnNonAcdHold] = Resources.OnNonACDHold;
+                    mAgentStateNameMap[SystemAgentState.Acd] = Resources.OnACD;
+                    mAgentStateNameMap[SystemAgentState.AcdHold] = Resources.OnACDHold;
+                    mAgentStateNameMap[SystemAgentState.NonAcd] = Resources.OnNonACD;
+                    mAgentStateNameMap[SystemAgentState.NonAcdHold] = Resources.OnNonACDHold;
                     mAgentStateNameMap[SystemAgentState.WorkTimer] = Resources.OnWorktimer;
                     mAgentStateNameMap[SystemAgentState.LoggedOff] = Resources.LoggedOff;
                     mAgentStateNameMap[SystemAgentState.NotPresent] = Resources.LoggedInNotPresent;
                     mAgentStateNameMap[SystemAgentState.Ringing] = Resources.Ringing;
-                    mAgentStateNameMap[SystemAgentState.OnOutbound] = Resources.OnOutbound;
-                    mAgentStateNameMap[SystemAgentState.OnOutboundHold] = Resources.OnOutboundHold;
+                    mAgentStateNameMap[SystemAgentState.Outbound] = Resources.OnOutbound;
+                    mAgentStateNameMap[SystemAgentState.OutboundHold] = Resources.OnOutboundHold;
                     Extensions.SetSystemAgentStateTitles(mAgentStateNameMap);
                 }
 

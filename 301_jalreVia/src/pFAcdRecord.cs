@@ -213,7 +213,7 @@ namespace jalreVia
             {
                 // Only calls fall back to the queue name, and only when the source gives a null or
                 // empty destination; other media types return ToName as is, even when it is empty.
-                return MediaType == SystemMediaType.Call
+                return MediaType == SystemMediaType.Voice
                                    && (mSource.ToName == null || mSource.ToName.Equals(string.Empty))
                                            ? mSource.QueueName
                                            : mSource.ToName;
@@ -448,7 +448,7 @@ namespace jalreVia
                 string value = mSource.Subject;
                 // For calls, the collected info stands in for an empty subject. The constructor
                 // has already copied it into the subject.
-                if (MediaType == SystemMediaType.Call && string.IsNullOrEmpty(value))
+                if (MediaType == SystemMediaType.Voice && string.IsNullOrEmpty(value))
                 {
                     value = mSource.CollectedInfo;
                 }
@@ -563,7 +563,7 @@ namespace jalreVia
             MediaTypeComparable = new SystemMediaTypeComparable(MediaType);
             // For calls, the subject is overwritten on the shared source object with the collected
             // info, so any other consumer of that conversation sees the change too.
-            if (MediaType == SystemMediaType.Call && mSource.Subject != mSource.CollectedInfo)
+            if (MediaType == SystemMediaType.Voice && mSource.Subject != mSource.CollectedInfo)
             {
                 mSource.Subject = mSource.CollectedInfo;
             }

@@ -110,7 +110,7 @@ namespace jaltaRen.MitaiProxyServer
                             case EventType.Transfered:
                                 break;
 
-                            case EventType.Alerting:
+                            case EventType.Delivered:
                             case EventType.ConnectionActivity:
                             default:
                                 // This is a case-insensitive substring match of the event type

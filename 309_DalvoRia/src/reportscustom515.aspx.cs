@@ -185,7 +185,7 @@ namespace DalvoRia
                                 // With mail chosen, the group key, contact key and specific
                                 // address are copied as the user control holds them; the mail
                                 // state is marked Active.
-                                report.ExcelMailStateKey = States.Active;
+                                report.ExcelMailStateKey = States.Pending;
 							}
 							else 
 							{
@@ -239,7 +239,7 @@ namespace DalvoRia
                                     report.ExcelDistMailGroupKey = ucMailDistribution.ContactGroupKey;
                                     report.ExcelDistMailContactKey = ucMailDistribution.ContactKey;
                                     report.ExcelDistEmailSpecifiedAddress = ucMailDistribution.SpecificEmailAddress;
-                                    report.ExcelMailStateKey = States.Active;
+                                    report.ExcelMailStateKey = States.Pending;
 								}
 								else 
 								{

@@ -1010,7 +1010,7 @@ namespace jaltaRen.Reporting.Rendering
             // from different days.
             switch (aTimeSpan)
             {
-                case TimeSpans.Today:
+                case TimeSpans.CurrentDay:
                     startDate = DateTime.Now.Date;
                     endDate = startDate;
                     break;
@@ -1110,7 +1110,7 @@ namespace jaltaRen.Reporting.Rendering
             var aNewDate = System.DateTime.Now;
             switch (runTime)
             {
-                case jaltaRen.Lookup.RunTimes.Daily:
+                case jaltaRen.Lookup.RunTimes.EveryDay:
                     aNewDate = CanRunToday(aStartInterval)
                         ? GetRunTimeForToday(aStartInterval)
                         : GetRunTimeForPlusDay(1, aStartInterval);

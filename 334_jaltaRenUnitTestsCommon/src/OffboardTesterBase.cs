@@ -210,7 +210,7 @@ namespace jaltaRen.UnitTests.Common
                 get
                 {
                     // These events never carry a device state.
-                    return DeviceState.Unknown;
+                    return DeviceState.UNKNOWN;
                 }
             }
 

@@ -733,7 +733,7 @@ namespace QueueMonitor
                     // Unknown keeps its own enum value as the image index. Every other state has
                     // 1000 subtracted to map it onto a slot in smallImageList, so a new
                     // DeviceState value needs an icon at its value minus 1000.
-                    tabPage.ImageIndex = (eventArgs.State == DeviceState.Unknown ? (int)eventArgs.State : (int)eventArgs.State - 1000);
+                    tabPage.ImageIndex = (eventArgs.State == DeviceState.UNKNOWN ? (int)eventArgs.State : (int)eventArgs.State - 1000);
                     break;
                 }
             }

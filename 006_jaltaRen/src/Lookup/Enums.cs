@@ -67,7 +67,6 @@ namespace jaltaRen.Lookup
         enuChat,
         enuOpenMedia,
         FaxRole,
-        Exchange = enuExchange, MailRole = enuExchange
     }
 
     /// <summary>
@@ -194,7 +193,6 @@ namespace jaltaRen.Lookup
         enuUser,
         enu6120,
         TransactionRole,
-        Exchange = enuExchange, ExchangeRole = enuExchange, User = enuUser, UserRole = enuUser, PFGadget = enu6120
     };
 
     public enum ExchangeDiagnosticActionType
@@ -629,9 +627,6 @@ namespace jaltaRen.Lookup
         Employee,
         QueueGroup,
         Conversation,
-        // Other names the alarm configuration uses: an employee resource, a queue (CSQ).
-        Resource = Employee,
-        CSQ = Queue
     }
 
     public enum AgentTraceEvents

@@ -44,8 +44,6 @@ namespace jaltaRen.Lookup
         StartofMonth,
         EndofMonth,
         EveryWeekDay,
-        Daily = EveryDay, DailyMondayToFriday = EveryWeekDay, EachFriday = EveryFriday, OnMonday = EveryMonday, OnTuesday = EveryTuesday,
-        OnWednesday = EveryWednesday, OnThursday = EveryThursday, OnSaturday = EverySaturday, OnSunday = EverySunday, OnThe1st = StartofMonth, OnTheEndOfMonth = EndofMonth
     }
 
     /// <summary>
@@ -83,7 +81,6 @@ namespace jaltaRen.Lookup
     public enum SecurityPermission
     {
         None, Read, ReadWrite, FullControl,
-        View = Read, AddEditDelete = ReadWrite, Write = ReadWrite, FullAccess = FullControl, Control = FullControl
     }
 
     public enum SecurityRoleType
@@ -125,11 +122,8 @@ namespace jaltaRen.Lookup
     public enum States
     {
         NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
-        Active = Pending, Success = Complete,
         // report, print and mail states of the configuration's reports
-        PENDING = Pending, READY = 20, Off = 21,
-        // the report generator's names: a queued report, one that failed, one ready to read, a print or mail nobody asked for
-        Queued = Pending, InError = Failed, Ready = READY, NotRequested = Off
+        READY = 20, Off = 21,
     }
 
     public enum SummaryCoverageTypes
@@ -322,10 +316,6 @@ namespace jaltaRen.Lookup
         Next2Months,
         Next3Months,
         Next6Months,
-        Today = CurrentDay, Yesterday = PreviousDay, ThisWeekFromMondayToDate = Previous5DaysExcludingRunDay, ThisWeekFromSundayToDate = Previous7DaysExcludingRunDay,
-        ThisWeekFromMondayToFriday = Previous5DaysIncludingRunDay, ThisWeekFromSundayToSaturday = Previous7DaysIncludingRunDay, ThisMonthToDate = CurrentMonthToDate,
-        PreviousMonthToDate = PreviousMonth, ThisYearToDate = YearToDate, FromDateToDate = FromGivenStartDateToCurrentDate, Tomorrow = Next5Days, ThisWeekOnwardToSunday = Next7Days,
-        FourteenDaysAhead = Next14Days, ThreeWeeks = Next21Days, OneMonth = NextMonth, TwoMonths = Next2Months, ThreeMonths = Next3Months, SixMonths = Next6Months
     }
 
     public enum WallSignTypes
@@ -342,7 +332,6 @@ namespace jaltaRen.Lookup
         Queue = 2,
         AgentGroup = 3,
         QueueGroup = 5,
-        Group = AgentGroup
     }
 
     /// <summary>

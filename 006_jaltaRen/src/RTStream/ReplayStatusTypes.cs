@@ -8,7 +8,5 @@ namespace jaltaRen.RTStream
         LoadDayProgress = 0, 
         ZoomProgress = 1, 
         DayNotLoaded = 2,
-        // The realtime client wrapper's (083) name.
-        NoDataForDay = DayNotLoaded,
     }
 }

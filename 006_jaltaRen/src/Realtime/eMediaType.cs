@@ -12,6 +12,5 @@ namespace jaltaRen.Realtime
         Chat = 2,
         OpenMedia = 3,
         Sms = 4,
-        SMS = Sms,
     }
 }

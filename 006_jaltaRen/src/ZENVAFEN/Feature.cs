@@ -56,6 +56,5 @@ namespace jaltaRen.ZENVAFEN
         RemoteCollector,
         CloudLinkAuthentication,
         UnifyPhone,
-        SitesTenants = SiteBasedSecurity
     }
 }

@@ -22,7 +22,6 @@ namespace Elderix.PlatformGateway.Common
     {
         FAILURE,
         SUCCESS,
-        OK = SUCCESS
     }
 
     /// <summary>Result of a command run through the platform connection: its outcome and reply text.</summary>

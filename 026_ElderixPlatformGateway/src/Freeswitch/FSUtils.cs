@@ -108,7 +108,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
                 // Both string checks are lower-cased substring tests, so any custom state value
                 // containing "hold" counts.
-                if (convEvent.DeviceState == DeviceState.ON_HOLD || holdMusic.ToLower().Contains("local_stream") || elderixCustomVariableState.ToLower().Contains("hold"))
+                if (convEvent.DeviceState == DeviceState.HELD || holdMusic.ToLower().Contains("local_stream") || elderixCustomVariableState.ToLower().Contains("hold"))
                 {
                     Logger.Log(Level.EVENT, "IsOnHold() returns TRUE, device state [{0}], channel call id [{1}]", convEvent.DeviceState, convEvent.ConnectionID.CallId);
                     isOnHold = true;

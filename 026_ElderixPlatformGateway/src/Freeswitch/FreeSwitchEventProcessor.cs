@@ -156,7 +156,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                             // ExitCallQueue.
                             if (this.GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableState), this.mParsedData) == "UNHELD")
                             {
-                                fSEvent.DeviceState = DeviceState.Active;
+                                fSEvent.DeviceState = DeviceState.ACTIVE;
                             }
 
                             break;
@@ -223,7 +223,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                                 // number, reduced to its device number.
                                 if (FSHelper.IsEndpointOrQueue(destNumber))
                                 {
-                                    fSEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.Destination).Id = destNumber.GetDeviceNumber();
+                                    fSEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.CalledDevice).Id = destNumber.GetDeviceNumber();
                                 }
 
                                 // IsAcdCall is only ever raised here, never cleared: a call
@@ -244,8 +244,8 @@ namespace Elderix.PlatformGateway.Freeswitch
                                 fSEvent = this.GenerateCallStateEvent();
                                 if (GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableState), this.mParsedData) == "HOLD")
                                 {
-                                    fSEvent.DeviceState = DeviceState.Hold;
-                                    fSEvent.EventType = EventType.HoldConfirmed;
+                                    fSEvent.DeviceState = DeviceState.HELD;
+                                    fSEvent.EventType = EventType.Held;
                                 }
                                 else
                                 {
@@ -270,11 +270,11 @@ namespace Elderix.PlatformGateway.Freeswitch
                             break;
 
                         case "PLAYBACK_START":
-                            fSEvent = this.GenerateAudioMediaEvent(AudioMediaStatus.Start);
+                            fSEvent = this.GenerateAudioMediaEvent(AudioMediaStatus.Playing);
                             break;
 
                         case "PLAYBACK_STOP":
-                            fSEvent = this.GenerateAudioMediaEvent(AudioMediaStatus.End);
+                            fSEvent = this.GenerateAudioMediaEvent(AudioMediaStatus.PlaybackComplete);
                             break;
 
                         case "CONFERENCE::MAINTENANCE":
@@ -316,7 +316,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // ringing and unbridge events are dropped as noise.
                 if (destination != null && destination.ToLower().Contains("conference"))
                 {
-                    if (fSEvent.DeviceState == DeviceState.Alerting || fSEvent.EventType == EventType.Unbridge)
+                    if (fSEvent.DeviceState == DeviceState.RINGING || fSEvent.EventType == EventType.Unbridge)
                     {
                         Logger.Log(this, Level.INFO, "Setting FSEvent to null as this is not needed due to ringing or unbridge in a conference");
                         fSEvent = null;
@@ -334,7 +334,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             try
             {
                 fsEvent = this.CreateBaseConversation();
-                fsEvent.Cause = EventCause.ConferenceCause;
+                fsEvent.Cause = EventCause.conference;
                 fsEvent.EventType = EventType.Event;
 
                 string eventKey = GetValue(FreeSwitchEventKeys.EventSubclass, this.mParsedData);
@@ -378,7 +378,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // Despite the variable names, the LocalOrCalled device is given the Origin
                 // device's number here.
                 DeviceId eventDestinationDevice = fsEvent.DeviceIds.FirstOrDefault(d => d.DeviceType == DeviceType.LocalOrCalled);
-                DeviceId localOrCalledDevice = fsEvent.DeviceIds.FirstOrDefault(d => d.DeviceType == DeviceType.Origin);
+                DeviceId localOrCalledDevice = fsEvent.DeviceIds.FirstOrDefault(d => d.DeviceType == DeviceType.CallingDevice);
                 if (eventDestinationDevice != null)
                 {
                     eventDestinationDevice.Id = localOrCalledDevice.Id;
@@ -397,7 +397,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
                 // The answer is reported with event type QueuedConfirmed while its DeviceState is
                 // set to Answered below; downstream code relies on both.
-                fsEvent.EventType = EventType.QueuedConfirmed;
+                fsEvent.EventType = EventType.Queued;
 
                 string sipRecoverCntact = FSHelper.GetDeviceNumber(GetValue("VARIABLE_SIP_TO_USER", mParsedData));
                 string sipContactUri = FSHelper.GetDeviceNumber(GetValue("VARIABLE_SIP_RECOVER_CONTACT", mParsedData));
@@ -407,14 +407,14 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // exist for this to work.
                 if (!string.IsNullOrEmpty(sipRecoverCntact))
                 {
-                    var deviceIdLocalOrCalled = fsEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.Destination);
+                    var deviceIdLocalOrCalled = fsEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.CalledDevice);
 
                     var localOrCalled = deviceIdLocalOrCalled != null ? deviceIdLocalOrCalled.Id : "";
                     if (localOrCalled != sipRecoverCntact)
                     {
                         fsEvent.DeviceIds.Add(new DeviceId
                         {
-                            DeviceType = DeviceType.RedirectDestination,
+                            DeviceType = DeviceType.NewDestination,
                             Id = sipRecoverCntact,
                             DeviceCallid = deviceIdLocalOrCalled.DeviceCallid
                         });
@@ -431,7 +431,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         string variableSipDestinationUrl = FSHelper.GetDeviceNumber(GetValue("VARIABLE_SIP_DESTINATION_URL", this.mParsedData));
                         if (!string.IsNullOrEmpty(sipContactUri) && !string.IsNullOrEmpty(variableSipDestinationUrl) && sipContactUri != variableSipDestinationUrl)
                         {
-                            fsEvent.Cause = EventCause.RedirectEventCause;
+                            fsEvent.Cause = EventCause.redirected;
                             var deviceIdEventDestinationDevice = fsEvent.DeviceIds.FirstOrDefault(x => x.DeviceType == DeviceType.EventDestination);
                             if (deviceIdEventDestinationDevice != null)
                             {
@@ -448,7 +448,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 fsEvent.Time = time;
                 fsEvent.Media = MediaFamilyType.Voice;
                 fsEvent.MediaType = MediaType.Audio;
-                fsEvent.DeviceState = DeviceState.Answered;
+                fsEvent.DeviceState = DeviceState.ACTIVE;
                 fsEvent.IsRemovingHold =
                     string.Equals(
                     GetValue(
@@ -491,7 +491,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             // only changes the local copy.
             if (string.IsNullOrEmpty(isInbound))
             {
-                isInitialDirectionOutbound = direction == CallDirection.Out;
+                isInitialDirectionOutbound = direction == CallDirection.Outbound;
                 if (isInitialDirectionOutbound)
                 {
                     deviceId = string.IsNullOrEmpty(overrideCallingDevice) ? deviceId : overrideCallingDevice;
@@ -558,7 +558,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 string initialCallId = GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableInitialCallId), this.mParsedData);
                 if (!string.IsNullOrEmpty(initialCallId))
                 {
-                    fsEvent.DeviceIds.FirstOrDefault(f => f.DeviceType == DeviceType.Destination).DeviceCallid =
+                    fsEvent.DeviceIds.FirstOrDefault(f => f.DeviceType == DeviceType.CalledDevice).DeviceCallid =
                         initialCallId;
                 }
 
@@ -591,7 +591,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             {
                 fsEvent = this.CreateBaseConversation();
                 fsEvent.Cause = EventCause.AnswerEventCause;
-                fsEvent.EventType = EventType.Alerting;
+                fsEvent.EventType = EventType.Delivered;
 
                 Logger.Log(this,Level.INFO,
                     "GenerateCallReceivedEvent - CallID: [{0}] - TimeStamp: [{1}] - CallState: [{2}] - CallerName: [{3}] - Ani: [{4}]" +
@@ -666,14 +666,14 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // unmatched text becomes Unknown.
                 if (!Enum.TryParse(callState, out deviceState))
                 {
-                    deviceState = DeviceState.Unknown;
+                    deviceState = DeviceState.UNKNOWN;
                 }
                 fsEvent = new ConversationEvent
                 {
                     Time = time,
                     Media = MediaFamilyType.Voice,
-                    Cause = EventCause.ConferenceCause,
-                    EventType = EventType.CallStateEvent,
+                    Cause = EventCause.conference,
+                    EventType = EventType.CallState,
                     DeviceState = deviceState,
                     OriginatingIPAddress = originatingipaddress,
                     CallDirection = callDirection,
@@ -692,14 +692,14 @@ namespace Elderix.PlatformGateway.Freeswitch
                             {
                             new DeviceId()
                                 {
-                                    DeviceType = DeviceType.Origin,
+                                    DeviceType = DeviceType.CallingDevice,
                                     Id = callingDeviceNumber,
                                     CLID = cIdName,
                                     DeviceCallid = callId // this is GCID
                                 },
                                 new DeviceId()
                                 {
-                                    DeviceType = DeviceType.Destination,
+                                    DeviceType = DeviceType.CalledDevice,
                                     Id = deviceNumber,
                                     DeviceCallid = otherPartyCallId,
 
@@ -750,7 +750,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         sLinkedCalls.Add(fsEvent.ConnectionID.CallId, fsEvent.PropertyBag);
                     }
                 }
-                fsEvent.Cause = EventCause.ConferenceCause;
+                fsEvent.Cause = EventCause.conference;
                 fsEvent.EventType = EventType.NetworkReached;
                 // This flag is true when the override-calling-device variable is absent. Only then
                 // does Origin take the custom calling call id.
@@ -760,7 +760,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         this.mParsedData));
                 if (originatingdevice)
                 {
-                    var originatingDevice = fsEvent.DeviceIds.FirstOrDefault(device => device.DeviceType == DeviceType.Origin);
+                    var originatingDevice = fsEvent.DeviceIds.FirstOrDefault(device => device.DeviceType == DeviceType.CallingDevice);
                     string callingCallId = GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomCallingCallId), this.mParsedData);
                     if (originatingDevice != null && !string.IsNullOrEmpty(callingCallId))
                     {
@@ -797,7 +797,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             try
             {
                 fsEvent = this.CreateBaseConversation();
-                fsEvent.Cause = EventCause.ConferenceCause;
+                fsEvent.Cause = EventCause.conference;
                 if (eventType == EventType.Bridge)
                 {
                     fsEvent.EventType = EventType.Bridge;
@@ -805,12 +805,12 @@ namespace Elderix.PlatformGateway.Freeswitch
 
                     if (string.Equals(GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomConsulationTransfer), this.mParsedData), "true", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        fsEvent.Cause = EventCause.ConsultationTransferCause;
+                        fsEvent.Cause = EventCause.consultation;
                     }
 
                     // A bridge ends any hold, so the Holding device that CreateBaseConversation
                     // may have added is removed.
-                    fsEvent.DeviceIds.RemoveAll(d => d.DeviceType == DeviceType.Holding);
+                    fsEvent.DeviceIds.RemoveAll(d => d.DeviceType == DeviceType.HoldingDevice);
                 }
                 else
                 {
@@ -829,7 +829,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                     {
                         if (bridgeHangupCause == "PICKED_OFF")
                         {
-                            fsEvent.Cause = EventCause.PickOffCause;
+                            fsEvent.Cause = EventCause.callPickup;
                         }
                         else if (ignoreBridgeClear == "true")
                         {
@@ -838,11 +838,11 @@ namespace Elderix.PlatformGateway.Freeswitch
                         else if (string.Equals(this.GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableState), this.mParsedData), "hold", StringComparison.InvariantCultureIgnoreCase) &&
                              string.Equals(this.GetValue(FreeSwitchEventKeys.DestinationNumber, this.mParsedData), "park", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            fsEvent.Cause = EventCause.OverflowCause;
+                            fsEvent.Cause = EventCause.overflow;
                         }
                         else
                         {
-                            fsEvent.Cause = EventCause.NormalCause; 
+                            fsEvent.Cause = EventCause.normal; 
 
                             // Inside the Normal branch, a live channel whose bridge ended with
                             // ORIGINATOR_CANCEL or NORMAL_CLEARING and whose caller destination is
@@ -856,7 +856,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                                     if (!string.IsNullOrEmpty(destinationNumber) && destinationNumber.ToLower() == "park")
                                     {
                                         Logger.Log(this,Level.INFO, "UnBridge EventCause is park and not NormalClearing due to callerdestination and reason on cause, outputting variables");
-                                        fsEvent.Cause = EventCause.OverflowCause;
+                                        fsEvent.Cause = EventCause.overflow;
                                     }
                                 }
                                 
@@ -867,20 +867,20 @@ namespace Elderix.PlatformGateway.Freeswitch
                     }
                     else
                     {
-                        fsEvent.Cause = EventCause.OverflowCause;
+                        fsEvent.Cause = EventCause.overflow;
                     }
 
                     // If no Holding device came from the channel state, one is built from the
                     // custom holding-device variable, falling back to an empty call id when there
                     // is no connection.
-                    var destinationDeviceId = fsEvent.DeviceIds.FirstOrDefault(d => d.DeviceType == DeviceType.Holding);
+                    var destinationDeviceId = fsEvent.DeviceIds.FirstOrDefault(d => d.DeviceType == DeviceType.HoldingDevice);
                     if (destinationDeviceId == null)
                     {
                         var holdingDevice = GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableHoldingDevice), this.mParsedData);
                         Logger.Log(this,Level.WARN, "Could not find holding device on the unbridge holding device custom value is [{0}]", holdingDevice);
                         if (!string.IsNullOrEmpty(holdingDevice))
                         {
-                            fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.Holding, Id = holdingDevice, DeviceCallid = fsEvent.ConnectionID != null ? fsEvent.ConnectionID.CallId : "" });
+                            fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.HoldingDevice, Id = holdingDevice, DeviceCallid = fsEvent.ConnectionID != null ? fsEvent.ConnectionID.CallId : "" });
                         }
                     }
 
@@ -899,8 +899,8 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // compare equal, so that case swaps too. When swapping, the connection takes the A
                 // unique id and the Origin device's number instead of the callee number.
                 bool swap = GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableSwaper), mParsedData) == bridgeBUniqueId;
-                DeviceId bridgeADevice = fsEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.Destination);
-                DeviceId bridgeBDevice = fsEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.Origin);
+                DeviceId bridgeADevice = fsEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.CalledDevice);
+                DeviceId bridgeBDevice = fsEvent.DeviceIds.FirstOrDefault(c => c.DeviceType == DeviceType.CallingDevice);
 
                 var callidUniqueId = bridgeBUniqueId;
                 var callidDeviceIdNumber = bridgeBDeviceNumber;
@@ -1010,19 +1010,19 @@ namespace Elderix.PlatformGateway.Freeswitch
             try
             {
                 fsEvent = this.CreateBaseConversation();
-                fsEvent.Cause = EventCause.ConferenceCause;
-                fsEvent.EventType = EventType.EventConnectionCleared;
+                fsEvent.Cause = EventCause.conference;
+                fsEvent.EventType = EventType.ConnectionCleared;
                 string cause = this.GetValue(FreeSwitchEventKeys.HangupCause, this.mParsedData);
                 switch (cause.ToUpperInvariant())
                 {
                     case "USER_BUSY":
-                        fsEvent.Cause = EventCause.LocalDeviceBusyCause;
+                        fsEvent.Cause = EventCause.busy;
                         break;
                     case "CALL_REJECTED":
                         fsEvent.Cause = EventCause.CallRejectedCause;
                         break;
                     case "NORMAL_CLEARING":
-                        fsEvent.Cause = EventCause.NormalCause;
+                        fsEvent.Cause = EventCause.normal;
                         // NWEvent with NORMAL_CLEARING becomes Idle. For CHANNEL_CALLSTATE,
                         // GetFsEvent then drops the event entirely.
                         if (fsEvent.DeviceState == DeviceState.NWEvent)
@@ -1033,7 +1033,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         }
                         break;
                     case "ORIGINATOR_CANCEL":
-                        fsEvent.Cause = EventCause.CallCancelledCause;
+                        fsEvent.Cause = EventCause.callCancelled;
                         break;
                     case "NO_USER_RESPONSE":
                         fsEvent.Cause = EventCause.FWConflictObjectSecondary;
@@ -1042,18 +1042,18 @@ namespace Elderix.PlatformGateway.Freeswitch
                         fsEvent.Cause = EventCause.AttendedtransferCause;
                         break;
                     case "NO_ANSWER":
-                        fsEvent.Cause = EventCause.NoAnswerCause;
+                        fsEvent.Cause = EventCause.NoAnswer;
                         break;
                     case "NO_ROUTE_DESTINATION":
-                        fsEvent.Cause = EventCause.NoRouteDestinationCause;
+                        fsEvent.Cause = EventCause.NoRouteDestination;
                         break;
                     case "PICKED_OFF":
-                        fsEvent.Cause = EventCause.PickOffCause;
+                        fsEvent.Cause = EventCause.callPickup;
                         break;
                     default:
                         if (!string.IsNullOrEmpty(cause))
                         {
-                            fsEvent.Cause = EventCause.UnknownCause;
+                            fsEvent.Cause = EventCause.Unknown;
                             Logger.Log(this,Level.INFO, "GenerateCallStateEvent - HangUp Cause {0} .", cause);
                         }
                         break;
@@ -1082,7 +1082,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
                     fsEvent.ConfMemberId = this.GetValue(FreeSwitchEventKeys.ConferenceMemberId, this.mParsedData).GetDeviceNumber();
                     fsEvent.DeviceIds.Clear();
-                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.Releasing, Id = channelName.GetDeviceNumber() });
+                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.ReleasingDevice, Id = channelName.GetDeviceNumber() });
 
                     var otherDeviceNumber = this.GetValue(FreeSwitchEventKeys.CallerNumber, this.mParsedData).GetDeviceNumber();
 
@@ -1096,7 +1096,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         fsEvent.ConnectionID.DeviceId = firstddeviceId;
                     }
 
-                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.Origin, Id = otherDeviceNumber.GetDeviceNumber() });
+                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.CallingDevice, Id = otherDeviceNumber.GetDeviceNumber() });
                 }
 
                 // The custom hangup variable overrides the cause mapped above, but only when a
@@ -1148,7 +1148,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 string dtmfDigit = this.GetValue(FreeSwitchEventKeys.DtmfDigit, this.mParsedData);
 
                 fSEvent.Dtmf = new DTMF() { dtmfChar = dtmfDigit };
-                fSEvent.EventType = EventType.DTMFConfirmed;
+                fSEvent.EventType = EventType.DTMF;
                 Logger.Log(this,Level.INFO, "GenerateDTMFEvent - CallID: [{0}] - TimeStamp: [{1}] DTMF generated", fSEvent.ConnectionID.CallId, fSEvent.Time.ToString("MM/dd/yyyy hh:mm:ss.fff tt"));
             }
             catch (Exception ex)
@@ -1176,7 +1176,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 {
                     Time = time,
                     Media = MediaFamilyType.Voice,
-                    Cause = EventCause.ConferenceCause,
+                    Cause = EventCause.conference,
                     EventType = EventType.MediaCallQualityChanged,
                     AudioMediaState = audioMediaState,
                     PlaybackFilePath = this.GetValue(FreeSwitchEventKeys.CurrentApplication, this.mParsedData),
@@ -1195,7 +1195,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                             {
                                 new DeviceId
                                 {
-                                    DeviceType = DeviceType.Destination
+                                    DeviceType = DeviceType.CalledDevice
                                 }
                             }
                 };
@@ -1224,7 +1224,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             {
                 Time = time,
                 Media = MediaFamilyType.Voice,
-                EventType = EventType.UnsuccessfulCall,
+                EventType = EventType.Failed,
                 Cause = EventCause.UnavailableCause, 
                 PlaybackFilePath = string.Empty,
                 AudioMediaState = (AudioMediaStatus)(-1),
@@ -1239,12 +1239,12 @@ namespace Elderix.PlatformGateway.Freeswitch
                         {
                             new DeviceId()
                                 {
-                                    DeviceType = DeviceType.Origin,
+                                    DeviceType = DeviceType.CallingDevice,
                                     Id = GetValue("TO-USER", this.mParsedData)
                                 },
                                 new DeviceId()
                                 {
-                                    DeviceType = DeviceType.Destination,
+                                    DeviceType = DeviceType.CalledDevice,
                                     Id = GetValue("TO-USER", this.mParsedData)
                                 }
                         }
@@ -1267,8 +1267,8 @@ namespace Elderix.PlatformGateway.Freeswitch
                 {
                     Time = time,
                     Media = MediaFamilyType.Voice,
-                    EventType = EventType.CallStateEvent,
-                    Cause = EventCause.ConferenceCause,
+                    EventType = EventType.CallState,
+                    Cause = EventCause.conference,
                     PlaybackFilePath = string.Empty,
                     AudioMediaState = (AudioMediaStatus)(-1),
                     ConferenceID = GetValue(FreeSwitchEventKeys.ConferenceID, this.mParsedData),
@@ -1290,13 +1290,13 @@ namespace Elderix.PlatformGateway.Freeswitch
                         if (string.IsNullOrEmpty(status))
                         {
                             conferenceEvent.EventType = EventType.MediaCallQualityChanged;
-                            conferenceEvent.AudioMediaState = AudioMediaStatus.Completed;
+                            conferenceEvent.AudioMediaState = AudioMediaStatus.ConfPlaybackComplete;
                             conferenceEvent.PlaybackFilePath = GetValue(FreeSwitchEventKeys.ConferenceFile, this.mParsedData);
                         }
                         else
                         {
                             conferenceEvent.EventType = EventType.MediaCallQualityChanged;
-                            conferenceEvent.AudioMediaState = AudioMediaStatus.Fail;
+                            conferenceEvent.AudioMediaState = AudioMediaStatus.ConfPlaybackError;
                             conferenceEvent.StatusCode = status;
                         }
                     }
@@ -1319,16 +1319,16 @@ namespace Elderix.PlatformGateway.Freeswitch
                         // and ConferenceID come from CreateBaseConversation rather than from the
                         // values set above.
                         conferenceEvent = this.GenerateCallStateEvent();
-                        conferenceEvent.DeviceState = DeviceState.Hold;
-                        conferenceEvent.EventType = EventType.HoldConfirmed;
+                        conferenceEvent.DeviceState = DeviceState.HELD;
+                        conferenceEvent.EventType = EventType.Held;
                         conferenceEvent.ConferencedParty = this.GetValue(FreeSwitchEventKeys.ConferencedParty, this.mParsedData).GetDeviceNumber();
-                        conferenceEvent.DeviceIds.Add(new DeviceId(DeviceType.Holding, conferenceEvent.ConferencedParty));
+                        conferenceEvent.DeviceIds.Add(new DeviceId(DeviceType.HoldingDevice, conferenceEvent.ConferencedParty));
                     }
                     else if (action.ToLowerInvariant() == "unmute-member")
                     {
                         conferenceEvent = this.GenerateCallStateEvent();
-                        conferenceEvent.DeviceState = DeviceState.Active;
-                        conferenceEvent.EventType = EventType.RetrieveConfirmed;
+                        conferenceEvent.DeviceState = DeviceState.ACTIVE;
+                        conferenceEvent.EventType = EventType.Retrieved;
                         conferenceEvent.ConferencedParty = this.GetValue(FreeSwitchEventKeys.ConferencedParty, this.mParsedData).GetDeviceNumber();
                         // Every device, and the connection, is pointed at the unmuted party's
                         // number.
@@ -1338,7 +1338,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 }
 
                 // Actions not handled above keep CallStateEvent and are not logged.
-                if (conferenceEvent.EventType != EventType.CallStateEvent)
+                if (conferenceEvent.EventType != EventType.CallState)
                 {
                     Logger.Log(this,Level.INFO,
                    "GenerateConferenceEvent - TimeStamp: [{0}] - ConferenceID: [{1}] - EventType: [{2}] - EventCause: [{3}]" +
@@ -1348,7 +1348,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                    conferenceEvent.EventType.ToString(),
                    conferenceEvent.Cause.ToString(),
                    conferenceEvent.AudioMediaState.ToString(),
-                   conferenceEvent.AudioMediaState == AudioMediaStatus.Fail ? conferenceEvent.StatusCode : conferenceEvent.PlaybackFilePath,
+                   conferenceEvent.AudioMediaState == AudioMediaStatus.ConfPlaybackError ? conferenceEvent.StatusCode : conferenceEvent.PlaybackFilePath,
                    conferenceEvent.ConferencedParty);
                 }
             }
@@ -1397,7 +1397,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 && answerState != "hangup" && string.IsNullOrEmpty(bridgeHangupCause))
             {
                 Logger.Log(this,Level.WARN, "PlaybackError being generated due to appResponse [{0}] AnswerState:[{1}] BridgeHangupCause", appResponse, answerState, bridgeHangupCause);
-                return this.GenerateAudioMediaEvent(AudioMediaStatus.Error);
+                return this.GenerateAudioMediaEvent(AudioMediaStatus.PlaybackError);
             }
             string callId = this.GetValue(FreeSwitchEventKeys.OriginatorCallId, this.mParsedData);
             // Any other completed application yields a media event whose state comes from the
@@ -1435,7 +1435,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             // A busy channel is reported as Alerting.
             if (deviceEventState == DeviceState.UserBusy)
             {
-                deviceEventState = DeviceState.Alerting;
+                deviceEventState = DeviceState.RINGING;
             }
 
             return deviceEventState;
@@ -1451,9 +1451,9 @@ namespace Elderix.PlatformGateway.Freeswitch
                 switch (state.ToUpper())
                 {
                     case "UNHELD":
-                        return DeviceState.Active;
+                        return DeviceState.ACTIVE;
                     case "HOLD":
-                        return DeviceState.Hold;
+                        return DeviceState.HELD;
                     case "TRANSFER":
                         return DeviceState.DeviceStateWork;
                     default:
@@ -1557,7 +1557,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 this.GetDestinationAndDomain(this.mParsedData, out destinationDeviceId, out originatingipaddress);
                 string dnisValue = this.GetValue(FreeSwitchEventKeys.DnisVariable, this.mParsedData);
                 // Outbound legs take the callee number as DNIS instead of the DNIS variable.
-                if (enumCallDirection == CallDirection.Out)
+                if (enumCallDirection == CallDirection.Outbound)
                 {
                     dnisValue = this.GetValue(FreeSwitchEventKeys.CalleeNumber, this.mParsedData);
                 }
@@ -1568,7 +1568,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // The destination replaces the DNIS when no DNIS is present. It also replaces it
                 // after the dial plan ran, unless the destination is "park" or the custom state is
                 // Hold, so parked and held calls keep their original DNIS.
-                if (string.IsNullOrEmpty(dnisValue) || (executedDialPlan && destinationDeviceId != "park" && customvariableState != DeviceState.Hold))
+                if (string.IsNullOrEmpty(dnisValue) || (executedDialPlan && destinationDeviceId != "park" && customvariableState != DeviceState.HELD))
                 {
                     dnisValue = destinationDeviceId;
                 }
@@ -1606,7 +1606,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 fsEvent.DeviceState = this.GetDeviceState(this.mParsedData);
                 // A ringing leg whose destination is an endpoint or queue takes that destination
                 // as its DNIS.
-                if (fsEvent.DeviceState == DeviceState.Alerting && FSHelper.IsEndpointOrQueue(destinationDeviceId))
+                if (fsEvent.DeviceState == DeviceState.RINGING && FSHelper.IsEndpointOrQueue(destinationDeviceId))
                 {
                     Logger.Log(this,Level.INFO, "Setting the destination number [{0}] to the called number [{1}] because most likely the queue is overflow and ringing", destinationDeviceId, dnisValue);
                     dnisValue = destinationDeviceId;
@@ -1625,7 +1625,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 string moDnis = GetValue(FreeSwitchEventKeys.CallerName, this.mParsedData);
                 string dest = GetValue(FreeSwitchEventKeys.CalleeName, this.mParsedData);
 
-                var dnisnumber = enumCallDirection == CallDirection.Out ? dnis : destinationDeviceId;
+                var dnisnumber = enumCallDirection == CallDirection.Outbound ? dnis : destinationDeviceId;
 
                 string overrideCallingDevice = this.GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableOverrideCallingDevice), this.mParsedData);
                 string overrideCalledDevice = this.GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableOverrideCalledDevice), this.mParsedData);
@@ -1647,7 +1647,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                     fsEvent.SurpressProcessingNativeEvent = surpressProcessingNativeEvent;
                 }
 
-                if (fsEvent.DeviceState == DeviceState.Alerting && enumCallDirection == CallDirection.Out)
+                if (fsEvent.DeviceState == DeviceState.RINGING && enumCallDirection == CallDirection.Outbound)
                 {
                     // On an outbound alerting leg of a call that started outbound, the event is
                     // flagged to be ignored.
@@ -1695,7 +1695,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
                 // An outbound non-ACD leg that ran the dial plan uses the destination as the
                 // connection's device.
-                if (enumCallDirection == CallDirection.Out && executedDialPlan && !fsEvent.IsAcdCall)
+                if (enumCallDirection == CallDirection.Outbound && executedDialPlan && !fsEvent.IsAcdCall)
                 {
                     dnisnumber = destinationDeviceId;
                 }
@@ -1727,14 +1727,14 @@ namespace Elderix.PlatformGateway.Freeswitch
                         {
                             new DeviceId()
                                 {
-                                    DeviceType = DeviceType.Origin,
+                                    DeviceType = DeviceType.CallingDevice,
                                     Id = string.IsNullOrEmpty(overrideCallingDevice) ? dnis.GetDeviceNumber() : overrideCallingDevice.GetDeviceNumber(),
                                     CLID = moDnis,
                                     DeviceCallid = otherPartyCallId
                                 },
                                 new DeviceId()
                                 {
-                                    DeviceType = DeviceType.Destination,
+                                    DeviceType = DeviceType.CalledDevice,
                                     Id = string.IsNullOrEmpty(overrideCalledDevice) ? dnisValue.GetDeviceNumber() : overrideCalledDevice.GetDeviceNumber(),
                                     CLID = dest,
                                     DeviceCallid = originatingDevice
@@ -1744,7 +1744,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                                     DeviceType = DeviceType.LocalOrCalled,
                                     Id = GetInitatingDeviceDN(fsEvent.CallDirection, this.mParsedData, fsEvent.CallDirection, isInboundString, isInitialDirectionOutbound, overrideCallingDevice),
                                     CLID = initiatingDeviceName,
-                                    DeviceCallid = (enumCallDirection == CallDirection.Out && (fsEvent.EventType == EventType.Alerting || fsEvent.EventType == EventType.Queued)) ? string.Empty : callId
+                                    DeviceCallid = (enumCallDirection == CallDirection.Outbound && (fsEvent.EventType == EventType.Delivered || fsEvent.EventType == EventType.Queued)) ? string.Empty : callId
                                 },
                                 new DeviceId()
                                 {
@@ -1763,7 +1763,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         {
                             DeviceType = DeviceType.TransferConference,
                             Id = transferringDeviceNumber,
-                            DeviceCallid = enumCallDirection == CallDirection.Out ? 
+                            DeviceCallid = enumCallDirection == CallDirection.Outbound ? 
                                 this.GetValue(FreeSwitchEventKeys.ElderixCustomVariableInitialCallId, this.mParsedData) 
                                 : callId
                         });
@@ -1772,14 +1772,14 @@ namespace Elderix.PlatformGateway.Freeswitch
                 string holdingDevice = GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableHoldingDevice), this.mParsedData);
                 // A custom holding device is used only while the custom state is Hold. Otherwise a
                 // channel in Hold names itself as the holder, using its channel name.
-                if (!string.IsNullOrEmpty(holdingDevice) && GetCustomDeviceState(this.mParsedData) == DeviceState.Hold)
+                if (!string.IsNullOrEmpty(holdingDevice) && GetCustomDeviceState(this.mParsedData) == DeviceState.HELD)
                 {
-                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.Holding, Id = holdingDevice, DeviceCallid = callId });
+                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.HoldingDevice, Id = holdingDevice, DeviceCallid = callId });
                 }
-                else if (fsEvent.DeviceState == DeviceState.Hold)
+                else if (fsEvent.DeviceState == DeviceState.HELD)
                 {
                     string holdChannelNumber = GetValue(FreeSwitchEventKeys.ChannelName, this.mParsedData).GetDeviceNumber();
-                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.Holding, Id = holdChannelNumber, DeviceCallid = originatingDevice });
+                    fsEvent.DeviceIds.Add(new DeviceId { DeviceType = DeviceType.HoldingDevice, Id = holdChannelNumber, DeviceCallid = originatingDevice });
                 }
 
                 // For a silently monitored call, Destination and EventDestination take the
@@ -1793,13 +1793,13 @@ namespace Elderix.PlatformGateway.Freeswitch
                         destinationDevice.DeviceCallid = supervisorCallId;
                     }
 
-                    var bridgeBDevice = fsEvent.DeviceIds.FirstOrDefault(x => x.DeviceType == DeviceType.Destination);
+                    var bridgeBDevice = fsEvent.DeviceIds.FirstOrDefault(x => x.DeviceType == DeviceType.CalledDevice);
                     if (bridgeBDevice != null)
                     {
                         bridgeBDevice.DeviceCallid = supervisorCallId;
                     }
 
-                    var bridgeADevice = fsEvent.DeviceIds.FirstOrDefault(x => x.DeviceType == DeviceType.Origin);
+                    var bridgeADevice = fsEvent.DeviceIds.FirstOrDefault(x => x.DeviceType == DeviceType.CallingDevice);
                     if (bridgeADevice != null)
                     {
                         bridgeADevice.DeviceCallid = fsEvent.ElderixSilentMonitorAgentCallId;
@@ -1819,7 +1819,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         private ConversationEvent GenerateSpeakCompleteEvent()
         {
             ConversationEvent audioMediaEvent = this.CreateBaseConversation();
-            audioMediaEvent.AudioMediaState = AudioMediaStatus.End;
+            audioMediaEvent.AudioMediaState = AudioMediaStatus.PlaybackComplete;
             audioMediaEvent.EventType = EventType.SpeakComplete;
             return audioMediaEvent;
         }
@@ -1943,7 +1943,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 // after a successful match.
                 if(GetValue(FreeSwitchEventKeys.HangupCause, mParsedData) == "NORMAL_CLEARING")
                 {
-                    eventCause = EventCause.NormalCause;
+                    eventCause = EventCause.normal;
                 }
 
                 recogCompleteEvent.Cause = eventCause;
@@ -1973,7 +1973,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             {
                 case RecogCompletionCause.Success:
                     return EventCause.RecognitionSuccessCause;
-                case RecogCompletionCause.NoInputProvided:
+                case RecogCompletionCause.Timeout:
                 case RecogCompletionCause.SilenceTimeout:
                     return EventCause.RecognitionNoInputCause;
                 case RecogCompletionCause.MaxSpeechTimeout:

@@ -183,7 +183,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         public virtual void Answer()
         {
-            CallState = DeviceState.Established;
+            CallState = DeviceState.ACTIVE;
             if (AnsweredTime == DateTime.MinValue)
             {
                 AnsweredTime = DateTime.Now;
@@ -239,7 +239,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         protected static bool IsRingingOrEstablished(DeviceState state)
         {
-            return state == DeviceState.Ringing || state == DeviceState.Established;
+            return state == DeviceState.RINGING || state == DeviceState.ACTIVE;
         }
 
         /// <summary>Ends the leg on the switch with the cause; true once the switch has taken the command.</summary>
@@ -283,13 +283,13 @@ namespace Elderix.PlatformGateway.Freeswitch
         public virtual Task Hold(string holdingCallLeg, string deviceActionPerformer)
         {
             ActionPerformerDN = deviceActionPerformer;
-            CallState = DeviceState.OnHold;
+            CallState = DeviceState.HELD;
             return Task.CompletedTask;
         }
 
         public virtual Task RemoveHold()
         {
-            CallState = DeviceState.Established;
+            CallState = DeviceState.ACTIVE;
             return Task.CompletedTask;
         }
 
@@ -356,7 +356,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         public virtual Task StartMusicOnHold()
         {
-            return StartMusicOnHold(AudioPlaybackChannel.Agent);
+            return StartMusicOnHold(AudioPlaybackChannel.BChannel);
         }
 
         public virtual Task StartMusicOnHold(AudioPlaybackChannel channel)

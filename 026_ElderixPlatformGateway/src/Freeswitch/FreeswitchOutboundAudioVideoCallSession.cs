@@ -157,7 +157,7 @@ namespace Elderix.PlatformGateway.Freeswitch
             TaskCompletionSource<string> tcSource = new TaskCompletionSource<string>();
             
             JobResponse result = new JobResponse();
-            result.ReturnCode = RETURN_CODE.OK;
+            result.ReturnCode = RETURN_CODE.SUCCESS;
             // Two handles separate the outcomes. The general handle marks failure, abandon or
             // timeout; the transfer handle marks success. WaitAny below returns on whichever is
             // set first.
@@ -177,7 +177,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 subscription = Connection.EventStream
                                         .Where(e => e.CallLinkageData != null
                                                     && (e.CallLinkageData.GlobalCallId == CallId || e.CallLinkageData.GlobalCallId == OtherPartyCallId)
-                                                    && (e.DeviceState == DeviceState.Established || e.DeviceState == DeviceState.Idle || e.EventType == EventType.OfferedConference))
+                                                    && (e.DeviceState == DeviceState.ACTIVE || e.DeviceState == DeviceState.Idle || e.EventType == EventType.OfferedConference))
                                         .Timeout(timeout)
                                         .Subscribe(e =>
                                         {
@@ -189,27 +189,27 @@ namespace Elderix.PlatformGateway.Freeswitch
                                                 // Transfer got rejected by the destination therefore we need to respond accordingly.
                                                 switch (e.Cause)
                                                 {
-                                                    case EventCause.Decline:
+                                                    case EventCause.CallRejectedCause:
                                                         tcSource.TrySetException(new Routing.Workflow.Common.Media.MediaProviderAgentDisconnectedException("Agent has declined the call"));
                                                         break;
 
-                                                    case EventCause.Destination_Out_Of_Order: // Busy Cause
+                                                    case EventCause.destOutOfOrder: // Busy Cause
                                                         tcSource.TrySetException(new Routing.Workflow.Common.Media.MediaProviderDestinationBusyException("Agent is busy", newCallId));
                                                         break;
 
                                                     // For no-answer, the agent login is taken from the
                                                     // MCC device id when one is present. Otherwise an
                                                     // empty login is reported.
-                                                    case EventCause.No_User_Response:
+                                                    case EventCause.FWConflictObjectSecondary:
                                                         {
-                                                            DeviceId agentDeviceId = e.DeviceIds.Find(d => d.DeviceType == DeviceType.MCC);
+                                                            DeviceId agentDeviceId = e.DeviceIds.Find(d => d.DeviceType == DeviceType.AGENT);
                                                             string mLoginId = "";
                                                             if (agentDeviceId != null)
                                                             {
                                                                 mLoginId = agentDeviceId.Id;
                                                             }
 
-                                                            tcSource.TrySetException(new Routing.Workflow.Common.Media.MediaProviderCallAbandonedException(DeviceType.MCC, mLoginId));
+                                                            tcSource.TrySetException(new Routing.Workflow.Common.Media.MediaProviderCallAbandonedException(DeviceType.AGENT, mLoginId));
                                                             break;
                                                         }
                                                     // Unknown and network-out-of-order causes leave the
@@ -217,7 +217,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                                                     // the finally block then completes the task as an
                                                     // invalid destination.
                                                     case EventCause.Unknown:
-                                                    case EventCause.Network_Out_Of_Order: //Ringback Tone Missing Destination?
+                                                    case EventCause.networkOutOfOrder: //Ringback Tone Missing Destination?
                                                         break;
                                                     default:
                                                         tcSource.TrySetException(new Routing.Workflow.Common.Media.MediaProviderAgentDisconnectedException($"Called party did not respond to call established [{destination}]"));
@@ -245,7 +245,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                                                 // A blind transfer completes on the first ringing or
                                                 // established event. A consult transfer waits for a
                                                 // conference offer and then unparks the call.
-                                                if (type == Routing.Workflow.Common.Media.TransferTypes.BLIND)
+                                                if (type == Routing.Workflow.Common.Media.TransferTypes.Blind)
                                                 {
                                                     tcSource.TrySetResult(OtherPartyCallId);
                                                     TransferWaitHandle.Set();
@@ -332,7 +332,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
                 // A consult transfer that faulted after a successful bridge command re-parks the
                 // call, so GetCallIdToTransfer goes back to targeting the own leg.
-                if (type != Routing.Workflow.Common.Media.TransferTypes.BLIND && result.ReturnCode == RETURN_CODE.OK && !string.IsNullOrEmpty(CallId) && !string.IsNullOrEmpty(OtherPartyCallId))
+                if (type != Routing.Workflow.Common.Media.TransferTypes.Blind && result.ReturnCode == RETURN_CODE.SUCCESS && !string.IsNullOrEmpty(CallId) && !string.IsNullOrEmpty(OtherPartyCallId))
                 {
                     if (tcSource.Task.IsFaulted)
                     {
@@ -393,7 +393,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         {
             // The hold-music channel is chosen from who performed the action: MCC for the
             // conversation owner, Agent otherwise.
-            var audioPlaybackChannel = ActionPerformedByConversationOwner ? AudioPlaybackChannel.MCC : AudioPlaybackChannel.Agent;
+            var audioPlaybackChannel = ActionPerformedByConversationOwner ? AudioPlaybackChannel.AChannel : AudioPlaybackChannel.BChannel;
             return StartMusicOnHold(audioPlaybackChannel);
         }
 

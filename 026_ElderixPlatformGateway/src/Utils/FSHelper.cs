@@ -278,7 +278,7 @@ namespace Elderix.PlatformGateway.Utils
                                 if (str.Contains("+OK") || str.Contains("%2BOK"))
                                 {
                                     //Mostly single digit Command Returns OK.
-                                    returnCode = RETURN_CODE.OK;
+                                    returnCode = RETURN_CODE.SUCCESS;
                                 }
                                 else if (str.Contains("_undef_"))
                                 {
@@ -289,7 +289,7 @@ namespace Elderix.PlatformGateway.Utils
                                 {
                                     //Typically Returns the Expected Value for the Variable requested for Get type
                                     isResultFound = true;
-                                    returnCode = RETURN_CODE.OK;
+                                    returnCode = RETURN_CODE.SUCCESS;
                                 }
                                 return isResultFound;
                             }

@@ -193,11 +193,11 @@ namespace DraleLio.Installer.Core.Actions
 
                 // CRM-13599, we need to make sure to copy the new machine keys into the deployment installers
                 // as they might be needed for future repair packages.
-                if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.SS)
+                if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise)
                 {
                     // CRM-16457: Check for the existing repair package for the server only, and remove it
                     // so it can be recreated with the new task included next time.
-                    string repairFileName = DeploymentManager.FileNames[DeploymentType.RSS];
+                    string repairFileName = DeploymentManager.FileNames[DeploymentType.Enterprise];
                     repairFileName = string.Format("Repair {0}", repairFileName);
                     string repairFullFileName = Path.Combine(jaltaRen.BAL.Settings.Common.ProgramDataDraleLioSetup, repairFileName);
 

@@ -50,7 +50,7 @@ namespace DraleLio.Installer.Core.Actions
                 {
                     Logger.Log(Level.Info, "Started creating manifest for Client Component Pack");
 
-                    mPackagingUtility.CreateAndSerializeManifest(DeploymentType.CCP);
+                    mPackagingUtility.CreateAndSerializeManifest(DeploymentType.Client);
                 }
             }
             catch (Exception e)
@@ -66,7 +66,7 @@ namespace DraleLio.Installer.Core.Actions
                 {
                     Logger.Log(Level.Info, "Started creating manifest for Remote Server Pack");
 
-                    mPackagingUtility.CreateAndSerializeManifest(DeploymentType.RSP);
+                    mPackagingUtility.CreateAndSerializeManifest(DeploymentType.Remote);
                 }
             }
             catch (Exception e)

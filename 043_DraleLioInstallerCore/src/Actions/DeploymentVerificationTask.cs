@@ -81,7 +81,7 @@ namespace DraleLio.Installer.Core.Actions
                 // no errors.
                 ErrorSeverity severity = ErrorSeverity.Warning;
 
-                if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.HotFix)
+                if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Hotfix)
                 {
                     if (mErrors.Length > 0)
                     {
@@ -157,22 +157,22 @@ namespace DraleLio.Installer.Core.Actions
                     var manifestFileName = Resources.EnterpriseServerManifestName;
                     switch (GlobalData.ConfigurationData.DeploymentType)
                     {
-                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.ClientPackUpdate:
+                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Client:
                             {
                             manifestFileName = Resources.ClientComponentPackManifestName;
                             break;
                             }
-                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.EnterpriseUpdate:
+                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise:
                             {
                             manifestFileName = Resources.EnterpriseServerManifestName;
                             break;
                             }
-                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.RemoteUpdate:
+                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Remote:
                             {
                             manifestFileName = Resources.RemoteServerManifestName;
                             break;
                             }
-                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.HotFix:
+                        case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Hotfix:
                             {
                             manifestFileName = Resources.HotFixManifestName;
                             break;
@@ -185,7 +185,7 @@ namespace DraleLio.Installer.Core.Actions
                     // name. The search below adds a leading "*", so any prefix before that still
                     // matches.
                     var manifestPattern = SettingsCommonWrapper.ServerVersion + manifestFileName;
-                    if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.HotFix)
+                    if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Hotfix)
                     {
                         manifestPattern = manifestFileName;
                     }

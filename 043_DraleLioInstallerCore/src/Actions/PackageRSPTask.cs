@@ -148,7 +148,7 @@ namespace DraleLio.Installer.Core.Actions
                     var setupExeFilesToZip = new Dictionary<string, string>();
 
                     mPackagingUtility.AppendPFInstallerFileDictionary(setupExeFilesToZip,
-                        DeploymentType.RemoteServer);
+                        DeploymentType.Remote);
                     // Only the rsp exclusion list is applied to the installer files. The manifest
                     // exclusion list is not.
                     Utility.RemoveExcludedFilesAndFolders(ref setupExeFilesToZip, rspExlusions);
@@ -172,7 +172,7 @@ namespace DraleLio.Installer.Core.Actions
                     var configValues = new Dictionary<string, string>
                     {
                         {"OverwriteMode", "0"},
-                        {"InstallPath", Utility.GetExtractedPackLocation(DeploymentType.RemoteServer)},
+                        {"InstallPath", Utility.GetExtractedPackLocation(DeploymentType.Remote)},
                         {"ExecuteFile", "setup.exe"}
                     };
 

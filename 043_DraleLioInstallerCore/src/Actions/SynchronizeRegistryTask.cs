@@ -219,7 +219,7 @@ namespace DraleLio.Installer.Core.Actions
                     {
                         Logger.Log(Level.Info, "ComputerName was changed from {0} to {1}", jaltaRen.BAL.Settings.SettingsCommonWrapper.ComputerName, currentComputerName);
                         jaltaRen.BAL.Settings.SettingsCommonWrapper.ComputerName = currentComputerName;
-                        if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Server)
+                        if (GlobalData.ConfigurationData.DeploymentType == DeploymentType.Enterprise)
                         {
                             // Only server deployments record the rename, for later steps to use.
                             GlobalData.ConfigurationData.IsComputerNameChanged = true;
@@ -236,10 +236,10 @@ namespace DraleLio.Installer.Core.Actions
                         case DeploymentType.Archive:
                             jaltaRen.BAL.Settings.SettingsArchiveWrapper.Installed = !GlobalData.ConfigurationData.UninstallMode;
                             break;
-                        case DeploymentType.Server:
+                        case DeploymentType.Enterprise:
                             jaltaRen.BAL.Settings.SettingsServerWrapper.Installed = !GlobalData.ConfigurationData.UninstallMode;
                             break;
-                        case DeploymentType.RemoteServer:
+                        case DeploymentType.Remote:
                             jaltaRen.BAL.Settings.SettingsRemoteServerWrapper.Installed = !GlobalData.ConfigurationData.UninstallMode;
                             break;
                         case DeploymentType.Client:

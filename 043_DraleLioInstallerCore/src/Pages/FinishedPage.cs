@@ -299,18 +299,18 @@ namespace DraleLio.Installer.Core.Pages
                             // Premise-based deployments point the shortcut straight at the client
                             // with an empty icon path. Other deployments point at the AppStart
                             // launcher and borrow the client's own icon.
-                            pathToExecutable = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.PremiseBased ? @"[INSTALLDIR]\Applications\ContactCenterClient\ContactCenterClient.exe" : @"[INSTALLDIR]\Applications\AppStart\CCCStart.exe";
-                            pathToIcon = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.PremiseBased ? "" : @"[INSTALLDIR]\Applications\ContactCenterClient\ContactCenterClient.exe";
+                            pathToExecutable = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise ? @"[INSTALLDIR]\Applications\ContactCenterClient\ContactCenterClient.exe" : @"[INSTALLDIR]\Applications\AppStart\CCCStart.exe";
+                            pathToIcon = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise ? "" : @"[INSTALLDIR]\Applications\ContactCenterClient\ContactCenterClient.exe";
                             break;
                         case FinishedPageType.ignite:
                             shortcutName = Utility.StartupFolderShortcutNames[FinishedPageType.ignite];
-                            pathToExecutable = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.PremiseBased ? @"[INSTALLDIR]\Applications\Ignite\Ignite.exe" : @"[INSTALLDIR]\Applications\AppStart\IgniteStart.exe";
-                            pathToIcon = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.PremiseBased ? "" : @"[INSTALLDIR]\Applications\Ignite\Ignite.exe";
+                            pathToExecutable = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise ? @"[INSTALLDIR]\Applications\Ignite\Ignite.exe" : @"[INSTALLDIR]\Applications\AppStart\IgniteStart.exe";
+                            pathToIcon = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise ? "" : @"[INSTALLDIR]\Applications\Ignite\Ignite.exe";
                             break;
                         case FinishedPageType.yse:
                             shortcutName = Utility.StartupFolderShortcutNames[FinishedPageType.yse];
-                            pathToExecutable = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.PremiseBased ? @"[INSTALLDIR]\Applications\YSE\YourSiteExplorer.exe" : @"[INSTALLDIR]\Applications\AppStart\YSEStart.exe";
-                            pathToIcon = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.PremiseBased ? "" : @"[INSTALLDIR]\Applications\YSE\YourSiteExplorer.exe";
+                            pathToExecutable = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise ? @"[INSTALLDIR]\Applications\YSE\YourSiteExplorer.exe" : @"[INSTALLDIR]\Applications\AppStart\YSEStart.exe";
+                            pathToIcon = GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise ? "" : @"[INSTALLDIR]\Applications\YSE\YourSiteExplorer.exe";
                             break;
                         case FinishedPageType.ccmweb:
                             shortcutName = Utility.StartupFolderShortcutNames[FinishedPageType.ccmweb];

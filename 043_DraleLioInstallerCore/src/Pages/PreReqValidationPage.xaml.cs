@@ -168,7 +168,7 @@ namespace DraleLio.Installer.Core.Pages
 
             // This runs once per completed task, not once per run, so CreateRepairWorkflow is
             // called for every prerequisite outside System_Check deployments.
-            if (GlobalData.ConfigurationData.DeploymentType != jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.System_Check)
+            if (GlobalData.ConfigurationData.DeploymentType != jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.SystemCheck)
             {
                 Utility.CreateRepairWorkflow();
             }
@@ -400,7 +400,7 @@ namespace DraleLio.Installer.Core.Pages
 
                 // System_Check deployments can advance past errors so the user can review them;
                 // other deployments are blocked by any Error-severity entry.
-                if(PreReqErrorList.Any(error => error != null && error.ErrorSeverity == ErrorSeverity.Error) &&  GlobalData.ConfigurationData.DeploymentType != jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.System_Check)
+                if(PreReqErrorList.Any(error => error != null && error.ErrorSeverity == ErrorSeverity.Error) &&  GlobalData.ConfigurationData.DeploymentType != jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.SystemCheck)
                 {
                     tooltip.AppendLine("resolve any errors and restart processing.");
                     e.CanExecute = false;
@@ -445,7 +445,7 @@ namespace DraleLio.Installer.Core.Pages
         {
             // The Review and Next buttons share one command; only one of them is visible at a
             // time, chosen by deployment type.
-            if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.System_Check)
+            if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.SystemCheck)
             {
                 ReviewVisibilityStatus = cVisVisible;
                 NextVisibilityStatus = cVisCollapsed;
@@ -465,7 +465,7 @@ namespace DraleLio.Installer.Core.Pages
             GlobalData.ConfigurationData.PreReqs.Finished -= TasksFinished;
             GlobalData.ConfigurationData.PreReqs.TaskComplete -= PreReqsTaskComplete;
 
-            if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.System_Check)
+            if (GlobalData.ConfigurationData.DeploymentType == jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.SystemCheck)
             {
 
                 SystemCheckData data = new SystemCheckData();

@@ -133,7 +133,7 @@ namespace DraleLio.Installer.Core.Pages
 						if (!config.CanApply)
 						{
 							Logger.Log(Level.Debug, "workflow cannot be applied.");
-							if (config.DeploymentType == DeploymentType.Update)
+							if (config.DeploymentType == DeploymentType.Hotfix)
 							{
 								Logger.Log(Level.Debug, "hotfix, service pack, or fix pack detected..");
 								

@@ -321,7 +321,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                         {
                             // On GenericSip, only input from the CallID leg is processed. On other
                             // platforms, input from every subscribed leg is processed.
-                            if (platformType != PlatformType.GenericSip || evt1.WorkflowInstanceId == mediaRecord.GetVariableData<string>("<<CallID>>") )
+                            if (platformType != PlatformType.SIP || evt1.WorkflowInstanceId == mediaRecord.GetVariableData<string>("<<CallID>>") )
                             {
                                 ProcessCollectedData(evt1.CollectedData, mediaRecord, rxNoDataTimeout, rxInterDataTimeout, maxDigits, rxStartInputTimer, rxNoInputTimeout);
 
@@ -358,7 +358,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 rxNoDataTimeout =
                         collectedDataSource.Subscribe(evt1 =>
                         {
-                            if (platformType != PlatformType.GenericSip || evt1.WorkflowInstanceId == mediaRecord.GetVariableData<string>("<<CallID>>")) 
+                            if (platformType != PlatformType.SIP || evt1.WorkflowInstanceId == mediaRecord.GetVariableData<string>("<<CallID>>")) 
                             {
                                 ProcessCollectedData(evt1.CollectedData, mediaRecord, rxNoDataTimeout, rxInterDataTimeout, maxDigits, rxStartInputTimer, rxNoInputTimeout);
 

@@ -29,7 +29,7 @@ namespace Elderix.Routing.Workflow.Activities.Agent
                 Log(context, "Placing Agent's other party on HOLD...");
                 // Blocks for the result with a 10000 timeout argument so that a failure is caught
                 // here and routed to FailureBranch.
-                voiceActionProvider.HoldCall(mediaRecord, HoldTypes.NormalHoldCall, 10000).Wait();
+                voiceActionProvider.HoldCall(mediaRecord, HoldTypes.HOLD, 10000).Wait();
             }
             catch (Exception ex)
             {

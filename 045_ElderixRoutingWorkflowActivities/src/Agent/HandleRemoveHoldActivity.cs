@@ -28,7 +28,7 @@ namespace Elderix.Routing.Workflow.Activities.Agent
             {
                 Log(context, "Retrieving Agent's other party from HOLD...");
                 // Waits on the task so a failure lands in the catch and schedules FailureBranch.
-                voiceActionProvider.HoldCall(mediaRecord, HoldTypes.RetrieveCall, 10000).Wait();
+                voiceActionProvider.HoldCall(mediaRecord, HoldTypes.HOLD_CANCEL, 10000).Wait();
             }
             catch (Exception ex)
             {

@@ -33,7 +33,7 @@ namespace Elderix.Routing.Workflow.Activities.Agent
             // Both Answer and AnswerCompleted resume the wait. A workflow that must tell them
             // apart has to inspect the event itself afterwards.
             var state = routerEvent.State;
-            if (state == AcdRouterConversationState.Answer || state == AcdRouterConversationState.AnswerCompleted)
+            if (state == AcdRouterConversationState.AcceptedByAgent || state == AcdRouterConversationState.AnswerCompleted)
             {
                 return true;
             }

@@ -25,7 +25,7 @@ namespace Elderix.Routing.Workflow.Activities.Agent
         protected override bool ScheduleActivityBranch(NativeActivityContext context, ConversationManagerEvent conversationManagerEvent)
         {
             bool scheduleActivity = false;
-            if (conversationManagerEvent.State == AcdRouterConversationState.TALK)
+            if (conversationManagerEvent.State == AcdRouterConversationState.Completed)
             {
                 scheduleActivity = true;
             }

@@ -249,7 +249,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                 // reported as invalid.
                 switch (mMsCrmVersion)
                 {
-                    case MSCRMVersion.Crm4:
+                    case MSCRMVersion.Crm2007:
                         return
                                 Uri != null
                 && Username != null

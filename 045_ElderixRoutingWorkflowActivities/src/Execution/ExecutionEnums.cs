@@ -19,9 +19,6 @@ namespace Elderix.Routing.Workflow.Activities.Execution
         Get,
         Post,
         Put,
-        GET = Get,
-        POST = Post,
-        PUT = Put
     }
 
     /// <summary>

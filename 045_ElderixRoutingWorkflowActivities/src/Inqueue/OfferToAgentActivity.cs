@@ -262,7 +262,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
             var eventHandled = true;
             switch (routerEvent.State)
             {
-                case AcdRouterConversationState.ActiveStateReceived:
+                case AcdRouterConversationState.AcceptedByAgent:
                 case AcdRouterConversationState.PropertyUpdate:
                 case AcdRouterConversationState.ReconnectReceived:
                     TraceHelper.ConversationLog(this, Level.Trace, MediaRecord.Get(context),
@@ -274,7 +274,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
                 // Termination and Disconnected go to the success branch, but the agent variables
                 // are cleared first.
                 case AcdRouterConversationState.Termination:
-                case AcdRouterConversationState.Disconnected:
+                case AcdRouterConversationState.DISCONNECTED:
                     TraceHelper.ConversationLog(this, Level.Trace, MediaRecord.Get(context),
                         "Processing event: {0} for conversation: {1} against the [Offer to Agent] activity. Sending down SUCCESS branch.",
                         routerEvent.State, routerEvent.ConversationId);
@@ -300,7 +300,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
                         routerEvent.State, routerEvent.ConversationId);
                     ScheduleNextAction(FailureBranch, context);
                     break;
-                case AcdRouterConversationState.Terminated:
+                case AcdRouterConversationState.TerminateWorkflow:
                     TraceHelper.ConversationLog(this, Level.Warn, MediaRecord.Get(context),
                         "Processing event: {0} for conversation: {1} against the [Offer to Agent] activity. TERMINATING workflow.",
                         routerEvent.State, routerEvent.ConversationId);

@@ -205,7 +205,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
 
             switch (routerEvent.State)
             {
-                case AcdRouterConversationState.CONVERSATION_ASSIGNED:
+                case AcdRouterConversationState.AcceptedByAgent:
                 case AcdRouterConversationState.MEDIATASK_ASSIGNED:
                     {
                         TraceHelper.ConversationLog(this, Level.Info, MediaRecord.Get(context), "Processing event: {0} for conversation: {1} against the [Offer to Agent Group] activity. Sending down AGENT AVAILABLE branch.", routerEvent.State, routerEvent.ConversationId);
@@ -245,14 +245,14 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
                         ScheduleNextAction(TimeoutBranch, context);
                         break;
                     }                    
-                case AcdRouterConversationState.INTERVAL_EVENT:
+                case AcdRouterConversationState.Interval:
                     {
                         TraceHelper.ConversationLog(this, Level.Info, MediaRecord.Get(context), "Processing event: {0} for conversation: {1} against the [Offer to Agent Group] activity. Sending down INTERVAL branch.", routerEvent.State, routerEvent.ConversationId);
                         ScheduleNextAction(IntervalBranch, context);
                         break;
                     }                    
                 case AcdRouterConversationState.CALLER_ABANDONED:
-                case AcdRouterConversationState.CALLER_ABANDONED_NO_OVERFLOW:
+                case AcdRouterConversationState.Abandoned:
                 case AcdRouterConversationState.CALLER_ABANDONED_UNAVAILABLE:
                 case AcdRouterConversationState.DISCONNECTED:
                     {
@@ -260,7 +260,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
                         ScheduleNextAction(CompletedBranch, context);
                         break;
                     }                    
-                case AcdRouterConversationState.CONVERSATION_REQUEUED:
+                case AcdRouterConversationState.Requeued:
                     {
                         TraceHelper.ConversationLog(this, Level.Warn, MediaRecord.Get(context), "Processing workflow event: {0} for conversation: {1} against the [Offer to Agent Group] activity. TERMINATING workflow.", routerEvent.State, routerEvent.ConversationId);
                         context.Abort(

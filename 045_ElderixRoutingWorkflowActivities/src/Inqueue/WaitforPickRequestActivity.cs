@@ -41,7 +41,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
             bool scheduleBranch = false;
 
             // Every other conversation state is ignored, so the activity keeps waiting.
-            if (conversationManagerEvent.State == AcdRouterConversationState.CallTerminated)
+            if (conversationManagerEvent.State == AcdRouterConversationState.Picked)
             {
                 scheduleBranch = true;
             }

@@ -59,7 +59,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             return BuildEvent(time, EventType.TIMESTAMP_EVENT);
         }
 
-        public static string BuildAgentLoginEvent(DateTime time, string agentDeviceId, EventCause eventCause = EventCause.NORMAL_CLEARING)
+        public static string BuildAgentLoginEvent(DateTime time, string agentDeviceId, EventCause eventCause = EventCause.normalClearing)
         {
             // Empty strings, not nulls, for the call ids make CallLinkageData and ConnectionID
             // both appear, with the agent device as the connection device.
@@ -73,7 +73,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
         public static string BuildChannelCreateEvent(DateTime time, string globalCallId, string connectionCallId, string callingDeviceId, string callingDeviceName, 
             string callingDeviceCallId, string calledDeviceId, string calledDeviceCallId, string initiatingDeviceCallId, string connectionDeviceId, 
-            CallDirection callDirection, string mediaServerIp, EventCause eventCause = EventCause.NORMAL_CLEARING)
+            CallDirection callDirection, string mediaServerIp, EventCause eventCause = EventCause.normalClearing)
         {
             // The device list is always path, route point, then media server park; the calling
             // device id appears twice, as path and as park device.
@@ -89,7 +89,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
         public static string BuildCallStateEvent(DateTime time, string globalCallId, string connectionCallId, string callingDeviceId, string callingDeviceName,
             string callingDeviceCallId, string calledDeviceId, string calledDeviceCallId, string initiatingDeviceCallId, string connectionDeviceId,
-            string mediaServerIp, DeviceState deviceState, CallDirection callDirection, EventCause eventCause = EventCause.NORMAL_CLEARING)
+            string mediaServerIp, DeviceState deviceState, CallDirection callDirection, EventCause eventCause = EventCause.normalClearing)
         {
             // Same device layout as the channel create event, but the device state and direction
             // come from the caller instead of being fixed to INITIATED.
@@ -122,7 +122,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// IVR enter and exit events list the IVR as an AGENTDEVICE and set no media server address
         /// or defaults.
         /// </summary>
-        public static string BuildCallEnteredIVREvent(DateTime time, string globalCallId, string connectionCallId, string ivrDeviceId, EventCause eventCause = EventCause.NORMAL_CLEARING)
+        public static string BuildCallEnteredIVREvent(DateTime time, string globalCallId, string connectionCallId, string ivrDeviceId, EventCause eventCause = EventCause.normalClearing)
         {
             return BuildEvent(time, EventType.CALL_IVR_ENTER_EVENT, eventCause, globalCallId, connectionCallId, ivrDeviceId,
                 new List<DeviceId>()
@@ -132,7 +132,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 DeviceState.DS_NONE, CallDirection.INBOUND);
         }
 
-        public static string BuildCallExitedIVREvent(DateTime time, string globalCallId, string connectionCallId, string ivrDeviceId, EventCause eventCause = EventCause.NORMAL_CLEARING)
+        public static string BuildCallExitedIVREvent(DateTime time, string globalCallId, string connectionCallId, string ivrDeviceId, EventCause eventCause = EventCause.normalClearing)
         {
             return BuildEvent(time, EventType.CALL_IVR_EXIT_EVENT, eventCause, globalCallId, connectionCallId, ivrDeviceId,
                 new List<DeviceId>()

@@ -55,7 +55,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             timestamp = timestamp.AddSeconds(0.0065779);
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, ivrDn, mediaServerIp,
-                    DeviceState.ALERTING, CallDirection.INBOUND));
+                    DeviceState.RINGING, CallDirection.INBOUND));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, ivrDn, mediaServerIp,
                 DeviceState.RINGBACK, CallDirection.INBOUND));
 

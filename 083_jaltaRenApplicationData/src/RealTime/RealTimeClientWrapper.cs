@@ -878,7 +878,7 @@ namespace jaltaRen.Application.Data.RealTime {
       /// </summary>
       private void ReplayLoadDayProgress(object sender, ReplayStatusEventArgs e)
       {
-         if (e.StatusType == ReplayStatusTypes.NoDataForDay)
+         if (e.StatusType == ReplayStatusTypes.DayNotLoaded)
          {
             OnAuditorNoData();
             return;
@@ -979,7 +979,7 @@ namespace jaltaRen.Application.Data.RealTime {
             {
                var mitaiRetCode = (MITAI_RETURN_CODE)args.Msg.RC;
 
-               if (mitaiRetCode == MITAI_RETURN_CODE.SUCCESS)
+               if (mitaiRetCode == MITAI_RETURN_CODE.SX_OK)
                {
                   var str = string.Empty;
                   if (args.Msg != null && args.Msg.OriginatingMessage != null)
@@ -1175,7 +1175,7 @@ namespace jaltaRen.Application.Data.RealTime {
                      {
                         // A phantom agent already logged on to the backup counts as a success and
                         // is not logged.
-                        case MITAI_RETURN_CODE.SUCCESS:
+                        case MITAI_RETURN_CODE.SX_OK:
                         case MITAI_RETURN_CODE.LOGIN_FAILED_PHANTOM_AGENT_ALREADY_LOGGED_ON_TO_BACKUP:
                            break;
                         case MITAI_RETURN_CODE.LOGIN_FAILED_PAPI_AGENT_NOT_ASSIGNED_ON_PBX:

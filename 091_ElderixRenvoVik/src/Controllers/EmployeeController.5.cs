@@ -151,13 +151,13 @@ namespace Elderix.RenvoVik.Controllers
                 foreach (var agentId in agentIds)
                 {
                     //Join groups
-                    var inGroups = items.Where(ws => ws.Statuses.Any(st => st.Id == agentId && st.Status == AgentGroupPresenceState.In)).Select(ag => ag.Id).ToList();
+                    var inGroups = items.Where(ws => ws.Statuses.Any(st => st.Id == agentId && st.Status == AgentGroupPresenceState.Present)).Select(ag => ag.Id).ToList();
                     var filteredJoinGroups = new List<Guid>();
                     inGroups.ForEach(id =>
                     {
                         var agStatuses = currentGroups.FirstOrDefault(ag => ag.Id == id)?.Statuses;
                         var agStatus = agStatuses?.FirstOrDefault(agi => agi.Id == agentId)?.Status;
-                        if (agStatus != AgentGroupPresenceState.In)
+                        if (agStatus != AgentGroupPresenceState.Present)
                         {
                             filteredJoinGroups.Add(id);
                         }
@@ -168,13 +168,13 @@ namespace Elderix.RenvoVik.Controllers
                     }
 
                     //Leave groups
-                    var outGroups = items.Where(ws => ws.Statuses.Any(st => st.Id == agentId && st.Status == AgentGroupPresenceState.Out)).Select(ag => ag.Id).ToList();
+                    var outGroups = items.Where(ws => ws.Statuses.Any(st => st.Id == agentId && st.Status == AgentGroupPresenceState.NotPresent)).Select(ag => ag.Id).ToList();
                     var filteredLeaveGroups = new List<Guid>();
                     outGroups.ForEach(id =>
                     {
                         var agStatuses = currentGroups.FirstOrDefault(ag => ag.Id == id)?.Statuses;
                         var agStatus = agStatuses?.FirstOrDefault(agi => agi.Id == agentId)?.Status;
-                        if (agStatus != AgentGroupPresenceState.Out)
+                        if (agStatus != AgentGroupPresenceState.NotPresent)
                         {
                             filteredLeaveGroups.Add(id);
                         }
@@ -216,7 +216,7 @@ namespace Elderix.RenvoVik.Controllers
                 {
                     Id = agentState.Id,
                     Type = agentState.MediaType,
-                    Status = agentState.PresentInAgentGroups.Contains(ag.Id) ? AgentGroupPresenceState.In : AgentGroupPresenceState.Out
+                    Status = agentState.PresentInAgentGroups.Contains(ag.Id) ? AgentGroupPresenceState.Present : AgentGroupPresenceState.NotPresent
                 }).ToList()
             }).Select(ag =>
             {

@@ -420,7 +420,7 @@ namespace Elderix.RenvoVik.Controllers
                         // completes asynchronously.
                         return this.Accepted();
 
-                    case ConversationActionType.Conference:
+                    case ConversationActionType.ConferenceAction:
                         await mConversationControl.PerformConferenceAction(conversation, callerEmployee, value.ConferenceAction, value.ConferenceMember);
 
                         break;

@@ -29,7 +29,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
     public SyncContext ApplyChangesBinary(SyncGroupMetadata groupMetadata, byte[] dataSetSurrogate, SyncSession syncSession)
     {
       Log("ApplyChangesBinary", syncSession);
-      DataSet ds = Serializer.FromCompressedBytes<DataSet>(dataSetSurrogate, CompressionType.gzip);
+      DataSet ds = Serializer.FromCompressedBytes<DataSet>(dataSetSurrogate, CompressionType.GZipStream);
       return this.ApplyChanges(groupMetadata, ds, syncSession);
     }
 
@@ -52,7 +52,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
       Log("GetChangesBinary", syncSession);
 
       SyncContext results = this.GetChanges(groupMetadata, syncSession);
-      dataSetSurrogateByteArray = Serializer.ToCompressedDiffGram<DataSet>(results.DataSet, CompressionType.gzip);
+      dataSetSurrogateByteArray = Serializer.ToCompressedDiffGram<DataSet>(results.DataSet, CompressionType.GZipStream);
 
       //so we don't send the entire dataset back across
       results.DataSet = null;

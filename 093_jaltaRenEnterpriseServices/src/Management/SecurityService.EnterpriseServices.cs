@@ -746,7 +746,7 @@ namespace jaltaRen.EnterpriseServices.Management
 
 		private static int LimitYseDevicePermission( int aSupervisorLicense, int aPermission )
 		{
-			return aSupervisorLicense == 2 ? aPermission : Math.Min( aPermission, (int)SecurityPermission.View );
+			return aSupervisorLicense == 2 ? aPermission : Math.Min( aPermission, (int)SecurityPermission.Read );
 		}
 
 		private void AddFlexAuthorization( DSAuthorization aAuthorizationData, int aSupervisorLicense )

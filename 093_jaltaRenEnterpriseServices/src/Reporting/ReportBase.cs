@@ -356,7 +356,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 				row.SetExcelDistFKMailGroupNull();
 				// With no recipient, the state is 0 unless it is already NotRequested. In that
 				// case the enum value itself is stored.
-				if(m_ExcelMailStateKey != jaltaRen.Lookup.States.NotRequested)
+				if(m_ExcelMailStateKey != jaltaRen.Lookup.States.Off)
 				{
 					row.ExcelDistFKMailState = 0;
 				}
@@ -636,7 +636,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 					try
 					{
 						resultRow.GenerationComplete = false;
-						resultRow.ReportState = (int) jaltaRen.Lookup.States.Queued;
+						resultRow.ReportState = (int) jaltaRen.Lookup.States.Pending;
 						resultRow.ReportID = report.ReportUniqueID;
 						resultRow.ReportName = report.ReportName;
 						resultRow.ReportType = (int) report.ReportIdentifier;
@@ -653,10 +653,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							// naming rules must stay in step.
 							string datasetFileName = LibFile.SlashDir(persistDir) + report.ReportUniqueID.ToString() + ".xml";
 							// its a RPT renderer
-							if(report.StateKey == jaltaRen.Lookup.States.InError)
+							if(report.StateKey == jaltaRen.Lookup.States.Failed)
 							{
 								// in error may have things :(
-								resultRow.ReportState = (int) jaltaRen.Lookup.States.InError;
+								resultRow.ReportState = (int) jaltaRen.Lookup.States.Failed;
 								// set as failed state
 								UpdateReportBaseState(States.Failed, report.ReportUniqueID);
 							}
@@ -699,7 +699,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							// write the file out to disk as an XML file
 							resultSet.WriteXml(datasetFileName,XmlWriteMode.WriteSchema);
 							// update row
-							resultRow.ReportState = (int) jaltaRen.Lookup.States.Ready;
+							resultRow.ReportState = (int) jaltaRen.Lookup.States.READY;
 							// update row with dataset file name
 							resultRow.DataSetFileName = datasetFileName;
 							resultRow.GenerationComplete = true;
@@ -724,7 +724,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 							// On success only the file name is saved and the state is left
 							// unchanged. Any other state the renderer returns is written to the
 							// database as it is.
-							if(resultRow.ReportState == (int) jaltaRen.Lookup.States.Ready)
+							if(resultRow.ReportState == (int) jaltaRen.Lookup.States.READY)
 							{
 								UpdateReportDataSetFileName(LibFile.GetShortFilenameForFilePath(resultRow.DataSetFileName), report.ReportUniqueID);
 							}

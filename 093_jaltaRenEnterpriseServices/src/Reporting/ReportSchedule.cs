@@ -405,7 +405,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
             // Unknown time-span keys fall back to a range of today only.
             switch ((TimeSpans) this.m_ScheduleRow.FKTimeSpan)
             {
-                case TimeSpans.Today:
+                case TimeSpans.CurrentDay:
                     startDate = DateTime.Now.Date;
                     endDate = startDate;
                     break; 
@@ -442,7 +442,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
                     endDate = DateTime.Now.Date;
                     break; 
 
-                case TimeSpans.Yesterday:
+                case TimeSpans.PreviousDay:
                     startDate = DateTime.Now.AddDays(-1).Date ;
                     endDate = startDate ;
                     break; 
@@ -573,7 +573,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
         {
             switch ((RunTimes)this.m_ScheduleRow.FKRunTime)
             {
-                case RunTimes.Daily:
+                case RunTimes.EveryDay:
                     if (CanRunToday())
                     {
                         m_ScheduleRow.RunNextDate = GetRunTimeForToday(); 

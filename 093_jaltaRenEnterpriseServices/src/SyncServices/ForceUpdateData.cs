@@ -22,7 +22,7 @@ namespace jaltaRen.EnterpriseServices.SyncServices
         public void PopulateDataSet(DataSet aDataSet)
         {
             // Reads into the caller's DataSet rather than returning a new one.
-            Serializer.ReadCompressedBytesInto(mDataSetBytes, CompressionType.GZip, aDataSet);
+            Serializer.ReadCompressedBytesInto(mDataSetBytes, CompressionType.GZipStream, aDataSet);
         }
     }
 }

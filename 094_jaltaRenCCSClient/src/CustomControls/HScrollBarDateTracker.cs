@@ -28,7 +28,7 @@ namespace jaltaRen.CCS.Client.CustomControls
             earliestDate = firstOfMonth.AddDays(-1);
             firstVisibleDate = DateTime.Today;
             latestDate = firstOfMonth.AddMonths(1);
-            view = ScheduleView.Month;
+            view = ScheduleView.OneMonth;
         }
 
         /// <summary>

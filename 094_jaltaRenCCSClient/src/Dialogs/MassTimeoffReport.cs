@@ -275,7 +275,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                     return Strings.EventTypeShift;
                 else if (eventType == EventType.Timeoff)
                     return Strings.EventTypeTimeoff;
-                else if (eventType == EventType.CustomEvent)
+                else if (eventType == EventType.Unavailable)
                     return Strings.EventTypeUnavailable;
 
                 return string.Empty;

@@ -185,15 +185,15 @@ namespace jaltaRen.CCS.Client.TimebarView
 		{
 			// The default is ChangeOccurrence, which applies when the selection-only button is
 			// checked. The designer checks ChangeAll initially.
-			RecurrenceModificationType recurrenceModificationType = RecurrenceModificationType.ChangeOccurrence;
+			RecurrenceModificationType recurrenceModificationType = RecurrenceModificationType.ThisEventOnly;
 
 			if (this.radioButtonChangeOnward.Checked)
 			{
-				recurrenceModificationType = RecurrenceModificationType.ChangeOnward;
+				recurrenceModificationType = RecurrenceModificationType.FromThisDayForward;
 			}
 			else if (this.radioButtonChangeAll.Checked)
 			{
-				recurrenceModificationType = RecurrenceModificationType.ChangeAll;
+				recurrenceModificationType = RecurrenceModificationType.EntireRecurrence;
 			}
 
 

@@ -219,7 +219,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 						this.TextNotes = m_timeEvent.Notes;
 					}
 					break;
-				case EventType.TimeOff:
+				case EventType.Timeoff:
 					ConfigurationData.tblTimeOffTypeRow timeoffType = SchedulingData.Instance.ConfigurationData.tblTimeOffType.FindByTimeOffTypeID(eventTypeID);
 					if (timeoffType.IsColorNull())
 					{

@@ -34,7 +34,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			TimeEventData.tblPrimaryTimeEventRow row = null;
 
 			// Overtime gets a primary row only, with no shift or time-off detail row added below.
-			if (eventType == EventType.Shift || eventType == EventType.TimeOff || eventType == EventType.Overtime)
+			if (eventType == EventType.Shift || eventType == EventType.Timeoff || eventType == EventType.Overtime)
 			{
 				// When the creation is its own operation it is wrapped in a server update of its
 				// own. Every path that begins one either sends it or cancels it, so no update is
@@ -66,7 +66,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 						// schedule row.
 						SchedulingData.Instance.TimeEventData.tblShiftTimeEvent.AddtblShiftTimeEventRow(row, SchedulingData.Instance.TimeEventData.tblLoadedSchedule.FindByScheduleID(scheduleID), eventTypeID, 0);
 					}
-					else if (eventType == EventType.TimeOff)
+					else if (eventType == EventType.Timeoff)
 					{
 						SchedulingData.Instance.TimeEventData.tblTimeOffTimeEvent.AddtblTimeOffTimeEventRow(row, eventTypeID);
 					}
@@ -842,7 +842,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					Guid employeeID = this.getEmployeeIDFromVertical(snappedLocation.Y);
 					// Time off can only be dropped for employees related to its type. Otherwise
 					// the preview is removed and a no-drop cursor is shown.
-					if (m_insertEventType == EventType.TimeOff)
+					if (m_insertEventType == EventType.Timeoff)
 					{
 						if (SchedulingData.Instance.ConfigurationData.tblEmployeeTimeOffTypeRelation.FindByEmployeeIDTimeOffTypeID(employeeID, m_insertEventTypeID) == null)
 						{

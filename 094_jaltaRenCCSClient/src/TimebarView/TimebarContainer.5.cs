@@ -54,7 +54,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
             // Only views past Month keep the reference duration, apply point-insert lengths and
             // resolve overlaps. Month and coarser views keep the raw rectangle values.
-            if (m_scheduleView > ScheduleView.Month) {
+            if (m_scheduleView > ScheduleView.OneMonth) {
                 // when moving, keep the duration of the reference event
                 if (m_currentAction == TimebarContainerAction.Cutting)
                     values.End = values.Start + SchedulingData.Instance.PrimaryTimeEventList.FindByTimeEventID(referenceTimeEventID).Duration;

@@ -386,7 +386,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 if (ClientRectangle.Contains(Cursor.Position) &&
                     InsertMode == InsertMode.DropInsert &&
                     m_insertTimebar != null &&
-                    m_insertEventType != EventType.TimeOff &&
+                    m_insertEventType != EventType.Timeoff &&
                     m_insertEventType != EventType.Embedded)
                 {
                     DeleteInsertTimebar();

@@ -47,7 +47,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
             // Paste is allowed when the target employee belongs to the schedule the clipboard came
             // from, or when the clipboard holds time-off or unavailable entries and inserting that
             // type is permitted. With no row selected, the lookup uses a default Guid.
-            if (SchedulingData.Instance.ConfigurationData.tblScheduleEmployeeRelation.FindByScheduleIDEmployeeID(m_clipBoardScheduleID, employeeID) != null || (m_clipBoardEventType == EventType.TimeOff && m_timeoffInsertEnabled) || (m_clipBoardEventType == EventType.Unavailable && m_unavailableInsertEnabled)) {
+            if (SchedulingData.Instance.ConfigurationData.tblScheduleEmployeeRelation.FindByScheduleIDEmployeeID(m_clipBoardScheduleID, employeeID) != null || (m_clipBoardEventType == EventType.Timeoff && m_timeoffInsertEnabled) || (m_clipBoardEventType == EventType.Unavailable && m_unavailableInsertEnabled)) {
               pasteToolStripMenuItem.Enabled = m_clipBoardSet;
             }
           } else if (m_selectedTimebars.Count == 1) { // one selected
@@ -58,7 +58,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
               // with any other bid status keep the item disabled.
               lockToolStripMenuItem.Enabled = (m_ShiftBidStatus == BidStatus.Draft) || (m_ShiftBidStatus == BidStatus.None);
             } else {
-              if (te.EventType == EventType.TimeOff) {
+              if (te.EventType == EventType.Timeoff) {
                 lockToolStripMenuItem.Enabled = m_timeoffInsertEnabled;
               } else if (te.EventType == EventType.Unavailable) {
                 lockToolStripMenuItem.Enabled = m_unavailableInsertEnabled;
@@ -72,10 +72,10 @@ namespace jaltaRen.CCS.Client.TimebarView {
                 // A placeholder item gives the recurrence entry a submenu, so its DropDownOpening
                 // handler runs. That handler clears the items and builds the real ones.
                 recurringToolStripMenuItem.DropDownItems.Add(String.Empty);
-                recurringToolStripMenuItem.Enabled = (pte.EventType == EventType.TimeOff) ? m_timeoffInsertEnabled : (pte.EventType == EventType.Unavailable) ? m_unavailableInsertEnabled : true;
+                recurringToolStripMenuItem.Enabled = (pte.EventType == EventType.Timeoff) ? m_timeoffInsertEnabled : (pte.EventType == EventType.Unavailable) ? m_unavailableInsertEnabled : true;
               }
 
-              if (pte.EventType == EventType.TimeOff) {
+              if (pte.EventType == EventType.Timeoff) {
                 cutToolStripMenuItem.Enabled = m_timeoffInsertEnabled && !m_selectedTimebars[0].Locked;
                 copyToolStripMenuItem.Enabled = m_timeoffInsertEnabled;
               } else if (pte.EventType == EventType.Unavailable) {
@@ -95,7 +95,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
               // Embedded events follow the lock of their parent timebar, not their own.
               deleteToolStripMenuItem.Enabled = !m_selectedTimebars[0].ParentTimebar.Locked;
             } else {
-              if (te.EventType == EventType.TimeOff) {
+              if (te.EventType == EventType.Timeoff) {
                 deleteToolStripMenuItem.Enabled = m_timeoffInsertEnabled && !m_selectedTimebars[0].Locked;
               } else if (te.EventType == EventType.Unavailable) {
                 deleteToolStripMenuItem.Enabled = m_unavailableInsertEnabled && !m_selectedTimebars[0].Locked;
@@ -356,7 +356,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
         newRow.EmployeeID = employeeID;
         newRow.StartDateTime = start;
         newRow.EndDateTime = end;
-        newRow.EventType = (byte)EventType.TimeOff;
+        newRow.EventType = (byte)EventType.Timeoff;
         newRow.Locked = false;
         newRow.Notes = notes;
         SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newRow);

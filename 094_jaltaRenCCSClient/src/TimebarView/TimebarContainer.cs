@@ -139,7 +139,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         private System.Guid c_unavailableEventTypeID = System.Guid.Empty;
         private System.Drawing.Bitmap m_backbuffer;
         private System.Object m_backbufferLock = new Object();        
-        private jaltaRen.CCS.Common.ScheduleView m_scheduleView = ScheduleView.Day;
+        private jaltaRen.CCS.Common.ScheduleView m_scheduleView = ScheduleView.OneDay;
         private float m_cellWidth = 60.0F;
         private float m_cellHeight = 20.0F;
         private int m_snapToGridMinutes;
@@ -287,7 +287,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     // the selectedRows argument, and assumes both agree.
                     Guid employeeID = this.SelectedRows[0];
                     if (SchedulingData.Instance.ConfigurationData.tblScheduleEmployeeRelation.FindByScheduleIDEmployeeID(m_clipBoardScheduleID, employeeID) != null ||
-                        (m_clipBoardEventType == EventType.TimeOff && m_timeoffInsertEnabled) || 
+                        (m_clipBoardEventType == EventType.Timeoff && m_timeoffInsertEnabled) || 
                         (m_clipBoardEventType == EventType.Unavailable && m_unavailableInsertEnabled))
                     {
                         value = true;
@@ -740,7 +740,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 }
                 if (changeInTimeOff)
                 {
-                    this.showHideTimebars(EventType.TimeOff, this.canShowEventType(EventType.TimeOff));
+                    this.showHideTimebars(EventType.Timeoff, this.canShowEventType(EventType.Timeoff));
                 }
                 if (changeInUnavailable)
                 {

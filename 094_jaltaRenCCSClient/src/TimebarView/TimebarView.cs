@@ -27,7 +27,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 		private CustomControls.HScrollBarDateTracker horizontalScroll;
 		private TimebarContainer timebarContainer;
 		private float m_cellWidth = 50f;
-		private ScheduleView m_scheduleView = ScheduleView.Week; // default
+		private ScheduleView m_scheduleView = ScheduleView.OneWeek; // default
 		private DateTime m_baseDateTime;
 		private DateTime m_firstVisibleDateTime;
 		private bool m_scrolling;
@@ -339,9 +339,9 @@ namespace jaltaRen.CCS.Client.TimebarView
 		}
 
 		/// <summary>
-		/// Type of view displayed; set type = ScheduleView.Week for new control
+		/// Type of view displayed; set type = ScheduleView.OneWeek for new control
 		/// </summary>
-		[System.ComponentModel.DefaultValue(ScheduleView.Week)]
+		[System.ComponentModel.DefaultValue(ScheduleView.OneWeek)]
 		public ScheduleView ScheduleView
 		{
 			get { return m_scheduleView; }

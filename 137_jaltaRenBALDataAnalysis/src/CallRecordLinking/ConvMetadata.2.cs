@@ -839,7 +839,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         && otherPartyDevice != null &&
                         lastEvent.ConversationEvent.GetDeviceIdByType(DeviceType.Initiator).Id == otherPartyDevice)
                     {
-                        var originalDevice = cEvent.GetDeviceIdByType(DeviceType.Destination);
+                        var originalDevice = cEvent.GetDeviceIdByType(DeviceType.CalledDevice);
 
                         Logger.Log(this, Level.Debug, "Detected a BlindTransfer, CallingDevice [{0}] CalledDevice [{1}]"
                                                         , callingDevice, originalDevice == null ? "" : originalDevice.Id);

@@ -411,7 +411,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     // associated SIP data. An offer retrieved before it was made only adds the
                     // answering participant.
                     if (convEvt.DeviceState == DeviceState.INITIATED
-                        || convEvt.DeviceState == DeviceState.ALERTING
+                        || convEvt.DeviceState == DeviceState.RINGING
                         )
                     {
                         DeviceId ccid = convEvt.GetDeviceIdByType(DeviceType.CALLED);

@@ -184,7 +184,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         {
                             return CallEventDataType.CallCleared;
                         }
-                        else if (ConversationEvent.DeviceState == DeviceState.Ringing)
+                        else if (ConversationEvent.DeviceState == DeviceState.RINGING)
                         {
                             return CallEventDataType.Ringing;
                         }
@@ -605,7 +605,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     }
 
                     // RONA on enterprise where it appears as a REM to an agent followed by a ring.
-                    if (ConversationEvent.DeviceState == DeviceState.Ringing)
+                    if (ConversationEvent.DeviceState == DeviceState.RINGING)
                     {
                         // A Ringing state is kept only when the call is not self-calling and the
                         // primary device is a StatisticsEmployee. Self-calling ringing stays
@@ -804,7 +804,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     }
 
                     // RONA on enterprise where it appears as a REM to an agent followed by a ring.
-                    if (ConversationEvent.DeviceState == DeviceState.Ringing)
+                    if (ConversationEvent.DeviceState == DeviceState.RINGING)
                     {
                         segmentClose = true;
                     }

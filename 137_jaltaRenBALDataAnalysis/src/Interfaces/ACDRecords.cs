@@ -27,7 +27,6 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		/// <summary>
 		/// The name the unit tests read for a failed record.
 		/// </summary>
-		PROCESS_FAILED = Failure
 	}
 
 	
@@ -52,8 +51,6 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		/// <summary>
 		/// The names the unit tests read for a parsed record.
 		/// </summary>
-		OK = NoError,
-		PARSE_SUCCESS = NoError
 	}
 
 	

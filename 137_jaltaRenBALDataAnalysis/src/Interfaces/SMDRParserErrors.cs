@@ -14,7 +14,5 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         /// <summary>
         /// The names the unit tests read for a parsed record.
         /// </summary>
-        Success = NoError,
-        PROCESS_SUCCESS = NoError
     }
 }

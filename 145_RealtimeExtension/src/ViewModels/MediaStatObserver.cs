@@ -71,7 +71,7 @@ namespace RealtimeExtension.ViewModels
                     return propertyName == "AcdVoiceConversationsToday";
                 case SystemMediaType.Chat:
                     return propertyName == "AcdChatConversationsToday";
-                case SystemMediaType.Sms:
+                case SystemMediaType.SMS:
                     return propertyName == "AcdSmsConversationsToday";
                 case SystemMediaType.Email:
                     return propertyName == "AcdEmailConversationsToday";
@@ -90,7 +90,7 @@ namespace RealtimeExtension.ViewModels
                     return this.Monitor.AcdVoiceConversationsToday;
                 case SystemMediaType.Chat:
                     return this.Monitor.AcdChatConversationsToday;
-                case SystemMediaType.Sms:
+                case SystemMediaType.SMS:
                     return this.Monitor.AcdSmsConversationsToday;
                 case SystemMediaType.Email:
                     return this.Monitor.AcdEmailConversationsToday;

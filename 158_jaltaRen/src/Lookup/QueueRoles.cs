@@ -10,9 +10,6 @@ namespace jaltaRen.Lookup
         VIEWGLO_CHAT,
         VIEWGLO_EMAIL,
         VIEWGLO_FAX,
-        Mitai = VIEWGLO_VOICE,
-        Exchange = VIEWGLO_EMAIL,
-        Chat = VIEWGLO_CHAT
     }
 
     /// <summary>

@@ -69,7 +69,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
             {
                 // have a schedule update
                 DataRowOperation operation = (( DataRowUpdate )enqueuedUpdate).GetDataRowOperation( m_scheduleID );
-                if ( operation != null && operation.DataOperationType == CCS.Common.DataOperationType.Update )
+                if ( operation != null && operation.DataOperationType == CCS.Common.DataOperationType.Modify )
                 {
                     // this DataUpdate has a conflict.
                     m_isConflict = true;

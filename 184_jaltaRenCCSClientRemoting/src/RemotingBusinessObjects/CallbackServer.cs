@@ -23,13 +23,13 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
 
             Logger.Log( Level.Info, new Token( c_WFSClientRemotingToken ), "CallbackServer Constructor:  Subscribing client, ClientID '{0}', ClientType '{1}'", clientID, clientType );
             if ( clientType == ClientType.CCC ||
-                clientType == ClientType.CCS ||
+                clientType == ClientType.CCSClient ||
                 clientType == ClientType.EmployeePortal )
             {
                 serverRemoteMessenger.SubscribeToServerUpdateBroadcast( m_clientID, new ServerUpdateBroadcastHandler( serverRemoteMessenger_ServerUpdateBroadcast ) );
             }
 
-            if ( clientType == ClientType.CCS )
+            if ( clientType == ClientType.CCSClient )
             {
                 serverRemoteMessenger.SubscribeToSendChangesToDatabaseSignalled( m_clientID, serverRemoteMessenger_SendChangesToDatabaseSignalled );
                 serverRemoteMessenger.MessageFromEmployeePortal += new MessageFromEmployeePortalHandler( serverRemoteMessenger_MessageFromEmployeePortal );
@@ -51,13 +51,13 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
              try
              {
                  if ( m_clientType == ClientType.CCC ||
-                     m_clientType == ClientType.CCS ||
+                     m_clientType == ClientType.CCSClient ||
                      m_clientType == ClientType.EmployeePortal )
                  {
                      m_serverRemoteMessenger.UnsubscribeToServerUpdateBroadcast( m_clientID );
                  }
 
-                 if ( m_clientType == ClientType.CCS )
+                 if ( m_clientType == ClientType.CCSClient )
                  {
                      m_serverRemoteMessenger.UnsubscribeToSendChangesToDatabaseSignalled( m_clientID );
                      m_serverRemoteMessenger.MessageFromEmployeePortal -= new MessageFromEmployeePortalHandler( serverRemoteMessenger_MessageFromEmployeePortal );

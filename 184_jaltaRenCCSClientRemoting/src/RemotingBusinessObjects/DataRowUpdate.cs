@@ -142,19 +142,19 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
 									{
 										// ok, we have a MASTER MATCH!
 										// so we need to do our Table Level Overlap Analysis 
-										if (enqueuedDataRowOperation.DataOperationType == DataOperationType.DeleteRow)
+										if (enqueuedDataRowOperation.DataOperationType == DataOperationType.Delete)
 										{
 											MarkConflict(ConflictType.DeleteConflictingWithUpdateAndInsert, ourDataRowOperation);
 											continue;
 										}
 										else
-											if (enqueuedDataRowOperation.DataOperationType == DataOperationType.AddRow)
+											if (enqueuedDataRowOperation.DataOperationType == DataOperationType.Add)
 											{
 												MarkConflict(ConflictType.OutOfOrderInsert, ourDataRowOperation);
 												continue;
 											}
 											else
-												if (enqueuedDataRowOperation.DataOperationType == DataOperationType.UpdateRow)
+												if (enqueuedDataRowOperation.DataOperationType == DataOperationType.Modify)
 												{
 													MarkConflict(ConflictType.UpdateToBeUpdated, ourDataRowOperation);
 													continue;
@@ -169,7 +169,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
 								foreach (DataRowKey parentRowKey in ourDataRowOperation.ParentRowKeys)
 								{
 									DataRowOperation parentOperation = enqueuedUpdate.GetDataRowOperation(parentRowKey);
-									if (parentOperation != null && !parentOperation.IsConflict && parentOperation.DataOperationType == DataOperationType.DeleteRow)
+									if (parentOperation != null && !parentOperation.IsConflict && parentOperation.DataOperationType == DataOperationType.Delete)
 									{
 										// YES WE ARE!
 										MarkConflict(ConflictType.ClientParentConflict, ourDataRowOperation);
@@ -267,7 +267,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
 					// and mark them when a parent update of theirs is in conflict.
 					foreach (DataRowOperation ourDataRowOperation in DataRowOperations)
 					{
-						if (ourDataRowOperation.DataOperationType == DataOperationType.UpdateRow && !ourDataRowOperation.IsConflict)
+						if (ourDataRowOperation.DataOperationType == DataOperationType.Modify && !ourDataRowOperation.IsConflict)
 						{
 							if (ourDataRowOperation.ParentRowKeys != null)
 							{
@@ -276,7 +276,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
 									DataRowOperation parentOperation = GetDataRowOperation(parentRowKey);
 									// Only a conflicting parent update spreads to child updates.
 									// Child inserts and deletes are left as they are.
-									if (parentOperation != null && parentOperation.IsConflict && parentOperation.DataOperationType == DataOperationType.UpdateRow)
+									if (parentOperation != null && parentOperation.IsConflict && parentOperation.DataOperationType == DataOperationType.Modify)
 									{
 										MarkConflict(ConflictType.DeleteOverriddenByParentDelete, ourDataRowOperation);
 										break;

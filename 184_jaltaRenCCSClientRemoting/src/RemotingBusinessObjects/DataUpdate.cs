@@ -249,42 +249,42 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
             if (storedRowOp != null)
             {
                 // This data update already contains an operation on this same DataRow.
-                if (storedRowOp.DataOperationType == DataOperationType.Insert &&
-                    dataRowOp.DataOperationType == DataOperationType.Insert)
+                if (storedRowOp.DataOperationType == DataOperationType.Add &&
+                    dataRowOp.DataOperationType == DataOperationType.Add)
                 {
                     // Nothing to do, can't insert the same row twice.
                     return success;
                 }
-                else if (storedRowOp.DataOperationType == DataOperationType.Insert &&
-                        dataRowOp.DataOperationType == DataOperationType.Update)
+                else if (storedRowOp.DataOperationType == DataOperationType.Add &&
+                        dataRowOp.DataOperationType == DataOperationType.Modify)
                 {
                     // Replace the insert with and insert + update (since this new one has new data).
                     this.RemoveDataRowOperation(storedRowOp.DataRowKeys);
                     // Turned into an insert because the stored insert was just removed; as an
                     // update it would look for a row that does not exist yet.
-                    dataRowOp.DataOperationType = DataOperationType.Insert; // so it inserts the sent values instead of db values
+                    dataRowOp.DataOperationType = DataOperationType.Add; // so it inserts the sent values instead of db values
                     // This new row op will be processed normally.
                 }
-                else if (storedRowOp.DataOperationType == DataOperationType.Insert &&
+                else if (storedRowOp.DataOperationType == DataOperationType.Add &&
                         dataRowOp.DataOperationType == DataOperationType.Delete)
                 {
                     //Remove the both since they will then be undone.
                     this.RemoveDataRowOperation(storedRowOp.DataRowKeys);
                     return success;
                 }
-                else if (storedRowOp.DataOperationType == DataOperationType.Update &&
-                        dataRowOp.DataOperationType == DataOperationType.Insert)
+                else if (storedRowOp.DataOperationType == DataOperationType.Modify &&
+                        dataRowOp.DataOperationType == DataOperationType.Add)
                 {
                     // Nothing to do, can't insert the same row twice.
                     return success;
                 }
-                else if (storedRowOp.DataOperationType == DataOperationType.Update &&
-                        dataRowOp.DataOperationType == DataOperationType.Update)
+                else if (storedRowOp.DataOperationType == DataOperationType.Modify &&
+                        dataRowOp.DataOperationType == DataOperationType.Modify)
                 {
                     // Remove the previous update and add the new one, because only the last update can take effect.
                     this.RemoveDataRowOperation(storedRowOp.DataRowKeys);
                 }
-                else if (storedRowOp.DataOperationType == DataOperationType.Update &&
+                else if (storedRowOp.DataOperationType == DataOperationType.Modify &&
                         dataRowOp.DataOperationType == DataOperationType.Delete)
                 {
                     // Remove the update and add the delete because only the delete will take effect and
@@ -292,7 +292,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
                     this.RemoveDataRowOperation(storedRowOp.DataRowKeys);
                 }
                 else if (storedRowOp.DataOperationType == DataOperationType.Delete &&
-                        dataRowOp.DataOperationType == DataOperationType.Insert)
+                        dataRowOp.DataOperationType == DataOperationType.Add)
                 {
                     // The insert undoes the delete, except for business hours which are added as well.
                     if (storedRowOp.DataTableName != "tblScheduleBusinessHours")
@@ -304,7 +304,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
                     }
                 }
                 else if (storedRowOp.DataOperationType == DataOperationType.Delete &&
-                        dataRowOp.DataOperationType == DataOperationType.Update)
+                        dataRowOp.DataOperationType == DataOperationType.Modify)
                 {
                     //cant update a row that will then be deleted; relation rows drop the delete too.
                     if (storedRowOp.DataTableName == "tblScheduleShiftTypeRelation" ||

@@ -11,7 +11,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
     public class DummyDataUpdate : jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects.DataUpdate
     {
         public DummyDataUpdate(Guid clientID, Guid updateID)
-            : base(clientID, DataUpdateType.DUM, new Dictionary<Guid, object>(),
+            : base(clientID, DataUpdateType.DummyUpdate, new Dictionary<Guid, object>(),
             new Dictionary<Guid, object>())
         {
             // The ID is set after the base constructor runs, so the supplied update identifier

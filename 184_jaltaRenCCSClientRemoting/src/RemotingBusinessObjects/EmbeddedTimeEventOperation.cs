@@ -31,7 +31,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
 
         #region Constructor
         public EmbeddedTimeEventOperation(string dataTableName, DataOperationType operation, Guid timeEventID, Guid parentShiftID, Guid eventTypeID, TimeSpan startDelta, TimeSpan duration, EventType eventType, Guid scheduleID, Boolean isRecurring, DateTime shiftStart, DateTime shiftEnd, bool isLocked)
-            : base(DataSetType.SchedulerDataSet, dataTableName, operation, new DataRowKey(timeEventID), new DataRowKey[] { new DataRowKey(parentShiftID), new DataRowKey(eventTypeID) }, null)
+            : base(DataSetType.TimeEventData, dataTableName, operation, new DataRowKey(timeEventID), new DataRowKey[] { new DataRowKey(parentShiftID), new DataRowKey(eventTypeID) }, null)
         {
             this.m_timeEventID = timeEventID;
             this.m_startDelta = startDelta;

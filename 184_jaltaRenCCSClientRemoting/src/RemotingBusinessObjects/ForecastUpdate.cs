@@ -23,7 +23,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
         #region Constructor
 
         public ForecastUpdate(Guid scheduleID, DateTime forecastStart, DateTime forecastEnd)
-            : base(Guid.NewGuid(), DataUpdateType.ForcecastUpdate, new Dictionary<Guid, object>(), new Dictionary<Guid, object>())
+            : base(Guid.NewGuid(), DataUpdateType.Forecast, new Dictionary<Guid, object>(), new Dictionary<Guid, object>())
         {
             m_scheduleID = scheduleID;
             m_forecastStart = forecastStart;

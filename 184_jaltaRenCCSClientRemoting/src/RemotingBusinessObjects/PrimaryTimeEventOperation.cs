@@ -31,7 +31,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
                                             Guid timeEventID, Guid employeeID, Guid recurrenceID,
                                             DateTime startDateTime, DateTime endDateTime,
                                             EventType eventType, Guid scheduleID, bool isLocked, bool isInactive)
-            : base(DataSetType.ScheduleDataSet, dataTableName, operation, new DataRowKey(timeEventID), new DataRowKey[] { new DataRowKey(employeeID), new DataRowKey(recurrenceID) }, null)
+            : base(DataSetType.TimeEventData, dataTableName, operation, new DataRowKey(timeEventID), new DataRowKey[] { new DataRowKey(employeeID), new DataRowKey(recurrenceID) }, null)
         {
             m_timeEventID = timeEventID;
             m_startDateTime = startDateTime;

@@ -7,8 +7,5 @@ namespace Elderix.Routing.Workflow.Common.Media
     {
         HOLD = 0,
         HOLD_CANCEL = 1,
-        // the activities' names: HoldStateActivity holds with CallOnHold and releases with Undefined
-        CallOnHold = HOLD, NormalHoldCall = HOLD,
-        Undefined = HOLD_CANCEL, RetrieveCall = HOLD_CANCEL
     }
 }

@@ -111,8 +111,6 @@ namespace Elderix.Routing.Workflow.Common.Media
         /// <summary>
         /// Single step transfer: the blind transfer under its other version's name
         /// </summary>
-        SingleStepTransfer = Blind,
-        BLIND = Blind
     }
 
     /// <summary>

@@ -334,11 +334,11 @@ namespace Elderix.Routing.Common.MediaProviders
                     {
                         // DestNetReceived or DestNetReach map to Priate. Every other device state
                         // maps to Declined.
-                        session.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, currentState == DeviceState.DestNetReceived || currentState == DeviceState.DestNetReach ? TransferringState.Priate : TransferringState.Declined, false, forceUpdateClientDetails);
+                        session.MediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(TransferringStateTag, TransferringStateTag, currentState == DeviceState.DestNetReceived || currentState == DeviceState.NetworkReached ? TransferringState.Priate : TransferringState.Declined, false, forceUpdateClientDetails);
                         // The DTMF listener is pointed at the customer leg only for a blind
                         // transfer. The agent must be this session's direct other party and the
                         // destination must have been reached.
-                        if (agentPerformingTransfer.VoiceConversationSession.AgentBlindTransferredCall && agentPerformingTransfer.ConversationId == session.VoiceConversationSession.OtherPartyCallId && currentState == DeviceState.DestNetReach && session.VoiceConversationSession.Tags.ContainsKey(FSUtils.SupervisedTransferCustomerLeg))
+                        if (agentPerformingTransfer.VoiceConversationSession.AgentBlindTransferredCall && agentPerformingTransfer.ConversationId == session.VoiceConversationSession.OtherPartyCallId && currentState == DeviceState.NetworkReached && session.VoiceConversationSession.Tags.ContainsKey(FSUtils.SupervisedTransferCustomerLeg))
                         {
                             session.MediaRecord.UpdateAndForceSendRuntimeVariable<string>("<<ListenToDtmfForCallID>>", "<<ListenToDtmfForCallID>>", session.VoiceConversationSession.Tags[FSUtils.SupervisedTransferCustomerLeg]);
                         }
@@ -390,7 +390,7 @@ namespace Elderix.Routing.Common.MediaProviders
             // Only established calls that carry an initial call id header are handled. The
             // performer of a supervised transfer is excluded unless the caller overrides that
             // check.
-            if (call.CallState == DeviceState.Established && call.CustomHeaders != null && call.CustomHeaders.ContainsKey(FSUtils.VariableInitialCallId) && 
+            if (call.CallState == DeviceState.ACTIVE && call.CustomHeaders != null && call.CustomHeaders.ContainsKey(FSUtils.VariableInitialCallId) && 
                 (!call.ActionPerformerOfSupervisedTransfer || ignoreActionPerformerOfSupervisorTransfer))
             {
                 // Every other Queued or Interflowed item for this call is withdrawn with the

@@ -176,11 +176,11 @@ namespace Elderix.Routing.Common.MediaProviders
                     // no PlatformType.
                     if (type == typeof(ICP3300MediaServer))
                     {
-                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.ICP3300);
+                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.Elderix);
                     }
                     else if (type == typeof(SIPMediaServer))
                     {
-                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.SIPMediaServer);
+                        mr.UpdateVariableData(SystemVariableConstants.PlatformType, PlatformType.SIP);
                     }
                 }
             }

@@ -127,7 +127,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
                                 if (supervisorConversation != null)
                                 {
-                                    supervisorConversation.VoiceConversationSession.Hangup(true, true, HangupCause.Normal);
+                                    supervisorConversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing);
                                     return;
                                 }
 
@@ -184,7 +184,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     // hangup events this transfer raises.
                                     conversation.VoiceConversationSession.ProcessingCompleteTransfer = true;
                                     jaltaRen.Framework.Common.Logging.Logger.Log(this, Level.Info, "Initiated complete transfer. Setting ProcessingCompleteTransfer : {0}",conversation.VoiceConversationSession.ProcessingCompleteTransfer);
-                                    otherCall.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, true);
+                                    otherCall.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
                                 }
 
                             }
@@ -217,7 +217,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         // record is removed, so an absent leg is not hung up
                                         // twice.
                                         conversation.VoiceConversationSession.Hangup(true, true,
-                                            conversation.VoiceConversationSession.ActionPerformedByConversationOwner ? HangupCause.Intended : HangupCause.Normal, true);
+                                            conversation.VoiceConversationSession.ActionPerformedByConversationOwner ? HangupCause.NormalClearing : HangupCause.NormalClearing, true);
                                     }
                                     else
                                     {
@@ -244,7 +244,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         var supervisorConversation = mConversationMgr.GetConversation(supervisorCallLeg, false);
                                         if (supervisorConversation != null && supervisorConversation.VoiceConversationSession != null)
                                         {
-                                            supervisorConversation.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, true);
+                                            supervisorConversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
 
                                             RemoveTag(agentConversation.MediaRecord, FSUtils.RequestHelp_SupervisorCallId);
 
@@ -258,7 +258,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     // Marked as owner-performed before the hangup so later
                                     // handling of the hangup sees it as the agent's own action.
                                     agentConversation.VoiceConversationSession.ActionPerformedByConversationOwner = true;
-                                    agentConversation.VoiceConversationSession.Hangup(true, true, HangupCause.Normal);
+                                    agentConversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing);
 
                                     var callId = conversation.VoiceConversationSession.CallId;
                                     // The customer leg is ended too, but only when it still exists
@@ -267,7 +267,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     if (conversation.VoiceConversationSession.CallLegExists(callId) && conversation.VoiceConversationSession.OtherPartyCallId == agentConversation.VoiceConversationSession.CallId)
                                     {
                                         jaltaRen.Framework.Common.Logging.Logger.Log(Level.Warn, "CompleteConversation - handling Hangup - Clearing CallID: [{0}]", callId);
-                                        conversation.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, true);
+                                        conversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
                                     }
                                 }
 
@@ -281,7 +281,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         // agent leg again once the consult leg is gone.
                                         conversation.VoiceConversationSession.ConsultCallLegCancelled = otherCall.VoiceConversationSession.CallId;
                                         jaltaRen.Framework.Common.Logging.Logger.Log(Level.Warn, "CompleteConversation - handling Hangup - Setting ConsultCallLegCancelled: [{0}]", otherCall.VoiceConversationSession.CallId);
-                                        otherCall.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, true);
+                                        otherCall.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
                                     }
                                     else
                                     {
@@ -296,7 +296,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     {
                                         jaltaRen.Framework.Common.Logging.Logger.Log(this, Level.Info, "Hanging Up callID [{0}] this is because the caller was on a hold as part of a consultative tranfer",
                                             otherConversation.VoiceConversationSession.CallId);
-                                        otherConversation.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, true);
+                                        otherConversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
                                     }
                                     else
                                     {
@@ -330,7 +330,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     if (conversation.VoiceConversationSession.ConsultCallLegCancelled != conversation.VoiceConversationSession.AgentLegCallId)
                                     {
                                         //Valid use of ActionPerformedByConversationOwner in CompleteConversation - HandleCompleted has no knowledge of Being a supervised transfer
-                                        conversation.VoiceConversationSession.Hangup(true, true, conversation.VoiceConversationSession.ActionPerformedByConversationOwner ? HangupCause.Intended : HangupCause.Normal);
+                                        conversation.VoiceConversationSession.Hangup(true, true, conversation.VoiceConversationSession.ActionPerformedByConversationOwner ? HangupCause.NormalClearing : HangupCause.NormalClearing);
                                     }
                                     else
                                     {
@@ -346,7 +346,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     {
                                         //Workaround to SD-35878 12.1: User is not getting removed from Conference/SupervisedTransfer when IdleCause=AbandonmentIVRWorkflow
                                         jaltaRen.Framework.Common.Logging.Logger.Log(Level.Warn, "Failed to hang up CallID: [{0}] - Hanging up Other Leg with CallID: [{1}]", otherCall.VoiceConversationSession.CallId, conversation.VoiceConversationSession.CallId);
-                                        otherCall.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, false);
+                                        otherCall.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, false);
                                     }
 
                                     // Any call leg recorded as active for this conversation is
@@ -357,7 +357,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
                                         if (activeConversation != null && activeConversation.VoiceConversationSession != null)
                                         {
-                                            activeConversation.VoiceConversationSession.Hangup(true, true, HangupCause.Intended, true);
+                                            activeConversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
                                         }
                                     }
 
@@ -367,7 +367,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                 // so the pending other-party leg is hung up by its id.
                                 if (conversation.State == AcdConversationState.Queued && conversation.VoiceConversationSession.CallState == DeviceState.CS_INIT)
                                 {
-                                    conversation.VoiceConversationSession.Hangup(conversation.VoiceConversationSession.OtherPartyCallId, HangupCause.Normal);
+                                    conversation.VoiceConversationSession.Hangup(conversation.VoiceConversationSession.OtherPartyCallId, HangupCause.NormalClearing);
                                 }
                             }
                         }
@@ -457,7 +457,7 @@ namespace Elderix.Routing.Common.MediaProviders
                         // Pointed at the target before the hangup so this session's other party is
                         // the leg being ended.
                         callSession.OtherPartyCallId = conversation.VoiceConversationSession.CallId;
-                        conversation.VoiceConversationSession.Hangup(true, true, HangupCause.Normal);
+                        conversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing);
 
                         // The target agent, taken from ToUri and the site variable, is told the
                         // item was abandoned by an agent.

@@ -234,7 +234,7 @@ namespace Elderix.Routing.Common.MediaProviders
             }
             else if (!callSession.VoiceConversationSession.IsParked)
             {
-              if (callSession.VoiceConversationSession.CallState == DeviceState.OnHold)
+              if (callSession.VoiceConversationSession.CallState == DeviceState.HELD)
               {
                 Logger.Log(Level.Trace, "RemoveHold the call session [{0}] is actually on hold however the IsParked is set to false", callSession.ConversationId);
                 (callSession.VoiceConversationSession as FreeswitchAudioVideoCallSession).SetIsParked(true);

@@ -104,7 +104,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                     if (session.State == AcdConversationState.Ringing || session.State == AcdConversationState.Queued)
                                     {
                                         // CCMS-1635 Suppressing the Unable To Deliver Track here.
-                                        if (session.VoiceConversationSession.Cause == EventCause.UNALLOCATED_NUMBER)
+                                        if (session.VoiceConversationSession.Cause == EventCause.numberUnallocated)
                                         {
                                             // This finds SIP queues whose dialable address equals
                                             // the original destination URI. A match means the call
@@ -148,7 +148,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         // releasing device is the From URI (the caller hung up),
                                         // and any blind transfer is in progress. When they do, the
                                         // work item is reported as abandoned rather than serviced.
-                                        if (session.VoiceConversationSession.Cause == EventCause.NORMAL_CLEARING &&
+                                        if (session.VoiceConversationSession.Cause == EventCause.normalClearing &&
                                             session.VoiceConversationSession.ReleasingDevice ==
                                             session.VoiceConversationSession.FromUri &&
                                             session.VoiceConversationSession.BlindTransferInProgress !=
@@ -234,7 +234,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         // An originator cancel means the invite was declined.
                                         // Invitee state is cleared only if a trap conference is
                                         // involved on either the agent leg or its customer leg.
-                                        if (session.VoiceConversationSession.Cause == EventCause.ORIGINATOR_CANCEL)
+                                        if (session.VoiceConversationSession.Cause == EventCause.callOriginatorCancelled)
                                         {
                                             // These casts assume both sessions are
                                             // FreeswitchAudioVideoCallSession. Any other type
@@ -392,7 +392,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                                                         // conversation that is active or alerting. Any other
                                                                         // parked legs keep their state.
                                                                         var agentConversation = mConversationMgr.GetAllAgentConversations(queueConversation.ConversationId)
-                                                                            .Where(c => c.VoiceConversationSession.IsParked).FirstOrDefault(c => c.VoiceConversationSession.CallState == DeviceState.ACTIVE || c.VoiceConversationSession.CallState == DeviceState.ALERTING);
+                                                                            .Where(c => c.VoiceConversationSession.IsParked).FirstOrDefault(c => c.VoiceConversationSession.CallState == DeviceState.ACTIVE || c.VoiceConversationSession.CallState == DeviceState.RINGING);
                                                                         // This only runs when such a parked leg was found.
                                                                         if (agentConversation != null)
                                                                         {
@@ -614,7 +614,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                             {
 
                                                 //#CCMS-29392 The calling party hung up during a consultation while the agents were conversing
-                                                if (session.QueueId != Guid.Empty && session.VoiceConversationSession.Cause == EventCause.ORIGINATOR_CANCEL)
+                                                if (session.QueueId != Guid.Empty && session.VoiceConversationSession.Cause == EventCause.callOriginatorCancelled)
                                                 {
                                                     // A queued call where the caller cancelled during a
                                                     // consultation only logs here. The other agent is
@@ -730,7 +730,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                                         // The unanswered initial call is always hung up,
                                                         // whether or not it was removed from the queue
                                                         // above.
-                                                        initialSession.VoiceConversationSession.Hangup(true, true, HangupCause.Normal, true);
+                                                        initialSession.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, true);
 
                                                     }
                                                 }
@@ -836,7 +836,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                                     }
                                                     //#CCMS-8896 Customer Hungup(AbandonCall)
                                                     //#CCMS-11998  when the session goes to disconnected mostt likely due to the transfer.
-                                                  if (call.Cause == EventCause.ORIGINATOR_CANCEL)
+                                                  if (call.Cause == EventCause.callOriginatorCancelled)
                                                   {
                                                       // An originator cancel overrides even Transferred,
                                                       // because it is checked last.
@@ -995,7 +995,7 @@ namespace Elderix.Routing.Common.MediaProviders
                     // CONNECTED completes bridges for transfers in progress. It can correct the
                     // agent id after call forwarding, and it clears transfer tags on both
                     // connected legs.
-                    case DeviceState.CONNECTED:
+                    case DeviceState.Connected:
                         {
                             // The platform has indicated that two parties are connected so check the parties
                             // to determine if we have a valid conversation/session
@@ -1022,7 +1022,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                             TransferringState.TransferInitiated));                                        
                                     }
                                     // #CCMS-16136 // #CCMS-20882. 
-                                    if (args.EventType == EventType.CONNECTED)
+                                    if (args.EventType == EventType.Established)
                                     {
                                         // The SYSTEM device holds the forwarding agent and the SIP
                                         // device holds the calling party. Either may be absent.
@@ -1110,7 +1110,7 @@ namespace Elderix.Routing.Common.MediaProviders
                                         if (session.VoiceConversationSession.CallId == (call.CallId))
                                         {
                                             // #CCMS-20611 Reset the REdirect Number on agent redirects
-                                            if (args.ConversationEvent.Cause != EventCause.Redirected)
+                                            if (args.ConversationEvent.Cause != EventCause.redirected)
                                             {
                                                 // The redirect number is cleared unless the
                                                 // connection was itself a redirect.

@@ -408,7 +408,7 @@ namespace Elderix.Routing.Common.MediaProviders
             
             //CRIB-23383 - Some times when the agent is bridged after the Play audio function flips the AudioPlayBackChannel, it might take a while for
             //the call to be established.
-            if (conversation.VoiceConversationSession.CallState == DeviceState.Ringing)
+            if (conversation.VoiceConversationSession.CallState == DeviceState.RINGING)
             {
                 Log(jaltaRen.Framework.Common.Logging.Level.Warn, conversation, "{0} - VoiceConverstate State is RINGING - waiting a max of 1500 ms... CallId: [{1}]", this, conversation.VoiceConversationSession.CallId);
                 // Blocks the calling thread for 1500 ms. This happens at most once, with no
@@ -519,8 +519,8 @@ namespace Elderix.Routing.Common.MediaProviders
                     // customer leg.
                     var channel = callLeg switch
                                   {
-                                      CallLeg.Agent => AudioPlaybackChannel.Agent,
-                                      CallLeg.Both => AudioPlaybackChannel.AgentAndCustomer,
+                                      CallLeg.Agent => AudioPlaybackChannel.BChannel,
+                                      CallLeg.Both => AudioPlaybackChannel.Both,
                                       _ => AudioPlaybackChannel.None
                                   };
 

@@ -158,7 +158,7 @@ namespace Elderix.Routing.Common.Providers
                                                          "HPiQ workflow [{0}] ended as expected for conversation Id [{1}] in queue [{2}].", wfApplication.Id, conversationId, queue);
                                     }
                                     conversationManagerExtension.RemoveConversation(conversationId,
-                                                                                    OutQueueEventCause.Blind);
+                                                                                    OutQueueEventCause.Redirected);
                                 }
                                 else
                                 {
@@ -168,7 +168,7 @@ namespace Elderix.Routing.Common.Providers
                                     // Any other ending while the conversation is still queued is
                                     // treated as a broken call flow. The conversation is removed
                                     // and moved to the routing failed folder.
-                                    conversationManagerExtension.RemoveConversation(conversationId, OutQueueEventCause.InvalidCallFlow);
+                                    conversationManagerExtension.RemoveConversation(conversationId, OutQueueEventCause.Failed);
                                     FailedHelper.SetFolder(mServiceBus, newMediaRecord, FolderNames.FailedRoute, FailedRouteReason.GatewayFailure);
                                 }
                             }

@@ -576,7 +576,7 @@ namespace Elderix.Routing.Common.Providers
             // The IncomingSipCall type alone is not enough; the record's platform must also be
             // Sip.
             return workflowType == WorkflowType.Voice
-                    && mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") == PlatformType.Sip;
+                    && mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") == PlatformType.SIP;
         }
     }
 }

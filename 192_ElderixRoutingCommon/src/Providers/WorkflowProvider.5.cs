@@ -260,7 +260,7 @@ namespace Elderix.Routing.Common.Providers
                     string callId = mediaRecord.GetVariableData<string>("<<GlobalCallId>>");
                     if (!string.IsNullOrEmpty(callId))
                     {
-                        mServiceBus.Publish(new WorkflowEnded(callId, DateTimeOffset.Now, workflowApplication.Id, WorkflowTerminationReason.NaturalConclusion));
+                        mServiceBus.Publish(new WorkflowEnded(callId, DateTimeOffset.Now, workflowApplication.Id, WorkflowTerminationReason.Completed));
                     }
 
                     string workflowState = e.CompletionState.ToString();
@@ -433,7 +433,7 @@ namespace Elderix.Routing.Common.Providers
 
                 mWorkflowTotalCounters.Increment(WorkflowTotalPerformanceCounters.TotalCompletedCount);
 
-                if (platformType == PlatformType.Ems)
+                if (platformType == PlatformType.Elderix)
                 {
                     mWorkflowElderixCounters.Increment(WorkflowElderixPerformanceCounters.ElderixCompletedCount);
                 }
@@ -454,7 +454,7 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowSMSCounters.Increment(WorkflowSMSPerformanceCounters.SMSCompletedCount);
                 }
 
-                if (platformType == PlatformType.Ems && workflowType == WorkflowType.Agent)
+                if (platformType == PlatformType.Elderix && workflowType == WorkflowType.Agent)
                 {
                     mWorkflowElderixInboundCounters.Increment(WorkflowElderixInboundPerformanceCounters.ElderixInboundCompletedCount);
                 }
@@ -475,7 +475,7 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowSMSInboundCounters.Increment(WorkflowSMSInboundPerformanceCounters.SMSInboundCompletedCount);
                 }
 
-                if (platformType == PlatformType.Ems && WorkflowTypeHelper.IsOutboundType(workflowType))
+                if (platformType == PlatformType.Elderix && WorkflowTypeHelper.IsOutboundType(workflowType))
                 {
                     mWorkflowElderixOutboundCounters.Increment(WorkflowElderixOutboundPerformanceCounters.ElderixOutboundCompletedCount);
                 }
@@ -535,7 +535,7 @@ namespace Elderix.Routing.Common.Providers
                 // value.
                 mWorkflowTotalCounters.Increment(WorkflowTotalPerformanceCounters.TotalAverageDuration, Convert.ToInt32(duration.TotalSeconds));
 
-                if (platformType == PlatformType.Ems)
+                if (platformType == PlatformType.Elderix)
                 {
                     mWorkflowElderixCounters.Increment(WorkflowElderixPerformanceCounters.ElderixAverageDuration);
                 }
@@ -556,7 +556,7 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowSMSCounters.Increment(WorkflowSMSPerformanceCounters.SMSAverageDuration);
                 }
 
-                if (platformType == PlatformType.Ems && workflowType == WorkflowType.Agent)
+                if (platformType == PlatformType.Elderix && workflowType == WorkflowType.Agent)
                 {
                     mWorkflowElderixInboundCounters.Increment(WorkflowElderixInboundPerformanceCounters.ElderixInboundAverageDuration);
                 }
@@ -577,7 +577,7 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowSMSInboundCounters.Increment(WorkflowSMSInboundPerformanceCounters.SMSInboundAverageDuration);
                 }
 
-                if (platformType == PlatformType.Ems && WorkflowTypeHelper.IsOutboundType(workflowType))
+                if (platformType == PlatformType.Elderix && WorkflowTypeHelper.IsOutboundType(workflowType))
                 {
                     mWorkflowElderixOutboundCounters.Increment(WorkflowElderixOutboundPerformanceCounters.ElderixOutboundAverageDuration);
                 }

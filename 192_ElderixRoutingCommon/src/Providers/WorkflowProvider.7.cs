@@ -101,7 +101,7 @@ namespace Elderix.Routing.Common.Providers
                     // failed downloads are ignored.
                     mClientSyncProvider.ClientSync.DownloadCompleted += (e, args) =>
                     {
-                        if (args.DownloadSuccessful && args.DownloadContentType == DownloadContentType.Workflows)
+                        if (args.DownloadSuccessful && args.DownloadContentType == DownloadContentType.WorkflowFolder)
                         {
                             foreach (var fileName in args.DownloadedFileNames)
                             {

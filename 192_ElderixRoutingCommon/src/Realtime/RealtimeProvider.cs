@@ -408,7 +408,7 @@ namespace Elderix.Routing.Common.Realtime
                 return null;
             }
             // Only conversations for this agent that are in the Transferring state are returned.
-            return AcdConversations.Query(conversations => conversations.Where(c => c.AgentId == agent && c.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Transferring).ToList());
+            return AcdConversations.Query(conversations => conversations.Where(c => c.AgentId == agent && c.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Offered).ToList());
         }
 
         public void RemoveAllAcdConversationMonitors()

@@ -582,7 +582,7 @@ namespace Elderix.Routing.Common.Reporting
                         mDeviceReportingDataRequest[ticketId].HuntGroupDN = string.IsNullOrEmpty(huntGroup) ? string.Empty : huntGroup;
                         mDeviceReportingDataRequest[ticketId].ANI = string.IsNullOrEmpty(ani) ? string.Empty : ani;
 
-                        if (platformType == PlatformType.MiTAI)
+                        if (platformType == PlatformType.PHONE_SYSTEM_IXVIRA)
                         {
                             mDeviceReportingDataRequest[ticketId].MiTAIGlobalCallID = globalCallId;
                         }
@@ -1576,7 +1576,7 @@ namespace Elderix.Routing.Common.Reporting
 
             string id = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
 
-            if (platformType == PlatformType.MiTAI)
+            if (platformType == PlatformType.PHONE_SYSTEM_IXVIRA)
             {
                 id = mediaRecord.GetVariableData<string>(SystemVariableConstants.ReportingId);
             }

@@ -446,7 +446,7 @@ namespace Elderix.Routing.Common.Speech
 
                 // Masking is derived from the variable's mask type rather than passed in. Any mask
                 // type other than None counts as masked.
-                bool isMasked = variable.MaskType != VariableMaskType.None;
+                bool isMasked = variable.MaskType != VariableMaskType.NoMask;
 
                 switch (language)
                 {

@@ -39,7 +39,6 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// Used by OfferToAgentGroup, WaitForAnswer, and WaitForHangup
         /// </summary>
         Overflown, // "overflown"
-        
         /// <summary>
         /// Contact has been transferred by Agent from Desktop 
         /// Used WaitForTransfer
@@ -109,16 +108,8 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         DISCONNECTED,
         ABORT_WORKFLOW,
         WAIT_TIMEOUT,
-        CONVERSATION_ASSIGNED = AcceptedByAgent,
-        CALLER_ABANDONED_NO_OVERFLOW = Abandoned,
-        CONVERSATION_REQUEUED = Requeued,
-        INTERVAL_EVENT = Interval,
-        // the agent and in-queue activities' names (045 WaitForAnswer, WaitForHangup,
-        // WaitforPickRequest, OfferToAgent): the states their wait extensions let through, then
-        // new states after the existing ones
-        Answer = AcceptedByAgent, ActiveStateReceived = AcceptedByAgent,
-        TALK = Completed, CallTerminated = Picked,
-        Terminated = TerminateWorkflow, Disconnected = DISCONNECTED,
+        // new states of the agent and in-queue activities (045 WaitForAnswer, WaitForHangup,
+        // WaitforPickRequest, OfferToAgent), after the existing ones
         AnswerCompleted = WAIT_TIMEOUT + 1,
         PropertyUpdate,
         ReconnectReceived,

@@ -472,7 +472,7 @@ namespace Ignite.Views
          {
             if (actionDetails != null && actionDetails.Title == MultimediaExtension.Properties.Resources.Accept)
             {
-               if (this.MediaType == Ignite.Extensibility.UI.UniversalResources.SystemMediaType.Sms ||
+               if (this.MediaType == Ignite.Extensibility.UI.UniversalResources.SystemMediaType.SMS ||
                    this.MediaType == Ignite.Extensibility.UI.UniversalResources.SystemMediaType.Email ||
                    this.MediaType == Ignite.Extensibility.UI.UniversalResources.SystemMediaType.Chat ||
                    this.MediaType == Ignite.Extensibility.UI.UniversalResources.SystemMediaType.OpenMedia)

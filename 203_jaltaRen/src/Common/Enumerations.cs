@@ -14,7 +14,6 @@ namespace jaltaRen.Common
         Present = 1,
         NotApplicable = 2,
         LastKnown = 3,
-        // The names the media presence code uses for an absent and a present agent.
     }
 
     /// <summary>
@@ -37,7 +36,6 @@ namespace jaltaRen.Common
         CompareVariable = 10,
         // a condition that always holds
         Always = 11,
-        // Other names the callers use for the operators above.
     }
 
     /// <summary>
@@ -269,7 +267,6 @@ namespace jaltaRen.Common
         Remote = 0x10,
 
         FrontEnd = 0x20
-
     }
 
 
@@ -283,7 +280,6 @@ namespace jaltaRen.Common
         Time = 2,
         Holiday = 3,
         Schedule = 4,
-        DateRange = Date, DayOfWeek = DOW, TimeRange = Time, BusinessSchedule = Schedule
     }
 
     public enum LocalizedBaseEnum
@@ -378,5 +374,4 @@ namespace jaltaRen.Common
         disabled,
         unknown
     }
-
 }

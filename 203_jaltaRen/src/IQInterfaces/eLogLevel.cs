@@ -12,10 +12,6 @@ namespace jaltaRen.IQInterfaces
         Comment = 4,
         Verbose = 5,
 
-        ERROR = Error,
-        WARNING = Warning,
-        INFORMATION = Event, INFORMATIONAL = Event, HIGH = Event,
-        Detail = Verbose, Debug = Verbose, LOW = Verbose
     }
 
     /// <summary>

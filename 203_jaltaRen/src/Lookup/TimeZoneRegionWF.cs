@@ -132,6 +132,5 @@ namespace jaltaRen.Lookup
         /// No zone chosen (a schedule activity the designer has not set): the schedule keeps its own zone.
         /// </summary>
         Unknown = 92,
-        none = Unknown
     }
 }

@@ -97,7 +97,7 @@ namespace jaltaRen.CCS.Data.BusinessObjects
         {
             get
             {
-                return EventType.TimeOff;
+                return EventType.Timeoff;
             }
         }
 

@@ -8,6 +8,5 @@ namespace jaltaRen.Server.Messaging.Workflow
         Unknown = 0,
         Completed,
         Aborted,
-        NaturalConclusion = Completed // 192 WorkflowProvider's name
     }
 }

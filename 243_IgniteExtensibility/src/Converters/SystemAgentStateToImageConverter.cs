@@ -74,7 +74,7 @@ namespace Ignite.Extensibility.Converters
                     imageToReturn = available;
                     break;
                 // Make-busy, work timer and not-present all share the away image.
-                case SystemAgentState.Makebusy:
+                case SystemAgentState.MakeBusy:
                 case SystemAgentState.WorkTimer:
                 case SystemAgentState.NotPresent:
                     imageToReturn = awayImg;

@@ -37,7 +37,7 @@ namespace Ignite.Extensibility.Converters
                 case SystemAgentState.LoggedOff:
                     stateText = Resources.LoggedOff;
                     break;
-                case SystemAgentState.Makebusy:
+                case SystemAgentState.MakeBusy:
                     stateText = Resources.MakeBusy;
                     break;
                 case SystemAgentState.NonAcd:

@@ -866,7 +866,7 @@ namespace Ignite.Extensibility.Utilities
                     return SystemAgentState.WorkTimer;
                 case CurrentState.Busy:
                 case CurrentState.OtherNotReady:
-                    return SystemAgentState.Makebusy;
+                    return SystemAgentState.MakeBusy;
                 case CurrentState.Ringing:
                 case CurrentState.RingingScs:
                     return SystemAgentState.Ringing;
@@ -923,7 +923,7 @@ namespace Ignite.Extensibility.Utilities
                 case SystemAgentState.OutboundHold:
                 case SystemAgentState.OffHook:
                     return mNonACDBrush;
-                case SystemAgentState.Makebusy:
+                case SystemAgentState.MakeBusy:
                 case SystemAgentState.WorkTimer:
                 case SystemAgentState.NotPresent:
                     return mUnavailableBrush;

@@ -6,7 +6,5 @@ namespace Elderix.DralelioConfig.Models
         /// NotApplicable is 0, the value of an unset state.
         /// </summary>
         NotApplicable = 0, NotPresent, Present, LastKnown,
-        // 091 (Elderix.RenvoVik) names Present and NotPresent In and Out
-        In = Present, Out = NotPresent
     }
 }

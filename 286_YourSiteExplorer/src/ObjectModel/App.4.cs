@@ -160,7 +160,7 @@ namespace YourSiteExplorer.ObjectModel
                                 serverStatusList.RemoveAll(t =>
                                 {//May 19 2014 Ignore removing SOUND_FILE and SOUND_AV_FILES when ever status updated as IVR Receiver is passing file name and not description
                                     //This will hold the locks on the files even after they are completed, and IVR_Syncs back saying unable to overwrite or delete files.
-                                    bool val = (!t.DownloadSuccessful) && (t.State == ProgressState.InProgress || t.State == ProgressState.NotStarted);
+                                    bool val = (!t.DownloadSuccessful) && (t.State == ProgressState.Downloading || t.State == ProgressState.NotStarted);
                                     Logger.Log(Level.Debug, "Removing: {0} - Entity Name is {1}, Content Type is {2}, State is {3}",
                                       val, t.EntityName, t.DownloadContentType, t.State);
                                     return val;
@@ -173,7 +173,7 @@ namespace YourSiteExplorer.ObjectModel
                             // An InProgress event that arrives after the entry has already moved
                             // past NotStarted is out of order. The old entry is still removed, but
                             // the late event is not added, so the entry leaves the list entirely.
-                            if (e.State == ProgressState.InProgress && status1.State != ProgressState.NotStarted)
+                            if (e.State == ProgressState.Downloading && status1.State != ProgressState.NotStarted)
                             {
                                 Logger.Log(Level.Debug, "Ignore record as it was not in the correct order file has already been downloaded");
                                 ignore = true;

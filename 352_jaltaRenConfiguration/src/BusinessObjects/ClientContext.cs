@@ -219,8 +219,8 @@ namespace jaltaRen.Configuration.BusinessObjects
                 // Assumes CurrentPrincipal isn't null whenever an identity is found.
                 ExtendedPrincipal lPrincipal = Authentication.Instance.CurrentPrincipal;
 
-                AuthorizedForEnterpriseWriteback = (lPrincipal.GetYseEnterprisePermission() == Lookup.SecurityPermission.Write);
-                AuthorizedForDeviceWriteback = (lPrincipal.GetYseDevicePermission() == Lookup.SecurityPermission.Write);
+                AuthorizedForEnterpriseWriteback = (lPrincipal.GetYseEnterprisePermission() == Lookup.SecurityPermission.ReadWrite);
+                AuthorizedForDeviceWriteback = (lPrincipal.GetYseDevicePermission() == Lookup.SecurityPermission.ReadWrite);
                 // Site-based security switches on only when the enterprise enables it; otherwise
                 // the site stays Guid.Empty.
                 AssociatedSite = clientIdentity.GetAssociatedSiteId();

@@ -2711,7 +2711,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             EntityCollection<T, C> entities = new T();
 
 
-            if (duplicateAction == ImportDuplicatesAction.Fail)
+            if (duplicateAction == ImportDuplicatesAction.UndoImportWhenDuplicateExist)
             {
                 //retain current collection state
                 foreach (C currentEntity in entitiesToBeImported)
@@ -2839,7 +2839,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 {
                     // With Fail, the first stored duplicate stops the loop. Entities already added
                     // stay in this collection, and the count shows how many went in.
-                    if (duplicateAction == ImportDuplicatesAction.Fail)
+                    if (duplicateAction == ImportDuplicatesAction.UndoImportWhenDuplicateExist)
                     {
                         response.DuplicateLineNumber = (i + 1);
                         response.DuplicateLocation = "server";
@@ -3236,7 +3236,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
             // Only Fail and ReplaceOnImport add the media server key, and only when the entity
             // lists it as a mandatory field. Skip and TreatDupAsLookup keep the caller's keys.
-            if (action == ImportDuplicatesAction.Fail || action == ImportDuplicatesAction.ReplaceOnImport)
+            if (action == ImportDuplicatesAction.UndoImportWhenDuplicateExist || action == ImportDuplicatesAction.ReplaceOnImport)
             {
                 //Usually will return MediaserverrefId on most every entity this is derived from. (all?)
                 IPropertyInfo mediaServerProperty = lookup.GetMandatoryCSVFields().

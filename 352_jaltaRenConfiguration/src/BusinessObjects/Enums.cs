@@ -14,8 +14,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     {
         IPAddress,
         DNSName,
-        IP = IPAddress,
-        DNS = DNSName,
     }
 
     /// <summary>

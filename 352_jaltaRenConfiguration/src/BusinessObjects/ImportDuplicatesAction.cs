@@ -9,7 +9,6 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// A single duplicate cancels the whole import.
         /// </summary>
         UndoImportWhenDuplicateExist,
-        Fail = UndoImportWhenDuplicateExist,
         ReplaceOnImport,
         /// <summary>
         /// Replaces matching rows and never inserts new ones.

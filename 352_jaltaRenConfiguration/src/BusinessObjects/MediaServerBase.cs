@@ -1212,7 +1212,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         public static string HashPassword(Guid id, string password)
         {
-            return HashProvider.CreateHash(password, HashType.Md5, id.ToString().ToLower());
+            return HashProvider.CreateHash(password, HashType.MD5, id.ToString().ToLower());
         }
 
         public static string EncryptPassword(Guid id, string password)

@@ -301,7 +301,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			m_PortNumber = int.Parse(splitColon[1]);
 			// Any letter in the address means a DNS name. The comma inside the character class
 			// also matches a literal comma.
-			m_tcpNameType = Regex.IsMatch(m_IPAddress, "[a-z,A-Z]") ? TCPNameTypes.DNS : TCPNameTypes.IP;
+			m_tcpNameType = Regex.IsMatch(m_IPAddress, "[a-z,A-Z]") ? TCPNameTypes.DNSName : TCPNameTypes.IPAddress;
 		}
 
 		/// <summary>
@@ -317,7 +317,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			m_ftpUserName = ftpSplit[2];
 			m_ftpPassword = ftpSplit[3];
 			m_ftpSubDir = ftpSplit[4];
-			m_tcpNameType = Regex.IsMatch(m_IPAddress, "[a-z,A-Z]") ? TCPNameTypes.DNS : TCPNameTypes.IP;
+			m_tcpNameType = Regex.IsMatch(m_IPAddress, "[a-z,A-Z]") ? TCPNameTypes.DNSName : TCPNameTypes.IPAddress;
 		}
 
         private void ParseFileString(string stringToParse)
@@ -343,7 +343,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             if (3 < fileSplit.Length - 1)
                 this.m_ftpPassword = fileSplit[3];
 
-            m_tcpNameType = Regex.IsMatch(m_IPAddress, "[a-z,A-Z]") ? TCPNameTypes.DNS : TCPNameTypes.IP;
+            m_tcpNameType = Regex.IsMatch(m_IPAddress, "[a-z,A-Z]") ? TCPNameTypes.DNSName : TCPNameTypes.IPAddress;
         }
 
 

@@ -137,7 +137,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         }
 
         private static void AddDuplexMsmqBinding<I>(ServiceHost serviceHost, WCFBinding supportedBindings, bool reliableMessagingEnabled) {
-            if ((supportedBindings & WCFBinding.NetDuplexMsmq) == WCFBinding.NetDuplexMsmq) {
+            if ((supportedBindings & WCFBinding.WSDuplexMsmq) == WCFBinding.WSDuplexMsmq) {
                 Binding duplexMsmqBinding = BindingFactory.Create(null, reliableMessagingEnabled);
                 // The empty relative address puts this endpoint at the base address of the
                 // matching scheme.
@@ -147,7 +147,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         }
 
         private static void AddMsmqBinding<I>(ServiceHost serviceHost, WCFBinding supportedBindings, bool reliableMessagingEnabled) {
-            if ((supportedBindings & WCFBinding.NetMsmqTcpBinding) == WCFBinding.NetMsmqTcpBinding) {
+            if ((supportedBindings & WCFBinding.MsmqBinding) == WCFBinding.MsmqBinding) {
                 // Security is off. ExactlyOnce and Durable follow the reliability flag, so a
                 // transactional queue is expected only when reliability is on.
                 var netMsmqBinding = new NetMsmqBinding {
@@ -171,7 +171,7 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         }
 
         private static void AddBasicHttpBinding<I>(ServiceHost serviceHost, WCFBinding supportedBindings, string serviceName) {
-            if ((supportedBindings & WCFBinding.BasicHttp) == WCFBinding.BasicHttp) {
+            if ((supportedBindings & WCFBinding.BasicHttpBinding) == WCFBinding.BasicHttpBinding) {
                 serviceHost.AddServiceEndpoint(typeof (I), WcfConfiguration.GetBinding<BasicHttpBinding>(), serviceName);
                 AddMetadataBehavior(serviceHost, true);
                 // The metadata endpoint is added only alongside basic HTTP, at "mex" relative to

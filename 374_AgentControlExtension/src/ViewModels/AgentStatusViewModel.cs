@@ -135,7 +135,7 @@ namespace AgentControlExtension.ViewModels
                     case SystemAgentState.DoNotDisturb:
                         return Properties.Resources.TimeInDND;
 
-                    case SystemAgentState.InWorkTimer:
+                    case SystemAgentState.WorkTimer:
                         return Properties.Resources.TimeInWorkTimer;
 
                     case SystemAgentState.OutboundDataHandling:

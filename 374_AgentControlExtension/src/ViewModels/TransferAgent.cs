@@ -71,7 +71,7 @@ namespace AgentControlExtension.ViewModels
 		{
 			// Reset before the null check so a null argument still shows unknown rather than a
 			// stale state.
-			ACDState = SystemAgentState.AvailabilityStateUnknown;
+			ACDState = SystemAgentState.Unknown;
 
 			if (agentState != null)
 			{

@@ -24,7 +24,7 @@ namespace AgentControlExtension.Views {
         /// <summary>
         /// Evaluated on each read, so the brush follows the make-busy state colour.
         /// </summary>
-        public Brush StatusColor => SystemAgentState.MAKEBUSY.ColorOf();
+        public Brush StatusColor => SystemAgentState.MakeBusy.ColorOf();
 
         public MKBStatusView() {
             InitializeComponent();

@@ -23,7 +23,7 @@ namespace AgentControlExtension.Views {
         /// <summary>
         /// Evaluated on each read, so it tracks the work-timer state colour.
         /// </summary>
-        public Brush StatusColor => SystemAgentState.WORKTIMER.ColorOf();
+        public Brush StatusColor => SystemAgentState.WorkTimer.ColorOf();
 
         public WorktimerStatusView() {
             InitializeComponent();

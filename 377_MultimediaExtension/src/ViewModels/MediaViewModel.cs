@@ -457,7 +457,7 @@ namespace MultimediaExtension.ViewModels {
         {
             get
             {
-                return  Model is jalreVia.pFAcdRecord && Model.MediaType == SystemMediaType.Mail && Model.MediaState != MediaMetaState.Ringing
+                return  Model is jalreVia.pFAcdRecord && Model.MediaType == SystemMediaType.Email && Model.MediaState != MediaMetaState.Ringing
                         && EmailQueue.GetByID(Model.Source.QueueId).RequeueOnLogout;
             }
         }
@@ -743,10 +743,10 @@ namespace MultimediaExtension.ViewModels {
                 }
             }
 
-            IsHistoryVisible = Model.MediaType == SystemMediaType.Mail || Model.MediaType == SystemMediaType.Chat ||
-                               Model.MediaType == SystemMediaType.Sms;
+            IsHistoryVisible = Model.MediaType == SystemMediaType.Email || Model.MediaType == SystemMediaType.Chat ||
+                               Model.MediaType == SystemMediaType.SMS;
 
-            IsCaseHistoryVisible = Model.MediaType == SystemMediaType.Mail || Model.MediaType == SystemMediaType.Chat;
+            IsCaseHistoryVisible = Model.MediaType == SystemMediaType.Email || Model.MediaType == SystemMediaType.Chat;
 
             StatusProvider = new MediaStatusProvider(this);
 			TransferContent = new TransferViewModel(this);
@@ -1358,7 +1358,7 @@ namespace MultimediaExtension.ViewModels {
                     break;
 
                 case nameof(IMediaMetadata.MediaType):
-                    IsHistoryVisible = Model.MediaType == SystemMediaType.Mail || Model.MediaType == SystemMediaType.Chat;
+                    IsHistoryVisible = Model.MediaType == SystemMediaType.Email || Model.MediaType == SystemMediaType.Chat;
                     break;
             }
 

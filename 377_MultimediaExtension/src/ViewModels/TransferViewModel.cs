@@ -957,7 +957,7 @@ namespace MultimediaExtension.ViewModels
             {
                 // A connected chat or email is saved in the browser control before the transfer,
                 // off the UI thread.
-                if(HostViewModel.Model.MediaState == MediaMetaState.CONNECTED)
+                if(HostViewModel.Model.MediaState == MediaMetaState.Connected)
                 {
                     await Task.Run(() => this.HostViewModel.WebBrowserControl.SaveSynchronous());
                 }

@@ -19,12 +19,12 @@ namespace jaltaRen.Tests.CCS
 
             Assert.True(update.AddDataRowOperation(Op(DataOperationType.Add, kept)));
             Assert.True(update.AddDataRowOperation(Op(DataOperationType.Modify, kept)));
-            Assert.Equal(DataOperationType.Insert, update.GetDataRowOperation(kept).DataOperationType);
+            Assert.Equal(DataOperationType.Add, update.GetDataRowOperation(kept).DataOperationType);
 
             Assert.True(update.AddDataRowOperation(Op(DataOperationType.Add, undone)));
             Assert.False(update.AddDataRowOperation(Op(DataOperationType.Delete, undone)));
             Assert.Null(update.GetDataRowOperation(undone));
-            Assert.False(update.AddDataRowOperation(Op(DataOperationType.Insert, kept)));
+            Assert.False(update.AddDataRowOperation(Op(DataOperationType.Add, kept)));
             Assert.Single(update.DataRowOperations);
         }
     }

@@ -32,8 +32,8 @@ namespace jaltaRen.Tests.Routing
         {
             var ev = new FreeSwitchEventProcessor("Event-Name: DETECTED_SPEECH\nSpeech-Type: begin-speaking\nUnique-ID: c-1\n").GetFsEvent();
 
-            Assert.Equal(EventType.RECOGNITION_COMPLETE, ev.EventType);
-            Assert.Equal(EventCause.PREMATURE_SPEECH, ev.Cause);
+            Assert.Equal(EventType.DetectSpeech, ev.EventType);
+            Assert.Equal(EventCause.RecognitionStartCause, ev.Cause);
         }
     }
 }

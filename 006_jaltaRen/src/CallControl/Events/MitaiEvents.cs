@@ -582,7 +582,6 @@ namespace jaltaRen.CallControl.Events
 		NonACDDelivered = 3,
 		Picked = 4,
 		Interflown = 5,
-		Interflowed = Interflown, // 045 InterflowActivity's name
 		Redirected = 6,
 		Abandoned = 7,
 		NoReplyNeeded = 8,
@@ -597,14 +596,8 @@ namespace jaltaRen.CallControl.Events
         ConsultationCallInterflow = 16,
         NewConversationMade = 17,
         VoiceHangup = 18,
-        // 045 TransferActivity's name for an item transferred out by the workflow
-        ItemTransferred = Redirected,
         // an item handed on by an (external) agent transfer (045 RouteActivity)
         Agent = 19,
-        // 192 WorkflowProvider's names: an HPiQ workflow ended by its blind transfer out, and one that broke off
-        Blind = Redirected, InvalidCallFlow = Failed,
-        // 045 HandleDtmfActivity's name
-        DialOutOfQueueCall = DialOutOfQueue,
 	}
 
 	public enum OutServiceCause
@@ -694,7 +687,6 @@ namespace jaltaRen.CallControl.Events
 		Unavailble = 3,
 		ACD = 4,
 		DND = 5
-
 	}
 
 	public enum RecordType
@@ -757,6 +749,5 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		WorkTimerExpired = 322
 	}
-
 
 }

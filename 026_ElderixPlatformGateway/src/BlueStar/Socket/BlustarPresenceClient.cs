@@ -154,7 +154,7 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
                         NotifySubscribers(new ConversationEvent
                         {
                             EventType = EventType.BlustarEndpointStateEvent,
-                            StreamState = StreamState.Online
+                            StreamState = StreamState.Connected
                         });
                     }
                     else
@@ -388,7 +388,7 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
             var conversationEvent = new ConversationEvent
             {
                 Time = state.UcTimeStamp.ToUniversalTime(),
-                EventType = EventType.DeviceStateChanged,
+                EventType = EventType.PresenceState,
                 ConnectionID = new ConnectionId
                 {
                     DeviceId = state.SipAddress,
@@ -403,31 +403,31 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
             switch (state.UserState)
             {
                 case Enum.SkypeUserState.Available:
-                    conversationEvent.Cause = EventCause.CauseUserStateAvailable;
+                    conversationEvent.Cause = EventCause.Available;
                     break;
                 case Enum.SkypeUserState.Away:
-                    conversationEvent.Cause = EventCause.CauseUserStateAway;
+                    conversationEvent.Cause = EventCause.Away;
                     break;
                 case Enum.SkypeUserState.BeRightBack:
-                    conversationEvent.Cause = EventCause.CauseUserStateBeRightBack;
+                    conversationEvent.Cause = EventCause.BeRightBack;
                     break;
                 case Enum.SkypeUserState.Busy:
                     // Busy is reported as busy only while in a call. A Busy state outside a call
                     // maps to CauseNormal.
-                    conversationEvent.Cause = state.InACall ? EventCause.CauseUserStateBusy : EventCause.CauseNormal;
+                    conversationEvent.Cause = state.InACall ? EventCause.BusyInACall : EventCause.normal;
                     break;
                 case Enum.SkypeUserState.DoNotDisturb:
                     conversationEvent.Cause = EventCause.CauseUserStateBlocked;
                     break;
                 case Enum.SkypeUserState.Inactive:
-                    conversationEvent.Cause = EventCause.CauseUserStateInactive;
+                    conversationEvent.Cause = EventCause.Inactive;
                     break;
                 case Enum.SkypeUserState.Signedout:
-                    conversationEvent.Cause = EventCause.CauseUserStateSignedOut;
+                    conversationEvent.Cause = EventCause.Signedout;
                     break;
                 // Any state not listed here is reported as unknown rather than dropped.
                 default:
-                    conversationEvent.Cause = EventCause.CauseUserStateUnknown;
+                    conversationEvent.Cause = EventCause.Unknown;
                     break;
             }
 
@@ -446,7 +446,7 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
                 NotifySubscribers(new ConversationEvent
                 {
                     EventType = EventType.BlustarEndpointStateEvent,
-                    StreamState = StreamState.Offline
+                    StreamState = StreamState.Disconnected
                 });
             }
         }

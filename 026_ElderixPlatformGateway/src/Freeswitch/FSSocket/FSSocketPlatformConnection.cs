@@ -414,7 +414,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                             var msg = new ConversationEvent
                             {
                                 EventType = EventType.GATEWAY_CONNECTION_FAILURE,
-                                StreamState = StreamState.READY
+                                StreamState = StreamState.Connected
                             };
 
                             NotifySubscribers(msg);
@@ -475,7 +475,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
             DateTime currentDateTime = DateTime.UtcNow;
             ConversationEvent evt = new ConversationEvent
             {
-                EventType = EventType.EVENT_DAYLIGHT_SAVING_NOTIFICATION,
+                EventType = EventType.Timestamp,
                 Time = currentDateTime
             };
 
@@ -645,7 +645,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                 // is a Subject and does not replay, so an event that arrives before subscribing is
                 // lost and the wait would run until the safeguard timeout.
                 recognitionCompleteRx = EventStream
-                    .Where(e => e.EventType == EventType.RECOGNITION_COMPLETE && e.ConnectionID.CallId == callid)
+                    .Where(e => e.EventType == EventType.DetectSpeech && e.ConnectionID.CallId == callid)
                     .Timeout(TimeSpan.FromMilliseconds(safeguardTimeout))
                     .Subscribe(e =>
                     {
@@ -653,7 +653,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                         {
                             switch (e.Cause)
                             {
-                                case EventCause.SUCCESS_SPEECH:
+                                case EventCause.RecognitionSuccessCause:
                                     // A SUCCESS_SPEECH event with no speech results sets nothing.
                                     // The wait continues until another matching event arrives or
                                     // the safeguard timeout fires.
@@ -663,22 +663,22 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                                     }
                                     break;
 
-                                case EventCause.NO_INPUT:
-                                case EventCause.RECOGNIZER_ERROR:
+                                case EventCause.RecognitionNoInputCause:
+                                case EventCause.RecognitionErrorCause:
                                     recognitionCompleteHandle.Set();
                                     break;
 
-                                case EventCause.RECOGNIZE_STOPPED:
+                                case EventCause.StopCause:
                                     recognitionStoppedHandle.Set();
                                     break;
 
-                                case EventCause.ORIGINATOR_CANCEL:
+                                case EventCause.callOriginatorCancelled:
                                     callHangupHandle.Set();
                                     break;
 
                                 // Premature speech is ignored on purpose, so the wait continues
                                 // for the final recognition outcome.
-                                case EventCause.PREMATURE_SPEECH:
+                                case EventCause.RecognitionStartCause:
                                     break;
 
                                 default:
@@ -702,7 +702,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                     });
 
                 mrcpReceivedRx = EventStream
-                    .Where(e => e.EventType == EventType.MRCP_OPEN_RESPONSE_RECEIVED)
+                    .Where(e => e.EventType == EventType.Event)
                     .Timeout(TimeSpan.FromMilliseconds(mrcpOpenTimeout))
                     .Subscribe(e =>
                     {
@@ -872,7 +872,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
             try
             {
                 recognitionCompleteRx = EventStream
-                    .Where(e => e.EventType == EventType.RECOGNITION_COMPLETE && e.ConnectionID.CallId == callid)
+                    .Where(e => e.EventType == EventType.DetectSpeech && e.ConnectionID.CallId == callid)
                     .Timeout(TimeSpan.FromMilliseconds(safeguardTimeout))
                     .Subscribe(e =>
                     {
@@ -880,27 +880,27 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                         {
                             switch (e.Cause)
                             {
-                                case EventCause.SUCCESS_SPEECH:
+                                case EventCause.RecognitionSuccessCause:
                                     if (e.Speech.Count > 0)
                                     {
                                         recognitionCompleteHandle.Set();
                                     }
                                     break;
 
-                                case EventCause.NO_INPUT:
-                                case EventCause.RECOGNIZER_ERROR:
+                                case EventCause.RecognitionNoInputCause:
+                                case EventCause.RecognitionErrorCause:
                                     recognitionCompleteHandle.Set();
                                     break;
 
-                                case EventCause.RECOGNIZE_STOPPED:
+                                case EventCause.StopCause:
                                     recognitionStoppedHandle.Set();
                                     break;
 
-                                case EventCause.ORIGINATOR_CANCEL:
+                                case EventCause.callOriginatorCancelled:
                                     callHangupHandle.Set();
                                     break;
 
-                                case EventCause.PREMATURE_SPEECH:
+                                case EventCause.RecognitionStartCause:
                                     break;
 
                                 default:
@@ -920,7 +920,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                     });
 
                 mrcpReceivedRx = EventStream
-                    .Where(e => e.EventType == EventType.MRCP_OPEN_RESPONSE_RECEIVED)
+                    .Where(e => e.EventType == EventType.Event)
                     .Timeout(TimeSpan.FromMilliseconds(mrcpOpenTimeout))
                     .Subscribe(e =>
                     {
@@ -1037,7 +1037,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                             ConversationEvent evt = eventProcessor.GetFsEvent();
                             // MEDIA_STATE events whose audio state is NOT_SET are dropped here and
                             // never reach subscribers.
-                            if (evt != null && evt.EventType == EventType.MEDIA_STATE && evt.AudioMediaState == AudioMediaStatus.NOT_SET) continue;
+                            if (evt != null && evt.EventType == EventType.MediaCallQualityChanged && evt.AudioMediaState == AudioMediaStatus.NOT_SET) continue;
                             NotifySubscribers(evt, freeswitchRawEvent.Item2);
                         }
                         else
@@ -1169,7 +1169,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
             IsStarted = false;
             var message = new ConversationEvent();
             message.EventType = EventType.GATEWAY_CONNECTION_FAILURE;
-            message.StreamState = StreamState.ERROR;
+            message.StreamState = StreamState.Disconnected;
             NotifySubscribers(message);
         }
 

@@ -329,31 +329,31 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
 
                 switch (osVersion.OSVersion)
                 {
-					case OSVersion.WindowsVista:
+					case OSVersion.Vista:
 						// Vista has no DISM, so pkgmgr is used with its own /iu syntax and feature
 						// names without the /featurename: prefix.
 						executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\pkgmgr.exe", executableFolder));
                         executableArguments = GetPackageManagerArgumentFromRequestedFeatures(this.mRequestedFeatures, WindowsVistaFeaturesDictionary, mExcludedFeatures);
                         break;
-                    case OSVersion.Windows2008R2:
+                    case OSVersion.Win2008R2:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         executableArguments = GetDismArgumentFromRequestedFeatures(this.mRequestedFeatures, Windows2008R2FeaturesDictionary, mExcludedFeatures);
                         break;
-                    case OSVersion.Windows8:
-                    case OSVersion.Windows81:
+                    case OSVersion.Win8:
+                    case OSVersion.Win81:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         // Windows 8 and 8.1 add /all so that DISM also enables parent features
                         // that the listed ones depend on; without it DISM can fail when a
                         // dependency is still off.
                         executableArguments = GetDismArgumentFromRequestedFeatures(this.mRequestedFeatures, Windows8FeaturesDictionary, mExcludedFeatures, "/online /enable-feature /all {0} /NoRestart");
                         break;
-                    case OSVersion.Windows7:
+                    case OSVersion.Win7:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         executableArguments = GetDismArgumentFromRequestedFeatures(this.mRequestedFeatures, Windows7FeaturesDictionary, mExcludedFeatures);
                         break;
-                    case OSVersion.Windows2012:
-                    case OSVersion.Windows2012R2:
-                    case OSVersion.Windows2016:
+                    case OSVersion.Win2012:
+                    case OSVersion.Win2012R2:
+                    case OSVersion.Win2016:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         // The 2012 family, including 2016, also passes /all; these entries share
                         // one feature list, so a change to Windows2012FeaturesDictionary affects

@@ -74,18 +74,18 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
                 const string commandArgs = "/online /disable-feature {0} /NoRestart";
                 switch (osVersion.OSVersion)
                 {
-                    case OSVersion.Windows2008R2:
+                    case OSVersion.Win2008R2:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         break;
-                    case OSVersion.Windows8:
-                    case OSVersion.Windows81:
+                    case OSVersion.Win8:
+                    case OSVersion.Win81:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         break;
-                    case OSVersion.Windows7:
+                    case OSVersion.Win7:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         break;
-					case OSVersion.Windows2012:
-					case OSVersion.Windows2012R2:
+					case OSVersion.Win2012:
+					case OSVersion.Win2012R2:
                         executableFilename = Path.Combine(mEnvironment.GetFolderPath(Environment.SpecialFolder.Windows), string.Format("{0}\\dism.exe", executableFolder));
                         break;
                     default:

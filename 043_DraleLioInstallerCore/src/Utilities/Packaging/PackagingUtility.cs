@@ -250,11 +250,11 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
 
             switch (type)
             {
-                case DeploymentType.ClientComponentPack:
+                case DeploymentType.Client:
                     manifest = CreateCCPManifest();
                     manifestNameAppendix = Resources.ClientComponentPackManifestName;
                     break;
-                case DeploymentType.RemoteServer:
+                case DeploymentType.Remote:
                     manifest = CreateRemoteServerManifest();
                     manifestNameAppendix = Resources.RemoteServerManifestName;
                     break;
@@ -337,11 +337,11 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
                 {
                     fileDictionary.Add(relativeDirectory, directory);
                 }
-                if (relativeDirectory.EndsWith(Resources.ClientComponentPackManifestName) && component == DeploymentType.ClientComponentPack)
+                if (relativeDirectory.EndsWith(Resources.ClientComponentPackManifestName) && component == DeploymentType.Client)
                 {
                     fileDictionary.Add(relativeDirectory, directory);
                 }
-                else if (relativeDirectory.EndsWith(Resources.RemoteServerManifestName) && component == DeploymentType.RemoteServer)
+                else if (relativeDirectory.EndsWith(Resources.RemoteServerManifestName) && component == DeploymentType.Remote)
                 {
                     fileDictionary.Add(relativeDirectory, directory);
                 }
@@ -349,12 +349,12 @@ namespace DraleLio.Installer.Core.Utilities.Packaging
 
             switch (component)
             {
-                case DeploymentType.ClientComponentPack:
+                case DeploymentType.Client:
                     // The deploy file is shipped from the Supplemental folder but keyed as if it
                     // sat directly in PFInstaller.
                     fileDictionary.Add(@"PFInstaller\Client Component Pack.deploy", Path.Combine(SettingsCommonWrapper.InstallDir, @"PFInstaller\Supplemental\Client Component Pack.deploy"));
                     break;
-                case DeploymentType.RemoteServer:
+                case DeploymentType.Remote:
                     fileDictionary.Add(@"PFInstaller\Remote Server Pack.deploy", Path.Combine(SettingsCommonWrapper.InstallDir, @"PFInstaller\Supplemental\Remote Server Pack.deploy"));
                     break;
             }

@@ -161,12 +161,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
                 if (this.DatabaseProvider.RunQueryOnServer())
                 {
                     c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
-                        new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Tables")) as DatabaseDataCommand;
+                        new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.Query, "Tables")) as DatabaseDataCommand;
                 }
                 else
                 {
                     c = Csla.DataPortal.Execute<DatabaseDataCommand>(
-                        new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Tables"));
+                        new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.Query, "Tables"));
                 }
 
                 if (c.Result.Tables.Count > 0)
@@ -188,12 +188,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
                 if (this.DatabaseProvider.RunQueryOnServer())
                 {
                     c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
-                        new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Columns"));
+                        new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.Query, "Columns"));
                 }
                 else
                 {
                     c = Csla.DataPortal.Execute<DatabaseDataCommand>(
-                        new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "Columns"));
+                        new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.Query, "Columns"));
                 }
 
 
@@ -213,12 +213,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
             if (this.DatabaseProvider.RunQueryOnServer())
             {
                 c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
-                    new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "TableColumns " + tableName));
+                    new DatabaseRunOnServerDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.Query, "TableColumns " + tableName));
             }
             else
             {
                 c = Csla.DataPortal.Execute<DatabaseDataCommand>(
-                    new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.RunQuery, "TableColumns " + tableName));
+                    new DatabaseDataCommand(this.DatabaseProvider, DatabaseDataCommand.DBActionType.Query, "TableColumns " + tableName));
             }
 
 
@@ -289,7 +289,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
         {
             if (dataProvider.RunQueryOnServer())
             {
-                return Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(new DatabaseRunOnServerDataCommand(dataProvider, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType.TestCredentials, string.Empty)).Success;
+                return Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(new DatabaseRunOnServerDataCommand(dataProvider, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType.TestConnection, string.Empty)).Success;
             }
             else if (dataProvider.DatabaseType == DatabaseType.EZPower)
             {
@@ -297,7 +297,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
             }
             else
             {
-                return Csla.DataPortal.Execute<DatabaseDataCommand>(new DatabaseDataCommand(dataProvider, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType.TestCredentials, string.Empty)).Success;
+                return Csla.DataPortal.Execute<DatabaseDataCommand>(new DatabaseDataCommand(dataProvider, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseDataCommand.DBActionType.TestConnection, string.Empty)).Success;
             }
 
         }

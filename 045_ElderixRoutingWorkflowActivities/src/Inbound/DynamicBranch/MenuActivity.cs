@@ -304,7 +304,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
             // A hang-up is inferred from an idle device state only on MiVoice, and only for
             // outbound or outgoing-call workflows. In that case the prompt is not played and the
             // call goes straight to failure.
-            if ((TelephonyHelper.IsIdle(lastState)) && (platformType == PlatformType.MiVoice) && ((WorkflowTypeHelper.IsOutboundType(workflowType)) || (workflowType == WorkflowType.OutboundCallRouting)))
+            if ((TelephonyHelper.IsIdle(lastState)) && (platformType == PlatformType.Elderix) && ((WorkflowTypeHelper.IsOutboundType(workflowType)) || (workflowType == WorkflowType.OutboundCallRouting)))
             {
                 Logger.Log(Level.Info, LoggingTokens.GetRedirectToken(mediaRecord), "{0} - DeviceState is [{1}] - This is an indication that the user hung up - Branching to Failure Branch.", this, lastState.ToString());
                 ScheduleNextAction(FailureBranch, context);
@@ -583,7 +583,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
                     LittleCallVariable lastMenuCollectedDigits = mediaRecord.GetVariable(SystemVariableConstants.LastMenuCollectedDigits);
                     // If the variable has a mask, only the masked form is logged, so raw caller
                     // input is written to the log only for unmasked variables.
-                    if (lastMenuCollectedDigits.MaskType != VariableMaskType.None)
+                    if (lastMenuCollectedDigits.MaskType != VariableMaskType.NoMask)
                     {
                         Logger.Log(Level.Debug, LoggingTokens.GetRedirectToken(mediaRecord), "<{0}> - <{1}> User Input Digits [{2}]", this, DisplayName, lastMenuCollectedDigits.MaskedData);
                     }

@@ -350,7 +350,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             }
             // Do not run collect digit if outdial and call has been released - the platform will set the line state - We don't want to branch to failure branch since we want the workflow to have access to all activities after the collect digit activity
             // leaving an option for other platforms to run collect digit - This is only applicable for outbound calls and active non obvam call platform
-            else if (TelephonyHelper.IsIdle(deviceState) && callPlatform == PlatformType.NonObvam && WorkflowTypeHelper.IsOutboundType(workflowType))
+            else if (TelephonyHelper.IsIdle(deviceState) && callPlatform == PlatformType.Elderix && WorkflowTypeHelper.IsOutboundType(workflowType))
             {
                 Logger.Log(Level.Info, LoggingTokens.GetRedirectToken(MediaRecord.Get(context)), "{0} - DeviceState is [{1}] - This is an indication that the user hung up - Branching to Failure Branch.", this, deviceState.ToString());
                 ScheduleNextAction(FailureBranch, context);

@@ -302,7 +302,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     // Speech data does not have any sort of decimal point, simply the digits. We should force it properly
                     if (useSpeechResult)
                     {
-                        if (variable.FormatCurrencyType == CurrencyFormatType.TwoDecimalPoints)
+                        if (variable.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
                         {
                             // Speech already gives the full amount: "465" is stored as "465.00".
                             formattedVal = valueToFormat.ToString("f2");
@@ -316,7 +316,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         // DTMF results should have no decimal point set like 465, so it's 4.65 or 4, etc
                     else
                     {
-                        if (variable.FormatCurrencyType == CurrencyFormatType.TwoDecimalPoints)
+                        if (variable.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
                         {
                             // Keyed digits carry an implied two decimal places: 465 is stored as
                             // "4.65".

@@ -54,7 +54,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 try
                 {
                     Log(context, "Placing Agent on HOLD...");
-                    voiceImpl.HoldCall(mediaRecord, HoldTypes.CallOnHold, 10000).Wait();
+                    voiceImpl.HoldCall(mediaRecord, HoldTypes.HOLD, 10000).Wait();
                     // This blocks the workflow thread for one second after the hold request
                     // returns, before the branch is scheduled.
                     System.Threading.Thread.Sleep(1000); //Give Avaya 1 sec to setup the hold call.
@@ -92,7 +92,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     // OnHold is cleared before the unhold call, so a failed unhold is not retried
                     // on a later completion.
                     OnHold.Set(context, null);
-                    voiceImpl.HoldCall(mediaRecord, HoldTypes.Undefined, 10000).Wait();
+                    voiceImpl.HoldCall(mediaRecord, HoldTypes.HOLD_CANCEL, 10000).Wait();
                 }
                 catch (Exception exception)
                 {

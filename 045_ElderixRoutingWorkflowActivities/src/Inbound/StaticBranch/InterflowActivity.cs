@@ -43,7 +43,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                     // Blocks on the interflow so the activity does not complete before the item
                     // has moved queues.
-                    conversationRouter.InterflowItem(mediaRecord, interflowQueue.ID.ToString(), false, OutQueueEventCause.Interflowed).Wait();
+                    conversationRouter.InterflowItem(mediaRecord, interflowQueue.ID.ToString(), false, OutQueueEventCause.Interflown).Wait();
                 }
                 else
                 {

@@ -338,7 +338,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // before the platform-specific ASCII conversion below.
             aRecordingOutputFilename = GenerateFilename(mediaRecord, configProvider, aRecordingOutputFilename, AppendTimestampToOutputFilename);
 
-            if (mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") == PlatformType.ZENVAFEN)
+            if (mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") == PlatformType.Elderix)
             {
                 var filePath = Path.GetDirectoryName(aRecordingOutputFilename);
                 var filename = Path.GetFileName(aRecordingOutputFilename);

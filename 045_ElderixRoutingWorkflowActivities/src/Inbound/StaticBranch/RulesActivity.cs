@@ -197,7 +197,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                     {
                                         switch (callVariable.DataType)
                                         {
-                                            case DataType.Numeric:
+                                            case DataType.Integer:
                                                 {
                                                     int iOut;
                                                     // Numeric actions are tried as int, then as double,

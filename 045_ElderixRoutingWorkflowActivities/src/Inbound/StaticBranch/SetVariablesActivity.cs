@@ -245,7 +245,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                         newValue = boolResult;
                                     }
                                     break;
-                                case DataType.Numeric:
+                                case DataType.Integer:
                                     int numResultInt;
                                     if (int.TryParse(val, out numResultInt))
                                     {
@@ -305,7 +305,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                         }
                                     }
                                     break;
-                                case DataType.GUID:
+                                case DataType.Guid:
                                     newValue = new Guid(val);
                                     break;
                                 case DataType.String:

@@ -133,7 +133,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
         [Browsable(true)]
         [GlobalizedProperty("Text_SelectTransferType", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources", Description = "Desc_TransferType")]
         [RefreshProperties(RefreshProperties.Repaint)]
-        [DefaultValue(TransferTypes.SingleStepTransfer)]
+        [DefaultValue(TransferTypes.Blind)]
         public TransferTypes TransferType { get; set; }
 
         #endregion
@@ -196,7 +196,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
         #region Constructor
 
         public TransferActivity() {
-            TransferType = TransferTypes.SingleStepTransfer;
+            TransferType = TransferTypes.Blind;
             CampOnBusy = false;
             DestinationRefId = Guid.Empty;
             Destination = string.Empty;
@@ -289,7 +289,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                     var intfTracemessage = string.Format("Attempting to Interflow to queue  [{0}]", queueRefID);
                     TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, intfTracemessage);
                     if (conversationRouter != null) {
-                        conversationRouter.InterflowItem(mediaRecord, queueRefID.ToString(), maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowed).Wait();
+                        conversationRouter.InterflowItem(mediaRecord, queueRefID.ToString(), maintainPriority, OutQueueEventCause.Redirected, AcdConversationState.Interflowed).Wait();
                     } else {
                         throw new Exception("ConversationManager is null");
                     }
@@ -304,7 +304,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                         conversation.MediaServerType = mediaServer.MediaServerType;
                         var externalIntfTracemessage = string.Format("Attempting to Interflow to an external destination  [{0}]", mFinalDestination);
                         TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, externalIntfTracemessage);
-                        conversationRouter.InterflowItem(mediaRecord, mFinalDestination, maintainPriority, OutQueueEventCause.ItemTransferred, AcdConversationState.Interflowed).Wait();
+                        conversationRouter.InterflowItem(mediaRecord, mFinalDestination, maintainPriority, OutQueueEventCause.Redirected, AcdConversationState.Interflowed).Wait();
                     }
                 }
             } else {

@@ -382,7 +382,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
                                  new PresenceStateUpdateModel
                                  {
                                      State = PresenceAvailability.Available,
-                                     AvailableReason = AvailableReason.BeingReady
+                                     AvailableReason = AvailableReason.Login
                                  });
         }
 
@@ -631,10 +631,10 @@ namespace jaltaRen.Application.Data.RealTime.Commands
                 case ConversationRequestType.Email:
                     nodeType = NodeTypes.SMTP;
                     break;
-                case ConversationRequestType.InteractivChat:
+                case ConversationRequestType.Chat:
                     nodeType = NodeTypes.InteractiveChat;
                     break;
-                case ConversationRequestType.InteractiveSMS:
+                case ConversationRequestType.Sms:
                     nodeType = NodeTypes.InteractiveSMS;
                     break;
             }
@@ -735,7 +735,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
             return IssueHttpCommand(conversation, employeeId, commandUri,
                                     new ConversationUpdateModel
                                         {
-                                            ConversationAction = ConversationActionType.Conference,
+                                            ConversationAction = ConversationActionType.ConferenceAction,
                                             ConferenceAction = action,
                                             ConferenceMember = conferenceMember
                                         });

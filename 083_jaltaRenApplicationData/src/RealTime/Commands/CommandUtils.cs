@@ -132,10 +132,10 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         {
             switch (statusCode)
             {
-                case MITAI_RETURN_CODE.NONE:
+                case MITAI_RETURN_CODE.SX_OK:
                     return CommandResult.Success;
 
-                case MITAI_RETURN_CODE.MITAI_TIMEOUT:
+                case MITAI_RETURN_CODE.SXERR_MITAI_SERVER_TIMEOUT_ERROR:
                     return CommandResult.Timeout;
 
                 default:

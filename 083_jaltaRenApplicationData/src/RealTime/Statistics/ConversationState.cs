@@ -22,8 +22,6 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Ended,
         Worktimer,
         Abandoned,
-        // the routing service's name: a conversation ringing at the agent it is transferred to
-        Transferring = Offered
     }
 
     public enum ConversationType

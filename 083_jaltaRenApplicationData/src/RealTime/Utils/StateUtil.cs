@@ -194,7 +194,7 @@ namespace jaltaRen.Application.Data.RealTime.Utils
             { Realtime.eMediaType.Email, NodeTypes.Email },
             { Realtime.eMediaType.Chat, NodeTypes.Chat },
             { Realtime.eMediaType.OpenMedia, NodeTypes.OpenMedia },
-            { Realtime.eMediaType.SMS, NodeTypes.SMS },
+            { Realtime.eMediaType.Sms, NodeTypes.SMS },
         };
         /// <summary>
         /// Voice is deliberately absent from this table. The switch in VoiceToMccState returns the

@@ -101,14 +101,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
 		private static void LoadSignVariableSourceTypePkeysHashTable()
 		{
-			m_SignVariableSourceTypeToPkeys.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.Group, FIELD_PKEY);
+			m_SignVariableSourceTypeToPkeys.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.AgentGroup, FIELD_PKEY);
 			m_SignVariableSourceTypeToPkeys.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.Queue, FIELD_PKEY);
 			m_SignVariableSourceTypeToPkeys.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.QueueGroup, FIELD_PKEY);
 		}
 
 		private static void LoadSignVariableSourceTypeTablesHashTable()
 		{
-			m_SignVariableSourceTypeTypeToTables.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.Group, "tblConfig_AgentGroup");
+			m_SignVariableSourceTypeTypeToTables.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.AgentGroup, "tblConfig_AgentGroup");
 			m_SignVariableSourceTypeTypeToTables.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.Queue, "tblConfig_Queue");
 			m_SignVariableSourceTypeTypeToTables.Add(jaltaRen.Lookup.WallSignVariableSourceTypes.QueueGroup, "tblConfig_QueueGroup");
 		}

@@ -412,7 +412,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         {
                             switch (cEvent.DeviceState)
                             {
-                                case DeviceState.CONNECTED:
+                                case DeviceState.Connected:
                                     {
                                         // CONNECTED ends this agent's part when its agent leg
                                         // rejected the call, or when its employee or extension leg
@@ -436,7 +436,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                         bRetVal = CheckRetreiveHoldEvent(cEvent);
                                         break;
                                     }
-                                case DeviceState.ALERTING:
+                                case DeviceState.RINGING:
                                     {
                                         bRetVal = joinConv = CheckRingingEvent(cEvent);
                                         break;
@@ -596,7 +596,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         {
                             switch (cEvent.DeviceState)
                             {
-                                case DeviceState.CONNECTED:
+                                case DeviceState.Connected:
                                     {
                                         this.HandleCallClearedEvent(cEvent);
                                         break;
@@ -611,7 +611,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                         this.RetrieveHold(cEvent);
                                         break;
                                     }
-                                case DeviceState.ALERTING:
+                                case DeviceState.RINGING:
                                     {
                                         bool empAlert = Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE));
                                         bool outAlert = Equals(cEvent.GetAgentByType(DeviceType.EXTENSION));
@@ -824,7 +824,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 }
 
             }
-            else if (cEvent.EventType == EventType.STATE_UPDATE && cEvent.DeviceState == DeviceState.ALERTING)
+            else if (cEvent.EventType == EventType.STATE_UPDATE && cEvent.DeviceState == DeviceState.RINGING)
             {
                 retVal = true;
             }

@@ -89,7 +89,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						}
 						break;
 
-					case EventType.DeviceStateChanged:
+					case EventType.PresenceState:
 						switch (cEvent.DeviceState) {
 							case DeviceState.Destroyed:
 								HandleCallClearedEvent(cEvent, CurrentCredittingLine);
@@ -104,7 +104,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 								RetrieveHold(cEvent, CurrentCredittingLine);
 								break;
 
-							case DeviceState.Ringing:
+							case DeviceState.RINGING:
 
 							bool isCalledDevice = Employee.Equals(cEvent.GetDeviceByType(DeviceType.CalledDevice));
 							bool isCallingDevice = Employee.Equals(cEvent.GetDeviceByType(DeviceType.CallingDevice));
@@ -133,7 +133,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 										Outbound(cEvent, CurrentCredittingLine);
 										if (HasConsultationCall())
 										{
-											if (cEvent.DeviceState == DeviceState.Ringing)
+											if (cEvent.DeviceState == DeviceState.RINGING)
 												cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri, TransferringState.Outbound, true);
 											else if(cEvent.DeviceState == DeviceState.Delivered)
 												cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri, TransferringState.Consulting, true);
@@ -148,7 +148,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						break;
 
 					case EventType.NetworkReached:
-						if (cEvent.DeviceState == DeviceState.Unknown) {
+						if (cEvent.DeviceState == DeviceState.UNKNOWN) {
 							var myUri = cEvent.GetDeviceIdByType(DeviceType.CallingDevice);
 							calledDeviceId = cEvent.GetDeviceIdByType(DeviceType.CalledDevice);
 							remoteEPDeviceId = cEvent.GetDeviceIdByType(DeviceType.AnsweringDevice);

@@ -487,7 +487,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             joinConv = false;
             // Only an active device with a Transferred cause is treated as a call received; every
             // other case leaves joinConv false.
-            if (cEvent.DeviceState == DeviceState.Active && cEvent.EventCause == EventCause.Transferred)
+            if (cEvent.DeviceState == DeviceState.ACTIVE && cEvent.EventCause == EventCause.Transferred)
             {
                 joinConv = true;
                 return true;
@@ -608,7 +608,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 if (cEvent.EventCause == EventCause.InitiatedCall || cEvent.EventCause == EventCause.Busy
                     || cEvent.EventCause == EventCause.Direct)
                 {
-                    if (Employee.Equals(cEvent.GetDeviceByType(DeviceType.Destination)))
+                    if (Employee.Equals(cEvent.GetDeviceByType(DeviceType.CalledDevice)))
                     {
                         joinConv = true;
                     }

@@ -72,7 +72,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 // Only an alerting event caused by a plain call is corrected. Other event types
                 // pass through unchanged.
-                if (cEvent.EventType == EventType.Alerting && cEvent.EventCause == EventCause.Call)
+                if (cEvent.EventType == EventType.Delivered && cEvent.EventCause == EventCause.Call)
                 {
                     var agentLine = cEvent.GetDeviceIdByType(DeviceType.Called);
                     var callerLine = cEvent.GetDeviceIdByType(DeviceType.Calling);

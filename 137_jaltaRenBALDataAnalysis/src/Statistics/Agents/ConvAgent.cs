@@ -376,7 +376,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         {
                             switch (cEvent.DeviceState)
                             {
-                                case DeviceState.Hold:
+                                case DeviceState.HELD:
                                 {
                                     eventAffectsMe = CheckHoldEvent(cEvent);
                                     break;
@@ -386,7 +386,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     eventAffectsMe = CheckRetreiveHoldEvent(cEvent);
                                     break;
                                 }
-                                case DeviceState.Alerting:
+                                case DeviceState.RINGING:
                                 {
                                     eventAffectsMe = CheckRingingEvent(cEvent, out joinConv);
                                     break;

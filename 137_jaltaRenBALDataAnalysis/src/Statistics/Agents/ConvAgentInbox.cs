@@ -65,7 +65,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         break;
 
                     case EventType.Established:
-                        if (evt.DeviceState == DeviceState.Active ||
+                        if (evt.DeviceState == DeviceState.ACTIVE ||
                             evt.DeviceState == DeviceState.MediaEncryption)
                         {
                             if (evt.ConversationMetadata.IsACD)
@@ -95,7 +95,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                     // Conferenced/Delayed Conferenced/Deflect/Supervisor Barged/Supervisor Listened/Redirected/DTMF from non participant/Waiting party
                     case EventType.DeviceUpdate:
-                        if (evt.DeviceState == DeviceState.Ringing)
+                        if (evt.DeviceState == DeviceState.RINGING)
                         {                            
                             // The agent counts as the inbox owner when it matches the calling
                             // device, so a ringing update for the agent's own call shows as
@@ -117,7 +117,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 }
                             }
                         }
-                        else if (evt.DeviceState == DeviceState.Hold)
+                        else if (evt.DeviceState == DeviceState.HELD)
                         {                        
                             AddInboxItem(evt, line, InboxItemState.ACDHold);
                         }                        
@@ -127,7 +127,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             RemoveInboxItem(evt, true, inboxActionState);
                         }
                         // redirect consult for existing non-acd calls do not give us the device active state 
-                        else if (evt.DeviceState == DeviceState.Active)
+                        else if (evt.DeviceState == DeviceState.ACTIVE)
                         {
                             if (evt.ConversationMetadata.IsACD)
                             {

@@ -70,7 +70,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             OutEventCauseStatus.Add(MCCHandledStatus.DeliveredToPreferredAgent, OutQueueEventCause.PreferredAgentDelivery);
             OutEventCauseStatus.Add(MCCHandledStatus.NonAcdDelivered, OutQueueEventCause.NonACDDelivery);
             OutEventCauseStatus.Add(MCCHandledStatus.Picked, OutQueueEventCause.Picked);
-            OutEventCauseStatus.Add(MCCHandledStatus.InterflowedFrom, OutQueueEventCause.Interflowed);
+            OutEventCauseStatus.Add(MCCHandledStatus.InterflowedFrom, OutQueueEventCause.Interflown);
             OutEventCauseStatus.Add(MCCHandledStatus.Redirected, OutQueueEventCause.Redirected);
             OutEventCauseStatus.Add(MCCHandledStatus.Abandoned, OutQueueEventCause.Abandoned);
 

@@ -73,7 +73,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     }
                     break;
                 }
-                case EventType.CONNECTED:
+                case EventType.Established:
                 {
                     if (this.Equals(cEvent.PrimaryDevice))
                     {
@@ -165,7 +165,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         }
                     // Answered, dropped and abandoned calls all leave the waiting list through the
                     // same dequeue path.
-                    case EventType.CONNECTED:
+                    case EventType.Established:
                     case EventType.DROPPED:
                     case EventType.ABANDONED:
                         {

@@ -69,7 +69,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
         {
             switch (callControlEvent.EventType)
             {
-                    case EventType.CONNECTED:
+                    case EventType.Established:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))
                         {
                             Logger.Log(Framework.Common.Logging.Level.Debug, "Call is waiting event detected, incrementing calls waiting.");

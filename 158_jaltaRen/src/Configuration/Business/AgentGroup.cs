@@ -141,7 +141,7 @@ namespace jaltaRen.Configuration.Business
 			DataTable dt = _AgentGroupData.getAgentGroupRole(venuRole, _intID);
 
 			switch (venuRole) {
-				case (AgentGroupRoles.Exchange):
+				case (AgentGroupRoles.enuExchange):
 					RoleExchangeAgentGroup exchRole = new RoleExchangeAgentGroup(_ConnString);
 
 					// A null table means no stored role. The empty role gets this group's key so

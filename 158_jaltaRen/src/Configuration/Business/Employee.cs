@@ -525,7 +525,7 @@ namespace jaltaRen.Configuration.Business {
             System.Data.DataTable returnData = _EmployeeData.getEmployeeRole(venuRole, _intID);
 
             switch (venuRole) {
-                case jaltaRen.Lookup.EmployeeRoles.UserRole:
+                case jaltaRen.Lookup.EmployeeRoles.enuUser:
                     objRole = new RoleUserEmployee(_ConnString);
                     // The data layer signals "no role" with null and not with an empty table.
                     if ((returnData == null)) {
@@ -536,7 +536,7 @@ namespace jaltaRen.Configuration.Business {
                     _blnUserRoleExists = true;
                     objRole.FillRoleData(returnData);
                     break;
-                case jaltaRen.Lookup.EmployeeRoles.ExchangeRole:
+                case jaltaRen.Lookup.EmployeeRoles.enuExchange:
                     objRole = new RoleExchangeEmployee(_ConnString);
                     if ((returnData == null)) {
                         _blnExchangeRoleExists = false;

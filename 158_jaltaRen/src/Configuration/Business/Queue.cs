@@ -199,9 +199,9 @@ namespace jaltaRen.Configuration.Business
 		{
 			switch (venuRole)
 			{
-				case jaltaRen.Lookup.QueueRoles.Mitai:
+				case jaltaRen.Lookup.QueueRoles.VIEWGLO_VOICE:
                     RoleMitaiQueue rmq = new RoleMitaiQueue(_ConnString);
-					DataTable tblMitai = _QueueData.getQueueRole(jaltaRen.Lookup.QueueRoles.Mitai,_intID);
+					DataTable tblMitai = _QueueData.getQueueRole(jaltaRen.Lookup.QueueRoles.VIEWGLO_VOICE,_intID);
 					if (tblMitai == null)
 					{
 						_blnMitaiRoleExists = false;
@@ -212,9 +212,9 @@ namespace jaltaRen.Configuration.Business
 					rmq.FillRoleData(tblMitai);
 					return rmq;
 
-				case jaltaRen.Lookup.QueueRoles.Exchange:
+				case jaltaRen.Lookup.QueueRoles.VIEWGLO_EMAIL:
                     RoleExchangeQueue req = new RoleExchangeQueue(_ConnString);
-					DataTable tblEmail = _QueueData.getQueueRole(jaltaRen.Lookup.QueueRoles.Exchange,_intID);
+					DataTable tblEmail = _QueueData.getQueueRole(jaltaRen.Lookup.QueueRoles.VIEWGLO_EMAIL,_intID);
 					if (tblEmail == null)
 					{
 						_blnExchangeRoleExists= false;
@@ -225,9 +225,9 @@ namespace jaltaRen.Configuration.Business
 					req.FillRoleData(tblEmail);
 					return req;
 
-                case jaltaRen.Lookup.QueueRoles.Chat:
+                case jaltaRen.Lookup.QueueRoles.VIEWGLO_CHAT:
                     RoleChatQueue rcq = new RoleChatQueue(_ConnString);
-                    DataTable tblChat = _QueueData.getQueueRole(jaltaRen.Lookup.QueueRoles.Chat, _intID);
+                    DataTable tblChat = _QueueData.getQueueRole(jaltaRen.Lookup.QueueRoles.VIEWGLO_CHAT, _intID);
                     if (tblChat == null)
                     {
                         _blnChatRoleExists = false;

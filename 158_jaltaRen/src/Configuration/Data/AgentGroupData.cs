@@ -244,7 +244,7 @@ namespace jaltaRen.Configuration.Data
 			
 			switch (venuRole)
 			{
-				case AgentGroupRoles.MailRole:
+				case AgentGroupRoles.enuExchange:
 					vstrSQL = "legacy_proc_Config_getAgentGroupExchangeAttributes";
 					break;
 				case AgentGroupRoles.FaxRole:

@@ -205,19 +205,19 @@ namespace jaltaRen.Configuration.Data
             // it runs.
             switch (venuRole)
             {
-                case EmployeeRoles.Exchange:
+                case EmployeeRoles.enuExchange:
                     {
                         sprocName = "legacy_proc_Config_getEmployeeExchangeAttributes";
                         break;
                     }
 
-                case EmployeeRoles.User:
+                case EmployeeRoles.enuUser:
                     {
                         sprocName = "legacy_proc_Config_getEmployeeUserAttributes";
                         break;
                     }
 
-                case EmployeeRoles.PFGadget:
+                case EmployeeRoles.enu6120:
                     {
                         // This role's attributes come from a separate role class, so this method
                         // refuses it.

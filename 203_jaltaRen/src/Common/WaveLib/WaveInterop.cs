@@ -96,8 +96,6 @@ namespace jaltaRen.Common.WaveLib
             STILLPLAYING    = (uint)WAVERR.STILLPLAYING,
             UNPREPARED      = (uint)WAVERR.UNPREPARED,
             SYNC            = (uint)WAVERR.SYNC,
-            // The name the callers use for SUCCESS.
-            MMSYSERR_NOERROR = SUCCESS
 		}
 		#endregion
 
@@ -205,9 +203,6 @@ namespace jaltaRen.Common.WaveLib
 				/// Reserved for driver
 				/// </summary>
 				INQUEUE		= 0x00000010,
-				// The names the callers use for the loop flags.
-				WHDR_BEGINLOOP	= BEGINLOOP,
-				WHDR_ENDLOOP	= ENDLOOP
 			}
 
 			#region Constructors

@@ -357,7 +357,7 @@ namespace jaltaRen.Common.WaveLib
                                     // With looping, each starting buffer is marked as both the
                                     // start and the end of its own loop. Buffers sent later from
                                     // HandleDeviceData carry no loop flags.
-                                    m_waveBuffers[i].SendBuffer(WaveInterop.WAVEHDR.FLAGS.WHDR_BEGINLOOP | WaveInterop.WAVEHDR.FLAGS.WHDR_ENDLOOP);
+                                    m_waveBuffers[i].SendBuffer(WaveInterop.WAVEHDR.FLAGS.BEGINLOOP | WaveInterop.WAVEHDR.FLAGS.ENDLOOP);
                                 }
                                 else
                                 {
@@ -777,7 +777,7 @@ namespace jaltaRen.Common.WaveLib
 
                 error = WaveInterop.waveOutOpen(ref m_waveOutDevice, m_deviceID, ref m_waveFormat, m_WaveOutCallbackProc, 0, (uint)flags);
 
-                if (error != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+                if (error != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
                 {
                     LoggerUtil.LogError("WaveOut::OpenDevice", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - waveOutOpen: {2}", m_deviceID, m_waveOutDevice.ToInt32(), (WaveInterop.ALL_ERRORS)error));
                     // On a failed open the object disposes itself before throwing. When this
@@ -822,7 +822,7 @@ namespace jaltaRen.Common.WaveLib
                     LoggerUtil.LogComment("WaveOut::CloseDevice", string.Format("WaveOutClose - DevID [{0}]", m_deviceID));
 
                     uint error = WaveInterop.waveOutClose(m_waveOutDevice);
-                    if (error != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+                    if (error != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
                     {
                         LoggerUtil.LogError("WaveOut::CloseDevice", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - waveOutClose: {2}", m_deviceID, (WaveInterop.ALL_ERRORS)error, devicePointer));
                     }
@@ -846,7 +846,7 @@ namespace jaltaRen.Common.WaveLib
                     uint error = 0;
 
                     error = WaveInterop.waveOutReset(m_waveOutDevice);
-                    if (error != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+                    if (error != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
                     {
                         LoggerUtil.LogError("WaveOut::ResetDevice", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - waveOutReset: {2}", m_deviceID, m_waveOutDevice.ToInt32(), (WaveInterop.ALL_ERRORS)error));
                     }
@@ -1411,7 +1411,7 @@ namespace jaltaRen.Common.WaveLib
             WaveInterop.WAVEOUTCAPS woc = new WaveInterop.WAVEOUTCAPS();
             uint result = 0;
             result = WaveInterop.waveOutGetDevCaps(deviceID, ref woc, (uint)Marshal.SizeOf(woc));
-            if (result != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+            if (result != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
             {
                 throw new ApplicationException(string.Format("ERROR:[{0}] - waveOutGetDevCaps", (WaveInterop.ALL_ERRORS)result));
             }

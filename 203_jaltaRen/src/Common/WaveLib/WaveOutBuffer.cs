@@ -42,7 +42,7 @@ namespace jaltaRen.Common.WaveLib
 			// that caused it.
 			LogHeaderFlags();
 			
-			if (result != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+			if (result != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
 			{
                 LoggerUtil.LogError("WaveOutBuffer::PrepareHeader",
                                string.Format("[WAVE-OUT-BUFFER] - [{0}-{1}] DeviceHandle:[{2}] - waveOutPrepareHeader: {3}",
@@ -92,7 +92,7 @@ namespace jaltaRen.Common.WaveLib
 				// not released, which is why the failure path reports a leak.
 				result = WaveInterop.waveOutUnprepareHeader(m_waveDevice, m_waveHeader, (uint)Marshal.SizeOf(m_waveHeader));
 
-				if (result != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+				if (result != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
 				{
                     LoggerUtil.LogError("WaveOutBuffer::UnPrepareHeader",
                           string.Format("[WAVE-OUT-BUFFER] - [{0}-{1}] DeviceHandle:[{2}] - waveOutUnprepareHeader: {3}",this.m_deviceID,this.m_bufferID,this.m_waveDevice.ToInt32(),(WaveInterop.ALL_ERRORS)result));
@@ -181,7 +181,7 @@ namespace jaltaRen.Common.WaveLib
                     // data must not be rewritten.
                     result = WaveInterop.waveOutWrite(m_waveDevice, m_waveHeader, (uint)Marshal.SizeOf(m_waveHeader));
 
-                    if (result != (uint)WaveInterop.ALL_ERRORS.MMSYSERR_NOERROR)
+                    if (result != (uint)WaveInterop.ALL_ERRORS.SUCCESS)
                     {
                         LoggerUtil.LogError("WaveOutBuffer::SendBuffer",
                               string.Format("[WAVE-OUT-BUFFER] - [{0}-{1}] DeviceHandle:[{2}] - waveOutWrite: {3}",

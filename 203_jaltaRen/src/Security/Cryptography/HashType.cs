@@ -12,7 +12,6 @@ namespace jaltaRen.Security.Cryptography
     /// Inserting a member shifts every later value.
     /// </summary>
     MD5 = 0,
-    Md5 = MD5,
     SHA1,
     SHA256,
     SHA384,

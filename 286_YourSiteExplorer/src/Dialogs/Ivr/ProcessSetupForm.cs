@@ -74,9 +74,9 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		BindingList<KeyValuePair<String, HttpActionType>> d_HttpAction
 			= new BindingList<KeyValuePair<string, HttpActionType>>
 			{
-				new KeyValuePair<string, HttpActionType>("GET", HttpActionType.GET),
-				new KeyValuePair<string, HttpActionType>("POST", HttpActionType.POST),
-				new KeyValuePair<string, HttpActionType>("PUT", HttpActionType.PUT),
+				new KeyValuePair<string, HttpActionType>("GET", HttpActionType.Get),
+				new KeyValuePair<string, HttpActionType>("POST", HttpActionType.Post),
+				new KeyValuePair<string, HttpActionType>("PUT", HttpActionType.Put),
 			};
 		BindingList<KeyValuePair<String, MSCRMVersion>> d_CRMVersions
 			= new BindingList<KeyValuePair<string, MSCRMVersion>>

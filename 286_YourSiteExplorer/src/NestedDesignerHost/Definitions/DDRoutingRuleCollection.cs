@@ -702,10 +702,10 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     {
       switch (csm.ScheduleMemberType)
       {
-        case ScheduleConditionType.DateRange:
+        case ScheduleConditionType.Date:
           return csm.StartDate.ToShortDateString() + " - " + csm.EndDate.ToShortDateString();
 
-        case ScheduleConditionType.DayOfWeek:
+        case ScheduleConditionType.DOW:
           string join = string.Empty;
           for (int x = 0; x < csm.DaysOfWeek.Count; x++)
           {
@@ -725,7 +725,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
           else
             return string.Empty;
 
-        case ScheduleConditionType.TimeRange:
+        case ScheduleConditionType.Time:
           return csm.StartTime.ToShortTimeString() + " - " + csm.EndTime.ToShortTimeString();
 
         default:

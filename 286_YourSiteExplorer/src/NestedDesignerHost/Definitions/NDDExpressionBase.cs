@@ -295,7 +295,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 			return info;
 		}
 
-        public WhereInfo D_WhereInfo_NoMask = new WhereInfo(CallVariable.Properties.MaskType, VariableMaskType.None, CombinationOperator.And);
+        public WhereInfo D_WhereInfo_NoMask = new WhereInfo(CallVariable.Properties.MaskType, VariableMaskType.NoMask, CombinationOperator.And);
         public Dictionary<NDDExpressionBase<M, N, O, P>.WhereID, List<WhereInfo>> D_WhereInfo_Lookup = new()
         {
             {

@@ -318,7 +318,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             ScheduleConditionType type = (ScheduleConditionType)Enum.Parse(typeof(ScheduleConditionType), tokens[SCHEDULE_CONDITION_TYPE_INDEX], true);
             string newName = string.Empty;
             object newValue = null;
-            if (type == ScheduleConditionType.DateRange)
+            if (type == ScheduleConditionType.Date)
             {
                 DateRange dateRange = new DateRange();
                 // Date ranges are written as "M/d/yyyy-M/d/yyyy". A value with no dash is treated
@@ -375,7 +375,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 newValue = dateRange;
                 newName = newValue.ToString();
             }
-            else if (type == ScheduleConditionType.DayOfWeek)
+            else if (type == ScheduleConditionType.DOW)
             {
                 // On export, days are joined with '-' because ',' is the CSV field separator. The
                 // display name built below uses ',' instead.
@@ -406,12 +406,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 // The display name comes from the lookup, not from the CSV.
                 newName = Holiday.GetByID((Guid)newValue).Name;
             }
-            else if (type == ScheduleConditionType.BusinessSchedule)
+            else if (type == ScheduleConditionType.Schedule)
             {
                 newValue = Guid.Parse(tokens[SCHEDULE_CONDITION_VALUE_INDEX]);
                 newName = BusinessSchedule.GetByID((Guid)newValue).Name;
             }
-            else if (type == ScheduleConditionType.TimeRange)
+            else if (type == ScheduleConditionType.Time)
             {
                 var timeRange = new TimeRange();
                 // Times are written with the en-US pattern "M/d/yyyy h:mm:ss tt", which contains
@@ -507,14 +507,14 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 {
                     #region Parse Values
                     string csmValue = string.Empty;
-                    if (csm.ScheduleMemberType == ScheduleConditionType.DateRange)
+                    if (csm.ScheduleMemberType == ScheduleConditionType.Date)
                     {
                         string startDate = csm.StartDate.Month.ToString() + "/" + csm.StartDate.Day.ToString() + "/" + csm.StartDate.Year.ToString();
                         string endDate = csm.EndDate.Month.ToString() + "/" + csm.EndDate.Day.ToString() + "/" + csm.EndDate.Year.ToString();
                         csmValue = startDate + "-" + endDate;
                         
                     }
-                    else if (csm.ScheduleMemberType == ScheduleConditionType.DayOfWeek)
+                    else if (csm.ScheduleMemberType == ScheduleConditionType.DOW)
                     {
                         foreach (DayOfWeek dow in csm.DaysOfWeek)
                         {
@@ -532,11 +532,11 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                     {
                         csmValue = csm.HolidayID.ToString();
                     }
-                    else if (csm.ScheduleMemberType == ScheduleConditionType.BusinessSchedule)
+                    else if (csm.ScheduleMemberType == ScheduleConditionType.Schedule)
                     {
                         csmValue = csm.BusinessScheduleID.ToString();
                     }
-                    else if (csm.ScheduleMemberType == ScheduleConditionType.TimeRange)
+                    else if (csm.ScheduleMemberType == ScheduleConditionType.Time)
                     {
                         // Includes the date part and uses the fixed en-US culture, so the import
                         // parse with the same culture reads it back regardless of the machine's
@@ -865,11 +865,11 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             // type falls back to the date picker.
             switch ((Target.HostNestedDesigner.DataSource as ConditionScheduleMember).ScheduleMemberType)    
             {
-                case ScheduleConditionType.DateRange:   return NDDScheduleCondition.SCOverlayID.ConidtionValue_Date;
-                case ScheduleConditionType.DayOfWeek:   return NDDScheduleCondition.SCOverlayID.ConidtionValue_DOW;
+                case ScheduleConditionType.Date:   return NDDScheduleCondition.SCOverlayID.ConidtionValue_Date;
+                case ScheduleConditionType.DOW:   return NDDScheduleCondition.SCOverlayID.ConidtionValue_DOW;
                 case ScheduleConditionType.Holiday:     return NDDScheduleCondition.SCOverlayID.ConidtionValue_Holiday;
-                case ScheduleConditionType.TimeRange:   return NDDScheduleCondition.SCOverlayID.ConidtionValue_Time;
-                case ScheduleConditionType.BusinessSchedule: return NDDScheduleCondition.SCOverlayID.ConditionValue_Schedule;
+                case ScheduleConditionType.Time:   return NDDScheduleCondition.SCOverlayID.ConidtionValue_Time;
+                case ScheduleConditionType.Schedule: return NDDScheduleCondition.SCOverlayID.ConditionValue_Schedule;
                 default:                                return NDDScheduleCondition.SCOverlayID.ConidtionValue_Date; //attach to dates, the default
             }
         };
@@ -884,7 +884,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             ScheduleConditionType ct = (Target.HostNestedDesigner.DataSource as ConditionScheduleMember).ScheduleMemberType;
             switch (ct)
             {
-                case ScheduleConditionType.DateRange: 
+                case ScheduleConditionType.Date: 
                     {
                         var memberProps = new List<System.Reflection.PropertyInfo>();
                         memberProps.Add(typeof(ConditionScheduleMember).GetProperty("StartDate"));
@@ -892,7 +892,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 
                         return memberProps;
                     }
-                case ScheduleConditionType.DayOfWeek:
+                case ScheduleConditionType.DOW:
                     {
                         var memberProps = new List<System.Reflection.PropertyInfo>();
                         memberProps.Add(typeof(ConditionScheduleMember).GetProperty("DaysOfWeek"));
@@ -904,13 +904,13 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                         memberProps.Add(typeof(ConditionScheduleMember).GetProperty("HolidayID"));
                         return memberProps;
                     }
-                case ScheduleConditionType.BusinessSchedule:
+                case ScheduleConditionType.Schedule:
                     {
                         var memberProps = new List<System.Reflection.PropertyInfo>();
                         memberProps.Add(typeof(ConditionScheduleMember).GetProperty("BusinessScheduleID"));
                         return memberProps;
                     }
-                case ScheduleConditionType.TimeRange:
+                case ScheduleConditionType.Time:
                     {
                         var memberProps = new List<System.Reflection.PropertyInfo>();
                         memberProps.Add(typeof(ConditionScheduleMember).GetProperty("StartTime"));
@@ -936,7 +936,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             // holiday or schedule ID is stored as Guid.Empty.
             switch ((This.HostNestedDesigner.DataSource as ConditionScheduleMember).ScheduleMemberType)
             {
-                case ScheduleConditionType.DateRange:
+                case ScheduleConditionType.Date:
                     {
                         Value =  Value.Trim();
                         // Relies on both halves having equal length so the dash sits at the
@@ -950,7 +950,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                         (This.HostNestedDesigner.DataSource as ConditionScheduleMember).EndDate = storeEnd;
                         break;
                     }
-                case ScheduleConditionType.DayOfWeek:
+                case ScheduleConditionType.DOW:
                     {
                         (This.HostNestedDesigner.DataSource as ConditionScheduleMember).DaysOfWeek = f_GetDropDown_DOW.Invoke(Value).GetSelectedDays();
                         break;
@@ -968,7 +968,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                         }
                         break;
                     }
-                case ScheduleConditionType.BusinessSchedule:
+                case ScheduleConditionType.Schedule:
                     {
                         Guid storeID;
                         if (Guid.TryParse(Value, out storeID))
@@ -981,7 +981,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                         }
                         break;
                     }
-                case ScheduleConditionType.TimeRange:
+                case ScheduleConditionType.Time:
                     {
                         // Reuses the time picker purely as a parser of the string value.
                         StartEndTime newTime = f_GetDropDown_Time.Invoke(Value);
@@ -1034,10 +1034,10 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 
             switch (csm.ScheduleMemberType)
             {
-                case ScheduleConditionType.DateRange:
+                case ScheduleConditionType.Date:
                     value = value + csm.StartDate.ToShortDateString() + " - " + csm.EndDate.ToShortDateString();
                     break;
-                case ScheduleConditionType.DayOfWeek:
+                case ScheduleConditionType.DOW:
                     string dowValue = string.Empty;
                     for (int i = 0; i < csm.DaysOfWeek.Count; i++)
                     {
@@ -1048,10 +1048,10 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 case ScheduleConditionType.Holiday:
                     value += csm.HolidayID.ToString();
                     break;
-                case ScheduleConditionType.BusinessSchedule:
+                case ScheduleConditionType.Schedule:
                     value += csm.BusinessScheduleID.ToString();
                     break;
-                case ScheduleConditionType.TimeRange:
+                case ScheduleConditionType.Time:
                     value = value + csm.StartTime.ToShortTimeString() + " - " + csm.EndTime.ToShortTimeString();
                     break;
                 default:
@@ -1069,12 +1069,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         #region Common Functions
         private static string Get_MemberValueText(ConditionScheduleMember member)
         {
-            if (member.ScheduleMemberType == ScheduleConditionType.DateRange)
+            if (member.ScheduleMemberType == ScheduleConditionType.Date)
             {
                 return member.StartDate.ToString() + "-" + member.EndDate.ToString();
             }
 
-            else if (member.ScheduleMemberType == ScheduleConditionType.DayOfWeek)
+            else if (member.ScheduleMemberType == ScheduleConditionType.DOW)
             {
                 string newCond = string.Empty;
                 for (int i = 0; i < member.DaysOfWeek.Count; i++)
@@ -1098,7 +1098,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                     return Guid.Empty.ToString();
                 }
             }
-             else if (member.ScheduleMemberType == ScheduleConditionType.BusinessSchedule)
+             else if (member.ScheduleMemberType == ScheduleConditionType.Schedule)
             {
                 if (LookUpManager.Schedules.Contains(member.BusinessScheduleID))
                 {
@@ -1109,7 +1109,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                     return Guid.Empty.ToString();
                 }
             }
-            else if (member.ScheduleMemberType == ScheduleConditionType.TimeRange)
+            else if (member.ScheduleMemberType == ScheduleConditionType.Time)
             {
                 // Passes only the time of day, so the stored date part does not affect the
                 // editor's value.
@@ -1125,9 +1125,9 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         {
             switch (csm.ScheduleMemberType)
             {
-                case ScheduleConditionType.DateRange:
+                case ScheduleConditionType.Date:
                     return csm.StartDate.ToShortDateString() + " - " + csm.EndDate.ToShortDateString();
-                case ScheduleConditionType.DayOfWeek:
+                case ScheduleConditionType.DOW:
                     string dowValue = string.Empty;
                     for (int i = 0; i < csm.DaysOfWeek.Count(); i++)
                     {
@@ -1143,7 +1143,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                     {
                         return string.Empty;
                     }
-                case ScheduleConditionType.BusinessSchedule:
+                case ScheduleConditionType.Schedule:
                     if (LookUpManager.Schedules.Contains(csm.BusinessScheduleID))
                     {
                         return LookUpManager.Schedules[csm.BusinessScheduleID].Name;
@@ -1152,7 +1152,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                     {
                         return string.Empty;
                     }
-                case ScheduleConditionType.TimeRange:
+                case ScheduleConditionType.Time:
                     return csm.StartTime.ToShortTimeString() + " - " + csm.EndTime.ToShortTimeString();
                 default:
                     return string.Empty;

@@ -86,7 +86,7 @@ namespace YourSiteExplorer.Pages.Queues
                         return WorkflowType.VoiceISQInQueue;
                     case QueueType.Chat:
                         return WorkflowType.ChatISQInQueue;
-                    case QueueType.SocialMedia:
+                    case QueueType.OpenMedia:
                         return WorkflowType.SocialMessageISQInQueue;
                     case QueueType.Email:
                         return WorkflowType.EmailISQInQueue;

@@ -594,7 +594,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             // When the mask is NoMask or Clear, the character count is forced to 0 before the
             // parameters are built, so the stored count never conflicts with those mask types.
             // Because this goes through the property setter, it also marks the object changed.
-            if (MaskType == VariableMaskType.NoMask || MaskType == VariableMaskType.Clear)
+            if (MaskType == VariableMaskType.NoMask || MaskType == VariableMaskType.NoMask)
             {
                 NumberOfCharacterToShow = 0;
             }
@@ -683,9 +683,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// </summary>
         private static readonly IDictionary<VariableType, DataType> sMapDeviceDataType = new Dictionary<VariableType, DataType>
         {
-            {VariableType.Date, DataType.Int},
-            {VariableType.Time, DataType.Int},
-            {VariableType.DateTime, DataType.Int},
+            {VariableType.Date, DataType.Integer},
+            {VariableType.Time, DataType.Integer},
+            {VariableType.DateTime, DataType.Integer},
             {VariableType.Number, DataType.String},
             {VariableType.Duration, DataType.Timespan},
             {VariableType.Integer, DataType.String},

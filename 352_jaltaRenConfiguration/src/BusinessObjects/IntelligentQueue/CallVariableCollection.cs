@@ -117,7 +117,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// <returns></returns>
         public CallVariableCollection WhereIsNotMasked(CombinationOperator operatorType = CombinationOperator.And)
         {
-            return Where(CallVariable.Properties.MaskType, global::Elderix.Routing.Workflow.Common.Telephony.VariableMaskType.NotMasked, operatorType);
+            return Where(CallVariable.Properties.MaskType, global::Elderix.Routing.Workflow.Common.Telephony.VariableMaskType.NoMask, operatorType);
         }
 
         public CallVariableCollection WhereIsSpecificType(global::Elderix.Routing.Workflow.Common.Variable.VariableType type)

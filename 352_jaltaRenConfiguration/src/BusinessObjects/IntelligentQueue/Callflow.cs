@@ -1590,7 +1590,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 						break;
 				}
 			}
-            lWhereInfos.Add(new WhereInfo(QueueBase.Properties.QueueType, new List<object>{jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.VOICE}, CriteriaOperator.NotIn));
+            lWhereInfos.Add(new WhereInfo(QueueBase.Properties.QueueType, new List<object>{jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.Voice}, CriteriaOperator.NotIn));
             return lWhereInfos;
         }
 		

@@ -80,11 +80,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Chat, WorkflowType.ChatResponse), "DefaultResponseChat" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Email, WorkflowType.EmailResponse), "DefaultResponseEmail" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.OpenMedia, WorkflowType.OpenMediaResponse), "DefaultResponseOpenMedia" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.Agent), "Default Agent Greeting Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Elderix, WorkflowType.Agent), "Default Agent Greeting Workflow" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.Agent), "Default Agent Greeting Workflow" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.Media), "Default Queue Media Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Elderix, WorkflowType.Media), "Default Queue Media Workflow" },
 			{ new Tuple<PlatformType, WorkflowType>(PlatformType.SIP, WorkflowType.Media), "Default Queue Media Workflow" },
-			{ new Tuple<PlatformType, WorkflowType>(PlatformType.ICP3300, WorkflowType.HPiQ), "Default HPiQ Callback Workflow" },
+			{ new Tuple<PlatformType, WorkflowType>(PlatformType.Elderix, WorkflowType.HPiQ), "Default HPiQ Callback Workflow" },
 
 		};
 
@@ -577,7 +577,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 // A voice queue's platform depends on its media server. ICP3300 servers give
                 // ICP3300, and every other server gives UC6000.
                 if (LookUpManager.MediaServersAll[queue.MediaServerRefId] is ICP3300MediaServer)
-                    platformType = PlatformType.ICP3300;
+                    platformType = PlatformType.Elderix;
                 else
                     platformType = PlatformType.UC6000;
             }

@@ -204,7 +204,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             }
             else if (WorkflowTypeHelper.IsOpenMediaType(workflowType))
             {
-                return PlatformType.Openmedia;
+                return PlatformType.OpenMedia;
             }
             else if (WorkflowTypeHelper.IsSMSType(workflowType))
             {
@@ -212,7 +212,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             }
             else
             {
-                return PlatformType.Voice;
+                return PlatformType.Elderix;
             }
         }
 

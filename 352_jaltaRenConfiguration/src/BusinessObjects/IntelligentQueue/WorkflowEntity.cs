@@ -626,11 +626,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             TelephonyServiceType type;
             if (id == TelephonyHelper.cUpiqCallflowId)
             {
-                type = TelephonyServiceType.LightWeight;
+                type = TelephonyServiceType.UPiQ;
             }
             else if (id == TelephonyHelper.cOutboundCallbackId)
             {
-                type = TelephonyServiceType.Outbound;
+                type = TelephonyServiceType.Callback;
             }
             else
             {

@@ -75,7 +75,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             // type fixed as an open-media queue.
             lOpenMediaQueue.ServerType = NodeTypes.OpenServerMediaQueue;
             SetCommonDefaultValues(lOpenMediaQueue);
-            lOpenMediaQueue.QueueType = QueueType.Open;
+            lOpenMediaQueue.QueueType = QueueType.OpenMedia;
 
             // These assignments go to the backing fields, not the properties. PropertyHasChanged
             // is not raised for them, so they count as starting values, not as edits.

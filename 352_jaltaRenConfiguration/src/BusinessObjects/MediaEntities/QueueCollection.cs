@@ -421,7 +421,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 					type = QueueType.Chat;
 					break;
 				case NodeFamilies.SMS:
-					type = QueueType.SMS;
+					type = QueueType.Sms;
 					break;
 				case NodeFamilies.OPENMEDIA:
 					type = QueueType.OpenMedia;
@@ -514,7 +514,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                     case QueueType.Chat:
                         lQueue = new ChatQueue(aQueryResult, true);
                         break;
-                    case QueueType.SMS:
+                    case QueueType.Sms:
                         lQueue = new SMSQueue(aQueryResult, true);
                         break;
                     case QueueType.SIP:

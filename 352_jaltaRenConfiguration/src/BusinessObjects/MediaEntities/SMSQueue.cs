@@ -80,7 +80,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             // The field is written directly, so this default does not call PropertyHasChanged.
             lNode.mPublicFolderName = "inbox";
 
-            lNode.QueueType = QueueType.SMSqueue;
+            lNode.QueueType = QueueType.Sms;
 
             return lNode;
         }

@@ -528,17 +528,17 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             {
                 currentReport.AppendLine("ScheduleName: " + this.ScheduleName);
             }
-            if (MailState == States.Active)
+            if (MailState == States.Pending)
             {
                 currentReport.AppendLine("MailDistribution: True");
             }
             // Active print state with local printing, and active print state without it, produce
             // different lines. When PrintState is not Active, no print line is written at all.
-            if (PrintState == States.Active && PrintLocally)
+            if (PrintState == States.Pending && PrintLocally)
             {
                 currentReport.AppendLine("PrintDistribution: LocalPrinting only");
             }
-            else if (PrintState == States.Active && !PrintLocally)
+            else if (PrintState == States.Pending && !PrintLocally)
             {
                 currentReport.AppendLine("PrintDistribution: True");
             }

@@ -55,7 +55,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                 return new ReportCollection().Where<DateTime>(Report.Properties.RequestDate, SqlDateTime.MinValue.Value,
                 jaltaRen.Configuration.BusinessObjects.DataProviders.CriteriaOperator.NotEquals, CombinationOperator.And)
                 .WhereIsNotNull<DateTime>(Report.Properties.RequestDate, CombinationOperator.And)
-                .Where<States>(Report.Properties.State, States.PENDING, CombinationOperator.And)
+                .Where<States>(Report.Properties.State, States.Pending, CombinationOperator.And)
                 .OrderBy(Report.Properties.RequestDate, ListSortDirection.Ascending)
                 .Load() as ReportCollection;
             }
@@ -68,7 +68,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                .Where<Guid>(Report.Properties.User, EmployeeID)
                .Where<States>(Report.Properties.State, States.READY)
                .Where<bool>(Report.Properties.PrintLocally, true)
-               .Where<States>(Report.Properties.PrintState, States.PENDING)
+               .Where<States>(Report.Properties.PrintState, States.Pending)
                .OrderBy(Report.Properties.RequestDate, ListSortDirection.Ascending)
                .Load() as ReportCollection;
             }
@@ -81,8 +81,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                 return new ReportCollection()
                 .Where<States>(Report.Properties.State, States.READY, CombinationOperator.And)
                 .BeginWhereGroup()
-                .Where<States>(Report.Properties.MailState, States.PENDING, CombinationOperator.Or)
-                .Where<States>(Report.Properties.PrintState, States.PENDING, CombinationOperator.Or)
+                .Where<States>(Report.Properties.MailState, States.Pending, CombinationOperator.Or)
+                .Where<States>(Report.Properties.PrintState, States.Pending, CombinationOperator.Or)
                 .EndWhereGroup()
                 .Where<bool>(Report.Properties.PrintLocally, false, CombinationOperator.And)
                 .Load() as ReportCollection;

@@ -111,7 +111,7 @@ namespace jaltaRen.Configuration.BusinessObjects.UserAlarm
 
 						switch (lType)
 						{
-							case AlarmDeviceType.Resource:
+							case AlarmDeviceType.Employee:
 								Employee lEmployee = Employee.GetByID(lDeviceGuid);
 								// `continue` here goes to the next entry, because the enclosing
 								// loop is the nearest target; no name is added for a missing
@@ -123,7 +123,7 @@ namespace jaltaRen.Configuration.BusinessObjects.UserAlarm
 
 								break;
 
-							case AlarmDeviceType.CSQ:
+							case AlarmDeviceType.Queue:
 
 								QueueBase lCSQ = QueueBase.GetByID(lDeviceGuid);
 

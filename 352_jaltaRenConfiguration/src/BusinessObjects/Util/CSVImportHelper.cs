@@ -23,7 +23,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         {
             // An Extension queue must end up with at least one member, either from the import or
             // already on the queue. Otherwise the whole import is rejected.
-            if (queue.QueueType.Equals(QueueType.Extension) && queue.CSVAgentGroupMembers.Count.Equals(0) && queue.MemberIds.Count <= 0)
+            if (queue.QueueType.Equals(QueueType.Path) && queue.CSVAgentGroupMembers.Count.Equals(0) && queue.MemberIds.Count <= 0)
             {
                 var reason = "CSV Import: A path must have at least one member associated. This path does not appear to have new or existing members associated. Import is unable to complete.";
                 Logger.Log(Level.Warning, reason);
@@ -53,7 +53,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         {
             if (queue.CSVAgentGroupMembers != null && queue.CSVAgentGroupMembers.Count > 0)
             {
-                if (queue.QueueType.Equals(QueueType.Extension) || queue.QueueType.Equals(QueueType.SocialMedia) || queue.QueueType.Equals(QueueType.HoldCallback))
+                if (queue.QueueType.Equals(QueueType.Path) || queue.QueueType.Equals(QueueType.OpenMedia) || queue.QueueType.Equals(QueueType.HoldCallback))
                 {
                     // Extension, SocialMedia and HoldCallback queues get default agent and media
                     // workflows only when none exist. Existing workflows are left untouched.
@@ -370,7 +370,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             switch (queue.QueueType)
             {
                 case QueueType.Voice:
-                case QueueType.Extension:
+                case QueueType.Path:
                     returnValue = true;
                     break;
 
@@ -590,7 +590,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                 case QueueType.Email:
                     workflow = DefaultWorkflowProvider.DefaultWorkflow.EmailInqueue;
                     break;
-                case QueueType.Twitter:
+                case QueueType.OpenMedia:
                     workflow = DefaultWorkflowProvider.DefaultWorkflow.OpenMediaInqueue;
                     break;
                 case QueueType.Sms:

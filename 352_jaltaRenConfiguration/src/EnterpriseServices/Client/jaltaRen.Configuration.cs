@@ -130,7 +130,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
 
             // With the ListeningService transport Stop does nothing, so the watchdog keeps running
             // for that transport even when asked to stop.
-            if(ProxyHelper.GetCurrentTransport() == ProxyTransport.ListeningService) {
+            if(ProxyHelper.GetCurrentTransport() == ProxyTransport.None) {
                 return;
             }
 
@@ -325,7 +325,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                         // pipe binding for ListeningService, otherwise the messaging service's own
                         // binding.
                         mReRegisterTimer.Interval = getReRegisterTimerDefaultInterval(
-                            ProxyHelper.GetCurrentTransport() == ProxyTransport.ListeningService
+                            ProxyHelper.GetCurrentTransport() == ProxyTransport.None
                                 ? jaltaRen.Framework.Common.WCF.Configuration.GetBinding<System.ServiceModel.NetNamedPipeBinding>()// Transport is named pipe
                                 : ServiceFactory.Communications.CreateMessagingService().Binding);
                         jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, new Token(typeof(ServiceProxyWatchDog)), "Successfully reconnected to the server");

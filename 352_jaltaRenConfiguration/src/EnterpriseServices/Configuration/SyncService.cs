@@ -35,7 +35,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
         public SyncContext ApplyChangesBinary(SyncGroupMetadata groupMetadata, byte[] dataSetSurrogate, SyncSession syncSession)
         {
             Log("ApplyChangesBinary", syncSession);
-            DataSet dataSet = Serializer.FromCompressedBytes<DataSet>(dataSetSurrogate, CompressionType.GZip);
+            DataSet dataSet = Serializer.FromCompressedBytes<DataSet>(dataSetSurrogate, CompressionType.GZipStream);
 
             return ApplyChanges(groupMetadata, dataSet, syncSession);
         }
@@ -63,7 +63,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
             // This is where we translate the dataset to a "serializable" form and then return to the client in that form.
             // This should eliminate most, if not all compatibility problems with older versions of .NET in the test environment.
-            dataSetSurrogateByteArray = Serializer.ToCompressedDiffGram<DataSet>(context.DataSet, CompressionType.GZip);
+            dataSetSurrogateByteArray = Serializer.ToCompressedDiffGram<DataSet>(context.DataSet, CompressionType.GZipStream);
 
             // Now that we'ved serialized the data, clear it out in the context so that we don't get the dreaded serialization exception
             context.DataSet = null;

@@ -1044,7 +1044,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             if (!HasPremiumSupervisorLicense(aSupervisorLicense))
             {
-                return System.Math.Min(aPermission, (int)SecurityPermission.View);
+                return System.Math.Min(aPermission, (int)SecurityPermission.Read);
             }
 
             return aPermission;
@@ -1252,10 +1252,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 operation.Name = "uuid://OPERATION/enterprisechangemanagment";
                 operation.FKScope = scope.Name;
                 operation.View = hasPremiumSupervisorLicense && mRole.PropertyBag.EnterpriseConfigPermission != 0;
-                operation.Edit = (hasPremiumLicense && mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.AddEditDelete)
-                                || (mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.FullAccess);
-                operation.Create = hasPremiumLicense && mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.FullAccess;
-                operation.Del = hasPremiumLicense && mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.FullAccess;
+                operation.Edit = (hasPremiumLicense && mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.ReadWrite)
+                                || (mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.FullControl);
+                operation.Create = hasPremiumLicense && mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.FullControl;
+                operation.Del = hasPremiumLicense && mRole.PropertyBag.EnterpriseConfigPermission == (int)SecurityPermission.FullControl;
 
                 aAuthorizationData.tblSecurityOperations.Rows.Add(operation);
             }
@@ -1275,7 +1275,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 var deviceConfigPermisssion = (SecurityPermission)LimitYseDevicePermission(aSupervisorLicense, mRole.PropertyBag.DeviceConfigPermission);
 
                 fullOperation.View = deviceConfigPermisssion != SecurityPermission.None;
-                var allowEdit = new List<SecurityPermission> { SecurityPermission.AddEditDelete, SecurityPermission.FullAccess }
+                var allowEdit = new List<SecurityPermission> { SecurityPermission.ReadWrite, SecurityPermission.FullControl }
                                     .Contains(deviceConfigPermisssion);
                 fullOperation.Edit = allowEdit;
                 fullOperation.Create = allowEdit;
@@ -1299,7 +1299,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 var wfsPermission = (SecurityPermission)(CanManageWfs(mRole) && HasSupervisorLicense(aSupervisorLicense)
                     && !UseSiteBasedSecurity() ? mRole.PropertyBag.DeviceConfigPermission : (int)SecurityPermission.None);
 
-                allowEdit = new List<SecurityPermission> { SecurityPermission.AddEditDelete, SecurityPermission.FullAccess }
+                allowEdit = new List<SecurityPermission> { SecurityPermission.ReadWrite, SecurityPermission.FullControl }
                                     .Contains(wfsPermission);
 
                 wfsOperation.View = allowEdit;

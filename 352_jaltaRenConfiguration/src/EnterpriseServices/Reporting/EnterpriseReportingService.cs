@@ -930,8 +930,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
             {
                 ReportCollection c = new ReportCollection()
                                          .Where<Guid>(Report.Properties.User, request.UserID)
-                                         .Where<jaltaRen.Lookup.States>(Report.Properties.State, jaltaRen.Lookup.States.Success)
-                                         .Where<jaltaRen.Lookup.States>(Report.Properties.PrintState, jaltaRen.Lookup.States.Active)
+                                         .Where<jaltaRen.Lookup.States>(Report.Properties.State, jaltaRen.Lookup.States.Complete)
+                                         .Where<jaltaRen.Lookup.States>(Report.Properties.PrintState, jaltaRen.Lookup.States.Pending)
                                          .Where<bool>(Report.Properties.PrintLocally, true)
                                          .Load();
 

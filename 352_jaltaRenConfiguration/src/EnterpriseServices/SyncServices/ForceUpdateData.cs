@@ -23,7 +23,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
 		public void PopulateDataSet(DataSet aDataSet)
 		{
 			// Tables are filled into the given DataSet's existing schema.
-			mDataSetBytes.ReadCompressedBytesInto(CompressionType.SharpZip, aDataSet);
+			mDataSetBytes.ReadCompressedBytesInto(CompressionType.GZipStream, aDataSet);
 		}
 	}
 }

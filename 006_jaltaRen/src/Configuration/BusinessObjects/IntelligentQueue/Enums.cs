@@ -16,25 +16,18 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Chat = 4,
         OpenMedia = 5,
         SMS = 6,
-        ICP3300 = Elderix,
-        Voice = Elderix,
-        Openmedia = OpenMedia,
         UC6000 = 7,
         // a phone system whose calls are reported under their reporting id
         PHONE_SYSTEM_IXVIRA = 8,
-        SIPMediaServer = SIP,
         Mobility = 9,
-        // the routing activities' names: the MiVoice PBX (Elderix) platform, and two platforms the list lacks
-        MiVoice = Elderix, NonObvam = Elderix, ZENVAFEN = Elderix,
+        // two platforms of the routing activities that the list lacks
         OmniEdge = 10,
         WhatsApp = 11,
-        // the routing service's names: two platforms the list lacks
-        Ems = Elderix, Sip = SIP, CciscCcx = 12, Elderix5000CP = 13,
-        // the reporting provider's names: MiTAI calls report under their reporting id; OCS (Office Communications Server) is a platform of its own
-        MiTAI = PHONE_SYSTEM_IXVIRA, OCS = 14,
+        // two platforms of the routing service that the list lacks
+        CciscCcx = 12, Elderix5000CP = 13,
+        // OCS (Office Communications Server), a platform of its own
+        OCS = 14,
         OffBoard = 15,
-        // 045 CollectDataActivity's name for the generic SIP (SIP media server) platform
-        GenericSip = SIP,
         // 045 OfferToAgentActivity's platform with a delay before the offer, a platform the list lacks
         Mera = 16
     }

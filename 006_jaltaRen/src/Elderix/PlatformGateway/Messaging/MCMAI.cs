@@ -19,14 +19,9 @@ namespace Elderix.PlatformGateway.Messaging
         ConfPlaying = 9,
         ConfPlaybackError = 10,
         /// <summary>
-        /// Names written by the switch event processors and the presence client: aliases where they
-        /// mean an existing member, new values after the last number.
+        /// Names written by the switch event processors and the presence client: new values after the
+        /// last number.
         /// </summary>
-        Start = Playing,
-        End = PlaybackComplete,
-        Error = PlaybackError,
-        Completed = ConfPlaybackComplete,
-        Fail = ConfPlaybackError,
         Stop = 11,
     }
 
@@ -35,7 +30,6 @@ namespace Elderix.PlatformGateway.Messaging
         Unknown = 0,
         Inbound = 1,
         Outbound = 2,
-        Out = Outbound,
     }
 
     /// <summary>
@@ -61,15 +55,9 @@ namespace Elderix.PlatformGateway.Messaging
         UNPARK = 15,
         TALKING = 16,
         /// <summary>
-        /// Names written by the switch event processors and the presence client: aliases where they
-        /// mean an existing member, new values after the last number.
+        /// Names written by the switch event processors and the presence client: new values after the
+        /// last number.
         /// </summary>
-        Unknown = UNKNOWN,
-        Active = ACTIVE,
-        Answered = ACTIVE,
-        Alerting = RINGING,
-        Hold = HELD,
-        ON_HOLD = HELD,
         Idle = 17,
         Paused = 18,
         Connected = 19,
@@ -77,16 +65,10 @@ namespace Elderix.PlatformGateway.Messaging
         UserBusy = 21,
         NWEvent = 22,
         DeviceStateWork = 23,
-        // states the call sessions report: aliases where they mean an existing member, new values after the last
-        Established = ACTIVE,
-        Ringing = RINGING,
-        ALERTING = RINGING,
-        CONNECTED = Connected,
-        OnHold = HELD,
+        // states the call sessions report, new values after the last
         Offering = 24,
         Failed = 25,
         NetworkReached = 26,
-        DestNetReach = NetworkReached,
         DestNetReceived = 27,
         PendingAgentRelease = 28,
         CS_INIT = 29,
@@ -115,14 +97,9 @@ namespace Elderix.PlatformGateway.Messaging
         SilentMonitoredDevice = 18,
         ForceHangUp = 19,
         /// <summary>
-        /// Names written by the switch event processors and the presence client: aliases where they
-        /// mean an existing member, new values after the last number.
+        /// Names written by the switch event processors and the presence client: new values after the
+        /// last number.
         /// </summary>
-        Origin = CallingDevice,
-        Destination = CalledDevice,
-        Holding = HoldingDevice,
-        Releasing = ReleasingDevice,
-        RedirectDestination = NewDestination,
         EventDestination = 20,
         LocalOrCalled = 21,
         Eavesdropper = 22,
@@ -133,7 +110,6 @@ namespace Elderix.PlatformGateway.Messaging
         AGENT = 26,
         SIP = 27,
         SYSTEM = 28,
-        MCC = AGENT,
         DeviceIdServer = 29,
     }
 
@@ -294,28 +270,9 @@ namespace Elderix.PlatformGateway.Messaging
         ClearParticipant = 140,
         BlindTransfer = 141,
         /// <summary>
-        /// Names written by the switch event processors and the presence client: aliases where they
-        /// mean an existing member, new values after the last number.
+        /// Names written by the switch event processors and the presence client: new values after the
+        /// last number.
         /// </summary>
-        NormalCause = normal,
-        CauseNormal = normal,
-        ConferenceCause = conference,
-        OverflowCause = overflow,
-        PickOffCause = callPickup,
-        RedirectEventCause = redirected,
-        LocalDeviceBusyCause = busy,
-        CallCancelledCause = callCancelled,
-        ConsultationTransferCause = consultation,
-        NoAnswerCause = NoAnswer,
-        NoRouteDestinationCause = NoRouteDestination,
-        UnknownCause = Unknown,
-        CauseUserStateUnknown = Unknown,
-        CauseUserStateAvailable = Available,
-        CauseUserStateAway = Away,
-        CauseUserStateBeRightBack = BeRightBack,
-        CauseUserStateBusy = BusyInACall,
-        CauseUserStateInactive = Inactive,
-        CauseUserStateSignedOut = Signedout,
         CauseUserStateBlocked = 142,
         RecognitionStartCause = 143,
         RecognitionSuccessCause = 144,
@@ -335,26 +292,11 @@ namespace Elderix.PlatformGateway.Messaging
         CallRejectedCause = 158,
         AttendedtransferCause = 159,
         APICommandCause = 160,
-        Redirected = redirected,
-        NORMAL_CLEARING = normalClearing,
-        ORIGINATOR_CANCEL = callOriginatorCancelled,
-        UNALLOCATED_NUMBER = numberUnallocated,
         RequestTerminated = 161,
         INVITE_TIMED_OUT = 162,
         QueuedOnAgent = 163,
         InitialCalleeAnsweredOtherCall = 164,
         VoiceTransferInitiatedOnAgentLeg = 165,
-        // the recognition causes the FreeSWITCH connection waits on
-        SUCCESS_SPEECH = RecognitionSuccessCause,
-        NO_INPUT = RecognitionNoInputCause,
-        RECOGNIZER_ERROR = RecognitionErrorCause,
-        RECOGNIZE_STOPPED = StopCause,
-        PREMATURE_SPEECH = RecognitionStartCause,
-        // the switch's hangup causes the outbound call session reads (as the event processor maps them)
-        Decline = CallRejectedCause,
-        Destination_Out_Of_Order = destOutOfOrder,
-        No_User_Response = FWConflictObjectSecondary,
-        Network_Out_Of_Order = networkOutOfOrder,
     }
 
     public enum EventType
@@ -415,18 +357,9 @@ namespace Elderix.PlatformGateway.Messaging
         InService = 53,
         OutOfService = 54,
         /// <summary>
-        /// Names written by the switch event processors and the presence client: aliases where they
-        /// mean an existing member, new values after the last number.
+        /// Names written by the switch event processors and the presence client: new values after the
+        /// last number.
         /// </summary>
-        CallStateEvent = CallState,
-        Alerting = Delivered,
-        HoldConfirmed = Held,
-        RetrieveConfirmed = Retrieved,
-        QueuedConfirmed = Queued,
-        DTMFConfirmed = DTMF,
-        EventConnectionCleared = ConnectionCleared,
-        UnsuccessfulCall = Failed,
-        DeviceStateChanged = PresenceState,
         MediaCallQualityChanged = 55,
         BlustarEndpointStateEvent = 56,
         ThirdPartyCallAttempt = 57,
@@ -435,12 +368,7 @@ namespace Elderix.PlatformGateway.Messaging
         Event = 60,
         Disconnected = 61,
         DetectSpeech = 62,
-        CONNECTED = Established,
         // the FreeSWITCH connection's names
-        MEDIA_STATE = MediaCallQualityChanged,
-        RECOGNITION_COMPLETE = DetectSpeech,
-        MRCP_OPEN_RESPONSE_RECEIVED = Event,
-        EVENT_DAYLIGHT_SAVING_NOTIFICATION = Timestamp,
         GATEWAY_CONNECTION_FAILURE = 63,
         OfferedConference = 64,
     }
@@ -450,8 +378,6 @@ namespace Elderix.PlatformGateway.Messaging
         NormalClearing = 0,
         OriginatorCancel = 1,
         CallRejected = 2,
-        Normal = NormalClearing,
-        Intended = NormalClearing,
         None = 3,
         AppCloseSession = 4,
         LoseRace = 5,
@@ -505,9 +431,5 @@ namespace Elderix.PlatformGateway.Messaging
         Disconnected = 1,
         Historical = 2,
         RealTime = 3,
-        Online = Connected,
-        Offline = Disconnected,
-        READY = Connected,
-        ERROR = Disconnected,
     }
 }

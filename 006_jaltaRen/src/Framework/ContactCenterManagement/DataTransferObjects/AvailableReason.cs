@@ -9,7 +9,5 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects {
         ClearBusy,
         ClearDoNotDisturb,
         Login,
-        // The command controller's (083) name for the reason a login makes an agent available.
-        BeingReady = Login
     }
 }

@@ -121,7 +121,5 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// </summary>
         StartRecord,
         StopRecord,
-        // The command controller's (083) name.
-        Conference = ConferenceAction
     }
 }

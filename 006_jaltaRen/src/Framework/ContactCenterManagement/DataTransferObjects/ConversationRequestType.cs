@@ -54,8 +54,5 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// Start a request help interaction
         /// </summary>
         RequestHelp,
-        // The command controller's (083) names for the interactive media.
-        InteractivChat = Chat,
-        InteractiveSMS = Sms
     }
 }

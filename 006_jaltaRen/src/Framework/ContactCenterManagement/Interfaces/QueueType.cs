@@ -20,15 +20,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         // Types the callers use that had no member.
         Voice,
         HoldCallback,
-        // Other names the callers use for the types above.
-        Extension = Path,
-        SocialMedia = OpenMedia,
-        Twitter = OpenMedia,
         // names the queues of the business objects use
-        SMS = Sms,
-        SMSqueue = Sms,
-        Open = OpenMedia,
-        VOICE = Voice,
         Both = 20,
         NonACD = 21,
         Normal = 22,

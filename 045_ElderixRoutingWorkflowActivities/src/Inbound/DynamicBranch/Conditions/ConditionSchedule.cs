@@ -105,7 +105,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
 		public override bool Evaluate(Activity activity, NativeActivityContext context, IMediaRecord mediaRecord)
 		{
             Token token = LoggingTokens.GetRedirectToken(mediaRecord);
-            TimeZoneRegionWF workflowTimeZoneOverride = mediaRecord.GetVariableData<TimeZoneRegionWF>("<<BusinessTimeZone>>", TimeZoneRegionWF.none);
+            TimeZoneRegionWF workflowTimeZoneOverride = mediaRecord.GetVariableData<TimeZoneRegionWF>("<<BusinessTimeZone>>", TimeZoneRegionWF.Unknown);
             TraceHelper.ConversationLog(this, Level.Info, mediaRecord, string.Format("{0} - Evaluating Condition ({1})", activity.DisplayName, ConditionName));
 
             bool bmatch = 
@@ -135,7 +135,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             DateTime serverDateTime = dateTime;
             // The two region enums are matched by name, so a region value must keep the same
             // spelling in both for the conversion to take place.
-            if (timezoneRegion != TimeZoneRegionWF.none && Enum.TryParse(timezoneRegion.ToString(), out timezone))
+            if (timezoneRegion != TimeZoneRegionWF.Unknown && Enum.TryParse(timezoneRegion.ToString(), out timezone))
             {
                 var prevDateTime = dateTime;
                 dateTime = LocalDateTime.ConvertTime(dateTime, timezone);
@@ -373,14 +373,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                        {
                             switch (a.ScheduleMemberType)
                             {
-                                case ScheduleConditionType.DateRange:
+                                case ScheduleConditionType.Date:
                                     if (a.StartDate == b.StartDate && a.EndDate == b.EndDate)
                                     {
                                         return true;
                                     }
                                     break;
 
-                                case ScheduleConditionType.DayOfWeek:
+                                case ScheduleConditionType.DOW:
                                     // Day lists match as sets of the same size: {Mon,Tue} matches
                                     // {Tue,Mon}.
                                     if (a.DaysOfWeek.Union(b.DaysOfWeek).Count() == a.DaysOfWeek.Count && a.DaysOfWeek.Count == b.DaysOfWeek.Count)
@@ -395,14 +395,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                                     }
                                     break;
 
-                                case ScheduleConditionType.BusinessSchedule:
+                                case ScheduleConditionType.Schedule:
                                     if (a.BusinessScheduleID == b.BusinessScheduleID)
                                     {
                                         return true;
                                     }
                                     break;
 
-                                case ScheduleConditionType.TimeRange:
+                                case ScheduleConditionType.Time:
                                     if (a.StartTime == b.StartTime && a.EndTime == b.EndTime)
                                     {
                                         return true;

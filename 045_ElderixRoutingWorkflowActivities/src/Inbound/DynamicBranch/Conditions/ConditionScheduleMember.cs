@@ -184,21 +184,21 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             DecisionType = CombinationOperator.Or;
             switch (this.ScheduleMemberType)
             {
-                case ScheduleConditionType.DateRange:
+                case ScheduleConditionType.Date:
                     this.m_date = (DateRange)value;
                     break;
-                case ScheduleConditionType.DayOfWeek:
+                case ScheduleConditionType.DOW:
                     // The caller's list is stored as is, not copied, so later changes to that list
                     // change this member.
                     this.m_dow = (List<DayOfWeek>)value;
                     break;
-                case ScheduleConditionType.TimeRange:
+                case ScheduleConditionType.Time:
                     this.m_time = (TimeRange)value;
                     break;
                 case ScheduleConditionType.Holiday:
                     HolidayID = (Guid)value;
                     break;
-                case ScheduleConditionType.BusinessSchedule:
+                case ScheduleConditionType.Schedule:
                     this.BusinessScheduleID = (Guid)value;
                     break;
             }
@@ -219,12 +219,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             TraceHelper.ConversationLog(this, Level.Debug, mediaRecord, "{0} - Current Condition - {1}.", activityName, this.GetConditionAsExpression());
 
             
-            if (this.ScheduleMemberType == ScheduleConditionType.DayOfWeek)
+            if (this.ScheduleMemberType == ScheduleConditionType.DOW)
             {
                 TraceHelper.ConversationLog(this, Level.Debug, mediaRecord, "{0} - Comparing Day of Week ({1}).", activityName, datetime.DayOfWeek.ToString());
                 bMatch = m_dow.Contains(datetime.DayOfWeek);
             }
-            else if (this.ScheduleMemberType == ScheduleConditionType.TimeRange)
+            else if (this.ScheduleMemberType == ScheduleConditionType.Time)
             {
                 TraceHelper.ConversationLog(this, Level.Debug, mediaRecord, "{0} - Comparing Time ({1}).", activityName, datetime.ToString("T"));
 
@@ -239,7 +239,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                     bMatch = this.StartTime.TimeOfDay <= datetime.TimeOfDay || this.EndTime.TimeOfDay >= datetime.TimeOfDay;
                 }
             }
-            else if (this.ScheduleMemberType == ScheduleConditionType.DateRange)
+            else if (this.ScheduleMemberType == ScheduleConditionType.Date)
             {
                 // An end date in the year of DateTime.MaxValue marks a yearly date that matches on
                 // its month and day every year; any other end date matches only the exact start
@@ -268,7 +268,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                         bMatch = h.IsMatch(datetime);
                     }
             }
-            else if (this.ScheduleMemberType == ScheduleConditionType.BusinessSchedule)
+            else if (this.ScheduleMemberType == ScheduleConditionType.Schedule)
             {
                 TraceHelper.ConversationLog(this, Level.Debug, mediaRecord, "{0} - Evaluating Schedule for Date ({1:dd/MM/yyyy}).", activityName, datetime);
 
@@ -315,13 +315,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                 }
                 switch (other.ScheduleMemberType)
                 {
-                    case ScheduleConditionType.DateRange:
+                    case ScheduleConditionType.Date:
                         if (!this.m_date.Equals(other.m_date))
                         {
                             return false;
                         }
                         break;
-                    case ScheduleConditionType.DayOfWeek:
+                    case ScheduleConditionType.DOW:
                         if (other.DaysOfWeek.Count != this.DaysOfWeek.Count)
                         {
                             return false;
@@ -334,7 +334,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                             }
                         }
                         break;
-                    case ScheduleConditionType.TimeRange:
+                    case ScheduleConditionType.Time:
                         if (!this.m_time.Equals(other.m_time))
                         {
                             return false;
@@ -346,7 +346,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                             return false;
                         }
                         break;
-                    case ScheduleConditionType.BusinessSchedule:
+                    case ScheduleConditionType.Schedule:
                         if (!other.BusinessScheduleID.Equals(this.BusinessScheduleID))
                         {
                             return false;
@@ -368,7 +368,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
         {
             StringBuilder sbTitle = new StringBuilder();
             sbTitle.Append(LocalizableEnumConverter<ScheduleConditionType>.Localize(this.ScheduleMemberType, System.Globalization.CultureInfo.CurrentCulture));
-            if (this.ScheduleMemberType == ScheduleConditionType.DayOfWeek)
+            if (this.ScheduleMemberType == ScheduleConditionType.DOW)
             {
                 sbTitle.Append(" = ");
                 foreach (DayOfWeek dow in m_dow)
@@ -380,13 +380,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                 sbTitle.Remove(sbTitle.Length - 2, 2);
                 return sbTitle.ToString();
             }
-            else if (this.ScheduleMemberType == ScheduleConditionType.TimeRange)
+            else if (this.ScheduleMemberType == ScheduleConditionType.Time)
             {
                 sbTitle.Append(" = ");
                 sbTitle.Append(this.StartTime.TimeOfDay.ToString()).Append(" - ").Append(this.EndTime.TimeOfDay.ToString());
                 return sbTitle.ToString();
             }
-            else if (this.ScheduleMemberType == ScheduleConditionType.DateRange)
+            else if (this.ScheduleMemberType == ScheduleConditionType.Date)
             {
                 sbTitle.Append(" = ");
                 if(this.EndDate.Year != DateTime.MaxValue.Year )
@@ -417,7 +417,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                 }
                 return sbTitle.ToString();
             }
-            else if (this.ScheduleMemberType == ScheduleConditionType.BusinessSchedule)
+            else if (this.ScheduleMemberType == ScheduleConditionType.Schedule)
             {
                 sbTitle.Append(" = ");
                 BusinessSchedule sch = (BusinessSchedule)BusinessSchedule.GetByID(this.m_businessSchedule);
@@ -448,25 +448,25 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             target.DecisionType = this.DecisionType;
             switch (this.ScheduleMemberType)
             {
-                case ScheduleConditionType.DateRange:
+                case ScheduleConditionType.Date:
                     // Only the date part is kept in the clone; any time of day on the dates is
                     // dropped.
                     target.StartDate = new DateTime(this.StartDate.Year, this.StartDate.Month, this.StartDate.Day);
                     target.EndDate = new DateTime(this.EndDate.Year, this.EndDate.Month, this.EndDate.Day);
                     break;
-                case ScheduleConditionType.DayOfWeek:
+                case ScheduleConditionType.DOW:
                     // The DaysOfWeek setter copies the days into the clone's own list, so the two
                     // members do not share one list.
                     target.DaysOfWeek = this.DaysOfWeek;
                     break;
-                case ScheduleConditionType.TimeRange:
+                case ScheduleConditionType.Time:
                     target.StartTime = new DateTime(this.StartTime.Year, this.StartTime.Month, this.StartTime.Day, this.StartTime.Hour, this.StartTime.Minute, this.StartTime.Second, this.StartTime.Millisecond);
                     target.EndTime = new DateTime(this.EndTime.Year, this.EndTime.Month, this.EndTime.Day, this.EndTime.Hour, this.EndTime.Minute, this.EndTime.Second, this.EndTime.Millisecond);
                     break;
                 case ScheduleConditionType.Holiday:
                     target.HolidayID = HolidayID;
                     break;
-                case ScheduleConditionType.BusinessSchedule:
+                case ScheduleConditionType.Schedule:
                     target.BusinessScheduleID = this.BusinessScheduleID;
                     break;
             }

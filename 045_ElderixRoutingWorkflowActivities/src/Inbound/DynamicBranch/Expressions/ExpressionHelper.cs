@@ -200,7 +200,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 						if (v.VariableType == VariableType.MONEY || v.VariableType == VariableType.Currency_Dollars || v.VariableType == VariableType.RATE)
 						{
 							//see if we are dealing with money as currency, if so...force string compare
-							if (v.FormatCurrencyType == CurrencyFormatType.DOLLAR)
+							if (v.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
 							{
 								resultToken = new StringOperand(token.Name);
 								resultToken.ExtractAndSetValue(providedValue);

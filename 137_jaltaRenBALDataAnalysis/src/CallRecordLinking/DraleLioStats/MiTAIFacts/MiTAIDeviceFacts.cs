@@ -2205,7 +2205,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
             //if the third party agent drops, and one station goes and reattaches before this device completely drops,
             //ensure we set the holdstart and confheldstart time during setcustomerholdduration
-            if (dralelioEvt.State == EventState.TDisconnected && dralelioEvt.Cause == EventCause.NORMAL_CLEARING)
+            if (dralelioEvt.State == EventState.TDisconnected && dralelioEvt.Cause == EventCause.normalClearing)
             {
                 if(ACDCount == 1)
                 {

@@ -26,23 +26,5 @@ namespace jaltaRen.Framework.Common.DraleLioSetup
         Ignite,
         DraleLio,
         Full,
-
-        // The installer's names for the deployments above: the client and remote server packs
-        // and their updates, the (on-premise) enterprise server and its repair, hotfix/service
-        // pack updates.
-        ClientComponentPack = Client,
-        CCP = Client,
-        ClientPackUpdate = Client,
-        RemoteServer = Remote,
-        RSP = Remote,
-        RemoteUpdate = Remote,
-        Server = Enterprise,
-        PremiseBased = Enterprise,
-        EnterpriseUpdate = Enterprise,
-        SS = Enterprise,
-        RSS = Enterprise,
-        HotFix = Hotfix,
-        Update = Hotfix,
-        System_Check = SystemCheck
     }
 }

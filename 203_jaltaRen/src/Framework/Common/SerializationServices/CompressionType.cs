@@ -7,9 +7,5 @@ namespace jaltaRen.Framework.Common.SerializationServices
     {
         DeflateStream,
         GZipStream,
-        // Other names the callers use.
-        GZip = GZipStream,
-        gzip = GZipStream,
-        SharpZip = GZipStream
     }
 }

@@ -18,7 +18,5 @@ namespace jaltaRen.Framework.Common.WCF
         WSDualHttpBinding = 128,
         WSHttpBindingBase = 256,
         WSDuplexMsmq = 512,
-        // Other names the callers use.
-        BasicHttp = BasicHttpBinding, NetMsmqTcpBinding = MsmqBinding, NetDuplexMsmq = WSDuplexMsmq
     }
 }

@@ -53,7 +53,7 @@ namespace jaltaRen.Framework.Common.Windows
         }
 
         /// <summary>
-        /// The version a name gives ("Windows7", "Win2012R2", any case); an unknown name throws.
+        /// The version a name gives ("Win7", "Win2012R2", any case); an unknown name throws.
         /// </summary>
         public static OSVersionInfo GetOSVersionInfoFromString(string aName)
         {

@@ -84,15 +84,5 @@ namespace jaltaRen.Framework.Common.Windows
         Win2012 = 17,
         Win2012R2 = 18,
         Win2016 = 19,
-
-        // The names 043 and 060 use for the same versions.
-        WindowsVista = Vista,
-        Windows2008R2 = Win2008R2,
-        Windows7 = Win7,
-        Windows8 = Win8,
-        Windows81 = Win81,
-        Windows2012 = Win2012,
-        Windows2012R2 = Win2012R2,
-        Windows2016 = Win2016,
     }
 }

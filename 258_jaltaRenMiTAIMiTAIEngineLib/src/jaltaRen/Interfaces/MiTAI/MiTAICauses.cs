@@ -118,10 +118,7 @@ namespace jaltaRen.Interfaces.MiTAI
         PF_SXERR_COMMAND_FLUSHED = 13008,
         PF_MITAI_TIMEOUT_SYNCHRONOUS = 13009,
         PF_MITAI_COACH_MODE_INVALID = 13010,
-        // The application data layer's (083) names; the two login refusals are codes of their own.
-        NONE = SX_OK,
-        SUCCESS = SX_OK,
-        MITAI_TIMEOUT = SXERR_MITAI_SERVER_TIMEOUT_ERROR,
+        // The two login refusals of the application data layer (083).
         LOGIN_FAILED_PHANTOM_AGENT_ALREADY_LOGGED_ON_TO_BACKUP = 13011,
         LOGIN_FAILED_PAPI_AGENT_NOT_ASSIGNED_ON_PBX = 13012
     }

@@ -188,7 +188,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             PlatformType platform = context.Items.GetValue<WorkflowDesignerRequirement<PlatformType>>().DataSource;
             WorkflowType workflow = context.Items.GetValue<WorkflowDesignerRequirement<WorkflowType>>().DataSource;
 
-            if (platform == PlatformType.Sip)
+            if (platform == PlatformType.SIP)
             {
                 if (workflow == WorkflowType.SipIntelligentQueue || workflow == WorkflowType.SipOverflowQueue || workflow == WorkflowType.SipRemoteAgent)
                 {

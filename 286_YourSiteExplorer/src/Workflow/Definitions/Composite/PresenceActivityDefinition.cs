@@ -100,7 +100,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             {
                 case PlatformType.Telephony:
                     return !licenseType.HasFlag(IvrLicenseType.Standalone);
-                case PlatformType.Sip:
+                case PlatformType.SIP:
                     // SIP configuration workflows never offer this step, even with a suitable
                     // licence.
                     if (workflowType == WorkflowType.SipConfigurationWorkflow)

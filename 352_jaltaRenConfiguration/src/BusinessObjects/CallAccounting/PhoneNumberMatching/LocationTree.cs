@@ -307,7 +307,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 					if (Logger.ShouldLog(Level.Verbose))
 						Logger.Log(Level.Verbose, "Caching location tree to disk");
 
-					File.WriteAllBytes(lFullPath, TypeSerializer.CompressToBytes(aLocationTree, CompressionType.GZip));
+					File.WriteAllBytes(lFullPath, TypeSerializer.CompressToBytes(aLocationTree, CompressionType.GZipStream));
 
 					// The registry is pointed at the new file only after it is fully written.
 					UpdateCachedFile(lFileName);
@@ -351,7 +351,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 
 				// A missing file or an IO error yields null, which callers treat as no cache.
 				if (File.Exists(lFile))
-					return (DigitNode<string>) TypeSerializer.DecompressFromBytes(File.ReadAllBytes(lFile), CompressionType.GZip);
+					return (DigitNode<string>) TypeSerializer.DecompressFromBytes(File.ReadAllBytes(lFile), CompressionType.GZipStream);
 			}
 			catch (IOException)
 			{

@@ -26,9 +26,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
             CheckSyntax,
             Discover,
             QueryForceText,
-            Normal = Query,
-            // the router's names (192 DatabaseExtension, 045 QuerySettings)
-            RunQuery = Query, CheckConnection = TestConnection, TestCredentials = TestConnection,
         }
 
         protected DBActionType m_commandTypes;

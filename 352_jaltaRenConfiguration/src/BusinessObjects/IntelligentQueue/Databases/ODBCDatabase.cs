@@ -422,7 +422,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                 }
             }
 
-            if (type == DatabaseDataCommand.DBActionType.Normal || type == DatabaseDataCommand.DBActionType.QueryForceText)
+            if (type == DatabaseDataCommand.DBActionType.Query || type == DatabaseDataCommand.DBActionType.QueryForceText)
             {
                 try
                 {

@@ -339,7 +339,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             if(!jaltaRen.BAL.Settings.Common.IsServer)
             return Enterprise.Get().UseSiteBasedSecurity;
             else
-            return jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.SitesTenants];
+            return jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.SiteBasedSecurity];
         }
 
         public void MarkNew()

@@ -209,7 +209,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                             }
                         }
 
-                        recordings.AddRange(TextToSpeechProvider.ConvertDateTime(value, variable.DateFormatType, variable.TimeFormatType, Language, variable.MaskType == MaskTypes.Mask));
+                        recordings.AddRange(TextToSpeechProvider.ConvertDateTime(value, variable.DateFormatType, variable.TimeFormatType, Language, variable.MaskType == MaskTypes.FullMask));
 
                         break;
                     }
@@ -230,7 +230,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                         // Total seconds are truncated to an int, so fractions of a second are
                         // dropped; for example 1:30.7 becomes 90.
                         recordings.AddRange(TextToSpeechProvider.ConvertTime((int) value.TotalSeconds, Language,
-                            mediaRecord.GetVariableData<bool>("<<UpiqRoundToNearestMinute>>"), variable.MaskType == MaskTypes.Mask));
+                            mediaRecord.GetVariableData<bool>("<<UpiqRoundToNearestMinute>>"), variable.MaskType == MaskTypes.FullMask));
                         
                         break;
                     }
@@ -284,7 +284,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                                 double value;
                                 if (Double.TryParse(variable.Data.ToString(), out value))
                                 {
-                                    recordings.AddRange(TextToSpeechProvider.ConvertNumber(value, Language, ePFGender.Off, variable.MaskType == MaskTypes.Mask));
+                                    recordings.AddRange(TextToSpeechProvider.ConvertNumber(value, Language, ePFGender.Off, variable.MaskType == MaskTypes.FullMask));
                                 }
                                 else
                                 {
@@ -297,7 +297,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                                 //convert as pfint
                                 if (Int32.TryParse(variable.Data.ToString(), out value))
                                 {
-                                    recordings.AddRange(TextToSpeechProvider.ConvertNumber(value, Language, ePFGender.Off, variable.MaskType == MaskTypes.Mask));
+                                    recordings.AddRange(TextToSpeechProvider.ConvertNumber(value, Language, ePFGender.Off, variable.MaskType == MaskTypes.FullMask));
                                 }
                                 else
                                 {
@@ -308,7 +308,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                         else
                         {
                             // Any other variable type is spoken digit by digit from its text.
-                            recordings.AddRange(TextToSpeechProvider.ConvertDigits(variable.Data.ToString(), Language, variable.MaskType == MaskTypes.Mask));
+                            recordings.AddRange(TextToSpeechProvider.ConvertDigits(variable.Data.ToString(), Language, variable.MaskType == MaskTypes.FullMask));
                         }
                         break;
                     }            

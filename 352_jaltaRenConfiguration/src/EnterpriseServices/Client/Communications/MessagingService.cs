@@ -64,7 +64,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             // Within a WCF operation and not on the direct transport, subscribers are tracked
             // locally. Only the first subscriber for a request goes on to the remote service.
             if (OperationContext.Current != null &&
-                m_transport != ProxyTransport.WebserviceDirect)
+                m_transport != ProxyTransport.None)
             {
                 response = SubscriptionManager.AddSubscription(request);
 
@@ -101,7 +101,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             // Mirrors Subscribe: the remote subscription is dropped only when the local count
             // reaches 0, after this removal.
             if (OperationContext.Current != null &&
-                m_transport != ProxyTransport.WebserviceDirect)
+                m_transport != ProxyTransport.None)
             {
                 response = SubscriptionManager.RemoveSubscription(request);
 
@@ -187,7 +187,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                     jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.MessagingServiceSendMessageOperationTimeout);
 
                 if (OperationContext.Current != null &&
-                    Transport != ProxyTransport.WebserviceDirect)
+                    Transport != ProxyTransport.None)
                 {
                     // Works on a copy because request.To is being enumerated. Any recipient with a
                     // local subscriber is published to directly and removed from the copy.
@@ -284,7 +284,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             {
                 response = SubscriptionManager.RegisterService(request);
 
-                if (m_transport != ProxyTransport.WebserviceDirect)
+                if (m_transport != ProxyTransport.None)
                 {
                     request.EndPoint.ListeningUri = Authentication.Instance.CurrentIdentity.EndPoint.ListeningUri;
                     response = InnerChannel.RegisterService(request);
@@ -412,7 +412,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         protected override void CreateChannel()
         {
             //Added to handle the different transports
-            if (m_transport != ProxyTransport.WebserviceDirect)
+            if (m_transport != ProxyTransport.None)
             {
                 base.CreateChannel();
                 return;

@@ -23,6 +23,5 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
     /// Status equal to 3
     /// </summary>
     Offline = 3,
-    InProgress = Downloading // 192 ClientSync's name
   };
 }

@@ -190,7 +190,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 	    public EnterpriseConfigService(ProxyTransport transport) : base(transport)
         {
             // remote communication by default
-            if (transport != ProxyTransport.Dll)
+            if (transport != ProxyTransport.None)
             {
                 // The retry timer exists only for remote transports. It starts disabled and is
                 // armed by StartTimer.
@@ -1446,7 +1446,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 		/// <param name="remoteEventHandler"></param>
 		private void RemoveEvent<T>(EventHandler<T> clientEventHandler, ref EventHandler<T> localEventHandler, ref RemoteEvent remoteEvent, RemoteEventReceivedDelegate remoteEventHandler) where T : EventArgs
 		{
-			if (Transport == ProxyTransport.Dll)
+			if (Transport == ProxyTransport.None)
 			{
 				GetProxyEvent().RemoveEventHandler(InnerChannel, clientEventHandler);
 			}
@@ -1463,7 +1463,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 		/// <param name="localEventHandler"></param>
 		private void RemoveEvent(RemoteEventReceivedDelegate clientEventHandler, ref RemoteEventReceivedDelegate localEventHandler)
 		{
-			if (Transport == ProxyTransport.Dll)
+			if (Transport == ProxyTransport.None)
 			{
 				GetProxyEvent().RemoveEventHandler(InnerChannel, clientEventHandler);
 			}
@@ -1490,7 +1490,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 			// On the Dll transport, a missing proxy event falls back to the remote path rather
 			// than throwing. The other AddEvent and both RemoveEvent overloads do not make this
 			// check.
-			if (((Transport == ProxyTransport.Dll) && (proxyEvent != null)))
+			if (((Transport == ProxyTransport.None) && (proxyEvent != null)))
 			{
 				proxyEvent.AddEventHandler(InnerChannel, clientEventHandler);
 			}
@@ -1510,7 +1510,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 		/// <param name="remoteEventName"></param>
 		private void AddEvent(RemoteEventReceivedDelegate clientEventHandler, ref RemoteEventReceivedDelegate localEventHandler, ref RemoteEvent remoteEvent, RemoteEventReceivedDelegate remoteEventHandler, string remoteEventName)
 		{
-			if (Transport == ProxyTransport.Dll)
+			if (Transport == ProxyTransport.None)
 			{
 				GetProxyEvent().AddEventHandler(InnerChannel, clientEventHandler);
 			}

@@ -21,7 +21,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
         /// Local comparison defaults to on for every transport except Local.
         /// </summary>
         public SyncService()
-            : this(ProxyHelper.GetCurrentTransport() != ProxyTransport.Local)
+            : this(ProxyHelper.GetCurrentTransport() != ProxyTransport.None)
         {
         }
 
@@ -40,7 +40,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
             // Binary deltas are used only for non-Local transports with the setting on. The
             // DataSet is compressed before sending, and the binary call still goes through the
             // retry wrapper.
-            if ((ProxyHelper.GetCurrentTransport() != ProxyTransport.Local)
+            if ((ProxyHelper.GetCurrentTransport() != ProxyTransport.None)
                 && (Properties.Settings.Default.SendSyncDeltasInBinary))
             {
                 byte[] byteArray = Serializer.ToCompressedBytes(aDataSet);
@@ -66,7 +66,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
                 {
                     return localChanges;
                 }
-                if ((ProxyHelper.GetCurrentTransport() != ProxyTransport.Local)
+                if ((ProxyHelper.GetCurrentTransport() != ProxyTransport.None)
                 && (Properties.Settings.Default.SendSyncDeltasInBinary))
                 {
                     // The byte array is discarded here; callers of GetChanges only receive the
@@ -76,7 +76,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
                 return CallInnerChannelWithRetry(() => InnerChannel.GetChanges(aGroupMetadata, aSyncSession));
             }
             
-            if ((ProxyHelper.GetCurrentTransport() != ProxyTransport.Local)
+            if ((ProxyHelper.GetCurrentTransport() != ProxyTransport.None)
                 && (Properties.Settings.Default.SendSyncDeltasInBinary))
             {
                 return GetChangesBinary(aGroupMetadata, aSyncSession, out syncArray);

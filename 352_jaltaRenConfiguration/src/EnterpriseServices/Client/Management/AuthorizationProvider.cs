@@ -29,7 +29,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 		{
 			if (IsCurrentIdentityProcess())
 			{
-				return SecurityPermission.Control;
+				return SecurityPermission.FullControl;
 			}
 
 			DSAuthorization.tblApplicationPermissionsRow permissionRow =

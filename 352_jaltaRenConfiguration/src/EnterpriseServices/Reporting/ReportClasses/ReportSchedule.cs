@@ -239,79 +239,79 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 		{
 			switch((TimeSpans)m_ScheduleRow.FKTimeSpan)
 			{
-				case TimeSpans.Today :
+				case TimeSpans.CurrentDay :
 					startDate = DateTime.Now.Date;
 					endDate = startDate;
 					break;
-				case TimeSpans.ThisMonthToDate :
+				case TimeSpans.CurrentMonthToDate :
 					startDate = new System.DateTime(System.DateTime.Now.Year,System.DateTime.Now.Month,1).Date;
 					endDate = System.DateTime.Now.Date; 
 					break;
-				case TimeSpans.FromDateToDate :
+				case TimeSpans.FromGivenStartDateToCurrentDate :
 					startDate = m_ScheduleRow.FromDate.Date;
 					endDate = System.DateTime.Now.Date; 
 					break;
-				case TimeSpans.ThisWeekFromMondayToDate :
+				case TimeSpans.Previous5DaysExcludingRunDay :
 					// The offsets are fixed counts from today and do not depend on the current
 					// weekday.
 					startDate = System.DateTime.Now.AddDays(-5).Date;
 					endDate = System.DateTime.Now.AddDays(-1).Date;
 					break;
-				case TimeSpans.ThisWeekFromMondayToFriday :
+				case TimeSpans.Previous5DaysIncludingRunDay :
 					startDate = System.DateTime.Now.AddDays(-5).Date;
 					endDate = System.DateTime.Now.Date;
 					break;
-				case TimeSpans.ThisWeekFromSundayToDate :
+				case TimeSpans.Previous7DaysExcludingRunDay :
 					startDate = System.DateTime.Now.AddDays(-7).Date;
 					endDate = System.DateTime.Now.AddDays(-1).Date;
 					break;
-				case TimeSpans.ThisWeekFromSundayToSaturday :
+				case TimeSpans.Previous7DaysIncludingRunDay :
 					startDate = System.DateTime.Now.AddDays(-7).Date;
 					endDate = System.DateTime.Now.Date;
 					break;
-				case TimeSpans.Yesterday :
+				case TimeSpans.PreviousDay :
 					startDate = System.DateTime.Now.AddDays(-1).Date;
 					endDate = startDate;
 					break;
-				case TimeSpans.PreviousMonthToDate :
+				case TimeSpans.PreviousMonth :
 					startDate = new System.DateTime(System.DateTime.Now.AddMonths(-1).Year, System.DateTime.Now.AddMonths(-1).Month,1).Date;
 					// First of last month, plus one month, minus one day gives the last day of
 					// last month.
 					endDate = new System.DateTime(System.DateTime.Now.AddMonths(-1).Year, System.DateTime.Now.AddMonths(-1).Month,1).AddMonths(1).AddDays(-1).Date;
 					break;
-				case TimeSpans.ThisYearToDate :
+				case TimeSpans.YearToDate :
 					startDate = new System.DateTime(System.DateTime.Now.Year,1,1).Date;
 					endDate = System.DateTime.Now.Date;
 					break;
-				case TimeSpans.Tomorrow :
+				case TimeSpans.Next5Days :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddDays(5);
 					break;
-				case TimeSpans.ThisWeekOnwardToSunday :
+				case TimeSpans.Next7Days :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddDays(7);
 					break;
-				case TimeSpans.FourteenDaysAhead :
+				case TimeSpans.Next14Days :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddDays(14);
 					break;
-				case TimeSpans.ThreeWeeks :
+				case TimeSpans.Next21Days :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddDays(21);
 					break;
-				case TimeSpans.OneMonth :
+				case TimeSpans.NextMonth :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddMonths(1);
 					break;
-				case TimeSpans.TwoMonths :
+				case TimeSpans.Next2Months :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddMonths(2);
 					break;
-				case TimeSpans.ThreeMonths :
+				case TimeSpans.Next3Months :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddMonths(3);
 					break;
-				case TimeSpans.SixMonths :
+				case TimeSpans.Next6Months :
 					startDate = System.DateTime.Now.Date;
 					endDate = System.DateTime.Now.Date.AddMonths(6);
 					break;
@@ -372,11 +372,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 		{
 			switch ((RunTimes)m_ScheduleRow.FKRunTime)
 			{
-				case RunTimes.Daily:
+				case RunTimes.EveryDay:
 					this.m_ScheduleRow.RunNextDate = this.CanRunToday() ? this.GetRunTimeForToday() : this.GetRunTimeForPlusDay(1) ;
 					break;
 
-				case RunTimes.DailyMondayToFriday:
+				case RunTimes.EveryWeekDay:
 					if ((int)DateTime.Now.DayOfWeek == (int)DayOfWeek.Sunday || DateTime.Now.DayOfWeek == DayOfWeek.Saturday)
 					{
 						this.m_ScheduleRow.RunNextDate = this.HandleAnyDayOfWeek(DayOfWeek.Monday);
@@ -396,39 +396,39 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 					}
 					break;
 
-				case RunTimes.EachFriday:
+				case RunTimes.EveryFriday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Friday);
 					break;
 
-				case RunTimes.OnMonday:
+				case RunTimes.EveryMonday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Monday);
 					break;
 
-				case RunTimes.OnSaturday:
+				case RunTimes.EverySaturday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Saturday);
 					break;
 
-				case RunTimes.OnSunday:
+				case RunTimes.EverySunday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Sunday);
 					break;
 
-				case RunTimes.OnThursday:
+				case RunTimes.EveryThursday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Thursday);
 					break;
 
-				case RunTimes.OnTuesday:
+				case RunTimes.EveryTuesday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Tuesday);
 					break;
 
-				case RunTimes.OnWednesday:
+				case RunTimes.EveryWednesday:
 					this.m_ScheduleRow.RunNextDate = HandleAnyDayOfWeek(DayOfWeek.Wednesday);
 					break;
 
-				case RunTimes.OnTheEndOfMonth:
+				case RunTimes.EndofMonth:
 					this.m_ScheduleRow.RunNextDate = GetRunTimeForEndOfMonth();
 					break;
 
-				case RunTimes.OnThe1st:
+				case RunTimes.StartofMonth:
 					this.m_ScheduleRow.RunNextDate = GetRunTimeForStartOfMonth();
 					break;
 

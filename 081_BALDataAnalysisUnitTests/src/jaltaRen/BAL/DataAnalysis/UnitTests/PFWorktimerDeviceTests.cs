@@ -136,8 +136,8 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			rec.ProcessRecord();
 			Assert.IsNotNull(rec, "Record is null");
 			Assert.IsNotNull(((IACDRecord)rec).Parser, "Record's parser is null");
-			Assert.AreNotEqual(ACDRecordReturnCodes.PROCESS_FAILED, ((IACDRecord)rec).LastError, "Record not processed correctly");
-			Assert.AreEqual(ACDParserReturnCodes.PARSE_SUCCESS, ((IACDRecord)rec).Parser.LastError, "Record not parsed correctly");
+			Assert.AreNotEqual(ACDRecordReturnCodes.Failure, ((IACDRecord)rec).LastError, "Record not processed correctly");
+			Assert.AreEqual(ACDParserReturnCodes.NoError, ((IACDRecord)rec).Parser.LastError, "Record not parsed correctly");
 			return rec;
         }
 

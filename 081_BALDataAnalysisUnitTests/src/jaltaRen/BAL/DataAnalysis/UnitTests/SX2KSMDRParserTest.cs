@@ -99,7 +99,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(false, rc.IsThirdPartyQueue, "Is ThirdParty Queue");
             Assert.AreEqual(false, rc.IsThirdPartyTrunk, "Is ThirdParty Trunk");
             Assert.AreEqual(false, rc.IsThirdPartyValid, "Is ThirdParty Valid");
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.Success, rc.LastError, "Last Error");
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.NoError, rc.LastError, "Last Error");
             Assert.AreEqual(45, rc.Minutes, "Minutes");
             Assert.AreEqual(9, rc.Month, "Month");
             Assert.AreEqual(String.Empty, rc.NormalizedAccCode);
@@ -194,7 +194,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(false, rc.IsThirdPartyQueue, "Is ThirdParty Queue");
             Assert.AreEqual(false, rc.IsThirdPartyTrunk, "Is ThirdParty Trunk");
             Assert.AreEqual(false, rc.IsThirdPartyValid, "Is ThirdParty Valid");
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.Success, rc.LastError, "Last Error");
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.NoError, rc.LastError, "Last Error");
             Assert.AreEqual(37, rc.Minutes, "Minutes");
             Assert.AreEqual(4, rc.Month, "Month");
             Assert.AreEqual(String.Empty, rc.NormalizedAccCode);
@@ -272,7 +272,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(false, rc.IsThirdPartyQueue, "Is ThirdParty Queue");
             Assert.AreEqual(false, rc.IsThirdPartyTrunk, "Is ThirdParty Trunk");
             Assert.AreEqual(false, rc.IsThirdPartyValid, "Is ThirdParty Valid");
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.Success, rc.LastError, "Last Error");
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.NoError, rc.LastError, "Last Error");
             Assert.AreEqual(2, rc.Minutes, "Minutes");
             Assert.AreEqual(10, rc.Month, "Month");
             Assert.AreEqual(String.Empty, rc.NormalizedAccCode);
@@ -355,7 +355,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(false, rc.IsThirdPartyQueue, "Is ThirdParty Queue");
             Assert.AreEqual(false, rc.IsThirdPartyTrunk, "Is ThirdParty Trunk");
             Assert.AreEqual(false, rc.IsThirdPartyValid, "Is ThirdParty Valid");
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.Success, rc.LastError, "Last Error");
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.NoError, rc.LastError, "Last Error");
             Assert.AreEqual(37, rc.Minutes, "Minutes");
             Assert.AreEqual(6, rc.Month, "Month");
             Assert.AreEqual(String.Empty, rc.NormalizedAccCode);
@@ -439,7 +439,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(false, rc.IsThirdPartyQueue, "Is ThirdParty Queue");
             Assert.AreEqual(false, rc.IsThirdPartyTrunk, "Is ThirdParty Trunk");
             Assert.AreEqual(false, rc.IsThirdPartyValid, "Is ThirdParty Valid");
-            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.Success, rc.LastError, "Last Error");
+            Assert.AreEqual(jaltaRen.BAL.DataAnalysis.Interfaces.SMDRParserErrors.NoError, rc.LastError, "Last Error");
             Assert.AreEqual(19, rc.Minutes, "Minutes");
             Assert.AreEqual(8, rc.Month, "Month");
             Assert.AreEqual(String.Empty, rc.NormalizedAccCode);

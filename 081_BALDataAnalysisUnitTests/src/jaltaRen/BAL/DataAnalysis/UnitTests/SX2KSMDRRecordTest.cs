@@ -48,7 +48,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			// linker's own parser.
 			SX2KSMDRParser parser = (SX2KSMDRParser)((ICloneable)m_media.PrimaryParser).Clone();
 			parser.Parse(smdrRecord);
-			Assert.AreEqual(SMDRParserErrors.PROCESS_SUCCESS, parser.LastError, "Failed to parse record");
+			Assert.AreEqual(SMDRParserErrors.NoError, parser.LastError, "Failed to parse record");
 			SMDRRecord record = new SX2KSMDRRecord(m_stats.GetMedia(m_media.MediaID), m_stats, m_cs, parser, "");
 			record.RecordMatcher = new SMDRRecordMatcher();
 			Assert.IsTrue(record.ProcessRecord(), "Failed to process record");

@@ -702,7 +702,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
                 // Active is the state in which StartMusicOnHold refuses to play, so queue music
                 // cannot start while the agent is talking.
-                CallState = DeviceState.Active;
+                CallState = DeviceState.ACTIVE;
             }
             catch (Exception e)
             {
@@ -772,7 +772,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             {
                 currentState = CallState;
 
-                if (currentState == DeviceState.Connected || currentState == DeviceState.Active)
+                if (currentState == DeviceState.Connected || currentState == DeviceState.ACTIVE)
                 {
                     Logger.Log(Level.Warning,
                                "[{0}] - Ignoring start MOH request to destination, call is in an invalid state:[{1}]",
@@ -939,7 +939,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
             switch (target)
             {
-                case AudioPlaybackChannel.Agent:
+                case AudioPlaybackChannel.BChannel:
                     callLeg = CallLeg.Bleg;
                     break;
                 case AudioPlaybackChannel.Client:
@@ -1292,7 +1292,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             }
             else
             {
-                CallState = DeviceState.Active;
+                CallState = DeviceState.ACTIVE;
                 await StopMusicWithoutWait();
             }
         }

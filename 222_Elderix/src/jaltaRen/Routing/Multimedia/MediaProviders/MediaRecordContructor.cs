@@ -138,7 +138,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
 
                     if (mediaServerType == typeof(ICP3300MediaServer))
                     {
-                        mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.ICP3300);
+                        mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Elderix);
                     }
                     else if (mediaServerType == typeof(SIPMediaServer))
                     {

@@ -8,6 +8,5 @@ namespace Microsoft.Crm.Services.Utility
         Crm2007 = 0,
         Crm2011 = 1,
         CrmOnline = 2,
-        Crm4 = Crm2007 // Dynamics CRM 4.0, the 2007 release (045 ExecuteProcessCrm's name)
     }
 }

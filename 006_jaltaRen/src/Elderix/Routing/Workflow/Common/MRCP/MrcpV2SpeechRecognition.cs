@@ -14,7 +14,6 @@ namespace Elderix.Routing.Workflow.Common.MRCP
         UnsupprtedLanguage = 3,
         GrammarFailure = 4,
         Error = 5,
-        NoInputProvided = Timeout,
         SilenceTimeout = 6,
         MaxSpeechTimeout = 7
     }

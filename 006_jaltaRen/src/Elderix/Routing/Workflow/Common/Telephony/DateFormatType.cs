@@ -7,8 +7,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
     {
         DollarsOnly,
         DollarsAndCents,
-        TwoDecimalPoints = DollarsAndCents,
-        DOLLAR = DollarsAndCents
     }
 
     /// <summary>

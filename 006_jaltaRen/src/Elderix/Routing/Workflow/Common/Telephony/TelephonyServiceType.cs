@@ -11,10 +11,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Callback,
         UPiQ,
         Unknown,
-        // the service types workflows run under: UPiQ's light weight one, the outbound callback one,
-        // and the full one of every other workflow
-        LightWeight = UPiQ,
-        Outbound = Callback,
+        // the full service type of every workflow but UPiQ's and the outbound callback one
         fullService = 4
     }
 }

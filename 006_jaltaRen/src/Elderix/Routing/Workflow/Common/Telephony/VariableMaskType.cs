@@ -9,10 +9,5 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         FullMask,
         MaskAllExceptLastX,
         MaskAllExceptFirstX,
-        // names the call variables use for no mask
-        Clear = NoMask,
-        NotMasked = NoMask,
-        None = NoMask,
-        Mask = FullMask,
     }
 }

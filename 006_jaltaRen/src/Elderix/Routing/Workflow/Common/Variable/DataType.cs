@@ -10,10 +10,8 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Lookup = 2,        
         Boolean = 3,
         Timespan = 4,
-        Int = Integer,
         // the runtime variables' types that the list lacks
         Decimal = 5,
         Guid = 6,
-        Numeric = Integer, GUID = Guid,
     }
 }
