@@ -420,7 +420,7 @@ namespace DraleLio.Installer.Core
                                             // authentication empty.
                                             switch (connection.AuthenticationType)
                                             {
-                                                case AuthenticationType.Basic:
+                                                case AuthenticationType.DraleLio:
                                                     authentication = "basic";
                                                     break;
                                                 case AuthenticationType.Windows:
@@ -1012,7 +1012,7 @@ namespace DraleLio.Installer.Core
 
             // Basic is the default. Matching uses substring tests on the lowercased value, and a
             // null authentication throws here.
-            data.AuthType = AuthenticationType.Basic;
+            data.AuthType = AuthenticationType.DraleLio;
 
             if (authentication.ToLower().Contains("windows"))
             {

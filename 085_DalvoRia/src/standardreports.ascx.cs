@@ -668,7 +668,7 @@ namespace DalvoRia
                secureDevices = jaltaRen.Security.Utility.GetANIForReportingForRole(connectionString, roleKey, mMediaServerFamilyForDevices);
                break;
 
-            case ReportGroupClassifier.Agent:
+            case ReportGroupClassifier.AgentRelated:
                secureDevices = submitReportController.GetSecuredLicensedAgentDevicesForReporting(connectionString, roleKey, mMediaServerFamilyForDevices, false);
                break;
 
@@ -868,7 +868,7 @@ namespace DalvoRia
                secureDevices = jaltaRen.Security.Utility.GetANIForReportingForRole(connectionString, roleKey, mMediaServerFamilyForDevices);
                break;
 
-            case ReportGroupClassifier.Agent:
+            case ReportGroupClassifier.AgentRelated:
                var tableWithSecureAgents = submitReportController.GetSecuredLicensedAgentDevicesForReporting(connectionString, roleKey, mMediaServerFamilyForDevices, true);
                var agentGroups = FilterAgentGroupsByMediaServer(tableWithSecureAgents, mMediaServerFamilyForReports);
                secureDevices = agentGroups;
@@ -942,7 +942,7 @@ namespace DalvoRia
          else if (ScheduledReportsHelper.getSessionActiveScheduleType() == ReportScheduleTypes.Aggregate)
          {
             var reportIDs = new List<ReportIndentifiers>();
-            if (mReportGroupClassifier == ReportGroupClassifier.Agent)
+            if (mReportGroupClassifier == ReportGroupClassifier.AgentRelated)
             {
                reportIDs.Add(ReportIndentifiers.Call_by_Call);
                reportIDs.Add(ReportIndentifiers.Voice_Agent_Event_Summary_Daily_Historical);

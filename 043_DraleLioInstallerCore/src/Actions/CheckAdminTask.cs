@@ -60,7 +60,7 @@ namespace DraleLio.Installer.Core.Actions
                 // Windows AD credentials are passed only when both username and password are
                 // non-empty; otherwise the cloudlink branch below is tried.
                 if (lServicesCreds != null &&
-                     lServicesCreds.AuthType == jaltaRen.Common.AuthenticationType.WindowsADSetting &&
+                     lServicesCreds.AuthType == jaltaRen.Common.AuthenticationType.Windows &&
                      !string.IsNullOrEmpty(lServicesCreds.AdminUsername) &&
                      !string.IsNullOrEmpty(lServicesCreds.AdminPassword))
                 {
@@ -73,7 +73,7 @@ namespace DraleLio.Installer.Core.Actions
                 {
                     // The cloudlink form passes the literal word "cloudlink" and the account
                     // username, and passes no password.
-                    if (lServicesCreds.AuthType.Equals(jaltaRen.Common.AuthenticationType.CloudLinkADSetting) &&
+                    if (lServicesCreds.AuthType.Equals(jaltaRen.Common.AuthenticationType.CloudLink) &&
                         !string.IsNullOrEmpty(lServicesCreds.CloudLinkAdminAccountUsername))
                     {
                         lSilentArg = string.Format("{0} {1} {2}", SilentArg, "cloudlink", lServicesCreds.CloudLinkAdminAccountUsername);

@@ -165,7 +165,7 @@ namespace DraleLio.Installer.Core.Actions
 
                 // Clear all non Cloudlink enabled Employee CloudlinkIds.
                 // Must be done after Save of Enterprise Type, AuthenticationType is updated
-                if (credsData.AuthType != AuthenticationType.Cloudlink)
+                if (credsData.AuthType != AuthenticationType.CloudLink)
                 {
                     try
                     {

@@ -85,7 +85,7 @@ namespace DraleLio.Installer.Core.Pages
             get
             {
                 // CIC is assumed when no other source supplies a type, which makes the page skip.
-                var authenticationType = jaltaRen.Common.AuthenticationType.CIC; // Default value
+                var authenticationType = jaltaRen.Common.AuthenticationType.DraleLio; // Default value
                 // If a custom workflow 'Update CloudLink Ports' is defined, check enterprise settings table for CloudLink authentication type
                 if( StringUtil.EqualsIgnoreCase( GlobalData.ConfigurationData.DeploymentName, "Update CloudLink Ports" ) )
                 {

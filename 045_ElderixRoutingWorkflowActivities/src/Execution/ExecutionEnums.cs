@@ -6,9 +6,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     public enum WebServiceType
     {
         Soap,
-        Rest,
-        SOAP = Soap,
-        REST = Rest
+        Rest
     }
 
     /// <summary>

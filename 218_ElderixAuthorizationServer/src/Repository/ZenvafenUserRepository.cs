@@ -320,7 +320,7 @@ namespace Elderix.AuthorizationServer.Repository
                 if (result == DBNull.Value || result == null)
                 {
                     Logger.Log(this, Level.Error, "Database error on fetching AuthenticationType column in tblEnterpriseConfig_Enterprise.");
-                    return AuthenticationType.Basic;
+                    return AuthenticationType.DraleLio;
                 }
             }
             catch (SqlClient.SqlException ex)
@@ -331,7 +331,7 @@ namespace Elderix.AuthorizationServer.Repository
             catch (Exception ex)
             {
                 Logger.Log(this, Level.Error, "Database error on fetching AuthenticationType column in tblEnterpriseConfig_Enterprise. Set authentication type as Basic.", ex);
-                return AuthenticationType.Basic;
+                return AuthenticationType.DraleLio;
             }
             return (AuthenticationType)result;
         }

@@ -87,7 +87,7 @@ namespace Ccmwa.Services
             Enterprise defaultEnterprise = Entity<Enterprise>.New(new Guid("21493E99-AFEC-4A53-8954-0D6E4DA32686"));
             defaultEnterprise.Name = "corp.example";
             // Users of this enterprise sign in with the Database authentication type.
-            defaultEnterprise.AuthenticationType = jaltaRen.Common.AuthenticationType.Database;
+            defaultEnterprise.AuthenticationType = jaltaRen.Common.AuthenticationType.DraleLio;
             enterprises.Add(defaultEnterprise);
 
             return CollectionUtil.ToObservableCollection(enterprises);

@@ -432,7 +432,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // An e-mail address is needed only if chat is enabled or the enterprise uses Active
             // Directory authentication. With chat off and non-AD authentication, an empty address
             // passes. With either condition true, the address must be non-empty.
-            return (!target.CloudlinkChatEnabled && LookUpManager.Enterprise.AuthenticationType != AuthenticationType.ActiveDirectory) ||
+            return (!target.CloudlinkChatEnabled && LookUpManager.Enterprise.AuthenticationType != AuthenticationType.Windows) ||
                 !string.IsNullOrEmpty(target.EmailAddress);
         }
 

@@ -118,7 +118,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             var needsDelete = false;
             var needsPost = false;
             //Error Check for duplicate email addresses
-            if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.ActiveDirectory)
+            if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.Windows)
             {
                 // Is new and has no ID
                 if (CollectionUtil.IsNullOrEmpty(this.CloudlinkId) && base.IsNew == true && !this.ChangedProperties.Contains("CLOUDLINKID"))

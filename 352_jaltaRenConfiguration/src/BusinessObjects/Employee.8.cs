@@ -95,7 +95,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         private static bool IdentityLoginNotInAd(Employee aTarget, RuleArgs aArgs)
         {
             return LookUpManager.Enterprise == null ||
-                   LookUpManager.Enterprise.AuthenticationType != AuthenticationType.ActiveDirectory ||
+                   LookUpManager.Enterprise.AuthenticationType != AuthenticationType.Windows ||
                    string.IsNullOrEmpty(aTarget.Username) ||
                    aTarget.ExistsInAD;
         }
@@ -360,7 +360,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         private static bool UsernameValidation(Employee target, RuleArgs e)
         {
             bool isValid = true;
-            if (LookUpManager.Enterprise != null && LookUpManager.Enterprise.AuthenticationType == AuthenticationType.SingleSignOn)
+            if (LookUpManager.Enterprise != null && LookUpManager.Enterprise.AuthenticationType == AuthenticationType.IdpForm)
             {
                 return isValid;
             }
@@ -410,7 +410,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // carrying the exception text.
             try
             {
-                if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.Internal)
+                if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.DraleLio)
                 {
                     if (String.IsNullOrEmpty(target.Password))
                     {
@@ -649,7 +649,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         private static bool EnablePasswordWrite(Employee employee, RuleArgs ruleArgs)
         {
             // Passwords can be edited only under internal authentication.
-            return Enterprise.Get().AuthenticationType == AuthenticationType.Internal;
+            return Enterprise.Get().AuthenticationType == AuthenticationType.DraleLio;
         }
 
         private static bool EnableUsernameWrite(Employee employee, RuleArgs ruleArgs)
@@ -664,7 +664,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         private static bool EnableForceChangePasswordWhenPasswordIsReset(Employee employee, RuleArgs ruleArgs)
         {
             return employee.ChangedProperties != null && !employee.IsNew && employee.ChangedProperties.Contains(Employee.Properties.Password.Name.ToUpper()) 
-                && Enterprise.Get().AuthenticationType == AuthenticationType.Internal;
+                && Enterprise.Get().AuthenticationType == AuthenticationType.DraleLio;
         }
 
         /// <summary>

@@ -2720,7 +2720,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
             PurgeCDRDataOlderThanXDays = PurgeLifeCycleReportDays.Option30;
             IsSmartSuggestionsEnabled = true;
             // A new enterprise defaults to Active Directory authentication.
-            AuthenticationType = AuthenticationType.ActiveDirectory;
+            AuthenticationType = AuthenticationType.Windows;
             MaxAlarmsPerSupervisor = 100;
             MaxAlarmsPerSystem = 1000;
         }

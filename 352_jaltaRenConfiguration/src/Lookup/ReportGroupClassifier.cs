@@ -8,7 +8,6 @@ namespace jaltaRen.Lookup
     public enum ReportGroupClassifier
     {
         AgentRelated = 1,
-        Agent = 1,
         DNIS = 3,
         Employee = 4,
         VoiceExtension = 5,

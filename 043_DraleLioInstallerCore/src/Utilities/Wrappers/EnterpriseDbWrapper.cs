@@ -48,7 +48,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
     {
       get
       {
-        AuthenticationType result = AuthenticationType.Site;
+        AuthenticationType result = AuthenticationType.DraleLio;
 
         object value = getValueFromDb ("AuthenticationType");
         if (value != null)
@@ -59,12 +59,12 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
         else
           {
             // When there is no AuthenticationType column, the older LoginWithAssociatedIdentity
-            // flag decides: true means ApplicationDatabase. When both are absent the result is
-            // Site.
+            // flag decides: true means Windows. When both are absent the result is
+            // DraleLio.
             value = getValueFromDb ("LoginWithAssociatedIdentity");
             if (value != null)
               {
-                result = Boolean.Parse (value.ToString ()) ? AuthenticationType.ApplicationDatabase : AuthenticationType.Site;
+                result = Boolean.Parse (value.ToString ()) ? AuthenticationType.Windows : AuthenticationType.DraleLio;
               }
           }
 

@@ -68,8 +68,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		BindingList<KeyValuePair<String, WebServiceType>> d_WebServiceTypes
 			= new BindingList<KeyValuePair<string, WebServiceType>>
 			{
-				new KeyValuePair<string, WebServiceType>("REST", WebServiceType.REST),
-				new KeyValuePair<string, WebServiceType>("SOAP", WebServiceType.SOAP)
+				new KeyValuePair<string, WebServiceType>("REST", WebServiceType.Rest),
+				new KeyValuePair<string, WebServiceType>("SOAP", WebServiceType.Soap)
 			};
 		BindingList<KeyValuePair<String, HttpActionType>> d_HttpAction
 			= new BindingList<KeyValuePair<string, HttpActionType>>
@@ -290,7 +290,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			{
 				// REST has no scan step, so choosing it moves straight to parameter entry. SOAP
 				// goes back to setting the target so a scan is needed again.
-				if ((Process as ExecuteProcessWebService).WebServiceType == WebServiceType.REST)
+				if ((Process as ExecuteProcessWebService).WebServiceType == WebServiceType.Rest)
 				{
 					State = SetupState.SettingInputParameters;
 				}
@@ -312,7 +312,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		{
 			if (State != SetupState.ScanningTargetProcess)
 			{
-				if ((m_process as ExecuteProcessWebService).WebServiceType == WebServiceType.SOAP)
+				if ((m_process as ExecuteProcessWebService).WebServiceType == WebServiceType.Soap)
 				{
 					Uri uri;
 					// Accepts relative or absolute text. The scan button itself is only enabled
@@ -435,7 +435,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 State = SetupState.RunningTestExecution;
 
 				if (m_process is ExecuteProcessWebService 
-					&& (m_process as ExecuteProcessWebService).WebServiceType == WebServiceType.REST)
+					&& (m_process as ExecuteProcessWebService).WebServiceType == WebServiceType.Rest)
 				{
 					// REST tests always start with the query-string form. The user's own value is
 					// saved here and restored when the test is cancelled, ends, or finally fails.
@@ -473,7 +473,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 				WebServiceType webServiceType = (Process as ExecuteProcessWebService).WebServiceType;
 				switch (webServiceType)
 				{
-					case WebServiceType.SOAP:
+					case WebServiceType.Soap:
 						this.tlpWebServiceMethod.Visible = true;
 						this.tlp_HttpAction.Visible = false;
 						this.tlp_Password.Visible = false;
@@ -482,7 +482,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 						this.tsxInput.Visible = false;
 						this.gbcParam.ReadOnly = true;
 						break;
-					case WebServiceType.REST:
+					case WebServiceType.Rest:
 						this.tlpWebServiceMethod.Visible = false;
 						this.tlp_HttpAction.Visible = true;
 						this.tlp_Password.Visible = true;
@@ -611,9 +611,9 @@ namespace YourSiteExplorer.Dialogs.Ivr
 					= d_ScanButtonStates[formState == SetupState.ScanningTargetProcess].Item1;
 				switch((Process as ExecuteProcessWebService).WebServiceType)
 				{
-					case WebServiceType.REST:
+					case WebServiceType.Rest:
 						break;
-					case WebServiceType.SOAP:
+					case WebServiceType.Soap:
 						// For SOAP, the method picker shows only once the process is valid and
 						// past scanning.
 						this.tlpWebServiceMethod.Visible
@@ -656,7 +656,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			// Headers can be edited only for REST web services. Every other process type has the
 			// headers panel disabled.
 			if(Process.GetType() == typeof(ExecuteProcessWebService) 
-				&& (Process as ExecuteProcessWebService).WebServiceType == WebServiceType.REST)
+				&& (Process as ExecuteProcessWebService).WebServiceType == WebServiceType.Rest)
 			{
 				this.kpnlHeaders.Enabled = true;
 			}
@@ -976,7 +976,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			}
 			else if ((e.Result as ExecutionResult).HasErrors
 				&& (m_process is ExecuteProcessWebService)
-				&& (m_process as ExecuteProcessWebService).WebServiceType == WebServiceType.REST)
+				&& (m_process as ExecuteProcessWebService).WebServiceType == WebServiceType.Rest)
 			{
 				// First REST failure: the test ran with UseRestQueryString forced true. It is
 				// retried once with the flag false, and this handler runs again for the second

@@ -80,7 +80,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
             ServicePackLevel = "0";
             // Database authentication and SSL off are the starting assumptions until the updater's
             // config replaces them.
-            AuthenticationType = AuthenticationType.Database;
+            AuthenticationType = AuthenticationType.DraleLio;
             EnterpriseServerIp = string.Empty;
             SSL = false;
             // Every gateway port starts from the shared default in Common, so an instance built
