@@ -9,7 +9,7 @@ using Rebex.Mime.Headers;
 
 namespace Rebex.Mail
 {
-    public enum MailFormat { Mime, OutlookMsg, Standard = Mime }
+    public enum MailFormat { Mime, OutlookMsg }
 
     public enum MailPriority { Normal, High, Low }
 

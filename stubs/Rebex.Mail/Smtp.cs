@@ -14,7 +14,7 @@ namespace Rebex.Net
     [Flags]
     public enum SmtpExtensions
     {
-        None = 0, Pipelining = 1, PIPELINING = Pipelining, Chunking = 2, Dsn = 4, STARTTLS = 8, EightBitMime = 16,
+        None = 0, Pipelining = 1, Chunking = 2, Dsn = 4, STARTTLS = 8, EightBitMime = 16,
         All = Pipelining | Chunking | Dsn | STARTTLS | EightBitMime
     }
 

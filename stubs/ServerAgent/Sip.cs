@@ -155,7 +155,7 @@ namespace Microsoft.Rtc.Sip
 
     public class Request : Message
     {
-        public enum StandardMethodType { Unknown, Invite, INVITE = Invite, Ack, Bye, Cancel, Options, Register, Info, Message, Notify, Prack, Refer, Subscribe, Update, Service, Benotify, Negotiate }
+        public enum StandardMethodType { Unknown, Invite, Ack, Bye, Cancel, Options, Register, Info, Message, Notify, Prack, Refer, Subscribe, Update, Service, Benotify, Negotiate }
 
         public Request(string method, string requestUri)
         {

@@ -773,7 +773,7 @@ namespace GmailOAuth
 
 				try
 				{
-					mailMessage.Save( stream, MailFormat.Standard );
+					mailMessage.Save( stream, MailFormat.Mime );
 				}
 				catch ( Exception ex )
 				{

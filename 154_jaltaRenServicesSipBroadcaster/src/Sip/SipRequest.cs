@@ -67,7 +67,7 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
         {
             // Every request that is not an INVITE counts as audio; an INVITE counts only when its
             // SDP body has an "m=audio" line.
-            return StandardMethod != Microsoft.Rtc.Sip.Request.StandardMethodType.INVITE || Content.Contains(SipMessageHelper.ContentAudio);
+            return StandardMethod != Microsoft.Rtc.Sip.Request.StandardMethodType.Invite || Content.Contains(SipMessageHelper.ContentAudio);
         }
     }
 }

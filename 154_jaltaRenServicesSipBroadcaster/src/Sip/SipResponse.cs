@@ -77,7 +77,7 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
             // With no original request the response is treated as audio, and so is any response to
             // a request other than INVITE.
             return mOriginalRequest == null
-                   || mOriginalRequest.StandardMethod != Microsoft.Rtc.Sip.Request.StandardMethodType.INVITE
+                   || mOriginalRequest.StandardMethod != Microsoft.Rtc.Sip.Request.StandardMethodType.Invite
                    || mOriginalRequest.Content.Contains(SipMessageHelper.ContentAudio);
         }
 

@@ -186,7 +186,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                     // PIPELINING and STARTTLS are both switched off. TLS therefore comes only from
                     // the implicit SSL mode chosen below, never from an upgrade on a plain
                     // connection.
-                    smtp.EnabledExtensions &= ~SmtpExtensions.PIPELINING;
+                    smtp.EnabledExtensions &= ~SmtpExtensions.Pipelining;
                     smtp.EnabledExtensions &= ~SmtpExtensions.STARTTLS;
 
                     smtp.Timeout = mSmtpServer.OutgoingConnectionTimeout * 1000;
