@@ -39,6 +39,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// Used by OfferToAgentGroup, WaitForAnswer, and WaitForHangup
         /// </summary>
         Overflown, // "overflown"
+        
         /// <summary>
         /// Contact has been transferred by Agent from Desktop 
         /// Used WaitForTransfer

@@ -5,12 +5,19 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
     /// None is 0, so an unset transport means no transport has been chosen.
     /// </summary>
     public enum ProxyTransport {
+        
         None,
+        
         Webservice,
+        
         Remoting,
+        
         WCFTcp,
+        
         WCFNamedPipe,
+        
         WCFDualHttp,
+        
         /// <summary>
         /// Names other versions give the in-process call (no transport).
         /// </summary>
@@ -47,19 +54,26 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
 
 namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications {
     public enum DownloadContentType {
+        
         /// <summary>
         /// The member name is spelled WorflowFile; code refers to that exact name.
         /// </summary>
         WorflowFile,
+        
         PromptFile,
+        
         WorkflowFolder,
+        
         PromptFolder,
+        
         RecordingFile,
+        
         /// <summary>
         /// None comes last here, with value 5, unlike the other enums where None is 0; a default
         /// DownloadContentType is therefore WorflowFile, not None.
         /// </summary>
         None,
+        
     }
 }
 
