@@ -210,19 +210,7 @@ namespace jaltaRen.Interfaces
 		ManualOutForDeliveryOnHold = 13,
 		Resolved = 14,
 		FailedToRing = 15,
-		IntDisconnectWithOutboundMedia = 16,
-		// The application data layer's (083 StateUtil) names, by the conversation state each
-		// stands for: waiting is offered, holding is handled, an abandoned ACD item is on hold,
-		// RONA is removed.
-		WaitingAcd = RingingACD,
-		WaitingNonAcd = RingingNonACD,
-		HoldingAcd = HandlingACD,
-		HoldingNonAcd = HandlingNonACD,
-		AbandonedAcd = OnHold,
-		RONA = Removed,
-		AcdWorkTimer = Worktimer,
-		OutboundHold = OutboundOnHold,
-		AbandonedNonAcd = Abandoned
+		IntDisconnectWithOutboundMedia = 16
 	}
 
     /// <summary>

@@ -6,9 +6,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     public enum WebServiceType
     {
         Soap,
-        Rest,
-        SOAP = Soap,
-        REST = Rest
+        Rest
     }
 
     /// <summary>
@@ -19,9 +17,6 @@ namespace Elderix.Routing.Workflow.Activities.Execution
         Get,
         Post,
         Put,
-        GET = Get,
-        POST = Post,
-        PUT = Put
     }
 
     /// <summary>

@@ -21,7 +21,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
         /// <summary>
         /// Names other versions give the in-process call (no transport).
         /// </summary>
-        Dll = None, Local = None, WebserviceDirect = None, ListeningService = None,
     }
     
     public enum FilterTermComparisonOperator {
@@ -75,8 +74,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications {
         /// </summary>
         None,
         
-        // 192 ClientSync's and WorkflowProvider's names
-        Workflow = WorflowFile, Prompt = PromptFile, Workflows = WorkflowFolder,
     }
 }
 
