@@ -880,7 +880,7 @@ namespace jaltaRen.Realtime
 
                 if (m_bIsAuditor)
                 {
-                    m_rtClient.Login(m_userName, m_password, ClientType.Auditor);
+                    m_rtClient.Login(m_userName, m_password, ClientType.eSuperAuditor);
                 }
                 else
                 {

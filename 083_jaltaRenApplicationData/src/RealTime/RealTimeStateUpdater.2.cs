@@ -287,12 +287,12 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         private static eAGENT_STATES GetExtensionPresenceState(eAGENT_STATES cccState, bool presentInQueues, bool isQueueMember)
         {
-            if (cccState == eAGENT_STATES.EXTENSION_IDLE && isQueueMember && !presentInQueues)
-                return eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT;
-            if (cccState == eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT && !isQueueMember)
-                return eAGENT_STATES.EXTENSION_IDLE;
-            if (cccState == eAGENT_STATES.EXTENSION_LOGGED_OFF_NOT_PRESENT && presentInQueues)
-                return eAGENT_STATES.EXTENSION_IDLE;
+            if (cccState == eAGENT_STATES.eAGENT_STATE_EXT_IDLE && isQueueMember && !presentInQueues)
+                return eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT;
+            if (cccState == eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT && !isQueueMember)
+                return eAGENT_STATES.eAGENT_STATE_EXT_IDLE;
+            if (cccState == eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT && presentInQueues)
+                return eAGENT_STATES.eAGENT_STATE_EXT_IDLE;
             return cccState;
         }
 
@@ -306,8 +306,8 @@ namespace jaltaRen.Application.Data.RealTime
             var adjustedState = agentState;
             // Make busy with a negative make-busy code, including the -99 "no code", was set by
             // the system, not by the agent (as UpdateEmployeeState reports it).
-            if (agentState == AgentStates.MakeBusy && stateRow.MakeBusyCode < 0)
-                adjustedState = AgentStates.SystemMakeBusy;
+            if (agentState == AgentStates.MKB && stateRow.MakeBusyCode < 0)
+                adjustedState = AgentStates.SystemMKB;
             // Agents present in groups are treated as being on a multimedia app, which changes the
             // mapping.
             var curState = adjustedState.ToCurrentState(isOnMultiMediaApp);

@@ -45,19 +45,19 @@ namespace jaltaRen.Application.Data.RealTime
             // IDLE and the make busy states fill idle, and any other state zeroes both.
             switch (cccState)
             {
-                case eAGENT_STATES.IN_ACD_CALL:
-                case eAGENT_STATES.IN_NON_ACD_CALL:
-                case eAGENT_STATES.OUTGOING_CALL:
-                case eAGENT_STATES.HOLDING_ACD:
-                case eAGENT_STATES.HOLDING_NON_ACD:
-                case eAGENT_STATES.HOLDING_OUTGOING_CALL:
-                case eAGENT_STATES.INCOMING_CALL:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_RINGING:
                     shiftRow.AgentStateTalkDuration = timeInState;
                     shiftRow.AgentStateIdleDuration = TimeSpan.Zero;
                     break;
-                case eAGENT_STATES.IDLE:
-                case eAGENT_STATES.MAKE_BUSY:
-                case eAGENT_STATES.SYSTEM_MAKE_BUSY:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_IDLE:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY:
                     shiftRow.AgentStateTalkDuration = TimeSpan.Zero;
                     shiftRow.AgentStateIdleDuration = timeInState;
                     break;

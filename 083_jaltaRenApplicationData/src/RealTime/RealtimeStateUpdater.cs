@@ -67,9 +67,9 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         private static readonly IEnumerable<EmpState> mIgnoreTimeInState = new List<EmpState>
         {
-            EmpState.LOGGED_OFF,
-            EmpState.EXTENSION_LOGGED_OFF,
-            EmpState.CTI_INITIALIZING,
+            EmpState.eAGENT_STATE_VOICE_LOGGED_OUT,
+            EmpState.eAGENT_STATE_EXT_LOGGED_OUT,
+            EmpState.eAGENT_STATE_VOICE_UNKNOWN,
             EmpState.UNKNOWN
         };
 
@@ -78,20 +78,20 @@ namespace jaltaRen.Application.Data.RealTime
         /// </summary>
         private static readonly IEnumerable<EmpState> mTrackCallCost = new List<EmpState>
         {
-            EmpState.ACW_TIMER,
-            EmpState.IN_ACD_CALL,
-            EmpState.IN_NON_ACD_CALL,
-            EmpState.OUTGOING_CALL,
-            EmpState.HOLDING_ACD,
-            EmpState.HOLDING_NON_ACD,
-            EmpState.HOLDING_OUTGOING_CALL,
-            EmpState.EXTENSION_WORK_TIMER,
-            EmpState.EXTENSION_ACD,
-            EmpState.EXTENSION_IN_NON_ACD_CALL,
-            EmpState.EXTENSION_OUTGOING_CALL,
-            EmpState.EXTENSION_ACD_HOLD,
-            EmpState.EXTENSION_NON_ACD_HOLD,
-            EmpState.EXTENSION_HOLDING_OUTGOING_CALL
+            EmpState.eAGENT_STATE_VOICE_WORK_TIMER,
+            EmpState.eAGENT_STATE_VOICE_TALK_ACD,
+            EmpState.eAGENT_STATE_VOICE_TALK_NONACD,
+            EmpState.eAGENT_STATE_VOICE_TALK_OUT,
+            EmpState.eAGENT_STATE_VOICE_HOLD_ACD,
+            EmpState.eAGENT_STATE_VOICE_HOLD_NONACD,
+            EmpState.eAGENT_STATE_VOICE_HOLD_OUT,
+            EmpState.eAGENT_STATE_EXT_WORK_TIMER,
+            EmpState.eAGENT_STATE_EXT_TALK_ACD,
+            EmpState.eAGENT_STATE_EXT_TALK_NONACD,
+            EmpState.eAGENT_STATE_EXT_TALK_OUT,
+            EmpState.eAGENT_STATE_EXT_HOLD_ACD,
+            EmpState.eAGENT_STATE_EXT_HOLD_NONACD,
+            EmpState.eAGENT_STATE_EXT_HOLD_OUT
         };
 
         private static readonly IEnumerable<CallControl.Events.CallState> mExitedCallStates = new List<CallControl.Events.CallState>
@@ -346,7 +346,7 @@ namespace jaltaRen.Application.Data.RealTime
         {
             // This list is narrower than mIgnoreTimeInState, so agents in the connect error and
             // disable error states still get their shift timers refreshed.
-            var ignoreTimeUpdateStates = new EmpState[] { EmpState.LOGGED_OFF };
+            var ignoreTimeUpdateStates = new EmpState[] { EmpState.eAGENT_STATE_VOICE_LOGGED_OUT };
             // Each agent configured on this node is looked up in AgentShift by the same Pkey.
             // Agents with no shift row are skipped.
             foreach (var shiftRow in (from shiftRow in from node in mediaServerRow.GettblConfig_AgentRows() select mConfig.AgentShift.FindByPkey(node.Pkey)
