@@ -63,7 +63,7 @@ namespace jaltaRen.Tests.Configuration
             var client = Start(data);
             var stats = new EmployeeStateData(Employee)
             {
-                Extension = "2001", EventState = (sbyte)AgentStates.MakeBusy, ReasonCodeIsMkb = true,
+                Extension = "2001", EventState = (sbyte)AgentStates.MKB, ReasonCodeIsMkb = true,
                 ReasonCodeIfMakeBusyOrDnd = Reason, DialedDigits = "5550100", EventStartedAt = DateTime.Now,
             };
             client.Handlers["EmployeeStateChanged"].DynamicInvoke(null, new EmployeeStateChangedEventArgs(stats));
