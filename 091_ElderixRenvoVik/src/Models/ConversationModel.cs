@@ -1,8 +1,9 @@
 using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
+using ConversationType = Elderix.DralelioConfig.Models.ConversationType;
+using MediaFolder = Elderix.DralelioConfig.Models.MediaFolder;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using jaltaRen.Configuration.BusinessObjects.ACD.Themes;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
 

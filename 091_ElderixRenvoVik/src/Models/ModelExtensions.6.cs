@@ -7,6 +7,7 @@ using Csla;
 using FastMember;
 using Microsoft.AspNet.Identity;
 using Elderix.RenvoVik.Infrastructure;
+using CallbackRequestModel = Elderix.DralelioConfig.Models.CallbackRequestModel;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

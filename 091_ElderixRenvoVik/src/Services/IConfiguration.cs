@@ -13,6 +13,7 @@ using jaltaRen.MCC.Server.Common;
 using jaltaRen.Storage.Common.Models;
 using jaltaRen.Server.Messaging;
 using Elderix.RenvoVik.Models;
+using SMTPServer = jaltaRen.Configuration.BusinessObjects.SMTPServer;
 
 namespace Elderix.RenvoVik.Services
 {
@@ -93,9 +94,9 @@ namespace Elderix.RenvoVik.Services
         IEnumerable<AgentModel> GetAgentsForEmployee(Guid employeeId);
         IEnumerable<ExtensionModel> GetExtensionsForEmployee(Guid employeeId);
         /// <summary>
-        /// actionType is optional and defaults to ActionType.Retrieve when callers omit it.
+        /// actionType is optional and defaults to ActionType.None when callers omit it.
         /// </summary>
-        jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.Retrieve);
+        jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.None);
         /// <summary>
         /// Gives only the agent's Guid for an employee and media type, not the Agent object.
         /// </summary>

@@ -43,7 +43,7 @@ namespace Elderix.DralelioConfig.Models
 
 
 
-        public static bool IsCleanInput(string queryInput)
+        public static bool IsCleanInput(this string queryInput)
         {
             if (FindInvalidCharactersRegex.IsMatch(queryInput))
             {

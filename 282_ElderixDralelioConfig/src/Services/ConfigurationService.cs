@@ -322,7 +322,7 @@ namespace Elderix.DralelioConfig.Services
             return new EmployeeCollection().Load().Distinct().ToList();
         }
 
-        public Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.Invalid)
+        public Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.None)
         {
             // The workflow employee never has agents, so this returns null for it. Lookup failures
             // are logged and also return null rather than throwing.
@@ -334,7 +334,7 @@ namespace Elderix.DralelioConfig.Services
                 }
                 catch (InvalidOperationException)
                 {
-                    Logger.Log(this, Level.Warning, "GetAgentFromEmployeeId: Invalid employee id [{0}].{1}", employeeId, actionType != ActionType.Invalid ? " ActionType: " + actionType.ToString() : string.Empty);
+                    Logger.Log(this, Level.Warning, "GetAgentFromEmployeeId: Invalid employee id [{0}].{1}", employeeId, actionType != ActionType.None ? " ActionType: " + actionType.ToString() : string.Empty);
                 }
                 catch (MissingAgentException ex)
                 {

@@ -1,5 +1,3 @@
-using jaltaRen.Configuration.BusinessObjects.MySettings;
-
 using Elderix.DralelioConfig.Models;
 using System.Threading.Tasks;
 using System;

@@ -52,9 +52,9 @@ namespace Elderix.DralelioConfig.Services
         IEnumerable<MediaEntities.Agent> GetAgentsByEmployee(Employee employee);
         IEnumerable<ExtensionModel> GetExtensionsForEmployee(Guid employeeId);
         /// <summary>
-        /// The action type defaults to Update when not given.
+        /// The action type defaults to None when not given.
         /// </summary>
-        MediaEntities.Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, jaltaRen.Storage.Common.Models.ActionType actionType = jaltaRen.Storage.Common.Models.ActionType.Update);
+        MediaEntities.Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, jaltaRen.Storage.Common.Models.ActionType actionType = jaltaRen.Storage.Common.Models.ActionType.None);
         Guid GetAgentIdFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType);
         void SetCulture(Employee employee);
         /// <summary>

@@ -1,8 +1,9 @@
-using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using System;
 
 namespace Elderix.RenvoVik.Models.OpenMedia
 {
+  using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
+
   /// <summary>
   /// Snapshot of an open-media conversation; queue and agent fields stay null until offered there.
   /// </summary>
