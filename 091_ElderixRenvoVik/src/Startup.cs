@@ -18,7 +18,6 @@ using System.Web.Http.Cors;
 using System.Web.Http.ExceptionHandling;
 using Elderix.RenvoVik.App_Start;
 using Elderix.RenvoVik.Infrastructure;
-using Elderix.RenvoVik.Infrastructure.Tracing;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;

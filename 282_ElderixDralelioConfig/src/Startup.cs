@@ -20,7 +20,6 @@ using Owin;
 using jaltaRen.Framework.Common.Logging;
 using Microsoft.Owin.Cors;
 using Elderix.DralelioConfig.App_Start;
-using Elderix.DralelioConfig.Infrastructure.Tracing;
 using Microsoft.Owin.Builder;
 using jaltaRen.Configuration;
 using Elderix.DralelioConfig.Properties;

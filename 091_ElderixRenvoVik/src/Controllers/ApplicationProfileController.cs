@@ -210,7 +210,7 @@ namespace Elderix.RenvoVik.Controllers
         {
             // The self link targets the single-profile route, passing the model's Id where that
             // route takes a profile name or id.
-            string _url = UrlRouteManager.GetUrl(request, "GetApplicationProfileByApplicationAndProfileId", new { model.Application, id = model.Id.ToString() });
+            string _url = UrlRouteManager.GetUrl(request, "GetApplicationProfileByApplicationAndProfileId", new { appname = model.Application, profilenameorid = model.Id.ToString() });
             model.AddLink("self", _url);
         }
     }

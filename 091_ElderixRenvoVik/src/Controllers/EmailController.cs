@@ -1,4 +1,5 @@
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using GetEmailType = Elderix.DralelioConfig.Models.GetEmailType;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;

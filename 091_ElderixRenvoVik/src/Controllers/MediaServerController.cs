@@ -23,7 +23,7 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
-using MediaServerType = Elderix.RenvoVik.Models.MediaServerType;
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 
 namespace Elderix.RenvoVik.Controllers
 {

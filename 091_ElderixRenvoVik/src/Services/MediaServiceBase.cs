@@ -25,7 +25,7 @@ namespace Elderix.RenvoVik.Services
         protected readonly IContactIndexController mContactIndexController;
         private readonly ISignalRGroupService mSignalRGroupServices;
 
-        protected abstract Elderix.RenvoVik.Models.MediaType MediaType { get; }
+        protected abstract Elderix.DralelioConfig.Models.MediaType MediaType { get; }
 
         protected MediaServiceBase(IObservableEntityCache entityCache, IMessageIndexController messageIndexController, ICaseIndexController caseIndexController, IConfiguration configuration, ISearch search, IContactIndexController contactIndexController, ISignalRGroupService signalRGroupService)
         {

@@ -38,7 +38,7 @@ namespace Elderix.RenvoVik.Services
             mServiceBus = serviceBus;
         }
 
-        protected override Elderix.RenvoVik.Models.MediaType MediaType => Elderix.RenvoVik.Models.MediaType.OpenMedia;
+        protected override Elderix.DralelioConfig.Models.MediaType MediaType => Elderix.DralelioConfig.Models.MediaType.OpenMedia;
 
         // Allows agent to perform the NoReply action on items in the AtAgent state
         

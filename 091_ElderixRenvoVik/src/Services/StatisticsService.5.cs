@@ -13,7 +13,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Monitoring;
 using RealTime = jaltaRen.Application.Data.RealTime.Statistics;
-using MediaType = Elderix.RenvoVik.Models.MediaType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
 using FolderNames = jaltaRen.Storage.Common.Models.FolderNames;

@@ -11,7 +11,7 @@ using jaltaRen.Storage.Common.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CaseState = Elderix.RenvoVik.Models.CaseState;
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 
 namespace Elderix.RenvoVik.Services
 {

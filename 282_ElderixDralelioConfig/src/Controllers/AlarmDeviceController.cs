@@ -7,7 +7,6 @@ namespace Elderix.DralelioConfig.Controllers
     using jaltaRen.Framework.Common.Logging;
     using NSwag.Annotations;
     using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
-    using Elderix.DralelioConfig.Security.Filters;
     using Elderix.DralelioConfig.Services;
     using Elderix.DralelioConfig.Models;
     using jaltaRen.Configuration.BusinessObjects.UserAlarm;

@@ -9,7 +9,6 @@ namespace Elderix.DralelioConfig.Controllers
     using jaltaRen.Framework.Common.Logging;
     using Microsoft.OData;
     using Elderix.DralelioConfig.Models;
-    using Elderix.DralelioConfig.Security.Filters;
     using Elderix.DralelioConfig.Services;
     using jaltaRen.Configuration.BusinessObjects.UserAlarm;
 

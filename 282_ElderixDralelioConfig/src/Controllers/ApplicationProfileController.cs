@@ -12,6 +12,7 @@ using Elderix.DralelioConfig.Services;
 using jaltaRen.Framework.Common.Logging;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
 
 namespace Elderix.DralelioConfig.Controllers
 {
@@ -260,7 +261,7 @@ namespace Elderix.DralelioConfig.Controllers
         public static void AddLinks(HttpRequestMessage request, ApplicationProfileModel model)
         {
             // The tuple supplies values for {appname} and {profilenameorid} in that order.
-            var url = UrlRouteManager.GetUrl(request, "GetApplicationProfileByApplicationAndProfileId", (model.Application, model.Id.ToString()));
+            var url = UrlRouteManager.GetUrl(request, "GetApplicationProfileByApplicationAndProfileId", new { appname = model.Application, profilenameorid = model.Id.ToString() });
             model.AddLink("self", url, false);
         }
 

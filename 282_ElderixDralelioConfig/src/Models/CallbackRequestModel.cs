@@ -1,5 +1,5 @@
 using System;
-using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
+using jaltaRen.Common;
 
 namespace Elderix.DralelioConfig.Models
 {

@@ -10,7 +10,7 @@ namespace Elderix.DralelioConfig.Models
     public class DataProviderModel : ModelBase
     {
         [Required]
-        public Databases.DatabaseType Type { get; set; }
+        public jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType Type { get; set; }
         public string UserName { get; set; }
         /// <summary>
         /// Held in clear text on the model.
