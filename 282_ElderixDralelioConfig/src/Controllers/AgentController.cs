@@ -26,6 +26,8 @@ using System.Text.RegularExpressions;
 using Microsoft.AspNet.OData;
 using Microsoft.OData;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
 	/// <summary>

@@ -19,6 +19,8 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using WebActivatorEx;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     /// <summary>

@@ -21,6 +21,8 @@ using System.Web.Http.Results;
 using Microsoft.AspNet.OData.Query;
 using IConfiguration = Elderix.DralelioConfig.Services.IConfiguration;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     /// <summary>

@@ -32,6 +32,8 @@ using Microsoft.AspNet.OData;
 using Microsoft.AspNet.OData.Results;
 using Formatting = Newtonsoft.Json.Formatting;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     /// <summary>
@@ -103,7 +105,7 @@ namespace Elderix.DralelioConfig.Controllers
                 var hasAccess = CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true });
                 if (!hasAccess)
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if ( value == null )
                 {

@@ -22,6 +22,8 @@ using Microsoft.AspNet.OData;
 using Microsoft.AspNet.OData.Query;
 using Microsoft.AspNet.OData.Routing;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     [Authorize]
@@ -67,7 +69,7 @@ namespace Elderix.DralelioConfig.Controllers
                 const string resource = "uuid://OPERATION/devicechangemanagment";
                 if (!CheckAccess(resource, new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (!LicenseTracker.Get().GetLicenseInformation().IsLicensedForWorkforceScheduling)
@@ -294,7 +296,7 @@ namespace Elderix.DralelioConfig.Controllers
             const string resource = "uuid://OPERATION/devicechangemanagment";
             if (accessRights != null && !CheckAccess(resource, accessRights))
             {
-                throw new UnauthorizedAccessException(Resources.InsufficientPermissions);
+                throw new UnauthorizedAccessException(Properties.Resources.InsufficientPermissions);
             }
 
             jaltaRen.Configuration.BusinessObjects.CCS.OvertimeCollection resources = new jaltaRen.Configuration.BusinessObjects.CCS.OvertimeCollection();

@@ -30,6 +30,8 @@ using System.Web.Http.Description;
 using Microsoft.AspNet.OData.Query;
 using System.Xml;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     [Authorize]
@@ -72,7 +74,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // Reading the list needs the device-change-management operation, checked without
                 // specific rights.
                 if (!CheckAccess(DeviceChangeManagementOperation, null))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 return Ok(GetQueueHelper());
             }
@@ -98,7 +100,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // Creating requires the device-change-management operation with Create rights.
                 // PutQueueById checks Edit rights on the queue itself through GetQueueForRequest.
                 if (!CheckAccess(DeviceChangeManagementOperation, new RuleParameters { Create = true }))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 if (model == null)
                 {
@@ -270,7 +272,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // Deletion requires both the operation-level check and Delete rights on the
                 // specific queue.
                 if (!CheckAccess(DeviceChangeManagementOperation, null))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 var match = GetQueueForRequest(id, new RuleParameters { Delete = true });
 
@@ -346,7 +348,7 @@ namespace Elderix.DralelioConfig.Controllers
                     throw new ArgumentException("Body did not include an array");
 
                 if (!CheckAccess(DeviceChangeManagementOperation, new RuleParameters { Create = true }))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 var queue = GetQueueForRequest(id);
                 // Members can be edited here only for voice and intelligent queues.
@@ -418,7 +420,7 @@ namespace Elderix.DralelioConfig.Controllers
             try
             {
                 if (!CheckAccess(DeviceChangeManagementOperation, new RuleParameters { Create = true }))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 var queue = GetQueueForRequest(id);
                 if (queue.QueueType != QueueType.VoiceQueue && queue.QueueType != QueueType.IntelligentQueue)
@@ -601,7 +603,7 @@ namespace Elderix.DralelioConfig.Controllers
             try
             {
                 if (!CheckAccess(DeviceChangeManagementOperation, new RuleParameters { Create = true }))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 if (value == null)
                 {
@@ -829,7 +831,7 @@ namespace Elderix.DralelioConfig.Controllers
             try
             {
                 if (!CheckAccess(DeviceChangeManagementOperation, new RuleParameters { Create = true }))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 if (value == null)
                 {

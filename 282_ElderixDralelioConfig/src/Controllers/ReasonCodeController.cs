@@ -15,6 +15,8 @@ using Microsoft.AspNet.OData.Query;
 using System.Net.Http;
 using Swagger = NSwag.Annotations;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     /// <summary>

@@ -15,6 +15,8 @@ using Microsoft.AspNet.OData.Query;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     [RoutePrefix("api/v1/securityroles")]

@@ -21,6 +21,8 @@ using Microsoft.AspNet.OData.Query;
 using OriginalComputerCollection = jaltaRen.Configuration.BusinessObjects.ComputerCollection;
 using OriginalComputer = jaltaRen.Configuration.BusinessObjects.Computer;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     [Authorize]
@@ -72,7 +74,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // The permission check runs before the body is examined, so a caller without
                 // create rights gets 403 even when the body is null.
                 if (!CheckAccess(accessString, new RuleParameters { Create = true }))
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 if (value == null)
                 {

@@ -21,6 +21,8 @@ using Microsoft.AspNet.OData.Query;
 using jaltaRen.Common;
 using Microsoft.AspNet.OData.Extensions;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
     /// <summary>

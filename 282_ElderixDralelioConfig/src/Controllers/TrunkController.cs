@@ -77,7 +77,7 @@ namespace Elderix.DralelioConfig.Controllers
                 var isSecure = CheckDeviceAccess(device);
                 if (!isSecure)
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 return Ok<Trunk>(device);
             }
@@ -117,7 +117,7 @@ namespace Elderix.DralelioConfig.Controllers
                 //Check that the user has the required role of "devicechangemanagement"            
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {
@@ -174,7 +174,7 @@ namespace Elderix.DralelioConfig.Controllers
                 //Check that the user has the required role of "devicechangemanagement"            
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {
@@ -232,7 +232,7 @@ namespace Elderix.DralelioConfig.Controllers
                 //Check that the user has the required role of "devicechangemanagement"            
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (!id.IsCleanInput())
                 {
@@ -358,7 +358,7 @@ namespace Elderix.DralelioConfig.Controllers
                 //Check that the user has the required role of "devicechangemanagement"            
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {
@@ -416,7 +416,7 @@ namespace Elderix.DralelioConfig.Controllers
                 //Check that the user has the required role of "devicechangemanagement"            
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {
@@ -466,7 +466,7 @@ namespace Elderix.DralelioConfig.Controllers
                 //Check that the user has the required role of "devicechangemanagement"            
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 TrunkGroup foundTrunk;
                 if (Guid.TryParse(id, out Guid trunkGroupId))

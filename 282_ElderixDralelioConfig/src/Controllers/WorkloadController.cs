@@ -15,6 +15,8 @@ using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Logging;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers
 {
 

@@ -20,6 +20,8 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Logging;
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers.Routing
 {
     /// <summary>
@@ -66,7 +68,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 });
                 // The permission check runs after the list has been built, so a caller without
                 // access still costs a full load before getting 403.
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment")) return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment")) return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 return Ok(models);
             }
@@ -94,7 +96,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
             {
                 // Create rights are checked before the body is read, so an unauthorised caller
                 // gets 403 even when the body is null.
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true })) return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true })) return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 if (value == null) return BadRequest($@"The body was incorrectly set resulting in a null object. Please inspect the value of the object");
 
@@ -168,7 +170,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // callers without read rights.
                 var item = GetForRequest(id);
 
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment")) return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment")) return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 var result = item.ToModel();
 
@@ -216,7 +218,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
                 // Edit rights are checked after the prompt is resolved, so a missing prompt
                 // returns 404 before any 403.
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Edit = true })) return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Edit = true })) return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 if (value == null) return BadRequest($@"The body was incorrectly set resulting in a null object. Please inspect the value of the object");
 
@@ -266,7 +268,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
                 var item = GetForRequest(id);
 
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Delete = true })) return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Delete = true })) return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 // Delete rights are checked only after the prompt has been found, so the order of
                 // responses is 404 first, then 403.

@@ -22,6 +22,8 @@ using Elderix.Routing.Workflow.Common.Variable;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+
 namespace Elderix.DralelioConfig.Controllers.Routing
 {
     /// <summary>
@@ -68,7 +70,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // query still yields 400 before a caller without access is refused.
                 if(!CheckAccess("uuid://OPERATION/devicechangemanagment"))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 return Ok(collection);
             }
@@ -101,7 +103,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // gets 403 even with a null body.
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new jaltaRen.Configuration.EnterpriseServices.Client.Management.RuleParameters() { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {
@@ -158,7 +160,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 var item = GetVariableForRequest(id);
                 if(!CheckAccess("uuid://OPERATION/devicechangemanagment"))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 var model = item.ToModel();
                 AddLinks(Request, model);
@@ -197,7 +199,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // Update is gated by the Create rule, the same one POST uses.
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new jaltaRen.Configuration.EnterpriseServices.Client.Management.RuleParameters() { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {
@@ -242,7 +244,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // Delete needs the Delete rule, unlike POST and PUT, which need Create.
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new jaltaRen.Configuration.EnterpriseServices.Client.Management.RuleParameters() { Delete = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 
                 // Deletion goes through the configuration service; a refusal it raises as
