@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.ComponentModel;
-using jaltaRen.Ivr.Common.Resources;
 using System.Xml.Serialization;
 
 namespace jaltaRen.Ivr.Common

@@ -2,8 +2,6 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.ComponentModel;
-using jaltaRen.Ivr.Common.Resources;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Ivr.Common

@@ -1,8 +1,6 @@
 using System;
 using jaltaRen.Framework.Common;
 using jaltaRen.Common;
-using jaltaRen.Framework.Common.ComponentModel;
-using jaltaRen.Ivr.Common.Resources;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Ivr.Common

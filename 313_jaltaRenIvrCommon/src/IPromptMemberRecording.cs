@@ -1,6 +1,5 @@
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
-using jaltaRen.Ivr.Common.Resources;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Ivr.Common

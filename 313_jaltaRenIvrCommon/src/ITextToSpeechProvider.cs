@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
-using jaltaRen.Ivr.Common.Resources;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Ivr.Common

@@ -1,7 +1,5 @@
 using System;
 using jaltaRen.IQInterfaces;
-using jaltaRen.Analog.Common;
-using jaltaRen.Ivr.Common.Enums;
 namespace jaltaRen.Ivr.Common
 {
     [Serializable]

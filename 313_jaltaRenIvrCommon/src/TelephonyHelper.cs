@@ -483,7 +483,7 @@ namespace jaltaRen.Ivr.Common
 
             #region Combined Formats
 
-            if (timeFormatType == TimeFormatType.Standard)
+            if (timeFormatType == TimeFormatType.AMPM)
             {
                 switch (dateFormatType)
                 {
@@ -833,7 +833,7 @@ namespace jaltaRen.Ivr.Common
                     {
                         formatted.Append(unformatted);
 
-                        if (timeFormatType == TimeFormatType.Standard)
+                        if (timeFormatType == TimeFormatType.AMPM)
                         {
                             //get the last two numerics
                             string h2 = formatted.ToString().Substring(formatted.Length - 2, 2);
@@ -935,7 +935,7 @@ namespace jaltaRen.Ivr.Common
                             formatted = formatted.Insert(11, ":");
                         }
                     }
-                    else if (timeFormatType == TimeFormatType.Standard)
+                    else if (timeFormatType == TimeFormatType.AMPM)
                     {
                         // Counts the characters after the last space. This runs before the suffix
                         // is replaced, so "93076" yields 5 and "976" yields 3. That count decides
@@ -991,7 +991,7 @@ namespace jaltaRen.Ivr.Common
             int hour24 = Convert.ToInt32(hour);
             int min12 = Convert.ToInt32(min);
             List<String> dateFormats = new List<string>();
-            if (timeFormatType == TimeFormatType.Standard)
+            if (timeFormatType == TimeFormatType.AMPM)
             {
                 hour24 = Convert.ToInt32(hour);
                 // In Standard mode, 12 and 24 fold to 0 so that noon-or-midnight input lands on
@@ -1006,7 +1006,7 @@ namespace jaltaRen.Ivr.Common
             //build the date string
             if (dateFormatType == DateFormatType.DDMM)
             {
-                if (timeFormatType == TimeFormatType.Standard)
+                if (timeFormatType == TimeFormatType.AMPM)
                 {
                     // ChangeTime comes from the project's extension methods. The "hh ... tt"
                     // output must match one of the Standard patterns from GetDateFormats, or the
@@ -1023,7 +1023,7 @@ namespace jaltaRen.Ivr.Common
             else
             {
                 //MMDD
-                if (timeFormatType == TimeFormatType.Standard)
+                if (timeFormatType == TimeFormatType.AMPM)
                 {
                     formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("MM/dd/yyyy hh:mm tt"));
                     dateFormats = GetDateFormats(DateFormatType.MMDD, timeFormatType);
@@ -1182,7 +1182,7 @@ namespace jaltaRen.Ivr.Common
         {
             if (dateFormatType == DateFormatType.None)
             {
-                if (timeFormatType == TimeFormatType.Standard)
+                if (timeFormatType == TimeFormatType.AMPM)
                 {
                     // Passing the time through "hh" in a TimeSpan format yields hours 0-23, which
                     // are reparsed on today's date with a null provider, meaning the current

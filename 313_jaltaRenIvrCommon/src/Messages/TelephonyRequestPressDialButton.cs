@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.IQInterfaces;
-using jaltaRen.Analog.Common;
 namespace jaltaRen.Ivr.Common.Messages
 {
     [Serializable]
