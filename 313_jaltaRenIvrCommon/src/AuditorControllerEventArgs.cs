@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.Ivr.Common.DataContracts;
-using jaltaRen.Elderix.Common.Messaging.Client.DataContracts;
 namespace jaltaRen.Ivr.Common
 {
     /// <summary>

@@ -44,7 +44,7 @@ namespace jaltaRen.Ivr.Common {
         /// item as idle.
         /// </summary>
         public virtual void FireCompleteEvent(EventArgs eventArgs) {
-            Logger.Log(Level.EXTENDEDINFO, this.DeviceID.Token, "{0} - Execution Complete.", this.ToString());
+            Logger.Log(Level.Verbose, this.DeviceID.Token, "{0} - Execution Complete.", this.ToString());
 
             this.IsExecuting = false;
             IQFramework.EventHelper.FireEvent(this.m_Complete, eventArgs);

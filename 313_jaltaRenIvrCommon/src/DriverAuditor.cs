@@ -4,7 +4,6 @@ using System.Threading;
 using System.Linq;
 
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Common.Monitoring;
 using jaltaRen.Ivr.Common.Drivers;
 using jaltaRen.Ivr.Common.Performance;
 using jaltaRen.IQInterfaces;

@@ -157,7 +157,7 @@ namespace jaltaRen.Ivr.Common {
 
             TimeSpan lastTimeout = TimeSpan.FromMilliseconds(this.m_auditTimespanTimeout.Timeout);
             // With the 1200000 ms default, the message reads "steady for 20m00s".
-            Logger.Log(Level.EXTENDEDINFO, this.DeviceID.Token, string.Format("{0} - Port state has been steady for {1:00}m{2:00}s. Evaluating Audit...", this.ToString(), System.Math.Floor(lastTimeout.TotalMinutes), lastTimeout.Seconds));
+            Logger.Log(Level.Verbose, this.DeviceID.Token, string.Format("{0} - Port state has been steady for {1:00}m{2:00}s. Evaluating Audit...", this.ToString(), System.Math.Floor(lastTimeout.TotalMinutes), lastTimeout.Seconds));
 
             lock (this.m_lockSync) {
                 // An item that is already chosen stays chosen until it completes. Only the first

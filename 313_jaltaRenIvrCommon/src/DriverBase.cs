@@ -85,7 +85,7 @@ namespace jaltaRen.Ivr.Common
         /// are not under a lock.
         /// </summary>
         private static bool IsThreadPoolInitialized { get; set; }
-        internal static ThreadPool ThreadPool { get; set; }
+        internal static jaltaRen.Threading.ThreadPool ThreadPool { get; set; }
 
         protected static void InitializeThreadPool()
         {
@@ -93,7 +93,7 @@ namespace jaltaRen.Ivr.Common
             {
                 // The pool is started before the flag is set. If StartThreadPool throws,
                 // ThreadPool is already assigned and the flag stays false.
-                ThreadPool = new ThreadPool(5, 15, true, "Drivers Thread Pool");
+                ThreadPool = new jaltaRen.Threading.ThreadPool(5, 15, true, "Drivers Thread Pool");
                 ThreadPool.StartThreadPool();
                 IsThreadPoolInitialized = true;
             }

@@ -6,7 +6,6 @@ using System.Runtime;
 using jaltaRen.Framework.Common.DataBindingUtilities;
 using System.Xml.Schema;
 using jaltaRen.Ivr.Common.Properties;
-using jaltaRen.Framework.Common.SettingsManager;
 using jaltaRen.Ivr.Common.CallbackConfig;
 
 namespace jaltaRen.Ivr.Common

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Framework.Common.Files;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.IQInterfaces;
 

@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.Framework.Common.Alarms;
-using jaltaRen.Framework.Common.Failover;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.IQInterfaces;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using jaltaRen.DataEntities;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Ivr.Common

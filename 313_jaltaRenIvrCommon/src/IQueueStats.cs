@@ -1,3 +1,4 @@
+using jaltaRen.Common;
 using System;
 using jaltaRen.Ivr.Common;
 using jaltaRen.IQInterfaces;

@@ -4,12 +4,9 @@ using System.Threading;
 using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Framework.Common.Communications;
-using jaltaRen.Framework.TSI;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.SerializationServices;
 using jaltaRen.Realtime;
-using jaltaRen.Realtime.Ini;
 using jaltaRen.IQInterfaces;
 
 namespace jaltaRen.Ivr.Common

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Elderix.Common.MiTAI;
 using jaltaRen.Ivr.Common.DataContracts;
 using System.Runtime.Serialization;
 namespace jaltaRen.Ivr.Common

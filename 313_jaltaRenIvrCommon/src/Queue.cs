@@ -38,7 +38,7 @@ namespace jaltaRen.Ivr.Common {
             set {
                 // Every change of status is logged with the old and new values, even when the
                 // value is unchanged.
-                Logger.Log(Level.EXTENDEDINFO, string.Format("{0}- Active Status [{1}] -> [{2}]", this, m_active, value));
+                Logger.Log(Level.Verbose, string.Format("{0}- Active Status [{1}] -> [{2}]", this, m_active, value));
                 m_active = value;
             }
         }

@@ -1,3 +1,4 @@
+using jaltaRen.Common;
 using System;
 using System.IO;
 using System.Runtime.Serialization;

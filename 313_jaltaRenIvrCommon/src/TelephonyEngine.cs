@@ -1,3 +1,4 @@
+using jaltaRen.IQInterfaces;
 using System;
 using System.Collections.Generic;
 using jaltaRen.IQFramework;

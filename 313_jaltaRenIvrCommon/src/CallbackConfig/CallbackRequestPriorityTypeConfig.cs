@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using jaltaRen.Framework.Common.DataBindingUtilities;
 using jaltaRen.Ivr.Common.Properties;
-using jaltaRen.Framework.Common.SettingsManager;
 
 
 namespace jaltaRen.Ivr.Common.CallbackConfig

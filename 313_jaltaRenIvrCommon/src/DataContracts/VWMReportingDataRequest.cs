@@ -1,3 +1,4 @@
+using Elderix.Routing.Common.Reporting;
 using System;
 using System.Runtime.Serialization;
 

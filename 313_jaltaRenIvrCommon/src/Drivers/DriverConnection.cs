@@ -72,7 +72,7 @@ namespace jaltaRen.Ivr.Common.Drivers
         {
             return
                 ((this.PreviousStatus == eConnectionStatus.CONNECTED) && (this.NewStatus == eConnectionStatus.RECOVERING)) ||
-                ((this.PreviousStatus == eConnectionStatus.Disconnected) && (this.NewStatus == eConnectionStatus.RECOVERING))
+                ((this.PreviousStatus == eConnectionStatus.DISCONNECTED) && (this.NewStatus == eConnectionStatus.RECOVERING))
                 ;
         }
 

@@ -1,3 +1,4 @@
+using Elderix.Routing.Common;
 using jaltaRen.Framework.Common.Diagnostics;
 using System.Reflection;
 namespace jaltaRen.Ivr.Common.Performance
