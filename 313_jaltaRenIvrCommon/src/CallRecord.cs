@@ -312,7 +312,7 @@ namespace jaltaRen.Ivr.Common
                             // language. This check is case-sensitive, unlike the name lookups.
                             if (m_variables[callVariableId].Name == "<<Language>>")
                             {
-                                ActiveLanguage = data.ConvertToEnum<Languages>(); 
+                                ActiveLanguage = jaltaRen.Framework.Common.ExtensionMethods.ExtensionMethods.ConvertToEnum<Languages>(data); 
 
                                 // Data that maps to Languages.None falls back to English, not to
                                 // DefaultLanguage.

@@ -458,13 +458,13 @@ namespace jaltaRen.Ivr.Common
             {
                 switch (statType)
                 {
-                    case eQueueStatType.QUEUE_MAX_WAIT:
+                    case eQueueStatType.LONGEST_WAIT_TIME:
                         value = this.LongestWaiting;
                         break;
-                    case eQueueStatType.QUEUE_COUNT:
+                    case eQueueStatType.NUMBER_CALLS_WAITING:
                         value = this.CallsWaiting;
                         break;
-                    case eQueueStatType.QUEUE_ETA_WAIT:
+                    case eQueueStatType.EXPECTED_WAIT_TIME:
                         // A non-negative position gives a position-based estimate; the -1 default
                         // falls back to the whole-queue estimate.
                         if (position >= 0)
@@ -472,29 +472,29 @@ namespace jaltaRen.Ivr.Common
                         else
                             value = this.ExpectedWaitTime;
                         break;
-                    case eQueueStatType.QUEUE_AVAIL:
+                    case eQueueStatType.AGENTS_AVAILABLE:
                         value = this.AgentsAvailable;
                         break;
-                    case eQueueStatType.QUEUE_AGENTS_IDLE:
+                    case eQueueStatType.AGENTS_IDLE:
                         value = this.AgentsIdle;
                         break;
-                    case eQueueStatType.QUEUE_CALL_LOAD:
+                    case eQueueStatType.CALL_LOAD:
                         value = this.CallLoad;
                         break;
-                    case eQueueStatType.QUEUE_UNAVAIL:
+                    case eQueueStatType.AGENTS_UNAVAILABLE:
                         value = this.AgentsUnavailable;
                         break;
-                    case eQueueStatType.QUEUE_ABANDON_TIME:
+                    case eQueueStatType.AVERAGE_TIME_TO_ABANDON:
                         value = this.AvgTimeToAbandon;
                         break;
-                    case eQueueStatType.QUEUE_AVG_ANSWER_TIME:
+                    case eQueueStatType.AVERAGE_TIME_TO_ANSWER:
                         value = this.AvgTimeToAnswer;
                         break;
-                    case eQueueStatType.QUEUE_DND:
+                    case eQueueStatType.PATH_DND:
                         // DND is returned as 1 or 0.
                         value = Convert.ToInt16(this.PathDND);
                         break;
-                    case eQueueStatType.QUEUE_SERVICE_LEVEL:
+                    case eQueueStatType.SERVICE_LEVEL:
                         // Convert.ToInt16 throws OverflowException outside the Int16 range. The
                         // catch below then returns 0.
                         value = Convert.ToInt16(this.ServiceLevel);

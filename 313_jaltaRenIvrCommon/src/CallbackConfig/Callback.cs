@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common.DataBindingUtilities;
 using jaltaRen.Ivr.Common.Properties;
-using jaltaRen.Framework.Common.SettingsManager;
 
 namespace jaltaRen.Ivr.Common.CallbackConfig
 {
@@ -28,7 +27,7 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
         /// Recording played when the caller is asked for the phone number to be called back on.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackRequestPhoneNumber
+        public IPromptMemberRecording RecordingCallbackRequestPhoneNumber
         {
             get { return _callbackRequestPhoneNumberRecording; }
             set
@@ -40,13 +39,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackRequestPhoneNumber");
             }
         }
-        private CallBackRequestPromptRecording _callbackRequestPhoneNumberRecording;
+        private IPromptMemberRecording _callbackRequestPhoneNumberRecording;
 
         /// <summary>
         /// Recording played after the caller has submitted a callback request.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackSubmitConfirmation
+        public IPromptMemberRecording RecordingCallbackSubmitConfirmation
         {
             get { return _callbackSubmitConfirmationRecording; }
             set
@@ -55,13 +54,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackSubmitConfirmation");
             }
         }
-        private CallBackRequestPromptRecording _callbackSubmitConfirmationRecording;
+        private IPromptMemberRecording _callbackSubmitConfirmationRecording;
 
         /// <summary>
         /// Recording played when the entered callback number is rejected.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackInvalidPhoneNumber
+        public IPromptMemberRecording RecordingCallbackInvalidPhoneNumber
         {
             get { return _callbackInvalidPhoneNumberRecording; }
             set
@@ -70,14 +69,14 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackInvalidPhoneNumber");
             }
         }
-        private CallBackRequestPromptRecording _callbackInvalidPhoneNumberRecording;
+        private IPromptMemberRecording _callbackInvalidPhoneNumberRecording;
 
         /// <summary>
         /// Recording played after the caller records a message, offering playback, re-record or
         /// submit.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackRecordingConfirmation
+        public IPromptMemberRecording RecordingCallbackRecordingConfirmation
         {
             get { return _callbackRecordingConfirmationRecording; }
             set
@@ -86,13 +85,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackRecordingConfirmation");
             }
         }
-        private CallBackRequestPromptRecording _callbackRecordingConfirmationRecording;
+        private IPromptMemberRecording _callbackRecordingConfirmationRecording;
 
         /// <summary>
         /// Recording asking the caller for a preferred callback time.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackPreferredTime
+        public IPromptMemberRecording RecordingCallbackPreferredTime
         {
             get { return _callbackPreferredTimeRecording; }
             set
@@ -101,13 +100,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackPreferredTime");
             }
         }
-        private CallBackRequestPromptRecording _callbackPreferredTimeRecording;
+        private IPromptMemberRecording _callbackPreferredTimeRecording;
 
         /// <summary>
         /// Recording played before echoing back what the caller keyed in.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackYouHaveEntered
+        public IPromptMemberRecording RecordingCallbackYouHaveEntered
         {
             get { return _callbackYouHaveEnteredRecording; }
             set
@@ -116,13 +115,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackYouHaveEntered");
             }
         }
-        private CallBackRequestPromptRecording _callbackYouHaveEnteredRecording;
+        private IPromptMemberRecording _callbackYouHaveEnteredRecording;
 
         /// <summary>
         /// Recording played when the entered preferred time is rejected.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackInvalidPreferredTime
+        public IPromptMemberRecording RecordingCallbackInvalidPreferredTime
         {
             get { return _callbackInvalidPreferredTimeRecording; }
             set
@@ -131,14 +130,14 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackInvalidPreferredTime");
             }
         }
-        private CallBackRequestPromptRecording _callbackInvalidPreferredTimeRecording;
+        private IPromptMemberRecording _callbackInvalidPreferredTimeRecording;
 
         /// <summary>
         /// Recording played before a callback request is cancelled, letting the caller continue or
         /// cancel.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackCancelConfirmation
+        public IPromptMemberRecording RecordingCallbackCancelConfirmation
         {
             get { return _callbackCancelConfirmationRecording; }
             set
@@ -147,13 +146,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackCancelConfirmation");
             }
         }
-        private CallBackRequestPromptRecording _callbackCancelConfirmationRecording;
+        private IPromptMemberRecording _callbackCancelConfirmationRecording;
 
         /// <summary>
         /// Recording for the submission menu that follows message recording.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackSubmissionMenu
+        public IPromptMemberRecording RecordingCallbackSubmissionMenu
         {
             get { return _callbackSubmissionMenuRecording; }
             set
@@ -162,7 +161,7 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackSubmissionMenu");
             }
         }
-        private CallBackRequestPromptRecording _callbackSubmissionMenuRecording;
+        private IPromptMemberRecording _callbackSubmissionMenuRecording;
 
         #region Agent Real-Time Calls
 
@@ -170,7 +169,7 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
         /// Recording offering the agent to requeue or abandon a request.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentRequeue
+        public IPromptMemberRecording RecordingCallbackAgentRequeue
         {
             get { return _callbackAgentRequeueRecording; }
             set
@@ -179,13 +178,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentRequeue");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentRequeueRecording;
+        private IPromptMemberRecording _callbackAgentRequeueRecording;
 
         /// <summary>
         /// Recording played when a callback call is being rejected.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentRejected
+        public IPromptMemberRecording RecordingCallbackAgentRejected
         {
             get { return _callbackAgentRejectedRecording; }
             set
@@ -194,14 +193,14 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentRejected");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentRejectedRecording;
+        private IPromptMemberRecording _callbackAgentRejectedRecording;
 
         /// <summary>
         /// Recording played to the agent before the call connects, with options to hear the
         /// request, accept or abandon.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentPreConnect
+        public IPromptMemberRecording RecordingCallbackAgentPreConnect
         {
             get { return _callbackAgentPreConnectRecording; }
             set
@@ -210,13 +209,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentPreConnect");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentPreConnectRecording;
+        private IPromptMemberRecording _callbackAgentPreConnectRecording;
 
         /// <summary>
         /// Recording with the accept or abandon choice given to the agent.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentInstruction
+        public IPromptMemberRecording RecordingCallbackAgentInstruction
         {
             get { return _callbackAgentInstructionRecording; }
             set
@@ -225,13 +224,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentInstruction");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentInstructionRecording;
+        private IPromptMemberRecording _callbackAgentInstructionRecording;
 
         /// <summary>
         /// Recording telling the agent that the request came from the web.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentWebInstruction
+        public IPromptMemberRecording RecordingCallbackAgentWebInstruction
         {
             get { return _callbackAgentWebInstructionRecording; }
             set
@@ -240,13 +239,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentWebInstruction");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentWebInstructionRecording;
+        private IPromptMemberRecording _callbackAgentWebInstructionRecording;
 
         /// <summary>
         /// Recording offering the agent a way to abandon the call and carry on working.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentAbandonInstruction
+        public IPromptMemberRecording RecordingCallbackAgentAbandonInstruction
         {
             get { return _callbackAgentAbandonInstructionRecording; }
             set
@@ -255,13 +254,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentAbandonInstruction");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentAbandonInstructionRecording;
+        private IPromptMemberRecording _callbackAgentAbandonInstructionRecording;
 
         /// <summary>
         /// Recording that introduces the caller's recorded message to the agent.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentCallersMessage
+        public IPromptMemberRecording RecordingCallbackAgentCallersMessage
         {
             get { return _callbackAgentCallersMessageRecording; }
             set
@@ -270,13 +269,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentCallersMessage");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentCallersMessageRecording;
+        private IPromptMemberRecording _callbackAgentCallersMessageRecording;
 
         /// <summary>
         /// Recording played while the agent is being connected to the caller.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackAgentConnecting
+        public IPromptMemberRecording RecordingCallbackAgentConnecting
         {
             get { return _callbackAgentConnectingRecording; }
             set
@@ -285,13 +284,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackAgentConnecting");
             }
         }
-        private CallBackRequestPromptRecording _callbackAgentConnectingRecording;
+        private IPromptMemberRecording _callbackAgentConnectingRecording;
 
         /// <summary>
         /// Recording that announces the expected wait time.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackExpectedWaitTime
+        public IPromptMemberRecording RecordingCallbackExpectedWaitTime
         {
             get { return _callbackExpectedWaitTimeRecording; }
             set
@@ -300,13 +299,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackExpectedWaitTime");
             }
         }
-        private CallBackRequestPromptRecording _callbackExpectedWaitTimeRecording;
+        private IPromptMemberRecording _callbackExpectedWaitTimeRecording;
 
         /// <summary>
         /// Recording that greets the person being called back.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackClientGreeting
+        public IPromptMemberRecording RecordingCallbackClientGreeting
         {
             get { return _callbackClientGreetingRecording; }
             set
@@ -315,13 +314,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackClientGreeting");
             }
         }
-        private CallBackRequestPromptRecording _callbackClientGreetingRecording;
+        private IPromptMemberRecording _callbackClientGreetingRecording;
 
         /// <summary>
         /// Recording played to the client when the request cannot be processed.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackClientFailure
+        public IPromptMemberRecording RecordingCallbackClientFailure
         {
             get { return _callbackClientFailureRecording; }
             set
@@ -330,13 +329,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackClientFailure");
             }
         }
-        private CallBackRequestPromptRecording _callbackClientFailureRecording;
+        private IPromptMemberRecording _callbackClientFailureRecording;
 
         /// <summary>
         /// Recording played to the client when the callback number could not be used.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackClientInvalidPhoneNumber
+        public IPromptMemberRecording RecordingCallbackClientInvalidPhoneNumber
         {
             get { return _callbackClientInvalidPhoneNumberRecording; }
             set
@@ -345,13 +344,13 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackClientInvalidPhoneNumber");
             }
         }
-        private CallBackRequestPromptRecording _callbackClientInvalidPhoneNumberRecording;
+        private IPromptMemberRecording _callbackClientInvalidPhoneNumberRecording;
 
         /// <summary>
         /// Recording that announces the caller's position in the queue.
         /// </summary>
         [DataMember]
-        public CallBackRequestPromptRecording RecordingCallbackRequestUpiqPosition
+        public IPromptMemberRecording RecordingCallbackRequestUpiqPosition
         {
             get { return _callbackUpiqPositionRecording; }
             set
@@ -360,7 +359,7 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
                 NotifyPropertyChanged("RecordingCallbackRequestUpiqPosition");
             }
         }
-        private CallBackRequestPromptRecording _callbackUpiqPositionRecording;
+        private IPromptMemberRecording _callbackUpiqPositionRecording;
 
         #endregion
 
