@@ -102,12 +102,12 @@ namespace jaltaRen.Ivr.Common
 
             // Only five variables map to a call info stream type; a lookup for any other name must
             // use TryGetValue or ContainsKey to avoid KeyNotFoundException.
-            CallVariableToCallInfoStreamTypeMapping.Add(NameANI, jaltaRen.Lookup.CallInfoStreamType.ANI.ToString());
-            CallVariableToCallInfoStreamTypeMapping.Add(NameDNIS, jaltaRen.Lookup.CallInfoStreamType.DNIS.ToString());
-            CallVariableToCallInfoStreamTypeMapping.Add(NameCallerName, jaltaRen.Lookup.CallInfoStreamType.CallerName.ToString());
-            // Last collected digits map to the StoreAndForward stream type, not to a type of their
+            CallVariableToCallInfoStreamTypeMapping.Add(NameANI, jaltaRen.Lookup.CallInfoStreamType.PFANI.ToString());
+            CallVariableToCallInfoStreamTypeMapping.Add(NameDNIS, jaltaRen.Lookup.CallInfoStreamType.PFDNIS.ToString());
+            CallVariableToCallInfoStreamTypeMapping.Add(NameCallerName, jaltaRen.Lookup.CallInfoStreamType.PFCALLERNAME.ToString());
+            // Last collected digits map to the PFCOLLECTEDINFO stream type, not to a type of their
             // own name.
-            CallVariableToCallInfoStreamTypeMapping.Add(NameLastCollectedDigits, jaltaRen.Lookup.CallInfoStreamType.StoreAndForward.ToString());
+            CallVariableToCallInfoStreamTypeMapping.Add(NameLastCollectedDigits, jaltaRen.Lookup.CallInfoStreamType.PFCOLLECTEDINFO.ToString());
             CallVariableToCallInfoStreamTypeMapping.Add(NameLastQueryResult, jaltaRen.Lookup.CallInfoStreamType.LastQueryResult.ToString());
 
         }

@@ -616,6 +616,7 @@ namespace jaltaRen.Lookup
         PFCALLBACKTIMERECEIVED,
         CallbackTimeReceived,
         PFCALLBACKCLIENTPREFERREDTIME,
+        LastQueryResult,
     }
 
     public enum AlarmDeviceType
