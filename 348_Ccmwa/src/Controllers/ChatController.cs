@@ -106,13 +106,13 @@ namespace Ccmwa.Controllers
             // The "true" overloads give the no-cache variants of the tag templates. The config
             // type picks the public chat client configuration.
             var model = new PublicModel {
-                JsConfigPath = mClientConfigManager.GetAvailableConfig( Common.Enums.ClientConfigurationType.PublicChat ),
+                JsConfigPath = mClientConfigManager.GetAvailableConfig( Common.Enums.ClientConfigurationType.ChatPublic ),
                 LinkTagTemplate = mTagFormater.getCssLink(),
                 ScriptTagTemplate = mTagFormater.getJsScript(),
                 LinkTagNoCacheTemplate = mTagFormater.getCssLink( true ),
                 ScriptTagNoCacheTemplate = mTagFormater.getJsScript( true ),
                 BasePath = mTagFormater.getBasePath(),
-                UseInternalClientConfig = mClientConfigManager.UseInternalClientConfig(Common.Enums.ClientConfigurationType.PublicChat)
+                UseInternalClientConfig = mClientConfigManager.UseInternalClientConfig(Common.Enums.ClientConfigurationType.ChatPublic)
             };
 
             return View( model );

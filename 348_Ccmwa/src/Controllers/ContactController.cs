@@ -30,13 +30,13 @@ namespace Ccmwa.Controllers
             // Apart from the configuration type, this model matches the one ChatController builds.
             var model = new PublicModel
             {
-                JsConfigPath = mClientConfigManager.GetAvailableConfig( Common.Enums.ClientConfigurationType.PublicContact ),
+                JsConfigPath = mClientConfigManager.GetAvailableConfig( Common.Enums.ClientConfigurationType.ContactUs ),
                 LinkTagTemplate = mTagFormater.getCssLink(),
                 ScriptTagTemplate = mTagFormater.getJsScript(),
                 LinkTagNoCacheTemplate = mTagFormater.getCssLink( true ),
                 ScriptTagNoCacheTemplate = mTagFormater.getJsScript( true ),
                 BasePath = mTagFormater.getBasePath(),
-                UseInternalClientConfig = mClientConfigManager.UseInternalClientConfig(Common.Enums.ClientConfigurationType.PublicContact)
+                UseInternalClientConfig = mClientConfigManager.UseInternalClientConfig(Common.Enums.ClientConfigurationType.ContactUs)
             };
 
             return View(model);

@@ -235,7 +235,7 @@ namespace Ccmwa.Infrastructure
 
         private async Task handleConfig(ClientConfiguration sourceConfiguration, ClientConfiguration targetConfiguration, ClientConfigurationType configType, ClientConfigUpdateType configUpdateType)
         {
-            if (configUpdateType == ClientConfigUpdateType.Unknown)
+            if (configUpdateType == ClientConfigUpdateType.Undefined)
             {
                 Logger.Log(Level.Error, "ClientConfigurationManager :: No valid configuration update type was provided. Cannot migrate or update.");
                 return;
@@ -308,13 +308,13 @@ namespace Ccmwa.Infrastructure
                 if (!defaultConfig.ConfigDescription.Equals("MigratedDefault", StringComparison.Ordinal) && oldDefaultConfig != null && !string.IsNullOrWhiteSpace(oldDefaultConfig.ConfigLocation) && File.Exists(oldDefaultConfig.ConfigLocation))
                 {
                     Logger.Log(Level.Info, "ClientConfigurationManager :: Previous default config found. Attempting migration to the new default version {0}.{1}...", defaultConfig.ConfigVersion.Description(), defaultConfig.ConfigVersionIteration);
-                    await handleConfig(oldDefaultConfig, defaultConfig, configType, ClientConfigUpdateType.Migration);
+                    await handleConfig(oldDefaultConfig, defaultConfig, configType, ClientConfigUpdateType.DefaultConfigMigration);
                 }
 
                 if (File.Exists(customerConfig.ConfigLocation))
                 {
                     Logger.Log(Level.Info, "ClientConfigurationManager :: Customer config found. Reconcilling with the shipped default version {0}.{1}...", defaultConfig.ConfigVersion.Description(), defaultConfig.ConfigVersionIteration);
-                    await handleConfig(customerConfig, defaultConfig, configType, ClientConfigUpdateType.Update);
+                    await handleConfig(customerConfig, defaultConfig, configType, ClientConfigUpdateType.CustomerFileUpdate);
                 }
                 else
                 {

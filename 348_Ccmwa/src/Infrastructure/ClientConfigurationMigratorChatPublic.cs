@@ -42,21 +42,21 @@ namespace Ccmwa.Infrastructure
             }
 
             // Configuration update policy: ONLY served and published configs should be upgraded!!!
-            if (targetConfig.ConfigVersion >= Common.Enums.ClientConfigurationVersion.v8100)
+            if (targetConfig.ConfigVersion >= Common.Enums.ClientConfigurationVersion.v8_1_0_0)
             {
                 foreach (var targetSection in targetConfig.ConfigSections)
                 {
                     // This check does not depend on the section, so it ends the whole call on the
                     // first pass. Nothing is written to the target and the shipped defaults stay
                     // as they are.
-                    if (sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7010)
+                    if (sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7_0_1_0)
                     {
                         Logger.Log(Level.INFO, "ClientConfigurationManager :: ClientConfigurationMigratorChatPublic :: No client configuration existed for version {0}. Shipped defaults will be applied.", sourceConfig.ConfigType.Description());
                         return false; // nothing to migrate
                     }
 
                     //If gathering admin section, but source version is greater than 7111, and source config version isn't "none", then go ahead migrateloadParams
-                    if (targetSection.Key.Equals(mClientConfigMetaData.AdminSectionDefinition) && sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7111 && sourceConfig.ConfigVersion != Common.Enums.ClientConfigurationVersion.none)
+                    if (targetSection.Key.Equals(mClientConfigMetaData.AdminSectionDefinition) && sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7_1_1_1 && sourceConfig.ConfigVersion != Common.Enums.ClientConfigurationVersion.Unknown)
                     {
                         // Admin sections from sources up to v7111 (other than none) are skipped,
                         // so the target keeps its admin defaults.
@@ -256,20 +256,20 @@ namespace Ccmwa.Infrastructure
             }
 
             // Configuration update policy: ONLY served and published configs should be upgraded!!!
-            if (targetConfig.ConfigVersion >= Common.Enums.ClientConfigurationVersion.v8100)
+            if (targetConfig.ConfigVersion >= Common.Enums.ClientConfigurationVersion.v8_1_0_0)
             {
                 foreach (var targetSection in targetConfig.ConfigSections)
                 {
                     // This ends the call on the first section, before any change is made to the
                     // target.
-                    if (sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7010)
+                    if (sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7_0_1_0)
                     {
                         Logger.Log(Level.INFO, "ClientConfigurationManager :: ClientConfigurationMigratorChatPublic :: UPDATE :: No client configuration existed for version {0}. Shipped defaults will be applied.", sourceConfig.ConfigType.Description());
                         return false; // nothing to migrate
                     }
 
                     //If gathering admin section, but source version is greater than 7111, and source config version isn't "none", then go ahead migrateloadParams
-                    if (targetSection.Key.Equals(mClientConfigMetaData.AdminSectionDefinition) && sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7111 && sourceConfig.ConfigVersion != Common.Enums.ClientConfigurationVersion.none)
+                    if (targetSection.Key.Equals(mClientConfigMetaData.AdminSectionDefinition) && sourceConfig.ConfigVersion <= Common.Enums.ClientConfigurationVersion.v7_1_1_1 && sourceConfig.ConfigVersion != Common.Enums.ClientConfigurationVersion.Unknown)
                     {
                         // Same admin section skip as Migrate, for sources up to v7111.
                         continue;
@@ -477,7 +477,7 @@ namespace Ccmwa.Infrastructure
         /// </summary>
         private void UpdateConfigMetaData(ClientConfiguration sourceConfig, ClientConfiguration targetConfig, Common.Enums.ClientConfigUpdateType configUpdateType)
         {
-            if (configUpdateType == Common.Enums.ClientConfigUpdateType.Migrate)
+            if (configUpdateType == Common.Enums.ClientConfigUpdateType.DefaultConfigMigration)
             {
                 targetConfig.ConfigDescription = "MigratedDefault";
                 // This replaces every ".js" in the path. For example, "a/chat.js" becomes
@@ -495,7 +495,7 @@ namespace Ccmwa.Infrastructure
 
             // The Update type always copies the source iteration, location and description,
             // whatever the versions are.
-            if (configUpdateType == Common.Enums.ClientConfigUpdateType.Update)
+            if (configUpdateType == Common.Enums.ClientConfigUpdateType.CustomerFileUpdate)
             {
                 targetConfig.ConfigVersionIteration = sourceConfig.ConfigVersionIteration;
                 targetConfig.ConfigLocation = sourceConfig.ConfigLocation;

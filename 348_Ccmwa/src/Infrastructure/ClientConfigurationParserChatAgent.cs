@@ -34,7 +34,7 @@ namespace Ccmwa.Infrastructure
         /// <param name="clientConfig">Client configuration - with specific type and location set.</param>
         public void UpdateClientVersion(ClientConfiguration clientConfig)
         {
-            if(clientConfig.ConfigType != Common.Enums.ClientConfigurationType.chatAgentClientConfig)
+            if(clientConfig.ConfigType != Common.Enums.ClientConfigurationType.ChatAgent)
             {
                 throw new Exception("Invalid configuration object was provided to UpdateClientVersion for Chat Agent");
             }
