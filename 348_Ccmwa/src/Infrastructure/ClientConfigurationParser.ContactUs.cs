@@ -3,13 +3,7 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using Ccmwa.Common.Enums;
 using Ccmwa.Models;
-using Ccmwa.Repositories.Dto;
-using Ccmwa.Repositories.Infrastructure;
-using Ccmwa.Repositories.Stores;
 using Ccmwa.Services;
-using Ccmwa.Services.Infrastructure;
-using Ccmwa.Services.Infrastructure.PublicInterfaces;
-using Ccmwa.Services.Security;
 using jaltaRen.Ccmwa;
 using jaltaRen.Framework.Common.Logging;
 

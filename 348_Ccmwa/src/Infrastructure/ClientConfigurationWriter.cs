@@ -5,13 +5,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Ccmwa.Common.Enums;
 using Ccmwa.Models;
-using Ccmwa.Repositories.Dto;
-using Ccmwa.Repositories.Infrastructure;
-using Ccmwa.Repositories.Stores;
 using Ccmwa.Services;
-using Ccmwa.Services.Infrastructure;
-using Ccmwa.Services.Infrastructure.PublicInterfaces;
-using Ccmwa.Services.Security;
 using jaltaRen.Ccmwa;
 using jaltaRen.Framework.Common.Logging;
 using System.IO;
@@ -44,6 +38,15 @@ namespace Ccmwa.Infrastructure
         public Task UpdateConfigAsync(ClientConfiguration clientConfig)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Writes the config to newLocation, which becomes its ConfigLocation.
+        /// </summary>
+        public Task WriteConfigAsync(ClientConfiguration clientConfig, bool updateVersion, string newLocation)
+        {
+            clientConfig.ConfigLocation = newLocation;
+            return WriteConfigAsync(clientConfig, updateVersion, string.Empty, string.Empty, (caller, comparison, action) => { });
         }
 
         /// <summary>
