@@ -75,113 +75,113 @@ namespace Ccmwa.Infrastructure
 					':'));
 
 			//ensure the client version is one we understand
-			if (clientConfig.ConfigVersion == ClientConfigurationVersion.None)
+			if (clientConfig.ConfigVersion == ClientConfigurationVersion.Unknown)
 				UpdateClientVersion(clientConfig);
 
 			//set local patterns based on client version discovered
 			switch (clientConfig.ConfigVersion)
 			{
-				case ClientConfigurationVersion.ChatVersion7100:
+				case ClientConfigurationVersion.v7_1_0_0:
 					mAdminConfigPattern = string.Empty;
 					mGlobalConfigPattern = mGlobalConfigPattern1;
 					break;
-				case ClientConfigurationVersion.ChatVersion7101:
+				case ClientConfigurationVersion.v7_1_0_1:
 					mAdminConfigPattern = string.Empty;
 					mGlobalConfigPattern = mGlobalConfigPattern1;
 					break;
-				case ClientConfigurationVersion.ChatVersion7110:
+				case ClientConfigurationVersion.v7_1_1_0:
 					mAdminConfigPattern = string.Empty;
 					mGlobalConfigPattern = mGlobalConfigPattern1;
 					break;
-				case ClientConfigurationVersion.ChatVersion7111:
+				case ClientConfigurationVersion.v7_1_1_1:
 					mAdminConfigPattern = string.Empty;
 					mGlobalConfigPattern = mGlobalConfigPattern1;
 					break;
-				case ClientConfigurationVersion.ChatVersion7120:
+				case ClientConfigurationVersion.v7_1_2_0:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern2;
 					break;
-				case ClientConfigurationVersion.ChatVersion7121:
+				case ClientConfigurationVersion.v7_1_2_1:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern2;
 					break;
-				case ClientConfigurationVersion.ChatVersion7130:
+				case ClientConfigurationVersion.v7_1_3_0:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern2;
 					break;
-				case ClientConfigurationVersion.ChatVersion7131:
+				case ClientConfigurationVersion.v7_1_3_1:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern2;
 					break;
-				case ClientConfigurationVersion.ChatVersion7132:
+				case ClientConfigurationVersion.v7_1_3_2:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern2;
 					break;
-				case ClientConfigurationVersion.ChatVersion8000:
+				case ClientConfigurationVersion.v8_0_0_0:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = mSemiColonPattern;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern2;
 					break;
-				case ClientConfigurationVersion.ChatVersion8001:
-					mAdminConfigPattern = mAdminConfigPattern1;
-					mAdminLineDelimeterPattern = mSemiColonPattern;
-					mAdminKeyValueDelimeterPattern = '=';
-					mGlobalConfigPattern = mGlobalConfigPattern3;
-					break;
-				case ClientConfigurationVersion.ChatVersion8010:
+				case ClientConfigurationVersion.v8_0_0_1:
 					mAdminConfigPattern = mAdminConfigPattern1;
 					mAdminLineDelimeterPattern = mSemiColonPattern;
 					mAdminKeyValueDelimeterPattern = '=';
 					mGlobalConfigPattern = mGlobalConfigPattern3;
 					break;
-				case ClientConfigurationVersion.ChatVersion8100:
+				case ClientConfigurationVersion.v8_0_1_0:
+					mAdminConfigPattern = mAdminConfigPattern1;
+					mAdminLineDelimeterPattern = mSemiColonPattern;
+					mAdminKeyValueDelimeterPattern = '=';
+					mGlobalConfigPattern = mGlobalConfigPattern3;
+					break;
+				case ClientConfigurationVersion.v8_1_0_0:
 					mAdminConfigPattern = mAdminConfigPattern2;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = ':';
 					mGlobalConfigPattern = mGlobalConfigPattern4;
 					break;
-				case ClientConfigurationVersion.ChatVersion8101:
+				case ClientConfigurationVersion.v8_1_0_1:
 					mAdminConfigPattern = mAdminConfigPattern2;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = ':';
 					mGlobalConfigPattern = mGlobalConfigPattern4;
 					break;
-				case ClientConfigurationVersion.ChatVersion8111:
+				case ClientConfigurationVersion.v8_1_1_1:
 					mAdminConfigPattern = mAdminConfigPattern2;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = ':';
 					mGlobalConfigPattern = mGlobalConfigPattern4;
 					break;
-				case ClientConfigurationVersion.ChatVersion8120:
+				case ClientConfigurationVersion.v8_1_2_0:
 					mAdminConfigPattern = mAdminConfigPattern2;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = ':';
 					mGlobalConfigPattern = mGlobalConfigPattern4;
 					break;
-				case ClientConfigurationVersion.ChatVersion9000:
+				case ClientConfigurationVersion.v9_0_0_0:
 					mAdminConfigPattern = mAdminConfigPattern2;
 					mAdminLineDelimeterPattern = ClientConfigurationManagerRegexPattern.Comma;
 					mAdminKeyValueDelimeterPattern = ':';
 					mGlobalConfigPattern = mGlobalConfigPattern4;
 					break;
-				case ClientConfigurationVersion.None:
+				case ClientConfigurationVersion.Unknown:
 					break;
-				case ClientConfigurationVersion.ChatVersion7000:
+				case ClientConfigurationVersion.v7_0_0_0:
 					break;
-				case ClientConfigurationVersion.ChatVersion7002:
+				case ClientConfigurationVersion.v7_0_0_2:
 					break;
-				case ClientConfigurationVersion.ChatVersion7010:
+				case ClientConfigurationVersion.v7_0_1_0:
 					break;
 			}
 
@@ -233,14 +233,14 @@ namespace Ccmwa.Infrastructure
 			int cnt = mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].Count();
 
 			if (cnt == 11 && !mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("RequireTopic"))
-				clientConfig.ConfigVersion = ClientConfigurationVersion.ChatVersion7111;
+				clientConfig.ConfigVersion = ClientConfigurationVersion.v7_1_1_1;
 			else if (cnt == 17 && mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("GravatarSize") &&
 					 !mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey(
 						 "ShowNumberOfAvailableAgents"))
-				clientConfig.ConfigVersion = ClientConfigurationVersion.ChatVersion7121;
+				clientConfig.ConfigVersion = ClientConfigurationVersion.v7_1_2_1;
 			else if (cnt == 22 && mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("ShowNumberOfAvailableAgents") &&
 					 !mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("AllowQueuingInAfterHours"))
-				clientConfig.ConfigVersion = ClientConfigurationVersion.ChatVersion7132;
+				clientConfig.ConfigVersion = ClientConfigurationVersion.v7_1_3_2;
 			else if (cnt == 34 && mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("AllowQueuingInAfterHours"))
 			{
 				if (!mChatConfigSections.ContainsKey(mClientConfigMetaData.GlobalSectionDefinition))
@@ -249,23 +249,23 @@ namespace Ccmwa.Infrastructure
 						"GlobalConfig 7.1.2.0 to 8.0.0.0", ClientConfigurationManagerRegexPattern.Colon, ':'));
 
 				if (mChatConfigSections[mClientConfigMetaData.GlobalSectionDefinition] != null)
-					clientConfig.ConfigVersion = ClientConfigurationVersion.ChatVersion8000;
+					clientConfig.ConfigVersion = ClientConfigurationVersion.v8_0_0_0;
 				else if ((mChatConfigSections[mClientConfigMetaData.GlobalSectionDefinition] = mClientConfigLoader.loadConfigValues(clientConfig,
 					false, mGlobalConfigPattern3, ClientConfigurationManagerRegexPattern.Comma,
 					"GlobalConfig 8.0.0.1 or 8.0.1.0", ClientConfigurationManagerRegexPattern.Colon,
 					':')) != null)
-					clientConfig.ConfigVersion = ClientConfigurationVersion.ChatVersion8010;
+					clientConfig.ConfigVersion = ClientConfigurationVersion.v8_0_1_0;
 				else //For some reason no data was found, we don't know what version this is or how to upgrade it
 					throw new Exception("globalConfig section not found in config file during upgrade migration.  May not be possible to upgrade...");
 			}
 			else if (cnt == 32 && mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("AllowQueuingInAfterHours") &&
 					 !mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("QueueStatusDNDMsg"))
-				clientConfig.ConfigVersion = ClientConfigurationVersion.ChatVersion8120;
+				clientConfig.ConfigVersion = ClientConfigurationVersion.v8_1_2_0;
 			else
 			{
 				// An unrecognised layout is left as None, so PopulateClientConfigSections will try
 				// detection again next time.
-				clientConfig.ConfigVersion = ClientConfigurationVersion.None;
+				clientConfig.ConfigVersion = ClientConfigurationVersion.Unknown;
 				clientConfig.ConfigVersionIteration = 0;
 			}
 
