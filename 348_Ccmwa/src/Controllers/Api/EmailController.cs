@@ -64,7 +64,7 @@ namespace Ccmwa.Controllers.Api
         {
             this.mConfig.GetMediaServers().Query<Config.EmailMediaServer>(
                 mediaServers =>
-                mediaServers.FirstOrDefault(m => m.MediaServerType == NodeTypes.NodeMediaServerEmail) as Config.EmailMediaServer);
+                mediaServers.FirstOrDefault(m => m.MediaServerType == NodeTypes.Email) as Config.EmailMediaServer);
 
             var smtpAliasAddress = ConfigurationManager.AppSettings["SmtpAliasAddress"];
 
