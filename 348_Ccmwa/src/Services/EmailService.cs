@@ -28,7 +28,7 @@ namespace Ccmwa.Services
 
             if (listofQueuesUsingThisAlias != null  && listofQueuesUsingThisAlias.Count > 0)
             {
-                result = new ResultInfo(false, Resources.CouldNotSendMessageInvalidAlias, 0d);
+                result = new ResultInfo(false, Properties.Resources.CouldNotSendMessageInvalidAlias, 0d);
                 // The count is above zero here, so there is at least one queue whose ID can be
                 // logged.
                 Logger.Log(Level.Fatal, "Email address {0} belongs to queue {1} and cannot be used as the SmtpAliasAddress", emailAddress, listofQueuesUsingThisAlias.FirstOrDefault().ID);
@@ -74,7 +74,7 @@ namespace Ccmwa.Services
             // Both are required, and the check throws before any message is built.
             if (msg == null || smtp == null)
             {
-                throw new Exception(Resources.MessageOrSMTPSettingsCannotBeNull);
+                throw new Exception(Properties.Resources.MessageOrSMTPSettingsCannotBeNull);
             }
 
             // The From set here is replaced below. It is also used as Reply-To, so replies reach
