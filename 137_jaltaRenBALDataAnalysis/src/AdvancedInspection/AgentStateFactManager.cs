@@ -241,7 +241,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
                 AgentStateKey = (short)agentState.State,
             };
 
-            if (agentState.State == AgentStates.MKB || agentState.State == AgentStates.DnD)
+            if (agentState.State == AgentStates.MKB || agentState.State == AgentStates.DND)
             {
                 row.AgentStateReasonCodeKey = agentState.ReasonCode;
             }
@@ -364,7 +364,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
                         MakeBusyReasonCode = newExtn.MKBCode;
                     }
                     else if (newExtn != null
-                                && State == AgentStates.DnD
+                                && State == AgentStates.DND
                                 && newExtn.DNDCode != null)
                     {
                         ReasonCode = newExtn.DNDCode.ID;

@@ -1225,8 +1225,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         if (TempCallEvent is MiTaiCallEvent) {
                             BaseEvent controlEvent = (((MiTaiCallEvent)TempCallEvent).CallControlEvent);
                             if (controlEvent != null &&
-                                ((this.Direction == CallVector.Inbound && controlEvent.EventType == EventType.CallReceived) ||
-                                (this.Direction == CallVector.Outbound && controlEvent.EventType == EventType.CallDelivered))) {
+                                ((this.Direction == CallVector.Inbound && controlEvent.EventType == EventType.CallReceivedEvent) ||
+                                (this.Direction == CallVector.Outbound && controlEvent.EventType == EventType.CallDeliveredEvent))) {
                                 m_PhoneNumber = this.GetPhoneNumber(controlEvent);
                                 matchedMedia = statisticManager.GetMedia(TempCallEvent.MediaID).PKey;
                                 break;
@@ -1337,7 +1337,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
         private string GetPhoneNumber(BaseEvent callControlEvent) {
             string phone = null;
             switch (callControlEvent.EventType) {
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     CallReceivedEvent evt = (CallReceivedEvent)callControlEvent;
                     if (string.IsNullOrEmpty(evt.CallingDevice.Dn)) {
                         phone = evt.CallingDevice.DialedDigits;
@@ -1346,7 +1346,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         phone = evt.CallingDevice.Dn;
                     }
                     break;
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     CallDeliveredEvent evt2 = (CallDeliveredEvent)callControlEvent;
                     if (string.IsNullOrEmpty(evt2.CalledDevice.Dn)) {
                         phone = evt2.CalledDevice.DialedDigits;
@@ -1355,7 +1355,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         phone = evt2.CalledDevice.Dn;
                     }
                     break;
-                case EventType.PathRequest:
+                case EventType.PathRequestEvent:
                     PathRequestEvent evt3 = (PathRequestEvent)callControlEvent;
                     if (string.IsNullOrEmpty(evt3.AcdCallerDevice.Dn)) {
                         phone = evt3.AcdCallerDevice.DialedDigits;

@@ -706,7 +706,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                             {
                                 linkerCall.MitaiCallEvents.Add(evnt);
 
-                                if (evnt.BaseEvent.EventType == EventType.CallDiverted)
+                                if (evnt.BaseEvent.EventType == EventType.CallDivertedEvent)
                                 {
                                     linkerCall.ContainsDivertedEvent = true;
                                 }
@@ -1522,10 +1522,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                 BaseDevice callerdevice = null;
                 switch (miTaiCallEvent.CallControlEvent.EventType)
                 {
-                    case EventType.PathRequestDisconnected:
+                    case EventType.PathRequestDisconnectedEvent:
                         callerdevice = ((PathRequestDisconnectedEvent)(miTaiCallEvent.CallControlEvent)).AcdCallerDevice;
                         break;
-                    case EventType.PathRequeueRequestDisconnected:
+                    case EventType.PathRequeueRequestDisconnectedEvent:
                         callerdevice = ((PathRequeueRequestDisconnectedEvent)(miTaiCallEvent.CallControlEvent)).AcdCallerDevice;
                         break;
                 }
@@ -1570,8 +1570,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                             // delivery and established events are added. The expired snapshot is
                             // filtered more loosely: every kept event type except queued events
                             // that are not InQueue.
-                            if (((baseEvent.EventType == EventType.CallQueued) && (miTai.EventType == CallEventType.InQueue)) ||
-                                (baseEvent.EventType == EventType.CallClose || baseEvent.EventType == EventType.CallDeliverD65 || baseEvent.EventType == EventType.CallEstablished))
+                            if (((baseEvent.EventType == EventType.CallQueuedEvent) && (miTai.EventType == CallEventType.InQueue)) ||
+                                (baseEvent.EventType == EventType.CallClose || baseEvent.EventType == EventType.CallDeliverD65 || baseEvent.EventType == EventType.CallEstablishedEvent))
                             {
                                 if (miTai.IsToAddEventNeeded)
                                 {
@@ -1602,8 +1602,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         {
                             MiTaiCallEvent miTai = new MiTaiCallEvent(mitaiEvent.BaseEvent, mitaiEvent.Media.ID, call, mitaiEvent.EventTime);
 
-                            if((mitaiEvent.BaseEvent.EventType == EventType.CallQueued && miTai.EventType == CallEventType.InQueue) ||
-                                    mitaiEvent.BaseEvent.EventType != EventType.CallQueued)
+                            if((mitaiEvent.BaseEvent.EventType == EventType.CallQueuedEvent && miTai.EventType == CallEventType.InQueue) ||
+                                    mitaiEvent.BaseEvent.EventType != EventType.CallQueuedEvent)
                             {
                                 if(miTai.IsToAddEventNeeded)
                                 {
@@ -2805,18 +2805,18 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                 return false;
             }
 
-            if (evt.EventType == EventType.CallOriginated
-             || evt.EventType == EventType.CallReceived
-             || evt.EventType == EventType.CallCleared)
+            if (evt.EventType == EventType.CallOriginatedEvent
+             || evt.EventType == EventType.CallReceivedEvent
+             || evt.EventType == EventType.CallClearedEvent)
             {
                 if (DeviceManager != null && (DeviceManager.GetAgentByReportingDN(acdRecord.Media.ID, evt.DN) != null || DeviceManager.GetExtn(acdRecord.Media.ID, evt.DN) != null))
                 {
                     return true;
                 }
             }
-            else if (evt.EventType == EventType.CallDiverted || evt.EventType == EventType.CallEstablished ||
-                     evt.EventType == EventType.CallQueued || evt.EventType == EventType.PathRequestDisconnected ||
-                     evt.EventType == EventType.PathRequeueRequestDisconnected || evt.EventType == EventType.DistributeCall ||
+            else if (evt.EventType == EventType.CallDivertedEvent || evt.EventType == EventType.CallEstablishedEvent ||
+                     evt.EventType == EventType.CallQueuedEvent || evt.EventType == EventType.PathRequestDisconnectedEvent ||
+                     evt.EventType == EventType.PathRequeueRequestDisconnectedEvent || evt.EventType == EventType.DistributeCall ||
                      evt.EventType == EventType.CallDeliverD65 || evt.EventType == EventType.CallClose)
             {
                 return true;
@@ -2843,13 +2843,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             
             DateTime absoluteMiTaiEventTime = GetAbsoluteACDTime(acdRecord.ACDTime);
 
-            if (evt.EventType == EventType.CallOriginated || evt.EventType == EventType.CallReceived ||
-                evt.EventType == EventType.CallCleared || evt.EventType == EventType.CallDiverted ||
-                evt.EventType == EventType.CallEstablished)
+            if (evt.EventType == EventType.CallOriginatedEvent || evt.EventType == EventType.CallReceivedEvent ||
+                evt.EventType == EventType.CallClearedEvent || evt.EventType == EventType.CallDivertedEvent ||
+                evt.EventType == EventType.CallEstablishedEvent)
             {
                 bool addToDictionary = true;
                 
-                if (evt.EventType == EventType.CallCleared)
+                if (evt.EventType == EventType.CallClearedEvent)
                 {
                     UpdateCallClearedEvent(callEvent);
 
@@ -2878,7 +2878,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         }
                     }
                 }
-                else if (evt.EventType == EventType.CallDiverted)
+                else if (evt.EventType == EventType.CallDivertedEvent)
                 {
                     addToDictionary = false;
                 }
@@ -4275,14 +4275,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                     }
                     else
                     {
-                        if (callEvent.EventSource == CallEventSource.MITAI &&
+                        if (callEvent.EventSource == CallEventSource.MiTai &&
                             ((callEvent.EventType == CallEventType.IVREnter) ||
                             (callEvent.EventType == CallEventType.IVRExit)))
                         {
                             details = callEvent.EventTime.ToString();
                             callType = String.Format("{0} {1}", callEvent.EventType, ((MiTaiCallEvent)callEvent).CallID);
                         }
-                        else if (callEvent.EventSource == CallEventSource.MITAI)
+                        else if (callEvent.EventSource == CallEventSource.MiTai)
                         {
                             details = ((MiTaiCallEvent)callEvent).CallControlEvent.RawData;
                             callType = String.Format("{0} {1}", ((MiTaiCallEvent)callEvent).CallControlEvent.EventType, ((MiTaiCallEvent)callEvent).CallID);
@@ -4293,7 +4293,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         }
                     }
 
-                    if (callEvent.EventSource == CallEventSource.MITAI)
+                    if (callEvent.EventSource == CallEventSource.MiTai)
                     {
                         writer.WriteLine(String.Format("\t  <{1}> {0}<<<MEDIA: {2}>>> <<<CALLER: {3}>>>", details, callType, callEvent.MediaID, callerName));
                     }

@@ -838,11 +838,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                     callEventType = CallEventType.CallEnd;
                     break;
 
-                case jaltaRen.CallControl.Events.EventType.Established:
+                case jaltaRen.CallControl.Events.EventType.CallEstablishedEvent:
                     callEventType = CallEventType.CallEstablishedAtExtension;
                     break;
 
-                case jaltaRen.CallControl.Events.EventType.Delivered:
+                case jaltaRen.CallControl.Events.EventType.CallDeliveredEvent:
                     if (deviceMgrAccessors.GetAgentByReportingDN(mediaID, baseCallControlEvent.DN) != null || deviceMgrAccessors.GetExtn(mediaID, baseCallControlEvent.DN) != null)
                     {
                         callEventType = CallEventType.MiTaiCallDelivered;
@@ -862,7 +862,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                     callEventType = CallEventType.QueueUnavailable;
                     break;
 
-                case jaltaRen.CallControl.Events.EventType.Diverted:
+                case jaltaRen.CallControl.Events.EventType.CallDivertedEvent:
                     callEventType = CallEventType.MiTaiCallDiverted;
                     break;
 
@@ -1118,11 +1118,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             switch (type)
             {
                 case jaltaRen.CallControl.Events.EventType.EndCall:
-                case jaltaRen.CallControl.Events.EventType.Established:
-                case jaltaRen.CallControl.Events.EventType.Delivered:
+                case jaltaRen.CallControl.Events.EventType.CallEstablishedEvent:
+                case jaltaRen.CallControl.Events.EventType.CallDeliveredEvent:
                 case jaltaRen.CallControl.Events.EventType.ExtnOutDialed:
                 case jaltaRen.CallControl.Events.EventType.Queued:
-                case jaltaRen.CallControl.Events.EventType.Diverted:
+                case jaltaRen.CallControl.Events.EventType.CallDivertedEvent:
                 case jaltaRen.CallControl.Events.EventType.AgentPathActive:
                 case jaltaRen.CallControl.Events.EventType.AgentPathRejected:
                     return true;

@@ -122,7 +122,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 				}
 				else if (evt.EventType == EventType.CallEnded && evt.EventCause == EventCause.Invalid)
 				{
-					var stn = evt.GetDeviceIdByType(DeviceType.Agent);
+					var stn = evt.GetDeviceIdByType(DeviceType.AGENT);
 					if (stn != null)
 					{
 						SipGcid.OriginalCallId = stn.DeviceCallid;

@@ -655,7 +655,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
         public double GetACDTalkDuration(Device device)
         {
-            return GetStateDuration(device, AgentStates.ACDTalk);
+            return GetStateDuration(device, AgentStates.ACD);
         }
 
         public double GetTotalTalkDuration(Device device)
@@ -663,7 +663,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             double talkDuration = 0;
             if (device != null)
             {
-                talkDuration += GetStateDuration(device, AgentStates.ACDTalk);
+                talkDuration += GetStateDuration(device, AgentStates.ACD);
                 talkDuration += GetStateDuration(device, AgentStates.Talk);
                 talkDuration += GetStateDuration(device, AgentStates.InterflowTalk);
             }

@@ -369,7 +369,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 duData.mIsTransferedOutNoAnswer = (GetTotalACDCallDuration(queue) == 0
                                                    && cause == global::Elderix.PlatformGateway.Messaging.EventCause.REDIRECT);
                 duData.mIsInterflow = cause == global::Elderix.PlatformGateway.Messaging.EventCause.INTERFLOW || cause == global::Elderix.PlatformGateway.Messaging.EventCause.OBSERVED;
-                duData.mIsAbandoned = cause == global::Elderix.PlatformGateway.Messaging.EventCause.OVERRIDE || cause == global::Elderix.PlatformGateway.Messaging.EventCause.CUT_ORIGINAL_CALL;
+                duData.mIsAbandoned = cause == global::Elderix.PlatformGateway.Messaging.EventCause.@override || cause == global::Elderix.PlatformGateway.Messaging.EventCause.CUT_ORIGINAL_CALL;
                 // The closed state and the available-device count are captured now, because later
                 // checks use the values at dequeue time.
                 duData.mQueueIsClosed = queue.QueueNow.IsClosed;
@@ -385,7 +385,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     if (existingDuData.mIsDialOutOfQueue
                         && existingDuData.mIsInterflow
-                        && cause == global::Elderix.PlatformGateway.Messaging.EventCause.OVERRIDE
+                        && cause == global::Elderix.PlatformGateway.Messaging.EventCause.@override
                         ||
                         existingDuData.mIsAbandoned
                         && duData.mIsAbandoned
@@ -663,7 +663,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             // group target.
             foreach (CallEventData callEventData in Events)
             {
-                if (callEventData.BaseEvent.EventType == EventType.ORIGINATED)
+                if (callEventData.BaseEvent.EventType == EventType.CallOriginatedEvent)
                 {
                     callOriginEvent = (CallOriginatedEvent)callEventData.BaseEvent;
                     if (callOriginEvent.DN == device.ID && callOriginEvent.EventCause == EventCause.REASON_FORWARD)
@@ -678,7 +678,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 foreach (CallEventData callEventData in Events)
                 {
-                    if (callEventData.BaseEvent.EventType == EventType.DELIVERED)
+                    if (callEventData.BaseEvent.EventType == EventType.CallDeliveredEvent)
                     {
                         CallDeliveredEvent callDeliveredEvent = (CallDeliveredEvent)callEventData.BaseEvent;
                         if (callDeliveredEvent.DN == device.ID && callDeliveredEvent.EventTime >= callOriginEvent.EventTime)
@@ -704,7 +704,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             CallReceivedEvent callReceivedEvent = null;
             foreach (CallEventData callEventData in Events.Where(ev => (null != ev && null != ev.BaseEvent)))
             {
-                if (callEventData.BaseEvent.EventType == EventType.RECEIVED)
+                if (callEventData.BaseEvent.EventType == EventType.CallReceivedEvent)
                 {
                     callReceivedEvent = (CallReceivedEvent)callEventData.BaseEvent;
 
@@ -761,7 +761,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// <returns></returns>
         public bool IsDivertedForDevice(Device device)
         {
-            return Events.Any(e => e.BaseEvent.EventType == EventType.DIVERTED && e.BaseEvent.DN == device.ID);
+            return Events.Any(e => e.BaseEvent.EventType == EventType.CallDivertedEvent && e.BaseEvent.DN == device.ID);
         }
 
         public void AddRequeuedDevice(Device device)

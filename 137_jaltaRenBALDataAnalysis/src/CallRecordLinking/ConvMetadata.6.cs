@@ -116,7 +116,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     }
 
 
-                    if (cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.CallPickup)
+                    if (cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.callPickup)
                     {
                         cEvent.ConversationMetadata.CallPickup = true;
                     }
@@ -1090,7 +1090,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     // Transfer Conference Created is a NEW call and the GCID is DIFFERENT
                     // We need to save this GCID in the Processing Call, as the prospect for the ORIGINAL GCID
                     // For Media to join back during Transfer Conference Merge.
-                    if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.CallOriginated && 
+                    if (cEvent.EventType == global::Elderix.PlatformGateway.Messaging.EventType.Originated && 
                         cEvent.EventCause == global::Elderix.PlatformGateway.Messaging.EventCause.ConferenceCreated)
                     {
                         ProspectOriginalCallId = cEvent.GlobalCallId;

@@ -682,7 +682,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 break;
                             }
                         }//Check the Call Received event
-                        else if (evt.BaseEvent.EventType == jaltaRen.CallControl.Events.EventType.CallReceived)
+                        else if (evt.BaseEvent.EventType == jaltaRen.CallControl.Events.EventType.CallReceivedEvent)
                         {
                             if (IsIVRPort(((CallReceivedEvent)evt.BaseEvent).CallingDevice.Dn) == true
                                 && ((CallReceivedEvent)evt.BaseEvent).CallingDevice.Dn == IQPort)

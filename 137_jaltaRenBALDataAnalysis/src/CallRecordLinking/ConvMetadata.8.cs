@@ -129,7 +129,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     if (!string.IsNullOrEmpty(cd.Id) && !CallExitedIVR.ContainsKey(cd.Id))
                         CallExitedIVR.Add(cd.Id, convEvt.EventTime);
                     break;
-                case EventType.Cleared: //CallFinish.
+                case EventType.CallCleared: //CallFinish.
                     UpdateCallInfoParticipants(evt, cd, false);
                     if (!string.IsNullOrEmpty(cd.Id) && !CallTerminatedIVR.ContainsKey(cd.Id))
                         CallTerminatedIVR.Add(cd.Id, convEvt.EventTime);
@@ -209,7 +209,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         DeviceId toRemove = convEvt.GetDeviceIdByType(DeviceType.REMOVING);
                         UpdateCallInfoParticipants(evt, toRemove, false);
 
-                        DeviceId queue = convEvt.GetDeviceIdByType(DeviceType.QUEUE);
+                        DeviceId queue = convEvt.GetDeviceIdByType(DeviceType.Queue);
                         bool addToparticipants = true;
                         if (queue != null)
                         {
@@ -274,7 +274,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         // and callee, and known devices overwrite whatever was written from the
                         // bare ids. In the other case the primary device only supplies the ANI, as
                         // the employee's line URI when it is an employee.
-                        if ((evt.EventType == EventType.ChannelStatus) && (evt.EventCause == EventCause.BUSY))
+                        if ((evt.EventType == EventType.ChannelStatus) && (evt.EventCause == EventCause.busy))
                         {
                             DeviceId dTmp = evt.GetDeviceIdByType(DeviceType.ORIGINATING);
                             if (dTmp is not null)

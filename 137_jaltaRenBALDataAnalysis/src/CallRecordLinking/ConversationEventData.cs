@@ -71,7 +71,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                 switch (ConversationEvent.EventType)
                 {
-                    case EventType.Cleared:
+                    case EventType.CallCleared:
                     case EventType.Delivered:
                         shouldAdd = true;
                         break;
@@ -165,7 +165,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         return CallEventDataType.SetMkb;
                     case EventType.Ringing:
                         return CallEventDataType.Ringing;
-                    case EventType.Cleared:
+                    case EventType.CallCleared:
                         // The requeue causes are checked first. A Cleared event with any cause
                         // other than the four named here counts as a plain CallCleared.
                         if (ConversationEvent.EventCause == EventCause.Requeue || ConversationEvent.EventCause == EventCause.END_QUEUING)
@@ -200,11 +200,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         {
                             return CallEventDataType.Abandoned;
                         }
-                        else if (ConversationEvent.EventCause == EventCause.NewCall || ConversationEvent.EventCause == EventCause.Requeue)
+                        else if (ConversationEvent.EventCause == EventCause.newCall || ConversationEvent.EventCause == EventCause.Requeue)
                         {
                             return CallEventDataType.Diverted;
                         }
-                        else if (ConversationEvent.EventCause == EventCause.CallNotAnswered)
+                        else if (ConversationEvent.EventCause == EventCause.callNotAnswered)
                         {
                             return CallEventDataType.Unavailable;
                         }
@@ -230,7 +230,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     case EventType.ServiceInitiatedReq:
                         return CallEventDataType.Originated;
                     case EventType.Diverted:
-                        if (ConversationEvent.EventCause == EventCause.CancelOffer || ConversationEvent.EventCause == EventCause.Timeout)
+                        if (ConversationEvent.EventCause == EventCause.CancelOffer || ConversationEvent.EventCause == EventCause.timeout)
                         {
                             return CallEventDataType.Requeued;
                         }
@@ -721,12 +721,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case EventType.AgentWorkTimeRemove:
                     callEnd = true;
                     break;
-                case EventType.Cleared:
+                case EventType.CallCleared:
                 case EventType.Delivered:
                     switch (ConversationEvent.EventCause)
                     {
                         case EventCause.CallParked:
-                        case EventCause.CallNotAnswered:
+                        case EventCause.callNotAnswered:
                             callEnd = true;
                             break;
                         case EventCause.WorkTimeDeleted:
@@ -784,7 +784,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
             switch (ConversationEvent.EventType)
             {
-                case EventType.Cleared:
+                case EventType.CallCleared:
                 case EventType.Diverted:
                 case EventType.Conferenced:
                 case EventType.CallInformation:
@@ -814,7 +814,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         && (ConversationEvent.ConversationMetadata.Queue == null || !ConversationEvent.ConversationMetadata.Queue.IsWrapUpTimeEnabled) );
                     break;
                 case EventType.Delivered:
-                    if (ConversationEvent.EventCause == EventCause.CallParked || ConversationEvent.EventCause == EventCause.NewCall || ConversationEvent.EventCause == EventCause.NOT_PERMITTED || ConversationEvent.EventCause == EventCause.CallNotAnswered)
+                    if (ConversationEvent.EventCause == EventCause.CallParked || ConversationEvent.EventCause == EventCause.newCall || ConversationEvent.EventCause == EventCause.NOT_PERMITTED || ConversationEvent.EventCause == EventCause.callNotAnswered)
                     {
                         segmentClose = true;
                     }

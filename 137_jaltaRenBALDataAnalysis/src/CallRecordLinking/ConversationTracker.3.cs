@@ -173,7 +173,7 @@ public partial class ConversationTracker
             calledDevice = cEvent.GetDeviceIdByType(DeviceType.Surrogate);
         }
 
-        if (cEvent.EventCause == EventCause.CallForwardNoAnswer && cEvent.EventType == EventType.ServiceInitiated &&
+        if (cEvent.EventCause == EventCause.callForwardNoAnswer && cEvent.EventType == EventType.ServiceInitiated &&
             cEvent.IsNative)
         {
             calledDevice = GetCalledDeviceForCallforwardNoAnswer(cEvent);
@@ -779,8 +779,8 @@ public partial class ConversationTracker
                 && CallsByGlobalCallIDs[globalCallId].CurrentEvent != null && CallsByGlobalCallIDs[globalCallId].CurrentEvent.IsNative
                 && CallsByGlobalCallIDs[globalCallId].CurrentEvent.EventType == EventType.Diverted &&
                 (
-                    (call.CurrentEvent.EventType == EventType.ConsultCall && call.CurrentEvent.EventCause == EventCause.Conference)
-                    || (call.CurrentEvent.EventType == EventType.Transfered && call.CurrentEvent.EventCause == EventCause.Normal)
+                    (call.CurrentEvent.EventType == EventType.ConsultCall && call.CurrentEvent.EventCause == EventCause.conference)
+                    || (call.CurrentEvent.EventType == EventType.Transfered && call.CurrentEvent.EventCause == EventCause.normal)
                 )
                 
                 )
@@ -883,7 +883,7 @@ public partial class ConversationTracker
         {
             switch (callEventData.BaseEvent.EventType)
             {
-                case CallControlEventType.CallQueued:
+                case CallControlEventType.CallQueuedEvent:
                     var cqe = callEventData.BaseEvent as CallQueuedEvent;
                     // For a queued event that replaces the local call ID, everything but the
                     // primary global call ID is dropped and the event data is rebuilt, so the call
@@ -896,7 +896,7 @@ public partial class ConversationTracker
                         callEventData = new MiTAICallEventData(cqe, callEventData.Media, this.DeviceMgr);
                     }
                     break;
-                case CallControlEventType.DeviceDropped:
+                case CallControlEventType.DeviceDroppedEvent:
                     var dde = callEventData.BaseEvent as DeviceDroppedEvent;
                     // This is the same reduction to the primary global call ID, applied to a
                     // device dropped because it was replaced by a new path.

@@ -606,10 +606,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         private void HandleOffboardIVREnterExit(jaltaRen.BAL.DataAnalysis.Event.ConvEvent agEvent)
         {
             // IVRAbandoned is treated as an exit. Other event types are ignored.
-            if (agEvent.EventType == EventType.IVREntered)
+            if (agEvent.EventType == EventType.CallEnteredIVR)
                 agEvent.Media.IvrCallDataProvider.HandleCallEntered(agEvent.GlobalCallId, agEvent);
 
-            else if (agEvent.EventType == EventType.IVRExited || agEvent.EventType == EventType.IVRAbandoned)
+            else if (agEvent.EventType == EventType.CallExitedIVR || agEvent.EventType == EventType.IVRAbandoned)
                 agEvent.Media.IvrCallDataProvider.HandleCallExited(agEvent.GlobalCallId, agEvent);
 
         }

@@ -71,7 +71,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 break;
                             linkedCalls = FindIQLinkedCalls(pathRequestEvent.AcdCallerDevice.Dn);
                             break;
-                        case jaltaRen.CallControl.Events.EventType.RECEIVED:                            
+                        case jaltaRen.CallControl.Events.EventType.CallReceivedEvent:                            
                             var callReceivedEvent = evt as jaltaRen.CallControl.Events.CallReceivedEvent;
                             if (callReceivedEvent == null || callReceivedEvent.CallingDevice == null)
                                 break;
@@ -83,7 +83,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         case jaltaRen.CallControl.Events.EventType.METHODS:
                         case jaltaRen.CallControl.Events.EventType.REASONCODE:
                         case jaltaRen.CallControl.Events.EventType.OOS:
-                        case jaltaRen.CallControl.Events.EventType.IN_SERVICE:
+                        case jaltaRen.CallControl.Events.EventType.InServiceEvent:
                         case jaltaRen.CallControl.Events.EventType.UNHELD:
                         case jaltaRen.CallControl.Events.EventType.TASK:
                             // For these event types the call is looked up again by its traditional
@@ -171,8 +171,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 int linkedCallPosition = 0;
 
                 if (eventData.BaseEvent != null
-                    && eventData.BaseEvent.EventClass == CallControl.Events.EventClass.Call
-                    && eventData.BaseEvent.EventType == CallControl.Events.EventType.ORIGINATED
+                    && eventData.BaseEvent.EventClass == CallControl.Events.EventClass.CallEvent
+                    && eventData.BaseEvent.EventType == CallControl.Events.EventType.CallOriginatedEvent
                     && (eventData.BaseEvent as CallControl.Events.CallOriginatedEvent).EventCause == CallControl.Events.CauseCodes.LCA_FOLLOWROUTE)
                 {
                     int olderLinkedCallPosition = 0;
@@ -560,7 +560,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
                 switch (callControlEvent.EventType)
                 {
-                    case CallControl.Events.EventType.RECEIVED: // Call is redirected - Validate Extn anyway as we may be transferring
+                    case CallControl.Events.EventType.CallReceivedEvent: // Call is redirected - Validate Extn anyway as we may be transferring
                         var ReceivedEvent = callControlEvent as CallControl.Events.CallReceivedEvent;
                         if (ReceivedEvent != null)
                         {
@@ -574,7 +574,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                         break;                    
 
-                    case CallControl.Events.EventType.FAILED:
+                    case CallControl.Events.EventType.CallFailedEvent:
                         var deviceDropped = callControlEvent as CallControl.Events.DeviceDroppedEvent;
                         call = GetCall(deviceDropped.GlobalCallId);
                         if (call != null)
@@ -582,7 +582,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             this.NotifyDeviceDropped(call, deviceDropped);
                         }                        
                         break;
-                    case CallControl.Events.EventType.CONFERENCED:
+                    case CallControl.Events.EventType.CallConferencedEvent:
                         var confEvent = callControlEvent as CallControl.Events.CallConferencedEvent;
                         call = GetCall(confEvent.GlobalCallId);
                         if (call != null)
@@ -590,7 +590,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             this.NofifyCallConferenced(call, confEvent);
                         }
                         break;
-                    case CallControl.Events.EventType.ESTABLISHED: // Established call indications
+                    case CallControl.Events.EventType.CallEstablishedEvent: // Established call indications
                         var establishedEvent = callControlEvent as CallControl.Events.CallEstablishedEvent;
                         call = GetCall(establishedEvent.GlobalCallId);
                         if (call != null)
@@ -599,7 +599,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }                       
                         break;
 
-                    case CallControl.Events.EventType.CLEARED: // If a call was cleared then validate it - at this point there should no longer be a customer connection
+                    case CallControl.Events.EventType.CallClearedEvent: // If a call was cleared then validate it - at this point there should no longer be a customer connection
                         {
                             var clearEvent = callControlEvent as CallControl.Events.CallClearedEvent;
                             call = GetCall(clearEvent.GlobalCallId);
@@ -618,7 +618,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                     }
                                     // These are the three states a queued call can be in. Only
                                     // these lead to taking the call out of the queue's call data.
-                                    if (call.CurrentCallData.State == CallControl.Events.CallState.QUEUED
+                                    if (call.CurrentCallData.State == CallControl.Events.CallState.Queued
                                         || call.CurrentCallData.State == CallControl.Events.CallState.ASSIGNEDTOAGENT
                                         || call.CurrentCallData.State == CallControl.Events.CallState.COMPLETING) // these are the 3 possible states for a call in a queue
                                     {

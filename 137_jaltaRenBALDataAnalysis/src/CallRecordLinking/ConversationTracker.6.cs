@@ -690,8 +690,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         if (
                                (call.LastEvent.GlobalCallId == cEvent.GlobalCallId)
                             && (call.LastEvent.ConnectionID.DeviceId == cEvent.ConnectionID.DeviceId)
-                            && (cEvent.EventType == EventType.CallDelivered)
-                            && (call.LastEvent.EventType == EventType.CallDelivered)
+                            && (cEvent.EventType == EventType.Delivered)
+                            && (call.LastEvent.EventType == EventType.Delivered)
                             && (cEvent.GetDeviceIdByType(DeviceType.Calling).Id == call.LastEvent.GetDeviceIdByType(DeviceType.Calling).Id)
                             && (cEvent.GetDeviceIdByType(DeviceType.Called).Id == call.LastEvent.GetDeviceIdByType(DeviceType.Called).Id)
                             )

@@ -425,7 +425,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						CallTransferredEvent callTransferredEvent = baseEvent as CallTransferredEvent;
 						// Only a blind transfer that left this DN idle or alerting clears its
 						// transfer and hold state.
-						if (callTransferredEvent.EventCause == CallTransferredCause.BlindTransfer && (callTransferredEvent.EventState == EventState.Idle || callTransferredEvent.EventState == EventState.Alerting))
+						if (callTransferredEvent.EventCause == CallTransferredCause.BlindTransfer && (callTransferredEvent.EventState == EventState.IdleState || callTransferredEvent.EventState == EventState.Alerting))
 						{
 							this.UpdateTransferInitiators(callTransferredEvent.DN, TransferringState.Unknown, false);
 							this.UpdateHoldInitiatorHeldDevice(callTransferredEvent.DN, string.Empty, false);
@@ -1412,7 +1412,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 					// receiving agent's own DN and that DN is Idle. Any other DN, or a non-Idle
 					// state, returns with the call already marked finished but the item left in
 					// place.
-					if (callEvent2 != null && callEvent2.EventType == EventType.WorkTimerExpiredEvent && (callEvent2.DN != agent.ID || (callEvent2.DN == agent.ID && callEvent2.EventState != EventState.Idle)))
+					if (callEvent2 != null && callEvent2.EventType == EventType.WorkTimerExpiredEvent && (callEvent2.DN != agent.ID || (callEvent2.DN == agent.ID && callEvent2.EventState != EventState.IdleState)))
 					{
 						if (callEvent2.DN == agent.ID)
 						{

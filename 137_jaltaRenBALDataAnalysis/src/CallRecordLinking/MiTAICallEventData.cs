@@ -26,18 +26,18 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 					// A cleared event counts as a join only while the work timer is active; the
 					// same event with the timer off is treated as a leave instead, so the two
 					// properties never both hold for Cleared.
-					case EventType.Cleared:
+					case EventType.CallClearedEvent:
                         var clearedEvent = BaseEvent as CallClearedEvent;
                         if (clearedEvent != null && clearedEvent.IsWorkTimerActive)
                         {
                             retVal = true;
                         }
                         break;
-                    case EventType.Conferenced:
-					case EventType.Delivered:
-					case EventType.Diverted:
-					case EventType.Established:
-					case EventType.PathRequest:
+                    case EventType.CallConferencedEvent:
+					case EventType.CallDeliveredEvent:
+					case EventType.CallDivertedEvent:
+					case EventType.CallEstablishedEvent:
+					case EventType.PathRequestEvent:
 					case EventType.PathOffered:
 					case EventType.Queued:
 					case EventType.QueuedFinal:
@@ -59,7 +59,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
 	            switch (BaseEvent.EventType)
 	            {
-	                case EventType.Cleared:
+	                case EventType.CallClearedEvent:
 	                {
 	                    var clearedEvent = BaseEvent as CallClearedEvent;
 	                    if (clearedEvent != null && !clearedEvent.IsWorkTimerActive)
@@ -70,7 +70,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 	                }
 	                // Transferred counts as a leave only when the work timer is not active; with
 	                // the timer active it is neither a join nor a leave.
-	                case EventType.Transferred:
+	                case EventType.CallTransferredEvent:
 	                {
 	                    var transferEvent = BaseEvent as CallTransferredEvent;
 	                    if (transferEvent != null && !transferEvent.IsWorkTimerActive)
@@ -128,7 +128,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 				var retVal = false;
 				switch (BaseEvent.EventType)
 				{
-					case EventType.PathRequest:
+					case EventType.PathRequestEvent:
 					case EventType.PathCallConnected:
 					case EventType.Queued:
 					case EventType.QueuedFinal:
@@ -315,10 +315,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
             switch (BaseEvent.EventType)
             {
-                case EventType.PathRequest:
+                case EventType.PathRequestEvent:
                     HandlePathRequestEvent(BaseEvent as PathRequestEvent);
                     break;
-                case EventType.Established:
+                case EventType.CallEstablishedEvent:
                     // This is a direct cast, so an Established event that is not a
                     // CallReceivedEvent throws here, which stops construction.
                     HandleCallReceivedEvent((CallReceivedEvent)BaseEvent);
@@ -423,9 +423,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
 			switch (BaseEvent.EventType)
 			{
-				case EventType.Diverted:
-				case EventType.Established:
-				case EventType.PathRequest:
+				case EventType.CallDivertedEvent:
+				case EventType.CallEstablishedEvent:
+				case EventType.PathRequestEvent:
 				case EventType.PathCallAbandoned:
 				case EventType.PathCallConnected:
 				case EventType.PathOffered:
@@ -457,14 +457,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     break;
                     #region Other outcomes
 
-                case EventType.Cleared:
-				case EventType.Conferenced:
+                case EventType.CallClearedEvent:
+				case EventType.CallConferencedEvent:
 				case EventType.Redirected:
-				case EventType.Held:
-				case EventType.Delivered:
+				case EventType.CallHeldEvent:
+				case EventType.CallDeliveredEvent:
 				case EventType.Generated:
-				case EventType.Transferred:
-				case EventType.Retrieved:
+				case EventType.CallTransferredEvent:
+				case EventType.CallRetrievedEvent:
 				case EventType.Queryed:
 				case EventType.Dropped:
 				case EventType.Unheld:
@@ -556,20 +556,20 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		{
 			switch (BaseEvent.EventType)
 			{
-				case EventType.Originated:
-				case EventType.Conferenced:
+				case EventType.CallOriginatedEvent:
+				case EventType.CallConferencedEvent:
 				case EventType.Alerted:
 				case EventType.TimerStarted:
-				case EventType.Delivered:
-				case EventType.Diverted:
-				case EventType.Established:
+				case EventType.CallDeliveredEvent:
+				case EventType.CallDivertedEvent:
+				case EventType.CallEstablishedEvent:
 				case EventType.Generated:
-				case EventType.Retrieved:
+				case EventType.CallRetrievedEvent:
 				case EventType.Queryed:
 				case EventType.DTMFDigits:
 				case EventType.CallData:
 				case EventType.Gone:
-				case EventType.PathRequest:
+				case EventType.PathRequestEvent:
 				case EventType.PathOffered:
 				case EventType.PathCallAnswered:
 				case EventType.QueuedFinal:
@@ -577,10 +577,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 				case EventType.ConfigEvent:
 					DeviceState = CallEventDeviceState.Active;
 					break;
-				case EventType.Cleared:
+				case EventType.CallClearedEvent:
 				case EventType.Redirected:
-				case EventType.Held:
-				case EventType.Transferred:
+				case EventType.CallHeldEvent:
+				case EventType.CallTransferredEvent:
 				case EventType.PathCallAbandoned:
 				case EventType.PathCallConnected:
 				case EventType.PathCallRerouted:

@@ -21,7 +21,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             // The original global call id wins when present, so segments of one call share an id;
             // otherwise the conversation's unique id is used.
             ConvId = !string.IsNullOrEmpty(conv.OriginalGlobalCallId) ? conv.OriginalGlobalCallId : conv.UniqueID.ToString();
-            ConvType = conv.IsACD ? CallType.ACD : CallType.NonACD;
+            ConvType = conv.IsACD ? CallType.Acd : CallType.NonAcd;
         }
 
         private void Init(ConversationEventData startData)
@@ -100,7 +100,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 switch (confData.ConversationEvent.EventType)
                 {
                     // These event types close the segment without a note.
-                    case global::Elderix.PlatformGateway.Messaging.EventType.CallFailed:
+                    case global::Elderix.PlatformGateway.Messaging.EventType.Failed:
                     case global::Elderix.PlatformGateway.Messaging.EventType.AgentAnswer:
                     case global::Elderix.PlatformGateway.Messaging.EventType.ForcedAnswer:
                     case global::Elderix.PlatformGateway.Messaging.EventType.AccountCodeSuccess:

@@ -58,7 +58,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 // An answered call that spans more than one global call id waits at least 10
                 // minutes 10 seconds; with a 2 minute configured threshold the wait becomes 10:10,
                 // and with a 15 minute one it stays 15.
-                if (lastEvent.EventType == CallControl.Events.EventType.Established && GlobalCallIDs.Count > 1)
+                if (lastEvent.EventType == CallControl.Events.EventType.CallEstablishedEvent && GlobalCallIDs.Count > 1)
                 {
                     TimeSpan minimumThreshold = new TimeSpan(0, 10, 10);
                     endCallThreshold = endCallThreshold > minimumThreshold ? endCallThreshold : minimumThreshold;
@@ -67,22 +67,22 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     // These last events mean the call is still moving, so the call is never
                     // finished on this pass.
-                    case CallControl.Events.EventType.Diverted:
-                    case CallControl.Events.EventType.Retrieved:
+                    case CallControl.Events.EventType.CallDivertedEvent:
+                    case CallControl.Events.EventType.CallRetrievedEvent:
                     case CallControl.Events.EventType.RemStationStateInfo:
                     case CallControl.Events.EventType.RemGroupStateInfo:
                     case CallControl.Events.EventType.RecorderPortChannelEvent:
                     case CallControl.Events.EventType.Bridged:
-                    case CallControl.Events.EventType.CallDelivered:
+                    case CallControl.Events.EventType.CallDeliveredEvent:
                         break;
-                    case CallControl.Events.EventType.CallCleared:
-                    case CallControl.Events.EventType.Established:
+                    case CallControl.Events.EventType.CallClearedEvent:
+                    case CallControl.Events.EventType.CallEstablishedEvent:
                     case CallControl.Events.EventType.RdbRequeue:
-                    case CallControl.Events.EventType.Originated:
+                    case CallControl.Events.EventType.CallOriginatedEvent:
                     case CallControl.Events.EventType.Queued:
-                    case CallControl.Events.EventType.Held:
+                    case CallControl.Events.EventType.CallHeldEvent:
                     case CallControl.Events.EventType.Offered:
-                    case CallControl.Events.EventType.Conferenced:
+                    case CallControl.Events.EventType.CallConferencedEvent:
                     case CallControl.Events.EventType.PathCallRedirected:
                     case CallControl.Events.EventType.Abandoned: 
                     case CallControl.Events.EventType.InServiceChanged:
@@ -95,7 +95,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             var redirectEvent = lastEvent as CallControl.Events.PathCallRedirected;
                             foreach (var da in Events)
                             {
-                                if (da.BaseEvent.EventType == CallControl.Events.EventType.CallDelivered && ((CallControl.Events.CallDeliveredEvent)da.BaseEvent).CalledDevice.Dn == redirectEvent.AcdPathExitDevice.Dn)
+                                if (da.BaseEvent.EventType == CallControl.Events.EventType.CallDeliveredEvent && ((CallControl.Events.CallDeliveredEvent)da.BaseEvent).CalledDevice.Dn == redirectEvent.AcdPathExitDevice.Dn)
                                 {
                                     if (da.BaseEvent.EventTime.Equals(lastEvent.EventTime))
                                     {

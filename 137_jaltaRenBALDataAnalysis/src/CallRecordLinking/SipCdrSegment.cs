@@ -158,7 +158,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case Disposition.Conference:
                 case Disposition.CalledPartyAnswer:
                     // in case of an agent decline, the agent device is replaced with a SecondaryDevice of type extn
-                    global::Elderix.PlatformGateway.Messaging.DeviceId deviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent);
+                    global::Elderix.PlatformGateway.Messaging.DeviceId deviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.AGENT);
                     // A ConvAgent device takes precedence over the Agent device when both are
                     // present.
                     var agentConvAgentDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.ConvAgent);
@@ -260,7 +260,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     {
                         System.Diagnostics.Trace.WriteLine("why two queued events");
                     }
-                    Device answeringOrCallingDevice = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent);
+                    Device answeringOrCallingDevice = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.AGENT);
                     Device origOrCalledDevice = startData.ConversationEvent.GetDeviceByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Extn);
                     // For a platform inbound call the extension is the originator and the agent
                     // the target; otherwise the agent answers and the extension is the caller.
@@ -325,7 +325,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     ToName = AnsweringParty;
                     break;
                 case Disposition.Ringing:
-                    global::Elderix.PlatformGateway.Messaging.DeviceId calledDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent);
+                    global::Elderix.PlatformGateway.Messaging.DeviceId calledDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.AGENT);
                     global::Elderix.PlatformGateway.Messaging.DeviceId originatingOrCallingDeviceId = startData.ConversationEvent.GetDeviceIdByType(global::Elderix.PlatformGateway.Messaging.DeviceType.Extn);
                     // An existing caller address is kept; the extension id fills it only when
                     // empty.

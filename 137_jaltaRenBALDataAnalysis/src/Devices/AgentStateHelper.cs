@@ -17,13 +17,13 @@ public static class AgentStateHelper {
     /// </summary>
     static public AgentAvailableState ToAvailableState(AgentStates state) {
         switch (state) {
-            case AgentStates.TalkingACD:
-            case AgentStates.HoldACD:
-            case AgentStates.RingingACD:
+            case AgentStates.ACD:
+            case AgentStates.ACDHold:
+            case AgentStates.Ringing:
             case AgentStates.ReservationHeldLocally:
                 return AgentAvailableState.Available;
-            case AgentStates.TalkingNonACD:
-            case AgentStates.HoldNonACD:
+            case AgentStates.NonACD:
+            case AgentStates.NonACDHold:
             case AgentStates.TalkingDirect:
             case AgentStates.HoldDirect:
             case AgentStates.RingingLocal:
@@ -65,14 +65,14 @@ public static class AgentStateHelper {
         AgentStates result = AgentStates.Unknown;
 
         switch (holdState) {
-            case AgentStates.HoldACD:
-                result = AgentStates.TalkingACD;
+            case AgentStates.ACDHold:
+                result = AgentStates.ACD;
                 break;
             case AgentStates.HoldDirect:
                 result = AgentStates.TalkingDirect;
                 break;
-            case AgentStates.HoldNonACD:
-                result = AgentStates.TalkingNonACD;
+            case AgentStates.NonACDHold:
+                result = AgentStates.NonACD;
                 break;
         }
 
@@ -137,17 +137,17 @@ public static class AgentStateHelper {
                 return 16;
             case AgentStates.RingingRemote:
                 return 15;
-            case AgentStates.RingingACD:
+            case AgentStates.Ringing:
                 return 14;
-            case AgentStates.TalkingACD:
+            case AgentStates.ACD:
                 return 13;
-            case AgentStates.HoldACD:
+            case AgentStates.ACDHold:
                 return 12;
             case AgentStates.RingingNonACD:
                 return 11;
-            case AgentStates.TalkingNonACD:
+            case AgentStates.NonACD:
                 return 10;
-            case AgentStates.HoldNonACD:
+            case AgentStates.NonACDHold:
                 return 9;
             case AgentStates.TalkingDirect:
                 return 8;
@@ -192,14 +192,14 @@ public static class AgentStateHelper {
     /// Test if a state is ACD
     /// </summary>
     static public bool IsACDToQueue(AgentStates state) {
-        return (AgentStates.RingingACD == state || AgentStates.TalkingACD == state || AgentStates.HoldACD == state);
+        return (AgentStates.Ringing == state || AgentStates.ACD == state || AgentStates.ACDHold == state);
     }
 
     /// <summary>
     /// Test if a state is Non-ACD (Silent mon or whispering)
     /// </summary>
     static public bool IsNonACDToQueue(AgentStates state) {
-        return (AgentStates.RingingNonACD == state || AgentStates.TalkingNonACD == state || AgentStates.HoldNonACD == state);
+        return (AgentStates.RingingNonACD == state || AgentStates.NonACD == state || AgentStates.NonACDHold == state);
     }
 
     /// <summary>
@@ -236,15 +236,15 @@ public static class AgentStateHelper {
     static public bool IsQueueOccupancyState(AgentStates state) {
         // RingingACD counts toward occupancy, but RingingNonACD, RingingLocal, Idle and the
         // reservation states do not.
-        return (AgentStates.TalkingACD == state ||
-            AgentStates.HoldACD == state ||
+        return (AgentStates.ACD == state ||
+            AgentStates.ACDHold == state ||
             AgentStates.DND == state ||
             AgentStates.MKB == state ||
-            AgentStates.TalkingNonACD == state ||
-            AgentStates.HoldNonACD == state ||
+            AgentStates.NonACD == state ||
+            AgentStates.NonACDHold == state ||
             AgentStates.TalkingDirect == state ||
             AgentStates.HoldDirect == state ||
-            AgentStates.RingingACD == state ||
+            AgentStates.Ringing == state ||
             AgentStates.Worktimer == state);
     }
 
@@ -252,8 +252,8 @@ public static class AgentStateHelper {
     /// Determines if agent is in a hold state.
     /// </summary>
     static public bool IsHoldState(AgentStates state) {
-        return (AgentStates.HoldACD == state ||
-            AgentStates.HoldNonACD == state ||
+        return (AgentStates.ACDHold == state ||
+            AgentStates.NonACDHold == state ||
             AgentStates.HoldDirect == state);
     }
 
@@ -261,8 +261,8 @@ public static class AgentStateHelper {
     /// Determines if agent is in a talk state.
     /// </summary>
     static public bool IsTalkState(AgentStates state) {
-        return (AgentStates.TalkingACD == state ||
-            AgentStates.TalkingNonACD == state ||
+        return (AgentStates.ACD == state ||
+            AgentStates.NonACD == state ||
             AgentStates.TalkingDirect == state);
     }
 
@@ -271,7 +271,7 @@ public static class AgentStateHelper {
     /// </summary>
     static public bool IsRinging(AgentStates state) {
         // Only ACD ringing is tested here; local, remote and non-ACD ringing return false.
-        return AgentStates.RingingACD == state;
+        return AgentStates.Ringing == state;
     }
     #endregion
 }

@@ -213,7 +213,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         /// InitializeMissingDevicesMaps locks on it, so this order must be kept.
         /// </summary>
         public MediaServer(Guid pKey, string iD, string name, StatisticMgr deviceMgr)
-            : base(DeviceTypes.MEDIASERVER, pKey, null, iD, name, deviceMgr)
+            : base(DeviceTypes.MediaServer, pKey, null, iD, name, deviceMgr)
         {
             PBXTimeData = new VoiceMediaServerTimeData(deviceMgr);
 
@@ -584,11 +584,11 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             // reporting number appears under either AGENT or EXTN in either alarm map, because an
             // agent row can satisfy a pending extension alarm and an extension row can satisfy a
             // pending agent alarm.
-            var agentRows = Global.YoursiteDS.tblConfig_Agent.Cast<tblConfig_AgentRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting)) || (m_MissingDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting)));
-            var extnRows = Global.YoursiteDS.tblConfig_Extension.Cast<tblConfig_ExtensionRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting)) || (m_MissingDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting)));
-            var hgRows = Global.YoursiteDS.tblConfig_Queue.Cast<tblConfig_QueueRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.HUNTGRP].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.HUNTGRP].ContainsKey(row.Reporting)));
-            var acdRows = Global.YoursiteDS.tblConfig_AccountCode.Cast<tblConfig_AccountCodeRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.ACCNTCODE].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.ACCNTCODE].ContainsKey(row.Reporting)));
-            var mkbRows = Global.YoursiteDS.tblConfig_MakeBusyReasonCode.Cast<tblConfig_MakeBusyReasonCodeRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.MAKEBUSY].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.MAKEBUSY].ContainsKey(row.Reporting)));
+            var agentRows = Global.YoursiteDS.tblConfig_Agent.Cast<tblConfig_AgentRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting)) || (m_MissingDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting)));
+            var extnRows = Global.YoursiteDS.tblConfig_Extension.Cast<tblConfig_ExtensionRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting)) || (m_MissingDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting)));
+            var hgRows = Global.YoursiteDS.tblConfig_Queue.Cast<tblConfig_QueueRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.HuntGroup].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.HuntGroup].ContainsKey(row.Reporting)));
+            var acdRows = Global.YoursiteDS.tblConfig_AccountCode.Cast<tblConfig_AccountCodeRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.AccountCode].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.AccountCode].ContainsKey(row.Reporting)));
+            var mkbRows = Global.YoursiteDS.tblConfig_MakeBusyReasonCode.Cast<tblConfig_MakeBusyReasonCodeRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.MakeBusyReasonCode].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.MakeBusyReasonCode].ContainsKey(row.Reporting)));
             var dnisRows = Global.YoursiteDS.tblConfig_DNIS.Cast<tblConfig_DNISRow>().Where(row => (m_MissingDevicesInUse[DeviceTypes.DNIS].ContainsKey(row.Reporting)) || (m_HistoricalDevicesInUse[DeviceTypes.DNIS].ContainsKey(row.Reporting)));
 
             // An agent row clears a missing alarm for the number under both AGENT and EXTN; a
@@ -596,23 +596,23 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             // number that is still historical keeps its alarm.
             foreach (var row in agentRows)
             {
-                if (m_MissingDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting))
+                if (m_MissingDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting))
                 {
-                    m_MissingDevicesInUse[DeviceTypes.AGENT][row.Reporting] = AlarmState.ClearMe;
+                    m_MissingDevicesInUse[DeviceTypes.Agent][row.Reporting] = AlarmState.ClearMe;
                 }
-                if (m_MissingDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting))
+                if (m_MissingDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting))
                 {
-                    m_MissingDevicesInUse[DeviceTypes.EXTN][row.Reporting] = AlarmState.ClearMe;
+                    m_MissingDevicesInUse[DeviceTypes.VoiceExtension][row.Reporting] = AlarmState.ClearMe;
                 }
                 if (row.IsRealTime)
                 {
-                    if (m_HistoricalDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting))
+                    if (m_HistoricalDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting))
                     {
-                        m_HistoricalDevicesInUse[DeviceTypes.AGENT][row.Reporting] = AlarmState.ClearMe;
+                        m_HistoricalDevicesInUse[DeviceTypes.Agent][row.Reporting] = AlarmState.ClearMe;
                     }
-                    if (m_HistoricalDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting))
+                    if (m_HistoricalDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting))
                     {
-                        m_HistoricalDevicesInUse[DeviceTypes.EXTN][row.Reporting] = AlarmState.ClearMe;
+                        m_HistoricalDevicesInUse[DeviceTypes.VoiceExtension][row.Reporting] = AlarmState.ClearMe;
                     }
                 }
             }
@@ -621,13 +621,13 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             // left untouched by this loop.
             foreach (var row in extnRows)
             {
-                if (m_MissingDevicesInUse[DeviceTypes.AGENT].ContainsKey(row.Reporting))
+                if (m_MissingDevicesInUse[DeviceTypes.Agent].ContainsKey(row.Reporting))
                 {
-                    m_MissingDevicesInUse[DeviceTypes.AGENT][row.Reporting] = AlarmState.ClearMe;
+                    m_MissingDevicesInUse[DeviceTypes.Agent][row.Reporting] = AlarmState.ClearMe;
                 }
-                if (m_MissingDevicesInUse[DeviceTypes.EXTN].ContainsKey(row.Reporting))
+                if (m_MissingDevicesInUse[DeviceTypes.VoiceExtension].ContainsKey(row.Reporting))
                 {
-                    m_MissingDevicesInUse[DeviceTypes.EXTN][row.Reporting] = AlarmState.ClearMe;
+                    m_MissingDevicesInUse[DeviceTypes.VoiceExtension][row.Reporting] = AlarmState.ClearMe;
                 }
             }
 
@@ -636,17 +636,17 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             // ClearMe entry to the missing map when the match came from the historical map alone.
             foreach (var row in hgRows)
             {
-                m_MissingDevicesInUse[DeviceTypes.HUNTGRP][row.Reporting] = AlarmState.ClearMe;
+                m_MissingDevicesInUse[DeviceTypes.HuntGroup][row.Reporting] = AlarmState.ClearMe;
             }
 
             foreach (var row in acdRows)
             {
-                m_MissingDevicesInUse[DeviceTypes.ACCNTCODE][row.Reporting] = AlarmState.ClearMe;
+                m_MissingDevicesInUse[DeviceTypes.AccountCode][row.Reporting] = AlarmState.ClearMe;
             }
 
             foreach (var row in mkbRows)
             {
-                m_MissingDevicesInUse[DeviceTypes.MAKEBUSY][row.Reporting] = AlarmState.ClearMe; ;
+                m_MissingDevicesInUse[DeviceTypes.MakeBusyReasonCode][row.Reporting] = AlarmState.ClearMe; ;
             }
 
             foreach (var row in dnisRows)
@@ -806,20 +806,20 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                 m_HistoricalDevicesInUse = new Dictionary<DeviceTypes, Dictionary<string, AlarmState>>();
 
                 //add a dictionary of alarm dictionaries for the devices that are monitored
-                m_MissingDevicesInUse.Add(DeviceTypes.AGENT, new Dictionary<string, AlarmState>());
-                m_HistoricalDevicesInUse.Add(DeviceTypes.AGENT, new Dictionary<string, AlarmState>());
+                m_MissingDevicesInUse.Add(DeviceTypes.Agent, new Dictionary<string, AlarmState>());
+                m_HistoricalDevicesInUse.Add(DeviceTypes.Agent, new Dictionary<string, AlarmState>());
 
-                m_MissingDevicesInUse.Add(DeviceTypes.EXTN, new Dictionary<string, AlarmState>());
-                m_HistoricalDevicesInUse.Add(DeviceTypes.EXTN, new Dictionary<string, AlarmState>());
+                m_MissingDevicesInUse.Add(DeviceTypes.VoiceExtension, new Dictionary<string, AlarmState>());
+                m_HistoricalDevicesInUse.Add(DeviceTypes.VoiceExtension, new Dictionary<string, AlarmState>());
                 
-                m_MissingDevicesInUse.Add(DeviceTypes.HUNTGRP, new Dictionary<string, AlarmState>());
-                m_HistoricalDevicesInUse.Add(DeviceTypes.HUNTGRP, new Dictionary<string, AlarmState>());
+                m_MissingDevicesInUse.Add(DeviceTypes.HuntGroup, new Dictionary<string, AlarmState>());
+                m_HistoricalDevicesInUse.Add(DeviceTypes.HuntGroup, new Dictionary<string, AlarmState>());
 
-                m_MissingDevicesInUse.Add(DeviceTypes.ACCNTCODE, new Dictionary<string, AlarmState>());
-                m_HistoricalDevicesInUse.Add(DeviceTypes.ACCNTCODE, new Dictionary<string, AlarmState>());
+                m_MissingDevicesInUse.Add(DeviceTypes.AccountCode, new Dictionary<string, AlarmState>());
+                m_HistoricalDevicesInUse.Add(DeviceTypes.AccountCode, new Dictionary<string, AlarmState>());
 
-                m_MissingDevicesInUse.Add(DeviceTypes.MAKEBUSY, new Dictionary<string, AlarmState>());
-                m_HistoricalDevicesInUse.Add(DeviceTypes.MAKEBUSY, new Dictionary<string, AlarmState>());
+                m_MissingDevicesInUse.Add(DeviceTypes.MakeBusyReasonCode, new Dictionary<string, AlarmState>());
+                m_HistoricalDevicesInUse.Add(DeviceTypes.MakeBusyReasonCode, new Dictionary<string, AlarmState>());
 
                 m_MissingDevicesInUse.Add(DeviceTypes.DNIS, new Dictionary<string, AlarmState>());
                 m_HistoricalDevicesInUse.Add(DeviceTypes.DNIS, new Dictionary<string, AlarmState>());
@@ -913,7 +913,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     return;
                 }
 
-                if (!(m_MissingDevicesInUse[DeviceTypes.AGENT].ContainsKey(reporting)))
+                if (!(m_MissingDevicesInUse[DeviceTypes.Agent].ContainsKey(reporting)))
                 {
                     triggerMissingDevice = true;
                 }

@@ -290,7 +290,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     // These causes are dropped without any change to agent state.
                     case EventCause.Away:
                     case EventCause.Unknown:
-                    case EventCause.Busy:
+                    case EventCause.busy:
                     case EventCause.NotAvailable:
                         return;
                     case EventCause.Available:
@@ -302,7 +302,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     case EventCause.BusyInCall:
                         HandleBusyInCallEvent(cEvent);
                         break;
-                    case EventCause.DoNotDisturb:
+                    case EventCause.doNotDisturb:
                         HandleDNDEvent(cEvent);
                         break;
                     case EventCause.Offline:

@@ -1813,7 +1813,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         duration = TryGetDurationFromNextRecord();
                     }
                     break;
-                case BAL.DeviceTypes.Extn:
+                case BAL.DeviceTypes.VoiceExtension:
                     ret = (device == CalledExtn ||
                            ((ParserTypes.Aria == Parser.ParserType) && (device == ThirdExtn)));
                     pegCount = CalledPegCount;
@@ -2354,7 +2354,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                           ((ParserTypes.Aria == Parser.ParserType) && (device == ThirdEmployee));
                     pegCount = CalledPegCount;
                     break;
-                case BAL.DeviceTypes.Extn:
+                case BAL.DeviceTypes.VoiceExtension:
                     ret = (device == CalledExtn) || ((ParserTypes.Aria == Parser.ParserType) && (device == ThirdExtn));
 
                     // The AutoAttendant should be pegged on all Auto Attendant Calls
@@ -2467,7 +2467,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         pegCount = CallingPegCount;
                         pegDuration = CallingPegDuration;
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         ret = (device == CallingExtn);
                         pegCount = CallingPegCount;
                         pegDuration = CallingPegDuration;
@@ -2596,7 +2596,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                             ret = false;
                         }
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         ret = (device == CalledExtn);
                         break;
                     case BAL.DeviceTypes.ANI:
@@ -2706,7 +2706,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         pegCount = !Parser.IsThirdPartyTrunk;
                         ret = ((device == DigitsDialedQueue));
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         pegCount = !Parser.IsThirdPartyTrunk;
                         ret = (device == ThirdExtn);
                         break;
@@ -2827,7 +2827,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                             }
                         }
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         pegCount = true;
                         ret = (device == ThirdExtn);
                         break;
@@ -2874,7 +2874,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         pegCount = true;
                         ret = (device == DigitsDialedQueue);
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         pegCount = true;
                         ret = (device == ThirdExtn);
                         break;
@@ -2939,7 +2939,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                             ret = ((!IsCallator5000) && ShouldCreditTransferredOutForCallingParty(device, CallingAgent));
                         }
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         ret = (device == CalledExtn);
                         if (!ret)
                         {
@@ -3018,7 +3018,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                     case BAL.DeviceTypes.Agent:
                         ret = ((device == ThirdAgent));
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         ret = (device == ThirdExtn);
                         break;
                     default:
@@ -3097,7 +3097,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                         // already covered it.
                         ret = ((CallingAgent == device || device == CalledAgent || device == ThirdAgent) && !DeviceHasBeenConferencePeggedInPreviousRecord(device));
                         break;
-                    case BAL.DeviceTypes.Extn:
+                    case BAL.DeviceTypes.VoiceExtension:
                         ret = (CallingExtn == device || device == CalledExtn || device == ThirdExtn) && !DeviceHasBeenConferencePeggedInPreviousRecord(device);
                         break;
                     default:

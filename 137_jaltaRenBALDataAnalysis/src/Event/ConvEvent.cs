@@ -55,7 +55,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 					this.EventType == global::Elderix.PlatformGateway.Messaging.EventType.ConnectionCleared &&
 					this.HasAtleastOneDevice)
 				{
-					mConversationMetadata.SetDomain(IsExternal ? DeviceDomain.EXTERNAL : DeviceDomain.INTERNAL);
+					mConversationMetadata.SetDomain(IsExternal ? DeviceDomain.External : DeviceDomain.Internal);
 				}
 			}
 		}

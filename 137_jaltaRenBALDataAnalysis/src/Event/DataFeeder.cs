@@ -108,7 +108,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                 RawDataFiles = new List<RawDataFile>();
                 var allOffboardMedia = DeviceMgr.Media.Values.Where(i => MediaTypeHelper.IsOffboardMedia(i.NodeType));
                 foreach (var media in allOffboardMedia) {
-                    RawDataFile nextFile = new RawDataFile(media.ID, StreamTypes.CONVERSATIONEVENT, day);
+                    RawDataFile nextFile = new RawDataFile(media.ID, StreamTypes.ConversationEvent, day);
                     hasRawDataFilesWithData = (nextFile.Open() || hasRawDataFilesWithData);
                     RawDataFiles.Add(nextFile);
                 }
@@ -511,7 +511,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
                         // A normal CallCleared that affects only a queue may actually belong to a
                         // call still waiting on a different queue of the same call. That queue is
                         // added to the event's affected devices so it releases the waiting call.
-                        if (convEvent.EventType == EventType.CallCleared && convEvent.EventCause == EventCause.Normal &&
+                        if (convEvent.EventType == EventType.CallCleared && convEvent.EventCause == EventCause.normal &&
                             convEvent.AffectedDevices != null && convEvent.AffectedDevices.Count == 1 && convEvent.AffectedDevices.First() is ConvQueue) {
                             //  For example, because a call that is left in mid-consult, is reported as ReleaseCallEvent for the consulting
                             //  Queue member [who made the Consult]. So although the Queue Member's call was cleared, we got a ReleaseCallEvent for it.

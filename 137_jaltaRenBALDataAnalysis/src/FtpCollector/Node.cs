@@ -257,7 +257,7 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector
 					}
 				}
 				break;
-				case NodeTypes.SX200RT:
+				case NodeTypes.SX200ACDwithRealTime:
 				{
 					DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[] rows = yoursite.tblEnterpriseConfig_Node_Attributes_SX200RT.Select(filterString) as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[];
 					if ((rows != null) && (rows.Length == 1))

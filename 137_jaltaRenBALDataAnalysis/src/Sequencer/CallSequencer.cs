@@ -43,7 +43,7 @@ namespace jaltaRen.BAL.DataAnalysis.Sequencer
 
         public CallSequencer(bool useRealtime, bool useReorderBuffer)
         {
-            var type = useRealtime ? RecordMatcherType.Realtime : RecordMatcherType.Batch;
+            var type = useRealtime ? RecordMatcherType.RealTime : RecordMatcherType.Batch;
             m_RTAnalyzer = new RealtimeAnalyzer(type, useReorderBuffer);
             Calls = new Dictionary<string, Call>();
             m_useRealTime = useRealtime;

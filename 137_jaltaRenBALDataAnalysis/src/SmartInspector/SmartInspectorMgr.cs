@@ -1439,14 +1439,14 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
 
             switch(baseEvent.EventType)
             {
-                case EventType.InService:
-                case EventType.OutOfService:
+                case EventType.InServiceEvent:
+                case EventType.OutOfServiceEvent:
                     PopulateInServiceEvent(parser, baseEvent, mediaServerID);
                     break;
-                case EventType.GroupPresenceFeature:
+                case EventType.GroupPresenceFeatureEvent:
                     PopulateGroupPresenceFeatureEvent(parser, baseEvent, mediaServerID);
                     break;
-                case EventType.ActivateFeature:
+                case EventType.ActivateFeatureEvent:
                     PopulateActivateFeatureEvent(parser, baseEvent, mediaServerID);
                     break;
                 default:
@@ -1649,21 +1649,21 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
             name = "";
             switch (et)
             {
-                case EventType.InService:
+                case EventType.InServiceEvent:
                     var inServiceEvent = evt as InServiceEvent;
                     if (null != inServiceEvent)
                     {
                         cause = inServiceEvent.EventCause.ToString();
                     }
                     return 3015;
-                case EventType.OutOfService:
+                case EventType.OutOfServiceEvent:
                     var outOfServiceEvent = evt as OutOfServiceEvent;
                     if (null != outOfServiceEvent)
                     {
                         cause = outOfServiceEvent.EventCause.ToString();
                     }
                     return 3017;
-                case EventType.CallQueued:
+                case EventType.CallQueuedEvent:
                     var callQueuedEvent = evt as CallQueuedEvent;
                     if (null != callQueuedEvent)
                     {
@@ -1728,7 +1728,7 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                         cause = groupWaitDiscEvt.Cause.ToString();
                     }
                     return 308;
-                case EventType.MonitorSet:
+                case EventType.MonitorSetEvent:
                     var monitorSetEvent = evt as MonitorSetEvent;
                     if (null != monitorSetEvent)
                     {
@@ -2072,7 +2072,7 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
             {
                 BaseCallControlEvent baseEvent = PipeDelimitedFormatter.Deserialize(sx2kParser.CallControlEvent);
                 if ((null != baseEvent) && 
-                    (EventType.MonitorSet != baseEvent.EventType) &&
+                    (EventType.MonitorSetEvent != baseEvent.EventType) &&
                     (null != m_DeviceMgr.GetQueue(mediaServerID, baseEvent.DN) as RingGroup))
                 {
                     return baseEvent;

@@ -451,7 +451,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         {
             get
             {
-                return GetCountsForState(AgentStates.DNDExtn);
+                return GetCountsForState(AgentStates.DND);
             }
         }
 
@@ -462,7 +462,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         {
             get
             {
-                return GetTimeForState(AgentStates.DNDExtn);
+                return GetTimeForState(AgentStates.DND);
             }
         }
 
@@ -780,7 +780,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             if (state != EventState && state == overridingState)
             {
                 // If we are leaving the worktimer state then fire the WorktimerStateChanged event
-                if (EventState == AgentStates.WorkTimerExtn)
+                if (EventState == AgentStates.Worktimer)
                 {
                     var ringingStartTime = m_LastWorktimerStartTime;
                     // Duration() keeps the value positive if events arrive out of order.
@@ -799,7 +799,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                 }
 
-                if (state == AgentStates.WorkTimerExtn)
+                if (state == AgentStates.Worktimer)
                 {
                     // Entering the worktimer state: remember when it started.
                     m_LastWorktimerStartTime = time;
@@ -841,7 +841,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                         EventStartedAt = (mkbOrDndStartOnlyAfterCallIsOver || dndStart == DateTime.MinValue) ? time : dndStart;
                     }
                 }
-                else if (state == AgentStates.WorkTimerExtn)
+                else if (state == AgentStates.Worktimer)
                 {
                     // On a Cisco media server, a move from ACD hold to worktimer is ignored. The
                     // method returns before EventState, the reason codes and the crediting of the
@@ -1429,9 +1429,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         /// </summary>
         protected void DeviceDNDChanged(object sender, VoiceExtnIsDNDChangedEventArgs e)
         {
-            if (e.IsDND && mStateHistory.ContainsKey(AgentStates.DNDExtn))
+            if (e.IsDND && mStateHistory.ContainsKey(AgentStates.DND))
             {
-                mStateHistory[AgentStates.DNDExtn].Count++;
+                mStateHistory[AgentStates.DND].Count++;
             }
         }
 
@@ -1453,7 +1453,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             // is not timed on its first exit.
             RecoverStates(AgentStates.TalkingExtn, data.ACDDuration, data.ACDCount);
             RecoverStates(AgentStates.OnholdExtn, data.ACDHoldDuration, data.ACDHoldCount);
-            RecoverStates(AgentStates.DNDExtn, data.DNDDuration, data.DNDCount);
+            RecoverStates(AgentStates.DND, data.DNDDuration, data.DNDCount);
             RecoverStates(AgentStates.IntalkExtn, data.NonACDDuration, data.NonACDCount);
             RecoverStates(AgentStates.OnholdExtern, data.NonACDHoldDuration, data.NonACDHoldCount);
             RecoverStates(AgentStates.IntalkExterr, data.OutboundDuration, data.OutboundCount);
@@ -1601,7 +1601,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     if (conv != null)
                     {
                         //<Conversation Id, Queue>
-                        if (State == AgentStates.RingStateAcd)
+                        if (State == AgentStates.Ringing)
                         {
                             RingingQueues[conv.OriginalGlobalCallId] = conv.GetQueueForDevice(MyDevice);
                         }
@@ -1667,14 +1667,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     {
                         // When no current queue is known, the queue remembered when ringing
                         // started for this conversation is used instead.
-                        if (State == AgentStates.RingStateAcd && currentQueue == null && RingingQueues.ContainsKey(conv.OriginalGlobalCallId))
+                        if (State == AgentStates.Ringing && currentQueue == null && RingingQueues.ContainsKey(conv.OriginalGlobalCallId))
                         {
                             currentQueue = RingingQueues[conv.OriginalGlobalCallId];
                         }
 
                         // An ACD ring that ends in Idle on a RingGroup counts as unanswered, so
                         // its ringing time is added to the dequeue-unanswered total for the queue.
-                        if (State == AgentStates.RingStateAcd && nextState == AgentStates.Idle && currentQueue != null && currentQueue is RingGroup)
+                        if (State == AgentStates.Ringing && nextState == AgentStates.Idle && currentQueue != null && currentQueue is RingGroup)
                         {
                             var queueDevice = conv.GetQueueForDevice(this.MyDevice);
                             if (queueDevice != null)
@@ -1721,7 +1721,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                 if (this.MyDevice is VoiceExtn &&
                     (this.MyDevice as VoiceExtn).RingGroups.Count > 0 &&
-                    this.State == AgentStates.DNDExtn && nextState != AgentStates.DNDExtn)
+                    this.State == AgentStates.DND && nextState != AgentStates.DND)
                 {
                     bCredit = true;
                 }

@@ -435,11 +435,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 // For delivered events the match is on this DN and on the called device being the
                 // device that established. For received events it is on the calling device. In
                 // each case the latest match wins.
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     index = call.CallDeliveredEvents.FindLastIndex(item => (item.DN == evt.DN) && (item.CalledDevice.Dn == evt.ConnectedDevice.Dn));
                     baseEvt = (index > -1) ? call.CallDeliveredEvents[index] as BaseEvent : null;
                     break;
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     index = call.CallReceivedEvents.FindLastIndex(item => (item.DN == evt.DN) && (item.CallingDevice.Dn == evt.ConnectedDevice.Dn));
                     baseEvt = (index > -1) ? call.CallReceivedEvents[index] as BaseEvent : null;
                     break;
@@ -1541,7 +1541,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             }
 
             //bad data - Logged GC 21889
-            if (evt.EventType == EventType.CallTransferred)
+            if (evt.EventType == EventType.CallTransferredEvent)
             {
                 // Transfers with cause 217 are dropped before any tracking or crediting.
                 if (((CallTransferredEvent)evt).EventCause.ToString() == "217")
@@ -1558,7 +1558,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             VoiceAgent agent = mgr.GetAgentByReportingDN(this.ID, evt.DN) as VoiceAgent;
 
             // Get the GlobalCallId of the record being notified
-            if (evt.EventType == EventType.GroupPresence || evt.EventType == EventType.ACDAgentFeature)
+            if (evt.EventType == EventType.GroupPresence || evt.EventType == EventType.ACDAgentFeatureEvent)
             {
                 if (extn != null && extn.AssocAgent != null) // Presence event to agent dn
                 {
@@ -1632,7 +1632,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 // checked for an answer. The call must have an established event for this agent
                 // between received and cleared. If there is none, a synthetic abandon is credited
                 // to the agent's queue.
-                if (evt.EventType == EventType.CallCleared)
+                if (evt.EventType == EventType.CallClearedEvent)
                 {
                     if (evt.GlobalCallId != null)
                     {
@@ -1670,7 +1670,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                                     if (data != null)
                                     {
                                         BaseEvent baseEvent = data.BaseEvent;
-                                        return baseEvent != null && baseEvent.EventType == EventType.CallEstablished && baseEvent.DN == agent.ID && baseEvent.EventTime >= callReceived.EventTime && baseEvent.EventTime <= evt.EventTime;
+                                        return baseEvent != null && baseEvent.EventType == EventType.CallEstablishedEvent && baseEvent.DN == agent.ID && baseEvent.EventTime >= callReceived.EventTime && baseEvent.EventTime <= evt.EventTime;
                                     }
                                     return false;
                                 });
@@ -1678,7 +1678,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                                 if (!Accept && agent.AssocQueue != null && clearedEvent != null && clearedEvent.EventCause == CallClearedCause.NormalWorktimerState)
                                 {
                                     PathCallAbandoned hop = new PathCallAbandoned();
-                                    hop.EventType = jaltaRen.CallControl.Events.EventType.CallAbandoned;
+                                    hop.EventType = jaltaRen.CallControl.Events.EventType.Abandoned;
                                     hop.DN = agent.AssocQueue.ID;
                                     hop.EventTime = evt.EventTime;
                                     hop.GlobalCallId = evt.GlobalCallId;
@@ -1767,14 +1767,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         {
             switch (evt.EventType)
             {
-                case EventType.OutOfService:
+                case EventType.OutOfServiceEvent:
                     // Only transitions are acted on. A failure while already down or a restore
                     // while already up is ignored.
                     if (((OutOfServiceEvent)evt).EventCause == OutOfServiceCause.ControllerCommsFailed && m_MitaiCommsControllerUp == true)
                         SetCommsControllerState(false, evt.DN, evt.ToString());
                     break;
 
-                case EventType.InService:
+                case EventType.InServiceEvent:
                     if (((InServiceEvent)evt).EventCause == InServiceCause.ControllerCommsRestored && m_MitaiCommsControllerUp == false)
                         SetCommsControllerState(true, evt.DN, evt.ToString());
                     break;
@@ -1807,8 +1807,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         {
             // The agent must be logged in and have a VoiceExtn.
             if (agent.LoggedIn && agent.AssocExtn is VoiceExtn &&
-                ((evt.EventType == EventType.CallReceived || evt.EventType == EventType.CallQueued || evt.EventType == EventType.CallEstablished) ||
-                    (evt.EventType == EventType.CallDelivered && IsCallDeliveredEventInTransferScenario(evt, agent))))
+                ((evt.EventType == EventType.CallReceivedEvent || evt.EventType == EventType.CallQueuedEvent || evt.EventType == EventType.CallEstablishedEvent) ||
+                    (evt.EventType == EventType.CallDeliveredEvent && IsCallDeliveredEventInTransferScenario(evt, agent))))
             {
                 return true;
             }
@@ -1838,7 +1838,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
         
         private static bool ShouldSendCallControlEventToAgent(BaseCallControlEvent evt)
         {
-            return evt.EventType == EventType.InService || evt.EventType == EventType.OutOfService || evt.EventType == EventType.WorkTimerResumed;
+            return evt.EventType == EventType.InServiceEvent || evt.EventType == EventType.OutOfServiceEvent || evt.EventType == EventType.WorkTimerResumed;
         }
 
         private void ProcessCallerId(BaseEvent evt)
@@ -1853,7 +1853,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             switch (evt.EventType)
             {
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     CallReceivedEvent crEvt = evt as CallReceivedEvent;
                     if (crEvt != null)
                     {
@@ -1868,7 +1868,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case EventType.CallEstablished:
+                case EventType.CallEstablishedEvent:
                     CallEstablishedEvent establishedEvent = (CallEstablishedEvent)evt;
                     // Established events set caller id only for these causes. Others leave it
                     // untouched.
@@ -1884,7 +1884,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                         setCallInfo = false;
                     break;
 
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     CallDeliveredEvent callDelivered = (CallDeliveredEvent)evt;
 
                     ConvMetadata call = GetLinkedCall(callDelivered);
@@ -1908,7 +1908,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     }
                     break;
 
-                case EventType.CallRetrieved:
+                case EventType.CallRetrievedEvent:
                     CallRetrievedEvent callRetrieved = evt as CallRetrievedEvent;
 
                     // Handle Phone2Phone linked call data
@@ -1931,12 +1931,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                     break;
 
-                case EventType.ForwardFeature:
+                case EventType.ForwardFeatureEvent:
                     if (((ForwardFeatureEvent)evt).FeatureType != FeatureType.CallForwarding)
                         setCallInfo = false;
                     break;
 
-                case EventType.ActivateFeature:
+                case EventType.ActivateFeatureEvent:
                     if (((ActivateFeatureEvent)evt).FeatureType != FeatureType.MKB)
                         setCallInfo = false;
                     break;
@@ -1945,17 +1945,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     setCallInfo = false;
                     break;
 
-                case EventType.CallCleared:
-                case EventType.CallOriginated:
+                case EventType.CallClearedEvent:
+                case EventType.CallOriginatedEvent:
                 case EventType.DeviceRemoved:
-                case EventType.CallQueued:
-                case EventType.CallTransferred:
-                case EventType.DeviceDropped:
-                case EventType.InService:
-                case EventType.OutOfService:
+                case EventType.CallQueuedEvent:
+                case EventType.CallTransferredEvent:
+                case EventType.DeviceDroppedEvent:
+                case EventType.InServiceEvent:
+                case EventType.OutOfServiceEvent:
                     // A route-point end drop keeps caller id. A local logout-worktimer drop takes
                     // it from the other device. Other drops clear it.
-                    if (evt.EventType == EventType.DeviceDropped)
+                    if (evt.EventType == EventType.DeviceDroppedEvent)
                     {
                         //do not clear CID for RoutePointEndCall
                         DeviceDroppedEvent deviceDroppedEvent = (DeviceDroppedEvent)evt;
@@ -1975,7 +1975,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                         bool clearCidData = true;
                         
                         // Queued events clear caller id only on a wait timeout.
-                        if (evt.EventType == EventType.CallQueued && ((CallQueuedEvent)evt).EventCause != CallQueuedCause.CppWaitTimeout)
+                        if (evt.EventType == EventType.CallQueuedEvent && ((CallQueuedEvent)evt).EventCause != CallQueuedCause.CppWaitTimeout)
                             clearCidData = false;
                     
                         if (clearCidData)
@@ -1984,8 +1984,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     break;
 
                 // Held and conferenced events pass null values on to SetCallerIdValues.
-                case EventType.CallHeld:
-                case EventType.CallConferenced:
+                case EventType.CallHeldEvent:
+                case EventType.CallConferencedEvent:
                     break;
 
                 default:
@@ -2035,7 +2035,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             switch (evt.EventType)
             {
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     CallDeliveredEvent deliveredEvent = (CallDeliveredEvent)evt;
                     // Delivered calls always use the dialled digits as the number. The tracked
                     // lookup result is discarded.
@@ -2044,7 +2044,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                     break;
 
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     CallReceivedEvent receivedEvent = (CallReceivedEvent)evt;
                     GetCallTrackingInfo(this.PKey, receivedEvent.CallingDevice.CallReferenceID.ID, ref cidCallerNumber, ref dialedDigits);
 
@@ -2053,19 +2053,19 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                     break;
 
-                case EventType.CallCleared:
-                case EventType.CallOriginated:
+                case EventType.CallClearedEvent:
+                case EventType.CallOriginatedEvent:
                     break;
 
-                case EventType.CallEstablished:
+                case EventType.CallEstablishedEvent:
                     CallEstablishedEvent establishedEvent = evt as CallEstablishedEvent;
                     // An established event is costed as the call-start event it belongs to. A
                     // matching received event is tried first, then a delivered one. With neither,
                     // nothing is set.
-                    BaseEvent relatedCallStartEvent = GetCallEstablishedCorrespondingEvent(establishedEvent, EventType.CallReceived);
+                    BaseEvent relatedCallStartEvent = GetCallEstablishedCorrespondingEvent(establishedEvent, EventType.CallReceivedEvent);
 
                     if (relatedCallStartEvent == null)
-                        relatedCallStartEvent = GetCallEstablishedCorrespondingEvent(establishedEvent, EventType.CallDelivered);
+                        relatedCallStartEvent = GetCallEstablishedCorrespondingEvent(establishedEvent, EventType.CallDeliveredEvent);
 
                     if (relatedCallStartEvent is CallReceivedEvent)
                     {
@@ -2108,7 +2108,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             employeePkey = null;
 
             // SL-6464 : Strip the regions local prefixes off the CID
-            if (evt.EventType == EventType.CallDelivered &&
+            if (evt.EventType == EventType.CallDeliveredEvent &&
                 PhoneRegionalSettings != null && !string.IsNullOrEmpty(PhoneRegionalSettings.OutboundDialingPrefix) && PhoneRegionalSettings.LocalNumberMinLength != 32767 &&
                 cidCallerNumber != null &&
                 cidCallerNumber.Length > PhoneRegionalSettings.LocalNumberMinLength &&
@@ -2272,7 +2272,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     if (agentNow != null)
                     {
                         bool updateCallerIdOnAgentNow = true;
-                        if (evt.EventType == EventType.DeviceDropped)
+                        if (evt.EventType == EventType.DeviceDroppedEvent)
                         {
                             // A drop updates the agent only when the agent is idle, or when it is
                             // a local logout-worktimer drop.
@@ -2326,12 +2326,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     AgentStates state;
                     switch (callControlEvent.EventType)
                     {
-                        case EventType.InService:
+                        case EventType.InServiceEvent:
                             if (extnNow.EventState == AgentStates.Undefined || !extnNow.InService)
                                 extension.Idle(callControlEvent.EventTime, extension.GetOverridingLine());
 
                             break;
-                        case EventType.OutOfService:
+                        case EventType.OutOfServiceEvent:
                             // An extension losing service shows its agent's overriding state when
                             // one is logged in, otherwise Local.
                             state = AgentStates.Undefined;
@@ -2347,7 +2347,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                             break;
 
-                        case EventType.CallDelivered:
+                        case EventType.CallDeliveredEvent:
                             // These call delivered events are informative and need to be accounted for
                             CallDeliveredCause cause = ((callControlEvent as CallDeliveredEvent).EventCause);
                             // Night deliveries are always credited. Agent-transfer deliveries are
@@ -2360,7 +2360,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.CallConferenced:
+                        case EventType.CallConferencedEvent:
                             CallConferencedEvent conferenceEvent = (callControlEvent as CallConferencedEvent);
                             if (conferenceEvent != null)
                             {
@@ -2385,14 +2385,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.CallHeld:
+                        case EventType.CallHeldEvent:
                             LineInfo overridingLine = extension.GetOverridingLine();
                             if (overridingLine == null)
                                 break;
                             extension.Hold(callControlEvent.EventTime, overridingLine);
                             break;
 
-                        case EventType.CallReceived:
+                        case EventType.CallReceivedEvent:
                             CallReceivedEvent callReceivedEvent = callControlEvent as CallReceivedEvent;
                             if (callReceivedEvent != null)
                             {
@@ -2415,7 +2415,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                             break;
 
-                        case EventType.CallEstablished:
+                        case EventType.CallEstablishedEvent:
                             if (extension.IsRecallReceived == true)
                             {
                                 CallEstablishedEvent establishedEvent = (CallEstablishedEvent)callControlEvent;
@@ -2437,7 +2437,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.CallRetrieved:
+                        case EventType.CallRetrievedEvent:
                             CallRetrievedEvent callRetrieved = (CallRetrievedEvent)callControlEvent;
                             // Only local same-line retrieves reopen the held line.
                             if (callRetrieved.EventCause == CallRetrievedCause.AgentSameLine && callRetrieved.EventState.Equals(EventState.Local))
@@ -2447,15 +2447,15 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.CallCleared:
+                        case EventType.CallClearedEvent:
                             extension.CreditDevice(callControlEvent);
                             break;
 
-                        case EventType.CallOriginated:
+                        case EventType.CallOriginatedEvent:
                             extension.CreditDevice(callControlEvent);
                             break;
 
-                        case EventType.DeviceDropped:
+                        case EventType.DeviceDroppedEvent:
                             extension.CreditDevice(callControlEvent);
                             break;
                         default:
@@ -2469,8 +2469,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 {
                     switch (callControlEvent.EventType)
                     {
-                        case EventType.CallCleared:
-                        case EventType.CallOriginated:
+                        case EventType.CallClearedEvent:
+                        case EventType.CallOriginatedEvent:
 
                             // Clearing or originating retrieves a held line. Otherwise it forces
                             // Idle.
@@ -2485,13 +2485,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.CallQueued:
+                        case EventType.CallQueuedEvent:
                             // A call queued on a wait timeout places the extension in the waiting call state
                             if (((CallQueuedEvent)callControlEvent).EventCause == CallQueuedCause.CppWaitTimeout)
                                 extnNow.ForceState(AgentStates.WaitingCall);
                             break;
 
-                        case EventType.ActivateFeature:
+                        case EventType.ActivateFeatureEvent:
                             ActivateFeatureEvent featureEvent = (ActivateFeatureEvent)callControlEvent;
                             if ((featureEvent.State == FeatureState.Activated || featureEvent.State == FeatureState.RequestCompleted))
                             {
@@ -2499,7 +2499,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.ForwardFeature:
+                        case EventType.ForwardFeatureEvent:
                             ForwardFeatureEvent forwardEvent = (ForwardFeatureEvent)callControlEvent;
                             FeatureState state = forwardEvent.State;
 
@@ -2509,7 +2509,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             }
                             break;
 
-                        case EventType.DeviceDropped:
+                        case EventType.DeviceDroppedEvent:
                             DeviceDroppedEvent deviceDroppedEvent = callControlEvent as DeviceDroppedEvent;
                             // Route-point and logout-worktimer drops leave the extension's state
                             // as it is.
@@ -2627,7 +2627,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     BaseCallControlEvent evt = record.MiTaiCallControlEvent;
 
                     // Handle MKB / DND notifications
-                    if (evt.EventType == EventType.ActivateFeature)
+                    if (evt.EventType == EventType.ActivateFeatureEvent)
                     {
                         ActivateFeatureEvent featureEvt = evt as ActivateFeatureEvent;
 
@@ -2742,20 +2742,20 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             bool isInternalCall = false;
             switch (evt.EventType)
             {
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     // A local-domain device makes the call internal.
                     if (((CallDeliveredEvent)evt).CalledDevice.DeviceDomain == DeviceDomain.Local)
                         isInternalCall = true;
                     break;
 
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     if (((CallReceivedEvent)evt).CallingDevice.DeviceDomain == DeviceDomain.Local)
                         isInternalCall = true;
                     break;
             }
 
 
-            if (evt.EventType == EventType.CallDelivered)
+            if (evt.EventType == EventType.CallDeliveredEvent)
             {
                 if (PhoneRegionalSettings != null &&
                 !string.IsNullOrEmpty(PhoneRegionalSettings.OutboundDialingPrefix) &&
@@ -2800,18 +2800,18 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             switch (evt.EventType)
             {
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     // Without a trunk carrier plan, the default plan is used. With neither,
                     // delivered and received calls stop here.
                     plan = GetCarrierPlan(evt as CallDeliveredEvent) ?? DefaultCarrierPlan;
                     break;
 
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     plan = GetCarrierPlan(evt as CallReceivedEvent) ?? DefaultCarrierPlan;
                     break;
             }
 
-            if (plan == null && (evt.EventType == EventType.CallDelivered || evt.EventType == EventType.CallReceived))
+            if (plan == null && (evt.EventType == EventType.CallDeliveredEvent || evt.EventType == EventType.CallReceivedEvent))
             {
                 if (Logger.ShouldLog(Level.Debug))
                     Logger.Log(Level.Debug, "Call Accounting Monitor - Carrier Plan Null For mediaServer: " + this.ID);
@@ -2821,7 +2821,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             if (plan != null)
             {
-                if (evt.EventType == EventType.CallDelivered)
+                if (evt.EventType == EventType.CallDeliveredEvent)
                 {
                     if (isInternalCall)
                         rate = plan.InternalPatternRoot.Rate;
@@ -2835,7 +2835,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             rate = match.Rate;
                     }
                 }
-                else if (evt.EventType == EventType.CallReceived)
+                else if (evt.EventType == EventType.CallReceivedEvent)
                 {
                     CallReceivedEvent callReceivedEvent = (CallReceivedEvent)evt;
                     if (!isInternalCall)
@@ -2876,7 +2876,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             // originated events.
             if (match != null)
             {
-                if (evt.EventType == EventType.CallCleared || evt.EventType == EventType.CallOriginated)
+                if (evt.EventType == EventType.CallClearedEvent || evt.EventType == EventType.CallOriginatedEvent)
                     isTollFraud = false;
             }
 
@@ -2892,7 +2892,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 rateKey = rate.ID;
             else if (!isInternalCall)
             {
-                if (evt.EventType == EventType.CallDelivered || evt.EventType == EventType.CallReceived)
+                if (evt.EventType == EventType.CallDeliveredEvent || evt.EventType == EventType.CallReceivedEvent)
                 {
                     if (Logger.ShouldLog(Level.Debug))
                         Logger.Log(Level.Debug, "Call Accounting Monitor - Cannot obtain rate for call on {0} for dialed digits : {1} ", currentTime, cidCallerNumber);

@@ -44,7 +44,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
 
                     if (firstEvent.MonitoredDN == secondEvent.MonitoredDN
                         && firstEvent.Type == EventType.CallTrying
-                        && secondEvent.Type == EventType.CallCleared)
+                        && secondEvent.Type == EventType.CallClearedEvent)
                     {
                         return IsIVRPort(deviceMgr, firstEvent.NodeID, firstEvent.MonitoredDN);
                     }

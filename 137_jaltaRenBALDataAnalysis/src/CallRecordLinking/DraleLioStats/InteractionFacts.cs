@@ -42,7 +42,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 if (EndTime == DateTime.MinValue ||
                     (EndTime < dralelioEvt.EventTime &&
                     dralelioEvt.Type != EventType.Abandoned &&
-                    dralelioEvt.Type != EventType.Originated))
+                    dralelioEvt.Type != EventType.CallOriginatedEvent))
                 {
                     if (dralelioEvt.Cause != (DraleLioEventCatalog.Cause_t)0x278)
                     {

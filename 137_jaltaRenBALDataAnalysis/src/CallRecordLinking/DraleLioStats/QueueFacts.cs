@@ -87,13 +87,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 curType = dralelioEvt.Type;
                 switch (curType)
                 {
-                    case EventType.CallCleared:
+                    case EventType.CallClearedEvent:
                         ProcessCallClearedEvent(dralelioEvt);
                         break;
-                    case EventType.CallDelivered:
+                    case EventType.CallDeliveredEvent:
                         ProcessCallDeliveredEvent(dralelioEvt);
                         break;
-                    case EventType.CallEstablished:
+                    case EventType.CallEstablishedEvent:
                         ProcessCallEstablishedEvent(dralelioEvt);
                         break;
                     case EventType.PathCallAbandoned:
@@ -111,24 +111,24 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                     case EventType.PathInterflowRerouted:
                         ProcessPathInterflowRerouted(dralelioEvt);
                         break;
-                    case EventType.PathRequestDisconnected:
+                    case EventType.PathRequestDisconnectedEvent:
                         ProcessPathRequestDisconnectedEvent(dralelioEvt);
                         break;
-                    case EventType.PathRequest:
+                    case EventType.PathRequestEvent:
                         ProcessPathRequestEvent(dralelioEvt);
                         break;
-                    case EventType.PathRequestRerouted:
+                    case EventType.PathRequestReroutedEvent:
                         ProcessPathRequestReroutedEvent(dralelioEvt);
                         break;
-                    case EventType.PathRequeueRequest:
+                    case EventType.PathRequeueRequestEvent:
                         ProcessPathRequeueRequestEvent(dralelioEvt);
                         break;
-                    case EventType.CallDiverted:
+                    case EventType.CallDivertedEvent:
                     case EventType.PathCallFailed:
                     case EventType.PathCallOverflowed:
                     case EventType.PathInterflowDisconnected:
                     case EventType.PathRADStarted:
-                    case EventType.PathRequeueRequestDisconnected:
+                    case EventType.PathRequeueRequestDisconnectedEvent:
                     case EventType.PathRequeueRequestRerouted:
                         break;
                 }

@@ -146,7 +146,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // primary device, the cause is reject, forward, refer or blocked, and the event is not
             // native.
             callRejected = (Employee.Equals(cEvent.GetDeviceByType(DeviceType.ACDGroup)) || Employee.Equals(cEvent.GetDeviceByType(DeviceType.ExternalSIP)) || Employee.Equals(cEvent.PrimaryDevice)) &&
-                                    ((cEvent.EventCause == EventCause.CallRejected) || (cEvent.EventCause == EventCause.Forward) || (cEvent.EventCause == EventCause.CallRefer) || (cEvent.EventCause == EventCause.Blocked)) &&
+                                    ((cEvent.EventCause == EventCause.CallRejected) || (cEvent.EventCause == EventCause.callForward) || (cEvent.EventCause == EventCause.CallRefer) || (cEvent.EventCause == EventCause.blocked)) &&
                                     !cEvent.IsNative;
 
             // For a plain reject the earlier value is replaced: the call is treated as rejected

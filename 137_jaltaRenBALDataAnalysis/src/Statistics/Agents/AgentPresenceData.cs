@@ -77,7 +77,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         public AgentPresenceData(Agent agent)
         {
-            if (agent.Type != DeviceTypes.AGENT)
+            if (agent.Type != DeviceTypes.Agent)
                 throw new ArgumentException("AgentPresenceData() - device passed in must be an agent");
             this.IsGroupPresenceRefreshFeatureEvent = false;
             this.m_agent = agent;

@@ -540,7 +540,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					duration -= intervalDuration;
 				}
 			}
-			else if (overrideState == AgentStates.HoldACD)
+			else if (overrideState == AgentStates.ACDHold)
 			{
 				var intervalHoldAcd = IntervalDataManager.GetCreateShiftInterval(time);
 
@@ -623,7 +623,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					}
 				}
 			}
-			else if (overrideState == AgentStates.HoldNonACD)
+			else if (overrideState == AgentStates.NonACDHold)
 			{
 				var intervalHoldNonAcd = IntervalDataManager.GetCreateShiftInterval(time);
 
@@ -852,7 +852,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					duration -= intervalDuration;
 				}
 			}
-			else if (overrideState == AgentStates.RingingACD)
+			else if (overrideState == AgentStates.Ringing)
 			{
 				var intervalRinging = IntervalDataManager.GetCreateShiftInterval(time);
 
@@ -923,7 +923,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
 				// Short-call checking is skipped when the agent's extension is on an Ace node and
 				// the line is on hold ACD.
-				if (associatedExtn == null || associatedExtn.MediaServer.NodeType != NodeTypes.Ace || Shifts.OverridingState != AgentStates.HoldACD)
+				if (associatedExtn == null || associatedExtn.MediaServer.NodeType != NodeTypes.Ace || Shifts.OverridingState != AgentStates.ACDHold)
 				{
 					Int32 shortAcdTalkTime = 0;
 
@@ -945,7 +945,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 					// A call shorter than the queue's ShortACDTalk threshold is counted as short.
 					// It goes into the interval where the call was answered. With no queue the
 					// threshold is 0, so no call counts as short.
-					if (Shifts.OverridingState != AgentStates.HoldACD && accumulatedACDTalkTime < shortAcdTalkTime)
+					if (Shifts.OverridingState != AgentStates.ACDHold && accumulatedACDTalkTime < shortAcdTalkTime)
 					{
 						this.ShortACDCount++;
 						IntervalDataManager.GetCreateShiftInterval(Shifts.OverridingLine.AnswerTimeOfCall).ShortACDCount++;

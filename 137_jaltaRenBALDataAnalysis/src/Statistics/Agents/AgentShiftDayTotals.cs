@@ -752,7 +752,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     SetLoggedInNotPresentTime(time, false);
                     break;
 
-                case AgentStates.ACDTalking:
+                case AgentStates.ACD:
                     // ACD/IP Call, on Agent Extension (on Acd Talking Event)
                     lineInfo = Shifts.OverridingLine;
                     // A recalled ACD call on the agent's queue adds talk time without counting a
@@ -781,7 +781,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     m_ACDDuration += duration;
                     break;
 
-                case AgentStates.ACDTalkingHold:
+                case AgentStates.ACDHold:
                     // ACD/IP Call on Hold (on Acd Talking Event)
                     lineInfo = Shifts.OverridingLine;
                     pegCount = (lineInfo != null) && (m_AgentShifts.ShiftPegCountTracker.GetHoldPegCount(lineInfo.LineNumber));
@@ -797,7 +797,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     m_HoldACDDuration += duration;
                     break;
 
-                case AgentStates.NonACDTalking:
+                case AgentStates.NonACD:
                     // Exclude Silent Monitoring calls based on these two conditions:
                     // 1. Agent mode is in PhantomMode
                     // 2. Current line info is a Silent Monitoring line
@@ -820,7 +820,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     {
                         // A non-ACD call is counted once it has some time, or when it has just
                         // gone on hold. That way a call put on hold at once is still counted.
-                        if (overridingState == AgentStates.NonACDTalkingHold || (duration > 0))
+                        if (overridingState == AgentStates.NonACDHold || (duration > 0))
                         {
                             m_NonACDCount++;
                         }
@@ -829,7 +829,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                     break;
 
-                case AgentStates.NonACDTalkingHold:
+                case AgentStates.NonACDHold:
                     // NonACD/IP Call on Hold, on Agent Extension
                     lineInfo = Shifts.OverridingLine;
                     pegCount = (lineInfo != null) && (m_AgentShifts.ShiftPegCountTracker.GetHoldPegCount(lineInfo.LineNumber));
@@ -842,7 +842,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                     break;
 
-                case AgentStates.OutboundTalking:
+                case AgentStates.Outbound:
                     // Outbond/IP Call (on MonitoredDeviceAnswered)
                     lineInfo = Shifts.OverridingLine;
 
@@ -867,7 +867,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     }
                     break;
 
-                case AgentStates.OutboundTalkingHold:
+                case AgentStates.OutboundHold:
                     // Outbound/IP call on Hold
                     lineInfo = Shifts.OverridingLine;
 
@@ -926,7 +926,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     }
                     break;
 
-                case AgentStates.ACDRinging:
+                case AgentStates.Ringing:
                     // Ringing
                     lineInfo = Shifts.OverridingLine;
                     pegCount = (lineInfo != null) && (m_AgentShifts.ShiftPegCountTracker.GetRingingPegCount(lineInfo.LineNumber));
@@ -964,7 +964,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 {
                     // On an AggregatorOCIS node, a call that ends while on hold is not checked for
                     // being short.
-                    if (m_Extn == null || m_Extn.MediaServer.NodeType != NodeTypes.AggregatorOCIS || Shifts.OverridingState != AgentStates.ACDTalkingHold)
+                    if (m_Extn == null || m_Extn.MediaServer.NodeType != NodeTypes.AggregatorOCIS || Shifts.OverridingState != AgentStates.ACDHold)
                     {
                         // Without a queue and media server the threshold stays 0, and no call can
                         // be shorter than 0 seconds, so nothing counts as short.
@@ -981,13 +981,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // the final span, so it is added here. For example, with 8 s accumulated,
                         // a final 3 s span and a threshold of 10, the total is 11 and the call is
                         // not short.
-                        if (overridingStateWODoNotDisturb == AgentStates.ACDTalking && offboardMedia)
+                        if (overridingStateWODoNotDisturb == AgentStates.ACD && offboardMedia)
                         {
                             accumACDTalkTime += (double)duration;
                         }
 
 
-                        if (Shifts.OverridingState != AgentStates.ACDTalkingHold && accumACDTalkTime < queueShortTalk)
+                        if (Shifts.OverridingState != AgentStates.ACDHold && accumACDTalkTime < queueShortTalk)
                         {
                             m_ShortACDCount++;
                         }

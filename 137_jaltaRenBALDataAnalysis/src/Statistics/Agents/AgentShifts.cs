@@ -428,8 +428,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     case AgentStates.ACD:
                     case AgentStates.DND:
                     case AgentStates.MKB:
-                    case AgentStates.MAKEBUSY:
-                    case AgentStates.WORKTIMER:
+                    case AgentStates.MKB:
+                    case AgentStates.Worktimer:
                         // A recall mark is cleared once the agent reaches one of these working
                         // states.
                         SetAgentRecallReceived(queue.ID, false);

@@ -210,10 +210,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 switch (state)
                 {
-                    case AgentStates.UNKNOWN:
+                    case AgentStates.Unknown:
                     case AgentStates.DND:
-                    case AgentStates.WORK_TIMER:
-                    case AgentStates.MAKE_BUSY:			
+                    case AgentStates.Worktimer:
+                    case AgentStates.MKB:			
                         return false;
                     default:
                         return true;
@@ -237,11 +237,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         /// </summary>
         public override AgentStates GetOverridingState()
         {
-            AgentStates retState = AgentStates.UNKNOWN;
+            AgentStates retState = AgentStates.Unknown;
 
             if (!this.LoggedIn)
             {
-                retState = AgentStates.LOGGED_OUT;
+                retState = AgentStates.LoggedOut;
             }
             else
             {
@@ -258,7 +258,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 }
                 else if (this.IsMKB)
                 {
-                    retState = AgentStates.MAKE_BUSY;
+                    retState = AgentStates.MKB;
                 }
                 else
                 {
@@ -290,7 +290,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         retLine = line;
                         continue;
                     }
-                    else if (line.CurrentLineState == LineStates.IDLE)
+                    else if (line.CurrentLineState == LineStates.Idle)
                     {
                         continue;
                     }
@@ -301,7 +301,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         // This relies on the numeric order of LineStates. Example: line 2 and line
                         // 1 in the same state gives line 1.
                         if (retLine.LineNumber == 0 || retLine.CurrentLineState > line.CurrentLineState
-                            || retLine.CurrentLineState == LineStates.IDLE
+                            || retLine.CurrentLineState == LineStates.Idle
                             || retLine.CurrentLineState == line.CurrentLineState && retLine.LineNumber > line.LineNumber)
                         {
                             retLine = line;
@@ -343,7 +343,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             }
             else if (!this.LoggedIn)
             {
-                if (cEvent.EventType == EventType.AGENT_LOG_IN && this.Employee.Equals(cEvent.PrimaryDevice))
+                if (cEvent.EventType == EventType.AgentLogin && this.Employee.Equals(cEvent.PrimaryDevice))
                 {
                     bRetVal = true;
                     return bRetVal;
@@ -357,8 +357,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     case EventType.ACCOUNT_CODE:
                     case EventType.AGENT_DND_CANCELLED:
                     case EventType.AGENT_MKB_CANCELLED:
-                    case EventType.AGENT_SET_DND:
-                    case EventType.AGENT_SET_MKB:
+                    case EventType.AgentSetDND:
+                    case EventType.AgentSetMKB:
                         {
                             if (this.Employee.Equals(cEvent.PrimaryDevice))
                             {
@@ -367,7 +367,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             break;
                         }
                     // LoggedIn is always true in this branch, so only the device match decides.
-                    case EventType.AGENT_LOG_OUT:
+                    case EventType.AgentLogout:
                         {
                             if (this.LoggedIn && this.Employee.Equals(cEvent.PrimaryDevice))
                             {
@@ -398,7 +398,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             }
                             break;
                         }
-                    case EventType.CALL_CLEARED:
+                    case EventType.CallCleared:
                         {
                             bool callRejected;
 
@@ -420,7 +420,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                         if ((Equals(cEvent.GetAgentByType(DeviceType.AGENT))
                                             && cEvent.EventCause == EventCause.REJECT) ||
                                              Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE)) ||
-                                                    Equals(cEvent.GetAgentByType(DeviceType.EXTENSION)))
+                                                    Equals(cEvent.GetAgentByType(DeviceType.Extension)))
                                         {
                                             bRetVal = leaveConv = true;
                                         }
@@ -499,7 +499,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             bRetVal = CheckRetreiveHoldEvent(cEvent);
                             break;
                         }
-                    case EventType.WORK_TIMER:
+                    case EventType.WorkTimer:
                         {
                             if (this.Employee.Equals(cEvent.PrimaryDevice))
                             {
@@ -562,7 +562,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             this.LeaveGroup(cEvent.Groups);
                             break;
                         }
-                    case EventType.AGENT_LOG_OUT:
+                    case EventType.AgentLogout:
                         {
                             this.LogOut(cEvent.EventTime);
                             break;
@@ -577,17 +577,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             this.RemoveMKB(cEvent.EventTime);
                             break;
                         }
-                    case EventType.AGENT_SET_DND:
+                    case EventType.AgentSetDND:
                         {
                             this.SetDND(cEvent.EventTime, cEvent.DNDCode);
                             break;
                         }
-                    case EventType.AGENT_SET_MKB:
+                    case EventType.AgentSetMKB:
                         {
                             this.SetMKB(cEvent.EventTime, cEvent.MKBCode);
                             break;
                         }
-                    case EventType.CALL_CLEARED:
+                    case EventType.CallCleared:
                         {
                             this.HandleCallClearedEvent(cEvent);
                             break;
@@ -614,7 +614,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 case DeviceState.RINGING:
                                     {
                                         bool empAlert = Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE));
-                                        bool outAlert = Equals(cEvent.GetAgentByType(DeviceType.EXTENSION));
+                                        bool outAlert = Equals(cEvent.GetAgentByType(DeviceType.Extension));
 
                                         // Employee and extension legs alerting together means the
                                         // agent is calling out from its own phone, so it is
@@ -671,7 +671,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             this.Hold(cEvent);
                             break;
                         }
-                    case EventType.AGENT_LOG_IN:
+                    case EventType.AgentLogin:
                         {
                             this.Login(cEvent.EventTime);
                             break;
@@ -691,7 +691,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             this.HandleCallTransferredEvent(cEvent);
                             break;
                         }                    
-                    case EventType.WORK_TIMER:
+                    case EventType.WorkTimer:
                         {
                             this.HandleWorkTimerEvent(cEvent);
                             break;
@@ -759,7 +759,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         #region Local Methods
         private void Init()
         {
-            this.PreviousOveridingState = AgentStates.UNKNOWN;
+            this.PreviousOveridingState = AgentStates.Unknown;
             this.m_Shifts = new AgnAgentShifts(this);
             this.m_IntervalData = new AgnAgentIntervalDataMgr(this);
             this.DeviceByDeviceMgr = new Statistics.DeviceByDevice.DeviceByDeviceDataMgr(this);
@@ -818,7 +818,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // accepted without a device check.
             if (cEvent.EventType == EventType.INBOUND && cEvent.EventCause == EventCause.NONE)
             {
-                if (Equals(cEvent.GetAgentByType(DeviceType.EXTENSION)) && cEvent.PrimaryDevice is Queue)
+                if (Equals(cEvent.GetAgentByType(DeviceType.Extension)) && cEvent.PrimaryDevice is Queue)
                 {
                     retVal = true;
                 }
@@ -842,7 +842,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // legs.
             if (((cEvent.EventType == EventType.STATE_UPDATE && cEvent.DeviceState == DeviceState.HOLD)
                 || (cEvent.EventType == EventType.CALL_HOLD || cEvent.EventType == EventType.TRANSFER && cEvent.ConversationMetadata.IsACD))
-                && (Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE)) || Equals(cEvent.GetAgentByType(DeviceType.EXTENSION)) ||
+                && (Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE)) || Equals(cEvent.GetAgentByType(DeviceType.Extension)) ||
                 Equals(cEvent.GetAgentByType(DeviceType.HUNT_GROUP))))
             {
                 retVal = true;
@@ -862,7 +862,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 if ((cEvent.EventType == EventType.STATE_UPDATE && cEvent.DeviceState == DeviceState.ACTIVE)
                   || (cEvent.EventType == EventType.CALL_RETRIEVE))
                 {
-                    retVal = Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE)) || Equals(cEvent.GetAgentByType(DeviceType.EXTENSION));
+                    retVal = Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE)) || Equals(cEvent.GetAgentByType(DeviceType.Extension));
                 }
             }
 
@@ -871,7 +871,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private bool CheckCancelWorktimer(ConvEvent cEvent)
         {
-            bool retVal = (this.GetOverridingState() == AgentStates.WORK_TIMER
+            bool retVal = (this.GetOverridingState() == AgentStates.Worktimer
                 && (Employee.Equals(cEvent.PrimaryDevice) && !Inbox.ShouldWaitTillClassficationCode));
             return retVal;
         }
@@ -900,7 +900,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             else if(!callRejected)
             {
                 retVal = Equals(cEvent.GetAgentByType(DeviceType.EMPLOYEE))
-                   || Equals(cEvent.GetAgentByType(DeviceType.EXTENSION));
+                   || Equals(cEvent.GetAgentByType(DeviceType.Extension));
             }
             // A rejected call always counts as affecting the agent, even though no match was
             // tested.
@@ -1314,7 +1314,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         /// </summary>
         private void SetWorktimer(DateTime time)
         {
-            if (this.GetOverridingState() != AgentStates.WORK_TIMER)
+            if (this.GetOverridingState() != AgentStates.Worktimer)
             {
                 this.ShiftStats.ShiftPegCountTracker.SetWorktimerPegCount(0, true);
             }

@@ -326,8 +326,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 return false;
             }
-            if ((cEvent.GetDeviceIdByType(DeviceType.Agent) != null) && 
-                    (CallingDeviceList.Contains( cEvent.GetDeviceIdByType(DeviceType.Agent).Id )))
+            if ((cEvent.GetDeviceIdByType(DeviceType.AGENT) != null) && 
+                    (CallingDeviceList.Contains( cEvent.GetDeviceIdByType(DeviceType.AGENT).Id )))
 	        {
 		         return true;
 	        }
@@ -335,7 +335,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 	        {
 		         return true;
 	        }
-            Device device = cEvent.GetDeviceByType(DeviceType.Agent);
+            Device device = cEvent.GetDeviceByType(DeviceType.AGENT);
             if (device != null)
             {
                 if (CallingDeviceList.Contains(device.PKey.ToString()))
@@ -364,8 +364,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 return true;
             }
-            if ((cEvent.GetDeviceIdByType(DeviceType.Agent) != null) && 
-                (CalledDeviceList.Contains(cEvent.GetDeviceIdByType(DeviceType.Agent).Id)))
+            if ((cEvent.GetDeviceIdByType(DeviceType.AGENT) != null) && 
+                (CalledDeviceList.Contains(cEvent.GetDeviceIdByType(DeviceType.AGENT).Id)))
             {
                 return true;
             }

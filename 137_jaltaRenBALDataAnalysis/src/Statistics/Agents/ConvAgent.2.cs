@@ -95,7 +95,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 								HandleCallClearedEvent(cEvent, CurrentCredittingLine);
 								break;
 
-							case DeviceState.Held:
+							case DeviceState.HELD:
 								Hold(cEvent, CurrentCredittingLine);
 								considerMyInbox = true;
 								break;
@@ -248,7 +248,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						}
 						break;
 
-					case EventType.CallConferenced:
+					case EventType.Conferenced:
 						HandleCallConferencedEvent(cEvent, CurrentCredittingLine);
 						considerMyInbox = true;
 						break;
@@ -261,7 +261,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						HandleCallKilledEvent(cEvent, CurrentCredittingLine);
 						break;
 
-					case EventType.CallDiverted:
+					case EventType.Diverted:
 						HandleDivertedEvent(cEvent, CurrentCredittingLine);
 						break;
 
@@ -296,7 +296,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 							// another tracked device are credited elsewhere.
 							if (IsStatsEmp == false && AssocQueue != null && cEvent.IsMIVC()) {
 								Logger.Log(this, Level.Warn, "Agent [{0}] CallForwarded to [{1}], credit the Queue [{2}] with offered/interflow count", ID, remoteEPDeviceId.Id, AssocQueue.Name);
-								cEvent.ConversationMetadata.AddDequeuedUnanswered(AssocQueue, cEvent.EventTime, EventCause.CallForward);
+								cEvent.ConversationMetadata.AddDequeuedUnanswered(AssocQueue, cEvent.EventTime, EventCause.callForward);
 							}
 
 							Inbox.ForceRemovalOfInboxItem(cEvent.GlobalCallId);
@@ -316,16 +316,16 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						considerMyInbox = true;
 						break;
 
-					case EventType.CallFailed:
+					case EventType.Failed:
 						HandleCallFailedEvent(cEvent, CurrentCredittingLine);
 						break;
 
-					case EventType.CallHeld:
+					case EventType.Held:
 						Hold(cEvent, CurrentCredittingLine);
 						considerMyInbox = true;
 						break;
 
-					case EventType.CallQueued: {
+					case EventType.Queued: {
 					// ReSource re-offers a call that was already this agent's. A held line is
 					// retrieved, any other line that is not talking rings again, and transfer
 					// tracking is reset.
@@ -358,12 +358,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						}
 						break;
 					}
-					case EventType.CallOriginated:
+					case EventType.Originated:
 						HandleCallOriginatedEvent(cEvent, CurrentCredittingLine);
 						break;
 
-					case EventType.CallRetrieved:
-					case EventType.CallBridge:
+					case EventType.Retrieved:
+					case EventType.Bridge:
 						if (cEvent.EventCause == EventCause.Barge) {
 							Queue answeringQueue = null;
 							bool isMyOutboundCall = AmItheOutCaller(cEvent);
@@ -411,7 +411,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 							}
 						}
 
-						if (cEvent.EventType == EventType.CallRetrieved) {
+						if (cEvent.EventType == EventType.Retrieved) {
 							Logger.Log(Level.Trace, "{0} - Clearing AgtConsCallLegToClear ConsultationCall Cancelled by Agent = [{1}]", this, Employee.ID);
 							// A retrieve means the agent took the original call back, so the
 							// pending consultation leg is no longer cleared.
@@ -450,7 +450,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						HandleSilentMonitorEvent(cEvent);
 						break;
 
-					case EventType.CallTransferred:
+					case EventType.Transferred:
 						HandleCallTransferredEvent(cEvent, CurrentCredittingLine);
 						considerMyInbox = ShouldUpdateInboxOnTransferComplete(cEvent, CurrentCredittingLine);
 						break;
@@ -462,7 +462,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 								Hold(cEvent, CurrentCredittingLine);
 								considerMyInbox = true;
 							}
-						} else if (cEvent.EventCause == EventCause.CallPickup) {
+						} else if (cEvent.EventCause == EventCause.callPickup) {
 							HandleCallClearedEvent(cEvent, CurrentCredittingLine);
 							// Defers the inbox refresh to the CallCleared event that follows a
 							// pickup, since the line has just been cleared here.
@@ -500,14 +500,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 				// Also publishes when the agent stays Idle across an Unbridged CallPickup event;
 				// without this the inbox item for the picked-up call would keep its old message
 				// body.
-				if (messageEventToSend || ((beforeCreditState == AgentStates.Idle) && (afterCreditState == AgentStates.Idle) && cEvent.EventType == EventType.Unbridged && cEvent.EventCause == EventCause.CallPickup)) // Transfer is set as Idle (while being checked) after updateInboxItem and so not updating the InboxItem Message Body
+				if (messageEventToSend || ((beforeCreditState == AgentStates.Idle) && (afterCreditState == AgentStates.Idle) && cEvent.EventType == EventType.Unbridged && cEvent.EventCause == EventCause.callPickup)) // Transfer is set as Idle (while being checked) after updateInboxItem and so not updating the InboxItem Message Body
 				{
 					if (!messageEventToSend) {
 						Logger.Log(Level.Warn, "We received an UnbridgeEvent but beforeCreditState/afterCreditState = IDLE - Clear Inbox - Type: [{0}] - GCLID: [{1}] - EventTime: [{2}]", cEvent.EventType, cEvent.GlobalCallId, cEvent.EventTime.ToString());
 					}
 					if (Inbox != null) {
 
-						if (cEvent.EventType == EventType.CallQueued && cEvent.EventCause == EventCause.NewCall) {
+						if (cEvent.EventType == EventType.Queued && cEvent.EventCause == EventCause.newCall) {
 							Queue destinationQueue = cEvent.GetDeviceByType(DeviceType.CalledDevice) as Queue;
 							cEvent.ConversationMetadata.IsCallTransferredToQueue = destinationQueue != null;
 

@@ -633,7 +633,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     }
                     break;
 
-                case EventType.Cleared:
+                case EventType.CallCleared:
                     {
                         bool _isRealCleared = false;
 

@@ -316,7 +316,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 // A conference event settles the question here and always returns true once a line
                 // exists; no outbound or talk-state test below is reached for it.
-                if (cEvent.EventCause == EventCause.Conference)
+                if (cEvent.EventCause == EventCause.conference)
                 {
                     // On a non-native conference where the agent shows only as the voice switch,
                     // the agent's line URI is added once as a possible forwarding number, and a
@@ -435,7 +435,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // this employee returns true.
             foreach (DeviceId deviceId in cEvent.DeviceIDs)
             {
-                if (deviceId.DeviceType == DeviceType.Agent)
+                if (deviceId.DeviceType == DeviceType.AGENT)
                 {
                     if (Employee.Equals(StatisticManager.GetDeviceByPkey(deviceId.DevicePkey)))
                         return true;
@@ -605,7 +605,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 }
                 // If the agent is the destination this sets joinConv even when the Transferred
                 // branch above has set it to false.
-                if (cEvent.EventCause == EventCause.InitiatedCall || cEvent.EventCause == EventCause.Busy
+                if (cEvent.EventCause == EventCause.InitiatedCall || cEvent.EventCause == EventCause.busy
                     || cEvent.EventCause == EventCause.Direct)
                 {
                     if (Employee.Equals(cEvent.GetDeviceByType(DeviceType.CalledDevice)))
@@ -977,7 +977,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
             }
             //Multi Step transfer verify if the call could be connected, cases where agent fails to connect. Which is a failed transfer not inconnect
-            else if (Employee.Equals(cEvent.GetDeviceByType(DeviceType.CallWaiting)) && cEvent.DeviceState == DeviceState.Transferring)
+            else if (Employee.Equals(cEvent.GetDeviceByType(DeviceType.CallWaiting)) && cEvent.DeviceState == DeviceState.TRANSFERRING)
             {
                 flag = true;
             }
@@ -986,12 +986,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         public bool IsAbandonedCallClearedEvent(ConvEvent cEvent)
         {
-            return (cEvent.EventType == EventType.ConnectionCleared && cEvent.EventCause == EventCause.NewCall);
+            return (cEvent.EventType == EventType.ConnectionCleared && cEvent.EventCause == EventCause.newCall);
         }
 
         private bool ValidateConnectCancelledEvent( ConvEvent cEvent)
         {
-            if (cEvent.EventType == EventType.ConnectionCleared && cEvent.EventCause == EventCause.NewCall)
+            if (cEvent.EventType == EventType.ConnectionCleared && cEvent.EventCause == EventCause.newCall)
             {
                 //Connectioncleared could also come to destination device; callKey =destination and vendorCause=AcdType3
                 AgnLineInfo workTimerLine = GetWorktimerLine();

@@ -256,7 +256,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     // Handle case where agent is on a call and logs out, but hasn't started 
                     // a worktimer. We need to force the Ringing GI event for agent 
                     // because Offered GI event is not triggered for this device.
-                    if (PreviousOveridingState == AgentStates.ACDRinging || PreviousOveridingState == AgentStates.ACDRingingOne)
+                    if (PreviousOveridingState == AgentStates.Ringing || PreviousOveridingState == AgentStates.ACDRingingOne)
                     {
                         overridingLine.StopRingingACD(time);
                     }
@@ -620,7 +620,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
             // Only a delivery with no error may trigger clearing the queue for an interflowed or
             // transferred-out call, further down.
-            if (cEvent.EventType == EventType.CallDelivered
+            if (cEvent.EventType == EventType.Delivered
                 && cEvent.EventCause == EventCause.NoError)
             {
                 handlePossibleRoutingErrorEvents = true;
@@ -670,11 +670,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                  * We have to check the event for the agent itself
                  */
 
-                if (cEvent.EventType == EventType.CallDelivered)
+                if (cEvent.EventType == EventType.Delivered)
                 {
                     if (cEvent.EventCause == EventCause.AlreadyPresent ||
                         cEvent.EventCause == EventCause.Consulting ||
-                        cEvent.EventCause == EventCause.NewCall)
+                        cEvent.EventCause == EventCause.newCall)
                     {
                         //The Originated-Delivered limitation to check if the delivered event belongs to same agent
                         //is identified due to below scenarios - 
@@ -703,7 +703,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             Inbox.RefreshCallInfo(cEvent.ConversationMetadata.OriginalGlobalCallId);
                         }
                         // Make the ACDCall outbound for Active VoiceAgent if true and Update the Transfer / Conference Initiators as required
-                        if (cEvent.EventCause == EventCause.NewCall)
+                        if (cEvent.EventCause == EventCause.newCall)
                         {
                             line.MakeOutbound(cEvent.EventTime);
                             cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri, TransferringState.TransferDeliver, true);

@@ -287,7 +287,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             !cEvent.ConversationMetadata.TransferInitiators.ContainsKey(this.Employee.LineUri))
                         {
                             bool isTeam = false;
-                            if (cEvent.ConversationMetadata.TransferInitiators.ContainsKey(cEvent.GetDeviceIdByType(DeviceType.Agent).Id)
+                            if (cEvent.ConversationMetadata.TransferInitiators.ContainsKey(cEvent.GetDeviceIdByType(DeviceType.AGENT).Id)
                                 && this.Employee.LineUri == cEvent.GetDeviceIdByType(DeviceType.Normal).Id)
                             {
                                 isTeam = true;
@@ -537,13 +537,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 cEvent.ConversationMetadata.SetQueueForDevice(this);
                             }
 
-                            if (line != null && cEvent.GetDeviceIdByType(DeviceType.Agent) != null)
+                            if (line != null && cEvent.GetDeviceIdByType(DeviceType.AGENT) != null)
                             {
                                 // Store the transfer initiator. This store is for others to know who to push the call to
-                                string transferInitiatorId = cEvent.GetDeviceIdByType(DeviceType.Agent).Id;
+                                string transferInitiatorId = cEvent.GetDeviceIdByType(DeviceType.AGENT).Id;
                                 line.AddCallingDevice(transferInitiatorId);
 
-                                Device emp = cEvent.GetDeviceByType(DeviceType.Agent);
+                                Device emp = cEvent.GetDeviceByType(DeviceType.AGENT);
                                 if (emp != null)
                                 {
                                     line.AddCallingDevice(emp.PKey.ToString());

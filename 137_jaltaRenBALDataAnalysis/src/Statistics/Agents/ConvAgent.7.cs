@@ -22,7 +22,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             if (line == null)
             {
-                Logger.Log(Level.FINE, "Call established event {0} with no valid line on agent {1}.", cEvent, this);
+                Logger.Log(Level.Fine, "Call established event {0} with no valid line on agent {1}.", cEvent, this);
                 return;
             }
 
@@ -111,7 +111,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         AnswerNonACD(cEvent, line);
                     }
                     else if ((line.IsKnownCalled(cEvent) || line.CurrentLineState == LineStates.OffHook || line.CurrentLineState.IsOutbound()
-                             || selfCallActive || (line.CurrentLineState == LineStates.UnknownState
+                             || selfCallActive || (line.CurrentLineState == LineStates.Unknown
                              && calledDevice != null && calledDevice.Equals(Employee))))
                     {
                         // When non-answered outbound calls are not credited at initiation, the
@@ -389,8 +389,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             if (!string.IsNullOrEmpty(called) && !string.IsNullOrEmpty(callerANI) && called.Equals(callerANI))
             {
                 //we don't have enough information to update the domain so wait until we have more
-                Logger.Log(Level.FINER, "Outbound call initiated, currently the calling device {0} is established...", callerANI);
-                Logger.Log(Level.FINER, "... waiting for another event to update call information.");
+                Logger.Log(Level.Finer, "Outbound call initiated, currently the calling device {0} is established...", callerANI);
+                Logger.Log(Level.Finer, "... waiting for another event to update call information.");
             }
             else
             {
@@ -402,7 +402,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     isInternal = IsInternal(cEvent, called);
                 }
                 
-                Logger.Log(Level.FINER, "Outbound call {0} is {1}", conversationMetadata, (isInternal ? "Internal" : "External"));
+                Logger.Log(Level.Finer, "Outbound call {0} is {1}", conversationMetadata, (isInternal ? "Internal" : "External"));
                 conversationMetadata.SetDomain(isInternal ? CallControlcfd.DeviceDomain.Internal : CallControlcfd.DeviceDomain.External);
 
                 // Supervisor-help and monitoring legs do not overwrite PFDNIS and PFANI, so the
@@ -425,12 +425,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 // With a consultation call present, a talking device means the transfer completion
                 // was requested, and a dialing device means the transfer was initiated.
-                if (cEvent.DeviceState == DeviceState.Talking)
+                if (cEvent.DeviceState == DeviceState.TALKING)
                 {
                     cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri,
                         Elderix.Routing.Workflow.Common.Telephony.TransferringState.TransferCompletionRequested);
                 }
-                else if (cEvent.DeviceState == DeviceState.Dialing)
+                else if (cEvent.DeviceState == DeviceState.DIALING)
                 {
                     cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri,
                         Elderix.Routing.Workflow.Common.Telephony.TransferringState.Initiated);
@@ -449,7 +449,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             VoiceMediaServer voiceMediaServer = MediaServer as VoiceMediaServer;
             if (voiceMediaServer == null)
             {
-                Logger.Log(Level.FINER, "Voice Media Server is null {0}. Not setting domain.");
+                Logger.Log(Level.Finer, "Voice Media Server is null {0}. Not setting domain.");
             }
             else if (!string.IsNullOrEmpty(voiceMediaServer.PhoneRegionalSettings.DialOutPrefix) && device.StartsWith(voiceMediaServer.PhoneRegionalSettings.DialOutPrefix))
             {

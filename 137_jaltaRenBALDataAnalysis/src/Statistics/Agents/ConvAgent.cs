@@ -541,7 +541,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             bool res = false;
             DeviceId path = cEvent.GetDeviceIdByType(DeviceType.Path);
-            if (path != null && path.Id == Employee.LineUri && cEvent.EventCause == EventCause.CallForwardImmediate)
+            if (path != null && path.Id == Employee.LineUri && cEvent.EventCause == EventCause.callForwardImmediate)
             {
                 res = true;
             }

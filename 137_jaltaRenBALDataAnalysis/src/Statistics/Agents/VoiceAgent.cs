@@ -605,12 +605,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         {
             if (OnAgentMitaiEvent != null)
             {
-                if (IsHotdesking == true && evt.EventType == EventType.OUT_OF_SERVICE && evt.DN == ID)
+                if (IsHotdesking == true && evt.EventType == EventType.OutOfServiceEvent && evt.DN == ID)
                 {
                     OnAgentMitaiEvent(null, new AgentMitaiEventArgs(this, evt));
                 }
                 
-                if(IsHotdesking == false && evt.EventType == EventType.ACD_AGENT_FEATURE && (evt as ACDAgentFeatureEvent).State == FeatureState.DISCONNECT)
+                if(IsHotdesking == false && evt.EventType == EventType.ACDAgentFeatureEvent && (evt as ACDAgentFeatureEvent).State == FeatureState.DISCONNECT)
                 {
                     OnAgentMitaiEvent(null, new AgentMitaiEventArgs(this, evt));
                 }
@@ -663,9 +663,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private bool IsValidInServiceEvent(BaseCallControlEvent evt)
         {
-            return evt.EventType == EventType.IN_SERVICE ||
-                evt.EventType == EventType.OUT_OF_SERVICE ||
-                evt.EventType == EventType.MONITOR_SET;
+            return evt.EventType == EventType.InServiceEvent ||
+                evt.EventType == EventType.OutOfServiceEvent ||
+                evt.EventType == EventType.MonitorSetEvent;
         }
 
         private bool IsValidEventForThisAgent(BaseCallControlEvent evt)
@@ -675,7 +675,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private bool IsValidPresenceEvent(BaseCallControlEvent evt)
         {
-            if (evt.EventType == EventType.GROUP_PRESENCE_FEATURE)
+            if (evt.EventType == EventType.GroupPresenceFeatureEvent)
             {
                 GroupPresenceFeatureEvent e = evt as GroupPresenceFeatureEvent;
                 if (e != null)
@@ -701,7 +701,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private bool IsHotDeskUserEvent(BaseCallControlEvent evt)
         {
-            if (evt.EventType == EventType.USER_ID_FEATURE && (int)(evt as UserIDFeatureEvent).FeatureType == (int)HotDeskUserType.AGENT)
+            if (evt.EventType == EventType.UserIDFeatureEvent && (int)(evt as UserIDFeatureEvent).FeatureType == (int)HotDeskUserType.AGENT)
             {
                 return true;
             }
@@ -723,20 +723,20 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             EventState state = EventState.INVALID;
             switch (evt.EventType)
             {
-                case EventType.IN_SERVICE:
+                case EventType.InServiceEvent:
                     state = (evt as InServiceEvent).EventState;
                     break;
-                case EventType.OUT_OF_SERVICE:
+                case EventType.OutOfServiceEvent:
                     state = (evt as OutOfServiceEvent).EventState;
                     break;
-                case EventType.MONITOR_SET:
+                case EventType.MonitorSetEvent:
                     state = (evt as MonitorSetEvent).EventState;
                     break;
             }
 
             // An OUT_OF_SERVICE on the agent DN completes a deferred logout; the agent is then
             // kept marked in service.
-            if (evt.DN == ID && evt.EventType == EventType.OUT_OF_SERVICE && LoggedIn == true && HasPendingLogout == true)
+            if (evt.DN == ID && evt.EventType == EventType.OutOfServiceEvent && LoggedIn == true && HasPendingLogout == true)
             {
                 LogOut(evt.EventTime);
                 AgentNow.InService = true;
@@ -759,7 +759,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             {
                 if (hotDeskEvt.State == FeatureState.CONNECT)
                 {
-                    AgentNow.IsExternal = hotDeskEvt.UserType == HotDeskUserType.EXTERNAL;
+                    AgentNow.IsExternal = hotDeskEvt.UserType == HotDeskUserType.External;
                 }
                 else if (hotDeskEvt.State == FeatureState.DISCONNECT)
                 {

@@ -123,7 +123,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 var callReceivedEvt = evt as CallReceivedEvent;
                 // A CallReceived with cause 632 and no calling device DN is dropped before any
                 // inbox change. The agent then keeps the state it had before this event.
-                if ((evt.EventType == EventType.CallReceived) && callReceivedEvt != null &&
+                if ((evt.EventType == EventType.CallReceivedEvent) && callReceivedEvt != null &&
                     !string.IsNullOrEmpty(evt.DN) &&
                     ((int)callReceivedEvt.EventCause == 632))
                 {
@@ -136,7 +136,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 switch (evt.EventType)
                 {
-                    case EventType.CallDelivered:
+                    case EventType.CallDeliveredEvent:
                         {
                             CallDeliveredEvent cdEvent = evt as CallDeliveredEvent;
                             if (cdEvent != null)
@@ -163,7 +163,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         }
                         break;
 
-                    case EventType.CallFailed:
+                    case EventType.CallFailedEvent:
                         if (call != null)
                         {
                             CallFailedEvent cfEvent = evt as CallFailedEvent;
@@ -192,17 +192,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             }
                         }
                         break;
-                    case EventType.CallReceived:
-                    case EventType.CallRetrieved:
-                    case EventType.RemotePartyUpdate:
-                    case EventType.CallEstablished:
+                    case EventType.CallReceivedEvent:
+                    case EventType.CallRetrievedEvent:
+                    case EventType.RemotePartyUpdateEvent:
+                    case EventType.CallEstablishedEvent:
                         {
                             // State the item takes once connected: Connect for ACD calls,
                             // InternalConnect otherwise.
                             InboxItemState setState = call.IsACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                             InboxItemState itemState = call.GetOriginalInboxState(m_agent, evt.GlobalCallId);
                             InboxItemState currentItemState = GetAgentInboxItemState(evt as CallEvent);
-                            if (evt.EventType == EventType.CallEstablished)
+                            if (evt.EventType == EventType.CallEstablishedEvent)
                             {
                                 var cae = evt as CallEstablishedEvent;
                                 // On CallEstablished, a ringing or held item becomes connected,
@@ -245,7 +245,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 }
                             }
 
-                            if (evt.EventType == EventType.CallReceived || evt.EventType == EventType.CallRetrieved || evt.EventType == EventType.RemotePartyUpdate || evt.EventType == EventType.CallEstablished)
+                            if (evt.EventType == EventType.CallReceivedEvent || evt.EventType == EventType.CallRetrievedEvent || evt.EventType == EventType.RemotePartyUpdateEvent || evt.EventType == EventType.CallEstablishedEvent)
                             {
                                 // While any transfer is pending, the caller and called fields are
                                 // wiped, so the values set below come only from this event.
@@ -276,7 +276,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     anilName = String.Empty,
                                     dnis = String.Empty,
                                     agentDisplayName = m_agent.Name;
-                                if (evt.EventType == EventType.CallRetrieved)
+                                if (evt.EventType == EventType.CallRetrievedEvent)
                                 {
                                     var ringCallEvt = evt as CallRetrievedEvent;
                                     // Cause 437 clears hold, invite and transfer markers. It
@@ -311,14 +311,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                         call.UpdateCallInfo("HangupOnRemoveHold", "false", true, false);
                                     }
                                 }
-                                else if (evt.EventType == EventType.RemotePartyUpdate)
+                                else if (evt.EventType == EventType.RemotePartyUpdateEvent)
                                 {
                                     var partyUpdateEvt = evt as RemotePartyUpdateEvent;
                                     ani = partyUpdateEvt.ConnectedDevice.Dn;
                                     dnis = partyUpdateEvt.DN;
                                     anilName = partyUpdateEvt.ConnectedDevice.Name;
                                 }
-                                else if (evt.EventType == EventType.CallEstablished)
+                                else if (evt.EventType == EventType.CallEstablishedEvent)
                                 {
                                     var callEstEvent = evt as CallEstablishedEvent;
                                     ani = callEstEvent.ConnectedDevice.Dn;
@@ -326,7 +326,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     anilName = callEstEvent.ConnectedDevice.Name;
                                     call.UpdateCallInfo("HangupOnRemoveHold", "false", true, false);
                                 }
-                                else if (evt.EventType == EventType.CallReceived)
+                                else if (evt.EventType == EventType.CallReceivedEvent)
                                 {
                                     // CallReceived carries no connected device, so the caller
                                     // shown is the one already stored on the call.
@@ -379,7 +379,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                 }
                                 call.UpdateCallInfo(dnisNameKeyName, agentDisplayName, true, false);
 
-                                if (evt.EventType == EventType.CallRetrieved)
+                                if (evt.EventType == EventType.CallRetrievedEvent)
                                 {
                                     var evtCast = evt as CallRetrievedEvent;
                                     if ((int)evtCast.EventCause == 234)
@@ -408,15 +408,15 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             // Anything else means connected.
                             if (currentItemState == InboxItemState.Unknown)
                             {
-                                if (evt.EventType == EventType.CallReceived && call != null)
+                                if (evt.EventType == EventType.CallReceivedEvent && call != null)
                                 {
                                     currentItemState = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                                 }
-                                else if (evt.EventType == EventType.RemotePartyUpdate && call != null && call.Events != null)
+                                else if (evt.EventType == EventType.RemotePartyUpdateEvent && call != null && call.Events != null)
                                 {
                                     // If either event is absent, the item is treated as ringing.
-                                    var lastEstablished = call.Events.LastOrDefault(c => c.BaseEvent.EventType == EventType.CallEstablished);
-                                    var lastReceived = call.Events.LastOrDefault(c => c.BaseEvent.EventType == EventType.CallReceived);
+                                    var lastEstablished = call.Events.LastOrDefault(c => c.BaseEvent.EventType == EventType.CallEstablishedEvent);
+                                    var lastReceived = call.Events.LastOrDefault(c => c.BaseEvent.EventType == EventType.CallReceivedEvent);
                                     if (lastEstablished != null && lastReceived != null && lastEstablished.EventTime > lastReceived.EventTime)
                                     {
                                         currentItemState = setState;
@@ -436,7 +436,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             AddInboxItem(evt as CallEvent, currentItemState);
                         }
                         break;
-                    case EventType.CallConferenced:
+                    case EventType.CallConferencedEvent:
                     case EventType.CallConference:
                         {
                             //If the conferenced event is triggered from a warm or cold transfer the inviteInitiator will be overwritten which is problematic in various scenarios. Hence this Logic needs to be added
@@ -501,7 +501,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             AddInboxItem(evt as CallEvent, itemState);
                         }
                         break;
-                    case EventType.ConferenceHeld:
+                    case EventType.ConferenceHeldEvent:
                         {
                             var evtCast = evt as ConferenceHeldEvent;
                             // Only cause 137 in Hold state is handled. A held conference member is
@@ -522,7 +522,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         }
                         break;
 
-                    case EventType.CallOriginated:
+                    case EventType.CallOriginatedEvent:
                         CallOriginatedEvent coEvent = evt as CallOriginatedEvent;
                         // Cause 150 puts the item on hold. Cause 161 (ClearedOtherDevice) also
                         // sets HangupOnRemoveHold to "true". Cause 158 (NewCallInvoked) marks the
@@ -548,7 +548,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         }
 
                         break;
-                    case EventType.CallHeld:
+                    case EventType.CallHeldEvent:
                         var heldEvent = evt as CallHeldEvent;
                         // On a conference, hold causes 142 and 593 record the agent as both holder
                         // and held party. Outside a conference, the held party comes from
@@ -604,7 +604,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         AddInboxItem(evt as CallEvent, itemHoldState);
                         break;
 
-                    case EventType.CallCleared:
+                    case EventType.CallClearedEvent:
                         CallClearedEvent cEvent = evt as CallClearedEvent;                        
                         HandleCallCleared(evt as CallEvent, cEvent.IsWorkTimerActive);
                         //Reinitialize conference count.
@@ -614,7 +614,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         UpdateSupervisorMonitoring(call);
                         break;
 
-                    case EventType.CallTransferred:
+                    case EventType.CallTransferredEvent:
                         CallTransferredEvent transEvt = evt as CallTransferredEvent;
                         call.UpdateTransferInitiators(transEvt.DN, TransferringState.Unknown, false);
                         HandleCallCleared(evt as CallEvent, transEvt.IsWorkTimerActive);
@@ -623,7 +623,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         RemoveInboxItem(evt as CallEvent, true, true, InboxItemState.Worktimer);
                         break;
 
-                    case EventType.DeviceDropped:
+                    case EventType.DeviceDroppedEvent:
 
                         IAgentInboxItem firstItemOnHold = FirstItemOnHold;
 
@@ -1006,7 +1006,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 // On a hold, the call ID is taken from the handled item's proxy info, at field 3
                 // of the "MitaiVoiceCommand|media|DN|callID|globalId" layout.
-                if (evt.EventType == EventType.CallHeld && FirstItemBeingHandled != null)
+                if (evt.EventType == EventType.CallHeldEvent && FirstItemBeingHandled != null)
                 {
                     callID = extractCallIDFromMitaiProxyInfo(FirstItemBeingHandled.MediaSpecificInfo);
                 }
@@ -1065,12 +1065,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             }
             else
             {
-                if (isWorktimerActive && evt.EventType == EventType.CallCleared)
+                if (isWorktimerActive && evt.EventType == EventType.CallClearedEvent)
                 {
                     CallClearedEvent cleClrEvnt = (CallClearedEvent)evt;
                     // A failed clear with reorder tone means the handset was left off hook. The
                     // work timer item stays.
-                    if (cleClrEvnt.EventState == EventState.Failed && cleClrEvnt.EventCause == CallClearedCause.Reorder)
+                    if (cleClrEvnt.EventState == EventState.FailedState && cleClrEvnt.EventCause == CallClearedCause.Reorder)
                     {
                         Logger.Log(LoggingLevel.Warning, "{0} - HandleCallCleared - WorkTimer is active - Not Clearing it - Agent left headset off hook & reorder tone received - Agent: [{1}] already has one", this, m_agent.ID);
                         return;
@@ -1087,7 +1087,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 Logger.Log(LoggingLevel.Warning, "{0} - HandleCallCleared - Removing InboxItem WorkTimer - Agent: [{1}] - IsWorktimerActive: [{2}] - hasWorkTimerItem: [{3}]", this, m_agent.ID, isWorktimerActive, hasWorkTimerItem);
 
                 bool isRingingACD = GetAgentInboxItemState(evt) == InboxItemState.RingingACD;
-                bool isCallClearedEvent = evt.EventType == EventType.CallCleared;
+                bool isCallClearedEvent = evt.EventType == EventType.CallClearedEvent;
 
                 InboxItemState inboxItemState = GetStateForInboxItemRemoval(isRingingACD, isCallClearedEvent, evt);
                 RemoveInboxItem(evt, true, true, inboxItemState);
@@ -1141,7 +1141,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 var todaysDate = m_agent.MediaServer.ACDTime.Date;
                 switch (evt.EventType)
                 {
-                    case EventType.CallDelivered:
+                    case EventType.CallDeliveredEvent:
                         inboxItem.State = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                         var deliveredEvent = evt as CallDeliveredEvent;
                         if (deliveredEvent != null)
@@ -1157,10 +1157,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             }
                         }
                         break;
-                    case EventType.CallReceived:
+                    case EventType.CallReceivedEvent:
                         inboxItem.State = call.IsACD ? InboxItemState.RingingACD : InboxItemState.RingingNonACD;
                         break;
-                    case EventType.CallEstablished:
+                    case EventType.CallEstablishedEvent:
                         InboxItemState newState = call.IsACD ? InboxItemState.HandlingACD : InboxItemState.HandlingNonACD;
                         // For CallEstablished, outbound items keep their state and only stamp the
                         // established time. All others become Connect or InternalConnect.
@@ -1175,7 +1175,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 // CallDelivered rings do not stamp the offer time or start the call-info wait.
                 // Only other ringing events do.
-                if ((evt.EventType != EventType.CallDelivered)
+                if ((evt.EventType != EventType.CallDeliveredEvent)
                     && ((inboxItem.State == InboxItemState.RingingACD) || (inboxItem.State == InboxItemState.RingingNonACD)))
                 {
                     call.UpdateCallInfo("TimeOfferedToAgent", (todaysDate.Add((evt).EventTime.TimeOfDay)).ToString(), true, false);

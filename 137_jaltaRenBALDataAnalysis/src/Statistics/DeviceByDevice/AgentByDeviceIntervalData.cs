@@ -219,7 +219,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
         {
             switch (intervalArgs.StateCredited)
             {
-                case AgentStates.Login:
+                case AgentStates.LogIn:
                     // Login time feeds the TTA total and the running maximum; a slice no longer
                     // than the current maximum leaves it unchanged.
                     ACDTotalTTA += intervalArgs.StateDuration;
@@ -256,7 +256,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                     }
                     DNDDuration += intervalArgs.StateDuration;
                     break;
-                case AgentStates.Makebusy:
+                case AgentStates.MKB:
                     if (intervalArgs.StatePegCount)
                     {
                         MKBCount++;

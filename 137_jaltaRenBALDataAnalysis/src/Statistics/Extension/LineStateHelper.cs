@@ -200,10 +200,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     state = AgentStates.Idle;
                     break;
                 case LineStates.OffHook:
-                    state = AgentStates.Offhook;
+                    state = AgentStates.OffHook;
                     break;
                 case LineStates.NonACDRinging:
-                       state = AgentStates.NonACDRinging;
+                       state = AgentStates.RingingNonACD;
                        break;
                 // States without a mapping, such as Unknown, log an error and return
                 // AgentStates.Unknown.
@@ -250,7 +250,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 case AgentStates.Idle:
                     state = LineStates.Idle;
                     break;
-                case AgentStates.Offhook:
+                case AgentStates.OffHook:
                     state = LineStates.OffHook;
                     break;
                 default:

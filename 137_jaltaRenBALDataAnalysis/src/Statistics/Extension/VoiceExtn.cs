@@ -721,27 +721,27 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
             switch (evt.EventType)
             {
-                case EventType.CallOriginated:
+                case EventType.CallOriginatedEvent:
                     {
                         CreditCallOriginatedEvent(evt);
                         break;
                     };
-                case EventType.CallQueued:
+                case EventType.CallQueuedEvent:
                     {
                         CreditCallQueuedEvent(evt);
                         break;
                     };
-                case EventType.CallDelivered:
+                case EventType.CallDeliveredEvent:
                     {
                         CreditCallDeliveredEvent(evt);
                         break;
                     };
-                case EventType.CallConferenced:
+                case EventType.CallConferencedEvent:
                     {
                         CreditCallConferencedEvent(evt);
                         break;
                     };
-                case EventType.CallHeld:
+                case EventType.CallHeldEvent:
                     {
                         //.  set held time even if the phone is on-hook.
                         LineInfo line = GetOverridingLine();
@@ -752,35 +752,35 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
                         break;
                     };
-                case EventType.InService:
-                case EventType.OutOfService:
-                case EventType.MonitorSet:
+                case EventType.InServiceEvent:
+                case EventType.OutOfServiceEvent:
+                case EventType.MonitorSetEvent:
                     {
                         CreditInServiceEvent(evt);
                         break;
                     }
 
-                case EventType.CallReceived:
+                case EventType.CallReceivedEvent:
                     {
                         CreditCallReceivedEvent(evt as CallReceivedEvent);
                         break;
                     }
-                case EventType.CallRetrieved:
+                case EventType.CallRetrievedEvent:
                     {
                         CreditCallRetrievedEvent(evt as CallRetrievedEvent);
                         break;
                     }
-                case EventType.CallEstablished:
+                case EventType.CallEstablishedEvent:
                     {
                         CreditCallEstablishedEvent(evt as CallEstablishedEvent);
                         break;
                     }
-                case EventType.CallTransferred:
+                case EventType.CallTransferredEvent:
                     {
                         CreditCallTransferredEvent(evt as CallTransferredEvent);
                         break;
                     }
-                case EventType.ActivateFeature:
+                case EventType.ActivateFeatureEvent:
                     {
                         ActivateFeatureEvent activateFeatureEvent = (ActivateFeatureEvent)evt;
                         if (activateFeatureEvent.FeatureType == FeatureType.DoNotDisturb)
@@ -808,7 +808,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                         UpdateNotPresentTime(evt as GroupPresenceFeatureEvent);
                         break;
                     }
-                case EventType.ResilientDevice:
+                case EventType.ResilientDeviceEvent:
                     {
                         ResilientDeviceEvent resilientDeviceEvent = evt as ResilientDeviceEvent;
 
@@ -841,17 +841,17 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
                         break;
                     }
-                case EventType.CallCleared:
+                case EventType.CallClearedEvent:
                     {
                         CreditCallClearedEvent(evt);
                         break;
                     };
-                case EventType.CallDiverted:
+                case EventType.CallDivertedEvent:
                     {
                         CreditCallDivertedEvent(evt);
                         break;
                     }
-                case EventType.DeviceDropped:
+                case EventType.DeviceDroppedEvent:
                     {
                         DeviceDroppedEvent devDroppedEvent = (DeviceDroppedEvent)evt;
 
@@ -928,7 +928,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 BaseCallControlEvent ccEvt = (BaseCallControlEvent)evt;
                 if (AssocAgent.Inbox != null && AssocAgent.IsLoggedIn(evt.EventTime, this))
                 {
-                    if (ccEvt.EventType == EventType.CallEstablished)
+                    if (ccEvt.EventType == EventType.CallEstablishedEvent)
                     {
                         AssocAgent.UpdateCurrentWorktimerGcid(ccEvt);
                     }
@@ -962,7 +962,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             // This applies only when the extension is in CallWait and the diverted event reports
             // Idle. That is the case of a caller who hung up while the call was ringing at another
             // extension.
-            if (GetOverridingState().Equals(AgentStates.CallWait) && callDivertedEvent.EventState.Equals(CallControl.Events.EventState.Idle))
+            if (GetOverridingState().Equals(AgentStates.CallWait) && callDivertedEvent.EventState.Equals(CallControl.Events.EventState.IdleState))
             {
                 //. SR 63025 - diverted calls were getting stuck in CallWait when the caller disconnected while ringing on another extn. setting idle
                 this.Idle(callDivertedEvent.EventTime, GetOverridingLine());
@@ -1232,7 +1232,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 return false;
             }
 
-            if (evt.EventType == EventType.ActivateFeature && ((ActivateFeatureEvent)evt).FeatureType == FeatureType.HotDesking)
+            if (evt.EventType == EventType.ActivateFeatureEvent && ((ActivateFeatureEvent)evt).FeatureType == FeatureType.HotDesking)
             {
                 return true;
             }
@@ -1522,7 +1522,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
             // An extension with no logged-in agent goes idle on any talk or non-ACD ringing clear.
             // For agents, the rule depends on hot-desking and on the agent's state.
-            if (AgentStateHelper.IsTalkState(state) || state == AgentStates.NonAcdRinging)
+            if (AgentStateHelper.IsTalkState(state) || state == AgentStates.RingingNonACD)
             {
                 if (AssocAgent == null || !AssocAgent.IsLoggedIn(evt.EventTime))
                 {
@@ -1559,7 +1559,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                             }
                         }
                     }
-                    else if (AssocAgent.GetOverridingState() == AgentStates.NonAcdRinging)
+                    else if (AssocAgent.GetOverridingState() == AgentStates.RingingNonACD)
                     {
                         Idle(evt.EventTime, GetOverridingLine());
                     }
@@ -1631,7 +1631,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             if (loggedInAgent != null && !loggedInAgent.HasPendingLogout && loggedInAgent.LoggedIn &&
                 callClearedEvent.EventCause == EventCause.CallCancelled &&
                 GetOverridingState() == AgentStates.Ringing &&
-                callClearedEvent.EventState == EventState.Idle)
+                callClearedEvent.EventState == EventState.IdleState)
             {
                 Idle(evt.EventTime, GetOverridingLine());
             }
@@ -2335,23 +2335,23 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         protected virtual void CreditInServiceEvent(BaseEvent evt)
         {
             // Any other event type is treated as Idle.
-            EventState eventState = EventState.Idle;
+            EventState eventState = EventState.IdleState;
 
-            if (evt.EventType == EventType.InService)
+            if (evt.EventType == EventType.InServiceEvent)
             {
                 eventState = ((InServiceEvent)evt).EventState;
             }
-            else if (evt.EventType == EventType.OutOfService)
+            else if (evt.EventType == EventType.OutOfServiceEvent)
             {
                 eventState = ((OutOfServiceEvent)evt).EventState;
             }
-            else if (evt.EventType == EventType.MonitorSet)
+            else if (evt.EventType == EventType.MonitorSetEvent)
             {
                 eventState = ((MonitorSetEvent)evt).EventState;
             }
 
             // Only OutOfService and Removed mark the extension out of service.
-            bool inService = eventState != EventState.OutOfService && eventState != EventState.Removed;
+            bool inService = eventState != EventState.OutOfServiceState && eventState != EventState.Removed;
             ExtensionNow.InService = inService;
 
             if (eventState == EventState.Removed)
@@ -2360,11 +2360,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 return;
             }
 
-            if (eventState == EventState.Idle)
+            if (eventState == EventState.IdleState)
             {
                 // A monitor set while the extension is already idle does not restart the idle
                 // time.
-                if (evt.EventType == EventType.MonitorSet && ExtensionNow.AvailableState == AgentAvailableState.Idle)
+                if (evt.EventType == EventType.MonitorSetEvent && ExtensionNow.AvailableState == AgentAvailableState.Idle)
                 {
                     if (Logger.ShouldLog(Level.WARN))
                     {
@@ -3108,7 +3108,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 {
                     Logger.Log(Level.DEBUG, "Attempting to set extension state to nonacd ringing, but there is associated voice line.");
                 }
-                this.ExtensionNow.ForceState(AgentStates.NonAcdRinging);
+                this.ExtensionNow.ForceState(AgentStates.RingingNonACD);
             }
         }
 
@@ -3496,14 +3496,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 // The ring duration is passed to the call segment only when this answer ended a
                 // non-ACD ringing state. The result is computed by comparing the overriding state
                 // before and after the line changes.
-                bool overridingLineRinging = overridingState == AgentStates.NonAcdRinging;
+                bool overridingLineRinging = overridingState == AgentStates.RingingNonACD;
                 lineInfo.AnswerNonACD(time);
-                bool overridingLineStillRinging = GetOverridingState() == AgentStates.NonAcdRinging;
+                bool overridingLineStillRinging = GetOverridingState() == AgentStates.RingingNonACD;
 
                 ConvMetadata call = GetLinkedCall();
                 if (call != null)
                 {
-                    call.StartCallSegment(time, this, overridingLineRinging && !overridingLineStillRinging ? this.ExtensionNow.PreviousStateStartDurationTime[(int)AgentStates.NonAcdRinging] : 0, null, false, false, false);
+                    call.StartCallSegment(time, this, overridingLineRinging && !overridingLineStillRinging ? this.ExtensionNow.PreviousStateStartDurationTime[(int)AgentStates.RingingNonACD] : 0, null, false, false, false);
                 }
             }
             else

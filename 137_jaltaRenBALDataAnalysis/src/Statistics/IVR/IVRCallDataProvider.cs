@@ -177,7 +177,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.IVR
                 record.CollectedInfo = call.ClientInfo;
 
                 record.ConversationId = call.UniqueID.ToString();
-                record.ConversationState = ConverastionState.Ringing;
+                record.ConversationState = ConverastionState.RINGING;
                 record.Direction = direction;
 
                 // Missing call info fields become empty strings so consumers never see null.

@@ -201,7 +201,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                     overridingState = overridingMsgState.CurrentMsgState;
                     // A non-overloaded MKB replaces a message state such as RING. TALK, HOLD and
                     // IDLE are never replaced.
-                    if (overridingState != AgentStates.HOLD && overridingState != AgentStates.IDLE && overridingState != AgentStates.TALK)
+                    if (overridingState != AgentStates.HOLD && overridingState != AgentStates.Idle && overridingState != AgentStates.TALK)
                     {
                         if (IsMKB == true && MKBCode != null)//IsOverloadedCode was the condition to check from Right hand 9.2.2014
                         {
@@ -240,7 +240,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             }
             else
             {
-                overridingState = AgentStates.LOGGEDOUT;
+                overridingState = AgentStates.LoggedOut;
             }
 
             return overridingState;
@@ -414,7 +414,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                 if (mccRecord.Parser.IsQueueAnsweredEvent
                     && mccRecord.Agent != null
                     && mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.UnAvailableRoutedFrom
-                    && mccRecord.Agent.GetOverridingState() == AgentStates.LOGGEDOUT)
+                    && mccRecord.Agent.GetOverridingState() == AgentStates.LoggedOut)
                 {
                     // agent logged out without responding to call
                     Idle(mccRecord.Parser.RecordTime, mccRecord.Parser.MessageID);
@@ -665,7 +665,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             // is tracked. A remove-MKB arriving then means an MKB was already running, so one is
             // opened from midnight and the remove has a period to close.
             if (record.Parser.IsAgentRemoveMakeBusyEvent == true &&
-                this.PreviousOveridingState == AgentStates.UNKNOWN && this.IsMKB == false &&
+                this.PreviousOveridingState == AgentStates.Unknown && this.IsMKB == false &&
                 this.MKBStart == DateTime.MinValue)
             {
                 this.m_MKBStart = offsetTime;
@@ -694,7 +694,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
 
             // Same rule for DND: a remove-DND arriving with nothing tracked opens a synthetic DND
             // from midnight.
-            if (record.Parser.IsAgentRemoveDNDEvent == true && this.PreviousOveridingState == AgentStates.UNKNOWN && this.IsDND == false && this.DNDStart == DateTime.MinValue)
+            if (record.Parser.IsAgentRemoveDNDEvent == true && this.PreviousOveridingState == AgentStates.Unknown && this.IsDND == false && this.DNDStart == DateTime.MinValue)
             {
                 this.m_DNDStart = offsetTime;
                 this.m_IsDND = true;
@@ -970,7 +970,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             {
                 AgentNow.ResetStats();
             }
-            PreviousOveridingState = AgentStates.UNKNOWN;
+            PreviousOveridingState = AgentStates.Unknown;
         }
         #endregion MCCAgent Specific Methods
 
@@ -1047,7 +1047,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             MCCAgentMsgState stateInfo = GetCreateAgentMsg(msgID);
             // An item first seen mid-conversation has no history. Its state times are set to
             // midnight of the event day and it is seeded as TALK before the answer is applied.
-            if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.UNKNOWN)
+            if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.Unknown)
             {
                 m_Msgs[msgID].SetStateTimes(new DateTime(time.Year, time.Month, time.Day, 0, 0, 0));
                 m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.TALK);
@@ -1073,7 +1073,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             MCCAgentMsgState stateInfo = GetCreateAgentMsg(msgID);
             // Same seeding for an item first seen on retrieve: it is treated as held since
             // midnight.
-            if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.UNKNOWN)
+            if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.Unknown)
             {
                 m_Msgs[msgID].SetStateTimes(new DateTime(time.Year, time.Month, time.Day, 0, 0, 0));
                 m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.HOLD);
@@ -1089,11 +1089,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
         {
             MCCAgentMsgState stateInfo = GetCreateAgentMsg(msgID);
             // Same seeding for an item first seen on idle: it is treated as idle since midnight.
-            if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.UNKNOWN)
+            if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.Unknown)
             {
                 m_Msgs[msgID].SetStateTimes(new DateTime(time.Year, time.Month, time.Day, 0, 0, 0));
-                m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.IDLE);
-                MCCShiftStats.OverridingState = AgentStates.IDLE;
+                m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.Idle);
+                MCCShiftStats.OverridingState = AgentStates.Idle;
             }
             if (stateInfo != null)
             {

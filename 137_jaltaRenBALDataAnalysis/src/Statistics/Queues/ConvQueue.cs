@@ -54,7 +54,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 
             switch (cEvent.EventType)
             {
-                case EventType.OFFERED:
+                case EventType.Offered:
                 {
                     if (cEvent.EventCause == EventCause.ROUTEEACTIVE && (this.Equals(cEvent.GetDeviceByType(DeviceType.ContactCenter))))
                     {
@@ -64,7 +64,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     break;
                 }
                 case EventType.ENQUEUED:
-                case EventType.QUEUED:
+                case EventType.Queued:
                 {
                     if (this.Equals(cEvent.PrimaryDevice) || this.Equals(cEvent.GetDeviceByType(DeviceType.ContactQueue)))
                     {
@@ -123,7 +123,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     affects = true;
                     break;
                 }
-                case EventType.TRANSFERRED:
+                case EventType.Transferred:
                 {
                     affects = CheckTransferEvent(cEvent, ref joinConv, ref leaveConv);
 
@@ -151,13 +151,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             {
                 switch (cEvent.EventType)
                 {
-                    case EventType.QUEUED:
+                    case EventType.Queued:
                         {
 
                             HandleQueuedEvent(cEvent);
                             break;
                         }
-                    case EventType.OFFERED:
+                    case EventType.Offered:
                         {
                             
                             HandleOfferedEvent(cEvent);
@@ -185,7 +185,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         break;
                     }
 
-                    case EventType.TRANSFERRED:
+                    case EventType.Transferred:
                         HandleTransferredEvent(cEvent);                   
                         break;
                     

@@ -26,7 +26,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 		    {
 		        // A null queue skips every check and leaves the handler unset, so most members
 		        // here would then fail on a null handler.
-		        if (queue.Type != DeviceTypes.QUEUE)
+		        if (queue.Type != DeviceTypes.Queue)
 		        {
 		            throw new ArgumentException("device passed in must be a queue", nameof(queue));
 		        }

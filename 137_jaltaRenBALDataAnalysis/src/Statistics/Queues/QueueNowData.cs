@@ -68,7 +68,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
         {
             switch (callControlEvent.EventType)
             {
-                    case EventType.Established:
+                    case EventType.CallEstablishedEvent:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))
                         {
                             Logger.Log(Framework.Common.Logging.Level.Debug, "Call is waiting event detected, incrementing calls waiting.");
@@ -80,7 +80,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 
                         break;
                 
-                    case EventType.ABANDONED:
+                    case EventType.Abandoned:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))
                         {
                             Logger.Log(Framework.Common.Logging.Level.Debug, "Event detected indicating call waiting has left. Decrementing calls waiting.");
@@ -94,8 +94,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         break;
 
                     case EventType.REMOVED:
-                    case EventType.REDIRECTED:
-                    case EventType.TRANSFERRED:
+                    case EventType.Redirected:
+                    case EventType.CallTransferredEvent:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))
                         {
                             Logger.Log(Framework.Common.Logging.Level.Debug, "Event detected indicating call waiting has left. Decrementing calls waiting.");
@@ -163,7 +163,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                             // Snapshot without abandoned is active and queued so remove calls to the queue
                             foreach (var snapShotRecord in callData.SnapShotWithoutAbandoned)
                             {
-                                if (snapShotRecord.State == CallState.QUEUED)
+                                if (snapShotRecord.State == CallState.Queued)
                                 {
                                     if (snapShotRecord.Queue.Equals(MyDevice.PKey))
                                     {
@@ -414,12 +414,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 
             if (voiceExtn != null)
             {
-                if (voiceExtn.PreviousState.Equals(AgentStates.RINGING))
+                if (voiceExtn.PreviousState.Equals(AgentStates.Ringing))
                 {
                     // A voice extension that was ringing and now shows outbound or non-ACD is
                     // treated as an invalid update.
-                    return voiceExtn.GetOverridingState().Equals(AgentStates.OUTBOUND) ||
-                           voiceExtn.GetOverridingState().Equals(AgentStates.NONACD);
+                    return voiceExtn.GetOverridingState().Equals(AgentStates.Outbound) ||
+                           voiceExtn.GetOverridingState().Equals(AgentStates.NonACD);
                 }
 
                 return false;

@@ -21,7 +21,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 		{
 		    // Throws when the device is not a queue; a null device fails here before the check can
 		    // report it.
-		    if (DeviceTypes.QUEUE != queue.Type)
+		    if (DeviceTypes.Queue != queue.Type)
 		    {
 		        throw new Exception("Device Type should be a queue");
 		    }

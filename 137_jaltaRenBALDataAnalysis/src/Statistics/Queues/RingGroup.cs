@@ -269,7 +269,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                             if (!String.IsNullOrEmpty(dn)) {
                                 // Only internal callers are looked up in the ANI table; external
                                 // callers keep their own number.
-                                if (answeredEvent.CallingDevice.DeviceDomain == DeviceDomain.INTERNAL)
+                                if (answeredEvent.CallingDevice.DeviceDomain == DeviceDomain.Internal)
                                 {
                                     var aniInfo = DeviceManager.GetANI(dn);
                                     if (aniInfo != null)
@@ -338,7 +338,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         }
                     }
                     break;
-                case EventType.Diverted:
+                case EventType.CallDivertedEvent:
                     var devtedEvent = callControlEvent as CallDivertedEvent;
                     if (devtedEvent != null)
                     {
@@ -503,7 +503,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
         {
             // External callers' ANI is their own DN; internal ones are looked up and give null
             // when unknown.
-            if (device.DeviceDomain == DeviceDomain.EXTERNAL)
+            if (device.DeviceDomain == DeviceDomain.External)
             {
                 return device.Dn;
             }

@@ -266,7 +266,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 
                 // Answer time is the ringing time for this queue. A zero or negative value adds
                 // nothing and cannot earn service.
-                int answerDuration = call.GetStateDuration(mQueue, AgentStates.RingingAcd);
+                int answerDuration = call.GetStateDuration(mQueue, AgentStates.Ringing);
                 if (answerDuration > 0)
                 {
                     TotalTTAns += answerDuration;

@@ -89,7 +89,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                             qbp.HoldACDByAgentDuration += intervalArgs.StateDuration;
                         }
                     break;
-                case AgentStates.worktimer:
+                case AgentStates.Worktimer:
                         if (qbp == null)
                             qbp = GetCreateQueueInterval(intervalArgs.Interval.IntervalTime);
 
@@ -125,7 +125,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                             }
                         }
                     break;
-                case AgentStates.dnd:
+                case AgentStates.DND:
                         if (qbp == null)
                             qbp = GetCreateQueueInterval(intervalArgs.Interval.IntervalTime);
 

@@ -374,7 +374,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
             Dirty = true;
         }
 
-        protected override jaltaRen.BAL.DataAnalysis.Devices.AgentStates GetAgentStateForQueue(jaltaRen.BAL.DataAnalysis.Devices.Device device, jaltaRen.BAL.DataAnalysis.Devices.AgentStates state)
+        protected override AgentStates GetAgentStateForQueue(Device device, AgentStates state)
         {
             AgentStates result = state;
             QueueGrp thisQueueGroup = m_QueueGroup;

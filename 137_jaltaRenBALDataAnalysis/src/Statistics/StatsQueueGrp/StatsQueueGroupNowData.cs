@@ -417,7 +417,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
         /// Order matters here: call data first, then presence copied from the member queues, then a
         /// forced audit. The audit's IsPresent checks depend on the presence just set.
         /// </summary>
-        public void Load()
+        public virtual void Load()
         {
             CalculateCallAndLongestWaitingData();
 

@@ -873,7 +873,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
             // (QUEUED) at the new position. Changing the order would leave the call shown twice.
             callRecord.State = CallState.DEQUEUED;
             this.RaiseCallExitedQueueEvent(callRecord);
-            callRecord.State = CallState.QUEUED;
+            callRecord.State = CallState.Queued;
             this.RaiseCallEnteredQueueEvent(callRecord, position);
         }
 
@@ -1217,9 +1217,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
             // The stored record is announced again at its current position so listeners pick up
             // the new caller details.
             call = this.m_snapShotProvider.GetCall(call.MiTAIGlobalId).CurrentCallData;
-            call.State = CallState.QUEUED;
+            call.State = CallState.Queued;
             this.RaiseCallExitedQueueEvent(call);
-            call.State = CallState.QUEUED;
+            call.State = CallState.Queued;
             this.RaiseCallEnteredQueueEvent(call, position);
         }
 
@@ -1287,7 +1287,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                         var position = this.m_snapShotProvider.GetCallPosition(receivedRecord.MiTAIGlobalId);
 
                         this.RaiseCallExitedQueueEvent(receivedRecord);
-                        record.State = CallState.QUEUED;
+                        record.State = CallState.Queued;
                         this.RaiseCallEnteredQueueEvent(receivedRecord, position);
                         this.RemoveLinkedCallsFromAbandonedCallsList(record.MiTAIGlobalId);
                     }
@@ -1523,7 +1523,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                 }
                 else
                 {
-                    record.State = CallState.ABANDONED;
+                    record.State = CallState.Abandoned;
                     // A deep copy is kept so that the later change of MiTAIGlobalId below, and any
                     // further changes to the live record, leave the parked abandoned entry as it
                     // was at the moment of abandonment.
@@ -1852,7 +1852,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                             record.Details = details;
                         }
                         record.MiTAIGlobalId = rfEvent.GlobalCallId.GetFirstCallID();
-                        record.State = CallState.QUEUED;
+                        record.State = CallState.Queued;
 
                         this.AssignCallRecordTime(callControlEvent, record);
                     }
@@ -2414,7 +2414,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                             // Check that the call tracking record state is in a queue.
                             // Handles the case of call being transferred to a route point or a path UQ (and therefore not in a queue) from another path UQ.
                             //  In that scenario the calltracking record's queue datamember holds the key of the previous path Q and the processor queue is the new path UQ
-                            if (callOnRecord.CurrentCallData == null || callOnRecord.CurrentCallData.Queue != PKey || callOnRecord.CurrentCallData.State != CallState.QUEUED || callOnRecord.IQPort == "")
+                            if (callOnRecord.CurrentCallData == null || callOnRecord.CurrentCallData.Queue != PKey || callOnRecord.CurrentCallData.State != CallState.Queued || callOnRecord.IQPort == "")
                             {
                                 isStale = true;
                             }

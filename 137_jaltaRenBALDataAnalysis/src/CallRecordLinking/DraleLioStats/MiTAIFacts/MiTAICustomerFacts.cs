@@ -51,15 +51,15 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         ProcessCallAnswered(dralelioEvt);
                         break;
 
-                    case EventType.CallCleared:
+                    case EventType.CallClearedEvent:
                         ProcessCallClearedEvent(dralelioEvt);
                         break;
 
-                    case EventType.CallConferenced:
+                    case EventType.CallConferencedEvent:
                         ProcessCallConferencedEvent(dralelioEvt);
                         break;
 
-                    case EventType.CallDelivered:
+                    case EventType.CallDeliveredEvent:
                         ProcessCallDeliveredEvent(dralelioEvt);
                         break;
 
@@ -67,11 +67,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         ProcessCallDisconnected(dralelioEvt);
                         break;
 
-                    case EventType.CallEstablished:
+                    case EventType.CallEstablishedEvent:
                         ProcessCallEstablishedEvent(dralelioEvt);
                         break;
 
-                    case EventType.CallHeld:
+                    case EventType.CallHeldEvent:
                         ProcessCallHeldEvent(dralelioEvt);
                         break;
 
@@ -79,19 +79,19 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         ProcessCallIsWaiting(dralelioEvt);
                         break;
 
-                    case EventType.CallOriginated:
+                    case EventType.CallOriginatedEvent:
                         ProcessCallOriginatedEvent(dralelioEvt);
                         break;
 
-                    case EventType.CallReceived:
+                    case EventType.CallReceivedEvent:
                         ProcessCallReceivedEvent(dralelioEvt);
                         break;
 
-                    case EventType.CallRetrieved:
+                    case EventType.CallRetrievedEvent:
                         ProcessCallRetrievedEvent(dralelioEvt);
                         break;
 
-                    case EventType.CallTransferred:
+                    case EventType.CallTransferredEvent:
                         ProcessCallTransferredEvent(dralelioEvt);
                         break;
 
@@ -99,11 +99,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         ProcessCallWaitingPartyDisconnected(dralelioEvt);
                         break;
 
-                    case EventType.ConferenceHeld:
+                    case EventType.ConferenceHeldEvent:
                         ProcessConferenceHeldEvent(dralelioEvt);
                         break;
 
-                    case EventType.DeviceDropped:
+                    case EventType.DeviceDroppedEvent:
                         ProcessDeviceDroppedEvent(dralelioEvt);
                         break;
 
@@ -238,7 +238,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
         private void ProcessCallConferencedEvent(IDralelioRawReportingEvent dralelioEvt)
         {
-            if (dralelioEvt.State == EventState.Queued && dralelioEvt.Type == EventType.CallConferenced)
+            if (dralelioEvt.State == EventState.QueuedState && dralelioEvt.Type == EventType.CallConferencedEvent)
             {
                 if (dralelioEvt.Cause == EventCause.ECConferenceCompletion)
                 {
@@ -418,7 +418,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
             // With cause 158 and no caller known yet, the originating device is an internal
             // caller, and its global call ID becomes the call's ID.
-            if (dralelioEvt.Type == EventType.CallOriginated && ((int) dralelioEvt.Cause) == 158 && string.IsNullOrEmpty(this.CallerNumber))
+            if (dralelioEvt.Type == EventType.CallOriginatedEvent && ((int) dralelioEvt.Cause) == 158 && string.IsNullOrEmpty(this.CallerNumber))
             {
                 this.IsInternal = true;
 
@@ -527,7 +527,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         private void ProcessDeviceDroppedEvent(IDralelioRawReportingEvent dralelioEvt)
         {
             // A failed drop ends the call at once.
-            if (dralelioEvt.State == EventState.Failed)
+            if (dralelioEvt.State == EventState.FailedState)
             {
                 mCustomerDroppedOut = true;
                 HangUpTimeStamp = dralelioEvt.EventTime;
@@ -535,7 +535,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             }
 
 
-            else if (dralelioEvt.DroppedDevice == CallerNumber && dralelioEvt.MonitoredDN != dralelioEvt.DroppedDevice && dralelioEvt.State == EventState.Queued)
+            else if (dralelioEvt.DroppedDevice == CallerNumber && dralelioEvt.MonitoredDN != dralelioEvt.DroppedDevice && dralelioEvt.State == EventState.QueuedState)
             {
                 mCustomerDroppedOut = true;
                 HangUpTimeStamp = dralelioEvt.EventTime;
@@ -578,7 +578,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 }
             }
             else if (((int) dralelioEvt.Cause) == 241 && dralelioEvt.DroppedDevice != CallerNumber && 
-                dralelioEvt.State == EventState.Queued && CallerNumber != dralelioEvt.MonitoredDN)
+                dralelioEvt.State == EventState.QueuedState && CallerNumber != dralelioEvt.MonitoredDN)
             {
                 OtherPartyDN = dralelioEvt.MonitoredDN;
             }
@@ -650,11 +650,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             if (this.IsInternal)
                 return;
 
-            if (string.IsNullOrEmpty(dralelioEvt.PrimaryCallID) && dralelioEvt.Type == EventType.CallDelivered)
+            if (string.IsNullOrEmpty(dralelioEvt.PrimaryCallID) && dralelioEvt.Type == EventType.CallDeliveredEvent)
             {
                 this.IsInternal = ElderixCreditingHelper.IsCallerInternal(dralelioEvt.NodeID, CallerNumber, mDeviceMgr);
             }
-            else if ((dralelioEvt.Type == EventType.CallReceived))
+            else if ((dralelioEvt.Type == EventType.CallReceivedEvent))
             {
                 this.IsInternal = ElderixCreditingHelper.IsCallerInternal(dralelioEvt.NodeID, CallerNumber, mDeviceMgr);
             }
@@ -666,7 +666,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             {
                 // A transfer closes the open hold only if one of its call IDs matches the
                 // customer's call or the leg it was transferred to.
-                if (mHoldTime != DateTime.MinValue && dralelioEvt.Type == EventType.CallTransferred)
+                if (mHoldTime != DateTime.MinValue && dralelioEvt.Type == EventType.CallTransferredEvent)
                 {
                     if (dralelioEvt.GlobalCallID == GlobalCallID || dralelioEvt.PrimaryCallID == GlobalCallID ||
                        dralelioEvt.SecondaryCallID == GlobalCallID || dralelioEvt.GlobalCallID == mTransferredCallGlobalCallID ||
@@ -715,7 +715,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             try
             {
-                if (dralelioEvt.Type == EventType.CallHeld)
+                if (dralelioEvt.Type == EventType.CallHeldEvent)
                 {
                     // CallHeld with cause 142 or 593 counts as a hold when the caller is either
                     // the held party or the holding device.
@@ -727,7 +727,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         mHoldingDevice = dralelioEvt.MonitoredDN;
                     }
                 }
-                else if (dralelioEvt.Type == EventType.CallRetrieved && ((int) dralelioEvt.Cause) == 226)
+                else if (dralelioEvt.Type == EventType.CallRetrievedEvent && ((int) dralelioEvt.Cause) == 226)
                 {
                     // A retrieval that connects back to the caller closes the hold, e.g. held at
                     // 10:00:00 and retrieved at 10:01:30 adds 90 seconds. Otherwise a new hold is
@@ -762,7 +762,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 
                 switch (dralelioEvt.Type)
                 {
-                    case EventType.CallReceived:
+                    case EventType.CallReceivedEvent:
                         if ((((int) dralelioEvt.Cause) == 201) || ((int) dralelioEvt.Cause) == 217)
                         {
                             if (dralelioEvt.CallerNumber == CallerNumber)
@@ -775,7 +775,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                         break;
 
-                    case EventType.CallRetrieved:
+                    case EventType.CallRetrievedEvent:
                         if ((((int) dralelioEvt.Cause) == 234 || ((int) dralelioEvt.Cause) == 226))
                         {
                             if ((mHoldingDevice == CallerNumber) || isCallerNumberInEstablishedState(dralelioEvt))
@@ -789,14 +789,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         HangUpTimeStamp = DateTime.MinValue;
                         break;
 
-                    case EventType.CallEstablished:
+                    case EventType.CallEstablishedEvent:
                         if (dralelioEvt.MonitoredDN == mHoldingDevice && isCallerNumberInEstablishedState(dralelioEvt))
                         {
                             IsHoldCompensationDone = true;
                         }
                         break;
 
-                    case EventType.DeviceDropped:
+                    case EventType.DeviceDroppedEvent:
                         if (((int) dralelioEvt.Cause) == 249 || ((int) dralelioEvt.Cause) == 245)
                         {
                             if (this.CallerNumber != dralelioEvt.MonitoredDN)
@@ -806,7 +806,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                         break;
 
-                    case EventType.CallTransferred:
+                    case EventType.CallTransferredEvent:
                         if (dralelioEvt.MonitoredDN == mHoldingDevice && ((int) dralelioEvt.Cause) == 238)
                         {
                             IsHoldCompensationDone = true;
@@ -840,7 +840,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             bool isCustomerHolding = true;
 
-            if (IsInternal && dralelioEvt.Type == EventType.CallRetrieved && ((int) dralelioEvt.Cause) == 226 && dralelioEvt.MonitoredDN == CallerNumber)
+            if (IsInternal && dralelioEvt.Type == EventType.CallRetrievedEvent && ((int) dralelioEvt.Cause) == 226 && dralelioEvt.MonitoredDN == CallerNumber)
             {
                 isCustomerHolding = false;
             }

@@ -326,61 +326,61 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             {
                 switch (dralelioEvt.Type)
                 {
-                    case EventType.ETIsWaiting:
+                    case EventType.CallIsWaiting:
                         ProcessCallIsWaitingEvent(dralelioEvt);
                         break;
-                    case EventType.ETCallAnswered:
+                    case EventType.CallAnswered:
                         ProcessCallAnsweredEvent(dralelioEvt);
                         break;
-                    case EventType.ETDisconnected:
+                    case EventType.CallDisconnected:
                         ProcessCallDisconnectedEvent(dralelioEvt);
                         break;
                     case EventType.ETCallOverflow:
                         ProcessCallOverflowedEvent(dralelioEvt);
                         break;
-                    case EventType.ETOriginated:
+                    case EventType.CallOriginatedEvent:
                         ProcessCallOriginatedEvent(dralelioEvt);
                         break;
-                    case EventType.ETDelivered:
+                    case EventType.CallDeliveredEvent:
                         ProcessCallDeliveredEvent(dralelioEvt);
                         break;
-                    case EventType.ETDiverted:
+                    case EventType.CallDivertedEvent:
                         ProcessCallDivertedEvent(dralelioEvt);
                         break;
                     case EventType.ETServiceInitiated:
                         ProcessCallReceivedEvent(dralelioEvt);
                         break;
-                    case EventType.ETEstablished:
+                    case EventType.CallEstablishedEvent:
                         ProcessCallEstablishedEvent(dralelioEvt);
                         break;
-                    case EventType.ETConferenceHeld:
+                    case EventType.ConferenceHeldEvent:
                         ProcessConferenceHeldEvent(dralelioEvt);
                         break;
-                    case EventType.ETHeld:
+                    case EventType.CallHeldEvent:
                         ProcessCallHeldEvent(dralelioEvt);
                         break;
-                    case EventType.ETRetrieved:
+                    case EventType.CallRetrievedEvent:
                         ProcessCallRetrievedEvent(dralelioEvt);
                         break;
-                    case EventType.ETCleared:
+                    case EventType.CallClearedEvent:
                         ProcessCallClearedEvent(dralelioEvt);
                         break;
-                    case EventType.ETFailed:
+                    case EventType.CallFailedEvent:
                         ProcessCallFailedEvent(dralelioEvt);
                         break;
-                    case EventType.ETTransferred:
+                    case EventType.CallTransferredEvent:
                         ProcessCallTransferredEvent(dralelioEvt);
                         break;
-                    case EventType.ETWorkTimerExpired:
+                    case EventType.WorkTimerExpiredEvent:
                         ProcessWorkTimerExpiredEvent(dralelioEvt);
                         break;
                     case EventType.EtMMUpdateCalledNumber:
                         ProcessRemotePartyUpdateEvent(dralelioEvt);
                         break;
-                    case EventType.ETConferenceMember:
+                    case EventType.CallConferenceMemberEvent:
                         ProcessCallConferenceMemberEvent(dralelioEvt);
                         break;
-                    case EventType.ETConferenced:
+                    case EventType.CallConferencedEvent:
                         ProcessCallConferencedEvent(dralelioEvt);
                         break;
                     case EventType.ETPartyChanged:
@@ -667,7 +667,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         public void ProcessCallDivertedEvent(IDralelioRawReportingEvent dralelioEvt)
         {
             //if this is a call transfer, we want to diversioning call to be counted as a transfer.
-            if (dralelioEvt.MonitoredDN == DeviceID && dralelioEvt.Cause == EventCause.TRANSFERRED)
+            if (dralelioEvt.MonitoredDN == DeviceID && dralelioEvt.Cause == EventCause.TransferredCall)
             {
                 if (mEstablishedTime == DateTime.MinValue)
                 {
@@ -694,11 +694,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             SetTransConsultStats(dralelioEvt);
             // A timed divert does not complete the leg, because the call may still be answered
             // elsewhere in the ring group.
-            if (!(dralelioEvt.Type == EventType.ETDiverted && dralelioEvt.Cause == EventCause.TIMED_DIVERT))
+            if (!(dralelioEvt.Type == EventType.CallDivertedEvent && dralelioEvt.Cause == EventCause.TIMED_DIVERT))
                 CompleteTimeStamp = dralelioEvt.EventTime;
 
             //Here we need to determine if it is a ring group that ultimately was answered.
-            if(dralelioEvt.Type == EventType.ETDiverted && dralelioEvt.Cause == EventCause.TIMED_DIVERT && 
+            if(dralelioEvt.Type == EventType.CallDivertedEvent && dralelioEvt.Cause == EventCause.TIMED_DIVERT && 
                 dralelioEvt.MonitoredDN == DeviceID && dralelioEvt.DestinationDeviceNumber != DeviceID && NonACDCount > 0)
             {
                 NonACDRingingTime += (int)(dralelioEvt.EventTime - mRingingTime).TotalSeconds;
@@ -1598,7 +1598,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
             // A clear that follows an origination after the other device cleared is not a hangup
             // by this device.
-            if (mOtherDeviceClearedTime != DateTime.MinValue && mPrevEventType == EventType.ETOriginated)
+            if (mOtherDeviceClearedTime != DateTime.MinValue && mPrevEventType == EventType.CallOriginatedEvent)
             {
                 HangupTimeStamp = DateTime.MinValue;
             }
@@ -2450,7 +2450,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 mHoldingDueToConsult = true;
                 mHoldStartTime = dralelioEvt.EventTime;
                 // For an alternate retrieve, the third party is the one on hold.
-                if(dralelioEvt.Type == EventType.ETRetrieved && dralelioEvt.Cause == EventCause.TP_FAC_TRANS_STAR10)
+                if(dralelioEvt.Type == EventType.CallRetrievedEvent && dralelioEvt.Cause == EventCause.TP_FAC_TRANS_STAR10)
                 {
                     mPartyOnHold = dralelioEvt.ThirdPartyDN;
                 }
@@ -2690,8 +2690,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             // This is a clear seen at another device right after delivery, on a transfer out that
             // was never answered.
-            if (dralelioEvt.MonitoredDN != DeviceID && dralelioEvt.Type == EventType.ETCleared &&
-                dralelioEvt.Cause == EventCause.ABANDON && mPrevEventType == EventType.ETDelivered &&
+            if (dralelioEvt.MonitoredDN != DeviceID && dralelioEvt.Type == EventType.CallClearedEvent &&
+                dralelioEvt.Cause == EventCause.ABANDON && mPrevEventType == EventType.CallDeliveredEvent &&
                 TransferOutCount > 0 && mEstablishedTime == DateTime.MinValue)
             {
                 return true;
@@ -2721,7 +2721,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             {
                 // Remote-party-update and transferred events at the holding device add the hold so
                 // far to the customer hold time, without clearing the hold start.
-                if (dralelioEvt.Type == EventType.ETRemotePartyUpdate || dralelioEvt.Type == EventType.ETTransferred)
+                if (dralelioEvt.Type == EventType.RemotePartyUpdateEvent || dralelioEvt.Type == EventType.CallTransferredEvent)
                 {
                     if (mHoldStartTime != DateTime.MinValue)
                     {

@@ -102,7 +102,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 InteractionFacts.DispatchDraleLioEvent(dralelioEvt);
 
                 // Check is Customer Fact is null then create it.
-                if (this.CustomerFacts == null && dralelioEvt.Type != jaltaRen.CallControl.Events.EventType.Originated)
+                if (this.CustomerFacts == null && dralelioEvt.Type != jaltaRen.CallControl.Events.EventType.CallOriginatedEvent)
                 {
                     this.CustomerFacts = new MiTAICustomerFacts(InteractionFacts, mMiTAIConferenceMgr, DeviceMgr);
                 }
@@ -215,7 +215,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
 							break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Path_Redirected:
+                    case jaltaRen.CallControl.Events.EventType.PathCallRedirected:
                         {
                             qFact = GetQueueFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID);
                             if (qFact == null)
@@ -267,7 +267,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Path_Delivered:
+                    case jaltaRen.CallControl.Events.EventType.PathCallDelivered:
                         {
                             qFact = GetQueueFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID);
                             if (qFact != null)
@@ -340,7 +340,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             }
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Cleared:
+                    case jaltaRen.CallControl.Events.EventType.CallClearedEvent:
                         {
                             DeviceFacts answeredDevice = GetDeviceFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID);
                             if (answeredDevice != null)
@@ -472,7 +472,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Queued
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Diverted:
+                    case jaltaRen.CallControl.Events.EventType.CallDivertedEvent:
                         {
                             #region Diverted
 
@@ -490,7 +490,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Diverted
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Originated:
+                    case jaltaRen.CallControl.Events.EventType.CallOriginatedEvent:
                         {
                             #region Originated
 
@@ -508,7 +508,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Originated
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Delivered:
+                    case jaltaRen.CallControl.Events.EventType.CallDeliveredEvent:
                         {
                             #region Delivered
 
@@ -526,7 +526,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Delivered
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Established:
+                    case jaltaRen.CallControl.Events.EventType.CallEstablishedEvent:
                         {
                             #region Established
 
@@ -544,7 +544,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Established
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Retrieved:
+                    case jaltaRen.CallControl.Events.EventType.CallRetrievedEvent:
                         {
                             #region Retrieved
 
@@ -562,7 +562,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Retrieved
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Transferred:
+                    case jaltaRen.CallControl.Events.EventType.CallTransferredEvent:
                         {
                             #region Transferred
 
@@ -598,7 +598,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 							#endregion RemotePartyUpdated
 							break;
 						}
-					case jaltaRen.CallControl.Events.EventType.AccountCodeSet:
+					case jaltaRen.CallControl.Events.EventType.AccountCodeSetEvent:
                         {
                             #region AccountCodeSet
 
@@ -616,7 +616,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion AccountCodeSet
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Conferenced:
+                    case jaltaRen.CallControl.Events.EventType.CallConferencedEvent:
                         {
                             #region Conferenced
 
@@ -634,7 +634,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Conferenced
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.DeviceDropped:
+                    case jaltaRen.CallControl.Events.EventType.DeviceDroppedEvent:
                         {
                             #region DeviceDropped
 
@@ -652,7 +652,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion DeviceDropped
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Cleared:
+                    case jaltaRen.CallControl.Events.EventType.CallClearedEvent:
                         {
                             #region Cleared
 
@@ -670,7 +670,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion Cleared
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.WorkTimerExpired:
+                    case jaltaRen.CallControl.Events.EventType.WorkTimerExpiredEvent:
                         {
                             #region WorkTimerExpired
 
@@ -688,7 +688,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             #endregion WorkTimerExpired
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Held:
+                    case jaltaRen.CallControl.Events.EventType.CallHeldEvent:
                         {
                             #region Held
 
@@ -727,7 +727,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                     if (dFact != null)
                     {
                         // Leg is the consultation leg (hold & consult), find the real transferring fact
-                        if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.DeviceDropped && (int)dralelioEvt.Cause == (int)jaltaRen.BAL.DataAnalysis.Utilities.EventCause.Monitoring && DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN))
+                        if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.DeviceDroppedEvent && (int)dralelioEvt.Cause == (int)jaltaRen.BAL.DataAnalysis.Utilities.EventCause.Monitoring && DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN))
                         {
                             DeviceFacts consultLeg = GetConsultationLeg(DeviceFacts[dralelioEvt.MonitoredDN], dralelioEvt);
                             if (consultLeg != null)
@@ -2717,16 +2717,16 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             {
                 switch (dralelioEvt.Type)
                 {
-                    case jaltaRen.CallControl.Events.EventType.Delivered:
-                    case jaltaRen.CallControl.Events.EventType.Failed:
-                    case jaltaRen.CallControl.Events.EventType.Held:
-                    case jaltaRen.CallControl.Events.EventType.Originated:
+                    case jaltaRen.CallControl.Events.EventType.CallDeliveredEvent:
+                    case jaltaRen.CallControl.Events.EventType.CallFailedEvent:
+                    case jaltaRen.CallControl.Events.EventType.CallHeldEvent:
+                    case jaltaRen.CallControl.Events.EventType.CallOriginatedEvent:
                     case jaltaRen.CallControl.Events.EventType.Queued:
-                    case jaltaRen.CallControl.Events.EventType.Retrieved:
-                    case jaltaRen.CallControl.Events.EventType.Transferred:
-                    case jaltaRen.CallControl.Events.EventType.Conferenced:
+                    case jaltaRen.CallControl.Events.EventType.CallRetrievedEvent:
+                    case jaltaRen.CallControl.Events.EventType.CallTransferredEvent:
+                    case jaltaRen.CallControl.Events.EventType.CallConferencedEvent:
                     case jaltaRen.CallControl.Events.EventType.Abandoned:
-                    case jaltaRen.CallControl.Events.EventType.DeviceDropped:
+                    case jaltaRen.CallControl.Events.EventType.DeviceDroppedEvent:
                     case jaltaRen.CallControl.Events.EventType.RemotePartyUpdated:
                     case jaltaRen.CallControl.Events.EventType.Path_Waiting:
                         {
@@ -2736,7 +2736,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             }
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Established:
+                    case jaltaRen.CallControl.Events.EventType.CallEstablishedEvent:
                         {
                             if (DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN))
                             {
@@ -2764,7 +2764,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             }
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Cleared:
+                    case jaltaRen.CallControl.Events.EventType.CallClearedEvent:
                         {
                             if (DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN))
                             {
@@ -2838,7 +2838,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             }
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Path_Queued:
+                    case jaltaRen.CallControl.Events.EventType.PathCallQueued:
                         {
                             if (!QueueFacts.ContainsKey(dralelioEvt.MonitoredDN))
                             {
@@ -2875,7 +2875,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             }
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Path_Abandoned:
+                    case jaltaRen.CallControl.Events.EventType.PathCallAbandoned:
                         {
                             bool creditCustomer = true;
                             if (QueueFacts.ContainsKey(dralelioEvt.MonitoredDN))
@@ -3181,14 +3181,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         if (IsRingGroupACD(dralelioEvt.NodeID, dralelioEvt.MonitoredDN)) isRingGroup = true;
                         break;
                     case jaltaRen.CallControl.Events.EventType.Routed:
-                    case jaltaRen.CallControl.Events.EventType.Path_Delivered:
-                    case jaltaRen.CallControl.Events.EventType.Path_Redirected:
+                    case jaltaRen.CallControl.Events.EventType.PathCallDelivered:
+                    case jaltaRen.CallControl.Events.EventType.PathCallRedirected:
                     case jaltaRen.CallControl.Events.EventType.Path_ReRouted:
                     case jaltaRen.CallControl.Events.EventType.Path_Waiting:
                     case jaltaRen.CallControl.Events.EventType.ANumDigitsCollected:
                         isRingGroup = true;
                         break;
-                    case jaltaRen.CallControl.Events.EventType.Cleared:
+                    case jaltaRen.CallControl.Events.EventType.CallClearedEvent:
                         {
                             //Lookup device fact queue id, validate its a ring group.
                             DeviceFacts dev = GetDeviceFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID);
@@ -3456,7 +3456,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             {
                 switch (dralelioEvt.Type)
                 {
-                    case jaltaRen.CallControl.Events.EventType.Originated:
+                    case jaltaRen.CallControl.Events.EventType.CallOriginatedEvent:
                         {
                             //Can't compare primary call id, since its localized causing deviceFacts collection lookup to fail
                             if (!string.IsNullOrEmpty(dralelioEvt.PrimaryCallID) && !kvpDFacts.ContainsKey(dralelioEvt.GlobalCallID))
@@ -3467,7 +3467,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
                             break;
                         }
-                    case jaltaRen.CallControl.Events.EventType.Conferenced:
+                    case jaltaRen.CallControl.Events.EventType.CallConferencedEvent:
                         {
                             if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.Intruded)
                             {
@@ -3568,12 +3568,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             try
             {
-                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.DeviceDropped)
+                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.DeviceDroppedEvent)
                 {
                     mMiTAIConferenceMgr.RemoveParticipant(dralelioEvt.DroppedDevice);
                 }
-                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Cleared ||
-                    dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Transferred)
+                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallClearedEvent ||
+                    dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallTransferredEvent)
                 {
                     mMiTAIConferenceMgr.RemoveParticipant(dralelioEvt.MonitoredDN);
                 }
@@ -3749,7 +3749,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 
             try
             {
-                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Originated && (int)dralelioEvt.Cause == (int)jaltaRen.BAL.DataAnalysis.Utilities.EventCause.ConsultCancelled)
+                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallOriginatedEvent && (int)dralelioEvt.Cause == (int)jaltaRen.BAL.DataAnalysis.Utilities.EventCause.ConsultCancelled)
                 {
                     if (!(this.DeviceFacts[dralelioEvt.MonitoredDN].ContainsKey(dralelioEvt.GlobalCallID)))
                     {
@@ -4035,7 +4035,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             try
             {
-                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Diverted && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.CallBack)
+                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallDivertedEvent && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.CallBack)
                 {
                     // Discovered diverted related leg, dispatch to related facts.
                     if (DeviceFacts.ContainsKey(dralelioEvt.DestinationDeviceNumber))
@@ -4049,7 +4049,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                     }
                 }
-                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Originated && (int)dralelioEvt.Cause == (int)jaltaRen.BAL.DataAnalysis.Utilities.EventCause.ConsultCancelled)
+                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallOriginatedEvent && (int)dralelioEvt.Cause == (int)jaltaRen.BAL.DataAnalysis.Utilities.EventCause.ConsultCancelled)
                 {
                     //MCC-3811
                     //If there's an otherPartyDN we can always associate it to that leg and use their ID
@@ -4065,7 +4065,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                     }
                 }
-                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Cleared && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NormalCall)
+                else if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallClearedEvent && dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.NormalCall)
                 {
                     if (!string.IsNullOrEmpty(otherPartyDN) && !string.IsNullOrEmpty(otherPartyDN) && DeviceFacts.ContainsKey(otherPartyDN))
                     {
@@ -4093,7 +4093,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         {
             try
             {
-                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.Cleared)
+                if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallClearedEvent)
                 {
                     DeviceFacts origin = GetDeviceFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID);
                     if (origin != null)

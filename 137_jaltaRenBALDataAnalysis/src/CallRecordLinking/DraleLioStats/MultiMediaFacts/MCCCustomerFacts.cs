@@ -35,7 +35,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                         CallerNumber = dralelioEvt.FromAddress;
                         OfferedTimeStamp = dralelioEvt.EventTime;
                         break;
-                    case CallControl.Events.EventType.EV_ESTABLISHED:
+                    case CallControl.Events.EventType.CallEstablishedEvent:
                         // Only the first answer is kept, so reconnects after a hold or requeue do
                         // not move the answered time.
                         if (AnsweredTimeStamp == DateTime.MinValue)
@@ -45,10 +45,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                     case CallControl.Events.EventType.EV_INQUEUE:
                         StartHold(dralelioEvt);
                         break;
-                    case CallControl.Events.EventType.EV_HELD:
+                    case CallControl.Events.EventType.CallHeldEvent:
                         StartHold(dralelioEvt);
                         break;
-                    case CallControl.Events.EventType.EV_RETRIEVED:
+                    case CallControl.Events.EventType.CallRetrievedEvent:
                         RemoveHold(dralelioEvt);
                         break;
                     case CallControl.Events.EventType.EV_RELEASED:

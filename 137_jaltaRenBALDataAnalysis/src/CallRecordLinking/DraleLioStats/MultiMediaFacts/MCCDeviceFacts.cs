@@ -41,7 +41,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
             {
                 switch (dralelioEvt.Type)
                 {
-                    case CallControl.Events.EventType.EV_DIVERTED:
+                    case CallControl.Events.EventType.CallDivertedEvent:
                         // Only a diversion with this cause marks the call as picked.
                         if ((int)dralelioEvt.Cause == (int)CallControl.Events.DiversionCause.CAUSE_POS)
                         {
@@ -62,7 +62,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                         break;
 
-                    case CallControl.Events.EventType.EV_ESTABLISHED:
+                    case CallControl.Events.EventType.CallEstablishedEvent:
                         // Only the first connect is timed until release clears mEstablishedTime,
                         // so a reconnect without a release between does not restart the talk
                         // timer.
@@ -98,13 +98,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                         break;
 
-                    case CallControl.Events.EventType.EV_HELD:
+                    case CallControl.Events.EventType.CallHeldEvent:
                     case CallControl.Events.EventType.EV_INQUEUE:
 
                         StartHold(dralelioEvt);
                         break;
 
-                    case CallControl.Events.EventType.EV_RETRIEVED:
+                    case CallControl.Events.EventType.CallRetrievedEvent:
 
                         RemoveHold(dralelioEvt);
                         break;
@@ -116,7 +116,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                         // Normal releases close talk time or count an abandon. Failure releases
                         // only count no-reply.
-                        if (dralelioEvt.Class == CallControl.Events.EventClass.CALLEVENT)
+                        if (dralelioEvt.Class == CallControl.Events.EventClass.CallEvent)
                         {
                             // Talk time is added only when the call was answered and not yet
                             // completed, so a second release adds nothing.
@@ -149,7 +149,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                         }
                         break;
 
-                    case CallControl.Events.EventType.EV_TRANSFERED:
+                    case CallControl.Events.EventType.Transfered:
                         // A requeue transfer counts only when it goes back to a queue from another
                         // device. Any other requeue-cause transfer is ignored, not treated as a
                         // transfer in.

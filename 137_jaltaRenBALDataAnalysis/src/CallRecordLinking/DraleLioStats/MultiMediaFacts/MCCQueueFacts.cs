@@ -94,7 +94,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                         break;
 
-                    case CallControl.Events.EventType.EV_ESTABLISHED:
+                    case CallControl.Events.EventType.CallEstablishedEvent:
                         // The highest filled slot is taken as the answering group.
                         if(!string.IsNullOrEmpty(AgentGroup4))
                             AnsweringAgentGroup = AgentGroup4;
@@ -124,7 +124,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                         }
                         break;
 
-                    case CallControl.Events.EventType.EV_TRANSFERED:
+                    case CallControl.Events.EventType.Transfered:
 
                         
                         if((int)dralelioEvt.Cause == (int)CallControl.Events.TransferedCause.CAUSE_REQUEUE)
@@ -191,7 +191,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                         break;
 
-                    case CallControl.Events.EventType.EV_DIVERTED:
+                    case CallControl.Events.EventType.CallDivertedEvent:
 
                         break;
 
@@ -211,7 +211,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
         {
             bool result = false;
             
-            if (dralelioEvt.Type == CallControl.Events.EventType.EV_TRANSFERED)
+            if (dralelioEvt.Type == CallControl.Events.EventType.Transfered)
                 if (QueueID != dralelioEvt.MonitoredDN && QueueID == dralelioEvt.CalledNumber)
                     result = true;
 

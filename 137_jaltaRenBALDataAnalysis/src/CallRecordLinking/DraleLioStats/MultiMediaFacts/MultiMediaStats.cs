@@ -73,7 +73,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                 // Every non-call event goes to the interaction facts before the class switch, so
                 // interaction totals see agent and path events even when no device or queue fact
                 // matches them.
-                if (mccEvent.Class != EventClass.Call)
+                if (mccEvent.Class != EventClass.CallEvent)
                 {
                     this.InteractionFacts.DispatchDraleLioEvent(mccEvent);
                 }
@@ -246,7 +246,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                     // Transfer event is received from the DraleLio when a UCCXN queue/script calls a DDI IF
                     // This ties AgentDN events to this Queue
-                    case (jaltaRen.CallControl.Events.EventType.CallTransferred):
+                    case (jaltaRen.CallControl.Events.EventType.CallTransferredEvent):
                         {
                             // A transfer updates the source device and either a queue or a target
                             // device. The outer dispatch then still sends it to the matched queue
@@ -318,7 +318,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                                 // Only a queue created by this event is marked as chat. A queue DN
                                 // already in the map keeps its existing flag.
-                                if (DetermineQueueType(dralelioEvt.MonitoredDN, dralelioEvt.NodeID) == QueueType.CHAT)
+                                if (DetermineQueueType(dralelioEvt.MonitoredDN, dralelioEvt.NodeID) == QueueType.Chat)
                                 {
                                     (qFact as MCCQueueFacts).IsChatQueue = true;
                                 }
@@ -359,7 +359,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
 
                             break;
                         }
-                    case (jaltaRen.CallControl.Events.EventType.CallTransferred):
+                    case (jaltaRen.CallControl.Events.EventType.CallTransferredEvent):
                         {
                             // Only an answered transfer is credited to the agent device on a path
                             // event.
@@ -421,7 +421,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
         {
             // Anything other than a transfer with a called number yields Unknown.
             var transferToDeviceType = DeviceTypes.Unknown;
-            if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallTransferred
+            if (dralelioEvt.Type == jaltaRen.CallControl.Events.EventType.CallTransferredEvent
                 && !string.IsNullOrEmpty(dralelioEvt.CalledNumber))
             {
                 int typeValue = -1;
@@ -542,7 +542,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                                 return QueueType.DRALELIO_MMQ;
 
                             case (NodeTypes.UCCXN):
-                                return QueueType.CHAT;
+                                return QueueType.Chat;
 
                             default:
                                 break;

@@ -41,7 +41,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 		}
 		public AccountCodeByMCCAgentData(System.DateTime time, jaltaRen.BAL.DataAnalysis.Devices.Device accCode, jaltaRen.BAL.DataAnalysis.Devices.Device agent) : base(time, accCode, agent)
 		{
-			if (jaltaRen.BAL.DeviceTypes.AccCode != accCode.Type)
+			if (jaltaRen.BAL.DeviceTypes.AccountCode != accCode.Type)
 			{
 				throw new System.Exception("Account Code Device passed in is not an Account Code");
 			}

@@ -22,7 +22,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 			{
 				throw new System.ArgumentNullException("accCode", "Account Code can not be null");
 			}
-			if (jaltaRen.BAL.DeviceTypes.AccCode != accCode.Type)
+			if (jaltaRen.BAL.DeviceTypes.AccountCode != accCode.Type)
 			{
 				throw new System.Exception("Account Code Device Passed in is not an account code");
 			}

@@ -49,16 +49,16 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 // through inheritance.
                 switch (media.NodeType)
                 {
-                    case NodeTypes.MccEmail:
+                    case NodeTypes.MCCEmail:
                         intervalData = new MCCEmailAgentByPeriodData(this.Device as Agent, date);
                         break;
-                    case NodeTypes.MccOpenMedia:
+                    case NodeTypes.MCCOpenMedia:
                         intervalData = new MCCOpenMediaAgentByPeriodData(this.Device as Agent, date);
                         break;
                     case NodeTypes.MccChat:
                         intervalData = new MCCChatAgentByPeriodData(this.Device as Agent, date);
                         break;
-                    case NodeTypes.MccSMS:
+                    case NodeTypes.MCCSms:
                         intervalData = new MCCSMSAgentByPeriodData(this.Device as Agent, date);
                         break;
                     default:

@@ -103,7 +103,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             // A repeated ringing event is ignored, so ring time is not restarted.
             if (!IsRinging())
             {
-                NewCall(time, AgentStates.RINGING_STATE);
+                NewCall(time, AgentStates.Ringing);
             }
         }
 
@@ -134,7 +134,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         {
             if (!IsIdle)
             {
-                EndCall(time, AgentStates.IDLE_STATE);
+                EndCall(time, AgentStates.Idle);
             }
         }
 
@@ -155,7 +155,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         {
             // Unlike Idle this does not check the current state, so an item that is already idle
             // is passed through StateChange again.
-            EndCall(time, AgentStates.IDLE_STATE);
+            EndCall(time, AgentStates.Idle);
         }
 
         public void RetrieveHold(DateTime time)
@@ -174,7 +174,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         //determines if the agent state is in destination state or not
         public bool IsRinging()
         {
-            return (AgentStates.RINGING_STATE == m_AgentStateIs);
+            return (AgentStates.Ringing == m_AgentStateIs);
         }
 
         public bool IsACD()
@@ -307,13 +307,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             if (AgentStateHelper.IsIdle(m_AgentStateIs))
             {
                 // Idle may go directly to hold, which the transition table above does not list.
-                stateChangeValid = (AgentStates.RINGING_STATE == agentState) || (AgentStates.ON_CALL_STATE == agentState) || (AgentStates.ON_HOLD_STATE == agentState);
+                stateChangeValid = (AgentStates.Ringing == agentState) || (AgentStates.ON_CALL_STATE == agentState) || (AgentStates.ON_HOLD_STATE == agentState);
             }
 
             //AgentRinging -> AgentRinging     : No action
             //AgentRinging -> AgentIdle        : Ringing to idle; most likely in response to a flow event and part of the same message as...
             //AgentRinging -> AgentTalking     : StateChange, [Ring] Time
-            else if (AgentStates.RINGING_STATE == m_AgentStateIs)
+            else if (AgentStates.Ringing == m_AgentStateIs)
             {
                 // Ringing cannot go straight to hold; that change fails validation and resets the
                 // totals.
@@ -352,7 +352,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 // Time spent idle is never credited.
                 if (!AgentStateHelper.IsIdle(agentState))
                 {
-                    if (AgentStates.RINGING_STATE == agentState)
+                    if (AgentStates.Ringing == agentState)
                     {
                         m_AccumulatedRingtime += elapsedTime.TotalSeconds;
                     }
@@ -389,7 +389,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             
             m_AgentStateIs = agentState;
             // After a reset the previous state always reads idle, whatever came before.
-            m_AgentStateWas = AgentStates.IDLE_STATE;
+            m_AgentStateWas = AgentStates.Idle;
             m_AccumulatedRingtime = 0;
             m_AccumulatedTalkTime = 0;
             m_AccumulatedHoldTime = 0;

@@ -302,12 +302,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
             switch (media.NodeType)
             {
-                case NodeTypes.MccEmail:
+                case NodeTypes.MCCEmail:
                     this.CurrentShift = new MCCEmailAgentShift(loginTime, this);
                     if (Logger.ShouldLog(Level.detail))
                         Logger.Log(Level.detail, "MCCAgentShifts.Login(), creating shift for Email Agent: {0}, login time: {1}", this.Agent.Name, loginTime.ToString());
                     break;
-                case NodeTypes.MccOpenMedia:
+                case NodeTypes.MCCOpenMedia:
                     this.CurrentShift = new MCCOpenMediaAgentshift(loginTime, this);
                     if (Logger.ShouldLog(Level.detail))
                         Logger.Log(Level.detail, "MCCAgentShifts.Login(), creating shift for OpenMedia Agent {0}: , login time: {1}", this.Agent.Name, loginTime.ToString());
@@ -317,7 +317,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                         Logger.Log(Level.detail, "MCCAgentShifts.Login(), creating shift for Chat Agent {0}: , login time: {1}", this.Agent.Name, loginTime.ToString());
                     this.CurrentShift = new MCCChatAgentShift(loginTime, this);
                     break;
-                case NodeTypes.MccSMS:
+                case NodeTypes.MCCSms:
                     this.CurrentShift = new MCCSMSAgentShift(loginTime, this);
                     if (Logger.ShouldLog(Level.detail))
                         Logger.Log(Level.detail, "MCCAgentShifts.Login(), creating shift for SMS Agent {0}: , login time: {1}", this.Agent.Name, loginTime.ToString());

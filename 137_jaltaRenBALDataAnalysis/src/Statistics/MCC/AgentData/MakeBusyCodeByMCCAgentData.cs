@@ -42,7 +42,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 		}
 		public MakeBusyCodeByMCCAgentData(System.DateTime time, jaltaRen.BAL.DataAnalysis.Devices.MKBCode mkBCode, jaltaRen.BAL.DataAnalysis.Devices.Device agent) : base(time, mkBCode, agent)
 		{
-			if (jaltaRen.BAL.DeviceTypes.MKBCode != mkBCode.Type)
+			if (jaltaRen.BAL.DeviceTypes.MakeBusyReasonCode != mkBCode.Type)
 			{
 				throw new System.Exception("MakeBusy Device passed in is not a MakeBusyCode Device");
 			}

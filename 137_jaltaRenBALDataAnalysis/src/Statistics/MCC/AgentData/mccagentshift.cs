@@ -809,7 +809,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     stateDurationSecs = CreditWorkTimerDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
-                case AgentStates.ACDRinging:
+                case AgentStates.Ringing:
                     stateDurationSecs = CreditRingingDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
@@ -832,7 +832,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             RingingDuration += stateDurationSecs;
             RingingACDDuration += stateDurationSecs;
             shiftInterval.RingingDuration += currentIntervalStateDurationSecs;
-            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDRinging, pegCount, currentIntervalStateDurationSecs);
+            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.Ringing, pegCount, currentIntervalStateDurationSecs);
 
             stateDurationSecs -= currentIntervalStateDurationSecs;
 
@@ -844,7 +844,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.RingingDuration += tempStateDurationSecs;
                 shiftInterval.Shift += tempStateDurationSecs;
-                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDRinging, false, tempStateDurationSecs);
+                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.Ringing, false, tempStateDurationSecs);
             }
             // The loop runs until the remainder reaches zero or below. The returned value is
             // therefore zero or negative, not the credited duration, and CreditShift stores it as
@@ -1034,7 +1034,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                             m_AgentShifts.SetHoldPegCount(m_LastMsgID, false);
                         }
                         break;
-                    case AgentStates.ACDRinging:
+                    case AgentStates.Ringing:
                         pegCount = m_AgentShifts.GetRingingPegCount(m_LastMsgID);
                         if (pegCount)
                         {

@@ -46,8 +46,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     {
                         switch (this.ParentDevice.MediaServer.NodeType)
                         {
-                            case NodeTypes.MccEmail: nf = 2; break;
-                            case NodeTypes.MccOpenMedia: nf = 4; break;
+                            case NodeTypes.MCCEmail: nf = 2; break;
+                            case NodeTypes.MCCOpenMedia: nf = 4; break;
                             default: nf = 7; break;
                         }
                     }
