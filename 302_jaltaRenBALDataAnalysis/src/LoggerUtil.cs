@@ -10,7 +10,7 @@ namespace jaltaRen.BAL.DataAnalysis
         /// Starts at COMMENTS until SetLoggingLevel changes it. The field is static and shared by
         /// all callers.
         /// </summary>
-        static jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel s_loggingLevel = Statistics.VisualQueue.LoggingLevel.COMMENTS;
+        static jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel s_loggingLevel = Statistics.VisualQueue.LoggingLevel.Comment;
 
         public static void SetLoggingLevel(jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel level)
         {
@@ -24,19 +24,19 @@ namespace jaltaRen.BAL.DataAnalysis
             // A message is written only when the set level compares at or above the method's own
             // threshold, so the numeric order of the LoggingLevel values decides which categories
             // pass.
-            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.ERRORS)
+            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.Error)
                 jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.ERROR, source + " - " + message, arg);
         }
 
         public static void LogWarning(string source, string message, params object[] arg)
         {
-            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.WARNINGS)
+            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.Warning)
                 jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.WARN, source + " - " + message, arg);
         }
 
         public static void LogInfo(string source, string message, params object[] arg)
         {
-            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.INFORMATION)
+            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.Info)
                 jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.INFO, source + " - " + message, arg);
         }
 
@@ -44,7 +44,7 @@ namespace jaltaRen.BAL.DataAnalysis
         {
             // Comments need the level to be at least COMMENTS. With the default level, comment
             // messages are written.
-            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.COMMENTS)
+            if (s_loggingLevel >= BAL.DataAnalysis.Statistics.VisualQueue.LoggingLevel.Comment)
                 jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.COMMENT, source + " - " + message, arg);
         }
 

@@ -357,7 +357,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
                         }
                     }
                     break;
-                case NodeTypes.SX200:
+                case NodeTypes.SX200ACD:
                     DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200Row[]
                         tbl3 = ds.tblEnterpriseConfig_Node_Attributes_SX200.Select(filter)
                             as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200Row[];
@@ -379,7 +379,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
                         }
                     }
                     break;
-                case NodeTypes.SX200RT:
+                case NodeTypes.SX200ACDwithRealTime:
                     DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[]
                         tbl4 = ds.tblEnterpriseConfig_Node_Attributes_SX200RT.Select(filter)
                             as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[];
@@ -401,7 +401,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
                         }
                     }
                     break;
-                case NodeTypes.SX2000MiTAI:
+                case NodeTypes.SX2000withMiTAI:
                     DSYourSite.tblEnterpriseConfig_Node_Attributes_SX2000MiTAIRow[]
                         tbl5 = ds.tblEnterpriseConfig_Node_Attributes_SX2000MiTAI.Select(filter)
                             as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX2000MiTAIRow[];
@@ -476,7 +476,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
                 }
                 this.m_SmdrConnectionString = string.Format("tcp;{0}:{1}", hostName, (portOffset + m_MediaID));
                 // SX2000UCD and SX200 get no ACD listener because their ACD string stays empty.
-                if ((this.m_NodeType != NodeTypes.SX2000UCD) && (this.m_NodeType != NodeTypes.SX200))
+                if ((this.m_NodeType != NodeTypes.SX2000UCD) && (this.m_NodeType != NodeTypes.SX200ACD))
                 {
                     this.m_AcdConnectionString = string.Format("tcp;{0}:{1}", hostName, (portOffset + m_MediaID + ACD_TCP_PORT_OFFSET));
                 }
