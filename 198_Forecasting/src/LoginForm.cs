@@ -8,7 +8,6 @@ namespace Forecasting
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.Login;
 
-    using PViewResources = jaltaRen.BAL.Localization.PViewResources;
 
     /// <summary>
     /// LoginForm form
@@ -68,7 +67,7 @@ namespace Forecasting
             // Inputs are re-enabled on both outcomes, so a failed login leaves the form ready for
             // another try.
             this.ShowConnecting(false);
-            if (aHelper.LoginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Ok)
+            if (aHelper.LoginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
             {
                 PersistedLoginSettings.SaveCurrentCulture();
                 // The login form is hidden while the main form runs modally. Closing it after

@@ -7,7 +7,6 @@ namespace Forecasting
     using System.Windows.Forms;
     using System.Windows.Forms.Integration;
 
-    using jaltaRen.BAL.Localization;
     using jaltaRen.BAL.Settings;
     using jaltaRen.CustomControls;
     using jaltaRen.CustomControls.CommonLogin;
@@ -129,7 +128,7 @@ namespace Forecasting
             PersistedLoginSettings.Load();
             switch (loginStatus)
             {
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Ok:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success:
                     this.OnLoginSuccessful(loginHelper);
                     break;
 

@@ -56,7 +56,7 @@ namespace Inspectors
         {
             ShowConnecting(false);
 
-            if (aHelper.LoginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Login)
+            if (aHelper.LoginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
             {
                 PersistedLoginSettings.SaveCurrentCulture();
                 Visible = false;

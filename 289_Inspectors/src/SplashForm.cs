@@ -95,7 +95,7 @@ namespace Inspectors
             jaltaRen.Configuration.BusinessObjects.Login.LoginHelper loginHelper = e.LoginHelper;
             LoginStatus loginStatus = loginHelper.LoginStatus;
             PersistedLoginSettings.Load();
-            if (loginStatus == LoginStatus.Login)
+            if (loginStatus == LoginStatus.Success)
             {
                 OnLoginSuccessful(loginHelper);
             }

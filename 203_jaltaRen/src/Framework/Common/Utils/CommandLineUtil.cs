@@ -11,7 +11,7 @@ namespace jaltaRen.Framework.Common.Utils
 	{
 		// Note: This function MUST match any similar function that may exist in the files used by ShellExecuteEx and CreateProcess
 		// http://msdn.microsoft.com/en-us/library/system.diagnostics.process.aspx
-		public static IDictionary<string, string> ParseArgs(IEnumerable<string> args)
+		public static IDictionary<string, string> ParseArgs(this IEnumerable<string> args)
 		{
 			IDictionary<string, string> dictionary = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
 
