@@ -1,6 +1,7 @@
 using System;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.CustomControls;
 
 
 namespace jaltaRen.Forecasting 
