@@ -187,7 +187,7 @@ namespace jaltaRen.MCC.Server.Common
 		/// </summary>
 		/// <param name="message">The message to change.</param>
 		/// <returns>The message with HTML line breaks.</returns>
-		public static string ParseNewlinesToHTML(string message)
+		public static string ParseNewlinesToHTML(this string message)
 		{
 			return ConvertTextWithNewLinesUsingBR(message);
 		}

@@ -12,13 +12,15 @@ using jaltaRen.BAL;
 
 using jaltaRen.Framework.Common.Logging;
 
-using jaltaRen.Configuration.UIComponents;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
 using jaltaRen.Storage.Common.Models;
 
 using jaltaRen.Lookup;
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
+using Settings = jaltaRen.BAL.Settings;
+using Csla;
 
 using jaltaRen.Framework.ContactCenterManagement.Diagnostics;
 
@@ -28,7 +30,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.RecordKeyType;
 
 using StorageService.ElasticsearchMigration.Migrator;
 using StorageService.ElasticsearchMigration.Reader;

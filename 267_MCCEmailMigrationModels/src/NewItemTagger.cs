@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 
-using MCCEmailMigration.Properties;
+using StorageService.ElasticsearchMigration.Properties;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -470,7 +470,7 @@ namespace MCCEmailMigration.Models
             else
             {
                 var emailNodes = enterpriseConfigNodes.Cast<DSYourSite.tblEnterpriseConfig_NodeRow>()
-                                                                .Where(enterpriseConfigNode => enterpriseConfigNode != null && enterpriseConfigNode.FKNodeType == (int)jaltaRen.Configuration.EnterpriseServices.Management.Types.NodeTypes.EMails && !enterpriseConfigNode.IsHistorical)
+                                                                .Where(enterpriseConfigNode => enterpriseConfigNode != null && enterpriseConfigNode.FKNodeType == (int)jaltaRen.Lookup.NodeTypes.Email && !enterpriseConfigNode.IsHistorical)
                                                                 .Where(e => !e.IsHistorical).ToList();
 
                 if (emailNodes.Any())

@@ -11,6 +11,8 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.MCC.Server.Common.Models;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 using jaltaRen.Storage.Common.Models;
 using System;
 using System.Collections.Generic;
@@ -445,7 +447,7 @@ namespace StorageService.CaseContactMigration
             {
                 elasticResult = ElasticClient.Search<MsgRecord>(
                     s => s.GetSearchDescriptor<MsgRecord>(query, 0, 1, mMessageIndexController.SearchAllAlias)
-                    .Fields(PropertyName.Id.ToLowerCaseString(), PropertyName.DateCreated.ToLowerCaseString(), PropertyName.SiteKey.ToLowerCaseString())
+                    .Fields(new[] { PropertyName.Id.ToLowerCaseString(), PropertyName.DateCreated.ToLowerCaseString(), PropertyName.SiteKey.ToLowerCaseString() })
                     .Sort(sd => sd.Ascending(f => f.DateCreated)));
             }
             catch (Exception e)
@@ -592,7 +594,7 @@ namespace StorageService.CaseContactMigration
                         if (mCaseRecord.Queues.All(q => q.Id != caseMessage.LastQueueId.Value))
                         {
                             mCaseRecord.Queues.Add(new NestedQueueRecord(caseMessage.LastQueueId.Value, caseMessage.LastQueueReporting, caseMessage.LastQueueName));
-                            Logger.Log(this, Level.Notice, "Associated queue {0} [{1} ({2})] of message '{3}' to case '{4}'", CasePropertyName.LastQueueIdentification, caseMessage.LastQueueName, caseMessage.LastQueueReporting, caseMessage.Id, mCaseRecord.Id);
+                            Logger.Log(this, Level.Notice, "Associated queue {0} [{1} ({2})] of message '{3}' to case '{4}'", CasePropertyName.LastQueueId, caseMessage.LastQueueName, caseMessage.LastQueueReporting, caseMessage.Id, mCaseRecord.Id);
                         }
                     }
 
@@ -607,7 +609,7 @@ namespace StorageService.CaseContactMigration
                             // creation date, and then to the current time.
                             var ld = caseMessage.LastAgentActionDate ?? caseMessage.DateCreated ?? DateTime.UtcNow;
                             mCaseRecord.Agents.Add(new NestedAgentRecord(caseMessage.LastAgentId.Value, caseMessage.LastAgentReporting, caseMessage.LastEmployeeName, ld));
-                            Logger.Log(this, Level.Notice, "Associated agent {0} [{1} ({2})] of message '{3}' to case '{4}'", CasePropertyName.LastEmployeeIdentification, caseMessage.LastEmployeeName, caseMessage.LastAgentReporting, caseMessage.Id, mCaseRecord.Id);
+                            Logger.Log(this, Level.Notice, "Associated agent {0} [{1} ({2})] of message '{3}' to case '{4}'", CasePropertyName.LastAgentId, caseMessage.LastEmployeeName, caseMessage.LastAgentReporting, caseMessage.Id, mCaseRecord.Id);
                         }
                     }
                 }
@@ -1151,7 +1153,7 @@ namespace StorageService.CaseContactMigration
                 LastQueueId = hit.GetNullableGuidPropertyValue(PropertyName.LastQueueId),
                 LastQueueName = hit.GetStringPropertyValue(PropertyName.LastQueueName),
                 LastQueueReporting = hit.GetStringPropertyValue(PropertyName.LastQueueReporting),
-                LastAgentId = hit.GetNullableGuidPropertyValue(PropertyName.LastEmployeeIdentification),
+                LastAgentId = hit.GetNullableGuidPropertyValue(PropertyName.LastAgentId),
                 LastEmployeeName = hit.GetStringPropertyValue(PropertyName.LastEmployeeName),
                 LastAgentReporting = hit.GetStringPropertyValue(PropertyName.LastAgentReporting),
                 LastAgentAction = hit.GetStringPropertyValue(PropertyName.LastAgentAction),

@@ -12,7 +12,7 @@ namespace StorageService.CaseContactMigration
     {
         public static bool IsChat(this MsgRecord message)
         {
-            return message.IsMediaType(MediaType.IM);
+            return message.IsMediaType(MediaType.Chat);
         }
 
         public static bool IsSms(this MsgRecord message)

@@ -4,6 +4,7 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 using System;
 
 namespace StorageService.CaseContactMigration
@@ -32,7 +33,7 @@ namespace StorageService.CaseContactMigration
         /// <summary>
         /// Always returns UTC; a missing or null field yields the supplied default as it is.
         /// </summary>
-        public static DateTime GetDateTimePropertyValue(this IHit<MsgRecord> hit, PropertyName propertyName, DateTime defaultValueIfMissing)
+        public static DateTime? GetDateTimePropertyValue(this IHit<MsgRecord> hit, PropertyName propertyName, DateTime? defaultValueIfMissing = null)
         {
             var fieldName = propertyName.ToLowerCaseString();
             try

@@ -47,5 +47,21 @@ namespace Magnum.Linq
         {
             foreach (var item in items) action(item);
         }
+
+        /// <summary>Splits the items into consecutive lists of at most size items.</summary>
+        public static IEnumerable<IEnumerable<T>> Batch<T>(this IEnumerable<T> items, int size)
+        {
+            var batch = new List<T>(size);
+            foreach (var item in items)
+            {
+                batch.Add(item);
+                if (batch.Count == size)
+                {
+                    yield return batch;
+                    batch = new List<T>(size);
+                }
+            }
+            if (batch.Count > 0) yield return batch;
+        }
     }
 }

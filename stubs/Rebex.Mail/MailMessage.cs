@@ -70,6 +70,9 @@ namespace Rebex.Mail
 
         /// <summary>The part's Content-Location header (how a body without cids names it), or null.</summary>
         public string ContentLocation { get; set; }
+
+        /// <summary>The media type of the part's Content-Type, or null.</summary>
+        public string MediaType { get { return ContentType == null ? null : ContentType.MediaType; } }
     }
 
     public class LinkedResourceCollection : Collection<LinkedResource> { }

@@ -8,28 +8,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.DirectoryServices.Linq.Attributes;
 using System.DirectoryServices.Linq.EntryObjects;
 
 namespace System.DirectoryServices.Linq
 {
-    [AttributeUsage(AttributeTargets.Class)]
-    public class DirectoryTypeAttribute : Attribute
-    {
-        public DirectoryTypeAttribute(string name) : this(name, null) { }
-        public DirectoryTypeAttribute(string name, string searchRoot) { Name = name; SearchRoot = searchRoot; }
-        public string Name { get; private set; }
-        /// <summary>A relative distinguished name under the context's root, such as OU=Users.</summary>
-        public string SearchRoot { get; private set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Property)]
-    public class DirectoryPropertyAttribute : Attribute
-    {
-        public DirectoryPropertyAttribute(string name, bool isQueryable = false) { Name = name; IsQueryable = isQueryable; }
-        public string Name { get; private set; }
-        public bool IsQueryable { get; private set; }
-    }
-
     public interface IEntrySet<T> : IQueryable<T> where T : class { }
 
     public class DirectoryContext : IDisposable
@@ -121,12 +104,7 @@ namespace System.DirectoryServices.Linq
 
 namespace System.DirectoryServices.Linq.EntryObjects
 {
-    [AttributeUsage(AttributeTargets.Property)]
-    public class EntryCollectionPropertyAttribute : Attribute
-    {
-        public EntryCollectionPropertyAttribute(string name) { Name = name; }
-        public string Name { get; private set; }
-    }
+    using System.DirectoryServices.Linq.Attributes;
 
     /// <summary>The entries that an attribute of distinguished names (such as member) refers to.</summary>
     public class EntryCollection<T> : IEnumerable<T> where T : class
@@ -149,6 +127,15 @@ namespace System.DirectoryServices.Linq.EntryObjects
             if (attr == null || owner.Entry == null) return new EntryCollection<T>(Enumerable.Empty<T>());
             DirectoryEntry entry = owner.Entry;
             DirectoryContext context = owner.Context;
+            if (attr.MatchingRule == MatchingRuleType.IN_CHAIN)
+            {
+                var type = typeof(T).GetCustomAttribute<DirectoryTypeAttribute>();
+                string filter = "(&(objectClass=" + (type == null ? typeof(T).Name : type.Name) + ")(" + attr.Name
+                    + ":1.2.840.113556.1.4.1941:=" + entry.Properties["distinguishedName"].Value + "))";
+                using (var searcher = new DirectorySearcher(context.RootEntry, filter) { PageSize = 500 })
+                using (SearchResultCollection results = searcher.FindAll())
+                    return new EntryCollection<T>(results.Cast<SearchResult>().Select(r => context.Map<T>(r.GetDirectoryEntry())).ToList());
+            }
             string prefix = entry.Path.Substring(0, entry.Path.LastIndexOf('/') + 1);
             return new EntryCollection<T>(entry.Properties[attr.Name].Cast<object>()
                 .Select(dn => context.Map<T>(new DirectoryEntry(prefix + dn, entry.Username, null, entry.AuthenticationType))).ToList());
@@ -175,4 +162,40 @@ namespace System.DirectoryServices.Linq.EntryObjects
     }
 
     public abstract class UserEntryObject : EntryObject { }
+}
+
+namespace System.DirectoryServices.Linq.Attributes
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class DirectoryTypeAttribute : Attribute
+    {
+        public DirectoryTypeAttribute(string name) : this(name, null) { }
+        public DirectoryTypeAttribute(string name, string searchRoot) { Name = name; SearchRoot = searchRoot; }
+        public string Name { get; private set; }
+        /// <summary>A relative distinguished name under the context's root, such as OU=Users.</summary>
+        public string SearchRoot { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Property)]
+    public class DirectoryPropertyAttribute : Attribute
+    {
+        public DirectoryPropertyAttribute(string name, bool isQueryable = false) { Name = name; IsQueryable = isQueryable; }
+        public string Name { get; private set; }
+        public bool IsQueryable { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Property)]
+    public class EntryCollectionPropertyAttribute : Attribute
+    {
+        public EntryCollectionPropertyAttribute(string name) { Name = name; }
+        public string Name { get; private set; }
+        /// <summary>IN_CHAIN follows nested membership (LDAP_MATCHING_RULE_IN_CHAIN).</summary>
+        public MatchingRuleType MatchingRule { get; set; }
+    }
+
+    public enum MatchingRuleType
+    {
+        None,
+        IN_CHAIN
+    }
 }

@@ -68,6 +68,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         /// <summary>
         /// Type tells which record kind an entry is, as it does in the other name enums.
         /// </summary>
-        Type
+        Type,
+        // The CRM contacts' tax ids an older message store tagged (074 leaves them out of a record).
+        CrmContactTaxIDs
     }
 }

@@ -1,6 +1,7 @@
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using System;
 using System.Collections.Generic;
@@ -81,7 +82,7 @@ namespace StorageService.ElasticsearchMigration.Migrator
             return messagesDir.EnumerateFiles(MsgWildCard, SearchOption.AllDirectories).OrderByDescending(f => f.LastWriteTime);
         }
 
-        protected override bool BackupChat(string path, IndexRecord.MsgRecord chat)
+        protected override bool BackupChat(string path, MsgRecord chat)
         {
             try
             {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.IO;
-using jaltaRen.Framework.Common.Linq;
 using jaltaRen.Framework.Common.Logging;
 using static jaltaRen.MCC.Server.Common.Util;
 using jaltaRen.Storage.Common.Models;
@@ -13,7 +12,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 
-using StorageService.InitialDataSync;
 using Rebex.Mail;
 using Magnum.Linq;
 using jaltaRen.Framework.Common.Collections;
@@ -580,9 +578,9 @@ namespace StorageService.ElasticsearchMigration.Migrator
                 // match. A record with null tags is matched against an empty tag value. Any count
                 // above 0 means "already indexed".
                 return mSearch.Count($"#CUSTOMERTEXT={replyTemplateRecord.CustomerText};media:{replyTemplateRecord.Media}", 
-                    SearchType.AdvancedSearch, false, 0, new List<KeyValuePair<string, string>>
+                    SearchType.ReplyTemplates, false, 0, new List<KeyValuePair<string, string>>
                 {
-                    new KeyValuePair<string, string>(ReplyTemplatePropertyName.TAGS+ ".raw", replyTemplateRecord.Tags != null ? replyTemplateRecord.Tags : String.Empty)
+                    new KeyValuePair<string, string>(ReplyTemplatePropertyName.Tags+ ".raw", replyTemplateRecord.Tags != null ? replyTemplateRecord.Tags : String.Empty)
                 }) > 0;
             }
             catch(Exception ex)

@@ -1,4 +1,6 @@
 using Nest;
+using Health = Elasticsearch.Net.Health;
+using Conflicts = Elasticsearch.Net.Conflicts;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;

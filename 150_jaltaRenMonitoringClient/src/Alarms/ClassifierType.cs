@@ -24,5 +24,12 @@ namespace jaltaRen.Monitoring.Client.Alarms
       MachineRegisteredServices,
       // The classifier the alarm configuration starts with; it had no member.
       PingMonitor,
+      // The classifiers the backup transformers (122) write for the alarms they create.
+      Counter,
+      CounterWithSchedule,
+      None,
+      Instance,
+      System,
+      External,
    }
 }

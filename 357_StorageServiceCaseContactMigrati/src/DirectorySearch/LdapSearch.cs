@@ -6,9 +6,6 @@ using System.Linq.Expressions;
 using System.Text;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Service;
-using jaltaRen.Framework.ContactCenterManagement.Configuration.Access.Directory;
-using jaltaRen.Framework.ContactCenterManagement.Service.Contracts;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 
 namespace StorageService.CaseContactMigration.DirectorySearch
@@ -484,7 +481,7 @@ namespace StorageService.CaseContactMigration.DirectorySearch
 
             // Splitting on single spaces produces empty entries for repeated spaces, so those
             // entries are dropped.
-            var nonEmptySubTerms = term.Trim().Split(' ').Where(x => !x.IsNullOrEmpty());
+            var nonEmptySubTerms = term.Trim().Split(' ').Where(x => !x.IsNullOrEmpty()).ToArray();
 
             for (int i = 0; i < nonEmptySubTerms.Length && i < 3; i++)
             {

@@ -101,7 +101,7 @@ namespace StorageService.ElasticsearchMigration.Reader.TagReader
                             var propertyValueAsString = ReadPropertyValue(shellObject, storageProperty);
                             // Dates are re-parsed from the shell's string form and stored as local
                             // time through Util.FormatDate; an unparsable date leaves the key out.
-                            if (property == PropertyName.DATE_SUBMITTED_TO_MCC || property == PropertyName.DATE_RECEIVED_FROM_MCC)
+                            if (property == PropertyName.DateCreated || property == PropertyName.DateReceived)
                             {
                                 if (DateTime.TryParse(propertyValueAsString, out DateTime messageDate))
                                 {
@@ -110,7 +110,7 @@ namespace StorageService.ElasticsearchMigration.Reader.TagReader
                                     resultsList.Add(property, Util.FormatDate(messageDate.ToLocalTime()));
                                 }
                             }
-                            else if (property == PropertyName.FAILED_ROUTE_REASON && !string.IsNullOrEmpty(propertyValueAsString))
+                            else if (property == PropertyName.FailedRouteReason && !string.IsNullOrEmpty(propertyValueAsString))
                             {
                                 // An invalid FailedRouteReason value is not migrated, so the value stays empty. After the reindex, the value can be re-assigned.
                                 if (Enum.TryParse(propertyValueAsString, true, out FailedRouteReason result))

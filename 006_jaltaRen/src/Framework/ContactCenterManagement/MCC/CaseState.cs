@@ -32,6 +32,15 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
 
         Archived,
 
-        Locked
+        Locked,
+
+        // The states the case-contact migrator (357) gives a case from its messages' folders.
+        Draft,
+
+        Outbound,
+
+        Replied,
+
+        Assigned
     }
 }

@@ -31,5 +31,10 @@ namespace jaltaRen.Storage.Common.Models
         IrrelevantReadEmail,
         DeletedEmail,
         Open = 24, // folder of open media items that can be replied to (060 ViewOpenMedia)
+        // The store's other folders, as the migrators (074, 267, 357) read them from a message's folder name.
+        Archive, All, global_Inbox, OpenWork, Spam, Work, QAFail, TransferQueue, AssignedDrafts,
+        DraftAttachments, DraftAttachmentsInlineContent, DraftEmailImages, DraftSmsWebImages, DraftSmsImages, SmsInlineWebImages,
+        ChatSentItems, ChatActive, ChatWaiting, ChatMissed, FilteredEmailSentItems,
+        ArchivedSent, ArchivedChatReplies, ArchivedPendingReplies,
     }
 }

@@ -231,7 +231,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         /// Appends to any attachments already present and never replaces them, so calling this
         /// twice with the same list records each attachment twice.
         /// </summary>
-        public void AddAttachments(IEnumerable<Attachment> attachments, bool includeContent)
+        public void AddAttachments(IEnumerable<Attachment> attachments, bool includeContent = true)
         {
             // Null or empty input returns without touching the list, so Attachments stays null
             // when there were never any attachments.

@@ -46,6 +46,7 @@ namespace jaltaRen.Framework.Common.Logging
         Audit = Info, Unusual = Warning, Init = Info,
         Debug3 = Trace, Debug4 = Trace, Debug5 = Trace,
         Current = Fatal,
+        DataMining = Info, Low = Info,
     }
 
     /// <summary>
