@@ -2,21 +2,13 @@ using System;
 using System.Activities;
 using System.Activities.XamlIntegration;
 using System.Data;
-using Elderix.Routing.Workflow.Activities.Common;
-using Elderix.Routing.Workflow.Activities.Messages.Voice;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
-using jaltaRen.BAL.DataInterfaces.Services;
-using jaltaRen.BAL.DataStructures;
-using jaltaRen.BAL.Entity.Framework;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Data.Utilities.BackupRestorer;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Monitoring.V2;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.Security;
-using jaltaRen.Configuration.BusinessObjects.Config;
 
 namespace BackupRestorer.Transformations
 {

@@ -3,20 +3,11 @@ using System.Activities.XamlIntegration;
 using System.Data;
 using System.IO;
 using System.Text;
-using Elderix.Routing.Workflow.Activities.Common;
-using Elderix.Routing.Workflow.Activities.Messages.Voice;
-using jaltaRen.BAL.DataInterfaces.Services;
-using jaltaRen.BAL.DataStructures;
-using jaltaRen.BAL.Entity.Framework;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Data.Utilities.BackupRestorer;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Monitoring.V2;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.Security;
-using jaltaRen.Configuration.BusinessObjects.Config;
-using jaltaRen.Configuration.BusinessObjects.SessionState;
 
 namespace BackupRestorer.Transformations
 {

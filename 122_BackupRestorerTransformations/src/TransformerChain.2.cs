@@ -10,17 +10,11 @@ using ICSharpCode.SharpZipLib.Zip;
 using ZetaLongPaths;
 
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.PropertyObjects.Statistics;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Text;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Data;
-using jaltaRen.Framework.Data.Builders;
 using jaltaRen.Monitoring.Client;
 using jaltaRen.Reporting.Rendering;
-using jaltaRen.Xml.Utilities.DataTransformation;
-using jaltaRen.Framework.ContactCenterManagement.RDLs;
 using jaltaRen.RDL;
 using System.Threading.Tasks;
 using System.Threading;
@@ -30,23 +24,13 @@ using jaltaRen.Xml.Utilities.Workflow;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
 using System.Xml.Linq;
 using System.Linq;
-using jaltaRen.Framework.Common.Settings;
-using jaltaRen.Application.RoutingServer.Routing;
-using jaltaRen.Application.RoutingServer;
 using jaltaRen.CallRecording;
-using jaltaRen.Base.WebServices.Internal;
-using jaltaRen.Configuration.BusinessObjects.PropertyObjects.Agents;
-using jaltaRen.Framework.ContactCenterManagement.Misc;
 using System.Security.Cryptography;
 using System.Globalization;
-using jaltaRen.BAL.Parsers;
-using ReportExecutionService2010;
-using jaltaRen.BAL.ReportExecutionWebServices;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.BAL;
 using static jaltaRen.Application.Data.Configuration.ApplicationDataUtil;
 using jaltaRen.Application.Data.Configuration;
-using BackupRestorer.Business;
 
 namespace BackupRestorer.Transformations
 {

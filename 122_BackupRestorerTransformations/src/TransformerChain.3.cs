@@ -7,31 +7,19 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using BackupRestorer.Properties;
-using BackupRestorer.Transforms;
-using BackupRestorer.Transforms.Tel42;
 using ICSharpCode.SharpZipLib.Zip;
 
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Configuration.BusinessObjects.Alarms;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Configuration.BusinessObjects.Rtp;
-using jaltaRen.Configuration.BusinessObjects.Networkify;
-using jaltaRen.Configuration.BusinessObjects.Etl;
-using jaltaRen.Configuration.BusinessObjects.Cdr;
-using jaltaRen.Configuration.BusinessObjects.Ecs;
-using jaltaRen.Configuration.BusinessObjects.Commissions;
-using jaltaRen.Configuration.BusinessObjects.GitApps;
 using jaltaRen.Monitoring.Client.Alarms;
-using jaltaRen.Monitoring.Client.Alarms.Custom;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using SettingsWrapper = jaltaRen.BAL.Settings.Common;
-using jaltaRen.Configuration.BusinessObjects.Migration;
 using jaltaRen.BAL.Settings;
 
 
 
-using jaltaRen.Configuration.BusinessObjects.Domain;
 using jaltaRen.Configuration.BusinessObjects;
 using System.Workflow.ComponentModel;
 

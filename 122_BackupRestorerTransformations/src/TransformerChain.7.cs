@@ -1,22 +1,11 @@
 using System;
 using System.Data;
 using BackupRestorer.Properties;
-using BackupRestorer.State;
-using jaltaRen.Application.Data.Server;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Alarms;
-using jaltaRen.Configuration.BusinessObjects.Alarms.Definitions;
-using jaltaRen.Configuration.BusinessObjects.Observers;
-using jaltaRen.Configuration.BusinessObjects.Servers;
-using jaltaRen.Framework.Common.BusinessObjects.Settings;
-using jaltaRen.Informer.Report.Security.BusinessObjects;
 using jaltaRen.Monitoring.Client.Alarms;
-using jaltaRen.Widget.Windows.ReportScheduler.BusinessObjects;
 using jaltaRen.Xml.Utilities.Workflow;
-using RemotingService.Utility;
 using jaltaRen.CallRecording;
-using jaltaRen.Configuration.BusinessObjects.Reporting.NamedReports;
-using jaltaRen.Configuration.BusinessObjects.Reporting.PrimitiveReports;
 
 namespace BackupRestorer.Transformations;
 

@@ -3,32 +3,17 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using jaltaRen.Configuration.AlarmEngine;
 using jaltaRen.Configuration.BusinessObjects.Alarms;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Context;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
-using BackupRestorer.Transformations.MCIC;
-using jaltaRen.Data.Lookup.BusinessObjects;
-using jaltaRen.Interfaces.Crypto;
-using jaltaRen.CallCtrlApi;
-using jaltaRen.CallCtrlApi.Wcf;
 using jaltaRen.Monitoring.Client.Alarms;
-using jaltaRen.Routing.Workflow.Tracking.Monitoring;
 using BackupRestorer.Properties;
-using BackupRestorer.MsiExecutionsService;
-using jaltaRen.Framework.Common.Crypto;
 using jaltaRen.Routing.Workflow.Common;
 using System.Workflow.ComponentModel;
-using jaltaRen.Routing.Common.BusinessObjects;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Callrecording.Common;
-using jaltaRen.Routing.Common.Workflows;
-using jaltaRen.Routing.Workflow.Activities.Services;
-using BackupRestorer.TransformationManager;
 
 namespace BackupRestorer.Transformations
 {

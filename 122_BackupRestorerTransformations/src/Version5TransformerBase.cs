@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using BackupRestorer.Transformations.util;
 using Microsoft.Win32;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;

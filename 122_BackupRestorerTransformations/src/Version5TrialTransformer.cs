@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using BackupRestorer.Transformations.util;
 using BackupRestorer.Properties;
 
 namespace BackupRestorer.Transformations

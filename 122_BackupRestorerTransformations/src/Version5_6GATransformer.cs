@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
-using jaltaRen.Configuration.CheckedSyncOps;
 using jaltaRen.Configuration.EnterpriseServices.Settings;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;

@@ -10,6 +10,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.CallRecording;
+using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using System.Data.SqlClient;
 
 namespace BackupRestorer.Transformations
@@ -94,23 +95,23 @@ namespace BackupRestorer.Transformations
         private static void BuildOCSACDPresenceMapping(DataSet aTransformedData)
         {
             // new presences representing new enum PresenceType. All backup data will get transformed into new ones
-            InsertUpdatePresenceMap(aTransformedData, "WorkTimer", OCSPresence.Busy, ACDPresence.Work_Timer);
-            InsertUpdatePresenceMap(aTransformedData, "Outbound - {NUMBERDIALED}", OCSPresence.Busy, ACDPresence.From_Outbound_call);
-            InsertUpdatePresenceMap(aTransformedData, "On Outbound Hold", OCSPresence.Busy, ACDPresence.Outbound_hold);
-            InsertUpdatePresenceMap(aTransformedData, "MakeBusy - {ReasonCode}", OCSPresence.Busy, ACDPresence.Makebusy);
-            InsertUpdatePresenceMap(aTransformedData, "Non ACD - {CALLERNAME} {CALLERANI}", OCSPresence.Busy, ACDPresence.From_Non_Acd_call);
-            InsertUpdatePresenceMap(aTransformedData, "ACD - {QUEUEREPORTING}: {CALLERNAME} {CALLERANI}", OCSPresence.Busy, ACDPresence.From_Acd_call);
-            InsertUpdatePresenceMap(aTransformedData, "Logged Off", OCSPresence.Offline, ACDPresence.Logout);
-            InsertUpdatePresenceMap(aTransformedData, "ACD Available", OCSPresence.Available, ACDPresence.Available1);
-            InsertUpdatePresenceMap(aTransformedData, "DND - {ReasonCode}", OCSPresence.Do_not_disturb, ACDPresence.Dnd);
-            // Two names map to Available1, so the ACD values are not unique across rows.
-            InsertUpdatePresenceMap(aTransformedData, "Logged on not Present in ACD", OCSPresence.Available, ACDPresence.Available1);
-            InsertUpdatePresenceMap(aTransformedData, "On ACD Hold", OCSPresence.Busy, ACDPresence.Acd_hold);
-            InsertUpdatePresenceMap(aTransformedData, "System MakeBusy", OCSPresence.Busy, ACDPresence.System_Makebusy);
-            InsertUpdatePresenceMap(aTransformedData, "Present in System, Not Logged In.", OCSPresence.Available, ACDPresence.Not_Logged_But_Present);
+            InsertUpdatePresenceMap(aTransformedData, "WorkTimer", PresenceAvailability.Busy, ACDPresence.WorkTimer);
+            InsertUpdatePresenceMap(aTransformedData, "Outbound - {NUMBERDIALED}", PresenceAvailability.Busy, ACDPresence.Outbound);
+            InsertUpdatePresenceMap(aTransformedData, "On Outbound Hold", PresenceAvailability.Busy, ACDPresence.OutboundHold);
+            InsertUpdatePresenceMap(aTransformedData, "MakeBusy - {ReasonCode}", PresenceAvailability.Busy, ACDPresence.MKB);
+            InsertUpdatePresenceMap(aTransformedData, "Non ACD - {CALLERNAME} {CALLERANI}", PresenceAvailability.Busy, ACDPresence.NonACD);
+            InsertUpdatePresenceMap(aTransformedData, "ACD - {QUEUEREPORTING}: {CALLERNAME} {CALLERANI}", PresenceAvailability.Busy, ACDPresence.ACD);
+            InsertUpdatePresenceMap(aTransformedData, "Logged Off", PresenceAvailability.Offline, ACDPresence.Loggedoff);
+            InsertUpdatePresenceMap(aTransformedData, "ACD Available", PresenceAvailability.Available, ACDPresence.Idle);
+            InsertUpdatePresenceMap(aTransformedData, "DND - {ReasonCode}", PresenceAvailability.DoNotDisturb, ACDPresence.DND);
+            // Two names map to Idle, so the ACD values are not unique across rows.
+            InsertUpdatePresenceMap(aTransformedData, "Logged on not Present in ACD", PresenceAvailability.Available, ACDPresence.Idle);
+            InsertUpdatePresenceMap(aTransformedData, "On ACD Hold", PresenceAvailability.Busy, ACDPresence.ACDHold);
+            InsertUpdatePresenceMap(aTransformedData, "System MakeBusy", PresenceAvailability.Busy, ACDPresence.SysMKB);
+            InsertUpdatePresenceMap(aTransformedData, "Present in System, Not Logged In.", PresenceAvailability.Available, ACDPresence.PresentNotLoggedIn);
         }
 
-        private static void InsertUpdatePresenceMap(DataSet aTransformedData, string Name, OCSPresence ocs, ACDPresence acd)
+        private static void InsertUpdatePresenceMap(DataSet aTransformedData, string Name, PresenceAvailability ocs, ACDPresence acd)
         {
             // If the presence table is missing, nothing is inserted.
             if (aTransformedData.Tables.Contains(cPresenceTable))

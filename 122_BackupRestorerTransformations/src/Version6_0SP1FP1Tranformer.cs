@@ -4,7 +4,6 @@ using jaltaRen.Framework.Common.Data;
 using System;
 using System.Linq;
 using System.Data;
-using jaltaRen.IVRDesigner.Configuration;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

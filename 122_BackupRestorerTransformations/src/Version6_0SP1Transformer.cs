@@ -13,9 +13,7 @@ using System.IO;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.QueueStats;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Configuration.BusinessObjects.ContactPool;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.BAL.Settings;
 

@@ -1,14 +1,9 @@
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
-using jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameters;
-using jaltaRen.Configuration.BusinessObjects.Stats;
-using jaltaRen.Core.Configuration.StandardReport;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Reporting;
-using jaltaRen.RDL.Conversion;
-using jaltaRen.RDL.Exceptions;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
 using System;

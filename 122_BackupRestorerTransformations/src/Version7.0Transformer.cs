@@ -5,8 +5,6 @@ using System.Linq;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Security;
-using jaltaRen.Configuration.Operations;
-using jaltaRen.Configuration.Security;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;

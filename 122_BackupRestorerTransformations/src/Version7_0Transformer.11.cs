@@ -6,7 +6,6 @@ using System.Activities;
 using System.Activities.XamlIntegration;
 
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Common.Data.Queries;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects;

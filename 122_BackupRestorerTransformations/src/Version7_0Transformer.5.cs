@@ -10,7 +10,6 @@ using BackupRestorer.Properties;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Interfaces;
-using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Actions;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;

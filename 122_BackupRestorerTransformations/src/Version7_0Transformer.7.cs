@@ -25,14 +25,8 @@ using Variable = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Variabl
 
 namespace BackupRestorer.Transformations
 {
-    internal class Version7_0Transformer : TransformerBase
+    internal partial class Version7_0Transformer : TransformerBase
     {
-        private const string cMediaServerTable = "tblEnterpriseConfig_Node";
-        private const string columnIsHistorical = "IsHistorical";
-        private const string columnFKNode = "FKNode";
-        private const string cWorkflowTable = "tblConfig_VWM_Callflow";
-        private const string cAgentGroupTable = "tblConfig_AgentGroup";
-        private const string createdBy = "MCC Upgrade";
 
 
         /// <summary>

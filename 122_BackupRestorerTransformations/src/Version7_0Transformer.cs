@@ -6,37 +6,14 @@ using System.Linq;
 using BackupRestorer.Properties;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Alarming;
-using jaltaRen.Configuration.BusinessObjects.Enterprise.Settings;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.Outbound;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
-using jaltaRen.Configuration.DataAccessLayer.IntelligentQueue;
-using jaltaRen.Configuration.DataAccessLayer.Reporting;
-using jaltaRen.Configuration.DataAccessLayer.VwmServer;
-using jaltaRen.Configuration.EnterpriseServices.Service.Controllers;
 using jaltaRen.Configuration.EnterpriseServices.Settings;
-using jaltaRen.ContactCenter.Services.Settings;
-using jaltaRen.Framework.Common.Enum;
-using jaltaRen.Framework.Common.Interface;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Resources;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Framework.Common.Spectrum;
-using jaltaRen.Framework.Common.Web.Report;
-using jaltaRen.Framework.Common.Zip;
-using jaltaRen.Framework.Common.Zip.ZipInterfaces;
-using jaltaRen.Framework.ContactCenterManagement.Entity.Reporting;
-using jaltaRen.Framework.Encryption;
-using jaltaRen.Framework.Workflow.Builder.Settings;
-using jaltaRen.MediaLib.Data.DataAccessLayer;
 using jaltaRen.Monitoring.Client.Alarms;
-using jaltaRen.Reporting.Provider.Models;
 using jaltaRen.Utilities;
-using jaltaRen.Utilities.Logging;
 using jaltaRen.Framework.Common.Data;
-using ReportType = jaltaRen.Framework.Common.Enum.ReportType;
-using jaltaRen.Configuration.CrossPlatform.BusinessObjects.Alarming;
 
 namespace BackupRestorer.Transformations
 {

@@ -15,10 +15,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Xml.Utilities.Workflow;
 using jaltaRen.Xml.Utilities.Workflow.Base.ConversionServices;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
-using jaltaRen.Xml.Utilities.Workflow.Converters;
-using jaltaRen.Xml.Utilities.Workflow.Converters.Interfaces;
 
-using Elderix.Routing.Workflow.Common.Telephony.Activities;
 using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Lookup;

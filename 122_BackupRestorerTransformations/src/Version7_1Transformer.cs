@@ -6,24 +6,17 @@ using System.Text;
 using System.Xml;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Xml.Utilities.Workflow;
 using System.Activities;
 using System.Activities.XamlIntegration;
 using jaltaRen.Xml.Utilities.Workflow.Base.ConversionServices;
 using jaltaRen.Lookup;
-using jaltaRen.Xml.Utilities.Workflow.Converters;
-using jaltaRen.Xml.Utilities.Workflow.Converters.Interfaces;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
-using Elderix.Routing.Workflow.Common.Telephony.Activities;
-using Elderix.Routing.Workflow.Common.Miscellaneous;
-using Elderix.Routing.Workflow.Common.Automation;
 using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Common.Telephony;
-using Elderix.Routing.Workflow.Common.Queue;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Framework.Common.Data;
 

@@ -1,4 +1,3 @@
-using Elderix.Routing.Workflow.Activities.Enterprise;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Activities.Inqueue;
 using Elderix.Routing.Workflow.Presentation;
@@ -6,7 +5,6 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using jaltaRen.BAL;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
-using jaltaRen.Configuration.BusinessObjects.VirtualWorkforce;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;

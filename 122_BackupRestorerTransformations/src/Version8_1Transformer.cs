@@ -1,8 +1,6 @@
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
-using jaltaRen.BAL.DataInterfaces;
-using jaltaRen.BAL.DataStructures;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;

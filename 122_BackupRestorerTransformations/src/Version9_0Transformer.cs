@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using BackupRestorer.Properties;
-using BackupRestorer.Util;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Util;
 using jaltaRen.Lookup;
-using jaltaRen.Monitoring.Client.MetaData;
-using jaltaRen.RDL.ReportingModelCore;
 using jaltaRen.Routing.Workflow;
 using Elderix.Routing.Workflow.Common.Variable;
 

@@ -1,8 +1,6 @@
 using BackupRestorer.Properties;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Framework.Common.CGKitInterop.DataModifications;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Extensions.String;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Xml.Utilities.Workflow;
 using System;

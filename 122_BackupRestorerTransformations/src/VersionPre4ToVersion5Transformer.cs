@@ -6,7 +6,6 @@ using System.Security.Principal;
 using System.Threading;
 using Microsoft.Win32;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Chorus.Common.Interfaces.Engine.SupportServices.MessageManager;
 using BackupRestorer.DataSets;
 using BackupRestorer.Properties;
 using jaltaRen.Framework.Common.Logging.Core;
