@@ -278,13 +278,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             // Errors while reading hosting information are ignored, and the name stays as it was.
             try
             {
-                IApplicationHost ah = HostingEnvironment.ApplicationHost;
-                if (ah != null) 
-                {
-                    // Under ASP.NET hosting the site name and virtual path are appended, for
-                    // example "svc" becomes "svc/Default Web Site/app".
-                    defaultName = String.Format("{0}/{1}{2}", defaultName, ah.GetSiteName(), ah.GetVirtualPath());
-                }
+                defaultName = AppendHostingName(defaultName);
             }
             catch (Exception)
             {
@@ -293,6 +287,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             si.ServiceName = defaultName;
             si.Classification = isSystemProcess ? c_SYSTEMCLASSIFICATION : c_USERCLASSIFICATION;
             return si;
+        }
+        // In a method of its own, so that a System.Web without ApplicationHost (Mono's) fails inside
+        // the caller's try, not when the caller is compiled.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string AppendHostingName(string defaultName)
+        {
+                IApplicationHost ah = HostingEnvironment.ApplicationHost;
+                if (ah != null) 
+                {
+                    // Under ASP.NET hosting the site name and virtual path are appended, for
+                    // example "svc" becomes "svc/Default Web Site/app".
+                    defaultName = String.Format("{0}/{1}{2}", defaultName, ah.GetSiteName(), ah.GetVirtualPath());
+                }
+                return defaultName;
         }
         /// <summary>
         /// Returns 0 when the lookup fails or finds nothing. That is treated like a single
