@@ -77,7 +77,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
             this.FirstJobTypeIndex = 255;
             this.SecondJobTypeIndex = 255;
             this.BreakIDInShift = 7;
-            this.ScheduledState = ScheduleState.Unknown;
+            this.ScheduledState = ScheduleState.Unscheduled;
             IsRecurring = false;
             IsLocked = false;
             IsGenerated = false;

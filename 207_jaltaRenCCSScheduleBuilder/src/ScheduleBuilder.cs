@@ -75,11 +75,11 @@ namespace jaltaRen.CCS.ScheduleBuilder
         /// </summary>
         public static int GetBoundedSnapToGrid()
         {
-            SnapToGrid SchedulingSnapToGrid = (SnapToGrid)Int32.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.ScheduleSnapToGrid).Value);
-            if (SchedulingSnapToGrid == SnapToGrid.Automatic) return 5;
-            else if (SchedulingSnapToGrid == SnapToGrid.Minutes15) return 15;
-            else if (SchedulingSnapToGrid == SnapToGrid.Minutes30) return 30;
-            else if (SchedulingSnapToGrid == SnapToGrid.hour1) return 60;
+            SnapToGrid SchedulingSnapToGrid = (SnapToGrid)Int32.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_SnapToGrid).Value);
+            if (SchedulingSnapToGrid == SnapToGrid.FiveMinutes) return 5;
+            else if (SchedulingSnapToGrid == SnapToGrid.FifteenMinutes) return 15;
+            else if (SchedulingSnapToGrid == SnapToGrid.ThirtyMinutes) return 30;
+            else if (SchedulingSnapToGrid == SnapToGrid.SixtyMinutes) return 60;
             else return 15;
         }
 
@@ -137,7 +137,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                 m_invocationTarget.Invoke(new MethodInvoker(
                     delegate
                     {
-                        SchedulingData.Instance.OnConfigurationChanging();
+                        SchedulingData.Instance.FireConfigurationChangingEvent();
                     }));
             }
 
@@ -193,7 +193,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                 m_invocationTarget.Invoke(new MethodInvoker(
                     delegate
                     {
-                        SchedulingData.Instance.OnConfigurationChanged();
+                        SchedulingData.Instance.FireConfigurationChangedEvent();
                     }));
             }
 
@@ -476,7 +476,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                 // Assigned, not OR-ed. This resets any flags left by an earlier
                                 // overlapping event before the break and job flags are OR-ed on
                                 // below.
-                                element.ScheduledState = ScheduleState.Scheduled;
+                                element.ScheduledState = ScheduleState.HasWork;
                                 // Marks cells whose event is still an unsaved new row in the
                                 // dataset.
                                 element.IsGenerated = primaryTimeEventAdded;
@@ -521,11 +521,11 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                         // still counts as part of the shift.
                                         if (!breakType.IsIsPaidNull() && breakType.IsPaid == true)
                                         {
-                                            element.ScheduledState |= ScheduleState.ScheduledPaidBreak;
+                                            element.ScheduledState |= ScheduleState.IsPaidBreak;
                                         }
                                         else
                                         {
-                                            element.ScheduledState |= ScheduleState.ScheduledUnpaidBreak;
+                                            element.ScheduledState |= ScheduleState.IsUnpaidBreak;
                                         }
 
                                         element.IsGenerated = embeddedTimeEventAdded;
@@ -558,16 +558,16 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                         if (!jobType.IsIsACDNull() && jobType.IsACD == true)
                                         {
                                             if (isAssignmentFirstJob)
-                                                element.ScheduledState |= ScheduleState.ScheduledACD;
+                                                element.ScheduledState |= ScheduleState.ACDJob;
                                             else
-                                                element.ScheduledState |= ScheduleState.ScheduledSecondaryACD;
+                                                element.ScheduledState |= ScheduleState.EmbeddedACDJob;
                                         }
                                         else
                                         {
                                             if (isAssignmentFirstJob)
-                                                element.ScheduledState |= ScheduleState.ScheduledFixedJob;
+                                                element.ScheduledState |= ScheduleState.NonACDJob;
                                             else
-                                                element.ScheduledState |= ScheduleState.ScheduledSecondaryFixedJob;
+                                                element.ScheduledState |= ScheduleState.EmbeddedNonACDJob;
                                         }
 
                                         element.IsGenerated = embeddedTimeEventAdded;
@@ -588,7 +588,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                             {
                                 EmployeeSchedule element = m_employeeScheduleMatrix[currentEmployee, currentInterval];
 
-                                element.ScheduledState = ScheduleState.ScheduledUnavailable;
+                                element.ScheduledState = ScheduleState.Unavailable;
                                 element.IsLocked = primaryTimeEventLocked;
                                 element.IsRecurring = primaryTimeEventRecurring;
                                 element.PrimaryTimeEventIndex = primaryTimeEventIndex;
@@ -609,7 +609,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                             {
                                 EmployeeSchedule element = m_employeeScheduleMatrix[currentEmployee, currentInterval];
 
-                                element.ScheduledState = ScheduleState.ScheduledTimeOff;
+                                element.ScheduledState = ScheduleState.TimeOff;
                                 element.IsLocked = primaryTimeEventLocked;
                                 element.IsRecurring = primaryTimeEventRecurring;
                                 element.PrimaryTimeEventTypeIndex = timeOffTypeIndex;
@@ -618,7 +618,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                         }
 
                         // Block out time that is taken elsewhere.
-                        if (primaryTimeEvent.EventType == (byte)Common.EventType.Exception ||
+                        if (primaryTimeEvent.EventType == (byte)Common.EventType.Shadow ||
                             (primaryTimeEvent.EventType == (byte)Common.EventType.Shift && primaryTimeEvent.GettblShiftTimeEventRows()[0].ScheduleID != m_scheduleBuilderRequirements.ScheduleID))
                         {
                             for (int currentInterval = eventStart; currentInterval < eventStart + eventLength; currentInterval++)
@@ -665,7 +665,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
 
             // Business hours are stored per DayOfWeek as start and end interval within the day. An
             // end of -1 means the rest of the day.
-            if (m_scheduleBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.BusinessHours || m_scheduleBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.Both)
+            if (m_scheduleBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.Explicit || m_scheduleBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.EntireWorkforce)
             {
                 // Intervals per day: 1440 / 15 = 96 on a 15-minute grid. This assumes the grid
                 // size divides a day evenly.
@@ -831,7 +831,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
 
                     // Unchanged cells and empty cells are skipped, so events the optimizer left
                     // alone keep their existing rows.
-                    if (schedule.HasChanged == true && schedule.ScheduledState != ScheduleState.Unstaffed)
+                    if (schedule.HasChanged == true && schedule.ScheduledState != ScheduleState.Unscheduled)
                     {
                         // The first changed cell of a shift recreates the whole shift from its
                         // recorded start and length, not just from this cell.
@@ -1070,7 +1070,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                             currentInterval = memoizedcurrentInterval - 1;
 
                         }
-                        else if (schedule.ScheduledState == ScheduleState.ScheduledTimeOff)
+                        else if (schedule.ScheduledState == ScheduleState.TimeOff)
                         {
                             PrimaryTimeEventInfo timeOffTimeEvent;
                             try
@@ -1096,7 +1096,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                             // recorded span.
                             currentInterval = timeOffTimeEvent.StartInterval + timeOffTimeEvent.NumberOfIntervals - 1;
                         }
-                        else if (schedule.ScheduledState == ScheduleState.ScheduledUnavailable)
+                        else if (schedule.ScheduledState == ScheduleState.Unavailable)
                         {
                             PrimaryTimeEventInfo unavailableTimeEvent;
                             try
@@ -1375,7 +1375,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
 
         protected static Boolean isBreak(ScheduleState state)
         {
-            return ((state & ScheduleState.ScheduledBreak) != 0);
+            return ((state & ScheduleState.HasBreak) != 0);
         }
 
         protected static Boolean isJob(ScheduleState state)

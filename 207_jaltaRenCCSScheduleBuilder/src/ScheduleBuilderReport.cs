@@ -255,12 +255,12 @@ namespace jaltaRen.CCS.ScheduleBuilder
 
                 // The count or adjustment and the balance are listed only for these two
                 // requirement types. Any other type shows just its name.
-                if( m_schedulingBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.ConstantEmployees )
+                if( m_schedulingBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.Explicit )
                 {
                     miscList.AppendChild( CreateNewListItem( string.Format( "{0}: {1}", Strings.BuilderReport_Parameters_EmployeeCount, m_schedulingBuilderRequirements.EmployeeRequirementAdjustment ) ) );
                     miscList.AppendChild( CreateNewListItem( string.Format( "{0}: {1}", Strings.BuilderReport_Parameters_Balance, convertToBalanceText( m_schedulingBuilderRequirements.SchedulingBalance ) ) ) );
                 }
-                else if( m_schedulingBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.RelativeShifts )
+                else if( m_schedulingBuilderRequirements.EmployeeRequirementType == EmployeeRequirementType.Forecast )
                 {
                     miscList.AppendChild( CreateNewListItem( string.Format( "{0}: {1}", Strings.BuilderReport_Parameters_Adjustment, m_schedulingBuilderRequirements.EmployeeRequirementAdjustment ) ) );
                     miscList.AppendChild( CreateNewListItem( string.Format( "{0}: {1}", Strings.BuilderReport_Parameters_Balance, convertToBalanceText( m_schedulingBuilderRequirements.SchedulingBalance ) ) ) );

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.CCS.Data.ConfigurationData;
+using static jaltaRen.CCS.Data.ConfigurationData;
 using jaltaRen.CCS.Common;
 
 namespace jaltaRen.CCS.ScheduleBuilder

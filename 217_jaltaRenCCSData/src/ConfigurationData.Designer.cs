@@ -66,6 +66,7 @@ namespace jaltaRen.CCS.Data
             this.Relations.Add(new DataRelation("tblShiftType_tblEmployeeShiftTypeRelation", this.Tables["tblShiftType"].Columns["ShiftTypeID"], this.Tables["tblEmployeeShiftTypeRelation"].Columns["ShiftTypeID"], false));
             this.Relations.Add(new DataRelation("tblEmployee_tblEmployeeSkillTypeRelation", this.Tables["tblEmployee"].Columns["EmployeeID"], this.Tables["tblEmployeeSkillTypeRelation"].Columns["EmployeeID"], false));
             this.Relations.Add(new DataRelation("tblSkillType_tblEmployeeSkillTypeRelation", this.Tables["tblSkillType"].Columns["SkillTypeID"], this.Tables["tblEmployeeSkillTypeRelation"].Columns["SkillTypeID"], false));
+            this.Relations.Add(new DataRelation("tblJobType_tblJobTypeSkillTypeRelation", this.Tables["tblJobType"].Columns["JobTypeID"], this.Tables["tblJobTypeSkillTypeRelation"].Columns["JobTypeID"], false));
         }
         public tblEmployeeDataTable tblEmployee => (tblEmployeeDataTable)this.Tables["tblEmployee"];
         public tblEmployeePayrollDataTable tblEmployeePayroll => (tblEmployeePayrollDataTable)this.Tables["tblEmployeePayroll"];
@@ -180,7 +181,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblEmployeePayrollRowChangeEventHandler(object sender, tblEmployeePayrollRowChangeEvent e);
         public partial class tblEmployeeSchedulingProfileDataTable : CCSDataTable<tblEmployeeSchedulingProfileRow> {
-            public tblEmployeeSchedulingProfileDataTable() : base("tblEmployeeSchedulingProfile", "EmployeeID", "EmployeeID", typeof(Guid), "HiredDate", typeof(DateTime), "FixedCarryOverDate", typeof(DateTime), "IsFixedCarryOverDate", typeof(bool), "MinimumDailyWorkTime", typeof(TimeSpan), "MaximumDailyWorkTime", typeof(TimeSpan), "MinimumWeeklyWorkTime", typeof(TimeSpan), "MaximumWeeklyWorkTime", typeof(TimeSpan), "MinimumMonthlyWorkTime", typeof(TimeSpan), "MaximumMonthlyWorkTime", typeof(TimeSpan), "MinimumTimeBetweenShifts", typeof(TimeSpan), "SchedulingPriorityNumber", typeof(int)) { }
+            public tblEmployeeSchedulingProfileDataTable() : base("tblEmployeeSchedulingProfile", "EmployeeID", "EmployeeID", typeof(Guid), "HiredDate", typeof(DateTime), "FixedCarryOverDate", typeof(DateTime), "IsFixedCarryOverDate", typeof(bool), "MinimumDailyWorkTime", typeof(TimeSpan), "MaximumDailyWorkTime", typeof(TimeSpan), "MinimumWeeklyWorkTime", typeof(TimeSpan), "MaximumWeeklyWorkTime", typeof(TimeSpan), "MinimumMonthlyWorkTime", typeof(TimeSpan), "MaximumMonthlyWorkTime", typeof(TimeSpan), "MinimumTimeBetweenShifts", typeof(TimeSpan), "SchedulingPriorityNumber", typeof(int), "MinimumYearlyWorkTime", typeof(TimeSpan), "MaximumYearlyWorkTime", typeof(TimeSpan)) { }
             public DataColumn EmployeeIDColumn => this.Columns["EmployeeID"];
             public DataColumn HiredDateColumn => this.Columns["HiredDate"];
             public DataColumn FixedCarryOverDateColumn => this.Columns["FixedCarryOverDate"];
@@ -233,6 +234,10 @@ namespace jaltaRen.CCS.Data
             public TimeSpan MaximumMonthlyWorkTime { get => (TimeSpan)this["MaximumMonthlyWorkTime"]; set => this["MaximumMonthlyWorkTime"] = value; }
             public bool IsMaximumMonthlyWorkTimeNull() => this.IsNull("MaximumMonthlyWorkTime");
             public void SetMaximumMonthlyWorkTimeNull() => this["MaximumMonthlyWorkTime"] = DBNull.Value;
+            public TimeSpan MinimumYearlyWorkTime { get => (TimeSpan)this["MinimumYearlyWorkTime"]; set => this["MinimumYearlyWorkTime"] = value; }
+            public bool IsMinimumYearlyWorkTimeNull() => this.IsNull("MinimumYearlyWorkTime");
+            public TimeSpan MaximumYearlyWorkTime { get => (TimeSpan)this["MaximumYearlyWorkTime"]; set => this["MaximumYearlyWorkTime"] = value; }
+            public bool IsMaximumYearlyWorkTimeNull() => this.IsNull("MaximumYearlyWorkTime");
             public TimeSpan MinimumTimeBetweenShifts { get => (TimeSpan)this["MinimumTimeBetweenShifts"]; set => this["MinimumTimeBetweenShifts"] = value; }
             public bool IsMinimumTimeBetweenShiftsNull() => this.IsNull("MinimumTimeBetweenShifts");
             public void SetMinimumTimeBetweenShiftsNull() => this["MinimumTimeBetweenShifts"] = DBNull.Value;
@@ -324,13 +329,13 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblEmployeeShiftTypeRelationRowChangeEventHandler(object sender, tblEmployeeShiftTypeRelationRowChangeEvent e);
         public partial class tblEmployeeSkillTypeRelationDataTable : CCSDataTable<tblEmployeeSkillTypeRelationRow> {
-            public tblEmployeeSkillTypeRelationDataTable() : base("tblEmployeeSkillTypeRelation", "EmployeeID SkillTypeID", "EmployeeID", typeof(Guid), "SkillTypeID", typeof(Guid), "SkillLevel", typeof(short)) { }
+            public tblEmployeeSkillTypeRelationDataTable() : base("tblEmployeeSkillTypeRelation", "EmployeeID SkillTypeID", "EmployeeID", typeof(Guid), "SkillTypeID", typeof(Guid), "EmployeeSkillLevel", typeof(short)) { }
             public DataColumn EmployeeIDColumn => this.Columns["EmployeeID"];
             public DataColumn SkillTypeIDColumn => this.Columns["SkillTypeID"];
-            public DataColumn SkillLevelColumn => this.Columns["SkillLevel"];
+            public DataColumn EmployeeSkillLevelColumn => this.Columns["EmployeeSkillLevel"];
             public tblEmployeeSkillTypeRelationRow NewtblEmployeeSkillTypeRelationRow() => (tblEmployeeSkillTypeRelationRow)this.NewRow();
             public void AddtblEmployeeSkillTypeRelationRow(tblEmployeeSkillTypeRelationRow row) => this.Rows.Add(row);
-            public tblEmployeeSkillTypeRelationRow AddtblEmployeeSkillTypeRelationRow(tblEmployeeRow parentEmployeeID, tblSkillTypeRow parentSkillTypeID, short SkillLevel) { var row = NewtblEmployeeSkillTypeRelationRow(); row.ItemArray = new object[] { parentEmployeeID == null ? (object)DBNull.Value : parentEmployeeID["EmployeeID"], parentSkillTypeID == null ? (object)DBNull.Value : parentSkillTypeID["SkillTypeID"], SkillLevel }; this.Rows.Add(row); return row; }
+            public tblEmployeeSkillTypeRelationRow AddtblEmployeeSkillTypeRelationRow(tblEmployeeRow parentEmployeeID, tblSkillTypeRow parentSkillTypeID, short EmployeeSkillLevel) { var row = NewtblEmployeeSkillTypeRelationRow(); row.ItemArray = new object[] { parentEmployeeID == null ? (object)DBNull.Value : parentEmployeeID["EmployeeID"], parentSkillTypeID == null ? (object)DBNull.Value : parentSkillTypeID["SkillTypeID"], EmployeeSkillLevel }; this.Rows.Add(row); return row; }
             public void RemovetblEmployeeSkillTypeRelationRow(tblEmployeeSkillTypeRelationRow row) => this.Rows.Remove(row);
             public tblEmployeeSkillTypeRelationRow FindByEmployeeIDSkillTypeID(Guid EmployeeID, Guid SkillTypeID) => (tblEmployeeSkillTypeRelationRow)this.Rows.Find(new object[] { EmployeeID, SkillTypeID });
             public event tblEmployeeSkillTypeRelationRowChangeEventHandler tblEmployeeSkillTypeRelationRowChanged;
@@ -342,9 +347,9 @@ namespace jaltaRen.CCS.Data
             internal tblEmployeeSkillTypeRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid EmployeeID { get => (Guid)this["EmployeeID"]; set => this["EmployeeID"] = value; }
             public Guid SkillTypeID { get => (Guid)this["SkillTypeID"]; set => this["SkillTypeID"] = value; }
-            public short SkillLevel { get => (short)this["SkillLevel"]; set => this["SkillLevel"] = value; }
-            public bool IsSkillLevelNull() => this.IsNull("SkillLevel");
-            public void SetSkillLevelNull() => this["SkillLevel"] = DBNull.Value;
+            public short EmployeeSkillLevel { get => (short)this["EmployeeSkillLevel"]; set => this["EmployeeSkillLevel"] = value; }
+            public bool IsEmployeeSkillLevelNull() => this.IsNull("EmployeeSkillLevel");
+            public void SetEmployeeSkillLevelNull() => this["EmployeeSkillLevel"] = DBNull.Value;
             public tblEmployeeRow tblEmployeeRow { get => (tblEmployeeRow)this.GetParentRow("tblEmployee_tblEmployeeSkillTypeRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblEmployee_tblEmployeeSkillTypeRelation"]); }
             public tblSkillTypeRow tblSkillTypeRow { get => (tblSkillTypeRow)this.GetParentRow("tblSkillType_tblEmployeeSkillTypeRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblSkillType_tblEmployeeSkillTypeRelation"]); }
         }
@@ -801,6 +806,7 @@ namespace jaltaRen.CCS.Data
         }
         public partial class tblJobTypeRow : DataRow {
             internal tblJobTypeRow(DataRowBuilder rb) : base(rb) { }
+            public tblJobTypeSkillTypeRelationRow[] GettblJobTypeSkillTypeRelationRows() => Array.ConvertAll(this.GetChildRows("tblJobType_tblJobTypeSkillTypeRelation"), r => (tblJobTypeSkillTypeRelationRow)r);
             public Guid JobTypeID { get => (Guid)this["JobTypeID"]; set => this["JobTypeID"] = value; }
             public string DisplayName { get => (string)this["DisplayName"]; set => this["DisplayName"] = value; }
             public bool IsDisplayNameNull() => this.IsNull("DisplayName");

@@ -407,14 +407,14 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblLoadedScheduleRowChangeEventHandler(object sender, tblLoadedScheduleRowChangeEvent e);
         public partial class tblForecastDataDataTable : CCSDataTable<tblForecastDataRow> {
-            public tblForecastDataDataTable() : base("tblForecastData", "ScheduleID StartDateTime", "ScheduleID", typeof(Guid), "StartDateTime", typeof(DateTime), "EndDateTime", typeof(DateTime), "ForecastCount", typeof(double)) { }
+            public tblForecastDataDataTable() : base("tblForecastData", "ScheduleID StartDateTime", "ScheduleID", typeof(Guid), "StartDateTime", typeof(DateTime), "EndDateTime", typeof(DateTime), "ForecastCount", typeof(int)) { }
             public DataColumn ScheduleIDColumn => this.Columns["ScheduleID"];
             public DataColumn StartDateTimeColumn => this.Columns["StartDateTime"];
             public DataColumn EndDateTimeColumn => this.Columns["EndDateTime"];
             public DataColumn ForecastCountColumn => this.Columns["ForecastCount"];
             public tblForecastDataRow NewtblForecastDataRow() => (tblForecastDataRow)this.NewRow();
             public void AddtblForecastDataRow(tblForecastDataRow row) => this.Rows.Add(row);
-            public tblForecastDataRow AddtblForecastDataRow(Guid ScheduleID, DateTime StartDateTime, DateTime EndDateTime, double ForecastCount) { var row = NewtblForecastDataRow(); row.ItemArray = new object[] { ScheduleID, StartDateTime, EndDateTime, ForecastCount }; this.Rows.Add(row); return row; }
+            public tblForecastDataRow AddtblForecastDataRow(Guid ScheduleID, DateTime StartDateTime, DateTime EndDateTime, int ForecastCount) { var row = NewtblForecastDataRow(); row.ItemArray = new object[] { ScheduleID, StartDateTime, EndDateTime, ForecastCount }; this.Rows.Add(row); return row; }
             public void RemovetblForecastDataRow(tblForecastDataRow row) => this.Rows.Remove(row);
             public tblForecastDataRow FindByScheduleIDStartDateTime(Guid ScheduleID, DateTime StartDateTime) => (tblForecastDataRow)this.Rows.Find(new object[] { ScheduleID, StartDateTime });
             public event tblForecastDataRowChangeEventHandler tblForecastDataRowChanged;
@@ -429,7 +429,7 @@ namespace jaltaRen.CCS.Data
             public DateTime EndDateTime { get => (DateTime)this["EndDateTime"]; set => this["EndDateTime"] = value; }
             public bool IsEndDateTimeNull() => this.IsNull("EndDateTime");
             public void SetEndDateTimeNull() => this["EndDateTime"] = DBNull.Value;
-            public double ForecastCount { get => (double)this["ForecastCount"]; set => this["ForecastCount"] = value; }
+            public int ForecastCount { get => (int)this["ForecastCount"]; set => this["ForecastCount"] = value; }
             public bool IsForecastCountNull() => this.IsNull("ForecastCount");
             public void SetForecastCountNull() => this["ForecastCount"] = DBNull.Value;
         }

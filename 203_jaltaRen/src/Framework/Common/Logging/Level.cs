@@ -42,7 +42,7 @@ namespace jaltaRen.Framework.Common.Logging
         Debug = Verbose, DEBUG = Verbose, debug = Verbose, eDebug = Verbose, SYSTEM_DEBUG = Verbose, Debugging = Verbose, VERBOSE = Verbose, verbose = Verbose,
         Detailed = Verbose, Detail = Verbose, DETAIL = Verbose, detail = Verbose, Diagnostic = Verbose, DIAGNOSTIC = Verbose, Fine = Verbose,
         Main = Info, Sub = Verbose, ERRORS = Error, D = Verbose, E = Error, I = Info, SqlInfoLevel = Info,
-        TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace, Noisy = Trace,
+        TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace, Noisy = Trace, Noise = Trace,
         Audit = Info, Unusual = Warning, Init = Info,
         Debug3 = Trace, Debug4 = Trace, Debug5 = Trace,
         Current = Fatal,
