@@ -11,8 +11,10 @@ namespace Sms.Providers.Twilio
     {
         public void RegisterMappings()
         {
-            Mapper.CreateMap<TwilioMessageResource, MessageEntity>()
-                .ForMember(me => me.Id, m => m.MapFrom(twilioMsg => twilioMsg.Sid));
+            // Registered on every gateway start: the static mapper may be set up once only.
+            Mapper.Reset();
+            Mapper.Initialize(cfg => cfg.CreateMap<TwilioMessageResource, MessageEntity>()
+                .ForMember(me => me.Id, m => m.MapFrom(twilioMsg => twilioMsg.Sid)));
         }
     }
 }

@@ -133,12 +133,12 @@ namespace Sms.Providers.Twilio
         {
             return new List<Tuple<string, string>>
             {
-                new Tuple<string, string>("PhoneNumber", Resources.PhoneNumber),
-                new Tuple<string, string>("ProcessIncoming", Resources.ProcessIncoming),
-                new Tuple<string, string>(AccountSidName, Resources.AccountSid),
-                new Tuple<string, string>(AuthTokenName, Resources.AuthToken),
-                new Tuple<string, string>(DaysToSearchName, Resources.DaysToSearch),
-                new Tuple<string, string>(MessagesPerPageName, Resources.MessagesPerPage),
+                new Tuple<string, string>("PhoneNumber", Properties.Resources.PhoneNumber),
+                new Tuple<string, string>("ProcessIncoming", Properties.Resources.ProcessIncoming),
+                new Tuple<string, string>(AccountSidName, Properties.Resources.AccountSid),
+                new Tuple<string, string>(AuthTokenName, Properties.Resources.AuthToken),
+                new Tuple<string, string>(DaysToSearchName, Properties.Resources.DaysToSearch),
+                new Tuple<string, string>(MessagesPerPageName, Properties.Resources.MessagesPerPage),
             };
         }
 
@@ -152,22 +152,22 @@ namespace Sms.Providers.Twilio
 
             if (string.IsNullOrEmpty(mAccountSid))
             {
-                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Resources.AccountSidCannotBeBlank));
+                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Properties.Resources.AccountSidCannotBeBlank));
             }
 
             if (string.IsNullOrEmpty(mAuthToken))
             {
-                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Resources.AuthTokenCannotBeBlank));
+                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Properties.Resources.AuthTokenCannotBeBlank));
             }
 
             if (0 >= mDaysToSearch)
             {
-                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Resources.DaysToSearchContainsInvalidNumberValidNumberMustBe1OrHigher));
+                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Properties.Resources.DaysToSearchContainsInvalidNumberValidNumberMustBe1OrHigher));
             }
 
             if (0 >= mMessagesPerPage)
             {
-                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Resources.MessagesPerPageContainsInvalidNumberValidNumberMustBe1OrHigher));
+                exceptionList.Add(new ConnectionCreationException(PhoneNumber, Properties.Resources.MessagesPerPageContainsInvalidNumberValidNumberMustBe1OrHigher));
             }
 
             if (exceptionList.Any())

@@ -33,6 +33,15 @@ namespace Sms.Common
             ProcessIncoming = connectionEntity.ProcessIncoming;
         }
 
+        /// <summary>Checks the settings LoadConfig read: every connection needs its phone number.</summary>
+        protected virtual void ValidateConfig()
+        {
+            if (string.IsNullOrEmpty(PhoneNumber))
+            {
+                throw new Sms.Common.Exceptions.ConnectionCreationException(PhoneNumber, "PhoneNumber cannot be blank.");
+            }
+        }
+
         public abstract void Connect();
         public abstract void Disconnect();
         public abstract bool Send(MessageEntity message);
@@ -47,11 +56,11 @@ namespace Sms.Common
             return propertyList != null && propertyList.TryGetValue(name, out value) && value != null ? value : string.Empty;
         }
 
-        /// <summary>Zero when the property is missing or not a number.</summary>
-        protected static int GetConfigValueInt(IDictionary<string, string> propertyList, string name)
+        /// <summary>The default (zero unless given) when the property is missing or not a number.</summary>
+        protected static int GetConfigValueInt(IDictionary<string, string> propertyList, string name, int defaultValue = 0)
         {
             int value;
-            return int.TryParse(GetConfigValue(propertyList, name), out value) ? value : 0;
+            return int.TryParse(GetConfigValue(propertyList, name), out value) ? value : defaultValue;
         }
 
         /// <summary>TimeSpan.Zero when the property is missing or not a time span ("00:00:05").</summary>
@@ -98,5 +107,8 @@ namespace Sms.Common.Polling
     public abstract class PollingConnection : SmsConnection, IPollingEngineClient
     {
         public abstract void Pulse();
+
+        /// <summary>When the provider last fetched its incoming messages.</summary>
+        public DateTimeOffset LastSuccessfulPoll { get; protected set; }
     }
 }
