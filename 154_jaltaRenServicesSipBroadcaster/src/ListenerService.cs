@@ -36,7 +36,7 @@ namespace jaltaRen.Services.SipBroadcaster
             try
             {
                 // Setup errors are only logged, so mSipService stays null if this block throws.
-                Level standardLevel = Logger.Detailed;
+                var standardLevel = Logger.Detailed;
                 standardLevel.SetupStandardLoggingToLogsDir();
 
                 mSipService = new System.ServiceProcess.ServiceController(ServiceName);

@@ -336,7 +336,7 @@ namespace jaltaRen.Services.SipBroadcaster
         }
         private static string GetRootDataDir()
         {
-            string dirToCreate = Common.DataDir;
+            string dirToCreate = BAL.Settings.Common.DataDir;
             // An empty configured data directory falls back to a DataDirectory folder under the
             // install directory.
             if (dirToCreate.Length == 0)
@@ -348,11 +348,11 @@ namespace jaltaRen.Services.SipBroadcaster
         private static string GetInstallDir()
         {
             string dirToCreate;
-            if (Common.IsServer)
+            if (BAL.Settings.Common.IsServer)
             {
                 // Trailing backslashes and spaces are trimmed so that Path.Combine does not
                 // produce a doubled separator.
-                dirToCreate = Server.InstallDir.TrimEnd(new char[] { '\\', ' ' });
+                dirToCreate = BAL.Settings.Server.InstallDir.TrimEnd(new char[] { '\\', ' ' });
             }
             else
             {

@@ -145,15 +145,15 @@ namespace jaltaRen.Services.SipBroadcaster
         /// </summary>
         public static string SipDataDirectory()
         {
-            var dataDir = Common.DataDir;
+            var dataDir = BAL.Settings.Common.DataDir;
 
             if (!dataDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                return String.Concat(Common.DataDir, Path.DirectorySeparatorChar, SipDataNode);
+                return String.Concat(BAL.Settings.Common.DataDir, Path.DirectorySeparatorChar, SipDataNode);
             }
             else
             {
-                return Common.DataDir + SipDataNode;
+                return BAL.Settings.Common.DataDir + SipDataNode;
             }
         }
 

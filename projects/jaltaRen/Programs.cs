@@ -1,3 +1,5 @@
 // Build glue: the programs under projects/ whose entry file reads the library's internal classes
-// (ClientShell's EntryPoint reads its Properties.Settings, Strings and Configuration.App).
+// (ClientShell's EntryPoint reads its Properties.Settings, Strings and Configuration.App; SipBroadcaster's
+// Program its Properties.Settings).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ClientShell")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SipBroadcaster")]

@@ -182,10 +182,10 @@ namespace Microsoft.Rtc.Sip
             StatusCode = statusCode; ReasonPhrase = reasonPhrase; OriginalRequest = originalRequest;
         }
 
-        public int StatusCode { get; private set; }
+        public int StatusCode { get; set; }
         /// <summary>The hundreds digit of the status code (1 provisional ... 6 global failure).</summary>
         public int StatusClass { get { return StatusCode / 100; } }
-        public string ReasonPhrase { get; private set; }
+        public string ReasonPhrase { get; set; }
         public Request OriginalRequest { get; private set; }
     }
 
@@ -286,6 +286,47 @@ namespace Microsoft.Rtc.Sip
         internal static ServerNotFoundException NoFrontEnd()
         {
             return new ServerNotFoundException("No Lync/OCS front-end server runs on this host.");
+        }
+    }
+}
+
+namespace Microsoft.Rtc.Sip
+{
+    /// <summary>The front end refused to register the application for this account.</summary>
+    public class UnauthorizedException : Exception
+    {
+        public UnauthorizedException(string message) : base(message) { }
+    }
+
+    /// <summary>The application manifest did not compile.</summary>
+    public class CompilerErrorException : Exception
+    {
+        public CompilerErrorException(string message) : base(message) { }
+    }
+
+    public class ApplicationConfigChangedEventArgs : EventArgs
+    {
+        public bool InitialNotification { get; set; }
+    }
+
+    /// <summary>
+    /// The server application settings kept by the front end, and their change notifications:
+    /// with no front end on this host, reading them fails as ServerAgent does.
+    /// </summary>
+    public class ApplicationConfigHelper
+    {
+        public void GetApplicationConfiguration(string applicationName)
+        {
+            throw ServerAgent.NoFrontEnd();
+        }
+
+        public void RegisterChangeNotification(string applicationName, EventHandler<ApplicationConfigChangedEventArgs> handler)
+        {
+            throw ServerAgent.NoFrontEnd();
+        }
+
+        public void DeRegisterChangeNotification(string applicationUri)
+        {
         }
     }
 }

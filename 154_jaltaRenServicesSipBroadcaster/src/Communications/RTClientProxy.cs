@@ -3,6 +3,7 @@ using System;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RTStream;
 using jaltaRen.Net.Sockets;
+using jaltaRen.RTServer;
 
 namespace jaltaRen.Services.SipBroadcaster.Communications
 {
@@ -33,7 +34,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications
         {
             mServer = server;
             mClientHandler = clientSocket;
-            mClientType = ClientType.Undefined;
+            mClientType = ClientType.eUnknown;
             mIncompleteMsgCache = new byte[0];
             mInboundMessageQueue = new RTMessageQueue(32, 2);
             mDateLastSendCheckOneSec = DateTime.Now;
@@ -103,7 +104,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications
                 }
             }
 
-            if (msg.MsgType == SrvrMsgType.SIPData)
+            if (msg.MsgType == SrvrMsgType.SipMessage)
             {
                 Logger.Log(Level.Fatal,"RT-Client SendMsg(): Message Sent Seq number: {0} ", msg);
             }
@@ -280,12 +281,12 @@ namespace jaltaRen.Services.SipBroadcaster.Communications
                     mUserName = aLoginRequest.UserName;
                     authenticationAck = RTServerReturnCode.Success;
 
-                    if (authenticationAck == RTServerReturnCode.LicensedExpired)
+                    if (authenticationAck == RTServerReturnCode.NotLicensed)
                     {
                         throw new Exception("The Client is not licensed.");
                     }
 
-                    if (authenticationAck == RTServerReturnCode.InvalidUsernameOrPassword)
+                    if (authenticationAck == RTServerReturnCode.LoginAuthenticationError)
                     {
                         throw new Exception(string.Format("Invalid user and/or password. Could not authenticate {0}", aLoginRequest.UserName));
                     }
@@ -301,7 +302,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications
             }
             finally
             {
-                SendMsg(new SrvrAckMsg(aLoginRequest.SeqNumber, RealtimeRCType.Login, (int)authenticationAck));
+                SendMsg(new SrvrAckMsg(aLoginRequest.SeqNumber, RealtimeRCType.RTServer, (int)authenticationAck));
 
                 Logger.Log(Level.Fatal,"RTServer::RTClient::OnLogin() - RT Client {0}. Finished Processing Login. ACK {1}", mConnDesc, authenticationAck);
             }
@@ -433,9 +434,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications
 
         protected bool IsService(ClientType clientType)
         {
-            return clientType == ClientType.Service ||
-                   clientType == ClientType.HVService ||
-                   clientType == ClientType.CollaborationService;
+            return clientType == ClientType.ServiceLogin;
         }
 
         protected void VerifyLoggedIn()

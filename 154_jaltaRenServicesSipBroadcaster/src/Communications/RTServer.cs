@@ -36,7 +36,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications {
         protected ReaderWriterLock mLock = new ReaderWriterLock();
         protected int mMessageProcessCountPerCycle;
         protected int mPort;
-        protected Server mServer;
+        protected jaltaRen.Net.Sockets.Server mServer;
 
         /// <summary>
         /// Falls back to 2000 ms when the setting is absent or throws; a value that fails to parse
@@ -176,10 +176,10 @@ namespace jaltaRen.Services.SipBroadcaster.Communications {
                 if (IsListening) {
                     PulseClients();
 
-                    // Sends a ListeningConnection broadcast at most once every 30 seconds.
+                    // Sends a WatchDog broadcast (the clients' keep-alive) at most once every 30 seconds.
                     if (now - mDateLastConnectionsAudit >= TimeSpan.FromSeconds(30)) {
                         mDateLastConnectionsAudit = now;
-                        Broadcast(new SrvrGenericMsg(SrvrMsgType.ListeningConnection));
+                        Broadcast(new SrvrGenericMsg(SrvrMsgType.WatchDog));
                     }
                 } else {
                     Start();
@@ -289,7 +289,7 @@ namespace jaltaRen.Services.SipBroadcaster.Communications {
             }
 
             if (mServer == null) {
-                mServer = new Server(mPort);
+                mServer = new jaltaRen.Net.Sockets.Server(mPort);
                 RegisterForServerEvents();
             }
         }

@@ -166,7 +166,7 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
 
                     try
                     {
-                        if (ThreadPool.QueueUserWorkItem(handler) == false)
+                        if (System.Threading.ThreadPool.QueueUserWorkItem(handler) == false)
                         {
                             Logger.Log(Level.Fatal,"Could not Queue SipMessage WorkItem.");
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
-using User = jaltaRen.Framework.ContactCenterManagement.User;
 using System.Management.Automation;
 
 namespace jaltaRen.UC.PowerShellWrapper.Lync

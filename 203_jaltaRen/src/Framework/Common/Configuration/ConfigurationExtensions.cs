@@ -20,9 +20,14 @@ namespace jaltaRen.Framework.Common.Configuration
                 return;
             }
 
+            EventHandler<EventArgs> lHandler = (aSender, aArgs) => ReloadAndNotify(aSettings);
+            lock (sHandlers)
+            {
+                sHandlers[aSettings] = lHandler;
+            }
+
             foreach (SettingsProvider lProvider in aSettings.Providers)
             {
-                EventHandler<EventArgs> lHandler = (aSender, aArgs) => ReloadAndNotify(aSettings);
                 if (lProvider is GlobalApplicationSettingsProvider)
                 {
                     ((GlobalApplicationSettingsProvider)lProvider).SettingsChanged += lHandler;
@@ -33,6 +38,34 @@ namespace jaltaRen.Framework.Common.Configuration
                 }
             }
         }
+
+        /// <summary>Stops following the shared settings that WatchConfiguration subscribed to.</summary>
+        public static void StopWatchingConfiguration(this ApplicationSettingsBase aSettings)
+        {
+            EventHandler<EventArgs> lHandler;
+            lock (sHandlers)
+            {
+                if (!sHandlers.TryGetValue(aSettings, out lHandler))
+                {
+                    return;
+                }
+                sHandlers.Remove(aSettings);
+            }
+
+            foreach (SettingsProvider lProvider in aSettings.Providers)
+            {
+                if (lProvider is GlobalApplicationSettingsProvider)
+                {
+                    ((GlobalApplicationSettingsProvider)lProvider).SettingsChanged -= lHandler;
+                }
+                else if (lProvider is SqlSettingsProvider)
+                {
+                    ((SqlSettingsProvider)lProvider).SettingsChanged -= lHandler;
+                }
+            }
+        }
+
+        private static readonly Dictionary<ApplicationSettingsBase, EventHandler<EventArgs>> sHandlers = new Dictionary<ApplicationSettingsBase, EventHandler<EventArgs>>();
 
         private static void ReloadAndNotify(ApplicationSettingsBase aSettings)
         {

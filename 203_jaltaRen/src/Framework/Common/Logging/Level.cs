@@ -45,7 +45,7 @@ namespace jaltaRen.Framework.Common.Logging
         TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace, Noisy = Trace,
         Audit = Info, Unusual = Warning, Init = Info,
         Debug3 = Trace, Debug4 = Trace, Debug5 = Trace,
-        Current = Fatal,
+        Current = Fatal, Stop = Fatal,
     }
 
     /// <summary>
