@@ -65,7 +65,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Diagnostics
             return SendAsync("Customer experience program accepted", content);
         }
 
-        public static Task<bool> BuildAndSendErrorReport(Exception exception, string comment)
+        public static Task<bool> BuildAndSendErrorReport(Exception exception, string comment = "")
         {
             if (!IsAutoSendErrorReportingEnabled())
                 return Task.FromResult(false);

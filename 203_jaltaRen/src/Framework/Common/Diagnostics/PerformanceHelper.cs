@@ -42,7 +42,7 @@ namespace jaltaRen.Framework.Common.Diagnostics
         /// of its counters is.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool CheckCounterInstallation(bool aCheckCounters)
+        public static bool CheckCounterInstallation(bool aCheckCounters = true)
         {
             return CheckCounterInstallation(Assembly.GetCallingAssembly(), aCheckCounters);
         }
