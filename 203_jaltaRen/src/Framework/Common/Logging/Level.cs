@@ -48,6 +48,7 @@ namespace jaltaRen.Framework.Common.Logging
         Current = Fatal,
         AppException = Error,
         DataMining = Info, Low = Info,
+        Stop = Fatal,
     }
 
     /// <summary>
