@@ -7,12 +7,9 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Types.Enums;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
 using jaltaRen.Framework.ContactCenterManagement.Reporting;
 using jaltaRen.RTClient;
-using jaltaRen.RTClient.Repositories;
 using jaltaRen.WFM.Controller.Common;
 using jaltaRen.WFM.Controller.Common.Types;
 using jaltaRen.Framework.Common;
@@ -27,7 +24,7 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
         private Dictionary<long, TotalViewSocketClient> m_TotalViewSocketClients;
         private string m_Username;
         private string m_Password;
-        private static TotalViewSubtype m_subType = TotalViewSubtype.IEX;
+        private static TotalViewSubtype m_subType = TotalViewSubtype.TotalView;
         private bool m_shouldIncludeMultimediaRennovan = false;
         #endregion
 
@@ -88,7 +85,7 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
                             m_subType = TotalViewSubtype.Rennovan;
                             break;
                         default:
-                            m_subType = TotalViewSubtype.IEX;
+                            m_subType = TotalViewSubtype.TotalView;
                             break;
                     }
                     m_Instance = new TotalViewRealTimeAgentAdherence();
@@ -563,7 +560,7 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
                         {
                             break;
                         }
-                        if (msg.MsgType == MsgType.Log)
+                        if (msg.MsgType == MsgTypes.Login)
                         {
                             Logger.Log(Level.Verbose, "ParseBuffer: This is a login message, resetting sequence number");
                             m_TotalViewSocketClients[socketClientHandle].MsgSequencer.ResetSeqNums();

@@ -8,7 +8,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Net.Sockets;
 
 using jaltaRen.WFM.Controller.Common;
-using jaltaRen.WFM.Controller.Common.Processor;
 
 namespace jaltaRen.WFM.Controller.TotalView.RealTime
 {

@@ -237,7 +237,7 @@ namespace jaltaRen.WFM.Controller.Common
             {
                 // The configuration services are configured only after a successful login.
                 // ClientContext must be set before GetDSYourSite can create the service.
-                if(Authentication.Instance.LoginProcess(m_EnterpriseServerIP, true, null, null) == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.LoginOK)
+                if(Authentication.Instance.LoginProcess(m_EnterpriseServerIP, true, null, null) == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
                 {
                     jaltaRen.Configuration.BusinessObjects.ClientContext.Configure(m_EnterpriseServerIP, null);
 
@@ -297,7 +297,7 @@ namespace jaltaRen.WFM.Controller.Common
             {
                 Logger.Log(Level.Informational, string.Format("[{0}] Retrieving DSYourSite [{1}]", MethodBase.GetCurrentMethod().Name, DateTime.Now.TimeOfDay.ToString()));
 
-                ConfigurationService service = ServiceFactory.Configuration.CreateEnterpriseConfigService();
+                jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService service = ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
                 SyncResult<DSYourSite> ss = service.SyncYourSite();
 
@@ -1093,7 +1093,7 @@ namespace jaltaRen.WFM.Controller.Common
                         DateTime.Now.TimeOfDay.ToString()));
 
 
-                    if(edc.DeviceType == typeof(Enterprise).Name)
+                    if(edc.DeviceType == typeof(jaltaRen.Configuration.BusinessObjects.Enterprise).Name)
                     {
                         // This reads the reloaded snapshot, so the new port comes from
                         // configuration rather than from the event data.
@@ -1187,7 +1187,7 @@ namespace jaltaRen.WFM.Controller.Common
                         auditTimer.Elapsed += new ElapsedEventHandler(auditTimer_Elapsed);                        
                     }
 
-                    m_RTClient.Login(string.Empty, string.Empty, ClientType.Stat);
+                    m_RTClient.Login(string.Empty, string.Empty, ClientType.ServiceLogin);
 
                 }
                 else
@@ -1212,7 +1212,7 @@ namespace jaltaRen.WFM.Controller.Common
             {
                 if (m_RTClient != null)
                 {
-                    if (m_RTClient.IsConnected && m_RTClient.IsLoggedIn && e.RC == RTServerReturnCode.Accepted)
+                    if (m_RTClient.IsConnected && m_RTClient.IsLoggedIn && e.RC == RTServerReturnCode.Success)
                     {
                         Logger.Log(Level.Informational, "Logged into the RealTime Stream.");
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.ZENVAFENObjects;
 using jaltaRen.Net.Sockets;
 using jaltaRen.RTClient;
 using jaltaRen.RTStream;
@@ -16,7 +15,7 @@ using ServiceFactory = jaltaRen.Configuration.EnterpriseServices.Client.ServiceF
 using GetAgentDataRequest = jaltaRen.Configuration.EnterpriseServices.Configuration.Messages.GetAgentDataRequest;
 using GetEnterpriseDataRequest = jaltaRen.Configuration.EnterpriseServices.Configuration.Messages.GetEnterpriseDataRequest;
 
-using Authentication = jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance;
+using Authentication = jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using LoginStatus = jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus;
 using GetEmployeeDataRequest = jaltaRen.Configuration.EnterpriseServices.Configuration.Messages.GetEmployeeDataRequest;
 
@@ -179,7 +178,7 @@ namespace jaltaRen.WFM.Controller.Common
         {
             try
             {
-                if (Authentication.LoginProcess(jaltaRenCommon.EnterpriseIPAddress, true, null, null) == LoginStatus.Success)
+                if (Authentication.Instance.LoginProcess(jaltaRenCommon.EnterpriseIPAddress, true, null, null) == LoginStatus.Success)
                 {
                     EnterpriseConfigService registryService = ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
@@ -405,11 +404,11 @@ namespace jaltaRen.WFM.Controller.Common
                     }
                     if (isRennovanSubType && m_shouldUseRennovanMultimediaFormat)
                     {
-                        m_RTSuperClients[socketClientHandle].Connect(MonitorType.Employee, Guid.Empty);
+                        m_RTSuperClients[socketClientHandle].Connect(MonitorType.EmployeeState, Guid.Empty);
                     }
                     else
                     {
-                        m_RTSuperClients[socketClientHandle].Connect(MonitorType.Agent, agentGroupPkey);
+                        m_RTSuperClients[socketClientHandle].Connect(MonitorType.AgentState, agentGroupPkey);
                     }
                 }
                 else

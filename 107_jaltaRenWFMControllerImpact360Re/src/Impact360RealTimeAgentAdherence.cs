@@ -421,7 +421,7 @@ namespace jaltaRen.WFM.Controller.Impact360.RealTime
 
         // The client's events are registered before Connect, so the first login and the initial
         // agent states are not missed.
-        m_RTSuperClient.Connect(MonitorType.Storage, Guid.Empty);
+        m_RTSuperClient.Connect(jaltaRen.WFM.Controller.Common.MonitorType.AgentState, Guid.Empty);
       }
       catch (Exception ex)
       {

@@ -106,7 +106,7 @@ namespace jaltaRen.ConfigHarvest
 			}
 			catch
 			{
-				SingletonBase<Logger>.Instance.Log(Level.NOTICE, "ApplicationConfigurationSettings table could not be found...");	
+				SingletonBase<Logger>.Instance.Log(Level.INFO, "ApplicationConfigurationSettings table could not be found...");	
 			}
 			
 			return false;
@@ -413,7 +413,7 @@ namespace jaltaRen.ConfigHarvest
 				
 				if (!File.Exists(propagateTask))
 				{
-					SingletonBase<Logger>.Instance.Log(Level.WARN, "{0} did not exist... The configuration change will not be automatically propagated: you need to restart the Config Service", propagateTask);
+					SingletonBase<Logger>.Instance.Log(Level.WARNING, "{0} did not exist... The configuration change will not be automatically propagated: you need to restart the Config Service", propagateTask);
 					return false;
 				}
 								

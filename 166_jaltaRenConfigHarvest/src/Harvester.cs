@@ -40,7 +40,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
 
             return false;
@@ -60,14 +60,14 @@ namespace jaltaRen.ConfigHarvest
                     // holds at least one ConfigSetting.
                     if (gridEnabled != null && gridEnabled.Equals("1") && AreThereAnySettingsToImport)
                     {
-                        Application.Run(new ImportGrid(importXmlPath));
+                        System.Windows.Forms.Application.Run(new ImportGrid(importXmlPath));
                     }
                     return true;
                 }
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
 
             return false;
@@ -90,7 +90,7 @@ namespace jaltaRen.ConfigHarvest
                     {
                         var importGrid = new ImportGrid(importXmlPath, DAL);
 
-                        Application.Run(importGrid);
+                        System.Windows.Forms.Application.Run(importGrid);
 
                         // In grid mode, the result is whatever the grid reports.
                         // DAL.ImportSettings is not called here.
@@ -103,7 +103,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
 
             return false;
@@ -122,7 +122,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return null;
         }
@@ -134,7 +134,7 @@ namespace jaltaRen.ConfigHarvest
                 // The Wow6432Node view is tried first, then the native path. If neither key
                 // exists, calling ToString on the null key throws, and the method returns false.
                 var registryKey = Registry.LocalMachine.OpenSubKey(@"Software\Wow6432Node\jaltaRen Software Inc") ?? Registry.LocalMachine.OpenSubKey(@"Software\jaltaRen Software Inc");
-                Logger.Instance.Log(Level.debug, "Inspecting registry settings under '{0}'...", registryKey.ToString());
+                Logger.Instance.Log(Level.VERBOSE, "Inspecting registry settings under '{0}'...", registryKey.ToString());
                 foreach (var subKeyName in registryKey.GetSubKeyNames())
                 {
                     var subKey = registryKey.OpenSubKey(subKeyName);
@@ -145,13 +145,13 @@ namespace jaltaRen.ConfigHarvest
                         if (!HarvestRegistryKey(subKey)) { return false; }
                     }
                 }
-                Logger.Instance.Log(Level.debug, "Registry inspected!");
+                Logger.Instance.Log(Level.VERBOSE, "Registry inspected!");
                 return true;
 
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return false;
         }
@@ -192,7 +192,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return false;
         }
@@ -206,11 +206,11 @@ namespace jaltaRen.ConfigHarvest
                 var registryKey = Registry.LocalMachine.OpenSubKey(@"Software\Wow6432Node\jaltaRen Software Inc\ZENVAFEN\Common") ?? Registry.LocalMachine.OpenSubKey(@"Software\jaltaRen Software Inc\ZENVAFEN\Common");
                 if (registryKey != null)
                 {
-                    Logger.Instance.Log(Level.debug, "Getting install directory from registry under {0}...", registryKey.ToString());
+                    Logger.Instance.Log(Level.VERBOSE, "Getting install directory from registry under {0}...", registryKey.ToString());
                     var installDir = Convert.ToString(registryKey.GetValue("InstallDir"));
                     if (installDir != null)
                     {
-                        Logger.Instance.Log(Level.debug, "Retrieving list of config files under '{0}'...", installDir);
+                        Logger.Instance.Log(Level.VERBOSE, "Retrieving list of config files under '{0}'...", installDir);
                         // Every *.config file under the install directory, recursively.
                         foreach (var fileData in FastDirectoryEnumerator.GetFiles(installDir, "*.config", SearchOption.AllDirectories))
                         {
@@ -218,7 +218,7 @@ namespace jaltaRen.ConfigHarvest
                             // (case-insensitive) are left out of the snapshot.
                             if (!fileData.Path.ToUpper().Contains(@"\BACKUPFILES\") && Path.GetFileName(fileData.Path).ToUpper() != "APP.CONFIG")
                             {
-                                Logger.Instance.Log(Level.debug, "Inspecting '{0}' (full path: '{1}')", Path.GetFileName(fileData.Path), fileData.Path);
+                                Logger.Instance.Log(Level.VERBOSE, "Inspecting '{0}' (full path: '{1}')", Path.GetFileName(fileData.Path), fileData.Path);
                                 // The application name is the file name up to the last ".config",
                                 // matched case-insensitively. For example, "Agent.exe.config"
                                 // gives "Agent.exe".
@@ -258,14 +258,14 @@ namespace jaltaRen.ConfigHarvest
                                 }
                             }
                         }
-                        Logger.Instance.Log(Level.debug, "Config files inspected!");
+                        Logger.Instance.Log(Level.VERBOSE, "Config files inspected!");
                         return true;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return false;
         }
@@ -306,7 +306,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
         }
 
@@ -334,7 +334,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
 
             return comparisonWasSuccessful;
@@ -393,7 +393,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             finally
             {
@@ -415,7 +415,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return string.Empty;
         }
@@ -432,7 +432,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return string.Empty;
         }
@@ -453,7 +453,7 @@ namespace jaltaRen.ConfigHarvest
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(Level.error, ex);
+                Logger.Instance.Log(Level.ERROR, ex);
             }
             return string.Empty;
         }

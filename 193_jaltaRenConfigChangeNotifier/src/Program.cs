@@ -100,7 +100,7 @@ namespace jaltaRen.ConfigChangeNotifier
             try
             {
                 Logger.Log(Level.Debug, "Notifying the Enterprise Service that an entity was changed...");
-                Enterprise.NotifyEntityChanged();
+                jaltaRen.Configuration.BusinessObjects.Enterprise.NotifyEntityChanged();
                 Logger.Log(Level.Debug, "Successfully notified the Enterprise Service that an entity was changed!");
                 return true;
             }

@@ -996,7 +996,7 @@ namespace SupportPackager
                     FastZip fz = new FastZip();
                     // Recursive is true and both filters are null, so every file under the temp
                     // folder goes into the archive.
-                    fz.CreateZip(fullName, path, true, null, null);
+                    fz.CreateZip(fullName, path, true, null, (string)null);
                     Log(Level.Trace, string.Format("SupportPackager.CompressFolder Created zip sourceFile {0}", fullName));
                     return fullName;
                 }

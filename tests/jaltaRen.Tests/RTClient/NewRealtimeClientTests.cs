@@ -72,7 +72,7 @@ namespace jaltaRen.Tests.RTClient
             }
         }
 
-        private static void Send(NetworkStream stream, SrvrMsg msg)
+        internal static void Send(NetworkStream stream, SrvrMsg msg)
         {
             byte[] payload = ServerMessageSerializer.Serialize(msg);
             byte[] header = MsgHeaderSerializer.Serialize(new MsgHeader(payload.Length));
@@ -81,7 +81,7 @@ namespace jaltaRen.Tests.RTClient
         }
 
         /// <summary>The next client message of the type, past the watchdogs and other traffic.</summary>
-        private static ClientMsg Next(NetworkStream stream, ClientMsgType type)
+        internal static ClientMsg Next(NetworkStream stream, ClientMsgType type)
         {
             while (true)
             {

@@ -68,6 +68,7 @@ namespace jaltaRen.BAL.Settings
 		public static string WorkflowActivityDir { get { return Get("WorkflowActivityDir"); } set { Set("WorkflowActivityDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
 		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
+		public static string SyncDir { get { return System.IO.Path.Combine(ReportingDir, "SyncReports"); } }
 		public static string FlexDir { get { return Get("FlexDir"); } set { Set("FlexDir", value); } }
 		public static string FlexibleReportsRDLDir { get { return Get("FlexibleReportsRDLDir"); } set { Set("FlexibleReportsRDLDir", value); } }
 		public static string MediaServersEnterpriseComputerName { get { return Get("MediaServersEnterpriseComputerName"); } set { Set("MediaServersEnterpriseComputerName", value); } }

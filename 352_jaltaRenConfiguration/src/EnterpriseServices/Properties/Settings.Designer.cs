@@ -97,6 +97,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Properties {
             }
         }
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int HowManySyncReportsGoInSupportPackage {
+            get {
+                return ((int)(this["HowManySyncReportsGoInSupportPackage"]));
+            }
+        }
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("808")]
         public int WCFTcpPort {
             get {

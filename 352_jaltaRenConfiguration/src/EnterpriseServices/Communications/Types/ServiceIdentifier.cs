@@ -278,7 +278,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             // Errors while reading hosting information are ignored, and the name stays as it was.
             try
             {
-                IApplicationHost ah = HostingEnvironment.ApplicationHost;
+                IApplicationHost ah = GetApplicationHost();
                 if (ah != null) 
                 {
                     // Under ASP.NET hosting the site name and virtual path are appended, for
@@ -294,6 +294,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             si.Classification = isSystemProcess ? c_SYSTEMCLASSIFICATION : c_USERCLASSIFICATION;
             return si;
         }
+        /// <summary>
+        /// Read in a method of its own, so that a runtime whose System.Web lacks the property (Mono)
+        /// fails in the caller's try above instead of when the caller is compiled.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static IApplicationHost GetApplicationHost() { return HostingEnvironment.ApplicationHost; }
+
         /// <summary>
         /// Returns 0 when the lookup fails or finds nothing. That is treated like a single
         /// instance, so no GUID suffix is added.
