@@ -51,6 +51,10 @@ namespace jaltaRen.Tests.CallControl
             Global.CacheSave = CacheOption.Never;
             Global.CachePath = dir;
             Global.CacheFile = "DSYourSite.cache.xml";
+            // Authentication keeps the first instance it is given; another test may have read it already.
+            var instance = typeof(Authentication).GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object earlier = instance.GetValue(null);
+            instance.SetValue(null, null);
             Authentication.SetInstance(new Authentication(new SignIn(), new Messaging()));
 
             var printed = new StringWriter();
@@ -105,6 +109,7 @@ namespace jaltaRen.Tests.CallControl
                     if (socket != null)
                         socket.Close();
                     listener.Stop();
+                    instance.SetValue(null, earlier);
                 }
             }
             string output = printed.ToString();
