@@ -6,3 +6,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ElasticsearchMigrator")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CaseContactMigrator")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SipBroadcaster")]
+// SupportPackager's Program reads its Properties.Settings, which the library holds.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SupportPackager")]
