@@ -248,8 +248,8 @@ namespace BackupRestorer.Transformations
 
             // These are the only Number variables here. Their description argument is a key-like
             // string rather than display text.
-            TransformUtil.CreateVariable(aDataSet, "<<DurationInQueue>>", VariableType.Number, CategoryType.InQueue, "DurationInQueueDescription", "Inqueue", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, true, false);
-            TransformUtil.CreateVariable(aDataSet, "<<DurationInSystem>>", VariableType.Number, CategoryType.InQueue, "DurationInSystemDescription", "Inqueue", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, true, false);
+            TransformUtil.CreateVariable(aDataSet, "<<DurationInQueue>>", VariableType.Number, CategoryType.Inqueue, "DurationInQueueDescription", "Inqueue", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, true, false);
+            TransformUtil.CreateVariable(aDataSet, "<<DurationInSystem>>", VariableType.Number, CategoryType.Inqueue, "DurationInSystemDescription", "Inqueue", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, true, false);
             // Message is the only entry that uses the System date and time formats. All others use
             // None.
             TransformUtil.CreateVariable(aDataSet, "<<Message>>", VariableType.Boolean, CategoryType.Sms, "MessageDescription", "SMS", true, Telephony.DateFormatType.System, Telephony.TimeFormatType.System, true, false);

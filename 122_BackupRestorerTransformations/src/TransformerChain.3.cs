@@ -247,7 +247,7 @@ namespace BackupRestorer.Transformations
                     // chose is kept.
                     if (theRow != null && theRow[mName] as string == "Default Outbound Provider")
                     {
-                        theRow[mName] = Resources.DefaultOutboundProvider;
+                        theRow[mName] = Properties.Resources.DefaultOutboundProvider;
                     }
                 }
                 catch (Exception ex)
@@ -269,13 +269,13 @@ namespace BackupRestorer.Transformations
                 // critical are switched off with type None and value 0.
                 theRow["MinorThresholdValue"] = 0d;
                 theRow["MinorThresholdValueIntervalSeconds"] = 0d;
-                theRow["MinorThresholdType"] = ThresholdType.None;
+                theRow["MinorThresholdType"] = ThresholdType.Disabled;
                 theRow["MajorThresholdValue"] = 1d;
                 theRow["MajorThresholdValueIntervalSeconds"] = 0d;
                 theRow["MajorThresholdType"] = ThresholdType.Count;
                 theRow["CriticalThresholdValue"] = 0d;
                 theRow["CriticalThresholdValueIntervalSeconds"] = 0d;
-                theRow["CriticalThresholdType"] = ThresholdType.None;
+                theRow["CriticalThresholdType"] = ThresholdType.Disabled;
                 theRow["ModifiedOn"] = DateTime.UtcNow;
                 theRow["ModifiedBy"] = BackupRestorer.Properties.Resources.System;
             }
@@ -303,7 +303,7 @@ namespace BackupRestorer.Transformations
                     var row = table.Rows.Cast<DataRow>().FirstOrDefault(dataRow => String.Equals(dataRow["Reporting"].ToString(), "1", StringComparison.InvariantCultureIgnoreCase));
                     if (row != null)
                     {
-                        row[mName] = Resources.NoDNDReasonCode;
+                        row[mName] = Properties.Resources.NoDNDReasonCode;
                         row["ModifiedBy"] = "BackupRestorer";
                     }
                     else
@@ -312,7 +312,7 @@ namespace BackupRestorer.Transformations
                         // one default entry.
                         row = table.NewRow();
                         row[mPkey] = Guid.NewGuid();
-                        row[mName] = Resources.NoDNDReasonCode;
+                        row[mName] = Properties.Resources.NoDNDReasonCode;
                         row["Reporting"] = "1";
                         row["Last_Modified"] = DateTime.UtcNow;
                         row["CreatedOn"] = DateTime.UtcNow;
@@ -351,10 +351,10 @@ namespace BackupRestorer.Transformations
                 try
                 {
                     Logger.Log(Level.Low, "Updating Default Music On Hold Playlist");
-                    defaultRows[0][mName] = Resources.Default;
-                    defaultRows[0]["Description"] = Resources.DefaultPlan;
+                    defaultRows[0][mName] = Properties.Resources.Default;
+                    defaultRows[0]["Description"] = Properties.Resources.DefaultPlan;
                     defaultRows[0]["ModifiedOn"] = DateTime.UtcNow;
-                    defaultRows[0]["ModifiedBy"] = Resources.System;
+                    defaultRows[0]["ModifiedBy"] = Properties.Resources.System;
                 }
                 catch (Exception e)
                 {
@@ -470,7 +470,7 @@ namespace BackupRestorer.Transformations
                     if (workTimerRow != null)
                     {
                         Logger.Log(Level.Low, "Renaming Contact Center Worktimer");
-                        workTimerRow[mName] = Resources.MakeBusyContactCenterWorkTimer;
+                        workTimerRow[mName] = Properties.Resources.MakeBusyContactCenterWorkTimer;
                         workTimerRow["ModifiedBy"] = "BackupRestorer";
                     }
                     else
@@ -479,7 +479,7 @@ namespace BackupRestorer.Transformations
 
                         workTimerRow = table.NewRow();
                         workTimerRow[mPkey] = Guid.NewGuid();
-                        workTimerRow[mName] = Resources.MakeBusyContactCenterWorkTimer;
+                        workTimerRow[mName] = Properties.Resources.MakeBusyContactCenterWorkTimer;
                         workTimerRow["Reporting"] = "-3";
                         workTimerRow["Auto_Programmed"] = 0;
                         workTimerRow["Last_Modified"] = DateTime.UtcNow;
@@ -493,7 +493,7 @@ namespace BackupRestorer.Transformations
                     if (reseizeRow != null)
                     {
                         Logger.Log(Level.Low, "Renaming Reseize Timer");
-                        reseizeRow[mName] = Resources.MakeBusyReseizeTimer;
+                        reseizeRow[mName] = Properties.Resources.MakeBusyReseizeTimer;
                         reseizeRow["ModifiedBy"] = "BackupRestorer";
                     }
                     else
@@ -502,7 +502,7 @@ namespace BackupRestorer.Transformations
 
                         reseizeRow = table.NewRow();
                         reseizeRow[mPkey] = Guid.NewGuid();
-                        reseizeRow[mName] = Resources.MakeBusyReseizeTimer;
+                        reseizeRow[mName] = Properties.Resources.MakeBusyReseizeTimer;
                         reseizeRow["Reporting"] = "-2";
                         reseizeRow["Auto_Programmed"] = 0;
                         reseizeRow["Last_Modified"] = DateTime.UtcNow;
@@ -516,7 +516,7 @@ namespace BackupRestorer.Transformations
                     if (makeBusyRow != null)
                     {
                         Logger.Log(Level.Low, "Renaming Make Busy Code");
-                        makeBusyRow[mName] = Resources.MakeBusySystemMakeBusyCode;
+                        makeBusyRow[mName] = Properties.Resources.MakeBusySystemMakeBusyCode;
                         makeBusyRow["ModifiedBy"] = "BackupRestorer";
                     }
                     else
@@ -525,7 +525,7 @@ namespace BackupRestorer.Transformations
                         
                         makeBusyRow = table.NewRow();
                         makeBusyRow[mPkey] = Guid.NewGuid();
-                        makeBusyRow[mName] = Resources.MakeBusySystemMakeBusyCode;
+                        makeBusyRow[mName] = Properties.Resources.MakeBusySystemMakeBusyCode;
                         makeBusyRow["Reporting"] = "-1";
                         makeBusyRow["Auto_Programmed"] = 0;
                         makeBusyRow["Last_Modified"] = DateTime.UtcNow;
@@ -539,7 +539,7 @@ namespace BackupRestorer.Transformations
                     if (noMakeBusyRow != null)
                     {
                         Logger.Log(Level.Low, "Renaming No Make Busy Code");
-                        noMakeBusyRow[mName] = Resources.MakeBusyNoMakeBusyCode;
+                        noMakeBusyRow[mName] = Properties.Resources.MakeBusyNoMakeBusyCode;
                         noMakeBusyRow["ModifiedBy"] = "BackupRestorer";
                     }
                     else
@@ -548,7 +548,7 @@ namespace BackupRestorer.Transformations
 
                         noMakeBusyRow = table.NewRow();
                         noMakeBusyRow[mPkey] = Guid.NewGuid();
-                        noMakeBusyRow[mName] = Resources.MakeBusyNoMakeBusyCode;
+                        noMakeBusyRow[mName] = Properties.Resources.MakeBusyNoMakeBusyCode;
                         noMakeBusyRow["Reporting"] = "0";
                         noMakeBusyRow["Auto_Programmed"] = 0;
                         noMakeBusyRow["Last_Modified"] = DateTime.UtcNow;
@@ -591,7 +591,7 @@ namespace BackupRestorer.Transformations
                         String.Equals(dataRow["Reporting"].ToString(), "-1", StringComparison.InvariantCultureIgnoreCase));
                     if (row != null)
                     {
-                        row[mName] = Resources.NonCompliant;
+                        row[mName] = Properties.Resources.NonCompliant;
                     }
                 }
             }

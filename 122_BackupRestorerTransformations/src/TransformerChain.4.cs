@@ -30,28 +30,28 @@ namespace BackupRestorer.Transformations
                 TransformUtil.CreateSystemPrompt(SystemPromptsConstants.ConfirmationPrompt, aTransformedData);
                 // Member order is the playback order: position 1 speaks the collected digits
                 // through TTS, then position 2 plays the confirmation file.
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmationPrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmationPrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmationPrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmationPrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.Prompt, 2);
 
                 TransformUtil.CreateSystemPrompt(SystemPromptsConstants.ConfirmCallbackDateTimePrompt, aTransformedData);
                 // The preferred callback date and time is spoken at position 1, followed by the
                 // shared confirmation file at position 2.
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, "<<CallbackPreferredDateTime>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, "<<CallbackPreferredDateTime>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.Prompt, 2);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.ExitManagementActivityPrompt, aTransformedData);
 
                 TransformUtil.CreateSystemPrompt(SystemPromptsConstants.ConfirmCallbackDateTimePrompt, aTransformedData);
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, "<<CallbackPreferredDateTime>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.File, 2);
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, "<<CallbackPreferredDateTime>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, "<<CallbackPreferredDateTime>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.Prompt, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, "<<CallbackPreferredDateTime>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.ConfirmCallbackDateTimePrompt.ID, SystemPromptsConstants.EnteredConfirmPrompt.FileName, PromptTypes.Prompt, 2);
 
                 // CreatePrompt takes an explicit prompt type with 0 as the third argument. File,
                 // Recorded and Sample prompts are created this way instead of through
                 // CreateSystemPrompt.
-                TransformUtil.CreatePrompt(SystemManagementPromptsConstants.SampleGreetingPrompt, aTransformedData, 0, PromptTypes.File);
-                TransformUtil.CreatePrompt(SystemManagementPromptsConstants.SampleMgmtRecordedGreetingPrompt, aTransformedData, 0, PromptTypes.Recorded);
+                TransformUtil.CreatePrompt(SystemManagementPromptsConstants.SampleGreetingPrompt, aTransformedData, 0, PromptTypes.Prompt);
+                TransformUtil.CreatePrompt(SystemManagementPromptsConstants.SampleMgmtRecordedGreetingPrompt, aTransformedData, 0, PromptTypes.Recording);
                 TransformUtil.CreatePrompt(SystemSamplePromptConstants.SampleClosed, aTransformedData, 0, PromptTypes.Sample);
                 TransformUtil.CreatePrompt(SystemSamplePromptConstants.SampleClosedHoliday, aTransformedData, 0, PromptTypes.Sample);
                 TransformUtil.CreatePrompt(SystemSamplePromptConstants.SampleEmergencyMode, aTransformedData, 0, PromptTypes.Sample);
@@ -67,7 +67,7 @@ namespace BackupRestorer.Transformations
                 TransformUtil.CreateSystemPrompt(SystemPromptsConstants.AgentGreetingPrompt, aTransformedData);
                 // The agent greeting has a single TTS member at position 0, unlike the other
                 // composed prompts, which start at 1.
-                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.AgentGreetingPrompt.ID, "<<AgentGreetingRecording>>", PromptTypes.TTS, 0);
+                TransformUtil.AddPromptMember(aTransformedData, SystemPromptsConstants.AgentGreetingPrompt.ID, "<<AgentGreetingRecording>>", PromptTypes.TextToSpeech, 0);
 
                 Logger.Log(Level.Info, "Completed creating system prompts");
             }
@@ -95,18 +95,18 @@ namespace BackupRestorer.Transformations
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.RecordingDeletedPrompt, aTransformedData);
                 // The last recording's file name is spoken as part 1 of the deleted message.
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingDeletedPrompt.ID, "<<LastRecordingFilename>>", PromptTypes.TTS, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingDeletedPrompt.ID, "<<LastRecordingFilename>>", PromptTypes.TextToSpeech, 1);
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.RecordingInstructionsPrompt, aTransformedData);
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.RecordingPlaybackInstructionsPrompt, aTransformedData);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.RecordingPlaybackPrompt, aTransformedData);
                 // Playback speaks the recording name first, then plays the playback instructions
                 // file as part 2.
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingPlaybackPrompt.ID, "<<LastRecordingFilename>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingPlaybackPrompt.ID, SystemManagementPromptsConstants.RecordingPlaybackInstructionsPrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingPlaybackPrompt.ID, "<<LastRecordingFilename>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingPlaybackPrompt.ID, SystemManagementPromptsConstants.RecordingPlaybackInstructionsPrompt.FileName, PromptTypes.Prompt, 2);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.RecordingSavedPrompt, aTransformedData);
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingSavedPrompt.ID, "<<LastRecordingFilename>>", PromptTypes.TTS, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.RecordingSavedPrompt.ID, "<<LastRecordingFilename>>", PromptTypes.TextToSpeech, 1);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SystemEmergencyModeSetPrompt, aTransformedData);
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SystemNormalModeSetPrompt, aTransformedData);
@@ -114,22 +114,22 @@ namespace BackupRestorer.Transformations
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SetDeviceModeOfOperationInstructionsPrompt, aTransformedData);
                 // The collected digits come first at part 1, followed by the mode-of-operation
                 // instructions file at part 2.
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetDeviceModeOfOperationInstructionsPrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetDeviceModeOfOperationInstructionsPrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
                 // The member takes its file name from the constant, not from a table row. It is
                 // added before DeviceModeOfOperationInstructionsPrompt itself is created on the
                 // next line.
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetDeviceModeOfOperationInstructionsPrompt.ID, SystemManagementPromptsConstants.DeviceModeOfOperationInstructionsPrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetDeviceModeOfOperationInstructionsPrompt.ID, SystemManagementPromptsConstants.DeviceModeOfOperationInstructionsPrompt.FileName, PromptTypes.Prompt, 2);
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.DeviceModeOfOperationInstructionsPrompt, aTransformedData);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.DeviceIsNowInEmergencyModePrompt, aTransformedData);
                 // Emergency and normal mode confirmations share one pattern: the digits at part 1
                 // and the matching "is now operating" file at part 2.
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInEmergencyModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInEmergencyModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInEmergencyModePrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInEmergencyModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInEmergencyModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInEmergencyModePrompt.FileName, PromptTypes.Prompt, 2);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.DeviceIsNowInNormalModePrompt, aTransformedData);
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInNormalModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInNormalModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInNormalModePrompt.FileName, PromptTypes.File, 2);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInNormalModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.DeviceIsNowInNormalModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInNormalModePrompt.FileName, PromptTypes.Prompt, 2);
 
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SelectRecordPromptsOrSetModeOfOperationInstructionPrompt, aTransformedData);
                 TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.RecordNewGreetingOrSwapInstructionsPrompt, aTransformedData);
@@ -153,19 +153,19 @@ namespace BackupRestorer.Transformations
                     TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part1, aTransformedData);
                     // Part 2 of the SIP instruction is attached by file name as a member of the
                     // Part1 prompt, not created as a prompt of its own.
-                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part1.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part1.ID, SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part2.FileName, PromptTypes.File, 2);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part1.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part1.ID, SystemManagementPromptsConstants.SetSIPDeviceModeOfOperationInstructionsPrompt_Part2.FileName, PromptTypes.Prompt, 2);
                     TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SIPDeviceModeOfOperationInstructionsPrompt, aTransformedData);
 
                     TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SIPDeviceIsNowInEmergencyModePrompt, aTransformedData);
                     // The SIP device mode confirmations reuse the same "is now operating" files as
                     // the non-SIP prompts.
-                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInEmergencyModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInEmergencyModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInEmergencyModePrompt.FileName, PromptTypes.File, 2);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInEmergencyModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInEmergencyModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInEmergencyModePrompt.FileName, PromptTypes.Prompt, 2);
 
                     TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SIPDeviceIsNowInNormalModePrompt, aTransformedData);
-                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInNormalModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInNormalModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInNormalModePrompt.FileName, PromptTypes.File, 2);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInNormalModePrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemManagementPromptsConstants.SIPDeviceIsNowInNormalModePrompt.ID, SystemManagementPromptsConstants.IsNowOperatingInNormalModePrompt.FileName, PromptTypes.Prompt, 2);
 
                     TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.SetSIPModeOfOperationInstructionsPrompt, aTransformedData);
                     TransformUtil.CreateSystemPrompt(SystemManagementPromptsConstants.ChangeStateOfSIPDeviceInstructionsPrompt, aTransformedData);
@@ -199,8 +199,8 @@ namespace BackupRestorer.Transformations
                     TransformUtil.CreateSystemPrompt(SystemCallbackPromptsConstants.CallbackPlanSubmitConfirmPrompt, aTransformedData);
                     // The entered phone number is read back at part 1, then the entered-confirm
                     // file plays at part 2.
-                    TransformUtil.AddPromptMember(aTransformedData, SystemCallbackPromptsConstants.CallbackPlanSubmitConfirmPrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TTS, 1);
-                    TransformUtil.AddPromptMember(aTransformedData, SystemCallbackPromptsConstants.CallbackPlanSubmitConfirmPrompt.ID, SystemCallbackPromptsConstants.CallbackPlanEnteredConfirmtPrompt.FileName, PromptTypes.File, 2);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemCallbackPromptsConstants.CallbackPlanSubmitConfirmPrompt.ID, "<<LastCollectedDigits>>", PromptTypes.TextToSpeech, 1);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemCallbackPromptsConstants.CallbackPlanSubmitConfirmPrompt.ID, SystemCallbackPromptsConstants.CallbackPlanEnteredConfirmtPrompt.FileName, PromptTypes.Prompt, 2);
 
                     TransformUtil.CreateSystemPrompt(SystemCallbackPromptsConstants.CallbackPlanRecordingMessagePrompt, aTransformedData);
                     TransformUtil.CreateSystemPrompt(SystemCallbackPromptsConstants.CallbackPlanConfirmRecordingMessagePrompt, aTransformedData);
@@ -247,10 +247,10 @@ namespace BackupRestorer.Transformations
                 {
                     TransformUtil.CreateSystemPrompt(SystemUpiqPromptsConstants.UpiqYourPositionPrompt, aTransformedData);
                     // The caller's queue position is inserted as TTS at part 1.
-                    TransformUtil.AddPromptMember(aTransformedData, SystemUpiqPromptsConstants.UpiqYourPositionPrompt.ID, "<<UpiqPosition>>", PromptTypes.TTS, 1);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemUpiqPromptsConstants.UpiqYourPositionPrompt.ID, "<<UpiqPosition>>", PromptTypes.TextToSpeech, 1);
                     TransformUtil.CreateSystemPrompt(SystemUpiqPromptsConstants.ExpectedWaitTimePrompt, aTransformedData);
                     // The expected wait time is inserted as TTS at part 1.
-                    TransformUtil.AddPromptMember(aTransformedData, SystemUpiqPromptsConstants.ExpectedWaitTimePrompt.ID, "<<UpiqExpectedWaitTime>>", PromptTypes.TTS, 1);
+                    TransformUtil.AddPromptMember(aTransformedData, SystemUpiqPromptsConstants.ExpectedWaitTimePrompt.ID, "<<UpiqExpectedWaitTime>>", PromptTypes.TextToSpeech, 1);
 
                     Logger.Log(Level.Info, "Completed creating default UPiQ prompts");
                 }

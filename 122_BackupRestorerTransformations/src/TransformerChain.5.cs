@@ -315,8 +315,8 @@ namespace BackupRestorer.Transformations
                         var lRow = aTransformedData.Tables[mSecurityRoleTable].NewRow();
 
                         lRow[mPkey] = new Guid("B88569E5-6115-4079-A68B-07DF99B3DF83");
-                        lRow["RoleName"] = Resources.LocalAdminTitle;
-                        lRow["RoleDescription"] = Resources.LocalAdminDescription;
+                        lRow["RoleName"] = Properties.Resources.LocalAdminTitle;
+                        lRow["RoleDescription"] = Properties.Resources.LocalAdminDescription;
                         lRow["Created"] = DateTime.Now;
                         lRow["LastModified"] = DateTime.Now;
                         lRow["AccessMask"] = 0x7FFFBF7E;
@@ -349,8 +349,8 @@ namespace BackupRestorer.Transformations
                         // renamed and upgraded to full access in place. No second role is added.
                         if (lRows[0]["RoleType"].ToString() != SecurityRoleType.SystemRestrictedAdministrator.ToString())
                         {
-                            lRows[0]["RoleName"] = Resources.LocalAdminTitle;
-                            lRows[0]["RoleDescription"] = Resources.LocalAdminDescription;
+                            lRows[0]["RoleName"] = Properties.Resources.LocalAdminTitle;
+                            lRows[0]["RoleDescription"] = Properties.Resources.LocalAdminDescription;
                             lRows[0]["LastModified"] = DateTime.Now;
                             lRows[0]["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
                             lRows[0]["MayManageDeviceConfig"] = SecurityPermission.FullControl;
@@ -390,8 +390,8 @@ namespace BackupRestorer.Transformations
                     lRow = aTransformedData.Tables[mSecurityRoleTable].NewRow();
 
                     lRow[mPkey] = new Guid("A555AA3B-71DB-4BEE-93BD-871A45322D36");
-                    lRow["RoleName"] = Resources.EnterpriseAdminTitle;
-                    lRow["RoleDescription"] = Resources.EnterpriseAdminDescription;
+                    lRow["RoleName"] = Properties.Resources.EnterpriseAdminTitle;
+                    lRow["RoleDescription"] = Properties.Resources.EnterpriseAdminDescription;
                     lRow["Created"] = DateTime.Now;
                     lRow["LastModified"] = DateTime.Now;
                     lRow["AccessMask"] = 0x7FFFBF7E;
@@ -447,8 +447,8 @@ namespace BackupRestorer.Transformations
                     lRow = aTransformedData.Tables[mSecurityRoleTable].NewRow();
 
                     lRow[mPkey] = lDefaultAgentRoleGuid;
-                    lRow["RoleName"] = Resources.DefaultAgentRole;
-                    lRow["RoleDescription"] = Resources.DefaultAgentRoleDescription;
+                    lRow["RoleName"] = Properties.Resources.DefaultAgentRole;
+                    lRow["RoleDescription"] = Properties.Resources.DefaultAgentRoleDescription;
                     lRow["Created"] = DateTime.Now;
                     lRow["LastModified"] = DateTime.Now;
                     lRow["AccessMask"] = 0x6D858000;
@@ -607,7 +607,7 @@ namespace BackupRestorer.Transformations
                                          DataTable lCarrierPlanTable = aDataSet.Tables["tblConfig_CA_CarrierPlan"];
                                          DataRow lCarrierPlanRow = lCarrierPlanTable.NewRow();
                                          lCarrierPlanRow.SetField(mPkey, Guid.NewGuid());
-                                         lCarrierPlanRow.SetField(mName, Resources.Default);
+                                         lCarrierPlanRow.SetField(mName, Properties.Resources.Default);
                                          // Each of the three roots is a separate pattern, with the
                                          // same default rate and a different call type.
                                          lCarrierPlanRow.SetField("FKInboundPatternRoot", CreateDigitPattern(aDataSet, aRateId, aDefaultCallTypes[mCallTypeLocalInbound]));

@@ -52,30 +52,30 @@ namespace BackupRestorer.Transformations {
             // The keys are fixed identifiers, while the stored names come from localized
             // resources. Lookups must use the keys, not the display names.
             lCallTypeMap = new Dictionary<string, Guid> {
-              { "Emergency", CreateDefaultCallType(aDataSet, Resources.Emergency) },
-              { "InterIsland", CreateDefaultCallType(aDataSet, Resources.InterIsland) },
-              { "Mobile", CreateDefaultCallType(aDataSet, Resources.Mobile) },
-              { mCallTypeNational, CreateDefaultCallType(aDataSet, Resources.National) },
-              { "TollFree", CreateDefaultCallType(aDataSet, Resources.TollFree) },
-              { "TollCharge", CreateDefaultCallType(aDataSet, Resources.TollCharge) },
-              { "Canada", CreateDefaultCallType(aDataSet, Resources.Canada) },
-              { "USA", CreateDefaultCallType(aDataSet, Resources.USA) },
-              { mCallTypeInternational, CreateDefaultCallType(aDataSet, Resources.International) },
-              { "OutOfStateOutboundLongDistance", CreateDefaultCallType(aDataSet, Resources.OutOfStateOutboundLongDistance) },
-              { "NoCallAccountingType", CreateDefaultCallType(aDataSet, Resources.NoCallAccountingType) },
-              { mCallTypeInternal, CreateDefaultCallType(aDataSet, Resources.Internal) },
-              { "InformationOutbound", CreateDefaultCallType(aDataSet, Resources.InformationOutbound) },
-              { mCallTypeLocalOutbound, CreateDefaultCallType(aDataSet, Resources.LocalOutbound) },
-              { mCallTypeLocalInbound, CreateDefaultCallType(aDataSet, Resources.LocalInbound) },
-              { "InStateOutboundLongDistance", CreateDefaultCallType(aDataSet, Resources.InStateOutboundLongDistance) },
-              { "TollFreeInbound", CreateDefaultCallType(aDataSet, Resources.TollFreeInbound) },
-              { "TollFreeOutbound", CreateDefaultCallType(aDataSet, Resources.TollFreeOutbound) },
-              { "LocalOperator", CreateDefaultCallType(aDataSet, Resources.LocalOperator) },
-              { "CollectCallingCard", CreateDefaultCallType(aDataSet, Resources.CollectCallingCard) },
-              { "LongDistanceOperator", CreateDefaultCallType(aDataSet, Resources.LongDistanceOperator) },
-              { "InternationalOperatorAssisted", CreateDefaultCallType(aDataSet, Resources.InternationalOperatorAssisted) },
-              { "AlternateCarrierLongDistance", CreateDefaultCallType(aDataSet, Resources.AlternateCarrierLongDistance) },
-              { "TollChargeLongDistance", CreateDefaultCallType(aDataSet, Resources.TollChargeLongDistance) },
+              { "Emergency", CreateDefaultCallType(aDataSet, Properties.Resources.Emergency) },
+              { "InterIsland", CreateDefaultCallType(aDataSet, Properties.Resources.InterIsland) },
+              { "Mobile", CreateDefaultCallType(aDataSet, Properties.Resources.Mobile) },
+              { mCallTypeNational, CreateDefaultCallType(aDataSet, Properties.Resources.National) },
+              { "TollFree", CreateDefaultCallType(aDataSet, Properties.Resources.TollFree) },
+              { "TollCharge", CreateDefaultCallType(aDataSet, Properties.Resources.TollCharge) },
+              { "Canada", CreateDefaultCallType(aDataSet, Properties.Resources.Canada) },
+              { "USA", CreateDefaultCallType(aDataSet, Properties.Resources.USA) },
+              { mCallTypeInternational, CreateDefaultCallType(aDataSet, Properties.Resources.International) },
+              { "OutOfStateOutboundLongDistance", CreateDefaultCallType(aDataSet, Properties.Resources.OutOfStateOutboundLongDistance) },
+              { "NoCallAccountingType", CreateDefaultCallType(aDataSet, Properties.Resources.NoCallAccountingType) },
+              { mCallTypeInternal, CreateDefaultCallType(aDataSet, Properties.Resources.Internal) },
+              { "InformationOutbound", CreateDefaultCallType(aDataSet, Properties.Resources.InformationOutbound) },
+              { mCallTypeLocalOutbound, CreateDefaultCallType(aDataSet, Properties.Resources.LocalOutbound) },
+              { mCallTypeLocalInbound, CreateDefaultCallType(aDataSet, Properties.Resources.LocalInbound) },
+              { "InStateOutboundLongDistance", CreateDefaultCallType(aDataSet, Properties.Resources.InStateOutboundLongDistance) },
+              { "TollFreeInbound", CreateDefaultCallType(aDataSet, Properties.Resources.TollFreeInbound) },
+              { "TollFreeOutbound", CreateDefaultCallType(aDataSet, Properties.Resources.TollFreeOutbound) },
+              { "LocalOperator", CreateDefaultCallType(aDataSet, Properties.Resources.LocalOperator) },
+              { "CollectCallingCard", CreateDefaultCallType(aDataSet, Properties.Resources.CollectCallingCard) },
+              { "LongDistanceOperator", CreateDefaultCallType(aDataSet, Properties.Resources.LongDistanceOperator) },
+              { "InternationalOperatorAssisted", CreateDefaultCallType(aDataSet, Properties.Resources.InternationalOperatorAssisted) },
+              { "AlternateCarrierLongDistance", CreateDefaultCallType(aDataSet, Properties.Resources.AlternateCarrierLongDistance) },
+              { "TollChargeLongDistance", CreateDefaultCallType(aDataSet, Properties.Resources.TollChargeLongDistance) },
             };
           });
       }
@@ -155,28 +155,28 @@ namespace BackupRestorer.Transformations {
             lTimeSlots = new List<Guid> {
               CreateWeekdayTimeSlot(
                 aDataSet,
-                Resources.MorningCheap,
+                Properties.Resources.MorningCheap,
                 false,
                 TimeSpan.Zero,
                 TimeSpan.FromHours(7)),
 
               CreateWeekdayTimeSlot(
                 aDataSet,
-                Resources.Standard,
+                Properties.Resources.Standard,
                 false,
                 TimeSpan.FromHours(7),
                 TimeSpan.FromHours(19)),
 
               CreateWeekdayTimeSlot(
                 aDataSet,
-                Resources.EveningCheap,
+                Properties.Resources.EveningCheap,
                 false,
                 TimeSpan.FromHours(19),
                 TimeSpan.FromHours(24)),
 
               CreateFullDayTimeSlot(
                 aDataSet,
-                Resources.Weekend,
+                Properties.Resources.Weekend,
                 false,
                 true, false, false, false, false, false, true)
             };
@@ -187,7 +187,7 @@ namespace BackupRestorer.Transformations {
               lDefaultRate =
                 CreateRate(
                   aDataSet,
-                  Resources.Default,
+                  Properties.Resources.Default,
                   1,
                   lTimeSlots);
             }
@@ -199,11 +199,11 @@ namespace BackupRestorer.Transformations {
           if (!HasAllWeekTimeSlot(aDataSet) && lNeedDefaultRate) {
             CreateRate(
               aDataSet,
-              Resources.Zero,
+              Properties.Resources.Zero,
               0,
               CreateFullDayTimeSlot(
                 aDataSet,
-                Resources.TwentyFourSeven,
+                Properties.Resources.TwentyFourSeven,
                 true,
                 true, true, true, true, true, true, true));
           } else {
@@ -311,7 +311,7 @@ namespace BackupRestorer.Transformations {
             () => {
               var lRow = lDndTable.NewRow();
               lRow[mPkey] = Guid.NewGuid();
-              lRow[mName] = Resources.DndNoReason;
+              lRow[mName] = Properties.Resources.DndNoReason;
               lRow["Reporting"] = "1";
               lDndTable.Rows.Add(lRow);
             });

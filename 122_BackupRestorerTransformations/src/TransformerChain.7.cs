@@ -40,22 +40,22 @@ public partial class TransformerChain : IDataTransformer
                                                     // media-server call in this method passes that same
                                                     // literal.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmNoUpiqPortsProgrammedOnPbx,
-                                                        Resources.NoUpiqPortsProgrammedOnPbxAlarm, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.NoUpiqPortsProgrammedOnPbxAlarm, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.FileSynchonrizationFailure,
-                                                        Resources.FileSynchronizationAlarm, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.FileSynchronizationAlarm, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     // The value 1 is in the first position, unlike the
                                                     // port alarms around it, which use the second.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmMissingAudioFile,
-                                                        Resources.MissingAudioFile, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.MissingAudioFile, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmPortOutOfService,
-                                                        Resources.PortOutOfService, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.PortOutOfService, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     // The three counter levels 1, 5 and 10 rise with the
                                                     // argument position. ThresholdConfig is given only a
@@ -63,17 +63,17 @@ public partial class TransformerChain : IDataTransformer
                                                     // This differs from the performance counters further
                                                     // down, which state GreaterThanOrEquals or
                                                     // LessThanOrEquals explicitly.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.VwmPortsOutOfServiceCount,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.VwmPortsOutOfServiceCount,
                                                         AlarmIdentifiers.CreateCounterPath("ZENVAFEN VWM General Single Instance", "Out of Service Events Count"), 
-                                                        new ThresholdConfig(1), new ThresholdConfig(5), new ThresholdConfig(10), AlarmCategory.VirtualDeviceServers, true, null, ClassifierType.None, "");
+                                                        new ThresholdConfig(1), new ThresholdConfig(5), new ThresholdConfig(10), AlarmCategory.Ivr, true, null, ClassifierType.None, "");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmInvalidCallbackDestination,
-                                                        Resources.InvalidCallbackDestination, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.InvalidCallbackDestination, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmWorkflowFailedToExecute,
-                                                        Resources.WorkflowFailedToExecute, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.WorkflowFailedToExecute, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     // This is the only call in the method that passes a
                                                     // second counter path as the last argument; every
@@ -82,25 +82,25 @@ public partial class TransformerChain : IDataTransformer
                                                     // other counter alarms pass true. Only two levels
                                                     // are set, 10 and 30, and the third takes no
                                                     // argument.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.VwmAverageTimeToAnswerSeconds, AlarmIdentifiers.CreateCounterPath("ZENVAFEN VWM Messaging", "Average time to answer"),
-                                                        new ThresholdConfig(10), new ThresholdConfig(30), new ThresholdConfig(), AlarmCategory.VirtualDeviceServers, false, null, ClassifierType.None,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.VwmAverageTimeToAnswerSeconds, AlarmIdentifiers.CreateCounterPath("ZENVAFEN VWM Messaging", "Average time to answer"),
+                                                        new ThresholdConfig(10), new ThresholdConfig(30), new ThresholdConfig(), AlarmCategory.Ivr, false, null, ClassifierType.None,
                                                         AlarmIdentifiers.CreateCounterPath("Routing Elderix Inbound Calls", "Average time to answer"));
 
                                                     // The levels rise from 5 to 15 to 100 across the
                                                     // three positions. The category is Site rather than
                                                     // VirtualDeviceServers, even though the path is
                                                     // another "ZENVAFEN" counter.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.ZenvafenMitaiCongestion,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.ZenvafenMitaiCongestion,
                                                         AlarmIdentifiers.CreateCounterPath("ZENVAFEN Mitai", "Mitai congestion errors that occured in the last hour"),
-                                                        new ThresholdConfig(5), new ThresholdConfig(15), new ThresholdConfig(100), AlarmCategory.Site, true, null, ClassifierType.None, "");
+                                                        new ThresholdConfig(5), new ThresholdConfig(15), new ThresholdConfig(100), AlarmCategory.General, true, null, ClassifierType.None, "");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SmaConnection,
-                                                        Resources.SmaConnectionLost, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.SmaConnectionLost, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ServiceUnavailable,
-                                                        Resources.ServiceUnavailable, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.ServiceUnavailable, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     // Both configured levels use the same value, 85,
                                                     // with GreaterThanOrEquals. They are told apart only
@@ -108,11 +108,11 @@ public partial class TransformerChain : IDataTransformer
                                                     // 10 minutes for the second. "_Total" selects the
                                                     // aggregate processor instance, so this alarm uses
                                                     // ClassifierType.None rather than Instance.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.HighCpuUsageWithUnits,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.HighCpuUsageWithUnits,
                                                         AlarmIdentifiers.CreateCounterPath("Processor", "% Processor Time", "_Total"), 
-                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(5), ThresholdType.GreaterThanOrEquals), 
-                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(10), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(), AlarmCategory.ServerPerformance, true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
+                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(5), ThresholdType.UpperBoundIncludeBoundary), 
+                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(10), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(), AlarmCategory.Performance, true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
 
                                                     // This comparison is LessThanOrEquals, so the values
                                                     // fall as the levels rise: 250, then 100, then 50
@@ -120,47 +120,47 @@ public partial class TransformerChain : IDataTransformer
                                                     // Reordering these three arguments would make a less
                                                     // severe level fire at a lower free-memory value
                                                     // than a more severe one.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.LowAvailableMemoryMegabytes,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.LowAvailableMemoryMegabytes,
                                                         AlarmIdentifiers.CreateCounterPath("Memory", "Available MBytes"), 
-                                                        new ThresholdConfig(250, TimeSpan.FromMinutes(10), ThresholdType.LessThanOrEquals), 
-                                                        new ThresholdConfig(100, TimeSpan.FromMinutes(10), ThresholdType.LessThanOrEquals),
-                                                        new ThresholdConfig(50, TimeSpan.FromMinutes(10), ThresholdType.LessThanOrEquals), 
-                                                        AlarmCategory.ServerPerformance, true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
+                                                        new ThresholdConfig(250, TimeSpan.FromMinutes(10), ThresholdType.LowerBoundIncludeBoundary), 
+                                                        new ThresholdConfig(100, TimeSpan.FromMinutes(10), ThresholdType.LowerBoundIncludeBoundary),
+                                                        new ThresholdConfig(50, TimeSpan.FromMinutes(10), ThresholdType.LowerBoundIncludeBoundary), 
+                                                        AlarmCategory.Performance, true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
 
                                                     // The levels rise from 5 to 20 to 50 failed items,
                                                     // with no duration or comparison type given.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.MccFailedFolderCounter,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.MccFailedFolderCounter,
                                                         AlarmIdentifiers.CreateCounterPath("ZENVAFEN MCC Fail Count", "Email or Chat FailedRoute Count"), 
                                                         new ThresholdConfig(5), new ThresholdConfig(20), new ThresholdConfig(50),
-                                                        AlarmCategory.Site, true, null, ClassifierType.None, "");
+                                                        AlarmCategory.General, true, null, ClassifierType.None, "");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmBadAudioFile,
-                                                        Resources.VwmBadAudioFile, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmBadAudioFile, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmPortInDnd,
-                                                        Resources.VwmPortInDnd, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmPortInDnd, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmPortNotAnswering,
-                                                        Resources.VwmPortNotAnswering, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmPortNotAnswering, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmUpiqPortDeprived,
-                                                        Resources.VwmInsufficientUpiqPorts, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmInsufficientUpiqPorts, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmMiaudioError,
-                                                        Resources.VwmMiaudioError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmMiaudioError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmCallbackRequestFailureOnSave,
-                                                        Resources.VwmCallbackRequestFailureOnSave, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmCallbackRequestFailureOnSave, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.Maintenance,
-                                                        Resources.Maintenance, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.Maintenance, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     // The value 1 is in the third position. It is one of
                                                     // the few external-data alarms to use that position;
@@ -168,32 +168,32 @@ public partial class TransformerChain : IDataTransformer
                                                     // callflow device, routing database, concurrent
                                                     // calls and thread crash alarms.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.DataFilingIoProblem,
-                                                        Resources.DataFilingIoProblem, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.DataFilingIoProblem, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.IisProblem,
-                                                        Resources.IisProblem, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.IisProblem, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MsmqProblem,
-                                                        Resources.MsmqProblem, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.MsmqProblem, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.WindowsSearchServiceDown,
-                                                        Resources.WindowsSearchServiceDown, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.WindowsSearchServiceDown, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SqlProblem,
-                                                        Resources.SqlProblem, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.SqlProblem, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.LicenseViolation,
-                                                        Resources.LicenseViolation, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Licensing, "String.Empty");
+                                                        Properties.Resources.LicenseViolation, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.LicenseViolation, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.LowDiskSpace,
-                                                        Resources.LowDiskSpace, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.LowDiskSpace, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     // Media-server alarms take one more boolean than
                                                     // external-data alarms, placed just before the
@@ -202,20 +202,20 @@ public partial class TransformerChain : IDataTransformer
                                                     // extension outbound call activity alarms, which
                                                     // pass false.
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.InvalidConfiguration,
-                                                        Resources.InvalidConfiguration, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.InvalidConfiguration, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MediaServerOffline,
-                                                        Resources.MediaServerOffline, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.ComputerTelephoneInterface, true, "String.Empty");
+                                                        Properties.Resources.MediaServerOffline, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.Communication, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MediaServerDataTimeoutConfiguration,
-                                                        Resources.MediaServerDataTimeoutConfiguration, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.MediaServerDataTimeoutConfiguration, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.PbxToPcTimeDrift,
-                                                        Resources.PbxToPcTimeDrift, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.PbxToPcTimeDrift, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     // ThresholdConfig(1, TimeSpan.FromSeconds(90)) adds
                                                     // a 90-second duration to the first-position value.
@@ -224,27 +224,27 @@ public partial class TransformerChain : IDataTransformer
                                                     // unlike most media-server alarms, which pass only
                                                     // the value 1.
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.DataCollection,
-                                                        Resources.DataCollection, new ThresholdConfig(1, TimeSpan.FromSeconds(90)), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.ComputerVoiceInterface, true, "String.Empty");
+                                                        Properties.Resources.DataCollection, new ThresholdConfig(1, TimeSpan.FromSeconds(90)), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.DataCollection, true, "String.Empty");
 
                                                     // This has the same 90-second duration as the data
                                                     // collection alarm, but the value is in the third
                                                     // position.
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.DataLink,
-                                                        Resources.DataLink, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1, TimeSpan.FromSeconds(90)),
-                                                        AlarmCategory.ComputerVoiceInterface, true, "String.Empty");
+                                                        Properties.Resources.DataLink, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1, TimeSpan.FromSeconds(90)),
+                                                        AlarmCategory.DataCollection, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.OAILinkDown,
-                                                        Resources.OAILinkDown, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.ComputerVoiceInterface, true, "String.Empty");
+                                                        Properties.Resources.OAILinkDown, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.DataCollection, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.QueueControl,
-                                                        Resources.QueueControlAlarm, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.QueueControlAlarm, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmCallsForwarded,
-                                                        Resources.VwmCallsForwarded, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, true, "String.Empty");
+                                                        Properties.Resources.VwmCallsForwarded, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, true, "String.Empty");
 
                                                     // The thresholds are raw byte counts, while the
                                                     // display expression shows megabytes. Worked values:
@@ -255,12 +255,12 @@ public partial class TransformerChain : IDataTransformer
                                                     // by 1024 twice, the three levels read as 1500MB,
                                                     // 2000MB and 2500MB rather than 1.5, 2 and 2.5
                                                     // binary gigabytes.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.ServiceHighMemoryBytes,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.ServiceHighMemoryBytes,
                                                         AlarmIdentifiers.CreateCounterPath("Process", "Private Bytes", "{0}"), 
-                                                        new ThresholdConfig(1.5 * 1024 * 1024 * 1000, TimeSpan.FromMinutes(5), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(2 * 1024 * 1024 * 1000.0, TimeSpan.FromMinutes(10), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(2.5 * 1024 * 1024 * 1000, TimeSpan.FromMinutes(10), ThresholdType.GreaterThanOrEquals),
-                                                        AlarmCategory.ServerPerformance, true, "String.Format(\"{{0:0}}MB\", {0} / 1024 / 1024)", ClassifierType.Instance, "");
+                                                        new ThresholdConfig(1.5 * 1024 * 1024 * 1000, TimeSpan.FromMinutes(5), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(2 * 1024 * 1024 * 1000.0, TimeSpan.FromMinutes(10), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(2.5 * 1024 * 1024 * 1000, TimeSpan.FromMinutes(10), ThresholdType.UpperBoundIncludeBoundary),
+                                                        AlarmCategory.Performance, true, "String.Format(\"{{0:0}}MB\", {0} / 1024 / 1024)", ClassifierType.Instance, "");
 
                                                     // This uses the same per-instance pattern as the
                                                     // private bytes alarm: the "{0}" instance
@@ -269,11 +269,11 @@ public partial class TransformerChain : IDataTransformer
                                                     // in duration (5 minutes against 10 minutes), so the
                                                     // level reached depends on how long the value stays
                                                     // at or above 85. The third level takes no argument.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.ServiceHighCpuWithUnits,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.ServiceHighCpuWithUnits,
                                                         AlarmIdentifiers.CreateCounterPath("ZENVAFEN Derived Process", "% Normalized Processor Time", "{0}"), 
-                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(5), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(10), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(), AlarmCategory.ServerPerformance, true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.Instance, "");
+                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(5), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(85, TimeSpan.FromMinutes(10), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(), AlarmCategory.Performance, true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.Instance, "");
 
                                                     // TimeSpan.FromHours(2) is a duration of 2 hours on
                                                     // the first-position value, with the comparison
@@ -281,43 +281,43 @@ public partial class TransformerChain : IDataTransformer
                                                     // the only external-data alarm here that names a
                                                     // comparison type.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ClientVersion,
-                                                        Resources.ClientVersionAlarm, new ThresholdConfig(1, TimeSpan.FromHours(2), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(), new ThresholdConfig(), AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.ClientVersionAlarm, new ThresholdConfig(1, TimeSpan.FromHours(2), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(), new ThresholdConfig(), AlarmCategory.General, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmPortsOverLicensed,
-                                                        Resources.VwmPortsOverLicensed, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmPortsOverLicensed, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmNotLicensedForWebCallbacks,
-                                                        Resources.VwmNotLicensedForWebCallbacks, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmNotLicensedForWebCallbacks, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.AudioDriverNotFound,
-                                                        Resources.AudioDriverNotFound, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.AudioDriverNotFound, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmMissingCallflowDevice,
-                                                        Resources.VwmMissingCallflowDevice, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmMissingCallflowDevice, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmAbandonCallbackNoANI,
-                                                        Resources.VwmAbandonCallbackNoANI, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmAbandonCallbackNoANI, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     // The second position carries a 90-second duration,
                                                     // TimeSpan.FromSeconds(90), which matches the data
                                                     // collection and data link media-server alarms.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MiTAILinkDown,
-                                                        Resources.MiTAILinkDown, new ThresholdConfig(), new ThresholdConfig(1, TimeSpan.FromSeconds(90)), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.MiTAILinkDown, new ThresholdConfig(), new ThresholdConfig(1, TimeSpan.FromSeconds(90)), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MiTAiInitFailed,
-                                                        Resources.MiTAiInitFailed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.MiTAiInitFailed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MiTAIHotRestartTriggered,
-                                                        Resources.MiTAIHotRestartTriggered, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.MiTAIHotRestartTriggered, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     // Each of the three disk alarms uses
                                                     // LessThanOrEquals with falling percentages of 20,
@@ -327,34 +327,34 @@ public partial class TransformerChain : IDataTransformer
                                                     // persisted. The same triple is repeated for the OS
                                                     // and SQL drives, and all three must be kept in step
                                                     // by hand.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.ZENVAFENDiskSpace, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Disk Space","ZENVAFEN Installed Drive % Available"),
-                                                        new ThresholdConfig(20, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), new ThresholdConfig(10, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), new ThresholdConfig(5, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), AlarmCategory.ServerPerformance,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.ZENVAFENDiskSpace, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Disk Space","ZENVAFEN Installed Drive % Available"),
+                                                        new ThresholdConfig(20, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), new ThresholdConfig(10, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), new ThresholdConfig(5, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), AlarmCategory.Performance,
                                                         true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
 
                                                     // These are the same thresholds as the
                                                     // installed-drive alarm above, read from a different
                                                     // counter under the same "ZENVAFEN Disk Space" category.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.OSDiskSpace, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Disk Space","OS Installed Drive % Available"),
-                                                        new ThresholdConfig(20, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), new ThresholdConfig(10, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), new ThresholdConfig(5, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), AlarmCategory.ServerPerformance,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.OSDiskSpace, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Disk Space","OS Installed Drive % Available"),
+                                                        new ThresholdConfig(20, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), new ThresholdConfig(10, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), new ThresholdConfig(5, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), AlarmCategory.Performance,
                                                         true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
 
                                                     // These are the same thresholds again, for the SQL
                                                     // installed drive.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.SQLDiskSpace, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Disk Space","SQL Installed Drive % Available"),
-                                                        new ThresholdConfig(20, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), new ThresholdConfig(10, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), new ThresholdConfig(5, TimeSpan.FromMinutes(0), ThresholdType.LessThanOrEquals), AlarmCategory.ServerPerformance,
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.SQLDiskSpace, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Disk Space","SQL Installed Drive % Available"),
+                                                        new ThresholdConfig(20, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), new ThresholdConfig(10, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), new ThresholdConfig(5, TimeSpan.FromMinutes(0), ThresholdType.LowerBoundIncludeBoundary), AlarmCategory.Performance,
                                                         true, "String.Format(\"{{0:0}}\", {0})", ClassifierType.None, "");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ListenerOffline,
-                                                        Resources.ListenerOffline, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.ComputerTelephoneInterface, true, "String.Empty");
+                                                        Properties.Resources.ListenerOffline, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Communication, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ResiliencyInEffect,
-                                                        Resources.ResiliencyInEffect, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.ResiliencyInEffect, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SipDiskAlarm,
-                                                        Resources.SIPDiskSpace, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.Server, true, "String.Empty");
+                                                        Properties.Resources.SIPDiskSpace, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.ServerResource, true, "String.Empty");
 
                                                     // This media-server-themed identifier is created
                                                     // through CreateExternalDataAlarm, not
@@ -362,16 +362,16 @@ public partial class TransformerChain : IDataTransformer
                                                     // boolean argument. The same applies to the initial
                                                     // sync alarm below.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MediaServerDuplicateSystemIDInCluster,
-                                                        Resources.DuplicateSystemIDWithinCluster, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, "String.Empty");
+                                                        Properties.Resources.DuplicateSystemIDWithinCluster, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MediaServerInitialSyncNotDone,
-                                                        Resources.MediaServerSyncNotDone, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, "String.Empty");
+                                                        Properties.Resources.MediaServerSyncNotDone, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.AgentWorktimerShorterThanQueue,
-                                                        Resources.AgentWorktimerShorterThanQueue, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.AgentWorktimerShorterThanQueue, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     // The comparison is GreaterThanOrEquals, so here the
                                                     // values rise with the levels: 60, 150 and 300. Each
@@ -379,19 +379,19 @@ public partial class TransformerChain : IDataTransformer
                                                     // one minute (hours, minutes, seconds). The display
                                                     // argument is null rather than a format expression,
                                                     // unlike the disk and memory counters.
-                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Resources.ACDTimeDrift, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Enterprise Server", "ACDTimeDrift"),
-                                                        new ThresholdConfig(60, new TimeSpan(0, 1, 0), ThresholdType.GreaterThanOrEquals), new ThresholdConfig(150, new TimeSpan(0, 1, 0), ThresholdType.GreaterThanOrEquals),
-                                                        new ThresholdConfig(300, new TimeSpan(0, 1, 0), ThresholdType.GreaterThanOrEquals), AlarmCategory.ComputerVoiceInterface, true, null, ClassifierType.None, "");
+                                                    CreateCounterAlarm(lAlarmTable, aDefaultScheduleId, Properties.Resources.ACDTimeDrift, AlarmIdentifiers.CreateCounterPath("ZENVAFEN Enterprise Server", "ACDTimeDrift"),
+                                                        new ThresholdConfig(60, new TimeSpan(0, 1, 0), ThresholdType.UpperBoundIncludeBoundary), new ThresholdConfig(150, new TimeSpan(0, 1, 0), ThresholdType.UpperBoundIncludeBoundary),
+                                                        new ThresholdConfig(300, new TimeSpan(0, 1, 0), ThresholdType.UpperBoundIncludeBoundary), AlarmCategory.DataCollection, true, null, ClassifierType.None, "");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SMDRTimeRollback,
-                                                        Resources.SMDRTimeRollback, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.ComputerVoiceInterface, true, "String.Empty");
+                                                        Properties.Resources.SMDRTimeRollback, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.DataCollection, true, "String.Empty");
 
                                                     // The boolean is false here, one of only two
                                                     // media-server alarms that pass false.
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MissingDevices,
-                                                        Resources.MissingDevices, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, false, "String.Empty");
+                                                        Properties.Resources.MissingDevices, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, false, "String.Empty");
 
                                                     // From here through the carrier-plan and hot-desking
                                                     // alarms, every media-server alarm uses the same
@@ -400,319 +400,319 @@ public partial class TransformerChain : IDataTransformer
                                                     // group should follow that pattern unless it is
                                                     // meant to differ.
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.HistoricalAgentActivity,
-                                                        Resources.HistoricalAgentActivity, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.HistoricalAgentActivity, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SysIDConfigMismatch,
-                                                        Resources.SysIDConfigMismatch, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SysIDConfigMismatch, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MonitorIgnoreSecondLineNotEnabled,
-                                                        Resources.IgnoreSecondLineNotEnabledagent, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.IgnoreSecondLineNotEnabledagent, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.Monitor24HourCallCentre,
-                                                        Resources.Monitor24HourCallCentre, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.Monitor24HourCallCentre, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     // The boolean is false here, as it is for the
                                                     // missing devices alarm above.
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MonitorExtensionOutboundCallActivity,
-                                                        Resources.MonitorExtensionOutboundCallActivity, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, false, "String.Empty");
+                                                        Properties.Resources.MonitorExtensionOutboundCallActivity, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, false, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.CallControlAllowed,
-                                                        Resources.CallControlAllowed, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.CallControlAllowed, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MonitorAllowed,
-                                                        Resources.MonitorAllowed, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.MonitorAllowed, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MessageWaiting, 
-                                                        Resources.MessageWaiting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.MessageWaiting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.DoNotDisturb,
-                                                        Resources.DoNotDisturb, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.DoNotDisturb, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.PublicNetworkAccessViaDpnss,
-                                                        Resources.PublicNetworkAccessViaDpnss, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.PublicNetworkAccessViaDpnss, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.RecordedAnnouncementDevice,
-                                                        Resources.RecordedAnnouncementDevice, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.RecordedAnnouncementDevice, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SMDRExternal,
-                                                        Resources.SMDRExternal, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SMDRExternal, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SMDRInternal,
-                                                        Resources.SMDRInternal, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SMDRInternal, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SuppressSimulatedCallConnectMessageAfterIsdnProgress,
-                                                        Resources.SuppressSimulatedCallConnectMessageAfterIsdnProgress, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SuppressSimulatedCallConnectMessageAfterIsdnProgress, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ACD2000LastLogOn,
-                                                        Resources.ACD2000LastLogOn, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ACD2000LastLogOn, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ACDMakeBusyWalkAway,
-                                                        Resources.ACDMakeBusyWalkAway, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ACDMakeBusyWalkAway, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ACDRealTimeEvents,
-                                                        Resources.ACDRealTimeEvents, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ACDRealTimeEvents, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ExtendedDigitLength,
-                                                        Resources.ExtendedDigitLength, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ExtendedDigitLength, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.McdReportTransfers,
-                                                        Resources.McdReportTransfers, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.McdReportTransfers, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.NetworkFormat,
-                                                        Resources.NetworkFormat, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.NetworkFormat, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportAccountCodes,
-                                                        Resources.ReportAccountCodes, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportAccountCodes, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportIncomingCalls,
-                                                        Resources.ReportIncomingCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportIncomingCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportInternalCalls,
-                                                        Resources.ReportInternalCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportInternalCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportMeterPulses,
-                                                        Resources.ReportMeterPulses, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportMeterPulses, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportOutgoingCalls,
-                                                        Resources.ReportOutgoingCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportOutgoingCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SMDRMeterUnitPerStation,
-                                                        Resources.SMDRMeterUnitPerStation, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SMDRMeterUnitPerStation, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SmdrRecordTransfer,
-                                                        Resources.SmdrRecordTransfer, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SmdrRecordTransfer, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SystemIdentification,
-                                                        Resources.SystemIdentification, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SystemIdentification, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), 
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.TimeChangeReporting,
-                                                        Resources.TimeChangeReporting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.TimeChangeReporting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.TwentyFourHourTimeReporting,
-                                                        Resources.TwentyFourHourTimeReporting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.TwentyFourHourTimeReporting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.NumberDeliveryReporting,
-                                                        Resources.NumberDeliveryReporting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.NumberDeliveryReporting, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ExtendedTimeToAnswer,
-                                                        Resources.ExtendedTimeToAnswer, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ExtendedTimeToAnswer, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.StandardizedNetworkOli,
-                                                        Resources.StandardizedNetworkOli, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.StandardizedNetworkOli, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.StandardizedCallIdFormat, 
-                                                        Resources.StandardizedCallIdFormat, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.StandardizedCallIdFormat, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportInternalUnansweredCalls,
-                                                        Resources.ReportInternalUnansweredCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportInternalUnansweredCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SmdrExtendedReportingLevel1,
-                                                        Resources.SmdrExtendedReportingLevel1, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SmdrExtendedReportingLevel1, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SmdrExtendedReportingLevel2,
-                                                        Resources.SmdrExtendedReportingLevel2, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.SmdrExtendedReportingLevel2, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ReportAttendantName,
-                                                        Resources.ReportAttendantName, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.ReportAttendantName, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.AccountCodeReportingForInternalCalls,
-                                                        Resources.AccountCodeReportingForInternalCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.AccountCodeReportingForInternalCalls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.PathReportingForInternalAcd2Calls,
-                                                        Resources.PathReportingForInternalAcd2Calls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.PathReportingForInternalAcd2Calls, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.RealTimeEventsEnabledAgentGroup,
-                                                        Resources.RealTimeEventsEnabledAgentGroup, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.RealTimeEventsEnabledAgentGroup, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.RealTimeEventsEnabledVoiceQueue,
-                                                        Resources.RealTimeEventsEnabledVoiceQueue, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.RealTimeEventsEnabledVoiceQueue, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MonitorAgentRingStateNotEnabled,
-                                                        Resources.MonitorAgentRingStateNotEnabled, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.MonitorAgentRingStateNotEnabled, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.WarningNoCarrierPlanAssociation,
-                                                        Resources.WarningNoCarrierPlanAssociation, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.WarningNoCarrierPlanAssociation, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.AgentProgrammedAsExtension,
-                                                        Resources.AgentProgrammedAsExtension, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.AgentProgrammedAsExtension, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MonitorHotDeskingConfig,
-                                                        Resources.MonitorHotDeskingConfig, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Database, true, "String.Empty");
+                                                        Properties.Resources.MonitorHotDeskingConfig, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.Configuration, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.RouterTransferInvalidDestination,
-                                                        Resources.RouterInvalidTransferDestination, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.RouterInvalidTransferDestination, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.StorageServiceNotPolling,
-                                                        Resources.StorageServiceNotPolling, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.StorageServiceNotPolling, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.EmailsInFailedFolder,
-                                                        Resources.EmailsInFailedFolder, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.EmailsInFailedFolder, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.UnableToMoveEmailsToProcesssedFolder,
-                                                        Resources.UnableToMoveEmailsToProcesssedFolder, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.UnableToMoveEmailsToProcesssedFolder, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.OutboxEmailsWithExceededRetries,
-                                                        Resources.OutboxEmailsWithExceededRetries, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.OutboxEmailsWithExceededRetries, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     // This is also created as an external-data alarm
                                                     // despite its media-server name. It therefore has no
                                                     // boolean argument.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MediaServerSyncFailure,
-                                                        Resources.MediaServerSyncFailure, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.MediaServerSyncFailure, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ZenvafenRoutingDbNotConnected,
-                                                        Resources.ZenvafenRoutingDbNotConnected, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.ZenvafenRoutingDbNotConnected, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ConcurrentCallsExceeed,
-                                                        Resources.ConcurrentCallsExceeed, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.ConcurrentCallsExceeed, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.CloudlinkProxyUnavailable,
-                                                        Resources.CloudlinkProxyUnavailable, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.CloudlinkProxyUnavailable, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.CloudlinkClientLoginFailed,
-                                                        Resources.CloudlinkClientLoginFailed, new ThresholdConfig(), new ThresholdConfig(1),new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.CloudlinkClientLoginFailed, new ThresholdConfig(), new ThresholdConfig(1),new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.FailedToSaveSmsConfigurationLocally,
-                                                        Resources.FailedToSaveSmsConfigurationLocally, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.FailedToSaveSmsConfigurationLocally, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SmsConnectionCreation,
-                                                        Resources.SmsConnectionCreationError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.SmsConnectionCreationError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.InvalidSmsConnectionConfiguration,
-                                                        Resources.InvalidSmsConnectionConfiguration, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.InvalidSmsConnectionConfiguration, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.InvalidSmsServiceConfiguration,
-                                                        Resources.InvalidSmsServiceConfiguration, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.InvalidSmsServiceConfiguration, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SmsConnectionNotPolling,
-                                                        Resources.SmsConnectionNotPolling, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.SmsConnectionNotPolling, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.TtsPlaybackError,
-                                                        Resources.TtsPlaybackError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.TtsPlaybackError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MrcpInitializationError,
-                                                        Resources.MrcpInitializationError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.MrcpInitializationError, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.SpeechRecognitionRequestFailed,
-                                                        Resources.SpeechRecognitionRequestFailed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.SpeechRecognitionRequestFailed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.UpdateValidationMismatch,
-                                                        Resources.UpdateValidationMismatch, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.UpdateValidationMismatch, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.StoragePathNotAccessibleToStorageService,
-                                                        Resources.StoragePathNotAccessibleToStorageService, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.StoragePathNotAccessibleToStorageService, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
 
                                                     CreateMediaServerAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.StoragePathNotAccessibleToMCCWa,
-                                                        Resources.StoragePathNotAccessibleToMCCWa, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, true, "String.Empty");
+                                                        Properties.Resources.StoragePathNotAccessibleToMCCWa, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, true, "String.Empty");
                                                     
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.UnableToConnectToMassTransit,
-                                                        Resources.UnableToConnectToMassTransit, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.ComputerTelephoneInterface, "String.Empty");
+                                                        Properties.Resources.UnableToConnectToMassTransit, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Communication, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ElasticsearchServiceDown,
-                                                        Resources.ElasticsearchServiceDown, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Server, "String.Empty");
+                                                        Properties.Resources.ElasticsearchServiceDown, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.ServerResource, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.StartMitaiMonitorFailed,
-                                                        Resources.StartMitaiMonitorFailed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.StartMitaiMonitorFailed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.MessageQueueOfRealTimeClientOverflowed,
-                                                        Resources.MessageQueueOfRealTimeClientOverflowed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.ComputerTelephoneInterface, "String.Empty");
+                                                        Properties.Resources.MessageQueueOfRealTimeClientOverflowed, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Communication, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.ClientManagmentThreadCrashed,
-                                                        Resources.ClientManagmentThreadCrashed, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
-                                                        AlarmCategory.ComputerTelephoneInterface, "String.Empty");
+                                                        Properties.Resources.ClientManagmentThreadCrashed, new ThresholdConfig(), new ThresholdConfig(), new ThresholdConfig(1),
+                                                        AlarmCategory.Communication, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.BlockedVoiceLogin,
-                                                        Resources.BlockedVoiceLogin, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.BlockedVoiceLogin, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.BlockedMultimediaLogin,
-                                                        Resources.BlockedMultimediaLogin, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
-                                                        AlarmCategory.Site, "String.Empty");
+                                                        Properties.Resources.BlockedMultimediaLogin, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(),
+                                                        AlarmCategory.General, "String.Empty");
 
                                                     // This matches the UPiQ "no ports programmed" alarm
                                                     // at the top of the list, with the value 1 in the
                                                     // same second position.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmNoHPiQPortsProgrammedOnPbx,
-                                                        Resources.NoHPiQPortsProgrammedOnPbxAlarm, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
-                                                        AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.NoHPiQPortsProgrammedOnPbxAlarm, new ThresholdConfig(), new ThresholdConfig(1), new ThresholdConfig(),
+                                                        AlarmCategory.Ivr, "String.Empty");
 
                                                     // This is the last call in the list and follows the
                                                     // same first-position pattern as the UPiQ port
                                                     // deprived alarm above. Its category and expression
                                                     // text are on one line, unlike the other calls.
                                                     CreateExternalDataAlarm(lAlarmTable, aDefaultScheduleId, AlarmIdentifiers.VwmHPiQPortDeprived,
-                                                        Resources.VwmInsufficientHPiQPorts, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), AlarmCategory.VirtualDeviceServers, "String.Empty");
+                                                        Properties.Resources.VwmInsufficientHPiQPorts, new ThresholdConfig(1), new ThresholdConfig(), new ThresholdConfig(), AlarmCategory.Ivr, "String.Empty");
                                                 }
                                             );
         }

@@ -29,7 +29,7 @@ namespace BackupRestorer.Transformations
             var alarmTable = aTransformedData.Tables["tblConfig_Alarm"];
 
             // Remove retired alarms
-            RemoveAlarm(alarmTable, Resources.VwmCallsProcessedPerHour);
+            RemoveAlarm(alarmTable, Properties.Resources.VwmCallsProcessedPerHour);
             RemoveAlarm(alarmTable, AlarmIdentifiers.RouterDataStreamOffline);
             RemoveAlarm(alarmTable, AlarmIdentifiers.RouterDeviceControlOffline);
             RemoveAlarm(alarmTable, new Guid("292962EA-1085-450E-B41C-F0DD614F5CCA"));
@@ -52,8 +52,8 @@ namespace BackupRestorer.Transformations
             var alarmTable = aTransformedData.Tables["tblConfig_Alarm"];
 
             // Disable alarms
-            DisableAlarm(alarmTable, Resources.MissingDevices);
-            DisableAlarm(alarmTable, Resources.MonitorExtensionOutboundCallActivity);
+            DisableAlarm(alarmTable, Properties.Resources.MissingDevices);
+            DisableAlarm(alarmTable, Properties.Resources.MonitorExtensionOutboundCallActivity);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace BackupRestorer.Transformations
                 new ThresholdConfig(1, TimeSpan.FromSeconds(90)),
                 new ThresholdConfig(),
                 new ThresholdConfig());
-            UpdateDefaultAlarmThreshold(alarmTable, Resources.DataCollection, lOldThreshold, lNewThreshold);
+            UpdateDefaultAlarmThreshold(alarmTable, Properties.Resources.DataCollection, lOldThreshold, lNewThreshold);
 
             lOldThreshold = new Triple<ThresholdConfig, ThresholdConfig, ThresholdConfig>( // Data link
                 new ThresholdConfig(),
@@ -84,7 +84,7 @@ namespace BackupRestorer.Transformations
                 new ThresholdConfig(),
                 new ThresholdConfig(),
                 new ThresholdConfig(1, TimeSpan.FromSeconds(90)));
-            UpdateDefaultAlarmThreshold(alarmTable, Resources.DataLink, lOldThreshold, lNewThreshold);
+            UpdateDefaultAlarmThreshold(alarmTable, Properties.Resources.DataLink, lOldThreshold, lNewThreshold);
 
             lOldThreshold = new Triple<ThresholdConfig, ThresholdConfig, ThresholdConfig>( // MiTAI Link Down
                 new ThresholdConfig(),
@@ -94,7 +94,7 @@ namespace BackupRestorer.Transformations
                 new ThresholdConfig(),
                 new ThresholdConfig(1, TimeSpan.FromSeconds(90)),
                 new ThresholdConfig());
-            UpdateDefaultAlarmThreshold(alarmTable, Resources.MiTAILinkDown, lOldThreshold, lNewThreshold);
+            UpdateDefaultAlarmThreshold(alarmTable, Properties.Resources.MiTAILinkDown, lOldThreshold, lNewThreshold);
         }
 
         private static void CreateExternalDataAlarm(
@@ -204,9 +204,9 @@ namespace BackupRestorer.Transformations
                 // depend on the machine's regional settings.
                 row["EnableOn"] = DateTime.Parse("01/01/3000", CultureInfo.InvariantCulture);
                 row["ModifiedOn"] = DateTime.UtcNow;
-                row["ModifiedBy"] = Resources.System;
+                row["ModifiedBy"] = Properties.Resources.System;
                 row["CreatedOn"] = DateTime.UtcNow;
-                row["CreatedBy"] = Resources.System;
+                row["CreatedBy"] = Properties.Resources.System;
                 row["EmailActionEnabled"] = true;
                 row["ServiceRestartActionEnabled"] = false;
                 row["ServiceRestartActionNames"] = null;
@@ -225,7 +225,7 @@ namespace BackupRestorer.Transformations
                 row[mName] = aName;
                 row["DataSourcePath"] = String.IsNullOrEmpty(aNewDataSourcePath) ? aDataSourcePath : aNewDataSourcePath;
                 row["ModifiedOn"] = DateTime.UtcNow;
-                row["ModifiedBy"] = Resources.System;
+                row["ModifiedBy"] = Properties.Resources.System;
             }
         }
 
@@ -320,12 +320,12 @@ namespace BackupRestorer.Transformations
                 LogWrapCreateDefault("schedules", () =>
                 {
                     lDefaultSchedules.First = CreateSchedule(lTable, Version7_0Transformer.cDefaultSchedule247Id,
-                        Resources.Schedule24_7,
+                        Properties.Resources.Schedule24_7,
                         TimeIntervals.Tm12MidnightAM, TimeIntervals.Tm1145PM, true);
                     // A translated name longer than 100 characters is cut to its first 99. A name
                     // of exactly 100 characters is kept.
                     lDefaultSchedules.Second = CreateSchedule(lTable, Version7_0Transformer.cDefaultSchedule9to5Id,
-                        Resources.Schedule9to5.Length > 100 ? Resources.Schedule9to5.Substring(0, 99) : Resources.Schedule9to5,
+                        Properties.Resources.Schedule9to5.Length > 100 ? Properties.Resources.Schedule9to5.Substring(0, 99) : Properties.Resources.Schedule9to5,
                         TimeIntervals.Tm900AM,
                         TimeIntervals.Tm445PM, false);
                 });
@@ -354,9 +354,9 @@ namespace BackupRestorer.Transformations
             row["Description"] = aName;
             row["LastModified"] = DateTime.UtcNow;
             row["ModifiedOn"] = DateTime.UtcNow;
-            row["ModifiedBy"] = Resources.System;
+            row["ModifiedBy"] = Properties.Resources.System;
             row["CreatedOn"] = DateTime.UtcNow;
-            row["CreatedBy"] = Resources.System;
+            row["CreatedBy"] = Properties.Resources.System;
             row["FKMonStartTime"] = aDailyStartTime;
             row["FKMonEndTime"] = aDailyEndTime;
             row["FKTuesStartTime"] = aDailyStartTime;

@@ -12,6 +12,7 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
+using NodeTypes = jaltaRen.BAL.NodeTypes;
 using BackupRestorer.Properties;
 using System;
 using System.Collections.Generic;
@@ -227,7 +228,7 @@ namespace BackupRestorer.Transformations
                         tblWallboarder_signGroupRow = tblWallboarder_SignGroup.NewRow();
 
                         tblWallboarder_signGroupRow[mPkey] = Guid.NewGuid();
-                        tblWallboarder_signGroupRow[mName] = Resources.DefaultSignGroupName;
+                        tblWallboarder_signGroupRow[mName] = Properties.Resources.DefaultSignGroupName;
                         tblWallboarder_signGroupRow["SecondsToUpdateWallsigns"] = 0;
                         tblWallboarder_signGroupRow["FKSite"] = aTransformedData.Tables[mSiteTable].Rows.Cast<DataRow>().FirstOrDefault()[Sites.Properties.ID.FieldName];
 
@@ -255,9 +256,9 @@ namespace BackupRestorer.Transformations
                     {
                         tblWallboarder_MessageRow = tblWallboarder_Message.NewRow();
                         tblWallboarder_MessageRow[mPkey] = Guid.NewGuid();
-                        tblWallboarder_MessageRow[mName] = Resources.DefaultMessage;
+                        tblWallboarder_MessageRow[mName] = Properties.Resources.DefaultMessage;
                         tblWallboarder_MessageRow["FKSite"] = aTransformedData.Tables[mSiteTable].Rows.Cast<DataRow>().FirstOrDefault()[Sites.Properties.ID.FieldName];
-                        tblWallboarder_MessageRow["MessageContents"] = Resources.DefaultMessageContents;
+                        tblWallboarder_MessageRow["MessageContents"] = Properties.Resources.DefaultMessageContents;
                         tblWallboarder_Message.Rows.Add(tblWallboarder_MessageRow);
                     }
                 }
@@ -272,7 +273,7 @@ namespace BackupRestorer.Transformations
                     {
                         tblWallboarder_SignRow = tblWallboarder_Sign.NewRow();
                         tblWallboarder_SignRow[mPkey] = Guid.NewGuid();
-                        tblWallboarder_SignRow[mName] = Resources.DefaultSign;
+                        tblWallboarder_SignRow[mName] = Properties.Resources.DefaultSign;
                         tblWallboarder_SignRow["Address"] = 0;
                         // Connectivity and ComportString hold the same serial settings string.
                         tblWallboarder_SignRow["Connectivity"] = "COM;1;9600;8;N;1;";
@@ -297,7 +298,7 @@ namespace BackupRestorer.Transformations
                     {
                         tblWallboarder_PlanRow = tblWallboarder_Plan.NewRow();
                         tblWallboarder_PlanRow[mPkey] = Guid.NewGuid();
-                        tblWallboarder_PlanRow[mName] = Resources.DefaultSignPlan;
+                        tblWallboarder_PlanRow[mName] = Properties.Resources.DefaultSignPlan;
 
                         tblWallboarder_PlanRow["Decision1Active"] = 0;
                         tblWallboarder_PlanRow["Decision1Threshold"] = 0;
@@ -508,7 +509,7 @@ namespace BackupRestorer.Transformations
                         Guid siteId = Guid.NewGuid();
                         tblSiteConfig_SiteRow = tblSiteConfig_Site.NewRow();
                         tblSiteConfig_SiteRow[Sites.Properties.ID.FieldName] = siteId;
-                        tblSiteConfig_SiteRow[Sites.Properties.Name.FieldName] = Resources.DefaultSite;
+                        tblSiteConfig_SiteRow[Sites.Properties.Name.FieldName] = Properties.Resources.DefaultSite;
                         tblSiteConfig_SiteRow[Sites.Properties.IsSmartAlgorithmsEnabled.FieldName] = false;
                         tblSiteConfig_SiteRow[Sites.Properties.TimeZoneRefId.FieldName] = GetTimeZone();
                         tblSiteConfig_SiteRow[Sites.Properties.MailServer.FieldName] = string.Empty;

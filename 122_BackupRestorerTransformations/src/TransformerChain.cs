@@ -294,9 +294,9 @@ namespace BackupRestorer.Transformations
                 SetDefaultSite(dataSet);
                 SetDefaultSecurityRole(dataSet);
                 //MAX-3577
-                this.UpdateNewANIInformation(dataSet);
+                UpdateNewANIInformation(dataSet);
                 //MAX-3582
-                this.RenameDefinedVariables(dataSet);
+                RenameDefinedVariables(dataSet);
                 //MAX-3722
                 CreateDefaultQueueSpectrums(dataSet);
 

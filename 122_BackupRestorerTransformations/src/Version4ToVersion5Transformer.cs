@@ -1546,7 +1546,7 @@ namespace BackupRestorer.Transformations
                 if (m_v5DS != null)
                     errorDetails = getDataSetErrors(m_v5DS);
 
-                throw new Exception(Resources.TransformFailed + "\n"+ e+"\n\n" + errorDetails);
+                throw new Exception(Properties.Resources.TransformFailed + "\n"+ e+"\n\n" + errorDetails);
 			}
 			finally
 			{
@@ -1583,7 +1583,7 @@ namespace BackupRestorer.Transformations
         {
             if (m_v5DS.Tables.Contains("tblConfig_CA_CarrierPlan") && m_v5DS.Tables["tblConfig_CA_CarrierPlan"].Rows.Count > 0)
             {
-                m_warnings.Add(Resources.CA_Upgrade);
+                m_warnings.Add(Properties.Resources.CA_Upgrade);
             }
         }
 
@@ -1635,7 +1635,7 @@ namespace BackupRestorer.Transformations
                         {
                             bWarning = true;
                             dr["FKExclusionDaysList"] = DBNull.Value;
-                            m_warnings.Add(Resources.ReconfigureExclusionDays + " - " + dr["Description"]);
+                            m_warnings.Add(Properties.Resources.ReconfigureExclusionDays + " - " + dr["Description"]);
                             MessageManager.LogVerbose(dr["Description"] + " Exclusion days were not restored properly. You must reconfigure your exclusion days list for this schedule");
                         }
                     }
@@ -1643,7 +1643,7 @@ namespace BackupRestorer.Transformations
 
                 if (bWarning)
                 {
-                    m_warnings.Add(Resources.MissingExclusionDays);
+                    m_warnings.Add(Properties.Resources.MissingExclusionDays);
                 }
             }
         }

@@ -89,7 +89,7 @@ namespace BackupRestorer.Transformations
 
                 // The message includes the original exception and any row errors. The original
                 // exception is not kept as an inner exception.
-                throw new Exception(string.Format("{0}\n{1}\n\n{2}", Resources.Transform5TrialFailed, exc, errors));
+                throw new Exception(string.Format("{0}\n{1}\n\n{2}", Properties.Resources.Transform5TrialFailed, exc, errors));
             }
 
             return m_v5Target;
@@ -258,7 +258,7 @@ namespace BackupRestorer.Transformations
             // they contain.
             if (m_v5Target.Tables.Contains("tblConfig_CA_CarrierPlan") && m_v5Target.Tables["tblConfig_CA_CarrierPlan"].Rows.Count > 0)
             {
-                m_warnings.Add(Resources.CA_Upgrade);
+                m_warnings.Add(Properties.Resources.CA_Upgrade);
             }
         }
 

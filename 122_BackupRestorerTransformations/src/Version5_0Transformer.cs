@@ -87,7 +87,7 @@ namespace BackupRestorer.Transformations
                     errors = GetDataSetErrors(m_v5Target);
                 }
 
-                throw new Exception(string.Format("{0}\n{1}\n\n{2}", Resources.Transform5Failed, exc, errors));
+                throw new Exception(string.Format("{0}\n{1}\n\n{2}", Properties.Resources.Transform5Failed, exc, errors));
             }
 
             return m_v5Target;
@@ -275,7 +275,7 @@ namespace BackupRestorer.Transformations
         {
             if (m_v5Target.Tables.Contains(c_CARRIERPLAN_TABLE) && m_v5Target.Tables[c_CARRIERPLAN_TABLE].Rows.Count > 0)
             {
-                m_warnings.Add(Resources.CA_Upgrade);
+                m_warnings.Add(Properties.Resources.CA_Upgrade);
             }
         }
         #endregion

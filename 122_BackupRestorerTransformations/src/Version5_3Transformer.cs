@@ -106,7 +106,7 @@ namespace BackupRestorer.Transformations
                 {
                     lDataErrors = Version5TransformerBase.GetDataSetErrors(m_v5Target);
                 }
-                throw new Exception(string.Format("{0}\n{1}\n\n{2}", Resources.Transform5Failed, lException, lDataErrors));
+                throw new Exception(string.Format("{0}\n{1}\n\n{2}", Properties.Resources.Transform5Failed, lException, lDataErrors));
             }
 
             return m_v5Target;

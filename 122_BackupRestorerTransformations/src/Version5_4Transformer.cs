@@ -70,7 +70,7 @@ namespace BackupRestorer.Transformations
             {
                 throw new System.Exception(
                     string.Format(
-                        "{0}\n{1}\n\n{2}", Resources.Transform5Failed, lException,
+                        "{0}\n{1}\n\n{2}", Properties.Resources.Transform5Failed, lException,
                         Version5TransformerBase.GetDataSetErrors(m_v5Target)));
             }
 

@@ -78,9 +78,9 @@ namespace BackupRestorer.Transformations
                         }
                         // EndChoice is unboxed without a null check, so a named row with a DBNull
                         // EndChoice throws here.
-                        if ((int)lRow["EndChoice"] == (int)TimeSlotEndChoices.EndAfterSeverity /* 1 */)
+                        if ((int)lRow["EndChoice"] == (int)jaltaRen.CCS.Common.EndChoice.MaxOccurrences /* 1 */)
                         {
-                            lRow["EndChoice"] = (int)TimeSlotEndChoices.EndByDate /* 2 */;
+                            lRow["EndChoice"] = (int)jaltaRen.CCS.Common.EndChoice.EndDate /* 2 */;
                         }
 
                     }

@@ -9,6 +9,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RDL;
+using ReportParameter = jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter;
 
 namespace BackupRestorer.Transformations
 {

@@ -405,7 +405,7 @@ namespace BackupRestorer.Transformations
                 // Otherwise the apps that are waiting for reseize timer expire try to make node make busy and possibly deadlock.
                 var reasonCode = aTransformedData.Tables[cMakeBusyReasonCodeTable].NewRow();
                 reasonCode[cPkey] = Guid.NewGuid();
-                reasonCode[cName] = Resources.MakeBusyReseizeTimer;
+                reasonCode[cName] = Properties.Resources.MakeBusyReseizeTimer;
                 reasonCode[cReporting] = "-2";
                 reasonCode[cLastModified] = DateTime.UtcNow;
                 aTransformedData.Tables[cMakeBusyReasonCodeTable].Rows.Add(reasonCode);

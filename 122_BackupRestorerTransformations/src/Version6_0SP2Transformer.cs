@@ -31,7 +31,7 @@ namespace BackupRestorer.Transformations
         private void CreateSystemCallVariables(DataSet aRawData, DataSet aTransformedData)
 		{
             //Add variable for ZENVAFEN online status
-            TransformUtil.CreateSystemVariable(aTransformedData, "<<ZENVAFENOnlineStatus>>", VariableType.StringV, "ZENVAFENOnlineStatusDescription", true);
+            TransformUtil.CreateSystemVariable(aTransformedData, "<<ZENVAFENOnlineStatus>>", VariableType.String, "ZENVAFENOnlineStatusDescription", true);
 
         }
 

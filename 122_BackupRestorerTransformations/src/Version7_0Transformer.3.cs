@@ -290,7 +290,7 @@ namespace BackupRestorer.Transformations
             if (default247 == null)
             {
                 //we usually find the default schedule by its translated name, but sometimes the newly created customer schedules, have the same name
-                DataRow embeddedDefault247 = aTransformedData.Tables[cBusinessScheduleTable].AsEnumerable().DefaultIfEmpty(null).FirstOrDefault(c =>c != null && c["Description"].ToString() == Resources.Schedule24_7);
+                DataRow embeddedDefault247 = aTransformedData.Tables[cBusinessScheduleTable].AsEnumerable().DefaultIfEmpty(null).FirstOrDefault(c =>c != null && c["Description"].ToString() == Properties.Resources.Schedule24_7);
 
                 if (IsSameBusinessSchedule(embeddedDefault247, TimeIntervals.MidnightMonday, TimeIntervals.LateNightSunday, true))
                 {
@@ -312,7 +312,7 @@ namespace BackupRestorer.Transformations
                     //schedule has changed from default so recreate the default 24-7
                     //need static id to associate correct schedule with the rest of the default components
                     //if schedule with this name already exist, we will rename the old one
-                    string schedule247Name = noSchedules ? Resources.Schedule24_7 : Resources.Schedule24_7 + " -1";
+                    string schedule247Name = noSchedules ? Properties.Resources.Schedule24_7 : Properties.Resources.Schedule24_7 + " -1";
 
                     TransformerChain.CreateSchedule(aTransformedData.Tables[cBusinessScheduleTable],
                         cDefaultSchedule247Id, schedule247Name,
@@ -330,7 +330,7 @@ namespace BackupRestorer.Transformations
             {
                 // Descriptions over 50 characters are cut to 49, the same form used when
                 // searching, so the lookup and any created name agree.
-                var description9To5 = Resources.Schedule9to5.Length > 50 ? Resources.Schedule9to5.Substring(0, 49) : Resources.Schedule9to5;
+                var description9To5 = Properties.Resources.Schedule9to5.Length > 50 ? Properties.Resources.Schedule9to5.Substring(0, 49) : Properties.Resources.Schedule9to5;
 
                 DataRow embeddedDefault9to5 = aTransformedData.Tables[cBusinessScheduleTable].AsEnumerable().DefaultIfEmpty(null).FirstOrDefault(c =>
                     c != null && c["Description"].ToString() == description9To5);
@@ -517,7 +517,7 @@ namespace BackupRestorer.Transformations
 
                         if (callbackWorkflowRow != null)
                         {
-                            callbackWorkflowRow["Name"] = Resources.DefaultCallbackOutgoing;
+                            callbackWorkflowRow["Name"] = Properties.Resources.DefaultCallbackOutgoing;
                         }
                     }
 

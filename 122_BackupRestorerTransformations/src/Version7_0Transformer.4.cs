@@ -41,7 +41,7 @@ namespace BackupRestorer.Transformations
 
 				var workflow = Subroutine.New(cMigratedQueueCallbackWorkflowId);
 				workflow.Type = WorkflowType.OutboundWorkflow;
-				workflow.Name = Resources.MigratedQueueCallbackWorkflow;
+				workflow.Name = Properties.Resources.MigratedQueueCallbackWorkflow;
 
 				ActivityBuilder builder = ContextItems.WorkflowEntityDataSource.GenerateNewBuilder(workflow);
 				OutboundWorkflowCanvas outboundWorkflow = (OutboundWorkflowCanvas)builder.Implementation;
@@ -185,7 +185,7 @@ namespace BackupRestorer.Transformations
 			BranchQueue branch = new BranchQueue();
 			branch.MediaRecord = new VisualBasicValue<IMediaRecord>("MediaRecord");
 			branch.Condition = condition;
-			branch.DisplayName = Resources.Success;
+			branch.DisplayName = Properties.Resources.Success;
 
 			return branch;
 		}

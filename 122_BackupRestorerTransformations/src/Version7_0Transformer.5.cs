@@ -170,7 +170,7 @@ namespace BackupRestorer.Transformations
                                 SequenceNumber = loadOrder++
                             }).ToList();
 
-                            branchActivity.Condition.ConditionName = Resources.ExlusionListOfNumber;
+                            branchActivity.Condition.ConditionName = Properties.Resources.ExlusionListOfNumber;
 
                             ((ConditionVariableCompare)branchActivity.Condition).Groupings.AddGrouping(new GuidGrouping(newConditions.First().ID, newConditions.Last().ID));
                             ((ConditionVariableCompare)branchActivity.Condition).VariableCompareConditions = newConditions;
@@ -225,7 +225,7 @@ namespace BackupRestorer.Transformations
                             // allows up to 10, which leaves room for the extra AM/PM input.
                             collectDateTimeActivity.CollectedDataSettings[0].MinDigitCollect = 4;
                             collectDateTimeActivity.CollectedDataSettings[0].MaxDigitCollect = 8;
-                            formatTime = TimeFormatType._24hh;
+                            formatTime = TimeFormatType.Military;
                         }
                         else
                         {
@@ -235,7 +235,7 @@ namespace BackupRestorer.Transformations
 
                         // The variable that holds the collected date and time is created with the
                         // same formats the collection step uses.
-                        TransformUtil.CreateVariable(aTransformedData, "<<CallbackPreferredDateTime>>", VariableType.DateAndTime, CategoryType.DateAndTime, "Needs Description", "Voice", false, formatDate, formatTime);
+                        TransformUtil.CreateVariable(aTransformedData, "<<CallbackPreferredDateTime>>", VariableType.DateTime, CategoryType.DateAndTime, "Needs Description", "Voice", false, formatDate, formatTime);
 
                         var setVariableNode = ActivityTreeNode.Find(collectDigitsNode2, "SetVariablesActivity_PreferredDateTime");
                         if (setVariableNode != null)

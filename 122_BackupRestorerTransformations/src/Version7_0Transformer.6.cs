@@ -59,13 +59,13 @@ namespace BackupRestorer.Transformations
 
                 scheduleBranch = new BranchSchedule
                 {
-                    DisplayName = Resources.OpenForBusiness,
+                    DisplayName = Properties.Resources.OpenForBusiness,
                     Condition = new Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions.ConditionSchedule(BackupRestorer.Properties.Resources.CheckHours, new List<Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions.ConditionScheduleMember> { new Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions.ConditionScheduleMember(jaltaRen.Common.ScheduleConditionType.Within, BackupRestorer.Properties.Resources.CheckHours, scheduleId) })
                 };
 
                 scheduleActivity.ChildBranches.Add(scheduleBranch);
 
-                var closedBranch = new Branch { DisplayName = Resources.Closed };
+                var closedBranch = new Branch { DisplayName = Properties.Resources.Closed };
                 Branch closedBranchHandler = closedBranch;
                 closedBranchHandler.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.ClosedForBusiness));
 
@@ -134,8 +134,8 @@ namespace BackupRestorer.Transformations
                 var resposeGroup = new Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.SubroutineActivity
                 {
                     MediaRecord = new VisualBasicValue<IMediaRecord>("MediaRecord"),
-                    DisplayName = Resources.MigratedQueueCallbackWorkflow,
-                    SubroutineName = Resources.MigratedQueueCallbackWorkflow,
+                    DisplayName = Properties.Resources.MigratedQueueCallbackWorkflow,
+                    SubroutineName = Properties.Resources.MigratedQueueCallbackWorkflow,
                     SubroutineId = cMigratedQueueCallbackWorkflowId
                 };
                 canvas.Activities.Add(resposeGroup);
@@ -144,7 +144,7 @@ namespace BackupRestorer.Transformations
             Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.MakeCallActivity callAgentActivity = new Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.MakeCallActivity
             {
                 MediaRecord = new VisualBasicValue<IMediaRecord>("MediaRecord"),
-                DisplayName = Resources.CallQueue,
+                DisplayName = Properties.Resources.CallQueue,
                 Destination = "<<CallbackDestination>>",
                 DestinationType = Elderix.Routing.Workflow.Common.TransferDestinationType.Queue,
                 DestinationRefId = Elderix.Routing.Workflow.Common.Variable.VoiceVariableConstants.CallVariableMapping["<<CallbackDestination>>"],
@@ -154,7 +154,7 @@ namespace BackupRestorer.Transformations
 
             var agentSuccessBranch = new Branch
             {
-                DisplayName = Resources.Success
+                DisplayName = Properties.Resources.Success
             };
 
             // This single save activity and the single callAgentActivity must each be placed
@@ -288,7 +288,7 @@ namespace BackupRestorer.Transformations
 
             var agentInvalidDestBranch = new Branch
             {
-                DisplayName = Resources.InvalidDestination
+                DisplayName = Properties.Resources.InvalidDestination
             };
 
             agentInvalidDestBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.Other));
@@ -344,7 +344,7 @@ namespace BackupRestorer.Transformations
 
                 var connectCustomerSuccessBranch = new Branch
                 {
-                    DisplayName = Resources.Success
+                    DisplayName = Properties.Resources.Success
                 };
                 connectCustomerSuccessBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.CallbackCompleted));
 
@@ -373,7 +373,7 @@ namespace BackupRestorer.Transformations
 
                 var clientDisconnectBranch = new Branch
                 {
-                    DisplayName = Resources.ClientDisconnect
+                    DisplayName = Properties.Resources.ClientDisconnect
                 };
                 // Every client-side failure path plays the plan's client failure prompt before
                 // recording its own reason. Agent disconnect is the only path that records a
@@ -385,7 +385,7 @@ namespace BackupRestorer.Transformations
 
                 var agentDisconnectBranch = new Branch
                 {
-                    DisplayName = Resources.AgentDisconnect
+                    DisplayName = Properties.Resources.AgentDisconnect
                 };
                 agentDisconnectBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.AgentNoAnswer));
 
@@ -393,7 +393,7 @@ namespace BackupRestorer.Transformations
 
                 var timeoutBranch = new Branch
                 {
-                    DisplayName = Resources.Timeout
+                    DisplayName = Properties.Resources.Timeout
                 };
                 timeoutBranch.Activities.Add(CreatePlayMessageActivity("Client Failure Message", new Guid(callbackPlan["FKClientFailurePromptAgent"].ToString())));
                 timeoutBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.AgentNoAnswer));
@@ -402,7 +402,7 @@ namespace BackupRestorer.Transformations
 
                 var destBusyBranch = new Branch
                 {
-                    DisplayName = Resources.DestinaionBusy
+                    DisplayName = Properties.Resources.DestinaionBusy
                 };
                 destBusyBranch.Activities.Add(CreatePlayMessageActivity("Client Failure Message", new Guid(callbackPlan["FKClientFailurePromptAgent"].ToString())));
                 destBusyBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.DestinationBusy));
@@ -411,7 +411,7 @@ namespace BackupRestorer.Transformations
 
                 var invalidBranch = new Branch
                 {
-                    DisplayName = Resources.Invalid
+                    DisplayName = Properties.Resources.Invalid
                 };
                 invalidBranch.Activities.Add(CreatePlayMessageActivity("Client Failure Message", new Guid(callbackPlan["FKClientFailurePromptAgent"].ToString())));
                 invalidBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.InvalidDestination));
@@ -420,7 +420,7 @@ namespace BackupRestorer.Transformations
 
                 var conferenceFailureBranch = new Branch
                 {
-                    DisplayName = Resources.Failure
+                    DisplayName = Properties.Resources.Failure
                 };
                 conferenceFailureBranch.Activities.Add(CreatePlayMessageActivity("Client Failure Message", new Guid(callbackPlan["FKClientFailurePromptAgent"].ToString())));
                 conferenceFailureBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.SystemError));
@@ -439,7 +439,7 @@ namespace BackupRestorer.Transformations
                 };
                 requeueBranch.DisplayName = requeueBranch.Condition.ToString();
 
-                requeueBranch.Activities.Add(CreatePlayMessageActivity(Resources.Requeue, new Guid(callbackPlan["FKRequeuePromptAgent"].ToString())));
+                requeueBranch.Activities.Add(CreatePlayMessageActivity(Properties.Resources.Requeue, new Guid(callbackPlan["FKRequeuePromptAgent"].ToString())));
                 // Requeue records the same reason as a failed menu, AgentPromptForwardDisconnect.
                 requeueBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.AgentPromptForwardDisconnect));
 
@@ -456,7 +456,7 @@ namespace BackupRestorer.Transformations
 
                 rejectBranch.DisplayName = rejectBranch.Condition.ToString();
 
-                rejectBranch.Activities.Add(CreatePlayMessageActivity(Resources.Reject, new Guid(callbackPlan["FKRejectedPromptAgent"].ToString())));
+                rejectBranch.Activities.Add(CreatePlayMessageActivity(Properties.Resources.Reject, new Guid(callbackPlan["FKRejectedPromptAgent"].ToString())));
                 // Reject records the request with the NotePlaced reason after its prompt plays.
                 rejectBranch.Activities.Add(CreateSaveCallbackRequest(jaltaRen.Common.CallbackRequestReason.NotePlaced));
 

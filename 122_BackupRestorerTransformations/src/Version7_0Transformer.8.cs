@@ -10,6 +10,7 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Lookup;
 using jaltaRen.Reporting.Rendering;
+using DayOfWeek = System.DayOfWeek;
 
 namespace BackupRestorer.Transformations
 {

@@ -437,7 +437,7 @@ namespace BackupRestorer.Transformations
             {
                 var newRow = makeBusyTable.NewRow();
                 newRow["Pkey"] = Guid.NewGuid();
-                newRow["Name"] = Resources.MakeBusyOverloaded;
+                newRow["Name"] = Properties.Resources.MakeBusyOverloaded;
                 newRow["Reporting"] = "-4";
                 newRow["Auto_Programmed"] = 0;
                 newRow["Last_Modified"] = DateTime.UtcNow;

@@ -60,7 +60,7 @@ namespace BackupRestorer.Transformations
             if (transformedData.Tables.Contains(mVWMVariables))
             {
                 TransformUtil.CreateVariable(transformedData, "<<CallbackCustomerLanguage>>", Elderix.Routing.Workflow.Common.Variable.VariableType.Constant, CategoryType.Custom,
-                    "CallbackCustomerLanguageDescription", "Voice", true, DateFormatType.ddmmyyyy, TimeFormatType.H24, true, false);
+                    "CallbackCustomerLanguageDescription", "Voice", true, DateFormatType.DDMMYY, TimeFormatType.Military, true, false);
             }
         }
 

@@ -66,7 +66,7 @@ namespace BackupRestorer.Transformations
             }
 
             TransformUtil.CreateVariable(aTransformedData, "<<EndpointSipAddress>>", VariableType.Constant, CategoryType.Custom,
-            "EndpointSipAddressDescription", "Voice", false, DateFormatType.ddmmyyyy, TimeFormatType.H24, true, false);
+            "EndpointSipAddressDescription", "Voice", false, DateFormatType.DDMMYY, TimeFormatType.Military, true, false);
         }
 
         private static void AlignQueueTypeColumnOnExistingQueues(DataSet aTransformedData)

@@ -532,47 +532,47 @@ namespace BackupRestorer.Transformations
       // name itself rather than a group name.
       TransformUtil.CreateVariable(aTransformedData, @"<<PlatformType>>", VariableType.String,
                                  CategoryType.Unknown, "PlatformTypeDescription", "System",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
-      TransformUtil.CreateVariable(aTransformedData, @"<<LastRecoginitionConfidence>>", VariableType.Float,
+      TransformUtil.CreateVariable(aTransformedData, @"<<LastRecoginitionConfidence>>", VariableType.Decimal,
                                  CategoryType.Call, "LastRecoginitionConfidence", "Voice",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
-      TransformUtil.CreateVariable(aTransformedData, @"<<LastQueryRowCountResult>>", VariableType.Float,
+      TransformUtil.CreateVariable(aTransformedData, @"<<LastQueryRowCountResult>>", VariableType.Decimal,
                                  CategoryType.Unknown, "LastQueryRowCountResult", "System",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<SiteId>>", VariableType.String,
                                  CategoryType.Unknown, "SiteId", "System",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<SalesforceId>>", VariableType.String,
                                  CategoryType.Unknown, "SalesforceId", "System",
-                                 false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 false, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<SalesforceUrl>>", VariableType.String,
                                  CategoryType.Unknown, "SalesforceUrl", "System",
-                                 false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 false, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<EmployeeId>>", VariableType.String,
                                  CategoryType.Unknown, "EmployeeId", "System",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<OtherPartyCallId>>", VariableType.String,
                                   CategoryType.Call, "OtherPartyCallIdDescription", "Voice",
-                                  false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                  false, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<ThirdPartyCallId>>", VariableType.String,
                                 CategoryType.Call, "ThirdPartyCallIdDescription", "Voice",
-                                false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                false, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<AgentGreetingRecording>>", VariableType.String,
                                 CategoryType.Call, "AgentGreetingRecordingDescription", "Voice",
-                                false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                false, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<OutboundCallType>>", VariableType.String,
                                 CategoryType.Call, "OutboundCallType", "Voice",
-                                false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                false, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<DestinationQueues>>", VariableType.String,
                                  CategoryType.Unknown, "TransferQueueAddressesDescription", "Email",
@@ -584,19 +584,19 @@ namespace BackupRestorer.Transformations
 
       TransformUtil.CreateVariable(aTransformedData, @"<<PresenceState>>", VariableType.String,
                                  CategoryType.Unknown, "PresenceStateDescription", "System",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<PresenceReason>>", VariableType.String,
                                  CategoryType.Unknown, "PresenceReasonDescription", "System",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 true, DateFormatType.None, TimeFormatType.None, true);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<ActiveWorkflowId>>", VariableType.String,
                                                                              CategoryType.Unknown, "Active Workflow ID", "System",
-                                                                             true, DateFormatType.Unknown, TimeFormatType.Unknown, false);
+                                                                             true, DateFormatType.None, TimeFormatType.None, false);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<CallbackWasSubmitted>>", VariableType.String,
                                  CategoryType.Call, "CallbackWasSubmitted", "<<CallbackWasSubmitted>>",
-                                 true, DateFormatType.Unknown, TimeFormatType.Unknown, false);
+                                 true, DateFormatType.None, TimeFormatType.None, false);
 
       TransformUtil.CreateVariable(aTransformedData, @"<<IsAbandoned>>", VariableType.Boolean,
                                  CategoryType.AttributesStatus, "IsAbandonedDescription", "Chat",
@@ -604,7 +604,7 @@ namespace BackupRestorer.Transformations
 
       TransformUtil.CreateVariable(aTransformedData, @"<<ReplySubject>>", VariableType.String,
                                  CategoryType.TransactionDetails, "ReplySubjectDescription", "Email",
-                                 false, DateFormatType.Unknown, TimeFormatType.Unknown, true);
+                                 false, DateFormatType.None, TimeFormatType.None, true);
     }
 
     private void ChangeSystemVariableVisibility(DataSet aTransformedData)

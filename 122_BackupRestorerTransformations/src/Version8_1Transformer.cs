@@ -193,10 +193,10 @@ namespace BackupRestorer.Transformations
             TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarTargetUriEmbedded.Name, VariableType.Boolean, CategoryType.MediaApi, "TargetUriEmbeddedDescription", "OpenMedia", false, default(DateFormatType), default(TimeFormatType), true, true);
             TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarPreviewUrl.Name, VariableType.String, CategoryType.MediaApi, "PreviewUrlDescription", "OpenMedia", false, default(DateFormatType), default(TimeFormatType), true, true);
             TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarHistoryUrl.Name, VariableType.String, CategoryType.MediaApi, "HistoryUrlDescription", "OpenMedia", false, default(DateFormatType), default(TimeFormatType), true, true);
-            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarPhoneNumber.Name, VariableType.String, CategoryType.System, "PhoneNumberDescription", "System", false, DateFormatType.Unspecified, TimeFormatType.Unspecified, true, true);
-            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarMobilePhoneNumber.Name, VariableType.String, CategoryType.System, "MobilePhoneNumberDescription", "System", false, DateFormatType.Unspecified, TimeFormatType.Unspecified, true, true);
-            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarEmail.Name, VariableType.String, CategoryType.System, "EmailDescription", "System", false, DateFormatType.Unspecified, TimeFormatType.Unspecified, true, true);
-            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarName.Name, VariableType.String, CategoryType.System, "NameDescription", "System", false, DateFormatType.Unspecified, TimeFormatType.Unspecified, true, false);
+            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarPhoneNumber.Name, VariableType.String, CategoryType.System, "PhoneNumberDescription", "System", false, DateFormatType.None, TimeFormatType.None, true, true);
+            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarMobilePhoneNumber.Name, VariableType.String, CategoryType.System, "MobilePhoneNumberDescription", "System", false, DateFormatType.None, TimeFormatType.None, true, true);
+            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarEmail.Name, VariableType.String, CategoryType.System, "EmailDescription", "System", false, DateFormatType.None, TimeFormatType.None, true, true);
+            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarName.Name, VariableType.String, CategoryType.System, "NameDescription", "System", false, DateFormatType.None, TimeFormatType.None, true, false);
         }
 
         private static void UpdateSystemCallVariables(DataSet aTransformedData)
@@ -233,7 +233,7 @@ namespace BackupRestorer.Transformations
 
             // Prompts are grouped by lowercased name and site, so names that differ only in case
             // on the same site count as duplicates.
-            CollectionExtensions.ForEach(
+            CollectionUtil.ForEach(
                 transformedData.Tables[PromptsTable].AsEnumerable().GroupBy(r =>
                     new Tuple<string, object>(r[Name].ToString().ToLower(), r[FKSite])),
                 row =>

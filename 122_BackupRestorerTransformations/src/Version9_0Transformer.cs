@@ -126,19 +126,19 @@ namespace BackupRestorer.Transformations
         {
             // Create System Variable: EmployeeName            
             TransformUtil.CreateVariable(aTransformedData, "<<EmployeeName>>", VariableType.String, CategoryType.Call, "EmployeeName", "System",
-                true, DateFormatType.String_MMddyy, TimeFormatType.String_HHmmss, true, false);
+                true, DateFormatType.MMDDYY, TimeFormatType.Military, true, false);
 
             // Create System Variable: EmployeeFirstName            
             TransformUtil.CreateVariable(aTransformedData, "<<EmployeeFirstName>>", VariableType.String, CategoryType.Call, "EmployeeFirstName", "System",
-                true, DateFormatType.String_MMddyy, TimeFormatType.String_HHmmss, true, false);
+                true, DateFormatType.MMDDYY, TimeFormatType.Military, true, false);
 
             // Create System Variable: EmployeeLastName            
             TransformUtil.CreateVariable(aTransformedData, "<<EmployeeLastName>>", VariableType.String, CategoryType.Call, "EmployeeLastName", "System",
-                true, DateFormatType.String_MMddyy, TimeFormatType.String_HHmmss, true, false);
+                true, DateFormatType.MMDDYY, TimeFormatType.Military, true, false);
 
             // Create System Variable: CreateNewCase            
             TransformUtil.CreateVariable(aTransformedData, "<<CreateNewCase>>", VariableType.Dictionary_String_String, CategoryType.Call, "CreateNewCaseDescription", "System",
-                false, DateFormatType.String_MMddyy, TimeFormatType.String_HHmmss, true, false);
+                false, DateFormatType.MMDDYY, TimeFormatType.Military, true, false);
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace BackupRestorer.Transformations
         private void UpdateSecurityListPkeys(DataSet transformedData)
         {
             Logger.Log(this, Level.Info, "Updating security table primary keys");
-            CollectionExtensions.ForEach(new[] 
+            CollectionUtil.ForEach(new[] 
                                           {
                                               "tblSecurity_DeviceList_AccountCodeGroup_Members",
                                               "tblSecurity_DeviceList_AgentGroup_Members",
@@ -445,7 +445,7 @@ namespace BackupRestorer.Transformations
                     Logger.Log(this, Level.Info, "Adding External DND Code.");
                     externalDND = DNDReasonCodeTable.NewRow();
                     externalDND["Pkey"] = Guid.NewGuid();
-                    externalDND["Name"] = Resources.ExternalDND;
+                    externalDND["Name"] = Properties.Resources.ExternalDND;
                     externalDND["Reporting"] = "-1";
                     externalDND["CreatedOn"] = DateTime.UtcNow;
                     externalDND["ModifiedOn"] = DateTime.UtcNow;
@@ -473,7 +473,7 @@ namespace BackupRestorer.Transformations
                 Logger.Log(this, Level.Info, "Adding External Busy Code.");
                 externalBusyCode = makeBusyReasonCodeTable.NewRow();
                 externalBusyCode["Pkey"] = Guid.NewGuid();
-                externalBusyCode["Name"] = Resources.ExternalBusy;
+                externalBusyCode["Name"] = Properties.Resources.ExternalBusy;
                 externalBusyCode[reportingKey] = "-5";
                 externalBusyCode["Auto_Programmed"] = 0;
                 externalBusyCode["Last_Modified"] = DateTime.UtcNow;
@@ -490,7 +490,7 @@ namespace BackupRestorer.Transformations
                 Logger.Log(this, Level.Info, "Adding External Busy In Call Code.");
                 externalBusyInCallCode = makeBusyReasonCodeTable.NewRow();
                 externalBusyInCallCode["Pkey"] = Guid.NewGuid();
-                externalBusyInCallCode["Name"] = Resources.ExternalBusyInCall;
+                externalBusyInCallCode["Name"] = Properties.Resources.ExternalBusyInCall;
                 externalBusyInCallCode[reportingKey] = "-6";
                 externalBusyInCallCode["Auto_Programmed"] = 0;
                 externalBusyInCallCode["Last_Modified"] = DateTime.UtcNow;
@@ -593,14 +593,14 @@ namespace BackupRestorer.Transformations
             unchecked
             {
                 TransformUtil.CreateVariable(transformedData, "<<OpenMediaPropertyBag>>", VariableType.String, CategoryType.OpenMedia, "OpenMediaPropertyBag", "OpenMedia",
-                    true, DateFormatType.String_MMddyy, TimeFormatType.String_HHmmss, true, false);
+                    true, DateFormatType.MMDDYY, TimeFormatType.Military, true, false);
             }
 
             // Create System Variable: OpenMediaDestinationQueue
             unchecked
             {
                 TransformUtil.CreateVariable(transformedData, "<<OpenMediaDestinationQueue>>", VariableType.Queue, CategoryType.OpenMedia, "OpenMediaDestinationQueue", "OpenMedia",
-                    true, DateFormatType.String_MMddyy, TimeFormatType.String_HHmmss, true, false);
+                    true, DateFormatType.MMDDYY, TimeFormatType.Military, true, false);
             }
         }
 

@@ -27,16 +27,16 @@ namespace BackupRestorer.Transformations
                 {
                     // The cast throws if the column holds DBNull or is not a boolean column, which
                     // would stop the restore of the remaining nodes.
-                    if (!((bool)row[Properties.IgnoreAllAgentSecondaryLines.FieldName]))
+                    if (!((bool)row[jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.IgnoreAllAgentSecondaryLines.FieldName]))
                     {
-                        Logger.Log(this,Level.Info, "Enabling Ignore Secondary Line Activity: {0}", row[Properties.Name.FieldName].ToString());
+                        Logger.Log(this,Level.Info, "Enabling Ignore Secondary Line Activity: {0}", row[jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.Name.FieldName].ToString());
                         // Assigning 1 to a boolean column relies on the DataColumn converting the
                         // int to true.
-                        row[Properties.IgnoreAllAgentSecondaryLines.FieldName] = 1;
+                        row[jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.IgnoreAllAgentSecondaryLines.FieldName] = 1;
                     }
                     else
                     {
-                        Logger.Log(this,Level.Info, "Ignore Secondary Line Activity already enabled: {0}", row[Properties.Name.FieldName].ToString());
+                        Logger.Log(this,Level.Info, "Ignore Secondary Line Activity already enabled: {0}", row[jaltaRen.Configuration.BusinessObjects.MediaServerBase.Properties.Name.FieldName].ToString());
                     }
                 });
             }

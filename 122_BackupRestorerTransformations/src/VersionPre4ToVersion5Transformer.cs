@@ -221,7 +221,7 @@ namespace BackupRestorer.Transformations
                 catch (Exception exception)
                 {
                     //Putting this back so we can trace how the underlying process failed
-                    throw new Exception(Resources.TransformFailed + "\n" + exception);
+                    throw new Exception(Properties.Resources.TransformFailed + "\n" + exception);
                 }
                 finally
                 {
@@ -298,9 +298,9 @@ namespace BackupRestorer.Transformations
                     // surfaces as the PermissionDenied message rather than the raw SQL error.
                     if (exception.Number == 262)
                     {
-                        logMessage(exception + " " + Resources.PermissionDenied);
+                        logMessage(exception + " " + Properties.Resources.PermissionDenied);
                         m_AttachSuccessful = false;
-                        throw new Exception(Resources.PermissionDenied);
+                        throw new Exception(Properties.Resources.PermissionDenied);
 
                     }
                     // SQL Server error 1801 means the database already exists. It counts as
@@ -399,7 +399,7 @@ namespace BackupRestorer.Transformations
                 }
                 else
                 {
-                    throw new Exception(string.Format(Resources.SQLServerUnavailable, m_TempConnectionString));
+                    throw new Exception(string.Format(Properties.Resources.SQLServerUnavailable, m_TempConnectionString));
                 }
             }
         }

@@ -490,7 +490,7 @@ namespace BackupRestorer
                   Log(Level.Info, "Loading CA configuration....");
                   using (new DebugStopWatch("Loading CA configuration took", Level.Info))
                   {
-                     new DataSetExecution(lDataSet, Mode.Read).Execute();
+                     new DataSetExecution(lDataSet, Mode.Fill).Execute();
                   }
 
                   Log(Level.Info, "Transforming CA configuration....");
@@ -499,7 +499,7 @@ namespace BackupRestorer
                   Log(Level.Info, "Updating CA configuration....");
                   using (new DebugStopWatch("Updating CA configuration took"))
                   {
-                     new DataSetExecution(lDataSet, Mode.Write).Execute(true, IsolationLevel.Serializable);
+                     new DataSetExecution(lDataSet, Mode.Update).Execute(true, IsolationLevel.Serializable);
                   }
                   lReturnCode = 0;
                }
@@ -563,7 +563,7 @@ namespace BackupRestorer
                lMccBackup.DataSetName = $"Partial_{lMccBackup.DataSetName}";
             }
 
-            DataSetExecution lExecution = new DataSetExecution(DataSetExecutionConfig.ReadXML(new EnterpriseConfigService().BackupConfigurationFileLocation), lMccBackup, Mode.Read);
+            DataSetExecution lExecution = new DataSetExecution(DataSetExecutionConfig.ReadXML(new EnterpriseConfigService().BackupConfigurationFileLocation), lMccBackup, Mode.Fill);
 
             // The UserDefined filter applies only to full MCC backups. A partial backup reads
             // these tables without the filter.
@@ -639,7 +639,7 @@ namespace BackupRestorer
             lNemoBackup = new DataSet();
 
             lNemoBackup.ReadXmlSchema(SchemaUtil.GetSchemaPathFor(aRequest.SchemaVersion));
-            var execution = new DataSetExecution(GetDataSetExecutionConfig(aRequest), lNemoBackup, Mode.Read);
+            var execution = new DataSetExecution(GetDataSetExecutionConfig(aRequest), lNemoBackup, Mode.Fill);
 
             execution.BeforeFill += (object aSender, DataTableEventArgs aArgs) =>
             {
@@ -1389,7 +1389,7 @@ namespace BackupRestorer
                // The rebuilt phone-number set is bulk-copied into the tables that were just
                // emptied. This runs before UpdateDatabase, which excludes tblConfig_AreaCityCode
                // and tblConfig_CityExchange so they are not written twice.
-               new DataSetExecution { DataSet = lActualLocationData, UseBulkCopy = true, Mode = Mode.Write }.Execute(true, IsolationLevel.ReadCommitted);
+               new DataSetExecution { DataSet = lActualLocationData, UseBulkCopy = true, Mode = Mode.Update }.Execute(true, IsolationLevel.ReadCommitted);
             }
          }
       }
@@ -1438,7 +1438,7 @@ namespace BackupRestorer
             {
                DataSet = aDataSet,
                UseBulkCopy = aRequest.UseBulkCopy,
-               Mode = Mode.Write,
+               Mode = Mode.Update,
                Config = GetDataSetExecutionConfig(aRequest),
                ExcludedTables = new List<string>
                                         {
@@ -1911,7 +1911,7 @@ namespace BackupRestorer
          {
             // When a package yields more than one candidate file, the restore fails rather than
             // choosing one of them.
-            StringBuilder lMessage = new StringBuilder(Resources.TooManyBackups);
+            StringBuilder lMessage = new StringBuilder(Properties.Resources.TooManyBackups);
             foreach (string filename in lExtracted)
             {
                lMessage.Append($"\n {filename}");

@@ -24,6 +24,8 @@ namespace jaltaRen.BAL.Settings
 		public static string MCCConnectionString { get { return Get("MCCConnectionString"); } set { Set("MCCConnectionString", value); } }
 		public static string BackupFilePath { get { return Get("BackupFilePath"); } set { Set("BackupFilePath", value); } }
 		public static string SqlDir { get { return Get("SqlDir"); } set { Set("SqlDir", value); } }
+		public static string FreeSwitchConfDir { get { return Get("FreeSwitchConfDir"); } set { Set("FreeSwitchConfDir", value); } }
+		public static string FreeSwitchLogsDir { get { return Get("FreeSwitchLogsDir"); } set { Set("FreeSwitchLogsDir", value); } }
 		public static string ReplyTemplateLocation { get { return Get("ReplyTemplateLocation"); } set { Set("ReplyTemplateLocation", value); } }
 		public static string ADUsername { get { return Get("ADUsername"); } set { Set("ADUsername", value); } }
 		public static string ADPassword { get { return Get("ADPassword"); } set { Set("ADPassword", value); } }
