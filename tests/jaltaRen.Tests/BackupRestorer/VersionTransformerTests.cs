@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using BackupRestorer.Transformations;
+using Xunit;
+
+namespace jaltaRen.Tests.BackupRestorer
+{
+    /// <summary>
+    /// A backup data set of one version turned into the next by the restorer's own transformers
+    /// (TransformerBase.Transform: the new version's schema, the backup merged into it, the
+    /// version's step, fresh sync stamps, constraints enforced).
+    /// </summary>
+    public class VersionTransformerTests : IDisposable
+    {
+        private readonly string mSchema = Path.GetTempFileName();
+
+        public void Dispose() => File.Delete(mSchema);
+
+        private static IDataTransformer Transformer(string aName) =>
+            (IDataTransformer)Activator.CreateInstance(typeof(IDataTransformer).Assembly.GetType("BackupRestorer.Transformations." + aName), true);
+
+        private static DataTable Table(DataSet aSet, string aName, params (string, Type)[] aColumns)
+        {
+            var lTable = aSet.Tables.Add(aName);
+            foreach (var (lName, lType) in aColumns)
+            {
+                lTable.Columns.Add(lName, lType);
+            }
+            return lTable;
+        }
+
+        private DataSet Transform(string aTransformer, DataSet aBackup, DataSet aNewSchema)
+        {
+            aNewSchema.WriteXmlSchema(mSchema);
+            var lTransformer = Transformer(aTransformer);
+            lTransformer.SchemaFilePath = mSchema;
+            lTransformer.Backup = aBackup;
+            return lTransformer.Transform();
+        }
+
+        [Fact]
+        public void Version9_4FillsTheNewMailAndLoginColumns()
+        {
+            var lBackup = new DataSet("ZENVAFENData9_3");
+            var lSmtp = Table(lBackup, "tblSmtpServers", ("Pkey", typeof(Guid)), ("IncommingServerProtocol", typeof(string)));
+            lSmtp.Rows.Add(Guid.NewGuid(), "EWS");
+            lSmtp.Rows.Add(Guid.NewGuid(), "IMAP ");
+            lSmtp.Rows.Add(Guid.NewGuid(), "POP3");
+            Table(lBackup, "tblConfig_Attributes_User_Employee", ("Pkey", typeof(Guid))).Rows.Add(Guid.NewGuid());
+            var lStamp = Guid.NewGuid();
+            Table(lBackup, "tblEnterpriseConfig_Enterprise", ("Pkey", typeof(Guid)), ("SyncStamp", typeof(Guid))).Rows.Add(Guid.NewGuid(), lStamp);
+
+            var lSchema = new DataSet("ZENVAFENData9_4");
+            Table(lSchema, "tblSmtpServers", ("Pkey", typeof(Guid)), ("IncommingServerProtocol", typeof(string)), ("OutgoingServerProtocol", typeof(string)));
+            Table(lSchema, "tblConfig_Attributes_User_Employee", ("Pkey", typeof(Guid)), ("ForceChangePassword", typeof(bool)), ("FailedLoginAttemptCount", typeof(int)));
+            Table(lSchema, "tblEnterpriseConfig_Enterprise", ("Pkey", typeof(Guid)), ("SyncStamp", typeof(Guid)));
+
+            var lResult = Transform("Version9_4Transformer", lBackup, lSchema);
+
+            Assert.Equal(new object[] { "EWS", "SMTP", DBNull.Value }, lResult.Tables["tblSmtpServers"].Rows.Cast<DataRow>().Select(aRow => aRow["OutgoingServerProtocol"]));
+            var lEmployee = lResult.Tables["tblConfig_Attributes_User_Employee"].Rows[0];
+            Assert.Equal(false, lEmployee["ForceChangePassword"]);
+            Assert.Equal(0, lEmployee["FailedLoginAttemptCount"]);
+            Assert.NotEqual(lStamp, lResult.Tables["tblEnterpriseConfig_Enterprise"].Rows[0]["SyncStamp"]);
+        }
+
+        [Fact]
+        public void Version6_0SP2AddsItsVariableTurnsWriteBackOnAndMovesStandardReportsToTheirRdl()
+        {
+            var lRdl = Guid.NewGuid();
+            var lConverted = Guid.NewGuid();
+            var lKept = Guid.NewGuid();
+            var lSchema = new DataSet("ZENVAFENData6_0");
+            Table(lSchema, "tblConfig_VWM_Variables", ("Pkey", typeof(Guid)), ("Name", typeof(string)), ("Category", typeof(string)), ("CategoryType", typeof(short)),
+                ("VariableType", typeof(short)), ("IsReadOnly", typeof(bool)), ("FormatDateType", typeof(int)));
+            Table(lSchema, "tblEnterpriseConfig_Enterprise", ("Pkey", typeof(Guid)), ("MisyncIsWriteBackEnabled", typeof(bool)));
+            Table(lSchema, "tblReport_Base", ("Pkey", typeof(Guid)), ("FKReport", typeof(int)), ("FKRDLReport", typeof(Guid)));
+            Table(lSchema, "tblReport_Standard", ("FKBaseReport", typeof(Guid)), ("FKDevice", typeof(Guid)));
+            Table(lSchema, "tblReport_SubmitRDLReport", ("FKBaseReport", typeof(Guid)), ("FKRDLReport", typeof(Guid)), ("DeviceID", typeof(string)));
+            Table(lSchema, "tblRDL_Reports", ("Pkey", typeof(Guid)), ("SecurityReportID", typeof(int)));
+            var lBackup = lSchema.Clone();
+            lBackup.Tables["tblEnterpriseConfig_Enterprise"].Rows.Add(Guid.NewGuid(), false);
+            lBackup.Tables["tblRDL_Reports"].Rows.Add(lRdl, 63);
+            lBackup.Tables["tblReport_Base"].Rows.Add(lConverted, 63, DBNull.Value);
+            lBackup.Tables["tblReport_Base"].Rows.Add(lKept, 74, DBNull.Value);
+            var lDevice = Guid.NewGuid();
+            lBackup.Tables["tblReport_Standard"].Rows.Add(lConverted, lDevice);
+            lBackup.Tables["tblReport_Standard"].Rows.Add(lKept, Guid.NewGuid());
+
+            var lResult = Transform("Version6_0SP2Transformer", lBackup, lSchema);
+
+            var lVariable = lResult.Tables["tblConfig_VWM_Variables"].Rows.Cast<DataRow>().Single();
+            Assert.Equal("<<ZENVAFENOnlineStatus>>", lVariable["Name"]);
+            Assert.Equal("System", lVariable["Category"]);
+            Assert.Equal(true, lVariable["IsReadOnly"]);
+            Assert.Equal(-1, lVariable["FormatDateType"]);
+            Assert.Equal(true, lResult.Tables["tblEnterpriseConfig_Enterprise"].Rows[0]["MisyncIsWriteBackEnabled"]);
+            var lSubmitted = lResult.Tables["tblReport_SubmitRDLReport"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { lConverted, lRdl, lDevice.ToString() }, lSubmitted.ItemArray);
+            Assert.Equal(lKept, lResult.Tables["tblReport_Standard"].Rows.Cast<DataRow>().Where(aRow => aRow.RowState != DataRowState.Deleted).Single()["FKBaseReport"]);
+        }
+    }
+}
