@@ -1,4 +1,5 @@
 using NAudio.Wave;
+using NAudio.WindowsMediaFormat;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
@@ -149,8 +150,8 @@ namespace IvrMusic
                 // Each call tries up to 25 logins, 15 seconds apart. The outer loop repeats that
                 // forever, so this thread only moves on after a successful login.
                 LoginStatus status = Authentication.Instance.LoginProcess(Common.EnterpriseIPAddress,
-            connectToConfig: true, loginRetryCount: 25,
-            loginInterval: TimeSpan.FromSeconds(c_sleepTimeWhenNoSongFoundInSeconds));
+            true, 25,
+            TimeSpan.FromSeconds(c_sleepTimeWhenNoSongFoundInSeconds));
                 if (status == LoginStatus.Success)
                 {
                     break;
@@ -307,7 +308,7 @@ namespace IvrMusic
             // caller keeps the current song list.
             if (ysSyncData == null)
             {
-                new ZenvafenSystemMessage("VWM0006", "DSYoursite could not be loaded from either the cache or the server");
+                new ZenvafenSystemMessage("VWM0006", "DSYoursite could not be loaded from either the cache or the server", Level.Error);
             }
             else
             {
@@ -389,7 +390,7 @@ namespace IvrMusic
                     outputDevice.Stop();
 
                 }
-                catch (MmException ex)
+                catch (NAudio.MmException ex)
                 {
                     Logger.Log(Level.Error, "Error Occur while playing file " + fileFullPath + "    " + ex.ToString());
                     Logger.Log(Level.Error, "The possible reasons for this error are" + Environment.NewLine +  "a) There are no default auidio drives in the machine" + Environment.NewLine +
@@ -430,7 +431,7 @@ namespace IvrMusic
                     {
                         mServiceShutdownRequired = false;
                         Logger.Log(Level.Critical, "The Music on Hold service is going to shut down");
-                        AsyncAlarmClient.PostGeneralAlarm(AlarmIdentifiers.AudioDriverNotFound, String.Empty);
+                        AsyncAlarmClient.PostGeneralAlarm(AlarmIdentifiers.AudioDriverNotFound, String.Empty, true);
                         mShutDownInprogress = true;
                         StopServices();
                     }
@@ -582,7 +583,7 @@ namespace IvrMusic
                 Logger.Log(Level.Always, "The playlist name -> " + list.Name);
                 // Songs keep PlayOrder within each playlist. Playlists are appended in collection
                 // order, and a file in several playlists appears several times.
-                var songCollection = new PlaylistMemberCollection { }.Where(PlaylistMember.Properties.PlaylistRefId, list.ID).Load().OrderBy(plm => plm.PlayOrder).ToList();
+                var songCollection = new PlaylistMemberCollection { }.Where(PlaylistMember.Properties.PlaylistRefId, list.ID).Load().Cast<PlaylistMember>().OrderBy(plm => plm.PlayOrder).ToList();
                 Logger.Log(Level.Always, "Number of songs in the play list -> " + songCollection.Count);
                 {
                     Logger.Log(Level.Always, "The song file names are -> ");

@@ -12,7 +12,6 @@ using System.Threading;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects.Contacts;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
-using jaltaRen.Configuration.BusinessObjects.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -22,7 +21,6 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Licensing.StaticLicense;
 using jaltaRen.Lookup;
 using jaltaRen.Monitoring.Client.ServiceMonitoring;
 using jaltaRen.Reporting.Counters;
@@ -32,6 +30,7 @@ using Rebex.Mail;
 using Rebex.Mime;
 using Rebex.Mime.Headers;
 using jaltaRen.Configuration.BusinessObjects;
+using SMTPServer = jaltaRen.Configuration.BusinessObjects.SMTPServer;
 
 namespace jaltaRen.Reporting
 {

@@ -300,7 +300,7 @@ namespace ConfigService
         {
             // The license watcher and timer are wired only in Local proxy mode. In other modes no
             // license file changes are picked up after startup.
-            if (ProxyHelper.GetCurrentProxyMode() == ProxyMode.Local)
+            if (ProxyHelper.GetCurrentProxyMode() == ProxyMode.Server)
             {
                 mLicFileWatcher.EventChangedSize += OnLicFileChanged;
                 mLicFileWatcher.EventChangedLastWrite += OnLicFileChanged;
@@ -500,7 +500,7 @@ namespace ConfigService
                 // Reliable messaging/session is required by WCF duplex callback contracts
                 mServicesList = ServiceHostHelper.CreateAllServices(
                     new[] { mTcpReliableBaseAddress },
-                    WCFBinding.EnhancedNetTcp,
+                    WCFBinding.NetTcpBinding,
                     true);
 
                 mServicesList.AddRange(

@@ -36,7 +36,6 @@ using Microsoft.ApplicationBlocks.Updater.Configuration;
 using Microsoft.Win32;
 using jaltaRen.Updater;
 using EnterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService;
-using jaltaRen.Updater.ApplicationBlocks.ActivationProcessors.Utilities;
 
 namespace jaltaRen.Installations
 {
@@ -575,7 +574,7 @@ namespace jaltaRen.Installations
         {
             try
             {
-                if (jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.ProxyUpdaterMode])
+                if (jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.ProxyUpdater])
                 {
                     Logger.Log(Level.Msg, "Proxy Updater mode enabled. Storing updater tasks assembly file in RemoteZENVAFENWeb.");
 
@@ -878,7 +877,7 @@ namespace jaltaRen.Installations
 
                     try
                     {
-                        mProxyUpdaterMode = jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.ProxyUpdaterMode];
+                        mProxyUpdaterMode = jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.ProxyUpdater];
                         Logger.Log(Level.Msg, "Proxy Updater mode has been set to {0}", mProxyUpdaterMode);
                     }
                     catch (Exception ex)
@@ -1301,7 +1300,7 @@ namespace jaltaRen.Installations
                                     {
                                         var testManifestGuid = Settings.GetInitialManifestId(application[mCounter].ManifestUri.ToString());
                                         Logger.Log(Level.Msg, manifests.First().ManifestId + " server Manifest, " + testManifestGuid + " initial manifest");
-                                        if (manifests.First().ManifestId == testManifestGuid && !jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.ProxyUpdaterMode])
+                                        if (manifests.First().ManifestId == testManifestGuid && !jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.ProxyUpdater])
                                         {
                                             //The server's manifest matches the initial manifest installed. 
                                             //That means there is no packages to be downloaded or any other updates to be applied through the updater manifest.

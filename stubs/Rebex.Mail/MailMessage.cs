@@ -74,6 +74,26 @@ namespace Rebex.Mail
 
     public class LinkedResourceCollection : Collection<LinkedResource> { }
 
+    /// <summary>Another form of the body (html beside the text); its content is read when it is made.</summary>
+    public class AlternateView
+    {
+        private readonly byte[] mContent;
+
+        public AlternateView(Stream content, string mediaType)
+        {
+            var copy = new MemoryStream();
+            content.CopyTo(copy);
+            mContent = copy.ToArray();
+            MediaType = mediaType;
+        }
+
+        public string MediaType { get; private set; }
+
+        public Stream GetContentStream() { return new MemoryStream(mContent, false); }
+    }
+
+    public class AlternateViewCollection : Collection<AlternateView> { }
+
     public class MailSettings
     {
         /// <summary>When false, a header line that is not "Name: value" makes Load throw MimeException.</summary>
@@ -91,6 +111,7 @@ namespace Rebex.Mail
             ReplyTo = new MailAddressCollection();
             Attachments = new AttachmentCollection();
             Resources = new LinkedResourceCollection();
+            AlternateViews = new AlternateViewCollection();
             Headers = new MimeHeaderCollection();
             InReplyTo = new MessageIdCollection();
             References = new MessageIdCollection();
@@ -113,6 +134,7 @@ namespace Rebex.Mail
         public bool HasBodyHtml { get { return !string.IsNullOrEmpty(BodyHtml); } }
         public AttachmentCollection Attachments { get; private set; }
         public LinkedResourceCollection Resources { get; private set; }
+        public AlternateViewCollection AlternateViews { get; private set; }
         public MimeHeaderCollection Headers { get; private set; }
         public MessageId MessageId { get; set; }
         public MessageIdCollection InReplyTo { get; private set; }
@@ -167,6 +189,8 @@ namespace Rebex.Mail
             {
                 m.Body = BodyText ?? string.Empty;
             }
+            foreach (AlternateView v in AlternateViews)
+                m.AlternateViews.Add(new System.Net.Mail.AlternateView(v.GetContentStream(), v.MediaType));
             foreach (Attachment a in Attachments)
                 m.Attachments.Add(new System.Net.Mail.Attachment(a.GetContentStream(), a.FileName, a.ContentType.MediaType));
             if (MessageId != null) m.Headers["Message-ID"] = MessageId.ToString();

@@ -133,7 +133,7 @@ namespace jaltaRen.Monitoring.Client.Alarms
             })));
         }
 
-        public static string JoinClassifiers(IEnumerable<string> aClassifiers)
+        public static string JoinClassifiers(this IEnumerable<string> aClassifiers)
         {
             return string.Join(",", aClassifiers);
         }

@@ -5,8 +5,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using ServiceModel = System.ServiceModel;
 using System.ServiceProcess;
-using jaltaRen.Contracts;
-using jaltaRen.Framework.Common.ApplicationLifecycle;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client;
 using jaltaRen.Monitoring.Client.ServiceMonitoring;
@@ -179,7 +177,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
 
                 var webAlarmService = new WebAlarmService(rssFeed);
                 mWebServiceHost = new ServiceModel.ServiceHost(webAlarmService, ConnectionUtil.CreateWebAlarmDispatcherBaseUri("localhost"));
-                mWebServiceHost.AddServiceEndpoint(typeof(jaltaRen.MaintenanceAlarmDispatcher.Alarms.IWebAlarmService), new WebHttpBinding(), ConnectionUtil.GetServiceName<jaltaRen.MaintenanceAlarmDispatcher.Alarms.IWebAlarmService>()).Behaviors.Add(new jaltaRen.Framework.Common.WCF.Behaviors.FaultingWebHttpBehavior());
+                mWebServiceHost.AddServiceEndpoint(typeof(jaltaRen.MaintenanceAlarmDispatcher.Alarms.IWebAlarmService), new WebHttpBinding(), ConnectionUtil.GetServiceName<jaltaRen.MaintenanceAlarmDispatcher.Alarms.IWebAlarmService>()).Behaviors.Add(new jaltaRen.Framework.Common.WCF.ServiceModelEx.FaultingWebHttpBehavior());
                 var serviceDebugBehavior = mWebServiceHost.Description.Behaviors.Find<ServiceModel.Description.ServiceDebugBehavior>();
 
                 serviceDebugBehavior.HttpHelpPageEnabled = false;

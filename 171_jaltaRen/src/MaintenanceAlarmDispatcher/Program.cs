@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MaintenanceAlarmDispatcher.Properties;
 using jaltaRen.Framework.ContactCenterManagement.Diagnostics;
 using System.Diagnostics;
-using jaltaRen.Framework.Common.ErrorReporting;
 using System.Threading;
 using System.Linq;
 using jaltaRen.Framework.Common;
@@ -63,8 +62,8 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
 
                 if (aArgs.Any(aArg => string.Equals(aArg, "/run:direct", StringComparison.InvariantCultureIgnoreCase)))
                 {
-                    ProxyHelper.SetProxyTransport(ProxyTransport.HttpOverRemoting);
-                    ProxyHelper.SetProxyMode(ProxyMode.DirectV2);
+                    ProxyHelper.SetProxyTransport(ProxyTransport.Remoting);
+                    ProxyHelper.SetProxyMode(ProxyMode.Proxy);
                 }
 
                 mDispatcherService = new MaintenanceAlarmDispatcherService();

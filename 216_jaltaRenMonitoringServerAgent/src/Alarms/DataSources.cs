@@ -6,7 +6,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client.Alarms;
-using jaltaRen.Monitoring.Client.WMI;
 using jaltaRen.Monitoring.ServerAgent.ServiceMonitoring;
 
 namespace jaltaRen.Monitoring.ServerAgent.Alarms

@@ -213,6 +213,18 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
             }
         }
 
+        /// <summary>
+        /// Connects to the alarm dispatcher (net.tcp port 8001) at the enterprise address; the
+        /// callback's configuration changes are raised as this client's, and a fault of the
+        /// channel as Disconnected.
+        /// </summary>
+        public AlertDispatcherClient(string aAddress, Callback aCallback)
+            : base(aCallback, new[] { ConnectionUtil.CreateAlarmDispatcherConnectionUri<IAlertDispatcher>(aAddress) })
+        {
+            aCallback.ConfigDataChanged += OnCallbackObjectConfigDataChanged;
+            Faulted += OnDisconnected;
+        }
+
         public event EventHandler<AlarmConfigChangedEventArgs> ConfigDataChanged;
 
         public event EventHandler<EventArgs> Disconnected;

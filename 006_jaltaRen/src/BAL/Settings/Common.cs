@@ -67,6 +67,13 @@ namespace jaltaRen.BAL.Settings
 		public static string WorkflowCompiledDir { get { return Get("WorkflowCompiledDir"); } set { Set("WorkflowCompiledDir", value); } }
 		public static string WorkflowActivityDir { get { return Get("WorkflowActivityDir"); } set { Set("WorkflowActivityDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
+		public static string IVRSongDir { get { return Get("IVRSongDir"); } set { Set("IVRSongDir", value); } }
+		public static string SyncDir { get { return Get("SyncDir"); } set { Set("SyncDir", value); } }
+		/// <summary>The web server the updaters fetch their manifests and files from (".../ccmweb/applications/...").</summary>
+		public static string UpdaterSourceUrl { get { return Get("UpdaterSourceUrl"); } set { Set("UpdaterSourceUrl", value); } }
+		/// <summary>The site's key from its licence, kept for usage reporting; empty when reporting is anonymous.</summary>
+		public static string SiteKey { get { return Get("SiteKey"); } set { Set("SiteKey", value); } }
+		public static bool ClientAutoUpdate { get { return GetBool("ClientAutoUpdate"); } set { Set("ClientAutoUpdate", value); } }
 		public static string ReportingDir { get { return Get("ReportingDir"); } set { Set("ReportingDir", value); } }
 		public static string FlexDir { get { return Get("FlexDir"); } set { Set("FlexDir", value); } }
 		public static string FlexibleReportsRDLDir { get { return Get("FlexibleReportsRDLDir"); } set { Set("FlexibleReportsRDLDir", value); } }

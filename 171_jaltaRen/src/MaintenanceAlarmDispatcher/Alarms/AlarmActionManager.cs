@@ -61,7 +61,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
             lock (mStatusMap)
             {
                 var status = mStatusMap.GetValues(alarmId);
-                ProcessStatuses(status.Select(aStatus => new AlarmStatus(aStatus.Id, aStatus.Name, AlarmSeverity.Cleared, 0, aStatus.Classifier)).ToList(), LookUpManager.Enterprise.Language);
+                ProcessStatuses(status.Select(aStatus => new AlarmStatus(aStatus.Id, aStatus.Name, AlarmSeverity.Normal, 0, aStatus.Classifier)).ToList(), LookUpManager.Enterprise.Language);
             }
         }
 
@@ -89,7 +89,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
                     using (new CultureSwap(aLanguage))
                     {
                         changedAlarms = GetFormattedAlarms(changedAlarms);
-                        var activeAlarms = GetFormattedAlarms(mStatusMap.GetValues().Where(aStatus => aStatus.Severity != AlarmSeverity.Cleared));
+                        var activeAlarms = GetFormattedAlarms(mStatusMap.GetValues().Where(aStatus => aStatus.Severity != AlarmSeverity.Normal));
                         mRssFeed.UpdateFeed(activeAlarms);
                         mActions.Where(action => action.TriggerOnAllAlarms || action.TriggeringAlarmIds.Any(aId => changedAlarms.Any(aStatus => aStatus.Id == aId))).ForEach(action => action.Process(changedAlarms, activeAlarms));
                     }

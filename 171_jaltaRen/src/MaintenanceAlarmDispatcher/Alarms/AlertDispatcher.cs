@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Alarms;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -179,7 +180,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
                                                                                 OnClientConfigChanged(aSender, aArgs);
                                                                                 };
             EntityCollection<BusinessScheduleCollection, BusinessSchedule>.EntityDataChanged += OnBusinessScheduleChanged;
-            EntityCollection<EnterpriseCollection, Enterprise>.EntityDataChanged += OnEnterpriseChanged;
+            EntityCollection<EnterpriseCollection, global::jaltaRen.Configuration.BusinessObjects.Enterprise>.EntityDataChanged += OnEnterpriseChanged;
             ServiceFactory.Configuration.CreateEnterpriseConfigService().RestoreComplete += OnRestoreComplete;
 
             // Initialize runs on the periodic fetcher until it completes once; stopping it here
@@ -205,7 +206,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
             // load, otherwise Added. Alarms that vanished in the restore are not listed as
             // deleted.
             var changeList = alarmCollection.Select(aAlarm => new EntityDataChange { ID = aAlarm.ID, Name = aAlarm.Name,
-                                                            ChangeType = mLastLoadedAlarms != null && mLastLoadedAlarms.Contains(aAlarm.ID) ? EntityDataChangeType.Modified : EntityDataChangeType.Added})
+                                                            ChangeType = mLastLoadedAlarms != null && mLastLoadedAlarms.Contains(aAlarm.ID) ? EntityDataChangeType.Edit : EntityDataChangeType.Add})
                                                     .ToList();
             OnClientConfigChanged(this, new EntityDataChangedEventArgs { ChangeList = changeList });
         }
@@ -218,7 +219,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
 			// IDs no longer present are dropped here and appear only in the deleted list when
 			// marked Deleted.
 			List<AlarmConfig> changedAlarms = aArgs.ChangeList.Where(aChange => mLastLoadedAlarms.Contains(aChange.ID)).Select(aChange => mLastLoadedAlarms[aChange.ID]).ToList();
-			List<Guid> deletedAlarms = aArgs.ChangeList.Where(aChange => aChange.ChangeType == EntityDataChangeType.Deleted).Select(aChange => aChange.ID).ToList();
+			List<Guid> deletedAlarms = aArgs.ChangeList.Where(aChange => aChange.ChangeType == EntityDataChangeType.Delete).Select(aChange => aChange.ID).ToList();
 			mAlarmActionManager.ChangeNotifications(AlarmNotificationFactory.CreateFrom(changedAlarms), deletedAlarms);
 			SendConfigChangesToClients(changedAlarms, deletedAlarms, FetchDisabledClassifiers());
 		}
@@ -269,20 +270,20 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
         {
             // Undefined marks a severity level that is not configured, so its threshold is sent
             // disabled.
-            return aThresholdType != ThresholdType.Undefined;
+            return aThresholdType != ThresholdType.Disabled;
         }
 
 	    private static bool IncludeBoundary(ThresholdType aThresholdType)
 		{
 			// Only the "or equal" threshold types include the boundary value.
-			return aThresholdType == ThresholdType.GreaterThanEqualTo || aThresholdType == ThresholdType.LessThanEqualTo;
+			return aThresholdType == ThresholdType.UpperBoundIncludeBoundary || aThresholdType == ThresholdType.LowerBoundIncludeBoundary;
 		}
 
 		private static bool IsUpperBound(ThresholdType aThresholdType)
 		{
 			// Greater-than types alarm above the value; all others, Undefined included, are
 			// treated as lower bounds.
-			return aThresholdType == ThresholdType.GreaterThan || aThresholdType == ThresholdType.GreaterThanEqualTo;
+			return aThresholdType == ThresholdType.UpperBound || aThresholdType == ThresholdType.UpperBoundIncludeBoundary;
 		}
 
         private static void OnBusinessScheduleChanged(object aSender, EntityDataChangedEventArgs aArgs)
@@ -359,13 +360,13 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
 			// Severity is picked from the most severe enabled threshold down, comparing the alert
 			// flag as 0 or 1. With a critical threshold of 1, a drop (1) gives Critical and a
 			// reconnect (0) gives Clear unless some enabled threshold is set at 0 or below.
-			if (alarmStatus >= mConnectionAlarm.CriticalThresholdValue && mConnectionAlarm.CriticalThresholdType != ThresholdType.Undefined)
+			if (alarmStatus >= mConnectionAlarm.CriticalThresholdValue && mConnectionAlarm.CriticalThresholdType != ThresholdType.Disabled)
 				return AlarmSeverity.Critical;
-			if (alarmStatus >= mConnectionAlarm.MajorThresholdValue && mConnectionAlarm.MajorThresholdType != ThresholdType.Undefined)
+			if (alarmStatus >= mConnectionAlarm.MajorThresholdValue && mConnectionAlarm.MajorThresholdType != ThresholdType.Disabled)
 				return AlarmSeverity.Major;
-			if (alarmStatus >= mConnectionAlarm.MinorThresholdValue && mConnectionAlarm.MinorThresholdType != ThresholdType.Undefined)
+			if (alarmStatus >= mConnectionAlarm.MinorThresholdValue && mConnectionAlarm.MinorThresholdType != ThresholdType.Disabled)
 				return AlarmSeverity.Minor;
-			return AlarmSeverity.Clear;
+			return AlarmSeverity.Normal;
 		}
 
 		private void CheckClientConnections()

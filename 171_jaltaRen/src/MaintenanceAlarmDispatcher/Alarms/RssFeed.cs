@@ -4,11 +4,12 @@ using System.Linq;
 using System.ServiceModel.Syndication;
 using System.Text;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.MaintenanceAlarmDispatcher.Properties;
 using jaltaRen.Monitoring.Client.Alarms;
 
 namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
 {
+    using jaltaRen.MaintenanceAlarmDispatcher.Properties;
+
     class RssFeed : IRssFeed
     {
         public SyndicationFeed GetFeed()

@@ -41,7 +41,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
                         Logger.Log(this, Level.Debug, "Unable to parse alarm id {0}", lAlarmId);
                     }
                 }
-                ThreadPool.QueueUserWorkItem((aState =>
+                System.Threading.ThreadPool.QueueUserWorkItem((aState =>
                     {
                         if (ClearAlarms != null)
                         {

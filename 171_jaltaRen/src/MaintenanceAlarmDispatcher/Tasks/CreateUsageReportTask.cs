@@ -17,8 +17,6 @@ using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Configuration.BusinessObjects.Settings;
-using jaltaRen.Configuration.BusinessObjects.Settings.Ancillary;
 using System.Data.Common;
 using System.Reflection;
 using jaltaRen.Framework.Common.Logging;

@@ -74,7 +74,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Util
                     }
                     else
                     {
-                        shouldExecute = ((dayOfWeekValue == (int)jaltaRen.Diagnostics.Maintenance.MaintenanceAndAlarmEnums.DayOfWeek.Any) ||//any day of week
+                        shouldExecute = ((dayOfWeekValue == (int)jaltaRen.Diagnostics.Maintenance.MaintenanceAndAlarmEnums.DayOfWeek.Everyday) ||//any day of week
                             //else, the config day of week should match either one of the regular availables days except for Any or the customized Am and Pm
                             (dayOfWeekValue == (int)(Enum.Parse(typeof(System.DayOfWeek), dayOfWeekValue.ToString()))));
 

@@ -653,6 +653,16 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             }
         }
 
+        /// <summary>
+        /// Asks the Cloudlink proxy to reset its configuration (on the configuration service's
+        /// start and after a restore); the reason goes to the log.
+        /// </summary>
+        public static void ResetCloudlinkProxyConfiguration(string reason)
+        {
+            Logger.Log(Level.Info, logToken, "Resetting CloudlinkProxy configuration: {0}", reason);
+            ResetCloudlinkProxy();
+        }
+
         internal static void ResetCloudlinkProxy()
         {
             try

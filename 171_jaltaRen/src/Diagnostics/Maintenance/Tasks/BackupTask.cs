@@ -1,6 +1,5 @@
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.DataAccess.Data;
 using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Logging;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using jaltaRen.Framework.Common.ServiceModel;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using Microsoft.Win32;
 using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Configuration.TaskManagement;
-using jaltaRen.Configuration.EnterpriseServices.DataAccess.Data;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Framework.Common.Logging;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using jaltaRen.Configuration.EnterpriseServices.ArchiveExport.DataAccess.Data;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.TaskManagement;
@@ -9,9 +8,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.EnterpriseServices.DataAccess.Data;
 using jaltaRen.Framework.Common.Alarms;
-using jaltaRen.Framework.Common.HardCodedConstants;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 
 namespace jaltaRen.Diagnostics.Maintenance.Tasks

@@ -75,7 +75,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
         {
             if (type.ToLower().Equals("iisdown"))
             {
-                return AlarmTypes.IISDown;
+                return AlarmTypes.IisDown;
             }
             else if (type.ToLower().Equals("telephonyservicedown"))
             {

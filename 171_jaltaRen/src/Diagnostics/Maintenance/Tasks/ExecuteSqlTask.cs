@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using jaltaRen.Configuration.TaskManagement;
-using jaltaRen.Configuration.TaskManagement.Tasks;
 using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Logging;
 

@@ -57,7 +57,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
 				CheckSummarizeStatusResponse Response = mDataService.CheckSummarizeStatus(request);
 				switch (Response.ItemStatus)
 				{
-					case WorkItemStatus.Completed:
+					case WorkItemStatus.Complete:
 						hasCompleted = true;
 						if (Response.HasErrors)
 						{

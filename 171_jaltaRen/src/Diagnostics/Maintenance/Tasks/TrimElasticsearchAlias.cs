@@ -85,8 +85,8 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                 // Case indices have their own retention setting; every other controller shares the
                 // general one.
                 var maxNumberOfIndicesToKeepInSearchAlias = controller is CaseIndexController
-                    ? Properties.Settings.Default.MaxNumberOfCaseIndicesToKeepInSearchAlias
-                    : Properties.Settings.Default.MaxNumberOfIndicesToKeepInSearchAlias;
+                    ? MaintenanceAlarmDispatcher.Properties.Settings.Default.MaxNumberOfCaseIndicesToKeepInSearchAlias
+                    : MaintenanceAlarmDispatcher.Properties.Settings.Default.MaxNumberOfIndicesToKeepInSearchAlias;
 
 
                 if (maxNumberOfIndicesToKeepInSearchAlias < 0)
@@ -117,7 +117,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
 
                 // This bounds how many months back are tried, so the loop always ends even when
                 // older indices are absent.
-                var indexCount = Properties.Settings.Default.MaxNumberOfIndicesToRemoveFromSearchAlias;
+                var indexCount = MaintenanceAlarmDispatcher.Properties.Settings.Default.MaxNumberOfIndicesToRemoveFromSearchAlias;
 
                 for (; indexCount > 0; --indexCount)
                 {

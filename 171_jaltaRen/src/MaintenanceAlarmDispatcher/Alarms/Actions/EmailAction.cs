@@ -5,12 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Xml;
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Culture;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MaintenanceAlarmDispatcher.Properties;
 using jaltaRen.Monitoring.Client.Alarms;
 using Rebex.Mail;
 using Rebex.Mime.Headers;
@@ -18,6 +18,8 @@ using EnumUtil = jaltaRen.Framework.Common.Utils.EnumUtil;
 
 namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
 {
+  using jaltaRen.MaintenanceAlarmDispatcher.Properties;
+
   /// <summary>
   /// Collects changed alarm statuses from Process and mails them from one background thread, at
   /// most once per email interval, so a burst of changes becomes one summary message.
@@ -37,7 +39,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
     /// </summary>
     private static IDictionary<Guid, AlarmNotification> cNotificationMap = new Dictionary<Guid, AlarmNotification>();
     private SMTPServer mSmtpServer;
-    private Enterprise mEnterprise;
+    private global::jaltaRen.Configuration.BusinessObjects.Enterprise mEnterprise;
     /// <summary>
     /// Starts at construction time, so the first mail cannot go out until a full interval has
     /// passed after startup.
@@ -116,7 +118,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
     {
       // Either change triggers OnEntityChanged, so edits to the enterprise or to any SMTP server
       // reload the configuration.
-      Enterprise.Get().DataChanged += OnEntityChanged;
+      global::jaltaRen.Configuration.BusinessObjects.Enterprise.Get().DataChanged += OnEntityChanged;
       SMTPServerCollection.EntityDataChanged += OnEntityChanged;
     }
 
@@ -129,7 +131,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
       Logger.Log(Level.Informational, "Attempting to load configuration");
 
       //-- Get the Enterprise object
-      mEnterprise = Enterprise.Get();
+      mEnterprise = global::jaltaRen.Configuration.BusinessObjects.Enterprise.Get();
 
       //-- Find the associated SMTP server.  We can't know if it has been changed, so just
       //-- Grab the first one available
@@ -163,8 +165,8 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
         var ctyCritical = activeAlarms.Count(status => status.Severity == AlarmSeverity.Critical);
         var ctyMajor = activeAlarms.Count(status => status.Severity == AlarmSeverity.Major);
         var ctyMinor = activeAlarms.Count(status => status.Severity == AlarmSeverity.Minor);
-        var cntCleared = changedStatuses.Count(status => status.Severity == AlarmSeverity.Cleared);
-        var cntFired = changedStatuses.Count(status => status.Severity != AlarmSeverity.Cleared);
+        var cntCleared = changedStatuses.Count(status => status.Severity == AlarmSeverity.Normal);
+        var cntFired = changedStatuses.Count(status => status.Severity != AlarmSeverity.Normal);
 
         var subject = Resources.AllAlarmsCleared;
 
@@ -325,7 +327,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
     {
       // Name and offset are taken for the current moment, not for each alarm's time, so alarms
       // from the other side of a daylight saving change show the current offset.
-      var zone = TimeZone.CurrentTimeZone;
+      var zone = System.TimeZone.CurrentTimeZone;
       var localDate = DateTime.Now;
       return string.Format("{0}  {1} ({2})", Resources.ShowInTimeZoneHeader,
                            zone.IsDaylightSavingTime(localDate) ? zone.DaylightName : zone.StandardName,
@@ -358,7 +360,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
     {
       switch (severity)
       {
-        case AlarmSeverity.Cleared:
+        case AlarmSeverity.Normal:
           return "Green";
         case AlarmSeverity.Minor:
           return "GoldenRod";

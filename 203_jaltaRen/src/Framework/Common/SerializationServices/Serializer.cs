@@ -27,6 +27,8 @@ namespace jaltaRen.Framework.Common.SerializationServices
 
         public static string ToJson(object aObject) => Newtonsoft.Json.JsonConvert.SerializeObject(aObject);
 
+        public static T FromJson<T>(string aJson) => Newtonsoft.Json.JsonConvert.DeserializeObject<T>(aJson);
+
         public static T FromXml<T>(this string aXml)
         {
             using (var lReader = new StringReader(aXml))

@@ -136,6 +136,26 @@ namespace jaltaRen.Framework.Common.ServiceProcess
             return StartupTypeEnum.Error;
         }
 
+        /// <summary>
+        /// Sets the start mode, and whether an automatic start is delayed (the service key's
+        /// DelayedAutostart value).
+        /// </summary>
+        public static void SetServiceStartMode(string serviceName, StartupTypeEnum startup, bool delayedAutoStart)
+        {
+            SetServiceStartMode(serviceName, startup);
+            try
+            {
+                using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(string.Format(@"SYSTEM\CurrentControlSet\services\{0}", serviceName), true))
+                {
+                    if (key != null) key.SetValue("DelayedAutostart", delayedAutoStart ? 1 : 0, RegistryValueKind.DWord);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, "Exception caught while attempting to set delayed start of {0}: {1}", serviceName, ex);
+            }
+        }
+
         public static void SetServiceStartMode(string serviceName, StartupTypeEnum startup)
         {
             string query = string.Format( "SELECT * FROM Win32_Service WHERE Name = '{0}'", EscapeWql( serviceName ) );

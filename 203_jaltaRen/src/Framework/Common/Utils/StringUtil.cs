@@ -41,7 +41,7 @@ namespace jaltaRen.Framework.Common.Utils
             return lString;
         }
 
-        public static bool HasXmlDelimeter(string data)
+        public static bool HasXmlDelimeter(this string data)
         {
             if (!(string.IsNullOrEmpty(data)))
             {
@@ -54,7 +54,7 @@ namespace jaltaRen.Framework.Common.Utils
         }
 
 
-        public static string MakeXmlSafe(string data)
+        public static string MakeXmlSafe(this string data)
         {
             string message = "<![CDATA[" + data + "]]>";
             return message;

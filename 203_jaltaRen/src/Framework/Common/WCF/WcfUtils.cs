@@ -2,6 +2,8 @@ namespace jaltaRen.Framework.Common.WCF
 {
 	using System;
 	using System.IO;
+	using System.Linq;
+	using jaltaRen.Framework.Common.Logging;
 	using System.Runtime.Serialization;
 	using System.ServiceModel;
 
@@ -27,6 +29,17 @@ namespace jaltaRen.Framework.Common.WCF
 			{
 				aObject.Abort();
 			}
+		}
+
+		/// <summary>
+		/// Opens a service host, logging the addresses it listens on; a failure reaches the caller.
+		/// </summary>
+		public static void OpenHost(this ServiceHostBase aHost)
+		{
+			var addresses = string.Join(", ", aHost.Description.Endpoints.Select(aEndpoint => aEndpoint.Address.Uri.ToString()));
+			Logger.Log(Level.Info, "Opening {0} on {1}", aHost.Description.Name, addresses);
+			aHost.Open();
+			Logger.Log(Level.Info, "Opened {0}", aHost.Description.Name);
 		}
 
 		public static void AssertWcfSerializable(object aValue, string aMessage)

@@ -3,6 +3,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
     using System;
     using jaltaRen.Configuration.EnterpriseServices.Management;
     using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
+    using jaltaRen.Configuration.EnterpriseServices.Management.Types;
     using jaltaRen.Configuration.EnterpriseServices.Messages;
     using jaltaRen.Configuration.EnterpriseServices.Types;
 
@@ -29,6 +30,24 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
         public RestartResponse Restart(RestartRequest request) { return Call(() => InnerChannel.Restart(request)); }
 
         public GetProcessesResponse GetProcesses(GetProcessesRequest request) { return Call(() => InnerChannel.GetProcesses(request)); }
+
+        private EventHandler<RestartProcessEventArgs> mRestartProcessHandler;
+        private Communications.RemoteEvent mRestartProcessEvent;
+
+        /// <summary>
+        /// Raised when the server asks a process to restart (the restartprocess remote event).
+        /// </summary>
+        public event EventHandler<RestartProcessEventArgs> RestartProcess
+        {
+            add { Communications.RemoteEventUtil.AddEvent(value, ref mRestartProcessHandler, ref mRestartProcessEvent, RestartProcessEventReceived, "http://www.jaltaren.com/events/restartprocess.evt"); }
+            remove { Communications.RemoteEventUtil.RemoveEvent(value, ref mRestartProcessHandler, ref mRestartProcessEvent, RestartProcessEventReceived); }
+        }
+
+        private void RestartProcessEventReceived(object sender, Communications.ReceivedEventArgs args)
+        {
+            var handler = mRestartProcessHandler;
+            if (handler != null) handler(this, Communications.RemoteEventUtil.GetEventArgs<RestartProcessEventArgs>(args));
+        }
 
         private TResponse Call<TResponse>(Func<TResponse> call) where TResponse : Response, new()
         {

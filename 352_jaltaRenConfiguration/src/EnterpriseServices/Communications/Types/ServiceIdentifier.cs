@@ -276,15 +276,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             }
 
             // Errors while reading hosting information are ignored, and the name stays as it was.
+            // (In a method of its own: a runtime whose System.Web lacks ApplicationHost fails
+            // when that method is compiled, which the catch then sees.)
             try
             {
-                IApplicationHost ah = HostingEnvironment.ApplicationHost;
-                if (ah != null) 
-                {
-                    // Under ASP.NET hosting the site name and virtual path are appended, for
-                    // example "svc" becomes "svc/Default Web Site/app".
-                    defaultName = String.Format("{0}/{1}{2}", defaultName, ah.GetSiteName(), ah.GetVirtualPath());
-                }
+                defaultName = AppendHostingName(defaultName);
             }
             catch (Exception)
             {
@@ -294,6 +290,19 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             si.Classification = isSystemProcess ? c_SYSTEMCLASSIFICATION : c_USERCLASSIFICATION;
             return si;
         }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string AppendHostingName(string defaultName)
+        {
+            IApplicationHost ah = HostingEnvironment.ApplicationHost;
+            if (ah != null) 
+            {
+                // Under ASP.NET hosting the site name and virtual path are appended, for
+                // example "svc" becomes "svc/Default Web Site/app".
+                defaultName = String.Format("{0}/{1}{2}", defaultName, ah.GetSiteName(), ah.GetVirtualPath());
+            }
+            return defaultName;
+        }
+
         /// <summary>
         /// Returns 0 when the lookup fails or finds nothing. That is treated like a single
         /// instance, so no GUID suffix is added.

@@ -1,0 +1,48 @@
+using System;
+using System.ServiceModel;
+using Csla.Server.Hosts;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Framework.Common.WCF;
+using Xunit;
+
+namespace jaltaRen.Tests.Services
+{
+    /// <summary>
+    /// The configuration service's data portal host (CSLA's WcfPortal, opened first by its
+    /// CreateServiceHosts) answers a business-object fetch that a client sends through the
+    /// program's own proxy: with no SQL Server on this machine the answer is the server's own
+    /// error, carried back to the caller.
+    /// </summary>
+    public class ConfigServiceTests
+    {
+        private const string cPortalUrl = "net.tcp://127.0.0.1:7001/ConfigService";
+
+        [Fact]
+        public void PortalHostAnswersABusinessObjectFetch()
+        {
+            var host = new ServiceHost(typeof(WcfPortal));
+            var binding = global::jaltaRen.Framework.Common.WCF.Configuration.GetBinding<NetTcpBinding>();
+            binding.ReliableSession.Enabled = false;
+            host.AddServiceEndpoint(typeof(IWcfPortal), binding, cPortalUrl);
+            host.ConfigureServiceSerializationBehavior(int.MaxValue);
+            host.OpenHost();
+            var previousUrl = ClientContext.DataPortalUrl;
+            try
+            {
+                ClientContext.DataPortalUrl = cPortalUrl;
+                Csla.ApplicationContext.DataPortalProxy = typeof(ZENVAFENProxy).AssemblyQualifiedName;
+
+                var error = Record.Exception(() => new EnterpriseCollection().Load());
+
+                Assert.NotNull(error);
+                Assert.False(error is CommunicationException, error.ToString());
+            }
+            finally
+            {
+                Csla.ApplicationContext.DataPortalProxy = null;
+                ClientContext.DataPortalUrl = previousUrl;
+                host.Teardown();
+            }
+        }
+    }
+}
