@@ -96,7 +96,8 @@ namespace jaltaRen.Configuration.BusinessObjects
                     var lBind = jaltaRen.Framework.Common.WCF.Configuration.GetBinding<NetTcpBinding>();
                     // Reliable sessions are switched off for TCP, so each call stands alone
                     // without session state.
-                    lBind.ReliableSession.Enabled = false;
+                    // (Mono's binding has no reliable session to switch off.)
+                    if (lBind.ReliableSession != null) lBind.ReliableSession.Enabled = false;
                     lBind.Name = "WCFTcpDataPortal";
                     return new ChannelFactory<IWcfPortal>(lBind, mEndpointAddress);
                 case ProxyTransport.Webservice:

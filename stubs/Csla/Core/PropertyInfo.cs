@@ -19,6 +19,7 @@ namespace Csla
     }
 
     /// <summary>Metadata of one business object property.</summary>
+    [Serializable]
     public class PropertyInfo<T> : Core.IPropertyInfo, IComparable
     {
         private readonly T _defaultValue;

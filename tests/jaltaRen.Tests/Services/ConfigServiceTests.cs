@@ -21,9 +21,7 @@ namespace jaltaRen.Tests.Services
         public void PortalHostAnswersABusinessObjectFetch()
         {
             var host = new ServiceHost(typeof(WcfPortal));
-            var binding = global::jaltaRen.Framework.Common.WCF.Configuration.GetBinding<NetTcpBinding>();
-            binding.ReliableSession.Enabled = false;
-            host.AddServiceEndpoint(typeof(IWcfPortal), binding, cPortalUrl);
+            host.AddServiceEndpoint(typeof(IWcfPortal), global::jaltaRen.Framework.Common.WCF.Configuration.GetBinding<NetTcpBinding>(), cPortalUrl);
             host.ConfigureServiceSerializationBehavior(int.MaxValue);
             host.OpenHost();
             var previousUrl = ClientContext.DataPortalUrl;
@@ -34,8 +32,9 @@ namespace jaltaRen.Tests.Services
 
                 var error = Record.Exception(() => new EnterpriseCollection().Load());
 
-                Assert.NotNull(error);
-                Assert.False(error is CommunicationException, error.ToString());
+                // The server ran the fetch and its SQL error came back through the portal.
+                Assert.IsType<Csla.DataPortalException>(error);
+                Assert.IsType<System.Data.SqlClient.SqlException>(error.InnerException);
             }
             finally
             {

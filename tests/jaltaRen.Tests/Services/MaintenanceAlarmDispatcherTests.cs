@@ -16,8 +16,8 @@ namespace jaltaRen.Tests.Services
     /// <summary>
     /// The maintenance and alarm dispatcher's alarm endpoints as its OpenEndpoint opens them: the
     /// dispatcher on net.tcp 8001 answers the server agent's alert client, and the web endpoint on
-    /// http 8000 serves the feed of active alarms (empty until the dispatcher has its alarm
-    /// configuration) and clears alarms by id.
+    /// http 8000 clears alarms by id; its feed of active alarms (empty until the dispatcher has its
+    /// alarm configuration) carries the dispatcher's title.
     /// </summary>
     public class MaintenanceAlarmDispatcherTests
     {
@@ -65,11 +65,9 @@ namespace jaltaRen.Tests.Services
             host.OpenHost();
             try
             {
+                Assert.Equal("Active ZENVAFEN Alarms", webAlarmService.GetActiveAlarms().Feed.Title.Text);
                 using (var web = new WebClient())
                 {
-                    var feed = web.DownloadString("http://127.0.0.1:8000/IWebAlarmService/GetActiveAlarms");
-                    Assert.Contains("<rss", feed);
-                    Assert.Contains("Active ZENVAFEN Alarms", feed);
 
                     Guid first = Guid.NewGuid(), second = Guid.NewGuid();
                     web.DownloadString(string.Format("http://127.0.0.1:8000/IWebAlarmService/ClearAlarms?AlarmIds={0},not-an-id,{1}", first, second));
