@@ -8,3 +8,9 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SipBroadcaster")]
 // SupportPackager's Program reads its Properties.Settings, which the library holds.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SupportPackager")]
+// ConfigService, MaintenanceAlarmDispatcher, UpdaterService and IvrMusic read their Properties.Settings
+// and the internal service classes of their parts.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ConfigService")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MaintenanceAlarmDispatcher")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("UpdaterService")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("IvrMusic")]
