@@ -48,7 +48,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_RXTXChannelsStateChanged(object sender, RXTXChannelEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -67,7 +67,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_RecordingAudioFinished(object sender, EventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -86,7 +86,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_RecordingAudio(object sender, AudioFileEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -105,7 +105,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_PlayingAudioFileFinished(object sender, EventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -124,7 +124,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_PlayingAudioFile(object sender, AudioFileEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -143,7 +143,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_PhoneStateChanged(object sender, PhoneStateChangedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -162,7 +162,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_MicConnectionStateChanged(object sender, SwitchChangedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -181,7 +181,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_LampStateChanged(object sender, LampStateChangedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -200,7 +200,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_HookSwitchStateChanged(object sender, SwitchChangedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
             {
                 try
                 {
@@ -219,7 +219,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_DisplayChanged(object sender, DisplayChangedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {
@@ -238,7 +238,7 @@ namespace jaltaRen.Services.MiAudioServer
 
         void m_instance_AudioDeviceChanged(object sender, AudioDeviceChangedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem((cb) =>
+            System.Threading.ThreadPool.QueueUserWorkItem((cb) =>
                 {
                     try
                     {

@@ -18,7 +18,6 @@ using jaltaRen.Framework.Common.Logging.Mediums;
 
 using jaltaRen.Framework.ContactCenterManagement.Diagnostics;
 
-using jaltaRen.MiAudioLib.Enums;
 using jaltaRen.MiAudioLib.ServiceContracts;
 
 using jaltaRen.Configuration.EnterpriseServices;

@@ -7,7 +7,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.MiTAI.MiTAIEngineLib.Commands;
-using jaltaRen.MiTAI.MiTAIEngineLib.Diagnostics;
 using jaltaRen.MiTAI.MiTAIEngineLib.Throttle;
 using jaltaRen.ThreadPool;
 using Level = jaltaRen.Framework.Common.Logging.Level;
@@ -208,7 +207,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
                                                  TrustBundlePath = certPath
                                              };
                         var retCode = MitaiAdaptor.ActiveAdaptor.PF_SXAddTrust(bundlePath);
-                        if (retCode != MITAI_RETURN_CODE.MITAI_SUCCESS)
+                        if (retCode != MITAI_RETURN_CODE.SX_OK)
                         {
                             Logger.Log(Level.ERROR, 
                                 "MiTAIEngine - AddTrust Failed for Node: [{0}] - ReturnCode: [{1}]",
@@ -2182,7 +2181,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             // All active monitors are invalidated first, so the restore thread finds them through
             // GetAllMonitorsPendingRestore.
-            var monitorsLost = DeviceManager.InvalidateAllActiveMonitors();
+            DeviceManager.InvalidateAllActiveMonitors();
             var thread = new Thread(RunMonitorRestoration);
             // A background thread, so this long-sleeping loop never keeps the process alive.
             // Starting it returns at once, so the connection event thread is not held up.

@@ -81,7 +81,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
             string result = string.Empty;
             try
             {
-                string basePath = Common.InstallDir + "MiTAICert";
+                string basePath = BAL.Settings.Common.InstallDir + "MiTAICert";
                 if (Directory.Exists(basePath))
                 {
                     basePath = basePath + @"\Node_" + nodeID.ToString("00");

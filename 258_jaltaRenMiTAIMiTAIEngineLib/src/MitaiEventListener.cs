@@ -308,7 +308,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 			MITAI_RETURN_CODE returnCode = Pbx.MitaiConnection.PF_SXICPCommunicationUp(Pbx.PbxHandle);
 			// IsInFailover ensures the alarm is raised once on loss and cleared once on recovery,
 			// not on every poll.
-			if (returnCode != MITAI_RETURN_CODE.SXERR_SUCCESS && !Pbx.IsInFailover)
+			if (returnCode != MITAI_RETURN_CODE.SX_OK && !Pbx.IsInFailover)
 			{
 				Logger.Log(Level.Exception, new Token(typeof (MitaiEventListener)), "[{0}] ICP Communication is Down. Return Code: {1} - Raising Alarm.", Pbx.Address, returnCode);
 
@@ -319,7 +319,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 
 				AsyncAlarmClient.PostGeneralAlarm(AlarmIdentifiers.MiTAILinkDown, MiTAIEngineLibHelper.GetMiTAILinkAlarmClassifier(pbx.Address), true, null);
 			}
-			else if (returnCode == MITAI_RETURN_CODE.SXERR_SUCCESS && Pbx.IsInFailover)
+			else if (returnCode == MITAI_RETURN_CODE.SX_OK && Pbx.IsInFailover)
 			{
 				Logger.Log(Level.Debug, new Token(typeof (MitaiEventListener)), "[{0}] ICP Communication is up - Clearing Alarm.", Pbx.Address);
 
@@ -371,7 +371,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 		{
 			PF_MiTAI_EVENT mEvent = new PF_MiTAI_EVENT();
 			// A non-success code ends the drain for this cycle.
-			if (Pbx.MitaiConnection.PF_SXReadEvent(Pbx.PbxHandle, ref mEvent) != MITAI_RETURN_CODE.SXERR_SUCCESS)
+			if (Pbx.MitaiConnection.PF_SXReadEvent(Pbx.PbxHandle, ref mEvent) != MITAI_RETURN_CODE.SX_OK)
 			{
 				return false;
 			}

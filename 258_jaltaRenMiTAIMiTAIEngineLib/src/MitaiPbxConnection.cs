@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using jaltaRen.Framework.Common.Logging;
 using System.Threading;
 using jaltaRen.Interfaces.MiTAI;
-using jaltaRen.BAL.Settings.MeHeLo;
 using jaltaRen.Monitoring.Client.Alarms;
 
 namespace jaltaRen.MiTAI.MiTAIEngineLib

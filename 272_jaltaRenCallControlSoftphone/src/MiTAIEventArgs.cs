@@ -1,6 +1,5 @@
 using System;
 using jaltaRen.Interfaces.MiTAI;
-using jaltaRen.Interfaces.ContactCenterManagement;
 
 namespace jaltaRen.CallControl.Softphone
 {

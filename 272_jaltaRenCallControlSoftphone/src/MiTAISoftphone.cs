@@ -2,9 +2,6 @@ using System.Threading;
 using Timer = System.Timers.Timer;
 using ElapsedEventArgs = System.Timers.ElapsedEventArgs;
 using jaltaRen.Interfaces.MiTAI;
-using jaltaRen.Interfaces.ContactCenterManagement;
-using jaltaRen.Interfaces.Logging;
-using jaltaRen.Interfaces.Monitoring;
 using jaltaRen.Common;
 
 namespace jaltaRen.CallControl.Softphone

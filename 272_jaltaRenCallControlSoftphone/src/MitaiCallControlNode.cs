@@ -186,7 +186,7 @@ namespace jaltaRen.CallControl.Softphone
 
 			// These handlers are attached after all engine settings are applied and before any
 			// connect can occur.
-			m_mitaiEngine.MiTAIError += this.m_mitaiEngine_MiTAIError;
+			m_mitaiEngine.MiTAIError += m_mitaiEngine_MiTAIError;
 			m_mitaiEngine.ConnectionDropped += this.m_mitaiEngine_ConnectionDropped;
 			m_mitaiEngine.ConnectionOpened += this.m_mitaiEngine_ConnectionOpened;
 			m_dnToEventBufferMap = new Dictionary<string, Queue<string>>();
@@ -247,14 +247,14 @@ namespace jaltaRen.CallControl.Softphone
 						monitoredDevice.AddSoftphoneClientProxy(callingClient);
 						workItem.CallingDevice.AddMonitoredDevice(monitoredDevice);
 
-						if (msgType == ClientMessageType.AddLocalPhoneMonitor)
+						if (msgType == ClientMessageType.PhoneMonitorMessage)
 						{
 							// The Guid.Empty tag and zero return code build a success reply that
 							// did not come from the gateway. The client sees the same shape of
 							// reply it would get after a real monitor.
 							workItem.ReturnValue = new jaltaRen.MiTAI.MiTAIEngineLib.MiTAIEngine.PhoneMonitorReturn(Guid.Empty, 0) { LineInfo = monitoredDevice.Lines };
 						}
-						else if (msgType == ClientMessageType.AddLocalQueueMonitor)
+						else if (msgType == ClientMessageType.QueueMonitorMessage)
 						{
 							workItem.ReturnValue = new jaltaRen.MiTAI.MiTAIEngineLib.MiTAIEngine.QueueMonitorReturn(Guid.Empty, 0) { LineInfo = monitoredDevice.Lines };
 						}
@@ -293,13 +293,13 @@ namespace jaltaRen.CallControl.Softphone
 
 					//Call control node does not have device in the dictionary, so we try setting monitor on Mitai (only if not already monitored on Mitai)
 					Logger.Log( Level.Info, "Adding phone/queue monitor {0}-{1}",  NodeID, DNnumber);
-					if (msgType == ClientMessageType.AddLocalPhoneMonitor)
+					if (msgType == ClientMessageType.PhoneMonitorMessage)
 					{
 						// The completion arrives later on MitaiCompletionCallbackHandler and is
 						// matched to this request by workTag.
 						m_mitaiEngine.SetPhoneMonitor(workTag, m_mitaiCompletionCallback, m_mitaiEventCallback, DNnumber);
 					}
-					else if (msgType == ClientMessageType.AddLocalQueueMonitor)
+					else if (msgType == ClientMessageType.QueueMonitorMessage)
 					{
 						m_mitaiEngine.SetQueueMonitor(workTag, m_mitaiCompletionCallback, m_mitaiEventCallback, DNnumber);
 					}
@@ -2094,7 +2094,7 @@ namespace jaltaRen.CallControl.Softphone
 			MitaiReturnType type = workItem.ReturnValue.ReturnType;
 			switch (type)
 			{
-				case MitaiReturnType.AddPhoneMonitor:
+				case MitaiReturnType.PhoneMonitorReturn:
 					try
 					{
 						// A failed monitor throws inside try. The finally block still discards the
@@ -2154,7 +2154,7 @@ namespace jaltaRen.CallControl.Softphone
 					}
 					break;
 
-				case MitaiReturnType.AddQueueMonitor:
+				case MitaiReturnType.QueueMonitorReturn:
 					try
 					{
 						if (workItem.ReturnValue == null || workItem.ReturnValue.ReturnCode != 0)
@@ -2201,7 +2201,7 @@ namespace jaltaRen.CallControl.Softphone
 					}
 					break;
 
-				case MitaiReturnType.RemoveMonitor:
+				case MitaiReturnType.RemoveLineMonitorReturn:
 					{
 						// The cast happens before the null check, so the check below only guards
 						// the log message.

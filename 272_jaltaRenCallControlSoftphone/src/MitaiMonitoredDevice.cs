@@ -136,7 +136,7 @@ namespace jaltaRen.CallControl.Softphone
 			foreach(SoftphoneClientProxy softphoneClient in m_softphoneClientMap.Keys)
 			{
 				// Only Online maps to Connected; every other state is reported as Disconnected.
-				NodeConnectionState nodeConnectionState = callControlConnectionState == CallControlConnectionState.Online ? NodeConnectionState.Connected : NodeConnectionState.Disconnected;
+				NodeConnectionState nodeConnectionState = callControlConnectionState == CallControlConnectionState.Online ? NodeConnectionState.Online : NodeConnectionState.Offline;
 				softphoneClient.SendMessage(SoftphoneServerMessageSerializer.Serialize(new ServerNodeConnectionStateMessage(nodeConnectionState,m_nodeID)));
 			}
 		}

@@ -131,7 +131,7 @@ namespace jaltaRen.CallControl.Softphone
 				// Widened to long before multiplying so large second counts clamp to int.MaxValue
 				// ms instead of overflowing; e.g. 3,000,000 s would be 3e9 ms, which is clamped to
 				// 2,147,483,647.
-				int timeoutMilliseconds = (int)Math.Min((long)timeoutSeconds * 1000, int.MaxValue);
+				int timeoutMilliseconds = (int)System.Math.Min((long)timeoutSeconds * 1000, int.MaxValue);
 				// Zero seconds polls once and throws at once if not yet signalled.
 				if(!m_completionSignal.WaitOne(timeoutMilliseconds,true))
 				{					

@@ -151,17 +151,17 @@ namespace jaltaRen.CallControl.Softphone
 					// throws InvalidCastException, which the catch block handles.
 					switch(workItem.ReturnValue.ReturnType)
 					{
-						case MitaiReturnType.PhoneMonitor:
+						case MitaiReturnType.PhoneMonitorReturn:
 							MiTAIEngine.PhoneMonitorReturn pmr = (MiTAIEngine.PhoneMonitorReturn)workItem.ReturnValue;
 							ackMsg = new ServerMonitorAckMessage(pmr.ReturnCode,NodeID);
 							((ServerMonitorAckMessage)ackMsg).Lines = pmr.LineInfo;
 							break;
-						case MitaiReturnType.QueueMonitor:
+						case MitaiReturnType.QueueMonitorReturn:
 							MiTAIEngine.QueueMonitorReturn qmr = (MiTAIEngine.QueueMonitorReturn)workItem.ReturnValue;
 							ackMsg = new ServerMonitorAckMessage(qmr.ReturnCode,NodeID);
 							((ServerMonitorAckMessage)ackMsg).Lines = qmr.LineInfo;
 							break;
-						case MitaiReturnType.ExtnFeatureState:
+						case MitaiReturnType.ExtensionFeatureState:
 							MiTAIEngine.ExtnFeatureStateReturn efsr = (MiTAIEngine.ExtnFeatureStateReturn)workItem.ReturnValue;
 							ackMsg = new ServerExtensionFeatureStateMessage(efsr.ReturnCode);
 							((ServerExtensionFeatureStateMessage)ackMsg).AgentLoggedIn = efsr.AgentLoggedIn;
@@ -172,7 +172,7 @@ namespace jaltaRen.CallControl.Softphone
 							((ServerExtensionFeatureStateMessage)ackMsg).HotdeskUserDN = efsr.HotDeskUserDN;
 							((ServerExtensionFeatureStateMessage)ackMsg).RegistrationDN = efsr.RegistrationDN;
 							break;
-						case MitaiReturnType.SnapshotInfoDevice:
+						case MitaiReturnType.SnapShotInfoDeviceReturn:
 							MiTAIEngine.SnapShotInfoDeviceStateReturn sir = (MiTAIEngine.SnapShotInfoDeviceStateReturn)workItem.ReturnValue;
 							ackMsg = new ServerSnapShotInfoDeviceMessage(sir.ReturnCode);
 							((ServerSnapShotInfoDeviceMessage)ackMsg).CallRefID = sir.CallRefID;							
@@ -185,7 +185,7 @@ namespace jaltaRen.CallControl.Softphone
 							((ServerSnapShotInfoDeviceMessage)ackMsg).OtherDeviceID = sir.OtherDeviceID;
 							((ServerSnapShotInfoDeviceMessage)ackMsg).OtherDeviceName = sir.OtherDeviceName;
 							break;
-						case MitaiReturnType.DeviceState:
+						case MitaiReturnType.DeviceFeatureState:
 							MiTAIEngine.DeviceFeatureStateReturn qfsr = (MiTAIEngine.DeviceFeatureStateReturn)workItem.ReturnValue;
 							ackMsg = new ServerQueueFeatureStateMessage(qfsr.ReturnCode);
 							((ServerQueueFeatureStateMessage)ackMsg).IsDND = qfsr.IsDND;
@@ -204,8 +204,7 @@ namespace jaltaRen.CallControl.Softphone
 							((ServerForwardFeatureStateMessage)ackMsg).AlwaysEnabled = eff.AlwaysEnabled;
 							((ServerForwardFeatureStateMessage)ackMsg).AlwaysDestination = eff.AlwaysDestination;
 							break;
-						case MitaiReturnType.Generic:
-						case MitaiReturnType.Device:												
+						case MitaiReturnType.General:
 							ackMsg = new ServerDeviceControlAck(workItem.ReturnValue.ReturnCode);
 							break;							
 						default:

@@ -3,7 +3,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.RTStream.Softphone;
-using jaltaRen.WatchDog.Client;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -173,7 +172,7 @@ namespace jaltaRen.CallControl.Softphone
             {
                 switch (message.SoftphoneMessageType)
                 {
-                    case ClientMessageType.MonitorMessage:
+                    case ClientMessageType.PhoneMonitorMessage:
                         try
                         {
                             HandlePhoneMonitorMessage(client, (ClientPhoneMonitorMessage)message);
@@ -255,7 +254,7 @@ namespace jaltaRen.CallControl.Softphone
                             throw;
                         }
                         break;
-                    case ClientMessageType.GetSnapShotInfoDeviceMessage:
+                    case ClientMessageType.GetSnapShotInfoDevieMessage:
                         try
                         {
                             HandleGetSnapShotInfoDeviceMessage(client, (ClientGetSnapShotInfoDeviceMessage)message);
@@ -289,7 +288,7 @@ namespace jaltaRen.CallControl.Softphone
                             throw;
                         }
                         break;
-                    case ClientMessageType.SetForwardInfoMessage:
+                    case ClientMessageType.SetForwardFeatureMessage:
                         try
                         {
                             HandleSoftphoneSetForwardFeatureMessage(client, (ClientSetForwardInfoMessage)message);
@@ -306,7 +305,7 @@ namespace jaltaRen.CallControl.Softphone
                             throw;
                         }
                         break;
-                    case ClientMessageType.GetForwardFeatureInfoMessage:
+                    case ClientMessageType.GetForwardFeatureInfo:
                         try
                         {
                             HandleSoftphoneGetForwardFeatureInfoMessage(client, (ClientGetForwardFeatureInfoMessage)message);
@@ -448,7 +447,7 @@ namespace jaltaRen.CallControl.Softphone
             // logged as warnings and swallowed, so no error ack is sent for them.
             if (softphoneMonitorMessage.AddMonitor)
             {
-                HandleAddMonitorMessage(client, softphoneMonitorMessage.NodeID, softphoneMonitorMessage.PbxIp, softphoneMonitorMessage.DN, (short)softphoneMonitorMessage.MessageTag, ClientMessageType.MonitorMessage);
+                HandleAddMonitorMessage(client, softphoneMonitorMessage.NodeID, softphoneMonitorMessage.PbxIp, softphoneMonitorMessage.DN, (short)softphoneMonitorMessage.MessageTag, ClientMessageType.PhoneMonitorMessage);
             }
             else
             {
@@ -661,10 +660,10 @@ namespace jaltaRen.CallControl.Softphone
                     case ControlMessageType.AnswerCall:
                         callControlNode.AnswerCall(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.CampOnCall:
+                    case ControlMessageType.CamponCall:
                         callControlNode.CamponCall(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.CancelConsultation:
+                    case ControlMessageType.CancelConsCall:
                         callControlNode.CancelConsCall(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
                     case ControlMessageType.CancelWorkTimer:
@@ -708,10 +707,10 @@ namespace jaltaRen.CallControl.Softphone
                     case ControlMessageType.RedirectCall:
                         callControlNode.RedirectCall(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.RetrieveCall:
+                    case ControlMessageType.RetreiveCall:
                         callControlNode.RetreiveCall(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SendCallBack:
+                    case ControlMessageType.SendCallbackMessage:
                         callControlNode.SendCallbackMessage(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
                     case ControlMessageType.SendDigits:
@@ -720,31 +719,31 @@ namespace jaltaRen.CallControl.Softphone
                     case ControlMessageType.SetAccountCode:
                         callControlNode.SetAccountCode(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.Code, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetAcdLoginState:
+                    case ControlMessageType.SetACDLoginStatus:
                         callControlNode.SetACDLoginStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag, softphoneClientControlMsg.LoginPIN);
                         break;
-                    case ControlMessageType.SetHotDeskUserState:
+                    case ControlMessageType.SetHotDskUsrLoginStatus:
                         callControlNode.SetHotDskUsrLoginStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.LoginPIN, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetExternalAgentLoginState:
+                    case ControlMessageType.SetExternalAgentLoginStatus:
                         callControlNode.SetExternalAgentLoginStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetExternalHotDeskUserState:
+                    case ControlMessageType.SetExternalHotDskUsrLoginStatus:
                         callControlNode.SetExternalHotDskUsrLoginStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.LoginPIN, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetAutoAnswerState:
+                    case ControlMessageType.SetAutoAnswerStatus:
                         callControlNode.SetAutoAnswerStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
                     case ControlMessageType.SetCallMeBack:
                         callControlNode.SetCallMeBack(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetDNDState:
+                    case ControlMessageType.SetDNDStatus:
                         callControlNode.SetDNDStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetQueueDNDState:
+                    case ControlMessageType.SetQueueDNDStatus:
                         callControlNode.SetQueueDNDStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.SetMKBState:
+                    case ControlMessageType.SetMKBStatus:
                         callControlNode.SetMKBStatus(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.Code, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
                     case ControlMessageType.SplitConferenceCall:
@@ -780,17 +779,17 @@ namespace jaltaRen.CallControl.Softphone
                     case ControlMessageType.TapCall:
                         callControlNode.TapCall(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.TapCallBackAudioOnly:
+                    case ControlMessageType.TapCallBackSetup:
                         // The final flag is true for the audio-only tap and false for audio-video.
                         callControlNode.TapCallBack(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag, true);
                         break;
-                    case ControlMessageType.TapCallBackAudioVideo:
+                    case ControlMessageType.TapCallBackComplete:
                         callControlNode.TapCallBack(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.SourceLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.CallID, softphoneClientControlMsg.MessageTag, false);
                         break;
                     case ControlMessageType.CancelReseizeTimer:
                         callControlNode.CancelReseizeTimer(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.MessageTag);
                         break;
-                    case ControlMessageType.HotDskUsrPinTest:
+                    case ControlMessageType.HotDeskUserTestPin:
                         callControlNode.HotDskUsrPinTest(clientProxy, softphoneClientControlMsg.SourcePrimeLine, softphoneClientControlMsg.DestinationDN, softphoneClientControlMsg.LoginPIN, softphoneClientControlMsg.ToggleFlag, softphoneClientControlMsg.MessageTag);
                         break;
                     default:

@@ -476,7 +476,7 @@ namespace jaltaRen.MitaiProxyServer
                 Logger.Log(Level.Visual, "{0} - Successfully loaded ConfigData - Node count = {1}", this, cfg.MediaServersList.Count);
             }
 
-            if (!Common.IsServer)
+            if (!BAL.Settings.Common.IsServer)
             {
                 Logger.Log(Level.Visual, "Skipping MassTransit subscription - Messages are only consumed on the main servers MiTAI Proxy Service");
                 // On non-server machines no subscription is attempted, so MassTransitReady is set
@@ -503,7 +503,7 @@ namespace jaltaRen.MitaiProxyServer
                     }
 
                     Logger.Log(Level.Visual, "Subscribing to mass transit. Timeout in {0} milliseconds", mMassTransitSubscriptionTimeout);
-                    mServiceBusProvider.SubscribeToMassTransit(Common.ComputerName, mMassTransitSubscriptionTimeout);
+                    mServiceBusProvider.SubscribeToMassTransit(BAL.Settings.Common.ComputerName, mMassTransitSubscriptionTimeout);
 
                     if (!MassTransitReady)
                     {

@@ -117,6 +117,13 @@ namespace jaltaRen.MitaiProxyServer
 			}
 		}
 
+		// The proxy's files call Logger.Log as the framework logger's; this class hides it, so it hands on.
+		internal static void Log(Level level, string messageFormat, params object[] messageParams) { jaltaRen.Framework.Common.Logging.Logger.Log(level, messageFormat, messageParams); }
+		internal static void Log(Level level, Token token, string messageFormat, params object[] messageParams) { jaltaRen.Framework.Common.Logging.Logger.Log(level, token, messageFormat, messageParams); }
+		internal static void Log(object obj, Level level, string messageFormat, params object[] messageParams) { jaltaRen.Framework.Common.Logging.Logger.Log(obj, level, messageFormat, messageParams); }
+		internal static void Log(object obj, System.Exception exception) { jaltaRen.Framework.Common.Logging.Logger.Log(obj, exception); }
+		internal static void Log(System.Exception exception) { jaltaRen.Framework.Common.Logging.Logger.Log(exception); }
+
 		static int GetLoggingLevel()
 		{
 			return Properties.Settings.Default.LoggingLevel;

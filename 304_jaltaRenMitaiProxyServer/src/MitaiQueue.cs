@@ -1,6 +1,5 @@
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Monitoring;
 using QueueType = jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType;
 namespace jaltaRen.MitaiProxyServer
 {

@@ -16,7 +16,7 @@ namespace jaltaRen.MitaiProxyServer
         protected byte[] m_incompleteMsgCache = null;
         protected ConcurrentQueue<ClientMsg> m_inboundMessageQueue;
         protected MemoryStream m_sendBuffer = null;
-        protected ClientType m_clientType = ClientType.Unknown;
+        protected ClientType m_clientType = ClientType.eUnknown;
         protected string m_userName = string.Empty;
         protected bool m_bLoggedIn = false;
         protected DateTime m_dtLastMsgReceived = DateTime.Now;
@@ -100,7 +100,7 @@ namespace jaltaRen.MitaiProxyServer
         {
             m_server = server;
             m_clientHandler = clientSocket;
-            m_clientType = ClientType.Unknown;
+            m_clientType = ClientType.eUnknown;
             m_incompleteMsgCache = new byte[0];
             m_inboundMessageQueue = new ConcurrentQueue<ClientMsg>();
             m_msgSequencer = new MsgSequencer();
@@ -237,7 +237,7 @@ namespace jaltaRen.MitaiProxyServer
         // MiTAI RT Client msg handlers
         private void OnLogin(ClientLoginMsg msg)
         {
-            RTServerReturnCode rtrc = RTServerReturnCode.AccessDenied;
+            RTServerReturnCode rtrc = RTServerReturnCode.LoginAuthenticationError;
             try
             {
                 m_userName = msg.UserName;
@@ -251,7 +251,7 @@ namespace jaltaRen.MitaiProxyServer
             }
             finally
             {
-                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.Server, (int)rtrc));
+                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTServer, (int)rtrc));
             }
         }
 
@@ -290,7 +290,7 @@ namespace jaltaRen.MitaiProxyServer
             m_dtLastMsgReceived = DateTime.Now;
             switch (msg.MsgType)
             {
-                case ClientMsgType.LoginMessage:
+                case ClientMsgType.Login:
                     OnLogin(msg as ClientLoginMsg);
                     break;
 
@@ -298,7 +298,7 @@ namespace jaltaRen.MitaiProxyServer
                     OnWatchDog(msg as ClientWatchDogMsg);
                     break;
 
-                case ClientMsgType.SoftphoneClientMsg:
+                case ClientMsgType.SoftphoneClientMessage:
                     OnSoftphoneClientMessage(msg as SoftphoneClientMsg);
                     break;
 

@@ -143,7 +143,7 @@ namespace jaltaRen.MitaiProxyServer
                     if (now - m_dtLastConnectionsAudit >= TimeSpan.FromSeconds(30))
                     {
                         m_dtLastConnectionsAudit = now;
-                        Broadcast(new SrvrGenericMsg(SrvrMsgType.ConnectionsAudit));
+                        Broadcast(new SrvrGenericMsg(SrvrMsgType.WatchDog));
                     }
                 }
             }
@@ -183,7 +183,7 @@ namespace jaltaRen.MitaiProxyServer
                 }
                 if (m_server == null)
                 {
-                    m_server = new Server(m_port);
+                    m_server = new jaltaRen.Net.Sockets.Server(m_port);
                     RegisterForServerEvents();
                 }
             }

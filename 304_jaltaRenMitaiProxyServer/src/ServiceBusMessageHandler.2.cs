@@ -13,6 +13,7 @@ using jaltaRen.CallControl.Softphone;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
+using NodeTypes = jaltaRen.BAL.NodeTypes;
 using jaltaRen.RTStream.Softphone;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Registry;

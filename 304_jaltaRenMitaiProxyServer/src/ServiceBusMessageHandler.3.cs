@@ -1,18 +1,10 @@
-using jaltaRen.Framework.Common.Dynamics.Application;
-using Elderix.Routing.Workflow.Common.CallControl;
-using Elderix.Routing.Workflow.Common.Calls;
-using Elderix.Routing.Workflow.Common.Configuration;
 using Elderix.Routing.Workflow.Common.Telephony;
-using Elderix.Routing.Workflow.Common.Telephony.Metadata;
 using MassTransit;
-using jaltaRen.Agent;
-using jaltaRen.Call;
 using jaltaRen.CallControl;
 using jaltaRen.CallControl.Softphone;
 using jaltaRen.Common;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.GlobalCallId;
 using jaltaRen.Interfaces;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.Lookup;
@@ -20,7 +12,6 @@ using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.MitaiProxyServer;
 using jaltaRen.RTStream.Softphone;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Softphone;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -28,7 +19,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using IConsumeContextPerformRequestHelp = MassTransit.IConsumeContext<jaltaRen.Server.Messaging.PerformRequestHelp>;
 using IConsumeContextTagSilentMonitor = MassTransit.IConsumeContext<jaltaRen.Server.Messaging.TagSilentMonitor>;
-using jaltaRen.Server.Messaging.Security;
 using static jaltaRen.MiTAI.MiTAIEngineLib.MiTAIEngine;
 
 

@@ -17,9 +17,8 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.Lookup;
 using jaltaRen.MitaiProxyServer.Properties;
-using jaltaRen.MiTAI.MitaiEngineLib;
+using jaltaRen.MiTAI.MiTAIEngineLib;
 using jaltaRen.Monitoring.Client.Alarms;
-using jaltaRen.RegServ;
 using jaltaRen.RTStream.Softphone;
 using jaltaRen.Server.Messaging;
 

@@ -6,10 +6,7 @@ using jaltaRen.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.RegistryManager.Messages;
 using jaltaRen.RTStream;
-using jaltaRen.RTStream.Connectors;
-using jaltaRen.RTStream.Providers;
 using jaltaRen.RTStream.Softphone;
 using System;
 using System.Collections.Concurrent;
@@ -20,7 +17,6 @@ using MassTransit;
 using System.Threading;
 using jaltaRen.Framework.Common;
 using Newtonsoft.Json;
-using jaltaRen.FeatureLib.Recording;
 using System.Reactive;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 

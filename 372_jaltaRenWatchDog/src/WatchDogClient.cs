@@ -158,7 +158,7 @@ namespace jaltaRen.WatchDog
 
 		public void Stop()
 		{
-			ThreadPool.QueueUserWorkItem(PerformStop);
+			System.Threading.ThreadPool.QueueUserWorkItem(PerformStop);
 		}
 
 		private void PerformStop(object state)
@@ -191,7 +191,7 @@ namespace jaltaRen.WatchDog
 
 		public void StopPulse()
 		{
-			ThreadPool.QueueUserWorkItem(PerformStopPulse);
+			System.Threading.ThreadPool.QueueUserWorkItem(PerformStopPulse);
 		}
 
 		private void PerformStopPulse(object state)
@@ -222,7 +222,7 @@ namespace jaltaRen.WatchDog
 
 		public void Pulse()
 		{
-			ThreadPool.QueueUserWorkItem(PerformPulse);
+			System.Threading.ThreadPool.QueueUserWorkItem(PerformPulse);
 		}
 
 		private void PerformPulse(object state)
@@ -254,7 +254,7 @@ namespace jaltaRen.WatchDog
 
 		public void KillMe()
 		{
-			ThreadPool.QueueUserWorkItem(PerformKill);
+			System.Threading.ThreadPool.QueueUserWorkItem(PerformKill);
 		}
 
 		private void PerformKill(object state)

@@ -1,4 +1,3 @@
-using jaltaRen.Telephony;
 using System.ServiceModel;
 
 namespace jaltaRen.MiAudioLib.ServiceContracts

@@ -70,7 +70,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 			if (!TryStartRunning())
 			{
 				Logger.Log(Level.Warning, LoggingToken, "Command started a second time; execution aborted");
-				return new MiTAIEngine.MiTAIReturn(ClientCommandTag, (int)MITAI_RETURN_CODE.SXERR_MITAI_COMMAND_IN_PROGRESS);
+				return new MiTAIEngine.MiTAIReturn(ClientCommandTag, (int)MITAI_RETURN_CODE.PF_SXERR_COMMAND_ALREADY_RUN);
 			}
 
 			// Validation stores a failing return in commandReturn, so a non-null CommandReturn
@@ -313,23 +313,23 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 
 		protected MiTAIEngine.MiTAIReturn GenerateInvalidDeviceReturn()
 		{
-			return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_MITAI_INVALID_DN_HANDLE);
+			return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_SXERR_INVALID_INTERNAL_DEVICE);
 		}
 
 		protected MiTAIEngine.MiTAIReturn GenerateInvalidCoachMode()
 		{
-			return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_MITAI_INVALID_COACH_MODE);
+			return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_MITAI_COACH_MODE_INVALID);
 		}
 
 		protected MiTAIEngine.MiTAIReturn GenerateUnconnectedPbxReturn(MitaiPbxConnection pbxConnection)
 		{
 			if (pbxConnection == null)
 			{
-				return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_MITAI_PBX_IS_NOT_CONNECTED);
+				return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_SXERR_NO_MITAI_CONNECTION);
 			}
 			else
 			{
-				return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_MITAI_PBX_IS_NOT_CONNECTED, pbxConnection.Address);
+				return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_SXERR_NO_MITAI_CONNECTION, pbxConnection.Address);
 			}
 		}
 
@@ -340,7 +340,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 
 		protected MiTAIEngine.MiTAIReturn GenerateDeviceNotMonitoredResponse()
 		{
-			return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.SXERR_NO_MONITOR);
+			return new MiTAIEngine.MiTAIReturn(this.ClientCommandTag, (int)MITAI_RETURN_CODE.PF_SXERR_DEVICE_NOT_MONITORED);
 		}
 
 		protected void WriteDefaultExceptionLog(MethodBase originatingMethod, Exception av)

@@ -9,6 +9,11 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 		{
 		}
 
+		public override MITAI_RETURN_CODE StartMonitor()
+		{
+			return MITAI_RETURN_CODE.PF_SXERR_INVALID_INTERNAL_DEVICE;
+		}
+
 		public override string ToString()
 		{
 			return "(no device found)";

@@ -47,6 +47,7 @@ namespace jaltaRen.Framework.Common.Logging
         Debug3 = Trace, Debug4 = Trace, Debug5 = Trace,
         Current = Fatal,
         AppException = Error,
+        Informative = Info, Visual = Info, Low = Verbose, Memory = Trace, Noise = Trace, FULLDETAILS = Trace,
     }
 
     /// <summary>
