@@ -46,7 +46,7 @@ namespace jaltaRen.RTStream
                 case RealtimeRCType.MiTAI:
                     errorCode = ((jaltaRen.Interfaces.MiTAI.MITAI_RETURN_CODE)m_RC).ToString();
                     break;
-                case RealtimeRCType.MCCRouting:
+                case RealtimeRCType.MCCRoutingEngine:
                     errorCode = ((MCCRoutingRCTypes)m_RC).ToString();
                     break;
                 default:
