@@ -47,8 +47,9 @@ namespace jaltaRen.Framework.Common.Logging
         Debug3 = Trace, Debug4 = Trace, Debug5 = Trace,
         Current = Fatal,
         AppException = Error,
-        DataMining = Info, Low = Info,
+        DataMining = Info,
         Stop = Fatal,
+        Informative = Info, Visual = Info, Low = Verbose, Memory = Trace, FULLDETAILS = Trace,
     }
 
     /// <summary>
