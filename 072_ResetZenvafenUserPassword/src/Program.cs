@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 
-using jaltaRen.BAL.Framework;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -32,7 +31,7 @@ namespace ResetZenvafenUserPassword
 
                 // Resetting a stored hash only matters when this database does the authentication;
                 // under other types the new password would not be used, so the tool stops here.
-                if (LookUpManager.Enterprise.AuthenticationType != jaltaRen.Common.AuthenticationType.ZENVAFENDatabase)
+                if (LookUpManager.Enterprise.AuthenticationType != jaltaRen.Common.AuthenticationType.DraleLio)
                 {
                     string logMsg = "Can't execute this application while running Windows or CloudLink authentication.";
                     Logger.Log(Level.Information, logMsg);
@@ -46,7 +45,7 @@ namespace ResetZenvafenUserPassword
                 string windowsUserName = GetWindowsUserName();
 
                 // Takes the first match on exact username; no match is reported, not thrown.
-                Employee targetEmployee = new EmployeeCollection().Where(Employee.Properties.Username, targetZenvafenUser).Load().FirstOrDefault();
+                Employee targetEmployee = new EmployeeCollection().Where(Employee.Properties.Username, targetZenvafenUser).Load().FirstOrDefault<Employee>();
                 if (targetEmployee == null)
                 {
                     string msg = String.Format("Unable to find ZENVAFEN user [{0}]", targetZenvafenUser);
@@ -57,7 +56,7 @@ namespace ResetZenvafenUserPassword
                 {
                     // The plain password is kept in a static field so the final message box can
                     // show it; only the hash below is stored.
-                    mUnhashedPassword = SecurityUtils.PasswordGenerator.GenerateRandomPassword(8, true, true, true, true);
+                    mUnhashedPassword = PasswordGenerator.GenerateRandomPassword(8, true, true, true, true);
                     // Clipboard access requires the single-threaded apartment set by STAThread on
                     // Main.
                     Clipboard.SetData(DataFormats.Text, mUnhashedPassword);

@@ -14,7 +14,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common.ActiveDirectory;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Enumeration;
+using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Lookup;
@@ -52,7 +52,7 @@ namespace InstantAdmin
 
             Logger.Detailed.SetupStandardLogging(Common.LogsDir, Level.Debug);
             Logger.Log(Level.Info, "Running with arguments: ", string.Join(" ", args));
-            ProxyHelper.SetProxyTransport(ProxyTransport.Http);
+            ProxyHelper.SetProxyTransport(ProxyTransport.Webservice);
             InstantAdminReturnCode result = InstantAdminReturnCode.SetAdmin;
 
             try
@@ -210,7 +210,7 @@ namespace InstantAdmin
                 employeeData.EmailAddress = String.Empty;
                 employeeData.Employee = new EmployeeCollection().Where(Employee.Properties.AssociatedIdentity, aadUser.SecurityIdentifier).Load().FirstOrDefault();
             }
-            else if (Enterprise.Get().AuthenticationType == AuthenticationType.CompositeClassAuthentication)
+            else if (Enterprise.Get().AuthenticationType == AuthenticationType.DraleLio)
             {
                 Logger.Log(Level.Info, "ZENVAFEN Authentication detected.  Attempting to fetch default admin account");
                 employeeData.FirstName = "admin";
@@ -363,7 +363,7 @@ namespace InstantAdmin
         }
         static void MakeEmployeeAnAdministrator(Employee employee)
         {
-            employee.SupervisorLicense = EmployeeSupervisorLicenseType.Enterprise;
+            employee.SupervisorLicense = EmployeeSupervisorLicenseType.Premium;
             var roles = new SecurityRoleCollection().Where(SecurityRole.Properties.IsSystem, true).Load();
             // An employee already holding any system role keeps it; only otherwise is it replaced.
             if (roles.Any(aRole => employee.SecurityRoleRefId == aRole.ID))

@@ -166,7 +166,7 @@ namespace ProfileCopier
                     // source's.
                     destEmployeeReportingNumbers =
                         new EmployeeCollection().Where<string>(Employee.Properties.Reporting, sourceEmpReportingNumber, CriteriaOperator.NotEquals, CombinationOperator.And)
-                            .Load().Select(ees => ees.Reporting).ToList();
+                            .Load().Select<Employee, string>(ees => ees.Reporting).ToList();
 	            }
 
 	            foreach (string destEmpRepNumber in destEmployeeReportingNumbers)
@@ -221,12 +221,12 @@ namespace ProfileCopier
             }
             
             agentGroupIds = agentGroupIds.Distinct().ToList();
-            List<NodeTypes> agentsNodeTypes = agents.Select(agent => agent.MediaServerType).Distinct().ToList();
+            List<NodeTypes> agentsNodeTypes = agents.Select<Agent, NodeTypes>(agent => agent.MediaServerType).Distinct().ToList();
 
             QueueCollection queueEnumeration = new QueueCollection().Load();
             // A queue counts when it is on a media server type used by one of the employee's
             // agents and it lists one of those agents or one of their groups as a member.
-            var queuesAssignedToEmployee = queueEnumeration.Where(queue =>
+            var queuesAssignedToEmployee = queueEnumeration.Where<QueueBase>(queue =>
                 agentsNodeTypes.Contains(queue.MediaServerType) &&
                 (queue.MemberIds.Any(agentIds.Contains) || queue.MemberIds.Any(agentGroupIds.Contains))).Select(queue => queue.ID);
             return queuesAssignedToEmployee.ToList();
@@ -236,12 +236,12 @@ namespace ProfileCopier
 	    {
             // The destination is looked up before the source, so a missing destination is skipped
             // without touching the source.
-            Employee employeeToCopyProfileTo = new EmployeeCollection().Where<string>(Employee.Properties.Reporting, destinationEmployeeReportingNumber).Load().FirstOrDefault();
+            Employee employeeToCopyProfileTo = new EmployeeCollection().Where<string>(Employee.Properties.Reporting, destinationEmployeeReportingNumber).Load().FirstOrDefault<Employee>();
 	        if (employeeToCopyProfileTo != null)
 	        {
 	            Logger.Log(this, Level.Info, "===== Begining to copy web ignite profile from source employee {0} to destination employee {1} =====",
 	                sourceEmployeeReportingNumber, employeeToCopyProfileTo.Reporting);
-	            Employee sourceEmployee = new EmployeeCollection().Where<string>(Employee.Properties.Reporting, sourceEmployeeReportingNumber).Load().FirstOrDefault();
+	            Employee sourceEmployee = new EmployeeCollection().Where<string>(Employee.Properties.Reporting, sourceEmployeeReportingNumber).Load().FirstOrDefault<Employee>();
 	            if (sourceEmployee != null)
 	            {
 	                Guid destEmployeeId = GetUserIdForEmployee(employeeToCopyProfileTo);

@@ -434,7 +434,7 @@ namespace BrowserConnector.ConnectionListener {
          mSalesforceConnectWaitTimer.Stop();
          double minutes = TimeSpan.FromMilliseconds(ConnectWaitTimerInterval).TotalMinutes;
          StringBuilder chatterMsg = new StringBuilder();
-         chatterMsg.AppendLine(string.Format(Resources.MsgSFconnectTimerExpired, minutes, AdapterLink.AdapterMajorVersion));
+         chatterMsg.AppendLine(string.Format(Properties.Resources.MsgSFconnectTimerExpired, minutes, AdapterLink.AdapterMajorVersion));
          Logger.Log(Level.DEBUG, new Token("BrowserConnector"), chatterMsg.ToString());
          OnSalesforeConnectWaitTimerExpiredEvent(chatterMsg.ToString());
       }

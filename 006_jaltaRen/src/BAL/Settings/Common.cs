@@ -75,6 +75,8 @@ namespace jaltaRen.BAL.Settings
 		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }
 		public static string EnterpriseIPAddress { get { return Get("EnterpriseIPAddress"); } set { Set("EnterpriseIPAddress", value); } }
 		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value); } }
+		/// <summary>The installed language (a Lookup.Languages value), which new employees take.</summary>
+		public static int Language { get { return GetInt("Language"); } set { Set("Language", value); } }
 		public static int CloudLinkGatewayListeningPortYSE { get { return GetInt("CloudLinkGatewayListeningPortYSE"); } set { Set("CloudLinkGatewayListeningPortYSE", value); } }
 		public static int CloudLinkGatewayListeningPortCCC { get { return GetInt("CloudLinkGatewayListeningPortCCC"); } set { Set("CloudLinkGatewayListeningPortCCC", value); } }
 		public static int CloudLinkGatewayListeningPortFLEX { get { return GetInt("CloudLinkGatewayListeningPortFLEX"); } set { Set("CloudLinkGatewayListeningPortFLEX", value); } }

@@ -25,7 +25,7 @@ namespace jaltaRen.WinForms.Controls
                 Type t = System.Reflection.Assembly.LoadFrom(this.ServerLocation + "/CCMWEB/NoTouch/Inspectors/jaltaRen.WinForms.Controls.Inspectors.dll").GetType("jaltaRen.WinForms.Controls." + this.ControlType);
 
                 jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus eLg = jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.LoginProcess(this.ServerLocation, false, null, null);
-                if (eLg != jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.CONNECTED_AS_INTERACTIVE_USER)
+                if (eLg != jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
                 {
                     MessageBox.Show(string.Format("EnterpriseServices Login Failure {0} at {1}", eLg, ServerLocation), "Login Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

@@ -54,5 +54,48 @@ namespace jaltaRen.Framework.Common.Security
                 return aPassword != null && aPassword.Length >= MinLength && aPassword.Length <= MaxLength;
             }
         }
+
+        /// <summary>
+        /// A random password of the given length from the chosen character sets, with at least one
+        /// character of each set chosen (the reset tools and the generate-password dialog).
+        /// </summary>
+        public static class PasswordGenerator
+        {
+            public static string GenerateRandomPassword(int aLength, bool aLowerCase, bool aUpperCase, bool aNumbers, bool aSpecial)
+            {
+                var sets = new System.Collections.Generic.List<string>();
+                if (aLowerCase) sets.Add("abcdefghijkmnopqrstuvwxyz");
+                if (aUpperCase) sets.Add("ABCDEFGHJKLMNPQRSTUVWXYZ");
+                if (aNumbers) sets.Add("23456789");
+                if (aSpecial) sets.Add("!@#$%^&*?_-");
+                if (sets.Count == 0 || aLength < sets.Count)
+                    throw new System.ArgumentException("The length is too short for the character sets chosen.");
+
+                string all = string.Concat(sets);
+                var chars = new char[aLength];
+                using (var random = System.Security.Cryptography.RandomNumberGenerator.Create())
+                {
+                    for (int i = 0; i < aLength; i++)
+                    {
+                        string set = i < sets.Count ? sets[i] : all;
+                        chars[i] = set[Next(random, set.Length)];
+                    }
+                    // Shuffle so the one-of-each characters don't always lead.
+                    for (int i = aLength - 1; i > 0; i--)
+                    {
+                        int j = Next(random, i + 1);
+                        char c = chars[i]; chars[i] = chars[j]; chars[j] = c;
+                    }
+                }
+                return new string(chars);
+            }
+
+            private static int Next(System.Security.Cryptography.RandomNumberGenerator aRandom, int aBound)
+            {
+                var bytes = new byte[4];
+                aRandom.GetBytes(bytes);
+                return (int)(System.BitConverter.ToUInt32(bytes, 0) % (uint)aBound);
+            }
+        }
     }
 }
