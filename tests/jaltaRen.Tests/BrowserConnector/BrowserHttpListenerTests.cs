@@ -113,6 +113,21 @@ namespace jaltaRen.Tests.BrowserConnector
         }
 
         [Fact]
+        public void TheFirstSalesforceSessionStartsTheAdapterSessionAndOnlyThatOneAsksForSettings()
+        {
+            using (var org = new FakeOrg(47315, "00Dsession"))
+            {
+                string origin = Uri.EscapeDataString(org.Origin);
+                Body(Get(Adapter + "/?sfdcFrameOrigin=" + origin + "&sid=00Dsession"));
+
+                Assert.Equal("getCallCenterSettings", Body(Get(Adapter + "/?sessionId=00Dsession&instance=" + origin + "&sid=00Dsession")));
+                // The same session again, or a renewed one, only updates the adapter.
+                Assert.Equal(string.Empty, Body(Get(Adapter + "/?sessionId=00Dsession&instance=" + origin + "&sid=00Dsession")));
+                Assert.Equal(string.Empty, Body(Get(Adapter + "/?sessionId=00Drenewed&instance=" + origin + "&sid=00Dsession")));
+            }
+        }
+
+        [Fact]
         public void RequestsWithoutASessionOrWithOneTheOrgRefusesAreBadRequests()
         {
             using (var org = new FakeOrg(47313, "00Dsession"))
