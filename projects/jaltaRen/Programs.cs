@@ -14,3 +14,7 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MaintenanceAlarmDispatcher")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("UpdaterService")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("IvrMusic")]
+// BrowserConnector's Program reads its Properties.Settings and Resources, AdapterLink and WebConnectorProvider.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BrowserConnector")]
+// ResetZenvafenUserPassword's Program throws its MissingArgumentException.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ResetZenvafenUserPassword")]
