@@ -151,7 +151,7 @@ namespace RTStatsSnapshot
                 {
                     lock (m_syncConfig)
                     {
-                        var server = new Server(new ServerConnection(con));
+                        var server = new Server(new ServerConnection(new global::Microsoft.Data.SqlClient.SqlConnection(con.ConnectionString)));
                         server.ConnectionContext.ExecuteNonQuery(script);
                     }
                 }
@@ -242,8 +242,8 @@ namespace RTStatsSnapshot
             {
                 try
                 {
-                    SqlConnectionStringBuilder SQLConnectionString = new SqlConnectionStringBuilder(Settings.Server.ConnectionString);
-                    SqlConnectionStringBuilder MCCConnectionString = new SqlConnectionStringBuilder(Settings.Server.MCCConnectionString);
+                    SqlConnectionStringBuilder SQLConnectionString = new SqlConnectionStringBuilder(jaltaRen.BAL.Settings.Server.ConnectionString);
+                    SqlConnectionStringBuilder MCCConnectionString = new SqlConnectionStringBuilder(jaltaRen.BAL.Settings.Server.MCCConnectionString);
 
                     return SQLConnectionString.DataSource == MCCConnectionString.DataSource;
                 }

@@ -29,7 +29,7 @@ namespace RTStatsSnapshot
             // Pool size keys are appended straight onto the stored connection string, so that
             // string must end with a semicolon for them to parse as separate entries. The catalog
             // is then forced to the recovery catalog, whatever the stored string names.
-            var sqlBuilder = new SqlConnectionStringBuilder(Settings.Server.MCCConnectionString + "Min Pool Size=20; Max Pool Size=200;") { InitialCatalog = mZENVAFENRecoveryCatalog };
+            var sqlBuilder = new SqlConnectionStringBuilder(jaltaRen.BAL.Settings.Server.MCCConnectionString + "Min Pool Size=20; Max Pool Size=200;") { InitialCatalog = mZENVAFENRecoveryCatalog };
             var connectionString = sqlBuilder.ToString();
 
             sqlConfig = new BackupSQLConfiguration(sqlBuilder.DataSource, sqlBuilder.InitialCatalog, null);

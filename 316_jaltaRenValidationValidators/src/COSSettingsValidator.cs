@@ -36,7 +36,7 @@ namespace jaltaRen.Validation.Validators
             {
                 // Builds a DataTable.Select filter on the node key. Only the first matching
                 // attribute row is used.
-                var rows = Context.YourSiteConfig.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Select("fknode = '" + row.Pkey + "'");
+                var rows = Context.YourSiteConfig.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Select("pkey = '" + row.Pkey + "'");
 
                 if ( rows.Length <= 0 )
                     continue;
@@ -62,10 +62,10 @@ namespace jaltaRen.Validation.Validators
             var status = statusByMedia[mediaId];
             switch ( record.Type )
             {
-                case AcdRecord.RecordType.G:
-                case AcdRecord.RecordType.H:
-                case AcdRecord.RecordType.I:
-                case AcdRecord.RecordType.S:
+                case AcdRecord.RecordType.AcdAgentAnswerAcd:
+                case AcdRecord.RecordType.AcdAgentAnswerPersonal:
+                case AcdRecord.RecordType.AcdAgentOutbound:
+                case AcdRecord.RecordType.AcdAgentAnswerRemoteAcd:
                     if ( record.Agent != "" )
                     {
                         // build a key that identifies the node, status, and agent

@@ -81,7 +81,7 @@ namespace jaltaRen.Validation.Validators
                 // baseline for the next comparison, while K and Q are skipped entirely.
                 if (RecordIsK_RorQ(record))
                 {
-                    if (record.Type == AcdRecord.RecordType.R)
+                    if (record.Type == AcdRecord.RecordType.Refresh)
                         lastAcdRecord = record;
                     return;
                 }
@@ -101,9 +101,9 @@ namespace jaltaRen.Validation.Validators
 
             private static bool RecordIsK_RorQ( AcdRecord record )
             {
-                return record.Type == AcdRecord.RecordType.K
-                       || record.Type == AcdRecord.RecordType.R
-                       || record.Type == AcdRecord.RecordType.Q;
+                return record.Type == AcdRecord.RecordType.AgentGroupStats
+                       || record.Type == AcdRecord.RecordType.Refresh
+                       || record.Type == AcdRecord.RecordType.QueueStats;
             }
 
             public void CheckSmdrRecord(SmdrRecord record)

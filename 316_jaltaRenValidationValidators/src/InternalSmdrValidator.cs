@@ -31,7 +31,7 @@ namespace jaltaRen.Validation.Validators
         {
             foreach (DSYourSite.tblEnterpriseConfig_NodeRow row in Context.YourSiteConfig.tblEnterpriseConfig_Node.Rows)
             {
-                if (Context.YourSiteConfig.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Select("fknode = '" + row.Pkey.ToString() + "'").Length > 0)
+                if (Context.YourSiteConfig.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Select("pkey = '" + row.Pkey.ToString() + "'").Length > 0)
                 {
                     Media media = new Media { Id = row.NodeID, };
                     statusByMedia[row.NodeID] = media;

@@ -226,7 +226,7 @@ namespace jaltaRen.Services.DataService
 			{
 				// Rolls the log at 10,000,000 bytes and keeps three files.
 				TextLogger logger = new TextLogger(
-					Path.Combine(Common.LogsDir, "DataProcessor.log"), 10000000, 3, true);
+					Path.Combine(jaltaRen.BAL.Settings.Common.LogsDir, "DataProcessor.log"), 10000000, 3, true);
 				logger.UseFlatFileFormat = true;
 				Logger.Detailed.AddLoggerMedium(logger);
 

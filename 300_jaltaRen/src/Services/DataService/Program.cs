@@ -47,7 +47,7 @@ namespace jaltaRen.Services.DataService
 
 			// Status errors are checked only on the first poll; later responses are not checked,
 			// and a job that never reaches Completed keeps this loop running.
-			while (sumresp.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Completed)
+			while (sumresp.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
 			{
 				sumresp = svc.CheckSummarizeStatus(sumreq);
 				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
@@ -80,7 +80,7 @@ namespace jaltaRen.Services.DataService
 			var response = svc.CheckACDInspectorSearchStatus(request);
 			response.CheckErrorsAndThrow();
 
-			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Completed)
+			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
 			{
 				response = svc.CheckACDInspectorSearchStatus(request);
 				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
@@ -107,7 +107,7 @@ namespace jaltaRen.Services.DataService
 			var response = svc.CheckSMDRInspectorSearchStatus(request);
 			response.CheckErrorsAndThrow();
 
-			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Completed)
+			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
 			{
 				response = svc.CheckSMDRInspectorSearchStatus(request);
 				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
