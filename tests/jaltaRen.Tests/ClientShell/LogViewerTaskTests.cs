@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using jaltaRen.WinForm_Applications.ClientShell;
 using Microsoft.ApplicationBlocks.UIProcess;
@@ -20,7 +22,20 @@ namespace jaltaRen.Tests.ClientShell
         private static LogMonitor StartLogViewer()
         {
             LogMonitor[] before = System.Windows.Forms.Application.OpenForms.OfType<LogMonitor>().ToArray();
-            UIPManager.StartNavigationTask("LogViewerTask", new TaskArgumentsHolder(Guid.NewGuid(), "MainTask", null));
+            // Web parts that other tests run in this process let Mono's System.Web put its configuration
+            // system in the host's place; the shell reads its task from its own App.config, as a client does.
+            FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object hostConfigSystem = configSystem.GetValue(null);
+            if (hostConfigSystem.GetType().Name == "HttpConfigurationSystem")
+                configSystem.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            try
+            {
+                UIPManager.StartNavigationTask("LogViewerTask", new TaskArgumentsHolder(Guid.NewGuid(), "MainTask", null));
+            }
+            finally
+            {
+                configSystem.SetValue(null, hostConfigSystem);
+            }
             return System.Windows.Forms.Application.OpenForms.OfType<LogMonitor>().Single(lView => !before.Contains(lView));
         }
 
