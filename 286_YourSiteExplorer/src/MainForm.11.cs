@@ -27,6 +27,7 @@ using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Messages;
 using YourSiteExplorer.ObjectModel.Types;
+using RefreshEventArgs = YourSiteExplorer.ObjectModel.Types.RefreshEventArgs;
 using YourSiteExplorer.Pages;
 using YourSiteExplorer.Pages.Queues;
 using YourSiteExplorer.Plugins;

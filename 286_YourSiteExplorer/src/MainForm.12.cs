@@ -9,13 +9,7 @@ using YourSiteExplorer.Pages;
 using YourSiteExplorer.Controls;
 using Syncfusion.Windows.Forms;
 using System.Collections.Generic;
-using YourSiteExplorer_PropertyForm;
-using YourSiteExplorer.Activities.Instrumentation;
 using YourSiteExplorer.Workflow;
-using YourSiteExplorer.Activities;
-using YourSiteExplorer.Pages.ClusterNavigation;
-using YourSiteExplorer.Windows.Controls;
-using YourSiteExplorer.Windows;
 using EO.WebBrowser;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
@@ -23,12 +17,8 @@ using System.Windows;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System.Xml.Serialization;
-using Elderix.Routing.Workflow.Definitions;
-using Elderix.Routing.Workflow.CommonEntities;
-using jaltaRen.Framework.Common.JaltaRenCommon;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
-using BooleanActivator = Elderix.Routing.Workflow.Presentation.Activities.BooleanActivator;
 
 namespace YourSiteExplorer
 {

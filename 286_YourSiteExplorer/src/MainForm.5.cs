@@ -12,28 +12,20 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Client.Presenters;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.CustomControls;
-using jaltaRen.Routing.Xml.Workflow;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Collections;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using YourSiteExplorer.Actions.Activities;
-using YourSiteExplorer.BusinessModels;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.HelpSystem;
-using YourSiteExplorer.Model;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Plugins;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Routing;
-using YourSiteExplorer.Signing;
 using YourSiteExplorer.Utils;
-using YourSiteExplorer.Utils.BindingSources;
 
 namespace YourSiteExplorer
 {

@@ -1,14 +1,10 @@
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 
-using YourSiteExplorer.Commands;
-using YourSiteExplorer.Commands.BuiltIn;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.PluginHelpers;
 using YourSiteExplorer.Plugins;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Pages.Queues;
-using YourSiteExplorer.UI.Menus;
 
 using System;
 using System.Linq;
@@ -20,11 +16,6 @@ namespace YourSiteExplorer
 {
 	partial class MainForm
 	{
-		/// <summary>
-		/// Designer variable used to keep track of non-visual components.
-		/// </summary>
-		private System.ComponentModel.IContainer components = null;
-        private Syncfusion.Windows.Forms.Tools.SuperToolTip superToolTip1;
 		private void toolStripButtonCreateVirtualQueueGroup_Click(object sender, EventArgs e)
 		{
             QueueCategorySplitLayoutPage page = (QueueCategorySplitLayoutPage)ObjectModel.App.ActiveTab.Page;

@@ -10,7 +10,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common;
 using jaltaRen.Xml.Utilities.Workflow;
 
-using jaltaRen.Routing.Workflow.Presentation;
 
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Pages;

@@ -7,22 +7,17 @@ using System.Security.Principal;
 using System.Text;
 using System.Windows.Forms;
 using Csla.Security;
-using jaltaRen.BAL.Data;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.DataAccess;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Framework.Common.ADHelpers;
 using jaltaRen.Framework.Common.Logging;
 using YourSiteExplorer.ObjectModel.Types;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 using SqlException = System.Data.SqlClient.SqlException;
 using System.Linq;
-using YourSiteExplorer.ADManager.ADSharing;
 using YourSiteExplorer.Pages;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.ViewModel.Implementation;
 using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer

@@ -16,6 +16,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace YourSiteExplorer
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class QuickSetupFailureForm : Form
     {
         #region Constructor

@@ -1,4 +1,3 @@
-using KryptonHelper;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using jaltaRen.CustomControls;
 using jaltaRen.Routing.Workflow.Common;

@@ -13,6 +13,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Controls
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Drop button whose face colour shows whether the bound items are real-time, historical or
     /// mixed, and whose drop-down is rebuilt on every opening from the Allow* and Show* flags.

@@ -9,7 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using Elderix.Routing.Workflow.Common.Variable;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using YourSiteExplorer.Controls.Events;
 using WhereInfo = System.Collections.Generic.IEnumerable<jaltaRen.Configuration.BusinessObjects.WhereInfo>;
 
 namespace YourSiteExplorer.Controls

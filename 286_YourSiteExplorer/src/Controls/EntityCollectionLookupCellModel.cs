@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using jaltaRen.CustomControls.Grid;
-using jaltaRen.Configuration.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using BO = jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls.CellModel;

@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.CustomControls.Common.Interfaces;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 

@@ -15,6 +15,7 @@ using TreeNodeAdv = Syncfusion.Windows.Forms.Tools.TreeNodeAdv;
 
 namespace YourSiteExplorer.Controls
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class PBXConfigSyncTree : UserControl
     {
         /// <summary>

@@ -16,6 +16,7 @@ using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxCo
 
 namespace YourSiteExplorer.Controls
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class SyncJobDetails : UserControl
     {
         #region Properties

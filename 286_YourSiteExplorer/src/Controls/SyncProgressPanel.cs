@@ -14,6 +14,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Controls
 {    
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class SyncProgressPanel : UserControl
     {
         private Timer mAnimatedGifUpdateTimer;

@@ -13,6 +13,7 @@ using Syncfusion.Windows.Forms;
 
 namespace YourSiteExplorer.Controls
 {
+	using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Base for the section tree panels: each instance lists the categories of one section, opens a
 	/// category on left click, and offers add-new actions for the category types.

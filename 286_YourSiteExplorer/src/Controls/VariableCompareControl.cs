@@ -17,7 +17,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Elderix.Routing.Workflow.Common;
 using YourSiteExplorer.Dialogs;
 using System.Linq.Expressions;
-using YourSiteExplorer.Dialogs.VWM;
 
 namespace YourSiteExplorer.Controls
 {

@@ -11,6 +11,7 @@ using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using jaltaRen.Common;
 using jaltaRen.CustomControls.Types;
+using RefreshEventArgs = YourSiteExplorer.ObjectModel.Types.RefreshEventArgs;
 using jaltaRen.Framework.Common.Logging;
 using Syncfusion.Linq;
 using Syncfusion.Grouping;

@@ -12,7 +12,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.Collections;
 using Syncfusion.Windows.Forms;
-using static jaltaRen.Framework.Common.Collections.CollectionExtensions;
+using static jaltaRen.Framework.Common.Collections.CollectionUtil;
 
 namespace YourSiteExplorer.Dialogs
 {

@@ -23,6 +23,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Dialogs
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class ImportCSV : Form
     {
         #region class Mapping

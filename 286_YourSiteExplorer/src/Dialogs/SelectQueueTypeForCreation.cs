@@ -9,8 +9,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.LicenceManagement.Organization;
-using jaltaRen.Configuration.BusinessObjects.LicenceManagement.License;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Lookup;

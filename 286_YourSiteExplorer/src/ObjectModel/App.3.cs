@@ -24,9 +24,9 @@ namespace YourSiteExplorer.ObjectModel
     using jaltaRen.DataAccess;
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Configuration.BusinessObjects.Business;
     using ObjectModel.Base;
     using ObjectModel.Types;
+    using RefreshEventArgs = YourSiteExplorer.ObjectModel.Types.RefreshEventArgs;
     using Controls;
     using Pages;
     using Properties;

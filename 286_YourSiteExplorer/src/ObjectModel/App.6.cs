@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel.Types;
-using os = YourSiteExplorer.ObjectModel.Types.YSEUserPreferences.OutputSettings;
 
 namespace YourSiteExplorer.ObjectModel
 {

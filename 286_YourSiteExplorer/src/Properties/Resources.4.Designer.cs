@@ -39,6 +39,12 @@ namespace YourSiteExplorer.Properties {
             }
         }
         
+        public static string ErrorFatal {
+            get {
+                return ResourceManager.GetString("ErrorFatal", resourceCulture);
+            }
+        }
+        
         public static string ErrorMessageTitle {
             get {
                 return ResourceManager.GetString("ErrorMessageTitle", resourceCulture);

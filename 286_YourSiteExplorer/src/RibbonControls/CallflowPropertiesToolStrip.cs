@@ -7,6 +7,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using Syncfusion.Windows.Forms;
 using Resources = YourSiteExplorer.Properties.Resources;
 using jaltaRen.Framework.Common.Utils;
+using YourSiteExplorer.Controls.EnterpriseRibbonControls;
 
 namespace YourSiteExplorer.RibbonControls
 {

@@ -12,7 +12,6 @@ using jaltaRen.Lookup;
 
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Audio;
-using YourSiteExplorer.UserInterface.Forms;
 
 using System.Windows.Forms;
 
@@ -23,6 +22,7 @@ using NAudio;
 
 namespace YourSiteExplorer.Utils
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Converts picked audio files into 8 kHz mu-law voice prompt recordings, and builds song
     /// entries from picked hold-music files.

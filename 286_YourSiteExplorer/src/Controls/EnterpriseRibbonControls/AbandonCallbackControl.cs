@@ -9,19 +9,15 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.BusinessObjects.ContactCenterLicensing.IntelligentQueuingLicenses;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.RibbonControls;
-using YourSiteExplorer.Validation;
-using YourSiteExplorer.ValidatingControls;
-using Resources = YourSiteExplorer.Properties.Resources;
-using jaltaRen.Configuration.BusinessObjects.Campaigns;
 using Syncfusion.Windows.Forms.Grid;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
 
 namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class AbandonCallbackControl : EntityControlBase
     {
         /// <summary>

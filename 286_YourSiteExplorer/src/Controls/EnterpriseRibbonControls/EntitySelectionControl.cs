@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Utils;
 
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.Resources;
 using System;
 
 using Syncfusion.Windows.Forms;

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Ribbon;
 
-using YourSiteExplorer.Pages.YourSiteIntegration;
 using YourSiteExplorer.Plugins;
-using YourSiteExplorer.EnterpriseRibbonHost.Definitions;
 
 namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Elderix.Routing.Workflow.Common;
-using YourSiteExplorer.Common;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using YourSiteExplorer.Properties;
 using jaltaRen.Common;
@@ -15,6 +14,7 @@ using jaltaRen.Framework.Common.Collections;
 
 namespace YourSiteExplorer.Dialogs.Ivr
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class EmailDialog : Syncfusion.Windows.Forms.Office2007Form
     {
         private bool mHasErrors;

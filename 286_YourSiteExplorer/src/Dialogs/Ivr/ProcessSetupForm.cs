@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Elderix.Routing.Workflow.Activities.Common;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Activities.Execution;
 using Elderix.Routing.Workflow.Activities.Execution.ExecuteProcessChildren;

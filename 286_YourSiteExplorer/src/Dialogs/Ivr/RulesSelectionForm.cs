@@ -7,7 +7,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Framework.Windows.Services;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;

@@ -15,6 +15,7 @@ using jaltaRen.Framework.Common.Collections;
 
 namespace YourSiteExplorer.Dialogs.Ivr
 {
+	using Resources = YourSiteExplorer.Properties.Resources;
 	public class SMSDialog : Office2007Form
 	{
 		public SMSDialog(string aFrom, string aTo, string aBody)

@@ -4,18 +4,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.Interfaces;
 
-using Elderix.Routing.Workflow.Activities.Execution.Arguments.Variables;
 using Elderix.Routing.Workflow.Activities.Inbound.Arguments;
 
 using Syncfusion.Windows.Forms.Tools;
-using Elderix.Routing.Workflow.Presentation.Controls.Common;
 using YourSiteExplorer.Utils;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 
-using Cell = Elderix.Routing.Workflow.Activities.Execution.Arguments.Variables.Cell;
 
 namespace YourSiteExplorer.Dialogs.Ivr
 {

@@ -5,6 +5,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.ObjectModel.Handlers
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Builds the first-time cache of server-side objects
     /// </summary>

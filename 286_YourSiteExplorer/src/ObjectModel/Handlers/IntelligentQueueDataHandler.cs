@@ -8,7 +8,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Xml.Utilities;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Designers;
 
 namespace YourSiteExplorer.ObjectModel.Handlers
 {

@@ -8,17 +8,14 @@ using Csla.Validation;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.EnterpriseServices.Application.DataPortal;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.Services.EnterpriseServices;
 using YourSiteExplorer.ObjectModel.Base;
 using YourSiteExplorer.ObjectModel.Messages;
 using YourSiteExplorer.Plugins;
-using jaltaRen.Configuration.BusinessObjects.ContactCenter;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using System.Linq;
 
@@ -274,6 +271,23 @@ namespace YourSiteExplorer.ObjectModel.Types
         }
 
         public bool IsDisposing { get; set; }
+
+        /// <summary>
+        /// Raises Disposing; a category stays registered, so a handler's Cancel only resets
+        /// IsDisposing, and otherwise Disposed follows.
+        /// </summary>
+        public void Dispose(object sender)
+        {
+            IsDisposing = true;
+            var disposingArgs = new DisposingEventArgs { ObjectToDispose = this };
+            OnDisposing(sender, disposingArgs);
+            if (disposingArgs.Cancel)
+            {
+                IsDisposing = false;
+                return;
+            }
+            OnDisposed(sender, disposingArgs);
+        }
 
         public bool IsNew
         {

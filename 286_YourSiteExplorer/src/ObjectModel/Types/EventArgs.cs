@@ -8,6 +8,7 @@ using YourSiteExplorer.Properties;
 using YourSiteExplorer.ObjectModel.Base;
 
 namespace YourSiteExplorer.ObjectModel.Types {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Event args for the quit event
     /// </summary>

@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.XMLMerge;
 using YourSiteExplorer.ObjectModel.Profile;
 using YourSiteExplorer.ObjectModel.Types;
 

@@ -1,9 +1,5 @@
 using jaltaRen.Framework.Common.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Common.Base;
-using jaltaRen.Framework.ContactCenterManagement.Common.DataObjects;
-using jaltaRen.Framework.ContactCenterManagement.Common.Helpers;
 
-using jaltaRen.Framework.ContactCenterManagement.Common.BusinessObjects;
 using System.Xml.Serialization;
 
 namespace YourSiteExplorer.ObjectModel.Types

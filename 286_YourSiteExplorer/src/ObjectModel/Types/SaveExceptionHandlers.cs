@@ -12,17 +12,10 @@ using System.Text;
 using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.Connectors;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
-using jaltaRen.Configuration.BusinessObjects.Callator5000MediaServer;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.SIP;
-using jaltaRen.Configuration.BusinessObjects.OCIMediaServer;
-using jaltaRen.Configuration.BusinessObjects.SFBMediaServers;
-using jaltaRen.Configuration.BusinessObjects.TechLensMediaServer;
-using jaltaRen.Configuration.BusinessObjects.Windows3300MediaServer;
-using jaltaRen.Configuration.BusinessObjects.Windows4200MediaServer;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
 using System.Data.SqlClient;
@@ -33,6 +26,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.ObjectModel.Types
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public static class SaveExceptionHandlers
     {
         #region fields

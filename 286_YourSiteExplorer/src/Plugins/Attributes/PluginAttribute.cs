@@ -30,6 +30,14 @@ namespace YourSiteExplorer.Plugins.Attributes
 			return null;
 		}
 	}
+
+    /// <summary>
+    /// Base of the readers that fetch a class's attributes through reflection.
+    /// </summary>
+    public abstract class AttributeReader
+    {
+    }
+
     /// <summary>
     /// This attribute should be set on classes that implement IPluginSection.
     /// Specifying this attribute allows hosts to load an image for the name of the plugin.
@@ -531,6 +539,27 @@ namespace YourSiteExplorer.Plugins.Attributes
         public override string ToString()
         {
             return "'Plugin Version': " + _version.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Says whether the host loads and shows a plugin class; false hides it, as on PluginBase.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    public class PluginVisibilityAttribute : Attribute
+    {
+        private bool _visible;
+
+        public PluginVisibilityAttribute(bool visible)
+        {
+            _visible = visible;
+        }
+
+        public bool Visible { get { return _visible; } }
+
+        public override string ToString()
+        {
+            return "'Plugin Visibility': " + _visible;
         }
     }
 

@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Collections.Generic;
 using System.Windows.Threading;
-using YourSiteExplorer.Common.Commands;
-using YourSiteExplorer.Common.Events;
 using Syncfusion.Windows.Tools.Controls;
 using Syncfusion.Windows.Shared;
 

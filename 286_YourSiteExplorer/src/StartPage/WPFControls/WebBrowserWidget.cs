@@ -1,4 +1,3 @@
-using jaltaRen.CustomControls.StartPage;
 using System.Windows.Navigation;
 
 namespace YourSiteExplorer.StartPage.WPFControls

@@ -1,12 +1,10 @@
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
-using jaltaRen.Configuration.DataProvider;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Windows.Forms;
 using Elderix.Routing.Workflow.Activities.Inbound.Arguments;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Routing.Workflow.Common.Arguments;
 using YourSiteExplorer.Dialogs.Ivr.Query.Interfaces;
 using YourSiteExplorer.Properties;
 using Syncfusion.Windows.Forms;
