@@ -5,6 +5,7 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public partial class BackValues
     {
+        public global::ComponentFactory.Krypton.Toolkit.InheritBool Draw { get; set; }
         public global::System.Drawing.Color Color2 { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteColorStyle ColorStyle { get; set; }
     }
@@ -107,6 +108,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::ComponentFactory.Krypton.Toolkit.ButtonStyle ButtonStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.KryptonPalette Palette { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteMode PaletteMode { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.StateTrackingValues StateTracking { get; } = new global::ComponentFactory.Krypton.Toolkit.StateTrackingValues();
     }
     public partial class KryptonCheckSet
     {
@@ -198,6 +200,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
     public partial class StateTrackingValues
     {
+        public global::ComponentFactory.Krypton.Toolkit.BackValues Back { get; } = new global::ComponentFactory.Krypton.Toolkit.BackValues();
         public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
     }
     public enum VisualOrientation { Right, Top }

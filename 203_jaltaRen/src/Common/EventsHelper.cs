@@ -36,6 +36,11 @@ namespace jaltaRen.Common
             }
         }
 
+        public static void Fire<T>(EventHandler<T> aHandler, object aSender, T aArgs) where T : EventArgs
+        {
+            Fire((Delegate)aHandler, aSender, aArgs);
+        }
+
         /// <summary>
         /// Each subscriber runs; one that throws is logged and the others still run.
         /// </summary>

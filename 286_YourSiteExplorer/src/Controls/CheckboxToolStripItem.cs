@@ -1,4 +1,5 @@
 using System;
+using jaltaRen.Common;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;

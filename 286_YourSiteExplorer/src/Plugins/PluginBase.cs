@@ -1,4 +1,5 @@
 using System;
+using jaltaRen.Common;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Xsl;
