@@ -37,6 +37,8 @@ using DraleLio.Installer.Core.Validators;
 using jaltaRen.Framework.Common.TimeServices;
 using jaltaRen.Lookup;
 using jaltaRen.ZENVAFEN;
+using Utility = DraleLio.Installer.Core.Utilities.Utility;
+using Settings = jaltaRen.BAL.Settings;
 
 namespace DraleLio.Installer.Core
 {

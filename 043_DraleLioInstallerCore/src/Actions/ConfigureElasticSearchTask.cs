@@ -23,6 +23,7 @@ using DraleLio.Installer.Core.Utilities.Wrappers;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using System.Collections.Generic;
+using TimeProvider = jaltaRen.Framework.Common.TimeServices.TimeProvider;
 
 namespace DraleLio.Installer.Core.Actions
 {
@@ -103,8 +104,8 @@ namespace DraleLio.Installer.Core.Actions
                 var setNodeNameScript = string.Format(Settings.Default.ElasticSearchSetNodeNameScript, expanededPath, Dns.GetHostName());
                 var setPathToLogsScript = string.Format(Settings.Default.ElasticSearchSetPathToLogs, expanededPath, Path.Combine(SettingsCommonWrapper.LogsDir, "Elasticsearch"));
                 var setPathDataScript = string.Format(Settings.Default.ElasticSearchSetPathDataScript, expanededPath, mPathToElasticData);
-                var setIndexMaxResultWindowScript = string.Format(Settings.Default.ElasticSearchSetIndexMaxResultWindowScript, expanededPath, Resources.ElasticSearchIndexMaxResultWindowValue);
-                var setScriptEngineGroovyInlineUpdateScript = string.Format(Settings.Default.ElasticSearchSetScriptEngineGroovyInlineUpdateScript, expanededPath, Resources.ElasticSearchScriptEngineGroovyInlineUpdateValue);
+                var setIndexMaxResultWindowScript = string.Format(Settings.Default.ElasticSearchSetIndexMaxResultWindowScript, expanededPath, Properties.Resources.ElasticSearchIndexMaxResultWindowValue);
+                var setScriptEngineGroovyInlineUpdateScript = string.Format(Settings.Default.ElasticSearchSetScriptEngineGroovyInlineUpdateScript, expanededPath, Properties.Resources.ElasticSearchScriptEngineGroovyInlineUpdateValue);
                 // This expands mPathToElastic again rather than reusing expanededPath, but the
                 // result is the same.
                 var installHeadPluginScript = string.Format(Settings.Default.ElasticSearchInstallHeadPluginScript, Utility.ExpandEnvironmentAndSpecialFolders(mPathToElastic), Utility.ExpandEnvironmentAndSpecialFolders(@"[INSTALLDIR]PreReqs\elasticsearch-head.zip"));

@@ -172,7 +172,7 @@ namespace DraleLio.Installer.Core.Actions
                         // Points the server connection at the ZENVAFENData database so the update hits
                         // the employee table there.
                         var connectionString = new ConnectionStringBuilder(SettingsServerWrapper.ConnectionString)
-                        {InitialCatalog = Resources.ZENVAFENDataDatabaseName};
+                        {InitialCatalog = Properties.Resources.ZENVAFENDataDatabaseName};
 
                         // Only employees with chat disabled lose their id; chat-enabled ones keep
                         // it.

@@ -4,6 +4,7 @@ using jaltaRen.Framework.Common.Utils;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.Exceptions;
 using DraleLio.Installer.Core.Utilities.SystemCheck;
+using DraleLio.Installer.Core.Data;
 
 namespace DraleLio.Installer.Core.Actions
 {

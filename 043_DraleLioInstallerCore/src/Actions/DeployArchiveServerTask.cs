@@ -12,6 +12,8 @@ using jaltaRen.MCC.Server.Common.Elasticsearch;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
+using Utility = DraleLio.Installer.Core.Utilities.Utility;
+using ErrorSeverity = DraleLio.Installer.Core.Data.ErrorSeverity;
 
 namespace DraleLio.Installer.Core.Actions
 {

@@ -154,27 +154,27 @@ namespace DraleLio.Installer.Core.Actions
                 // in the current directory. Any type not listed keeps the enterprise server name.
                 if (string.IsNullOrEmpty(mLocationOfManifest))
                 {
-                    var manifestFileName = Resources.EnterpriseServerManifestName;
+                    var manifestFileName = Properties.Resources.EnterpriseServerManifestName;
                     switch (GlobalData.ConfigurationData.DeploymentType)
                     {
                         case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Client:
                             {
-                            manifestFileName = Resources.ClientComponentPackManifestName;
+                            manifestFileName = Properties.Resources.ClientComponentPackManifestName;
                             break;
                             }
                         case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Enterprise:
                             {
-                            manifestFileName = Resources.EnterpriseServerManifestName;
+                            manifestFileName = Properties.Resources.EnterpriseServerManifestName;
                             break;
                             }
                         case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Remote:
                             {
-                            manifestFileName = Resources.RemoteServerManifestName;
+                            manifestFileName = Properties.Resources.RemoteServerManifestName;
                             break;
                             }
                         case jaltaRen.Framework.Common.DraleLioSetup.DeploymentType.Hotfix:
                             {
-                            manifestFileName = Resources.HotFixManifestName;
+                            manifestFileName = Properties.Resources.HotFixManifestName;
                             break;
                             }
                     }

@@ -12,6 +12,7 @@ using jaltaRen.Framework.Common.Utils;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.BAL.Settings;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
+using ErrorSeverity = DraleLio.Installer.Core.Data.ErrorSeverity;
 
 namespace DraleLio.Installer.Core.Actions
 {

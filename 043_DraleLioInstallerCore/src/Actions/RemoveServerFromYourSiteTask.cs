@@ -64,7 +64,7 @@ namespace DraleLio.Installer.Core.Actions
                     var loginStatus = mAuthenticationUtility.LoginProcess(SettingsCommonWrapper.EnterpriseIPAddress);
                     Logger.Log(Level.Info, "Registering computer with the Enterprise Server");
 
-                    if (loginStatus == LoginStatus.LoginSuccessful)
+                    if (loginStatus == LoginStatus.Success)
                     {
                         mClientContextUtility.Configure(SettingsCommonWrapper.EnterpriseIPAddress);
                     }

@@ -14,6 +14,8 @@ using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.Wrappers;
 using jaltaRen.BAL.Settings;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
+using Utility = DraleLio.Installer.Core.Utilities.Utility;
+using ErrorSeverity = DraleLio.Installer.Core.Data.ErrorSeverity;
 
 namespace DraleLio.Installer.Core.Actions
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DraleLio.Installer.Core.Utilities.Web;
 using TaskParameter = jaltaRen.Configuration.TaskManagement.TaskParameter;
+using DraleLio.Installer.Core.Data;
 
 namespace DraleLio.Installer.Core.Actions
 {

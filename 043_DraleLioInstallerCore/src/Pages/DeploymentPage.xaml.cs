@@ -20,7 +20,6 @@ namespace DraleLio.Installer.Core.Pages
     using Actions;
     using Actions.ConfigureServicesTasks;
     using Actions.IISTasks;
-    using CLIFunctionality;
     using Data;
     using jaltaRen.BAL;
     using jaltaRen.BAL.Settings;

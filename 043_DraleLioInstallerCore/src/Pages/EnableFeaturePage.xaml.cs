@@ -19,6 +19,7 @@ using DraleLio.Installer.Core.Utilities.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Management;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
+using Settings = jaltaRen.BAL.Settings;
 
 
 namespace DraleLio.Installer.Core.Pages

@@ -1,5 +1,4 @@
 using DraleLio.Installer.Core.Data;
-using DraleLio.Installer.Core.NavigationModel;
 using DraleLio.Installer.Core.Properties;
 using DraleLio.Installer.Core.Utilities;
 using DraleLio.Installer.Core.Utilities.SQL;
@@ -7,7 +6,6 @@ using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.MCC.Server.Common.Messaging;
 using System;
 using System.Data.SqlClient;
 using System.Text;

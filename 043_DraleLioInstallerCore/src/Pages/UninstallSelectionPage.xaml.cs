@@ -3,12 +3,10 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DraleLio.Installer.Core.BusinessLayer;
 using DraleLio.Installer.Core.Data;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utils.SystemInformation;
 using jaltaRen.Framework.Common.Utils;
 
 

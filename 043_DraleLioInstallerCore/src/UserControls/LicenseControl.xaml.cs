@@ -1,6 +1,5 @@
 using Desaware.MachineLicense35;
 using InstallErrorResults = Desaware.MachineLicense35.InstallErrorResults;
-using DraleLio.Installer.Core.Forms;
 using DraleLio.Installer.Core.Utilities;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client;

@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using DraleLio.Installer.Core.Common;
 using DraleLio.Installer.Core.Data;
 using DraleLio.Installer.Core.Utilities;
 using jaltaRen.Framework.Common.Logging;

@@ -20,7 +20,7 @@ namespace DraleLio.Installer.Core.Utilities
         /// folder (STARTUP, STARTMENU, ...) is that folder, %VAR% an environment variable. Other
         /// tokens, such as [SEARCHSTORAGE], are left for the caller.
         /// </summary>
-        public static string ExpandEnvironmentAndSpecialFolders(string value)
+        public static string ExpandEnvironmentAndSpecialFolders(this string value)
         {
             if (string.IsNullOrEmpty(value))
             {

@@ -6,6 +6,7 @@ using DraleLio.Installer.Core.Utilities.SystemCheck;
 using DraleLio.Installer.Core.Utilities.Web;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.TaskManagement;
+using DraleLio.Installer.Core.Data;
 
 namespace DraleLio.Installer.Core.Actions.IISTasks
 {

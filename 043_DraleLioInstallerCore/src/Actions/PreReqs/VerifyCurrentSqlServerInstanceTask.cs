@@ -53,7 +53,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
         Initialize();
 
         // no need to run if there is no sql server selected
-        string sqlConnectionString = Regex.Replace(SettingsServerWrapper.ConnectionString, Resources.ZENVAFENDataDatabaseName, cMasterdb, RegexOptions.IgnoreCase);
+        string sqlConnectionString = Regex.Replace(SettingsServerWrapper.ConnectionString, Properties.Resources.ZENVAFENDataDatabaseName, cMasterdb, RegexOptions.IgnoreCase);
         // An empty configured connection string stays empty after the replace, so this test still
         // detects "no server selected".
         if (string.IsNullOrEmpty(sqlConnectionString))
@@ -82,7 +82,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
           // add the kb article reference when errors were found
           if (mErrors.Length > 0)
           {
-            mErrors.AppendLine(Resources.CollationKbArticleReference);
+            mErrors.AppendLine(Properties.Resources.CollationKbArticleReference);
           }
 
           // check database versions
@@ -99,7 +99,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
         {
           // This message is fixed text, while the version it checks against comes from
           // mMinSqlServerVersion and can be overridden.
-          mErrors.AppendLine(Resources.SqlVersionMustBe2014OrLater);
+          mErrors.AppendLine(Properties.Resources.SqlVersionMustBe2014OrLater);
         }
       }
       catch (Exception ex)

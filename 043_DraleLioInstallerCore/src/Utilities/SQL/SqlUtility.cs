@@ -104,13 +104,13 @@ namespace DraleLio.Installer.Core.Utilities.SQL
             {
                 conn.Open();
                 //Gant User as ZENVAFENDataDatabaseName DbOwner permissions.
-                if (!DoesUserHaveDBPermissions(DatabaseRoles.DbOwner, Resources.ZENVAFENDataDatabaseName, connectionString, userName) ||
-                    !DoesUserHaveDBPermissions(DatabaseRoles.DbOwner, "ZENVAFENStatisticalData", connectionString, userName))
+                if (!DoesUserHaveDBPermissions(DatabaseRoles.db_owner, Properties.Resources.ZENVAFENDataDatabaseName, connectionString, userName) ||
+                    !DoesUserHaveDBPermissions(DatabaseRoles.db_owner, "ZENVAFENStatisticalData", connectionString, userName))
                 {
                     Logger.Log(Level.Info, "User does not have db_owner rights to ZENVAFENData or ZENVAFENStatisticalData. Attempting to grant rights...");
                     // The script is an embedded resource; a renamed resource makes
                     // GetManifestResourceStream return null and the reader throw.
-                    StreamReader sr = new StreamReader(Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AssignDbOwnerScript.sql"));
+                    StreamReader sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AssignDbOwnerScript.sql"));
                     
                     // The user name fills {0} in the script through string.Format, so any literal
                     // braces in the script must be doubled.
@@ -133,9 +133,9 @@ namespace DraleLio.Installer.Core.Utilities.SQL
                 conn.Open();
 
                 // Assign DBCreator role to the new login
-                if (!DoesUserHaveServerPermissions(ServerRoles.DbCreator, connectionString, userName))
+                if (!DoesUserHaveServerPermissions(ServerRoles.dbcreator, connectionString, userName))
                 {
-                    var sr = new StreamReader(Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).
+                    var sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).
                         GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AddSystemCreateDBAccount.sql"));
                    
                     // Same placeholder rule as the db_owner script: the user name is substituted

@@ -113,7 +113,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 
 			// GetCallingAssembly is the assembly of the immediate caller, so the resource must
 			// live in the assembly that calls this method, not in this one.
-			Assembly callingAssembly = Assembly.GetCallingAssembly();
+			System.Reflection.Assembly callingAssembly = System.Reflection.Assembly.GetCallingAssembly();
 			Stream scriptStream = callingAssembly.GetManifestResourceStream(embeddedResourceName);
 
 			if (scriptStream == null)
@@ -377,7 +377,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 		/// </returns>
 		public bool IsUserSysAdmin(string connectionString)
 		{
-			return ConnectionUtilty.DoesUserHaveServerPermissions(ServerRoles.SysAdmin, connectionString);
+			return ConnectionUtilty.DoesUserHaveServerPermissions(ServerRoles.sysadmin, connectionString);
 		}
 		/// <summary>
 		/// Passes when the user is sysadmin, or is dbowner of an existing database, or can create
@@ -388,21 +388,21 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 			Logger.Log(Level.Debug, "Verifying if database {0} exists or user has dbcreator rights.", databaseName);
 			bool validCredentials = false;
 
-			if (ConnectionUtilty.DoesUserHaveServerPermissions(ServerRoles.SysAdmin, connectionString))
+			if (ConnectionUtilty.DoesUserHaveServerPermissions(ServerRoles.sysadmin, connectionString))
 			{
 				Logger.Log(Level.Info, "User has sysadmin rights.  No need to check any further.");
 
 				validCredentials = true;
 			}
 			else if (ConnectionUtilty.DoesDBExist(databaseName, connectionString) &&
-				ConnectionUtilty.DoesUserHaveDBPermissions(DatabaseRoles.DBOwner, databaseName, connectionString))
+				ConnectionUtilty.DoesUserHaveDBPermissions(DatabaseRoles.db_owner, databaseName, connectionString))
 			{
 				Logger.Log(Level.Debug, "{0} exists and we have dbowner rights.", databaseName);
 
 				validCredentials = true;
 			}
 			else if (!ConnectionUtilty.DoesDBExist(databaseName, connectionString) &&
-				ConnectionUtilty.DoesUserHaveServerPermissions(ServerRoles.DBCreator, connectionString))
+				ConnectionUtilty.DoesUserHaveServerPermissions(ServerRoles.dbcreator, connectionString))
 			{
 				Logger.Log(Level.Debug, "{0} does not exist but we have dbcreator rights.", databaseName);
 

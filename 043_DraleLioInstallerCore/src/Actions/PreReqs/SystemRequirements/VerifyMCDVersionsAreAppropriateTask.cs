@@ -6,6 +6,7 @@ using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common;
 using DraleLio.Installer.Core.Data;
+using Settings = jaltaRen.BAL.Settings;
 
 namespace DraleLio.Installer.Core.Actions.PreReqs.SystemRequirements
 {

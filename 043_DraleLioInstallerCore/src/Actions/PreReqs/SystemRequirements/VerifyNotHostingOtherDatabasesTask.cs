@@ -30,7 +30,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs.SystemRequirements
                 if (!string.IsNullOrEmpty(SettingsServerWrapper.ConnectionString))
                 {
                     // Replace the current database with master (keep the server name the same).
-                    var masterDbConnectionString = Regex.Replace(SettingsServerWrapper.ConnectionString, Resources.ZENVAFENDataDatabaseName, "master", RegexOptions.IgnoreCase);
+                    var masterDbConnectionString = Regex.Replace(SettingsServerWrapper.ConnectionString, Properties.Resources.ZENVAFENDataDatabaseName, "master", RegexOptions.IgnoreCase);
                     // Parsed only to read DataSource, which is substituted into the formattable
                     // system database names below.
                     var sqlConnectionStringBuilder = new SqlConnectionStringBuilder(masterDbConnectionString);
