@@ -25,6 +25,7 @@ using jaltaRen.Framework.Common.DraleLioSetup;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using System.Threading.Tasks;
 using Task = System.Threading.Tasks.Task;
+using DraleLio.Installer.Core.UserControls;
 
 namespace DraleLio.Installer.Core {
 	public partial class MainWindow : INotifyPropertyChanged {

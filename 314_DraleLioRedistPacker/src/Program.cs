@@ -396,7 +396,7 @@ namespace DraleLio.RedistPacker
             if (errors)
                 Invoke(new Action(() =>
                 {
-                    new DraleLio.Installer.Core.MetroMessageBox
+                    new DraleLio.Installer.Core.UserControls.MetroMessageBox
                     {
                         Caption = "Warning",
                         Message = "Errors were found while running the RedistPacker.\nPlease check the " + System.IO.Path.Combine(SettingsCommonWrapper.InstallDir, @"Logs\DraleLio.RedistPacker.log") + " to understand the errors.",

@@ -13,6 +13,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Windows.Threading;
 using jaltaRen.BAL.Settings;
+using DraleLio.Installer.Core.UserControls;
 
 namespace DraleLio.Installer.Core.Actions
 {

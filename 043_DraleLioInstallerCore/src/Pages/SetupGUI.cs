@@ -12,6 +12,7 @@ using jaltaRen.BAL.Settings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using DraleLio.Installer.Core.UserControls;
 
 namespace DraleLio.Installer.Core.Pages
 {

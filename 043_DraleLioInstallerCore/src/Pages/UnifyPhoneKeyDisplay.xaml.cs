@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows;
+using DraleLio.Installer.Core.UserControls;
 
 namespace DraleLio.Installer.Core.Pages
 {

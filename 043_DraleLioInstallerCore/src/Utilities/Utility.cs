@@ -1,4 +1,5 @@
 using System;
+using jaltaRen.Framework.Common.ServiceMonitoring;
 
 namespace DraleLio.Installer.Core.Utilities
 {
@@ -34,6 +35,12 @@ namespace DraleLio.Installer.Core.Utilities
         {
             return Environment.Is64BitOperatingSystem;
         }
+
+        /// <summary>
+        /// The factory of service controllers shared by the installer's service helpers; a task
+        /// that is handed its own factory sets it here.
+        /// </summary>
+        public static IServiceControllerFactory ServiceControllerFactory { get; set; } = new ServiceControllerFactory();
 
         public static double FromBytesToGigaBytes(long bytes)
         {
