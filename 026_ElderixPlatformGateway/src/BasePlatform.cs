@@ -22,6 +22,22 @@ namespace Elderix.PlatformGateway
         }
 
         /// <summary>
+        /// Connects the platform to one server; each platform reads its own settings type.
+        /// </summary>
+        public virtual Task Startup(PlatformSettings settings)
+        {
+            return Task.FromResult<object>(null);
+        }
+
+        /// <summary>
+        /// Creates and starts an endpoint on the server connection of fsHostIP; each platform makes its own kind.
+        /// </summary>
+        protected virtual ILocalEndpoint CreateAndStartSipEndpoint(string mediaName, string mediaServerIPAddresses, string fsHostIP, string uri, bool isRoutingEndpoint, bool enableMediaByPass)
+        {
+            throw new NotSupportedException(this + " has no SIP endpoints");
+        }
+
+        /// <summary>
         /// Returns the new endpoint, or null when one with the same uri and fsHostIP already exists
         /// for this media; the null case is logged as an error.
         /// </summary>

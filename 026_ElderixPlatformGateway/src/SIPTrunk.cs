@@ -4,7 +4,6 @@ using jaltaRen.Framework.Common.Logging;
 using System.Net;
 using System.Collections.Concurrent;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.BusinessObjects.SwitchingServices;
 
 namespace Elderix.PlatformGateway
 {

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Workflow;
 using jaltaRen.Configuration.BusinessObjects;
+using Elderix.Routing.Common.WorkflowExtensions;
 
 
 namespace Elderix.Routing.Common

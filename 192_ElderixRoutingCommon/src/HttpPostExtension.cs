@@ -8,6 +8,7 @@ using System.Reactive.Linq;
 using jaltaRen.Framework.Common.Collections;
 using System.Reactive;
 using System.Activities;
+using Elderix.Routing.Common.WorkflowExtensions;
 
 namespace Elderix.Routing.Common
 {

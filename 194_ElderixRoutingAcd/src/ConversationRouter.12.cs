@@ -10,11 +10,8 @@ using Elderix.Routing.Acd.DeviceMgr;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using System.Diagnostics;
-using jaltaRen.Framework.Common.State;
-using jaltaRen.Framework.Common.Monitoring;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.ConversationMgr;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime;
@@ -23,20 +20,11 @@ using jaltaRen.Server.Messaging.Diagnostics;
 using MassTransit;
 using jaltaRen.Server.Messaging.Configuration;
 using System.IO;
-using jaltaRen.Framework.Common.Resources;
-using jaltaRen.Framework.Common.Text;
-using jaltaRen.Framework.ContactCenterManagement.Workflow;
 using Elderix.Routing.Common.Ccmwa;
-using jaltaRen.Framework.Common.DateTime;
 using jaltaRen.Framework.Common.Security;
-using Elderix.Routing.Common.Monitoring;
-using jaltaRen.Framework.ContactCenterManagement.Common;
-using jaltaRen.Monitoring.Client.Monitor;
-using Elderix.Routing.Common.Messaging.Consumers;
-using Elderix.Routing.Common.Helpers;
-using Elderix.Routing.Common.Configuration.Workflow.v10_2;
 using Elderix.Routing.Common.Logging;
 using jaltaRen.Monitoring.Client;
+using Elderix.Routing.Common.Providers;
 
 namespace Elderix.Routing.Acd
 {

@@ -33,22 +33,6 @@ namespace Elderix.Routing.Acd
 {
     public partial class ConversationRouter : IConversationRouter, IConversationRouterDiagnostics, IMediaProvider, Consumes<OfferToAgentAck>.All, Consumes<OfferToAgentNack>.All, Consumes<AgentAcceptedWorkItem>.All, Consumes<AgentPickRequest>.All, Consumes<WorkItemTransferredExternally>.All, Consumes<AgentStateRequest>.Context, Consumes<AgentGroupStateRequest>.Context, Consumes<QueueStateRequest>.Context, Consumes<ConversationStateRequest>.Context, Consumes<AllConversationsRequest>.Context, Consumes<ConversationCountRequest>.Context, Consumes<QueueListRequest>.Context, Consumes<MassTransitStateRequest>.Context, Consumes<AuditConversationRequest>.Context, Consumes<PerformConferenceAction>.All, Consumes<PerformSilentMonitor>.Context, Consumes<CancelMessage>.All, Consumes<OriginateConversationResponse>.Context, Consumes<SwapHoldMessage>.All, IObserver<ConnectedEventArgs>, IObserver<DisconnectedEventArgs>
     {
-        private const string appVoicemail = ";opaque=app:voicemail";
-        private const string voicememo = ";local-resource-path=voicememo";
-        private readonly IWorkflowProvider mWorkflowProvider;
-        private readonly IRoutingActions mEmailOpenMediaWorkflowHandler;
-        private readonly IInteractiveActions mChatSmsWorkflowHandler;
-        private readonly IOpenMediaActions mOpenMediaWorkflowHandler;
-        private readonly IObservableEntityCache mEntityCache;
-        private readonly Common.Configuration.IConfigProvider mConfigProvider;
-        private readonly IPFDeviceMgr mDeviceMgr;
-        private readonly IRouterDbTracker mZenvafenRoutingDbTracker;
-        private readonly IServiceBus mServiceBus;
-        private readonly jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IMessageIndexController mMessageIndexController;
-        private readonly ConcurrentQueue<AgentState> mAgentStates = new ConcurrentQueue<AgentState>();
-
-        public IPFDeviceMgr DeviceMgr { get { return mDeviceMgr; } }
-
         private async Task RunInboundWorkflow(RouterStateRecord routerStateRecord)
         {
             MediaRecord mediaRecord;

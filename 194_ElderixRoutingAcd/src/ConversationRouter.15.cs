@@ -5,57 +5,31 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
-using Elderix.CC.DBInsert;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Acd.DeviceMgr;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Elasticsearch;
 using Elderix.Routing.Common.Logging;
-using Elderix.Routing.Common.NotificationHelpers;
-using Elderix.Routing.Common.NotificationHelpers.Extensions;
-using Elderix.Routing.Common.NotificationHelpers.Model;
 using Elderix.Routing.Common.Providers;
-using Elderix.Routing.Common.Utilities;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Common.WorkflowExtensions.Ace;
-using Elderix.Routing.Common.WorkflowExtensions.Media;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
-using Elderix.Routing.Common.WorkflowExtensions.Tracking.DataAccess;
-using Elderix.Routing.Common.WorkflowExtensions.ViewModel;
-using Elderix.Routing.Workflow.Common.Activities;
-using Elderix.Routing.Workflow.Common.DataTypes.Domain;
-using Elderix.Routing.Workflow.Common.Details;
-using Elderix.Routing.Workflow.Common.Enums;
-using Elderix.Routing.Workflow.Common.Logging;
 
-using Elderix.Storage.Common;
-using Elderix.Storage.Common.DataTypes;
-using jaltaRen.Application.Data.BlendedAgent;
 using jaltaRen.Application.Data.RealTime;
-using jaltaRen.Application.Data.RealTime.DataTypes;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Configuration.BusinessObjects.VoiceCommunities;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.Messaging.DbInsert;
 using jaltaRen.Server.Messaging.Diagnostics;
-using jaltaRen.Server.Messaging.Proxy;
-using Elderix.Routing.Workflow.Common.DataTypes.Media;
-using jaltaRen.Configuration.BusinessObjects.VoiceCommunities.Sip;
 using Timer = System.Timers.Timer;
 using System.Timers;
-using Elderix.Routing.Acd.DeviceMgr.IPF;
-using Elderix.Routing.Acd.Helpers;
 using Elderix.Routing.Workflow.Common.Media;
-using MediaType = Elderix.Routing.Workflow.Common.DataTypes.Media.MediaType;
-using Elderix.Routing.Common.WorkflowExtensions.Constants;
+using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 
 namespace Elderix.Routing.Acd
 {
@@ -63,7 +37,7 @@ namespace Elderix.Routing.Acd
     {
         //should be locked before usage
         private async Task InterflowItemUnsafe(IMediaRecord mediaRecord, String destination, bool maintainPriority,
-                                        OutQueueEventCause cause = OutQueueEventCause.InterflowRequested, AcdConversationState state = AcdConversationState.Transferring)
+                                        OutQueueEventCause cause = OutQueueEventCause.Interflown, AcdConversationState state = AcdConversationState.Interflowed)
         {
             // Callers must hold the router lock. This method reads and writes conversation state
             // without locking.

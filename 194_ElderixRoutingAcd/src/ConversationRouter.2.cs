@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using MassTransit;
-using jaltaRen.Application.Data.ActiveContactCenter;
-using jaltaRen.Application.Data.ActiveContactCenter.Queries;
-using jaltaRen.Application.Data.Infrastructure;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Configuration.BusinessObjects;
@@ -15,15 +12,10 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
-using jaltaRen.MCC.Server.Common.XmppModels;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Monitoring.Client.Messaging.Providers;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.Messaging.Ccmwa;
-using jaltaRen.Server.Messaging.Ccmwa.MessagesToXmpp;
 using jaltaRen.Server.Messaging.Diagnostics;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Providers;
 using Polly;
 using System.Reactive.Subjects;
 using Task = System.Threading.Tasks.Task;
@@ -33,8 +25,6 @@ using Elderix.Routing.Common;
 using Elderix.Routing.Common.Ccmwa;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Logging;
-using Elderix.Routing.Common.Mcmms;
-using Elderix.Routing.Common.Monitoring;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.Sms;
 using Elderix.Routing.Common.WorkflowExtensions;
@@ -425,7 +415,7 @@ namespace Elderix.Routing.Acd
         /// access. The unsafe variant does the actual transfer while the lock is held.
         /// </summary>
         public async Task InterflowItem(IMediaRecord mediaRecord, string destination, bool maintainPriority,
-            OutQueueEventCause cause = OutQueueEventCause.BlindTransfer, AcdConversationState state = AcdConversationState.SupervisedTransfer)
+            OutQueueEventCause cause = OutQueueEventCause.Interflown, AcdConversationState state = AcdConversationState.Interflowed)
         {
             AcdConversation conversation = null;
             try
@@ -588,6 +578,15 @@ namespace Elderix.Routing.Acd
                 "The Acd router is connected to the Enterprise Server. Beginning to route queued conversations ...");
         }
 
+        void IObserver<ConnectedEventArgs>.OnError(Exception error)
+        {
+            Logger.Log(this, error);
+        }
+
+        void IObserver<ConnectedEventArgs>.OnCompleted()
+        {
+        }
+
         #endregion IObserver<ConnectedEventArgs>
 
         #region IObserver<DisconnectedEventArgs>
@@ -599,6 +598,15 @@ namespace Elderix.Routing.Acd
             ProcessingConversations = false;
             Logger.Log(this, Level.Warning,
                 "The Acd router is no longer connected to the Enterprise Server. No conversations will route ...");
+        }
+
+        void IObserver<DisconnectedEventArgs>.OnError(Exception error)
+        {
+            Logger.Log(this, error);
+        }
+
+        void IObserver<DisconnectedEventArgs>.OnCompleted()
+        {
         }
 
         #endregion IObserver<DisconnectedEventArgs>

@@ -17,13 +17,14 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
-using jaltaRen.ReSharper.Annotations;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
 using System;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using Elderix.Routing.Common.Annotations;
+using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 
 namespace Elderix.Routing.Acd
 {

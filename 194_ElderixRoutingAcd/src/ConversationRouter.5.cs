@@ -1,37 +1,24 @@
+using Elderix.Routing.Common.Providers;
+using Elderix.Routing.Common.WorkflowExtensions;
 namespace Elderix.Routing.Acd
 {
     using DeviceMgr;
-    using MemberMgr;
-    using global::Elderix.Routing.Common.MediaMgr.Cc;
     using jaltaRen.Application.Data.RealTime;
     using jaltaRen.CallControl;
-    using jaltaRen.CallControl.Commands;
     using jaltaRen.CallControl.Events;
     using jaltaRen.Common;
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.Configuration.BusinessObjects.Configurations;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-    using jaltaRen.Configuration.BusinessObjects.Media.VoiceCalls;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
-    using jaltaRen.Configuration.BusinessObjects.S7;
-    using jaltaRen.Data.DataObjects;
     using jaltaRen.Framework.Common;
-    using jaltaRen.Framework.Common.Info;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.ContactCenterManagement;
     using jaltaRen.Lookup;
     using jaltaRen.Monitoring.Client;
     using jaltaRen.Routing.Common;
-    using jaltaRen.Routing.Common.RoutingContracts;
     using jaltaRen.Routing.Common.WorkflowExtensions;
-    using jaltaRen.Routing.Workflow.Common.Controllers;
-    using jaltaRen.Routing.Workflow.Common.Media;
     using jaltaRen.Server.Messaging;
     using jaltaRen.Server.Messaging.Diagnostics;
-    using jaltaRen.FreeSwitchConfigurator;
-    using jaltaRen.FreeSwitchConfigurator.Xml;
-    using jaltaRen.FreeSwitchConfigurator.Xml.Directory;
-    using global::Elderix.Routing.Acd.FreeSwitch;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
@@ -41,17 +28,10 @@ namespace Elderix.Routing.Acd
     using System.Threading.Tasks;
     using System.Timers;
     using global::Elderix.Routing.Common.Configuration;
-    using jaltaRen.Routing.Common.Providers;
-    using jaltaRen.Routing.Workflow.Common.ConferenceMembers;
     using MassTransit;
     using Polly;
-    using IActivity = jaltaRen.Routing.Workflow.Common.Activities.IActivity;
     using global::Elderix.Routing.Common.WorkflowExtensions;
-    using ConversationController = global::Elderix.Routing.Acd.Controllers.ConversationController;
     using AcdConversation = global::Elderix.Routing.Acd.DeviceMgr.AcdConversation;
-    using jaltaRen.Messages.Events;
-    using jaltaRen.Fsapi.Core;
-    using jaltaRen.Configuration.Common.EntityModel;
     using global::Elderix.Routing.Common.Logging;
     using jaltaRen.Framework.Common.Configuration;
 

@@ -6,15 +6,11 @@ using Elderix.PlatformGateway;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.Routing.Acd.DeviceMgr;
-using Elderix.Routing.Acd.Logging;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.Providers;
-using Elderix.Routing.Common.Settings;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Workflow.Common.CodeActivities;
-using Elderix.Routing.Workflow.Common.Enums;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.Telephony;
@@ -28,7 +24,6 @@ using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
 using jaltaRen.Storage.Common.Models;
-using Queue = jaltaRen.Configuration.BusinessObjects.MediaEntities.Queue;
 
 namespace Elderix.Routing.Acd
 {
@@ -36,8 +31,6 @@ namespace Elderix.Routing.Acd
     using jaltaRen.Application.Data.RealTime;
     using jaltaRen.Configuration.BusinessObjects;
 
-    using Settings;
-    using Workflow.Common.Routing;
     using System.Threading.Tasks;
 
     public partial class ConversationRouter : IMediaProvider, IConversationRouter, IConversationRouterDiagnostics,

@@ -1,16 +1,12 @@
 using MassTransit;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Ccmwa;
-using Elderix.Routing.Common.Database;
 using Elderix.Routing.Common.Diagnostics;
-using Elderix.Routing.Common.Diagnostics.States;
 using Elderix.Routing.Common.Email;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Common.WorkflowExtensions.Conferences;
-using Elderix.Routing.Common.WorkflowExtensions.Providers;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
@@ -37,6 +33,8 @@ using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Conversation = jaltaRen.Application.Data.RealTime.Statistics.Conversation;
+using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 
 namespace Elderix.Routing.Acd
 {

@@ -12,54 +12,27 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Platform.Common;
 using jaltaRen.Routing;
-using jaltaRen.Routing.Acd;
-using jaltaRen.Routing.Elasticsearch.SearchIndexes;
-using jaltaRen.Routing.Setup;
 using jaltaRen.Routing.Workflow;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 using MassTransit;
-using Elderix.Platform.Gateway.Tracing;
 using Elderix.Routing.Acd.DeviceMgr;
-using Elderix.Routing.Acd.Exceptions;
-using Elderix.Routing.AcdRouterConfigSchema;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Elasticsearch;
-using Elderix.Routing.Common.Exceptions;
 using Elderix.Routing.Common.Logging;
-using Elderix.Routing.Common.Models;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Common.WorkflowExtensions.Activities;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Application.Data.RealTime;
-using jaltaRen.Routing.Common.Compatibility.Types;
 using Elderix.Routing.Workflow.Common.Realtime;
-using Elderix.Routing.Workflow.Common.Routing;
-using Elderix.Routing.Workflow.Common.Statistics;
-using telephony =Elderix.Routing.Acd.DeviceMgr.ELRARIOTelephonyDevice;
-using Elderix.PlatformGateway.Partition.Agent;
-using Elderix.PlatformGateway.Partition.EventBrokering;
-using Elderix.PlatformGateway.Partition.EventBrokering.Events.ContactCenter.Agent;
-using IAgentLoggedOperationRequestReply = Elderix.PlatformGateway.Partition.Agent.IAgentLoggedOperationRequestReply;
-using jaltaRen.Routing.Common.Providers;
-using jaltaRen.Monitoring.Common.Instrument;
 using System.Reactive;
 using jaltaRen.Common;
-using jaltaRen.Common.Types;
-using CounterHelper = jaltaRen.Framework.Common.Diagnostics.CounterHelper;
-using OfferToAgent = jaltaRen.Server.Messaging.OfferToAgent;
-using jaltaRen.Common.Communication;
 using jaltaRen.CallControl;
 using jaltaRen.Framework.Common;
 using jaltaRen.Routing.Common.WorkflowExtensions;
-using jaltaRen.CallControl.Linux.Enums;
-using jaltaRen.CallControl.Queuing;
 
-using ACDLanguageActivities = Elderix.Routing.Workflow.Common.Activities.ACDLanguageActivities;
 using System.Net.Http;
 
 namespace Elderix.Routing.Acd
@@ -406,7 +379,7 @@ namespace Elderix.Routing.Acd
             return isNextReservedOfferedConversation;
         }
 
-        async private Task RemoveItem(ELRARIOAgentDevice agent, AcdConversation item, OutQueueEventCause cause = OutQueueEventCause.Cancel)
+        async private Task RemoveItem(ELRARIOAgentDevice agent, AcdConversation item, OutQueueEventCause cause = OutQueueEventCause.DeletedFrom)
         {
             bool foundAgent = false;
             Logger.Log(Level.Info, String.Format("ConversationRouter::RemoveItem: [{0}]", item.ToStringLong()));

@@ -9,7 +9,6 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Routing.Acd;
 using jaltaRen.Server.Messaging;
 using System;
 using System.Collections.Concurrent;

@@ -8,9 +8,7 @@ using System.Threading.Tasks;
 using MassTransit;
 using Elderix.PlatformGateway;
 using Elderix.PlatformGateway.Freeswitch;
-using Elderix.PlatformGateway.Interfaces;
 using Elderix.PlatformGateway.Messaging;
-using Elderix.PlatformGateway.Metrics;
 using Elderix.PlatformGateway.Utils;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.Properties;
@@ -32,8 +30,6 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         Consumes<OriginateConversation>.Context, Consumes<AddDeviceToConference>.Context, Consumes<WorkItemNativePhoneMessage>.Context,
         Consumes<Dtmf>.All
     {
-        private readonly FreeswitchPlatform mFreeSwitchPlatform;
-
         /// <summary>
         /// Overriden Method to News FreeSwitch behaviour
         /// </summary>

@@ -1,9 +1,4 @@
 using Elderix.PlatformGateway;
-using Elderix.PlatformGateway.CallControl.Actions;
-using Elderix.PlatformGateway.CallControl.Actions.Results;
-using Elderix.PlatformGateway.CallControl.Events;
-using Elderix.PlatformGateway.CallControl.Events.Messages;
-using Elderix.PlatformGateway.Configuration.Entity;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.Routing.Common;
@@ -13,7 +8,6 @@ using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Identity;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Collections;

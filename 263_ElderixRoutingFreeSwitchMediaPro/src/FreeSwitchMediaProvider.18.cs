@@ -9,38 +9,27 @@ using Elderix.PlatformGateway.Freeswitch;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Utils;
 using Elderix.Routing.Common;
-using Elderix.Routing.Common.ElasticSearch.ConversationRecording;
 using Elderix.Routing.Common.MediaProviders;
-using Elderix.Routing.Common.NotificationProcessor;
 using Elderix.Routing.Common.Properties;
 using Elderix.Routing.Common.Providers;
-using Elderix.Routing.Common.Utils;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Common.WorkflowExtensions.Schemas;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Conversations;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Common.Model;
 using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.Telephony;
-using ChannelSchemaFlat = Elderix.Routing.Common.WorkflowExtensions.Schemas.ChannelSchemaFlat;
 using jaltaRen.Common;
-using jaltaRen.Common.Switches;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
-using StateConstants = Elderix.Routing.Workflow.Common.StateConstants;
 using jaltaRen.Configuration.BusinessObjects;
-using Elderix.Routing.Common.WorkflowExtensions.Gathering;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using static Elderix.Routing.Common.Providers.WorkflowProvider;
 using jaltaRen.Framework.Common.Utils;
 using Polly;
 
-using MediaDeviceTypes = Elderix.Routing.Workflow.Common.Media.DeviceTypes;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
 {

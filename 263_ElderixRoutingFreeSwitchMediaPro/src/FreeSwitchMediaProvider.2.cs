@@ -14,20 +14,15 @@ using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Hypermedia;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Repositories;
 using jaltaRen.Server.Messaging;
-using ConnectionStatus = jaltaRen.Application.Data.RealTime.ConnectionStatus;
-using Platform = Elderix.PlatformGateway.Platform;
 using jaltaRen.Application.Data;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.OCS;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Routing.Acd.Common;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider

@@ -3,7 +3,6 @@ using System.Linq;
 using MassTransit;
 using Elderix.PlatformGateway;
 using Elderix.PlatformGateway.Freeswitch;
-using Elderix.PlatformGateway.Interfaces;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.WorkflowExtensions;

@@ -3,32 +3,18 @@ using MassTransit;
 using Elderix.PlatformGateway;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.Routing.Common;
-using Elderix.Routing.Common.ApplicationData;
-using Elderix.Routing.Common.ApplicationData.Default;
-using Elderix.Routing.Common.Data;
-using Elderix.Routing.Common.KPIUtils.DBKeysConfiguration;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.Routing;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.FreeSwitch.Managers;
-using Elderix.Routing.FreeSwitch.Services.StatusEvents;
-using Elderix.Routing.FreeSwitch.Services.TransferPoorCallInformations;
-using Elderix.Routing.SpeechAnalytics;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.Infrastructure;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Exceptions;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Data;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.Context;
-using jaltaRen.Framework.Helpers;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.Messaging.Dialogs;
-using jaltaRen.SpeechAnalytics;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
 {

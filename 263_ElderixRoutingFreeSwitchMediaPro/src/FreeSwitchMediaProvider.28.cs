@@ -1,17 +1,10 @@
 using MassTransit;
 using Elderix.Routing.Common;
-using Elderix.Routing.Common.BusinessObjects;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Workflow.Common.BusinessObjects;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Common.Routing;
-using jaltaRen.Application.BusinessObjects.ConfigurationBase;
-using jaltaRen.Application.BusinessObjects.Consultation;
-using jaltaRen.Common.ClassLibrary.DAO;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.Providers;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;

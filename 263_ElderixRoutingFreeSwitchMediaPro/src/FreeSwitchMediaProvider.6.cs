@@ -10,26 +10,16 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 using agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 using queueMember = jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueMember;
-using jaltaRen.Configuration.BusinessObjects.Policy;
 using jaltaRen.Configuration.BusinessObjects;
 using Elderix.PlatformGateway;
-using Elderix.Routing.Common.Service;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Routing.Acd;
-using Elderix.Routing.FreeSwitch.Configuration;
 using Elderix.Routing.FreeSwitch;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using Elderix.Routing.FreeSwitch.Model;
-using Elderix.Routing.FreeSwitch.Connections;
 using jaltaRen.Server.Messaging;
 using Polly;
-using PolicyType = jaltaRen.Configuration.BusinessObjects.Policy.PolicyType;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
-using Elderix.Routing.Common.MediaProviders.Actions;
-using jaltaRen.Routing.Workflow.Common.Search;
-using Elderix.Routing.FreeSwitch.Exceptions;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
 {

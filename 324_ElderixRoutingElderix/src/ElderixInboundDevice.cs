@@ -12,7 +12,6 @@ namespace Elderix.Routing.Elderix
 
     using global::Elderix.Routing.Common;
     using global::Elderix.Routing.Common.Configuration;
-    using global::Elderix.Routing.Common.Exceptions;
     using global::Elderix.Routing.Common.Interfaces;
     using global::Elderix.Routing.Common.Providers;
     using global::Elderix.Routing.Common.Reporting.Data;

@@ -17,7 +17,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MiAudioLib;
 using Elderix.Routing.Elderix.Mitai;
 using Elderix.Routing.Elderix.Configuration;
-using jaltaRen.Configuration.Abstractions.BusinessObjects.Audio;
 using jaltaRen.MiTAI.MiTAIEngineLib;
 using System.Collections.Concurrent;
 using Elderix.Routing.Elderix.MediaProvider;

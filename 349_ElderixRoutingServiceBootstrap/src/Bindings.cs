@@ -43,7 +43,6 @@ using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Multimedia.Ccmwa;
 using Elderix.Routing.Multimedia.Chat;
 using Elderix.Routing.Multimedia.MediaProviders;
-using Elderix.Routing.Multimedia.MediaProviders.Modules;
 using Elderix.Routing.Multimedia.SMSService;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.TextToSpeech;

@@ -33,7 +33,6 @@ using Elderix.Routing.Common.Interfaces;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Diagnostics.Commands;
 using Elderix.Routing.ServiceBootstrap.Properties;
-using Elderix.Routing.Workflow.Common.Utils;
 
 
 #pragma warning restore S1128 // Unused "using" should be removed

@@ -1,6 +1,5 @@
 using System;
 using FreeSWITCH;
-using jaltaRen.Framework.Debugging;
 
 namespace Elderix.FreeSwitch_Provisioner
 {
@@ -15,7 +14,7 @@ namespace Elderix.FreeSwitch_Provisioner
         public static LoggerType LoggerType = LoggerType.Console;
         public static void CustomLog(LogLevel level, string message)
         {
-            if (LoggerType == LoggerType.FSLogger)
+            if (LoggerType == LoggerType.FS)
             {
                 Log.WriteLine(level, message);
             }

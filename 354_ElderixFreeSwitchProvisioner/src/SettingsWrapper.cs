@@ -22,7 +22,7 @@ namespace Elderix.FreeSwitch_Provisioner
         {
             get
             {
-                if (Logger.LoggerType == LoggerType.FSLogger)
+                if (Logger.LoggerType == LoggerType.FS)
                 {
                     return new FileInfo(AppDomain.CurrentDomain.BaseDirectory).Directory.ToString();
                 }
@@ -39,7 +39,7 @@ namespace Elderix.FreeSwitch_Provisioner
         {
             get
             {
-                if (Logger.LoggerType == LoggerType.FSLogger)
+                if (Logger.LoggerType == LoggerType.FS)
                 {
                     // FileInfo on a directory path ending in a separator keeps the whole path, so
                     // this appends Managed to the base directory itself.

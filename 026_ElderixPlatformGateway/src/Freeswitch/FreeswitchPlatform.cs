@@ -1,13 +1,10 @@
 using Elderix.PlatformGateway.Freeswitch.FSSocket;
-using Elderix.PlatformGateway.Infrastructure;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static Elderix.PlatformGateway.Common.PlatformUtils;
 
 namespace Elderix.PlatformGateway.Freeswitch
 {

@@ -1,6 +1,4 @@
 using Elderix.PlatformGateway.Freeswitch.FSSocket;
-using Elderix.PlatformGateway.Freeswitch.Util;
-using Elderix.PlatformGateway.Infrastructure;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Utils;
 using jaltaRen.BAL.Settings;

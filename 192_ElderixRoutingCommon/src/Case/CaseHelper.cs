@@ -20,6 +20,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GenericLevel = jaltaRen.Framework.Common.Logging.Level;
+using Contact = Elderix.Routing.Common.Elasticsearch.Contact;
+using IConfigProvider = Elderix.Routing.Common.Configuration.IConfigProvider;
 
 namespace Elderix.Routing.Common.Case
 {

@@ -1,7 +1,5 @@
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.ContactCenterManagement.Configuration.Contact;
-using jaltaRen.Framework.ContactCenterManagement.Configuration.Search;
 using jaltaRen.Framework.ContactCenterManagement.Diagnostics;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
@@ -14,6 +12,7 @@ using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Nest;
 using Elasticsearch.Net;
 using System.Security.Cryptography;
+using SearchType = jaltaRen.MCC.Server.Common.Models.SearchType;
 
 namespace Elderix.Routing.Common.Elasticsearch
 {

@@ -5,6 +5,7 @@ using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Ninject.Infrastructure.Language;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Models;
+using SearchType = jaltaRen.MCC.Server.Common.Models.SearchType;
 
 namespace Elderix.Routing.Common.Elasticsearch
 {

@@ -10,6 +10,8 @@ using jaltaRen.Storage.Common.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Common.Configuration;
+using IConfigProvider = Elderix.Routing.Common.Configuration.IConfigProvider;
+using SearchType = jaltaRen.MCC.Server.Common.Models.SearchType;
 
 namespace Elderix.Routing.Common.Elasticsearch
 {

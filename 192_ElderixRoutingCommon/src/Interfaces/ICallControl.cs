@@ -1,16 +1,13 @@
-using Common.Logging;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Workflow.RealTime;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.Framework.Common;
 using System.Threading.Tasks;
 using System.Web;
-using ContactCenterManagementException = jaltaRen.Framework.ContactCenterManagement.Diagnostics.ExceptionHandling.ContactCenterManagementException;
 
 namespace Elderix.Routing.Common.Interfaces
 {

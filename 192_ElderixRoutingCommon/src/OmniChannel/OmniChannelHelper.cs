@@ -24,6 +24,7 @@ using Elderix.Routing.Common.Logging;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
 using Elderix.Routing.Common.Interfaces;
+using Contact = Elderix.Routing.Common.Elasticsearch.Contact;
 
 namespace Elderix.Routing.Common.OmniChannel
 {

@@ -5,8 +5,6 @@ using Elderix.Routing.Workflow.Common.Prompt;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Workflow.Common.TextToSpeech;
 using Elderix.Routing.Workflow.Common.Variable;
-using PFServerCommon;
-using jaltaRen.Applications.Messaging;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;

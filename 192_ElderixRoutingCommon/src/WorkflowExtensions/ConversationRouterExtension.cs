@@ -94,7 +94,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
 
         public Task OfferToAgent(Guid workflowId, string activityId, IMediaRecord mediaRecord, TimeSpan requeueTime) => this.mConversationRouter.OfferToAgent(workflowId, activityId, mediaRecord, requeueTime);
 
-        public Task InterflowItem(IMediaRecord mediaRecord, string destination, bool maintainPriority, OutQueueEventCause cause = OutQueueEventCause.INTERFLOWED, AcdConversationState state = AcdConversationState.Interflowed) => this.mConversationRouter.InterflowItem(mediaRecord, destination, maintainPriority, cause, state);
+        public Task InterflowItem(IMediaRecord mediaRecord, string destination, bool maintainPriority, OutQueueEventCause cause = OutQueueEventCause.Interflown, AcdConversationState state = AcdConversationState.Interflowed) => this.mConversationRouter.InterflowItem(mediaRecord, destination, maintainPriority, cause, state);
 
         public void OverflowItem(string activityId, string conversationId) => this.mConversationRouter.OverflowItem(activityId, conversationId);
 

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Routing.Workflow.Common.Entities.Queues;
 using jaltaRen.Server.Messaging;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
@@ -152,7 +151,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
 	        return Task.FromResult<object>(null);                	
 		}
 
-        public Task InterflowItem( IMediaRecord mediaRecord, string destination, bool maintainPriority, OutQueueEventCause cause = OutQueueEventCause.InterflowOfferTimeout, AcdConversationState state = AcdConversationState.Interflowed )
+        public Task InterflowItem( IMediaRecord mediaRecord, string destination, bool maintainPriority, OutQueueEventCause cause = OutQueueEventCause.Interflown, AcdConversationState state = AcdConversationState.Interflowed )
 	    {
 	        return Task.FromResult<object>(null);	       
 		}

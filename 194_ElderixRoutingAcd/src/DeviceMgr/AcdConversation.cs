@@ -5,7 +5,6 @@ using System.Threading;
 using jaltaRen.Framework.Common;
 using jaltaRen.MCC.Server.Common;
 using Log = jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Collections.Concurrent;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Common.WorkflowExtensions;

@@ -10,7 +10,6 @@ namespace Elderix.Routing.Acd.DeviceMgr
     using jaltaRen.Application.Data.RealTime.Statistics;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Routing.Common;
-    using jaltaRen.Routing.Common.Configuration;
     using jaltaRen.Server.Messaging;
     using jaltaRen.BAL.DataAnalysis;
     using global::Elderix.Routing.Common;

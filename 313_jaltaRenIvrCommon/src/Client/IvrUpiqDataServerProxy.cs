@@ -4,7 +4,6 @@ using System.ServiceModel.Channels;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common.WCF;
 using jaltaRen.Ivr.Common.DataContracts;
-using jaltaRen.Ivr.Common.ServiceContracts;
 namespace jaltaRen.Ivr.Common.Client
 {
     /// <summary>

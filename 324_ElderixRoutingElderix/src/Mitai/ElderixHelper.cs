@@ -1,18 +1,13 @@
 using System;
 using System.Threading;
 using global::Elderix.Routing.Common.Reporting.Data;
-using global::Elderix.Routing.Elderix.Mitai.Telephony;
 using global::Elderix.Routing.Elderix.Properties;
-using global::Elderix.Routing.Elderix.Telephony.Framework;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MiAudioLib;
 using global::Elderix.Routing.Workflow.Common.Telephony;
-using DrawnExternalEvents = global::Elderix.Routing.Workflow.Common.Telephony.Events.ExternalEvents.DrawnExternalEvents;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using GlobalMediaEvent = global::Elderix.Routing.Common.Events.GlobalMediaEvent;
-using MediaRequestPayload = jaltaRen.Configuration.BusinessObjects.MediaRequestPayload;
 
 namespace Elderix.Routing.Elderix.Mitai
 {

@@ -4,7 +4,6 @@ namespace Elderix.Routing.Common.Reporting.Data
 {
     using System.Runtime.Serialization;
     using global::Elderix.Routing.Workflow.Common.Telephony;
-    using global::Elderix.Routing.Workflow.Common.Workflow;
     using jaltaRen.Common;
 
     /// <summary>

@@ -14,11 +14,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     using Common.Reporting.Data;
     using MassTransit;
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.Configuration.BusinessObjects.Ini;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
     using jaltaRen.Configuration.BusinessObjects.MediaServers;
-    using jaltaRen.Configuration.BusinessObjects.Messaging;
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Configuration.BusinessObjects.OCS;
     using jaltaRen.Framework.Common.Collections;
@@ -26,14 +24,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     using jaltaRen.Monitoring.Client;
     using jaltaRen.Monitoring.Client.Alarms;
     using jaltaRen.Server.Messaging;
-    using Messages;
-    using MusicEngine;
     using Newtonsoft.Json;
     using PlatformGateway;
-    using PlatformGateway.Ucma;
-    using Presence;
-    using Presence.Enums;
-    using Presence.Lync;
     using Workflow.Common.Media;
     using OCS = jaltaRen.Configuration.BusinessObjects.OCS;
 

@@ -14,22 +14,15 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.Configuration.BusinessObjects.OCS;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.WorkflowEntities;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.CallControl.CallManagement;
-using jaltaRen.CallControl.Conferencing;
-using jaltaRen.Server.Monitoring;
-using jaltaRen.Server.Monitoring.Data.Ociop;
 using jaltaRen.Monitoring.Client;
 using jaltaRen.Routing.Microsoft.MediaProviders;
 
 using Elderix.PlatformGateway;
 using Microsoft.Rtc.Collaboration;
 
-using Elderix.Presence;
-using Elderix.MusicEngine;
 
 using Elderix.Routing.Common;
 using Elderix.Routing.Workflow.Common;

@@ -11,35 +11,19 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.BusinessObjects.OCS;
-using jaltaRen.Converters;
 using Csla.Configuration;
-using jaltaRen.Framework.Common.ExceptionHandling;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Entities;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Server.ExceptionHandling;
 using jaltaRen.Server.Messaging;
 
 using Elderix.PlatformGateway;
 using Microsoft.Rtc.Collaboration;
 
-using Elderix.MusicEngine;
-using Elderix.Presence;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.MediaProviders;
-using Elderix.Routing.Microsoft.Action;
-using Elderix.Routing.Microsoft.Presence;
-using Elderix.Routing.Microsoft.Visitors;
-using Elderix.Routing.Microsoft.Workflow;
 using Elderix.Routing.Workflow.Common.Media;
 
 using MassTransit;
-using Elderix.Routing.Common.Monitoring;
-using Elderix.Routing.Microsoft.Messaging;
-using jaltaRen.Application.Workflow.Data.WorkFlow;
-using jaltaRen.Routing.Acd;
-using jaltaRen.Server.ECS;
-using Elderix.Routing.Microsoft.Workflow.CLWCommands;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {

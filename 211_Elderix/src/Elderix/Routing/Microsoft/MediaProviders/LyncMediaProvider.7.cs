@@ -9,10 +9,6 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     using System.Threading;
     using System.Threading.Tasks;
     using System.Timers;
-    using global::Elderix.MusicEngine;
-    using global::Elderix.MusicEngine.Common.Enums;
-    using global::Elderix.Presence;
-    using global::Elderix.Routing.Acd.BusinessObjects;
     using global::Elderix.Routing.Common;
     using global::Elderix.Routing.Common.MediaProviders;
     using global::Elderix.Routing.Common.WorkflowExtensions;
@@ -23,25 +19,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;
     using jaltaRen.Configuration.BusinessObjects.OCS;
     using jaltaRen.Framework.ContactCenterManagement;
-    using jaltaRen.Framework.Common.Extensibility;
-    using jaltaRen.Framework.Common.Host;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.Common.Service;
-    using jaltaRen.Framework.Common.Service.Base;
-    using jaltaRen.Framework.MediaEngineCommon.Interfaces;
-    using jaltaRen.Framework.Rules.Data.Common.Properties;
-    using jaltaRen.Routing.Common.Workflow.Properties;
-    using jaltaRen.Routing.Microsoft.Common;
     using jaltaRen.Routing.Microsoft.MediaProviders;
-    using jaltaRen.Server.Common;
-    using jaltaRen.Server.Common.BusinessModules;
-    using jaltaRen.Server.Common.BusinessObjects.Rules;
-    using jaltaRen.Server.Common.BusinessObjects.Workload;
-    using jaltaRen.Server.Common.Interfaces;
-    using jaltaRen.Server.Common.Proxies;
     using jaltaRen.Server.Messaging;
-    using jaltaRen.Server.MessagingAbstractions;
-    using jaltaRen.Server.MessagingAbstractions.Containers;
     using jaltaRen.Application.Data;
     using global::Elderix.PlatformGateway;
 

@@ -5,13 +5,8 @@ using System.Reactive;
 using System.Reactive.Linq;
 using MassTransit;
 using Microsoft.Rtc.Collaboration.AudioVideo;
-using Elderix.PlatformGateway.Entities;
-using Elderix.PlatformGateway.Messages;
 using Elderix.Routing.Common;
-using Elderix.Routing.Common.DataAccess;
 using Elderix.Routing.Common.Logging;
-using Elderix.Routing.Common.MediaData;
-using Elderix.Routing.Common.Providers.Services;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Telephony;
@@ -19,10 +14,6 @@ using jaltaRen.Application.Data;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
-using jaltaRen.Routing.Acd.Data.MediaProviders;
-using jaltaRen.Routing.Acd.Data.MediaProviders.Data;
-using jaltaRen.Routing.Common.MediaProviders;
-using jaltaRen.Routing.Microsoft.Data;
 using jaltaRen.Server.Messaging;
 
 namespace jaltaRen.Routing.Microsoft.MediaProviders

@@ -33,6 +33,7 @@ using Elderix.Routing.Multimedia.Chat;
 using Elderix.Routing.Workflow.Common.Media;
 
 using MassTransit;
+using IConfigProvider = Elderix.Routing.Common.Configuration.IConfigProvider;
 
 namespace Elderix.Routing.Multimedia.MediaProviders
 {
@@ -40,7 +41,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 	{
 		#region Constructor
 		public ChatMediaProvider(
-			[Implementation.Chat] IConfigProvider configProvider,
+			IConfigProvider configProvider,
 			IWorkflowProvider workflowProvider,
 			ICcmwaConnector ccmwaConnector,
 			Realtime.IRealtimeProvider realtimeProvider,

@@ -20,7 +20,6 @@ using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Multimedia.Properties;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
-using Elderix.Routing.Workflow.Common.Variables;
 using jaltaRen.Ccmwa.ViewModels;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -38,6 +37,8 @@ using jaltaRen.Server.Messaging.Diagnostics;
 using jaltaRen.Storage.Common.Models;
 using MassTransit;
 using MassTransit.Exceptions;
+using IConfigProvider = Elderix.Routing.Common.Configuration.IConfigProvider;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 #endregion
 

@@ -1,13 +1,14 @@
 namespace Elderix.Routing.Multimedia.MediaProviders
 {
     using global::Elderix.Routing.Common;
+    using Contact = global::Elderix.Routing.Common.Elasticsearch.Contact;
+    using IConfigProvider = global::Elderix.Routing.Common.Configuration.IConfigProvider;
     using global::Elderix.Routing.Common.Ccmwa;
     using global::Elderix.Routing.Common.Configuration;
     using global::Elderix.Routing.Common.Elasticsearch;
     using global::Elderix.Routing.Common.Interfaces;
     using global::Elderix.Routing.Common.Logging;
     using global::Elderix.Routing.Common.OmniChannel;
-    using global::Elderix.Routing.Common.Platforms;
     using global::Elderix.Routing.Common.Providers;
     using global::Elderix.Routing.Common.Sms;
     using global::Elderix.Routing.Workflow.Common;

@@ -25,6 +25,7 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
+using Contact = Elderix.Routing.Common.Elasticsearch.Contact;
 
 namespace Elderix.Routing.Multimedia.MediaProviders
 {

@@ -11,10 +11,7 @@ using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Multimedia.SMSService;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
-using jaltaRen.Ccmwa.Common.Logging;
-using jaltaRen.Ccmwa.VM;
 using jaltaRen.Ccmwa.ViewModels;
-using jaltaRen.Configuration.BusinessObjects.Agent;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
@@ -29,7 +26,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Elderix.Routing.Common;
-using Elderix.Routing.Common.Caching;
 using jaltaRen.Configuration.BusinessObjects;
 
 

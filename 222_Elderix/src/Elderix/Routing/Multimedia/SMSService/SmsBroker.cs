@@ -7,8 +7,6 @@ using Elderix.Routing.Common.Ccmwa;
 using Elderix.Routing.Common.SMSService;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Logging;
-using Elderix.Routing.Common.Workflow;
-using Elderix.Routing.Multimedia.Messaging;
 using Elderix.Routing.Multimedia.Properties;
 
 using jaltaRen.Configuration.BusinessObjects.Notifications;

@@ -8,7 +8,6 @@ using System.Web.Http.SelfHost;
 using MassTransit;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Elasticsearch;
-using Elderix.Routing.Common.Exceptions;
 using Elderix.Routing.Common.Interfaces;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.MediaProviders;
@@ -31,6 +30,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
+using IConfigProvider = Elderix.Routing.Common.Configuration.IConfigProvider;
 
 namespace jaltaRen.Routing.Multimedia.MediaProviders
 {
@@ -49,7 +49,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
       /// before the fields below are assigned.
       /// </summary>
       public GlobalMediaProvider(
-         IConfigProvider configProvider, IWorkflowProvider workflowProvider, Elderix.Routing.Workflow.Common.Media.IOpenMediaActions openMediaActions,
+         IConfigProvider configProvider, IWorkflowProvider workflowProvider, global::Elderix.Routing.Workflow.Common.Media.IOpenMediaActions openMediaActions,
          IMessageIndexController messageIndexController, ISearchIndexWrapper searchIndexWrapper, IMediaRecordConstructorFactory mediaRecordConstructorFactory, IConversationMgr conversationMgr, IConversationRouter conversationRouter, IServiceBus serviceBus, ICaseHelper caseHelper)
          : base(configProvider, conversationMgr, conversationRouter, serviceBus, caseHelper)
       {

@@ -16,12 +16,12 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
-using Contact=Elderix.Routing.Common.Elasticsearch.Contact;
 using FailedRouteReason=jaltaRen.Storage.Common.Models.FailedRouteReason;
 using FolderNames=jaltaRen.Storage.Common.Models.FolderNames;
 
 namespace jaltaRen.Routing.Multimedia.MediaProviders
 {
+    using Contact=global::Elderix.Routing.Common.Elasticsearch.Contact;
     /// <summary>
     /// Routing handler for open-media conversations: refreshes the contact and case records in the
     /// search store, then starts the in-queue workflow for the chosen queue.

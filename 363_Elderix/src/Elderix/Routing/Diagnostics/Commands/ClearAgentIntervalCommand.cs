@@ -1,6 +1,5 @@
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging.Diagnostics;
-using jaltaRen.Server.Messaging.EnterpriseData;
 using System.Collections.Generic;
 
 namespace Elderix.Routing.Diagnostics.Commands

@@ -1,7 +1,6 @@
 using Elderix.Routing.Diagnostics.Commands;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging.Diagnostics;
-using jaltaRen.Server.Messaging.EnterpriseData;
 using System;
 using System.Net.Http;
 using System.Web.Http;

@@ -21,12 +21,8 @@ using Elderix.Routing.Common.OmniChannel;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.Routing;
 using Elderix.Routing.Common.Sms;
-using Elderix.Routing.Common.Types;
-using Elderix.Routing.Common.Versioning;
 using Elderix.Routing.Common.WorkflowExtensions;
-using Elderix.Routing.Common.WorkflowExtensions.Base;
 using Elderix.Routing.Multimedia.Chat;
-using Elderix.Routing.Multimedia.Extensions;
 using Elderix.Routing.Multimedia.MediaProviders;
 using Elderix.Routing.Multimedia.Properties;
 using Elderix.Routing.Workflow.Common.Media;
@@ -43,6 +39,7 @@ using jaltaRen.MCC.Server.Common.Models;
 
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
+using IConfigProvider = Elderix.Routing.Common.Configuration.IConfigProvider;
 
 namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 {

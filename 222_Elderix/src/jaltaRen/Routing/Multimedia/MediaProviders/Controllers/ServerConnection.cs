@@ -4,7 +4,6 @@ using Nest;
 using Ninject;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.Interfaces;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using System;
 using System.Runtime.InteropServices;

@@ -1,0 +1,24 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Elderix.PlatformGateway
+{
+    /// <summary>
+    /// An endpoint (a SIP address) that a media platform listens on for its media server
+    /// (FreeswitchSipEndpoint): BasePlatform keeps them by media server, and the voice media
+    /// providers subscribe to the calls that arrive on them.
+    /// </summary>
+    public interface ILocalEndpoint
+    {
+        string DisplayName { get; set; }
+        string Uri { get; set; }
+        string EndpointHost { get; set; }
+        bool IsRoutingEndpoint { get; set; }
+        bool IsMediaByPassEnabled { get; set; }
+        IDisposable Subscribed { get; set; }
+
+        IObservable<IAudioVideoCallSession> ObserveIncomingCalls();
+        Task Start();
+        Task Stop();
+    }
+}
