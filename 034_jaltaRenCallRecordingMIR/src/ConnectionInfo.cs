@@ -66,13 +66,13 @@ namespace jaltaRen.CallRecording.MIR
         static ConnectionInfo()
         {
             mTemplateTable = ConnectionUtil.CreateTemplate("MIR Call Recording Connection Data");            
-            mTemplateTable.Rows.Add(Resources.RecorderServer, mRecorderServerKey, "127.0.0.1");            
-            mTemplateTable.Rows.Add(Resources.UserName, mUserNameKey, "user");            
-            mTemplateTable.Rows.Add(Resources.Password, mPasswordKey, "password");
+            mTemplateTable.Rows.Add(Properties.Resources.RecorderServer, mRecorderServerKey, "127.0.0.1");            
+            mTemplateTable.Rows.Add(Properties.Resources.UserName, mUserNameKey, "user");            
+            mTemplateTable.Rows.Add(Properties.Resources.Password, mPasswordKey, "password");
             // The PBX row's default value is the key name itself, so an unedited template sends
             // that literal text as the PBX identifier.
-            mTemplateTable.Rows.Add(Resources.PBXID, mPbxNameKey, mPbxNameKey);
-            mTemplateTable.Rows.Add(Resources.TracerWebServicesUrl, mRecorderApiUrlKey, string.Format("http://127.0.0.1{0}", mRootApi));
+            mTemplateTable.Rows.Add(Properties.Resources.PBXID, mPbxNameKey, mPbxNameKey);
+            mTemplateTable.Rows.Add(Properties.Resources.TracerWebServicesUrl, mRecorderApiUrlKey, string.Format("http://127.0.0.1{0}", mRootApi));
         }
 
         /// <summary>
@@ -222,13 +222,13 @@ namespace jaltaRen.CallRecording.MIR
         public static ConnectionInfo CreateFrom(String server, String user, String password, String pbxname)
         {
             DataTable connectionTable = ConnectionUtil.CreateTemplate("MIR Call Recording Connection Data");
-            connectionTable.Rows.Add(Resources.RecorderServer, mRecorderServerKey, server);
-            connectionTable.Rows.Add(Resources.UserName, mUserNameKey, user);
-            connectionTable.Rows.Add(Resources.Password, mPasswordKey, password);
-            connectionTable.Rows.Add(Resources.PBXID, mPbxNameKey, pbxname);
+            connectionTable.Rows.Add(Properties.Resources.RecorderServer, mRecorderServerKey, server);
+            connectionTable.Rows.Add(Properties.Resources.UserName, mUserNameKey, user);
+            connectionTable.Rows.Add(Properties.Resources.Password, mPasswordKey, password);
+            connectionTable.Rows.Add(Properties.Resources.PBXID, mPbxNameKey, pbxname);
             // The web services URL is always built with http, even when the server value already
             // carries a scheme.
-            connectionTable.Rows.Add(Resources.TracerWebServicesUrl, mRecorderApiUrlKey, string.Format("http://{0}{1}", server, mRootApi));
+            connectionTable.Rows.Add(Properties.Resources.TracerWebServicesUrl, mRecorderApiUrlKey, string.Format("http://{0}{1}", server, mRootApi));
 
             return new ConnectionInfo(connectionTable);
         }

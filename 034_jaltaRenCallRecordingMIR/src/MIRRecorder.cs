@@ -122,7 +122,7 @@ namespace jaltaRen.CallRecording.MIR
             {
                 // Thrown whenever the test call fails, whatever the reason.
                 throw new BadConnectionDataException(String.Format("jaltaRen.CallRecording.MIRRecorder Failed to connect to the server"),null,
-                    Resources.InvalidConnectionInformation);
+                    Properties.Resources.InvalidConnectionInformation);
             }
         }
         /// <summary>

@@ -38,7 +38,7 @@ namespace LorraVia
             //Disable edit level tracking
             ConfigurationManager.AppSettings["CslaAutoCloneOnUpdate"] = "False";
             //Use .NET Remoting as the transport
-            ProxyHelper.SetProxyTransport(ProxyTransport.DotNetRemoting);
+            ProxyHelper.SetProxyTransport(ProxyTransport.Remoting);
             //Set up logging in User log folder.
             Logger.Detailed.SetupStandardLogging(Logger.Detailed.LoggingDirectory, "MccOutlookPlugin.log");
 
@@ -50,7 +50,7 @@ namespace LorraVia
             //Load persisted settings.
             mSettings = PersistedLoginSettings.Load();
             //Register for login completed event.
-            mBackgroundLogin.LoginCompleted += new BackgroundLogin.LoginCompletedHandler(BackgroundLogin_LoginCompleted);
+            mBackgroundLogin.LoginCompleted += BackgroundLogin_LoginCompleted;
 	    }
         
         #region _SingleSignOnExtension Members

@@ -15,7 +15,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         /// </summary>
         public static void SetupLogging()
         {
-            Logger.Detailed.SetupStandardLogging(Common.LogsDir, Level.Verbose);
+            Logger.Detailed.SetupStandardLogging(BAL.Settings.Common.LogsDir, Level.Verbose);
         }
 
         public static void LogError(string message)

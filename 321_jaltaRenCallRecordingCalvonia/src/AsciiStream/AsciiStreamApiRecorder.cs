@@ -94,7 +94,7 @@ namespace jaltaRen.CallRecording.Calvonia.AsciiStream
 					new ZenvafenSystemMessage(
 							"CaR0001",
 							"Calvonia call not in progress during call tagging",
-							String.Format("Calvonia server error {0} occured trying to tag extension {1}", ge.Message, aRequest.Extension)));
+							String.Format("Calvonia server error {0} occured trying to tag extension {1}", ge.Message, aRequest.Extension), Level.Warning));
 				// After logging, the exception is rethrown. Unlike the REST recorder, this method
 				// does not return null.
 				throw;

@@ -287,7 +287,7 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 				Logger.Log(this, Level.Warning, "{0}",
 						new ZenvafenSystemMessage(
 							"CaR0001",
-							"Calvonia call not in progress during call tagging"));
+							"Calvonia call not in progress during call tagging", Level.Warning));
 				throw;
 			}
 		}

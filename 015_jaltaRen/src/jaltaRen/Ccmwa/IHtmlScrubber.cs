@@ -107,3 +107,24 @@ public enum XmlQuoteStyle : byte
 	/// <summary>Any value will get double quotes around it.</summary>
 	Double
 }
+
+/// <summary>
+/// The scrubber for SMS text (SmsHtmlScrubber implements it).
+/// </summary>
+public interface ISmsHtmlScrubber : IHtmlScrubber
+{
+}
+
+/// <summary>
+/// The scrubber for web callback text (WebCallbackHtmlScrubber implements it).
+/// </summary>
+public interface IWebCallbackHtmlScrubber : IHtmlScrubber
+{
+}
+
+/// <summary>
+/// A tag handed to an IXmlLightReader: its name and its attribute values by name.
+/// </summary>
+public class XmlTagInfo
+{
+}
