@@ -1,3 +1,4 @@
+using IZenvafenDataContext = Elderix.DralelioConfig.Models.EntityFramework.IZenvafenDataContext;
 using System;
 using System.Collections.Generic;
 using System.Data;

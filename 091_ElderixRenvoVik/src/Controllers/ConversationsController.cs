@@ -25,9 +25,7 @@ namespace Elderix.RenvoVik.Controllers
     using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
     using jaltaRen.MCC.Server.Common.Models;
-    using jaltaRen.MCC.Server.Common.SearchExpression;
     using jaltaRen.Server.Messaging;
-    using jaltaRen.Storage.Common.DataAccess.Contract;
     using jaltaRen.Storage.Common.Models;
     using Rebex.Mime.Headers;
     using Rebex.Net;

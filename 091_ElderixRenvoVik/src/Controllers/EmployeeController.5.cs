@@ -9,18 +9,15 @@ using System.Web.Http;
 using Microsoft.AspNet.OData;
 using Microsoft.AspNet.OData.Query;
 using Csla;
-using Elderix.RenvoVik.Commands.Messages;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;
 using jaltaRen.Application.Data.RealTime.Statistics;
-using jaltaRen.Authentication;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Enums;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
-using jaltaRen.Configuration.UserInterface.Client;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
@@ -28,7 +25,6 @@ using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.Storage.Common.Interfaces;
 using jaltaRen.Storage.Common.Models;
 
 namespace Elderix.RenvoVik.Controllers

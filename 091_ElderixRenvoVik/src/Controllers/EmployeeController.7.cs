@@ -1,23 +1,18 @@
+using ConversationResponseModel = Elderix.DralelioConfig.Models.ConversationResponseModel;
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
-using Elderix.RenvoVik.Authorization;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;
-using Elderix.Routing.Workflow.Common.DataTransferObjects;
-using Elderix.Routing.Workflow.Common.Extensions;
 using jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utilities;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Lookup;
-using jaltaRen.Rest.Model;
 using jaltaRen.RTStream.Softphone;
-using jaltaRen.ServicePayload;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -33,11 +28,9 @@ using Microsoft.AspNet.OData;
 using Microsoft.AspNet.OData.Extensions;
 using Microsoft.AspNet.OData.Query;
 using Microsoft.AspNet.OData.Routing;
-using Elderix.RenvoVik.Constants;
 using NSwag.Annotations;
 using jaltaRen.Framework.ContactCenterManagement;
 using System.Threading;
-using jaltaRen.Configuration.Cache;
 using ikvm.extensions;
 
 namespace Elderix.RenvoVik.Controllers

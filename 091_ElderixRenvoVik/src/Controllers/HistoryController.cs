@@ -2,7 +2,6 @@ using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedOD
 using FastMember;
 using Microsoft.OData;
 using Microsoft.OData.UriParser;
-using Elderix.RenvoVik.Documentation;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
@@ -15,7 +14,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
-using jaltaRen.DataAccess.Model;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Storage.Common.Models;

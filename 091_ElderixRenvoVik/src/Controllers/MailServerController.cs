@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Framework.Common.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;

@@ -24,7 +24,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.NHibernate;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 

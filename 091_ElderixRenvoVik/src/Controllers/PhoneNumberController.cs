@@ -1,3 +1,4 @@
+using IZenvafenDataContext = Elderix.DralelioConfig.Models.EntityFramework.IZenvafenDataContext;
 #pragma warning disable 1591
 
 namespace Elderix.RenvoVik.Controllers
@@ -22,7 +23,6 @@ namespace Elderix.RenvoVik.Controllers
     using jaltaRen.Configuration.BusinessObjects.Notifications;
     using jaltaRen.Configuration.BusinessObjects.OCS;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.Common.Telephony;
 
     using Elderix.RenvoVik.Models.EntityFramework;
     using Elderix.RenvoVik.Services;

@@ -30,10 +30,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Validation;
-using jaltaRen.Storage.Common.Logic;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.PropertyNames;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -23,7 +23,6 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
-using jaltaRen.MCC.Server.Common.Security;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
@@ -40,7 +39,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects;
 using Elderix.Routing.Workflow.Common.Variable;
-using jaltaRen.Application.Data.RealTime.Statistics.RoutingOracle;
 
 namespace Elderix.RenvoVik.Controllers
 {

@@ -8,7 +8,6 @@ using Microsoft.AspNet.SignalR.Hubs;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Configuration.BusinessObjects.OData;
 
 using jaltaRen.Framework.Common.Logging;
 

@@ -5,7 +5,6 @@ using Microsoft.AspNet.SignalR.Hubs;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.OData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using IZenvafenDataContext = Elderix.DralelioConfig.Models.EntityFramework.IZenvafenDataContext;
 using Elderix.RenvoVik.Models.EntityFramework;
 using System;
 using System.Data.Entity.Infrastructure;

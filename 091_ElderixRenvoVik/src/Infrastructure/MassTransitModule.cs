@@ -1,3 +1,4 @@
+using IApplicationSettingsService = Elderix.DralelioConfig.Services.IApplicationSettingsService;
 using MassTransit;
 using Ninject;
 using Ninject.Modules;

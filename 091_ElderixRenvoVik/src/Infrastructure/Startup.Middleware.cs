@@ -1,3 +1,4 @@
+using StandardCounters = Elderix.DralelioConfig.Infrastructure.StandardCounters;
 using Microsoft.Owin;
 using Elderix.RenvoVik.Services;
 using Elderix.RenvoVik.Properties;

@@ -6,14 +6,11 @@ using System.Text;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Configuration.Data.SqlParameters;
 using jaltaRen.Storage.Common.Models;
 using reg = jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using Elderix.RenvoVik.Infrastructure;
-using jaltaRen.Configuration.Access.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.Monitoring.Client.Models;
 
 namespace Elderix.RenvoVik.Models
 {

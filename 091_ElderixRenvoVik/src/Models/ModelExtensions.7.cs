@@ -1,6 +1,5 @@
 using Csla.Validation;
 using Elderix.RenvoVik.Infrastructure;
-using jaltaRen.Application.Data.BusinessObjects;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -26,46 +26,46 @@ namespace Elderix.RenvoVik.Models
         public static string GetLanguageCode(this Languages language) => language switch
         {
             Languages.Chinese_Simplified => "zh-CN",
-            Languages.Dutch => "nl",
-            Languages.English_US => "en-US",
+            Languages.Dutch_TheNetherlands => "nl",
+            Languages.English_UnitedStates => "en-US",
             Languages.French_Canada => "fr-CA",
             Languages.French_France => "fr-FR",
-            Languages.German => "de-DE",
-            Languages.Italian => "it-IT",
-            Languages.PortugueseBrazil => "pt-BR",
-            Languages.Russian => "ru-RU",
+            Languages.German_Germany => "de-DE",
+            Languages.Italian_Italy => "it-IT",
+            Languages.Portuguese_Brazil => "pt-BR",
+            Languages.Russian_Russia => "ru-RU",
             Languages.Spanish_Chile => "es-CL",
             Languages.Spanish_Spain => "es-ES",
-            Languages.Swedish => "sv-SE",
-            Languages.Norwegian => "nb-NO",
-            Languages.English_UK => "en-GB",
-            Languages.Welsh_UK => "cy-GB",
+            Languages.Swedish_Sweden => "sv-SE",
+            Languages.Norwegian_Norway => "nb-NO",
+            Languages.English_UnitedKingdom => "en-GB",
+            Languages.Welsh_UnitedKingdom => "cy-GB",
             _ => "en-US"
         };
 
         /// <summary>
         /// Matching is an exact, case-sensitive string comparison. "en-us", "nl-NL", null or any
-        /// unknown code all return English_US, so a bad code silently selects US English rather
+        /// unknown code all return English_UnitedStates, so a bad code silently selects US English rather
         /// than failing.
         /// </summary>
         public static Languages GetLanguageFromCode(string code) => code switch
         {
             "zh-CN" => Languages.Chinese_Simplified,
-            "nl" => Languages.Dutch,
-            "en-US" => Languages.English_US,
-            "en-GB" => Languages.English_UK,
+            "nl" => Languages.Dutch_TheNetherlands,
+            "en-US" => Languages.English_UnitedStates,
+            "en-GB" => Languages.English_UnitedKingdom,
             "fr-CA" => Languages.French_Canada,
             "fr-FR" => Languages.French_France,
-            "de-DE" => Languages.German,
-            "it-IT" => Languages.Italian,
-            "pt-BR" => Languages.PortugueseBrazil,
-            "ru-RU" => Languages.Russian,
+            "de-DE" => Languages.German_Germany,
+            "it-IT" => Languages.Italian_Italy,
+            "pt-BR" => Languages.Portuguese_Brazil,
+            "ru-RU" => Languages.Russian_Russia,
             "es-CL" => Languages.Spanish_Chile,
             "es-ES" => Languages.Spanish_Spain,
-            "nb-NO" => Languages.Norwegian,
-            "sv-SE" => Languages.Swedish,
-            "cy-GB" => Languages.Welsh_UK,
-            _ => Languages.English_US
+            "nb-NO" => Languages.Norwegian_Norway,
+            "sv-SE" => Languages.Swedish_Sweden,
+            "cy-GB" => Languages.Welsh_UnitedKingdom,
+            _ => Languages.English_UnitedStates
         };
 
         private const string SecondaryGlobalCallId = "SecondaryGlobalCallId";

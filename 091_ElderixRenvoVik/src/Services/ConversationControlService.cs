@@ -1,3 +1,4 @@
+using ConversationResponseModel = Elderix.DralelioConfig.Models.ConversationResponseModel;
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using System;
 using System.Text;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Reactive.Linq;
 using System.Text;
-using Elderix.RenvoVik.Helpers;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using jaltaRen.MCC.Server.Common;
@@ -15,23 +14,14 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.ChatMedia;
-using jaltaRen.Configuration.BusinessObjects.EmailMedia;
-using jaltaRen.Configuration.BusinessObjects.Media;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.Common.Cache;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.People;
-using jaltaRen.GlobalReplyTemplates.Client;
 using jaltaRen.Lookup;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Security.Common.Models;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Client;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.Requests;
-using jaltaRen.Storage.Common.Utilities;
 
 
 namespace Elderix.RenvoVik.Services

@@ -1,6 +1,4 @@
-using Elderix.RenvoVik.Interfaces;
 using Elderix.RenvoVik.Models;
-using Elderix.RenvoVik.Utils;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Enums;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -15,7 +15,6 @@ using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
-using static Elderix.RenvoVik.Services.EmailUtilities;
 
 namespace Elderix.RenvoVik.Services
 {

@@ -1,6 +1,5 @@
 #region Using directives
 
-using Elderix.RenvoVik.Interfaces.JaltaRen.Startup;
 using Elderix.RenvoVik.Models;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Enums;
@@ -16,10 +15,8 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Utilities;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.Search;
 using Rebex.Mail;
 using System;
 using System.Collections.Concurrent;

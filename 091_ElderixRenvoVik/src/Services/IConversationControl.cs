@@ -1,3 +1,4 @@
+using ConversationResponseModel = Elderix.DralelioConfig.Models.ConversationResponseModel;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Search.RuleExpressions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.MCC.Server.Common.Models;
 using Elderix.RenvoVik.Models;

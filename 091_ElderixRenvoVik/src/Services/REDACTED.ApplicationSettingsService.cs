@@ -1,3 +1,4 @@
+using IApplicationSettingsService = Elderix.DralelioConfig.Services.IApplicationSettingsService;
 using Elderix.RenvoVik.Models;
 using jaltaRen.BAL.Settings;
 

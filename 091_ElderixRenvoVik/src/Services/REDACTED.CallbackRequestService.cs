@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using MassTransit;
-using Elderix.RenvoVik.Models.Constants;
 using Elderix.RenvoVik.Models.EntityFramework;
 using Ninject;
 using jaltaRen.Common;

@@ -1,4 +1,3 @@
-using Elderix.RenvoVik.Interfaces;
 using Elderix.RenvoVik.Models;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

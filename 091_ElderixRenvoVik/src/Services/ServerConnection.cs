@@ -2,7 +2,6 @@ using Microsoft.AspNet.SignalR;
 using Microsoft.AspNet.SignalR.Hubs;
 using Microsoft.AspNet.SignalR.Infrastructure;
 using Elderix.RenvoVik.Models;
-using Elderix.RenvoVik.Objects;
 using MassTransit;
 using Newtonsoft.Json;
 using Ninject;
@@ -12,16 +11,10 @@ using jaltaRen.Application.Data.RealTime;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.DataSources.Provisioning;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Client.Licensing;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.Licensing;
-using jaltaRen.Configuration.Presentation.Types;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MCC.Server.Common.Configuration;
-using jaltaRen.Monitoring.Client.Procedures;
 using jaltaRen.Server.Messaging;
 using System;
 using System.Data;
@@ -37,7 +30,6 @@ using System.Threading.Tasks;
 using Magnum.Extensions;
 using Elderix.RenvoVik.Properties;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
-using jaltaRen.Framework.Common.Timers.Extensions;
 
 namespace Elderix.RenvoVik.Services
 {

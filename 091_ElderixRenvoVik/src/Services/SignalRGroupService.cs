@@ -4,7 +4,6 @@ namespace Elderix.RenvoVik.Services
     using Microsoft.AspNet.SignalR.Infrastructure;
     using Microsoft.AspNet.SignalR.Hubs;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Application.Services;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
@@ -12,7 +11,6 @@ namespace Elderix.RenvoVik.Services
     using System.Threading.Tasks;
     using System.Security.Claims;
     using Models;
-    using Controllers.Api;
 
     public class SignalRGroupService : ISignalRGroupService
     {

@@ -1,12 +1,9 @@
-using Elderix.RenvoVik.Models.Elastic;
 using Elderix.RenvoVik.Infrastructure;
-using Elderix.RenvoVik.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Controllers;
-using Elderix.RenvoVik.Models.ControllerModels;
 using Nest;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Lookup;
@@ -20,7 +17,6 @@ using FolderNames = jaltaRen.Storage.Common.Models.FolderNames;
 using VoicePropertyName = jaltaRen.MCC.Server.Common.Models.VoicePropertyName;
 using Elderix.RenvoVik.Models;
 using jaltaRen.Application.Data.RealTime;
-using jaltaRen.Framework.Common.Async;
 
 namespace Elderix.RenvoVik.Services
 {

@@ -2,12 +2,10 @@ using ikvm.extensions;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Framework.Common.Authentication.Client;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Threading;
 using jaltaRen.Lookup;
-using jaltaRen.MCC.Server.Common.Authentication;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
@@ -24,7 +22,6 @@ using System.Globalization;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using static jaltaRen.MCC.Server.Common.Extensions.EnumExtensions;
 
 namespace Elderix.RenvoVik.Services {
     public partial class StatisticsService : IStatistics, IDisposable {

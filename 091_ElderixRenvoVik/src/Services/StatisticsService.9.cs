@@ -1,16 +1,13 @@
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
-using jaltaRen.Application.Client;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime.Statistics;
-using jaltaRen.Application.DataFactory.RealTime;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.Media.Framework;
 using System;
 using System.Collections;
 using System.Collections.Generic;

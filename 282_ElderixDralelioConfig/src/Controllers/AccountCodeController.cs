@@ -13,7 +13,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.AccountCodeCategories;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.Devices;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;

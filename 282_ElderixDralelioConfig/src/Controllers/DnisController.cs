@@ -6,7 +6,6 @@ using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.ListItems;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Logging;
 using System;

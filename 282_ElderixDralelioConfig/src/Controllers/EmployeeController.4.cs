@@ -13,7 +13,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Lookup.Daemons;
 using Elderix.DralelioConfig.Infrastructure;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.UserAlarm;

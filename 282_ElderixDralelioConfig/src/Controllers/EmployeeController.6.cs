@@ -2,31 +2,20 @@ using System;
 using System.Security.Claims;
 using System.Threading.Tasks;
 using System.Web.Http;
-using Elderix.DralelioConfig.Filters;
 using jaltaRen.Configuration.BusinessObjects;
 using Elderix.DralelioConfig.Models;
-using ATCBasic.Lookup;
 using System.Collections.Generic;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using ATCBasic;
-using jaltaRen.Configuration.BusinessObjects.Interfaces;
-using ATCBasic.Configuration.BusinessObjects.Interfaces;
-using Lookup;
-using ATC.Configuration;
 using jaltaRen.Lookup;
-using ATCBasic.Framework.Common.Util;
 using NSwag.Annotations;
-using Elderix.DralelioConfig.Models.Filters.Common;
-using Elderix.DralelioConfig.Models.Filters.Generator;
 
 namespace Elderix.DralelioConfig.Controllers
 {
 	[OpenApiTag("Employee", Description = "Using the keyword \"me\" instead of an ID will return data in the context of the calling user.")]
 	[Authorize]
-	[RoutePrefix("api/v1/employees")]
 	public partial class EmployeeController : BaseConfigApiController
 	{
 		/// <summary>

@@ -1,14 +1,10 @@
-using Elderix.DralelioConfig.AuthorizationPolicies;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
-using Elderix.DralelioConfig.Services.Notifications;
-using Elderix.DralelioConfig.Validators;
 using Newtonsoft.Json.Linq;
 using NSwag.Annotations;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Framework.Common.Caching;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Threading;

@@ -7,26 +7,17 @@ using System.Web.Http.Controllers;
 using Microsoft.AspNet.OData;
 using Microsoft.AspNet.OData.Query;
 using Microsoft.AspNet.OData.Routing;
-using Elderix.DralelioConfig.AppHub;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
-using Elderix.DralelioConfig.Security.Permissions.Extensions;
-using Elderix.DralelioConfig.Security.Permissions.Types;
 using NSwag.Annotations;
 using Ninject;
 using jaltaRen.Application.Data;
 using jaltaRen.Common;
-using jaltaRen.Common.Exceptions;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.ValidationRules;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Core.Serialization;
 using jaltaRen.Lookup;
-using jaltaRen.Routing.Common.Routing.Strategies.Enumerations;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
-using jaltaRen.Configuration.BusinessObjects.DataProviders.Extensions;
-using jaltaRen.Server.Common.Framework.Runtime.Services;
 using System.Web.Http.Description;
 
 namespace Elderix.DralelioConfig.Controllers

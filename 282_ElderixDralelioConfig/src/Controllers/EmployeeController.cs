@@ -3,7 +3,6 @@ using Csla.Core;
 using Microsoft.OData;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.DeviceManagement.Admin;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
@@ -28,7 +27,6 @@ using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
-using jaltaRen.Lookup.Employee;
 
 namespace Elderix.DralelioConfig.Controllers
 {

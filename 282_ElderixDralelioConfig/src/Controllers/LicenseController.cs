@@ -6,8 +6,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
-using jaltaRen.Configuration.BusinessObjects.Validation;
-using jaltaRen.Configuration.EnterpriseServices.Validation;
 using jaltaRen.Framework.Common.Logging;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;

@@ -1,8 +1,6 @@
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
-using Elderix.DralelioConfig.Services.Ccr;
-using Elderix.DralelioConfig.Services.Routing;
 using Newtonsoft.Json.Linq;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;

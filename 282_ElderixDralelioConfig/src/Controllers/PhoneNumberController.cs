@@ -1,4 +1,3 @@
-using jaltaRen.Framework.Common.Telephony;
 using System;
 using System.Linq;
 using System.Net.Http;

@@ -19,7 +19,6 @@ using Microsoft.AspNet.OData.Routing;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
-using jaltaRen.Configuration.EnterpriseServices.Validation;
 using ValidationException = Elderix.DralelioConfig.Models.ValidationException;
 
 namespace Elderix.DralelioConfig.Controllers

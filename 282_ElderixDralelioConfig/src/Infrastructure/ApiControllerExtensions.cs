@@ -1,6 +1,7 @@
 namespace Elderix.DralelioConfig.Infrastructure
 {
     using System.Web.Http;
+    using Elderix.DralelioConfig.Models;
 
     public static class ApiControllerExtensions
     {

@@ -4,7 +4,7 @@ using System.Web;
 using Elderix.DralelioConfig.Services;
 using jaltaRen.MCC.Server.Common;
 using System.Net.Mail;
-using static jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using Newtonsoft.Json;
 

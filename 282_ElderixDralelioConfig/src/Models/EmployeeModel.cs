@@ -1,18 +1,11 @@
 using Elderix.DralelioConfig.Areas.HelpPage.ModelDescriptions;
-using Elderix.DralelioConfig.Validators;
 using Newtonsoft.Json;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.ContactCenterManagement.Validation;
-using jaltaRen.Framework.ContactCenterManagement.EmployeeManagement;
-using jaltaRen.Framework.ContactCenterManagement.EmployeeRole;
-using jaltaRen.Framework.ContactCenterManagement.EmployeeStatus;
-using jaltaRen.Framework.ContactCenterManagement.IntelligentQueue;
 using jaltaRen.Lookup;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Http;
-using DataValidation = Resources.DataValidation;
 
 namespace Elderix.DralelioConfig.Models
 {

@@ -11,13 +11,7 @@ namespace Elderix.DralelioConfig.Models
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
     using jaltaRen.MCC.Server.Common.Models;
-    using jaltaRen.Storage.Common.ContentManagement;
     using jaltaRen.Storage.Common.Models;
-    using ChatWorkLoadMediaType = jaltaRen.Configuration.BusinessObjects.CCS.ChatWorkLoadMediaType;
-    using EmailWorkLoadMediaType = jaltaRen.Configuration.BusinessObjects.CCS.EmailWorkLoadMediaType;
-    using OpenMediaWorkLoadMediaType = jaltaRen.Configuration.BusinessObjects.CCS.OpenMediaWorkLoadMediaType;
-    using SMSWorkLoadMediaType = jaltaRen.Configuration.BusinessObjects.CCS.SMSWorkLoadMediaType;
-    using VoiceWorkLoadMediaType = jaltaRen.Configuration.BusinessObjects.CCS.VoiceWorkLoadMediaType;
 
     /// <summary>
     ///     <see cref="ModelExtensions" /> provides extension methods that support transforming the Managed Classes

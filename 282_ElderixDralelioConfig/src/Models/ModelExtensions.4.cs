@@ -1,3 +1,4 @@
+using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -278,7 +279,7 @@ namespace Elderix.DralelioConfig.Models
                 {
                     var countryId = country.ID;
 
-                    area = new AreaCityCodeCollection().Where(AreaCityCode.Properties.CountryRefId, countryId).Where(AreaCityCode.Properties.Name, AreaCodeNameOrRefId).Load().FirstOrDefault();
+                    area = new AreaCityCodeCollection().Where(AreaCityCode.Properties.CountryRefId, countryId).Where(AreaCityCode.Properties.Name, AreaCodeNameOrRefId).Load().OfType<AreaCityCode>().FirstOrDefault();
                     if (area != null)
                     {
                         match = true;

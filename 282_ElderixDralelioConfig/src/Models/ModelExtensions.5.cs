@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime.Statistics;
-using jaltaRen.Common.DataAccess;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

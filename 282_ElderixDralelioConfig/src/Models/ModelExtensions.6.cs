@@ -6,10 +6,8 @@ namespace Elderix.DralelioConfig.Models
 
     using Elderix.DralelioConfig.Infrastructure;
 
-    using jaltaRen.Application.Data.RealTime.Definitions;
     using jaltaRen.Framework.Common.Logging;
 
-    using StringExtensions = jaltaRen.Framework.Common.StringExtensions;
 
     /// <summary>
     /// Collection of extension methods used with the client models.
@@ -562,7 +560,7 @@ namespace Elderix.DralelioConfig.Models
         /// <param name="name">The queue's, agent's, or admin's name.</param>
         /// <param name="reporting">The agent's reporting ID (not specified for queues or admins).</param>
         /// <returns><c>true</c> if the specified identifier is considered a fuzzy match for the model; otherwise <c>false</c>.</returns>
-        private static bool IsFuzzyIdentifierMatch(string identifier, Guid id, string name, string reporting)
+        private static bool IsFuzzyIdentifierMatch(string identifier, Guid id, string name, string reporting = null)
         {
             /*We have modified our routing application and server to support queues which have the same name (since the queues can now have identical identites, and assigned via the authentication service).  As such,
              *we will only compare the provided identifier against the ID, unless the identifier is actually a name.*/
@@ -572,9 +570,8 @@ namespace Elderix.DralelioConfig.Models
                 return id.Equals(gid);
             }
 
-            // The clean-input check applies to the reporting value, yet it also gates the name
-            // comparison. An unclean reporting value therefore rules out a name match as well.
-            var isCleanInput = reporting.IsCleanInput();
+            // An identifier with characters outside the allowed set matches by neither name nor reporting.
+            var isCleanInput = identifier.IsCleanInput();
 
             var reportingMatches = false;
             if (reporting is not null && isCleanInput)

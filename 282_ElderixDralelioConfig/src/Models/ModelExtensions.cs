@@ -38,42 +38,42 @@ namespace Elderix.DralelioConfig.Models
         /// <summary>
         /// This maps each interface language to the culture code sent to the client. It is kept as
         /// the exact reverse of GetLanguageFromCode, so a language survives a round trip, e.g.
-        /// Lang.Uk -&gt; "en-GB" -&gt; Lang.Uk. Dutch is the only neutral code ("nl"); every other
+        /// Lang.English_UnitedKingdom -&gt; "en-GB" -&gt; Lang.English_UnitedKingdom. Dutch is the only neutral code ("nl"); every other
         /// entry carries a region.
         /// </summary>
         public static string GetLanguageCode(this jaltaRen.Lookup.Languages language)
         {
             switch (language)
             {
-                case Lang.Chsye:
+                case Lang.Chinese_Simplified:
                     return "zh-CN";
-                case Lang.Dutch:
+                case Lang.Dutch_TheNetherlands:
                     return "nl";
-                case Lang.EnUs:
+                case Lang.English_UnitedStates:
                     return "en-US";
-                case Lang.FrCanada:
+                case Lang.French_Canada:
                     return "fr-CA";
-                case Lang.FrFrance:
+                case Lang.French_France:
                     return "fr-FR";
-                case Lang.Germany:
+                case Lang.German_Germany:
                     return "de-DE";
-                case Lang.Italy:
+                case Lang.Italian_Italy:
                     return "it-IT";
-                case Lang.PtBrazil:
+                case Lang.Portuguese_Brazil:
                     return "pt-BR";
-                case Lang.Russian:
+                case Lang.Russian_Russia:
                     return "ru-RU";
-                case Lang.Spagnol:
-                    // Lang.Spagnol and Lang.SpEspana both map to Spanish but stay distinct through
+                case Lang.Spanish_Chile:
+                    // Lang.Spanish_Chile and Lang.Spanish_Spain both map to Spanish but stay distinct through
                     // their regions, es-CL and es-ES.
                     return "es-CL";
-                case Lang.SpEspana:
+                case Lang.Spanish_Spain:
                     return "es-ES";
-                case Lang.Swedish:
+                case Lang.Swedish_Sweden:
                     return "sv-SE";
-                case Lang.Norway:
+                case Lang.Norwegian_Norway:
                     return "nb-NO";
-                case Lang.Uk:
+                case Lang.English_UnitedKingdom:
                     return "en-GB";
             }
             // A language without a case here gets "en-US", so adding a language value needs a case
@@ -84,41 +84,41 @@ namespace Elderix.DralelioConfig.Models
         public static jaltaRen.Lookup.Languages GetLanguageFromCode(string code)
         {
             // Matching is exact and case-sensitive. "en-us", "fr" or "zh-Hans" all fall through to
-            // EnUs, and so does a null code, because a switch on a null string takes no case.
+            // English_UnitedStates, and so does a null code, because a switch on a null string takes no case.
             switch (code)
             {
                 case "zh-CN":
-                    return Lang.Chsye;
+                    return Lang.Chinese_Simplified;
                 case "nl":
-                    return Lang.Dutch;
+                    return Lang.Dutch_TheNetherlands;
                 case "en-US":
-                    return Lang.EnUs;
+                    return Lang.English_UnitedStates;
                 case "en-GB":
-                    return Lang.Uk;
+                    return Lang.English_UnitedKingdom;
                 case "fr-CA":
-                    return Lang.FrCanada;
+                    return Lang.French_Canada;
                 case "fr-FR":
-                    return Lang.FrFrance;
+                    return Lang.French_France;
                 case "de-DE":
-                    return Lang.Germany;
+                    return Lang.German_Germany;
                 case "it-IT":
-                    return Lang.Italy;
+                    return Lang.Italian_Italy;
                 case "pt-BR":
-                    return Lang.PtBrazil;
+                    return Lang.Portuguese_Brazil;
                 case "ru-RU":
-                    return Lang.Russian;
+                    return Lang.Russian_Russia;
                 case "es-CL":
-                    return Lang.Spagnol;
+                    return Lang.Spanish_Chile;
                 case "es-ES":
-                    return Lang.SpEspana;
+                    return Lang.Spanish_Spain;
                 case "nb-NO":
-                    return Lang.Norway;
+                    return Lang.Norwegian_Norway;
                 case "sv-SE":
-                    return Lang.Swedish;
+                    return Lang.Swedish_Sweden;
             }
-            // An unknown code falls back to EnUs, the same as GetLanguageCode's fallback, so
+            // An unknown code falls back to English_UnitedStates, the same as GetLanguageCode's fallback, so
             // unknown input never fails.
-            return Lang.EnUs;
+            return Lang.English_UnitedStates;
         }
 
         #endregion

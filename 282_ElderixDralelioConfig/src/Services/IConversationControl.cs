@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using Elderix.DralelioConfig.Helpers;
 using Elderix.DralelioConfig.Models;
 using Elderix.Routing.Workflow.Common.Telephony;
-using jaltaRen.Application.Data.Interfaces;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.Common.Messaging.MessagingEntities;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.MessagingServices.Messages;
 using jaltaRen.RTStream;
 using jaltaRen.RTStream.Softphone;
-using jaltaRen.Security.Principals;
 using jaltaRen.Server.Messaging;
 
 using MediaEntities = jaltaRen.Configuration.BusinessObjects.MediaEntities;

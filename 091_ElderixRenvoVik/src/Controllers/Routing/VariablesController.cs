@@ -456,24 +456,24 @@ namespace Elderix.RenvoVik.Controllers.Routing
             // below.
             var defaultLanguageCode = "en-US";
             // The table is rebuilt on every call. Each enum value maps to one specific culture
-            // name, and Lookup.Languages.De maps to "de-DE".
+            // name, and Lookup.Languages.German_Germany maps to "de-DE".
             var languageLookup = new Dictionary<Lookup.Languages, string>()
                 {
-                    { Lookup.Languages.NlNl, "nl-NL" },
-                    { Lookup.Languages.FrFr, "fr-FR" },
-                    { Lookup.Languages.EsEs, "es-ES" },
-                    { Lookup.Languages.EnUs, "en-US" },
-                    { Lookup.Languages.EnGb, "en-GB" },
-                    { Lookup.Languages.FrCa, "fr-CA" },
-                    { Lookup.Languages.EsCl, "es-CL" },
-                    { Lookup.Languages.ZhCn, "zh-CN" },
-                    { Lookup.Languages.PtBr, "pt-BR" },
-                    { Lookup.Languages.ItIt, "it-IT" },
-                    { Lookup.Languages.De, "de-DE" },
-                    { Lookup.Languages.SvSe, "sv-SE" },
-                    { Lookup.Languages.NbNo, "nb-NO" },
-                    { Lookup.Languages.RuRu, "ru-RU" },
-                    { Lookup.Languages.CyGB, "cy-GB" }
+                    { Lookup.Languages.Dutch_TheNetherlands, "nl-NL" },
+                    { Lookup.Languages.French_France, "fr-FR" },
+                    { Lookup.Languages.Spanish_Spain, "es-ES" },
+                    { Lookup.Languages.English_UnitedStates, "en-US" },
+                    { Lookup.Languages.English_UnitedKingdom, "en-GB" },
+                    { Lookup.Languages.French_Canada, "fr-CA" },
+                    { Lookup.Languages.Spanish_Chile, "es-CL" },
+                    { Lookup.Languages.Chinese_Simplified, "zh-CN" },
+                    { Lookup.Languages.Portuguese_Brazil, "pt-BR" },
+                    { Lookup.Languages.Italian_Italy, "it-IT" },
+                    { Lookup.Languages.German_Germany, "de-DE" },
+                    { Lookup.Languages.Swedish_Sweden, "sv-SE" },
+                    { Lookup.Languages.Norwegian_Norway, "nb-NO" },
+                    { Lookup.Languages.Russian_Russia, "ru-RU" },
+                    { Lookup.Languages.Welsh_UnitedKingdom, "cy-GB" }
                 };
             // Any language not listed in the table, for example a newly added one, silently falls
             // back to en-US.

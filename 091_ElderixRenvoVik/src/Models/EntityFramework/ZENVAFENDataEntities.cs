@@ -1,3 +1,4 @@
+using IZenvafenDataContext = Elderix.DralelioConfig.Models.EntityFramework.IZenvafenDataContext;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;

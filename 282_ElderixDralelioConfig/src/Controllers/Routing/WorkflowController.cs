@@ -25,7 +25,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using Elderix.DralelioConfig.Properties;
 using System.Web;
 using jaltaRen.Framework.Common;
-using Elderix.DralelioConfig.Models.Shared;
 
 
 namespace Elderix.DralelioConfig.Controllers.Routing

@@ -6,6 +6,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 	/// </summary>
 	public class RuleParameters
 	{
+		public RuleParameters() { }
+
 		public RuleParameters(bool view, bool edit, bool create, bool delete)
 		{
 			View = view;
@@ -14,12 +16,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 			Delete = delete;
 		}
 
-		public bool View { get; private set; }
+		public bool View { get; set; }
 
-		public bool Edit { get; private set; }
+		public bool Edit { get; set; }
 
-		public bool Create { get; private set; }
+		public bool Create { get; set; }
 
-		public bool Delete { get; private set; }
+		public bool Delete { get; set; }
 	}
 }
