@@ -5,6 +5,7 @@ namespace Elderix.DralelioConfig.Models
     using System.Linq;
     using System.Text;
     using Elderix.DralelioConfig.Infrastructure;
+    using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.BusinessObjects.CCS;
     using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -33,10 +33,10 @@ namespace Elderix.DralelioConfig.Services
         Task Junk(Conversation conversation, Guid callingEmployeeId);
         Task NoReplyNeeded(Conversation conversation, Guid callingEmployeeId);
         /// <summary>
-        /// End reports Ended as the completed reason unless another is given.
+        /// End reports ConversationEnded as the completed reason unless another is given.
         /// </summary>
         Task End(Conversation conversation, Guid callingEmployeeId, string mediaSpecificInfo,
-            WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.Ended);
+            WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.ConversationEnded);
 
         void DiscardDraft(string draftId, Guid callingEmployeeId, bool isForwardDiscard);
         Task EnterAccountCode(AcdConversation conversation, AccountCode accountCode, Guid callingEmployeeId, string mediaSpecificInfo);
@@ -46,7 +46,7 @@ namespace Elderix.DralelioConfig.Services
         /// </summary>
         Task Transfer(Conversation conversation, Guid from, string to, 
             TransferDestinationType transferType, string mediaSpecificInfo,
-            ConversationActionType conversationActionType = ConversationActionType.Consulted,
+            ConversationActionType conversationActionType = ConversationActionType.ConsultationCall,
             string baseUrl = "");
         /// <summary>
         /// The media specific info is optional and defaults to an empty string.

@@ -132,7 +132,7 @@ namespace Elderix.DralelioConfig.Services
             Logger.Log(this, Level.Info, "ServerConnection - [DataAccess] Starting connection to {0}...", address);
 
             var waitTime = TimeSpan.Zero;
-            var result = LoginStatus.Failed;
+            var result = LoginStatus.FailedUnknown;
 
             // There is no attempt limit; a server that never accepts the login keeps this loop
             // running indefinitely.
