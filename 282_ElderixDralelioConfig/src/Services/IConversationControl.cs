@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using Elderix.DralelioConfig.Helpers;
 using Elderix.DralelioConfig.Models;
 using Elderix.Routing.Workflow.Common.Telephony;
-using jaltaRen.Application.Data.Interfaces;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.Common.Messaging.MessagingEntities;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.MessagingServices.Messages;
 using jaltaRen.RTStream;
 using jaltaRen.RTStream.Softphone;
-using jaltaRen.Security.Principals;
 using jaltaRen.Server.Messaging;
 
 using MediaEntities = jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -38,10 +33,10 @@ namespace Elderix.DralelioConfig.Services
         Task Junk(Conversation conversation, Guid callingEmployeeId);
         Task NoReplyNeeded(Conversation conversation, Guid callingEmployeeId);
         /// <summary>
-        /// End reports Ended as the completed reason unless another is given.
+        /// End reports ConversationEnded as the completed reason unless another is given.
         /// </summary>
         Task End(Conversation conversation, Guid callingEmployeeId, string mediaSpecificInfo,
-            WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.Ended);
+            WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.ConversationEnded);
 
         void DiscardDraft(string draftId, Guid callingEmployeeId, bool isForwardDiscard);
         Task EnterAccountCode(AcdConversation conversation, AccountCode accountCode, Guid callingEmployeeId, string mediaSpecificInfo);
@@ -51,7 +46,7 @@ namespace Elderix.DralelioConfig.Services
         /// </summary>
         Task Transfer(Conversation conversation, Guid from, string to, 
             TransferDestinationType transferType, string mediaSpecificInfo,
-            ConversationActionType conversationActionType = ConversationActionType.Consulted,
+            ConversationActionType conversationActionType = ConversationActionType.ConsultationCall,
             string baseUrl = "");
         /// <summary>
         /// The media specific info is optional and defaults to an empty string.
