@@ -283,7 +283,7 @@ namespace IXVIRA.Instruments.Marquee
         /// </summary>
         protected override void StaticUpdate()
         {
-            if (!IsInitializing())
+            if (!((IBaseControl)this).IsInitializing())
             {
                 _DataUpdate  = true;
                 base.StaticUpdate();

@@ -162,7 +162,7 @@ namespace jaltaRen.CustomControls
             {
                 this.mProgressBar.Style = ProgressBarStyle.Marquee;
                 this.mActiveDirectoryTreeView.Enabled = false;
-                Application.UseWaitCursor = true;
+                System.Windows.Forms.Application.UseWaitCursor = true;
                 this.mActiveDirectoryLoader.RunWorkerAsync(lCurrentNode);
             }
         }
@@ -267,7 +267,7 @@ namespace jaltaRen.CustomControls
             this.mActiveDirectoryTreeView.Enabled = true;
             this.mActiveDirectoryTreeView.Focus();
             this.mProgressBar.Style = ProgressBarStyle.Blocks;
-            Application.UseWaitCursor = false;
+            System.Windows.Forms.Application.UseWaitCursor = false;
         }
 
         protected override void Dispose(bool disposing)

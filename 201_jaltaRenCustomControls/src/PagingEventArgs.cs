@@ -26,6 +26,7 @@ namespace jaltaRen.CustomControls
 		public int PageSize { get; private set; }
 		public int RecordCount { get; set; }
 		public int TotalRecordCount { get; set; }
+		public int SelectedRecordsCount { get; set; }
 		public bool HasMorePages { get; set; }
 
 		// The control works the next-page button out from the counts unless the host says otherwise.

@@ -47,6 +47,18 @@ namespace IXVIRA.Instruments.Common
 			ResetProperties();
 		}
 
+		/// <summary>
+		/// Sets the appearance to the defaults its properties declare, with an empty background picture.
+		/// </summary>
+		private void ResetProperties()
+		{
+			_backColor = SystemColors.Control;
+			_borderType = BevelTypeEnum.None;
+			_borderWidth = 2;
+			_borderColor = Color.Black;
+			_backPicture = new ImageWrapper(_control);
+		}
+
 		#endregion
 
 		#region IComponent Members

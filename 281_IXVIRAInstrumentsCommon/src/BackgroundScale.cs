@@ -10,5 +10,7 @@ namespace IXVIRA.Instruments.Common {
     public enum BackgroundScale {
         CenteredSquare,
         LowerLeftDynamic,
+        /// <summary>The background is not scaled (the marquee draws its own cells).</summary>
+        None,
     }
 }

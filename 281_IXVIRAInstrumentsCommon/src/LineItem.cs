@@ -11,5 +11,9 @@ namespace IXVIRA.Instruments.Common {
         public SizeF    size;
         public float    xPos;
         public float    yPos;
+
+        public LineItem(string text) {
+            this.text = text;
+        }
     }
 }

@@ -57,6 +57,15 @@ namespace IXVIRA.Instruments.Common
 			}
 		}
 
+		public PointFF()
+		{
+		}
+
+		public PointFF(float x, float y)
+		{
+			p = new System.Drawing.PointF(x, y);
+		}
+
 		#region Handlers
 
 		#region Properties

@@ -44,6 +44,15 @@ namespace IXVIRA.Instruments.Common
 
 		#region Handlers
 
+		public RectangleFF()
+		{
+		}
+
+		public RectangleFF(float x, float y, float width, float height)
+		{
+			r = new System.Drawing.RectangleF(x, y, width, height);
+		}
+
 		#region Properties
 
 		[Browsable(false)]

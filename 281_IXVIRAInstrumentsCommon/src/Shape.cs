@@ -655,6 +655,27 @@ namespace IXVIRA.Instruments.Common
 		#region HELPERS
 
 		/// <summary>
+		/// Sets LocalExtents to the bounding rectangle of the shape's points.
+		/// </summary>
+		protected void CalcLocalExtents()
+		{
+			if(_size == 0)
+			{
+				_localExtents = RectangleF.Empty;
+				return;
+			}
+			float left = _points[0].X, right = _points[0].X, top = _points[0].Y, bottom = _points[0].Y;
+			for(long i = 1; i < _size; i++)
+			{
+				left = System.Math.Min(left, _points[i].X);
+				right = System.Math.Max(right, _points[i].X);
+				top = System.Math.Min(top, _points[i].Y);
+				bottom = System.Math.Max(bottom, _points[i].Y);
+			}
+			_localExtents = RectangleF.FromLTRB(left, top, right, bottom);
+		}
+
+		/// <summary>
 		/// Builds the rendering assets.
 		/// </summary>
 		protected virtual void Build()
@@ -674,10 +695,10 @@ namespace IXVIRA.Instruments.Common
 						_gradientExtents.Width = 2;
 						_gradientExtents.Height = 2;
 					}
-					_brush = new LinearGradientBrush(_gradientExtents, _backColor, _foreColor, _gradientMode);
+					_brush = new LinearGradientBrush((RectangleF)_gradientExtents, _backColor, _foreColor, _gradientMode);
 					break;
 				case FillType.Hatch:
-					_brush = new HatchBrush(_hatchStyle, _foreColor, _backColor);
+					_brush = new HatchBrush((HatchStyle)_hatchStyle, _foreColor, _backColor);
 					break;
 				case FillType.Solid:
 					_brush = new SolidBrush(_backColor);

@@ -9,7 +9,7 @@ namespace IXVIRA.Instruments.Common
     /// A collection editor that shows the library's own UICollectionForm in place of the standard
     /// form.
     /// </summary>
-    public class UICollectionEditor : CollectionEditor {
+    public partial class UICollectionEditor : CollectionEditor {
 		public UICollectionEditor(Type type) : base(type) {
 		}
 

@@ -103,6 +103,16 @@ namespace Microsoft.Lync.Model
             if (!contacts.TryGetValue(contactUri, out c)) contacts[contactUri] = c = new Contact(contactUri);
             return c;
         }
+
+        public ContactSubscription CreateSubscription() { return new ContactSubscription(); }
+    }
+
+    public enum ContactSubscriptionRefreshRate { Low, High }
+
+    /// <summary>A subscription to contacts' information; with no Lync client here, no update ever comes.</summary>
+    public class ContactSubscription
+    {
+        public void Subscribe(ContactSubscriptionRefreshRate refreshRate, IEnumerable<ContactInformationType> contactInformationTypes) { }
     }
 
     public class LyncClient
@@ -153,11 +163,19 @@ namespace Microsoft.Lync.Model.Group
         public Group(string name) { Name = name; }
         public string Name { get; private set; }
         public int Count { get { return contacts.Count; } }
+        public event EventHandler<GroupMemberChangedEventArgs> ContactAdded;
+        public event EventHandler<GroupMemberChangedEventArgs> ContactRemoved;
         public IEnumerator<Contact> GetEnumerator() { return contacts.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class GroupCollection : Collection<Group> { }
+
+    public class GroupMemberChangedEventArgs : EventArgs
+    {
+        public GroupMemberChangedEventArgs(Contact contact) { Contact = contact; }
+        public Contact Contact { get; private set; }
+    }
 }
 
 namespace Microsoft.Lync.Model.Conversation

@@ -218,7 +218,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
 				// The value name is the full server version string; a missing value reads as
 				// "False", so no record means no sync. CreateSubKey needs write access to
 				// LocalMachine, so a non-elevated caller can throw here.
-				return Boolean.Parse(Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\MiXMLSync").GetValue(jaltaRen.CallControl.Toolkit.Proserv.Environment.Common.ServerVersion, "False").ToString());
+				return Boolean.Parse(Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\MiXMLSync").GetValue(jaltaRen.CallControl.Toolkit.Proserv.Settings.Common.ServerVersion, "False").ToString());
 			}
 			/// <summary>
 			/// Matches on Major and Minor only: with a current version of 7.1.2, a stored name of
@@ -231,7 +231,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
 
 				try
 				{
-					Version currentServerVersion = new Version(jaltaRen.CallControl.Toolkit.Proserv.Environment.Common.ServerVersion);
+					Version currentServerVersion = new Version(jaltaRen.CallControl.Toolkit.Proserv.Settings.Common.ServerVersion);
 					string[] scannedServerVersions = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\MiXMLSync").GetValueNames();
 					Version theoreticalVersion;
 					foreach(string s in scannedServerVersions)
@@ -253,7 +253,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
 			{
 				// Records "True" under the exact current version string; earlier version entries
 				// are kept.
-				Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\MiXMLSync").SetValue(jaltaRen.CallControl.Toolkit.Proserv.Environment.Common.ServerVersion, "True");
+				Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\MiXMLSync").SetValue(jaltaRen.CallControl.Toolkit.Proserv.Settings.Common.ServerVersion, "True");
 			}
 
 			/// By default, orphaned idles are ignored if they are in a worktimer. This setting

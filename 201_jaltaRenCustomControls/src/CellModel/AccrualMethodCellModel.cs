@@ -25,7 +25,7 @@ namespace jaltaRen.CustomControls.CellModel
         /// <summary>
         /// The raw cell value is cast straight to byte. Codes other than 0, 1 and 2 draw nothing.
         /// </summary>
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
             var val = (byte)(Grid.Model[rowIndex, colIndex].CellValue);
             StringFormat format = StringFormat.GenericDefault;

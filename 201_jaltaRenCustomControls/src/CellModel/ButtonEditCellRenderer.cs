@@ -48,7 +48,7 @@ namespace jaltaRen.CustomControls.CellModel
 		/// <param name="colIndex">Col Index</param>
 		/// <param name="bActive">1 if <c>true</c>, 0 if <c>false</c></param>
 		/// <param name="style">The <see cref="GridStyleInfo"/></param>
-		protected override void OnDrawCellButton(GridCellButton button, Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
+		protected override void OnDrawCellButton(GridCellButton button, System.Drawing.Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
 		{
 			// Read-only cells draw no button, but OnLayout still reserves its width.
 			if (!style.ReadOnly)

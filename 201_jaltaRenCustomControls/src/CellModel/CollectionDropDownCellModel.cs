@@ -272,7 +272,7 @@ namespace jaltaRen.CustomControls.CellModel
         /// <param name="colIndex">The col index.</param>
         /// <param name="bActive">if set to <c>true</c> [b active].</param>
         /// <param name="style">The style.</param>
-        protected override void OnDrawCellButton(GridCellButton button, Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
+        protected override void OnDrawCellButton(GridCellButton button, System.Drawing.Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
         {   
             //Do not show the DropDown button if style is ReadOnly
             if (!style.ReadOnly && !m_hideDropDown)
@@ -296,7 +296,7 @@ namespace jaltaRen.CustomControls.CellModel
         /// <param name="rowIndex">Row index of the cell being drawn.</param>
         /// <param name="colIndex">Column index of the cell being drawn.</param>
         /// <param name="style">The <see cref="GridStyleInfo">style</see> off the cell being drawn.</param>
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
             base.OnDraw(g, clientRectangle, rowIndex, colIndex, style);
         }

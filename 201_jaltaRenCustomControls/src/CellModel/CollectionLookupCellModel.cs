@@ -55,7 +55,7 @@ namespace jaltaRen.CustomControls.CellModel
             m_displayMember = displayMember;
         }
 
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
             object cellValue = Grid.Model[rowIndex, colIndex].CellValue;
             // Null cells and an empty list draw nothing.

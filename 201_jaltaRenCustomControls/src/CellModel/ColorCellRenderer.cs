@@ -10,7 +10,7 @@ namespace jaltaRen.CustomControls.CellModel
             base(grid, cellModel)
         {
         }
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
             // Only an int cell value is drawn, as a packed ARGB colour; any other value leaves the
             // cell blank.

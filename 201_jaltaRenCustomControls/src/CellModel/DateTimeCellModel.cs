@@ -23,7 +23,7 @@ namespace jaltaRen.CustomControls.CellModel
 		/// MinValue and non-DateTime values measure as Size.Empty, so empty cells add no width when
 		/// columns autosize.
 		/// </summary>
-		protected override System.Drawing.Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
+		protected override System.Drawing.Size OnQueryPrefferedClientSize(System.Drawing.Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
 		{
 			Size s = System.Drawing.Size.Empty;
 

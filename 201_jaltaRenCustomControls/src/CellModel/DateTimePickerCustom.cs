@@ -47,7 +47,7 @@ namespace jaltaRen.CustomControls.CellModel
 			if (m.Msg == 0x14)
 			{
 				// Erase background
-				Graphics g = Graphics.FromHdc(m.WParam);
+				System.Drawing.Graphics g = System.Drawing.Graphics.FromHdc(m.WParam);
 				// A brush is made lazily in case BackColor was never set.
 				if (this.m_BackBrush == null)
 				{

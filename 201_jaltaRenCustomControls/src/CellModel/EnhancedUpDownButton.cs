@@ -16,7 +16,7 @@ namespace jaltaRen.CustomControls.CellModel
 			buttonType = button;
 		}
         
-		public override void DrawButton(Graphics g, Rectangle rect, ButtonState buttonState, GridStyleInfo style)
+		public override void DrawButton(System.Drawing.Graphics g, Rectangle rect, ButtonState buttonState, GridStyleInfo style)
 		{
 		    // Nothing is drawn while the grid is printing.
 		    if (Grid.PrintingMode)

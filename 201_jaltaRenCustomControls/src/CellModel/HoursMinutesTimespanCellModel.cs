@@ -23,7 +23,7 @@ namespace jaltaRen.CustomControls.CellModel
         /// Measures the text that OnDraw shows. Cells that are not a TimeSpan, and
         /// TimeSpan.MinValue, ask for no space at all.
         /// </summary>
-        protected override Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
+        protected override Size OnQueryPrefferedClientSize(System.Drawing.Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
         {
             var size = Size.Empty;
             var lModel=Grid.Model[rowIndex, colIndex];

@@ -36,7 +36,7 @@ namespace jaltaRen.CustomControls.CellModel
             m_ResourceManager = aResources;
         }
 
-		protected override void OnDrawCellButton(GridCellButton button, Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
+		protected override void OnDrawCellButton(GridCellButton button, System.Drawing.Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style)
 		{
 			// No button is drawn on read-only cells or when hiding is on.
 			if (!style.ReadOnly && !m_hideDropDown)
@@ -52,7 +52,7 @@ namespace jaltaRen.CustomControls.CellModel
             base.SynchronizeDisplayText(index);
         }
 
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
             base.OnDraw(g, clientRectangle, rowIndex, colIndex, style);
         }

@@ -24,7 +24,7 @@ namespace jaltaRen.CustomControls.CellModel
         /// Measures the same text as the draw. Cells that are not a TimeSpan, and MinValue, give an
         /// empty size.
         /// </summary>
-        protected override Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
+        protected override Size OnQueryPrefferedClientSize(System.Drawing.Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
         {
             var size = Size.Empty;
             var lModel=Grid.Model[rowIndex, colIndex];

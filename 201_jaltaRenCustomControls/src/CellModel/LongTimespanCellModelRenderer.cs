@@ -13,7 +13,7 @@ namespace jaltaRen.CustomControls.CellModel
         public LongTimespanCellModelRenderer(GridControlBase grid, GridCellModelBase cellModel): base(grid, cellModel)
         {
         }
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
 		{
             var lModel = Grid.Model[rowIndex, colIndex];
             if (lModel.CellValue is System.TimeSpan)

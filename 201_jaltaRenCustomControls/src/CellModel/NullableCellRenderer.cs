@@ -16,7 +16,7 @@ namespace jaltaRen.CustomControls.CellModel
         {
             m_nullValue = nullValue;            
         }
-        protected override void OnDraw(Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
+        protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
 		{
             // only draw if not null
             if (!((T)Grid.Model[rowIndex, colIndex].CellValue).Equals( m_nullValue))

@@ -115,7 +115,7 @@ namespace jaltaRen.CustomControls.CellModel
 		/// <summary>
 		/// The <see cref="graphics"/> to do the drawing on.
 		/// </summary>
-		private Graphics graphics;
+		private System.Drawing.Graphics graphics;
 		/// <summary>
 		/// The <see cref="style"/> which is being drawn.
 		/// </summary>
@@ -141,7 +141,7 @@ namespace jaltaRen.CustomControls.CellModel
 		/// <param name="Style">The <see cref="GridStyleInfo"/> we're drawing for.</param>
 		/// <param name="RowIndex">The current row index.</param>
 		/// <param name="ColIndex">The current col index.</param>
-		public GridDrawButtonFaceEventArgs(ButtonEditCellButton Button, Graphics Graphics, GridStyleInfo Style, int RowIndex, int ColIndex)
+		public GridDrawButtonFaceEventArgs(ButtonEditCellButton Button, System.Drawing.Graphics Graphics, GridStyleInfo Style, int RowIndex, int ColIndex)
 		{
 			graphics = Graphics;
 			style = Style;

@@ -63,7 +63,7 @@ namespace jaltaRen.CustomControls.CellModel
         /// the handler, so the empty starting size is always replaced. A non-Guid, empty or
         /// unmatched value measures an empty string.
         /// </summary>
-        protected override Size OnQueryPrefferedClientSize(Graphics aGraphics, int aRow, int aColumn, GridStyleInfo aStyle, GridQueryBounds aQueryBounds)
+        protected override Size OnQueryPrefferedClientSize(System.Drawing.Graphics aGraphics, int aRow, int aColumn, GridStyleInfo aStyle, GridQueryBounds aQueryBounds)
         {
             Size lSize = Size.Empty;
             LookupBrowseButtonCellUtil.DrawEntityName(mSourceList, aStyle, this.BoundPropertyName, (aEntityName, aFont, aBrush, aStringFormat) =>

@@ -63,7 +63,7 @@ namespace jaltaRen.CustomControls.CellModel
             c.BackColor = style.BackColor;
         }
 
-        protected override Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
+        protected override Size OnQueryPrefferedClientSize(System.Drawing.Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds)
         {
             PictureBoxStyleProperties props = new PictureBoxStyleProperties(style);
             Image image = props.Image;

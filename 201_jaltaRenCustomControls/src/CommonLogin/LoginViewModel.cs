@@ -701,7 +701,7 @@ namespace jaltaRen.CustomControls.CommonLogin
 
         void LoginSucceeded(LoginHelper helper)
         {
-            IsLoggedIn = helper.LoginStatus == LoginStatus.LoggedIn;
+            IsLoggedIn = helper.LoginStatus == LoginStatus.Success;
             Logger.Log(this, Level.Info, "Login: Successful login for {0}", 
                 new object[] { helper.Settings.UserName });
 
@@ -759,7 +759,7 @@ namespace jaltaRen.CustomControls.CommonLogin
             ShowStatusCommand.Execute(new StatusMessageModel
             {
                 HasError = false,
-                Message = parameters.IsCloudLinkAuth ? string.Format(Properties.Resources.LoginViewAuthenticatingCloudLink) : Resources.LoginViewAuthenticating
+                Message = parameters.IsCloudLinkAuth ? string.Format(Properties.Resources.LoginViewAuthenticatingCloudLink) : Properties.Resources.LoginViewAuthenticating
             });
 
             IAuthServerTokensModel authTokens = new AuthServerTokensModel();
@@ -818,7 +818,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                         }
                         else
                         {
-                            authTokens.ResponseErrorMessage = Resources.ChangeTemporaryPassword;
+                            authTokens.ResponseErrorMessage = Properties.Resources.ChangeTemporaryPassword;
                             Logger.Log(this, Level.Error, "New user must change password through authorization server. Login failed.");
                         }
 
@@ -834,7 +834,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                         Logger.Log(this, Level.Warn, "New user, must change password.");
                         IsAuthenticated = false;
                         authTokens.ChangePasswordUri = $@"http{(CommonLoginModel.UseSSL ? "s" : string.Empty)}://{CommonLoginModel.EnterpriseIP}/authorizationserver";
-                        authTokens.ResponseErrorMessage = Resources.ChangeTemporaryPassword;
+                        authTokens.ResponseErrorMessage = Properties.Resources.ChangeTemporaryPassword;
 
                         CommonLoginModel.AuthServerResponse = authTokens;
                         AuthenticateUserFailedCommand.Execute(authTokens);
@@ -898,7 +898,7 @@ namespace jaltaRen.CustomControls.CommonLogin
             {
                 ChangePasswordUri = authTokensResponse.ChangePasswordUri ??
                                     $@"http{(CommonLoginModel.UseSSL ? "s" : string.Empty)}://{CommonLoginModel.EnterpriseIP}/authorizationserver";
-                ChangePasswordLink = Resources.LoginViewChangePasswordLink;
+                ChangePasswordLink = Properties.Resources.LoginViewChangePasswordLink;
                 
                 Logger.Log(this, Level.Warn, "Must change password.");
             }
@@ -934,7 +934,7 @@ namespace jaltaRen.CustomControls.CommonLogin
             {
                 switch (helper.LoginStatus)
                 {
-                    case LoginStatus.LoggedIn:
+                    case LoginStatus.Success:
                         Logger.Log(this, Level.Debug, "Login: Successful Security Service login for user {0}",
                             new object[]{helper.Settings.UserName});
 
@@ -942,7 +942,7 @@ namespace jaltaRen.CustomControls.CommonLogin
 
                         DispatcherHelper.CheckBeginInvokeOnUI(() => LoginSuccessCommand.Execute(helper));
                         break;
-                    case LoginStatus.LoginFailedInvalidCredentials:
+                    case LoginStatus.InvalidCredentials:
                         Logger.Log(this, Level.Info, "Login: FAILED - Invalid Credentials for user {0}", 
                             new object[]{helper.Settings.UserName});
 
@@ -951,9 +951,9 @@ namespace jaltaRen.CustomControls.CommonLogin
                         DispatcherHelper.CheckBeginInvokeOnUI(() =>
                                         LoginFailedCommand.Execute(new LoginFailureMessage(Properties.Resources.LoginViewInvalidCredentials)));
                         break;
-                    case LoginStatus.LoginFailedConfigurationServerServiceUnavailable:
-                    case LoginStatus.LoginFailedUnknown:
-                    case LoginStatus.SecurityServiceError:
+                    case LoginStatus.ServerUnavailable:
+                    case LoginStatus.FailedUnknown:
+                    case LoginStatus.AuthServerUnavailable:
                         Logger.Log(this, Level.Info, "Login: FAILED - Config Service/Security Service reports Failed Unknown or Server Unavailable during login attempt for user {0}",
                             new object[] { helper.Settings.UserName });
 
@@ -962,7 +962,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                         DispatcherHelper.CheckBeginInvokeOnUI(() =>
                                         LoginFailedCommand.Execute(new LoginFailureMessage(Properties.Resources.LoginViewConfigurationServiceUnavailable)));
                         break;
-                    case LoginStatus.LoginFailedSecurityServiceReportsAccessDenied:
+                    case LoginStatus.AccessDenied:
                         Logger.Log(this, Level.Info, "Login: FAILED, ConfigService  - Security Service returned access denied for user {0}",  new object[]{helper.Settings.UserName});
 
                         UpdateLoginAllowed(true);
@@ -971,7 +971,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                             LoginFailedCommand.Execute(new LoginFailureMessage(Properties.Resources.LoginViewAccessDeniedSecurityRole)));
 
                         break;
-                    case LoginStatus.LoginFailedAppRequiresFeatureMatrix:
+                    case LoginStatus.SiteBasedSecurityRestricted:
                         Logger.Log(this, Level.Info, "Login: FAILED, ConfigService  - login to this app is not allowed while using site based security {0}",
                             new object[] { helper.Settings.UserName });
 
@@ -981,7 +981,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                             LoginFailedCommand.Execute(new LoginFailureMessage(Properties.Resources.SiteBasedSecurityLoginNotSupported)));
 
                         break;
-                    case LoginStatus.LoginFailedSecurityServiceReportsSecurityAdministratorNotAllowed:
+                    case LoginStatus.SiteBasedAdminIgniteAccessDenied:
                         Logger.Log(this, Level.Info, "Login: FAILED, ConfigService  - login to Ignite by an Enterprise Administrator is not allowed while using site based security {0}",
                             new object[] { helper.Settings.UserName });
 
@@ -991,7 +991,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                             LoginFailedCommand.Execute(new LoginFailureMessage(Properties.Resources.SiteBasedSecurityAdminLoginNotSupported)));
 
                         break;
-                    case LoginStatus.LoginFailedSecurityServiceReportsBlockedFromOnboardAccessDenied:
+                    case LoginStatus.DesktopIgniteDenied:
                         Logger.Log(this, Level.Info, "Login: FAILED, ConfigService  - login to desktop Ignite in an Offboard environment is not allowed {0}",
                             new object[] { helper.Settings.UserName });
 
@@ -1001,7 +1001,7 @@ namespace jaltaRen.CustomControls.CommonLogin
                             LoginFailedCommand.Execute(new LoginFailureMessage(Properties.Resources.LoginViewAccessDeniedSecurityRole, helper)));
                         break;
                     default:
-                        if (helper.LoginStatus != LoginStatus.LoggedIn)
+                        if (helper.LoginStatus != LoginStatus.Success)
                         {
                             Logger.Log(this, Level.Info, "Login: FAILED - Config Service - Unspecified failure to log in for user {0}", 
                                 new object[] { helper.Settings.UserName });
@@ -1055,7 +1055,7 @@ namespace jaltaRen.CustomControls.CommonLogin
             mBackgroundLogin = backgroundLogin;
             mBackgroundLogin.LoginCompleted += OnBackgroundLoginCompleted;
 
-            Thread.CurrentThread.CurrentUICulture = Utility.GetUserCulture();
+            Thread.CurrentThread.CurrentUICulture = LoginHelpers.Utility.GetUserCulture();
 
             CopyrightText = string.Format(Properties.Resources.Copyright, loginModel.CurrentYear);
 

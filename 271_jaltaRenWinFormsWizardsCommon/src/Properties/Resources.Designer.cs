@@ -1,6 +1,6 @@
 namespace jaltaRen.WinForms.Wizards.Common.Properties {
-    // The wizards' common resources (missing from the first commit; written from ProcessingControl
-    // and MessageForm): the strings and images they read, from Properties/Resources.resx.
+    // The wizards' common resources (missing from the first commit; written from ProcessingControl,
+    // MessageForm and Action): the strings and images they read, from Properties/Resources.resx.
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     internal class Resources {
@@ -48,6 +48,22 @@ namespace jaltaRen.WinForms.Wizards.Common.Properties {
         
         internal static global::System.Drawing.Bitmap clipboard {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("clipboard", Culture); }
+        }
+
+        internal static global::System.Drawing.Bitmap flash {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("flash", Culture); }
+        }
+
+        internal static global::System.Drawing.Bitmap arrow_right_blue {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("arrow_right_blue", Culture); }
+        }
+
+        internal static global::System.Drawing.Bitmap delete2 {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("delete2", Culture); }
+        }
+
+        internal static global::System.Drawing.Bitmap warning {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("warning", Culture); }
         }
     }
 }

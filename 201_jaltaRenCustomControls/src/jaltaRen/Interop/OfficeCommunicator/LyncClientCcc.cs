@@ -14,6 +14,8 @@ using Microsoft.Lync.Model.Group;
 
 namespace jaltaRen.Interop.OfficeCommunicator
 {
+    using Contact = Microsoft.Lync.Model.Contact;
+
     /// <summary>
     /// LyncClientCcc
     /// </summary>

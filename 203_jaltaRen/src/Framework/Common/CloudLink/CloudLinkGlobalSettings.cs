@@ -14,6 +14,12 @@ namespace jaltaRen.Framework.Common.CloudLink
         /// </summary>
         public const string CloudLinkAuthenticationClientId = "";
 
+        /// <summary>
+        /// Where CloudLink's sign-in sends the code: the login's own listener on this machine, at the
+        /// port ({0}) of the program that asks.
+        /// </summary>
+        public const string CloudLinkGateway_Redirect_Uri = "http://localhost:{0}";
+
         public static string CloudLinkCloud
         {
             get { return Properties.Settings.Default.CloudLinkCloud; }
