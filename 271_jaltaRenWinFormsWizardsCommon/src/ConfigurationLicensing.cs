@@ -78,7 +78,7 @@ namespace jaltaRen.WinForms.Wizards.Common{
 		    var selectedPath = string.Empty;
             try
 		    {
-                selectedPath = Server.InstallDir;
+                selectedPath = jaltaRen.BAL.Settings.Server.InstallDir;
 		    } catch (Exception) { }
 			folderBrowserDialog1.SelectedPath = selectedPath;
 			if (folderBrowserDialog1.ShowDialog() == DialogResult.OK){
