@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using jaltaRen.Alarms.Common;
 
-using jaltaRen.ObjMgr;
 
 namespace jaltaRen.Alarms.Client
 {

@@ -5,7 +5,6 @@ using System.Data;
 
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Lookup.Alarms;
 
 namespace jaltaRen.WinForms.SoftPhone
 {
