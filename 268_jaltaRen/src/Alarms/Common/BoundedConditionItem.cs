@@ -124,11 +124,11 @@ namespace jaltaRen.Alarms.Common
 						// a lower bound of 5.
 						if (valueToCompare is float )
 						{
-							valueToCompare = (float)Math.Round((float)valueToCompare, 2);
+							valueToCompare = (float)System.Math.Round((float)valueToCompare, 2);
 						}
 						else if (valueToCompare is double)
 						{
-							valueToCompare = Math.Round((double)valueToCompare, 2);
+							valueToCompare = System.Math.Round((double)valueToCompare, 2);
 						}
 						else if (valueToCompare is TimeSpan)
 						{
@@ -158,11 +158,11 @@ namespace jaltaRen.Alarms.Common
 							// bound throws and yields false.
 							if (m_lowerValue.GetType().ToString() == "System.TimeSpan") 
 							{
-								matches = (comparable.CompareTo(Math.Round(Convert.ToDouble(((TimeSpan)this.m_lowerValue).TotalMinutes), 2)) >= 0 && comparable.CompareTo(Math.Round(Convert.ToDouble(((TimeSpan)this.m_upperValue).TotalMinutes),2)) <= 0);		
+								matches = (comparable.CompareTo(System.Math.Round(Convert.ToDouble(((TimeSpan)this.m_lowerValue).TotalMinutes), 2)) >= 0 && comparable.CompareTo(System.Math.Round(Convert.ToDouble(((TimeSpan)this.m_upperValue).TotalMinutes),2)) <= 0);		
 							}
 							else
 							{
-								matches = (comparable.CompareTo(Math.Round(Convert.ToDouble(this.m_lowerValue), 2)) >= 0 && comparable.CompareTo(Math.Round(Convert.ToDouble(this.m_upperValue), 2)) <= 0);
+								matches = (comparable.CompareTo(System.Math.Round(Convert.ToDouble(this.m_lowerValue), 2)) >= 0 && comparable.CompareTo(System.Math.Round(Convert.ToDouble(this.m_upperValue), 2)) <= 0);
 							}
 						}
 						else if ((valueToCompare is TimeSpan) && !(m_lowerValue is TimeSpan))

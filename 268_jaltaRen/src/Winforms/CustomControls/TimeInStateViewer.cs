@@ -129,7 +129,7 @@ namespace jaltaRen.WinForms.CustomControls
 
             // Hours are total hours, so 26 h 4 min 5 s gives "26:04:05"; without leading zeros,
             // zero hours give "04:05".
-            return string.Format( formatString, Math.Floor(ts.TotalHours), ts.Minutes, ts.Seconds);
+            return string.Format( formatString, System.Math.Floor(ts.TotalHours), ts.Minutes, ts.Seconds);
         }
         #endregion
 

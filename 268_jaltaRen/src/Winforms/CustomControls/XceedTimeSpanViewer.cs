@@ -46,7 +46,7 @@ namespace jaltaRen.WinForms.CustomControls
 				if (m_displayAsDouble == true)
 				{
 					double d = (double)cell.Value;
-					s = Math.Round(d, 2).ToString();
+					s = System.Math.Round(d, 2).ToString();
 				}
 				else
 				{
