@@ -3,8 +3,6 @@ namespace Elderix.Routing.Workflow.Activities.Agent
     using System;
     using System.Activities;
     using global::Elderix.Routing.Workflow.Activities.Base;
-    using global::Elderix.Routing.Workflow.Activities.Designer;
-    using global::Elderix.Routing.Workflow.Activities.Enums;
     using global::Elderix.Routing.Workflow.Activities.Properties;
     using global::Elderix.Routing.Workflow.Common;
     using global::Elderix.Routing.Workflow.Common.Media;

@@ -3,8 +3,6 @@ namespace Elderix.Routing.Workflow.Activities.Agent
     using System;
     using System.Activities;
     using global::Elderix.Routing.Workflow.Activities.Base;
-    using global::Elderix.Routing.Workflow.Activities.Designer;
-    using global::Elderix.Routing.Workflow.Activities.Enums;
 using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
     using global::Elderix.Routing.Workflow.Activities.Properties;
     using global::Elderix.Routing.Workflow.Common.Media;
@@ -37,7 +35,7 @@ using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
                 var voiceActionProvider = context.GetExtension<IVoiceActions>();
                 base.Execute(context);
                 var mediaRecord = MediaRecord.Get<IMediaRecord>(context);
-                var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+                var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
 
                 if (configProvider != null)
                 {
@@ -46,7 +44,7 @@ using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
                     Log(context, "HandleRecallParkedCallActivity.Execute - Attempting to recall.");
 
                     // Blind transfer with a 15000 timeout argument.
-                    var task = voiceActionProvider.Transfer(mediaRecord, TransferTypes.BlindTransfer, sEmployeeSipUrl, false, false, 15000, false, false, false, false);
+                    var task = voiceActionProvider.Transfer(mediaRecord, TransferTypes.Blind, sEmployeeSipUrl, false, false, 15000, false, false, false, false);
                     // Waiting keeps the transfer inside this try, so its failures are logged here.
                     task.Wait(); // Must Wait
                 }

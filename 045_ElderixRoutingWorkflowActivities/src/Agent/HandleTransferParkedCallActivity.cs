@@ -3,8 +3,6 @@ namespace Elderix.Routing.Workflow.Activities.Agent
     using System;
     using System.Activities;
     using global::Elderix.Routing.Workflow.Activities.Base;
-    using global::Elderix.Routing.Workflow.Activities.Designer;
-    using global::Elderix.Routing.Workflow.Activities.Enums;
 using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
     using global::Elderix.Routing.Workflow.Activities.Properties;
     using global::Elderix.Routing.Workflow.Common.Media;
@@ -31,7 +29,7 @@ using global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
                 var mediaRecord = MediaRecord.Get<IMediaRecord>(context);
                 // A missing configuration extension raises an exception that the general catch
                 // logs and swallows.
-                var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+                var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
 
                 if (configProvider != null)
                 {

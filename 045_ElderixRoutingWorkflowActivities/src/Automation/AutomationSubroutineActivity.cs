@@ -203,7 +203,7 @@ namespace Elderix.Routing.Workflow.Activities.Automation
                     Log(context, Level.Info, "Returning to Parent Workflow on Failure...");
                     // Resuming the parent bookmark sends control back to the parent workflow; any
                     // result other than Success aborts with an exception.
-                    var bookmarkResult = context.Resume(ParentWorkflowBookmark.Instance);
+                    var bookmarkResult = BookmarkExtension.Resume(context, ParentWorkflowBookmark.Instance);
                     if (bookmarkResult != BookmarkResumptionResult.Success)
                     {
                         TraceHelper.ConversationLog(this, Level.Warning, MediaRecord.Get(context), string.Format("GoTo Resume Failed [{0}]", bookmarkResult.ToString()));
@@ -231,7 +231,7 @@ namespace Elderix.Routing.Workflow.Activities.Automation
                     if (GoToParentOnFailure)
                     {
                         Log(context, Level.Info, "Returning to Parent Workflow on Success as Failure...");
-                        var bookmarkResult = context.Resume(ParentWorkflowBookmark.Instance);
+                        var bookmarkResult = BookmarkExtension.Resume(context, ParentWorkflowBookmark.Instance);
                         if (bookmarkResult != BookmarkResumptionResult.Success)
                         {
                             TraceHelper.ConversationLog(this, Level.Warning, MediaRecord.Get(context), string.Format("GoTo Resume Failed [{0}]", bookmarkResult.ToString()));

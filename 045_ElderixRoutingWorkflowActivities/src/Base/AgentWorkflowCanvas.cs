@@ -5,7 +5,6 @@ using System.Activities.Statements;
 using System.Linq;
 using Elderix.Routing.Common.Reporting;
 using Elderix.Routing.Workflow.Activities.Agent;
-using Elderix.Routing.Workflow.Activities.Common.Reporting;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Inbound;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;

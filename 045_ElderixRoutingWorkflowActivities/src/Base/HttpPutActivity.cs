@@ -12,7 +12,6 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime.Commands;
-using jaltaRen.Application.Data.RealTime.Commands.Conversation.Parameters;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using Elderix.Routing.Workflow.Common.Media;

@@ -37,7 +37,10 @@ namespace Elderix.Routing.Workflow.Activities.Base
         /// </summary>
         /// <param name="context">The workflow's execution context.</param>
         /// <param name="bookmark">The bookmark to resume.</param>
-        public abstract void Resume(NativeActivityContext context, IBookmarkExtension bookmark);
+        public virtual void Resume(NativeActivityContext context, IBookmarkExtension bookmark)
+        {
+            // an activity that sets no bookmark (the Agent Handle* actions) has nothing to resume
+        }
 
         #region Public Properties
 

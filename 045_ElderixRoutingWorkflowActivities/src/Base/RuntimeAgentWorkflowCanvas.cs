@@ -1,9 +1,7 @@
 using System;
 using System.Activities;
-using Elderix.Routing.Workflow.Activities.Common.Reporting;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Designers.Internal;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace Elderix.Routing.Workflow.Activities.Base

@@ -5,7 +5,6 @@ using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
-using Elderix.Routing.Workflow.Designers.Extensions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
@@ -15,6 +14,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using Token = jaltaRen.Framework.Common.Logging.Token;
+using ActivityContext = System.Activities.ActivityContext;
 
 namespace Elderix.Routing.Workflow.Activities.Base
 {

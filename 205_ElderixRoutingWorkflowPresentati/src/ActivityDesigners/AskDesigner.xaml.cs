@@ -26,7 +26,7 @@ namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
             InitializeComponent();
             // Must run after InitializeComponent, because Matches is created by it. The hint text
             // tells users how to add match branches.
-            this.Matches.HintText = Resources.RightClickToAddBranches;
+            this.Matches.HintText = Properties.Resources.RightClickToAddBranches;
         }
 
         #endregion Constructor(s)

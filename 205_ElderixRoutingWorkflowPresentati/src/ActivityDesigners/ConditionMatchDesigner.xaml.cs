@@ -22,7 +22,7 @@ namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
             // Loads the Matches and NoMatch presenters from the XAML template.
             InitializeComponent();
             // Set after InitializeComponent so that Matches exists.
-            this.Matches.HintText = Resources.RightClickToAddBranches;
+            this.Matches.HintText = Properties.Resources.RightClickToAddBranches;
         }
 
         #endregion Constructor(s)

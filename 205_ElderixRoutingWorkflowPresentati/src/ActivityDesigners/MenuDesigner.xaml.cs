@@ -27,7 +27,7 @@ namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
             InitializeComponent();
             // Set after InitializeComponent because Matches only exists once the XAML has been
             // loaded; earlier access would throw a null reference.
-            Matches.HintText = Elderix.Routing.Workflow.Presentation.Properties.Resources.RightClickToAddBranches;
+            Matches.HintText = global::Elderix.Routing.Workflow.Presentation.Properties.Resources.RightClickToAddBranches;
         }
     }
 }

@@ -236,7 +236,7 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner {
         protected override void OnModelItemChanged(object newItem)
         {
             base.OnModelItemChanged(newItem);
-            var definitions = (newItem as ModelItem).GetEditingContext().Items.GetValue<Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems.WorkflowDesignerDefinition>();
+            var definitions = (newItem as ModelItem).GetEditingContext().Items.GetValue<global::Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems.WorkflowDesignerDefinition>();
 
             if (definitions != null)
             {
@@ -245,8 +245,8 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner {
                 // The indexer expects every item type to be present in ActivityDefinitions;
                 // SingleOrDefault fails if more than one DefinitionAttribute is present.
                 var designerAttribute = definitions.ActivityDefinitions[(newItem as ModelItem).ItemType].GetType()
-                                                                       .GetCustomAttributes(typeof(Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute), false)
-                                                                      .OfType<Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute>()
+                                                                       .GetCustomAttributes(typeof(global::Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute), false)
+                                                                      .OfType<global::Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute>()
                                                                       .SingleOrDefault();
 
                 if (designerAttribute != null)
@@ -274,7 +274,7 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner {
 
                     if (designerAttribute != null &&
                        (designerAttribute.Designer == typeof(WorkflowCanvasDesigner) ||
-                        designerAttribute.Designer == typeof(Elderix.Routing.Workflow.Presentation.ActivityDesigners.AgentWorkflowCanvasDesigner)))
+                        designerAttribute.Designer == typeof(global::Elderix.Routing.Workflow.Presentation.ActivityDesigners.AgentWorkflowCanvasDesigner)))
                     {
                         // Canvas designers hide the header and drop the body border so the nested
                         // canvas fills the card.

@@ -4,11 +4,8 @@ namespace Elderix.Routing.Workflow.Presentation.BranchDesigners
     using System.Windows.Controls;
     using System.Windows.Markup;
     using Activities;
-    using Activities.Branch;
     using BaseActivityDesigner;
-    using BaseActivityDesigner.Base;
     using BaseActivityDesigner.Components;
-    using Interfaces;
 
     /// <summary>
     ///   Interaction logic for BranchDesigner.xaml

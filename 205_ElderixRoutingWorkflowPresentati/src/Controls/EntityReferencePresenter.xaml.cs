@@ -94,7 +94,7 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
             if (EntityReference != null && Context != null)
             {
                 IEntity entity = EntityReference.ResolveToEntity(Context);
-                EntityName = (entity != null) ? entity.Name : Elderix.Routing.Workflow.Presentation.Properties.Resources.NotAssigned;
+                EntityName = (entity != null) ? entity.Name : global::Elderix.Routing.Workflow.Presentation.Properties.Resources.NotAssigned;
             }
             else if (EntityReference != null && Context == null)
             {
@@ -127,7 +127,7 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
                     tempEntity = LookUpManager.DNDReasonCodeAll.Find((d) => d.ID == EntityReference.Reference);
                 }
 
-                EntityName = (tempEntity != null) ? tempEntity.Name : Elderix.Routing.Workflow.Presentation.Properties.Resources.NotAssigned;
+                EntityName = (tempEntity != null) ? tempEntity.Name : global::Elderix.Routing.Workflow.Presentation.Properties.Resources.NotAssigned;
             }
             else
             {

@@ -13,12 +13,12 @@ using System.Windows.Data;
 using System.Windows.Media;
 using System.ComponentModel;
 
-using NetConfig = jaltaRen.Configuration.Configurator;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
+using Activity = System.Activities.Activity;
 
 namespace Elderix.Routing.Workflow.Presentation.Controls
 {

@@ -1,9 +1,6 @@
 using YourSiteExplorer.NestedDesignerHost.Interfaces;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.Common.Attributes;
-using jaltaRen.Framework.Common.Utils.Business;
 using jaltaRen.Framework.Common.Utils;
-using jaltaRen.Configuration.Entities.SalesHouse;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.CustomControls;
-using jaltaRen.Designers;
 using YourSiteExplorer.NestedDesignerHost.NDOverlays;
 
 namespace YourSiteExplorer.NestedDesignerHost

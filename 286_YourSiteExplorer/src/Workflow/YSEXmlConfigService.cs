@@ -4,7 +4,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Xml.Utilities.Workflow.Base.ConversionServices;
-using jaltaRen.Xml.Utilities.Workflow.Base.Converters;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
 
 

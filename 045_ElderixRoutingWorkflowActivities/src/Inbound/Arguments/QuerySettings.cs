@@ -15,6 +15,8 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
 using jaltaRen.Framework.Common.Logging;
 using Token = jaltaRen.Framework.Common.Logging.Token;
+using CommandType = jaltaRen.Ivr.Workflow.Activities.CommandType;
+using QueryFormType = jaltaRen.Ivr.Workflow.Activities.QueryFormType;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
 {

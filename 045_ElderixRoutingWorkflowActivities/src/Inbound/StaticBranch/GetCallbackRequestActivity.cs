@@ -21,6 +21,8 @@ using Newtonsoft.Json;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using System.Diagnostics;
 using System.Linq;
+using Activity = System.Activities.Activity;
+using ActivityContext = System.Activities.ActivityContext;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 {

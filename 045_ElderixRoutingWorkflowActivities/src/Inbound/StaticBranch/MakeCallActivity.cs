@@ -41,13 +41,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             Failure
         }
 
-        [GlobalizedProperty("Destination", Description = "Desc_Destination", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("Destination", Description = "Desc_Destination", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [Browsable(true)]
         [Category("Dialing")]
         public string Destination { get; set; }
 
         [Browsable(true)]
-        [GlobalizedProperty("ExternalCall", Description = "Desc_ExtCall", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("ExternalCall", Description = "Desc_ExtCall", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [Category("Dialing")]
         [RefreshProperties(RefreshProperties.Repaint)]
         [DefaultValue(null)]
@@ -55,25 +55,25 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         [Category("Timeout")]
         [Browsable(true)]
-        [GlobalizedProperty("TimeoutDuration", Description = "Desc_Timeout", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("TimeoutDuration", Description = "Desc_Timeout", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [RefreshProperties(RefreshProperties.Repaint)]
         public TimeSpan SwitchTimeout { get; set; }
 
         [Category("Timeout")]
         [Browsable(true)]
-        [GlobalizedProperty("HoldPositionInQueue", Description = "Desc_HPiQTimeout", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("HoldPositionInQueue", Description = "Desc_HPiQTimeout", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [RefreshProperties(RefreshProperties.Repaint)]
         public TimeSpan HPiQTimeout { get; set; }
 
         [Browsable(true)]
-        [GlobalizedProperty("CallerName", Description = "Desc_CallerName", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("CallerName", Description = "Desc_CallerName", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [Category("Dialing")]
         [RefreshProperties(RefreshProperties.Repaint)]
         [DefaultValue(null)]
         public string CallerName { get; set; }
 
         [Browsable(true)]
-        [GlobalizedProperty("CallerNumber", Description = "Desc_CallerNumber", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("CallerNumber", Description = "Desc_CallerNumber", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [Category("Dialing")]
         [RefreshProperties(RefreshProperties.Repaint)]
         [DefaultValue(null)]
@@ -94,7 +94,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         public ActivityAction DestinationBusyBranch { get; set; }
 
         [Browsable(true)]
-        [GlobalizedProperty("CallerID", Description = "Desc_CallerID", Table = typeof(Properties.Resources))]
+        [GlobalizedProperty("CallerID", Description = "Desc_CallerID", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [Category("Dialing")]
         [RefreshProperties(RefreshProperties.Repaint)]
         [DefaultValue(null)]

@@ -1,6 +1,7 @@
 using System.Activities;
 using System.Threading.Tasks;
 using Elderix.Routing.Common.WorkflowExtensions;
+using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Application.Data.RealTime.Commands;
@@ -19,7 +20,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     {
         protected override AcdRouterConversationState StateToTriggerOn
         {
-            get { return AcdRouterConversationState.NRE; }
+            get { return AcdRouterConversationState.NoReplyNeeded; }
         }
         protected override Task<CommandResult> PutFunction(Conversation conversation, Guid employeeId, ICommandController commandController, NativeActivityContext context)
         {

@@ -28,7 +28,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         [Category("Prompt")]
         [Browsable(true)]
-        [GlobalizedPropertyAttribute(propertyId: "BargeEnabled",
+        [GlobalizedPropertyAttribute(name: "BargeEnabled",
          Description = "Desc_BargeInEnabled", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [RefreshProperties(RefreshProperties.Repaint)]
         [DefaultValue(false)]
@@ -36,7 +36,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         private Guid mGreetingPromptRefID;
         [Browsable(true)]
-        [GlobalizedPropertyAttribute(propertyId: "GreetingPromptRefID", Description = "Desc_GreetingPrompts",
+        [GlobalizedPropertyAttribute(name: "GreetingPromptRefID", Description = "Desc_GreetingPrompts",
             Table = "Elderix.Routing.Workflow.Activities.Properties.Resources", CategoryOrder = 0)]
         [Category("Prompt")]
         public Guid GreetingPromptRefID
@@ -53,7 +53,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         }
 
         [Browsable(true)]
-        [GlobalizedPropertyAttribute(propertyId: "BroadcastTo",
+        [GlobalizedPropertyAttribute(name: "BroadcastTo",
             Description = "Desc_BroadcastTo", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [Category("Prompt")]
         [DefaultValue(CallLeg.Caller)]
@@ -102,7 +102,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             MediaRecordVariable = new Variable<IMediaRecord>();
             // The child is bound once, here, to these exact variable instances; replacing a
             // variable after construction would leave the child reading the old one.
-            mBody = new Activities.Inbound.Action.PlayMessageAction()
+            mBody = new PlayMessageAction()
             {
                 CallLeg = BroadcastToVariable,
                 AppendBeep = AppendBeepVariable,
@@ -163,12 +163,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // stack trace.
             if (exception is System.TimeoutException)
             {
-                Logger.Log(Level.Error, Elderix.Routing.Workflow.Common.LoggingTokens.GetRedirectToken(MediaRecord.Get(context)),
+                Logger.Log(Level.Error, global::Elderix.Routing.Workflow.Common.LoggingTokens.GetRedirectToken(MediaRecord.Get(context)),
                     "Activity {0} has timed out.", instance.Activity.DisplayName);
             }
             else
             {
-                Logger.Log(Level.Error, Elderix.Routing.Workflow.Common.LoggingTokens.GetRedirectToken(MediaRecord.Get(context)),
+                Logger.Log(Level.Error, global::Elderix.Routing.Workflow.Common.LoggingTokens.GetRedirectToken(MediaRecord.Get(context)),
                     "Activity {0} has thrown an exception {1} : {2}", instance.Activity.DisplayName,
                     exception.Message, exception.StackTrace);
             }

@@ -171,7 +171,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         }
         protected override void Execute(NativeActivityContext context)
         {
-            context.RegisterIndex(this);
+            BookmarkExtension.RegisterIndex(context, this);
             var mediaRecord = MediaRecord.Get(context);
             var config = context.GetExtension<IConfigProvider>();
 

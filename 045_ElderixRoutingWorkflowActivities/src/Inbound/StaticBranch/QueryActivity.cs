@@ -109,7 +109,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             // This is captured here because ExecuteQuery runs without a context and raises or
             // clears alarms through this field.
-            mAlarmProvider = context.GetExtension<Elderix.Routing.Common.IAlarmProvider>();
+            mAlarmProvider = context.GetExtension<global::Elderix.Routing.Common.IAlarmProvider>();
 
             IAsyncResult result = QueryDelegate.BeginInvoke(
                 MediaRecord.Get(context),

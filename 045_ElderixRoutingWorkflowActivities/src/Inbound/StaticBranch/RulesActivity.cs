@@ -17,6 +17,7 @@ using Elderix.Routing.Workflow.Common.Variable;
 using System.Diagnostics;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Workflow.Common;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 {

@@ -7,6 +7,7 @@ using Elderix.Routing.Common.WorkflowExtensions;
 using System;
 using System.Activities;
 using System.ComponentModel;
+using jaltaRen.Framework.Common;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 {
@@ -26,7 +27,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         /// </summary>
         [Category("Options")]
         [Browsable(true)]
-        [GlobalizedProperty("Message", Description = "Text_Message", Table = Constants.Resources)]
+        [GlobalizedProperty("Message", Description = "Text_Message", Table = "Elderix.Routing.Workflow.Activities.Properties.Resources")]
         [RefreshProperties(RefreshProperties.Repaint)]
         public string Message { get; set; }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.SMSService;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Editors.StateContainer;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Framework.Common;

@@ -8,7 +8,6 @@ using Microsoft.Xrm.Sdk;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Reporting;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Editors.StateContainer;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Activities.Properties;
 using Elderix.Routing.Workflow.Common;
@@ -23,7 +22,6 @@ using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Contracts.SDK.Responses;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 {

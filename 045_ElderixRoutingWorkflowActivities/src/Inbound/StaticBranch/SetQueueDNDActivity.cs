@@ -1,4 +1,5 @@
 using Elderix.Routing.Workflow.Activities.Base;
+using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Application.Data.RealTime;
@@ -79,7 +80,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // changes nothing.
             if (string.IsNullOrEmpty(InputVariable) || String.IsNullOrWhiteSpace(InputVariable))
             {
-                CacheError(metadata, Properties.Resources.ErrorNoInputVariableProgrammed);
+                CacheError(metadata, global::Elderix.Routing.Workflow.Activities.Properties.Resources.ErrorNoInputVariableProgrammed);
             }
         }
 
@@ -161,7 +162,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         private List<Guid> getQueueDevices(NativeActivityContext context, string userDigits)
         {
-            var configProvider = context.GetExtension<Elderix.Routing.Common.Configuration.IConfigProvider>();
+            var configProvider = context.GetExtension<global::Elderix.Routing.Common.Configuration.IConfigProvider>();
             var mediaRecord = MediaRecord.Get(context);
             var token = LoggingTokens.GetRedirectToken(mediaRecord);
             int nodeID = mediaRecord.GetVariableData<int>("<<NodeId>>");

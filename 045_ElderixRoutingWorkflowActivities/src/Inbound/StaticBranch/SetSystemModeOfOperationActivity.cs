@@ -7,7 +7,6 @@ using System.Linq;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Reporting;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Editors.StateContainer;
 using Elderix.Routing.Workflow.Activities.Extensions;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;

@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client.Alarms;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Configuration;
-using Elderix.Routing.Common.Constants.Media;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.Reporting;

@@ -125,13 +125,13 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
 
         private ModelItem view_GetContextMenuTarget(DependencyObject topmost, EditingContext context)
         {
-            if (topmost is Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.MiActivityDesigner activityDesigner)
+            if (topmost is global::Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.MiActivityDesigner activityDesigner)
             {
                 return activityDesigner.ModelItem;
             }
             else if (topmost is DesignerView designerView)
             {
-                if (designerView.RootDesigner is Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.MiActivityDesigner rootDesigner)
+                if (designerView.RootDesigner is global::Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.MiActivityDesigner rootDesigner)
                 {
                     return rootDesigner.ModelItem;
                 }

@@ -216,7 +216,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline
             };
             sccWorkflowDisposing = Subscribe_WorkflowDisposing;
             sscWorkflowDataSource = Subscribe_WorkflowDataSource;
-            GhostText.Text = Elderix.Routing.Workflow.Presentation.Properties.Resources.WorkflowOutline_GhostTextSearch;
+            GhostText.Text = global::Elderix.Routing.Workflow.Presentation.Properties.Resources.WorkflowOutline_GhostTextSearch;
             ActivityTree.Focus();
         }
 
@@ -508,7 +508,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline
             {
                 new Base.DynamicContextMenu.DynamicMenuItem()
                 {
-                    Header = Elderix.Routing.Workflow.Presentation.Properties.Resources.RightClickMenu_ShowOutline,
+                    Header = global::Elderix.Routing.Workflow.Presentation.Properties.Resources.RightClickMenu_ShowOutline,
                     Icon = Base.ContextItems.ThemeBitmap.BitmapImage_Outline,
                     Command = ShowCommand
                 }

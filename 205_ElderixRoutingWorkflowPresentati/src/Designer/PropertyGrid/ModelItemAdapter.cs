@@ -48,7 +48,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
         }
 
         public bool IsAuditable {
-            get { return ModelItem != null && ModelItem.ItemType.GetInterfaces().Contains(typeof(Elderix.Routing.Workflow.Activities.Interfaces.IAuditable)); }
+            get { return ModelItem != null && ModelItem.ItemType.GetInterfaces().Contains(typeof(global::Elderix.Routing.Workflow.Activities.Interfaces.IAuditable)); }
         }
         #endregion
 

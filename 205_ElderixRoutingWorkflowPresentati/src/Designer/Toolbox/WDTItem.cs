@@ -11,7 +11,6 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Toolbox
     using Activities.Base;
     using Attributes;
     using Base.ContextItems;
-    using Designer.Dialogs.TypedIntegerDialog;
     using Designer.Interfaces;
 
     /// <summary>

@@ -13,7 +13,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 using YourSiteExplorer.NestedDesignerHost.NDControls;
-using YourSiteExplorer.NestedDesignerHost.SupportingForms;
 
 
 

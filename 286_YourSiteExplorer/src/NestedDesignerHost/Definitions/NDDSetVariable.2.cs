@@ -11,12 +11,8 @@ using YourSiteExplorer.NestedDesignerHost.Interfaces;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Settings;
-using jaltaRen.Routing.Workflow.Activities.IntelligentQueue;
 using YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays;
-using YourSiteExplorer.Controls.NestedDesignerHost.CustomControls;
 using System.Drawing;
-using YourSiteExplorer.NestedDesignerHost.Interfaces.CrossExpression;
 
 namespace YourSiteExplorer.NestedDesignerHost.Definitions
 {

@@ -7,8 +7,8 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     using System.Collections.Generic;
     using YourSiteExplorer.NestedDesignerHost.Interfaces;
     using YourSiteExplorer.NestedDesignerHost.NDControls;
-    using static Elderix.Routing.Workflow.Common.Telephony;
-    using static Elderix.Routing.Workflow.Common.Variable;
+    using Elderix.Routing.Workflow.Common.Telephony;
+    using Elderix.Routing.Workflow.Common.Variable;
 
     public partial class NDDSetVariable : NDDExpressionBase<VariableCollection, Variable, Variable, Variable>
     {

@@ -11,7 +11,6 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     using YourSiteExplorer.NestedDesignerHost.Definitions;
     using YourSiteExplorer.NestedDesignerHost.Interfaces;
     using YourSiteExplorer.NestedDesignerHost.NDOverlays;
-    using static YourSiteExplorer.ObjectModel.App;
     using Syncfusion.Windows.Forms.Tools;
     using System.Collections.Generic;
     using System.Drawing;

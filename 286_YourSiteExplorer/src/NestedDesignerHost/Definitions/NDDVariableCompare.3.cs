@@ -7,14 +7,10 @@ using System.Windows.Controls;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Routing.Workflow.Presentation.Configuration;
-using jaltaRen.Routing.Workflow.Presentation.Configuration.Controls.VariableCompareCondition;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
-using PFLocalization = jaltaRen.Configuration.Localization;
 using YourSiteExplorer.NestedDesignerHost.Interfaces;
 using YourSiteExplorer.NestedDesignerHost.Base;
 using YourSiteExplorer.NestedDesignerHost.NDControls;
-using YourSiteExplorer.NestedDesignerHost.Converters;
 
 namespace YourSiteExplorer.NestedDesignerHost.Definitions
 {

@@ -9,10 +9,6 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 	using jaltaRen.Lookup;
 	using YourSiteExplorer.NestedDesignerHost.NDControls;
 
-	using Elderix.Routing.Workflow.Activities.Outbound.Preview;
-	using Elderix.Routing.Workflow.Activities.Outbound.ScheduledCallProcessing;
-	using Elderix.Routing.Workflow.Activities.Recalls.PreviewDynamicRecall;
-	using Elderix.Routing.Workflow.Activities.Recalls.PreviewScheduledRecall;
 	using Elderix.Routing.Workflow.Common.Properties;
 	using Elderix.Routing.Workflow.Common.Telephony;
 	using Elderix.Routing.Workflow.Common.Variable;

@@ -4,7 +4,6 @@ using System.Linq;
 
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Loaders;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -13,16 +12,12 @@ using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Interfaces;
-using YourSiteExplorer.Configuration.Base;
 using YourSiteExplorer.NestedDesignerHost.Base;
-using YourSiteExplorer.Configuration.Definitions;
 using YourSiteExplorer.NestedDesignerHost.NDControls;
 using YourSiteExplorer.NestedDesignerHost.Interfaces;
 
 using Syncfusion.Windows.Forms.Tools;
 using ComponentFactory.Krypton.Toolkit;
-using YourSiteExplorer.Controls.XmlEditor;
 
 
 namespace YourSiteExplorer.NestedDesignerHost.Definitions

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using YourSiteExplorer.Routing.Presentation;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays;
 using jaltaRen.Common;

@@ -1,5 +1,4 @@
 using System;
-using Elderix.Routing.Workflow.Activities.Common;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

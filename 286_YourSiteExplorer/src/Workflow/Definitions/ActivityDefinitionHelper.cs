@@ -23,11 +23,8 @@ using GalaSoft.MvvmLight.CommandWpf;
 
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common;
-using Elderix.Routing.Workflow.Common.CustomTypes;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Variable;
-using Elderix.Routing.Workflow.Common.Reporting;
-using Elderix.Routing.Workflow.Presentation.Extensions;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 
@@ -38,12 +35,10 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.HPIQ;
 
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 using jaltaRen.Framework.Common.EventBroker;
-using jaltaRen.Framework.Common.UIElements;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Framework.Common.Logging;
 

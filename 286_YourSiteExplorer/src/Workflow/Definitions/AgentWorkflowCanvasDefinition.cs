@@ -6,23 +6,14 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.CommandLine.Activities.ThirdParty;
 using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.Attributes;
-using Elderix.Routing.Workflow.Presentation.BrowserSupport.THPComponentModels;
-using Elderix.Routing.Workflow.Presentation.Configuration.Dictionaries;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes.ComponentModels;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes.ComponentModels.Dictionary;
-using Elderix.Routing.Workflow.Presentation.Helpers;
 using Elderix.Routing.Workflow.Presentation.Properties;
-using Elderix.Routing.Workflow.Presentation.Wpf.Designer.ViewModel.Experiences.CloudConnect;
-using Elderix.Routing.Workflow.Presentation.Wpf.Designer.ViewModels.PropertyGrid;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace YourSiteExplorer.Workflow.Definitions

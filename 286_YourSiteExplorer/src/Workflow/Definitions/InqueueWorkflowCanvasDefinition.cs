@@ -12,15 +12,9 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes.ComponentModels;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes.ComponentModels.Dictionary;
-using Elderix.Routing.Workflow.Presentation.Helpers;
 using Elderix.Routing.Workflow.Presentation.Attributes;
 using Elderix.Routing.Workflow.Presentation;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using Elderix.Routing.Workflow.Presentation.Wpf.Designer.ViewModels.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.BrowserSupport.THPComponentModels;
 using Elderix.Routing.Workflow.Presentation.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions
@@ -41,7 +35,7 @@ namespace YourSiteExplorer.Workflow.Definitions
         new PlatformType[]
         {
         },
-        WorkflowToolboxVisibility.All, @"WorkflowCanvas_DisplayName", @"WorkflowCanvas_Description", @"Icon_WorkflowCanvas")]
+        WorkflowToolboxVisibility.Licensed | WorkflowToolboxVisibility.Contextual, @"WorkflowCanvas_DisplayName", @"WorkflowCanvas_Description", @"Icon_WorkflowCanvas")]
     public class InqueueWorkflowCanvasDefinition : ActivityDefinition<InqueueWorkflowCanvas>
     {
         // These are protected rather than private, so derived definitions can reuse the same

@@ -1,18 +1,12 @@
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.Attributes;
-using Elderix.Routing.Workflow.Presentation.BrowserSupport.THPComponentModels;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes.ComponentModels;
-using Elderix.Routing.Workflow.Presentation.Designer.Validation.ValidationAttributes.ComponentModels.Dictionary;
-using Elderix.Routing.Workflow.Presentation.Helpers;
 using Elderix.Routing.Workflow.Presentation.Properties;
-using Elderix.Routing.Workflow.Presentation.Wpf.Designer.ViewModels.PropertyGrid;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System;
 using System.Activities;
@@ -40,7 +34,7 @@ namespace YourSiteExplorer.Workflow.Definitions
         new PlatformType[]
         {
         },
-        WorkflowToolboxVisibility.All, @"WorkflowCanvas_DisplayName", @"WorkflowCanvas_Description", @"Icon_WorkflowCanvas")]
+        WorkflowToolboxVisibility.Licensed | WorkflowToolboxVisibility.Contextual, @"WorkflowCanvas_DisplayName", @"WorkflowCanvas_Description", @"Icon_WorkflowCanvas")]
     public class OutboundWorkflowCanvasDefinition : ActivityDefinition<OutboundWorkflowCanvas>
     {
         // Protected static keys shared with derived definitions. A renamed property gives null

@@ -47,6 +47,12 @@ namespace YourSiteExplorer.Workflow.EntityReferenceServices
             get { return Loaded.AsQueryable().Count(); }
         }
 
+        public IEnumerable<E> this[Guid key]
+        {
+            // The entities of one ID: the group of that key in GetEnumerator.
+            get { return Loaded.Where(q => q.ID == key); }
+        }
+
         public IEnumerator<IGrouping<Guid, E>> GetEnumerator()
         {
             // Groups by ID to satisfy ILookup. When IDs are unique, each group holds one entity.

@@ -3,12 +3,10 @@ using System.Runtime.CompilerServices;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Xml.Utilities.Workflow.Base.ConversionServices;
-using jaltaRen.Xml.Utilities.Workflow.Base.Converters.Entities;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using System.Activities.Presentation;
 using CallEventArgs = System.EventArgs;
-using UpdateControl = jaltaRen.Configuration.BusinessObjects.MediaEntities.UpdateControl;
 
 namespace YourSiteExplorer.Workflow.EntityReferenceServices
 {

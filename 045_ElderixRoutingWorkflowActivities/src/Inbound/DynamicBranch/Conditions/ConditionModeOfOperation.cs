@@ -26,7 +26,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             Token loggingToken = null;
             try
             {
-                loggingToken = mediaRecord.GetRedirectToken();
+                loggingToken = LoggingTokens.GetRedirectToken(mediaRecord);
                 base.Evaluate(activity, context, mediaRecord);
                 if (mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>") == PlatformType.SIP)
                 {
@@ -121,6 +121,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                 isNormal = true;
             }
             return isNormal;
+        }
+
+        /// <summary>
+        /// The condition is evaluated through Evaluate(activity, context, mediaRecord), as the
+        /// other conditions are; this form has no caller.
+        /// </summary>
+        public override bool Evaluate(NativeActivityContext context, params object[] parameters)
+        {
+            throw new NotSupportedException();
         }
 
         public override object Clone()

@@ -22,6 +22,7 @@ using System.Diagnostics;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Common.Logging;
+using Activity = System.Activities.Activity;
 
 
 

@@ -12,6 +12,7 @@ using jaltaRen.Framework.Common.Math.Expression;
 using Elderix.Routing.Workflow.Common;
 using Elderix.Routing.Workflow.Common.Media;
 using System.Linq;
+using Token = jaltaRen.Framework.Common.Logging.Token;
 
 namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 {
@@ -174,7 +175,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
             {
                 stopWatch.Stop();
                 // Elapsed time is logged whether evaluation succeeds or throws.
-                Logger.Log(Level.Debug, Elderix.Routing.Common.Logging.ConversationLogExtensions.GetRedirectToken(mediaRecord),
+                Logger.Log(Level.Debug, global::Elderix.Routing.Common.Logging.ConversationLogExtensions.GetRedirectToken(mediaRecord),
                 "[{0}] - ScheduleCondition time took: [{1} miliseconds]", mActivityname, stopWatch.ElapsedMilliseconds);
             }
         }

@@ -6,7 +6,6 @@ using System.Activities;
 using System.Activities.Presentation;
 using System.Activities.Presentation.Services;
 using jaltaRen.Framework.Common;
-using jaltaRen.Routing.Workflow.Activities.Factory;
 using jaltaRen.Xml.Utilities.Workflow;
 
 namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems

@@ -256,7 +256,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
                     {
                         CollectDigitsActivity collectDigitsActivity = args.ModelChangeInfo.Subject.GetCurrentValue() as CollectDigitsActivity;
                         Source.ManageGrammarFiles(collectDigitsActivity.ID, Guid.Empty, null, null, true);
-                        foreach (Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting setting in collectDigitsActivity.CollectedDataSettings)
+                        foreach (global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting setting in collectDigitsActivity.CollectedDataSettings)
                         {
                             if (setting.RecognitionEnabled && setting.SpeechGrammarType == Common.Speech.GrammarTypes.Complex && !string.IsNullOrEmpty(setting.SpeechGrammar))
                             {
@@ -401,7 +401,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
                 result.Properties.Add(new DynamicActivityProperty
                 {
                     Name = "MediaRecord",
-                    Type = typeof(InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord>),
+                    Type = typeof(InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord>),
                 });
 
                 WorkflowType subType = entity.Type;
@@ -475,7 +475,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
                     result.Properties.Add(new DynamicActivityProperty
                     {
                         Name = "MediaRecord",
-                        Type = typeof(InArgument<Elderix.Routing.Workflow.Common.Media.IMediaRecord>),
+                        Type = typeof(InArgument<global::Elderix.Routing.Workflow.Common.Media.IMediaRecord>),
                     });
                     // Throws if the definition has no AgentWorkflowCanvas entry.
                     AgentWorkflowCanvas agentWorkflowCanvas = definition.ActivityDefinitions[typeof(AgentWorkflowCanvas)].Create(null) as AgentWorkflowCanvas;

@@ -93,8 +93,8 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
 
         public static BitmapImage GetActivityIconSource(IActivityDefinition source)
         {
-            var att = source.GetType().GetCustomAttributes(typeof(Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute), false)
-                          .OfType<Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute>().SingleOrDefault();
+            var att = source.GetType().GetCustomAttributes(typeof(global::Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute), false)
+                          .OfType<global::Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute>().SingleOrDefault();
             if (att != null)
             {
                 using (var img = att.GetImage())

@@ -160,10 +160,10 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
             {
                 if (mShellGUITemplate == null)
                 {
-                    var factory = new FrameworkElementFactory(typeof(Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel));
-                    factory.SetValue(Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel.ProviderProperty, this);
-                    factory.SetValue(Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel.BasicQueryProperty, new Designer.Base.SearchQueries.BasicShellQuery());
-                    factory.SetValue(Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel.AdvancedQueryProperty, null);
+                    var factory = new FrameworkElementFactory(typeof(global::Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel));
+                    factory.SetValue(global::Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel.ProviderProperty, this);
+                    factory.SetValue(global::Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel.BasicQueryProperty, new Designer.Base.SearchQueries.BasicShellQuery());
+                    factory.SetValue(global::Elderix.Routing.Workflow.Presentation.Designer.ShellBar.ItemTemplates.WorkflowSearchPanel.AdvancedQueryProperty, null);
                     mShellGUITemplate = new DataTemplate()
                     {
                         DataType = typeof(WorkflowSearchProvider),
@@ -217,7 +217,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
         {
             get
             {
-                return Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.ThemeContext.None;
+                return global::Elderix.Routing.Workflow.Presentation.Designer.Base.Theme.ThemeContext.None;
             }
             set
             {

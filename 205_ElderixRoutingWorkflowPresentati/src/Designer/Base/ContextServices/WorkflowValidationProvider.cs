@@ -195,7 +195,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
 
         public string Caption
         {
-            get { return Elderix.Routing.Workflow.Presentation.Properties.Resources.WFValidation_ValidationButton; }
+            get { return global::Elderix.Routing.Workflow.Presentation.Properties.Resources.WFValidation_ValidationButton; }
         }
 
         public string Description

@@ -11,6 +11,14 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid.ValueConve
     public partial class ConditionConverter : IValueConverter
     {
         /// <summary>
+        /// Shows a condition as its text, as the conditions write themselves (ToString).
+        /// </summary>
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return value == null ? null : value.ToString();
+        }
+
+        /// <summary>
         /// Conversion is one-way; a null result is returned for any edited value instead of a
         /// parsed condition.
         /// </summary>

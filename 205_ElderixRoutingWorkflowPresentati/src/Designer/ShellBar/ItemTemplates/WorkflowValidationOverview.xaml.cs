@@ -1,4 +1,5 @@
 using System;
+using System.Activities.Presentation;
 using System.Activities.Presentation.Model;
 using System.Activities.Presentation.Validation;
 using System.Activities.Presentation.View;

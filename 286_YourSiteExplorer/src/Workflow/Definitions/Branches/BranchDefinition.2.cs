@@ -16,7 +16,6 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.UIConstants;
 
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 

@@ -18,7 +18,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
     /// Definition for a plain outcome branch. It is hidden from the toolbox, so branches only come
     /// into being through the static factories below, which name them by outcome.
     /// </summary>
-    [Definition(typeof(Branch), typeof(BranchDesigner), "Branch_DisplayName", "Branch_Description", "Branch_Icon", WorkflowToolboxVisibility.Hidden)]
+    [Definition(typeof(Branch), typeof(BranchDesigner), "Branch_DisplayName", "Branch_Description", "Branch_Icon", WorkflowToolboxVisibility.None)]
     public sealed class BranchDefinition : ActivityDefinition<Branch>
     {
         /// <summary>

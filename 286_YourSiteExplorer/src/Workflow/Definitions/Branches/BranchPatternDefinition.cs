@@ -22,7 +22,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
     /// Definition for a branch chosen by a digit pattern. Like the plain branch it is hidden from
     /// the toolbox, and it is built through Generate.
     /// </summary>
-    [Definition(typeof(BranchPattern), typeof(BranchDesigner), "Branch_DisplayName", "Branch_Description", "Branch_Icon", WorkflowToolboxVisibility.Hidden)]
+    [Definition(typeof(BranchPattern), typeof(BranchDesigner), "Branch_DisplayName", "Branch_Description", "Branch_Icon", WorkflowToolboxVisibility.None)]
     public sealed class BranchPatternDefinition : ActivityDefinition<BranchPattern>
     {
         /// <summary>

@@ -2,6 +2,7 @@
 
 using System;
 using System.Activities;
+using System.Activities.Presentation;
 using System.Activities.Presentation.Model;
 using System.Collections.Generic;
 using System.Reflection;

@@ -19,7 +19,6 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.ElementOperations;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;

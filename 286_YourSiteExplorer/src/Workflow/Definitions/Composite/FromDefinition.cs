@@ -6,7 +6,6 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.WorkflowDesignerHelpers;
 using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using YourSiteExplorer.Workflow.Definitions.Branches;
 using jaltaRen.Configuration.BusinessObjects;
@@ -15,7 +14,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch;
 using System.Windows;
 using Elderix.Routing.Workflow.Common.Variable;
-using Elderix.Routing.Workflow.Activities.Inline.VariableRelated;
 using Elderix.Routing.Workflow.Activities.Base;
 using Microsoft.VisualBasic.Activities;
 

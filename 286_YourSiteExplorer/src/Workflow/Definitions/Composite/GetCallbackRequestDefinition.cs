@@ -2,7 +2,6 @@ using System.Activities;
 using System.Activities.Presentation;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
-using Elderix.Routing.Workflow.Presentation.WorkflowDesignerHelpers;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;

@@ -10,7 +10,6 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
-using Elderix.Routing.Workflow.Presentation.WorkflowDesignerHelpers;
 using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Interfaces;

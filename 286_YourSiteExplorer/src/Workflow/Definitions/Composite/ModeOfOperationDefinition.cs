@@ -16,7 +16,6 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
     using System.Reflection;
     using System.Windows;
     using YourSiteExplorer.Workflow.Definitions.Branches;
-    using YourSiteExplorer.YSEArgs;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 

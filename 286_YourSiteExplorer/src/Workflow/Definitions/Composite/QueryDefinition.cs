@@ -11,8 +11,6 @@ using Microsoft.VisualBasic.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Inbound.Arguments;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
-using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Expressions;
-using Elderix.Routing.Workflow.Activities.Internal.CallLing;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.BaseActivityDesigner;
@@ -20,7 +18,6 @@ using Elderix.Routing.Workflow.Presentation.Designer;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
-using Elderix.Routing.Workflow.Presentation.Designer.Conversion;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using Elderix.Routing.Workflow.Presentation.Properties;
@@ -152,7 +149,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                     // settings follow the currently selected connection.
                     currentsetting.DatabaseProvider = activedataprovider;
                     currentsetting.DatabaseProviderID = Activity.DataProviderId;
-                    currentsetting.CommandType = CommandType.ExecuteQuery;
+                    currentsetting.CommandType = jaltaRen.Ivr.Workflow.Activities.CommandType.Query;
 
                     using (var setQueryDialog = new DatabaseForm(currentsetting))
                     {
@@ -211,7 +208,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                         currentsetting.DatabaseProviderID = Activity.DataProviderId;
                         // ExecuteWrite tells the shared DatabaseForm to edit a write command
                         // instead of a query.
-                        currentsetting.CommandType = CommandType.ExecuteWrite;
+                        currentsetting.CommandType = jaltaRen.Ivr.Workflow.Activities.CommandType.Write;
 
                         using (var setQueryDialog = new DatabaseForm(currentsetting))
                         {

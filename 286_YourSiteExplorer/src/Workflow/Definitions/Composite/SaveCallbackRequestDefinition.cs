@@ -14,21 +14,15 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using Activities = Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
-using Elderix.Routing.Workflow.Activities.Inbound.Configuration;
-using Elderix.Routing.Workflow.Activities.Inbound.Action;
-using Elderix.Routing.Workflow.Activities.Inbound.Statistics;
 
 using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.DataTemplates;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.StyleSelectors;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.Documents;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {

@@ -20,15 +20,12 @@ using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.BaseActivityDesigner;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.DataTemplates;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.StyleSelectors;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using YourSiteExplorer.Dialogs.Ivr;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 
-using jaltaRen.Configuration.Documents;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 

@@ -20,25 +20,16 @@ using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.BaseActivityDesigner;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.DataTemplates;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.StyleSelectors;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 
-using Elderix.Routing.Workflow.Activities.Inbound.Action;
-using Elderix.Routing.Workflow.Activities.Inbound.Configuration;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch;
-using Elderix.Routing.Workflow.Activities.Inbound.Menu;
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
-using Elderix.Routing.Workflow.Activities.Inbound.Statistics;
-using Elderix.Routing.Workflow.Activities.Inbound.Voicemail;
 
-using jaltaRen.Configuration.Documents;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
-using Elderix.Routing.Workflow.Common.Constants;
 using Elderix.Routing.Workflow.Common.Properties;
 using Elderix.Routing.Workflow.Presentation.Dialogs;
 using YourSiteExplorer.Dialogs.Ivr;

@@ -1,6 +1,5 @@
 using Elderix.Routing.Workflow.Activities.Inbound.StaticBranch;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.VariableGenerator;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using System.Collections.Generic;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -1,4 +1,3 @@
-using Elderix.Routing.Workflow.Presentation.Designer.Base.Data;
 using System.Collections.Generic;
 using System.Activities;
 using System.Activities.Presentation;
@@ -26,7 +25,6 @@ using YourSiteExplorer.Utils;
 using Elderix.Routing.Workflow.Presentation.Attributes;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using Elderix.Routing.Workflow.Activities.Base.BusinessObjects;
 using Elderix.Routing.Workflow.Presentation.ActivityDesigners;
 using Elderix.Routing.Workflow.Presentation;
 using System;
@@ -41,7 +39,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     [Definition(
         typeof(AutomationSubroutineActivity),
         typeof(AutomationSubroutineDesigner),
-        toolboxVisibility: WorkflowToolboxVisibility.Visible,
+        toolboxVisibility: WorkflowToolboxVisibility.Licensed,
         displayNameResource: "AutomationSubroutine_DisplayName",
         descriptionResource: "AutomationSubroutine_Description",
         iconResource: "Icon_Subroutine")]

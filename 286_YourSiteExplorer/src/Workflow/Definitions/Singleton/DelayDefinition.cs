@@ -12,10 +12,8 @@ using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Presentation;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItemVerification;
 using Elderix.Routing.Workflow.Common.Media;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.ASR;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton

@@ -17,7 +17,6 @@ using Elderix.Routing.Workflow.Presentation.Designer;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using Elderix.Routing.Workflow.Activities;
 using Lookup = jaltaRen.Lookup;
-using Elderix.Routing.Workflow.Presentation.HelperClasses;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;

@@ -8,16 +8,12 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
     using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
     using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-    using Elderix.Routing.Workflow.Common.Licensing;
     using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
     using Elderix.Routing.Workflow.Presentation;
     using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
-    using Elderix.Routing.Workflow.Activities.Helpers;
     using Elderix.Routing.Workflow.Activities.Base;
     using YourSiteExplorer.Workflow.Definitions.Branches;
     using Microsoft.VisualBasic.Activities;
-    using Elderix.Routing.Workflow.Designer.ContextItems;
-    using YourSiteExplorer.Workflow.Definitions.Validation;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using static jaltaRen.Configuration.EnterpriseServices.Management.Types.LicenseInformation;
 

@@ -10,8 +10,6 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
     using Elderix.Routing.Workflow.Activities.Base;
     using Microsoft.VisualBasic.Activities;
-    using Elderix.Routing.Workflow.Designer.ContextItems;
-    using YourSiteExplorer.Workflow.Definitions.Validation;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
     /// <summary>

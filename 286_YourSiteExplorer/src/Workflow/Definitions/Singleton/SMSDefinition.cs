@@ -17,7 +17,6 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
 
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-    using jaltaRen.Configuration.Global;
 
     /// <summary>
     /// Designer definition for the SMS step, whose template is edited through a dialog rather than

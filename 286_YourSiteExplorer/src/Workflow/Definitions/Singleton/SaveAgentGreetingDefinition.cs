@@ -11,7 +11,6 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-    using jaltaRen.Configuration.Global;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
     /// <summary>

@@ -17,6 +17,7 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
+using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using Elderix.Routing.Workflow.Presentation.Properties;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -60,11 +61,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
         /// The input variable uses a read-only text box, so it is changed only through the
         /// selection dialog and never typed in directly.
         /// </summary>
-        private static Dictionary<PropertyInfo, PropertyGrid.ObjectEditorSettings> mPropertyGridSettings = new Dictionary<PropertyInfo, PropertyGrid.ObjectEditorSettings>
+        private static Dictionary<PropertyInfo, ObjectEditorSettings> mPropertyGridSettings = new Dictionary<PropertyInfo, ObjectEditorSettings>
         {
-            { InputVariable, new PropertyGrid.ObjectEditorSettings(InputVariable, ActivityDefinitionHelper.EditorSource["ReadOnlyTextBox"] as DataTemplate) },
-            { DeviceType, new PropertyGrid.ObjectEditorSettings(DeviceType, EditorTemplateFunc, IsVisibile) },
-            { ModeOfOperation, new PropertyGrid.ObjectEditorSettings(ModeOfOperation, ActivityDefinitionHelper.EditorSource["SetModeOfOperation"] as DataTemplate) }
+            { InputVariable, new ObjectEditorSettings(InputVariable, ActivityDefinitionHelper.EditorSource["ReadOnlyTextBox"] as DataTemplate) },
+            { DeviceType, new ObjectEditorSettings(DeviceType, EditorTemplateFunc, IsVisibile) },
+            { ModeOfOperation, new ObjectEditorSettings(ModeOfOperation, ActivityDefinitionHelper.EditorSource["SetModeOfOperation"] as DataTemplate) }
         };
         private static Dictionary<PropertyInfo, IDictionary<string, PropertyConfiguration>> mPropertyConfigSettings = new Dictionary<PropertyInfo, IDictionary<string, PropertyConfiguration>>
         {
@@ -104,7 +105,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             return ActivityDefinitionHelper.EditorSource["SetDeviceTypeOther"] as DataTemplate;
         }
 
-        public override IDictionary<PropertyInfo, PropertyGrid.ObjectEditorSettings> PropertyGridSettings
+        public override IDictionary<PropertyInfo, ObjectEditorSettings> PropertyGridSettings
         {
             get
             {

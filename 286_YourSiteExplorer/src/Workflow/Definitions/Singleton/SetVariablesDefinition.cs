@@ -18,6 +18,7 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
+using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using jaltaRen.Configuration.BusinessObjects;  
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -110,9 +111,9 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
         /// </summary>
         private static PropertyConfiguration pSetVariables = new PropertyConfiguration(typeof(SetVariablesActivity).GetProperty(nameof(SetVariablesActivity.Variables)), SetVariables, aSetVariables);
 
-        private static Dictionary<PropertyInfo, PropertyGrid.ObjectEditorSettings> mPropertyGridSettings = new Dictionary<PropertyInfo, PropertyGrid.ObjectEditorSettings>
+        private static Dictionary<PropertyInfo, ObjectEditorSettings> mPropertyGridSettings = new Dictionary<PropertyInfo, ObjectEditorSettings>
         {
-            { Variables, new PropertyGrid.ObjectEditorSettings(Variables, ActivityDefinitionHelper.EditorSource["SetVariableContainerBox"] as DataTemplate) }
+            { Variables, new ObjectEditorSettings(Variables, ActivityDefinitionHelper.EditorSource["SetVariableContainerBox"] as DataTemplate) }
         };
 
         private static Dictionary<PropertyInfo, IDictionary<string, PropertyConfiguration>> mPropertyConfigSettings = new Dictionary<PropertyInfo, IDictionary<string, PropertyConfiguration>>
@@ -124,7 +125,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
 
         #region Methods
 
-        public override IDictionary<PropertyInfo, PropertyGrid.ObjectEditorSettings> PropertyGridSettings
+        public override IDictionary<PropertyInfo, ObjectEditorSettings> PropertyGridSettings
         {
             get
             {

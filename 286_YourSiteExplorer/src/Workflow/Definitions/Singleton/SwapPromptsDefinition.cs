@@ -4,7 +4,6 @@ using Elderix.Routing.Workflow.Activities.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
-using Elderix.Routing.Workflow.Presentation.Designer.Extensions;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;

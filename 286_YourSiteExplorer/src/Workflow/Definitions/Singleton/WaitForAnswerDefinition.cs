@@ -2,7 +2,6 @@ using Elderix.Routing.Workflow.Activities.Agent;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
-using Elderix.Routing.Workflow.Presentation.Designer.Extensions;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
 using Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid;
 using static Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper;
