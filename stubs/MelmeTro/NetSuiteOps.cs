@@ -88,7 +88,7 @@ namespace MelmeTro
             return "<passport xmlns=\"urn:core_" + command.GetInputParam("version") + ".platform.webservices.netsuite.com\">"
                 + Element("email", "user") + Element("password", "password") + Element("account", "accountid")
                 + "<role internalId=\"" + SecurityElement.Escape(command.GetInputParam("roleid") ?? "") + "\"/></passport>"
-                + "<applicationInfo>" + Element("applicationId", "applicationid") + "</applicationInfo>";
+                + "<applicationInfo xmlns=\"urn:messages_" + command.GetInputParam("version") + ".platform.webservices.netsuite.com\">" + Element("applicationId", "applicationid") + "</applicationInfo>";
         }
     }
 
