@@ -16,11 +16,12 @@ using jaltaRen.CustomControls.WPF;
 using System.Windows.Forms;
 using Control = System.Windows.Forms.Control;
 using Button = System.Windows.Controls.Button;
-using Application = System.Windows.Application;
 using Timer = System.Threading.Timer;
 
 namespace jaltaRen.CustomControls.WPF
 {
+    using Application = System.Windows.Application;
+    using Contact = Microsoft.Lync.Model.Contact;
     public partial class ConversationWindowController : System.Windows.Controls.Control
     {
         private readonly string EVENT_HEADER = "ConversationWindowController";
@@ -271,6 +272,32 @@ namespace jaltaRen.CustomControls.WPF
             if (ConversationRemoveEvent != null)
             {
                 ConversationRemoveEvent(e);
+            }
+        }
+
+        /// <summary>
+        /// On Audio Video Modality State Change: from the first live state on, the conversation's
+        /// property changes (subject, acceptance, end) are followed.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnModalityStateChanged(object sender, ModalityStateChangedEventArgs e)
+        {
+            try
+            {
+                Logger.Log(Level.Verbose, new Token(EVENT_HEADER), "Modality State Changed: Old State = " + e.OldState + ", New State = " + e.NewState);
+
+                Conversation conversation = ((Modality)sender).Conversation;
+
+                if (conversation != null && e.NewState != ModalityState.Disconnected)
+                {
+                    conversation.PropertyChanged -= OnConversationPropertyChanged;
+                    conversation.PropertyChanged += OnConversationPropertyChanged;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Logger.Log(Level.Error, new Token(EVENT_HEADER), "Error while Modality State Changed, Error: {0}", ex.ToString());
             }
         }
 

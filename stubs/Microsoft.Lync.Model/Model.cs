@@ -22,6 +22,21 @@ namespace Microsoft.Lync.Model
         public ClientNotFoundException(string message) : base(message) { }
     }
 
+    public class NotInitializedException : LyncClientException
+    {
+        public NotInitializedException(string message) : base(message) { }
+    }
+
+    public class NotSignedInException : LyncClientException
+    {
+        public NotSignedInException(string message) : base(message) { }
+    }
+
+    public class NotStartedByUserException : LyncClientException
+    {
+        public NotStartedByUserException(string message) : base(message) { }
+    }
+
     public enum ClientState { Invalid = -1, Uninitialized, SignedOut, SigningIn, SignedIn, SigningOut, ShuttingDown, Initializing }
 
     public enum ContactAvailability { Invalid = -1, None = 0, Free = 3500, FreeIdle = 5000, Busy = 6500, BusyIdle = 7500, DoNotDisturb = 9500, TemporarilyAway = 12500, Away = 15500, Offline = 18500 }
@@ -120,8 +135,10 @@ namespace Microsoft.Lync.Model
         LyncClient() { }
 
         public event EventHandler<ClientStateChangedEventArgs> StateChanged;
+        public event EventHandler ClientDisconnected;
 
         public ClientState State { get { return ClientState.Invalid; } }
+        public string Uri { get { return Self != null ? Self.Contact.Uri : null; } }
         public Self Self { get; private set; }
         public ContactManager ContactManager { get; private set; }
         public ConversationManager ConversationManager { get; private set; }
@@ -220,9 +237,19 @@ namespace Microsoft.Lync.Model.Conversation
         public ModalityState NewState { get; private set; }
     }
 
+    public enum ModalityAction { Disconnect }
+
+    public class ModalityActionAvailabilityChangedEventArgs : EventArgs
+    {
+        public ModalityActionAvailabilityChangedEventArgs(ModalityAction action, bool isAvailable) { Action = action; IsAvailable = isAvailable; }
+        public ModalityAction Action { get; private set; }
+        public bool IsAvailable { get; private set; }
+    }
+
     public class Modality
     {
         public event EventHandler<ModalityStateChangedEventArgs> ModalityStateChanged;
+        public event EventHandler<ModalityActionAvailabilityChangedEventArgs> ActionAvailabilityChanged;
         public ModalityState State { get; protected set; }
         public Conversation Conversation { get; internal set; }
 
@@ -262,6 +289,7 @@ namespace Microsoft.Lync.Model.Conversation
         public IDictionary<ConversationProperty, object> Properties { get { return properties; } }
         public ObservableCollection<Participant> Participants { get; private set; }
         public IDictionary<ModalityTypes, Modality> Modalities { get; private set; }
+        public Participant SelfParticipant { get { foreach (Participant p in Participants) if (p.IsSelf) return p; return null; } }
 
         public Participant AddParticipant(Contact contact)
         {
@@ -326,14 +354,24 @@ namespace Microsoft.Lync.Model.Extensibility
 
     public enum AutomationModalitySettings { FirstInstantMessage, SendFirstInstantMessageImmediately, SendIM, Subject, AudioVideoCallType }
 
+    public class ConversationWindowNeedsAttentionEventArgs : EventArgs { }
+
+    public class ConversationWindowNeedsSizeChangeEventArgs : EventArgs
+    {
+        public ConversationWindowNeedsSizeChangeEventArgs(int minimumWindowWidth, int minimumWindowHeight) { MinimumWindowWidth = minimumWindowWidth; MinimumWindowHeight = minimumWindowHeight; }
+        public int MinimumWindowWidth { get; private set; }
+        public int MinimumWindowHeight { get; private set; }
+    }
+
     public class ConversationWindow
     {
+        public event EventHandler<ConversationWindowNeedsAttentionEventArgs> NeedsAttention;
+        public event EventHandler<ConversationWindowNeedsSizeChangeEventArgs> NeedsSizeChange;
         public Conversation.Conversation Conversation { get; internal set; }
         public IntPtr Handle { get { return IntPtr.Zero; } }
         public bool IsDocked { get; private set; }
         public double Width { get; set; }
         public double Height { get; set; }
-        public bool NeedsAttention { get { return false; } }
         public void Dock(IntPtr handle) { IsDocked = true; }
         public void Undock() { IsDocked = false; }
         public void Close() { }
