@@ -15,11 +15,6 @@ namespace Syncfusion.Linq
 }
 namespace Syncfusion.Windows.Forms.Grid
 {
-    public partial class ContinousTimeCellRenderer
-    {
-        public ContinousTimeCellRenderer() { }
-        public ContinousTimeCellRenderer(object p0, object p1) { }
-    }
     public partial class FontValues
     {
         public bool Bold { get; set; }
@@ -47,11 +42,6 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridCellActivateAction { ClickOnCell, DblClickOnCell, SelectAll }
     public enum GridCellAppearance { Flat, Raised, Sunken }
     public delegate void GridCellClickEventHandler(object sender, global::Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e);
-    public partial class GridCellComboBoxButton : global::System.Windows.Forms.ComboBox
-    {
-        public GridCellComboBoxButton() { }
-        public GridCellComboBoxButton(object p0) { }
-    }
     public partial class GridColWidth
     {
         public GridColWidth() { }
@@ -138,6 +128,8 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridSortBehavior { DoubleClick }
     public partial class GridUtil
     {
+        /// <summary>Takes width off the left of r.</summary>
+        public static void OffsetLeft(ref global::System.Drawing.Rectangle r, int width) { r.X += width; r.Width -= width; }
 
     }
     public partial class PropertiesValues

@@ -131,7 +131,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public Font GdipFont => Font.GdipFont;
         public GridHorizontalAlignment HorizontalAlignment { get; set; }
         public GridVerticalAlignment VerticalAlignment { get; set; }
-        public HorizontalAlignment TextAlign { get; set; }
+        public GridTextAlign TextAlign { get; set; }
+        public GridFontInfo ReadOnlyFont { get; set; } = new GridFontInfo();
         public string CellTipText { get; set; }
         public string Description { get; set; }
         public string Error { get; set; }
@@ -147,6 +148,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridDropDownStyle DropDownStyle { get; set; }
         public bool ShowButtons { get; set; }
         public bool IsEmpty => cellValue == null;
+        public GridStyleInfoIdentity CellIdentity { get; set; }
 
         public object GetValue(object key) { object v; return values.TryGetValue(key, out v) ? v : null; }
         public void SetValue(object key, object value) { values[key] = value; }
@@ -163,6 +165,18 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public void ModifyStyle(GridStyleInfo style, Syncfusion.Styles.StyleModifyType how) { if (style != null) CopyFrom(style); }
         public override string ToString() => Text;
+    }
+
+    public enum GridTextAlign { Left, Right }
+    public enum GridScrollCurrentCellReason { MoveTo }
+    public static class GridCellTypeName { public const string Header = "Header"; }
+
+    /// <summary>The row and column of the cell a style belongs to.</summary>
+    public class GridStyleInfoIdentity
+    {
+        public GridStyleInfoIdentity(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
+        public int RowIndex { get; }
+        public int ColIndex { get; }
     }
 
     public partial class GridBordersInfo
@@ -277,7 +291,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 GridStyleInfo s;
                 if (!cells.TryGetValue(Key(row, col), out s))
                 {
-                    s = new GridStyleInfo();
+                    s = new GridStyleInfo { CellIdentity = new GridStyleInfoIdentity(row, col) };
                     cells[Key(row, col)] = s;
                 }
                 var q = QueryCellInfo;
@@ -343,6 +357,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public void EndUpdate() { OnChanged(); }
         public void EndUpdate(bool b) { OnChanged(); }
         public void ScrollCellInView(GridRangeInfo range) { }
+        public void ScrollCellInView(GridRangeInfo range, GridScrollCurrentCellReason reason) { }
+        public GridModel Model => this;
         public void ScrollCellInView(int row, int col) { }
     }
 
@@ -412,18 +428,22 @@ namespace Syncfusion.Windows.Forms.Grid
     public abstract partial class GridCellModelBase
     {
         protected GridCellModelBase(GridModel grid) { Grid = grid; }
+        protected GridCellModelBase(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
         public GridModel Grid { get; }
         public GridModel Model => Grid;
         public bool AllowFloating { get; set; }
         public Type CellValueType { get; set; }
-        public bool ButtonBarSize_ { get; set; }
+        public Size ButtonBarSize { get; set; } = new Size(16, 20);
+        public bool AcceptAlphaKeys { get; set; } = true;
         public abstract GridCellRendererBase CreateRenderer(GridControlBase control);
 
         public virtual string GetFormattedText(GridStyleInfo style, object value, int textInfo) => style.FormatValue(value);
         public string GetFormattedOrActiveTextAt(int rowIndex, int colIndex, GridStyleInfo style) => GetFormattedText(style, style.CellValue, 0);
         public virtual bool ApplyFormattedText(GridStyleInfo style, string text, int textInfo) { style.CellValue = text; return true; }
         public virtual bool ApplyText(GridStyleInfo style, string text) { style.CellValue = text; return true; }
-        public virtual Size CalculatePreferredCellSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);
+        public Size CalculatePreferredCellSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => OnQueryPrefferedClientSize(g, rowIndex, colIndex, style, queryBounds);
+        protected virtual Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);
+        protected virtual string GetLocalizedString(string value) => value;
         public virtual string GetActivateState(GridStyleInfo style) => "";
         public virtual TypeConverter GetTypeConverter(GridStyleInfo style) => TypeDescriptor.GetConverter(style.CellValueType ?? typeof(string));
         public virtual void FillWithChoices(ListBox listBox, GridStyleInfo style, out bool exclusive)
@@ -444,12 +464,14 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridTextBoxCellModel : GridCellModelBase
     {
         public GridTextBoxCellModel(GridModel grid) : base(grid) { }
+        protected GridTextBoxCellModel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
         public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridTextBoxCellRenderer(control, this);
     }
 
     public partial class GridComboBoxCellModel : GridTextBoxCellModel
     {
         public GridComboBoxCellModel(GridModel grid) : base(grid) { }
+        protected GridComboBoxCellModel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
         public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridComboBoxCellRenderer(control, this);
     }
 
@@ -462,6 +484,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridDropDownGridCellModel : GridComboBoxCellModel
     {
         public GridDropDownGridCellModel(GridModel grid) : base(grid) { }
+        protected GridDropDownGridCellModel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
         public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridDropDownGridCellRenderer(control, this);
     }
 
@@ -477,6 +500,11 @@ namespace Syncfusion.Windows.Forms.Grid
         public virtual object ControlValue { get; set; }
         public virtual string ControlText { get { return Convert.ToString(ControlValue); } set { ControlValue = value; } }
         public bool IsModified { get; set; }
+        public GridCurrentCell CurrentCell => Grid.CurrentCell;
+        /// <summary>The style of the cell the renderer was last initialized or drawn for.</summary>
+        public GridStyleInfo StyleInfo => Grid.Model[RowIndex, ColIndex];
+        public bool IsReadOnly() => StyleInfo.ReadOnly;
+        protected virtual bool OnQueryShowButtons(int rowIndex, int colIndex, GridStyleInfo style) => true;
 
         public void Draw(Graphics g, Rectangle r, int row, int col, GridStyleInfo style)
         {
@@ -504,15 +532,17 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnClick(int rowIndex, int colIndex, MouseEventArgs e) { }
         protected virtual void OnDeactivated(int rowIndex, int colIndex) { }
         protected virtual void OnActivated(int rowIndex, int colIndex) { }
-        protected virtual void OnPrepareViewStyleInfo(GridPrepareViewStyleInfoEventArgs e) { }
-        protected virtual Size OnQueryPrefferedClientSize(Graphics g, int rowIndex, int colIndex, GridStyleInfo style, GridQueryBounds queryBounds) => new Size(64, 20);
+        public virtual void OnPrepareViewStyleInfo(GridPrepareViewStyleInfoEventArgs e) { }
         protected virtual void OnDrawCellButton(GridCellButton button, Graphics g, int rowIndex, int colIndex, bool bActive, GridStyleInfo style) { }
         protected virtual Rectangle OnLayout(int rowIndex, int colIndex, GridStyleInfo style, Rectangle innerBounds, Rectangle[] buttonsBounds) => innerBounds;
         protected virtual void OnSetControlText(string text) { ControlValue = text; }
         protected virtual void OnDeactived(int rowIndex, int colIndex) { }
-        protected virtual bool ValidateString(string text) => true;
+        public virtual bool ValidateString(string text) => true;
         protected virtual void OnMouseDown(int rowIndex, int colIndex, MouseEventArgs e) { }
         public GridCellButton[] Buttons_ { get; set; }
+        /// <summary>The buttons drawn in the cell, in the order added.</summary>
+        public List<GridCellButton> Buttons { get; } = new List<GridCellButton>();
+        protected void AddButton(GridCellButton button) { Buttons.Add(button); }
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
     }
@@ -527,7 +557,8 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             DrawButton(g, Bounds, IsMouseDown(rowIndex, colIndex) ? ButtonState.Pushed : ButtonState.Normal, style);
         }
-        protected virtual void DrawButton(Graphics g, Rectangle rect, ButtonState state, GridStyleInfo style) { ControlPaint.DrawButton(g, rect, state); }
+        public GridControlBase Grid => Renderer?.Grid;
+        public virtual void DrawButton(Graphics g, Rectangle rect, ButtonState state, GridStyleInfo style) { ControlPaint.DrawButton(g, rect, state); }
         /// <summary>Whether the mouse is over this button of the cell.</summary>
         protected bool IsHovering(int rowIndex, int colIndex)
         {
@@ -536,6 +567,21 @@ namespace Syncfusion.Windows.Forms.Grid
         }
         /// <summary>Whether the left button is held down on this button of the cell.</summary>
         protected bool IsMouseDown(int rowIndex, int colIndex) => (Control.MouseButtons & MouseButtons.Left) != 0 && IsHovering(rowIndex, colIndex);
+    }
+
+    /// <summary>A cell button that steps the value up or down.</summary>
+    public class GridCellUpDownButton : GridCellButton
+    {
+        public GridCellUpDownButton(GridCellRendererBase control, ScrollButton button) : base(control) { Button = button; }
+        public ScrollButton Button { get; }
+        public override void DrawButton(Graphics g, Rectangle rect, ButtonState state, GridStyleInfo style) { ControlPaint.DrawScrollButton(g, rect, Button, state); }
+    }
+
+    /// <summary>The drop-down button of a combo box cell.</summary>
+    public class GridCellComboBoxButton : GridCellButton
+    {
+        public GridCellComboBoxButton(GridCellRendererBase control) : base(control) { }
+        public override void DrawButton(Graphics g, Rectangle rect, ButtonState state, GridStyleInfo style) { ControlPaint.DrawComboButton(g, rect, state); }
     }
 
     public partial class GridStaticCellRenderer : GridCellRendererBase
@@ -547,15 +593,37 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridTextBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
         public TextBox TextBox { get; } = new TextBox();
+        protected virtual string TextBoxText { get { return TextBox.Text; } set { TextBox.Text = value; } }
+        protected virtual void OnBeginEdit() { }
     }
 
     public partial class GridComboBoxCellRenderer : GridTextBoxCellRenderer
     {
         public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
         public GridComboBoxListBoxPart ListBoxPart { get; } = new GridComboBoxListBoxPart();
+        Syncfusion.Windows.Forms.PopupControlContainer dropDownContainer;
+        public bool DisableTextBox { get; set; }
+        public GridCellButton DropDownButton { get; set; }
+        /// <summary>The popup of the cell, made by InitializeDropDownContainer when first asked for.</summary>
+        public Syncfusion.Windows.Forms.PopupControlContainer DropDownContainer
+        {
+            get { if (dropDownContainer == null) InitializeDropDownContainer(); return dropDownContainer; }
+        }
+        public Syncfusion.Windows.Forms.PopupControlContainer PopupControlContainer => DropDownContainer;
+        protected virtual void InitializeDropDownContainer() { dropDownContainer = new GridDropDownContainer(); }
+        /// <summary>Shows the list item at index as the cell's text.</summary>
+        protected virtual void SynchronizeDisplayText(int index)
+        {
+            if (index >= 0 && index < ListBoxPart.Items.Count) TextBoxText = ListBoxPart.GetItemText(ListBoxPart.Items[index]);
+        }
+        public virtual void DropDownContainerCloseDropDown(object sender, Syncfusion.Windows.Forms.PopupClosedEventArgs e) { }
         protected virtual void OnCloseDropDown(Syncfusion.Windows.Forms.PopupCloseType reason) { }
         protected virtual void OnDropDownContainerShowing(object sender, CancelEventArgs e) { }
         public virtual void DropDownContainerShowingDropDown(object sender, CancelEventArgs e) { }
+    }
+
+    public class GridDropDownContainer : Syncfusion.Windows.Forms.PopupControlContainer
+    {
     }
 
     public partial class GridComboBoxListBoxPart : ListBox
@@ -570,6 +638,17 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridDropDownGridCellRenderer : GridComboBoxCellRenderer
     {
         public GridDropDownGridCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+        Control innerControl;
+        /// <summary>The grid shown in the popup; made once, on the first initialize.</summary>
+        protected virtual Control CreateInnerControl(out GridControlBase grid) { grid = new GridControl(); return grid; }
+        protected override void OnInitialize(int rowIndex, int colIndex)
+        {
+            base.OnInitialize(rowIndex, colIndex);
+            if (innerControl != null) return;
+            GridControlBase grid;
+            innerControl = CreateInnerControl(out grid);
+            DropDownContainer.Controls.Add(innerControl);
+        }
     }
 
     /// <summary>A grid on screen: paints the model's cells with their renderers.</summary>
@@ -599,6 +678,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public int TopRowIndex { get; set; } = 1;
         public int LeftColIndex { get; set; } = 1;
         public bool ThemesEnabled { get; set; }
+        public bool PrintingMode { get; set; }
+        public bool IsRightToLeft() => RightToLeft == RightToLeft.Yes;
 
         public event GridCellClickEventHandler CellClick;
         public event GridCellClickEventHandler CellDoubleClick;
@@ -650,7 +731,9 @@ namespace Syncfusion.Windows.Forms.Grid
                         var rect = new Rectangle(x, y, w, h);
                         var style = Model[r, c];
                         if (r == 0 || c == 0) style.BackColor = SystemColors.Control;
-                        RaisePrepareViewStyleInfo(new GridPrepareViewStyleInfoEventArgs(r, c, style));
+                        var prepare = new GridPrepareViewStyleInfoEventArgs(r, c, style);
+                        GetCellRenderer(r, c).OnPrepareViewStyleInfo(prepare);
+                        RaisePrepareViewStyleInfo(prepare);
                         var args = new GridDrawCellEventArgs(e.Graphics, r, c, rect, style);
                         DrawCell?.Invoke(this, args);
                         if (!args.Cancel) GetCellRenderer(r, c).Draw(e.Graphics, rect, r, c, style);

@@ -1,4 +1,3 @@
-using jaltaRen.CustomControls.StateSourceObjects;
 
 namespace jaltaRen.CustomControls.CellModel
 {

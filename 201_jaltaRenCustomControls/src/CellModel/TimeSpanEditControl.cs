@@ -271,18 +271,18 @@ namespace jaltaRen.CustomControls.CellModel
             {
                 // Hours are shown as whole total hours, so days fold into the hour field. For
                 // example, 1 day 3 hours shows as 27.
-                var hours = $"{Math.Floor(mCurrentValue.TotalHours):00}";
+                var hours = $"{System.Math.Floor(mCurrentValue.TotalHours):00}";
                 // The hour field widens to three digits beyond 4 days, but only when the maximum
                 // is under 42 days. Beyond 42 days it uses four digits. For example, 5 days shows
                 // as 120.
                 if (mCurrentValue.Days > MaxDaysCountForTwoDigit && mMaximumValue.Days < MinDaysCountForFourDigit)
                 {
-                    hours = $"{Math.Floor(mCurrentValue.TotalHours):000}";
+                    hours = $"{System.Math.Floor(mCurrentValue.TotalHours):000}";
                 }
 
                 if (mCurrentValue.Days > MinDaysCountForFourDigit)
                 {
-                    hours = $"{Math.Floor(mCurrentValue.TotalHours):0000}";
+                    hours = $"{System.Math.Floor(mCurrentValue.TotalHours):0000}";
                 }
 
                 // This counts the characters of the raw TotalHours text, which includes any
