@@ -24,7 +24,7 @@ namespace jaltaRen.Services.Collector
 		
 		protected string				m_host = string.Empty;
 		protected int					m_port;
-		protected Client				m_tcpClient;
+		protected jaltaRen.Net.Sockets.Client				m_tcpClient;
 		protected TcpMsgCircBuffer		m_msgBuffer;
 		protected DateTime				m_dtLastConnectAttempt;
 		protected DateTime				m_dtLastMsgReceived;
@@ -191,7 +191,7 @@ namespace jaltaRen.Services.Collector
 
 			m_host = host;
 			m_port = port;
-			m_tcpClient = new Client(m_host, m_port);
+			m_tcpClient = new jaltaRen.Net.Sockets.Client(m_host, m_port);
 			RegisterClientEvents();
 		}
 		

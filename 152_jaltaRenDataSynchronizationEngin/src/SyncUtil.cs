@@ -36,7 +36,7 @@ namespace jaltaRen.DataSynchronizationEngine
         private static string mTargetResultsFile;
         private static IDictionary<string,string> mMediaServerIpRemap;
         public static event Action<DSYourSite> ConfigChanged;
-        private static EnterpriseConfigService mConfigService;
+        private static jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService mConfigService;
 
         public static void InitializeEnterpriseServices()
         {
@@ -58,7 +58,7 @@ namespace jaltaRen.DataSynchronizationEngine
                 // Set after login so every later commit and lookup carries this identity.
                 Authentication.Instance.CurrentIdentity.Name = "Data Synchronization Service";
 
-                mConfigService=new EnterpriseConfigService();
+                mConfigService=new jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService();
             }
         }
 

@@ -38,14 +38,14 @@ namespace jaltaRen.Services.DataSynchronizationService
             // Check proxy settings
             if ( aArgs.Any( aArg => string.Equals( aArg, "/run:direct", StringComparison.InvariantCultureIgnoreCase ) ) )
             {
-                ProxyHelper.SetProxyTransport( ProxyTransport.Http );
-                ProxyHelper.SetProxyMode( ProxyMode.Configured );
+                ProxyHelper.SetProxyTransport( ProxyTransport.Webservice );
+                ProxyHelper.SetProxyMode( ProxyMode.Proxy );
             }
 
             // Run
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault( false );
-            Application.Run( new Mainform() );
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault( false );
+            System.Windows.Forms.Application.Run( new Mainform() );
         }
 
         static void appDomain_UnhandledException( object sender, UnhandledExceptionEventArgs e )

@@ -27,6 +27,14 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
     /// </summary>
     internal class Icp3300Media : MediaBase
     {
+        // MixmlUtility's extension methods under the plain names this class calls them by
+        // (a using static directive brings in no extension method as a plain name).
+        private static string ReadField(DataRow aRow, string aColumn, string aNotPresent = "") => aRow.ReadField(aColumn, aNotPresent);
+        private static int ReadPbxInt(DataRow aRow, string aColumn, int aNotPresent = 0) => aRow.ReadPbxInt(aColumn, aNotPresent);
+        private static bool ReadPbxBool(DataRow aRow, string aColumn) => aRow.ReadPbxBool(aColumn);
+        private static bool FromPbxBool(string aPbxBool) => aPbxBool.FromPbxBool();
+        private static jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm ToAlgorithm(RingGroupMode aMode) => aMode.ToAlgorithm();
+
         private readonly Dictionary<string, Dictionary<int, string>> mEnumerationDefinitionMap;
         private readonly Dictionary<string, string> mMixmlFormNameMap;
         private readonly MixmlConnectorNode mMixmlNode;
@@ -146,7 +154,7 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
                 lStopwatch.Start();
 
                 // PBX Network Element
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_1_PBX_Network_Element);
+                SendProgressUpdate(SubPhase.SubPhaseStep.NetworkElements);
                 // The network element table is always read. Ownership, cluster id and version all
                 // depend on it.
                 lConfigDataSet.Tables.Add(ReadTable("SUPER_CUS_NETWORK_ELEMENT"));
@@ -156,26 +164,26 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
                 IsInGdmMode = mMixmlNode.IsInGdmMode();
 
                 // System Capacity
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_2_System_Capacity);
+                SendProgressUpdate(SubPhase.SubPhaseStep.LicenseOptions);
                 var lSystemCapacityTable = ReadTable("CUS_LICENSE_AND_OPTIONS_SELECT");
                 lConfigDataSet.Tables.Add(lSystemCapacityTable);
 
                 // Cluster Elements
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_3_Cluster_Elements);
+                SendProgressUpdate(SubPhase.SubPhaseStep.ClusterElements);
                 lConfigDataSet.Tables.Add(ReadTable("SX2K_CLUSTER_ELEMENT"));
 
                 //FAC
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_4_FAC);
+                SendProgressUpdate(SubPhase.SubPhaseStep.FeatureAccessCodes);
                 lConfigDataSet.Tables.Add(ReadTable("SX2K_FAC"));
 
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_5_CUS_SYSTEM_OPTIONS);
+                SendProgressUpdate(SubPhase.SubPhaseStep.SystemOptions);
                 lConfigDataSet.Tables.Add(ReadTable("CUS_SYSTEM_OPTIONS"));
 
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_6_SX2K_SMDR_OPTION_ASSIGNMENT);
+                SendProgressUpdate(SubPhase.SubPhaseStep.SmdrOptions);
                 lConfigDataSet.Tables.Add(ReadTable("SX2K_SMDR_OPTION_ASSIGNMENT"));
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_7_SX2K_SMDR_CLASS_OF_SERVICE);
+                SendProgressUpdate(SubPhase.SubPhaseStep.ClassOfServices);
                 lConfigDataSet.Tables.Add(ReadTable("SX2K_COS"));
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_8_SX2K_SMDR_CLASS_OF_RESTRICTION);
+                SendProgressUpdate(SubPhase.SubPhaseStep.ClassOfRestrictions);
                 lConfigDataSet.Tables.Add(ReadTable("SX2K_COR"));
 
                 // Device tables are read only when device sync is on. Later lookups check for
@@ -183,37 +191,37 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
                 if (Options.SyncDevices)
                 {
                     // Extension Objects
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_10_TN_Multiline_and_Singleline_Analog);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.Extensions);
                     lConfigDataSet.Tables.Add(ReadTable("CUS_SX2K_IP_MULTILINE"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_SX2K_IP_SINGLELINE"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_SYS_WIRELESS_PHONE"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_SX2K_ANALOG_SET"));
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_EXT_DATA"));
                     // Agents
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_11_Agents);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.Agents);
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_ACD2_AGENT_ID"));
                     // Agent Groups
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_12_Agent_Groups);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.AgentGroups);
                     lConfigDataSet.Tables.Add(ReadTable("CUS_AGENT_GROUP_INFO"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_AGENT_GROUP_MEMBERS"));
                     // Queue Objects
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_13_Queues);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.Queues);
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_ACD2_PATH_INFO"));
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_ACD2_PATH_DATA"));
                     // Hunt Groups
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_14_Hunt_Groups);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.HuntGroups);
                     lConfigDataSet.Tables.Add(ReadTable("CUS_HUNT_GROUP_INFO"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_HUNT_GROUP_DATA"));
                     // Ring Groups
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_15_Ring_Groups);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.RingGroups);
                     lConfigDataSet.Tables.Add(ReadTable("CUS_RING_GROUP_INFO"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_RING_GROUP_DATA"));
 
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_16_Trunk_Objects);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.Trunks);
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_TRUNK_ANS"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_SX2K_ANALOG_TRUNK_ASSIGN"));
                     lConfigDataSet.Tables.Add(ReadTable("CUS_SX2K_DIGITAL_TRUNK_ASSIGN"));
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_17_Trunk_Groups);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.TrunkGroups);
 
                     // The licence table is assumed to have at least one row. Networking trunk
                     // tables are read only when XNET or IP networking is licensed.
@@ -227,10 +235,10 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
 
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_TRUNK_HUNT_INFO"));
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_TRUNK_HUNT_DATA"));
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_18_Corporate_Directory);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.TelephoneDirectory);
                     // Corp Dir
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_CORP_DIR"));
-                    SendProgressUpdate(SubPhase.SubPhaseStep.M_19_Remote_Numbers);
+                    SendProgressUpdate(SubPhase.SubPhaseStep.RemoteDirectory);
                     lConfigDataSet.Tables.Add(ReadTable("SX2K_REMOTE_DN"));
                     // Only the time to read from the switch is recorded, and only when devices
                     // were read.
@@ -239,7 +247,7 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
 
                 // Done
                 RefreshData(lConfigDataSet);
-                SendProgressUpdate(SubPhase.SubPhaseStep.M_20_Complete);
+                SendProgressUpdate(SubPhase.SubPhaseStep.Finished);
             }
             finally
             {
@@ -941,7 +949,7 @@ namespace jaltaRen.DataSynchronizationEngine.Mixml
                                 aHomeMedia);
                         lExtensionRow.Name = FindNameById(lDialable);
                         // Analog rows carry no device type, so it is set from the enum value.
-                        lExtensionRow.DeviceType = ((int)DeviceType.Analog).ToString();
+                        lExtensionRow.DeviceType = ((int)PbxExtensionType.Analog).ToString();
                         mPbxConfig.SetSecondaryMediaTo(lExtensionRow, aSecondaryMedia);
                     });
             }

@@ -8,7 +8,6 @@ using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Monitoring.Client.Util;
 
 namespace jaltaRen.DataSynchronizationEngine.Mixml
 {

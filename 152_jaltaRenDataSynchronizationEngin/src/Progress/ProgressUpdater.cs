@@ -43,7 +43,7 @@ namespace jaltaRen.DataSynchronizationEngine.Progress
 
 		public void SendProgressUpdate(Guid mediaServerId, SubPhase.SubPhaseStep step)
 		{
-			SendProgressUpdate(new Phase { Step = Phase.PhaseStep.CopySync }, new SubPhase { MediaServerId = mediaServerId, Step = step });
+			SendProgressUpdate(new Phase { Step = Phase.PhaseStep.Read }, new SubPhase { MediaServerId = mediaServerId, Step = step });
 		}
 		public void SendFinishedJob(DSYourSite yourSite, Exception exception)
 		{
@@ -78,14 +78,14 @@ namespace jaltaRen.DataSynchronizationEngine.Progress
 			var syncException = exception as SynchronizationException;
 			if (syncException?.ChildExceptions != null)
 			{
-				// Any child that is not a cancel exception makes the result Error rather than
+				// Any child that is not a cancel exception makes the result Failed rather than
 				// Canceled.
 				wasCanceled = syncException.ChildExceptions.Aggregate(true, (current, childException) => current && (childException is SyncCanceledException || childException is OperationCanceledException));
 			}
 			// Canceled needs both a cancel-only exception and a requested cancel.
 			if (wasCanceled && WasCanceled()) return ProgressStatus.Canceled;
-			if (exception != null) return ProgressStatus.Error;
-			return ProgressStatus.Completed;
+			if (exception != null) return ProgressStatus.Failed;
+			return ProgressStatus.Succeeded;
 		}
 	}
 }

@@ -67,6 +67,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             protected MediaServerDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
             public DataColumn IPAddressColumn => this.Columns["IPAddress"];
             public MediaServerRow FindByIpAddress(string aIpAddress) => this.Where(DataSetUtil.IsAccessible).FirstOrDefault(row => row["IPAddress"] as string == aIpAddress);
+            public MediaServerRow CreateWith(string aIpAddress) {
+                var row = (MediaServerRow)this.NewRow();
+                row.Id = Guid.NewGuid();
+                row.IPAddress = aIpAddress;
+                this.Rows.Add(row);
+                return row;
+            }
         }
         public partial class MediaServerRow : DataRow {
             internal MediaServerRow(DataRowBuilder rb) : base(rb) { }
