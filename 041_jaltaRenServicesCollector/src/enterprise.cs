@@ -233,7 +233,7 @@ namespace jaltaRen.Services.Collector
 		{
 			// Refused connections are not logged, which avoids an error line every retry while the
 			// server is down.
-			if (args.ErrorCode != SocketError.ConnectionRefused)
+			if ((int)args.ErrorCode != (int)SocketError.ConnectionRefused)
 			{
 				string msg = string.Format("TCP error from .Net Enterprise collector server at {0}:{1}. Error code: {2}, msg: {3}", m_host, m_port, args.ErrorCode, args.Message);
 				Logger.Log(Level.Error, new Token(typeof(EnterpriseServer)), msg );
@@ -374,11 +374,11 @@ namespace jaltaRen.Services.Collector
 						HandleServerLogout();
 						break;
 
-					case CollectorServerMsgType.ServerWatchDog:
+					case CollectorServerMsgType.WatchDog:
 						HandleServerWatchDog();
 						break;
 
-					case CollectorServerMsgType.DatabaseReload:
+					case CollectorServerMsgType.DBUpdateEnd:
 						HandleDatabaseReload();
 						break;
 
@@ -390,7 +390,7 @@ namespace jaltaRen.Services.Collector
 						HandleDeviceControl();
 						break;
 					
-					case CollectorServerMsgType.BufferedDataReceived:
+					case CollectorServerMsgType.BufferedRecordsReceived:
 						HandleBufferedRecordsReceived();
 						break;
 
@@ -414,7 +414,7 @@ namespace jaltaRen.Services.Collector
 						HandleDataBlockAck();
 						break;
 
-					case CollectorServerMsgType.MiTAIMonitorRequest:
+					case CollectorServerMsgType.MiTAIMonitor:
 						HandleMiTAIMonitorRequset();
 						break;
 

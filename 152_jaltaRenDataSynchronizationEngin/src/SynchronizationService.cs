@@ -582,7 +582,7 @@ namespace jaltaRen.DataSynchronizationEngine
 
                 SyncUtil.SavePbxConfig(aPbxConfig);
 
-                mProgressUpdater.SendProgressUpdate(PhaseStep.None);
+                mProgressUpdater.SendProgressUpdate(PhaseStep.Initialize);
 
                 SynchronizationOptions lOptions = LoadSynchronizationOptions(aZenvafenDataset, aMisyncMessage);
 
@@ -607,7 +607,7 @@ namespace jaltaRen.DataSynchronizationEngine
             {
                 using (new DebugStopWatch("Populating PBX config took"))
                 {
-                    mProgressUpdater.SendProgressUpdate(PhaseStep.PopulatingPbxConfig, message.MediaServerIds,
+                    mProgressUpdater.SendProgressUpdate(PhaseStep.Read, message.MediaServerIds,
                                                         EstimateDurationFor(message.MediaServerIds, pbxConfig, zenvafenConfig));
 
                     // Engines with no media are skipped. The PBX config is saved once, after all
@@ -655,7 +655,7 @@ namespace jaltaRen.DataSynchronizationEngine
         {
             using (new DebugStopWatch("Synchronizing devices took"))
             {
-                mProgressUpdater.SendProgressUpdate(PhaseStep.SynchronizingWithZenvafen);
+                mProgressUpdater.SendProgressUpdate(PhaseStep.Synchronize);
 
                 aDeviceSyncEngine.SynchronizeZenvafenWith(aPbxConfig);
             }
@@ -665,7 +665,7 @@ namespace jaltaRen.DataSynchronizationEngine
         {
             using (new DebugStopWatch("Commiting changes took"))
             {
-                mProgressUpdater.SendProgressUpdate(PhaseStep.CommittingChanges);
+                mProgressUpdater.SendProgressUpdate(PhaseStep.Commit);
 
                 aDeviceSyncEngine.CommitToZenvafenDatabase();
             }
