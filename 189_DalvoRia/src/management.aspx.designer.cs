@@ -811,11 +811,11 @@ namespace DalvoRia {
         /// <summary>
         /// Master property.
         /// </summary>
-        public new global::MasterPage Master
+        public new global::DalvoRia.MasterPage Master
         {
             get
             {
-                return ((global::MasterPage)(base.Master));
+                return ((global::DalvoRia.MasterPage)(base.Master));
             }
         }
     }

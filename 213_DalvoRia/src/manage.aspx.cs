@@ -497,11 +497,11 @@ namespace DalvoRia
 		/// <summary>
 		/// Strongly typed accessor for Master
 		/// </summary>
-		public global::MasterPage Master
+		public global::DalvoRia.MasterPage Master
 		{
 			get
 			{
-				return ((global::MasterPage)(base.Master));
+				return ((global::DalvoRia.MasterPage)(base.Master));
 			}
 		}
 

@@ -282,7 +282,7 @@ public static class ApplicationUtilities
 
         ClientRemoteMessenger newMessenger = new ClientRemoteMessenger();
         // Connects with this server's local IPv4 address on port 42440.
-        newMessenger.ConnectToCCSServer(ClientType.EmployeeWeb, m_localIP, 42440, m_localIP);
+        newMessenger.ConnectToCCSServer(ClientType.EmployeePortal, m_localIP, 42440, m_localIP);
         newMessenger.TestConnectionIntermittently();
         // The field is replaced only after the connect call returns, so a throwing connect leaves
         // the old messenger in place.
@@ -305,7 +305,7 @@ public static class ApplicationUtilities
     /// </summary>
     private static void getConnectionStringFromEnterpriseServices()
     {
-        LoginStatus vLoginStatus = LoginStatus.Failure;
+        LoginStatus vLoginStatus = LoginStatus.FailedUnknown;
 
         //Try until authentication succeeds
         while (vLoginStatus != LoginStatus.Success)

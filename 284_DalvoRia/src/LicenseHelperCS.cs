@@ -235,7 +235,7 @@ public class LicenseHelperCS
 
     public static EmployeeSupervisorLicenseType GetSupervisorLicenseTypeFromSession()
     {
-        EmployeeSupervisorLicenseType licType = EmployeeSupervisorLicenseType.none;
+        EmployeeSupervisorLicenseType licType = EmployeeSupervisorLicenseType.None;
 
         // Without an employee key in session the user is sent to login; if that call returns, the
         // result is "none".

@@ -13,6 +13,8 @@ using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
+using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using jaltaRen.Reporting.Rendering;
 using System.Collections.Specialized;
 using System.IO;

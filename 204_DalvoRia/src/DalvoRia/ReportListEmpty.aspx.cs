@@ -165,9 +165,9 @@ namespace DalvoRia {
         /// <summary>
         /// Master property.
         /// </summary>
-        public new global::MasterPage Master {
+        public new global::DalvoRia.MasterPage Master {
             get {
-                return ((global::MasterPage)(base.Master));
+                return ((global::DalvoRia.MasterPage)(base.Master));
             }
         }
         

@@ -14,7 +14,6 @@ namespace EnterpriseServicesWeb
     using jaltaRen.Configuration.EnterpriseServices;
     using jaltaRen.Configuration.EnterpriseServices.Client;
     using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
-    using jaltaRen.Configuration.EnterpriseServices.Configuration.Core;
     using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
     using jaltaRen.Configuration.EnterpriseServices.Diagnostics;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -66,7 +65,7 @@ namespace EnterpriseServicesWeb
         /// </summary>
         private void login()
         {
-            LoginStatus loginStatus = LoginStatus.Unknown;
+            LoginStatus loginStatus = LoginStatus.FailedUnknown;
             // Retries every 5 seconds with no upper limit; if the config service never comes up,
             // Application_Start never returns.
             do

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="DalvoRia.EarliestHRD" %>
+<asp:Label ID="lblERHD" runat="server" />
+<asp:Label ID="lbleHRDValue" runat="server" />
