@@ -78,11 +78,11 @@ namespace DalvoRia
             }
         }
 
-        public new global::MasterPage Master
+        public new global::DalvoRia.MasterPage Master
         {
             get
             {
-                return (global::MasterPage)base.Master;
+                return (global::DalvoRia.MasterPage)base.Master;
             }
         }
 

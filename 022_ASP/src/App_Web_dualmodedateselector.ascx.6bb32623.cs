@@ -1,4 +1,3 @@
-namespace ASP {
     using System;
     using System.Globalization;
     using System.Web;
@@ -120,4 +119,3 @@ namespace ASP {
             }
         }
     }
-}

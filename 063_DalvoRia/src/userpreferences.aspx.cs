@@ -50,7 +50,7 @@ namespace DalvoRia
 
         protected System.Web.Profile.DefaultProfile Profile => (System.Web.Profile.DefaultProfile)Context.Profile;
         protected ASP.global_asax ApplicationInstance => (ASP.global_asax)Context.ApplicationInstance;
-        public new global::MasterPage Master => (global::MasterPage)base.Master;
+        public new global::DalvoRia.MasterPage Master => (global::DalvoRia.MasterPage)base.Master;
 
         #endregion
 

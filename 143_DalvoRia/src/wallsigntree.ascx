@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="DalvoRia.WallSignTree" %>
+
+<asp:TreeView ID="WallSignTreeView" runat="server" />
