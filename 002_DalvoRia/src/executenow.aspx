@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="DalvoRia.executenow" MasterPageFile="~/MasterPage.master" %>
-<%@ Register Src="~/App_Web_dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
+<%@ Register Src="~/dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="bodyContent" runat="server">
     <div id="divMessage1" runat="server"></div>

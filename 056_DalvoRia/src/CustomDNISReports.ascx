@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="false" Inherits="DalvoRia.CustomDNISReports" %>
 <%@ Register TagPrefix="iewc" Namespace="Microsoft.Web.UI.WebControls" Assembly="Microsoft.Web.UI.WebControls" %>
-<%@ Register Src="~/App_Web_dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
+<%@ Register Src="~/dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
 <%@ Register TagPrefix="pf" Namespace="DalvoRia" Assembly="jaltaRen" %>
 
 <iewc:TabStrip ID="tsHoriz" runat="server" />

@@ -30,7 +30,14 @@
     <asp:SqlDataSource ID="SqlDataSource3" runat="server" />
     <asp:SqlDataSource ID="SqlDataSource4" runat="server" />
     <asp:TextBox ID="TextBox1" runat="server" />
-    <asp:Wizard ID="Wizard1" runat="server" OnCancelButtonClick="Wizard1_CancelButtonClick" OnActiveStepChanged="Wizard1_ActiveStepChanged" OnFinishButtonClick="Wizard1_FinishButtonClick" OnNextButtonClick="Wizard1_NextButtonClick" />
+    <asp:Wizard ID="Wizard1" runat="server" OnCancelButtonClick="Wizard1_CancelButtonClick" OnActiveStepChanged="Wizard1_ActiveStepChanged" OnFinishButtonClick="Wizard1_FinishButtonClick" OnNextButtonClick="Wizard1_NextButtonClick">
+        <WizardSteps>
+            <asp:WizardStep runat="server" />
+            <asp:WizardStep runat="server" />
+            <asp:WizardStep runat="server" />
+            <asp:WizardStep runat="server" />
+        </WizardSteps>
+    </asp:Wizard>
     <asp:GridView ID="gridViewMyShiftsToTrade" runat="server" />
     <asp:Label ID="labelClickToViewShiftDetails" runat="server" />
     <asp:Label ID="labelEmployee" runat="server" />

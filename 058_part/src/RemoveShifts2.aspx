@@ -15,5 +15,9 @@
     <asp:SqlDataSource ID="SqlDataSource1" runat="server" />
     <asp:SqlDataSource ID="SqlDataSource2" runat="server" />
     <asp:SqlDataSource ID="SqlDataSource3" runat="server" />
-    <asp:Wizard ID="Wizard1" runat="server" OnFinishButtonClick="Wizard1_FinishButtonClick" OnCancelButtonClick="Wizard1_CancelButtonClick" />
+    <asp:Wizard ID="Wizard1" runat="server" OnFinishButtonClick="Wizard1_FinishButtonClick" OnCancelButtonClick="Wizard1_CancelButtonClick">
+        <WizardSteps>
+            <asp:WizardStep runat="server" />
+        </WizardSteps>
+    </asp:Wizard>
 </asp:Content>

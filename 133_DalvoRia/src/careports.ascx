@@ -1,9 +1,9 @@
 <%@ Control Language="C#" AutoEventWireup="false" Inherits="DalvoRia.CAReports" %>
-<%@ Register Src="~/App_Web_dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
+<%@ Register Src="~/dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
 <%@ Register TagPrefix="ajaxToolkit" Namespace="AjaxControlToolkit" Assembly="AjaxControlToolkit" %>
 <%@ Register Src="~/divisiongroupsummaryoptions.ascx" TagName="DivisionGroupSummaryOptions" TagPrefix="uc" %>
 <%@ Register Src="~/ReportDistributionSettings.ascx" TagName="ReportDistributionSettings" TagPrefix="uc" %>
-<%@ Register Src="~/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
+<%@ Register Src="~/Base/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
 
 <input type="hidden" id="submitBox" runat="server" />
 <asp:HiddenField ID="isNoDeviceTypeReport" runat="server" />

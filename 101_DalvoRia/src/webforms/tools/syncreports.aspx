@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="DalvoRia.SyncReports" %>
-<%@ Register Src="~/pageheader.ascx" TagName="pageheader" TagPrefix="uc" %>
+<%@ Register Src="~/Base/usercontrols/PageHeader.ascx" TagName="pageheader" TagPrefix="uc" %>
 
 <!DOCTYPE html>
 <html>

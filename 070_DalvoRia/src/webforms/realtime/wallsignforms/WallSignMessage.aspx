@@ -34,7 +34,7 @@
         <asp:Button ID="DeleteButton" runat="server" />
         <a id="lnkInstructions" runat="server"></a>
         <asp:RequiredFieldValidator ID="reqName" runat="server" ControlToValidate="txtMessageName" />
-        <asp:RegularExpressionValidator ID="valMessage" runat="server" ControlToValidate="btnTestMessage" />
+        <asp:RegularExpressionValidator ID="valMessage" runat="server" ControlToValidate="txtMsgContents" />
         <asp:ValidationSummary ID="valSummary" runat="server" />
         <pf:PFServerSideValidator ID="ucServerValidator" runat="server" />
     </form>

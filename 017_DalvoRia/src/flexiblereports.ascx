@@ -1,8 +1,8 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="DalvoRia.FlexibleReports" %>
 <%@ Register Src="~/usercontrols/FlexGridDeviceSelection.ascx" TagName="usercontrols_FlexGridDeviceSelection" TagPrefix="uc" %>
-<%@ Register Src="~/App_Web_dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
+<%@ Register Src="~/dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
 <%@ Register Src="~/ReportDistributionSettings.ascx" TagName="ReportDistributionSettings" TagPrefix="uc" %>
-<%@ Register Src="~/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
+<%@ Register Src="~/Base/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
 <%@ Register TagPrefix="pf" Namespace="DalvoRia" Assembly="jaltaRen" %>
 
 <input type="hidden" id="submitBox" runat="server" />

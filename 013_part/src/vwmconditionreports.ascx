@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="VWMConditionReports" %>
-<%@ Register Src="~/App_Web_dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
+<%@ Register Src="~/dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
 <%@ Register Src="~/ReportDistributionSettings.ascx" TagName="ReportDistributionSettings" TagPrefix="uc" %>
-<%@ Register Src="~/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
+<%@ Register Src="~/Base/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
 
 <a id="aParameters" runat="server"></a>
 <a id="aDistribution" runat="server"></a>

@@ -1,13 +1,12 @@
-<%@ register src="/ZENVAFENWeb/Base/usercontrols/PageHeader.ascx" tagname="pageheader" tagprefix="uc1" %>
-<%@ register src="/ZENVAFENWeb/Base/usercontrols/ScheduledFooterUC.ascx" tagname="ScheduledFooterUC" tagprefix="uc2" %>
-<%@ Page Inherits="DalvoRia.schedreportscustom" MasterPageFile="Masters/Base/Site.Master" AutoEventWireup="false" CodeBehind="schedreportscustom.aspx.cs" %>
+<%@ register src="~/Base/usercontrols/PageHeader.ascx" tagname="pageheader" tagprefix="uc1" %>
+<%@ register src="~/Base/usercontrols/ScheduledFooterUC.ascx" tagname="ScheduledFooterUC" tagprefix="uc2" %>
+<%@ Page Inherits="DalvoRia.schedreportscustom" MasterPageFile="~/MasterPage.master" AutoEventWireup="false" CodeBehind="schedreportscustom.aspx.cs" %>
 
-<asp:Content ID="pageTitle" ContentPlaceHolderID="TitlePlaceHolder" runat="server">print</asp:Content>
-<asp:Content runat="server" ID="Content4" ContentPlaceHolderID="LocalCSSPlaceHolder">
+<asp:Content runat="server" ID="Content4" ContentPlaceHolderID="head">
     <link rel="stylesheet" href="/ZENVAFENWeb/scripts/datepicker/datepicker.css" />
     <link rel="stylesheet" href="/ZENVAFENWeb/css/reportscore.css" />
 </asp:Content>
-<asp:Content runat="server" ID="Content2" ContentPlaceHolderID="LocalScriptPlaceHolder">
+<asp:Content runat="server" ID="Content2" ContentPlaceHolderID="extraScriptsPlaceholder">
     <script type="text/javascript" language="javascript">
         function Report(mode) {
             document.forms[0].action = mode;
@@ -21,7 +20,7 @@
     </script>
 </asp:Content>
 
-<asp:Content runat="server" ID="Content1" ContentPlaceHolderID="MainPageContentPlaceHolder">
+<asp:Content runat="server" ID="Content1" ContentPlaceHolderID="bodyContent">
 
     <uc2:ScheduledFooterUC ID="ucFooter" runat="server" />
     <uc1:pageheader ID="pageheader" runat="server" />
