@@ -9,7 +9,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.BusinessObjects.CollectionBaseRelatedTypes;
 using Resources;
 
 namespace DalvoRia

@@ -2,7 +2,9 @@
 <%@ Register Src="~/dualmodedateselector.ascx" TagName="DualModeDateSelector" TagPrefix="uc" %>
 <%@ Register Src="~/ReportDistributionSettings.ascx" TagName="ReportDistributionSettings" TagPrefix="uc" %>
 <%@ Register TagPrefix="pf" Namespace="DalvoRia" Assembly="jaltaRen" %>
+<%@ Register Src="~/usercontrols/FlexGridDeviceSelection.ascx" TagName="usercontrols_FlexGridDeviceSelection" TagPrefix="uc" %>
 
+<uc:usercontrols_FlexGridDeviceSelection ID="ucDevices" runat="server" />
 <input type="hidden" id="submitBox" runat="server" />
 <a id="aParameters" runat="server"></a>
 <a id="aDistribution" runat="server"></a>

@@ -27,7 +27,7 @@ namespace DalvoRia
         protected HtmlGenericControl tabParameters;
         protected HtmlAnchor aDistribution;
         protected HtmlGenericControl tabDistribution;
-        protected usercontrols_GridDeviceSelection ucDevices;
+        protected usercontrols_FlexGridDeviceSelection ucDevices;
         protected HtmlGenericControl spnStartDate;
         protected global::DualModeDateSelector DualModeDateSelectorStart;
         protected HtmlGenericControl spnEndDate;
@@ -85,8 +85,8 @@ namespace DalvoRia
 
         #region Fields
         private ReportGroupClassifier m_ReportGroupClassifier;
-        private NodeFamilies m_MediaServerFamilyForReports;
-        private NodeFamilies m_MediaServerFamilyForDevices;
+        private jaltaRen.Lookup.NodeFamilies m_MediaServerFamilyForReports;
+        private jaltaRen.Lookup.NodeFamilies m_MediaServerFamilyForDevices;
         private bool m_SupressEarliestReportDate;
         private bool m_IsExtensionCostAllocReport;
         private jaltaRen.Reporting.Rendering.RDLReport mSelectedRdlDoc;

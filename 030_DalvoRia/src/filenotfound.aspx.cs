@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using System.Web.Configuration;
-using ZalraRen.Net.Toolkit;
 
 namespace DalvoRia {
     public partial class webforms_filenotfound : BaseWebForm

@@ -11,11 +11,7 @@ using System.Web.UI.WebControls;
 
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using TELDAREL.WTS;
-using TELDAREL.Logger;
 
-using DalvoRia.CyberACD.Globals.Web;
-using TELDAREL.WTS.Exceptions2;
 
 namespace DalvoRia
 {

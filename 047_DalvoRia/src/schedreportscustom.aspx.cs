@@ -13,10 +13,7 @@ namespace DalvoRia
     using ASP;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
-    using jaltaRen.Business;
-    using jaltaRen.Business.Base;
     using jaltaRen.Framework.Common;
-    using jaltaRen.Framework.Security;
     using jaltaRen.Lookup;
 
     public partial class schedreportscustom : BaseSecurityAccessReporting, IRequiresSessionState

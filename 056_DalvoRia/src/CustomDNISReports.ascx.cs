@@ -2,7 +2,6 @@ using jaltaRen.Contact.Data;
 using jaltaRen.Lookup;
 using jaltaRen.Reporting.Data;
 using jaltaRen.Security;
-using jaltaRen.Web.Cookie;
 using System;
 using System.Data;
 using System.Web;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.SecurityHelper;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
 

@@ -1,9 +1,5 @@
 using System;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.WallBoardServices;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.WallBoardServices.Commands;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.WallBoardServices.Types;
-using jaltaRen.Entities;
 using System.Data.SqlClient;
 using System.Data;
 using System.Configuration;

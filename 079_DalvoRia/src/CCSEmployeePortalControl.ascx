@@ -3,7 +3,9 @@
 <%@ Register Src="~/ReportDistributionSettings.ascx" TagName="ReportDistributionSettings" TagPrefix="uc" %>
 <%@ Register Src="~/Base/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
 <%@ Register TagPrefix="ajaxToolkit" Namespace="AjaxControlToolkit" Assembly="AjaxControlToolkit" %>
+<%@ Register Src="~/usercontrols/FlexGridDeviceSelection.ascx" TagName="usercontrols_FlexGridDeviceSelection" TagPrefix="uc" %>
 
+<uc:usercontrols_FlexGridDeviceSelection ID="ucDevices" runat="server" />
 <input type="hidden" id="submitBox" runat="server" />
 <a id="aParameters" runat="server"></a>
 <a id="aFilters" runat="server"></a>

@@ -193,8 +193,8 @@ namespace DalvoRia
             }
         }
 
-        private usercontrols_GridDeviceSelection _ucDevices;
-        protected virtual usercontrols_GridDeviceSelection ucDevices
+        private usercontrols_FlexGridDeviceSelection _ucDevices;
+        protected virtual usercontrols_FlexGridDeviceSelection ucDevices
         {
             get { return _ucDevices; }
             set

@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.Business;
-using jaltaRen.Data.Business;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Web.UI;

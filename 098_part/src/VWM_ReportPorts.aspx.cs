@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DalvoRia;
-using CyberPlus;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 

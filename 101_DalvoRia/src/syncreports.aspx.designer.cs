@@ -10,7 +10,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected global::pageheader pageheader;
+        protected global::DalvoRia.pageheader pageheader;
         
         /// <summary>
         /// spnSyncReportsInbox control.

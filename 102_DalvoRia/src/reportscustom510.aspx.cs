@@ -11,10 +11,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
 using jaltaRen.BAL;
 using jaltaRen.BAL.Client;
-using jaltaRen.BAL.Client.Statistics;
-using jaltaRen.BAL.Client.SystemDevices;
 using jaltaRen.BAL.Client.ReportingServices;
-using jaltaRen.BAL.Client.DataTableGen;
 using System.Data.SqlClient;
 using System.Configuration;
 using Microsoft.VisualBasic;
@@ -25,7 +22,7 @@ namespace DalvoRia {
 
 		#region Web Form Designer generated code
 		protected System.Web.UI.HtmlControls.HtmlTitle titlePage;
-		protected global::pageheader pageheader;
+		protected global::DalvoRia.pageheader pageheader;
 		protected Microsoft.Web.UI.WebControls.Tab tab1;
 		protected Microsoft.Web.UI.WebControls.Tab tab2;
 		protected Microsoft.Web.UI.WebControls.TabStrip tsHoriz;

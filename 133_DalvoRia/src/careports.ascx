@@ -4,7 +4,9 @@
 <%@ Register Src="~/divisiongroupsummaryoptions.ascx" TagName="DivisionGroupSummaryOptions" TagPrefix="uc" %>
 <%@ Register Src="~/ReportDistributionSettings.ascx" TagName="ReportDistributionSettings" TagPrefix="uc" %>
 <%@ Register Src="~/Base/usercontrols/ScheduledFooterUC.ascx" TagName="usercontrols_ScheduledFooterUC" TagPrefix="uc" %>
+<%@ Register Src="~/usercontrols/FlexGridDeviceSelection.ascx" TagName="usercontrols_FlexGridDeviceSelection" TagPrefix="uc" %>
 
+<uc:usercontrols_FlexGridDeviceSelection ID="ucDevices" runat="server" />
 <input type="hidden" id="submitBox" runat="server" />
 <asp:HiddenField ID="isNoDeviceTypeReport" runat="server" />
 <asp:HiddenField ID="selectedTabName" runat="server" />

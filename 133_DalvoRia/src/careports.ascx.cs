@@ -165,13 +165,13 @@ namespace DalvoRia
 		}
 		private HtmlGenericControl _spnDeviceTypeName;
 
-		protected virtual usercontrols_GridDeviceSelection ucDevices
+		protected virtual usercontrols_FlexGridDeviceSelection ucDevices
 		{
 			get { return _ucDevices; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				usercontrols_GridDeviceSelection.EventSetCheckedItemsEventHandler handler_EventSetCheckedItems = ucDevices_EventSetCheckedItems;
+				usercontrols_FlexGridDeviceSelection.EventSetCheckedItemsEventHandler handler_EventSetCheckedItems = ucDevices_EventSetCheckedItems;
 
 				if (_ucDevices != null)
 				{
@@ -185,7 +185,7 @@ namespace DalvoRia
 				}
 			}
 		}
-		private usercontrols_GridDeviceSelection _ucDevices;
+		private usercontrols_FlexGridDeviceSelection _ucDevices;
 		protected virtual HtmlGenericControl spnStartDate
 		{
 			get { return _spnStartDate; }

@@ -1,10 +1,6 @@
 using Csla;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects.Contacts;
-using jaltaRen.Configuration.BusinessObjects.ERLMAdmin;
-using jaltaRen.Configuration.BusinessObjects.Messaging;
-using jaltaRen.Configuration.BusinessObjects.Searching;
-using jaltaRen.Configuration.LoginSecurity.Library.Security;
 using System;
 using System.ComponentModel;
 using System.Web.UI.WebControls;
