@@ -35,10 +35,10 @@ namespace BackupRestorer.Transformations
                         // The computer whose name matches the local machine, compared
                         // case-insensitively, keeps its role; other enterprise hosts become
                         // Server.
-                        if (apptype == jaltaRen.Configuration.BusinessObjects.AppType.EnterpriseHost &&
+                        if (apptype == jaltaRen.Configuration.BusinessObjects.AppType.Enterprise &&
                             jaltaRen.BAL.Settings.Common.ComputerName.ToLower() != row["ComputerName"].ToString().ToLower())
                         {
-                            row["AppTypeValue"] = jaltaRen.Configuration.BusinessObjects.AppType.Server;
+                            row["AppTypeValue"] = jaltaRen.Configuration.BusinessObjects.AppType.RemoteServer;
                             Logger.Log(this, Level.Info, "UpdateAppTypeOnComputersTable changing appTypeValue Enterprise to Remote for Name [{0}]",
                                        row["ComputerName"].ToString());
                         }

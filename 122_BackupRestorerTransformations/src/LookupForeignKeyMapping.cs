@@ -95,18 +95,18 @@ namespace BackupRestorer.Transformations
 			m_DeviceTypeToTables.Add( DeviceTypes.Trunk,					"tblConfig_Trunk" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TrunkGroup,				"tblConfig_TrunkGroup" );
 			m_DeviceTypeToTables.Add( DeviceTypes.MakeBusyReasonCode,		"tblConfig_MakeBusyReasonCode" );
-			m_DeviceTypeToTables.Add( DeviceTypes.Mailbox,					"tblConfig_Extension" );
-			m_DeviceTypeToTables.Add( DeviceTypes.MailboxGroup,				"tblConfig_ExtensionGroup" );
-			m_DeviceTypeToTables.Add( DeviceTypes.ScheduleCode,				"tbl6120_SchedNameCode" );
+			m_DeviceTypeToTables.Add( DeviceTypes.VoiceMailExtension,					"tblConfig_Extension" );
+			m_DeviceTypeToTables.Add( DeviceTypes.VoiceMailExtensionGroup,				"tblConfig_ExtensionGroup" );
+			m_DeviceTypeToTables.Add( DeviceTypes.Schedule6120,				"tbl6120_SchedNameCode" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Site,						"tblEnterpriseConfig_Site" );
 			m_DeviceTypeToTables.Add( DeviceTypes.MediaServer,						"tblEnterpriseConfig_Node" );
 			m_DeviceTypeToTables.Add( DeviceTypes.Division,					"tblConfig_Division" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TrafficRoutePlan,				"tblConfig_Traffic_RoutePlan" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TrafficRouteList,				"tblConfig_Traffic_RouteList" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TrafficRoute,					"tblConfig_Traffic_Route" );
-			m_DeviceTypeToTables.Add( DeviceTypes.TaskAttendantGroup,		"tblConfig_Traffic_AttendantGroup" );
-			m_DeviceTypeToTables.Add( DeviceTypes.TaskAttendantConsole,		"tblConfig_Traffic_AttendantConsole" );
-			m_DeviceTypeToTables.Add( DeviceTypes.TaskAttendant,			"tblConfig_Traffic_Attendant" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficAttendantGroup,		"tblConfig_Traffic_AttendantGroup" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficAttendantConsole,		"tblConfig_Traffic_AttendantConsole" );
+			m_DeviceTypeToTables.Add( DeviceTypes.TrafficAttendant,			"tblConfig_Traffic_Attendant" );
 			m_DeviceTypeToTables.Add( DeviceTypes.TrafficDTMFGroup,				"tblConfig_Traffic_DTMFGroup" );
 		}
 
@@ -132,19 +132,19 @@ namespace BackupRestorer.Transformations
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Trunk,						FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TrunkGroup,				FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.MakeBusyReasonCode,		FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.Mailbox,					FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.MailboxGroup,				FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.VoiceMailExtension,					FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.VoiceMailExtensionGroup,				FIELD_PKEY );
 			// The schedule code table uses its own key column rather than Pkey.
-			m_DeviceTypeToPkeys.Add( DeviceTypes.ScheduleCode,				"SCHEDNAMECODE" );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.Schedule6120,				"SCHEDNAMECODE" );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Site,						FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.MediaServer,						FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.Division,					FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficRoutePlan,					FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficRouteList,					FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficRoute,						FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.TaskAttendantGroup,		FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.TaskAttendantConsole,		FIELD_PKEY );
-			m_DeviceTypeToPkeys.Add( DeviceTypes.TaskAttendant,				FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficAttendantGroup,		FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficAttendantConsole,		FIELD_PKEY );
+			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficAttendant,				FIELD_PKEY );
 			m_DeviceTypeToPkeys.Add( DeviceTypes.TrafficDTMFGroup,					FIELD_PKEY );
 		}
 		#endregion

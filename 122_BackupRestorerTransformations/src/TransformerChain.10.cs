@@ -154,11 +154,11 @@ namespace BackupRestorer.Transformations
                         defaultRow[Enterprise.Properties.SuperAdvisorPort.FieldName] = 5024;
                         defaultRow[Enterprise.Properties.SuperAuditorPort.FieldName] = 5025;
 
-                        defaultRow[Enterprise.Properties.ZipFilesOlderThanXDays.FieldName] = Lookup.ZipFileDays.Seven;
-                        defaultRow[Enterprise.Properties.PurgeReportsOlderThanXDays.FieldName] = Lookup.ZipFileDays.Thirty;
-                        defaultRow[Enterprise.Properties.DeleteConfigBackupFilesOlderThanXDays.FieldName] = Lookup.ZipFileDays.Thirty;
+                        defaultRow[Enterprise.Properties.ZipFilesOlderThanXDays.FieldName] = Lookup.ZipFileDays.Option7;
+                        defaultRow[Enterprise.Properties.PurgeReportsOlderThanXDays.FieldName] = Lookup.ZipFileDays.Option30;
+                        defaultRow[Enterprise.Properties.DeleteConfigBackupFilesOlderThanXDays.FieldName] = Lookup.ZipFileDays.Option30;
 
-                        defaultRow[Enterprise.Properties.MaintMinutes.FieldName] = Lookup.Time15MinInterval._02;
+                        defaultRow[Enterprise.Properties.MaintMinutes.FieldName] = Lookup.Time15MinInterval.Option2;
                         defaultRow[Enterprise.Properties.SiteKey.FieldName] = "sitekey";
                         defaultRow[Enterprise.Properties.LicenseMax6120Employees.FieldName] = 0;
                         defaultRow[Enterprise.Properties.LicenseMaxCostAllocationEmployees.FieldName] = 0;
@@ -182,7 +182,7 @@ namespace BackupRestorer.Transformations
                         defaultRow[Enterprise.Properties.NumberOfSubscriberExtns.FieldName] = 0;
                         defaultRow[Enterprise.Properties.MiTAIProxyServerPort.FieldName] = 5026;
 
-                        defaultRow[Enterprise.Properties.EmailNotificationInterval.FieldName] = Lookup.PurgeReportDays.Fifteen;
+                        defaultRow[Enterprise.Properties.EmailNotificationInterval.FieldName] = Lookup.PurgeReportDays.Option15;
 
                         defaultRow[Enterprise.Properties.EnableCrticalAlarm.FieldName] = true;
 
@@ -194,7 +194,7 @@ namespace BackupRestorer.Transformations
                         defaultRow[Enterprise.Properties.IsEmployeeIDAssociatedWithNewAgents.FieldName] = true;
                         defaultRow[Enterprise.Properties.IsEmployeeIDAssociatedWithExtensions.FieldName] = true;
                         defaultRow[Enterprise.Properties.IsLifeCycleReportsOn.FieldName] = false;
-                        defaultRow[Enterprise.Properties.PurgeLifeCycleReportsOlderThanXDays.FieldName] = Lookup.PurgeLifeCycleReportDays.Disabled;
+                        defaultRow[Enterprise.Properties.PurgeLifeCycleReportsOlderThanXDays.FieldName] = Lookup.PurgeLifeCycleReportDays.OptionNever;
                         defaultRow[Enterprise.Properties.AutoUpdateClientApps.FieldName] = true;
 
                         defaultRow[Enterprise.Properties.AuthenticationType.FieldName] = AuthenticationType.SuperVisor;

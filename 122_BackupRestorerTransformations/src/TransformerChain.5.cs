@@ -339,7 +339,7 @@ namespace BackupRestorer.Transformations
                         lRow["MayAccessLifeCycleReports"] = 1;
                         lRow["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
                         lRow["MayManageDeviceConfig"] = SecurityPermission.FullControl;
-                        lRow["RoleType"] = SecurityRoleType.SystemRestrictedAdministrator;
+                        lRow["RoleType"] = SecurityRoleType.LocalAdmin;
                         UpdateAdminRoleVwmConfiuration(lRow);
                         aTransformedData.Tables[mSecurityRoleTable].Rows.Add(lRow);
                     }
@@ -347,14 +347,14 @@ namespace BackupRestorer.Transformations
                     {
                         // An IsSystem role that is not already the restricted administrator is
                         // renamed and upgraded to full access in place. No second role is added.
-                        if (lRows[0]["RoleType"].ToString() != SecurityRoleType.SystemRestrictedAdministrator.ToString())
+                        if (lRows[0]["RoleType"].ToString() != SecurityRoleType.LocalAdmin.ToString())
                         {
                             lRows[0]["RoleName"] = Properties.Resources.LocalAdminTitle;
                             lRows[0]["RoleDescription"] = Properties.Resources.LocalAdminDescription;
                             lRows[0]["LastModified"] = DateTime.Now;
                             lRows[0]["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
                             lRows[0]["MayManageDeviceConfig"] = SecurityPermission.FullControl;
-                            lRows[0]["RoleType"] = SecurityRoleType.SystemRestrictedAdministrator;
+                            lRows[0]["RoleType"] = SecurityRoleType.LocalAdmin;
                             UpdateAdminRoleVwmConfiuration(lRows[0]);
                         }
                     }
@@ -414,7 +414,7 @@ namespace BackupRestorer.Transformations
                     lRow["MayAccessLifeCycleReports"] = 1;
                     lRow["MayManageEnterpriseConfig"] = SecurityPermission.FullControl;
                     lRow["MayManageDeviceConfig"] = SecurityPermission.FullControl;
-                    lRow["RoleType"] = SecurityRoleType.SystemAdministrator;
+                    lRow["RoleType"] = SecurityRoleType.EnterpriseAdmin;
                     lRow["ManageVWMDeviceConfiguration"] = 2;
                     lRow["ManageVWMCallflowPortDeviceConfiguration"] = 2;
                     lRow["MayManageVWMPromptDeviceConfiguration"] = 2;
@@ -469,9 +469,9 @@ namespace BackupRestorer.Transformations
                     lRow["FKCardDesignList"] = DBNull.Value;
                     lRow["MayManageLocalCardDesigner"] = 1;
                     lRow["MayAccessLifeCycleReports"] = 0;
-                    lRow["MayManageEnterpriseConfig"] = SecurityPermission.NeverHasAccess;
-                    lRow["MayManageDeviceConfig"] = SecurityPermission.NeverHasAccess;
-                    lRow["RoleType"] = SecurityRoleType.Agent;
+                    lRow["MayManageEnterpriseConfig"] = SecurityPermission.None;
+                    lRow["MayManageDeviceConfig"] = SecurityPermission.None;
+                    lRow["RoleType"] = SecurityRoleType.ContactCenterAgent;
                     lRow["MayChangePresenceOfOtherAgents"] = 0;
                     lRow["MayChangePresenceOfOwnAgent"] = 1;
                     lRow["ManageVWMDeviceConfiguration"] = 0;

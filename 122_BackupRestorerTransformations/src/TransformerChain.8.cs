@@ -321,13 +321,13 @@ namespace BackupRestorer.Transformations
                 {
                     lDefaultSchedules.First = CreateSchedule(lTable, Version7_0Transformer.cDefaultSchedule247Id,
                         Properties.Resources.Schedule24_7,
-                        TimeIntervals.Tm12MidnightAM, TimeIntervals.Tm1145PM, true);
+                        TimeIntervals._0000_0015, TimeIntervals._2345_2400, true);
                     // A translated name longer than 100 characters is cut to its first 99. A name
                     // of exactly 100 characters is kept.
                     lDefaultSchedules.Second = CreateSchedule(lTable, Version7_0Transformer.cDefaultSchedule9to5Id,
                         Properties.Resources.Schedule9to5.Length > 100 ? Properties.Resources.Schedule9to5.Substring(0, 99) : Properties.Resources.Schedule9to5,
-                        TimeIntervals.Tm900AM,
-                        TimeIntervals.Tm445PM, false);
+                        TimeIntervals._0900_0915,
+                        TimeIntervals._1645_1700, false);
                 });
             }
             else

@@ -142,7 +142,7 @@ namespace BackupRestorer.Transformations
             {
                 // Looked up once per enterprise row, so the same role is used for every
                 // enterprise.
-                DataRow securityRoleRow = dataSet.Tables[mSecurityRoleTable].SelectSingle("RoleType", (int)SecurityRoleType.SystemAdmin);
+                DataRow securityRoleRow = dataSet.Tables[mSecurityRoleTable].SelectSingle("RoleType", (int)SecurityRoleType.EnterpriseAdmin);
                 if (row.IsNull("MisyncFKDefaultSecurityRole") && securityRoleRow != null)
                 {
                     row["MisyncFKDefaultSecurityRole"] = securityRoleRow.GetPrimaryKey().Cast<object>().First();
@@ -395,9 +395,9 @@ namespace BackupRestorer.Transformations
                         // exist.
                         tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.IsLicensedForCallAccounting.FieldName] = TransformUtil.GetLicenseInformation().TotalCallAccountingMediaServerLicenses>0;
                         tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.IsLicensedForVoice.FieldName] = true;
-                        tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.AuditHoldingCalls.FieldName] = AuditTimeType.Minutes5;
+                        tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.AuditHoldingCalls.FieldName] = AuditTimeType.Min5;
                         tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.AuditPrimeLineCalls.FieldName] = AuditTimeType.Minutes7;
-                        tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.AuditSecondaryCalls.FieldName] = AuditTimeType.Minutes5;
+                        tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.AuditSecondaryCalls.FieldName] = AuditTimeType.Min5;
                         tblEnterpriseConfig_NodeRow[VoiceMediaServerBase.Properties.NodeID.FieldName] = 1;
                         // FKNodeType is written as an int next to the MediaServerType property, so
                         // both columns carry the same ICP3300 node type.

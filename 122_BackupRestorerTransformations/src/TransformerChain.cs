@@ -658,7 +658,7 @@ namespace BackupRestorer.Transformations
             // the enum's underlying type is int.
             switch ((SpectrumTypeFromDB)spectrum[QueueSpectrum.Properties.SpectrumTypeRefID.FieldName])
             {
-                case SpectrumTypeFromDB.Wait:
+                case SpectrumTypeFromDB.Abandon:
                     spectrum[QueueSpectrum.Properties.ThreshHold1.FieldName] = 10;
                     spectrum[QueueSpectrum.Properties.ThreshHold2.FieldName] = 60;
                     spectrum[QueueSpectrum.Properties.ThreshHold3.FieldName] = 180;
@@ -669,7 +669,7 @@ namespace BackupRestorer.Transformations
                     spectrum[QueueSpectrum.Properties.ThreshHold8.FieldName] = 480;
                     spectrum[QueueSpectrum.Properties.ThreshHold9.FieldName] = 540;
                     break;
-                case SpectrumTypeFromDB.Frequency:
+                case SpectrumTypeFromDB.ServiceLevel:
                     spectrum[QueueSpectrum.Properties.ThreshHold1.FieldName] = 1;
                     spectrum[QueueSpectrum.Properties.ThreshHold2.FieldName] = 3;
                     spectrum[QueueSpectrum.Properties.ThreshHold3.FieldName] = 5;

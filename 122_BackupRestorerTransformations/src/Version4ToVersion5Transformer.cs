@@ -1572,7 +1572,7 @@ namespace BackupRestorer.Transformations
             {
                 DataSet = aDataSet,
                 UseBulkCopy = false,
-                Mode = Mode.Dynamic,
+                Mode = Mode.Update,
                 ExcludedTables = excludedTables
             };
             helper.Execute(true, System.Data.IsolationLevel.Serializable);

@@ -32,7 +32,7 @@ namespace BackupRestorer.Transformations
                 {
                     // Only XPort extensions are changed; a row is logged and rewritten only if one
                     // of its two flags is set.
-                    if ((ExtensionType)row[Extension.Properties.ExtType.FieldName] == ExtensionType.XPort)
+                    if ((ExtensionType)row[Extension.Properties.ExtType.FieldName] == ExtensionType.AppServerPort)
                     {
                         if ((bool)row[Extension.Properties.IsRealTime.FieldName] ||
                             (bool)row[Extension.Properties.IsCosted.FieldName])

@@ -61,8 +61,8 @@ namespace BackupRestorer
       // Site-based security is read only from the installed server's feature list; with an
       // override table present this always returns false, and it is also false when the Roles
       // feature is absent.
-      if ((SettingsWrapper.mSettingsOverride == null) && jaltaRen.BAL.Settings.Common.FeatureList.ContainsKey(jaltaRen.ZENVAFEN.DraleLioFeature.Roles))
-        return jaltaRen.BAL.Settings.Common.FeatureList[jaltaRen.ZENVAFEN.DraleLioFeature.Roles];
+      if ((SettingsWrapper.mSettingsOverride == null) && jaltaRen.BAL.Settings.Common.FeatureList.ContainsKey(jaltaRen.ZENVAFEN.DraleLioFeature.SiteBasedSecurity))
+        return jaltaRen.BAL.Settings.Common.FeatureList[jaltaRen.ZENVAFEN.DraleLioFeature.SiteBasedSecurity];
       else
         return false;
     }

@@ -35,6 +35,7 @@ namespace jaltaRen.BAL.Settings
 		public static string Country { get { return Get("Country"); } set { Set("Country", value); } }
 		public static string LastScriptRun { get { return Get("LastScriptRun"); } set { Set("LastScriptRun", value); } }
 		public static string LanguageCode { get { return Get("LanguageCode"); } set { Set("LanguageCode", value); } }
+		public static string MigrateToMCCSimplifiedConfiguration { get { return Get("MigrateToMCCSimplifiedConfiguration"); } set { Set("MigrateToMCCSimplifiedConfiguration", value); } }
 		public static string CloudlinkClientId { get { return Get("CloudlinkClientId"); } set { Set("CloudlinkClientId", value); } }
 		public static string CloudlinkClientSecret { get { return Get("CloudlinkClientSecret"); } set { Set("CloudlinkClientSecret", value); } }
 		public static bool CloudlinkDaemonConfigured
