@@ -102,5 +102,24 @@ namespace jaltaRen.Tests.BackupRestorer
             Assert.Equal(new object[] { lConverted, lRdl, lDevice.ToString() }, lSubmitted.ItemArray);
             Assert.Equal(lKept, lResult.Tables["tblReport_Standard"].Rows.Cast<DataRow>().Where(aRow => aRow.RowState != DataRowState.Deleted).Single()["FKBaseReport"]);
         }
+
+        [Fact]
+        public void Version9_1TurnsRealtimeAndCostingOffOnAppServerPortsOnlyAndDropsOpus()
+        {
+            var lSchema = new DataSet("ZENVAFENData9_1");
+            Table(lSchema, "tblConfig_Extension", ("Pkey", typeof(Guid)), ("Reporting", typeof(string)), ("FKExtensionType", typeof(int)), ("IsRealTime", typeof(bool)), ("IsCosted", typeof(bool)));
+            Table(lSchema, "tblEnterpriseConfig_Node_Attributes_SIP", ("Pkey", typeof(Guid)), ("AudioCodecsSupported", typeof(string)));
+            var lBackup = lSchema.Clone();
+            lBackup.Tables["tblConfig_Extension"].Rows.Add(Guid.NewGuid(), "4001", 9, true, false);
+            lBackup.Tables["tblConfig_Extension"].Rows.Add(Guid.NewGuid(), "4002", 1, true, true);
+            lBackup.Tables["tblEnterpriseConfig_Node_Attributes_SIP"].Rows.Add(Guid.NewGuid(), "G711,OPUS,G729");
+
+            var lResult = Transform("Version9_1Transformer", lBackup, lSchema);
+
+            var lExtensions = lResult.Tables["tblConfig_Extension"].Rows.Cast<DataRow>().ToDictionary(aRow => (string)aRow["Reporting"], aRow => new[] { aRow["IsRealTime"], aRow["IsCosted"] });
+            Assert.Equal(new object[] { false, false }, lExtensions["4001"]);
+            Assert.Equal(new object[] { true, true }, lExtensions["4002"]);
+            Assert.Equal("G711,G729", lResult.Tables["tblEnterpriseConfig_Node_Attributes_SIP"].Rows[0]["AudioCodecsSupported"]);
+        }
     }
 }
