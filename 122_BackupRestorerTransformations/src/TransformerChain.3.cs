@@ -127,7 +127,7 @@ namespace BackupRestorer.Transformations
             var newId = Legacy_DefaultWorkflowIDs.ContainsValue(workflowNameEnglish)
                 ? Legacy_DefaultWorkflowIDs.Keys.FirstOrDefault(v => Legacy_DefaultWorkflowIDs[v] == workflowNameEnglish)
                 : workflowId;
-            var compiledWorkflowDir = Path.Combine(SettingsWrapper.WorkflowCompiledDir, newId.ToString());
+            var compiledWorkflowDir = Path.Combine(SettingsWrapper.GetWorkflowCompiledDirr(), newId.ToString());
             // The default XAML is placed only when the folder is missing or holds at most one
             // .xaml file. A folder with two or more is left alone.
             if (!Directory.Exists(compiledWorkflowDir)
@@ -617,7 +617,7 @@ namespace BackupRestorer.Transformations
                 // configured path is kept.
                 if (string.IsNullOrEmpty(SettingsCommonWrapper.MultimediaStoragePath))
                 {
-                    SettingsCommonWrapper.MultimediaStoragePath = Path.Combine(SettingsWrapper.DataDir, "SearchStorage\\");
+                    SettingsCommonWrapper.MultimediaStoragePath = Path.Combine(SettingsCommonWrapper.DataDir, "SearchStorage\\");
                 }
             }
             catch (Exception ex)
