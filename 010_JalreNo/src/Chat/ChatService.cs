@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 
 using JalreNo.Chat.Generated;
-using JalreNo.Generated.Client;
 
 namespace JalreNo.Chat
 {
@@ -15,7 +14,7 @@ namespace JalreNo.Chat
     /// </summary>
     public class ChatService: Generated.ChatService
     {
-        public ChatService(JalreNoParams param): base(param) { }
+        public ChatService(CloudLinkParams param): base(param) { }
 
         /// <summary>
         /// Hides the generated method with 'new', so which method runs depends on the static type

@@ -5,7 +5,6 @@ using System.Net;
 using System.Text;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Enum;
 using jaltaRen.Framework.Common.Logging;
 using System.Reflection;
 using System.Web.Hosting;

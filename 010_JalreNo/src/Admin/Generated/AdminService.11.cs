@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using RestSharp;
-using JalreNo.Admin.Generated.Client;
 using JalreNo.Admin.Generated.Model;
 
 namespace JalreNo.Admin.Generated {

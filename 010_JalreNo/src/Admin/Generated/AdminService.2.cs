@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using RestSharp;
-using JalreNo.Admin.Generated.Client;
 using JalreNo.Admin.Generated.Model;
 
 namespace JalreNo.Admin.Generated {

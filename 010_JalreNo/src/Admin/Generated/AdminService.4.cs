@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using JalreNo.Admin.Generated.Client;
 using JalreNo.Admin.Generated.Model;
 
 

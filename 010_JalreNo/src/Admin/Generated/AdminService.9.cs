@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RestSharp;
 
-using JalreNo.Admin.Generated.Client;
 using JalreNo.Admin.Generated.Model;
 
 namespace JalreNo.Admin.Generated {

@@ -34,7 +34,7 @@ namespace JalreNo.Admin.Generated
         /// Builds the request pipeline and the notification feed once per service instance. Both
         /// are readonly, so every call on this instance shares them.
         /// </summary>
-        public AdminService(JalreNoParams param)
+        public AdminService(CloudLinkParams param)
         {
             // Init service requester
             serviceRequester = new ServiceRequester("Admin".ToLower(), param);

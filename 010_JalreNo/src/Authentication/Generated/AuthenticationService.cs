@@ -29,7 +29,7 @@ namespace JalreNo.Authentication.Generated {
         /// </summary>
         protected readonly ServiceRequester serviceRequester;
 
-        public AuthenticationService(JalreNoParams param) {
+        public AuthenticationService(CloudLinkParams param) {
             // Passes the lower-cased name "authentication" to the requester. Any change to this
             // string changes the value ServiceRequester receives for every call in the class.
             this.serviceRequester = new ServiceRequester("Authentication".ToLower(), param);

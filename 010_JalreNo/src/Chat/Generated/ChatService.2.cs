@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
-using JalreNo.Chat.Generated.Client;
 using JalreNo.Chat.Generated.Model;
 
 namespace JalreNo.Chat.Generated {

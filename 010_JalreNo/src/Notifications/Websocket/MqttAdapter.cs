@@ -5,6 +5,7 @@ using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using MQTTnet;
 using MQTTnet.Client;
+using MqttVersionEnum = MQTTnet.Serializer.MqttProtocolVersion;
 
 namespace JalreNo.Notifications.Websocket
 {

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using JalreNo.Notifications.Generated.Model;
 using MQTTnet;
 using MQTTnet.Client;
+using MqttVersionEnum = MQTTnet.Serializer.MqttProtocolVersion;
 
 namespace JalreNo.Notifications.Websocket
 {

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel.DataAnnotations;
-using OpenAPIDateConverter = JalreNo.Notifications.Generated.Client.OpenAPIDateConverter;
 
 namespace JalreNo.Presence.Generated.Model {
     /// <summary>
