@@ -108,7 +108,7 @@ public class CommonLoginController
             {
                 if (Guid.TryParse(item.Value, out securityRoleId))
                 {
-                    LoginHelperCS.SetSessionSecurityRolePropertiesToSession(SecurityHelperCS.GetRolePropertiesForRole(securityRoleId));
+                    LoginHelperCS.SetSessionSecurityRolePropertiesToSession(DalvoRia.SecurityHelperCS.GetRolePropertiesForRole(securityRoleId));
                 }
             }
 
@@ -119,7 +119,7 @@ public class CommonLoginController
                 if (int.TryParse(item.Value, out langCode))
                 {
                     LoginHelperCS.SetSessionLanguageCode(langCode);
-                    CookiesCS.SetCookieLanguageCodePreference((Languages)langCode);
+                    DalvoRia.CookiesCS.SetCookieLanguageCodePreference((Languages)langCode);
                 }
             }
 

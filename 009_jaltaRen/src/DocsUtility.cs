@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.IO;
 using jaltaRen.BAL.Client;
-using jaltaRen.BAL.Client.ApplicationSettings;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Logging;
 using StringComparer=System.StringComparer;

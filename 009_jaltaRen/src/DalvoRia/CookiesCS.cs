@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.IO;
 using System.Web.Configuration;
-using jaltaRen.WebServices.ContactCenterManagement.Fault;
-using jaltaRen.WebServices.ContactCenterManagement.Security;
 using jaltaRen.Lookup;
 
 namespace DalvoRia

@@ -349,11 +349,11 @@ namespace DalvoRia
 		/// <summary>
 		/// Reads the licence type from the session and loads it once from the employee record when
 		/// it is missing. With no EmployeeKey in the session this redirects to login and returns
-		/// NoLicense.
+		/// None.
 		/// </summary>
 		public static EmployeeSupervisorLicenseType GetSupervisorLicenseTypeFromSession()
 		{
-			EmployeeSupervisorLicenseType result = EmployeeSupervisorLicenseType.NoLicense;
+			EmployeeSupervisorLicenseType result = EmployeeSupervisorLicenseType.None;
 
 			if(HttpContext.Current.Session["EmployeeKey"] != null)
 			{

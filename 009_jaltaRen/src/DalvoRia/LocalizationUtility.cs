@@ -37,11 +37,11 @@ namespace DalvoRia
         public static string GetSiteDefaultLanguageCodeFromRegistry()
         {
             // This preset value is kept when anything below fails.
-            string result = Languages.en_us.ToString();
+            string result = Languages.English_UnitedStates.ToString();
             try
             {
                 // The registry value's text must name a Languages member, or Enum.Parse throws.
-                // The result is the member name, such as "en_us", not a hyphenated culture code.
+                // The result is the member name, such as "English_UnitedStates", not a hyphenated culture code.
                 result = Enum.Parse(typeof(Languages), new V46110ZENVAFENCommon().DefaultLanguage.ToString()).ToString();
             }
             catch (Exception defaultLanguageException)
@@ -57,52 +57,52 @@ namespace DalvoRia
         /// </summary>
         public static Languages GetLanguageEnumForSessionLangCode()
         {
-            Languages result = Languages.en_us;
+            Languages result = Languages.English_UnitedStates;
             // The match is exact and case-sensitive. Codes not listed, such as "ru-RU", fall back
             // to en_us.
             switch (GetLanguageCodeFromSession())
             {
                 case "en-US":
-                    result = Languages.en_us;
+                    result = Languages.English_UnitedStates;
                     break;
                 case "en-GB":
-                    result = Languages.en_uk;
+                    result = Languages.English_UnitedKingdom;
                     break;
                 case "it-IT":
-                    result = Languages.it_it;
+                    result = Languages.Italian_Italy;
                     break;
                 case "nl-NL":
-                    result = Languages.nl_nl;
+                    result = Languages.Dutch_TheNetherlands;
                     break;
                 case "fr-CA":
-                    result = Languages.fr_ca;
+                    result = Languages.French_Canada;
                     break;
                 case "es-ES":
-                    result = Languages.es_es;
+                    result = Languages.Spanish_Spain;
                     break;
                 case "es-CL":
-                    result = Languages.es_cl;
+                    result = Languages.Spanish_Chile;
                     break;
                 case "fr-FR":
-                    result = Languages.fr_fr;
+                    result = Languages.French_France;
                     break;
                 case "zh-CN":
-                    result = Languages.zh_cn;
+                    result = Languages.Chinese_Simplified;
                     break;
                 case "pt-BR":
-                    result = Languages.pt_br;
+                    result = Languages.Portuguese_Brazil;
                     break;
                 case "sv-SE":
-                    result = Languages.sv_se;
+                    result = Languages.Swedish_Sweden;
                     break;
                 case "nb-NO":
-                    result = Languages.nb_no;
+                    result = Languages.Norwegian_Norway;
                     break;
                 case "cy-GB":
-                    result = Languages.cy_gb;
+                    result = Languages.Welsh_UnitedKingdom;
                     break;
                 default:
-                    result = Languages.en_us;
+                    result = Languages.English_UnitedStates;
                     break;
             }
             return result;

@@ -229,11 +229,11 @@ namespace DalvoRia
 
 		/// <summary>
 		/// Loads the type once per session and caches it. With no EmployeeKey this redirects to
-		/// login and returns NoLicense.
+		/// login and returns None.
 		/// </summary>
 		public static EmployeeSupervisorLicenseType GetSupervisorLicenseTypeFromSession()
 		{
-			EmployeeSupervisorLicenseType result = EmployeeSupervisorLicenseType.NoLicense;
+			EmployeeSupervisorLicenseType result = EmployeeSupervisorLicenseType.None;
 
 			if(HttpContext.Current.Session["EmployeeKey"] != null)
 			{

@@ -5,15 +5,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using jaltaRen.BAL.Client.ReportingServices;
-using jaltaRen.BAL.Security;
 using System.Data.SqlClient;
 using jaltaRen.Lookup;
 using jaltaRen.RDL;
-using jaltaRen.RDL.Rendering.Elements;
-using jaltaRen.RDL.Rendering;
-using jaltaRen.RDL.Schema;
 using System.IO.Compression;  
-using jaltaRen.RDL.Rendering.Schema;
 using jaltaRen.Reporting.Rendering;
 
 namespace DalvoRia

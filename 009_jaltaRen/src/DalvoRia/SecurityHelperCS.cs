@@ -4,7 +4,6 @@ using jaltaRen.Security.Business;
 using jaltaRen.Common;
 using System.Web.Security;
 using jaltaRen.BAL.Client;
-using jaltaRen.Common.Utilities;
 
 namespace DalvoRia
 {

@@ -7,9 +7,7 @@ using System.Configuration;
 
 #region Using Directives
 using jaltaRen.Server.Registry;
-using jaltaRen.Configuration.EnterpriseServices.Data.SqlClient;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Server.Registry.Exceptions;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 #endregion
 

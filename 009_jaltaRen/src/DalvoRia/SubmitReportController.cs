@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Data;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 namespace DalvoRia
 {
     public class SubmitReportController

@@ -441,7 +441,7 @@ namespace DalvoRia
         /// <returns>An integer, specifying the allowed number of downloads at a time.</returns>
         private static int GetMaxConcurrentDownloads()
         {
-            return new ComputerCollection().Where(Computer.Properties.Name, System.Net.Dns.GetHostName()).Load().First().MaxAllowedConcurrentUpdateDownloaders;
+            return new ComputerCollection().Where(Computer.Properties.Name, System.Net.Dns.GetHostName()).Load().First<Computer>().MaxAllowedConcurrentUpdateDownloaders;
         }
 
         #endregion

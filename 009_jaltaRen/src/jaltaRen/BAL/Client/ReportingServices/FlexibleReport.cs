@@ -12,6 +12,7 @@ using jaltaRen.Interfaces;
 using jaltaRen.RDL;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     public class FlexibleReport : ReportBase, IValidate

@@ -11,6 +11,7 @@ using jaltaRen.BAL.Client.Common_v4;
 using jaltaRen.Lookup.Translation;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     public class RDLReport : ReportBase, jaltaRen.Interfaces.IValidate 

@@ -1,14 +1,12 @@
 using System;
-using Configuration = jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Common;
 using jaltaRen.Interfaces;
-using jaltaRen.Business.MatrixMapping;
-using jaltaRen.Framework.Common.Helpers;
-using jaltaRen.Framework.Common.Reporting;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
+    using Configuration = jaltaRen.Configuration.EnterpriseServices;
 	/// <summary>
 	/// This is a Value Object (VO) class
 	/// </summary>

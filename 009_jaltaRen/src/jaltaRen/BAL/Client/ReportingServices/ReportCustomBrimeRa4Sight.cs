@@ -13,6 +13,7 @@ using ClientServiceFactory = jaltaRen.Configuration.EnterpriseServices.Client.Se
 using System.ServiceModel;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     /// <summary>
@@ -136,7 +137,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
         private void InializeObject()
         {
-            this.ReportPeriodIntervalKey = PeriodIntervals.eRpti_30Mins;
+            this.ReportPeriodIntervalKey = PeriodIntervals.By_30_Minutes;
         }
 
         private void ValidateDateRange()

@@ -5,6 +5,7 @@ using System.Collections;
 using jaltaRen.Interfaces;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

@@ -132,7 +132,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
         private void InializeObject()
         {
-            this.ReportPeriodIntervalKey = PeriodIntervals.eRpti_30Mins;
+            this.ReportPeriodIntervalKey = PeriodIntervals.By_30_Minutes;
         }
 
         private void ValidateDateRange()

@@ -4,6 +4,7 @@ using System.Resources;
 using jaltaRen.Interfaces;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

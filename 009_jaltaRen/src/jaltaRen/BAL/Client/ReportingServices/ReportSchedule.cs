@@ -5,7 +5,6 @@ using System.Resources;
 using jaltaRen.Interfaces;
 using jaltaRen.ResourceManagerNS;
 using jaltaRen.Lookup;
-using jaltaRen.Configuration.EnterpriseServices.Common;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;

@@ -4,7 +4,6 @@ using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Interfaces;
-using jaltaRen.Server.Registry.DALS.V4_4_1.Reporting;
 
 namespace jaltaRen.BAL.Client.ReportingServices
 {

@@ -975,18 +975,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		{
 			switch (eDeviceType)
 			{
-				case DeviceTypes.GroupExtension:
-				case DeviceTypes.FilteredGroup:
-				case DeviceTypes.UCDGroup:
-				case DeviceTypes.UCDGroupExtension:
-				case DeviceTypes.ListGroup:
-				case DeviceTypes.ListGroupExtension:
-				case DeviceTypes.AccessCodeGroup:
-				case DeviceTypes.ServicesGroup:
 				case DeviceTypes.DNIS:
-				case DeviceTypes.CampaignQuery:
-				case DeviceTypes.EmailService:
-				case DeviceTypes.MultiFunctionMailbox:
 					return true;
 				default:
 					return false;
@@ -2305,7 +2294,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		/// </summary>
 		private void InializeObject()
 		{
-			ReportPeriodIntervalKey = PeriodIntervals.Per15Minutes;
+			ReportPeriodIntervalKey = PeriodIntervals.By_15_Minutes;
 		}
 
 		private void ValidateDateRange()

@@ -10,6 +10,7 @@ using BOB = jaltaRen.Configuration.BusinessObjects;
 using RES = jaltaRen.Configuration.EnterpriseServices.Types;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
+using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
 	/// <summary>

@@ -65,4 +65,36 @@ namespace jaltaRen.BAL.Client.ReportingServices
             { }
 
         }
+
+        /// <summary>
+        /// Thrown when a reporting object has no user
+        /// </summary>
+        public class InvalidUserIDException : ReportingServicesException
+        {
+            public InvalidUserIDException(string message) : base(message) { }
+        }
+
+        /// <summary>
+        /// Thrown when a reporting object has no device
+        /// </summary>
+        public class InvalidDeviceIDException : ReportingServicesException
+        {
+            public InvalidDeviceIDException(string message) : base(message) { }
+        }
+
+        /// <summary>
+        /// Thrown when a reporting object has an invalid time range
+        /// </summary>
+        public class InvalidTimeRangeException : ReportingServicesException
+        {
+            public InvalidTimeRangeException(string message) : base(message) { }
+        }
+
+        /// <summary>
+        /// Thrown when a reporting object has no week day selected
+        /// </summary>
+        public class MissingWeekDaysException : ReportingServicesException
+        {
+            public MissingWeekDaysException(string message) : base(message) { }
+        }
 }

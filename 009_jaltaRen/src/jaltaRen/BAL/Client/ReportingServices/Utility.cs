@@ -10,7 +10,6 @@ using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using System.Data;
 using jaltaRen.Interfaces;
-using jaltaRen.Configuration.EnterpriseServices.Client.Reporting.ReportServerServices;
 
 namespace jaltaRen.BAL.Client.ReportingServices
 {
