@@ -6,19 +6,9 @@ using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic.Logging;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Contracts.Interfaces;
-using jaltaRen.Contracts.Types;
-using jaltaRen.DAL.NPocoDb.Repositories;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Logging.Mediums;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Servers;
-using jaltaRen.Framework.ContactCenterManagement.Services;
-using jaltaRen.Framework.ContactCenterManagement.Services.ApiHost;
-using jaltaRen.Framework.ContactCenterManagement.Services.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Services.ServerData;
-using jaltaRen.Framework.ContactCenterManagement.Services.Types;
-using jaltaRen.Framework.ContactCenterManagement.WebSocket;
 using System;
 using System.Configuration;
 using System.Collections.Generic;
@@ -152,14 +142,14 @@ namespace ASP
             // ClientContext being configured.
             var status = Authentication.Instance.LoginProcess(Common.EnterpriseIPAddress, false);
 
-            if (status != LoginStatus.Connected)
+            if (status != LoginStatus.Success)
             {
                 Logger.Log(Level.Critical, "Login to Enterprise Services failed. " + status.ToString());
                 return;
             }
 
             // Ensures a ClientContext is configured
-            ClientContext.Configure();
+            ClientContext.Configure(Common.EnterpriseIPAddress);
         }
 
         public void LogoutFromEnterpriseServices()

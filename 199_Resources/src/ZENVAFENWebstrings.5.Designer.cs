@@ -1327,5 +1327,14 @@ namespace Resources {
                 return ResourceManager.GetString("Password", resourceCulture);
             }
         }
+        public static string _241 { get { return ResourceManager.GetString("241", resourceCulture); } }
+        public static string _1763 { get { return ResourceManager.GetString("1763", resourceCulture); } }
+        public static string _2108 { get { return ResourceManager.GetString("2108", resourceCulture); } }
+        public static string _2109 { get { return ResourceManager.GetString("2109", resourceCulture); } }
+        public static string _2110 { get { return ResourceManager.GetString("2110", resourceCulture); } }
+        public static string _2111 { get { return ResourceManager.GetString("2111", resourceCulture); } }
+        public static string _2112 { get { return ResourceManager.GetString("2112", resourceCulture); } }
+        public static string _2113 { get { return ResourceManager.GetString("2113", resourceCulture); } }
+        public static string _2114 { get { return ResourceManager.GetString("2114", resourceCulture); } }
     }
 }

@@ -2,10 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.Model.Collections;
-using jaltaRen.Framework.ContactCenterManagement.ComponentLayer;
 using jaltaRen.Framework;
-using jaltaRen.Framework.Data;
 
 namespace DalvoRia
 {

@@ -143,7 +143,7 @@ namespace DalvoRia
         {
             // Check for PROVE
             var supervisorLicenseType = LicenseHelper.GetSupervisorLicenseType(LoginHelper.GetSessionEmployeeKey());
-            if (supervisorLicenseType is jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType.Neither
+            if (supervisorLicenseType is jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType.None
                 && (Request.Url.ToString().Contains("/reporting") | Request.Url.ToString().Contains("/reportinbox") || Request.Url.ToString().Contains("/scheduledreports")))
             {
                 Response.Redirect("/ZENVAFENWeb/webforms/accessdenied.aspx");
@@ -199,7 +199,7 @@ namespace DalvoRia
             // determine it.
             if (!LoginHelper.HasEmployeeKey())
             {
-                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.ERROR_LEVEL, "Employee Key is missing. Going to login page.");
+                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "Employee Key is missing. Going to login page.");
                 LoginHelper.GotoLoginPage();
                 return;
             }
@@ -210,7 +210,7 @@ namespace DalvoRia
             {
                 ErrorMessage = Server.GetLastError().ToString();
             }
-            jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.ERROR_LEVEL, "User Key found. Legit Error: " + ErrorMessage);
+            jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "User Key found. Legit Error: " + ErrorMessage);
             Session["LastError"] = Server.GetLastError();
             Response.Redirect("/ZENVAFENWeb/webforms/errorhandler.aspx");
             return;

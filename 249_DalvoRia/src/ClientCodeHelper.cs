@@ -142,28 +142,28 @@ namespace DalvoRia
             switch (eLanguage)
             {
                 case Languages.English_UnitedStates:
-                case Languages.EnglishUK:
+                case Languages.English_UnitedKingdom:
                     sDirectory += "en/";
                     break;
-                case Languages.Dutch:
+                case Languages.Dutch_TheNetherlands:
                     sDirectory += "nl/";
                     break;
-                case Languages.Spanish:
+                case Languages.Spanish_Spain:
                     sDirectory += "es/";
                     break;
-                case Languages.French:
+                case Languages.French_France:
                     sDirectory += "fr/";
                     break;
-                case Languages.German:
+                case Languages.German_Germany:
                     sDirectory += "de/";
                     break;
-                case Languages.Italian:
+                case Languages.Italian_Italy:
                     sDirectory += "it/";
                     break;
-                case Languages.PortugueseBrazil:
+                case Languages.Portuguese_Brazil:
                     sDirectory += "br/";
                     break;
-                case Languages.Chinese:
+                case Languages.Chinese_Simplified:
                     sDirectory += "zh/";
                     break;
             }

@@ -6,7 +6,6 @@ using jaltaRen.Framework;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
-using jaltaRen.Configuration.EnterpriseServices.Management.ObjectModel;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using jaltaRen.Security.Business;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Cookies;
 using jaltaRen.Configuration.Business;
 using jaltaRen.Configuration.BusinessObjects.Login;
 using jaltaRen.Configuration.UserPreferences.Business;
@@ -231,7 +230,7 @@ namespace DalvoRia
             if (sIP != login.EnterpriseAddress)
             {
                 // We need to log that this is out of sync!
-                Logger.Log(Level.INFORMATIONAL_LEVEL, string.Format("The Persisted log settings {0} and the request URL are different {1}.", login.EnterpriseAddress, sIP));
+                Logger.Log(Level.Informational, string.Format("The Persisted log settings {0} and the request URL are different {1}.", login.EnterpriseAddress, sIP));
             }
 
             return login.EnterpriseAddress;

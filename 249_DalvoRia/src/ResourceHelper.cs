@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using jaltaRen.BusinessLayer;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
-using jaltaRen.Configuration.EnterpriseServices.Management.ObjectModel;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Messages;

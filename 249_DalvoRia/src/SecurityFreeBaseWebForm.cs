@@ -371,7 +371,7 @@ namespace DalvoRia
 		/// <summary>
 		/// Always returns true; the validator argument is never read.
 		/// </summary>
-		protected bool ValidateValues(ref jaltaRen.UI.Controls.PFServerSideValidator ucServerValidate)
+		protected bool ValidateValues(ref PFServerSideValidator ucServerValidate)
 		{
 			bool retVal = true;
 

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Web.UI.WebControls;
 using Csla;
-using jaltaRen.Business;
-using ASPnetMenu;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration;
 

@@ -22,7 +22,7 @@ using jaltaRen.Lookup;
 
 namespace DalvoRia
 {
-    public class Utility
+    public partial class Utility
     {
 
         private const int COM_IDENTITY_ERROR = 6;
@@ -250,63 +250,63 @@ namespace DalvoRia
             }
             else if ((str == "en-gb"))
             {
-                languages = Languages.UKEnglish;
+                languages = Languages.English_UnitedKingdom;
             }
             else if ((str == "es-es"))
             {
-                languages = Languages.Spanish;
+                languages = Languages.Spanish_Spain;
             }
             else if ((str == "nl-nl"))
             {
-                languages = Languages.Dutch;
+                languages = Languages.Dutch_TheNetherlands;
             }
             else if ((str == "nl"))
             {
-                languages = Languages.Dutch;
+                languages = Languages.Dutch_TheNetherlands;
             }
             else if ((str == "fr-ca"))
             {
-                languages = Languages.FrenchCanadian;
+                languages = Languages.French_Canada;
             }
             else if ((str == "es-cl"))
             {
-                languages = Languages.LatinAmericanSpanish;
+                languages = Languages.Spanish_Chile;
             }
             else if ((str == "fr-fr"))
             {
-                languages = Languages.French;
+                languages = Languages.French_France;
             }
             else if ((str == "zh-cn"))
             {
-                languages = Languages.Chinese;
+                languages = Languages.Chinese_Simplified;
             }
             else if ((str == "pt-br"))
             {
-                languages = Languages.Portuguese;
+                languages = Languages.Portuguese_Brazil;
             }
             else if ((str == "it-it"))
             {
-                languages = Languages.Italian;
+                languages = Languages.Italian_Italy;
             }
             else if ((str == "de-de"))
             {
-                languages = Languages.German;
+                languages = Languages.German_Germany;
             }
             else if ((str == "ru-ru"))
             {
-                languages = Languages.Russian;
+                languages = Languages.Russian_Russia;
             }
             else if ((str == "sv-se"))
             {
-                languages = Languages.Swedish;
+                languages = Languages.Swedish_Sweden;
             }
             else if ((str == "nb-no"))
             {
-                languages = Languages.Norwegian;
+                languages = Languages.Norwegian_Norway;
             }
             else if ((str == "cy-gb"))
             {
-                languages = Languages.Welsh;
+                languages = Languages.Welsh_UnitedKingdom;
             }
             else
             {
@@ -350,59 +350,59 @@ namespace DalvoRia
             }
             else if ((str2 == "en-GB".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.UKEnglish));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.English_UnitedKingdom));
             }
             else if ((str2 == "nl-NL".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Dutch));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Dutch_TheNetherlands));
             }
             else if ((str2 == "fr-CA".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.FrenchCanadian));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.French_Canada));
             }
             else if ((str2 == "es-ES".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Spanish));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Spanish_Spain));
             }
             else if ((str2 == "es-CL".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.LatinAmericanSpanish));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Spanish_Chile));
             }
             else if ((str2 == "fr-FR".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.French));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.French_France));
             }
             else if ((str2 == "zh-CN".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Chinese));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Chinese_Simplified));
             }
             else if ((str2 == "pt-BR".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Portuguese));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Portuguese_Brazil));
             }
             else if ((str2 == "it-IT".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Italian));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Italian_Italy));
             }
             else if ((str2 == "de-DE".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.German));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.German_Germany));
             }
             else if ((str2 == "ru-RU".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Russian));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Russian_Russia));
             }
             else if ((str2 == "sv-SE".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Swedish));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Swedish_Sweden));
             }
             else if ((str2 == "nb-NO".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Norwegian));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Norwegian_Norway));
             }
             else if ((str2 == "cy-GB".ToLower()))
             {
-                str = Conversions.ToString(Conversions.ToInteger(Languages.Welsh));
+                str = Conversions.ToString(Conversions.ToInteger(Languages.Welsh_UnitedKingdom));
             }
             else
             {
@@ -659,16 +659,6 @@ namespace DalvoRia
             }
         }
 
-        public static void FireNotifyEntityChangedEvent(jaltaRen.Lookup.ConfigurationElement eConfigElement)
-        {
-            ChangeManager.NotifyEntityChanged();
-        }
-
-        public static void FireConfigurationChangeEvent(jaltaRen.Lookup.ConfigurationElement eConfigElement)
-        {
-            ChangeManager.NotifyEntityChanged();
-        }
-
         public static bool MatchIPAddress(string sIPAddress)
         {
             ArrayList arrayList = new ArrayList();
@@ -875,43 +865,8 @@ namespace DalvoRia
         public static bool IsForeignLanguage()
         {
             Languages languages = getSessionLangCodeAsEnum();
-            bool flag = !(((languages == Languages.UKEnglish) | (languages == Languages.English_UnitedStates)));
+            bool flag = !(((languages == Languages.English_UnitedKingdom) | (languages == Languages.English_UnitedStates)));
             return flag;
-        }
-
-        public static string GetWarrantyTypeString(jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType eWarrentyType)
-        {
-            string str;
-            string wARRANTY_TYPE_INVALID = string.Empty;
-            switch (eWarrentyType)
-            {
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.None:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings._1832;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Premium:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Premium;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Standard:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Standard;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Elderix24x7Coverageplan:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_24_7;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.ElderixHourlyCoveragePlan:
-                    // The hourly coverage plan shows the same Premium text as Premium.
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Premium;
-                    break;
-
-                default:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings._1832;
-                    break;
-            }
-            str = wARRANTY_TYPE_INVALID;
-            return str;
         }
 
         public static string XmlEncode(string Text)
@@ -994,45 +949,6 @@ namespace DalvoRia
             }
 
             return http;
-        }
-
-        public static void BindExtensionReportOn(ref DropDownList ddl, Guid nodeID)
-        {
-            bool addItem;
-            jaltaRen.Lookup.Translation.ExtensionTypes extensionText = new jaltaRen.Lookup.Translation.ExtensionTypes(GetLookupLanguageEnumForSessionLangCode());
-            jaltaRen.Configuration.Business.Extension extensions = new jaltaRen.Configuration.Business.Extension(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key);
-            DataTable allData = extensions.getAll();
-            // The view lists only ACDMaster extensions on this node. A non-zero count means the
-            // node already has one.
-            allData.DefaultView.RowFilter = "FKExtensionType = " + ((int)ExtensionTypes.ACDMaster).ToString() + " AND FKNode = '" + nodeID.ToString() + "'";
-
-            ddl.Items.Clear();
-            addItem = true;
-            // Each extension type is filtered on its own. Supervisor and PbxMask are never
-            // offered. ACDMaster is left out once the node already has an ACD master extension.
-            foreach (object extensionValue in Enum.GetValues(typeof(ExtensionTypes)))
-            {
-                string currentExtensionType = Conversions.ToString(extensionValue);
-                ExtensionTypes extensionType = (ExtensionTypes)int.Parse(currentExtensionType);
-                if ((extensionType == ExtensionTypes.Supervisor || extensionType == ExtensionTypes.PbxMask))
-                {
-                    addItem = false;
-                }
-
-                if ((allData.DefaultView.Count > 0) & (extensionType == ExtensionTypes.ACDMaster))
-                {
-                    addItem = false;
-                }
-
-                if (addItem)
-                {
-                    ddl.Items.Add(new ListItem(extensionText.getSingleStringValueForKey(int.Parse(currentExtensionType)), currentExtensionType));
-                }
-
-                // Resets the flag so that one type being left out does not affect the next type.
-                addItem = true;
-            }
-            SortDropDown(ddl);
         }
 
         public static DataView GetLifeCycleDeviceTypes()

@@ -46,7 +46,7 @@ namespace Reporting.Business
         protected TimeIntervals _StartIntervalType;
         protected TimeIntervals _EndIntervalType;
         protected int _DeviceID;
-        protected PeriodIntervals _PeriodIntervalType;
+        protected jaltaRen.BAL.PeriodIntervals _PeriodIntervalType;
         protected DateTime _StartDate;
         protected DateTime _EndDate;
         protected bool _OverMidnight;
@@ -532,7 +532,7 @@ namespace Reporting.Business
         }
         
         [XmlElement(ElementName = "PeriodIntervalType")]
-        public PeriodIntervals PeriodIntervalType
+        public jaltaRen.BAL.PeriodIntervals PeriodIntervalType
         {
             get
             {
