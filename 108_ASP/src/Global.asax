@@ -1,1 +1,1 @@
-<%@ Application Language="C#" Inherits="ASP.global_asax" %>
+<%@ Application Language="C#" ClassName="DalvoRiaApplication" Inherits="ASP.global_asax" %>
