@@ -1,0 +1,1 @@
+<%@ Application Language="C#" ClassName="DalvoRiaApplication" Inherits="ASP.global_asax" %>
