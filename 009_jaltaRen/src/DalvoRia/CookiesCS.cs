@@ -53,7 +53,7 @@ namespace DalvoRia
             if (HttpContext.Current.Request.Browser.Cookies)
             {
                 // get the language code that corresponds with the int key
-                string sLangCode = Utility.getLanguageCodeForID(sLangKey);
+                string sLangCode = jaltaRen.Lookup.Utility.getLanguageCodeForID(sLangKey);
 
                 // if there is already a lang id cookie, we're editing it; otherwise new
                 HttpCookie cookieLangId = null;
