@@ -19,7 +19,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     /// It is up to the implementer of this class to specify how that should be handled.
     /// </summary>
     [Serializable]
-    public class ExecuteProcess : INotifyPropertyChanged, Properties.IPropertyField
+    public class ExecuteProcess : INotifyPropertyChanged, global::Elderix.Routing.Workflow.Activities.IPropertyField
     {
         /// <summary>
         /// Set this through Target so the input and output lists are cleared with it.

@@ -8,7 +8,6 @@ using System.Drawing.Design;
 
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.Helper;
 
 using Microsoft.Crm.SdkTypeProxy;
 using Microsoft.Crm.Sdk;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.ExtensionMethods;
-using jaltaRen.Framework.Common.GenericConverters;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Properties;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.Common.GenericConverters;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Properties;

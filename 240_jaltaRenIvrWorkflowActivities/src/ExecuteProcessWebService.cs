@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Infrastructure;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

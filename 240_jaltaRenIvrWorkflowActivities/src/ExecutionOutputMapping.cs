@@ -77,10 +77,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
             Guid lookupID;
             if (Guid.TryParse(this.m_Mapping, out lookupID))
             {
-                if (LookUpManager.CallVariableAll.Any(cv => cv.ID.Equals(lookupID)))
+                if (LookUpManager.CallVariableAll.Any<CallVariable>(cv => cv.ID.Equals(lookupID)))
                 {
                     CallVariableCollection cvColl = LookUpManager.CallVariableAll;
-                    return cvColl.First(cv => cv.ID.Equals(lookupID));
+                    return cvColl.First<CallVariable>(cv => cv.ID.Equals(lookupID));
                 }
             }
             return null;
