@@ -1,5 +1,4 @@
 using System;
-using jaltaRen.Framework.Common.Utility;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using System.Runtime.CompilerServices;
 

@@ -316,7 +316,7 @@ namespace Mi.GridComponent
                     // The date is written with ToShortDateString, so its format follows the
                     // current culture. The Day case compares by equality, so whether it matches a
                     // whole day depends on how the index parses a date with no time part.
-                    queryString = $"{PropertyName.CreationDate.ToLowerCaseString()}:{dayField.Value.ToShortDateString()}";
+                    queryString = $"{PropertyName.DateCreated.ToLowerCaseString()}:{dayField.Value.ToShortDateString()}";
                     break;
                 case DeleteRadio.Month:
                     var monthField = GetDateDeleteMonth();
@@ -327,17 +327,17 @@ namespace Mi.GridComponent
                     // user keeps the day at 1, because the picker shows only month and year.
                     var newMonth = monthField.Value.AddMonths(1);
                     queryString =
-                        $"{PropertyName.CreationDate.ToLowerCaseString()}:>={monthField.Value.ToShortDateString()} {PropertyName.CreationDate.ToLowerCaseString()}:<{newMonth.ToShortDateString()}";
+                        $"{PropertyName.DateCreated.ToLowerCaseString()}:>={monthField.Value.ToShortDateString()} {PropertyName.DateCreated.ToLowerCaseString()}:<{newMonth.ToShortDateString()}";
                     break;
                 case DeleteRadio.OlderThan:
                     var olderField = GetDateDeleteOlder();
-                    queryString = $"{PropertyName.CreationDate.ToLowerCaseString()}:<{olderField.Value.ToShortDateString()}";
+                    queryString = $"{PropertyName.DateCreated.ToLowerCaseString()}:<{olderField.Value.ToShortDateString()}";
                     break;
                 case DeleteRadio.DateRange:
                     var rangeFromField = GetDateDeleteRangeFrom();
                     var rangeToField = GetDateDeleteRangeTo();
                     queryString =
-                        $"{PropertyName.CreationDate.ToLowerCaseString()}:>={rangeFromField.Value.ToShortDateString()} {PropertyName.CreationDate.ToLowerCaseString()}:<={rangeToField.Value.ToShortDateString()}";
+                        $"{PropertyName.DateCreated.ToLowerCaseString()}:>={rangeFromField.Value.ToShortDateString()} {PropertyName.DateCreated.ToLowerCaseString()}:<={rangeToField.Value.ToShortDateString()}";
                     break;
                 case DeleteRadio.AdvancedQuery:
                     // The free text is returned exactly as typed. If it is empty, the result is an

@@ -201,13 +201,13 @@ namespace Mi.GridComponent
                     // day of the next month, exclusive. For example, a picked value of Oct 30,
                     // 2021 gives >= 10/30/2021 and < 11/30/2021. The span only covers the calendar
                     // month when the value is on day 1, which ResetForm sets on load.
-                    retVal = string.Format("media:email {0}:>={1} {0}:<{2}", PropertyName.createdDate.ToLowerCaseString(), dateFilterMonth.Value.ToShortDateString(), nextMonth.ToShortDateString());
+                    retVal = string.Format("media:email {0}:>={1} {0}:<{2}", PropertyName.DateCreated.ToLowerCaseString(), dateFilterMonth.Value.ToShortDateString(), nextMonth.ToShortDateString());
                     break;
                 case FilterRadio.OlderThan:
                     var dateFilterOlder = this.GetDateMoveOlder();
                     // Older than: a strict less-than against the picked date's short date string,
                     // so messages from the picked day itself are not matched.
-                    retVal = string.Format("media:email {0}:<{1}", PropertyName.createdDate.ToLowerCaseString(), dateFilterOlder.Value.ToShortDateString());
+                    retVal = string.Format("media:email {0}:<{1}", PropertyName.DateCreated.ToLowerCaseString(), dateFilterOlder.Value.ToShortDateString());
                     break;
                 case FilterRadio.DateRange:
                     var dateRange = this.GetDateMoveRangeFrom();
@@ -215,7 +215,7 @@ namespace Mi.GridComponent
                     // Date range: both ends are inclusive, and the dates go in as short date
                     // strings, so their text follows the current culture. The From and To values
                     // are not checked against each other before the query is built.
-                    retVal = string.Format("media:email {0}:>={1} {0}:<={2}", PropertyName.createdDate.ToLowerCaseString(), dateRange.Value.ToShortDateString(), dateRangeTo.Value.ToShortDateString());
+                    retVal = string.Format("media:email {0}:>={1} {0}:<={2}", PropertyName.DateCreated.ToLowerCaseString(), dateRange.Value.ToShortDateString(), dateRangeTo.Value.ToShortDateString());
                     break;
                 case FilterRadio.AdvancedQuery:
                     // The advanced query is passed on exactly as typed, with no "media:email"

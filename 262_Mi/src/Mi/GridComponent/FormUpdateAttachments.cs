@@ -26,12 +26,12 @@ namespace Mi.GridComponent
         private readonly IMessageIndexController mIndexController;
         private readonly string mMsgId;
         private DateTime? mDateCreated;
-        private readonly IEnumerable<Attachment> mAttachments;
+        private readonly IEnumerable<Rebex.Mail.Attachment> mAttachments;
         private readonly IDralelioElasticClient mClient;
         private bool mSavePending;
         private string mMsgPath;
 
-        public FormUpdateAttachments(IMessageIndexController indexController, string msgId, DateTime? dateCreated, IEnumerable<Attachment> attachments, IDralelioElasticClient client, string msgPath)
+        public FormUpdateAttachments(IMessageIndexController indexController, string msgId, DateTime? dateCreated, IEnumerable<Rebex.Mail.Attachment> attachments, IDralelioElasticClient client, string msgPath)
         {
             InitializeComponent();
 
@@ -188,7 +188,7 @@ namespace Mi.GridComponent
             TbType.Text = selectedAttachment.Type;
             TbSize.IntegerValue = selectedAttachment.Size;
 
-            if (new Attachment() { FileName = TbName.Text }.IsIndexable())
+            if (new Rebex.Mail.Attachment() { FileName = TbName.Text }.IsIndexable())
             {
                 BtnExtract.Enabled = true;
                 TbContent.Enabled = true;

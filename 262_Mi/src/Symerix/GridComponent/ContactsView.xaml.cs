@@ -10,6 +10,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using D = System.Windows.Forms;
+using Mi.GridComponent;
 
 namespace Symerix.GridComponent
 {

@@ -12,7 +12,7 @@ namespace Symerix.GridComponent
     {
         public static string GetId(this DataGridViewRow row)
         {
-            return row.Cells[PropertyName.ID.ToString()].Value as string;
+            return row.Cells[PropertyName.Id.ToString()].Value as string;
         }
 
         public static string GetMedia(this DataGridViewRow row)

@@ -42,7 +42,7 @@ namespace Symerix.GridComponent
                     var day = GetDateSelectDay();
                     // ToShortDateString formats with the current culture, so the query text
                     // depends on the user's regional date format.
-                    queryString = $"{PropertyName.CreateTimestamp.ToLowerCaseString()}:{day.Value.ToShortDateString()}";
+                    queryString = $"{PropertyName.DateCreated.ToLowerCaseString()}:{day.Value.ToShortDateString()}";
                     break;
                 }
                 case SelectRadio.Month:
@@ -52,13 +52,13 @@ namespace Symerix.GridComponent
                     // For October 1, "<" the first of November covers every day of October,
                     // whatever the month's length.
                     var endOfMonth      = startOfMonth.Value.AddMonths( 1 );
-                    queryString = $"{PropertyName.CreateTimestamp.ToLowerCaseString()}:>={startOfMonth.Value.ToShortDateString()} {PropertyName.CreateTimestamp.ToLowerCaseString()}:<{endOfMonth.ToShortDateString()}";
+                    queryString = $"{PropertyName.DateCreated.ToLowerCaseString()}:>={startOfMonth.Value.ToShortDateString()} {PropertyName.DateCreated.ToLowerCaseString()}:<{endOfMonth.ToShortDateString()}";
                     break;
                 }
                 case SelectRadio.OlderThan:
                 {
                     var date = GetDateSelectOlder();
-                    queryString = $"{PropertyName.CreateTimestamp.ToLowerCaseString()}:<{date.Value.ToShortDateString()}";
+                    queryString = $"{PropertyName.DateCreated.ToLowerCaseString()}:<{date.Value.ToShortDateString()}";
                     break;
                 }
                 case SelectRadio.DateRange:
@@ -67,7 +67,7 @@ namespace Symerix.GridComponent
                     var dateTo      = GetDateSelectRangeTo();
                     // Both bounds are inclusive here, unlike the Month case, which uses an
                     // exclusive upper bound. Nothing checks that dateFrom is on or before dateTo.
-                    queryString = $"{PropertyName.CreateTimestamp.ToLowerCaseString()}:>={dateFrom.Value.ToShortDateString()} {PropertyName.CreateTimestamp.ToLowerCaseString()}:<={dateTo.Value.ToShortDateString()}";
+                    queryString = $"{PropertyName.DateCreated.ToLowerCaseString()}:>={dateFrom.Value.ToShortDateString()} {PropertyName.DateCreated.ToLowerCaseString()}:<={dateTo.Value.ToShortDateString()}";
                     break;
                 }
             }

@@ -15,6 +15,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using D = System.Windows.Forms;
+using Mi.GridComponent;
 
 namespace Symerix.GridComponent
 {

@@ -14,6 +14,7 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using System.Windows.Forms;
 using Nest;
+using Mi.GridComponent;
 
 namespace Symerix.GridComponent
 {
