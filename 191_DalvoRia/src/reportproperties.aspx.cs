@@ -25,12 +25,12 @@ namespace DalvoRia
         private System.Collections.SortedList m_ResourceMap;
 
         protected System.Web.Profile.DefaultProfile Profile {
-            get { return (System.Web.Profile.DefaultProfile)this.Page.Context.Profile; }
+            get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
         }
         protected ASP.global_asax ApplicationInstance {
             get
             {
-                return (ASP.global_asax)this.Page.Context.ApplicationInstance;
+                return (ASP.global_asax)this.Context.ApplicationInstance;
             }
         }
 
@@ -123,7 +123,7 @@ namespace DalvoRia
                 {
                     SetUpLang();
                     BuildHashTable();
-                    Languages myType = Utility.getSessionLangCodeAsEnum();
+                    jaltaRen.Lookup.Languages myType = Utility.getSessionLangCodeAsEnum();
                     // The Guid constructor throws a FormatException if reportinfo is not a valid
                     // Guid string.
                     Report myReport=Entity<Report>.GetByID(new System.Guid(this.Page.Request.QueryString["reportinfo"]));

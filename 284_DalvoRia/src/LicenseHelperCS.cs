@@ -256,7 +256,7 @@ public class LicenseHelperCS
         else
         {
             // redirect to the login page because we dont have the info that we need to continue
-            LoginHelperCS.GotoLoginPage();
+            DalvoRia.LoginHelperCS.GotoLoginPage();
         }
 
         return licType;
@@ -287,7 +287,7 @@ public class LicenseHelperCS
         else
         {
             // redirect to the login page because we dont have the info that we need to continue
-            LoginHelperCS.GotoLoginPage();
+            DalvoRia.LoginHelperCS.GotoLoginPage();
         }
 
         return hasEmployeeLicense;

@@ -45,7 +45,7 @@ public class SecurityHelperCS
 
     public static RoleProperties GetSecurityRoleProperties(Guid roleId)
     {
-        Role vRole = new Role(SiteConfigCS.GetConnectionStringFromRegistry(), roleId);
+        Role vRole = new Role(DalvoRia.SiteConfigCS.GetConnectionStringFromRegistry(), roleId);
         return vRole.PropertyBag;
     }
 
@@ -62,7 +62,7 @@ public class SecurityHelperCS
 
     public static RoleProperties GetRolePropertiesForRole(Guid iRoleID)
     {
-        Role vRole = new Role(SiteConfigCS.GetConnectionStringFromRegistry(), iRoleID);
+        Role vRole = new Role(DalvoRia.SiteConfigCS.GetConnectionStringFromRegistry(), iRoleID);
         return vRole.PropertyBag;
     }
 }

@@ -52,7 +52,7 @@ public class UtilityCS
 
     public static int GetUserLanguageCode()
     {
-        IndividualUserPreferences vIndividualPrefs = new IndividualUserPreferences(SiteConfigCS.GetConnectionStringFromRegistry(), LoginHelperCS.GetSessionUserKey());
+        IndividualUserPreferences vIndividualPrefs = new IndividualUserPreferences(DalvoRia.SiteConfigCS.GetConnectionStringFromRegistry(), DalvoRia.LoginHelperCS.GetSessionUserKey());
         return (int)vIndividualPrefs.LanguageKey;
     }
 
