@@ -52,20 +52,20 @@ namespace DalvoRia {
         private global::System.Web.UI.HtmlControls.HtmlInputSubmit _btnSubmit;
         private global::System.Web.UI.HtmlControls.HtmlInputReset _btnReset;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _submitBtns;
-        private global::PFCheckBoxListValidator _ucValWeekdays;
+        private DalvoRia.PFCheckBoxListValidator _ucValWeekdays;
         private global::System.Web.UI.WebControls.CompareValidator _compareValidateIntervals;
         private global::System.Web.UI.WebControls.CustomValidator _customValidateAllServer;
         private global::System.Web.UI.WebControls.ValidationSummary _ValidationSummary1;
         
         public const string CHECKED_ITEMS = "CHECKED_ITEMS";
         
-        protected global::PFServerSideValidator MyServerValidator;
+        protected DalvoRia.PFServerSideValidator MyServerValidator;
         
         private bool m_SupressEarliestReportDate;
         
         public FlexibleReports() {
             this.Load += new System.EventHandler(this.Page_Load);
-            this.MyServerValidator = new global::PFServerSideValidator();
+            this.MyServerValidator = new DalvoRia.PFServerSideValidator();
             this.m_SupressEarliestReportDate = false;
         }
         
@@ -708,7 +708,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected virtual global::PFCheckBoxListValidator ucValWeekdays {
+        protected virtual DalvoRia.PFCheckBoxListValidator ucValWeekdays {
             get {
                 return this._ucValWeekdays;
             }

@@ -9,11 +9,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.BusinessObjects;
-using jaltaRen.Framework.Common.BusinessObjects.Exceptions;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.BusinessObjects.Exceptions;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Lookup;
 using System.Web.UI.WebControls;

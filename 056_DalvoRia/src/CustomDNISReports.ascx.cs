@@ -483,9 +483,9 @@ namespace DalvoRia
             }
         }
 
-        private global::PFCheckBoxListValidator _ucValWeekdays;
+        private DalvoRia.PFCheckBoxListValidator _ucValWeekdays;
 
-        protected global::PFCheckBoxListValidator ucValWeekdays
+        protected DalvoRia.PFCheckBoxListValidator ucValWeekdays
         {
             get
             {
@@ -539,9 +539,9 @@ namespace DalvoRia
             }
         }
 
-        private global::PFCheckBoxListValidator _ucValMailOptions;
+        private DalvoRia.PFCheckBoxListValidator _ucValMailOptions;
 
-        protected global::PFCheckBoxListValidator ucValMailOptions
+        protected DalvoRia.PFCheckBoxListValidator ucValMailOptions
         {
             get
             {

@@ -17,65 +17,65 @@ namespace DalvoRia {
         protected void gridPhoneNumberGroup_Sorting(
            object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridPhoneNumberGroup, Lookup.DeviceTypes.PhoneNumberGroups,
+            SortDevices(this.gridPhoneNumberGroup, jaltaRen.Lookup.DeviceTypes.PhoneNumberGroups,
                     e.SortExpression, true);
         }
 
         protected void gridSubscriber_Sorting(
            object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridSubscriber, Lookup.DeviceTypes.Subscribers,
+            SortDevices(this.gridSubscriber, jaltaRen.Lookup.DeviceTypes.Subscribers,
                      e.SortExpression, true);
         }
 
         protected void gridSubscriberGroup_Sorting(
             object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridSubscriberGroup, Lookup.DeviceTypes.SubscriberGroups, 
+            SortDevices(this.gridSubscriberGroup, jaltaRen.Lookup.DeviceTypes.SubscriberGroups, 
                   e.SortExpression, true);
         }
 
         protected void gridDivision_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridDivision, Lookup.DeviceTypes.Divisions, 
+            SortDevices(this.gridDivision, jaltaRen.Lookup.DeviceTypes.Divisions, 
                  e.SortExpression, true);
         }
         protected void gridSchedule_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridSchedule, Lookup.DeviceTypes.Schedules, 
+            SortDevices(this.gridSchedule, jaltaRen.Lookup.DeviceTypes.Schedules, 
                 e.SortExpression, true);
         }
         protected void gridEmployee_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridEmployee, Lookup.DeviceTypes.Employees, e.SortExpression, true);
+            SortDevices(this.gridEmployee, jaltaRen.Lookup.DeviceTypes.Employees, e.SortExpression, true);
         }
 
         protected void gridPort_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridPort, Lookup.DeviceTypes.Ports, e.SortExpression, true);
+            SortDevices(this.gridPort, jaltaRen.Lookup.DeviceTypes.Ports, e.SortExpression, true);
         }
         protected void gridHuntGroup_Sorting(object sender,
             System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridHuntGroup, Lookup.DeviceTypes.HuntGroups, 
+            SortDevices(this.gridHuntGroup, jaltaRen.Lookup.DeviceTypes.HuntGroups, 
                 e.SortExpression, true);
         }
 
         protected void gridCallflow_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridCallflow, Lookup.DeviceTypes.Callflows, 
+            SortDevices(this.gridCallflow, jaltaRen.Lookup.DeviceTypes.Callflows, 
                 e.SortExpression, true);
         }
 
         protected void gridTeam_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridTeam, Lookup.DeviceTypes.Teams, e.SortExpression, true);
+            SortDevices(this.gridTeam, jaltaRen.Lookup.DeviceTypes.Teams, e.SortExpression, true);
         }
 
         protected void gridEmployeeBusObject_Sorting(object sender,
@@ -85,7 +85,7 @@ namespace DalvoRia {
             {
                 ReBindCCSEmployeeEvent(this, e.SortExpression);
             }
-            SortDevices(this. gridEmployeeBusObject, Lookup.DeviceTypes.Employees, e.SortExpression, true);
+            SortDevices(this. gridEmployeeBusObject, jaltaRen.Lookup.DeviceTypes.Employees, e.SortExpression, true);
         }
 
         protected void Page_Load(object sender, System.EventArgs e)
@@ -150,7 +150,7 @@ namespace DalvoRia {
                 GridView dummyGrid = new GridView();
                 foreach (int deviceType in DeviceTypes)
                 {
-                    GridView currentGrid = this.GetCurrentGrid((Lookup.DeviceTypes)deviceType);
+                    GridView currentGrid = this.GetCurrentGrid((jaltaRen.Lookup.DeviceTypes)deviceType);
                     int rowCount = currentGrid.Rows.Count;
                     for (int i = 0; i < rowCount; i++)
                     {
@@ -166,7 +166,7 @@ namespace DalvoRia {
             {
                 GridView dummyGrid = new GridView();
                 int rowCount, i;
-                GridView currentGrid = this.GetCurrentGrid(Lookup.DeviceTypes.Employees);
+                GridView currentGrid = this.GetCurrentGrid(jaltaRen.Lookup.DeviceTypes.Employees);
                 for (rowCount = currentGrid.Rows.Count, i = 0; i < rowCount; i++)
                 {
                     ((CheckBox)currentGrid.Rows[i].FindControl("chkMark")).Checked = value;
@@ -200,12 +200,12 @@ namespace DalvoRia {
         private System.Data.DataView GetVWMQueueDevices(int deviceType)
         {
             var watch = new Stopwatch();
-            var enDeviceType = (Lookup.DeviceTypes)deviceType;
+            var enDeviceType = (jaltaRen.Lookup.DeviceTypes)deviceType;
             watch.Start();
             var queueList = new List<jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType>();
             queueList.Add(jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.CDR);
             queueList.Add(jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.TransportAny);
-            if (enDeviceType == Lookup.DeviceTypes.Queues)
+            if (enDeviceType == jaltaRen.Lookup.DeviceTypes.Queues)
             {
                 var iQueues = new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueCollection().Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, jaltaRen.Configuration.Data
                      .QueueType.VoiceScreenpop).Load();
@@ -230,14 +230,14 @@ namespace DalvoRia {
         private System.Data.DataView GetDevices(int deviceType)
         {
             var watch = new Stopwatch();
-            var enDeviceType = (Lookup.DeviceTypes)deviceType;
+            var enDeviceType = (jaltaRen.Lookup.DeviceTypes)deviceType;
             watch.Start();
             YSCDevices.tblDevices.DefaultView.RowFilter = "";
             System.Data.DataView dv;
             string filter = string.Format("{0} = {1}", YSCDevices.tblDevices.FKDeviceTypeColumn.ToString(), deviceType);
             dv = YSCDevices.tblDevices.DefaultView;
             dv.RowFilter = filter;
-            if(enDeviceType==Lookup.DeviceTypes.Callflows)
+            if(enDeviceType==jaltaRen.Lookup.DeviceTypes.Callflows)
             {
                 dv.Sort = "FullName";
             }
@@ -246,7 +246,7 @@ namespace DalvoRia {
             return dv;
         }
 
-        private void SortDevices(GridView currentGrid, Lookup.DeviceTypes deviceType,
+        private void SortDevices(GridView currentGrid, jaltaRen.Lookup.DeviceTypes deviceType,
             string sortExp, bool changeDirection)
         {
             DataView dv;

@@ -53,7 +53,7 @@ namespace DalvoRia
         protected RequiredFieldValidator reqName;
         protected RegularExpressionValidator valMessage;
         protected ValidationSummary valSummary;
-        protected jaltaRen.Framework.Common.PFServerSideValidator ucServerValidator;
+        protected DalvoRia.PFServerSideValidator ucServerValidator;
         protected string ClassIDPrefix = String.Empty;
 
         protected System.Web.Profile.DefaultProfile Profile

@@ -8,7 +8,6 @@ using System.Web.UI;
 using jaltaRen.BAL.Settings;
 using System.Web.UI.WebControls;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Framework.Data.Business;
 using jaltaRen.Framework.ContactCenterManagement.Reporting;
 using jaltaRen.Framework.ContactCenterManagement;
 

@@ -66,7 +66,7 @@ namespace DalvoRia
 		private global::System.Web.UI.WebControls.TextBox _txtHidden;
 
 		[global::System.Runtime.CompilerServices.AccessedThroughProperty("ucValStates")]
-		private global::PFCheckBoxListValidator _ucValStates;
+		private DalvoRia.PFCheckBoxListValidator _ucValStates;
 
 		[global::System.Runtime.CompilerServices.AccessedThroughProperty("customValidateAllServer")]
 		private global::System.Web.UI.WebControls.CustomValidator _customValidateAllServer;
@@ -413,7 +413,7 @@ namespace DalvoRia
 		/// <summary>
 		/// Web control: ucValStates.
 		/// </summary>
-		protected virtual global::PFCheckBoxListValidator ucValStates
+		protected virtual DalvoRia.PFCheckBoxListValidator ucValStates
 		{
 			[global::System.Diagnostics.DebuggerNonUserCode()]
 			get

@@ -3,7 +3,6 @@ using System.Data;
 using System.Web.UI.WebControls;
 
 using jaltaRen.BAL.Client.ReportingServices;
-using jaltaRen.BAL.Server.ReportingServices;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 
 namespace DalvoRia;

@@ -68,7 +68,7 @@ namespace DalvoRia {
         
         private global::System.Web.UI.HtmlControls.HtmlInputReset _btnReset;
         
-        private global::PFCheckBoxListValidator _ucValWeekdays;
+        private DalvoRia.PFCheckBoxListValidator _ucValWeekdays;
         
         private global::System.Web.UI.WebControls.RequiredFieldValidator _reqFieldQueue;
         
@@ -84,7 +84,7 @@ namespace DalvoRia {
         
         private global::System.Web.UI.WebControls.LinkButton _lnkBtnToggleDist;
         
-        protected global::PFServerSideValidator MyServerValidator;
+        protected DalvoRia.PFServerSideValidator MyServerValidator;
         
         public reportscustom530() {
             // Handlers are attached in the constructor so they are in place before the first
@@ -93,7 +93,7 @@ namespace DalvoRia {
             this.Load += new System.EventHandler(this.Page_Load);
             // A new validator is created for each request, so error text never carries over
             // between requests.
-            this.MyServerValidator = new global::PFServerSideValidator();
+            this.MyServerValidator = new DalvoRia.PFServerSideValidator();
         }
         
         /// <summary>
@@ -573,7 +573,7 @@ namespace DalvoRia {
         /// <remarks>
         /// Auto-generated property.
         /// </remarks>
-        protected virtual global::PFCheckBoxListValidator ucValWeekdays {
+        protected virtual DalvoRia.PFCheckBoxListValidator ucValWeekdays {
             get {
                 return this._ucValWeekdays;
             }

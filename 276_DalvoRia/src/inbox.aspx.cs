@@ -9,8 +9,6 @@ namespace DalvoRia
 	using System.Linq;
 	using System.Threading;
 	using jaltaRen.Lookup;
-	using jaltaRen.Configuration.BusinessObjects.Framework;
-	using jaltaRen.Configuration.BusinessObjects.LookupProvider;
 	using jaltaRen.Configuration.BusinessObjects.Reporting;
 	using jaltaRen.Framework.Common.Logging;
 	using jaltaRen.ZenvafenWebControllers;

@@ -9,10 +9,8 @@ using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using System.Web.Security;
 using Microsoft.VisualBasic.CompilerServices;
-using jaltaRen.BAL.Client.SecurityServices;
 using jaltaRen.Framework.Common;
 using jaltaRen.BAL.Client.ReportingServices;
-using jaltaRen.BAL.Utility;
 using jaltaRen.BAL;
 
 namespace DalvoRia {
