@@ -20,7 +20,6 @@ namespace ASP {
     using jaltaRen.Framework.Common.Threading;
     using jaltaRen.Configuration.BusinessObjects;
     using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
-    using jaltaRen.Configuration.EnterpriseServices.Security.Messages;
     using jaltaRen.Framework.Common.WebClient;
     using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
     using jaltaRen.CustomControls.CommonLogin.Models;
@@ -29,7 +28,6 @@ namespace ASP {
     using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
     using jaltaRen.Configuration.BusinessObjects.Login;
     using GalaSoft.MvvmLight.Threading;
-    using DalvoRia.Models;
     
     
     public class webforms_login : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
@@ -268,7 +266,7 @@ namespace ASP {
                 {
                     redirectUrl = "/authorizationserver/changepassword";
                 }
-                else if (licenseType != EmployeeSupervisorLicenseType.Unlicensed && SecurityHelperCS.GetSecurityRolePropertiesFromSession().AccessReporting)
+                else if (licenseType != EmployeeSupervisorLicenseType.None && SecurityHelperCS.GetSecurityRolePropertiesFromSession().AccessReporting)
                 {
                     redirectUrl = "~/webforms/reportinbox/inbox.aspx?mode=3&offset=0&ShowReportsMode=1&pageTitleKey=44&sectionTitleKey=4";
                 }
@@ -279,7 +277,7 @@ namespace ASP {
             }
             else if (redirectUrl.IndexOf("start.aspx") > 0)
             {
-                redirectUrl = licenseType != EmployeeSupervisorLicenseType.Unlicensed ? "~/webforms/reportinbox/inbox.aspx?mode=3&offset=0&ShowReportsMode=1&pageTitleKey=44&sectionTitleKey=4" : "~/webforms/myoptions/mypreferences.aspx?pageTitleKey=44&sectionTitleKey=13";
+                redirectUrl = licenseType != EmployeeSupervisorLicenseType.None ? "~/webforms/reportinbox/inbox.aspx?mode=3&offset=0&ShowReportsMode=1&pageTitleKey=44&sectionTitleKey=4" : "~/webforms/myoptions/mypreferences.aspx?pageTitleKey=44&sectionTitleKey=13";
             }
             try
             {
