@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Workflow.ComponentModel;
+using jaltaRen.Ivr.Workflow.Activities;
+
+namespace jaltaRen.Workflow.Telephony.Activities
+{
+    /// <summary>
+    /// One state of an activity's state machine. Its children are keyed by return code
+    /// (SetChild/GetChild); Execute starts the state and ProcessMessage returns the next state,
+    /// or null to stay.
+    /// </summary>
+    public abstract class ActivityStateBase
+    {
+        private readonly Dictionary<eActivityReturns, ActivityStateBase> m_children = new Dictionary<eActivityReturns, ActivityStateBase>();
+
+        protected ActivityStateBase(ActivityExecutionContext context, string name, ActivityStateMachine stateMachine)
+        {
+            Name = name;
+            StateMachine = stateMachine;
+            Initialize();
+        }
+
+        public string Name { get; private set; }
+
+        public ActivityStateMachine StateMachine { get; private set; }
+
+        public abstract string StateIdentifier { get; }
+
+        /// <summary>
+        /// Called by the constructor; a state wires its default children here.
+        /// </summary>
+        public virtual void Initialize()
+        {
+        }
+
+        public virtual ActivityStateExecutionResult Execute(ActivityExecutionContext executionContext)
+        {
+            return ActivityStateExecutionResult.CreateInstance(this);
+        }
+
+        public virtual ActivityStateBase ProcessMessage(ActivityExecutionContext executionContext, object response)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Makes child the next state for each of the return codes; a later call replaces an
+        /// earlier child of the same code.
+        /// </summary>
+        public void SetChild(ActivityStateBase child, params eActivityReturns[] returnCodes)
+        {
+            foreach (eActivityReturns returnCode in returnCodes)
+            {
+                m_children[returnCode] = child;
+            }
+        }
+
+        public ActivityStateBase GetChild(eActivityReturns returnCode)
+        {
+            ActivityStateBase child;
+            return m_children.TryGetValue(returnCode, out child) ? child : null;
+        }
+
+        public ActivityStateBase GetFailureChild()
+        {
+            return GetChild(eActivityReturns.Failure);
+        }
+
+        public ActivityStateMachine GetStateMachine()
+        {
+            return StateMachine;
+        }
+
+        public override string ToString()
+        {
+            return string.IsNullOrEmpty(Name) ? StateIdentifier : string.Format("{0} [{1}]", StateIdentifier, Name);
+        }
+    }
+}
