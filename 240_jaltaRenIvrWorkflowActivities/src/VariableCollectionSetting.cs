@@ -20,7 +20,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
   /// ended by "#". Serializable, so new fields change the stored form.
   /// </summary>
   [Serializable]
-  public class VariableCollectionSetting : Entity, ICloneable, Properties.IPropertyField, IValidation
+  public class VariableCollectionSetting : global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.Entity, ICloneable, global::Elderix.Routing.Workflow.Activities.IPropertyField, IValidation
   {
     #region Declaration section
 
