@@ -18,7 +18,6 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Collections;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using YourSiteExplorer.Actions.Activities;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;

@@ -56,7 +56,7 @@ namespace YourSiteExplorer
                // Scheduling loads with device access, or without it when the user has a supervisor
                // licence type other than none.
                if (!ObjectModel.App.DeviceNoAccessEnabled ||
-               (ObjectModel.App.DeviceNoAccessEnabled && ObjectModel.App.EmployeeLicenseSupervisorType != jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType.none))
+               (ObjectModel.App.DeviceNoAccessEnabled && ObjectModel.App.EmployeeLicenseSupervisorType != jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType.None))
                 {
                     new ObjectModel.Handlers.CCSDataHandler();
            

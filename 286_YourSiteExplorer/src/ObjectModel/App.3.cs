@@ -758,10 +758,10 @@ namespace YourSiteExplorer.ObjectModel
                 finally
                 {
                     // A ping that fails, or one that throws, is reported through the file sync
-                    // handler as an Error state for that server's name.
+                    // handler as an Offline state for that server's name.
                     if (!reachable)
                     {
-                        OnIvrFileSyncEventReceived(this, new FileSyncStatusEventArgs { RemoteIvrComputerName = ivrServer.Name, State = ProgressState.Error });
+                        OnIvrFileSyncEventReceived(this, new FileSyncStatusEventArgs { RemoteIvrComputerName = ivrServer.Name, State = ProgressState.Offline });
                     }
                 }
             }

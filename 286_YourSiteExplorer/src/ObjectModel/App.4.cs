@@ -44,7 +44,7 @@ namespace YourSiteExplorer.ObjectModel
                 // With site-based security on, only NotStarted events for another site are dropped
                 // here. Events in any other state from other sites still go through the tracking
                 // below.
-                if (e.State == ProgressState.NotStarted && LookUpManager.Enterprise.UseSiteBasedSecurity == true && e.SiteRefId != ClientContext.AssociatedSite)
+                if (e.State == ProgressState.Started && LookUpManager.Enterprise.UseSiteBasedSecurity == true && e.SiteRefId != ClientContext.AssociatedSite)
                 {
                     Logger.Log(Level.Debug, "Received FileSyncStatusEvent: Due to multi-tenant, changes came from other tenannt");
                     return;
@@ -73,7 +73,7 @@ namespace YourSiteExplorer.ObjectModel
                         {//Some rules should applied in terms of checking for completion when the collection has only one value indicating the computer order files all
                             // These rules apply only while the list holds exactly one entry, which
                             // after a Completed reset is that Completed event.
-                            if (e.State == ProgressState.NotStarted)
+                            if (e.State == ProgressState.Started)
                             {//Check if file is present in it's already completed if so pass back to caller
                                 // If the lone entry is Completed, a NotStarted event is forwarded
                                 // to listeners and then the method returns. It is not stored, and
@@ -156,7 +156,7 @@ namespace YourSiteExplorer.ObjectModel
                                 serverStatusList.RemoveAll(t =>
                                 {//May 19 2014 Ignore removing SOUND_FILE and SOUND_AV_FILES when ever status updated as IVR Receiver is passing file name and not description
                                     //This will hold the locks on the files even after they are completed, and IVR_Syncs back saying unable to overwrite or delete files.
-                                    bool val = (!t.DownloadSuccessful) && (t.State == ProgressState.Downloading || t.State == ProgressState.NotStarted);
+                                    bool val = (!t.DownloadSuccessful) && (t.State == ProgressState.Downloading || t.State == ProgressState.Started);
                                     Logger.Log(Level.Debug, "Removing: {0} - Entity Name is {1}, Content Type is {2}, State is {3}",
                                       val, t.EntityName, t.DownloadContentType, t.State);
                                     return val;
@@ -169,7 +169,7 @@ namespace YourSiteExplorer.ObjectModel
                             // An InProgress event that arrives after the entry has already moved
                             // past NotStarted is out of order. The old entry is still removed, but
                             // the late event is not added, so the entry leaves the list entirely.
-                            if (e.State == ProgressState.Downloading && status1.State != ProgressState.NotStarted)
+                            if (e.State == ProgressState.Downloading && status1.State != ProgressState.Started)
                             {
                                 Logger.Log(Level.Debug, "Ignore record as it was not in the correct order file has already been downloaded");
                                 ignore = true;
@@ -214,7 +214,7 @@ namespace YourSiteExplorer.ObjectModel
 
 
 
-                if (e.State == ProgressState.NotStarted) // Start Tracking
+                if (e.State == ProgressState.Started) // Start Tracking
                 {
                     // A NotStarted event resets the download timing on every computer for entries
                     // with the same ID that are already marked successful. DownloadSuccessful

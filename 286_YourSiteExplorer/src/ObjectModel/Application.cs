@@ -34,7 +34,7 @@ namespace YourSiteExplorer.ObjectModel
             var _num = Entity<PhoneNumber>.New();
             // New phone numbers start as individual numbers. This is the only AddNew* method here
             // that presets a field other than a carrier plan's name.
-            _num.SubmitType = PhoneNumberClassification.Individual;
+            _num.SubmitType = PhoneNumberClassification.ContactName;
 
             Categories.FindByID(PhoneNumberCategoryIdentifier).DataSource.Add(_num);
 

@@ -3,14 +3,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using jaltaRen.Common;
-using jaltaRen.Common.Utility;
-using jaltaRen.Common.Utility.EventArgs;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Workflow.Common.Application;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Components.AcdContainer;
-using YourSiteExplorer.ObjectModel.Controls;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 

@@ -2,11 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using jaltaRen.Common;
-using jaltaRen.Common.Design.Forms;
 using jaltaRen.CustomControls;
-using jaltaRen.Workflow.Common.Application;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Controls;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using jaltaRen.Configuration.BusinessObjects;

@@ -4,12 +4,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
 using jaltaRen.Common;
-using jaltaRen.Common.Utility;
 using jaltaRen.CustomControls;
-using jaltaRen.Workflow.Common.Application;
-using YourSiteExplorer.Common.Utilities;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Controls;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using jaltaRen.Configuration.BusinessObjects.Messages;

@@ -1,23 +1,16 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using jaltaRen.Configuration.Exceptions;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.Properties;
 using jaltaRen.CustomControls.Properties;
-using YourSiteExplorer.ObjectModel.Interfaces;
-using YourSiteExplorer.Pages.Interfaces;
 using SortOrder = Syncfusion.Grouping.SortOrder;
 using static YourSiteExplorer.ObjectModel.App;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.ObjectModel.Exceptions;
-using jaltaRen.Configuration.SpeedDial;
 using jaltaRen.Framework.Common;
 using YourSiteExplorer.ObjectModel;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.CustomProperties;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Types;
 
 namespace YourSiteExplorer.Pages
 {

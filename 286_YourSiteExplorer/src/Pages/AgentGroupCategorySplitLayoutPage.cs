@@ -5,19 +5,11 @@ using jaltaRen.Framework.Common.Data;
 using System.Windows.Forms;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.CustomControls;
-using YourSiteExplorer.Factories.Types;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Criteria;
 using Syncfusion.Windows.Forms.Tools;
-using YourSiteExplorer.Factories;
 using jaltaRen.Configuration;
 using YourSiteExplorer.ObjectModel.Types;
 using GalaSoft.MvvmLight.Views;
-using jaltaRen.Routing.Workflow.Presentation;
-using jaltaRen.Routing.Workflow.Activities;
-using jaltaRen.Routing.Workflow.Presentation.Reporting;
-using jaltaRen.Configuration.Types;
-using YourSiteExplorer.CustomControls;
 
 namespace YourSiteExplorer.Pages
 {

@@ -15,7 +15,6 @@ using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.SubNodes;
 using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages

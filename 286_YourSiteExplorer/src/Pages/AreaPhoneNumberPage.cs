@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel.Base;
-using YourSiteExplorer.ObjectModel.Constants;
-using YourSiteExplorer.ObjectModel.Aggregators;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 

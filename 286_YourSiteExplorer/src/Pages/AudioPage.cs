@@ -9,17 +9,13 @@ namespace YourSiteExplorer.Pages
     using System.Resources;
     using System.Windows.Forms;
     using jaltaRen.BAL.Settings;
-    using jaltaRen.BusinessObjects;
-    using jaltaRen.BusinessObjects.IntelligentQueue;
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.Configuration.BusinessObjects.CampaignManagement;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.IO;
     using jaltaRen.Lookup;
     using WMPLib;
     using YourSiteExplorer.ObjectModel;
-    using YourSiteExplorer.PresentationLayer;
     using YourSiteExplorer.Properties;
     using YourSiteExplorer.Utils;
     public class AudioPage : DataPageBase

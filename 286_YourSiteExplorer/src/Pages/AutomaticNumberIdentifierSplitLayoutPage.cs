@@ -1,23 +1,16 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using jaltaRen.CustomControls.BusinessControls;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using static jaltaRen.Configuration.BusinessObjects.Enterprise;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallControlVariables;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Collection;
-using jaltaRen.Configuration.BusinessObjects.Enterprise.Outbound.ContactList;
-using YourSiteExplorer.ObjectModel.Editors;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Subrooutines;
 using YourSiteExplorer.Utils;
 using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using YourSiteExplorer.ObjectModel.Templates;
 
 namespace YourSiteExplorer.Pages
 {

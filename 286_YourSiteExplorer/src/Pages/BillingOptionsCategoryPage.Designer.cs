@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.PresentationLayer;
 using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages

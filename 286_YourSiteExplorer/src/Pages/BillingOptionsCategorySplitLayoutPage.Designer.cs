@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Attributes;
-using jaltaRen.Configuration.BusinessObjects.CallPlan;
-using jaltaRen.CustomControls.BusinessObjects.CallPlan.Remote;
 using jaltaRen.Lookup;
 using Syncfusion.Windows.Forms.Grid;
 using YourSiteExplorer.ObjectModel;

@@ -11,19 +11,11 @@ using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Controls.Types;
-using YourSiteExplorer.Controls.Types.EventArgs;
-using YourSiteExplorer.Managers;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.CSLA;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;
-using YourSiteExplorer.Components.Enums;
 using Csla.Core;
-using YourSiteExplorer.ObjectModel.Collections;
-using YourSiteExplorer.Data.DataInterface;
-using YourSiteExplorer.ObjectModel.Interfaces;
 
 namespace YourSiteExplorer.Pages
 {

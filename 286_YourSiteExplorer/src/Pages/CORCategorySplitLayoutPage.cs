@@ -4,13 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using YourSiteExplorer.Components.Enums;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.U2.Objects;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Managers;
-using YourSiteExplorer.ObjectModel.Reports;
-using YourSiteExplorer.DataMgrs;
 
 namespace YourSiteExplorer.Pages
 {

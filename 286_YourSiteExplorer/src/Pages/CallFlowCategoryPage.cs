@@ -18,20 +18,17 @@ using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Common;
-using jaltaRen.Common.Controls;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 using Syncfusion.Grouping;
 
-using jaltaRen.Designer;
 using Elderix.Routing.Workflow.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Presentation.Attributes;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices;
-using Elderix.Routing.Workflow.Presentation.Metadata;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using Elderix.Routing.Workflow.Presentation.Designer;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;

@@ -10,7 +10,6 @@ using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Telephony;
 using YourSiteExplorer.ObjectModel;
 using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
@@ -18,10 +17,7 @@ using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using YourSiteExplorer.Workflow.Definitions;
-using jaltaRen.Configuration.BusinessObjects.Telephony.TranslationTable;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Contracts;
-using jaltaRen.Configuration.Messaging;
 
 namespace YourSiteExplorer.Pages
 {

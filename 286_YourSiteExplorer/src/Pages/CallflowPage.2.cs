@@ -5,24 +5,14 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Framework.ContactCenterManagement.Processes;
-using jaltaRen.Routing.Workflow.Base;
-using jaltaRen.Routing.Workflow.Process;
-using jaltaRen.Routing.Workflow.Project;
 using jaltaRen.Utilities;
 using jaltaRen.Xml.Utilities.Workflow;
 using Syncfusion.Collections;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using YourSiteExplorer.Common;
-using YourSiteExplorer.Common.Threading;
-using YourSiteExplorer.Core;
-using YourSiteExplorer.Forms;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Commands;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.ViewModels;
 
 namespace YourSiteExplorer.Pages
 {

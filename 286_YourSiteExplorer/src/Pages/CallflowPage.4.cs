@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Dashboards;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
@@ -7,16 +6,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
-using jaltaRen.Configuration.BusinessObjects.StandardUserMenu.FeatureDefinitions;
 using Syncfusion.Windows.Forms.Grid;
 using System.Windows.Controls.Primitives;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Configuration.BusinessObjects.Shared;
 
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.UserControlComponents;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Types;
-using jaltaRen.Configuration.BusinessObjects.UserMenu;
 namespace YourSiteExplorer.Pages
 {   
     public partial class CallflowPage : WorkflowBasePage

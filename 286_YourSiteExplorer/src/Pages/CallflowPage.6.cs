@@ -2,7 +2,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.CustomControls;
-using jaltaRen.CustomControls.Data;
 using jaltaRen.CustomControls.Types;
 using Syncfusion.Grouping;
 using System;
@@ -12,9 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using YourSiteExplorer.GenericEditor.Common;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Activities;
 
 namespace YourSiteExplorer.Pages
 {

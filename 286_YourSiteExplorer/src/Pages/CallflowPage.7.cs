@@ -9,14 +9,9 @@ using System.Xml.Linq;
 
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Forwards;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.Collections.Forwards;
 using jaltaRen.Framework.Common;
-using jaltaRen.ContactCenterManagement.Common;
-using jaltaRen.Configuration.Collections;
 using jaltaRen.Routing.Workflow.Common;
-using jaltaRen.Routing.Workflow.Presentation;
 using jaltaRen.Xml.Utilities.Workflow;
 
 using ComponentFactory.Krypton.Toolkit;
@@ -29,14 +24,7 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 
-using YourSiteExplorer.Accessories;
-using YourSiteExplorer.Data;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.Security;
-using YourSiteExplorer.Utilities;
-using YourSiteExplorer.View;
-using YourSiteExplorer.View.DataGridControl;
-using YourSiteExplorer.Resources;
 
 using EO.WebBrowser;
 using EO.WebBrowser.Wpf;

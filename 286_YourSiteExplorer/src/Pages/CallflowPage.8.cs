@@ -18,7 +18,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.CustomControls;
-using jaltaRen.Xml.Utilities.Extensions;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Tools;
 using YourSiteExplorer.Dialogs;

@@ -12,7 +12,6 @@ using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Controllers;
 using YourSiteExplorer.ObjectModel.Types;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -5,20 +5,7 @@ using System.Windows.Threading;
 // Contact Center assemblies...
 using jaltaRen.CustomControls;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.HuntGroupEntities;
-using jaltaRen.Framework.Common.MediaServerEntities;
-using jaltaRen.Framework.Common.PortEntities;
-using jaltaRen.Framework.Common.QueueEntities;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.EntityData.InputQueryCriteria;
-using jaltaRen.Framework.EntityData.InputQueryCriteria.HuntGroup;
-using jaltaRen.Framework.EntityData.InputQueryCriteria.MediaServer;
-using jaltaRen.Framework.EntityData.InputQueryCriteria.Port;
-using jaltaRen.Framework.EntityData.InputQueryCriteria.Queue;
-using jaltaRen.Framework.InputQueryCriteria;
-using jaltaRen.Framework.Presentation.Common;
-using jaltaRen.Routing.Common.Entities;
-using jaltaRen.Routing.Grid;
 
 namespace YourSiteExplorer.Pages
 {

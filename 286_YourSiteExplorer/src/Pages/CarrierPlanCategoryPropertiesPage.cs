@@ -1,7 +1,6 @@
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Shell;
 
 namespace YourSiteExplorer.Pages
 {

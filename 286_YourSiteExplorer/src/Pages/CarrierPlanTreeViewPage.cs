@@ -7,23 +7,16 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Administration.ContactCenter;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.CallAccounting.Devices;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
-using jaltaRen.Framework.Common.CrossCutting.Notification;
-using jaltaRen.Framework.Common.CrossCutting.Validation;
 using jaltaRen.Windows.Forms.Controls;
 
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Tools;
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Extensions;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Data;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Localization;
 #endregion
 
 namespace YourSiteExplorer.Pages

@@ -20,26 +20,15 @@ using EO.Base.UI;
 using EO.WebBrowser;
 using static EO.WebBrowser.Runtime;
 using jaltaRen.CustomControls;
-using jaltaRen.CustomControls.CalculatorUpDown;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.CustomControls.CellRenderer;
-using jaltaRen.CustomControls.InternetBrowser;
-using jaltaRen.CustomControls.Notification;
-using jaltaRen.CustomControls.Splitter;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Framework.Common.Cryptography;
-using jaltaRen.Framework.Common.Encoding;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utility.Enums;
-using jaltaRen.Framework.Common.Xml;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.Data;
-using jaltaRen.Framework.Data.Configuration.BusinessObjects;
 using jaltaRen.Routing.Common;
 using Syncfusion.Collections;
 using Syncfusion.Grouping;
@@ -47,7 +36,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Base;
-using YourSiteExplorer.ObjectModel.Enums;
 using YourSiteExplorer.ObjectModel.Profile;
 using YourSiteExplorer.ObjectModel.Types;
 using ComponentFactory.Krypton.Toolkit;
@@ -60,12 +48,12 @@ namespace YourSiteExplorer.Pages
 {
 	public partial class CategoryPageBase : DesignModeUserControl, IEntityPage, IUniqueID
 	{
-		internal static IconPaint IconPainter
+		internal static Syncfusion.Windows.Forms.IconPaint IconPainter
 		{
 			get
 			{
 				// The painter is created on first use and then shared by all pages.
-				return iconPainter ?? (iconPainter = new IconPaint("YourSiteExplorer.", typeof(MainForm).Assembly));
+				return iconPainter ?? (iconPainter = new Syncfusion.Windows.Forms.IconPaint("YourSiteExplorer.", typeof(MainForm).Assembly));
 			}
 		}
 
@@ -248,7 +236,7 @@ namespace YourSiteExplorer.Pages
 		/// filtered records are copied with ToList first, so selecting rows does not change the
 		/// collection while it is being walked. Records that are not IEntity are skipped.
 		/// </summary>
-		protected virtual void DataSource_Refreshed(object sender, RefreshEventArgs e)
+		protected virtual void DataSource_Refreshed(object sender, YourSiteExplorer.ObjectModel.Types.RefreshEventArgs e)
 		{
 			PageIsDirty = false;
 

@@ -23,7 +23,6 @@ using YourSiteExplorer.ObjectModel.Base;
 using YourSiteExplorer.ObjectModel.Profile;
 using YourSiteExplorer.Utils;
 using jaltaRen.CustomControls.Types;
-using YourSiteExplorer.Logging;
 
 namespace YourSiteExplorer.Pages
 {

@@ -674,7 +674,7 @@ namespace YourSiteExplorer.Pages
         {
         }
 
-        protected virtual void EntityCollectionLookupCell_LookupCellSelectedValueChanged(object sender, LookupCellSelectedValueChangedArgs e)
+        protected virtual void EntityCollectionLookupCell_LookupCellSelectedValueChanged(object sender, YourSiteExplorer.ObjectModel.Types.LookupCellSelectedValueChangedArgs e)
         {
         }
 

@@ -13,15 +13,9 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.CustomControls.DataBinding;
-using jaltaRen.CustomControls.Dragging;
-using jaltaRen.CustomControls.Sorting;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks;
 using jaltaRen.Framework.Common.Interfaces;
-using jaltaRen.Framework.Common.Interfaces.Command;
-using jaltaRen.Framework.Common.Interfaces.UI;
-using jaltaRen.Framework.Common.UI.Commands;
 
 using System.Timers;
 using Syncfusion.Windows.Forms.Grid.Grouping;
@@ -30,15 +24,12 @@ using Syncfusion.Windows.Forms.Grid;
 
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Base;
-using YourSiteExplorer.ObjectModel.Commands;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Common;
 
 using Csla;
 using Csla.Configuration;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.SIP;
-using jaltaRen.Configuration.BusinessObjects.Mixml.Call;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
 
 namespace YourSiteExplorer.Pages

@@ -16,40 +16,23 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Common;
-using jaltaRen.Configuration.BusinessObjects.Members;
-using jaltaRen.Configuration.BusinessObjects.Roles;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
 
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Framework.Common.Types.Menus;
 
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Views.Members;
 using YourSiteExplorer.ObjectModel.Profile;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel.Base;
 
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.Forms;
-using YourSiteExplorer.Messages;
-using jaltaRen.Configuration.BusinessObjects.Recordings;
-using jaltaRen.Configuration.BusinessObjects.Reports;
 using System.Linq.Expressions;
 using jaltaRen.Framework.Common.Interfaces;
-using YourSiteExplorer.Common;
 using CsvHelper;
-using jaltaRen.Configuration.BusinessObjects.Reports.Widgets;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using YourSiteExplorer.ObjectModel.Preloaded;
 using jaltaRen.Framework.Common.Configuration;
-using YourSiteExplorer.ObjectModel.Preloaded.Skills;
-using YourSiteExplorer.ObjectModel.Preloaded.Employee;
-using YourSiteExplorer.ObjectModel.API;
 using HttpClient = System.Net.Http.HttpClient;
-using YourSiteExplorer.ObjectModel.Utilities;
-using YourSiteExplorer.ObjectModel.Enums;
 
 namespace YourSiteExplorer.Pages
 {

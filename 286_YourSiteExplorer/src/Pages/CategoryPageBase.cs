@@ -35,7 +35,7 @@ namespace YourSiteExplorer.Pages
         /// across threads.
         /// </summary>
         [ThreadStatic]
-        private static IconPaint iconPainter;
+        private static Syncfusion.Windows.Forms.IconPaint iconPainter;
 
         #region Shared constants
 

@@ -1,7 +1,5 @@
 using System;
-using YourSiteExplorer.Services.MessageBrokering;
 using jaltaRen.Framework.Common.Interfaces;
-using jaltaRen.SyncfusionExtensions.Grid.Windows;
 
 namespace YourSiteExplorer.Pages
 {

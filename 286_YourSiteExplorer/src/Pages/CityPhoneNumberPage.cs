@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel.Base;
-using YourSiteExplorer.ObjectModel.Constants;
-using YourSiteExplorer.ObjectModel.Aggregators;
 using jaltaRen.Configuration.BusinessObjects;
 
 namespace YourSiteExplorer.Pages

@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using jaltaRen.Common.Intelligence.SystemConfiguration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
-using jaltaRen.CustomControls.Extended.Types;
-using jaltaRen.CustomControls.Grid;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Security;
 using jaltaRen.CustomControls.Types;
 
 namespace YourSiteExplorer.Pages

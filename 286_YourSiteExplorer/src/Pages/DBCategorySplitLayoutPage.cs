@@ -1,15 +1,8 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using jaltaRen.Common.Data;
-using jaltaRen.Common.Data.Info;
-using jaltaRen.Common.Intelligence.SystemConfiguration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
-using jaltaRen.CustomControls.Extended.Types;
-using jaltaRen.CustomControls.Grid;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.CommandProcessing.UndoRedo;
-using YourSiteExplorer.ObjectModel.Security;
 using YourSiteExplorer.ObjectModel.Types;
 using jaltaRen.CustomControls.Types;
 

@@ -1,5 +1,4 @@
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Routing.ContactCenterManagement.Framework.Applications;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

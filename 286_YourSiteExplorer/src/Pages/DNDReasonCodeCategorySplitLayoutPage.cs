@@ -1,4 +1,3 @@
-using jaltaRen.Routing.ContactCenterManagement.Framework.Security;
 using System.Collections.Generic;
 using System.ComponentModel;
 using YourSiteExplorer.ObjectModel.Types;

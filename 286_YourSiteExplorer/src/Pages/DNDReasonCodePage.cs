@@ -1,7 +1,5 @@
 using Csla;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Routing.ContactCenterManagement.Framework.Applications;
-using jaltaRen.Routing.ContactCenterManagement.Framework.Security;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using System.ComponentModel;

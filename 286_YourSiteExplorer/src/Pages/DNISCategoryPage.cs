@@ -14,8 +14,6 @@ namespace YourSiteExplorer.Pages
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Logging;
     using YourSiteExplorer.Controls;
-    using YourSiteExplorer.Database;
-    using YourSiteExplorer.Database.BusinessObjects;
     using YourSiteExplorer.Dialogs;
     using YourSiteExplorer.ObjectModel.Profile;
 

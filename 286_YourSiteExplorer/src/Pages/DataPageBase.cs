@@ -240,9 +240,9 @@ namespace YourSiteExplorer.Pages
         /// </summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public ReadOnlyDictionary<Control, BindingInfo> BoundControlsInfo
+        public System.Collections.ObjectModel.ReadOnlyDictionary<Control, BindingInfo> BoundControlsInfo
         {
-            get { return new ReadOnlyDictionary<Control, BindingInfo>(mBoundControlsInfo); }
+            get { return new System.Collections.ObjectModel.ReadOnlyDictionary<Control, BindingInfo>(mBoundControlsInfo); }
         }
 
         [Browsable(false)]
@@ -526,7 +526,7 @@ namespace YourSiteExplorer.Pages
             RaiseRefreshEvent();
         }    
 
-        public virtual void AddBoundControls(ReadOnlyDictionary<Control, BindingInfo> readOnlyBoundControlsInfo)
+        public virtual void AddBoundControls(System.Collections.ObjectModel.ReadOnlyDictionary<Control, BindingInfo> readOnlyBoundControlsInfo)
         {
             foreach (BindingInfo binding in readOnlyBoundControlsInfo.Values)
             {
@@ -1634,7 +1634,7 @@ namespace YourSiteExplorer.Pages
                         downloadInProgress = true;
                     }
                     //Used to show status for any file syncs of the workflow folders.
-                    else if (fileSyncStatus.DownloadContentType == DownloadContentType.WorkflowFolders
+                    else if (fileSyncStatus.DownloadContentType == DownloadContentType.WorkflowFolder
                             && fileSyncStatus.State == ProgressState.Completed)
                     {
                         serverSyncCount++;
@@ -1703,7 +1703,7 @@ namespace YourSiteExplorer.Pages
             //MUST Clear out the status.
             foreach (String key in App.RemoteFileSynStatus.Keys.ToList())
             {
-                List<FileSyncStatusEventArgs> entityCompleted = App.RemoteFileSynStatus[key].FindAll(c=>c.DownloadSuccessful && (c.ID==DataSource.ID || c.DownloadContentType==DownloadContentType.WorkflowFolders || c.DownloadContentType==DownloadContentType.RecordedAnnoucements));
+                List<FileSyncStatusEventArgs> entityCompleted = App.RemoteFileSynStatus[key].FindAll(c=>c.DownloadSuccessful && (c.ID==DataSource.ID || c.DownloadContentType==DownloadContentType.WorkflowFolder || c.DownloadContentType==DownloadContentType.RecordedAnnoucements));
                 entityCompleted.ForEach(c => {
                     Logger.Log(Level.Debug,"Removing [{0}] from the RemoteFileSyncStatus dictionary for server {1}",c.ToString(), key);
                     App.RemoteFileSynStatus[key].Remove(c);
@@ -1771,12 +1771,12 @@ namespace YourSiteExplorer.Pages
             }
         }
 
-        protected virtual void businessObjectContainer_Category_Refreshed(object sender, RefreshEventArgs e)
+        protected virtual void businessObjectContainer_Category_Refreshed(object sender, YourSiteExplorer.ObjectModel.Types.RefreshEventArgs e)
         {
             PageIsDirty = false;
         }
 
-        protected virtual void businessObjectContainer_Refreshed(object sender, RefreshEventArgs e)
+        protected virtual void businessObjectContainer_Refreshed(object sender, YourSiteExplorer.ObjectModel.Types.RefreshEventArgs e)
         {
             PageIsDirty = false;
         }

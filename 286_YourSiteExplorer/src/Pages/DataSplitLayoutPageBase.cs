@@ -1496,7 +1496,7 @@ namespace YourSiteExplorer.Pages
         { 
         }
 
-        private void CategoryPage_DataSource_Refreshed(object sender, RefreshEventArgs e)
+        private void CategoryPage_DataSource_Refreshed(object sender, YourSiteExplorer.ObjectModel.Types.RefreshEventArgs e)
         {
             // A reload of the list data discards pending changes, so the page is marked clean.
             PageIsDirty = false;

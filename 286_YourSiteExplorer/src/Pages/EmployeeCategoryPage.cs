@@ -12,8 +12,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.CustomControls.Extensions;
-using jaltaRen.CustomControls.Grids;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Framework.Common;
 
@@ -24,7 +22,6 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Presenters;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using static YourSiteExplorer.Utils;

@@ -2,8 +2,6 @@ using Syncfusion.Grouping;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Framework.Common.Object.Data;
-using jaltaRen.Routing.Workflow.Activities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Routing.Workflow.Activities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

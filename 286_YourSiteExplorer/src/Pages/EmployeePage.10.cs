@@ -6,24 +6,18 @@ using System.Linq;
 using ComponentFactory.Krypton.Toolkit;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Attributes;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.SOX;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.ContactCenterManagement.WorkforceScheduling;
 
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.CustomControls.Grids;
 
 using System.Windows.Forms;
-using jaltaRen.CustomControls.SubForms;
 using System.Security.Principal;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Grid;
-using jaltaRen.CustomControls.Common;
 
 namespace YourSiteExplorer.Pages {
 

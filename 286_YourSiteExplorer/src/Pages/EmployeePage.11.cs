@@ -4,33 +4,19 @@ using System.Windows.Forms;
 using System.Activities;
 using System.Activities.Presentation.Services;
 
-using jaltaRen.Configuration.ActivitiesDesigners.ChatAcd;
-using jaltaRen.Configuration.ActivitiesDesigners.EmailAcd;
-using jaltaRen.Configuration.ActivitiesDesigners.FaxAcd;
-using jaltaRen.Configuration.ActivitiesDesigners.SipccAcd;
-using jaltaRen.Configuration.ActivitiesDesigners.AsyncChatAcd;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Base;
-using jaltaRen.CustomControls.Forms;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
-using jaltaRen.NSC.NTN.Agent.ObjectModel;
 using jaltaRen.Security;
-using jaltaRen.Version;
 
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Controls.Base;
 using YourSiteExplorer.Controls.CustomEventArgs;
-using YourSiteExplorer.Controls.Grid;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Behaviors;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Utils;
-using YourSiteExplorer.Services;
-using PropertyInfo = YourSiteExplorer.ObjectModel.Behaviors.PropertyInfo;
 using System.Text;
 
 

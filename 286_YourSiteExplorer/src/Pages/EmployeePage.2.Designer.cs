@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.CustomControls.Controls;
 using YourSiteExplorer.Properties;
 
 #endregion

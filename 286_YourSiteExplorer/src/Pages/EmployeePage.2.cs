@@ -15,16 +15,12 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Common;
-using jaltaRen.Common.Data;
-using jaltaRen.Common.ExceptionManagement;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.CallContext;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
 using YourSiteExplorer.Utils;
-using Timer = YourSiteExplorer.ObjectModel.Timer;
 using Form = System.Windows.Forms.Form;
 #endregion Using Statements
 

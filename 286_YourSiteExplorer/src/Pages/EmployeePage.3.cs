@@ -16,15 +16,12 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.MediaIntegration;
-using jaltaRen.Configuration.BusinessObjects.ValidationRules;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.GridSizeChanger;
 using Syncfusion.Windows.Forms.Tools;
-using IResourceAccessManager = jaltaRen.Configuration.BusinessObjects.IResourceAccessManager;
 
 #endregion
 

@@ -12,7 +12,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using YourSiteExplorer.Controls.CustomEventArgs;
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.Dialogs.AssociationDialogs;
 using YourSiteExplorer.Enums;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
@@ -23,8 +22,6 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
 using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using jaltaRen.Configuration.Data.Common.Filtering;
-using YourSiteExplorer.TimeBasedScheduleForms;
 
 // ReSharper disable once CheckNamespace
 namespace YourSiteExplorer.Pages

@@ -4,17 +4,12 @@ using System.Windows.Forms;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.CommPoint;
-using jaltaRen.Configuration.BusinessObjects.CommPoint.Message;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.MediaServer;
 using jaltaRen.CustomControls.CellModel;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
-using jaltaRen.Routing.Workflow.Common.Messages.CCS;
-using jaltaRen.Security.Permissions;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Csla;
@@ -23,21 +18,12 @@ using System.Drawing;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using jaltaRen.Configuration.BusinessObjects.BusinessRules;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using System.ServiceModel;
 using System.Net.Sockets;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
-using jaltaRen.Configuration.BusinessObjects.MediaServer.ChatMediaServer;
-using jaltaRen.Configuration.BusinessObjects.MediaServer.EmailMediaServer;
-using jaltaRen.Configuration.BusinessObjects.MediaServer.GpMediaServer;
-using jaltaRen.Configuration.BusinessObjects.MediaServer.VoiceMediaServer;
-using jaltaRen.Configuration.BusinessObjects.MediaServer.OpenUCMediaServer;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
-using YourSiteExplorer.Pages.ExplorerTree;
-using YourSiteExplorer.Pages.ExplorerTree.Nodes;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.UcfAgent;
 
 namespace YourSiteExplorer.Pages
 {

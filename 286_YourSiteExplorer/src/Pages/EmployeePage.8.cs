@@ -8,8 +8,6 @@ using System.Linq;
 using Csla;
 using Csla.Validation;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.UI.CSLA.Common;
-using jaltaRen.Configuration.Topology.Common.Consumers.Managers;
 using YourSiteExplorer.Controls;
 
 namespace YourSiteExplorer.Pages

@@ -8,13 +8,10 @@ using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Collections.Generic;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.DataAccess;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.CellModel;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Collections.Generic;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages

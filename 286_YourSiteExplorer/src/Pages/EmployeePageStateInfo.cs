@@ -3,11 +3,9 @@ using System;
 using System.Collections.Generic;
 using bo = jaltaRen.Configuration.BusinessObjects;
 using com = jaltaRen.Framework.Common.Collections;
-using boCust = jaltaRen.Configuration.BusinessObjects.Customers;
 using jaltaRen.Framework.Common.Interfaces;
 using ci = jaltaRen.Framework.Common.Interfaces;
 using boMedia = jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using en = jaltaRen.Framework.Common.Enumerations;
 using YourSiteExplorer.Properties;
 
 #endregion

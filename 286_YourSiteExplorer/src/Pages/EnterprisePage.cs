@@ -12,7 +12,6 @@ using Csla.Core;
 using EO.WebBrowser;
 using Newtonsoft.Json;
 using jaltaRen.CustomControls.Dialog;
-using jaltaRen.CustomControls.Utility;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
@@ -26,10 +25,7 @@ using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Base;
-using YourSiteExplorer.ObjectModel.BusinessObjects;
-using YourSiteExplorer.ObjectModel.Control;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.ObjectModel.Util;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;
 using Syncfusion.Grouping;
@@ -49,7 +45,7 @@ namespace YourSiteExplorer.Pages
     {
         private bool mIpAddressChanged = false;
         private bool mCloudlinkConfigured = false;
-        private BrowseEntityCollectionDialog mBrowseEntityCollectionDialog;
+        private Dialogs.BrowseEntityCollectionDialog mBrowseEntityCollectionDialog;
 
         public EnterprisePage()
         {
@@ -818,7 +814,7 @@ namespace YourSiteExplorer.Pages
         {
             // The field holds the dialog only for the lifetime of this using block. It is disposed
             // when the block ends.
-            using (mBrowseEntityCollectionDialog = new BrowseEntityCollectionDialog(Resources.SmartSuggestionsWarningReasons,
+            using (mBrowseEntityCollectionDialog = new Dialogs.BrowseEntityCollectionDialog(Resources.SmartSuggestionsWarningReasons,
                                                              new[]
                 {
                     WarningReason.Properties.Name.FieldName,

@@ -6,10 +6,6 @@ using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.Configuration.BusinessObjects.Events;
-using jaltaRen.Configuration.BusinessObjects.Constants;
-using YourSiteExplorer.ObjectModel.Interfaces;
-using YourSiteExplorer.Interfaces;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages

@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.CustomControls.Forms;
 using jaltaRen.CustomControls.Types;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using YourSiteExplorer.ObjectModel.Interfaces;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages

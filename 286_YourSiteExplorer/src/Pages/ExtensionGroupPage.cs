@@ -7,7 +7,6 @@ using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.Interfaces;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages

@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel.Types;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
-using jaltaRen.Configuration.BusinessObjects.Constants;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace YourSiteExplorer.Pages

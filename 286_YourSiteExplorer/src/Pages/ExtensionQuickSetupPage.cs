@@ -7,14 +7,12 @@ using System.Windows.Forms;
 using Elderix.Routing.Workflow.Common.Telephony;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.CostedExtensionType;
 using jaltaRen.Configuration.BusinessObjects.Messages;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.CustomControls;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Utils;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;
 

@@ -12,7 +12,6 @@ using jaltaRen.CustomControls.CellModel;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.ObjectModel.Processing;
 
 namespace YourSiteExplorer.Pages
 {

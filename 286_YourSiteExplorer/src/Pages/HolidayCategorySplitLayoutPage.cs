@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms.Tools.Enums;
 using Syncfusion.Windows.Forms.Layout;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Forms;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 
 namespace YourSiteExplorer.Pages

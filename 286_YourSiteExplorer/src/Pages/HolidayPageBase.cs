@@ -2,21 +2,13 @@ using System;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Controls;
-using jaltaRen.Framework.Common.Forms;
-using jaltaRen.Framework.Common.Context;
-using jaltaRen.Framework.Common.MvvmModels;
 
 using YourSiteExplorer;
-using YourSiteExplorer.DataObjects;
-using YourSiteExplorer.ObjectModel.Generic;
 using YourSiteExplorer.ObjectModel.Types;
 
 using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.ObjectModel;
-using YourSiteExplorer.ExceptionManagement;
 
 using jaltaRen.CustomControls.CellModel;
 

@@ -3,8 +3,6 @@ using System.Resources;
 
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Helpers;
-using YourSiteExplorer.Interfaces;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Properties;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.Interfaces;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages

@@ -16,8 +16,6 @@ namespace YourSiteExplorer.Pages
     using jaltaRen.Configuration.BusinessObjects.MediaSync;
     using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Exceptions;
     using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
-    using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.Providers;
-    using jaltaRen.Configuration.BusinessObjects.Routing;
     using YourSiteExplorer.Controls;
     using YourSiteExplorer.ObjectModel;
     using YourSiteExplorer.ObjectModel.Types;
@@ -25,9 +23,7 @@ namespace YourSiteExplorer.Pages
     using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
     using Rebex.Net;
     using jaltaRen.CallRecording;
-    using YourSiteExplorer.Common;
     using AutoCompleteMode = System.Windows.Forms.AutoCompleteMode;
-    using LabelWithCopyButton = YourSiteExplorer.Controls.LabelWithCopyButton;
 
     /// <summary>
     /// ICP3300MediaServerPage.

@@ -6,7 +6,6 @@ using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Forms;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using Callflow = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callflow;
 

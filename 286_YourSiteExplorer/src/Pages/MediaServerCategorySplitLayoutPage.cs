@@ -4,7 +4,6 @@ namespace YourSiteExplorer.Pages
     using System.Windows.Forms;
     using YourSiteExplorer.ObjectModel;
     using YourSiteExplorer.ObjectModel.Types;
-    using jaltaRen.Configuration.BusinessObjects.Media;
 
     /// <summary>
     /// Allows set up a <see cref="MediaServers"/> category page.

@@ -6,19 +6,11 @@ using ComponentFactory.Krypton.Toolkit;
 
 using jaltaRen.Application.Data;
 using jaltaRen.Framework.Common.Interfaces;
-using jaltaRen.SyncfusionExtensions.Grid.Windows;
 
-using jaltaRen.YourSite.Application;
-using jaltaRen.YourSite.Application.Representations;
-using jaltaRen.YourSite.WinForms.Client.ApplicationExplorer;
 
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.ProfileManagement;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Pages.CategoryPages.MusicOnHold;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Services;
-using YourSiteExplorer.Services.MessageBrokering;
 
 namespace YourSiteExplorer.Pages
 {

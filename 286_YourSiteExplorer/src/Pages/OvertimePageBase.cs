@@ -1,6 +1,5 @@
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects;
-using YourSiteExplorer.Global;
 using YourSiteExplorer.ObjectModel.Types;
 using System;
 using System.ComponentModel;

@@ -149,7 +149,7 @@ namespace YourSiteExplorer.Pages
         {
             pnlAddOptions.Visible = false;
             PhoneNumber createdPhoneNumber = PhoneNumber.New();
-            createdPhoneNumber.SubmitType = PhoneNumberClassification.City;
+            createdPhoneNumber.SubmitType = PhoneNumberClassification.CityExchange;
             this.DataSourceContainer.DataSource.Add(createdPhoneNumber);
             groupingFilteredList.SetActiveRecord(0);
             AddRowToGrid(0);
@@ -159,7 +159,7 @@ namespace YourSiteExplorer.Pages
         {
             pnlAddOptions.Visible = false;
             PhoneNumber createdPhoneNumber = PhoneNumber.New();
-            createdPhoneNumber.SubmitType = PhoneNumberClassification.Area;
+            createdPhoneNumber.SubmitType = PhoneNumberClassification.AreaCityCode;
             this.DataSourceContainer.DataSource.Add(createdPhoneNumber);
             groupingFilteredList.SetActiveRecord(0);
             AddRowToGrid(0);
@@ -169,7 +169,7 @@ namespace YourSiteExplorer.Pages
         {
             pnlAddOptions.Visible = false;
             PhoneNumber createdPhoneNumber = PhoneNumber.New();
-            createdPhoneNumber.SubmitType = PhoneNumberClassification.Number;
+            createdPhoneNumber.SubmitType = PhoneNumberClassification.ContactName;
             this.DataSourceContainer.DataSource.Add(createdPhoneNumber);
             groupingFilteredList.SetActiveRecord(0);
             AddRowToGrid(0);

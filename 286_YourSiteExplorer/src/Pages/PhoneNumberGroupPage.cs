@@ -8,21 +8,15 @@ using Csla;
 using Csla.Validation;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Administration;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.UserManagement;
-using jaltaRen.Monitoring.BusinessObjects;
 
 using jaltaRen.Framework.Common;
 using jaltaRen.Routing.Common;
-using jaltaRen.Monitoring.Client.Common;
 
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.DataAccess;
 
 using YourSiteExplorer.Wizards;
 using YourSiteExplorer.Utils;
-using YourSiteExplorer.ObjectModel.DataContainers;
 
 using YourSiteExplorer.ObjectModel.Types;
 

@@ -8,22 +8,16 @@ using Csla;
 using Csla.Validation;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Administration;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.UserManagement;
-using jaltaRen.Monitoring.BusinessObjects;
 
 using jaltaRen.Framework.Common;
 using jaltaRen.Routing.Common;
-using jaltaRen.Monitoring.Client.Common;
 
 using YourSiteExplorer.ObjectModel;
 using jaltaRen.CustomControls;
-using YourSiteExplorer.DataAccess;
 
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Utils;
-using YourSiteExplorer.ObjectModel.DataContainers;
 
 using YourSiteExplorer.ObjectModel.Types;
 
@@ -72,32 +66,32 @@ namespace YourSiteExplorer.Pages
             // are registered with this page, so that change tracking and validation cover them.
             switch (this.DataSource.SubmitType)
             {
-                case PhoneNumberClassification.AreaCodeNumber:
+                case PhoneNumberClassification.AreaCityCode:
                     {
                         AreaPhoneNumberPage areaPhoneNumberPage = new AreaPhoneNumberPage(this.DataSourceContainer);
                         // The same SubmitType value is written back onto the data source before
                         // the sub-page loads.
-                        DataSource.SubmitType = PhoneNumberClassification.AreaCodeNumber;
+                        DataSource.SubmitType = PhoneNumberClassification.AreaCityCode;
                         areaPhoneNumberPage.LoadState();
                         areaPhoneNumberPage.Dock = System.Windows.Forms.DockStyle.Fill;
                         this.pnlPhoneNumberControl.Controls.Add(areaPhoneNumberPage);
                         AddBoundControls(areaPhoneNumberPage.BoundControlsInfo);
                         break;
                     }
-                case PhoneNumberClassification.CityNumber:
+                case PhoneNumberClassification.CityExchange:
                     {
                         CityPhoneNumberPage cityPhoneNumberPage = new CityPhoneNumberPage(this.DataSourceContainer);
-                        DataSource.SubmitType = PhoneNumberClassification.CityNumber;
+                        DataSource.SubmitType = PhoneNumberClassification.CityExchange;
                         cityPhoneNumberPage.LoadState();
                         cityPhoneNumberPage.Dock = System.Windows.Forms.DockStyle.Fill;
                         this.pnlPhoneNumberControl.Controls.Add(cityPhoneNumberPage);
                         AddBoundControls(cityPhoneNumberPage.BoundControlsInfo);
                         break;
                     }
-                case PhoneNumberClassification.ContactNumber:
+                case PhoneNumberClassification.ContactName:
                     {
                         ContactPhoneNumberPage contactPhoneNumberPage = new ContactPhoneNumberPage(this.DataSourceContainer);
-                        DataSource.SubmitType = PhoneNumberClassification.ContactNumber;
+                        DataSource.SubmitType = PhoneNumberClassification.ContactName;
                         contactPhoneNumberPage.LoadState();
                         contactPhoneNumberPage.Dock = System.Windows.Forms.DockStyle.Fill;
                         this.pnlPhoneNumberControl.Controls.Add(contactPhoneNumberPage);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.ViewManagerExBusiness;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
 using YourSiteExplorer.ObjectModel;
@@ -13,7 +12,6 @@ using YourSiteExplorer.ObjectModel.Types;
 using WorkflowPrompt = Elderix.Routing.Workflow.Common.Prompt;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using YourSiteExplorer.Properties;
-using jaltaRen.Configuration.BusinessObjects.Utilities;
 
 namespace YourSiteExplorer.Pages
 {

@@ -233,7 +233,7 @@ namespace YourSiteExplorer.Pages
                 // Only transfers of prompt files or All content count here. An unfinished transfer
                 // of another content type does not hold back the prompt header.
                 var fileNotCompleted = App.RemoteFileSynStatus[ivrServer].Where(
-                                        a => a.State != ProgressState.Complete &&
+                                        a => a.State != ProgressState.Completed &&
                                         (a.DownloadContentType == DownloadContentType.PromptFiles
                                         || a.DownloadContentType == DownloadContentType.All)).Count();
 

@@ -1,7 +1,6 @@
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Recordings;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
@@ -14,12 +13,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using YourSiteExplorer.Forms;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.FilterAndSort;
 using IWorkflowEntity = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.IWorkflowEntity;
-using jaltaRen.Framework.ContactCenterManagement.Routing.Activities.Common.DataTypes;
 
 namespace YourSiteExplorer.Pages
 {

@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.CustomControls;
 #endregion USING STATEMENTS
 
 namespace YourSiteExplorer.Pages

@@ -5,7 +5,6 @@ using System.Windows.Media.Animation;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System.Runtime.CompilerServices;
-using jaltaRen.Data.DataBinding.Wpf;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Utils;
 using jaltaRen.CustomControls;

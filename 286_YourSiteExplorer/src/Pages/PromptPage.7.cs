@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.RepositoryLookup;
 using YourSiteExplorer.Pages;
 using System.Linq;
 using Elderix.Routing.Workflow.Common;
@@ -24,13 +23,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System.Collections;
 using static jaltaRen.Configuration.BusinessObjects.Contact;
-using jaltaRen.Configuration.BusinessObjects.Contact.Milestone;
-using jaltaRen.Configuration.BusinessObjects.Lookup;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.ScheduledEvents;
-using jaltaRen.Configuration.BusinessObjects.Membership;
-using jaltaRen.Configuration.BusinessObjects.Service;
-using jaltaRen.Configuration.BusinessObjects.Reports;
-using jaltaRen.Configuration.BusinessObjects.Collect;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 
 

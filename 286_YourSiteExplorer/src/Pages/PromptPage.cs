@@ -16,13 +16,9 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.CustomControls;
 using jaltaRen.Lookup;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Controls;
-using YourSiteExplorer.ObjectModel.Forms;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
 using DataFormats = System.Windows.DataFormats;
-using MessageBox = jaltaRen.CustomControls.EXPressionMessageBox;
-using Sounder = YourSiteExplorer.ObjectModel.Sounder;
 
 namespace YourSiteExplorer.Pages
 {

@@ -12,15 +12,11 @@ using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
-using jaltaRen.Configuration.BusinessObjects.QuickSetup.Prompts;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Framework;
 using jaltaRen.Framework.IO;
-using jaltaRen.FrameworkLib;
-using jaltaRen.ListViewControls;
 using jaltaRen.Lookup;
-using jaltaRen.XmlFormManager;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Properties;
 

@@ -12,7 +12,6 @@ using YourSiteExplorer.Properties;
 using YourSiteExplorer.Utils;
 using System.Collections.Generic;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.Configuration.Cache;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
 

@@ -155,7 +155,7 @@ namespace YourSiteExplorer.Pages
             }
         }
 
-        protected override void businessObjectContainer_Refreshed(object sender, RefreshEventArgs e)
+        protected override void businessObjectContainer_Refreshed(object sender, YourSiteExplorer.ObjectModel.Types.RefreshEventArgs e)
         {
             base.businessObjectContainer_Refreshed(sender, e);
             // A refresh reloads the data, so pending grid changes no longer apply.

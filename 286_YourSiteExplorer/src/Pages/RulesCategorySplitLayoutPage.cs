@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using YourSiteExplorer.Events;
-using YourSiteExplorer.Pages.Toolbars.RulesCategoryPageToolbars;
 using YourSiteExplorer.ObjectModel;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Framework.CommonControls;
 
 namespace YourSiteExplorer.Pages
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using YourSiteExplorer.Events;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using YourSiteExplorer.ObjectModel.Types;
 using Csla.Core;

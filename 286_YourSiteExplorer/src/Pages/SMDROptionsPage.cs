@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
-using YourSiteExplorer.ObjectModel.Service;
 using YourSiteExplorer.ObjectModel.Types;
 using Syncfusion.Windows.Forms.Tools;
 using System.Drawing;

@@ -7,9 +7,6 @@ using Syncfusion.Linq;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.ObjectModel.Base.Attributes;
-using jaltaRen.Framework.ObjectModel.Base.Constants;
-using jaltaRen.Framework.ObjectModel.Attributes;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Properties;
 

@@ -1,11 +1,7 @@
-using Elderix.Framework.Client.UI.Controls;
-using Elderix.Framework.Filters;
-using jaltaRen.ObjectModel.Extensions;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using YourSiteExplorer.GroupingObjects;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 

@@ -1,12 +1,6 @@
 using System.ComponentModel;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.Common;
-using jaltaRen.Data.Event;
 using Syncfusion.Linq;
-using YourSiteExplorer.Presentation;
-using YourSiteExplorer.Presentation.EventArgs;
-using YourSiteExplorer.Commands;
-using YourSiteExplorer.Diagnostics;
 using YourSiteExplorer.Properties;
 using Syncfusion.Windows.Forms.Grid;
 

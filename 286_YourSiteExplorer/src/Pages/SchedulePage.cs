@@ -12,7 +12,7 @@ using YourSiteExplorer.ObjectModel;
 using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using ApplicationContext = YourSiteExplorer.ObjectModel.App.ApplicationContext;
+using static YourSiteExplorer.ObjectModel.App;
 
 namespace YourSiteExplorer.Pages
 {

@@ -7,7 +7,6 @@ namespace YourSiteExplorer.Pages
     using YourSiteExplorer.ObjectModel;
     using YourSiteExplorer.ObjectModel.Types;
 
-    using Rules = jaltaRen.Configuration.Rules;
 
     /// <summary>
     /// Represents the ScoringStopTerm form.

@@ -2,14 +2,11 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using YourSiteExplorer.Collections;
-using YourSiteExplorer.Pages.Toolbars.ServerCategoryPageToolbars;
 using Syncfusion.Collections;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 
-using YourSiteExplorer.Events;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel.Profile;
@@ -17,7 +14,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using System.Collections.Generic;
 using jaltaRen.Framework.Common.Logging;
-using YourSiteExplorer.Framework.CommonControls;
 
 namespace YourSiteExplorer.Pages
 {
@@ -229,7 +225,7 @@ namespace YourSiteExplorer.Pages
 								{
 									recordsDownloadedSuccessfully++;
 								}
-								else if (args.State == ProgressState.ConnectionError)
+								else if (args.State == ProgressState.Offline)
 								{
 									fileStatusDisplay = Properties.Resources.SyncStatusIvrOffline;
 								}

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using jaltaRen.CustomControls.Base;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Framework.DataManagement.DesignPatterns;
-using jaltaRen.Framework.ObjectModel.Attributes;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.Pages.Base;
 
 namespace YourSiteExplorer.Pages
 {

@@ -8,12 +8,8 @@ using Syncfusion.Windows.Forms.Grid;
 using YourSiteExplorer.ObjectModel.Types;
 using DataSourcesLayer = jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Templates;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Report;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.Pages.ZENVAFEN;
-using jaltaRen.CustomControls.Editors;
 using jaltaRen.CustomControls.CellModel;
 
 namespace YourSiteExplorer.Pages

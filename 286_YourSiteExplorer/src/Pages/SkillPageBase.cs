@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
 using DataSourcesLayer = jaltaRen.Configuration.BusinessObjects;
-using YourSiteExplorer.Commands;
 using ObjectModel = YourSiteExplorer.ObjectModel;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Common;

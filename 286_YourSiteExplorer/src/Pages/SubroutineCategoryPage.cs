@@ -3,7 +3,6 @@ using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Xml.Utilities.Workflow.Bridges;
 using jaltaRen.Xml.Utilities.Workflow.Interfaces;
 using jaltaRen.Xml.Utilities.Workflow;
 using Syncfusion.Grouping;
@@ -17,14 +16,10 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
-using YourSiteExplorer.GroupingObjects;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Workflow.Definitions;
 using YourSiteExplorer.Workflow;
 using YourSiteExplorer.Pages;
-using Elderix.Framework.Client.WinUI.Controls;
-using Elderix.Framework.Client.UI.Controls;
-using Elderix.Framework.Filters;
 using System.Reflection;
 using Elderix.Routing.Workflow.Presentation.Attributes;
 using Elderix.Routing.Workflow.Presentation.Designer.Interfaces;
@@ -33,7 +28,6 @@ using YourSiteExplorer.ObjectModel.Types;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using Elderix.Routing.Workflow.Activities.Base;
 using System.Windows.Forms;
-using jaltaRen.Common.Client;
 
 namespace YourSiteExplorer.Pages
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using YourSiteExplorer.Pages;
-using YourSiteExplorer.GroupingObjects;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
 

@@ -1,7 +1,5 @@
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Factories;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.ProxyFactories;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using YourSiteExplorer.ObjectModel.Types;

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.Presenter;
 using Syncfusion.Grouping;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ProxyFactories;
-using YourSiteExplorer.ObjectModel.Factories;
 using YourSiteExplorer.Properties;
 using Syncfusion.Windows.Forms.Grid;
 using jaltaRen.Configuration.BusinessObjects;

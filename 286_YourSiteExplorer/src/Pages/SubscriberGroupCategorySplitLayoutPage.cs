@@ -1,10 +1,7 @@
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Factories;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.ProxyFactories;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.Presenter;
 using jaltaRen.CustomControls.Types;
 using YourSiteExplorer.ObjectModel.Types;
 using Syncfusion.Windows.Forms.Grid.Grouping;

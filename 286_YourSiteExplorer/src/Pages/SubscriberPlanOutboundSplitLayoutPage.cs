@@ -5,7 +5,6 @@ using YourSiteExplorer.ObjectModel;
 using System.ComponentModel;
 using YourSiteExplorer.ObjectModel.Types;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.NetworkConfiguration;
 using jaltaRen.Configuration.BusinessObjects;
 using System.Data;
 using ComponentFactory.Krypton.Toolkit;

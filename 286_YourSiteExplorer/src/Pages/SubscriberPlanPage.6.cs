@@ -2,19 +2,14 @@ using System;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.CustomControls;
-using jaltaRen.CustomControls.EventArguments;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Eligibility;
 using jaltaRen.Configuration.BusinessObjects.Security;
-using jaltaRen.Framework.Common.SecuredBase;
 using jaltaRen.Framework.Common;
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.Explorer;
 using YourSiteExplorer.Pages;
 using YourSiteExplorer.Properties;
 using PagingEventArgs = jaltaRen.CustomControls.PagingEventArgs;
-using jaltaRen.Configuration.BusinessObjects.CallAccounting.Types;
 
 namespace YourSiteExplorer.Pages
 {

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.PagePersistence;
 using jaltaRen.CustomControls;
 using jaltaRen.Framework.Common.Logging;
 using Syncfusion.Grid.Grouping;

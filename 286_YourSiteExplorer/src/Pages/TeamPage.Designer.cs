@@ -3,7 +3,6 @@ namespace YourSiteExplorer.Pages
     using System.Drawing;
     using System.Windows.Forms;
 
-    using YourSiteExplorer.CustomControls;
     using YourSiteExplorer.ObjectModel.Types;
     using YourSiteExplorer.Properties;
 

@@ -3,9 +3,7 @@ namespace YourSiteExplorer.Pages
     using System.Windows.Forms;
 
     using jaltaRen.Configuration.BusinessObjects;
-    using jaltaRen.Configuration.BusinessObjects.Capabilities;
 
-    using YourSiteExplorer.CustomControls;
     using YourSiteExplorer.ObjectModel;
     using YourSiteExplorer.ObjectModel.Types;
     using YourSiteExplorer.Properties;

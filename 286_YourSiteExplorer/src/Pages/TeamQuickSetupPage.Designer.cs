@@ -4,7 +4,6 @@ using jaltaRen.Configuration.BusinessObjects;
 namespace YourSiteExplorer.Pages
 {
 	using System.Drawing;
-	using YourSiteExplorer.CustomControls;
 	using YourSiteExplorer.Properties;
 using YourSiteExplorer.ObjectModel;
 

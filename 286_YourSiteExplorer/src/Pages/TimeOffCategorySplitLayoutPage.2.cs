@@ -5,17 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.ObjectModel.UIComponents;
 using YourSiteExplorer.Properties;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.BusinessObjects.Base;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using YourSiteExplorer.ObjectModel.Controls;
 using ComponentFactory.Krypton.Toolkit;
-using YourSiteExplorer.Business;
-using YourSiteExplorer.ObjectModel.Helpers;
-using YourSiteExplorer.ObjectModel.CustomEventArgs;
 
 using YourSiteExplorer;
 

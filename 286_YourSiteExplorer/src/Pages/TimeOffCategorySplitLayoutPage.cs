@@ -12,7 +12,6 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace YourSiteExplorer.Pages
 {
-    using YourSiteExplorer.Services;
 
     using static jaltaRen.Configuration.BusinessObjects.CCS.TimeOff.Properties;
 

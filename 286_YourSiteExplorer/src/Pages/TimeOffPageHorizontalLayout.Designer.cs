@@ -1,9 +1,6 @@
 using System.Activities;
-using jaltaRen.Configuration.BusinessObjects.CCS.Engine;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.IVR;
-using jaltaRen.Configuration.BusinessObjects.Navigator;
 
 namespace YourSiteExplorer.Pages
 {

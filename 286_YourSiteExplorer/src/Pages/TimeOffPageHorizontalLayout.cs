@@ -1,13 +1,8 @@
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Settings;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.ObjectModel.Controls;
-using YourSiteExplorer.ObjectModel.Data;
-using YourSiteExplorer.Tickets;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Commands;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 
 namespace YourSiteExplorer.Pages

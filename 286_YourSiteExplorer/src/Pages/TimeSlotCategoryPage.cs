@@ -1,18 +1,12 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using YourSiteExplorer.ObjectModel.Controls;
-using YourSiteExplorer.ObjectModel.Data;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
 using Syncfusion.Grouping;
-using YourSiteExplorer.Commands;
 using jaltaRen.Configuration.BusinessObjects.CCS;
-using jaltaRen.Configuration.BusinessObjects.Navigator;
-using jaltaRen.Configuration.BusinessObjects.IVR;
 using jaltaRen.Framework.Common;
-using YourSiteExplorer.Controllers.CCS;
 
 namespace YourSiteExplorer.Pages
 {

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using Syncfusion.Grouping;
-using YourSiteExplorer.Tickets;
-using YourSiteExplorer.Settings;
-using YourSiteExplorer.ObjectModel.Controls;
 using jaltaRen.Configuration.BusinessObjects.CCS;
 using jaltaRen.Configuration.BusinessObjects;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Interfaces;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages

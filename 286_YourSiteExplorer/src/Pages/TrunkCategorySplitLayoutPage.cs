@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls.Types;
-using YourSiteExplorer.Desktop.Shell;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.ObjectModel.Tools;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.Controls;
 

@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.CustomControls.Common;
 using ComponentFactory.Krypton.Toolkit;
 using Syncfusion.ComponentModel;
 using YourSiteExplorer.ObjectModel;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using YourSiteExplorer.ObjectModel;
-using jaltaRen.Configuration.BusinessServices;
 using jaltaRen.CustomControls.Types;
 using YourSiteExplorer.Properties;
 

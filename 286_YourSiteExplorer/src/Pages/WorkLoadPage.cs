@@ -11,7 +11,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Lookup;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.utils;
 using YourSiteExplorer.ObjectModel;
 using Syncfusion.Windows.Forms;
 

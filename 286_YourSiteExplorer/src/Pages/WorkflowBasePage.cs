@@ -10,8 +10,6 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using System.Windows.Forms.Integration;
-using Vendor = jaltaRen.Configuration.BusinessObjects.MediaServers.VendorType;
-using YourSiteExplorer.Resources;
 
 namespace YourSiteExplorer.Pages
 {

@@ -8,17 +8,14 @@ using System.Text;
 using System.Windows.Forms;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common;
-using jaltaRen.Common.Async;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
-using jaltaRen.CustomControls.Controls;
 using jaltaRen.CustomControls.Types;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.Properties;
 using jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks;
-using jaltaRen.Xml.Utilities.Workflow.Management;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Utils;
@@ -475,7 +472,7 @@ namespace YourSiteExplorer.Pages
                    // earlier servers.
                    if (lEntityFound)
                    {
-                       if (App.RemoteFileSynStatus[remoteServer].FindAll(a => a.State == ProgressState.RemoteOffline).ToList().Any())
+                       if (App.RemoteFileSynStatus[remoteServer].FindAll(a => a.State == ProgressState.Offline).ToList().Any())
                        {
                            Logger.Log(Level.Debug, "WorkflowCategoryBasePage->Table_QueryCallStyleInfo - Remote IVR Offline - Record[{0}] serverSyncCount[{1}]", lEntityID, lServerSyncCount);
                            info.Text = Properties.Resources.SyncIncomplete;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jaltaRen.Framework.Utilities;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Common;
 using System.Globalization;

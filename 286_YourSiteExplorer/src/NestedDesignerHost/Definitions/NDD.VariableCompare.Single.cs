@@ -28,9 +28,7 @@ using R_GM = jaltaRen.Configuration.BusinessObjects.GuidGrouping;               
 using O = jaltaRen.Common.eOperator;
 using NDD = YourSiteExplorer.NestedDesignerHost.Definitions;
 
-using MAGD = YourSiteExplorer.NestedDesignerHost.SupportingForms.MultiAtomicGuidDialog;
 
-using CDS = YourSiteExplorer.NestedDesignerHost.SupportingForms.ExpressionDesignerDataSoureForms;
 
 
 namespace YourSiteExplorer.NestedDesignerHost.Definitions

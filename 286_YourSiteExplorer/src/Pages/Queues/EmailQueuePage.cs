@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Csla.Core;
-using YourSiteExplorer.Common;
 using YourSiteExplorer.Properties;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;

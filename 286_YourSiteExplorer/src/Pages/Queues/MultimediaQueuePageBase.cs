@@ -7,8 +7,6 @@ namespace YourSiteExplorer.Pages.Queues
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
-    using YourSiteExplorer.Core;
-    using YourSiteExplorer.States;
 
     public class MultimediaQueuePageBase : QueuePageBase
     {

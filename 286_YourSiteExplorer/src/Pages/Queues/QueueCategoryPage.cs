@@ -11,7 +11,6 @@ using Csla.Validation;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 
-using jaltaRen.Configuration.Common.Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
@@ -19,9 +18,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Lookup;
 
-using YourSiteExplorer.Pages.Agents;
 using jaltaRen.CustomControls.CellModel;
-using jaltaRen.CustomControls.Controls;
 using YourSiteExplorer.Properties;
 using jaltaRen.CustomControls.Types;
 using YourSiteExplorer.Controls;

@@ -1,6 +1,5 @@
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.CustomControls.Utilities;
 using jaltaRen.Lookup;
 using System;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Utilities;
 
 namespace YourSiteExplorer.Pages.Queues
 {

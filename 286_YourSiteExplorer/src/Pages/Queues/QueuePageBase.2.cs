@@ -11,7 +11,6 @@ using jaltaRen.Configuration.BusinessObjects.Enums;
 
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
-using jaltaRen.CustomControls.Utils.Report;
 
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid.Grouping;

@@ -16,11 +16,9 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 using System.Linq;
-using YourSiteExplorer.Communications.Workflow;
 using jaltaRen.Framework.Common.Collections;
 using Elderix.Routing.Workflow.Activities.Inqueue;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Configuration.BusinessObjects.Callflows;
 
 namespace YourSiteExplorer.Pages.Queues
 {

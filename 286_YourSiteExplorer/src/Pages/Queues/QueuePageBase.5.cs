@@ -1,11 +1,3 @@
-using Elderix.Framework.Util;
-using Elderix.Framework.Util.Databinding;
-using Elderix.Framework.Util.Logging;
-using Elderix.Framework.Windows.MVP;
-using Elderix.Routing.Workflow.Activities.StepInstance;
-using Elderix.Routing.Workflow.Presentation.Controls.ContextItems;
-using Elderix.Routing.Workflow.Presentation.Controls.Helper;
-using Elderix.Routing.Workflow.Presentation.Controls.WorkflowDesigner;
 using Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -25,25 +17,14 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Text;
 using System.Windows.Forms;
-using YourSiteExplorer.Contracts.DataPortal;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.Serialization;
 using YourSiteExplorer.Utils;
-using Elderix.Routing.Workflow.Presentation.Designer.Base.Support;
-using jaltaRen.Framework.ContactCenterManagement.Monitoring;
-using jaltaRen.Configuration.BusinessObjects.CallManagement;
-using jaltaRen.Configuration.BusinessObjects.DialPlan;
-using jaltaRen.Configuration.BusinessObjects.Messaging;
-using jaltaRen.Configuration.BusinessObjects.MediaServer;
 using System.Xml.Linq;
 using jaltaRen.Framework.Common;
-using jaltaRen.Configuration.BusinessObjects.Voicemail;
-using jaltaRen.Configuration.BusinessObjects.Users;
 using System.ComponentModel.DataAnnotations;
-using YourSiteExplorer.Forms;
 using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages.Queues

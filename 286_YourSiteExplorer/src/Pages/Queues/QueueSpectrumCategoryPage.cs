@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using Syncfusion.Collections;
 using Syncfusion.Grouping;
 using YourSiteExplorer.ObjectModel;
-using jaltaRen.Configuration.BusinessObjects.CollectionManagement;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace YourSiteExplorer.Pages.Queues

@@ -8,25 +8,15 @@ using Syncfusion.Windows.Forms.Tools;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.BusinessObjects.Validation;
-using YourSiteExplorer.Pages.SetupAssistant;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.Properties;
-using YourSiteExplorer.Pages.Applications.PredefinedContacts;
-using YourSiteExplorer.Pages.Applications.BusinessHours;
-using YourSiteExplorer.Pages.Generic;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Controls;
-using YourSiteExplorer.dummies.Admin;
-using YourSiteExplorer.Dialogs.Reports;
 using YourSiteExplorer.Utils;
-using YourSiteExplorer.ObjectModel.Construction;
 using CustomControls = jaltaRen.CustomControls;
 using YourSiteExplorer.Workflow.Definitions;
-using YourSiteExplorer.Workflow.Designer;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Routing.Common;
-using jaltaRen.Xml.Utilities.Workflow.Definitions.EIF;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 
 namespace YourSiteExplorer.Pages.Queues

@@ -23,7 +23,6 @@ using System.Windows.Forms;
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
-using YourSiteExplorer.ObjectModel.Controllers;
 using YourSiteExplorer.ObjectModel.Profile;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Utils;

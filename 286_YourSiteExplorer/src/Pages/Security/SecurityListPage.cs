@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.BusinessLogic;
 using jaltaRen.Configuration.BusinessObjects.Security;
 using jaltaRen.CustomControls;
 using jaltaRen.CustomControls.Types;
@@ -18,12 +17,8 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.ObjectModel;
 using static YourSiteExplorer.ObjectModel.App;
 using YourSiteExplorer.ObjectModel.Types;
-using YourSiteExplorer.ObjectModel.UI;
-using YourSiteExplorer.ObjectModel.UI.Pages;
 using YourSiteExplorer.Properties;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
-using Field = jaltaRen.Lookup.Enumeration.EmployeeSearchField;
-using SearchType = jaltaRen.Lookup.Enumeration.EmployeeSearchType;
 
 
 namespace YourSiteExplorer.Pages.Security

@@ -1,6 +1,5 @@
 using YourSiteExplorer.Controls;
 using YourSiteExplorer.Dialogs;
-using YourSiteExplorer.ObjectModel.Factories;
 using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages.Security

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using YourSiteExplorer.Controls.NestedDesignerHost.NDOWorkspace;
 using YourSiteExplorer.NestedDesignerHost;
 using YourSiteExplorer.NestedDesignerHost.Interfaces;
 
