@@ -538,6 +538,15 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnSetControlText(string text) { ControlValue = text; }
         protected virtual void OnDeactived(int rowIndex, int colIndex) { }
         public virtual bool ValidateString(string text) => true;
+        Syncfusion.Windows.Forms.PopupControlContainer dropDownContainer;
+        /// <summary>The popup of a drop-down cell, made by InitializeDropDownContainer when first asked for.</summary>
+        public Syncfusion.Windows.Forms.PopupControlContainer DropDownContainer
+        {
+            get { if (dropDownContainer == null) InitializeDropDownContainer(); return dropDownContainer; }
+        }
+        protected virtual void InitializeDropDownContainer() { dropDownContainer = new GridDropDownContainer(); }
+        public virtual void DropDownContainerCloseDropDown(object sender, Syncfusion.Windows.Forms.PopupClosedEventArgs e) { }
+        public virtual void DropDownContainerShowingDropDown(object sender, CancelEventArgs e) { }
         protected virtual void OnMouseDown(int rowIndex, int colIndex, MouseEventArgs e) { }
         public GridCellButton[] Buttons_ { get; set; }
         /// <summary>The buttons drawn in the cell, in the order added.</summary>
@@ -601,25 +610,16 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
         public GridComboBoxListBoxPart ListBoxPart { get; } = new GridComboBoxListBoxPart();
-        Syncfusion.Windows.Forms.PopupControlContainer dropDownContainer;
         public bool DisableTextBox { get; set; }
         public GridCellButton DropDownButton { get; set; }
-        /// <summary>The popup of the cell, made by InitializeDropDownContainer when first asked for.</summary>
-        public Syncfusion.Windows.Forms.PopupControlContainer DropDownContainer
-        {
-            get { if (dropDownContainer == null) InitializeDropDownContainer(); return dropDownContainer; }
-        }
         public Syncfusion.Windows.Forms.PopupControlContainer PopupControlContainer => DropDownContainer;
-        protected virtual void InitializeDropDownContainer() { dropDownContainer = new GridDropDownContainer(); }
         /// <summary>Shows the list item at index as the cell's text.</summary>
         protected virtual void SynchronizeDisplayText(int index)
         {
             if (index >= 0 && index < ListBoxPart.Items.Count) TextBoxText = ListBoxPart.GetItemText(ListBoxPart.Items[index]);
         }
-        public virtual void DropDownContainerCloseDropDown(object sender, Syncfusion.Windows.Forms.PopupClosedEventArgs e) { }
         protected virtual void OnCloseDropDown(Syncfusion.Windows.Forms.PopupCloseType reason) { }
         protected virtual void OnDropDownContainerShowing(object sender, CancelEventArgs e) { }
-        public virtual void DropDownContainerShowingDropDown(object sender, CancelEventArgs e) { }
     }
 
     public class GridDropDownContainer : Syncfusion.Windows.Forms.PopupControlContainer
