@@ -683,7 +683,7 @@ namespace DalvoRia
             // The three extra statuses are offered only for the bid participation report.
             if (mSelectedReportType.ReportId == ReportIndentifiers.DirectAndTradedBidParticipation)
             {
-                chkEmpPortalStatusTypes.Items.Add(new ListItem(Resources.ZENVAFENWebstrings.BidRejected, Conversions.ToString((int)PortalEventStatuses.Rejected)));
+                chkEmpPortalStatusTypes.Items.Add(new ListItem(Resources.PageCommon.BidRejected, Conversions.ToString((int)PortalEventStatuses.Rejected)));
                 chkEmpPortalStatusTypes.Items.Add(new ListItem(Resources.ZENVAFENWebstrings.Traded, Conversions.ToString((int)PortalEventStatuses.Traded)));
                 chkEmpPortalStatusTypes.Items.Add(new ListItem(Resources.ZENVAFENWebstrings.EmptyBid, Conversions.ToString((int)PortalEventStatuses.Disabled)));
             }

@@ -1481,7 +1481,7 @@ namespace DalvoRia
 
             // With Windows authentication there is no application password to change, so the
             // password entry is hidden.
-            if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.WindowsAuthentication)
+            if (LookUpManager.Enterprise.AuthenticationType == AuthenticationType.Windows)
             {
                 myPassword.Visible = false;
             }

@@ -115,7 +115,7 @@ namespace DalvoRia
             lblAdminPasswordConfirm.Text = Resources.ZENVAFENWebstrings.ConfirmPassword;
             btnUpdateAuth.Text = Resources.ZENVAFENWebstrings.ManagementUpdate;
             pUpdateWarning.InnerText = Resources.ZENVAFENWebstrings.UpdateServerConfirmMessage;
-            btnUpdateBack.Text = Resources.ZENVAFENWebstrings.Back;
+            btnUpdateBack.Text = Resources.PageCommon.Back;
         }
 
         private bool CanAccessManagement()

@@ -1,4 +1,3 @@
-using CyberACDResource;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -76,7 +75,7 @@ namespace DalvoRia
                 // Appends the text without encoding after a bold, localized schedule-name label
                 // and a non-breaking space, so the value is rendered as HTML. It replaces any text
                 // set through RightHandText, and whichever setter runs last wins.
-                this.pageheader.RightHandHeadingText = ClientCodeHelper.HTMLBold(ResourceHelper.getResString(ResourceKeys.ScheduleName)) + "&nbsp;" + value;
+                this.pageheader.RightHandHeadingText = ClientCodeHelper.HTMLBold(ResourceHelper.getResString(381)) + "&nbsp;" + value;
             }
         }
     }
