@@ -6,7 +6,7 @@
     <title></title>
 </head>
 <body>
-    <form id="form1" runat="server">
+    <form id="Form1" runat="server">
         <span id="titlePage" runat="server"></span>
         <asp:Button ID="btnPrint" runat="server" />
         <asp:Repeater ID="Group" runat="server" />

@@ -88,7 +88,7 @@ namespace DalvoRia {
         }
         private void Page_Load(object sender, System.EventArgs e) {
             if ((!IsPostBack)) {
-                this.lblBodyTag.InnerHtml = ClientCodeHelper.HTMLBold(DalvoRia.Resources.ZENVAFENWebstrings._1048);
+                this.lblBodyTag.InnerHtml = ClientCodeHelper.HTMLBold(Resources.ZENVAFENWebstrings._1048);
             }
         }
 

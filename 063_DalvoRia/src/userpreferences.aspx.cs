@@ -144,13 +144,13 @@ namespace DalvoRia
                 employee.Save();
             }
 
-            jaltaRen.Configuration.Utility.SetSessionLangCode(_individualUserPreferences.LanguageCode);
+            DalvoRia.Utility.SetSessionLangCode(_individualUserPreferences.LanguageCode);
 
             LoginHelper.SetUserPreferencesToSession(_individualUserPreferences);
 
             // make sure all resources get updated, so set the culture to the new value.
-            UICulture = jaltaRen.Configuration.Utility.getSessionLangCode();
-            Culture = jaltaRen.Configuration.Utility.getSessionLangCode();
+            UICulture = DalvoRia.Utility.getSessionLangCode();
+            Culture = DalvoRia.Utility.getSessionLangCode();
 
             // reset contents of this form to the correct language
             SetUpFormLanguage();
@@ -160,7 +160,7 @@ namespace DalvoRia
             // The list is rebound after the culture change so the language names come back in the
             // new language; rebinding drops the selection, so it is set again from the session
             // code.
-            SetComboSelectedLanguage(Conversions.ToString((int)jaltaRen.Configuration.Utility.GetLookupLanguageEnumForSessionLangCode()));
+            SetComboSelectedLanguage(Conversions.ToString((int)DalvoRia.Utility.GetLookupLanguageEnumForSessionLangCode()));
 
             // muck about with the label here
             lblSuccess.Text = ResourceHelper.getResString(256);

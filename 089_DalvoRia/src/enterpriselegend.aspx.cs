@@ -42,7 +42,7 @@ namespace DalvoRia
         {
             get
             {
-                return ((global::System.Web.Profile.DefaultProfile)((Page)this).Context.Profile);
+                return ((global::System.Web.Profile.DefaultProfile)this.Context.Profile);
             }
         }
 
@@ -50,7 +50,7 @@ namespace DalvoRia
         {
             get
             {
-                return ((global::ASP.global_asax)(((Page)this).Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         [DebuggerStepThrough()]

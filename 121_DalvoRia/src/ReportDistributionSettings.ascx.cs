@@ -271,7 +271,7 @@ namespace DalvoRia
 
                 // Employees are shown as "LastName, FirstName", built from the two name fields,
                 // and keyed by ID.
-                var items = from empl in employeeList
+                var items = from Employee empl in employeeList
                             select new { DisplayText = empl.LastName + ", " + empl.FirstName, ID = empl.ID };
 
                 cboEmployeeEmails.DataSource = items;

@@ -547,48 +547,48 @@ namespace DalvoRia
         private void SetUpFormLanguage()
         {
             //set text of all controls from resx
-            this.PlayThisMessage1.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._1810;
-            this.PlayThisMessage2.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._1810;
-            this.PlayThisMessage3.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._1810;
-            this.DuringTheseHours1.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._2015;
-            this.DuringTheseHours2.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._2015;
-            this.DuringTheseHours3.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._2015;
-            this.compareScheduledMessage1.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1729;
-            this.compareScheduledMessage2.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1730;
-            this.compareScheduledMessage3.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1731;
-            this.ExplanationForScheduledMessages.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._1626;
-            this.aScheduledMessages.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._1625;
-            this.DeleteButton.Text = DalvoRia.Resources.ZENVAFENWebstrings._116;
-            this.lnkInstructions.InnerText = DalvoRia.Resources.ZENVAFENWebstrings._1598;
-            this.compareElseMessage.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1614;
-            this.compareMessage1.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1615;
-            this.compareMessage2.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1615;
-            this.compareMessage3.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1615;
-            this.compareMessage4.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1615;
-            this.compareVar1.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1616;
-            this.compareVar2.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1616;
-            this.compareVar3.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1616;
-            this.compareVar4.ErrorMessage = DalvoRia.Resources.ZENVAFENWebstrings._1616;
-            this.reqName.ErrorMessage = ResourceHelper.ReplaceInString(DalvoRia.Resources.ZENVAFENWebstrings._259, new string[] { DalvoRia.Resources.ZENVAFENWebstrings._119 });
-            this.lblMessageToPlayElse.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._754;
-            this.lblBeepHeader.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._753;
-            this.lblPlayMessageHeader.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._752;
-            this.lblEvaluatesToHeader.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._751;
-            this.lblSignVariableHeader.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._756;
-            this.lblIfHeader.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._750;
-            this.lblName.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._119;
-            this.signgroupLabel.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._813;
-            this.valSummary.HeaderText = DalvoRia.Resources.ZENVAFENWebstrings._241;
+            this.PlayThisMessage1.InnerText = Resources.ZENVAFENWebstrings._1810;
+            this.PlayThisMessage2.InnerText = Resources.ZENVAFENWebstrings._1810;
+            this.PlayThisMessage3.InnerText = Resources.ZENVAFENWebstrings._1810;
+            this.DuringTheseHours1.InnerText = Resources.ZENVAFENWebstrings._2015;
+            this.DuringTheseHours2.InnerText = Resources.ZENVAFENWebstrings._2015;
+            this.DuringTheseHours3.InnerText = Resources.ZENVAFENWebstrings._2015;
+            this.compareScheduledMessage1.ErrorMessage = Resources.ZENVAFENWebstrings._1729;
+            this.compareScheduledMessage2.ErrorMessage = Resources.ZENVAFENWebstrings._1730;
+            this.compareScheduledMessage3.ErrorMessage = Resources.ZENVAFENWebstrings._1731;
+            this.ExplanationForScheduledMessages.InnerHtml = Resources.ZENVAFENWebstrings._1626;
+            this.aScheduledMessages.InnerText = Resources.ZENVAFENWebstrings._1625;
+            this.DeleteButton.Text = Resources.ZENVAFENWebstrings._116;
+            this.lnkInstructions.InnerText = Resources.ZENVAFENWebstrings._1598;
+            this.compareElseMessage.ErrorMessage = Resources.ZENVAFENWebstrings._1614;
+            this.compareMessage1.ErrorMessage = Resources.ZENVAFENWebstrings._1615;
+            this.compareMessage2.ErrorMessage = Resources.ZENVAFENWebstrings._1615;
+            this.compareMessage3.ErrorMessage = Resources.ZENVAFENWebstrings._1615;
+            this.compareMessage4.ErrorMessage = Resources.ZENVAFENWebstrings._1615;
+            this.compareVar1.ErrorMessage = Resources.ZENVAFENWebstrings._1616;
+            this.compareVar2.ErrorMessage = Resources.ZENVAFENWebstrings._1616;
+            this.compareVar3.ErrorMessage = Resources.ZENVAFENWebstrings._1616;
+            this.compareVar4.ErrorMessage = Resources.ZENVAFENWebstrings._1616;
+            this.reqName.ErrorMessage = ResourceHelper.ReplaceInString(Resources.ZENVAFENWebstrings._259, new string[] { Resources.ZENVAFENWebstrings._119 });
+            this.lblMessageToPlayElse.InnerHtml = Resources.ZENVAFENWebstrings._754;
+            this.lblBeepHeader.InnerHtml = Resources.ZENVAFENWebstrings._753;
+            this.lblPlayMessageHeader.InnerHtml = Resources.ZENVAFENWebstrings._752;
+            this.lblEvaluatesToHeader.InnerHtml = Resources.ZENVAFENWebstrings._751;
+            this.lblSignVariableHeader.InnerHtml = Resources.ZENVAFENWebstrings._756;
+            this.lblIfHeader.InnerHtml = Resources.ZENVAFENWebstrings._750;
+            this.lblName.InnerHtml = Resources.ZENVAFENWebstrings._119;
+            this.signgroupLabel.InnerHtml = Resources.ZENVAFENWebstrings._813;
+            this.valSummary.HeaderText = Resources.ZENVAFENWebstrings._241;
             this.valSignGroupRequired.ErrorMessage = Resources.ZENVAFENWebstrings._1455;
             this.SignGroupValidator.ErrorMessage = Resources.ZENVAFENWebstrings._1455;
-            this.OutsideBusinessHoursLabel.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._1332;
-            this.BusinessHoursLabel.InnerHtml = DalvoRia.Resources.ZENVAFENWebstrings._1333;
-            this.ApplySceduleToAllGroupsCheckBox.Text = DalvoRia.Resources.ZENVAFENWebstrings._1334;
+            this.OutsideBusinessHoursLabel.InnerHtml = Resources.ZENVAFENWebstrings._1332;
+            this.BusinessHoursLabel.InnerHtml = Resources.ZENVAFENWebstrings._1333;
+            this.ApplySceduleToAllGroupsCheckBox.Text = Resources.ZENVAFENWebstrings._1334;
             this.aPlans.InnerText = Resources.ZENVAFENWebstrings._1025;
 
             //javascripts
-            this.DeleteButton.Attributes.Add("onclick", ClientCodeHelper.JAVAScriptConfirm((ResourceHelper.ReplaceInString(DalvoRia.Resources.ZENVAFENWebstrings._490, new string[] { DalvoRia.Resources.ZENVAFENWebstrings._1301 }))));
-            this.AddButton.Text = DalvoRia.Resources.ZENVAFENWebstrings._449;
+            this.DeleteButton.Attributes.Add("onclick", ClientCodeHelper.JAVAScriptConfirm((ResourceHelper.ReplaceInString(Resources.ZENVAFENWebstrings._490, new string[] { Resources.ZENVAFENWebstrings._1301 }))));
+            this.AddButton.Text = Resources.ZENVAFENWebstrings._449;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace DalvoRia {
         
         private global::System.Web.UI.HtmlControls.HtmlTitle _titlePage;
         
-        private global::pageheader _pageheader;
+        private DalvoRia.pageheader _pageheader;
         
         protected global::Microsoft.Web.UI.WebControls.Tab tab1;
         
@@ -60,7 +60,7 @@ namespace DalvoRia {
         
         private global::System.Web.UI.WebControls.DropDownList _cboOutputLanguage;
         
-        private global::ReportDistributionSettings _ucMailDistribution;
+        private DalvoRia.ReportDistributionSettings _ucMailDistribution;
         
         private global::Microsoft.Web.UI.WebControls.MultiPage _mpHoriz;
         
@@ -137,7 +137,7 @@ namespace DalvoRia {
         /// <remarks>
         /// Auto-generated property.
         /// </remarks>
-        protected virtual global::pageheader pageheader {
+        protected virtual DalvoRia.pageheader pageheader {
             get {
                 return this._pageheader;
             }
@@ -505,7 +505,7 @@ namespace DalvoRia {
         /// <remarks>
         /// Auto-generated property.
         /// </remarks>
-        protected virtual global::ReportDistributionSettings ucMailDistribution {
+        protected virtual DalvoRia.ReportDistributionSettings ucMailDistribution {
             get {
                 return this._ucMailDistribution;
             }

@@ -60,7 +60,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        private global::pageheader _pageheader;
+        private DalvoRia.pageheader _pageheader;
         
         /// <summary>
         /// pageheader property.
@@ -68,7 +68,7 @@ namespace DalvoRia {
         /// <remarks>
         /// Auto-generated property.
         /// </remarks>
-        protected virtual global::pageheader pageheader {
+        protected virtual DalvoRia.pageheader pageheader {
             get {
                 return this._pageheader;
             }
@@ -367,7 +367,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        private global::ReportDistributionSettings _ucMailDistribution;
+        private DalvoRia.ReportDistributionSettings _ucMailDistribution;
         
         /// <summary>
         /// ucMailDistribution property.
@@ -375,7 +375,7 @@ namespace DalvoRia {
         /// <remarks>
         /// Auto-generated property.
         /// </remarks>
-        protected virtual global::ReportDistributionSettings ucMailDistribution {
+        protected virtual DalvoRia.ReportDistributionSettings ucMailDistribution {
             get {
                 return this._ucMailDistribution;
             }

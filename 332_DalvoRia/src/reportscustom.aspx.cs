@@ -4,6 +4,7 @@ using System.Web;
 using Microsoft.VisualBasic.CompilerServices;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.Security;
 using System.Data;
 

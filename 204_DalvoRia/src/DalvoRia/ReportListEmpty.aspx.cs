@@ -196,8 +196,8 @@ namespace DalvoRia {
             jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType ClassLevel;
             // The licence type is looked up for the employee key stored in the current session.
             ClassLevel = LicenseHelper.GetSupervisorLicenseType(LoginHelper.GetSessionEmployeeKey());
-            // Only NonSupervisor is turned away. Every other licence type sees the page.
-            if ((ClassLevel == jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType.NonSupervisor)) {
+            // Only None (no supervisor licence) is turned away. Every other licence type sees the page.
+            if ((ClassLevel == jaltaRen.Configuration.BusinessObjects.EmployeeSupervisorLicenseType.None)) {
                 // Redirect with its default of ending the response stops the request here. Nothing
                 // below runs for a non-supervisor, including the text setup.
                 base.Response.Redirect("/ZENVAFENWeb/webforms/accessdenied.aspx");

@@ -206,7 +206,7 @@ namespace DalvoRia
 
             // The drop-down hangs off the single top item just added, which is always at index 0
             // after the clear.
-            MenuItem argMnu = aspServerMenu.TopGroup.Items[0];
+            CYBERAKT.WebControls.Navigation.MenuItem argMnu = aspServerMenu.TopGroup.Items[0];
             MenuGroup MainMenu = MenuHelper.AddMenuGroup(ref argMnu, "ASPMenuMenuGroup", 1);
             MainMenu.ExpandDirection = "AboveLeft";
 
