@@ -94,7 +94,7 @@ public partial class webforms_myoptions_changemypassword : System.Web.UI.Page
         if (IsValid && token != null)
         {
             // validation done above for both to be the same
-            if (!PasswordCheck.IsStrongPassword(txtNewPassword.Text))
+            if (!PasswordCheck.IsValidPassword(txtNewPassword.Text))
             {
                 lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ChangePasswordStrengthRequirements;
                 lblErrorMessage.Visible = true;

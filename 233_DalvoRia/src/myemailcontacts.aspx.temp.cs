@@ -151,11 +151,11 @@ namespace DalvoRia
 		}
 		protected new System.Web.Profile.DefaultProfile Profile
 		{
-			get { return ((System.Web.Profile.DefaultProfile)(((System.Web.UI.Page)(this)).Context.Profile)); }
+			get { return ((System.Web.Profile.DefaultProfile)(this.Context.Profile)); }
 		}
 		protected new ASP.global_asax ApplicationInstance
 		{
-			get { return ((ASP.global_asax)(((System.Web.UI.Page)(this)).Context.ApplicationInstance)); }
+			get { return ((ASP.global_asax)(this.Context.ApplicationInstance)); }
 		}
 		public new MasterPage Master
 		{

@@ -10,10 +10,10 @@
         <asp:Button ID="btnCancelChangePassword" runat="server" OnClick="btnCancelChangePassword_Click" />
         <asp:Button ID="btnSavePassword" runat="server" OnClick="btnSavePassword_Click" />
         <asp:Label ID="lblConfirmNewPassword" runat="server" />
-        <asp:Label ID="lblErrorMessage" runat="server" />
+        <span id="lblErrorMessage" runat="server"></span>
         <asp:Label ID="lblNewPassword" runat="server" />
         <asp:Label ID="lblOldPassword" runat="server" />
-        <asp:Label ID="lblPasswordChanged" runat="server" />
+        <span id="lblPasswordChanged" runat="server"></span>
         <asp:TextBox ID="txtConfirmNewPassword" runat="server" />
         <asp:TextBox ID="txtNewPassword" runat="server" />
         <asp:TextBox ID="txtOldPassword" runat="server" />
