@@ -3,6 +3,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 
 
 using DraleLio.Installer.Core.Actions;
+using DraleLio.Installer.Core.Utilities;
 using jaltaRen.Security.Cryptography;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
@@ -94,6 +95,18 @@ namespace DraleLio.Installer.Core.Data
         /// </summary>
         [XmlIgnore]
         public bool IsFreshInstall => string.IsNullOrEmpty(SettingsCommonWrapper.ProductVersion);
+
+        /// <summary>
+        /// Whether the workflow browser lets this deployment run: a hotfix needs this installer's
+        /// version, the server installed and the hotfix not yet applied; any other deployment needs
+        /// a clean system, or an installed version it may upgrade from (valid path, not newer
+        /// than this installer). SetupGUI's tooltips name the reason when it is false.
+        /// </summary>
+        [XmlIgnore]
+        public bool CanApply => DeploymentType == DeploymentType.Hotfix
+            ? VersionUtility.CheckDoesVersionOfInstallerMatchVersionOf() && Server.Installed && !Hotfix.HasBeenApplied(HotfixNumber)
+            : IsFreshInstall || (VersionUtility.IsValidUpgradeableVersion()
+                && !VersionUtility.CheckIsVersionOfInstallerLessThanVersionOfSystem() && VersionUtility.IsValidUpgradePath());
 
         private System.Version DeploymentVersion => ParseVersion(Version);
 

@@ -31,9 +31,21 @@ namespace Microsoft.Web.Administration
         public string Password { get; set; }
     }
 
+    public class ApplicationPoolPeriodicRestart
+    {
+        public TimeSpan Time { get; set; }
+    }
+
+    public class ApplicationPoolRecycling
+    {
+        public ApplicationPoolRecycling() { PeriodicRestart = new ApplicationPoolPeriodicRestart(); }
+        public ApplicationPoolPeriodicRestart PeriodicRestart { get; private set; }
+    }
+
     public class ApplicationPool
     {
-        public ApplicationPool(string name) { Name = name; State = ObjectState.Stopped; ProcessModel = new ApplicationPoolProcessModel(); ManagedRuntimeVersion = "v4.0"; }
+        public ApplicationPool(string name) { Name = name; State = ObjectState.Stopped; ProcessModel = new ApplicationPoolProcessModel(); Recycling = new ApplicationPoolRecycling(); ManagedRuntimeVersion = "v4.0"; }
+        public ApplicationPoolRecycling Recycling { get; private set; }
         public string Name { get; set; }
         public bool AutoStart { get; set; }
         public bool Enable32BitAppOnWin64 { get; set; }
@@ -59,7 +71,7 @@ namespace Microsoft.Web.Administration
         public string PhysicalPath { get; set; }
     }
 
-    public class Application
+    public class Application : ConfigurationElement
     {
         public Application() { VirtualDirectories = new NamedCollection<VirtualDirectory>(v => v.Path); }
         public string Path { get; set; }

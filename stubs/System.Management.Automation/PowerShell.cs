@@ -35,6 +35,14 @@ namespace System.Management.Automation
         public PSSecurityException(string message, Exception inner) : base(message, inner) { }
     }
 
+    // raised when a path or item named to a command is not there
+    public class ItemNotFoundException : RuntimeException
+    {
+        public ItemNotFoundException() { }
+        public ItemNotFoundException(string message) : base(message) { }
+        public ItemNotFoundException(string message, Exception inner) : base(message, inner) { }
+    }
+
     public enum ErrorCategory { NotSpecified, NotImplemented, ObjectNotFound, InvalidOperation, ResourceUnavailable }
 
     public class ErrorRecord

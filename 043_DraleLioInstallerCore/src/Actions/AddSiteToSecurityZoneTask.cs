@@ -56,12 +56,12 @@ namespace DraleLio.Installer.Core.Actions
 
                 // An invalid address is treated like an existing entry and only logged as a
                 // warning, not recorded as an error.
-                if (result == HResult.InvalidAddress || result == HResult.EntryAlreadyExists)
+                if (result == HResult.InvalidAddress || result == HResult.ERROR_FILE_EXISTS)
                     Logger.Log(Level.WARN, "The url has already been added to a security zone.");
-                else if (result != HResult.Success)
+                else if (result != HResult.S_OK)
                 {
                     LogError();
-                    if (result == HResult.SiteViolatesZoneMapping)
+                    if (result == HResult.E_ACCESSDENIED)
                         Logger.Log(Level.ERROR, "Can't add non-SSL site to zone that requires SSL.");
                     else
                         Logger.Log(Level.ERROR, "Attempting to {0} {1} {2} {3} failed with unexpected error.", (AddEntry) ? "add" : "remove", Address, (AddEntry) ? "to" : "from", Zone);

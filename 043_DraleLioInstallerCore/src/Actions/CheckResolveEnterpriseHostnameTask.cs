@@ -78,7 +78,7 @@ namespace DraleLio.Installer.Core.Actions
                 // Selecting the IVR server turns any failure below into an Error, because that
                 // feature depends on resolving this host.
                 if (lEnableFeatureData.SelectorData.ItemDetails.Any(
-                    item => item.Identifier == DraleLioFeature.IVRServer && item.Selected)
+                    item => item.Identifier == DraleLioFeature.IVRServices && item.Selected)
                 )
                 {
                     errorSeverity = ErrorSeverity.Error;

@@ -93,7 +93,7 @@ namespace DraleLio.Installer.Core.Actions
             if (securityData != null)
             {
                 var securityFeature = securityData.SelectorData.ItemDetails.FirstOrDefault(
-                    detail => detail.Identifier == DraleLioFeature.UseSiteBasedSecurity);
+                    detail => detail.Identifier == DraleLioFeature.SiteBasedSecurity);
                 if (securityFeature != null)
                 {
                     Logger.Log(Level.Info, "Setting site based security to {0}", securityFeature.Selected);

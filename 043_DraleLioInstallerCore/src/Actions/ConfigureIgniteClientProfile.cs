@@ -26,7 +26,7 @@ namespace DraleLio.Installer.Core.Actions
                 }
 
                 bool igniteSelected = configData.SelectorData.ItemDetails
-                    .Where(detail => detail.Identifier == DraleLioFeature.MCCIgniteChat)
+                    .Where(detail => detail.Identifier == DraleLioFeature.Ignite)
                     .Any(detail => detail.Selected);
 
                 if (igniteSelected)
@@ -80,7 +80,7 @@ namespace DraleLio.Installer.Core.Actions
             }
             finally
             {
-                ConfigureErrorDetail(warningMessage: null);
+                ConfigureErrorDetail();
             }
         }
     }

@@ -124,7 +124,7 @@ namespace DraleLio.Installer.Core.Actions
                     UpdateConfigFileMachineKeySection(proxyConfigFile, decryptionKey, validationKey);
 
                     Logger.Log(Level.Info, "Verifying if Cloudlink chat is enabled...");
-                    RegistryKeyEx regKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Enterprise");
+                    RegistryKey regKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Enterprise");
                     // A non-null CloudlinkClientId value is taken to mean stored credentials exist
                     // and must be carried over to the new keys.
                     if (regKey.GetValue("CloudlinkClientId", null) != null)

@@ -22,6 +22,7 @@ namespace DraleLio.Installer.Core.Actions
 
         private INetFwMgr mFirewallManager;
         private INetFwPolicy2 mPolicyManager;
+        private FirewallStateHelper mFirewallStateHelper;
         private INetFwAuthorizedApplication mINetAuthorizedApplication = null;
         private IFileAndDirectoryManager mFileAndDirectoryManager = null;
         private ILicenseUtility mLicenseUtility;

@@ -89,7 +89,7 @@ namespace DraleLio.Installer.Core.Actions
             }
             finally
             {
-                ConfigureErrorDetail(warningMessage: null);
+                ConfigureErrorDetail();
             }
         }
         #endregion

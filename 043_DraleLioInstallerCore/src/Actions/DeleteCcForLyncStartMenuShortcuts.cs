@@ -14,7 +14,7 @@ namespace DraleLio.Installer.Core.Actions
         /// </summary>
         public override void Process()
         {
-            NotifyTaskProgressStatus("Deleting old CC For Lync Shortcuts", force: true);
+            NotifyTaskProgressStatus("Deleting old CC For Lync Shortcuts", andLog: true);
             // Each shortcut is deleted separately so that a failure on one does not stop the
             // others; failures are only logged.
             foreach (var shortcutName in new string[] { "Ignite", "YourSite Explorer","Contact Center Client" })

@@ -60,7 +60,7 @@ namespace DraleLio.Installer.Core.Actions
             }
             finally
             {
-                ConfigureErrorDetail(warningMessage: null);
+                ConfigureErrorDetail();
             }
         }
 

@@ -207,7 +207,7 @@ namespace DraleLio.Installer.Core.Actions
         {
             string manifestSourceDirectory = Path.Combine(SettingsCommonWrapper.InstallDir, mManifestFileSubfolder);
 
-            string[] ManifestFilesToInclude = mFileAndDirectoryManager.GetFiles(manifestSourceDirectory, "*manifest.xml", SearchOption.TopDirectoryOnly);
+            string[] ManifestFilesToInclude = mFileAndDirectoryManager.GetFiles(manifestSourceDirectory, "*manifest.xml", SearchOption.TopDirectoryOnly).ToArray();
             foreach (string manifestFile in ManifestFilesToInclude)
             {
                 // Each manifest is placed under the initial-manifest folder by file name only. For
@@ -236,7 +236,7 @@ namespace DraleLio.Installer.Core.Actions
                 Logger.Log(this, Level.Info, "Getting files in {0}", folder);
                 // Only the folder's direct files are listed here, via the single-argument
                 // overload.
-                string[] filesToAdd = mFileAndDirectoryManager.GetFiles(Path.Combine(SettingsCommonWrapper.InstallDir, folder));
+                string[] filesToAdd = mFileAndDirectoryManager.GetFiles(Path.Combine(SettingsCommonWrapper.InstallDir, folder)).ToArray();
                 foreach (var file in filesToAdd)
                 {
                     if (ShouldAddFileToClientComponentPack(file))

@@ -61,7 +61,7 @@ namespace DraleLio.Installer.Core.Actions
 
                 // ToList takes a snapshot so rules can be removed from the live collection while
                 // iterating. One failed removal is recorded and the loop moves on to the rest.
-                mPolicyManager.Rules.OfType<INetFwRule>().Where(IsDraleLioFirewallRule).ToList().ForEach(rule => {
+                mPolicyManager.Rules.OfType<INetFwRule2>().Where(IsDraleLioFirewallRule).ToList().ForEach(rule => {
                     try
                     {
                         mPolicyManager.Rules.Remove(rule.Name);
@@ -100,7 +100,7 @@ namespace DraleLio.Installer.Core.Actions
 
         #region Private Methods
 
-        private Boolean IsDraleLioFirewallRule(INetFwRule rule)
+        private Boolean IsDraleLioFirewallRule(INetFwRule2 rule)
         {
             Boolean isDraleLioRule = false;
             // The install directory is matched as a case-sensitive substring of the program path.
@@ -167,6 +167,7 @@ namespace DraleLio.Installer.Core.Actions
         }
 
         private INetFwPolicy2 mPolicyManager;
+        private FirewallStateHelper mFirewallStateHelper;
         #endregion
     }
 }

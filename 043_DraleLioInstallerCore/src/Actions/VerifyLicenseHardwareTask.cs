@@ -173,7 +173,7 @@ namespace DraleLio.Installer.Core.Actions
                 NotifyTaskProgressStatus("This computers hardware specifications are above the recommendations for the types of services that you are licensed for", true);
             }
 
-            ConfigureErrorDetail(warningMessage: null);
+            ConfigureErrorDetail();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]

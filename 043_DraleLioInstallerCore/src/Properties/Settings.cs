@@ -127,5 +127,83 @@ namespace DraleLio.Installer.Core.Properties
 
         [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
         public StringCollection PartialDeploymentFileTypes => (StringCollection)this["PartialDeploymentFileTypes"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("http://127.0.0.1/LicenseRegistration")]
+        public string LicenseRegistrationServiceUrl => (string)this["LicenseRegistrationServiceUrl"];
+
+        // The lowest PBX version the prerequisites accept: no file gives it, so App.config must.
+        [ApplicationScopedSetting]
+        public string MinimumMCDVersion => (string)this["MinimumMCDVersion"];
+
+        // The silent command line's switches, matched by Utility.GetValueFromArg against the text
+        // before '=' without regard to case; the names are the ones the callers pass (282's
+        // EnterpriseController) and Program's own messages and password mask give.
+        [ApplicationScopedSetting, DefaultSettingValue("^(/workflow)")]
+        public string WorkflowArgumentPattern => (string)this["WorkflowArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/path)")]
+        public string InstallationPathArgumentPattern => (string)this["InstallationPathArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/key)")]
+        public string LicenseKeyArgumentPattern => (string)this["LicenseKeyArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/username)")]
+        public string UsernameArgumentPattern => (string)this["UsernameArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/password|/pw)")]
+        public string PasswordArgumentPattern => (string)this["PasswordArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/authentication)")]
+        public string AuthenticationArgumentPattern => (string)this["AuthenticationArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/sqlusername)")]
+        public string SqlUsernameArgumentPattern => (string)this["SqlUsernameArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/sqlpassword|/sqlpw)")]
+        public string SqlPasswordArgumentPattern => (string)this["SqlPasswordArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/sqlauthentication)")]
+        public string SqlAuthenticationArgumentPattern => (string)this["SqlAuthenticationArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/sqliname)")]
+        public string SqlInstanceNameArgumentPattern => (string)this["SqlInstanceNameArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/features)")]
+        public string FeaturesArgumentPattern => (string)this["FeaturesArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/enterpriseip)")]
+        public string EnterpriseIPArgumentPattern => (string)this["EnterpriseIPArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/certificate)")]
+        public string CertificateThumbprintArgumentPattern => (string)this["CertificateThumbprintArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/country)")]
+        public string CountryArgumentPattern => (string)this["CountryArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/timezone|/tzone)")]
+        public string TimezoneArgumentPattern => (string)this["TimezoneArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/languagecode)")]
+        public string LanguagecodeArgumentPattern => (string)this["LanguagecodeArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/cloudlinkadminaccountusername)")]
+        public string CloudLinkAdminAccountUsernameArgumentPattern => (string)this["CloudLinkAdminAccountUsernameArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/elasticusername)")]
+        public string ElasticsearchUsernameArgumentPattern => (string)this["ElasticsearchUsernameArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/elasticpassword)")]
+        public string ElasticsearchPasswordArgumentPattern => (string)this["ElasticsearchPasswordArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/adminusername)")]
+        public string InstantAdminUsernameArgument => (string)this["InstantAdminUsernameArgument"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/adminpassword|/apw)")]
+        public string InstantAdminPasswordArgument => (string)this["InstantAdminPasswordArgument"];
+
+        // The countries a silent install accepts and "/? /country" lists: only the default that
+        // Program and the location page name is in any file; App.config may add the others.
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + "<string>Canada</string>" + ListEnd)]
+        public StringCollection Countries => (StringCollection)this["Countries"];
     }
 }

@@ -255,18 +255,18 @@ namespace DraleLio.Installer.Core.Utilities
         /// <returns>The type of platform that is valid for that license</returns>
         public static DraleLioPlatform GetDraleLioPlatformType(LicenseInformation givenLicense = null)
         {
-            DraleLioPlatform retValue = DraleLioPlatform.Voice;
+            DraleLioPlatform retValue = DraleLioPlatform.MiVB;
             // With no license passed in, the cached service value is used, and reading it may call
             // the license service.
             givenLicense = givenLicense ?? LicenseInformation;
 
             if (givenLicense.IsLicensedForSIPCC)
-                retValue = DraleLioPlatform.SIPCC;
+                retValue = DraleLioPlatform.SIP;
 
             // Checked after SIPCC so voice wins. For example, SIPCC licensed with 2 voice media
             // servers gives Voice; SIPCC with 0 gives SIPCC.
             if (givenLicense.TotalVoiceMediaServerLicenses > 0)
-                retValue = DraleLioPlatform.Voice;
+                retValue = DraleLioPlatform.MiVB;
 
             return retValue;
         }
@@ -370,7 +370,7 @@ namespace DraleLio.Installer.Core.Utilities
             Logger.Log(Level.Info, "Copied files from " + Common.InstallDir + " to " + path + " for temporary storage");
 
             var finalPath = Path.Combine(eventualLocationOfPackage, cZippedZenvafenV5File);
-            new FastZip().CreateZip(finalPath, Path.GetDirectoryName(path), true, null, null);
+            new FastZip().CreateZip(finalPath, Path.GetDirectoryName(path), true, null);
             Logger.Log(Level.Info, "Created licensing.zip to " + eventualLocationOfPackage);
 
             // The delete must happen before the restore: File.Move throws if CCMv5.dlsc is still

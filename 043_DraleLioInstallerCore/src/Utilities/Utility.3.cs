@@ -129,5 +129,61 @@ namespace DraleLio.Installer.Core.Utilities
                 }
             }
         }
+
+        /// <summary>
+        /// A client or a remote server install reaches the enterprise server's services, so its
+        /// proxy must point there first.
+        /// </summary>
+        public static bool RequiresProxyConfiguration(DeploymentType deploymentType)
+        {
+            return deploymentType == DeploymentType.Client || deploymentType == DeploymentType.Remote;
+        }
+
+        public static string SurroundWithString(string value, string surround)
+        {
+            return surround + value + surround;
+        }
+
+        public static string SurroundWithChar(string value, char surround)
+        {
+            return SurroundWithString(value, surround.ToString());
+        }
+
+        /// <summary>
+        /// Keeps letters and digits only, so the value can stand as one segment of a URL.
+        /// </summary>
+        public static string RemoveSpecialCharacters(string value)
+        {
+            return Regex.Replace(value ?? string.Empty, "[^A-Za-z0-9]", string.Empty);
+        }
+
+        /// <summary>
+        /// Whether a command-line switch is given: the pattern must match the whole text before
+        /// '=' (or the whole argument), without regard to case, so "/s" is not "/sqlusername".
+        /// </summary>
+        public static bool GetValuePresenceFromArg(string[] args, string pattern)
+        {
+            return FindArg(args, pattern) != null;
+        }
+
+        /// <summary>
+        /// The value of a "/switch=value" argument, without surrounding quotes; null when the switch
+        /// is not given and empty when it has no value.
+        /// </summary>
+        public static string GetValueFromArg(string[] args, string pattern)
+        {
+            var arg = FindArg(args, pattern);
+            if (arg == null)
+            {
+                return null;
+            }
+            var separator = arg.IndexOf('=');
+            return separator < 0 ? string.Empty : arg.Substring(separator + 1).Trim().Trim('"', '\'');
+        }
+
+        private static string FindArg(string[] args, string pattern)
+        {
+            return args.FirstOrDefault(arg => Regex.IsMatch(arg.Split('=')[0].Trim(), "(?:" + pattern + ")$", RegexOptions.IgnoreCase));
+        }
     }
 }

@@ -129,5 +129,15 @@ namespace jaltaRen.BAL.Settings
 				}
 			}
 		}
+
+		/// <summary>
+		/// Deletes the common settings key with its subkeys (features among them), as an uninstall does.
+		/// </summary>
+		public static void DeleteAllKeys(IRegistryManager registryManager)
+		{
+			registryManager.DeleteSubKeyTree32Bit(RegistryHive.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_COMMON_REGISTRY_SUBKEY);
+			lock (mFeatureLock)
+				mFeatureList = null;
+		}
 	}
 }

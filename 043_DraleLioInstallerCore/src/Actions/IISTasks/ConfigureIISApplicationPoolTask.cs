@@ -148,7 +148,7 @@ namespace DraleLio.Installer.Core.Actions.IISTasks
             {
                 var sqlInfo = GlobalData.ConfigurationData.GetDataForType<SqlInfoData>();
 
-                if (sqlInfo != null && sqlInfo.Authentication == Utilities.SQL.SqlAuthentication.Windows)
+                if (sqlInfo != null && sqlInfo.Authentication == SqlAuthenticationMode.WindowsAuthentication)
                 {
                     mIdentityType = mSqlWinAuthIdentityType;
                 }

@@ -166,7 +166,7 @@ namespace DraleLio.Installer.Core.Actions.SqlTasks
         Logger.Log(Level.Info, "{0} is the last script which was run.", lastScript.ToString());
         List<string> changeScripts = SortList(mFileAndDirectoryManager.GetFiles(aPath, "*.sql", SearchOption.TopDirectoryOnly).ToList());
         // Any script whose name ends with "5.12.0.0.sql" is never run.
-        Collections.CollectionUtil.RemoveWhere(changeScripts, x => x.EndsWith("5.12.0.0.sql"));
+        global::jaltaRen.Framework.Common.Collections.CollectionUtil.RemoveWhere(changeScripts, x => x.EndsWith("5.12.0.0.sql"));
         Version lastScriptTransition = (mTransitionVersion > lastScript) ? mTransitionVersion : lastScript;
         foreach (string script in changeScripts)
         {

@@ -29,7 +29,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
     {
       // Names are matched without regard to case. When several machines share a name, the first
       // one found wins.
-      Computer computer = ComputerCollection.FirstOrDefault(cpu =>
+      Computer computer = ComputerCollection.FirstOrDefault<Computer>(cpu =>
         string.Equals(cpu.Name, computerName, StringComparison.InvariantCultureIgnoreCase));
 
       if (computer == null)
@@ -41,7 +41,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
     {
       // The enterprise server is the computer whose IP address equals the configured enterprise IP
       // address, compared without regard to case.
-      Computer computer = ComputerCollection.FirstOrDefault(cpu =>
+      Computer computer = ComputerCollection.FirstOrDefault<Computer>(cpu =>
         string.Equals(cpu.IPAddress, jaltaRen.BAL.Settings.Common.EnterpriseIPAddress,
           StringComparison.InvariantCultureIgnoreCase));
 
@@ -56,7 +56,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
     }
     public bool RemoveComputer(string computerName)
     {
-      Computer comp = ComputerCollection.FirstOrDefault(cpu =>
+      Computer comp = ComputerCollection.FirstOrDefault<Computer>(cpu =>
         string.Equals(cpu.Name, computerName, StringComparison.InvariantCultureIgnoreCase));
 
       // A missing computer counts as removed, so the call is idempotent. Save runs only when

@@ -21,7 +21,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         public enum RegExPatterns
         {
             ChatUsername, CloudlinkChatUserName, DNS, DialableNumber, DialedDigitsPreAndPost, E164DialableNumberOrEmpty,
-            FQDNOrEmpty, IPAddress, IPAddressOrEmpty, IPV4, LineUriOrEmpty, NumberOnly, SipAddressOrEmpty,
+            EmailAddress, FQDNOrEmpty, IPAddress, IPAddressOrEmpty, IPV4, LineUriOrEmpty, NumberOnly, SipAddressOrEmpty,
             SipAddressOrEmptySip, URL
         }
 
@@ -38,6 +38,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                 case RegExPatterns.DialableNumber: return @"^[0-9*#]+$";
                 case RegExPatterns.DialedDigitsPreAndPost: return @"^[0-9*#,]*$";
                 case RegExPatterns.E164DialableNumberOrEmpty: return @"^$|^\+?[1-9][0-9]{1,14}$";
+                case RegExPatterns.EmailAddress: return @"^[^@\s]+@[^@\s]+\.[^@\s]+$";
                 case RegExPatterns.FQDNOrEmpty: return "^$|^" + cLabel + @"(\." + cLabel + ")+$";
                 case RegExPatterns.IPAddress:
                 case RegExPatterns.IPV4: return "^" + cIPv4 + "$";

@@ -40,7 +40,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs.SystemRequirements
       bool isIisMisconfigured = false;
       try
       {
-        String[] siteNames = mServerManager.GetSiteNames();
+        String[] siteNames = mServerManager.GetSiteNames().ToArray();
 
         foreach (string site in siteNames)
         {
@@ -54,7 +54,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs.SystemRequirements
             break;
           }
 
-          String[] appPoolNames = mServerManager.GetApplicationPoolNames(site);
+          String[] appPoolNames = mServerManager.GetApplicationPoolNames(site).ToArray();
 
           foreach (string appPool in appPoolNames)
           {

@@ -107,7 +107,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs.SystemRequirements
             {
                 // A version found below the minimum is reported as not critical; only an exception
                 // blocks as critical.
-                ConfigureErrorDetail(isCritical ? ErrorSeverity.Critical : ErrorSeverity.NotCriticalButReportIt);
+                ConfigureErrorDetail(isCritical ? ErrorSeverity.Error : ErrorSeverity.Warning);
             }
         }
     }
