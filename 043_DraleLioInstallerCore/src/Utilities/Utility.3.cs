@@ -181,6 +181,31 @@ namespace DraleLio.Installer.Core.Utilities
             return separator < 0 ? string.Empty : arg.Substring(separator + 1).Trim().Trim('"', '\'');
         }
 
+        /// <summary>
+        /// No product is installed yet (no product version in the registry): the install paths
+        /// may still be chosen and there is no data to carry over.
+        /// </summary>
+        public static bool IsCleanInstall => string.IsNullOrEmpty(SettingsCommonWrapper.ProductVersion);
+
+        public static bool DoesServiceExists(string serviceName)
+        {
+            return ServiceController.GetServices().Any(service => string.Equals(service.ServiceName, serviceName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// A task's startup type is an sc.exe keyword (auto, delayed-auto, demand, disabled); the
+        /// service's Start value is the matching ServiceStartupType.
+        /// </summary>
+        public static jaltaRen.Common.ServiceStartupType ToServiceStartupType(string startupType)
+        {
+            switch ((startupType ?? string.Empty).Trim().ToLowerInvariant())
+            {
+                case "demand": return jaltaRen.Common.ServiceStartupType.Manual;
+                case "disabled": return jaltaRen.Common.ServiceStartupType.Disabled;
+                default: return jaltaRen.Common.ServiceStartupType.Automatic;
+            }
+        }
+
         private static string FindArg(string[] args, string pattern)
         {
             return args.FirstOrDefault(arg => Regex.IsMatch(arg.Split('=')[0].Trim(), "(?:" + pattern + ")$", RegexOptions.IgnoreCase));

@@ -210,7 +210,7 @@ namespace DraleLio.Installer.Core.Actions.ConfigureServicesTasks
                         // Keep the manual startup configuration.
                         Logger.Log(Level.Warn, "'{0}' Log On As user has been manually changed. Service will NOT be reinstalled to maintain configuration.", mServiceName);
                         Logger.Log(Level.Warn, "Changing startupType back to '{0}' for service '{1}'", mStartupType, mServiceName);
-                        mServiceInstaller.SetServiceStartupType(mServiceName, mStartupType);
+                        mServiceInstaller.SetServiceStartupType(mServiceName, Utility.ToServiceStartupType(mStartupType));
                     } 
                     else {
                         Logger.Log(Level.Info, "Configuring service {0}", mServiceName);
