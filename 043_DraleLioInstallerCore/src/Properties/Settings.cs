@@ -138,7 +138,7 @@ namespace DraleLio.Installer.Core.Properties
         // The silent command line's switches, matched by Utility.GetValueFromArg against the text
         // before '=' without regard to case; the names are the ones the callers pass (282's
         // EnterpriseController) and Program's own messages and password mask give.
-        [ApplicationScopedSetting, DefaultSettingValue("^(/workflow)")]
+        [ApplicationScopedSetting, DefaultSettingValue("^(/workflow|/w)")]
         public string WorkflowArgumentPattern => (string)this["WorkflowArgumentPattern"];
 
         [ApplicationScopedSetting, DefaultSettingValue("^(/path)")]
