@@ -137,9 +137,13 @@ namespace DraleLio.Installer.Core.Properties
 
         // The silent command line's switches, matched by Utility.GetValueFromArg against the text
         // before '=' without regard to case; the names are the ones the callers pass (282's
-        // EnterpriseController) and Program's own messages and password mask give.
+        // EnterpriseController, the add/remove programs entry, the relaunch after a reboot) and
+        // Program's own messages and password mask give.
         [ApplicationScopedSetting, DefaultSettingValue("^(/workflow|/w)")]
         public string WorkflowArgumentPattern => (string)this["WorkflowArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/u)")]
+        public string UninstallArgumentPattern => (string)this["UninstallArgumentPattern"];
 
         [ApplicationScopedSetting, DefaultSettingValue("^(/path)")]
         public string InstallationPathArgumentPattern => (string)this["InstallationPathArgumentPattern"];
