@@ -116,7 +116,7 @@ namespace DraleLio.Installer.Core.Actions
                 // name already exists.
                 if (mFileAndDirectoryManager.DirectoryExists(mPathToElasticData))
                 {
-                    var containingFolder = mFileAndDirectoryManager.GetDirectories(mPathToElasticData).FirstOrDefault();
+                    var containingFolder = mFileAndDirectoryManager.GetDirectories(mPathToElasticData, "*", SearchOption.TopDirectoryOnly).FirstOrDefault();
                     if (containingFolder != null)
                     {
                         var folderName = Path.GetFileName(containingFolder);
@@ -242,7 +242,7 @@ namespace DraleLio.Installer.Core.Actions
         private void UpdateElasticMinMaxHeapSize()
         {
             Logger.Log(Level.Debug, "Configuring elastic service min/max heap size");
-            using (var registryKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Settings.Default.ElasticSearchServiceJavaRegistryPath, true))
+            using (var registryKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Settings.Default.ElasticsearchServiceJavaRegistryPath, true))
             {
                 if (registryKey != null)
                 {
