@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
-using Ignite.Extensibility.Configuration.Services;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.Models;

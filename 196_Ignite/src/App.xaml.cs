@@ -10,7 +10,6 @@ using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Utilities;
 using Ignite.Properties;
-using Ignite.Resources;
 using Ignite.Views;
 using Microsoft.Win32;
 using System;
@@ -38,7 +37,6 @@ using jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks;
 using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Layout.ViewModels;
 using jalreVia;
 
 namespace Ignite

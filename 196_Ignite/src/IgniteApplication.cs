@@ -1,4 +1,3 @@
-using jaltaRen.BAL.ViewModels;
 using System;
 using System.Diagnostics;
 using System.Globalization;

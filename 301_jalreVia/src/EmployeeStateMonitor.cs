@@ -7,18 +7,14 @@ using System.Reflection;
 using System.Timers;
 using System.Windows.Media;
 using Ignite.Extensibility.Enterprise;
-using Ignite.Extensibility.Logging;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.UI.Design;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.MultithreadServices;
 
 using static Ignite.Extensibility.UI.UniversalResources;
 
-using Ignite.SFx.Plugins;
 using jalreVia.Properties;
 
 namespace jalreVia

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using jalreVia.Misc;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Services;
 using jaltaRen.Framework.Common;
 using jaltaRen.Storage.Client.Models;
 using jaltaRen.Storage.Common.Models;
-using jalreVia.Extensions;
 
 namespace jalreVia
 {

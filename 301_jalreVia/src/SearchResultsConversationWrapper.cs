@@ -4,7 +4,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
-using jalreVia.Misc;
 using System.Linq;
 using System.Web;
 using Ignite.Extensibility.Enterprise;

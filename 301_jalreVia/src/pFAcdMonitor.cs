@@ -8,7 +8,6 @@ using Ignite.Extensibility;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.UI;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Security;
 
 namespace jalreVia
 {

@@ -14,7 +14,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Types;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
 

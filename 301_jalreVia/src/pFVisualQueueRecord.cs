@@ -6,7 +6,6 @@ using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
 using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
-using jaltaRen.Configuration.Agents;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Lookup;
 using jaltaRen.Application.Data.RealTime.Statistics;

@@ -3,7 +3,6 @@ using MultimediaExtension.Controllers;
 using MultimediaExtension.ViewModels;
 using jaltaRen.Framework.Common.Collections;
 using jalreVia;
-using jaltaRen.Framework.Common.Notifications;
 using jaltaRen.Lookup;
 using System;
 using System.Collections.Specialized;

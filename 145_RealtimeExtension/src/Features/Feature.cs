@@ -1,4 +1,3 @@
-using Ignite.Extensibility.Configuration.Services;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.Models;

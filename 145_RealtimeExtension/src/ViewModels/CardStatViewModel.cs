@@ -11,9 +11,7 @@ using System.ComponentModel;
 using Ignite.Extensibility;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Models;
-using Ignite.Extensibility.Resources;
 using Ignite.Extensibility.Utilities;
-using Ignite.Extensibility.Databinding;
 using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Enterprise;
 

@@ -20,7 +20,6 @@ using Ignite.Extensibility.Utilities;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
-using jaltaRen.Configuration.BusinessObjects.Paging;
 using jaltaRen.Framework.Common.Collections;
 
 namespace RealtimeExtension.ViewModels

@@ -8,14 +8,10 @@ using System.Collections.ObjectModel;
 
 using Ignite.Extensibility;
 using Ignite.Extensibility.UI;
-using Ignite.Extensibility.Resources;
 using Ignite.Extensibility.Models;
 using Ignite.Extensibility.Utilities;
-using Ignite.Extensibility.Communication;
-using Ignite.Extensibility.Databinding;
 using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Enterprise;
-using Ignite.Extensibility.Extended.UX;
 
 using RealtimeExtension.Controllers;
 

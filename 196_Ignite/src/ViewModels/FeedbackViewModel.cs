@@ -8,8 +8,6 @@ using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Models;
 using Ignite.Views;
 using System.ComponentModel;
-using Ignite.Model;
-using Ignite.Extensibility.Media;
 using Ignite.Extensibility;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;

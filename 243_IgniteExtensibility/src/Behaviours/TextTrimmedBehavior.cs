@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Threading;
 using System.Windows.Threading;
-using Ignite.ViewModel;
 
 namespace Ignite.Extensibility.Behaviours
 {

@@ -9,8 +9,8 @@ namespace Ignite.Extensibility.Converters
     {
         public BoolToTextConverter()
         {
-            TrueValue = Resources.True;
-            FalseValue = Resources.False;
+            TrueValue = Properties.Resources.True;
+            FalseValue = Properties.Resources.False;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using jaltaRen.Framework.Common.RestClient;
 using jaltaRen.Storage.Common.Models;
 
 namespace Ignite.Extensibility.Enterprise

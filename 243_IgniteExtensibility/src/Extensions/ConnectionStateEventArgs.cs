@@ -1,7 +1,5 @@
 using System;
-using Ignite.Extensibility.App;
 using Ignite.Extensibility.Enterprise;
-using jaltaRen.Configuration.BusinessObjects.Profiles;
 using jaltaRen.Framework.Common.Logging;
 using Ignite.Extensibility;
 

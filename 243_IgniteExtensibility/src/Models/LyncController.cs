@@ -175,7 +175,7 @@ namespace Ignite.Extensibility.Models
                             // neither OnLaunched nor OnLaunchError is raised.
                             if (this.IsApiReady())
                             {
-                                Logger.Log(this, Level.Success, "Lync controller successfully launched!");
+                                Logger.Log(this, Level.Info, "Lync controller successfully launched!");
 
                                 if (this.OnLaunched != null)
                                 {
@@ -318,7 +318,7 @@ namespace Ignite.Extensibility.Models
                     this.OnTerminating();
                 }
 
-                Logger.Log(this, Level.Success, "Lync controller successfully terminated!");
+                Logger.Log(this, Level.Info, "Lync controller successfully terminated!");
 
                 if (this.OnTerminated != null)
                 {

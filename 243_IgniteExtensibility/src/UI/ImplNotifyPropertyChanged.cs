@@ -10,6 +10,7 @@ namespace Ignite.Extensibility.UI
     public interface INotifyPropertyChangedSource : INotifyPropertyChanged
     {
         bool SupressInvalidPropertyExceptions { get; }
+        void OnPropertyChanged(string propertyName);
     }
 }
 

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Interop;
 
 using jaltaRen.Framework.Common.Logging;
+using Ignite.Extensibility.UI.Controls;
 
 namespace Ignite.Extensibility.Utilities
 {

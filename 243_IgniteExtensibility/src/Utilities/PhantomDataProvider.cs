@@ -1,4 +1,3 @@
-using Ignite.Extensibility.Utilities.Interface;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using ZENVAFENSecTrace = jaltaRen.Framework.ContactCenterManagement.SecurityTrace;
 using jaltaRen.Realtime;
 
 namespace jaltaRen.Framework.Oranda.Communications.RealTime

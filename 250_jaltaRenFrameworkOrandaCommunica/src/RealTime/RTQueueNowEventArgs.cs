@@ -1,5 +1,4 @@
 using System;
-using ZENVAFENSecTrace = jaltaRen.Framework.ContactCenterManagement.SecurityTrace;
 
 namespace jaltaRen.Framework.Oranda.Communications.RealTime
 {

@@ -9,7 +9,6 @@ using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.UI;
 using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
-using Ignite.Extensibility.Utilities.CommonEnums;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;

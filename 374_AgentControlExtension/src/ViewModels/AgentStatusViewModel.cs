@@ -5,9 +5,7 @@ using System.ComponentModel;
 using Ignite.Extensibility.UI;
 using System.Collections.ObjectModel;
 using jaltaRen.Lookup;
-using jaltaRen.DTO;
 using static Ignite.Extensibility.UI.UniversalResources;
-using AgentControlExtension.Services;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.Utilities;
 

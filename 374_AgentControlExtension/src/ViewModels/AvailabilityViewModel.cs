@@ -10,7 +10,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Collections;
-using AgentControlExtension.Extensions;
 using System;
 using System.Collections;
 using System.Collections.Generic;

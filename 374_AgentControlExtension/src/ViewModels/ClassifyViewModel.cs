@@ -8,7 +8,6 @@ using System.Windows.Media;
 using AgentControlExtension.Models;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Extensions;
-using Ignite.Extensibility.Extensions.Inspectors;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Utilities;

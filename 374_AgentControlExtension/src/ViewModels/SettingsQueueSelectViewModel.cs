@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using AgentControlExtension.Properties;
-using AgentControlExtension.Utilities;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Utilities;

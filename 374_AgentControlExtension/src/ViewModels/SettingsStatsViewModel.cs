@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ignite.Extensibility.Reporting;
 using Ignite.Extensibility.UI;
-using jaltaRen.Framework.Common.Localization;
 using AgentControlExtension.Views;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.Models;
-using jaltaRen.Framework.ContactCenterManagement.Interop;
-using jaltaRen.Framework.PhoneControls.Consts;
 using Ignite.Extensibility.Utilities;
-using jaltaRen.Framework.MultimediaProcessing.Contacts;
 using AgentControlExtension.Resources;
 
 namespace AgentControlExtension.ViewModels

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
-using Ignite.Extensibility.Reporting;
 using Ignite.Extensibility.UI;
-using jaltaRen.Framework.Common.Localization;
 using AgentControlExtension.Views;
 using AgentControlExtension.Models;
 using Ignite.Extensibility.Extensions;

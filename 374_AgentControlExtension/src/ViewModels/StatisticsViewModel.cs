@@ -5,7 +5,6 @@ using Ignite.Extensibility.UI;
 using jaltaRen.Application.Data.RealTime.Commands;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.EnterpriseServices.Workflow;
 using System;
 using System.Collections.Generic;
 using System.Windows;

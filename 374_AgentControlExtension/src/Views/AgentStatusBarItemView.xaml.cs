@@ -1,18 +1,10 @@
-using jaltaRen.Application.Data.ZENVAFEN.CSLA;
-using jaltaRen.Application.Data.ZENVAFEN.CSLA.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Framework.ContactCenterManagement.Data;
 using jaltaRen.Lookup;
 using System.Windows;
 using System.Windows.Controls;
 using AgentControlExtension.ViewModels;
 using jaltaRen.Framework.Common;
 using static Ignite.Extensibility.UI.UniversalResources;
-using jaltaRen.Framework.Common.UI;
-using jaltaRen.Framework.Common.Globalization;
-using jaltaRen.Configuration.BusinessObjects.CCO;
-using Ignite.Extensibility.NotifyLink.Data;
-using Ignite.Extensibility.Services.Presence.Data;
 
 namespace AgentControlExtension.Views
 {

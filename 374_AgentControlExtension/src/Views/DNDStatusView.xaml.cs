@@ -6,13 +6,9 @@ using Ignite.Extensibility.Utilities;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using jaltaRen.Application.Data.ZENVAFEN.CSLA;
-using jaltaRen.Configuration.BusinessObjects.CCO;
-using jaltaRen.Configuration.BusinessObjects.MasterConfigurationServer;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Data;
 using jaltaRen.Lookup;
 using System.Windows.Controls.Primitives;
 

@@ -4,7 +4,6 @@ using Ignite.Extensibility.UI;
 using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using MultimediaExtension.Models;
-using MultimediaExtension.Parsing;
 using MultimediaExtension.Properties;
 using MultimediaExtension.ViewModels;
 using jaltaRen.Application.Data.RealTime.Commands;

@@ -1,7 +1,6 @@
 using EO.WebBrowser;
 using MultimediaExtension.Models;
 using MultimediaExtension.ViewModels;
-using jalreVia.Common;
 using Syncfusion.Windows.Controls.Grid;
 using System.Web;
 using System.Windows;

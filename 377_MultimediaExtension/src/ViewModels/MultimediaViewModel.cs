@@ -1,4 +1,3 @@
-using Ignite.Extensibility.Collections;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.EventArguments;
 using Ignite.Extensibility.Extensions;
@@ -8,7 +7,6 @@ using Ignite.Extensibility.UI;
 using Ignite.Extensibility.UI.Controls;
 using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
-using MultimediaExtension.Base;
 using MultimediaExtension.Controllers;
 using MultimediaExtension.Models;
 using MultimediaExtension.Properties;

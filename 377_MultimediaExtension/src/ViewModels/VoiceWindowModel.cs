@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
-using Ignite.Extensibility.Enums;
 using Ignite.Extensibility.Models;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Utilities;

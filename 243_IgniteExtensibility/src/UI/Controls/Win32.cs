@@ -16,6 +16,21 @@ namespace Ignite.Extensibility.UI.Controls
         [DllImport("user32.dll")]
         internal static extern bool MoveWindow(IntPtr hWnd, int X, int Y, int nWidth, int nHeight, bool bRepaint);
 
+        [DllImport("user32.dll")]
+        internal static extern bool GetCursorPos(out POINT lpPoint);
+
+        /// <summary>
+        /// Frame margins for DwmExtendFrameIntoClientArea, in the API's order.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct MARGINS
+        {
+            public int Left;
+            public int Right;
+            public int Top;
+            public int Bottom;
+        }
+
         public struct POINT
         {
             public int X;
