@@ -18,7 +18,6 @@ namespace jalreVia
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.PropertyServices;
-    using jaltaRen.Framework.Common.Utilities;
     using jaltaRen.Storage.Common.Models;
 
     using SystemDeviceType = Ignite.Extensibility.UI.UniversalResources.SystemDeviceType;

@@ -2,7 +2,6 @@ namespace jalreVia
 {
     using Ignite.Extensibility.Enterprise;
     using jaltaRen.Application.Data.RealTime.Statistics;
-    using jaltaRen.Framework.ContactCenterManagement.BusinessObjects.Statistics;
     using System;
     using System.Threading;
 

@@ -26,6 +26,11 @@ namespace Ignite.Extensibility.Themes
             return brush;
         }
 
+        public static Brush Brush(string color)
+        {
+            return Brush(Color(color));
+        }
+
         public static void GenerateTheme(ResourceDictionary theme)
         {
             foreach (var property in theme.GetType().GetProperties()

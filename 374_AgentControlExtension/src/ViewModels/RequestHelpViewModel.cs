@@ -19,7 +19,6 @@ namespace AgentControlExtension.ViewModels {
     using Ignite.Extensibility.Enterprise;
     using AgentControlExtension.Models;
     using AgentControlExtension.Properties;
-    using jaltaRen.Application.Data.QueryComponents;
     using System.Net;
     using jaltaRen.Lookup;
     using System.Text.RegularExpressions;
