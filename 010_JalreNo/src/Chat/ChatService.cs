@@ -38,7 +38,7 @@ namespace JalreNo.Chat
             {
                 // A fresh token is fetched on every call. The null argument is passed through as
                 // it stands.
-                var token = await base.Config.Authentication.GetToken(null);
+                var token = await Config.Authentication.GetToken(null);
                 httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token.AccessToken);
                 // ResponseHeadersRead returns once the headers arrive, so the body is not buffered
                 // and can be streamed to the caller. If GetBaseUrl returns null, only the relative
@@ -120,7 +120,7 @@ namespace JalreNo.Chat
 
             using (var httpClient = new HttpClient())
             {
-                var token = await base.Config.Authentication.GetToken(null);
+                var token = await Config.Authentication.GetToken(null);
                 httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token.AccessToken);
 
                 // The caller's stream is sent from its current position.

@@ -16,9 +16,7 @@ using Microsoft.Owin.Security.OAuth;
 using Ninject;
 using NSwag.Annotations;
 using jaltaRen.Framework.Common.Logging;
-using CloudLinkProxy.AspNetExtensions;
 using System.Web;
-using JalreNo.Authentication.Client.Interfaces.AuthProviders;
 
 namespace CloudLinkProxy.Controllers
 {

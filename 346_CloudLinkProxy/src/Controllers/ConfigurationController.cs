@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web.Http;
 using CloudLinkProxy.Models;
-using CloudLinkProxy.Models.Exceptions;
 using CloudLinkProxy.Services.Common;
 using CloudLinkProxy.Services.ProxyServices;
 using Ninject;

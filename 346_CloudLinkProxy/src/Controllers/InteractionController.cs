@@ -1,6 +1,5 @@
 using JalreNo;
 using JalreNo.Chat.Generated.Model;
-using JalreNo.Chat.Rest;
 using JalreNo.Notifications;
 using CloudLinkProxy.Models;
 using CloudLinkProxy.Services.ContactCenterServices;
@@ -28,6 +27,7 @@ using System.Web.Http.Description;
 using Conversation = JalreNo.Chat.Generated.Model.Conversation;
 using Participant = JalreNo.Chat.Generated.Model.Participant;
 using Tag = JalreNo.Chat.Generated.Model.Tag;
+using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 
 namespace CloudLinkProxy.Controllers
 {

@@ -5,7 +5,6 @@ using System.Web.Http.Description;
 
 using JalreNo.Notifications;
 using JalreNo;
-using JalreNo.Chat.Rest;
 
 using System;
 using JalreNo.Chat.Generated.Model;

@@ -7,7 +7,6 @@ using MR;
 using MR.Json;
 using Microsoft.Owin;
 using Newtonsoft.Json;
-using jaltaRen.Framework.Common.Caching;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Framework.Common.Logging;
 

@@ -1,13 +1,9 @@
 using JalreNo;
 using JalreNo.Admin.Generated.Model;
 using JalreNo.Chat.Generated.Model;
-using JalreNo.Chat.Model;
-using CloudLink.Common.Generated.Model;
+using Tag = JalreNo.Chat.Generated.Model.Tag;
+using UserInfoModel = Elderix.DralelioConfig.Models.UserInfoModel;
 using JalreNo.Presence.Generated.Model;
-using CloudLink.Profile.Generated.Model;
-using CloudLink.V14;
-using CloudLinkProxy.Configuration;
-using CloudLinkProxy.Models.Users;
 using CloudLinkProxy.Services.Common;
 using Microsoft.AspNet.Identity;
 using Newtonsoft.Json;

@@ -47,9 +47,9 @@ namespace CloudLinkProxy.Models
         {
             switch (TokenType)
             {
-                case TokenType.Iot:
-                case TokenType.Management:
-                case TokenType.System:
+                case TokenType.Guest:
+                case TokenType.Client:
+                case TokenType.User:
                     // If Exp is missing or not a whole number, the token's lifetime is used. If
                     // neither is available, the previous ExpirationDate is kept.
                     if (!string.IsNullOrEmpty(Claims.Exp) && long.TryParse(Claims.Exp, out long expLong))

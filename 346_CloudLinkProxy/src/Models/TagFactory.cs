@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using JalreNo.Admin.AdminService;
+using static JalreNo.Admin.AdminService;
 using JalreNo.Chat.Generated.Model;
 using Newtonsoft.Json;
 

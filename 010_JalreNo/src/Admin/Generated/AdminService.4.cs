@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using JalreNo.Admin.Generated.Model;
+using RestSharp;
 
 
 namespace JalreNo.Admin.Generated {
@@ -60,7 +61,7 @@ namespace JalreNo.Admin.Generated {
 
             // Without options the timeout is passed as 0, so the requester's own handling of 0
             // decides the effective limit.
-            var response = await serviceRequester.Request<EmailResponse>(new HttpRequest { Path = path, Method = Client.Method.POST, HeaderParams = headerParams, QueryParams = queryParams, PostBody = postBody, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
+            var response = await serviceRequester.Request<EmailResponse>(new HttpRequest { Path = path, Method = Method.POST, HeaderParams = headerParams, QueryParams = queryParams, PostBody = postBody, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
 
             // Any 4xx or 5xx status throws, with the raw response body as message and payload.
             // Only statuses 1 to 399 reach the return.
@@ -127,7 +128,7 @@ namespace JalreNo.Admin.Generated {
 
             // Form and file dictionaries are always empty for this GET. They are passed only so
             // the request shape matches the other calls.
-            var response = await serviceRequester.Request<EntitiesCollection>(new HttpRequest { Path = path, Method = Client.Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
+            var response = await serviceRequester.Request<EntitiesCollection>(new HttpRequest { Path = path, Method = Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
 
             if ((int)response.StatusCode >= 400)
                 throw new ApiException((int)response.StatusCode, "Error calling GetEntities: " + response.Content, response.Content);
@@ -182,7 +183,7 @@ namespace JalreNo.Admin.Generated {
             }
 
 
-            var response = await serviceRequester.Request<EntitiesCollection>(new HttpRequest { Path = path, Method = Client.Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
+            var response = await serviceRequester.Request<EntitiesCollection>(new HttpRequest { Path = path, Method = Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
 
             if ((int)response.StatusCode >= 400)
                 throw new ApiException((int)response.StatusCode, "Error calling GetEntitiesByAccountId: " + response.Content, response.Content);
@@ -226,7 +227,7 @@ namespace JalreNo.Admin.Generated {
             }
 
 
-            var response = await serviceRequester.Request<Entities>(new HttpRequest { Path = path, Method = Client.Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
+            var response = await serviceRequester.Request<Entities>(new HttpRequest { Path = path, Method = Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
 
             if ((int)response.StatusCode >= 400)
                 throw new ApiException((int)response.StatusCode, "Error calling GetEntitiesById: " + response.Content, response.Content);
@@ -277,7 +278,7 @@ namespace JalreNo.Admin.Generated {
             }
 
 
-            var response = await serviceRequester.Request<Entities>(new HttpRequest { Path = path, Method = Client.Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
+            var response = await serviceRequester.Request<Entities>(new HttpRequest { Path = path, Method = Method.GET, HeaderParams = headerParams, QueryParams = queryParams, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
 
             if ((int)response.StatusCode >= 400)
                 throw new ApiException((int)response.StatusCode, "Error calling GetEntitiesByIdByAccountId: " + response.Content, response.Content);
@@ -321,7 +322,7 @@ namespace JalreNo.Admin.Generated {
             }
 
 
-            var response = await serviceRequester.Request<Group>(new HttpRequest { Path = path, Method = Client.Method.POST, HeaderParams = headerParams, QueryParams = queryParams, PostBody = postBody, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
+            var response = await serviceRequester.Request<Group>(new HttpRequest { Path = path, Method = Method.POST, HeaderParams = headerParams, QueryParams = queryParams, PostBody = postBody, FormParams = formParams, FileParams = fileParams, TimeoutMilliseconds = options == null ? 0: options.TimeoutMilliseconds});
 
             if ((int)response.StatusCode >= 400)
                 throw new ApiException((int)response.StatusCode, "Error calling CreateGroup: " + response.Content, response.Content);

@@ -4,7 +4,6 @@ using System.Linq;
 using RestSharp;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Newtonsoft.Json;

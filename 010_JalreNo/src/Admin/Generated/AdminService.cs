@@ -11,11 +11,7 @@ using MQTTnet.Channel;
 using RestSharp;
 
 using JalreNo;
-using JalreNo.Models;
-using JalreNo.Request;
 using JalreNo.Notifications;
-using JalreNo.Subscriptions;
-using JalreNo.Utility;
 using JalreNo.Admin.Generated.Model;
 using Newtonsoft.Json; 
 using Newtonsoft.Json.Linq;

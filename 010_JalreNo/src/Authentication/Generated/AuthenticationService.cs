@@ -12,7 +12,6 @@ using RestSharp;
 using System.Reactive;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
-using JalreNo.Configuration;
 using JalreNo.Authentication.Generated.Model;
 
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 
 using JalreNo.Chat.Generated.Model;
+using RestSharp;
 
 namespace JalreNo.Chat.Generated {
   public partial class ChatService {
@@ -23,8 +24,8 @@ namespace JalreNo.Chat.Generated {
       path = path.Replace("{format}", "json");
       // Placeholders are replaced by plain string substitution. The converted id is inserted as it
       // is, with no escaping in this method.
-      path = path.Replace("{" + "conversationId" + "}", Client.Utils.ParameterToString(request.conversationId));
-      path = path.Replace("{" + "participantId" + "}", Client.Utils.ParameterToString(request.participantId));
+      path = path.Replace("{" + "conversationId" + "}", Utils.ParameterToString(request.conversationId));
+      path = path.Replace("{" + "participantId" + "}", Utils.ParameterToString(request.participantId));
 
       
       // Form and file maps stay empty for every call in this class, but they are always passed so
@@ -54,7 +55,7 @@ namespace JalreNo.Chat.Generated {
       HttpResponse<Model.Participant> response = await serviceRequester.Request<Model.Participant>(
         new HttpRequest {
           Path = path,
-          Method = Client.Method.GET,
+          Method = Method.GET,
           HeaderParams = headerParams,
           QueryParams = queryParams,
           FormParams = formParams,
@@ -66,9 +67,9 @@ namespace JalreNo.Chat.Generated {
       // Any status of 400 or more throws, so the returned response only ever carries a status from
       // 1 to 399. The exception's reply text is the raw response content.
       if (response.StatusCode >= (System.Net.HttpStatusCode)400) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling GetParticipant: " + response.Content, response.Content);
+        throw new ApiException ((int)response.StatusCode, "Error calling GetParticipant: " + response.Content, response.Content);
       } else if (response.StatusCode == (System.Net.HttpStatusCode)0) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling GetParticipant: " + response.ErrorMessage, response.ErrorMessage);
+        throw new ApiException ((int)response.StatusCode, "Error calling GetParticipant: " + response.ErrorMessage, response.ErrorMessage);
       }
       return response;
     }
@@ -85,7 +86,7 @@ namespace JalreNo.Chat.Generated {
       // options below instead of through the path.
       var path = "/conversations/{conversationId}/participants";
       path = path.Replace("{format}", "json");
-      path = path.Replace("{" + "conversationId" + "}", Client.Utils.ParameterToString(request.conversationId));
+      path = path.Replace("{" + "conversationId" + "}", Utils.ParameterToString(request.conversationId));
 
       
       var queryParams = new Dictionary<string, string>();
@@ -94,14 +95,14 @@ namespace JalreNo.Chat.Generated {
       var fileParams = new Dictionary<string, RestSharp.FileParameter>();
       // Each paging, filter, ordering and select option is added only when it is non-null. An
       // unset option is left out of the query string rather than sent empty.
-      if (request.skip != null) queryParams.Add("$skip", Client.Utils.ParameterToString(request.skip)); // query parameter
+      if (request.skip != null) queryParams.Add("$skip", Utils.ParameterToString(request.skip)); // query parameter
       // Both $skip and $skipToken may be sent together. This method does not check whether they
       // are combined.
-      if (request.skipToken != null) queryParams.Add("$skipToken", Client.Utils.ParameterToString(request.skipToken)); // query parameter
-      if (request.top != null) queryParams.Add("$top", Client.Utils.ParameterToString(request.top)); // query parameter
-      if (request.filter != null) queryParams.Add("$filter", Client.Utils.ParameterToString(request.filter)); // query parameter
-      if (request.orderby != null) queryParams.Add("$orderby", Client.Utils.ParameterToString(request.orderby)); // query parameter
-      if (request.select != null) queryParams.Add("$select", Client.Utils.ParameterToString(request.select)); // query parameter
+      if (request.skipToken != null) queryParams.Add("$skipToken", Utils.ParameterToString(request.skipToken)); // query parameter
+      if (request.top != null) queryParams.Add("$top", Utils.ParameterToString(request.top)); // query parameter
+      if (request.filter != null) queryParams.Add("$filter", Utils.ParameterToString(request.filter)); // query parameter
+      if (request.orderby != null) queryParams.Add("$orderby", Utils.ParameterToString(request.orderby)); // query parameter
+      if (request.select != null) queryParams.Add("$select", Utils.ParameterToString(request.select)); // query parameter
       if (options != null) {
         
         // Override headers
@@ -121,7 +122,7 @@ namespace JalreNo.Chat.Generated {
       HttpResponse<Model.ParticipantCollection> response = await serviceRequester.Request<Model.ParticipantCollection>(
         new HttpRequest {
           Path = path,
-          Method = Client.Method.GET,
+          Method = Method.GET,
           HeaderParams = headerParams,
           QueryParams = queryParams,
           FormParams = formParams,
@@ -131,9 +132,9 @@ namespace JalreNo.Chat.Generated {
         }
       );
       if (response.StatusCode >= (System.Net.HttpStatusCode)400) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling GetParticipants: " + response.Content, response.Content);
+        throw new ApiException ((int)response.StatusCode, "Error calling GetParticipants: " + response.Content, response.Content);
       } else if (response.StatusCode == (System.Net.HttpStatusCode)0) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling GetParticipants: " + response.ErrorMessage, response.ErrorMessage);
+        throw new ApiException ((int)response.StatusCode, "Error calling GetParticipants: " + response.ErrorMessage, response.ErrorMessage);
       }
       return response;
     }
@@ -152,8 +153,8 @@ namespace JalreNo.Chat.Generated {
       // conversation and participant ids that are checked above.
       var path = "/conversations/{conversationId}/participants/{participantId}/typing";
       path = path.Replace("{format}", "json");
-      path = path.Replace("{" + "conversationId" + "}", Client.Utils.ParameterToString(request.conversationId));
-      path = path.Replace("{" + "participantId" + "}", Client.Utils.ParameterToString(request.participantId));
+      path = path.Replace("{" + "conversationId" + "}", Utils.ParameterToString(request.conversationId));
+      path = path.Replace("{" + "participantId" + "}", Utils.ParameterToString(request.participantId));
 
       
       var queryParams = new Dictionary<string, string>();
@@ -162,7 +163,7 @@ namespace JalreNo.Chat.Generated {
       var fileParams = new Dictionary<string, RestSharp.FileParameter>();
       // The body is not checked for null before serialization, so whatever Serialize gives for a
       // null body is sent as the POST body.
-      String postBody = Client.Utils.Serialize(request.body); // http body (model) parameter
+      String postBody = Utils.Serialize(request.body); // http body (model) parameter
       if (options != null) {
         
         // Override headers
@@ -182,7 +183,7 @@ namespace JalreNo.Chat.Generated {
       HttpResponse<Model.ParticipantTypingAction> response = await serviceRequester.Request<Model.ParticipantTypingAction>(
         new HttpRequest {
           Path = path,
-          Method = Client.Method.POST,
+          Method = Method.POST,
           HeaderParams = headerParams,
           QueryParams = queryParams,
           PostBody = postBody,
@@ -193,9 +194,9 @@ namespace JalreNo.Chat.Generated {
         }
       );
       if (response.StatusCode >= (System.Net.HttpStatusCode)400) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling SendParticipantTyping: " + response.Content, response.Content);
+        throw new ApiException ((int)response.StatusCode, "Error calling SendParticipantTyping: " + response.Content, response.Content);
       } else if (response.StatusCode == (System.Net.HttpStatusCode)0) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling SendParticipantTyping: " + response.ErrorMessage, response.ErrorMessage);
+        throw new ApiException ((int)response.StatusCode, "Error calling SendParticipantTyping: " + response.ErrorMessage, response.ErrorMessage);
       }
       return response;
     }
@@ -214,8 +215,8 @@ namespace JalreNo.Chat.Generated {
       if (request.body == null) throw new ApiException(400, "Missing required parameter 'body' when calling UpdateParticipant");
       var path = "/conversations/{conversationId}/participants/{participantId}";
       path = path.Replace("{format}", "json");
-      path = path.Replace("{" + "conversationId" + "}", Client.Utils.ParameterToString(request.conversationId));
-      path = path.Replace("{" + "participantId" + "}", Client.Utils.ParameterToString(request.participantId));
+      path = path.Replace("{" + "conversationId" + "}", Utils.ParameterToString(request.conversationId));
+      path = path.Replace("{" + "participantId" + "}", Utils.ParameterToString(request.participantId));
 
       
       var queryParams = new Dictionary<string, string>();
@@ -224,7 +225,7 @@ namespace JalreNo.Chat.Generated {
       var fileParams = new Dictionary<string, RestSharp.FileParameter>();
       // The body is already known to be non-null here because of the check above, so Serialize
       // always receives a model.
-      String postBody = Client.Utils.Serialize(request.body); // http body (model) parameter
+      String postBody = Utils.Serialize(request.body); // http body (model) parameter
       if (options != null) {
         
         // Override headers
@@ -244,7 +245,7 @@ namespace JalreNo.Chat.Generated {
       HttpResponse<Model.Participant> response = await serviceRequester.Request<Model.Participant>(
         new HttpRequest {
           Path = path,
-          Method = Client.Method.PUT,
+          Method = Method.PUT,
           HeaderParams = headerParams,
           QueryParams = queryParams,
           PostBody = postBody,
@@ -255,9 +256,9 @@ namespace JalreNo.Chat.Generated {
         }
       );
       if (response.StatusCode >= (System.Net.HttpStatusCode)400) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling UpdateParticipant: " + response.Content, response.Content);
+        throw new ApiException ((int)response.StatusCode, "Error calling UpdateParticipant: " + response.Content, response.Content);
       } else if (response.StatusCode == (System.Net.HttpStatusCode)0) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling UpdateParticipant: " + response.ErrorMessage, response.ErrorMessage);
+        throw new ApiException ((int)response.StatusCode, "Error calling UpdateParticipant: " + response.ErrorMessage, response.ErrorMessage);
       }
       return response;
     }
@@ -278,15 +279,15 @@ namespace JalreNo.Chat.Generated {
       // deletion.
       var path = "/conversations/{conversationId}/messages/{messageId}/reactions";
       path = path.Replace("{format}", "json");
-      path = path.Replace("{" + "conversationId" + "}", Client.Utils.ParameterToString(request.conversationId));
-      path = path.Replace("{" + "messageId" + "}", Client.Utils.ParameterToString(request.messageId));
+      path = path.Replace("{" + "conversationId" + "}", Utils.ParameterToString(request.conversationId));
+      path = path.Replace("{" + "messageId" + "}", Utils.ParameterToString(request.messageId));
 
       
       var queryParams = new Dictionary<string, string>();
       var headerParams = new Dictionary<string, string>();
       var formParams = new Dictionary<string, string>();
       var fileParams = new Dictionary<string, RestSharp.FileParameter>();
-      String postBody = Client.Utils.Serialize(request.body); // http body (model) parameter
+      String postBody = Utils.Serialize(request.body); // http body (model) parameter
       if (options != null) {
         
         // Override headers
@@ -306,7 +307,7 @@ namespace JalreNo.Chat.Generated {
       HttpResponse<Model.Reaction> response = await serviceRequester.Request<Model.Reaction>(
         new HttpRequest {
           Path = path,
-          Method = Client.Method.POST,
+          Method = Method.POST,
           HeaderParams = headerParams,
           QueryParams = queryParams,
           PostBody = postBody,
@@ -317,9 +318,9 @@ namespace JalreNo.Chat.Generated {
         }
       );
       if (response.StatusCode >= (System.Net.HttpStatusCode)400) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling CreateReaction: " + response.Content, response.Content);
+        throw new ApiException ((int)response.StatusCode, "Error calling CreateReaction: " + response.Content, response.Content);
       } else if (response.StatusCode == (System.Net.HttpStatusCode)0) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling CreateReaction: " + response.ErrorMessage, response.ErrorMessage);
+        throw new ApiException ((int)response.StatusCode, "Error calling CreateReaction: " + response.ErrorMessage, response.ErrorMessage);
       }
       return response;
     }
@@ -339,9 +340,9 @@ namespace JalreNo.Chat.Generated {
       // conversation.
       var path = "/conversations/{conversationId}/messages/{messageId}/reactions/{reactionId}";
       path = path.Replace("{format}", "json");
-      path = path.Replace("{" + "conversationId" + "}", Client.Utils.ParameterToString(request.conversationId));
-      path = path.Replace("{" + "messageId" + "}", Client.Utils.ParameterToString(request.messageId));
-      path = path.Replace("{" + "reactionId" + "}", Client.Utils.ParameterToString(request.reactionId));
+      path = path.Replace("{" + "conversationId" + "}", Utils.ParameterToString(request.conversationId));
+      path = path.Replace("{" + "messageId" + "}", Utils.ParameterToString(request.messageId));
+      path = path.Replace("{" + "reactionId" + "}", Utils.ParameterToString(request.reactionId));
 
       
       var queryParams = new Dictionary<string, string>();
@@ -367,7 +368,7 @@ namespace JalreNo.Chat.Generated {
       HttpResponse<object> response = await serviceRequester.Request<object>(
         new HttpRequest {
           Path = path,
-          Method = Client.Method.DELETE,
+          Method = Method.DELETE,
           HeaderParams = headerParams,
           QueryParams = queryParams,
           FormParams = formParams,
@@ -377,9 +378,9 @@ namespace JalreNo.Chat.Generated {
         }
       );
       if (response.StatusCode >= (System.Net.HttpStatusCode)400) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling DeleteReaction: " + response.Content, response.Content);
+        throw new ApiException ((int)response.StatusCode, "Error calling DeleteReaction: " + response.Content, response.Content);
       } else if (response.StatusCode == (System.Net.HttpStatusCode)0) {
-        throw new Client.ApiException ((int)response.StatusCode, "Error calling DeleteReaction: " + response.ErrorMessage, response.ErrorMessage);
+        throw new ApiException ((int)response.StatusCode, "Error calling DeleteReaction: " + response.ErrorMessage, response.ErrorMessage);
       }
       return response;
     }

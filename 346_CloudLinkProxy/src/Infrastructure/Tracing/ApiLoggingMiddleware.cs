@@ -7,6 +7,7 @@ using CloudLinkProxy.Properties;
 using jaltaRen.Framework.Common.Logging;
 using Diagnostics = System.Diagnostics;
 using Microsoft.Owin;
+using UserInfoModel = Elderix.DralelioConfig.Models.UserInfoModel;
 
 namespace CloudLinkProxy.Infrastructure.Tracing
 {

@@ -2,6 +2,7 @@ namespace CloudLinkProxy.Services.Common
 {
 	using JalreNo;
 	using JalreNo.Authentication.Generated.Model;
+	using Token = JalreNo.Authentication.Generated.Model.Token;
 	using CloudLinkProxy.Models;
 	using CloudLinkProxy.Services.CloudlinkServices.Auth;
 	using CloudLinkProxy.Services.ContactCenterServices.DralelioAuth;

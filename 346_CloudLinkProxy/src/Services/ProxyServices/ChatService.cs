@@ -23,6 +23,7 @@ using Ninject;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JalreNo.Chat.Generated.Model;
+using Tag = JalreNo.Chat.Generated.Model.Tag;
 using JalreNo.Notifications;
 using System.Diagnostics;
 using JalreNo.Admin.Generated.Model;

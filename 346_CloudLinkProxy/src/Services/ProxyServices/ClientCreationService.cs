@@ -95,11 +95,11 @@ namespace CloudLinkProxy.Services.ProxyServices
                                     if (mDralelioAuthService.IsMultimediaFeaturesEnabled())
                                     {
                                         // Update Active Alarm List
-                                        await mDralelioRouterService.UpdateAlarmMonitor();
+                                        await mDralelioRouterService.UpdateAlarmMonitor(true);
                                     }
 
                                     // Fire and forget the connection after we send the alarm.
-                                    _ = Task.Run(async () => await mServerConnection.ConnectAsync());
+                                    _ = Task.Run(async () => await mServerConnection.ConnectAsync(null, System.Threading.CancellationToken.None));
                                 }
                             }
                         }

@@ -3,7 +3,6 @@ using JalreNo.Admin.Generated.Model;
 using JalreNo.Presence;
 using JalreNo.Presence.Generated.Model;
 using CloudLinkProxy.Models;
-using CloudLinkProxy.Models.Exceptions;
 using CloudLinkProxy.Properties;
 using CloudLinkProxy.Services.CloudlinkServices.Admin;
 using CloudLinkProxy.Services.CloudlinkServices.Auth;
@@ -24,7 +23,6 @@ using System.Threading.Tasks;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Framework.Common.Http;
 using jaltaRen.Framework.Common.Logging;
 
 namespace CloudLinkProxy.Services.ProxyServices {

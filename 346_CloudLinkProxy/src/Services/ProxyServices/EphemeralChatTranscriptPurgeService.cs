@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Ninject;
-using CloudLinkProxy.Services.CloudlinkServices.Configuration;
 using CloudLinkProxy.Services.Common;
 using CloudLinkProxy.Services.CloudlinkServices.Auth;
 namespace CloudLinkProxy.Services.ProxyServices

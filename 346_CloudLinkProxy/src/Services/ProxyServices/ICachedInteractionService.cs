@@ -1,5 +1,6 @@
 using JalreNo.Admin.Generated.Model;
 using JalreNo.Chat.Generated.Model;
+using Tag = JalreNo.Chat.Generated.Model.Tag;
 using CloudLinkProxy.Models;
 using System;
 using System.Collections.Concurrent;

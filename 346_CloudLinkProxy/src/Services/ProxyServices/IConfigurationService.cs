@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using JalreNo.Admin.Generated;
 using CloudLinkProxy.Models;
-using CloudLinkProxy.Models.Cloudlink.Admin;
 using CloudLinkProxy.Services.Common;
 
 namespace CloudLinkProxy.Services.ProxyServices

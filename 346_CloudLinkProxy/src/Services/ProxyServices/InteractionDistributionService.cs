@@ -1,7 +1,5 @@
 using CloudLinkProxy.Models;
-using CloudLinkProxy.Models.Interfaces;
 using CloudLinkProxy.Services.Common;
-using CloudLinkProxy.Services.ConsumerServices.Dralelio;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
 using System;

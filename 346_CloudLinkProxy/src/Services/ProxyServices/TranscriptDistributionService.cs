@@ -1,9 +1,5 @@
-using CloudLinkProxy.Actions.Cloudlink.Rest;
 using CloudLinkProxy.Models;
-using CloudLinkProxy.Models.DraleLio;
-using CloudLinkProxy.Models.Request;
 using CloudLinkProxy.Services.Common;
-using CloudLinkProxy.Services.Settings;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,9 @@
 namespace CloudLinkProxy.Services.CloudlinkServices.Admin
 {
     using JalreNo;
-    using JalreNo.Admin.AdminService;
+    using static JalreNo.Admin.AdminService;
     using JalreNo.Admin.Generated.Model;
     using CloudLinkProxy.Models;
-    using CloudLinkProxy.Models.Exceptions;
     using CloudLinkProxy.Services.Common;
     using Newtonsoft.Json.Linq;
     using Ninject;

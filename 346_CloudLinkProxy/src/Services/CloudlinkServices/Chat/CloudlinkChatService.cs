@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using JalreNo;
 using JalreNo.Chat.Generated.Model;
 using CloudLinkProxy.Models;
-using CloudLinkProxy.Services.CloudlinkServices.Common;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
 

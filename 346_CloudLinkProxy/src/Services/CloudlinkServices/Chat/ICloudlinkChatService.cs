@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using CloudLinkProxy.Models;
 using JalreNo.Chat.Generated.Model;
 using Participant = JalreNo.Chat.Generated.Model.Participant;
-using Odata = CloudLink.Odata;
+using Odata = JalreNo.Odata;
 
 namespace CloudLinkProxy.Services.CloudlinkServices.Chat
 {

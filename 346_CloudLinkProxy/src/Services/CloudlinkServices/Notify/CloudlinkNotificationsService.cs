@@ -4,7 +4,6 @@ using JalreNo.Notifications.Generated.Model;
 using CloudLinkProxy.Models;
 using CloudLinkProxy.Services.Common;
 using Ninject;
-using jaltaRen.Framework.Common.ClassExtensions;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Linq;

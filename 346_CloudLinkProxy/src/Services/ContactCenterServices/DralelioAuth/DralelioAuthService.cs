@@ -8,8 +8,8 @@ using Ninject;
 using jaltaRen.BAL.Settings;
 using jaltaRen.ZENVAFEN;
 using jaltaRen.Common;
+using AuthenticationType = jaltaRen.Common.AuthenticationType;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Platform.Common.Utility.Common;
 
 using System;
 using System.Net.Http;
@@ -56,7 +56,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioAuth
 
     public bool IsCloudLinkAuthentication()
     {
-      if (mAuthenticationType == AuthenticationType.CloudLinkBasicAuthentication)
+      if (mAuthenticationType == AuthenticationType.CloudLink)
         return true;
       return false;
     }
@@ -145,7 +145,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioAuth
     public async Task<AuthenticationType> GetAuthenticationType()
     {
       // The default is BasicAuthentication, so any non-success reply leaves that value in place.
-      mAuthenticationType = AuthenticationType.BasicAuthentication;
+      mAuthenticationType = AuthenticationType.DraleLio;
 
       using (var client = new HttpClient())
       {

@@ -1,0 +1,9 @@
+namespace JalreNo.Admin.Generated.Model
+{
+    /// <summary>
+    /// CloudLink admin model, written from its callers: only the members they use.
+    /// </summary>
+    public class EntitiesCollection
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace JalreNo.Notifications.Generated.Model
+{
+    /// <summary>
+    /// CloudLink notifications model, written from its callers: only the members they use.
+    /// </summary>
+    public class StatusGetResponse
+    {
+    }
+}
