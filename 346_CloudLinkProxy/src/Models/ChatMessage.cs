@@ -39,7 +39,7 @@ namespace CloudLinkProxy.Models
             get
             {
                 if (!mDisplayTimeStamp) return string.Empty;
-                var createdOn = mDisplayUtcTimeStamp ? Message.CreatedOn.ToUniversalTime() : Message.CreatedOn.ToLocalTime();
+                var createdOn = mDisplayUtcTimeStamp ? Message.CreatedOn.GetValueOrDefault().ToUniversalTime() : Message.CreatedOn.GetValueOrDefault().ToLocalTime();
                 return "[" + createdOn.ToString("G") + (mDisplayUtcTimeStamp ? " UTC" : string.Empty) + "] ";
             }
         }

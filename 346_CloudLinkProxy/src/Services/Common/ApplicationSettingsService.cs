@@ -3,6 +3,7 @@ using CloudLinkProxy.Properties;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.CloudLink;
 using System;
 
 namespace CloudLinkProxy.Services.Common

@@ -9,6 +9,7 @@ namespace CloudLinkProxy.Services.Common
 	using CloudLinkProxy.Services.ProxyServices;
 	using Ninject;
 	using jaltaRen.Framework.Common.Logging;
+	using RestSharp;
 	using jaltaRen.Framework.Common.Threading;
 	using System;
 	using System.Collections.Generic;

@@ -6,6 +6,8 @@ using Ninject;
 
 using jaltaRen.Framework.Common.Logging;
 
+using RestSharp;
+
 using System;
 using System.Text;
 using System.Threading.Tasks;
@@ -59,12 +61,12 @@ namespace CloudLinkProxy.Services.Common
             ? await ServiceRequester.Request<dynamic>(new HttpRequest
               {
                 Path = pathBuilder.ToString(),
-                Method = Method.Get
+                Method = Method.GET
               })
             : await Http.Request<dynamic>(new HttpRequest
               {
                 Path = pathBuilder.ToString(),
-                Method = Method.Get
+                Method = Method.GET
               });
 
           if (!string.IsNullOrEmpty(response.ErrorMessage))
@@ -140,7 +142,7 @@ namespace CloudLinkProxy.Services.Common
         var response = await Http.Request<dynamic>(new HttpRequest
         {
           Path = uri,
-          Method = Method.Get
+          Method = Method.GET
         });
 
         if (!string.IsNullOrEmpty(response.ErrorMessage))
@@ -175,7 +177,7 @@ namespace CloudLinkProxy.Services.Common
         var response = await ServiceRequester.Request<dynamic>(new HttpRequest
         {
           Path = uri,
-          Method = Method.Get
+          Method = Method.GET
         });
 
         if (!string.IsNullOrEmpty(response.ErrorMessage))

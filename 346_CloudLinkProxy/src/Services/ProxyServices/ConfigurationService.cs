@@ -24,6 +24,7 @@ using jaltaRen.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.CloudLink;
 
 namespace CloudLinkProxy.Services.ProxyServices {
 

@@ -21,6 +21,9 @@ namespace CloudLinkProxy.Services.ProxyServices
 {
     public class ConnectionService : IConnectionService
     {
+        // Logger.Log(object, ...) is an extension method, which "using static" does not bring in for Log(this, ...).
+        private static void Log(object source, jaltaRen.Framework.Common.Logging.Level level, string format, params object[] args) => jaltaRen.Framework.Common.Logging.Logger.Log(source, level, format, args);
+
         #region Private variables
 
         /// <summary>

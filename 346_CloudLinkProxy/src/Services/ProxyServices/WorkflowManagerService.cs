@@ -466,7 +466,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                     try
                     {
                         var data = (MqttSocket.ConnectivityEvent) message.Data;
-                        if (data.EventStatus == MqttSocket.EventStatus.Connect && IsRunning)
+                        if (data.EventStatus == MqttSocket.EventStatus.Connected && IsRunning)
                         {
                             Logger.Log(this, Level.Info,
                                 "A websocket connectivity event was observed. Rechecking workflow identities.");
@@ -476,7 +476,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                             await UpdateExistingWorkflows(mLastDisconnectEvent);
                         }
 
-                        if (data.EventStatus == MqttSocket.EventStatus.Disconnect && IsRunning)
+                        if (data.EventStatus == MqttSocket.EventStatus.Disconnected && IsRunning)
                         {
                             Logger.Log(this, Level.Info,
                                 "A websocket disconnect event was observed. Storing time for use during reconnection.");

@@ -5,5 +5,8 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class Account
     {
+        public string AccountNumber { get; set; }
+
+        public AccountPolicy Policy { get; set; }
     }
 }

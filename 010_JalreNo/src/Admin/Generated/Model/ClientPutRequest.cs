@@ -5,5 +5,6 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class ClientPutRequest
     {
+        public bool? Active { get; set; }
     }
 }

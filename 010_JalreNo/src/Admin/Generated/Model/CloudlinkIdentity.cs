@@ -5,5 +5,8 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class CloudlinkIdentity
     {
+        public string Id { get; set; }
+
+        public CloudLinkProxy.Models.Cloudlink.Workflow.CloudlinkIdentityType? Type { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
 namespace JalreNo.Admin.Generated.Model
 {
     /// <summary>
@@ -5,5 +8,20 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class Contact
     {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum ContactTypeEnum
+        {
+            GUEST
+        }
+
+        public string AccountId { get; set; }
+
+        public string ContactId { get; set; }
+
+        public ContactTypeEnum? ContactType { get; set; }
+
+        public string Email { get; set; }
+
+        public string Name { get; set; }
     }
 }

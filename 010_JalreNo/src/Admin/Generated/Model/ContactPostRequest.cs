@@ -5,5 +5,6 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class ContactPostRequest
     {
+        public System.Collections.Generic.List<ContactPostRequestContacts> Contacts { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
 namespace JalreNo.Admin.Generated.Model
 {
     /// <summary>
@@ -5,5 +8,28 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class User
     {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum RoleEnum
+        {
+            ACCOUNTADMIN
+        }
+
+        public string UserId { get; set; }
+
+        public string Email { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string Name { get; set; }
+
+        public string NickName { get; set; }
+
+        public System.DateTime? ModifiedOn { get; set; }
+
+        public object Tags { get; set; }
+
+        public RoleEnum? Role { get; set; }
     }
 }

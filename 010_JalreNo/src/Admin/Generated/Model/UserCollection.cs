@@ -5,5 +5,6 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class UserCollection
     {
+        public UserCollectionEmbedded Embedded { get; set; }
     }
 }

@@ -5,5 +5,14 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class UserPostRequest
     {
+        public string AccountId { get; set; }
+
+        public string Email { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string Name { get; set; }
     }
 }

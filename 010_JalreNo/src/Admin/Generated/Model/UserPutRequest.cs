@@ -5,5 +5,12 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class UserPutRequest
     {
+        public string Email { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string NickName { get; set; }
     }
 }

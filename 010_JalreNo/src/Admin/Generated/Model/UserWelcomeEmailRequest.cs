@@ -5,5 +5,6 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class UserWelcomeEmailRequest
     {
+        public string Application { get; set; }
     }
 }

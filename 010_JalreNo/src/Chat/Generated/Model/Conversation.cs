@@ -5,5 +5,8 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class Conversation
     {
+        public System.DateTime? ModifiedOn { get; set; }
+
+        public string ConversationId { get; set; }
     }
 }

@@ -5,5 +5,18 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class Message
     {
+        public string MessageId { get; set; }
+
+        public string ConversationId { get; set; }
+
+        public string CreatedBy { get; set; }
+
+        public string Body { get; set; }
+
+        public string ContentType { get; set; }
+
+        public string FallbackText { get; set; }
+
+        public System.DateTime? CreatedOn { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class MessagePostRequest
     {
+        public string Body { get; set; }
+
+        public string ContentType { get; set; }
+
+        public string FallbackText { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
 namespace JalreNo.Chat.Generated.Model
 {
     /// <summary>
@@ -5,5 +8,17 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class Participant
     {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum StatusEnum
+        {
+            Joined,
+            LEFT
+        }
+
+        public string UserId { get; set; }
+
+        public System.DateTime? LastReadMessageDate { get; set; }
+
+        public StatusEnum? Status { get; set; }
     }
 }

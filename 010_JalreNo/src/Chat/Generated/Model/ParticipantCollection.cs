@@ -5,5 +5,10 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class ParticipantCollection
     {
+        public ParticipantCollectionEmbedded Embedded { get; set; }
+
+        public ChatCollectionLinks Links { get; set; }
+
+        public int? Count { get; set; }
     }
 }

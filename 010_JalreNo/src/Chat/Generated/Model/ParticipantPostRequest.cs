@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
 namespace JalreNo.Chat.Generated.Model
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class ParticipantPostRequest
     {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum StatusEnum
+        {
+            Joined
+        }
+
+        public string UserId { get; set; }
+
+        public StatusEnum? Status { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class TagCollection
     {
+        public TagCollectionEmbedded Embedded { get; set; }
+
+        public ChatCollectionLinks Links { get; set; }
+
+        public int? Count { get; set; }
     }
 }

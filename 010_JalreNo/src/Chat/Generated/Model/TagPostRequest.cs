@@ -5,5 +5,8 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class TagPostRequest
     {
+        public string Id { get; set; }
+
+        public string Value { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class TagPutRequest
     {
+        public string Value { get; set; }
     }
 }

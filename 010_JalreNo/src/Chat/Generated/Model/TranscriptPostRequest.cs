@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
 namespace JalreNo.Chat.Generated.Model
 {
     /// <summary>
@@ -5,5 +8,16 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class TranscriptPostRequest
     {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum ContentTypeEnum
+        {
+            Text
+        }
+
+        public ContentTypeEnum? ContentType { get; set; }
+
+        public System.DateTime? StartDate { get; set; }
+
+        public System.DateTime? EndDate { get; set; }
     }
 }

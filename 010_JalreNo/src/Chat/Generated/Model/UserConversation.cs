@@ -5,5 +5,6 @@ namespace JalreNo.Chat.Generated.Model
     /// </summary>
     public class UserConversation
     {
+        public Conversation Conversation { get; set; }
     }
 }

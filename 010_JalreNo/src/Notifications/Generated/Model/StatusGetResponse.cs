@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
 namespace JalreNo.Notifications.Generated.Model
 {
     /// <summary>
@@ -5,5 +8,12 @@ namespace JalreNo.Notifications.Generated.Model
     /// </summary>
     public class StatusGetResponse
     {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum StatusEnum
+        {
+            Green
+        }
+
+        public StatusEnum? Status { get; set; }
     }
 }

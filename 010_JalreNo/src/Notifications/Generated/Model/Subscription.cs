@@ -18,5 +18,7 @@ namespace JalreNo.Notifications.Generated.Model
         public string MethodFilter { get; set; }
 
         public System.DateTime? ExpiryDateTime { get; set; }
+
+        public string UserId { get; set; }
     }
 }

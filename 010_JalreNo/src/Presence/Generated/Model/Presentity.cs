@@ -5,5 +5,8 @@ namespace JalreNo.Presence.Generated.Model
     /// </summary>
     public class Presentity
     {
+        public string PrincipalId { get; set; }
+
+        public PresentityPresences Presences { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace JalreNo.Presence.Generated.Model
     /// </summary>
     public class Source
     {
+        public string PrincipalId { get; set; }
+
+        public string SourceId { get; set; }
+
+        public SourcePostRequestPresence Presence { get; set; }
     }
 }

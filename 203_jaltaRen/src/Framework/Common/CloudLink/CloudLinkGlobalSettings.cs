@@ -15,6 +15,14 @@ namespace jaltaRen.Framework.Common.CloudLink
         public const string CloudLinkAuthenticationClientId = "";
 
         /// <summary>
+        /// Stand-in: the ids of the DraleLio and daemon applications registered with CloudLink (the
+        /// CloudLink proxy creates its clients under them). Those registrations are the vendor's, so empty.
+        /// </summary>
+        public const string DralelioAppId = "";
+
+        public const string DaemonAppId = "";
+
+        /// <summary>
         /// Where CloudLink's sign-in sends the code: the login's own listener on this machine, at the
         /// port ({0}) of the program that asks.
         /// </summary>

@@ -5,5 +5,14 @@ namespace CloudLinkProxy.Models.Cloudlink.Workflow
     /// </summary>
     public class ActivityPartial
     {
+        public string Id { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public System.DateTime? CreatedOn { get; set; }
+
+        public System.DateTime? LastModifiedOn { get; set; }
+
+        public string LastModifiedBy { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace CloudLinkProxy.Models.Cloudlink.Workflow
     /// </summary>
     public class GetActivitiesByTagRequest
     {
+        public string tagId { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace CloudLinkProxy.Models.Cloudlink.Workflow
     /// </summary>
     public class GetActivityByIdRequest
     {
+        public string activityId { get; set; }
+
+        public bool? designer { get; set; }
+
+        public string version { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace CloudLinkProxy.Models.Cloudlink.Workflow
     /// </summary>
     public class UpdateActivityAttributesByIdRequest
     {
+        public string activityId { get; set; }
+
+        public ActivityPatchRequest body { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace CloudLinkProxy.Models.Cloudlink.Workflow
     /// </summary>
     public class UpdateActivityByIdRequest
     {
+        public string activityId { get; set; }
+
+        public ActivityPutRequest body { get; set; }
+
+        public bool? debug { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Admin
     using Newtonsoft.Json.Linq;
     using Ninject;
     using jaltaRen.Framework.Common.Logging;
+    using jaltaRen.Framework.Common.CloudLink;
     using System;
     using System.Collections.Generic;
     using System.Linq;

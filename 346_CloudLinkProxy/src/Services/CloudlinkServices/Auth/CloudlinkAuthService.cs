@@ -8,6 +8,7 @@ using CloudLinkProxy.Services.ProxyServices;
 using CloudLinkProxy.Properties;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.CloudLink;
 
 namespace CloudLinkProxy.Services.CloudlinkServices.Auth
 {

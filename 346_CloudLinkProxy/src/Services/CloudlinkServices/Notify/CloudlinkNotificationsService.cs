@@ -548,7 +548,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Notify
 			// The filter is the same category and type check used for logging in
 			// SetupDiagnosticLogging, so subscribers see exactly the events that are logged as
 			// ConnectivityEvent.
-			var observable = obs.Where(evt => evt.Category == JalreNo.Notifications.NotificationsService.DiagnosticCategory.Socket && evt.Type == JalreNo.Notifications.NotificationsService.DiagnosticType.Connectivity);
+			var observable = obs.Where(evt => evt.Category == JalreNo.Notifications.NotificationsService.DiagnosticCategory.MqttSocket && evt.Type == JalreNo.Notifications.NotificationsService.DiagnosticType.Connectivity);
 			return observable;
 		}
 
@@ -628,7 +628,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Notify
 			{
 				try
 				{
-					if (message.Category == JalreNo.Notifications.NotificationsService.DiagnosticCategory.Socket
+					if (message.Category == JalreNo.Notifications.NotificationsService.DiagnosticCategory.MqttSocket
 					    && message.Type == JalreNo.Notifications.NotificationsService.DiagnosticType.Connectivity)
 					{
 						// The cast throws if Data is not a ConnectivityEvent. The catch below logs

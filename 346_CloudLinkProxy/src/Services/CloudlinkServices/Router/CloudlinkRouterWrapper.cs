@@ -8,6 +8,7 @@ using CloudLinkProxy.Services.Common;
 using Newtonsoft.Json.Linq;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
+using RestSharp;
 
 namespace CloudLinkProxy.Services.CloudlinkServices.Router
 {

@@ -5,6 +5,7 @@ using CloudLinkProxy.Services.CloudlinkServices.Config;
 using Newtonsoft.Json.Linq;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
+using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Linq;

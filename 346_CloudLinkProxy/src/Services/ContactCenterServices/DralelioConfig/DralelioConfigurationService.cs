@@ -7,6 +7,8 @@ using Ninject;
 
 using jaltaRen.Framework.Common.Logging;
 
+using RestSharp;
+
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -42,7 +44,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioConfig
         var response = await Http.Request<dynamic>(new HttpRequest
         {
           Path = uri,
-          Method = Method.Get
+          Method = Method.GET
         });
 
         // A non-200 reply counts as not ready, and it is not logged.
@@ -107,7 +109,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioConfig
         var response = await Http.Request<dynamic>(new HttpRequest
         {
           Path = uri,
-          Method = Method.Patch,
+          Method = Method.PATCH,
           PostBody = payload.ToString()
         });
 
@@ -151,7 +153,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioConfig
         var response = await Http.Request<dynamic>(new HttpRequest
         {
           Path = uri,
-          Method = Method.Patch,
+          Method = Method.PATCH,
           PostBody = payload
         });
 

@@ -4,6 +4,7 @@ using CloudLinkProxy.Services.Common;
 using Newtonsoft.Json.Linq;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
+using RestSharp;
 using System;
 using System.Net;
 using System.Threading.Tasks;
@@ -45,7 +46,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioRouter
             var uri = $"{mBaseUri}{mStatus}";
             // Transport failures from this call are outside the try, so they reach the caller
             // instead of returning false.
-            var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.Get });
+            var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.GET });
             if (response.StatusCode != HttpStatusCode.OK)
             {
                 return false;
@@ -76,7 +77,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioRouter
         public async Task<bool> IsAtCapacity()
         {
             var uri = $"{mBaseUri}{mConversation}";
-            var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.Get });
+            var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.GET });
             // Any non-200 answer counts as at capacity, so new interactions are held back while
             // the router cannot report its load.
             if (response.StatusCode != HttpStatusCode.OK)
@@ -125,7 +126,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioRouter
         public async Task RoutePutRequest(BaseDralelioRouterRequest putRequest)
         {
             var routingPath = $"{mBaseUri}{mRouting}/{putRequest.InteractionId}";
-            var response = await Http.Request<object>(new HttpRequest { Path = routingPath, Method = Method.Put, PostBody = putRequest.Body });
+            var response = await Http.Request<object>(new HttpRequest { Path = routingPath, Method = Method.PUT, PostBody = putRequest.Body });
             if (response.StatusCode != HttpStatusCode.OK)
             {
                 throw new Exception(response.ErrorMessage);
@@ -136,7 +137,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioRouter
         public async Task RouteInteraction(RouteInteractionRequest request)
         {
             var routingPath = $"{mBaseUri}{mRouting}";
-            var response = await Http.Request<object>(new HttpRequest { Path = routingPath, Method = Method.Post, PostBody = request.ToJson() });
+            var response = await Http.Request<object>(new HttpRequest { Path = routingPath, Method = Method.POST, PostBody = request.ToJson() });
             if (response.StatusCode != HttpStatusCode.OK)
             {
                 throw new Exception(response.ErrorMessage);
@@ -150,7 +151,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioRouter
             // characters in it change the URI.
             var endInteractionPath = $"{mBaseUri}{mRouting}/{interactionId}/{reason}";
 
-            var response = await Http.Request<object>(new HttpRequest { Path = endInteractionPath, Method = Method.Delete });
+            var response = await Http.Request<object>(new HttpRequest { Path = endInteractionPath, Method = Method.DELETE });
             // A 404 is accepted, so ending an interaction the router no longer knows succeeds
             // quietly.
             if (response.StatusCode != HttpStatusCode.OK && response.StatusCode != HttpStatusCode.NotFound)
@@ -165,7 +166,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioRouter
             // segment.
             var endInteractionPath = $"{mBaseUri}{mRouting}/alarm/{start.ToString()}";
 
-            var response = await Http.Request<object>(new HttpRequest { Path = endInteractionPath, Method = Method.Put });
+            var response = await Http.Request<object>(new HttpRequest { Path = endInteractionPath, Method = Method.PUT });
             if (response.StatusCode != HttpStatusCode.OK)
             {
                 throw new Exception(response.ErrorMessage);

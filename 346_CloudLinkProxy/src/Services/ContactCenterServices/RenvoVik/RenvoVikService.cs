@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Ninject;
 using jaltaRen.Framework.Common.Logging;
+using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,7 +38,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.RenvoVik
             try
             {
                 var uri = $"{mBaseUri}{"status"}";
-                var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.Get });
+                var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.GET });
                 if (response.StatusCode != HttpStatusCode.OK)
                 {
                     return false;
@@ -82,7 +83,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.RenvoVik
             try
             {
                 var uri = $"{mBaseUri}{"employees/"}{userId}";
-                var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.Put, PostBody = postJson.ToString() });
+                var response = await Http.Request<object>(new HttpRequest { Path = uri, Method = Method.PUT, PostBody = postJson.ToString() });
                 // Failures are only logged, never thrown, so callers cannot tell whether the
                 // update happened.
                 if (!string.IsNullOrEmpty(response.ErrorMessage))

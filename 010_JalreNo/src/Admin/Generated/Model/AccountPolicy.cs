@@ -1,0 +1,12 @@
+namespace JalreNo.Admin.Generated.Model
+{
+    /// <summary>
+    /// CloudLink admin model, written from its callers: only the members they use.
+    /// </summary>
+    public class AccountPolicy
+    {
+        public bool? AllowGuestAccess { get; set; }
+
+        public bool? AllowProxyAuthentication { get; set; }
+    }
+}

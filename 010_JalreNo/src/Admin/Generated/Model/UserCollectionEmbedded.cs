@@ -1,0 +1,10 @@
+namespace JalreNo.Admin.Generated.Model
+{
+    /// <summary>
+    /// CloudLink admin model, written from its callers: only the members they use.
+    /// </summary>
+    public class UserCollectionEmbedded
+    {
+        public System.Collections.Generic.List<User> Items { get; set; }
+    }
+}
