@@ -2,12 +2,14 @@ namespace CloudLinkProxy.Services.Common
 {
 	using JalreNo;
 	using JalreNo.Authentication.Generated.Model;
+	using Token = JalreNo.Authentication.Generated.Model.Token;
 	using CloudLinkProxy.Models;
 	using CloudLinkProxy.Services.CloudlinkServices.Auth;
 	using CloudLinkProxy.Services.ContactCenterServices.DralelioAuth;
 	using CloudLinkProxy.Services.ProxyServices;
 	using Ninject;
 	using jaltaRen.Framework.Common.Logging;
+	using RestSharp;
 	using jaltaRen.Framework.Common.Threading;
 	using System;
 	using System.Collections.Generic;

@@ -1,14 +1,14 @@
 namespace CloudLinkProxy.Services.CloudlinkServices.Admin
 {
     using JalreNo;
-    using JalreNo.Admin.AdminService;
+    using static JalreNo.Admin.AdminService;
     using JalreNo.Admin.Generated.Model;
     using CloudLinkProxy.Models;
-    using CloudLinkProxy.Models.Exceptions;
     using CloudLinkProxy.Services.Common;
     using Newtonsoft.Json.Linq;
     using Ninject;
     using jaltaRen.Framework.Common.Logging;
+    using jaltaRen.Framework.Common.CloudLink;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -1,0 +1,16 @@
+namespace JalreNo.Admin.Generated.Model
+{
+    /// <summary>
+    /// CloudLink admin model, written from its callers: only the members they use.
+    /// </summary>
+    public class UserPutRequest
+    {
+        public string Email { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string NickName { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace JalreNo.Chat.Generated.Model
+{
+    /// <summary>
+    /// CloudLink chat model, written from its callers: only the members they use.
+    /// </summary>
+    public class Conversation
+    {
+        public System.DateTime? ModifiedOn { get; set; }
+
+        public string ConversationId { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace JalreNo.Chat.Generated.Model
+{
+    /// <summary>
+    /// CloudLink chat model, written from its callers: only the members they use.
+    /// </summary>
+    public class Participant
+    {
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum StatusEnum
+        {
+            Joined,
+            LEFT
+        }
+
+        public string UserId { get; set; }
+
+        public System.DateTime? LastReadMessageDate { get; set; }
+
+        public StatusEnum? Status { get; set; }
+    }
+}

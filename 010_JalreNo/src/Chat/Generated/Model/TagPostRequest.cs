@@ -1,0 +1,12 @@
+namespace JalreNo.Chat.Generated.Model
+{
+    /// <summary>
+    /// CloudLink chat model, written from its callers: only the members they use.
+    /// </summary>
+    public class TagPostRequest
+    {
+        public string Id { get; set; }
+
+        public string Value { get; set; }
+    }
+}
