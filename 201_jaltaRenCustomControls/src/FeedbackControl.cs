@@ -114,7 +114,7 @@ namespace jaltaRen.CustomControls
 
         private Uri FormatUri(string baseUri)
         {
-            return new Uri(string.Format(baseUri, Common.SSL ? "s" : string.Empty, Authentication.Instance.ServerIPAddress, Thread.CurrentThread.CurrentUICulture));
+            return new Uri(string.Format(baseUri, jaltaRen.BAL.Settings.Common.SSL ? "s" : string.Empty, Authentication.Instance.ServerIPAddress, Thread.CurrentThread.CurrentUICulture));
         }
 
         #endregion
