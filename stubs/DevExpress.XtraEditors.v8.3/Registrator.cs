@@ -8,13 +8,33 @@ namespace DevExpress.XtraEditors.ViewInfo
 {
     public class BaseEditViewInfo { public BaseEditViewInfo(Repository.RepositoryItem item) { Item = item; } public Repository.RepositoryItem Item { get; } public object EditValue { get; set; } }
     public class TextEditViewInfo : BaseEditViewInfo { public TextEditViewInfo(Repository.RepositoryItem item) : base(item) { } }
-    public class CheckEditViewInfo : BaseEditViewInfo { public CheckEditViewInfo(Repository.RepositoryItem item) : base(item) { } }
+    public class CheckEditViewInfo : BaseEditViewInfo
+    {
+        public CheckEditViewInfo(Repository.RepositoryItem item) : base(item) { }
+        public System.Drawing.Rectangle Bounds { get; set; }
+        /// <summary>The check box glyph: a square centred in Bounds.</summary>
+        public System.Drawing.Rectangle CheckBounds { get; private set; }
+        public bool Checked => Equals(EditValue, ((Repository.RepositoryItemCheckEdit)Item).ValueChecked);
+        public void CalcViewInfo(System.Drawing.Graphics g)
+        {
+            int side = Math.Min(13, Math.Min(Bounds.Width, Bounds.Height));
+            CheckBounds = new System.Drawing.Rectangle(Bounds.X + (Bounds.Width - side) / 2, Bounds.Y + (Bounds.Height - side) / 2, side, side);
+        }
+    }
 }
 namespace DevExpress.XtraEditors.Drawing
 {
     public class BaseEditPainter { }
     public class TextEditPainter : BaseEditPainter { }
-    public class CheckEditPainter : BaseEditPainter { }
+    public class CheckEditPainter : BaseEditPainter
+    {
+        public void Draw(ControlGraphicsInfoArgs args)
+        {
+            var info = (ViewInfo.CheckEditViewInfo)args.ViewInfo;
+            if (info.CheckBounds.Width > 0)
+                System.Windows.Forms.ControlPaint.DrawCheckBox(args.Cache.Graphics, info.CheckBounds, info.Checked ? System.Windows.Forms.ButtonState.Checked : System.Windows.Forms.ButtonState.Normal);
+        }
+    }
     public class ControlGraphicsInfoArgs { public ControlGraphicsInfoArgs(ViewInfo.BaseEditViewInfo viewInfo, DevExpress.Utils.Drawing.GraphicsCache cache, System.Drawing.Rectangle bounds) { ViewInfo = viewInfo; Cache = cache; Bounds = bounds; } public ViewInfo.BaseEditViewInfo ViewInfo { get; } public DevExpress.Utils.Drawing.GraphicsCache Cache { get; } public System.Drawing.Rectangle Bounds { get; } }
 }
 namespace DevExpress.XtraEditors.Registrator

@@ -271,6 +271,8 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler CheckedChanged;
         internal void RaiseCheckedChanged(object s) => CheckedChanged?.Invoke(s, EventArgs.Empty);
         public override BaseEdit CreateEditor() => new CheckEdit();
+        public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this);
+        public DevExpress.XtraEditors.Drawing.BaseEditPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.CheckEditPainter();
     }
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {

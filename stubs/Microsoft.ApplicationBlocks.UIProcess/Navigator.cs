@@ -40,6 +40,7 @@ namespace Microsoft.ApplicationBlocks.UIProcess
                 throw new UIPException("Navigation graph '" + Name + "' has no transition '" + navigateValue + "' from view '" + mState.CurrentView + "'.");
             }
             mState.NavigateValue = navigateValue;
+            mState.PreviousNavigateValue = navigateValue;
             ShowView(nextView, null);
         }
 

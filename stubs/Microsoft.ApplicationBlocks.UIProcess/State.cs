@@ -126,6 +126,10 @@ namespace Microsoft.ApplicationBlocks.UIProcess
             set { mNavigateValue = value; }
         }
 
+        /// <summary>The navigate value of the last navigation made, which controllers compare
+        /// against so that a repeated request does not open the same view again.</summary>
+        public string PreviousNavigateValue { get; set; }
+
         public IStatePersistence StatePersistence
         {
             get { return mPersistence; }

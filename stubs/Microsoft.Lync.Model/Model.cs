@@ -156,6 +156,8 @@ namespace Microsoft.Lync.Model
 
         public void EndSignOut(IAsyncResult result) { }
 
+        public void EndShutdown(IAsyncResult result) { }
+
         internal static ClientNotFoundException NotRunning()
         {
             return new ClientNotFoundException("The Lync client is not running on this host.");
@@ -344,7 +346,19 @@ namespace Microsoft.Lync.Model.Conversation
 
 namespace Microsoft.Lync.Model.Conversation.AudioVideo
 {
-    public class AVModality : Modality { }
+    public class AVModality : Modality
+    {
+        readonly VideoChannel videoChannel = new VideoChannel();
+        public VideoChannel VideoChannel { get { return videoChannel; } }
+    }
+
+    /// <summary>The video channel of an audio/video conversation; with no Lync client here it never starts.</summary>
+    public class VideoChannel
+    {
+        internal VideoChannel() { }
+        public IAsyncResult BeginStart(AsyncCallback callback, object state) { throw LyncClient.NotRunning(); }
+        public void EndStart(IAsyncResult result) { }
+    }
 }
 
 namespace Microsoft.Lync.Model.Extensibility

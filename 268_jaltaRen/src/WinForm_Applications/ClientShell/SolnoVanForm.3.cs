@@ -20,10 +20,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
-using jaltaRen.WinForm_Applications.ClientShell.Forms;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
-using jaltaRen.WinForm_Applications.ClientShell.UIProcess;
-using jaltaRen.WinForm_Applications.ClientShell.UIProcess.Tasks;
 using jaltaRen.WinForms.Controls;
 
 using SolnoVan.Configuration;

@@ -21,6 +21,7 @@ using Microsoft.ApplicationBlocks.UIProcess;
 namespace jaltaRen.WinForm_Applications.ClientShell
 {
     using Common = jaltaRen.BAL.Settings.Common;
+    using Client = jaltaRen.BAL.Settings.Client;
 
     /// <summary>
     /// Summary description for SplashForm.
@@ -49,7 +50,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             var clientCredentials = AuthenticationUtil.GetClientCredentials();
 
             mLoginView = new LoginView();
-            mLoginView.SetProperties(Strings.AppTitle, clientCredentials.ClientId, clientCredentials.ClientSecret, "CCC", Resources.CCCIcon);
+            mLoginView.SetProperties(Strings.AppTitle, clientCredentials.ClientId, clientCredentials.ClientSecret, "CCC", Properties.Resources.CCCIcon);
 
             elementHost1.Child = mLoginView;
 

@@ -90,7 +90,7 @@ namespace jaltaRen.WinForms.CustomControls
             view = null;
         }
 
-        protected void DrawCheckBox(Graphics g, Rectangle r, bool Checked)
+        protected void DrawCheckBox(System.Drawing.Graphics g, Rectangle r, bool Checked)
         {
             CheckEditViewInfo info = edit.CreateViewInfo() as CheckEditViewInfo;
             CheckEditPainter painter = edit.CreatePainter() as CheckEditPainter;

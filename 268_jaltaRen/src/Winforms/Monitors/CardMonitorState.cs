@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
-using jaltaRen.MonitoringWrappers;
 using jaltaRen.WinForms.CustomControls;
 using System.Runtime.Serialization;
 using jaltaRen.Framework.Common.SerializationServices;

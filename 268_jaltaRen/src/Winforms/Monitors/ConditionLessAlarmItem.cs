@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xceed.Grid;
-using jaltaRen.CallCenterManagement;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;
 using jaltaRen.WinForms.CustomControls;

@@ -10,7 +10,6 @@ using Xceed.Grid;
 using jaltaRen.Alarms.Common;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.Configuration.Security;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
 

@@ -9,7 +9,6 @@ using jaltaRen.ApplicationBlocksExtensions.UIProcess;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
-using jaltaRen.CallControlClient;
 using jaltaRen.Realtime;
 
 namespace jaltaRen.WinForms.Monitors

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.Lookup;
-using jaltaRen.WinFormsExtensions.UIProcess.RealTime;
 using Microsoft.ApplicationBlocks.UIProcess;
 using Csla;
 using jaltaRen.Application.Data;

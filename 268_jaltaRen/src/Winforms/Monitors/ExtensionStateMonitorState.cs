@@ -2,7 +2,6 @@ using System;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.Lookup;
-using jaltaRen.WinFormsExtensions.UIProcess.RealTime;
 using System.Runtime.Serialization;
 
 namespace jaltaRen.WinForms.Monitors

@@ -1,7 +1,6 @@
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorTools;
 using System.Windows.Forms;
 
 

@@ -60,7 +60,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private System.ComponentModel.IContainer components;
         protected readonly System.Resources.ResourceManager m_rm;
-        protected InformationDisplayControl infoDisplayControl;
+        protected jaltaRen.Windows.Forms.Controls.InformationDisplayControl infoDisplayControl;
         /// <summary>
         /// this boolean is true if realtime is connected, false otherwise
         /// this boolean answers the question: Should grids be enabled?
@@ -90,7 +90,7 @@ namespace jaltaRen.WinForms.Monitors
             m_rm = Strings.ResourceManager;
 
             m_agentPathQueueAssociation = new Dictionary<Guid, Guid>();
-            infoDisplayControl.MessageLinkClicked += new EventHandler(infoDisplayControl_MessageLinkClicked);
+            infoDisplayControl.MessageLinkClicked += infoDisplayControl_MessageLinkClicked;
             m_errorStateCollection = new ClientFormErrorStateCollection();
 
             SizeChanged += MonitorBase_SizeChanged;
@@ -667,7 +667,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MonitorBase));
-            this.infoDisplayControl = new jaltaRen.WinForms.Controls.InformationDisplayControl();
+            this.infoDisplayControl = new jaltaRen.Windows.Forms.Controls.InformationDisplayControl();
             this.tmrRealTimeState = new System.Windows.Forms.Timer(this.components);
             this.panel1 = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
@@ -901,7 +901,7 @@ namespace jaltaRen.WinForms.Monitors
             // If there are no devices set set the info message displayed and the link enabled
             infoDisplayControl.Message = Strings.NoDeviceIDSelectedMessage;
             infoDisplayControl.LinkEnabled = true;
-            infoDisplayControl.ShowMessage();
+            infoDisplayControl.ShowInformationMessage(infoDisplayControl.Message);
         }
 
         private void showInAuditorMessage()
@@ -909,7 +909,7 @@ namespace jaltaRen.WinForms.Monitors
             // Show the auditor message with the link disabled
             infoDisplayControl.Message = Strings.RunningInAuditorMessage;
             infoDisplayControl.LinkEnabled = false;
-            infoDisplayControl.ShowMessage();
+            infoDisplayControl.ShowInformationMessage(infoDisplayControl.Message);
         }
 
         private void m_controlToAffect_Paint(object sender, PaintEventArgs e)

@@ -15,20 +15,12 @@ using jaltaRen.Application.Data;
 using jaltaRen.Alarms.Common;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Extensions.PluginFramework;
-using jaltaRen.ThumbnailManager.Common;
-using jaltaRen.Framework.DataClasses;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.MonitorClasses;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FormatClasses;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.IdleMode;
-using jaltaRen.WinForm_Applications.ClientShell.ApplicationData;
-using jaltaRen.WinForm_Applications.ClientShell.ApplicationData.Configurations;
-using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 
 namespace jaltaRen.WinForms.Monitors

@@ -11,22 +11,14 @@ using Xceed.Grid;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.Alarms.Client;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
-using jaltaRen.Application.ObjectModel.Entities;
-using jaltaRen.Application.Shared.UIProcessExtensions;
 using jaltaRen.Common;
-using jaltaRen.Data.DataSourceExtensions;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.MonitoringData.CommonMonitoring;
 using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using jaltaRen.WinForms;
 using jaltaRen.WinForms.CustomControls;
-using jaltaRen.WinForms.DynamicForms;
-using jaltaRen.WinForms.MonitorProperties;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.UIProcess;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.SubSystems.ServiceManager;
 
 namespace jaltaRen.WinForms.Monitors
 {

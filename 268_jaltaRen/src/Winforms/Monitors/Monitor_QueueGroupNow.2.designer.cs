@@ -6,7 +6,6 @@ namespace jaltaRen.WinForms.Monitors
     using Xceed.Grid.DataCardView;
     using Xceed.Grid.Editors;
     using Xceed.Grid.Panels;
-    using jaltaRen.Framework.ContactCenterManagement.Monitor;
 
     public partial class Monitor_QueueGroupNow :
         MonitorBase

@@ -1,9 +1,5 @@
 using jaltaRen.Common;
-using jaltaRen.CCSSystem;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.CommonForms;
-using jaltaRen.CCSMonitor;
-using jaltaRen.CCSOrganization;
 
 namespace jaltaRen.WinForms.Monitors
 {

@@ -4,16 +4,9 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.BC.Data.Monitors;
-using jaltaRen.Framework.ContactCenterManagement.ReportingElements;
-using jaltaRen.Framework.Common.Extensions.DataExtensions;
-using jaltaRen.Framework.Common.Extensions.ToolComponentsExtensions;
-using jaltaRen.ManagementSuite.Client.ManagementServiceRef;
-using jaltaRen.ManagementSuite.Client.Resources.ResourceMessages;
 using jaltaRen.WinForms.Monitors.Resources;
 using Syncfusion.Windows.Forms.Grid;
 using Xceed.Grid;
-using jaltaRen.Framework.ContactCenterManagement.ObjectBase;
 
 namespace jaltaRen.WinForms.Monitors
 {

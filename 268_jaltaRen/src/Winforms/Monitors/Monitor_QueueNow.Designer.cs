@@ -2,7 +2,6 @@ using System;
 using Syncfusion.Windows.Forms;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
 using Syncfusion.Windows.Forms.Grid;
-using jaltaRen.Framework.ContactCenterManagement.Common;
 using System.Collections.Generic;
 using Xceed.Grid;
 using jaltaRen.WinForms.Monitors.Resources;

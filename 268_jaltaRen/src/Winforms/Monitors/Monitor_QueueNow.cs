@@ -11,7 +11,6 @@ using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Realtime;
-using jaltaRen.Security.Common;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;

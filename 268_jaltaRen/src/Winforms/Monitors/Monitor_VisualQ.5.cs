@@ -18,20 +18,13 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.ApplicationBlockExtensions.UIProcess;
     using static jaltaRen.Application.Data.Configuration.ApplicationData;
     using jaltaRen.Application.Data.RealTime.Statistics;
-    using jaltaRen.Application.Data.RealTime.VisualQueue;
-    using jaltaRen.Application.Data.Security;
-    using jaltaRen.Application.StateData;
-    using jaltaRen.Extensions.Extensibility;
     using jaltaRen.Framework.Common.Data;
-    using jaltaRen.Framework.Common.UserAccess;
-    using jaltaRen.Framework.ContactCenterManagement.ConversationPojo;
     using jaltaRen.Framework.ContactCenterManagement.Interfaces;
     using jaltaRen.Lookup;
     using jaltaRen.WinForms.Monitors.CCSMonitors;
     using jaltaRen.WinForm_Applications.ClientShell;
     using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
     using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
-    using jaltaRen.WinForm_Applications.ClientShell.Controls;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
 
@@ -39,7 +32,6 @@ using Xceed.Grid;
 
     using Framework.Common.Collections;
     using Framework.Common.Logging;
-    using jaltaRen.Application.Data.RealTime.Queue;
     using VisualQ;
 
     public partial class Monitor_VisualQ : MonitorBase

@@ -15,9 +15,6 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.SerializationServices;
 
 using System.Collections.Generic;
-using jaltaRen.WinForms.Monitors.ContactCenterManagement;
-using jaltaRen.WinForms_Applications;
-using jaltaRen.WinForms.Monitors.CCMonitors.Client;
 
 namespace jaltaRen.WinForms.Monitors
 {

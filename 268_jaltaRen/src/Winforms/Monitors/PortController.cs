@@ -12,7 +12,6 @@ using jaltaRen.WinForms.Controls;
 using System.Reflection;
 using System.Resources;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorProperties;
-using jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors;
 using jaltaRen.Realtime;
 
 namespace jaltaRen.WinForms.Monitors

@@ -19,7 +19,6 @@ using System.Windows.Forms;
 using System.Linq;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Monitoring.Events;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using Xceed.Grid;
 using Elderix.Routing.Workflow.Common.Telephony;

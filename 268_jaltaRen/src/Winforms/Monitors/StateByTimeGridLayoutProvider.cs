@@ -4,7 +4,6 @@ using System.Linq;
 using System.Resources;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using jaltaRen.Extensions.Framework;
 using jaltaRen.WinForms.CustomControls;
 
 namespace jaltaRen.WinForms.Monitors

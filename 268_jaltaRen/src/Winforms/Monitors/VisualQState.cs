@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.Serialization;
 using Microsoft.ApplicationBlocks.UIProcess;
-using jaltaRen.ApplicationBlocksExtensions.Common.Utilities;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.SerializationServices;

@@ -18,14 +18,11 @@ using Xceed.Utils.Collections;
 
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.WinForms.Monitors.Alarms.RealTimeActions;
-using jaltaRen.WinForms.Monitors.Authorization;
 using ConfigTypesLocal = jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.WinForms.Monitors.Alarms.Helpers;
 using EmployeeStateRow = jaltaRen.Application.Data.Configuration.ApplicationData.EmployeeStateRow;
 
 using jaltaRen.WinForms.CustomControls;
-using jaltaRen.WinForms.CustomControls.Events;
 
 using jaltaRen.Alarms.Common;
 
@@ -35,10 +32,8 @@ using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
-using jaltaRen.WinForm_Applications.ClientShell.Data.Config;
 using jaltaRen.WinForms.Monitors.Reusable;
 
-using jaltaRen.WinForms.Monitors.Reusable.CardGrid;
 
 namespace jaltaRen.WinForms.Monitors
 {

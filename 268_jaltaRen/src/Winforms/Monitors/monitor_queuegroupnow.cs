@@ -11,12 +11,10 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Framework.Common.Logging;
 
     using jaltaRen.Lookup;
-    using jaltaRen.BAL.Common;
     using jaltaRen.BAL.MessageDefinition;
     using jaltaRen.Framework.Common;
     using static jaltaRen.Application.Data.Configuration.ApplicationData;
 
-    using jaltaRen.DataAccessLayer.Common.Misc;
 
     using jaltaRen.Alarms.Client;
     using jaltaRen.Alarms.Common;

@@ -13,40 +13,22 @@ using System.Reactive.Linq;
 using System.Collections.Concurrent;
 
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.Interfaces.Reporting;
-using jaltaRen.BAL.Communication;
 using jaltaRen.Interfaces.MiTAI;
 using jaltaRen.Client.CallControl;
-using jaltaRen.Client.CallControl.Call;
-using jaltaRen.Client.CallControl.Device;
-using jaltaRen.Client.CallControl.Queue;
-using jaltaRen.Client.CallControl.BusinessObjects;
-using jaltaRen.CallControl.Common.Clients;
 using jaltaRen.CallControl.Toolkit;
 using jaltaRen.CallControl.Toolkit.Proserv;
 using jaltaRen.CallControl.Events;
-using jaltaRen.Converters;
-using jaltaRen.Interfaces.CallControl;
-using jaltaRen.Interfaces.CallControl.Func;
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Monitoring.RealTimeData.Entities;
-using jaltaRen.WinForms.Wizards.AnnouncementWizard;
-using jaltaRen.WinForms.WPF.Controls;
 using jaltaRen.WinForms.SoftPhone;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Util;
 
 using jaltaRen.Extensions.PluginFramework;
-using jaltaRen.Extensions.PluginFramework.Workspace;
-using jaltaRen.Extensions.PluginFramework.Authorization;
 
 using jaltaRen.Application.Data;
-using jaltaRen.Application.Data.Datasets;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Provider;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.Application.Data.Common;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Client.CallControl;

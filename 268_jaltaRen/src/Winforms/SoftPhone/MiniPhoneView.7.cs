@@ -15,13 +15,10 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.CallControl.Toolkit.Proserv;
 using jaltaRen.Common.WaveLib;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Utility;
 using jaltaRen.MiTAI;
 using jaltaRen.Realtime;
-using jaltaRen.Resources;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForms.Wizards.Common;
-using jaltaRen.WinForms.Wizards.ConfigurationWizard;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace jaltaRen.WinForms.SoftPhone

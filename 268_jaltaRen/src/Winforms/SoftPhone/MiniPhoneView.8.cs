@@ -9,22 +9,18 @@ using Microsoft.Win32;
 
 using Microsoft.ApplicationBlocks.UIProcess;
 
-using jaltaRen.MiTAI.MiTAIEngine;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RTClient;
 
 using jaltaRen.WinForms.Wizards.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.WinForm_Applications.ClientShell.WinForms.CampaignManagement;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Realtime;
-using jaltaRen.UI.SoftPhone.Plugin;
 using jaltaRen.Extensions.PluginFramework;
 using System.Reflection;
 
 using jaltaRen.Monitoring.Client;
-using jaltaRen.Framework.PhoneConfiguration.Data;
 
 namespace jaltaRen.WinForms.SoftPhone
 {

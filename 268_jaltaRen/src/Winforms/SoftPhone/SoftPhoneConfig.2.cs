@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.WinForms.SoftPhone.SoundHelper;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorStates.DeviceSelection;
 using jaltaRen.CustomControls;
 using jaltaRen.Contacts;

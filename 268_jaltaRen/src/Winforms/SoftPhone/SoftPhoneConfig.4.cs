@@ -1,22 +1,15 @@
 namespace jaltaRen.WinForms.SoftPhone {
-    using Compatibility;
     using Dialogs;
     using IXVIRA.Instruments.Marquee;
     using Microsoft.WindowsAPICodePack.Shell.Interop;
     using NAudio.Mixer;
     using Newtonsoft.Json.Linq;
     using jaltaRen.CallControl;
-    using jaltaRen.Common.BandwidthUtility;
     using jaltaRen.Common.WaveLib;
     using jaltaRen.Extensions.PluginFramework;
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.Security;
-    using jaltaRen.InteractionClient;
-    using jaltaRen.InteractionClient.Config;
-    using jaltaRen.Interop.QCButtonInterface;
-    using jaltaRen.Interop.SackrCOMLib;
-    using jaltaRen.WinForms.SoftPhone.CallHooks;
     using jaltaRen.WinForms.Wizards.Common;
     using System;
     using System.Collections;

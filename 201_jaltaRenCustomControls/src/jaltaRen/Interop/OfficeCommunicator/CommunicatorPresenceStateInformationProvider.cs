@@ -5,6 +5,8 @@ using jaltaRen.CustomControls.Properties;
 
 namespace jaltaRen.Interop.OfficeCommunicator
 {
+    using Resources = jaltaRen.CustomControls.Properties.Resources;
+
     /// <summary>
     /// Used for returning presence state information for messenger and the currently installed presence clients
     /// </summary>

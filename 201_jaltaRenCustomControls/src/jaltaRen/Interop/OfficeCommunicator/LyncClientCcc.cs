@@ -11,6 +11,7 @@ using Microsoft.Lync.Model.Conversation.AudioVideo;
 using jaltaRen.Framework.Common.Logging;
 using Microsoft.Lync.Model.Extensibility;
 using Microsoft.Lync.Model.Group;
+using Group = Microsoft.Lync.Model.Group.Group;
 
 namespace jaltaRen.Interop.OfficeCommunicator
 {

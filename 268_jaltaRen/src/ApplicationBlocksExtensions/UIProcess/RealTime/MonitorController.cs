@@ -17,6 +17,7 @@ using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
+using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
 
 namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime
 {

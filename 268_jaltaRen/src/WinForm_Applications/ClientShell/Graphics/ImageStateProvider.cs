@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using jaltaRen.BAL;
 using jaltaRen.Realtime;
-using jaltaRen.WinForm_Applications.ClientShell.Messenging;
 using jaltaRen.WinForm_Applications.ClientShell.Oranda;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Graphics

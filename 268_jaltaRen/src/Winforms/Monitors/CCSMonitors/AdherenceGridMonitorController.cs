@@ -8,7 +8,6 @@ using jaltaRen.Application.Data.RealTime;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.Reporting;
 using jaltaRen.RTClient;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorProperties;

@@ -22,7 +22,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.Alarms.Common;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.WinForm_Applications.ClientShell.CallCenter.Controls;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorControllers;
 using Visifire.Charts;

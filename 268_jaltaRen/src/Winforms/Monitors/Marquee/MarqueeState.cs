@@ -10,10 +10,8 @@ using jaltaRen.Application.Data.Configuration;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.BAL.MessageDefinition;
-using jaltaRen.CccfWrappers;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.WinForms.Controls.MessageConfiguration;
-using jaltaRen.WinForms.WinForm_Applications.PresentationModel.Datastore.States;
 
 #endregion
 

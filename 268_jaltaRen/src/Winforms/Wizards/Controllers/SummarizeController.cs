@@ -5,7 +5,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Client.ServicesConfig;
 
 namespace jaltaRen.WinForms.Wizards.Controllers
 {

@@ -6,7 +6,6 @@ using System.Timers;
 using System.Configuration;
 using System.ComponentModel;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Configuration.EnterpriseServices.Client.Ticketing;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Messages;

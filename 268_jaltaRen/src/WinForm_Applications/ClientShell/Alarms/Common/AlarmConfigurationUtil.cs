@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Application.Data.RealTime.MIS;
-using jaltaRen.Monitoring.DynVariables;
-using jaltaRen.Monitoring.DynVariables.Data;
 using jaltaRen.Monitoring;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.Alarms.Client;

@@ -2,22 +2,17 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
-using jaltaRen.Monitoring.StateManagement.RealTime;
 using jaltaRen.Realtime;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AutoRefresh;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForms.Monitors;
 using Xceed.Grid;
 using jaltaRen.Framework.Common.Data;
 using Xceed.Grid.DragDrop;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed.Monitors.FieldControls;
 using jaltaRen.Configuration.BusinessObjects;
 using Xceed.Grid.Editors;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
-using jaltaRen.Config.Base.ClientManagement;
-using jaltaRen.ApplicationBlocks.UIProcess.BusinessObjectEntity;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 {

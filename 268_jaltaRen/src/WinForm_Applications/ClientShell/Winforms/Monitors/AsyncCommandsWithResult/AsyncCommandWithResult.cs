@@ -20,7 +20,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
         /// Starts as a timeout code, so if no response ever arrives the value reported is "Command
         /// timeout".
         /// </summary>
-        protected object commandResponse = MITAI_RETURN_CODE.SXERR_COMMAND_TIMEOUT;
+        protected object commandResponse = MITAI_RETURN_CODE.PF_SXERR_INTERNAL_TIMEOUT;
         public object CommandResponse { get { return commandResponse; } }
         /// <summary>
         /// Milliseconds, used when the AsyncCommandWithResult setting is missing or not an integer;

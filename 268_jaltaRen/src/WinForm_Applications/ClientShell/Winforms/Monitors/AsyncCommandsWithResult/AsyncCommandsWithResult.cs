@@ -1,9 +1,6 @@
 using System;
-using jaltaRen.Application.Business;
 using jaltaRen.RTStream;
 using jaltaRen.Lookup;
-using jaltaRen.FRAMEWORK.SystemAttendant;
-using jaltaRen.Application.Extensions;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncCommandsWithResult
 {

@@ -216,7 +216,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
                     BadPassword(this);
                 }
             }
-            else if (Equals(commandResponse, MITAI_RETURN_CODE.SXERR_COMMAND_TIMEOUT))
+            else if (Equals(commandResponse, MITAI_RETURN_CODE.PF_SXERR_INTERNAL_TIMEOUT))
             {
                 if (ShowDialogBoxes)
                 {

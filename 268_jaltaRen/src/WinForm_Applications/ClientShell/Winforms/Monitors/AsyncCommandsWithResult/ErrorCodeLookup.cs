@@ -15,7 +15,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
                 return @"No set licenses available";
             }
 
-            else if (Equals(returnCode, MITAI_RETURN_CODE.SXERR_COMMAND_TIMEOUT))
+            else if (Equals(returnCode, MITAI_RETURN_CODE.PF_SXERR_INTERNAL_TIMEOUT))
             {
                 return @"Command timeout";
             }

@@ -1,6 +1,5 @@
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
-using jaltaRen.CallControlClient;
 using jaltaRen.Realtime;
 using jaltaRen.RTClient;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;

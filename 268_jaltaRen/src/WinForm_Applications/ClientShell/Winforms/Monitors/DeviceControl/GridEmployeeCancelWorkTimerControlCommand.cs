@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.Properties;
 using jaltaRen.RTStream;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl

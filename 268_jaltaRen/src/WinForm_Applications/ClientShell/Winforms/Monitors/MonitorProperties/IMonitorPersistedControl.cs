@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using jaltaRen.WinForm_Applications.ClientShell.MonitorFactory;
 
 
 

@@ -17,7 +17,6 @@ using System.Data;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Lookup;
-using jaltaRen.UC.CustomControls;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorStates.DeviceSelection
 {
