@@ -43,7 +43,7 @@ namespace Ccmwa.Controllers
             // Same ChatServer queue filter as ChatController. The list is passed both as a
             // SelectList and as the model.
             var chatQueues = mConfig.GetChatAndSmsQueues()
-                            .Query( queues => queues.Where( q => q.MediaServerType == Lookup.NodeTypes.ChatServer )
+                            .Query( queues => queues.Where( q => q.MediaServerType == jaltaRen.Lookup.NodeTypes.ChatServer )
                                                     .ToList() );
 
             ViewBag.Queues = new SelectList( chatQueues, "ID", "Name" );

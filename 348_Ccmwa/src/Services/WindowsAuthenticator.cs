@@ -1,4 +1,3 @@
-using jaltaRen.Ccmwa.Common;
 using jaltaRen.Security;
 
 namespace Ccmwa.Services
