@@ -10,7 +10,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCCWA.Models;
-using jaltaRen.Monitoring.Client.Constants;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;

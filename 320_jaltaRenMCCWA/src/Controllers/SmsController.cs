@@ -56,21 +56,21 @@ namespace jaltaRen.MCCWA.Controllers
 
                 String mccConversationID = TicketHelper.GetUniqueCode(8);
                 MessageConversation conv = new MessageConversation(mccConversationID, mMessageIndexController, mConfigProvider);
-                conv.UpdateProperty(PropertyName.EXTERNAL_ID, mccConversationID);
-                conv.UpdateProperty(PropertyName.SITE_ID, employee.SiteRefId.ToString());
-                conv.UpdateProperty(PropertyName.MESSAGE, body);
-                conv.UpdateProperty(PropertyName.MESSAGE_CONTENT, body);
-                conv.UpdateProperty(PropertyName.SUBJECT, "Outbound Sms");
-                conv.UpdateProperty(PropertyName.TO_DISPLAY_NAME, toNumber);
-                conv.UpdateProperty(PropertyName.TO_ADDRESS, toNumber);
-                conv.UpdateProperty(PropertyName.FROM_DISPLAY_NAME, fromNumber);
-                conv.UpdateProperty(PropertyName.FROM_ADDRESS, fromNumber);
-                conv.UpdateProperty(PropertyName.FOLDER_NAME, FolderNames.Outbox.ToString());
-                conv.UpdateProperty(PropertyName.MEDIA_TYPE, MediaType.SMS.ToString());
-                conv.UpdateProperty(PropertyName.AGENT_ID, employeeId);
-                conv.UpdateProperty(PropertyName.AGENT_NAME, employee.Name);
-                conv.UpdateProperty(PropertyName.MSG_RECORD_STATE, FolderNames.Outbox.ToString());
-                conv.UpdateProperty(PropertyName.CREATION_TIME, DateTime.UtcNow.ToElasticsearchDateFormat());
+                conv.UpdateProperty(PropertyName.Id, mccConversationID);
+                conv.UpdateProperty(PropertyName.SiteKey, employee.SiteRefId.ToString());
+                conv.UpdateProperty(PropertyName.Body, body);
+                conv.UpdateProperty(PropertyName.BodyText, body);
+                conv.UpdateProperty(PropertyName.Subject, "Outbound Sms");
+                conv.UpdateProperty(PropertyName.ToNames, toNumber);
+                conv.UpdateProperty(PropertyName.To, toNumber);
+                conv.UpdateProperty(PropertyName.FromName, fromNumber);
+                conv.UpdateProperty(PropertyName.From, fromNumber);
+                conv.UpdateProperty(PropertyName.Folder, FolderNames.Outbox.ToString());
+                conv.UpdateProperty(PropertyName.Media, MediaType.SMS.ToString());
+                conv.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
+                conv.UpdateProperty(PropertyName.LastEmployeeName, employee.Name);
+                conv.UpdateProperty(PropertyName.HandlingState, FolderNames.Outbox.ToString());
+                conv.UpdateProperty(PropertyName.DateCreated, DateTime.UtcNow.ToElasticsearchDateFormat());
                 conv.Insert(true);
 
                 return new HttpStatusCodeResult(HttpStatusCode.OK, string.Empty);
@@ -108,7 +108,7 @@ namespace jaltaRen.MCCWA.Controllers
                 }
                 else
                 {
-                    languageCode = Utility.getLanguageCodeForID(employee.Language);
+                    languageCode = jaltaRen.Lookup.Utility.getLanguageCodeForID(employee.Language);
                 }
             }
 

@@ -41,7 +41,7 @@ namespace jaltaRen.MCCWA.Infrastructure
                         }
                     }
 
-                    return new DummyServiceBus();
+                    return new NullServiceBus();
                 })
                 .InSingletonScope();
         }
@@ -52,7 +52,7 @@ namespace jaltaRen.MCCWA.Infrastructure
             {
                 // Returns false on any failure after logging it, so the caller can fall back
                 // instead of failing the binding.
-                ServiceBusResolver.InitializeMassTransitService(cancellationToken: default);
+                ServiceBusResolver.InitializeMassTransitService(token: default);
                 return true;
             }
             catch (Exception ex)

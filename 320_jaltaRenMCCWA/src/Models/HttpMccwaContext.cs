@@ -1,5 +1,4 @@
 #region Namespace Imports
-using jaltaRen.Logging;
 using System.Collections.Specialized;
 using System.Web;
 #endregion

@@ -1,5 +1,4 @@
 #region Namespace Imports
-using jaltaRen.Localization;
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -54,7 +54,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 						siteKey,
 						skip,
 						top,
-						SearchType.MessageKey,
+						SearchType.Messages,
 						disableExtendedSearch).AsQueryable();
 				}
 
@@ -63,7 +63,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 				return (mSearch.SearchQuery(query,
 						0,
 						50,
-						SearchType.MessageKey,
+						SearchType.Messages,
 						disableExtendedSearch).AsQueryable());
 			}
 			catch (Exception ex)
@@ -126,7 +126,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 						siteKey,
 						skip,
 						top,
-						SearchType.MessageKey,
+						SearchType.Messages,
 						disableExtendedSearch).AsQueryable();
 				}
 				Logger.Log(Level.Verbose, string.Format("Search requested: Query='{0}'", query));
@@ -134,7 +134,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 				return (mSearch.SearchQuery(query,
 						0,
 						50,
-						SearchType.MessageKey,
+						SearchType.Messages,
 						disableExtendedSearch).AsQueryable());
 			}
 			catch (Exception ex)
