@@ -30,7 +30,7 @@ namespace BackupRestorer.Transformations
         {
             Logger.Log(Level.Info, "Create IsContinuingCase System Variable");
             // Boolean system variable with unspecified date and time formats.
-            TransformUtil.CreateVariable(aTransformedData, VoiceVariableConstants.VarIsContinuingCase.Name, VariableType.Boolean, CategoryType.System, "IsContinuingCaseDescription", "System", false, DateFormatType.None, TimeFormatType.None, true, false);
+            TransformUtil.CreateVariable(aTransformedData, SystemVariableConstants.IsContinuingCase, VariableType.Boolean, CategoryType.System, "IsContinuingCaseDescription", "System", false, DateFormatType.None, TimeFormatType.None, true, false);
         }
     }
 }

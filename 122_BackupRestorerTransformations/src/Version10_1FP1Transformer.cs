@@ -28,7 +28,7 @@ namespace BackupRestorer.Transformations
             {
                 // Field<Guid> throws if any row has a null Pkey.
                 DataRow variable = aTransformedData.Tables[TableName.tblConfig_VWM_Variables.ToString()].AsEnumerable().FirstOrDefault(
-                    c => c.Field<System.Guid>("Pkey") == SystemVariableConstants.CallVariableMapping[VariableTagsString.CaseId]);
+                    c => c.Field<System.Guid>("Pkey") == SystemVariableConstants.CallVariableMapping[SystemVariableConstants.CaseId]);
                 if (variable != null)
                 {
                     variable["CategoryType"] = (short)CategoryType.System;

@@ -26,7 +26,7 @@ namespace BackupRestorer.Transformations
             if (aTransformedData.Tables.Contains(TableName.tblConfig_VWM_Variables.ToString()))
             {
                 DataRow variable = aTransformedData.Tables[TableName.tblConfig_VWM_Variables.ToString()].AsEnumerable().FirstOrDefault(
-                    c => c.Field<System.Guid>("Pkey") == SystemVariableConstants.CallVariableMapping[VariableTagsString.CaseId]);
+                    c => c.Field<System.Guid>("Pkey") == SystemVariableConstants.CallVariableMapping[SystemVariableConstants.CaseId]);
                 if (variable != null)
                 {
                     variable["CategoryType"] = (short)CategoryType.System;
