@@ -121,5 +121,37 @@ namespace jaltaRen.Tests.BackupRestorer
             Assert.Equal(new object[] { true, true }, lExtensions["4002"]);
             Assert.Equal("G711,G729", lResult.Tables["tblEnterpriseConfig_Node_Attributes_SIP"].Rows[0]["AudioCodecsSupported"]);
         }
+
+        [Fact]
+        public void Version10_1FP1MovesOnlyTheCaseIdVariableToTheSystemCategory()
+        {
+            var lSchema = new DataSet("ZENVAFENData10_1");
+            Table(lSchema, "tblConfig_VWM_Variables", ("Pkey", typeof(Guid)), ("Name", typeof(string)), ("CategoryType", typeof(short)));
+            var lBackup = lSchema.Clone();
+            lBackup.Tables["tblConfig_VWM_Variables"].Rows.Add(new Guid("e7bb2b1a-4754-4bce-b5f0-5be7b4604862"), "<<CaseId>>", (short)4);
+            lBackup.Tables["tblConfig_VWM_Variables"].Rows.Add(Guid.NewGuid(), "<<ANI>>", (short)4);
+
+            var lResult = Transform("Version10_1FP1Transformer", lBackup, lSchema);
+
+            var lCategories = lResult.Tables["tblConfig_VWM_Variables"].Rows.Cast<DataRow>().ToDictionary(aRow => (string)aRow["Name"], aRow => aRow["CategoryType"]);
+            Assert.Equal((short)0, lCategories["<<CaseId>>"]);
+            Assert.Equal((short)4, lCategories["<<ANI>>"]);
+        }
+
+        [Fact]
+        public void Version9_0SP1AddsTheIsContinuingCaseVariableOnceAndKeepsTheBackupsOwn()
+        {
+            var lSchema = new DataSet("ZENVAFENData9_0");
+            Table(lSchema, "tblConfig_VWM_Variables", ("Pkey", typeof(Guid)), ("Name", typeof(string)), ("Category", typeof(string)), ("VariableType", typeof(short)), ("IsReadOnly", typeof(bool)));
+
+            var lAdded = Transform("Version9_0SP1Transformer", lSchema.Clone(), lSchema).Tables["tblConfig_VWM_Variables"].Rows.Cast<DataRow>().Single();
+            var lBackup = lSchema.Clone();
+            var lOwn = Guid.NewGuid();
+            lBackup.Tables["tblConfig_VWM_Variables"].Rows.Add(lOwn, "<<IsContinuingCase>>", "Custom", (short)23, true);
+            var lKept = Transform("Version9_0SP1Transformer", lBackup, lSchema).Tables["tblConfig_VWM_Variables"].Rows.Cast<DataRow>().Single();
+
+            Assert.Equal(new object[] { "<<IsContinuingCase>>", "System", (short)13, false }, lAdded.ItemArray.Skip(1));
+            Assert.Equal(new object[] { lOwn, "<<IsContinuingCase>>", "Custom", (short)23, true }, lKept.ItemArray);
+        }
     }
 }
