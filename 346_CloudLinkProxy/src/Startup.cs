@@ -1,5 +1,10 @@
+using System;
 using System.Threading;
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
+using System.Web.Http.ExceptionHandling;
+using System.Web.Http.Owin;
 using CloudLinkProxy.App_Start;
 using CloudLinkProxy.Infrastructure;
 using CloudLinkProxy.Infrastructure.Tracing;
@@ -23,14 +28,35 @@ namespace CloudLinkProxy
         {
             var kernel = NinjectWebCommon.GetKernel();
             var config = new HttpConfiguration { DependencyResolver = new NinjectDependencyResolver(kernel) };
+            // the library holds every site's controllers: this site maps its own
+            config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsProxyController));
             config.MapHttpAttributeRoutes();
+
+            var onAppDisposingToken = new OwinContext(app.Properties).Get<CancellationToken>("host.OnAppDisposing");
 
             app.Use(typeof(PerformanceCounterMiddleware));
             app.Use(typeof(ApiLoggingMiddleware));
-            app.UseWebApi(config);
-
-            var onAppDisposingToken = new OwinContext(app.Properties).Get<CancellationToken>("host.OnAppDisposing");
+            // Web API's OWIN adapter as UseWebApi adds it (UseWebApi itself takes the strong-named
+            // Owin.IAppBuilder, which the Owin stand-in cannot be)
+            app.Use(typeof(HttpMessageHandlerAdapter), new HttpMessageHandlerOptions
+            {
+                MessageHandler = new HttpServer(config),
+                BufferPolicySelector = new OwinBufferPolicySelector(),
+                ExceptionLogger = ExceptionServices.GetLogger(config),
+                ExceptionHandler = ExceptionServices.GetHandler(config),
+                AppDisposing = onAppDisposingToken
+            });
             _ = kernel.Get<IServerConnection>().ConnectAsync(SynchronizationContext.Current, onAppDisposingToken);
+        }
+
+        /// <summary>
+        /// A controller of the proxy's Controllers namespace (asked first, so that types of other parts
+        /// are not loaded: some need WPF, which Mono lacks).
+        /// </summary>
+        private static bool IsProxyController(Type type)
+        {
+            return type != null && type.Namespace == typeof(Controllers.StatusController).Namespace &&
+                   type.IsClass && type.IsVisible && !type.IsAbstract && typeof(IHttpController).IsAssignableFrom(type);
         }
     }
 }

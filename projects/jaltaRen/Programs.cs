@@ -18,3 +18,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BrowserConnector")]
 // ResetZenvafenUserPassword's Program throws its MissingArgumentException.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ResetZenvafenUserPassword")]
+// CloudLinkProxy's Startup hands the OWIN pipeline 346's internal middlewares.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CloudLinkProxy")]

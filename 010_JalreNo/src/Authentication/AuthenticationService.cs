@@ -31,5 +31,33 @@ namespace JalreNo.Authentication {
         {
             return Task.FromResult(mToken);
         }
+
+        /// <summary>
+        /// The claims of the given token (GET /token with the token as bearer).
+        /// </summary>
+        public async Task<Claims> WhoAmI(Token token)
+        {
+            var request = new HttpRequest();
+            request.HeaderParams["Authorization"] = "Bearer " + token.AccessToken;
+            return (await GetClaims(new GetClaimsRequest(), request)).Body;
+        }
+
+        /// <summary>
+        /// Makes the given token the one that later calls use.
+        /// </summary>
+        public Task<Token> SetToken(Token token)
+        {
+            mToken = token;
+            return Task.FromResult(mToken);
+        }
+
+        /// <summary>
+        /// Forgets the token, so later calls go without one.
+        /// </summary>
+        public Task Logout()
+        {
+            mToken = null;
+            return Task.CompletedTask;
+        }
     }
 }

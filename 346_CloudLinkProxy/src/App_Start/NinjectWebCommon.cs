@@ -147,7 +147,7 @@ namespace CloudLinkProxy.App_Start
             kernel.Bind<IRenvoVikService>().To<RenvoVikService>().InSingletonScope();
             kernel.Bind<IDralelioRouterService>().To<DralelioRouterService>().InSingletonScope();
             kernel.Bind<IApplicationSettingsService>().To<ApplicationSettingsService>().InSingletonScope();
-            kernel.Bind<IHttpMethod>().To<HttpService>().InSingletonScope();
+            kernel.Bind<IHttpMethod>().To<Services.Common.HttpService>().InSingletonScope();
             kernel.Bind<IServerConnection>().To<ServerConnection>().InSingletonScope();
             kernel.Bind<ISubscriptionService>().To<SubscriptionService>().InSingletonScope();
             kernel.Bind<ITokenService>().To<TokenService>().InSingletonScope();

@@ -109,8 +109,8 @@ namespace CloudLinkProxy.Controllers
                         // participant counts as the guest hanging up.
                         TerminationReason terminationReason = 
                             toParticipant == null || toParticipant.IsDralelioAgent() ? 
-                                TerminationReason.CaseClosed : 
-                                TerminationReason.GuestHungUp;
+                                TerminationReason.EndedByAgent : 
+                                TerminationReason.EndedByCustomer;
 
                         await mChatService.TerminateInteraction(interactionId, terminationReason);
                     });

@@ -66,7 +66,7 @@ namespace CloudLinkProxy.Models
         /// inside the try, so the whole employee is rejected and false is returned rather than a
         /// half-filled model.
         /// </summary>
-        public static bool TryCreateEmployee(JObject empObj, out EmployeeModel employee)
+        public static bool TryCreateEmployee(this JObject empObj, out EmployeeModel employee)
         {
             try
             {
@@ -105,7 +105,7 @@ namespace CloudLinkProxy.Models
         /// A queue is still created when its business schedule fails to parse; the schedule is just
         /// left null, which later reads as always within business hours.
         /// </summary>
-        public static bool TryCreateQueue(JObject queueObj, out QueueModel queue)
+        public static bool TryCreateQueue(this JObject queueObj, out QueueModel queue)
         {
             try
             {
@@ -134,7 +134,7 @@ namespace CloudLinkProxy.Models
 
         }
 
-        public static bool TryCreateMediaServer(JObject msObj, out MediaServerModel mediaServer)
+        public static bool TryCreateMediaServer(this JObject msObj, out MediaServerModel mediaServer)
         {
 
             try
@@ -163,7 +163,7 @@ namespace CloudLinkProxy.Models
         /// Missing "interactionId" falls back to "conversationId"; if both are missing, Guid.Parse
         /// throws and false is returned.
         /// </summary>
-        public static bool TryCreateCloudlinkInteractionModel(JObject obj, out CloudlinkInteractionModel cloudlinkInteractionModel)
+        public static bool TryCreateCloudlinkInteractionModel(this JObject obj, out CloudlinkInteractionModel cloudlinkInteractionModel)
         {
 
             try

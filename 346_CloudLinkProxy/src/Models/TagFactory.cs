@@ -12,7 +12,7 @@ namespace CloudLinkProxy.Models
 		/// Stores the employee's device id as text and the chat flag as a boolean under a fixed tag
 		/// id.
 		/// </summary>
-		public static AdminTag CreateUserTag(EmployeeModel employee)
+		public static AdminTag CreateUserTag(this EmployeeModel employee)
         {
             return new AdminTag
             {

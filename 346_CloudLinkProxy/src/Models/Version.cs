@@ -6,5 +6,7 @@ namespace CloudLinkProxy.Models
     public static class Version
     {
         public static string ProductVersion => typeof(Version).Assembly.GetName().Version.ToString();
+
+        public static string ServerVersion => jaltaRen.BAL.Settings.Common.ServerVersion;
     }
 }

@@ -56,6 +56,16 @@ namespace JalreNo.Notifications.Generated
             return await Send<Connection>("CreateConnection", Method.POST, "/connections", null, request.body, options);
         }
 
+        public async Task<HttpResponse<StatusGetResponse>> GetStatus(HttpRequest options = null)
+        {
+            return await Send<StatusGetResponse>("GetStatus", Method.GET, "/status", null, null, options);
+        }
+
+        public async Task<HttpResponse<PublicationPostResponse>> CreatePublication(CreatePublicationRequest request, HttpRequest options = null)
+        {
+            return await Send<PublicationPostResponse>("CreatePublication", Method.POST, "/publications", null, request.body, options);
+        }
+
         private static void Required(object value, string name, string operation)
         {
             if (value == null) throw new ApiException(400, "Missing required parameter '" + name + "' when calling " + operation);
@@ -125,6 +135,11 @@ namespace JalreNo.Notifications.Generated
             public string skipToken { get; set; }
             public int? top { get; set; }
             public string filter { get; set; }
+        }
+
+        public class CreatePublicationRequest
+        {
+            public object body { get; set; }
         }
 
         public class CreateConnectionRequest

@@ -2813,7 +2813,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                     mCachedInteractionService.DeleteCustomerMessagesObservableSubscription(interactionId);
                     mCachedInteractionService.DeleteCustomerMessages(interactionId);
                     mCachedInteractionService.DeleteAllMessagesObservableSubscription(interactionId);
-                    await ProcessTranscript(interactionId, isRouted ? TerminationReason.EndedByCustomer : TerminationReason.EndedInsteadOfAbandoned);
+                    await ProcessTranscript(interactionId, isRouted ? TerminationReason.EndedByCustomer : TerminationReason.AbandonedInCloudlink);
                     return;
                 }
             }
@@ -2977,8 +2977,8 @@ namespace CloudLinkProxy.Services.ProxyServices
                         // ProcessTranscript(interactionId) has just cached, so it has to run
                         // inside the continuation and not before it.
                         terminationReason = HasGoogleBotMessage(interactionId) ?
-                        terminationReason = TerminationReason.EndedByBotDisposition :
-                        terminationReason = TerminationReason.EndedByPartnerDisposition;
+                        terminationReason = TerminationReason.EndedByGoogleBot :
+                        terminationReason = TerminationReason.EndedByBot;
                     }
 
                     // add to the queue and allow the transcript distribution request to process when
@@ -3051,7 +3051,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                    // another type, the cast throws and the catch below logs it.
                    var data = (MqttSocket.ConnectivityEvent)message.Data;
 
-                   if (data.EventStatus == MqttSocket.EventStatus.WebsocketConnected)
+                   if (data.EventStatus == MqttSocket.EventStatus.Connected)
                    {
                        // Reconnects are ignored while a startup pass is already running, so two
                        // recache passes never run together.
@@ -3066,7 +3066,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                        }
                    }
 
-                   if (data.EventStatus == MqttSocket.EventStatus.WebsocketDisconnect)
+                   if (data.EventStatus == MqttSocket.EventStatus.Disconnected)
                    {
                        // A disconnect seen during startup is not recorded. The next recache then
                        // falls back to the MaxAgeToFetchExistingInteractionsOnStartupInHours

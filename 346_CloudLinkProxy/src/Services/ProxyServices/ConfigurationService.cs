@@ -25,6 +25,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.CloudLink;
+using AuthenticationType = jaltaRen.Common.AuthenticationType;
 
 namespace CloudLinkProxy.Services.ProxyServices {
 
@@ -523,7 +524,7 @@ namespace CloudLinkProxy.Services.ProxyServices {
       Logger.Log(this, Level.Info, "Using Config Provider : {0}", configProviderName);
       IEnumerable<EmployeeModel> employees;
       // Any provider value other than DraleLioConfig selects the SDK service.
-      var configProvider = mConfigProvider == ConfigProvider.DraleLioConfig ? (IConfigProvider)mDralelioConfigService : mRenvoVikService;
+      var configProvider = mConfigProvider == ConfigProvider.DraleLioConfig ? (IConfigProvider)mDralelioConfigService : (IConfigProvider)mRenvoVikService;
 
       Logger.Log(this, Level.Info, "Loading Contact Center");
       // A fresh contact center model is set on every load and replaces any earlier one.

@@ -26,7 +26,8 @@ namespace JalreNo.Admin.Generated.Model
             NATIVE,
             WEB,
             SERVER,
-            InboundOnly
+            InboundOnly,
+            Registered
         }
 
         public bool? Active { get; set; }

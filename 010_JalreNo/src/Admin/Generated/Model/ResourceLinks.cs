@@ -5,5 +5,6 @@ namespace JalreNo.Admin.Generated.Model
     /// </summary>
     public class ResourceLinks
     {
+        public string Next { get; set; }
     }
 }

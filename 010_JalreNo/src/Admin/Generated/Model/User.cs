@@ -26,6 +26,8 @@ namespace JalreNo.Admin.Generated.Model
 
         public string NickName { get; set; }
 
+        public string DisplayName { get; set; }
+
         public System.DateTime? ModifiedOn { get; set; }
 
         public object Tags { get; set; }

@@ -6,5 +6,9 @@ namespace JalreNo.Admin.Generated.Model
     public class UserCollection
     {
         public UserCollectionEmbedded Embedded { get; set; }
+
+        public ResourceLinks Links { get; set; }
+
+        public int? Count { get; set; }
     }
 }

@@ -8,5 +8,14 @@ namespace JalreNo.Chat.Generated.Model
         public System.DateTime? ModifiedOn { get; set; }
 
         public string ConversationId { get; set; }
+
+        public string CreatedBy { get; set; }
+
+        public ConversationEmbedded Embedded { get; set; }
+    }
+
+    public class ConversationEmbedded
+    {
+        public ParticipantCollection Participants { get; set; }
     }
 }

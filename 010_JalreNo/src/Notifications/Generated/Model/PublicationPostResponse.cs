@@ -5,5 +5,6 @@ namespace JalreNo.Notifications.Generated.Model
     /// </summary>
     public class PublicationPostResponse
     {
+        public string PublicationId { get; set; }
     }
 }

@@ -6,6 +6,7 @@ using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Generic;
 using JalreNo.Storage;
+using Http = CloudLinkProxy.Models.Http;
 
 namespace CloudLinkProxy.Services.CloudlinkServices.Config
 {

@@ -31,7 +31,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Notify
         /// Lazily falls back to Config.Notifications on first read and caches it, so setting this
         /// to null makes the next read consult Config again.
         /// </summary>
-        public static NotificationsService NotificationsService { get => mNotificationsService ?? (mNotificationsService = Config.Notifications); set => mNotificationsService = value; }
+        public static NotificationsService NotificationsService { get => mNotificationsService ?? (mNotificationsService = JalreNo.Config.Notifications); set => mNotificationsService = value; }
 
         /// <summary>
         /// Returns whether WebSocket is connected
@@ -60,7 +60,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Notify
                 // Both the config copy and the cached field are cleared; otherwise the
                 // NotificationsService getter would hand back the disconnected service from
                 // Config.
-                Config.Notifications = null;
+                JalreNo.Config.Notifications = null;
                 NotificationsService = null;
             }
         }

@@ -63,7 +63,7 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioAuth
 
     public bool IsMultimediaFeaturesEnabled()
     {
-      return jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.MultimediaFeatureToggle];
+      return jaltaRen.BAL.Settings.Common.FeatureList[DraleLioFeature.MultimediaFeatures];
     }
 
     //Used on startup to authenticate the Junkbox as a DraleLio Client
