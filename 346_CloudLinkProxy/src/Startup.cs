@@ -1,8 +1,5 @@
-using System;
 using System.Threading;
 using System.Web.Http;
-using System.Web.Http.Controllers;
-using System.Web.Http.Dispatcher;
 using System.Web.Http.ExceptionHandling;
 using System.Web.Http.Owin;
 using CloudLinkProxy.App_Start;
@@ -27,10 +24,8 @@ namespace CloudLinkProxy
         public void Configuration(IAppBuilder app)
         {
             var kernel = NinjectWebCommon.GetKernel();
-            var config = new HttpConfiguration { DependencyResolver = new NinjectDependencyResolver(kernel) };
-            // the library holds every site's controllers: this site maps its own
-            config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsProxyController));
-            config.MapHttpAttributeRoutes();
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config, kernel);
 
             var onAppDisposingToken = new OwinContext(app.Properties).Get<CancellationToken>("host.OnAppDisposing");
 
@@ -47,16 +42,6 @@ namespace CloudLinkProxy
                 AppDisposing = onAppDisposingToken
             });
             _ = kernel.Get<IServerConnection>().ConnectAsync(SynchronizationContext.Current, onAppDisposingToken);
-        }
-
-        /// <summary>
-        /// A controller of the proxy's Controllers namespace (asked first, so that types of other parts
-        /// are not loaded: some need WPF, which Mono lacks).
-        /// </summary>
-        private static bool IsProxyController(Type type)
-        {
-            return type != null && type.Namespace == typeof(Controllers.StatusController).Namespace &&
-                   type.IsClass && type.IsVisible && !type.IsAbstract && typeof(IHttpController).IsAssignableFrom(type);
         }
     }
 }
