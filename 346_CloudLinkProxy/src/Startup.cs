@@ -1,5 +1,7 @@
 using System.Threading;
 using System.Web.Http;
+using System.Web.Http.ExceptionHandling;
+using System.Web.Http.Owin;
 using CloudLinkProxy.App_Start;
 using CloudLinkProxy.Infrastructure;
 using CloudLinkProxy.Infrastructure.Tracing;
@@ -22,14 +24,23 @@ namespace CloudLinkProxy
         public void Configuration(IAppBuilder app)
         {
             var kernel = NinjectWebCommon.GetKernel();
-            var config = new HttpConfiguration { DependencyResolver = new NinjectDependencyResolver(kernel) };
-            config.MapHttpAttributeRoutes();
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config, kernel);
+
+            var onAppDisposingToken = new OwinContext(app.Properties).Get<CancellationToken>("host.OnAppDisposing");
 
             app.Use(typeof(PerformanceCounterMiddleware));
             app.Use(typeof(ApiLoggingMiddleware));
-            app.UseWebApi(config);
-
-            var onAppDisposingToken = new OwinContext(app.Properties).Get<CancellationToken>("host.OnAppDisposing");
+            // Web API's OWIN adapter as UseWebApi adds it (UseWebApi itself takes the strong-named
+            // Owin.IAppBuilder, which the Owin stand-in cannot be)
+            app.Use(typeof(HttpMessageHandlerAdapter), new HttpMessageHandlerOptions
+            {
+                MessageHandler = new HttpServer(config),
+                BufferPolicySelector = new OwinBufferPolicySelector(),
+                ExceptionLogger = ExceptionServices.GetLogger(config),
+                ExceptionHandler = ExceptionServices.GetHandler(config),
+                AppDisposing = onAppDisposingToken
+            });
             _ = kernel.Get<IServerConnection>().ConnectAsync(SynchronizationContext.Current, onAppDisposingToken);
         }
     }
