@@ -109,32 +109,32 @@ namespace jaltaRen.CCS.Client.Dialogs
             this.ShiftType.Checked = (shiftToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.ShiftEventType.Checked = (shiftToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.ShiftStartEndTime.Checked = (shiftToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
-            this.ShiftNotes.Checked = (shiftToolTip & TimebarToolTipData.Notes) == TimebarToolTipData.Notes;
+            this.ShiftNotes.Checked = (shiftToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
             TimebarToolTipData breakToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataBreak).Value);
             this.BreakType.Checked = (breakToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.BreakEventType.Checked = (breakToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.BreakStartEndTime.Checked = (breakToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
-            this.BreakNotes.Checked = (breakToolTip & TimebarToolTipData.Notes) == TimebarToolTipData.Notes;
+            this.BreakNotes.Checked = (breakToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
             TimebarToolTipData jobToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataJob).Value);
             this.JobType.Checked = (jobToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.JobEventType.Checked = (jobToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.JobStartEndTime.Checked = (jobToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
-            this.JobNotes.Checked = (jobToolTip & TimebarToolTipData.Notes) == TimebarToolTipData.Notes;
+            this.JobNotes.Checked = (jobToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
             TimebarToolTipData timeOffToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataTimeOff).Value);
             this.TimeOffRecurring.Checked = (timeOffToolTip & TimebarToolTipData.IsRecurring) == TimebarToolTipData.IsRecurring;
             this.TimeOffType.Checked = (timeOffToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.TimeOffEventType.Checked = (timeOffToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.TimeOffStartEndTime.Checked = (timeOffToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
-            this.TimeOffNotes.Checked = (timeOffToolTip & TimebarToolTipData.Notes) == TimebarToolTipData.Notes;
+            this.TimeOffNotes.Checked = (timeOffToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
             TimebarToolTipData unavailableToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataUnavailable).Value);
             this.UnavailableRecurring.Checked = (unavailableToolTip & TimebarToolTipData.IsRecurring) == TimebarToolTipData.IsRecurring;
             this.UnavailableType.Checked = (unavailableToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.UnavailableStartEndTime.Checked = (unavailableToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
-            this.UnavailableNotes.Checked = (unavailableToolTip & TimebarToolTipData.Notes) == TimebarToolTipData.Notes;
+            this.UnavailableNotes.Checked = (unavailableToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
             TimebarToolTipData shadowToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataShadow).Value);
             this.ShadowSchedule.Checked = (shadowToolTip & TimebarToolTipData.ScheduleName) == TimebarToolTipData.ScheduleName;
@@ -223,12 +223,12 @@ namespace jaltaRen.CCS.Client.Dialogs
             TimebarToolTipData breakToolTip = (TimebarToolTipData)((this.BreakType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                    (this.BreakEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                    (this.BreakStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
-                                                                   (this.BreakNotes.Checked ? (int)TimebarToolTipData.Notes : 0));
+                                                                   (this.BreakNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
             UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataBreak, (byte)breakToolTip });
             TimebarToolTipData jobToolTip = (TimebarToolTipData)((this.JobType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                  (this.JobEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                  (this.JobStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
-                                                                 (this.JobNotes.Checked ? (int)TimebarToolTipData.Notes : 0));
+                                                                 (this.JobNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
             UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataJob, (byte)jobToolTip });
             // Shadow entries offer schedule name, type name, type and start/end time only. Their
             // notes and recurring bits always save as clear.
@@ -242,20 +242,20 @@ namespace jaltaRen.CCS.Client.Dialogs
                                                                    (this.ShiftType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                    (this.ShiftEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                    (this.ShiftStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
-                                                                   (this.ShiftNotes.Checked ? (int)TimebarToolTipData.Notes : 0));
+                                                                   (this.ShiftNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
             UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataShift, (byte)shiftToolTip });
             TimebarToolTipData timeOffToolTip = (TimebarToolTipData)((this.TimeOffRecurring.Checked ? (int)TimebarToolTipData.IsRecurring : 0) |
                                                                      (this.TimeOffType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                      (this.TimeOffEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                      (this.TimeOffStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
-                                                                     (this.TimeOffNotes.Checked ? (int)TimebarToolTipData.Notes : 0));
+                                                                     (this.TimeOffNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
             UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataTimeOff, (byte)timeOffToolTip });
             // Unavailable entries have no type or schedule-name checkbox, so those bits always
             // save as clear.
             TimebarToolTipData unavailableToolTip = (TimebarToolTipData)((this.UnavailableRecurring.Checked ? (int)TimebarToolTipData.IsRecurring : 0) |
                                                                          (this.UnavailableType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                          (this.UnavailableStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
-                                                                         (this.UnavailableNotes.Checked ? (int)TimebarToolTipData.Notes : 0));
+                                                                         (this.UnavailableNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
             UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataUnavailable, (byte)unavailableToolTip });
 
             // The combo box index is what gets stored, so the order of the items is the stored

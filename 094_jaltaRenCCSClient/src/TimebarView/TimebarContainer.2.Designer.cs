@@ -299,35 +299,5 @@ namespace jaltaRen.CCS.Client.TimebarView {
             }
         #endregion
 
-        private struct TimeEventValues
-        {
-            public DateTime Start;
-            public DateTime End;
-            public Guid EmployeeID;
-
-            public TimeEventValues(DateTime start, DateTime end, Guid employeeID)
-            {
-                Start = start;
-                End = end;
-                EmployeeID = employeeID;
-            }
-        }
-
-
-        private struct EmbeddedClipboardItem
-        {
-            public EventType EventType;
-            public Guid EventTypeID;
-            public TimeSpan StartDelta;
-            public TimeSpan Duration;
-
-            public EmbeddedClipboardItem(EventType eventType, Guid eventTypeID, TimeSpan startDelta, TimeSpan duration)
-            {
-                EventType = eventType;
-                EventTypeID = eventTypeID;
-                StartDelta = startDelta;
-                Duration = duration;
-            }
-        }
 	}
 }

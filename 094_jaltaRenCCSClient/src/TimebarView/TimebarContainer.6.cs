@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data.BusinessObjects;
-using WorkforceSchedulingClient.Helpers;
 
 
 namespace jaltaRen.CCS.Client.TimebarView
@@ -476,25 +475,25 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                     //Recurring vs Non-Recurring
                     if (tempTimeEvent is PrimaryTimeEvent && 
-                        (tooltipData & TimebarToolTipData.RecurringFlag) == TimebarToolTipData.RecurringFlag)
+                        (tooltipData & TimebarToolTipData.IsRecurring) == TimebarToolTipData.IsRecurring)
                     {
                         tipString.Append(((PrimaryTimeEvent)tempTimeEvent).IsRecurring ? Strings.tooltipRecurring : Strings.tooltipNonRecurring);
                     }
 
                     //Display event type label
-                    if ((tooltipData & TimebarToolTipData.EventTypeLabel) == TimebarToolTipData.EventTypeLabel)
+                    if ((tooltipData & TimebarToolTipData.Type) == TimebarToolTipData.Type)
                     {
                         tipString.Append("[").Append(eventType).Append("]");
                     }
 
                     //Display event type name
-                    if ((tooltipData & TimebarToolTipData.EventTypeName) == TimebarToolTipData.EventTypeName)
+                    if ((tooltipData & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName)
                     {
                         tipString.Append("[").Append(tempTimeEvent.EventTypeName).Append("]");
                     }
 
                     //Display start and end times
-                    if ((tooltipData & TimebarToolTipData.StartEndTimes) == TimebarToolTipData.StartEndTimes)
+                    if ((tooltipData & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime)
                     {
                         string format = m_use12HourFormat ? "hh:mm tt" : "HH:mm";
                         tipString.Append("[").Append(tempTimeEvent.StartDateTime.ToString(format)).Append(" - ");
@@ -502,14 +501,14 @@ namespace jaltaRen.CCS.Client.TimebarView
                     }
 
                     //Add in the event note
-                    if ((tooltipData & TimebarToolTipData.Notes) == TimebarToolTipData.Notes && tempTimeEvent.Notes != string.Empty)
+                    if ((tooltipData & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes && tempTimeEvent.Notes != string.Empty)
                     {
                         //If there was a previous element, then add in a new line for formatting
                         if ((int)(tooltipData & (TimebarToolTipData.ScheduleName | 
-                                                 TimebarToolTipData.RecurringFlag | 
-                                                 TimebarToolTipData.EventTypeLabel | 
-                                                 TimebarToolTipData.EventTypeName | 
-                                                 TimebarToolTipData.StartEndTimes)) > 0)
+                                                 TimebarToolTipData.IsRecurring | 
+                                                 TimebarToolTipData.Type | 
+                                                 TimebarToolTipData.TypeName | 
+                                                 TimebarToolTipData.StartEndTime)) > 0)
                         {
                             tipString.Append(Environment.NewLine);
                         }

@@ -1,3 +1,6 @@
+using System;
+using jaltaRen.CCS.Common;
+
 namespace jaltaRen.CCS.Client.TimebarView
 {
     partial class TimebarContainer
@@ -288,6 +291,37 @@ namespace jaltaRen.CCS.Client.TimebarView
         }
 
         #endregion
+
+        private struct TimeEventValues
+        {
+            public DateTime Start;
+            public DateTime End;
+            public Guid EmployeeID;
+
+            public TimeEventValues(DateTime start, DateTime end, Guid employeeID)
+            {
+                Start = start;
+                End = end;
+                EmployeeID = employeeID;
+            }
+        }
+
+
+        private struct EmbeddedClipboardItem
+        {
+            public EventType EventType;
+            public Guid EventTypeID;
+            public TimeSpan StartDelta;
+            public TimeSpan Duration;
+
+            public EmbeddedClipboardItem(EventType eventType, Guid eventTypeID, TimeSpan startDelta, TimeSpan duration)
+            {
+                EventType = eventType;
+                EventTypeID = eventTypeID;
+                StartDelta = startDelta;
+                Duration = duration;
+            }
+        }
 
         private System.Windows.Forms.ToolTip insertTooltip;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip;

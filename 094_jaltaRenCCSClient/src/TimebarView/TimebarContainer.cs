@@ -127,8 +127,8 @@ namespace jaltaRen.CCS.Client.TimebarView
             }
         }
 
-        private const TimebarToolTipData c_allFieldsExceptNotesMask = TimebarToolTipData.Employee | TimebarToolTipData.StartDate |
-            TimebarToolTipData.StartTime | TimebarToolTipData.Duration | TimebarToolTipData.EndTime | TimebarToolTipData.EventType;
+        private const TimebarToolTipData c_allFieldsExceptNotesMask = TimebarToolTipData.ScheduleName | TimebarToolTipData.IsRecurring |
+            TimebarToolTipData.Type | TimebarToolTipData.TypeName | TimebarToolTipData.StartEndTime;
 
         /// <summary>
         /// One week is 7 × 24 = 168 hours.
