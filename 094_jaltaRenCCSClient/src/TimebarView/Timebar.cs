@@ -155,7 +155,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					ConfigurationData.tblBreakTypeRow breakType = SchedulingData.Instance.ConfigurationData.tblBreakType.FindByBreakTypeID(eventTypeID);
 					if (breakType.IsColorNull())
 					{
-						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) PreferenceID.Colors_BreakType).Value));
+						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) Preference.Display_DefaultColor_Break).Value));
 					}
 					else
 					{
@@ -171,7 +171,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					ConfigurationData.tblJobTypeRow jobType = SchedulingData.Instance.ConfigurationData.tblJobType.FindByJobTypeID(eventTypeID);
 					if (jobType.IsColorNull())
 					{
-						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) PreferenceID.Colors_JobType).Value));
+						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) Preference.Display_DefaultColor_Job).Value));
 					}
 					else
 					{
@@ -199,7 +199,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					ConfigurationData.tblShiftTypeRow shiftType = SchedulingData.Instance.ConfigurationData.tblShiftType.FindByShiftTypeID(eventTypeID);
 					if (shiftType.IsColorNull())
 					{
-						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) PreferenceID.Colors_Shift).Value));
+						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) Preference.Display_DefaultColor_Shift).Value));
 					}
 					else
 					{
@@ -209,10 +209,10 @@ namespace jaltaRen.CCS.Client.TimebarView
 					this.Image = global::jaltaRen.CCS.Client.Properties.Resources.Shift;
 					// The preference value is a byte of TimebarContent flags. Each flag turns the
 					// image, the text or the notes on or off on its own.
-					var timebarContent = (jaltaRen.CCS.Common.TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.TimebarReturnValues_Shift).Value);
-					this.DrawImage = ((timebarContent & jaltaRen.CCS.Common.TimebarContent.ShowImage) == jaltaRen.CCS.Common.TimebarContent.ShowImage);
-					this.DrawText = ((timebarContent & jaltaRen.CCS.Common.TimebarContent.ShowText) == jaltaRen.CCS.Common.TimebarContent.ShowText);
-					this.DrawTextNotes = ((timebarContent & jaltaRen.CCS.Common.TimebarContent.ShowTextNotes) == jaltaRen.CCS.Common.TimebarContent.ShowTextNotes);
+					var timebarContent = (jaltaRen.CCS.Common.TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarContent_Shift).Value);
+					this.DrawImage = ((timebarContent & jaltaRen.CCS.Common.TimebarContent.Icon) == jaltaRen.CCS.Common.TimebarContent.Icon);
+					this.DrawText = ((timebarContent & jaltaRen.CCS.Common.TimebarContent.TypeName) == jaltaRen.CCS.Common.TimebarContent.TypeName);
+					this.DrawTextNotes = ((timebarContent & jaltaRen.CCS.Common.TimebarContent.TypeNotes) == jaltaRen.CCS.Common.TimebarContent.TypeNotes);
 					if (m_timeEvent != null && m_timeEvent is PrimaryTimeEvent)
 					{
 						this.Text = m_timeEvent.EventTypeName;
@@ -223,7 +223,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					ConfigurationData.tblTimeOffTypeRow timeoffType = SchedulingData.Instance.ConfigurationData.tblTimeOffType.FindByTimeOffTypeID(eventTypeID);
 					if (timeoffType.IsColorNull())
 					{
-						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.Colors_TimeOffType).Value));
+						BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_TimeOff).Value));
 					}
 					else
 					{
@@ -231,10 +231,10 @@ namespace jaltaRen.CCS.Client.TimebarView
 					}
 
 					this.Image = global::jaltaRen.CCS.Client.Properties.Resources.Timeoff;
-					var timeoffTimebarContent = (jaltaRen.CCS.Common.TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.TimebarReturnValues_TimeOff).Value);
-					this.DrawImage = ((timeoffTimebarContent & jaltaRen.CCS.Common.TimebarContent.ShowImage) == jaltaRen.CCS.Common.TimebarContent.ShowImage);
-					this.DrawText = ((timeoffTimebarContent & jaltaRen.CCS.Common.TimebarContent.ShowText) == jaltaRen.CCS.Common.TimebarContent.ShowText);
-					this.DrawTextNotes = ((timeoffTimebarContent & jaltaRen.CCS.Common.TimebarContent.ShowTextNotes) == jaltaRen.CCS.Common.TimebarContent.ShowTextNotes);
+					var timeoffTimebarContent = (jaltaRen.CCS.Common.TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarContent_TimeOff).Value);
+					this.DrawImage = ((timeoffTimebarContent & jaltaRen.CCS.Common.TimebarContent.Icon) == jaltaRen.CCS.Common.TimebarContent.Icon);
+					this.DrawText = ((timeoffTimebarContent & jaltaRen.CCS.Common.TimebarContent.TypeName) == jaltaRen.CCS.Common.TimebarContent.TypeName);
+					this.DrawTextNotes = ((timeoffTimebarContent & jaltaRen.CCS.Common.TimebarContent.TypeNotes) == jaltaRen.CCS.Common.TimebarContent.TypeNotes);
 					if (m_timeEvent != null && m_timeEvent is PrimaryTimeEvent)
 					{
 						this.Text = m_timeEvent.EventTypeName;
@@ -242,12 +242,12 @@ namespace jaltaRen.CCS.Client.TimebarView
 					}
 					break;
 				case EventType.Unavailable:
-					BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.Colors_Unavailable).Value));
+					BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_Unavailable).Value));
 					this.Image = global::jaltaRen.CCS.Client.Properties.Resources.Unavailable;
-					var unavailabilityTimebarContent = (jaltaRen.CCS.Common.TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.TimebarReturnValues_Unavailability).Value);
-					this.DrawImage = ((unavailabilityTimebarContent & jaltaRen.CCS.Common.TimebarContent.ShowImage) == jaltaRen.CCS.Common.TimebarContent.ShowImage);
-					this.DrawText = ((unavailabilityTimebarContent & jaltaRen.CCS.Common.TimebarContent.ShowText) == jaltaRen.CCS.Common.TimebarContent.ShowText);
-					this.DrawTextNotes = ((unavailabilityTimebarContent & jaltaRen.CCS.Common.TimebarContent.ShowTextNotes) == jaltaRen.CCS.Common.TimebarContent.ShowTextNotes);
+					var unavailabilityTimebarContent = (jaltaRen.CCS.Common.TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarContent_Unavailable).Value);
+					this.DrawImage = ((unavailabilityTimebarContent & jaltaRen.CCS.Common.TimebarContent.Icon) == jaltaRen.CCS.Common.TimebarContent.Icon);
+					this.DrawText = ((unavailabilityTimebarContent & jaltaRen.CCS.Common.TimebarContent.TypeName) == jaltaRen.CCS.Common.TimebarContent.TypeName);
+					this.DrawTextNotes = ((unavailabilityTimebarContent & jaltaRen.CCS.Common.TimebarContent.TypeNotes) == jaltaRen.CCS.Common.TimebarContent.TypeNotes);
 					if (m_timeEvent != null && m_timeEvent is PrimaryTimeEvent)
 					{
 						this.Text = m_timeEvent.EventTypeName;
@@ -255,7 +255,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					}
 					break;
 				default:
-					BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) PreferenceID.Colors_Shift).Value));
+					BackColor = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short) Preference.Display_DefaultColor_Shift).Value));
 					break;
 			}
 

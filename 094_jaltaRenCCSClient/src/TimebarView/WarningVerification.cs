@@ -88,9 +88,9 @@ namespace jaltaRen.CCS.Client.TimebarView
 		{
 			bool retFlag = true;
 
-			// The WarnPreviousPeriodParticipate preference decides whether warnings are treated as
+			// The General_WarningsAsLimits preference decides whether warnings are treated as
 			// errors, but only when dialogs are shown. In text-collecting mode it is always false.
-			ConfigurationData.tblPreferenceRow preferenceRow = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnPreviousPeriodParticipate);
+			ConfigurationData.tblPreferenceRow preferenceRow = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_WarningsAsLimits);
 			// Boolean.Parse throws on a missing or non-boolean value. That exception is caught
 			// below and the result becomes false.
 			bool warningsAsErrors = (showWarning ? Boolean.Parse(preferenceRow.Value) : false);
@@ -116,26 +116,26 @@ namespace jaltaRen.CCS.Client.TimebarView
 			{
 
 				// Schedule-based warnings
-				bool warnOnHolidays = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnHolidays).Value);
-				bool warnOutsideBusinessHours = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnOutsideBusinessHours).Value);
-				bool warnEmployeeTimeOffLOSRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeTimeOffLOSRange).Value);
-				bool warnTimeOffMaxSchedulingLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnTimeOffMaxSchedulingLimit).Value);
-				bool warnTimeOffMinSchedulingLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnTimeOffMinSchedulingLimit).Value);
-				bool warnOutsideAccrual = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnTimeOffAvailability).Value);
+				bool warnOnHolidays = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_SchedOnCompanyHoliday).Value);
+				bool warnOutsideBusinessHours = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_SchedOutsideBusinessHours).Value);
+				bool warnEmployeeTimeOffLOSRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ViolatesTimeOffLOSQualification).Value);
+				bool warnTimeOffMaxSchedulingLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ScheduledTimeOffAboveLimit).Value);
+				bool warnTimeOffMinSchedulingLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ScheduledTimeOffBelowLimit).Value);
+				bool warnOutsideAccrual = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_TimeOffExceedAccruedHours).Value);
 
-				bool warnShiftMaximumDurationLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnShiftMaximumDurationLimit).Value);
-				bool warnShiftMinimumDurationLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnShiftMinimumDurationLimit).Value);
-				bool warnShiftStartTimeRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnShiftStartTimeRange).Value);
+				bool warnShiftMaximumDurationLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_AboveShiftMaxHours).Value);
+				bool warnShiftMinimumDurationLimit = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowShiftMinHours).Value);
+				bool warnShiftStartTimeRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_OutsideShiftStartTimes).Value);
 
-				bool warnEmployeeMaximumTimeBetweenShifts = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMaximumTimeBetweenShifts).Value);
-				bool warnEmployeeOutOfAvailability = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeOutOfAvailability).Value);
-				bool warnEmployeeMaximumDailyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMaximumDailyWorkTime).Value);
-				bool warnEmployeeMinimumDailyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMinimumDailyWorkTime).Value);
-				bool warnEmployeeMaximumWeeklyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMaximumWeeklyWorkTime).Value);
-				bool warnEmployeeMinimumWeeklyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMinimumWeeklyWorkTime).Value);
-				bool warnEmployeeMaximumYearlyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMaximumYearlyWorkTime).Value);
-				bool warnEmployeeMinimumYearlyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnEmployeeMinimumYearlyWorkTime).Value);
-				bool warnShiftCausesOvertime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnShiftCausesOvertime).Value);
+				bool warnEmployeeMaximumTimeBetweenShifts = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_WithinEmployeeMinimumTimeBetweenShifts).Value);
+				bool warnEmployeeOutOfAvailability = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ScheduledOutsideEmployeeAvailability).Value);
+				bool warnEmployeeMaximumDailyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ExceedsEmployeeMaximumDailyWorkHours).Value);
+				bool warnEmployeeMinimumDailyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowEmployeeMinimumDailyWorkHours).Value);
+				bool warnEmployeeMaximumWeeklyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ExceedsEmployeeMaximumWeeklyWorkHours).Value);
+				bool warnEmployeeMinimumWeeklyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowEmployeeMinimumWeeklyWorkHours).Value);
+				bool warnEmployeeMaximumYearlyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ExceedsEmployeeMaximumYearlyWorkHours).Value);
+				bool warnEmployeeMinimumYearlyWorkTime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowEmployeeMinimumYearlyWorkHours).Value);
+				bool warnShiftCausesOvertime = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ShiftCausesOvertime).Value);
 		
 
 				// These hold the start and end calendar days at midnight, which the holiday lookup
@@ -932,7 +932,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			try
 			{
 				// A missing or non-boolean preference lands in the catch block and returns false.
-				if(Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnScheduleBuilderAccept).Value))
+				if(Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_AcceptingBuiltSchedule).Value))
 				{
 					string title = Strings.CaptionScheduleWarning;
 					string warning = Strings.WarningAcceptingBuiltSchedule;
@@ -1171,7 +1171,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			bool retFlag = true;
 			// The same preference is used as warnings-as-errors here, and dialogs are always
 			// shown.
-			bool warningsAsErrors = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnPreviousPeriodParticipate).Value);
+			bool warningsAsErrors = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_WarningsAsLimits).Value);
 			
 			string eventTypeString = Strings.EventTypeBreak;
 			if (eventType == EventType.Job)
@@ -1194,10 +1194,10 @@ namespace jaltaRen.CCS.Client.TimebarView
 			try
 			{
 				
-				bool warnBreakAfterHoursWorked = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnBreakAfterHoursWorked).Value);
-				bool warnBreakMinimumStartRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnBreakMinimumStartRange).Value);
-				bool warnBreakMaximumEndRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnBreakMaximumEndRange).Value);
-				bool warnJobSkillLevel = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.WarnJobSkillLevel).Value);
+				bool warnBreakAfterHoursWorked = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowBreakHoursToQualify).Value);
+				bool warnBreakMinimumStartRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BreakStartViolation).Value);
+				bool warnBreakMaximumEndRange = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BreakEndViolation).Value);
+				bool warnJobSkillLevel = Boolean.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_EmployeeLacksRequiredJobSkill).Value);
 
 				if (eventType == EventType.Break)
 				{

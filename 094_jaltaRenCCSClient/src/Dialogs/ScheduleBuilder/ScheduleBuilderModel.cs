@@ -201,7 +201,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             m_common = common;
             m_minutesPerInterval = jaltaRen.CCS.ScheduleBuilder.ScheduleBuilder.GetBoundedSnapToGrid();
             // Set the time format.
-            if (Int32.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.TimeFormat).Value) == (int)ViewPreferenceDateTimeFormat.HoursMinutesPM)
+            if (Int32.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_HourFormat).Value) == (int)ViewPreferenceDateTimeFormat.HoursMinutesPM)
             {
                 m_common.DateTimePickerStartTime.CustomFormat = "hh:mm tt";
                 m_common.DateTimePickerEndTime.CustomFormat = "hh:mm tt";
@@ -896,7 +896,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
         private void LoadSavedSettings()
         {
             ScheduleBuilderPreferences currentPreferences;
-            tblPreferenceRow tblPreferences = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.ScheduleBuilderPersistentState);
+            tblPreferenceRow tblPreferences = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.ScheduleBuilder_DialogPreferences);
             XmlSerializer xs = new XmlSerializer(typeof(ScheduleBuilderPreferences));
             try
             {

@@ -417,7 +417,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     if (row.IsColorNull())
                     {
                         e.Value = Color.FromArgb(int.Parse(localConfigurationData.tblPreference.FindByPreferenceID(
-                            (short)ColorCodedPreferenceID.ShiftType).Value));
+                            (short)Preference.Display_DefaultColor_Shift).Value));
                     }
                     else { e.Value = Color.FromArgb(row.Color); }
                 }
@@ -465,7 +465,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     if (row.IsColorNull())
                     {
                         e.Value = Color.FromArgb(int.Parse(localConfigurationData.tblPreference.FindByPreferenceID(
-                            (short)ColorCodedPreferenceID.BreakType).Value));
+                            (short)Preference.Display_DefaultColor_Break).Value));
                     }
                     else { e.Value = Color.FromArgb(row.Color); }
                 }
@@ -512,7 +512,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     if (row.IsColorNull())
                     {
                         e.Value = Color.FromArgb(int.Parse(localConfigurationData.tblPreference.FindByPreferenceID(
-                            (short)ColorCodedPreferenceID.JobType).Value));
+                            (short)Preference.Display_DefaultColor_Job).Value));
                     }
                     else { e.Value = Color.FromArgb(row.Color); }
                 }
@@ -562,7 +562,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     if (row.IsColorNull())
                     {
                         e.Value = Color.FromArgb(int.Parse(localConfigurationData.tblPreference.FindByPreferenceID(
-                            (short)ColorCodedPreferenceID.ShiftType).Value));
+                            (short)Preference.Display_DefaultColor_Shift).Value));
                     }
                     else { e.Value = Color.FromArgb(row.Color); }
                 }
@@ -642,7 +642,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     if (row.IsColorNull())
                     {
                         e.Value = Color.FromArgb(int.Parse(localConfigurationData.tblPreference.FindByPreferenceID(
-                            (short)ColorCodedPreferenceID.BreakType).Value));
+                            (short)Preference.Display_DefaultColor_Break).Value));
                     }
                     else { e.Value = Color.FromArgb(row.Color); }
                 }
@@ -722,7 +722,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     if (row.IsColorNull())
                     {
                         e.Value = Color.FromArgb(int.Parse(localConfigurationData.tblPreference.FindByPreferenceID(
-                            (short)ColorCodedPreferenceID.JobType).Value));
+                            (short)Preference.Display_DefaultColor_Job).Value));
                     }
                     else { e.Value = Color.FromArgb(row.Color); }
                 }

@@ -291,7 +291,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                 // The TimeFormat preference value is parsed as an integer, and 0 means a 12-hour
                 // clock. A missing preference row or a non-numeric value throws here and stops the
                 // dialog from being built.
-                bool isTwelveHourClock = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceID.TimeFormat).Value) == 0;
+                bool isTwelveHourClock = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_HourFormat).Value) == 0;
                 string timeFormat = isTwelveHourClock ? "hh:mm tt" : "HH:mm";
                 time.DisplayFormat.FormatString = timeFormat;
                 time.EditFormat.FormatString = timeFormat;
