@@ -606,7 +606,7 @@ namespace jaltaRen.CCS.Client
             SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Indefinite);
             if (dialog.ShowDialog() != DialogResult.OK)
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
         }
 
@@ -912,7 +912,7 @@ namespace jaltaRen.CCS.Client
             // Sends the edit to the server only while the undo manager is logging.
             if (UndoManager.CurrentlyLogging)
             {
-                SchedulingData.Instance.SendServerUpdate();
+                ServerUpdateManager.SendServerUpdate(false);
             }
 
             //save the selected row reference.

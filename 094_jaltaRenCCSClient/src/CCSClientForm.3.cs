@@ -346,7 +346,7 @@ namespace jaltaRen.CCS.Client
                         m_ignoreNotesChanged = true;
                         SchedulingData.Instance.BeginServerUpdate(DataUpdateType.UpdateEventNotes);
                         focusedEvent.Notes = editor.EditedNote;
-                        SchedulingData.Instance.SendServerUpdate();
+                        ServerUpdateManager.SendServerUpdate(false);
                         m_ignoreNotesChanged = false;
                         if (origSortingInfo != null)
                         {

@@ -696,7 +696,7 @@ namespace jaltaRen.CCS.Client
             {
                 // A real grant sends the changes collected since BeginServerUpdate in a single
                 // update.
-                SchedulingData.Instance.SendServerUpdate();
+                ServerUpdateManager.SendServerUpdate(false);
             }
 
             return success;

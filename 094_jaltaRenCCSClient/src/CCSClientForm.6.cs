@@ -91,8 +91,8 @@ namespace jaltaRen.CCS.Client
         {
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls13 | System.Net.SecurityProtocolType.Tls12 | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls;
 
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
             Logger.DetailedLogger detailedLogger = Logger.Detailed;
             // Logging is set up before any handler is attached, so exceptions raised during login
@@ -104,8 +104,8 @@ namespace jaltaRen.CCS.Client
             // Automatic mode routes UI thread exceptions to ThreadException unless the application
             // config says otherwise; others reach CurrentDomain_UnhandledException, where the
             // process still ends after logging.
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.Automatic);
-            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+            System.Windows.Forms.Application.SetUnhandledExceptionMode(UnhandledExceptionMode.Automatic);
+            System.Windows.Forms.Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
             RemoteDataAccessManager.CCS_SQLConnectionException += new RemoteDataAccessManager.CCS_SQLConnectionExceptionHandler(RemoteDataAccessManager_CCS_SQLConnectionException);
@@ -119,7 +119,7 @@ namespace jaltaRen.CCS.Client
                 // the application.
                 if (loginForm.DialogResult == DialogResult.OK)
                 {
-                    Application.Run(new CCSClientForm());
+                    System.Windows.Forms.Application.Run(new CCSClientForm());
                 }
             }
             catch (Exception ex)
@@ -151,10 +151,10 @@ namespace jaltaRen.CCS.Client
             // leave a partial update on the server.
             if (ServerUpdateManager.HasPendingUpdateToSend)
             {
-                ServerUpdateManager.CancelServerUpdate(cancelTransactionOnServer: true);
+                ServerUpdateManager.CancelServerUpdate(true);
             }
 
-            Logger.Log(Level.Normal, Resources.FatalErrorOccured, exception.Message);
+            Logger.Log(Level.Normal, Properties.Resources.FatalErrorOccured, exception.Message);
         }
 
         static void RemoteDataAccessManager_CCS_SQLConnectionException(Exception ex)
@@ -169,10 +169,10 @@ namespace jaltaRen.CCS.Client
             // the user leaves the dialog open or the process ends.
             if (ServerUpdateManager.HasPendingUpdateToSend)
             {
-                ServerUpdateManager.CancelServerUpdate(cancelTransactionOnServer: true);
+                ServerUpdateManager.CancelServerUpdate(true);
             }
 
-            MessageBox.Show(Resources.SQLConnectionMessage + " " + Resources.ApplicationRestart, Resources.SQLConnectionCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Properties.Resources.SQLConnectionMessage + " " + Properties.Resources.ApplicationRestart, Properties.Resources.SQLConnectionCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             // log out if the user authentication is processed before restarting the application
             if (jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.IsLoggedIn)
@@ -180,7 +180,7 @@ namespace jaltaRen.CCS.Client
                 jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.Logout();
             }
 
-            Application.Restart();
+            System.Windows.Forms.Application.Restart();
         }
 
     }

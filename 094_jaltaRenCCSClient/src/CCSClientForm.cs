@@ -678,14 +678,14 @@ namespace jaltaRen.CCS.Client
             {
                 // Abort cancels the pending update, then closes and reloads every schedule so the
                 // view matches the server again.
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
 
                 closeallToolStripButton.PerformClick();
                 loadSchedToolStripButton.PerformClick();
             }
             else
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
         }
 
@@ -755,7 +755,7 @@ namespace jaltaRen.CCS.Client
             }
             else 
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
         }
 
@@ -779,7 +779,7 @@ namespace jaltaRen.CCS.Client
             }
             else
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
         }
 
@@ -861,7 +861,7 @@ namespace jaltaRen.CCS.Client
                     setToolStripButtonsEnabled(false);
 
                     SchedulingData.Instance.IsInAcceptRejectMode = false;
-                    SchedulingData.Instance.SendServerUpdate(true);
+                    ServerUpdateManager.SendServerUpdate(true);
                 }
             }
         }
@@ -876,7 +876,7 @@ namespace jaltaRen.CCS.Client
             // after the generated schedule is discarded.
             SchedulingData.Instance.IsInAcceptRejectMode = false;
             SchedulingData.Instance.FireConfigurationChangingEvent();
-            SchedulingData.Instance.CancelServerUpdate();
+            ServerUpdateManager.CancelServerUpdate(false);
             SchedulingData.Instance.FireConfigurationChangedEvent();
         }
     }

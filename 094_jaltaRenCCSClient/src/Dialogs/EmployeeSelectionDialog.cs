@@ -140,7 +140,7 @@ namespace jaltaRen.CCS.Client.Dialogs
         {
             InitializeComponent();
 
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Configuration);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.EmployeeSelection);
             m_isNewSchedule = isNewSchedule;
 
             m_localConfiguration = SchedulingData.Instance.ConfigurationData;
@@ -338,7 +338,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                 bool canModify = true;
 
                 bool showPrompt = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference
-                    .FindByPreferenceID((short)Preference.Configuration_ShowRemoveSelectedEmployeePrompt).Value);
+                    .FindByPreferenceID((short)Preference.Warning_EmployeeRemovedFromSchedule).Value);
 
                 // Unchecking means removal. The prompt is skipped for new schedules and when the
                 // user has chosen not to be asked again.
@@ -348,7 +348,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                         Properties.Resources.WarningIcon.ToBitmap(),
                         DialogResources.EmployeeSelectionCaption,
                         DialogResources.EmployeeSelection_RemovingSelectedEmployeeMessage,
-                        Preference.Configuration_ShowRemoveSelectedEmployeePrompt);
+                        Preference.Warning_EmployeeRemovedFromSchedule);
                     canModify = (dlg.ShowDialog() == DialogResult.Yes);
                 }
 
@@ -385,7 +385,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                     bool canModify = true;
 
                     bool showPrompt = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference
-                        .FindByPreferenceID((short)Preference.Configuration_ShowRemoveSelectedEmployeePrompt).Value);
+                        .FindByPreferenceID((short)Preference.Warning_EmployeeRemovedFromSchedule).Value);
 
                     // The prompt appears at most once per click. Answering Yes applies to every
                     // remaining row.
@@ -395,7 +395,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                             Properties.Resources.WarningIcon.ToBitmap(),
                             DialogResources.EmployeeSelectionCaption,
                             DialogResources.EmployeeSelection_RemovingSelectedEmployeeMessage,
-                            Preference.Configuration_ShowRemoveSelectedEmployeePrompt);
+                            Preference.Warning_EmployeeRemovedFromSchedule);
                         canModify = (dlg.ShowDialog() == DialogResult.Yes);
 
                         promptShowed = true;
@@ -452,7 +452,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             bool canProceed = true;
 
             bool showPrompt = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference
-                .FindByPreferenceID((short)Preference.Generic_ShowCancelChangesPrompt).Value);
+                .FindByPreferenceID((short)Preference.General_ConfirmDialogCancel).Value);
 
             // The prompt appears only when something was changed and the preference allows it.
             if (m_dataChanged && showPrompt)
@@ -461,7 +461,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                     Properties.Resources.WarningIcon.ToBitmap(),
                     DialogResources.Generic_CancelChangeCaption,
                     DialogResources.Generic_CancelChangeMessage, 
-                    Preference.Generic_ShowCancelChangesPrompt);
+                    Preference.General_ConfirmDialogCancel);
                 canProceed = (dlg.ShowDialog() == DialogResult.Yes);
             }
 
@@ -558,7 +558,7 @@ namespace jaltaRen.CCS.Client.Dialogs
         {
             try
             {
-                SchedulingData.Instance.SendConfigurationData(DataUpdateType.Configuration, state as ConfigurationData);
+                SchedulingData.Instance.SendConfigurationData(DataUpdateType.EmployeeSelection, state as ConfigurationData);
                 SchedulingData.Instance.FireSelectedEmployeesForSchedules();
             }
             catch (Exception)
@@ -576,7 +576,7 @@ namespace jaltaRen.CCS.Client.Dialogs
                     MessageBox.Show(DialogResources.EmployeeSelection_ConflictDetected);
                 }
                 Logger.Log(Level.ERROR, "Schedule data was modified by another user while processing changes, client will need to restart to avoid conflicts.");
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
             }
 
             if (InvokeRequired)

@@ -27,7 +27,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             InitializeComponent();
 
             //start the data update
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Configuration);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.EmployeeConfiguration);
 
             //make sure we have employees and schedules
             if (SchedulingData.Instance.ConfigurationData.tblEmployee.Count > 0 &&
@@ -140,7 +140,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             }
             else
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
 
                 DialogResult = DialogResult.Cancel;
                 Close();
@@ -155,7 +155,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             dsUpdated.EnforceConstraints = false;
             dsUpdated.Merge(Changes);
 
-            SchedulingData.Instance.SendConfigurationData(DataUpdateType.Configuration, dsUpdated);
+            SchedulingData.Instance.SendConfigurationData(DataUpdateType.EmployeeConfiguration, dsUpdated);
 
             //close the dialog on the main UI thread
             Invoke(new MethodInvoker(delegate()
@@ -174,13 +174,13 @@ namespace jaltaRen.CCS.Client.Dialogs
                 if (MessageBox.Show(Strings.WarningCancelWithoutSaving, Strings.CaptionCancelOptions,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    SchedulingData.Instance.CancelServerUpdate();
+                    ServerUpdateManager.CancelServerUpdate(false);
                     Close();
                 }
             }
             else
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
                 Close();
             }
         }

@@ -75,7 +75,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             // After a successful login, closing this form must not end the process, since the main
             // UI takes over.
             if (!mLoginView.loginViewModel.IsLoggedIn)
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
         }
 
         private void OnLoginFormMinimizeApplication(object sender)
@@ -93,7 +93,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             mLoginView.loginViewModel.ShowStatusCommand.Execute(statusMessageModel);
             // Pumps pending messages so the status text paints while the long synchronous steps
             // that follow block the UI thread.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         private async void OnLoginCompleted(object sender, jaltaRen.CustomControls.CommonLogin.LoginHelpers.LoginEventArgs e)
@@ -140,7 +140,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             var localIP = Dns.GetHostAddresses(Dns.GetHostName()).Where(address => address.GetAddressBytes().Length == 4).Select(address => address.ToString()).FirstOrDefault();
             // On failure, sign-in is enabled again so the user can retry, and the dialog stays
             // open.
-            if (!ServerUpdateManager.ConnectToCCSServer(ClientType.Client, ipAddress, serverChannelNumber, localIP, clientChannelNumber))
+            if (!ServerUpdateManager.ConnectToCCSServer(ClientType.CCSClient, ipAddress, serverChannelNumber, localIP, clientChannelNumber))
             {
                 Dispatcher.CurrentDispatcher.BeginInvoke(new MethodInvoker(() => ShowStatus(Strings.MessageUnableToContactSchedulingServer, true)));
                 mLoginView.loginViewModel.UpdateLoginAllowed(true);

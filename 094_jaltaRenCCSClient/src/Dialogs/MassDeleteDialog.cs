@@ -12,7 +12,7 @@ namespace jaltaRen.CCS.Client.Dialogs {
 			InitializeComponent();
 
 			// This opens a server update that buttonCancel_Click ends through CancelServerUpdate.
-			jaltaRen.CCS.Data.SchedulingData.Instance.BeginServerUpdate(jaltaRen.CCS.Common.DataUpdateType.MassDelete);
+			ServerUpdateManager.BeginSendServerUpdate(jaltaRen.CCS.Common.DataUpdateType.MassDelete);
 			foreach (DataRowView drv in new System.Data.DataView(jaltaRen.CCS.Data.SchedulingData.Instance.ConfigurationData.tblSchedule, string.Empty, "DisplayName", System.Data.DataViewRowState.CurrentRows)) {
 				var schedRow = drv.Row as jaltaRen.CCS.Data.ConfigurationData.tblScheduleRow;
 
@@ -214,7 +214,7 @@ namespace jaltaRen.CCS.Client.Dialogs {
 		}
 
 		private void buttonCancel_Click(object sender, EventArgs e) {
-			SchedulingData.Instance.CancelServerUpdate();
+			ServerUpdateManager.CancelServerUpdate(false);
 			DialogResult = DialogResult.Cancel;
 			Close();
 		}

@@ -35,7 +35,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 			m_schedulingData = SchedulingData.Instance;
 			// Opens a mass-delete update on the shared data. buttonCancel_Click ends it with
 			// CancelServerUpdate; the successful path closes without calling it here.
-			m_schedulingData.BeginServerUpdate(DataUpdateType.MassDelete);
+			ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.MassDelete);
 
 			//Calculate the default sizing of the form
 			this.Height = 576;
@@ -301,7 +301,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 
 		private void buttonCancel_Click(object sender, EventArgs e)
 		{
-			m_schedulingData.CancelServerUpdate();
+			ServerUpdateManager.CancelServerUpdate(false);
 			this.DialogResult = DialogResult.Cancel;
 			this.Close();
 		}

@@ -52,7 +52,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 
 			// The pending update opened here is closed by either SendServerUpdate or
 			// CancelServerUpdate in the OK and Cancel handlers.
-			SchedulingData.Instance.BeginServerUpdate(DataUpdateType.TimeEvent);
+			ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.MassTimeoff);
 
 			// Every event created in this dialog, grouped by employee and ordered by start time,
 			// for the report.
@@ -434,12 +434,12 @@ namespace jaltaRen.CCS.Client.Dialogs
 				// so the report lists no created events.
 				if (employeesOverlapped.Count == 0 && employeesOutsideAccruals.Count == 0)
 				{
-					SchedulingData.Instance.SendServerUpdate();
+					ServerUpdateManager.SendServerUpdate(false);
 				}
 				else
 				{
 					// cancel the insertions
-					SchedulingData.Instance.CancelServerUpdate();
+					ServerUpdateManager.CancelServerUpdate(false);
 					m_eventsCreatedByEmployee.Clear();
 				}
 
@@ -458,7 +458,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 		/// </summary>
 		private void buttonCancel_Click(object sender, EventArgs e)
 		{
-			SchedulingData.Instance.CancelServerUpdate();
+			ServerUpdateManager.CancelServerUpdate(false);
 			Close();
 		}
 		#endregion

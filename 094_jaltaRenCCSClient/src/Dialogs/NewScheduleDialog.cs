@@ -48,7 +48,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 			{
 				// Opens the update that OK sends. If the dialog closes with any other result,
 				// OnClosing cancels it, so every path out of the dialog ends it.
-				SchedulingData.Instance.BeginServerUpdate (DataUpdateType.ModifySchedule);
+				ServerUpdateManager.BeginSendServerUpdate (DataUpdateType.NewSchedule);
 			}
 			else
 			{
@@ -186,7 +186,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 				{
 					m_configurationData.tblSchedule.AddtblScheduleRow (newSchedule);
 
-					SchedulingData.Instance.SendServerUpdate ();
+					ServerUpdateManager.SendServerUpdate (false);
 
 					// SendServerUpdate gives no result here. Success is read from the row instead:
 					// a row left Detached or Deleted means the update did not stick, and the

@@ -41,7 +41,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 
             // This opens an update that must be closed either by CancelServerUpdate on Cancel or
             // by SendConfigurationData on OK.
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.StateGroup);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.AdherenceConfiguration);
 
             m_stateLookup = new Dictionary<int, string>();
             m_stateLookup.Add((int)AdherenceStates.Unknow, Strings.SA_States_Unknow);
@@ -266,7 +266,7 @@ namespace jaltaRen.CCS.Client.Dialogs
         {
             // This blocks on the background thread, and the dialog closes only after the send
             // returns.
-            SchedulingData.Instance.SendConfigurationData(DataUpdateType.StateGroup, m_localConfigurationCopy.GetChanges() as ConfigurationData);
+            SchedulingData.Instance.SendConfigurationData(DataUpdateType.AdherenceConfiguration, m_localConfigurationCopy.GetChanges() as ConfigurationData);
 
             // Close and DialogResult must run on the UI thread, so the call is marshalled back
             // when needed.
@@ -295,7 +295,7 @@ namespace jaltaRen.CCS.Client.Dialogs
         /// </summary>
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            SchedulingData.Instance.CancelServerUpdate();
+            ServerUpdateManager.CancelServerUpdate(false);
         }
 
         private bool validateNewName(string newName, out string errorMessage)

@@ -63,47 +63,47 @@ namespace jaltaRen.CCS.Client.Dialogs
         {
             // General Tab Preferences
             //------------------------------------------------------------------------------
-            this.TimeHourFormat.SelectedIndex = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimeFormat).Value);
+            this.TimeHourFormat.SelectedIndex = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_HourFormat).Value);
 
             // Valid stored values are 0 to 3, matching the four interval items.
-            this.SnapToGridIntervals.SelectedIndex = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.SmallestScheduleSection).Value);
+            this.SnapToGridIntervals.SelectedIndex = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_SnapToGrid).Value);
 
-            this.WarningsAsLimits.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.ShowWarningsAsHardLimits).Value);
+            this.WarningsAsLimits.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_WarningsAsLimits).Value);
 
-            this.confirmCancelDialog.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.ConfirmCancelDialog).Value);
+            this.confirmCancelDialog.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_ConfirmDialogCancel).Value);
 
-            this.displayBusinessHoursCheckBox.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.DisplayBusinessHoursInTimebar).Value);
+            this.displayBusinessHoursCheckBox.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_DisplayBusinessHours).Value);
 
             // Display Tab Prefernces
             //------------------------------------------------------------------------------
-            TimebarContent shiftContents = (TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarContentShift).Value);
+            TimebarContent shiftContents = (TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarContent_Shift).Value);
             // A box is checked only when its own bit is set in the stored byte. Other bits in the
             // value are ignored here.
             TimebarShiftIcon.Checked = (shiftContents & TimebarContent.Icon) == TimebarContent.Icon;
             TimebarShiftTypeName.Checked = (shiftContents & TimebarContent.TypeName) == TimebarContent.TypeName;
-            TimebarShiftTypeNotes.Checked = (shiftContents & TimebarContent.TypeDescription) == TimebarContent.TypeDescription;
+            TimebarShiftTypeNotes.Checked = (shiftContents & TimebarContent.TypeNotes) == TimebarContent.TypeNotes;
 
-            TimebarContent timeOffContents = (TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarContentTimeOff).Value);
+            TimebarContent timeOffContents = (TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarContent_TimeOff).Value);
             TimebarTimeOffIcon.Checked = (timeOffContents & TimebarContent.Icon) == TimebarContent.Icon;
             TimebarTimeOffTypeName.Checked = (timeOffContents & TimebarContent.TypeName) == TimebarContent.TypeName;
-            TimebarTimeOffTypeNotes.Checked = (timeOffContents & TimebarContent.TypeDescription) == TimebarContent.TypeDescription;
+            TimebarTimeOffTypeNotes.Checked = (timeOffContents & TimebarContent.TypeNotes) == TimebarContent.TypeNotes;
 
-            TimebarContent unavailableContents = (TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarContentUnavailable).Value);
+            TimebarContent unavailableContents = (TimebarContent)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarContent_Unavailable).Value);
             TimebarUnavailableIcon.Checked = (unavailableContents & TimebarContent.Icon) == TimebarContent.Icon;
             TimebarUnavailableTypeName.Checked = (unavailableContents & TimebarContent.TypeName) == TimebarContent.TypeName;
-            TimebarUnavailableTypeNotes.Checked = (unavailableContents & TimebarContent.TypeDescription) == TimebarContent.TypeDescription;
+            TimebarUnavailableTypeNotes.Checked = (unavailableContents & TimebarContent.TypeNotes) == TimebarContent.TypeNotes;
 
             // Colors are stored as signed ARGB int text, so alpha comes back with them. A stored
             // "0" gives a fully transparent black.
-            this.defaultShiftColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.DefaultShiftColor).Value));
-            this.defaultBreakColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.DefaultBreakColor).Value));
-            this.defaultJobColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.DefaultJobColor).Value));
-            this.defaultTimeOffColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.DefaultTimeOffColor).Value));
-            this.unavailableColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.DefaultUnavailableColor).Value));
+            this.defaultShiftColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_Shift).Value));
+            this.defaultBreakColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_Break).Value));
+            this.defaultJobColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_Job).Value));
+            this.defaultTimeOffColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_TimeOff).Value));
+            this.unavailableColor.Color = Color.FromArgb(int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_DefaultColor_Unavailable).Value));
 
             // Tooltip flags are stored one byte per entry kind. Each kind reads only the bits it
             // has checkboxes for.
-            TimebarToolTipData shiftToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataShift).Value);
+            TimebarToolTipData shiftToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Shift).Value);
             this.ShiftSchedule.Checked = (shiftToolTip & TimebarToolTipData.ScheduleName) == TimebarToolTipData.ScheduleName;
             this.ShiftRecurring.Checked = (shiftToolTip & TimebarToolTipData.IsRecurring) == TimebarToolTipData.IsRecurring;
             this.ShiftType.Checked = (shiftToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
@@ -111,32 +111,32 @@ namespace jaltaRen.CCS.Client.Dialogs
             this.ShiftStartEndTime.Checked = (shiftToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
             this.ShiftNotes.Checked = (shiftToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
-            TimebarToolTipData breakToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataBreak).Value);
+            TimebarToolTipData breakToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Break).Value);
             this.BreakType.Checked = (breakToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.BreakEventType.Checked = (breakToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.BreakStartEndTime.Checked = (breakToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
             this.BreakNotes.Checked = (breakToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
-            TimebarToolTipData jobToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataJob).Value);
+            TimebarToolTipData jobToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Job).Value);
             this.JobType.Checked = (jobToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.JobEventType.Checked = (jobToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.JobStartEndTime.Checked = (jobToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
             this.JobNotes.Checked = (jobToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
-            TimebarToolTipData timeOffToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataTimeOff).Value);
+            TimebarToolTipData timeOffToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_TimeOff).Value);
             this.TimeOffRecurring.Checked = (timeOffToolTip & TimebarToolTipData.IsRecurring) == TimebarToolTipData.IsRecurring;
             this.TimeOffType.Checked = (timeOffToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.TimeOffEventType.Checked = (timeOffToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
             this.TimeOffStartEndTime.Checked = (timeOffToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
             this.TimeOffNotes.Checked = (timeOffToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
-            TimebarToolTipData unavailableToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataUnavailable).Value);
+            TimebarToolTipData unavailableToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Unavailable).Value);
             this.UnavailableRecurring.Checked = (unavailableToolTip & TimebarToolTipData.IsRecurring) == TimebarToolTipData.IsRecurring;
             this.UnavailableType.Checked = (unavailableToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.UnavailableStartEndTime.Checked = (unavailableToolTip & TimebarToolTipData.StartEndTime) == TimebarToolTipData.StartEndTime;
             this.UnavailableNotes.Checked = (unavailableToolTip & TimebarToolTipData.EventNotes) == TimebarToolTipData.EventNotes;
 
-            TimebarToolTipData shadowToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.TimebarToolTipDataShadow).Value);
+            TimebarToolTipData shadowToolTip = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Shadow).Value);
             this.ShadowSchedule.Checked = (shadowToolTip & TimebarToolTipData.ScheduleName) == TimebarToolTipData.ScheduleName;
             this.ShadowType.Checked = (shadowToolTip & TimebarToolTipData.TypeName) == TimebarToolTipData.TypeName;
             this.ShadowEventType.Checked = (shadowToolTip & TimebarToolTipData.Type) == TimebarToolTipData.Type;
@@ -144,32 +144,32 @@ namespace jaltaRen.CCS.Client.Dialogs
 
             // Warnings Tab Preferences
             //------------------------------------------------------------------------------
-            this.SchedOnHoliday.Checked =  bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnScheduledOnHoliday).Value);
-            this.SchedOutsideBusinessHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnScheduledOutsideBusinessHours).Value);
-            this.ExceedsMaximumHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnMaxHours).Value);
-            this.BelowMinimumHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnMinHours).Value);
-            this.OutsideMinMaxStart.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnOutsideMinMaxStart).Value);
-            this.HourQualify.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnHourQualify).Value);
-            this.StartTimeViolation.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnStartTimeViolation).Value);
-            this.EndTimeViolation.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnEndTimeViolation).Value);
-            this.NoRequiredSkills.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnNoRequiredSkills).Value);
-            this.ShiftCausesOvertime.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnEmployeeShiftOvertime).Value);
-            this.ViolatesLOS.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnViolatesLengthOfService).Value);
-            this.ExceedsAnnualTotal.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnExceedsAnnualTotal).Value);
-            this.ExceedsMaximumLimit.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnExceedsMaxSchedulingLimit).Value);
-            this.LessMinimumLimit.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnLessMinSchedulingLimit).Value);
-            this.ExceedsDailyMaximumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnExceedsDailyMaximumWorkHours).Value);
-            this.BelowDailyMinimumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnBelowDailyMinimumWorkHours).Value);
-            this.ExceedsWeeklyMaximumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnExceedsWeeklyMaximumWorkHours).Value);
-            this.BelowWeeklyMinimumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnBelowWeeklyMinimumWorkHours).Value);
-            this.ExceedsYearlyMaximumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnExceedsYearlyMaximumWorkHours).Value);
-            this.BelowYearlyMinimumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnBelowYearlyMinimumWorkHours).Value);
-            this.WithinMinimumTimeBetweenShifts.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnWithinMinimumTimeBetweenShifts).Value);
-            this.SchedOutsideAvailability.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnScheculeOutsideAvailabilities).Value);
-            this.AcceptingScheduleBuilder.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnAcceptingScheduleBuilder).Value);
-            this.RemovingEmployeeFromSchedule.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnRemovingEmployeeFromSchedule).Value);
+            this.SchedOnHoliday.Checked =  bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_SchedOnCompanyHoliday).Value);
+            this.SchedOutsideBusinessHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_SchedOutsideBusinessHours).Value);
+            this.ExceedsMaximumHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_AboveShiftMaxHours).Value);
+            this.BelowMinimumHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowShiftMinHours).Value);
+            this.OutsideMinMaxStart.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_OutsideShiftStartTimes).Value);
+            this.HourQualify.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowBreakHoursToQualify).Value);
+            this.StartTimeViolation.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BreakStartViolation).Value);
+            this.EndTimeViolation.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BreakEndViolation).Value);
+            this.NoRequiredSkills.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_EmployeeLacksRequiredJobSkill).Value);
+            this.ShiftCausesOvertime.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ShiftCausesOvertime).Value);
+            this.ViolatesLOS.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ViolatesTimeOffLOSQualification).Value);
+            this.ExceedsAnnualTotal.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_TimeOffExceedAccruedHours).Value);
+            this.ExceedsMaximumLimit.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ScheduledTimeOffAboveLimit).Value);
+            this.LessMinimumLimit.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ScheduledTimeOffBelowLimit).Value);
+            this.ExceedsDailyMaximumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ExceedsEmployeeMaximumDailyWorkHours).Value);
+            this.BelowDailyMinimumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowEmployeeMinimumDailyWorkHours).Value);
+            this.ExceedsWeeklyMaximumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ExceedsEmployeeMaximumWeeklyWorkHours).Value);
+            this.BelowWeeklyMinimumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowEmployeeMinimumWeeklyWorkHours).Value);
+            this.ExceedsYearlyMaximumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ExceedsEmployeeMaximumYearlyWorkHours).Value);
+            this.BelowYearlyMinimumWorkHours.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_BelowEmployeeMinimumYearlyWorkHours).Value);
+            this.WithinMinimumTimeBetweenShifts.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_WithinEmployeeMinimumTimeBetweenShifts).Value);
+            this.SchedOutsideAvailability.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_ScheduledOutsideEmployeeAvailability).Value);
+            this.AcceptingScheduleBuilder.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_AcceptingBuiltSchedule).Value);
+            this.RemovingEmployeeFromSchedule.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_EmployeeRemovedFromSchedule).Value);
 
-            this.ChangingTimeEventsInThePast.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.WarnOnChangingTimeEventsInThePast).Value);
+            this.ChangingTimeEventsInThePast.Checked = bool.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Warning_PastTimeEventChanged).Value);
         }
 
         /// <summary>
@@ -195,108 +195,108 @@ namespace jaltaRen.CCS.Client.Dialogs
             // ToArgb packs alpha, red, green and blue into one signed int, stored as decimal text.
             // Opaque red (255,255,0,0) becomes "-65536". int.Parse and Color.FromArgb in
             // loadPreferences turn it back into the same color.
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.DefaultBreakColor, defaultBreakColor.Color.ToArgb().ToString() });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.DefaultJobColor, defaultJobColor.Color.ToArgb().ToString() });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.DefaultShiftColor, defaultShiftColor.Color.ToArgb().ToString() });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.DefaultTimeOffColor, defaultTimeOffColor.Color.ToArgb().ToString() });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.DefaultUnavailableColor, unavailableColor.Color.ToArgb().ToString() });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_DefaultColor_Break, defaultBreakColor.Color.ToArgb().ToString() });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_DefaultColor_Job, defaultJobColor.Color.ToArgb().ToString() });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_DefaultColor_Shift, defaultShiftColor.Color.ToArgb().ToString() });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_DefaultColor_TimeOff, defaultTimeOffColor.Color.ToArgb().ToString() });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_DefaultColor_Unavailable, unavailableColor.Color.ToArgb().ToString() });
             // The checked boxes are ORed into one flags value. For example, Icon and
             // TypeDescription checked with TypeName clear gives Icon | TypeDescription. An
             // all-clear set stores 0, which loads back as every box unchecked.
             TimebarContent shiftTimebarContent = (TimebarContent)(((this.TimebarShiftIcon.Checked) ? (int)TimebarContent.Icon : 0) |
                                                                   ((this.TimebarShiftTypeName.Checked) ? (int)TimebarContent.TypeName : 0) |
-                                                                  ((this.TimebarShiftTypeNotes.Checked) ? (int)TimebarContent.TypeDescription : 0));
+                                                                  ((this.TimebarShiftTypeNotes.Checked) ? (int)TimebarContent.TypeNotes : 0));
             // The cast to byte keeps only the low eight bits, so TimebarContent flags must stay
             // within one byte to survive a save and reload. loadPreferences parses the value with
             // byte.Parse for the same reason.
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarContentShift, (byte)shiftTimebarContent });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarContent_Shift, (byte)shiftTimebarContent });
             TimebarContent timeOffTimebarContent = (TimebarContent)(((this.TimebarTimeOffIcon.Checked) ? (int)TimebarContent.Icon : 0) |
                                                                     ((this.TimebarTimeOffTypeName.Checked) ? (int)TimebarContent.TypeName : 0) |
-                                                                    ((this.TimebarTimeOffTypeNotes.Checked) ? (int)TimebarContent.TypeDescription : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarContentTimeOff, (byte)timeOffTimebarContent });
+                                                                    ((this.TimebarTimeOffTypeNotes.Checked) ? (int)TimebarContent.TypeNotes : 0));
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarContent_TimeOff, (byte)timeOffTimebarContent });
             TimebarContent unavailableTimebarContent = (TimebarContent)(((this.TimebarUnavailableIcon.Checked) ? (int)TimebarContent.Icon : 0) |
                                                                         ((this.TimebarUnavailableTypeName.Checked) ? (int)TimebarContent.TypeName : 0) |
-                                                                        ((this.TimebarUnavailableTypeNotes.Checked) ? (int)TimebarContent.TypeDescription : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarContentUnavailable, (byte)unavailableTimebarContent });
+                                                                        ((this.TimebarUnavailableTypeNotes.Checked) ? (int)TimebarContent.TypeNotes : 0));
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarContent_Unavailable, (byte)unavailableTimebarContent });
             // Breaks have no schedule-name or recurring checkbox, so those bits are never set
             // here. This mirrors loadPreferences, which reads only the four bits shown for breaks.
             TimebarToolTipData breakToolTip = (TimebarToolTipData)((this.BreakType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                    (this.BreakEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                    (this.BreakStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
                                                                    (this.BreakNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataBreak, (byte)breakToolTip });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarTooltip_Break, (byte)breakToolTip });
             TimebarToolTipData jobToolTip = (TimebarToolTipData)((this.JobType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                  (this.JobEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                  (this.JobStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
                                                                  (this.JobNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataJob, (byte)jobToolTip });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarTooltip_Job, (byte)jobToolTip });
             // Shadow entries offer schedule name, type name, type and start/end time only. Their
             // notes and recurring bits always save as clear.
             TimebarToolTipData shadowToolTip = (TimebarToolTipData)((this.ShadowSchedule.Checked ? (int)TimebarToolTipData.ScheduleName : 0) |
                                                                     (this.ShadowType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                     (this.ShadowEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                     (this.ShadowStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataShadow, (byte)shadowToolTip });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarTooltip_Shadow, (byte)shadowToolTip });
             TimebarToolTipData shiftToolTip = (TimebarToolTipData)((this.ShiftSchedule.Checked ? (int)TimebarToolTipData.ScheduleName : 0) |
                                                                    (this.ShiftRecurring.Checked ? (int)TimebarToolTipData.IsRecurring : 0) |
                                                                    (this.ShiftType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                    (this.ShiftEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                    (this.ShiftStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
                                                                    (this.ShiftNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataShift, (byte)shiftToolTip });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarTooltip_Shift, (byte)shiftToolTip });
             TimebarToolTipData timeOffToolTip = (TimebarToolTipData)((this.TimeOffRecurring.Checked ? (int)TimebarToolTipData.IsRecurring : 0) |
                                                                      (this.TimeOffType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                      (this.TimeOffEventType.Checked ? (int)TimebarToolTipData.Type : 0) |
                                                                      (this.TimeOffStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
                                                                      (this.TimeOffNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataTimeOff, (byte)timeOffToolTip });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarTooltip_TimeOff, (byte)timeOffToolTip });
             // Unavailable entries have no type or schedule-name checkbox, so those bits always
             // save as clear.
             TimebarToolTipData unavailableToolTip = (TimebarToolTipData)((this.UnavailableRecurring.Checked ? (int)TimebarToolTipData.IsRecurring : 0) |
                                                                          (this.UnavailableType.Checked ? (int)TimebarToolTipData.TypeName : 0) |
                                                                          (this.UnavailableStartEndTime.Checked ? (int)TimebarToolTipData.StartEndTime : 0) |
                                                                          (this.UnavailableNotes.Checked ? (int)TimebarToolTipData.EventNotes : 0));
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimebarToolTipDataUnavailable, (byte)unavailableToolTip });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Display_TimebarTooltip_Unavailable, (byte)unavailableToolTip });
 
             // The combo box index is what gets stored, so the order of the items is the stored
             // meaning: 0 is "12 Hours" and 1 is "24 Hours". Reordering or inserting items changes
             // how saved values are read back.
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.TimeFormat, this.TimeHourFormat.SelectedIndex });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.General_HourFormat, this.TimeHourFormat.SelectedIndex });
             // Stored as an index into "5 Minutes", "15 Minutes", "30 Minutes", "60 Minutes" (0 to
             // 3). For example, a stored 2 means 30 minutes, so the item list must keep this order.
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.SmallestScheduleSection, this.SnapToGridIntervals.SelectedIndex });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.General_SnapToGrid, this.SnapToGridIntervals.SelectedIndex });
             // The bool goes into the string Value column as text, "True" or "False", which
             // bool.Parse in loadPreferences accepts back.
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.ShowWarningsAsHardLimits, this.WarningsAsLimits.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.ConfirmCancelDialog, this.confirmCancelDialog.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.DisplayBusinessHoursInTimebar, this.displayBusinessHoursCheckBox.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.General_WarningsAsLimits, this.WarningsAsLimits.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.General_ConfirmDialogCancel, this.confirmCancelDialog.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.General_DisplayBusinessHours, this.displayBusinessHoursCheckBox.Checked });
 
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnMaxHours, ExceedsMaximumHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnAcceptingScheduleBuilder, AcceptingScheduleBuilder.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnHourQualify, HourQualify.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnBelowDailyMinimumWorkHours, this.BelowDailyMinimumWorkHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnBelowWeeklyMinimumWorkHours, this.BelowWeeklyMinimumWorkHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnBelowYearlyMinimumWorkHours, this.BelowYearlyMinimumWorkHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnMinHours, this.BelowMinimumHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnEndTimeViolation, this.EndTimeViolation.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnStartTimeViolation, this.StartTimeViolation.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnNoRequiredSkills, this.NoRequiredSkills.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnRemovingEmployeeFromSchedule, this.RemovingEmployeeFromSchedule.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnExceedsDailyMaximumWorkHours, this.ExceedsDailyMaximumWorkHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnExceedsWeeklyMaximumWorkHours, this.ExceedsWeeklyMaximumWorkHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnExceedsYearlyMaximumWorkHours, this.ExceedsYearlyMaximumWorkHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnOutsideMinMaxStart, this.OutsideMinMaxStart.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnScheduledOnHoliday, this.SchedOnHoliday.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnScheduledOutsideBusinessHours, this.SchedOutsideBusinessHours.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnScheculeOutsideAvailabilities, this.SchedOutsideAvailability.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnExceedsMaxSchedulingLimit, this.ExceedsMaximumLimit.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnLessMinSchedulingLimit, this.LessMinimumLimit.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnEmployeeShiftOvertime, this.ShiftCausesOvertime.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnExceedsAnnualTotal, this.ExceedsAnnualTotal.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnViolatesLengthOfService, this.ViolatesLOS.Checked });
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnWithinMinimumTimeBetweenShifts, this.WithinMinimumTimeBetweenShifts.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_AboveShiftMaxHours, ExceedsMaximumHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_AcceptingBuiltSchedule, AcceptingScheduleBuilder.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BelowBreakHoursToQualify, HourQualify.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BelowEmployeeMinimumDailyWorkHours, this.BelowDailyMinimumWorkHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BelowEmployeeMinimumWeeklyWorkHours, this.BelowWeeklyMinimumWorkHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BelowEmployeeMinimumYearlyWorkHours, this.BelowYearlyMinimumWorkHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BelowShiftMinHours, this.BelowMinimumHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BreakEndViolation, this.EndTimeViolation.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_BreakStartViolation, this.StartTimeViolation.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_EmployeeLacksRequiredJobSkill, this.NoRequiredSkills.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_EmployeeRemovedFromSchedule, this.RemovingEmployeeFromSchedule.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ExceedsEmployeeMaximumDailyWorkHours, this.ExceedsDailyMaximumWorkHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ExceedsEmployeeMaximumWeeklyWorkHours, this.ExceedsWeeklyMaximumWorkHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ExceedsEmployeeMaximumYearlyWorkHours, this.ExceedsYearlyMaximumWorkHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_OutsideShiftStartTimes, this.OutsideMinMaxStart.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_SchedOnCompanyHoliday, this.SchedOnHoliday.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_SchedOutsideBusinessHours, this.SchedOutsideBusinessHours.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ScheduledOutsideEmployeeAvailability, this.SchedOutsideAvailability.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ScheduledTimeOffAboveLimit, this.ExceedsMaximumLimit.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ScheduledTimeOffBelowLimit, this.LessMinimumLimit.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ShiftCausesOvertime, this.ShiftCausesOvertime.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_TimeOffExceedAccruedHours, this.ExceedsAnnualTotal.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_ViolatesTimeOffLOSQualification, this.ViolatesLOS.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_WithinEmployeeMinimumTimeBetweenShifts, this.WithinMinimumTimeBetweenShifts.Checked });
 
-            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.WarnOnChangingTimeEventsInThePast, this.ChangingTimeEventsInThePast.Checked });
+            UserProfileChanges.Rows.Add(new object[] { currentEmployeeID, Preference.Warning_PastTimeEventChanged, this.ChangingTimeEventsInThePast.Checked });
 
             // Rows are sent in the order they were added above. That order does not matter to the
             // cache, but it decides which preferences are already saved if a call part-way through

@@ -13,6 +13,10 @@ namespace jaltaRen.CCS.Client.Properties
 
         internal static Icon WarningIcon => (Icon)ResourceManager.GetObject("WarningIcon");
         internal static Bitmap Shift => (Bitmap)ResourceManager.GetObject("Shift");
+        internal static string FatalErrorOccured => ResourceManager.GetString("FatalErrorOccured");
+        internal static string SQLConnectionMessage => ResourceManager.GetString("SQLConnectionMessage");
+        internal static string ApplicationRestart => ResourceManager.GetString("ApplicationRestart");
+        internal static string SQLConnectionCaption => ResourceManager.GetString("SQLConnectionCaption");
         internal static Bitmap Timeoff => (Bitmap)ResourceManager.GetObject("Timeoff");
         internal static Bitmap Unavailable => (Bitmap)ResourceManager.GetObject("Unavailable");
         internal static Bitmap Recurring => (Bitmap)ResourceManager.GetObject("Recurring");

@@ -118,7 +118,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			// Each instance opens an atomic server update as soon as it is built. It is committed
 			// or cancelled only when the dialog closes, so a form that is constructed but never
 			// shown and closed leaves the update open.
-			SchedulingData.Instance.BeginServerUpdate(DataUpdateType.AtomicUpdate);
+			ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.Reccurrence);
 		}
 
 		/// <summary>
@@ -172,7 +172,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			// indicates a change was not successful (or not attempted) - rollback the update
 			if (this.DialogResult != DialogResult.OK)
 			{
-				SchedulingData.Instance.CancelServerUpdate();
+				ServerUpdateManager.CancelServerUpdate(false);
 			}
 		}
 

@@ -75,7 +75,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             InitializeComponent();
 
             // During mass convert, database updates from server should be discarded.
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.MassConvert);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.MassConvert);
 
             m_employeeID = employeeID;
             // Appends to the designer text "Employee: ".
@@ -220,7 +220,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     else
                     {
                         // User cancelled
-                        SchedulingData.Instance.CancelServerUpdate();
+                        ServerUpdateManager.CancelServerUpdate(false);
                         DialogResult = DialogResult.OK;
                         Close();
                     }
@@ -228,7 +228,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 else
                 {
                     // No shifts found
-                    SchedulingData.Instance.CancelServerUpdate();
+                    ServerUpdateManager.CancelServerUpdate(false);
                     MessageBox.Show(Strings.WarningNoShiftsToConvert, Strings.CaptionScheduleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     DialogResult = DialogResult.OK;
                     Close();
@@ -237,7 +237,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             else
             {
                 // User cancelled
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
                 DialogResult = DialogResult.OK;
                 Close();
             }
@@ -324,7 +324,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // Send remaining server updates. This still occur when all events have been mass converted.
                 if(ServerUpdateManager.HasPendingUpdateToSend == true)
                 {
-                    SchedulingData.Instance.SendServerUpdate();
+                    ServerUpdateManager.SendServerUpdate(false);
                 }
             }
             catch (Exception ex)
@@ -375,7 +375,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             // Remove these changes.
             if (ServerUpdateManager.HasPendingUpdateToSend == true)
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
 
             this.DialogResult = DialogResult.None;

@@ -289,7 +289,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 var doDeleteEvent = false;
                 // Each deletion runs in its own server update, so declining one event does not
                 // undo deletions already sent.
-                SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Suggestive);
+                ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 
                 // If the previous response to the confirmation wasn't "Yes To All",
                 // show the messagebox / dialog to confirm deletion.
@@ -319,11 +319,11 @@ namespace jaltaRen.CCS.Client.TimebarView
                 if (!showWarning || doDeleteEvent || tempCondition)
                 {
                     SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.FindByTimeEventID(timeEvent.TimeEventID).Delete();
-                    SchedulingData.Instance.SendServerUpdate();
+                    ServerUpdateManager.SendServerUpdate(false);
                 }
                 else
                 {
-                    SchedulingData.Instance.CancelServerUpdate();
+                    ServerUpdateManager.CancelServerUpdate(false);
                 }
             }
             else
@@ -358,7 +358,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             warningMessage.Append(Strings.WarningDeleteTimeEvent);
 
             var doDeleteEvent = false;
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Suggestive);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 
             // If the previous response to the confirmation wasn't "Yes To All",
             // show the messagebox / dialog to confirm deletion.
@@ -382,11 +382,11 @@ namespace jaltaRen.CCS.Client.TimebarView
             if (!showWarning || doDeleteEvent || tempCondition)
             {
                 SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.FindByTimeEventID(timeEvent.TimeEventID).Delete();
-                SchedulingData.Instance.SendServerUpdate();
+                ServerUpdateManager.SendServerUpdate(false);
             }
             else
             {
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
         }
 
@@ -400,7 +400,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             if (m_insertEventType == EventType.Job || m_insertEventType == EventType.Break)
                 parentShiftID = m_insertParentTimebar.TimeEvent.TimeEventID;
 
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Suggestive);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 
             if (m_insertEventType == EventType.Shift || m_insertEventType == EventType.Timeoff || m_insertEventType == EventType.Unavailable)
             {
@@ -422,12 +422,12 @@ namespace jaltaRen.CCS.Client.TimebarView
                     fixedShiftInsertCreateEmbeddedTimeEvents(timeEventID);
                 }
 
-                SchedulingData.Instance.SendServerUpdate();
+                ServerUpdateManager.SendServerUpdate(false);
             }
             else
             {
                 // If creation fails, the cancel also rolls back any overlap trimming done above.
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
             }
 
             // The insert timebar is removed whether or not creation succeeded.

@@ -41,7 +41,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 				// left open.
 				if (indivisibleOperation)
 				{
-					SchedulingData.Instance.BeginServerUpdate(DataUpdateType.TimeEventsOnly);
+					ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 				}
 
 				// When showWarnings is false the check is skipped and the event is always created.
@@ -72,7 +72,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 					}
 					if (indivisibleOperation) 
 					{
-						SchedulingData.Instance.SendServerUpdate();
+						ServerUpdateManager.SendServerUpdate(false);
 					}
 					success = true;
 				}
@@ -80,7 +80,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 				{
 					if (indivisibleOperation) 
 					{
-						SchedulingData.Instance.CancelServerUpdate();
+						ServerUpdateManager.CancelServerUpdate(false);
 					}
 				}
 			} 
@@ -108,20 +108,20 @@ namespace jaltaRen.CCS.Client.TimebarView
 				// untouched.
 				if (indivisibleOperation)
 				{
-					SchedulingData.Instance.BeginServerUpdate(DataUpdateType.TimeEventsOnly);
+					ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 				}
 
 				if (!showWarnings || WarningVerification.VerifyEmbeddedWarnings(parentShiftID, eventType, eventTypeID, row2.StartDelta, row2.Duration))
 				{
 					SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.AddtblEmbeddedTimeEventRow(row2);
 					if (indivisibleOperation) 
-						SchedulingData.Instance.SendServerUpdate();
+						ServerUpdateManager.SendServerUpdate(false);
 					success = true;
 				}
 				else
 				{
 					if (indivisibleOperation)
-						SchedulingData.Instance.CancelServerUpdate();
+						ServerUpdateManager.CancelServerUpdate(false);
 				}
 			}
 			return success;

@@ -308,7 +308,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // 1a an empty guid is being sent through here which causes the server to not make a revision.
                 // we wanted to create one regardless of whether or not the client explicitly chose to save confirmed.
                 var newTimeEventID = System.Guid.NewGuid();
-                SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Normal);
+                ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                 createNewTimeEvent(false, false, newTimeEventID, employeeID, start, m_clipBoardDuration, m_clipBoardEventType, m_clipBoardEventTypeID, m_clipBoardScheduleID);
                 if (m_clipBoardEmbeddeds.Count > 0) {
                     // Each embedded item is checked against warnings on its own. An item the user
@@ -317,7 +317,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                         if (WarningVerification.VerifyEmbeddedWarnings(newTimeEventID, embeddedItem.EventType, embeddedItem.EventTypeID, embeddedItem.StartDelta, embeddedItem.Duration))
                             createNewTimeEvent(false, false, System.Guid.NewGuid(), employeeID, start.Add(embeddedItem.StartDelta), embeddedItem.Duration, embeddedItem.EventType, embeddedItem.EventTypeID, System.Guid.Empty, newTimeEventID);
                 }
-                SchedulingData.Instance.SendServerUpdate();
+                ServerUpdateManager.SendServerUpdate(false);
                 // Clearing the selected rows after a paste means the next paste needs a fresh row
                 // selection.
                 SelectedRows = new List<Guid>();
@@ -435,9 +435,9 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // one goes through the dialog, which decides what changes.
                 if (!timeEvent.IsRecurring)
                 {
-                    SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Normal);
+                    ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                     timeEvent.Locked = !timeEvent.Locked;
-                    SchedulingData.Instance.SendServerUpdate();
+                    ServerUpdateManager.SendServerUpdate(false);
                 }
                 else
                 {
@@ -684,7 +684,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                         if (!(m_selectedTimebars[0].ParentTimebar.TimeEvent as PrimaryTimeEvent).IsRecurring) {
                             // non-recurring
-                            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Normal);
+                            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                             // verify warnings before error handling because validators need more info
                             // that has been lost if you jump into factoring before verification.
                             if (WarningVerification.VerifyEmbeddedWarnings(
@@ -697,12 +697,12 @@ namespace jaltaRen.CCS.Client.TimebarView
                                 row.Duration = newEventDuration;
                                 row.StartDelta = newStartDelta;
                                 row.EndEdit();
-                                SchedulingData.Instance.SendServerUpdate();
+                                ServerUpdateManager.SendServerUpdate(false);
                             } else {
                                 // if they don't want to complete this, restore the timebars original dimensions.
                                 // the timebars rectangles are adjusted on paint, since that's where the adjusted
                                 // schedule dates are known, faaa.
-                                SchedulingData.Instance.CancelServerUpdate();
+                                ServerUpdateManager.CancelServerUpdate(false);
                                 restoreSelectedTimebarRects();
                             }
                         } else {
@@ -725,7 +725,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     if (newEventDuration != row.Duration) {
                         if (!(m_selectedTimebars[0].ParentTimebar.TimeEvent as PrimaryTimeEvent).IsRecurring) {
                             // non-recurring
-                            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Normal);
+                            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                             // verify warnings before error handling because validators need more info
                             // that has been lost if you jump into factoring before verification.
                             if (WarningVerification.VerifyEmbeddedWarnings(
@@ -733,12 +733,12 @@ namespace jaltaRen.CCS.Client.TimebarView
                                 row.StartDelta, newEventDuration)) {
 
                                 row.Duration = newEventDuration;
-                                SchedulingData.Instance.SendServerUpdate();
+                                ServerUpdateManager.SendServerUpdate(false);
                             } else {
                                 // if they don't want to complete this, restore the timebars original dimensions.
                                 // the timebars rectangles are adjusted on paint, since that's where the adjusted
                                 // schedule dates are known, faaa.
-                                SchedulingData.Instance.CancelServerUpdate();
+                                ServerUpdateManager.CancelServerUpdate(false);
                                 restoreSelectedTimebarRects();
                             }
                         } else {
@@ -774,7 +774,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                         var timeEvent = m_selectedTimebars[0].TimeEvent as PrimaryTimeEvent;
                         if (!timeEvent.IsRecurring) {
                             // non-recurring
-                            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Normal);
+                            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                             if (WarningVerification.VerifyWarnings(
                                 row.EmployeeID, (EventType)row.EventType, m_selectedTimebars[0].TimeEvent.EventTypeID, row.TimeEventID, scheduleID, values.Start, row.EndDateTime)) {
                                 // The start's shift is measured so that embedded deltas can be
@@ -791,11 +791,11 @@ namespace jaltaRen.CCS.Client.TimebarView
                                         embedded.StartDelta = embedded.StartDelta.Subtract(TSdelta);
                                 }
 
-                                SchedulingData.Instance.SendServerUpdate();
+                                ServerUpdateManager.SendServerUpdate(false);
                             } else {
                                 // if they don't want to complete this, fix the tiembars bounds, since we didn't
                                 // complete the operation.
-                                SchedulingData.Instance.CancelServerUpdate();
+                                ServerUpdateManager.CancelServerUpdate(false);
                                 restoreSelectedTimebarRects();
                             }
                         } else {
@@ -818,15 +818,15 @@ namespace jaltaRen.CCS.Client.TimebarView
                         PrimaryTimeEvent timeEvent = m_selectedTimebars[0].TimeEvent as PrimaryTimeEvent;
                         if (!timeEvent.IsRecurring) {
                             // non-recurring
-                            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Normal);
+                            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                             if (WarningVerification.VerifyWarnings(
                                 row.EmployeeID, (EventType)row.EventType, m_selectedTimebars[0].TimeEvent.EventTypeID, row.TimeEventID, scheduleID, row.StartDateTime, values.End)) {
                                 row.EndDateTime = values.End;
-                                SchedulingData.Instance.SendServerUpdate();
+                                ServerUpdateManager.SendServerUpdate(false);
                             } else {
                                 // if they don't want to complete this, fix the tiembars bounds, since we didn't
                                 // complete the operation.
-                                SchedulingData.Instance.CancelServerUpdate();
+                                ServerUpdateManager.CancelServerUpdate(false);
                                 restoreSelectedTimebarRects();
                             }
                         } else {

@@ -89,7 +89,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                     // The server update is opened before warnings are verified, so that cancelling
                     // it reverts any partial edits.
-                    SchedulingData.Instance.BeginServerUpdate(DataUpdateType.UpdateAndNotify);
+                    ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 
                     if (WarningVerification.VerifyWarnings(values.EmployeeID, (EventType)primaryRow.EventType, tempTimebar.TimeEvent.EventTypeID, primaryRow.TimeEventID, shadowOrShiftID, values.Start, values.End))
                     {
@@ -127,7 +127,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                         }
 
                         //send the server update
-                        SchedulingData.Instance.SendServerUpdate();
+                        ServerUpdateManager.SendServerUpdate(false);
 
                         //no need to restore previous rectangles
                         restorePrevious = false;
@@ -135,7 +135,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     else
                     {
                         //Revert the database changes
-                        SchedulingData.Instance.CancelServerUpdate();
+                        ServerUpdateManager.CancelServerUpdate(false);
                     }
 
                     #endregion
@@ -261,7 +261,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 {
                     if (((PrimaryTimeEvent)tb.ParentTimebar.TimeEvent).IsRecurring == false)
                     {
-                        SchedulingData.Instance.BeginServerUpdate(DataUpdateType.UpdateAndNotify);
+                        ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 
                         if (WarningVerification.VerifyEmbeddedWarnings(tb.ParentTimebar.TimeEvent.TimeEventID,
                             (EventType)tblEmbeddedRow.EventType,
@@ -270,11 +270,11 @@ namespace jaltaRen.CCS.Client.TimebarView
                             tblEmbeddedRow.Duration))
                         {
                             tblEmbeddedRow.StartDelta = newDelta;
-                            SchedulingData.Instance.SendServerUpdate();
+                            ServerUpdateManager.SendServerUpdate(false);
                         }
                         else
                         {
-                            SchedulingData.Instance.CancelServerUpdate();
+                            ServerUpdateManager.CancelServerUpdate(false);
                             // A rejected non-recurring embedded snaps back on its own. Accepted
                             // ones keep their new rectangle.
                             tb.ClientRectangle = tb.PrevClientRectangle;

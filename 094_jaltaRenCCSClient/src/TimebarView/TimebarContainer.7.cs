@@ -315,7 +315,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
       // while rows are deleted and added.
       TimeEvent[] timeEvents = m_selectedTimebars.Select(t => t.TimeEvent).ToArray();
       // All deletes and inserts are grouped into one server update, which is sent after the loop.
-      SchedulingData.Instance.BeginServerUpdate(DataUpdateType.TimeEvents);
+      ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
       foreach (TimeEvent te in timeEvents) {
         Guid employeeID = te.EmployeeID;
         DateTime start = te.StartDateTime;
@@ -336,12 +336,12 @@ namespace jaltaRen.CCS.Client.TimebarView {
         newRow.Notes = notes;
         SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newRow);
       }
-      SchedulingData.Instance.SendServerUpdate();
+      ServerUpdateManager.SendServerUpdate(false);
     }
 
     private void timeoffToolStripMenuItem2DropDown_ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
       TimeEvent[] timeEvents = m_selectedTimebars.Select(t => t.TimeEvent).ToArray();
-      SchedulingData.Instance.BeginServerUpdate(DataUpdateType.TimeEvents);
+      ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
       foreach (TimeEvent te in timeEvents) {
         Guid employeeID = te.EmployeeID;
         DateTime start = te.StartDateTime;
@@ -363,7 +363,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
         // Links a time-off detail row, carrying the chosen type, to the new primary row.
         SchedulingData.Instance.TimeEventData.tblTimeOffTimeEvent.AddtblTimeOffTimeEventRow(newRow, timeOffTypeID);
       }
-      SchedulingData.Instance.SendServerUpdate();
+      ServerUpdateManager.SendServerUpdate(false);
     }
 
     private void massConvertToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -1,14 +1,7 @@
-using System;
-using jaltaRen.CCS.Common;
-
 namespace jaltaRen.CCS.Client.TimebarView
 {
     partial class TimebarContainer
     {
-        /// <summary> 
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Component Designer generated code
 
@@ -292,66 +285,5 @@ namespace jaltaRen.CCS.Client.TimebarView
 
         #endregion
 
-        private struct TimeEventValues
-        {
-            public DateTime Start;
-            public DateTime End;
-            public Guid EmployeeID;
-
-            public TimeEventValues(DateTime start, DateTime end, Guid employeeID)
-            {
-                Start = start;
-                End = end;
-                EmployeeID = employeeID;
-            }
-        }
-
-
-        private struct EmbeddedClipboardItem
-        {
-            public EventType EventType;
-            public Guid EventTypeID;
-            public TimeSpan StartDelta;
-            public TimeSpan Duration;
-
-            public EmbeddedClipboardItem(EventType eventType, Guid eventTypeID, TimeSpan startDelta, TimeSpan duration)
-            {
-                EventType = eventType;
-                EventTypeID = eventTypeID;
-                StartDelta = startDelta;
-                Duration = duration;
-            }
-        }
-
-        private System.Windows.Forms.ToolTip insertTooltip;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
-        private System.Windows.Forms.ToolStripMenuItem insertToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem dropInsertToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem fixedShiftToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem variableShiftToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem unavailableToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem timeoffToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem breakToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem jobToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem dragInsertToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem variableShiftToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem unavailableToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem timeoffToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem jobToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem recurringToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem convertToToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem unavailableToolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem timeoffToolStripMenuItem2;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem cutToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem pasteToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem copyToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripMenuItem undoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem redoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem clearClipboardToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem massToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem lockToolStripMenuItem;
     }
 }

@@ -1402,9 +1402,9 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
          // This sequence runs only when a build has already been done, so the changes from the
          // previous build are discarded before a new server update begins. Cancel must come before
          // BeginServerUpdate, and it is wrapped in the changing and changed events.
-         SchedulingData.Instance.CancelServerUpdate();
+         ServerUpdateManager.CancelServerUpdate(false);
          SchedulingData.Instance.FireConfigurationChangedEvent();
-         SchedulingData.Instance.BeginServerUpdate(DataUpdateType.MultipleShiftsAndMultipleShiftSegmentsAndMultipleTimeOffs);
+         ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.ScheduleBuilder);
         }
         // This flag is set before the build finishes, so a build that is later stopped still
         // counts as having been built.

@@ -804,7 +804,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             else//no config changes...
             {
                 //restore the lock
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
                 // Nothing to save, so the server update is cancelled before closing.
                 this.Close();
             }
@@ -836,7 +836,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     Strings.CaptionCancelOptions, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     //restore lock
-                    SchedulingData.Instance.CancelServerUpdate();
+                    ServerUpdateManager.CancelServerUpdate(false);
                     // Both paths cancel the server update before closing with Cancel.
                     this.DialogResult = DialogResult.Cancel;
                     this.Close();
@@ -845,7 +845,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             else //no changes
             {
                 //restore lock
-                SchedulingData.Instance.CancelServerUpdate();
+                ServerUpdateManager.CancelServerUpdate(false);
                 // No changes, so the dialog closes without asking.
                 this.DialogResult = DialogResult.Cancel;
                 this.Close();

@@ -115,7 +115,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
             // This runs on the worker thread, so it must not touch controls; the list of schedules
             // without business hours is copied to an array here.
-            SchedulingData.Instance.SendConfigurationData(DataUpdateType.I6_UPDATE_CONFIGURATION_DATA, tempConfigChanges,
+            SchedulingData.Instance.SendConfigurationData(DataUpdateType.ScheduleConfiguration, tempConfigChanges,
                 m_schedulesWithNoBusinessHours.ToArray());
         }
         #endregion

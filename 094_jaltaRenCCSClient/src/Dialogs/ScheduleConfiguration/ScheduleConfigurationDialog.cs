@@ -280,7 +280,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
         {
             // Marks the start of a configuration update on the shared scheduling data before its
             // ConfigurationData is read and copied below.
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Configuration);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.ScheduleConfiguration);
 
             //The time formating the RepositoryTimeEdit controls should be read from the database preference table
 

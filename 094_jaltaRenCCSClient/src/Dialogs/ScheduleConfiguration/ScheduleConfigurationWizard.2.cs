@@ -20,7 +20,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             InitializeComponent();
             // Opens a server update that must be closed on every exit path: CancelServerUpdate on
             // cancel, or SendConfigurationData when the wizard finishes.
-            SchedulingData.Instance.BeginServerUpdate(jaltaRen.CCS.Common.DataUpdateType.ConfigurationData);
+            ServerUpdateManager.BeginSendServerUpdate(jaltaRen.CCS.Common.DataUpdateType.ScheduleConfigurationWizard);
 
             // The time editor follows the stored time-format preference. The preference value is
             // parsed as an integer, so a non-numeric value throws here, before the form is shown.
@@ -563,7 +563,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             {
                 SchedulingData.Instance.UnloadAllOtherSchedules(Guid.Empty);
             }
-            SchedulingData.Instance.SendConfigurationData(jaltaRen.CCS.Common.DataUpdateType.ConfigurationData, ConfigurationChanges);
+            SchedulingData.Instance.SendConfigurationData(jaltaRen.CCS.Common.DataUpdateType.ScheduleConfigurationWizard, ConfigurationChanges);
 
             // The dialog must be closed on the UI thread, so the close is marshalled back with
             // Invoke when the call comes from the worker thread.
@@ -599,7 +599,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             }
             // Closes the server update opened in the constructor without sending anything. The
             // working copy is simply dropped.
-            SchedulingData.Instance.CancelServerUpdate();
+            ServerUpdateManager.CancelServerUpdate(false);
 
             DialogResult = DialogResult.Cancel;
             Close();
