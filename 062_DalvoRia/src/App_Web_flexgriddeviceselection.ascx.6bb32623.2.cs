@@ -73,7 +73,7 @@ namespace DalvoRia
 					var emp = new EmployeeCollection();
 					emp.Where(Employee.Properties.IsSupervisor, true);
 					emp.AddRange(filteredCollection);
-					Session["SupervisorList"] = jaltaRen.Framework.Common.Data.DataSetUtil.ToDataTable(emp).AsDataView();
+					Session["SupervisorList"] = jaltaRen.Framework.Common.Data.DataSetUtil.ToDataTable<Employee>(emp).AsDataView();
 				}
 				var employeesList2 = (DataView)Session["SupervisorList"];
 				return employeesList2;

@@ -8,7 +8,6 @@ namespace DalvoRia
 	using System.Web.UI.WebControls.WebParts;
 	using jaltaRen.Framework.Common;
 	using jaltaRen.Framework.ContactCenterManagement;
-	using jaltaRen.Business.Packaging;
 
 	public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserControl
 	{

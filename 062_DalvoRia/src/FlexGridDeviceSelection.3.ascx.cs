@@ -7,8 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using jaltaRen.Lookup;
-using jaltaRen.Business.ContactCenterManagement;
-using jaltaRen.Business.CallCenter;
 
 namespace DalvoRia
 {
@@ -331,7 +329,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = adnisGroup;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.AccountCodes:
+            case (int)jaltaRen.Lookup.DeviceTypes.AccountCode:
                 if (dvDevices.Count <= 0)
                 {
                     gridAccountCodes.Visible = false;
@@ -352,7 +350,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = aaccountCodes;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.CallingParty:
+            case (int)jaltaRen.Lookup.DeviceTypes.ANI:
                 if (dvDevices.Count <= 0)
                 {
                     gridANI.Visible = false;
@@ -373,7 +371,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = aani;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.MakeBusy:
+            case (int)jaltaRen.Lookup.DeviceTypes.MakeBusyReasonCode:
                 if (dvDevices.Count <= 0)
                 {
                     gridMakeBusy.Visible = false;
@@ -600,7 +598,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = aport;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.CMHuntGroup:
+            case (int)jaltaRen.Lookup.DeviceTypes.HuntGroup:
                 if (dvDevices.Count <= 0)
                 {
                     gridHuntGroup.Visible = false;
@@ -618,7 +616,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabHeader = ahuntGroup;
                 break;
 
-            case (int)jaltaRen.Lookup.DeviceTypes.CallFlow:
+            case (int)jaltaRen.Lookup.DeviceTypes.Callflow:
                 if (dvDevices.Count <= 0)
                 {
                     gridCallflow.Visible = false;
@@ -800,11 +798,11 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
             case jaltaRen.Lookup.DeviceTypes.DNISGroup:
                 tabGrid = gridDNISGroup;
                 break;
-            case jaltaRen.Lookup.DeviceTypes.MakeBusy:
+            case jaltaRen.Lookup.DeviceTypes.MakeBusyReasonCode:
                 tabGrid = gridMakeBusy;
                 break;
 
-            case jaltaRen.Lookup.DeviceTypes.AccountCodes:
+            case jaltaRen.Lookup.DeviceTypes.AccountCode:
                 tabGrid = gridAccountCodes;
                 break;
 
@@ -824,7 +822,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 tabGrid = gridEmployeeGroup;
                 break;
 
-            case jaltaRen.Lookup.DeviceTypes.CallingParty:
+            case jaltaRen.Lookup.DeviceTypes.ANI:
                 tabGrid = gridANI;
                 break;
 
@@ -858,11 +856,11 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
             case jaltaRen.Lookup.DeviceTypes.Schedule6120:
                 tabGrid = gridSchedule;
                 break;
-            case jaltaRen.Lookup.DeviceTypes.CMHuntGroup:
+            case jaltaRen.Lookup.DeviceTypes.HuntGroup:
                 tabGrid = gridHuntGroup;
                 break;
               
-            case jaltaRen.Lookup.DeviceTypes.CallFlow:
+            case jaltaRen.Lookup.DeviceTypes.Callflow:
                 tabGrid = gridCallflow;
                 break;
             case jaltaRen.Lookup.DeviceTypes.Port:
@@ -931,7 +929,7 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
     }   
     protected void gridAccountCodes_Sorting(object sender, GridViewSortEventArgs e)
     {
-        SortDevices(gridAccountCodes, jaltaRen.Lookup.DeviceTypes.AccountCodes, e.SortExpression, true);
+        SortDevices(gridAccountCodes, jaltaRen.Lookup.DeviceTypes.AccountCode, e.SortExpression, true);
     }
     protected void gridSupervisor_Sorting(object sender, GridViewSortEventArgs e)
     {
@@ -948,11 +946,11 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
     }
     protected void gridANI_Sorting(object sender, GridViewSortEventArgs e)
     {
-        SortDevices(gridANI, jaltaRen.Lookup.DeviceTypes.CallingParty, e.SortExpression, true);
+        SortDevices(gridANI, jaltaRen.Lookup.DeviceTypes.ANI, e.SortExpression, true);
     }
     protected void gridMakeBusy_Sorting(object sender, GridViewSortEventArgs e)
     {
-        SortDevices(gridMakeBusy, jaltaRen.Lookup.DeviceTypes.MakeBusy, e.SortExpression, true);
+        SortDevices(gridMakeBusy, jaltaRen.Lookup.DeviceTypes.MakeBusyReasonCode, e.SortExpression, true);
     }
     protected void gridEmployeeGroup_Sorting(object sender, GridViewSortEventArgs e)
     {

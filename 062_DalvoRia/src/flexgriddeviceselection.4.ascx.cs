@@ -7,14 +7,10 @@ namespace DalvoRia
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using jaltaRen.Business.Lookup.Collections;
     using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
     using jaltaRen.Framework.Common;
-    using jaltaRen.Framework.Common.ExceptionManagement;
-    using jaltaRen.Framework.Common.Utilities;
     using jaltaRen.Framework.ContactCenterManagement;
     using jaltaRen.Lookup;
-    using jaltaRen.Lookup.Error;
 
     public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserControl
     {
@@ -23,13 +19,10 @@ namespace DalvoRia
         /// </summary>
         private bool DeviceTypeSupportsMediaServer(jaltaRen.Lookup.DeviceTypes supported)
         {
-            return supported == jaltaRen.Lookup.DeviceTypes.PhoneCallflow ||
-            supported == jaltaRen.Lookup.DeviceTypes.SIPCallflow ||
+            // SIPCallflow, SIPQueue, SIPExtension and Mailbox: this tree's DeviceTypes has no such types
+            return supported == jaltaRen.Lookup.DeviceTypes.Callflow ||
             supported == jaltaRen.Lookup.DeviceTypes.Queue ||
-            supported == jaltaRen.Lookup.DeviceTypes.SIPQueue ||
-            supported == jaltaRen.Lookup.DeviceTypes.VoiceExtension ||
-            supported == jaltaRen.Lookup.DeviceTypes.SIPExtension ||
-            supported == jaltaRen.Lookup.DeviceTypes.Mailbox;
+            supported == jaltaRen.Lookup.DeviceTypes.VoiceExtension;
         }
 
         public delegate void ReBindCCSEmployeeEventHandler(object sender, string sortExp);
@@ -84,10 +77,6 @@ namespace DalvoRia
                     // Trunk and SIP trunk rows take their display text from cell 2 alone, with no
                     // name appended.
                     if (i == (int)jaltaRen.Lookup.DeviceTypes.Trunk) /* TRUNK */
-                    {
-                        key = row.Cells[2].Text.ToString();
-                    }
-                    else if (i == (int)jaltaRen.Lookup.DeviceTypes.SIPTrunk) /* SIP TRUNK */
                     {
                         key = row.Cells[2].Text.ToString();
                     }

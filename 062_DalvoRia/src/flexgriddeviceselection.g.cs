@@ -17,65 +17,65 @@ namespace DalvoRia {
         protected void gridPhoneNumberGroup_Sorting(
            object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridPhoneNumberGroup, jaltaRen.Lookup.DeviceTypes.PhoneNumberGroups,
+            SortDevices(this.gridPhoneNumberGroup, jaltaRen.Lookup.DeviceTypes.PhoneNumberGroup,
                     e.SortExpression, true);
         }
 
         protected void gridSubscriber_Sorting(
            object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridSubscriber, jaltaRen.Lookup.DeviceTypes.Subscribers,
+            SortDevices(this.gridSubscriber, jaltaRen.Lookup.DeviceTypes.Subscriber,
                      e.SortExpression, true);
         }
 
         protected void gridSubscriberGroup_Sorting(
             object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridSubscriberGroup, jaltaRen.Lookup.DeviceTypes.SubscriberGroups, 
+            SortDevices(this.gridSubscriberGroup, jaltaRen.Lookup.DeviceTypes.SubscriberGroup, 
                   e.SortExpression, true);
         }
 
         protected void gridDivision_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridDivision, jaltaRen.Lookup.DeviceTypes.Divisions, 
+            SortDevices(this.gridDivision, jaltaRen.Lookup.DeviceTypes.Division, 
                  e.SortExpression, true);
         }
         protected void gridSchedule_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridSchedule, jaltaRen.Lookup.DeviceTypes.Schedules, 
+            SortDevices(this.gridSchedule, jaltaRen.Lookup.DeviceTypes.Schedule6120, 
                 e.SortExpression, true);
         }
         protected void gridEmployee_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridEmployee, jaltaRen.Lookup.DeviceTypes.Employees, e.SortExpression, true);
+            SortDevices(this.gridEmployee, jaltaRen.Lookup.DeviceTypes.Employee, e.SortExpression, true);
         }
 
         protected void gridPort_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridPort, jaltaRen.Lookup.DeviceTypes.Ports, e.SortExpression, true);
+            SortDevices(this.gridPort, jaltaRen.Lookup.DeviceTypes.Port, e.SortExpression, true);
         }
         protected void gridHuntGroup_Sorting(object sender,
             System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridHuntGroup, jaltaRen.Lookup.DeviceTypes.HuntGroups, 
+            SortDevices(this.gridHuntGroup, jaltaRen.Lookup.DeviceTypes.HuntGroup, 
                 e.SortExpression, true);
         }
 
         protected void gridCallflow_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridCallflow, jaltaRen.Lookup.DeviceTypes.Callflows, 
+            SortDevices(this.gridCallflow, jaltaRen.Lookup.DeviceTypes.Callflow, 
                 e.SortExpression, true);
         }
 
         protected void gridTeam_Sorting(object sender,
            System.Web.UI.WebControls.GridViewSortEventArgs e)
         {
-            SortDevices(this.gridTeam, jaltaRen.Lookup.DeviceTypes.Teams, e.SortExpression, true);
+            SortDevices(this.gridTeam, jaltaRen.Lookup.DeviceTypes.Team, e.SortExpression, true);
         }
 
         protected void gridEmployeeBusObject_Sorting(object sender,
@@ -85,7 +85,7 @@ namespace DalvoRia {
             {
                 ReBindCCSEmployeeEvent(this, e.SortExpression);
             }
-            SortDevices(this. gridEmployeeBusObject, jaltaRen.Lookup.DeviceTypes.Employees, e.SortExpression, true);
+            SortDevices(this. gridEmployeeBusObject, jaltaRen.Lookup.DeviceTypes.Employee, e.SortExpression, true);
         }
 
         protected void Page_Load(object sender, System.EventArgs e)
@@ -166,7 +166,7 @@ namespace DalvoRia {
             {
                 GridView dummyGrid = new GridView();
                 int rowCount, i;
-                GridView currentGrid = this.GetCurrentGrid(jaltaRen.Lookup.DeviceTypes.Employees);
+                GridView currentGrid = this.GetCurrentGrid(jaltaRen.Lookup.DeviceTypes.Employee);
                 for (rowCount = currentGrid.Rows.Count, i = 0; i < rowCount; i++)
                 {
                     ((CheckBox)currentGrid.Rows[i].FindControl("chkMark")).Checked = value;
@@ -185,8 +185,7 @@ namespace DalvoRia {
             var request = new jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetFriendlyDevicesForReportsRequest();
             request.DeviceType = DeviceTypes;
             var familyNodeTypes = new System.Collections.Generic.List<jaltaRen.Lookup.NodeFamilies>();
-            familyNodeTypes.Add(Lookup.NodeFamilies.CCSAO);
-            familyNodeTypes.Add(Lookup.NodeFamilies.YMS);
+            // NodeFamilies.CCSAO and YMS: this tree's NodeFamilies has no such families; the list stays empty (all families)
             request.FamilyNodeType = familyNodeTypes;
             request.IsCallAccounting = IsCallAccounting;
             request.IsSecurityAllowed = IsLifeCycle || IsFlexibleReporting;
@@ -202,13 +201,10 @@ namespace DalvoRia {
             var watch = new Stopwatch();
             var enDeviceType = (jaltaRen.Lookup.DeviceTypes)deviceType;
             watch.Start();
-            var queueList = new List<jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType>();
-            queueList.Add(jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.CDR);
-            queueList.Add(jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.TransportAny);
-            if (enDeviceType == jaltaRen.Lookup.DeviceTypes.Queues)
+            // QueueType.CDR, TransportAny (a list nothing read) and VoiceScreenpop: this tree's QueueType has no such types, so no queue is taken out
+            if (enDeviceType == jaltaRen.Lookup.DeviceTypes.Queue)
             {
-                var iQueues = new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueCollection().Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, jaltaRen.Configuration.Data
-                     .QueueType.VoiceScreenpop).Load();
+                var iQueues = new List<jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase>();
                 var queueIds = iQueues.Select(queue => queue.ID).ToList();
                 try
                 {
@@ -237,7 +233,7 @@ namespace DalvoRia {
             string filter = string.Format("{0} = {1}", YSCDevices.tblDevices.FKDeviceTypeColumn.ToString(), deviceType);
             dv = YSCDevices.tblDevices.DefaultView;
             dv.RowFilter = filter;
-            if(enDeviceType==jaltaRen.Lookup.DeviceTypes.Callflows)
+            if(enDeviceType==jaltaRen.Lookup.DeviceTypes.Callflow)
             {
                 dv.Sort = "FullName";
             }
