@@ -23,7 +23,7 @@ namespace DalvoRia {
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _spnReportType;
         private global::System.Web.UI.WebControls.DropDownList _cboReportType;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _spnDeviceTypeName;
-        private global::usercontrols_FlexGridDeviceSelection _ucDevices;
+        private DalvoRia.usercontrols_FlexGridDeviceSelection _ucDevices;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _spnStartDate;
         private global::DualModeDateSelector _DualModeDateSelectorStart;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _calendarStart;
@@ -46,9 +46,9 @@ namespace DalvoRia {
         private global::System.Web.UI.WebControls.RadioButton _rdoOverMidnight;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _spnRenderType;
         private global::System.Web.UI.WebControls.RadioButtonList _rdoRenderTypes;
-        private global::ReportDistributionSettings _ucMailDistribution;
+        private DalvoRia.ReportDistributionSettings _ucMailDistribution;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _distribution;
-        private global::usercontrols_ScheduledFooterUC _schedreportsfooter;
+        private DalvoRia.usercontrols_ScheduledFooterUC _schedreportsfooter;
         private global::System.Web.UI.HtmlControls.HtmlInputSubmit _btnSubmit;
         private global::System.Web.UI.HtmlControls.HtmlInputReset _btnReset;
         private global::System.Web.UI.HtmlControls.HtmlGenericControl _submitBtns;
@@ -226,7 +226,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected virtual global::usercontrols_FlexGridDeviceSelection ucDevices {
+        protected virtual DalvoRia.usercontrols_FlexGridDeviceSelection ucDevices {
             get {
                 return this._ucDevices;
             }
@@ -606,7 +606,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected virtual global::ReportDistributionSettings ucMailDistribution {
+        protected virtual DalvoRia.ReportDistributionSettings ucMailDistribution {
             get {
                 return this._ucMailDistribution;
             }
@@ -638,7 +638,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected virtual global::usercontrols_ScheduledFooterUC schedreportsfooter {
+        protected virtual DalvoRia.usercontrols_ScheduledFooterUC schedreportsfooter {
             get {
                 return this._schedreportsfooter;
             }
@@ -945,9 +945,9 @@ namespace DalvoRia {
                         this.CurrentRDLFile = report.RdlDocument;
                         jaltaRen.RDL.RDLDocument document = new jaltaRen.RDL.RDLDocument();
                         document.LoadFromFile(report.RdlDocument);
-                        this.rdoReportPeriodInteval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.ReportPeriodInterval);
-                        this.cboStartInterval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.LowTimeInterval);
-                        this.cboEndInterval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.HighTimeInterval);
+                        this.rdoReportPeriodInteval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.FKReportPeriodInterval);
+                        this.cboStartInterval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.FKLowTimeInterval);
+                        this.cboEndInterval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.FKHighTimeInterval);
                         this.rdoDefault.Enabled = !document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.ReportMode);
                         this.rdoOverMidnight.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.ReportMode);
                         // The saved day cookie is reapplied only when the day list goes from

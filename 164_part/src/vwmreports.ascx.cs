@@ -140,7 +140,7 @@ public partial class VWMReports : System.Web.UI.UserControl
     /// <summary>
     /// VWM Control
     /// </summary>
-    protected global::DalvoRia.usercontrols_GridDeviceSelection ucDevices;
+    protected global::DalvoRia.usercontrols_FlexGridDeviceSelection ucDevices;
     /// <summary>
     /// VWM Control
     /// </summary>

@@ -5,6 +5,7 @@ using System.Data;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Reporting.Translation;
+using jaltaRen.Lookup.Translation;
 using System.Globalization;
 using System.Linq;
 

@@ -118,7 +118,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected global::usercontrols_GridDeviceSelection ucDevices;
+        protected global::DalvoRia.usercontrols_FlexGridDeviceSelection ucDevices;
         
         /// <summary>
         /// tblMain control.

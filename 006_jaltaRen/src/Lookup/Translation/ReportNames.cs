@@ -13,6 +13,12 @@ namespace jaltaRen.Lookup.Translation
     {
         #region constructor
         public ReportNames(Languages aELanguage) : base(aELanguage) { }
+        // the report pages' form (249 TranslationControllerVB, 252 TranslationController): the language comes with each name
+        public ReportNames() { }
+        public string GetTranslatedReportName(int aReportId, System.Globalization.CultureInfo aCulture)
+        {
+            return new ReportNames(jaltaRen.Lookup.Utility.getLanguageEnumForCultureString(aCulture.Name)).getSingleStringValueForKey(aReportId);
+        }
         #endregion constructor
 
         #region overrides
