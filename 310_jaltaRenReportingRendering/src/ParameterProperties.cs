@@ -192,9 +192,9 @@ namespace jaltaRen.Reporting.Rendering
                         // For display names the operator is shown as a symbol. An unparseable
                         // operator throws, and the catch then returns empty.
                         jaltaRen.Lookup.ComparisonOperators OperatorValue =
-                           mRunTimeValue == null ? jaltaRen.Lookup.ComparisonOperators.LT :
+                           mRunTimeValue == null ? jaltaRen.Lookup.ComparisonOperators.LessThan :
                            (jaltaRen.Lookup.ComparisonOperators)
-                           Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators),
+                           System.Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators),
                            mRunTimeValue.Operator, true);
                         returnValue = ReportHelper.GetOperatorSymbol(OperatorValue);
                     }
@@ -203,9 +203,9 @@ namespace jaltaRen.Reporting.Rendering
                        || Name.Contains("Hold") && !Name.Contains("_Display"))
                     {
                         jaltaRen.Lookup.ComparisonOperators OperatorValue =
-                           mRunTimeValue == null ? jaltaRen.Lookup.ComparisonOperators.LT :
+                           mRunTimeValue == null ? jaltaRen.Lookup.ComparisonOperators.LessThan :
                            (jaltaRen.Lookup.ComparisonOperators)
-                           Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators),
+                           System.Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators),
                            mRunTimeValue.Operator, true);
                         // For non-display names the operator is converted to the form the RDL
                         // expects.
@@ -303,7 +303,7 @@ namespace jaltaRen.Reporting.Rendering
                     // The operator symbol is the result unless the name marks a lower or upper
                     // bound value.
                     returnValue = ReportHelper.GetOperatorSymbol(
-                       (jaltaRen.Lookup.ComparisonOperators)Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators),
+                       (jaltaRen.Lookup.ComparisonOperators)System.Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators),
                        mRunTimeValue.Operator, true));
                     if (Name.Contains("Value2") || Name.Contains("Upper"))
                         returnValue = mRunTimeValue.Value2;
@@ -334,11 +334,11 @@ namespace jaltaRen.Reporting.Rendering
             jaltaRen.Lookup.ComparisonOperators durationOperator;
             if (collapsedParm == null)
             {
-                durationOperator = jaltaRen.Lookup.ComparisonOperators.LT;
+                durationOperator = jaltaRen.Lookup.ComparisonOperators.LessThan;
             }
             else
             {
-                durationOperator = (jaltaRen.Lookup.ComparisonOperators)Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators), collapsedParm.Operator, true);
+                durationOperator = (jaltaRen.Lookup.ComparisonOperators)System.Enum.Parse(typeof(jaltaRen.Lookup.ComparisonOperators), collapsedParm.Operator, true);
             }
 
             if (currentParmName.ToUpper().Equals("DURATIONOPERATOR") || currentParmName.ToUpper().Equals("COSTOPERATOR")

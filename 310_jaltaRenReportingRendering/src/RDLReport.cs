@@ -838,7 +838,7 @@ namespace jaltaRen.Reporting.Rendering
                 if (extn != null)
                 {
                     string formatdo = extn.Replace(".", "");
-                    returnData = (RenderType)Enum.Parse(typeof(RenderType), formatdo.ToUpper());
+                    returnData = (RenderType)System.Enum.Parse(typeof(RenderType), formatdo.ToUpper());
                 }
 
                 if (returnData == RenderType.PDF)

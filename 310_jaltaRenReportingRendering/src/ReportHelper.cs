@@ -1014,29 +1014,29 @@ namespace jaltaRen.Reporting.Rendering
                     startDate = DateTime.Now.Date;
                     endDate = startDate;
                     break;
-                case TimeSpans.Mtd:
+                case TimeSpans.CurrentMonthToDate:
                     startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).Date;
                     endDate = DateTime.Now.Date;
                     break;
-                case TimeSpans.FromDate:
+                case TimeSpans.FromGivenStartDateToCurrentDate:
                     startDate = fromDate.Date;
                     endDate = DateTime.Now.Date;
                     break;
-                case TimeSpans.PreviousWeek:
+                case TimeSpans.Previous5DaysExcludingRunDay:
                     // PreviousWeek covers five days back to yesterday. CurrentWeek covers seven
                     // days back to yesterday. Neither is tied to calendar week boundaries.
                     startDate = DateTime.Now.AddDays(-5).Date;
                     endDate = DateTime.Now.AddDays(-1).Date;
                     break;
-                case TimeSpans.Last5Days:
+                case TimeSpans.Previous5DaysIncludingRunDay:
                     startDate = DateTime.Now.AddDays(-5).Date;
                     endDate = DateTime.Now.Date;
                     break;
-                case TimeSpans.CurrentWeek:
+                case TimeSpans.Previous7DaysExcludingRunDay:
                     startDate = DateTime.Now.AddDays(-7).Date;
                     endDate = DateTime.Now.AddDays(-1).Date;
                     break;
-                case TimeSpans.Last7Days:
+                case TimeSpans.Previous7DaysIncludingRunDay:
                     startDate = DateTime.Now.AddDays(-7).Date;
                     endDate = DateTime.Now.Date;
                     break;
@@ -1052,7 +1052,7 @@ namespace jaltaRen.Reporting.Rendering
                     // of last month. In March 2024 it gives 29 Feb.
                     endDate = new DateTime(new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).Year, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).Month, 1).AddDays(-1).Date;
                     break;
-                case TimeSpans.YTD:
+                case TimeSpans.YearToDate:
                     startDate = (new DateTime(DateTime.Now.Year, 1, 1)).Date;
                     endDate = DateTime.Now.Date;
                     break;
@@ -1064,11 +1064,11 @@ namespace jaltaRen.Reporting.Rendering
                     startDate = DateTime.Now.Date;
                     endDate = DateTime.Now.Date.AddDays(7);
                     break;
-                case TimeSpans.Next2Weeks:
+                case TimeSpans.Next14Days:
                     startDate = DateTime.Now.Date;
                     endDate = DateTime.Now.Date.AddDays(14);
                     break;
-                case TimeSpans.Next3Weeks:
+                case TimeSpans.Next21Days:
                     startDate = DateTime.Now.Date;
                     endDate = DateTime.Now.Date.AddDays(21);
                     break;
@@ -1115,7 +1115,7 @@ namespace jaltaRen.Reporting.Rendering
                         ? GetRunTimeForToday(aStartInterval)
                         : GetRunTimeForPlusDay(1, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Weekdays:
+                case jaltaRen.Lookup.RunTimes.EveryWeekDay:
                     // On a weekend the next weekday is always Monday. HandleAnyDayOfWeek works out
                     // how many days ahead that is.
                     if (System.DateTime.Now.DayOfWeek == DayOfWeek.Sunday ||
@@ -1133,31 +1133,31 @@ namespace jaltaRen.Reporting.Rendering
                                 : GetRunTimeForPlusDay(1, aStartInterval);
                     }
                     break;
-                case jaltaRen.Lookup.RunTimes.Friday:
+                case jaltaRen.Lookup.RunTimes.EveryFriday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Friday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Monday:
+                case jaltaRen.Lookup.RunTimes.EveryMonday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Monday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Saturday:
+                case jaltaRen.Lookup.RunTimes.EverySaturday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Saturday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Sunday:
+                case jaltaRen.Lookup.RunTimes.EverySunday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Sunday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Thursday:
+                case jaltaRen.Lookup.RunTimes.EveryThursday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Thursday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Tuesday:
+                case jaltaRen.Lookup.RunTimes.EveryTuesday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Tuesday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.Wednesday:
+                case jaltaRen.Lookup.RunTimes.EveryWednesday:
                     aNewDate = HandleAnyDayOfWeek(DayOfWeek.Wednesday, aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.MonthEnd:
+                case jaltaRen.Lookup.RunTimes.EndofMonth:
                     aNewDate = GetRunTimeForEndOfMonth(aStartInterval);
                     break;
-                case jaltaRen.Lookup.RunTimes.MonthStart:
+                case jaltaRen.Lookup.RunTimes.StartofMonth:
                     aNewDate = GetRunTimeForStartOfMonth(aStartInterval);
                     break;
             }
@@ -1179,19 +1179,19 @@ namespace jaltaRen.Reporting.Rendering
                 case jaltaRen.Lookup.ComparisonOperators.Between:
                     ReturnVal = "4";
                     break;
-                case jaltaRen.Lookup.ComparisonOperators.Equals:
+                case jaltaRen.Lookup.ComparisonOperators.Equal:
                     ReturnVal = "5";
                     break;
                 case jaltaRen.Lookup.ComparisonOperators.GreaterThan:
                     ReturnVal = "2";
                     break;
-                case jaltaRen.Lookup.ComparisonOperators.GreaterThanOrEquals:
+                case jaltaRen.Lookup.ComparisonOperators.GreaterThanOrEqual:
                     ReturnVal = "0";
                     break;
                 case jaltaRen.Lookup.ComparisonOperators.LessThan:
                     ReturnVal = "3";
                     break;
-                case jaltaRen.Lookup.ComparisonOperators.LessThanOrEquals:
+                case jaltaRen.Lookup.ComparisonOperators.LessThanOrEqual:
                     ReturnVal = "4";
                     break;
             }
@@ -1213,19 +1213,19 @@ namespace jaltaRen.Reporting.Rendering
                 case jaltaRen.Lookup.ComparisonOperators.Between:
                     ReturnVal = "Between";
                     break;
-                case jaltaRen.Lookup.ComparisonOperators.Equals:
+                case jaltaRen.Lookup.ComparisonOperators.Equal:
                     ReturnVal = "Equals";
                     break;
                 case jaltaRen.Lookup.ComparisonOperators.GreaterThan:
                     ReturnVal = ">";
                     break;
-                case jaltaRen.Lookup.ComparisonOperators.GreaterThanOrEquals:
+                case jaltaRen.Lookup.ComparisonOperators.GreaterThanOrEqual:
                     ReturnVal = ">=";
                     break;
                 case jaltaRen.Lookup.ComparisonOperators.LessThan:
                     ReturnVal = "<";
                     break;
-                case jaltaRen.Lookup.ComparisonOperators.LessThanOrEquals:
+                case jaltaRen.Lookup.ComparisonOperators.LessThanOrEqual:
                     ReturnVal = "<=";
                     break;
             }

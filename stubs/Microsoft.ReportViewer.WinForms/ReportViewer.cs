@@ -18,6 +18,7 @@ namespace Microsoft.Reporting.WinForms
     public enum ParameterDataType { String, Boolean, DateTime, Integer, Float }
     public enum ZoomMode { Percent, PageWidth, FullPage }
     public enum DisplayMode { Normal, PrintLayout }
+    public enum ParameterState { HasValidValue, MissingValidValue }
 
     public class ReportParameter
     {
@@ -43,6 +44,10 @@ namespace Microsoft.Reporting.WinForms
         public bool MultiValue { get; internal set; }
         public bool Visible { get; internal set; } = true;
         public IList<string> Values { get; internal set; } = new List<string>();
+        /// <summary>A parameter with a prompt is asked of the user.</summary>
+        public bool PromptUser => !string.IsNullOrEmpty(Prompt);
+        /// <summary>Valid once it holds a value, or may stay empty.</summary>
+        public ParameterState State => Values.Count > 0 || Nullable || AllowBlank ? ParameterState.HasValidValue : ParameterState.MissingValidValue;
     }
     public class ReportParameterInfoCollection : ReadOnlyCollection<ReportParameterInfo>
     {
