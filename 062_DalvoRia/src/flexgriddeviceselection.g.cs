@@ -185,7 +185,8 @@ namespace DalvoRia {
             var request = new jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetFriendlyDevicesForReportsRequest();
             request.DeviceType = DeviceTypes;
             var familyNodeTypes = new System.Collections.Generic.List<jaltaRen.Lookup.NodeFamilies>();
-            // NodeFamilies.CCSAO and YMS: this tree's NodeFamilies has no such families; the list stays empty (all families)
+            familyNodeTypes.Add(jaltaRen.Lookup.NodeFamilies.CCSAO);
+            familyNodeTypes.Add(jaltaRen.Lookup.NodeFamilies.YMS);
             request.FamilyNodeType = familyNodeTypes;
             request.IsCallAccounting = IsCallAccounting;
             request.IsSecurityAllowed = IsLifeCycle || IsFlexibleReporting;

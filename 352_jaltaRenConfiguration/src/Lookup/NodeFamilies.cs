@@ -56,6 +56,8 @@ namespace jaltaRen.Lookup
         WORKFLOWNODEFAMILY = 137,
         SipLanDevices = 138,
         TUI_CallAccounting = 139,
+        CCSAO = 140,
+        YMS = 141,
         // names the agent groups give the voice, SMS, chat and email families
     }
 }
