@@ -36,7 +36,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             {
                 Logger.Log(Level.Warning, executionContext.GetLoggingToken(), "{0} - ActivityStateHeldTransfer - Phone State is not IDLE, Pressing PrimeLine than Cancel.", this);
                 // Cancel is sent as a synchronous command on this state's device.
-                TelephonyRequestLineCommandSync pressCanel = new TelephonyRequestLineCommandSync(Guid.NewGuid(), DeviceID, eLineCommand.Cn, string.Empty, 0);
+                TelephonyRequestLineCommandSync pressCanel = new TelephonyRequestLineCommandSync(Guid.NewGuid(), DeviceID, eLineCommand.PRIME_LINE_CANCEL, string.Empty, 0);
                 TelephonyServiceManagerSingleton.Instance.ExecuteCommand(pressCanel);
             }
             catch (Exception exError) { VwmLogWrapper.Log(exError, TelephonyActivityHelper.GetCallRecord(executionContext)); }

@@ -54,7 +54,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             ActivityStateExecutionResult result = base.Execute(executionContext);
             
             // Register from Media Voice Detected
-            tCmd = new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.ConnectVoiceDetection, 3);
+            tCmd = new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.ENABLE_SILENCE_DETECTION, 3);
             TelephonyServiceManagerSingleton.Instance.ExecuteCommand(tCmd);
 
             return result;
@@ -76,7 +76,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 {
                     TelephonyResponseMedia tLS = (TelephonyResponseMedia)response;
                     
-                    if (tLS.MediaRequest == eMediaEvent.VoiceDetected)
+                    if (tLS.MediaRequest == eMediaEvent.SilenceDetected)
                     {
                         Logger.Log(Level.Detail, TelephonyActivityHelper.GetLoggingToken(executionContext), 
                             "{0} Activity Listen - Silence Detected from MiAUDIO [{1}]", this, tLS.MediaRequest.ToString());

@@ -9,6 +9,12 @@ namespace jaltaRen.Ivr.Workflow.Activities
         // ActivityStateMachineMenu tests "(int)ReturnCode == -1" for a code not yet set
         NotSet = -1,
         Success,
-        Failure
+        Failure,
+        Timeout,
+        Done,
+        Exit,
+        VoiceHeard,
+        NoVoiceHeard,
+        WorkflowError
     }
 }

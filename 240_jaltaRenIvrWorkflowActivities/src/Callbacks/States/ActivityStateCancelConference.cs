@@ -51,7 +51,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                     TelephonyActivityHelper.GetLoggingToken(executionContext),
                     string.Format("{0} - Cancelling Conference.", this));
 
-                TelephonyRequest request = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.CancelTransfer);
+                TelephonyRequest request = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.TRANSFER_CANCEL_CONSULTATION);
                 TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request);
 
 				// The action runs only after the cancel command is sent, and an exception from

@@ -1,0 +1,51 @@
+using System.Workflow.ComponentModel;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Ivr.Common;
+using jaltaRen.Ivr.Common.Messages;
+using jaltaRen.Ivr.Workflow;
+using jaltaRen.Ivr.Workflow.Activities.Telephony;
+
+namespace jaltaRen.Workflow.Telephony
+{
+    /// <summary>
+    /// What an executing activity reads of its call: the port that the root telephony workflow
+    /// runs on, its logging token and its call record.
+    /// </summary>
+    public static class TelephonyActivityHelper
+    {
+        /// <summary>
+        /// The root workflow's port as T; null outside a telephony workflow or for another port type.
+        /// </summary>
+        public static T GetPort<T>(this ActivityExecutionContext context) where T : class
+        {
+            TelephonyWorkflowBase workflow = ActivityHelper.RootActivity(context.Activity) as TelephonyWorkflowBase;
+            return workflow == null ? null : workflow.Port as T;
+        }
+
+        public static Token GetLoggingToken(this ActivityExecutionContext context)
+        {
+            IPort port = GetPort<IPort>(context);
+            return port == null ? null : port.LoggingToken;
+        }
+
+        public static CallRecord GetCallRecord(this ActivityExecutionContext context)
+        {
+            IPort port = GetPort<IPort>(context);
+            return port == null ? null : port.CallRecord;
+        }
+
+        /// <summary>
+        /// A hang-up of the port's line; null when there is no port or its line is already idle.
+        /// </summary>
+        public static TelephonyRequestLineCommand GetHangupRequest(ActivityExecutionContext context)
+        {
+            IPort port = GetPort<IPort>(context);
+            if (port == null || TelephonyHelper.IsIdle(port.LineState))
+            {
+                return null;
+            }
+
+            return new TelephonyRequestLineCommand(System.Guid.NewGuid(), port.DeviceID, eLineCommand.HANGUP);
+        }
+    }
+}

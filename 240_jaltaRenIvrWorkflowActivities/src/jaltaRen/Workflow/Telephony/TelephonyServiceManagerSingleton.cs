@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using jaltaRen.IQInterfaces;
+using jaltaRen.Ivr.Common;
+
+namespace jaltaRen.Workflow.Telephony
+{
+    /// <summary>
+    /// Hands the activities' telephony requests to the port of the request's device; a callflow's
+    /// port is registered when the host sets TelephonyWorkflowBase.Port.
+    /// </summary>
+    public sealed class TelephonyServiceManagerSingleton
+    {
+        private static readonly TelephonyServiceManagerSingleton s_instance = new TelephonyServiceManagerSingleton();
+
+        private readonly Dictionary<IDeviceID, ICommandProcessor> m_ports = new Dictionary<IDeviceID, ICommandProcessor>();
+
+        private TelephonyServiceManagerSingleton()
+        {
+        }
+
+        public static TelephonyServiceManagerSingleton Instance
+        {
+            get { return s_instance; }
+        }
+
+        internal void RegisterPort(IPort port)
+        {
+            if (port == null || port.DeviceID == null)
+            {
+                return;
+            }
+
+            lock (m_ports)
+            {
+                m_ports[port.DeviceID] = port;
+            }
+        }
+
+        /// <summary>
+        /// The port's answer; null when no port of the request's device is registered.
+        /// </summary>
+        public TelephonyResponse ExecuteCommand(TelephonyRequest request)
+        {
+            ICommandProcessor port;
+            lock (m_ports)
+            {
+                if (request.DeviceID == null || !m_ports.TryGetValue(request.DeviceID, out port))
+                {
+                    return null;
+                }
+            }
+
+            return port.ExecuteCommand(request);
+        }
+    }
+}
