@@ -6,7 +6,6 @@ namespace jaltaRen.Ivr.Workflow.Activities
 	using System.Workflow.ComponentModel.Design;
 
 	using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-	using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSActivitySupport;
 	using jaltaRen.Ivr.Workflow.Activities.Designers;
 	using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 	using jaltaRen.Ivr.Workflow.Activities.Properties;

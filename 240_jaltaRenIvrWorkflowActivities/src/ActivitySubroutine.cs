@@ -612,16 +612,4 @@ namespace jaltaRen.Ivr.Workflow.Activities
         }
     }
     #endregion
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = true)]
-    public class ActivityToolboxNameAttribute : ActivityToolboxNameAttributeBase
-    {
-        public ActivityToolboxNameAttribute(string name) : base(name) { }
-        public ActivityToolboxNameAttribute() : base(string.Empty) { }
-
-	    public override string ResourceValue
-	    {
-		    get { return Properties.Resource.ResourceManager.GetString(ResourceName); }
-	    }
-    } 
 }

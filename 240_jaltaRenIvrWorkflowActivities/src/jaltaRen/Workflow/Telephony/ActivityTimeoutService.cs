@@ -6,6 +6,7 @@ using System.Workflow.Runtime;
 using System.Workflow.Runtime.Hosting;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces.Activities;
+using jaltaRen.Workflow.Telephony.Activities;
 
 namespace jaltaRen.Workflow.Telephony
 {

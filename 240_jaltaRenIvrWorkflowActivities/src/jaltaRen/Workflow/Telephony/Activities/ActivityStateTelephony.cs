@@ -11,8 +11,8 @@ namespace jaltaRen.Workflow.Telephony.Activities
     /// <summary>
     /// A state that drives the call's line: it carries its own request id, the port's device and a
     /// timeout in milliseconds. ProcessMessage hands a timeout to HandleTimeoutMessage and a DTMF
-    /// digit to HandleDigitMessage; other messages are left to the derived state. Its wait is
-    /// tracked by ActivityTimeoutService on the activity message queue.
+    /// digit to HandleDigitMessage; other messages are left to the derived state. Its wait starts
+    /// when it executes and is tracked by ActivityTimeoutService on the activity message queue.
     /// </summary>
     public abstract class ActivityStateTelephony : ActivityStateBase, ITimeoutTrackable
     {
@@ -51,6 +51,19 @@ namespace jaltaRen.Workflow.Telephony.Activities
         protected void UnregisterForTimeoutEvent(ActivityExecutionContext executionContext)
         {
             executionContext.GetService<ActivityTimeoutService>().Unregister(executionContext, this);
+        }
+
+        /// <summary>
+        /// A state with a Timeout starts its wait as it is entered (Listen and HeldTransfer leave
+        /// through their timeout without registering it themselves).
+        /// </summary>
+        public override ActivityStateExecutionResult Execute(ActivityExecutionContext executionContext)
+        {
+            if (Timeout > 0)
+            {
+                RegisterForTimeoutEvent(executionContext);
+            }
+            return base.Execute(executionContext);
         }
 
         public override ActivityStateBase ProcessMessage(ActivityExecutionContext executionContext, object response)

@@ -1,6 +1,6 @@
 using System;
 
-namespace jaltaRen.Workflow.Telephony
+namespace jaltaRen.Workflow.Telephony.Activities
 {
     /// <summary>
     /// The message ActivityTimeoutService puts on a workflow's activity queue when the wait that
