@@ -2,7 +2,7 @@ using System.Windows;
 
 namespace jaltaRen.Monitoring.ServerAgent
 {
-	public partial class App : Application
+	public partial class App : System.Windows.Application
 	{
 		public ServerMonitor ServerMonitor { get; set; }
 

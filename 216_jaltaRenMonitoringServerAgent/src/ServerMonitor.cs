@@ -73,7 +73,7 @@ namespace jaltaRen.Monitoring.ServerAgent
 
                 var response = new GetCurrentAlarmStatusesResponse();
                 response.Error =
-                    new FaultException(new TimeoutException("Creation of alarm server taking too long.  Abandoning current status fetch.").ToString());
+                    new FaultException(new System.TimeoutException("Creation of alarm server taking too long.  Abandoning current status fetch.").ToString());
                 return response;
             });
 
@@ -247,7 +247,7 @@ namespace jaltaRen.Monitoring.ServerAgent
                 MessageQueueUtilities.CreateQueue(lEndPoint);
             }
 
-            aHost.AddServiceEndpoint(typeof(I), Configuration.GetBinding<B>(), lEndPoint);
+            aHost.AddServiceEndpoint(typeof(I), global::jaltaRen.Framework.Common.WCF.Configuration.GetBinding<B>(), lEndPoint);
             aHost.OpenHost();
         }
 

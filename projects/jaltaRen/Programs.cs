@@ -18,3 +18,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BrowserConnector")]
 // ResetZenvafenUserPassword's Program throws its MissingArgumentException.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ResetZenvafenUserPassword")]
+// ServerMonitoringAgent's ServerMonitor builds 216's internal AlarmServer, AlarmConfigMonitor, GeneralAlarms and counters.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ServerMonitoringAgent")]

@@ -7,6 +7,8 @@ using jaltaRen.DataAccess;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.Registry;
+using Microsoft.Win32;
 
 namespace jaltaRen.Monitoring.ServerAgent.Counters
 {
@@ -48,7 +50,7 @@ namespace jaltaRen.Monitoring.ServerAgent.Counters
             {
                 return
                     CalculateDriveSpace(
-                        Path.GetPathRoot(jaltaRen.BAL.Registry.GetValue("SOFTWARE\\Microsoft\\Windows\\CurrentVersion", "ProgramFilesDir", string.Empty)
+                        Path.GetPathRoot(new RegistryManager().GetKeyValue32Bit(RegistryHive.LocalMachine, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion", "ProgramFilesDir")
                             .ToString()));
             }
             catch(Exception ex)
@@ -69,7 +71,7 @@ namespace jaltaRen.Monitoring.ServerAgent.Counters
             {
             return
                 CalculateDriveSpace(
-                    Path.GetPathRoot(jaltaRen.BAL.Registry.GetValue("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common", "InstallDir", string.Empty)
+                    Path.GetPathRoot(new RegistryManager().GetKeyValue32Bit(RegistryHive.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common", "InstallDir")
                         .ToString()));
             }
             catch(Exception ex)

@@ -78,6 +78,14 @@ namespace jaltaRen.Framework.Common.WCF
 			}
 		}
 
+		/// <summary>
+		/// Opens the channel now rather than on the first call.
+		/// </summary>
+		public void Open()
+		{
+			((ICommunicationObject)Channel).Open();
+		}
+
 		protected virtual void Invoke(string operationName, params object[] parameters)
 		{
 			Call(operationName, parameters);
