@@ -20,3 +20,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ResetZenvafenUserPassword")]
 // CloudLinkProxy's Startup hands the OWIN pipeline 346's internal middlewares.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CloudLinkProxy")]
+// ServerMonitoringAgent's ServerMonitor builds 216's internal AlarmServer, AlarmConfigMonitor, GeneralAlarms and counters.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ServerMonitoringAgent")]
