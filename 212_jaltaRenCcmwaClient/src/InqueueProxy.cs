@@ -2,8 +2,6 @@ using System;
 
 using System.Net.Http;
 using jaltaRen.Ccmwa.Models;
-using jaltaRen.Ccmwa.Models.Extension;
-using jaltaRen.Framework.Common.Calls;
 namespace jaltaRen.Ccmwa.Client
 {
 	public class InqueueProxy

@@ -16,7 +16,7 @@ namespace Ccmwa.Commands
         {
             if (args.Length != 1)
             {
-                throw new InvalidOperationException(String.Format(Resources.InvalidNumberOfArgumentsProvidedReceivedX, String.Join(",", args)));
+                throw new InvalidOperationException(String.Format(Properties.Resources.InvalidNumberOfArgumentsProvidedReceivedX, String.Join(",", args)));
             }
 
             Logger.Log(Level.Debug, "Handling DeleteRoom command for room {0}", args[0]);

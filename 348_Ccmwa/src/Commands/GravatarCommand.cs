@@ -15,7 +15,7 @@ namespace Ccmwa.Commands
             string email = String.Join(" ", args);
             if (String.IsNullOrWhiteSpace(email))
             {
-                throw new InvalidOperationException(Resources.EmailWasNotSpecified);
+                throw new InvalidOperationException(Properties.Resources.EmailWasNotSpecified);
             }
 
             string hash = email.ToLowerInvariant().ToMD5();

@@ -19,7 +19,7 @@ namespace Ccmwa.Commands
             {
                 context.Service.SetInviteCode(callingUser, targetRoom, RandomUtils.NextInviteCode());
             }
-            context.NotificationService.PostNotification(targetRoom, callingUser, String.Format(Resources.InviteCodeForThisRoomX, targetRoom.InviteCode));
+            context.NotificationService.PostNotification(targetRoom, callingUser, String.Format(Properties.Resources.InviteCodeForThisRoomX, targetRoom.InviteCode));
         }
     }
 }

@@ -14,18 +14,18 @@ namespace Ccmwa.Commands
             // check runs before the room-argument check.
             if (args.Length == 0)
             {
-                throw new InvalidOperationException(Resources.WhoDoYouWantToInvite);
+                throw new InvalidOperationException(Properties.Resources.WhoDoYouWantToInvite);
             }
 
             string userName = HttpUtility.HtmlDecode(args[0]);
             var targetUser = context.Repository.VerifyUser(userName);
             if (targetUser == callingUser)
             {
-                throw new InvalidOperationException(Resources.YouCantInviteYourself);
+                throw new InvalidOperationException(Properties.Resources.YouCantInviteYourself);
             }
             if (args.Length == 1)
             {
-                throw new InvalidOperationException(Resources.InviteThemToWhichRoom);
+                throw new InvalidOperationException(Properties.Resources.InviteThemToWhichRoom);
             }
             string roomName = HttpUtility.HtmlDecode(args[1]);
             // The room is verified with the administrative flag set, the same as in list and lock.

@@ -37,7 +37,7 @@ namespace Ccmwa.Commands
 
             if (args.Length == 0)
             {
-                throw new InvalidOperationException(Resources.JoinWhichRoom);
+                throw new InvalidOperationException(Properties.Resources.JoinWhichRoom);
             }
 
             var roomName = HttpUtility.HtmlDecode(args[0]);

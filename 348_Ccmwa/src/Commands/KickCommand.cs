@@ -13,14 +13,14 @@ namespace Ccmwa.Commands
         {
             if (args.Length == 0)
             {
-                throw new InvalidOperationException(Resources.WhoAreYouTryingToKick);
+                throw new InvalidOperationException(Properties.Resources.WhoAreYouTryingToKick);
             }
             var targetRoom = context.Repository.VerifyUserRoom(context.Cache, callingUser, callerContext.RoomName);
             // The kick is refused when the room has one online user. This is checked before the
             // target is looked up, so a lone caller gets this error even for an unknown name.
             if (context.Repository.GetOnlineUsers(targetRoom).Count() == 1)
             {
-                throw new InvalidOperationException(Resources.YoureTheOnlyPersonInHere);
+                throw new InvalidOperationException(Properties.Resources.YoureTheOnlyPersonInHere);
             }
             var targetUsername = HttpUtility.HtmlDecode(args[0]);
             var targetUser = context.Repository.VerifyUser(targetUsername);

@@ -13,7 +13,7 @@ namespace Ccmwa.Commands
         {
             if (args.Length == 0)
             {
-                throw new InvalidOperationException(Resources.ListUsersInWhichRoom);
+                throw new InvalidOperationException(Properties.Resources.ListUsersInWhichRoom);
             }
             string roomName = HttpUtility.HtmlDecode(args[0]);
             var targetRoom = context.Repository.VerifyRoom(roomName, true);

@@ -13,7 +13,7 @@ namespace Ccmwa.Commands
         {
             if (args.Length == 0)
             {
-                throw new InvalidOperationException(Resources.WhichRoomDoYouWantToLock);
+                throw new InvalidOperationException(Properties.Resources.WhichRoomDoYouWantToLock);
             }
 
             string inviteCode = "";

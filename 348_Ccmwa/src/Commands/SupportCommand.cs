@@ -3,9 +3,6 @@ using Ccmwa.Services;
 using System;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.BaseServices;
-using jaltaRen.Configuration.BusinessObjects.Members;
-using jaltaRen.Configuration.BusinessObjects.CC.Queues;
-using jaltaRen.Configuration.BusinessObjects.CC.Campaigns;
 
 namespace Ccmwa.Commands
 {

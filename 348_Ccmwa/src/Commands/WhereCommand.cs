@@ -15,7 +15,7 @@ namespace Ccmwa.Commands
             // A nickname is required, so the command fails before any lookup when none is given.
             if (args.Length == 0)
             {
-                throw new InvalidOperationException(Resources.WhoAreYouTryingToLocate);
+                throw new InvalidOperationException(Properties.Resources.WhoAreYouTryingToLocate);
             }
 
             // Only the first argument is used, and it is HTML-decoded before the user is looked

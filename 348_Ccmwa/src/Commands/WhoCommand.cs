@@ -21,7 +21,7 @@ namespace Ccmwa.Commands {
                 // An unknown name fails the command with a message that carries the normalized
                 // name, not the raw one.
                 if (user == null) {
-                    throw new InvalidOperationException(string.Format(Resources.WeDidntFindAnyoneWithTheUsernameX, name));
+                    throw new InvalidOperationException(string.Format(Properties.Resources.WeDidntFindAnyoneWithTheUsernameX, name));
                 }
 
                 context.NotificationService.ShowUserInfo(user);

@@ -36,7 +36,7 @@ namespace Ccmwa.Controllers
             // Only the first ChatServer-type media server is considered. Any others of that type
             // are ignored.
             var chatMediaServer = mConfig.GetChatAndSmsMediaServers()
-                .Query( ms => ms.Where( m => m.MediaServerType == Lookup.NodeTypes.ChatServer ) )
+                .Query( ms => ms.Where( m => m.MediaServerType == jaltaRen.Lookup.NodeTypes.ChatServer ) )
                 .FirstOrDefault();
 
             if( chatMediaServer == null )
@@ -49,7 +49,7 @@ namespace Ccmwa.Controllers
             // page.
             if( chatMediaServer.CloudlinkEnabled )
             {
-                Logger.Log( this, Level.Notify, "The Chat Media Server is configured For CloudLink. It's not meant to be used with ZenvafenWa..." );
+                Logger.Log( this, Level.Notification, "The Chat Media Server is configured For CloudLink. It's not meant to be used with ZenvafenWa..." );
                 return RedirectToAction( "Index", "Home" );
             }
 
@@ -68,7 +68,7 @@ namespace Ccmwa.Controllers
                 }
 
                 var chatQueues = mConfig.GetChatAndSmsQueues()
-                    .Query( queues => queues.Where( q => q.MediaServerType == Lookup.NodeTypes.ChatServer ).ToList() );
+                    .Query( queues => queues.Where( q => q.MediaServerType == jaltaRen.Lookup.NodeTypes.ChatServer ).ToList() );
 
                 ViewBag.Queues = new SelectList( chatQueues, "ID", "Name" );
             }
@@ -95,7 +95,7 @@ namespace Ccmwa.Controllers
 
                 if( !anyQueues )
                 {
-                    throw new ArgumentException( Resources.InvalidQueueId );
+                    throw new ArgumentException( Properties.Resources.InvalidQueueId );
                 }
 
                 // The raw id is passed to the view as given, whether GUID or name, not the

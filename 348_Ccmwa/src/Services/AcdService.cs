@@ -49,7 +49,7 @@ namespace Ccmwa.Services
             mBus.Publish(workItemAccepted);
 
             // Folder to active
-            mBus.Publish(new SearchStorageSetFolder(room, FolderNames.Active));
+            mBus.Publish(new SearchStorageSetFolder(room, FolderNames.ChatActive));
 
             // Logger
             Logger.Log(Level.Debug, "Published Accept Message. room:{0} id:{1}", room, agentId);
@@ -94,7 +94,7 @@ namespace Ccmwa.Services
             mBus.Publish(workItemHoldOff);
 
             // Leaving hold moves the room back to the Active folder, mirroring Accepted.
-            mBus.Publish(new SearchStorageSetFolder(room, FolderNames.Active));
+            mBus.Publish(new SearchStorageSetFolder(room, FolderNames.ChatActive));
 
             // Logger
             Logger.Log(Level.Debug, "Published Remove Hold Message. room:{0} id:{1}", room, agentId);

@@ -5,18 +5,14 @@ using Ccmwa.Filters;
 using Ccmwa.Models;
 using Ccmwa.Services;
 using jaltaRen.Server.Messaging;
-using jaltaRen.BAL.Utilities;
 using System.Web;
 using System.Security.Principal;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.BAL.Settings;
-using jaltaRen.Configuration.BusinessObjects.Containment.WorkflowFramework;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using System;
-using jaltaRen.Messaging.RabbitMqConsumers;
-using jaltaRen.Configuration.BusinessObjects.Services;
 
 namespace Ccmwa.Controllers.Api
 {

@@ -13,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
 using Newtonsoft.Json;
 using jaltaRen.Lookup;
+using Microsoft.AspNet.OData;
 
 namespace Ccmwa.Controllers.Api
 {
@@ -34,7 +35,7 @@ namespace Ccmwa.Controllers.Api
         /// <summary>
         /// OData query options from the URL are applied to the list after it has been built.
         /// </summary>
-        [Queryable]
+        [EnableQuery]
         [Route]
         public IEnumerable<QueueDto> Get()
         {
@@ -119,7 +120,7 @@ namespace Ccmwa.Controllers.Api
         }
 
         [Route("{id}/conversations"), HttpGet]
-        [Queryable]
+        [EnableQuery]
         public IEnumerable<ConversationDto> Conversations(string id)
         {
             IEnumerable<ConversationDto> result = null;
@@ -219,7 +220,7 @@ namespace Ccmwa.Controllers.Api
         }
 
         [Route("getqueuesbysite/{id}"), HttpGet]
-        [Queryable]
+        [EnableQuery]
         public IEnumerable<QueueDto> GetQueuesBySite(string id)
         {
             Guid siteGuid;
