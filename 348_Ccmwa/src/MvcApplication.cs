@@ -1,4 +1,3 @@
-using ccmwa.Common.Auth;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Web;
@@ -27,6 +26,8 @@ namespace Ccmwa
 
             // Stops the MVC version header from being added to responses.
             System.Web.Mvc.MvcHandler.DisableMvcResponseHeader = true;
+
+            GlobalConfiguration.Configure(WebApiConfig.Register);
         }
 
         protected void Application_Error(object sender, EventArgs e)

@@ -92,5 +92,42 @@ namespace Ccmwa.Services
 
             return CollectionUtil.ToObservableCollection(enterprises);
         }
+
+        // The interface's later look-ups: no agents, supervisors, sites, SMTP servers, call
+        // variables, chat/SMS media servers or queues are configured here.
+        public IObservableCollection<Agent> GetAgents()
+        {
+            return CollectionUtil.ToObservableCollection(new List<Agent>());
+        }
+
+        public IObservableCollection<Employee> GetEmployeeSupervisors()
+        {
+            return CollectionUtil.ToObservableCollection(new List<Employee>());
+        }
+
+        public IObservableCollection<Sites> GetSites()
+        {
+            return CollectionUtil.ToObservableCollection(new List<Sites>());
+        }
+
+        public IObservableCollection<SMTPServer> GetSmtpServers()
+        {
+            return CollectionUtil.ToObservableCollection(new List<SMTPServer>());
+        }
+
+        public IObservableCollection<CallVariable> GetCallVariables()
+        {
+            return CollectionUtil.ToObservableCollection(new List<CallVariable>());
+        }
+
+        public IObservableCollection<MediaServerBase> GetChatAndSmsMediaServers()
+        {
+            return CollectionUtil.ToObservableCollection(new List<MediaServerBase>());
+        }
+
+        public IObservableCollection<QueueBase> GetChatAndSmsQueues()
+        {
+            return CollectionUtil.ToObservableCollection(new List<QueueBase>());
+        }
     }
 }
