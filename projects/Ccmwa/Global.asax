@@ -1,0 +1,1 @@
+<%@ Application Inherits="Ccmwa.MvcApplication" Language="C#" %>

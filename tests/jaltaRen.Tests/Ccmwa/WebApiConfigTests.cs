@@ -1,0 +1,40 @@
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+using Ccmwa;
+using Xunit;
+
+namespace jaltaRen.Tests.Ccmwa
+{
+    public class WebApiConfigTests
+    {
+        private static HttpResponseMessage Get(string path)
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                return client.GetAsync("http://localhost/" + path).Result;
+            }
+        }
+
+        [Fact]
+        public void TheSitesOwnControllersAnswerByConventionAndByActionName()
+        {
+            // TestController stands in 091 and 282 too: only the site's own is routed.
+            var test = Get("api/test");
+            Assert.Equal(HttpStatusCode.OK, test.StatusCode);
+            Assert.Equal("\"success\"", test.Content.ReadAsStringAsync().Result);
+
+            var languages = Get("api/language/spellcheckLanguages");
+            Assert.Equal(HttpStatusCode.OK, languages.StatusCode);
+            Assert.Contains("\"en\"", languages.Content.ReadAsStringAsync().Result);
+        }
+
+        [Fact]
+        public void AnUnknownControllerIsNotFound()
+        {
+            Assert.Equal(HttpStatusCode.NotFound, Get("api/nosuch").StatusCode);
+        }
+    }
+}
