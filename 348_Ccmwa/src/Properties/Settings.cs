@@ -13,5 +13,14 @@ namespace Ccmwa.Properties
 
         [ApplicationScopedSetting, DefaultSettingValue("00:00:30")]
         public TimeSpan RouterCompleteDuplicateTimeout => (TimeSpan)this[nameof(RouterCompleteDuplicateTimeout)];
+
+        /// <summary>
+        /// The SMS gateway (355, listening on 8095 by default) that SmsController hands messages to.
+        /// </summary>
+        [ApplicationScopedSetting, DefaultSettingValue("http://127.0.0.1")]
+        public string SmsServiceURL => (string)this[nameof(SmsServiceURL)];
+
+        [ApplicationScopedSetting, DefaultSettingValue("8095")]
+        public int SmsServicePort => (int)this[nameof(SmsServicePort)];
     }
 }
