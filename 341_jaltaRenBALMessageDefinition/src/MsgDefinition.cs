@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Security;
 using System.Security.Permissions;
@@ -9,6 +10,8 @@ using System.Xml;
 using System.Text;
 using System.Resources;
 using System.Runtime.Serialization;
+using System.Text.RegularExpressions;
+using jaltaRen.Framework.Common.Collections;
 
 
 namespace jaltaRen.BAL.MessageDefinition
@@ -116,6 +119,24 @@ namespace jaltaRen.BAL.MessageDefinition
 		/// A fresh copy of the keys, so callers cannot alter the value table through it.
 		/// </summary>
 		public IList Variables { get { return new ArrayList(m_hVariableValues.Keys); } }
+
+		internal void RemoveVariables(List<Pair<Guid, VariableKey>> aVariables)
+		{
+			aVariables.ForEach(lVariable =>
+			                   	{
+			                   		m_strMessage = DeleteVariableFrom(m_strMessage, lVariable.First);
+			                   		m_hVariableValues.Remove(lVariable.Second);
+			                   	});
+		}
+
+	    public static string DeleteVariableFrom( string aMessageText, Guid aVariableId )
+	    {
+	        // This matches the default lowercase, hyphenated Guid text, with the id in single
+	        // quotes as buildInternalMessageNode writes it; the match ends with this variable's own
+	        // element, so the variables after it stay.
+	        var removeVarRegex = new Regex( string.Format( @"<VARIABLE\s*id='{0}'[^>]*?(/>|>.*?</VARIABLE>)", aVariableId ) );
+	        return removeVarRegex.Replace( aMessageText, string.Empty );
+	    }
 		public VariableValueCollection VariableValues { get {return m_varValueCollection;}}
 		#endregion
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Resources;
+using jaltaRen.Framework.Common.Collections;
 
 namespace jaltaRen.BAL.MessageDefinition
 {
@@ -212,5 +214,31 @@ namespace jaltaRen.BAL.MessageDefinition
 			return retVal;
 		}
 
+		/// <summary>
+		/// Results are concatenated per device in the order given, so a device ID listed twice
+		/// yields its variables twice. An empty sequence gives an empty list.
+		/// </summary>
+		internal List<Pair<Guid, VariableKey>> FindVariablesUsing(IEnumerable<System.Guid> aDeviceIds)
+		{
+			List<Pair<Guid, VariableKey>> lVariables = new List<Pair<Guid, VariableKey>>();
+			aDeviceIds.ForEach(lDeviceId => lVariables.AddRange(FindVariblesUsing(lDeviceId)));
+			return lVariables;
+		}
+
+		internal List<Pair<Guid, VariableKey>> FindVariblesUsing(System.Guid aDeviceId)
+		{
+			List<Pair<Guid, VariableKey>> lVariables = new List<Pair<Guid, VariableKey>>();
+			// Walks every definition, so each call is linear in the number of definitions.
+			// Hashtable order is unspecified, so the result order is not the order of adding.
+			foreach(DictionaryEntry lEntry in m_hVarDefinitions)
+			{
+				// Each record's Data is dereferenced here, so a definition stored with null data
+				// makes this throw.
+				VariableKey lVariableKey = ((VarDefinitionRecord)lEntry.Value).Data.varKey;
+				if(aDeviceId.Equals(lVariableKey.deviceID))
+					lVariables.Add(new Pair<Guid, VariableKey>((Guid)lEntry.Key, lVariableKey));
+			}
+			return lVariables;
+		}
 	}
 }

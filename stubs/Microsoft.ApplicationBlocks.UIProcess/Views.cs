@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Microsoft.ApplicationBlocks.UIProcess
@@ -134,6 +135,15 @@ namespace Microsoft.ApplicationBlocks.UIProcess
         public static Hashtable GetCurrentViews(Guid taskId)
         {
             return Get(sViews, taskId);
+        }
+
+        /// <summary>The ids of the tasks that have open forms.</summary>
+        public static List<Guid> GetActiveTasks()
+        {
+            lock (sViews)
+            {
+                return sViews.Where(entry => entry.Value.Count > 0).Select(entry => entry.Key).ToList();
+            }
         }
 
         /// <summary>The user-control views of the task by view name, or null when it has none.</summary>

@@ -426,7 +426,7 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
         #region Private
 
         internal static System.Collections.Hashtable SharedProperties { get; set; }
-        protected static IConfigurationProvider ConfigProvider { get { return App.Configuration; } }
+        protected static IConfigurationProvider ConfigProvider { get { return WinForm_Applications.ClientShell.Configuration.App.Configuration; } }
 
         /// <summary>
         /// Raised on the caller's thread with no locking; handlers that touch controls must marshal

@@ -73,14 +73,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 Application.DoEvents();
         
                 var appContext = new ApplicationContext();
-                App.ApplicationContext = appContext;
+                WinForm_Applications.ClientShell.Configuration.App.ApplicationContext = appContext;
         
                 Application.Run(appContext);
             }
             finally
             {
                 // Runs even if Application.Run throws.
-                App.TearDown();
+                WinForm_Applications.ClientShell.Configuration.App.TearDown();
         
             }
         }

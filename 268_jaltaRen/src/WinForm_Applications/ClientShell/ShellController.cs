@@ -328,10 +328,10 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         {
             Profile lProfile = Authentication.Instance.CurrentPrincipal.ProfileProvider.CurrentProfile;
             lProfile.IsShared = aIsPublic;
-            lProfile.UserID = App.GetIdentity().UserID;
+            lProfile.UserID = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().UserID;
 
             // Set SiteRefId on CSAS install.
-            if (App.UsingSiteBasedSecurity)
+            if (WinForm_Applications.ClientShell.Configuration.App.UsingSiteBasedSecurity)
             {
                 lProfile.SiteRefId = ClientContext.AssociatedSite;
             }
@@ -409,7 +409,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
         public bool CheckPersonalProfileManagement()
         {
-            ExtendedPrincipal lPrincipal = App.GetPrincipal();
+            ExtendedPrincipal lPrincipal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
             // The operation parameter is overwritten on the shared principal, so these checks must
             // not run at the same time as another one that sets a different operation.
             lPrincipal.AuthorizationParameters["operation"] = new string[] { "uuid://OPERATION/managepersonalprofile" };
@@ -418,7 +418,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
         public bool CheckSharedProfileManagement()
         {
-            ExtendedPrincipal lPrincipal = App.GetPrincipal();
+            ExtendedPrincipal lPrincipal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
             lPrincipal.AuthorizationParameters["operation"] = new string[] { "uuid://OPERATION/manageglobalprofile" };
             return lPrincipal.CheckAccess(new RuleParameters(true, true, true, true));
         }
@@ -615,7 +615,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 {
                     // With aAllowCancel false only Yes/No is offered, so the caller cannot abort
                     // the close. Choosing No skips the save and still closes every window below.
-                    DialogResult lReturn = MessageBox.Show(App.ApplicationContext.MainForm, Strings.ProfileModifiedWarning,
+                    DialogResult lReturn = MessageBox.Show(WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm, Strings.ProfileModifiedWarning,
                         Strings.ProfileModifiedTitle,
                         aAllowCancel ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (lReturn == DialogResult.Yes)
@@ -657,7 +657,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                             // Pending window messages are pumped before each view is suspended and
                             // closed. Only views whose state is a DockingState are closed here;
                             // other views stay open.
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
                             lView.Controller.CallSuspendTask();
                             lView.Close();
                         }
@@ -725,7 +725,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         {
             try
             {
-                ExtendedPrincipal lPrincipal = App.GetPrincipal();
+                ExtendedPrincipal lPrincipal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
                 Profile lCurrentProfile = lPrincipal.ProfileProvider.CurrentProfile;
                 if (lCurrentProfile != null)
                 {
@@ -972,7 +972,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             // Looks for a launcher in the parent of the startup folder and falls back to this
             // executable when it does not exist. The shortcut passes the profile name as a
             // /profileName:"..." argument.
-            string lTestBinaryLocation = new DirectoryInfo(Application.StartupPath).Parent.FullName;
+            string lTestBinaryLocation = new DirectoryInfo(System.Windows.Forms.Application.StartupPath).Parent.FullName;
             if (!lTestBinaryLocation.EndsWith("\\"))
             {
                 lTestBinaryLocation += "\\";
@@ -989,7 +989,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             }
             
             string lBinaryLocation = File.Exists(lTestBinaryLocation)
-                ? lTestBinaryLocation : Application.ExecutablePath;
+                ? lTestBinaryLocation : System.Windows.Forms.Application.ExecutablePath;
             if (!Directory.Exists(aLocation))
             {
                 Directory.CreateDirectory(aLocation);
@@ -998,7 +998,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             object[] customAttributes = Assembly.GetEntryAssembly().GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
             string lTitle = string.Concat(aProfileName, " - ", ((AssemblyTitleAttribute)customAttributes[0]).Title);
             ShortCutFactory lFactory = new ShortCutFactory();
-            lFactory.CreateShortCut(aLocation, lTitle, lBinaryLocation, Application.StartupPath, Assembly.GetExecutingAssembly().Location, "/profileName:\"" + aProfileName + "\"", false);
+            lFactory.CreateShortCut(aLocation, lTitle, lBinaryLocation, System.Windows.Forms.Application.StartupPath, Assembly.GetExecutingAssembly().Location, "/profileName:\"" + aProfileName + "\"", false);
         }
 
         public void DeleteProfileShortCut(string aLocation, string aProfileName)
@@ -1056,7 +1056,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         public bool CanSaveCurrentProfile()
         {
             bool lCanSaveProfile = false;
-            ExtendedPrincipal lPrincipal = App.GetPrincipal();
+            ExtendedPrincipal lPrincipal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
             if (lPrincipal != null)
             {
                 Profile lProfile = lPrincipal.Profile;

@@ -72,7 +72,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             // The conversation group is hidden when the node type does not allow monitoring, and
             // also when the selected agent is one of the signed-in user's own agent IDs, so a user
             // cannot monitor their own conversation.
-            if (!AllowedToMonitorConversation(nodeType) || App.GetIdentity().AgentIDs.Contains(aAgentRow.Pkey))
+            if (!AllowedToMonitorConversation(nodeType) || WinForm_Applications.ClientShell.Configuration.App.GetIdentity().AgentIDs.Contains(aAgentRow.Pkey))
             {
                 agentConversationToolStripEx.Visible = false;
             }
@@ -229,11 +229,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             // Make-busy items are rebuilt on every call, so the menu only lists the current
             // non-system reason codes, each bound to this monitor's employees.
             agentMonitorSetMakeBusyToolStripDropDownButton.DropDownItems.Clear();
-            ApplicationData.tblConfig_EmployeeDataTable employeeDataTable = App.Configuration.GetApplicationData().tblConfig_Employee;
+            ApplicationData.tblConfig_EmployeeDataTable employeeDataTable = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee;
             // Distinct collapses several agents of one employee into a single employee row.
             // Employee-wide commands therefore run once per employee, not once per agent.
             Application.Data.Configuration.ApplicationData.tblConfig_EmployeeRow[] employeeRows = employeeDataTable.SelectIn(employeeDataTable.PkeyColumn, agentRows.Select(agent => agent.EmployeeId).Distinct()).Cast<Application.Data.Configuration.ApplicationData.tblConfig_EmployeeRow>().ToArray();
-            foreach (Application.Data.Configuration.ApplicationData.tblConfig_MakeBusyReasonCodeRow makeBusyCodeRow in App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
+            foreach (Application.Data.Configuration.ApplicationData.tblConfig_MakeBusyReasonCodeRow makeBusyCodeRow in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
             {
                 // The label is the reporting code followed by the translated reason name, for
                 // example "12 : Lunch".
@@ -291,7 +291,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
             ((MonitorBase)aSender).MonitorController.MonitorState.GetDisplayedDevices().ForEach(devicedata =>
             {
-                var lCachedAgentRow = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(devicedata);
+                var lCachedAgentRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(devicedata);
                 if (lCachedAgentRow != null && DeviceControl.IsMediaFamily((NodeTypes)lCachedAgentRow.tblEnterpriseConfig_NodeRow.FKNodeType, mediaFamily))
                 {
                     lAgentRows.Add(Realtime.Agent.BuildAgent(lCachedAgentRow));

@@ -601,7 +601,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             {
                 // The agent id is looked up in the local configuration table. If it is unknown,
                 // the event is ignored.
-                var agent = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(e.AgentId);
+                var agent = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(e.AgentId);
                 if (agent is null)
                 {
                     return;

@@ -131,12 +131,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
 			Application.Idle += Application_Idle;
 
-			App.SetMainForm( this );
+			WinForm_Applications.ClientShell.Configuration.App.SetMainForm( this );
 
-			App.Configuration.RestoreStarted += OnRestoreStarted;
-			App.Configuration.RestoreComplete += OnRestoreComplete;
+			WinForm_Applications.ClientShell.Configuration.App.Configuration.RestoreStarted += OnRestoreStarted;
+			WinForm_Applications.ClientShell.Configuration.App.Configuration.RestoreComplete += OnRestoreComplete;
 
-			ErrorMonitorDataTable errorMonitor = App.Configuration.GetApplicationData().ErrorMonitor;
+			ErrorMonitorDataTable errorMonitor = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().ErrorMonitor;
 			errorMonitor.RowChanged += ErrorMonitorRowChanged;
 			errorMonitor.RowDeleted += ErrorMonitorRowChanged;
 			DockingState.GlobalSharedPropertyChanged += DockingStateOnGlobalSharedPropertyChanged;
@@ -153,8 +153,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		    // The alarm and RSS controls are visible either without site-based security when the
 		    // identity has an employee supervisor license, or with site-based security when the
 		    // user is an enterprise user.
-		    var visListPresent = App.GetIdentity().EmployeeSupervisorLicense > 0;
-		    bool vis = !App.UsingSiteBasedSecurity && visListPresent || App.UsingSiteBasedSecurity && App.IsEnterpriseUser();
+		    var visListPresent = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeSupervisorLicense > 0;
+		    bool vis = !WinForm_Applications.ClientShell.Configuration.App.UsingSiteBasedSecurity && visListPresent || WinForm_Applications.ClientShell.Configuration.App.UsingSiteBasedSecurity && WinForm_Applications.ClientShell.Configuration.App.IsEnterpriseUser();
 			alarmStatusPicture.Visible = rssFeedButton.Visible = vis;
 			alarmStatusLabel.Visible = vis;
 
@@ -228,7 +228,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         public override void Initialize( TaskArgumentsHolder args, ViewSettings settings )
         {
             base.Initialize( args, settings );
-            App.Settings = ShellController.ShellState;
+            WinForm_Applications.ClientShell.Configuration.App.Settings = ShellController.ShellState;
             m_bFirstActivation = true;
             // The tray icon is created only once. Initialize can run again for the same form, and
             // a second icon would otherwise appear in the tray.
@@ -253,7 +253,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				DestroyIcon(ptr);
             }
             mRealTimeClient = RealTimeFactory.GetRealtimeClient();
-			App.StateUpdater.MediaTimeChanged += mediaTimeChangedHandler;
+			WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged += mediaTimeChangedHandler;
             // The current connection state is applied once by hand before subscribing, so the UI
             // matches a connection that was made before this form existed. Subscribing first could
             // run the handler twice if a connect event arrived in between.
@@ -270,7 +270,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 			// Open stays usable without it as long as the user has more than one profile to switch
 			// to; with zero or one profile there is nothing else to open.
 			bool canManageProfiles = ShellController.CheckPersonalProfileManagement();
-	        int nrOfProfiles = App.GetPrincipal().ProfileProvider.GetProfilesForUser().Count;
+	        int nrOfProfiles = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().ProfileProvider.GetProfilesForUser().Count;
             newToolStripButton.Enabled = canManageProfiles;
 			openToolStripButton.Enabled = canManageProfiles || nrOfProfiles > 1;
 			openFromFileToolStripButton.Enabled = canManageProfiles || nrOfProfiles > 1;
@@ -554,7 +554,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 			    // CloseApp, the flag is cleared again and the message is swallowed, so the base
 			    // handler never closes the form.
 			    if ( (int)m.WParam == SC_CLOSE )
-			        App.IsApplicationClosing = true;
+			        WinForm_Applications.ClientShell.Configuration.App.IsApplicationClosing = true;
                 else if ( (int)m.WParam == SC_MINIMIZE )
 		            ShellController.saveCurrentState(false);
 		    }
@@ -564,7 +564,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 var result = ShellController.CloseApp();
                 if (result == DialogResult.Cancel)
                 {
-                    App.IsApplicationClosing = false;
+                    WinForm_Applications.ClientShell.Configuration.App.IsApplicationClosing = false;
                     return;
                 }
 			}
@@ -614,7 +614,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 					// Profiles with a version below 1 need the external upgrade tool. The default
 					// profile is exempt. Whichever choice the user makes in the dialog, the shell
 					// closes, because an old layout is never loaded here.
-					if (state.ProfileVersion < 1 && !App.GetPrincipal().ProfileProvider.CurrentProfile.IsDefaultProfile)
+					if (state.ProfileVersion < 1 && !WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().ProfileProvider.CurrentProfile.IsDefaultProfile)
 					{
 						DialogResult diagRes = MessageBox.Show(Strings.ProfileNeedsUpgrade, Strings.AppTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
 						if (diagRes == DialogResult.OK)
@@ -629,7 +629,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 							cmdLineArgs.Append(Assembly.GetExecutingAssembly().Location);
 							cmdLineArgs.Append("\"");
 
-							string fileName = App.GetPrincipal().ProfileProvider.CurrentProfile.Provider.LocalFileName;
+							string fileName = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().ProfileProvider.CurrentProfile.Provider.LocalFileName;
 							if (!String.IsNullOrEmpty(fileName))
 							{
 								cmdLineArgs.Append(" /file:\"");
@@ -639,7 +639,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 							else
 							{
 								cmdLineArgs.Append(" /profile:\"");
-								cmdLineArgs.Append(App.GetPrincipal().ProfileProvider.CurrentProfile.ProfileUID);
+								cmdLineArgs.Append(WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().ProfileProvider.CurrentProfile.ProfileUID);
 								cmdLineArgs.Append("\"");
 							}
 

@@ -204,9 +204,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
         /// Hides certain functionality if site based security is on.
         /// </summary>
         private void ConfigureSiteBasedSecurityControls() {
-            if (App.Configuration.GetEnterprise().UseSiteBasedSecurity) {
+            if (WinForm_Applications.ClientShell.Configuration.App.Configuration.GetEnterprise().UseSiteBasedSecurity) {
                 //If the user is not on the enterprise, we hide the management tab.
-                if (!App.IsEnterpriseUser()) {
+                if (!WinForm_Applications.ClientShell.Configuration.App.IsEnterpriseUser()) {
                     managementToolStripEx.Visible = false;
                 }
                 else { //site based security turned on but the user is on the enterprise
@@ -748,7 +748,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
         private void ErrorMonitorRowChanged(object sender, DataRowChangeEventArgs e) {
             // The link tracks whether the error monitor table has any rows; both helpers return
             // early when already in the wanted state.
-            if (App.Configuration.GetApplicationData().ErrorMonitor.Rows.Count > 0) {
+            if (WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().ErrorMonitor.Rows.Count > 0) {
                 ShowErrorMonitorLink();
             }
             else {

@@ -47,7 +47,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				{
 					connectedIp = jaltaRen.BAL.Settings.Common.EnterpriseIPAddress;
 
-					jaltaRen.Application.Data.Configuration.ApplicationData configData = App.Configuration.GetApplicationData();
+					jaltaRen.Application.Data.Configuration.ApplicationData configData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
 					if (configData.tblEnterpriseConfig_Enterprise.Rows.Count > 0)
 					{
 						jaltaRen.Application.Data.Configuration.ApplicationData.tblEnterpriseConfig_EnterpriseRow rtRow = (jaltaRen.Application.Data.Configuration.ApplicationData.tblEnterpriseConfig_EnterpriseRow)configData.tblEnterpriseConfig_Enterprise.Rows[0];
@@ -100,7 +100,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
 		private void mediaTimeChangedHandler(object sender, MediaTimeChangedEventArgs e)
 		{
-			DataTable enterpriseConfig = App.Configuration.GetApplicationData().tblEnterpriseConfig_Node;
+			DataTable enterpriseConfig = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblEnterpriseConfig_Node;
 			int resultSetCount = enterpriseConfig.Rows.Count;
 
 			if (!this.IsDisposed && !connectingBar.Visible)
@@ -209,7 +209,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 						StopAuditor();
 					}
 
-					App.UCclientcontrol.ClearLyncClient();
+					WinForm_Applications.ClientShell.Configuration.App.UCclientcontrol.ClearLyncClient();
 					StartChat();
 
 					LoadRibbon();
@@ -226,7 +226,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 					ShellController.StateIsDirty = false;
 					System.Windows.Forms.Application.DoEvents();
 
-					if (App.GetPrincipal().Profile.IsDefaultProfile)
+					if (WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().Profile.IsDefaultProfile)
 					{
 						DefaultProfileLoadAction();
 					}
@@ -337,7 +337,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
 		private void DefaultProfileLoadAction()
 		{
-			StringCollection profileList = App.GetPrincipal().ProfileProvider.GetProfilesForUser();
+			StringCollection profileList = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().ProfileProvider.GetProfilesForUser();
 
 			ShellCommandLine lShellArgs = new ShellCommandLine();
 			bool lAutoLoad = !ShellCommandLine.autoLoadPerformed && lShellArgs.ParseAndContinue(Environment.GetCommandLineArgs(), true);
@@ -430,7 +430,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 					lPersistenceProvider.TaskLoadEvent += m_taskLoadHandler;
 					try
 					{
-						if (!App.GetPrincipal().Profile.IsDefaultProfile)
+						if (!WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().Profile.IsDefaultProfile)
 						{
 							this.ShellController.RestartTask(lTaskInfo.TaskId, lTaskInfo.NavGraph);
 						}
@@ -590,8 +590,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
 		private void CheckDataMiningAccess()
 		{
-			bool lInspectors = App.GetPrincipal().CheckApplicationAccess("DataInspectors");
-			bool lForecasting = App.GetPrincipal().CheckApplicationAccess("Forecasting");
+			bool lInspectors = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().CheckApplicationAccess("DataInspectors");
+			bool lForecasting = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().CheckApplicationAccess("Forecasting");
 
 			if (!lInspectors && !lForecasting)
 			{
@@ -641,9 +641,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				lArguments.AppendFormat(" /address:{0}", Authentication.Instance.ServerIPAddress);
 			}
 
-			if (!string.IsNullOrWhiteSpace(App.GetIdentity().Name))
+			if (!string.IsNullOrWhiteSpace(WinForm_Applications.ClientShell.Configuration.App.GetIdentity().Name))
 			{
-				lArguments.AppendFormat(" /username:{0}", App.GetIdentity().Name);
+				lArguments.AppendFormat(" /username:{0}", WinForm_Applications.ClientShell.Configuration.App.GetIdentity().Name);
 			}
 
 			if (!string.IsNullOrWhiteSpace(jaltaRen.WinForm_Applications.ClientShell.EntryPoint.LoginSettings.Password))

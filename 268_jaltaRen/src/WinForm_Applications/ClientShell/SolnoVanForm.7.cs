@@ -269,7 +269,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 					sb.Append("/");
 				}
 				sb.Append("ZENVAFENWeb/webforms/help/securityfreehelp.aspx?Culture=");
-				var languageCode = App.GetIdentity().LanguageCode;
+				var languageCode = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().LanguageCode;
 				
 				// Only English and Dutch codes are cut to their first two letters, so "en-US"
 				// becomes "en". Every other code keeps its region, with the hyphen removed below,
@@ -585,7 +585,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 			// active. Any other form detaches it.
 			if (!(form is Monitor_ExtensionStateByPosition))
 			{
-				App.Configuration.GetApplicationData().ExtensionState.ColumnChanged -= ExtensionState_ColumnChanged;
+				WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().ExtensionState.ColumnChanged -= ExtensionState_ColumnChanged;
 			}
 
 			var formType = form.GetType();

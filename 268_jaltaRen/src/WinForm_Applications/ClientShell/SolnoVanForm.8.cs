@@ -474,7 +474,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		/// </summary>
 		static void CreateDndMenuItems(ToolStripDropDownItem aDropDownButton, Func<ApplicationData.tblConfig_DNDReasonCodeRow, IDeviceControlCommand> aSetDndCommandCreator)
 		{
-			foreach (ApplicationData.tblConfig_DNDReasonCodeRow aDndCodeRow in App.Configuration.GetApplicationData().DNDReasonCodes())
+			foreach (ApplicationData.tblConfig_DNDReasonCodeRow aDndCodeRow in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().DNDReasonCodes())
 			{
 				ToolStripMenuItem setDndMenuItem = new ToolStripMenuItem(string.Format("{0} : {1}",
 				  aDndCodeRow.Reporting,
@@ -511,7 +511,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 					return;
 			}
 			toolStrip.DropDownItems.Clear();
-			foreach (ApplicationData.tblConfig_DNDReasonCodeRow aDndCodeRow in App.Configuration.GetApplicationData().DNDReasonCodes())
+			foreach (ApplicationData.tblConfig_DNDReasonCodeRow aDndCodeRow in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().DNDReasonCodes())
 			{
 				ToolStripMenuItem setDndMenuItem = new ToolStripMenuItem(string.Format("{0} : {1}",
 				  aDndCodeRow.Reporting,
@@ -527,7 +527,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		/// </summary>
 		static void CreateMakeBusyMenuItems(ToolStripDropDownItem aDropDownButton, Func<ApplicationData.tblConfig_MakeBusyReasonCodeRow, IDeviceControlCommand> aSetMakeCommandCreator)
 		{
-			foreach (ApplicationData.tblConfig_MakeBusyReasonCodeRow aDndCodeRow in App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
+			foreach (ApplicationData.tblConfig_MakeBusyReasonCodeRow aDndCodeRow in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
 			{
 				aDropDownButton.DropDownItems.Add(ResourceUtil.GetTranslatedString(mResources, aDndCodeRow.Name),
 					null, new DeviceControlClickAdapter(aSetMakeCommandCreator(aDndCodeRow)).OnClickHandler);

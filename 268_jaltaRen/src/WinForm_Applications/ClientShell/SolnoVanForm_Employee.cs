@@ -86,7 +86,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                     // empty, the extension is looked up from the device.
                     if (!gridData.IsAgentIDNull() && gridData.AgentID != Guid.Empty)
                     {
-                        tblConfig_AgentRow agentRow = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(gridData.AgentID);
+                        tblConfig_AgentRow agentRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(gridData.AgentID);
 
                         agentExtension = agentRow != null ? agentRow.Reporting : gridData.Extension;
                     }
@@ -144,7 +144,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         private void BuildEmployeeDeviceControlMenu(MonitorBase aSender, Guid aDeviceId)
         {           
             // find the employee row
-            tblConfig_EmployeeRow employeeRow = App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey(aDeviceId);
+            tblConfig_EmployeeRow employeeRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey(aDeviceId);
 
             if (employeeRow != null)
             {
@@ -240,7 +240,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             mEmployeeVoiceJoinLeaveAgentGroupToolStripButton.DropDown.Items.Clear();
 
             // populate the MakeBusy submenu
-            foreach (tblConfig_MakeBusyReasonCodeRow code in App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
+            foreach (tblConfig_MakeBusyReasonCodeRow code in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
             {
                 // Each menu item is labelled "Reporting : translated name", for example "12 :
                 // Lunch". The item carries its own reason-code key.
@@ -255,7 +255,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             mEmployeeAllMediaSetDndToolStripButton.DropDownItems.Clear();
 
             // populate the Dnd submenu
-            foreach (tblConfig_DNDReasonCodeRow code in App.Configuration.GetApplicationData().DNDReasonCodes())
+            foreach (tblConfig_DNDReasonCodeRow code in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().DNDReasonCodes())
             {
                 // The flag that says whether a multimedia agent exists is passed into each
                 // do-not-disturb command.

@@ -152,7 +152,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(lastCulture);
             }
 
-            App.Initialize(mContext, helper.Settings.UseSsl);
+            WinForm_Applications.ClientShell.Configuration.App.Initialize(mContext, helper.Settings.UseSsl);
             PersistedLoginSettings.SaveCurrentCulture();
             try
             {

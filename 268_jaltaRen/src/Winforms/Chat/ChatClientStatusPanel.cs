@@ -99,7 +99,7 @@ namespace jaltaRen.WinForms.Chat
             // Each status change builds a new ChatUser from the current identity's endpoint, so
             // the host receives who changed as well as the new status; nothing here updates the
             // panel's own icon or text.
-            ChatUser user = new ChatUser( App.GetIdentity().EndPoint, status );
+            ChatUser user = new ChatUser( WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint, status );
             ChatUserStatusChangedEventArgs e = new ChatUserStatusChangedEventArgs( user );
             OnUserStatusChanged( e );
         }

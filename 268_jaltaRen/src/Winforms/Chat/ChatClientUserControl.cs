@@ -309,7 +309,7 @@ namespace jaltaRen.WinForms.Chat
         {
             // The event carries the agent's own endpoint with the chosen status; StatusIconIndex
             // is not changed here, so the icon updates only when a subscriber sets it.
-            var user = new ChatUser(((Identity)App.GetIdentity()).EndPoint, status);
+            var user = new ChatUser(((Identity)WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).EndPoint, status);
             var e = new ChatUserStatusChangedEventArgs(user);
             OnUserStatusChanged(e);
         }

@@ -37,7 +37,7 @@ namespace jaltaRen.WinForms.Chat
             {
                 if (!ChatState.ChatClientForm.Visible)
                 {
-                    var mainForm = App.ApplicationContext.MainForm;
+                    var mainForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
 
                     // Made top-most only while being shown so it opens in front of the main form,
                     // then returned to normal.
@@ -68,7 +68,7 @@ namespace jaltaRen.WinForms.Chat
         /// <param name="sessionRequestedLocally"></param>
         public void SpawnChatSessionForm(ChatSession aChatSession, bool sessionRequestedLocally)
         {
-                var mainForm = App.ApplicationContext.MainForm;
+                var mainForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
                 // Each call opens a new session window.
                 var newForm = new FormChatSession(aChatSession, sessionRequestedLocally);
 

@@ -163,7 +163,7 @@ namespace jaltaRen.WinForms.Chat
             {
                 if (!m_isUsingLCSChat.HasValue)
                 {
-                    m_isUsingLCSChat = App.GetIdentity().IsUsingLCS;
+                    m_isUsingLCSChat = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().IsUsingLCS;
                 }
                 return m_isUsingLCSChat.Value;
             }
@@ -179,7 +179,7 @@ namespace jaltaRen.WinForms.Chat
             {
                 if (!mIsChatEnabled.HasValue)
                 {
-                    mIsChatEnabled = App.GetIdentity().IsChatEnabled;
+                    mIsChatEnabled = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().IsChatEnabled;
                 }
                 return mIsChatEnabled.Value;
             }
@@ -1091,7 +1091,7 @@ namespace jaltaRen.WinForms.Chat
                 }
 
                 ChatUser chatUser =
-                    App.GetIdentity().EmployeeID == aEmployeeId
+                    WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID == aEmployeeId
                         ? ChatClient.Instance.Owner
                         : ChatClient.Instance.GetChatUserFromEmployee(aEmployeeId);
 

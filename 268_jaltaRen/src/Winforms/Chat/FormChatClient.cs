@@ -220,7 +220,7 @@ namespace jaltaRen.WinForms.Chat
                // With LCS chat every status event is taken as the owner's own status. Otherwise
                // the sender is compared with the local identity, case-insensitively, to tell an
                // own-status change from a contact's.
-               if (m_chatState.IsUsingLCSChat || ((EndPoint)e.User).Identifier.ToString().ToLower() == ((Identity)App.GetIdentity()).EndPoint.Identifier.ToString().ToLower())
+               if (m_chatState.IsUsingLCSChat || ((EndPoint)e.User).Identifier.ToString().ToLower() == ((Identity)WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).EndPoint.Identifier.ToString().ToLower())
                {
                    chatClientStatusPanel.StatusDescription = getLocalizedStatusDescription(e.User.Status);
                    chatClientStatusPanel.StatusIconIndex = e.User.Status;

@@ -97,10 +97,10 @@ namespace jaltaRen.WinForms.Chat
       // Themed rendering loads the XPExplorerBar theme from greenorange.dll, which must sit next
       // to the executable. The message pane's gradient is the reverse of the participants pane,
       // and the other bars take their colours from it.
-      if (Application.RenderWithVisualStyles)
+      if (System.Windows.Forms.Application.RenderWithVisualStyles)
       {
-        taskPaneParticipants.UseCustomTheme(Application.StartupPath + "\\greenorange.dll");
-        taskPaneInstantMessaging.UseCustomTheme(Application.StartupPath + "\\greenorange.dll");
+        taskPaneParticipants.UseCustomTheme(System.Windows.Forms.Application.StartupPath + "\\greenorange.dll");
+        taskPaneInstantMessaging.UseCustomTheme(System.Windows.Forms.Application.StartupPath + "\\greenorange.dll");
         taskPaneInstantMessaging.CustomSettings.GradientStartColor = taskPaneParticipants.GradientEndColor;
         taskPaneInstantMessaging.CustomSettings.GradientEndColor = taskPaneParticipants.GradientStartColor;
         
@@ -396,7 +396,7 @@ namespace jaltaRen.WinForms.Chat
       // checks the same condition itself.
       btnSendMessage.Enabled = (txtMessageToSend.Text.Length > 0);
 
-      if (!Application.RenderWithVisualStyles)
+      if (!System.Windows.Forms.Application.RenderWithVisualStyles)
       {
         Color backColor = Color.FromArgb(255, 197, 221, 241);
         if (btnSendMessage.Enabled)
@@ -581,7 +581,7 @@ namespace jaltaRen.WinForms.Chat
 
     private void btnSend_Click(object sender, EventArgs e)
     {
-      string selfUsername = App.GetIdentity().EndPoint.Identifier.ServiceName;
+      string selfUsername = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint.Identifier.ServiceName;
       FormatChatMessage(selfUsername, txtMessageToSend.Text);
 
       // Sending happens only if at least one other participant is not Offline. Otherwise the text

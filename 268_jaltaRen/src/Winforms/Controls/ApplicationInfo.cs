@@ -687,7 +687,7 @@ namespace jaltaRen.WinForms.Controls
 				string val = string.Empty;
 				try
 				{
-					val = jaltaRen.BAL.Settings.Common.ServerInformationalVersion + " (" + Application.ProductVersion + ")";
+					val = jaltaRen.BAL.Settings.Common.ServerInformationalVersion + " (" + System.Windows.Forms.Application.ProductVersion + ")";
 				}
 				catch(Exception exp)
 				{

@@ -11,9 +11,9 @@ namespace jaltaRen.WinForms.Monitors {
 	{
 		public void AddMonitor(Guid aPKey)
 		{
-			App.MonitorManager.AddAgentMonitor(aPKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddAgentMonitor(aPKey);
 			// For Agent Schedule Adherence monitor, we'd like to get the notifications for agent state which includes agent schedule adherence information.
-            App.MonitorManager.AddAgentShiftMonitor(aPKey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddAgentShiftMonitor(aPKey);
 		}
 
 		/// <summary>
@@ -21,8 +21,8 @@ namespace jaltaRen.WinForms.Monitors {
 		/// </summary>
 		public void RemoveMonitor(Guid pKey)
 		{
-			App.MonitorManager.RemoveAgentMonitor(pKey);
-            App.MonitorManager.RemoveAgentShiftMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveAgentMonitor(pKey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveAgentShiftMonitor(pKey);
 		}
 	}
 }

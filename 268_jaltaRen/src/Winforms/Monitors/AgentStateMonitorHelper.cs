@@ -14,12 +14,12 @@ namespace jaltaRen.WinForms.Monitors
 	{
 		public void AddMonitor(Guid pKey)
 		{ 
-			App.MonitorManager.AddAgentMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddAgentMonitor(pKey);
 		}
 
 		public void RemoveMonitor(Guid pKey)
 		{
-			App.MonitorManager.RemoveAgentMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveAgentMonitor(pKey);
 		}
 
 		/// <summary>

@@ -131,7 +131,7 @@ namespace jaltaRen.WinForms.Monitors
 				// clears.
 				m_alarmTriggered.Add(deviceID);
 
-				var		identity			= App.GetIdentity();
+				var		identity			= WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
 				var		enterprise			= Enterprise.GetAll().FirstOrDefault(); // just need one Enterprise server.
 				if (enterprise == null)
 				{
@@ -163,7 +163,7 @@ namespace jaltaRen.WinForms.Monitors
 				}
 
 				
-				ApplicationData		data = App.Configuration.GetApplicationData();
+				ApplicationData		data = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
 
 				if (m_contact != Guid.Empty)
 				{

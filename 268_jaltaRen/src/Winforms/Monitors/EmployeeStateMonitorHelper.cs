@@ -10,15 +10,15 @@ namespace jaltaRen.WinForms.Monitors {
 	{
 		public void AddMonitor(Guid pKey) {
 			// Schedule Adherence might be missing, for this scenarios, we don't have schedule in PM.
-			App.MonitorManager.AddEmployeeMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddEmployeeMonitor(pKey);
 			// For Agent Schedule Adherence monitor, we'd like to get the notifications for agent state which includes agent schedule adherence information.
-			App.MonitorManager.AddEmployeeAdherenceMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddEmployeeAdherenceMonitor(pKey);
 		}
 
 		public void RemoveMonitor(Guid pKey)
 		{
-			App.MonitorManager.RemoveEmployeeMonitor(pKey);
-			App.MonitorManager.RemoveEmployeeAdherenceMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveEmployeeMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveEmployeeAdherenceMonitor(pKey);
 		}
 	}
 }

@@ -132,7 +132,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             mMakeBusyLookup = new MakeBusyCodeLookup(aCccData);
             mDNDLookup = new DndCodeLookup(aCccData);
-            ApplicationData appData = App.Configuration.GetApplicationData();
+            ApplicationData appData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
             mPathReportingLookup = new PathLookup(appData, false);
             mPathNameLookup = new PathLookup(appData, true);
 

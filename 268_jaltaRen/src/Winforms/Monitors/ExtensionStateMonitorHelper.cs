@@ -10,14 +10,14 @@ namespace jaltaRen.WinForms.Monitors {
 	public class ExtensionStateMonitorHelper : IMonitorHelper
 	{
 		public void AddMonitor(Guid pKey) {
-			App.MonitorManager.AddExtensionMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddExtensionMonitor(pKey);
 			// This is to get the current call of the extension
-			App.MonitorManager.AddExtensionNowMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddExtensionNowMonitor(pKey);
 		}
 
 		public void RemoveMonitor(Guid pKey) {
-			App.MonitorManager.RemoveExtensionMonitor(pKey);
-			App.MonitorManager.RemoveExtensionNowMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveExtensionMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveExtensionNowMonitor(pKey);
 		}
 	}
 }

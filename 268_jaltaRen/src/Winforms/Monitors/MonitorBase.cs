@@ -1028,12 +1028,12 @@ namespace jaltaRen.WinForms.Monitors
                 // case leave the current format unchanged.
                 switch ((ePFHourFormat)oFormat)
                 {
-                    case ePFHourFormat.eShort:
+                    case ePFHourFormat.eSysDefault:
                         // The format is set on the viewer type, so it applies to every monitor,
                         // not just this one.
                         DateTimeVarViewer.SetDefaultFormat("t");
                         break;
-                    case ePFHourFormat.eGeneralHours:
+                    case ePFHourFormat.e12Hours:
                         DateTimeVarViewer.SetDefaultFormat("h:mm tt");
                         break;
                     case ePFHourFormat.e24Hours:
@@ -1049,10 +1049,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFTimeFormat)oFormat)
                 {
-                    case ePFTimeFormat.eLeadingZeros:
+                    case ePFTimeFormat.eLeadingZero:
                         TimeInStateVarViewer.ShowLeadingZeros(true);
                         break;
-                    case ePFTimeFormat.eNoLeadingZeros:
+                    case ePFTimeFormat.eNoLeadingZero:
                         TimeInStateVarViewer.ShowLeadingZeros(false);
                         break;
                 }
@@ -1067,10 +1067,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFDayFormat)oFormat)
                 {
-                    case ePFDayFormat.e24Hours:
+                    case ePFDayFormat.eHideDay:
                         TimeInStateVarViewer.ShowDays(false);
                         break;
-                    case ePFDayFormat.eDays:
+                    case ePFDayFormat.eShowDay:
                         TimeInStateVarViewer.ShowDays(true);
                         break;
                 }

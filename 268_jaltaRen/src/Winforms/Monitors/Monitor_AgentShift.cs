@@ -189,7 +189,7 @@ namespace jaltaRen.WinForms.Monitors
                         // Any failure to look up the agent or its cells is swallowed, so that menu
                         // part is left out rather than breaking the menu.
                         Guid agentKey = (Guid)cell.ParentRow.Cells["Pkey"].Value;
-                        ApplicationData.tblConfig_AgentRow agentRow = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(agentKey);
+                        ApplicationData.tblConfig_AgentRow agentRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(agentKey);
                         // The state cell is cast to sbyte, so the AgentState column must keep that
                         // type.
                         ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, contextMenu, DeviceTypes.Agent, agentRow.Pkey, cell.ParentRow.Cells[colExtension.FieldName].Value.ToString(), (sbyte)cell.ParentRow.Cells[colAgentState.FieldName].Value);
@@ -290,7 +290,7 @@ namespace jaltaRen.WinForms.Monitors
 
 		private void SetColumnVisibilityOnLicense()
 		{
-			LicenseInformation licenseInformation = ((Identity) App.GetIdentity()).LicenseInfo;
+			LicenseInformation licenseInformation = ((Identity) WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).LicenseInfo;
 
 			// Under a SIPCC licence the secondary flag and extension columns are added to the
 			// hidden list as well.
@@ -795,7 +795,7 @@ namespace jaltaRen.WinForms.Monitors
 
 			// Notification and bring-to-front actions need the main form as owner and target; the
 			// monitor itself is passed so it can be raised.
-			Form monitorForm = App.ApplicationContext.MainForm;
+			Form monitorForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
 			foreach( Guid deviceId in MonitorController.MonitorState.Alarms.Keys )
 			{
 				AlarmCollection alarmCollection = (AlarmCollection) MonitorController.MonitorState.Alarms[ deviceId ];

@@ -41,7 +41,7 @@ namespace jaltaRen.WinForms.Monitors
             Name = "Monitor_AgentStateByQueueByTime";
 
             // Register for config changes so that we can determine if new presence-control settings apply.
-            App.Configuration.ConfigurationDataChanged += OnConfigChanged;
+            WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += OnConfigChanged;
 
             // Un-register (from above) when terminated.
             Disposed +=
@@ -49,7 +49,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     // Without removing the handler the static-style configuration object would
                     // keep this disposed monitor alive and keep calling it.
-                    App.Configuration.ConfigurationDataChanged -= OnConfigChanged;
+                    WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged -= OnConfigChanged;
                 };
         }
 
@@ -218,7 +218,7 @@ namespace jaltaRen.WinForms.Monitors
             // Rebuilt from the displayed devices each time, so the list only covers agents
             // currently shown; a config change or a DisplayedDevices change replaces it entirely.
             mAgentPresenceControlList = (from controlledAgent in MonitorController.MonitorState.GetDisplayedDevices()
-                                         where App.GetPrincipal().CheckPresenceControlOfAgent(controlledAgent)
+                                         where WinForm_Applications.ClientShell.Configuration.App.GetPrincipal().CheckPresenceControlOfAgent(controlledAgent)
                                          select controlledAgent).ToList();
         }
 

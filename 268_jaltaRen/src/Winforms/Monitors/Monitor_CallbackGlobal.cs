@@ -253,7 +253,7 @@ namespace jaltaRen.WinForms.Monitors
             m_bIsInitializing = true;
             try
             {
-                LicenseInformation license = ((Identity)App.GetIdentity()).LicenseInfo;
+                LicenseInformation license = ((Identity)WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).LicenseInfo;
 
                 // BeginInit is paired with the EndInit further down. An exception in between is
                 // only logged, so the grid stays in init mode.

@@ -673,8 +673,8 @@ namespace jaltaRen.WinForms.Monitors
                 ringGroupMembersRows.Cast<ApplicationData.tblConfig_QueueAgentGroupMembersRow>()
                     .Where(ringGroupMember => !ringGroupMember.IsFKExtensionNull() && ringGroupMember.FKExtension != Guid.Empty))
             {
-                App.MonitorManager.AddExtensionNowMonitor(ringGroupMember.FKExtension);
-                App.MonitorManager.AddExtensionMonitor(ringGroupMember.FKExtension);
+                WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddExtensionNowMonitor(ringGroupMember.FKExtension);
+                WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddExtensionMonitor(ringGroupMember.FKExtension);
             }
         }
 
@@ -710,7 +710,7 @@ namespace jaltaRen.WinForms.Monitors
             {
                 foreach (Guid agentId in agentIds)
                 {
-                    App.MonitorManager.AddQueueShiftMonitor(agentId, agentGroupId, queueId);
+                    WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueShiftMonitor(agentId, agentGroupId, queueId);
                     gridLoader.Increment();
                 }
             }

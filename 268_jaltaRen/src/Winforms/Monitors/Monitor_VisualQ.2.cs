@@ -454,7 +454,7 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				// Supervisors who may see all queues can preview any item; others only items from
 				// one of their own queues.
-				if (LoginPinState.isEmployeeSupervisor() && EmployeeUtil.IsMaySeeAllQueuesEnabled(App.GetIdentity().EmployeeID))
+				if (LoginPinState.isEmployeeSupervisor() && EmployeeUtil.IsMaySeeAllQueuesEnabled(WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID))
 				{
 					AddPreviewCommand(menuStrip);
 				}

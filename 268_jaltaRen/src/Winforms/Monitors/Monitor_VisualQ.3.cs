@@ -63,7 +63,7 @@ namespace jaltaRen.WinForms.Monitors
             // Every configured agent is loaded so that states are requested for all of them;
             // filtering by availability happens only after the wait in the background worker.
             var lAllVocalcastIds = new AgentCollection().Load().Select(aGuid => aGuid.ID);
-            IObservableCollection<AgentState> lAllAgentStates = App.StateProvider.AgentStatesFor(lAllVocalcastIds.ToArray());
+            IObservableCollection<AgentState> lAllAgentStates = WinForm_Applications.ClientShell.Configuration.App.StateProvider.AgentStatesFor(lAllVocalcastIds.ToArray());
             // The state collection is handed to the worker as its argument and comes back as the
             // result, which the completed handler disposes.
             lTransferWorker.RunWorkerAsync(lAllAgentStates);
@@ -387,7 +387,7 @@ namespace jaltaRen.WinForms.Monitors
             // Only an agent of the signed-in user with voice media qualifies; without one the
             // action is logged and nothing is sent.
             var lMeAgent = AgentCollection.GetAll()
-                .FirstOrDefault(a => App.GetIdentity().AgentIDs.Contains(a.ID) && a.MediaServerType == NodeTypes.VOICE);
+                .FirstOrDefault(a => WinForm_Applications.ClientShell.Configuration.App.GetIdentity().AgentIDs.Contains(a.ID) && a.MediaServerType == NodeTypes.VOICE);
             if (lMeAgent == null)
             {
                 Logger.Log(this, Level.Warn, "Send to me failed because no voice agent is associated to the logged in user");

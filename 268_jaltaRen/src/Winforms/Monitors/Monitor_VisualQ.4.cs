@@ -76,7 +76,7 @@ namespace jaltaRen.WinForms.Monitors
             // selection does nothing.
             if (conversation != null)
             {
-                Uri previewUrl = App.CommandManager.GetPreviewUriFor(conversation, App.GetIdentity().EmployeeID, "");
+                Uri previewUrl = WinForm_Applications.ClientShell.Configuration.App.CommandManager.GetPreviewUriFor(conversation, WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID, "");
                 using (WebForm lInformationWebFrom = new WebForm(previewUrl, conversation.Subject))
                 {
                     lInformationWebFrom.ShowDialog();
@@ -186,7 +186,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private void InitializeAlarmsFor(Guid alarmCollectionId, GridControl grid)
         {
-            Form lForm = App.ApplicationContext.MainForm;
+            Form lForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             // The alarm table can return null for this id, and then no alarms are set up.
             AlarmCollection alarmCollection = (AlarmCollection)MonitorController.MonitorState.Alarms[alarmCollectionId];
             if (alarmCollection != null)

@@ -91,9 +91,9 @@ namespace jaltaRen.WinForms.Monitors
 
                     Logger.Log( this, Level.Info, "{0}:: Processing batch of conversations from [{1}] to [{2}].", request, currentIndex, size + currentIndex );
                     if ( isNoReply )
-                        App.CommandManager.NoReplyForMultipleQueuedConversations( conversations.GetRange( currentIndex, size ), App.GetIdentity().EmployeeID ).Wait();
+                        WinForm_Applications.ClientShell.Configuration.App.CommandManager.NoReplyForMultipleQueuedConversations( conversations.GetRange( currentIndex, size ), WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID ).Wait();
                     else if ( isJunk )
-                        App.CommandManager.JunkForMultipleQueuedConversations( conversations.GetRange( currentIndex, size ), App.GetIdentity().EmployeeID ).Wait();
+                        WinForm_Applications.ClientShell.Configuration.App.CommandManager.JunkForMultipleQueuedConversations( conversations.GetRange( currentIndex, size ), WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID ).Wait();
 
                     currentIndex = currentIndex + size;
                     // The next batch is the smaller of batchSize and what remains, so the last
@@ -139,7 +139,7 @@ namespace jaltaRen.WinForms.Monitors
             // selected, nothing happens.
             if ( abandonnedCallsGridControl.SelectedRows.Count == 1 )
             {
-                VisualQController.CallBackAbandonedCalls( VisualQState.ConversationKey.Create( (CellRow) abandonnedCallsGridControl.SelectedRows [0] ), App.GetIdentity().EmployeeID );
+                VisualQController.CallBackAbandonedCalls( VisualQState.ConversationKey.Create( (CellRow) abandonnedCallsGridControl.SelectedRows [0] ), WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID );
             }
         }
 
@@ -341,7 +341,7 @@ namespace jaltaRen.WinForms.Monitors
 		
 		private IEnumerable<Guid> GetQueueIdsForEmployee()
 		{
-			Guid employeeGuid = App.GetIdentity().EmployeeID;
+			Guid employeeGuid = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID;
 			// An employee can have several agent records, one per node, so both the agent ids and
 			// their nodes are collected.
 			EnumerableRowCollection<tblConfig_AgentRow> agentRows = this.VisualQState.DeviceData.tblConfig_Agent.Where( lAgent => (lAgent.FKEmployee == employeeGuid) );

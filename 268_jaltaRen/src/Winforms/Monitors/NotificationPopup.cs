@@ -206,7 +206,7 @@ namespace jaltaRen.WinForms.Monitors
             // Lookups are rebound on every paint so variable segments resolve against the current
             // configuration data.
             var message = (MessageDefinition)label4.Tag;
-            var provider = App.Configuration;
+            var provider = WinForm_Applications.ClientShell.Configuration.App.Configuration;
             //Bind message variables to lookups
             message.SetLookupSource("tblConfig_MakeBusyReasonCode", provider.GetApplicationData().tblConfig_MakeBusyReasonCode);
             message.SetLookupSource("tblConfig_Agent", provider.GetApplicationData().tblConfig_Agent);

@@ -64,7 +64,7 @@ namespace jaltaRen.WinForms.Monitors
 
 			// Each Guid stays in the list after removal, so calling this twice asks the manager to
 			// remove the same extensions again.
-			m_MonitoredExtensions.ForEach( c=> App.MonitorManager.RemoveExtensionMonitor( c ) );
+			m_MonitoredExtensions.ForEach( c=> WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveExtensionMonitor( c ) );
 		}
 
 		public void ShowProperties( ColumnList columns, System.Windows.Forms.IWin32Window owner )		
@@ -108,12 +108,12 @@ namespace jaltaRen.WinForms.Monitors
 	{
 		public void AddMonitor(Guid deviceID)
 		{
-			App.MonitorManager.AddStatelessMonitor( eDATA_TYPE.jaltaRen_Realtime_PORT, deviceID );
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddStatelessMonitor( eDATA_TYPE.jaltaRen_Realtime_PORT, deviceID );
 		}
 
 		public void RemoveMonitor(Guid deviceID)
 		{
-			App.MonitorManager.RemoveStatelessMonitor( eDATA_TYPE.jaltaRen_Realtime_PORT, deviceID );
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveStatelessMonitor( eDATA_TYPE.jaltaRen_Realtime_PORT, deviceID );
 		}
 	}
 
@@ -121,12 +121,12 @@ namespace jaltaRen.WinForms.Monitors
 	{
 		public void AddMonitor(Guid deviceID)
 		{
-			App.MonitorManager.AddExtensionMonitor( deviceID );
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddExtensionMonitor( deviceID );
 		}
 
 		public void RemoveMonitor(Guid deviceID)
 		{
-			App.MonitorManager.RemoveExtensionMonitor( deviceID );
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveExtensionMonitor( deviceID );
 		}
 	}
 }

@@ -386,7 +386,7 @@ namespace jaltaRen.WinForms.Monitors
                      // The Port column is labelled Endpoint or Port depending on the current
                      // identity's license, so its name can change between sessions.
                      var bIsLicensedForSipcc =
-                        ((Identity) App.GetIdentity()).LicenseInfo.IsLicensedForSIPCC;
+                        ((Identity) WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).LicenseInfo.IsLicensedForSIPCC;
                      var columnDisplayName = bIsLicensedForSipcc ? Columnnames.Endpoint : Columnnames.Port;
                      abbrName = columnDisplayName;
                      fullName = columnDisplayName;

@@ -9,11 +9,11 @@ namespace jaltaRen.WinForms.Monitors {
 	public class QueueByPeriodMonitorHelper : IMonitorHelper
 	{
 		public void AddMonitor(Guid pkey) {
-			App.MonitorManager.AddQueueByPeriodMonitor(pkey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueByPeriodMonitor(pkey);
 		}
 
 		public void RemoveMonitor(Guid pkey) {
-			App.MonitorManager.RemoveQueueByPeriodMonitor(pkey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueByPeriodMonitor(pkey);
 		}
 	}
 }

@@ -9,11 +9,11 @@ namespace jaltaRen.WinForms.Monitors {
 	public class QueueGroupNowMonitorHelper : IMonitorHelper
 	{
 		public void AddMonitor(Guid pKey) {
-			App.MonitorManager.AddQueueGroupNowMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueGroupNowMonitor(pKey);
 		}
 
 		public void RemoveMonitor(Guid pKey) {
-			App.MonitorManager.RemoveQueueGroupNowMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueGroupNowMonitor(pKey);
 		}
 	}
 }

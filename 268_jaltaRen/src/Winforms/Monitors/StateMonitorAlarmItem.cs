@@ -622,7 +622,7 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         private static string getReasonCodeString(sbyte code)
         {
-            ApplicationData configData = App.Configuration.GetApplicationData();
+            ApplicationData configData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
             DataRowCollection reasonCodeRows = configData.tblConfig_MakeBusyReasonCode.Rows;
             string reasonCodeName = string.Empty;
 

@@ -58,7 +58,7 @@ namespace jaltaRen.WinForms.Monitors {
 		/// own node type, and the destination type is forced to Queue.
 		/// </summary>
 		public void RequeueCall(CallTransfer callTransfer) {
-			Guid employeeID = App.GetIdentity().EmployeeID;
+			Guid employeeID = WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID;
 			if (callTransfer.Destination == null) {
 				// The map keys are Guid strings, so parsing back yields the queue Pkey.
 				callTransfer.Destination = Guid.Parse(GetLightestLoadedDialable(callTransfer.NodeType));

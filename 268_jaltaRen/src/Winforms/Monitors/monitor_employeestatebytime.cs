@@ -135,7 +135,7 @@ namespace jaltaRen.WinForms.Monitors
             customXceedGrid1.SetupColumnHeaders();
 
 			//Let the Monitor Listen for Configuration Data Changes....
-			App.Configuration.ConfigurationDataChanged += OnConfigurationDataChanged;
+			WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += OnConfigurationDataChanged;
 		}
 
         protected override void AddRemoveItem_Click(object sender, EventArgs e)
@@ -152,7 +152,7 @@ namespace jaltaRen.WinForms.Monitors
 			if (disposing)
 			{
 				//Stop listening for Configuration Data Changes....
-				App.Configuration.ConfigurationDataChanged -= OnConfigurationDataChanged;
+				WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged -= OnConfigurationDataChanged;
                 DockingState.GlobalSharedPropertyChanged -= DockingState_GlobalSharedPropertyChanged;
                 ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(employeeByTimeMenuItem);
                 EmployeeStateMonitorState.DeviceData.tblEnterpriseConfig_Node.ColumnChanged -= tblEnterpriseConfig_Node_ColumnChanged;
@@ -232,7 +232,7 @@ namespace jaltaRen.WinForms.Monitors
                     {
                         if (!employeeDataRow.IsAgentIDNull() && employeeDataRow.AgentID != Guid.Empty)
                         {
-                            ApplicationData.tblConfig_AgentRow agentRow = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(employeeDataRow.AgentID);
+                            ApplicationData.tblConfig_AgentRow agentRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(employeeDataRow.AgentID);
 
                             ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.eEmployee,
                                 employeeDataRow.Pkey, (agentRow != null) ? agentRow.Reporting : employeeDataRow.Extension,

@@ -208,7 +208,7 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             get
             {
-                return ((Identity)App.GetIdentity()).LicenseInfo.IsLicensedForScreenPop( GetEmployee());
+                return ((Identity)WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).LicenseInfo.IsLicensedForScreenPop( GetEmployee());
             }
         }
 
@@ -219,7 +219,7 @@ namespace jaltaRen.WinForms.SoftPhone
 				Employee employee = GetEmployee();
 				// Needs both the enterprise CRM licence and an employee holding at least one of
 				// the screen-pop, voice or MCC licences; a missing employee gives false.
-				return ((Identity)App.GetIdentity()).LicenseInfo.IsLicensedForScreenPopCRM && employee != null && (employee.HasLicenseForScreenPop || employee.HasLicenseForVoice || employee.HasLicenseForMCC);
+				return ((Identity)WinForm_Applications.ClientShell.Configuration.App.GetIdentity()).LicenseInfo.IsLicensedForScreenPopCRM && employee != null && (employee.HasLicenseForScreenPop || employee.HasLicenseForVoice || employee.HasLicenseForMCC);
 			}
 		}
 
@@ -235,8 +235,8 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             get
             {
-                UserIdentity identity = App.GetIdentity();
-                ApplicationData.tblConfig_EmployeeRow employeeRow = App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey(identity.EmployeeID);
+                UserIdentity identity = WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
+                ApplicationData.tblConfig_EmployeeRow employeeRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey(identity.EmployeeID);
                 // A missing employee row counts as not licensed.
                 return (employeeRow != null && (employeeRow.HasLicenseForVoice || employeeRow.HasLicenseForMCC));
             }
@@ -246,8 +246,8 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             get
             {
-                UserIdentity identity = App.GetIdentity();
-                ApplicationData.tblConfig_EmployeeRow employeeRow = App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey(identity.EmployeeID);
+                UserIdentity identity = WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
+                ApplicationData.tblConfig_EmployeeRow employeeRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey(identity.EmployeeID);
                 return (employeeRow != null && employeeRow.HasLicenseForScreenPop);
             }
         }
@@ -342,7 +342,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
         private static Employee GetEmployee()
         {
-            return Employee.GetByID(App.GetIdentity().EmployeeID);
+            return Employee.GetByID(WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID);
         }
     }
 }

@@ -291,7 +291,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
             mnuSetMKB.DropDownItems.Clear();
             traymnuSetMKB.DropDownItems.Clear();
-            foreach (ApplicationData.tblConfig_MakeBusyReasonCodeRow row in App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
+            foreach (ApplicationData.tblConfig_MakeBusyReasonCodeRow row in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().NonSysemMakeBusyCodes())
             {
                 string text = "[" + row.Reporting + "] - " + ResourceUtil.GetTranslatedString(mResources, row.Name);
                 ToolStripMenuItem subMenu = (ToolStripMenuItem)mnuSetMKB.DropDownItems.Add(text, null, mnuSubSetMKBStatus_Click);
@@ -324,7 +324,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
             mnuSetDND.DropDownItems.Clear();
             traymnuSetDND.DropDownItems.Clear();
-            foreach (ApplicationData.tblConfig_DNDReasonCodeRow row in App.Configuration.GetApplicationData().DNDReasonCodes())
+            foreach (ApplicationData.tblConfig_DNDReasonCodeRow row in WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().DNDReasonCodes())
             {
                 string text = "[" + row.Reporting + "] - " + ResourceUtil.GetTranslatedString(mResources, row.Name);
                 ToolStripMenuItem subMenu = (ToolStripMenuItem)mnuSetDND.DropDownItems.Add(text, null, mnuSubSetDNDStatus_Click);
@@ -678,7 +678,7 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                 // License availability is read before the login attempt. If none was available,
                 // the failure message is shown after the attempt.
-                bool licenseLimitReached = (App.GetConcurrentAgentsProvider != null) && !App.GetConcurrentAgentsProvider.IsVoiceLicenseAvailable();
+                bool licenseLimitReached = (WinForm_Applications.ClientShell.Configuration.App.GetConcurrentAgentsProvider != null) && !WinForm_Applications.ClientShell.Configuration.App.GetConcurrentAgentsProvider.IsVoiceLicenseAvailable();
 
                 Logger.Log(Level.Info, new Token(typeof(MiniPhoneView)), "Login initiated from CCC Phoneset Manager by agent: [{0}]", r.Reporting);
 

@@ -151,7 +151,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
         private void PostErrorMessage(string DeviceType, string Command, string ErrorCode)
         {
-            ApplicationData.ErrorMonitorDataTable errTable = App.Configuration.GetApplicationData().ErrorMonitor;
+            ApplicationData.ErrorMonitorDataTable errTable = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().ErrorMonitor;
             errTable.AddErrorMonitorRow(deviceName, DeviceType, Command, ErrorCode, DateTime.Now.ToString());
             errTable.AcceptChanges();
         }
@@ -210,7 +210,7 @@ namespace jaltaRen.WinForms.SoftPhone
             
 			if (acdAgtLoggedIn == false)
 			{
-				UserIdentity identity = App.GetIdentity();
+				UserIdentity identity = WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
 				if (identity.AgentIDs != null && identity.AgentIDs.Length > 0)
 				{
 					reloadACDLoginMenu();
@@ -238,8 +238,8 @@ namespace jaltaRen.WinForms.SoftPhone
                                       string agentDN = GetAgentReportingDN();
                                       Logger.Log(Level.VERBOSE, "MiniPhoneView::setLoginState - Removing the agent monitor on agent DN: {0}", agentDN);
 
-                                      App.MonitorManager.RemoveStatelessMonitor(eDATA_TYPE.NONE, m_agentPKey);
-                                      App.MonitorManager.RemoveAgentMonitor(m_agentPKey);
+                                      WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveStatelessMonitor(eDATA_TYPE.NONE, m_agentPKey);
+                                      WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveAgentMonitor(m_agentPKey);
                                       CccObjectModel.AgentLoggedIn = null;
                                       Logger.Log(Level.VERBOSE, "MiniPhoneView::setLoginState - Successfully removed the agent monitor on agent DN: {0}", agentDN);
                                       m_bAgentMonitorAdded = false;
@@ -298,8 +298,8 @@ namespace jaltaRen.WinForms.SoftPhone
                                       agentDN = GetAgentReportingDN();
                                       Logger.Log(Level.VERBOSE, "MiniPhoneView::setLoginState - Removing the old agent monitor on agent DN: {0}", agentDN);
 
-                                      App.MonitorManager.RemoveStatelessMonitor(eDATA_TYPE.NONE, m_agentPKey);
-                                      App.MonitorManager.RemoveAgentMonitor(m_agentPKey);
+                                      WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveStatelessMonitor(eDATA_TYPE.NONE, m_agentPKey);
+                                      WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveAgentMonitor(m_agentPKey);
                                       Logger.Log(Level.VERBOSE, "MiniPhoneView::setLoginState - Successfully removed the old agent monitor on agent DN: {0}", agentDN);
                                       m_bAgentMonitorAdded = false;
                                   }
@@ -343,8 +343,8 @@ namespace jaltaRen.WinForms.SoftPhone
                                   {
                                       Logger.Log(Level.VERBOSE, "MiniPhoneView::setLoginState - Adding the agent monitor on agent DN: {0}", strACDAgent);
 
-                                      App.MonitorManager.AddStatelessMonitor(eDATA_TYPE.NONE, m_agentPKey);
-                                      App.MonitorManager.AddAgentMonitor(m_agentPKey);
+                                      WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddStatelessMonitor(eDATA_TYPE.NONE, m_agentPKey);
+                                      WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddAgentMonitor(m_agentPKey);
                                       Logger.Log(Level.VERBOSE, "MiniPhoneView::setLoginState - Successfully added the agent monitor on agent DN: {0}", strACDAgent);
                                       m_bAgentMonitorAdded = true;
                                   }
@@ -372,7 +372,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     () =>
                         {
                             mnuJoinLeaveAgentGroup.Visible = DeviceControl.ShouldShowAgentJoinLeave(
-                                App.Configuration.GetApplicationData(),
+                                WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData(),
                                 m_agentPKey
                                 );
                             mnuJoinLeaveAgentGroup.Enabled = acdAgtLoggedIn;
@@ -382,7 +382,7 @@ namespace jaltaRen.WinForms.SoftPhone
             else
             {
                 mnuJoinLeaveAgentGroup.Visible = DeviceControl.ShouldShowAgentJoinLeave(
-                    App.Configuration.GetApplicationData(),
+                    WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData(),
                     m_agentPKey
                     );
                 mnuJoinLeaveAgentGroup.Enabled = acdAgtLoggedIn;

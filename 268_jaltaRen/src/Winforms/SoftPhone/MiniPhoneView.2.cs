@@ -359,8 +359,8 @@ namespace jaltaRen.WinForms.SoftPhone
                         {
                             string agentDn = GetAgentReportingDN();
                             Logger.Log(Level.Debug, "MiniPhoneView::Client_LoginRC - RTClient re-logged in, adding the agent monitor on agent DN: {0}", agentDn);
-                            App.MonitorManager.AddStatelessMonitor(eDATA_TYPE.AGENT_PERFORMANCE, m_agentPKey);
-                            App.MonitorManager.AddAgentMonitor(m_agentPKey);
+                            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddStatelessMonitor(eDATA_TYPE.AGENT_PERFORMANCE, m_agentPKey);
+                            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddAgentMonitor(m_agentPKey);
                             Logger.Log(Level.Debug, "MiniPhoneView::Client_LoginRC - RTClient re-logged in, successfully added the agent monitor on agent DN: {0}", agentDn);
                             m_bAgentMonitorAdded = true;
                         }

@@ -604,10 +604,10 @@ namespace jaltaRen.WinForms.SoftPhone
 
         private static bool isAllowedToSilentMonitor()
         {
-            UserIdentity identity = App.GetIdentity();
+            UserIdentity identity = WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
             if (identity != null && identity.LicenseInfo != null && LicenseUtil.CanUseInteractiveDeviceControl())
             {
-                ExtendedPrincipal principal = App.GetPrincipal();
+                ExtendedPrincipal principal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
                 // This writes the operation into the shared principal's authorization parameters
                 // before the access check.
                 principal.AuthorizationParameters["operation"] = "uuid://OPERATION/devicecontrol";

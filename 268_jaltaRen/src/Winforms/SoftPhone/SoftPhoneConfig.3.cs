@@ -72,7 +72,7 @@ namespace jaltaRen.WinForms.SoftPhone
         private static void InitializePagedDialog(PagedEntityDialog aPagedDialog, SelectionHelperBase aHelper)
         {
             var pagedList = aPagedDialog.PagedList;
-            pagedList.PageSize = App.Settings.PageSize;
+            pagedList.PageSize = WinForm_Applications.ClientShell.Configuration.App.Settings.PageSize;
 
             var collection = aHelper.CreateDeviceCollection();
             // The agent picker is limited to agents with external hot-desk enabled. Other helpers

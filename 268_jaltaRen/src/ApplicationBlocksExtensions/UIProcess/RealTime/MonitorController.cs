@@ -171,6 +171,20 @@ namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime
         }
 
         /// <summary>
+        /// Drops the given devices (deleted from the configuration, or lost from a monitor's grid)
+        /// from the selection; the selection is reapplied only when one of them was selected.
+        /// </summary>
+        public void RemoveDevices(IEnumerable<Guid> aDeviceIds)
+        {
+            var lAllSelectedDevices = MonitorState.GetSelectedDevices();
+            var lRemaining = lAllSelectedDevices.Where(lId => !aDeviceIds.Contains(lId)).ToList();
+            if (lRemaining.Count != lAllSelectedDevices.Count)
+            {
+                SetSelectedDevices(lRemaining);
+            }
+        }
+
+        /// <summary>
         /// Used to change the devices being displayed.
         /// </summary>
         public void FilterSelectedDevices(IList<Guid> aSelectedDevices)

@@ -53,7 +53,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.CallRecording
             // Guid.Empty is treated as having no recorder, so it is never looked up.
             if ( aMediaServerId != Guid.Empty )
             {
-                var applicationData = App.Configuration.GetApplicationData();
+                var applicationData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
                 var tblNode = applicationData.tblEnterpriseConfig_Node;
                 var targetMediaServerNode = (ApplicationData.tblEnterpriseConfig_NodeRow)tblNode.SelectSingle(tblNode.PkeyColumn.ColumnName, aMediaServerId);
 

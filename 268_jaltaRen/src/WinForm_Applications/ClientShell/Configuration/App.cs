@@ -41,7 +41,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Configuration
         {
             // The same context is passed for both synchronization arguments. Call this before any
             // provider property is read.
-            mProviderManager.Initialize(ClientType.CLIENT, useSSL, context, context);
+            mProviderManager.Initialize(ClientType.eSuperAdvisor, useSSL, context, context);
         }
 
         public static ICommandController CommandManager

@@ -921,7 +921,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         /// </summary>
         private SelectionConfiguration GetCurrentDeviceTypeInfo()
         {
-            ApplicationData appData = App.Configuration.GetApplicationData();
+            ApplicationData appData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
             MessageDefinition.eVARIABLE_TYPE currentVariableType = GetCurrentVariableType();
             switch ( currentVariableType )
             {
@@ -973,7 +973,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                 // make this cast throw.
                 this.mReportingNumberTextBox.Text = (string)lDeviceRow[ "Reporting" ];
 
-                ApplicationData.tblEnterpriseConfig_NodeDataTable appConfigTable = App.Configuration.GetApplicationData().tblEnterpriseConfig_Node;
+                ApplicationData.tblEnterpriseConfig_NodeDataTable appConfigTable = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblEnterpriseConfig_Node;
                 // Only tables with a node foreign key show a media server; for other tables the
                 // previous text stays, which cbVariableType_SelectedIndexChanged clears on a type
                 // change.
@@ -1018,7 +1018,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                 PagedEntityDialog selectionDialog = new PagedEntityDialog( this.SelectionHeader );
                 GroupingFilteredPagedList pagedList = selectionDialog.PagedList;
                 pagedList.AllowMultiSelect = false;
-                pagedList.PageSize = App.Settings.PageSize;
+                pagedList.PageSize = WinForm_Applications.ClientShell.Configuration.App.Settings.PageSize;
                 SelectionHelperBase.AddMediaServerLookupToGrid( pagedList );
                 SelectionHelperBase.InitializeColumns( pagedList.GroupingFilteredList, this.SelectGroup ? this.SelectionHelper.GroupColumns : this.SelectionHelper.DeviceColumns );
                 pagedList.DataSource = this.SelectGroup ? this.SelectionHelper.CreateGroupCollection() : this.SelectionHelper.CreateDeviceCollection();

@@ -35,7 +35,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             base.AddListeners(aRealTimeClient);
 
             AdherenceGridMonitorState state = (AdherenceGridMonitorState)this.MonitorState;
-            App.StateUpdater.MediaTimeChanged += state.NodeTimeChangedHandler;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged += state.NodeTimeChangedHandler;
             aRealTimeClient.EmployeeStateChanged += state.EmployeeStateChangedHandler;
             aRealTimeClient.EmployeeAdherenceChanged += state.EmployeeAdherenceChangedHandler;
             aRealTimeClient.ActualEventAdherenceSnapShot += state.ActualEventAdherenceSnapShotHandler;
@@ -77,7 +77,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             base.RemoveListeners(aRealTimeClient);
 
             AdherenceGridMonitorState state = (AdherenceGridMonitorState)this.MonitorState;
-            App.StateUpdater.MediaTimeChanged -= state.NodeTimeChangedHandler;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged -= state.NodeTimeChangedHandler;
             aRealTimeClient.EmployeeStateChanged -= state.EmployeeStateChangedHandler;
             aRealTimeClient.EmployeeAdherenceChanged -= state.EmployeeAdherenceChangedHandler;
             aRealTimeClient.ActualEventAdherenceSnapShot -= state.ActualEventAdherenceSnapShotHandler;

@@ -26,17 +26,17 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             // Time event data is fetched before the monitors start, so their first updates have
             // schedule data to match against.
             m_monitorState.GetTimeEventData();
-            App.MonitorManager.AddEmployeeMonitor(pkey);
-            App.MonitorManager.AddEmployeeAdherenceMonitor(pkey);
-            App.MonitorManager.AddShiftAdherenceMonitors(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddEmployeeMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddEmployeeAdherenceMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddShiftAdherenceMonitors(pkey);
         }
 
         public void RemoveMonitor(Guid pkey)
         {
             // Removes the same three monitors AddMonitor starts, in a different order.
-            App.MonitorManager.RemoveEmployeeMonitor(pkey);
-            App.MonitorManager.RemoveShiftAdherenceMonitors(pkey);
-            App.MonitorManager.RemoveEmployeeAdherenceMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveEmployeeMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveShiftAdherenceMonitors(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveEmployeeAdherenceMonitor(pkey);
         }
 
         #endregion

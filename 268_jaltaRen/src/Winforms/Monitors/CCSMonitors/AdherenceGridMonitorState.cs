@@ -877,7 +877,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 		{
 			var lShiftTimeEventRow = (TimeEventData.tblShiftTimeEventRow)e.Row;
 			var lNow = DateTime.MinValue;
-			var lNodeData = App.Configuration.GetApplicationData().tblEnterpriseConfig_Node;
+			var lNodeData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblEnterpriseConfig_Node;
 			var lNodeCount = lNodeData.Rows.Count;
 			// lNow is the date of the last refresh, midnight of that day. It stays
 			// DateTime.MinValue until any node has ticked.

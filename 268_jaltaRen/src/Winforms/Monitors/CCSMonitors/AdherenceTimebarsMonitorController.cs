@@ -43,7 +43,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             AdherenceTimebarsMonitorState state = (AdherenceTimebarsMonitorState)MonitorState;
             // The handler lives on the state object, so MonitorState must already be an
             // AdherenceTimebarsMonitorState when listeners are added or the cast throws.
-            App.StateUpdater.MediaTimeChanged += new EventHandler<MediaTimeChangedEventArgs>(state.NodeTimeChangedHandler);
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged += new EventHandler<MediaTimeChangedEventArgs>(state.NodeTimeChangedHandler);
             // Subscribes to the shared schedule table, so every controller adds one handler;
             // RemoveListeners must run to undo it.
             SchedulingData.Instance.ConfigurationData.tblSchedule.RowChanged +=
@@ -61,7 +61,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             AdherenceTimebarsMonitorState state = (AdherenceTimebarsMonitorState)MonitorState;
             // Removing a freshly built delegate works because delegate equality compares target
             // and method, not instance.
-            App.StateUpdater.MediaTimeChanged -= new EventHandler<MediaTimeChangedEventArgs>(state.NodeTimeChangedHandler);
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged -= new EventHandler<MediaTimeChangedEventArgs>(state.NodeTimeChangedHandler);
             SchedulingData.Instance.ConfigurationData.tblSchedule.RowChanged -=
                 new DataRowChangeEventHandler(tblSchedule_RowChanged);
         }

@@ -17,7 +17,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
         public void AddMonitor(Guid pkey)
         {
             // The key is an EmployeeGroup id, passed on unchanged to the monitor manager.
-            App.MonitorManager.AddEmployeeAdherenceMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddEmployeeAdherenceMonitor(pkey);
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
         public void RemoveMonitor(Guid pkey)
         {
             // Undoes AddMonitor for the same EmployeeGroup key.
-            App.MonitorManager.RemoveEmployeeAdherenceMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveEmployeeAdherenceMonitor(pkey);
         }
     }
 }

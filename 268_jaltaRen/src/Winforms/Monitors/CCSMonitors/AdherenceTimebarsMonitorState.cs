@@ -326,7 +326,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
         private void updateMonitorTime(MediaTimeChangedEventArgs e)
         {
             //Figure out whether we're in the licensed node version or in the enterprise node version
-            int numberOfEnterpriseNodes = App.Configuration.GetApplicationData().tblEnterpriseConfig_Node.Count;
+            int numberOfEnterpriseNodes = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblEnterpriseConfig_Node.Count;
             // A missing property counts as not in auditor mode.
             object isInAuditorModeProp = GetSharedProperty("IsInAuditorMode", true);
             bool bIsInAuditorMode = isInAuditorModeProp != null && Convert.ToBoolean(isInAuditorModeProp);

@@ -9,12 +9,12 @@ namespace jaltaRen.WinForms.Monitors.Charts
     {
         public void AddMonitor(System.Guid pkey)
         {
-            App.MonitorManager.AddQueueByPeriodMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueByPeriodMonitor(pkey);
         }
 
         public void RemoveMonitor(System.Guid pkey)
         {
-            App.MonitorManager.RemoveQueueByPeriodMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueByPeriodMonitor(pkey);
         }
     }
 }

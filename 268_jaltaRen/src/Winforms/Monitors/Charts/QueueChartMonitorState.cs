@@ -31,10 +31,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
         /// </summary>
         private static readonly IList<string> mHiddenColumns = new List<string>
             { 
-                App.Configuration.GetApplicationData().QueueNow.PkeyColumn.ColumnName,
-                App.Configuration.GetApplicationData().QueueNow.MitaiQueueStatusColumn.ColumnName,
-                App.Configuration.GetApplicationData().QueueNow.NameColumn.ColumnName,
-                App.Configuration.GetApplicationData().QueueNow.FKNodeColumn.ColumnName,
+                WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().QueueNow.PkeyColumn.ColumnName,
+                WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().QueueNow.MitaiQueueStatusColumn.ColumnName,
+                WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().QueueNow.NameColumn.ColumnName,
+                WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().QueueNow.FKNodeColumn.ColumnName,
             };
 
         private static readonly IList<string> mForceDoubleColumns = new List<string>

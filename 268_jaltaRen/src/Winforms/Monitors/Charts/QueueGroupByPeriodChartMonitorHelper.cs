@@ -11,12 +11,12 @@ namespace jaltaRen.WinForms.Monitors.Charts
     {
         public void AddMonitor(System.Guid pkey)
         {
-            App.MonitorManager.AddQueueGroupByPeriodMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueGroupByPeriodMonitor(pkey);
         }
 
         public void RemoveMonitor(System.Guid pkey)
         {
-            App.MonitorManager.RemoveQueueGroupByPeriodMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueGroupByPeriodMonitor(pkey);
         }
     }
 }

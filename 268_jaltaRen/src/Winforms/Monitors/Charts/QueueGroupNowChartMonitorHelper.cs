@@ -9,12 +9,12 @@ namespace jaltaRen.WinForms.Monitors.Charts
     {
         public void AddMonitor(System.Guid pkey)
         {
-            App.MonitorManager.AddQueueGroupNowMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueGroupNowMonitor(pkey);
         }
 
         public void RemoveMonitor(System.Guid pkey)
         {
-            App.MonitorManager.RemoveQueueGroupNowMonitor(pkey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueGroupNowMonitor(pkey);
         }
     }
 }

@@ -104,7 +104,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			setTimeFormat(DockingState.GetGlobalProperty("PFTimeFormat"));
 			setDayFormat(DockingState.GetGlobalProperty("PFDayFormat"));
 
-			IConfigurationProvider hConfig = App.Configuration;
+			IConfigurationProvider hConfig = WinForm_Applications.ClientShell.Configuration.App.Configuration;
 			mDSCCC = hConfig.GetApplicationData();
 
 			foreach (MessageDefinition definition in MarqueeController.MarqueeState.MessageDefinitions.Values)

@@ -36,7 +36,7 @@ namespace jaltaRen.WinForms.Monitors.MonitorProperties
 
     private CardDesigns(EMonitorType aMonitorType, IList<Guid> aSortOrder, IList<Guid> aReadonlyCards)
     {
-      mSecurity = App.GetPrincipal();
+      mSecurity = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
       mMonitorType = aMonitorType;
       mSortOrder = aSortOrder;
       mReadonlyCards = aReadonlyCards;

@@ -8,12 +8,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.U
     {
         public static Guid ShellTaskId
         {
-            get { return ((SolnoVanForm)App.ApplicationContext.MainForm).TaskId; }
+            get { return ((SolnoVanForm)WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm).TaskId; }
         }
 
         public static string ShellNavGraph
         {
-            get { return ((SolnoVanForm)App.ApplicationContext.MainForm).ShellNavGraph; }
+            get { return ((SolnoVanForm)WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm).ShellNavGraph; }
         }
 
         public static string CurrentExtension { get; set; }
@@ -57,7 +57,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.U
         /// </summary>
         public static void Invoke(MethodInvoker aInvoker)
         {
-            Form mainForm = App.ApplicationContext.MainForm;
+            Form mainForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             if (mainForm != null)
             {
                 if (mainForm.InvokeRequired)
@@ -69,12 +69,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.U
 
         public static void Show(Form form)
         {
-            form.Show(App.ApplicationContext.MainForm);
+            form.Show(WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm);
         }
 
         public static DialogResult ShowDialog(Form form)
         {
-            return form.ShowDialog(App.ApplicationContext.MainForm);
+            return form.ShowDialog(WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm);
         }
 
         private static void OnLoadingProfileStarted()

@@ -324,7 +324,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 		{
 			var listOfUsersToSendTo = new List<ChatUser> { aChatUser };
 			var lChatMessage = new ChatMessage(Guid.NewGuid(), "", listOfUsersToSendTo,
-																				 App.GetIdentity().EndPoint)
+																				 WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint)
 			                   	{
 			                   		IsStatusRequestMessage = true
 			                   	};
@@ -401,8 +401,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 				lock (m_dataAccessorSync)
 				{
 
-					mCccData = App.Configuration.GetApplicationData();
-					mUserList = App.ChatStateUpdater.GetUsers();
+					mCccData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
+					mUserList = WinForm_Applications.ClientShell.Configuration.App.ChatStateUpdater.GetUsers();
 					//Populate Employee ID Lookup Hashtable: [UserName (Key) | Employee ID (Value)]
 					populateEmployeeIDLookup();
 					lJobProgressInfo.CompletedStep();
@@ -426,11 +426,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
             m_allContacts = new SortedDictionary<string, Stack<ChatUser>>();
 			if (Authentication.Instance.IsLoggedIn)
 			{
-				Owner = new ChatUser(App.GetIdentity().EndPoint, ChatUserStatus.Available);
+				Owner = new ChatUser(WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint, ChatUserStatus.Available);
 				m_ownerStatusBeforeGoingIdle = Owner.Status;
 
-				mCccData = App.Configuration.GetApplicationData();
-				mUserList = App.ChatStateUpdater.GetUsers();
+				mCccData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
+				mUserList = WinForm_Applications.ClientShell.Configuration.App.ChatStateUpdater.GetUsers();
 				PopulateEmployeeDataForAContact(Owner);
 				HookEvents();
 			}
@@ -553,7 +553,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 		{
 			get
 			{
-				var principal = App.GetPrincipal();
+				var principal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
 				principal.AuthorizationParameters["scope"] = "Chat";
 				return principal.CheckAccess();
 			}
@@ -571,7 +571,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 
 		private ChatUser IsAgentOnline( Guid PKAgent )
         {
-            ApplicationData appData = App.Configuration.GetApplicationData();
+            ApplicationData appData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
             ApplicationData.tblConfig_AgentRow agent = appData.tblConfig_Agent.FindByPkey(PKAgent);
             if(agent != null)
             {
@@ -859,7 +859,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 
 		private static bool GetMyChatPriviledgesForUser(string userName)
 		{
-			var lPrincipal = App.GetPrincipal();
+			var lPrincipal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
 			lPrincipal.AuthorizationParameters["operation"] = "uuid://CHAT/" + userName;
 			return lPrincipal.CheckAccess();
 		}
@@ -1037,18 +1037,18 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 			{
 				lock (m_dataAccessorSync)
 				{
-					mCccData = App.Configuration.GetApplicationData();
-					mUserList = App.ChatStateUpdater.GetUsers();
+					mCccData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
+					mUserList = WinForm_Applications.ClientShell.Configuration.App.ChatStateUpdater.GetUsers();
 					populateEmployeeIDLookup();
 				}
 
 				// Subscribed only after the first load succeeds. On failure the handler is removed
 				// and the exception is passed on.
-				App.Configuration.ConfigurationDataChanged += m_configService_ConfigurationDataChanged;
+				WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += m_configService_ConfigurationDataChanged;
 			}
 			catch
 			{
-				App.Configuration.ConfigurationDataChanged -= m_configService_ConfigurationDataChanged;
+				WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged -= m_configService_ConfigurationDataChanged;
 
 				throw;
 			}
@@ -1060,7 +1060,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 
 		private void HookEvents()
 		{
-			if (App.GetIdentity().IsChatEnabled)
+			if (WinForm_Applications.ClientShell.Configuration.App.GetIdentity().IsChatEnabled)
 			{
 				MessagingService.MessageReceived += MessageReceived;
 
@@ -1083,7 +1083,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 
 		private void UnHookEvents()
 		{
-			if (App.GetIdentity().IsChatEnabled)
+			if (WinForm_Applications.ClientShell.Configuration.App.GetIdentity().IsChatEnabled)
 			{
 				MessagingService.MessageReceived -= MessageReceived;
 

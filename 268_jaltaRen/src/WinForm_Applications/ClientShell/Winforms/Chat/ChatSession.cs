@@ -45,7 +45,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 		{
 			get
 			{
-				Identity identity = App.GetIdentity();
+				Identity identity = WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
 				return (
 					from aChatUser in this.m_participants
 					where aChatUser.Identifier.ToString().ToLower() != identity.EndPoint.Identifier.ToString().ToLower()
@@ -134,7 +134,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 				{
 					// A participant matching someone already listed, or the local user, is
 					// skipped; identifiers match without regard to case.
-					if (mParticipant.Identifier.ToString().ToLower() == participant.Identifier.ToString().ToLower() || participant.Identifier.ToString().ToLower() == App.GetIdentity().EndPoint.Identifier.ToString().ToLower())
+					if (mParticipant.Identifier.ToString().ToLower() == participant.Identifier.ToString().ToLower() || participant.Identifier.ToString().ToLower() == WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint.Identifier.ToString().ToLower())
 					{
 						chatUser = null;
 						break;
@@ -289,7 +289,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 			{
 				SendMessageRequest sendMessageRequest = new SendMessageRequest();
 				sendMessageRequest.To = this.ParticipantsExcludingMyself.ToArray();
-				ChatMessage chatMessage = new ChatMessage(this.m_SessionID, strMessage, this.ParticipantsExcludingMyself, App.GetIdentity().EndPoint);
+				ChatMessage chatMessage = new ChatMessage(this.m_SessionID, strMessage, this.ParticipantsExcludingMyself, WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint);
 				sendMessageRequest.From = chatMessage.From;
 				sendMessageRequest.Message = chatMessage;
 				SendMessageRequest lRequest = sendMessageRequest;
@@ -315,7 +315,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 				bool flag = false;
 				foreach (ChatUser existingParticipant in this.m_participants)
 				{
-					flag = (existingParticipant.Identifier.ToString().ToLower() == mParticipant.Identifier.ToString().ToLower() || mParticipant.Identifier.ToString().ToLower() == App.GetIdentity().EndPoint.Identifier.ToString().ToLower());
+					flag = (existingParticipant.Identifier.ToString().ToLower() == mParticipant.Identifier.ToString().ToLower() || mParticipant.Identifier.ToString().ToLower() == WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint.Identifier.ToString().ToLower());
 					if (flag)
 					{
 						break;

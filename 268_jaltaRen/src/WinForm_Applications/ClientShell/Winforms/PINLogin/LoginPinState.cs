@@ -61,7 +61,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.PINLogin
 
         public void savePin()
         {
-            var principal = App.GetPrincipal();
+            var principal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
             var provider = principal.ProfileProvider;
             if (provider != null)
             {
@@ -72,7 +72,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.PINLogin
                 if (profile != null && !profile.IsDefaultProfile)
                 {
                     // This will save the current profile
-                    ((SolnoVanForm)App.ApplicationContext.MainForm).SaveCurrentProfile();
+                    ((SolnoVanForm)WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm).SaveCurrentProfile();
                     Logger.Log(Level.Debug, "LoginPinState::savePin - Saving PIN in profile...");
                 }
             }
@@ -85,7 +85,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.PINLogin
         public static bool isPublicProfile()
         {
             var isPublic = false;
-            var principal = App.GetPrincipal();
+            var principal = WinForm_Applications.ClientShell.Configuration.App.GetPrincipal();
             if (principal != null)
             {
                 var provider = principal.ProfileProvider;
@@ -121,7 +121,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.PINLogin
         /// <returns></returns>
         public static bool isEmployeeSupervisor()
         {
-            var lCurrentIdentity = App.GetIdentity();
+            var lCurrentIdentity = WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
             if(lCurrentIdentity != null)
             {
                 var employees = ConfigProvider.GetApplicationData().tblConfig_Employee;

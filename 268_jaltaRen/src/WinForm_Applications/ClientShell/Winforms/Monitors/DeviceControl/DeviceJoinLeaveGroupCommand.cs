@@ -18,7 +18,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             : base(aDeviceId, aExtension, aDeviceData, false, isJoinLeaveReadOnly, monitor)
         {
             //We need to add monitor in case we do not have pending response
-            App.MonitorManager.AddAgentMonitor(aDeviceId);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddAgentMonitor(aDeviceId);
         }
 
         protected override void ExecuteNonJoinLeave()

@@ -68,7 +68,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             // The dialog is only needed on top while it opens, so TopMost is cleared once it has
             // loaded.
             form.TopMost = false;
-            var mainForm = App.ApplicationContext.MainForm;
+            var mainForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             if (mainForm.TopMost)
                 mainForm.TopMost = true;
         }

@@ -42,12 +42,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
 
         private static Boolean IsAgentCOSWorktimerEnabled(Guid pkey)
         {
-            var agent = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(pkey);
+            var agent = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(pkey);
 
 
             if (agent != null)
             {
-                var cos = App.Configuration.GetApplicationData().tblConfig_COS.FindByPkey(agent.FKCOS);
+                var cos = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_COS.FindByPkey(agent.FKCOS);
                 if (cos != null)
                 {
                     // A class of service that gives more than zero work-timer seconds counts as
@@ -81,7 +81,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
                 // checks.
                 if (agentPathQueueAssociation.ContainsKey(agent.Pkey))
                 {
-                    var queueRow = App.Configuration.GetApplicationData().tblConfig_Queue.FindByPkey(agentPathQueueAssociation[agent.Pkey]);
+                    var queueRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Queue.FindByPkey(agentPathQueueAssociation[agent.Pkey]);
 
                     if ( queueRow != null)
                     {
@@ -120,7 +120,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         {
             // Only called for agents that are keys in the association, so the indexer does not
             // throw here.
-            var queueRow = App.Configuration.GetApplicationData().tblConfig_Queue.FindByPkey(agentPathQueueAssociation[guid]);
+            var queueRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Queue.FindByPkey(agentPathQueueAssociation[guid]);
             return (queueRow != null && queueRow.IsWrapUpTimeEnabled && queueRow.IsClassificationCodeMandatory);
         }
 
@@ -128,7 +128,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         {
             bool retValue = true;
 
-            var cccRow = App.Configuration.GetApplicationData().AgentState.FindByPkey(guid);
+            var cccRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().AgentState.FindByPkey(guid);
             if (cccRow == null)
             {
                 // An agent with no state row is treated as having entered the code, so that

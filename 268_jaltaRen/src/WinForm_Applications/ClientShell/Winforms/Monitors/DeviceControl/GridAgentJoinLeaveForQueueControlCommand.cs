@@ -62,7 +62,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         {
             using (var dial = new AgentJoinLeaveGroupDialog(m_isReadOnly))
             {
-                var mainForm = App.ApplicationContext.MainForm;
+                var mainForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
                 // The main window owns the dialog, so the dialog stays in front of it and is
                 // minimized along with it.
                 dial.Owner = mainForm;
@@ -193,7 +193,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             Form form = (Form)sender;
             form.Load -= Form_Load;
             form.TopMost = false;
-            var mainForm = App.ApplicationContext.MainForm;
+            var mainForm = WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             if (mainForm.TopMost)
                 mainForm.TopMost = true;
         }

@@ -38,14 +38,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
         protected override void AddListeners(IRealTimeClient aRealTimeClient)
         {
             base.AddListeners(aRealTimeClient);
-            App.StateUpdater.MediaTimeChanged += CallbackStatState.OnServerTimeElapsed;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged += CallbackStatState.OnServerTimeElapsed;
             aRealTimeClient.ExtensionStateChanged += CallbackStatState.OnExtensionStateChanged;
         }
 
         protected override void RemoveListeners(IRealTimeClient aRealTimeClient)
         {
             base.RemoveListeners(aRealTimeClient);
-            App.StateUpdater.MediaTimeChanged -= CallbackStatState.OnServerTimeElapsed;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged -= CallbackStatState.OnServerTimeElapsed;
             aRealTimeClient.ExtensionStateChanged -= CallbackStatState.OnExtensionStateChanged;
         }
 
@@ -64,7 +64,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             // Extension monitors added through this controller are removed here; the list itself
             // is not cleared.
             m_MonitoredExtensions.ForEach(c =>
-                                          App.MonitorManager.RemoveExtensionMonitor(c));
+                                          WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveExtensionMonitor(c));
         }
 
         public void AddExtensionMonitor(Guid pKey)
@@ -74,7 +74,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             if (!m_MonitoredExtensions.Contains(pKey))
             {
                 m_MonitoredExtensions.Add(pKey);
-                App.MonitorManager.AddExtensionMonitor(pKey);
+                WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddExtensionMonitor(pKey);
             }
         }
 

@@ -27,7 +27,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             var state = (QueueByPeriodChartMonitorState) MonitorState;
             aRealTimeClient.QueueByPeriod += state.ByPeriodStateChangedHandler;
             // Server time ticks let the state move the period forward without new data.
-            App.StateUpdater.MediaTimeChanged += state.OnServerTimeElapsed;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged += state.OnServerTimeElapsed;
         }
 
         protected override void RemoveListeners(IRealTimeClient aRealTimeClient)
@@ -35,7 +35,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             base.RemoveListeners(aRealTimeClient);
             var state = (QueueByPeriodChartMonitorState) MonitorState;
             aRealTimeClient.QueueByPeriod -= state.ByPeriodStateChangedHandler;
-            App.StateUpdater.MediaTimeChanged -= state.OnServerTimeElapsed;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged -= state.OnServerTimeElapsed;
         }
 
         protected override IList<IMonitorPersistedControl> GetChartControls()

@@ -26,7 +26,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             // attached.
             var state = (QueueGroupByPeriodChartMonitorState) MonitorState;
             aRealTimeClient.QueueGroupByPeriod += state.ByPeriodStateChangedHandler;
-            App.StateUpdater.MediaTimeChanged += state.OnServerTimeElapsed;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged += state.OnServerTimeElapsed;
         }
 
         protected override void RemoveListeners(IRealTimeClient aRealTimeClient)
@@ -36,7 +36,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             // Must detach the same handler instances that AddListeners attached, so both methods
             // read MonitorState.
             aRealTimeClient.QueueGroupByPeriod -= state.ByPeriodStateChangedHandler;
-            App.StateUpdater.MediaTimeChanged -= state.OnServerTimeElapsed;
+            WinForm_Applications.ClientShell.Configuration.App.StateUpdater.MediaTimeChanged -= state.OnServerTimeElapsed;
         }
 
         protected override IList<IMonitorPersistedControl> GetChartControls()

@@ -15,12 +15,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorHel
 		{
 			// The key is passed to the shared monitor manager, which then sends live queue-now
 			// data for it.
-			App.MonitorManager.AddQueueNowMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueNowMonitor(pKey);
 		}
 
 		public void RemoveMonitor(Guid pKey)
 		{
-			App.MonitorManager.RemoveQueueNowMonitor(pKey);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueNowMonitor(pKey);
 		}
 	}
 }

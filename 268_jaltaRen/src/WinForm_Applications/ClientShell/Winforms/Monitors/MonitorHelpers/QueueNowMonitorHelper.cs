@@ -16,14 +16,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorHel
 
 		public void AddMonitor(Guid pKey)
 		{
-            App.MonitorManager.AddQueueNowMonitor(pKey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddQueueNowMonitor(pKey);
 		}
 
 		public void RemoveMonitor(Guid pKey)
         {
             // Removal goes through the same manager, so it must use the key that was given when
             // the monitor was added.
-            App.MonitorManager.RemoveQueueNowMonitor(pKey);
+            WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueNowMonitor(pKey);
 		}
 		#endregion
     }

@@ -16,12 +16,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorHel
 		public void AddMonitor(Guid deviceId)
 		{
 			// The device id is forwarded to the manager without any checks.
-			App.MonitorManager.AddVisualQueueMonitor(deviceId);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddVisualQueueMonitor(deviceId);
 		}
 
 		public void RemoveMonitor(Guid deviceId)
 		{
-			App.MonitorManager.RemoveVisualQueueMonitor(deviceId);
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveVisualQueueMonitor(deviceId);
 		}
 
 		#endregion

@@ -17,7 +17,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
         }
         public static Guid GetLoggedInEmployeeId()
         {
-            return App.GetIdentity().EmployeeID;
+            return WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID;
         }
 
         public static Employee GetLoggedInEmployee()
@@ -33,7 +33,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
             // also gives false.
             if (lEmployeeId != Guid.Empty)
             {
-                var lRow = App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey
+                var lRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey
                     (lEmployeeId);
 
                 try
@@ -54,7 +54,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
 
         public static bool IsSupervisor()
         {
-            return IsSupervisor(App.GetIdentity().EmployeeID);
+            return IsSupervisor(WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EmployeeID);
         }
 
         //used with the QSnapshot only, to check if supervisors get non default permissions
@@ -66,7 +66,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
             // a non-Guid value yields Guid.Empty.
             try
             {
-                var lRow = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey
+                var lRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey
                     (lAgentId);
                 lEmployeeID = new Guid(lRow["FKEmployee"].ToString());
             }
@@ -85,7 +85,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
             // Same as above for FKNode: only a bad format maps to Guid.Empty.
             try
             {
-                var lRow = App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey
+                var lRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey
                     (lAgentId);
 
                 lMediaServerID = new Guid(lRow["FKNode"].ToString());
@@ -104,7 +104,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
 
             try
             {
-                var lRow = App.Configuration.GetApplicationData().tblConfig_Employee;
+                var lRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee;
 
                 // Scans every employee row; if several match, the last non-empty SIP address wins.
                 // Any exception leaves an empty string.
@@ -127,7 +127,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
         {
             var lIsMaySeeAllQueuesEnabled = false;
 
-            var lRow = App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey
+            var lRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Employee.FindByPkey
                 (employGuid);
 
             // A missing row or unparsable value gives false.

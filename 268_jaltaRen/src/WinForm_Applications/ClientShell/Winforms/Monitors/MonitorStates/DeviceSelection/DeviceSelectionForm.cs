@@ -398,7 +398,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         private void SetupGrid(GroupingFilteredPagedList aGrid)
         {
-            aGrid.PageSize = App.Settings.PageSize;
+            aGrid.PageSize = WinForm_Applications.ClientShell.Configuration.App.Settings.PageSize;
 
             // This displays a checkbox for each row in the grid.
             aGrid.GroupingFilteredList.ShowCheckBoxesForEachRecord = true;
@@ -660,7 +660,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
             IList<Guid> previouslySelectedDevices = MonitorState.GetRawSelectedDevices();
 
             // get the application Data in order to filter the IDs
-            var appData = App.Configuration.GetApplicationData();
+            var appData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
 
             // The monitor's stored IDs mix devices and groups, so they are split by type before
             // each grid is checked.

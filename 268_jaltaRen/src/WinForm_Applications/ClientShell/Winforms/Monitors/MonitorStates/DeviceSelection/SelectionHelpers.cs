@@ -140,7 +140,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         /// </summary>
         public override string MonitorTitle( string aCurrentTitle, ICollection<Guid> aCheckedEntities )
         {
-			var config = App.Configuration.GetApplicationData();
+			var config = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
 
             // FirstOrDefault on an empty set gives Guid.Empty, which is expected to find no group.
             var queueGroup = config.tblConfig_QueueGroup.FindByPkey(aCheckedEntities.FirstOrDefault());
