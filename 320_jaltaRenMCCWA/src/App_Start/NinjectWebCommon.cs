@@ -28,6 +28,7 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCCWA.Infrastructure;
 using jaltaRen.MCCWA.Interfaces;
 using jaltaRen.MCCWA.Models;
+using jaltaRen.Server.Messaging.Helpers;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Storage.Common;
 using jaltaRen.Storage.Common.Helpers;
@@ -105,9 +106,9 @@ namespace jaltaRen.MCCWA.App_Start
                 // adds another self-binding for ServiceBusInitializer.
                 GetKernel().Bind<ServiceBusInitializer>().ToSelf();
                 var serviceBusInitializer = GetKernel().Get<ServiceBusInitializer>();
-                // A DummyServiceBus means no real bus was connected, which counts as failure even
+                // A NullServiceBus means no real bus was connected, which counts as failure even
                 // though no exception was thrown.
-                if (!(serviceBusInitializer.ServiceBus is DummyServiceBus))
+                if (!(serviceBusInitializer.ServiceBus is NullServiceBus))
                 {
                     Logger.Log(Level.Info, "Mass Transit Service Bus initialized!");
                     return true;
