@@ -610,25 +610,25 @@ namespace jaltaRen.Forecasting
 					language = jaltaRen.Lookup.Languages.English_UnitedStates;
 					break;
 				case "fr":
-					language = jaltaRen.Lookup.Languages.French;
+					language = jaltaRen.Lookup.Languages.French_France;
 					break;
 				case "de":
-					language = jaltaRen.Lookup.Languages.German;
+					language = jaltaRen.Lookup.Languages.German_Germany;
 					break;
                 case "es":
-					language = jaltaRen.Lookup.Languages.Spanish;
+					language = jaltaRen.Lookup.Languages.Spanish_Spain;
 					break;
                 case "it":
-                    language = jaltaRen.Lookup.Languages.Italian;
+                    language = jaltaRen.Lookup.Languages.Italian_Italy;
                     break;
                 case "nl":
-                    language = jaltaRen.Lookup.Languages.Dutch;
+                    language = jaltaRen.Lookup.Languages.Dutch_TheNetherlands;
                     break;
                 case "zh":
-                    language = jaltaRen.Lookup.Languages.ChineseSimplified;
+                    language = jaltaRen.Lookup.Languages.Chinese_Simplified;
                     break;
                 case "br":
-                    language = jaltaRen.Lookup.Languages.BrazilianPortuguese;
+                    language = jaltaRen.Lookup.Languages.Portuguese_Brazil;
                     break;
 				default:
 					language = jaltaRen.Lookup.Languages.English_UnitedStates;

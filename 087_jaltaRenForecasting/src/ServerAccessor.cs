@@ -9,6 +9,7 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
+using jaltaRen.CustomControls;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Forecasting
@@ -69,7 +70,7 @@ namespace jaltaRen.Forecasting
                 m_RemoteForecasting = (IForecastingServer)Activator.GetObject(typeof(IForecastingServer), _mRemoteUri);
 
                 // Retrieve some sample data from the device
-                DeviceDataset tmpDeviceDataset = m_RemoteForecasting.GetForecastingDevices(EDeviceType.Voice);
+                DeviceDataset tmpDeviceDataset = m_RemoteForecasting.GetForecastingDevices(EDeviceType.eVoice);
             }
         }
 
@@ -373,7 +374,7 @@ namespace jaltaRen.Forecasting
         {
             var correctType = false;
 
-            if (deviceType == EDeviceType.Voice)
+            if (deviceType == EDeviceType.eVoice)
             {
                 correctType = nodeType == 1 || //Inbound voice
                               nodeType == 2 || //Outbound voice
@@ -384,11 +385,11 @@ namespace jaltaRen.Forecasting
                               nodeType == 16 || //VaE Queues
                               nodeType == 19;//VaE VoiceEmail Queues
             }
-            else if (deviceType == EDeviceType.Email)
+            else if (deviceType == EDeviceType.eEMail)
             {
                 correctType = nodeType == 7;
             }
-            else if (deviceType == EDeviceType.Chat)
+            else if (deviceType == EDeviceType.eChat)
             {
                 correctType = nodeType == 17;
             }

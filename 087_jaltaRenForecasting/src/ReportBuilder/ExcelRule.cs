@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using System.Collections;
 using System.Collections.Specialized;
-using jaltaRen.ForecastingShared;
 using System.Diagnostics;
 using System.Resources;
 
