@@ -49,7 +49,7 @@ namespace jaltaRen.DataSynchronizationEngine
                 var lStatus = Authentication.Instance.LoginProcess(lDefaultServiceArgs.EnterpriseAddress,
                                                                    lDefaultServiceArgs.NumLoginAttempts,
                                                                    lDefaultServiceArgs.WaitBetweenLoginAttempts);
-                if (lStatus != LoginStatus.SUCCESS)
+                if (lStatus != LoginStatus.Success)
                 {
                     // Login failure is fatal to initialization and mConfigService stays null.
                     throw new SynchronizationException($"ESClient login failure - Status:[{lStatus}]");
@@ -111,7 +111,7 @@ namespace jaltaRen.DataSynchronizationEngine
         public static bool IsSyncAble(this DSYourSite.tblEnterpriseConfig_NodeRow mediaServerRow)
         {
             // Only live, non-historical media servers not flagged to skip take part in sync.
-            return mediaServerRow.NodeType == NodeTypes.MEDIA_SERVER && !mediaServerRow.IsHistorical && !mediaServerRow.MisyncSkipSync;
+            return mediaServerRow.NodeType == NodeTypes.ThreeThreeHundredICPWithMiTAI && !mediaServerRow.IsHistorical && !mediaServerRow.MisyncSkipSync;
         }
 
         public static LicenseInformation GetLicense()
