@@ -107,6 +107,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 this.columnAgentDialable = base.Columns["AgentDialable"];
                 this.columnAgentMediaServerIp = base.Columns["AgentMediaServerIp"];
                 this.columnSkill = base.Columns["Skill"];
+                this.columnIsPresent = base.Columns["IsPresent"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -121,6 +122,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 base.Columns.Add(this.columnAgentMediaServerIp);
                 this.columnSkill = new global::System.Data.DataColumn("Skill", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSkill);
+                this.columnIsPresent = new global::System.Data.DataColumn("IsPresent", typeof(bool), null, global::System.Data.MappingType.Element);
+                this.columnIsPresent.DefaultValue = false;
+                base.Columns.Add(this.columnIsPresent);
                 this.columnAgentGroupDialable.AllowDBNull = false;
                 this.columnAgentGroupMediaServerIp.AllowDBNull = false;
                 this.columnAgentDialable.AllowDBNull = false;
@@ -342,6 +346,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 set {
                     this[this.tableUnlinkedAgentGroupMember.SkillColumn] = value;
                 }
+            }
+
+            public bool IsPresent {
+                get { return (bool)this["IsPresent"]; }
+                set { this["IsPresent"] = value; }
             }
         }
         

@@ -84,6 +84,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 if ((ds.Tables["UnlinkedHuntGroupMember"] != null)) {
                     base.Tables.Add(new UnlinkedHuntGroupMemberDataTable(ds.Tables["UnlinkedHuntGroupMember"]));
                 }
+                if ((ds.Tables["RingGroup"] != null)) {
+                    base.Tables.Add(new RingGroupDataTable(ds.Tables["RingGroup"]));
+                }
+                if ((ds.Tables["UnlinkedRingGroupMember"] != null)) {
+                    base.Tables.Add(new UnlinkedRingGroupMemberDataTable(ds.Tables["UnlinkedRingGroupMember"]));
+                }
                 if ((ds.Tables["ActiveDirectoryGroupMember"] != null)) {
                     base.Tables.Add(new ActiveDirectoryGroupMemberDataTable(ds.Tables["ActiveDirectoryGroupMember"]));
                 }
@@ -261,6 +267,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                     this.tableHuntGroupMember.InitVars();
                 }
             }
+            this.tableRingGroup = ((RingGroupDataTable)(base.Tables["RingGroup"]));
+            this.tableUnlinkedRingGroupMember = ((UnlinkedRingGroupMemberDataTable)(base.Tables["UnlinkedRingGroupMember"]));
             this.tableUnlinkedHuntGroupMember = ((UnlinkedHuntGroupMemberDataTable)(base.Tables["UnlinkedHuntGroupMember"]));
             if ((initTable == true)) {
                 if ((this.tableUnlinkedHuntGroupMember != null)) {

@@ -4,6 +4,7 @@
 // Active Directory users and groups by SecurityIdentifier; bool columns default to false.
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
     using System.Linq;
@@ -666,6 +667,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             private DataColumn columnAgentDialable;
             private DataColumn columnAgentMediaServerIp;
             private DataColumn columnSkill;
+            private DataColumn columnIsPresent;
             public UnlinkedAgentGroupMemberDataTable() { this.TableName = "UnlinkedAgentGroupMember"; this.BeginInit(); this.InitClass(); this.EndInit(); }
             internal UnlinkedAgentGroupMemberDataTable(DataTable table) { CopyTable(this, table); }
             protected UnlinkedAgentGroupMemberDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { this.InitVars(); }
@@ -747,5 +749,97 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataRowAction Action { get; }
         }
         public delegate void QueueRowChangeEventHandler(object sender, QueueRowChangeEvent e);
+
+        // The switch sync's (152 Icp3300Media) ring groups and the find-or-create and prune of the unlinked member
+        // tables: a member row's first two columns hold its group (dialable, home media server IP or id), the
+        // next the member as the switch lists it.
+        [Serializable]
+        public partial class RingGroupDataTable : PbxConfigTable<RingGroupRow> {
+            public RingGroupDataTable() : base("RingGroup", "Id", G, "Dialable", S, "FkMediaServer", G, "FkSecondaryMediaServer", G, "Name", S, "RingGroupMode", I, "Type", I, "CallCoverageServiceNumber", I, "CallRingingTimer", T, "CascadeRingingTimer", T, "CallQueueTimer", T, "OverflowPoint", S, "PredictiveOverflowAverageCallDuration", T, "ClassOfService", I) { }
+            internal RingGroupDataTable(DataTable table) : base(table) { }
+            protected RingGroupDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
+        }
+        public partial class RingGroupRow : DataRow {
+            internal RingGroupRow(DataRowBuilder rb) : base(rb) { }
+            public Guid Id { get => (Guid)this["Id"]; set => this["Id"] = value; }
+            public string Dialable { get => (string)this["Dialable"]; set => this["Dialable"] = value; }
+            public string Name { get => (string)this["Name"]; set => this["Name"] = value; }
+            public jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm RingGroupMode { get => (jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm)(int)this["RingGroupMode"]; set => this["RingGroupMode"] = (int)value; }
+            public int Type { get => (int)this["Type"]; set => this["Type"] = value; }
+            public int CallCoverageServiceNumber { get => (int)this["CallCoverageServiceNumber"]; set => this["CallCoverageServiceNumber"] = value; }
+            public TimeSpan CallRingingTimer { get => (TimeSpan)this["CallRingingTimer"]; set => this["CallRingingTimer"] = value; }
+            public TimeSpan CascadeRingingTimer { get => (TimeSpan)this["CascadeRingingTimer"]; set => this["CascadeRingingTimer"] = value; }
+            public TimeSpan CallQueueTimer { get => (TimeSpan)this["CallQueueTimer"]; set => this["CallQueueTimer"] = value; }
+            public string OverflowPoint { get => (string)this["OverflowPoint"]; set => this["OverflowPoint"] = value; }
+            public TimeSpan PredictiveOverflowAverageCallDuration { get => (TimeSpan)this["PredictiveOverflowAverageCallDuration"]; set => this["PredictiveOverflowAverageCallDuration"] = value; }
+            public int ClassOfService { get => (int)this["ClassOfService"]; set => this["ClassOfService"] = value; }
+            public void SetFkSecondaryMediaServerNull() => this["FkSecondaryMediaServer"] = Convert.DBNull;
+        }
+
+        [Serializable]
+        public partial class UnlinkedRingGroupMemberDataTable : PbxConfigTable<UnlinkedRingGroupMemberRow> {
+            public UnlinkedRingGroupMemberDataTable() : base("UnlinkedRingGroupMember", "RingGroupDialable", S, "RingGroupMediaServerIp", S, "ExtensionDialable", S, "ExtensionMediaServerIp", S, "Index", I, "Present", B) { }
+            internal UnlinkedRingGroupMemberDataTable(DataTable table) : base(table) { }
+            protected UnlinkedRingGroupMemberDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
+            public DataColumn RingGroupDialableColumn => this.Columns["RingGroupDialable"];
+            public DataColumn RingGroupMediaServerIpColumn => this.Columns["RingGroupMediaServerIp"];
+            public UnlinkedRingGroupMemberRow FindCreateDeviceIn(string aGroup, string aGroupIp, string aMember, string aMemberIp) => (UnlinkedRingGroupMemberRow)FindCreateMember(this, aGroup, aGroupIp, aMember, aMemberIp);
+            public void RemoveMembersNotIn(string aGroup, string aGroupIp, IEnumerable<string> aMembers) => PbxConfig.RemoveMembersNotIn(this, aGroup, 1, aGroupIp, 2, aMembers);
+        }
+        public partial class UnlinkedRingGroupMemberRow : DataRow {
+            internal UnlinkedRingGroupMemberRow(DataRowBuilder rb) : base(rb) { }
+            public int Index { get => (int)this["Index"]; set => this["Index"] = value; }
+            public bool Present { get => (bool)this["Present"]; set => this["Present"] = value; }
+        }
+
+        public partial class UnlinkedAgentGroupMemberDataTable {
+            public UnlinkedAgentGroupMemberRow FindCreateDeviceIn(string aGroup, string aGroupIp, string aMember, string aMemberIp) => (UnlinkedAgentGroupMemberRow)FindCreateMember(this, aGroup, aGroupIp, aMember, aMemberIp);
+            public void RemoveMembersNotIn(string aGroup, string aGroupIp, IEnumerable<string> aMembers) => PbxConfig.RemoveMembersNotIn(this, aGroup, 1, aGroupIp, 2, aMembers);
+        }
+        public partial class UnlinkedQueueMemberDataTable {
+            public UnlinkedQueueMemberRow FindCreateDeviceIn(string aQueue, string aQueueIp, string aGroup, string aGroupIp) => (UnlinkedQueueMemberRow)FindCreateMember(this, aQueue, aQueueIp, aGroup, aGroupIp);
+            public void RemoveMembersNotIn(string aQueue, string aQueueIp, IEnumerable<string> aMembers) => PbxConfig.RemoveMembersNotIn(this, aQueue, 1, aQueueIp, 2, aMembers);
+        }
+        public partial class UnlinkedHuntGroupMemberDataTable {
+            public UnlinkedHuntGroupMemberRow FindCreateDeviceIn(string aGroup, string aGroupIp, string aMember, string aMemberIp) => (UnlinkedHuntGroupMemberRow)FindCreateMember(this, aGroup, aGroupIp, aMember, aMemberIp);
+            public void RemoveMembersNotIn(string aGroup, string aGroupIp, IEnumerable<string> aMembers) => PbxConfig.RemoveMembersNotIn(this, aGroup, 1, aGroupIp, 2, aMembers);
+        }
+        public partial class UnlinkedTrunkGroupMemberDataTable {
+            // a trunk group member is kept by its group, its trunk and its media server's id
+            public UnlinkedTrunkGroupMemberRow FindCreateDeviceIn(string aGroup, string aTrunk, string aMediaServerIp) => (UnlinkedTrunkGroupMemberRow)FindCreateMember(this, aGroup, aTrunk, ((PbxConfig)this.DataSet).FindMediaServerIdFor(aMediaServerIp));
+            public void RemoveMembersNotIn(string aGroup, Guid aMediaServerId, IEnumerable<string> aTrunks) => PbxConfig.RemoveMembersNotIn(this, aGroup, 2, aMediaServerId, 1, aTrunks);
+        }
+        public partial class FeatureAccessCodeDataTable {
+            public FeatureAccessCodeRow FindCreateRow(string aName, string aMediaServerIp) {
+                var mediaServerId = ((PbxConfig)this.DataSet).FindMediaServerIdFor(aMediaServerIp);
+                var row = this.Where(DataSetUtil.IsAccessible).FirstOrDefault(r => r.FkMediaServer == mediaServerId && r.Name == aName);
+                if (row == null) {
+                    row = (FeatureAccessCodeRow)this.NewRow();
+                    row.Id = Guid.NewGuid();
+                    row.FkMediaServer = mediaServerId;
+                    row.Name = aName;
+                    this.Rows.Add(row);
+                }
+                return row;
+            }
+        }
+
+        static DataRow FindCreateMember(DataTable aTable, params object[] aValues) {
+            var values = aValues.Select(v => v ?? DBNull.Value).ToArray();
+            var row = aTable.Rows.Cast<DataRow>().Where(DataSetUtil.IsAccessible).FirstOrDefault(r => values.Select((v, i) => Equals(r[i], v)).All(same => same));
+            if (row == null) {
+                row = aTable.NewRow();
+                for (int i = 0; i < values.Length; i++) row[i] = values[i];
+                aTable.Rows.Add(row);
+            }
+            return row;
+        }
+
+        static void RemoveMembersNotIn(DataTable aTable, object aGroup, int aMediaColumn, object aMedia, int aMemberColumn, IEnumerable<string> aMembers) {
+            var members = new HashSet<string>(aMembers);
+            aTable.Rows.Cast<DataRow>().Where(DataSetUtil.IsAccessible)
+                .Where(r => Equals(r[0], aGroup ?? (object)DBNull.Value) && Equals(r[aMediaColumn], aMedia ?? DBNull.Value) && !members.Contains(r[aMemberColumn] as string))
+                .ToList().ForEach(r => r.Delete());
+        }
     }
 }

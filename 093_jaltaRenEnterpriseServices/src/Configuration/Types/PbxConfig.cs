@@ -54,6 +54,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
         private HuntGroupDataTable tableHuntGroup;
         private HuntGroupMemberDataTable tableHuntGroupMember;
         private UnlinkedHuntGroupMemberDataTable tableUnlinkedHuntGroupMember;
+        private RingGroupDataTable tableRingGroup;
+        private UnlinkedRingGroupMemberDataTable tableUnlinkedRingGroupMember;
         private ActiveDirectoryGroupMemberDataTable tableActiveDirectoryGroupMember;
         private ActiveDirectoryGroupDataTable tableActiveDirectoryGroup;
 
@@ -165,6 +167,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
                     base.Tables.Add(new HuntGroupMemberDataTable(dataSet.Tables["HuntGroupMember"]));
                 if (dataSet.Tables["UnlinkedHuntGroupMember"] != null)
                     base.Tables.Add(new UnlinkedHuntGroupMemberDataTable(dataSet.Tables["UnlinkedHuntGroupMember"]));
+                if (dataSet.Tables["RingGroup"] != null)
+                    base.Tables.Add(new RingGroupDataTable(dataSet.Tables["RingGroup"]));
+                if (dataSet.Tables["UnlinkedRingGroupMember"] != null)
+                    base.Tables.Add(new UnlinkedRingGroupMemberDataTable(dataSet.Tables["UnlinkedRingGroupMember"]));
                 if (dataSet.Tables["ActiveDirectoryGroupMember"] != null)
                     base.Tables.Add(new ActiveDirectoryGroupMemberDataTable(dataSet.Tables["ActiveDirectoryGroupMember"]));
                 if (dataSet.Tables["ActiveDirectoryGroup"] != null)
@@ -380,6 +386,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
         public UnlinkedHuntGroupMemberDataTable UnlinkedHuntGroupMember
         {
             get { return this.tableUnlinkedHuntGroupMember; }
+        }
+
+        public RingGroupDataTable RingGroup
+        {
+            get { return this.tableRingGroup; }
+        }
+
+        public UnlinkedRingGroupMemberDataTable UnlinkedRingGroupMember
+        {
+            get { return this.tableUnlinkedRingGroupMember; }
         }
 
         [DebuggerNonUserCode]

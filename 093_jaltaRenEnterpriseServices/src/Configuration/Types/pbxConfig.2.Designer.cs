@@ -58,6 +58,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             base.Tables.Add(this.tableHuntGroupMember);
             this.tableUnlinkedHuntGroupMember = new UnlinkedHuntGroupMemberDataTable();
             base.Tables.Add(this.tableUnlinkedHuntGroupMember);
+            this.tableRingGroup = new RingGroupDataTable();
+            base.Tables.Add(this.tableRingGroup);
+            this.tableUnlinkedRingGroupMember = new UnlinkedRingGroupMemberDataTable();
+            base.Tables.Add(this.tableUnlinkedRingGroupMember);
             this.tableActiveDirectoryGroupMember = new ActiveDirectoryGroupMemberDataTable();
             base.Tables.Add(this.tableActiveDirectoryGroupMember);
             this.tableActiveDirectoryGroup = new ActiveDirectoryGroupDataTable();
