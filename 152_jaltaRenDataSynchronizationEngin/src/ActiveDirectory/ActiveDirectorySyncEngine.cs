@@ -66,7 +66,7 @@ namespace jaltaRen.DataSynchronizationEngine.ActiveDirectory
                 return;
 
             // Fake a progress update just for the GUI.
-            mProgressUpdater.SendProgressUpdate(Guid.Empty, SubPhase.SubPhaseStep.PopulatePbxConfig);
+            mProgressUpdater.SendProgressUpdate(Guid.Empty, SubPhase.SubPhaseStep.ActiveDirectoryUsers);
 
             // Pull down all the stuff from the active directory.
             var groups = GetActiveDirectoryGroups();
@@ -87,7 +87,7 @@ namespace jaltaRen.DataSynchronizationEngine.ActiveDirectory
             users.SleepIterate(user => AlignUser(user.Value, pbxConfig));
 
             // Fake a progress update just for the GUI.
-            mProgressUpdater.SendProgressUpdate(Guid.Empty, SubPhase.SubPhaseStep.SyncDevices);
+            mProgressUpdater.SendProgressUpdate(Guid.Empty, SubPhase.SubPhaseStep.Finished);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace jaltaRen.DataSynchronizationEngine.ActiveDirectory
             }));
 
             // Go through OUR groups that are found in OUR configuration.
-            groups.ForEach(group => WrapActiveDirectoryRead(group.Value.GetLdapPath(), ldapPath =>
+            groups.ForEach(group => WrapActiveDirectoryRead(group.Value.SyncPath, ldapPath =>
             {
                 var foundUsers = ActiveDirectoryUtil.FindUsersUnder(ldapPath);
                 foundUsers.ForEach(user => users[user.SecurityIdentifier] = user);

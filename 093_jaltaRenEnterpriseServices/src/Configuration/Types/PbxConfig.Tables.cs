@@ -792,6 +792,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public bool Present { get => (bool)this["Present"]; set => this["Present"] = value; }
         }
 
+        // the Active Directory sync's users and groups, keyed by their security identifier
+        public partial class ActiveDirectoryUserDataTable {
+            public ActiveDirectoryUserRow FindCreateRow(string aSecurityIdentifier) => (ActiveDirectoryUserRow)FindCreateMember(this, aSecurityIdentifier);
+        }
+        public partial class ActiveDirectoryGroupDataTable {
+            public ActiveDirectoryGroupRow FindCreateRow(string aSecurityIdentifier) => (ActiveDirectoryGroupRow)FindCreateMember(this, aSecurityIdentifier);
+        }
         public partial class UnlinkedAgentGroupMemberDataTable {
             public UnlinkedAgentGroupMemberRow FindCreateDeviceIn(string aGroup, string aGroupIp, string aMember, string aMemberIp) => (UnlinkedAgentGroupMemberRow)FindCreateMember(this, aGroup, aGroupIp, aMember, aMemberIp);
             public void RemoveMembersNotIn(string aGroup, string aGroupIp, IEnumerable<string> aMembers) => PbxConfig.RemoveMembersNotIn(this, aGroup, 1, aGroupIp, 2, aMembers);

@@ -14,6 +14,12 @@ namespace jaltaRen.Framework.Common
             SystemMessage = aSystemMessage;
         }
 
+        public ZenvafenSystemException(ZenvafenSystemMessage aSystemMessage, Exception aInnerException)
+            : base(aSystemMessage == null ? null : aSystemMessage.ToString(), aInnerException)
+        {
+            SystemMessage = aSystemMessage;
+        }
+
         public ZenvafenSystemMessage SystemMessage { get; private set; }
     }
 }
