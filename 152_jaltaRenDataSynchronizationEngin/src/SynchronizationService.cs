@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.MediaSync.ActiveDirectory;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.SyncMessages;
 using jaltaRen.Configuration.BusinessObjects.Properties;
