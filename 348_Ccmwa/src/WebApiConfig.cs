@@ -2,6 +2,9 @@ using System;
 using System.Web.Http;
 using System.Web.Http.Controllers;
 using System.Web.Http.Dispatcher;
+using Ccmwa.Infrastructure;
+using Ccmwa.Services;
+using Ninject;
 
 namespace Ccmwa
 {
@@ -10,12 +13,16 @@ namespace Ccmwa
     /// for those that name their actions (LanguageController, SpellcheckController) and
     /// api/{controller}/{id} for the rest (TestController). The site's controllers are those of its
     /// own namespace: the library beside it holds the other sites' (091, 282, 320 ...) and the WPF
-    /// clients' classes too, which Mono cannot load.
+    /// clients' classes too, which Mono cannot load. Controllers are built by a Ninject kernel, which
+    /// hands their constructors the site's services.
     /// </summary>
     public static class WebApiConfig
     {
         public static void Register(HttpConfiguration config)
         {
+            var kernel = new StandardKernel();
+            kernel.Bind<IEmailService>().To<EmailService>();
+            config.DependencyResolver = new NinjectWebApiDependencyResolver(kernel);
             config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsControllerType));
             config.MapHttpAttributeRoutes();
             config.Routes.MapHttpRoute("ActionApi", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });

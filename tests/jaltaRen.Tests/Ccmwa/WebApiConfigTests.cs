@@ -10,12 +10,17 @@ namespace jaltaRen.Tests.Ccmwa
     {
         private static HttpResponseMessage Get(string path)
         {
+            return Send(HttpMethod.Get, path);
+        }
+
+        private static HttpResponseMessage Send(HttpMethod method, string path)
+        {
             var config = new HttpConfiguration();
             WebApiConfig.Register(config);
             config.IncludeErrorDetailPolicy = IncludeErrorDetailPolicy.Always;
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                return client.GetAsync("http://localhost/" + path).Result;
+                return client.SendAsync(new HttpRequestMessage(method, "http://localhost/" + path)).Result;
             }
         }
 
@@ -25,6 +30,14 @@ namespace jaltaRen.Tests.Ccmwa
             // TestController stands in 091 and 282 too: only the site's own is routed.
             var test = Get("api/test");
             Assert.Equal("\"success\"", test.Content.ReadAsStringAsync().Result);
+        }
+
+        [Fact]
+        public void AControllerWithConstructorArgumentsIsBuiltByTheSitesKernel()
+        {
+            // Api/ChatController takes the Chat hub: without the kernel Web API wants a parameterless constructor.
+            var accept = Send(HttpMethod.Post, "api/v1/chat/chataccept/c1/a1");
+            Assert.Equal(HttpStatusCode.MovedPermanently, accept.StatusCode);
         }
 
         [Fact]
