@@ -7,6 +7,7 @@ using System.Web.Routing;
 using System.Security.Principal;
 using jaltaRen.Framework.ContactCenterManagement.Diagnostics;
 using System.Threading.Tasks;
+using Ninject;
 
 namespace Ccmwa
 {
@@ -28,6 +29,7 @@ namespace Ccmwa
             System.Web.Mvc.MvcHandler.DisableMvcResponseHeader = true;
 
             GlobalConfiguration.Configure(WebApiConfig.Register);
+            DependencyResolver.SetResolver(type => WebApiConfig.Kernel.TryGet(type), type => WebApiConfig.Kernel.GetAll(type));
         }
 
         protected void Application_Error(object sender, EventArgs e)

@@ -13,20 +13,31 @@ namespace Ccmwa
     /// for those that name their actions (LanguageController, SpellcheckController) and
     /// api/{controller}/{id} for the rest (TestController). The site's controllers are those of its
     /// own namespace: the library beside it holds the other sites' (091, 282, 320 ...) and the WPF
-    /// clients' classes too, which Mono cannot load. Controllers are built by a Ninject kernel, which
-    /// hands their constructors the site's services.
+    /// clients' classes too, which Mono cannot load. Controllers are built by the site's Ninject
+    /// kernel, which hands their constructors the site's services.
     /// </summary>
     public static class WebApiConfig
     {
+        /// <summary>
+        /// The site's one kernel: Web API's and MVC's controllers (MvcApplication) and the SignalR
+        /// hubs (Startup) are built by it.
+        /// </summary>
+        public static readonly IKernel Kernel = CreateKernel();
+
         public static void Register(HttpConfiguration config)
         {
-            var kernel = new StandardKernel();
-            kernel.Bind<IEmailService>().To<EmailService>();
-            config.DependencyResolver = new NinjectWebApiDependencyResolver(kernel);
+            config.DependencyResolver = new NinjectWebApiDependencyResolver(Kernel);
             config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsControllerType));
             config.MapHttpAttributeRoutes();
             config.Routes.MapHttpRoute("ActionApi", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });
             config.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional });
+        }
+
+        private static IKernel CreateKernel()
+        {
+            var kernel = new StandardKernel();
+            kernel.Bind<IEmailService>().To<EmailService>();
+            return kernel;
         }
 
         private static bool IsControllerType(Type type)

@@ -1,8 +1,10 @@
 // Stand-in for Microsoft.Owin.Host.SystemWeb: before the application starts, registers a module that
 // builds the OWIN pipeline once from the site's startup class (appSetting owin:AppStartup, else the
 // assembly's OwinStartupAttribute; none, or owin:AutomaticAppStartup = false: the module stays out of
-// the way) with Katana's own AppBuilder, and hands every request to it as an OWIN environment. The
-// response is buffered and written when the pipeline is done.
+// the way) with Katana's own AppBuilder, and runs every request through it as an OWIN environment
+// before the request's handler is chosen. A request that reaches the pipeline's end goes on to the
+// site's own handlers (routes, pages), as with the real host; any other is completed with the
+// pipeline's response, buffered and written when the pipeline is done.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -37,7 +39,12 @@ namespace Microsoft.Owin.Host.SystemWeb
         public void Init(HttpApplication context)
         {
             if (Pipeline.Value == null) return;
-            context.PostResolveRequestCache += (sender, e) => ((HttpApplication)sender).Context.RemapHandler(new OwinHttpHandler(Pipeline.Value));
+            var run = new EventHandlerTaskAsyncHelper(async (sender, e) =>
+            {
+                var application = (HttpApplication)sender;
+                if (await new OwinHttpHandler(Pipeline.Value).ProcessRequestAsync(application.Context)) application.CompleteRequest();
+            });
+            context.AddOnPostResolveRequestCacheAsync(run.BeginEventHandler, run.EndEventHandler);
             AppDomain.CurrentDomain.DomainUnload += (sender, e) => AppDisposing.Cancel();
         }
 
@@ -56,6 +63,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             app.Properties["host.OnAppDisposing"] = AppDisposing.Token;
             app.Properties["host.AppName"] = HttpRuntime.AppDomainAppId;
             app.Properties["owin.Version"] = "1.0";
+            app.Properties["builder.DefaultApp"] = new AppFunc(env => { env[OwinHttpHandler.PassedOn] = true; return Task.FromResult(0); });
             var startup = Activator.CreateInstance(startupType);
             startupType.GetMethod("Configuration", new[] { typeof(IAppBuilder) }).Invoke(startup, new object[] { app });
             return (AppFunc)app.Build(typeof(AppFunc));
@@ -114,7 +122,10 @@ namespace Microsoft.Owin.Host.SystemWeb
             ((Task)result).GetAwaiter().GetResult();
         }
 
-        private async Task ProcessRequestAsync(HttpContext context)
+        internal const string PassedOn = "host.PassedOn";
+
+        /// <summary>False, with nothing written, when the request reached the pipeline's end.</summary>
+        internal async Task<bool> ProcessRequestAsync(HttpContext context)
         {
             var request = context.Request;
             var requestHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
@@ -150,6 +161,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             };
 
             await mApp(env);
+            if (env.ContainsKey(PassedOn)) return false;
 
             for (var i = onSendingHeaders.Count - 1; i >= 0; i--)
                 onSendingHeaders[i].Item1(onSendingHeaders[i].Item2);
@@ -169,6 +181,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             response.TrySkipIisCustomErrors = true;
             responseBody.Position = 0;
             responseBody.CopyTo(response.OutputStream);
+            return true;
         }
     }
 }

@@ -60,7 +60,7 @@ namespace Ccmwa.Services
                 // The first enterprise row alone decides the sign-in mode; an empty table makes
                 // First throw, which the catch turns into a null result.
                 var authenticationType = mZenvafenRepository.GetEnterprise().Query(enterprises => enterprises.First()).AuthenticationType;
-                bool authenticationIsZenvafen = authenticationType == AuthenticationType.Zenvafen;
+                bool authenticationIsZenvafen = authenticationType == AuthenticationType.Windows;
                 
                 // The service account gets null in every mode, whatever password is given.
                 if (!string.Equals(username, ZenvafenServiceAccount, StringComparison.InvariantCultureIgnoreCase))

@@ -41,6 +41,19 @@ namespace jaltaRen.Tests.Ccmwa
         }
 
         [Fact]
+        public void ACallbackRequestWithoutAnOutboundWorkflowIsRefusedWithTheSitesMessage()
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var refused = client.PostAsync("http://localhost/api/callback", new StringContent("{\"DestinationNumber\":\"5551234\"}", System.Text.Encoding.UTF8, "application/json")).Result;
+                Assert.Equal(HttpStatusCode.InternalServerError, refused.StatusCode);
+                Assert.Contains("\"MessageSent\":\"false\"", refused.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
         public void AnUnknownControllerIsNotFound()
         {
             Assert.Equal(HttpStatusCode.NotFound, Get("api/nosuch").StatusCode);

@@ -1,13 +1,9 @@
 using Ccmwa.Filters;
-using Ccmwa.Helpers;
 using Ccmwa.Models;
 using Newtonsoft.Json;
-using jaltaRen.BAL.Configuration;
 using jaltaRen.BAL.Settings;
-using jaltaRen.BAL.Utilities;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Containment.WorkflowFramework;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
@@ -32,7 +28,7 @@ namespace Ccmwa.Controllers.Api
         /// The base URI is built once per app domain, so changes to the SSL flag or the enterprise
         /// address take effect only after a restart.
         /// </summary>
-        private static readonly string mBaseUri = $"http{(Common.SSL ? "s" : "")}://{Common.EnterpriseIPAddress}/renvovik/";
+        private static readonly string mBaseUri = $"http{(jaltaRen.BAL.Settings.Common.SSL ? "s" : "")}://{jaltaRen.BAL.Settings.Common.EnterpriseIPAddress}/renvovik/";
 
         public HttpResponseMessage Options()
         {
@@ -92,7 +88,7 @@ namespace Ccmwa.Controllers.Api
             {
                 // Select is deferred, so the collection is enumerated during serialization,
                 // outside this try block, and errors then are not logged here.
-                var countries = CountryCollection.GetAll().Select(c => new CountryResponse
+                var countries = CountryCollection.GetAll().Select<Country, CountryResponse>(c => new CountryResponse
                 {
                     ID = c.ID,
                     Name = c.Name
@@ -118,7 +114,7 @@ namespace Ccmwa.Controllers.Api
             {
                 // Only queues flagged for web callbacks are listed; the deferred query has the
                 // same logging gap as GetCountries.
-                var queues = QueueCollection.GetAll().Where(q => q.EnableQueueForWebCallbacks).Select(q => new QueueResponse
+                var queues = QueueCollection.GetAll().Where<QueueBase>(q => q.EnableQueueForWebCallbacks).Select(q => new QueueResponse
                 {
                     ID = q.ID,
                     Name = q.Name

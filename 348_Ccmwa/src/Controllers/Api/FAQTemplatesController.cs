@@ -2,6 +2,7 @@ using Ccmwa.Filters;
 using Ccmwa.Services;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using System;
@@ -255,9 +256,9 @@ namespace Ccmwa.Controllers.Api
             switch (mediaType.ToLower())
             {
                 case "chat":
-                    return _Config.GetMediaServers().Query(mediaServers => mediaServers.FirstOrDefault(m => m.MediaServerType == NodeTypes.ChatMediaEntryPoint && m.SiteRefId == siteId));
+                    return _Config.GetMediaServers().Query(mediaServers => mediaServers.FirstOrDefault(m => m.MediaServerType == NodeTypes.ChatServer && m.SiteRefId == siteId));
                 case "sms":
-                    return _Config.GetMediaServers().Query(mediaServers => mediaServers.FirstOrDefault(m => m.MediaServerType == NodeTypes.SMSMediaEntryPoint && m.SiteRefId == siteId));
+                    return _Config.GetMediaServers().Query(mediaServers => mediaServers.FirstOrDefault(m => m.MediaServerType == NodeTypes.SMSServer && m.SiteRefId == siteId));
                 default:
                     return null;
             }
