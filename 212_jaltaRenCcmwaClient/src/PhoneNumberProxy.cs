@@ -2,10 +2,7 @@ using System;
 using System.Net.Http;
 using Newtonsoft.Json;
 using jaltaRen.Ccmwa.Models;
-using jaltaRen.Ccmwa.Models.Extension;
-using jaltaRen.Framework.Common.Extensions;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Telephony;
 using jaltaRen.Ivr.Common.DataContracts;
 namespace jaltaRen.Ccmwa.Client
 {
