@@ -31,6 +31,7 @@ namespace Xceed.Utils.Win32
             catch (DllNotFoundException) { return 0; }
             catch (EntryPointNotFoundException) { return 0; }
         }
+        public static int SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam) { return SendMessage(hWnd, (int)msg, wParam, lParam); }
     }
 }
 namespace Xceed.Utils { internal static class NamespaceMarker { } }

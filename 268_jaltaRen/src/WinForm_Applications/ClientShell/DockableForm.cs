@@ -196,7 +196,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         /// CornflowerBlue, a press fills it RoyalBlue and adds dark top and left edges, and no
         /// hover leaves it unfilled. Nothing is drawn unless the form has a tool-window border.
         /// </summary>
-        protected void DrawButton(Graphics gph, Rectangle rect, ButtonType buttonType)
+        protected void DrawButton(System.Drawing.Graphics gph, Rectangle rect, ButtonType buttonType)
         {
             // You can't maximize or minimize a dialog box (only regular windows).
             if (FormBorderStyle != System.Windows.Forms.FormBorderStyle.SizableToolWindow &&
@@ -279,7 +279,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         /// <summary>
         /// A 3 px inset box with a 2 px bar along the top as the title bar.
         /// </summary>
-        protected void DrawMaximizeButton(Graphics gph, Pen imagePen, Rectangle rect)
+        protected void DrawMaximizeButton(System.Drawing.Graphics gph, Pen imagePen, Rectangle rect)
         {
             gph.DrawLine(imagePen, new Point(rect.Left + 3, rect.Bottom - 3), new Point(rect.Right - 3, rect.Bottom - 3));
             gph.DrawLine(imagePen, new Point(rect.Left + 3, rect.Bottom - 3), new Point(rect.Left + 3, rect.Top + 3));
@@ -293,7 +293,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         /// Two overlapping boxes: the front one lower left and the back one upper right, each with
         /// a 2 px title bar.
         /// </summary>
-        protected void DrawRestoreButton(Graphics gph, Pen imagePen, Rectangle rect)
+        protected void DrawRestoreButton(System.Drawing.Graphics gph, Pen imagePen, Rectangle rect)
         {
             gph.DrawLine(imagePen, new Point(rect.Left + 3, rect.Bottom - 3), new Point(rect.Right - 5, rect.Bottom - 3));
             gph.DrawLine(imagePen, new Point(rect.Left + 3, rect.Bottom - 3), new Point(rect.Left + 3, rect.Top + 5));
@@ -308,17 +308,17 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             gph.DrawLine(imagePen, new Point(rect.Left + 6, rect.Top + 3), new Point(rect.Right - 2, rect.Top + 3));
         }
 
-        protected void DrawDockButton(Graphics gph, Pen imagePen, Brush imageBrush, Rectangle rect)
+        protected void DrawDockButton(System.Drawing.Graphics gph, Pen imagePen, Brush imageBrush, Rectangle rect)
         {
             gph.DrawString("D", Font, imageBrush, rect);
         }
 
-        protected void DrawUndockButton(Graphics gph, Pen imagePen, Brush imageBrush, Rectangle rect)
+        protected void DrawUndockButton(System.Drawing.Graphics gph, Pen imagePen, Brush imageBrush, Rectangle rect)
         {
             gph.DrawString("U", Font, imageBrush, rect);
         }
 
-        protected void DrawMinimizeButton(Graphics gph, Pen imagePen, Rectangle rect)
+        protected void DrawMinimizeButton(System.Drawing.Graphics gph, Pen imagePen, Rectangle rect)
         {
             imagePen.Width = 2.0f;
             gph.DrawLine(imagePen, new Point(rect.Left + 3, rect.Bottom - 3), new Point(rect.Right - 4, rect.Bottom - 3));
@@ -340,7 +340,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 {
 
                     IntPtr hdc = GetWindowDC(m.HWnd);
-                    Graphics gph = Graphics.FromHdc(hdc);
+                    System.Drawing.Graphics gph = System.Drawing.Graphics.FromHdc(hdc);
                     base.WndProc(ref m);
                     RECT rcWindow;
                     bool hasInfo = GetWindowRect(m.HWnd, out rcWindow);

@@ -10,6 +10,7 @@ using System.Collections;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForms.Controls.ExtenderProviders;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
+using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;

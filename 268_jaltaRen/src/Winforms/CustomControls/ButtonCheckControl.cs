@@ -233,7 +233,7 @@ namespace jaltaRen.WinForms.CustomControls
                 // Create a bitmap the same size as the passed in rectangle and draw the control onto that bitmap.
                 using(Bitmap bitmap = new Bitmap(e.DisplayRectangle.Width, e.DisplayRectangle.Size.Height))
                 {
-                    using(Graphics hdc = Graphics.FromImage(bitmap))
+                    using(System.Drawing.Graphics hdc = System.Drawing.Graphics.FromImage(bitmap))
                     {
                         IntPtr deviceContext = hdc.GetHdc();
                         try

@@ -246,7 +246,7 @@ namespace jaltaRen.WinForms.CustomControls
 
                 using (Bitmap bmp = new Bitmap(e.DisplayRectangle.Width, e.DisplayRectangle.Height))
                 {
-                    using (Graphics gdc = Graphics.FromImage(bmp))
+                    using (System.Drawing.Graphics gdc = System.Drawing.Graphics.FromImage(bmp))
                     {
                         IntPtr desktopHdc = gdc.GetHdc();
                         try

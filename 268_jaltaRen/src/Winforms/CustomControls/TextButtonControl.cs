@@ -265,7 +265,7 @@ namespace jaltaRen.WinForms.CustomControls
 
                 using(Bitmap buffer = new Bitmap(bitmapWidth, bitmapHeight))
                 {
-                    using(Graphics graphics = Graphics.FromImage(buffer))
+                    using(System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(buffer))
                     {
                         // Draw the control into the buffer.
                         IntPtr dc = graphics.GetHdc();

@@ -450,10 +450,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFDayFormat)aFormat)
                 {
-                    case ePFDayFormat.eHideDays:
+                    case ePFDayFormat.eHideDay:
                         m_timeSpanViewer.ShowDays = false;
                         break;
-                    case ePFDayFormat.eShowDays:
+                    case ePFDayFormat.eShowDay:
                         m_timeSpanViewer.ShowDays = true;
                         break;
                 }

@@ -737,10 +737,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFTimeFormat)oFormat)
                 {
-                    case ePFTimeFormat.LeadingZeros:
+                    case ePFTimeFormat.eLeadingZero:
                         m_timeSpanViewer.ShowLeadingZeros = true;
                         break;
-                    case ePFTimeFormat.NoLeadingZeros:
+                    case ePFTimeFormat.eNoLeadingZero:
                         m_timeSpanViewer.ShowLeadingZeros = false;
                         break;
                 }
@@ -753,11 +753,11 @@ namespace jaltaRen.WinForms.Monitors
             if (oFormat != null)
             {
                 var lFormat = (ePFDayFormat)oFormat;
-                if (lFormat == ePFDayFormat.Hours)
+                if (lFormat == ePFDayFormat.eHideDay)
                 {
                     m_timeSpanViewer.ShowDays = false;
                 }
-                else if (lFormat == ePFDayFormat.Days)
+                else if (lFormat == ePFDayFormat.eShowDay)
                 {
                     m_timeSpanViewer.ShowDays = true;
                 }

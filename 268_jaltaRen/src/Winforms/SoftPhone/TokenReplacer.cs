@@ -166,7 +166,7 @@ namespace jaltaRen.WinForms.SoftPhone
         	return new Uri (
 		        string.Format (
 			        baseUri,
-			        Common.SSL ? "s" : string.Empty,
+			        jaltaRen.BAL.Settings.Common.SSL ? "s" : string.Empty,
 			        Authentication.Instance.ServerIPAddress,
 			        Thread.CurrentThread.CurrentUICulture));
         }

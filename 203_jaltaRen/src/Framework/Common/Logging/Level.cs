@@ -49,7 +49,7 @@ namespace jaltaRen.Framework.Common.Logging
         AppException = Error,
         DataMining = Info,
         Stop = Fatal,
-        Informative = Info, Visual = Info, Low = Verbose, Memory = Trace, FULLDETAILS = Trace,
+        Informative = Info, Visual = Info, Low = Verbose, Memory = Trace, FULLDETAILS = Trace, Entering = Trace,
     }
 
     /// <summary>

@@ -413,7 +413,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 		{
 			string strTimeFormat = string.Empty;
 
-			ePFHourFormat hourFormat = ePFHourFormat.FormatDefault;
+			ePFHourFormat hourFormat = ePFHourFormat.eSysDefault;
 			object oValue = MarqueeController.MarqueeState.GetSharedProperty("PFHourFormat", true);
 			if (oValue != null)
 				hourFormat = (ePFHourFormat) oValue;
@@ -422,13 +422,13 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			// standard short time "t" is used.
 			switch (hourFormat)
 			{
-				case ePFHourFormat.FormatDefault:
+				case ePFHourFormat.eSysDefault:
 					strTimeFormat = "t";
 					break;
-				case ePFHourFormat.FormatAMPM:
+				case ePFHourFormat.e12Hours:
 					strTimeFormat = "h:mm tt";
 					break;
-				case ePFHourFormat.Format24Hour:
+				case ePFHourFormat.e24Hours:
 					strTimeFormat = "HH:mm";
 					break;
 			}
@@ -438,8 +438,8 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 
 		private string formatTimeSpanValue(TimeSpan tsValue)
 		{
-			ePFDayFormat dayFormat = ePFDayFormat.FormatDiscardDays;
-			ePFTimeFormat timeFormat = ePFTimeFormat.FormatWithoutLeadingZeros;
+			ePFDayFormat dayFormat = ePFDayFormat.eHideDay;
+			ePFTimeFormat timeFormat = ePFTimeFormat.eNoLeadingZero;
 
 			object oValue = MarqueeController.MarqueeState.GetSharedProperty("PFDayFormat", true);
 			if (oValue != null)
@@ -451,8 +451,8 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 
 			// Days are dropped and leading zeros hidden unless the shared properties say
 			// otherwise.
-			bool fFormatDays = (dayFormat == ePFDayFormat.FormatIncludeDays);
-			bool fLeadingZeros = (timeFormat == ePFTimeFormat.FormatWithLeadingZeros);
+			bool fFormatDays = (dayFormat == ePFDayFormat.eShowDay);
+			bool fLeadingZeros = (timeFormat == ePFTimeFormat.eLeadingZero);
 
 			return jaltaRen.WinForms.CustomControls.TimeInStateViewer.FormatTimeSpan(tsValue, fFormatDays, fLeadingZeros);
 		}
@@ -946,13 +946,13 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			{
 				switch ((ePFHourFormat)oFormat)
 				{
-					case ePFHourFormat.FormatDefault:
+					case ePFHourFormat.eSysDefault:
 						DateTimeVarViewer.SetDefaultFormat("t");
 						break;
-					case ePFHourFormat.FormatAMPM:
+					case ePFHourFormat.e12Hours:
 						DateTimeVarViewer.SetDefaultFormat("h:mm tt");
 						break;
-					case ePFHourFormat.Format24Hour:
+					case ePFHourFormat.e24Hours:
 						DateTimeVarViewer.SetDefaultFormat("HH:mm");
 						break;
 				}
@@ -965,10 +965,10 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			{
 				switch ((ePFTimeFormat)oFormat)
 				{
-					case ePFTimeFormat.FormatWithLeadingZeros:
+					case ePFTimeFormat.eLeadingZero:
 						TimeInStateVarViewer.ShowLeadingZeros(true);
 						break;
-					case ePFTimeFormat.FormatWithoutLeadingZeros:
+					case ePFTimeFormat.eNoLeadingZero:
 						TimeInStateVarViewer.ShowLeadingZeros(false);
 						break;
 					default:
@@ -987,10 +987,10 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 				ePFDayFormat dayFormat = (ePFDayFormat)oFormat;
 				switch (dayFormat)
 				{
-					case ePFDayFormat.FormatDiscardDays:
+					case ePFDayFormat.eHideDay:
 						TimeInStateVarViewer.ShowDays(false);
 						break;
-					case ePFDayFormat.FormatIncludeDays:
+					case ePFDayFormat.eShowDay:
 						TimeInStateVarViewer.ShowDays(true);
 						break;
 					default:

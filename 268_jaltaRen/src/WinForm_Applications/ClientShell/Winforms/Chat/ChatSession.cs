@@ -125,7 +125,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 			// The list was just created, so the sender is always the first participant.
 			if (this.m_participants.Count == 0)
 			{
-				this.m_participants.Add(new ChatUser(aChatMessage.From, ChatUserStatus.Available));
+				this.m_participants.Add(new ChatUser(aChatMessage.From, ChatUserStatus.Online));
 			}
 			foreach (ChatUser participant in aChatMessage.Participants)
 			{

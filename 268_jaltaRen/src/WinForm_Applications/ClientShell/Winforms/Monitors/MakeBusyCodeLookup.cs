@@ -7,6 +7,7 @@ using jaltaRen.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed.CustomXceedGrid;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Application.Data.Configuration;
+using ILookupValue = jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed.CustomXceedGrid.ILookupValue;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 {

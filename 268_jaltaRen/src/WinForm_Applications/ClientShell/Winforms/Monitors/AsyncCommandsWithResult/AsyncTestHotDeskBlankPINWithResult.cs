@@ -50,7 +50,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
             Cleanup();
             // Invalid password is a valid "no" answer, not an error, so only other codes are
             // posted.
-            if (!Equals(commandResponse, MITAI_RETURN_CODE.SXERR_SUCCESS) && !Equals(commandResponse, MITAI_RETURN_CODE.SXERR_INVALID_PASSWORD))
+            if (!Equals(commandResponse, MITAI_RETURN_CODE.SX_OK) && !Equals(commandResponse, MITAI_RETURN_CODE.SXERR_INVALID_PASSWORD))
             {
                 PostErrorMessage();
             }
@@ -61,7 +61,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
                 TestFinished(this);
             }
 
-            if (Equals(commandResponse, MITAI_RETURN_CODE.SXERR_SUCCESS) && TestFinished != null)
+            if (Equals(commandResponse, MITAI_RETURN_CODE.SX_OK) && TestFinished != null)
             {
                 blankPin = true;
                 TestFinished(this);

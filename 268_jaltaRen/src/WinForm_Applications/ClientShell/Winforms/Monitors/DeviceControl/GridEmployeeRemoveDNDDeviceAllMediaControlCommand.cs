@@ -16,7 +16,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         /// The employee rows.
         /// </param>
         public GridEmployeeRemoveDNDDeviceAllMediaControlCommand(tblConfig_EmployeeRow[] employeeRows) :
-            base(employeeRows, MediaFamilyTypes.Audio)
+            base(employeeRows, MediaFamilyTypes.Voice)
         {
         }
 

@@ -25,7 +25,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         /// The dnd code id.
         /// </param>
         public GridEmployeeSetDndAllMediaDeviceControlCommand(tblConfig_EmployeeRow[] employeeRows, System.Guid dndCodeId) :
-            base(employeeRows, MediaFamilyTypes.Audio)
+            base(employeeRows, MediaFamilyTypes.Voice)
         {
             this.mDndCodeId = dndCodeId;
         }
