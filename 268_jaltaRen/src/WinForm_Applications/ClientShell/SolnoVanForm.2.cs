@@ -27,7 +27,6 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 	using jaltaRen.CallRecording;
 	using jaltaRen.Common;
 	using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-	using jaltaRen.ContactCenter.LicenseProvider;
 	using jaltaRen.Framework.Common;
 	using jaltaRen.Framework.Common.Collections;
 	using jaltaRen.Framework.Common.Logging;
@@ -46,7 +45,6 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 	using Syncfusion.Windows.Forms.Tools;
 	using Timer = System.Timers.Timer;
 	using System.ComponentModel;
-	using jaltaRen.WinForms.Licensing;
 	using jaltaRen.Client;
 	using CommandBar = Syncfusion.Windows.Forms.Tools.CommandBar;
 

@@ -7,22 +7,14 @@ using System.Reactive.Linq;
 using System.Windows.Forms;
 
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl;
-using jaltaRen.WinForms.MonitorHost.MonitorLayout;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.WorkGroup;
 
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.ApplicationBlockExtensions.Exceptions;
-using jaltaRen.ApplicationBlockExtensions.Layout;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Configuration.BusinessObjects.Util;
-using jaltaRen.ContactCenterClient.BestPractices;
-using jaltaRen.ContactCenterClient.BestPractices.Helpers;
-using jaltaRen.Framework.Common.Commands;
-using jaltaRen.Framework.Common.Comparison;
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.Lookup;
 using jaltaRen.Monitoring.Client;
@@ -34,18 +26,12 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using Microsoft.ApplicationBlocks.UIProcess;
 using Newtonsoft.Json.Linq;
 using Syncfusion.Windows.Forms.Tools;
-using jaltaRen.WinForms.Contacts;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Xceed.Grid;
-using jaltaRen.WinForms.Extensions.UI;
 using System.Runtime.Versioning;
 using System.Resources;
 using BusinessObject = jaltaRen.WinForms.Monitors.ACardBusinessObject;
-using jaltaRen.ContactCenterClient.BestPractices.Windows.Forms.UIAM;
 
-using jaltaRen.Render.ReportingEngine;
-using jaltaRen.Service.ViewData;
-using jaltaRen.ContactCenterClient.BestPractices.ApplicationLauncher;
 
 namespace jaltaRen.WinForm_Applications.ClientShell
 {
