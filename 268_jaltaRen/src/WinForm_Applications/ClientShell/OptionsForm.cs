@@ -362,7 +362,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             mColorTextBox.Text = color.Name;
 
             // Make the text readable
-            mColorTextBox.ForeColor = (Math.Abs(color.GetHue() - 240f) < 10f || color.GetBrightness() < .26) ? Color.WhiteSmoke : Color.Black;
+            mColorTextBox.ForeColor = (System.Math.Abs(color.GetHue() - 240f) < 10f || color.GetBrightness() < .26) ? Color.WhiteSmoke : Color.Black;
         }
         #endregion
 

@@ -372,7 +372,7 @@ namespace jaltaRen.WinForms.Chat
                    // long load. It also lets other handlers, such as status changes, run in the
                    // middle of this method on the same thread; the lock does not stop that,
                    // because Monitor locks are re-entrant for the owning thread.
-                   Application.DoEvents();
+                   System.Windows.Forms.Application.DoEvents();
                    foreach (var chatUser in chatUsers)
                    {
                        var label = new Label()
@@ -398,11 +398,11 @@ namespace jaltaRen.WinForms.Chat
                        label.ImageIndex = GetImageIndex(chatUser.Status);
                        toolTips.SetToolTip(label, chatUser.UserDetails());
                        AddNewContact(label);
-                       Application.DoEvents();
+                       System.Windows.Forms.Application.DoEvents();
                    }
                    expandoAllContacts.Text = string.Format("{0} ({1}/{2})", Resources.AllContacts, m_chatState.NumberOfContactsOnline, expandoAllContacts.Items.Count);
                    lblDetails.Text = Resources.DefaultContactDetailsMessage;
-                   Application.DoEvents();
+                   System.Windows.Forms.Application.DoEvents();
                }
            }
            catch (Exception) { }
@@ -445,7 +445,7 @@ namespace jaltaRen.WinForms.Chat
                    isInsertedBefore = true;
                    break;
                }
-               Application.DoEvents();
+               System.Windows.Forms.Application.DoEvents();
            }
 
            if (!isInsertedBefore)
@@ -464,12 +464,12 @@ namespace jaltaRen.WinForms.Chat
                    expandoAllContacts.BeginUpdate();
                    expandoAllContacts.Items.Clear();
                    expandoAllContacts.EndUpdate();
-                   Application.DoEvents();
+                   System.Windows.Forms.Application.DoEvents();
                    foreach (var lbl in tempList)
                    {
                        lbl.BackColor = Color.Transparent;
                        expandoAllContacts.Items.Add(lbl);
-                       Application.DoEvents();
+                       System.Windows.Forms.Application.DoEvents();
                    }
                }
                else expandoAllContacts.Items.Add(aNewContact);
@@ -552,9 +552,9 @@ namespace jaltaRen.WinForms.Chat
            // With visual styles, the other panels copy their colours from the custom task-pane
            // theme, which is loaded from a DLL next to the executable. Without visual styles,
            // fixed blue shades are used instead.
-           if (Application.RenderWithVisualStyles)
+           if (System.Windows.Forms.Application.RenderWithVisualStyles)
            {
-               taskPaneContactGroups.UseCustomTheme(Application.StartupPath + "\\greenorange.dll");
+               taskPaneContactGroups.UseCustomTheme(System.Windows.Forms.Application.StartupPath + "\\greenorange.dll");
                statusStrip.BackColor = taskPaneContactGroups.GradientEndColor;
                panelMyStatus.GradientStartColor = taskPaneContactGroups.GradientStartColor;
                panelMyStatus.GradientEndColor = taskPaneContactGroups.GradientEndColor;

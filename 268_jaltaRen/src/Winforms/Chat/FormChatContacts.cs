@@ -47,11 +47,11 @@ namespace jaltaRen.WinForms.Chat
          // Alpha 155 gives a semi-transparent highlight, and ContactItemMouseClicked compares
          // against this exact value.
          m_highlightColour =Color.FromArgb(155, Color.GreenYellow);
-         if (Application.RenderWithVisualStyles)
+         if (System.Windows.Forms.Application.RenderWithVisualStyles)
          {
             // The theme is loaded from the application's startup folder and is used only when
             // visual styles are active.
-            taskPaneContacts.UseCustomTheme(Application.StartupPath + "\\greenorange.dll");
+            taskPaneContacts.UseCustomTheme(System.Windows.Forms.Application.StartupPath + "\\greenorange.dll");
             panelButtons.BackColor = taskPaneContacts.BackColor;
             panelHeader.GradientStartColor = taskPaneContacts.GradientStartColor;
             panelHeader.GradientEndColor = taskPaneContacts.GradientEndColor;
@@ -134,7 +134,7 @@ namespace jaltaRen.WinForms.Chat
                   // Pumps messages after each label so the dialog stays responsive while a long
                   // list is built. This allows clicks and other events to run in the middle of
                   // population.
-                  Application.DoEvents();
+                  System.Windows.Forms.Application.DoEvents();
                }
             }
 

@@ -394,7 +394,7 @@ namespace jaltaRen.Winforms.Monitors
       bmPhoto.SetResolution(imgPhoto.HorizontalResolution,
         imgPhoto.VerticalResolution);
 
-      Graphics grPhoto = Graphics.FromImage(bmPhoto);
+      System.Drawing.Graphics grPhoto = System.Drawing.Graphics.FromImage(bmPhoto);
       grPhoto.Clear(Color.White);
       grPhoto.InterpolationMode =
         System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;

@@ -404,7 +404,7 @@ namespace jaltaRen.WinForms.Monitors
             // 4 > 3. Smaller moves stay ordinary clicks and selections.
             if (mMouseLocation != Point.Empty)
             {
-                if (Math.Abs(mMouseLocation.X - args.X) > 3 || Math.Abs(mMouseLocation.Y - args.Y) > 3)
+                if (System.Math.Abs(mMouseLocation.X - args.X) > 3 || System.Math.Abs(mMouseLocation.Y - args.Y) > 3)
                 {
                     queuedCallsGridControl.DoDragDrop(new DataObject(CreateDataObject()), DragDropEffects.Move);
 

@@ -297,7 +297,7 @@ namespace jaltaRen.WinForms.Monitors
 					now = end;
 				}
 				int seconds = Convert.ToInt32((now - timeOffered).TotalSeconds);
-				return TimeSpan.FromSeconds(Math.Max(0, seconds));
+				return TimeSpan.FromSeconds(System.Math.Max(0, seconds));
 			}
 			// Offered on an earlier day: the total is the rest of the offer day's business hours,
 			// plus today's hours so far, plus the full hours of each day in between.
@@ -333,7 +333,7 @@ namespace jaltaRen.WinForms.Monitors
 				day = day.AddDays(1.0);
 				total += (businessSchedule.GetEndTimeForDay(day) - businessSchedule.GetStartTimeForDay(day));
 			}
-			return TimeSpan.FromSeconds(Math.Max(0, Convert.ToInt32(total.TotalSeconds)));
+			return TimeSpan.FromSeconds(System.Math.Max(0, Convert.ToInt32(total.TotalSeconds)));
 		}
 		#endregion Timers
 

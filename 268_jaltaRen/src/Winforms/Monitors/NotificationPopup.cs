@@ -238,7 +238,7 @@ namespace jaltaRen.WinForms.Monitors
                                         e.Graphics, out printed, out lineSize);
                     // The line height is the tallest font seen on the line so far, so rows never
                     // overlap.
-                    maxLineHeight = Math.Max(lineSize.Height, maxLineHeight);
+                    maxLineHeight = System.Math.Max(lineSize.Height, maxLineHeight);
                     var rect = new RectangleF(lastPosX, lastPosY, lineSize.Width, maxLineHeight);
                     using (Brush brush = new SolidBrush(label4.ForeColor))
                     {
@@ -347,7 +347,7 @@ namespace jaltaRen.WinForms.Monitors
         /// and returns it as out parameter
         /// </summary>
         private static void getLongestSubstring(string stringToCut, Font stringFont,
-                                                float maxWidth, bool largest, Graphics graphic,
+                                                float maxWidth, bool largest, System.Drawing.Graphics graphic,
                                                 out string substring, out SizeF stringSize)
         {
             // Trims back one separator at a time and remeasures until the text fits or no
@@ -394,9 +394,9 @@ namespace jaltaRen.WinForms.Monitors
                 //newLine
                 var lastNewLine = stringWithSeperator.LastIndexOf(Environment.NewLine, stringWithSeperator.Length - 2);
                 // Returns the rightmost of all separators, or -1 when none occurs.
-                var maxLast = Math.Max(lastComa, lastSpace);
-                maxLast = Math.Max(maxLast, lastHyphen);
-                maxLast = Math.Max(maxLast, lastNewLine);
+                var maxLast = System.Math.Max(lastComa, lastSpace);
+                maxLast = System.Math.Max(maxLast, lastHyphen);
+                maxLast = System.Math.Max(maxLast, lastNewLine);
                 lastSeperator = maxLast;
             }
 

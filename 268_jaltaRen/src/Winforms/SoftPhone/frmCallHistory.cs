@@ -111,7 +111,7 @@ namespace jaltaRen.WinForms.SoftPhone {
 			// Hours are taken from TotalHours so that durations of a day or more don't wrap. For
 			// example, 90061 seconds is shown as 25:01:01.
 			TimeSpan seconds = TimeSpan.FromSeconds((int)value);
-			return string.Format("{0:00}:{1:00}:{2:00}", Math.Floor(seconds.TotalHours), seconds.Minutes, seconds.Seconds);
+			return string.Format("{0:00}:{1:00}:{2:00}", System.Math.Floor(seconds.TotalHours), seconds.Minutes, seconds.Seconds);
 		}
 
 		/// <summary>

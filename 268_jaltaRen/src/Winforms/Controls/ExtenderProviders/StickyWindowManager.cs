@@ -28,7 +28,7 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
             m_messageFilter = new StickyWindowMessageFilter();
             // The filter is added to the message loop of the constructing thread and watches every
             // window on it.
-            Application.AddMessageFilter(m_messageFilter);
+            System.Windows.Forms.Application.AddMessageFilter(m_messageFilter);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
         ~StickyWindowManager()
         {
             // Fallback when Dispose was never called.
-            Application.RemoveMessageFilter(m_messageFilter);
+            System.Windows.Forms.Application.RemoveMessageFilter(m_messageFilter);
         }
 
         /// <summary> 
@@ -62,7 +62,7 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
         {
             if (disposing)
             {
-                Application.RemoveMessageFilter(m_messageFilter);
+                System.Windows.Forms.Application.RemoveMessageFilter(m_messageFilter);
                 // The filter is already removed, so the finalizer is not needed.
                 GC.SuppressFinalize(this);
             }

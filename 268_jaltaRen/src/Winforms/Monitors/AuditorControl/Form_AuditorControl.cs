@@ -410,7 +410,7 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
 				if (currentTime != new TimeSpan(23, 59, 59) || tbCurrentTime.Value != tbCurrentTime.Maximum)
 				{
 					//Not identical
-					if (tbCurrentTime.Value != Convert.ToInt32(Math.Floor(currentTime.TotalSeconds / 300)))
+					if (tbCurrentTime.Value != Convert.ToInt32(System.Math.Floor(currentTime.TotalSeconds / 300)))
 					{
 						// The last notch moves to 23:59:59; any other notch n moves to n * 300
 						// seconds, e.g. notch 121 is 10:05:00.
@@ -449,7 +449,7 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
 				// Maps time of day to a 5-minute notch, e.g. 10:07:30 is 36450 s / 300 = 121.5,
 				// floored to notch 121. Setting Value only when it differs avoids raising
 				// ValueChanged for an unchanged position.
-				int val = Convert.ToInt32(Math.Floor(time.TimeOfDay.TotalSeconds / 300));
+				int val = Convert.ToInt32(System.Math.Floor(time.TimeOfDay.TotalSeconds / 300));
 				if (tbCurrentTime.Value != val)
 					tbCurrentTime.Value = val;
 			}

@@ -435,7 +435,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 							// The percentage is rounded to 2 places. 15 minutes out of adherence
 							// over a 2 hour shift gives 900 / 7200 * 100 = 12.5.
 							lEmployeeAdherenceRow.PercentOutOfAdherence =
-								Math.Round(
+								System.Math.Round(
 									(lEmployeeAdherenceRow.TotalOutOfAdherence.TotalSeconds / lEmployeeAdherenceRow.CurrentShiftDuration.TotalSeconds) * 100,
 									2);
 						}

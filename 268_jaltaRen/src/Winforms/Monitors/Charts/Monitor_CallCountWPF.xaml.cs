@@ -92,7 +92,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 // When max divides evenly by four, the interval is bumped up by one, so the top of
                 // the axis always stays above max. For example, max 8 gives interval 3 and maximum
                 // 12, not 8.
-                interval = (int)(Math.Ceiling(max / 4));
+                interval = (int)(System.Math.Ceiling(max / 4));
                 if (interval == max / 4)
                 {
                     interval++;

@@ -85,7 +85,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			yLabels.Labels.Clear();
 
 			// The label count comes from the scale the chart has already worked out.
-			int maxProducedInterval = (int)Math.Ceiling((double)yAxis.ActualAxisMaximum / yAxis.ActualInterval);
+			int maxProducedInterval = (int)System.Math.Ceiling((double)yAxis.ActualAxisMaximum / yAxis.ActualInterval);
 			//creating the custom axis labels
 			for (int i = 0; i <= maxProducedInterval; i++)
 			{
@@ -123,7 +123,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			} else {
 				// Four equal steps cover the axis, so each step is max/4 rounded up to a whole
 				// minute; for max 9 the step is 3 and the top is 12.
-				interval = (int)Math.Ceiling((double)(max /4.0));
+				interval = (int)System.Math.Ceiling((double)(max /4.0));
 				// An exact fit would put the largest value on the top line, so the axis gets one
 				// more step; for max 8 the step becomes 3 and the top 12.
 				if (interval == max/4.0) {

@@ -233,7 +233,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			}
 		}
 
-		private void CreateMarqueeSegment(IXVIRA.Instruments.Marquee.Marquee marquee, Graphics g, string textToDisplay, Color textColor, Font textFont, int offsetX, int offsetY, ref float currentLineWidth, ref float currentLineHeight)
+		private void CreateMarqueeSegment(IXVIRA.Instruments.Marquee.Marquee marquee, System.Drawing.Graphics g, string textToDisplay, Color textColor, Font textFont, int offsetX, int offsetY, ref float currentLineWidth, ref float currentLineHeight)
 		{
 			// An empty run creates no segment and adds nothing to the line width or height.
 			if (textToDisplay != string.Empty)
@@ -552,7 +552,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			// and colour. Runs are flushed when the font or colour changes, at each newline, and
 			// once more after the loop. Before any segment is created, the pending run is kept in
 			// sb, with currentFont and currentColor describing it.
-			using (Graphics g = marquee.CreateGraphics())
+			using (System.Drawing.Graphics g = marquee.CreateGraphics())
 			{
 				int currentLineOffsetX = 0;
 				float currentLineWidth = 0;
