@@ -1,10 +1,7 @@
 using System;
-using jaltaRen.BAL.Domain;
 
 
-using jaltaRen.BAL.CallControl;
 using jaltaRen.MiTAI;
-using MiTAIEngineLib;
 using jaltaRen.Framework.Common.Logging;
 
 namespace jaltaRen.Services.Collector

@@ -14,7 +14,6 @@ namespace jaltaRen.Services.Collector
     using jaltaRen.Interfaces.MiTAI;
     using jaltaRen.CallControl.Events;
     using jaltaRen.CallControl.Events.Formatters;
-    using jaltaRen.Configuration.Device;
     using System.Linq;
     
 

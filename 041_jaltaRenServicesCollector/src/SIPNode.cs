@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 
-using jaltaRen.Monitoring.QueueProcessing;
 using jaltaRen.Services.Collector.CTI;
 using Elderix.PlatformGateway.Messaging;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;

@@ -4,10 +4,8 @@ using System.Net.Sockets;
 using jaltaRen.Services.Collector.Properties;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Services.Collector.RealtimeServices;
 using jaltaRen.Server.Registry;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.com.objectwave.util;
 using jaltaRen.RTStream;
 using System.Text;
 
