@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Drawing;
-using Configuration.BusinessObjects;
 using System.Workflow.Runtime.Configuration;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
@@ -14,18 +13,14 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Workflow.ServiceConfig;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Common.Performance;
-using jaltaRen.Workflow.Activities.Tasks;
 using jaltaRen.Workflow.Telephony;
-using jaltaRen.Configuration.BusinessObjects.Telephony;
 using StateMachineWorkflow = System.Workflow.Activities.StateMachineWorkflowActivity;
 using jaltaRen.Configuration.BusinessObjects.Enums;
-using jaltaRen.Workflow.Ivr.Activities.Designers;
 
 
 

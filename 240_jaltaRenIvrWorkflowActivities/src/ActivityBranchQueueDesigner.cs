@@ -17,7 +17,6 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.EventBroker;
-using jaltaRen.Ivr.Workflow.Activities.Forms;
 using jaltaRen.CustomControls;
 
 namespace jaltaRen.Ivr.Workflow.Activities

@@ -25,8 +25,6 @@ using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
-using jaltaRen.Workflow.Reporting;
-using jaltaRen.Ivr.Workflow.Properties;
 
 
 namespace jaltaRen.Ivr.Workflow.Activities

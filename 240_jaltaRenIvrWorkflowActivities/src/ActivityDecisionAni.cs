@@ -8,7 +8,6 @@ using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Design;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Data;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;

@@ -15,7 +15,6 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Workflow.Telephony;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -16,7 +16,6 @@ using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Workflow.Telephony;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -20,9 +20,7 @@ using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Activities.Utilities;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Workflow.ComponentModel.Compiler;
 using AppLogging = jaltaRen.Framework.Common.Logging;
-using jaltaRen.Ivr.Common.InfrastructureTemplateExceptions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 

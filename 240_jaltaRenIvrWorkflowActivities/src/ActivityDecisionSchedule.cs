@@ -20,8 +20,6 @@ namespace jaltaRen.Ivr.Workflow.Activities
     using jaltaRen.Ivr.Workflow.Activities.Properties;
     using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
     using jaltaRen.Ivr.Workflow.Telephony;
-    using jaltaRen.Ivr.Workflow.Telephony.Events;
-    using jaltaRen.Ivr.Workflow.Variables;
     
     #endregion
 

@@ -12,7 +12,6 @@ using System.ComponentModel.Design;
 using System.Diagnostics.Contracts;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Communication;
 using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Designers;

@@ -7,7 +7,6 @@ using System.Workflow.ComponentModel.Compiler;
 using System.Diagnostics.Contracts;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Communication;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Workflow.Telephony;

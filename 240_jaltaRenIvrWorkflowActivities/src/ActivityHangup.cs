@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Drawing;
-using Configuration.BusinessObjects;
 using System.Workflow.Runtime.Configuration;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
@@ -13,17 +12,12 @@ using System.Workflow.ComponentModel.Design;
 using StateMachineWorkflow = System.Workflow.Activities.StateMachineWorkflowActivity;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Workflow.ServiceConfig;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
-using jaltaRen.Workflow.Activities.Tasks;
 using jaltaRen.Workflow.Telephony;
-using jaltaRen.Workflow.Reporting;
 using jaltaRen.Workflow.Telephony.Activities;
-using jaltaRen.Configuration.BusinessObjects.Telephony;
-using jaltaRen.Workflow.Ivr.Activities.Designers;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -5,7 +5,6 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Workflow.ComponentModel;
-using jaltaRen.Ivr.WorkflowLayout.Enums;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.ExtensionMethods;

@@ -25,11 +25,9 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.States;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Themes;
-using jaltaRen.Configuration.BusinessObjects.Media;
 using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Ivr.Workflow.Activities.Helpers;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -9,26 +9,12 @@ using System.Workflow.ComponentModel.Design;
 using System.Collections.Generic;
 using System.Collections;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Common.Interfaces;
-using jaltaRen.Framework.Common.EventArguments;
 using jaltaRen.Framework.Common.ExtensionMethods;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Entities.Base;
-using jaltaRen.Configuration.BusinessObjects.Base;
 using jaltaRen.Framework.Common;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Callbacks;
-using jaltaRen.Configuration.BusinessObjects.Media;
-using jaltaRen.Ivr.Common.DataContracts.CallControl;
-using jaltaRen.Ivr.Common.DataContracts.Accounts.TelephonySystem;
-using jaltaRen.Ivr.Common.DataContracts.Accounts.TelephonySystem.Branches;
-using jaltaRen.Ivr.Common.DataContracts.RemoteMediaServer;
-using jaltaRen.Ivr.Workflow.Activities.ServiceBroker.BusinessObjects.StateManagement;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Workflows;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Configuration.BusinessEntityPersistence;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 
 namespace jaltaRen.Ivr.Workflow.Activities

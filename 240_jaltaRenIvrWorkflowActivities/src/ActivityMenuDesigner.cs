@@ -14,7 +14,6 @@ using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 
 namespace jaltaRen.Ivr.Workflow.Activities

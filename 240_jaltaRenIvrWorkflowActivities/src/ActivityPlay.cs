@@ -9,28 +9,19 @@ using System.Runtime.Serialization;
 using System.Collections.Generic;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Configuration.BusinessObjects.Security.Access;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Unit;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Menu;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Schedule;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using jaltaRen.Workflow.Caching;
 
-using ActivityMetadata;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
-using jaltaRen.Ivr.Workflow.Activities.FilterControls;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
-using jaltaRen.Ivr.Workflow.SubDesigners;
 using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Ivr.Common;
 using jaltaRen.CustomControls;
-using jaltaRen.Configuration.BusinessObjects.Communication;
-using jaltaRen.Configuration.BusinessObjects.Resource.Contact;
 using jaltaRen.Lookup;
 using jaltaRen;
 using jaltaRen.Configuration.BusinessObjects;

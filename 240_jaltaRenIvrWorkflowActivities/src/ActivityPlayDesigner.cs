@@ -12,10 +12,8 @@ using System.Collections.Generic;
 using jaltaRen.Framework.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.Security;
-using jaltaRen.Configuration.BusinessObjects.Resource.Contact;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
-using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Unit;
 
 using jaltaRen.CustomControls;
 using jaltaRen.Interfaces.Activities;

@@ -15,7 +15,6 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
-using jaltaRen.Outbound.WorkflowActivities.Activity.Designers;
 using jaltaRen.Workflow.Telephony;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Design;

@@ -13,7 +13,6 @@ using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.StringUtilities;
 using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Designers;

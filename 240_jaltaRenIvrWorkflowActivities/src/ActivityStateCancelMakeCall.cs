@@ -4,7 +4,6 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
-using jaltaRen.Workflow.Reporting;
 using System;
 using System.Workflow.ComponentModel;
 

@@ -10,14 +10,12 @@ using jaltaRen.Interfaces.Activities;
 
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
-using jaltaRen.Ivr.Common.Call;
 
 using jaltaRen.Ivr.Workflow.Activities;
 using jaltaRen.Ivr.Workflow.Telephony;
 
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
-using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

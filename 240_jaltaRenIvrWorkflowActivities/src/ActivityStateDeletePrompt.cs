@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Framework.Common.Logging;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 using jaltaRen.Ivr.Common;
-using jaltaRen.Ivr.Common.Enums;
 using jaltaRen.Ivr.Workflow;
 using jaltaRen.Ivr.Workflow.Activities.Configuration;
 using jaltaRen.Lookup;

@@ -1,7 +1,6 @@
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.TransferCall;
 using jaltaRen.Workflow.Telephony.Activities;
 using System;
 using System.Workflow.ComponentModel;

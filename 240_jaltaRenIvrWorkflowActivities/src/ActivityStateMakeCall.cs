@@ -8,7 +8,6 @@ using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Workflow.Telephony.Activities;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Workflow.Telephony;
-using jaltaRen.Ivr.Workflow.Telephony.Activities.ActivityWorkflowsTelephony;
 using jaltaRen.Ivr.Common.Performance;
 using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Performance;

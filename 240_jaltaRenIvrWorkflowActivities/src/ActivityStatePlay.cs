@@ -17,8 +17,6 @@ using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.CustomControls.Activity;
-using jaltaRen.Workflow.Reporting;
 using jaltaRen.Lookup;
 
 namespace jaltaRen.Ivr.Workflow.Activities

@@ -12,12 +12,10 @@ using jaltaRen.Ivr.Workflow;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.BAL.DAC;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using System.Data;
 using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Characters.Types;
 using Csla;
 
 namespace jaltaRen.Ivr.Workflow.Activities

@@ -7,7 +7,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Workflow.Telephony;
 using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
-using jaltaRen.Workflow.Reporting;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using jaltaRen.Ivr.Workflow.Performance;

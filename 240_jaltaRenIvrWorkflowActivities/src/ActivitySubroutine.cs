@@ -26,21 +26,16 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
-using jaltaRen.Workflow.Activities.EventArgs;
 using jaltaRen.Workflow.Caching;
-using jaltaRen.Workflow.Communication.Channel;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 
 using jaltaRen.Ivr.Common;
-using jaltaRen.Ivr.Workflow.Telephony.Telephony;
 using jaltaRen.Ivr.Workflow.Telephony;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
-using jaltaRen.Ivr.Workflow.Activities.Editors;
-using jaltaRen.Ivr.Workflow.Activities.EventArgs;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

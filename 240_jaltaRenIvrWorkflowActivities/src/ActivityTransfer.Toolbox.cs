@@ -7,8 +7,6 @@ using System.Workflow.ComponentModel.Design;
 using System.Workflow.ComponentModel.Serialization;
 using System.ComponentModel;
 using jaltaRen.Framework.Common.EventBroker;
-using jaltaRen.Ivr.Workflow.Activities.Exceptions;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

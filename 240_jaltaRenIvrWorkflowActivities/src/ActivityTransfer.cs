@@ -5,28 +5,22 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Drawing;
-using Configuration.BusinessObjects;
 using System.Workflow.Runtime.Configuration;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Design;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-using jaltaRen.Workflow.ServiceConfig;
 using jaltaRen.Ivr.Common.Messages;
-using jaltaRen.Workflow.Activities.Tasks;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using Configuration.BusinessObjects.Enums;
 using jaltaRen.Workflow.Telephony.Activities;
 using StateMachineWorkflow = System.Workflow.Activities.StateMachineWorkflowActivity;
 using jaltaRen.Configuration.BusinessObjects.Enums;
-using jaltaRen.Workflow.Ivr.Activities.Designers;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Ivr.Common;
-using jaltaRen.Configuration.BusinessObjects.Telephony;
 using jaltaRen.Workflow.Caching;
 
 namespace jaltaRen.Ivr.Workflow.Activities

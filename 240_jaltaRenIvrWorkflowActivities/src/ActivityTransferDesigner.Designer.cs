@@ -16,12 +16,10 @@ using System.Workflow.ComponentModel.Design;
 using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.Runtime;
 
-using WinformsUI.Forms;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Ivr.Workflow.Activities.Exceptions;
 
 
 namespace jaltaRen.Ivr.Workflow.Activities

@@ -11,8 +11,6 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
-using jaltaRen.Ivr.Workflow.Data;
-using jaltaRen.Ivr.Workflow.Serializers;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common;
 using jaltaRen.Workflow.Telephony.Activities;

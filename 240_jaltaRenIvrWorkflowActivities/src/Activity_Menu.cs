@@ -9,7 +9,6 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Workflow.Telephony.Activities;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;

@@ -7,7 +7,6 @@ using jaltaRen.IQInterfaces;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
-using jaltaRen.Workflow.Reporting;
 using jaltaRen.Workflow.Telephony;
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -30,17 +30,12 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
-using jaltaRen.Ivr.Workflow.Activities.Conditions.Definition;
 
 using jaltaRen.Workflow.Telephony;
-using jaltaRen.Workflow.Telephony.Reporting;
 
-using jaltaRen.Logging;
 
 using Validation = jaltaRen.Interfaces.ContactCenterManagement.Validation;
 
-using jaltaRen.Ivr.Workflow.Providers.Common;
 
 
 namespace jaltaRen.Ivr.Workflow.Activities

@@ -7,7 +7,6 @@ using System.Workflow.ComponentModel.Compiler;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.StringUtilities;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
@@ -22,7 +21,6 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
-using jaltaRen.Ivr.Workflow.Properties;
 
 
 namespace jaltaRen.Ivr.Workflow.Activities

@@ -15,22 +15,16 @@ using System.Windows.Forms.Design;
 using System.Collections.Generic;
 using System.Collections;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
-using jaltaRen.Configuration.BusinessObjects.Base;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
-using jaltaRen.Configuration.BusinessObjects.MediaEntities.Callbacks;
-using jaltaRen.Configuration.BusinessObjects.Media;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.Entities;
-using jaltaRen.Configuration.BusinessEntityPersistence;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 {

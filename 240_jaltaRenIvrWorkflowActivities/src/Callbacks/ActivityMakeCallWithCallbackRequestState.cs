@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Alarms;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
-using jaltaRen.Ivr.Common.Contact;
 using jaltaRen.Ivr.Common.DataContracts;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Common.Performance;
@@ -19,10 +18,7 @@ using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Workflow.Callback;
 using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Ivr.Workflow.Performance;
-using jaltaRen.Ivr.Workflow.Queues.Callback;
 using jaltaRen.Lookup;
-using jaltaRen.Workflow.ZENVAFEN.Realtime;
-using jaltaRen.Workflow.Reporting;
 using jaltaRen.Workflow.Telephony;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks

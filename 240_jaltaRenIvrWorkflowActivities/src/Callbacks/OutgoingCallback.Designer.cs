@@ -11,9 +11,7 @@ using System.Workflow.Runtime;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
-using jaltaRen.Ivr.Workflow.Menu;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 {

@@ -13,10 +13,10 @@ using jaltaRen.Ivr.Common;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.LicenseManager;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 using jaltaRen.Framework.Common.Logging;
+using PortState = Elderix.Routing.Workflow.Common.Telephony.PortState;
 #endregion
 
 

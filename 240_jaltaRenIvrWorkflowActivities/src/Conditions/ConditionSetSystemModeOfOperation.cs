@@ -12,7 +12,6 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow;
 
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.LicenseManager;
 
 using jaltaRen.Framework.Common.Logging;
 #endregion

@@ -2,14 +2,7 @@ using System.Workflow.ComponentModel;
 using System.Workflow.Runtime;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Workflow.Telephony.Activities;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.States;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.States.Play;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.States.Record;
-using jaltaRen.ApplicationServer;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.States.MediaComplete;
-using jaltaRen.Ivr.Workflow.Activities.Conditions.States;
 using jaltaRen.Ivr.Common;
-using jaltaRen.Ivr.Workflow.Extensions;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Framework.Common.Logging;
 

@@ -3,7 +3,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Workflow.Callback;
-using jaltaRen.Workflow.Reporting;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using System.Workflow.ComponentModel;

@@ -11,7 +11,6 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
     using jaltaRen.Framework.Common.Timezone;
     using jaltaRen.Ivr.Common;
     using jaltaRen.Ivr.Workflow.Activities.User_Input.States;
-    using jaltaRen.Workflow.Reporting;
     using jaltaRen.Workflow.Telephony;
     using CallbackPlan = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks.CallbackPlan;
     using PhoneNumberType = jaltaRen.Ivr.Common.DataContracts.PhoneNumberType;

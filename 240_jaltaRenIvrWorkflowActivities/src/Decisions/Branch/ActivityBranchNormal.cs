@@ -1,25 +1,12 @@
 using System.Workflow.Activities;
 using System.Xml.Serialization;
 using jaltaRen.Ivr.Common.Configuration;
-using jaltaRen.Ivr.Common.Configuration.Metadata;
 using AppLogging = jaltaRen.Framework.Common.Logging;
-using jaltaRen.Ivr.Common.InfrastructureTemplateExceptions;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.Data;
-using jaltaRen.Configuration.Datasource;
-using jaltaRen.Configuration.Reports;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Serializer;
 using jaltaRen.Ivr.Common;
-using jaltaRen.Ivr.Common.Data;
-using jaltaRen.Ivr.Common.Data.Attribute;
-using jaltaRen.Ivr.Common.Data.Authentication;
-using jaltaRen.Ivr.Common.Data.Encryption;
-using jaltaRen.Ivr.Common.Data.Extension;
-using jaltaRen.Ivr.Common.Data.License;
-using jaltaRen.Ivr.Common.Data.WorkflowDataSet;
-using jaltaRen.Ivr.Common.HelperObjects;
 using jaltaRen.Ivr.Workflow.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 

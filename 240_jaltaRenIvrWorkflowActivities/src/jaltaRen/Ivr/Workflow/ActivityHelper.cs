@@ -36,6 +36,22 @@ namespace jaltaRen.Ivr.Workflow
             return null;
         }
 
+        /// <summary>
+        /// The nearest parent of the activity that is a T; null when none is.
+        /// </summary>
+        public static T GetParent<T>(Activity activity) where T : class
+        {
+            for (Activity parent = activity == null ? null : activity.Parent; parent != null; parent = parent.Parent)
+            {
+                T found = parent as T;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
         public static Token GetLoggingToken(ActivityExecutionContext context)
         {
             return TelephonyActivityHelper.GetLoggingToken(context);

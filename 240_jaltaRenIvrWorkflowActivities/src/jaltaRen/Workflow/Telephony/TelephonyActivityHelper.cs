@@ -34,6 +34,11 @@ namespace jaltaRen.Workflow.Telephony
             return port == null ? null : port.CallRecord;
         }
 
+        public static ICallInfo GetCallInfo(this ActivityExecutionContext context)
+        {
+            return GetCallRecord(context);
+        }
+
         /// <summary>
         /// A hang-up of the port's line; null when there is no port or its line is already idle.
         /// </summary>

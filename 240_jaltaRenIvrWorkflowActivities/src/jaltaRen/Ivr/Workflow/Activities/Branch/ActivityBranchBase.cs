@@ -1,0 +1,91 @@
+using System;
+using System.ComponentModel;
+using System.Workflow.Activities;
+using System.Workflow.ComponentModel;
+
+namespace jaltaRen.Ivr.Workflow.Activities.Branch
+{
+    /// <summary>
+    /// A branch of a decision: its Condition, evaluated against the branch, picks it, and its
+    /// children then run in sequence. A branch that sets ReExecuteParent while it runs asks its
+    /// decision to run again with ReExecuteActivity (a loop over rows, a repeated menu).
+    /// </summary>
+    public class ActivityBranchBase : SequenceActivity
+    {
+        private Guid m_id = Guid.NewGuid();
+        private string m_friendlyName;
+        private string m_branchType;
+        private ActivityCondition m_condition;
+        private bool m_reExecuteParent;
+        private Activity m_reExecuteActivity;
+
+        public ActivityBranchBase()
+            : this(string.Empty, string.Empty, string.Empty)
+        {
+        }
+
+        public ActivityBranchBase(string type, string name, string description)
+        {
+            m_branchType = type;
+            m_friendlyName = name;
+            Description = description;
+        }
+
+        [Browsable(false)]
+        public Guid ID
+        {
+            get { return m_id; }
+            set { m_id = value; }
+        }
+
+        public string FriendlyName
+        {
+            get { return m_friendlyName; }
+            set { m_friendlyName = value; }
+        }
+
+        public string Type
+        {
+            get { return m_branchType; }
+            set { m_branchType = value; }
+        }
+
+        /// <summary>
+        /// Chooses this branch when it holds; a branch without a condition is chosen when its turn
+        /// comes.
+        /// </summary>
+        public ActivityCondition Condition
+        {
+            get { return m_condition; }
+            set { m_condition = value; }
+        }
+
+        [Browsable(false)]
+        public virtual bool IsWarnable
+        {
+            get { return false; }
+        }
+
+        [Browsable(false)]
+        public bool ReExecuteParent
+        {
+            get { return m_reExecuteParent; }
+            set { m_reExecuteParent = value; }
+        }
+
+        [Browsable(false)]
+        public Activity ReExecuteActivity
+        {
+            get { return m_reExecuteActivity; }
+            set { m_reExecuteActivity = value; }
+        }
+
+        /// <summary>
+        /// True when the condition holds for this branch or there is none.
+        /// </summary>
+        public virtual bool Evaluate(ActivityExecutionContext executionContext)
+        {
+            return m_condition == null || m_condition.Evaluate(this, executionContext);
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Windows.Forms;
+using System.Workflow.ComponentModel;
+using System.Workflow.ComponentModel.Design;
+using jaltaRen.Ivr.Workflow.Activities.Themes;
+
+namespace jaltaRen.Ivr.Workflow.Activities.Designers
+{
+    /// <summary>
+    /// Designer of the IVR decisions: their branches stand side by side; it shows the activity's
+    /// image (SetImage), the verbs a derived designer sets in CreateActivityVerbs, called once
+    /// from Initialize, and GenerateToolTip's text when the mouse enters.
+    /// </summary>
+    [ActivityDesignerTheme(typeof(CompositeActivityBaseDesignerTheme))]
+    public class ActivityDecisionDesigner : ParallelActivityDesigner
+    {
+        protected override void Initialize(Activity activity)
+        {
+            base.Initialize(activity);
+            CreateActivityVerbs();
+        }
+
+        public virtual void CreateActivityVerbs()
+        {
+        }
+
+        protected void SetImage(Image image)
+        {
+            Image = image;
+        }
+
+        /// <summary>
+        /// The text shown when the mouse enters the decision: its description.
+        /// </summary>
+        protected virtual string GenerateToolTip()
+        {
+            return Activity.Description;
+        }
+
+        protected override void OnMouseEnter(MouseEventArgs e)
+        {
+            base.OnMouseEnter(e);
+            ShowInfoTip(GenerateToolTip());
+        }
+    }
+}

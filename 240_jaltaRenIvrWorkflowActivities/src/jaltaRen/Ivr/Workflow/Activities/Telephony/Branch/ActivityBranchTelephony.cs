@@ -1,0 +1,20 @@
+using jaltaRen.Ivr.Workflow.Activities.Branch;
+
+namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Branch
+{
+    /// <summary>
+    /// A branch of a telephony decision whose condition the designer edits (queue, schedule,
+    /// variable compare).
+    /// </summary>
+    public class ActivityBranchTelephony : ActivityBranchBase
+    {
+        public ActivityBranchTelephony()
+        {
+        }
+
+        public ActivityBranchTelephony(string type, string name, string description)
+            : base(type, name, description)
+        {
+        }
+    }
+}

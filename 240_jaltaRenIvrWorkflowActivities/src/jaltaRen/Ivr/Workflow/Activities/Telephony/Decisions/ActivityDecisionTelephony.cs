@@ -1,0 +1,144 @@
+using System;
+using System.ComponentModel;
+using System.Workflow.ComponentModel;
+using jaltaRen.IQInterfaces;
+using jaltaRen.Ivr.Common;
+using jaltaRen.Ivr.Workflow.Activities.Branch;
+
+namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
+{
+    /// <summary>
+    /// A decision of a telephony callflow: on Execute it picks one of its branches
+    /// (EvaluateConditions) and runs it; it closes when that branch closes, unless the branch
+    /// asked to run again (ReExecuteParent), when ReExecuteActivity, or the branches' conditions
+    /// anew, choose the next run.
+    /// </summary>
+    public class ActivityDecisionTelephony : CompositeActivity, IActivityEventListener<ActivityExecutionStatusChangedEventArgs>
+    {
+        private Guid m_id = Guid.NewGuid();
+        private string m_friendlyName;
+
+        [Browsable(false)]
+        public Guid ID
+        {
+            get { return m_id; }
+            set { m_id = value; }
+        }
+
+        public string FriendlyName
+        {
+            get { return m_friendlyName; }
+            set { m_friendlyName = value; }
+        }
+
+        [Browsable(false)]
+        public IPort Port
+        {
+            get
+            {
+                TelephonyWorkflowBase workflow = ActivityHelper.RootActivity(this) as TelephonyWorkflowBase;
+                return workflow == null ? null : workflow.Port;
+            }
+        }
+
+        [Browsable(false)]
+        public IDeviceID DeviceID
+        {
+            get { return Port == null ? null : Port.DeviceID; }
+        }
+
+        [Browsable(false)]
+        public virtual bool IsWarnable
+        {
+            get { return false; }
+        }
+
+        protected override ActivityExecutionStatus Execute(ActivityExecutionContext executionContext)
+        {
+            ActivityBranchBase branch = EvaluateConditions(executionContext);
+            if (branch == null)
+            {
+                return ActivityExecutionStatus.Closed;
+            }
+
+            RunBranch(executionContext, branch);
+            return ActivityExecutionStatus.Executing;
+        }
+
+        /// <summary>
+        /// The first enabled branch, other than a fault branch, whose condition holds; else the
+        /// first fault branch; null when there is none.
+        /// </summary>
+        protected virtual ActivityBranchBase EvaluateConditions(ActivityExecutionContext executionContext)
+        {
+            ActivityBranchBase fault = null;
+            foreach (Activity activity in EnabledActivities)
+            {
+                ActivityBranchBase branch = activity as ActivityBranchBase;
+                if (branch is ActivityBranchFaultBase)
+                {
+                    if (fault == null)
+                    {
+                        fault = branch;
+                    }
+                }
+                else if (branch != null && branch.Evaluate(executionContext))
+                {
+                    return branch;
+                }
+            }
+            return fault;
+        }
+
+        protected override ActivityExecutionStatus Cancel(ActivityExecutionContext executionContext)
+        {
+            bool running = false;
+            foreach (ActivityExecutionContext branchContext in executionContext.ExecutionContextManager.ExecutionContexts)
+            {
+                running = true;
+                if (branchContext.Activity.ExecutionStatus == ActivityExecutionStatus.Executing)
+                {
+                    branchContext.CancelActivity(branchContext.Activity);
+                }
+            }
+            return running ? ActivityExecutionStatus.Canceling : ActivityExecutionStatus.Closed;
+        }
+
+        /// <summary>
+        /// Runs the branch in its own execution context, so that the same branch can run again.
+        /// </summary>
+        private void RunBranch(ActivityExecutionContext executionContext, Activity branch)
+        {
+            ActivityExecutionContext branchContext = executionContext.ExecutionContextManager.CreateExecutionContext(branch);
+            branchContext.Activity.RegisterForStatusChange(Activity.ClosedEvent, this);
+            branchContext.ExecuteActivity(branchContext.Activity);
+        }
+
+        void IActivityEventListener<ActivityExecutionStatusChangedEventArgs>.OnEvent(object sender, ActivityExecutionStatusChangedEventArgs e)
+        {
+            ActivityExecutionContext executionContext = sender as ActivityExecutionContext;
+            e.Activity.UnregisterForStatusChange(Activity.ClosedEvent, this);
+
+            ActivityExecutionContextManager manager = executionContext.ExecutionContextManager;
+            manager.CompleteExecutionContext(manager.GetExecutionContext(e.Activity));
+
+            ActivityBranchBase closed = e.Activity as ActivityBranchBase;
+            if (ExecutionStatus == ActivityExecutionStatus.Executing && closed != null && closed.ReExecuteParent
+                && e.ExecutionResult == ActivityExecutionResult.Succeeded)
+            {
+                Activity next = closed.ReExecuteActivity == null ? null : GetActivityByName(closed.ReExecuteActivity.QualifiedName, true);
+                if (next == null)
+                {
+                    next = EvaluateConditions(executionContext);
+                }
+                if (next != null)
+                {
+                    RunBranch(executionContext, next);
+                    return;
+                }
+            }
+
+            executionContext.CloseActivity();
+        }
+    }
+}
