@@ -18,7 +18,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.EventBroker;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Configuration;
-using jaltaRen.Ivr.Workflow.Activities.Configuration;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;

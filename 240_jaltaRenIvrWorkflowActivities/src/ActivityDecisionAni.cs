@@ -13,7 +13,6 @@ using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Ivr.Workflow.Activities;
 

@@ -14,7 +14,6 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Workflow.Telephony;
 
 namespace jaltaRen.Ivr.Workflow.Activities

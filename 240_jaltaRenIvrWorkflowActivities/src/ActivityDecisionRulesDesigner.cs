@@ -8,7 +8,6 @@ using System.Workflow.ComponentModel.Design;
 using System.Workflow.Runtime.DebugEngine;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.EventBroker;
-using jaltaRen.Ivr.Workflow.Activities.Configuration;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Properties;

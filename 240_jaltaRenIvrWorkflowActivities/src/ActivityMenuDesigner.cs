@@ -8,7 +8,6 @@ using System.Workflow.ComponentModel.Design;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Configuration;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Designers;

@@ -6,7 +6,6 @@ using Level = jaltaRen.Framework.Common.Logging.Level;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Workflow;
-using jaltaRen.Ivr.Workflow.Activities.Configuration;
 using System.Linq;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;

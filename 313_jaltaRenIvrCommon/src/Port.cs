@@ -100,7 +100,7 @@ namespace jaltaRen.Ivr.Common
 		/// <summary>
 		/// The default rights cover both beginning and ending exclusive rights.
 		/// </summary>
-		private eOwnershipRights m_rights = eOwnershipRights.BeginExclusiveRights | eOwnershipRights.EndExclusiveRights;
+		private eOwnershipRights m_rights = eOwnershipRights.FullControlExclusive;
 		public eOwnershipRights Rights
 		{
 			get { return m_rights; }
