@@ -8,13 +8,11 @@ using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Design;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.EnterpriseServices.Data;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Ivr.Workflow.Activities;
 

@@ -14,9 +14,7 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Workflow.Telephony;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

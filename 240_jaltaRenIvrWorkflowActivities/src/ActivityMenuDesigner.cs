@@ -8,13 +8,11 @@ using System.Workflow.ComponentModel.Design;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Configuration;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 
 namespace jaltaRen.Ivr.Workflow.Activities
