@@ -310,7 +310,7 @@ namespace jaltaRen.CustomControls
                 {
                     int currentIndex = gridGroupingControl.TableControl.CurrentCell.RowIndex;
                     // Min and Max keep the row range ordered whichever way the selection extends.
-                    gridGroupingControl.TableControl.Selections.Add(GridRangeInfo.Rows(Math.Min(rowIndex, currentIndex), Math.Max(rowIndex, currentIndex)));
+                    gridGroupingControl.TableControl.Selections.Add(GridRangeInfo.Rows(System.Math.Min(rowIndex, currentIndex), System.Math.Max(rowIndex, currentIndex)));
                 }
             }
         }

@@ -21,8 +21,8 @@ namespace jaltaRen.CustomControls
         private Boolean m_allowStateControl;
         private Boolean m_useLargeStateIcons;
         private Image m_stateImage;
-        private Image m_stateHolderImage = Resources.StatusHolder;
-        private Image m_UserPhotoImage = Resources.DefaultUserPhoto;
+        private Image m_stateHolderImage = Properties.Resources.StatusHolder;
+        private Image m_UserPhotoImage = Properties.Resources.DefaultUserPhoto;
         private ContextMenuStrip m_presenceControlContextMenu;
         private ContextMenuStrip m_communicatorSignInContextMenu;
         private System.ComponentModel.IContainer components;
@@ -278,7 +278,7 @@ namespace jaltaRen.CustomControls
         {
             get
             {
-                String statusText = Resources.Unknown;
+                String statusText = Properties.Resources.Unknown;
                 // Unknown is returned for the signed-in user, a disconnected client, or a name not
                 // in ContactInfoList.
                 if (!this.IsInDesigner && this.m_communicatorClient != null && this.m_signInName != this.m_communicatorClient.MySignInName && this.m_communicatorClient.IsConnected && this.m_communicatorClient.ContactInfoList.Contains(this.m_signInName))
@@ -398,7 +398,7 @@ namespace jaltaRen.CustomControls
                                 // position equals the icon width.
                                 statusStart = new Point(this.m_stateImage.Width,0);
                             }
-                            e.Graphics.DrawImage(this.m_UserPhotoImage, new Rectangle(statusStart, Resources.DefaultUserPhoto.Size));
+                            e.Graphics.DrawImage(this.m_UserPhotoImage, new Rectangle(statusStart, Properties.Resources.DefaultUserPhoto.Size));
                         }
                     }
                     else if (statusHolderVisible)
@@ -422,7 +422,7 @@ namespace jaltaRen.CustomControls
             // own-user check, so the image swaps even when no holder is drawn.
             if (this.m_allowStateControl && this.m_useLargeStateIcons)
             {
-                this.m_stateHolderImage = Resources.StatusHolderHighlighted;
+                this.m_stateHolderImage = Properties.Resources.StatusHolderHighlighted;
                 this.Invalidate();
             }
         }
@@ -436,7 +436,7 @@ namespace jaltaRen.CustomControls
             base.OnMouseLeave(e);
             if (this.m_allowStateControl && this.m_useLargeStateIcons)
             {
-                this.m_stateHolderImage = Resources.StatusHolder;
+                this.m_stateHolderImage = Properties.Resources.StatusHolder;
                 this.Invalidate();
             }
         }

@@ -26,6 +26,7 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using EventsHelper = jaltaRen.Common.EventsHelper;
+using ButtonType = YourSiteExplorer.Controls.ButtonType;
 
 namespace jaltaRen.CustomControls
 {
@@ -1346,8 +1347,8 @@ namespace jaltaRen.CustomControls
             var groupOptions = gridGroupingControl.TableDescriptor.TopLevelGroupOptions;
             var groupOptionsCaptionTextFormat = "{{TableName}}: {{RecordCount}} {0}{1}{2}";       
             var recordsText = gridGroupingControl.Table.Records.Count == 0 ? Resources.Record : Resources.Records;
-            var searchText = (toolStripTextBoxSearch.Text.Length > 0 && toolStripTextBoxSearch.Text != Resources.Search) ? string.Format(" {0} ", string.Format(Resources.SearchResultsFor, toolStripTextBoxSearch.Text)) : string.Empty;
-            var groupedBy = sb.Length > 0 ? string.Format(" {0} ", Resources.GroupedBy) + sb : sb.ToString();
+            var searchText = (toolStripTextBoxSearch.Text.Length > 0 && toolStripTextBoxSearch.Text != Properties.Resources.Search) ? string.Format(" {0} ", string.Format(Properties.Resources.SearchResultsFor, toolStripTextBoxSearch.Text)) : string.Empty;
+            var groupedBy = sb.Length > 0 ? string.Format(" {0} ", Properties.Resources.GroupedBy) + sb : sb.ToString();
             groupOptions.CaptionText = string.Format(groupOptionsCaptionTextFormat, recordsText, searchText, groupedBy);
         }
 
@@ -2818,7 +2819,7 @@ namespace jaltaRen.CustomControls
                 gridGroupingControl.Appearance.TopLeftHeaderCell.Enabled = true;
                 gridGroupingControl.Appearance.TopLeftHeaderCell.CellTipText = mSelectAllToggleState
                                                                                    ? Resources.TopLeftHeaderDeselectAllCellToolTip
-                                                                                   : Resources.TopLeftHeaderSelectAllCellToolTip;
+                                                                                   : Properties.Resources.TopLeftHeaderSelectAllCellToolTip;
             }
             else
             {

@@ -130,6 +130,8 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         /// <summary>Takes width off the left of r.</summary>
         public static void OffsetLeft(ref global::System.Drawing.Rectangle r, int width) { r.X += width; r.Width -= width; }
+        /// <summary>A rectangle of the given size centred in r.</summary>
+        public static global::System.Drawing.Rectangle CenterInRect(global::System.Drawing.Rectangle r, global::System.Drawing.Size size) => new global::System.Drawing.Rectangle(r.X + (r.Width - size.Width) / 2, r.Y + (r.Height - size.Height) / 2, size.Width, size.Height);
 
     }
     public partial class PropertiesValues

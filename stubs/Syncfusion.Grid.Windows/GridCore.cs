@@ -134,6 +134,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridTextAlign TextAlign { get; set; }
         public GridFontInfo ReadOnlyFont { get; set; } = new GridFontInfo();
         public string CellTipText { get; set; }
+        public RightToLeft RightToLeft { get; set; } = RightToLeft.Inherit;
         public string Description { get; set; }
         public string Error { get; set; }
         public object Tag { get; set; }
@@ -150,7 +151,15 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool IsEmpty => cellValue == null;
         public GridStyleInfoIdentity CellIdentity { get; set; }
 
-        public object GetValue(object key) { object v; return values.TryGetValue(key, out v) ? v : null; }
+        /// <summary>The value under key; a style that holds none takes the default style's (a cloneable one is copied in first, so changes stay in this style).</summary>
+        public object GetValue(object key)
+        {
+            object v;
+            if (values.TryGetValue(key, out v)) return v;
+            if (this == Default || !Default.values.TryGetValue(key, out v)) return null;
+            var c = v as ICloneable;
+            return c == null ? v : (values[key] = c.Clone());
+        }
         public void SetValue(object key, object value) { values[key] = value; }
         public bool HasValue(object key) => values.ContainsKey(key);
 
@@ -461,6 +470,14 @@ namespace Syncfusion.Windows.Forms.Grid
         public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridStaticCellRenderer(control, this);
     }
 
+    /// <summary>A cell that shows a control; the model's renderer hosts and draws it.</summary>
+    public partial class GridGenericControlCellModel : GridCellModelBase
+    {
+        public GridGenericControlCellModel(GridModel grid) : base(grid) { }
+        protected GridGenericControlCellModel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+        public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridStaticCellRenderer(control, this);
+    }
+
     public partial class GridTextBoxCellModel : GridCellModelBase
     {
         public GridTextBoxCellModel(GridModel grid) : base(grid) { }
@@ -504,6 +521,7 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>The style of the cell the renderer was last initialized or drawn for.</summary>
         public GridStyleInfo StyleInfo => Grid.Model[RowIndex, ColIndex];
         public bool IsReadOnly() => StyleInfo.ReadOnly;
+        public GridStyleInfo CurrentStyle => StyleInfo;
         protected virtual bool OnQueryShowButtons(int rowIndex, int colIndex, GridStyleInfo style) => true;
 
         public void Draw(Graphics g, Rectangle r, int row, int col, GridStyleInfo style)
@@ -602,6 +620,8 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridTextBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
         public TextBox TextBox { get; } = new TextBox();
+        /// <summary>Whether the cell's text can't be typed, only chosen (a drop-down or browse button sets it).</summary>
+        public bool DisableTextBox { get; set; }
         protected virtual string TextBoxText { get { return TextBox.Text; } set { TextBox.Text = value; } }
         protected virtual void OnBeginEdit() { }
     }
@@ -610,7 +630,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
         public GridComboBoxListBoxPart ListBoxPart { get; } = new GridComboBoxListBoxPart();
-        public bool DisableTextBox { get; set; }
         public GridCellButton DropDownButton { get; set; }
         public Syncfusion.Windows.Forms.PopupControlContainer PopupControlContainer => DropDownContainer;
         /// <summary>Shows the list item at index as the cell's text.</summary>

@@ -79,3 +79,14 @@ namespace Syncfusion.Windows.Forms.GridHelperClasses { internal static class Nam
 namespace Syncfusion.Windows.Forms.GridSizeChanger { internal static class NamespaceHolder { } }
 namespace Syncfusion.GridExcelConverter.ExcelConversionImpl { internal static class NamespaceHolder { } }
 namespace Syncfusion.Linq.Base { internal static class NamespaceHolder { } }
+
+namespace Syncfusion.ComponentModel
+{
+    /// <summary>Marks a property whose value an event's trace output shows.</summary>
+    [System.AttributeUsage(System.AttributeTargets.Property)]
+    public sealed class TracePropertyAttribute : System.Attribute
+    {
+        public TracePropertyAttribute(bool traceProperty) { TraceProperty = traceProperty; }
+        public bool TraceProperty { get; }
+    }
+}

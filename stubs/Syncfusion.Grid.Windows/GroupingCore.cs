@@ -21,6 +21,8 @@ namespace Syncfusion.Grouping
         public Element(Table table) { ParentTable = table; }
         public Table ParentTable { get; }
         public virtual Record GetRecord() => this as Record;
+        /// <summary>The data source item of the element's record.</summary>
+        public object GetData() => GetRecord()?.Data;
         public Element ParentElement => null;
         public virtual DisplayElementKind Kind => DisplayElementKind.None;
         public bool IsRecord() => this is Record;
@@ -34,7 +36,6 @@ namespace Syncfusion.Grouping
         public Record(Table table, object data) : base(table) { Data = data; }
         public object Data { get; }
         public override DisplayElementKind Kind => DisplayElementKind.Record;
-        public object GetData() => Data;
         public object GetSourceObject() => Data;
 
         public object GetValue(string name)
@@ -228,7 +229,7 @@ namespace Syncfusion.Grouping
             Records.Clear(); UnsortedRecords.Clear();
             var list = TableDescriptor.List;
             if (list != null)
-                foreach (var o in list) UnsortedRecords.Add(new Record(this, o));
+                foreach (var o in list) UnsortedRecords.Add(new Syncfusion.Windows.Forms.Grid.Grouping.GridRecord(this, o));
             IEnumerable<Record> sorted = UnsortedRecords;
             IOrderedEnumerable<Record> ordered = null;
             foreach (var s in TableDescriptor.SortedColumns)
@@ -352,6 +353,12 @@ namespace Syncfusion.Grouping
 namespace Syncfusion.Windows.Forms.Grid.Grouping
 {
     using Syncfusion.Grouping;
+
+    /// <summary>A record of a grouping grid's table.</summary>
+    public partial class GridRecord : Record
+    {
+        public GridRecord(Table table, object data) : base(table, data) { }
+    }
 
     public partial class GridColumnDescriptor
     {
@@ -551,6 +558,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridRowColSizes ColWidths => Model.ColWidths;
         public int RowCount => Model.GetRowCount();
         public int ColCount => Model.GetColCount();
+        public GridStyleInfo this[int rowIndex, int colIndex] => Model[rowIndex, colIndex];
     }
 
     /// <summary>A grid of the records of its DataSource, sortable and selectable.</summary>

@@ -6,6 +6,8 @@ namespace Syncfusion.Windows.Forms
 {
     public partial class Office2007Form : Form
     {
+        /// <summary>Whether the form takes its back colour from the Office 2007 colour scheme.</summary>
+        public bool UseOffice2007SchemeBackColor { get; set; }
     }
 
     public partial class MetroForm : Form

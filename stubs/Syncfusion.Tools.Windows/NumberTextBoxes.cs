@@ -121,7 +121,9 @@ namespace Syncfusion.Windows.Forms.Tools
         public event EventHandler PercentValueChanged;
         protected override decimal Number { get { return (decimal)value; } set { this.value = (double)value; } }
         protected override decimal Parsed(decimal typed) => typed / 100;
-        protected override string Show(decimal v) => v.ToString("P" + PercentDecimalDigits, Culture);
+        protected override string Show(decimal v) => ApplyFormatting(v.ToString(CultureInfo.InvariantCulture));
+        /// <summary>The text shown for a value (written invariantly): the percentage in Culture's format.</summary>
+        protected virtual string ApplyFormatting(string rawValue) => decimal.Parse(rawValue, CultureInfo.InvariantCulture).ToString("P" + PercentDecimalDigits, Culture);
         protected override void RaiseChanged() { DoubleValueChanged?.Invoke(this, EventArgs.Empty); PercentValueChanged?.Invoke(this, EventArgs.Empty); }
     }
 }

@@ -63,5 +63,34 @@ namespace Syncfusion.Windows.Forms.Tools
         public new TreeNodeAdv GetNodeAt(int x, int y) => base.GetNodeAt(x, y) as TreeNodeAdv;
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>The nodes whose check box is ticked, kept as they are checked and unchecked.</summary>
+        public CheckedNodesColection CheckedNodes { get; } = new CheckedNodesColection();
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            var node = e.Node as TreeNodeAdv;
+            if (node != null) CheckedNodes.Set(node, node.Checked);
+        }
+    }
+
+    /// <summary>The checked nodes of a tree, in the order checked; CollectionChanged tells each change.</summary>
+    public partial class CheckedNodesColection : IEnumerable<TreeNodeAdv>
+    {
+        readonly List<TreeNodeAdv> nodes = new List<TreeNodeAdv>();
+        public event System.ComponentModel.CollectionChangeEventHandler CollectionChanged;
+        public int Count => nodes.Count;
+
+        internal void Set(TreeNodeAdv node, bool isChecked)
+        {
+            if (isChecked == nodes.Contains(node)) return;
+            if (isChecked) nodes.Add(node); else nodes.Remove(node);
+            CollectionChanged?.Invoke(this, new System.ComponentModel.CollectionChangeEventArgs(
+                isChecked ? System.ComponentModel.CollectionChangeAction.Add : System.ComponentModel.CollectionChangeAction.Remove, node));
+        }
+
+        public IEnumerator<TreeNodeAdv> GetEnumerator() => nodes.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

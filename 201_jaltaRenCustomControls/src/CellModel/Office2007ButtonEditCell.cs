@@ -167,7 +167,7 @@ namespace jaltaRen.CustomControls.CellModel
 		/// The <see cref="System.Drawing.Graphics"/> object that the drawing occurs on.
 		/// </summary>
 		[TracePropertyAttribute(true)]
-		public Graphics Graphics
+		public System.Drawing.Graphics Graphics
 		{
 			get
 			{

@@ -42,17 +42,17 @@ namespace jaltaRen.CustomControls.CellModel
             switch(RuleSeverityObject)
             {
                 case RuleSeverity.Information:
-                    c.Image = Resources.information;
+                    c.Image = Properties.Resources.information;
                     break;
                 case RuleSeverity.Error:
-                    c.Image = Resources.error;
+                    c.Image = Properties.Resources.error;
                     break;
                 case RuleSeverity.Warning:
-                    c.Image = Resources.warning;
+                    c.Image = Properties.Resources.warning;
                     break;
                 // Numeric text that names no member still parses, for example "7", and lands here.
                 default:
-                    c.Image = Resources.information;
+                    c.Image = Properties.Resources.information;
                     break;
             }
             

@@ -57,13 +57,13 @@ namespace YourSiteExplorer.Controls
                 new jaltaRen.CustomControls.CellModel.PictureBoxCellModel(this.gridGroupingControl.Grid.TableModel));
 
             this.gridGroupingControl.Grid.TableDescriptor.Columns.Add(createGridColumnDescriptor("Severity", "Severity",
-                Resources.Severity));
+                Properties.Resources.Severity));
             this.gridGroupingControl.Grid.TableDescriptor.Columns["Severity"].Appearance.AnyRecordFieldCell.CellType =
                 "PictureBoxCell";
             this.gridGroupingControl.Grid.TableDescriptor.Columns.Add(createGridColumnDescriptor("Description",
-                "Description", Resources.Description));
+                "Description", Properties.Resources.Description));
             this.gridGroupingControl.Grid.TableDescriptor.Columns.Add(createGridColumnDescriptor("Priority", "Priority",
-                Resources.Priority));
+                Properties.Resources.Priority));
             // Priority stays in the descriptor so it can drive the secondary sort, but it is
             // removed from the visible columns.
             this.gridGroupingControl.Grid.TableDescriptor.VisibleColumns.Remove("Priority");
@@ -76,7 +76,7 @@ namespace YourSiteExplorer.Controls
             // ordering.
             this.gridGroupingControl.Grid.TableDescriptor.SortedColumns.Add("Priority", ListSortDirection.Ascending);
             this.gridGroupingControl.Grid.TableDescriptor.Columns.Add(createGridColumnDescriptor("Source", "Source",
-                Resources.Source));
+                Properties.Resources.Source));
             // Source is hidden as a column and used only as the grouping key, so each source
             // appears once as a group caption.
             this.gridGroupingControl.Grid.TableDescriptor.VisibleColumns.Remove("Source");
@@ -241,8 +241,8 @@ namespace YourSiteExplorer.Controls
             this.gridGroupingControl.EnableGroupButton = true;
             this.gridGroupingControl.EnableUngroupButton = true;
             this.gridGroupingControl.GridTopCaptionText = "{TableName}: {RecordCount} Items";
-            this.gridGroupingControl.Grid.ChildGroupOptions.CaptionText = "{CategoryCaption}: {Category} - {RecordCount} " + Resources.Items;
-            this.gridGroupingControl.GroupByNothingText = Resources.Text_FormPromptlistEditor1;
+            this.gridGroupingControl.Grid.ChildGroupOptions.CaptionText = "{CategoryCaption}: {Category} - {RecordCount} " + Properties.Resources.Items;
+            this.gridGroupingControl.GroupByNothingText = Properties.Resources.Text_FormPromptlistEditor1;
             this.gridGroupingControl.IsInSelectAllCheckboxToggle = false;
             this.gridGroupingControl.Name = "gridGroupingControl";
             this.gridGroupingControl.ShowAddButton = false;

@@ -6,6 +6,7 @@ namespace YourSiteExplorer.Controls
 	using System.ComponentModel;
 	using Syncfusion.Windows.Forms.Grid;
 	using jaltaRen.Common;
+	using jaltaRen.CustomControls.CellModel;
 
 	/// <summary>
 	/// Text-box grid cell model whose renderer draws an edit button and raises click events for it.

@@ -3,6 +3,7 @@ namespace YourSiteExplorer.Controls
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Syncfusion.Windows.Forms.Grid;
+	using jaltaRen.CustomControls.CellModel;
 
 	/// <summary>
 	/// Renderer that reserves room for one button at one edge of a text-box cell.

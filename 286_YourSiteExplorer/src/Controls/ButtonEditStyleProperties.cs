@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Styles;
+using jaltaRen.CustomControls.CellModel;
 namespace YourSiteExplorer.Controls
 {
 	public class ButtonEditStyleProperties : GridStyleInfoCustomProperties

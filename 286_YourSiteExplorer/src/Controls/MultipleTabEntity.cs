@@ -136,7 +136,7 @@ namespace YourSiteExplorer.Controls
                             Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor column_ = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
                             column_.MappingName = name_;
                             column_.Name = name_;
-                            column_.HeaderText = Resources.ResourceManager.GetString(name_);
+                            column_.HeaderText = Properties.Resources.ResourceManager.GetString(name_);
 
                             column_.ReadOnly = true;
                             column_.Appearance.AnyRecordFieldCell.Enabled = false;
@@ -243,7 +243,7 @@ namespace YourSiteExplorer.Controls
             EmptyEntity = emptyEntity;
             // This writes into the caller's emptyEntity instance. It throws if emptyEntity is
             // null.
-            EmptyEntity.Name = Resources.NotAssigned;
+            EmptyEntity.Name = Properties.Resources.NotAssigned;
         }
 
         public MultipleTabEntity(IEntityCollection[] entities, IEntity emptyEntity, Filter filter) : this(entities, emptyEntity)
@@ -374,7 +374,7 @@ namespace YourSiteExplorer.Controls
                         else
                         {
                             var mediaServer = LookupManagerEx.GetMediaServerBaseLookupList().Where(ms => ms.ID.Equals(mediaServerId)).FirstOrDefault();
-                            mediaServerName = mediaServer == null ? Resources.NotAssigned : mediaServer.Name;
+                            mediaServerName = mediaServer == null ? Properties.Resources.NotAssigned : mediaServer.Name;
                             //cache this value
                             m_cacheMediaServer.Add(mediaServerId, mediaServerName);
                         }

@@ -30,16 +30,16 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		/// </summary>
 		private static Dictionary<bool, Tuple<String, Image>> d_ExecuteButtonStates = new Dictionary<bool, Tuple<String, Image>>()
 		{
-			{  false, new Tuple<string,Image>(Resources.Execute, Resources.media_play_green) },
-			{  true,  new Tuple<string,Image>(Resources.Stop   , Resources.media_stop_red ) }
+			{  false, new Tuple<string,Image>(Properties.Resources.Execute, Properties.Resources.media_play_green) },
+			{  true,  new Tuple<string,Image>(Properties.Resources.Stop   , Properties.Resources.media_stop_red ) }
 		};
 		/// <summary>
 		/// Same scheme for the scan button, with the Scan text when idle.
 		/// </summary>
 		private static Dictionary<bool, Tuple<String, Image>> d_ScanButtonStates = new Dictionary<bool, Tuple<String, Image>>()
 		{
-			{  false, new Tuple<string,Image>(Resources.Scan, Resources.media_play_green) },
-			{  true,  new Tuple<string,Image>(Resources.Stop, Resources.media_stop_red ) }
+			{  false, new Tuple<string,Image>(Properties.Resources.Scan, Properties.Resources.media_play_green) },
+			{  true,  new Tuple<string,Image>(Properties.Resources.Stop, Properties.Resources.media_stop_red ) }
 		};
 		protected enum SetupState
 		{ 
@@ -86,9 +86,9 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		BindingList<KeyValuePair<String, CRMOperation>> d_CRMOperations
 			= new BindingList<KeyValuePair<string, CRMOperation>>
 			{
-				new KeyValuePair<string, CRMOperation>(Resources.CRMOperationRead, CRMOperation.Read),
-				new KeyValuePair<string, CRMOperation>(Resources.CRMOperationInsertUpdate, CRMOperation.InsertUpdate),
-				new KeyValuePair<string, CRMOperation>(Resources.CRMOperationDelete, CRMOperation.Delete)
+				new KeyValuePair<string, CRMOperation>(Properties.Resources.CRMOperationRead, CRMOperation.Read),
+				new KeyValuePair<string, CRMOperation>(Properties.Resources.CRMOperationInsertUpdate, CRMOperation.InsertUpdate),
+				new KeyValuePair<string, CRMOperation>(Properties.Resources.CRMOperationDelete, CRMOperation.Delete)
 			};
 		/// <summary>
 		/// Lists CrmEntityName values 0 to 139 by casting. Any number in that range without a
@@ -324,8 +324,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
 					}
 					else
 					{// Invalid Target
-						MessageBox.Show(Resources.InvalidURIFormat_Text
-							, Resources.InvalidURIFormat_Caption
+						MessageBox.Show(Properties.Resources.InvalidURIFormat_Text
+							, Properties.Resources.InvalidURIFormat_Caption
 							, MessageBoxButtons.OK
 							, MessageBoxIcon.Error);
 					}
@@ -856,8 +856,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			else
 			{ // Rollback State
 				State = SetupState.SettingTargetProcess;
-				MessageBox.Show(Resources.WebServiceLookup_Text
-					, Resources.WebServiceLookup_Caption
+				MessageBox.Show(Properties.Resources.WebServiceLookup_Text
+					, Properties.Resources.WebServiceLookup_Caption
 					, MessageBoxButtons.OK
 					, MessageBoxIcon.Error);
 			}
@@ -955,8 +955,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
 				if (ProcessTestResultForm.ShowResultDialog(ref result, m_process) == DialogResult.OK)
 				{
 					if (MessageBox.Show(
-							Resources.ResetOutputMappings_Description
-							, Resources.ResetOutputMappings_Title
+							Properties.Resources.ResetOutputMappings_Description
+							, Properties.Resources.ResetOutputMappings_Title
 							, MessageBoxButtons.YesNo
 							, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
@@ -997,10 +997,10 @@ namespace YourSiteExplorer.Dialogs.Ivr
 					(m_process as ExecuteProcessWebService).UseRestQueryString = false;
 					(m_process as ExecuteProcessWebService).UseRestQueryString = this.mInitial_UseRestQueryString;
 					State = SetupState.SettingInputParameters;
-					MessageBox.Show(String.Format(Resources.ErrorLoadingREST_Description
+					MessageBox.Show(String.Format(Properties.Resources.ErrorLoadingREST_Description
 													, postMessage
 													, getMessage)
-							, Resources.ErrorLoadingREST_Title
+							, Properties.Resources.ErrorLoadingREST_Title
 							, MessageBoxButtons.OK
 							, MessageBoxIcon.Error);
 				}
@@ -1637,7 +1637,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			resources.ApplyResources(this.kbtnWebService, "kbtnWebService");
 			this.kbtnWebService.Name = "kbtnWebService";
 			this.kbtnWebService.Values.ExtraText = resources.GetString("kbtnWebService.Values.ExtraText");
-			this.kbtnWebService.Values.Image = Resources.media_play_green;
+			this.kbtnWebService.Values.Image = Properties.Resources.media_play_green;
 			this.kbtnWebService.Values.ImageTransparentColor = ((System.Drawing.Color)(resources.GetObject("kbtnWebService.Values.ImageTransparentColor")));
 			this.kbtnWebService.Values.Text = resources.GetString("kbtnWebService.Values.Text");
 			this.kbtnWebService.Click += new System.EventHandler(this.kbtnWebService_Click);
@@ -2040,7 +2040,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			this.kbtnExecute.Name = "kbtnExecute";
 			this.kbtnExecute.StateCommon.Content.ShortText.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.kbtnExecute.Values.ExtraText = resources.GetString("kbtnExecute.Values.ExtraText");
-			this.kbtnExecute.Values.Image = Resources.media_play_green;
+			this.kbtnExecute.Values.Image = Properties.Resources.media_play_green;
 			this.kbtnExecute.Values.ImageTransparentColor = ((System.Drawing.Color)(resources.GetObject("kbtnExecute.Values.ImageTransparentColor")));
 			this.kbtnExecute.Values.Text = resources.GetString("kbtnExecute.Values.Text");
 			this.kbtnExecute.Click += new System.EventHandler(this.RunTest_Click);
@@ -2148,7 +2148,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			this.klblHttpAction.Size = new System.Drawing.Size(214, 20);
 			this.klblHttpAction.TabIndex = 0;
 			this.klblHttpAction.Text = "Http Action";
-			this.klblHttpAction.Values.ExtraText = Resources.Text_FormPromptlistEditor;
+			this.klblHttpAction.Values.ExtraText = Properties.Resources.Text_FormPromptlistEditor;
 			this.klblHttpAction.Values.Image = null;
 			this.klblHttpAction.Values.Text = "Http Action";
 			// 

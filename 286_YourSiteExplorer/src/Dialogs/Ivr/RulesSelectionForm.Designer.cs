@@ -60,7 +60,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             // 
             resources.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.Name = "btnOK";
-            this.btnOK.Values.ExtraText = Resources.Text_FormPromptlistEditor1;
+            this.btnOK.Values.ExtraText = Properties.Resources.Text_FormPromptlistEditor1;
             this.btnOK.Values.Image = ((System.Drawing.Image)(resources.GetObject("btnOK.Values.Image")));
             this.btnOK.Values.ImageStates.ImageCheckedNormal = null;
             this.btnOK.Values.ImageStates.ImageCheckedPressed = null;
@@ -73,7 +73,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Values.ExtraText = Resources.Text_FormPromptlistEditor1;
+            this.btnCancel.Values.ExtraText = Properties.Resources.Text_FormPromptlistEditor1;
             this.btnCancel.Values.Image = ((System.Drawing.Image)(resources.GetObject("btnCancel.Values.Image")));
             this.btnCancel.Values.ImageStates.ImageCheckedNormal = null;
             this.btnCancel.Values.ImageStates.ImageCheckedPressed = null;
@@ -108,7 +108,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             this.dualGridMembershipControl.GridMembers.EnableGroupButton = true;
             this.dualGridMembershipControl.GridMembers.EnableUngroupButton = true;
             this.dualGridMembershipControl.GridMembers.GridTopCaptionText = "{TableName}: {RecordCount} Items";
-            this.dualGridMembershipControl.GridMembers.GroupByNothingText = Resources.Text_FormPromptlistEditor1;
+            this.dualGridMembershipControl.GridMembers.GroupByNothingText = Properties.Resources.Text_FormPromptlistEditor1;
             this.dualGridMembershipControl.GridMembers.IsInSelectAllCheckboxToggle = false;
             this.dualGridMembershipControl.GridMembers.Location = ((System.Drawing.Point)(resources.GetObject("dualGridMembershipControl.GridMembers.Location")));
             this.dualGridMembershipControl.GridMembers.Margin = ((System.Windows.Forms.Padding)(resources.GetObject("dualGridMembershipControl.GridMembers.Margin")));
@@ -133,7 +133,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             this.dualGridMembershipControl.GridNonMembers.EnableGroupButton = true;
             this.dualGridMembershipControl.GridNonMembers.EnableUngroupButton = true;
             this.dualGridMembershipControl.GridNonMembers.GridTopCaptionText = "{TableName}: {RecordCount} Items";
-            this.dualGridMembershipControl.GridNonMembers.GroupByNothingText = Resources.Text_FormPromptlistEditor1;
+            this.dualGridMembershipControl.GridNonMembers.GroupByNothingText = Properties.Resources.Text_FormPromptlistEditor1;
             this.dualGridMembershipControl.GridNonMembers.IsInSelectAllCheckboxToggle = false;
             this.dualGridMembershipControl.GridNonMembers.Location = ((System.Drawing.Point)(resources.GetObject("dualGridMembershipControl.GridNonMembers.Location")));
             this.dualGridMembershipControl.GridNonMembers.Margin = ((System.Windows.Forms.Padding)(resources.GetObject("dualGridMembershipControl.GridNonMembers.Margin")));

@@ -167,14 +167,14 @@ namespace YourSiteExplorer.Dialogs.Ivr
             GridColumnDescriptor nameColumn = new GridColumnDescriptor();
             nameColumn.MappingName = "Name";
             nameColumn.Name = nameColumn.MappingName;
-            nameColumn.HeaderText = Resources.Name;
+            nameColumn.HeaderText = Properties.Resources.Name;
             nameColumn.ReadOnly = true;
             nameColumn.Width = 80;
 
             GridColumnDescriptor totalConditionsColumn = new GridColumnDescriptor();
             totalConditionsColumn.MappingName = "RoutingRulesString";
             totalConditionsColumn.Name = totalConditionsColumn.MappingName;
-            totalConditionsColumn.HeaderText = Resources.RoutingRules;
+            totalConditionsColumn.HeaderText = Properties.Resources.RoutingRules;
             totalConditionsColumn.ReadOnly = true;
             // The routing-rules column takes the width left after the 80-pixel name column and 27
             // more pixels. For example, a 400-pixel grid gives 400 - 80 - 27 = 293.
@@ -308,7 +308,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 // When the name box still holds the NotAssigned placeholder, the first assigned
                 // rule's name becomes the set name. A name the user has already typed is kept.
                 // This runs after AddAll, so the new rules are already in AssignedRules.
-                this.txtName.Text = this.txtName.Text == Resources.NotAssigned ? this.AssignedRules[0].Name : this.txtName.Text;
+                this.txtName.Text = this.txtName.Text == Properties.Resources.NotAssigned ? this.AssignedRules[0].Name : this.txtName.Text;
 
                 // Reinit the page sizes, current pages and item counts
                 this.dualGridMembershipControl.MembersPagingControl.Initialize(
