@@ -151,7 +151,7 @@ namespace jaltaRen.CustomControls
                         .Where(aValue => aValue.ToString().Equals(aEntry.SchemaClassName));
                 var value = values.Any()
                     ? values.First()
-                    : ActiveDirectoryBrowser.ImageType.other;
+                    : ActiveDirectoryBrowser.ImageType.unknown;
                 // Reading the schema class or the "name" property binds the entry, which throws
                 // DirectoryServicesCOMException on a bad path.
                 mSelectedItemsView.Items.Add(new ListViewItem(aEntry.Properties["name"].Value.ToString(), (int)value) { Tag = aEntry });
@@ -159,7 +159,7 @@ namespace jaltaRen.CustomControls
             catch (DirectoryServicesCOMException)
             {
                 // Triggers when creating entry with invalid path.
-                mSelectedItemsView.Items.Add(new ListViewItem(Resources.BadSyncPath, (int)ActiveDirectoryBrowser.ImageType.other) { Tag = aEntry });
+                mSelectedItemsView.Items.Add(new ListViewItem(Resources.BadSyncPath, (int)ActiveDirectoryBrowser.ImageType.unknown) { Tag = aEntry });
             }
             LaunchEntryCount();
         }
