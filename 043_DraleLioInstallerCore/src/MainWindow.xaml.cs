@@ -45,7 +45,7 @@ namespace DraleLio.Installer.Core {
 
 		public MainWindow() {
 			InitializeComponent();
-			this.MyVersion.Text = typeof(Program).Assembly.GetName().Version.ToString();
+			this.MyVersion.Text = typeof(MainWindow).Assembly.GetName().Version.ToString();
 			this.SCUVersion.Text = this.MyVersion.Text;
 			((WorkflowBrowserPage)GlobalData.PageList[0]).OptionSelected += this.MainOptionUserControlMenuOptionSelected;
 			this.Body.Content = GlobalData.PageList[0];

@@ -686,7 +686,7 @@ namespace DraleLio.Installer.Core
 
                 var country = Utility.GetValueFromArg(args, Properties.Settings.Default.CountryArgumentPattern);
                 if (!String.IsNullOrEmpty(country)
-                    && !Properties.Settings.Default.Countries.Cast<string>().ToList().Contains(country, s => s.Equals(country, StringComparison.CurrentCultureIgnoreCase)))
+                    && !Properties.Settings.Default.Countries.Cast<string>().ToList().Any(s => s.Equals(country, StringComparison.CurrentCultureIgnoreCase)))
                 {
                     throw new ArgumentException(@"Invalid country provided.", "country");
                 }
@@ -849,7 +849,7 @@ namespace DraleLio.Installer.Core
                     // CheckErrorsAndThrow treats that result as a non-error.
                     registerSoftwareResponse.CheckErrorsAndThrow();
 
-                    if (registerSoftwareResponse.InstallErrorResults == jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.TrialPeriodExpired)
+                    if (registerSoftwareResponse.InstallErrorResults == jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.DemoExpired)
                     {
                         throw new ArgumentException("Unable to install demo license, demo trial period has ended. Please provide a license key.", @"key");
                     }
@@ -874,9 +874,9 @@ namespace DraleLio.Installer.Core
             // Without an IP, the first IPv4 address of this host is used. Find returns null if
             // there is none, so ToString would throw.
             data.IPAddress = String.IsNullOrEmpty(ipAddress) ? Dns.GetHostAddresses(Dns.GetHostName()).ToList().Find(ip => ip.AddressFamily == AddressFamily.InterNetwork).ToString() : ipAddress;
-            // Country, time zone and language default to "Canada", America_Montreal and "en-US".
+            // Country, time zone and language default to "Canada", Eastern (Montreal's) and "en-US".
             data.Country = String.IsNullOrEmpty(country) ? "Canada" : country;
-            data.TimeZone = String.IsNullOrEmpty(timezone) ? TimeZoneRegionFromDB.America_Montreal.ToString() : timezone;
+            data.TimeZone = String.IsNullOrEmpty(timezone) ? TimeZoneRegionFromDB.Eastern.ToString() : timezone;
             data.Language = String.IsNullOrEmpty(languageCode) ? "en-US" : languageCode;
             data.UseSSL = useSSL;
 
@@ -1240,7 +1240,7 @@ namespace DraleLio.Installer.Core
             var documentationLogName = appName + " - Migrating Documentation.log";
             var documentationLogFile = new FileInfo(Path.Combine(logFolder, documentationLogName));
             Logger.RuntimeRedirects.SetupRedirects(documentationLogFile,
-                typeof(Actions.MigrateDocumentationTask).ToString());
+                "DraleLio.Installer.Core.Actions.MigrateDocumentationTask"); // the task is out of the build
 
             // Setup Redirects for DraleLio.Installer.Core - System Check.log (System Check Log)
             var systemCheckLogName = appName + " - System Check.log";

@@ -22,3 +22,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CloudLinkProxy")]
 // ServerMonitoringAgent's ServerMonitor builds 216's internal AlarmServer, AlarmConfigMonitor, GeneralAlarms and counters.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ServerMonitoringAgent")]
+// DraleLio.Installer.Core's Program reads its Properties.Settings and LicenseUtility's internal ReCacheLicenseInformation.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DraleLio.Installer.Core")]

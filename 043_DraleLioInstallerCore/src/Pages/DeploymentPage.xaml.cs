@@ -238,7 +238,7 @@ namespace DraleLio.Installer.Core.Pages
             if (HasRedistPackerLaunchedAlreadyDuringThisDeployment())
             {
                 Logger.Log(Level.Info, @"This version's DraleLio Redist Packer is expected to be running or finished, will not attempt to kill this process.");
-                GlobalData.ConfigurationData.ProcessesToShutDown.RemoveAll(item => item.Name.Equals(Resources.NameOf7zaProcess, StringComparison.CurrentCultureIgnoreCase) || item.Name.Equals(Resources.NameOfRedistPackerProcess, StringComparison.CurrentCultureIgnoreCase));
+                GlobalData.ConfigurationData.ProcessesToShutDown.RemoveAll(item => item.Name.Equals(Properties.Resources.NameOf7zaProcess, StringComparison.CurrentCultureIgnoreCase) || item.Name.Equals(Properties.Resources.NameOfRedistPackerProcess, StringComparison.CurrentCultureIgnoreCase));
             }
             else
             {
@@ -246,14 +246,14 @@ namespace DraleLio.Installer.Core.Pages
 
                 // The process names are added only when they are not listed yet, so repeated
                 // starts and retries never create duplicate entries.
-                if (GlobalData.ConfigurationData.ProcessesToShutDown.All(proc => proc.Name != Resources.NameOf7zaProcess))
+                if (GlobalData.ConfigurationData.ProcessesToShutDown.All(proc => proc.Name != Properties.Resources.NameOf7zaProcess))
                 {
-                    GlobalData.ConfigurationData.ProcessesToShutDown.Add(new RunningProcess() { FriendlyName = Resources.FriendlyNameOf7zaProcess, Name = Resources.NameOf7zaProcess });
+                    GlobalData.ConfigurationData.ProcessesToShutDown.Add(new RunningProcess() { FriendlyName = Properties.Resources.FriendlyNameOf7zaProcess, Name = Properties.Resources.NameOf7zaProcess });
                 }
 
-                if (GlobalData.ConfigurationData.ProcessesToShutDown.All(proc => proc.Name != Resources.NameOfRedistPackerProcess))
+                if (GlobalData.ConfigurationData.ProcessesToShutDown.All(proc => proc.Name != Properties.Resources.NameOfRedistPackerProcess))
                 {
-                    GlobalData.ConfigurationData.ProcessesToShutDown.Add(new RunningProcess() { FriendlyName = Resources.FriendlyNameOfRedistPacker, Name = Resources.NameOfRedistPackerProcess });
+                    GlobalData.ConfigurationData.ProcessesToShutDown.Add(new RunningProcess() { FriendlyName = Properties.Resources.FriendlyNameOfRedistPacker, Name = Properties.Resources.NameOfRedistPackerProcess });
                 }
             }
 
@@ -378,7 +378,7 @@ namespace DraleLio.Installer.Core.Pages
             {
                 if (step is CommandLineTask)
                 {
-                    if ((step as CommandLineTask).Parameters.Any(param => param.Key.Equals("filename", StringComparison.CurrentCultureIgnoreCase) && param.Value.IndexOf(Resources.NameOfRedistPackerProcess, StringComparison.CurrentCultureIgnoreCase) >= 0) && step.IsComplete)
+                    if ((step as CommandLineTask).Parameters.Any(param => param.Key.Equals("filename", StringComparison.CurrentCultureIgnoreCase) && param.Value.IndexOf(Properties.Resources.NameOfRedistPackerProcess, StringComparison.CurrentCultureIgnoreCase) >= 0) && step.IsComplete)
                     {
                         return !step.HasErrors;
                     }

@@ -131,7 +131,7 @@ namespace DraleLio.Installer.Core.Pages
         {
             Logger.Log(jaltaRen.Framework.Common.Logging.Level.DEBUG, "Started " + nameof(InstallPathAndFoldersPage) + "." + nameof(SetToolTips));
 
-            InstallPathGrid.ToolTip = Utility.CreateToolTip(Resources.InstallPathAndFolderPageInstallPathHeaderToolTip, Resources.InstallPathAndFolderPageInstallPathBodyToolTip);
+            InstallPathGrid.ToolTip = Utility.CreateToolTip(Properties.Resources.InstallPathAndFolderPageInstallPathHeaderToolTip, Properties.Resources.InstallPathAndFolderPageInstallPathBodyToolTip);
 
             Logger.Log(jaltaRen.Framework.Common.Logging.Level.DEBUG, "Finished " + nameof(InstallPathAndFoldersPage) + "." + nameof(SetToolTips));
         }
@@ -180,13 +180,13 @@ namespace DraleLio.Installer.Core.Pages
 
             if (e.CanExecute)
             {
-                var tooltip = Utility.CreateToolTip(Resources.NextButtonSuccessHeaderToolTip, Resources.NextButtonSuccessToolTipContent);
+                var tooltip = Utility.CreateToolTip(Properties.Resources.NextButtonSuccessHeaderToolTip, Properties.Resources.NextButtonSuccessToolTipContent);
 
                 NextPanel.ToolTip = tooltip;
             }
             else
             {
-                NextPanel.ToolTip = Utility.CreateToolTip(Resources.NextButtonHeaderToolTip, sb.ToString().TrimEnd());
+                NextPanel.ToolTip = Utility.CreateToolTip(Properties.Resources.NextButtonHeaderToolTip, sb.ToString().TrimEnd());
             }
 
             // allow user to continue on the page with validation errors if Ctrl + Alt + Shift are left pressed at the same time
@@ -381,7 +381,7 @@ namespace DraleLio.Installer.Core.Pages
                 // connection string is empty or the ZENVAFEN data database does not exist.
                 if (!string.IsNullOrEmpty(connectionString) &&
                     ConnectionUtilty.IsConnectionValid(connectionString) &&
-                    ConnectionUtilty.DoesDBExist(Resources.ZENVAFENDataDatabaseName, connectionString))
+                    ConnectionUtilty.DoesDBExist(Properties.Resources.ZENVAFENDataDatabaseName, connectionString))
                 {
                     using (var connection = new SqlConnection(connectionString))
                     {

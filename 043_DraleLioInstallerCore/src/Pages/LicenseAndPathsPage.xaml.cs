@@ -103,7 +103,7 @@ namespace DraleLio.Installer.Core.Pages
 			}
 			else if ((bool)runWorkerCompletedEventArgs.Result)
 			{
-				Utility.CacheLicenseInformationInstance();
+				LicenseUtility.ReCacheLicenseInformation();
 				base.ProcessNextClickExecuted(this, null);
 			}
 		}
@@ -261,12 +261,12 @@ namespace DraleLio.Installer.Core.Pages
 			}
 			if (e.CanExecute)
 			{
-				StackPanel stackPanel = Utility.CreateToolTip(Resources.NextButtonSuccessHeaderToolTip, Resources.NextButtonSuccessToolTipContent);
+				StackPanel stackPanel = Utility.CreateToolTip(Properties.Resources.NextButtonSuccessHeaderToolTip, Properties.Resources.NextButtonSuccessToolTipContent);
 				NextPanel.ToolTip = stackPanel;
 			}
 			else
 			{
-				NextPanel.ToolTip = Utility.CreateToolTip(Resources.NextButtonHeaderToolTip, stringBuilder.ToString().TrimEnd());
+				NextPanel.ToolTip = Utility.CreateToolTip(Properties.Resources.NextButtonHeaderToolTip, stringBuilder.ToString().TrimEnd());
 			}
 			if (Keyboard.IsKeyDown(Key.LeftCtrl) && Keyboard.IsKeyDown(Key.LeftAlt) && Keyboard.IsKeyDown(Key.LeftShift))
 			{

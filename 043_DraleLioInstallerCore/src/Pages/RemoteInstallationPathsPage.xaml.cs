@@ -362,11 +362,11 @@ namespace DraleLio.Installer.Core.Pages
         }
 
         /// <summary>
-        /// This method decides whether the CommandBinding (PageCommand.ProcessNextCommand) of the NextPanel 
+        /// This method decides whether the CommandBinding (GlobalData.cProcessNextClick) of the NextPanel 
         /// can execute. Next is only allowed if everything in this page's GUI groups checks out; the tooltip 
         /// of the NextPanel lists what still has to be done.
         /// </summary>
-        /// <param name="sender">Sender of this event, this will just be PageCommand.ProcessNextCommand.</param>
+        /// <param name="sender">Sender of this event, this will just be GlobalData.cProcessNextClick.</param>
         /// <param name="e">Event args used to report whether the command can execute.</param>
         private void CommandBinding_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {

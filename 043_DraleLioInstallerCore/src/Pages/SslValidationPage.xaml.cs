@@ -321,7 +321,7 @@ namespace DraleLio.Installer.Core.Pages
                 }
                 else
                 {
-                    CertTestResult = CertificateSelected ? TestResult.Success : TestResult.Failed;
+                    CertTestResult = CertificateSelected ? TestResult.Success : TestResult.Failure;
                     CertTestToolTip = CertificateSelected ? string.Empty : "Select a certificate";
                 }
             }
@@ -408,11 +408,11 @@ namespace DraleLio.Installer.Core.Pages
             foreach (var x in ThreadSafeSslErrorList)
             {
                 Level level;
-                // Only Info and Error severities are mapped to log levels. Any other severity
+                // Only Warning and Error severities are mapped to log levels. Any other severity
                 // throws, and the remaining entries are not logged.
                 switch (x.ErrorSeverity)
                 {
-                    case ErrorSeverity.Info:
+                    case ErrorSeverity.Warning:
                         level = Level.Warning;
                         break;
                     case ErrorSeverity.Error:

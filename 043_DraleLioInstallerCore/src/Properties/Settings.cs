@@ -126,6 +126,9 @@ namespace DraleLio.Installer.Core.Properties
         public StringCollection HighAvailabilityServices => (StringCollection)this["HighAvailabilityServices"];
 
         [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
+        public StringCollection DraleLioServicesList => (StringCollection)this["DraleLioServicesList"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(ListStart + ListEnd)]
         public StringCollection PartialDeploymentFileTypes => (StringCollection)this["PartialDeploymentFileTypes"];
 
         [ApplicationScopedSetting, DefaultSettingValue("http://127.0.0.1/LicenseRegistration")]
@@ -198,6 +201,46 @@ namespace DraleLio.Installer.Core.Properties
 
         [ApplicationScopedSetting, DefaultSettingValue("^(/elasticpassword)")]
         public string ElasticsearchPasswordArgumentPattern => (string)this["ElasticsearchPasswordArgumentPattern"];
+
+        // The switches no caller spells out are named after their settings.
+        [ApplicationScopedSetting, DefaultSettingValue("^(/role)")]
+        public string RoleArgumentPattern => (string)this["RoleArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/updaterip)")]
+        public string UpdaterIPArgumentPattern => (string)this["UpdaterIPArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/platform)")]
+        public string PlatformArgumentPattern => (string)this["PlatformArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/ssl)")]
+        public string SSLArgumentPattern => (string)this["SSLArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/forcekillapplications)")]
+        public string ForceKillApplicationsArgumentPattern => (string)this["ForceKillApplicationsArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/gcpinstance)")]
+        public string GcpInstanceArgumentPattern => (string)this["GcpInstanceArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/gcpproject)")]
+        public string GcpProjectArgumentPattern => (string)this["GcpProjectArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/gcpzone)")]
+        public string GcpZoneArgumentPattern => (string)this["GcpZoneArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/elastickeepoldsnapshots)")]
+        public string ElasticsearchKeepOldSnapshotsArgumentPattern => (string)this["ElasticsearchKeepOldSnapshotsArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/elasticmigrationoption)")]
+        public string ElasticsearchMigrationOptionArgumentPattern => (string)this["ElasticsearchMigrationOptionArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/mergepatch)")]
+        public string MergePatchArgumentPattern => (string)this["MergePatchArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/disableldapsearching)")]
+        public string DisableLdapSearchingArgumentPattern => (string)this["DisableLdapSearchingArgumentPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("^(/uninstallselection)")]
+        public string UninstallSelectionData => (string)this["UninstallSelectionData"];
 
         [ApplicationScopedSetting, DefaultSettingValue("^(/adminusername)")]
         public string InstantAdminUsernameArgument => (string)this["InstantAdminUsernameArgument"];

@@ -313,7 +313,7 @@ namespace DraleLio.Installer.Core.UserControls
             bool latestBackedUpZenvafenLicenseFileCopiedToLicenseFiles = false;
 
             // was an empty key in user data or did user enter a key?
-            RegistrationType registrationType = IsEmptyLicense ? RegistrationType.Demo : RegistrationType.SingleNode;
+            RegistrationType registrationType = IsEmptyLicense ? RegistrationType.Demo : RegistrationType.Full;
 
             SetLicenseProgressMessageAndLog(registrationType == RegistrationType.Demo ? "Installing demo..." : "Registering...", Level.Debug);
             LicenseVerificationTestResult = TestResult.Checking;
@@ -362,7 +362,7 @@ namespace DraleLio.Installer.Core.UserControls
                         LicenseVerificationTestResult = TestResult.Failure;
                     }
                 }
-                else if (registrationType == RegistrationType.SingleNode)
+                else if (registrationType == RegistrationType.Full)
                 {
                     latestBackedUpZenvafenLicenseFileCopiedToLicenseFiles = mLicenseUtility.BackupZenvafenLicenseFile();
                     // If InstallLicense throws, result stays notOurMachine, and the else branch

@@ -42,6 +42,8 @@ namespace DraleLio.Installer.Core.UserControls
 
         public string NoButtonVisible { get { return mNo.Visibility.ToString(); } set { mNo.Visibility = ToVisibility(value); } }
 
+        public string NoButtonContent { get { return mNo.Content as string; } set { mNo.Content = value; } }
+
         public string OkButtonVisible { get { return mOk.Visibility.ToString(); } set { mOk.Visibility = ToVisibility(value); } }
 
         private static Visibility ToVisibility(string value)

@@ -571,44 +571,44 @@ namespace DraleLio.Installer.Core.Utilities
         }
 
         /// <summary>
-        /// Maps each service result to the Desaware value with the same name. Any value without a
-        /// case becomes IER_Fatal.
+        /// Maps each service result to the Desaware IER_ value that means the same. Any value
+        /// without a case becomes IER_Fatal.
         /// </summary>
         public InstallErrorResults ToDesawareInstallErrorResult(jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults errorResults)
         {
             switch (errorResults)
             {
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_DemoExpired:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.DemoExpired:
                     return InstallErrorResults.IER_DemoExpired;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_InvalidSerial:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.InvalidCode:
                     return InstallErrorResults.IER_InvalidSerial;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_SerialAlreadyUsed:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.CodeReuseBlocked:
                     return InstallErrorResults.IER_SerialAlreadyUsed;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_InstallationFailed:
-                    return InstallErrorResults.IER_InstallationFailed;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_DemoAlreadyInstalled:
+                // case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_InstallationFailed: the service has no such result
+                //     return InstallErrorResults.IER_InstallationFailed;
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.DemoInstallOnRegisteredSystem:
                     return InstallErrorResults.IER_DemoAlreadyInstalled;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_Success:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.NoError:
                     return InstallErrorResults.IER_Success;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_Duplicate:
-                    return InstallErrorResults.IER_Duplicate;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_OfflineRegistrationError:
-                    return InstallErrorResults.IER_OfflineRegistrationError;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_OfflineRequestBegun:
+                // case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_Duplicate: the service has no such result
+                //     return InstallErrorResults.IER_Duplicate;
+                // case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_OfflineRegistrationError: the service has no such result
+                //     return InstallErrorResults.IER_OfflineRegistrationError;
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.AsyncRequestStarted:
                     return InstallErrorResults.IER_OfflineRequestBegun;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_LicenseFound:
-                    return InstallErrorResults.IER_LicenseFound;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_Fatal:
+                // case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_LicenseFound: the service has no such result
+                //     return InstallErrorResults.IER_LicenseFound;
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.FatalError:
                     return InstallErrorResults.IER_Fatal;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_InvalidCert:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.InvalidCertificate:
                     return InstallErrorResults.IER_InvalidCert;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_ServerError:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.ServerError:
                     return InstallErrorResults.IER_ServerError;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_NoSuchApp:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.NoSuchApplication:
                     return InstallErrorResults.IER_NoSuchApp;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_SaveError:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.CertSaveError:
                     return InstallErrorResults.IER_SaveError;
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.IER_NoOpYet:
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.InstallErrorResults.NoOperationCalled:
                     return InstallErrorResults.IER_NoOpYet;
                 default:
                     return Desaware.MachineLicense35.InstallErrorResults.IER_Fatal;

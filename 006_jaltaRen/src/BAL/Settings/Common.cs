@@ -81,6 +81,11 @@ namespace jaltaRen.BAL.Settings
 		public static string MediaServersEnterpriseIpAddress { get { return Get("MediaServersEnterpriseIpAddress"); } set { Set("MediaServersEnterpriseIpAddress", value); } }
 		public static string EnterpriseServicesUrl { get { return Get("EnterpriseServicesUrl"); } set { Set("EnterpriseServicesUrl", value); } }
 		public static string EnterpriseIPAddress { get { return Get("EnterpriseIPAddress"); } set { Set("EnterpriseIPAddress", value); } }
+		/// <summary>The updater server the installer was given, when it is not the enterprise server (the installer's remote server page and command line).</summary>
+		public static string UpdaterIPAddress { get { return Get("UpdaterIPAddress"); } set { Set("UpdaterIPAddress", value); } }
+		public static bool UpdaterIPAddressSpecified { get { return !string.IsNullOrEmpty(UpdaterIPAddress); } }
+		/// <summary>The path the installer's remote server page asks the enterprise web server for to test the connection (empty: the site's root).</summary>
+		public static string EnterpriseClientTestUrlPath { get { return Get("EnterpriseClientTestUrlPath"); } set { Set("EnterpriseClientTestUrlPath", value); } }
 		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value); } }
 		/// <summary>The installed language (a Lookup.Languages value), which new employees take.</summary>
 		public static int Language { get { return GetInt("Language"); } set { Set("Language", value); } }
