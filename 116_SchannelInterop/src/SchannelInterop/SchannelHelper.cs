@@ -140,7 +140,7 @@ namespace SchannelInterop {
         /// Starts or continues the client handshake with no input token. When the call returns,
         /// contextHandle always holds the handle the call filled in.
         /// </summary>
-        internal static int InitializeClientContext(nsoftware.Sys.Internal.Public.SecHandle credentialHandle, string targetName, uint contextRequirements, ref uint contextAttributes, ref ulong expiry, ref nsoftware.Sys.Internal.Public.SecHandle contextHandle, ref nsoftware.Sys.Internal.Public.SecBuffer outputBuffer) {
+        internal unsafe static int InitializeClientContext(nsoftware.Sys.Internal.Public.SecHandle credentialHandle, string targetName, uint contextRequirements, ref uint contextAttributes, ref ulong expiry, ref nsoftware.Sys.Internal.Public.SecHandle contextHandle, ref nsoftware.Sys.Internal.Public.SecBuffer outputBuffer) {
             nsoftware.Sys.Internal.Public.SecBufferDesc bufferDesc = new nsoftware.Sys.Internal.Public.SecBufferDesc();
 
 

@@ -160,8 +160,8 @@ namespace jaltaRen.CallRecording.brarenia
                 }
                 string msg = String.Format("JaltaRen Call Recorder initializing. Process name={0} ID={1}", Process.GetCurrentProcess().ProcessName, Process.GetCurrentProcess().Id.ToString());
 
-                // By using an invalid messaage level, this message will be loggen regardless of the logger settings
-                Logger.log(msg, Logger.LevelEnum.ALWAYS);
+                // Audit passes whatever level the logger is set to, so this message is always logged
+                Logger.log(msg, Logger.LevelEnum.Audit);
             }
         }
 
