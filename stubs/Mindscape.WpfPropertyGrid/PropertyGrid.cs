@@ -64,6 +64,8 @@ namespace Mindscape.WpfPropertyGrid
         public Type DeclaringType { get; set; }
         public string PropertyName { get; set; }
         public DataTemplate EditorTemplate { get; set; }
+        /// <summary>Whether the row of an edited property may expand into its child properties.</summary>
+        public bool AllowExpand { get; set; }
 
         /// <summary>True for the node of the property named PropertyName (on DeclaringType, when set).</summary>
         public virtual bool CanEdit(Node node)

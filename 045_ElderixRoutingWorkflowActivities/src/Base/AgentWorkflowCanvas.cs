@@ -24,7 +24,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
         private Activity Body { get; set; }
 
         public AgentWorkflowCanvas()
-            : base(WorkflowType.AgentWorkflow)
+            : base(WorkflowType.Agent)
         {
             // ArgumentValue reads the canvas's own "MediaRecord" argument, so the inner activities
             // share the media record of this canvas.

@@ -240,7 +240,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
         /// <param name="field">The property's associated field.</param>
         /// <param name="value">The new value for the field.</param>
         /// <param name="propertyName">The name of the property.</param>
-        protected void Set<T>(ref T field, T value, string propertyName)
+        protected void Set<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             // Uses object.Equals, so value types are boxed and null on both sides counts as equal.
             if (!Equals(field, value))

@@ -11,7 +11,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
     /// </summary>
     public class RuntimeAgentWorkflowCanvas : WorkflowCanvasBase
     {
-        public RuntimeAgentWorkflowCanvas() : base(WorkflowType.AgentWorkflow)
+        public RuntimeAgentWorkflowCanvas() : base(WorkflowType.Agent)
         {
             PostSequence.Handler = new SequenceActivity
             {

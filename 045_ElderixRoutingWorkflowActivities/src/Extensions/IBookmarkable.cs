@@ -5,6 +5,6 @@ namespace Elderix.Routing.Workflow.Activities.Extensions
     /// </summary>
     public interface IBookmarkable
     {
-        IBookmarkExtension Bookmark { get; }
+        IBookmarkExtension Bookmark { get; set; }
     }
 }

@@ -33,7 +33,7 @@ namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
             else if (subroutineReferenceService.Loaded.GetEntityIds().Contains(subroutineId))
             {
                 // The id was just found among the loaded entity ids, so this First finds a match.
-                return subroutineReferenceService.Loaded.First(cv => cv.ID == subroutineId).Name;
+                return subroutineReferenceService.Loaded.First<Subroutine>(cv => cv.ID == subroutineId).Name;
             }
             // A set id that is not among the loaded subroutines shows this text so the broken
             // reference stays visible.

@@ -49,7 +49,7 @@ namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
             }
             if (cvReferenceService.Loaded.GetEntityIds().Contains(variableKey))
             {
-                return cvReferenceService.Loaded.First(cv => cv.ID == variableKey).Name;
+                return cvReferenceService.Loaded.First<CallVariable>(cv => cv.ID == variableKey).Name;
             }
             else
             {

@@ -21,13 +21,11 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
         /// Shared, mutable list of workflow types; any caller can change it for every definition.
         /// </summary>
         public static List<WorkflowType> SupportedIvrWorkflowTypes = new List<WorkflowType>() { 
-            WorkflowType.DefaultRoutePoint,
-            jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.TelephonyRoutePoint,
-            WorkflowType.UCWA,
-            WorkflowType.EmailRoutePoint, 
-            WorkflowType.ACDRoutePoint,
-            WorkflowType.SocialMediaRoutePoint, 
-            WorkflowType.WebTasksRoutePoint
+            WorkflowType.Voice,
+            WorkflowType.EmailInbound,
+            WorkflowType.ChatInbound,
+            WorkflowType.SMSInbound,
+            WorkflowType.OpenMediaInbound
         };
 
         /// <summary>
@@ -65,11 +63,11 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
         /// </summary>
         public DefinitionAttribute()
         {
-            // Defaults: base Activity and ActivityDesigner types, the Disabled VWM key, one
+            // Defaults: base Activity and ActivityDesigner types, the None VWM key, one
             // default workflow type, no platform limits, and licensed toolbox visibility.
             Activity = typeof(Activity);
             Designer = typeof(ActivityDesigner);
-            LicenseKeys = new object[] { EnterpriseVWMLicense.Disabled };
+            LicenseKeys = new object[] { EnterpriseVWMLicense.None };
             SupportedWorkflowTypes = new jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType[1];
             SupportedPlaforms = new PlatformType[] { };
             ToolboxVisibility = WorkflowToolboxVisibility.Licensed;
@@ -164,9 +162,9 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
             var platformType = context.Items.GetValue<WorkflowDesignerRequirement<PlatformType>>();
             if (licenseInfo != null && workflowType != null && platformType != null)
             {
-                // Order matters. TapiLegacy is checked before the multimedia test, so a multimedia
-                // workflow on TapiLegacy is judged by the VWM license, not the MCC flag.
-                if (platformType.DataSource == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.TapiLegacy)
+                // Order matters. Elderix (TAPI) is checked before the multimedia test, so a multimedia
+                // workflow on Elderix is judged by the VWM license, not the MCC flag.
+                if (platformType.DataSource == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.Elderix)
                 {
                     return MeetsEnterpriseVWMLicense(vwmLicense.DataSource);
                 }
@@ -176,7 +174,7 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
                     // flag.
                     return licenseInfo.DataSource.IsLicensedForMCC;
                 }
-                else if (platformType.DataSource == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.Mcc)
+                else if (platformType.DataSource == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.UC6000)
                 {
                     return MeetsEnterpriseVWMLicense(vwmLicense.DataSource);
                 }
@@ -184,7 +182,7 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
                 {
                     // Any other combination is licensed only for Survey workflows, and then only
                     // by the VWM license.
-                    return workflowType.DataSource == WorkflowType.Survey ? MeetsEnterpriseVWMLicense(vwmLicense.DataSource) : false;
+                    return workflowType.DataSource == WorkflowType.PreTransferSurvey || workflowType.DataSource == WorkflowType.PostTransferSurvey ? MeetsEnterpriseVWMLicense(vwmLicense.DataSource) : false;
                 }
             }
             return false;

@@ -311,12 +311,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
             if (dataProvider.RunQueryOnServer())
             {
                 c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
-                    new DatabaseRunOnServerDataCommand(dataProvider, DatabaseDataCommand.DBActionType.ExecuteQuery, sqlStatement));
+                    new DatabaseRunOnServerDataCommand(dataProvider, DatabaseDataCommand.DBActionType.Query, sqlStatement));
             }
             else
             {
                 c = Csla.DataPortal.Execute<DatabaseDataCommand>(
-                    new DatabaseDataCommand(dataProvider, DatabaseDataCommand.DBActionType.ExecuteQuery, sqlStatement));
+                    new DatabaseDataCommand(dataProvider, DatabaseDataCommand.DBActionType.Query, sqlStatement));
             }
 
             return c.Result;
@@ -344,13 +344,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
             if (dataProvider.RunQueryOnServer())
             {
                 c = Csla.DataPortal.Execute<DatabaseRunOnServerDataCommand>(
-                    new DatabaseRunOnServerDataCommand(dataProvider, DatabaseDataCommand.DBActionType.CheckQuerySyntax, sqlStatement));
+                    new DatabaseRunOnServerDataCommand(dataProvider, DatabaseDataCommand.DBActionType.CheckSyntax, sqlStatement));
             }
             else
             {
 
                 c = Csla.DataPortal.Execute<DatabaseDataCommand>(
-                    new DatabaseDataCommand(dataProvider, DatabaseDataCommand.DBActionType.CheckQuerySyntax, sqlStatement));
+                    new DatabaseDataCommand(dataProvider, DatabaseDataCommand.DBActionType.CheckSyntax, sqlStatement));
             }
 
             return c.Success;

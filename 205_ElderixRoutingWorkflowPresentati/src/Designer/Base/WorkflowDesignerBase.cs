@@ -218,10 +218,10 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
                     {
                         default:
                             break;
-                        case WorkflowType.Alias:
-                        case WorkflowType.Custom:
-                        case WorkflowType.CustomResource:
-                        case WorkflowType.ContactRouting:
+                        case WorkflowType.Voice:
+                        case WorkflowType.Rad:
+                        case WorkflowType.VoiceVerify:
+                        case WorkflowType.Outbound:
                             {
                                 IEnumerable<QueryActivity> queryActivitiespasted = activities.OfType<QueryActivity>();
                                 IEnumerable<ExecuteActivity> executeActivitiespasted = activities.OfType<ExecuteActivity>();

@@ -5,6 +5,7 @@ using System.Activities;
 using System.Activities.Presentation;
 using System.Activities.Presentation.Model;
 using System.Activities.Presentation.PropertyEditing;
+using System.Activities.Presentation.Services;
 using System.Activities.Presentation.View;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -35,7 +36,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid
     /// <summary>
     ///     Interaction logic for ActivityPropertyGrid.xaml
     /// </summary>
-    public partial class ActivityPropertyGrid : IContextControl
+    public partial class ActivityPropertyGrid : IContextControl, IDynamicContextMenuSource
     {
         /// <summary>
         ///     The command one

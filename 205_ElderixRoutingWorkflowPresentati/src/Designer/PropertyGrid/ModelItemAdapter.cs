@@ -100,7 +100,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
                     p.Name != jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Subroutine.Properties.SimultaneousCalls.Name
                 );
             }
-            else if (!(PlatformType.DataSource == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.CiscoUnified && Source.Source.Type == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.EntryCallflow)) {
+            else if (!(PlatformType.DataSource == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.CciscCcx && Source.Source.Type == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Voice)) {
                 properties = properties.Where(p => p.Name != jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callflow.Properties.SimultaneousCalls.Name);
             }
 

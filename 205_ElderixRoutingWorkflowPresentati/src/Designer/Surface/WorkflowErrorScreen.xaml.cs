@@ -137,7 +137,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Surface
                 OpenFileDialog ofd = new OpenFileDialog()
                 {
                     Title = "Import Workflow",
-                    InitialDirectory = Common.WorkflowCompiledDir,
+                    InitialDirectory = jaltaRen.BAL.Settings.Common.WorkflowCompiledDir,
                     Filter = "Xaml Workflow (.xaml) | *.xaml | Legacy Xoml Workflow (.xoml) | *.xoml"
                 };
 

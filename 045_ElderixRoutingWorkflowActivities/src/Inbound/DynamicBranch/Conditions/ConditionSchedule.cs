@@ -132,7 +132,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
         {
             // Stays utc when no region is given or when the region name has no matching
             // TimeZoneRegion value; in both cases dateTime is used as passed in.
-            TimeZoneRegion timezone = TimeZoneRegion.utc;
+            TimeZoneRegion timezone = TimeZoneRegion.UTC;
             DateTime serverDateTime = dateTime;
             // The two region enums are matched by name, so a region value must keep the same
             // spelling in both for the conversion to take place.
@@ -164,7 +164,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
 
         public string ConvertToPropertyText(string aPropertyName)
         {
-            return Helper.ConcatArray<ConditionScheduleMember>(Members.ToArray());
+            return jaltaRen.Framework.Common.Utils.Helper.ConcatArray<ConditionScheduleMember>(Members.ToArray());
         }
         /// <summary>
         /// Deep copy: groupings and every member are cloned, so editing the copy leaves this

@@ -53,8 +53,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
             }
             else
             {
-                BusinessSchedules = BusinessScheduleCollection.GetAll().ToArray();
-                Holidays = HolidayCollection.GetAll().ToArray();
+                BusinessSchedules = BusinessScheduleCollection.GetAll().ToArray<BusinessSchedule>();
+                Holidays = HolidayCollection.GetAll().ToArray<Holiday>();
             }
         }
 
@@ -67,7 +67,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
             try
             {
                 // Parsed in OR mode, so operators combine the member results as booleans.
-                base.GetPostFixNotation(ExpressionType.OR);
+                base.GetPostFixNotation(ExpressionType.ET_LOGICAL);
             }
             catch (ArgumentException agrex)
             {

@@ -258,7 +258,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
                         Source.ManageGrammarFiles(collectDigitsActivity.ID, Guid.Empty, null, null, true);
                         foreach (global::Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.Properties.VariableCollectionSetting setting in collectDigitsActivity.CollectedDataSettings)
                         {
-                            if (setting.RecognitionEnabled && setting.SpeechGrammarType == Common.Speech.GrammarTypes.Complex && !string.IsNullOrEmpty(setting.SpeechGrammar))
+                            if (setting.RecognitionEnabled && setting.SpeechGrammarType == Common.Speech.GrammarTypes.GrXML && !string.IsNullOrEmpty(setting.SpeechGrammar))
                             {
                                 // Only a path that exists on disk is stored: the setting keeps
                                 // just the file name and the compressed file content is sent to
@@ -406,7 +406,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
 
                 WorkflowType subType = entity.Type;
                 // Only outbound canvases copy ContinuouslyExecute and SimultaneousCalls from the
-                // entity; the inqueue, agent and SpecializedFunction canvases force
+                // entity; the inqueue, agent and Media canvases force
                 // ContinuouslyExecute to false.
                 if (WorkflowTypeHelper.IsOutboundType(subType))
                     result.Implementation = new OutboundWorkflowCanvas(subType)
@@ -416,23 +416,23 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
                         ContinuouslyExecute = entity.ContinuouslyExecute,
                         SimultaneousCalls = entity.SimultaneousCalls,
                     };
-                else if (subType == WorkflowType.NewCall || subType == WorkflowType.InboundSpeech || subType == WorkflowType.HelloWorld || subType == WorkflowType.OutsideBusinessHours || subType == WorkflowType.Vip)
+                else if (subType == WorkflowType.Inqueue || subType == WorkflowType.EmailInqueue || subType == WorkflowType.ChatInqueue || subType == WorkflowType.SMSInqueue || subType == WorkflowType.OpenMediaInqueue)
                     result.Implementation = new InqueueWorkflowCanvas(subType)
                     {
                         DisplayName = entity.Name,
                         EnableValidationRule = entity.EnableValidationRule,
                         ContinuouslyExecute = false,
                     };
-                else if (subType == WorkflowType.Preview && entity is Callflow)
+                else if (subType == WorkflowType.Agent && entity is Callflow)
                     result.Implementation = new AgentWorkflowCanvas
                     {
                         DisplayName = entity.Name,
                         EnableValidationRule = entity.EnableValidationRule,
                         ContinuouslyExecute = false,
                     };
-                else if (subType == WorkflowType.SpecializedFunction)
+                else if (subType == WorkflowType.Media)
                 {
-                    // SpecializedFunction yields a plain canvas for a Subroutine and a media
+                    // Media yields a plain canvas for a Subroutine and a media
                     // canvas for anything else.
                     if (entity is Subroutine)
                         result.Implementation = new WorkflowCanvas(subType)
@@ -462,14 +462,14 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
         }
 
         /// <summary>
-        /// Preview callflows take their agent canvas from the designer definition's factory so it
+        /// Agent callflows take their agent canvas from the designer definition's factory so it
         /// starts with that definition's defaults; all other cases use the basic overload.
         /// </summary>
         public static ActivityBuilder GenerateNewBuilder(IWorkflowEntity entity, WorkflowDesignerDefinition definition)
         {
             if (entity != null)
             {
-                if (entity.Type == WorkflowType.Preview && entity is Callflow)
+                if (entity.Type == WorkflowType.Agent && entity is Callflow)
                 {
                     ActivityBuilder result = new ActivityBuilder() { Name = entity.Name };
                     result.Properties.Add(new DynamicActivityProperty

@@ -17,6 +17,8 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu;
 
 namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
 {
+    using DynamicContextMenu = global::Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu.DynamicContextMenu;
+
     /// <summary>
     /// Builds WPF context menus for the workflow designer: selection-specific items from the
     /// activity definition, then the cached default items, then items from registered sources.

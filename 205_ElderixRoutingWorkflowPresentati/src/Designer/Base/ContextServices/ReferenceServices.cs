@@ -44,6 +44,14 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
 			return Loaded.Contains(key);
 		}
 
+		/// <summary>
+		/// The loaded entities with this ID (the group GetEnumerator yields for it).
+		/// </summary>
+		public IEnumerable<E> this[Guid key]
+		{
+			get { return Loaded.Where<E>(q => q.ID == key); }
+		}
+
 		public int Count
 		{
 			get { return Loaded.Count; }
@@ -55,7 +63,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
 		/// </summary>
 		public IEnumerator<IGrouping<Guid, E>> GetEnumerator()
 		{
-			return Loaded.GroupBy(q => q.ID).GetEnumerator();
+			return Loaded.GroupBy<E, Guid>(q => q.ID).GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
