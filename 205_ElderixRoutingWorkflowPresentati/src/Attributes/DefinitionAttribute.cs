@@ -63,11 +63,11 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
         /// </summary>
         public DefinitionAttribute()
         {
-            // Defaults: base Activity and ActivityDesigner types, the None VWM key, one
+            // Defaults: base Activity and ActivityDesigner types, the Disabled VWM key, one
             // default workflow type, no platform limits, and licensed toolbox visibility.
             Activity = typeof(Activity);
             Designer = typeof(ActivityDesigner);
-            LicenseKeys = new object[] { EnterpriseVWMLicense.None };
+            LicenseKeys = new object[] { EnterpriseVWMLicense.Disabled };
             SupportedWorkflowTypes = new jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType[1];
             SupportedPlaforms = new PlatformType[] { };
             ToolboxVisibility = WorkflowToolboxVisibility.Licensed;

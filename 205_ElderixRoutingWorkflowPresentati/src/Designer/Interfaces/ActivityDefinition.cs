@@ -20,7 +20,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Interfaces
     /// Base definition for each activity type shown in the designer. The defaults add no grid
     /// settings, no configuration and no menu items.
     /// </summary>
-    [Definition(typeof(Activity), typeof(System.Activities.Presentation.ActivityDesigner), new object[] { EnterpriseVWMLicense.None }, new WorkflowType[0], new PlatformType[0], WorkflowToolboxVisibility.Licensed,
+    [Definition(typeof(Activity), typeof(System.Activities.Presentation.ActivityDesigner), EnterpriseVWMLicense.All, new WorkflowType[0], new PlatformType[0], WorkflowToolboxVisibility.Licensed,
                 "Name_[T]", "Desc_[T]", "Icon_[T]")]
     public abstract class ActivityDefinition<T> : IActivityDefinition<T>
         where T : Activity

@@ -18,7 +18,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Interfaces
     /// This attribute supplies the placeholder defaults: any license, no workflow or platform
     /// limits, and shown in the toolbox when licensed.
     /// </summary>
-    [Definition(typeof(Activity), typeof(ActivityDesigner), new object[]{EnterpriseVWMLicense.None}, new WorkflowType[]{}, new PlatformType[]{}, WorkflowToolboxVisibility.Licensed, "Name_[Activity]", "Desc_[Activity]", "Icon_[Activity]")]
+    [Definition(typeof(Activity), typeof(ActivityDesigner), new object[]{EnterpriseVWMLicense.Any}, new WorkflowType[]{}, new PlatformType[]{}, WorkflowToolboxVisibility.Licensed, "Name_[Activity]", "Desc_[Activity]", "Icon_[Activity]")]
     public interface IActivityDefinition : IDynamicContextMenuSource, IActivityTemplateFactory
     {
         IDictionary<PropertyInfo, ObjectEditorSettings> PropertyGridSettings { get; }
