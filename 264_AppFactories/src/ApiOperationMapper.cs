@@ -1,4 +1,3 @@
-using EvdeFen.HubSpot.System;
 using System;
 
 namespace App.Factories {

@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using App.SapSchemaGenerator;
+using System.Data.CData.Salesforce;
+using SAPConnectionStringBuilderConverter = System.Data.CData.Salesforce.SalesforceConnectionStringBuilderConverter;
+using SAPConnectionStringBuilderPropertySorter = System.Data.CData.Salesforce.SalesforceConnectionStringBuilderPropertySorter;
 
 namespace System.Data.CData.SAP {
   /// <summary>

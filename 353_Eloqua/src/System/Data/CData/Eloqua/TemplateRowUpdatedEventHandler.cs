@@ -1,4 +1,5 @@
 using System;
+using System.Data.CData.Salesforce;
 
 namespace System.Data.CData.Eloqua {
     /// <summary>
