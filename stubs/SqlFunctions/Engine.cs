@@ -101,4 +101,13 @@ namespace SqlFunctions
             base.Dispose(disposing);
         }
     }
+
+    /// <summary>The base of the engine's object pair link (ObjectPairLink): keeps the two objects it is given.</summary>
+    public abstract class HttpClientBase
+    {
+        protected readonly object First;
+        protected readonly object Second;
+
+        protected HttpClientBase(object first, object second) { First = first; Second = second; }
+    }
 }

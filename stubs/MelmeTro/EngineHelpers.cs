@@ -1,0 +1,30 @@
+// Stand-in for small named helpers of the feed-scripting engine (served by no registry), as 136's and
+// 359's fragments call them: the engine's keyed map (359 LookupTable's named groups), the base of
+// 136's pair holder, which keeps the two objects it is given, and the error an operation throws on a
+// value it can't take (136 ExtendedPropertyType.Parse). Only the members called.
+using System;
+using System.Collections.Generic;
+
+namespace Lookups
+{
+    public class TypeMap<TKey, TValue> : Dictionary<TKey, TValue>
+    {
+    }
+}
+
+namespace App.Pairs
+{
+    public abstract class PairBase
+    {
+        protected readonly object First;
+        protected readonly object Second;
+
+        protected PairBase(object first, object second) { First = first; Second = second; }
+    }
+
+    [Serializable]
+    public class OperationException : Exception
+    {
+        public OperationException(string message) : base(message) { }
+    }
+}
