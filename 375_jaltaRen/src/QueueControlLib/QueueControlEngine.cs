@@ -77,7 +77,7 @@ namespace jaltaRen.QueueControlLib
 			get { return m_DeviceManager.ConfirmationRequired; }
 			set
 			{
-				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Comments, "Queue control confirmation has been {0}", value ? "enabled" : "disabled");
+				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Comment, "Queue control confirmation has been {0}", value ? "enabled" : "disabled");
 				m_DeviceManager.ConfirmationRequired = value;
 			}
 		}

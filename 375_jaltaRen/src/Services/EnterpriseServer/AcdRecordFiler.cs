@@ -46,7 +46,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (System.IO.IOException e)
             {
-                UpdateAlarms(AlarmTypes.FileError, true);
+                UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
                 m_currentWriter = null;
             }
@@ -79,7 +79,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (System.IO.IOException e)
             {
-                UpdateAlarms(AlarmTypes.FileError, true);
+                UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
                 m_currentWriter = null;
             }

@@ -25,19 +25,19 @@ namespace jaltaRen.Services.EnterpriseServer
         static AlarmsData()
         {
             AlarmDescriptions = new Dictionary<AlarmTypes, string>();
-            AlarmDescriptions.Add(AlarmTypes.AcdDataStreamConnectionInactive, "The ACD connection for this media server has timed out; the Collector service is reporting that it has not received ACD data for a preconfigured time interval.");
-            AlarmDescriptions.Add(AlarmTypes.AcdDataStreamLinkDisconnected, "The ACD connection for this media server is disconnected.");
-            AlarmDescriptions.Add(AlarmTypes.ZenvafenSoftwareDriveNearlyFull, "The drive where the ZENVAFEN Software is installed is reaching maximum capacity.");
-            AlarmDescriptions.Add(AlarmTypes.ExchangeRouterLinkDisconnected, "The connection to the MCC Exchange Router is disconnected.");
-            AlarmDescriptions.Add(AlarmTypes.MitaiDataStreamLinkDisconnected, "The MiTAI connection for this media server is not connected.");
-            AlarmDescriptions.Add(AlarmTypes.NodeConnectionInactive, "The Collector Service configured to manage data streams for this media server is disconnected from the Enterprise Server.");
-            AlarmDescriptions.Add(AlarmTypes.OperatorLicenseLimitReached, "The number of logged in ACD agents has reached its licensed limit; no additional ACD agent logins are possible until currently logged in agents logout or the number of licenses is increased.");
-            AlarmDescriptions.Add(AlarmTypes.OsDriveNearlyFull, "The drive where the operating system is installed is reaching maximum capacity.");
-            AlarmDescriptions.Add(AlarmTypes.SmdrDataStreamConnectionInactive, "The SMDR connection for this media server has timed out; the Collector is reporting that it has not received SMDR data for a preconfigured time interval.");
-            AlarmDescriptions.Add(AlarmTypes.SmdrDataStreamLinkDisconnected, "The SMDR connection for this media server is disconnected.");
-            AlarmDescriptions.Add(AlarmTypes.SqlExpressCriticalCapacity, "You are running SQL Express and you are reaching maximum capacity. It is recommended that you upgrade to SQL Standard or Enterprise or purge data in your database.");
-            AlarmDescriptions.Add(AlarmTypes.SqlConnectionInactive, "Cannot connect to SQL Server; please ensure that SQL Server is running and that your connection string is correct.");
-            AlarmDescriptions.Add(AlarmTypes.SqlDatabaseDriveNearlyFull, "The drive where the SQL database is installed is reaching maximum capacity.");
+            AlarmDescriptions.Add(AlarmTypes.ACDDataTimeout, "The ACD connection for this media server has timed out; the Collector service is reporting that it has not received ACD data for a preconfigured time interval.");
+            AlarmDescriptions.Add(AlarmTypes.ACDLinkDown, "The ACD connection for this media server is disconnected.");
+            AlarmDescriptions.Add(AlarmTypes.ZENVAFENInstallDriveUsage, "The drive where the ZENVAFEN Software is installed is reaching maximum capacity.");
+            AlarmDescriptions.Add(AlarmTypes.ExchangeLinkDown, "The connection to the MCC Exchange Router is disconnected.");
+            AlarmDescriptions.Add(AlarmTypes.MiTAILinkDown, "The MiTAI connection for this media server is not connected.");
+            AlarmDescriptions.Add(AlarmTypes.NodeOffline, "The Collector Service configured to manage data streams for this media server is disconnected from the Enterprise Server.");
+            AlarmDescriptions.Add(AlarmTypes.NoRemainingACDLicenses, "The number of logged in ACD agents has reached its licensed limit; no additional ACD agent logins are possible until currently logged in agents logout or the number of licenses is increased.");
+            AlarmDescriptions.Add(AlarmTypes.OSInstallDriveUsage, "The drive where the operating system is installed is reaching maximum capacity.");
+            AlarmDescriptions.Add(AlarmTypes.SMDRDataTimeout, "The SMDR connection for this media server has timed out; the Collector is reporting that it has not received SMDR data for a preconfigured time interval.");
+            AlarmDescriptions.Add(AlarmTypes.SMDRLinkDown, "The SMDR connection for this media server is disconnected.");
+            AlarmDescriptions.Add(AlarmTypes.SQLDatabaseSize, "You are running SQL Express and you are reaching maximum capacity. It is recommended that you upgrade to SQL Standard or Enterprise or purge data in your database.");
+            AlarmDescriptions.Add(AlarmTypes.SQLError, "Cannot connect to SQL Server; please ensure that SQL Server is running and that your connection string is correct.");
+            AlarmDescriptions.Add(AlarmTypes.SQLInstallDriveUsage, "The drive where the SQL database is installed is reaching maximum capacity.");
         }
 
         /// <summary>

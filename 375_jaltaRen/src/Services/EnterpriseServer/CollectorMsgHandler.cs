@@ -45,45 +45,45 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 switch (CollectorClientMsg.GetMsgType(strMsg))
                 {
-                    case CollectorClientMsgType.LOGIN:
-                    case CollectorClientMsgType.LOGOUT:
-                    case CollectorClientMsgType.WATCHDOG:
+                    case CollectorClientMsgType.Login:
+                    case CollectorClientMsgType.Logout:
+                    case CollectorClientMsgType.WatchDog:
                         msg = new CollectorClientMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.NEW_RECORD:
+                    case CollectorClientMsgType.NewRecord:
                         msg = new CollectorRecordMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.BEGIN_RECEIVE_BUFFERED_RECORDS:
+                    case CollectorClientMsgType.BufferedRecordsStart:
                         msg = new CollectorStartBufferSendMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.BUFFERED_RECORD:
+                    case CollectorClientMsgType.BufferedRecord:
                         msg = new CollectorBufferedRecordMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.END_RECEIVE_BUFFERED_RECORDS:
+                    case CollectorClientMsgType.BufferedRecordsEnd:
                         msg = new CollectorEndBufferSendMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.ALARM:
+                    case CollectorClientMsgType.Alarm:
                         msg = new CollectorAlarmMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.DEVICE_CONTROL_RC:
+                    case CollectorClientMsgType.DeviceControlRC:
                         msg = new CollectorDeviceControlRCMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.DEVICE_SNAP_SHOT:
+                    case CollectorClientMsgType.DeviceSnapShotQuery:
                         msg = new CollectorDeviceSnapShotMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.QUEUE_CONTROL_RC:
+                    case CollectorClientMsgType.QueueControlRC:
                         msg = new CollectorQueueControlRCMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.MITAI_IP_ADDRESS:
+                    case CollectorClientMsgType.MitaiIPAddress:
                         msg = new CollectorMiTAIIPAddressMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.DATA_BLOCK:
+                    case CollectorClientMsgType.DataBlock:
                         msg = new CollectorDataBlockMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.CONNECTION_STATUS:
+                    case CollectorClientMsgType.ConnectionStatus:
                         msg = new CollectorConnectionStatusMsg(strMsg);
                         break;
-                    case CollectorClientMsgType.DEVICE_FEATURE_STATE:
+                    case CollectorClientMsgType.DeviceFeatureStateQuery:
                         msg = new CollectorDeviceFeatureStateMsg(strMsg);
                         break;
 
@@ -111,49 +111,49 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 switch (msg.MsgType)
                 {
-                    case CollectorClientMsgType.LOGIN:
+                    case CollectorClientMsgType.Login:
                         HandleLogin(msg);
                         break;
-                    case CollectorClientMsgType.LOGOUT:
+                    case CollectorClientMsgType.Logout:
                         HandleLogout(msg);
                         break;
-                    case CollectorClientMsgType.WATCHDOG:
+                    case CollectorClientMsgType.WatchDog:
                         HandleWatchDog(msg);
                         break;
-                    case CollectorClientMsgType.NEW_RECORD:
+                    case CollectorClientMsgType.NewRecord:
                         HandleNewRecord(msg as CollectorRecordMsg);
                         break;
-                    case CollectorClientMsgType.BEGIN_RECEIVE_BUFFERED_RECORDS:
+                    case CollectorClientMsgType.BufferedRecordsStart:
                         HandleBeginReceiveBufferedRecords(msg as CollectorStartBufferSendMsg);
                         break;
-                    case CollectorClientMsgType.BUFFERED_RECORD:
+                    case CollectorClientMsgType.BufferedRecord:
                         HandleBufferedRecord(msg as CollectorBufferedRecordMsg);
                         break;
-                    case CollectorClientMsgType.END_RECEIVE_BUFFERED_RECORDS:
+                    case CollectorClientMsgType.BufferedRecordsEnd:
                         HandleEndReceiveBufferedRecords(msg as CollectorEndBufferSendMsg);
                         break;
-                    case CollectorClientMsgType.ALARM:
+                    case CollectorClientMsgType.Alarm:
                         HandleAlarm(msg as CollectorAlarmMsg);
                         break;
-                    case CollectorClientMsgType.DEVICE_CONTROL_RC:
+                    case CollectorClientMsgType.DeviceControlRC:
                         HandleDeviceControlRC(msg as CollectorDeviceControlRCMsg);
                         break;
-                    case CollectorClientMsgType.DEVICE_SNAP_SHOT:
+                    case CollectorClientMsgType.DeviceSnapShotQuery:
                         HandleDeviceSnapShotQuery(msg as CollectorDeviceSnapShotMsg);
                         break;
-                    case CollectorClientMsgType.DEVICE_FEATURE_STATE:
+                    case CollectorClientMsgType.DeviceFeatureStateQuery:
                         HandleDeviceFeatureStateQuery(msg as CollectorDeviceFeatureStateMsg);
                         break;
-                    case CollectorClientMsgType.QUEUE_CONTROL_RC:
+                    case CollectorClientMsgType.QueueControlRC:
                         HandleQueueControlRC(msg as CollectorQueueControlRCMsg);
                         break;
-                    case CollectorClientMsgType.MITAI_IP_ADDRESS:
+                    case CollectorClientMsgType.MitaiIPAddress:
                         HandleMitaiIPAddress(msg as CollectorMiTAIIPAddressMsg);
                         break;
-                    case CollectorClientMsgType.DATA_BLOCK:
+                    case CollectorClientMsgType.DataBlock:
                         HandleDataBlock(msg as CollectorDataBlockMsg);
                         break;
-                    case CollectorClientMsgType.CONNECTION_STATUS:
+                    case CollectorClientMsgType.ConnectionStatus:
                         HandleConnectionStatus(msg as CollectorConnectionStatusMsg);
                         break;
                     default:

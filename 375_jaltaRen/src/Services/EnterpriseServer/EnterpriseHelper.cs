@@ -809,7 +809,7 @@ namespace jaltaRen.Services.EnterpriseServer
 			}
 			// CheckAlarm changes and logs the alarm only on a transition, so repeated checks in
 			// the same state do nothing.
-			CheckAlarm(AlarmTypes.LicenseViolation, !bLicenceViolation);
+			CheckAlarm(AlarmTypes.TooManyAgentsLoggedIn, !bLicenceViolation);
 		}
 		
 		private void CheckAlarm(AlarmTypes alarm, bool bOK)
@@ -1240,7 +1240,7 @@ namespace jaltaRen.Services.EnterpriseServer
 				}
 				// This handler sets or clears the same licence alarm from the multiple-login
 				// condition alone; the 15-minute check also counts concurrent excess.
-				CheckAlarm(AlarmTypes.LicenseViolation, !bHasMultipleLoggedInAgents);  // No longer an automatic force logout of excess Config Voice Employees and Screen Pop Monitors, which is not how the license is sold anyway - based on concurrent agent count only.
+				CheckAlarm(AlarmTypes.TooManyAgentsLoggedIn, !bHasMultipleLoggedInAgents);  // No longer an automatic force logout of excess Config Voice Employees and Screen Pop Monitors, which is not how the license is sold anyway - based on concurrent agent count only.
 				if (bHasMultipleLoggedInAgents)
 				{
 					Logger.Log(Framework.Common.Logging.Level.Warning, new Token(typeof(EnterpriseHelper)), "Stats Error Handler - Voice agent license violation. Multiple agent login IDs detected - {0} voice agents are concurrently logged in for employee ({1},{2})", employee.NumberOfAgentsLoggedInNow, args.Device.ID, args.Device.Name);

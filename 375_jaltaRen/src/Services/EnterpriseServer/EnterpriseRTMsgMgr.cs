@@ -89,7 +89,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         if (MediaTypeHelper.IsInteractiveVoiceMedia(node.Type))
                         {
                             OnPBXDeviceCtrl(node, device, msg, clientHandle, clientMachineIP, clientUserName);
-                            rc = RTServerReturnCode.OK;
+                            rc = RTServerReturnCode.Success;
                         }
                         else if (node.IsExchange)
                         {
@@ -106,7 +106,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 {
                                     if (interceptor.Intercept(device, msg, clientHandle, clientMachineIP, clientUserName))
                                     {
-                                        rc = RTServerReturnCode.OK;
+                                        rc = RTServerReturnCode.Success;
                                         // The first interceptor that returns true claims the
                                         // message. The method returns here without calling
                                         // OnMCCDeviceCtrl, without sending an ack and without
@@ -115,7 +115,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                     }
                                 }
                                 OnMCCDeviceCtrl(node, device, msg, clientHandle, clientMachineIP, clientUserName);
-                                rc = RTServerReturnCode.OK;
+                                rc = RTServerReturnCode.Success;
                             }
                         }
                         else if (node.IsOffboard)
@@ -124,7 +124,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             {
                                 if (interceptor.Intercept(device, msg, clientHandle, clientMachineIP, clientUserName))
                                 {
-                                    rc = RTServerReturnCode.OK;
+                                    rc = RTServerReturnCode.Success;
                                     // Same rule as on the exchange path. An interceptor that
                                     // claims the message ends handling before the licence check
                                     // and before the ack.
@@ -159,7 +159,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                     string.Empty, clientMachineIP, clientHandle, string.Empty, msg.Code, clientUserName,
                                     msg.Groups, workItemId, timeOfferedToQueue);
                                 offboardDeviceControlMsg.Handle();
-                                rc = RTServerReturnCode.OK;
+                                rc = RTServerReturnCode.Success;
                                 // Only this offboard success path sends its own SrvrAckMsg. The
                                 // PBX and MCC branches above only set rc.
                                 mEnterpriseServer.RealtimeServer.SendMsg(clientHandle, new SrvrAckMsg(msg.SeqNumber,
@@ -192,7 +192,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 else if (msg.MsgType == ClientMsgType.EMPLOYEE_DEVICECTRLMSG)
                 {
                     OnEmployeeDeviceCtrl(msg as EmployeeDeviceCtrlMsg, clientHandle, clientMachineIP, clientUserName);
-                    rc = RTServerReturnCode.OK;
+                    rc = RTServerReturnCode.Success;
                 }
                 else
                 {
@@ -201,13 +201,13 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             else
             {
-                rc = RTServerReturnCode.INVALID_DEVICE;
+                rc = RTServerReturnCode.InvalidDevice;
             }
 
             // Every non-OK outcome above leaves this method as an EnterpriseRTMsgException
             // carrying the return code. Callers learn about a failure from the exception, never
             // from a return value.
-            if (rc != RTServerReturnCode.OK)
+            if (rc != RTServerReturnCode.Success)
             {
                 throw new EnterpriseRTMsgException(RealtimeRCType.ENTERPRISE, (short)rc, "Failure in Device Ctrl");
             }
@@ -401,7 +401,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
         public RTServerReturnCode Authenticate(ClientLoginMsg aLoginMsg)
         {
-            RTServerReturnCode retVal = RTServerReturnCode.OK;
+            RTServerReturnCode retVal = RTServerReturnCode.Success;
             try
             {
                 Configuration.EnterpriseServices.Configuration.Types.DSYourSite.
@@ -731,12 +731,12 @@ namespace jaltaRen.Services.EnterpriseServer
                                     // One OK ack is sent to the requesting client for every member
                                     // extension processed.
                                     mEnterpriseServer.RealtimeServer.SendMsg(clientHandle, new SrvrAckMsg(msgFromRTClient.SeqNumber,
-                                        RealtimeRCType.ENTERPRISE, (int)RTServerReturnCode.OK));
+                                        RealtimeRCType.ENTERPRISE, (int)RTServerReturnCode.Success));
 
                                     // Safe to ignore generaed SrvrAckMsg from above call to OnDeviceCtrl.    
                                 }
 
-                                rc = RTServerReturnCode.OK;
+                                rc = RTServerReturnCode.Success;
                             }
                             else
                             {
@@ -744,7 +744,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                     clientUserName, node.Id, msgFromRTClient.ActionType, deviceDN,
                                     msgFromRTClient.Code, string.Empty, string.Empty, string.Empty, string.Empty,
                                     string.Empty, string.Empty, string.Empty, msgFromRTClient.SeqNumber);
-                                rc = RTServerReturnCode.OK;
+                                rc = RTServerReturnCode.Success;
                             }
                         }
                         break;
@@ -767,7 +767,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 clientUserName, node.Id, msgFromRTClient.ActionType, DN,
                                 msgFromRTClient.Code, string.Empty, string.Empty, Misc, string.Empty,
                                 string.Empty, string.Empty, string.Empty, msgFromRTClient.SeqNumber);
-                            rc = RTServerReturnCode.OK;
+                            rc = RTServerReturnCode.Success;
                         }
                         break;
 
@@ -791,7 +791,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                         clientUserName, node.Id, msgFromRTClient.ActionType, device.ID,
                                         "1", agentGroups, string.Empty, string.Empty, string.Empty,
                                         string.Empty, string.Empty, string.Empty, msgFromRTClient.SeqNumber);
-                                    rc = RTServerReturnCode.OK;
+                                    rc = RTServerReturnCode.Success;
                                     break;
                                 }
                             }
@@ -832,7 +832,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 rc = RTServerReturnCode.NO_COLLECTOR_LOGGED;
             }
             
-            if (rc != RTServerReturnCode.OK)
+            if (rc != RTServerReturnCode.Success)
             {
                 throw new EnterpriseRTMsgException(RealtimeRCType.ENTERPRISE, (short)rc, "Error in Device Ctrl");
             }
@@ -876,7 +876,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             clientUserName, nodeID, msgFromRTClient.ActionType, extension,
                             msgFromRTClient.Code, agentGroups, string.Empty, MiscCommand, string.Empty,
                             string.Empty, string.Empty, string.Empty, msgFromRTClient.SeqNumber);
-                        rc = RTServerReturnCode.OK;
+                        rc = RTServerReturnCode.Success;
                     }
                     else
                     {
@@ -996,7 +996,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                                 vAgentOriginal.StoredCodeSetTime = Utility.Now;
                                             }
 
-                                            rc = RTServerReturnCode.OK;
+                                            rc = RTServerReturnCode.Success;
                                             return rc;
                                         }
                                     }
@@ -1039,7 +1039,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                             vAgentOriginal.StoredCodeSetTime = Utility.Now;
                                         }
 
-                                        rc = RTServerReturnCode.OK;
+                                        rc = RTServerReturnCode.Success;
                                         return rc;
                                     }
 
@@ -1053,7 +1053,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         clientUserName, nodeID, msgFromRTClient.ActionType, extension,
                         deviceDN ?? "", agentGroups, Misc, string.Empty, string.Empty,
                         string.Empty, string.Empty, string.Empty, msgFromRTClient.SeqNumber);
-                    rc = RTServerReturnCode.OK;
+                    rc = RTServerReturnCode.Success;
                     break;
             }
             return rc;
@@ -1116,7 +1116,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 else if ((vExtnOriginal.ExtensionNow != null) &&
                          (!vExtnOriginal.ExtensionNow.InService))
                 {
-                    return RTServerReturnCode.INVALID_DEVICE;
+                    return RTServerReturnCode.InvalidDevice;
                 }
             }
 
@@ -1154,7 +1154,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 clientUserName, nodeID, msgFromRTClient.ActionType, extension,
                 dnd, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, Misc,
                 msgFromRTClient.SeqNumber);
-            return RTServerReturnCode.OK;
+            return RTServerReturnCode.Success;
         }
 
         /// <summary>
@@ -1202,7 +1202,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             node.Id, DeviceCtrlActionType.RedirectCall, string.Empty,
                             string.Empty, string.Empty, string.Empty, string.Empty, deviceID, toDN,
                             callID, string.Empty, msgFromRTClient.SeqNumber);
-                        rc = RTServerReturnCode.OK;
+                        rc = RTServerReturnCode.Success;
                     }
                     else
                     {
@@ -1227,7 +1227,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     {
                         callData.RemoveCall(visMsg.GlobalID);
                     }
-                    rc = RTServerReturnCode.OK;
+                    rc = RTServerReturnCode.Success;
                 }
                 // This is a separate if, not else-if, so TAGASJUNK is checked independently of the
                 // two branches above.
@@ -1240,24 +1240,24 @@ namespace jaltaRen.Services.EnterpriseServer
                     var managedWorkItemAbandoned = new Server.Messaging.WorkItemDequeued(callID,
                         fromQueue.PKey, OutQueueEventCause.TagAsJunk, DateTimeOffset.Now);
                     mEnterpriseServer.ServiceBus.Publish(managedWorkItemAbandoned);
-                    rc = RTServerReturnCode.OK;
+                    rc = RTServerReturnCode.Success;
                 }
             }
             else if (visMsg.ActionType == DeviceCtrlActionType.RemoveAbandonedCall)
             {
                 callData.RemoveAbandonedCall(visMsg.GlobalID, visMsg.TimeOfferedToQueue);
-                rc = RTServerReturnCode.OK;
+                rc = RTServerReturnCode.Success;
             }
             else if (visMsg.ActionType == DeviceCtrlActionType.CallbackAbandonedCall)
             {
                 callData.CallbackAbandonedCall(visMsg.GlobalID, visMsg.TimeOfferedToQueue, visMsg.CallbackEmployee);
-                rc = RTServerReturnCode.OK;
+                rc = RTServerReturnCode.Success;
             }
             else if (visMsg.ActionType == DeviceCtrlActionType.RemoveCall)
             {
                 // Never the less remove it from the call center, under the hood. 
                 callData.RemoveCall(visMsg.GlobalID);
-                rc = RTServerReturnCode.OK;
+                rc = RTServerReturnCode.Success;
             }
             else
             {
@@ -1306,7 +1306,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 Logger.Log(Level.Severe, "CancelWorkTimer message cannot handle device of type {0}", device.GetType().Name);
                 // For other device types rc is set here, but it is overwritten with OK after the
                 // cancel is still sent below.
-                rc = RTServerReturnCode.INVALID_DEVICE;
+                rc = RTServerReturnCode.InvalidDevice;
             }
 
             if (vExtn != null)
@@ -1347,7 +1347,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 "Intercepted device control message removing worktimer for agent {0}.  The request has been canceled because no classification code has been entered yet and queue {1} requires classification codes.",
                                 device.ID, queue.ID);
                             // The cancel is dropped, but the client still receives OK.
-                            return RTServerReturnCode.OK;
+                            return RTServerReturnCode.Success;
                         }
                     }
                 }
@@ -1357,7 +1357,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 clientUserName, node.Id, DeviceCtrlActionType.CancelWorkTimer, extension,
                 msgFromRTClient.Code, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
                 string.Empty, msgFromRTClient.SeqNumber);
-            rc = RTServerReturnCode.OK;
+            rc = RTServerReturnCode.Success;
             return rc;
         }
 
@@ -1775,7 +1775,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // After the fan-out, the client gets one OK ack for the employee request, whatever
                 // the per-agent calls did. A failing agent throws before this line is reached.
                 mEnterpriseServer.RealtimeServer.SendMsg(clientHandle, new SrvrAckMsg(msg.SeqNumber,
-                    RealtimeRCType.ENTERPRISE, (int)RTServerReturnCode.OK));
+                    RealtimeRCType.ENTERPRISE, (int)RTServerReturnCode.Success));
             }
         }
 

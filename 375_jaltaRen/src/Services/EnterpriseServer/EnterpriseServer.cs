@@ -711,7 +711,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     },
                     EventType = forceClear ? EventType.CallCleared_ForceDisconnect : EventType.CallCleared,
                     Time = agent.MediaServer.ACDTime.ToUniversalTime(),
-                    Cause = EventCause.UNKNOWN,
+                    Cause = EventCause.Unknown,
                     ConnectionID = new ConnectionId
                     {
                         DeviceId = agent.Employee.SipAddress,
@@ -1876,13 +1876,13 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             // The alarm changes only when the result differs from its current state, which avoids
             // sending the same alarm update on every reload.
-            if (raiseAlarm && !m_enterpriseHelper.Alarms.IsSet(AlarmTypes.Config))
+            if (raiseAlarm && !m_enterpriseHelper.Alarms.IsSet(AlarmTypes.InvalidConfig))
             {
-                UpdateAlarms(AlarmTypes.Config, true);
+                UpdateAlarms(AlarmTypes.InvalidConfig, true);
             }
-            else if (!raiseAlarm && m_enterpriseHelper.Alarms.IsSet(AlarmTypes.Config))
+            else if (!raiseAlarm && m_enterpriseHelper.Alarms.IsSet(AlarmTypes.InvalidConfig))
             {
-                UpdateAlarms(AlarmTypes.Config, false);
+                UpdateAlarms(AlarmTypes.InvalidConfig, false);
             }
 
             sw.Stop();

@@ -447,7 +447,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
         protected SmdrRecordFiler GetSmdrFiler()
         {
-            RecordFiler filer = GetFiler(StreamTypes.Smdr);
+            RecordFiler filer = GetFiler(StreamTypes.SMDR);
             if (filer == null)
             {
                 return null;
@@ -460,7 +460,7 @@ namespace jaltaRen.Services.EnterpriseServer
         {
             // A new node starts with the SMDR link marked down until data or the collector clears
             // the alarm.
-            UpdateAlarms(AlarmTypes.SmdrLinkDown, true);
+            UpdateAlarms(AlarmTypes.SMDRLinkDown, true);
         }
 
         private void EvaluateAlarms()

@@ -26,7 +26,7 @@ namespace jaltaRen.Services.EnterpriseServer
             : base(node)
         {
             m_filePrefix = "S";
-            m_stats = new StreamStats(StreamType.Smdr);
+            m_stats = new StreamStats(StreamType.SMDR);
             mBalStateMachine = balStateMachine;
             m_currentDay = DateTime.Today;
             // The writer is opened for today at construction; FileRecord switches it to the day of
@@ -84,15 +84,15 @@ namespace jaltaRen.Services.EnterpriseServer
                                 FileInfoRecord(string.Format("INFO----***WARNING*** SMDR record not extended format!"));
                                 // The alarm is set and cleared only on a change, so repeated
                                 // records do not raise repeat updates.
-                                if (!IsSet(AlarmTypes.SmdrInNonXformat))
+                                if (!IsSet(AlarmTypes.SMDRNotExtended))
                                 {
-                                    UpdateAlarms(AlarmTypes.SmdrInNonXformat, true);
+                                    UpdateAlarms(AlarmTypes.SMDRNotExtended, true);
                                 }
                             }
                         }
-                        else if (IsSet(AlarmTypes.SmdrInNonXformat))
+                        else if (IsSet(AlarmTypes.SMDRNotExtended))
                         {
-                            UpdateAlarms(AlarmTypes.SmdrInNonXformat, false);
+                            UpdateAlarms(AlarmTypes.SMDRNotExtended, false);
                         }
                     }
                     else if (!IsSmdrTimeEvent(record))
@@ -102,7 +102,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         // unrecognized alarm.
                         if (m_parser.LastError != SMDRParserErrors.SeqNotACall)
                         {
-                            UpdateAlarms(AlarmTypes.SmdrUnrecognized, true);
+                            UpdateAlarms(AlarmTypes.SMDRRecordError, true);
                         }
                     }
                     lock (m_currentWriter)
@@ -123,7 +123,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (System.IO.IOException e)
             {
-                UpdateAlarms(AlarmTypes.FileError, true);
+                UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
                 // After an IO failure the writer is dropped; the next record's InitWriter tries to
                 // reopen it.

@@ -44,7 +44,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (System.IO.IOException e)
             {
-                m_node.UpdateAlarms(AlarmTypes.FileError, true);
+                m_node.UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
                 m_currentWriter = null;
                 // The writer is reopened at once for the filer's current day, so the next record

@@ -207,7 +207,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     base.GenerateConversationEvent(new DeviceId(DeviceType.EndPoint, agent.Employee.LineUri),
                         null,
                         global::Elderix.PlatformGateway.Messaging.EventType.Called,
-                        global::Elderix.PlatformGateway.Messaging.EventCause.Normal,
+                        global::Elderix.PlatformGateway.Messaging.EventCause.normal,
                         m_message.EventTime.UtcDateTime, m_message.MessageID, call.CurrentMedia.ID, String.Empty);
                 }
                 return;

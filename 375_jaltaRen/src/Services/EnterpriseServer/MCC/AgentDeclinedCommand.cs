@@ -207,7 +207,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 }
             }
             GenerateConversationEvent(
-                new DeviceId(DeviceType.Agent, agent.Employee.SipAddress),
+                new DeviceId(DeviceType.AGENT, agent.Employee.SipAddress),
                 queueId,
                 EventType.EHD_Wrap_Up_Cray,
                 cause,

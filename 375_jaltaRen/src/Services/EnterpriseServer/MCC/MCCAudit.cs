@@ -101,7 +101,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // The periodic query covers only Inbox and Ringing with no archive path. Hold is
                 // searched only by the startup query.
                 var searchQuery = string.Format("!_exists_:archivepath;{0}:{1} OR {0}:{2}",
-                                                PropertyName.folder.ToString().ToLower(),
+                                                PropertyName.Folder.ToString().ToLower(),
                                                 FolderNames.Inbox,
                                                 FolderNames.Ringing);
 
@@ -126,9 +126,9 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // Inbox, Hold or Ringing.
             var searchQuery = "!_exists_:archivepath;" + 
                               PropertyName.session_datetime.ToString().ToLower() + ":" + Utility.Now.Date.ToString("yyyy-MM-dd") + ";" + 
-                              PropertyName.folder.ToString().ToLower() + ":" + FolderNames.Inbox +
-                              " OR " + PropertyName.folder.ToString().ToLower() + ":" + FolderNames.Hold + 
-                              " OR " + PropertyName.folder.ToString().ToLower() + ":" + FolderNames.Ringing;
+                              PropertyName.Folder.ToString().ToLower() + ":" + FolderNames.Inbox +
+                              " OR " + PropertyName.Folder.ToString().ToLower() + ":" + FolderNames.Hold + 
+                              " OR " + PropertyName.Folder.ToString().ToLower() + ":" + FolderNames.Ringing;
 
             // This flag stays set until the next Pulse clears it.
             mAuditSuspectsImmediately = true;

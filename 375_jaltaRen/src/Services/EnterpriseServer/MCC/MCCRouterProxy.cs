@@ -264,7 +264,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
 
             if (EnterpriseServer.GetInstance().DelayOfferedEventFlag)
             {
-                Logger.Log(Level.NormalLevel, "MCCRouterProxy:Delaying OfferRequest Command event by {0} MilliSeconds", ELRARIOEnterpriseConfig.OfferedEventDelaySleepTimer);
+                Logger.Log(Level.Normal, "MCCRouterProxy:Delaying OfferRequest Command event by {0} MilliSeconds", ELRARIOEnterpriseConfig.OfferedEventDelaySleepTimer);
                 System.Threading.Thread.Sleep(ELRARIOEnterpriseConfig.OfferedEventDelaySleepTimer);
             }
             AddAction(new WorkItemOfferRequestCommand(message, mEnterpriseServer));
@@ -336,7 +336,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // snapshot, not the number actually handled.
             if (stopwatch.ElapsedMilliseconds > ELRARIOEnterpriseConfig.ExecutionCycleWarningThreshold)
             {
-                Logger.Log(Level.NormalLevel, "MCCRouterProxy:Pulse() took {0}. Number of msgs processed {1}", stopwatch.Elapsed, cmdsToProcess);
+                Logger.Log(Level.Normal, "MCCRouterProxy:Pulse() took {0}. Number of msgs processed {1}", stopwatch.Elapsed, cmdsToProcess);
             }
         }
 
@@ -392,7 +392,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             {
                 if (mServiceBusConsumeContextCollection.TryAdd(correlationId, context) == false)
                 {
-                    Logger.Log(Level.NormalLevel, "MCCRouterProxy:AddServiceBusConsumeContext() cannot add context to concurrent dictionary for correlationId {0}", correlationId.ToString());
+                    Logger.Log(Level.Normal, "MCCRouterProxy:AddServiceBusConsumeContext() cannot add context to concurrent dictionary for correlationId {0}", correlationId.ToString());
                 }
             }
         }

@@ -57,13 +57,13 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 {
                     List<global::Elderix.PlatformGateway.Messaging.DeviceId> devices = new List<global::Elderix.PlatformGateway.Messaging.DeviceId>();
                     // AgentId
-                    devices.Add(new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.Agent, m_message.AnsweringAgentGroup.Value));
+                    devices.Add(new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.AGENT, m_message.AnsweringAgentGroup.Value));
                     // OriginalCallId
                     devices.Add(new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDAGTGroup,
                         m_message.CallingDevice));
                     GenerateConversationEvent(
                         new global::Elderix.PlatformGateway.Messaging.DeviceId(global::Elderix.PlatformGateway.Messaging.DeviceType.ACDGroupImm, agent.Employee.SipAddress), devices,
-                       global::Elderix.PlatformGateway.Messaging.EventType.Queued, global::Elderix.PlatformGateway.Messaging.EventCause.Transfer, m_message.EventTime.UtcDateTime,
+                       global::Elderix.PlatformGateway.Messaging.EventType.Queued, global::Elderix.PlatformGateway.Messaging.EventCause.transfer, m_message.EventTime.UtcDateTime,
                        m_message.MessageID, agent.MediaServer.ID, m_message.MediaSpecificInfo);
 
                     Logger.Log(Level.Info, "Publishing ack to mass transit for WorkItemOfferedToAgentCommand");

@@ -109,7 +109,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                         GenerateConversationEvent(
                             new DeviceId(DeviceType.Extension, d.LineUri),
                             eEventType: EventType.conference_member_negiative_late,
-                            eEventCause: EventCause.CallCancelled,
+                            eEventCause: EventCause.callCancelled,
                             dtTimeEvent: DateTime.Now,
                             sCallId: mMessage.MessageID,
                             sMcmId: d.ActiveVoiceAgent.MediaServer.ID,

@@ -109,7 +109,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 				}
 				catch(Exception ex)
 				{
-					jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.severe, "Failed to request Timestamps from SIP Connection. {0}-{1}", new object[] { ex.Message, ex.StackTrace });
+					jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Severe, "Failed to request Timestamps from SIP Connection. {0}-{1}", new object[] { ex.Message, ex.StackTrace });
 				}
 			}
 		}
@@ -326,7 +326,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 						}
 
 						// A single step conference announces all GUID call ids as established.
-						if (cEvent.Cause == EventCause.SingleStepConference)
+						if (cEvent.Cause == EventCause.singleStepConference)
 						{
 							foreach (string id in associatedCall.GlobalCallIDs)
 							{
@@ -415,7 +415,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 		/// </summary>
 		public void OnError(Exception ex)
 		{
-			Logger.Log(Level.severe, "Exception from SipListener {0}-{1}", ex.Message, ex.StackTrace);
+			Logger.Log(Level.Severe, "Exception from SipListener {0}-{1}", ex.Message, ex.StackTrace);
 		}
 
 		public abstract void OnNext(ConversationEvent evt);

@@ -111,7 +111,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 			}
 			catch (EnterpriseRTMsgException e)
 			{
-				Logger.Log(Level.severe, new Token(typeof(OffboardDeviceControlMsg)), "Error in Offboard device ctrl {0} - {1} {2}",
+				Logger.Log(Level.Severe, new Token(typeof(OffboardDeviceControlMsg)), "Error in Offboard device ctrl {0} - {1} {2}",
 						e.GetErrorCode(), e.Message, e);
 			}
 		}
