@@ -60,7 +60,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
         public bool IsVWM
         {
-            get { return Type == jaltaRen.BAL.NodeTypes.eVWM; }
+            get { return Type == jaltaRen.BAL.NodeTypes.VWM; }
         }
 
         public bool IsOranda

@@ -340,7 +340,7 @@ namespace jaltaRen.Services.EnterpriseServer
             m_trafficConnectionString = string.Empty;
             switch ((NodeTypes)Type)
             {
-                case NodeTypes.SX200RT:
+                case NodeTypes.SX200ACDwithRealTime:
                     DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[] rows5 =
                         dsYourSite.tblEnterpriseConfig_Node_Attributes_SX200RT.Select(queryString) as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[];
                     if (rows5 != null && rows5.Length == 1)
@@ -387,7 +387,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         tableFound = false;
                     }
                     break;
-                case NodeTypes.SX200:
+                case NodeTypes.SX200ACD:
                     DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200Row[] rows1 =
                         dsYourSite.tblEnterpriseConfig_Node_Attributes_SX200.Select(queryString) as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200Row[];
                     if (rows1 != null && rows1.Length == 1)
@@ -455,7 +455,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         tableFound = false;
                     }
                     break;
-                case NodeTypes.SX2000MiTAI:
+                case NodeTypes.SX2000withMiTAI:
                     DSYourSite.tblEnterpriseConfig_Node_Attributes_SX2000MiTAIRow[] rows4 =
                         dsYourSite.tblEnterpriseConfig_Node_Attributes_SX2000MiTAI.Select(queryString) as DSYourSite.tblEnterpriseConfig_Node_Attributes_SX2000MiTAIRow[];
                     if (rows4 != null && rows4.Length == 1)
@@ -695,7 +695,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 string hostName = Dns.GetHostName();
 
                 m_SmdrConnectionString = String.Format("tcp;{0}:{1}", hostName, 5500 + Id);
-                if (Type != NodeTypes.CCS && Type != NodeTypes.SX200)
+                if (Type != NodeTypes.CCS && Type != NodeTypes.SX200ACD)
                 {
                     m_AcdConnectionString = String.Format("tcp;{0}:{1}", hostName, 5500 + Id + 100);
                 }
