@@ -6,6 +6,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Routing.Common;
 using jaltaRen.Server.Messaging;
 using PF = jaltaRen;
