@@ -8,6 +8,8 @@ using FastMember;
 using Microsoft.AspNet.Identity;
 using Elderix.RenvoVik.Infrastructure;
 using CallbackRequestModel = Elderix.DralelioConfig.Models.CallbackRequestModel;
+using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

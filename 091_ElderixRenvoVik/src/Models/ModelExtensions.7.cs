@@ -28,7 +28,7 @@ namespace Elderix.RenvoVik.Models
         /// </summary>
         /// <param name="model">SDK model</param>
         /// <param name="item">Original business object</param>
-        public static void AssignBaseMediaServerProperties(MediaServerModel model, MediaServerBase item)
+        public static void AssignBaseMediaServerProperties(this MediaServerModel model, MediaServerBase item)
         {
             // Common properties
             model.Id = item.ID;

@@ -306,7 +306,7 @@ namespace Elderix.RenvoVik.Models
         /// <param name="name">The name of the entity to check.</param>
         /// <param name="reporting">The reporting name of the entity to check.</param>
         /// <returns>True if any of id, name or reporting is a match to item, false otherwise.</returns>
-        private static bool IsFuzzyIdentifierMatch(string identifier, Guid id, string name, string reporting)
+        private static bool IsFuzzyIdentifierMatch(string identifier, Guid id, string name, string reporting = null)
         {
             // An identifier that parses as a Guid is compared by id only. Name and reporting name
             // are then never checked, even if a name happens to look like a Guid.
