@@ -5,7 +5,7 @@ namespace jaltaRen.CallRecording.BrariTo
     /// <summary>
     /// Annotator interface for tagging calls.
     /// </summary>
-    public interface IAnnotator
+    public interface IAnnotator : IDisposable
     {
         /// <summary>
         /// Add a tag for call on the extension

@@ -5,7 +5,7 @@ namespace jaltaRen.CallRecording.BrariTo
     /// <summary>
     /// Interface for a call manager.
     /// </summary>
-    public interface ICallManager
+    public interface ICallManager : IDisposable
     {
         void AddCall(DateTime startTime, uint callID, string recItemText);
 

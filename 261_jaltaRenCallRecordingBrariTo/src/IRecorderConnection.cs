@@ -9,7 +9,7 @@ namespace jaltaRen.CallRecording.BrariTo
     /// <summary>
     /// Interface for a Recorder Connection.
     /// </summary>
-    public interface IRecorderConnection
+    public interface IRecorderConnection : IDisposable
     {
         /// <summary>
         /// Exposed so SearchHandler can run queries; it is null after Disconnect or a failed tag or

@@ -1,7 +1,6 @@
 using System;
 using BrariTo.RAI;
 using BrariTo.RAI.Sync;
-using RecordingProxy;
 using log4net;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,22 +4,6 @@ using System;
 
 namespace BrariTo
 {
-    /// <summary>
-    /// Determines the live state of the device, used generally by the Console to present 
-    /// channels in a list and denote their current status.
-    /// </summary>
-    public enum RecordableItemState
-    {
-        /// <summary>
-        /// None is 0, the default, before any state has been reported.
-        /// </summary>
-        None,
-        Idle,
-        Active,
-        Down
-    }
-
-   
 
     /// <summary>
     /// Defines a device that can be recorded used in the Console and the driver

@@ -12,7 +12,7 @@ namespace BrariTo.RAI
     /// Asynchronous recorder connection. Each request method returns immediately, and its result
     /// arrives through the matching *Response event or through Error.
     /// </summary>
-    public interface IRaiConnection
+    public interface IRaiConnection : System.IDisposable
     {
         /// <summary>
         /// Occurs when a responce from the recorder contains an error

@@ -6,7 +6,7 @@ using System.Linq;
 using log4net;
 using BrariTo.Extensions;
 using BrariTo.Interop;
-using ZALTALIA;
+using static BrariTo.RAI.RBSI;
 
 namespace BrariTo.RAI
 {

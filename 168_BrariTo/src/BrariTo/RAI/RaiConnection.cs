@@ -12,7 +12,7 @@ using BrariTo.Extensions;
 using BrariTo.Interop;
 using ReplayClasses;
 using BrariTo.RAI.Properties;
-using RBSI = Brarito.RAI.Interface;
+using RBSI = BrariTo.RAI.RBSI;
 
 namespace BrariTo.RAI
 {
@@ -2057,9 +2057,9 @@ namespace BrariTo.RAI
             uint numberOfStructuresInMessage = BitConverter.ToUInt32(raiResponse.Data, 0);
             uint totalStructures = BitConverter.ToUInt32(raiResponse.Data, 4);
             IEnumerable<RBSI.SID_RECORD_ON_DEMAND_ITEM> inputStructures = RaiHelper.ProcessResponseList<RBSI.SID_RECORD_ON_DEMAND_ITEM>(raiResponse.Data, totalStructures);
-            // ProtocolProcessorID is fixed to PPID_INVALID because these structures carry no
+            // ProtocolProcessorID is fixed to Unknown because these structures carry no
             // protocol processor ID.
-            IEnumerable<RaiRecordOnDemandItem> outputStructures = inputStructures.Select(item => new RaiRecordOnDemandItem(new RaiRecordableItem((uint)item.RecItem.DeviceID, (RecordableItemState)item.RecItem.ItemState, item.RecItem.ItemText, item.RecItem.CanBeConfigured, ProtocolProcessorID.PPID_INVALID, LogicalRecorderId), (RaiRecordOnDemandState)item.RoDState, (RaiRecordOnDemandState)item.RoDCurrentState, item.ChannelName));
+            IEnumerable<RaiRecordOnDemandItem> outputStructures = inputStructures.Select(item => new RaiRecordOnDemandItem(new RaiRecordableItem((uint)item.RecItem.DeviceID, (RecordableItemState)item.RecItem.ItemState, item.RecItem.ItemText, item.RecItem.CanBeConfigured, ProtocolProcessorID.Unknown, LogicalRecorderId), (RaiRecordOnDemandState)item.RoDState, (RaiRecordOnDemandState)item.RoDCurrentState, item.ChannelName));
             //create and populate the Event args, then pass them to teh event handler
             RaiGetRecordOnDemandDevicesResponseArgs args = new RaiGetRecordOnDemandDevicesResponseArgs(LogicalRecorderId, (int)numberOfStructuresInMessage, (int)totalStructures, outputStructures);
             GetRecordOnDemandDevicesResponse.SafeInvoke(this, args);
@@ -2074,7 +2074,7 @@ namespace BrariTo.RAI
             uint resultCode = BitConverter.ToUInt32(raiResponse.Data, 0);
             // The item structure follows the 4-byte result code.
             RBSI.SID_RECORD_ON_DEMAND_ITEM inputStructure = raiResponse.Data.ByteArrayToStruct<RBSI.SID_RECORD_ON_DEMAND_ITEM>(4);
-            RaiRecordOnDemandItem outputStructure = new RaiRecordOnDemandItem(new RaiRecordableItem((uint)inputStructure.RecItem.DeviceID, (RecordableItemState)inputStructure.RecItem.ItemState, inputStructure.RecItem.ItemText, inputStructure.RecItem.CanBeConfigured, ProtocolProcessorID.PPID_INVALID, LogicalRecorderId), (RaiRecordOnDemandState)inputStructure.RoDState, (RaiRecordOnDemandState)inputStructure.RoDCurrentState, inputStructure.ChannelName);
+            RaiRecordOnDemandItem outputStructure = new RaiRecordOnDemandItem(new RaiRecordableItem((uint)inputStructure.RecItem.DeviceID, (RecordableItemState)inputStructure.RecItem.ItemState, inputStructure.RecItem.ItemText, inputStructure.RecItem.CanBeConfigured, ProtocolProcessorID.Unknown, LogicalRecorderId), (RaiRecordOnDemandState)inputStructure.RoDState, (RaiRecordOnDemandState)inputStructure.RoDCurrentState, inputStructure.ChannelName);
             RaiGetRecordOnDemandStateResponseArgs args = new RaiGetRecordOnDemandStateResponseArgs(LogicalRecorderId, (RaiRecordOnDemandResult)resultCode, outputStructure);
             GetRecordOnDemandStateResponse.SafeInvoke(this, args);
         }

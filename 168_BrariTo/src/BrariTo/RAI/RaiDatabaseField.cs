@@ -1,4 +1,5 @@
 using System;
+using BrariTo.Interop;
 
 namespace BrariTo.RAI
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BrariTo.Interop;
-using RBSI = BrariTo.Interop.BraritoStreamInterface;
+using RBSI = BrariTo.RAI.RBSI;
 
 namespace BrariTo.RAI
 {

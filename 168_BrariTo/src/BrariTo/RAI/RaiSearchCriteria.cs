@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using BrariTo.Interop;
-using ZALTALIA;
+using static BrariTo.RAI.RBSI;
 namespace BrariTo.RAI
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using ZALTALIA = BrariTo.RAI.RBSI;
 using System;
 using System.Linq;
 using log4net;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using log4net;
 using BrariTo.Interop;
-using RBSI;
+using static BrariTo.RAI.RBSI;
 
 namespace BrariTo.RAI
 {

@@ -4,13 +4,13 @@ namespace BrariTo.RAI.Sync
 {
     using System.Collections.Generic;
 
-    using global::RBSI;
+    using static BrariTo.RAI.RBSI;
 
     /// <summary>
     /// Blocking counterpart of IRaiConnection; each call waits for the recorder's reply and returns
     /// it.
     /// </summary>
-    public interface ISyncRaiConnection
+    public interface ISyncRaiConnection : System.IDisposable
     {
         /// <summary>
         /// Connects to a RAI recorder

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using BrariTo.RAI.Sync.Requests.Handlers;
-using RBSI = RecorderShared.ComClients.RecorderAgentInterop;
+using RBSI = BrariTo.RAI.RBSI;
 
 namespace BrariTo.RAI.Sync.Requests {
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using RecorderShared.Net.Client;
 
 namespace BrariTo.RAI.Sync.Requests.Handlers {
 	/// <summary>
