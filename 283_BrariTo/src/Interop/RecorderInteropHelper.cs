@@ -26,7 +26,7 @@ namespace BrariTo.Interop
 			return result;
 		}
 
-		public static DateTime ExtDandTToDateTime(string extDandT)
+		public static DateTime ExtDandTToDateTime(this string extDandT)
 		{
 			var culture = CultureInfo.InvariantCulture;
 			// Throws FormatException unless the input matches the format exactly, with no null or
@@ -35,7 +35,7 @@ namespace BrariTo.Interop
 			return result;
 		}
 
-		public static byte[] StructToByteArray<T>(T obj) where T : struct
+		public static byte[] StructToByteArray<T>(this T obj) where T : struct
 		{
 			int size = SizeOf<T>();
 			byte[] byteArray = new byte[size];
@@ -60,7 +60,7 @@ namespace BrariTo.Interop
 		/// The array must hold at least SizeOf&lt;T&gt;() bytes or Marshal.Copy throws; extra bytes
 		/// are ignored.
 		/// </summary>
-		public static T ByteArrayToStruct<T>(byte[] bytearray) where T : struct
+		public static T ByteArrayToStruct<T>(this byte[] bytearray) where T : struct
 		{
 			T p = new T();
 			int size = SizeOf<T>();
@@ -80,7 +80,7 @@ namespace BrariTo.Interop
 		/// <summary>
 		/// Only bytes from offset onward are read, so the struct starts at that index.
 		/// </summary>
-		public static T ByteArrayToStruct<T>(byte[] byteArray, int offset) where T : struct
+		public static T ByteArrayToStruct<T>(this byte[] byteArray, int offset) where T : struct
 		{
 			var bytesOfStruct = byteArray
 				.Skip(offset)
@@ -118,7 +118,7 @@ namespace BrariTo.Interop
 			return size;
 		}
 
-		public static byte[] StringToCString(string str)
+		public static byte[] StringToCString(this string str)
 		{
 			// Characters outside ASCII become '?' bytes.
 			byte[] bytes = Encoding.ASCII.GetBytes(str);
