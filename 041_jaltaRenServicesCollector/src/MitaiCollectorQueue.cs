@@ -68,7 +68,7 @@ namespace jaltaRen.Services.Collector
         /// </summary>
         public bool ShouldQueryDndState
         {
-            get { return Common.Utility.Now >= QueryDNDStateAt && (IsWaitingForQueueDndEvent || Collector.GetInstance().AlwaysPerformMitaiQueryQueueDNDState); }
+            get { return Utility.Now >= QueryDNDStateAt && (IsWaitingForQueueDndEvent || Collector.GetInstance().AlwaysPerformMitaiQueryQueueDNDState); }
         }
 
     }

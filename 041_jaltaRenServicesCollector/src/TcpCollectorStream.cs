@@ -61,9 +61,9 @@ namespace jaltaRen.Services.Collector
             {
                 return;
             }
-            if ((Common.Utility.Now - m_dtLastConnectAttempt) > Common.Utility.ThirtySeconds )
+            if ((Utility.Now - m_dtLastConnectAttempt) > Utility.ThirtySeconds )
             {
-                m_dtLastConnectAttempt = Common.Utility.Now;
+                m_dtLastConnectAttempt = Utility.Now;
                 ConnectClient();
             }
         }
@@ -134,7 +134,7 @@ namespace jaltaRen.Services.Collector
 
         protected virtual IClient CreateClientInstance()
         {
-            return new Client(m_host, m_port)
+            return new jaltaRen.Net.Sockets.Client(m_host, m_port)
             {
                 KeepAliveEnabled = KeepAliveEnabled,
                 KeepAliveInitialDelayInMs = KeepAliveInitialTimeout,
@@ -369,7 +369,7 @@ namespace jaltaRen.Services.Collector
             // the receive call gives a SocketException with ErrorCode 10061
             if (IsConnected)
             {
-                if (args.ErrorCode != SocketErrors.ConnectionRefused)
+                if ((int)args.ErrorCode != (int)System.Net.Sockets.SocketError.ConnectionRefused)
                 {
                     m_iErrors++;
                     string errMsg = String.Format("{0}{1}-{2} data stream for node {3} ERROR code {4}, msg: {5}",

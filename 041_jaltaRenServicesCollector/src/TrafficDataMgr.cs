@@ -38,8 +38,8 @@ namespace jaltaRen.Services.Collector
             m_diskBuffer = new TrafficDiskBuffer(NodeBufferDataDir);
             m_dataBuffer= new TrafficDataCircBuffer();
             m_collectorStreams = System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList());
-            m_dtLastReset = Common.Utility.Now;
-            m_dtLastBufferStateSave = Common.Utility.Now;
+            m_dtLastReset = Utility.Now;
+            m_dtLastBufferStateSave = Utility.Now;
 		}
 
 		/// <summary>
@@ -108,7 +108,7 @@ namespace jaltaRen.Services.Collector
             
             if (resetLastRecordTime)
             {
-                LastRecordReceived = Common.Utility.Now;
+                LastRecordReceived = Utility.Now;
             }
         }
               
@@ -127,7 +127,7 @@ namespace jaltaRen.Services.Collector
                     Logger.Log(Level.Error, new Token(typeof(TrafficDataMgr)), "Node {0}, stream: {1}. Received ACK from .Net Enterprise server for {2} bytes received out of {3} bytes sent", m_node.Id, m_streamType, count, m_pendingBufferSendState.BufferedRecordsSentCount);
                     // update the read position to the position as indicated by the acked count
                     m_diskBuffer.ResetReadPosition(m_pendingBufferSendState.ReadFilename, m_pendingBufferSendState.ReadIndex, count);
-                    m_dtBufferSend = System.DateTime.Now + Common.Utility.SixtySeconds;
+                    m_dtBufferSend = System.DateTime.Now + Utility.SixtySeconds;
                 }
                 m_pendingBufferSendState = null;
             }
@@ -200,9 +200,9 @@ namespace jaltaRen.Services.Collector
 
             // The timestamp is reset before reconnecting so the reset is not repeated on every
             // following cycle.
-            if ((Common.Utility.Now - LastRecordReceived).TotalSeconds > c_TrafficNoDataTimeoutSecs)
+            if ((Utility.Now - LastRecordReceived).TotalSeconds > c_TrafficNoDataTimeoutSecs)
             {
-                LastRecordReceived = Common.Utility.Now;
+                LastRecordReceived = Utility.Now;
                 Logger.Log(Level.Warning, "Checking traffic data - A connection to the traffic data stream exists but no traffic data has been received for {0} secs", c_TrafficNoDataTimeoutSecs);
                 ResetConnection();
             }
@@ -217,7 +217,7 @@ namespace jaltaRen.Services.Collector
                 m_diskBuffer.ResetReadPosition(m_pendingBufferSendState.ReadFilename, m_pendingBufferSendState.ReadIndex, m_pendingBufferSendState.BufferedRecordsSentCount);
                 m_pendingBufferSendState = null;
                 Logger.Log(Level.Error, new Token(typeof(TrafficDataMgr)), "Node {0}, stream: {1}. Timed out on receiving ACK from .Net enterprise server", m_node.Id, m_streamType);
-                m_dtBufferSend = System.DateTime.Now + Common.Utility.SixtySeconds;
+                m_dtBufferSend = System.DateTime.Now + Utility.SixtySeconds;
             }
         }
 	}

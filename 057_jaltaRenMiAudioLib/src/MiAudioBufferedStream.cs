@@ -32,7 +32,7 @@ namespace jaltaRen.MiAudioLib
             // The offset and count are passed to the interface instead of being used as positions
             // in buffer.
             PF_MiAUDIO_RC rc = MiAudioInterface.ReadAudioBuffer(ref this.mID, ref this.mAudioBufferFrame,offset, count, false);
-            if (rc == PF_MiAUDIO_RC.RC_MIAUDIO_SUCCESS)
+            if (rc == PF_MiAUDIO_RC.SUCCESS)
             {
                 Array.Resize<byte>(ref buffer, this.mAudioBufferFrame.m_BufferSize);
                 this.mAudioBufferFrame.CopyBufferTo(buffer);
@@ -70,7 +70,7 @@ namespace jaltaRen.MiAudioLib
                 0,
                 0,
                 true);
-            if (rc == PF_MiAUDIO_RC.RC_MIAUDIO_SUCCESS)
+            if (rc == PF_MiAUDIO_RC.SUCCESS)
             {
                 Logger.Log(
                     Level.INFO,

@@ -1472,7 +1472,7 @@ namespace jaltaRen.MiAudioLib
                         // Any non-success return or NO_MESSAGE falls through to the wait below, so
                         // one wake-up drains at most one event per pass and the next pass checks
                         // again without waiting while events remain.
-                        if (MiAudioInterface.GetEvent(ref mID, ref evt) == PF_MiAUDIO_RC.SUCCESS && evt.m_MSG != PF_MiAUDIO_MSG.NO_MESSAGE)
+                        if (MiAudioInterface.GetEvent(ref mID, ref evt) == PF_MiAUDIO_RC.SUCCESS && evt.m_MSG != PF_MiAUDIO_MSG.NO_MSG)
                         {
                             if (MiAUDIOEventArgs.IsPhoneStatusMessage(evt.m_MSG))
                             {

@@ -43,7 +43,7 @@ namespace jaltaRen.MiAudioLib
                 
                 // The first status read happens before the loop, so mPhoneStatus holds real data
                 // before any event is handled.
-                if (MiAudioInterface.GetStatus(ref mID, ref status) == PF_MiAUDIO_RC.PF_MIAUDIO_SUCCESS)
+                if (MiAudioInterface.GetStatus(ref mID, ref status) == PF_MiAUDIO_RC.SUCCESS)
                 {
                     // The comparison reads mPhoneStatus, so mPhoneStatus must not be null at this
                     // point.
@@ -68,7 +68,7 @@ namespace jaltaRen.MiAudioLib
                             // from now, however long GetStatus takes.
                             mStatusUpdateTimeout.Reset();
                             status = new PF_MiAUDIO_STATUS();
-                            if (MiAudioInterface.GetStatus(ref mID, ref status) == PF_MiAUDIO_RC.PF_MIAUDIO_SUCCESS)
+                            if (MiAudioInterface.GetStatus(ref mID, ref status) == PF_MiAUDIO_RC.SUCCESS)
                             {
                                 if (status.m_ePrimeLineLED != mPrimeLineState || status.m_strLCDDisplayLine1 != mPhoneStatus.m_strLCDDisplayLine1)
                                 {
@@ -80,8 +80,8 @@ namespace jaltaRen.MiAudioLib
 
                         PF_MiAUDIO_EVENT event_ = new PF_MiAUDIO_EVENT();
                         // MSG_NONE counts as "no event", so the thread waits instead of spinning.
-                        if ((MiAudioInterface.GetEvent(ref mID, ref event_) == PF_MiAUDIO_RC.PF_MIAUDIO_SUCCESS) &&
-                            (event_.m_MSG != PF_MiAUDIO_MSG.MSG_NONE))
+                        if ((MiAudioInterface.GetEvent(ref mID, ref event_) == PF_MiAUDIO_RC.SUCCESS) &&
+                            (event_.m_MSG != PF_MiAUDIO_MSG.NO_MSG))
                         {
                             // Listening for IP change and start reset timeout
                             if (event_.m_MSG == PF_MiAUDIO_MSG.MINET_CONFIG_CHANGED)

@@ -108,10 +108,10 @@ namespace jaltaRen.RTServer
       m_messagesSentThisCycle = 0;
       m_messagesReceivedThisCycle = 0;
 
-      // Sized from NumberOfMsgTypes so any message type value cast to int is a valid index; adding
+      // Sized from Max so any message type value cast to int is a valid index; adding
       // a type before that member grows the arrays automatically.
-      m_messagesSentByType = new long[(int)RTStream.SrvrMsgType.NumberOfMsgTypes];
-      m_messagesReceivedByType = new long[(int)RTStream.ClientMsgType.NumberOfMsgTypes];
+      m_messagesSentByType = new long[(int)RTStream.SrvrMsgType.Max];
+      m_messagesReceivedByType = new long[(int)RTStream.ClientMsgType.Max];
     }
   }
 }

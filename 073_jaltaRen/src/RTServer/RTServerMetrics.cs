@@ -252,8 +252,8 @@ namespace jaltaRen.RTServer
       m_statusMonitor.ServerPort = m_rtServer.ServerPort;
       m_statusMonitor.ClientMessageProcessPerCycle = m_rtServer.MessageProcessCountPerCycle;
 
-      m_messagesSentByType = new long[(int)RTStream.SrvrMsgType.NumberOfMsgTypes];
-      m_messagesReceivedByType = new long[(int)RTStream.ClientMsgType.NumberOfMsgTypes];
+      m_messagesSentByType = new long[(int)RTStream.SrvrMsgType.Max];
+      m_messagesReceivedByType = new long[(int)RTStream.ClientMsgType.Max];
 
     }
 
