@@ -231,7 +231,7 @@ namespace jaltaRen.Services.Collector
 
             // The event has only been handed on here, so Success reflects the dispatch rather than
             // the outcome of handling the event.
-            return MITAI_RETURN_CODE.Success;
+            return MITAI_RETURN_CODE.SX_OK;
         }
     }
 
@@ -255,7 +255,7 @@ namespace jaltaRen.Services.Collector
                 m_stream.OnMiTAIFeatureEventProcessed(m_eventArgs);
             }
 
-            return MITAI_RETURN_CODE.Success;
+            return MITAI_RETURN_CODE.SX_OK;
         }
     }
 }
