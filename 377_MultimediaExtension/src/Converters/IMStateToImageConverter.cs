@@ -52,7 +52,7 @@ namespace MultimediaExtension.Converters
             BitmapImage ToBeReturned = Offline;
             switch (State)
             {
-                case IMState.Idle:
+                case IMState.Available:
                     {
                         ToBeReturned = Idle;
                         break;
@@ -68,9 +68,9 @@ namespace MultimediaExtension.Converters
                         break;
                     }
                 case IMState.Offline:
-                // Do-not-disturb shares the offline image. An image that was never supplied stays
+                // Appear-offline shares the offline image. An image that was never supplied stays
                 // an empty BitmapImage.
-                case IMState.DND:
+                case IMState.AppearOffline:
                     {
                         ToBeReturned = Offline;
                         break;

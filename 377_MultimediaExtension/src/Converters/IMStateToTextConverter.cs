@@ -19,7 +19,7 @@ namespace MultimediaExtension.Converters
             string Name = MultimediaExtension.Properties.Resources.Unknown;
             switch (State)
             {
-                case IMState.Idle:
+                case IMState.Available:
                     {
                         Name = MultimediaExtension.Properties.Resources.Available;
                         break;
@@ -35,8 +35,8 @@ namespace MultimediaExtension.Converters
                         break;
                     }
                 case IMState.Offline:
-                // Do-not-disturb is shown as Offline, the same as the image converter.
-                case IMState.DND:
+                // Appear-offline is shown as Offline, the same as the image converter.
+                case IMState.AppearOffline:
                     {
                         Name = MultimediaExtension.Properties.Resources.Offline;
                         break;

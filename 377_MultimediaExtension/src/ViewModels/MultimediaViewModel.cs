@@ -16,6 +16,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.HttpClient;
+using HttpResponse = jaltaRen.Framework.Common.HttpClient.HttpResponse;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Storage.Common.Models;
