@@ -221,6 +221,9 @@ namespace jaltaRen.CCS.Common
 		BreakMealUnpaid,
 		Scheduled,
 		ScheduledTimeOff,
+		VacationDay,
+		Transfer,
+		DeletedShift,
 	}
 
 	/// <summary> 
