@@ -1,6 +1,7 @@
 using System;
 using System.Workflow.ComponentModel;
 using jaltaRen.Ivr.Common;
+using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 

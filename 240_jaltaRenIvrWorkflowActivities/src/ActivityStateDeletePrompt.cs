@@ -7,7 +7,7 @@ using jaltaRen.Framework.Common.Logging;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow;
-using jaltaRen.Ivr.Workflow.Activities.Configuration;
+using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Lookup;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;

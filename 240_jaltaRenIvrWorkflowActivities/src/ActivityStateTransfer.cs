@@ -9,7 +9,6 @@ using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
-using jaltaRen.Ivr.Workflow.Performance;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -3,7 +3,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Common.Performance;
-using jaltaRen.Ivr.Workflow.Performance;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using jaltaRen.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Realtime;
 

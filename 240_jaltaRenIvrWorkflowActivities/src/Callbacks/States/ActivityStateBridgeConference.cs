@@ -8,7 +8,6 @@ using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Common.Performance;
 using jaltaRen.Ivr.Workflow;
 using jaltaRen.Ivr.Workflow.Callback;
-using jaltaRen.Ivr.Workflow.Performance;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 

@@ -4,7 +4,6 @@ using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Common.Performance;
-using jaltaRen.Ivr.Workflow.Performance;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using System.Workflow.ComponentModel;

@@ -24,6 +24,22 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
         {
         }
 
+        /// <summary>
+        /// Opens the page of an edit submenu entry: value is the entry's key, type the property it
+        /// edits. A decision has none of its own.
+        /// </summary>
+        public virtual void ShowPropertyPage(string value, string type, Point pageLocation)
+        {
+        }
+
+        /// <summary>
+        /// Whether the decision offers its edit submenu.
+        /// </summary>
+        public virtual bool CanShowEditSubMenu
+        {
+            get { return true; }
+        }
+
         protected void SetImage(Image image)
         {
             Image = image;
