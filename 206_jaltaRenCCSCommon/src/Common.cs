@@ -221,9 +221,6 @@ namespace jaltaRen.CCS.Common
 		BreakMealUnpaid,
 		Scheduled,
 		ScheduledTimeOff,
-		VacationDay,
-		Transfer,
-		DeletedShift,
 	}
 
 	/// <summary> 
