@@ -78,7 +78,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
             base.Execute(context);
 
             var mediaRecord = MediaRecord.Get(context);
-            var globalCallId = mediaRecord.GetVariableData<string>(Variable.Voice.SystemVariableId.GlobalCallId.ToString());
+            var globalCallId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
             TraceHelper.ConversationLog(this, Level.Info, MediaRecord.Get(context), LogMessage + " [{0}]", globalCallId);
             TraceHelper.DbTraceLog(this, context, MediaRecord.Get(context), string.Format("{0}", LogMessage));
 
@@ -99,7 +99,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
                 context.ScheduleActivity(InnerDelay);
             }
 
-            var wfType = mediaRecord.GetVariableData<WorkflowType>(Variable.Common.SystemVariableId.WorkflowType.ToString());
+            var wfType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             // The server type defaults to ConversationMediaServer. Open media is checked before
             // SMS.
             var nodeType = NodeTypes.ConversationMediaServer;
@@ -155,7 +155,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
             }
             else
             {
-                var globalCallId = MediaRecord.Get(context).GetVariableData<string>(Variable.Voice.SystemVariableId.GlobalCallId.ToString());
+                var globalCallId = MediaRecord.Get(context).GetVariableData<string>(SystemVariableConstants.GlobalCallId);
                 TraceHelper.ConversationLog(this, Level.Warn, MediaRecord.Get(context),
                     "Workflow: {0} is handling a timeout event from router for conversation: {1}, Continuing execution of the workflow ...",
                     context.WorkflowInstanceId, globalCallId);

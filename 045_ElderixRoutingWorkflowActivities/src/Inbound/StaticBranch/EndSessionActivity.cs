@@ -3,6 +3,7 @@ using System.Activities;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common.Media;
+using Elderix.Routing.Workflow.Common.Variable;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Framework.Common.Logging;
@@ -44,7 +45,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     // which report that the CloudLink session ended.
                     var cause = jaltaRen.CallControl.Events.OutQueueEventCause.None;
 
-                    var workflowType = mediaRecord.GetVariableData<WorkflowType>(Variable.Common.SystemVariableId.WorkflowType.ToString());
+                    var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                     if (workflowType == WorkflowType.CustomChat ||
                         workflowType == WorkflowType.ModernChat)
                     {
@@ -89,11 +90,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             // The Room variable comes first. GlobalCallId is the fallback when Room is null, empty
             // or whitespace.
-            var interactionId = mediaRecord.GetVariableData<String>(Variable.Common.SystemVariableId.Room.ToString());
+            var interactionId = mediaRecord.GetVariableData<String>(ChatVariableConstants.Room);
             if (string.IsNullOrWhiteSpace(interactionId))
             {
                 // some types of conversations don't have the room property (like teams meetings)
-                interactionId = mediaRecord.GetVariableData<String>(Variable.Voice.SystemVariableId.GlobalCallId.ToString());
+                interactionId = mediaRecord.GetVariableData<String>(SystemVariableConstants.GlobalCallId);
             }
 
             return interactionId;
@@ -113,7 +114,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 if (routingActions != null)
                 {
                     // check if this is a chat type
-                    if (mediaRecord.GetVariableData<WorkflowType>(Variable.Common.SystemVariableId.WorkflowType.ToString()).IsChatType())
+                    if (mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType).IsChatType())
                     {
                         // check CloudLink to see if the conversation is still active (even though the agent may have left the conversation, the customer may still be on the line)
                         TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, "Checking if interaction is still active in CloudLink");
@@ -163,19 +164,19 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         private static Guid GetBotIdFromMediaRecord(IMediaRecord mediaRecord)
         {
             Guid botId;
-            var wfType = mediaRecord.GetVariableData<WorkflowType>(Variable.Common.SystemVariableId.WorkflowType.ToString());
+            var wfType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             if (wfType == WorkflowType.ModernChat ||
                 wfType == WorkflowType.CustomChat)
             {
-                botId = mediaRecord.GetVariableData<Guid>(Variable.Common.SystemVariableId.QueueId.ToString());
+                botId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.Queue);
                 if (botId.Equals(Guid.Empty))
                 {
-                    botId = mediaRecord.GetVariableData<Guid>(Variable.Common.SystemVariableId.MediaId.ToString());
+                    botId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
                 }
             }
             else
             {
-                botId = mediaRecord.GetVariableData<Guid>(Variable.Common.SystemVariableId.MediaId.ToString());
+                botId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
             }
 
             return botId;

@@ -652,9 +652,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // Integer and phone types without a currency format are stored as whole-number
                 // text. For example, "12.7" becomes "13" and "42" stays "42". Text that does not
                 // parse becomes "0", because TryParse leaves d at 0.
-                if ((variable.FormatCurrencyType == CurrencyFormatType.None) &&
-                         ((variable.VariableType == VariableType.Integer) || (variable.VariableType == VariableType.Phone)
-                         || (variable.VariableType == VariableType.PhoneMask)))
+                if (!variable.IsCurrency() &&
+                         ((variable.VariableType == VariableType.Integer) || (variable.VariableType == VariableType.PhoneNumber)
+                         || (variable.VariableType == VariableType.PhoneNumber)))
                 {
                     double d = 0;
                     double.TryParse(dbData.ToString(), out d);
@@ -698,7 +698,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                 // The log shows the raw value only for unmasked variables, so masked data stays
                 // out of the conversation log.
-                if (variable.MaskType == VariableMaskType.Unmasked)
+                if (variable.MaskType == VariableMaskType.NoMask)
                     TraceHelper.ConversationLog(this, Level.Info, mediaRecord,
                         string.Format("Updated Variable [{0}|{1}] with Value [{2}]", variable.ID, variable.Name, variable.Data == null ? "NULL" : variable.Data.ToString()));
                 else
