@@ -143,7 +143,7 @@ namespace Elderix.Routing.Workflow.Activities.Media
 					string call_CliddigitsReceived = string.Format("{0} XML {1}", "9999999999", "public");
 					// Wait blocks until the interflow finishes, so the variable updates and the
 					// subroutine start below only happen after the call has left the queue.
-					conversationRouter.InterflowItem(mediaRecord, call_CliddigitsReceived, false, OutQueueEventCause.DialOutOfQueue, AcdConversationState.Offered).Wait();
+					conversationRouter.InterflowItem(mediaRecord, call_CliddigitsReceived, false, OutQueueEventCause.DialOutOfQueue, AcdConversationState.ReservedOffered).Wait();
 					// Position and expected wait are reset to 1 and one minute, so the next
 					// announcement starts from fixed values and not from the old queue's figures.
 					mediaRecord.UpdateVariableData(VoiceVariableConstants.CallVariableMapping["<<LastPositionReported>>"], 1, null, false);

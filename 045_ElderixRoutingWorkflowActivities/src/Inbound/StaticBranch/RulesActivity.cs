@@ -121,7 +121,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                             expression.Append('(', numberOfStart);
                         }
 
-                        if (rr.Type == RuleTypes.DNIS || rr.Type == RuleTypes.ANI || rr.Type == RuleTypes.Redirect ||
+                        if (rr.Type == RuleTypes.Dnis || rr.Type == RuleTypes.Ani || rr.Type == RuleTypes.Redirect ||
                             rr.Type == RuleTypes.HuntGroup)
                         {
                                 expression.Append(CreateAndEvaluateRoutingRuleExpression(rr, context, redirectToken)
@@ -140,7 +140,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                               ? "TRUE"
                                               : "FALSE");
                         }
-                        else if (rr.Type == RuleTypes.ModeOfOperation)
+                        else if (rr.Type == RuleTypes.Emergency)
                         {
                             var modeOfOperation =
                                 new ConditionModeOfOperation().Evaluate(this, context, mediaRecord);
@@ -429,10 +429,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 var varName = string.Empty;
                 switch (routingRule.Type)
                 {
-                    case RuleTypes.DNIS:
+                    case RuleTypes.Dnis:
                         varName = SystemVariableConstants.DNIS;
                         break;
-                    case RuleTypes.ANI:
+                    case RuleTypes.Ani:
                         varName = SystemVariableConstants.ANI;
                         break;
                     case RuleTypes.HuntGroup:

@@ -119,7 +119,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // changes nothing, yet the step still takes the Success branch.
                 switch (mediaRecord.GetVariableData<PlatformType>("<<PlatformType>>"))
                 {
-                    case PlatformType.ElderixNetworks:
+                    case PlatformType.Elderix:
                         // On this platform the variable's value is used as a reporting number.
                         SetModeOfOperationHelper.SetPortState(reportingProvider,
                                 GetDevicesByReporting(configProvider, mDeviceType,
@@ -127,7 +127,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                     token);
                         break;
 
-                    case PlatformType.MvaraCx:
+                    case PlatformType.SIP:
                         // On this platform the variable's value is parsed as an integer node ID.
                         SetModeOfOperationHelper.SetMediaState(reportingProvider,
                                 GetMediaServerByNodeID(configProvider.EntityCache,

@@ -73,13 +73,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // branch.
                 switch (platformType)
                 {
-                    case PlatformType.ElderixNetworks:
+                    case PlatformType.Elderix:
                         // Covers every extension passing IsVWMExtensionType plus every hunt group.
                         SetModeOfOperationHelper.SetPortState(reportingService, GetDevices(entityCache), ModeOfOperation,
                             loggerToken);
                         break;
 
-                    case PlatformType.MvaraCx:
+                    case PlatformType.SIP:
                         // Only SIPMediaServer instances are changed. They are upcast to
                         // MediaServerBase to fit the helper's parameter.
                         SetModeOfOperationHelper.SetMediaState(reportingService,
