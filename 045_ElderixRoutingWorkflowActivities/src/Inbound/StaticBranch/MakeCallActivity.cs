@@ -163,7 +163,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             // Registers the bookmark index before the call starts, so Resume can map bookmarks to
             // this activity's branches.
-            context.RegisterIndex(this);
+            BookmarkExtension.RegisterIndex(context, this);
             // Every extension and property value is read here on the workflow thread.
             // PerformAction runs on a pool thread and gets only these captured arguments, never
             // the context.
@@ -489,16 +489,16 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 if (string.IsNullOrEmpty(Destination))
                 {
-                    CacheError(aMetadata, Properties.Resources.DestinationBlank);
+                    CacheError(aMetadata, Activities.Properties.Resources.DestinationBlank);
                 }
                 else if (!TelephonyHelper.IsValidDN(Destination))
                 {
-                    CacheError(aMetadata, Properties.Resources.InvalidPhoneNumber);
+                    CacheError(aMetadata, Activities.Properties.Resources.InvalidPhoneNumber);
                 }
             }
             else if (DestinationRefId == Guid.Empty)
             {
-                CacheError(aMetadata, Properties.Resources.DestinationBlank);
+                CacheError(aMetadata, Activities.Properties.Resources.DestinationBlank);
             }
 
             // Caller numbers written as "<<variable>>" references skip the format check, because
@@ -508,21 +508,21 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 if (!TelephonyHelper.IsValidCallerNumber(CallerNumber))
                 {
                     CacheWarning(aMetadata, string.Format("{0}: {1}",
-                        Properties.Resources.InvalidPhoneNumber,
-                        Properties.Resources.CallerNumber));
+                        Activities.Properties.Resources.InvalidPhoneNumber,
+                        Activities.Properties.Resources.CallerNumber));
                 }
             }
 
             // More than 72 hours is an error. This keeps the millisecond value within int range.
             if (HPiQTimeout.TotalSeconds > TimeSpan.FromHours(72).TotalSeconds)
             {
-                CacheError(aMetadata, $"{Properties.Resources.InvalidHPiQTimeout}");
+                CacheError(aMetadata, $"{Activities.Properties.Resources.InvalidHPiQTimeout}");
             }
 
             // Timeouts under 60 seconds are allowed but give a warning.
             if (HPiQTimeout.TotalSeconds < TimeSpan.FromSeconds(60).TotalSeconds || SwitchTimeout.TotalSeconds < TimeSpan.FromSeconds(60).TotalSeconds)
             {
-                CacheWarning(aMetadata, $"{Properties.Resources.MakeCallTimeoutDurationLow}");
+                CacheWarning(aMetadata, $"{Activities.Properties.Resources.MakeCallTimeoutDurationLow}");
             }
         }
 

@@ -105,7 +105,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         protected override IAsyncResult BeginExecute(NativeActivityContext context, AsyncCallback callback, object state)
         {
-            context.RegisterIndex(this);
+            BookmarkExtension.RegisterIndex(context, this);
 
             // This is captured here because ExecuteQuery runs without a context and raises or
             // clears alarms through this field.

@@ -177,7 +177,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         Logger.Log(Level.Trace, redirectToken, "[{0}] - Found a match for the current Rule: {1}: ([{2}] = {3})",
                                                                this, rule.Name, rule.RoutingRulesString,
                                                                expressionObj.ExpressionStr);
-                        var variablesforThisRule = cache.GetDevices<Variable>(v => v.FKRule == rule.ID);
+                        var variablesforThisRule = cache.GetDevices<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Variable>(v => v.FKRule == rule.ID);
                         // A matching rule with no variables still counts as no match, because
                         // matchFound is only set inside the variable loop.
                         if (variablesforThisRule.Count() == 0)
@@ -430,10 +430,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 switch (routingRule.Type)
                 {
                     case RuleTypes.Dnis:
-                        varName = SystemVariableConstants.DNIS;
+                        varName = SystemVariableConstants.Dnis;
                         break;
                     case RuleTypes.Ani:
-                        varName = SystemVariableConstants.ANI;
+                        varName = SystemVariableConstants.Ani;
                         break;
                     case RuleTypes.HuntGroup:
                         varName = SystemVariableConstants.HuntGroup;
@@ -468,7 +468,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             // A rules activity with no rule IDs is reported as a design-time validation error.
             if (RuleIds == null || RuleIds.Count <= 0)
-                CacheError(aMetadata, Properties.Resources.ErrorNoRulesConfigured);
+                CacheError(aMetadata, Activities.Properties.Resources.ErrorNoRulesConfigured);
         }
 
         public override IEnumerable<Extensions.IBookmarkable> GetBookmarkableChildren()
