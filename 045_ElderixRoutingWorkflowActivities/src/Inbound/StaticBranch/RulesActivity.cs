@@ -121,7 +121,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                             expression.Append('(', numberOfStart);
                         }
 
-                        if (rr.Type == RuleTypes.DNIS || rr.Type == RuleTypes.ANI || rr.Type == RuleTypes.Redirect ||
+                        if (rr.Type == RuleTypes.Dnis || rr.Type == RuleTypes.Ani || rr.Type == RuleTypes.Redirect ||
                             rr.Type == RuleTypes.HuntGroup)
                         {
                                 expression.Append(CreateAndEvaluateRoutingRuleExpression(rr, context, redirectToken)
@@ -140,7 +140,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                               ? "TRUE"
                                               : "FALSE");
                         }
-                        else if (rr.Type == RuleTypes.ModeOfOperation)
+                        else if (rr.Type == RuleTypes.Emergency)
                         {
                             var modeOfOperation =
                                 new ConditionModeOfOperation().Evaluate(this, context, mediaRecord);
@@ -177,7 +177,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         Logger.Log(Level.Trace, redirectToken, "[{0}] - Found a match for the current Rule: {1}: ([{2}] = {3})",
                                                                this, rule.Name, rule.RoutingRulesString,
                                                                expressionObj.ExpressionStr);
-                        var variablesforThisRule = cache.GetDevices<Variable>(v => v.FKRule == rule.ID);
+                        var variablesforThisRule = cache.GetDevices<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Variable>(v => v.FKRule == rule.ID);
                         // A matching rule with no variables still counts as no match, because
                         // matchFound is only set inside the variable loop.
                         if (variablesforThisRule.Count() == 0)
@@ -429,11 +429,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 var varName = string.Empty;
                 switch (routingRule.Type)
                 {
-                    case RuleTypes.DNIS:
-                        varName = SystemVariableConstants.DNIS;
+                    case RuleTypes.Dnis:
+                        varName = SystemVariableConstants.Dnis;
                         break;
-                    case RuleTypes.ANI:
-                        varName = SystemVariableConstants.ANI;
+                    case RuleTypes.Ani:
+                        varName = SystemVariableConstants.Ani;
                         break;
                     case RuleTypes.HuntGroup:
                         varName = SystemVariableConstants.HuntGroup;
@@ -468,7 +468,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             // A rules activity with no rule IDs is reported as a design-time validation error.
             if (RuleIds == null || RuleIds.Count <= 0)
-                CacheError(aMetadata, Properties.Resources.ErrorNoRulesConfigured);
+                CacheError(aMetadata, Activities.Properties.Resources.ErrorNoRulesConfigured);
         }
 
         public override IEnumerable<Extensions.IBookmarkable> GetBookmarkableChildren()
