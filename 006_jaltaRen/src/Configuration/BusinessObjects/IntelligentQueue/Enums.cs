@@ -164,6 +164,17 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         AcdAgentOutbound = 178, AcdDcrEmailOutbound = 179, AcdTemplateEmailOutbound = 180, MessageUrlPlay = 181,
         WorkflowSync = 182, DownloadConvQueue = 183, OutboundMakeCallToQueue = 184, BotQueue = 185, AnnouncementEvent = 186,
         BlockedCallerEvent = 187, AgentOutboundIvrWorkflow = 188, AgentOutboundMakeCallToQueue = 189,
-        AgentOutboundMakeCallToQueueEvent = 190, CustomerTransferComingFromWorkflow = 191, CustomerTransferPortalWorkflow = 192
+        AgentOutboundMakeCallToQueueEvent = 190, CustomerTransferComingFromWorkflow = 191, CustomerTransferPortalWorkflow = 192,
+        // the IVR workflow activities' (240 [WorkflowSupported]) workflow kinds that the list lacks
+        AdjunctRoutePoint = 193, AdjunctVDN = 194, AppServer = 195, Branch = 196, CASE = 197, Call = 198,
+        CallCenter = 199, Callflow = 200, ClientWebService = 201, CommCapture = 202, Composite = 203,
+        Conference = 204, Container = 205, DataDid = 206, EMail = 207, Fax = 208, Free = 209, Functional = 210,
+        Global = 211, INDICATOR = 212, IVR = 213, InboundSingleCall = 214, InboundSingleWebContact = 215,
+        Incoming = 216, LANGUAGE_SELECT = 217, Menu = 218, Ntier = 219, Ntier_OLD = 220, OutOfHours = 221,
+        OutboundSingleWebContact = 222, Outgoing = 223, Plugin = 224, PortListener = 225, Primary = 226,
+        Queue = 227, QueueStatus = 228, Ring = 229, Route = 230, RoutingPrimary = 231, SERVICE = 232,
+        STANDARD = 233, Secondary = 234, Stateful = 235, StoredProcedure = 236, Subroutine = 237, Telephony = 238,
+        TelephonyFaxAndAutoAttendant = 239, TelephonyPvml = 240, TelephonySip = 241, Universal = 242,
+        VoiceProtocol = 243, Voicemail = 244, Ivr = IVR
     }
 }
