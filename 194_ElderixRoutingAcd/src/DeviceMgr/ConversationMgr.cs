@@ -91,7 +91,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
             {
                 if (Enum.TryParse(audioVideoCallSession.CustomHeaders["EventType"], out EventType result))
                 {
-                    eventType = result == EventType.CALL_RECEIVED;
+                    eventType = result == EventType.CallReceived;
                 }
             }
             catch (Exception ex)

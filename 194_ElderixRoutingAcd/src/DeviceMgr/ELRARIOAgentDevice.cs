@@ -13,6 +13,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
     using jaltaRen.Server.Messaging;
     using jaltaRen.BAL.DataAnalysis;
     using global::Elderix.Routing.Common;
+    using global::Elderix.Routing.Common.WorkflowExtensions;
 
     /// <summary>
     /// Contains statistics regarding an agent.
@@ -199,7 +200,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
 
             // IsNonAcd must be set before SetAvailable because RemoveFromIdleList reads it for its
             // log line.
-            this.IsNonAcd = agentState.AvailableState == AgentAvailableState.NonAcd;
+            this.IsNonAcd = agentState.AvailableState == AgentAvailableState.NonACD;
             SetAvailable(isAvailableToRouteTo);
             this.IsLoggedIn = IsAgentLoggedIn(agentState);
 
@@ -317,7 +318,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
                                     // The requeue goes through the bus as a decline by timeout,
                                     // with an empty QueueId and this agent's PKey. Whatever
                                     // handles that message does the actual requeue.
-                                    mDeviceMgr.ServiceBus.Publish(new AgentDeclineRequest(conversation.ConversationId, DateTimeOffset.Now) { AgentID = this.PKey, QueueId = Guid.Empty, Reason = AgentDeclinedReason.AgentDeclinedViaTimeout, NodeType = Node.Type });
+                                    mDeviceMgr.ServiceBus.Publish(new AgentDeclineRequest(conversation.ConversationId, DateTimeOffset.Now) { AgentID = this.PKey, QueueId = Guid.Empty, Reason = AgentDeclinedReason.Timeout, NodeType = Node.Type });
                                 }));
         }
 

@@ -20,6 +20,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using System.Collections;
+using Logger = jaltaRen.Framework.Common.Logging.Logger;
 #endregion
 
 namespace Elderix.Routing.Acd.DeviceMgr
@@ -86,7 +87,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
                 var conversations = queue.Conversations;
                 foreach (var conversation in conversations)
                 {
-                    FailedHelper.SetFolder(ServiceBus, conversation.MediaRecord, jaltaRen.Storage.Common.Models.FolderNames.Failed);
+                    FailedHelper.SetFolder(ServiceBus, conversation.MediaRecord, jaltaRen.Storage.Common.Models.FolderNames.FailedRoute);
                 }
             }
             // Detaching from the node comes before the global list removal. Employees are created

@@ -276,7 +276,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
         }
         public bool IsOffboardVoice()
         {
-            return GetAssociatedNodeType() == NodeTypes.ELRARIO_MEDIA_CALLBACK;
+            return GetAssociatedNodeType() == NodeTypes.VoiceOffboard;
         }
         public bool IsAgentPresentInQueue(ELRARIOAgentDevice agent)
         {
