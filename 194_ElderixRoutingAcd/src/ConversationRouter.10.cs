@@ -248,7 +248,7 @@ namespace Elderix.Routing.Acd
                         // because the reserved entry was never removed or subtracted.
                         queuedConversations[holdPositionInQueueConversationIndex] = call;
                         queuedConversations[holdPositionInQueueConversationIndex].HPiQState =
-                            HoldPositionInQueueState.recovered;
+                            HoldPositionInQueueState.Recovered;
                         substituteHoldPositionInQueueConv = true;
 
                         Logger.Log(Level.INFO,
@@ -297,7 +297,7 @@ namespace Elderix.Routing.Acd
                     // DequeueConversation later moves a recovered conversation to notqueuedOld.
                     if (call.HPiQState == HoldPositionInQueueState.resync)
                     {
-                        call.HPiQState = HoldPositionInQueueState.recovered;
+                        call.HPiQState = HoldPositionInQueueState.Recovered;
                         Logger.Log(Level.INFO,
                             "{0} - HPiQSipTrace - QueueItem - Recovered ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]",
                             this, call.ConversationId, call.HPiQState,
@@ -387,7 +387,7 @@ namespace Elderix.Routing.Acd
                                 calls.Remove(conversation);
                                 QueuedCallCount--;
 
-                                if (conversation.HPiQState == HoldPositionInQueueState.recovered)
+                                if (conversation.HPiQState == HoldPositionInQueueState.Recovered)
                                 {
                                     conversation.HPiQState = HoldPositionInQueueState.notqueuedOld;
                                     Logger.Log(Level.INFO,

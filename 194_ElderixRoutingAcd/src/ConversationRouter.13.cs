@@ -111,7 +111,7 @@ namespace Elderix.Routing.Acd
                     // this event has the activity as the OVERFLOW activity. Next processor will pick this up and route
                     // conversation to the appropriate activity.
                     mItemStateChangedSubject.OnNext(new ConversationManagerEvent(call.WorkflowId, call.CurrentActivityId, call.ConversationId, Guid.Empty,
-                        AcdRouterConversationState.Overflowed, TimeManager.CurrentTime, call.Picked));
+                        AcdRouterConversationState.MEDIATASK_OVERFLOW, TimeManager.CurrentTime, call.Picked));
                 }
                 else if (call.PushItemToAgent)
                 {

@@ -152,7 +152,7 @@ namespace Elderix.Routing.Acd
                                                     conversation.CurrentActivityId,
                                                     conversation.ConversationId,
                                                     Guid.Empty,
-                                                    AcdRouterConversationState.ConversationOverflowed,
+                                                    AcdRouterConversationState.MEDIATASK_OVERFLOW,
                                                     time: TimeManager.CurrentTime,
                                                     picked: conversation.Picked));
                                             return;
@@ -181,7 +181,7 @@ namespace Elderix.Routing.Acd
                                                     conversation.CurrentActivityId,
                                                     conversation.ConversationId,
                                                     Guid.Empty,
-                                                    AcdRouterConversationState.ConversationOverflowed,
+                                                    AcdRouterConversationState.MEDIATASK_OVERFLOW,
                                                     time: TimeManager.CurrentTime,
                                                     picked: conversation.Picked));
                                             return;
@@ -197,7 +197,7 @@ namespace Elderix.Routing.Acd
                                                 conversation.CurrentActivityId,
                                                 conversation.ConversationId,
                                                 Guid.Empty,
-                                                AcdRouterConversationState.ConversationOverflowed,
+                                                AcdRouterConversationState.MEDIATASK_OVERFLOW,
                                                 time: TimeManager.CurrentTime,
                                                 picked: conversation.Picked));
                                         return;
@@ -212,7 +212,7 @@ namespace Elderix.Routing.Acd
                                             conversation.CurrentActivityId,
                                             conversation.ConversationId,
                                             Guid.Empty,
-                                            AcdRouterConversationState.ConversationOverflowed,
+                                            AcdRouterConversationState.MEDIATASK_OVERFLOW,
                                             time: TimeManager.CurrentTime,
                                             picked: conversation.Picked));
                                     return;
@@ -289,7 +289,7 @@ namespace Elderix.Routing.Acd
                                                 conversation.CurrentActivityId,
                                                 conversation.ConversationId,
                                                 Guid.Empty,
-                                                AcdRouterConversationState.ConversationOverflowed,
+                                                AcdRouterConversationState.MEDIATASK_OVERFLOW,
                                                 time: TimeManager.CurrentTime,
                                                 picked: conversation.Picked));
                                         return;
@@ -305,7 +305,7 @@ namespace Elderix.Routing.Acd
                                             conversation.CurrentActivityId,
                                             conversation.ConversationId,
                                             Guid.Empty,
-                                            AcdRouterConversationState.ConversationOverflowed,
+                                            AcdRouterConversationState.MEDIATASK_OVERFLOW,
                                             time: TimeManager.CurrentTime,
                                             picked: conversation.Picked));
                                     return;
@@ -451,7 +451,7 @@ namespace Elderix.Routing.Acd
                         conversation.CurrentActivityId,
                         conversationId,
                         Guid.Empty,
-                        AcdRouterConversationState.ConversationOverflowed, time: TimeManager.CurrentTime,
+                        AcdRouterConversationState.MEDIATASK_OVERFLOW, time: TimeManager.CurrentTime,
                         picked: conversation.Picked));
                 }
             }

@@ -119,6 +119,10 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         BargeInDetected,
         Unknown,
         Invalid,
-        PromotionFailure
+        PromotionFailure,
+        // the ACD router's (194 ConversationRouter) states, after the existing ones
+        Queued, QueuedToAgent, OfferToAgent, WorkAccepted, PendingActions, PendingPicked, NoAgentsAvailable,
+        ConversationMediaRequest, VoicePlaySucceeded, SupervisorConferenceAction, CompletedAgent, CompletedCaller,
+        Stop, ItemError, Failed
     }
 }

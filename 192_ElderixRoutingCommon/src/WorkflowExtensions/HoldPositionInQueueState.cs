@@ -51,5 +51,12 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// A Set conversation was handed on by interflow to the option's subroutine.
         /// </summary>
         Resumed = 9,
+
+        // the ACD router's (194 ConversationRouter) hold-position states, after the existing ones
+        Executing = 10,
+        reserved = 11,
+        resync = 12,
+        notqueuedOld = 13,
+        disconnected = 14,
     }
 }
