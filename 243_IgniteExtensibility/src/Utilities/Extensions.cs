@@ -25,6 +25,7 @@ using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
 using static Ignite.Extensibility.UI.UniversalResources;
+using Win32 = Ignite.Extensibility.UI.Controls.Win32;
 
 
 namespace Ignite.Extensibility.Utilities
@@ -788,16 +789,16 @@ namespace Ignite.Extensibility.Utilities
             {
                 case ConversationState.Unknown:
                     return MediaMetaState.Unknown;
-                case ConversationState.Ringing:
+                case ConversationState.Offered:
                     return MediaMetaState.Ringing;
-                case ConversationState.Hold:
+                case ConversationState.Held:
                     return MediaMetaState.Hold;
                 case ConversationState.Active:
                 // Active and Talking both map to Active here, unlike ToConversationState, where
                 // Talking becomes WorkTimer.
                 case ConversationState.Talking:
                     return MediaMetaState.Active;
-                case ConversationState.Work:
+                case ConversationState.Worktimer:
                     return MediaMetaState.Handled;
                 case ConversationState.Abandoned:
                     return MediaMetaState.Abandoned;
@@ -817,9 +818,9 @@ namespace Ignite.Extensibility.Utilities
             {
                 case ConversationState.Unknown:
                     return MediaMetaState.Unknown;
-                case ConversationState.Ringing:
+                case ConversationState.Offered:
                     return MediaMetaState.Ringing;
-                case ConversationState.Hold:
+                case ConversationState.Held:
                     return MediaMetaState.Hold;
                 case ConversationState.Active:
                     return MediaMetaState.Active;
@@ -827,7 +828,7 @@ namespace Ignite.Extensibility.Utilities
                     // This is the only difference from ToMediaMetaState: Talking maps to WorkTimer
                     // instead of Active.
                     return MediaMetaState.WorkTimer;
-                case ConversationState.Work:
+                case ConversationState.Worktimer:
                     return MediaMetaState.Handled;
                 case ConversationState.Abandoned:
                     return MediaMetaState.Abandoned;
@@ -845,12 +846,12 @@ namespace Ignite.Extensibility.Utilities
             {
                 case CurrentState.Unknown:
                     return SystemAgentState.Unknown;
-                case CurrentState.NotReady:
+                case CurrentState.LoggedOut:
                     return SystemAgentState.LoggedOff;
-                case CurrentState.NotAnswering:
+                case CurrentState.LoggedInNotPresent:
                     return SystemAgentState.NotPresent;
-                case CurrentState.Ready:
-                case CurrentState.ReadyForward:
+                case CurrentState.Idle:
+                case CurrentState.ForwardedTo:
                     return SystemAgentState.Idle;
                 case CurrentState.Acd:
                     return SystemAgentState.Acd;
@@ -860,23 +861,23 @@ namespace Ignite.Extensibility.Utilities
                     return SystemAgentState.NonAcd;
                 case CurrentState.NonAcdHold:
                     return SystemAgentState.NonAcdHold;
-                case CurrentState.Auxilliary:
+                case CurrentState.DoNotDisturb:
                     return SystemAgentState.DoNotDisturb;
-                case CurrentState.Work:
+                case CurrentState.WorkTimer:
                     return SystemAgentState.WorkTimer;
-                case CurrentState.Busy:
-                case CurrentState.OtherNotReady:
+                case CurrentState.MakeBusy:
+                case CurrentState.SystemMakeBusy:
                     return SystemAgentState.MakeBusy;
-                case CurrentState.Ringing:
+                case CurrentState.Incoming:
                 case CurrentState.RingingScs:
                     return SystemAgentState.Ringing;
-                case CurrentState.OutboundDialing:
+                case CurrentState.Outbound:
                     return SystemAgentState.Outbound;
                 case CurrentState.OutboundHold:
                     return SystemAgentState.OutboundHold;
                 case CurrentState.OffHook:
                     return SystemAgentState.OffHook;
-                case CurrentState.RingingNonAcd:
+                case CurrentState.IncomingNonAcd:
                     return SystemAgentState.RingingNonAcd;
                 default:
                     // A new CurrentState member throws here until it is mapped.

@@ -200,6 +200,8 @@ namespace jaltaRen.Lookup
         // The application data layer's (083 StateUtil) workflow node types that carry voice agent states as they are.
         VoiceMail = 275, eMail = 276, eService = 277, VoiceGroup = 278, ChatJoin = 279, ScreenPop = 280,
         Routing = 281, Database = 282, Web = 283, PopConsultat = 284, Recording = 285, Dtmf = 286,
-        Error = 287, Callback = 288, Fax = 289
+        Error = 287, Callback = 288, Fax = 289,
+        // the realtime voice node types that Ignite's extensions (243 Extensions ToSystemMediaType/IsVoiceServer) count as voice servers
+        Agent = 290, Supervisor = 291, Prompting = 292, Technical = 293, Icm = 294, Icr1 = 295, Icr2 = 296, Relaygw = 297, Cadvp = 298, VoipGateway = 299
     }
 }

@@ -250,7 +250,9 @@ namespace jaltaRen.CallControl.Events
 		ExitedQueueViaInterflow = 4,
 		ExitedQueueForReposition = 5,
 		Repositioning = 6,
-		Abandoned = 7
+		Abandoned = 7,
+		// a queued call ringing at an agent, which Ignite's extensions (243 Extensions ToMediaMetaState) show as Announced
+		Ringing = 8
 	}
 
 	public enum CallTransferredEventCause

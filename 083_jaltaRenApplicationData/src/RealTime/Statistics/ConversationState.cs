@@ -22,6 +22,8 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Ended,
         Worktimer,
         Abandoned,
+        // the talking state that Ignite's extensions (243 Extensions ToMediaMetaState/ToConversationState) map
+        Talking,
     }
 
     public enum ConversationType

@@ -34,6 +34,9 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         /// IncomingNonAcd is appended after the original run at 18 instead of sitting beside
         /// Incoming, which keeps every earlier value unchanged.
         /// </summary>
-        IncomingNonAcd = 18
+        IncomingNonAcd = 18,
+
+        // an agent ringing from an SCS, which Ignite's extensions (243 Extensions ToAvailabilityState) show as Ringing
+        RingingScs = 19
     }
 }
