@@ -67,6 +67,11 @@ namespace YourSiteExplorer.ObjectModel.Base
             base.Add(item);
         }
 
+        public IEnumerable<T> Values
+        {
+            get { return m_lookupTable.Values; }
+        }
+
         public T FindByID(Guid id)
         {
             // Returns null when no item has this ID.
