@@ -503,7 +503,7 @@ namespace YourSiteExplorer.ObjectModel.Types
                     // skipped and invalid ones fall through to the broken-rules report.
                     if (((Csla.Core.ITrackStatus)entity).IsSavable)
                     {
-                        var OldOrNew = (entity.IsNew) ? EntityDataChangeType.Created : EntityDataChangeType.Updated;
+                        var OldOrNew = (entity.IsNew) ? EntityDataChangeType.Add : EntityDataChangeType.Edit;
 
                         Logger.Log(this, Level.Debug, "Saving collection type {0}", entity.GetType());
                         // CSLA Save returns a new instance. The old one is stale, so the category

@@ -407,7 +407,7 @@ namespace YourSiteExplorer.ObjectModel.Types
                             // Grouped before saving because Save clears IsNew; after it every
                             // entity would look like an update.
                             var lold = lCollection.ToLookup( 
-                                e => e.IsNew ? EntityDataChangeType.Inserted : EntityDataChangeType.Updated);
+                                e => e.IsNew ? EntityDataChangeType.Add : EntityDataChangeType.Edit);
 
                             Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Debug, "Saving collection type {0}", lCollection.GetType());
 
@@ -433,11 +433,11 @@ namespace YourSiteExplorer.ObjectModel.Types
 
                             // These are the entities from before the save, split by whether they
                             // were new.
-                            var lOldInserts = lold[EntityDataChangeType.Inserted].ToList();
-                            var lOldUpdates = lold[EntityDataChangeType.Updated].ToList();
+                            var lOldInserts = lold[EntityDataChangeType.Add].ToList();
+                            var lOldUpdates = lold[EntityDataChangeType.Edit].ToList();
 
-                            LookUpManager.SyncChanges(lOldInserts, EntityDataChangeType.Inserted);
-                            LookUpManager.SyncChanges(lOldUpdates, EntityDataChangeType.Updated);
+                            LookUpManager.SyncChanges(lOldInserts, EntityDataChangeType.Add);
+                            LookUpManager.SyncChanges(lOldUpdates, EntityDataChangeType.Edit);
                         }
                     }
                     else if (DataSource.GetType().GetGenericArguments().Length > 0 && DataSource.GetType().GetGenericArguments()[0].GetInterface("IPlugin") != null)
