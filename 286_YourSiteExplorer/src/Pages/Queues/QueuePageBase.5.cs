@@ -34,8 +34,6 @@ namespace YourSiteExplorer.Pages.Queues
     /// </summary>
     public partial class QueuePageBase : DataPageBase
     {
-        private static readonly object mMembershipSyncLock;
-
         /// <summary>
         /// Event handler.  Called by eccAgentWorkflow for LaunchSelectionDialog events.
         /// </summary>
