@@ -16,6 +16,7 @@ using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.MediaSync;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.SIP;
+using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
 using System.Data.SqlClient;
@@ -761,11 +762,11 @@ namespace YourSiteExplorer.ObjectModel.Types
                 // removed so the loop below does not list it a second time.
                 lErrorMessageBuilder.AppendLine(string.Format(
                     Resources.ErrorGatewayUniqueness,
-                    lConfigException.Constraints[jaltaRen.Configuration.BusinessObjects.Callator5000MediaServer.Properties.IPAddress.FieldName]));
+                    lConfigException.Constraints[jaltaRen.Configuration.BusinessObjects.VoiceMediaServerBase.Properties.IPAddress.FieldName]));
 
                 // This changes the exception's own Constraints collection. Formatting the same
                 // exception again would look up an IP address that is no longer there.
-                lConfigException.Constraints.Remove(jaltaRen.Configuration.BusinessObjects.Callator5000MediaServer.Properties.IPAddress.FieldName);
+                lConfigException.Constraints.Remove(jaltaRen.Configuration.BusinessObjects.VoiceMediaServerBase.Properties.IPAddress.FieldName);
 
                 // Each remaining constraint goes on its own line as the resource label, a space,
                 // then the value. A key with no resource shows only " value".
