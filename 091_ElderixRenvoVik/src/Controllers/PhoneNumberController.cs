@@ -181,7 +181,7 @@ namespace Elderix.RenvoVik.Controllers
                             result = outgoingPrefix.PadRight(maxDialLength, '5');
                         }
 
-                        PhoneNumberDataCommand command = new PhoneNumberDataCommand(matcher, result, webCallbackMediaServer.AreaCodeID, PhoneNumberDataCommand.PhoneNumberFunctions.GetOutboundPhoneNumber);
+                        PhoneNumberDataCommand command = new PhoneNumberDataCommand(matcher, result, webCallbackMediaServer.AreaCodeID, PhoneNumberDataCommand.PhoneNumberFunctions.GetOutboundFromPhoneNumber);
 
                         try
                         {

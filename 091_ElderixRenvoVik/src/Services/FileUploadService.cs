@@ -1,4 +1,5 @@
 using FileType = Elderix.DralelioConfig.Models.FileType;
+using FileExtension = Elderix.DralelioConfig.Models.FileExtension;
 using System;
 using System.Collections.Generic;
 using System.IO;

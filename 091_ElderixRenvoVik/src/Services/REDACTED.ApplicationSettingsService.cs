@@ -1,4 +1,5 @@
 using IApplicationSettingsService = Elderix.DralelioConfig.Services.IApplicationSettingsService;
+using ApplicationSettings = Elderix.DralelioConfig.Models.ApplicationSettings;
 using Elderix.RenvoVik.Models;
 using jaltaRen.BAL.Settings;
 

@@ -11,6 +11,7 @@ namespace Elderix.RenvoVik.Services
     using System.Threading.Tasks;
     using System.Security.Claims;
     using Models;
+    using ModelExtensions = CloudLinkProxy.Models.ModelExtensions;
 
     public class SignalRGroupService : ISignalRGroupService
     {

@@ -242,7 +242,7 @@ namespace Elderix.DralelioConfig.Controllers
 						cmd = new PhoneNumberDataCommand(pnm,
 							phoneNumber,
 							mediaServer.AreaCodeID,
-							PhoneNumberDataCommand.PhoneNumberFunctions.GetOutboundPhoneNumberFormat
+							PhoneNumberDataCommand.PhoneNumberFunctions.GetOutboundFromPhoneNumber
 							);
 
                         try
