@@ -10,16 +10,13 @@ using System.Timers;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Mcc;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.Common.Diagnostics;
+using jaltaRen.Framework.Common.BaseServices;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
-using jaltaRen.Framework.Security.Cryptography;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.MCC.Server.Common.BO;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Services;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
@@ -27,7 +24,6 @@ using Rebex;
 using Rebex.Mail;
 using Rebex.Net;
 using Storage.Properties;
-using ILog = jaltaRen.Framework.Common.Logging.ILog;
 using Timer = System.Timers.Timer;
 
 #endregion

@@ -1,8 +1,6 @@
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.Common;
 using jaltaRen.Framework.Common.BaseServices;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.Email;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.MCC;
 using jaltaRen.MCC.Server.Common;

@@ -5,7 +5,6 @@ namespace Storage.EmailService
     using jaltaRen.Framework.Common.BaseServices;
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Framework.Common.Utilities;
     using jaltaRen.MCC.Server.Common;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;

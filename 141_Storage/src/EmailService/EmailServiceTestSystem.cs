@@ -8,10 +8,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
-using Storage.Services.BouncesDetection;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Routing.Common.Targets.Email;
-using jaltaRen.Routing.Common.Targets.Email.Enums;
 
 namespace Storage.EmailService
 {

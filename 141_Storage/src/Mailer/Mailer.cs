@@ -10,12 +10,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
-using jaltaRen.MCC.Server.Common.EmailToSocials;
-using jaltaRen.MCC.Server.Common.EmailToSocials.SocialProvider;
-using jaltaRen.MCC.Server.Common.EmailToSocials.SocialProvider.Generics;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.OptionalFeature.Auth.Enterprise.Azure;
-using jaltaRen.MCC.Server.Common.Router;
 using jaltaRen.Storage.Common.Helpers;
 using jaltaRen.Storage.Common.Models;
 using Rebex.Mail;
@@ -28,6 +23,8 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using MailAddress = Rebex.Mime.Headers.MailAddress;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace Storage.Mailer
 {

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.Search;
 
 namespace Storage.Auditors.CaseAuditor
 {
@@ -126,16 +125,13 @@ namespace Storage.Auditors.CaseAuditor
 
                 // At most 3000 cases are handled per site per pass; any beyond that are picked up
                 // on later pulses.
-                var staleCases = mSearch.SearchCases($"{CasePropertyName.State}:{CaseState.WaitingForCustomerInput};{CasePropertyName.DateStateModified}:<{earliestDateResolved.ToElasticsearchDateTimeSearchFormat()}",
+                var staleCases = mSearch.SearchCases($"{CasePropertyName.State}:{CaseState.WaitingForCustomer};{CasePropertyName.DateStateModified}:<{earliestDateResolved.ToElasticsearchDateTimeSearchFormat()}",
                     site.ID, 
                     skip: 0, 
                     take: maximumCasesToHandle, 
-                    noCounts: false, 
-                    sortOption: 0, 
-                    customSorts: null, 
-                    additionalQuery: null); 
+                    sortFields: null, orConditions: null); 
 
-                Logger.Log(this, staleCases.Any() ? Level.NOTIFY : Level.INFO, $"Found {staleCases.Count()} cases still waiting for customer input after {site.DaysBeforeResolvingCasesWaitingForCustomerInput} days for site key {site.ID}.{(staleCases.Any() ? " Auto-resolving them now..." : string.Empty)}");
+                Logger.Log(this, staleCases.Any() ? Level.Notification : Level.INFO, $"Found {staleCases.Count()} cases still waiting for customer input after {site.DaysBeforeResolvingCasesWaitingForCustomerInput} days for site key {site.ID}.{(staleCases.Any() ? " Auto-resolving them now..." : string.Empty)}");
 
                 foreach (var caseInfo in staleCases)
                 {
@@ -150,13 +146,13 @@ namespace Storage.Auditors.CaseAuditor
 
                     // The note records the configured day count as text, so it reflects the
                     // setting at the time of the change.
-                    mCaseIndexController.AddSystemNoteToCaseRecord(caseRecord, SystemNoteType.CaseAutoResolved, site.DaysBeforeResolvingCasesWaitingForCustomerInput.ToString());
+                    mCaseIndexController.AddSystemNoteToCaseRecord(caseRecord, SystemNoteType.CaseResolvedAfterXDays, site.DaysBeforeResolvingCasesWaitingForCustomerInput.ToString());
 
                     mCaseIndexController.Update(caseRecord);
                 }
 
                 if (staleCases.Any())
-                    Logger.Log(this, Level.NOTIFY, $"Auto-resolved the {staleCases.Count()} cases that were still waiting for customer input after {site.DaysBeforeResolvingCasesWaitingForCustomerInput} days for site key {site.ID}!");
+                    Logger.Log(this, Level.Notification, $"Auto-resolved the {staleCases.Count()} cases that were still waiting for customer input after {site.DaysBeforeResolvingCasesWaitingForCustomerInput} days for site key {site.ID}!");
             }
             catch (Exception ex)
             {
@@ -174,9 +170,9 @@ namespace Storage.Auditors.CaseAuditor
 
                 // The age filter is passed as a day count with a "d" suffix rather than an
                 // explicit date, unlike the resolve query.
-                var staleCases = mSearch.SearchCases($"{CasePropertyName.State}:{CaseState.Resolved};{CasePropertyName.DateResolved}:{site.DaysBeforeClosingResolvedCases}d", site.ID, skip: 0, take: maximumCasesToHandle, noCounts: false, sortOption: 0, customSorts: null, additionalQuery: null);
+                var staleCases = mSearch.SearchCases($"{CasePropertyName.State}:{CaseState.Resolved};{CasePropertyName.DateStateModified}:{site.DaysBeforeClosingResolvedCases}d", site.ID, skip: 0, take: maximumCasesToHandle, sortFields: null, orConditions: null);
 
-                Logger.Log(this, staleCases.Any() ? Level.NOTIFY : Level.INFO, $"Found {staleCases.Count()} cases still resolved but not closed after {site.DaysBeforeClosingResolvedCases} days for site key {site.ID}.{(staleCases.Any() ? " Auto-closing them now..." : string.Empty)}");
+                Logger.Log(this, staleCases.Any() ? Level.Notification : Level.INFO, $"Found {staleCases.Count()} cases still resolved but not closed after {site.DaysBeforeClosingResolvedCases} days for site key {site.ID}.{(staleCases.Any() ? " Auto-closing them now..." : string.Empty)}");
 
                 foreach (var caseInfo in staleCases)
                 {
@@ -188,13 +184,13 @@ namespace Storage.Auditors.CaseAuditor
                         DateClosed = DateTime.UtcNow,
                     };
 
-                    mCaseIndexController.AddSystemNoteToCaseRecord(caseRecord, SystemNoteType.CaseAutoClosed, site.DaysBeforeClosingResolvedCases.ToString());
+                    mCaseIndexController.AddSystemNoteToCaseRecord(caseRecord, SystemNoteType.CaseClosedAfterXDays, site.DaysBeforeClosingResolvedCases.ToString());
 
                     mCaseIndexController.Update(caseRecord);
                 }
 
                 if (staleCases.Any())
-                    Logger.Log(this, Level.NOTIFY, $"Auto-closed the {staleCases.Count()} cases that were still resolved but not closed after {site.DaysBeforeClosingResolvedCases} days for site key {site.ID}!");
+                    Logger.Log(this, Level.Notification, $"Auto-closed the {staleCases.Count()} cases that were still resolved but not closed after {site.DaysBeforeClosingResolvedCases} days for site key {site.ID}!");
             }
             catch (Exception ex)
             {
