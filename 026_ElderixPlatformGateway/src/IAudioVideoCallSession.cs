@@ -26,6 +26,14 @@ namespace Elderix.PlatformGateway
 
         string FromUri { get; set; }
 
+        /// <summary>The caller's id, where the platform gives one; blank otherwise.</summary>
+        string FromId { get; set; }
+
+        /// <summary>The special device DN this call dialled, and the channel of that leg.</summary>
+        string SpecialDestinationDn { get; set; }
+
+        string SpecialDestinationDnChannelID { get; set; }
+
         string ToUri { get; set; }
 
         /// <summary>The device that released the call.</summary>
@@ -97,6 +105,12 @@ namespace Elderix.PlatformGateway
         bool CancelMoh { get; set; }
 
         bool CallLegExists(string callId);
+
+        /// <summary>Forgets the special device DN and its channel.</summary>
+        void ClearSpecialDestinationDnProperties();
+
+        /// <summary>Ends the leg with the cause; true once the platform has taken the command.</summary>
+        bool WaitForHangUp(string callId, HangupCause cause = HangupCause.NormalClearing);
 
         void Hangup(bool isALeg = true, bool force = false, HangupCause cause = HangupCause.NormalClearing, bool currentLeg = false);
 

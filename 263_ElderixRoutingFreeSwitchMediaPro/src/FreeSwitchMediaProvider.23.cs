@@ -37,7 +37,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         /// An AggregateException is rethrown as its first flattened inner exception; other
         /// exceptions propagate unchanged.
         /// </summary>
-        public async Task Invite(IMediaRecord mediaRecord, string destination, string newCallId, bool updateInviteProps, DeviceTypes deviceType, bool isMergeRequest)
+        public async Task Invite(IMediaRecord mediaRecord, string destination, string newCallId, DeviceTypes deviceType, bool isMergeRequest, bool updateInviteProps = false)
         {
             // Resolved outside the try block so the AggregateException handler can log against
             // this conversation.

@@ -31,7 +31,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         /// consulted leg is prepared with the caller's identity and offered through the bus. All
         /// exceptions are logged and swallowed, so callers never see a failure.
         /// </summary>
-        protected override async Task CompleteTransfer(IAcdConversation session, TransferringState tstate, bool joinToConf = false, bool isCompleteCall = false)
+        protected async Task CompleteTransfer(IAcdConversation session, TransferringState tstate, bool joinToConf = false, bool isCompleteCall = false)
         {
             #region Consulation call
 

@@ -33,6 +33,7 @@ using Elderix.Routing.Common.Interfaces;
 using Elderix.Routing.Workflow.Common.Realtime;
 using Elderix.Routing.Diagnostics.Commands;
 using Elderix.Routing.ServiceBootstrap.Properties;
+using Settings = Elderix.Routing.ServiceBootstrap.Properties.Settings;
 
 
 #pragma warning restore S1128 // Unused "using" should be removed

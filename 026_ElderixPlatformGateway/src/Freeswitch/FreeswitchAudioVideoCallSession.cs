@@ -46,6 +46,12 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         public string FromUri { get; set; }
 
+        public string FromId { get; set; }
+
+        public string SpecialDestinationDn { get; set; }
+
+        public string SpecialDestinationDnChannelID { get; set; }
+
         public string ToUri { get; set; }
 
         public string ReleasingDevice { get; set; }
@@ -146,6 +152,12 @@ namespace Elderix.PlatformGateway.Freeswitch
         /// <summary>The kind of device this leg conferences (a trap conference among others).</summary>
         public jaltaRen.Lookup.DeviceTypes ConferencingDeviceType { get; set; }
 
+        public void ClearSpecialDestinationDnProperties()
+        {
+            SpecialDestinationDn = string.Empty;
+            SpecialDestinationDnChannelID = string.Empty;
+        }
+
         public virtual bool CallLegExists(string callId)
         {
             if (string.IsNullOrEmpty(callId))
@@ -243,7 +255,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         }
 
         /// <summary>Ends the leg on the switch with the cause; true once the switch has taken the command.</summary>
-        protected bool WaitForHangUp(string callId, HangupCause cause)
+        public bool WaitForHangUp(string callId, HangupCause cause = HangupCause.NormalClearing)
         {
             string switchCause = cause == HangupCause.OriginatorCancel ? "ORIGINATOR_CANCEL" : cause == HangupCause.CallRejected ? "CALL_REJECTED" : "NORMAL_CLEARING";
             bool done = FSHelper.GetReturnCode(Connection.ExecuteApi("uuid_kill", callId + " " + switchCause).SerializedData) == RETURN_CODE.SUCCESS;

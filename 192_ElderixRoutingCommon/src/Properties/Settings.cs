@@ -54,6 +54,13 @@ namespace Elderix.Routing.Common.Properties
             get { return (TimeSpan)this["DefaultTransferTimeout"]; }
         }
 
+        /// <summary>Seconds an HTTP post activity waits for its answer before the workflow resumes.</summary>
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"30")]
+        public int HttpPostActivityTimeout
+        {
+            get { return (int)this["HttpPostActivityTimeout"]; }
+        }
+
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"1000")]
         public int ExpiredConversationValidationLimit
         {

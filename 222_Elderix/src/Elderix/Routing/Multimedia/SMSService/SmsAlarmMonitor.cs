@@ -75,7 +75,7 @@ namespace Elderix.Routing.Multimedia.SMSService
 
         private void InternalStart()
         {
-            Logger.Log(this, Level.Development, "SmsServiceClient has started...");
+            Logger.Log(this, Level.Verbose, "SmsServiceClient has started...");
 
             while (mIsRunning)
             {
@@ -108,7 +108,7 @@ namespace Elderix.Routing.Multimedia.SMSService
             }
             else
             {
-                Logger.Log(this, Level.Render, "Sleeping for [{0}]", Settings.Default.SmsServiceWrapper_PulseInterval);
+                Logger.Log(this, Level.Trace, "Sleeping for [{0}]", Settings.Default.SmsServiceWrapper_PulseInterval);
                 System.Threading.Thread.Sleep(Settings.Default.SmsServiceWrapper_PulseInterval);
             }
         }

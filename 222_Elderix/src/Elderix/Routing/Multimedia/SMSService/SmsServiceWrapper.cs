@@ -57,7 +57,7 @@ namespace Elderix.Routing.Multimedia.SMSService
 
         public bool SendSmsMessage(SmsMessage smsMessage)
         {
-            this.ConversationLog(Level.Render, smsMessage.Id, "Sending Sms Message... [{0}]", smsMessage);
+            this.ConversationLog(Level.Trace, smsMessage.Id, "Sending Sms Message... [{0}]", smsMessage);
             smsMessage.DateSent = DateTime.UtcNow;
             var content = new StringContent(JsonConvert.SerializeObject(smsMessage), System.Text.Encoding.UTF8, "application/json");
 
@@ -101,7 +101,7 @@ namespace Elderix.Routing.Multimedia.SMSService
 
         private void InternalStart()
         {
-            Logger.Log(this, Level.Development, "SmsServiceClient has started...");
+            Logger.Log(this, Level.Verbose, "SmsServiceClient has started...");
             // Set on the worker thread, so a Stop called before the task runs is overwritten and
             // the loop starts anyway.
             mRunning = true;
@@ -113,7 +113,7 @@ namespace Elderix.Routing.Multimedia.SMSService
 
                 try
                 {
-                    Logger.Log(this, Level.Render, "Checking to see if there are any Sms messages...");
+                    Logger.Log(this, Level.Trace, "Checking to see if there are any Sms messages...");
                     // Local Today minus the retrieval period starts the window; the end date is
                     // UTC tomorrow so messages from today in any zone are included.
                     var startDate = DateTime.Today.Subtract(Settings.Default.SmsServiceWrapper_SmsRetrievalPeriod);
@@ -140,7 +140,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                         mRingingSubject.OnNext(smsMessage);
                     }
 
-                    Logger.Log(this, Level.Render, "Finished a pulse of Sms messages. Messages processed [{0}]", getMessagesResult.Count());
+                    Logger.Log(this, Level.Trace, "Finished a pulse of Sms messages. Messages processed [{0}]", getMessagesResult.Count());
                 }
                 catch (EndpointNotFoundException ex)
                 {
@@ -181,7 +181,7 @@ namespace Elderix.Routing.Multimedia.SMSService
 
             if (getMessagesResult != null && getMessagesResult.Length < Settings.Default.SmsServiceWrapper_MaxMessagePerPulse)
             {
-                Logger.Log(this, Level.Render, "Sleeping for [{0}]", Settings.Default.SmsServiceWrapper_PulseInterval);
+                Logger.Log(this, Level.Trace, "Sleeping for [{0}]", Settings.Default.SmsServiceWrapper_PulseInterval);
                 Thread.Sleep(Settings.Default.SmsServiceWrapper_PulseInterval);    
             }
 

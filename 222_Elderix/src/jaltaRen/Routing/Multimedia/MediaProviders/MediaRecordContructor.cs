@@ -158,7 +158,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
                     }
                     else if (mediaServerType == typeof(SmsMediaServer))
                     {
-                        mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Sms);
+                        mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.SMS);
                     }
                 }
             }
@@ -280,7 +280,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
 
             try
             {
-                mediaRecord = new MediaRecord(mRealtimeProvider, mMessageIndexController, CallVariableCollection.GetAll().Select(item => item.ToLittleCallVariable()));
+                mediaRecord = new MediaRecord(mRealtimeProvider, mMessageIndexController, CallVariableCollection.GetAll().Cast<CallVariable>().Select(item => item.ToLittleCallVariable()));
             }
             catch (Exception ex)
             {

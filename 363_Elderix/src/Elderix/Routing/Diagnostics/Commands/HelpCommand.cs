@@ -19,7 +19,7 @@ namespace Elderix.Routing.Diagnostics.Commands
             // finds then.
             CommandManager mgr = new CommandManager();
 
-            List<CommandMetaData> commands = mgr.GetCommandsMetaData();
+            List<CommandMetaData> commands = mgr.GetCommandsMetaData().ToList();
 
             List<string> data = commands.Select(m => m.ToString()).ToList();
 

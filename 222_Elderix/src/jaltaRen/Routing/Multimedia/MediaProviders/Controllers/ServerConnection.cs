@@ -8,6 +8,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using System;
 using System.Runtime.InteropServices;
 using System.Web.Http;
+using Authentication = jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 
 namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 {
