@@ -154,6 +154,12 @@ namespace Microsoft.ApplicationBlocks.UIProcess
             }
         }
 
+        /// <summary>Called when a task is done with its state; the base state holds nothing to
+        /// release, derived states unhook their own handlers and call it last.</summary>
+        public virtual void Cleanup()
+        {
+        }
+
         public void FireStateChanged(string key)
         {
             FireStateChanged(new StateChangedEventArgs(key));

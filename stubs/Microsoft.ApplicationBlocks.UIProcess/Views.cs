@@ -17,6 +17,12 @@ namespace Microsoft.ApplicationBlocks.UIProcess
         void Attach(Navigator navigator, ControllerBase controller, string viewName);
     }
 
+    /// <summary>Lays out the controls of a view; the application implements it.</summary>
+    public interface ILayoutManager
+    {
+        void LayoutControls(Control parentControl);
+    }
+
     public class WindowsFormView : Form, IView
     {
         private Navigator mNavigator;

@@ -1,7 +1,5 @@
 using System;
 using jaltaRen.Common.WaveLib;
-using jaltaRen.Framework.ContactCenterManagement.Audit;
-using jaltaRen.WinForm_Applications.Softphone;
 
 namespace jaltaRen.WinForms.SoftPhone
 {

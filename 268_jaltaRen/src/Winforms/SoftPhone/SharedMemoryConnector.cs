@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.Resources;
 using jaltaRen.Common.WaveLib;
 using jaltaRen.WinForms.Wizards.Common;
 

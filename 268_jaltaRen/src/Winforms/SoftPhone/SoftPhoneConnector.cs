@@ -1229,11 +1229,11 @@ namespace jaltaRen.WinForms.SoftPhone
 		{
 			if (e.MiAudioServiceRunning)
 			{
-				OnSoftPhoneEvent(SoftphoneEventType.MIAUDIO_SERVICE_RUNNING);
+				OnSoftPhoneEvent(SoftphoneEventType.MIAUDIO_SERVICE_STARTED);
 			}
 			else
 			{
-				OnSoftPhoneEvent(SoftphoneEventType.MIAUDIO_SERVICE_NOT_RUNNING);
+				OnSoftPhoneEvent(SoftphoneEventType.MIAUDIO_SERVICE_STOPPED);
 			}
 		}
 		
@@ -1269,7 +1269,7 @@ namespace jaltaRen.WinForms.SoftPhone
 		{
 			m_bMicConnected = e.SwitchOn;
 
-			OnSoftPhoneEvent(m_bMicConnected ? SoftphoneEventType.MIC_CONNECTED : SoftphoneEventType.MIC_DISCONNECTED);
+			OnSoftPhoneEvent(m_bMicConnected ? SoftphoneEventType.CONNECTED_MIC : SoftphoneEventType.DISCONNECTED_MIC);
 		}
 
 		// Called when the phone connection state changes

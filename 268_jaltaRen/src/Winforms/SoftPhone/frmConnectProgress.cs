@@ -10,8 +10,6 @@ using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using jaltaRen.Framework.ContactCenterManagement.Util;
-using jaltaRen.Framework.ContactCenterManagement.Proserv.BusinessProxies;
-using jaltaRen.Framework.ContactCenterManagement.Proserv.BusinessProxies.Telephone.Interface;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Net;
 using jaltaRen.Framework.Common.Collections;

@@ -5,10 +5,8 @@ using System.ComponentModel;
 using System.Configuration;
 using System.Windows.Forms;
 using System.Xml;
-using jaltaRen.Application.Data.Device;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.BAL.MessageDefinition;
-using jaltaRen.WinForms.Controls.Message;
 using jaltaRen.WinForms.Controls.MessageConfiguration;
 
 namespace jaltaRen.WinForms.Controls.MessageConfiguration
@@ -41,7 +39,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         private Syncfusion.Windows.Forms.ButtonAdv btnVar;
         private Syncfusion.Windows.Forms.ButtonAdv btnEffects;
         private System.Windows.Forms.ToolTip toolTip1;
-        private Panel panel2;
+        private System.Windows.Forms.Panel panel2;
 
         private System.ComponentModel.IContainer components;
         private Syncfusion.Windows.Forms.ButtonAdv btnVar2;
