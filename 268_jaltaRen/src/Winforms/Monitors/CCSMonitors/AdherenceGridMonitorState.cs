@@ -11,7 +11,6 @@ using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.CCS.Data;
-using jaltaRen.CCS.Data.ConfigurationData;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Realtime;
