@@ -63,5 +63,32 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
                 return ((bool)(this["UseCccChatOnly"]));
             }
         }
+        
+        /// <summary>Seconds the softphone waits for each media server (SRC) to connect.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("15")]
+        public string WaitForMiaudioTimeoutSRC {
+            get {
+                return ((string)(this["WaitForMiaudioTimeoutSRC"]));
+            }
+        }
+        
+        /// <summary>Seconds the softphone waits for the PBX to connect.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("90")]
+        public string WaitForMiaudioTimeoutPBX {
+            get {
+                return ((string)(this["WaitForMiaudioTimeoutPBX"]));
+            }
+        }
+        
+        /// <summary>Milliseconds a dial pad button must wait before the next click counts.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("200")]
+        public string DialPadButtonDelayMS {
+            get {
+                return ((string)(this["DialPadButtonDelayMS"]));
+            }
+        }
     }
 }
