@@ -63,7 +63,7 @@ namespace Mi.GridComponent
             {
                 switch (GridType)
                 {
-                    case GridType.Message:
+                    case GridType.Multimedia:
                         // The index name is the type prefix plus year and month without padding,
                         // e.g. May 2020 gives "message_2020_5".
                         return ElasticClient.Get<MsgRecord>( RecordId, gd => gd.Index( string.Format( "message_{0}_{1}", DateCreated.Value.Year, DateCreated.Value.Month ) ) ).Source.Directory.Select( n => n.ToDirectoryModel() );

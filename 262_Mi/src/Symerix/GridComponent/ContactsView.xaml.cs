@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using D = System.Windows.Forms;
 using Mi.GridComponent;
+using GridType = Mi.GridComponent.GridType;
 
 namespace Symerix.GridComponent
 {
@@ -112,7 +113,7 @@ namespace Symerix.GridComponent
                 // Any grid type other than Message and Case is read as a voice record.
                 switch (GridType)
                 {
-                    case GridType.Message:
+                    case GridType.Multimedia:
                         {
                             // Message indexes carry no elderix_ prefix. The month is not padded,
                             // so June 2022 is read from message_2022_6.
