@@ -16,7 +16,7 @@ using System.Windows.Forms;
 using Nest;
 using Mi.GridComponent;
 
-namespace Symerix.GridComponent
+namespace Mi.GridComponent
 {
 	public partial class EditUserNotesViewModel : ModelBase
 	{
