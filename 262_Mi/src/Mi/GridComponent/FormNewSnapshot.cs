@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using SortOrder = System.Windows.Forms.SortOrder;
 
 namespace Mi.GridComponent
 {
