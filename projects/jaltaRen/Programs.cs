@@ -16,6 +16,8 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("IvrMusic")]
 // BrowserConnector's Program reads its Properties.Settings and Resources, AdapterLink and WebConnectorProvider.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BrowserConnector")]
+// ForecastingTool's Program reads 198's Forecasting.Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ForecastingTool")]
 // ResetZenvafenUserPassword's Program throws its MissingArgumentException.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ResetZenvafenUserPassword")]
 // CloudLinkProxy's Startup hands the OWIN pipeline 346's internal middlewares.
