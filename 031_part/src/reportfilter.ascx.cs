@@ -315,8 +315,8 @@ public partial class usercontrols_ReportFilter : System.Web.UI.UserControl
 
         foreach (int key in Enum.GetValues(typeof(CallDirection)))
         {
-            // UNKNOWN and any key below it are left out, so users can only pick real directions.
-            if (key > (int)CallDirection.UNKNOWN)
+            // Keys of 0 and below (no direction) are left out, so users can only pick real directions.
+            if (key > 0)
             {
                 dr = table.NewRow();
 

@@ -12,6 +12,8 @@ public partial class usercontrols_ReportFilter
     protected global::System.Web.UI.WebControls.DropDownList cboInQueueDur;
     protected global::AjaxControlToolkit.MaskedEditValidator cboInQueueDur2EditValidator;
     protected global::AjaxControlToolkit.MaskedEditValidator cboInQueueDurEditValidator;
+    protected global::AjaxControlToolkit.MaskedEditValidator MaskedEditValidatorDurationValue1;
+    protected global::AjaxControlToolkit.MaskedEditValidator MaskedEditValidatorDurationValue2;
     protected global::System.Web.UI.WebControls.CheckBoxList chkDirection;
     protected global::System.Web.UI.WebControls.CheckBox chkHoldAbn;
     protected global::System.Web.UI.WebControls.CheckBox chkInterflow;

@@ -590,7 +590,7 @@ namespace DalvoRia
 					break;
 
 				case ConnectionTypePositions.Simulation:
-					SetConnectionType(PBXConnectionString.ConnectionTypes.Simulation);
+					SetConnectionType(PBXConnectionString.ConnectionTypes.File);
 					break;
 
 				case ConnectionTypePositions.TCP:
@@ -911,7 +911,7 @@ namespace DalvoRia
 						SMDRComPortSettings.ParityBit = _pbxSmdrSettings.ParityBit;
 						SMDRComPortSettings.StopBit = (int) _pbxSmdrSettings.StopBit;
 						break;
-					case PBXConnectionString.ConnectionTypes.Simulation:	
+					case PBXConnectionString.ConnectionTypes.File:	
 						txtSMDRFileName.Text = _pbxSmdrSettings.SimFilePath;
 						break;
 					case PBXConnectionString.ConnectionTypes.FTP:	
@@ -981,7 +981,7 @@ namespace DalvoRia
 						ACDComPortSettings.ParityBit = _pbxAcdSettings.ParityBit;
 						ACDComPortSettings.StopBit = (int) _pbxAcdSettings.StopBit;
 						break;
-					case PBXConnectionString.ConnectionTypes.Simulation:	
+					case PBXConnectionString.ConnectionTypes.File:	
 						txtACDFileName.Text = _pbxAcdSettings.SimFilePath;
 						break;
 					case PBXConnectionString.ConnectionTypes.FTP:	
@@ -1046,7 +1046,7 @@ namespace DalvoRia
 						TrafficComPortSettings.ParityBit = _pbxTrafficSettings.ParityBit;
 						TrafficComPortSettings.StopBit = (int) _pbxTrafficSettings.StopBit;
 						break;
-					case PBXConnectionString.ConnectionTypes.Simulation:
+					case PBXConnectionString.ConnectionTypes.File:
 						break;
 					case PBXConnectionString.ConnectionTypes.FTP:	
 						break;
@@ -1122,7 +1122,7 @@ namespace DalvoRia
 					if (rdbConnectionType.Items.FindByValue(((int)connectionType).ToString())!= null)
 						rdbConnectionType.Items.FindByValue(((int)connectionType).ToString()).Selected = true;
 					break;
-				case PBXConnectionString.ConnectionTypes.Simulation:	
+				case PBXConnectionString.ConnectionTypes.File:	
 					if (rdbConnectionType.Items.FindByValue(((int)connectionType).ToString())!= null)
 						rdbConnectionType.Items.FindByValue(((int)connectionType).ToString()).Selected = true;
 					break;
@@ -1191,7 +1191,7 @@ namespace DalvoRia
 					break;
 
 				case (int)ConnectionTypePositions.Simulation:	
-					_pbxSmdrSettings.ConnectionType = PBXConnectionString.ConnectionTypes.Simulation;
+					_pbxSmdrSettings.ConnectionType = PBXConnectionString.ConnectionTypes.File;
 					_pbxSmdrSettings.SimFilePath = txtSMDRFileName.Text; 
 					break;
 
@@ -1257,7 +1257,7 @@ namespace DalvoRia
 					break;
 
 				case (int)ConnectionTypePositions.Simulation:	
-					_pbxAcdSettings.ConnectionType = PBXConnectionString.ConnectionTypes.Simulation;
+					_pbxAcdSettings.ConnectionType = PBXConnectionString.ConnectionTypes.File;
 					_pbxAcdSettings.SimFilePath = txtACDFileName.Text; 
 					break;
 
@@ -1343,7 +1343,7 @@ namespace DalvoRia
 					break;
 
 				case (int)ConnectionTypePositions.Simulation:	
-					_pbxTrafficSettings.ConnectionType = PBXConnectionString.ConnectionTypes.Simulation;
+					_pbxTrafficSettings.ConnectionType = PBXConnectionString.ConnectionTypes.File;
 					// Traffic has no simulation file input, so the path is always empty.
 					_pbxTrafficSettings.SimFilePath = string.Empty;
 					break;

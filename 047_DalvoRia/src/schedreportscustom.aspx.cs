@@ -99,7 +99,7 @@ namespace DalvoRia
 
         private void BindReports()
         {
-            DataTable dt = global::jaltaRen.Security.Utility.GetReportsForGroupClassifierForRole(SiteConfig.getConnectionString(), ReportGroupClassifier.CustomReports, LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.Reports);
+            DataTable dt = global::jaltaRen.Security.Utility.GetReportsForGroupClassifierForRole(SiteConfig.getConnectionString(), ReportGroupClassifier.CustomReports, LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.Reporting);
             DataView dv = new DataView(dt);
             // Sorting on DataTextField keeps the list ordered by the shown title ("Title" in the
             // markup), whatever order the table arrives in.

@@ -405,7 +405,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_CardDesignList.Load();
-                SetListLink( jaltaRen.Security.ListType.CardDesign, MyRoleProp.List_CardDesignList, lnkCardDesignList);
+                SetListLink( jaltaRen.Security.ListType.CardDesignList, MyRoleProp.List_CardDesignList, lnkCardDesignList);
 				SetListSpan(MyRoleProp.List_CardDesignList.Name,spnRestCardDesignList);
 			}
 			if(MyRoleProp.List_RealTimeChatUserList.Key.Equals(System.Guid.Empty))
@@ -416,7 +416,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_RealTimeChatUserList.Load();
-                SetListLink( jaltaRen.Security.ListType.RealTimeChatUserList, MyRoleProp.List_RealTimeChatUserList, lnkRTChatUserList);
+                SetListLink( jaltaRen.Security.ListType.UserList, MyRoleProp.List_RealTimeChatUserList, lnkRTChatUserList);
 				SetListSpan(MyRoleProp.List_RealTimeChatUserList.Name,spnRestRTChatUserList);
 			}
 			if(MyRoleProp.List_RealTimeDeviceList.Key.Equals(System.Guid.Empty))
@@ -427,7 +427,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_RealTimeDeviceList.Load();
-				SetListLink( jaltaRen.Security.ListType.Device, MyRoleProp.List_RealTimeDeviceList, lnkRTDeviceList);
+				SetListLink( jaltaRen.Security.ListType.DeviceList, MyRoleProp.List_RealTimeDeviceList, lnkRTDeviceList);
 				SetListSpan(MyRoleProp.List_RealTimeDeviceList.Name,spnRestRTDeviceList);
 			}
 			if(MyRoleProp.List_RealTimeGlobalProfileList.Key.Equals(System.Guid.Empty))
@@ -438,7 +438,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_RealTimeGlobalProfileList.Load();
-                SetListLink(jaltaRen.Security.ListType.GlobalProfile, MyRoleProp.List_RealTimeGlobalProfileList, lnkGlobalProfileList);
+                SetListLink(jaltaRen.Security.ListType.RealTimeGlobalProfileList, MyRoleProp.List_RealTimeGlobalProfileList, lnkGlobalProfileList);
 				SetListSpan(MyRoleProp.List_RealTimeGlobalProfileList.Name,spnRestGlobalProfileList);
 			}
 			if(MyRoleProp.List_RealTimeInteractiveDeviceList.Key.Equals(System.Guid.Empty))
@@ -449,7 +449,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_RealTimeInteractiveDeviceList.Load();
-				SetListLink( jaltaRen.Security.ListType.Device, MyRoleProp.List_RealTimeInteractiveDeviceList, lnkRTInteractiveDeviceList);
+				SetListLink( jaltaRen.Security.ListType.DeviceList, MyRoleProp.List_RealTimeInteractiveDeviceList, lnkRTInteractiveDeviceList);
 				SetListSpan(MyRoleProp.List_RealTimeInteractiveDeviceList.Name,spnRestRTInteractiveDeviceList);
 			}
 			if(MyRoleProp.AgentGroupPresenceDevices.Key.Equals(System.Guid.Empty))
@@ -460,7 +460,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.AgentGroupPresenceDevices.Load();
-				SetListLink( jaltaRen.Security.ListType.Device, MyRoleProp.AgentGroupPresenceDevices, lnkListPresenceDevices);
+				SetListLink( jaltaRen.Security.ListType.DeviceList, MyRoleProp.AgentGroupPresenceDevices, lnkListPresenceDevices);
 				SetListSpan(MyRoleProp.AgentGroupPresenceDevices.Name,spnRestRTPresenceDeviceList);
 			}
 			if(MyRoleProp.List_RealTimeMonitorList.Key.Equals(System.Guid.Empty))
@@ -471,7 +471,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_RealTimeMonitorList.Load();
-                SetListLink( jaltaRen.Security.ListType.RealTimeMonitor, MyRoleProp.List_RealTimeMonitorList, lnkCreateRTMonitors);
+                SetListLink( jaltaRen.Security.ListType.RealTimeMonitorList, MyRoleProp.List_RealTimeMonitorList, lnkCreateRTMonitors);
 				SetListSpan(MyRoleProp.List_RealTimeMonitorList.Name,spnRestCreateRTMonitors);
 			}
 			if(MyRoleProp.List_ReportDeviceList.Key.Equals(System.Guid.Empty))
@@ -482,7 +482,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_ReportDeviceList.Load();
-				SetListLink( jaltaRen.Security.ListType.Device, MyRoleProp.List_ReportDeviceList, lnkReportsDeviceList);
+				SetListLink( jaltaRen.Security.ListType.DeviceList, MyRoleProp.List_ReportDeviceList, lnkReportsDeviceList);
 				SetListSpan(MyRoleProp.List_ReportDeviceList.Name,spnRestReportsDeviceList);
 			}
 			if(MyRoleProp.SilentMonitorDevices.Key.Equals(System.Guid.Empty))
@@ -494,7 +494,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.SilentMonitorDevices.Load();
-				SetListLink( jaltaRen.Security.ListType.Device, MyRoleProp.SilentMonitorDevices, lnkSilentMonitorDeviceList);
+				SetListLink( jaltaRen.Security.ListType.DeviceList, MyRoleProp.SilentMonitorDevices, lnkSilentMonitorDeviceList);
 				SetListSpan(MyRoleProp.SilentMonitorDevices.Name,spnRestSilentMonitorDeviceList);
 			}
 			if(MyRoleProp.List_ReportList.Key.Equals(System.Guid.Empty))
@@ -505,7 +505,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_ReportList.Load();
-                SetListLink( jaltaRen.Security.ListType.Report, MyRoleProp.List_ReportList, lnkReportsReportList);
+                SetListLink( jaltaRen.Security.ListType.ReportList, MyRoleProp.List_ReportList, lnkReportsReportList);
 				SetListSpan(MyRoleProp.List_ReportList.Name,spnRestReportsReportList);
 			}
 			if(MyRoleProp.List_YourSiteSiteList.Key.Equals(System.Guid.Empty))
@@ -516,7 +516,7 @@ namespace DalvoRia
 			else
 			{
 				MyRoleProp.List_YourSiteSiteList.Load();
-                SetListLink( jaltaRen.Security.ListType.ManageSite, MyRoleProp.List_YourSiteSiteList, lnkSites);
+                SetListLink( jaltaRen.Security.ListType.SiteList, MyRoleProp.List_YourSiteSiteList, lnkSites);
 				SetListSpan(MyRoleProp.List_YourSiteSiteList.Name,spnRestSites);
 			}
 			bool bNoneShowing = true;
@@ -586,7 +586,7 @@ namespace DalvoRia
 			string rights = null;
 			string heading = "<u>" + prefix + "</u><li>";
 
-			if (permission == jaltaRen.Lookup.SecurityPermission.NoAccess)              
+			if (permission == jaltaRen.Lookup.SecurityPermission.None)              
 			{
 				if (type == 0) {
 					rights = Resources.ZENVAFENWebstrings.YSESecurityDeviceNoAccess;
@@ -594,7 +594,7 @@ namespace DalvoRia
 					rights = Resources.ZENVAFENWebstrings.YSESecurityEnterpriseNoAccess;
 				}
 			}
-			else if (permission == jaltaRen.Lookup.SecurityPermission.ReadAccess)
+			else if (permission == jaltaRen.Lookup.SecurityPermission.Read)
 			{
 				if (type == 0) {
 					rights = Resources.ZENVAFENWebstrings.YSESecurityDeviceReadAccess;
@@ -602,7 +602,7 @@ namespace DalvoRia
 					rights = Resources.ZENVAFENWebstrings.YSESecurityEnterpriseReadAccess;
 				}						
 			}
-			else if (permission == jaltaRen.Lookup.SecurityPermission.ReadWriteAccess)
+			else if (permission == jaltaRen.Lookup.SecurityPermission.ReadWrite)
 			{
 				if (type == 0) {
 					rights = Resources.ZENVAFENWebstrings.YSESecurityDeviceReadWriteAccess;
@@ -610,7 +610,7 @@ namespace DalvoRia
 					rights = Resources.ZENVAFENWebstrings.YSESecurityEnterpriseReadWriteAccess;
 				}
 			}
-			else if (permission == jaltaRen.Lookup.SecurityPermission.FullControlAccess)
+			else if (permission == jaltaRen.Lookup.SecurityPermission.FullControl)
 			{
 				if (type == 0) {
 					rights = Resources.ZENVAFENWebstrings.YSESecurityDeviceFullControl;

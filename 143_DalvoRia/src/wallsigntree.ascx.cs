@@ -267,10 +267,10 @@ namespace DalvoRia
 
                 treeNode1.ChildNodes.Add(wallBoardsTreeNode);
                 
-                // The group table is fetched again for every site. With N sites it is read N
-                // times.
-                WallSignGroup wsg = new WallSignGroup(SiteConfig.getConnectionString());
-                DataTable wsgDT = wsg.GetAll();
+                // The group table is fetched again for every site, by the site's key. With N
+                // sites it is read N times.
+                jaltaRen.WallBoard.Data.WallSignGroup wsg = new jaltaRen.WallBoard.Data.WallSignGroup(SiteConfig.getConnectionString());
+                DataTable wsgDT = wsg.GetAll(new System.Guid(wallBoardsTreeNode.Value));
 
                 for(int i=0; i <= wsgDT.Rows.Count-1; i++)
                 {

@@ -504,7 +504,7 @@ namespace DalvoRia
             else
             {
                 DualModeDateSelectorStart.SelectedDate = mSchedule.FromDate;
-                if (mSchedule.ScheduleTimeSpan == jaltaRen.Lookup.TimeSpans.FromDate)
+                if (mSchedule.ScheduleTimeSpan == jaltaRen.Lookup.TimeSpans.FromGivenStartDateToCurrentDate)
                 {
                     DualModeDateSelectorStart.FromGivenStartDateToCurrentDate = true;
                 }
@@ -768,7 +768,7 @@ namespace DalvoRia
 
             // The from date is only taken when the from-date time span is chosen. Otherwise the
             // stored from date is kept.
-            if (thisSchedule.ScheduleTimeSpan == jaltaRen.Lookup.TimeSpans.FromDate)
+            if (thisSchedule.ScheduleTimeSpan == jaltaRen.Lookup.TimeSpans.FromGivenStartDateToCurrentDate)
             {
                 thisSchedule.FromDate = this.DualModeDateSelectorStart.SelectedDate;
             }

@@ -11,12 +11,10 @@ namespace DalvoRia
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using Microsoft.VisualBasic.CompilerServices;
-	using jaltaRen.Business;
 	using jaltaRen.Enterprise.Data;
 	using jaltaRen.Lookup;
 	using jaltaRen.Framework.ContactCenterManagement;
 	using jaltaRen.WallBoard.Business;
-	using ResourceHelper = jaltaRen.Framework.Common.ResourceHelper;
 	
 	/// <summary>
 	/// Admin page for one wallboard live statistic. Edit mode when the query string carries an ID,
@@ -838,7 +836,7 @@ namespace DalvoRia
 		private void LoadLookupData()
 		{
 			//Color information
-			DataTable dt = jaltaRen.Lookup.Utility.getAllWallSignColors(jaltaRen.Business.SiteConfig.getConnectionString());
+			DataTable dt = jaltaRen.Lookup.Utility.getAllWallSignColors(SiteConfig.getConnectionString());
             jaltaRen.Lookup.Translation.TranslatorBase colorTranslator = new jaltaRen.Lookup.Translation.WallSignColor(Utility.getSessionLangCodeAsEnum());
             dt = colorTranslator.replaceDataTableColumnValue("Pkey", "Name", dt);
 			ListControl listControl = this.Color1DropDown;
@@ -851,7 +849,7 @@ namespace DalvoRia
 			Utility.BindData(ref listControl, ref dt, false, "");
 			this.elseColorDropDownList = (DropDownList)listControl;
             //Variable information    
-			dt = jaltaRen.Lookup.Utility.getAllWallSignACDVariableTypes(jaltaRen.Business.SiteConfig.getConnectionString());
+			dt = jaltaRen.Lookup.Utility.getAllWallSignACDVariableTypes(SiteConfig.getConnectionString());
             jaltaRen.Lookup.Translation.TranslatorBase variableTranslator = new jaltaRen.Lookup.Translation.WallSignACDVariableTypes(Utility.getSessionLangCodeAsEnum());
             variableTranslator.replaceDataTableColumnValue("Pkey", "Name", dt);
 			Int32 i;
@@ -875,7 +873,7 @@ namespace DalvoRia
 				newItem.Selected = true;
 			}
 			//Site information
-			Site siteBusinessLogic = new Site(jaltaRen.Business.SiteConfig.getConnectionString(), RoleId);
+			Site siteBusinessLogic = new Site(SiteConfig.getConnectionString(), RoleId);
 			dt = siteBusinessLogic.getAll();
 			listControl = this.siteDropDown;
 			Utility.BindData(ref listControl, ref dt, false, "");
@@ -910,7 +908,7 @@ namespace DalvoRia
 			DataView dtView;
 			// The statistic list is reloaded and sorted by translated name every time the device
 			// type changes. The list therefore reflects the user's session language.
-			DataTable dt = jaltaRen.Lookup.Utility.getAllWallSignACDVariableTypes(jaltaRen.Business.SiteConfig.getConnectionString());
+			DataTable dt = jaltaRen.Lookup.Utility.getAllWallSignACDVariableTypes(SiteConfig.getConnectionString());
             jaltaRen.Lookup.Translation.WallSignACDVariableTypes variableTranslator = new jaltaRen.Lookup.Translation.WallSignACDVariableTypes(Utility.getSessionLangCodeAsEnum());
             variableTranslator.replaceDataTableColumnValue("Pkey", "Name", dt);
             dtView = dt.DefaultView;
@@ -920,13 +918,13 @@ namespace DalvoRia
             switch (DeviceTypeEnum)
             {
 	            case DeviceType.Queue:
-	                lookup = new jaltaRen.Configuration.Data.Queue(jaltaRen.Business.SiteConfig.getConnectionString(), RoleId);
+	                lookup = new jaltaRen.Configuration.Data.Queue(SiteConfig.getConnectionString(), RoleId);
 	                listControl = selectAVariableDropDown;
 	                Utility.BindData(ref listControl, ref dt, false, "");
 	                selectAVariableDropDown = (DropDownList)listControl;
 	                break;
 	            case DeviceType.AgentGroup:
-	                lookup = new jaltaRen.Configuration.Data.AgentGroup(jaltaRen.Business.SiteConfig.getConnectionString(), RoleId);
+	                lookup = new jaltaRen.Configuration.Data.AgentGroup(SiteConfig.getConnectionString(), RoleId);
 	                // For agent groups only statistic keys 8 to 12 are listed, through a view
 	                // filter instead of a new table.
 	                dt.DefaultView.RowFilter = "PKey > 7 AND PKey < 13";
@@ -934,7 +932,7 @@ namespace DalvoRia
 	                selectAVariableDropDown.DataBind();
 	                break;
 	            case DeviceType.QueueGroup:
-	                lookup = new jaltaRen.Configuration.Data.QueueGroup(jaltaRen.Business.SiteConfig.getConnectionString());
+	                lookup = new jaltaRen.Configuration.Data.QueueGroup(SiteConfig.getConnectionString());
 	                listControl = selectAVariableDropDown;
 	                Utility.BindData(ref listControl, ref dt, false, "");
 	                selectAVariableDropDown = (DropDownList)listControl;
@@ -978,7 +976,7 @@ namespace DalvoRia
 
 		private void GetData(System.Guid ID)
 		{
-			jaltaRen.WallBoard.Business.WallSignVariable wbVar = new jaltaRen.WallBoard.Business.WallSignVariable(jaltaRen.Business.SiteConfig.getConnectionString(), ID);
+			jaltaRen.WallBoard.Business.WallSignVariable wbVar = new jaltaRen.WallBoard.Business.WallSignVariable(SiteConfig.getConnectionString(), ID);
 			// The device type must be applied first. LoadDevices rebinds both the statistic list
 			// and the device list, which would wipe any selection made before it.
 			ListItem newItem = deviceTypeRadioList.Items.FindByValue(Conversions.ToString(wbVar.VariableSourceType));
@@ -1049,7 +1047,7 @@ namespace DalvoRia
 			switch (ScreenMode)
 			{
 			case WallSignVariable.StateManagement.Add:
-                wbVar = new jaltaRen.WallBoard.Business.WallSignVariable(jaltaRen.Business.SiteConfig.getConnectionString());
+                wbVar = new jaltaRen.WallBoard.Business.WallSignVariable(SiteConfig.getConnectionString());
                 this.FillPropertiesForSave(ref wbVar);
                 // AddNew returns the new record's ID. Keeping it here means the next save on this
                 // page updates the record instead of adding a second copy.
@@ -1058,7 +1056,7 @@ namespace DalvoRia
 				siteDropDown.Enabled = false;
                 break;
             case WallSignVariable.StateManagement.Edit:
-				wbVar = new jaltaRen.WallBoard.Business.WallSignVariable(jaltaRen.Business.SiteConfig.getConnectionString(), VariableID);
+				wbVar = new jaltaRen.WallBoard.Business.WallSignVariable(SiteConfig.getConnectionString(), VariableID);
 				FillPropertiesForSave(ref wbVar);
                 wbVar.Update();
 				break;
@@ -1167,10 +1165,10 @@ namespace DalvoRia
 
 		private void DeleteButton_Click(object sender, System.EventArgs e)
 		{
-			jaltaRen.WallBoard.Data.WallSignVariable wbVar = new jaltaRen.WallBoard.Data.WallSignVariable(jaltaRen.Business.SiteConfig.getConnectionString());
+			jaltaRen.WallBoard.Data.WallSignVariable wbVar = new jaltaRen.WallBoard.Data.WallSignVariable(SiteConfig.getConnectionString());
 
 			//First check and see if this variable is being used by a plan
-			if (jaltaRen.DataUtilities.IsVariableUsedByPlan(VariableID, jaltaRen.Business.SiteConfig.getConnectionString()))
+			if (jaltaRen.DataUtilities.IsVariableUsedByPlan(VariableID, SiteConfig.getConnectionString()))
 			{
 				this.ucServerValidator.IsValid = false;
 				this.ucServerValidator.HeaderText = Resources.ZENVAFENWebstrings._241;

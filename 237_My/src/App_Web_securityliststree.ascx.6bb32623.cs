@@ -215,7 +215,7 @@ namespace DalvoRia
                 case jaltaRen.Security.ListType.SiteList:
                     listTypePosition = SecurityHelper.ListTypePositions.SiteList;
                     break;
-                case jaltaRen.Security.ListType.User:
+                case jaltaRen.Security.ListType.UserList:
                     listTypePosition = SecurityHelper.ListTypePositions.UserList;
                     break;
                 case jaltaRen.Security.ListType.CardDesignList:
@@ -351,7 +351,7 @@ namespace DalvoRia
         {
             var userListdt = jaltaRen.Utility.GetAllUserLists(SiteConfig.getConnectionString());
             var userRootNode = new global::System.Web.UI.WebControls.TreeNode();
-            this.LoadAnyLists(userListdt, jaltaRen.Security.ListType.User, "userlist", userRootNode);
+            this.LoadAnyLists(userListdt, jaltaRen.Security.ListType.UserList, "userlist", userRootNode);
             userRootNode.Text = Resources.ZENVAFENWebstrings._612;
             userRootNode.NavigateUrl = "/ZENVAFENWeb/webforms/security/" + GetPageForListType("userlist");
             userRootNode.SelectAction = System.Web.UI.WebControls.TreeNodeSelectAction.Expand;

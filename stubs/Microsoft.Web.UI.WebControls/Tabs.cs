@@ -1,4 +1,4 @@
-// Stand-in for the IE WebControls TabStrip, Tab, MultiPage and PageView: server controls that
+// Stand-in for the IE WebControls TabStrip, Tab, MultiPage and PageView (and the TreeNodeType a tree names): server controls that
 // render the tabs as links and only the selected page view, the selection kept in view state.
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -68,5 +68,14 @@ namespace Microsoft.Web.UI.WebControls
                 if (index++ == SelectedIndex) c.RenderControl(writer);
             }
         }
+    }
+}
+
+namespace Microsoft.Web.UI.WebControls
+{
+    /// <summary>A tree node type: the name a node's Type refers to.</summary>
+    public class TreeNodeType
+    {
+        public string Type { get; set; }
     }
 }

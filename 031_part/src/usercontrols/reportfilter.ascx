@@ -36,6 +36,8 @@
 <asp:TextBox ID="txtDnis" runat="server" />
 <asp:TextBox ID="txtDurationValue1" runat="server" />
 <asp:TextBox ID="txtDurationValue2" runat="server" />
+<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorDurationValue1" runat="server" ControlToValidate="txtDurationValue1" />
+<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorDurationValue2" runat="server" ControlToValidate="txtDurationValue2" />
 <asp:TextBox ID="txtExtn" runat="server" />
 <asp:TextBox ID="txtHoldDur" runat="server" />
 <asp:TextBox ID="txtHoldDur2" runat="server" />
