@@ -15,9 +15,9 @@ namespace DalvoRia
         protected global::System.Web.UI.WebControls.CheckBox chkOneForEachMediaServer;
         protected global::System.Web.UI.WebControls.GridView gridDevice;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl spnStartDate;
-        protected global::ASP.DualModeDateSelector DualModeDateSelectorStart;
+        protected global::DualModeDateSelector DualModeDateSelectorStart;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl spnEndDate;
-        protected global::ASP.DualModeDateSelector DualModeDateSelectorEnd;
+        protected global::DualModeDateSelector DualModeDateSelectorEnd;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl calendar;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl spnStartHour;
         protected global::System.Web.UI.WebControls.DropDownList cboStartInterval;

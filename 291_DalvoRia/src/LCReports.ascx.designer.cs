@@ -289,7 +289,7 @@ namespace DalvoRia {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected global::usercontrols_ScheduledFooterUC schedreportsfooter;
+        protected global::DalvoRia.usercontrols_ScheduledFooterUC schedreportsfooter;
         
         /// <summary>
         /// btnSubmit control.

@@ -13,7 +13,6 @@ using jaltaRen.Framework.Common.Threading;
 using Resources;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Client.Security;
 
 /// <summary> Also known as "login" page. </summary>
 
