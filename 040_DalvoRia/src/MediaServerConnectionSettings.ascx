@@ -4,7 +4,13 @@
 <span id="spnObjectHolder" runat="server"></span>
 <span id="fieldSetLegend" runat="server"></span>
 <asp:CheckBox ID="chkLegendCheckBox" runat="server" />
-<asp:RadioButtonList ID="rdbConnectionType" runat="server" />
+<asp:RadioButtonList ID="rdbConnectionType" runat="server">
+    <asp:ListItem Value="0" />
+    <asp:ListItem Value="1" />
+    <asp:ListItem Value="2" />
+    <asp:ListItem Value="3" />
+    <asp:ListItem Value="4" />
+</asp:RadioButtonList>
 <label id="lblSimDescription" runat="server"></label>
 <label id="lblSmdrFile" runat="server"></label>
 <asp:TextBox ID="txtSMDRFileName" runat="server" />
@@ -20,7 +26,10 @@
 <uc:COMPortSettings ID="SMDRComPortSettings" runat="server" />
 <uc:COMPortSettings ID="TrafficComPortSettings" runat="server" />
 <span id="comConnectionArea" runat="server"></span>
-<asp:RadioButtonList ID="rdbIPDNS" runat="server" />
+<asp:RadioButtonList ID="rdbIPDNS" runat="server">
+    <asp:ListItem Value="0" />
+    <asp:ListItem Value="1" />
+</asp:RadioButtonList>
 <asp:TextBox ID="txtTCPDnsName" runat="server" />
 <span id="showTxtDNSForTCP" runat="server"></span>
 <asp:TextBox ID="txtTCPIP1" runat="server" />
@@ -40,7 +49,10 @@
 <div id="divtrafficSettingsID" runat="server"></div>
 <span id="tcpConnectionArea" runat="server"></span>
 <label id="lblFTPSettings" runat="server"></label>
-<asp:RadioButtonList ID="rdbFTP_IPDNS" runat="server" />
+<asp:RadioButtonList ID="rdbFTP_IPDNS" runat="server">
+    <asp:ListItem Value="0" />
+    <asp:ListItem Value="1" />
+</asp:RadioButtonList>
 <asp:TextBox ID="txtFTPDNSName" runat="server" />
 <span id="showTxtDNSForFTP" runat="server"></span>
 <asp:TextBox ID="txtFTPIP1" runat="server" />
@@ -59,7 +71,10 @@
 <label id="lblFTPRemoteDirExample" runat="server"></label>
 <span id="ftpConnectionArea" runat="server"></span>
 <label id="lblVT100Settings" runat="server"></label>
-<asp:RadioButtonList ID="rdbVT100" runat="server" />
+<asp:RadioButtonList ID="rdbVT100" runat="server">
+    <asp:ListItem Value="0" />
+    <asp:ListItem Value="1" />
+</asp:RadioButtonList>
 <asp:TextBox ID="txtVT100DNSName" runat="server" />
 <span id="showTxtDNSForVT100" runat="server"></span>
 <asp:TextBox ID="txtVT1001" runat="server" />

@@ -7,7 +7,7 @@
     <title></title>
 </head>
 <body>
-    <form id="form1" runat="server">
+    <form id="Form1" runat="server">
         <span id="spanBasicProperties" runat="server"></span>
         <span id="spnRoleProps" runat="server"></span>
         <span id="spnLabelRoleName" runat="server"></span>
