@@ -22,7 +22,7 @@ using jaltaRen.Lookup;
 namespace DalvoRia
 {
     // Moved from Utility.cs: these members read other-version enum members (ExtensionTypes.ACDMaster,
-    // Supervisor, PbxMask; WarrantyType.ElderixHourlyCoveragePlan) or 009's ChangeManager.
+    // Supervisor, PbxMask) or 009's ChangeManager.
     public partial class Utility
     {
         public static void FireNotifyEntityChangedEvent(jaltaRen.Lookup.ConfigurationElement eConfigElement)
@@ -35,40 +35,6 @@ namespace DalvoRia
             ChangeManager.NotifyEntityChanged();
         }
 
-        public static string GetWarrantyTypeString(jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType eWarrentyType)
-        {
-            string str;
-            string wARRANTY_TYPE_INVALID = string.Empty;
-            switch (eWarrentyType)
-            {
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.None:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings._1832;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Premium:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Premium;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Standard:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Standard;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Elderix24x7Coverageplan:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_24_7;
-                    break;
-
-                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.ElderixHourlyCoveragePlan:
-                    // The hourly coverage plan shows the same Premium text as Premium.
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Premium;
-                    break;
-
-                default:
-                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings._1832;
-                    break;
-            }
-            str = wARRANTY_TYPE_INVALID;
-            return str;
-        }
 
         public static void BindExtensionReportOn(ref DropDownList ddl, Guid nodeID)
         {

@@ -1151,5 +1151,32 @@ namespace DalvoRia
             return returnString;
         }
 
+
+        public static string GetWarrantyTypeString(jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType eWarrentyType)
+        {
+            string str;
+            string wARRANTY_TYPE_INVALID = string.Empty;
+            switch (eWarrentyType)
+            {
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.None:
+                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings._1832;
+                    break;
+
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Premium:
+                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Premium;
+                    break;
+
+                case jaltaRen.Configuration.EnterpriseServices.Management.Types.WarrantyType.Standard:
+                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings.WarrantyType_Standard;
+                    break;
+
+                // The 24x7 and hourly coverage plans of another version have no WarrantyType member here.
+                default:
+                    wARRANTY_TYPE_INVALID = Resources.ZENVAFENWebstrings._1832;
+                    break;
+            }
+            str = wARRANTY_TYPE_INVALID;
+            return str;
+        }
     }
 }
