@@ -2,12 +2,10 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using jaltaRen.CoreMethods;
 using jaltaRen.Configuration;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using jaltaRen.LookupBases;
 using jaltaRen.Lookup;
 using jaltaRen.Collections;
 using System.Web.SessionState;
@@ -16,9 +14,6 @@ using System.Web.Profile;
 using System.Web.Security;
 using System.Web.Caching;
 using System.Resources;
-using jaltaRen.Resource;
-using jaltaRen.Resource.WebResources;
-using jaltaRen.Enterprise.Lookup;
 using jaltaRen.Configuration.Data;
 using Global_AsaxApplication = ASP.global_asax;
 namespace DalvoRia
@@ -83,7 +78,7 @@ namespace DalvoRia
                         // falls back to the empty Guid.
                         employeeKEy = (System.Guid)(row["Pkey"] == null ? new Guid() : row["Pkey"]);
                         jaltaRen.Configuration.Business.Employee myemployee = new jaltaRen.Configuration.Business.Employee(employeeKEy, SiteConfig.getConnectionString());
-                        jaltaRen.Configuration.Business.RoleUserEmployee role = (jaltaRen.Configuration.Business.RoleUserEmployee)myemployee.getEmployeeRole(jaltaRen.Lookup.EmployeeRoles.LCS);
+                        jaltaRen.Configuration.Business.RoleUserEmployee role = (jaltaRen.Configuration.Business.RoleUserEmployee)myemployee.getEmployeeRole(jaltaRen.Lookup.EmployeeRoles.enuUser);
                         if (myemployee.UserRoleExists == true)
                         {
                             // A row survives only when the LCS role's real-time site is the
