@@ -30,7 +30,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     [ToolboxItem(typeof(ActivityEmailToolboxItem))]
     [ActivityValidator(typeof(ActivityEmailValidator))]
     [WorkflowSupported(WorkflowType.Ivr, WorkflowType.EMail, WorkflowType.ChatInbound, WorkflowType.Fax)]
-    public class ActivityEmail : ActivityTelephony, Properties.IPropertyField
+    public class ActivityEmail : ActivityTelephony, global::Elderix.Routing.Workflow.Activities.IPropertyField
     {
         private string mSubject = string.Empty;
         private string mToField = string.Empty;

@@ -35,8 +35,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
 
             #region branch
-            jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions.ConditionActivityReturnCode conditionB =
-                new jaltaRen.Ivr.Workflow.Activities.Telephony.Conditions.ConditionActivityReturnCode();
+            ConditionActivityReturnCode conditionB =
+                new ConditionActivityReturnCode();
 
             jaltaRen.Ivr.Workflow.Activities.Branch.ActivityBranchFaultBase branchB =
                 new jaltaRen.Ivr.Workflow.Activities.Branch.ActivityBranchFaultBase();

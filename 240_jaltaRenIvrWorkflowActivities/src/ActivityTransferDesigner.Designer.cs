@@ -24,7 +24,7 @@ using jaltaRen.Configuration.BusinessObjects;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
-    [ActivityDesignerTheme(typeof(jaltaRen.Ivr.Workflow.Activities.Designers.CompositeActivityCallControlTheme))]
+    [ActivityDesignerTheme(typeof(CompositeActivityCallControlTheme))]
     public class ActivityTransferDesigner : ActivityDecisionDesigner, jaltaRen.Ivr.Workflow.Activities.Interfaces.ISupportedPropertyPage
     {
         protected override void Dispose(bool disposing)

@@ -1,8 +1,9 @@
-namespace jaltaRen.Ivr.Workflow.Activities
+namespace jaltaRen.Ivr.Workflow
 {
     /// <summary>
     /// Return codes of the IVR activities and of their states: a state's children are keyed by
-    /// them, and an activity's ReturnCode picks the branch that follows it.
+    /// them, and an activity's ReturnCode picks the branch that follows it. The members are the
+    /// names that the activities, states and conditions of 240 set and test.
     /// </summary>
     public enum eActivityReturns
     {
@@ -15,6 +16,68 @@ namespace jaltaRen.Ivr.Workflow.Activities
         Exit,
         VoiceHeard,
         NoVoiceHeard,
-        WorkflowError
+        WorkflowError,
+        ACTIVITY_BUSY,
+        ACTIVITY_ERROR,
+        ACTIVITY_INVALID_DESTINATION,
+        ACTIVITY_SUCCESSFULL,
+        ACTIVITY_TIMEOUT,
+        ANYKEY,
+        Busy,
+        Callback,
+        CallflowError,
+        Cancel,
+        Complete,
+        CompleteTransferSuccess,
+        Confirmation,
+        DISCONNECT,
+        DLVALIDDIGITS,
+        DefaultReturned,
+        DestinationBusy,
+        Digit,
+        Digit_DTMF,
+        Digit_RepeatMenu,
+        Disconnect,
+        Error,
+        ErrorBusyDestination,
+        ErrorInvalidDestination,
+        ErrorUnexpectedTransfer,
+        EventHandlers_ERRORS,
+        EventHandlers_SUCCESS,
+        ExitIVR,
+        FAILURE,
+        FALSE,
+        FINISHED_SUCCESSFULLY,
+        FailedMaxAttempts,
+        Failure_OutOfService,
+        Fault,
+        IVR_CompletedExecutionInternalError,
+        Incomplete,
+        Invalid,
+        MinTerminatingDigitsNotReached,
+        NOANSWER,
+        NoAnswer,
+        NoConfirmation,
+        NoInput,
+        NoInputCallback,
+        OperatorRequested,
+        Play_Success,
+        Repeat,
+        SuccessPoundCode,
+        TIMEOUT,
+        TRUE,
+        TelephonyError,
+        TranferNumber,
+        TransferCallBusySlave,
+        TransferCallDirectMasterFail,
+        TransferCallNoReply,
+        TransferCallSlaveRedirect,
+        USERENTEREDNO,
+        USERENTEREDYES,
+        UnKnown,
+        eResultCannotReachDestination,
+        eResultGeneralError,
+        eResultLineError,
+        eResultTimeOut
     }
 }

@@ -17,7 +17,6 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Workflow.Callback;
 using jaltaRen.Ivr.Workflow.Configuration;
-using jaltaRen.Ivr.Workflow.Performance;
 using jaltaRen.Lookup;
 using jaltaRen.Workflow.Telephony;
 

@@ -34,6 +34,12 @@ namespace jaltaRen.Workflow.Telephony
             return port == null ? null : port.CallRecord;
         }
 
+        public static jaltaRen.IQInterfaces.IDeviceID GetDeviceId(this ActivityExecutionContext context)
+        {
+            IPort port = GetPort<IPort>(context);
+            return port == null ? null : port.DeviceID;
+        }
+
         public static ICallInfo GetCallInfo(this ActivityExecutionContext context)
         {
             return GetCallRecord(context);

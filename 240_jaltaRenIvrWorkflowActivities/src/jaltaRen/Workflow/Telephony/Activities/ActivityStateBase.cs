@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Workflow.ComponentModel;
+using jaltaRen.Ivr.Workflow;
 using jaltaRen.Ivr.Workflow.Activities;
 
 namespace jaltaRen.Workflow.Telephony.Activities

@@ -4,6 +4,7 @@ using jaltaRen.Interfaces.Activities;
 using jaltaRen.IQInterfaces;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
+using jaltaRen.Ivr.Workflow;
 using jaltaRen.Ivr.Workflow.Activities;
 
 namespace jaltaRen.Workflow.Telephony.Activities
