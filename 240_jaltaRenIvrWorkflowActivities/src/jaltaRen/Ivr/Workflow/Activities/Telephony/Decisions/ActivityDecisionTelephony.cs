@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Workflow.ComponentModel;
+using jaltaRen.Interfaces.Activities;
 using jaltaRen.IQInterfaces;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
@@ -11,12 +12,15 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
     /// A decision of a telephony callflow: on Execute it picks one of its branches
     /// (EvaluateConditions) and runs it; it closes when that branch closes, unless the branch
     /// asked to run again (ReExecuteParent), when ReExecuteActivity, or the branches' conditions
-    /// anew, choose the next run.
+    /// anew, choose the next run. Its properties are set through Set, as ActivityTelephony's.
     /// </summary>
-    public class ActivityDecisionTelephony : CompositeActivity, IActivityEventListener<ActivityExecutionStatusChangedEventArgs>
+    public class ActivityDecisionTelephony : CompositeActivity, IActivityBase, IActivityEventListener<ActivityExecutionStatusChangedEventArgs>
     {
         private Guid m_id = Guid.NewGuid();
         private string m_friendlyName;
+        private bool m_isDirty;
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         [Browsable(false)]
         public Guid ID
@@ -28,7 +32,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
         public string FriendlyName
         {
             get { return m_friendlyName; }
-            set { m_friendlyName = value; }
+            set { Set(ref m_friendlyName, value, "FriendlyName"); }
         }
 
         [Browsable(false)]
@@ -51,6 +55,47 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
         public virtual bool IsWarnable
         {
             get { return false; }
+        }
+
+        [Browsable(false)]
+        public bool IsDirty
+        {
+            get { return m_isDirty; }
+        }
+
+        public void MarkDirty()
+        {
+            m_isDirty = true;
+        }
+
+        public void MarkClean()
+        {
+            m_isDirty = false;
+        }
+
+        public void MarkNew()
+        {
+            m_isDirty = true;
+        }
+
+        /// <summary>
+        /// Stores a changed value, marks the decision dirty and raises PropertyChanged; an equal
+        /// value changes nothing.
+        /// </summary>
+        protected void Set<T>(ref T field, T value, string propertyName)
+        {
+            if (Equals(field, value))
+            {
+                return;
+            }
+
+            field = value;
+            MarkDirty();
+            PropertyChangedEventHandler changed = PropertyChanged;
+            if (changed != null)
+            {
+                changed(this, new PropertyChangedEventArgs(propertyName));
+            }
         }
 
         protected override ActivityExecutionStatus Execute(ActivityExecutionContext executionContext)
