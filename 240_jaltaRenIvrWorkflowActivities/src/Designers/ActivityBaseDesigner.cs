@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Design;
 using jaltaRen.Ivr.Workflow.Activities.Themes;
@@ -7,7 +8,8 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
 {
     /// <summary>
     /// Designer of the IVR activities: it shows the activity's image (SetImage) and the verbs that
-    /// a derived designer adds in CreateActivityVerbs, called once from Initialize.
+    /// a derived designer adds in CreateActivityVerbs, called once from Initialize, and
+    /// GenerateToolTip's text when the mouse enters.
     /// </summary>
     [ActivityDesignerTheme(typeof(ActivityBaseDesignerTheme))]
     public class ActivityBaseDesigner : ActivityDesigner
@@ -25,6 +27,20 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
         protected void SetImage(Image image)
         {
             Image = image;
+        }
+
+        /// <summary>
+        /// The text shown when the mouse enters the activity: its description.
+        /// </summary>
+        protected virtual string GenerateToolTip()
+        {
+            return Activity.Description;
+        }
+
+        protected override void OnMouseEnter(MouseEventArgs e)
+        {
+            base.OnMouseEnter(e);
+            ShowInfoTip(GenerateToolTip());
         }
     }
 }

@@ -60,6 +60,16 @@ namespace jaltaRen.Ivr.Workflow.Activities.Branch
             set { m_condition = value; }
         }
 
+        /// <summary>
+        /// The branch's property descriptors: a designer sets values through them so that the
+        /// change reaches the designer host.
+        /// </summary>
+        [Browsable(false)]
+        public PropertyDescriptorCollection PropertyDescriptorCollection
+        {
+            get { return TypeDescriptor.GetProperties(this); }
+        }
+
         [Browsable(false)]
         public virtual bool IsWarnable
         {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Workflow.ComponentModel;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Designers
 {
@@ -38,6 +39,64 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
                 {
                     verb.Properties["Text"] = newText;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A submenu choice of a plain activity's designer: checks the entry for value under the
+        /// verb verbText (and unchecks the others) and sets the activity's property named type to
+        /// value read as propType.
+        /// </summary>
+        public static void SelectValueFromContextMenuSimpleActivity<T>(string verbText, string value, string type, Type propType, T activity, DesignerVerbCollection verbs) where T : Activity
+        {
+            SelectValueFromContextMenu(verbText, value, type, propType, activity, verbs);
+        }
+
+        public static void SelectValueFromContextMenuCompositeActivity<T>(string verbText, string value, string type, Type propType, T activity, DesignerVerbCollection verbs) where T : CompositeActivity
+        {
+            SelectValueFromContextMenu(verbText, value, type, propType, activity, verbs);
+        }
+
+        public static void SelectValueFromContextMenuBranchActivity<T>(string verbText, string value, string type, Type propType, T activity, DesignerVerbCollection verbs) where T : CompositeActivity
+        {
+            SelectValueFromContextMenu(verbText, value, type, propType, activity, verbs);
+        }
+
+        private static void SelectValueFromContextMenu(string verbText, string value, string type, Type propType, Activity activity, DesignerVerbCollection verbs)
+        {
+            foreach (DesignerVerb verb in verbs)
+            {
+                if (verb.Text != verbText)
+                {
+                    continue;
+                }
+
+                foreach (object entry in verb.Properties.Values)
+                {
+                    SubMenuVerb subMenu = entry as SubMenuVerb;
+                    if (subMenu != null)
+                    {
+                        subMenu.CheckedItem = false;
+                    }
+                }
+
+                SubMenuVerb chosen = verb.Properties[value] as SubMenuVerb;
+                if (chosen != null)
+                {
+                    chosen.CheckedItem = true;
+                }
+            }
+
+            if (activity == null)
+            {
+                return;
+            }
+
+            PropertyDescriptor property = TypeDescriptor.GetProperties(activity)[type];
+            if (property != null)
+            {
+                object typed = propType.IsEnum ? Enum.Parse(propType, value) : Convert.ChangeType(value, propType);
+                property.SetValue(activity, typed);
             }
         }
 

@@ -49,6 +49,16 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony
             get { return Port == null ? null : Port.DeviceID; }
         }
 
+        /// <summary>
+        /// The activity's property descriptors: a designer sets values through them so that the
+        /// change reaches the designer host.
+        /// </summary>
+        [Browsable(false)]
+        public PropertyDescriptorCollection PropertyDescriptorCollection
+        {
+            get { return TypeDescriptor.GetProperties(this); }
+        }
+
         [Browsable(false)]
         public bool IsDirty
         {

@@ -57,6 +57,16 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
             get { return false; }
         }
 
+        /// <summary>
+        /// The activity's property descriptors: a designer sets values through them so that the
+        /// change reaches the designer host.
+        /// </summary>
+        [Browsable(false)]
+        public PropertyDescriptorCollection PropertyDescriptorCollection
+        {
+            get { return TypeDescriptor.GetProperties(this); }
+        }
+
         [Browsable(false)]
         public bool IsDirty
         {
