@@ -104,7 +104,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
         private void PhoneStateMonitor(object context)
         {
-        // 1) We break out of the polling loop when 'ePrimeLineState.ePrimeLineStatePhoneIdle' is received,
+        // 1) We break out of the polling loop when 'ePrimeLineState.IDLE' is received,
         // then raise the 'WaitHandle' and let the 'Execute' method do it's work.
         // 2) The user dropped the phone explicitly             
 
@@ -117,7 +117,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             {
                 try
                 {
-                    TelephonyResponsePhoneState phoneState = TelephonyActivityHelper.WaitForLineState(executionContext, 1000, 1, new[] { ePrimeLineState.ePrimeLineStatePhoneIdle }) as TelephonyResponsePhoneState;
+                    TelephonyResponsePhoneState phoneState = TelephonyActivityHelper.WaitForLineState(executionContext, 1000, 1, new[] { ePrimeLineState.IDLE }) as TelephonyResponsePhoneState;
 
                     // Outbound callflows never end the delay early on idle. In that case only an
                     // ObjectDisposedException stops this loop.

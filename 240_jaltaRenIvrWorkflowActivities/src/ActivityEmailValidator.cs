@@ -67,7 +67,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 {
                     // Each field that is not blank is checked on its own, so one activity can
                     // report up to three invalid-recipient errors.
-                    if (!string.IsNullOrEmpty(activity.ToField.Trim()) && !TelephonyActivityHelper.CheckForValidEmailRecipients(activity.ToField))
+                    if (!string.IsNullOrEmpty(activity.ToField.Trim()) && !global::Elderix.Routing.Workflow.Common.ActivityHelper.CheckForValidEmailRecipients(activity.ToField))
                     {
                         // The specific message and the shared description are joined with two
                         // spaces between them.
@@ -75,13 +75,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                         validationErrors.Add(error);
                     }
-                    if (!string.IsNullOrEmpty(activity.CcField.Trim()) && !TelephonyActivityHelper.CheckForValidEmailRecipients(activity.CcField))
+                    if (!string.IsNullOrEmpty(activity.CcField.Trim()) && !global::Elderix.Routing.Workflow.Common.ActivityHelper.CheckForValidEmailRecipients(activity.CcField))
                     {
                         ValidationError error = new ValidationError(string.Format("{0}  {1}", Resource.ErrorEmailCcRecipientsAreInvalid, Resource.ErrorEmailRecipientsCommonDescription), 100, false, "EmailTemplate");
 
                         validationErrors.Add(error);
                     }
-                    if (!string.IsNullOrEmpty(activity.BccField.Trim()) && !TelephonyActivityHelper.CheckForValidEmailRecipients(activity.BccField))
+                    if (!string.IsNullOrEmpty(activity.BccField.Trim()) && !global::Elderix.Routing.Workflow.Common.ActivityHelper.CheckForValidEmailRecipients(activity.BccField))
                     {
                         ValidationError error = new ValidationError(string.Format("{0}  {1}", Resource.ErrorEmailBccRecipientsAreInvalid, Resource.ErrorEmailRecipientsCommonDescription), 100, false, "EmailTemplate");
 

@@ -108,7 +108,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 }
             }
 
-            Logger.Log(Level.Performance, LoggingTokens.Performance, String.Format("{0} - PERFORMANCE - Completed Building State Tree in {1}s",
+            Logger.Log(Level.Verbose, LoggingTokens.Performance, String.Format("{0} - PERFORMANCE - Completed Building State Tree in {1}s",
                 this, DateTime.Now.Subtract(dtPerf).TotalSeconds));
 
             return Result;

@@ -8,6 +8,7 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Workflow.Telephony;
+using eOperator = jaltaRen.Common.eOperator;
 namespace jaltaRen.Ivr.Workflow.Activities
 {
     /// <summary>
@@ -136,7 +137,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             switch (valOperator)
             {
-                case eOperator.Equals:
+                case eOperator.Equal:
                     result = (valCurrent < valThreshold);
                     break;
                 case eOperator.GreaterThan:

@@ -6,6 +6,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Ivr.Common;
     using jaltaRen.Workflow.Telephony;
+    using jaltaRen.Workflow.Telephony.Activities;
 
     /// <summary>
     /// Entry point specific to this implementation. It has the timeout value already built in.

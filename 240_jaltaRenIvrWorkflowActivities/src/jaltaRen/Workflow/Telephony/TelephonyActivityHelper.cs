@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Workflow.ComponentModel;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Common;
@@ -57,6 +59,30 @@ namespace jaltaRen.Workflow.Telephony
             }
 
             return new TelephonyRequestLineCommand(System.Guid.NewGuid(), port.DeviceID, eLineCommand.HANGUP);
+        }
+
+        /// <summary>
+        /// Asks the port for its phone state up to iterations times, threshHold ms apart, until the
+        /// line is in one of lineStates; the last answer (null without a port).
+        /// </summary>
+        public static TelephonyResponse WaitForLineState(ActivityExecutionContext context, int threshHold, int iterations, params ePrimeLineState[] lineStates)
+        {
+            TelephonyResponse response = null;
+            for (int attempt = 0; attempt < Math.Max(iterations, 1); attempt++)
+            {
+                if (attempt > 0)
+                {
+                    Thread.Sleep(threshHold);
+                }
+
+                response = TelephonyServiceManagerSingleton.Instance.ExecuteCommand(new TelephonyRequestPhoneState(GetDeviceId(context)));
+                TelephonyResponsePhoneState phoneState = response as TelephonyResponsePhoneState;
+                if (phoneState != null && Array.IndexOf(lineStates, phoneState.PhoneState) >= 0)
+                {
+                    break;
+                }
+            }
+            return response;
         }
     }
 }
