@@ -68,7 +68,7 @@ namespace jaltaRen.Workflow.Telephony
         public static TelephonyResponse WaitForLineState(ActivityExecutionContext context, int threshHold, int iterations, params ePrimeLineState[] lineStates)
         {
             TelephonyResponse response = null;
-            for (int attempt = 0; attempt < Math.Max(iterations, 1); attempt++)
+            for (int attempt = 0; attempt < System.Math.Max(iterations, 1); attempt++)
             {
                 if (attempt > 0)
                 {
