@@ -42,6 +42,19 @@ namespace jaltaRen.Workflow.Telephony
             return port == null ? null : port.DeviceID;
         }
 
+        /// <summary>
+        /// The language the call's prompts are played in: its call record's active language.
+        /// </summary>
+        public static jaltaRen.Lookup.Languages GetActiveLanguage(this ActivityExecutionContext context)
+        {
+            return GetCallRecord(context).ActiveLanguage;
+        }
+
+        public static void SetActiveLanguage(ActivityExecutionContext context, jaltaRen.Lookup.Languages language)
+        {
+            GetCallRecord(context).ActiveLanguage = language;
+        }
+
         public static ICallInfo GetCallInfo(this ActivityExecutionContext context)
         {
             return GetCallRecord(context);
