@@ -51,7 +51,7 @@ namespace jaltaRen.CustomControls
         private NotifiableCollection<GridColumnDescriptor> m_columnsNotToAllowGroupBy;
         private bool m_filteringInitialized;
         private NotifiableCollection<GridColumnDescriptor> m_gridColumnDescriptorsToFilterOn;
-        private readonly ToolStripMenuItem m_groupByNothingMenuItem = new ToolStripMenuItem(Resources.Nothing);
+        private readonly ToolStripMenuItem m_groupByNothingMenuItem = new ToolStripMenuItem(Properties.Resources.Nothing);
         private readonly List<string> m_preGroupedByColumnDescriptorNames = new List<string>();
         private int m_minimumColumnWidth;
         private bool m_supportedQuickSetUp = true;
@@ -74,7 +74,7 @@ namespace jaltaRen.CustomControls
                 // the search timer.
                 toolStripTextBoxSearch.TextChanged -= toolStripTextBoxSearch_TextChanged;
                 toolStripTextBoxSearch.ForeColor = SystemColors.InactiveCaptionText;
-                toolStripTextBoxSearch.Text = Resources.Search;
+                toolStripTextBoxSearch.Text = Properties.Resources.Search;
                 toolStripButtonResetSearch.Visible = false;
             }
             finally
@@ -1221,7 +1221,7 @@ namespace jaltaRen.CustomControls
                 // The placeholder text alone does not count as a search. It does count when the
                 // user typed it themselves, which the Enter handler marks by setting the fore
                 // colour to black.
-                if (toolStripTextBoxSearch.Text != Resources.Search || toolStripTextBoxSearch.ForeColor == Color.Black)
+                if (toolStripTextBoxSearch.Text != Properties.Resources.Search || toolStripTextBoxSearch.ForeColor == Color.Black)
                 {
                     var searchTokenToUse = new List<SearchStringToken>();
                     if ((object) m_gridColumnDescriptorsToFilterOn != null)
@@ -1339,14 +1339,14 @@ namespace jaltaRen.CustomControls
                     sb.Append(cd.HeaderText);
                     if ((index + 1) < gridGroupingControl.Engine.TableDescriptor.GroupedColumns.Count)
                     {
-                        sb.Append(string.Format(" {0} ", Resources.then));
+                        sb.Append(string.Format(" {0} ", Properties.Resources.then));
                     }
                 }
             }
 
             var groupOptions = gridGroupingControl.TableDescriptor.TopLevelGroupOptions;
             var groupOptionsCaptionTextFormat = "{{TableName}}: {{RecordCount}} {0}{1}{2}";       
-            var recordsText = gridGroupingControl.Table.Records.Count == 0 ? Resources.Record : Resources.Records;
+            var recordsText = gridGroupingControl.Table.Records.Count == 0 ? Properties.Resources.Record : Properties.Resources.Records;
             var searchText = (toolStripTextBoxSearch.Text.Length > 0 && toolStripTextBoxSearch.Text != Properties.Resources.Search) ? string.Format(" {0} ", string.Format(Properties.Resources.SearchResultsFor, toolStripTextBoxSearch.Text)) : string.Empty;
             var groupedBy = sb.Length > 0 ? string.Format(" {0} ", Properties.Resources.GroupedBy) + sb : sb.ToString();
             groupOptions.CaptionText = string.Format(groupOptionsCaptionTextFormat, recordsText, searchText, groupedBy);
@@ -1444,7 +1444,7 @@ namespace jaltaRen.CustomControls
 
         public bool IsSearchActive()
         {
-            return toolStripTextBoxSearch.Text != null && (toolStripTextBoxSearch.Text != Resources.Search || toolStripTextBoxSearch.ForeColor == Color.Black);
+            return toolStripTextBoxSearch.Text != null && (toolStripTextBoxSearch.Text != Properties.Resources.Search || toolStripTextBoxSearch.ForeColor == Color.Black);
         }
 
         private static Boolean IsChecked(Record aRecord)
@@ -1688,7 +1688,7 @@ namespace jaltaRen.CustomControls
             // record is selected or, with checkboxes, the checked count equals the filtered count.
             // Checked records hidden by a filter still count toward this.
             mSelectAllToggleState = dataSetRecordCount > 0 && (gridGroupingControl.Table.SelectedRecords.Count == dataSetRecordCount || (ShowCheckBoxesForEachRecord && mCheckboxValues.Count == dataSetRecordCount));
-            gridGroupingControl.Appearance.TopLeftHeaderCell.CellTipText = mSelectAllToggleState ? Resources.TopLeftHeaderDeselectAllCellToolTip : Resources.TopLeftHeaderSelectAllCellToolTip;
+            gridGroupingControl.Appearance.TopLeftHeaderCell.CellTipText = mSelectAllToggleState ? Properties.Resources.TopLeftHeaderDeselectAllCellToolTip : Properties.Resources.TopLeftHeaderSelectAllCellToolTip;
             gridGroupingControl.TableControl.Invalidate();
         }
 
@@ -1786,11 +1786,11 @@ namespace jaltaRen.CustomControls
                 item.Checked = !item.Checked;
                 var f = new FilterEventArgs();
                 // Choosing "None" unchecks every other option and drops all applied filters.
-                if (item.Text == Resources.None)
+                if (item.Text == Properties.Resources.None)
                 {
                     for (var i = 0; i < toolStripDropDownFilter.DropDownItems.Count; i++)
                     {
-                        if ((string)toolStripDropDownFilter.DropDownItems[i].Text != Resources.None)
+                        if ((string)toolStripDropDownFilter.DropDownItems[i].Text != Properties.Resources.None)
                         {
                             ((ToolStripMenuItem)toolStripDropDownFilter.DropDownItems[i]).Checked = false;
                             m_filterList.Clear();
@@ -2022,7 +2022,7 @@ namespace jaltaRen.CustomControls
             tmr_Search.Stop();
             // A reset in progress, or the untouched grey placeholder text, never schedules a
             // search.
-            if (pauseSearch || toolStripTextBoxSearch.Text == Resources.Search && toolStripTextBoxSearch.ForeColor != Color.Black)
+            if (pauseSearch || toolStripTextBoxSearch.Text == Properties.Resources.Search && toolStripTextBoxSearch.ForeColor != Color.Black)
             {
                 return;
             }
@@ -2302,7 +2302,7 @@ namespace jaltaRen.CustomControls
                 OnBeforeDeleteRow(sender, bdea);
 
                 //The default message box.
-                var mbArgs = new MessageBoxArgs(Resources.ConfirmDeleteItemsGeneric, Resources.ConfirmDeleteItemsTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                var mbArgs = new MessageBoxArgs(Properties.Resources.ConfirmDeleteItemsGeneric, Properties.Resources.ConfirmDeleteItemsTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 //Event for the inheriting form to handle custom messages and other results
                 var queryConfirmDelArgs = new QueryConfirmDeleteEventArgs(mbArgs);
                 OnQueryConfirmDelete(sender, queryConfirmDelArgs); //inheriting form does stuff
@@ -2405,12 +2405,12 @@ namespace jaltaRen.CustomControls
             if (tsRecStopButton.CheckState == CheckState.Checked)
             {
                 tsRecStopButton.Text = "Stop";
-                tsRecStopButton.Image = Resources.media_stop16x16;
+                tsRecStopButton.Image = Properties.Resources.media_stop16x16;
             }
             else
             {
                 tsRecStopButton.Text = "Record";
-                tsRecStopButton.Image = Resources.media_rec16x16;
+                tsRecStopButton.Image = Properties.Resources.media_rec16x16;
             }
             OnRecordingClicked(sender, recordingEventArgs);            
         }
@@ -2443,7 +2443,7 @@ namespace jaltaRen.CustomControls
         #region groupingFilteredListSearchBar
         private void toolStripTextBoxSearch_Enter(object sender, EventArgs e)
         {
-            if (toolStripTextBoxSearch.Text == Resources.Search)
+            if (toolStripTextBoxSearch.Text == Properties.Resources.Search)
             {
                 // The handler is detached while the placeholder is swapped for empty black text,
                 // so the swap does not count as typing.
@@ -2463,7 +2463,7 @@ namespace jaltaRen.CustomControls
             if (toolStripTextBoxSearch.Text == string.Empty)
             {
                 toolStripTextBoxSearch.ForeColor = SystemColors.InactiveCaptionText;
-                toolStripTextBoxSearch.Text = Resources.Search;
+                toolStripTextBoxSearch.Text = Properties.Resources.Search;
                 toolStripButtonResetSearch.Visible = false;
             }
         }
@@ -2779,7 +2779,7 @@ namespace jaltaRen.CustomControls
             toolStripDropDownFilter.DropDownItems.Clear();
             // "None" is always the first filter item. The click handler depends on index 0 being
             // this item.
-            AddFilterByOption(Resources.None, null, true);
+            AddFilterByOption(Properties.Resources.None, null, true);
             ((System.Windows.Forms.ToolStripMenuItem)this.toolStripDropDownFilter.DropDownItems[0]).Checked = true;
             UpdatePriorityButtonStates();
         }
@@ -2815,10 +2815,10 @@ namespace jaltaRen.CustomControls
                 gridGroupingControl.Appearance.TopLeftHeaderCell.CellValueType = typeof(Boolean);
                 gridGroupingControl.Appearance.TopLeftHeaderCell.CheckBoxOptions.FlatLook = true;
                 gridGroupingControl.Appearance.TopLeftHeaderCell.ReadOnly = false;
-                gridGroupingControl.Appearance.TopLeftHeaderCell.CellTipText = Resources.TopLeftHeaderSelectAllCellToolTip;
+                gridGroupingControl.Appearance.TopLeftHeaderCell.CellTipText = Properties.Resources.TopLeftHeaderSelectAllCellToolTip;
                 gridGroupingControl.Appearance.TopLeftHeaderCell.Enabled = true;
                 gridGroupingControl.Appearance.TopLeftHeaderCell.CellTipText = mSelectAllToggleState
-                                                                                   ? Resources.TopLeftHeaderDeselectAllCellToolTip
+                                                                                   ? Properties.Resources.TopLeftHeaderDeselectAllCellToolTip
                                                                                    : Properties.Resources.TopLeftHeaderSelectAllCellToolTip;
             }
             else

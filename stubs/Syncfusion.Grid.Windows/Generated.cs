@@ -198,14 +198,13 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public global::Syncfusion.Windows.Forms.Grid.Grouping.AppearanceValues Appearance { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.AppearanceValues();
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues ChildGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.ChildGroupOptionsValues();
-        public object DataMember { get; set; }
+        public string DataMember { get; set; }
         public bool FilterRuntimeProperties { get; set; }
         public global::Syncfusion.Grouping.ShowRelationFields ShowRelationFields { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues TableOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TableOptionsValues();
         public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues TopLevelGroupOptions { get; } = new global::Syncfusion.Windows.Forms.Grid.Grouping.TopLevelGroupOptionsValues();
         public string VersionInfo { get; set; }
-        public event global::System.EventHandler TableControlCurrentCellChanged;
     }
     public enum GridListBoxSelectionColorOptions { ApplySelectionColor }
     public enum GridListBoxSelectionCurrentCellOptions { WhiteCurrentCell }

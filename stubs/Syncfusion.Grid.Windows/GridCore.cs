@@ -233,7 +233,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridVerticalAlignment { Top, Middle, Bottom }
 
     /// <summary>Widths of columns or heights of rows, with a default.</summary>
-    public class GridRowColSizes
+    public partial class GridRowColSizes
     {
         readonly Dictionary<int, int> sizes = new Dictionary<int, int>();
         public GridRowColSizes(int def) { DefaultSize = def; }
@@ -415,7 +415,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
     public delegate void GridQueryOleDataSourceDataEventHandler(object sender, GridQueryOleDataSourceDataEventArgs e);
 
-    public class GridCurrentCellInfo
+    public partial class GridCurrentCellInfo
     {
         public GridCurrentCellInfo(int row, int col) { RowIndex = row; ColIndex = col; }
         public int RowIndex { get; }
@@ -423,7 +423,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     /// <summary>Cell models by their cell type name.</summary>
-    public class GridCellModelCollection : Dictionary<string, GridCellModelBase>
+    public partial class GridCellModelCollection : Dictionary<string, GridCellModelBase>
     {
         readonly GridModel model;
         internal GridCellModelCollection(GridModel model) : base(StringComparer.OrdinalIgnoreCase) { this.model = model; }

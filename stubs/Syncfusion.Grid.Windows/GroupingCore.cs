@@ -92,6 +92,8 @@ namespace Syncfusion.Grouping
     {
         public SelectedRecord(Record r) { Record = r; }
         public Record Record { get; }
+        /// <summary>The record's index in the data source.</summary>
+        public int GetSourcePosition() => Record.ParentTable.UnsortedRecords.IndexOf(Record);
     }
 
     public partial class SelectedRecordsCollection : IEnumerable<SelectedRecord>
@@ -104,23 +106,36 @@ namespace Syncfusion.Grouping
         public SelectedRecord this[int i] => list[i];
         public bool Contains(Record r) => list.Any(s => s.Record == r);
 
+        int eventsDisabled;
+
+        /// <summary>Holds SelectedRecordsChanged until EnableEvents is called as often.</summary>
+        public void DisableEvents() { eventsDisabled++; }
+        public void EnableEvents() { if (eventsDisabled > 0) eventsDisabled--; }
+
+        void Raise(SelectedRecordsChangedType type, Record r)
+        {
+            if (eventsDisabled == 0) table.OnSelectedRecordsChanged(type, r);
+        }
+
         public void Add(Record r)
         {
             if (r == null || Contains(r)) return;
             list.Add(new SelectedRecord(r));
-            table.OnSelectedRecordsChanged(SelectedRecordsChangedType.Added, r);
+            Raise(SelectedRecordsChangedType.Added, r);
         }
 
         public void Remove(Record r)
         {
-            if (list.RemoveAll(s => s.Record == r) > 0) table.OnSelectedRecordsChanged(SelectedRecordsChangedType.Removed, r);
+            if (list.RemoveAll(s => s.Record == r) > 0) Raise(SelectedRecordsChangedType.Removed, r);
         }
+
+        public void Remove(SelectedRecord r) { if (r != null) Remove(r.Record); }
 
         public void Clear()
         {
             if (list.Count == 0) return;
             list.Clear();
-            table.OnSelectedRecordsChanged(SelectedRecordsChangedType.Clear, null);
+            Raise(SelectedRecordsChangedType.Clear, null);
         }
 
         public SelectedRecord[] GetItems() => list.ToArray();
@@ -171,7 +186,11 @@ namespace Syncfusion.Grouping
         public Record Record { get; }
     }
 
-    public partial class RecordsInTableCollection : List<Record>
+    public partial class RecordsInTableCollectionBase : List<Record>
+    {
+    }
+
+    public partial class RecordsInTableCollection : RecordsInTableCollectionBase
     {
     }
 
@@ -230,7 +249,8 @@ namespace Syncfusion.Grouping
             var list = TableDescriptor.List;
             if (list != null)
                 foreach (var o in list) UnsortedRecords.Add(new Syncfusion.Windows.Forms.Grid.Grouping.GridRecord(this, o));
-            IEnumerable<Record> sorted = UnsortedRecords;
+            var filters = TableDescriptor.RecordFilters;
+            IEnumerable<Record> sorted = filters.Count == 0 ? UnsortedRecords : UnsortedRecords.Where(filters.Matches).ToList();
             IOrderedEnumerable<Record> ordered = null;
             foreach (var s in TableDescriptor.SortedColumns)
             {
@@ -264,14 +284,21 @@ namespace Syncfusion.Grouping
     }
 
     /// <summary>Data sources by name, for related tables.</summary>
-    public partial class SourceListSet : Dictionary<string, SourceListSetEntry>
+    public partial class SourceListSet : System.Collections.ObjectModel.KeyedCollection<string, SourceListSetEntry>
     {
+        protected override string GetKeyForItem(SourceListSetEntry item) => item.Name;
+        public new SourceListSetEntry this[string name]
+        {
+            get { return Contains(name) ? base[name] : null; }
+            set { Remove(name); if (value != null) Add(value); }
+        }
     }
 
     public partial class FieldDescriptor
     {
         public FieldDescriptor() { }
         public FieldDescriptor(string name) { Name = name; MappingName = name; }
+        public FieldDescriptor(string name, Type type) : this(name) { FieldPropertyType = type; }
         public string Name { get; set; }
         public string MappingName { get; set; }
         public Type FieldPropertyType { get; set; }
@@ -326,6 +353,8 @@ namespace Syncfusion.Grouping
         public bool Contains(string name) => this.Any(s => s.Name == name);
         public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
         public void Remove(string name) { var s = this[name]; if (s != null) Remove(s); }
+        /// <summary>Drops the sorted columns (and their handlers' work) when the grid goes.</summary>
+        public void Dispose() { Clear(); }
     }
 
     public partial class FieldDescriptorCollection : List<FieldDescriptor>
@@ -333,6 +362,7 @@ namespace Syncfusion.Grouping
         public FieldDescriptor this[string name] => Find(f => f.Name == name);
         public bool Contains(string name) => Exists(f => f.Name == name);
         public void Add(string name) { Add(new FieldDescriptor(name)); }
+        public void Remove(string name) { RemoveAll(f => f.Name == name); }
     }
 
     /// <summary>What the engine shows of its data source: fields, sort, grouping.</summary>
@@ -446,18 +476,18 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
 
     public partial class GridTableCellStyleInfo : GridStyleInfo
     {
-        public GridTableCellStyleInfoIdentity TableCellIdentity { get; internal set; }
+        GridTableCellStyleInfoIdentity tableCellIdentity;
+        public GridTableCellStyleInfoIdentity TableCellIdentity { get { return tableCellIdentity; } internal set { tableCellIdentity = value; CellIdentity = value; } }
     }
 
-    public partial class GridTableCellStyleInfoIdentity
+    public partial class GridTableCellStyleInfoIdentity : GridStyleInfoIdentity
     {
         public GridTableCellStyleInfoIdentity(GridTable table, int row, int col, GridTableCellType type, Element element, GridColumnDescriptor column)
+            : base(row, col)
         {
-            Table = table; RowIndex = row; ColIndex = col; TableCellType = type; DisplayElement = element; Column = column;
+            Table = table; TableCellType = type; DisplayElement = element; Column = column;
         }
         public GridTable Table { get; }
-        public int RowIndex { get; }
-        public int ColIndex { get; }
         public GridTableCellType TableCellType { get; }
         public Element DisplayElement { get; }
         public GridColumnDescriptor Column { get; }
@@ -482,6 +512,12 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     public partial class GridEngine
     {
         public GridEngine() { }
+        internal GridEngine(GridGroupingControl owner) { Owner = owner; }
+        internal GridGroupingControl Owner { get; }
+        public GridTableDescriptor TableDescriptor => Owner?.TableDescriptor;
+        public bool AllowResetTableDescriptorWhenDataSourceSetNull { get; set; } = true;
+        public event EventHandler DataSourceChanged;
+        internal void OnDataSourceChanged() { DataSourceChanged?.Invoke(this, EventArgs.Empty); }
     }
 
     /// <summary>The grid that shows the table: header row, then one row a record.</summary>
@@ -489,9 +525,10 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     {
         readonly GridGroupingControl owner;
 
-        internal GridTableControl(GridGroupingControl owner)
+        internal GridTableControl(GridGroupingControl owner) : base(new GridTableModel())
         {
             this.owner = owner;
+            Model.Owner = owner;
             Dock = DockStyle.Fill;
             Model.QueryRowCount += (s, e) => e.Count = owner.Table.Records.Count;
             Model.QueryColCount += (s, e) => e.Count = owner.TableDescriptor.ShownColumns().Count;
@@ -509,7 +546,9 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
                 var r = owner.RecordAt(e.RowIndex);
                 if (r == null) return;
                 owner.Table.CurrentRecord = r;
-                if ((ModifierKeys & Keys.Control) == 0) owner.Table.SelectedRecords.Clear();
+                var mode = owner.TableOptions.ListBoxSelectionMode;
+                if (mode == SelectionMode.None) return;
+                if ((ModifierKeys & Keys.Control) == 0 || mode == SelectionMode.One) owner.Table.SelectedRecords.Clear();
                 owner.Table.SelectedRecords.Add(r);
                 Invalidate();
             };
@@ -517,7 +556,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
 
         public GridTable Table => owner.Table;
         public GridTableDescriptor TableDescriptor => owner.TableDescriptor;
-        public GridTableModel TableModel => (GridTableModel)null ?? new GridTableModel(Model);
+        public new GridTableModel Model => (GridTableModel)base.Model;
+        public GridTableModel TableModel => Model;
     }
 
     public class GridTableControlEventArgs : EventArgs
@@ -548,17 +588,17 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     }
     public delegate void GridTableControlKeyEventHandler(object sender, GridTableControlKeyEventArgs e);
 
-    public partial class GridTableModel
+    /// <summary>The cells of a grouping grid's table: row 0 the column headers, then a row a shown record.</summary>
+    public partial class GridTableModel : GridModel
     {
-        public GridTableModel(GridModel model) { Model = model; }
-        public GridModel Model { get; }
-        public GridControlBase ActiveGridView => Model.ActiveGridView;
-        public GridCellModelCollection CellModels => Model.CellModels;
-        public GridRowColSizes RowHeights => Model.RowHeights;
-        public GridRowColSizes ColWidths => Model.ColWidths;
-        public int RowCount => Model.GetRowCount();
-        public int ColCount => Model.GetColCount();
-        public GridStyleInfo this[int rowIndex, int colIndex] => Model[rowIndex, colIndex];
+        public GridTableModel() { }
+        internal GridGroupingControl Owner { get; set; }
+        public new int RowCount => GetRowCount();
+        public new int ColCount => GetColCount();
+        /// <summary>The record shown in a row (null for the header row).</summary>
+        public Element GetDisplayElementAt(int rowIndex) => Owner?.RecordAt(rowIndex);
+        /// <summary>A cell's style with its table identity (row, column, kind of cell, record).</summary>
+        public new GridTableCellStyleInfo this[int rowIndex, int colIndex] => Owner.TableCellStyle(rowIndex, colIndex);
     }
 
     /// <summary>A grid of the records of its DataSource, sortable and selectable.</summary>
@@ -568,11 +608,13 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
 
         public GridGroupingControl()
         {
+            Engine = new GridEngine(this);
             TableDescriptor = new GridTableDescriptor();
             Table = new GridTable(TableDescriptor);
             TableControl = new GridTableControl(this);
             Controls.Add(TableControl);
             ForwardTableControlEvents();
+            ForwardGroupingEvents();
             TableDescriptor.SortedColumns.Changed += (s, e) => Reload();
             TableDescriptor.Columns.Changed += (s, e) => TableControl.Invalidate();
             TableDescriptor.VisibleColumns.Changed += (s, e) => TableControl.Invalidate();
@@ -583,7 +625,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridTable Table { get; }
         public GridTableControl TableControl { get; }
         public GridTableModel TableModel => TableControl.TableModel;
-        public GridEngine Engine { get; } = new GridEngine();
+        public GridEngine Engine { get; }
         public SourceListSet SourceListSet { get; } = new SourceListSet();
         public event EventHandler DataSourceChanged;
 
@@ -610,6 +652,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
                 if (TableDescriptor.Columns.Count == 0) LoadColumns();
                 Reload();
                 DataSourceChanged?.Invoke(this, EventArgs.Empty);
+                Engine.OnDataSourceChanged();
             }
         }
 
@@ -628,7 +671,9 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
 
         internal Record RecordAt(int row) => row >= 1 && row <= Table.Records.Count ? Table.Records[row - 1] : null;
 
-        internal void FillCell(int row, int col, GridStyleInfo style)
+        internal void FillCell(int row, int col, GridStyleInfo style) { style.CopyFrom(TableCellStyle(row, col)); }
+
+        internal GridTableCellStyleInfo TableCellStyle(int row, int col)
         {
             var cols = TableDescriptor.ShownColumns();
             var column = col >= 1 && col <= cols.Count ? cols[col - 1] : null;
@@ -637,12 +682,14 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             var cell = new GridTableCellStyleInfo();
             if (column != null)
                 cell.CopyFrom(row == 0 ? column.Appearance.ColumnHeaderCell : column.Appearance.AnyRecordFieldCell);
+            else if (row == 0 && col == 0)
+                cell.CopyFrom(Appearance.TopLeftHeaderCell);
             cell.TableCellIdentity = new GridTableCellStyleInfoIdentity(Table, row, col, type, record, column);
             if (row == 0) cell.CellValue = column?.HeaderText;
             else if (record != null && column != null) cell.CellValue = record.GetValue(column.MappingName ?? column.Name);
             if (record != null && record.IsSelected()) cell.BackColor = SystemColors.Highlight;
             Table.OnQueryCellStyleInfo(new GridTableCellStyleInfoEventArgs(cell));
-            style.CopyFrom(cell);
+            return cell;
         }
 
         public void BeginUpdate() { }

@@ -103,6 +103,7 @@ namespace Syncfusion.Styles
     {
         public StyleChangedEventArgs(StyleInfoProperty property) { Property = property; }
         public StyleInfoProperty Property { get; }
+        public StyleInfoProperty Sip => Property;
     }
 }
 

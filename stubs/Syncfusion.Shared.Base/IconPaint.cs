@@ -25,6 +25,12 @@ namespace Syncfusion.Windows.Forms
                     bmp = s == null ? null : new Bitmap(s);
                 m_cache[bitmapName] = bmp;
             }
+            PaintIcon(g, rect, offset, bmp, color);
+        }
+
+        /// <summary>Paints a bitmap the caller holds, in the same way.</summary>
+        public void PaintIcon(Graphics g, Rectangle rect, Point offset, Bitmap bmp, Color color)
+        {
             if (bmp == null) return;
             var at = new ImageAttributes();
             at.SetRemapTable(new[] { new ColorMap { OldColor = Color.Black, NewColor = color }, new ColorMap { OldColor = bmp.GetPixel(0, 0), NewColor = Color.Transparent } });

@@ -332,3 +332,29 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         internal override void OnBarAdded(CommandBar bar) { if (bar.Parent == null) m_form?.Controls.Add(bar); }
     }
 }
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+    /// <summary>A split container's panel that takes a BackgroundColor brush: it fills the SplitContainer's own panel.</summary>
+    public partial class SplitterPanelAdv : System.Windows.Forms.Panel
+    {
+        public SplitterPanelAdv() { Dock = System.Windows.Forms.DockStyle.Fill; }
+        public global::Syncfusion.Drawing.BrushInfo BackgroundColor { get; set; }
+    }
+
+    public partial class SplitContainerAdv
+    {
+        SplitterPanelAdv panel1, panel2;
+
+        /// <summary>The first panel; controls added to it fill the split container's first side.</summary>
+        public new SplitterPanelAdv Panel1 => panel1 ?? (panel1 = Host(base.Panel1));
+        public new SplitterPanelAdv Panel2 => panel2 ?? (panel2 = Host(base.Panel2));
+
+        static SplitterPanelAdv Host(System.Windows.Forms.SplitterPanel side)
+        {
+            var p = new SplitterPanelAdv();
+            side.Controls.Add(p);
+            return p;
+        }
+    }
+}

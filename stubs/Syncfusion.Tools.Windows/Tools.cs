@@ -54,7 +54,6 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public SuperToolTip() { }
         public SuperToolTip(Control owner) { }
-        public SuperToolTip(IContainer container) { container?.Add(this); }
 
         public void SetToolTip(Control control, ToolTipInfo info)
         {

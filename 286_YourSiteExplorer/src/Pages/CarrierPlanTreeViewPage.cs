@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.CustomControls;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
 using jaltaRen.Windows.Forms.Controls;
