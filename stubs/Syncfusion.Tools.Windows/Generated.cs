@@ -701,7 +701,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool IgnoreThemeBackground { get; set; }
         public global::Syncfusion.Drawing.BrushInfo InactiveSelectedNodeBackground { get; set; }
         public global::System.Drawing.Color InactiveSelectedNodeForeColor { get; set; }
-        public global::System.Windows.Forms.ImageList LeftImageList { get; set; }
         public global::System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
         public int NoChildrenImgIndex { get; set; }

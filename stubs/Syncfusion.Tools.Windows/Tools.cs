@@ -108,6 +108,14 @@ namespace Syncfusion.Windows.Forms.Tools
         public GridBagConstraints() { }
 
         public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
+            AnchorTypes anchor, FillType fill)
+            : this(gridX, gridY, cellSpanX, cellSpanY, weightX, weightY, anchor, fill, null, 0, 0, false) { }
+
+        public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
+            AnchorTypes anchor, FillType fill, Insets insets)
+            : this(gridX, gridY, cellSpanX, cellSpanY, weightX, weightY, anchor, fill, insets, 0, 0, false) { }
+
+        public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
             AnchorTypes anchor, FillType fill, Insets insets, int ipadX, int ipadY)
             : this(gridX, gridY, cellSpanX, cellSpanY, weightX, weightY, anchor, fill, insets, ipadX, ipadY, false) { }
 
@@ -217,6 +225,8 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         public Size MinimumLayoutSize(Control parent) => PreferredLayoutSize(parent);
+        /// <summary>The size the controls need, laid out in the layout's own container.</summary>
+        public Size PreferredLayoutSize() => PreferredLayoutSize(container);
 
         static void Share(int[] sizes, double[] weights, int room)
         {

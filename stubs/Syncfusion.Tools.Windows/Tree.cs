@@ -29,6 +29,14 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color TextColor { get { return ForeColor; } set { ForeColor = value; } }
         public string HelpText { get; set; }
         public int LeftImageIndices_ { get; set; }
+        /// <summary>The images left of the text (from the tree's LeftImageList); the node shows the first.</summary>
+        public int[] LeftImageIndices
+        {
+            get { return ImageIndex < 0 ? new int[0] : new[] { ImageIndex }; }
+            set { ImageIndex = SelectedImageIndex = value != null && value.Length > 0 ? value[0] : -1; }
+        }
+        /// <summary>Whether a click on the node's check box ticks it (the tree's InteractiveCheckBoxes shows the boxes).</summary>
+        public bool InteractiveCheckBox { get; set; }
         public Rectangle TextBounds => Bounds;
         public int Height => Bounds.Height;
         public CheckState CheckState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value != CheckState.Unchecked; } }
@@ -59,6 +67,10 @@ namespace Syncfusion.Windows.Forms.Tools
         public new TreeNodeAdvCollection Nodes { get; }
         public new TreeNodeAdv SelectedNode { get { return base.SelectedNode as TreeNodeAdv; } set { base.SelectedNode = value; } }
         public TreeNodeAdv Root => null;
+        /// <summary>The images the nodes' LeftImageIndices name.</summary>
+        public ImageList LeftImageList { get { return ImageList; } set { ImageList = value; } }
+        /// <summary>Check boxes shown on the nodes, ticked by a click.</summary>
+        public bool InteractiveCheckBoxes { get { return CheckBoxes; } set { CheckBoxes = value; } }
         public new TreeNodeAdv GetNodeAt(Point p) => base.GetNodeAt(p) as TreeNodeAdv;
         public new TreeNodeAdv GetNodeAt(int x, int y) => base.GetNodeAt(x, y) as TreeNodeAdv;
         public void BeginInit() { }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using YourSiteExplorer.Controls.NestedDesignerHost;
 using YourSiteExplorer.NestedDesignerHost.Base;
+using YourSiteExplorer.NestedDesignerHost.Interfaces;
 
 namespace YourSiteExplorer.NestedDesignerHost.Base
 {
