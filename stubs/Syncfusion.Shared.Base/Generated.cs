@@ -98,15 +98,13 @@ namespace Syncfusion.Windows.Forms
         public object SelectedColor { get; set; }
         public event global::System.EventHandler ColorSelected;
     }
-    public partial class ColorUIControl
+    public partial class ColorUIControl : global::System.Windows.Forms.Control
     {
         public ColorUIControl() { }
-        public global::System.Drawing.Color BackColor { get; set; }
         public global::Syncfusion.Windows.Forms.ColorUIGroups ColorGroups { get; set; }
         public bool Flag { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
         public global::System.Drawing.Color MetroForeColor { get; set; }
-        public string Name { get; set; }
         public object ScrollMetroColorTable { get; set; }
         public global::Syncfusion.Windows.Forms.ColorUISelectedGroup SelectedColorGroup { get; set; }
         public event global::System.EventHandler ColorSelected;

@@ -83,7 +83,7 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A combo box: an edit box (TextBox) over a drop-down list of the bound items.</summary>
-    public class ComboBoxAdv : Control
+    public partial class ComboBoxAdv : Control
     {
         private readonly ComboBox m_list = new ComboBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private readonly TextBox m_text = new TextBox { BorderStyle = BorderStyle.None, ReadOnly = true };
@@ -141,6 +141,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public TextBoxExt TextBox => m_text;
         public override string Text { get => m_text.Text; set => m_text.Text = value; }
         public ButtonEditChildButtonCollection Buttons { get; }
+        /// <summary>The height the edit needs for its font.</summary>
+        protected void DetermineHeightsBasedOnFont(Graphics g, ref int height) { height = ComboDropDown.FontHeight(g, Font); }
         public bool ReadOnly { get => m_text.ReadOnly; set => m_text.ReadOnly = value; }
         public VisualStyle UseVisualStyle { get; set; }
         public event ButtonEditClickEventHandler ButtonClicked;
@@ -356,5 +358,71 @@ namespace Syncfusion.Windows.Forms.Tools
             side.Controls.Add(p);
             return p;
         }
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Tools
+{
+    /// <summary>A text box with a drop button: the button shows PopupControl in a PopupControlContainer under the box.</summary>
+    public partial class ComboDropDown : Control, ISupportInitialize
+    {
+        readonly TextBox m_text = new TextBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.None };
+        readonly Button m_button = new Button { Dock = DockStyle.Right, Width = 18, FlatStyle = FlatStyle.Flat, Text = "\u25BE", TabStop = false };
+        PopupControlContainer m_container;
+        ComboBoxStyle m_style = ComboBoxStyle.DropDown;
+
+        public ComboDropDown()
+        {
+            Controls.Add(m_text);
+            Controls.Add(m_button);
+            Size = new Size(121, 21);
+            m_button.Click += (s, e) => ShowPopup();
+            m_text.TextChanged += (s, e) => OnTextChanged(e);
+        }
+
+        public TextBox TextBox => m_text;
+        public override string Text { get => m_text.Text; set => m_text.Text = value; }
+        public object Style { get; set; }
+        public int DropDownWidth { get; set; }
+        public Control PopupControl { get; set; }
+        /// <summary>DropDownList: the text is only set by code.</summary>
+        public ComboBoxStyle DropDownStyle { get => m_style; set { m_style = value; m_text.ReadOnly = value == ComboBoxStyle.DropDownList; } }
+        public PopupControlContainer PopupContainer => m_container ?? (m_container = CreatePopupContainer());
+
+        protected virtual PopupControlContainer CreatePopupContainer()
+        {
+            var c = new PopupControlContainer();
+            c.CloseUp += (s, e) => OnPopupClosed(e);
+            return c;
+        }
+
+        protected virtual void OnBeforePopup() { }
+        protected virtual void OnPopupClosed(PopupClosedEventArgs e) { }
+
+        /// <summary>Shows PopupControl under the box (at least as wide as DropDownWidth).</summary>
+        public void ShowPopup()
+        {
+            OnBeforePopup();
+            var c = PopupContainer;
+            if (PopupControl != null && PopupControl.Parent != c) { c.Controls.Clear(); PopupControl.Dock = DockStyle.Fill; c.Controls.Add(PopupControl); }
+            c.Size = new Size(Math.Max(Width, DropDownWidth), c.Height > 0 ? c.Height : 150);
+            c.ParentControl = this;
+            c.ShowPopup(PointToScreen(new Point(0, Height)));
+        }
+
+        public void HidePopup() { m_container?.HidePopup(PopupCloseType.Done); }
+
+        internal static int FontHeight(Graphics g, Font font) => TextRenderer.MeasureText(g, "Xg", font).Height + 6;
+        /// <summary>The height the box needs for its font.</summary>
+        protected void DetermineHeightsBasedOnFont(Graphics g, ref int height) { height = FontHeight(g, Font); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public partial class ComboBoxAdv
+    {
+        /// <summary>The height the box needs for its font.</summary>
+        protected void DetermineHeightsBasedOnFont(Graphics g, ref int height) { height = ComboDropDown.FontHeight(g, Font); }
     }
 }

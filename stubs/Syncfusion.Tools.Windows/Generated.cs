@@ -62,15 +62,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class ComboDropDown : global::System.Windows.Forms.ComboBox, global::System.ComponentModel.ISupportInitialize
-    {
-        public ComboDropDown() { }
-        public global::Syncfusion.Windows.Forms.ColorUIControl PopupControl { get; set; }
-        public object Style { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.TextBoxValues TextBox { get; } = new global::Syncfusion.Windows.Forms.Tools.TextBoxValues();
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
     public enum CurrencyClipModes { IncludeFormatting }
     public partial class DateTimePickerAdv : global::System.Windows.Forms.DateTimePicker, global::System.ComponentModel.ISupportInitialize
     {

@@ -172,7 +172,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public bool AutoLayout { get; set; } = true;
 
-        void OnLayout(object sender, LayoutEventArgs e) { if (AutoLayout) LayoutControls(); }
+        void OnLayout(object sender, LayoutEventArgs e) { if (AutoLayout) DoLayout(); }
 
         public void SetConstraints(Control c, GridBagConstraints gbc) { constraints[c] = gbc; container?.PerformLayout(); }
         public GridBagConstraints GetConstraints(Control c) { GridBagConstraints g; return constraints.TryGetValue(c, out g) ? g : null; }
@@ -235,7 +235,10 @@ namespace Syncfusion.Windows.Forms.Tools
             for (int i = 0; i < sizes.Length; i++) sizes[i] += (int)(room * weights[i] / total);
         }
 
-        public void LayoutControls()
+        /// <summary>The controls the layout places (those given constraints).</summary>
+        public IList<Control> LayoutControls => constraints.Keys.ToList();
+
+        void DoLayout()
         {
             if (container == null) return;
             int[] w, h; double[] wx, wy;
