@@ -62,15 +62,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class ComboDropDown : global::System.Windows.Forms.ComboBox, global::System.ComponentModel.ISupportInitialize
-    {
-        public ComboDropDown() { }
-        public global::Syncfusion.Windows.Forms.ColorUIControl PopupControl { get; set; }
-        public object Style { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.TextBoxValues TextBox { get; } = new global::Syncfusion.Windows.Forms.Tools.TextBoxValues();
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
     public enum CurrencyClipModes { IncludeFormatting }
     public partial class DateTimePickerAdv : global::System.Windows.Forms.DateTimePicker, global::System.ComponentModel.ISupportInitialize
     {
@@ -701,7 +692,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool IgnoreThemeBackground { get; set; }
         public global::Syncfusion.Drawing.BrushInfo InactiveSelectedNodeBackground { get; set; }
         public global::System.Drawing.Color InactiveSelectedNodeForeColor { get; set; }
-        public global::System.Windows.Forms.ImageList LeftImageList { get; set; }
         public global::System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
         public global::System.Drawing.Color MetroColor { get; set; }
         public int NoChildrenImgIndex { get; set; }

@@ -54,7 +54,6 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public SuperToolTip() { }
         public SuperToolTip(Control owner) { }
-        public SuperToolTip(IContainer container) { container?.Add(this); }
 
         public void SetToolTip(Control control, ToolTipInfo info)
         {
@@ -107,6 +106,14 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class GridBagConstraints
     {
         public GridBagConstraints() { }
+
+        public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
+            AnchorTypes anchor, FillType fill)
+            : this(gridX, gridY, cellSpanX, cellSpanY, weightX, weightY, anchor, fill, null, 0, 0, false) { }
+
+        public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
+            AnchorTypes anchor, FillType fill, Insets insets)
+            : this(gridX, gridY, cellSpanX, cellSpanY, weightX, weightY, anchor, fill, insets, 0, 0, false) { }
 
         public GridBagConstraints(int gridX, int gridY, int cellSpanX, int cellSpanY, double weightX, double weightY,
             AnchorTypes anchor, FillType fill, Insets insets, int ipadX, int ipadY)
@@ -165,7 +172,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public bool AutoLayout { get; set; } = true;
 
-        void OnLayout(object sender, LayoutEventArgs e) { if (AutoLayout) LayoutControls(); }
+        void OnLayout(object sender, LayoutEventArgs e) { if (AutoLayout) DoLayout(); }
 
         public void SetConstraints(Control c, GridBagConstraints gbc) { constraints[c] = gbc; container?.PerformLayout(); }
         public GridBagConstraints GetConstraints(Control c) { GridBagConstraints g; return constraints.TryGetValue(c, out g) ? g : null; }
@@ -218,6 +225,8 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         public Size MinimumLayoutSize(Control parent) => PreferredLayoutSize(parent);
+        /// <summary>The size the controls need, laid out in the layout's own container.</summary>
+        public Size PreferredLayoutSize() => PreferredLayoutSize(container);
 
         static void Share(int[] sizes, double[] weights, int room)
         {
@@ -226,7 +235,10 @@ namespace Syncfusion.Windows.Forms.Tools
             for (int i = 0; i < sizes.Length; i++) sizes[i] += (int)(room * weights[i] / total);
         }
 
-        public void LayoutControls()
+        /// <summary>The controls the layout places (those given constraints).</summary>
+        public IList<Control> LayoutControls => constraints.Keys.ToList();
+
+        void DoLayout()
         {
             if (container == null) return;
             int[] w, h; double[] wx, wy;
