@@ -120,6 +120,14 @@ namespace jaltaRen.Framework.Common.Logging
                 Log(eventLevel, funcName());
         }
 
+        /// <summary>
+        /// The token is built from the given type, as the object extension builds it from obj.GetType().
+        /// </summary>
+        public static void Log(Level level, Type type, string messageFormat, params object[] messageParams)
+        {
+            Log(level, new Token(type), messageFormat, messageParams);
+        }
+
         public static void Log(Level level, string messageFormat, params object[] messageParams)
         {
             Log(level, new Token(string.Empty), messageFormat, messageParams);
