@@ -1198,7 +1198,7 @@ namespace DalvoRia
 				
 				// Other parts of the system are told about the change only after the record
 				// exists.
-				ChangeManager.NotifyEntityChanged( BusinessSchedule.Empty, ScheduleID, jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Added ) ;
+				Enterprise.NotifyEntityChanged( BusinessSchedule.Empty, jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Add ) ;
 			}//Add mode
 			else if (Operators.ConditionalCompareObjectEqual(ViewState[VIEWSTATE_MODE], StateManagement.Edit, false))
 			{
@@ -1216,7 +1216,7 @@ namespace DalvoRia
 				this.NewScheduleID.Value = robjSched.PKey.ToString() ;
 
 				// Sent after Update succeeds. If Update throws, no notice goes out.
-				ChangeManager.NotifyEntityChanged( BusinessSchedule.Empty, ScheduleID, jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Edited ) ;
+				Enterprise.NotifyEntityChanged( BusinessSchedule.Empty, jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Edit ) ;
 			}//Edit mode
 				
 				this.btnApplySchedule.Disabled = false ;

@@ -6,6 +6,7 @@ namespace jaltaRen.ZenvafenWebControllers
     using System.Linq;
     using jaltaRen.Configuration.BusinessObjects.Reporting;
     using jaltaRen.Reporting.Translation;
+    using jaltaRen.Lookup.Translation;
 
     /// <summary>
     /// Use this class to help facilitate the use of multiple language support in the Ui

@@ -1,7 +1,6 @@
 namespace jaltaRen.ZenvafenWebControllers
 {
     using jaltaRen.Configuration.BusinessObjects.Reporting;
-    using jaltaRen.Configuration.BusinessObjects.Scheduler;
 
     /// <summary>
     /// Use this class to help determine certain info about the reports
