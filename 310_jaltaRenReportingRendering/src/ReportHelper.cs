@@ -495,8 +495,8 @@ namespace jaltaRen.Reporting.Rendering
 		/// <returns></returns>
 		public static string TranslatedReportName(int reportID, bool asSafeName)
         {
-			var reportNameTranslator = new ReportNames();
-			var name = reportNameTranslator.GetTranslatedReportName(reportID);
+			var reportNameTranslator = new jaltaRen.Lookup.Translation.ReportNames();
+			var name = reportNameTranslator.GetTranslatedReportName(reportID, System.Globalization.CultureInfo.CurrentUICulture);
 
 			if (asSafeName)
             {
