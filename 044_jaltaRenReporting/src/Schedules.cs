@@ -46,8 +46,8 @@ namespace jaltaRen.Reporting
 					{
 						#region Execute Schedule
 						// startDate and endDate are reused across iterations and overwritten here
-						// by ref for each schedule.
-						ReportHelper.CalculateDateRange(schedule.FromDate, schedule.ScheduleTimeSpan, ref startDate, ref endDate);
+						// for each schedule.
+						ReportHelper.CalculateDateRange(schedule.FromDate, schedule.ScheduleTimeSpan, out startDate, out endDate);
 						int intReportsExecuted = schedule.ExecuteScheduleNow(startDate, endDate);
 
 							#region Increment Performance Counters

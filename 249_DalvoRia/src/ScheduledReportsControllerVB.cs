@@ -16,7 +16,7 @@ using MediaEntities = jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 namespace DalvoRia
 {
-    public class ScheduledReportsControllerVB
+    public partial class ScheduledReportsControllerVB
     {
 
         public enum ReportGridSortOrder
@@ -44,61 +44,14 @@ namespace DalvoRia
             return translatedReports;
         }
 
-        public TeamCollection LoadTeamsOfSchedule(Guid aScheduleUID)
-        {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, aScheduleUID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceTeam).Load().Select(team => team.DeviceID).ToList();
-
-            TeamCollection teamCollInstance = new jaltaRen.Configuration.BusinessObjects.TeamCollection().WhereIn(Team.Properties.ID, amList).OrderBy(Team.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
-            return teamCollInstance;
-        }
-
-        public EmployeeGroupCollection LoadEmployeeGroupsOfSchedule(Guid aScheduleUID)
-        {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, aScheduleUID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceAgentGroup).Load().Select(empgrp => empgrp.DeviceID).ToList();
-            EmployeeGroupCollection empGrpCollInstance = new jaltaRen.Configuration.BusinessObjects.EmployeeGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, amList).OrderBy(MediaEntities.AgentGroup.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
-            return empGrpCollInstance;
-        }
-        public MediaEntities.AgentGroupCollection LoadAgentGroupsOfSchedule(Guid ScheduleID)
-        {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, ScheduleID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceMediaAgentGroup).Load().Select(grp => grp.DeviceID).ToList();
-            MediaEntities.AgentGroupCollection grpCollInstance = new jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, amList).OrderBy(MediaEntities.AgentGroup.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
-            return grpCollInstance;
-        }
-
-
-        public IEnumerable<Team> GetTeamsForReportAutoDistribution(Guid schedID)
-        {
-            DataTable dt = jaltaRen.Security.Utility.GetTeamsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.NodeRoot);
-            List<Guid> teamIDList = dt.AsEnumerable().Select(dr => dr.Field<Guid>("Pkey")).ToList();
-            return new jaltaRen.Configuration.BusinessObjects.TeamCollection().WhereIn(Team.Properties.ID, teamIDList).OrderBy(Team.Properties.Reporting, System.ComponentModel.ListSortDirection.Ascending).Load();
-        }
-
         public IEnumerable<jaltaRen.Configuration.BusinessObjects.CCS.Schedule> GetSchedulesForReportAutoDistribution()
         {
             return new jaltaRen.Configuration.BusinessObjects.CCS.ScheduleCollection().OrderBy(CCS.Schedule.Properties.Name).Load();
         }
-        public CCS.ScheduleCollection LoadWFSSchedulesOfSchedule(Guid schedId)
-        {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, schedId).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceCCSSchedule).Load().Select(grp => grp.DeviceID).ToList();
-            CCS.ScheduleCollection grpCollInstance = new jaltaRen.Configuration.BusinessObjects.CCS.ScheduleCollection().WhereIn(CCS.Schedule.Properties.ID, amList).OrderBy(CCS.Schedule.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
-            return grpCollInstance;
-        }
-        public IEnumerable<jaltaRen.Configuration.BusinessObjects.EmployeeGroup> GetEmployeeGroupsForReportAutoDistribution(Guid aUserId)
-        {
-            DataTable dt = jaltaRen.Security.Utility.GetEmployeeGroupsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.NodeRoot);
-            List<Guid> empGroupIDList = dt.AsEnumerable().Select(dr => dr.Field<Guid>("Pkey")).ToList();
-            return new jaltaRen.Configuration.BusinessObjects.EmployeeGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, empGroupIDList).OrderBy(MediaEntities.AgentGroup.Properties.Reporting, System.ComponentModel.ListSortDirection.Ascending).Load();
-        }
-        public IEnumerable<jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup> GetAgentGroupsForReportAutoDistribution(Guid aUserId)
-        {
-            DataTable dt = jaltaRen.Security.Utility.GetAgentGroupsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.NodeRoot);
-            List<Guid> aGroupIDList = dt.AsEnumerable().Select(dr => dr.Field<Guid>("Pkey")).ToList();
-            return new jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, aGroupIDList).OrderBy(MediaEntities.AgentGroup.Properties.Reporting, System.ComponentModel.ListSortDirection.Ascending).Load();
-        }
 
         public DateTime CalculateRunNextDate(RunTimes aRunTime, int aSelectedInterval)
         {
-            return ReportHelper.CalculateNextRunDate(aRunTime, aSelectedInterval);
+            return jaltaRen.Reporting.Rendering.ReportHelper.CalculateNextRunDate(aRunTime, aSelectedInterval);
         }
 
         public static void CheckValidSchedule()
@@ -153,13 +106,6 @@ namespace DalvoRia
         public static void SetActiveScheduleNameToSpan(HtmlGenericControl MySpan)
         {
             MySpan.InnerHtml = GetSessionActiveScheduleName();
-        }
-
-        public static void SetNavPageLinkText(object oMainMenu, object oManageSchedule, object oAddReport)
-        {
-            SetTextForObjectType(oMainMenu, ResourceHelper.getResString(ResourceHelper.PageKeys.MAIN_MENU_SCHEDULED_REPORT_TASKS));
-            SetTextForObjectType(oManageSchedule, ResourceHelper.getResString(ResourceHelper.PageKeys.DAILY_SCHEDULED_REPORTED_TASKS));
-            SetTextForObjectType(oAddReport, ResourceHelper.getResString(ResourceHelper.PageKeys.REPORT_SCHEDULE_SCHEDULER));
         }
 
         private static void SetTextForObjectType(object oObject, string sText)
