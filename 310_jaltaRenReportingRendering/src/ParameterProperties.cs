@@ -57,7 +57,7 @@ namespace jaltaRen.Reporting.Rendering
                 {
                     // FirstOrDefault returns null on an empty enterprise collection, so reading
                     // Name throws there instead of falling back.
-                    mRunTimeValue = new ReportParameter { Name = this.Name, Value = EnterpriseCollection.GetAll().FirstOrDefault().Name };
+                    mRunTimeValue = new ReportParameter { Name = this.Name, Value = EnterpriseCollection.GetAll().FirstOrDefault<jaltaRen.Configuration.BusinessObjects.Enterprise>().Name };
                 }
                 else if (Name == "StartDate")
                 {

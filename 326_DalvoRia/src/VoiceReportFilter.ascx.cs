@@ -748,7 +748,7 @@ namespace DalvoRia
         {
             // Both drop-downs are bound to the same table, so a start and end with the same value
             // refer to the same interval.
-            DataTable tblIntervals = Utility.getAllTimeIntervals(SiteConfig.getConnectionString());
+            DataTable tblIntervals = jaltaRen.Lookup.Utility.getAllTimeIntervals(SiteConfig.getConnectionString());
             cboStartHour.DataSource = tblIntervals;
             cboEndHour.DataSource = tblIntervals;
             cboStartHour.DataBind();
