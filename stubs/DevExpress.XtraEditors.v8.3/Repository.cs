@@ -269,7 +269,8 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
         public override string GetDisplayText(object editValue) => Equals(editValue, ValueChecked) ? "\u2611" : "\u2610";
         public event EventHandler CheckedChanged;
-        internal void RaiseCheckedChanged(object s) => CheckedChanged?.Invoke(s, EventArgs.Empty);
+        public event EventHandler CheckStateChanged;
+        internal void RaiseCheckedChanged(object s) { CheckedChanged?.Invoke(s, EventArgs.Empty); CheckStateChanged?.Invoke(s, EventArgs.Empty); }
         public override BaseEdit CreateEditor() => new CheckEdit();
         public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this);
         public DevExpress.XtraEditors.Drawing.BaseEditPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.CheckEditPainter();

@@ -649,8 +649,11 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class TrackBarEx : global::System.Windows.Forms.TrackBar
     {
         public TrackBarEx() { }
+        public enum Theme { Default }
         public object Style { get; set; }
         public int TimerInterval { get; set; }
+        public global::System.Drawing.Color TrackBarGradientStart { get; set; }
+        public global::System.Drawing.Color TrackBarGradientEnd { get; set; }
         public TrackBarEx(int p0, int p1) { }
     }
     public partial class TreeNodeAdvCancelableEditEventArgs : global::System.ComponentModel.CancelEventArgs

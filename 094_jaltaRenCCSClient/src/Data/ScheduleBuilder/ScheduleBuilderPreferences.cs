@@ -47,7 +47,7 @@ namespace jaltaRen.CCS.Client.Data.ScheduleBuilder
                 // Both dates default to today, giving a one-day range.
                 StartDate = DateTime.Today;
                 EndDate = DateTime.Today;
-                RadioButtonTime = ScheduleBuilderRadioButtonTime.AllDay;
+                RadioButtonTime = ScheduleBuilderRadioButtonTime.TwentyFourSeven;
                 TimeCustomStart = new SerializableTimeSpan(0);
                 TimeCustomEnd = new SerializableTimeSpan(0);
                 EmployeeRequirement = EmployeeRequirementType.Labor;
@@ -227,9 +227,9 @@ namespace jaltaRen.CCS.Client.Data.ScheduleBuilder
             
             // The value is saved remotely first and then mirrored into the local preference row,
             // so both hold the same string.
-            RemoteDataAccessManager.UpdateEmployeePreference( (short)EmployeePreferenceType.ScheduleBuilderPreferences, serializedString );
+            RemoteDataAccessManager.UpdateEmployeePreference( (short)Preference.ScheduleBuilder_DialogPreferences, serializedString );
 
-            ConfigurationData.tblPreferenceRow preferenceRow = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID( (short)EmployeePreferenceType.ScheduleBuilderPreferences );
+            ConfigurationData.tblPreferenceRow preferenceRow = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID( (short)Preference.ScheduleBuilder_DialogPreferences );
             preferenceRow.Value = serializedString;
             // AcceptChanges marks the local row as unchanged, because the value has already been
             // saved remotely.

@@ -418,7 +418,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             SBPenaltyCalculatorTimes calculatorTimeStrategy = null;
             if (m_common.RadioButtonUseBusinessHours.Checked)
             {
-                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.BusinessHours;
+                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.UseBusinessHours;
                 // Every slot is zeroed first, so days with no business-hours row stay at start 0,
                 // end 0 instead of keeping stale values.
                 for (int i = 0; i <= requirements.BusinessHours.GetUpperBound(0); i++)
@@ -477,7 +477,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             }
             else if (m_common.RadioButtonEntireDay.Checked)
             {
-                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.Always;
+                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.TwentyFourSeven;
                 for (int i = 0; i <= requirements.BusinessHours.GetUpperBound(0); i++)
                 {
                     requirements.BusinessHours[i, 0] = 0;
@@ -487,7 +487,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             }
             else
             {
-                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.CustomTime;
+                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.Custom;
                 TimeSpan startTime = m_common.DateTimePickerStartTime.Value.TimeOfDay;
                 generalPreferences.TimeCustomStart = new SerializableTimeSpan(startTime);
                 TimeSpan defaultEnd = TimeSpan.FromDays(1);
@@ -529,7 +529,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             SBPenaltyCalculatorMethod calculatorMethodStrategy = null;
             switch (requirements.EmployeeRequirementType)
             {
-                case EmployeeRequirementType.ExplicitRequirements:
+                case EmployeeRequirementType.Explicit:
                     {
                         requirements.SchedulingBalance = m_common.TrackBarExExplicitSchedulingWeight.Value;
                         generalPreferences.SchedulingBalance = requirements.SchedulingBalance;
@@ -538,7 +538,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                         calculatorMethodStrategy = new SBPenaltyExplicitMethod(m_common.EmployeeSelection.Count, generalPreferences.EmployeesToSchedule);
                     }
                     break;
-                case EmployeeRequirementType.ForecastedRequirements:
+                case EmployeeRequirementType.Forecast:
                     {
                         requirements.SchedulingBalance = m_common.TrackBarExForecastSchedulingWeight.Value;
                         generalPreferences.SchedulingBalance = requirements.SchedulingBalance;
@@ -788,13 +788,13 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                         m_common.CheckBoxEnableEmployeeFiltering.Checked = generalPreferences.EmployeeFiltering;
                         break;
                     }
-                case EmployeeRequirementType.ExplicitRequirements:
+                case EmployeeRequirementType.Explicit:
                     {
                         m_common.TrackBarExExplicitSchedulingWeight.Value = generalPreferences.SchedulingBalance;
                         m_common.NumericUpDownExplicitEmployeeRequirement.Value = generalPreferences.EmployeesToSchedule;
                         break;
                     }
-                case EmployeeRequirementType.ForecastedRequirements:
+                case EmployeeRequirementType.Forecast:
                     {
                         m_common.TrackBarExForecastSchedulingWeight.Value = generalPreferences.SchedulingBalance;
                         m_common.NumericUpDownForecastAdjustment.Value = generalPreferences.EmployeeRequirementAdjustment;
@@ -929,18 +929,18 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             // day and its radio button is disabled.
             if (ScheduleRow.GettblScheduleBusinessHoursRows().Length == 0)
             {
-                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.Always;
+                generalPreferences.RadioButtonTime = ScheduleBuilderRadioButtonTime.TwentyFourSeven;
                 m_common.RadioButtonUseBusinessHours.Enabled = false;
             }
             switch (generalPreferences.RadioButtonTime)
             {
-                case ScheduleBuilderRadioButtonTime.BusinessHours:
+                case ScheduleBuilderRadioButtonTime.UseBusinessHours:
                     m_common.RadioButtonUseBusinessHours.Checked = true;
                     break;
-                case ScheduleBuilderRadioButtonTime.Always:
+                case ScheduleBuilderRadioButtonTime.TwentyFourSeven:
                     m_common.RadioButtonEntireDay.Checked = true;
                     break;
-                case ScheduleBuilderRadioButtonTime.CustomTime:
+                case ScheduleBuilderRadioButtonTime.Custom:
                     m_common.RadioButtonCustomTimeOfDay.Checked = true;
                     m_common.DateTimePickerStartTime.Value = DateTime.Today.Add(generalPreferences.TimeCustomStart.Time);
                     m_common.DateTimePickerEndTime.Value = DateTime.Today.Add(generalPreferences.TimeCustomEnd.Time);
@@ -1174,7 +1174,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
 
         private void comboBoxEmployeeRequirements_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_common.ComboBoxEmployeeRequirements.SelectedIndex == (int)EmployeeRequirementType.ExplicitRequirements)
+            if (m_common.ComboBoxEmployeeRequirements.SelectedIndex == (int)EmployeeRequirementType.Explicit)
             {
                 m_common.ControlExplicitRequirements.Enabled = true;
                 m_common.ControlExplicitRequirements.BringToFront();
@@ -1185,7 +1185,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                 m_common.CheckBoxScheduleUnassignedShifts.Checked = true;
                 m_common.CheckBoxScheduleUnassignedShifts.Enabled = true;
             }
-            else if (m_common.ComboBoxEmployeeRequirements.SelectedIndex == (int)EmployeeRequirementType.ForecastedRequirements)
+            else if (m_common.ComboBoxEmployeeRequirements.SelectedIndex == (int)EmployeeRequirementType.Forecast)
             {
                 m_common.ControlForecasted.Enabled = true;
                 m_common.ControlForecasted.BringToFront();
