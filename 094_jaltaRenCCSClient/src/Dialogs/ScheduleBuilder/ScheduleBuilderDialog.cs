@@ -150,7 +150,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
             if (m_model.IsBuildingSchedule)
             {
                 m_model.CancelBuildSchedule();
-                buttonBuildSchedule.Text = global::jaltaRen.CCS.Client.Dialogs.ScheduleBuilder.DialogResources.ScheduleBuilder_Build;
+                buttonBuildSchedule.Text = global::jaltaRen.CCS.Client.Dialogs.DialogResources.ScheduleBuilder_Build;
                 progressBarScheduleBuilderProgress.Value = 0;
                 return;
             }
@@ -175,7 +175,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                 // work advances. The caption switches to Stop so the next click takes the cancel
                 // branch above.
                 m_model.BuildSchedule(scheduleBuilt, scheduleBuilderProgress);
-                buttonBuildSchedule.Text = global::jaltaRen.CCS.Client.Dialogs.ScheduleBuilder.DialogResources.ScheduleBuilder_Stop;
+                buttonBuildSchedule.Text = global::jaltaRen.CCS.Client.Dialogs.DialogResources.ScheduleBuilder_Stop;
             }
         }
 
