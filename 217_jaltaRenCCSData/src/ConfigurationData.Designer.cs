@@ -67,6 +67,9 @@ namespace jaltaRen.CCS.Data
             this.Relations.Add(new DataRelation("tblEmployee_tblEmployeeSkillTypeRelation", this.Tables["tblEmployee"].Columns["EmployeeID"], this.Tables["tblEmployeeSkillTypeRelation"].Columns["EmployeeID"], false));
             this.Relations.Add(new DataRelation("tblSkillType_tblEmployeeSkillTypeRelation", this.Tables["tblSkillType"].Columns["SkillTypeID"], this.Tables["tblEmployeeSkillTypeRelation"].Columns["SkillTypeID"], false));
             this.Relations.Add(new DataRelation("tblJobType_tblJobTypeSkillTypeRelation", this.Tables["tblJobType"].Columns["JobTypeID"], this.Tables["tblJobTypeSkillTypeRelation"].Columns["JobTypeID"], false));
+            this.Relations.Add(new DataRelation("tblEmployee_tblEmployeeAvailability", this.Tables["tblEmployee"].Columns["EmployeeID"], this.Tables["tblEmployeeAvailability"].Columns["EmployeeID"], false));
+            this.Relations.Add(new DataRelation("tblTimeOffType_tblEmployeeTimeOffTypeRelation", this.Tables["tblTimeOffType"].Columns["TimeOffTypeID"], this.Tables["tblEmployeeTimeOffTypeRelation"].Columns["TimeOffTypeID"], false));
+            this.Relations.Add(new DataRelation("tblOvertimeType_tblEmployeeOvertimeTypeRelation", this.Tables["tblOvertimeType"].Columns["OvertimeTypeID"], this.Tables["tblEmployeeOvertimeTypeRelation"].Columns["OvertimeTypeID"], false));
         }
         public tblEmployeeDataTable tblEmployee => (tblEmployeeDataTable)this.Tables["tblEmployee"];
         public tblEmployeePayrollDataTable tblEmployeePayroll => (tblEmployeePayrollDataTable)this.Tables["tblEmployeePayroll"];
@@ -141,6 +144,7 @@ namespace jaltaRen.CCS.Data
             public tblEmployeeSchedulingProfileRow[] GettblEmployeeSchedulingProfileRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeSchedulingProfile"), r => (tblEmployeeSchedulingProfileRow)r);
             public tblScheduleEmployeeRelationRow[] GettblScheduleEmployeeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblScheduleEmployeeRelation"), r => (tblScheduleEmployeeRelationRow)r);
             public tblEmployeeShiftTypeRelationRow[] GettblEmployeeShiftTypeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeShiftTypeRelation"), r => (tblEmployeeShiftTypeRelationRow)r);
+            public tblEmployeeAvailabilityRow[] GettblEmployeeAvailabilityRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeAvailability"), r => (tblEmployeeAvailabilityRow)r);
             public tblEmployeeSkillTypeRelationRow[] GettblEmployeeSkillTypeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeSkillTypeRelation"), r => (tblEmployeeSkillTypeRelationRow)r);
         }
         public class tblEmployeeRowChangeEvent : EventArgs {
@@ -377,6 +381,7 @@ namespace jaltaRen.CCS.Data
             internal tblEmployeeTimeOffTypeRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid EmployeeID { get => (Guid)this["EmployeeID"]; set => this["EmployeeID"] = value; }
             public Guid TimeOffTypeID { get => (Guid)this["TimeOffTypeID"]; set => this["TimeOffTypeID"] = value; }
+            public tblTimeOffTypeRow tblTimeOffTypeRow { get => (tblTimeOffTypeRow)this.GetParentRow("tblTimeOffType_tblEmployeeTimeOffTypeRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblTimeOffType_tblEmployeeTimeOffTypeRelation"]); }
         }
         public class tblEmployeeTimeOffTypeRelationRowChangeEvent : EventArgs {
             public tblEmployeeTimeOffTypeRelationRowChangeEvent(tblEmployeeTimeOffTypeRelationRow row, DataRowAction action) { this.Row = row; this.Action = action; }
@@ -402,6 +407,7 @@ namespace jaltaRen.CCS.Data
             internal tblEmployeeOvertimeTypeRelationRow(DataRowBuilder rb) : base(rb) { }
             public Guid EmployeeID { get => (Guid)this["EmployeeID"]; set => this["EmployeeID"] = value; }
             public Guid OvertimeTypeID { get => (Guid)this["OvertimeTypeID"]; set => this["OvertimeTypeID"] = value; }
+            public tblOvertimeTypeRow tblOvertimeTypeRow { get => (tblOvertimeTypeRow)this.GetParentRow("tblOvertimeType_tblEmployeeOvertimeTypeRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblOvertimeType_tblEmployeeOvertimeTypeRelation"]); }
         }
         public class tblEmployeeOvertimeTypeRelationRowChangeEvent : EventArgs {
             public tblEmployeeOvertimeTypeRelationRowChangeEvent(tblEmployeeOvertimeTypeRelationRow row, DataRowAction action) { this.Row = row; this.Action = action; }
