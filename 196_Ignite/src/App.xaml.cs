@@ -38,6 +38,8 @@ using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jalreVia;
+using jaltaRen.Application.Data.RealTime.Statistics;
+using static Ignite.Extensibility.UI.UniversalResources;
 
 namespace Ignite
 {

@@ -396,7 +396,7 @@ namespace jalreVia
 		public Boolean IsValid{ get; private set; }
 		public String ApplicationProfileString{ get; private set; }
 
-		public ProfileEventArgs(jaltaRen.Configuration.EnterpriseServices.Client.Configuration.Profile profile)
+		public ProfileEventArgs(jaltaRen.Configuration.EnterpriseServices.Configuration.Profile profile)
 		{
 			if (profile != null)
 			{

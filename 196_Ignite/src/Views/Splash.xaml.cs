@@ -17,6 +17,8 @@ using jaltaRen.Framework.Common.Logging;
 using System.Threading;
 using GalaSoft.MvvmLight.Threading;
 using Ignite.Annotations;
+using LoginHelpers = jaltaRen.CustomControls.CommonLogin.LoginHelpers;
+using NotifyPropertyChangedInvocatorAttribute = Symerix.GridComponent.Annotations.NotifyPropertyChangedInvocatorAttribute;
 using Ignite.Controllers;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Services;
@@ -44,7 +46,7 @@ namespace Ignite.Views
         /// <summary>
         /// The profile
         /// </summary>
-        private jaltaRen.Configuration.EnterpriseServices.Client.Configuration.Profile mProfile;
+        private jaltaRen.Configuration.EnterpriseServices.Configuration.Profile mProfile;
 
         /// <summary>
         /// The realtime server

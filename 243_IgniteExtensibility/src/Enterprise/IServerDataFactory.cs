@@ -8,6 +8,6 @@ namespace Ignite.Extensibility.Enterprise
         /// <summary>
         /// Entity must be a reference type; the caller chooses the wrapper type.
         /// </summary>
-        Entity Encapsulate<Entity>(object serverData) where Entity : class;
+        Entity Encapsulate<Entity>(object serverData = null) where Entity : class;
     }
 }

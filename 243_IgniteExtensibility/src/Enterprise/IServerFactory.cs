@@ -9,6 +9,6 @@ namespace Ignite.Extensibility.Enterprise
         /// TServer must implement IServerConnection, so the result always supports Connect and
         /// Disconnect.
         /// </summary>
-        TServer Encapsulate<TServer>(object initData) where TServer : class, IServerConnection;
+        TServer Encapsulate<TServer>(object initData = null) where TServer : class, IServerConnection;
     }
 }

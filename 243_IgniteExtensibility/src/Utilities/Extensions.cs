@@ -507,6 +507,14 @@ namespace Ignite.Extensibility.Utilities
         /// <summary>
         /// Stops the profile on a given object.
         /// </summary>
+        public static double StopProfile(this object obj)
+        {
+            return obj.StopProfile(null);
+        }
+
+        /// <summary>
+        /// Stops the profile on a given object.
+        /// </summary>
         public static double StopProfile(this object obj, string resultsFormat)
         {
             return obj.StopProfile(resultsFormat, null);

@@ -20,6 +20,7 @@ using jaltaRen.Common;
 
 namespace AgentControlExtension.ViewModels
 {
+    using Resources = AgentControlExtension.Properties.Resources;
     internal class AgentGroupPresenceViewModel : ViewModelBase, IContentLabelModel, ISidebarPopoverContent, IDisposable, IPowerPanelViewModel, IEnterpriseStatusObserver
     {
         #region Private

@@ -11,6 +11,7 @@ using jaltaRen.Lookup;
 
 namespace AgentControlExtension.ViewModels
 {
+    using Resources = AgentControlExtension.Properties.Resources;
 	/// <summary>
 	/// One queue row on the greeting settings tab: the queue and the recording assigned to it,
 	/// where null means the default greeting.

@@ -22,6 +22,7 @@ using jaltaRen.Lookup;
 
 namespace AgentControlExtension.ViewModels
 {
+    using Resources = AgentControlExtension.Properties.Resources;
 	/// <summary>
 	/// One greeting in the list, or the "add new" placeholder row (IsAddNewRecording), whose Name
 	/// holds the prompt text rather than a file name.

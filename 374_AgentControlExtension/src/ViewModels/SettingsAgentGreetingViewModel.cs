@@ -27,6 +27,7 @@ using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace AgentControlExtension.ViewModels
 {
+    using Resources = AgentControlExtension.Properties.Resources;
     /// <summary>
     ///     ViewModel for Agent Greeting in Settings
     /// </summary>

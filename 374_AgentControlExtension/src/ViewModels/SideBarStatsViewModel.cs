@@ -209,22 +209,22 @@ namespace AgentControlExtension.ViewModels
                 list.Add(new MediaTypeGlyph(Geometry.Parse(UniversalResources.MediaGlyphData(SystemMediaType.Voice)), SystemMediaType.Voice));
             }
 
-            if (agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.MailTransactionServer) != null)
+            if (agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Email) != null)
             {
                 list.Add(new MediaTypeGlyph(Geometry.Parse(UniversalResources.MediaGlyphData(SystemMediaType.Email)), SystemMediaType.Email));
             }
 
-            if (agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.FaxTransactionServer) != null)
+            if (agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Fax) != null)
             {
                 list.Add(new MediaTypeGlyph(Geometry.Parse(UniversalResources.MediaGlyphData(SystemMediaType.Fax)), SystemMediaType.Fax));
             }
 
-            if (agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.SmsTransactionServer) != null)
+            if (agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.SMS) != null)
             {
                 list.Add(new MediaTypeGlyph(Geometry.Parse(UniversalResources.MediaGlyphData(SystemMediaType.SMS)), SystemMediaType.SMS));
             }
 
-            if (agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.WebTransactionServer) != null)
+            if (agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Web) != null)
             {
                 list.Add(new MediaTypeGlyph(Geometry.Parse(UniversalResources.MediaGlyphData(SystemMediaType.Web)), SystemMediaType.Web));
             }
@@ -300,16 +300,16 @@ namespace AgentControlExtension.ViewModels
                     agent = agents.FirstOrDefault(a => a.MediaServerType.IsVoiceServer());
                     break;
                 case SystemMediaType.Email:
-                    agent = agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.MailTransactionServer);
+                    agent = agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Email);
                     break;
                 case SystemMediaType.Fax:
-                    agent = agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.FaxTransactionServer);
+                    agent = agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Fax);
                     break;
                 case SystemMediaType.SMS:
-                    agent = agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.SmsTransactionServer);
+                    agent = agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.SMS);
                     break;
                 case SystemMediaType.Web:
-                    agent = agents.FirstOrDefault(a => a.MediaServerType == NodeTypes.WebTransactionServer);
+                    agent = agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Web);
                     break;
             }
 

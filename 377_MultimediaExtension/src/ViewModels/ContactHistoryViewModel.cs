@@ -15,7 +15,7 @@ namespace MultimediaExtension.ViewModels
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using Extension = Ignite.Extensibility.Extension;
+    using Extension = MultimediaExtension.Extension;
     using SystemCommand = jaltaRen.Application.Data.RealTime.Commands.CommandType;
     using SystemNodeType = jaltaRen.Lookup.NodeTypes;
 

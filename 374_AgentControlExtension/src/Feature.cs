@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Media;
+using AgentControlExtension.Models;
+using AgentControlExtension.ViewModels;
+using Ignite.Extensibility.Enterprise;
+using Ignite.Extensibility.Extensions;
+using Ignite.Extensibility.Models;
+using Ignite.Extensibility.UI;
+
+namespace AgentControlExtension
+{
+    /// <summary>
+    /// The agent control feature (it stood nowhere; written from its callers, in the form of the
+    /// multimedia and realtime features): the sidebar statistics and the sidebar actions that set an
+    /// account code, classify, remove the worktimer and request help.
+    /// </summary>
+    public class Feature : ImplNotifyPropertyChanged, IFeature
+    {
+        /// <summary>Plain glyph of the sidebar actions (no glyph data of this extension stands anywhere).</summary>
+        private const string ActionGlyph = "M0,0";
+
+        private IRealtimeServer mRealtimeServer;
+        private IContentInformation mClassifyAction;
+        private ReadOnlyObservableCollection<IContentInformation> mSidebarActions;
+
+        public IRealtimeServer RealtimeServer
+        {
+            get { return this.mRealtimeServer ?? (this.mRealtimeServer = Extension.Instance.ExtensionHost.ServerFactory.Encapsulate<IRealtimeServer>(null)); }
+        }
+
+        public SideBarStatsViewModel SideBarStats { get; private set; }
+
+        public IContentInformation SetAccountCodeAction { get; private set; }
+
+        public List<IDashboardPanel> DashboardViewModels { get; private set; } = new List<IDashboardPanel>();
+
+        public FrameworkElement FeatureView { get { return null; } }
+
+        public ReadOnlyObservableCollection<IContentInformation> SidebarActions { get { return mSidebarActions; } }
+
+        public ReadOnlyObservableCollection<IPowerPanelView> PowerPanelViews { get { return null; } }
+
+        public ISidebarPopoverContent SidebarPopoverViewModel { get { return null; } }
+
+        public FrameworkElement DashboardBadge { get { return null; } }
+
+        public string Title { get { return ExtensionTitle; } set { } }
+
+        public Geometry Glyph { get; set; }
+
+        public int Rank { get { return 9997; } }
+
+        public bool HasStatusPanels { get { return false; } }
+        public string ExtensionTitle { get { return "Agent Control Extension"; } }
+
+        public string Version { get { return "7.1.0.0"; } }
+        public string Copyright { get { return "© 2014 Elderix Networks Corporation,"; } }
+        public string Summary { get { return "Lets the agent set account codes, classify, end the worktimer and request help."; } }
+
+        public Feature()
+        {
+            // Extension must be constructed first; Shutdown and the view models read the feature from it.
+            Extension.Instance.SetFeature(this);
+        }
+
+        public void Initialize()
+        {
+            IExtensionHost host = Extension.Instance.ExtensionHost;
+            SideBarStats = new SideBarStatsViewModel();
+
+            SetAccountCodeAction = AgentSidebarFactory.CreateCommandAction(ActionName.SetAccountCode, Properties.Resources.SetAccountCode, ActionGlyph,
+                () => new AccountCodesViewModel(host, Extension.Instance.EmployeeAssistant), () => Properties.Resources.SetAccountCodeInfo, OpenPopover);
+            mClassifyAction = AgentSidebarFactory.CreateCommandAction(ActionName.Classify, Properties.Resources.Classify, ActionGlyph,
+                () => new ClassifyViewModel(host, Extension.Instance.EmployeeAssistant), () => Properties.Resources.ClassifyInfo, OpenPopover);
+            IContentInformation removeWorktimerAction = AgentSidebarFactory.CreateCommandAction(ActionName.RemoveWorktimer, Properties.Resources.RemoveWorktimer, ActionGlyph,
+                null, () => Properties.Resources.RemoveWorktimer, CancelWorktimer);
+            IContentInformation requestHelpAction = AgentSidebarFactory.CreateCommandAction(ActionName.RequestHelp, Properties.Resources.RequestHelp, ActionGlyph,
+                () => new RequestHelpViewModel(host, Extension.Instance.EmployeeAssistant), () => Properties.Resources.RequestHelpInfo, OpenPopover);
+
+            mSidebarActions = new ReadOnlyObservableCollection<IContentInformation>(new ObservableCollection<IContentInformation>
+            {
+                SetAccountCodeAction, mClassifyAction, removeWorktimerAction, requestHelpAction
+            });
+            OnPropertyChanged("SidebarActions");
+        }
+
+        /// <summary>
+        /// The popover actions' own work: none; the host opens the action's PopoverContent when the
+        /// action reports ActionInvoked, which ImplContentInformation does only for an action that has one.
+        /// </summary>
+        private static void OpenPopover(IContentAction action)
+        {
+        }
+
+        /// <summary>
+        /// Opens the classify popover, as a click on the classify action does.
+        /// </summary>
+        internal void DisplayClassifyView()
+        {
+            (mClassifyAction as ImplContentInformation)?.InvokeAction();
+        }
+
+        /// <summary>
+        /// Ends the employee's worktimer on the realtime server (the remove-worktimer action).
+        /// </summary>
+        internal void CancelWorktimer(IContentAction action)
+        {
+            RealtimeServer.CancelWorkTimer();
+        }
+
+        public void RegisterStatusPanels(IStatusPanelHost host)
+        {
+            // HasStatusPanels is false, so the host is not expected to call this.
+            throw new System.NotSupportedException();
+        }
+
+        public IFeature OnNotificationClicked(string notificationKey)
+        {
+            return null;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
