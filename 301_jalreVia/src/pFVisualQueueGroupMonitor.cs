@@ -20,7 +20,7 @@ namespace jalreVia
     /// Monitors a queue group by placing the Media collection of each member queue's monitor into
     /// one CompositeCollection, one CollectionContainer per queue ID.
     /// </summary>
-    internal class pFVisualQueueGroupMonitor : IMediaRealtimeConnection, IServerConnectionObserver
+    internal class pFVisualQueueGroupMonitor : IMediaRealtimeConnection, IMediaObserver, IServerConnectionObserver
     {
         #region Members
 
