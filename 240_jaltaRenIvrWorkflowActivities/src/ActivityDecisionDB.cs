@@ -26,6 +26,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using System.Drawing;
 using Mindscape.WpfPropertyGrid;
 using Csla.Core;
+using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

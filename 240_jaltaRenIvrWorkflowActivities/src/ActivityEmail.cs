@@ -298,7 +298,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             // New email activities start with the enterprise's associated SMTP server already
             // selected.
-            Guid smtpServer = Enterprise.Get().SMTPServerAssociated;
+            Guid smtpServer = jaltaRen.Configuration.BusinessObjects.Enterprise.Get().SMTPServerAssociated;
             SMTPServer emailSMTP = SMTPServer.GetByID(smtpServer);
 
             ActivityEmail result = new ActivityEmail() { FriendlyName = Resource.ActivityEmail, Description = Resource.Desc_ActivityEmail, SMTPServerRefId = smtpServer };

@@ -27,9 +27,6 @@ using jaltaRen.Workflow.Caching;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 
-using WFTypes = jaltaRen.Workflow.Types;
-using WFServices = jaltaRen.Workflow.Services;
-using WCAO = jaltaRen.Configuration.ActiveObjects;
 
 namespace jaltaRen.Ivr.Workflow.Activities {
     [ActivityValidator(typeof(ActivityExecuteValidator))]

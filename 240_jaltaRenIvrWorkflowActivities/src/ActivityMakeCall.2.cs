@@ -22,7 +22,6 @@ using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Workflow.Caching;
 using jaltaRen.Interfaces;
 using jaltaRen.Ivr.Common;
-using jaltaRen.Ivr.Workflow.Activities.States;
 using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Themes;
 using jaltaRen.Framework.Common.EventBroker;

@@ -11,7 +11,6 @@ using jaltaRen.Workflow.Caching;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Ivr.Workflow.Activities.Controls;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
-using jaltaRen.Ivr.Workflow.Activities.States;
 using jaltaRen.Workflow.Telephony;
 using System.Workflow.ComponentModel.Compiler;
 using System.Windows.Forms;

@@ -9,6 +9,7 @@ using System.Workflow.Runtime.Configuration;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Design;
+using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Ivr.Common.Messages;

@@ -29,7 +29,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         /// <summary>
         /// Initializes a new instance of the <see cref="AdvancedWrite" /> class
         /// </summary>
-        public AdvancedWrite(jaltaRen.Ivr.Workflow.Activities.QuerySettings qs, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariableCollection variables)
+        public AdvancedWrite(global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings qs, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariableCollection variables)
             : base(qs,variables)
         {
             // The constructor also stores the settings and variables after the base constructor
@@ -56,11 +56,11 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         /// To get the settings from the UI
         /// </summary>
         /// <returns></returns>
-        public jaltaRen.Ivr.Workflow.Activities.QuerySettings GetQuerySetting()
+        public global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings GetQuerySetting()
         {
             // The result is a new QuerySettings built from the current one, so the caller can
             // change it without touching the instance this control still holds.
-            jaltaRen.Ivr.Workflow.Activities.QuerySettings current = new jaltaRen.Ivr.Workflow.Activities.QuerySettings(this.QuerySettings);
+            global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings current = new global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings(this.QuerySettings);
 
 			// When the fields are being cleared, the copy is returned without the typed text, so
 			// the SQL statement is left as it was in the copy.
@@ -80,7 +80,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
 		{
 			// Only the syntax is checked against the configured provider; the statement is not
 			// run, so nothing is written to the database here.
-			bool syntaxValid = jaltaRen.Ivr.Workflow.Activities.QuerySettings.CheckSyntax(QuerySettings.DatabaseProvider, GetSqlString());
+			bool syntaxValid = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings.CheckSyntax(QuerySettings.DatabaseProvider, GetSqlString());
 			if (syntaxValid)
 			{
 				// The given control shows the outcome in green for valid syntax and in red for

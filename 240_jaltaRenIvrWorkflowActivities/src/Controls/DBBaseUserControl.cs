@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
+using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls
 {

@@ -5,49 +5,6 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
     /// <summary>
-    /// Event data telling whether the OK button should be enabled.
-    /// </summary>
-    public class EnableEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Gets or sets a value indicating whether [enable].
-        /// </summary>
-        /// <value><c>true</c> if [enable]; otherwise, <c>false</c>.</value>
-        public bool Enable { get; set; }
-
-        /// <summary>
-        /// Gets or sets a value indicating whether [control failed to load].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [control failed to load]; otherwise, <c>false</c>.
-        /// </value>
-        public bool ControlFailedToLoad { get; set; }
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="EnableEventArgs"/> class.
-        /// </summary>
-        /// <param name="enable">if set to <c>true</c> [enable].</param>
-        public EnableEventArgs(bool enable)
-            : this(enable, false)
-        {
-
-        }
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="EnableEventArgs"/> class.
-        /// </summary>
-        /// <param name="enable">if set to <c>true</c> [enable].</param>
-        /// <param name="controlFailedToLoad">if set to <c>true</c> [control failed to load].</param>
-        public EnableEventArgs(bool enable, bool controlFailedToLoad)
-        {
-            // ControlFailedToLoad is separate from Enable, so a child control can report a load
-            // failure while still choosing the OK button's state.
-            Enable = enable;
-            ControlFailedToLoad = controlFailedToLoad;
-        }
-    }
-
-    /// <summary>
     /// Dialog for configuring database lookup and write settings.
     /// </summary>
     public partial class DatabaseForm : Syncfusion.Windows.Forms.Office2007Form
@@ -107,7 +64,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         /// Initializes a new instance of the <see cref="DatabaseForm"/> class.
         /// </summary>
         /// <param name="querySettings">The query settings.</param>
-        public DatabaseForm(jaltaRen.Ivr.Workflow.Activities.QuerySettings querySettings)
+        public DatabaseForm(global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings querySettings)
             : this()
         {
             // The call variables are loaded once, sorted by name, and the same collection is
@@ -190,7 +147,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         /// Sets the active control.
         /// </summary>
         /// <param name="querySettings">The query settings.</param>
-        private void SetActiveControl(jaltaRen.Ivr.Workflow.Activities.QuerySettings querySettings)
+        private void SetActiveControl(global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings querySettings)
         {
             // Lookup shows only the query groups and write shows only the write groups. Any other
             // command type leaves the layout as the designer set it.

@@ -13,6 +13,7 @@ using jaltaRen.Workflow.Telephony;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using System.Data.SqlClient;
+using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls
 {
@@ -39,7 +40,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         //Loading Panel
         private jaltaRen.CustomControls.LoadingStatusPanel mLoadingStatusPanel;
 
-        public jaltaRen.Ivr.Workflow.Activities.QuerySettings QuerySetting { get; set; }
+        public global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings QuerySetting { get; set; }
 
         public DataTable m_dtParameters;
 

@@ -17,7 +17,7 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Controls.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Workflow.Telephony;
-using QuerySettings = jaltaRen.Ivr.Workflow.Activities.QuerySettings;
+using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 using Resource = jaltaRen.Ivr.Workflow.Activities.Properties.Resource;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls

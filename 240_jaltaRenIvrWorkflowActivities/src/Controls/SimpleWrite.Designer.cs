@@ -118,7 +118,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             this.GridColumn.EnableGroupButton = true;
             this.GridColumn.EnableUngroupButton = true;
             this.GridColumn.GridTopCaptionText = "{TableName}: {RecordCount} Items";
-            this.GridColumn.GroupByNothingText = jaltaRen.Ivr.Workflow.Properties.Resources.Text_FormPromptlistEditor;
+            this.GridColumn.GroupByNothingText = jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Text_FormPromptlistEditor;
             this.GridColumn.IsInSelectAllCheckboxToggle = false;
             resources.ApplyResources(this.GridColumn, "GridColumn");
             this.GridColumn.Name = "GridColumn";

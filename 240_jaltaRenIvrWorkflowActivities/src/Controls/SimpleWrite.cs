@@ -17,6 +17,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.Utils;
     using jaltaRen.Ivr.Workflow.Activities.Properties;
+    using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 
     public partial class SimpleWrite : DBBaseUserControl, IQuerySettings
     {

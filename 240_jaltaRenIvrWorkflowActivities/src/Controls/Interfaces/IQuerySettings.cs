@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls.Interfaces
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Workflow.ComponentModel;
 using jaltaRen.Framework.Common.Logging;
@@ -96,6 +97,33 @@ namespace jaltaRen.Workflow.Telephony
                 }
             }
             return response;
+        }
+
+        /// <summary>
+        /// The call-variable notation "&lt;&lt;name&gt;&gt;" in a text, as the routing workflows write it.
+        /// </summary>
+        public static Regex GetVariableRegex()
+        {
+            return global::Elderix.Routing.Workflow.Common.ActivityHelper.GetVariableRegex();
+        }
+
+        /// <summary>
+        /// Each "&lt;&lt;name&gt;&gt;" that names a variable of the call record becomes the variable's value
+        /// (empty when it holds none); other text, and names the record lacks, stay as written.
+        /// </summary>
+        public static string ReplaceCallVariablesWithValues(this string rawString, CallRecord callRecord)
+        {
+            string result = rawString;
+            foreach (Match match in GetVariableRegex().Matches(rawString))
+            {
+                ICallVariable variable = callRecord.GetVariable(match.Value);
+                if (variable != null)
+                {
+                    object data = variable.GetCastedData();
+                    result = result.Replace(match.Value, data == null ? string.Empty : data.ToString());
+                }
+            }
+            return result;
         }
     }
 }

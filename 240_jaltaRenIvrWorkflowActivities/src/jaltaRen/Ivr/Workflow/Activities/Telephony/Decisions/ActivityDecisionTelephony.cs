@@ -108,6 +108,14 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
             }
         }
 
+        /// <summary>
+        /// The write rules of a decision's properties; a decision adds none of its own, a derived
+        /// activity adds its rules after the base's.
+        /// </summary>
+        protected virtual void AddCanWriteRules()
+        {
+        }
+
         protected override ActivityExecutionStatus Execute(ActivityExecutionContext executionContext)
         {
             ActivityBranchBase branch = EvaluateConditions(executionContext);
