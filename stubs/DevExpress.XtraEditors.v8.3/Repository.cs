@@ -131,6 +131,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItem : Component
     {
         public string Name { get; set; }
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
         public bool ReadOnly { get; set; }
         public bool AutoHeight { get; set; } = true;
         public bool Enabled { get; set; } = true;
@@ -304,6 +306,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemTimeEdit() { DisplayFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = "T"; }
         public bool ShowMeridian { get; set; }
+        public bool UseCtrlIncrement { get; set; }
         public override BaseEdit CreateEditor() => new TimeEdit();
     }
     public class RepositoryItemDateEdit : RepositoryItemPopupBase

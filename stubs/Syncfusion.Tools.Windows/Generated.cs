@@ -291,7 +291,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
         public global::System.Drawing.Point Location { get; set; }
         public global::System.Drawing.Size Size { get; set; }
-        public global::System.Drawing.Image Text { get; set; }
+        public string Text { get; set; }
         public bool UseVisualStyle { get; set; }
         public bool Visible { get; set; }
     }
@@ -552,7 +552,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
         public global::System.Drawing.Point Location { get; set; }
         public global::System.Drawing.Size Size { get; set; }
-        public global::System.Drawing.Image Text { get; set; }
+        public string Text { get; set; }
         public bool UseVisualStyle { get; set; }
         public bool Visible { get; set; }
     }

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using DevExpress.XtraGrid.Filter.Parser;
 using jaltaRen.Framework.Common;
 using Xceed.Grid;
+using DataRow = System.Data.DataRow;
 
 namespace jaltaRen.WinForms.CustomControls
 {

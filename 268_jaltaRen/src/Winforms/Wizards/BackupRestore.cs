@@ -165,8 +165,8 @@ namespace jaltaRen.WinForms.Wizards
 		{
 			if (liveRestore_RadioButton.Checked)
 			{
-				DialogResult result = MessageBox.Show(Resources.PacifyLegalWarningText,
-					 Resources.PacifyLegalWarningCaption,
+				DialogResult result = MessageBox.Show(Properties.Resources.PacifyLegalWarningText,
+					 Properties.Resources.PacifyLegalWarningCaption,
 					 MessageBoxButtons.YesNo,
 					 MessageBoxIcon.Exclamation);
 				if (result == DialogResult.No)
@@ -177,7 +177,7 @@ namespace jaltaRen.WinForms.Wizards
 				}
 				else
 				{
-					Logger.Log(Level.Level4, "User accepted the liability warning and wants to proceed with the Live Restore.");
+					Logger.Log(Level.Verbose, "User accepted the liability warning and wants to proceed with the Live Restore.");
 				}
 			}
 		}
@@ -273,14 +273,14 @@ namespace jaltaRen.WinForms.Wizards
 
 		private void State_BackupComplete(object sender, TaskCompleteEventArgs e)
 		{
-			Logger.Log(Level.Level4, "BackupRestore:BackupComplete");
+			Logger.Log(Level.Verbose, "BackupRestore:BackupComplete");
 
 			processingControl1.Stop();
 
 			// The errors are only written to the status text. Finish is enabled whether or not
 			// errors occurred.
 			if (e.HasErrors)
-				processingControl1.SetStatusMessage(string.Format("{0}: {1}", Resources.CompletedWithError, e.Errors));
+				processingControl1.SetStatusMessage(string.Format("{0}: {1}", Properties.Resources.CompletedWithError, e.Errors));
 
 			pageProcessing.FinishEnabled = true;
 			pageProcessing.FinishVisible = true;
@@ -299,11 +299,11 @@ namespace jaltaRen.WinForms.Wizards
 			// Warnings are shown only when there are no errors. They appear both in a dialog and
 			// in the status text.
 			if (e.HasErrors)
-				processingControl1.SetStatusMessage(string.Format("{0}. {1}", Resources.CompletedWithError, e.Errors));
+				processingControl1.SetStatusMessage(string.Format("{0}. {1}", Properties.Resources.CompletedWithError, e.Errors));
 			else if (!string.IsNullOrEmpty(e.Warnings))
 			{
-				MessageBox.Show(this, Resources.RestoreWarnings + Environment.NewLine + e.Warnings, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				processingControl1.SetStatusMessage(Resources.RestoreWarnings + Environment.NewLine + e.Warnings);
+				MessageBox.Show(this, Properties.Resources.RestoreWarnings + Environment.NewLine + e.Warnings, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				processingControl1.SetStatusMessage(Properties.Resources.RestoreWarnings + Environment.NewLine + e.Warnings);
 			}
 
 			pageProcessing.FinishEnabled = true;
@@ -344,7 +344,7 @@ namespace jaltaRen.WinForms.Wizards
 							if (textBox_RestoreFile.Text.Length == 0)
 							{
 								ret = false;
-								MessageBox.Show(this, Resources.Youmustselectafiletorestore, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								MessageBox.Show(this, Properties.Resources.Youmustselectafiletorestore, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							}
 						}
 						else if (IsRestoreServer)
@@ -352,18 +352,18 @@ namespace jaltaRen.WinForms.Wizards
 							if (listBox_RestoreFiles.SelectedItem == null)
 							{
 								ret = false;
-								MessageBox.Show(this, Resources.Youmustselectafiletorestore, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								MessageBox.Show(this, Properties.Resources.Youmustselectafiletorestore, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							}
 						}
 					}
 					else
 					{
-						MessageBox.Show(this, Resources.Youmustselectavalidrestoreoption, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show(this, Properties.Resources.Youmustselectavalidrestoreoption, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
 				}
 				else
 				{
-					MessageBox.Show(this, Resources.YouMustSelectLabOrLiveRestore, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(this, Properties.Resources.YouMustSelectLabOrLiveRestore, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 			Cursor = Cursors.Default;
@@ -385,7 +385,7 @@ namespace jaltaRen.WinForms.Wizards
 
 		private void wizardControl1_CancelButton_Click(object sender, EventArgs e)
 		{
-			if (MessageBox.Show(Resources.Areyousureyouwishtocancle, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (MessageBox.Show(Properties.Resources.Areyousureyouwishtocancle, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				this.Close();
 			}
@@ -422,7 +422,7 @@ namespace jaltaRen.WinForms.Wizards
 
 		private void hookUpEvents()
 		{
-			Logger.Log(Level.Level5, "BackupRestore:HookEvents");
+			Logger.Log(Level.Trace, "BackupRestore:HookEvents");
 			State.BackupStarted += State_BackupOrRestoreStarted;
 			State.RestoreStarted += State_BackupOrRestoreStarted;
 			State.RetreivedBackupFileListComplete += State_RetreivedBackupFileListComplete;
@@ -432,7 +432,7 @@ namespace jaltaRen.WinForms.Wizards
 
 		private void unHookEvents()
 		{
-			Logger.Log(Level.Level5, "BackupRestore:UnHookEvents");
+			Logger.Log(Level.Trace, "BackupRestore:UnHookEvents");
 			State.BackupStarted -= State_BackupOrRestoreStarted;
 			State.RestoreStarted -= State_BackupOrRestoreStarted;
 			State.RetreivedBackupFileListComplete -= State_RetreivedBackupFileListComplete;

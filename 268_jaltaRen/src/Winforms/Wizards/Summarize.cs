@@ -254,7 +254,7 @@ namespace jaltaRen.WinForms.Wizards
 		private void State_SummarizeStatusUpdate(object sender, SummarizeStatusUpdateEventArgs e)
 		{
 			StringBuilder sb = new StringBuilder();
-			if (e.CheckStatusResponse.ItemStatus == WorkItemStatus.Processing)
+			if (e.CheckStatusResponse.ItemStatus == WorkItemStatus.InProgress)
 			{
 				sb.Append(Properties.Resources.StartTime).Append(" : ");
 				sb.AppendLine(e.CheckStatusResponse.CreatedTime.ToShortTimeString());

@@ -137,7 +137,7 @@ namespace jaltaRen.WinForms.Wizards
 		{
 			if (e.HasErrors)
 			{
-				MessageBox.Show(Resources.FailToGetServerInfo, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
+				MessageBox.Show(Properties.Resources.FailToGetServerInfo, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
 			}
 			else
 			{
@@ -246,19 +246,19 @@ namespace jaltaRen.WinForms.Wizards
 			if (e.HasErrors)
 			{
 				pageProcessing.Description = "Processing failed";
-				processingControl1.SetStatusMessage(string.Format("{0}: {1}", Resources.TheSystemcoundntaccesssqldatabasePleaseverifyoursqlserversettings, e.Errors));
+				processingControl1.SetStatusMessage(string.Format("{0}: {1}", Properties.Resources.TheSystemcoundntaccesssqldatabasePleaseverifyoursqlserversettings, e.Errors));
 			}
 			else
 			{
 				pageProcessing.Description = "Processing complete";
 				if (IsDefaultUpdateAddress)
 				{
-					processingControl1.SetStatusMessage(string.Format("{0}: {1}", Resources.EnterpriseAddressUpdated, State.NewEnterpriseAddress));
+					processingControl1.SetStatusMessage(string.Format("{0}: {1}", Properties.Resources.EnterpriseAddressUpdated, State.NewEnterpriseAddress));
 				}
 				else
 				{
-					processingControl1.SetStatusMessage(string.Format("{0}! {1}: {2}, {3}: {4}.", Resources.EnterpriseAndSQLAddresUpdated, 
-						Resources.NewEnterpriseAddress, State.NewEnterpriseAddress, Resources.NewSqlAdress, State.NewSqlServerName));
+					processingControl1.SetStatusMessage(string.Format("{0}! {1}: {2}, {3}: {4}.", Properties.Resources.EnterpriseAndSQLAddresUpdated, 
+						Properties.Resources.NewEnterpriseAddress, State.NewEnterpriseAddress, Properties.Resources.NewSqlAdress, State.NewSqlServerName));
 				}
 
 			}
@@ -297,7 +297,7 @@ namespace jaltaRen.WinForms.Wizards
 
 		private void wizardControl1_Cancel(object sender, System.EventArgs e)
 		{
-			if (MessageBox.Show(Resources.Areyousureyouwishtocancle, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (MessageBox.Show(Properties.Resources.Areyousureyouwishtocancle, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				closeWizard();						
 			}
@@ -362,13 +362,13 @@ namespace jaltaRen.WinForms.Wizards
 			{
 				if (string.IsNullOrEmpty(this.comboBox_AvailableNICAddresses.Text))
 				{
-					MessageBox.Show(Resources.YoumustselectEnterpriseIPAddress, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
+					MessageBox.Show(Properties.Resources.YoumustselectEnterpriseIPAddress, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
 					ret = false;
 				}
 
 				if (string.IsNullOrEmpty(this.comboBox_AvailableSQLServersontheNetwork.Text))
 				{
-					MessageBox.Show(Resources.YoumustselectSQLServerName, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
+					MessageBox.Show(Properties.Resources.YoumustselectSQLServerName, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
 					ret = false;
 				}
 
@@ -376,7 +376,7 @@ namespace jaltaRen.WinForms.Wizards
 				{
 					if (string.IsNullOrEmpty(this.textBox_UserName.Text.Trim()))
 					{
-						MessageBox.Show(this, Resources.EntervalueforUserName, "Empty User Name", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(this, Properties.Resources.EntervalueforUserName, "Empty User Name", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						ret = false;
 					}
 				}
@@ -412,7 +412,7 @@ namespace jaltaRen.WinForms.Wizards
 		{
 			if (string.IsNullOrEmpty(comboBox_AvailableSQLServersontheNetwork.Text))
 			{
-				MessageBox.Show(this, Resources.SelectorentervalueforSQLServer, "Empty SQL Server Name", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(this, Properties.Resources.SelectorentervalueforSQLServer, "Empty SQL Server Name", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
         /// <summary>

@@ -208,14 +208,14 @@ namespace jaltaRen.WinForms.Wizards.States
                 // Any failure here, including a missing file, is reported as an invalid
                 // configuration file. RestoreStarted has already fired, so a matching completion
                 // is still raised.
-                OnRestoreComplete(this, new TaskCompleteEventArgs() { HasErrors = true, Errors = Resources.Thefileyouselecteddoesnotappeartobeavalidconfigurationfile });
+                OnRestoreComplete(this, new TaskCompleteEventArgs() { HasErrors = true, Errors = Properties.Resources.Thefileyouselecteddoesnotappeartobeavalidconfigurationfile });
             }
         }
 
 
         public void StartGetServerBackupFiles()
         {
-            ThreadPool.QueueUserWorkItem(OnServerBackupFilesRetreviedComplete);
+            System.Threading.ThreadPool.QueueUserWorkItem(OnServerBackupFilesRetreviedComplete);
         }
 
         #endregion
@@ -292,7 +292,7 @@ namespace jaltaRen.WinForms.Wizards.States
                 eventArgs.HasErrors = true;
                 // Every failure, including errors returned by the service, is shown with the same
                 // invalid-file message. The real detail goes only to the log.
-                eventArgs.Errors = Resources.Thefileyouselecteddoesnotappeartobeavalidconfigurationfile;
+                eventArgs.Errors = Properties.Resources.Thefileyouselecteddoesnotappeartobeavalidconfigurationfile;
             }
             finally
             {

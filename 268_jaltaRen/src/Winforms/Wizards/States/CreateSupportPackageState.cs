@@ -210,7 +210,7 @@ namespace jaltaRen.WinForms.Wizards.States
             WaitCallback callBack = MaintenanceService_CreateSupportPackageCompleted;
             // The service call is synchronous, so it runs on a pool thread to keep the UI
             // responsive.
-            ThreadPool.QueueUserWorkItem(callBack, createSupportRequest);
+            System.Threading.ThreadPool.QueueUserWorkItem(callBack, createSupportRequest);
         }
 
         #endregion
@@ -242,7 +242,7 @@ namespace jaltaRen.WinForms.Wizards.States
                 Logger.Log(Level.Error, "CreateSupportPackageState:MaintenanceService_CreateSupportPackageCompleted {0}", ec);
                 e.HasErrors = true;
                 // The resource text and the exception message go on separate lines.
-                e.Errors = string.Format("{0}\r\n{1}", Resources.CreateSupportPackageFailed, ec.Message);
+                e.Errors = string.Format("{0}\r\n{1}", Properties.Resources.CreateSupportPackageFailed, ec.Message);
             }
 
 

@@ -282,7 +282,7 @@ namespace jaltaRen.WinForms.Wizards.States
 
                 // Uses the NetTcp transport for this long synchronous call, unlike
                 // GetMediaServers, which uses the default factory call.
-                DataService svc = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Reporting.CreateDataService(ProxyTransport.NetTcp);
+                DataService svc = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Reporting.CreateDataService(ProxyTransport.WCFTcp);
 
                 svc.ProcessFileConversion(request);
             }

@@ -237,6 +237,17 @@ namespace jaltaRen.WinForms.Wizards.States
         }
 
         /// <summary>
+        /// Submit a Start Summarize Request.
+        /// When completed, OnStartSummarizeComplete starts polling the job's status.
+        /// </summary>
+        public void StartSummarize(StartSummarizeRequest request)
+        {
+            DataService svc = ServiceFactory.Reporting.CreateDataService();
+            startSumDel = svc.StartSummarize;
+            startSumDel.BeginInvoke(request, OnStartSummarizeComplete, svc);
+        }
+
+        /// <summary>
         /// Runs on a thread pool thread. GetMediaServers is always raised, even after a failure,
         /// and a failure leaves MediaServers holding its earlier value, possibly null. Handlers
         /// must check MediaServers themselves.
@@ -300,7 +311,7 @@ namespace jaltaRen.WinForms.Wizards.States
                     //Start polltimer to check status every SummarizeStatusCheckInterval milliseconds, until Summarize completes.
                     CheckSummarizeStatusResponse statusResponse = new CheckSummarizeStatusResponse()
                     {
-                        ItemStatus = WorkItemStatus.Active,
+                        ItemStatus = WorkItemStatus.InProgress,
                         Ticket = m_ticketID,
                         CreatedTime = response.CreatedTime,
                         CurrentTime = DateTime.Now
@@ -341,7 +352,7 @@ namespace jaltaRen.WinForms.Wizards.States
         public void UpdateSummarizeState()
         {
             SummarizeStatusUpdateEventArgs suea = new SummarizeStatusUpdateEventArgs();
-            CheckSummarizeStatusResponse statusResponse = new CheckSummarizeStatusResponse() { ItemStatus = WorkItemStatus.Active, CreatedTime = DateTime.Now, CurrentTime = DateTime.Now };
+            CheckSummarizeStatusResponse statusResponse = new CheckSummarizeStatusResponse() { ItemStatus = WorkItemStatus.InProgress, CreatedTime = DateTime.Now, CurrentTime = DateTime.Now };
             
             suea.CheckStatusResponse = statusResponse;
             
@@ -382,7 +393,7 @@ namespace jaltaRen.WinForms.Wizards.States
 
                 // NoDataForTimerange comes back with errors set but is not a failure. It is
                 // handled below as a completion.
-                if (statusResponse.HasErrors && statusResponse.CurrentTask != SummarizeTask.NoDataForTimerange)
+                if (statusResponse.HasErrors && statusResponse.CurrentTask != SummarizeTask.FinishedNoData)
                 {
                     throw new Exception(statusResponse.Error.ToString());
                 }
@@ -392,7 +403,7 @@ namespace jaltaRen.WinForms.Wizards.States
                 // tolerance. With the default of 5, five failed checks in a row end the job.
                 statusCheckFailureCount = 0;
                 //Check the status returned
-                if (statusResponse.ItemStatus == WorkItemStatus.Completed)
+                if (statusResponse.ItemStatus == WorkItemStatus.Complete)
                 {
                     finished = true;
                     SummarizeCompleteEventArgs sceArgs = new SummarizeCompleteEventArgs();
@@ -400,7 +411,7 @@ namespace jaltaRen.WinForms.Wizards.States
                     // A completed job with no data in the time range is reported as an error and
                     // flagged with HadNoDataForTimerange, so the UI can tell it apart from a
                     // failure.
-                    if (statusResponse.CurrentTask == SummarizeTask.NoDataForTimerange)
+                    if (statusResponse.CurrentTask == SummarizeTask.FinishedNoData)
                     {
                         sceArgs.HasErrors = true;
                         sceArgs.HadNoDataForTimerange = true;

@@ -237,7 +237,7 @@ namespace jaltaRen.WinForms.Wizards.States
          // The request object is built on the caller's thread and passed as the work item's state.
          // The callback casts it back, so a different type would throw outside its try block.
          WaitCallback c = new WaitCallback(OnUpdateIPAddressComplete);
-         ThreadPool.QueueUserWorkItem(c, request);
+         System.Threading.ThreadPool.QueueUserWorkItem(c, request);
       }
 
 
@@ -251,7 +251,7 @@ namespace jaltaRen.WinForms.Wizards.States
          OnGetServerInfoStarted(this, null);
 
          WaitCallback c = new WaitCallback(MaintenanceService_GetServerInfoCompleted);
-         ThreadPool.QueueUserWorkItem(c);
+         System.Threading.ThreadPool.QueueUserWorkItem(c);
       }
 
       #endregion

@@ -100,7 +100,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
             }
             catch ( Exception exc )
             {
-                Logger.Log( Logger.Error, "Error loading information from state {0}", exc );
+                Logger.Log( Level.Error, "Error loading information from state {0}", exc );
             }
         }
 
