@@ -1641,13 +1641,13 @@ namespace YourSiteExplorer.Pages
                         Logger.Log(this, Level.Info, "{0} UpdateFileSyncStatusHeader - Workflow Folder Completed - serverSyncCount[{1}]", recordID, serverSyncCount);
                     }
                 }//Loop Record List
-                // Once a download is in progress, any Failed entry on a server ends the check at
+                // Once a download is in progress, any Offline entry on a server ends the check at
                 // once as incomplete. The header event is then raised by SyncIncomplete, not by
                 // the code below.
                 if (downloadInProgress)
                 {
                     //Establishes if any of the servers are in a failed state, SyncIncomplete
-                    if (App.RemoteFileSynStatus[servers].FindAll(a => a.State == ProgressState.Failed).Any())
+                    if (App.RemoteFileSynStatus[servers].FindAll(a => a.State == ProgressState.Offline).Any())
                     {
                         Logger.Log(this, Level.Info, "{0} UpdateFileSyncStatusHeader - SyncIncomplete, Remote IVR Offline Detected", recordID);
                         SyncIncomplete(this, EventArgs.Empty);
@@ -1703,7 +1703,7 @@ namespace YourSiteExplorer.Pages
             //MUST Clear out the status.
             foreach (String key in App.RemoteFileSynStatus.Keys.ToList())
             {
-                List<FileSyncStatusEventArgs> entityCompleted = App.RemoteFileSynStatus[key].FindAll(c=>c.DownloadSuccessful && (c.ID==DataSource.ID || c.DownloadContentType==DownloadContentType.WorkflowFolder || c.DownloadContentType==DownloadContentType.RecordedAnnoucements));
+                List<FileSyncStatusEventArgs> entityCompleted = App.RemoteFileSynStatus[key].FindAll(c=>c.DownloadSuccessful && (c.ID==DataSource.ID || c.DownloadContentType==DownloadContentType.WorkflowFolder || c.DownloadContentType==DownloadContentType.RecordingFile));
                 entityCompleted.ForEach(c => {
                     Logger.Log(Level.Debug,"Removing [{0}] from the RemoteFileSyncStatus dictionary for server {1}",c.ToString(), key);
                     App.RemoteFileSynStatus[key].Remove(c);

@@ -24,7 +24,7 @@ using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
-using static YourSiteExplorer.Utils;
+using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {

@@ -12,7 +12,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
-    public class EmployeePageStateInfo : YourSiteExplorer.IPageStateInfo, ci.IUniqueID
+    public class EmployeePageStateInfo : IPageStateInfo, ci.IUniqueID
     {
         #region private members
         private System.Guid m_id = System.Guid.Empty;

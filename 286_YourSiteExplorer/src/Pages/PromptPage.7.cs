@@ -16,6 +16,7 @@ using Syncfusion.Grouping;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.CustomControls;
+using Types = jaltaRen.CustomControls.Types;
 using jaltaRen.Lookup;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;

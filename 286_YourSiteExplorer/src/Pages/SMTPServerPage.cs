@@ -19,7 +19,7 @@ using ImapException = Rebex.Net.ImapException;
 
 namespace YourSiteExplorer.Pages
 {
-    public class SMTPServerPage : DataPageBase
+    public partial class SMTPServerPage : DataPageBase
     {
         private BackgroundWorker mBackGroundWorkerOutgoing;
         private BackgroundWorker mBackGroundWorkerIncoming;

@@ -20,6 +20,7 @@ using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.Utils;
+using YourSiteExplorer.ObjectModel.Types;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
 
 

@@ -67,7 +67,6 @@ namespace YourSiteExplorer.Pages
         private IEntityCollection m_billingPeriodOptionNonMembersSearchResults;
         private IEntityCollection m_billingPeriodOptionMembersSearchResults;
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.Label labelCostCeiling;
         private System.Windows.Forms.Label labelFixedCostMarkup;

@@ -16,6 +16,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
 using YourSiteExplorer.Dialogs.Ivr.Query.Interfaces;
+using CustomLookup = jaltaRen.Ivr.Workflow.Activities.Controls.CustomLookup;
 using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Dialogs.Ivr.Query
