@@ -20,7 +20,7 @@ namespace jaltaRen.Services.Collector
             : base(nodeID)
         {
             m_bValid = true;
-            ExpectedDndState = jaltaRen.CallControl.Events.FeatureState.Off;
+            ExpectedDndState = jaltaRen.CallControl.Events.FeatureState.FeatureDisabled;
         }
 
         public bool IsPathMonitorSet

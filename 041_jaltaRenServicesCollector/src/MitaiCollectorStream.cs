@@ -1064,7 +1064,7 @@ namespace jaltaRen.Services.Collector
             if (evt != null)
             {
                 // Group presence is queried only when a hot-desk user logs in on its own DN.
-                if (evt.State == FeatureState.Active && evt.DN == evt.HotDeskingUser)
+                if (evt.State == FeatureState.FeatureEnabled && evt.DN == evt.HotDeskingUser)
                 {
                     QueryAgentGroupPresence(evt.HotDeskingUser);
                 }
@@ -1120,10 +1120,10 @@ namespace jaltaRen.Services.Collector
             string record = null;
             switch (evt.State)
             {
-                case FeatureState.Inactive:
+                case FeatureState.FeatureDisabled:
                     record = MitaiRecordGenerator.GenerateQueueRemoveDndRecord(m_mitaiNode.ACDTime, queue.ID, evt.DN, "Remove_Path_DND", "Remove_Path_DND", "");
                     break;
-                case FeatureState.Active:
+                case FeatureState.FeatureEnabled:
                     record = MitaiRecordGenerator.GenerateQueueSetDndRecord(m_mitaiNode.ACDTime, queue.ID, evt.DN, "Set_Path_DND", "Set_Path_DND", "");
                     break;
                 default:
@@ -1653,7 +1653,7 @@ namespace jaltaRen.Services.Collector
                 // here. The callers have already checked that GetQueue returned something.
                 queue.QueryDNDStateAt = DateTime.Now + TimeSpan.FromSeconds( Collector.GetInstance().PerrformMitaiQueryQueueDNDStateAfterNSecs );
                 queue.IsWaitingForQueueDndEvent	= true;
-                queue.ExpectedDndState = expectInDnd ? FeatureState.Active : FeatureState.Inactive;
+                queue.ExpectedDndState = expectInDnd ? FeatureState.FeatureEnabled : FeatureState.FeatureDisabled;
             }
         }
 

@@ -100,7 +100,7 @@ namespace jaltaRen.Services.Collector
                     return false;
                 }
 
-                AlarmTypes checkType = (m_streamType == StreamTypes.RealtimeAgent) ? AlarmTypes.RealtimeDataLinkDown : AlarmTypes.SmdrDataLinkDown;
+                AlarmTypes checkType = (m_streamType == StreamTypes.ACD) ? AlarmTypes.ACDLinkDown : AlarmTypes.SMDRLinkDown;
                 return m_node.IsAlarmSet(checkType);
             }
         }
@@ -405,7 +405,7 @@ namespace jaltaRen.Services.Collector
                 Logger.Log(Level.Info, info);
                 SendInfoRecord(info);
 
-                AlarmTypes alarmType = (m_streamType == StreamTypes.RealtimeAgent) ? AlarmTypes.RealtimeDataLinkDown : AlarmTypes.SmdrDataLinkDown;
+                AlarmTypes alarmType = (m_streamType == StreamTypes.ACD) ? AlarmTypes.ACDLinkDown : AlarmTypes.SMDRLinkDown;
                 m_node.ClearAlarm(alarmType);
                 m_node.SendAlarms();
             }
@@ -539,7 +539,7 @@ namespace jaltaRen.Services.Collector
         protected static string GetFilePrefixForStreamType(StreamTypes streamType)
         {
             string prefix = String.Empty;
-            if (streamType == StreamTypes.RealtimeAgent)
+            if (streamType == StreamTypes.ACD)
             {
                 prefix = "A";
             }
@@ -580,13 +580,13 @@ namespace jaltaRen.Services.Collector
             // Mainly to create a large data buffer for SMDR. 
             switch (m_streamType)
             {
-                case StreamTypes.RealtimeAgent:
+                case StreamTypes.ACD:
                     m_dataBuffer = new DataCircBuffer(100 * 1024);
                     break;
                 case StreamTypes.SMDR:
                     m_dataBuffer = new DataCircBuffer(100 * 1024);
                     break;
-                case StreamTypes.None:
+                case StreamTypes.Unknown:
                 default:
                     m_dataBuffer = null;
                     break;
@@ -850,7 +850,7 @@ namespace jaltaRen.Services.Collector
                 {
                     result = "we are outside business hours";
                 }
-                else if (m_streamType == StreamTypes.SMDR && m_node.IsAlarmSet(AlarmTypes.RealtimeDataLinkDown))
+                else if (m_streamType == StreamTypes.SMDR && m_node.IsAlarmSet(AlarmTypes.ACDLinkDown))
                 {
                     result = "the ACD data timeout alarm was triggered";
                 }
@@ -896,7 +896,7 @@ namespace jaltaRen.Services.Collector
 
         private int GetAlarmTimeoutSecondsOutsideBusinessHours(int alarmTimeoutSeconds)
         {
-            if (m_streamType != StreamTypes.RealtimeAgent)
+            if (m_streamType != StreamTypes.ACD)
             {
                 // NOTE: SMDR is ALREADY cleared out
                 return -1;
@@ -920,7 +920,7 @@ namespace jaltaRen.Services.Collector
                 return;
             }
 
-            AlarmTypes alarmType = (m_streamType == StreamTypes.RealtimeAgent) ? AlarmTypes.RealtimeDataLinkDown : AlarmTypes.SmdrDataLinkDown;
+            AlarmTypes alarmType = (m_streamType == StreamTypes.ACD) ? AlarmTypes.ACDLinkDown : AlarmTypes.SMDRLinkDown;
             
             // Outside business hours no alarm is set, but SendAlarms still runs and the log line
             // is still written.
@@ -968,9 +968,9 @@ namespace jaltaRen.Services.Collector
                     {
                         if (m_node.IsTimeWithinBusinessHours(Utility.Now))
                         {
-                            if (m_node.IsAlarmSet(AlarmTypes.AfterHoursDeactivation))
+                            if (m_node.IsAlarmSet(AlarmTypes.AlarmOutsideOfBusinessHours))
                             {
-                                m_node.ClearAlarm(AlarmTypes.AfterHoursDeactivation);
+                                m_node.ClearAlarm(AlarmTypes.AlarmOutsideOfBusinessHours);
                                 m_node.SendAlarms();
                             }
 
@@ -979,9 +979,9 @@ namespace jaltaRen.Services.Collector
                         else 
                         {
                             // outside of business hours 
-                            if (!m_node.IsAlarmSet(AlarmTypes.AfterHoursDeactivation))
+                            if (!m_node.IsAlarmSet(AlarmTypes.AlarmOutsideOfBusinessHours))
                             {
-                                m_node.SetAlarm(AlarmTypes.AfterHoursDeactivation);
+                                m_node.SetAlarm(AlarmTypes.AlarmOutsideOfBusinessHours);
                                 m_node.SendAlarms();
                             }
                             return -1;
@@ -1007,7 +1007,7 @@ namespace jaltaRen.Services.Collector
                     // Agent data is capped at c_DataTimeoutSecs, e.g. 10 minutes configured gives
                     // min(600, 300) = 300 s. SMDR uses the full configured time, e.g. 30 minutes
                     // gives 1800 s.
-                    if (m_streamType == StreamTypes.RealtimeAgent)
+                    if (m_streamType == StreamTypes.ACD)
                     {
                         return System.Math.Min(m_node.DataAlarmTimeoutMins * 60, c_DataTimeoutSecs);
                     }
@@ -1042,7 +1042,7 @@ namespace jaltaRen.Services.Collector
         {
             get
             {
-                if (m_streamType == StreamTypes.RealtimeAgent)
+                if (m_streamType == StreamTypes.ACD)
                 {
                     return c_DataTimeoutSecs;
                 }
@@ -1077,10 +1077,10 @@ namespace jaltaRen.Services.Collector
         {
             get
             {
-                // Reading DataTimeoutSecsFromAlarmRule can set or clear the AfterHoursDeactivation
+                // Reading DataTimeoutSecsFromAlarmRule can set or clear the AlarmOutsideOfBusinessHours
                 // alarm and send alarms as a side effect.
                 int seconds = DataTimeoutSecsFromAlarmRule;
-                if (m_streamType == StreamTypes.RealtimeAgent)
+                if (m_streamType == StreamTypes.ACD)
                 {         
                     if (m_node.Type == NodeTypes.AvayaAVCC || m_node.Type == NodeTypes.ShortelRealtim)
                     {

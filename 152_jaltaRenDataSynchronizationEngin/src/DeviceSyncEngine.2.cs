@@ -6,7 +6,6 @@ using System.DirectoryServices;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
-using jaltaRen.Configuration.EnterpriseServices.Data;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.PbxConfig;

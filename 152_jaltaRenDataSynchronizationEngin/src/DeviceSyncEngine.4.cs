@@ -6,7 +6,6 @@ using System.Linq;
 
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.EnterpriseServices;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Tasks.Util;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;

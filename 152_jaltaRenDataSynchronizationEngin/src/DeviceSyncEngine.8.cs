@@ -5,16 +5,13 @@ using System.Linq;
 using System.Text;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer;
-using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.Tenvoy;
 using jaltaRen.DataSynchronizationEngine.Properties;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using ContactCenterManagementSettings = jaltaRen.DataSynchronizationEngine.Properties.Settings;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.SQL;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.TimeServices;
-using jaltaRen.Framework.ContactCenterManagement.Configuration.ServiceLayer;
 using DSYourSite = jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 
 namespace jaltaRen.DataSynchronizationEngine

@@ -4,8 +4,6 @@ using System.Configuration;
 using System.Data;
 using System.Linq;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Enumerations;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Services;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common.Collections;

@@ -216,7 +216,7 @@ namespace jaltaRen.DataSynchronizationEngine
             // The guard stops logging from being set up again when Start is called more than once.
             if (!mLogginginitialized)
             {
-                Logger.Detailed.SetupStandardLogging(Common.LogsDir, Level.Debug);
+                Logger.Detailed.SetupStandardLogging(jaltaRen.BAL.Settings.Common.LogsDir, Level.Debug);
 
                 mLogginginitialized = true;
             }
@@ -636,11 +636,11 @@ namespace jaltaRen.DataSynchronizationEngine
             // and Any/Max enumerate the chain twice. The estimate is the longest LastSyncDuration
             // among the requested servers, matched by IP, or zero when none have a recorded
             // duration.
-            EnumerableRowCollection<string> lMediaServerIps =
+            System.Data.EnumerableRowCollection<string> lMediaServerIps =
                 aZenvafenConfig.tblEnterpriseConfig_Node.AsEnumerable().Where(aRow => aMediaServerIds.Contains(aRow.Pkey)).Select(
                     aRow => SyncUtil.GetMediaServerIp(aRow));
 
-            EnumerableRowCollection<TimeSpan>
+            System.Data.EnumerableRowCollection<TimeSpan>
                 lRowsToDetermineDuration =
 
                     aPbxConfig.MediaServer.Cast<PbxConfig.MediaServerRow>().Where(aRow => lMediaServerIps.Contains(aRow.IPAddress))

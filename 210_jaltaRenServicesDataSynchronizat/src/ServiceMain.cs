@@ -42,7 +42,7 @@ namespace jaltaRen.Services.DataSynchronizationService
             // Startup is pushed onto a pool thread so that OnStart returns quickly to the service
             // controller. Because of this, mService can still be null for a short time after
             // start.
-            ThreadPool.QueueUserWorkItem(aState =>
+            System.Threading.ThreadPool.QueueUserWorkItem(aState =>
             {
                 this.mService = new SynchronizationService();
                 // The close-wait event is reset while a job is running and set again once every

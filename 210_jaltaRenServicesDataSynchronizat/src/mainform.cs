@@ -112,7 +112,7 @@ namespace jaltaRen.Services.DataSynchronizationService
 
         /// <summary>
         /// A node can be offered for sync only if it is not historical, not flagged to skip sync,
-        /// and is a normal node.
+        /// and is a 3300 ICP with MiTAI (the one node type the sync engines sync, as SyncUtil.IsSyncAble).
         /// </summary>
         static bool IsSyncable(DSYourSite.tblEnterpriseConfig_NodeRow aMediaServerRow)
         {
@@ -120,7 +120,7 @@ namespace jaltaRen.Services.DataSynchronizationService
 
             return !aMediaServerRow.IsHistorical &&
                    !aMediaServerRow.MisyncSkipSync &&
-                   lType == Lookup.NodeTypes.NormalNode;
+                   lType == Lookup.NodeTypes.ThreeThreeHundredICPWithMiTAI;
         }
 
         private void InitializeSyncService()
@@ -131,7 +131,7 @@ namespace jaltaRen.Services.DataSynchronizationService
 
         private void SyncEnterprise()
         {
-            PostSyncMessage(LookUpManager.MediaServerVoiceOnly.Select(aMediaServer => aMediaServer.ID));
+            PostSyncMessage(LookUpManager.MediaServerVoiceOnly.Select<MediaServerBase, Guid>(aMediaServer => aMediaServer.ID));
         }
 
         private void SyncMediaServer( Guid aMediaserverId )

@@ -700,7 +700,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public tblConfig_Exchange_ResponseRow Row { get; }
             public DataRowAction Action { get; }
         }
-        public partial class tblConfig_ExtensionDataTable {
+        public partial class tblConfig_ExtensionDataTable : System.Collections.Generic.IEnumerable<tblConfig_ExtensionRow> {
+            /// <summary>The rows as extension rows, for LINQ (304 ConfigProvider, 137 DeviceMgr); 093's designer piece enumerates them untyped.</summary>
+            System.Collections.Generic.IEnumerator<tblConfig_ExtensionRow> System.Collections.Generic.IEnumerable<tblConfig_ExtensionRow>.GetEnumerator() {
+                foreach (tblConfig_ExtensionRow row in this.Rows) yield return row;
+            }
             private DataColumn columnPkey;
             public DataColumn PkeyColumn => this.columnPkey;
             private DataColumn columnName;
