@@ -376,7 +376,7 @@ namespace jaltaRen.Services.Collector
 
 					// The alarm, the base disconnect and the monitor cleanup happen only when the
 					// link was open. A never-opened engine is just thrown away.
-					m_mitaiNode.SetAlarm( AlarmTypes.MitaiLinkDown );
+					m_mitaiNode.SetAlarm( AlarmTypes.MiTAILinkDown );
 					m_mitaiNode.SendAlarms();
 
 					m_mitaiNode.RemoveAllMonitors();
@@ -1876,7 +1876,7 @@ namespace jaltaRen.Services.Collector
         protected void OnConnectionOpened( object sender, System.EventArgs args )
         {
             Logger.Log(Level.High, "MiTAI collector for node {0} connected to {1}:{2}", m_node.Id, m_IP, m_port);
-            m_mitaiNode.ClearAlarm( AlarmTypes.MitaiLinkDown );
+            m_mitaiNode.ClearAlarm( AlarmTypes.MiTAILinkDown );
             m_mitaiNode.SendAlarms();
             // Monitors are not carried over from an earlier link, so every monitor is forced again
             // once the link opens.
@@ -1889,7 +1889,7 @@ namespace jaltaRen.Services.Collector
         protected void OnConnectionDropped( object sender, System.EventArgs args )
         {
             Logger.Log(Level.High, "MiTAI collector for node {0} disconnected from {1}:{2}", m_node.Id, m_IP, m_port);
-            m_mitaiNode.SetAlarm( AlarmTypes.MitaiLinkDown );
+            m_mitaiNode.SetAlarm( AlarmTypes.MiTAILinkDown );
             m_mitaiNode.SendAlarms();
             // m_dtLastConnectAttempt is moved back by 15 s, so the 30 s gate in Connect opens
             // about 15 s after the drop instead of 30 s.

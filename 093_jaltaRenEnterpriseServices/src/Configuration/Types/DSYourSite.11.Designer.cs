@@ -1,6 +1,6 @@
 namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
     public partial class DSYourSite : global::System.Data.DataSet {
-        public partial class tblConfig_ExtensionDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+        public partial class tblConfig_ExtensionDataTable : global::System.Data.TypedTableBase<tblConfig_ExtensionRow> {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IQPortIDColumn {
                 get {

@@ -79,6 +79,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 base.Columns.Add(this.columnModifiedByClientId);
                 this.columnSmdrMeterUnitPerStation = new DataColumn("SmdrMeterUnitPerStation", typeof(bool), null, System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSmdrMeterUnitPerStation);
+                base.Columns.Add(new DataColumn("ExternalHotDeskUserReporting", typeof(bool), null, System.Data.MappingType.Element) { DefaultValue = false });
+                base.Columns.Add(new DataColumn("LocationInformationReporting", typeof(bool), null, System.Data.MappingType.Element) { DefaultValue = false });
+                base.Columns.Add(new DataColumn("TwoBChannelTransferReporting", typeof(bool), null, System.Data.MappingType.Element) { DefaultValue = false });
                 this.Constraints.Add(new UniqueConstraint("tblConfig_SMDROptions_pk_constraint", new DataColumn[] {
                                 this.columnPkey}, true));
                 this.columnPkey.AllowDBNull = false;

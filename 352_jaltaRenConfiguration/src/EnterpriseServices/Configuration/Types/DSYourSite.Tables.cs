@@ -700,11 +700,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public tblConfig_Exchange_ResponseRow Row { get; }
             public DataRowAction Action { get; }
         }
-        public partial class tblConfig_ExtensionDataTable : System.Collections.Generic.IEnumerable<tblConfig_ExtensionRow> {
-            /// <summary>The rows as extension rows, for LINQ (304 ConfigProvider, 137 DeviceMgr); 093's designer piece enumerates them untyped.</summary>
-            System.Collections.Generic.IEnumerator<tblConfig_ExtensionRow> System.Collections.Generic.IEnumerable<tblConfig_ExtensionRow>.GetEnumerator() {
-                foreach (tblConfig_ExtensionRow row in this.Rows) yield return row;
-            }
+        public partial class tblConfig_ExtensionDataTable {
             private DataColumn columnPkey;
             public DataColumn PkeyColumn => this.columnPkey;
             private DataColumn columnName;
@@ -3047,6 +3043,18 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataColumn DeletedOnColumn => this.columnDeletedOn;
             private DataColumn columnDeletedByClientId;
             public DataColumn DeletedByClientIdColumn => this.columnDeletedByClientId;
+            // The three reporting options 006's SMDR options adapter reads and writes (bits); 093's designer creates them.
+            public DataColumn ExternalHotDeskUserReportingColumn => Columns["ExternalHotDeskUserReporting"];
+            public DataColumn LocationInformationReportingColumn => Columns["LocationInformationReporting"];
+            public DataColumn TwoBChannelTransferReportingColumn => Columns["TwoBChannelTransferReporting"];
+        }
+        public partial class tblConfig_SMDROptionsRow {
+            public System.Guid FKNode { get => (System.Guid)this[this.tabletblConfig_SMDROptions.FKNodeColumn]; set => this[this.tabletblConfig_SMDROptions.FKNodeColumn] = value; }
+            public bool IsFKNodeNull() => this.IsNull(this.tabletblConfig_SMDROptions.FKNodeColumn);
+            public bool SmdrMeterUnitPerStation { get => (bool)this[this.tabletblConfig_SMDROptions.SmdrMeterUnitPerStationColumn]; set => this[this.tabletblConfig_SMDROptions.SmdrMeterUnitPerStationColumn] = value; }
+            public bool ExternalHotDeskUserReporting { get => (bool)this[this.tabletblConfig_SMDROptions.ExternalHotDeskUserReportingColumn]; set => this[this.tabletblConfig_SMDROptions.ExternalHotDeskUserReportingColumn] = value; }
+            public bool LocationInformationReporting { get => (bool)this[this.tabletblConfig_SMDROptions.LocationInformationReportingColumn]; set => this[this.tabletblConfig_SMDROptions.LocationInformationReportingColumn] = value; }
+            public bool TwoBChannelTransferReporting { get => (bool)this[this.tabletblConfig_SMDROptions.TwoBChannelTransferReportingColumn]; set => this[this.tabletblConfig_SMDROptions.TwoBChannelTransferReportingColumn] = value; }
         }
         public class tblConfig_SMDROptionsRowChangeEvent : EventArgs {
             public tblConfig_SMDROptionsRowChangeEvent(tblConfig_SMDROptionsRow row, DataRowAction action) { Row = row; Action = action; }
