@@ -376,7 +376,7 @@ namespace jaltaRen.Services.Collector
 
 					// The alarm, the base disconnect and the monitor cleanup happen only when the
 					// link was open. A never-opened engine is just thrown away.
-					m_mitaiNode.SetAlarm( AlarmTypes.MitaiLinkDown );
+					m_mitaiNode.SetAlarm( AlarmTypes.MiTAILinkDown );
 					m_mitaiNode.SendAlarms();
 
 					m_mitaiNode.RemoveAllMonitors();
@@ -1064,7 +1064,7 @@ namespace jaltaRen.Services.Collector
             if (evt != null)
             {
                 // Group presence is queried only when a hot-desk user logs in on its own DN.
-                if (evt.State == FeatureState.Active && evt.DN == evt.HotDeskingUser)
+                if (evt.State == FeatureState.FeatureEnabled && evt.DN == evt.HotDeskingUser)
                 {
                     QueryAgentGroupPresence(evt.HotDeskingUser);
                 }
@@ -1120,10 +1120,10 @@ namespace jaltaRen.Services.Collector
             string record = null;
             switch (evt.State)
             {
-                case FeatureState.Inactive:
+                case FeatureState.FeatureDisabled:
                     record = MitaiRecordGenerator.GenerateQueueRemoveDndRecord(m_mitaiNode.ACDTime, queue.ID, evt.DN, "Remove_Path_DND", "Remove_Path_DND", "");
                     break;
-                case FeatureState.Active:
+                case FeatureState.FeatureEnabled:
                     record = MitaiRecordGenerator.GenerateQueueSetDndRecord(m_mitaiNode.ACDTime, queue.ID, evt.DN, "Set_Path_DND", "Set_Path_DND", "");
                     break;
                 default:
@@ -1653,7 +1653,7 @@ namespace jaltaRen.Services.Collector
                 // here. The callers have already checked that GetQueue returned something.
                 queue.QueryDNDStateAt = DateTime.Now + TimeSpan.FromSeconds( Collector.GetInstance().PerrformMitaiQueryQueueDNDStateAfterNSecs );
                 queue.IsWaitingForQueueDndEvent	= true;
-                queue.ExpectedDndState = expectInDnd ? FeatureState.Active : FeatureState.Inactive;
+                queue.ExpectedDndState = expectInDnd ? FeatureState.FeatureEnabled : FeatureState.FeatureDisabled;
             }
         }
 
@@ -1876,7 +1876,7 @@ namespace jaltaRen.Services.Collector
         protected void OnConnectionOpened( object sender, System.EventArgs args )
         {
             Logger.Log(Level.High, "MiTAI collector for node {0} connected to {1}:{2}", m_node.Id, m_IP, m_port);
-            m_mitaiNode.ClearAlarm( AlarmTypes.MitaiLinkDown );
+            m_mitaiNode.ClearAlarm( AlarmTypes.MiTAILinkDown );
             m_mitaiNode.SendAlarms();
             // Monitors are not carried over from an earlier link, so every monitor is forced again
             // once the link opens.
@@ -1889,7 +1889,7 @@ namespace jaltaRen.Services.Collector
         protected void OnConnectionDropped( object sender, System.EventArgs args )
         {
             Logger.Log(Level.High, "MiTAI collector for node {0} disconnected from {1}:{2}", m_node.Id, m_IP, m_port);
-            m_mitaiNode.SetAlarm( AlarmTypes.MitaiLinkDown );
+            m_mitaiNode.SetAlarm( AlarmTypes.MiTAILinkDown );
             m_mitaiNode.SendAlarms();
             // m_dtLastConnectAttempt is moved back by 15 s, so the 30 s gate in Connect opens
             // about 15 s after the drop instead of 30 s.
