@@ -385,9 +385,9 @@ namespace Elderix.PlatformGateway
 		{
 			try
 			{
-				// Despite the name and summary, only Anyware and MXVA count. A null server is
-				// caught here and treated as false.
-				if (sipMediaServer.ServerType == PbxType.Anyware || sipMediaServer.ServerType == PbxType.MXVA)
+				// Only the two Unify PBX types count. A null server is caught here and treated
+				// as false.
+				if (sipMediaServer.ServerType == PbxType.OpenScapeVoice || sipMediaServer.ServerType == PbxType.OpenScape4000)
 				{
 					return true;
 				}

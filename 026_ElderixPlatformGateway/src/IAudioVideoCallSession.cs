@@ -36,6 +36,16 @@ namespace Elderix.PlatformGateway
 
         string ToUri { get; set; }
 
+        /// <summary>The media server the call came in from, and the switch host it runs on.</summary>
+        string OriginServer { get; set; }
+
+        string FromHostIP { get; set; }
+
+        /// <summary>The SIP headers the call arrived with.</summary>
+        Dictionary<string, string> SipHeaders { get; set; }
+
+        jaltaRen.Framework.Common.Logging.Token LoggingToken { get; set; }
+
         /// <summary>The device that released the call.</summary>
         string ReleasingDevice { get; set; }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ServiceModel;
+using jaltaRen.Configuration.BusinessObjects.SIP;
 
 
 namespace Elderix.Communicator.API

@@ -54,6 +54,17 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         public string ToUri { get; set; }
 
+        public string OriginServer { get; set; }
+
+        public string FromHostIP { get; set; }
+
+        /// <summary>The site the call belongs to (the switch's caller context).</summary>
+        public Guid SiteId { get; set; }
+
+        public Dictionary<string, string> SipHeaders { get; set; }
+
+        public Token LoggingToken { get; set; }
+
         public string ReleasingDevice { get; set; }
 
         public string ActionPerformerDN { get; set; }

@@ -85,7 +85,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                 {
                     if (Logger.ShouldLog(Level.Debug))
                     {//Logging New Call entry for Debugging purpose
-                        if (d.EventType == EventType.New || d.EventType == EventType.STATE_EXECUTE)
+                        if (d.EventType == EventType.Delivered || d.EventType == EventType.Queued)
                         {
                             if (d.ConnectionID != null)
                             {
@@ -122,7 +122,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         /// </summary>
         private IAudioVideoCallSession CreateInboundAudioVideoCallSession(FSSocketPlatformConnection mPlatformConnection, bool IsMediaByPassEnabled, ConversationEvent e)
         {
-            var deviceId = e.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.Inbound);
+            var deviceId = e.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.CallingDevice);
             var toId = e.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.DeviceIdServer);
 
             FreeswitchInboundAudioVideoCallSession tmp = new FreeswitchInboundAudioVideoCallSession(mPlatformConnection, IsMediaByPassEnabled)
@@ -179,7 +179,7 @@ namespace Elderix.PlatformGateway.Freeswitch
 
         /// <summary>
         /// An event matches when it addresses this endpoint's URI, either directly or through the
-        /// device-id-server number. It must also be a New event, or a STATE_EXECUTE event whose
+        /// device-id-server number. It must also be a Delivered event (a call parked on the switch), or a Queued event whose
         /// inbound device number differs from this endpoint's.
         /// </summary>
         private bool IsMatch(ConversationEvent convEvent)
@@ -189,11 +189,11 @@ namespace Elderix.PlatformGateway.Freeswitch
                 if (convEvent.ConnectionID == null || 
                     (!(convEvent.ConnectionID.DeviceId == Uri) 
                     && !(FSHelper.GetDeviceNumber(convEvent.DeviceIds.Any(dIDs => dIDs.DeviceType == DeviceType.DeviceIdServer) ? convEvent.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.DeviceIdServer).Id : "") == Uri)) ||
-                    (convEvent.EventType != EventType.New
-                    && (convEvent.EventType != EventType.STATE_EXECUTE || FSHelper.GetDeviceNumber(Uri) == FSHelper.GetDeviceNumber(convEvent.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.Inbound).Id))))
+                    (convEvent.EventType != EventType.Delivered
+                    && (convEvent.EventType != EventType.Queued || FSHelper.GetDeviceNumber(Uri) == FSHelper.GetDeviceNumber(convEvent.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.CallingDevice).Id))))
                 {
                     // Consult transfer after transfer complete (CCVideo)
-                    if (convEvent.EventType == EventType.Transferred && convEvent.Cause == EventCause.DestinationCallId)
+                    if (convEvent.EventType == EventType.Transferred && convEvent.Cause == EventCause.AttendedtransferCause)
                     {
                         return MediaServerIpAddressesForSystem.Contains(convEvent.OriginatingIPAddress) || convEvent.OriginatingIPAddress == jaltaRen.BAL.Settings.Common.EnterpriseIPAddress || convEvent.SiteId != Guid.Empty;
                     }

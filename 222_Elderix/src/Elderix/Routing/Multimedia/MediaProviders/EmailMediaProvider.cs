@@ -121,7 +121,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 this.ConversationLog(Level.Debug, conversationId, "OnComplete [{0}] triggered.", workItemCompleted.Reason);
                 await base.ConversationCompleted(workItemCompleted);
 
-                if (workItemCompleted.Reason == WorkItemCompletedReason.OutBound)
+                if (workItemCompleted.Reason == WorkItemCompletedReason.Responded)
                 {
                     var mediaServer = GetActiveEmailMediaServer(conversationId, workItemCompleted.MailItem.MailserverId);
                     if (mediaServer == null)
@@ -156,8 +156,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     mediaRecord.UpdateVariableData("<<WorkflowName>>", workflow.Name);
                     mWorkflowProvider.RunWorkflow(mediaRecord, new ExecutingWorkflow(workflow), mWorkflowHandler).LogExceptions();
                 }
-                else if (workItemCompleted.Reason == WorkItemCompletedReason.InactivityTimer ||
-                    workItemCompleted.Reason == WorkItemCompletedReason.TTL)
+                else if (workItemCompleted.Reason == WorkItemCompletedReason.Stale)
                 {
                     if (workItemCompleted.AgentID == Guid.Empty)
                     {

@@ -51,7 +51,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 acdRouterExtensionFactory, entityCache, messageIndexController, searchIndexWrapper, conversationMgr, conversationRouter, routingControllerFactory,
                 caseHelper, mediaRecordConstructorFactory)
         {
-            mNodeType = NodeTypes.SmsMediaServer;
+            mNodeType = NodeTypes.SMS;
             mMediaType = MediaType.SMS;
             mSmsBroker = smsBroker;
             mAlarmMonitor = smsAlarmMonitor;
@@ -86,16 +86,16 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             try
             {
                 // The base handling runs first, so the junk or no-reply marking below happens only
-                // once it has completed without throwing. Reasons other than NotAccepted and
-                // Timeout get no extra marking.
+                // once it has completed without throwing. Reasons other than Junk and NoReply get
+                // no extra marking.
                 await base.ConversationCompleted(workItemCompleted);
-                if (workItemCompleted.Reason == WorkItemCompletedReason.NotAccepted)
+                if (workItemCompleted.Reason == WorkItemCompletedReason.Junk)
                 {
                     // Takes the first logged-in media server bot on each call. An exception from
                     // either call is caught and logged below.
                     await mCcmwaConnector.GetFirstLoggedMediaServerBot().JunkConversation(workItemCompleted.MessageID);
                 }
-                else if (workItemCompleted.Reason == WorkItemCompletedReason.Timeout)
+                else if (workItemCompleted.Reason == WorkItemCompletedReason.NoReply)
                 {
                     await mCcmwaConnector.GetFirstLoggedMediaServerBot().NoReplyConversation(workItemCompleted.MessageID);
                 }
@@ -180,7 +180,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 SetRequestTranscriptVariable(mediaRecord, completedRequest.Room.Name);
                 mediaRecord.UpdateVariableData("<<MediaId>>", mediaServer.ID);
                 mediaRecord.UpdateVariableData("<<NodeId>>", mediaServer.NodeID);
-                mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.MCC);
+                mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.SMS);
                 this.ConversationLog(Level.Notice, completedRequest.Room.Name, "Running response workflow.", mediaRecord.ToDetailedStringInfo(false, false));
                 // Set after the log call, so the logged record details do not yet include the
                 // workflow name.

@@ -80,7 +80,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                 // With no bots yet the message is left unread and comes back on a later pulse.
                 if (mCcmwaConnector.GetSmsServerBots() == null)
                 {
-                    Logger.Log(this, Level.Development, "The Sms bot return null in the Sms OnRinging method. This is normal on startup if it just happens a few times. It could also mean than Ccmwa is not started yet. {0}", smsMessage);
+                    Logger.Log(this, Level.Verbose, "The Sms bot return null in the Sms OnRinging method. This is normal on startup if it just happens a few times. It could also mean than Ccmwa is not started yet. {0}", smsMessage);
                     return;
                 }
             }
@@ -95,7 +95,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                 // Trimming changes the body that is sent to Ccmwa and stored for failed rooms.
                 smsMessage.Body = smsMessage.Body.Trim();
 
-                Logger.Log(this, Level.Development, "Sending message [{0}] to Ccmwa. {1}", smsMessage, smsMessage);
+                Logger.Log(this, Level.Verbose, "Sending message [{0}] to Ccmwa. {1}", smsMessage, smsMessage);
                 var smsProviders = mEntityCache.GetDevices<SmsProvider>().ToList();
                 // A single provider takes every message whatever the To number; with several, To
                 // must match the provider number with or without a leading plus.
@@ -114,7 +114,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                     Logger.Log(this, Level.Error, "[{0}] Unable to find a sms provider with the phonenumber [{1}]", smsMessage.Id, smsMessage.To);
                     // Unroutable messages are stored and marked read so they stop being fetched
                     // every pulse.
-                    FailConversationAndMarkAsRead(smsMessage, FailedRouteReason.UnableToFindSmsBotForThatPhoneNumber);
+                    FailConversationAndMarkAsRead(smsMessage, FailedRouteReason.InvalidDestination);
                     return;
                 }
 
@@ -122,7 +122,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                 if (mediaServer == null)
                 {
                     Logger.Log(this, Level.Error, "[{0}] Unable to find an SmsMediaServer that is associated with the SmsProvider [{1} - {2}]", smsMessage.Id, smsProvider.Name, smsProvider.ID);
-                    FailConversationAndMarkAsRead(smsMessage, FailedRouteReason.UnableToFindSmsMediaServer);
+                    FailConversationAndMarkAsRead(smsMessage, FailedRouteReason.NoValidMediaServer);
                     return;
                 }
 
@@ -183,7 +183,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                     "Failed to save the conversation to storage.");
             }
 
-            this.ConversationLog(Level.Development, executionId, string.Format("Marking this conversation as Read. SmsNumbers [{0}]; Id [{1}]", smsMessage.SmsNumbers, smsMessage.Id));
+            this.ConversationLog(Level.Verbose, executionId, string.Format("Marking this conversation as Read. SmsNumbers [{0}]; Id [{1}]", smsMessage.SmsNumbers, smsMessage.Id));
 
             MarkMessageAsRead(smsMessage);
         }
@@ -195,10 +195,10 @@ namespace Elderix.Routing.Multimedia.SMSService
         {
             try
             {
-                Logger.Log(this, Level.Render, "Attempting to mark message [{0}] as read.", smsMessage);
+                Logger.Log(this, Level.Trace, "Attempting to mark message [{0}] as read.", smsMessage);
                 if (mSmsServiceWrapper.SetMessageRead(smsMessage.Id))
                 {
-                    Logger.Log(this, Level.Render, "Successfully set message [{0}] as read.", smsMessage);
+                    Logger.Log(this, Level.Trace, "Successfully set message [{0}] as read.", smsMessage);
                 }
                 else
                 {
