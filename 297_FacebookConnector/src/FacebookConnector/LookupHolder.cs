@@ -1,5 +1,6 @@
 using System.IO.Compression;
 using System.Data.Common;
+using App.QuickBooks.Requests;
 
 namespace FacebookConnector {
     internal partial class LookupHolder {
