@@ -28,8 +28,8 @@ namespace jaltaRen.Tests.Routing
                    "\nCaller-Caller-ID-Number: " + caller + "\nCaller-Orig-Caller-Name: Caller\nfreeswitch-ipv4: 127.0.0.1\n\n";
         }
 
-        /// <summary>Asks for and accepts the login, then sends the events.</summary>
-        static void PlaySwitch(TcpListener listener, params string[] events)
+        /// <summary>Asks for and accepts the login, then sends the events once the connection has started.</summary>
+        static void PlaySwitch(TcpListener listener, ManualResetEventSlim started, params string[] events)
         {
             using (var client = listener.AcceptTcpClient())
             using (var stream = client.GetStream())
@@ -39,6 +39,7 @@ namespace jaltaRen.Tests.Routing
                 writer.Write("Content-Type: auth/request\n\n");
                 ReadCommand(reader);
                 writer.Write("Content-Type: command/reply\nReply-Text: +OK accepted\n\n");
+                started.Wait(TimeSpan.FromSeconds(15));
                 foreach (var body in events)
                 {
                     writer.Write("Content-Length: " + Encoding.UTF8.GetByteCount(body) + "\nContent-Type: text/event-plain\n\n" + body);
@@ -61,7 +62,8 @@ namespace jaltaRen.Tests.Routing
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var fakeSwitch = Task.Run(() => PlaySwitch(listener, ParkEvent("call-9", "4100", "5551234"), ParkEvent("call-1", "4000", "5559876")));
+            var started = new ManualResetEventSlim();
+            var fakeSwitch = Task.Run(() => PlaySwitch(listener, started, ParkEvent("call-9", "4100", "5551234"), ParkEvent("call-1", "4000", "5559876")));
 
             var connection = new FSSocketPlatformConnection("127.0.0.1", port.ToString(), "ClueCon") { IsStarted = true };
             var endpoint = new FreeswitchSipEndpoint(connection, "4000", "Routing", new List<string>());
@@ -72,6 +74,7 @@ namespace jaltaRen.Tests.Routing
                 connection.StartFSEventSocket();
                 connection.mFSEventSocket.Connect();
                 connection.Start().Wait();
+                started.Set();
 
                 Assert.True(received.Wait(TimeSpan.FromSeconds(15)), "no inbound call reached the endpoint");
                 connection.Stop().Wait();
