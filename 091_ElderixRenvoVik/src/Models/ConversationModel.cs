@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using MediaServerType = Elderix.DralelioConfig.Models.MediaServerType;
 using ConversationType = Elderix.DralelioConfig.Models.ConversationType;
 using MediaFolder = Elderix.DralelioConfig.Models.MediaFolder;

@@ -4,6 +4,8 @@ using System.Web;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Storage.Common.Models;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
+using MediaFolder = Elderix.DralelioConfig.Models.MediaFolder;
 using Elderix.RenvoVik.Infrastructure;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Lookup;
@@ -71,7 +73,7 @@ namespace Elderix.RenvoVik.Models
                 CaseId = caseId,
                 CollectedInfo = data.CollectedInfo,
                 ConversationId = data.ConversationId,
-                Folder = FolderNames.Queued.ToString(),
+                Folder = FolderNames.InQueue.ToString(),
                 FromAddress = data.FromAddress,
                 FromName = data.FromName,
                 MediaServerId = data.MediaServerId,
@@ -185,7 +187,7 @@ namespace Elderix.RenvoVik.Models
                 CaseId = caseId,
                 CollectedInfo = data.CollectedInfo,
                 ConversationId = data.ConversationId,
-                Folder = FolderNames.Queued.ToString(),
+                Folder = FolderNames.InQueue.ToString(),
                 FromAddress = data.FromAddress,
                 FromName = data.FromName,
                 MediaServerId = data.MediaServerId,
@@ -359,7 +361,7 @@ namespace Elderix.RenvoVik.Models
                 TimeOfLastCustomerResponse = data.TimeOfLastCustomerResponse.ToDateTimeOffset(),
                 ClassificationCodeRequired = data.ClassificationCodeRequired,
                 Native = data.Native,
-                Direction = data.ConversationDirection == ConversationDirection.Incoming ? CallDirection.Inbound : CallDirection.Outbound,
+                Direction = data.ConversationDirection == ConversationDirection.Inbound ? CallDirection.Incoming : CallDirection.Outgoing,
                 WorkTimer = workTimer,
                 AllowAgentPreview = server == null || server.AllowAgentPreview,
                 Temporary = isTemporary,
@@ -470,7 +472,7 @@ namespace Elderix.RenvoVik.Models
                 TimeOfLastCustomerResponse = data.TimeOfLastCustomerResponse.ToDateTimeOffset(),
                 ClassificationCodeRequired = data.ClassificationCodeRequired,
                 Native = data.Native,
-                Direction = data.ConversationDirection == ConversationDirection.Incoming ? CallDirection.Inbound : CallDirection.Outbound,
+                Direction = data.ConversationDirection == ConversationDirection.Inbound ? CallDirection.Incoming : CallDirection.Outgoing,
                 WorkTimer = workTimer,
                 AllowAgentPreview = server == null || server.AllowAgentPreview,
                 Temporary = isTemporary,

@@ -217,7 +217,7 @@ namespace Elderix.RenvoVik.Models
                 // Any of the outbox-draft folders marks the conversation as an outbound draft.
                 // Folder matching compares exact enum names and is case-sensitive.
                 conversation.ConversationState = ConversationState.Draft;
-                conversation.Direction = CallDirection.Outbound;
+                conversation.Direction = CallDirection.Outgoing;
             }
             else if (conversation.Folder == FolderNames.Inbox.ToString())
             {

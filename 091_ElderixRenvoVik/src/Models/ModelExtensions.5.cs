@@ -1,3 +1,4 @@
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using System;
 using System.Collections.Generic;

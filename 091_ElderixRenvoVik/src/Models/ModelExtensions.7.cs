@@ -11,6 +11,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Models;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -356,9 +357,9 @@ namespace Elderix.RenvoVik.Models
                     return MediaType.Chat;
                 case NodeTypes.EmailServer:
                     return MediaType.Email;
-                case NodeTypes.SmsServer:
+                case NodeTypes.SMSServer:
                     return MediaType.Sms;
-                case NodeTypes.OpenMediaServer:
+                case NodeTypes.OpenMedia:
                     return MediaType.OpenMedia;
                 default:
                     return MediaType.Voice;
@@ -447,9 +448,9 @@ namespace Elderix.RenvoVik.Models
                 result.TimeOfLastAgentResponse = item.DateCompleted.Value.ToDateTimeOffset();
             }
 
-            // A failed route reason is exposed only for conversations in the Postponed folder. For
+            // A failed route reason is exposed only for conversations in the FailedRoute folder. For
             // any other folder it stays unset, even when the record holds a reason.
-            if (!string.IsNullOrEmpty(item.FailedRouteReason) && item.Folder == FolderNames.Postponed.ToString())
+            if (!string.IsNullOrEmpty(item.FailedRouteReason) && item.Folder == FolderNames.FailedRoute.ToString())
             {
                 result.FailedRouteReason = item.FailedRouteReason.ToFailedRouteReason();
             }
@@ -501,21 +502,21 @@ namespace Elderix.RenvoVik.Models
             // adding its name to this list breaks the lookup.
             Dictionary<PropertyName, string> properties = ReadElasticsearchProperties<MsgRecord, PropertyName>(conversationId, messageIndexController, new List<PropertyName>
             {
-                PropertyName.CaseId,
+                PropertyName.Case,
                 PropertyName.Subject,
                 PropertyName.Temporary,
                 PropertyName.DateCreated,
                 PropertyName.Likes,
                 PropertyName.LastAgentAction,
-                PropertyName.ChatHasFinished,
+                PropertyName.HandlingState,
                 PropertyName.Reuses,
                 PropertyName.Suggestable,
-                PropertyName.EmailWarningReasonDesc,
-                PropertyName.EmailWarnedBy,
-                PropertyName.EmailWarnedOn
+                PropertyName.LastWarningReason,
+                PropertyName.LastWarnedBy,
+                PropertyName.DateLastWarned
             });
 
-            caseId = properties[PropertyName.CaseId];
+            caseId = properties[PropertyName.Case];
 
             // The caller's subject is kept when the index holds no subject, which is why this
             // parameter is passed by ref instead of out.
@@ -546,22 +547,22 @@ namespace Elderix.RenvoVik.Models
             // is not an email marked as handled. In any other case the output is null, not zero or
             // false.
             likes = !string.IsNullOrEmpty(properties[PropertyName.Likes]) && int.TryParse(properties[PropertyName.Likes], out int tempLikes) &&
-                !(properties[PropertyName.LastAgentAction] == "Email" && properties[PropertyName.ChatHasFinished] == "Handled") ? tempLikes : (int?)null;
+                !(properties[PropertyName.LastAgentAction] == "Email" && properties[PropertyName.HandlingState] == "Handled") ? tempLikes : (int?)null;
 
             reuses = !string.IsNullOrEmpty(properties[PropertyName.Reuses]) && int.TryParse(properties[PropertyName.Reuses], out int tempReuses) &&
-                !(properties[PropertyName.LastAgentAction] == "Email" && properties[PropertyName.ChatHasFinished] == "Handled") ? tempReuses : (int?)null;
+                !(properties[PropertyName.LastAgentAction] == "Email" && properties[PropertyName.HandlingState] == "Handled") ? tempReuses : (int?)null;
 
             suggestable = !string.IsNullOrEmpty(properties[PropertyName.Suggestable]) && bool.TryParse(properties[PropertyName.Suggestable], out bool tempSuggestable) &&
-                !(properties[PropertyName.LastAgentAction] == "Email" && properties[PropertyName.ChatHasFinished] == "Handled") ? tempSuggestable : (bool?)null;
+                !(properties[PropertyName.LastAgentAction] == "Email" && properties[PropertyName.HandlingState] == "Handled") ? tempSuggestable : (bool?)null;
 
-            lastWarningReason = properties[PropertyName.EmailWarningReasonDesc];
+            lastWarningReason = properties[PropertyName.LastWarningReason];
 
-            lastWarnedBy = properties[PropertyName.EmailWarnedBy];
+            lastWarnedBy = properties[PropertyName.LastWarnedBy];
 
             // The warning date follows the same parsing rules as the creation date, and an empty
             // or unparsable value yields null.
-            lastWarnedOn = !string.IsNullOrEmpty(properties[PropertyName.EmailWarnedOn]) &&
-                DateTime.TryParse(properties[PropertyName.EmailWarnedOn], CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal, out DateTime tempLastWarnedOn) ? tempLastWarnedOn : (DateTime?)null;
+            lastWarnedOn = !string.IsNullOrEmpty(properties[PropertyName.DateLastWarned]) &&
+                DateTime.TryParse(properties[PropertyName.DateLastWarned], CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal, out DateTime tempLastWarnedOn) ? tempLastWarnedOn : (DateTime?)null;
         }
     }
 }

@@ -50,18 +50,18 @@ namespace Elderix.RenvoVik.Models
             var voicePropertyValues = ReadElasticsearchProperties(
                 indexedConversationId,
                 voiceIndexController,
-                new List<VoicePropertyName> { VoicePropertyName.CASE_ID, VoicePropertyName.USER_PROVIDED_SUBJECT, VoicePropertyName.Temporary, VoicePropertyName.DateCreated });
+                new List<VoicePropertyName> { VoicePropertyName.Case, VoicePropertyName.Subject, VoicePropertyName.Temporary, VoicePropertyName.DateCreated });
 
             // Can be an empty string: when the read fails or the id is empty,
             // ReadElasticsearchProperties returns every requested key mapped to string.Empty, so
             // the indexer never throws here.
-            caseId = voicePropertyValues[VoicePropertyName.CASE_ID];
+            caseId = voicePropertyValues[VoicePropertyName.Case];
 
             // An empty or missing indexed subject keeps the caller's subject. That is why subject
             // is passed by ref while the other values are out.
-            if (!string.IsNullOrEmpty(voicePropertyValues[VoicePropertyName.USER_PROVIDED_SUBJECT]))
+            if (!string.IsNullOrEmpty(voicePropertyValues[VoicePropertyName.Subject]))
             {
-                subject = voicePropertyValues[VoicePropertyName.USER_PROVIDED_SUBJECT];
+                subject = voicePropertyValues[VoicePropertyName.Subject];
             }
 
             // Empty strings are normalised to null, so the model never carries an empty temporary
@@ -669,7 +669,7 @@ namespace Elderix.RenvoVik.Models
                     return ConversationState.Held;
                 case jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Offered:
                     return ConversationState.Offered;
-                case jaltaRen.Application.Data.RealTime.Statistics.ConversationState.WorkTimer:
+                case jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Worktimer:
                     return ConversationState.WorkTimer;
                 case jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Unknown:
                     return ConversationState.Unknown;
@@ -744,7 +744,7 @@ namespace Elderix.RenvoVik.Models
                     return MediaServerType.Chat;
                 case jaltaRen.Storage.Common.Models.MediaType.Email:
                     return MediaServerType.Email;
-                case jaltaRen.Storage.Common.Models.MediaType.Sms:
+                case jaltaRen.Storage.Common.Models.MediaType.SMS:
                     return MediaServerType.Sms;
                 case jaltaRen.Storage.Common.Models.MediaType.OpenMedia:
                     return MediaServerType.OpenMedia;
@@ -767,7 +767,7 @@ namespace Elderix.RenvoVik.Models
                     return MediaType.Chat;
                 case jaltaRen.Storage.Common.Models.MediaType.Email:
                     return MediaType.Email;
-                case jaltaRen.Storage.Common.Models.MediaType.Sms:
+                case jaltaRen.Storage.Common.Models.MediaType.SMS:
                     return MediaType.Sms;
                 case jaltaRen.Storage.Common.Models.MediaType.OpenMedia:
                     return MediaType.OpenMedia;
