@@ -619,11 +619,11 @@ namespace Reporting.Business
 
             // The start interval is passed unchanged, giving the time at which the first selected
             // 15-minute slot begins.
-            _StartTimeIntervalAsString = Utility.CreateTimeStringFor15MinInterval(Convert.ToInt32(_StartIntervalType));
+            _StartTimeIntervalAsString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(Convert.ToInt32(_StartIntervalType));
             // The end interval is shifted by one so the printed end time is the close of the last
             // selected 15-minute slot rather than its start; checked arithmetic throws
             // OverflowException instead of wrapping if the enum value is int.MaxValue.
-            _EndTimeIntervalAsString = Utility.CreateTimeStringFor15MinInterval(checked(Convert.ToInt32(_EndIntervalType) + 1));
+            _EndTimeIntervalAsString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(checked(Convert.ToInt32(_EndIntervalType) + 1));
 
             // Runs only when every step above succeeds; an exception in translation or formatting
             // skips it and leaves the thread in the output language's culture.
