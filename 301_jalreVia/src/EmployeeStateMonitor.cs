@@ -19,6 +19,7 @@ using jalreVia.Properties;
 
 namespace jalreVia
 {
+    using Resources = jalreVia.Properties.Resources;
     /// <summary>
     /// The business object adapter for pre 10.x JaltaRen APIs does not have an EmployeeStateMonitor. 
     /// This a simple implementation of that for the new/current Ignite.Extensibility.Enterprise.IEmployeeStateMonitor interface.

@@ -12,6 +12,7 @@ using jalreVia.Properties;
 
 namespace jalreVia
 {
+    using Resources = jalreVia.Properties.Resources;
   /// <summary>
   /// This class will wrap a SearchResultsItem object that was returned from performing a search against the Storage Server.
   /// This object will be used to mimic||wrap of the services.ConversationDetails object in order to return the necessary

@@ -25,6 +25,7 @@ using jaltaRen.Storage.Common;
 
 namespace jalreVia
 {
+    using Resources = jalreVia.Properties.Resources;
     /// <summary>
     /// Adapter between the desktop and the provider manager. It tracks connection state, raises
     /// connection events for observers and forwards monitor and conversation commands. Almost every

@@ -16,7 +16,7 @@ namespace AgentControlExtension
     /// multimedia and realtime features): the sidebar statistics and the sidebar actions that set an
     /// account code, classify, remove the worktimer and request help.
     /// </summary>
-    public class Feature : ImplNotifyPropertyChanged, IFeature
+    public partial class Feature : ImplNotifyPropertyChanged, IFeature
     {
         /// <summary>Plain glyph of the sidebar actions (no glyph data of this extension stands anywhere).</summary>
         private const string ActionGlyph = "M0,0";
@@ -70,21 +70,26 @@ namespace AgentControlExtension
             IExtensionHost host = Extension.Instance.ExtensionHost;
             SideBarStats = new SideBarStatsViewModel();
 
-            SetAccountCodeAction = AgentSidebarFactory.CreateCommandAction(ActionName.SetAccountCode, Properties.Resources.SetAccountCode, ActionGlyph,
-                () => new AccountCodesViewModel(host, Extension.Instance.EmployeeAssistant), () => Properties.Resources.SetAccountCodeInfo, OpenPopover);
+            var actions = new ObservableCollection<IContentInformation>();
+            AddSetAccountCodeAction(host, actions);
             mClassifyAction = AgentSidebarFactory.CreateCommandAction(ActionName.Classify, Properties.Resources.Classify, ActionGlyph,
                 () => new ClassifyViewModel(host, Extension.Instance.EmployeeAssistant), () => Properties.Resources.ClassifyInfo, OpenPopover);
-            IContentInformation removeWorktimerAction = AgentSidebarFactory.CreateCommandAction(ActionName.RemoveWorktimer, Properties.Resources.RemoveWorktimer, ActionGlyph,
-                null, () => Properties.Resources.RemoveWorktimer, CancelWorktimer);
-            IContentInformation requestHelpAction = AgentSidebarFactory.CreateCommandAction(ActionName.RequestHelp, Properties.Resources.RequestHelp, ActionGlyph,
-                () => new RequestHelpViewModel(host, Extension.Instance.EmployeeAssistant), () => Properties.Resources.RequestHelpInfo, OpenPopover);
+            actions.Add(mClassifyAction);
+            actions.Add(AgentSidebarFactory.CreateCommandAction(ActionName.RemoveWorktimer, Properties.Resources.RemoveWorktimer, ActionGlyph,
+                null, () => Properties.Resources.RemoveWorktimer, CancelWorktimer));
+            AddRequestHelpAction(host, actions);
 
-            mSidebarActions = new ReadOnlyObservableCollection<IContentInformation>(new ObservableCollection<IContentInformation>
-            {
-                SetAccountCodeAction, mClassifyAction, removeWorktimerAction, requestHelpAction
-            });
+            mSidebarActions = new ReadOnlyObservableCollection<IContentInformation>(actions);
             OnPropertyChanged("SidebarActions");
         }
+
+        /// <summary>
+        /// The set-account-code and request-help actions, with their popovers, are added in
+        /// Feature.Popovers.cs; while their view models do not build, the sidebar goes without them.
+        /// </summary>
+        partial void AddSetAccountCodeAction(IExtensionHost host, ObservableCollection<IContentInformation> actions);
+
+        partial void AddRequestHelpAction(IExtensionHost host, ObservableCollection<IContentInformation> actions);
 
         /// <summary>
         /// The popover actions' own work: none; the host opens the action's PopoverContent when the

@@ -281,7 +281,7 @@ namespace RealtimeExtension.ViewModels
 
         void IEnterpriseStatusObserver.OnApplicationLoadedEmployee(Object sender, IEmployeeAssistant assistant)
 		{
-			Extension.ExecuteOnUIThread(() =>
+			Extension.ExecuteOnUIThread = () =>
 			{
 				// Views are rebuilt on each employee load and must exist before the saved
 				// selection, view and width are applied below.
@@ -299,12 +299,12 @@ namespace RealtimeExtension.ViewModels
 				UpdatePersistedCardSelection();
 				UpdatePersistedDeviceViewSelection();
 				UpdatePersistedPaneWidths();
-			});
+			};
 		}
 
         void IEnterpriseStatusObserver.OnApplicationUnloadedEmployee(Object sender, IEmployeeAssistant assistant)
 		{
-			Extension.ExecuteOnUIThread(() =>
+			Extension.ExecuteOnUIThread = () =>
 			{
 				DeviceBrowserViewContent.PinnedDevice = null;
 				if (DeviceViews != null)
@@ -315,7 +315,7 @@ namespace RealtimeExtension.ViewModels
 					DeviceViews.ForEach(vm => vm.Dispose());
 					DeviceViews.Clear();
 				}
-			});
+			};
 		}
 
         void IEnterpriseStatusObserver.OnApplicationLoadedEnterprise(Object sender, IEnterpriseAssistant enterpriseAssistant)
@@ -390,7 +390,7 @@ namespace RealtimeExtension.ViewModels
 		private void UpdatePersistedCardSelection()
 		{
 			var getPersistedSelection = "";
-			ExtensionHost.LoadProfileData(ProfileKeyRealtimeSelection, ref getPersistedSelection);
+			ExtensionHost.LoadProfileData(ProfileKeyRealtimeSelection, out getPersistedSelection);
 
 			if (String.IsNullOrEmpty(getPersistedSelection))
 				return;
@@ -448,7 +448,7 @@ namespace RealtimeExtension.ViewModels
 		private void UpdatePersistedDeviceViewSelection()
 		{
 			var selectedDeviceView = "";
-			ExtensionHost.LoadProfileData(ProfileKeyRealtimeDeviceView, ref selectedDeviceView);
+			ExtensionHost.LoadProfileData(ProfileKeyRealtimeDeviceView, out selectedDeviceView);
 			// Falls back to the first view when the saved type is missing or no longer matches any
 			// view.
 			var deviceTypeView = DeviceViews.FirstOrDefault(view => view.DeviceType.ToString() == selectedDeviceView);
@@ -465,7 +465,7 @@ namespace RealtimeExtension.ViewModels
 		private void UpdatePersistedPaneWidths()
 		{
 			var devicePaneWidths = "";
-			ExtensionHost.LoadProfileData(ProfileKeyRealtimePaneWidths, ref devicePaneWidths);
+			ExtensionHost.LoadProfileData(ProfileKeyRealtimePaneWidths, out devicePaneWidths);
 
 			if (!String.IsNullOrEmpty(devicePaneWidths))
 			{

@@ -39,6 +39,7 @@ using jaltaRen.Lookup;
 
 namespace Ignite.ViewModels
 {
+    using Resources = Ignite.Properties.Resources;
   internal class DashboardViewModel : ViewModelBase, IStatusPanelHost, IEnterpriseStatusObserver
   {
     private static readonly string ProfileKey = "mainwindowsizeandposition";

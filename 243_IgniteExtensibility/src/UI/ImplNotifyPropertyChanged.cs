@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Linq.Expressions;
 using jaltaRen.Framework.Common.Logging;
 using Ignite.Extensibility.UI;
 
@@ -39,6 +40,21 @@ namespace Ignite.Extensibility.Models
             {
                 this.OnPropertyChanged(propertyName);
             }
+        }
+
+        /// <summary>
+        /// Sets the value as above, naming the properties by expressions such as () => Name.
+        /// </summary>
+        protected void SetPropertyValue<T>(T value, ref T field, Expression<Func<object>> property, params Expression<Func<object>>[] moreProperties)
+        {
+            SetPropertyValue(value, ref field, new[] { property }.Concat(moreProperties).Select(PropertyName).ToArray());
+        }
+
+        private static string PropertyName(Expression<Func<object>> property)
+        {
+            // A value-type property is boxed to object, which wraps the member access in a Convert.
+            var body = property.Body is UnaryExpression unary ? unary.Operand : property.Body;
+            return ((MemberExpression)body).Member.Name;
         }
 
         public virtual void OnPropertyChanged(string propertyName)

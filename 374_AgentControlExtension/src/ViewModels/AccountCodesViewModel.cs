@@ -170,7 +170,7 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
         mExtensionHost.AddObserver (observer: this );
 
         ApplyAction = new AgentCommandItem(ActionName.Apply, ExecutePopoverAction) { Title = Resources.Apply };
-        ClearAction = new AgentCommandItem(ActionName.ClearAccountCode, ExecutePopoverAction) { Visible = false };
+        ClearAction = new AgentCommandItem(ActionName.Clear, ExecutePopoverAction) { Visible = false };
         CancelAction = new AgentCommandItem(ActionName.Cancel, ExecutePopoverAction) { Title = Resources.Cancel };
 
         // The assignment has not yet happened when SelectedItem is set during construction, so the
@@ -197,13 +197,13 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
                 // The enterprise setting chooses the layout: grouped by account code category, or
                 // by the configured account code groups.
                 return ConfigProvider.GetEnterprise().DisplayAccountCodesInCategories 
-                    ? AccountCodeCategoryFactory.BuildUnrootTree (accountCodeList: GetEmployeeAccountCodes (), categoryCreator: this.CreateAccountCodeContext, leafCreator: this.CreateAccountCodeContext) 
-                    : AccountCodeCategoryFactory.BuildUnrootTree (rootAccountCodeGroups: ConfigProvider.GetAccountCodeGroups ().ToSafeList (), accountCodeList: GetEmployeeAccountCodes (), categoryCreator: this.CreateAccountCodeContext, leafCreator: this.CreateAccountCodeContext);
+                    ? AccountCodeCategoryFactory.BuildUnrootTree (accountCodes: GetEmployeeAccountCodes (), branchCreator: this.CreateAccountCodeContext, leafCreator: this.CreateAccountCodeContext) 
+                    : AccountCodeCategoryFactory.BuildUnrootTree (accountCodeGroups: ConfigProvider.GetAccountCodeGroups ().ToSafeList (), accountCodes: GetEmployeeAccountCodes (), branchCreator: this.CreateAccountCodeContext, leafCreator: this.CreateAccountCodeContext);
             }
         }
         catch (Exception exception)
         {
-            Logger.Log (source: this, level: Level.Error, message: "Unable to load account codes: {0}", args: [exception.Message]);
+            Logger.Log (obj: this, eventLevel: Level.Error, messageFormat: "Unable to load account codes: {0}", messageParams: [exception.Message]);
         }
 
         // Also reached after an exception, so callers always get a non-null sequence.
@@ -305,14 +305,14 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
 
     private AccountCodeContext CreateAccountCodeContext (AccountCodeCategory category, IEnumerable<AccountCodeContext> childItems)
     {
-        var accountCodeContext = new AccountCodeContext (caption: category.Name, accountCode: null, subitems: childItems);
+        var accountCodeContext = new AccountCodeContext (caption: category.Name, accountCode: null, subAccountCodeItems: childItems);
         accountCodeContext.PropertyChanged += this.AccountCode_OnPropertyChanged;
         return accountCodeContext;
     }
 
     private AccountCodeContext CreateAccountCodeContext (AccountCodeGroup accountCodeGroup, IEnumerable<AccountCodeContext> aChildItems)
     {
-        var accountCodeContext = new AccountCodeContext (caption: accountCodeGroup.Name, accountCode: null, subitems: aChildItems);
+        var accountCodeContext = new AccountCodeContext (caption: accountCodeGroup.Name, accountCode: null, subAccountCodeItems: aChildItems);
         accountCodeContext.PropertyChanged += this.AccountCode_OnPropertyChanged;
         return accountCodeContext;
     }

@@ -129,7 +129,7 @@ namespace AgentControlExtension.ViewModels
                 // list.
                 if (mActions == null)
                 {
-                    ApplyAction = new AgentCommandItem(ActionName.Accept, Apply)
+                    ApplyAction = new AgentCommandItem(ActionName.Apply, Apply)
                     {
                         Title = AgentControlExtension.Properties.Resources.Apply
                     };
@@ -149,7 +149,7 @@ namespace AgentControlExtension.ViewModels
                     {
                         Title = AgentControlExtension.Properties.Resources.JoinDefaults
                     },
-                    new AgentCommandItem(ActionName.Deselect, Clear)
+                    new AgentCommandItem(ActionName.Clear, Clear)
                     {
                         Title = AgentControlExtension.Properties.Resources.Clear
                     },

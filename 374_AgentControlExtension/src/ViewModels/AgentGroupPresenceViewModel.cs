@@ -586,7 +586,7 @@ namespace AgentControlExtension.ViewModels
         {
             get
             {
-                return PowerPanelType.AgentPresence;
+                return PowerPanelType.AgentGroupPresenceView;
             }
         }
 

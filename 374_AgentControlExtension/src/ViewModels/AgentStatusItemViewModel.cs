@@ -412,7 +412,7 @@ namespace AgentControlExtension.ViewModels
             {
                 // A logged-out state contributes no capacity. For example, states allowing 3 and 2
                 // conversations, with the second logged out, give a total of 3.
-                return SumValues(collection, value => value.CurrentState == jaltaRen.Application.Data.RealTime.Statistics.CurrentState.Logout ? 0 : value.MaxAllowedConversations);
+                return SumValues(collection, value => value.CurrentState == jaltaRen.Application.Data.RealTime.Statistics.CurrentState.LoggedOut ? 0 : value.MaxAllowedConversations);
             });
             mTotalAllowed.PropertyChanged += (s, args) =>
             {

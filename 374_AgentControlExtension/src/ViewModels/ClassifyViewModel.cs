@@ -120,15 +120,15 @@ namespace AgentControlExtension.ViewModels
 			// Registered as an observer here and removed again in OnDispose. Without disposal, the
 			// host keeps this instance alive.
 			mExtensionHost.AddObserver(this);
-			ApplyAction = new AgentCommandItem(ActionName.Accept, ExecutePopoverAction)
+			ApplyAction = new AgentCommandItem(ActionName.Apply, ExecutePopoverAction)
 			{
 				Title = Properties.Resources.Apply
 			};
-			ClearAction = new AgentCommandItem(ActionName.RemoveAccountCode, ExecutePopoverAction)
+			ClearAction = new AgentCommandItem(ActionName.Clear, ExecutePopoverAction)
 			{
 				Visible = false
 			};
-			CancelAction = new AgentCommandItem(ActionName.CancelViewModal, ExecutePopoverAction)
+			CancelAction = new AgentCommandItem(ActionName.Cancel, ExecutePopoverAction)
 			{
 				Title = Properties.Resources.Cancel
 			};
@@ -318,11 +318,11 @@ namespace AgentControlExtension.ViewModels
 		}
 		private void ExecutePopoverAction(IContentAction action)
 		{
-			if (action.Key == ActionName.Accept)
+			if (action.Key == ActionName.Apply)
 			{
 				this.Apply();
 			}
-			else if (action.Key == ActionName.CancelViewModal)
+			else if (action.Key == ActionName.Cancel)
 			{
 				this.Cancel();
 			}
@@ -340,7 +340,7 @@ namespace AgentControlExtension.ViewModels
 					// is sent, but the popover is still dismissed below. A selected category or
 					// group has no AccountCode, so accountCode.ID throws here; that lands in the
 					// catch and is logged.
-					AcdConversation conversation = EmployeeAssistant.AcdConversations.Query<AcdConversation>(x => x.FirstOrDefault(y => y.MediaServerType.IsVoiceServer()&& y.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Connected));
+					AcdConversation conversation = EmployeeAssistant.AcdConversations.Query<AcdConversation>(x => x.FirstOrDefault(y => y.MediaServerType.IsVoiceServer()&& y.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Active));
                     if (conversation!=null)
                     {
 						mRealtimeServer.EnterClassificationCode(conversation, accountCode.ID);

@@ -170,7 +170,7 @@ namespace AgentControlExtension.ViewModels {
 
             mRealtimeServer = Extension.Instance.ExtensionHost.ServerFactory.Encapsulate<Ignite.Extensibility.Enterprise.IRealtimeServer>(null);           
 
-            ApplyAction = new AgentCommandItem(ActionName.Call, ExecutePopoverAction) { Title = Properties.Resources.Call };
+            ApplyAction = new AgentCommandItem(ActionName.Apply, ExecutePopoverAction) { Title = Properties.Resources.Call };
             ClearAction = new AgentCommandItem(ActionName.Clear, ExecutePopoverAction) { Visible = false };
             CancelAction = new AgentCommandItem(ActionName.Cancel, ExecutePopoverAction) { Title = Properties.Resources.Close };
 
@@ -593,7 +593,7 @@ namespace AgentControlExtension.ViewModels {
         /// </summary>
         private void ExecutePopoverAction(IContentAction action)
         {
-            if (action.Key == ActionName.Call)
+            if (action.Key == ActionName.Apply)
             {
                 Apply();
             }

@@ -49,7 +49,7 @@ namespace AgentControlExtension.ViewModels
 
         public bool IsVisible { get { return true; } }
 
-        public PowerPanelType ViewKey { get { return PowerPanelType.Settings; } }
+        public PowerPanelType ViewKey { get { return PowerPanelType.SettingsView; } }
 
         public string PanelTitle { get { return "Settings"; } }
 
@@ -132,8 +132,8 @@ namespace AgentControlExtension.ViewModels
            
             // Apply starts disabled and is enabled only by change handlers; Apply and Reset
             // disable it again.
-            ApplyAction = new AgentCommandItem(ActionName.ApplySettings, Apply) { Title = Properties.Resources.Apply, Enabled = false} as IContentAction;
-            CancelAction = new AgentCommandItem(ActionName.CancelSettings, Cancel) { Title = Properties.Resources.Cancel, Enabled = true} as IContentAction;
+            ApplyAction = new AgentCommandItem(ActionName.Apply, Apply) { Title = Properties.Resources.Apply, Enabled = false} as IContentAction;
+            CancelAction = new AgentCommandItem(ActionName.Cancel, Cancel) { Title = Properties.Resources.Cancel, Enabled = true} as IContentAction;
             Actions = new List<IContentAction>() { ApplyAction, CancelAction };
 
             this.ApplyAction.Enabled = false;

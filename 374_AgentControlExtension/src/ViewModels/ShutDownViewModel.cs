@@ -23,7 +23,7 @@ namespace AgentControlExtension.ViewModels
 
         public bool IsVisible { get { return true; } }
 
-        public PowerPanelType ViewKey { get { return PowerPanelType.ShutDown; } }
+        public PowerPanelType ViewKey { get { return PowerPanelType.ShutDownView; } }
 
         public string PanelTitle { get { return "ShutDown"; } }
 
@@ -60,7 +60,7 @@ namespace AgentControlExtension.ViewModels
         {
 
             // The action name is shared with the settings panel's Cancel.
-            CancelAction = new AgentCommandItem(ActionName.CancelSettings, Cancel) { Title = Properties.Resources.Cancel, Enabled = true } as IContentAction;
+            CancelAction = new AgentCommandItem(ActionName.Cancel, Cancel) { Title = Properties.Resources.Cancel, Enabled = true } as IContentAction;
 
             Actions = new List<IContentAction>() { CancelAction };
 

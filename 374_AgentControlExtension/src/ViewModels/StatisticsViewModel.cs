@@ -27,7 +27,7 @@ namespace AgentControlExtension.ViewModels
         
         public bool IsVisible => true;
 
-        public PowerPanelType ViewKey => PowerPanelType.Statistics;
+        public PowerPanelType ViewKey => PowerPanelType.StatisticsView;
 
         public string PanelTitle => "Statistics";
         public object Items => null;

@@ -31,7 +31,7 @@ namespace AgentControlExtension.ViewModels
                 {
                     // Picks the most recently entered worktimer state; null when the agent has
                     // none, which falls through to plain elapsed time.
-                    var worktimerState = EmployeeAssistant.AgentStates.Query(s => s.Where(a => a.CurrentState == CurrentState.InWorktimer).OrderBy(t => t.EnteredStateOn).LastOrDefault());
+                    var worktimerState = EmployeeAssistant.AgentStates.Query(s => s.Where(a => a.CurrentState == CurrentState.WorkTimer).OrderBy(t => t.EnteredStateOn).LastOrDefault());
                     if (worktimerState != null)
                     {
                         // Same worktimer state as the last read: reuse the cached queue and

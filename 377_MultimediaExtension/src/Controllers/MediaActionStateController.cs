@@ -34,6 +34,7 @@ using jalreVia;
 
 namespace MultimediaExtension.Controllers
 {
+    using Resources = MultimediaExtension.Properties.Resources;
 	/// <summary>
 	/// Handles the media actions for the active <see cref="FolderContentViewModel"/>.
 	/// </summary>

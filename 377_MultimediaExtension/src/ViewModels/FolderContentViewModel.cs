@@ -42,6 +42,7 @@ using System.Reflection;
 
 namespace MultimediaExtension.ViewModels
 {
+    using Resources = MultimediaExtension.Properties.Resources;
     public class FolderContentViewModel : ViewModelBase, IGroupHeaderCoordinator, IMediaSearchObserver, IMediaObserver, IServerConnectionObserver, IEnterpriseStatusObserver, IMediaViewModelObserver, IHandlePropertyChanged, ISupportEventAggregator, IFilterPaneObserver
     {
         private IDisposable mShowDraftsTimer;

@@ -28,6 +28,7 @@ using Ignite.Extensibility.Extensions;
 
 namespace MultimediaExtension.ViewModels
 {
+    using Resources = MultimediaExtension.Properties.Resources;
 	public class FoldersViewModel : ViewModelBase, IEnterpriseStatusObserver
 	{
 		#region Fields

@@ -40,6 +40,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace MultimediaExtension.ViewModels {
+    using Resources = MultimediaExtension.Properties.Resources;
     public class MediaViewModel : ViewModelBase, IHandle<SelectionModeChangeMessage>
 	{
         #region Class Variables

@@ -12,6 +12,7 @@ using System.Windows.Data;
 
 namespace MultimediaExtension.ViewModels
 {
+    using Resources = MultimediaExtension.Properties.Resources;
 	public class SortAndGroupViewModel : ViewModelBase
 	{
 		private static string mComboSeparator;

@@ -19,6 +19,7 @@ using jaltaRen.Lookup;
 
 namespace MultimediaExtension.ViewModels
 {
+    using Resources = MultimediaExtension.Properties.Resources;
     public abstract class VoiceWindowModel : ViewModelBase
     {
         public bool WasMaximized { get; set; }
