@@ -252,7 +252,7 @@ namespace BackupRestorer.Transformations
             TransformUtil.CreateVariable(aDataSet, "<<DurationInSystem>>", VariableType.Number, CategoryType.Inqueue, "DurationInSystemDescription", "Inqueue", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, true, false);
             // Message is the only entry that uses the System date and time formats. All others use
             // None.
-            TransformUtil.CreateVariable(aDataSet, "<<Message>>", VariableType.Boolean, CategoryType.Sms, "MessageDescription", "SMS", true, Telephony.DateFormatType.System, Telephony.TimeFormatType.System, true, false);
+            TransformUtil.CreateVariable(aDataSet, "<<Message>>", VariableType.Boolean, CategoryType.Sms, "MessageDescription", "SMS", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, true, false);
             TransformUtil.CreateVariable(aDataSet, "<<BusinessTimeZone>>", VariableType.Boolean, CategoryType.System, "BusinessTimezoneDescription", "System", true, Telephony.DateFormatType.None, Telephony.TimeFormatType.None, false, false);
         }
 

@@ -180,7 +180,7 @@ namespace BackupRestorer.Transformations
                     return;
                 }
 
-                string defaultWorkflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.InboundSMSVoiceCallback);
+                string defaultWorkflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.SubroutineDefaultInboundSMSVoiceCallback);
 
                 // The raw backup is checked by name, so a customer subroutine with the default
                 // name blocks creation.
@@ -189,7 +189,7 @@ namespace BackupRestorer.Transformations
                 if (existingWorkflow == null)
                 {
                     Logger.Log(Level.Info, "CreateDefaultInboundSMSVoiceCallbackSubroutine - Creating Subroutine '{0}' ...", defaultWorkflowName);
-                    TransformerChain.CreateDefaultWorkflow(aTransformedData, Guid.NewGuid(), DefaultWorkflowProvider.DefaultWorkflow.InboundSMSVoiceCallback, WorkflowType.DefaultSubroutine, TableName.tblConfig_VWM_Subroutine.ToString());
+                    TransformerChain.CreateDefaultWorkflow(aTransformedData, Guid.NewGuid(), DefaultWorkflowProvider.DefaultWorkflow.SubroutineDefaultInboundSMSVoiceCallback, WorkflowType.DefaultSubroutine, TableName.tblConfig_VWM_Subroutine.ToString());
                 }
                 else
                 {

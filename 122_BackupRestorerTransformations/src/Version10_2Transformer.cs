@@ -33,7 +33,7 @@ namespace BackupRestorer.Transformations
             if (aTransformedData.Tables.Contains(TableName.tblConfig_VWM_Variables.ToString()))
             {
                 DataRow variable = aTransformedData.Tables[TableName.tblConfig_VWM_Variables.ToString()].AsEnumerable().FirstOrDefault(
-                    c => c.Field<System.Guid>("Pkey") == SystemVariableConstants.CallVariableMapping[VariableTagsString.Language]);
+                    c => c.Field<System.Guid>("Pkey") == SystemVariableConstants.CallVariableMapping[SystemVariableConstants.ActiveLanguage]);
                 if (variable != null)
                 {
                     variable["Category"] = CategoryType.System.ToString();
@@ -65,7 +65,7 @@ namespace BackupRestorer.Transformations
                     return;
                 }
 
-                string defaultWorkflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.ChatEmailTranscript);
+                string defaultWorkflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.SubroutineChatResponseEmailTranscript);
 
                 // The name goes into a filter expression unescaped, so a quote in it would break
                 // the Select.
@@ -74,7 +74,7 @@ namespace BackupRestorer.Transformations
                 if (existingWorkflow == null)
                 {
                     Logger.Log(Level.Info, "CreateDefaultChatEmailTranscriptSubroutine - Creating Subroutine '{0}' ...", defaultWorkflowName);
-                    TransformerChain.CreateDefaultWorkflow(aTransformedData, Guid.NewGuid(), DefaultWorkflowProvider.DefaultWorkflow.ChatEmailTranscript, WorkflowType.ChatEmailTranscript, TableName.tblConfig_VWM_Subroutine.ToString());
+                    TransformerChain.CreateDefaultWorkflow(aTransformedData, Guid.NewGuid(), DefaultWorkflowProvider.DefaultWorkflow.SubroutineChatResponseEmailTranscript, WorkflowType.ChatResponseEmailTranscript, TableName.tblConfig_VWM_Subroutine.ToString());
                 }
                 else
                 {

@@ -32,8 +32,8 @@ namespace BackupRestorer.Transformations
                 "HttpReferrerDescription",
                 "Chat",
                 true,
-                DateFormatType.System,
-                TimeFormatType.System,
+                DateFormatType.None,
+                TimeFormatType.None,
                 true,
                 false);
 
@@ -45,8 +45,8 @@ namespace BackupRestorer.Transformations
                 "ChatPropertyBagDescription",
                 "Chat",
                 true,
-                DateFormatType.System,
-                TimeFormatType.System,
+                DateFormatType.None,
+                TimeFormatType.None,
                 true,
                 false);
         }

@@ -49,7 +49,7 @@ namespace BackupRestorer.Transformations
                 }
 
                 string workflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow
-                    .IntelligentRoutingDiallingOutWordQueueCallbackRequest);
+                    .SubroutineDOQCallBackRequest);
                 // The existence check reads the raw backup, but the new workflow is created in the
                 // transformed data. The name is inserted into the filter unescaped, so a quote in
                 // it would break the expression.
@@ -58,7 +58,7 @@ namespace BackupRestorer.Transformations
                     Logger.Log(Level.Info, $@"CreateDefaultDialOutOfQueueCallbackRequestSubroutine - Creating '{workflowName}' ...");
 
                     const DefaultWorkflowProvider.DefaultWorkflow defaultWorkflow =
-                        DefaultWorkflowProvider.DefaultWorkflow.IntelligentRoutingDiallingOutWordQueueCallbackRequest;
+                        DefaultWorkflowProvider.DefaultWorkflow.SubroutineDOQCallBackRequest;
                     string xamlPath = DefaultWorkflowProvider.GetXamlPath(defaultWorkflow);
                     string inputXaml = WorkflowXmlServices.GetXML(WorkflowXmlServices.LoadFromFile(xamlPath));
 

@@ -281,7 +281,7 @@ namespace BackupRestorer.Transformations
                     return;
                 }
 
-                string defaultHPiqSaveCallbackSubroutineName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.HPiQ_Save_Callback_Subroutine);
+                string defaultHPiqSaveCallbackSubroutineName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackSave);
                 // Existence is checked by name against the raw data, so a subroutine restored from
                 // the backup is reused and not duplicated.
                 DataRow[] defaultHPiqSaveCallbackSubroutine = aRawData.Tables["tblConfig_VWM_Subroutine"].Select(string.Format("Name = '{0}'", defaultHPiqSaveCallbackSubroutineName));
@@ -292,7 +292,7 @@ namespace BackupRestorer.Transformations
                     Logger.Log(Level.Info, "CreateHPiQWorkflowsAndSubroutines - Creating Subroutine '{0}' ...", defaultHPiqSaveCallbackSubroutineName);
                     // Subroutines are created before the callflow, because the callflow XAML below
                     // needs their Pkeys.
-                    TransformerChain.CreateDefaultWorkflow(aTransformedData, subroutinePkey, DefaultWorkflowProvider.DefaultWorkflow.HPiQ_Save_Callback_Subroutine, WorkflowType.HPiQ, "tblConfig_VWM_Subroutine");
+                    TransformerChain.CreateDefaultWorkflow(aTransformedData, subroutinePkey, DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackSave, WorkflowType.HPiQ, "tblConfig_VWM_Subroutine");
                     defaultHPiqSaveCallbackSubroutineId = subroutinePkey; 
                 }
                 else
@@ -301,14 +301,14 @@ namespace BackupRestorer.Transformations
                     defaultHPiqSaveCallbackSubroutineId = defaultHPiqSaveCallbackSubroutine[0]["Pkey"];
                 }
 
-                string defaultHPiqAgentAnsweringCallbackSubroutineName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.HPiQ_Agent_Answers_Callback_Subroutine);
+                string defaultHPiqAgentAnsweringCallbackSubroutineName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackAgentAnswer);
                 DataRow[] defaultHPiqAgentAnsweringCallbackSubroutine = aRawData.Tables["tblConfig_VWM_Subroutine"].Select(string.Format("Name = '{0}'", defaultHPiqAgentAnsweringCallbackSubroutineName));
                 if (defaultHPiqAgentAnsweringCallbackSubroutine.FirstOrDefault() == null)
                 {
                     // create the new subroutine
                     Guid subroutinePkey = Guid.NewGuid();
                     Logger.Log(Level.Info, "CreateHPiQWorkflowsAndSubroutines - Creating Subroutine '{0}' ...", defaultHPiqAgentAnsweringCallbackSubroutineName);
-                    TransformerChain.CreateDefaultWorkflow(aTransformedData, subroutinePkey, DefaultWorkflowProvider.DefaultWorkflow.HPiQ_Agent_Answers_Callback_Subroutine, WorkflowType.HPiQ, "tblConfig_VWM_Subroutine");
+                    TransformerChain.CreateDefaultWorkflow(aTransformedData, subroutinePkey, DefaultWorkflowProvider.DefaultWorkflow.SubroutineHPiQCallbackAgentAnswer, WorkflowType.HPiQ, "tblConfig_VWM_Subroutine");
                     defaultHPiqAgentAnsweringCallbackSubroutineId = subroutinePkey; 
                 }
                 else
@@ -318,13 +318,13 @@ namespace BackupRestorer.Transformations
                 }
 
                 // create the new HPiQ workflow
-                string defaultWorkflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.HPiQ_Default_Master_Callflow);
+                string defaultWorkflowName = DefaultWorkflowProvider.GetWorkflowName(DefaultWorkflowProvider.DefaultWorkflow.HPiQCallback);
                 DataRow[] defaultWorkflow = aRawData.Tables["tblConfig_VWM_Callflow"].Select(string.Format("Name = '{0}'", defaultWorkflowName));
                 if (defaultWorkflow.FirstOrDefault() == null)
                 {
                     Logger.Log(Level.Info, "CreateHPiQWorkflowsAndSubroutines - Creating Workflow '{0}' ...", defaultWorkflowName);
 
-                    DefaultWorkflowProvider.DefaultWorkflow hpiqdefaultWorkflowType = DefaultWorkflowProvider.DefaultWorkflow.HPiQ_Default_Master_Callflow;
+                    DefaultWorkflowProvider.DefaultWorkflow hpiqdefaultWorkflowType = DefaultWorkflowProvider.DefaultWorkflow.HPiQCallback;
                     string xamlPath = DefaultWorkflowProvider.GetXamlPath(hpiqdefaultWorkflowType);
                     string xaml = jaltaRen.Xml.Utilities.Workflow.WorkflowXmlServices.GetXML(jaltaRen.Xml.Utilities.Workflow.WorkflowXmlServices.LoadFromFile(xamlPath));
 
