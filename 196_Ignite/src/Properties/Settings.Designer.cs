@@ -11,7 +11,7 @@ namespace Ignite.Properties {
         static Settings() {
             try
             {
-                Default.WatchConfiguration();
+                global::jaltaRen.Framework.Common.Configuration.ConfigurationExtensions.WatchConfiguration(Default);
                 _ = Default.DefaultSettingsInitializer;
             }
             catch (global::System.Exception e)
