@@ -47,7 +47,7 @@ namespace Xceed.Grid.Collections
         public ColumnList() { }
         internal ColumnList(IGridOwner owner) { Owner = owner; }
         public Column this[string fieldName] => m_items.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
-        public void Add(Column column) => AddItem(column);
+        public int Add(Column column) { AddItem(column); return m_items.Count - 1; }
         public void AddRange(Column[] columns) { foreach (var c in columns) AddItem(c); }
         public void Insert(int index, Column column) => InsertItem(index, column);
         public void Remove(Column column) => RemoveItem(column);

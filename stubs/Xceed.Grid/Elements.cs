@@ -426,7 +426,16 @@ namespace Xceed.Grid
         public void CancelEdit() => LeaveEdit(false);
         public void EndEdit() => LeaveEdit(true);
         public int GetFittedWidth() => CellViewer?.GetFittedWidth(this) ?? TextRenderer.MeasureText(GetDisplayText(), Font).Width + 6;
-        public int GetFittedHeight() => CellViewer?.GetFittedHeight(this, AutoHeightMode.Cells) ?? Font.Height + 4;
+        public int GetFittedHeight() => GetFittedHeight(AutoHeightMode.Cells);
+        internal int GetFittedHeight(AutoHeightMode mode) => (CellViewer ?? ParentColumn?.CellViewer)?.GetFittedHeight(this, mode) ?? Font.Height + 4;
+        /// <summary>Takes drops: the grid hands the control's DragOver/DragDrop to the cell under the pointer.</summary>
+        public bool AllowDrop { get; set; }
+        public event DragEventHandler DragDrop;
+        public event DragEventHandler DragOver;
+        internal void RaiseDragDrop(DragEventArgs e) => DragDrop?.Invoke(this, e);
+        internal void RaiseDragOver(DragEventArgs e) => DragOver?.Invoke(this, e);
+        /// <summary>Starts a drag from the grid control that shows the cell.</summary>
+        public DragDropEffects DoDragDrop(object data, DragDropEffects allowedEffects) => GridControl?.DoDragDrop(data, allowedEffects) ?? DragDropEffects.None;
         public bool IsValueAtDefault => m_value == null || m_value is DBNull;
         internal Column FindColumn()
         {
@@ -443,7 +452,7 @@ namespace Xceed.Grid
         public override object Clone()
         {
             var c = (Cell)base.Clone();
-            c.ParentRow = null; c.ValueChanged = null; c.LeavingEdit = null; c.EditLeft = null; c.ValidationError = null;
+            c.ParentRow = null; c.ValueChanged = null; c.LeavingEdit = null; c.EditLeft = null; c.ValidationError = null; c.DragDrop = null; c.DragOver = null;
             c.IsBeingEdited = false;
             return c;
         }
@@ -497,6 +506,8 @@ namespace Xceed.Grid
         }
         public bool IsCurrent => GridControl?.CurrentRow == this;
         public AutoHeightMode AutoHeightMode { get; set; }
+        /// <summary>The height that shows the row's content in full.</summary>
+        public virtual int GetFittedHeight(AutoHeightMode mode) => mode == AutoHeightMode.None ? Height : Font.Height + 6;
         public event EventHandler HeightChanged;
         internal virtual ColumnList OwnerColumns => ParentGrid?.Columns ?? m_grid?.Columns;
         public virtual void Remove()
@@ -514,6 +525,14 @@ namespace Xceed.Grid
     {
         public CellRow() { Cells = new CellList(this); }
         public CellList Cells { get; private set; }
+        /// <summary>The tallest fitted height of the row's visible cells.</summary>
+        public override int GetFittedHeight(AutoHeightMode mode)
+        {
+            if (mode == AutoHeightMode.None) return Height;
+            int h = 0;
+            foreach (Cell c in Cells) if (c.Visible && (c.ParentColumn?.Visible ?? true)) h = Math.Max(h, c.GetFittedHeight(mode));
+            return h > 0 ? h : base.GetFittedHeight(mode);
+        }
         internal virtual void OnCellValueChanged(Cell cell) { }
         /// <summary>Ends the edit of the row's cells; only a data row has values to write back.</summary>
         public virtual void EndEdit() { }
@@ -546,6 +565,7 @@ namespace Xceed.Grid
         public override int Index => Owner?.DataRows.IndexOf(this) ?? -1;
         internal IGridOwner Owner => (IGridOwner)ParentGrid ?? GridControl;
         public DetailGridList DetailGrids => m_details ?? (m_details = new DetailGridList());
+        public bool AllowDrop { get; set; }
         public bool IsBeingEdited => m_editing;
         public bool IsDirty { get; private set; }
         public void BeginEdit() { m_editing = true; }

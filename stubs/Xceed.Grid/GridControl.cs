@@ -348,6 +348,10 @@ namespace Xceed.Grid
             if (el != m_hover) { m_hover?.RaiseMouseLeave(); m_hover = el; el?.RaiseMouseEnter(); }
             el?.RaiseMouseMove(e);
         }
+        /// <summary>Hands a drag over or a drop to the cell under the pointer when that cell takes drops.</summary>
+        private Cell DropCellAt(DragEventArgs e) => GetVisualGridElementAtPoint(PointToClient(new Point(e.X, e.Y))) is Cell c && c.AllowDrop ? c : null;
+        protected override void OnDragOver(DragEventArgs e) { base.OnDragOver(e); DropCellAt(e)?.RaiseDragOver(e); }
+        protected override void OnDragDrop(DragEventArgs e) { base.OnDragDrop(e); DropCellAt(e)?.RaiseDragDrop(e); }
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);

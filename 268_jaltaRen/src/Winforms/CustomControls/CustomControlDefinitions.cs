@@ -13,8 +13,6 @@ namespace jaltaRen.WinForms.CustomControls
     /// </summary>
     public delegate void CountChangedHandler(int newCount, int oldCount);
 
-    public delegate void FieldChangeHandler(CardFieldControl field);
-
     /// <summary>
     /// Values are explicit from 0 to 6, so Agent is the default.
     /// </summary>

@@ -1,0 +1,4 @@
+namespace jaltaRen.WinForms.CustomControls
+{
+    public delegate void FieldChangeHandler(CardFieldControl field);
+}
