@@ -19,6 +19,5 @@ namespace Elderix.RenvoVik.Models
 {
     public static partial class ModelExtensions
     {
-
     }
 }

@@ -342,6 +342,5 @@ namespace Elderix.RenvoVik.Models
 				}
 				return enterprise;
 		}
-
 	}
 }

@@ -429,6 +429,5 @@ namespace Elderix.RenvoVik.Models
 
             return result;
         }
-
     }
 }
