@@ -1,5 +1,4 @@
 using Csla.Core;
-using BindableBase = Csla.Core.BusinessBase;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Utilities;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -13,8 +13,8 @@ using Csla.Validation;
 namespace Csla.Core
 {
     [Serializable]
-    public abstract class BusinessBase : IEditableBusinessObject, IEditableObject, ICloneable, IDataErrorInfo,
-        INotifyPropertyChanged, IParent
+    public abstract class BusinessBase : BindableBase, IEditableBusinessObject, IEditableObject, ICloneable, IDataErrorInfo,
+        IParent
     {
         // field names are read and written by name by the program (see Entity.IsChild)
         private bool _isNew = true;
@@ -29,7 +29,6 @@ namespace Csla.Core
         [NotUndoable] private ValidationRules _validationRules;
         [NotUndoable] private Stack<KeyValuePair<Dictionary<FieldInfo, object>, Dictionary<string, object>>> _undoStack
             = new Stack<KeyValuePair<Dictionary<FieldInfo, object>, Dictionary<string, object>>>();
-        [NonSerialized] private PropertyChangedEventHandler _propertyChanged;
 
         protected BusinessBase()
         {
@@ -261,12 +260,6 @@ namespace Csla.Core
 
         #region Change notification
 
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            add { _propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(_propertyChanged, value); }
-            remove { _propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(_propertyChanged, value); }
-        }
-
         /// <summary>Runs the property's rules, marks the object dirty and raises PropertyChanged.</summary>
         protected virtual void PropertyHasChanged(string propertyName)
         {
@@ -286,14 +279,8 @@ namespace Csla.Core
             PropertyHasChanged(name.StartsWith("set_", StringComparison.Ordinal) ? name.Substring(4) : name);
         }
 
-        protected virtual void OnPropertyChanged(string propertyName)
-        {
-            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
-
         protected virtual void OnPropertyChanged(IPropertyInfo propertyInfo) => OnPropertyChanged(propertyInfo.Name);
 
-        protected virtual void OnUnknownPropertyChanged() => OnPropertyChanged(string.Empty);
 
         #endregion
 
