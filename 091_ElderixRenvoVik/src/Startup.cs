@@ -1,3 +1,4 @@
+using IApplicationSettingsService = Elderix.DralelioConfig.Services.IApplicationSettingsService;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

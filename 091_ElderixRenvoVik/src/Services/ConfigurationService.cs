@@ -1,4 +1,6 @@
 using IZenvafenDataContext = Elderix.DralelioConfig.Models.EntityFramework.IZenvafenDataContext;
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
+using SMTPServer = jaltaRen.Configuration.BusinessObjects.SMTPServer;
 using Csla;
 using Elderix.RenvoVik.Hubs;
 using Elderix.RenvoVik.Infrastructure;
@@ -378,7 +380,7 @@ namespace Elderix.RenvoVik.Services
 
             return employee;
         }
-        public Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.CatchAll)
+        public Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.None)
         {
             if (!employeeId.Equals(Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.WorkflowEmployeeId))
             {
@@ -389,7 +391,7 @@ namespace Elderix.RenvoVik.Services
                 }
                 catch (InvalidOperationException)
                 {
-                    Logger.Log(this, Level.Error, "GetAgentFromEmployeeId: Invalid employee id [{0}].{1}", employeeId, actionType != ActionType.CatchAll ? " ActionType: " + actionType.ToString() : string.Empty);
+                    Logger.Log(this, Level.Error, "GetAgentFromEmployeeId: Invalid employee id [{0}].{1}", employeeId, actionType != ActionType.None ? " ActionType: " + actionType.ToString() : string.Empty);
                 }
                 catch (MissingAgentException mae)
                 {

@@ -1,5 +1,8 @@
 using EmployeeGreetingModel = AgentControlExtension.Models.EmployeeGreetingModel;
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+using Employee = jaltaRen.Configuration.BusinessObjects.Employee;
+using AgentGroup = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup;
 using System;
 using System.Collections.Generic;
 using System.Linq;

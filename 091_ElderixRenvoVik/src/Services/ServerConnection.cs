@@ -1,3 +1,4 @@
+using Authentication = jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using Microsoft.AspNet.SignalR;
 using Microsoft.AspNet.SignalR.Hubs;
 using Microsoft.AspNet.SignalR.Infrastructure;
@@ -131,7 +132,7 @@ namespace Elderix.RenvoVik.Services
 
             // Starts at a value that is not Success so the loop body runs at least once. An
             // exception keeps the previous status, which also forces a retry.
-            var status = jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.BadRequest;
+            var status = jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.FailedUnknown;
             while (status != jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
             {
                 try

@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;

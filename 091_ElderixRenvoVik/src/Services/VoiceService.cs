@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
