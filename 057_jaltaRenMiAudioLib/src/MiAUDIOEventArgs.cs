@@ -70,7 +70,7 @@ namespace jaltaRen.MiAudioLib
             // Depends on the numeric order of the enum. Every value declared between these two
             // bounds, inclusive, counts as shared memory, so reordering the enum changes the
             // result.
-            if (msg >= PF_MiAUDIO_MSG.MINET_CALL_CONNECTED && msg <= PF_MiAUDIO_MSG.MINET_CHANNEL_DISABLED_BY_FAR_CONNECTION)
+            if (msg >= PF_MiAUDIO_MSG.SHARED_MEM_OK && msg <= PF_MiAUDIO_MSG.SHARED_MEM_ACK_AUDIO_TX_FAILED)
 				isSharedMem = true;
 
 			return isSharedMem;
@@ -127,12 +127,12 @@ namespace jaltaRen.MiAudioLib
         }
 
         /// <summary>
-        /// Like the shared-memory test, this depends on the enum's declared order between heartbeat
-        /// and call-dropped, inclusive, and may overlap that range.
+        /// Like the shared-memory test, this depends on the enum's declared order of the four
+        /// MiNET channel states, inclusive.
         /// </summary>
         public static bool IsConnectionMessage(PF_MiAUDIO_MSG pF_MiAUDIO_MSG)
         {
-            if(pF_MiAUDIO_MSG >= PF_MiAUDIO_MSG.MINET_HEARTBEAT && pF_MiAUDIO_MSG <= PF_MiAUDIO_MSG.MINET_CALL_DROPPED)
+            if(pF_MiAUDIO_MSG >= PF_MiAUDIO_MSG.MINET_CHANNEL_NOT_CONNECTED_ANY_PBX && pF_MiAUDIO_MSG <= PF_MiAUDIO_MSG.MINET_CHANNEL_FALLING_BACK_TO_PRIMARY_PBX)
             {
                 return true;
             }

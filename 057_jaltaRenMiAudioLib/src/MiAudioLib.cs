@@ -10,7 +10,9 @@ namespace jaltaRen.MiAudioLib
         PF_DESKTOP_APP,
         PF_SERVER_APP,
         PF_MONITOR_APP,
-        PF_MIAUDIO_SERVICE
+        PF_MIAUDIO_SERVICE,
+        PF_INTELLIPHONE_APP,
+        PF_INTELLISOFTPHONE_APP
     }
 
     public struct PF_MiAUDIO_TRUSTEDAPP_PARAMS

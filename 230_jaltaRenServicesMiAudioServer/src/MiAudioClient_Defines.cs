@@ -69,9 +69,14 @@ namespace jaltaRen.Services.MiAudioServer
 		OPEN_FAILED_NOT_MIAUDIO_PORT = -15,
 		DTMF_GENERATE_FAILED_BUSY = -16,
 		ELDERIX_PORT_NOT_OPEN = -17,
-		FAILED_NO_MIAUDIO_PORTS = -18
+		FAILED_NO_MIAUDIO_PORTS = -18,
 
 		#endregion //Failure codes for Open()
+
+		/// <summary>
+		/// The call is understood but refused now (GetIsCallOnGoing: a call is in progress).
+		/// </summary>
+		SYNTAX_WAS_OK_BUT_FUNCTION_REFUSES_TO_RUN = -19
 	};
 
 	public enum PF_MiAUDIO_MSG

@@ -521,7 +521,7 @@ namespace jaltaRen.Services.MiAudioServer
                 }
             }
             SoftphoneService.DisconnectPhoneInstance(dn, ipPBX);
-            m_instance_PhoneStateChanged(this, new PhoneStateChangedEventArgs(ePhoneState.CLOSED, dn, ipPBX));
+            m_instance_PhoneStateChanged(this, new PhoneStateChangedEventArgs(ePhoneState.NotConnected, dn, ipPBX));
         }
     }
 }

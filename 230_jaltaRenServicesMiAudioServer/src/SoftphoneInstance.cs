@@ -122,16 +122,16 @@ namespace jaltaRen.Services.MiAudioServer
             switch (state)
             {
                 case PF_MiAUDIO_LINE_STATE.IDLE:
-                    retVal = eLampState.OFF;
+                    retVal = eLampState.Idle;
                     break;
                 case PF_MiAUDIO_LINE_STATE.TALKING:
-                    retVal = eLampState.ON;
+                    retVal = eLampState.Talking;
                     break;
                 case PF_MiAUDIO_LINE_STATE.RINGING:
-                    retVal = eLampState.FAST_BLINK;
+                    retVal = eLampState.Ringing;
                     break;
                 case PF_MiAUDIO_LINE_STATE.HOLDING:
-                    retVal = eLampState.SLOW_FLASH;
+                    retVal = eLampState.Holding;
                     break;
             }
 
@@ -593,79 +593,79 @@ namespace jaltaRen.Services.MiAudioServer
 
                 switch (button)
                 {
-                    case ePhoneButtons.Line0:
+                    case ePhoneButtons.LineAppereance1:
                         rc = PFMiAUDIO.PressPrimeLineButton(ref m_id);
                         break;
-                    case ePhoneButtons.Line1:
+                    case ePhoneButtons.LineAppereance2:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_01);
                         break;
-                    case ePhoneButtons.Line2:
+                    case ePhoneButtons.LineAppereance3:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_02);
                         break;
-                    case ePhoneButtons.Line3:
+                    case ePhoneButtons.LineAppereance4:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_03);
                         break;
-                    case ePhoneButtons.Line4:
+                    case ePhoneButtons.LineAppereance5:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_04);
                         break;
-                    case ePhoneButtons.Line5:
+                    case ePhoneButtons.LineAppereance6:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_05);
                         break;
-                    case ePhoneButtons.Line6:
+                    case ePhoneButtons.LineAppereance7:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_06);
                         break;
-                    case ePhoneButtons.Line7:
+                    case ePhoneButtons.LineAppereance8:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_07);
                         break;
-                    case ePhoneButtons.Line8:
+                    case ePhoneButtons.LineAppereance9:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_08);
                         break;
-                    case ePhoneButtons.Line9:
+                    case ePhoneButtons.LineAppereance10:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_09);
                         break;
-                    case ePhoneButtons.Line10:
+                    case ePhoneButtons.LineAppereance11:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_10);
                         break;
-                    case ePhoneButtons.Line11:
+                    case ePhoneButtons.LineAppereance12:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_11);
                         break;
-                    case ePhoneButtons.Line12:
+                    case ePhoneButtons.LineAppereance13:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_12);
                         break;
-                    case ePhoneButtons.Line13:
+                    case ePhoneButtons.LineAppereance14:
                         rc = PFMiAUDIO.PressLineButton(ref m_id, PF_5220_KEYS.LINE_13);
                         break;
-                    case ePhoneButtons.Softkey1:
+                    case ePhoneButtons.SoftButton1:
                         rc = PFMiAUDIO.PressSoftButton(ref m_id, PF_5220_SOFTBUTTON.LEFT);
                         break;
-                    case ePhoneButtons.Softkey2:
+                    case ePhoneButtons.SoftButton2:
                         rc = PFMiAUDIO.PressSoftButton(ref m_id, PF_5220_SOFTBUTTON.CENTER);
                         break;
-                    case ePhoneButtons.Softkey3:
+                    case ePhoneButtons.SoftButton3:
                         rc = PFMiAUDIO.PressSoftButton(ref m_id, PF_5220_SOFTBUTTON.RIGHT);
                         break;
-                    case ePhoneButtons.Superkey:
+                    case ePhoneButtons.SuperKey:
                         rc = PFMiAUDIO.PressSuperkeyButton(ref m_id);
                         break;
-                    case ePhoneButtons.Savekey:
+                    case ePhoneButtons.Hold:
                         rc = PFMiAUDIO.PressHoldButton(ref m_id);
                         break;
-                    case ePhoneButtons.Konferencekey:
+                    case ePhoneButtons.TransConf:
                         rc = PFMiAUDIO.PressTransConfButton(ref m_id);
                         break;
-                    case ePhoneButtons.Ausklingelnkey:
+                    case ePhoneButtons.Cancel:
                         rc = PFMiAUDIO.PressCancelButton(ref m_id);
                         break;
-                    case ePhoneButtons.Repwahlkey:
+                    case ePhoneButtons.Redial:
                         rc = PFMiAUDIO.PressRedialButton(ref m_id);
                         break;
-                    case ePhoneButtons.Lautspkey:
+                    case ePhoneButtons.Speaker:
                         rc = PFMiAUDIO.PressSpeakerButton(ref m_id);
                         break;
-                    case ePhoneButtons.Telefonnmitteilungkey:
+                    case ePhoneButtons.Message:
                         rc = PFMiAUDIO.PressMessageButton(ref m_id);
                         break;
-                    case ePhoneButtons.Mikrofonhkey:
+                    case ePhoneButtons.Microphone:
                         rc = PFMiAUDIO.PressMicrophoneButton(ref m_id);
                         break;
                 }
@@ -973,19 +973,19 @@ namespace jaltaRen.Services.MiAudioServer
                     break;
 
                 case PF_MiAUDIO_MSG.MINET_CHANNEL_NOT_CONNECTED_ANY_PBX:
-                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.ConnectionLost,m_id.m_strDN,m_id.m_strSwitchIP));
+                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.NotConnected,m_id.m_strDN,m_id.m_strSwitchIP));
                     break;
 
                 case PF_MiAUDIO_MSG.MINET_CHANNEL_CONNECTED_TO_PBX:
-                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.ConnectionRestored, m_id.m_strDN, m_id.m_strSwitchIP));
+                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.Connected, m_id.m_strDN, m_id.m_strSwitchIP));
                     break;
 
                 case PF_MiAUDIO_MSG.MINET_CHANNEL_FAILING_OVER_TO_SECONDARY_PBX:
-                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.FailoverToSecondaryPBX, m_id.m_strDN, m_id.m_strSwitchIP));
+                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.FailingToSecondary, m_id.m_strDN, m_id.m_strSwitchIP));
                     break;
 
                 case PF_MiAUDIO_MSG.MINET_CHANNEL_FALLING_BACK_TO_PRIMARY_PBX:
-                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.FallbackToPrimaryPBX, m_id.m_strDN, m_id.m_strSwitchIP));
+                    OnPhoneStateChanged(new PhoneStateChangedEventArgs(ePhoneState.HomingBack, m_id.m_strDN, m_id.m_strSwitchIP));
                     break;
 
                 // Display changes are reported through MINET_CONFIG_CHANGED, which always raises
@@ -1021,24 +1021,24 @@ namespace jaltaRen.Services.MiAudioServer
                                 newState.m_strLCDDisplayLine2}));
             }
 
-            checkLampState(ePhoneButtons.Line0, (int)oldState.m_ePrimeLineLED, (int)newState.m_ePrimeLineLED);
-            checkLampState(ePhoneButtons.Line1, (int)oldState.m_eKeyLine01LED, (int)newState.m_eKeyLine01LED);
-            checkLampState(ePhoneButtons.Line2, (int)oldState.m_eKeyLine02LED, (int)newState.m_eKeyLine02LED);
-            checkLampState(ePhoneButtons.Line3, (int)oldState.m_eKeyLine03LED, (int)newState.m_eKeyLine03LED);
-            checkLampState(ePhoneButtons.Line4, (int)oldState.m_eKeyLine04LED, (int)newState.m_eKeyLine04LED);
-            checkLampState(ePhoneButtons.Line5, (int)oldState.m_eKeyLine05LED, (int)newState.m_eKeyLine05LED);
-            checkLampState(ePhoneButtons.Line6, (int)oldState.m_eKeyLine06LED, (int)newState.m_eKeyLine06LED);
-            checkLampState(ePhoneButtons.Line7, (int)oldState.m_eKeyLine07LED, (int)newState.m_eKeyLine07LED);
-            checkLampState(ePhoneButtons.Line8, (int)oldState.m_eKeyLine08LED, (int)newState.m_eKeyLine08LED);
-            checkLampState(ePhoneButtons.Line9, (int)oldState.m_eKeyLine09LED, (int)newState.m_eKeyLine09LED);
-            checkLampState(ePhoneButtons.Line10, (int)oldState.m_eKeyLine10LED, (int)newState.m_eKeyLine10LED);
-            checkLampState(ePhoneButtons.Line11, (int)oldState.m_eKeyLine11LED, (int)newState.m_eKeyLine11LED);
-            checkLampState(ePhoneButtons.Line12, (int)oldState.m_eKeyLine12LED, (int)newState.m_eKeyLine12LED);
-            checkLampState(ePhoneButtons.Line13, (int)oldState.m_eKeyLine13LED, (int)newState.m_eKeyLine13LED);
-            checkLampState(ePhoneButtons.Mikrofonhkey, (int)oldState.m_eMicrophoneLED, (int)newState.m_eMicrophoneLED);
-            // The ringer LED is reported under ePhoneButtons.Conversation. The microphone LED is
-            // reported under Mikrofonhkey.
-            checkLampState(ePhoneButtons.Conversation, (int)oldState.m_eRingerLED, (int)newState.m_eRingerLED);
+            checkLampState(ePhoneButtons.LineAppereance1, (int)oldState.m_ePrimeLineLED, (int)newState.m_ePrimeLineLED);
+            checkLampState(ePhoneButtons.LineAppereance2, (int)oldState.m_eKeyLine01LED, (int)newState.m_eKeyLine01LED);
+            checkLampState(ePhoneButtons.LineAppereance3, (int)oldState.m_eKeyLine02LED, (int)newState.m_eKeyLine02LED);
+            checkLampState(ePhoneButtons.LineAppereance4, (int)oldState.m_eKeyLine03LED, (int)newState.m_eKeyLine03LED);
+            checkLampState(ePhoneButtons.LineAppereance5, (int)oldState.m_eKeyLine04LED, (int)newState.m_eKeyLine04LED);
+            checkLampState(ePhoneButtons.LineAppereance6, (int)oldState.m_eKeyLine05LED, (int)newState.m_eKeyLine05LED);
+            checkLampState(ePhoneButtons.LineAppereance7, (int)oldState.m_eKeyLine06LED, (int)newState.m_eKeyLine06LED);
+            checkLampState(ePhoneButtons.LineAppereance8, (int)oldState.m_eKeyLine07LED, (int)newState.m_eKeyLine07LED);
+            checkLampState(ePhoneButtons.LineAppereance9, (int)oldState.m_eKeyLine08LED, (int)newState.m_eKeyLine08LED);
+            checkLampState(ePhoneButtons.LineAppereance10, (int)oldState.m_eKeyLine09LED, (int)newState.m_eKeyLine09LED);
+            checkLampState(ePhoneButtons.LineAppereance11, (int)oldState.m_eKeyLine10LED, (int)newState.m_eKeyLine10LED);
+            checkLampState(ePhoneButtons.LineAppereance12, (int)oldState.m_eKeyLine11LED, (int)newState.m_eKeyLine11LED);
+            checkLampState(ePhoneButtons.LineAppereance13, (int)oldState.m_eKeyLine12LED, (int)newState.m_eKeyLine12LED);
+            checkLampState(ePhoneButtons.LineAppereance14, (int)oldState.m_eKeyLine13LED, (int)newState.m_eKeyLine13LED);
+            checkLampState(ePhoneButtons.Microphone, (int)oldState.m_eMicrophoneLED, (int)newState.m_eMicrophoneLED);
+            // The ringer LED is reported under ePhoneButtons.Ringer. The microphone LED is
+            // reported under Microphone.
+            checkLampState(ePhoneButtons.Ringer, (int)oldState.m_eRingerLED, (int)newState.m_eRingerLED);
         }
 
         /// <summary>

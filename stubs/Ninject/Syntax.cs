@@ -36,6 +36,13 @@ namespace Ninject
         public string Name { get; }
     }
 
+    /// <summary>Marks an injection target as optional; the program only derives its own marker
+    /// from it (324 ElderixAttribute) and puts that on no target, so the kernel reads neither.</summary>
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Field)]
+    public class OptionalAttribute : Attribute
+    {
+    }
+
     /// <summary>Called once the kernel has injected an instance.</summary>
     public interface IInitializable
     {

@@ -681,8 +681,8 @@ namespace Elderix.MRCP
                         {
                             Log(Level.ERROR, "{0} - Unable to define grammar. Reason [{1}]", new object[] { this, result == 2 ?
                                 "Session terminated" : (result == 1) ? "General Failure" : "Timeout waiting for MRCP response (5 sec)" });
-                            Stats.UpdateRequest(MrcpStatsRequestTypes.Recognizer, result == WaitHandle.WaitTimeout ? MrcpStatsRequests.Timedout :
-                                                                                   result == 2 ? MrcpStatsRequests.TerminatedUnexpectedly :
+                            Stats.UpdateRequest(MrcpStatsRequestTypes.Recognizer, result == WaitHandle.WaitTimeout ? MrcpStatsRequests.Timeout :
+                                                                                   result == 2 ? MrcpStatsRequests.SessionForcedTerminated :
                                                                                    MrcpStatsRequests.Failed);
                             return false;
                         }
@@ -719,12 +719,12 @@ namespace Elderix.MRCP
                             // The stats mapping follows the WaitAny array order: 0 is completion,
                             // 1 is stop, 2 and 3 are recognizer or general failure, 4 is the
                             // session terminating, and WaitHandle.WaitTimeout (258) falls through
-                            // to Timedout.
-                            Stats.UpdateRequest(MrcpStatsRequestTypes.Recognizer, status == 0 ? MrcpStatsRequests.CompletionCause :
+                            // to Timeout.
+                            Stats.UpdateRequest(MrcpStatsRequestTypes.Recognizer, status == 0 ? MrcpStatsRequests.Completed :
                                                                                      status == 1 ? MrcpStatsRequests.StopRequested :
                                                                                     (status == 2 || status == 3) ? MrcpStatsRequests.Failed :
-                                                                                     status == 4 ? MrcpStatsRequests.TerminatedUnexpectedly :
-                                                                                     MrcpStatsRequests.Timedout);
+                                                                                     status == 4 ? MrcpStatsRequests.SessionForcedTerminated :
+                                                                                     MrcpStatsRequests.Timeout);
                         }
                         else
                         {
@@ -865,8 +865,8 @@ namespace Elderix.MRCP
                             playbackResult = state == 0 ? 0 : (state == 1) ? -1 : (state == 2) ? -2 : -3;
 
                             Stats.UpdateRequest(MrcpStatsRequestTypes.Synthesiser, state == 1 ? MrcpStatsRequests.StopRequested :
-                                                                                   state == 0 ? MrcpStatsRequests.CompletionCause :
-                                                                                   state == 4 ? MrcpStatsRequests.TerminatedUnexpectedly :
+                                                                                   state == 0 ? MrcpStatsRequests.Completed :
+                                                                                   state == 4 ? MrcpStatsRequests.SessionForcedTerminated :
                                                                                    MrcpStatsRequests.Failed);
                         }
                         else   //Task Start failed

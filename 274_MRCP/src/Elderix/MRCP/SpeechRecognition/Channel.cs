@@ -240,17 +240,17 @@ namespace Elderix.MRCP.SpeechRecognition
                 List<SpeechInterpretation> speechInterpretations = null;
                 List<SpeechInterpretation> parsedResult = MRCPHelper.ParseRecognitionResult(nlsmlResult);
 
-                if (cause == RecogCompletionCause.SUCCESS)
+                if (cause == RecogCompletionCause.Success)
                 {
                     speechInterpretations = parsedResult;
                 }
-                else if (cause == RecogCompletionCause.NO_MATCH)
+                else if (cause == RecogCompletionCause.NoMatch)
                 {
                     speechInterpretations = new List<SpeechInterpretation>();
                     // Event NO_MATCH so want to convert to the default "block" behaviour by injecting NOMATCH as result
                     speechInterpretations.Add(new SpeechInterpretation { Input = "NOMATCH", Confidence = 0 });
                 }
-                else if (cause == RecogCompletionCause.NO_INPUT_TIMEOUT)
+                else if (cause == RecogCompletionCause.Timeout)
                 {
                     speechInterpretations = new List<SpeechInterpretation>();
                 }
@@ -305,7 +305,7 @@ namespace Elderix.MRCP.SpeechRecognition
         {
             try
             {
-                if (status != UniMRCPSigStatusCode.REASON_SUCCESS)
+                if (status != UniMRCPSigStatusCode.SUCCESS)
                 {
                     Log(Level.Error, "Channel creation Session [{0}]", Session.ToString());
                     return Fail(String.Format("{0} - Failed to add channel: {1}", this, status), doNotRemoveChannel: true);
@@ -327,7 +327,7 @@ namespace Elderix.MRCP.SpeechRecognition
         {
             try
             {
-                if (status != UniMRCPSigStatusCode.REASON_SUCCESS)
+                if (status != UniMRCPSigStatusCode.SUCCESS)
                     return Fail(String.Format("{0} - Failed to remove channel: {1}", this, status), doNotRemoveChannel: true);
 
                 Log(Level.Debug, "{0} - Channel is Removed", this);
@@ -488,7 +488,7 @@ namespace Elderix.MRCP.SpeechRecognition
                         // Only these three causes count as normal completion. Every other cause
                         // sets RecognizeFailure and ERROR, though the callback was already
                         // skipped.
-                        if (cause == RecogCompletionCause.SUCCESS || cause == RecogCompletionCause.NO_MATCH || cause == RecogCompletionCause.NO_INPUT_TIMEOUT)
+                        if (cause == RecogCompletionCause.Success || cause == RecogCompletionCause.NoMatch || cause == RecogCompletionCause.Timeout)
                         {
                             RecognizeCompleted.Set();
                             SetChannelState(SpeechChannelStates.SPEECH_CHANNEL_READY);
@@ -501,7 +501,7 @@ namespace Elderix.MRCP.SpeechRecognition
                             Log(Level.Verbose, "RECOGNIZE complete: Cause [{0}] - Reason[{1}] - Body[{2}]", message.completion_cause, message.completion_reason, message.GetBody());
                         }
                     }
-                    else if (message.GetEventID() == UniMRCPRecognizerEvent.RECOGNIZER_START_OF_INPUT)
+                    else if (message.GetEventID() == UniMRCPRecognizerEvent.RECOGNIZER_START_OF_INPUT_EVENT)
                     {
                         // The callback runs before the handle is set.
                         RaiseStartOfInputEvent(Session.CallId);
