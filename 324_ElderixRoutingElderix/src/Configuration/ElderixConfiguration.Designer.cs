@@ -217,19 +217,19 @@ namespace Elderix.Routing.Elderix.Configuration
         {
             get
             {
-                var level = PF_MiAUDIO_LOGGING_LEVEL.LOGGING_ALL;
+                var level = PF_MiAUDIO_LOGGING_LEVEL.VERBOSE;
                 try
                 {
                     switch (Properties.Settings.Default.MiAUDIOLoggingLevel)
                     {
                         case 0:
-                            level = PF_MiAUDIO_LOGGING_LEVEL.LOGGING_NONE;
+                            level = PF_MiAUDIO_LOGGING_LEVEL.LOW;
                             break;
                         case 1:
-                            level = PF_MiAUDIO_LOGGING_LEVEL.LOGGING_ERROR;
+                            level = PF_MiAUDIO_LOGGING_LEVEL.MEDIUM;
                             break;
                         case 2:
-                            level = PF_MiAUDIO_LOGGING_LEVEL.LOGGING_ALL;
+                            level = PF_MiAUDIO_LOGGING_LEVEL.VERBOSE;
                             break;
                     }
                 }

@@ -34,7 +34,7 @@ namespace Elderix.Routing.Elderix.Implementation
         {
             mActionTimeout = actionTimeout;
             mLoggingToken = loggingToken;
-            mActionResult = Workflow.Common.eActivityReturns.None;
+            mActionResult = Workflow.Common.eActivityReturns.Not_Set;
             // Starts unsignalled; each Set releases one wait and then resets itself.
             mCompletionSignal = new AutoResetEvent(false);
         }

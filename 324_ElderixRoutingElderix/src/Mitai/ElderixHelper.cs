@@ -28,7 +28,7 @@ namespace Elderix.Routing.Elderix.Mitai
                     updatedMediaRecord.UpdateVariableData("<<PrimaryGlobalCallId>>", callEvent.GlobalCallId.PrimaryGlobalCallId, true);
                     updatedMediaRecord.UpdateVariableData("<<SecondaryGlobalCallId>>", callEvent.GlobalCallId.SecondaryGlobalCallId, false);
 
-                    Logger.Log(Level.PERF, token, "ElderixHelper - Updating MediaRecord - GlobalCallId [{0}] - PrimaryGlobalCallId [{1}] - SecondaryGlobalCallId [{2}] "
+                    Logger.Log(Level.Trace, token, "ElderixHelper - Updating MediaRecord - GlobalCallId [{0}] - PrimaryGlobalCallId [{1}] - SecondaryGlobalCallId [{2}] "
                         , callEvent.GlobalCallId.GlobalCallId, callEvent.GlobalCallId.PrimaryGlobalCallId, callEvent.GlobalCallId.SecondaryGlobalCallId);
                 }
             }
@@ -48,7 +48,7 @@ namespace Elderix.Routing.Elderix.Mitai
                 //Update MediaRecord with CallReceivedTime
                 updatedMediaRecord.UpdateVariableData("<<CallReceivedTime>>", strCallReceivedTime, false);
 
-                Logger.Log(Level.PERF, token, "ElderixHelper - Updating MediaRecord - CallReceivedTime [{0}]", strCallReceivedTime);
+                Logger.Log(Level.Trace, token, "ElderixHelper - Updating MediaRecord - CallReceivedTime [{0}]", strCallReceivedTime);
             }
             catch (Exception ex)
             {
@@ -96,51 +96,51 @@ namespace Elderix.Routing.Elderix.Mitai
         }
 
         /// <summary>
-        /// Any message that is not one of the twelve keypad tones maps to Unknown.
+        /// Any message that is not one of the twelve keypad tones maps to NOT_SET.
         /// </summary>
         public static eDigit GetDigit(PF_MiAUDIO_EVENT e)
         {
-            eDigit digit = eDigit.Unknown;
+            eDigit digit = eDigit.NOT_SET;
             switch (e.m_MSG)
             {
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_0:
-                    digit = eDigit.DTMF_0;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_0:
+                    digit = eDigit.ZERO;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_1:
-                    digit = eDigit.DTMF_1;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_1:
+                    digit = eDigit.ONE;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_2:
-                    digit = eDigit.DTMF_2;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_2:
+                    digit = eDigit.TWO;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_3:
-                    digit = eDigit.DTMF_3;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_3:
+                    digit = eDigit.THREE;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_4:
-                    digit = eDigit.DTMF_4;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_4:
+                    digit = eDigit.FOUR;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_5:
-                    digit = eDigit.DTMF_5;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_5:
+                    digit = eDigit.FIVE;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_6:
-                    digit = eDigit.DTMF_6;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_6:
+                    digit = eDigit.SIX;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_7:
-                    digit = eDigit.DTMF_7;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_7:
+                    digit = eDigit.SEVEN;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_8:
-                    digit = eDigit.DTMF_8;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_8:
+                    digit = eDigit.EIGHT;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_9:
-                    digit = eDigit.DTMF_9;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_9:
+                    digit = eDigit.NINE;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_HASH:
-                    digit = eDigit.DTMF_Pound;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_POUND:
+                    digit = eDigit.POUND;
                     break;
-                case PF_MiAUDIO_MSG.DIGIT_PRESSED_STAR:
-                    digit = eDigit.DTMF_Star;
+                case PF_MiAUDIO_MSG.DTMF_DIGIT_STAR:
+                    digit = eDigit.STAR;
                     break;
                 default:
-                    digit = eDigit.Unknown;
+                    digit = eDigit.NOT_SET;
                     break;
             }
             return digit;
@@ -161,7 +161,7 @@ namespace Elderix.Routing.Elderix.Mitai
                 // disables the retry loop.
                 if (Settings.Default.GetTransferredCallMediaRecordMaxRetryCount > 0)
                 {
-                    Logger.Log(Level.PERF, loggingToken, "ElderixHelper - FetchInboundTransferredCallMediaRecordFromES - GlobalCallId: [{0}] - GetTransferredCallMediaRecordMaxRetryCount: [{1}]", preAnnounceGlobalCallId, Settings.Default.GetTransferredCallMediaRecordMaxRetryCount);
+                    Logger.Log(Level.Trace, loggingToken, "ElderixHelper - FetchInboundTransferredCallMediaRecordFromES - GlobalCallId: [{0}] - GetTransferredCallMediaRecordMaxRetryCount: [{1}]", preAnnounceGlobalCallId, Settings.Default.GetTransferredCallMediaRecordMaxRetryCount);
                 }
                 jsonMediaRecord = inqueueDataService.GetTransferredCallMediaRecord(preAnnounceGlobalCallId);
                 if (retry)
@@ -170,7 +170,7 @@ namespace Elderix.Routing.Elderix.Mitai
                     // count is reached.
                     while (string.IsNullOrEmpty(jsonMediaRecord) && retryCount < Settings.Default.GetTransferredCallMediaRecordMaxRetryCount)
                     {
-                        Logger.Log(Level.PERF, loggingToken, "ElderixHelper - Could not find a match for GlobalCallId: [{0}] so we will retry again after: [{1}] ms. Retry: [{2}] of [{3}]..."
+                        Logger.Log(Level.Trace, loggingToken, "ElderixHelper - Could not find a match for GlobalCallId: [{0}] so we will retry again after: [{1}] ms. Retry: [{2}] of [{3}]..."
                             , preAnnounceGlobalCallId, Settings.Default.GetTransferredCallMediaRecordRetryDelayInMilliseconds, retryCount + 1, Settings.Default.GetTransferredCallMediaRecordMaxRetryCount);
                         Thread.Sleep(Settings.Default.GetTransferredCallMediaRecordRetryDelayInMilliseconds);
                         jsonMediaRecord = inqueueDataService.GetTransferredCallMediaRecord(preAnnounceGlobalCallId);
