@@ -77,10 +77,10 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             bool bRetVal = true;
      
-            // Only an IncomingCall cause can match; every other cause returns false before any
+            // Only a NewCall cause can match; every other cause returns false before any
             // condition is looked at, so a rule never fires on pickups, transfers or similar ring
             // causes.
-            if ((int)call.EventCause == (int)jaltaRen.CallControl.Events.CallReceivedCause.IncomingCall)
+            if ((int)call.EventCause == (int)jaltaRen.CallControl.Events.CallReceivedCause.NewCall)
             {
                 // An empty condition set leaves the result true, so an enabled rule with no
                 // conditions matches every incoming call. The loop stops at the first condition

@@ -35,7 +35,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         /// <param name="displayNotes">
         /// The display notes dialog.
         /// </param>
-        public EmployeeSetDndAllAgentsDeviceControlCommand(Guid employeeID, Guid codeId, bool displayNotes) : base(employeeID, MediaFamilyTypes.Audio)
+        public EmployeeSetDndAllAgentsDeviceControlCommand(Guid employeeID, Guid codeId, bool displayNotes) : base(employeeID, MediaFamilyTypes.Voice)
         {
             // Audio is fixed as the media family here; it is not sent with the request.
             this.mCodeId = codeId;

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using jaltaRen.CallControl.Events;
+using jaltaRen.WinForms.SoftPhone;
+using jaltaRen.WinForms.SoftPhone.Dialogs;
+using Xunit;
+
+namespace jaltaRen.Tests.ClientShell
+{
+    // The soft phone's pre-announce rules (268 PreAnnounceRule): a rule's conditions are set in their
+    // editor dialogs, and the rule picks the wave to play for a new call that meets all of them.
+    public class PreAnnounceRuleTests
+    {
+        // Answers the editor that ShowEditor opens: the timer ticks inside the dialog's modal loop.
+        private static bool Edit<TForm>(IPreAnnounceCondition condition, Action<TForm> fill, bool ok) where TForm : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<TForm>().FirstOrDefault();
+                if (dialog == null || !dialog.Visible) return;
+                timer.Stop();
+                fill(dialog);
+                if (ok) ((Button)dialog.AcceptButton).PerformClick();
+                else ((Button)dialog.CancelButton).PerformClick();
+            };
+            timer.Start();
+            try { return condition.ShowEditor(); }
+            finally { timer.Dispose(); }
+        }
+
+        private static CallReceivedEvent Call(CallReceivedCause cause)
+        {
+            return new CallReceivedEvent { EventCause = cause };
+        }
+
+        [Fact]
+        public void ARuleEditedInItsDialogsPicksOnlyNewCallsInsideItsDaysAndHours()
+        {
+            var weekdays = new WeekDayCondition();
+            Assert.True(Edit<frmSelectWeekday>(weekdays, f => { for (int d = 1; d <= 5; d++) f[d] = true; }, true));
+            var hours = new TimeOfDayCondition();
+            Assert.True(Edit<frmTimeOfDay>(hours, f => { f.FromTime = new TimeSpan(9, 0, 0); f.ToTime = new TimeSpan(17, 0, 0); }, true));
+            Assert.True(weekdays.IsComplete && hours.IsComplete);
+
+            var rule = new PreAnnounceRule { Name = "Office hours", WaveFile = "welcome.wav", Enabled = true };
+            rule.Conditions.Add("days", weekdays);
+            rule.Conditions.Add("hours", hours);
+
+            var monday = new DateTime(2026, 12, 14);
+            Assert.True(rule.Evaluate(Call(CallReceivedCause.NewCall), monday.AddHours(10)));
+            Assert.True(rule.Evaluate(Call(CallReceivedCause.NewCall), monday.AddHours(17)));
+            Assert.False(rule.Evaluate(Call(CallReceivedCause.NewCall), monday.AddHours(18)));
+            Assert.False(rule.Evaluate(Call(CallReceivedCause.NewCall), monday.AddDays(5).AddHours(10)));
+            Assert.False(rule.Evaluate(Call(CallReceivedCause.TransferredCall), monday.AddHours(10)));
+        }
+
+        [Fact]
+        public void ACancelledEditorLeavesTheConditionAsItWasAndACloneKeepsItsOwnConditions()
+        {
+            var hours = new TimeOfDayCondition();
+            Assert.False(Edit<frmTimeOfDay>(hours, f => f.FromTime = new TimeSpan(8, 0, 0), false));
+            Assert.False(hours.IsComplete);
+
+            var rule = new PreAnnounceRule();
+            rule.Conditions.Add("hours", hours);
+            var copy = (PreAnnounceRule)rule.Clone();
+            copy.Conditions.Clear();
+            Assert.Single(rule.Conditions);
+            // an incomplete time condition matches no call
+            Assert.False(rule.Evaluate(Call(CallReceivedCause.NewCall), new DateTime(2026, 12, 14, 10, 0, 0)));
+            Assert.True(copy.Evaluate(Call(CallReceivedCause.NewCall), new DateTime(2026, 12, 14, 10, 0, 0)));
+        }
+
+        [Fact]
+        public void WavesAreWrittenToTheTempFolderOnlyEmptyOnesDroppedAndNamesOutsideItRefused()
+        {
+            string name = "pa_" + Guid.NewGuid().ToString("N") + ".wav";
+            var rules = new PreAnnounceRuleCollection();
+            rules.WaveFilesContent[name] = new KeyValuePair<int, MemoryStream>(3, new MemoryStream(new byte[] { 1, 2, 3 }));
+            rules.WaveFilesContent["empty.wav"] = new KeyValuePair<int, MemoryStream>(0, new MemoryStream());
+            string path = Path.Combine(Path.GetTempPath(), name);
+            try
+            {
+                Assert.True(rules.ExtractPreAnnounceWaves());
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
+                Assert.Equal(new[] { name }, rules.WaveFilesContent.Keys.ToArray());
+
+                rules.WaveFilesContent[Path.Combine("..", name)] = new KeyValuePair<int, MemoryStream>(1, new MemoryStream(new byte[] { 9 }));
+                Assert.False(rules.ExtractPreAnnounceWaves());
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(Path.GetTempPath()).TrimEnd(Path.DirectorySeparatorChar)), name)));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
