@@ -1,3 +1,4 @@
+using Microsoft.AspNet.SignalR.Client;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using System;
 
