@@ -6,6 +6,9 @@ using jaltaRen.Common;
 
 namespace jaltaRen.WinForms.Monitors
 {
+	// the client shell's filter variable (with its date/time portion), not the older one of this namespace
+	using FilterVariable = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable;
+
 	/// <summary>
 	/// Modal dialog that picks one performance variable, a comparison and a value, and brings to
 	/// front the editor that suits the variable's type.
@@ -33,7 +36,7 @@ namespace jaltaRen.WinForms.Monitors
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		public DataFilteringDialog(IEnumerable<FilterPerformanceVariable> performanceVariables)
+		public DataFilteringDialog(IEnumerable<FilterVariable> performanceVariables)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -42,7 +45,7 @@ namespace jaltaRen.WinForms.Monitors
 
 			// Items are added in the order given; the load handler selects the first one when
 			// nothing else has been chosen.
-			foreach(FilterPerformanceVariable variable in performanceVariables){
+			foreach(FilterVariable variable in performanceVariables){
 				VariableChooser.Items.Add(variable);
 			}
 
@@ -69,10 +72,10 @@ namespace jaltaRen.WinForms.Monitors
 			}
 		}
 
-		public FilterPerformanceVariable PerformanceVariable
+		public FilterVariable PerformanceVariable
 		{
 			get{
-				return (FilterPerformanceVariable)VariableChooser.SelectedItem;
+				return (FilterVariable)VariableChooser.SelectedItem;
 			}
 			set{
 				VariableChooser.SelectedItem = value;
@@ -216,7 +219,7 @@ namespace jaltaRen.WinForms.Monitors
 		{
 			if (VariableChooser.SelectedIndex >-1)
 			{
-				FilterPerformanceVariable performanceVariable = (FilterPerformanceVariable)VariableChooser.SelectedItem;
+				FilterVariable performanceVariable = (FilterVariable)VariableChooser.SelectedItem;
 				// Each change of variable resets the comparison to Equals.
 				ValueComparer = CompareOperationType.Equals;
 				if(performanceVariable.VariableType.Equals(typeof(TimeSpan))){
@@ -230,7 +233,7 @@ namespace jaltaRen.WinForms.Monitors
 					TimeSpanEditor.BringToFront();
 				}
 				else if(performanceVariable.VariableType.Equals(typeof(DateTime))){		
-					if(performanceVariable.DateTimePortion == DateTimePortion.Date){
+					if(performanceVariable.DateTimePortion == FilterVariable.eDateTimePortion.Date){
 						TimeSpanEditor.ShowUpDown=false;
 						TimeSpanEditor.Format = DateTimePickerFormat.Short;
 					}
