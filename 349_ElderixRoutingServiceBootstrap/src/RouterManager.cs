@@ -109,7 +109,7 @@ namespace Elderix.Routing.ServiceBootstrap
             // The callback runs only when the provider manager raises its notification, which can
             // come after Start has returned. The diagnostics start only for the media, inbound,
             // outbound and HPiQ services, never for UPiQ.
-            mProviderManager.Subscribe(args =>
+            mProviderManager.Subscribe<ConnectedEventArgs>(args =>
             {
                 mRealtimeProvider.Start();
                 if (!string.IsNullOrEmpty(mServiceName))
@@ -144,7 +144,7 @@ namespace Elderix.Routing.ServiceBootstrap
 
             // Before shutting down, a service that syncs files reports the sync as failed with the
             // offline reason, so clients do not keep waiting on it.
-            if (IsServiceAllowedToPerformSync()) RemoteEvent.FireAsync("http://www.jaltaren.com/events/filesyncevent.evt", new FileSyncStatusEventArgs { FailureReason = Resource.SyncStatusIvrOffline, State = ProgressState.Failed, Description = Resource.SyncStatusIvrOffline });
+            if (IsServiceAllowedToPerformSync()) RemoteEvent.FireAsync("http://www.jaltaren.com/events/filesyncevent.evt", new FileSyncStatusEventArgs { FailureReason = Resource.SyncStatusIvrOffline, State = ProgressState.Offline, Description = Resource.SyncStatusIvrOffline });
             if (!string.IsNullOrEmpty(mServiceName))
             {
                 // Only media and inbound stop the diagnostics here, although outbound and HPiQ
@@ -349,7 +349,7 @@ namespace Elderix.Routing.ServiceBootstrap
         {
             // MMCC-11925: We should only find the Enterprise Server here.
             return cmp.IPAddress != "0.0.0.0" // Invalid
-                && (cmp.AppTypeValue == AppType.EnterpriseServer
+                && (cmp.AppTypeValue == AppType.Enterprise
                     || cmp.IPAddress == jaltaRen.BAL.Settings.Common.EnterpriseIPAddress);
         }
 
@@ -480,7 +480,7 @@ namespace Elderix.Routing.ServiceBootstrap
             mClientSyncProvider.Initialize();
             // Every client that syncs reports the media routing type to the server, whether it
             // runs as inbound or as media.
-            mClientSyncProvider.ConfigProvider.UpdateRoutingTypeOnServer(AppType.RoutingMediaService);
+            mClientSyncProvider.ConfigProvider.UpdateRoutingTypeOnServer(AppType.Routing);
             mClientSyncProvider.SyncFolders();
         }
         #endregion

@@ -77,7 +77,7 @@ namespace Elderix.Routing.Common.SyncFiles
                         Logger.Log(Level.Info, "Clearing old callback recordings");
 
                         // Examine each file in the collection
-                        var pathToDelete = Path.Combine(SettingsCommonWrapper.MediaDir, StringEnum.GetStringValue(PromptTypes.CALLBACK_RECORDING));
+                        var pathToDelete = Path.Combine(SettingsCommonWrapper.MediaDir, StringEnum.GetStringValue(PromptTypes.Recording));
                         // Normalises the folder to an absolute path ending in exactly one
                         // separator. The trailing separator stops a sibling such as
                         // "RecordingsOld" from passing the prefix test below.
