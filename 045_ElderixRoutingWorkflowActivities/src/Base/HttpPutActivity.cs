@@ -100,24 +100,24 @@ namespace Elderix.Routing.Workflow.Activities.Base
             }
 
             var wfType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
-            // The server type defaults to ConversationMediaServer. Open media is checked before
+            // The server type defaults to the chat media server. Open media is checked before
             // SMS.
-            var nodeType = NodeTypes.ConversationMediaServer;
+            var nodeType = NodeTypes.Chat;
 
-            if (wfType.IsOpenMediaType())
+            if (WorkflowTypeHelper.IsOpenMediaType(wfType))
             {
                 nodeType = NodeTypes.OpenMedia;
             }
             else if(wfType.IsSMSType())
             {
-                nodeType = NodeTypes.SMSMediaServer;
+                nodeType = NodeTypes.SMS;
             }
                 
 
             Conversation conversation;
             // In-queue workflow types send a QueuedConversation, and all others send a plain
             // Conversation.
-            if (wfType.IsInqueueType())
+            if (WorkflowTypeHelper.IsInqueueType(wfType))
             {
                 conversation = new QueuedConversation() { ConversationId = globalCallId, MediaServerType = nodeType} ;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using Elderix.Routing.Acd.DeviceMgr;
+using Elderix.Routing.Common.WorkflowExtensions;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Lookup;
 using Xunit;
@@ -89,6 +90,18 @@ namespace jaltaRen.Tests.Routing
 
             Report(elsewhere, CurrentState.Idle);
             Assert.Same(elsewhere, mGroup.GetLongestAvailableAndMostlySkilledAgent());
+        }
+
+        [Fact]
+        public void An_agent_with_a_conversation_ringing_is_passed_over_for_the_next_skill_level()
+        {
+            var senior = Agent("2001", 1);
+            var junior = Agent("2002", 2);
+            Report(senior, CurrentState.Idle);
+            Report(junior, CurrentState.Idle);
+            senior.BeginRingingItem(new global::Elderix.Routing.Acd.DeviceMgr.AcdConversation { ConversationId = "c1", State = AcdConversationState.Ringing }, TimeSpan.Zero, DateTimeOffset.Now);
+
+            Assert.Same(junior, mGroup.GetLongestAvailableAndMostlySkilledAgent());
         }
     }
 }
