@@ -103,5 +103,23 @@ namespace jaltaRen.Tests.Routing
 
             Assert.Same(junior, mGroup.GetLongestAvailableAndMostlySkilledAgent());
         }
+
+        [Fact]
+        public void A_preferred_agent_who_answers_for_none_of_the_queues_groups_is_offered_only_when_the_queue_allows_it()
+        {
+            var agent = Agent("2001", 1);
+            var queue = new ELRARIOQueueDevice(null, mDeviceMgr, mNode, Guid.NewGuid(), "700", "Support");
+            mDeviceMgr.AddDeviceToGlobalList(queue);
+            queue.SetAssocAgentGrp(mGroup, 1, 30);
+            Report(agent, CurrentState.Idle, present: false);
+
+            var onlyThisQueue = new global::Elderix.Routing.Acd.DeviceMgr.AcdConversation { ConversationId = "c1", QueueId = queue.PKey };
+            onlyThisQueue.SetAnsweringAgentGroup(agent.PreferredAgentGroup, TimeSpan.Zero, onlyOfferToAgentsAnsweringForThisQueue: true);
+            Assert.Null(agent.PreferredAgentGroup.GetLongestAvailableAndMostlySkilledAgent(onlyThisQueue));
+
+            var anyQueue = new global::Elderix.Routing.Acd.DeviceMgr.AcdConversation { ConversationId = "c2", QueueId = queue.PKey };
+            anyQueue.SetAnsweringAgentGroup(agent.PreferredAgentGroup, TimeSpan.Zero, onlyOfferToAgentsAnsweringForThisQueue: false);
+            Assert.Same(agent, agent.PreferredAgentGroup.GetLongestAvailableAndMostlySkilledAgent(anyQueue));
+        }
     }
 }
