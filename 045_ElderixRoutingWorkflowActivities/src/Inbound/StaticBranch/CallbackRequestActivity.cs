@@ -90,7 +90,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // address.
                 if (value == Guid.Empty)
                 {
-                    DestinationType = eCallbackDestinationType.Address;
+                    DestinationType = eCallbackDestinationType.String;
                 }
             }
         }
@@ -135,14 +135,14 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             IConversationRouterExtension conversationRouterExtension)
         {
             string value;
-            // Address uses the literal text, Menu reads the caller's selection from the variable
+            // String (a literal address) uses the literal text, Variable (a menu) reads the caller's selection from the variable
             // whose ID is destinationRefId, and every other type passes the reference ID itself as
             // text.
-            if (destinationType == eCallbackDestinationType.Address) //Custom destination
+            if (destinationType == eCallbackDestinationType.String) //Custom destination
             {
                 value = destination;
             }
-            else if (destinationType == eCallbackDestinationType.Menu) //Menu case, get the menu selection
+            else if (destinationType == eCallbackDestinationType.Variable) //Menu case, get the menu selection
             {
                 value = mediaRecord.GetVariableData<string>(destinationRefId);
             }
@@ -239,9 +239,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 CacheError(aMetadata, Resources.CallbackDestinationNotAssigned);
             }
 
-            // Address needs a non-empty dialable number; every other type needs a reference ID,
+            // A literal (String) destination needs a non-empty dialable number; every other type needs a reference ID,
             // whatever Destination holds.
-            if (DestinationType == eCallbackDestinationType.Address)
+            if (DestinationType == eCallbackDestinationType.String)
             {
                 if (String.IsNullOrEmpty(Destination))
                 {
