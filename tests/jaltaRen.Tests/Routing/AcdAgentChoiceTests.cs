@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using Elderix.Routing.Acd.DeviceMgr;
+using Elderix.Routing.Common.WorkflowExtensions;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Lookup;
 using Xunit;
@@ -89,6 +90,36 @@ namespace jaltaRen.Tests.Routing
 
             Report(elsewhere, CurrentState.Idle);
             Assert.Same(elsewhere, mGroup.GetLongestAvailableAndMostlySkilledAgent());
+        }
+
+        [Fact]
+        public void An_agent_with_a_conversation_ringing_is_passed_over_for_the_next_skill_level()
+        {
+            var senior = Agent("2001", 1);
+            var junior = Agent("2002", 2);
+            Report(senior, CurrentState.Idle);
+            Report(junior, CurrentState.Idle);
+            senior.BeginRingingItem(new global::Elderix.Routing.Acd.DeviceMgr.AcdConversation { ConversationId = "c1", State = AcdConversationState.Ringing }, TimeSpan.Zero, DateTimeOffset.Now);
+
+            Assert.Same(junior, mGroup.GetLongestAvailableAndMostlySkilledAgent());
+        }
+
+        [Fact]
+        public void A_preferred_agent_who_answers_for_none_of_the_queues_groups_is_offered_only_when_the_queue_allows_it()
+        {
+            var agent = Agent("2001", 1);
+            var queue = new ELRARIOQueueDevice(null, mDeviceMgr, mNode, Guid.NewGuid(), "700", "Support");
+            mDeviceMgr.AddDeviceToGlobalList(queue);
+            queue.SetAssocAgentGrp(mGroup, 1, 30);
+            Report(agent, CurrentState.Idle, present: false);
+
+            var onlyThisQueue = new global::Elderix.Routing.Acd.DeviceMgr.AcdConversation { ConversationId = "c1", QueueId = queue.PKey };
+            onlyThisQueue.SetAnsweringAgentGroup(agent.PreferredAgentGroup, TimeSpan.Zero, onlyOfferToAgentsAnsweringForThisQueue: true);
+            Assert.Null(agent.PreferredAgentGroup.GetLongestAvailableAndMostlySkilledAgent(onlyThisQueue));
+
+            var anyQueue = new global::Elderix.Routing.Acd.DeviceMgr.AcdConversation { ConversationId = "c2", QueueId = queue.PKey };
+            anyQueue.SetAnsweringAgentGroup(agent.PreferredAgentGroup, TimeSpan.Zero, onlyOfferToAgentsAnsweringForThisQueue: false);
+            Assert.Same(agent, agent.PreferredAgentGroup.GetLongestAvailableAndMostlySkilledAgent(anyQueue));
         }
     }
 }
