@@ -114,6 +114,14 @@ namespace Elderix.PlatformGateway
         /// <summary>Set to stop the music on hold that is about to start.</summary>
         bool CancelMoh { get; set; }
 
+        bool AgentDeclinedconversation { get; set; }
+
+        bool IsIVRTransfer { get; set; }
+
+        bool HasSwapHoldBeenPerformed { get; set; }
+
+        bool isChannelSpecialDestinationDn { get; set; }
+
         bool CallLegExists(string callId);
 
         /// <summary>Forgets the special device DN and its channel.</summary>
@@ -131,6 +139,12 @@ namespace Elderix.PlatformGateway
         Task EstablishOutbound(string destination, CallOriginateOptions options);
 
         void CancelBridge();
+
+        Task Bridge(string otherCallId, bool reverseBridgeOrder = false, bool hangupAfterBridge = false);
+
+        string GetCallIdToTransfer();
+
+        void SetBlindTransferFromPhoneEventProcessed();
 
         Task Transfer(string destination, string destinationCallId, Elderix.Routing.Workflow.Common.Media.TransferTypes type, string ringtone, int timeoutMs);
 

@@ -382,7 +382,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // by this method.
                 Task.Run(() => UpdateOmniChannelVariables(call, mediaRecord));
 
-                this.SetIsACD(call, queue != null);
+                SetIsACD(call, queue != null);
 
                 if (queue != null)
                 {
@@ -392,7 +392,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     {
                         SetMusicOnHold(call, mediaRecord, queue.FKMusicOnHoldPlaylist);
 
-                        var runInqueueWorkflow = mWorkflowProvider.RunInqueueWorkflow(mediaRecord, queue.ID, ref queueWorkflowApp, this);
+                        var runInqueueWorkflow = mWorkflowProvider.RunInqueueWorkflow(mediaRecord, queue.ID, out queueWorkflowApp, this);
                         runInqueueWorkflow.LogExceptions();
                     }
                     else
@@ -423,7 +423,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                                     Logger.Log(Level.Inform, "InboundCallReceived calling InQueue WF for Conv CallId [{0}] - MediaRecordCallId [{1}]", queuedDir.ConversationId, callId);
 
-                                    var runInqueueWorkflow = mWorkflowProvider.RunInqueueWorkflow(queuedDir.MediaRecord, queue.ID, ref queueWorkflowApp, this);
+                                    var runInqueueWorkflow = mWorkflowProvider.RunInqueueWorkflow(queuedDir.MediaRecord, queue.ID, out queueWorkflowApp, this);
                                     runInqueueWorkflow.LogExceptions();
                                 }
                                 else
@@ -476,7 +476,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 }
                             }
 
-                            var runInqueueWorkflow = mWorkflowProvider.RunInqueueWorkflow(mediaRecord, queue.ID, ref queueWorkflowApp, this);
+                            var runInqueueWorkflow = mWorkflowProvider.RunInqueueWorkflow(mediaRecord, queue.ID, out queueWorkflowApp, this);
                             runInqueueWorkflow.LogExceptions();
                         }
                     }

@@ -264,13 +264,13 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     var dialed = endpoint.Dialable;
                     // ANI, PhoneNumber and PortDN all receive endpoint.Dialable, and CallerName
                     // and Name receive the endpoint name. None of them are force-exported.
-                    mediaRecord.UpdateVariableData("<<ANI>>", dialed, forceExport: false);
-                    mediaRecord.UpdateVariableData("<<PhoneNumber>>", dialed, forceExport: false);
+                    mediaRecord.UpdateVariableData("<<ANI>>", dialed, forceSend: false);
+                    mediaRecord.UpdateVariableData("<<PhoneNumber>>", dialed, forceSend: false);
 
                     var endpointName = endpoint.Name;
-                    mediaRecord.UpdateVariableData("<<CallerName>>", endpointName, forceExport: false);
-                    mediaRecord.UpdateVariableData("<<Name>>", endpointName, forceExport: false);
-                    mediaRecord.UpdateVariableData("<<PortDN>>", endpoint.Dialable, forceExport: false);
+                    mediaRecord.UpdateVariableData("<<CallerName>>", endpointName, forceSend: false);
+                    mediaRecord.UpdateVariableData("<<Name>>", endpointName, forceSend: false);
+                    mediaRecord.UpdateVariableData("<<PortDN>>", endpoint.Dialable, forceSend: false);
 
                     //to send ani and dn for monitoring
                     mediaRecord.SendScreenpopData = true;

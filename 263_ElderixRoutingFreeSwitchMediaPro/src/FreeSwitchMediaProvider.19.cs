@@ -120,9 +120,9 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 callSession.VoiceConversationSession.CallId);
 
                             // The in-queue workflow is started before the timer so that the timer
-                            // can reach the workflow application that was handed back by ref.
+                            // can reach the workflow application that was handed back.
                             var inQueueTask = mWorkflowProvider.RunInqueueWorkflow(newMediaRecord1,
-                                destinationQueue.ID, ref wfApplication,
+                                destinationQueue.ID, out wfApplication,
                                 new object[] { this });
 
                             // This is a one-shot timer: a due time of timeout in milliseconds and

@@ -158,7 +158,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             {
                                 WorkflowApplication workflowApplication = null;
                                 // The workflow is not awaited; its exceptions are only logged.
-                                this.mWorkflowProvider.RunInqueueWorkflow(sipCreation.MediaRecord, queueBase.ID, ref workflowApplication, this)
+                                this.mWorkflowProvider.RunInqueueWorkflow(sipCreation.MediaRecord, queueBase.ID, out workflowApplication, this)
                                     .LogExceptions();
                             }
                             else

@@ -51,7 +51,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 WorkflowApplication workflowApplication = null;
                 // A fresh null application is passed by ref for the provider to fill in; this
                 // provider goes in as a workflow argument.
-                await mWorkflowProvider.RunInqueueWorkflow(mediaRecord, queue.ID, ref workflowApplication, new object[] { this });
+                await mWorkflowProvider.RunInqueueWorkflow(mediaRecord, queue.ID, out workflowApplication, new object[] { this });
             }
             else if (deviceType == DeviceTypes.Workflow)
             {

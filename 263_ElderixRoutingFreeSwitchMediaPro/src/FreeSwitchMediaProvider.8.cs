@@ -21,6 +21,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using static Elderix.PlatformGateway.Freeswitch.FSUtils;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -106,6 +107,14 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
         }
         private bool mRun;
+
+        /// <summary>The subscriptions Start makes; Stop disposes them.</summary>
+        private readonly List<IDisposable> mDisposables = new List<IDisposable>();
+
+        private void RegisterDisposable(IDisposable item)
+        {
+            if (item != null) mDisposables.Add(item);
+        }
         
         private Thread mHPiQWorkerThread;
         private Thread mThrottleCallBackRequestsThread;

@@ -54,6 +54,12 @@ namespace Elderix.PlatformGateway.Freeswitch
         /// </summary>
         public static string SupervisedTransferCustomerLeg = "SupervisedTransferCustomerLeg"; // Call State:  Two calls apply for this parent call ID.  The first call is between the customer and the consult/monitor party, the second call is between the agent and the consult/monitor party.
         public static string SupervisedTransferAgentLeg = "SupervisedTransferAgentLeg"; // Call State:   Connected between the agent and the consult/monitor party
+        public static string SupervisedTransferCompleteCustomer = "SupervisedTransferCompleteCustomer"; // Tag: the customer leg of a completed supervised transfer
+        public static string SupervisedTransferCompleteAgentLeg = "SupervisedTransferCompleteAgentLeg"; // Tag: the agent leg a completed supervised transfer joined
+        public static string SupervisedTransferCompleteAgentLegAgentId = "SupervisedTransferCompleteAgentLegAgentId"; // Tag: the agent of that leg
+        public static string BridgedIntoAgent = "BridgedIntoAgent"; // Tag: the leg has been bridged into an agent
+        public static string BridgedCall = "BridgedCall"; // Tag: the leg this leg was bridged with
+        public static string BridgeAfterRecovery = "BridgeAfterRecovery"; // Tag: bridge the legs again once the media server is back
 
         public static string RequestHelp_SupervisorCallId = "RequestHelp_SupervisorCallId"; // Stores conference origination id to be used for Whisper after injection of supervisor.
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
+using System.Threading;
 using System.Threading.Tasks;
 using Elderix.PlatformGateway.Common;
 using Elderix.PlatformGateway.Freeswitch.FSSocket;
@@ -121,6 +122,30 @@ namespace Elderix.PlatformGateway.Freeswitch
         public Guid ActionPerformerId { get; set; }
 
         public bool ForceCancelInvite { get; set; }
+
+        /// <summary>Set while a conference action (a bridge of its members) runs on this call, so a second one is skipped.</summary>
+        public bool ExecutingConferenceAction { get; set; }
+
+        /// <summary>A leg joined to a conference by the switch: its hangup does not end the conversation.</summary>
+        public bool IgnoreHangup { get; set; }
+
+        /// <summary>Set when the customer abandons while a transfer is being started.</summary>
+        public bool TransferFailed { get; set; }
+
+        /// <summary>The call came to the queue by a transfer from the IVR.</summary>
+        public bool IsIVRTransfer { get; set; }
+
+        /// <summary>The agent swapped the held and the active leg (a swap hold) during the consultation.</summary>
+        public bool HasSwapHoldBeenPerformed { get; set; }
+
+        /// <summary>The channel of this leg is the special destination DN's.</summary>
+        public bool isChannelSpecialDestinationDn { get; set; }
+
+        /// <summary>Signalled once the outbound leg to the agent is answered or given up.</summary>
+        public ManualResetEvent WaitForAnswerHandle { get; } = new ManualResetEvent(false);
+
+        private readonly ManualResetEvent mBlindTransferFromPhoneEventProcessed = new ManualResetEvent(false);
+        private TaskCompletionSource<string> mBridged = new TaskCompletionSource<string>();
 
         private readonly ConcurrentDictionary<string, Tuple<PartyTypes, string, string>> mOtherParties = new ConcurrentDictionary<string, Tuple<PartyTypes, string, string>>();
         private readonly Subject<ICallStateChangedEventArgs> mCallStates = new Subject<ICallStateChangedEventArgs>();
@@ -502,14 +527,101 @@ namespace Elderix.PlatformGateway.Freeswitch
             FromUri = number;
         }
 
+        /// <summary>The caller (From header) this leg shows.</summary>
+        public void UpdateCallerFromHeader(string number, string name)
+        {
+            FromUri = number;
+            FromName = name;
+        }
+
+        /// <summary>The callee (To header) this leg shows.</summary>
+        public void UpdateCalleeSipToHeader(string number, string name)
+        {
+            ToUri = number;
+            ToName = name;
+        }
+
+        /// <summary>Both parties this leg shows; the destination number is kept when none is given.</summary>
+        public void UpdateCallerandCallee(string callerName, string callerNumber, string calleeName, string calleeNumber, string destinationNumber)
+        {
+            UpdateCallerFromHeader(callerNumber, callerName);
+            UpdateCalleeSipToHeader(calleeNumber, calleeName);
+            if (!string.IsNullOrEmpty(destinationNumber))
+            {
+                ToOriginatingUri = destinationNumber;
+            }
+        }
+
+        /// <summary>Joins this leg to another: the other leg becomes this call's other party.</summary>
+        public virtual Task Bridge(string otherCallId, bool reverseBridgeOrder = false, bool hangupAfterBridge = false)
+        {
+            if (string.IsNullOrEmpty(otherCallId) || otherCallId == CallId)
+            {
+                throw new ArgumentException("No other leg to bridge to", nameof(otherCallId));
+            }
+            if (hangupAfterBridge)
+            {
+                SetHangupAndParkAfterBridge(true);
+            }
+            OtherPartyCallId = otherCallId;
+            mOtherParties.TryAdd(otherCallId, Tuple.Create(PartyTypes.External, otherCallId, string.Empty));
+            CallState = DeviceState.ACTIVE;
+            mBridged.TrySetResult(otherCallId);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>Waits until this leg is bridged (to the caller's leg, for the device named); fails after the timeout.</summary>
+        public async Task WaitForBridge(string callId, string device, TimeSpan timeout)
+        {
+            var bridged = mBridged.Task;
+            if (await Task.WhenAny(bridged, Task.Delay(timeout)) != bridged)
+            {
+                throw new TimeoutException(string.Format("Call [{0}] of [{1}] was not bridged to [{2}]", CallId, device, callId));
+            }
+        }
+
+        /// <summary>Breaks every link of this leg: it stands alone until it is bridged again.</summary>
+        public virtual void BreakAll()
+        {
+            mOtherParties.Clear();
+            OtherPartyCallId = CallId;
+            mBridged = new TaskCompletionSource<string>();
+        }
+
+        /// <summary>Makes this leg the anchor of a new conference.</summary>
+        public void CreateConference(Guid conferenceId)
+        {
+            ConferenceId = conferenceId.ToString();
+            ConferencingCallId = CallId;
+            IsInConference = true;
+        }
+
+        /// <summary>Writes the legs this leg is connected to to the log.</summary>
+        public void LogOtherPartiesConnectedTo()
+        {
+            Log(Level.Debug, "Call [{0}] is connected to [{1}]", CallId, string.Join(", ", mOtherParties.Select(p => p.Key + " (" + p.Value.Item1 + " " + p.Value.Item2 + ")")));
+        }
+
+        /// <summary>A blind transfer from the phone has been handled for this leg.</summary>
+        public void SetBlindTransferFromPhoneEventProcessed()
+        {
+            mBlindTransferFromPhoneEventProcessed.Set();
+        }
+
+        /// <summary>Waits (up to five seconds) for a blind transfer from the phone to be handled.</summary>
+        public bool WaitForBlindTransferFromPhoneEventProcessed()
+        {
+            return mBlindTransferFromPhoneEventProcessed.WaitOne(TimeSpan.FromSeconds(5));
+        }
+
         /// <summary>The members of this call's conference: this leg and the legs connected to it.</summary>
         public Task<List<ConferenceParticipantInfo>> GetConferenceParticipantInfos()
         {
             var members = new List<ConferenceParticipantInfo>
             {
-                new ConferenceParticipantInfo { CallId = CallId, CallerNumber = FromUri ?? string.Empty, CalleeNumber = ToUri ?? string.Empty }
+                new ConferenceParticipantInfo { CallId = CallId, CallerId = FromUri ?? string.Empty, CallerNumber = FromUri ?? string.Empty, CalleeNumber = ToUri ?? string.Empty }
             };
-            members.AddRange(mOtherParties.Select(p => new ConferenceParticipantInfo { CallId = p.Key, CallerNumber = p.Value.Item2 ?? string.Empty, CalleeNumber = string.Empty }));
+            members.AddRange(mOtherParties.Select(p => new ConferenceParticipantInfo { CallId = p.Key, CallerId = p.Value.Item2 ?? string.Empty, CallerNumber = p.Value.Item2 ?? string.Empty, CalleeNumber = string.Empty }));
             return Task.FromResult(members);
         }
     }
@@ -518,6 +630,9 @@ namespace Elderix.PlatformGateway.Freeswitch
     public class ConferenceParticipantInfo
     {
         public string CallId { get; set; }
+
+        /// <summary>The member's caller id (its number or SIP address).</summary>
+        public string CallerId { get; set; }
 
         public string CallerNumber { get; set; }
 
