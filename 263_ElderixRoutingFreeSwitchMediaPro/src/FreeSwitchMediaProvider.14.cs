@@ -23,6 +23,8 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging;
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
 {

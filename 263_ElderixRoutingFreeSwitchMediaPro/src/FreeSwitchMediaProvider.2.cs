@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
@@ -88,18 +89,18 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // Only Add and Remove events are routed; each event can carry several items, and
                 // SelectMany delivers them one by one to the handler.
                 observer = mConfigProvider.SIPMediaServerMembers.AsCollectionObservable()
-                    .Where(e => e.EventType == NotifyCollectionChangedAction.Add)
-                    .SelectMany(e => e.Items).Subscribe(OnSipMediaServerMemberAdded);
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Add)
+                    .SelectMany(e => e.NewItems).Subscribe(OnSipMediaServerMemberAdded);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.SIPMediaServerMembers.AsCollectionObservable()
-                    .Where(e => e.EventType == NotifyCollectionChangedAction.Remove)
-                    .SelectMany(e => e.Items).Subscribe(OnSipMediaServerMemberRemoved);
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Remove)
+                    .SelectMany(e => e.OldItems).Subscribe(OnSipMediaServerMemberRemoved);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.SIPMediaServers.AsCollectionObservable()
-                    .Where(e => e.EventType == NotifyCollectionChangedAction.Add)
-                    .SelectMany(e => e.Items).Subscribe(OnMediaServerAdded);
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Add)
+                    .SelectMany(e => e.NewItems).Subscribe(OnMediaServerAdded);
                 RegisterDisposable(observer);
 
                 // Child property changes are filtered by property name string, so renaming a
@@ -113,26 +114,26 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.SIPMediaServers.AsCollectionObservable()
-                    .Where(e => e.EventType == NotifyCollectionChangedAction.Remove)
-                    .SelectMany(e => e.Items).Subscribe(OnMediaServerRemoved);
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Remove)
+                    .SelectMany(e => e.OldItems).Subscribe(OnMediaServerRemoved);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.EndPoints.AsCollectionObservable()
-                    .Where(e => e.EventType == NotifyCollectionChangedAction.Add)
-                    .SelectMany(e => e.Items).Subscribe(OnSipEndpointAdded);
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Add)
+                    .SelectMany(e => e.NewItems).Subscribe(OnSipEndpointAdded);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.EndPoints.AsCollectionObservable()
-                    .Where(e => e.EventType == NotifyCollectionChangedAction.Remove)
-                    .SelectMany(e => e.Items).Subscribe(OnSipEndpointRemoved);
+                    .Where(e => e.Action == NotifyCollectionChangedAction.Remove)
+                    .SelectMany(e => e.OldItems).Subscribe(OnSipEndpointRemoved);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.VoiceQueues.AsCollectionObservable()
-                    .Where(p => p.EventType == NotifyCollectionChangedAction.Add).SelectMany(e => e.Items).Subscribe(OnSipQueueAdded);
+                    .Where(p => p.Action == NotifyCollectionChangedAction.Add).SelectMany(e => e.NewItems).Subscribe(OnSipQueueAdded);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.VoiceQueues.AsCollectionObservable()
-                    .Where(p => p.EventType == NotifyCollectionChangedAction.Remove).SelectMany(e => e.Items).Subscribe(OnSipQueueRemoved);
+                    .Where(p => p.Action == NotifyCollectionChangedAction.Remove).SelectMany(e => e.OldItems).Subscribe(OnSipQueueRemoved);
                 RegisterDisposable(observer);
 
                 observer = mConfigProvider.SIPMediaServers.AsChildPropertyObservable()
@@ -184,7 +185,6 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         {
             // Cleared before waiting below, so the worker threads can see it and exit their loops.
             mRun = false;
-            base.Stop();
             CancelToken(mThrottleCallBackRequestsThreadCancelTokenSource);
             // Blocks until both worker threads are Stopped, polling once a second; a thread that
             // never exits keeps Stop waiting forever. A thread never created is skipped by the

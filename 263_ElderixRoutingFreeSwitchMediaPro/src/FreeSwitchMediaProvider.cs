@@ -115,6 +115,9 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         {
             if (item != null) mDisposables.Add(item);
         }
+
+        /// <summary>Held while a conversation is built for a call, so two events cannot build two.</summary>
+        private readonly object mConversationCreateLock = new object();
         
         private Thread mHPiQWorkerThread;
         private Thread mThrottleCallBackRequestsThread;
