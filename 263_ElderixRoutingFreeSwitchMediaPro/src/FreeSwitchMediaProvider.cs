@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -106,6 +107,17 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
         }
         private bool mRun;
+
+        /// <summary>The subscriptions Start makes; Stop disposes them.</summary>
+        private readonly List<IDisposable> mDisposables = new List<IDisposable>();
+
+        private void RegisterDisposable(IDisposable item)
+        {
+            if (item != null) mDisposables.Add(item);
+        }
+
+        /// <summary>Held while a conversation is built for a call, so two events cannot build two.</summary>
+        private readonly object mConversationCreateLock = new object();
         
         private Thread mHPiQWorkerThread;
         private Thread mThrottleCallBackRequestsThread;
