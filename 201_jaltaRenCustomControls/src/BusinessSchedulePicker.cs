@@ -50,7 +50,7 @@ namespace jaltaRen.CustomControls
         {
             List<BusinessSchedule> selectedBusinessSchedules = new List<BusinessSchedule>();
 
-            object[] lstCheckedItems = gridBusinessSchedule.GetAllCheckedItems();
+            object[] lstCheckedItems = gridBusinessSchedule.GetAllCheckedItems().ToArray();
 
             for (int i = 0; i < lstCheckedItems.Length; i++)
                 selectedBusinessSchedules.Add(lstCheckedItems[i] as BusinessSchedule);

@@ -1089,7 +1089,7 @@ namespace jaltaRen.CustomControls
             return (from Record lRecord in gridGroupingControl.Table.Records select GetId(lRecord)).ToList();
         }
 
-        public void SetPreCheckedRecords(object[] preCheckedRecords)
+        public void SetPreCheckedRecords(params object[] preCheckedRecords)
         {
             m_preCheckedRecords = new List<object>(preCheckedRecords);
         }

@@ -21,7 +21,7 @@ namespace jaltaRen.CustomControls
 			TotalRecordCount = totalRecordCount;
 		}
 
-		public string FilterString { get; private set; }
+		public string FilterString { get; set; }
 		public int PageIndex { get; private set; }
 		public int PageSize { get; private set; }
 		public int RecordCount { get; set; }

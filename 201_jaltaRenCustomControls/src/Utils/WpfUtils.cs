@@ -58,6 +58,23 @@ namespace jaltaRen.CustomControls.Utils {
 
 
     /// <summary>
+    /// Finds the first descendant of the given type in the visual tree, depth first.
+    /// </summary>
+    /// <param name="aParent">The element whose descendants are searched.</param>
+    /// <returns>The first descendant of type T, or null when there is none.</returns>
+    public static T FindChild<T>(this DependencyObject aParent) where T : DependencyObject {
+      for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(aParent); i++) {
+        DependencyObject child = System.Windows.Media.VisualTreeHelper.GetChild(aParent, i);
+        T found = child as T ?? child.FindChild<T>();
+        if (found != null) {
+          return found;
+        }
+      }
+      return null;
+    }
+
+
+    /// <summary>
     /// Creates a resource Uri
     /// </summary>
     /// <param name="aAssembly">The assembly containing the resource.</param>

@@ -17,5 +17,6 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
         StartsWith,
         GreaterThan,
         LessThan,
+        Like,
     }
 }

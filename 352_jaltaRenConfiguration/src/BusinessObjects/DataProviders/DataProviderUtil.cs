@@ -147,6 +147,11 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 					// Only a trailing % is added, which gives a prefix match.
 					aBuilder.AppendSimpleParam(propertyName, "LIKE", EscapeWildcards(value, aExpressionType), "%");
 					break;
+				case CriteriaOperator.Like:
+					// The value is a pattern: its own wildcards stay live (a lone "%" matches
+					// every row), and % on both sides makes it a substring match.
+					aBuilder.AppendSimpleParam(propertyName, "LIKE", value, "%", "%");
+					break;
 				case CriteriaOperator.In:
 					aBuilder.AppendInParam(propertyName, value, aParameters, aParameterIndex, false, aExpressionType);
 					break;
