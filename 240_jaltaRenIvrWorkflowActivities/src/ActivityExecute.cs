@@ -485,7 +485,7 @@ namespace jaltaRen.Ivr.Workflow.Activities {
         /// </summary>
         public override void ShowPropertyPage(string value, string type, System.Drawing.Point point) {
             if (type == "WaitingForExecutionPromptRefID") {
-                PromptTypes currentType = PromptTypes.UnknownPromptType;
+                PromptTypes currentType = PromptTypes.Unknown;
                 IEntity result = ActivityDesignerHelper.LaunchPromptOption(value, out currentType);
                 // A null result means the prompt dialog was cancelled and the prompt is left
                 // unchanged.

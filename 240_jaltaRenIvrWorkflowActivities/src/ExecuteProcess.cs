@@ -361,7 +361,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         foreach (ExecutionOutputMapping eom in mappedOutputParams.Keys)
                         {
                             Guid temp;
-                            if (Helper.IsGuid(eom.Mapping) && Guid.TryParse(eom.Mapping, out temp))
+                            if (jaltaRen.Framework.Common.Utils.Helper.IsGuid(eom.Mapping) && Guid.TryParse(eom.Mapping, out temp))
                             {
                                 ICallVariable calVar = CallRecord.GetVariable(temp);
                                 ExecutionOutput? eo = GetOutput(eom, er);

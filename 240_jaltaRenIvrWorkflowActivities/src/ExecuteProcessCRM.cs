@@ -236,7 +236,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         {
                             if (LookUpManager.CallVariableAll.Contains(dynamicVal))
                             {
-                                outString += "-" + eip.Parameter + " " + (from cv in LookUpManager.CallVariableAll where cv.ID == dynamicVal select cv).First().Name;
+                                outString += "-" + eip.Parameter + " " + (from global::jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable cv in LookUpManager.CallVariableAll where cv.ID == dynamicVal select cv).First().Name;
                             }
                             else
                             {

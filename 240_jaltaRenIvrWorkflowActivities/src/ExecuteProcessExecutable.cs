@@ -306,7 +306,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // name, or as [NULL] when no such variable exists.
                 if (Guid.TryParse(param.Value, out dynamicVal))
                 {
-                    return (LookUpManager.CallVariableAll.Contains(dynamicVal)) ? LookUpManager.CallVariableAll.Where(cv => cv.ID == dynamicVal).First().Name : "[NULL]";
+                    return (LookUpManager.CallVariableAll.Contains(dynamicVal)) ? LookUpManager.CallVariableAll.Where<CallVariable>(cv => cv.ID == dynamicVal).First().Name : "[NULL]";
                 }
                 else
                 {
@@ -319,7 +319,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 Guid dynamicVal;
                 if (Guid.TryParse(param.Value, out dynamicVal))
                 {
-                    return (LookUpManager.CallVariableAll.Contains(dynamicVal)) ? (param.Parameter + ' ' + LookUpManager.CallVariableAll.Where(cv => cv.ID == dynamicVal).First().Name) : (param.Parameter + " " + "[NULL]");
+                    return (LookUpManager.CallVariableAll.Contains(dynamicVal)) ? (param.Parameter + ' ' + LookUpManager.CallVariableAll.Where<CallVariable>(cv => cv.ID == dynamicVal).First().Name) : (param.Parameter + " " + "[NULL]");
                 }
                 else
                 {

@@ -289,7 +289,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                         if (Guid.TryParse(inParam.Parameter, out cvID))
                                         {
                                             if (LookUpManager.CallVariableAll.Contains(cvID))
-                                                param = LookUpManager.CallVariableAll.First(cv => cv.ID == cvID).Name;
+                                                param = LookUpManager.CallVariableAll.First<CallVariable>(cv => cv.ID == cvID).Name;
                                             else
                                                 param = "[NULL]";
                                         }
@@ -299,7 +299,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                         if (Guid.TryParse(inParam.Value, out cvID))
                                         {
                                             if (LookUpManager.CallVariableAll.Contains(cvID))
-                                                value = LookUpManager.CallVariableAll.First(cv => cv.ID == cvID).Name;
+                                                value = LookUpManager.CallVariableAll.First<CallVariable>(cv => cv.ID == cvID).Name;
                                             else
                                                 value = "[NULL]";
                                         }

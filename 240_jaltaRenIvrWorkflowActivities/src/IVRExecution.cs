@@ -81,9 +81,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
             {
                 // Guid.Parse throws when a Mapping is not a GUID, for example an empty mapping
                 // from the one-argument constructor.
-                if (Configuration.BusinessObjects.LookUpManager.CallVariableAll.Contains(Guid.Parse(map.Mapping)))
+                if (global::jaltaRen.Configuration.BusinessObjects.LookUpManager.CallVariableAll.Contains(Guid.Parse(map.Mapping)))
                 {
-                    var variable = Configuration.BusinessObjects.LookUpManager.CallVariableAll.First(cv => cv.ID == Guid.Parse(map.Mapping));
+                    var variable = global::jaltaRen.Configuration.BusinessObjects.LookUpManager.CallVariableAll.First<global::jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>(cv => cv.ID == Guid.Parse(map.Mapping));
                     retVal.Add(new KeyValuePair<string, string>(variable.DisplayName, m_Process.GetOutput(map, this).Value.ToString()));
                 }
                 else

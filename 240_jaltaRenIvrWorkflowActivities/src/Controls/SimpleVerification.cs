@@ -19,6 +19,7 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Workflow.Telephony;
 using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
 using Resource = jaltaRen.Ivr.Workflow.Activities.Properties.Resource;
+using VariableColumnMapping = global::Elderix.Routing.Workflow.Common.VariableColumnMapping;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls
 {

@@ -23,6 +23,15 @@ namespace jaltaRen.Framework.Common
             CategoryOrder = 32767;
         }
 
+        /// <summary>
+        /// Takes the resource table from a generated resource class: its full name is the table's
+        /// manifest name.
+        /// </summary>
+        public GlobalizedPropertyAttribute(Type resourceType) : this(string.Empty)
+        {
+            resourceTable = resourceType.FullName;
+        }
+
         public string Name
         {
             get { return resourceName; }

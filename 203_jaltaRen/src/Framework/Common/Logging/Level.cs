@@ -50,6 +50,7 @@ namespace jaltaRen.Framework.Common.Logging
         DataMining = Info,
         Stop = Fatal,
         Informative = Info, Visual = Info, Low = Verbose, Memory = Trace, FULLDETAILS = Trace, Entering = Trace,
+        ERROR1 = Error, ALERT = Error, WARN_2 = Warning, TIMING = Verbose, Devel = Verbose, VERBOSE3 = Trace,
     }
 
     /// <summary>

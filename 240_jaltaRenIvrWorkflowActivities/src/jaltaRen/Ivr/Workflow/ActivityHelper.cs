@@ -10,6 +10,11 @@ namespace jaltaRen.Ivr.Workflow
     /// </summary>
     public static class ActivityHelper
     {
+        /// <summary>
+        /// The key under which a designer verb carries its menu image.
+        /// </summary>
+        public const string IMAGE_KEY = "Image";
+
         public static Activity RootActivity(Activity activity)
         {
             Activity root = activity;

@@ -31,6 +31,15 @@ namespace jaltaRen.Workflow.Telephony
             return port == null ? null : port.LoggingToken;
         }
 
+        /// <summary>
+        /// The logging token of the device's registered port; null when none is registered.
+        /// </summary>
+        public static Token GetLoggingToken(jaltaRen.IQInterfaces.IDeviceID deviceId)
+        {
+            IPort port = TelephonyServiceManagerSingleton.Instance.GetPort(deviceId);
+            return port == null ? null : port.LoggingToken;
+        }
+
         public static CallRecord GetCallRecord(this ActivityExecutionContext context)
         {
             IPort port = GetPort<IPort>(context);
@@ -105,6 +114,38 @@ namespace jaltaRen.Workflow.Telephony
         public static Regex GetVariableRegex()
         {
             return global::Elderix.Routing.Workflow.Common.ActivityHelper.GetVariableRegex();
+        }
+
+        /// <summary>
+        /// The SQL parameters ("@name") of a statement, as the routing workflows find them.
+        /// </summary>
+        public static Regex GetSQLParameterRegEx()
+        {
+            return global::Elderix.Routing.Workflow.Common.ActivityHelper.GetSQLParameterRegEx();
+        }
+
+        /// <summary>
+        /// Letters become their dial-pad digits ("abc" gives "222"), as the routing workflows do.
+        /// </summary>
+        public static string StringToNumber(string str)
+        {
+            return global::Elderix.Routing.Workflow.Common.ActivityHelper.StringToNumber(str);
+        }
+
+        /// <summary>
+        /// A LIKE pattern matching the letters of each dial-pad digit, as the routing workflows build it.
+        /// </summary>
+        public static string GetSQLDialPadLikeString(string dialpadString)
+        {
+            return global::Elderix.Routing.Workflow.Common.ActivityHelper.GetSQLDialPadLikeString(dialpadString);
+        }
+
+        /// <summary>
+        /// The dial-pad comparison on a column for providers without LIKE, as the routing workflows build it.
+        /// </summary>
+        public static string GetLDAPSQLDialPadLikeString(string varName, string dialpadString)
+        {
+            return global::Elderix.Routing.Workflow.Common.ActivityHelper.GetLDAPSQLDialPadLikeString(varName, dialpadString);
         }
 
         /// <summary>

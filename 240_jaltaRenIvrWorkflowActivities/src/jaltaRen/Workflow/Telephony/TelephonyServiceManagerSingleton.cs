@@ -37,6 +37,22 @@ namespace jaltaRen.Workflow.Telephony
         }
 
         /// <summary>
+        /// The registered port of a device; null when none is registered.
+        /// </summary>
+        internal IPort GetPort(IDeviceID deviceId)
+        {
+            ICommandProcessor port = null;
+            lock (m_ports)
+            {
+                if (deviceId != null)
+                {
+                    m_ports.TryGetValue(deviceId, out port);
+                }
+            }
+            return port as IPort;
+        }
+
+        /// <summary>
         /// The port's answer; null when no port of the request's device is registered.
         /// </summary>
         public TelephonyResponse ExecuteCommand(TelephonyRequest request)
