@@ -486,7 +486,7 @@ namespace jaltaRen.Ivr.Workflow.Activities {
         public override void ShowPropertyPage(string value, string type, System.Drawing.Point point) {
             if (type == "WaitingForExecutionPromptRefID") {
                 PromptTypes currentType = PromptTypes.Unknown;
-                IEntity result = ActivityDesignerHelper.LaunchPromptOption(value, out currentType);
+                IEntity result = ActivityDesignerHelper.LaunchPromptOption(value, ref currentType);
                 // A null result means the prompt dialog was cancelled and the prompt is left
                 // unchanged.
                 if (result != null) {

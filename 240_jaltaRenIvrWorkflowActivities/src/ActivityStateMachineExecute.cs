@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
+using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Workflow.Telephony.Activities;
 using System.Workflow.ComponentModel;
@@ -227,8 +228,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                     switch (m.MediaRequest)
                     {
-                        case eMediaEvent.tsPlayBackDone:
-                        case eMediaEvent.tsRecordDone:
+                        case eMediaEvent.PlaybackComplete:
+                        case eMediaEvent.RecordingComplete:
                             // A finished prompt counts only when barge-in is on or the machine is
                             // still at the root play state.
                             if (BargeInEnabled || this.CurrentState == this.RootState)

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Workflow.ComponentModel;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Workflow.Telephony;
+using jaltaRen.Workflow.Telephony.Activities;
 using jaltaRen.Ivr.Workflow.Activities;
 
 namespace jaltaRen.Ivr.Workflow.Activities.User_Input.States
