@@ -485,8 +485,8 @@ namespace jaltaRen.Ivr.Workflow.Activities {
         /// </summary>
         public override void ShowPropertyPage(string value, string type, System.Drawing.Point point) {
             if (type == "WaitingForExecutionPromptRefID") {
-                PromptTypes currentType = PromptTypes.UnknownPromptType;
-                IEntity result = ActivityDesignerHelper.LaunchPromptOption(value, out currentType);
+                PromptTypes currentType = PromptTypes.Unknown;
+                IEntity result = ActivityDesignerHelper.LaunchPromptOption(value, ref currentType);
                 // A null result means the prompt dialog was cancelled and the prompt is left
                 // unchanged.
                 if (result != null) {
