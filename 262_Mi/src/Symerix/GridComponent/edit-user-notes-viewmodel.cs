@@ -15,6 +15,7 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using System.Windows.Forms;
 using Nest;
 using Mi.GridComponent;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 
 namespace Mi.GridComponent
 {
@@ -311,6 +312,29 @@ namespace Mi.GridComponent
 				MessageBox.Show($"User Note '{userNoteId}' of case '{CaseId}' deleted", $"Delete User Note '{userNoteId}'",
 					MessageBoxButtons.OK);
 			}, TaskScheduler.FromCurrentSynchronizationContext());
+		}
+
+		/// <summary>
+		/// Once a case has no user notes left, its popularity records are deleted; while notes
+		/// remain, nothing is cleared.
+		/// </summary>
+		private void ClearPopularityIfApplicable()
+		{
+			if (UserNotes.Any()) return;
+
+			const int take = 100;
+			var queryString = $"{PopularityPropertyName.CaseId.ToLowerCaseString()}:{CaseId}";
+			var recordIds = new List<string>();
+			for (int skip = 0; ; skip += take)
+			{
+				var page = SearchPopularityRecords(queryString, skip, take).ToList();
+				recordIds.AddRange(page.Select(r => r.Id));
+				if (page.Count < take) break;
+			}
+			if (!recordIds.Any()) return;
+
+			List<string> failedRecordIds;
+			PopularityIndexController.DeleteRecords(recordIds, out failedRecordIds);
 		}
 
 		private IEnumerable<PopularityRecord> SearchPopularityRecords(string queryString, int skip, int take)
