@@ -51,6 +51,18 @@ namespace YourSiteExplorer.Properties {
             }
         }
         
+        public static string ErrorLoadingData_Caption {
+            get {
+                return ResourceManager.GetString("ErrorLoadingData_Caption", resourceCulture);
+            }
+        }
+        
+        public static string ErrorLoadingData_Text {
+            get {
+                return ResourceManager.GetString("ErrorLoadingData_Text", resourceCulture);
+            }
+        }
+        
         public static string ErrorMissingAccessCertificate {
             get {
                 return ResourceManager.GetString("ErrorMissingAccessCertificate", resourceCulture);

@@ -9,23 +9,6 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Dialogs.Ivr.Query
 {
-    public class EnableEventArgs : EventArgs
-    {
-        public bool Enable { get; set; }
-        public bool ControlFailedToLoad { get; set; }
-
-        public EnableEventArgs(bool enable)
-            : this(enable, false)
-        {
-        }
-
-        public EnableEventArgs(bool enable, bool controlFailedToLoad)
-        {
-            Enable = enable;
-            ControlFailedToLoad = controlFailedToLoad;
-        }
-    }
-
     /// <summary>
     /// Free-SQL write settings. It reuses the verification control with m_isWriteDialog set, so the
     /// shared base behaves as a write dialog, and it hides the result and variable tabs on load.

@@ -18,9 +18,12 @@ using jaltaRen.Framework.Common.Logging;
 using YourSiteExplorer.Dialogs.Ivr.Query.Interfaces;
 using CustomLookup = jaltaRen.Ivr.Workflow.Activities.Controls.CustomLookup;
 using YourSiteExplorer.Properties;
+using QueryFormType = jaltaRen.Ivr.Workflow.Activities.QueryFormType;
 
 namespace YourSiteExplorer.Dialogs.Ivr.Query
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
+
     public class SimpleVerification : DBBaseUserControl, IQuerySettings
     {
         private LoadingStatusPanel mLoadingStatusPanel;
@@ -175,7 +178,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
             };
             newSettings.WhereClauseNameField = (string)cmbColumnNames.SelectedValue;
             newSettings.ListVariables.Add(clvcm);
-            newSettings.CommandType = Elderix.Routing.Workflow.Activities.Inbound.Arguments.CommandType.Query; // lets make this a query
+            newSettings.CommandType = jaltaRen.Ivr.Workflow.Activities.CommandType.Query; // lets make this a query
             // System.Data.CommandType has no member with value 0, so the default value means the
             // command type was never set. Text is used then, and an explicit choice is kept.
             if (newSettings.DBCommandType == default(System.Data.CommandType))
