@@ -12,6 +12,8 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using UsageStatisticsUploader.Annotations;
+using NotifyPropertyChangedInvocatorAttribute = Symerix.GridComponent.Annotations.NotifyPropertyChangedInvocatorAttribute;
+using RelayCommand = jaltaRen.CustomControls.CommonLogin.LoginHelpers.RelayCommand<object>;
 using UsageStatisticsUploader.Models;
 using Directory = System.IO.Directory;
 

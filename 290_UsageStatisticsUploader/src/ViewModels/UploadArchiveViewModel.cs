@@ -14,6 +14,8 @@ using Microsoft.Win32;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using UsageStatisticsUploader.Annotations;
+using NotifyPropertyChangedInvocatorAttribute = Symerix.GridComponent.Annotations.NotifyPropertyChangedInvocatorAttribute;
+using RelayCommand = jaltaRen.CustomControls.CommonLogin.LoginHelpers.RelayCommand<object>;
 using UsageStatisticsUploader.Models;
 
 namespace UsageStatisticsUploader.ViewModels
