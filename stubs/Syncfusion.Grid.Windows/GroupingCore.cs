@@ -201,7 +201,7 @@ namespace Syncfusion.Grouping
 
         public Table(TableDescriptor descriptor) { TableDescriptor = descriptor; SelectedRecords = new SelectedRecordsCollection(this); }
 
-        public TableDescriptor TableDescriptor { get; }
+        public TableDescriptor TableDescriptor { get; internal set; }
         public RecordsInTableCollection Records { get; } = new RecordsInTableCollection();
         public RecordsInTableCollection UnsortedRecords { get; } = new RecordsInTableCollection();
         public RecordsInTableCollection FilteredRecords => Records;
@@ -337,6 +337,7 @@ namespace Syncfusion.Grouping
 
         protected override void ClearItems()
         {
+            if (Count == 0) return; // nothing to clear: nothing changes, nothing is raised
             Changing?.Invoke(this, new ListPropertyChangedEventArgs(ListPropertyChangedType.Clear, -1, null));
             base.ClearItems();
             Changed?.Invoke(this, new ListPropertyChangedEventArgs(ListPropertyChangedType.Clear, -1, null));
@@ -456,8 +457,25 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public void LoadDefault() { }
     }
 
+    /// <summary>A master-details relation of a table to a child table.</summary>
+    public partial class GridRelationDescriptor
+    {
+        public string Name { get; set; }
+        public string ChildTableName { get; set; }
+        public Syncfusion.Grouping.RelationKind RelationKind { get; set; }
+    }
+
+    public partial class GridRelationDescriptorCollection : NotifyList<GridRelationDescriptor>
+    {
+        /// <summary>A new collection with the same relations.</summary>
+        public object Clone() { var c = new GridRelationDescriptorCollection(); c.AddRange(this); return c; }
+        /// <summary>Drops every relation.</summary>
+        public void Reset() { Clear(); }
+    }
+
     public partial class GridTableDescriptor : TableDescriptor
     {
+        public GridRelationDescriptorCollection Relations { get; set; } = new GridRelationDescriptorCollection();
         public GridColumnDescriptorCollection Columns { get; } = new GridColumnDescriptorCollection();
         public GridVisibleColumnDescriptorCollection VisibleColumns { get; } = new GridVisibleColumnDescriptorCollection();
         public GridColumnAppearance Appearance { get; } = new GridColumnAppearance();
@@ -609,19 +627,52 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridGroupingControl()
         {
             Engine = new GridEngine(this);
-            TableDescriptor = new GridTableDescriptor();
-            Table = new GridTable(TableDescriptor);
+            tableDescriptor = new GridTableDescriptor();
+            Table = new GridTable(tableDescriptor);
             TableControl = new GridTableControl(this);
             Controls.Add(TableControl);
             ForwardTableControlEvents();
             ForwardGroupingEvents();
-            TableDescriptor.SortedColumns.Changed += (s, e) => Reload();
-            TableDescriptor.Columns.Changed += (s, e) => TableControl.Invalidate();
-            TableDescriptor.VisibleColumns.Changed += (s, e) => TableControl.Invalidate();
+            Watch(tableDescriptor, true);
             Size = new Size(240, 150);
         }
 
-        public GridTableDescriptor TableDescriptor { get; }
+        GridTableDescriptor tableDescriptor;
+
+        /// <summary>The shown table's descriptor; a new one takes over the table and its data.</summary>
+        public GridTableDescriptor TableDescriptor
+        {
+            get { return tableDescriptor; }
+            set
+            {
+                if (value == null || value == tableDescriptor) return;
+                Watch(tableDescriptor, false);
+                value.List = tableDescriptor.List;
+                tableDescriptor = value;
+                ((Syncfusion.Grouping.Table)Table).TableDescriptor = value;
+                Watch(value, true);
+                Reload();
+            }
+        }
+
+        void Watch(GridTableDescriptor d, bool on)
+        {
+            if (on)
+            {
+                d.SortedColumns.Changed += DescriptorSortChanged;
+                d.Columns.Changed += DescriptorColumnsChanged;
+                d.VisibleColumns.Changed += DescriptorColumnsChanged;
+            }
+            else
+            {
+                d.SortedColumns.Changed -= DescriptorSortChanged;
+                d.Columns.Changed -= DescriptorColumnsChanged;
+                d.VisibleColumns.Changed -= DescriptorColumnsChanged;
+            }
+        }
+
+        void DescriptorSortChanged(object sender, ListPropertyChangedEventArgs e) { Reload(); }
+        void DescriptorColumnsChanged(object sender, ListPropertyChangedEventArgs e) { TableControl.Invalidate(); }
         public GridTable Table { get; }
         public GridTableControl TableControl { get; }
         public GridTableModel TableModel => TableControl.TableModel;
