@@ -212,8 +212,10 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public partial class GridFontInfo
     {
+        float size;
         public string Facename { get; set; }
-        public float Size { get; set; }
+        /// <summary>The size in points; a font with none set has the default font's.</summary>
+        public float Size { get { return size > 0 ? size : SystemFonts.DefaultFont.Size; } set { size = value; } }
         public bool Bold { get; set; }
         public bool Italic { get; set; }
         public bool Underline { get; set; }
@@ -224,7 +226,7 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 var b = SystemFonts.DefaultFont;
                 var st = (Bold ? FontStyle.Bold : 0) | (Italic ? FontStyle.Italic : 0) | (Underline ? FontStyle.Underline : 0);
-                return new Font(Facename ?? b.FontFamily.Name, Size > 0 ? Size : b.Size, st);
+                return new Font(Facename ?? b.FontFamily.Name, Size, st);
             }
         }
     }

@@ -34,6 +34,21 @@ namespace jaltaRen.BAL.Settings
 		private static int GetInt(string name) { return Convert.ToInt32(GetValue(c_COMMON_REGISTRY_SUBKEY, name, 0)); }
 		private static void Set(string name, object value) { SetValue(c_COMMON_REGISTRY_SUBKEY, name, value); }
 
+		/// <summary>
+		/// Whether Windows Media Player's control is registered on this machine, so a form can host
+		/// it to play prompts (AudioForm); without it the prompts are listed but not played.
+		/// </summary>
+		public static bool IsWindowsMediaPlayerInstalled
+		{
+			get
+			{
+				using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"CLSID\{6BF52A52-394A-11d3-B153-00C04F79FAA6}"))
+				{
+					return key != null;
+				}
+			}
+		}
+
 		public static string InstallDir { get { return Get("InstallDir"); } set { Set("InstallDir", value); } }
 		/// <summary>The installer's cache of deployment workflows (*.deploy, the "Repair ..." files it relaunches).</summary>
 		public static string ProgramDataDraleLioSetup { get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DraleLioSetup"); } }
