@@ -616,6 +616,28 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridStaticCellRenderer : GridCellRendererBase
     {
         public GridStaticCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
+        /// <summary>The part that drops the cell's popup down; a cell without one has no popup.</summary>
+        public GridDropDownCellImp DropDownPart { get; set; }
+        /// <summary>The button that drops the popup down.</summary>
+        public GridCellButton DropDownButton { get; set; }
+
+        /// <summary>Tells the grid the current cell's value is about to change; false if a handler cancels it.</summary>
+        protected bool NotifyCurrentCellChanging()
+        {
+            var e = new CancelEventArgs();
+            Grid.RaiseCurrentCellChanging(e);
+            return !e.Cancel;
+        }
+
+        /// <summary>Tells the grid the current cell's value changed.</summary>
+        protected void NotifyCurrentCellChanged() { Grid.RaiseCurrentCellChanged(); }
+    }
+
+    /// <summary>The drop-down part of a cell renderer: the renderer whose popup it shows.</summary>
+    public class GridDropDownCellImp
+    {
+        public GridDropDownCellImp(GridCellRendererBase renderer) { Renderer = renderer; }
+        public GridCellRendererBase Renderer { get; }
     }
 
     public partial class GridTextBoxCellRenderer : GridStaticCellRenderer
@@ -632,7 +654,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridComboBoxCellRenderer(GridControlBase grid, GridCellModelBase cellModel) : base(grid, cellModel) { }
         public GridComboBoxListBoxPart ListBoxPart { get; } = new GridComboBoxListBoxPart();
-        public GridCellButton DropDownButton { get; set; }
         public Syncfusion.Windows.Forms.PopupControlContainer PopupControlContainer => DropDownContainer;
         /// <summary>Shows the list item at index as the cell's text.</summary>
         protected virtual void SynchronizeDisplayText(int index)
@@ -793,6 +814,11 @@ namespace Syncfusion.Windows.Forms.Grid
         public void EndUpdate() { Invalidate(); }
         public void EndUpdate(bool b) { Invalidate(); }
         public void RefreshRange(GridRangeInfo range) { Invalidate(); }
+        public void InvalidateRange(GridRangeInfo range, GridRangeOptions options) { Invalidate(); }
+        public event CancelEventHandler CurrentCellChanging;
+        public event EventHandler CurrentCellChanged;
+        internal void RaiseCurrentCellChanging(CancelEventArgs e) { CurrentCellChanging?.Invoke(this, e); }
+        internal void RaiseCurrentCellChanged() { CurrentCellChanged?.Invoke(this, EventArgs.Empty); }
         public void ScrollCellInView(int row, int col) { }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
