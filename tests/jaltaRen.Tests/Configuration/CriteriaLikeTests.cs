@@ -30,7 +30,8 @@ namespace jaltaRen.Tests.Configuration
 
         public void Dispose()
         {
-            DataProviderManager.SetEmptyProvider();
+            // Back to the configured provider (created again on first use), which later tests expect.
+            DataProviderManager.SetCurrentProvider((IDataProvider)null);
         }
 
         private static string[] Search(string token, CriteriaOperator criteriaOperator = CriteriaOperator.Like)

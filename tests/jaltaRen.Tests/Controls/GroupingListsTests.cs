@@ -33,7 +33,8 @@ namespace jaltaRen.Tests.Controls
 
         public void Dispose()
         {
-            DataProviderManager.SetEmptyProvider();
+            // Back to the configured provider (created again on first use), which later tests expect.
+            DataProviderManager.SetCurrentProvider((IDataProvider)null);
         }
 
         [Fact]
