@@ -20,6 +20,8 @@ using System.Data;
 
 namespace YourSiteExplorer.NestedDesignerHost
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
+
     /// <summary>
     /// Tabbed picker: each key gives one tab whose control reads the value (Item2) and shows a
     /// value (Item3). Entity collections become paged, filtered grids.
