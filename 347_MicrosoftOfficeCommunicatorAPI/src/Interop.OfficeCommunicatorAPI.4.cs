@@ -304,7 +304,7 @@ namespace Microsoft.Office.CommunicatorAPI
     /// 6, 10 and 14. The LOCAL_ values use multiples of 256, so they sit above the low byte and
     /// never collide with a remote state.
     /// </summary>
-    public enum __MIDL___MIDL_itf_msgrua_0000_0002
+    public enum MISTATUS
     {
         MISTATUS_UNKNOWN = 0,
         MISTATUS_OFFLINE = 1,
@@ -330,13 +330,13 @@ namespace Microsoft.Office.CommunicatorAPI
         MISTATUS_LOCAL_DISCONNECTING_FROM_SERVER = 1024,
     }
 
-    public enum __MIDL___MIDL_itf_msgrua_0000_0003
+    public enum MMESSENGERPROPERTY
     {
         MMESSENGERPROP_VERSION = 0,
         MMESSENGERPROP_PLCID = 1,
     }
 
-    public enum __MIDL___MIDL_itf_msgrua_0000_0004
+    public enum MCONTACTPROPERTY
     {
         /// <summary>
         /// -1 is a sentinel and lies outside the range of usable properties that begin at 0.
@@ -353,7 +353,7 @@ namespace Microsoft.Office.CommunicatorAPI
         MWINDOWPROP_VIEW_TOOLBAR = 1,
     }
 
-    public enum __MIDL___MIDL_itf_msgrua_0000_0006
+    public enum MPHONE_TYPE
     {
         /// <summary>
         /// -1 selects every type at once; the single types run from 0 to 3.
@@ -365,7 +365,7 @@ namespace Microsoft.Office.CommunicatorAPI
         MPHONE_TYPE_CUSTOM = 3,
     }
 
-    public enum __MIDL___MIDL_itf_msgrua_0000_0007
+    public enum MOPTIONPAGE
     {
         MOPT_GENERAL_PAGE = 0,
         MOPT_PRIVACY_PAGE = 1,
