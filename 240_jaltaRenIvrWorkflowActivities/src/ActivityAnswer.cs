@@ -104,12 +104,12 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 TelephonyResponse currentResponse = 
                     TelephonyActivityHelper.WaitForLineState(executionContext, 
                     threshHold, Convert.ToInt32(System.Math.Ceiling(iterations)), 
-                    ePrimeLineState.Ringing, ePrimeLineState.CallHold);
+                    ePrimeLineState.RINGING, ePrimeLineState.HOLDING);
 
                 // Unknown stays in place when the wait returns nothing or returns a response that
                 // is not a phone state. That case falls to the default branch and the answer is
                 // skipped.
-                ePrimeLineState currentState = ePrimeLineState.Unknown;
+                ePrimeLineState currentState = ePrimeLineState.UNKNOWN;
                 if (currentResponse != null && currentResponse is TelephonyResponsePhoneState)
                 {
                     TelephonyResponsePhoneState response = (TelephonyResponsePhoneState)currentResponse;
@@ -122,13 +122,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // touching the line.
                 switch (currentState)
                 {
-                    case ePrimeLineState.Ringing:
+                    case ePrimeLineState.RINGING:
                         Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), 
                             string.Format("{0} - Line is {1}, answering Call.", this, currentState));
                         request = 
-                            new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.Answer);
+                            new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.ANSWER);
                         break;
-                    case ePrimeLineState.CallHold:
+                    case ePrimeLineState.HOLDING:
                         Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), 
                             string.Format("{0} - Line State is [{1}]. Ignoring Answer we are already talking.", 
                             this, currentState));
@@ -230,8 +230,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         {
                             // CallHold is treated the same as Talking, which matches PerformTask's
                             // treatment of a held call as already answered.
-                            case ePrimeLineState.CallHold:
-                            case ePrimeLineState.Talking:
+                            case ePrimeLineState.HOLDING:
+                            case ePrimeLineState.TALKING:
                                 result = ActivityExecutionResult.Succeeded;
                                 break;
                         }
@@ -268,7 +268,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         string.Format("{0} - Timed out... Forcing Hard Answer.", this));
 
                     TelephonyRequestLineCommand command = 
-                        new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.AnswerHardway);
+                        new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.ANSWER_HARD);
 
                     // The timeout is registered again before the hard answer is sent, so another
                     // timeout will fire to check its result.
@@ -294,14 +294,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // checks for satisfaction for Success (CallHold) or go to Ringing anotherway.
                 TelephonyResponsePhoneState state = 
                     TelephonyActivityHelper.WaitForLineState(context, threshHold: 250, iterations: 8,
-                    lineStates: new ePrimeLineState[] { ePrimeLineState.Ringing, ePrimeLineState.CallHold }) 
+                    lineStates: new ePrimeLineState[] { ePrimeLineState.RINGING, ePrimeLineState.HOLDING }) 
                     as TelephonyResponsePhoneState;
                 
                 // The line still ringing after the hard answer means it did not take. The call is
                 // then dialled to the enterprise's default destination, if one is configured.
-                if (state != null && state.PhoneState == ePrimeLineState.Ringing)
+                if (state != null && state.PhoneState == ePrimeLineState.RINGING)
                 {
-                    string destination = Enterprise.Get().GetVWMDefaultDestinationDialable();
+                    string destination = jaltaRen.Configuration.BusinessObjects.Enterprise.Get().GetVWMDefaultDestinationDialable();
                     // With no default destination configured, result keeps the value returned by
                     // the base HandleTimeout.
                     if (!string.IsNullOrEmpty(destination))
@@ -316,8 +316,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         result = ActivityExecutionResult.Succeeded;
                     }
                 }
-                else if (state != null && (state.PhoneState == ePrimeLineState.CallHold || 
-                    state.PhoneState == ePrimeLineState.Talking))
+                else if (state != null && (state.PhoneState == ePrimeLineState.HOLDING || 
+                    state.PhoneState == ePrimeLineState.TALKING))
                 {
                     Logger.Log(Level.Warn, TelephonyActivityHelper.GetLoggingToken(context), 
                         string.Format("{0} - Hard Answer Successfull", this));

@@ -67,7 +67,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                 // Pre-activity housekeeping:
                 // 1. Check if idle.
-                var responseInfo = TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, new[] { ePrimeLineState.PhoneTalking, ePrimeLineState.PhoneIdle }) as TelephonyResponsePhoneState;
+                var responseInfo = TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, new[] { ePrimeLineState.TALKING, ePrimeLineState.IDLE }) as TelephonyResponsePhoneState;
 
                 // 2.  verify destination is valid
                 var destinationDn = wfActivity.GetDestinationRuntime();
@@ -102,7 +102,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                     switch (responsePhoneInfo.PhoneState)
                     {
-                        case ePrimeLineState.PhoneIdle:
+                        case ePrimeLineState.IDLE:
                             Logger.Log(Level.Info,
                                        TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                        string.Format("{0} - Conferencing Call to Destination [{1}].", this,
@@ -201,7 +201,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                         switch (lineState.LineState)
                         {
-                            case eLineState.ErrorBusyDestination:
+                            case eLineState.ERR_BUSY_DESTINATION:
                                 Logger.Log(Level.Info,
                                     TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                     string.Format("{0} - Bridge failed. Busy Destination.", this));
@@ -214,7 +214,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                     activityReturnCode.ReturnCode = eActivityReturns.ErrorBusyDestination;
                                 break;
 
-                            case eLineState.ErrorInvalidDestination:
+                            case eLineState.ERR_INVALID_DESTINATION:
                                 Logger.Log(Level.Info,
                                     TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                     string.Format("{0} - Bridge failed. Invalid Destination.", this));
@@ -235,7 +235,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                 new ZenvafenSystemMessage("VWM0002", "Callback calling customer invalid phone number ", Level.Error).Log();
                                 break;
 
-                            case eLineState.ErrorUnexpected:
+                            case eLineState.ERROR:
                                 Logger.Log(Level.Info,
                                         TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                         string.Format("{0} - Bridge failed due to an unexpected error.", this));

@@ -44,7 +44,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                 // Pre-activity housekeeping:
                 // 1. Check if idle.
-                var responseInfo = TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, new[] { ePrimeLineState.PhoneTalking, ePrimeLineState.PhoneIdle }) as TelephonyResponsePhoneState;
+                var responseInfo = TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, new[] { ePrimeLineState.TALKING, ePrimeLineState.IDLE }) as TelephonyResponsePhoneState;
 
                 // 2.  verify destination is valid
                 var destinationDn = wfActivity.GetDestinationRuntime();
@@ -72,7 +72,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                     switch (responsePhoneInfo.PhoneState)
                     {
-                        case ePrimeLineState.PhoneIdle:
+                        case ePrimeLineState.IDLE:
                             Logger.Log(Level.Info,
                                        TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                        string.Format("{0} - Conferencing Call to Destination [{1}].", this,
@@ -145,7 +145,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                         switch (lineState.LineState)
                         {
-                            case eLineState.ErrorInvalidDestination:
+                            case eLineState.ERR_INVALID_DESTINATION:
                                 Logger.Log(Level.Info,
                                     TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                     string.Format("{0} - Transfer failed. Invalid Destination.", this));
@@ -158,7 +158,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                     activityReturnCode.ReturnCode = eActivityReturns.ErrorInvalidDestination;
                                 break;
 
-                            case eLineState.ErrorBusyDestination:
+                            case eLineState.ERR_BUSY_DESTINATION:
                                 Logger.Log(Level.Info,
                                     TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                     string.Format("{0} - Transfer failed. Busy Destination.", this));
@@ -169,7 +169,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                     activityReturnCode.ReturnCode = eActivityReturns.ErrorBusyDestination;
                                 break;
 
-                            case eLineState.ErrorUnexpected:
+                            case eLineState.ERROR:
                                 Logger.Log(Level.Info,
                                         TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken,
                                         string.Format("{0} - Transfer failed due to an unexpected error.", this));
@@ -192,7 +192,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
         /// </summary>
         public static eLineCommand GetTransferCommand(eTransferType transferType)
         {
-            var result = eLineCommand.BlindTransfer;
+            var result = eLineCommand.TRANSFER_BLIND;
 
             switch (transferType)
             {
@@ -200,7 +200,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                     result = eLineCommand.ConferenceCommand;
                     break;
                 default:
-                    result = eLineCommand.BlindTransfer;
+                    result = eLineCommand.TRANSFER_BLIND;
                     break;
             }
 

@@ -50,14 +50,14 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                 // arguments; with no answer the swap is still sent.
                 TelephonyResponsePhoneState phoneState = TelephonyActivityHelper.WaitForLineState(
                                                                           executionContext, 100, 10,
-                                                                          ePrimeLineState.Hold,
-                                                                          ePrimeLineState.Talking) as TelephonyResponsePhoneState;
+                                                                          ePrimeLineState.HOLDING,
+                                                                          ePrimeLineState.TALKING) as TelephonyResponsePhoneState;
 
                 if (phoneState != null)
                 {
                     switch (phoneState.PhoneState)
                     {
-                        case ePrimeLineState.Talking:
+                        case ePrimeLineState.TALKING:
                             {
                                 Logger.Log(Level.WARN, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Swap hold .", this));
                             }
@@ -80,7 +80,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                 TelephonyRequestLineCommand lineCommand = new TelephonyRequestLineCommand(ID,
                                                                                       DeviceID,
-                                                                                      eLineCommand.Swap_Hold, 0);
+                                                                                      eLineCommand.HOLD_SWAP, 0);
 
                 TelephonyServiceManagerSingleton.Instance.ExecuteCommand(lineCommand);
             }
@@ -133,7 +133,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                         switch (lineStateResponse.LineState)
                         {
-                            case eLineState.FailOutOfService:
+                            case eLineState.ERR_OUTOFORDER:
                                 {                                    
                                     outgoingCallback.CallbackRequest.Status = CallbackRequestStatus.NOTCONNECTED_INVALID;
                                     outgoingCallback.CallbackRequest.Reason = CallbackRequestReason.NOT_CONNECTED_OUT_OF_SERVICE;
