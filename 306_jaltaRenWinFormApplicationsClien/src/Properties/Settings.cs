@@ -90,5 +90,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
                 return ((string)(this["DialPadButtonDelayMS"]));
             }
         }
+        
+        /// <summary>Milliseconds between two frames of the tray icon's animation; empty or not a number gives 1000, less than 200 gives 200.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string TrayIconRefreshIntervalMilliseconds {
+            get {
+                return ((string)(this["TrayIconRefreshIntervalMilliseconds"]));
+            }
+        }
     }
 }
