@@ -13,6 +13,9 @@ namespace Syncfusion.Windows.Shared
 {
     public enum TileViewItemState { Normal, Maximized, Minimized, Hidden }
 
+    // the date editor whose Text CustomPropertiesView reads
+    public class DateTimeEdit : TextBox { }
+
     public class TileViewItem : HeaderedContentControl
     {
         public TileViewItemState TileViewItemState { get; set; }
