@@ -242,8 +242,8 @@ namespace SqlFunctions
 				this.generator = new BigNumber(KeySizeValue / 2, random);
 				a = this.generator.ModPow(new BigNumber(2, random), this.modulus);
 				b = this.generator.ModPow(q, this.modulus);
-				// Generators for which either test power has sign 1 are redrawn.
-				retry = a.GetSign() == 1 || b.GetSign() == 1;
+				// Generators for which either test power is 1 are redrawn.
+				retry = a.CompareTo(BigNumber.One) == 0 || b.CompareTo(BigNumber.One) == 0;
 			} while (retry);
 
 			do {
