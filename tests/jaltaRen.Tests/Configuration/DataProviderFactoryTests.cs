@@ -26,6 +26,7 @@ namespace jaltaRen.Tests.Configuration
             { DatabaseType.AmazonSimpleDb, "System.Data.CData.SimpleDB.SimpleDBConnection" },
             { DatabaseType.Apis, "System.Data.CData.API.APIConnection" },
             { DatabaseType.AzureTableStorage, "System.Data.CData.Azure.AzureConnection" },
+            { DatabaseType.DynamicsCRM, "System.Data.CData.DynamicsCRM.DynamicsCRMConnection" },
             { DatabaseType.DynamicsGp, "System.Data.CData.DynamicsGP.DynamicsGPConnection" },
             { DatabaseType.DynamoDb, "System.Data.CData.DynamoDB.DynamoDBConnection" },
             { DatabaseType.Eloqua, "System.Data.CData.Eloqua.EloquaConnection" },
@@ -65,6 +66,8 @@ namespace jaltaRen.Tests.Configuration
         {
             var database = Database(type);
             database.Url = "https://test.salesforce.com";
+            // With a tenant, Dynamics CRM's provider signs in itself instead of the database fetching a token.
+            database.IsTenantIDRequired = true;
             IDbConnection connection = database.CreateConnection();
             Assert.Equal(connectionType, connection.GetType().FullName);
             Assert.Equal(database.ConnectionString, connection.ConnectionString);
