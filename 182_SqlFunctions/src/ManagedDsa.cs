@@ -149,22 +149,22 @@ namespace SqlFunctions
             }
             else if (j == iter)
             {
-              w = w.Add(pStar.Mod(Two.ShiftLeft(powOfTwo)).Multiply(Two.ShiftLeft(j * 160)));
+              w = w.Add(pStar.Mod(BigNumber.One.ShiftLeft(powOfTwo)).Multiply(BigNumber.One.ShiftLeft(j * 160)));
             }
             else
             {
-              w = w.Add(pStar.Multiply(Two.ShiftLeft(j * 160)));
+              w = w.Add(pStar.Multiply(BigNumber.One.ShiftLeft(j * 160)));
             }
 
 					  j++;
           }
           // Adding the high bit forces the candidate to the full key size.
-          BigNumber c = w.Add(Two.ShiftLeft(KeySizeValue - 1));
+          BigNumber c = w.Add(BigNumber.One.ShiftLeft(KeySizeValue - 1));
           BigNumber r = c.Mod(Two.Multiply(q));
           // P = X - (r - 1), so that P - 1 is a multiple of 2Q.
           p = c.Subtract(r.Subtract(BigNumber.One));
           // Make sure that p is within the right bit range, and then check if it's a prime number.
-          if (!(p.CompareTo(Two.ShiftLeft(KeySizeValue - 1)) < 0 || !p.IsProbablePrime(10)))
+          if (!(p.CompareTo(BigNumber.One.ShiftLeft(KeySizeValue - 1)) < 0 || !p.IsProbablePrime(10)))
           {
             validPQ = true;
             break;
@@ -395,14 +395,10 @@ namespace SqlFunctions
 
 		protected override void Dispose(bool disposing) {}
 
-		/// <summary>
-		/// Static fields are initialised in textual order, so Two is set before SeedModulus uses
-		/// it.
-		/// </summary>
 		private static BigNumber Two = BigNumber.ValueOf(2L);
 		/// <summary>
 		/// 2^160, which wraps seed arithmetic to 160 bits.
 		/// </summary>
-		private static BigNumber SeedModulus = Two.ShiftLeft(160);
+		private static BigNumber SeedModulus = BigNumber.One.ShiftLeft(160);
   }
 }

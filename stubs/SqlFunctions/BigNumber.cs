@@ -1,9 +1,10 @@
 // Stand-in for the provider engine's arbitrary-precision integer and its crypto helpers, which 182's
-// ElGamalAlgorithm (namespace SqlFunctions) calls and no registry serves under these names: a signed
-// integer built from a sign and a big-endian magnitude, or drawn at random (a probable prime when a
-// certainty is given), with the modular arithmetic the algorithm uses; the helpers give random
-// bytes, the unsigned big-endian form of a number and the key-size test of the framework's
-// asymmetric algorithms. The arithmetic is handed on to BouncyCastle's BigInteger. Only the members called.
+// ElGamalAlgorithm and ManagedDsa (namespace SqlFunctions) call and no registry serves under these
+// names: a signed integer built from a sign and a big-endian magnitude, or drawn at random (a probable
+// prime when a certainty is given), with the modular arithmetic the algorithms use; the helpers give
+// random bytes, the unsigned big-endian form of a number and the key-size test of the framework's
+// asymmetric algorithms; the DSA base (the framework's DSA) and the engine's SHA-1 (the framework's).
+// The arithmetic is handed on to BouncyCastle's BigInteger. Only the members called.
 using System;
 using System.Security.Cryptography;
 using Org.BouncyCastle.Math;
@@ -25,21 +26,39 @@ namespace SqlFunctions
         /// <summary>A random number of exactly <paramref name="bits"/> bits that is prime with probability 1 - 2^-certainty.</summary>
         public BigNumber(int bits, int certainty, Random random) : this(new BigInteger(bits, certainty, random)) { }
 
+        public static readonly BigNumber Zero = new BigNumber(BigInteger.Zero);
+
         public static readonly BigNumber One = new BigNumber(BigInteger.One);
+
+        public static BigNumber ValueOf(long value) => new BigNumber(BigInteger.ValueOf(value));
 
         public int GetSign() => value.SignValue;
 
         public int GetBitLength() => value.BitLength;
 
+        public BigNumber Add(BigNumber other) => new BigNumber(value.Add(other.value));
+
         public BigNumber Subtract(BigNumber other) => new BigNumber(value.Subtract(other.value));
 
         public BigNumber Multiply(BigNumber other) => new BigNumber(value.Multiply(other.value));
 
+        public BigNumber Divide(BigNumber other) => new BigNumber(value.Divide(other.value));
+
+        public BigNumber ShiftLeft(int bits) => new BigNumber(value.ShiftLeft(bits));
+
         public BigNumber Mod(BigNumber modulus) => new BigNumber(value.Mod(modulus.value));
+
+        public BigNumber ModInverse(BigNumber modulus) => new BigNumber(value.ModInverse(modulus.value));
+
+        public bool IsProbablePrime(int certainty) => value.IsProbablePrime(certainty);
 
         public BigNumber ModPow(BigNumber exponent, BigNumber modulus) => new BigNumber(value.ModPow(exponent.value, modulus.value));
 
         public int CompareTo(BigNumber other) => value.CompareTo(other.value);
+
+        public override bool Equals(object obj) => obj is BigNumber other && value.Equals(other.value);
+
+        public override int GetHashCode() => value.GetHashCode();
 
         /// <summary>Two's complement, big-endian, in the fewest bytes that hold the sign.</summary>
         public byte[] ToByteArray() => value.ToByteArray();
@@ -80,5 +99,13 @@ namespace SqlFunctions
         {
             throw new CryptographicException("Specified key is not a valid size for this algorithm.");
         }
+    }
+
+    public abstract class DsaAlgorithmBase : DSA
+    {
+    }
+
+    public class ManagedSha1 : SHA1Managed
+    {
     }
 }
