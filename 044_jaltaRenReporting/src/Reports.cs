@@ -125,7 +125,7 @@ namespace jaltaRen.Reporting
                     // language. If SetLanguage throws, the exception leaves the loop before the
                     // restore and before the remaining reports.
                     string currentCulture = Thread.CurrentThread.CurrentCulture.Name;
-                    SetLanguage(Utility.getLanguageCodeForID(report.Language));
+                    SetLanguage(jaltaRen.Lookup.Utility.getLanguageCodeForID(report.Language));
 
                     // Distribution runs only when GenerateReport returns true. That means a new
                     // successful render, or a report whose State was already past Running.
@@ -209,7 +209,7 @@ namespace jaltaRen.Reporting
                 {
                     // Replace changes every ".pdf" in the name, not just the extension. A name
                     // with ".pdf" in the middle would look for a different file.
-                    string fullPath = Path.Combine(Common.ReportingDir, "FlexReports", report.GeneratedReport.Replace(".pdf", ".xls"));
+                    string fullPath = Path.Combine(jaltaRen.BAL.Settings.Common.ReportingDir, "FlexReports", report.GeneratedReport.Replace(".pdf", ".xls"));
                     if(File.Exists(fullPath))
                     {
                         Logger.Log(Level.Minimal, string.Format("Report.CleanUp() Deleting xls file {0}. Report was requested as PDF. Printing is complete or not required.", fullPath));
@@ -242,7 +242,7 @@ namespace jaltaRen.Reporting
             // left as they are.
             if (currentReport.MailState == States.Running || currentReport.PrintState == States.Running)
             {
-                string fullfilename = Path.Combine(Common.ReportingDir, "FlexReports", currentReport.GeneratedReport);
+                string fullfilename = Path.Combine(jaltaRen.BAL.Settings.Common.ReportingDir, "FlexReports", currentReport.GeneratedReport);
                 if (!File.Exists(fullfilename))
                 {
                     new ZenvafenSystemMessage("REP0021", string.Format("An attempt to locate the report {0} before distribution failed. Either the report was never created or it has since been deleted.  Check the reporting log to see if the file was saved to the server.", fullfilename), Level.Error);
@@ -394,11 +394,11 @@ namespace jaltaRen.Reporting
             id = currentReport.MailContact;
             if (!id.Equals(System.Guid.Empty))
             {
-                ContactCollection contact = new ContactCollection().Where(Contact.Properties.ID, currentReport.MailContact).Load();
+                ContactCollection contact = new ContactCollection().Where(jaltaRen.Configuration.BusinessObjects.Contact.Properties.ID, currentReport.MailContact).Load();
                 // Indexing [0] for the log message assumes the contact was found. An empty result
                 // throws here and fails the mail.
                 Logger.Log(Level.Advanced, string.Format("Reports.GetMailToList Loading contact {0} - {1}", currentReport.MailContact, contact[0].EmailAddress));
-                foreach (Contact currentContact in contact)
+                foreach (jaltaRen.Configuration.BusinessObjects.Contact currentContact in contact)
                 {
                     mailTo.Add(new MailAddress(currentContact.EmailAddress));
                 }
@@ -727,7 +727,7 @@ namespace jaltaRen.Reporting
             bool retValue = false;
             try
             {
-                retValue = ReportHelper.PrintReport(Path.Combine(Common.ReportingDir, "FlexReports", currentReport.GeneratedReport), currentReport.PreferredPrinter);
+                retValue = ReportHelper.PrintReport(Path.Combine(jaltaRen.BAL.Settings.Common.ReportingDir, "FlexReports", currentReport.GeneratedReport), currentReport.PreferredPrinter);
                 if (retValue)
                 {
                     // Mark as printing complete        
@@ -818,7 +818,7 @@ namespace jaltaRen.Reporting
 
                     RDLReport render = new RDLReport(reportPath, report.IsFlexibleReport())
                                            {
-                                               ConnectionString = Server.ConnectionString,
+                                               ConnectionString = jaltaRen.BAL.Settings.Server.ConnectionString,
                                                ConnectionTimeOut =       
                                                    Properties.Settings.Default.SqlCommandTimeOut,
                                                ReportId = report.ReportID
@@ -832,7 +832,7 @@ namespace jaltaRen.Reporting
                     // The file name is built in the report's culture, so translated report names
                     // differ by language. CleanUp and DistributeReport rebuild the full path from
                     // FlexReports, so only the bare file name may be stored.
-                    report.GeneratedReport = render.SaveAs(Path.Combine(Common.ReportingDir, "FlexReports"), GetFileName(report, render.SupportsMultiSelectDevices));
+                    report.GeneratedReport = render.SaveAs(Path.Combine(jaltaRen.BAL.Settings.Common.ReportingDir, "FlexReports"), GetFileName(report, render.SupportsMultiSelectDevices));
 
                     if (report.GeneratedReport.Contains(@"\"))
                     {
@@ -963,7 +963,7 @@ namespace jaltaRen.Reporting
                 extension = "pdf";
             }
 
-            ReportNames reportNames = new ReportNames();
+            jaltaRen.Lookup.Translation.ReportNames reportNames = new jaltaRen.Lookup.Translation.ReportNames();
 
             // With flexible reports we need hard device details
             report.LoadDeviceInformation();
@@ -1025,7 +1025,7 @@ namespace jaltaRen.Reporting
                 case ComparisonOperators.LessThan:
                     iRetValue = 4;
                     break;
-                case ComparisonOperators.LessThanOrEqualTo:
+                case ComparisonOperators.LessThanOrEqual:
                     iRetValue = 5;
                     break;
                 case ComparisonOperators.Equal:
@@ -1037,7 +1037,7 @@ namespace jaltaRen.Reporting
                 case ComparisonOperators.GreaterThan:
                     iRetValue = 3;
                     break;
-                case ComparisonOperators.GreaterThanOrEqualTo:
+                case ComparisonOperators.GreaterThanOrEqual:
                     iRetValue = 1;
                     break;
                 default:

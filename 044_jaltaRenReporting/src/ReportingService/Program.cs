@@ -164,7 +164,7 @@ namespace jaltaRen.Reporting.ReportingService
 
 				// Only errors and above go to the Event Viewer; all levels go to the console and
 				// the text file.
-				Logger.Detailed.AddLoggerMedium(Level.Error, evLogger);
+				Logger.Detailed.AddLoggerMedium(Level.Error, evLogger, string.Empty);
 
 				if(supportsInteractiveConsole)
 				{
@@ -173,7 +173,7 @@ namespace jaltaRen.Reporting.ReportingService
 				}
 
 				// The log file rolls over at 10485760 bytes (10 MB), keeping 3 files.
-				TextLogger textLogger = new TextLogger(Path.Combine(Common.LogsDir, svcName + ".log"), 10485760, 3, true) {UseFlatFileFormat = true};
+				TextLogger textLogger = new TextLogger(Path.Combine(jaltaRen.BAL.Settings.Common.LogsDir, svcName + ".log"), 10485760, 3, true) {UseFlatFileFormat = true};
 				Logger.Detailed.AddLoggerMedium(textLogger);
 
 				// The default setting of 4 is cast directly to Level, so its meaning depends on

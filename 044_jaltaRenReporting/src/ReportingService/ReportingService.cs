@@ -239,12 +239,12 @@ namespace jaltaRen.Reporting.ReportingService
 		{
             LoginStatus lStatus = LoginStatus.InvalidCredentials;
 			// Retries forever until login succeeds; the service does no report work until then.
-			while (lStatus != LoginStatus.Ok)
+			while (lStatus != LoginStatus.Success)
 			{
                 if (Settings.Default.LoginAsUser)
 				{
                     lStatus = Authentication.Instance.LoginUser(Settings.Default.EnterpriseIPAddress, Settings.Default.Username, Settings.Default.Password, true);
-					if (lStatus != LoginStatus.Ok)
+					if (lStatus != LoginStatus.Success)
 					{
 						Logger.Log(Level.Warning, "Login to {0} failed with status {1}. Retry login in {2} minutes.", 
 							Settings.Default.EnterpriseIPAddress,
@@ -261,7 +261,7 @@ namespace jaltaRen.Reporting.ReportingService
 				else
 				{
                     lStatus = Authentication.Instance.LoginProcess(Settings.Default.EnterpriseIPAddress, true);
-					if (lStatus != LoginStatus.Ok)
+					if (lStatus != LoginStatus.Success)
 					{
 						Logger.Log(Level.Warning, "Login to {0} failed with status {1}.  Retry login in {2} minutes", 
 							Settings.Default.EnterpriseIPAddress, 

@@ -86,7 +86,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                         // The status value is the enum's integer written into the SQL text. The
                         // cutoff date is passed as a parameter.
                         command.CommandText = "select Pkey, RecordedFileName, LanguageType from tblAction_VWM_CallbackRequest " +
-                                            " where Status = " + Convert.ToString((int)Enumerations.VWMActionTableStatus.Completed)
+                                            " where Status = " + Convert.ToString((int)jaltaRen.Common.CallbackRequestStatus.Completed)
                                             + " and TimeReceived < @deletionDate";
                         command.Parameters.AddWithValue("@deletionDate", deletionDate);
 
@@ -118,7 +118,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
 
         private static void DeleteFilesIfExistsOnNode(IEnumerable<string> filesToDelete)
         {
-            var recordingDir = Path.Combine(Common.MediaDir, StringEnum.GetStringValue(Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recordings));
+            var recordingDir = Path.Combine(jaltaRen.BAL.Settings.Common.MediaDir, StringEnum.GetStringValue(global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Recording));
 
             foreach (string filepath in filesToDelete)
             {
