@@ -335,13 +335,13 @@ public partial class _Default : System.Web.UI.Page
             {
                 // Rows whose code is not Add, Delete or Update fall through the switch uncounted,
                 // so they never make a section appear on their own.
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -376,22 +376,22 @@ public partial class _Default : System.Web.UI.Page
                 // The filter compares Modification with the enum's integer value written as text.
                 // The grid id uses the enum's name instead, for example "AgentGridAdd", because
                 // concatenating an enum to a string uses its name.
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
-                syncTemp.setGridID("AgentGrid" + Reporting.AdUpDel.Add);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
+                syncTemp.setGridID("AgentGrid" + AdUpDel.Added);
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("AgentGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("AgentGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("AgentGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("AgentGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -406,13 +406,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[7])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -438,22 +438,22 @@ public partial class _Default : System.Web.UI.Page
             {
                 // In the Queue filter the integer is not quoted, unlike the other tables, so the
                 // value is compared as a number.
-                syncTemp.setFilter("Modification = " + (int)Reporting.AdUpDel.Add);
-                syncTemp.setGridID("QueueDetails" + Reporting.AdUpDel.Add);
+                syncTemp.setFilter("Modification = " + (int)AdUpDel.Added);
+                syncTemp.setGridID("QueueDetails" + AdUpDel.Added);
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setFilter("Modification = " + (int)Reporting.AdUpDel.Update);
-                syncTemp.setGridID("QueueDetails" + Reporting.AdUpDel.Update);
+                syncTemp.setFilter("Modification = " + (int)AdUpDel.Updated);
+                syncTemp.setGridID("QueueDetails" + AdUpDel.Updated);
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setFilter("Modification = " + (int)Reporting.AdUpDel.Delete);
-                syncTemp.setGridID("QueueDetails" + Reporting.AdUpDel.Delete);
+                syncTemp.setFilter("Modification = " + (int)AdUpDel.Deleted);
+                syncTemp.setGridID("QueueDetails" + AdUpDel.Deleted);
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -468,13 +468,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[4])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -496,22 +496,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Agent Groups"));
             if (numAdd > 0)
             {
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
-                syncTemp.setGridID("AgentGroupGrid" + Reporting.AdUpDel.Add);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
+                syncTemp.setGridID("AgentGroupGrid" + AdUpDel.Added);
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("AgentGroupGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("AgentGroupGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("AgentGroupGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("AgentGroupGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -527,13 +527,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[3])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -551,22 +551,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Extensions"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("ExtensionGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("ExtensionGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("ExtensionGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("ExtensionGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("ExtensionGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("ExtensionGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -581,13 +581,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[2])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -604,22 +604,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Trunks"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("TrunkGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("TrunkGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("TrunkGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("TrunkGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("TrunkGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("TrunkGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -634,13 +634,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[2])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -657,22 +657,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Trunk groups"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("TrunkGroupGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("TrunkGroupGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("TrunkGroupGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("TrunkGroupGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("TrunkGroupGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("TrunkGroupGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -687,13 +687,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[2])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -713,22 +713,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Trunk group members"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("TrunkGroupMembersGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("TrunkGroupMembersGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("TrunkGroupMembersGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("TrunkGroupMembersGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("TrunkGroupMembersGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("TrunkGroupMembersGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -743,13 +743,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[2])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -769,22 +769,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Agent to Agent Group Associations"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("AgentToAgentGroupGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("AgentToAgentGroupGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("AgentToAgentGroupGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("AgentToAgentGroupGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("AgentToAgentGroupGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("AgentToAgentGroupGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -799,13 +799,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[4])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -826,22 +826,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Agent Group to Queue Associations"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("AgentGroupToQueueGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("AgentGroupToQueueGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("AgentGroupToQueueGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("AgentGroupToQueueGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("AgentGroupToQueueGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("AgentGroupToQueueGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
@@ -856,13 +856,13 @@ public partial class _Default : System.Web.UI.Page
         {
             switch ((int)row.ItemArray[4])
             {
-                case (int)Reporting.AdUpDel.Add:
+                case (int)AdUpDel.Added:
                     numAdd++;
                     break;
-                case (int)Reporting.AdUpDel.Delete:
+                case (int)AdUpDel.Deleted:
                     numDel++;
                     break;
-                case (int)Reporting.AdUpDel.Update:
+                case (int)AdUpDel.Updated:
                     numUpd++;
                     break;
             }
@@ -883,22 +883,22 @@ public partial class _Default : System.Web.UI.Page
             SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Employees"));
             if (numAdd > 0)
             {
-                syncTemp.setGridID("EmployeeGrid" + Reporting.AdUpDel.Add);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Add + "'");
+                syncTemp.setGridID("EmployeeGrid" + AdUpDel.Added);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Added + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Added"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numUpd > 0)
             {
-                syncTemp.setGridID("EmployeeGrid" + Reporting.AdUpDel.Update);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Update + "'");
+                syncTemp.setGridID("EmployeeGrid" + AdUpDel.Updated);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Updated + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Updated"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }
             if (numDel > 0)
             {
-                syncTemp.setGridID("EmployeeGrid" + Reporting.AdUpDel.Delete);
-                syncTemp.setFilter("Modification = '" + (int)Reporting.AdUpDel.Delete + "'");
+                syncTemp.setGridID("EmployeeGrid" + AdUpDel.Deleted);
+                syncTemp.setFilter("Modification = '" + (int)AdUpDel.Deleted + "'");
                 SynchDetailHolder.Controls.Add(syncTemp.buildHeader("Deleted"));
                 SynchDetailHolder.Controls.Add(syncTemp.generateTable(""));
             }

@@ -271,7 +271,11 @@ namespace DalvoRia
 				/// </summary>
 				Warning,
 				Information,
-				Required
+				Required,
+				// the severities 020 Forecasting and 128 securityfreehelp give their messages; no
+				// image is registered for them
+				Critical,
+				ErrorBanner
 			}
 			
 			// METHODS
@@ -296,8 +300,8 @@ namespace DalvoRia
 				Image oMessageIcon = new Image();
 				oMessageIcon.BorderStyle = BorderStyle.None;
 				oMessageIcon.ImageAlign = ImageAlign.Middle;
-				// There is no default branch. A SeverityLevel value cast from an integer outside
-				// the three members leaves ImageUrl unset, and the image renders without a source.
+				// There is no default branch. Critical, ErrorBanner or a value cast from an integer
+				// outside the members leaves ImageUrl unset, and the image renders without a source.
 				switch(_Message_Severity)
 				{
 					case SeverityLevel.Information:

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using Microsoft.VisualBasic.CompilerServices;
 
 using jaltaRen.Framework.ContactCenterManagement;
-using Utility = jaltaRen.Framework.ContactCenterManagement.Utility;
 
 using jaltaRen.BAL;
 using jaltaRen.Common;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using jaltaRen.Configuration.Data;
-using CyberCISCO.Configuration;
 
 namespace DalvoRia
 {
