@@ -7,10 +7,10 @@
     <title></title>
 </head>
 <body>
-    <form id="form1" runat="server">
+    <form id="Form1" runat="server">
         <span id="titlePage" runat="server"></span>
         <uc:pageheader ID="pageheader" runat="server" />
-        <td id="cellSystemMessages" runat="server"></td>
+        <table><tr><td id="cellSystemMessages" runat="server"></td></tr></table>
         <table id="tblWarnings" runat="server"></table>
         <asp:Label ID="lblTrustedSitesWarning" runat="server" />
     </form>

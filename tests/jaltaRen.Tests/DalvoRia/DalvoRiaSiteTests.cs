@@ -59,9 +59,9 @@ namespace jaltaRen.Tests.DalvoRia
         }
 
         /// <summary>One request for a page at the site's root: status, Location, Set-Cookie lines, body.</summary>
-        public SiteResponse Get(string page, string cookie = null)
+        public SiteResponse Get(string page, string cookie = null, string query = "")
         {
-            return mHost.Get(page, cookie);
+            return mHost.Get(page, cookie, query);
         }
 
         public void Dispose()
@@ -85,10 +85,10 @@ namespace jaltaRen.Tests.DalvoRia
     {
         public override object InitializeLifetimeService() { return null; }
 
-        public SiteResponse Get(string page, string cookie)
+        public SiteResponse Get(string page, string cookie, string query)
         {
             var output = new StringWriter();
-            var request = new CapturingRequest(page, output, cookie);
+            var request = new CapturingRequest(page, query, output, cookie);
             HttpRuntime.ProcessRequest(request);
             request.Done.WaitOne(60000);
             request.Response.Body = output.ToString();
@@ -102,8 +102,15 @@ namespace jaltaRen.Tests.DalvoRia
             public readonly ManualResetEvent Done = new ManualResetEvent(false);
             public readonly SiteResponse Response = new SiteResponse { Status = 200 };
             private readonly string mCookie;
+            private readonly string mPage;
 
-            public CapturingRequest(string page, TextWriter output, string cookie) : base(page, "", output) { mCookie = cookie; }
+            public CapturingRequest(string page, string query, TextWriter output, string cookie) : base(page, query, output) { mPage = page; mCookie = cookie; }
+
+            // SimpleWorkerRequest takes what follows a page's first '/' as path info: a page in a folder is named here
+            public override string GetUriPath() { return HttpRuntime.AppDomainAppVirtualPath + "/" + mPage; }
+            public override string GetFilePath() { return GetUriPath(); }
+            public override string GetPathInfo() { return ""; }
+            public override string GetFilePathTranslated() { return Path.Combine(HttpRuntime.AppDomainAppPath, mPage); }
 
             public override void SendStatus(int statusCode, string statusDescription) { Response.Status = statusCode; }
             public override void SendKnownResponseHeader(int index, string value) { Header(GetKnownResponseHeaderName(index), value); }
@@ -179,6 +186,40 @@ namespace jaltaRen.Tests.DalvoRia
             SiteResponse response = mSite.Get("test_securityfree.aspx");
             Assert.Equal(302, response.Status);
             Assert.Equal("/ZENVAFENWeb/webforms/errorhandler_noheader.aspx", response.Location);
+        }
+    }
+
+    /// <summary>
+    /// 105's synchronization report page (webforms/tools/rendersyncreport.aspx, where 126's RSS feed links each
+    /// report) rendered through the site: it names the report in its query; an error the page leaves unhandled goes
+    /// to 108's Application_Error, which sends the visitor to the error page.
+    /// </summary>
+    [Collection("DalvoRia site")]
+    public class DalvoRiaSyncReportPageTests
+    {
+        private const string Page = "webforms/tools/rendersyncreport.aspx";
+        private readonly DalvoRiaSiteFixture mSite;
+
+        public DalvoRiaSyncReportPageTests(DalvoRiaSiteFixture site)
+        {
+            mSite = site;
+        }
+
+        [Fact]
+        public void Without_a_report_name_the_page_renders_that_no_file_was_passed()
+        {
+            SiteResponse response = mSite.Get(Page);
+            Assert.Equal(200, response.Status);
+            Assert.Contains("<h2>No filename has been passed.</h2>", response.Body);
+            Assert.Contains("id=\"form1\"", response.Body);
+        }
+
+        [Fact]
+        public void A_report_that_cannot_be_read_ends_in_the_application_error_page()
+        {
+            SiteResponse response = mSite.Get(Page, null, "syncreport=" + Guid.NewGuid().ToString("N"));
+            Assert.Equal(302, response.Status);
+            Assert.Equal("/webforms/errorhandler.aspx", response.Location);
         }
     }
 }
