@@ -889,7 +889,7 @@ namespace DalvoRia
 
                             // The selected value is converted to an integer and then cast to the
                             // enum, so the interval list values must be the enum numbers.
-                            objReport.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboEndInterval.SelectedItem.Value));
+                            objReport.HighTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboEndInterval.SelectedItem.Value));
                             objReport.ReportPeriodIntervalKey = (jaltaRen.BAL.PeriodIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(rdoReportPeriodInteval.SelectedItem.Value));
 
                             // Items 0 to 6 are taken to run from Sunday to Saturday, matching the
@@ -904,7 +904,7 @@ namespace DalvoRia
                             objReport.IncludeDataForSat = listChkDays.Items[6].Selected;
 
                             objReport.OutputLanguageKey = (jaltaRen.Lookup.Languages)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboOutputLanguage.SelectedItem.Value));
-                            objReport.LowTimeIntervalKey = (jaltaRen.BAL.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboStartInterval.SelectedItem.Value));
+                            objReport.LowTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboStartInterval.SelectedItem.Value));
                             objReport.UserKey = LoginHelper.GetSessionUserKey();
 
                             objReport.ExcelDistPrintOut = chkExcelprint.Checked;
@@ -957,7 +957,7 @@ namespace DalvoRia
                         objReport.StartDate = dtCurDate;
                         objReport.EndDate = dtCurDate;
 
-                        objReport.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboEndInterval.SelectedItem.Value));
+                        objReport.HighTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboEndInterval.SelectedItem.Value));
                         objReport.ReportPeriodIntervalKey = (jaltaRen.BAL.PeriodIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(rdoReportPeriodInteval.SelectedItem.Value));
 
                         objReport.IncludeDataForSun = listChkDays.Items[0].Selected;
@@ -969,7 +969,7 @@ namespace DalvoRia
                         objReport.IncludeDataForSat = listChkDays.Items[6].Selected;
 
                         objReport.OutputLanguageKey = (jaltaRen.Lookup.Languages)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboOutputLanguage.SelectedItem.Value));
-                        objReport.LowTimeIntervalKey = (jaltaRen.BAL.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboStartInterval.SelectedItem.Value));
+                        objReport.LowTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(cboStartInterval.SelectedItem.Value));
                         objReport.UserKey = LoginHelper.GetSessionUserKey();
 
                         objReport.ExcelDistPrintOut = chkExcelprint.Checked;

@@ -117,7 +117,7 @@ namespace DalvoRia {
 
 		private void BindAllIntervals()
 		{
-			System.Data.DataTable dtTimeInterval = jaltaRen.Lookup.Utility.getAllTimeIntervals(jaltaRen.Framework.ContactCenterManagement.SiteConfig.getConnectionString());
+			System.Data.DataTable dtTimeInterval = jaltaRen.Lookup.Utility.getAllTimeIntervals(SiteConfig.getConnectionString());
 			cboStartInterval.DataSource = dtTimeInterval;
 			cboEndInterval.DataSource = dtTimeInterval;
 			cboStartInterval.DataBind();
@@ -126,7 +126,7 @@ namespace DalvoRia {
 
 		private void BindWeekDays()
 		{
-			listChkDays.DataSource = jaltaRen.Lookup.LookupHelper.getAllWeekDaysAbrvName();
+			listChkDays.DataSource = LookupHelper.getAllWeekDaysAbrvName();
 			listChkDays.DataTextField = "WeekDayName";
 			listChkDays.TextAlign = TextAlign.Right;
 			listChkDays.RepeatDirection = RepeatDirection.Horizontal;
@@ -217,7 +217,7 @@ namespace DalvoRia {
 							reswg.ReportIdentifier = jaltaRen.Lookup.ReportIndentifiers.PICTUREREPORT;
 							reswg.StartDate = this.DualModeDateSelectorStart.SelectedDate;
 							reswg.EndDate = this.DualModeDateSelectorEnd.SelectedDate;
-							reswg.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals) Conversions.ToInteger(cboEndInterval.SelectedItem.Value);
+							reswg.HighTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals) Conversions.ToInteger(cboEndInterval.SelectedItem.Value);
 							// Items 0 to 6 are read as Sunday to Saturday, so this depends on the
 							// weekday lookup binding exactly seven items in that order.
 							reswg.IncludeDataForSun = listChkDays.Items[0].Selected;
@@ -232,7 +232,7 @@ namespace DalvoRia {
 							// throws a FormatException on any other value.
 							reswg.DeviceKey = new Guid(queueListItem.Value);
 							reswg.DeviceType = jaltaRen.BAL.DeviceTypes.SERVICE;
-							reswg.LowTimeIntervalKey = (jaltaRen.BAL.TimeIntervals) Conversions.ToInteger(cboStartInterval.SelectedItem.Value);
+							reswg.LowTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals) Conversions.ToInteger(cboStartInterval.SelectedItem.Value);
 							reswg.UserKey = LoginHelper.GetSessionUserKey();
 							reswg.ExcelDistPrintOut = ucMailDistribution.PrintSelected;
 							// The print state key mirrors the PrintSelected flag so both fields
@@ -279,7 +279,7 @@ namespace DalvoRia {
 								reswg.ReportIdentifier = jaltaRen.Lookup.ReportIndentifiers.PICTUREREPORT;
 								reswg.StartDate = reportDate;
 								reswg.EndDate = reportDate;
-								reswg.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals) Conversions.ToInteger(cboEndInterval.SelectedItem.Value);
+								reswg.HighTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals) Conversions.ToInteger(cboEndInterval.SelectedItem.Value);
 								// Same Sunday-to-Saturday order as the single-report branch; the
 								// day filters still apply inside each one-day report.
 								reswg.IncludeDataForSun = listChkDays.Items[0].Selected;
@@ -292,7 +292,7 @@ namespace DalvoRia {
 								reswg.OutputLanguageKey = (jaltaRen.Lookup.Languages) Conversions.ToInteger(cboOutputLanguage.SelectedItem.Value);
 								reswg.DeviceKey = new Guid(queueListItem.Value);
 								reswg.DeviceType = jaltaRen.BAL.DeviceTypes.SERVICE;
-								reswg.LowTimeIntervalKey = (jaltaRen.BAL.TimeIntervals) Conversions.ToInteger(cboStartInterval.SelectedItem.Value);
+								reswg.LowTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals) Conversions.ToInteger(cboStartInterval.SelectedItem.Value);
 								reswg.ReportPeriodIntervalKey = (jaltaRen.BAL.PeriodIntervals) Conversions.ToInteger(rdoReportPeriodInteval.SelectedItem.Value);
 								reswg.UserKey = LoginHelper.GetSessionUserKey();
 								// Unlike the single-report branch, ExcelPrintStateKey is not set

@@ -431,7 +431,7 @@ namespace DalvoRia
                 {
                     // A new schedule has no ID yet, so adding reports is blocked with an alert
                     // until the first save. RemoveAddReportsOnclick lifts this block.
-                    lnkAddReport.Attributes.Add("onclick", "alert('" + jaltaRen.Framework.ClientCodeHelper.ReplaceCharsWithJScriptEscape(jaltaRen.Configuration.ResourceHelper.getResString(1189)) + "');window.event.returnValue=false;");
+                    lnkAddReport.Attributes.Add("onclick", "alert('" + ClientCodeHelper.ReplaceCharsWithJScriptEscape(ResourceHelper.getResString(1189)) + "');window.event.returnValue=false;");
                 }
                 tabReports.Disabled = IsCreateNewSchedule();
                 ToggleWidgetStateForNewSchedule();
@@ -637,12 +637,12 @@ namespace DalvoRia
             if (!this.ClientScript.IsClientScriptBlockRegistered("confirmMessage"))
             {
                 string clientStartupScript = "<script type=\"text/javascript\">var deleteMessage = '"
-                        + jaltaRen.Configuration.ResourceHelper.getResString(386) + "';</script>";
+                        + ResourceHelper.getResString(386) + "';</script>";
                 Type cstype = this.GetType();
                 this.ClientScript.RegisterClientScriptBlock(cstype, "confirmMessage", clientStartupScript);
             }
 
-            btnDeleteSelected.Attributes["onclick"] = "return ConfirmDelete('" + jaltaRen.Configuration.ResourceHelper.getResString(419) + "');";
+            btnDeleteSelected.Attributes["onclick"] = "return ConfirmDelete('" + ResourceHelper.getResString(419) + "');";
 
             spnTotalMessage.InnerHtml = Resources.ZENVAFENWebstrings._425;
 
@@ -1184,7 +1184,7 @@ namespace DalvoRia
                 //set the onClick property
                 deleteButton = (System.Web.UI.WebControls.LinkButton)e.Item.Cells[(int)GRID_CELL_POSITIONS.gcp_Delete].Controls[0];
                 // The delete link asks for confirmation in the browser before the postback.
-                deleteButton.Attributes.Add("onclick", ClientCodeHelper.JAVAScriptConfirm(jaltaRen.Configuration.ResourceHelper.getResString(421)));
+                deleteButton.Attributes.Add("onclick", ClientCodeHelper.JAVAScriptConfirm(ResourceHelper.getResString(421)));
                 link = (System.Web.UI.LiteralControl)e.Item.Cells[(int)GRID_CELL_POSITIONS.gcp_ReportName].Controls[0];
                 link.Text = report.Name.ToString();
 
@@ -1205,13 +1205,13 @@ namespace DalvoRia
             else if (e.Item.ItemType == ListItemType.Header)
             {
                 ((LinkButton)e.Item.Cells[1].Controls[0]).CssClass = "SortLink";
-                ((LinkButton)e.Item.Cells[1].Controls[0]).ToolTip = jaltaRen.Configuration.ResourceHelper.getResString(443);
+                ((LinkButton)e.Item.Cells[1].Controls[0]).ToolTip = ResourceHelper.getResString(443);
                 ((LinkButton)e.Item.Cells[2].Controls[0]).CssClass = "SortLink";
-                ((LinkButton)e.Item.Cells[2].Controls[0]).ToolTip = jaltaRen.Configuration.ResourceHelper.getResString(443);
+                ((LinkButton)e.Item.Cells[2].Controls[0]).ToolTip = ResourceHelper.getResString(443);
                 ((LinkButton)e.Item.Cells[3].Controls[0]).CssClass = "SortLink";
-                ((LinkButton)e.Item.Cells[3].Controls[0]).ToolTip = jaltaRen.Configuration.ResourceHelper.getResString(443);
+                ((LinkButton)e.Item.Cells[3].Controls[0]).ToolTip = ResourceHelper.getResString(443);
                 ((LinkButton)e.Item.Cells[4].Controls[0]).CssClass = "SortLink";
-                ((LinkButton)e.Item.Cells[4].Controls[0]).ToolTip = jaltaRen.Configuration.ResourceHelper.getResString(443);
+                ((LinkButton)e.Item.Cells[4].Controls[0]).ToolTip = ResourceHelper.getResString(443);
             }
         }
         #endregion grdReports_ItemDataBound

@@ -151,7 +151,7 @@ public class reportscustom500 : BaseSecurityAccessReporting
 	private void BindAllIntervals()
 	{
 		// Get all intervals once for the 3 drop down lists
-		System.Data.DataTable dtTimeIntervals = jaltaRen.Lookup.Utility.getAllTimeIntervals(jaltaRen.BAL.SiteConfig.getConnectionString());
+		System.Data.DataTable dtTimeIntervals = jaltaRen.Lookup.Utility.getAllTimeIntervals(SiteConfig.getConnectionString());
 		// One query result feeds all three interval lists, so they always hold the same items and
 		// values.
 		cboStartInterval.DataSource = dtTimeIntervals;
@@ -174,20 +174,20 @@ public class reportscustom500 : BaseSecurityAccessReporting
 	private void BindQueueGroups()
 	{
 		// by default will be all groups the current user has access to
-		cboQueueGroup.DataSource = jaltaRen.Security.Utility.GetQueueGroupsForReportingForRole(jaltaRen.BAL.SiteConfig.getConnectionString(), jaltaRen.BAL.LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, jaltaRen.Lookup.NodeFamilies.Reporting);
+		cboQueueGroup.DataSource = jaltaRen.Security.Utility.GetQueueGroupsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, jaltaRen.Lookup.NodeFamilies.Reporting);
 		cboQueueGroup.DataBind();
 	}
 
 	private void BindTeams()
 	{
 		// by default will be all Teams the current user has access to
-        cboTeam.DataSource = jaltaRen.Security.Utility.GetTeamsForReportingForRole(jaltaRen.BAL.SiteConfig.getConnectionString(), jaltaRen.BAL.LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, jaltaRen.Lookup.NodeFamilies.Reporting);
+        cboTeam.DataSource = jaltaRen.Security.Utility.GetTeamsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, jaltaRen.Lookup.NodeFamilies.Reporting);
 		cboTeam.DataBind();
 	}
 
 	private void BindOutputLanguages()
 	{
-		cboOutputLanguage.DataSource = jaltaRen.Lookup.LookupHelper.getAllLanguages();
+		cboOutputLanguage.DataSource = LookupHelper.getAllLanguages();
 		cboOutputLanguage.DataBind();
 	}
 
@@ -234,14 +234,14 @@ public class reportscustom500 : BaseSecurityAccessReporting
 	private void customValidateDates_ServerValidate(object source, ServerValidateEventArgs args)
 	{
 		bool bIsValid = true;
-		this.MyServerValidator.HeaderText = jaltaRen.BAL.ResourceHelper.getResString(241);
+		this.MyServerValidator.HeaderText = ResourceHelper.getResString(241);
 		
 		System.DateTime startDate = DualModeDateSelectorStart.SelectedDate;
 		// Only the date parts are compared, so a later time of day on the same date still passes.
 		// Compare returns 1 only when the start date is after the end date.
 		if (System.DateTime.Compare(startDate.Date, DualModeDateSelectorEnd.SelectedDate.Date) == 1) {
 			//Start Date can not exceed end date
-			MyServerValidator.AppendErrorMessage(jaltaRen.BAL.ResourceHelper.getResString(313));
+			MyServerValidator.AppendErrorMessage(ResourceHelper.getResString(313));
 			bIsValid = false;
 		} 
 
@@ -286,7 +286,7 @@ public class reportscustom500 : BaseSecurityAccessReporting
 				report.Team = new System.Guid(cboTeam.SelectedItem.Value);
 
 				//***Set Report Properties
-				report.UserKey = jaltaRen.BAL.LoginHelper.GetSessionUserKey();
+				report.UserKey = LoginHelper.GetSessionUserKey();
 				report.ExcelDistPrintOut = ucMailDistribution.PrintSelected;
 				report.ExcelDistIncludeChart = false;
 
@@ -333,7 +333,7 @@ public class reportscustom500 : BaseSecurityAccessReporting
 					report.LowTimeIntervalKey = (TimeIntervals)Conversions.ToInteger(cboStartInterval.SelectedItem.Value);
 					report.Team = new System.Guid(cboTeam.SelectedItem.Value);
 					//***Set Report Properties
-					report.UserKey = jaltaRen.BAL.LoginHelper.GetSessionUserKey();
+					report.UserKey = LoginHelper.GetSessionUserKey();
 					report.ExcelDistPrintOut = ucMailDistribution.PrintSelected;
 					report.ExcelDistIncludeChart = false;
 

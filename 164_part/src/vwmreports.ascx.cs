@@ -361,7 +361,7 @@ public partial class VWMReports : System.Web.UI.UserControl
 
             // This restores the start and end hours from cookies. It runs after
             // BindStartAndEndIntervals so the dropdowns already have items to select.
-            ReportHelper.SetCookieValuesForStartAndEndIntervals(cboStartInterval, cboEndInterval);
+            DalvoRia.ReportHelper.SetCookieValuesForStartAndEndIntervals(cboStartInterval, cboEndInterval);
 
             if (DeviceType == (int)DeviceTypes.Report) //Supress the Date isRequired required Validators
             {

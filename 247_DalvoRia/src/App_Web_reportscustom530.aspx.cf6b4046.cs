@@ -102,7 +102,7 @@ namespace DalvoRia {
         protected global::System.Web.Profile.DefaultProfile Profile {
             get {
                 // Casts the context profile to DefaultProfile for typed access in this page.
-                return ((global::System.Web.Profile.DefaultProfile)(((global::System.Web.UI.Page)(this)).Context.Profile));
+                return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
             }
         }
         
@@ -112,7 +112,7 @@ namespace DalvoRia {
         protected global::ASP.global_asax ApplicationInstance {
             get {
                 // Casts the running application to the site's global_asax type.
-                return ((global::ASP.global_asax)(((global::System.Web.UI.Page)(this)).Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -890,7 +890,7 @@ namespace DalvoRia {
             report.EndDate = endDate;
             // Interval and language values must be numeric strings that match the enum keys;
             // Convert.ToInt32 throws on anything else.
-            report.HighTimeIntervalKey = (jaltaRen.BAL.TimeIntervals)System.Convert.ToInt32(this.cboEndInterval.SelectedItem.Value);
+            report.HighTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals)System.Convert.ToInt32(this.cboEndInterval.SelectedItem.Value);
             report.ReportPeriodIntervalKey = (jaltaRen.BAL.PeriodIntervals)System.Convert.ToInt32(this.rdoReportPeriodInteval.SelectedItem.Value);
             // Days are read by position: index 0 is taken as Sunday and 6 as Saturday. This
             // depends on LookupHelper.getAllWeekDaysAbrvName returning exactly seven rows in that
@@ -910,7 +910,7 @@ namespace DalvoRia {
             report.DeviceType = jaltaRen.BAL.DeviceTypes.AgentGroup;
             // Start and end intervals are stored as separate keys. The compare validator checks
             // their order only in default mode, not in over-midnight mode.
-            report.LowTimeIntervalKey = (jaltaRen.BAL.TimeIntervals)System.Convert.ToInt32(this.cboStartInterval.SelectedItem.Value);
+            report.LowTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals)System.Convert.ToInt32(this.cboStartInterval.SelectedItem.Value);
             report.UserKey = LoginHelper.GetSessionUserKey();
             // Printing is set separately from mail, so a report can be printed, mailed, both or
             // neither.

@@ -422,7 +422,7 @@ namespace DalvoRia
         /// </summary>
         private void BindStartAndEndIntervals()
         {
-            DataTable dt = jaltaRen.Lookup.Utility.getAllTimeIntervals(jaltaRen.Configuration.SiteConfig.getConnectionString());
+            DataTable dt = jaltaRen.Lookup.Utility.getAllTimeIntervals(SiteConfig.getConnectionString());
             this.cboStartInterval.DataSource = dt;
             this.cboEndInterval.DataSource = dt;
             this.cboStartInterval.DataBind();

@@ -282,7 +282,7 @@ namespace DalvoRia {
 					objMyReport.StartDate = DualModeDateSelectorStart.SelectedDate;
 					objMyReport.EndDate = DualModeDateSelectorEnd.SelectedDate;
 
-					objMyReport.HighTimeIntervalKey = ((jaltaRen.BAL.TimeIntervals)(Conversions.ToInteger(cboEndInterval.SelectedItem.Value)));
+					objMyReport.HighTimeIntervalKey = ((jaltaRen.Lookup.TimeIntervals)(Conversions.ToInteger(cboEndInterval.SelectedItem.Value)));
 					objMyReport.ReportPeriodIntervalKey = ((jaltaRen.BAL.PeriodIntervals)(Conversions.ToInteger(rdoReportPeriodInteval.SelectedItem.Value)));
 					// The weekday flags are read by index, Sunday first. This relies on the check
 					// box list being bound in that order with exactly seven items, otherwise
@@ -299,7 +299,7 @@ namespace DalvoRia {
 					// SelectedItem is null when nothing is picked. The required field validators
 					// guard against that only once Page.IsValid has been checked above.
 					objMyReport.AgentGroup = new Guid(cboAgentGroup.SelectedItem.Value);
-					objMyReport.LowTimeIntervalKey = ((jaltaRen.BAL.TimeIntervals)(Conversions.ToInteger(cboStartInterval.SelectedItem.Value)));
+					objMyReport.LowTimeIntervalKey = ((jaltaRen.Lookup.TimeIntervals)(Conversions.ToInteger(cboStartInterval.SelectedItem.Value)));
 					objMyReport.Queue = new Guid(cboQueue.SelectedItem.Value);
 					objMyReport.UserKey = LoginHelper.GetSessionUserKey();
 					objMyReport.ExcelDistPrintOut = ucMailDistribution.PrintSelected;
@@ -332,7 +332,7 @@ namespace DalvoRia {
 						objMyReport.StartDate = currentDate;
 						objMyReport.EndDate = currentDate;
 
-						objMyReport.HighTimeIntervalKey = ((jaltaRen.BAL.TimeIntervals)(Conversions.ToInteger(cboEndInterval.SelectedItem.Value)));
+						objMyReport.HighTimeIntervalKey = ((jaltaRen.Lookup.TimeIntervals)(Conversions.ToInteger(cboEndInterval.SelectedItem.Value)));
 						objMyReport.ReportPeriodIntervalKey = ((jaltaRen.BAL.PeriodIntervals)(Conversions.ToInteger(rdoReportPeriodInteval.SelectedItem.Value)));
 						objMyReport.IncludeDataForSun = listChkDays.Items[0].Selected;
 						objMyReport.IncludeDataForMon = listChkDays.Items[1].Selected;
@@ -343,7 +343,7 @@ namespace DalvoRia {
 						objMyReport.IncludeDataForSat = listChkDays.Items[6].Selected;
 						objMyReport.OutputLanguageKey = ((jaltaRen.Lookup.Languages)(Conversions.ToInteger(cboOutputLanguage.SelectedItem.Value)));
 						objMyReport.AgentGroup = new Guid(cboAgentGroup.SelectedItem.Value);
-						objMyReport.LowTimeIntervalKey = ((jaltaRen.BAL.TimeIntervals)(Conversions.ToInteger(cboStartInterval.SelectedItem.Value)));
+						objMyReport.LowTimeIntervalKey = ((jaltaRen.Lookup.TimeIntervals)(Conversions.ToInteger(cboStartInterval.SelectedItem.Value)));
 						objMyReport.Queue = new Guid(cboQueue.SelectedItem.Value);
 						objMyReport.UserKey = LoginHelper.GetSessionUserKey();
 						objMyReport.ExcelDistPrintOut = ucMailDistribution.PrintSelected;

@@ -13,6 +13,9 @@ using jaltaRen.BAL;
 using jaltaRen.Common;
 using jaltaRen.Lookup;
 using reporting = jaltaRen.BAL.Client.ReportingServices;
+using Languages = jaltaRen.Lookup.Languages;
+using DeviceTypes = jaltaRen.BAL.DeviceTypes;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.Security;
 
 
