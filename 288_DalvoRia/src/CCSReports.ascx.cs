@@ -1161,19 +1161,19 @@ namespace DalvoRia
             Enum deviceType = ucDevices.GetSelectedDeviceType();
 
 
-            if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Employees))
+            if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Employee))
             {
                 AddEmployeeReport(reportParms);
             }
-            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.EmployeeGroups))
+            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.EmployeeGroup))
             {
                 AddEmployeeGroupReports(reportParms);
             }
-            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Schedules))
+            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Schedule))
             {
                 AddScheduleReports(reportParms);
             }
-            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Supervisors))
+            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Supervisor))
             {
                 AddSupervisorReports(reportParms);
             }
