@@ -422,7 +422,7 @@ namespace DalvoRia
         /// </summary>
         private void BindStartAndEndIntervals()
         {
-            DataTable dt = jaltaRen.Lookup.Utility.getAllTimeIntervals(jaltaRen.Configuration.SiteConfig.getConnectionString());
+            DataTable dt = jaltaRen.Lookup.Utility.getAllTimeIntervals(SiteConfig.getConnectionString());
             this.cboStartInterval.DataSource = dt;
             this.cboEndInterval.DataSource = dt;
             this.cboStartInterval.DataBind();
@@ -1161,19 +1161,19 @@ namespace DalvoRia
             Enum deviceType = ucDevices.GetSelectedDeviceType();
 
 
-            if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Employees))
+            if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Employee))
             {
                 AddEmployeeReport(reportParms);
             }
-            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.EmployeeGroups))
+            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.EmployeeGroup))
             {
                 AddEmployeeGroupReports(reportParms);
             }
-            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Schedules))
+            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Schedule))
             {
                 AddScheduleReports(reportParms);
             }
-            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Supervisors))
+            else if (deviceType.Equals(WFSDeviceGrid.AvailableDeviceTypes.Supervisor))
             {
                 AddSupervisorReports(reportParms);
             }

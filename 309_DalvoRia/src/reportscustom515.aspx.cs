@@ -8,12 +8,14 @@ using System.Web.UI.HtmlControls;
 using Microsoft.VisualBasic.CompilerServices;
 
 using jaltaRen.Framework.ContactCenterManagement;
-using Utility = jaltaRen.Framework.ContactCenterManagement.Utility;
 
 using jaltaRen.BAL;
 using jaltaRen.Common;
 using jaltaRen.Lookup;
 using reporting = jaltaRen.BAL.Client.ReportingServices;
+using Languages = jaltaRen.Lookup.Languages;
+using DeviceTypes = jaltaRen.BAL.DeviceTypes;
+using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using jaltaRen.Security;
 
 
