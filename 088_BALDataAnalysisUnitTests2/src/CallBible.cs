@@ -6,13 +6,8 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Dynamic;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Calibration;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallMetadata;
-using jaltaRen.BAL.DataAnalysis.Statistics.Ipcc;
 using jaltaRen.BAL;
-using jaltaRen.BAL.DataAnalysis.Data;
-using jaltaRen.BAL.DataAnalysis.Statistics.Sip;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests2
