@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Csla;
 using System.Linq.Expressions;
 using System.Windows.Data;
 using jaltaRen.Framework.Common.Logging;

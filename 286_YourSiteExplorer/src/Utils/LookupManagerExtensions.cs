@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
@@ -17,7 +18,7 @@ namespace YourSiteExplorer.Utils
 
             return LookUpManager.Extensions.Any(extension =>
                 extension.MediaServerRefId == mediaServerId &&
-                extension.ExtType == ExtensionType.UPiQ &&
+                extension.ExtType == ExtensionType.VwmUpiq &&
                 extension.IsActiveAndRT);
 
         }
@@ -31,7 +32,7 @@ namespace YourSiteExplorer.Utils
 
             return LookUpManager.Extensions.Any(extension =>
                 extension.MediaServerRefId == mediaServerId &&
-                extension.ExtType == ExtensionType.HPiQ &&
+                extension.ExtType == ExtensionType.VwmHPiQ &&
                 extension.IsActiveAndRT);
 
         }
