@@ -35,7 +35,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			var reasonRef = values[3] as IEntityReference;
 			var isValidReasonRef = reasonRef != null && reasonRef.Reference != Guid.Empty;
 			var isReasonMandatory = presenceState == PresenceAvailability.Busy ||
-										   presenceState == PresenceAvailability.DND;
+										   presenceState == PresenceAvailability.DoNotDisturb;
 
 			if(!isValidEmployeeRef)
 			{
@@ -44,7 +44,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 
 			// A reason is required only when setting Busy or DND; Read never needs one, and other
 			// states pass without it.
-			if(presenceAction == PresenceAction.Write && !isValidReasonRef && isReasonMandatory)
+			if(presenceAction == PresenceAction.Update && !isValidReasonRef && isReasonMandatory)
 			{
 				return false;
 			}
