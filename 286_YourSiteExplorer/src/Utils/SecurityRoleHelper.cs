@@ -53,7 +53,7 @@ namespace YourSiteExplorer.Utils
 		/// <returns></returns>
 		public static bool IsEnterpriseAdmin(this SecurityRole role)
 		{
-			return (role.RoleType == RoleType.EnterpriseAdmin);
+			return (role.RoleType == (int)jaltaRen.Lookup.SecurityRoleType.EnterpriseAdmin);
 		}
 
 		/// <summary>
