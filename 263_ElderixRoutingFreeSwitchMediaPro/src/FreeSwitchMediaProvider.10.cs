@@ -340,7 +340,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                fromDevice,
                                site?.ID ?? Guid.Empty,
                                DateTime.Now,
-                               TransferringState.Ringing));
+                               TransferringState.TransferRinging));
                         }
                     }
 
@@ -447,7 +447,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // The first check is made with the server marked offline. Endpoints, queues and
                 // the dialer are loaded only when that check does not raise the alarm, and the
                 // second call then clears the alarm.
-                if (!CheckAndSetMediaServerOfflineAlarm(PlatformType.FreeSwitch, sipMediaServer, true, false))
+                if (!CheckAndSetMediaServerOfflineAlarm(PlatformType.SIP, sipMediaServer, true, false))
                 {
                     ReportDataToEnterprise(false);
                     Logger.Log(this, Level.DEBUG, "Successfully started FreeSwitch Platform.  Listening for inbound Call Received Events");
@@ -467,7 +467,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     }
 
                     StartFSOutboundDialer(sipMediaServer);
-                    CheckAndSetMediaServerOfflineAlarm(PlatformType.FreeSwitch, sipMediaServer, false, true);
+                    CheckAndSetMediaServerOfflineAlarm(PlatformType.SIP, sipMediaServer, false, true);
                 }
 
             }

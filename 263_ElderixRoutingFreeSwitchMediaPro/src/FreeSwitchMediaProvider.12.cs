@@ -110,7 +110,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         {
                             mIsMediaServerOffline = true;
 
-                            CheckAndSetMediaServerOfflineAlarm(PlatformType.MedSvr_FreeSWITCH, mediaServer, false, false, true);
+                            CheckAndSetMediaServerOfflineAlarm(PlatformType.SIP, mediaServer, false, false, true);
 
                             call.Dispose();
 
@@ -123,7 +123,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // The first call that arrives normally after an offline period clears
                             // the alarm. The flag is reset afterwards so the clear is sent only
                             // once per outage.
-                            CheckAndSetMediaServerOfflineAlarm(PlatformType.MedSvr_FreeSWITCH, mediaServer, false, true);
+                            CheckAndSetMediaServerOfflineAlarm(PlatformType.SIP, mediaServer, false, true);
 
                             mIsMediaServerOffline = false;
                         }
@@ -173,7 +173,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // alarm check reports the limit is exceeded, the call is hung up before any media
                 // record or conversation is created.
                 if (queue == null)
-                    if (CheckAndSetConcurrentCallsAlarm(PlatformType.MedSvr_FreeSWITCH))
+                    if (CheckAndSetConcurrentCallsAlarm(PlatformType.SIP))
                     {
                         Logger.Log(Level.Warning, "Insufficient IVR Licenses - Rejecting Incoming Call from " + call.FromUri + " - " + call.FromName + " - CallID " +
                             call.CallId);

@@ -41,7 +41,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             switch (args.CurrentState)
             {
                 case DeviceState.BRIDGING:
-                    if (args.EventType == EventType.CHANNELBRIDGE)
+                    if (args.EventType == EventType.Bridge)
                     {
                         var consultingCallSession = args.Sender as IAudioVideoCallSession;
                         if (consultingCallSession != null)
@@ -252,7 +252,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                         
                                         // A rejected or originator-cancelled call leaves the other
                                         // leg in place. Only the base handler runs for it.
-                                        if (call.Cause != EventCause.CALL_REJECTED
+                                        if (call.Cause != EventCause.CallRejectedCause
                                             && call.Cause != EventCause.callOriginatorCancelled)
                                         {
                                             // Let the health check take care to hangup the other leg in case of decline conversation

@@ -67,7 +67,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 else
                 {
                     Log(Level.Info, session, "Speech Timeout detected. Force Timeout.");
-                    FireStartInputTimersEvent(new InputTimerEventArgs(workflowId, InputTimersActions.ForceInterDigitTimeout));
+                    FireStartInputTimersEvent(new InputTimerEventArgs(workflowId, InputTimersActions.ForceTimeout));
                 }
             }
             catch (Exception exc)
@@ -345,7 +345,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 var sessionState = session.VoiceConversationSession.BlindTransferInProgress;
                 var otherSessionState = otherSession.VoiceConversationSession.BlindTransferInProgress;
 
-                if (cause == EventCause.NO_USER_RESPONSE || cause == EventCause.NO_ANSWER)
+                if (cause == EventCause.FWConflictObjectSecondary || cause == EventCause.NoAnswer)
                 {
                     /// The Conversations map to a All Agent or First Idle Agent (blind transfer)
                     /// and the cause maps to two events that are considered as Decline.

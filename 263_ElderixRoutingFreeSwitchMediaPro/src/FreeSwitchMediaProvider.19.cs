@@ -354,7 +354,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     if (supervisorNativePhone != null &&
                         supervisorNativePhone.VoiceConversationSession != null)
                     {
-                        if (destinationDeviceType == DeviceTypes.SpecialDN)
+                        if (destinationDeviceType == DeviceTypes.SpecialDeviceDN)
                         {
                             // This links the supervisor's session to the special-DN conversation.
                             // vcSession is assumed to be non-null here.

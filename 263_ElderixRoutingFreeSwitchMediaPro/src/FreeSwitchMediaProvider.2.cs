@@ -83,7 +83,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 if (mRealtimeProvider.ProviderManager.IsConnected)
                 {
                     ReportDataToEnterprise(isStart: true, isStop: true);
-                    CheckAndSetConcurrentCallsAlarm(PlatformType.FreeSwitch, false);
+                    CheckAndSetConcurrentCallsAlarm(PlatformType.SIP, false);
                 }
 
                 // Only Add and Remove events are routed; each event can carry several items, and
@@ -204,7 +204,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             mFreeSwitchPlatform.MediaEndpoints.Clear();
             mFreeSwitchPlatform.Shutdown().Wait();
             ReportDataToEnterprise(isStart: true, isStop: true);
-            CheckAndSetConcurrentCallsAlarm(PlatformType.FreeSwitch, false);
+            CheckAndSetConcurrentCallsAlarm(PlatformType.SIP, false);
             CancelToken(mCallBackAuditCancelTokenSource);
             CancelToken(auditFsReadinessTokenCancelTokenSource);
         }

@@ -370,7 +370,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // The seeded AgentId is replaced by the agent that owns the session's
                             // SIP device. activeAddresses stays empty if no agent matches.
                             activeAddresses.Clear();
-                            var sipCaller = Details.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.Sip).Id;
+                            var sipCaller = Details.DeviceIds.FirstOrDefault(dIDs => dIDs.DeviceType == DeviceType.SIP).Id;
                             var agentWithDeviceFomDevId= mConfigProvider.GetAgentBySipAddress(sipCaller, meidaServer.SiteRefId);
                             if (agentWithDeviceFomDevId != null)
                             {
@@ -423,7 +423,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             {
                                 string releasingDevice = (ee.InnerException as MediaProviderCallAbandonedException).ReleasingDevice;
                                 Log(Level.Warn, callSession, "Customer hung up before the call was retrieved from hold. releasingDevice: [{0}]", releasingDevice);
-                                callSession.VoiceConversationSession.Hangup(false, true, HangupCause.CauseNone, false);
+                                callSession.VoiceConversationSession.Hangup(false, true, HangupCause.None, false);
                                 throw;
                             }
                             else

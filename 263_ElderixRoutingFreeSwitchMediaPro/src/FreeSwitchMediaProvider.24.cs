@@ -118,7 +118,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 // The failed transferring state is sent to the media record before the response is
                 // built, so it goes out before the waiting requester is released.
-                mediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(Origination.Provider.TransferringStateTag, Origination.Provider.TransferringStateTag, TransferringState.Failed, true, true);
+                mediaRecord.UpdateAndForceSendRuntimeVariable<TransferringState>(Origination.Provider.TransferringStateTag, Origination.Provider.TransferringStateTag, TransferringState.TransferFailed, true, true);
                 OriginateResponseReason reason = CommonHelper.GetFailureReasonFromException(originateTask.Exception);
                 Origination.response = new OriginateConversationResponse(Origination.message.CorrelationId, Origination.message.MessageID, reason)
                 {

@@ -290,7 +290,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 if (orphanedConv != null)
                                 {
                                     Logger.Log(Level.DEBUG, "Complete Transfer -  believe is an orphaned call due to consulting a special device like a Route Point - CallId [{0}]", orphanedConv.VoiceConversationSession.CallId);
-                                    orphanedConv.VoiceConversationSession.Hangup(true, true, HangupCause.NONE, false);
+                                    orphanedConv.VoiceConversationSession.Hangup(true, true, HangupCause.None, false);
                                 }
                             }
                             // The second agent's call used for an external transfer has its
@@ -304,7 +304,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                     Logger.Log(Level.DEBUG, "Complete Transfer -  believe is an secondAgentCallConv call due to consulting a special device like a Route Point - CallId [{0}]", secondAgentCallConv.VoiceConversationSession.CallId);
                                     ClearTransferringState(secondAgentCallConv.MediaRecord, null);
                                     ((FreeswitchAudioVideoCallSession)secondAgentCallConv.VoiceConversationSession).ClearTransferringProperties();
-                                    secondAgentCallConv.VoiceConversationSession.Hangup(true, false, HangupCause.NONE, false);
+                                    secondAgentCallConv.VoiceConversationSession.Hangup(true, false, HangupCause.None, false);
                                 }
                             }
                         }
@@ -427,7 +427,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         var offerReq = new WorkItemOfferRequest(callingLeg.VoiceConversationSession.CallId, primaryDeviceId != Guid.Empty ? primaryDeviceId : destDeviceId, destDN, toName, TimeManager.CurrentTime)
                         {
                             OriginalCallId = calledLeg.VoiceConversationSession.CallId,
-                            Reason = WorkItemOfferRequestReason.TRANSFER
+                            Reason = WorkItemOfferRequestReason.Transfer
                         };
                         mServiceBus
                             .PublishRequestAsync(offerReq,

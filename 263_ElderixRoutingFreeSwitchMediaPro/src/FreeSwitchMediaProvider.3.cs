@@ -176,7 +176,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     Log(Level.Info, callSession, "Transfer: SIP Address: [{0}] Destination: [{1}] TransferType [{2}]", destinationAddress, destination, transferType);
 
                     // Don't subscribe to state changes while performing a transfer !
-                    fsVoiceConversation.CallState = DeviceState.Transferring;
+                    fsVoiceConversation.CallState = DeviceState.TRANSFERRING;
 
                     // Update Agent with new id to indicate being transferred
                     if (!IsDialPlan(deviceType))

@@ -387,12 +387,12 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
             switch (holdType)
             {
-                // Only Hold and RetrieveHeld are handled. Any other hold type is logged and does
+                // Only HOLD and HOLD_CANCEL are handled. Any other hold type is logged and does
                 // nothing.
-                case HoldTypes.Hold:
+                case HoldTypes.HOLD:
                     await Hold(callSession, holdingDevice, deviceActionPerformer);
                     break;
-                case HoldTypes.RetrieveHeld:
+                case HoldTypes.HOLD_CANCEL:
                     await callSession.VoiceConversationSession.RemoveHold();
                     break;
                 default:

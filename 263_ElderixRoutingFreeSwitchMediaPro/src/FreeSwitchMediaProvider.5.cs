@@ -310,7 +310,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     Logger.Log(Level.Warning, "Consumption of AddDeviceToConference is returning [{0}] for exception type [{1}] - CorrelationId [{2}]", reason, ex.GetType(), context.Message.CorrelationId);
                     // A busy cause while the call is already in conference still counts as a
                     // success, because the call itself carries on as a conference.
-                    if (callSession.VoiceConversationSession.Cause == EventCause.USER_BUSY && callSession.VoiceConversationSession.CallState == DeviceState.Conference)
+                    if (callSession.VoiceConversationSession.Cause == EventCause.busy && callSession.VoiceConversationSession.CallState == DeviceState.CONFERENCING)
                     {
                         response = new OriginateConversationResponse(message.CorrelationId, message.MessageID, OriginateResponseReason.Success) { NewConversationId = callSession.VoiceConversationSession.GlobalCallId, Exception = null };
                     }

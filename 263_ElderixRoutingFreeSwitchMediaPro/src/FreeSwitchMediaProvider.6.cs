@@ -67,7 +67,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // doesn't carry over to every media server, we may need to search
                     // employee agents and find the applicable node type(s)
 
-                    agent = mEntityCache.GetAgentsForEmployee(agentId).FirstOrDefault(a => a.GetMediaServer().MediaServerType == NodeTypes.MediaProvider_SIP);
+                    agent = mEntityCache.GetAgentsForEmployee(agentId).FirstOrDefault(a => a.GetMediaServer().MediaServerType == NodeTypes.SIP);
                     if (agent == null)
                     {
                         throw new Exception(
@@ -130,7 +130,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                         // Choose the first SIP agent.
                         agentDestinationId = mEntityCache.GetAgentsFor(employeeByLineUri)
-                            .FirstOrDefault(a => a.MediaServerType == NodeTypes.MediaProvider_SIP).ID;
+                            .FirstOrDefault(a => a.MediaServerType == NodeTypes.SIP).ID;
                     }
                     else
                     {
@@ -241,7 +241,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 Logger.Log(Level.ERROR, "{0}\n{1}", ex.Message, ex.StackTrace);
                 // Any failure in the lookups above ends here and is reported to the requester with
                 // reason UNKNOWN; TimedOut is set only when the exception is a TimeoutException.
-                context.Respond(new OriginateConversationResponse(message.CorrelationId, message.MessageID, global::Elderix.Routing.Workflow.Common.Telephony.OriginateResponseReason.UNKNOWN)
+                context.Respond(new OriginateConversationResponse(message.CorrelationId, message.MessageID, global::Elderix.Routing.Workflow.Common.Telephony.OriginateResponseReason.Unknown)
                 {
                     TimedOut = ex is System.TimeoutException,
                     Exception = ex

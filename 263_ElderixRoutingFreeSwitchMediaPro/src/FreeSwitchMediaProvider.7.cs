@@ -100,7 +100,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // if we are calling to a non-HG it needs to terminate - WaitAssist callbacks will occur from the
                         // conversation owner and we don't want the helper to terminate if it's a DN or agent.
                         if (message.ControlMessageType == ControlMessageType.TERMINATE_RESTARTED_AGENT_CALL ||
-                            message.ControlMessageType == ControlMessageType.BLIND_TRANSFER)
+                            message.ControlMessageType == ControlMessageType.BlindTransfer)
                         {
                             // Only terminate and blind-transfer requests may end a helper leg.
                             // Callbacks from the conversation owner must not tear down a helper
@@ -109,7 +109,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         }
 
                         agentCallSession.VoiceConversationSession.AgentBlindTransferredCall =
-                            message.ControlMessageType == ControlMessageType.BLIND_TRANSFER;
+                            message.ControlMessageType == ControlMessageType.BlindTransfer;
                         SetDestinationSpecialDn(agentCallSession.VoiceConversationSession, message.To);
                         var globalCallId = agentCallSession.VoiceConversationSession.GlobalCallId;
                         // From here on, callId is the agent session's global call ID, not the one
@@ -372,7 +372,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     GetRingtonePath(mediaRecord);
                     SetMusicOnHold(call, mediaRecord);
 
-                    if (context.Message.ControlMessageType == ControlMessageType.BLIND_TRANSFER ||
+                    if (context.Message.ControlMessageType == ControlMessageType.BlindTransfer ||
                         context.Message.ControlMessageType == ControlMessageType.TERMINATE_RESTARTED_AGENT_CALL)
                     {
                         // Both blind and terminate-restarted requests take this path. Only blind
@@ -391,7 +391,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             RemoveTag(otherConversation.MediaRecord, InProgressTransferring);
                             //Blind  transfer
                             if (deviceType == DeviceTypes.IPTeleset_IDS && otherConversation.VoiceConversationSession != null
-                                && context.Message.ControlMessageType == ControlMessageType.BLIND_TRANSFER)
+                                && context.Message.ControlMessageType == ControlMessageType.BlindTransfer)
                             {
                                 // For blind transfers to an IPTeleset_IDS device, the customer's
                                 // own record also takes the new DNIS, because the agent leg will
@@ -408,7 +408,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             AddTag(mediaRecord, PlayAudioToSelf, "true", true);
                             // Blind transfers get no ringtone because the transferring agent does
                             // not stay on to hear it.
-                            if (context.Message.ControlMessageType != ControlMessageType.BLIND_TRANSFER)
+                            if (context.Message.ControlMessageType != ControlMessageType.BlindTransfer)
                             {
                                 var ringtoneVar = mediaRecord.CreateOrGetRuntimeVariable(sRingtoneToPlay);
                                 mediaRecord.UpdateVariableData(ringtoneVar.ID, GetRingtonePath(mediaRecord));
@@ -419,7 +419,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // For dial plans, the routing engine offers the work item as a
                             // Transfer, and it returns the call ID actually used.
                             newCallId = OriginateCallToEndpointOrQueue(call, newCallId, message.To, message.From, mediaRecord, agent, agentCallId,
-                                WorkItemOfferRequestReason.Transfer, context.Message.ControlMessageType == ControlMessageType.BLIND_TRANSFER,
+                                WorkItemOfferRequestReason.Transfer, context.Message.ControlMessageType == ControlMessageType.BlindTransfer,
                                 callProgressedId: originateConv.VoiceConversationSession.OtherPartyCallId);
                         }
                         else
@@ -464,7 +464,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                                 AddTag(mr, FSUtils.SupervisedTransferAgentLeg, call.CallId, true);
                                 AddTag(mr, FSUtils.SupervisedTransferCustomerLeg, originateConv.VoiceConversationSession.OtherPartyCallId, true);
-                                if (context.Message.ControlMessageType != ControlMessageType.BLIND_TRANSFER)
+                                if (context.Message.ControlMessageType != ControlMessageType.BlindTransfer)
                                 {
                                     var ringtoneVar = mr.CreateOrGetRuntimeVariable(sRingtoneToPlay);
                                     mr.UpdateVariableData(ringtoneVar.ID, GetRingtonePath(mr));
@@ -485,7 +485,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 // On a blind transfer, the target sees the identity read from the
                                 // agent leg's caller or callee variables rather than the employee
                                 // who transferred.
-                                if (message.ControlMessageType == ControlMessageType.BLIND_TRANSFER)
+                                if (message.ControlMessageType == ControlMessageType.BlindTransfer)
                                 {
                                     lineUriString = supervisedTransferCalledAgentLeg;
                                     transferCallerName = supervisedTransferCallingAgentLeg;
@@ -513,7 +513,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // released however long the hangup takes.
                         waitForCompletion.Set();
                         if (!IsDialPlan(deviceType) && message.ControlMessageType ==
-                            ControlMessageType.BLIND_TRANSFER)
+                            ControlMessageType.BlindTransfer)
                         {
                             // Update the agent session to use correct media record prior to hangup (will kick of ActionPerform)
                             agentCallSession.MediaRecord = (IMediaRecord)mediaRecord.Clone();

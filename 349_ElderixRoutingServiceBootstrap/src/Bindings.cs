@@ -168,7 +168,7 @@ namespace Elderix.Routing.ServiceBootstrap
                     .To<InqueueDataServerProxy>()
                     .InSingletonScope()
                     .WithConstructorArgument("aIpAddress", jaltaRen.BAL.Settings.Common.EnterpriseIPAddress)
-                    .WithConstructorArgument("bindingType", WCFBinding.NetTcp);
+                    .WithConstructorArgument("bindingType", WCFBinding.NetTcpBinding);
                 mKernel.Bind<RouterManager>().ToSelf().InSingletonScope();
                 mKernel.Bind<IDatabaseExtension>().To<DatabaseExtension>().InSingletonScope();
                 mKernel.Bind<IEmailExtension>().To<EmailExtension>().InTransientScope();
