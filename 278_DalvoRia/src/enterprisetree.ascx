@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="false" Inherits="DalvoRia.EnterpriseTree" %>
+<%@ Register TagPrefix="iewc" Namespace="Microsoft.Web.UI.WebControls" Assembly="Microsoft.Web.UI.WebControls" %>
 <%@ Register TagPrefix="pf" Namespace="DalvoRia" Assembly="jaltaRen" %>
-<asp:TreeView ID="tvwEnterpriseSummary" runat="server" />
+<iewc:TreeView ID="tvwEnterpriseSummary" runat="server" />
 <pf:PFServerSideValidator ID="ucServerValidate" runat="server" />

@@ -261,7 +261,7 @@ namespace DalvoRia
                 ms = null;
 
                 // Send event to ChangeManager
-                ChangeManager.NotifyEntityChanged(jaltaRen.Configuration.BusinessObjects.MediaServerBase.Empty, new Guid(msNode.NodeData), jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete);
+                jaltaRen.Configuration.BusinessObjects.Enterprise.NotifyEntityChanged(jaltaRen.Configuration.BusinessObjects.MediaServerBase.Empty, jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete);
 
                 // Redirects to the deleted server's parent site, whose NodeData is still held in
                 // the tree node read above.
@@ -302,7 +302,7 @@ namespace DalvoRia
                 ste = null;
 
                 // Send event to ChangeManager
-                ChangeManager.NotifyEntityChanged(jaltaRen.Configuration.BusinessObjects.Sites.Empty, new Guid(siteNode.NodeData), jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete);
+                jaltaRen.Configuration.BusinessObjects.Enterprise.NotifyEntityChanged(jaltaRen.Configuration.BusinessObjects.Sites.Empty, jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete);
 
                 // After a site is deleted there is no parent site page to return to, so the user
                 // goes back to the enterprise page.
