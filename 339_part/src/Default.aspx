@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="_Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="_Default, DalvoRia.Site" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

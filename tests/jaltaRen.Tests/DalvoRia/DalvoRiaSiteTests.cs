@@ -42,6 +42,9 @@ namespace jaltaRen.Tests.DalvoRia
             File.WriteAllText(Path.Combine(mDir, "test_security.aspx"), Page("DalvoRia.BaseSecurityManageSecurity"));
             File.WriteAllText(Path.Combine(mDir, "test_login.aspx"), Page("DalvoRia.BaseWebForm"));
             File.WriteAllText(Path.Combine(mDir, "test_securityfree.aspx"), Page("DalvoRia.SecurityFreeBaseWebForm"));
+            File.WriteAllText(Path.Combine(mDir, "test_enterprisetree.aspx"),
+                "<%@ Page Language=\"C#\" %>\n<%@ Register Src=\"~/enterprisetree.ascx\" TagName=\"EnterpriseTree\" TagPrefix=\"uc\" %>\n" +
+                "<html><body><form id=\"form1\" runat=\"server\"><uc:EnterpriseTree ID=\"tree\" runat=\"server\" /></form></body></html>\n");
             File.WriteAllText(Path.Combine(mDir, "test_signin.aspx"),
                 "<%@ Page Language=\"C#\" %>\n<script runat=\"server\">\nvoid Page_Load(object s, EventArgs e) { Session[\"EmployeeKey\"] = Guid.NewGuid(); Response.Write(\"signed in\"); }\n</script>\n");
 
@@ -186,6 +189,29 @@ namespace jaltaRen.Tests.DalvoRia
             SiteResponse response = mSite.Get("test_securityfree.aspx");
             Assert.Equal(302, response.Status);
             Assert.Equal("/ZENVAFENWeb/webforms/errorhandler_noheader.aspx", response.Location);
+        }
+    }
+
+    /// <summary>
+    /// 278's enterprise tree (enterprisetree.ascx) on a page: its first load builds the tree from the enterprise summary
+    /// that SQL Server holds, which cannot be had here, so the request ends in 108's Application_Error page.
+    /// </summary>
+    [Collection("DalvoRia site")]
+    public class DalvoRiaEnterpriseTreeTests
+    {
+        private readonly DalvoRiaSiteFixture mSite;
+
+        public DalvoRiaEnterpriseTreeTests(DalvoRiaSiteFixture site)
+        {
+            mSite = site;
+        }
+
+        [Fact]
+        public void The_tree_reads_the_enterprise_on_first_load_and_without_the_database_ends_in_the_error_page()
+        {
+            SiteResponse response = mSite.Get("test_enterprisetree.aspx");
+            Assert.Equal(302, response.Status);
+            Assert.Equal("/webforms/errorhandler.aspx", response.Location);
         }
     }
 

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="_Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="_Default, jaltaRen" %>
 
 <!DOCTYPE html>
 <html>
