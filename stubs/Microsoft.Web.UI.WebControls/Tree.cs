@@ -53,7 +53,7 @@ namespace Microsoft.Web.UI.WebControls
         public int Count { get { return items.Count; } }
         public TreeNode this[int index] { get { return items[index]; } }
 
-        public void Add(TreeNode node)
+        internal void Add(TreeNode node)
         {
             node.parent = parent;
             node.owner = this;
