@@ -279,7 +279,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::Syncfusion.Windows.Forms.VisualStyle Style { get; set; }
         public bool ThemedEnabledGrid { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.TodayButtonValues TodayButton { get; } = new global::Syncfusion.Windows.Forms.Tools.TodayButtonValues();
-        public object Value { get; set; }
         public global::System.Drawing.Font WeekFont { get; set; }
         public global::Syncfusion.Drawing.BrushInfo WeekInterior { get; set; }
         public event global::System.EventHandler Load;

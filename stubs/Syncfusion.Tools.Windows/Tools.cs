@@ -85,6 +85,13 @@ namespace Syncfusion.Windows.Forms.Tools
             }
         }
 
+        // the selected date: the start of the selection
+        public DateTime Value
+        {
+            get { return SelectionStart; }
+            set { SetDate(value); }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
