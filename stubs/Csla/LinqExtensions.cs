@@ -27,6 +27,7 @@ namespace Csla
         public static IEnumerable<R> Select<T, C, R>(this BusinessListBase<T, C> list, Func<C, R> selector) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).Select(selector);
         public static R Max<T, C, R>(this BusinessListBase<T, C> list, Func<C, R> selector) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).Max(selector);
         public static List<C> ToList<T, C>(this BusinessListBase<T, C> list) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).ToList();
+        public static IQueryable<C> AsQueryable<T, C>(this BusinessListBase<T, C> list) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).AsQueryable();
         public static C[] ToArray<T, C>(this BusinessListBase<T, C> list) where T : BusinessListBase<T, C> where C : IEditableBusinessObject => Items(list).ToArray();
     }
 }

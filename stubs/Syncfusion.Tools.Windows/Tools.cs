@@ -245,6 +245,9 @@ namespace Syncfusion.Windows.Forms.Tools
         /// <summary>The controls the layout places (those given constraints).</summary>
         public IList<Control> LayoutControls => constraints.Keys.ToList();
 
+        /// <summary>Lays the controls out in the container now.</summary>
+        public void LayoutContainer() { DoLayout(); }
+
         void DoLayout()
         {
             if (container == null) return;

@@ -114,8 +114,8 @@ namespace YourSiteExplorer.NestedDesignerHost
                 Culture = System.Threading.Thread.CurrentThread.CurrentUICulture
             };
 
-            c_Date.NoneButton.Text = Resources.None;
-            c_Date.TodayButton.Text = Resources.Today;
+            c_Date.NoneButton.Text = Properties.Resources.None;
+            c_Date.TodayButton.Text = Properties.Resources.Today;
 
 
             // This twelve-hour limit is the default; the format checks below set the real range

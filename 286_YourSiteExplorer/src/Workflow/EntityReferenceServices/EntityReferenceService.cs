@@ -5,6 +5,7 @@ using System.Linq;
 using System.Activities.Presentation;
 using Elderix.Routing.Workflow.Activities.Interfaces;
 using jaltaRen.Configuration.BusinessObjects;
+using Csla;
 
 namespace YourSiteExplorer.Workflow.EntityReferenceServices
 {
