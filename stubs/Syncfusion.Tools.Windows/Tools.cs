@@ -85,6 +85,13 @@ namespace Syncfusion.Windows.Forms.Tools
             }
         }
 
+        // the selected date: the start of the selection
+        public DateTime Value
+        {
+            get { return SelectionStart; }
+            set { SetDate(value); }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -237,6 +244,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
         /// <summary>The controls the layout places (those given constraints).</summary>
         public IList<Control> LayoutControls => constraints.Keys.ToList();
+
+        /// <summary>Lays the controls out in the container now.</summary>
+        public void LayoutContainer() { DoLayout(); }
 
         void DoLayout()
         {
