@@ -9,6 +9,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Messages
     /// <summary>
     /// Base for every request. It carries the caller identity used by the server.
     /// </summary>
+    [Serializable]
     [XmlType("request", Namespace = "http://www.jaltaren.com/es/2005/07/messages/")] 
     public class Request
     {       
