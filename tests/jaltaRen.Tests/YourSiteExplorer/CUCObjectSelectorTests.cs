@@ -35,7 +35,7 @@ namespace jaltaRen.Tests.YourSiteExplorer
 
         public void Dispose()
         {
-            DataProviderManager.SetEmptyProvider();
+            DataProviderManager.SetCurrentProvider((IDataProvider)null);
         }
 
         private static CUCObjectSelector<string> Selector(TextBox text, List<string> gridValues)

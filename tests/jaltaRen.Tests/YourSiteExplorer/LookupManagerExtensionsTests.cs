@@ -30,7 +30,7 @@ namespace jaltaRen.Tests.YourSiteExplorer
         public void Dispose()
         {
             LookUpManager.Reset();
-            DataProviderManager.SetEmptyProvider();
+            DataProviderManager.SetCurrentProvider((IDataProvider)null);
         }
 
         private static void AddPort(DataTable ports, string name, ExtensionType type, Guid node, bool active)

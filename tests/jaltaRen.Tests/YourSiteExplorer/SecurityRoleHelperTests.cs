@@ -33,7 +33,7 @@ namespace jaltaRen.Tests.YourSiteExplorer
         public void Dispose()
         {
             LookUpManager.Reset();
-            DataProviderManager.SetEmptyProvider();
+            DataProviderManager.SetCurrentProvider((IDataProvider)null);
         }
 
         [Fact]
