@@ -29,11 +29,13 @@ namespace jaltaRen.Tests.Controls
                 schedules.Rows.Add(row);
             }
             DataProviderManager.SetCurrentProvider(new DataSetDataProvider(data));
+            LookUpManager.Reset();
         }
 
         public void Dispose()
         {
             // Back to the configured provider (created again on first use), which later tests expect.
+            LookUpManager.Reset();
             DataProviderManager.SetCurrentProvider((IDataProvider)null);
         }
 
