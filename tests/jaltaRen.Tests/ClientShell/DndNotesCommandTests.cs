@@ -19,11 +19,18 @@ namespace jaltaRen.Tests.ClientShell
     {
         private static void Answer(string notes, bool ok)
         {
+            // Messages that earlier tests' forms left queued are handled before the dialog exists.
+            var settle = System.Diagnostics.Stopwatch.StartNew();
+            while (settle.ElapsedMilliseconds < 300) System.Windows.Forms.Application.DoEvents();
+            var seen = false;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 var dialog = System.Windows.Forms.Application.OpenForms.OfType<DNDNotesDialog>().FirstOrDefault();
                 if (dialog == null || !dialog.Visible) return;
+                // Answered on the tick after the dialog is first seen shown: Mono can run a tick while
+                // ShowDialog is still setting up, and a result given then is lost.
+                if (!seen) { seen = true; return; }
                 timer.Stop();
                 timer.Dispose();
                 ((TextBox)dialog.Controls.Find("txtNotes", true).Single()).Text = notes;

@@ -17,11 +17,15 @@ namespace jaltaRen.Tests.ClientShell
         // Answers the editor that ShowEditor opens: the timer ticks inside the dialog's modal loop.
         private static bool Edit<TForm>(IPreAnnounceCondition condition, Action<TForm> fill, bool ok) where TForm : Form
         {
+            var seen = false;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 var dialog = System.Windows.Forms.Application.OpenForms.OfType<TForm>().FirstOrDefault();
                 if (dialog == null || !dialog.Visible) return;
+                // Answered on the tick after the dialog is first seen shown: Mono can run a tick while
+                // ShowDialog is still setting up, and a result given then is lost.
+                if (!seen) { seen = true; return; }
                 timer.Stop();
                 fill(dialog);
                 if (ok) ((Button)dialog.AcceptButton).PerformClick();
