@@ -48,8 +48,15 @@ namespace jaltaRen.Tests.Controls
                 form.Controls.Add(picker);
                 picker.SetSelectedRecord("Weekend");
                 form.Show();
-                form.Refresh();
-                System.Windows.Forms.Application.DoEvents();
+                // The grid checks a pre-checked record when it first paints it; under Xvfb the
+                // first paint can come a little after Show.
+                var clock = Stopwatch.StartNew();
+                do
+                {
+                    form.Refresh();
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                while (picker.GetSelectedBusinessSchedules().Count == 0 && clock.Elapsed < TimeSpan.FromSeconds(5));
 
                 Assert.Equal(new[] { "Weekend" }, picker.GetSelectedBusinessSchedules().Select(s => s.Name));
             }
