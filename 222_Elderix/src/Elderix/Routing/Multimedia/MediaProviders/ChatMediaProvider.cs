@@ -79,7 +79,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 			// These identify this provider's media and node type; Accept compares incoming
 			// messages against mNodeType.
 			mMediaType = MediaType.Chat;
-			mNodeType = NodeTypes.ChatRouter;
+			mNodeType = NodeTypes.Chat;
 			this.mAlarmMonitor = cloudlinkProxyAlarmMonitor;
 		}
         #endregion
@@ -94,7 +94,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 			if (message.NodeType == NodeTypes.Unknown)
 				Logger.Log(Level.Error, "Received WorkItemCompleting with unknown NodeType: the message will not be processed");
 
-			// MediaProvider messages are accepted as well as ChatRouter ones; an Unknown node type
+			// MediaProvider messages are accepted as well as Chat ones; an Unknown node type
 			// is logged and then rejected because it matches neither.
 			return message.NodeType == NodeTypes.MediaProvider ||
 				   message.NodeType == mNodeType;
@@ -120,15 +120,15 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
 			// Transfers and consults do not end the work item for this provider, so no completed
 			// message is published for them.
-			if (message.Reason == WorkItemCompletedReason.AgentTransferred ||
-				message.Reason == WorkItemCompletedReason.Consulted)
+			if (message.Reason == WorkItemCompletedReason.Transferred ||
+				message.Reason == WorkItemCompletedReason.TransferOrConference)
 				return;
 
 			#region Check if the agent has accepted the conversation, but the message reason says it's not accepted; if so, adjust the message
 			// Only an Abandon reason is checked against the message index. If the indexed action
 			// shows the agent accepted, the agent ID and reason are rewritten before the completed
 			// message is built, so the published WorkItemCompleted carries the corrected values.
-			if (message.Reason == WorkItemCompletedReason.Abandon)
+			if (message.Reason == WorkItemCompletedReason.Abandoned)
 			{
 				try
 				{
@@ -136,14 +136,14 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 					// Peek fills the dictionary only when it returns true; both Action and AgentID
 					// are read from it below, and a missing key or a malformed Guid throws into
 					// the catch.
-					if (mMessageIndexController.Peek(message.MessageID, new List<PropertyName>() { PropertyName.Action, PropertyName.AgentID }, ref propertyValuesBySmpName))
+					if (mMessageIndexController.Peek(message.MessageID, new List<PropertyName>() { PropertyName.LastAgentAction, PropertyName.LastAgentId }, out propertyValuesBySmpName))
 					{
-						string action = propertyValuesBySmpName[PropertyName.Action];
+						string action = propertyValuesBySmpName[PropertyName.LastAgentAction];
 						if (action == ActionType.Accept.ToString())
 						{
 							Logger.Log(Level.Info, "Agent has accepted conversation [{0}] but WorkItemCompletedReason is {1}. Correcting the masstransit message...", message.MessageID, message.Reason);
-							message.AgentID = new Guid(propertyValuesBySmpName[PropertyName.AgentID]);
-							message.Reason = WorkItemCompletedReason.Rejected; // agent accepted then abandoned; treat as agent rejected
+							message.AgentID = new Guid(propertyValuesBySmpName[PropertyName.LastAgentId]);
+							message.Reason = WorkItemCompletedReason.AbandonedByAgent; // agent accepted then abandoned; treat as agent rejected
 						}
 					}
 				}
@@ -257,7 +257,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 				SetRequestTranscriptVariable(mediaRecord, completedRequest.Room.Name);
 				mediaRecord.UpdateVariableData("<<MediaId>>", chatMediaServer.ID, false);
 				mediaRecord.UpdateVariableData("<<NodeId>>", chatMediaServer.NodeID, false);
-				mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Native, false);
+				mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Chat, false);
 
 				this.ConversationLog(Level.Trace, completedRequest.Room.Name, "Running response workflow.", mediaRecord.ToDetailedStringInfo(false, false));
 				mediaRecord.UpdateVariableData("<<WorkflowName>>", workflowEntity.Name, false);

@@ -26,6 +26,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
+using Authentication = jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common;
@@ -162,8 +163,8 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     // logged and left as it is.
                     if (mMediaType == MediaType.SMS)
                     {
-                        SmsHelper.DeleteRoom(ringingRequestCcmwa.Room.Name, mCcmwaConnector, mServiceBus, FailedRouteReason.MediaServerNotFound, mMessageIndexController,
-                            WorkflowType.Sms, true);
+                        SmsHelper.DeleteRoom(ringingRequestCcmwa.Room.Name, mCcmwaConnector, mServiceBus, FailedRouteReason.NoValidMediaServer, mMessageIndexController,
+                            WorkflowType.SMSInbound, true);
                     }
                     return;
                 }
@@ -264,7 +265,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             {
                 Subject = completedRequest.Room.Topic,
                 HandlingEmployeeId = agentEmployeeId,
-                Folder = completedRequest.IsJunk ? FolderNames.Junk.ToString() : completedRequest.IsNoReply ? FolderNames.NoReply.ToString() : FolderNames.Archived.ToString(),
+                Folder = completedRequest.IsJunk ? FolderNames.Junk.ToString() : completedRequest.IsNoReply ? FolderNames.NoReply.ToString() : FolderNames.Archive.ToString(),
                 Ticket = completedRequest.Room.Name
             };
             if (!string.IsNullOrEmpty(transcript))
@@ -283,7 +284,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             {
                 if (t.IsFaulted)
                 {
-                    var ex = t.Exception;
+                    Exception ex = t.Exception;
                     // AggregateException can wrap another AggregateException, so this unwraps
                     // until it reaches the first non-aggregate inner exception, or null.
                     while (ex != null && ex is AggregateException)

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.SelfHost;
 using MassTransit;
+using Elderix.Routing;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Elasticsearch;
 using Elderix.Routing.Common.Interfaces;
@@ -143,7 +144,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
                await mMessageIndexController.UpdateAsync(msgRecord);
 
                // Incorporate variable data into the workflow.
-               Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord = mMediaRecordConstructorFactory.CreateMediaRecordConstructor().CreateMediaRecordFromStorage(workItemCompleted.MessageID);
+               global::Elderix.Routing.Workflow.Common.Media.IMediaRecord mediaRecord = mMediaRecordConstructorFactory.CreateMediaRecordConstructor().CreateMediaRecordFromStorage(workItemCompleted.MessageID);
                // With no stored record there is nothing to merge variables into or route, so
                // processing stops with a warning.
                if (mediaRecord == null)
@@ -196,7 +197,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
                mediaRecord.UpdateVariableData("<<WorkflowName>>", workflow.Name);
 
                // Run the workflow.
-               this.LogExceptions(mWorkflowProvider.RunWorkflow(mediaRecord, new ExecutingWorkflow(workflow), mWorkflowHandler));
+               mWorkflowProvider.RunWorkflow(mediaRecord, new ExecutingWorkflow(workflow), mWorkflowHandler).LogExceptions();
             }
             catch (Exception ex2)
             {

@@ -12,6 +12,7 @@ using System.Web.Http;
 using MassTransit;
 using Ninject;
 using Elderix.Routing.Common.Ccmwa;
+using Elderix.Routing;
 using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.Elasticsearch;
 using Elderix.Routing.Common.Interfaces;
@@ -314,7 +315,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 							PropertyName.DateReceived,
 							PropertyName.From,
 							PropertyName.FailedRouteReason,
-							PropertyName.AgentId,
+							PropertyName.LastAgentId,
 							PropertyName.CustomerText
 						}));
 
@@ -456,16 +457,16 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 								mediaRecord.UpdateVariableData("<<Room>>", id, false);
 								mediaRecord.UpdateVariableData("<<Username>>", mediaRecord.GetVariableData<String>("<<From>>"), false);
 								mediaRecord.UpdateVariableData("<<Topic>>", mediaRecord.GetVariableData<String>("<<Subject>>"), false);
-								mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.ChatRequest, false);
+								mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Chat, false);
 								mediaRecord.UpdateVariableData("<<Email>>", propertyValues[PropertyName.From], false);
 								mediaRecord.UpdateVariableData("<<From>>", propertyValues[PropertyName.From], false);
 
-								if (!string.IsNullOrEmpty(propertyValues[PropertyName.AgentId]))
+								if (!string.IsNullOrEmpty(propertyValues[PropertyName.LastAgentId]))
 								{
 									// A stored agent id that is not a valid Guid throws inside the
 									// continuation, so the response workflow is skipped for that
 									// update.
-									var agentId = new Guid(propertyValues[PropertyName.AgentId]);
+									var agentId = new Guid(propertyValues[PropertyName.LastAgentId]);
 									var agent = this.mConfigProvider.Agents.ToSafeList().FirstOrDefault(a => a.ID == agentId);
 									if (agent != null)
 									{
@@ -528,8 +529,8 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					new List<PropertyName>(
 						new PropertyName[] {
 							PropertyName.Media,
-							PropertyName.LastAction,
-							PropertyName.AgentId,
+							PropertyName.LastAgentAction,
+							PropertyName.LastAgentId,
 							PropertyName.Folder,
 							PropertyName.FailedRouteReason
 						}));
@@ -544,9 +545,9 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 				Guid agentId = Guid.Empty;
 				// The agent id is only read when a last action was recorded; otherwise the
 				// completion is published with an empty agent id.
-				if (!string.IsNullOrEmpty(propertyValues[PropertyName.LastAction]))
+				if (!string.IsNullOrEmpty(propertyValues[PropertyName.LastAgentAction]))
 				{
-					Guid.TryParse(propertyValues[PropertyName.AgentId], out agentId);
+					Guid.TryParse(propertyValues[PropertyName.LastAgentId], out agentId);
 				}
 
 				WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.Abandoned;
@@ -568,7 +569,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					{
 						// If the last action was an accept, a reported abandonment is treated as
 						// Closed because the agent got the chat before the customer left.
-						if (propertyValues[PropertyName.LastAction] == ActionType.ChatAccept.ToString())
+						if (propertyValues[PropertyName.LastAgentAction] == ActionType.ChatAccept.ToString())
 						{
 							Logger.Log(Level.Info, "Agent accepted chat interaction [{0}] quickly after the customer abandoned the chat (Race Condition)... The interaction won't be considered abandoned.", id);
 							workItemCompletedReason = WorkItemCompletedReason.Closed;
@@ -635,7 +636,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 				// NOTE: we do not publish a notification when failing to retry queueing in the Inqueue domain...
 				if (workItemCompletedReason != WorkItemCompletedReason.FailedToExecute)
 				{
-					this.mServiceBus.Publish(new WorkItemCompleted(id, workItemCompletedReason, NodeTypes.ChatMediaServer, DateTime.Now) {AgentID = agentId, AgentInitiated = false});
+					this.mServiceBus.Publish(new WorkItemCompleted(id, workItemCompletedReason, NodeTypes.Chat, DateTime.Now) {AgentID = agentId, AgentInitiated = false});
 				}
 			}
 			catch (Exception ex)
@@ -1105,7 +1106,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 					messageRecord.DateCreated = creationDate;
 					messageRecord.Media = this.mRingingRequest.MediaType;
 					messageRecord.Ticket = this.mRingingRequest.ConversationId;
-					messageRecord.Folder = FolderNames.Queued.ToString();
+					messageRecord.Folder = FolderNames.InQueue.ToString();
 
 					if (!string.IsNullOrEmpty(this.mRingingRequest.To))
 					{
@@ -1210,7 +1211,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 			if (!this.mRingingRequest.WorkflowToRun.EnableValidationRule)
 			{
 				this.ConversationLog(Level.Warn, this.mRingingRequest.ConversationId, "Could not find a workflow to run.");
-				var setFolder = new SearchStorageSetFolder(this.mRingingRequest.ConversationId, FolderNames.FailedRoute, FailedRouteReason.MissingMediaServer);
+				var setFolder = new SearchStorageSetFolder(this.mRingingRequest.ConversationId, FolderNames.FailedRoute, FailedRouteReason.NoValidMediaServer);
 				this.mServiceBus.Publish(setFolder);
 				throw new ValidationException($"{this.mRingingRequest.MediaType} {this.mRingingRequest.GetWorkflowTypeString()} Workflow found [{this.mRingingRequest.WorkflowToRun.Name}], but it was not validated.");
 			}
@@ -1221,7 +1222,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 			{
 				this.RunInboundWorkflow(this.mRingingRequest.WorkflowToRun, mediaRecord);
 			}
-			else if (this.mRingingRequest.WorkflowToRun.Type.IsInqueueType())
+			else if (WorkflowTypeHelper.IsInqueueType(this.mRingingRequest.WorkflowToRun.Type))
 			{
 				if (!this.mRingingRequest.QueueId.HasValue)
 				{
@@ -1396,7 +1397,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 						var failedRouteReason = FailedRouteReason.WorkflowException;
 						if (ex is MissingMediaServerException)
 						{
-							failedRouteReason = FailedRouteReason.MissingMediaServer;
+							failedRouteReason = FailedRouteReason.NoValidMediaServer;
 						}
 						else if (ex is ValidationException)
 						{
@@ -1411,7 +1412,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders.Controllers
 							failedRouteReason = FailedRouteReason.WorkflowException;
 						}
 
-						var workflowType = this.mRingingRequest.MediaType.Equals(MediaType.SMS.ToString(), StringComparison.InvariantCultureIgnoreCase) ? WorkflowType.SMSInQueueNormal : WorkflowType.ChatInQueueNormal;
+						var workflowType = this.mRingingRequest.MediaType.Equals(MediaType.SMS.ToString(), StringComparison.InvariantCultureIgnoreCase) ? WorkflowType.SMSInqueue : WorkflowType.ChatInqueue;
 						SmsHelper.DeleteRoom(mRingingRequest.ConversationId, mCcmwaConnector, mServiceBus, failedRouteReason, mMessageIndexController, workflowType);
 					}
 				}
