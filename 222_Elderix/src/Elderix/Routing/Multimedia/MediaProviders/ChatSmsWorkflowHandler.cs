@@ -14,6 +14,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
     using global::Elderix.Routing.Workflow.Common;
     using global::Elderix.Routing.Workflow.Common.Media;
     using global::Elderix.Routing.Workflow.Common.Realtime;
+    using global::Elderix.Routing.Workflow.Common.Variable;
 
     using Newtonsoft.Json;
 
@@ -114,7 +115,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 // of 2 s gives 7 s, and 10 s stays 10 s.
                 var cmdTimeout = actionTimeout >= this.mCommandTimeout ? actionTimeout : this.mCommandTimeout;
                 var botId = GetBotIdFromMediaRecord(mediaRecord);
-                var room = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Media.Room);
+                var room = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
                 if (string.IsNullOrEmpty(room))
                 {
                     throw new MediaProviderFailureException("The room variable is not available or the room name is empty. Unable to Join the current chat session as the session is unknown");
@@ -127,7 +128,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 if (!this.IsCloudLinkEnabled(mediaRecord))
                 {
                     var bot = this.mCcmwaConnector.GetBot(botId);
-                    var inviteCode = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Media.InviteCode);
+                    var inviteCode = mediaRecord.GetVariableData<string>(ChatVariableConstants.InviteCode);
                     this.ConversationLog(Level.Info, mediaRecord, "Joining: room: {0} invite code: {1} botId: {2}", room, inviteCode, bot.Id);
                     var roomTask = bot.JoinRoom(room, inviteCode, bot.Id);
 
@@ -172,7 +173,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
                 var cmdTimeout = TimeSpan.FromMilliseconds(actionTimeout) >= this.mCommandTimeout ? TimeSpan.FromMilliseconds(actionTimeout) : this.mCommandTimeout;
                 var botId = GetBotIdFromMediaRecord(mediaRecord);
-                room = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Media.Room);
+                room = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
                 // The bot is looked up before the room is checked, so a missing room still costs a
                 // GetBot call before the failure exception is thrown.
                 var bot = this.mCcmwaConnector.GetBot(botId);
@@ -217,10 +218,10 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             if (queueId.HasValue)
             {
                 var conversationId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
-                var workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariableNames.Internal.WorkflowType);
+                var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                 try
                 {
-                    var destination = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Platform.DestinationQueues);
+                    var destination = mediaRecord.GetVariableData<string>(EmailVariableConstants.DestinationQueues);
 
                     // An SMS conversation routed with the empty Guid is matched to a queue by the
                     // dialable number in DestinationQueues.
@@ -270,7 +271,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     else
                     {
                         var contact = this.GetContactThenUpdateMultimediaConversationContact(conversationId, NodeTypes.ChatRoomContact, mediaRecord);
-                        var email = mediaRecord.GetVariableData<string>(WorkflowVariableNames.IC.Email);
+                        var email = mediaRecord.GetVariableData<string>(SystemVariableConstants.Email);
                         this.UpsertCase(conversationId, mediaRecord, NodeTypes.ChatRoomContact, queueId.Value, contact, email: email);
                         this.RunInqueueWorkflow(mediaRecord, queueId.Value);
                     }
@@ -304,7 +305,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
                 var cmdTimeout = TimeSpan.FromMilliseconds(actionTimeout) >= this.mCommandTimeout ? TimeSpan.FromMilliseconds(actionTimeout) : this.mCommandTimeout;
                 var botId = GetBotIdFromMediaRecord(mediaRecord);
-                var room = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Media.Room);
+                var room = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
 
                 // Variables are substituted before the empty checks, but the check below tests the
                 // raw data, not the substituted and trimmed message.
@@ -371,7 +372,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             try
             {
                 var cmdTimeout = actionTimeout >= this.mCommandTimeout ? actionTimeout : this.mCommandTimeout;
-                var interactionId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Media.Room);
+                var interactionId = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
                 // A room value that is empty, or that parses as the empty Guid, cannot identify
                 // the interaction, so the global call segment id is used in its place.
                 if (string.IsNullOrEmpty(interactionId) || (Guid.TryParse(interactionId, out var tmp) && tmp == Guid.Empty))
@@ -393,7 +394,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                         // NotFoundInCloudlink.
                         if (doc[PropertyName.Folder].Equals(FolderNames.FailedRoute.ToString(), StringComparison.InvariantCultureIgnoreCase))
                         {
-                            if (!doc[PropertyName.FailedRouteReason].Equals(FailedRouteReason.NotFoundInCloudlink.ToString(), StringComparison.InvariantCultureIgnoreCase))
+                            if (!doc[PropertyName.FailedRouteReason].Equals(FailedRouteReason.NotInCloudlink.ToString(), StringComparison.InvariantCultureIgnoreCase))
                             {
                                 Logger.Log(Level.Warn, "Interaction [{0}] was not found in cloudlink, however its Folder was already 'FailedRoute' and its FailedRouteReason was different than 'NotInCloudlink' ([{1}]), so the original FailedRouteReason was preserved...", interactionId, doc[PropertyName.FailedRouteReason]);
                             }
@@ -404,7 +405,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                                 new MsgRecord(interactionId)
                                 {
                                     Folder = FolderNames.FailedRoute.ToString(),
-                                    FailedRouteReason = FailedRouteReason.NotFoundInCloudlink.ToString()
+                                    FailedRouteReason = FailedRouteReason.NotInCloudlink.ToString()
                                 }).LogExceptions();
                         }
 
@@ -443,7 +444,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
         private string GetInteractionId(IMediaRecord mediaRecord)
         {
-            var interactionId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Media.Room);
+            var interactionId = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
             if (string.IsNullOrEmpty(interactionId) || (Guid.TryParse(interactionId, out var tmp) && tmp == Guid.Empty))
             {
                 interactionId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
@@ -526,11 +527,11 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         {
             try
             {
-                var siteId = mediaRecord.GetVariableData<Guid>(WorkflowVariableNames.Internal.SiteId);
-                var email = mediaRecord.GetVariableData<string>(WorkflowVariableNames.IC.Email);
-                var phoneNumber = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Platform.PhoneNumber);
-                var mobileNumber = mediaRecord.GetVariableData<string>(WorkflowVariableNames.IC.MobilePhoneNumber);
-                var name = mediaRecord.GetVariableData<string>(WorkflowVariableNames.IC.Name);
+                var siteId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId);
+                var email = mediaRecord.GetVariableData<string>(SystemVariableConstants.Email);
+                var phoneNumber = mediaRecord.GetVariableData<string>(SystemVariableConstants.PhoneNumber);
+                var mobileNumber = mediaRecord.GetVariableData<string>(SystemVariableConstants.MobilePhoneNumber);
+                var name = mediaRecord.GetVariableData<string>(SystemVariableConstants.Name);
                 var omniChannelConversation = new OmniChannelHelper(this.mRenvoVikDiagnostics, mediaRecord, conversationId, siteId, email, phoneNumber, mobileNumber, name);
 
                 var contactTask =  omniChannelConversation.UpdateMultimediaConversationContact(nodeType, this.mConfigProvider);
@@ -565,7 +566,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         private void RunInqueueWorkflow(IMediaRecord mediaRecord, Guid queueId)
         {
             var conversationId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
-            var workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariableNames.Internal.WorkflowType);
+            var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             // The queue is checked against current configuration because it may have been deleted
             // since the Route activity was set up.
             if (!this.mConfigProvider.Queues.Query(queueList => queueList.Any(q => q.ID == queueId)))
@@ -650,19 +651,19 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         private static Guid GetBotIdFromMediaRecord(IMediaRecord mediaRecord)
         {
             Guid botId;
-            var workflowType = mediaRecord.GetVariableData<WorkflowType>(WorkflowVariableNames.Internal.WorkflowType);
+            var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             if (workflowType == WorkflowType.Inqueue || workflowType == WorkflowType.SMSInqueue)
             {
-                botId = mediaRecord.GetVariableData<Guid>(WorkflowVariableNames.Platform.QueueId);
+                botId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.Queue);
 
                 if (botId.Equals(Guid.Empty))
                 {
-                    botId = mediaRecord.GetVariableData<Guid>(WorkflowVariableNames.Platform.MediaId);
+                    botId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
                 }
             }
             else
             {
-                botId = mediaRecord.GetVariableData<Guid>(WorkflowVariableNames.Platform.MediaId);
+                botId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
             }
 
             return botId;
@@ -674,10 +675,10 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         /// </summary>
         private bool IsCloudLinkEnabled(IMediaRecord mediaRecord)
         {
-            var platformType = mediaRecord.GetVariableData<PlatformType>(WorkflowVariableNames.Internal.PlatformType);
+            var platformType = mediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
             if (platformType == PlatformType.RenvoVik)
             {
-                var mediaServerId = mediaRecord.GetVariableData<Guid>(WorkflowVariableNames.Platform.MediaId);
+                var mediaServerId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
                 var mediaServer = this.mConfigProvider.MediaServers.ToSafeList().FirstOrDefault(m => m.ID == mediaServerId);
                 if (mediaServer == null)
                 {

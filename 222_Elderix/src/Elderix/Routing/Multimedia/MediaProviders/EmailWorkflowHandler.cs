@@ -25,6 +25,7 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
+using Elderix.Routing.Workflow.Common.Variable;
 using Contact = Elderix.Routing.Common.Elasticsearch.Contact;
 
 namespace Elderix.Routing.Multimedia.MediaProviders
@@ -70,13 +71,13 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             // route.
             if (queueId.HasValue && queueId.Value == Guid.Empty)
             {
-                var destinationList = mediaRecord.GetVariableData<string>(Constants.VariableNames.DestinationQueues);
+                var destinationList = mediaRecord.GetVariableData<string>(EmailVariableConstants.DestinationQueues);
                 // Both ',' and ';' separate addresses, and empty entries are dropped. For example
                 // "a@x;;b@x," gives two addresses. A null DestinationQueues value throws here.
                 var destQueues = destinationList.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 var queueReportingFound = new List<string>();
                 var transferQueues = new List<QueueBase>();
-                var media = mediaRecord.GetVariableData<Guid>(Constants.VariableNames.MediaId);
+                var media = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
 
                 destQueues.ForEach(address =>
                 {
@@ -104,16 +105,16 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     }
                 });
                 var email = mediaRecord.GetVariableData<string>("<<Email>>");
-                var siteRefId = mediaRecord.GetVariableData<Guid>(Constants.VariableNames.SiteId);
+                var siteRefId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId);
 
-                var globalCallId = mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId);
+                var globalCallId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
                 // No address matched any queue. The message is filed under FailedRoute with reason
                 // NoMatchingQueue before throwing, so the search store shows why it was never
                 // routed.
                 if (!transferQueues.Any())
                 {
                     var msg = string.Format("Cannot find the queue based on the destination param of the Route activity. No Inqueue workflow will be run! Destination: {0}", destinationList);
-                    var ssf = new SearchStorageSetFolder(globalCallId, FolderNames.FolderName_FailedRoute, FailedRouteReason.FailedRouteReasonNoMatchingQueue);
+                    var ssf = new SearchStorageSetFolder(globalCallId, FolderNames.FailedRoute, FailedRouteReason.NoMatchingQueueEmail);
                     mServiceBus.Publish(ssf);
                     throw new MediaProviderInvalidDestinationException(msg);
                 }
@@ -125,7 +126,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     if (!Settings.Default.EmailWorkflowHandler_AllowSameDestinationAsOriginator && CheckDestinationSameAsOriginator(mediaRecord, transferQueues.ElementAt(0).ID))
                     {
                         this.ConversationLog(Level.Info, mediaRecord, "Destination is the same as the Queue that is sending email - marking conversation as No Reply!");
-                        var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId), FolderNames.FolderName_IngressClosed);
+                        var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), FolderNames.FolderName_IngressClosed);
                         mServiceBus.Publish(ssf);
                         throw new MediaProviderFailureException(
                             string.Format("Cannot transfer to the same Queue as email sender. No Inqueue workflow will be run! Destination: {0}", destinationList));
@@ -149,7 +150,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     // Despite its name, this holds the original GlobalCallId. Queue 0 keeps the
                     // original conversation, and the storage service is asked to create one new
                     // conversation for each remaining queue (Skip(1)).
-                    var mediaRecordSplit = mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId);
+                    var mediaRecordSplit = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
                     var splitMediaGroup = new DuplicateEmailMessageRequest(mediaRecordSplit, transferQueues.Skip(1).Select(qb => qb.ID).ToList());
                     mTrackingParticipant.Consume(splitMediaGroup);
                     var response = BusHelper.PublishWaitResponse<DuplicateEmailMessageRequest, DuplicateEmailMessageResponse>(mServiceBus, EndPointHelper.StorageUri, splitMediaGroup, Settings.Default.MediaProvider_SplitConversationTimeout);
@@ -178,12 +179,12 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                         {
                             var conversationId = kvp.Key;
                             var clonedMediaRecord = newMediaRecord.Clone() as IMediaRecord;
-                            clonedMediaRecord.UpdateVariableData(Constants.VariableNames.GlobalCallId, conversationId);
-                            clonedMediaRecord.UpdateVariableData(Constants.VariableNames.TicketId, conversationId);
-                            var newCaseId = clonedMediaRecord.GetVariableData<string>(Constants.VariableNames.CaseId);
+                            clonedMediaRecord.UpdateVariableData(SystemVariableConstants.GlobalCallId, conversationId);
+                            clonedMediaRecord.UpdateVariableData(SystemVariableConstants.TicketId, conversationId);
+                            var newCaseId = clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.CaseId);
                             var newCasePrefix = clonedMediaRecord.GetVariableData<string>("<<CaseIdPrefix>>");
                             var newTicketPrefix = clonedMediaRecord.GetVariableData<string>("<<TicketIdPrefix>>");
-                            var newSubject = clonedMediaRecord.GetVariableData<string>(Constants.VariableNames.Subject);
+                            var newSubject = clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.Subject);
 
                             var mailserver = mConfigProvider.EmailMediaServers.Query(emailMediaServers => emailMediaServers.Cast<EmailMediaServer>().FirstOrDefault(e => e.ID == media));
                             // The case and ticket codes in the subject are only rewritten when the
@@ -194,17 +195,17 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                                 newSubject = TicketHelper.ReplaceCaseAndTicketCodes(newSubject, newCasePrefix, newCaseId,
                                     newTicketPrefix, conversationId);
                             }
-                            clonedMediaRecord.UpdateVariableData(Constants.VariableNames.Subject, newSubject);
+                            clonedMediaRecord.UpdateVariableData(SystemVariableConstants.Subject, newSubject);
                             this.ConversationLog(Level.Debug, mediaRecordSplit,
                                 "Displaying OrginalMediaRecord: GlobalCallId:{0}, tkt ID: {1}, Subject:{2}",
-                                newMediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId),
-                                newMediaRecord.GetVariableData<string>(Constants.VariableNames.TicketId),
-                                newMediaRecord.GetVariableData<string>(Constants.VariableNames.Subject));
+                                newMediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId),
+                                newMediaRecord.GetVariableData<string>(SystemVariableConstants.TicketId),
+                                newMediaRecord.GetVariableData<string>(SystemVariableConstants.Subject));
                             this.ConversationLog(Level.Debug, conversationId,
                                 "Displaying ClonedMediaRecord: GlobalCallId:{0}, tkt ID: {1}, Subject:{2}",
-                                clonedMediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId),
-                                clonedMediaRecord.GetVariableData<string>(Constants.VariableNames.TicketId),
-                                clonedMediaRecord.GetVariableData<string>(Constants.VariableNames.Subject));
+                                clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId),
+                                clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.TicketId),
+                                clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.Subject));
 
                             // Unlike the single-queue check, this one tests queueId.Value, which
                             // on this branch is always Guid.Empty, not the clone's target queue
@@ -259,19 +260,19 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 if (!Settings.Default.EmailWorkflowHandler_AllowSameDestinationAsOriginator && CheckDestinationSameAsOriginator(mediaRecord, queueId.Value))
                 {
                     this.ConversationLog(Level.Info, mediaRecord, "Destination is the same as the Queue that is sending email - marking conversation as No Reply!");
-                    var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId), FolderNames.FolderName_IngressClosed);
+                    var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), FolderNames.FolderName_IngressClosed);
                     mServiceBus.Publish(ssf);
-                    var destinationList = mediaRecord.GetVariableData<string>(Constants.VariableNames.DestinationQueues);
+                    var destinationList = mediaRecord.GetVariableData<string>(EmailVariableConstants.DestinationQueues);
                     throw new MediaProviderFailureException(
                         string.Format("Cannot transfer to the same Queue as email sender. No Inqueue workflow will be run! Destination: {0}", destinationList));
                 }
 
                 {
-                    var destinationList = mediaRecord.GetVariableData<string>(Constants.VariableNames.DestinationQueues);
+                    var destinationList = mediaRecord.GetVariableData<string>(EmailVariableConstants.DestinationQueues);
                     var destQueues = destinationList.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     var queueReportingFound = new List<string>();
                     var transferQueues = new List<QueueBase>();
-                    var media = mediaRecord.GetVariableData<Guid>(Constants.VariableNames.MediaId);
+                    var media = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
 
                     destQueues.ForEach(address =>
                     {
@@ -292,9 +293,9 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                             this.ConversationLog(Level.Warn, mediaRecord, "Unable to find queue based on email address: {0}. Unable to transfer to this queue", address);
                         }
                     });
-	                var globalCallId = mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId);
+	                var globalCallId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
 	                var email = mediaRecord.GetVariableData<string>("<<Email>>");
-	                var siteRefId = mediaRecord.GetVariableData<Guid>(Constants.VariableNames.SiteId);
+	                var siteRefId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId);
 
 	                // upsert the contact/conversation/case
 	                var omnichannelContact = GetContactThenUpdateMultimediaConversationContact(globalCallId, siteRefId, email, mediaRecord);
@@ -313,11 +314,11 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             }
             else
             {
-                var destinationList = mediaRecord.GetVariableData<string>(Constants.VariableNames.DestinationQueues);
+                var destinationList = mediaRecord.GetVariableData<string>(EmailVariableConstants.DestinationQueues);
                 var msg = string.Format("Cannot find the queue based on the destination param of the Route activity. No Inqueue workflow will be run! Destination: {0}", destinationList);
                 // Reached only when queueId is null, so the reason given is InvalidDestination
                 // rather than NoMatchingQueue.
-                var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId), FolderNames.FolderName_FailedRoute, FailedRouteReason.FailedRouteReasonInvalidDestination);
+                var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), FolderNames.FailedRoute, FailedRouteReason.InvalidDestination);
                 mServiceBus.Publish(ssf);
                 throw new MediaProviderInvalidDestinationException(msg);
             }
@@ -334,9 +335,9 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 		{
 			try
 			{
-				var phoneNumber = (mediaRecord.GetVariableData<string>(Constants.VariableNames.PhoneNumber));
-				var mobilePhoneNumber = (mediaRecord.GetVariableData<string>(Constants.VariableNames.MobilePhoneNumber));
-				var name = (mediaRecord.GetVariableData<string>(Constants.VariableNames.Name));
+				var phoneNumber = (mediaRecord.GetVariableData<string>(SystemVariableConstants.PhoneNumber));
+				var mobilePhoneNumber = (mediaRecord.GetVariableData<string>(SystemVariableConstants.MobilePhoneNumber));
+				var name = (mediaRecord.GetVariableData<string>(SystemVariableConstants.Name));
 				var omnichannelHelper = new OmniChannelHelper(mRenvoVikDiagnostics, mediaRecord, conversationId, siteRefId, email, phoneNumber, mobilePhoneNumber, name);
 				// update conversation contact
 				var task = omnichannelHelper.UpdateMultimediaConversationContact(NodeTypes.EmailMediaServer, mConfigProvider);
@@ -455,7 +456,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             var destinationList = string.Empty;
             var fromEmailAddress = mediaRecord.GetVariableData<string>("<<From>>");
 
-            var smtpId = mediaRecord.GetVariableData<Guid>(Constants.VariableNames.MailServerId);
+            var smtpId = mediaRecord.GetVariableData<Guid>(EmailVariableConstants.MailServerId);
             // If no SMTP server matches, the comparison value stays empty, which never equals a
             // non-null From address.
             var smtpServer = mConfigProvider.EmailMediaSmtpServers.Query(q => q.FirstOrDefault(smtp => smtp.ID == smtpId));
@@ -501,7 +502,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 {
                     var exceptionMessage = string.Format("The queueId [{0}] is no longer a valid queue in the system! Marking this conversation as FailedRoute.", queueId);
                     this.ConversationLog(Level.Error, mediaRecord, exceptionMessage);
-                    var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId), FolderNames.FolderName_FailedRoute, FailedRouteReason.FailedRouteReasonInvalidDestination);
+                    var ssf = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), FolderNames.FailedRoute, FailedRouteReason.InvalidDestination);
                     mServiceBus.Publish(ssf);
                     exceptionThrown = new MediaProviderFailureException(exceptionMessage);
                 }
@@ -523,7 +524,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
         public async Task ValidateActiveConversation(IMediaRecord mediaRecord, TimeSpan timeout)
         {
-            var conversationId = mediaRecord.GetVariableData<string>(Constants.VariableNames.GlobalCallId);
+            var conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
             try
             {
                 if (!await mSearchProxy.IsConversationStateValid(conversationId, timeout))

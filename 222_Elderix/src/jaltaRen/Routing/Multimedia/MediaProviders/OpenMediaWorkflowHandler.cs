@@ -14,6 +14,7 @@ using Elderix.Routing.Common.OmniChannel;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Workflow.Common.Media;
 using Elderix.Routing.Workflow.Common.Realtime;
+using Elderix.Routing.Workflow.Common.Variable;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 using FailedRouteReason=jaltaRen.Storage.Common.Models.FailedRouteReason;
@@ -60,11 +61,11 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
             {
                 try
                 {
-                    var conversationId = mediaRecord.GetVariableData<string>(VariableNames.GlobalCallId);
-                    var destinationType = mediaRecord.GetVariableData<WorkflowType>(VariableNames.WorkflowType);
+                    var conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
+                    var destinationType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                     //reassigning destination variable to avoid lossing the configured destination from the route activity caused by failover or 
                     //a synchronization change initiated by the configuration portal where the queueId variable could've been modified in order to try to get a queue Assignment 
-                    var destination = mediaRecord.GetVariableData<string>(VariableNames.OpenMediaDestinationQueue);
+                    var destination = mediaRecord.GetVariableData<string>(SystemVariableConstants.OpenMediaDestinationQueue);
 
                     // For inter-queue routing, an empty queue id means the Route destination did
                     // not resolve. The conversation is moved to the FailedRoute folder before the
@@ -102,7 +103,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
         /// </summary>
         public async Task ValidateActiveConversation(IMediaRecord mediaRecord, TimeSpan timeout)
         {
-            var conversationId = mediaRecord.GetVariableData<string>(VariableNames.GlobalCallId);
+            var conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
             try
             {
                 var isValidConversation = await mSearchProxy.IsConversationStateValid(conversationId, timeout);
@@ -133,11 +134,11 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
         {
             try
             {
-                var siteId = mediaRecord.GetVariableData<Guid>(VariableNames.SiteId);
-                var email = mediaRecord.GetVariableData<string>(VariableNames.Email);
-                var phoneNumber = mediaRecord.GetVariableData<string>(VariableNames.PhoneNumber);
-                var mobilePhoneNumber = mediaRecord.GetVariableData<string>(VariableNames.MobilePhoneNumber);
-                var name = mediaRecord.GetVariableData<string>(VariableNames.Name);
+                var siteId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId);
+                var email = mediaRecord.GetVariableData<string>(SystemVariableConstants.Email);
+                var phoneNumber = mediaRecord.GetVariableData<string>(SystemVariableConstants.PhoneNumber);
+                var mobilePhoneNumber = mediaRecord.GetVariableData<string>(SystemVariableConstants.MobilePhoneNumber);
+                var name = mediaRecord.GetVariableData<string>(SystemVariableConstants.Name);
 
                 var omniChannelHelper = new OmniChannelHelper(mRenvoVikDiagnostics, mediaRecord, conversationId, siteId, email, phoneNumber, mobilePhoneNumber, name);
                 var parsedNumberTask = omniChannelHelper.UpdateMultimediaConversationContact(NodeTypes.OpenMedia, mConfigProvider);
@@ -190,7 +191,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
                 this.ConversationLog(Level.Error, mediaRecord, message);
 
                 // Mark as Failed Route
-                var failedRouteMessage = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(VariableNames.GlobalCallId), FolderNames.FailedRoute, FailedRouteReason.PendingMediaTimeout);
+                var failedRouteMessage = new SearchStorageSetFolder(mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId), FolderNames.FailedRoute, FailedRouteReason.PendingMediaTimeout);
                 // Published before the throw, so the folder move goes out even though the caller
                 // only sees the exception.
                 mServiceBus.Publish<SearchStorageSetFolder>(failedRouteMessage);
