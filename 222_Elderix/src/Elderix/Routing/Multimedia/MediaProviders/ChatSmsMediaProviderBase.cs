@@ -532,7 +532,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             base.Consume(message);
             // Only system transfers of chat or SMS items to a queue make the agent leave the room.
             // The base handling runs first in every case.
-            if((message.NodeType != NodeTypes.Chat && message.NodeType != NodeTypes.Sms) ||
+            if((message.NodeType != NodeTypes.Chat && message.NodeType != NodeTypes.SMS) ||
                 message.TransferDestination != jaltaRen.Server.Messaging.TransferDestination.Queue ||
                 message.Reason != jaltaRen.Server.Messaging.TransferReason.SystemTransfer) return;
             try
@@ -553,7 +553,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             // SMS conversations are always ended on the bot. Chat conversations are ended only
             // when the message id is not a GUID. If message is null, the second operand
             // dereferences it and throws NullReferenceException.
-            if ((message != null && message.NodeType == NodeTypes.Sms) ||
+            if ((message != null && message.NodeType == NodeTypes.SMS) ||
                 (message.NodeType == NodeTypes.Chat && !Guid.TryParse(message.MessageID, out rid))) //  if routerId is not valid guid format 
                 mCcmwaConnector.GetFirstLoggedMediaServerBot().EndConversation(message.MessageID, message.AgentID.ToString());
             return base.CompleteConversation(message);
