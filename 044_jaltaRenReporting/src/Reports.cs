@@ -72,7 +72,7 @@ namespace jaltaRen.Reporting
                     ReportCollection pendingReports = new ReportCollection().GetReportsPendingDistribution();
                     // Pending-distribution reports join the same list so one pass both renders and
                     // distributes. GenerateReport skips rendering for them because their State is
-                    // no longer Running.
+                    // no longer Pending.
                     reportCollection.AddRange(pendingReports);
                     strReportList = strReportList + ", " + string.Format("Reports.GetReportsList: There are {0} report(s) pending distribution.", pendingReports.Count);
                 }
@@ -88,7 +88,7 @@ namespace jaltaRen.Reporting
             }
             // Empty or failed lookups log at Advanced, so an idle poll does not fill the Minimal
             // log.
-            Logger.Log((reportCollection == null || reportCollection.Count == 0) ? Level.Advanced : Level.Minimal, strReportList);
+            Logger.Log((reportCollection == null || reportCollection.Count == 0) ? Level.Verbose : Level.Minimal, strReportList);
             return reportCollection;
         }        
         
@@ -99,7 +99,7 @@ namespace jaltaRen.Reporting
         /// </summary>
         public void RestoreStarted(object sender, RestoreStartedEventArgs e)
         {
-            Logger.Log(Level.Advanced, "Reports.RestoreStarted Restore started. Clear the list of reports to run.");
+            Logger.Log(Level.Verbose, "Reports.RestoreStarted Restore started. Clear the list of reports to run.");
             if(mReportsToRun != null)
             {
                 mReportsToRun.Clear();
@@ -128,7 +128,7 @@ namespace jaltaRen.Reporting
                     SetLanguage(jaltaRen.Lookup.Utility.getLanguageCodeForID(report.Language));
 
                     // Distribution runs only when GenerateReport returns true. That means a new
-                    // successful render, or a report whose State was already past Running.
+                    // successful render, or a report whose State was already past Pending.
                     // No-data, invalid-device and failed reports get their mail and print states
                     // set inside GenerateReport instead.
                     if (GenerateReport(report))
@@ -193,7 +193,7 @@ namespace jaltaRen.Reporting
             try
             {
                 // We handle to/from by giving sql the states that indicate printing is no longer required
-                List<States> printStates = new List<States>() {States.NotAuthorized, States.Complete, States.NoData, States.Failed, States.InvalidDevice};
+                List<States> printStates = new List<States>() {States.NotAuthorized, States.Complete, States.NoData, States.Failed, States.DataLimitExceeded};
 
                 // We handle to/from by using an IN list based on ordinal position of today and yesterday
                 List<DateTime> datesInList = new List<DateTime>();
@@ -205,7 +205,7 @@ namespace jaltaRen.Reporting
                 // Need a report type of PDF, with a report state of completed
                 // The print state must be a value that indicates printing is complete
                 // The request date must be today or yesterday
-                foreach (Report report in new ReportCollection().Where(Report.Properties.OutputType, (int)ExportFormat.Pdf).Where(Report.Properties.State, States.Complete).WhereIn(Report.Properties.PrintState, printStates).WhereIn(Report.Properties.FlatRequestDate, datesInList).Load())
+                foreach (Report report in new ReportCollection().Where(Report.Properties.OutputType, (int)jaltaRen.RDL.Render.RenderType.PDF).Where(Report.Properties.State, States.Complete).WhereIn(Report.Properties.PrintState, printStates).WhereIn(Report.Properties.FlatRequestDate, datesInList).Load())
                 {
                     // Replace changes every ".pdf" in the name, not just the extension. A name
                     // with ".pdf" in the middle would look for a different file.
@@ -230,7 +230,7 @@ namespace jaltaRen.Reporting
         /// <param name="currentReport">The report containing distribution settings</param>
         private void DistributeReport(Report currentReport)
         {
-            // The early return also skips Save, so mail and print states stay Running and the
+            // The early return also skips Save, so mail and print states stay Pending and the
             // report comes back in the next pending-distribution list.
             if (Properties.Settings.Default.DisableDistribution)
             {
@@ -238,9 +238,9 @@ namespace jaltaRen.Reporting
                 return;
             }
 
-            // Only states still Running are acted on. States already Success, Failed or NoData are
+            // Only states still Pending are acted on. States already Success, Failed or NoData are
             // left as they are.
-            if (currentReport.MailState == States.Running || currentReport.PrintState == States.Running)
+            if (currentReport.MailState == States.Pending || currentReport.PrintState == States.Pending)
             {
                 string fullfilename = Path.Combine(jaltaRen.BAL.Settings.Common.ReportingDir, "FlexReports", currentReport.GeneratedReport);
                 if (!File.Exists(fullfilename))
@@ -248,17 +248,17 @@ namespace jaltaRen.Reporting
                     new ZenvafenSystemMessage("REP0021", string.Format("An attempt to locate the report {0} before distribution failed. Either the report was never created or it has since been deleted.  Check the reporting log to see if the file was saved to the server.", fullfilename), Level.Error);
                     if (!string.IsNullOrEmpty(currentReport.ScheduleName))
                     {
-                        Logger.Log(Level.Advanced, string.Format("Could not locate report {0}.  This report was intended for distribution as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
+                        Logger.Log(Level.Verbose, string.Format("Could not locate report {0}.  This report was intended for distribution as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
                     }
-                    // A missing file turns only the Running states into Failed. The mail and print
-                    // blocks below check for Running, so they are then skipped.
-                    currentReport.MailState = currentReport.MailState == States.Running ? States.Failed : currentReport.MailState;
-                    currentReport.PrintState = currentReport.PrintState == States.Running ? States.Failed : currentReport.PrintState;
+                    // A missing file turns only the Pending states into Failed. The mail and print
+                    // blocks below check for Pending, so they are then skipped.
+                    currentReport.MailState = currentReport.MailState == States.Pending ? States.Failed : currentReport.MailState;
+                    currentReport.PrintState = currentReport.PrintState == States.Pending ? States.Failed : currentReport.PrintState;
                     IncrementCounter(ReportCounters.FailedDistributionToday, -1);
                 }
 
                 // Mail it if its supposed to. Request can be mail only.
-                if (currentReport.MailState == States.Running)
+                if (currentReport.MailState == States.Pending)
                 {
                     try
                     {
@@ -283,14 +283,14 @@ namespace jaltaRen.Reporting
                         Logger.Log(Level.Error, string.Format("Report.DistributeReport Unknown error occurred. {0}", e));
                         if (!string.IsNullOrEmpty(currentReport.ScheduleName))
                         {
-                            Logger.Log(Level.Advanced, string.Format("Report.DistributeReport: An unknown error occurred distributing report {0}.  This report was intended for distribution as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
+                            Logger.Log(Level.Verbose, string.Format("Report.DistributeReport: An unknown error occurred distributing report {0}.  This report was intended for distribution as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
                         }
                         IncrementCounter(ReportCounters.FailedDistributionToday, -1);
                         IncrementCounter(ReportCounters.FailedMailToday, -1);
                     }
                 }
                 // Print it if its supposed to. Request can be print only
-                if (currentReport.PrintState == States.Running)
+                if (currentReport.PrintState == States.Pending)
                 {
                     try
                     {
@@ -329,7 +329,7 @@ namespace jaltaRen.Reporting
                             Logger.Log(Level.Minimal, string.Format("Engine.DistributeReport Print report {0} to the default printer", fullfilename));
                             if (!string.IsNullOrEmpty(currentReport.ScheduleName))
                             {
-                                Logger.Log(Level.Advanced, string.Format("Report {0} was printed as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
+                                Logger.Log(Level.Verbose, string.Format("Report {0} was printed as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
                             }
                         }
                     }
@@ -338,7 +338,7 @@ namespace jaltaRen.Reporting
                         Logger.Log(Level.Error, string.Format("Engine.DistributeReport Failed to print check log file printer messages. {0}", e.ToString()));
                         if (!string.IsNullOrEmpty(currentReport.ScheduleName))
                         {
-                            Logger.Log(Level.Advanced, string.Format("Enginge.DistributeReport:  Failed to print report {0}.  This report was intended for printing as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
+                            Logger.Log(Level.Verbose, string.Format("Enginge.DistributeReport:  Failed to print report {0}.  This report was intended for printing as part of schedule: {1}", fullfilename, currentReport.ScheduleName));
                         }
                         currentReport.PrintState = States.Failed;
                         IncrementCounter(ReportCounters.FailedDistributionToday, -1);
@@ -358,7 +358,7 @@ namespace jaltaRen.Reporting
         /// <returns></returns>
         private MailAddressCollection GetMailToList(Report currentReport)
         {
-            Logger.Log(Level.Advanced, "Reports.GetmailToList() Building list of recipients.");
+            Logger.Log(Level.Verbose, "Reports.GetmailToList() Building list of recipients.");
 
             MailAddressCollection mailTo = new MailAddressCollection();
 
@@ -372,7 +372,7 @@ namespace jaltaRen.Reporting
                 // mail goes on with the remaining recipients.
                 if (contactGroups.Count == 1)
                 {
-                    Logger.Log(Level.Advanced, string.Format("Reports.GetMailToList One contact group selected {0}", contactGroups[0].Name));
+                    Logger.Log(Level.Verbose, string.Format("Reports.GetMailToList One contact group selected {0}", contactGroups[0].Name));
 
                     // This replaces the collection, which is still empty at this point because the
                     // group is the first source.
@@ -383,7 +383,7 @@ namespace jaltaRen.Reporting
                     Logger.Log(Level.Error, string.Format("An attempt to load contact group with id {0} returned multiples or none. The reporting service can not determine which group to use or there is no group to use.  Failing mail distribution.", currentReport.MailGroup));
                     if (!string.IsNullOrEmpty(currentReport.ScheduleName))
                     {
-                        Logger.Log(Level.Advanced, string.Format("Report {0} was intended for distribution as part of schedule: {1}", currentReport.GeneratedReport, currentReport.ScheduleName));
+                        Logger.Log(Level.Verbose, string.Format("Report {0} was intended for distribution as part of schedule: {1}", currentReport.GeneratedReport, currentReport.ScheduleName));
                     }
                     IncrementCounter(ReportCounters.FailedMailToday, -1);
                     IncrementCounter(ReportCounters.FailedDistributionToday, -1);
@@ -397,7 +397,7 @@ namespace jaltaRen.Reporting
                 ContactCollection contact = new ContactCollection().Where(jaltaRen.Configuration.BusinessObjects.Contact.Properties.ID, currentReport.MailContact).Load();
                 // Indexing [0] for the log message assumes the contact was found. An empty result
                 // throws here and fails the mail.
-                Logger.Log(Level.Advanced, string.Format("Reports.GetMailToList Loading contact {0} - {1}", currentReport.MailContact, contact[0].EmailAddress));
+                Logger.Log(Level.Verbose, string.Format("Reports.GetMailToList Loading contact {0} - {1}", currentReport.MailContact, contact[0].EmailAddress));
                 foreach (jaltaRen.Configuration.BusinessObjects.Contact currentContact in contact)
                 {
                     mailTo.Add(new MailAddress(currentContact.EmailAddress));
@@ -409,7 +409,7 @@ namespace jaltaRen.Reporting
             if (!id.Equals(System.Guid.Empty))
             {
                 EmployeeCollection employee = new EmployeeCollection().Where(Employee.Properties.ID, currentReport.MailEmployee).Load();
-                Logger.Log(Level.Advanced, string.Format("Reports.GetMailToList Loading Employee {0} - {1}", currentReport.MailEmployee, employee[0].EmailAddress));
+                Logger.Log(Level.Verbose, string.Format("Reports.GetMailToList Loading Employee {0} - {1}", currentReport.MailEmployee, employee[0].EmailAddress));
                 foreach (Employee currentEmployee in employee)
                 {
                     mailTo.Add(new MailAddress(currentEmployee.EmailAddress));
@@ -422,7 +422,7 @@ namespace jaltaRen.Reporting
                 // No trimming and no removal of empty entries. "a@x;b@x" gives two addresses,
                 // while a trailing ';' produces an empty entry that goes to MailAddress as is.
                 string[] mailAddress = currentReport.MailSpecificAddress.Split(';');
-                Logger.Log(Level.Advanced, string.Format("Reports.GetMailToList Loading Specified Address Number of address = {0} Addresses = {1}", mailAddress.Count(), currentReport.MailSpecificAddress));
+                Logger.Log(Level.Verbose, string.Format("Reports.GetMailToList Loading Specified Address Number of address = {0} Addresses = {1}", mailAddress.Count(), currentReport.MailSpecificAddress));
                 foreach (string address in mailAddress)
                 {
                     mailTo.Add(new MailAddress(address));
@@ -483,7 +483,7 @@ namespace jaltaRen.Reporting
                         // comma-joined, unlike SendMail's semicolon-joined log.
                         string mailToString = string.Join(",", mailTo);
                         string message = string.Format("Reports.MailReport: {0} was mailed to the following recipients as part of report schedule {1}: {2}", currentReport.GeneratedReport, currentReport.ScheduleName, mailToString);
-                        Logger.Log(Level.Advanced, message);
+                        Logger.Log(Level.Verbose, message);
                     }
                 }
             }
@@ -503,7 +503,7 @@ namespace jaltaRen.Reporting
         /// </summary>
         private static string GetMailSubject(Report currentReport)
         {
-            Logger.Log(Level.Advanced, "Reports.GetMailSubject() Building subject line.");
+            Logger.Log(Level.Verbose, "Reports.GetMailSubject() Building subject line.");
 
             string returnValue = string.Empty;
 
@@ -575,7 +575,7 @@ namespace jaltaRen.Reporting
         /// <returns></returns>
         private static string GetMailBody(Report currentReport)
         {
-            Logger.Log(Level.Advanced, "Reports.GetMailBody() Building Mail Body.");
+            Logger.Log(Level.Verbose, "Reports.GetMailBody() Building Mail Body.");
 
             StringBuilder bodyBuilder = new StringBuilder();
             bodyBuilder.AppendLine(Translation.Translate.GetString("EmailedReportBodyHeader"));
@@ -628,7 +628,7 @@ namespace jaltaRen.Reporting
         /// <returns>True if the email was sent successfully.</returns>
         public bool SendMail(SMTPServer smtpServer, string reportFile, MailAddressCollection mailTo, string mailFrom, string body, string subject)        
         {
-            Logger.Log(Level.Advanced, "Reports.SendMail() Sending mail.");
+            Logger.Log(Level.Verbose, "Reports.SendMail() Sending mail.");
 
             bool retValue = false;
 
@@ -642,7 +642,7 @@ namespace jaltaRen.Reporting
             mailProperties.AppendLine("Attachment: " + reportFile);
             mailProperties.AppendLine("EnableSSL: " + smtpServer.EnableSSL);
 
-            Logger.Log(Level.Advanced, string.Format("The file will be mailed using properties. {0}", mailProperties));
+            Logger.Log(Level.Verbose, string.Format("The file will be mailed using properties. {0}", mailProperties));
 
             MailMessage mail = new MailMessage
             {
@@ -655,7 +655,7 @@ namespace jaltaRen.Reporting
             // An empty path sends the mail without an attachment. A null path would throw.
             if (reportFile.Length > 0)
             {
-                Logger.Log(Level.Advanced, "Report.SendMail Attaching file " + reportFile);
+                Logger.Log(Level.Verbose, "Report.SendMail Attaching file " + reportFile);
                 mail.Attachments.Add(new Attachment(reportFile));
             }
 
@@ -786,10 +786,10 @@ namespace jaltaRen.Reporting
                 report.BeginRender = DateTime.Now;
                 string reportPath = string.Empty;
 
-                // A State other than Running means the file was produced in an earlier pass.
+                // A State other than Pending means the file was produced in an earlier pass.
                 // Returning true lets a pending-distribution report go straight to mailing or
                 // printing without a second render.
-                if (report.State != States.Running)
+                if (report.State != States.Pending)
                 {
                     Logger.Log(Level.Minimal, "The current report has already been generated. The report will NOT be re-generated. This report may require distribution only.");
                     retValue = true;
@@ -824,7 +824,7 @@ namespace jaltaRen.Reporting
                                                ReportId = report.ReportID
                                            };
                     // The limit must be set before rendering. Going over it surfaces as
-                    // ReportingDataLimitExceededException, handled below as InvalidDevice.
+                    // ReportingDataLimitExceededException, handled below as DataLimitExceeded.
                     render.MaxDataRows = DataRowLimit(report.ReportID);
 
                     AssignParameters(render, report);
@@ -839,10 +839,10 @@ namespace jaltaRen.Reporting
                         report.GeneratedReport = Path.GetFileName(report.GeneratedReport);
                     }
 
-                    Logger.Log(Level.Advanced, "Reports.Generate()", string.Format("Rendering complete for user {0} and report {1}.", report.UserName, report.Name));
+                    Logger.Log(Level.Verbose, "Reports.Generate()", string.Format("Rendering complete for user {0} and report {1}.", report.UserName, report.Name));
                     if (!string.IsNullOrEmpty(report.ScheduleName))
                     {
-                        Logger.Log(Level.Advanced, "Reports.Generate():  " + string.Format("{0} was generated as part of schedule: {1}", report.GeneratedReport, report.ScheduleName));
+                        Logger.Log(Level.Verbose, "Reports.Generate():  " + string.Format("{0} was generated as part of schedule: {1}", report.GeneratedReport, report.ScheduleName));
                     }
                     report.State = States.Complete;
 
@@ -875,8 +875,8 @@ namespace jaltaRen.Reporting
                 report.State = States.NoData;
 
                 //If the user doesn't want the report don't print it. mark it as ignored
-                report.PrintState = report.PrintState == States.Running ? States.NoData : report.PrintState;
-                report.MailState = report.MailState == States.Running ? States.NoData : report.MailState;
+                report.PrintState = report.PrintState == States.Pending ? States.NoData : report.PrintState;
+                report.MailState = report.MailState == States.Pending ? States.NoData : report.MailState;
                 IncrementCounter(ReportCounters.NoDataReportsToday, -1);
                 IncrementCounter(ReportCounters.NoDataReportsSinceStart, -1);
             }
@@ -888,12 +888,12 @@ namespace jaltaRen.Reporting
                     logtext += string.Format("  This report was part of schedule: {0}.", report.ScheduleName);
                 }
                 Logger.Log(Level.Minimal, logtext );
-                // An exceeded data limit is recorded as InvalidDevice, and CleanUp treats that
+                // An exceeded data limit is recorded as DataLimitExceeded, and CleanUp treats that
                 // state as "printing no longer required".
-                report.State = States.InvalidDevice;
+                report.State = States.DataLimitExceeded;
 
-                report.PrintState = report.PrintState == States.Running ? States.InvalidDevice : report.PrintState;
-                report.MailState = report.MailState == States.Running ? States.InvalidDevice : report.MailState;
+                report.PrintState = report.PrintState == States.Pending ? States.DataLimitExceeded : report.PrintState;
+                report.MailState = report.MailState == States.Pending ? States.DataLimitExceeded : report.MailState;
                 IncrementCounter(ReportCounters.FailedReportsToday, -1);
                 IncrementCounter(ReportCounters.FailedReportsSinceStart, -1);
             }
@@ -923,8 +923,8 @@ namespace jaltaRen.Reporting
                 report.State = States.Failed;
 
                 //If the user doesn't want the report don't print it. mark it as ignored
-                report.PrintState = report.PrintState == States.Running ? States.Failed : report.PrintState;
-                report.MailState = report.MailState == States.Running ? States.Failed : report.MailState;
+                report.PrintState = report.PrintState == States.Pending ? States.Failed : report.PrintState;
+                report.MailState = report.MailState == States.Pending ? States.Failed : report.MailState;
                 IncrementCounter(ReportCounters.FailedReportsToday, -1);
                 IncrementCounter(ReportCounters.FailedReportsSinceStart, -1);
             }
@@ -951,14 +951,14 @@ namespace jaltaRen.Reporting
             string extension = string.Empty;
 
             // Set the correct extension
-            if (report.OutputType == (int)ExportFormat.Xls)
+            if (report.OutputType == (int)jaltaRen.RDL.Render.RenderType.Excel)
             {
                 if (Properties.Settings.Default.ExcelVersion == (int)ExcelVersionType.Excel2000 || Properties.Settings.Default.ExcelVersion == (int)ExcelVersionType.Excel2003)
                     extension = "xls";
                 if (Properties.Settings.Default.ExcelVersion == (int)ExcelVersionType.Excel2007)
                     extension = "xlsx";
             }
-            else if (report.OutputType == (int)ExportFormat.Pdf)
+            else if (report.OutputType == (int)jaltaRen.RDL.Render.RenderType.PDF)
             {
                 extension = "pdf";
             }
