@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using jaltaRen.Configuration.EnterpriseServices;
+using jaltaRen.Configuration.EnterpriseServices.Management;
+using jaltaRen.Framework.Common.WCF;
 using Xunit;
 
 namespace jaltaRen.Tests.Services
@@ -77,6 +80,27 @@ namespace jaltaRen.Tests.Services
             string log = StartUntilLogged("MaintenanceAlarmDispatcher", "x", "MaintenanceAlarmDispatcher.log", "LoginProcess - Failed with status ServerUnavailable");
             Assert.Contains("LoginProcess - Attempt 0 to localhost", log);
             Assert.Contains("LoginProcess - Failed with status ServerUnavailable", log);
+        }
+
+        [Fact]
+        public void AlarmDispatcherLoginReachesTheConfigurationServicesSecurityHost()
+        {
+            // the SecurityService host as ConfigurationService opens it on its standard base address,
+            // where the dispatcher's App.config (WCFTcpPort) points its clients
+            var host = ServiceHostHelper.CreateService<ISecurityService, SecurityService>(new[] { new Uri("net.tcp://localhost:7003/") }, WCFBinding.NetTcpBinding);
+            host.OpenHost();
+            try
+            {
+                string log = StartUntilLogged("MaintenanceAlarmDispatcher", "x", "MaintenanceAlarmDispatcher.log", "ConfigureProxy - address: net.tcp://localhost:7003/MessagingService");
+                Assert.Contains("ConfigureProxy - address: net.tcp://localhost:7003/SecurityService", log);
+                // the host answered the login with Success: only then does the client build its
+                // messaging proxy to register (nothing hosts the messaging service here)
+                Assert.Contains("ConfigureProxy - address: net.tcp://localhost:7003/MessagingService", log);
+            }
+            finally
+            {
+                host.Teardown();
+            }
         }
 
         [Fact]
