@@ -6,6 +6,8 @@ using jaltaRen.CustomControls.CommonLogin.Models;
 
 using jaltaRen.Configuration.BusinessObjects.Login;
 using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.WebClient;
@@ -153,6 +155,29 @@ public class CommonLoginController
 
 
         }
+    }
+
+    /// <summary>
+    /// Logs the user held by the login helper (its settings and auth token, set by the caller) into
+    /// the security service. Returns the user's identity, or null when the login does not succeed.
+    /// </summary>
+    public UserIdentity SecurityServiceLogin()
+    {
+        var helper = loginViewModel.CommonLoginHelper;
+        Tuple<LoginStatus, UserIdentity> login = Authentication.Instance.LoginZENVAFENWebUser(
+            helper.Settings.GetEnterpriseUrl(), helper.Settings.UserName, helper.Settings.Password,
+            false, "ZENVAFENWeb", helper.AuthenticationToken);
+
+        helper.LoginStatus = login.Item1;
+        if (login.Item1 != LoginStatus.Success)
+        {
+            Logger.Log(Level.Warning, "Security service login failed for user {0}: {1}", new object[] { helper.Settings.UserName, login.Item1 });
+            FailedLogin(login.Item1 == LoginStatus.ServerUnavailable
+                ? Resources.ZENVAFENWebstrings.Login_ServerFailure
+                : Resources.ZENVAFENWebstrings.Login_DetailedFailureMessage);
+            return null;
+        }
+        return login.Item2;
     }
 
     public bool ChangePassword(string token, string oldPassword, string newPassword, string username)

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="_Default, DalvoRia.Site" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="EmployeePortal._Default" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

@@ -14,6 +14,10 @@ using Resources;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
+// The employee portal's namespace keeps this page class apart from 105's global _Default in the same
+// bin/: Mono's page compiler names a page's base class by its full name only (CS0433 on two of them).
+namespace EmployeePortal;
+
 /// <summary> Also known as "login" page. </summary>
 
 public class _Default : Page, System.Web.SessionState.IRequiresSessionState
