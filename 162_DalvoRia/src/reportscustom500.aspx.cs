@@ -342,7 +342,7 @@ public class reportscustom500 : BaseSecurityAccessReporting
 						report.ExcelDistMailContactKey = ucMailDistribution.ContactKey;
 						report.ExcelDistEmailSpecifiedAddress = ucMailDistribution.SpecificEmailAddress;
 						//For multiple reports, only print out one
-						report.ExcelPrintStateKey = States.Print_NonePending;
+						report.ExcelPrintStateKey = States.Off;
 					}
 
 					// Save the report

@@ -931,7 +931,7 @@ namespace DalvoRia {
                 report.ExcelDistMailGroupKey = System.Guid.Empty;
                 report.ExcelDistMailContactKey = System.Guid.Empty;
                 report.ExcelDistEmailSpecifiedAddress = string.Empty;
-                report.ExcelMailStateKey = jaltaRen.Lookup.States.Inactive;
+                report.ExcelMailStateKey = jaltaRen.Lookup.States.Off;
             }
             jaltaRen.BAL.Client.ReportingServices.ReportStandard.Add(report);
         }
