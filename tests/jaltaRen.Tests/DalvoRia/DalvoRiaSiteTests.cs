@@ -248,4 +248,27 @@ namespace jaltaRen.Tests.DalvoRia
             Assert.Equal("/webforms/errorhandler.aspx", response.Location);
         }
     }
+
+    /// <summary>
+    /// The employee portal's pages (058's StartPage on 339's Portal.master) as the site serves them: a visitor
+    /// without the portal token is sent to the authorization server's sign-in, to come back to the portal.
+    /// </summary>
+    [Collection("DalvoRia site")]
+    public class DalvoRiaEmployeePortalTests
+    {
+        private readonly DalvoRiaSiteFixture mSite;
+
+        public DalvoRiaEmployeePortalTests(DalvoRiaSiteFixture site)
+        {
+            mSite = site;
+        }
+
+        [Fact]
+        public void A_portal_page_without_the_portal_token_is_sent_to_the_authorization_server()
+        {
+            SiteResponse response = mSite.Get("StartPage.aspx");
+            Assert.Equal(302, response.Status);
+            Assert.Equal("/authorizationserver?ReturnUrl=%2femployeeportal%2f", response.Location);
+        }
+    }
 }
