@@ -112,6 +112,7 @@ namespace Xceed.Grid
             row.SyncCells(m_owner.Columns);
             row.m_source = item;
             if (item != null) Reload(row);
+            (m_owner as GridControl)?.RaiseAddingDataRow(row);
             foreach (DetailGrid t in m_owner.DetailGridTemplates)
             {
                 var d = (DetailGrid)t.Clone();

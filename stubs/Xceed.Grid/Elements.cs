@@ -31,6 +31,7 @@ namespace Xceed.Grid
         public VerticalAlignment VerticalAlignment { get; set; }
         public Image BackgroundImage { get; set; }
         public ImageStyle BackgroundImageStyle { get; set; }
+        public ContentAlignment BackgroundImageAlignment { get; set; }
         public string FormatSpecifier { get; set; }
         public IFormatProvider FormatProvider { get; set; }
         public Image Image { get; set; }
@@ -47,6 +48,7 @@ namespace Xceed.Grid
             BackColor = other.BackColor; ForeColor = other.ForeColor; Font = other.Font;
             HorizontalAlignment = other.HorizontalAlignment; VerticalAlignment = other.VerticalAlignment;
             BackgroundImage = other.BackgroundImage; BackgroundImageStyle = other.BackgroundImageStyle;
+            BackgroundImageAlignment = other.BackgroundImageAlignment;
             FormatSpecifier = other.FormatSpecifier; FormatProvider = other.FormatProvider;
         }
     }
@@ -156,6 +158,7 @@ namespace Xceed.Grid
         public virtual VerticalAlignment VerticalAlignment { get; set; }
         public Image BackgroundImage { get; set; }
         public ImageStyle BackgroundImageStyle { get; set; }
+        public ContentAlignment BackgroundImageAlignment { get; set; }
         public Image Image { get; set; }
         public bool WordWrap { get; set; }
         public string ToolTipText { get; set; }
@@ -186,7 +189,11 @@ namespace Xceed.Grid
             };
             if (state == VisualGridElementState.Selected || state == VisualGridElementState.Highlighted)
             {
-                s.BackColor = SystemColors.Highlight; s.ForeColor = SystemColors.HighlightText;
+                // The grid's selection colours, where set (Transparent keeps the element's own).
+                var g = GridControl;
+                Color back = g?.SelectionBackColor ?? Color.Empty, fore = g?.SelectionForeColor ?? Color.Empty;
+                s.BackColor = back.IsEmpty ? SystemColors.Highlight : back == Color.Transparent ? s.BackColor : back;
+                s.ForeColor = fore.IsEmpty ? SystemColors.HighlightText : fore == Color.Transparent ? s.ForeColor : fore;
             }
             return s;
         }
@@ -300,8 +307,15 @@ namespace Xceed.Grid
         public SortDirection SortDirection
         {
             get => m_sort;
-            set { m_sort = value; ParentColumns?.Owner?.OnSortChanged(this); }
+            set
+            {
+                bool changed = m_sort != value;
+                m_sort = value;
+                ParentColumns?.Owner?.OnSortChanged(this);
+                if (changed) SortDirectionChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
+        public event EventHandler SortDirectionChanged;
         public bool Fixed { get; set; }
         public bool CanBeSorted { get; set; } = true;
         public bool CanBeGrouped { get; set; } = true;
@@ -435,7 +449,17 @@ namespace Xceed.Grid
         internal void RaiseDragDrop(DragEventArgs e) => DragDrop?.Invoke(this, e);
         internal void RaiseDragOver(DragEventArgs e) => DragOver?.Invoke(this, e);
         /// <summary>Starts a drag from the grid control that shows the cell.</summary>
-        public DragDropEffects DoDragDrop(object data, DragDropEffects allowedEffects) => GridControl?.DoDragDrop(data, allowedEffects) ?? DragDropEffects.None;
+        public DragDropEffects DoDragDrop(object data, DragDropEffects allowedEffects)
+        {
+            var grid = GridControl;
+            if (grid == null) return DragDropEffects.None;
+            // The control's feedback during this drag goes to the cell the drag started from.
+            GiveFeedbackEventHandler forward = (s, e) => GiveFeedback?.Invoke(this, e);
+            grid.GiveFeedback += forward;
+            try { return grid.DoDragDrop(data, allowedEffects); }
+            finally { grid.GiveFeedback -= forward; }
+        }
+        public event GiveFeedbackEventHandler GiveFeedback;
         public bool IsValueAtDefault => m_value == null || m_value is DBNull;
         internal Column FindColumn()
         {
@@ -506,8 +530,12 @@ namespace Xceed.Grid
         }
         public bool IsCurrent => GridControl?.CurrentRow == this;
         public AutoHeightMode AutoHeightMode { get; set; }
+        /// <summary>Bounds of a fitted height (0: none).</summary>
+        public int MinHeight { get; set; }
+        public int MaxHeight { get; set; }
+        internal int Bound(int h) => Math.Max(MinHeight, MaxHeight > 0 ? Math.Min(MaxHeight, h) : h);
         /// <summary>The height that shows the row's content in full.</summary>
-        public virtual int GetFittedHeight(AutoHeightMode mode) => mode == AutoHeightMode.None ? Height : Font.Height + 6;
+        public virtual int GetFittedHeight(AutoHeightMode mode) => mode == AutoHeightMode.None ? Height : Bound(Font.Height + 6);
         public event EventHandler HeightChanged;
         internal virtual ColumnList OwnerColumns => ParentGrid?.Columns ?? m_grid?.Columns;
         public virtual void Remove()
@@ -518,7 +546,17 @@ namespace Xceed.Grid
         public override object Clone() { var r = (Row)base.Clone(); r.HeightChanged = null; return r; }
     }
 
-    public class RowSelector : VisualGridElement { public int Width { get; set; } = 20; }
+    public class RowSelector : VisualGridElement
+    {
+        public int Width { get; set; } = 20;
+        /// <summary>Indexes in the grid's image list of the glyph shown for each row state (-1: none).</summary>
+        public int CurrentImageIndex { get; set; } = -1;
+        public int DefaultImageIndex { get; set; } = -1;
+        public int EditImageIndex { get; set; } = -1;
+        public int ErrorImageIndex { get; set; } = -1;
+        public int InsertImageIndex { get; set; } = -1;
+        public int SelectedImageIndex { get; set; } = -1;
+    }
 
     /// <summary>A row made of cells, one a column.</summary>
     public abstract class CellRow : Row
@@ -531,7 +569,7 @@ namespace Xceed.Grid
             if (mode == AutoHeightMode.None) return Height;
             int h = 0;
             foreach (Cell c in Cells) if (c.Visible && (c.ParentColumn?.Visible ?? true)) h = Math.Max(h, c.GetFittedHeight(mode));
-            return h > 0 ? h : base.GetFittedHeight(mode);
+            return h > 0 ? Bound(h) : base.GetFittedHeight(mode);
         }
         internal virtual void OnCellValueChanged(Cell cell) { }
         /// <summary>Ends the edit of the row's cells; only a data row has values to write back.</summary>
@@ -581,6 +619,8 @@ namespace Xceed.Grid
         internal override Cell CreateCell(Column column) => new DataCell(column);
         internal override void OnCellValueChanged(Cell cell)
         {
+            // Raised for every change, a fill from the data source included; the sender is the row.
+            CellValueChanged?.Invoke(this, EventArgs.Empty);
             if (Owner == null || Owner.Data.Filling) return;
             IsDirty = true;
             if (!m_editing) EndEdit();
@@ -589,6 +629,8 @@ namespace Xceed.Grid
         public event EventHandler EditEnded;
         public event EventHandler EditCanceled;
         public event RowValidationErrorEventHandler ValidationError;
+        /// <summary>A cell of the row changed value; a template's handlers go with the rows made from it.</summary>
+        public event EventHandler CellValueChanged;
         internal void RaiseEditEnded() => EditEnded?.Invoke(this, EventArgs.Empty);
         public override object Clone()
         {
@@ -613,6 +655,7 @@ namespace Xceed.Grid
         public bool AllowColumnReorder { get; set; } = true;
         public bool AllowColumnResize { get; set; } = true;
         public bool AllowSort { get; set; } = true;
+        public bool AllowCellNavigation { get; set; } = true;
         internal override Cell CreateCell(Column column) => new ColumnManagerCell(column);
     }
 
@@ -621,6 +664,9 @@ namespace Xceed.Grid
     {
         public string NoGroupText { get; set; }
         public int CellSpacing { get; set; }
+        /// <summary>Font of the column cells dropped on the row (the row's own when null).</summary>
+        public Font CellFont { get => m_cellFont ?? Font; set { m_cellFont = value; Redraw(); } }
+        private Font m_cellFont;
     }
 
     /// <summary>A text row (title, note).</summary>
@@ -641,7 +687,18 @@ namespace Xceed.Grid
     }
 
     public class GroupMargin : VisualGridElement { public int Width { get; set; } = 16; }
-    public class RowSelectorPane : VisualGridElement { public int Width { get; set; } = 20; public bool AllowRowResize { get; set; } = true; }
+    public class RowSelectorPane : VisualGridElement
+    {
+        public int Width { get; set; } = 20;
+        public bool AllowRowResize { get; set; } = true;
+        /// <summary>Image indexes the rows' selectors start from.</summary>
+        public int CurrentImageIndex { get; set; } = -1;
+        public int DefaultImageIndex { get; set; } = -1;
+        public int EditImageIndex { get; set; } = -1;
+        public int ErrorImageIndex { get; set; } = -1;
+        public int InsertImageIndex { get; set; } = -1;
+        public int SelectedImageIndex { get; set; } = -1;
+    }
     public class FixedColumnSplitter : VisualGridElement { public int Width { get; set; } = 4; }
     public class ScrollBarStyle { }
 }

@@ -7,6 +7,9 @@ namespace Xceed.Grid
 {
     public class ColumnAddedEventArgs : EventArgs { public ColumnAddedEventArgs(Column column) { Column = column; } public Column Column { get; } }
     public delegate void ColumnAddedEventHandler(object sender, ColumnAddedEventArgs e);
+    /// <summary>A data row about to be added to the grid (its cells already hold the item's values).</summary>
+    public class AddingDataRowEventArgs : EventArgs { public AddingDataRowEventArgs(DataRow dataRow) { DataRow = dataRow; } public DataRow DataRow { get; } }
+    public delegate void AddingDataRowEventHandler(object sender, AddingDataRowEventArgs e);
     public class GroupAddedEventArgs : EventArgs
     {
         public GroupAddedEventArgs(Group group, DataRow dataRow) { Group = group; DataRow = dataRow; }

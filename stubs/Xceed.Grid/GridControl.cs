@@ -35,6 +35,7 @@ namespace Xceed.Grid
             SortedColumns = new SortedColumnList(this); SelectedRows = new SelectedRowList(this);
             BackColor = SystemColors.Window;
             m_vscroll.Scroll += (s, e) => Invalidate();
+            m_vscroll.ValueChanged += (s, e) => FirstVisibleRowChanged?.Invoke(this, EventArgs.Empty);
             Controls.Add(m_vscroll);
         }
 
@@ -76,6 +77,26 @@ namespace Xceed.Grid
         public VisualGridElementStyle InactiveSelectionVisualStyle { get; set; } = new VisualGridElementStyle();
         public VisualGridElementStyle ErrorVisualStyle { get; set; } = new VisualGridElementStyle();
         public VisualGridElementStyle HighlightVisualStyle { get; set; } = new VisualGridElementStyle();
+        /// <summary>Colours of selected rows (empty: the system's highlight; Transparent: the row's own).</summary>
+        public Color SelectionBackColor { get => SelectionVisualStyle.BackColor; set { SelectionVisualStyle.BackColor = value; Invalidate(); } }
+        public Color SelectionForeColor { get => SelectionVisualStyle.ForeColor; set { SelectionVisualStyle.ForeColor = value; Invalidate(); } }
+        public Color InactiveSelectionBackColor { get => InactiveSelectionVisualStyle.BackColor; set { InactiveSelectionVisualStyle.BackColor = value; Invalidate(); } }
+        public ImageStyle BackgroundImageStyle { get; set; }
+        public ContentAlignment BackgroundImageAlignment { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public BorderStyle BorderStyle { get => m_border; set { m_border = value; UpdateStyles(); Invalidate(); } }
+        private BorderStyle m_border;
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                var cp = base.CreateParams;
+                if (m_border == BorderStyle.FixedSingle) cp.Style |= 0x00800000; // WS_BORDER
+                else if (m_border == BorderStyle.Fixed3D) cp.ExStyle |= 0x00000200; // WS_EX_CLIENTEDGE
+                return cp;
+            }
+        }
         public int TopMargin { get; set; }
         public int BottomMargin { get; set; }
         public bool DetailGridsExpandedByDefault { get; set; }
@@ -154,6 +175,26 @@ namespace Xceed.Grid
             if (c.SortDirection == SortDirection.None) SortedColumns.m_items.Remove(c);
             else if (!SortedColumns.Contains(c)) SortedColumns.m_items.Add(c);
             m_data.Resort(); Invalidate();
+            Sorted?.Invoke(this, EventArgs.Empty);
+        }
+        /// <summary>The rows were put in a new order (a column's sort changed).</summary>
+        public event EventHandler Sorted;
+        public event EventHandler FirstVisibleRowChanged;
+        /// <summary>Raised for each row made from the data source, before it is shown.</summary>
+        public event AddingDataRowEventHandler AddingDataRow;
+        internal void RaiseAddingDataRow(DataRow row) => AddingDataRow?.Invoke(this, new AddingDataRowEventArgs(row));
+        /// <summary>Sets the data source and member together and binds once.</summary>
+        public void SetDataBinding(object dataSource, string dataMember)
+        {
+            m_data.DataMember = dataMember;
+            DataSource = dataSource;
+            DataMemberChanged?.Invoke(this, EventArgs.Empty);
+        }
+        /// <summary>The data rows in display order; recursive takes the rows of every group.</summary>
+        public ReadOnlyDataRowList GetSortedDataRows(bool recursive)
+        {
+            if (Groups.Count == 0) return new ReadOnlyDataRowList(DataRows.Cast<DataRow>());
+            return new ReadOnlyDataRowList(recursive ? Groups.Cast<Group>().SelectMany(g => g.GetSortedDataRows(true)) : Enumerable.Empty<DataRow>());
         }
         void IGridOwner.OnColumnAdded(Column c)
         {

@@ -311,7 +311,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.colPKey.Visible = false;
 			this.colPKey.VisibleIndex = ((int)(resources.GetObject("colPKey.VisibleIndex")));
 			this.colPKey.Width = ((int)(resources.GetObject("colPKey.Width")));
-			this.colPKey.Initialize(this.cPkey);
+			this.colPKey.Initialize(cPkey);
 			// 
 			// colInterval
 			// 
@@ -825,7 +825,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.celldataRowTemplate1PKey.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("celldataRowTemplate1PKey.HorizontalAlignment")));
 			this.celldataRowTemplate1PKey.NullText = resources.GetString("celldataRowTemplate1PKey.NullText");
 			this.celldataRowTemplate1PKey.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("celldataRowTemplate1PKey.VerticalAlignment")));
-			this.celldataRowTemplate1PKey.Initialize(this.cPkey);
+			this.celldataRowTemplate1PKey.Initialize(cPkey);
 			// 
 			// celldataRowTemplate1Interval
 			// 
@@ -1313,7 +1313,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.cellcolumnManagerRow1PKey.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("cellcolumnManagerRow1PKey.HorizontalAlignment")));
 			this.cellcolumnManagerRow1PKey.NullText = resources.GetString("cellcolumnManagerRow1PKey.NullText");
 			this.cellcolumnManagerRow1PKey.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("cellcolumnManagerRow1PKey.VerticalAlignment")));
-			this.cellcolumnManagerRow1PKey.Initialize(this.cPkey);
+			this.cellcolumnManagerRow1PKey.Initialize(cPkey);
 			// 
 			// cellcolumnManagerRow1Interval
 			// 

@@ -95,11 +95,11 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                 {
                     // An embedded event whose type is neither break nor job keeps the unscheduled
                     // text.
-                    if(embeddedEvent.EventType == (int)SchedulingData.EventTypeEnum.BreakType)
+                    if(embeddedEvent.EventType == (int)jaltaRen.CCS.Common.EventType.Break)
                     {
                         value = SchedulingData.Instance.ConfigurationData.tblBreakType.FindByBreakTypeID(embeddedEvent.EventTypeID).DisplayName;
                     }
-                    else if (embeddedEvent.EventType == (int)SchedulingData.EventTypeEnum.JobType)
+                    else if (embeddedEvent.EventType == (int)jaltaRen.CCS.Common.EventType.Job)
                     {
                         value = SchedulingData.Instance.ConfigurationData.tblJobType.FindByJobTypeID(embeddedEvent.EventTypeID).DisplayName;
                     }
