@@ -53,7 +53,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 {
                     // With several matches, the last agent on a 3300 node wins; agents on other
                     // node types give Guid.Empty.
-                    if (row.tblEnterpriseConfig_NodeRow.NodeType == NodeTypes.Elderix3300)
+                    if (row.tblEnterpriseConfig_NodeRow.NodeType == NodeTypes.ICP3300)
                     {
                         nodeId = row.tblEnterpriseConfig_NodeRow.Pkey;
                     }

@@ -91,7 +91,7 @@ namespace jaltaRen.WinForms.SoftPhone
                             m_connectionInfoLookup.Add(row.Pkey, new KeyValuePair<string, int>(mitaiRows[0].MiTAIIP, mitaiRows[0].MiTAIPort));
                         }
                         break;
-                    case (int)NodeTypes.Elderix3300:
+                    case (int)NodeTypes.ICP3300:
 						ApplicationData.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow[] miRows = row.GettblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRows();
 
 						// sites may use different ip addresses, this registry value can provide an alternate/additional ip address
@@ -158,7 +158,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
 			switch ((NodeTypes)FKNodeType)
 			{
-				case NodeTypes.Elderix3300:
+				case NodeTypes.ICP3300:
 				case NodeTypes.SX2000:
 				case NodeTypes.Emulation:
 				case NodeTypes.External:
