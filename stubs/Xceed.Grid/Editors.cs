@@ -77,8 +77,54 @@ namespace Xceed.Grid.Editors
         protected virtual string GetText(Cell cell) => cell.GetDisplayText();
     }
 
-    /// <summary>A combo box for cells; shows the display member of the item whose value is the cell's.</summary>
-    public class GridComboBox : ComboBox { }
+    /// <summary>
+    /// A combo box for cells: edits a cell as a drop-down list over it, and draws a cell as the
+    /// display member of the item whose value member is the cell's value.
+    /// </summary>
+    public class GridComboBox : ComboBox, ICellEditor, ICellViewer
+    {
+        private CellEditorManager m_editor;
+        private CellEditorManager Editor => m_editor ?? (m_editor = new CellEditorManager(this));
+
+        /// <summary>The item's text for a value: the item whose value member equals it, else the value itself.</summary>
+        public string GetTextForValue(object value)
+        {
+            if (value == null || value is DBNull) return "";
+            foreach (object item in Items)
+            {
+                object itemValue = string.IsNullOrEmpty(ValueMember) ? item : FilterItemOnProperty(item, ValueMember);
+                if (Equals(itemValue, value) || Equals(Convert.ToString(itemValue), Convert.ToString(value))) return GetItemText(item);
+            }
+            return Convert.ToString(value);
+        }
+
+        Control ICellEditor.Control => this;
+        void ICellEditor.ActivateControl(Cell cell) => Editor.ActivateControl(cell);
+        object ICellEditor.GetControlValue() => !string.IsNullOrEmpty(ValueMember) && SelectedValue != null ? SelectedValue : SelectedItem ?? (object)Text;
+        void ICellEditor.SetControlValue(object value, IFormatProvider provider)
+        {
+            if (!string.IsNullOrEmpty(ValueMember) && value != null && !(value is DBNull)) SelectedValue = value;
+            else if (Items.Contains(value)) SelectedItem = value;
+            else Text = Convert.ToString(value, provider);
+        }
+        int ICellEditor.GetFittedHeight(AutoHeightMode mode) => PreferredSize.Height;
+        int ICellEditor.GetFittedWidth() => PreferredSize.Width;
+        bool ICellEditor.HandleActivationClick => true;
+        bool ICellEditor.InPlace => true;
+        bool ICellEditor.IsActivationChar(char charCode) => !char.IsControl(charCode);
+        bool ICellEditor.IsActivationKey(Keys keyData) => keyData == Keys.F2 || keyData == (Keys.Alt | Keys.Down);
+        bool ICellEditor.IsInputChar(char charCode) => true;
+        bool ICellEditor.IsInputKey(Keys keyData) => true;
+
+        int ICellViewer.GetFittedHeight(Cell cell, AutoHeightMode mode) => cell.Font.Height + 4;
+        int ICellViewer.GetFittedWidth(Cell cell) => TextRenderer.MeasureText(GetTextForValue(cell.Value), cell.Font).Width + 6;
+        bool ICellViewer.PaintCellValue(GridPaintEventArgs e, Cell cell)
+        {
+            TextRenderer.DrawText(e.Graphics, GetTextForValue(cell.Value), cell.Font, e.ClientRectangle,
+                cell.ForeColor.IsEmpty ? SystemColors.WindowText : cell.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            return true;
+        }
+    }
     public class GridImageBox : PictureBox { }
     public class GridCheckBox : CheckBox { }
 }

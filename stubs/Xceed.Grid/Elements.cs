@@ -143,6 +143,10 @@ namespace Xceed.Grid
         public virtual Font Font { get; set; }
         public virtual object Clone() => MemberwiseClone();
         internal void Redraw() { GridControl?.Invalidate(); }
+        private bool m_visible = true;
+        public virtual bool Visible { get => m_visible; set { if (m_visible == value) return; m_visible = value; Redraw(); VisibleChanged?.Invoke(this, EventArgs.Empty); } }
+        public event EventHandler VisibleChanged;
+        internal void ClearVisibleChanged() => VisibleChanged = null;
     }
 
     /// <summary>An element that is drawn: colours, font, alignment.</summary>
@@ -150,7 +154,6 @@ namespace Xceed.Grid
     {
         private Color m_back = Color.Empty, m_fore = Color.Empty;
         private Font m_font;
-        private bool m_visible = true;
         public virtual Color BackColor { get => m_back.IsEmpty && InheritFrom != null ? InheritFrom.BackColor : m_back; set { m_back = value; Redraw(); } }
         public override Color ForeColor { get => m_fore.IsEmpty && InheritFrom != null ? InheritFrom.ForeColor : m_fore; set { m_fore = value; Redraw(); } }
         public override Font Font { get => m_font ?? InheritFrom?.Font ?? GridControl?.Font ?? Control.DefaultFont; set { m_font = value; Redraw(); } }
@@ -164,7 +167,6 @@ namespace Xceed.Grid
         public string ToolTipText { get; set; }
         public string Description { get; set; }
         public Cursor Cursor { get; set; }
-        public virtual bool Visible { get => m_visible; set { if (m_visible == value) return; m_visible = value; Redraw(); VisibleChanged?.Invoke(this, EventArgs.Empty); } }
         public virtual bool ReadOnly { get; set; }
         public bool CanBeSelected { get; set; } = true;
         public bool CanBeCurrent { get; set; } = true;
@@ -211,7 +213,6 @@ namespace Xceed.Grid
         public Rectangle DisplayRectangle { get; internal set; }
         public Rectangle ClientRectangle => new Rectangle(Point.Empty, DisplayRectangle.Size);
 
-        public event EventHandler VisibleChanged;
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event MouseEventHandler MouseDown;
@@ -234,7 +235,7 @@ namespace Xceed.Grid
         public override object Clone()
         {
             var c = (VisualGridElement)base.Clone();
-            c.VisibleChanged = null; c.Click = null; c.DoubleClick = null; c.MouseDown = null; c.MouseUp = null;
+            c.ClearVisibleChanged(); c.Click = null; c.DoubleClick = null; c.MouseDown = null; c.MouseUp = null;
             c.MouseMove = null; c.MouseEnter = null; c.MouseLeave = null; c.KeyDown = null; c.Paint = null;
             return c;
         }
