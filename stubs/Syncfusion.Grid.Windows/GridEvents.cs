@@ -206,7 +206,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         {
             var e = new GridQueryAllowSortColumnEventArgs(column, click);
             QueryAllowSortColumn?.Invoke(this, e);
-            if (!e.AllowSort || (click.MouseEventArgs != null && click.MouseEventArgs.Button != MouseButtons.Left)) return;
+            if (!owner.TableOptions.AllowSortColumns || !e.AllowSort || (click.MouseEventArgs != null && click.MouseEventArgs.Button != MouseButtons.Left)) return;
             var sorted = TableDescriptor.SortedColumns;
             var name = column.MappingName ?? column.Name;
             var old = sorted.FirstOrDefault(s => s.Name == name);

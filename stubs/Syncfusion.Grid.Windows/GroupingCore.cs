@@ -256,7 +256,8 @@ namespace Syncfusion.Grouping
             {
                 var name = s.Name;
                 Func<Record, object> key = r => r.GetValue(name);
-                var cmp = Comparer<object>.Create(CompareValues);
+                var own = s.Comparer;
+                var cmp = own != null ? Comparer<object>.Create(own.Compare) : Comparer<object>.Create(CompareValues);
                 if (ordered == null)
                     ordered = s.SortDirection == ListSortDirection.Descending ? sorted.OrderByDescending(key, cmp) : sorted.OrderBy(key, cmp);
                 else
@@ -312,6 +313,8 @@ namespace Syncfusion.Grouping
         public SortColumnDescriptor(string name, ListSortDirection direction) { Name = name; SortDirection = direction; }
         public string Name { get; set; }
         public ListSortDirection SortDirection { get; set; }
+        /// <summary>Orders the column's values instead of their own comparison, when set.</summary>
+        public IComparer Comparer { get; set; }
     }
 
     /// <summary>A list that says what was added or removed, before and after.</summary>

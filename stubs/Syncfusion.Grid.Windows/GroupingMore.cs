@@ -255,6 +255,14 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridTableModel TableModel => Owner?.TableModel;
         /// <summary>The style of a cell as the grid shows it (after QueryCellStyleInfo).</summary>
         public GridTableCellStyleInfo GetTableCellStyle(int row, int col) => Owner.TableCellStyle(row, col);
+        /// <summary>Shows the records of every group; the stand-in's table lists all records, never collapsed, so nothing is hidden to open.</summary>
+        public void ExpandAllGroups() { }
+    }
+
+    public partial class GridTableModel
+    {
+        /// <summary>The indent columns left of the record fields (one a group level); the stand-in's table draws no group indent.</summary>
+        public int GetColumnIndentCount() => 0;
     }
 
     public partial class GridColumnDescriptor
@@ -285,6 +293,9 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             var shown = ShownColumns();
             return colIndex >= 1 && colIndex <= shown.Count ? Columns.IndexOf(shown[colIndex - 1]) : -1;
         }
+
+        /// <summary>Groups by no column.</summary>
+        public void ResetGroupedColumns() { GroupedColumns.Clear(); }
     }
 
     public partial class AppearanceValues
@@ -329,6 +340,12 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridVisualStyles GridVisualStyles { get { return gridVisualStyles; } set { Set(ref gridVisualStyles, value, nameof(GridVisualStyles)); } }
         public GridListBoxSelectionColorOptions ListBoxSelectionColorOptions { get; set; }
         public GridListBoxSelectionCurrentCellOptions ListBoxSelectionCurrentCellOptions { get; set; }
+        /// <summary>Whether a click on a column header sorts by it.</summary>
+        public bool AllowSortColumns { get; set; } = true;
+        /// <summary>Whether column headers may be dragged (the stand-in's headers are not dragged).</summary>
+        public bool AllowDragColumns { get; set; } = true;
+        /// <summary>The width of one group level's indent column.</summary>
+        public int IndentWidth { get; set; } = 20;
     }
 
     public class GridTableViewLayout
@@ -355,6 +372,16 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridRangeInfoList Selections => Model.Selections;
         public GridTableViewLayout ViewLayout => new GridTableViewLayout(this);
         public GridResizeCellsMouseController ActiveController => null;
+        /// <summary>Whether the rows are taller than the control, so that a vertical scroll bar is wanted.</summary>
+        public bool VScroll
+        {
+            get
+            {
+                int y = 0, rows = Model.GetRowCount();
+                for (int r = 0; r <= rows && y <= Height; r++) y += Model.GetRowHeight(r);
+                return y > Height;
+            }
+        }
 
         /// <summary>Raised before the grid handles a mouse press; cancelling it keeps the grid from handling it.</summary>
         public event CancelMouseEventHandler GridControlMouseDown;

@@ -655,20 +655,12 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Color TrackBarGradientEnd { get; set; }
         public TrackBarEx(int p0, int p1) { }
     }
-    public partial class TreeNodeAdvCancelableEditEventArgs : global::System.ComponentModel.CancelEventArgs
-    {
-
-    }
     public delegate void TreeNodeAdvCancelableEditEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvCancelableEditEventArgs e);
     public partial class TreeNodeAdvEditEventArgs : global::System.EventArgs
     {
 
     }
     public delegate void TreeNodeAdvEditEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventArgs e);
-    public partial class TreeNodeAdvPaintEventArgs : global::System.EventArgs
-    {
-
-    }
     public delegate void TreeNodeAdvPaintEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventArgs e);
     public partial class TreeNodeAdvStyleInfo
     {
@@ -700,7 +692,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Windows.Forms.ImageList NodeStateImageList { get; set; }
         public bool Office2007ScrollBars { get; set; }
         public int OpenImgIndex { get; set; }
-        public bool OwnerDrawNodes { get; set; }
         public bool OwnerDrawNodesBackground { get; set; }
         public global::System.Windows.Forms.ImageList RightImageList { get; set; }
         public global::Syncfusion.Drawing.BrushInfo SelectedNodeBackground { get; set; }
@@ -712,9 +703,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool ThemesEnabled { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.ToolTipControlValues ToolTipControl { get; } = new global::Syncfusion.Windows.Forms.Tools.ToolTipControlValues();
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventHandler AfterNodePaint;
-        public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvPaintEventHandler BeforeNodePaint;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventHandler EditCancelled;
-        public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvCancelableEditEventHandler NodeEditorValidateString;
         public event global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvEditEventHandler NodeEditorValidated;
         public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StyleNamePair> BaseStylePairs { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StyleNamePair>();
     }

@@ -1,5 +1,7 @@
 // Stand-in for Syncfusion.Tools.Windows: TreeViewAdv and TreeNodeAdv as the WinForms tree view and
-// its nodes; the node collection gives back TreeNodeAdv items.
+// its nodes; the node collection gives back TreeNodeAdv items. The tree's Root is a node outside the
+// view whose children are the top-level nodes (their Parent); label edits and node paints raise the
+// tree's validate and paint events.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,16 +12,17 @@ namespace Syncfusion.Windows.Forms.Tools
 {
     public partial class TreeNodeAdv : TreeNode
     {
-        public TreeNodeAdv() { Nodes = new TreeNodeAdvCollection(base.Nodes); }
+        public TreeNodeAdv() { Nodes = new TreeNodeAdvCollection(base.Nodes, this); }
         public TreeNodeAdv(string text) : this() { Text = text; }
         public TreeNodeAdv(string text, TreeNodeAdv[] children) : this(text) { Nodes.AddRange(children); }
 
-        public new TreeNodeAdvCollection Nodes { get; }
-        public new TreeNodeAdv Parent => base.Parent as TreeNodeAdv;
+        public new TreeNodeAdvCollection Nodes { get; private set; }
+        /// <summary>The parent node; a top-level node's parent is its tree's Root.</summary>
+        public new TreeNodeAdv Parent => base.Parent as TreeNodeAdv ?? (base.Parent == null ? (TreeView as TreeViewAdv)?.Root : null);
         public new TreeNodeAdv NextNode => base.NextNode as TreeNodeAdv;
         public new TreeNodeAdv PrevNode => base.PrevNode as TreeNodeAdv;
         public object TagObject { get; set; }
-        public bool HasChildren => base.Nodes.Count > 0;
+        public bool HasChildren => Nodes.Count > 0;
         public bool Expanded { get { return IsExpanded; } set { if (value) Expand(); else Collapse(); } }
         public bool Optioned { get; set; }
         public bool ShowCheckBox { get; set; }
@@ -27,7 +30,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool Enabled { get; set; } = true;
         public Font Font { get { return NodeFont; } set { NodeFont = value; } }
         public Color TextColor { get { return ForeColor; } set { ForeColor = value; } }
-        public string HelpText { get; set; }
+        public string HelpText { get; set; } = string.Empty;
         public int LeftImageIndices_ { get; set; }
         /// <summary>The images left of the text (from the tree's LeftImageList); the node shows the first.</summary>
         public int[] LeftImageIndices
@@ -40,21 +43,79 @@ namespace Syncfusion.Windows.Forms.Tools
         public Rectangle TextBounds => Bounds;
         public int Height => Bounds.Height;
         public CheckState CheckState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value != CheckState.Unchecked; } }
+
+        int openImgIndex = -1, closedImgIndex = -1, noChildrenImgIndex = -1;
+        /// <summary>The image (of the tree's image list) shown while the node is expanded.</summary>
+        public int OpenImgIndex { get { return openImgIndex; } set { openImgIndex = value; ShowStateImage(); } }
+        /// <summary>The image shown while the node, which has children, is collapsed.</summary>
+        public int ClosedImgIndex { get { return closedImgIndex; } set { closedImgIndex = value; ShowStateImage(); } }
+        /// <summary>The image shown while the node has no children.</summary>
+        public int NoChildrenImgIndex { get { return noChildrenImgIndex; } set { noChildrenImgIndex = value; ShowStateImage(); } }
+
+        internal void ShowStateImage()
+        {
+            int index = !HasChildren ? noChildrenImgIndex : IsExpanded ? openImgIndex : closedImgIndex;
+            if (index >= 0) ImageIndex = SelectedImageIndex = index;
+        }
+
+        /// <summary>Makes the node the tree's Root: its children become the top-level nodes.</summary>
+        internal void BecomeRootOf(TreeViewAdv tree, TreeNodeCollection treeNodes)
+        {
+            var children = new TreeNode[base.Nodes.Count];
+            base.Nodes.CopyTo(children, 0);
+            base.Nodes.Clear();
+            treeNodes.Clear();
+            treeNodes.AddRange(children);
+            Nodes = tree.Nodes;
+        }
+
+        /// <summary>Moves the node (out of where it stands) to the end of the given nodes.</summary>
+        public void Move(TreeNodeAdvCollection destination)
+        {
+            Detach();
+            destination.Add(this);
+        }
+
+        /// <summary>Moves the node beside (Previous, Next, First, Last of its siblings) or under (Child) the given node.</summary>
+        public void Move(TreeNodeAdv destination, NodePositions position)
+        {
+            if (position == NodePositions.Child) { Move(destination.Nodes); return; }
+            var siblings = destination.Parent?.Nodes;
+            if (siblings == null || destination == this) return;
+            Detach();
+            int index = siblings.IndexOf(destination);
+            switch (position)
+            {
+                case NodePositions.Previous: siblings.Insert(index, this); break;
+                case NodePositions.Next: siblings.Insert(index + 1, this); break;
+                case NodePositions.First: siblings.Insert(0, this); break;
+                default: siblings.Add(this); break;
+            }
+        }
+
+        void Detach()
+        {
+            var parent = Parent;
+            if (parent != null && parent.Nodes.Contains(this)) parent.Nodes.Remove(this); else Remove();
+        }
     }
 
     public partial class TreeNodeAdvCollection : IEnumerable<TreeNodeAdv>
     {
         readonly TreeNodeCollection inner;
-        public TreeNodeAdvCollection(TreeNodeCollection inner) { this.inner = inner; }
+        readonly TreeNodeAdv owner;
+        public TreeNodeAdvCollection(TreeNodeCollection inner) : this(inner, null) { }
+        internal TreeNodeAdvCollection(TreeNodeCollection inner, TreeNodeAdv owner) { this.inner = inner; this.owner = owner; }
 
         public int Count => inner.Count;
         public TreeNodeAdv this[int i] => (TreeNodeAdv)inner[i];
-        public int Add(TreeNodeAdv n) => inner.Add(n);
-        public void AddRange(TreeNodeAdv[] nodes) { inner.AddRange(nodes); }
-        public void Insert(int i, TreeNodeAdv n) { inner.Insert(i, n); }
-        public void Remove(TreeNodeAdv n) { inner.Remove(n); }
-        public void RemoveAt(int i) { inner.RemoveAt(i); }
-        public void Clear() { inner.Clear(); }
+        public int Add(TreeNodeAdv n) { int i = inner.Add(n); Changed(); return i; }
+        public void AddRange(TreeNodeAdv[] nodes) { inner.AddRange(nodes); Changed(); }
+        public void Insert(int i, TreeNodeAdv n) { inner.Insert(i, n); Changed(); }
+        public void Remove(TreeNodeAdv n) { inner.Remove(n); Changed(); }
+        public void RemoveAt(int i) { inner.RemoveAt(i); Changed(); }
+        public void Clear() { inner.Clear(); Changed(); }
+        void Changed() { owner?.ShowStateImage(); }
         public bool Contains(TreeNodeAdv n) => inner.Contains(n);
         public int IndexOf(TreeNodeAdv n) => inner.IndexOf(n);
         public IEnumerator<TreeNodeAdv> GetEnumerator() { foreach (TreeNode n in inner) yield return (TreeNodeAdv)n; }
@@ -63,10 +124,80 @@ namespace Syncfusion.Windows.Forms.Tools
 
     public partial class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
     {
-        public TreeViewAdv() { Nodes = new TreeNodeAdvCollection(base.Nodes); HideSelection = false; }
+        public TreeViewAdv() { Nodes = new TreeNodeAdvCollection(base.Nodes); HideSelection = false; Root = new TreeNodeAdv(); }
         public new TreeNodeAdvCollection Nodes { get; }
         public new TreeNodeAdv SelectedNode { get { return base.SelectedNode as TreeNodeAdv; } set { base.SelectedNode = value; } }
-        public TreeNodeAdv Root => null;
+
+        TreeNodeAdv root;
+        /// <summary>The node above the top-level nodes (not shown). Setting it shows the new root's children as the top-level nodes.</summary>
+        public TreeNodeAdv Root
+        {
+            get { return root; }
+            set { root = value ?? new TreeNodeAdv(); root.BecomeRootOf(this, base.Nodes); }
+        }
+
+        /// <summary>The node whose row holds the point (client coordinates), or null.</summary>
+        public TreeNodeAdv GetNodeAtPointEx(Point p)
+        {
+            var node = base.GetNodeAt(p) as TreeNodeAdv;
+            for (var n = TopNode; node == null && n != null; n = n.NextVisibleNode)
+                if (p.Y >= n.Bounds.Top && p.Y < n.Bounds.Bottom) node = n as TreeNodeAdv;
+            return node;
+        }
+
+        /// <summary>Starts editing the selected node's label; NodeEditorValidateString may refuse the new text.</summary>
+        public void BeginEdit()
+        {
+            var node = SelectedNode;
+            if (node == null) return;
+            editOnly = !LabelEdit;
+            LabelEdit = true;
+            node.BeginEdit();
+        }
+        bool editOnly;
+
+        public event TreeNodeAdvCancelableEditEventHandler NodeEditorValidateString;
+
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            var node = e.Node as TreeNodeAdv;
+            if (e.Label != null && node != null)
+            {
+                var args = new TreeNodeAdvCancelableEditEventArgs(e.Label);
+                NodeEditorValidateString?.Invoke(this, args);
+                if (args.Cancel) e.CancelEdit = true;
+            }
+            base.OnAfterLabelEdit(e);
+            if (editOnly) { editOnly = false; LabelEdit = false; }
+        }
+
+        /// <summary>The nodes dragged, as an array of TreeNodeAdv.</summary>
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            var node = e.Item as TreeNodeAdv;
+            base.OnItemDrag(node != null ? new ItemDragEventArgs(e.Button, new[] { node }) : e);
+        }
+
+        bool ownerDrawNodes;
+        /// <summary>Nodes are painted through BeforeNodePaint (which may set their text colour) before their text is drawn.</summary>
+        public bool OwnerDrawNodes
+        {
+            get { return ownerDrawNodes; }
+            set { ownerDrawNodes = value; DrawMode = value ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal; }
+        }
+
+        public event TreeNodeAdvPaintEventHandler BeforeNodePaint;
+
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            var node = e.Node as TreeNodeAdv;
+            if (ownerDrawNodes && node != null) BeforeNodePaint?.Invoke(this, new TreeNodeAdvPaintEventArgs(node));
+            e.DrawDefault = true;
+            base.OnDrawNode(e);
+        }
+
+        protected override void OnAfterExpand(TreeViewEventArgs e) { (e.Node as TreeNodeAdv)?.ShowStateImage(); base.OnAfterExpand(e); }
+        protected override void OnAfterCollapse(TreeViewEventArgs e) { (e.Node as TreeNodeAdv)?.ShowStateImage(); base.OnAfterCollapse(e); }
         /// <summary>The images the nodes' LeftImageIndices name.</summary>
         public ImageList LeftImageList { get { return ImageList; } set { ImageList = value; } }
         /// <summary>Check boxes shown on the nodes, ticked by a click.</summary>
@@ -85,6 +216,20 @@ namespace Syncfusion.Windows.Forms.Tools
             var node = e.Node as TreeNodeAdv;
             if (node != null) CheckedNodes.Set(node, node.Checked);
         }
+    }
+
+    /// <summary>A label edit of a node: Label is the new text; Cancel keeps the old one.</summary>
+    public partial class TreeNodeAdvCancelableEditEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public TreeNodeAdvCancelableEditEventArgs(string label) { Label = label; }
+        public string Label { get; }
+    }
+
+    /// <summary>A node about to be painted.</summary>
+    public partial class TreeNodeAdvPaintEventArgs : EventArgs
+    {
+        public TreeNodeAdvPaintEventArgs(TreeNodeAdv node) { Node = node; }
+        public TreeNodeAdv Node { get; }
     }
 
     /// <summary>The checked nodes of a tree, in the order checked; CollectionChanged tells each change.</summary>
