@@ -147,7 +147,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public string BaseStyle { get; set; }
         public GridCheckBoxCellInfo CheckBoxOptions { get; set; } = new GridCheckBoxCellInfo();
         public GridDropDownStyle DropDownStyle { get; set; }
-        public bool ShowButtons { get; set; }
+        /// <summary>Where the cell's buttons show: always, on the current row or cell, while editing, or never.</summary>
+        public GridShowButtons ShowButtons { get; set; }
         public bool IsEmpty => cellValue == null;
         public GridStyleInfoIdentity CellIdentity { get; set; }
 
@@ -177,6 +178,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     public enum GridTextAlign { Left, Right }
+    public enum GridShowButtons { Show, ShowCurrentRow, ShowCurrentCell, ShowCurrentCellEditing, Hide }
     public enum GridScrollCurrentCellReason { MoveTo }
     public static class GridCellTypeName { public const string Header = "Header"; }
 
