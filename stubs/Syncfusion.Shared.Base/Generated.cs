@@ -81,6 +81,7 @@ namespace Syncfusion.Windows.Forms
     {
         public ButtonAdv() { }
         public global::Syncfusion.Windows.Forms.ButtonAppearance Appearance { get; set; }
+        public global::Syncfusion.Windows.Forms.ButtonAdvBorderStyle BorderStyleAdv { get; set; }
         public object ButtonType { get; set; }
         public bool KeepFocusRectangle { get; set; }
         public global::Syncfusion.Windows.Forms.Office2007Theme Office2007ColorScheme { get; set; }
@@ -89,6 +90,7 @@ namespace Syncfusion.Windows.Forms
         public object State { get; set; }
         public bool UseVisualStyle { get; set; }
     }
+    public enum ButtonAdvBorderStyle { }
     public enum ButtonAdvState { Default, Normal, Pressed, Pushed }
     public enum ButtonAppearance { Metro, Office2007, Office2010, Office2016White, Standard, Themed }
     public partial class ColorPickerButton : global::System.Windows.Forms.Button
