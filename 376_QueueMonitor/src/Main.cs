@@ -7,6 +7,9 @@ using System.Windows.Forms;
 using System.Threading;
 
 using jaltaRen.CallControl.Toolkit;
+using DeviceMonitor;
+using Queue = jaltaRen.CallControl.Toolkit.Queue;
+using ConnectionState = jaltaRen.CallControl.Toolkit.ConnectionState;
 
 namespace QueueMonitor
 {
@@ -200,8 +203,8 @@ namespace QueueMonitor
             ToolStripMenuItem menu = sender as ToolStripMenuItem;
             menu.DropDownItems["menuActionsOpenQueue"].Enabled = IsConnected;
             menu.DropDownItems["menuActionsCloseQueue"].Enabled = (IsConnected && MonitoredQueueCount > 0);
-            menu.DropDownItems["menuActionsRemoveDND"].Enabled = (IsConnected && IsCurrentQueueInState(DeviceState.DND));
-            menu.DropDownItems["menuActionsSetDND"].Enabled = (IsConnected && IsCurrentQueueInState(DeviceState.VoiceIdle));
+            menu.DropDownItems["menuActionsRemoveDND"].Enabled = (IsConnected && IsCurrentQueueInState(DeviceState.QUEUE_DND));
+            menu.DropDownItems["menuActionsSetDND"].Enabled = (IsConnected && IsCurrentQueueInState(DeviceState.QUEUE_BASE));
             menu.DropDownItems["menuActionsRedirectCall"].Enabled = (IsConnected && CallsInCurrentQueue.Count > 0);
             menu.DropDownItems["menuActionsRemoveCall"].Enabled = (IsConnected && CallsInCurrentQueue.Count > 0);
         }
@@ -211,8 +214,8 @@ namespace QueueMonitor
             ContextMenuStrip menu = sender as ContextMenuStrip;
             menu.Items["contextMenuOpenQueue"].Enabled = IsConnected;
             menu.Items["contextMenuCloseQueue"].Enabled = (IsConnected && MonitoredQueueCount > 0);
-            menu.Items["contextMenuRemoveDND"].Enabled = (IsConnected && IsRightClickedQueueInState(DeviceState.DND));
-            menu.Items["contextMenuSetDND"].Enabled = (IsConnected && IsRightClickedQueueInState(DeviceState.VoiceIdle));
+            menu.Items["contextMenuRemoveDND"].Enabled = (IsConnected && IsRightClickedQueueInState(DeviceState.QUEUE_DND));
+            menu.Items["contextMenuSetDND"].Enabled = (IsConnected && IsRightClickedQueueInState(DeviceState.QUEUE_BASE));
         }
 
         private void contextMenuCallControl_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -381,9 +384,9 @@ namespace QueueMonitor
             tabPage.Controls.Add(splitContainer);
 
             queues.Add(key, queue);
-            // The state starts as VoiceUnknown until the first DeviceStateChanged event arrives.
+            // The state starts as UNMONITORED until the first DeviceStateChanged event arrives.
             // Until then neither Set DND nor Remove DND is enabled.
-            queueStates.Add(key, DeviceState.VoiceUnknown);
+            queueStates.Add(key, DeviceState.UNMONITORED);
 
             if (!queueNowData.ContainsKey(key))
             {
@@ -730,10 +733,10 @@ namespace QueueMonitor
             {
                 if (tabPage.Name.Equals(key))
                 {
-                    // Unknown keeps its own enum value as the image index. Every other state has
-                    // 1000 subtracted to map it onto a slot in smallImageList, so a new
-                    // DeviceState value needs an icon at its value minus 1000.
-                    tabPage.ImageIndex = (eventArgs.State == DeviceState.UNKNOWN ? (int)eventArgs.State : (int)eventArgs.State - 1000);
+                    // UNMONITORED keeps its own enum value (-1, no image) as the image index. Every
+                    // other state has 1000 subtracted to map it onto a slot in smallImageList, so a
+                    // new DeviceState value needs an icon at its value minus 1000.
+                    tabPage.ImageIndex = (eventArgs.State == DeviceState.UNMONITORED ? (int)eventArgs.State : (int)eventArgs.State - 1000);
                     break;
                 }
             }
@@ -838,11 +841,10 @@ namespace QueueMonitor
                 {
                     calls.Insert(0, call);
                 }
-                // Only calls not yet finished go into the waiting list: abandoned, busy, cancelled
-                // and connected calls appear in the history only.
+                // Only calls not yet finished go into the waiting list: abandoned calls and calls
+                // that left the queue appear in the history only.
                 if (callsCurrentOnly != null 
-                    && call.State != QueueCallState.Abandoned && call.State != QueueCallState.Busy 
-                    && call.State != QueueCallState.Cancelled && call.State != QueueCallState.Connected)
+                    && call.State != QueueCallState.Abandoned && call.State != QueueCallState.ExitedQueue)
                 {
                     callsCurrentOnly.Add(call);
                 }
