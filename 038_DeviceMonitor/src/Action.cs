@@ -28,7 +28,7 @@ namespace DeviceMonitor
             // Both monitors are always tried, because the non-short-circuit &= does not stop after
             // the first failure. The result is true only if both succeed.
             bool result = true;
-            // Phone is set before RTA. A false result here still lets the RTA monitor be set.
+            // Phone is set before Realtime. A false result here still lets the Realtime monitor be set.
             result &= SetPhoneMonitor(device, item);
             result &= SetRealtimeMonitor(device, item);
             return result;
@@ -78,11 +78,11 @@ namespace DeviceMonitor
         /// <returns>true, if the real-time monitor was successfully set; false, otherwise.</returns>
         public static bool SetRealtimeMonitor(Device device, ListViewItem item)
         {
-            // Returns false when RTA is already set, so repeated calls never set the monitor
+            // Returns false when Realtime is already set, so repeated calls never set the monitor
             // twice.
-            if (device.IsMonitorSet(MonitorTypes.RTA))
+            if (device.IsMonitorSet(MonitorTypes.Realtime))
                 return false;
-            if (!device.SetMonitor(MonitorTypes.RTA))
+            if (!device.SetMonitor(MonitorTypes.Realtime))
                 return false;
             return true;
         }
@@ -144,10 +144,10 @@ namespace DeviceMonitor
         /// <returns>true, if the real-time monitor was successfully removed; false, otherwise.</returns>
         public static bool RemoveRealtimeMonitor(Device device, ListViewItem item)
         {
-            // Returns false when no RTA monitor is set, so nothing is removed.
-            if (!device.IsMonitorSet(MonitorTypes.RTA))
+            // Returns false when no Realtime monitor is set, so nothing is removed.
+            if (!device.IsMonitorSet(MonitorTypes.Realtime))
                 return false;
-            return device.RemoveMonitor(MonitorTypes.RTA);
+            return device.RemoveMonitor(MonitorTypes.Realtime);
         }
         /// <summary>
         /// Logs into system with the specified device.
@@ -326,7 +326,7 @@ namespace DeviceMonitor
 				{
 					string extn = lvItem.SubItems[1].Text;
 					string agentId = lvItem.SubItems[3].Text;
-					DeviceType deviceType = lvItem.SubItems[2].Text.Equals(DeviceType.Voice.ToString()) ? DeviceType.Voice : DeviceType.Queue;
+					DeviceType deviceType = lvItem.SubItems[2].Text.Equals(DeviceType.Extension.ToString()) ? DeviceType.Extension : DeviceType.Queue;
 					if (extn == form.NumberToCall)
 					{
 						userDevice = DeviceManager.Instance.GetDevice(form.NumberToCall, agentId, deviceType);
@@ -416,13 +416,13 @@ namespace DeviceMonitor
 					var listItems = Main.Instance.DevicesListView.Items;
 					// Looks for a monitored row whose extension (column 1) equals the dialed
 					// number, so the call details can be keyed to that device's PBX address.
-					// Column 2 decides the device type, and any text other than the Voice name is
+					// Column 2 decides the device type, and any text other than the Extension name is
 					// treated as Queue. Column 3 supplies the agent ID.
 					foreach (ListViewItem lvItem in listItems)
 					{
 						string extn = lvItem.SubItems[1].Text;
 						string agentId = lvItem.SubItems[3].Text;
-						DeviceType deviceType = lvItem.SubItems[2].Text.Equals(DeviceType.Voice.ToString()) ? DeviceType.Voice : DeviceType.Queue;
+						DeviceType deviceType = lvItem.SubItems[2].Text.Equals(DeviceType.Extension.ToString()) ? DeviceType.Extension : DeviceType.Queue;
 						if (extn == form.NumberToCall)
 						{
 							userDevice = DeviceManager.Instance.GetDevice(form.NumberToCall, agentId, deviceType);

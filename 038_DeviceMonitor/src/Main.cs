@@ -134,14 +134,14 @@ namespace DeviceMonitor
 
         public void deviceManager_ConnectionStateChanged(object sender, ConnectionStateChangedEventArgs e)
         {
-            if (e.State == ConnectionState.CONNECTED)
+            if (e.State == ConnectionState.Connected)
             {
                 // Connection changes can arrive off the UI thread. The Set methods marshal onto it
                 // themselves.
                 SetConnectionMessage(e.State.ToString());
                 SetCaptionMessage();
             }
-            else if (e.State == ConnectionState.DISCONNECTED)
+            else if (e.State == ConnectionState.Disconnected)
             {
                 SetConnectionMessage(e.State.ToString());
                 SetCaptionMessage();
@@ -680,7 +680,7 @@ namespace DeviceMonitor
                     device.DeviceControlStatus += device_DeviceControlStatus;
                     // Every retrieved device gets a realtime monitor by default. A phone monitor
                     // must be set later from the actions menu.
-                    device.SetMonitor(MonitorTypes.REALTIME);
+                    device.SetMonitor(MonitorTypes.Realtime);
                 }
             }
             catch (ConfigurationException cex)
@@ -906,15 +906,15 @@ namespace DeviceMonitor
         {
             // The monitors column is rebuilt only after monitor changes. It lists "Phone",
             // "Realtime", both joined with a comma, or nothing.
-            if (args.CommandType == CommandType.MONITOR ||
-                args.CommandType == CommandType.RELEASE_MONITOR)
+            if (args.CommandType == CommandType.SetMonitor ||
+                args.CommandType == CommandType.RemoveMonitor)
             {
                 string monitors = string.Empty;
-                if (device.IsMonitorSet(MonitorTypes.PHONE))
+                if (device.IsMonitorSet(MonitorTypes.Phone))
                 {
                     monitors += (monitors.Length > 0 ? "," : string.Empty) + "Phone";
                 }
-                if (device.IsMonitorSet(MonitorTypes.REALTIME))
+                if (device.IsMonitorSet(MonitorTypes.Realtime))
                 {
                     monitors += (monitors.Length > 0 ? "," : string.Empty) + "Realtime";
                 }
@@ -1616,33 +1616,33 @@ namespace DeviceMonitor
         private bool CanSetAllMonitors(Device device, ListViewItem item)
         {
             // Any monitor type that the device supports and that is not yet set qualifies.
-            return (device.CanSetMonitor(MonitorTypes.PHONE) && !device.IsMonitorSet(MonitorTypes.PHONE)) ||
-                   (device.CanSetMonitor(MonitorTypes.REALTIME) && !device.IsMonitorSet(MonitorTypes.REALTIME));
+            return (device.CanSetMonitor(MonitorTypes.Phone) && !device.IsMonitorSet(MonitorTypes.Phone)) ||
+                   (device.CanSetMonitor(MonitorTypes.Realtime) && !device.IsMonitorSet(MonitorTypes.Realtime));
         }
 
         private bool CanSetPhoneMonitor(Device device, ListViewItem item)
         {
-            return (device.CanSetMonitor(MonitorTypes.PHONE) && !device.IsMonitorSet(MonitorTypes.PHONE));
+            return (device.CanSetMonitor(MonitorTypes.Phone) && !device.IsMonitorSet(MonitorTypes.Phone));
         }
 
         private bool CanSetRealtimeMonitor(Device device, ListViewItem item)
         {
-            return (device.CanSetMonitor(MonitorTypes.REALTIME) && !device.IsMonitorSet(MonitorTypes.REALTIME));
+            return (device.CanSetMonitor(MonitorTypes.Realtime) && !device.IsMonitorSet(MonitorTypes.Realtime));
         }
 
         private bool CanRemoveAllMonitors(Device device, ListViewItem item)
         {
-            return (device.IsMonitorSet(MonitorTypes.PHONE) || device.IsMonitorSet(MonitorTypes.REALTIME));
+            return (device.IsMonitorSet(MonitorTypes.Phone) || device.IsMonitorSet(MonitorTypes.Realtime));
         }
 
         private bool CanRemovePhoneMonitor(Device device, ListViewItem item)
         {
-            return (device.IsMonitorSet(MonitorTypes.PHONE));
+            return (device.IsMonitorSet(MonitorTypes.Phone));
         }
 
         private bool CanRemoveRealtimeMonitor(Device device, ListViewItem item)
         {
-            return (device.IsMonitorSet(MonitorTypes.REALTIME));
+            return (device.IsMonitorSet(MonitorTypes.Realtime));
         }
 
         private bool CanLogin(Device device, ListViewItem item)
@@ -1688,7 +1688,7 @@ namespace DeviceMonitor
         private bool CanMakeCall(Device device, ListViewItem item)
         {
             // Making a call requires a voice device with the phone monitor already set.
-            return (device is Voice && device.IsMonitorSet(MonitorTypes.PHONE));
+            return (device is Voice && device.IsMonitorSet(MonitorTypes.Phone));
         }
 
         //
