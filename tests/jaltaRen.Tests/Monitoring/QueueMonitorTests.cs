@@ -1,0 +1,186 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using jaltaRen.CallControl.Toolkit;
+using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Communications;
+using jaltaRen.Configuration.EnterpriseServices.Communications.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Management;
+using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
+using jaltaRen.Realtime;
+using jaltaRen.RTStream;
+using jaltaRen.Tests.RTClient;
+using QueueMonitor;
+using Xunit;
+
+namespace jaltaRen.Tests.Monitoring
+{
+    /// <summary>
+    /// The queue monitor (376) as its Main form runs it: Connect with a Login, OpenQueue "P100" on
+    /// node 1, then the realtime server's NOW row shown in the Queue Now grid of the queue's tab. The
+    /// realtime server is played on 127.0.0.1 with the stream's own serializers, as in
+    /// ConsoleMonitorTests; the enterprise sign-in is handed in through Authentication's own seam.
+    /// </summary>
+    public class QueueMonitorTests
+    {
+        [Fact]
+        public void A_queue_now_row_from_the_realtime_server_fills_the_open_queues_statistics_and_closing_the_tab_removes_its_monitor()
+        {
+            var ds = DSYourSite.CreateDralelioYourSite();
+            ds.Enterprise.ServerIPAddress = "127.0.0.1";
+            ds.Enterprise.Version = "9.0";
+            ds.Enterprise.SuperAdvisorPort = 5024;
+            ds.Enterprise.SuperAuditorPort = 5025;
+            ds.Enterprise.MiTAIProxyServerPort = 5026;
+            ds.Enterprise.IsScreenPopOn = false;
+            var node = ds.Create3300MediaServer("Atlanta");
+            node.IPAddress = "10.1.1.1";
+            node.NodeID = 1;
+            var queueRow = ds.CreateQueue("Sales", "100", "P100", node.Pkey);
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            ds.WriteXml(Path.Combine(dir, "DSYourSite.cache.xml"), XmlWriteMode.WriteSchema);
+            Global.CacheLoad = CacheOption.Always;
+            Global.CacheSave = CacheOption.Never;
+            Global.CachePath = dir;
+            Global.CacheFile = "DSYourSite.cache.xml";
+            var instance = typeof(Authentication).GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object earlier = instance.GetValue(null);
+            instance.SetValue(null, null);
+            Authentication.SetInstance(new Authentication(new SignIn(), new Messaging()));
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var addNow = new ManualResetEventSlim();
+            var removeNow = new ManualResetEventSlim();
+            TcpClient socket = null;
+            NetworkStream stream = null;
+            // The realtime server: acknowledges the connection and the login, then notes the monitors
+            // the program adds and removes.
+            Task server = Task.Factory.StartNew(() =>
+            {
+                socket = listener.AcceptTcpClient();
+                stream = socket.GetStream();
+                stream.ReadTimeout = 60000;
+                NewRealtimeClientTests.Send(stream, new SrvrConnectionAckMsg(1, true));
+                var login = (ClientLoginMsg)NewRealtimeClientTests.Next(stream, ClientMsgType.Login);
+                NewRealtimeClientTests.Send(stream, new SrvrAckMsg(2, login.SeqNumber, RealtimeRCType.RTServer, (int)RTServerReturnCode.Success));
+                while (true)
+                {
+                    var monitor = (MonitorMsg)NewRealtimeClientTests.Next(stream, ClientMsgType.Monitor);
+                    if (monitor.MonitorType == MonitorType.AddQueueNow && monitor.DevicePkey == queueRow.Pkey)
+                        addNow.Set();
+                    if (monitor.MonitorType == MonitorType.RemoveQueueNow && monitor.DevicePkey == queueRow.Pkey)
+                    {
+                        removeNow.Set();
+                        return;
+                    }
+                }
+            }, TaskCreationOptions.LongRunning);
+
+            Main main = new Main();
+            IntPtr handle = main.Handle;
+            try
+            {
+                main.Connect(new DeviceMonitor.Login("127.0.0.1", port.ToString(), "supervisor", "secret"));
+                Assert.True(main.IsConnected);
+                Assert.True(main.OpenQueue("P100", "1"));
+                Assert.Equal(1, main.MonitoredQueueCount);
+                Assert.True(addNow.Wait(60000));
+
+                var grid = (DataGridView)main.Controls.Find("dataGridViewQueueNow", true).Single();
+                NewRealtimeClientTests.Send(stream, new SrvrStatMsg(3, SrvrMsgType.QNowStats, new QueueNowData(queueRow.Pkey) { CW = 4, AvailableAgents = 2 }));
+                Assert.True(Pump(() => Row(grid, "CallsWaiting") == 4, 60000));
+                Assert.Equal(2, Row(grid, "AvailableAgents"));
+
+                // Close Queue: the monitor is removed and the statistics go back to the empty list.
+                main.CloseQueue("P100", "10.1.1.1");
+                Assert.True(removeNow.Wait(60000));
+                Assert.Equal(0, main.MonitoredQueueCount);
+                Assert.True(Pump(() => Row(grid, "CallsWaiting") == null, 60000));
+            }
+            finally
+            {
+                try
+                {
+                    main.Disconnect();
+                    main.Dispose();
+                }
+                finally
+                {
+                    if (socket != null)
+                        socket.Close();
+                    listener.Stop();
+                    instance.SetValue(null, earlier);
+                }
+            }
+        }
+
+        [Fact]
+        public void A_queue_is_not_opened_before_the_monitor_is_connected()
+        {
+            using (Main main = new Main())
+            {
+                Assert.False(main.IsConnected);
+                Assert.False(main.OpenQueue("P100", "1"));
+                Assert.Equal(0, main.MonitoredQueueCount);
+                Assert.Empty(main.CallsInCurrentQueue);
+            }
+        }
+
+        private static int? Row(DataGridView grid, string name)
+        {
+            var source = grid.DataSource as BindingSource;
+            var rows = source == null ? null : source.List as BindingList<PropertyValue<int>>;
+            var row = rows == null ? null : rows.FirstOrDefault(r => r.Name == name);
+            return row == null ? (int?)null : row.Value;
+        }
+
+        /// <summary>Runs the form's queued updates until the condition holds.</summary>
+        private static bool Pump(Func<bool> condition, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                if (condition())
+                    return true;
+                Thread.Sleep(20);
+            }
+            return false;
+        }
+
+        /// <summary>The enterprise security service's side of a user login.</summary>
+        private class SignIn : ISecurityService
+        {
+            public LoginResponse Login(LoginRequest request) { return new LoginResponse { Status = LoginStatus.Success, Identity = new UserIdentity { Name = request.Username } }; }
+            public LogoutResponse Logout(LogoutRequest request) { return new LogoutResponse(); }
+            public GetAuthorizationDataResponse GetAuthorizationData(GetAuthorizationDataRequest request) { throw new NotSupportedException(); }
+        }
+
+        /// <summary>The enterprise messaging service: the login registers the client's endpoint.</summary>
+        private class Messaging : IMessagingService
+        {
+            public RegisterServiceResponse RegisterService(RegisterServiceRequest request) { return new RegisterServiceResponse(); }
+            public UnRegisterServiceResponse UnRegisterService(UnRegisterServiceRequest request) { return new UnRegisterServiceResponse(); }
+            public SubscribeResponse Subscribe(SubscribeRequest request) { throw new NotSupportedException(); }
+            public UnSubscribeResponse UnSubscribe(UnSubscribeRequest request) { throw new NotSupportedException(); }
+            public FireEventResponse FireEvent(FireEventRequest request) { throw new NotSupportedException(); }
+            public SendMessageResponse SendMessage(SendMessageRequest request) { throw new NotSupportedException(); }
+            public PingResponse Ping(PingRequest request) { throw new NotSupportedException(); }
+            public BroadcastMessageResponse BroadcastMessage(BroadcastMessageRequest request) { throw new NotSupportedException(); }
+            public GetRegisteredServicesResponse GetRegisteredServices(GetRegisteredServicesRequest request) { throw new NotSupportedException(); }
+            public CancelSubscriptionsResponse CancelSubscriptions(CancelSubscriptionsRequest request) { throw new NotSupportedException(); }
+        }
+    }
+}
