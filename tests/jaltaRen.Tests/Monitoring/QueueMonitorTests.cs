@@ -114,6 +114,7 @@ namespace jaltaRen.Tests.Monitoring
                 try
                 {
                     main.Disconnect();
+                    Detach(main);
                     main.Dispose();
                 }
                 finally
@@ -131,10 +132,35 @@ namespace jaltaRen.Tests.Monitoring
         {
             using (Main main = new Main())
             {
-                Assert.False(main.IsConnected);
-                Assert.False(main.OpenQueue("P100", "1"));
-                Assert.Equal(0, main.MonitoredQueueCount);
-                Assert.Empty(main.CallsInCurrentQueue);
+                try
+                {
+                    Assert.False(main.IsConnected);
+                    Assert.False(main.OpenQueue("P100", "1"));
+                    Assert.Equal(0, main.MonitoredQueueCount);
+                    Assert.Empty(main.CallsInCurrentQueue);
+                }
+                finally
+                {
+                    Detach(main);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The form joins the DeviceManager singleton's events and never leaves them (the program has
+        /// one form for its life); a test's closed form leaves them here, so later tests' connects do
+        /// not reach it.
+        /// </summary>
+        private static void Detach(Main main)
+        {
+            foreach (var name in new[] { "ConnectionStateChanged", "ConfigurationLoaded" })
+            {
+                var field = typeof(DeviceManager).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                var handlers = (Delegate)field.GetValue(DeviceManager.Instance);
+                if (handlers == null)
+                    continue;
+                foreach (Delegate handler in handlers.GetInvocationList().Where(d => d.Target == main))
+                    typeof(DeviceManager).GetEvent(name).RemoveEventHandler(DeviceManager.Instance, handler);
             }
         }
 
