@@ -9,6 +9,8 @@ using jaltaRen.WFM.Controller.Common;
 
 namespace jaltaRen.WFM.Utilities.RTASimulator
 {
+    using Client = jaltaRen.Net.Sockets.Client;
+
     /// <summary>
     /// Effectively a Client that connects to a listening port on the RTA_Simulator_New program (the server) to allow the command line RTA_Simulator_New program to put through it's normal commands, but to also put through commands from the GUI (the second client).
     /// </summary>
@@ -254,7 +256,7 @@ namespace jaltaRen.WFM.Utilities.RTASimulator
         /// </summary>
         private void SendMsg(MsgHeader msg)
         {
-            if (msg.MsgType == MsgTypes.MsgTypeLogin)
+            if (msg.MsgType == MsgTypes.Login)
             {
                 m_OutgoingSeqNum = 1;
             }
@@ -437,7 +439,7 @@ namespace jaltaRen.WFM.Utilities.RTASimulator
                     {
                         // Messages without records consume their entry and its comma.
                         index += (entries[i].Length + 1);
-                        if (msg.MsgType == MsgTypes.MsgTypeHeartbeatRequest)
+                        if (msg.MsgType == MsgTypes.BeatReq)
                         {
                             // Heartbeat requests are answered here only when auto-response is on.
                             // Otherwise the user sends the response with the button.
