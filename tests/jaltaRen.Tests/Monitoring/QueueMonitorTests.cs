@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -26,105 +27,86 @@ namespace jaltaRen.Tests.Monitoring
 {
     /// <summary>
     /// The queue monitor (376) as its Main form runs it: Connect with a Login, OpenQueue "P100" on
-    /// node 1, then the realtime server's NOW row shown in the Queue Now grid of the queue's tab. The
-    /// realtime server is played on 127.0.0.1 with the stream's own serializers, as in
-    /// ConsoleMonitorTests; the enterprise sign-in is handed in through Authentication's own seam.
+    /// node 1, then the realtime server's NOW row shown in the Queue Now grid of the queue's tab; and
+    /// the device monitor's (038) realtime monitor actions. The realtime server is played on
+    /// 127.0.0.1 with the stream's own serializers, as in ConsoleMonitorTests; the enterprise sign-in
+    /// is handed in through Authentication's own seam.
     /// </summary>
     public class QueueMonitorTests
     {
         [Fact]
         public void A_queue_now_row_from_the_realtime_server_fills_the_open_queues_statistics_and_closing_the_tab_removes_its_monitor()
         {
-            var ds = DSYourSite.CreateDralelioYourSite();
-            ds.Enterprise.ServerIPAddress = "127.0.0.1";
-            ds.Enterprise.Version = "9.0";
-            ds.Enterprise.SuperAdvisorPort = 5024;
-            ds.Enterprise.SuperAuditorPort = 5025;
-            ds.Enterprise.MiTAIProxyServerPort = 5026;
-            ds.Enterprise.IsScreenPopOn = false;
-            var node = ds.Create3300MediaServer("Atlanta");
-            node.IPAddress = "10.1.1.1";
-            node.NodeID = 1;
-            var queueRow = ds.CreateQueue("Sales", "100", "P100", node.Pkey);
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            ds.WriteXml(Path.Combine(dir, "DSYourSite.cache.xml"), XmlWriteMode.WriteSchema);
-            Global.CacheLoad = CacheOption.Always;
-            Global.CacheSave = CacheOption.Never;
-            Global.CachePath = dir;
-            Global.CacheFile = "DSYourSite.cache.xml";
-            var instance = typeof(Authentication).GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            object earlier = instance.GetValue(null);
-            instance.SetValue(null, null);
-            Authentication.SetInstance(new Authentication(new SignIn(), new Messaging()));
-
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var addNow = new ManualResetEventSlim();
-            var removeNow = new ManualResetEventSlim();
-            TcpClient socket = null;
-            NetworkStream stream = null;
-            // The realtime server: acknowledges the connection and the login, then notes the monitors
-            // the program adds and removes.
-            Task server = Task.Factory.StartNew(() =>
+            WithRealtimeServer((port, queuePkey, monitors, send) =>
             {
-                socket = listener.AcceptTcpClient();
-                stream = socket.GetStream();
-                stream.ReadTimeout = 60000;
-                NewRealtimeClientTests.Send(stream, new SrvrConnectionAckMsg(1, true));
-                var login = (ClientLoginMsg)NewRealtimeClientTests.Next(stream, ClientMsgType.Login);
-                NewRealtimeClientTests.Send(stream, new SrvrAckMsg(2, login.SeqNumber, RealtimeRCType.RTServer, (int)RTServerReturnCode.Success));
-                while (true)
-                {
-                    var monitor = (MonitorMsg)NewRealtimeClientTests.Next(stream, ClientMsgType.Monitor);
-                    if (monitor.MonitorType == MonitorType.AddQueueNow && monitor.DevicePkey == queueRow.Pkey)
-                        addNow.Set();
-                    if (monitor.MonitorType == MonitorType.RemoveQueueNow && monitor.DevicePkey == queueRow.Pkey)
-                    {
-                        removeNow.Set();
-                        return;
-                    }
-                }
-            }, TaskCreationOptions.LongRunning);
-
-            Main main = new Main();
-            IntPtr handle = main.Handle;
-            try
-            {
-                main.Connect(new DeviceMonitor.Login("127.0.0.1", port.ToString(), "supervisor", "secret"));
-                Assert.True(main.IsConnected);
-                Assert.True(main.OpenQueue("P100", "1"));
-                Assert.Equal(1, main.MonitoredQueueCount);
-                Assert.True(addNow.Wait(60000));
-
-                var grid = (DataGridView)main.Controls.Find("dataGridViewQueueNow", true).Single();
-                NewRealtimeClientTests.Send(stream, new SrvrStatMsg(3, SrvrMsgType.QNowStats, new QueueNowData(queueRow.Pkey) { CW = 4, AvailableAgents = 2 }));
-                Assert.True(Pump(() => Row(grid, "CallsWaiting") == 4, 60000));
-                Assert.Equal(2, Row(grid, "AvailableAgents"));
-
-                // Close Queue: the monitor is removed and the statistics go back to the empty list.
-                main.CloseQueue("P100", "10.1.1.1");
-                Assert.True(removeNow.Wait(60000));
-                Assert.Equal(0, main.MonitoredQueueCount);
-                Assert.True(Pump(() => Row(grid, "CallsWaiting") == null, 60000));
-            }
-            finally
-            {
+                Main main = new Main();
+                IntPtr handle = main.Handle;
                 try
+                {
+                    main.Connect(new DeviceMonitor.Login("127.0.0.1", port.ToString(), "supervisor", "secret"));
+                    Assert.True(main.IsConnected);
+                    Assert.True(main.OpenQueue("P100", "1"));
+                    Assert.Equal(1, main.MonitoredQueueCount);
+                    Assert.Equal(MonitorType.AddQueueNow, NextFor(monitors, queuePkey));
+
+                    var grid = (DataGridView)main.Controls.Find("dataGridViewQueueNow", true).Single();
+                    send(new SrvrStatMsg(3, SrvrMsgType.QNowStats, new QueueNowData(queuePkey) { CW = 4, AvailableAgents = 2 }));
+                    Assert.True(Pump(() => Row(grid, "CallsWaiting") == 4, 60000));
+                    Assert.Equal(2, Row(grid, "AvailableAgents"));
+
+                    // Close Queue: the monitor is removed and the statistics go back to the empty list.
+                    main.CloseQueue("P100", "10.1.1.1");
+                    Assert.Equal(0, main.MonitoredQueueCount);
+                    MonitorType removed;
+                    while ((removed = NextFor(monitors, queuePkey)) != MonitorType.RemoveQueueNow)
+                        Assert.NotEqual(MonitorType.AddQueueNow, removed);
+                    Assert.True(Pump(() => Row(grid, "CallsWaiting") == null, 60000));
+                }
+                finally
                 {
                     main.Disconnect();
                     Detach(main);
                     main.Dispose();
                 }
+            });
+        }
+
+        /// <summary>
+        /// The device monitor's (038) Set / Remove Realtime Monitor actions on a queue: each asks the
+        /// server once, and a second request for a monitor already set (or already removed) is refused.
+        /// </summary>
+        [Fact]
+        public void The_device_monitor_sets_and_removes_a_queues_realtime_monitor_once()
+        {
+            WithRealtimeServer((port, queuePkey, monitors, send) =>
+            {
+                DeviceManager manager = DeviceManager.Instance;
+                var loaded = new ManualResetEventSlim();
+                EventHandler<EventArgs> onLoaded = (s, e) => loaded.Set();
+                manager.ConfigurationLoaded += onLoaded;
+                try
+                {
+                    Assert.True(manager.Connect("127.0.0.1", port, "supervisor", "secret"));
+                    Assert.True(loaded.Wait(60000));
+                    Device queue = manager.GetDevice("P100", "1", DeviceType.Queue);
+
+                    Assert.True(DeviceMonitor.Action.SetRealtimeMonitor(queue, null));
+                    Assert.Equal(MonitorType.AddQueueNow, NextFor(monitors, queuePkey));
+                    Assert.False(DeviceMonitor.Action.SetRealtimeMonitor(queue, null));
+
+                    Assert.True(DeviceMonitor.Action.RemoveRealtimeMonitor(queue, null));
+                    MonitorType next;
+                    while ((next = NextFor(monitors, queuePkey)) != MonitorType.RemoveQueueNow)
+                        Assert.NotEqual(MonitorType.AddQueueNow, next);
+                    Assert.False(DeviceMonitor.Action.RemoveRealtimeMonitor(queue, null));
+                    Assert.False(queue.IsMonitored);
+                }
                 finally
                 {
-                    if (socket != null)
-                        socket.Close();
-                    listener.Stop();
-                    instance.SetValue(null, earlier);
+                    manager.ConfigurationLoaded -= onLoaded;
+                    manager.Disconnect();
                 }
-            }
+            });
         }
 
         [Fact]
@@ -162,6 +144,90 @@ namespace jaltaRen.Tests.Monitoring
                 foreach (Delegate handler in handlers.GetInvocationList().Where(d => d.Target == main))
                     typeof(DeviceManager).GetEvent(name).RemoveEventHandler(DeviceManager.Instance, handler);
             }
+        }
+
+        /// <summary>
+        /// Plays the realtime server on 127.0.0.1 over a configuration cache with queue P100 on node 1
+        /// (10.1.1.1): acknowledges the connection and the login, then hands the monitor requests it
+        /// receives to the body, which may send statistics back.
+        /// </summary>
+        private static void WithRealtimeServer(Action<int, Guid, BlockingCollection<MonitorMsg>, Action<SrvrMsg>> body)
+        {
+            var ds = DSYourSite.CreateDralelioYourSite();
+            ds.Enterprise.ServerIPAddress = "127.0.0.1";
+            ds.Enterprise.Version = "9.0";
+            ds.Enterprise.SuperAdvisorPort = 5024;
+            ds.Enterprise.SuperAuditorPort = 5025;
+            ds.Enterprise.MiTAIProxyServerPort = 5026;
+            ds.Enterprise.IsScreenPopOn = false;
+            var node = ds.Create3300MediaServer("Atlanta");
+            node.IPAddress = "10.1.1.1";
+            node.NodeID = 1;
+            var queueRow = ds.CreateQueue("Sales", "100", "P100", node.Pkey);
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            ds.WriteXml(Path.Combine(dir, "DSYourSite.cache.xml"), XmlWriteMode.WriteSchema);
+            Global.CacheLoad = CacheOption.Always;
+            Global.CacheSave = CacheOption.Never;
+            Global.CachePath = dir;
+            Global.CacheFile = "DSYourSite.cache.xml";
+            var instance = typeof(Authentication).GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object earlier = instance.GetValue(null);
+            instance.SetValue(null, null);
+            Authentication.SetInstance(new Authentication(new SignIn(), new Messaging()));
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var monitors = new BlockingCollection<MonitorMsg>();
+            var connected = new ManualResetEventSlim();
+            TcpClient socket = null;
+            NetworkStream stream = null;
+            Task server = Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    socket = listener.AcceptTcpClient();
+                    stream = socket.GetStream();
+                    stream.ReadTimeout = 60000;
+                    NewRealtimeClientTests.Send(stream, new SrvrConnectionAckMsg(1, true));
+                    var login = (ClientLoginMsg)NewRealtimeClientTests.Next(stream, ClientMsgType.Login);
+                    NewRealtimeClientTests.Send(stream, new SrvrAckMsg(2, login.SeqNumber, RealtimeRCType.RTServer, (int)RTServerReturnCode.Success));
+                    connected.Set();
+                    while (true)
+                        monitors.Add((MonitorMsg)NewRealtimeClientTests.Next(stream, ClientMsgType.Monitor));
+                }
+                catch (Exception)
+                {
+                    // the client closed the connection
+                }
+            }, TaskCreationOptions.LongRunning);
+            try
+            {
+                body(((IPEndPoint)listener.LocalEndpoint).Port, queueRow.Pkey, monitors, msg =>
+                {
+                    Assert.True(connected.Wait(60000));
+                    NewRealtimeClientTests.Send(stream, msg);
+                });
+            }
+            finally
+            {
+                if (socket != null)
+                    socket.Close();
+                listener.Stop();
+                instance.SetValue(null, earlier);
+            }
+        }
+
+        /// <summary>The next queue NOW monitor request for the queue.</summary>
+        private static MonitorType NextFor(BlockingCollection<MonitorMsg> monitors, Guid queuePkey)
+        {
+            MonitorMsg monitor;
+            do
+            {
+                Assert.True(monitors.TryTake(out monitor, 60000));
+            }
+            while (monitor.DevicePkey != queuePkey || (monitor.MonitorType != MonitorType.AddQueueNow && monitor.MonitorType != MonitorType.RemoveQueueNow));
+            return monitor.MonitorType;
         }
 
         private static int? Row(DataGridView grid, string name)
