@@ -102,7 +102,7 @@ namespace jaltaRen.WinForms.SoftPhone.Dialogs
             bool result = false;
             // Only redirected calls qualify. The queue is identified by the call's original
             // destination, not by its current device.
-            if (mCccData != null && call.EventCause == TCallEventCause.Redirected)
+            if (mCccData != null && call.EventCause == CallReceivedCause.RedirectedFrom)
             {
                 string queueDialable = call.OriginalDestinationDevice.Dn;
                 // The queue's Dialable value is compared with the DN by exact string equality.

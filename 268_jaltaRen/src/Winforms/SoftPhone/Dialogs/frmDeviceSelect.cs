@@ -110,7 +110,7 @@ namespace jaltaRen.WinForms.SoftPhone.Dialogs
 			{
 				// Only queues whose node type is voice media are listed; others never enter any
 				// table, so their groups and links are skipped too.
-				if (EnterpriseDataHelper.IsVoiceMedia(voiceDevice.tblEnterpriseConfig_NodeRow.FKNodeType))
+				if (jaltaRen.BAL.MediaTypeHelper.IsVoiceMedia((jaltaRen.BAL.NodeTypes)voiceDevice.tblEnterpriseConfig_NodeRow.FKNodeType))
 				{
 					System.Data.DataRow deviceRow = tableDevices.NewRow();
 					deviceRow[colPKey] = voiceDevice.Pkey;
