@@ -51,6 +51,14 @@ namespace Xceed.Grid
             m_list = null; m_props = null;
             if (DataSource == null) { Resort(); return; }
             if (m_owner.Grid != null && m_owner.Grid.Initializing) return;
+            // A data source still being initialised (a DataSet before its EndInit) is bound once it is.
+            if (DataSource is ISupportInitializeNotification pending && !pending.IsInitialized)
+            {
+                EventHandler bindWhenReady = null;
+                bindWhenReady = (sender, e) => { pending.Initialized -= bindWhenReady; if (DataSource == pending) Bind(); };
+                pending.Initialized += bindWhenReady;
+                return;
+            }
             m_list = ResolveList(DataSource, DataMember);
             if (m_list == null) return;
             m_props = ListBindingHelper.GetListItemProperties(m_list);

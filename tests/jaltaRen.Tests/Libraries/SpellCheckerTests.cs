@@ -1,4 +1,7 @@
+using System;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using TinyMCESpell;
 using Xunit;
@@ -7,8 +10,19 @@ namespace jaltaRen.Tests.Libraries
 {
     // The editor's spell checker (103) with a word list loaded as the RPC handler loads its
     // custom dictionary; no licence key, on a page that is not served from localhost.
-    public class SpellCheckerTests
+    public class SpellCheckerTests : IDisposable
     {
+        // Mono's System.Web puts its configuration system in the process's place once an HttpContext
+        // is made: the test host's is put back, so later tests still read their App.config settings.
+        private static readonly FieldInfo sConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly object mHostConfigSystem = sConfigSystem.GetValue(null);
+
+        public void Dispose()
+        {
+            HttpContext.Current = null;
+            sConfigSystem.SetValue(null, mHostConfigSystem);
+        }
+
         private static SpellChecker NewChecker()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://spell.example/editor/rpc.ashx", ""),
