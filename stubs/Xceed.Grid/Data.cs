@@ -62,10 +62,16 @@ namespace Xceed.Grid
             m_list = ResolveList(DataSource, DataMember);
             if (m_list == null) return;
             m_props = ListBindingHelper.GetListItemProperties(m_list);
-            if (m_owner is GridControl || m_owner.Columns.Count == 0)
-                foreach (PropertyDescriptor pd in m_props)
-                    if (m_owner.Columns[pd.Name] == null && !typeof(IList).IsAssignableFrom(pd.PropertyType))
-                        m_owner.Columns.Add(new DataBoundColumn(pd.Name, Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType));
+            bool addMissing = m_owner is GridControl || m_owner.Columns.Count == 0;
+            foreach (PropertyDescriptor pd in m_props)
+            {
+                // A bound column takes its field's type from the source.
+                var type = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+                var col = m_owner.Columns[pd.Name];
+                if (col is DataBoundColumn && col.DataType == typeof(object)) col.DataType = type;
+                else if (col == null && addMissing && !typeof(IList).IsAssignableFrom(pd.PropertyType))
+                    m_owner.Columns.Add(new DataBoundColumn(pd.Name, type));
+            }
             m_notifying = m_list as IBindingList;
             if (m_notifying != null) m_notifying.ListChanged += OnListChanged;
             int i = 0;

@@ -47,7 +47,7 @@ namespace Xceed.Grid.Editors
 
     public class TextEditor : CellEditorManager { public TextEditor() : base(new TextBox()) { } public new TextBox TemplateControl => (TextBox)base.TemplateControl; }
     public class ComboBoxEditor : CellEditorManager { public ComboBoxEditor() : base(new GridComboBox()) { } }
-    public class CheckBoxEditor : CellEditorManager { public CheckBoxEditor() : base(new CheckBox()) { } }
+    public class CheckBoxEditor : CellEditorManager { public CheckBoxEditor() : base(new Xceed.Editors.WinCheckBox()) { } }
     public class NumericEditor : CellEditorManager { public NumericEditor() : base(new NumericUpDown()) { } }
     public class DateEditor : CellEditorManager { public DateEditor() : base(new DateTimePicker()) { } }
 

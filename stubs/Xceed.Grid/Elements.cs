@@ -330,7 +330,13 @@ namespace Xceed.Grid
         public ICellViewer CellViewer { get; set; }
         public ICellEditor CellEditor { get; set; }
         public Editors.CellViewerManager CellViewerManager { get; set; }
-        public Editors.CellEditorManager CellEditorManager { get; set; }
+        private Editors.CellEditorManager m_editorManager;
+        /// <summary>The editor of the column's cells; a bool column edits with a check box unless another is set.</summary>
+        public Editors.CellEditorManager CellEditorManager
+        {
+            get => m_editorManager ?? (DataType == typeof(bool) ? m_editorManager = new Editors.CheckBoxEditor() : null);
+            set => m_editorManager = value;
+        }
         public object MaxValue { get; set; }
         public object MinValue { get; set; }
         public bool Selected { get; set; }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using jaltaRen.Application.Data.Configuration;
 using jaltaRen.CallControl.Events;
 using jaltaRen.WinForms.SoftPhone;
 using jaltaRen.WinForms.SoftPhone.Dialogs;
@@ -60,6 +61,40 @@ namespace jaltaRen.Tests.ClientShell
             Assert.False(rule.Evaluate(Call(CallReceivedCause.NewCall), monday.AddHours(18)));
             Assert.False(rule.Evaluate(Call(CallReceivedCause.NewCall), monday.AddDays(5).AddHours(10)));
             Assert.False(rule.Evaluate(Call(CallReceivedCause.TransferredCall), monday.AddHours(10)));
+        }
+
+        [Fact]
+        public void AQueueConditionPickedInItsDialogMatchesOnlyCallsRedirectedFromItsVoiceQueue()
+        {
+            // A voice queue (3300 ICP node) and an e-mail queue, handed in as the soft phone hands its data set in.
+            Guid voiceNode = Guid.NewGuid(), mailNode = Guid.NewGuid();
+            var xml = "<ApplicationData xmlns=\"http://tempuri.org/ApplicationData.xsd\">"
+                + $"<tblEnterpriseConfig_Node><Pkey>{voiceNode}</Pkey><NodeID>1</NodeID><Name>ICP</Name><FKNodeType>15</FKNodeType></tblEnterpriseConfig_Node>"
+                + $"<tblEnterpriseConfig_Node><Pkey>{mailNode}</Pkey><NodeID>2</NodeID><Name>Mail</Name><FKNodeType>7</FKNodeType></tblEnterpriseConfig_Node>"
+                + $"<tblConfig_Queue><Pkey>{Guid.NewGuid()}</Pkey><Name>Sales</Name><Reporting>P100</Reporting><Dialable>5001</Dialable><FKNode>{voiceNode}</FKNode></tblConfig_Queue>"
+                + $"<tblConfig_Queue><Pkey>{Guid.NewGuid()}</Pkey><Name>Support mail</Name><Reporting>P200</Reporting><Dialable>6001</Dialable><FKNode>{mailNode}</FKNode></tblConfig_Queue>"
+                + "</ApplicationData>";
+            var data = new ApplicationData(true) { EnforceConstraints = false };
+            data.ReadXml(new StringReader(xml));
+            IncomingQueueCondition.InitializeDataSet(data);
+
+            var queues = new IncomingQueueCondition();
+            string[] listed = null;
+            Assert.True(Edit<frmDeviceSelect>(queues, f =>
+            {
+                var grid = (Xceed.Grid.GridControl)f.Controls.Find("gridControlDevices", true).Single();
+                listed = grid.DataRows.Select(r => (string)r.Cells["Name"].Value).ToArray();
+                ((CheckBox)f.Controls.Find("checkBoxSelectAll", true).Single()).Checked = true;
+            }, true));
+            Assert.Equal(new[] { "Sales" }, listed);
+            Assert.True(queues.IsComplete);
+
+            Func<CallReceivedCause, string, CallReceivedEvent> call = (cause, dn) =>
+                new CallReceivedEvent { EventCause = cause, OriginalDestinationDevice = new BaseDevice { Dn = dn } };
+            var now = new DateTime(2026, 12, 14, 10, 0, 0);
+            Assert.True(queues.Evaluate(call(CallReceivedCause.RedirectedFrom, "5001"), now));
+            Assert.False(queues.Evaluate(call(CallReceivedCause.RedirectedFrom, "6001"), now));
+            Assert.False(queues.Evaluate(call(CallReceivedCause.NewCall, "5001"), now));
         }
 
         [Fact]
