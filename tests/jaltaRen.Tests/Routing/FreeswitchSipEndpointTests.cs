@@ -39,10 +39,26 @@ namespace jaltaRen.Tests.Routing
                 writer.Write("Content-Type: auth/request\n\n");
                 ReadCommand(reader);
                 writer.Write("Content-Type: command/reply\nReply-Text: +OK accepted\n\n");
+                // As a switch does, every later command (the event subscriptions sent after the login)
+                // gets its reply; unanswered, they time out and the connection drops its socket.
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        while (client.Connected)
+                        {
+                            ReadCommand(reader);
+                            lock (writer) writer.Write("Content-Type: command/reply\nReply-Text: +OK\n\n");
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
                 started.Wait(TimeSpan.FromSeconds(15));
                 foreach (var body in events)
                 {
-                    writer.Write("Content-Length: " + Encoding.UTF8.GetByteCount(body) + "\nContent-Type: text/event-plain\n\n" + body);
+                    lock (writer) writer.Write("Content-Length: " + Encoding.UTF8.GetByteCount(body) + "\nContent-Type: text/event-plain\n\n" + body);
                 }
                 Thread.Sleep(3000);
             }
