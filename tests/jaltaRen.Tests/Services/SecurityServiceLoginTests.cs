@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.Net.Sockets;
+using System.Reflection;
 using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management;
@@ -26,6 +28,24 @@ namespace jaltaRen.Tests.Services
 
         [Fact]
         public void AProcessLoginGetsTheSecurityHostsOwnAnswer()
+        {
+            // Web parts that other tests run in this process let Mono's System.Web put its configuration
+            // system in the host's place; the client reads WCFTcpPort from its own App.config.
+            FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object hostConfigSystem = configSystem.GetValue(null);
+            if (hostConfigSystem.GetType().Name == "HttpConfigurationSystem")
+                configSystem.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            try
+            {
+                LoginThroughTheSecurityHost();
+            }
+            finally
+            {
+                configSystem.SetValue(null, hostConfigSystem);
+            }
+        }
+
+        private static void LoginThroughTheSecurityHost()
         {
             // No host yet: the program's login ends ServerUnavailable and keeps the server address
             // its proxies are built on.
