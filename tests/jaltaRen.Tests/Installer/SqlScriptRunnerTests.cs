@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using DraleLio.Installer.Core.Actions.RegistryTasks.SqlTasks;
 using DraleLio.Installer.Core.Utilities.Wrappers;
 using jaltaRen.BAL.Settings;
@@ -41,8 +42,9 @@ namespace jaltaRen.Tests.Installer
         {
             try
             {
-                mServer.EndAcceptTcpClient(result).Close();
-                mConnections++;
+                var client = mServer.EndAcceptTcpClient(result);
+                Interlocked.Increment(ref mConnections);
+                client.Close();
                 mServer.BeginAcceptTcpClient(Accepted, null);
             }
             catch (ObjectDisposedException) { }
@@ -62,7 +64,7 @@ namespace jaltaRen.Tests.Installer
             File.WriteAllText(Path.Combine(mSqlDir, "Create Scripts", ApplyDataTableIndexesTask.cAddIndexesToCATrace), "CREATE INDEX IX_A ON A (B)\nGO\n");
 
             Assert.Throws<SqlException>(() => new SqlExecutionWrapper().RunScript(ApplyDataTableIndexesTask.cAddIndexesToCATrace));
-            Assert.True(mConnections > 0);
+            Assert.True(Volatile.Read(ref mConnections) > 0);
         }
 
         [Fact]
@@ -72,7 +74,7 @@ namespace jaltaRen.Tests.Installer
 
             var missing = Assert.Throws<FileNotFoundException>(() => new SqlExecutionWrapper().RunScript(ApplyDataTableIndexesTask.cAddIndexesToCATrace));
             Assert.Equal(Path.Combine(mSqlDir, "Create Scripts", ApplyDataTableIndexesTask.cAddIndexesToCATrace), missing.FileName);
-            Assert.Equal(0, mConnections);
+            Assert.Equal(0, Volatile.Read(ref mConnections));
         }
     }
 }
