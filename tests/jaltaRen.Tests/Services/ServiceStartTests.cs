@@ -10,28 +10,32 @@ using Xunit;
 namespace jaltaRen.Tests.Services
 {
     /// <summary>
-    /// Each service started in the console mode its own Main offers, as the README says
-    /// (projects/&lt;name&gt;/bin/&lt;Configuration&gt;/net48), with its machine settings in a private Mono
-    /// registry: the start path runs until the service's own handling of what this machine lacks
-    /// (MSMQ, the enterprise server, the music folder) is written to its log.
+    /// Each service started in the console mode its own Main offers (or under mono-service), as the
+    /// README says (projects/&lt;name&gt;/bin/&lt;Configuration&gt;/net48), with its machine settings in a
+    /// private Mono registry (the enterprise server on 127.0.0.1, where nothing answers): the start
+    /// path runs until the service's own handling of what this machine lacks (MSMQ, the enterprise
+    /// server, the music folder) is written to its log.
     /// </summary>
     public class ServiceStartTests
     {
-        private static string StartUntilLogged(string name, string args, string logFile, string expected)
+        private static string StartUntilLogged(string name, string args, string logFile, string expected, string input = null, bool monoService = false)
         {
             string dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
             string keys = Path.Combine(dir, "LocalMachine", "software", "wow6432node", "jaltaren software inc", "zenvafen");
             Directory.CreateDirectory(Path.Combine(keys, "common"));
             Directory.CreateDirectory(Path.Combine(keys, "server"));
             File.WriteAllText(Path.Combine(keys, "common", "values.xml"),
-                "<values>\n<value name=\"IsServer\"\ntype=\"string\">True</value>\n<value name=\"LogsDir\"\ntype=\"string\">" + dir + "</value>\n</values>\n");
+                "<values>\n<value name=\"IsServer\"\ntype=\"string\">True</value>\n<value name=\"LogsDir\"\ntype=\"string\">" + dir + "</value>\n" +
+                "<value name=\"EnterpriseIPAddress\"\ntype=\"string\">127.0.0.1</value>\n</values>\n");
             File.WriteAllText(Path.Combine(keys, "server", "values.xml"),
                 "<values>\n<value name=\"InstallDir\"\ntype=\"string\">" + dir + "</value>\n</values>\n");
 
             // tests/jaltaRen.Tests/bin/<Configuration>/net48 -> projects/<name>/bin/<Configuration>/net48
             var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             string exe = Path.Combine(bin.Parent.Parent.Parent.Parent.Parent.FullName, "projects", name, "bin", bin.Parent.Name, bin.Name, name + ".exe");
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
+            // a Windows service without a console mode of its own runs under mono-service, as the README says
+            var start = new ProcessStartInfo(monoService ? "mono-service" : "mono",
+                (monoService ? "--no-daemon -l:\"" + Path.Combine(dir, "service.lock") + "\" -d:\"" + dir + "\" " : string.Empty) + "\"" + exe + "\" " + args)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -42,6 +46,8 @@ namespace jaltaRen.Tests.Services
             var service = Process.Start(start);
             service.OutputDataReceived += (s, e) => { };
             service.BeginOutputReadLine();
+            if (input != null)
+                service.StandardInput.WriteLine(input);
             string log = string.Empty;
             try
             {
@@ -110,6 +116,41 @@ namespace jaltaRen.Tests.Services
             string log = StartUntilLogged("UpdaterService", "x", Path.Combine("Logs", "UpdaterService.log"), "Attempting to log into the enterprise service.");
             Assert.Contains("Begun updater setup", log);
             Assert.Contains("Attempting to log into the enterprise service.", log);
+        }
+
+        [Fact]
+        public void UpdaterServiceGivesUpItsLoginAfterThreeTriesAndGoesOnWithItsUpdateCycle()
+        {
+            string log = StartUntilLogged("UpdaterService", "x", Path.Combine("Logs", "UpdaterService.log"), "Hooking up remote events");
+            Assert.Contains("ConfigureProxy - address: net.tcp://127.0.0.1:7003/SecurityService", log);
+            Assert.Equal(2, log.Split(new[] { "LoginProcess Failed with status ServerUnavailable waiting 15 seconds" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("Login attempts exceeded maximum tries.  Continuing with update cycle.", log);
+        }
+
+        [Fact]
+        public void StorageServiceStartsNothingWhenItCannotLogIn()
+        {
+            string log = StartUntilLogged("Storage", string.Empty, "Storage.log", "Unable to Login To server", monoService: true);
+            Assert.Contains("ConfigureProxy - address: net.tcp://127.0.0.1:7003/SecurityService", log);
+            Assert.Contains("Unable to Login To server 127.0.0.1!", log);
+        }
+
+        [Fact]
+        public void SqlWriterBacksOffAndRetriesWhenItsQueuesCannotBeOpened()
+        {
+            string log = StartUntilLogged("SQLWriterService", "x", "SQLWriterService.log", "Configuration Failed. Backing off");
+            Assert.Contains("Starting service Configuration", log);
+            Assert.Contains("Configuration Failed. Backing off. Try again in 1 minute.", log);
+            Assert.DoesNotContain("Service Configured", log);
+        }
+
+        [Fact]
+        public void SipBroadcasterRetriesAFailedStartInThirtySeconds()
+        {
+            // "r" runs the service from its console loop
+            string log = StartUntilLogged("SipBroadcaster", "/console", "SipBroadcaster.log", "will restart in [30] seconds", "r");
+            Assert.Contains("Starting the MiContact Center Sip Broadcaster Service ...", log);
+            Assert.Contains("The Elderix Sip Broadcaster will restart in [30] seconds.", log);
         }
 
         [Fact]
