@@ -101,7 +101,8 @@ namespace jaltaRen.BAL.Settings
 		public static bool UpdaterIPAddressSpecified { get { return !string.IsNullOrEmpty(UpdaterIPAddress); } }
 		/// <summary>The path the installer's remote server page asks the enterprise web server for to test the connection (empty: the site's root).</summary>
 		public static string EnterpriseClientTestUrlPath { get { return Get("EnterpriseClientTestUrlPath"); } set { Set("EnterpriseClientTestUrlPath", value); } }
-		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value); } }
+		/// <summary>Stored as 0/1, as 356's registry wrapper writes it and Authentication reads it.</summary>
+		public static bool SSL { get { return GetBool("SSL"); } set { Set("SSL", value ? 1 : 0); } }
 		/// <summary>The installed language (a Lookup.Languages value), which new employees take.</summary>
 		public static int Language { get { return GetInt("Language"); } set { Set("Language", value); } }
 		public static int CloudLinkGatewayListeningPortYSE { get { return GetInt("CloudLinkGatewayListeningPortYSE"); } set { Set("CloudLinkGatewayListeningPortYSE", value); } }
