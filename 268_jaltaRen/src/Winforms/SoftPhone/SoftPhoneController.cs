@@ -457,17 +457,4 @@ namespace jaltaRen.WinForms.SoftPhone
 
     }
 
-
-
-    public struct SCRInfo
-    {
-        public SCRInfo(string ip1, string ip2)
-        {
-            mediaIp = ip1;
-            scr_ip = ip2;
-        }
-        public string mediaIp;
-        public string scr_ip;
-    }
-
 }

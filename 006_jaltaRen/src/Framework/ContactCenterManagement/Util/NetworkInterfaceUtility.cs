@@ -43,6 +43,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.Util
 
                     case Algorithm.NetworkInterface:
                         return GetFirstNetworkInterfaceMacAddress();
+
+                    case Algorithm.PerNICAndConfiguration:
+                        return GeneratePerNicAndConfigurationMacAddress(extension);
                 }
             }
 
@@ -141,7 +144,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Util
         {
             Random,
             SeededByDn,
-            NetworkInterface
+            NetworkInterface,
+            PerNICAndConfiguration
         }
 
         [Serializable]
