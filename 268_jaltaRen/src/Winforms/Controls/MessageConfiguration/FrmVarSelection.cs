@@ -229,7 +229,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
 				availableColumns[1] =  new ColumnInfo("Alarm", string.Empty, false, 99, true);
 				availableColumns[2] =  new ColumnInfo("DeviceID", string.Empty, false, 99, true);
 				availableColumns[3] =  new ColumnInfo("PerformanceVariableName", string.Empty, false, 99, true);
-                availableColumns[4] = new ColumnInfo("LowerBound", resources.GetString("ColHeader.LowerBound"), true, 0, true, SystemColors.Control);
+                availableColumns[4] = new ColumnInfo("LowerBound", resources.GetString("ColHeader.LowerBound"), true, 0, true, SystemColors.Control, null, null);
                 availableColumns[5] = new ColumnInfo("UpperBound", resources.GetString("ColHeader.UpperBound"), true, 1, false, Color.Empty, ThresholdAlarmItem.UpperBoundEditor, ThresholdAlarmItem.UpperBoundEditor);
                 availableColumns[6] = new ColumnInfo("VariableColour", resources.GetString("ColHeader.VariableAction"), true, 2, false, Color.Empty, MarqueeAlarmItem.ColourEditor, MarqueeAlarmItem.ColourViewer);
                 availableColumns[7] = new ColumnInfo("MessageColour", resources.GetString("ColHeader.MessageAction"), true, 3, false, Color.Empty, MarqueeAlarmItem.ColourEditor, MarqueeAlarmItem.ColourViewer);
