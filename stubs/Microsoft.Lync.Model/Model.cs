@@ -1,7 +1,8 @@
 // Stand-in for the Lync client SDK (Microsoft.Lync.Model). A plain stand-in for the Lync desktop
 // client, a communications program that is not on this host: LyncClient.GetClient and
 // GetAutomation fail with ClientNotFoundException as they do where Lync is not running, so the
-// program's "Lync not available" paths run. The model types hold their values for real.
+// program's "Lync not available" paths run. The model types hold their values for real. Only a
+// test that plays a running, signed-in client sets one (internal members, seen by jaltaRen.Tests).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,6 +10,8 @@ using System.Collections.ObjectModel;
 using Microsoft.Lync.Model.Conversation;
 using Microsoft.Lync.Model.Extensibility;
 using Microsoft.Lync.Model.Group;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("jaltaRen.Tests")]
 
 namespace Microsoft.Lync.Model
 {
@@ -94,8 +97,9 @@ namespace Microsoft.Lync.Model
 
         public IAsyncResult BeginPublishContactInformation(IDictionary<PublishableContactInformationType, object> values, AsyncCallback callback, object state)
         {
+            // The client hands an availability back as its number (3500, 6500, ...), not as the enum.
             foreach (KeyValuePair<PublishableContactInformationType, object> v in values)
-                Contact.SetContactInformation((ContactInformationType)Enum.Parse(typeof(ContactInformationType), v.Key.ToString()), v.Value);
+                Contact.SetContactInformation((ContactInformationType)Enum.Parse(typeof(ContactInformationType), v.Key.ToString()), v.Value is ContactAvailability ? (object)(int)(ContactAvailability)v.Value : v.Value);
             var result = new Done(state);
             if (callback != null) callback(result);
             return result;
@@ -132,21 +136,33 @@ namespace Microsoft.Lync.Model
 
     public class LyncClient
     {
+        /// <summary>The client running on this host: none, unless a test that plays one sets it.</summary>
+        internal static LyncClient Running;
+
         LyncClient() { }
+
+        /// <summary>A client signed in as selfUri, with no groups yet.</summary>
+        internal LyncClient(string selfUri)
+        {
+            ContactManager = new ContactManager();
+            ConversationManager = new ConversationManager();
+            Self = new Self(ContactManager.GetContactByUri(selfUri));
+            State = ClientState.SignedIn;
+        }
 
         public event EventHandler<ClientStateChangedEventArgs> StateChanged;
         public event EventHandler ClientDisconnected;
 
-        public ClientState State { get { return ClientState.Invalid; } }
+        public ClientState State { get; private set; } = ClientState.Invalid;
         public string Uri { get { return Self != null ? Self.Contact.Uri : null; } }
         public Self Self { get; private set; }
         public ContactManager ContactManager { get; private set; }
         public ConversationManager ConversationManager { get; private set; }
         public bool InSuppressedMode { get { return false; } }
 
-        public static LyncClient GetClient() { throw NotRunning(); }
+        public static LyncClient GetClient() { if (Running == null) throw NotRunning(); return Running; }
 
-        public static Automation GetAutomation() { throw NotRunning(); }
+        public static Automation GetAutomation() { if (Running == null) throw NotRunning(); return new Automation(); }
 
         public IAsyncResult BeginSignIn(string userUri, string domainAndUsername, string password, AsyncCallback callback, object state) { throw NotRunning(); }
 
@@ -185,6 +201,21 @@ namespace Microsoft.Lync.Model.Group
         public event EventHandler<GroupMemberChangedEventArgs> ContactAdded;
         public event EventHandler<GroupMemberChangedEventArgs> ContactRemoved;
         public IEnumerator<Contact> GetEnumerator() { return contacts.GetEnumerator(); }
+
+        internal void Add(Contact contact)
+        {
+            contacts.Add(contact);
+            contact.CustomGroups.Add(this);
+            if (ContactAdded != null) ContactAdded(this, new GroupMemberChangedEventArgs(contact));
+        }
+
+        /// <summary>Raised while the contact still lists this group, then the group is dropped from its list.</summary>
+        internal void Remove(Contact contact)
+        {
+            if (!contacts.Remove(contact)) return;
+            if (ContactRemoved != null) ContactRemoved(this, new GroupMemberChangedEventArgs(contact));
+            contact.CustomGroups.Remove(this);
+        }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
@@ -393,7 +424,7 @@ namespace Microsoft.Lync.Model.Extensibility
 
     public class Automation
     {
-        Automation() { }
+        internal Automation() { }
 
         public IAsyncResult BeginStartConversation(AutomationModalities modalities, IEnumerable<string> participantUris,
             IDictionary<AutomationModalitySettings, object> settings, AsyncCallback callback, object state)
