@@ -27,7 +27,7 @@ namespace jaltaRen.Tests.CallRecording
             return new Response { responseCode = AssignCodes.Count > 0 ? AssignCodes.Dequeue() : 100 };
         }
 
-        public GetURLResponse GetURL(GetURLRequest request) => new GetURLResponse { URL = "http://127.0.0.1/play/" + request.unit + request.port, responseCode = 100 };
+        public GetURLResponse GetURL(GetURLRequest request) => new GetURLResponse { URL = "http://127.0.0.1/api/url.asp?fldCallIndex=" + request.unit + request.port + "&MediaType=179", responseCode = 100 };
         public InitUserResponse InitUser(InitUserRequest request) => new InitUserResponse();
         public Response StartRecording(StartRequest request) => new Response();
         public Response StopRecording(StopRequest request) => new Response();
@@ -98,6 +98,21 @@ namespace jaltaRen.Tests.CallRecording
                 // An extension the recorder doesn't know is not tagged.
                 lEncore.TagRecording(new TagRecordingRequest("3001", Guid.NewGuid()));
                 Assert.Equal(3, mService.Assigned.Count);
+            }
+        }
+
+        [Fact]
+        public void GetRecordsAnswersATaggedCallWithItsPlaybackUrlKeyedByTheCallId()
+        {
+            var lCallId = Guid.NewGuid();
+            using (var lEncore = Connected())
+            {
+                Assert.Null(lEncore.GetRecords(new GetRecordsRequest { CallId = lCallId }).CallRecords);
+                lEncore.TagRecording(new TagRecordingRequest("2001", lCallId));
+
+                var lRecord = Assert.Single(lEncore.GetRecords(new GetRecordsRequest { CallId = lCallId }).CallRecords);
+                Assert.Equal(lCallId, lRecord.CallId);
+                Assert.Equal("http://127.0.0.1/api/url.asp?MediaType=179&fldPFCallId=" + lCallId, lRecord.RecordingUrl);
             }
         }
 
