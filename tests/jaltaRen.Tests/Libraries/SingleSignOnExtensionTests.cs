@@ -2,11 +2,14 @@ using System;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Configuration.Internal;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Framework.Common.Registry;
 using jaltaRen.Security.Cryptography;
 using LorraVia;
+using Microsoft.Win32;
 using Xunit;
 
 namespace jaltaRen.Tests.Libraries
@@ -25,7 +28,10 @@ namespace jaltaRen.Tests.Libraries
     /// </summary>
     public class SingleSignOnExtensionTests : IDisposable
     {
-        private readonly string mUser = Client.Username, mPassword = Client.Password, mAddress = Common.EnterpriseIPAddress;
+        private const string cCommonKey = @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common";
+        private static readonly string[] cCommonValues = { "EnterpriseIPAddress", "SSL" };
+        private readonly object[] mCommon = cCommonValues.Select(n => Registry.LocalMachine.CreateSubKey32Bit(cCommonKey).GetValue(n)).ToArray();
+        private readonly string mUser = Client.Username, mPassword = Client.Password;
         private readonly bool mRemember = Client.RememberCredentials;
         private static readonly FieldInfo cConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
         private readonly object mConfigSystem = cConfigSystem.GetValue(null);
@@ -61,7 +67,15 @@ namespace jaltaRen.Tests.Libraries
         {
             cConfigSystem.SetValue(null, mConfigSystem);
             ProxyHelper.ResetProxyTransport();
-            Common.EnterpriseIPAddress = mAddress;
+            // Saving the credentials also saves the server and SSL flag the machine's login reads: put back what stood.
+            using (RegistryKey lCommon = Registry.LocalMachine.CreateSubKey32Bit(cCommonKey))
+            {
+                for (int i = 0; i < cCommonValues.Length; i++)
+                {
+                    if (mCommon[i] == null) lCommon.DeleteValue(cCommonValues[i], false);
+                    else lCommon.SetValue(cCommonValues[i], mCommon[i]);
+                }
+            }
             Client.Username = mUser;
             Client.Password = mPassword;
             Client.RememberCredentials = mRemember;
