@@ -1,0 +1,1 @@
+<%@ WebService Class="jaltaRen.Configuration.EnterpriseServices.Communications.MessagingWebService" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="EnterpriseServicesWeb.Global" Language="C#" %>
