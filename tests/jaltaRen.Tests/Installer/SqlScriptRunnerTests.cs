@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Transactions;
 using DraleLio.Installer.Core.Actions.RegistryTasks.SqlTasks;
 using DraleLio.Installer.Core.Utilities.Wrappers;
 using jaltaRen.BAL.Settings;
@@ -63,7 +64,11 @@ namespace jaltaRen.Tests.Installer
         {
             File.WriteAllText(Path.Combine(mSqlDir, "Create Scripts", ApplyDataTableIndexesTask.cAddIndexesToCATrace), "CREATE INDEX IX_A ON A (B)\nGO\n");
 
-            Assert.Throws<SqlException>(() => new SqlExecutionWrapper().RunScript(ApplyDataTableIndexesTask.cAddIndexesToCATrace));
+            // No ambient transaction that an earlier test's thread left behind (as DataSetUtilTests).
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+            {
+                Assert.Throws<SqlException>(() => new SqlExecutionWrapper().RunScript(ApplyDataTableIndexesTask.cAddIndexesToCATrace));
+            }
             Assert.True(Volatile.Read(ref mConnections) > 0);
         }
 
