@@ -89,9 +89,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         {
                             if (d.ConnectionID != null)
                             {
-                                // In this debug branch, an inbound event without a
-                                // device-id-server entry would throw inside the Do step.
-                                if (d.ConnectionID.DeviceId == Uri || (d.CallDirection == CallDirection.Inbound && FSHelper.GetDeviceNumber(d.DeviceIds.Where(dIDs => dIDs.DeviceType == DeviceType.DeviceIdServer).FirstOrDefault().Id) == Uri))
+                                if (d.ConnectionID.DeviceId == Uri || (d.CallDirection == CallDirection.Inbound && FSHelper.GetDeviceNumber(d.DeviceIds.Where(dIDs => dIDs.DeviceType == DeviceType.DeviceIdServer).FirstOrDefault()?.Id) == Uri))
                                 {
                                     // Events with an empty originating IP are logged at Warn, and
                                     // they still pass through the IsMatch filter.

@@ -72,8 +72,21 @@ namespace jaltaRen.Tests.Routing
             }
         }
 
-        [Fact]
-        public void A_call_parked_for_the_routing_number_becomes_an_inbound_session()
+        // With debug logging on, the endpoint's Do step also looks at each inbound event (a call for
+        // another number has no device-id-server entry): the stream goes on to the next call.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void A_call_parked_for_the_routing_number_becomes_an_inbound_session(bool debugLogging)
+        {
+            var level = jaltaRen.Framework.Common.Logging.Logger.Detailed.LoggingLevel;
+            if (debugLogging)
+                jaltaRen.Framework.Common.Logging.Logger.Detailed.LoggingLevel = jaltaRen.Framework.Common.Logging.Level.Debug;
+            try { ParkedCallBecomesAnInboundSession(); }
+            finally { jaltaRen.Framework.Common.Logging.Logger.Detailed.LoggingLevel = level; }
+        }
+
+        private static void ParkedCallBecomesAnInboundSession()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

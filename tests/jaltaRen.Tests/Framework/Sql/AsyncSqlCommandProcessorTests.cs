@@ -37,6 +37,7 @@ namespace jaltaRen.Tests.Framework.Sql
         {
             string token = "Tests." + Guid.NewGuid().ToString("N");
             var medium = new CollectingMedium();
+            var level = Logger.Detailed.LoggingLevel;
             Logger.Detailed.LoggingLevel = Level.Trace;
             Logger.Detailed.AddLoggerMedium(Level.Trace, medium, token);
             try
@@ -57,6 +58,7 @@ namespace jaltaRen.Tests.Framework.Sql
             finally
             {
                 Logger.Detailed.RemoveLoggingMedium(token);
+                Logger.Detailed.LoggingLevel = level;
             }
         }
     }
