@@ -9,6 +9,8 @@ namespace Elderix.RenvoVik
 	{
 		public static void RegisterRoutes(RouteCollection routes)
 		{
+			// the library holds every site's controllers: this site's are found first
+			ControllerBuilder.Current.DefaultNamespaces.Add("Elderix.RenvoVik.Controllers");
 			routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
 
 			//this stuff needed for .net mvc view support

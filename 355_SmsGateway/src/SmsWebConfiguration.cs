@@ -1,6 +1,8 @@
 using System;
 using System.Net.Http.Formatting;
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
 using System.Web.Http.SelfHost;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -54,6 +56,9 @@ namespace Sms.Gateway
             configuration.MaxReceivedMessageSize = Int32.MaxValue;
 
             // Web API routes
+            // (the library holds every site's controllers: the gateway maps its own)
+            configuration.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(t => t != null && t.Namespace == typeof(Controllers.ConfigurationController).Namespace
+                && t.IsClass && t.IsVisible && !t.IsAbstract && typeof(IHttpController).IsAssignableFrom(t)));
             configuration.MapHttpAttributeRoutes();
 
             // Attribute routes are mapped first, and this convention route covers controllers

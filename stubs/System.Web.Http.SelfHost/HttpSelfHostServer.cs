@@ -55,11 +55,16 @@ namespace System.Web.Http.SelfHost
         /// <summary>
         /// Web API looks for controllers among every type of the loaded assemblies; a type whose
         /// members name an assembly that this runtime lacks (WPF under Mono) throws there. Such a
-        /// type is passed over, as Web API already does for assemblies that fail to load.
+        /// type is passed over, as Web API already does for assemblies that fail to load. Only Web API's
+        /// default resolver is so replaced.
         /// </summary>
         static void TolerateUnloadableTypes(HttpConfiguration configuration)
         {
-            if (configuration.Services.GetHttpControllerTypeResolver()?.GetType() != typeof(DefaultHttpControllerTypeResolver)) return;
+            var resolver = configuration.Services.GetHttpControllerTypeResolver();
+            if (resolver?.GetType() != typeof(DefaultHttpControllerTypeResolver)) return;
+            // a resolver that the configuration made with its own predicate stays as it is
+            var predicate = (Predicate<Type>)typeof(DefaultHttpControllerTypeResolver).GetProperty("IsControllerTypePredicate", Reflection.BindingFlags.Instance | Reflection.BindingFlags.NonPublic).GetValue(resolver);
+            if (predicate.Method.DeclaringType != typeof(DefaultHttpControllerTypeResolver)) return;
             configuration.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(t =>
             {
                 try

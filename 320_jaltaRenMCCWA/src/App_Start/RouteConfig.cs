@@ -11,6 +11,8 @@ namespace jaltaRen.MCCWA.App_Start
     {
         public static void RegisterRoutes(RouteCollection routes)
         {
+            // the library holds every site's controllers: this site's are found first
+            ControllerBuilder.Current.DefaultNamespaces.Add("jaltaRen.MCCWA.Controllers");
             // Resource handlers and static files are excluded before any controller route so they
             // are never routed to a controller.
             routes.IgnoreRoute("{resource}.axd/{*pathInfo}");

@@ -1,4 +1,6 @@
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
 
 namespace jaltaRen.MCCWA.App_Start
 {
@@ -10,6 +12,9 @@ namespace jaltaRen.MCCWA.App_Start
     {
         public static void Register(HttpConfiguration config)
         {
+            // the library holds every site's controllers: this site maps its own
+            config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(t => t != null && t.Namespace != null && t.Namespace.StartsWith("jaltaRen.MCCWA.Controllers")
+                && t.IsClass && t.IsVisible && !t.IsAbstract && typeof(IHttpController).IsAssignableFrom(t)));
 
             // ---- EmailAttachment Specific ----
             // Must come before DefaultApi
