@@ -237,11 +237,11 @@ namespace jaltaRen.ConfigHarvest
                                 var relativeFilePathStartingIndex = fileData.Path.IndexOf("ZENVAFEN", 0, System.StringComparison.InvariantCultureIgnoreCase);
                                 if (relativeFilePathStartingIndex > 0)
                                 {
-                                    // The +4 skips "ZENVAFEN" and the following separator. For example,
+                                    // The +9 skips "ZENVAFEN" and the following separator. For example,
                                     // "C:\Apps\ZENVAFEN\Agent\Agent.exe.config" gives
                                     // "Agent\Agent.exe.config". This keeps the stored path
                                     // independent of the install root.
-                                    var configFilePath = fileData.Path.Substring(relativeFilePathStartingIndex + 4);
+                                    var configFilePath = fileData.Path.Substring(relativeFilePathStartingIndex + 9);
                                     var configXDoc = XDocument.Load(fileData.Path);
                                     if (configXDoc != null)
                                     {
