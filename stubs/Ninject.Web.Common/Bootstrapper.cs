@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
+using Ninject.Activation.Caching;
 using Ninject.Syntax;
 
 namespace Ninject.Web.Common
@@ -42,7 +43,7 @@ namespace Ninject.Web.Common
     {
         public void Init(HttpApplication application)
         {
-            application.EndRequest += (sender, e) => StandardKernel.ClearScope(((HttpApplication)sender).Context);
+            application.EndRequest += (sender, e) => new Bootstrapper().Kernel?.Components.Get<ICache>().Clear(((HttpApplication)sender).Context);
         }
 
         public void Dispose()
