@@ -1,7 +1,5 @@
 using System.Threading;
 using System.Web.Http;
-using System.Web.Http.ExceptionHandling;
-using System.Web.Http.Owin;
 using CloudLinkProxy.App_Start;
 using CloudLinkProxy.Infrastructure;
 using CloudLinkProxy.Infrastructure.Tracing;
@@ -31,16 +29,7 @@ namespace CloudLinkProxy
 
             app.Use(typeof(PerformanceCounterMiddleware));
             app.Use(typeof(ApiLoggingMiddleware));
-            // Web API's OWIN adapter as UseWebApi adds it (UseWebApi itself takes the strong-named
-            // Owin.IAppBuilder, which the Owin stand-in cannot be)
-            app.Use(typeof(HttpMessageHandlerAdapter), new HttpMessageHandlerOptions
-            {
-                MessageHandler = new HttpServer(config),
-                BufferPolicySelector = new OwinBufferPolicySelector(),
-                ExceptionLogger = ExceptionServices.GetLogger(config),
-                ExceptionHandler = ExceptionServices.GetHandler(config),
-                AppDisposing = onAppDisposingToken
-            });
+            app.UseWebApi(config);
             _ = kernel.Get<IServerConnection>().ConnectAsync(SynchronizationContext.Current, onAppDisposingToken);
         }
     }

@@ -1,0 +1,187 @@
+// Stand-in for Microsoft.Owin.Host.SystemWeb: before the application starts, registers a module that
+// builds the OWIN pipeline once from the site's startup class (appSetting owin:AppStartup, else the
+// assembly's OwinStartupAttribute; none, or owin:AutomaticAppStartup = false: the module stays out of
+// the way) with Katana's own AppBuilder, and runs every request through it as an OWIN environment
+// before the request's handler is chosen. A request that reaches the pipeline's end goes on to the
+// site's own handlers (routes, pages), as with the real host; any other is completed with the
+// pipeline's response, buffered and written when the pipeline is done.
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Web;
+using System.Web.Compilation;
+using Microsoft.Owin;
+using Owin;
+using AppFunc = System.Func<System.Collections.Generic.IDictionary<string, object>, System.Threading.Tasks.Task>;
+
+[assembly: PreApplicationStartMethod(typeof(Microsoft.Owin.Host.SystemWeb.PreApplicationStart), "Initialize")]
+
+namespace Microsoft.Owin.Host.SystemWeb
+{
+    public static class PreApplicationStart
+    {
+        public static void Initialize()
+        {
+            HttpApplication.RegisterModule(typeof(OwinHttpModule));
+        }
+    }
+
+    public sealed class OwinHttpModule : IHttpModule
+    {
+        private static readonly Lazy<AppFunc> Pipeline = new Lazy<AppFunc>(BuildPipeline, LazyThreadSafetyMode.ExecutionAndPublication);
+        private static readonly CancellationTokenSource AppDisposing = new CancellationTokenSource();
+
+        public void Init(HttpApplication context)
+        {
+            if (Pipeline.Value == null) return;
+            var run = new EventHandlerTaskAsyncHelper(async (sender, e) =>
+            {
+                var application = (HttpApplication)sender;
+                if (await new OwinHttpHandler(Pipeline.Value).ProcessRequestAsync(application.Context)) application.CompleteRequest();
+            });
+            context.AddOnPostResolveRequestCacheAsync(run.BeginEventHandler, run.EndEventHandler);
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => AppDisposing.Cancel();
+        }
+
+        public void Dispose()
+        {
+        }
+
+        private static AppFunc BuildPipeline()
+        {
+            if (string.Equals(ConfigurationManager.AppSettings["owin:AutomaticAppStartup"], "false", StringComparison.OrdinalIgnoreCase))
+                return null;
+            var startupType = FindStartup();
+            if (startupType == null) return null;
+
+            var app = (IAppBuilder)Activator.CreateInstance(Type.GetType("Microsoft.Owin.Builder.AppBuilder, Microsoft.Owin", true));
+            app.Properties["host.OnAppDisposing"] = AppDisposing.Token;
+            app.Properties["host.AppName"] = HttpRuntime.AppDomainAppId;
+            app.Properties["owin.Version"] = "1.0";
+            app.Properties["builder.DefaultApp"] = new AppFunc(env => { env[OwinHttpHandler.PassedOn] = true; return Task.FromResult(0); });
+            var startup = Activator.CreateInstance(startupType);
+            startupType.GetMethod("Configuration", new[] { typeof(IAppBuilder) }).Invoke(startup, new object[] { app });
+            return (AppFunc)app.Build(typeof(AppFunc));
+        }
+
+        private static Type FindStartup()
+        {
+            var named = ConfigurationManager.AppSettings["owin:AppStartup"];
+            var assemblies = BuildManager.GetReferencedAssemblies().Cast<Assembly>().ToList();
+            if (!string.IsNullOrEmpty(named))
+            {
+                return assemblies.Select(a => a.GetType(named, false)).FirstOrDefault(t => t != null)
+                    ?? throw new EntryPointNotFoundException("The OWIN startup class " + named + " was not found.");
+            }
+            var found = assemblies.SelectMany(a => a.GetCustomAttributes(typeof(OwinStartupAttribute), false).Cast<OwinStartupAttribute>()).ToList();
+            if (found.Count > 1)
+                throw new EntryPointNotFoundException("More than one OwinStartupAttribute: name the startup class in appSetting owin:AppStartup.");
+            return found.FirstOrDefault()?.StartupType;
+        }
+    }
+
+    /// <summary>
+    /// One request through the OWIN pipeline: the environment of the OWIN 1.0 keys from the request,
+    /// the status, headers and buffered body written back when the pipeline's task ends.
+    /// </summary>
+    public sealed class OwinHttpHandler : IHttpAsyncHandler
+    {
+        private readonly AppFunc mApp;
+
+        public OwinHttpHandler(AppFunc app)
+        {
+            mApp = app;
+        }
+
+        public bool IsReusable => false;
+
+        public void ProcessRequest(HttpContext context)
+        {
+            ProcessRequestAsync(context).GetAwaiter().GetResult();
+        }
+
+        public IAsyncResult BeginProcessRequest(HttpContext context, AsyncCallback cb, object extraData)
+        {
+            var tcs = new TaskCompletionSource<object>(extraData);
+            ProcessRequestAsync(context).ContinueWith(t =>
+            {
+                if (t.IsFaulted) tcs.TrySetException(t.Exception.InnerExceptions);
+                else tcs.TrySetResult(null);
+                cb?.Invoke(tcs.Task);
+            });
+            return tcs.Task;
+        }
+
+        public void EndProcessRequest(IAsyncResult result)
+        {
+            ((Task)result).GetAwaiter().GetResult();
+        }
+
+        internal const string PassedOn = "host.PassedOn";
+
+        /// <summary>False, with nothing written, when the request reached the pipeline's end.</summary>
+        internal async Task<bool> ProcessRequestAsync(HttpContext context)
+        {
+            var request = context.Request;
+            var requestHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+            foreach (string key in request.Headers)
+                requestHeaders[key] = request.Headers.GetValues(key);
+            var responseHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+            var responseBody = new MemoryStream();
+            var onSendingHeaders = new List<Tuple<Action<object>, object>>();
+            var pathBase = request.ApplicationPath == "/" ? string.Empty : request.ApplicationPath;
+
+            var env = new Dictionary<string, object>(StringComparer.Ordinal)
+            {
+                ["owin.Version"] = "1.0",
+                ["owin.RequestMethod"] = request.HttpMethod,
+                ["owin.RequestScheme"] = request.Url.Scheme,
+                ["owin.RequestPathBase"] = pathBase,
+                ["owin.RequestPath"] = request.Path.Substring(pathBase.Length),
+                ["owin.RequestQueryString"] = request.Url.Query.TrimStart('?'),
+                ["owin.RequestProtocol"] = request.ServerVariables["SERVER_PROTOCOL"] ?? "HTTP/1.1",
+                ["owin.RequestHeaders"] = requestHeaders,
+                ["owin.RequestBody"] = request.InputStream,
+                ["owin.ResponseHeaders"] = responseHeaders,
+                ["owin.ResponseBody"] = responseBody,
+                ["owin.ResponseStatusCode"] = 200,
+                ["owin.CallCancelled"] = CancellationToken.None,
+                ["server.RemoteIpAddress"] = request.UserHostAddress,
+                ["server.LocalPort"] = request.Url.Port.ToString(),
+                ["server.IsLocal"] = request.IsLocal,
+                // an anonymous request carries no user
+                ["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : null,
+                ["server.OnSendingHeaders"] = new Action<Action<object>, object>((callback, state) => onSendingHeaders.Add(Tuple.Create(callback, state))),
+                ["System.Web.HttpContextBase"] = new HttpContextWrapper(context)
+            };
+
+            await mApp(env);
+            if (env.ContainsKey(PassedOn)) return false;
+
+            for (var i = onSendingHeaders.Count - 1; i >= 0; i--)
+                onSendingHeaders[i].Item1(onSendingHeaders[i].Item2);
+
+            var response = context.Response;
+            response.StatusCode = (int)env["owin.ResponseStatusCode"];
+            if (env.TryGetValue("owin.ResponseReasonPhrase", out var reason) && reason is string phrase && phrase.Length > 0)
+                response.StatusDescription = phrase;
+            foreach (var header in responseHeaders)
+            {
+                if (string.Equals(header.Key, "Content-Type", StringComparison.OrdinalIgnoreCase))
+                    response.ContentType = header.Value.FirstOrDefault();
+                else if (!string.Equals(header.Key, "Content-Length", StringComparison.OrdinalIgnoreCase))
+                    foreach (var value in header.Value)
+                        response.AppendHeader(header.Key, value);
+            }
+            response.TrySkipIisCustomErrors = true;
+            responseBody.Position = 0;
+            responseBody.CopyTo(response.OutputStream);
+            return true;
+        }
+    }
+}
