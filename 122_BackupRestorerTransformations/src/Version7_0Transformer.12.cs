@@ -185,7 +185,7 @@ namespace BackupRestorer.Transformations
 
 				// Deferred query. Count() runs it once and the foreach runs it again, so the
 				// filter is evaluated twice.
-				IEnumerable<DataRow> listPremiumEmployees = aTransformedData.Tables["tblConfig_Employee"].AsEnumerable().Where(row => (row["FKWorkLoad"] == System.DBNull.Value) && ((int)row["LicenseType"] == (int)LicenseGroup.Premium));
+				IEnumerable<DataRow> listPremiumEmployees = aTransformedData.Tables["tblConfig_Employee"].AsEnumerable().Where(row => (row["FKWorkLoad"] == System.DBNull.Value) && ((int)row["LicenseType"] == (int)Pre8EmployeeLicenseType.Premium));
 
 				Logger.Log(Level.Info, "Number of premium employees without workload -> " + listPremiumEmployees.Count());
 

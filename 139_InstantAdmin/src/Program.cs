@@ -363,7 +363,7 @@ namespace InstantAdmin
         }
         static void MakeEmployeeAnAdministrator(Employee employee)
         {
-            employee.SupervisorLicense = EmployeeSupervisorLicenseType.Premium;
+            employee.SupervisorLicense = EmployeeSupervisorLicenseType.Enterprise;
             var roles = new SecurityRoleCollection().Where(SecurityRole.Properties.IsSystem, true).Load();
             // An employee already holding any system role keeps it; only otherwise is it replaced.
             if (roles.Any(aRole => employee.SecurityRoleRefId == aRole.ID))

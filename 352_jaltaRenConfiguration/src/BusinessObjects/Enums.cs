@@ -116,13 +116,16 @@ namespace jaltaRen.Configuration.BusinessObjects
     public enum TelephonyEndPointType
     {
         DeskPhone,
-        Softphone
+        Softphone,
+        Disabled = 2,
+        PhoneSystem = 3,
     };
 
     public enum LicenseExtensionType
     {
         None,
         Costed,
-        Resilient
+        Resilient,
+        NonCosted = 3,
     };
 }

@@ -26,6 +26,19 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 		/// <summary>
 		/// premium enterprise license
 		/// </summary>
-		Premium = 1
+		Premium = 1,
+		Disabled = 2,
+		Any = 3,
+		All = 4,
+		Corteva = 5,
+		Advanced = 6,
+		Ivr = 7,
+		Professional = 8,
+		DISABLED = 9,
+		VWM_ENABLED = 10,
+		IVRPremium = 11,
+		IVRStandard = 12,
+		PremiumIVR = 13,
+		WorkflowLicense = 14,
 	}
 }
