@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Net;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Workforce;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Framework.Common.Logging;
 using System.Web;
-using jaltaRen.Configuration.BusinessObjects.Administration.SecurityListManagement;
-using jaltaRen.Server.Common.Security;
 using System.Linq;
 
 /// <summary>

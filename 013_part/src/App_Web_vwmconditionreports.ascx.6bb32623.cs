@@ -451,7 +451,7 @@ public class VWMConditionReports : global::System.Web.UI.UserControl {
         } else if (cboCallFlow.SelectedIndex == 0) {
             CallflowCollection callflows = GetLicensedCallflows();
             if (callflows.Count > 0) {
-                callflowIds = string.Join(",", callflows.Where(i => i.EnableValidationRule).Select(c => c.ID.ToString()).ToArray());
+                callflowIds = string.Join(",", callflows.Cast<Callflow>().Where(i => i.EnableValidationRule).Select(c => c.ID.ToString()).ToArray());
             }
         }
         if (mSelectedReportType.ReportId == ReportIndentifiers.VWMConditionByBranch || mSelectedReportType.ReportId == ReportIndentifiers.VWMConditionByBranchTrend) {

@@ -11,6 +11,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using Resources;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Reporting.Rendering;
 using Configuration = jaltaRen.Configuration;

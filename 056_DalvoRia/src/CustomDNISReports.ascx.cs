@@ -877,7 +877,7 @@ namespace DalvoRia
                             objReport = new jaltaRen.BAL.Client.ReportingServices.ReportStandard();
 
                             objReport.ReportIdentifier = m_eReportID;
-                            objReport.DeviceType = m_eDeviceType;
+                            objReport.DeviceType = (jaltaRen.BAL.DeviceTypes)m_eDeviceType;
 
                             // The list item value must parse as a Guid; the Guid constructor
                             // throws on any other text, so the DNIS list must be bound with key
@@ -949,7 +949,7 @@ namespace DalvoRia
                         objReport = new jaltaRen.BAL.Client.ReportingServices.ReportStandard();
 
                         objReport.ReportIdentifier = m_eReportID;
-                        objReport.DeviceType = m_eDeviceType;
+                        objReport.DeviceType = (jaltaRen.BAL.DeviceTypes)m_eDeviceType;
 
                         //DNIS Groups are allowed to go down one level to all the sub DNIS. In this case, the cboDNIS.SelectedItem is only going to have one item.
                         objReport.DeviceKey = new System.Guid(cboDNIS.SelectedItem.Value);

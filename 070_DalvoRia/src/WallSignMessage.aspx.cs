@@ -205,7 +205,7 @@ namespace DalvoRia
 			DataTable dt;
 			ListControl aList;
 
-			dt = jaltaRen.Lookup.Utility.getAllWallSignColors(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+			dt = jaltaRen.Lookup.Utility.getAllWallSignColors(SiteConfig.getConnectionString());
 			// Each lookup table has its Name column replaced with text for the session language,
 			// keyed by Pkey.
 			dt = new jaltaRen.Lookup.Translation.WallSignColor(Utility.getSessionLangCodeAsEnum()).replaceDataTableColumnValue("Pkey", "Name", dt);
@@ -213,32 +213,32 @@ namespace DalvoRia
 			Utility.BindData(ref aList, ref dt, false, "");
 			this.lstColor = (ListBox) aList;
 
-            dt = jaltaRen.Lookup.Utility.getAllWallSignEffect(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+            dt = jaltaRen.Lookup.Utility.getAllWallSignEffect(SiteConfig.getConnectionString());
             dt = new jaltaRen.Lookup.Translation.WallSignEffect(Utility.getSessionLangCodeAsEnum()).replaceDataTableColumnValue("Pkey", "Name", dt);
             aList = lstEffects;
             Utility.BindData(ref aList, ref dt, false, "");
             this.lstEffects = (ListBox)aList;
 
-            dt = jaltaRen.Lookup.Utility.getAllWallSignMiscDisplayMode(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+            dt = jaltaRen.Lookup.Utility.getAllWallSignMiscDisplayMode(SiteConfig.getConnectionString());
             dt = new jaltaRen.Lookup.Translation.WallSignMiscDisplayMode(Utility.getSessionLangCodeAsEnum()).replaceDataTableColumnValue("Pkey", "Name", dt);
             aList = lstMisc;
             Utility.BindData(ref aList, ref dt, false, "");
             this.lstMisc = (ListBox)aList;
 
-            dt = jaltaRen.Lookup.Utility.getAllWallSignPosition(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+            dt = jaltaRen.Lookup.Utility.getAllWallSignPosition(SiteConfig.getConnectionString());
             dt = new jaltaRen.Lookup.Translation.WallSignPosition(Utility.getSessionLangCodeAsEnum()).replaceDataTableColumnValue("Pkey", "Name", dt);
             aList = lstPosition;
             Utility.BindData(ref aList, ref dt, false, "");
             this.lstPosition = (ListBox)aList;
 
-            dt = jaltaRen.Lookup.Utility.getAllWallSignSpecialDisplayMode(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+            dt = jaltaRen.Lookup.Utility.getAllWallSignSpecialDisplayMode(SiteConfig.getConnectionString());
             dt = new jaltaRen.Lookup.Translation.WallSignSpecialDisplayMode(Utility.getSessionLangCodeAsEnum()).replaceDataTableColumnValue("Pkey", "Name", dt);
             aList = lstSpecial;
             Utility.BindData(ref aList, ref dt, false, "");
             this.lstSpecial = (ListBox)aList;
 
             jaltaRen.WallBoard.Data.WallSignVariable aWV;
-			aWV = new jaltaRen.WallBoard.Data.WallSignVariable(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+			aWV = new jaltaRen.WallBoard.Data.WallSignVariable(SiteConfig.getConnectionString());
 			aList = lstVars;
 			// Variables are loaded for the site from the query string; changing the site in Add
 			// mode reloads them.
@@ -248,7 +248,7 @@ namespace DalvoRia
 			aWV = null;
 
 			jaltaRen.Enterprise.Data.Site aSite;
-			aSite = new jaltaRen.Enterprise.Data.Site(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString(), RoleId);
+			aSite = new jaltaRen.Enterprise.Data.Site(SiteConfig.getConnectionString(), RoleId);
 			aList = cboSite;
 			dt = aSite.getAll();
 			Utility.BindData(ref aList, ref dt, false, "");
@@ -259,7 +259,7 @@ namespace DalvoRia
 
 		private void GetData()
 		{
-			jaltaRen.WallBoard.Business.WallSignMessage aMSG = new jaltaRen.WallBoard.Business.WallSignMessage(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString(), new Guid(ViewState[VIEWSTATE_ID].ToString()));
+			jaltaRen.WallBoard.Business.WallSignMessage aMSG = new jaltaRen.WallBoard.Business.WallSignMessage(SiteConfig.getConnectionString(), new Guid(ViewState[VIEWSTATE_ID].ToString()));
 
 		    txtMessageName.Text = aMSG.Name;
 			txtMsgContents.Text = aMSG.MessageContents;
@@ -279,7 +279,7 @@ namespace DalvoRia
 		{
 			Guid aGuid;
 			jaltaRen.WallBoard.Data.WallSignMessage aWM;
-			aWM = new jaltaRen.WallBoard.Data.WallSignMessage(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+			aWM = new jaltaRen.WallBoard.Data.WallSignMessage(SiteConfig.getConnectionString());
 			// The count is taken for the site held in view state from the query string, not for
 			// the site currently chosen in the drop-down.
 			DataTable dt = aWM.GetAll(new Guid(ViewState[VIEWSTATE_SITEID].ToString()));
@@ -295,7 +295,7 @@ namespace DalvoRia
 			else //Make sure the WallBoard Message isn't used in any plans
 			{
 				aGuid = new Guid(ViewState[VIEWSTATE_ID].ToString());
-				if(jaltaRen.DataUtilities.IsMessageUsedByPlan(aGuid,jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString())) 
+				if(jaltaRen.DataUtilities.IsMessageUsedByPlan(aGuid,SiteConfig.getConnectionString())) 
 				{
 					this.ucServerValidator.IsValid = false; 
 					this.ucServerValidator.HeaderText = Resources.ZENVAFENWebstrings._241;
@@ -344,7 +344,7 @@ namespace DalvoRia
 				{
 					case (int) StateManagement.Add:
 					{
-						aMSG = new jaltaRen.WallBoard.Business.WallSignMessage(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+						aMSG = new jaltaRen.WallBoard.Business.WallSignMessage(SiteConfig.getConnectionString());
 						FillPropertiesForSave(ref aMSG);
 						// After the first save the page switches itself to Edit mode with the new
 						// key, so a second save on the same page updates that record instead of
@@ -359,7 +359,7 @@ namespace DalvoRia
 					}
 					case (int) StateManagement.Edit:
 					{
-						aMSG = new jaltaRen.WallBoard.Business.WallSignMessage(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString(),new Guid(ViewState[VIEWSTATE_ID].ToString()));
+						aMSG = new jaltaRen.WallBoard.Business.WallSignMessage(SiteConfig.getConnectionString(),new Guid(ViewState[VIEWSTATE_ID].ToString()));
 						FillPropertiesForSave(ref aMSG);
 						aMSG.Update();
 						break;
@@ -414,7 +414,7 @@ namespace DalvoRia
 		private void	cboSite_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			jaltaRen.WallBoard.Data.WallSignVariable aWV;
-			aWV = new jaltaRen.WallBoard.Data.WallSignVariable(jaltaRen.Configuration.EnterpriseServices.Configuration.PhoneSolutions.SiteConfig.getConnectionString());
+			aWV = new jaltaRen.WallBoard.Data.WallSignVariable(SiteConfig.getConnectionString());
 			// Only the variables list follows a site change; the other lookup lists are not
 			// site-specific here.
 			lstVars.DataSource = aWV.GetAll(new Guid(cboSite.SelectedItem.Value.ToString()));

@@ -821,7 +821,7 @@ namespace DalvoRia
             agentGroups = new AgentGroupCollection().Load();
          }
 
-         var agIds = agentGroups.Select(group => group.ID).ToList();
+         var agIds = agentGroups.Cast<AgentGroup>().Select(group => group.ID).ToList();
 
          // Rows are collected into a list before any is deleted, because deleting while
          // enumerating the table throws. AcceptChanges removes each row at once, so the loop below

@@ -40,6 +40,7 @@ namespace jaltaRen.RDL
         DeviceTypes = 26,
         FKDevice = 27,
         FKSecondaryDevice = 28,
-        FKInterval = 29
+        FKInterval = 29,
+        ReportMode = 30,
     }
 }

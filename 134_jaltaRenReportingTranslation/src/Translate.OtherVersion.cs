@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using CallDirection = jaltaRen.Lookup.CallDirection;
 
 namespace jaltaRen.Reporting.Translation
 {
@@ -821,7 +822,7 @@ namespace jaltaRen.Reporting.Translation
                     resourceValue = "CDRDispositionAgentDecline";
                     break;
 
-                case (int)ReportingDisposition.Interflown:
+                case (int)ReportingDisposition.Interflow:
                     resourceValue = "CDRDispositionInterflow";
                     break;
 
@@ -833,7 +834,7 @@ namespace jaltaRen.Reporting.Translation
                     resourceValue = "CDRDispositionUnavailable";
                     break;
 
-                case (int)ReportingDisposition.Answered:
+                case (int)ReportingDisposition.AgentAnswer:
                     resourceValue = "CDRDispositionAgentAnswer";
                     break;
 
@@ -841,7 +842,7 @@ namespace jaltaRen.Reporting.Translation
                     resourceValue = "CDRDispositionEmailPark";
                     break;
 
-                case (int)ReportingDisposition.AcountCode:
+                case (int)ReportingDisposition.AccountCode:
                     resourceValue = "CDRDispositionAccountCode";
                     break;
 
@@ -853,11 +854,11 @@ namespace jaltaRen.Reporting.Translation
                     resourceValue = "CDRDispositionComplete";
                     break;
 
-                case (int)ReportingDisposition.Abandoned:
+                case (int)ReportingDisposition.Abandon:
                     resourceValue = "CDRDispositionAbandon";
                     break;
 
-                case (int)ReportingDisposition.WorkTimer:
+                case (int)ReportingDisposition.Worktimer:
                     resourceValue = "CDRDispositionWorkTimer";
                     break;
 
@@ -1052,7 +1053,7 @@ namespace jaltaRen.Reporting.Translation
 
             // Enum.GetValues returns the members sorted by their underlying value, not in
             // declaration order.
-            Array causeList = Enum.GetValues(typeof(ReportingDisposition));
+            Array causeList = System.Enum.GetValues(typeof(ReportingDisposition));
             foreach (var members in causeList)
             {
                 // Each caption goes through GetCDRCauseByValue, so a member without a case or a

@@ -27,7 +27,13 @@ namespace DalvoRia
             Messages    = 2,
             Plan        = 3,
             None        = 4,
-            Sign        = 5
+            Sign        = 5,
+            ACDVariable = 6,
+            SecondLevel = 7,
+            SiteGroup = 8,
+            WallBoardMessage = 9,
+            WallSignGroup = 10,
+            WallSignPlan = 11,
         }
 
         #endregion

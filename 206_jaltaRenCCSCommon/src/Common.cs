@@ -410,7 +410,10 @@ namespace jaltaRen.CCS.Common
 		Rejected = 4,
 		Pending = 5,
 		Approved = 6,
-		Denied = 7
+		Denied = 7,
+		Submitted = 8,
+		BidAccepted = 9,
+		BidRejected = 10,
 	}
 
 	public enum InsertMode: byte
@@ -501,7 +504,10 @@ namespace jaltaRen.CCS.Common
 		Available = 1,
 		Bid = 2,
 		Submitted = 3,
-		Changed = 4
+		Changed = 4,
+		// the board's request state of a plain bid (read back as RequestState.TakeShift 1) and of a swap (RequestState.Trade 2)
+		Pending = 1,
+		Commited = 2,
 	}
 
 	public enum PortalEventType: int
@@ -511,7 +517,11 @@ namespace jaltaRen.CCS.Common
 		TimeOftelviLorCancelled = 2,
 		AvailabilityChanged = 3,
 		ShiftBidAdded = 4,
-		ShiftBidRemoved = 5
+		ShiftBidRemoved = 5,
+		BidStatusUpdated = 6,
+		DataSync = 7,
+		ShiftBidAcceptReject = 8,
+		UnlockShift = 9,
 	}
 
 	public enum ScheduleView: byte 

@@ -603,7 +603,7 @@ namespace DalvoRia
                             // succeeds for any offered item.
                             withBlock5.CountDown = System.Convert.ToInt32(cboCountDown.SelectedItem.Value);
                             customerDialogPkey = withBlock5.AddNew();
-                            ChangeManager.NotifyEntityChanged(Wallboard.Empty, customerDialogPkey, EntityDataChangeType.Created);
+                            ChangeManager.NotifyEntityChanged(Wallboard.Empty, customerDialogPkey, EntityDataChangeType.Add);
                         }
                         svc = null;
                         break;
@@ -639,7 +639,7 @@ namespace DalvoRia
                             jaltaRen.Enterprise.Business.Site site = new jaltaRen.Enterprise.Business.Site(SiteConfig.getConnectionString(), new Guid(ViewState[VIEWSTATE_ID].ToString()), RoleId);
                             aBaseSite.InnerText = Resources.ZENVAFENWebstrings._1328 + " " + site.Name;
                             site = null;
-                            ChangeManager.NotifyEntityChanged(Wallboard.Empty, customerDialogPkey, EntityDataChangeType.Updated);
+                            ChangeManager.NotifyEntityChanged(Wallboard.Empty, customerDialogPkey, EntityDataChangeType.Edit);
                             Utility.FireWallBoardEvent(WallboardCommandTypes.Reload, customerDialogPkey, string.Empty);
                         }
                         svc = null;

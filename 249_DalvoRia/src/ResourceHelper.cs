@@ -24,6 +24,15 @@ namespace DalvoRia
 
         // The following represent the resource strings in the ZENVAFENWebstrings global
         // resources.  These strings are accessed via their resource id
+        // The ids of the scheduled report pages' navigation links (past the last string of
+        // ZENVAFENWebstrings: no file gives their numbers).
+        public static class PageKeys
+        {
+            public const int MAIN_MENU_SCHEDULED_REPORT_TASKS = 4031;
+            public const int DAILY_SCHEDULED_REPORTED_TASKS = 4032;
+            public const int REPORT_SCHEDULE_SCHEDULER = 4033;
+        }
+
         public const int RESOURCE_TOOLS = 8;
         public const int RESOURCE_PASSWORD = 79;
         public const int RESOURCE_ACCOUNT_CODE = 92;                      // "Account Code"

@@ -22,7 +22,7 @@ namespace DalvoRia
     {
         public TeamCollection LoadTeamsOfSchedule(Guid aScheduleUID)
         {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, aScheduleUID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceTeam).Load().Select(team => team.DeviceID).ToList();
+            IEnumerable<Guid> amList = new AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, aScheduleUID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceTeam).Load().Cast<AutoMailer>().Select(team => team.DeviceID).ToList();
 
             TeamCollection teamCollInstance = new jaltaRen.Configuration.BusinessObjects.TeamCollection().WhereIn(Team.Properties.ID, amList).OrderBy(Team.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
             return teamCollInstance;
@@ -30,19 +30,19 @@ namespace DalvoRia
 
         public EmployeeGroupCollection LoadEmployeeGroupsOfSchedule(Guid aScheduleUID)
         {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, aScheduleUID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceAgentGroup).Load().Select(empgrp => empgrp.DeviceID).ToList();
+            IEnumerable<Guid> amList = new AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, aScheduleUID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceAgentGroup).Load().Cast<AutoMailer>().Select(empgrp => empgrp.DeviceID).ToList();
             EmployeeGroupCollection empGrpCollInstance = new jaltaRen.Configuration.BusinessObjects.EmployeeGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, amList).OrderBy(MediaEntities.AgentGroup.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
             return empGrpCollInstance;
         }
         public MediaEntities.AgentGroupCollection LoadAgentGroupsOfSchedule(Guid ScheduleID)
         {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, ScheduleID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceMediaAgentGroup).Load().Select(grp => grp.DeviceID).ToList();
+            IEnumerable<Guid> amList = new AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, ScheduleID).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceMediaAgentGroup).Load().Cast<AutoMailer>().Select(grp => grp.DeviceID).ToList();
             MediaEntities.AgentGroupCollection grpCollInstance = new jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, amList).OrderBy(MediaEntities.AgentGroup.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
             return grpCollInstance;
         }
 
 
-        public IEnumerable<Team> GetTeamsForReportAutoDistribution(Guid schedID)
+        public TeamCollection GetTeamsForReportAutoDistribution(Guid schedID)
         {
             DataTable dt = jaltaRen.Security.Utility.GetTeamsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.NodeRoot);
             List<Guid> teamIDList = dt.AsEnumerable().Select(dr => dr.Field<Guid>("Pkey")).ToList();
@@ -51,17 +51,17 @@ namespace DalvoRia
 
         public CCS.ScheduleCollection LoadWFSSchedulesOfSchedule(Guid schedId)
         {
-            IEnumerable<Guid> amList = new Reporting.AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, schedId).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceCCSSchedule).Load().Select(grp => grp.DeviceID).ToList();
+            IEnumerable<Guid> amList = new AutoMailerCollection().Where(AutoMailer.Properties.ScheduleID, schedId).Where(AutoMailer.Properties.DistributionDeviceType, (int)DeviceTypes.DeviceCCSSchedule).Load().Cast<AutoMailer>().Select(grp => grp.DeviceID).ToList();
             CCS.ScheduleCollection grpCollInstance = new jaltaRen.Configuration.BusinessObjects.CCS.ScheduleCollection().WhereIn(CCS.Schedule.Properties.ID, amList).OrderBy(CCS.Schedule.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
             return grpCollInstance;
         }
-        public IEnumerable<jaltaRen.Configuration.BusinessObjects.EmployeeGroup> GetEmployeeGroupsForReportAutoDistribution(Guid aUserId)
+        public EmployeeGroupCollection GetEmployeeGroupsForReportAutoDistribution(Guid aUserId)
         {
             DataTable dt = jaltaRen.Security.Utility.GetEmployeeGroupsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.NodeRoot);
             List<Guid> empGroupIDList = dt.AsEnumerable().Select(dr => dr.Field<Guid>("Pkey")).ToList();
             return new jaltaRen.Configuration.BusinessObjects.EmployeeGroupCollection().WhereIn(MediaEntities.AgentGroup.Properties.ID, empGroupIDList).OrderBy(MediaEntities.AgentGroup.Properties.Reporting, System.ComponentModel.ListSortDirection.Ascending).Load();
         }
-        public IEnumerable<jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup> GetAgentGroupsForReportAutoDistribution(Guid aUserId)
+        public MediaEntities.AgentGroupCollection GetAgentGroupsForReportAutoDistribution(Guid aUserId)
         {
             DataTable dt = jaltaRen.Security.Utility.GetAgentGroupsForReportingForRole(SiteConfig.getConnectionString(), LoginHelper.GetSessionSecurityRolePropertiesFromSession().Key, NodeFamilies.NodeRoot);
             List<Guid> aGroupIDList = dt.AsEnumerable().Select(dr => dr.Field<Guid>("Pkey")).ToList();

@@ -18,6 +18,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
 using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
+using NodeTypes = jaltaRen.Lookup.NodeTypes;
 using jaltaRen.Framework.Common.Data;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
@@ -217,7 +218,7 @@ namespace DalvoRia
                         agentLogicalGroups = new AgentGroupCollection()
                         .Where(AgentGroup.Properties.IsRealTime, false)
                         .Where(AgentGroup.Properties.MediaServerType, NodeTypes.IsLogicalAgentGroup)
-                          .Load().Select(agentGroup => agentGroup.ID).ToList();
+                          .Load().Cast<AgentGroup>().Select(agentGroup => agentGroup.ID).ToList();
                         // Logical agent groups that are not real-time are added to the allowed
                         // keys, so they survive the licence filter even if the role query did not
                         // return them.

@@ -626,6 +626,14 @@ namespace DalvoRia
             }
         }
 
+        /// <summary>
+        /// Fires a wallboard command that carries no message data.
+        /// </summary>
+        public static void FireWallBoardEvent(jaltaRen.Configuration.EnterpriseServices.Configuration.Types.WallboardCommandTypes eType, Guid deviceID)
+        {
+            FireWallBoardEvent(eType, deviceID, string.Empty);
+        }
+
         public static void FireWallBoardEvent(jaltaRen.Configuration.EnterpriseServices.Configuration.Types.WallboardCommandTypes eType, Guid deviceID, string msgData)
         {
             try

@@ -9,7 +9,6 @@ namespace jaltaRen.ZenvafenWebControllers
     using jaltaRen.Common;
     using jaltaRen.Configuration.BusinessObjects.DataProviders;
     using jaltaRen.Configuration.BusinessObjects.Reporting;
-    using jaltaRen.Configuration.BusinessObjects.Scheduler;
 
     /// <summary>
     /// Use this class to tie INBOX functionality in the Contact CEnter Aministrator with business entities
@@ -109,12 +108,12 @@ namespace jaltaRen.ZenvafenWebControllers
                     .Where(Report.Properties.RequestDate, System.Data.SqlTypes.SqlDateTime.MinValue.Value, CriteriaOperator.GreaterThan)
                     .Where(Report.Properties.User, aUserId)
                     .BeginWhereGroup()
-                    .Where(Report.Properties.FlatRequestDate, aStartDate.Date, CriteriaOperator.GreaterThanOrEqualTo, CombinationOperator.Or)
-                    .Where(Report.Properties.FlatRequestDate, aStartDate.Date, CriteriaOperator.EqualTo, CombinationOperator.Or)
+                    .Where(Report.Properties.FlatRequestDate, aStartDate.Date, CriteriaOperator.GreaterThanOrEqual, CombinationOperator.Or)
+                    .Where(Report.Properties.FlatRequestDate, aStartDate.Date, CriteriaOperator.Equals, CombinationOperator.Or)
                     .EndWhereGroup()  // "And (StartDate >= @Date Or StartDate = @Date)"
                     .BeginWhereGroup(CombinationOperator.And)
-                    .Where(Report.Properties.FlatRequestDate, aEndDate.Date, CriteriaOperator.LessThanOrEqualTo, CombinationOperator.Or)
-                    .Where(Report.Properties.FlatRequestDate, aEndDate.Date, CriteriaOperator.EqualTo, CombinationOperator.Or)
+                    .Where(Report.Properties.FlatRequestDate, aEndDate.Date, CriteriaOperator.LessThanOrEqual, CombinationOperator.Or)
+                    .Where(Report.Properties.FlatRequestDate, aEndDate.Date, CriteriaOperator.Equals, CombinationOperator.Or)
                     .EndWhereGroup()  // "And (EndDate <= @Date Or EndDate = @Date)"
                     .OrderBy(Report.Properties.RequestDate, ListSortDirection.Descending)
                     .Load();
@@ -141,12 +140,12 @@ namespace jaltaRen.ZenvafenWebControllers
                 .WhereIsNotNull(Report.Properties.Schedule)
                 .Where(Report.Properties.User, aUserId)
                 .BeginWhereGroup()
-                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.LessThanOrEqualTo, CombinationOperator.Or)
-                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.EqualTo, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.LessThanOrEqual, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.Equals, CombinationOperator.Or)
                 .EndWhereGroup()  // "And (EndDate <= @Date Or EndDate = @Date)"
                 .BeginWhereGroup(CombinationOperator.And)
-                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.GreaterThanOrEqualTo, CombinationOperator.Or)
-                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.EqualTo, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.GreaterThanOrEqual, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.Equals, CombinationOperator.Or)
                 .EndWhereGroup()  // "And (StartDate >= @Date Or StartDate = @Date)"
                 .OrderBy(Report.Properties.RequestDate, ListSortDirection.Descending)
                 .Load();
@@ -171,11 +170,11 @@ namespace jaltaRen.ZenvafenWebControllers
                 .WhereIsNull(Report.Properties.Schedule)
                 .Where(Report.Properties.User, aUserId)
                 .BeginWhereGroup()
-                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.LessThanOrEqualTo, CombinationOperator.Or)
-                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.EqualTo, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.LessThanOrEqual, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aEndDate, CriteriaOperator.Equals, CombinationOperator.Or)
                 .BeginWhereGroup(CombinationOperator.And)
-                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.GreaterThanOrEqualTo, CombinationOperator.Or)
-                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.EqualTo, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.GreaterThanOrEqual, CombinationOperator.Or)
+                .Where(Report.Properties.FlatRequestDate, aStartDate, CriteriaOperator.Equals, CombinationOperator.Or)
                 .EndWhereGroup()
                 .EndWhereGroup()
                 .OrderBy(Report.Properties.RequestDate, ListSortDirection.Descending)

@@ -9,6 +9,7 @@ namespace DalvoRia
 	using System.Linq;
 	using System.Threading;
 	using jaltaRen.Lookup;
+	using Translation = jaltaRen.Lookup.Translation;
 	using jaltaRen.Configuration.BusinessObjects.Reporting;
 	using jaltaRen.Framework.Common.Logging;
 	using jaltaRen.ZenvafenWebControllers;

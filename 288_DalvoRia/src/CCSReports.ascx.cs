@@ -13,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.Reporting;
 using jaltaRen.Framework.Common;
 using jaltaRen.Lookup;
 using jaltaRen.Lookup.Translation;
+using States = jaltaRen.Lookup.States;
 using NodeFamilies = jaltaRen.Lookup.NodeFamilies;
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 using jaltaRen.Reporting.Rendering;

@@ -79,7 +79,7 @@ public partial class ReviewOthersBids : System.Web.UI.Page
         // target must also be in the future or absent.
         SqlDataSource1.SelectCommand = "SELECT [TimeEventID], [StartDateTime], [EndDateTime], [bFirstName], [bLastName], [bStartDateTime], [bEndDateTime], " +
                                               "[RequestState], [bEmployeeID], [bTimeEventID] " + 
-                                              "FROM [vwCCS_ShiftBulletinBoard] WHERE ((([RequestState] = " + (byte)RequestState.TradeShift + ") OR ([RequestState] = " + (byte)RequestState.TakeShift + ")) " +
+                                              "FROM [vwCCS_ShiftBulletinBoard] WHERE ((([RequestState] = " + (byte)RequestState.Trade + ") OR ([RequestState] = " + (byte)RequestState.TakeShift + ")) " +
                                                   "AND ([EmployeeID] = @EmployeeID) " + 
                                                   "AND ([StartDateTime] > '" + serverDate.ToString(CultureInfo.InvariantCulture) + "') " +
                                                   "AND (([bStartDateTime] > '" + serverDate.ToString(CultureInfo.InvariantCulture) + "') OR ([bStartDateTime] IS NULL))) " +
@@ -173,7 +173,7 @@ public partial class ReviewOthersBids : System.Web.UI.Page
             {
                 requestState = Strings.RequestStateTakeShift;
             }
-            else if (rideType == RequestState.TradeShift)
+            else if (rideType == RequestState.Trade)
             {
                 requestState = Strings.RequestStateTrade;
             }
@@ -271,7 +271,7 @@ public partial class ReviewOthersBids : System.Web.UI.Page
             // Update this bid row.
             using (SqlCommand sqlCmd = new SqlCommand(@"UPDATE [tblCCS_ShiftBulletinBoard] SET [RequestState] = " + (int)(RequestState.BidAccepted) + ", [SubmissionDateTime] = @SubmissionDateTime WHERE (([TimeEventID] = @TimeEventID) " + 
                                                                                                         "AND ([BidEmployeeID] = @BidEmployeeID) " + 
-                                                                                                        "AND ([RequestState] = " + (int)RequestState.TradeShift + " OR [RequestState] = " + (int)RequestState.TakeShift + "))", sqlConn))
+                                                                                                        "AND ([RequestState] = " + (int)RequestState.Trade + " OR [RequestState] = " + (int)RequestState.TakeShift + "))", sqlConn))
             {
                 sqlCmd.Parameters.Add(new SqlParameter("@SubmissionDateTime", DateTime.Now));
                 sqlCmd.Parameters.Add(new SqlParameter("@TimeEventID", GridView1.DataKeys[GridView1.SelectedIndex].Values[0].ToString()));
@@ -298,7 +298,7 @@ public partial class ReviewOthersBids : System.Web.UI.Page
                 sqlCmd.CommandText = "UPDATE [tblCCS_ShiftBulletinBoard] SET [RequestState] = " + (int)(RequestState.BidRejected) + " " +
                                      "WHERE (([TimeEventID] = @TimeEventID) AND " + 
                                             "([BidEmployeeID] <> @BidEmployeeID) AND " + 
-                                            "([RequestState] = " + (int)RequestState.TradeShift + " OR [RequestState] = " + (int)RequestState.TakeShift + "))";
+                                            "([RequestState] = " + (int)RequestState.Trade + " OR [RequestState] = " + (int)RequestState.TakeShift + "))";
                 sqlCmd.ExecuteNonQuery();
 
                 EmployeePortalMessage message = new EmployeePortalMessage(PortalEventType.ShiftBidAcceptReject);

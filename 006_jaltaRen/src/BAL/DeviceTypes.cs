@@ -63,5 +63,6 @@ namespace jaltaRen.BAL
         WarningReason = 56,        
         ScoringStopTerm = 57,
         SpecialDeviceDN = 58,
+        SERVICE = 59,
     }
 }

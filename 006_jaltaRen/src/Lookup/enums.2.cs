@@ -124,6 +124,27 @@ namespace jaltaRen.Lookup
         NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
         // report, print and mail states of the configuration's reports
         READY = 20, Off = 21,
+        // other-version states that the site's report pages name (no file gives their numbers)
+        Enabled = 14,
+        Disabled = 15,
+        Inactive = 16,
+        MarkedForDelete = 17,
+        Activate = 18,
+        Deactivate = 19,
+        IS_YES = 22,
+        IS_NO = 23,
+        Submitted_InProcess_Active_LeftinCache = 24,
+        OK = 25,
+        None = 26,
+        Submitted = 27,
+        Scheduled = 28,
+        COMPLETED = 29,
+        IN_PROGRESS = 30,
+        CANCELED = 31,
+        STATE_DELETED = 32,
+        STATE_NONE = 33,
+        ACTIVE = 34,
+        INACTIVE = 35,
     }
 
     public enum SummaryCoverageTypes

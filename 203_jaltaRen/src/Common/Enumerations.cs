@@ -46,6 +46,7 @@ namespace jaltaRen.Common
     {
         And = 0,
         Or = 1,
+        OrElse = 2,
     }
 
     public enum eQueueStatType : int

@@ -32,6 +32,8 @@ namespace jaltaRen.Lookup
         // the speech providers' languages: European Portuguese (the value the other Languages enums give it), Australian and Irish English
         [StringValue("pt-PT")] Portuguese_Portugal = 10,
         [StringValue("en-AU")] English_AU = 23,
-        [StringValue("en-IE")] Irish = 24
+        [StringValue("en-IE")] Irish = 24,
+        [StringValue("cs-CZ")] cs_CZ = 25,
+        [StringValue("af-ZA")] Afrikaans = 26,
     }
 }

@@ -59,5 +59,13 @@ namespace jaltaRen.Lookup
         CCSAO = 140,
         YMS = 141,
         // names the agent groups give the voice, SMS, chat and email families
+        // other-version families that the site's report pages and controllers name
+        BusinessUnit = 142,
+        DNKey = 143,
+        NodeRoot = 144,
+        QueueGroup = 145,
+        VoiceServer = 146,
+        VoicemailServer = 147,
+        eMail = 148,
     }
 }

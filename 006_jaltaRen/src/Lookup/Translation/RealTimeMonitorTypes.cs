@@ -8,6 +8,21 @@ namespace jaltaRen.Lookup.Translation
      /// </summary>
      public class RealTimeMonitorTypes : TranslatorBase
     {
+        /// <summary>
+        /// The monitors that the site filters by licence; they take the codes after the last one
+        /// that LoadHashTable maps (no file gives their numbers).
+        /// </summary>
+        public enum RealTimeMonitorValue
+        {
+            ElderixSeatMonitor = 31,
+            ElderixTrunkMonitor = 32,
+            WorkForceDashboardInboundWork = 33,
+            WorkForceDashboardExpandedFilteringAndSupervisor = 34,
+            BackOfficeOperator = 35,
+            IVRStatusBoard = 36,
+            EndpointMonitor = 37,
+        }
+
         public RealTimeMonitorTypes(Languages eLanguage)
             : base(eLanguage)
         {

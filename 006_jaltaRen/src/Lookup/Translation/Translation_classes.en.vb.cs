@@ -348,6 +348,22 @@ namespace jaltaRen.Lookup.Translation
 			}
 			return needsResources;
 		}
+
+		/// <summary>
+		/// The same lookup for a translator whose codes are names (SummaryCoverageNames, Weekdays).
+		/// </summary>
+		public string getSingleStringValueForKey(string sKey)
+		{
+			if (m_CachedResources == null)
+			{
+				return "Bad initialization of resource manager";
+			}
+			if (m_CachedResources.ContainsKey(sKey) && m_CachedResources[sKey] != null)
+			{
+				return m_CachedResources[sKey].ToString();
+			}
+			return string.Format("MISSING RESOURCE id:{0} lang:{1}", sKey, m_Language.ToString());
+		}
 	}
 
 	public class TrueOrFalse : TranslatorBase

@@ -18,5 +18,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
         GreaterThan,
         LessThan,
         Like,
+        GreaterThanOrEqual = 13,
+        LessThanOrEqual = 14,
     }
 }

@@ -110,7 +110,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 		{
 			// The operator's keyword is written between spaces; the enum's other names for And and
 			// Or write the same keyword.
-			aBuilder.AppendFormat(" {0} ", aOperator == CombinationOperator.Or ? "Or" : "And");
+			aBuilder.AppendFormat(" {0} ", aOperator == CombinationOperator.Or || aOperator == CombinationOperator.OrElse ? "Or" : "And");
 		}
 
 		/// <summary>
@@ -169,6 +169,12 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 					break;
 				case CriteriaOperator.LessThan:
 					aBuilder.AppendSimpleParam(propertyName, "<", value);
+					break;
+				case CriteriaOperator.GreaterThanOrEqual:
+					aBuilder.AppendSimpleParam(propertyName, ">=", value);
+					break;
+				case CriteriaOperator.LessThanOrEqual:
+					aBuilder.AppendSimpleParam(propertyName, "<=", value);
 					break;
 				default:
 					// BeginGroup and EndGroup never reach this switch, because the caller handles

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using jaltaRen.Lookup;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.Reusable;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
@@ -31,6 +33,22 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                 Where(ReportType.Properties.IsWorkgroupEdition, true);
 
             return this;
+        }
+
+        /// <summary>
+        /// Narrows the collection to the report types of one group classifier and media server
+        /// family that the installed license offers; with no license held it loads none.
+        /// </summary>
+        public ReportTypeCollection LoadLicensedReports(ReportGroupClassifier aReportGroupClassifier, NodeFamilies aMediaServerFamily)
+        {
+            LicenseInformation license = LicenseTracker.Get().GetLicenseInformation();
+
+            if (license == null || !license.IsLicensed)
+                return WhereIn(ReportType.Properties.ReportId, new List<ReportIndentifiers>());
+
+            GetAllLicensedReports();
+            Where(ReportType.Properties.ReportGroupClassifier, aReportGroupClassifier);
+            return Where(ReportType.Properties.NodeFamily, aMediaServerFamily);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         NonACD = 21,
         Normal = 22,
         Unified = 23,
-        PhoneCallMultimedia = 24
+        PhoneCallMultimedia = 24,
+        ACD = 25,
     }
 }

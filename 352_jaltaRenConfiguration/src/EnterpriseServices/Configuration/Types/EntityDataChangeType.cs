@@ -9,5 +9,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
     Edit = 1,
     Delete = 2,
     AssignmentChanged = 3,
+    LiveCache = 4,
   }
 }

@@ -65,6 +65,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
 		/// <summary>
 		/// Reload the database on the wallboard sign.
 		/// </summary>
-		ReloadDB
+		ReloadDB,
+		// the commands that the site's wall sign pages send
+		WALLBOARD_MESSAGE = 8,
+		TEST_MESSAGE = 9,
+		WB_UPDATE_ALL = 10,
+		WB_RESET = 11,
+		WB_SETTIME = 12,
+		Reload = 13,
+		ACDVariable = 14,
+		WallBoardDataUpdate = 15,
 	}
 }
