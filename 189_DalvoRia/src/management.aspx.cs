@@ -177,6 +177,132 @@ namespace DalvoRia
             return protocol;
         }
 
+        /// <summary>
+        /// Asks the configuration service to start a backup. The service names the file when the
+        /// backup is complete (CheckBackupStatus), so the name is returned only when its reply
+        /// carries one; otherwise an empty string.
+        /// </summary>
+        public string BackupConfig(string enterpriseIp, string protocol, string token)
+        {
+            string filename = string.Empty;
+            try
+            {
+                HttpClient client = new HttpClient();
+                UriBuilder backupUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/backup", protocol, enterpriseIp));
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
+                Logger.Log(Level.Info, "Sending backup request to DraleLioConfig");
+                HttpResponseMessage response = client.PostAsync(backupUri.Uri, null).Result;
+                if (response.IsSuccessStatusCode)
+                {
+                    lblBackupStatus.Visible = true;
+                    lblBackupStatus.InnerText = Resources.ZENVAFENWebstrings.ManagementBackupStarted;
+                    BackupStatusModel backup = JsonConvert.DeserializeObject<BackupStatusModel>(response.Content.ReadAsStringAsync().Result);
+                    if (backup != null && !string.IsNullOrEmpty(backup.FileName))
+                    {
+                        filename = backup.FileName;
+                    }
+                }
+                else
+                {
+                    Logger.Log(Level.Error, "Error creating DraleLio Configuration Backup: {0}", response.StatusCode);
+                    lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ManagementBackupFailed;
+                }
+            }
+            catch (Exception ex)
+            {
+                Exception cause = ex.InnerException ?? ex;
+                Logger.Log(Level.Error, "Error creating DraleLio Configuration Backup: {0}", cause.Message);
+                lblErrorMessage.InnerText = "Error creating backup: " + cause.Message;
+            }
+            return filename;
+        }
+
+        /// <summary>
+        /// Shows the state of the running backup; once it is complete, its file name fills the
+        /// download box and the list of backup files is read again.
+        /// </summary>
+        public void CheckBackupStatus(string token)
+        {
+            string enterpriseIp = LoginHelper.DetermineEnterpriseIp();
+            string protocol = getProtocol();
+            try
+            {
+                lblBackupStatus.Visible = true;
+                HttpClient client = new HttpClient();
+                UriBuilder statusUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/backupstatus", protocol, enterpriseIp));
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
+                HttpResponseMessage response = client.GetAsync(statusUri.Uri).Result;
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    BackupStatusModel backup = JsonConvert.DeserializeObject<BackupStatusModel>(response.Content.ReadAsStringAsync().Result);
+                    if (backup.Status == "Complete")
+                    {
+                        lblBackupStatus.InnerText = Resources.ZENVAFENWebstrings.ManagementBackupComplete;
+                        btnDownloadBackupFile.Enabled = true;
+                        btnDownloadBackupFile.Visible = true;
+                        txtBackupFileName.Text = backup.FileName;
+                        txtBackupFileName.Visible = true;
+                        LoadBackupFileList(enterpriseIp, protocol, token);
+                    }
+                    else if (backup.Status == "Failed")
+                        lblBackupStatus.InnerText = Resources.ZENVAFENWebstrings.ManagementBackupFailed;
+                    else if (backup.Status == "Started")
+                        lblBackupStatus.InnerText = Resources.ZENVAFENWebstrings.ManagementBackupStarted;
+                    else if (backup.Status == "Not Started")
+                        lblBackupStatus.InnerText = Resources.ZENVAFENWebstrings.ManagementBackupNotStarted;
+                }
+                else
+                {
+                    Logger.Log(Level.Error, "Error reading DraleLio Configuration Backup status: {0}", response.StatusCode);
+                    lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ManagementUnknownStatus + response.StatusCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                Exception cause = ex.InnerException ?? ex;
+                Logger.Log(Level.Error, "Error reading DraleLio Configuration Backup status: {0}", cause.Message);
+                lblErrorMessage.InnerText = "Error reading backup status: " + cause.Message;
+            }
+        }
+
+        /// <summary>
+        /// Sends the backup file of that name from the configuration service to the browser as an
+        /// attachment; the page's own output does not follow it.
+        /// </summary>
+        public void DownloadBackup(string enterpriseIp, string protocol, string token, string filename)
+        {
+            try
+            {
+                HttpClient client = new HttpClient();
+                UriBuilder fileUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/backupfile?filename={2}", protocol, enterpriseIp, Uri.EscapeDataString(filename)));
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
+                HttpResponseMessage response = client.GetAsync(fileUri.Uri).Result;
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    byte[] content = response.Content.ReadAsByteArrayAsync().Result;
+                    Response.Clear();
+                    Response.ContentType = "application/octet-stream";
+                    Response.AddHeader("Content-Disposition", "attachment; filename=" + filename);
+                    Response.AddHeader("Content-Length", content.Length.ToString());
+                    Response.OutputStream.Write(content, 0, content.Length);
+                    Response.Flush();
+                    Response.SuppressContent = true;
+                    Context.ApplicationInstance.CompleteRequest();
+                }
+                else
+                {
+                    Logger.Log(Level.Error, "Error downloading DraleLio Configuration Backup: {0}", response.StatusCode);
+                    lblErrorMessage.InnerText = "The backup file could not be downloaded.";
+                }
+            }
+            catch (Exception ex)
+            {
+                Exception cause = ex.InnerException ?? ex;
+                Logger.Log(Level.Error, "Error downloading DraleLio Configuration Backup: {0}", cause.Message);
+                lblErrorMessage.InnerText = "Error downloading backup: " + cause.Message;
+            }
+        }
+
         public void LoadBackupFileList(string enterpriseIp, string protocol, string token)
         {
             WebClient wc1 = new WebClient();

@@ -8,6 +8,7 @@ namespace jaltaRen.BAL
         NotApplicable = 0,
         By_15_Minutes = 1,
         By_30_Minutes = 2,
-        By_60_Minutes = 4
+        By_60_Minutes = 4,
+        Day = 8,
     }
 }

@@ -13,6 +13,7 @@ using jaltaRen.RDL;
 
 using ReportIndentifiers = jaltaRen.Lookup.ReportIndentifiers;
 using TimeIntervals = jaltaRen.Lookup.TimeIntervals;
+using EnterpriseReportingService = jaltaRen.Configuration.EnterpriseServices.Client.Reporting.EnterpriseReportingService;
 namespace jaltaRen.BAL.Client.ReportingServices
 {
     public class FlexibleReport : ReportBase, IValidate

@@ -80,7 +80,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
        /// </summary>
         public static void Update()
         {
-            Configuration.Reporting.Types.DSReporting dsReporting = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting();
+            Configuration.EnterpriseServices.Reporting.Types.DSReporting dsReporting = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting();
             // Constraints are off while base rows and custom rows are added in pairs, so adding a
             // custom row does not fail on key or relation checks partway through the batch.
             dsReporting.EnforceConstraints = false;
@@ -121,10 +121,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 				dsReporting.tblReport_Custom_BusinessLinePerformanceByPeriod.Rows.Add(CustomRow);
 	        }
 
-	        Configuration.Client.Reporting.EnterpriseReportingService client = Configuration.Client.ServiceFactory.Reporting.CreateEnterpriseReportingService();
-	        Configuration.Reporting.Messages.AddReportsRequest request = 
+	        Configuration.EnterpriseServices.Client.Reporting.EnterpriseReportingService client = Configuration.EnterpriseServices.Client.ServiceFactory.Reporting.CreateEnterpriseReportingService();
+	        Configuration.EnterpriseServices.Reporting.Messages.AddReportsRequest request = 
 				new jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.AddReportsRequest();
-	        Configuration.Reporting.Messages.AddReportsResponse response =
+	        Configuration.EnterpriseServices.Reporting.Messages.AddReportsResponse response =
 				new jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.AddReportsResponse();
 
 	        // Set the namespace of the DataSet so receiving service can know what to look for.
@@ -136,7 +136,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 				// An error reported in the response is turned into an exception, so callers see
 				// service faults and transport failures the same way.
 				response = client.AddReports(request);
-		        if(response.HasErrors)	throw Configuration.Types.ESException.FromESException(response.Error);
+		        if(response.HasErrors)	throw Configuration.EnterpriseServices.Types.ESException.FromESException(response.Error);
 			}
 			catch
 			{
@@ -363,7 +363,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 	        }
         }
 
-        public jaltaRen.BAL.Client.ReportingServices.TimeIntervals LowTimeIntervalKey
+        public TimeIntervals LowTimeIntervalKey
         {
 	        get
 	        {
@@ -375,7 +375,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 	        }
         }
 
-        public jaltaRen.BAL.Client.ReportingServices.TimeIntervals HighTimeIntervalKey
+        public TimeIntervals HighTimeIntervalKey
         {
 	        get
 	        {
@@ -387,7 +387,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 	        }
         }
 
-        public jaltaRen.BAL.Client.ReportingServices.PeriodIntervals ReportPeriodIntervalKey
+        public PeriodIntervals ReportPeriodIntervalKey
         {
 	        get
 	        {
