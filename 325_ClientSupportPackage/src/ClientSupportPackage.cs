@@ -3,6 +3,7 @@ using System.IO;
 using System.ComponentModel;
 using Syncfusion.Windows.Forms.Tools;
 using jaltaRen.Framework.Common.Registry;
+using STATE = ClientSupportPackage.BaseTask.STATE;
 
 
 namespace ClientSupportPackage

@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using STATE = ClientSupportPackage.BaseTask.STATE;
+using PackageResults = ClientSupportPackage.ClientSupportPackage.PackageResults;
 
 namespace ClientSupportPackage
 {

@@ -24,7 +24,7 @@ namespace ClientSupportPackage
                 // The recursive flag includes subfolders, and null filters take every file.
                 FastZip packageZipper = new FastZip();
 
-                packageZipper.CreateZip(m_PackageFullFileName, m_WorkingDirectory, true, null, null);
+                packageZipper.CreateZip(m_PackageFullFileName, m_WorkingDirectory, true, null, (string)null);
 
                 m_State = BaseTask.STATE.PASS;
 

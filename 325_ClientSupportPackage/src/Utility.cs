@@ -5,6 +5,7 @@ using System.IO;
 using System.Security.Principal;
 using System.Net;
 using ClientSupportPackage.Properties;
+using STATE = ClientSupportPackage.BaseTask.STATE;
 
 namespace ClientSupportPackage
 {
