@@ -451,7 +451,7 @@ namespace jaltaRen.Reporting
                 }
 
                 //Get email servier
-                SMTPServer smtpServer = SMTPServer.GetByID(EnterpriseCollection.GetAll().FirstOrDefault().SMTPServerAssociated);
+                SMTPServer smtpServer = SMTPServer.GetByID(EnterpriseCollection.GetAll().FirstOrDefault<jaltaRen.Configuration.BusinessObjects.Enterprise>().SMTPServerAssociated);
                 if (smtpServer == null)
                 {
                     Logger.Log(Level.Debug, string.Format("Reports.MailReport: Failed to find a mail server to use for sending the mail. Unable to send mail at this time, setting state to failed."));

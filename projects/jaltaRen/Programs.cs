@@ -26,3 +26,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ServerMonitoringAgent")]
 // DraleLio.Installer.Core's Program reads its Properties.Settings and LicenseUtility's internal ReCacheLicenseInformation.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DraleLio.Installer.Core")]
+// ReportingService's Program reads 044's Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ReportingService")]

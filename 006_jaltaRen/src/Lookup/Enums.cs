@@ -337,6 +337,7 @@ namespace jaltaRen.Lookup
         AlarmStatus = 141,
 
         UserAlarm = 142,
+        Server = 143,
     }
 
     /// <summary>

@@ -124,6 +124,7 @@ namespace jaltaRen.Lookup
         NotApplicable, Pending, Processing, Complete, Failed, Deleted, NoData, NotAvailableForNode, SentToClient, DataLimitExceeded, FailedNoEmail, Unknown, Waiting, Nothing,
         // report, print and mail states of the configuration's reports
         READY = 20, Off = 21,
+        NotAuthorized = 22,
     }
 
     public enum SummaryCoverageTypes

@@ -147,6 +147,9 @@ namespace jaltaRen.Reporting
         /// This value sits apart from the run 1 to 28, so code that assumes contiguous values will
         /// not reach it.
         /// </summary>
-        CustomBrimeRaCustom4SightForecast = 509
+        CustomBrimeRaCustom4SightForecast = 509,
+        CDR = 1178,
+        CDRUnified = 510,
+        CDRMT = 511,
     }
 }

@@ -24,6 +24,9 @@ using System.Net;
 
 namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
 {
+    using Common = jaltaRen.BAL.Settings.Common;
+    using Enterprise = jaltaRen.Configuration.BusinessObjects.Enterprise;
+
     public class CreateUsageReportTask : ITask
     {
         private LicenseInformation LicenseInformation => mLicenseInformation ?? (mLicenseInformation = LicenseTracker.Get().GetLicenseInformation());
