@@ -375,6 +375,7 @@ namespace jaltaRen.Lookup
         AlarmStatus = 141,
 
         UserAlarm = 142,
+        Server = 143,
     }
 
     /// <summary>

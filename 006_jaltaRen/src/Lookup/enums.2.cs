@@ -145,6 +145,7 @@ namespace jaltaRen.Lookup
         STATE_NONE = 33,
         ACTIVE = 34,
         INACTIVE = 35,
+        NotAuthorized = 36,
     }
 
     public enum SummaryCoverageTypes
