@@ -32,6 +32,7 @@ namespace jaltaRen.BAL.DataAnalysis
 	{
 		Success,
 		Failure,
+		ProblemOccurred = 2,
 	}
 
 	
@@ -93,7 +94,12 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
 		/// <summary>
 		/// Employee ACD State - Make Busy.
 		/// </summary>
-		MakeBusy
+		MakeBusy,
+		Logged_Out = 6,
+		ACW = 7,
+		Not_Ready = 8,
+		Available = 9,
+		NotAvailable = 10,
 	}
 
 	

@@ -15,6 +15,7 @@ namespace jaltaRen.CCS.ClientRemoting
         CCC = 1,
         AdherenceEngine = 2,
         EmployeePortal = 3,
+        Monitor = 4,
     }
 }
 

@@ -210,7 +210,19 @@ namespace jaltaRen.Interfaces
 		ManualOutForDeliveryOnHold = 13,
 		Resolved = 14,
 		FailedToRing = 15,
-		IntDisconnectWithOutboundMedia = 16
+		IntDisconnectWithOutboundMedia = 16,
+		OnCall = 17,
+		None = 18,
+		QueueRinging = 19,
+		SystemRinging = 20,
+		QueueTalking = 21,
+		SystemTalking = 22,
+		AgentHold = 23,
+		AgentWorktime = 24,
+		DeltaDropped = 25,
+		RoutingFailure = 26,
+		Supervisor = 27,
+		SystemActive = 28,
 	}
 
     /// <summary>

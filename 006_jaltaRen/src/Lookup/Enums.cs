@@ -533,7 +533,9 @@ namespace jaltaRen.Lookup
         /// Outgoing gets 2 by following Incoming; 0 is not a defined direction.
         /// </summary>
         Incoming = 1,
-        Outgoing
+        Outgoing,
+        Inbound = 3,
+        Outbound = 4,
     }
 
     public enum Months

@@ -102,6 +102,7 @@ namespace jaltaRen.RTStream
         RetrieveCall,
         ClearCall,
         DeviceSnapShot,
+        ModifyCallKey = 39,
     }
 
     /// <summary>

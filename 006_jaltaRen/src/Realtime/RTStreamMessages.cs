@@ -52,6 +52,7 @@ namespace jaltaRen.Realtime
         IVRDelta = 27,
 
         ConcurrentAgents = 28,
+        ConcurrentAgentsDataType = 29,
     }
 
     /// <summary>
@@ -60,6 +61,8 @@ namespace jaltaRen.Realtime
     public enum PresenceActionTypes : byte
     {
         None, Refresh, Delta, JoinAll, LeaveAll,
+        Full = 5,
+        Add = 6,
     }
 
     /// <summary>
@@ -68,6 +71,11 @@ namespace jaltaRen.Realtime
     public enum PresenceItemActionTypes : byte
     {
         Join = 1, Leave = 2,
+        Enter = 3,
+        Add = 4,
+        Remove = 5,
+        Joined = 6,
+        Left = 7,
     }
 
     #endregion Types

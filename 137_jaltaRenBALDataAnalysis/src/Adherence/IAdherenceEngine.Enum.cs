@@ -55,6 +55,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
 		/// This event will cause the engine to refresh all scheduled events information.
 		/// </remarks>
 		AllScheduledEventsRefresh,
+		AdherenceCalculatorPulse = 6,
 	}
 
 	/// <summary>

@@ -78,7 +78,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
 		LongDistanceOperatorCallCostingType,
 		InternationalOperatorAssistedCallCostingType,
 		AlternateCarrierLongDistanceCallCostingType,
-		TollChargeLongDistance
+		TollChargeLongDistance,
+		Internal = 16,
 	}
 
 

@@ -7,7 +7,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 	{
 		MiTai,
 		SMDR,
-		ACD
+		ACD,
+		Summary = 3,
 	}
 }
 namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
@@ -71,6 +72,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
 		MiTaiCallWaiting,
 		MiTaiCallDistributed,
 		InterflowDestination,
-		CallEstablishedAtExtension
+		CallEstablishedAtExtension,
+		InterpositionCompleted = 42,
+		InterpositionAcknowledge = 43,
+		PureACD = 44,
+		Inbound = 45,
+		ConferenceStop = 46,
 	}
 }

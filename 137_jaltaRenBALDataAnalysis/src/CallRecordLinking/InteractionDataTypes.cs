@@ -35,7 +35,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		Unknown,
 		Acd,
 		NonAcd,
-		Outbound
+		Outbound,
+		Normal = 4,
 	}
 }
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
@@ -81,7 +82,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		Abandoned,
 		Picked,
 		Unavailable,
-		Bridged
+		Bridged,
+		Idle = 38,
 	}
 
 	public enum CallEventDeviceState

@@ -9,6 +9,7 @@ using jaltaRen.BAL.DataAnalysis.Event;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.CallControl.Events;
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices;
 

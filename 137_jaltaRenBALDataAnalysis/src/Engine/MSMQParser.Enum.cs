@@ -39,7 +39,14 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		Timeout,
 		System,
 		Transfer_ToMailbox,
-		Synchronization
+		Synchronization,
+		Transfer = 34,
+		Noreply_ForceForward = 35,
+		None = 36,
+		Answered_No_Reply_Needed = 37,
+		Answered_No_Reply_No_Spam = 38,
+		Unknown_Incident_Error_Occurred = 39,
+		Reject_No_Reply = 40,
 	}
 	// Summary:
 	//    Return Code Constants.
@@ -57,7 +64,8 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 		BadLength,
 		BadDataField,
 		NotMCCRecord,
-		BadFunctionCode
+		BadFunctionCode,
+		NotParsed = 6,
 	}
 
 	/// <summary>

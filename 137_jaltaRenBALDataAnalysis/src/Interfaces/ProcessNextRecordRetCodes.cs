@@ -8,6 +8,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         ContinueProcessing,
         FinishedProcessingAllRecords,
         ProcessedToSpecifiedRecord,
-        ProcessedToSpecifiedTime
+        ProcessedToSpecifiedTime,
+        NotFinished = 4,
     }
 }

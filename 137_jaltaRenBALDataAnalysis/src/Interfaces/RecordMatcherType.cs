@@ -6,6 +6,7 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
     public enum RecordMatcherType
     {
         RealTime,
-        CallID
+        CallID,
+        Batch = 2,
     }
 }

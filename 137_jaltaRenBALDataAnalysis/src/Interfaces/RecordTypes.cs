@@ -11,6 +11,8 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         CostedRecord,
         ALVOTORecord,
         IQACDRecord,
-        IQSMDRRecord
+        IQSMDRRecord,
+        SMDR = 7,
+        SX2K = 8,
     }
 }

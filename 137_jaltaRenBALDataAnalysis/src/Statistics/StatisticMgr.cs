@@ -34,6 +34,8 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Monitoring.Client;
 using ConfigurationProxy = jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
+using DSYourSite = jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using States = jaltaRen.BAL.DataAnalysis.AgentStates;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics
 {

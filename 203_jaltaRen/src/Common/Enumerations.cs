@@ -307,7 +307,12 @@ namespace jaltaRen.Common
         SilentMonitor,
         Coach,
         Barge,
-        RequestHelp
+        RequestHelp,
+        FULL = 5,
+        Listen = 6,
+        Monitor = 7,
+        Whisper = 8,
+        Join = 9,
     }
 
 

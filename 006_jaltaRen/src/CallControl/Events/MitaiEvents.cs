@@ -51,7 +51,11 @@ namespace jaltaRen.CallControl.Events
 		eMiTAIBridgeDisableCoaching = 1304,
 		eMiTAIBridgeEnableAllCoaching = 1305,
 		eMiTAIBridgeDisconnected = 1306,
-		eMiTAIBridgeConnected = 1307
+		eMiTAIBridgeConnected = 1307,
+		SupervisorCleared = 1308,
+		SilentMonitor = 1309,
+		SilentCoachInitiated = 1310,
+		JoinSession = 1311,
 	}
 
 	/// <summary>
@@ -62,7 +66,13 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		ClearInvoked = 10,
 		Cleared = 5,
-		ACDAgentTimeout = 381
+		ACDAgentTimeout = 381,
+		DTEInterruptionCrosslinked = 382,
+		NormalCallClearing = 383,
+		CallAbandoned = 384,
+		SingleStepConferenceComplete = 385,
+		Reorder = 386,
+		NormalWorktimerState = 387,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -96,7 +106,13 @@ namespace jaltaRen.CallControl.Events
 		ConferenceInvoked = 18,
 		Intrusion = 21,
 		IntrusionInvoked = 26,
-		Retrieve = 229
+		Retrieve = 229,
+		ColdConferenceCompletion = 286,
+		WarmConferenceCompletion = 287,
+		Join = 288,
+		Conference = 289,
+		WhisperToAgentLeg = 290,
+		RetrievedFromHold = 291,
 	}
 
 	public enum CallDeliveredCause
@@ -110,7 +126,17 @@ namespace jaltaRen.CallControl.Events
 		RedirectedOnError = 48,
 		RedirectedTo = 52,
 		UnsupervisedTransfer = 56,
-		FeaturesAllowedChanged = 618
+		FeaturesAllowedChanged = 618,
+		ListenInBargeIn = 619,
+		OverflowedBarred = 620,
+		CallForwardedBusy = 621,
+		CallForwardedAll = 622,
+		RingOnExistingDevice = 623,
+		CallForwardedNoAnswer = 624,
+		SilentMonitor = 625,
+		AgentTransferCall = 626,
+		SuperviseNotified = 627,
+		Night = 628,
 	}
 
 	public enum CallDivertedCause
@@ -118,7 +144,8 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		DivertedNoAnswerAway = 60,
 		DivertedPickupAway = 65,
-		RedirectedAway = 68
+		RedirectedAway = 68,
+		AGENTLOGIN = 69,
 	}
 
 	public enum CallEstablishedCause
@@ -134,7 +161,19 @@ namespace jaltaRen.CallControl.Events
 		ConferenceSplitInvoked = 86,
 		Pickup = 89,
 		PickupInvoked = 94,
-		SupervisedTransfer = 97
+		SupervisedTransfer = 97,
+		Conference = 98,
+		Reactivated = 99,
+		CompleteCallWaiting = 100,
+		WarmLinePickup = 101,
+		CantCompleteTransfer = 102,
+		Transfer = 103,
+		GroupPickup = 104,
+		CollectedTransfer = 105,
+		InAnotherApplication = 106,
+		Supervisory = 107,
+		LayoutCompleted = 108,
+		Nightchg = 109,
 	}
 
 	public enum CallFailedCause
@@ -193,7 +232,12 @@ namespace jaltaRen.CallControl.Events
 		/// </summary>
 		HardHoldInvoked = 142,
 		NewCallInvoked = 158,
-		OtherDeviceCleared = 161
+		OtherDeviceCleared = 161,
+		PlaceCallError = 162,
+		AutoOutcall = 163,
+		Consultation = 164,
+		Conference = 165,
+		SuperviseLast = 166,
 	}
 
 	public enum CallQueuedCause
@@ -201,7 +245,9 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		CallQueued = 164,
 		CallIsWaiting = 169,
-		TransferToBusy = 173
+		TransferToBusy = 173,
+		ReplacingLocalCallId = 174,
+		CppWaitTimeout = 175,
 	}
 
 	public enum CallReceivedCause
@@ -222,7 +268,21 @@ namespace jaltaRen.CallControl.Events
 		TransferRecallOnBusy = 213,
 		TransferredCall = 217,
 		WaitingCallRinging = 221,
-        MakeCallCallback = 632
+        MakeCallCallback = 632,
+        BargedIn = 633,
+        SingleStepConferenceInitiated = 634,
+        ReceiveRingback = 635,
+        AdHocConference = 636,
+        Transfer = 637,
+        RingGroup = 638,
+        Forwarded = 639,
+        SilentMonitor = 640,
+        Direct = 641,
+        Recall = 642,
+        VMUnretrievedCall = 643,
+        NightCall = 644,
+        HuntGroupOptionPresent = 645,
+        RecallingAgent = 646,
 	}
 
 	public enum CallRetreivedCause
@@ -252,7 +312,18 @@ namespace jaltaRen.CallControl.Events
 		Repositioning = 6,
 		Abandoned = 7,
 		// a queued call ringing at an agent, which Ignite's extensions (243 Extensions ToMediaMetaState) show as Announced
-		Ringing = 8
+		Ringing = 8,
+		ASSIGNEDTOAGENT = 9,
+		COMPLETING = 10,
+		Removed = 11,
+		TransferInQueue = 12,
+		InQueue = 13,
+		Active = 14,
+		CALL_RELEASED = 15,
+		DEQUEUED = 16,
+		ENQUEUED = 17,
+		FINISHED = 18,
+		PATH = 19,
 	}
 
 	public enum CallTransferredEventCause
@@ -298,7 +369,14 @@ namespace jaltaRen.CallControl.Events
 		External = 1,
 		ANI = 2,
 		OtherDevice = 3,
-		ThirdDevice = 4
+		ThirdDevice = 4,
+		Private = 5,
+		Customer = 6,
+		Outside = 7,
+		Inside = 8,
+		Distributed = 9,
+		Any = 10,
+		Local = 11,
 	}
 
 	/// <summary>
@@ -318,7 +396,13 @@ namespace jaltaRen.CallControl.Events
 	    /// tell them apart.
 	    /// </summary>
 	    ACDSilentMonitorDropped = 445,
-	    ACDSilentMonitorMemberDropped = 445
+	    ACDSilentMonitorMemberDropped = 445,
+	    ReplacedByNewPath = 446,
+	    ConferenceComplete = 447,
+	    SwitchInternalCause = 448,
+	    RphEC = 449,
+	    NormalLogoutWorktimer = 450,
+	    RphQC = 451,
 	}
 
 	public enum DeviceType
@@ -344,7 +428,16 @@ namespace jaltaRen.CallControl.Events
 		ACDPathEvent = 3,
 		ACDGroupEvent = 4,
 		DTMFEvent = 5,
-		MCCEvent = 6
+		MCCEvent = 6,
+		PathEvent = 7,
+		FAILEVENT = 8,
+		Path = 9,
+		Agent = 10,
+		PartyChanged = 11,
+		PartyChangedWt = 12,
+		CallMediaChanged = 13,
+		EC_QUEUE = 14,
+		CallControl = 15,
 	}
 	
 	/// <summary>
@@ -366,7 +459,18 @@ namespace jaltaRen.CallControl.Events
 		OutOfServiceState = 8,
 		QueuedState = 9,
 		ReceivedState = 10,
-		UnavailableState = 11
+		UnavailableState = 11,
+		Alerting = 15,
+		Connected = 16,
+		TDisconnected = 17,
+		InService = 18,
+		INVALID = 19,
+		BAD_ADDRESS = 20,
+		Hold = 21,
+		Clear = 22,
+		Removed = 23,
+		FINISHED = 24,
+		Local = 25,
 	}
 
 	/// <summary>
@@ -452,7 +556,250 @@ namespace jaltaRen.CallControl.Events
 		WorkTimerSetEvent = 72,
 		WorkTimerRemEvent = 73,
 		Declined=74,		
-		Park=75
+		Park=75,
+		GroupCallDistributed = 76,
+		CallDeliverD65 = 77,
+		CallClose = 78,
+		DistributeCall = 79,
+		EndCall = 80,
+		ExtnOutDialed = 81,
+		AgentPathActive = 82,
+		AgentPathRejected = 83,
+		CentralOutput = 84,
+		CentralOutput_ACD = 85,
+		FailSafe = 86,
+		Disconnect = 87,
+		AcdRingDelay = 88,
+		LEG = 89,
+		LEGBACK = 90,
+		SWITCHBACK = 91,
+		PATHREQUEST = 92,
+		ACCEPT = 93,
+		SYSTEM = 94,
+		HELDMOH = 95,
+		METHODS = 96,
+		REASONCODE = 97,
+		OOS = 98,
+		UNHELD = 99,
+		TASK = 100,
+		CallTrying = 101,
+		MakeCall = 102,
+		RemotePartyUpdated = 103,
+		ETCallOverflow = 104,
+		ETServiceInitiated = 105,
+		EtMMUpdateCalledNumber = 106,
+		ETPartyChanged = 107,
+		ETDropped = 108,
+		ETDigitsDialed = 109,
+		ETRestored = 110,
+		ETDetourDevice = 111,
+		ETMonitorStarted = 112,
+		ETNetworkReached = 113,
+		ETParked = 114,
+		ETFeatureEvent = 115,
+		TSCallIsWaiting = 116,
+		TSCallAnswered = 117,
+		TSCallDisconnected = 118,
+		TSCallDistributed = 119,
+		TSCallDiverted = 120,
+		TSCallOverflowed = 121,
+		TSCallReceived = 122,
+		TSCallTransferred = 123,
+		TSCallWaitingPartyDisconnected = 124,
+		TSPartyCallDelivered = 125,
+		ANumDigitsCollected = 126,
+		Path_Transferred = 127,
+		Path_Waiting = 128,
+		Path_ReRouted = 129,
+		Path_Unavailable = 130,
+		Routed = 131,
+		Path_Presented = 132,
+		Path_Overflowed = 133,
+		Path_Interflowed = 134,
+		Path_Answered = 135,
+		Userdefined = 136,
+		EV_OFFERED = 137,
+		EV_INQUEUE = 138,
+		EV_RELEASED = 139,
+		EV_WORK_NOT_READY = 140,
+		EV_CALLBACK_SCHEDULED = 141,
+		EV_DECLINE = 142,
+		EV_DISTRIBUTING = 143,
+		EV_RINGING = 144,
+		EV_INTERFLOW = 145,
+		TerminalCalledAndQueued = 146,
+		TerminalCalled = 147,
+		EstablishPathReqDone = 148,
+		BargedIn = 149,
+		MonitoredCall = 150,
+		RouteRealTimeReportRequest = 151,
+		PathCallFailed = 152,
+		PathCallOverflowed = 153,
+		PathRequestReleased = 154,
+		PathQueuePositionEvent = 155,
+		PathAbandoning = 156,
+		TransferringEvent = 157,
+		ParticipantLeavingEvent = 158,
+		GroupCallCustomerAbandonEvent = 159,
+		QueuedEvent = 160,
+		GroupCallDistributedEvent = 161,
+		GroupCallDisconnectedEvent = 162,
+		GroupCallAnsweredEvent = 163,
+		Disengaged = 164,
+		PathCallConnected = 165,
+		QueuedFinal = 166,
+		ZipTone = 167,
+		Engaged = 168,
+		PathCallRerouted = 169,
+		PathCallAnswered = 170,
+		PathCallTimedOut = 171,
+		PathCallWhisperBusy = 172,
+		Unqueued = 173,
+		PathCallNoGoodSecondaryDevicePath = 174,
+		PathCallWhisperTermFailed = 175,
+		Dropped = 176,
+		PathOffered = 177,
+		TimerEnded = 178,
+		Alerted = 179,
+		Generated = 180,
+		Queryed = 181,
+		Unheld = 182,
+		ConfigEvent = 183,
+		TimerStarted = 184,
+		DTMFDigits = 185,
+		CallData = 186,
+		Gone = 187,
+		ZipToneStart = 188,
+		ZipToneStop = 189,
+		RemStationStateInfo = 190,
+		RemGroupStateInfo = 191,
+		RecorderPortChannelEvent = 192,
+		Bridged = 193,
+		RdbRequeue = 194,
+		Offered = 195,
+		InServiceChanged = 196,
+		AgentPartyWorkModeChanged = 197,
+		AgentPartySessionStart = 198,
+		AgentPartySessionTerminated = 199,
+		WorkTimerStoppedWt = 200,
+		WorkTimerStartedWt = 201,
+		AccountingCodeEntered = 202,
+		AgentPartyGroupMembershipChanged = 203,
+		ConnectionTransferred = 204,
+		AgentPartyConnectionRemoved = 205,
+		VirtualConnectionCreated = 206,
+		VirtualConnectionRemoved = 207,
+		VirtualConnectionInterflowed = 208,
+		ConnectionDelivered = 209,
+		ConnectionInfoUpdated = 210,
+		ConnectionHeld = 211,
+		ConnectionRetrieved = 212,
+		VirtualConnectionAdded = 213,
+		ConnectionCleared = 214,
+		SystemHoldCall = 215,
+		InterflowAgentPartyInitiatingEvent = 216,
+		InfoEnteredUpdate = 217,
+		GroupCallOverflowed = 218,
+		GroupCallAnswered = 219,
+		GroupCallDisconnected = 220,
+		GroupCallIsWaiting = 221,
+		GroupCallWaitingPartyDisconnected = 222,
+		FEATURE_FAIL = 223,
+		BACK_IN_SERVICE = 224,
+		MAKE_CALL_EVT = 225,
+		ACTIVATE_FEATURE_FAIL = 226,
+		Bridge = 227,
+		CallConference = 228,
+		AgentLoggedOut = 229,
+		MonitorCallEnded = 230,
+		AgentLoggedOn = 231,
+		HotDeskEvent = 232,
+		GroupPresence = 233,
+		DeviceInfo = 234,
+		MwiOn = 235,
+		MwiOff = 236,
+		DirectoryNumberChanged = 237,
+		AgentLogon = 238,
+		AgentLogoff = 239,
+		AgentMakeReady = 240,
+		AgentNotReady = 241,
+		AgentSessionEnded = 242,
+		QueueCallStatistics = 243,
+		DateTimeChanged = 244,
+		DiagnosticsComplete = 245,
+		ControlException = 246,
+		InQueue = 247,
+		OutQueue = 248,
+		ParkRefresh = 249,
+		CALLED = 250,
+		REMOVED = 251,
+		GroupCallQueued = 252,
+		GroupOutOfService = 253,
+		GroupInService = 254,
+		XferredMiTAIGroupPresenceFeature = 255,
+		VEE_CONSULTATIVE_ESTABLISHED = 256,
+		SelectCallCCE = 257,
+		OriginateCCE = 258,
+		ReleaseCCE = 259,
+		ClearConnectionCCE = 260,
+		AbandonedCallCCE = 261,
+		AlertingCCE = 262,
+		HOLD_PATH_CALL_REQUESTED = 263,
+		HOLD_PATH_CALL_DELIVERED = 264,
+		HOLD_PATH_INTERFLOW_REROUTED = 265,
+		HOLD_PATH_CALL_ABANDONED = 266,
+		HOLD_PATH_CALL_REROUTED = 267,
+		HOLD_PATH_CALL_REDIRECTED = 268,
+		HOLD_PATH_CALL_REQUEUED = 269,
+		HOLD_CALL_RECEIVED = 270,
+		RINGING_PATH_CALL_QUEUED = 271,
+		RINGING_PATH_CALL_QUEUED_FAILED = 272,
+		HOLD_PATH_REQUEUE_REQUEST_REROUTED = 273,
+		ABANDONED_PATH_REQUEST = 274,
+		ABANDONED_REQUEUE = 275,
+		HOLD_PATH_INTERFLOW_DISCONNECTED = 276,
+		ABANDONED_QUEUE_OVERFLOW = 277,
+		SHOW_NONE = 278,
+		HOLD_PATH_CALL_DELIVERED_WITH_STATUS = 279,
+		HOLD_PATH_CALL_QUEUED = 280,
+		HOLD_PATH_CALL_QUEUE_OVERFLOWED = 281,
+		HOLD_PATH_CALL_QUEUED_FAILED = 282,
+		ABANDONED_PATH_RECALL = 283,
+		TRANSFER_AGENT_REROUTE = 284,
+		ACD_GROUP_QUERY_REPLY = 285,
+		ACD_AGENT_STATE_QUERY_CFM = 286,
+		ACD_AGENT_DESKTOP_QUERY_CFM = 287,
+		ACD_SERVICE_LEVEL_THRESHOLD = 288,
+		ACD_FAC_CONTROL = 289,
+		ACD_FAC_STATUS_QUERY_CFM = 290,
+		CSQ_AGENT_INFO_VERSION = 291,
+		CSQ_AGENT_STATE = 292,
+		ASQ_AGENT_SESSION_INFO = 293,
+		ASQ_AGENT_SESSION_INFO_FAILED = 294,
+		CDQ_CALLER_INFO = 295,
+		CDQ_CALLER_INFO_FAILED = 296,
+		CDQ_ACDG_CALLER_STAT = 297,
+		CDQ_CALLER_INFO_FAILED_NOT_IN_QUEUE = 298,
+		CDQ_TRANSPORT_CALLER_INFO = 299,
+		AGENTS_INITIALIZED = 300,
+		DEVICE_STATE_INFO = 301,
+		LANMGR_EVENT_QUEUE_SET = 302,
+		UserID = 303,
+		ResilientDeviceInService = 304,
+		WorkTimerResumed = 305,
+		DeviceRemoved = 306,
+		StatusBusy = 307,
+		StatusNotReady = 308,
+		StatusOutOfService = 309,
+		StatusReady = 310,
+		StatusWorkNotReady = 311,
+		StatusInService = 312,
+		StatusAfterCallWorkItem = 313,
+		StatusAfterCallWorkOutGoing = 314,
+		StatusAfterCallWorkIncoming = 315,
+		CadStatus = 316,
+		TalkingStart = 317,
+		CallReceived = 318,
 	}
 
     
@@ -476,7 +823,19 @@ namespace jaltaRen.CallControl.Events
 		ExtensionInUseState = 14,
 		OutofServiceState = 8,
 		FeatureEnabled = 13,
-		FeatureDisabled = 12
+		FeatureDisabled = 12,
+		On = 15,
+		Off = 16,
+		ResetReseizeTimer = 17,
+		ReseizeActive = 18,
+		DISCONNECT = 19,
+		CONNECT = 20,
+		Active = 21,
+		Confirmed = 22,
+		RequestCompleted = 23,
+		Activated = 24,
+		Enabled = 25,
+		Disabled = 26,
 	}
 	
 	/// <summary>
@@ -525,7 +884,10 @@ namespace jaltaRen.CallControl.Events
 		/// The value 169 is the same as CallQueuedCause.CallIsWaiting.
 		/// </summary>
 		CallWaiting = 169,
-		CallWaitingPartyDisconnected = 557
+		CallWaitingPartyDisconnected = 557,
+		TIMEOUT = 558,
+		ABANDON = 559,
+		CALLERDISCONNECT = 560,
 	}
 
 	public enum GroupPresenceFeatureType
@@ -535,14 +897,25 @@ namespace jaltaRen.CallControl.Events
 		LeaveGroup = 2,
 		JoinAllAcdGroups = 3,
 		LeaveAllAcdGroups = 4,
-		Refresh = 5
+		Refresh = 5,
+		Join = 6,
+		Leave = 7,
+		JoinAll = 8,
+		LeaveAll = 9,
+		GrpJoin = 10,
+		GrpLeave = 11,
+		JoinAllExceptCurrent = 12,
+		GroupBusy = 13,
+		GroupNotBusy = 14,
+		TreatmentChange = 15,
 	}
 
 	public enum HotDeskUserType
 	{
 		NillType = 0,
 		Internal = 1,
-		External = 2
+		External = 2,
+		AGENT = 3,
 	}
 
 	public enum InQueueEventCause
@@ -560,6 +933,21 @@ namespace jaltaRen.CallControl.Events
         /// numbered separately.
         /// </summary>
         Synchronization = 8,
+        NewCall = 9,
+        Busy = 10,
+        NoAnswer = 11,
+        Override = 12,
+        Transfered = 13,
+        Redirected = 14,
+        Interflow = 15,
+        EN_QUEUE_REOUTE_TOD = 16,
+        EN_QUEUE_INTERFLOW_Q_FULL = 17,
+        EN_QUEUE_REOUTE_POINT = 18,
+        EN_QUEUE_REOUTE_Q_FULL = 19,
+        EN_QUEUE_NEW_CALL = 20,
+        EN_QUEUE_INTERFLOW = 21,
+        EN_QUEUE_REQUEUE_PATH = 22,
+        EN_QUEUE_SYNC = 23,
 	}
 
 	public enum InServiceCause
@@ -600,6 +988,28 @@ namespace jaltaRen.CallControl.Events
         VoiceHangup = 18,
         // an item handed on by an (external) agent transfer (045 RouteActivity)
         Agent = 19,
+        ACDDelivery = 20,
+        PreferredAgentDelivery = 21,
+        NonACDDelivery = 22,
+        AgentException = 23,
+        DeleteFromQueeu = 24,
+        Answered_No_Reply = 25,
+        Answered_No_Reply_Spam = 26,
+        RoutingFailure = 27,
+        EN_QUEUE_OUTQ_BUSY = 28,
+        EN_QUEUE_OUTQ_DISCONNECT = 29,
+        EN_QUEUE_OUTQ_403 = 30,
+        EN_QUEUE_OUTQ_EXISTS = 31,
+        EN_QUEUE_OUTQ_ABORT = 32,
+        EN_QUEUE_OUTQ_STALL = 33,
+        EN_QUEUE_OUTQ_TOPIQ = 34,
+        EN_QUEUE_OUTQ_PRIVACY = 35,
+        EN_QUEUE_OUTQ_UNDEFINED = 36,
+        EN_QUEUE_OUTQ_INTERFLOW = 37,
+        EN_QUEUE_OUTQ_REROUTE = 38,
+        EN_QUEUE_OUTQ_025 = 39,
+        EN_QUEUE_OUTQ_UNKNOWN = 40,
+        EN_QUEUE_OUTQ_DEQUEUE = 41,
 	}
 
 	public enum OutServiceCause
@@ -630,7 +1040,17 @@ namespace jaltaRen.CallControl.Events
 		CallDelivered = 293,
 		CallAbandoned = 309,
 		RadStarted = 317,
-		ACDCallbackRequested = 629
+		ACDCallbackRequested = 629,
+		EC_PATH_DELIVERED_TO_ANSWERPOINT = 630,
+		EC_PATH_REROUTED_TO_INTERFLOW_TO_PATH = 631,
+		EC_PATH_REDIRECTED = 632,
+		EN_QUEUE_OUTQ_UNKNOWN = 633,
+		EC_PATH_DELIVERED_TO_BAD_QUEUE = 634,
+		EC_PATH_REQUEST_REROUTED_TO_TOD = 635,
+		EC_PATH_REQUEST_REROUTED_TO_OVERFLOW = 636,
+		EC_PATH_REQUEST_NEW = 637,
+		EC_PATH_REQUEST_REISSUE_OVERFLOW = 638,
+		CaptnXVMRTMSG10 = 639,
 	}
 
 	public enum PFNode_HandledStatus
@@ -674,7 +1094,13 @@ namespace jaltaRen.CallControl.Events
 	{
 		Unknown = 0,
 		Enter = 1,
-		Exit = 2
+		Exit = 2,
+		CallExited = 3,
+		CallEntered = 4,
+		Updated = 5,
+		RemovedAbandoned = 6,
+		ADDED = 7,
+		REMOVED = 8,
 	}
 
 	public enum QueueState
@@ -698,7 +1124,9 @@ namespace jaltaRen.CallControl.Events
 		Chat = 2,
 		OpenMedia = 3,
 		Lync = 4,
-		OriginalMCC = 5
+		OriginalMCC = 5,
+		Call = 6,
+		MCC = 7,
 	}
 
 

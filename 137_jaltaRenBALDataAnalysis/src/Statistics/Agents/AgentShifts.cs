@@ -428,7 +428,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                     case AgentStates.ACD:
                     case AgentStates.DND:
                     case AgentStates.MKB:
-                    case AgentStates.MKB:
+                    case AgentStates.MAKEBUSY:
                     case AgentStates.Worktimer:
                         // A recall mark is cleared once the agent reaches one of these working
                         // states.

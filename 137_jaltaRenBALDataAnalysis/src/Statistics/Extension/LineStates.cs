@@ -18,5 +18,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         Worktimer,
         OffHook,
         Unknown,
+        Initial = 12,
+        NotKnown = 13,
     }
 }

@@ -1129,7 +1129,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                 if (this.m_snapShotProvider.ContainsCall(pathEvent.GlobalCallId.GetFirstCallID()))
                 {
                     record = this.m_snapShotProvider.GetCall(this.m_snapShotProvider.GetGlobalDInQueuedCalls(pathEvent.GlobalCallId.GetFirstCallID())).CurrentCallData;
-                    record.State = CallState.RINGING;
+                    record.State = CallState.Ringing;
                     return;
                 }
 
@@ -1276,7 +1276,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
 
                             //Reset the record to the Global Call ID set by Avaya and update it
                             record.MiTAIGlobalId = callReceivedEvent.GlobalCallId.GlobalCallId;
-                            receivedRecord.State = CallState.RINGING;
+                            receivedRecord.State = CallState.Ringing;
                         }
 
                         // The received record takes on whichever linked ID the snapshot actually
@@ -1873,7 +1873,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                             record.Details = details;
                         }
                         record.MiTAIGlobalId = rfEvent.GlobalCallId.GetFirstCallID();
-                        record.State = CallState.RINGING;
+                        record.State = CallState.Ringing;
 
                         this.AssignCallRecordTime(callControlEvent, record);
                     }
@@ -1895,7 +1895,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.VisualQueue
                             record.Details = details;
                         }
                         record.MiTAIGlobalId = rfEvent.GlobalCallId.GetFirstCallID();
-                        record.State = CallState.RINGING;
+                        record.State = CallState.Ringing;
 
                         this.AssignCallRecordTime(callControlEvent, record);
                     }

@@ -18,7 +18,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         Recorder, 
         Emergency, 
         NameTag=8, 
-        PreAnnounce 
+        PreAnnounce, 
+        Trunk = 10,
     }
 
     /// <summary>

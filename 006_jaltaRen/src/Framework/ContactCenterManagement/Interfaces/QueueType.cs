@@ -25,6 +25,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         NonACD = 21,
         Normal = 22,
         Unified = 23,
-        PhoneCallMultimedia = 24
+        PhoneCallMultimedia = 24,
+        MANUAL_IN = 25,
+        MIC_BACK_CALLBACK = 26,
+        DRALELIO_MMQ = 27,
+        UNKNOWN = 28,
     }
 }

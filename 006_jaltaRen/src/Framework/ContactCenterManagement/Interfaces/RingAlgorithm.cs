@@ -14,6 +14,11 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         CircularCascade,
         // names the business objects use
         SimultaneousWithCascade = 5,
-        CascadeByDuration
+        CascadeByDuration,
+        Simul = 7,
+        PrimaryOnlyOverflow = 8,
+        None = 9,
+        Priority = 10,
+        TreatGrpAsOne = 11,
     }
 }

@@ -51,6 +51,16 @@ namespace jaltaRen.Framework.Common.Logging
         Stop = Fatal,
         Informative = Info, Visual = Info, Low = Verbose, Memory = Trace, FULLDETAILS = Trace, Entering = Trace,
         ERROR1 = Error, ALERT = Error, WARN_2 = Warning, TIMING = Verbose, Devel = Verbose, VERBOSE3 = Trace,
+        Level2 = 6,
+        BULLET = 7,
+        Binary = 8,
+        CONVERSATION_BUILDING = 9,
+        Entry = 10,
+        ONLY_FLAG = 11,
+        DEV1 = 12,
+        DEV5 = 13,
+        Technical = 14,
+        VBS1 = 15,
     }
 
     /// <summary>

@@ -50,6 +50,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 		/// <summary>
 		/// Desktop access denied
 		/// </summary>
-		DesktopIgniteDenied = 9
+		DesktopIgniteDenied = 9,
+		Failure = 10,
 	}
 }

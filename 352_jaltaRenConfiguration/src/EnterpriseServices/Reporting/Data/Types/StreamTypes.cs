@@ -39,6 +39,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types
         /// Unknown
         /// </summary>
         Unknown,
-        MIAI
+        MIAI,
+        ConversationEvent = 8,
     }
 }

@@ -15,5 +15,14 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         CANCELED = 7,
         Declined = 8,
         Priate = 9,
+        Transferred = 10,
+        Answered = 11,
+        Outbound = 12,
+        Consulting = 13,
+        Idle = 14,
+        Answering = 15,
+        TransferDeliver = 16,
+        TransferringTalking = 17,
+        Confirmed = 18,
     }
 }

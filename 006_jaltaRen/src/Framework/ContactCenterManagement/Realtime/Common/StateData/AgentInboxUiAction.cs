@@ -48,6 +48,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData {
 
         RetryAction,
 
-        CompleteAction
+        CompleteAction,
+        HoldCall = 22,
+        UnholdCall = 23,
     }
 }

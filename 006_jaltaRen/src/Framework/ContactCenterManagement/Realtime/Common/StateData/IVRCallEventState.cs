@@ -22,6 +22,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData {
         /// <summary>
         /// Callr has taken an action in respose to an enter or another condition.
         /// </summary>
-        Update
+        Update,
+        CallExited = 4,
+        CallInformationUpdated = 5,
+        None = 6,
+        CallEntered = 7,
     }
 }
