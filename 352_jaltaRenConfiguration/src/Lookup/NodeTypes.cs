@@ -204,12 +204,17 @@ namespace jaltaRen.Lookup
         // the realtime voice node types that Ignite's extensions (243 Extensions ToSystemMediaType/IsVoiceServer) count as voice servers
         Agent = 290, Supervisor = 291, Prompting = 292, Technical = 293, Icm = 294, Icr1 = 295, Icr2 = 296, Relaygw = 297, Cadvp = 298, VoipGateway = 299,
         // the node types that the site's CDR report page names
-        ACDCORAlliance = 300,
-        GenesysPureConnect = 301,
-        GenesysPureConnectCloud = 302,
-        GenesysPureEngage8 = 303,
-        GenesysPureEngage9 = 304,
-        IsLogicalAgentGroup = 305,
-        IsAgent = 306,
+        ACDCORAlliance = 305,
+        GenesysPureConnect = 306,
+        GenesysPureConnectCloud = 307,
+        GenesysPureEngage8 = 308,
+        GenesysPureEngage9 = 309,
+        IsLogicalAgentGroup = 310,
+        IsAgent = 311,
+        DotMailBox = 300,
+        WebChat = 301,
+        SmsMailServer = 302,
+        OffboardMediaServer = 303,
+        SXGateway = 304,
     }
 }

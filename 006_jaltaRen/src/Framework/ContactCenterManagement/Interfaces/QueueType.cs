@@ -26,6 +26,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         Normal = 22,
         Unified = 23,
         PhoneCallMultimedia = 24,
-        ACD = 25,
+        ACD = 29,
+        MANUAL_IN = 25,
+        MIC_BACK_CALLBACK = 26,
+        DRALELIO_MMQ = 27,
+        UNKNOWN = 28,
     }
 }
