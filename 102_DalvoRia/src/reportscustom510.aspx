@@ -10,7 +10,7 @@
     <title></title>
 </head>
 <body>
-    <form id="form1" runat="server">
+    <form id="Form1" runat="server">
         <uc:pageheader ID="pageheader" runat="server" />
         <span id="spnQueueGroup" runat="server"></span>
         <asp:CheckBox ID="chkSelectAll" runat="server" />

@@ -216,6 +216,30 @@ namespace jaltaRen.Tests.DalvoRia
     }
 
     /// <summary>
+    /// 276's report inbox (webforms/reportinbox/inbox.aspx, on 249's BaseSecurityAccessReporting) as a new visitor
+    /// asks for it: without the portal token the visitor is sent to the login page, to come back to the inbox.
+    /// </summary>
+    [Collection("DalvoRia site")]
+    public class DalvoRiaReportInboxTests
+    {
+        private readonly DalvoRiaSiteFixture mSite;
+
+        public DalvoRiaReportInboxTests(DalvoRiaSiteFixture site)
+        {
+            mSite = site;
+        }
+
+        [Fact]
+        public void A_visitor_without_the_portal_token_is_sent_to_the_login_page_to_come_back_to_the_inbox()
+        {
+            SiteResponse response = mSite.Get("webforms/reportinbox/inbox.aspx");
+            Assert.Equal(302, response.Status);
+            Assert.StartsWith("/ZENVAFENWeb/webforms/login.aspx?redirecturl=http", response.Location);
+            Assert.EndsWith(WebUtility.UrlEncode("/ZENVAFENWeb/webforms/reportinbox/inbox.aspx"), response.Location, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+
+    /// <summary>
     /// 105's synchronization report page (webforms/tools/rendersyncreport.aspx, where 126's RSS feed links each
     /// report) rendered through the site: it names the report in its query; an error the page leaves unhandled goes
     /// to 108's Application_Error, which sends the visitor to the error page.

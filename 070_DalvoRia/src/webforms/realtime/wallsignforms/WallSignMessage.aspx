@@ -8,7 +8,7 @@
     <title></title>
 </head>
 <body>
-    <form id="form1" runat="server">
+    <form id="Form1" runat="server">
         <a id="aBaseSite" runat="server"></a>
         <uc:WallSignTree ID="pfWallSignTree" runat="server" />
         <label id="lblMessageName" runat="server"></label>
