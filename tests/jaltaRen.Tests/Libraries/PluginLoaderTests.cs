@@ -42,7 +42,11 @@ public class ToasterPlugin : jaltaRen.Extensions.PluginFramework.IProservPlugin
             File.WriteAllText(Path.Combine(lVendor, "readme.txt"), "not an assembly");
         }
 
-        public void Dispose() => Directory.Delete(mFolder, true);
+        // the loader adds the plug-in folders to the process's private path, which Ninject's
+        // extension loading (SMS gateway tests) then searches in place of the base folder
+#pragma warning disable 618
+        public void Dispose() { AppDomain.CurrentDomain.ClearPrivatePath(); Directory.Delete(mFolder, true); }
+#pragma warning restore 618
 
         [Fact]
         public void APluginInTheFolderIsFoundCreatedAndHandedTheLoginSettings()
