@@ -15,6 +15,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.RTStream;
 
 using Elderix.PlatformGateway.Messaging;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 #endregion
 

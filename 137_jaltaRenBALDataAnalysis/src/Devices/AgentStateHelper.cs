@@ -15,7 +15,7 @@ public static class AgentStateHelper {
     /// ACD ringing, talking and hold count as Available, while non-ACD and direct calls count as
     /// Busy. Any state not listed, including Unknown and LoggedOutFromQueue, yields NoState.
     /// </summary>
-    static public AgentAvailableState ToAvailableState(AgentStates state) {
+    static public AgentAvailableState ToAvailableState(this AgentStates state) {
         switch (state) {
             case AgentStates.ACD:
             case AgentStates.ACDHold:
@@ -61,7 +61,7 @@ public static class AgentStateHelper {
     /// Only hold states have a talking counterpart; any other input, including a talking state,
     /// returns Unknown.
     /// </summary>
-    static public AgentStates DetermineTalkState(AgentStates holdState) {
+    static public AgentStates DetermineTalkState(this AgentStates holdState) {
         AgentStates result = AgentStates.Unknown;
 
         switch (holdState) {
@@ -175,7 +175,7 @@ public static class AgentStateHelper {
     /// <summary>
     /// Test if a state is logged out
     /// </summary>
-    static public bool IsLoggedOutToQueue(AgentStates state) {
+    static public bool IsLoggedOutToQueue(this AgentStates state) {
         // Unknown is treated as logged out, so an agent with no reported state counts as not
         // logged in.
         return ((state == AgentStates.Unknown) || (AgentStates.LoggedOutFromQueue == state));
@@ -184,56 +184,56 @@ public static class AgentStateHelper {
     /// <summary>
     /// Test if a state is idle
     /// </summary>
-    static public bool IsIdle(AgentStates state) {
+    static public bool IsIdle(this AgentStates state) {
         return (AgentStates.Idle == state);
     }
 
     /// <summary>
     /// Test if a state is ACD
     /// </summary>
-    static public bool IsACDToQueue(AgentStates state) {
+    static public bool IsACDToQueue(this AgentStates state) {
         return (AgentStates.Ringing == state || AgentStates.ACD == state || AgentStates.ACDHold == state);
     }
 
     /// <summary>
     /// Test if a state is Non-ACD (Silent mon or whispering)
     /// </summary>
-    static public bool IsNonACDToQueue(AgentStates state) {
+    static public bool IsNonACDToQueue(this AgentStates state) {
         return (AgentStates.RingingNonACD == state || AgentStates.NonACD == state || AgentStates.NonACDHold == state);
     }
 
     /// <summary>
     /// Test if a state is Outbound
     /// </summary>
-    static public bool IsOutboundToQueue(AgentStates state) {
+    static public bool IsOutboundToQueue(this AgentStates state) {
         return (AgentStates.HoldDirect == state || AgentStates.TalkingDirect == state);
     }
 
     /// <summary>
     /// Test if a state is DND
     /// </summary>
-    static public bool IsDND(AgentStates state) {
+    static public bool IsDND(this AgentStates state) {
         return (AgentStates.DND == state);
     }
 
     /// <summary>
     /// Test if a state is MKB
     /// </summary>
-    static public bool IsMKB(AgentStates state) {
+    static public bool IsMKB(this AgentStates state) {
         return (AgentStates.MKB == state);
     }
 
     /// <summary>
     /// Test if a agent is in wrap up
     /// </summary>
-    static public bool IsWorktimer(AgentStates state) {
+    static public bool IsWorktimer(this AgentStates state) {
         return (AgentStates.Worktimer == state);
     }
 
     /// <summary>
     /// Determines which agent state determine occupancy
     /// </summary>
-    static public bool IsQueueOccupancyState(AgentStates state) {
+    static public bool IsQueueOccupancyState(this AgentStates state) {
         // RingingACD counts toward occupancy, but RingingNonACD, RingingLocal, Idle and the
         // reservation states do not.
         return (AgentStates.ACD == state ||
@@ -251,7 +251,7 @@ public static class AgentStateHelper {
     /// <summary>
     /// Determines if agent is in a hold state.
     /// </summary>
-    static public bool IsHoldState(AgentStates state) {
+    static public bool IsHoldState(this AgentStates state) {
         return (AgentStates.ACDHold == state ||
             AgentStates.NonACDHold == state ||
             AgentStates.HoldDirect == state);
@@ -260,7 +260,7 @@ public static class AgentStateHelper {
     /// <summary>
     /// Determines if agent is in a talk state.
     /// </summary>
-    static public bool IsTalkState(AgentStates state) {
+    static public bool IsTalkState(this AgentStates state) {
         return (AgentStates.ACD == state ||
             AgentStates.NonACD == state ||
             AgentStates.TalkingDirect == state);
@@ -269,7 +269,7 @@ public static class AgentStateHelper {
     /// <summary>
     /// Determines if agent is in Ringing state.
     /// </summary>
-    static public bool IsRinging(AgentStates state) {
+    static public bool IsRinging(this AgentStates state) {
         // Only ACD ringing is tested here; local, remote and non-ACD ringing return false.
         return AgentStates.Ringing == state;
     }

@@ -14,6 +14,8 @@ using jaltaRen.Framework.Common.Logging;
 using Elderix.PlatformGateway.Messaging;
 
 using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
+using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using EventCause = Elderix.PlatformGateway.Messaging.EventCause;
 using jaltaRen.BAL.DataAnalysis.Properties;
 namespace jaltaRen.BAL.DataAnalysis.Event
 {
@@ -817,6 +819,16 @@ namespace jaltaRen.BAL.DataAnalysis.Event
 		public StatisticsEmployee GetEmployeeByType(DeviceType type)
 		{
 			return this.DeviceByType[(int)type] as StatisticsEmployee;
+		}
+
+		/// <summary>
+		/// Gets agent by type
+		/// </summary>
+		/// <param name="type">int</param>
+		/// <returns>Agent</returns>
+		public Agent GetAgentByType(DeviceType type)
+		{
+			return this.DeviceByType[(int)type] as Agent;
 		}
 
 		/// <summary>

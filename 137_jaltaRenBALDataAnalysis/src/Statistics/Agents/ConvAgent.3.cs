@@ -15,6 +15,7 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
 using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
 using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 {

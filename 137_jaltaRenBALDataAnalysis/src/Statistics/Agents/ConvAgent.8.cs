@@ -26,6 +26,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
     using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
 
     using global::Elderix.PlatformGateway.Messaging;
+    using DeviceType = global::Elderix.PlatformGateway.Messaging.DeviceType;
 
     #endregion
 

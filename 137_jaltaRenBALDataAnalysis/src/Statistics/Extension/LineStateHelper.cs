@@ -7,30 +7,30 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
     /// <summary>
     /// These are stateless checks and mappings over LineStates and AgentStates.
     /// </summary>
-    public class LineStateHelper
+    public static class LineStateHelper
     {
-        public static bool IsActive(LineStates lineState)
+        public static bool IsActive(this LineStates lineState)
         {
             // Every state except NotKnown counts as active, including Idle.
             return lineState != LineStates.NotKnown;
         }
 
-        public static bool IsIdle(LineStates lineState)
+        public static bool IsIdle(this LineStates lineState)
         {
             return lineState == LineStates.Idle;
         }
 
-        public static bool IsRinging(LineStates lineState)
+        public static bool IsRinging(this LineStates lineState)
         {
             return LineStates.Ringing == lineState;
         }
 
-        public static bool IsRingingNonACD(LineStates lineState)
+        public static bool IsRingingNonACD(this LineStates lineState)
         {
             return LineStates.NonACDRinging == lineState;
         }
 
-        public static bool IsACD(LineStates lineState)
+        public static bool IsACD(this LineStates lineState)
         {
             return LineStates.ACD == lineState;
         }
@@ -39,68 +39,68 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         /// <summary>
         /// Unlike IsACDState, this leaves out Ringing.
         /// </summary>
-        public static bool IsActiveACDState(LineStates lineState)
+        public static bool IsActiveACDState(this LineStates lineState)
         {
             return LineStates.ACD == lineState || LineStates.ACDHold == lineState;
         }
 
-        public static bool IsACDHold(LineStates lineState)
+        public static bool IsACDHold(this LineStates lineState)
         {
             return LineStates.ACDHold == lineState;
         }
 
-        public static bool IsNonACD(LineStates lineState)
+        public static bool IsNonACD(this LineStates lineState)
         {
             return LineStates.NonACD == lineState;
         }
 
-        public static bool IsNonACDHold(LineStates lineState)
+        public static bool IsNonACDHold(this LineStates lineState)
         {
             return LineStates.NonACDHold == lineState;
         }
 
-        public static bool IsOutbound(LineStates lineState)
+        public static bool IsOutbound(this LineStates lineState)
         {
             return LineStates.Outbound == lineState;
         }
 
-        public static bool IsOutboundHold(LineStates lineState)
+        public static bool IsOutboundHold(this LineStates lineState)
         {
             return LineStates.OutboundHold == lineState;
         }
 
 
-        public static bool IsACDState(LineStates lineState)
+        public static bool IsACDState(this LineStates lineState)
         {
             return LineStates.Ringing == lineState || LineStates.ACD == lineState || LineStates.ACDHold == lineState;
         }
 
-        public static bool IsNonACDState(LineStates lineState)
+        public static bool IsNonACDState(this LineStates lineState)
         {
             return LineStates.NonACD == lineState || LineStates.NonACDHold == lineState;
         }
-        public static bool IsOutboundState(LineStates lineState)
+        public static bool IsOutboundState(this LineStates lineState)
         {
             return LineStates.Outbound == lineState || LineStates.OutboundHold == lineState;
         }
-        public static bool IsTalkState(LineStates lineState)
+        public static bool IsTalkState(this LineStates lineState)
         {
             return LineStates.ACD == lineState || LineStates.NonACD == lineState || LineStates.Outbound == lineState;
         }
 
-        public static bool IsHoldState(LineStates lineState)
+        public static bool IsHoldState(this LineStates lineState)
         {
             return (LineStates.ACDHold == lineState ||
                 LineStates.NonACDHold == lineState ||
                 LineStates.OutboundHold == lineState);
         }
 
-        public static bool IsWorktimer(LineStates lineState)
+        public static bool IsWorktimer(this LineStates lineState)
         {
             return LineStates.Worktimer == lineState;
         }
 
-        public static bool IsOffHook(LineStates lineState)
+        public static bool IsOffHook(this LineStates lineState)
         {
             return LineStates.OffHook == lineState;
         }
@@ -109,14 +109,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         /// This counts Worktimer as ACD in addition to ringing, talk and hold. Non-ACD after-call
         /// work is therefore treated as ACD as well.
         /// </summary>
-        public static bool IsAnyACD(LineStates lineState)
+        public static bool IsAnyACD(this LineStates lineState)
         {
             return IsActiveACDState(lineState) ||
                 lineState == LineStates.Ringing ||
                 lineState == LineStates.Worktimer;
         }
 
-        public static string StateToString(LineStates lineState)
+        public static string StateToString(this LineStates lineState)
         {
             string result;
 
@@ -166,7 +166,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             return result;
         }
 
-        public static AgentStates GetAgentStateForLineState(LineStates lineState)
+        public static AgentStates GetAgentStateForLineState(this LineStates lineState)
         {
             AgentStates state = AgentStates.Unknown;
 

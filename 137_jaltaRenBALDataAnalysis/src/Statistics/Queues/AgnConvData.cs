@@ -10,6 +10,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.BAL.DataAnalysis.Event;
 using Elderix.PlatformGateway.Messaging;
+using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
 
 namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
 {

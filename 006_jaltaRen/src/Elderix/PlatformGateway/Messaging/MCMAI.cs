@@ -231,6 +231,15 @@ namespace Elderix.PlatformGateway.Messaging
         TransferredTo = 123,
         AssignedAgent = 124,
         ContactQueue = 125,
+        ExtensionDevice = 126,
+        CallingDN = 127,
+        CalledDN = 128,
+        ConferenceDN = 129,
+        TransferringFrom = 130,
+        TransferTo = 131,
+        CallDisposed = 132,
+        Physical = 133,
+        External = 134,
     }
 
     /// <summary>
@@ -523,6 +532,7 @@ namespace Elderix.PlatformGateway.Messaging
         ROUTEEACTIVE = 269,
         OUTOFSERVICE = 270,
         ABANDONED = 271,
+        NewSettings = 272,
     }
 
     public enum EventType
@@ -884,6 +894,9 @@ namespace Elderix.PlatformGateway.Messaging
         ResilientDeviceInService = 360,
         ApplicationSessionStartRequested = 361,
         ApplicationSessionStopRequested = 362,
+        DeliveredEvent = 363,
+        EstablishedEvent = 364,
+        RouteRequestEvent = 365,
     }
 
     public enum HangupCause
