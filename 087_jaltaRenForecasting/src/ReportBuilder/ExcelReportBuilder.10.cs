@@ -1,9 +1,6 @@
 using System;
 using jaltaRen.Framework.Common;
-using jaltaRen.Lookup.Helpers;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.Forecasting.Common;
-using jaltaRen.Forecasting.Shared.Extensions;
 
 namespace jaltaRen.Forecasting.ReportBuilder
 {

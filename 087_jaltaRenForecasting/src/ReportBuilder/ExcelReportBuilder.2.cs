@@ -6,7 +6,6 @@ using System.IO;
 using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
-using ReportBuilder;
 
 namespace jaltaRen.Forecasting.ReportBuilder
 {
@@ -512,7 +511,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
 
         private void AddTableColumnToRange(DataTable MyTable, string sColName, global::Interop.ExcelStrong.Worksheet MyWorkSheet, string sRangeName)
         {
-            object[,] arrResults;
+            object arrResults;
 
             arrResults = this.MakeArrayForTableColumn(MyTable, sColName);
             DeleteRows(m_DataSheet, MyTable.Rows.Count, sRangeName);

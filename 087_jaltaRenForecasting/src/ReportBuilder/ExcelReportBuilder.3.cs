@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using jaltaRen.Forecasting.ForecastingShared;
 using jaltaRen.Configuration;
 using ExcelNS = Interop.ExcelStrong;
 

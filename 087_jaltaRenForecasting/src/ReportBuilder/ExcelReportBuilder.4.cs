@@ -3,8 +3,6 @@ using PFSExcel = Interop.ExcelStrong;
 using Interop.ExcelStrong;
 using Microsoft.Win32;
 using jaltaRen.Forecasting.ReportBuilder;
-using jaltaRen.Forecasting.CommonRoutines;
-using jaltaRen.Forecasting.DataLayer;
 using System.Reflection;
 
 namespace jaltaRen.Forecasting.ReportBuilder

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Interop.ExcelStrong;
 using Excel = Microsoft.Office.Interop.Excel;
 using jaltaRen.CustomControls;
-using jaltaRen.ForecastingShared;
 
 #endregion
 

@@ -8,7 +8,6 @@ using System.Diagnostics;
 using Excel = Interop.ExcelStrong;
 
 using jaltaRen.Forecasting.ReportBuilder;
-using jaltaRen.Forecasting.CustomControls;
 
 namespace jaltaRen.Forecasting.ReportBuilder
 {

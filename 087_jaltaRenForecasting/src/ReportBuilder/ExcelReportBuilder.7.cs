@@ -7,19 +7,8 @@ using System.Threading;
 using Interop.ExcelStrong;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.CustomControls.Reporting;
 
-using jaltaRen.Lookup.Operation;
-using jaltaRen.Lookup.Scheduling;
 using jaltaRen.Lookup.Translation;
-using jaltaRen.Lookup.Workforce;
-using jaltaRen.BusinessObject.Common;
-using jaltaRen.BusinessObject.Operation;
-using jaltaRen.BusinessObject.Workforce;
-using jaltaRen.BusinessObject.Scheduling;
-using jaltaRen.Management.Operation;
-using jaltaRen.Management.Workforce;
-using jaltaRen.Management.Scheduling;
 
 namespace jaltaRen.Forecasting.ReportBuilder {
 	using System.Diagnostics;

@@ -3,8 +3,6 @@ using System.Data;
 using System.Text;
 
 using Interop.ExcelStrong;
-using jaltaRen.Forecasting.ApplicationController;
-using jaltaRen.Forecasting.ForecastingShared;
 using Excel = Interop.ExcelStrong;
 
 namespace jaltaRen.Forecasting.ReportBuilder

@@ -15,7 +15,6 @@ using System.Resources;
 using System.Globalization;
 using System.Data;
 using System.Diagnostics;
-using jaltaRen.Forecasting.ManagerPluginTypes;
 
 namespace jaltaRen.Forecasting.ReportBuilder
 {

@@ -9,7 +9,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 using jaltaRen.Common;
-using jaltaRen.Forecasting.BaseData;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.EnterpriseServices;
 using Microsoft.CSharp.RuntimeBinder;
@@ -195,7 +194,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             m_ViewMode = eViewMode;
         }
 
-        public void SaveWorkbook(string sFileName, jaltaRen.EnterpriseServices.Types.OutputExcelForm outputtype)
+        public void SaveWorkbook(string sFileName, jaltaRen.Configuration.EnterpriseServices.Types.OutputExcelForm outputtype)
         {
             try
             {
@@ -204,17 +203,17 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 // rethrown, so the caller gets no signal that it failed.
                 switch (outputtype)
                 {
-                    case jaltaRen.EnterpriseServices.Types.OutputExcelForm.XLSX:
+                    case jaltaRen.Configuration.EnterpriseServices.Types.OutputExcelForm.XLSX:
                         m_WorkBook.SaveAs(sFileName,
                             Excel.XlFileFormat.xlWorkbookNormal, System.Type.Missing,
                             System.Type.Missing, false, false, Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
                         ; break;
-                    case jaltaRen.EnterpriseServices.Types.OutputExcelForm.XLS:
+                    case jaltaRen.Configuration.EnterpriseServices.Types.OutputExcelForm.XLS:
                         m_WorkBook.SaveAs(sFileName,
                             Excel.XlFileFormat.xlExcel5, System.Type.Missing,
                             System.Type.Missing, false, false, Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
                         break;
-                    case jaltaRen.EnterpriseServices.Types.OutputExcelForm.XLSSingleSheet:
+                    case jaltaRen.Configuration.EnterpriseServices.Types.OutputExcelForm.XLSSingleSheet:
                         m_WorkBook.SaveAs(sFileName,
                             Excel.XlFileFormat.xlExcel9795, System.Type.Missing,
                             System.Type.Missing, false, false, Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);

@@ -32,6 +32,17 @@ namespace jaltaRen.Lookup
         // the speech providers' languages: European Portuguese (the value the other Languages enums give it), Australian and Irish English
         [StringValue("pt-PT")] Portuguese_Portugal = 10,
         [StringValue("en-AU")] English_AU = 23,
-        [StringValue("en-IE")] Irish = 24
+        [StringValue("en-IE")] Irish = 24,
+        // another version's names, with the cultures that 087's ExcelReportBuilder maps them to
+        [StringValue("en-US")] EnglishUS = 25,
+        [StringValue("nl")] Dutch = 26,
+        [StringValue("fr-CA")] French = 27,
+        [StringValue("es-ES")] Spanish = 28,
+        [StringValue("de-DE")] German = 29,
+        [StringValue("it-IT")] Italian = 30,
+        [StringValue("es-CL")] SpanishChile = 31,
+        [StringValue("fr-FR")] FrenchFrance = 32,
+        [StringValue("zh-CN")] ChineseSimplified = 33,
+        [StringValue("pt-BR")] PortugueseBrazil = 34
     }
 }

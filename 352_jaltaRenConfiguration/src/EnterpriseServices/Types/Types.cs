@@ -26,6 +26,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Types
     {
         Excel2003,
         Excel95,
-        Excel2007
+        Excel2007,
+        // another version's names, which 087's ExcelReportBuilder.SaveWorkbook saves by
+        XLSX = 3,
+        XLS = 4,
+        XLSSingleSheet = 5
     }
 }
