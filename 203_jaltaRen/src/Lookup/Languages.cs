@@ -35,5 +35,16 @@ namespace jaltaRen.Lookup
         [StringValue("en-IE")] Irish = 24,
         [StringValue("cs-CZ")] cs_CZ = 25,
         [StringValue("af-ZA")] Afrikaans = 26,
+        // another version's names, with the cultures that 087's ExcelReportBuilder maps them to
+        [StringValue("en-US")] EnglishUS = 27,
+        [StringValue("nl")] Dutch = 28,
+        [StringValue("fr-CA")] French = 29,
+        [StringValue("es-ES")] Spanish = 30,
+        [StringValue("de-DE")] German = 31,
+        [StringValue("it-IT")] Italian = 32,
+        [StringValue("es-CL")] SpanishChile = 33,
+        [StringValue("fr-FR")] FrenchFrance = 34,
+        [StringValue("zh-CN")] ChineseSimplified = 35,
+        [StringValue("pt-BR")] PortugueseBrazil = 36
     }
 }
