@@ -236,6 +236,15 @@ namespace Elderix.Routing.Workflow.Presentation.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Branch.
+        /// </summary>
+        public static string BranchDesigner_HeaderName {
+            get {
+                return ResourceManager.GetString("BranchDesigner_HeaderName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Abandoned.
         /// </summary>
         public static string BranchAbandoned_DisplayName {

@@ -12,5 +12,10 @@ namespace jaltaRen.Common
 		IdpForm,
 		CloudLinkGateway,
 		Cisco,
+		ActiveDirectoryMixedMode = 6,
+		Native = 7,
+		LDAP = 8,
+		FixedSecurity = 9,
+		Forms = 10,
 	}
 }

@@ -28,11 +28,18 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Interfaces
         #region IActivityDefinition Methods
 
         /// <summary>
-        /// Checks to see if the activity will be shown in the Toolbox.
+        /// Checks to see if the activity will be shown in the Toolbox: unless a definition says
+        /// otherwise, when its Definition attribute shows it in the toolbox, and it is licensed and
+        /// supported for the context.
         /// </summary>
         /// <param name="context">Editing Context for the current progject.</param>
         /// <returns>True to show in toolbox; otherwise, False.</returns>
-        public abstract bool ShowInToolbox(EditingContext context);
+        public virtual bool ShowInToolbox(EditingContext context)
+        {
+            var definition = GetType().GetCustomAttributes(typeof(DefinitionAttribute), false).OfType<DefinitionAttribute>().FirstOrDefault();
+            return definition != null && definition.ToolboxVisibility != WorkflowToolboxVisibility.None
+                && definition.IsLicensed(context) && definition.IsSupported(context);
+        }
         #endregion
 
         #region IActivityDefinition<T> Properties

@@ -73,6 +73,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications {
         /// DownloadContentType is therefore WorflowFile, not None.
         /// </summary>
         None,
+        MusicOnHold = 6,
+        VoiceFiles = 7,
+        SoundAndAVFiles = 8,
+        VxmlFilesNSoundFilesWithAVFiles = 9,
+        PromptFiles = 10,
+        All = 11,
+        MasterIvrWorkflowFolder = 12,
         
     }
 }

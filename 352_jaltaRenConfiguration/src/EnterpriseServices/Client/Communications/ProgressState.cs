@@ -23,5 +23,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
     /// Status equal to 3
     /// </summary>
     Offline = 3,
+    RestorePrimary = 4,
+    Aborted = 5,
   };
 }
