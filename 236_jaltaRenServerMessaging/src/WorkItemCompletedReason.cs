@@ -28,5 +28,6 @@ namespace jaltaRen.Server.Messaging
         SilentMonitorEnded = 19,
         TransferOrConference = 20,
         Transferred = 21,
+        Agent = 22,
     }
 }

@@ -45,7 +45,7 @@ namespace jaltaRen.MitaiProxyServer
                 foreach (var mitaiQueue in newQueues)
                 {
                     MitaiCallControlNode queueMitaiNode = Controller.Instance.SoftphoneServer.GetCallControlNode(mitaiQueue.Value.Node);
-                    ValidateDeviceMonitor(mitaiQueue.Value.Dialable, queueMitaiNode, DeviceTypes.Queue);
+                    ValidateDeviceMonitor(mitaiQueue.Value.Dialable, queueMitaiNode, jaltaRen.Lookup.DeviceTypes.Queue);
                 }
             }
             catch (Exception ex)
@@ -59,7 +59,7 @@ namespace jaltaRen.MitaiProxyServer
             Dictionary<string, MitaiQueue> Queues = new Dictionary<string, MitaiQueue>();
             try
             {
-                string localMachineName = Registry.V46110ZENVAFENCommon.Instance.ComputerName;
+                string localMachineName = jaltaRen.Server.Registry.V46110ZENVAFENCommon.Instance.ComputerName;
                 if (Controller.Instance.DSYourSite == null)
                     throw new InvalidOperationException("DSYourSite is NULL, Config DataSync must not be completed.  Mitai Proxy will not collect any data.");
                 if (string.IsNullOrEmpty(localMachineName))

@@ -73,7 +73,7 @@ namespace jaltaRen.MitaiProxyServer
 
                 // Subscribed before ListenCall, so a bridge event raised straight after the call
                 // cannot be missed. Only events for the agent's line on this node pass the filter.
-                var evtMonitorCallControl = Observable.FromEventPattern(
+                var evtMonitorCallControl = Observable.FromEventPattern<CallControlEventArgs>(
                     handler => CallControlEventReceived += handler, 
                     handler => CallControlEventReceived -= handler).
                     Where(evt => evt.EventArgs.NodeID == node.NodeID
@@ -100,7 +100,7 @@ namespace jaltaRen.MitaiProxyServer
                     });
 
                 // Subscribe to ReturnCode Event sinec we do not know from who until we listen to destination
-                var evtMonitorReturnCodeEvt = Observable.FromEventPattern(
+                var evtMonitorReturnCodeEvt = Observable.FromEventPattern<MitaiReturnCodeEventArgs>(
                     handler => MitaiReturnCodeReceived += handler, 
                     handler => MitaiReturnCodeReceived -= handler)
                     .Where(evt => evt.EventArgs.MiTaiReturn.Tag == correlationID)
@@ -211,7 +211,7 @@ namespace jaltaRen.MitaiProxyServer
                 // Both handles are auto-reset; each Set is consumed by the one WaitAll below.
                 var waitForReturnCode = new EventWaitHandle(false, EventResetMode.AutoReset);
 
-                var evtMonitorCallControl = Observable.FromEventPattern(
+                var evtMonitorCallControl = Observable.FromEventPattern<CallControlEventArgs>(
                     handler => CallControlEventReceived += handler, 
                     handler => CallControlEventReceived -= handler).
                     Where(evt => evt.EventArgs.NodeID == node.NodeID
@@ -294,7 +294,7 @@ namespace jaltaRen.MitaiProxyServer
                     });
 
                 // Subscribe to ReturnCode Event sinec we do not know from who until we listen to destination
-                var evtMonitorReturnCodeEvt = Observable.FromEventPattern(
+                var evtMonitorReturnCodeEvt = Observable.FromEventPattern<MitaiReturnCodeEventArgs>(
                     handler => MitaiReturnCodeReceived += handler, 
                     handler => MitaiReturnCodeReceived -= handler)
                     .Where(evt => evt.EventArgs.MiTaiReturn.Tag == correlationID)

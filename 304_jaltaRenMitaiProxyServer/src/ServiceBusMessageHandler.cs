@@ -1,4 +1,6 @@
 using Elderix.Routing.Workflow.Common.Telephony;
+using MassTransit;
+using Polly;
 using Newtonsoft.Json.Linq;
 using jaltaRen.CallControl.Softphone;
 using jaltaRen.Common;
@@ -76,7 +78,7 @@ namespace jaltaRen.MitaiProxyServer
             mCoachAllCompletionCallBack = new MitaiCompletionCallBack( CoachAllCompletionCallBackHandler );
             mProcessSnapShotOnAnswerFailed = new MitaiCompletionCallBack( ProcessSnapShotOnAnswerFailed );
             mMonitoredDevices = new ConcurrentDictionary<string, string>();
-            mServiceBusMessageContextCollection = new ConcurrentDictionary<Guid, MassTransit.IMessageContext>();
+            mServiceBusMessageContextCollection = new ConcurrentDictionary<Guid, global::MassTransit.IMessageContext>();
             areAllQueuesLoaded = false;
             LoadConfigurationSettings();
 

@@ -34,6 +34,7 @@ namespace jaltaRen.BAL
         Callator5000 = 19,
         VWM = 21,
         MCCSms = 22,
-        SIP = 23
+        SIP = 23,
+        MitaiVoIPMonitoring = 24,
     }
 }

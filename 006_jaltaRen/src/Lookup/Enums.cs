@@ -185,6 +185,10 @@ namespace jaltaRen.Lookup
         SkillDefinition = 118,
         SkillGroup = 119,
         TrapConference = 120,
+        AdvancedDialer = 121,
+        AgentWithPhone = 122,
+        Dialer = 123,
+        Queue30 = 124,
     };
 
     public enum EmployeeRoles

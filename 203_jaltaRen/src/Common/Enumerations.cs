@@ -307,7 +307,12 @@ namespace jaltaRen.Common
         SilentMonitor,
         Coach,
         Barge,
-        RequestHelp
+        RequestHelp,
+        DTMF = 5,
+        Full = 6,
+        MonitorAndCoach = 7,
+        MonitorAndWhisper = 8,
+        MonitorOnly = 9,
     }
 
 

@@ -34,6 +34,14 @@ namespace jaltaRen.BAL
             return nodeType == NodeTypes.MCCEmail || nodeType == NodeTypes.MCCWebChat || nodeType == NodeTypes.MCCOpenMedia || nodeType == NodeTypes.MCCSms;
         }
 
+        /// <summary>
+        /// The voice switches whose calls are controlled through MiTAI (SX-2000 and 3300 ICP with MiTAI).
+        /// </summary>
+        public static bool IsInteractiveVoiceMedia(this NodeTypes nodeType)
+        {
+            return nodeType == NodeTypes.SX2000withMiTAI || nodeType == NodeTypes.ICP3300withMiTAI;
+        }
+
         public static bool IsVWMMedia(this NodeTypes nodeType)
         {
             return nodeType == NodeTypes.VWM;

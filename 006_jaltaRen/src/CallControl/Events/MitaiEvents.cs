@@ -51,7 +51,8 @@ namespace jaltaRen.CallControl.Events
 		eMiTAIBridgeDisableCoaching = 1304,
 		eMiTAIBridgeEnableAllCoaching = 1305,
 		eMiTAIBridgeDisconnected = 1306,
-		eMiTAIBridgeConnected = 1307
+		eMiTAIBridgeConnected = 1307,
+		BridgedConferenceActiveMembers = 1308,
 	}
 
 	/// <summary>
@@ -62,7 +63,8 @@ namespace jaltaRen.CallControl.Events
 		NilCause = 0,
 		ClearInvoked = 10,
 		Cleared = 5,
-		ACDAgentTimeout = 381
+		ACDAgentTimeout = 381,
+		CallsPlanMaximumCopyOperationsrLimitExceeded = 382,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -157,7 +159,12 @@ namespace jaltaRen.CallControl.Events
 		/// Members are not in numeric order; Busy (636) is numbered below DoNotDisturbBusy (640).
 		/// </summary>
 		DoNotDisturbBusy = 640,
-        Busy = 636
+        Busy = 636,
+        BearerCapabilityNotAvailable = 641,
+        DestinationNotObtained = 642,
+        FacilityRejected = 643,
+        InCompatibleDestination = 644,
+        TreatmentInvalid = 645,
 	}
 
 
@@ -366,7 +373,8 @@ namespace jaltaRen.CallControl.Events
 		OutOfServiceState = 8,
 		QueuedState = 9,
 		ReceivedState = 10,
-		UnavailableState = 11
+		UnavailableState = 11,
+		Mi_Confirmed = 15,
 	}
 
 	/// <summary>
@@ -452,7 +460,43 @@ namespace jaltaRen.CallControl.Events
 		WorkTimerSetEvent = 72,
 		WorkTimerRemEvent = 73,
 		Declined=74,		
-		Park=75
+		Park=75,
+		Bridged = 76,
+		CallCleared = 77,
+		CallConnected = 78,
+		CallEstablished = 79,
+		CallFailed = 80,
+		CallProgress = 81,
+		CallRinging = 82,
+		Cleared = 83,
+		ConfEstablished = 84,
+		ConfMemGiraffeConfEvent = 85,
+		ConferenceEstablished = 86,
+		Connect = 87,
+		ConnectionActivity = 88,
+		DataDisconnected = 89,
+		Delivered = 90,
+		DestinationAddress = 91,
+		DirectedOffering = 92,
+		Dormant = 93,
+		Failed = 94,
+		GiraffeConfEvent = 95,
+		GiraffeConfFailureEvent = 96,
+		Held = 97,
+		HookPress = 98,
+		IncomingBridgedCall = 99,
+		LocalRingback = 100,
+		MediaCodec = 101,
+		NetworkReached = 102,
+		OnHold = 103,
+		OnHook = 104,
+		Originated = 105,
+		PendingConferenceEvent = 106,
+		Preserved = 107,
+		Proceeding = 108,
+		Ringback = 109,
+		ServiceInitiated = 110,
+		Transferred = 111,
 	}
 
     

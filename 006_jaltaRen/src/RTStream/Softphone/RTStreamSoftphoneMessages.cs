@@ -207,6 +207,22 @@ namespace jaltaRen.RTStream.Softphone
         TapCallBackSetup,
         TapCallBackComplete,
         OriginateCall,
+        AgentHoldWorkItem = 48,
+        AgentRemoveHoldOnWorkItem = 49,
+        Answer = 50,
+        CancelConsultationCall = 51,
+        Conference = 52,
+        ConferenceComplete = 53,
+        DesktopIgniteTransfer = 54,
+        Dtmf = 55,
+        HalfConference = 56,
+        OutpulseDigits = 57,
+        PerformConsultation = 58,
+        PerformMakeCall = 59,
+        RequestHelp = 60,
+        RetrieveCall = 61,
+        SwapHold = 62,
+        TransferComplete = 63,
     }
 
     /// <summary>

@@ -1,0 +1,83 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace jaltaRen.Tests.Services
+{
+    /// <summary>
+    /// The services of issue 55 started as the README says (projects/&lt;name&gt;/bin/&lt;Configuration&gt;/net48),
+    /// with their machine settings in a private Mono registry: each start path runs until the
+    /// service's own handling of what this machine lacks is written to its log.
+    /// </summary>
+    public class ServiceStartTests2
+    {
+        private static string StartUntilLogged(string name, string args, string logFile, string expected, bool monoService)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
+            string common = Path.Combine(dir, "LocalMachine", "software", "wow6432node", "jaltaren software inc", "zenvafen", "common");
+            Directory.CreateDirectory(common);
+            File.WriteAllText(Path.Combine(common, "values.xml"),
+                "<values>\n<value name=\"LogsDir\"\ntype=\"string\">" + dir + "</value>\n<value name=\"FlexDir\"\ntype=\"string\">" + dir + "</value>\n" +
+                "<value name=\"EnterpriseIPAddress\"\ntype=\"string\">127.0.0.1</value>\n</values>\n");
+
+            // tests/jaltaRen.Tests/bin/<Configuration>/net48 -> projects/<name>/bin/<Configuration>/net48
+            var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            string exe = Path.Combine(bin.Parent.Parent.Parent.Parent.Parent.FullName, "projects", name, "bin", bin.Parent.Name, bin.Name, name + ".exe");
+            var start = new ProcessStartInfo(monoService ? "mono-service" : "mono",
+                (monoService ? "--no-daemon -l:\"" + Path.Combine(dir, "service.lock") + "\" -d:\"" + dir + "\" " : string.Empty) + "\"" + exe + "\" " + args)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = dir,
+            };
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = dir;
+            // the MiTAI proxy names its log file with a backslash
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var service = Process.Start(start);
+            service.OutputDataReceived += (s, e) => { };
+            service.BeginOutputReadLine();
+            string log = string.Empty;
+            try
+            {
+                for (int i = 0; i < 120 && !log.Contains(expected); i++)
+                {
+                    Thread.Sleep(500);
+                    log = Read(Path.Combine(dir, logFile));
+                }
+                return log;
+            }
+            finally
+            {
+                if (!service.HasExited) { service.Kill(); service.WaitForExit(5000); }
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static string Read(string path)
+        {
+            if (!File.Exists(path))
+                return string.Empty;
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                return reader.ReadToEnd();
+        }
+
+        [Fact]
+        public void ReportingServiceLogsInAsAProcessAndRetriesWhenTheServerIsAway()
+        {
+            string log = StartUntilLogged("ReportingService", "x", "ReportingService.log", "failed with status ServerUnavailable", false);
+            Assert.Contains("Login to 127.0.0.1 failed with status ServerUnavailable", log);
+        }
+
+        [Fact]
+        public void MitaiProxyServiceStartsItsWorkersAndItsConfigServiceLoginRetries()
+        {
+            string log = StartUntilLogged("MitaiProxyService", string.Empty, "MiTAIProxyServerLog.log", "Login error!", true);
+            Assert.Contains("Starting main worker thread", log);
+            Assert.Contains("ConfigureProxy - address: net.tcp://127.0.0.1:7003/SecurityService", log);
+            Assert.Contains("Login error!", log);
+        }
+    }
+}
