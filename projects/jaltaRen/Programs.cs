@@ -28,3 +28,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DraleLio.Installer.Core")]
 // ReportingService's Program reads 044's Properties.Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ReportingService")]
+// DataSynchronizationService's Program reads 210's Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataSynchronizationService")]

@@ -91,7 +91,8 @@ namespace jaltaRen.Lookup
         UserDefined,
         // The system roles quick setup gives new agents and users; they had no member.
         ContactCenterAgent,
-        User
+        User,
+        Resource = 6,
     }
 
     public enum SortableFields

@@ -12,6 +12,13 @@ namespace jaltaRen.Configuration.BusinessObjects
     RadPort,
     HuntGroup,
     ExternalHotDeskUser,
-    RingGroup
+    RingGroup,
+    DefaultUserCos = 8,
+    DefaultGroupCos = 9,
+    DefaultVmCos = 10,
+    DefaultConsultCallCos = 11,
+    DefaultHuntGroupCos = 12,
+    DefaultHotDeskCos = 13,
+    DefaultRingGroupCos = 14,
   }
 }

@@ -30,5 +30,15 @@ namespace jaltaRen.Configuration.BusinessObjects
     OzTask = 24,
     CollabspeakExtension = 25,
     // Names the routing service gives the VWM port types.
+    DigitalVoicemailServer = 26,
+    ExternalDevice = 27,
+    SimpleMessageDesk = 28,
+    Primary = 29,
+    AdvancedUserDeskConsole = 30,
+    UnknownTypePort = 31,
+    RecordedAnnouncementDevice = 32,
+    MessageKiosk = 33,
+    Conference = 34,
+    CallRecorder = 35,
   }
 }

@@ -38,6 +38,11 @@ namespace jaltaRen.BAL.Settings
 		public static string MigrateToMCCSimplifiedConfiguration { get { return Get("MigrateToMCCSimplifiedConfiguration"); } set { Set("MigrateToMCCSimplifiedConfiguration", value); } }
 		public static string CloudlinkClientId { get { return Get("CloudlinkClientId"); } set { Set("CloudlinkClientId", value); } }
 		public static string CloudlinkClientSecret { get { return Get("CloudlinkClientSecret"); } set { Set("CloudlinkClientSecret", value); } }
+		/// <summary>
+		/// Records that a full synchronization ran for this server version: "True" under the
+		/// MiXMLSync key, in a value named by Common.ServerVersion (earlier versions' values stay).
+		/// </summary>
+		public static void SetHasExecutedFullSyncForCurrentVersion() { Common.SetValue("MiXMLSync", Common.ServerVersion, "True"); }
 		public static bool CloudlinkDaemonConfigured
 		{
 			get { return Convert.ToBoolean(Common.GetValue(c_SERVER_REGISTRY_SUBKEY, "CloudlinkDaemonConfigured", false)); }

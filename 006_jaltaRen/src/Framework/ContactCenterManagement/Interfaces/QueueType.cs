@@ -25,6 +25,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         NonACD = 21,
         Normal = 22,
         Unified = 23,
-        PhoneCallMultimedia = 24
+        PhoneCallMultimedia = 24,
+        Queue = 25,
+        Standard = 26,
     }
 }

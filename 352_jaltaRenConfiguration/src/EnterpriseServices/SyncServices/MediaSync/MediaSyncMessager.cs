@@ -123,7 +123,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync
 			Backup,
 			Commit,
 			VerifyLicensing,
-			Finish
+			Finish,
+			ValidatingZenvafenConfig = 7,
 		}
 
 		public List<Guid> MediaServers { get; set; }

@@ -87,6 +87,9 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Fa
         SipDect612 = 220,
         SipDect622 = 221,
         SipDect632 = 222,
-        SipDect650 = 223
+        SipDect650 = 223,
+        MessageKiosk = 224,
+        WindowsMessageDesk = 225,
+        Port = 226,
     }
 }
