@@ -125,5 +125,6 @@ namespace jaltaRen.BAL
         pfTYPE_PBXACD_NODE = 356,
         OffboardMediaServer = 357,
         Sx2kCallLogMerger = 358,
+        MitaiVoIPMonitoring = 359,
     }
 }

@@ -223,6 +223,10 @@ namespace jaltaRen.Lookup
         VoicemailGroup = 154,
         WFSSchedule = 155,
         System = 156,
+        AdvancedDialer = 157,
+        AgentWithPhone = 158,
+        Dialer = 159,
+        Queue30 = 160,
     };
 
     public enum EmployeeRoles

@@ -314,6 +314,11 @@ namespace jaltaRen.Common
         Monitor = 7,
         Whisper = 8,
         Join = 9,
+        DTMF = 10,
+        Full = 11,
+        MonitorAndCoach = 12,
+        MonitorAndWhisper = 13,
+        MonitorOnly = 14,
     }
 
 

@@ -216,5 +216,6 @@ namespace jaltaRen.Lookup
         SmsMailServer = 302,
         OffboardMediaServer = 303,
         SXGateway = 304,
+        AgentConsole = 312,
     }
 }

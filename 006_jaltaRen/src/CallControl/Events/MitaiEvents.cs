@@ -56,6 +56,7 @@ namespace jaltaRen.CallControl.Events
 		SilentMonitor = 1309,
 		SilentCoachInitiated = 1310,
 		JoinSession = 1311,
+		BridgedConferenceActiveMembers = 1312,
 	}
 
 	/// <summary>
@@ -73,6 +74,7 @@ namespace jaltaRen.CallControl.Events
 		SingleStepConferenceComplete = 385,
 		Reorder = 386,
 		NormalWorktimerState = 387,
+		CallsPlanMaximumCopyOperationsrLimitExceeded = 388,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -196,7 +198,12 @@ namespace jaltaRen.CallControl.Events
 		/// Members are not in numeric order; Busy (636) is numbered below DoNotDisturbBusy (640).
 		/// </summary>
 		DoNotDisturbBusy = 640,
-        Busy = 636
+        Busy = 636,
+        BearerCapabilityNotAvailable = 641,
+        DestinationNotObtained = 642,
+        FacilityRejected = 643,
+        InCompatibleDestination = 644,
+        TreatmentInvalid = 645,
 	}
 
 
@@ -471,6 +478,7 @@ namespace jaltaRen.CallControl.Events
 		Removed = 23,
 		FINISHED = 24,
 		Local = 25,
+		Mi_Confirmed = 26,
 	}
 
 	/// <summary>
@@ -800,6 +808,41 @@ namespace jaltaRen.CallControl.Events
 		CadStatus = 316,
 		TalkingStart = 317,
 		CallReceived = 318,
+		CallCleared = 319,
+		CallConnected = 320,
+		CallEstablished = 321,
+		CallFailed = 322,
+		CallProgress = 323,
+		CallRinging = 324,
+		Cleared = 325,
+		ConfEstablished = 326,
+		ConfMemGiraffeConfEvent = 327,
+		ConferenceEstablished = 328,
+		Connect = 329,
+		ConnectionActivity = 330,
+		DataDisconnected = 331,
+		Delivered = 332,
+		DestinationAddress = 333,
+		DirectedOffering = 334,
+		Dormant = 335,
+		Failed = 336,
+		GiraffeConfEvent = 337,
+		GiraffeConfFailureEvent = 338,
+		Held = 339,
+		HookPress = 340,
+		IncomingBridgedCall = 341,
+		LocalRingback = 342,
+		MediaCodec = 343,
+		NetworkReached = 344,
+		OnHold = 345,
+		OnHook = 346,
+		Originated = 347,
+		PendingConferenceEvent = 348,
+		Preserved = 349,
+		Proceeding = 350,
+		Ringback = 351,
+		ServiceInitiated = 352,
+		Transferred = 353,
 	}
 
     

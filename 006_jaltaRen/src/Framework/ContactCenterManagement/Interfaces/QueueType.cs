@@ -31,5 +31,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         MIC_BACK_CALLBACK = 26,
         DRALELIO_MMQ = 27,
         UNKNOWN = 28,
+        Queue = 30,
+        Standard = 31,
     }
 }
