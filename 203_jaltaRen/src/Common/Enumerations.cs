@@ -267,7 +267,9 @@ namespace jaltaRen.Common
         /// </summary>
         Remote = 0x10,
 
-        FrontEnd = 0x20
+        FrontEnd = 0x20,
+        CloudLinkAvaya = 0x21,
+        CloudLinkCisco = 0x22,
     }
 
 

@@ -12,5 +12,6 @@ namespace jaltaRen.Common
 		IdpForm,
 		CloudLinkGateway,
 		Cisco,
+		Identity = 6,
 	}
 }

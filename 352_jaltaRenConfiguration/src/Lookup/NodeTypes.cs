@@ -216,5 +216,7 @@ namespace jaltaRen.Lookup
         SmsMailServer = 302,
         OffboardMediaServer = 303,
         SXGateway = 304,
+        MediaOpenMedia = 312,
+        ReportStatsDevice = 313,
     }
 }

@@ -49,6 +49,7 @@ namespace jaltaRen.Storage.Common.Models
         Default,
 
         Message,
-        MccMessagePreview
+        MccMessagePreview,
+        SubmitMedia = 23,
     }
 }
