@@ -17,5 +17,6 @@ namespace jaltaRen.Common
 		LDAP = 8,
 		FixedSecurity = 9,
 		Forms = 10,
+		Identity = 11,
 	}
 }

@@ -217,5 +217,7 @@ namespace jaltaRen.Lookup
         OffboardMediaServer = 303,
         SXGateway = 304,
         AgentConsole = 312,
+        MediaOpenMedia = 313,
+        ReportStatsDevice = 314,
     }
 }
