@@ -35,11 +35,10 @@ namespace jaltaRen.WFM.Controller.QuaneFen.RealTime
         /// Private so the only instance comes from Instance.
         /// </summary>
         private QUANEFENRealTimeAgentAdherence()
-            : base(socketReadTimeout: 10,
-                filterStatisticsEvents: false,
-                filterDigitStorageEvents: false,
-                enableMonitorMode: false,
-                requireMKBRCValidation: false)
+            : base(defaultHeartBeatInterval: 10,
+                registerInitialAgentStateEvent: false,
+                supportMultiSocketClient: false,
+                registerMediaAlarmEvent: false)
         {
         }
 
@@ -268,6 +267,31 @@ namespace jaltaRen.WFM.Controller.QuaneFen.RealTime
         }
 
         protected override void SignalAllAgentStateInitialized(long socketClientHandle, EventArgs e)
+        {
+            //Not used as a function during collection/extraction
+        }
+
+        protected override void SendEmployeeStateChanged(long socketClientHandle, ExtendedEmployeeStateChangedEventArgs e)
+        {
+            //Not used as a function during collection/extraction
+        }
+
+        protected override void QueueEmployeeStateChanged(ExtendedEmployeeStateChangedEventArgs e)
+        {
+            //Not used as a function during collection/extraction
+        }
+
+        protected override void SendEmployeeStateInitialized(long socketClientHandle, ExtendedEmployeeStateChangedEventArgs e)
+        {
+            //Not used as a function during collection/extraction
+        }
+
+        protected override void QueueEmployeeStateInitialized(long socketClientHandle, ExtendedEmployeeStateChangedEventArgs e)
+        {
+            //Not used as a function during collection/extraction
+        }
+
+        protected override void SignalAllEmployeeStateInitialized(long socketClientHandle, EventArgs e)
         {
             //Not used as a function during collection/extraction
         }

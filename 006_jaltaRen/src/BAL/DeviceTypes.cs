@@ -108,5 +108,13 @@ namespace jaltaRen.BAL
         pfTYPE_QUEUE = 143,
         pfTYPE_VOICEAGENT = 144,
         pfTYPE_MKBCODE = 145,
+        PhoneExtension = 147,
+        PhoneExtensionIndividualCalls = 148,
+        PhoneNonExtension = 149,
+        PhoneNonExtensionIndividualCalls = 150,
+        PhoneExtensionGroupInterval = 151,
+        PhoneExtensionGroupIndividualCalls = 152,
+        PhoneExtensionTotalsIndividualCalls = 153,
+        PhoneExtensionGroup = 154,
     }
 }

@@ -9,7 +9,12 @@ namespace jaltaRen.Server.Messaging.Diagnostics
         Active = 0,
         Ringing,
         Held,
-        WorkTimer
+        WorkTimer,
+        RequestWork = 4,
+        OnHold = 5,
+        Dialing = 6,
+        InCall = 7,
+        Conferencing = 8,
     }
     [System.Serializable()]
     public class AgentInbox

@@ -9,7 +9,7 @@ namespace jaltaRen.Framework.Oranda.Communications.ConnectorContract
     [Serializable]
     public class DataStreamRecord
     {
-        public RecordType RecordType;
+        public jaltaRen.BAL.DataAnalysis.Interfaces.RecordTypes RecordType;
         public string Data;
     }
 

@@ -24,6 +24,7 @@ namespace jaltaRen.Tests.Routing
             mManager.RegisterCommand(new GetQueueListCommand());
             mManager.RegisterCommand(new GetQueueStateCommand());
             mManager.RegisterCommand(new ExitCommand());
+            mManager.RegisterCommand(new GetAgentInboxCommand());
         }
 
         public void Dispose()
@@ -63,6 +64,27 @@ namespace jaltaRen.Tests.Routing
             // A recognised command refuses an option it does not take, before asking the router.
             Assert.True(mManager.TryHandleCommand("GetQueueList -verbose", out output));
             Assert.Equal("Invalid argument: 'verbose'.", output);
+        }
+
+        [Fact]
+        public void GetAgentInbox_asks_for_the_requested_inbox_state_by_default_RequestWork()
+        {
+            mRouterBus.SubscribeContextHandler<AgentInboxRequest>(ctx => ctx.Respond(new AgentInboxResponse(ctx.Message.CorrelationId)
+            {
+                Success = true,
+                Inbox = new AgentInbox("M1") { State = ctx.Message.AgentId + ":" + ctx.Message.InboxState }
+            }));
+            ServiceBusDiagnosticRequestController.Initialize(mConsoleBus);
+
+            object output;
+            Assert.True(mManager.TryHandleCommand("GetAgentInbox A7", out output));
+            Assert.Equal("A7:RequestWork", ((AgentInbox)output).State);
+
+            // "hold" is taken for OnHold; any other name must be a state's own name.
+            Assert.True(mManager.TryHandleCommand("GetAgentInbox A7 -InboxState hold", out output));
+            Assert.Equal("A7:OnHold", ((AgentInbox)output).State);
+            Assert.True(mManager.TryHandleCommand("GetAgentInbox A7 -InboxState parked", out output));
+            Assert.Equal("Invalid State: 'parked'.", output);
         }
 
         [Fact]

@@ -506,7 +506,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			// default value of 1, which corresponds to the value of the field "SemiHourly" in the
 			// the Client.Lookup(ck_tblLookuPeriodInterval) Enumeration.
 
-			this.ReportPeriodIntervalKey = ReportStandardGuidDevice.PeriodIntervals.SemiHourly;
+			this.ReportPeriodIntervalKey = PeriodIntervals.By_30_Minutes;
 		}
 
 		#endregion
