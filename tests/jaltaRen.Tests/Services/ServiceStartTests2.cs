@@ -79,5 +79,39 @@ namespace jaltaRen.Tests.Services
             Assert.Contains("ConfigureProxy - address: net.tcp://127.0.0.1:7003/SecurityService", log);
             Assert.Contains("Login error!", log);
         }
+
+        [Fact]
+        public void WatchDogKillsTheServiceThatAsksItTo()
+        {
+            // the host as the README starts it, and a process of its own under a name nothing else has
+            var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            string host = Path.Combine(bin.Parent.Parent.Parent.Parent.Parent.FullName, "projects", "WatchDog", "bin", bin.Parent.Name, bin.Name, "WatchDog.exe");
+            string name = "wd" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string sleeper = Path.Combine(Path.GetTempPath(), name);
+            File.Copy("/bin/sleep", sleeper);
+            var watchDog = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            var service = Process.Start(new ProcessStartInfo(sleeper, "60") { UseShellExecute = false });
+            var client = jaltaRen.WatchDog.WatchDogClient.GetInstance();
+            string serviceName = client.ServiceName;
+            try
+            {
+                var listening = System.Threading.Tasks.Task.Run(() =>
+                {
+                    for (string line = string.Empty; line != null && !line.Contains("WatchDog listening"); line = watchDog.StandardOutput.ReadLine()) { }
+                });
+                Assert.True(listening.Wait(20000));
+                client.ServiceName = name;
+                client.KillMe();
+                Assert.True(service.WaitForExit(20000));
+            }
+            finally
+            {
+                client.ServiceName = serviceName;
+                if (!service.HasExited) service.Kill();
+                watchDog.Kill();
+                watchDog.WaitForExit(5000);
+                File.Delete(sleeper);
+            }
+        }
     }
 }
