@@ -27,7 +27,7 @@ namespace BackupRestorer.Transformations
             /// The parameterless form means a deactivated threshold with value 0 and no interval.
             /// </summary>
             public ThresholdConfig()
-                : this(0, TimeSpan.Zero, ThresholdType.Deactivate)
+                : this(0, TimeSpan.Zero, ThresholdType.Disabled)
             {
             }
 

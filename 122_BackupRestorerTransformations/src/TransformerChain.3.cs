@@ -111,6 +111,16 @@ namespace BackupRestorer.Transformations
             }
         }
         /// <summary>
+        /// The form the 3300 ICP default-node step calls: the default workflow customerWF, registered
+        /// under the key mediaServerKey with the directory type directoryStructureType.
+        /// </summary>
+        public static void CreateDefaultWorkflow(DataSet dataSet, Guid mediaServerKey,
+            DefaultWorkflowProvider.DefaultWorkflow customerWF, WorkflowType directoryStructureType, String tableName)
+        {
+            CreateDefaultWorkflow(dataSet, mediaServerKey, customerWF, directoryStructureType, tableName, null);
+        }
+
+        /// <summary>
         /// Resolves the localized name and compiled XAML for a default workflow type, then adds or
         /// updates its row through the overload above.
         /// </summary>

@@ -549,7 +549,7 @@ namespace BackupRestorer.Transformations
         private static TimeZoneRegionFromDB GetTimeZone()
         {
             string timeZone = SettingsServerWrapper.TimeZone;
-            TimeZoneRegionFromDB timeZoneRegion = TimeZoneRegionFromDB.EasternTime;
+            TimeZoneRegionFromDB timeZoneRegion = TimeZoneRegionFromDB.Eastern;
             // On a failed parse, Enum.TryParse overwrites timeZoneRegion with the enum's default
             // value rather than keeping EasternTime, so the fallback depends on the return line
             // below. An empty or null setting skips parsing and keeps EasternTime.
@@ -560,7 +560,7 @@ namespace BackupRestorer.Transformations
 
             // Unknown is never stored; it falls back to EasternTime. This also covers a setting
             // that parses to Unknown.
-            return timeZoneRegion != TimeZoneRegionFromDB.Unknown ? timeZoneRegion : TimeZoneRegionFromDB.EasternTime;
+            return timeZoneRegion != TimeZoneRegionFromDB.Unknown ? timeZoneRegion : TimeZoneRegionFromDB.Eastern;
         }
     }
 }

@@ -150,14 +150,14 @@ namespace BackupRestorer.Transformations
                 foreach (DataRow dr in transformedDataDBConnectionTable.Rows)
                 {
                     // The cast assumes every row has a non-null integer DriverType.
-                    if ((int)dr["DriverType"] == (int)Variables.DriverType.NetSuiteWebService)
+                    if ((int)dr["DriverType"] == (int)jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType.NetSuite)
                     {
-                        dr["AuthType"] = (int)Variables.AuthenticationType.Basic;
+                        dr["AuthType"] = (int)jaltaRen.Common.DynamicAuthenticationType.Basic;
                         Logger.Log(this, Level.Info, "Set AuthType to Basic (1).");
                     }
                     else
                     {
-                        dr["AuthType"] = (int)Variables.AuthenticationType.None;
+                        dr["AuthType"] = (int)jaltaRen.Common.DynamicAuthenticationType.None;
                         Logger.Log(this, Level.Info, "Set AuthType to None (0).");
                     }
                 }

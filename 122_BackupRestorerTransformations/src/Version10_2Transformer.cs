@@ -47,7 +47,7 @@ namespace BackupRestorer.Transformations
             Logger.Log(this, Level.Info, "Creating chat system variable for 'ShowDayOfWeek' Cloudlink chat option");
             // The variable is created in the Misc category under the Chat group with a default of
             // true.
-            TransformUtil.CreateVariable(aTransformedData, VariableTagsString.ShowDayOfWeek, VariableType.Boolean, CategoryType.Misc, "ShowDayOfWeekDescription", "Chat", true, DateFormatType.None, TimeFormatType.None, false, true);
+            TransformUtil.CreateVariable(aTransformedData, ChatVariableConstants.ShowDayOfWeek, VariableType.Boolean, CategoryType.Misc, "ShowDayOfWeekDescription", "Chat", true, DateFormatType.None, TimeFormatType.None, false, true);
         }
 
         private void CreateDefaultChatEmailTranscriptSubroutine(DataSet aRawData, DataSet aTransformedData)

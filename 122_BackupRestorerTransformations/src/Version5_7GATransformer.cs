@@ -71,7 +71,7 @@ namespace BackupRestorer.Transformations
                         // If its a system type(Admin still is), row set it to local administrator.
                         if ((bool)lRow["IsSystem"] == true && (lRoleType != SecurityRoleType.SalesEnablement && lRoleType != SecurityRoleType.Monitoring))
                         {
-                            lRow["RoleType"] = SecurityRoleType.LocalAdministration;
+                            lRow["RoleType"] = SecurityRoleType.LocalAdmin;
                             lRow["RoleName"] = Properties.Resources.LocalAdminTitle;
                             lRow["RoleDescription"] = Properties.Resources.LocalAdminDescription; 
                         }

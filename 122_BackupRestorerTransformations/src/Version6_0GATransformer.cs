@@ -11,6 +11,7 @@ using Elderix.Routing.Workflow.Common;
 using jaltaRen.Lookup;
 using Level = jaltaRen.Framework.Common.Logging.Level;
 using Server = jaltaRen.BAL.Settings.Server;
+using Variable = Elderix.Routing.Workflow.Common.Variable;
 
 namespace BackupRestorer.Transformations
 {
@@ -374,7 +375,7 @@ namespace BackupRestorer.Transformations
             TransformUtil.CreateSystemVariable(aTransformedData, "<<LastQueryResult>>", Variable.VariableType.String,
                                                "LastQueryResultDescription", true);
             TransformUtil.CreateSystemVariable(aTransformedData, "<<LastRecordingFilename>>",
-                                               Variable.VariableType.FixedDigit, "LastRecordedFilename", true);
+                                               Variable.VariableType.Digits, "LastRecordedFilename", true);
             TransformUtil.CreateSystemVariable(aTransformedData, "<<Language>>", Variable.VariableType.String, "LanguageDescription", true);
             TransformUtil.CreateSystemVariable(aTransformedData, "<<HuntGroup>>", Variable.VariableType.Single, "HuntGroupDescription", true);
             TransformUtil.CreateSystemVariable(aTransformedData, "<<LastMenuCollectedDigits>>",

@@ -231,6 +231,38 @@ namespace BackupRestorer.Transformations
         }
 
         /// <summary>
+        /// The queue that replaces an old MCC queue gets the default in-queue workflow of its media
+        /// (email, chat or SMS), named after the new queue; a fax queue has no default workflow and
+        /// keeps none.
+        /// </summary>
+        void MigrateMccQueueToDefaultWorkflow(DataSet aTransformedData, DataRow oldQueueRow, DataRow newQueueRow, WorkflowType workflowType,
+            Dictionary<DataRow, KeyValuePair<DataRow, WorkflowType>> oldMccQueueToNewQueue)
+        {
+            DefaultWorkflowProvider.DefaultWorkflow defaultWorkflowType;
+            switch (workflowType)
+            {
+                case WorkflowType.EmailInbound:
+                    defaultWorkflowType = DefaultWorkflowProvider.DefaultWorkflow.EmailInqueue;
+                    break;
+                case WorkflowType.ChatInbound:
+                    defaultWorkflowType = DefaultWorkflowProvider.DefaultWorkflow.ChatInqueue;
+                    break;
+                case WorkflowType.SMSInbound:
+                    defaultWorkflowType = DefaultWorkflowProvider.DefaultWorkflow.SmsInqueue;
+                    break;
+                default:
+                    Logger.Log(Level.Info, "Queue with Name {0} Dialable {1} has no default workflow for {2}", newQueueRow["Name"], newQueueRow["Dialable"], workflowType);
+                    return;
+            }
+
+            var defaultWorkflow = DefaultWorkflowProvider.GetDefaultWorkFlow(defaultWorkflowType, (string)newQueueRow["Name"]);
+            TransformerChain.CreateDefaultWorkflow(aTransformedData, defaultWorkflow.ID, defaultWorkflow.Name, defaultWorkflow.Type, cWorkflowTable);
+            SaveWorkflow(defaultWorkflow);
+            newQueueRow["FKInQueueRoutingWorkflow"] = defaultWorkflow.ID;
+            Logger.Log(Level.Info, "Old queue {0} migrated to new queue {1} with default workflow {2}", oldQueueRow["Name"], newQueueRow["Name"], defaultWorkflow.Name);
+        }
+
+        /// <summary>
         /// This copies every agent-group member row of the old queue onto the new queue, pointing
         /// each one at the new agent group.
         /// </summary>

@@ -92,7 +92,7 @@ namespace BackupRestorer.Transformations
                 {
                     var desiredQueueName = queueBase["Name"];
                     inqueueWorkflow.Name = string.Format("{0} Inqueue", desiredQueueName);
-                    inqueueWorkflow.Type = WorkflowType.InQueue;
+                    inqueueWorkflow.Type = WorkflowType.Inqueue;
                     inqueueWorkflow.ContinuouslyExecute = true;
 
                     // Get the subroutine from the DataRow, and use the values to set up our v10 subroutine
@@ -129,7 +129,7 @@ namespace BackupRestorer.Transformations
                     // Template activities are found by their fixed SystemName. If a name is
                     // missing, that step is skipped silently and the template's default stays in
                     // place.
-                    var setVariables = subscribeModel.Children.FirstOrDefault(c => c.Activity.SystemName == "SetVariablesActivity1");
+                    var setVariables = subscribeModel.Children.FirstOrDefault(c => (c.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable)?.SystemName == "SetVariablesActivity1");
 
                     if (setVariables != null)
                     {
@@ -146,7 +146,7 @@ namespace BackupRestorer.Transformations
                         Logger.Log(Level.INFO, "{0} UPIQ Conversion: Setting Round to nearest minute to {1}", desiredQueueName, isRoundedToMinute);
                     }
 
-                    var languageActivity = subscribeModel.Children.FirstOrDefault(c => c.Activity.SystemName == "LanguageActivity1");
+                    var languageActivity = subscribeModel.Children.FirstOrDefault(c => (c.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable)?.SystemName == "LanguageActivity1");
                     if (languageActivity != null)
                     {
                         (languageActivity.Activity as Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.LanguageActivity).Language = language;
@@ -154,14 +154,14 @@ namespace BackupRestorer.Transformations
                         Logger.Log(Level.INFO, "{0} UPIQ Conversion: Setting Language to {1}", desiredQueueName, language.ToString());
                     }
 
-                    var initialDelayActivity = inqueueModel.Children.FirstOrDefault(c => c.Activity.SystemName == "DelayActivity1");
+                    var initialDelayActivity = inqueueModel.Children.FirstOrDefault(c => (c.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable)?.SystemName == "DelayActivity1");
                     if (initialDelayActivity != null)
                     {
                         (initialDelayActivity.Activity as Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.DelayActivity).Duration = TimeSpan.FromSeconds(Convert.ToInt32(initialDelay.TotalSeconds));
                         Logger.Log(Level.INFO, "{0} Inqueue Conversion: Setting Initial Delay to {1}", desiredQueueName, initialDelay.TotalSeconds);
                     }
 
-                    var conditionalLogic = inqueueModel.Children.FirstOrDefault(c => c.Activity.SystemName == "VariableCompareActivity1");
+                    var conditionalLogic = inqueueModel.Children.FirstOrDefault(c => (c.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable)?.SystemName == "VariableCompareActivity1");
                     if (conditionalLogic != null)
                     {
                         // The range conditions are edited on the second branch of the template's
@@ -173,7 +173,7 @@ namespace BackupRestorer.Transformations
                         if (defaultLogic != null)
                         {
                             var condition = (defaultLogic as BranchVariableCompare).Condition as ConditionVariableCompare;
-                            var minCondition = condition.Members.FirstOrDefault(n => n.Variable == cUpiqPositionVariable && n.Operator == jaltaRen.Common.eOperator.GreaterThanOrEqualTo && n.ValueToEvaluate != cUpiqLastPositionReportedVariable);
+                            var minCondition = condition.Members.FirstOrDefault(n => n.Variable == cUpiqPositionVariable && n.Operator == jaltaRen.Common.eOperator.GreaterThanOrEqual && n.ValueToEvaluate != cUpiqLastPositionReportedVariable);
                             if (minCondition != null)
                             {
                                 Logger.Log(Level.INFO, "{0} Inqueue Conversion: Setting minimum position to {1}", desiredQueueName, minPosition);
@@ -253,7 +253,7 @@ namespace BackupRestorer.Transformations
                         Logger.Log(Level.INFO, "{0} Inqueue Conversion: Updating UPIQ Subroutine to {1}", desiredQueueName, workflow.Name);
                     }
 
-                    var frequencyDelay = inqueueModel.Children.FirstOrDefault(c => c.Activity.SystemName == "DelayActivity2");
+                    var frequencyDelay = inqueueModel.Children.FirstOrDefault(c => (c.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable)?.SystemName == "DelayActivity2");
                     if (frequencyDelay != null)
                     {
                         (frequencyDelay.Activity as Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.DelayActivity).Duration = TimeSpan.FromSeconds(Convert.ToInt32(frequency.TotalSeconds));
@@ -279,7 +279,7 @@ namespace BackupRestorer.Transformations
 
                     if (gap.Count > 0)
                     {
-                        var conditionalLogic2 = subscribeModel.Children.FirstOrDefault(c => c.Activity.SystemName == "VariableCompareActivity1");
+                        var conditionalLogic2 = subscribeModel.Children.FirstOrDefault(c => (c.Activity as Elderix.Routing.Workflow.Activities.Interfaces.IUniquelyIdentifiable)?.SystemName == "VariableCompareActivity1");
 
                         if (conditionalLogic2 != null)
                         {
@@ -300,7 +300,7 @@ namespace BackupRestorer.Transformations
                                 var minPositionalCondition = new VariableCompareCondition()
                                 {
                                     Variable = cUpiqPositionVariable,
-                                    Operator = jaltaRen.Common.eOperator.GreaterThanOrEqualTo,
+                                    Operator = jaltaRen.Common.eOperator.GreaterThanOrEqual,
                                     ValueToEvaluate = p.Item1.ToString(),
                                     DecisionType = jaltaRen.Common.CombinationOperator.And,
                                     GroupingData = jaltaRen.Common.CombinationOperator.And,
@@ -363,7 +363,7 @@ namespace BackupRestorer.Transformations
                                     var positionalCondition = new VariableCompareCondition()
                                     {
                                         Variable = cUpiqPositionVariable,
-                                        Operator = jaltaRen.Common.eOperator.NotEqualTo,
+                                        Operator = jaltaRen.Common.eOperator.NotEqual,
                                         ValueToEvaluate = i.ToString(),
                                         DecisionType = jaltaRen.Common.CombinationOperator.And,
                                         GroupingData = jaltaRen.Common.CombinationOperator.And,

@@ -20,6 +20,7 @@ using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions;
 using Elderix.Routing.Workflow.Activities.EntityReferences;
 using Elderix.Routing.Workflow.Common.Media;
+using ContextItems = Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems;
 using Elderix.Routing.Workflow.Common.Variable;
 using Elderix.Routing.Workflow.Presentation.Designer.Base;
 
@@ -108,7 +109,7 @@ namespace BackupRestorer.Transformations
 			vcConditions.Add(new VariableCompareCondition()
 			{
 				Variable = VoiceVariableConstants.CallVariableMapping["<<CallbackDestination>>"],
-				Operator = eOperator.Equals,
+				Operator = eOperator.Equal,
 				ValueToEvaluate = (String)queue["Dialable"]
 			});
 

@@ -163,7 +163,7 @@ namespace BackupRestorer.Transformations
                             // numbers to stay fixed.
                             var newConditions = exclusionList.Select(number => new VariableCompareCondition
                             {
-                                Operator = eOperator.Equals,
+                                Operator = eOperator.Equal,
                                 ValueToEvaluate = number,
                                 Variable = new Guid("7A2CA821-B647-4806-B8CE-735E8BC36353"),
                                 DecisionType = CombinationOperator.Or,
@@ -217,7 +217,7 @@ namespace BackupRestorer.Transformations
                         // A DateFormatTypeCaller of 0 maps to DDMMYY, and any other value maps to
                         // YYMMDD. Only a TimeFormatTypeCaller of 1 selects 24-hour input.
                         var formatDate = dateFormatType == 0 ? DateFormatType.DDMMYY : DateFormatType.YYMMDD;
-                        var formatTime = TimeFormatType._12hh;
+                        var formatTime = TimeFormatType.AMPM;
 
                         if (timeFormatType == 1)
                         {
@@ -242,7 +242,7 @@ namespace BackupRestorer.Transformations
                         {
                             // Only the first variable of the template's set activity is rewritten,
                             // and its action becomes the expiry duration as "hh:mm".
-                            var variable = ToVariableCollection((SetVariablesActivity)setVariableNode).First();
+                            var variable = ToVariableCollection((SetVariablesActivity)setVariableNode).OfType<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Variable>().First();
 
                             variable.Action = preferredTimeExpiryDuration;
 

@@ -553,6 +553,29 @@ namespace BackupRestorer.Transformations
         }
 
         /// <summary>
+        /// The standard report that each RDL report of this version stands for
+        /// (tblRDL_Reports.SecurityReportID), keyed by the RDL report's upper-case Pkey, read from
+        /// the configuration database that the backup is restored into.
+        /// </summary>
+        private static Dictionary<string, int> LoadRDLToStandardReportIDs()
+        {
+            var rdlToStandardReportIDs = new Dictionary<string, int>();
+            using (var connection = jaltaRen.DataAccess.ConnectionUtilty.CreateConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("select Pkey, SecurityReportID from tblRDL_Reports where SecurityReportID is not null", connection))
+            {
+                connection.Open();
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        rdlToStandardReportIDs[reader["Pkey"].ToString().ToUpper()] = Convert.ToInt32(reader["SecurityReportID"]);
+                    }
+                }
+            }
+            return rdlToStandardReportIDs;
+        }
+
+        /// <summary>
         /// Backs up and cleans up the report definition file of every flexible report.
         /// </summary>
         private static void UpdateFlexRDL(DataSet aTransformedData)

@@ -207,7 +207,7 @@ namespace BackupRestorer.Transformations
                 var varPKey = VoiceVariableConstants.CallVariableMapping[VoiceVariableConstants.VarCallbackPreferredDateTime.Name];
                 var row = aTransformedData.Tables["tblConfig_VWM_Variables"].Rows.Find(varPKey);
                 row["FormatDateType"] = DateFormatType.ISO8601;
-                row["FormatTimeType"] = TimeFormatType.Standard24h;
+                row["FormatTimeType"] = TimeFormatType.Military;
             }
         }
 

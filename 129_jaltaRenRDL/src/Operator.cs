@@ -56,5 +56,6 @@ namespace jaltaRen.RDL
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("Between")]
         Between,
+        IS_IN = 13,
     }
 }

@@ -16,5 +16,8 @@ namespace jaltaRen.RDL
 
         public const int Standard = (int)ReportType.standard;
         public const int Flexible = (int)ReportType.flexible;
+        // the RDL kinds 122's 5.6 upgrade gives converted standard reports
+        public const int RDLDefault = (int)ReportType.rdl;
+        public const int RDLNodeAggregate = 3;
     }
 }

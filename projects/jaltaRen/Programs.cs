@@ -26,3 +26,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ServerMonitoringAgent")]
 // DraleLio.Installer.Core's Program reads its Properties.Settings and LicenseUtility's internal ReCacheLicenseInformation.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DraleLio.Installer.Core")]
+// BackupRestorer's Program reads its Properties.Settings and Resources and 122's internal transformers.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BackupRestorer")]

@@ -11,5 +11,6 @@ namespace jaltaRen.BAL
         Email = 2,
         OpenMedia = 3,
         SMS = 4,
+        Fax = 5,
     }
 }

@@ -365,6 +365,8 @@ namespace jaltaRen.Lookup
         iQueueExtension = 3,
         AutoAttendant = 4,
         Attendant = 5,
+        Direct = 6,
+        Agent = 7,
     }
 
     public enum LicenseViolationTypes
@@ -686,7 +688,16 @@ namespace jaltaRen.Lookup
         LongDistanceOperatorCallCostingType,
         InternationalOperatorAssistedCallCostingType,
         AlternateCarrierLongDistanceCallCostingType,
-        TollChargeLongDistance
+        TollChargeLongDistance,
+        LocalInbound = 16,
+        OperatorOutward = 17,
+        LocalInformation = 18,
+        InStateOutward = 19,
+        InternationalOperatorOutward = 20,
+        TollFree = 21,
+        LocalOutward = 22,
+        InternationalOutward = 23,
+        OtherInbound = 24,
     }
 
     public enum ContactsView

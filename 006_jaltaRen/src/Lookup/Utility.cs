@@ -511,6 +511,18 @@ namespace jaltaRen.Lookup
         }
 
         /// <summary>
+        /// The node family of a node type of the wider list: a type that keeps its number from
+        /// jaltaRen.BAL.NodeTypes takes that type's family (the two family lists share those numbers);
+        /// the other types belong to no family here.
+        /// </summary>
+        public static NodeFamilies ToFamily(this NodeTypes nodeType)
+        {
+            return Enum.IsDefined(typeof(BAL.NodeTypes), (int)nodeType)
+                ? (NodeFamilies)(int)((BAL.NodeTypes)(int)nodeType).ToFamily()
+                : NodeFamilies.None;
+        }
+
+        /// <summary>
         /// Convert a node type to its corresponding node family.
         /// </summary>
         /// <param name="nodeType"></param>

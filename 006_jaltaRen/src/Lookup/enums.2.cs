@@ -81,6 +81,8 @@ namespace jaltaRen.Lookup
     public enum SecurityPermission
     {
         None, Read, ReadWrite, FullControl,
+        Allow = 4,
+        AllowOverride = 5,
     }
 
     public enum SecurityRoleType
@@ -91,7 +93,9 @@ namespace jaltaRen.Lookup
         UserDefined,
         // The system roles quick setup gives new agents and users; they had no member.
         ContactCenterAgent,
-        User
+        User,
+        Monitoring = 6,
+        SalesEnablement = 7,
     }
 
     public enum SortableFields
@@ -290,6 +294,10 @@ namespace jaltaRen.Lookup
         _2315_2330,
         _2330_2345,
         _2345_2400,
+        MidnightMonday = 96,
+        LateNightSunday = 97,
+        LateMorningMonday = 98,
+        CloseOfBusinessMonday = 99,
     }
 
     /// <summary>

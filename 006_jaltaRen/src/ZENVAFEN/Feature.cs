@@ -56,5 +56,7 @@ namespace jaltaRen.ZENVAFEN
         RemoteCollector,
         CloudLinkAuthentication,
         UnifyPhone,
+        MultiTenant = 21,
+        Locations = 22,
     }
 }

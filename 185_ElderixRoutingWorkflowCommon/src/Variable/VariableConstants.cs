@@ -7,6 +7,11 @@ namespace Elderix.Routing.Workflow.Common.Variable
     public static class VariableConstants
     {
         /// <summary>
+        /// The workflow type a media record that names none is taken to run (a voice workflow).
+        /// </summary>
+        public const jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType DefaultWorkflowType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Voice;
+
+        /// <summary>
         /// Replaced in the static constructor by the merge of every category's map.
         /// </summary>
         public static Dictionary<string, Guid> CallVariableMapping = new Dictionary<string, Guid>(StringComparer.OrdinalIgnoreCase);

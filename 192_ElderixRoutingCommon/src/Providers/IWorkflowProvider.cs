@@ -21,6 +21,7 @@ namespace Elderix.Routing.Common.Providers
         Unloaded,
         OnUnhandledException,
         Completed,
+        Canceled = 6,
     }
 
     /// <summary>

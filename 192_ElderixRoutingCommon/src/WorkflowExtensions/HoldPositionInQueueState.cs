@@ -58,5 +58,6 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         resync = 12,
         notqueuedOld = 13,
         disconnected = 14,
+        PreparingRequest = 15,
     }
 }

@@ -74,7 +74,8 @@ namespace jaltaRen.Common
         // statistics a queue condition shows as seconds, and one it shows as true/false
         eWaitTimeForLongest_FromAgent = 15, eWaitTimeForLongestAVG = 16, eWaitTimeForLongest_FromVisitor = 17,
         eSecondsInQueue = 18, SecondsFromLastCall = 19, IsPlayingNothingAvailable = 20,
-        IS_QUEUE_CLOSED_FROM_SCHEDULE = 21
+        IS_QUEUE_CLOSED_FROM_SCHEDULE = 21,
+        AgentsAvailable = 22,
     }
 
     public enum ePFHourFormat
@@ -253,7 +254,24 @@ namespace jaltaRen.Common
         // The routing service's reporting names: an agent hang-up without a DTMF answer requeues as UnknownNotInPBX.
         TransferredByAgent = Error + 1, TransferToCallbackQueue, UnknownNotInPBX,
         // the save-callback activity's reasons
-        CallbackFromAutomation, CallbackFromOffHoursVoicemail, HoldPositionInQueue, Callback, OutsideOperatingHoursAndNoAfterHoursPath, AbandonReject
+        CallbackFromAutomation, CallbackFromOffHoursVoicemail, HoldPositionInQueue, Callback, OutsideOperatingHoursAndNoAfterHoursPath, AbandonReject,
+        AgentNoAnswer = 142,
+        AgentPromptForwardDisconnect = 143,
+        SystemError = 144,
+        Other = 145,
+        NumberOverload = 146,
+        NotePlaced = 147,
+        InvalidDestination = 148,
+        DestinationBusy = 149,
+        ClosedForBusiness = 150,
+        ClientDisconnectDialogFailure = 151,
+        ClientConnected = 152,
+        CallbackCompleted = 153,
+        AnsweringMachine = 154,
+        AgentNotLoggedIn = 155,
+        AgentConnected = 156,
+        AgentBlocked = 157,
+        AgentAcquired = 158,
     }
 
 
@@ -280,6 +298,7 @@ namespace jaltaRen.Common
         Time = 2,
         Holiday = 3,
         Schedule = 4,
+        Within = 5,
     }
 
     public enum LocalizedBaseEnum

@@ -88,6 +88,7 @@ namespace jaltaRen.Lookup
         Amsterdam = 71,
         Islamabad = 72,
         Guam = 73,
-        Yakutsk = 74
+        Yakutsk = 74,
+        Unknown = 75,
     }
 }

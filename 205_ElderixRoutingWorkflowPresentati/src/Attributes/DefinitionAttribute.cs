@@ -108,6 +108,16 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
         }
 
         /// <summary>
+        /// Constructs a new activity definition that one VWM licence key unlocks.
+        /// </summary>
+        public DefinitionAttribute(Type activity, Type designer, EnterpriseVWMLicense licenseKey,
+            jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType[] supported, PlatformType[] platforms, WorkflowToolboxVisibility toolboxVisibility,
+            string displayNameResourse, string descriptionResource, string iconResource)
+            : this(activity, designer, new object[] { licenseKey }, supported, platforms, toolboxVisibility, displayNameResourse, descriptionResource, iconResource)
+        {
+        }
+
+        /// <summary>
         /// Constructs a new activity definition based on the supplied activity and the default designer.
         /// </summary>
         /// <param name="activity">The activity type.</param>

@@ -9,6 +9,8 @@ namespace jaltaRen.Configuration.BusinessObjects
     Routing = 2,
     Collector = 4,
     Exchange = 8,
-    RemoteServer = 16
+    RemoteServer = 16,
+    MainServer = 32,
+    Main = 64,
   }
 }

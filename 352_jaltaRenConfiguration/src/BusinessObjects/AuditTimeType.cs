@@ -12,6 +12,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     Hour1 = 4,
     Hour2 = 5,
     Hour24 = 6,
-    Hour8 = 7
+    Hour8 = 7,
+    Minutes7 = 8,
   }
 }

@@ -104,7 +104,9 @@ namespace jaltaRen.Configuration.BusinessObjects
         Unknown = -1,
         AgentExtensionGateway = 0,
         QueuingGateway = 1,
-        EnterpriseNode = 2
+        EnterpriseNode = 2,
+        Backend = 3,
+        Agents = 4,
     }
 
     public enum StopBits

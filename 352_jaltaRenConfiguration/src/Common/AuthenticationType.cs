@@ -12,5 +12,6 @@ namespace jaltaRen.Common
 		IdpForm,
 		CloudLinkGateway,
 		Cisco,
+		SuperVisor = 6,
 	}
 }

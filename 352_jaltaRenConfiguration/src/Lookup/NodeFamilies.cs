@@ -58,6 +58,7 @@ namespace jaltaRen.Lookup
         TUI_CallAccounting = 139,
         CCSAO = 140,
         YMS = 141,
+        ACD = 142,
         // names the agent groups give the voice, SMS, chat and email families
     }
 }

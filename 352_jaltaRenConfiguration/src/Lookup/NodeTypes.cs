@@ -202,6 +202,20 @@ namespace jaltaRen.Lookup
         Routing = 281, Database = 282, Web = 283, PopConsultat = 284, Recording = 285, Dtmf = 286,
         Error = 287, Callback = 288, Fax = 289,
         // the realtime voice node types that Ignite's extensions (243 Extensions ToSystemMediaType/IsVoiceServer) count as voice servers
-        Agent = 290, Supervisor = 291, Prompting = 292, Technical = 293, Icm = 294, Icr1 = 295, Icr2 = 296, Relaygw = 297, Cadvp = 298, VoipGateway = 299
+        Agent = 290, Supervisor = 291, Prompting = 292, Technical = 293, Icm = 294, Icr1 = 295, Icr2 = 296, Relaygw = 297, Cadvp = 298, VoipGateway = 299,
+        IVRData = 300,
+        Exchange5 = 301,
+        Exchange2007 = 302,
+        Exchange2010 = 303,
+        Exchange2013 = 304,
+        ExchangeO365 = 305,
+        ExchangeServiceAccount = 306,
+        ExchangeSMTPClient = 307,
+        ExchangeIMAPClient = 308,
+        ExchangePOPClient = 309,
+        SipADHoc = 310,
+        iQueue = 311,
+        M5000iP = 312,
+        Send = 313,
     }
 }

@@ -38,6 +38,12 @@ namespace jaltaRen.BAL.Settings
 		public static string MigrateToMCCSimplifiedConfiguration { get { return Get("MigrateToMCCSimplifiedConfiguration"); } set { Set("MigrateToMCCSimplifiedConfiguration", value); } }
 		public static string CloudlinkClientId { get { return Get("CloudlinkClientId"); } set { Set("CloudlinkClientId", value); } }
 		public static string CloudlinkClientSecret { get { return Get("CloudlinkClientSecret"); } set { Set("CloudlinkClientSecret", value); } }
+		public static string AdminEmailAddress { get { return Get("AdminEmailAddress"); } set { Set("AdminEmailAddress", value); } }
+		public static Guid CountryId
+		{
+			get { Guid id; return Guid.TryParse(Get("CountryId"), out id) ? id : Guid.Empty; }
+			set { Set("CountryId", value.ToString()); }
+		}
 		public static bool CloudlinkDaemonConfigured
 		{
 			get { return Convert.ToBoolean(Common.GetValue(c_SERVER_REGISTRY_SUBKEY, "CloudlinkDaemonConfigured", false)); }

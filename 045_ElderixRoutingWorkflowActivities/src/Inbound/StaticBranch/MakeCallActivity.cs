@@ -347,7 +347,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                 // Blocks this pool thread until the call settles. Any fault arrives wrapped in an
                 // AggregateException.
-                actions.MakeCall(mediaRecord, destinationDn, externalCall, hPiQRequestTimeout, callerName, callerNumber).Wait();
+                actions.MakeCall(mediaRecord, destinationDn, externalCall, hPiQRequestTimeout, callerName, callerNumber, true).Wait();
                 // On a successful dial, the invalid-callback-destination alarm is sent as cleared.
                 callControlHelper.SendVwmInvalidCallbackDestinationAlarm(false);
             }

@@ -239,9 +239,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         // is the caller's, so it grows by one entry on each run.
                         extensions.Add(new List<object>() { subroutineAcdRouter, dtmfExtension, queueExitExtension });
 
-                        // RunWorkflow assigns workflowApplication through ref; its Id is read
+                        // RunWorkflow assigns workflowApplication through out; its Id is read
                         // below, so this call must come first.
-                        workflowProvider.RunWorkflow(subroutineMediaRecord, workflowToRun, ref workflowApplication, mWorkflowStateChangedCallBack, extensions.ToArray()).LogExceptions();
+                        workflowProvider.RunWorkflow(subroutineMediaRecord, workflowToRun, out workflowApplication, mWorkflowStateChangedCallBack, extensions.ToArray()).LogExceptions();
 
                         if (mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>") == WorkflowType.ConversaDial && conversationRouterExtension != null)
                         {
@@ -535,7 +535,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             // This is called at design time by the VWM 10.0 AADesigner.
             // We need to check both Subroutines and CallVariables because VWM 9.2 used to store the subroutine ID as a CallVariable.
-            var subroutine = LookUpManager.SubroutineAll[m_workflowID];
+            var subroutine = jaltaRen.Configuration.BusinessObjects.LookUpManager.SubroutineAll[m_workflowID];
             if (subroutine != null)
                 workflowName = subroutine.Name;
 
@@ -543,7 +543,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // neither matches, the name is empty.
             if (workflowName == string.Empty)
             {
-                var callVariable = LookUpManager.CallVariableAll[m_workflowID];
+                var callVariable = jaltaRen.Configuration.BusinessObjects.LookUpManager.CallVariableAll[m_workflowID];
                 if (callVariable != null)
                     workflowName = callVariable.Name;
             }

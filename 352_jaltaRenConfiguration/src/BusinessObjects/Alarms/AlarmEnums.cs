@@ -18,6 +18,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Alarms
         UpperBound,
         LowerBound,
         LowerBoundIncludeBoundary,       
+        Activate = 4,
+        Count = 5,
     }
 
     [TypeConverter(typeof(LocalizedEnumConverter<AlarmCategory>))]

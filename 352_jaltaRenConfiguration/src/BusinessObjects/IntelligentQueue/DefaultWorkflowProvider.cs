@@ -58,7 +58,20 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 			SubroutineHPiQCallbackSave,
 			SubroutineHPiQCallbackAgentAnswer,
             SubroutineDefaultInboundSMSVoiceCallback,
-            SubroutineChatResponseEmailTranscript
+            SubroutineChatResponseEmailTranscript,
+            Multimedia_DefaultWorkflow = 38,
+            CallingPlan = 39,
+            AgentGreetingRecordingQueueControl = 40,
+            VoicemailRootLanguageMenu = 41,
+            VoiceInboundCallback = 42,
+            UpiqSubscribe = 43,
+            MediaQueueControl = 44,
+            InQueue = 45,
+            DefaultManagementPlanSubroutine = 46,
+            DefaultCallbackOutgoing = 47,
+            AgentRecordingWorkflow = 48,
+            AgentRecordingQueueControl = 49,
+            Agent = 50,
 		}
 		
 		/// <summary>

@@ -70,7 +70,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             WFSUnavailable,
             WFSJobTypes,
             UseAccountCodeCategories,
-            ReportMode
+            ReportMode,
+            ORDER = 44,
+            FILTERED_BY_TRAFFIC = 45,
+            DEVICES = 46,
+            DEVICE_TYPE = 47,
+            DATE_OPTIONS = 48,
+            TIME_INTERVAL = 49,
         }
 
         /// <summary>

@@ -537,5 +537,21 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
     }
 
     #endregion
+
+    #region Report ids that 122's upgrade steps name (FKReport values that no report of this tree has, numbered on from ReportIndentifiers)
+    public const int Web_AgentGroupActivityReport_OLD = 1864;
+    public const int Web_AgentParticipationReport_OLD = 1865;
+    public const int Web_AgentPerformanceReport_OLD = 1866;
+    public const int Web_AutomaticCallDistributionReport_OLD = 1867;
+    public const int ExceptionReport_OLD = 1868;
+    public const int SCXMLWorkflowReport_OLD = 1869;
+    public const int PhoneAgentMovementLogReport_OLD = 1870;
+    public const int AgentReplicationFileReport_OLD = 1871;
+    public const int FlexibleReportsOrReportTemplates_OLD = 1872;
+    public const int AutomaticQueueReport_OLD = 1873;
+    public const int Phone_AccountCodeSummaryByQueue = 1874;
+    public const int Phone_AccountCodeSummaryByGroup = 1875;
+
+    #endregion
   }
 }

@@ -29,7 +29,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         OCS = 14,
         OffBoard = 15,
         // 045 OfferToAgentActivity's platform with a delay before the offer, a platform the list lacks
-        Mera = 16
+        Mera = 16,
+        Default = 17,
+        Ngp = 18,
     }
 
     public enum WorkflowType
@@ -175,6 +177,18 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Queue = 227, QueueStatus = 228, Ring = 229, Route = 230, RoutingPrimary = 231, SERVICE = 232,
         STANDARD = 233, Secondary = 234, Stateful = 235, StoredProcedure = 236, Subroutine = 237, Telephony = 238,
         TelephonyFaxAndAutoAttendant = 239, TelephonyPvml = 240, TelephonySip = 241, Universal = 242,
-        VoiceProtocol = 243, Voicemail = 244, Ivr = IVR
+        VoiceProtocol = 243, Voicemail = 244, Ivr = IVR,
+        AgentGreetingQueue = 245,
+        MediaQueue = 246,
+        AgentRecording = 247,
+        VideoAgentRecording = 248,
+        UPIQSubroutine = 249,
+        OutboundWorkflow = 250,
+        MediaAgentGreeting = 251,
+        IncomingCall = 252,
+        EmailAgentRecording = 254,
+        DefaultSubroutine = 255,
+        CallbackVoiceInbound = 256,
+        ConversaDial = 257,
     }
 }

@@ -25,6 +25,17 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         NonACD = 21,
         Normal = 22,
         Unified = 23,
-        PhoneCallMultimedia = 24
+        PhoneCallMultimedia = 24,
+        Server = 25,
+        NativeCompliant = 26,
+        IpService = 27,
+        LimitedPresence = 28,
+        CCXShoreTel = 29,
+        Invalid = 30,
+        SourceCallerId = 31,
+        Global = 32,
+        IcorFallback = 33,
+        ConferenceAgent = 34,
+        OpenMediaAgent = 35,
     }
 }

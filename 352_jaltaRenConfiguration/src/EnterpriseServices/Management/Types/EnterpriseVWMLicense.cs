@@ -26,6 +26,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 		/// <summary>
 		/// premium enterprise license
 		/// </summary>
-		Premium = 1
+		Premium = 1,
+		Disabled = 2,
+		Any = 3,
+		All = 4,
 	}
 }

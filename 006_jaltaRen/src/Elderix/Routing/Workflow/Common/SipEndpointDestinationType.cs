@@ -8,6 +8,7 @@ namespace Elderix.Routing.Workflow.Common
         Unknown,
         LyncExtension,
         LyncResponseGroup,
-        SipUri = 3 // a plain SIP URI (045 TransferActivity)
+        SipUri = 3, // a plain SIP URI (045 TransferActivity)
+        Agent = 4,
     }
 }

@@ -29,5 +29,6 @@ namespace Elderix.Routing.Workflow.Common
         /// Target is an Extension
         /// </summary>
         Extension = 4,
+        Dialable = 5,
     }
 }

@@ -92,7 +92,10 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         AgentGreeting = 10,
         // a recording kept as SSML text, synced as .ssml (192 ClientSyncProvider)
         [jaltaRen.Framework.Common.StringValue("SSMLFile")]
-        SSMLFile = 20
+        SSMLFile = 20,
+        Sample = 21,
+        StaticCustomRecording = 22,
+        MessageGreetings = 23,
     }
 
     public interface IPrompt

@@ -48,5 +48,9 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// DDMM No year
         /// </summary>
         DDMMNoYear,
+        CustomDateFormat = 6,
+        Date = 7,
+        YYMMDD = 8,
+        ISO8601 = 9,
     }
 }

@@ -8,5 +8,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         None = -1,
         AMPM,
         Military,
+        CustomTimeFormat = 2,
+        Time = 3,
     }
 }

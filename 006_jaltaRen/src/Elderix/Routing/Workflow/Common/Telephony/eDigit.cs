@@ -34,5 +34,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         STAR = 10,
         [StringValue("#")]
         POUND = 11,
+        Wildcard = 12,
     }
 }

@@ -17,5 +17,12 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Runtime = 8,
         // the callback variables passed on to the callback's screen pop
         Callback = 9,
+        Call = 10,
+        Unknown = 11,
+        MediaApi = 12,
+        TransactionDetails = 13,
+        Misc = 14,
+        DateAndTime = 15,
+        AttributesStatus = 16,
     }
 }

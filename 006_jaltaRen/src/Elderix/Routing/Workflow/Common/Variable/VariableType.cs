@@ -53,6 +53,15 @@ namespace Elderix.Routing.Workflow.Common.Variable
         // the set-variables names: a Guid chosen from a lookup table; the queue expressions' queue group and buddy devices and rate
         GuidLkpTable = Guid + 1, QUEUE_GROUP = GuidLkpTable + 1, BUDDY, RATE = BUDDY + 1,
         // 045 ExecutionParameter's time zone
-        TimeZone = RATE + 1
+        TimeZone = RATE + 1,
+        Recording = 45,
+        Read = 46,
+        FlagEnum = 47,
+        Constant = 48,
+        Workflow = 49,
+        Language = 50,
+        Dictionary_String_String = 51,
+        Single = 52,
+        Reference = 53,
     }
 }

@@ -204,6 +204,29 @@ namespace Elderix.Routing.Workflow.Common.Variable
         public const string SIPHoldPositionInQueueState = "<<SIPHoldPositionInQueueState>>";
 
         /// <summary>
+        /// A system call variable that the upgrade steps create by name (122 Version8_1Transformer).
+        /// </summary>
+        public sealed class SystemCallVariable
+        {
+            public SystemCallVariable(string name) { Name = name; }
+
+            public string Name { get; private set; }
+        }
+        public static readonly SystemCallVariable VarAttachmentCount = new SystemCallVariable(EmailVariableConstants.AttachmentCount);
+        public static readonly SystemCallVariable VarTo = new SystemCallVariable("<<To>>");
+        public static readonly SystemCallVariable VarFrom = new SystemCallVariable("<<From>>");
+        public static readonly SystemCallVariable VarSubject = new SystemCallVariable("<<Subject>>");
+        public static readonly SystemCallVariable VarTargetUri = new SystemCallVariable(OpenMediaVariableConstants.TargetUri);
+        public static readonly SystemCallVariable VarTargetUriEmbedded = new SystemCallVariable("<<TargetUriEmbedded>>");
+        public static readonly SystemCallVariable VarPreviewUrl = new SystemCallVariable(OpenMediaVariableConstants.PreviewUrl);
+        public static readonly SystemCallVariable VarHistoryUrl = new SystemCallVariable(OpenMediaVariableConstants.HistoryUrl);
+        public static readonly SystemCallVariable VarPhoneNumber = new SystemCallVariable("<<PhoneNumber>>");
+        public static readonly SystemCallVariable VarMobilePhoneNumber = new SystemCallVariable("<<MobilePhoneNumber>>");
+        public static readonly SystemCallVariable VarEmail = new SystemCallVariable("<<Email>>");
+        public static readonly SystemCallVariable VarName = new SystemCallVariable("<<Name>>");
+        public static readonly SystemCallVariable VarCallbackPreferredDateTime = new SystemCallVariable(CallbackPreferredDateTime);
+
+        /// <summary>
         /// Maps call variable names to their GUID representation
         /// </summary>
         public static readonly Dictionary<string, Guid> CallVariableMapping;
