@@ -30,3 +30,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ReportingService")]
 // DataSynchronizationService's Program reads 210's Properties.Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataSynchronizationService")]
+// BackupRestorer's Program reads its Properties.Settings and Resources and 122's internal transformers.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BackupRestorer")]

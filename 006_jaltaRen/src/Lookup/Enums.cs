@@ -411,6 +411,8 @@ namespace jaltaRen.Lookup
         ACDMaster = 6,
         Supervisor = 7,
         PbxMask = 8,
+        Direct = 9,
+        Agent = 10,
     }
 
     public enum LicenseViolationTypes
@@ -734,7 +736,16 @@ namespace jaltaRen.Lookup
         LongDistanceOperatorCallCostingType,
         InternationalOperatorAssistedCallCostingType,
         AlternateCarrierLongDistanceCallCostingType,
-        TollChargeLongDistance
+        TollChargeLongDistance,
+        LocalInbound = 16,
+        OperatorOutward = 17,
+        LocalInformation = 18,
+        InStateOutward = 19,
+        InternationalOperatorOutward = 20,
+        TollFree = 21,
+        LocalOutward = 22,
+        InternationalOutward = 23,
+        OtherInbound = 24,
     }
 
     public enum ContactsView

@@ -81,6 +81,8 @@ namespace jaltaRen.Lookup
     public enum SecurityPermission
     {
         None, Read, ReadWrite, FullControl,
+        Allow = 4,
+        AllowOverride = 5,
     }
 
     public enum SecurityRoleType
@@ -93,6 +95,8 @@ namespace jaltaRen.Lookup
         ContactCenterAgent,
         User,
         Resource = 6,
+        Monitoring = 7,
+        SalesEnablement = 8,
     }
 
     public enum SortableFields
@@ -313,6 +317,10 @@ namespace jaltaRen.Lookup
         _2315_2330,
         _2330_2345,
         _2345_2400,
+        MidnightMonday = 96,
+        LateNightSunday = 97,
+        LateMorningMonday = 98,
+        CloseOfBusinessMonday = 99,
     }
 
     /// <summary>

@@ -18,5 +18,6 @@ namespace jaltaRen.Common
 		FixedSecurity = 9,
 		Forms = 10,
 		Identity = 11,
+		SuperVisor = 12,
 	}
 }

@@ -43,6 +43,12 @@ namespace jaltaRen.BAL.Settings
 		/// MiXMLSync key, in a value named by Common.ServerVersion (earlier versions' values stay).
 		/// </summary>
 		public static void SetHasExecutedFullSyncForCurrentVersion() { Common.SetValue("MiXMLSync", Common.ServerVersion, "True"); }
+		public static string AdminEmailAddress { get { return Get("AdminEmailAddress"); } set { Set("AdminEmailAddress", value); } }
+		public static Guid CountryId
+		{
+			get { Guid id; return Guid.TryParse(Get("CountryId"), out id) ? id : Guid.Empty; }
+			set { Set("CountryId", value.ToString()); }
+		}
 		public static bool CloudlinkDaemonConfigured
 		{
 			get { return Convert.ToBoolean(Common.GetValue(c_SERVER_REGISTRY_SUBKEY, "CloudlinkDaemonConfigured", false)); }

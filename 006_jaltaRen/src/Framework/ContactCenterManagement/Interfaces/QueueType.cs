@@ -33,5 +33,16 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         UNKNOWN = 28,
         Queue = 30,
         Standard = 31,
+        Server = 32,
+        NativeCompliant = 33,
+        IpService = 34,
+        LimitedPresence = 35,
+        CCXShoreTel = 36,
+        Invalid = 37,
+        SourceCallerId = 38,
+        Global = 39,
+        IcorFallback = 40,
+        ConferenceAgent = 41,
+        OpenMediaAgent = 42,
     }
 }
