@@ -871,7 +871,7 @@ namespace Ignite.Extensibility.UI.Controls
                 ShowShadow = true,
                 FadeEnd = true,
                 FadeStart = true,
-                Orientation = IsHorizontal ? Separator.SeparatorType.VERTICAL : Separator.SeparatorType.HORIZONTAL,
+                Orientation = IsHorizontal ? Separator.SeparatorType.Left : Separator.SeparatorType.Top,
                 Color = (Color)ColorConverter.ConvertFromString("#FF424242")
             };
 
