@@ -96,7 +96,7 @@ namespace Elderix.RenvoVik.Controllers
             {
                 var employee = Employee.New();
                 employee.SupervisorLicense = EmployeeSupervisorLicenseType.Full;
-                employee.Language = Languages.en_us;
+                employee.Language = Languages.English_UnitedStates;
                 employee.IsSupervisor = true;
                 employee.LastName = mServiceName;
                 employee.FirstName = mServiceName;

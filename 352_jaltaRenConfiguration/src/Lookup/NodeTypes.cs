@@ -218,5 +218,16 @@ namespace jaltaRen.Lookup
         SXGateway = 304,
         MediaOpenMedia = 312,
         ReportStatsDevice = 313,
+        MessageCenter = 314,
+        CoreUMContactCenter = 315,
+        upOneCTM = 316,
+        MediaClassUMImessage = 317,
+        MidrangeACD = 318,
+        CoreUMAvaya = 319,
+        MediaClassRealtimeTelephony = 320,
+        MCCMEDIASERVER = 321,
+        MCCNMEDIASERVER = 322,
+        CiscoPortableCisco = 323,
+        ElderixMiVoice = 324,
     }
 }
