@@ -233,5 +233,16 @@ namespace jaltaRen.Lookup
         iQueue = 326,
         M5000iP = 327,
         Send = 328,
+        MessageCenter = 329,
+        CoreUMContactCenter = 330,
+        upOneCTM = 331,
+        MediaClassUMImessage = 332,
+        MidrangeACD = 333,
+        CoreUMAvaya = 334,
+        MediaClassRealtimeTelephony = 335,
+        MCCMEDIASERVER = 336,
+        MCCNMEDIASERVER = 337,
+        CiscoPortableCisco = 338,
+        ElderixMiVoice = 339,
     }
 }
