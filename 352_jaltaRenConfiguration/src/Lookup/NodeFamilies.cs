@@ -58,7 +58,7 @@ namespace jaltaRen.Lookup
         TUI_CallAccounting = 139,
         CCSAO = 140,
         YMS = 141,
-        ACD = 142,
+        ACD = 149,
         // names the agent groups give the voice, SMS, chat and email families
         // other-version families that the site's report pages and controllers name
         BusinessUnit = 142,
