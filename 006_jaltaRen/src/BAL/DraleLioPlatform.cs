@@ -9,6 +9,7 @@ namespace jaltaRen.BAL
         /// MiVB is 0 and is the default for an unset field.
         /// </summary>
         MiVB = 0,
-        SIP = 1
+        SIP = 1,
+        Elite = 2,
     }
 }

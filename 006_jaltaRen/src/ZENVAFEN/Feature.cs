@@ -58,5 +58,6 @@ namespace jaltaRen.ZENVAFEN
         UnifyPhone,
         MultiTenant = 21,
         Locations = 22,
+        SIP = 23,
     }
 }

@@ -29,7 +29,7 @@ namespace DraleLio.Installer.Core.Actions
 	[System.Xml.Serialization.XmlInclude(typeof(CreateFirewallExceptionTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(ConfigureWindowsEventLogging))]
 	[System.Xml.Serialization.XmlInclude(typeof(RegisterAssemblyTask))]
-	// [System.Xml.Serialization.XmlInclude(typeof(ConfigureServicesTasks.ConfigureServiceTask))] (the task is out of the build: ActionType has no Install)
+	[System.Xml.Serialization.XmlInclude(typeof(ConfigureServicesTasks.ConfigureServiceTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(DeployPackageTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(SqlTasks.ExecuteSqlCreateScriptsTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(CheckForRebootPendingTask))]
@@ -65,15 +65,15 @@ namespace DraleLio.Installer.Core.Actions
 	[System.Xml.Serialization.XmlInclude(typeof(SystemCheckTasks.CheckCPUMinimumCoresTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(SystemCheckTasks.CheckCPUMinimumSpeedTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(SystemCheckTasks.CheckMinimumOSTask))]
-	// [System.Xml.Serialization.XmlInclude(typeof(MigrateDocumentationTask))] (the task is out of the build: DraleLioFeature has no SIP)
+	[System.Xml.Serialization.XmlInclude(typeof(MigrateDocumentationTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(ChocolateyInstaller))]
-	// [System.Xml.Serialization.XmlInclude(typeof(AddSiteToSecurityZoneTask))] (the task is out of the build: HResult has no InvalidAddress)
+	[System.Xml.Serialization.XmlInclude(typeof(AddSiteToSecurityZoneTask))]
     [System.Xml.Serialization.XmlInclude(typeof(DeploymentVerificationTask))]
     [System.Xml.Serialization.XmlInclude(typeof(CheckForCustomWorkTask))]
     [System.Xml.Serialization.XmlInclude(typeof(IISTasks.SetManagedHeaderForWebModulesTask))]
     [System.Xml.Serialization.XmlInclude(typeof(PreReqs.CheckForWebConnectionTask))]
     [System.Xml.Serialization.XmlInclude(typeof(PreReqs.OverrideDeprecatedCleanupTask))]
-    // [System.Xml.Serialization.XmlInclude(typeof(RegisterComputerTask))] (the task is out of the build: AppType has no SecondaryServer)
+    [System.Xml.Serialization.XmlInclude(typeof(RegisterComputerTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(DeleteAllAssociatedSyncDateTimeStampsForComputerTask))]
 	[System.Xml.Serialization.XmlInclude(typeof(RemoveServerFromYourSiteTask))]
     [System.Xml.Serialization.XmlInclude(typeof(PowershellTask))]

@@ -12,5 +12,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     RemoteServer = 16,
     MainServer = 32,
     Main = 64,
+    SecondaryServer = 128,
   }
 }

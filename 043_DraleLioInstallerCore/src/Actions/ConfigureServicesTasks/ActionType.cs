@@ -14,6 +14,7 @@ namespace DraleLio.Installer.Core.Actions.ConfigureServicesTasks
     public enum ActionType
     {
         Always,
-        ChangeOnly
+        ChangeOnly,
+        Install = 2,
     }
 }

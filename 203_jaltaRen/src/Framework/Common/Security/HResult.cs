@@ -10,6 +10,7 @@ namespace jaltaRen.Framework.Common.Security
         S_OK                = 0,
         E_ACCESSDENIED      = unchecked((int)0x80070005),
         E_FAIL              = unchecked((int)0x80004005),
-        ERROR_FILE_EXISTS   = unchecked((int)0x80070050)
+        ERROR_FILE_EXISTS   = unchecked((int)0x80070050),
+        InvalidAddress = 1,
     }
 }
