@@ -376,7 +376,7 @@ namespace jaltaRen.DataSynchronizationEngine
 			ZenvafenDataset.tblConfig_Employee.AddtblConfig_EmployeeRow(newEmployee);
 			// In directory authentication a login row is found or created for the user; otherwise
 			// a plain user row is added with an empty id.
-			if (ZenvafenDataset.Enterprise.AuthenticationType.Equals((int)UserAuthenticationType.ActiveDirectory))
+			if (ZenvafenDataset.Enterprise.AuthenticationType.Equals((int)jaltaRen.Common.AuthenticationType.Windows))
 			{
 				FindCreateLoginRowFor(newEmployee, user);
 			}

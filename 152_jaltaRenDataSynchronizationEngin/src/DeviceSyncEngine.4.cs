@@ -122,7 +122,7 @@ namespace jaltaRen.DataSynchronizationEngine
         /// on the node already has this default type.
         /// </summary>
         private void SetDefaultCos< T >( DSYourSite.tblEnterpriseConfig_NodeRow  zenvafenMediaServer,
-                                         CosDefaultType defaultType, Func< T[] > deviceRowsSelector ) where T : DataRow
+                                         CosDefaultType defaultType, Func< IEnumerable< T > > deviceRowsSelector ) where T : DataRow
         {
             if( zenvafenMediaServer.GettblConfig_COSRows().All( aRow => aRow.GetDefaultType() != defaultType ) )
             {

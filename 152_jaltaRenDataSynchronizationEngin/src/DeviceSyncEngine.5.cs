@@ -280,7 +280,7 @@ namespace jaltaRen.DataSynchronizationEngine
             // The resulting map is keyed by ZENVAFEN agent group id. Each entry lists its members as
             // agent id, skill and presence, taken from the unlinked member table using each
             // group's media server IP and dialable number.
-            return GetGroupMembers(mPbxConfig.AgentGroup, lUnlinkAgentMemberTable,
+            return GetGroupMembers<AgentGroupMemberData, PbxConfig.AgentGroupRow, PbxConfig.UnlinkedAgentGroupMemberRow>(mPbxConfig.AgentGroup, lUnlinkAgentMemberTable,
                 lUnlinkAgentMemberTable.AgentGroupMediaServerIpColumn, lUnlinkAgentMemberTable.AgentGroupDialableColumn,
                 groupRow => groupRow.MediaServerRow.IPAddress, groupRow => groupRow.Dialable,
                 groupRow => FindAgentGroupIdFor(groupRow.MediaServerRow, groupRow.Dialable),

@@ -516,7 +516,7 @@ namespace jaltaRen.DataSynchronizationEngine
 
                 // Exact first and last name matches are preferred. If they give no result, every
                 // prefix candidate is tried, with the same site selection applied to each set.
-                return SelectEmployeeFrom(exactNameMatching, aSiteId) ?? SelectEmployeeFrom(potentialCandidates, aSiteId);
+                return SelectEmployeeFrom(exactNameMatching.ToArray(), aSiteId) ?? SelectEmployeeFrom(potentialCandidates, aSiteId);
             }
         }
 
@@ -532,7 +532,7 @@ namespace jaltaRen.DataSynchronizationEngine
 
             // A subscriber is returned only when exactly one row matches. Two or more matches
             // count as ambiguous and give null, the same as no match.
-            return SelectSubscriberFrom(exactNameMatch) ?? SelectSubscriberFrom(lReportingPkeys);
+            return SelectSubscriberFrom(exactNameMatch.ToArray()) ?? SelectSubscriberFrom(lReportingPkeys);
         }
         private static DSYourSite.tblConfig_CA_SubscriberRow SelectSubscriberFrom(DSYourSite.tblConfig_CA_SubscriberRow[] aSubscribers)
         {

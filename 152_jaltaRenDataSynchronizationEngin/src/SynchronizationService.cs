@@ -203,7 +203,7 @@ namespace jaltaRen.DataSynchronizationEngine
 
                 // This is marked before validation runs, so it is set even if the validator
                 // throws.
-                Server.SetHasExecutedFullSyncForCurrentVersion();
+                jaltaRen.BAL.Settings.Server.SetHasExecutedFullSyncForCurrentVersion();
 
                 VirtualQueueGroupValidator lValidator = new VirtualQueueGroupValidator(new LoggingViolationHandler());
 
@@ -636,11 +636,11 @@ namespace jaltaRen.DataSynchronizationEngine
             // and Any/Max enumerate the chain twice. The estimate is the longest LastSyncDuration
             // among the requested servers, matched by IP, or zero when none have a recorded
             // duration.
-            System.Data.EnumerableRowCollection<string> lMediaServerIps =
+            IEnumerable<string> lMediaServerIps =
                 aZenvafenConfig.tblEnterpriseConfig_Node.AsEnumerable().Where(aRow => aMediaServerIds.Contains(aRow.Pkey)).Select(
                     aRow => SyncUtil.GetMediaServerIp(aRow));
 
-            System.Data.EnumerableRowCollection<TimeSpan>
+            IEnumerable<TimeSpan>
                 lRowsToDetermineDuration =
 
                     aPbxConfig.MediaServer.Cast<PbxConfig.MediaServerRow>().Where(aRow => lMediaServerIps.Contains(aRow.IPAddress))

@@ -365,6 +365,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 base.Columns.Add(this.columnHotDeskUserExternalDialingPrefix);
                 this.columnHotDeskUserExternalNumber = new global::System.Data.DataColumn("HotDeskUserExternalNumber", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnHotDeskUserExternalNumber);
+                // the switch's service level and ACD flag, which 152's DeviceSyncEngine copies from PbxConfig's extensions
+                base.Columns.Add(new global::System.Data.DataColumn("ServiceLevel", typeof(int), null, global::System.Data.MappingType.Element));
+                base.Columns.Add(new global::System.Data.DataColumn("AcdEnabled", typeof(bool), null, global::System.Data.MappingType.Element));
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("tblConfig_Extension_pk_constraint", new global::System.Data.DataColumn[] {
                                 this.columnPkey}, true));
                 this.columnPkey.AllowDBNull = false;

@@ -10,7 +10,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public partial class tblConfig_SystemOptionsDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+        public partial class tblConfig_SystemOptionsDataTable : global::System.Data.TypedTableBase<tblConfig_SystemOptionsRow> {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
@@ -80,7 +80,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         [global::System.Serializable()]
         [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public partial class tblConfig_SMDROptionsDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+        public partial class tblConfig_SMDROptionsDataTable : global::System.Data.TypedTableBase<tblConfig_SMDROptionsRow> {
             
             private global::System.Data.DataColumn columnPkey;
             

@@ -9,7 +9,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>       
-        public partial class tblConfig_SMDROptionsDataTable : DataTable, System.Collections.IEnumerable {
+        public partial class tblConfig_SMDROptionsDataTable : global::System.Data.TypedTableBase<tblConfig_SMDROptionsRow> {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {

@@ -187,7 +187,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class tblConfig_AgentGroupMembersRow : global::System.Data.DataRow {
+        public partial class tblConfig_AgentGroupMembersRow : global::System.Data.DataRow {
             
             private tblConfig_AgentGroupMembersDataTable tabletblConfig_AgentGroupMembers;
             

@@ -67,6 +67,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 base.Columns.Add(this.columnCreatedByClientId);
                 this.columnModifiedByClientId = new global::System.Data.DataColumn("ModifiedByClientId", typeof(global::System.Guid), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnModifiedByClientId);
+                // the site and voice flags 152's DeviceSyncEngine sets on the groups it reads from the switch
+                base.Columns.Add(new global::System.Data.DataColumn("FKSite", typeof(global::System.Guid), null, global::System.Data.MappingType.Element));
+                base.Columns.Add(new global::System.Data.DataColumn("IsEnabledForVoice", typeof(bool), null, global::System.Data.MappingType.Element));
                 // The boolean argument makes Pkey the table's primary key. This is what
                 // FindByPkey-style lookups and Rows.Find rely on. A second row with the same Pkey
                 // is rejected when it is added.
@@ -262,7 +265,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         [Serializable()]
         [System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
-        public partial class tblConfig_AgentGroupMembersDataTable : DataTable, System.Collections.IEnumerable {
+        public partial class tblConfig_AgentGroupMembersDataTable : global::System.Data.TypedTableBase<tblConfig_AgentGroupMembersRow> {
 
             private DataColumn columnPkey;
 
@@ -539,6 +542,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 base.Columns.Add(this.columnModifiedByClientId);
                 this.columnIsDefault = new global::System.Data.DataColumn("IsDefault", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnIsDefault);
+                // the member's presence, which 152's DeviceSyncEngine sets on the memberships it makes (as DSAgent's member table holds it)
+                base.Columns.Add(new global::System.Data.DataColumn("Presence", typeof(int), null, global::System.Data.MappingType.Element));
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("tblConfig_AgentGroupMembers_pk_constraint", new global::System.Data.DataColumn[] {
                                 this.columnPkey}, true));
                 this.columnPkey.AllowDBNull = false;

@@ -323,7 +323,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class tblConfig_AgentGroupRow : global::System.Data.DataRow {
+        public partial class tblConfig_AgentGroupRow : global::System.Data.DataRow {
             
             private tblConfig_AgentGroupDataTable tabletblConfig_AgentGroup;
 

@@ -103,6 +103,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public SmdrOptionsRow[] GetSmdrOptionsRows() => (SmdrOptionsRow[])this.GetChildRows("MediaServer_Id_Fk_SmdrOptions_FkMediaServer");
             public FeatureAccessCodeRow[] GetFeatureAccessCodeRows() => (FeatureAccessCodeRow[])this.GetChildRows("MediaServer_Id_Fk_FeatureAccessCode_FkMediaServer");
             public DndCodeRow[] GetDndCodeRows() => (DndCodeRow[])this.GetChildRows("MediaServer_Id_Fk_DndCode_FkMediaServer");
+            public RingGroupRow[] GetRingGroupRows() => (RingGroupRow[])this.GetChildRows("MediaServer_Id_Fk_RingGroup_FkMediaServer");
+            // removes the media server with the devices and options read from it (its child rows, theirs first)
+            public void Purge() => PbxConfig.Purge(this);
         }
 
         [Serializable]
@@ -494,6 +497,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public bool UserSipEnabled { get => (bool)this["UserSipEnabled"]; set => this["UserSipEnabled"] = value; }
             public string ParentDomain { get => (string)this["ParentDomain"]; set => this["ParentDomain"] = value; }
             public ActiveDirectoryGroupMemberRow[] GetActiveDirectoryGroupMemberRows() => (ActiveDirectoryGroupMemberRow[])this.GetChildRows("ActiveDirectoryUser_SecurityIdentifier_Fk_ActiveDirectoryGroupMember_FkUserSid");
+            // the directory's optional attributes: null when the directory gave none (152's DeviceSyncEngine)
+            public bool IsSipAddressNull() => this.IsNull("SipAddress");
+            public bool IsLineUriNull() => this.IsNull("LineUri");
+            public string GetEmailAddress() => this["EmailAddress"] as string;
+            public string GetSipAddress() => this["SipAddress"] as string;
+            public string GetLineUri() => this["LineUri"] as string;
+            public string GetFirstName() => this["FirstName"] as string;
+            public string GetLastName() => this["LastName"] as string;
         }
 
         [Serializable]
@@ -755,7 +766,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         // next the member as the switch lists it.
         [Serializable]
         public partial class RingGroupDataTable : PbxConfigTable<RingGroupRow> {
-            public RingGroupDataTable() : base("RingGroup", "Id", G, "Dialable", S, "FkMediaServer", G, "FkSecondaryMediaServer", G, "Name", S, "RingGroupMode", I, "Type", I, "CallCoverageServiceNumber", I, "CallRingingTimer", T, "CascadeRingingTimer", T, "CallQueueTimer", T, "OverflowPoint", S, "PredictiveOverflowAverageCallDuration", T, "ClassOfService", I) { }
+            public RingGroupDataTable() : base("RingGroup", "Id", G, "Dialable", S, "FkMediaServer", G, "FkSecondaryMediaServer", G, "Name", S, "RingGroupMode", I, "Type", I, "CallCoverageServiceNumber", I, "CallRingingTimer", T, "CascadeRingingTimer", T, "CallQueueTimer", T, "OverflowPoint", S, "PredictiveOverflowAverageCallDuration", T, "ClassOfService", I, "ExcludeFromZENVAFEN", B) { }
             internal RingGroupDataTable(DataTable table) : base(table) { }
             protected RingGroupDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
         }
@@ -773,7 +784,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public string OverflowPoint { get => (string)this["OverflowPoint"]; set => this["OverflowPoint"] = value; }
             public TimeSpan PredictiveOverflowAverageCallDuration { get => (TimeSpan)this["PredictiveOverflowAverageCallDuration"]; set => this["PredictiveOverflowAverageCallDuration"] = value; }
             public int ClassOfService { get => (int)this["ClassOfService"]; set => this["ClassOfService"] = value; }
+            public bool ExcludeFromZENVAFEN { get => (bool)this["ExcludeFromZENVAFEN"]; set => this["ExcludeFromZENVAFEN"] = value; }
             public void SetFkSecondaryMediaServerNull() => this["FkSecondaryMediaServer"] = Convert.DBNull;
+            public bool IsFkSecondaryMediaServerNull() => this.IsNull("FkSecondaryMediaServer");
+            public int Mode { get => (int)this["RingGroupMode"]; set => this["RingGroupMode"] = value; }
+            public MediaServerRow MediaServer => (MediaServerRow)this.GetParentRow("MediaServer_Id_Fk_RingGroup_FkMediaServer");
+            public MediaServerRow SecondaryMediaServer => (MediaServerRow)this.GetParentRow("MediaServer_Id_Fk_RingGroup_FkSecondaryMediaServer");
         }
 
         [Serializable]
@@ -790,6 +806,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             internal UnlinkedRingGroupMemberRow(DataRowBuilder rb) : base(rb) { }
             public int Index { get => (int)this["Index"]; set => this["Index"] = value; }
             public bool Present { get => (bool)this["Present"]; set => this["Present"] = value; }
+            public string ExtensionDialable { get => (string)this["ExtensionDialable"]; set => this["ExtensionDialable"] = value; }
+            public MediaServerRow ExtensionMediaServer => ((PbxConfig)this.Table.DataSet).MediaServer.FindByIpAddress(this["ExtensionMediaServerIp"] as string);
         }
 
         // the Active Directory sync's users and groups, keyed by their security identifier
@@ -829,6 +847,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 }
                 return row;
             }
+        }
+
+        static void Purge(DataRow aRow) {
+            foreach (DataRelation relation in aRow.Table.ChildRelations)
+                foreach (var child in aRow.GetChildRows(relation)) Purge(child);
+            if (aRow.RowState != DataRowState.Deleted && aRow.RowState != DataRowState.Detached) aRow.Delete();
         }
 
         static DataRow FindCreateMember(DataTable aTable, params object[] aValues) {

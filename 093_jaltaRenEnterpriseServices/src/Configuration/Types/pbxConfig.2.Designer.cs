@@ -331,6 +331,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
             this.Relations.Add(this.relationFK_MediaServer_HuntGroup);
+            // the ring groups' media servers, as the hunt groups' (152's DeviceSyncEngine reads them)
+            this.Relations.Add(new global::System.Data.DataRelation("MediaServer_Id_Fk_RingGroup_FkMediaServer", this.tableMediaServer.IdColumn, this.tableRingGroup.FkMediaServerColumn, true));
+            this.Relations.Add(new global::System.Data.DataRelation("MediaServer_Id_Fk_RingGroup_FkSecondaryMediaServer", this.tableMediaServer.IdColumn, this.tableRingGroup.FkSecondaryMediaServerColumn, true));
             this.relationExtension_Id_HuntGroupMember_FkExtension = new global::System.Data.DataRelation("Extension_Id_HuntGroupMember_FkExtension", new global::System.Data.DataColumn[] {
                         this.tableExtension.IdColumn}, new global::System.Data.DataColumn[] {
                         this.tableHuntGroupMember.FkExtensionColumn}, false);

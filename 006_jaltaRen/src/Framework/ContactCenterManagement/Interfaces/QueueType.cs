@@ -31,7 +31,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         MIC_BACK_CALLBACK = 26,
         DRALELIO_MMQ = 27,
         UNKNOWN = 28,
-        Queue = 30,
+        Queue = 0,
         Standard = 31,
         Server = 32,
         NativeCompliant = 33,
