@@ -81,6 +81,40 @@ namespace jaltaRen.Tests.Services
         }
 
         [Fact]
+        public void DataSynchronizationServiceStartsTheSyncServiceUpToItsMessageQueue()
+        {
+            // ServiceMain.OnStart builds 152's SynchronizationService, whose job manager opens the MSMQ sync queue:
+            // with no MSMQ here the service ends in its unhandled-exception handler at that queue
+            var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            string exe = Path.Combine(bin.Parent.Parent.Parent.Parent.Parent.FullName, "projects", "DataSynchronizationService", "bin", bin.Parent.Name, bin.Name, "DataSynchronizationService.exe");
+            string dir = Path.Combine(Path.GetTempPath(), "DataSynchronizationService-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var start = new ProcessStartInfo("mono-service", "--no-daemon -l:\"" + Path.Combine(dir, "service.lock") + "\" -d:\"" + dir + "\" \"" + exe + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = dir,
+            };
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = dir;
+            var service = Process.Start(start);
+            var output = service.StandardOutput.ReadToEndAsync();
+            var error = service.StandardError.ReadToEndAsync();
+            try
+            {
+                Assert.True(service.WaitForExit(60000));
+                string text = output.Result + error.Result;
+                Assert.Contains("SynchronizationJobManager..ctor", text);
+                Assert.Contains("MisyncQueue..ctor", text);
+            }
+            finally
+            {
+                if (!service.HasExited) service.Kill();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void WatchDogKillsTheServiceThatAsksItTo()
         {
             // the host as the README starts it, and a process of its own under a name nothing else has
