@@ -21,8 +21,8 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.Join;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.Conferenced;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
                 convEvent.FreeSwitchOriginatingCallid = mEvent.PrimaryOldCall.CallID.ToString();
@@ -40,7 +40,7 @@ namespace jaltaRen.Services.Collector.CTI {
                     DevicePkey = mPrimaryOldCallDevicePkey
                 };
                 // the conference controller
-                convEvent.DeviceIds.Add(new DeviceId(DeviceType.DeviceBeingMonitored, mEvent.ConferenceController.DeviceID));
+                convEvent.DeviceIds.Add(new DeviceId(DeviceType.Monitored, mEvent.ConferenceController.DeviceID));
                 // new party added to conf call
                 convEvent.DeviceIds.Add(new DeviceId(DeviceType.AddedParty, mEvent.AddedParty.DeviceID));
 

@@ -18,8 +18,8 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.Alert;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.Delivered;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
                 // The call id is copied into the originating call id, the global call id and the
@@ -32,7 +32,7 @@ namespace jaltaRen.Services.Collector.CTI {
                 convEvent.DeviceIds = new List<DeviceId>() { new DeviceId(DeviceType.CalledDevice, mEvent.CalledDevice.DeviceID),
                                                               new DeviceId(DeviceType.AlertingDevice, mEvent.AlertingDevice.DeviceID),
                                                               new DeviceId(DeviceType.CallingDevice, mEvent.CallingDevice.DeviceID),
-                                                              new DeviceId(DeviceType.LastRedirectDevice, (mEvent.LastRedirectionDevice != null ) ? mEvent.LastRedirectionDevice.DeviceID : string.Empty) };
+                                                              new DeviceId(DeviceType.LastRedirectionDevice, (mEvent.LastRedirectionDevice != null ) ? mEvent.LastRedirectionDevice.DeviceID : string.Empty) };
                 convEvent.CallLinkageData = new ConversationLinkageData() { GlobalCallId = mEvent.Connection.CallID.ToString() };
                 convEvent.ConnectionID = new ConnectionId() {
                     CallId = mEvent.Connection.CallID.ToString(),

@@ -17,8 +17,8 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.Answer;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.Established;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
                 convEvent.FreeSwitchOriginatingCallid = mEvent.EstablishedConnection.CallID.ToString();

@@ -17,8 +17,8 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.Hold;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.Held;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
                 // The held connection supplies the call id for the originating id, the linkage and

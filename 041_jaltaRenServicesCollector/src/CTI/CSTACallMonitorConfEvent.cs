@@ -18,15 +18,15 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.MonitorEnded;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.MonitorConfirmation;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
-                convEvent.DeviceIds = new List<DeviceId>() { new DeviceId(DeviceType.DeviceBeingMonitored, mEvent.DeviceID) };
+                convEvent.DeviceIds = new List<DeviceId>() { new DeviceId(DeviceType.Monitored, mEvent.DeviceID) };
                 // The text "MonitorSet" or "MonitorRemoved" is the only marker of the direction
                 // inside the event.
                 convEvent.UserData = (mEvent.Set ? "MonitorSet" : "MonitorRemoved");
-                convEvent.Cause = (mEvent.Set ? Elderix.PlatformGateway.Messaging.EventCause.UserMonitorRequestSucceeded : Elderix.PlatformGateway.Messaging.EventCause.MonitorStopRequestSucceeded);
+                convEvent.Cause = (mEvent.Set ? global::Elderix.PlatformGateway.Messaging.EventCause.MonitorSet : global::Elderix.PlatformGateway.Messaging.EventCause.MonitorRemoved);
                 // A monitor change belongs to no call, so CallId is empty and no linkage data is
                 // set.
                 convEvent.ConnectionID = new ConnectionId() {

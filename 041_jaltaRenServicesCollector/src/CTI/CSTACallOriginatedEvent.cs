@@ -18,8 +18,8 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.Originate;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.Originated;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
                 convEvent.FreeSwitchOriginatingCallid = mEvent.OriginatedConnection.CallID.ToString();

@@ -18,8 +18,8 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
-                convEvent.EventType = EventType.Retrieve;
+                convEvent.Media = MediaFamilyType.Voice;
+                convEvent.EventType = EventType.Retrieved;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
                 // The call id comes from the retrieved connection and is reused for the linkage

@@ -19,7 +19,7 @@ namespace jaltaRen.Services.Collector.CTI {
             ConversationEvent convEvent = new ConversationEvent();
             try {
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
+                convEvent.Media = MediaFamilyType.Voice;
                 convEvent.EventType = EventType.ServiceInitiated;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
@@ -27,7 +27,7 @@ namespace jaltaRen.Services.Collector.CTI {
                 convEvent.Cause = GenerateConvCause(mEvent.Cause);
                 // Only the initiating device is known at this point, so it is listed as the
                 // monitored device.
-                convEvent.DeviceIds = new List<DeviceId>() { new DeviceId(DeviceType.DeviceBeingMonitored, mEvent.InitiatedConnection.DeviceID) };
+                convEvent.DeviceIds = new List<DeviceId>() { new DeviceId(DeviceType.Monitored, mEvent.InitiatedConnection.DeviceID) };
                 convEvent.CallLinkageData = new ConversationLinkageData() { GlobalCallId = mEvent.InitiatedConnection.CallID.ToString() };
                 convEvent.ConnectionID = new ConnectionId() {
                     CallId = mEvent.InitiatedConnection.CallID.ToString(),

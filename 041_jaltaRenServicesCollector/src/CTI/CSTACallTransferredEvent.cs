@@ -37,7 +37,7 @@ namespace jaltaRen.Services.Collector.CTI {
                     };
                 }
                 convEvent.IsNative = true;
-                convEvent.Media = MediaFamilyType.Telephony;
+                convEvent.Media = MediaFamilyType.Voice;
                 convEvent.EventType = EventType.Transfer;
                 convEvent.OriginatingIPAddress = mEvent.Pbx;
                 convEvent.Time = System.DateTime.Now;
@@ -49,7 +49,7 @@ namespace jaltaRen.Services.Collector.CTI {
                 // device-id of the transferring device
                 convEvent.DeviceIds = new List<DeviceId>() { new DeviceId(DeviceType.TransferringDevice, mEvent.TransferringDevice.DeviceID),
                                                               // device-id of the transferred device
-                                                              new DeviceId(DeviceType.TransferredDevice, mEvent.TransferredDevice.DeviceID)
+                                                              new DeviceId(DeviceType.TransferredToDevice, mEvent.TransferredDevice.DeviceID)
                                                             };
                 // One connection id is added per transferred connection, in the order the event
                 // gives them.
