@@ -16,6 +16,8 @@ namespace jaltaRen.CCS.ClientRemoting
         AdherenceEngine = 2,
         EmployeePortal = 3,
         Monitor = 4,
+        Wfs = 5,
+        Wfm = 6,
     }
 }
 

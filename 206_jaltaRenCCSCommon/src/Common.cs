@@ -487,7 +487,8 @@ namespace jaltaRen.CCS.Common
 		AddCallStaffingProfileData = 40,
 		AddRequirementData = 41,
 		ImportActivityData = 42,
-		AvailabilityRequestFollowUp = 43
+		AvailabilityRequestFollowUp = 43,
+		SchedDataDeleteEventCategoryType = 44,
 	}
 
 	public enum RequestType: short
