@@ -138,7 +138,8 @@ namespace jaltaRen.CCS.Common
 	{
 		Explicit = 0,
 		Forecast,
-		EntireWorkforce
+		EntireWorkforce,
+		Labor = 3,
 	}
 
 	public enum Totals : byte
@@ -221,6 +222,8 @@ namespace jaltaRen.CCS.Common
 		BreakMealUnpaid,
 		Scheduled,
 		ScheduledTimeOff,
+		VacationDay = 11,
+		Transfer = 12,
 	}
 
 	/// <summary> 

@@ -58,6 +58,22 @@ namespace jaltaRen.CCS.Data
         }
 
         /// <summary>
+        /// Reads the employee's shifts of the loaded schedules between the dates (those not held
+        /// here yet, with their breaks and jobs) into the local data.
+        /// </summary>
+        public void LoadEmployeesShiftData(Guid employeeID, DateTime startDateTime, DateTime endDateTime)
+        {
+            List<Guid> schedules = TimeEventData.tblLoadedSchedule.Where(row => row.RowState != DataRowState.Deleted).Select(row => row.ScheduleID).ToList();
+            if (schedules.Count == 0)
+                return;
+            foreach (DataTable table in RemoteDataAccessManager.LoadEmployeesShiftData(employeeID, startDateTime, endDateTime, schedules))
+            {
+                TimeEventData.Merge(table, true, MissingSchemaAction.Ignore);
+            }
+            SynchTimeEventList();
+        }
+
+        /// <summary>
         /// An update ended in an unhandled exception and its changes are about to be rolled back:
         /// listeners of a mass change are told that it is over.
         /// </summary>

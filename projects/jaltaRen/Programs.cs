@@ -32,3 +32,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataSynchronizationService")]
 // BackupRestorer's Program reads its Properties.Settings and Resources and 122's internal transformers.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BackupRestorer")]
+// CCSClient's Program reads 094's Properties.Resources.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CCSClient")]

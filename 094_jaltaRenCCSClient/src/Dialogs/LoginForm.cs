@@ -57,7 +57,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             this.StartPosition = FormStartPosition.CenterScreen;
 
             //Set the properties required by the LoginView
-            mLoginView.SetProperties(Strings.CaptionCCS, "WFS", null, "WS", Resources.wfsicon);
+            mLoginView.SetProperties(Strings.CaptionCCS, "WFS", null, "WS", Properties.Resources.wfsicon);
 
             mLoginView.loginViewModel.LoginFinished += OnLoginCompleted;
             mLoginView.loginViewModel.ExitApplication += loginForm_ExitApplication;

@@ -27,5 +27,6 @@ namespace jaltaRen.CCS.Client.Properties
         internal static Bitmap processing => (Bitmap)ResourceManager.GetObject("processing");
         internal static Bitmap WizardIcon => (Bitmap)ResourceManager.GetObject("WizardIcon");
         internal static Bitmap PurpleBar => (Bitmap)ResourceManager.GetObject("PurpleBar");
+        internal static Bitmap wfsicon => (Bitmap)ResourceManager.GetObject("wfsicon");
     }
 }

@@ -3,8 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects;
+using jaltaRen.CCS.Common;
+using jaltaRen.CCS.Data;
+using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using Xunit;
 
 namespace jaltaRen.Tests.CCS
@@ -93,6 +97,66 @@ namespace jaltaRen.Tests.CCS
             {
                 messenger.DisconnectFromCCSServer();
             }
+        }
+        [Fact]
+        public void The_logged_in_client_takes_in_a_schedule_that_another_client_deleted()
+        {
+            var schedules = SchedulingData.Instance.ConfigurationData.tblSchedule;
+            Guid scheduleID = Guid.NewGuid();
+            schedules.AddtblScheduleRow(scheduleID, "Night shifts", true, false, 1, DateTime.Today, Guid.Empty, Guid.Empty).AcceptChanges();
+            string[] deletedNames = null;
+            var synchronized = new ManualResetEvent(false);
+            ServerUpdateManager.SchedulesDeletedSynchHandler onDeleted = names => { deletedNames = names; synchronized.Set(); };
+            ServerUpdateManager.SchedulesDeletedSynch += onDeleted;
+            var target = new Form();
+            ServerUpdateManager.InvocationTarget = target;
+            CallbackServer otherClient = null;
+            try
+            {
+                // The login's step: the scheduling client joins the CCS server.
+                Assert.True(ServerUpdateManager.ConnectToCCSServer(ClientType.CCSClient, "127.0.0.1", CCSServerFixture.Port, "127.0.0.1", 0));
+
+                // Another scheduling client queues its update, is told to write it, and broadcasts it.
+                var server = (IServerRemoteMessenger)Activator.GetObject(typeof(IServerRemoteMessenger), "tcp://127.0.0.1:" + CCSServerFixture.Port + "/CCSRemoteMessenger");
+                Guid otherID = Guid.NewGuid();
+                var signalled = new ManualResetEvent(false);
+                otherClient = new CallbackServer(ClientType.CCSClient, otherID, server);
+                otherClient.SendChangesToDatabaseSignalled += id => signalled.Set();
+                var update = new DataRowUpdate(otherID, DataUpdateType.ScheduleConfiguration);
+                update.AddDataRowOperation(new DataRowOperation(DataSetType.ConfigurationData, "tblSchedule", DataOperationType.Delete, new DataRowKey(scheduleID), null, null));
+                server.EnqueueClientUpdate(new UpdateParameters { UpdateID = update.ID, ClientID = otherID, TimeoutMilliseconds = 10000 });
+                Assert.True(signalled.WaitOne(15000));
+                server.BroadcastClientUpdate(update);
+
+                Assert.True(synchronized.WaitOne(15000));
+                Assert.Equal(new[] { "Night shifts" }, deletedNames);
+                Assert.Null(schedules.FindByScheduleID(scheduleID));
+            }
+            finally
+            {
+                ServerUpdateManager.SchedulesDeletedSynch -= onDeleted;
+                ServerUpdateManager.InvocationTarget = null;
+                if (otherClient != null) otherClient.Dispose();
+                ServerUpdateManager.DisconnectFromCCSServer();
+                target.Dispose();
+                var left = schedules.FindByScheduleID(scheduleID);
+                if (left != null) { left.Delete(); left.AcceptChanges(); }
+            }
+        }
+    }
+
+    public class CCSClientLicensingTests
+    {
+        [Fact]
+        public void With_no_licence_held_the_login_grants_neither_adherence_nor_the_employee_portal()
+        {
+            ServerUpdateManager.UpdateLicensing(null);
+            Assert.False(ServerUpdateManager.IsLicensedForAdherence);
+            Assert.False(ServerUpdateManager.IsLicensedForEmployeePortal);
+
+            ServerUpdateManager.UpdateLicensing(new LicenseInformation());
+            Assert.False(ServerUpdateManager.IsLicensedForAdherence);
+            Assert.False(ServerUpdateManager.IsLicensedForEmployeePortal);
         }
     }
 }
