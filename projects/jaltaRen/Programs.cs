@@ -32,3 +32,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataSynchronizationService")]
 // BackupRestorer's Program reads its Properties.Settings and Resources and 122's internal transformers.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BackupRestorer")]
+// Inspectors' EntryPoint reads 289's Inspectors.Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Inspectors")]

@@ -79,6 +79,8 @@ namespace DevExpress.XtraGrid
         public BaseView DefaultView => m_main;
         public BaseView FocusedView { get => m_main; set { } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        /// <summary>The grid's views, the main view first once it is set.</summary>
+        public ViewRepositoryCollection Views => ViewCollection;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();

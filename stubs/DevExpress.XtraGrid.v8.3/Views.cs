@@ -459,6 +459,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 for (int r = 0; r < RowCount; r++) w.WriteLine(string.Join(separator, cols.Select(c => GetRowCellDisplayText(r, c))));
             }
         }
+        /// <summary>An export link that writes this view's visible columns and rows through the provider.</summary>
+        public DevExpress.XtraGrid.Export.BaseExportLink CreateExportLink(DevExpress.XtraExport.IExportProvider provider) => new DevExpress.XtraGrid.Export.BaseExportLink(this, provider);
     }
 }
 
@@ -740,7 +742,8 @@ namespace DevExpress.XtraGrid.Menu
 
 namespace DevExpress.XtraGrid.Export
 {
-    public class ProgressEventArgs : EventArgs { public ProgressEventArgs(int position) { Position = position; } public int Position { get; } public string Phase { get; set; } }
+    public enum ExportPhase { Link, Exporting }
+    public class ProgressEventArgs : EventArgs { public ProgressEventArgs(int position) { Position = position; } public int Position { get; } public ExportPhase Phase { get; set; } = ExportPhase.Exporting; }
     public delegate void ProgressEventHandler(object sender, ProgressEventArgs e);
     /// <summary>Writes a view's visible columns and rows through an export provider.</summary>
     public class BaseExportLink
@@ -784,5 +787,19 @@ namespace DevExpress.XtraExport
         public void Dispose() { m_w.WriteLine("</table>"); m_w.Dispose(); }
     }
     public class ExportXlsProvider : ExportTxtProvider { public ExportXlsProvider(string fileName) : base(fileName) { } }
+    /// <summary>Writes rows as XML: the first row gives the column names, each later row a Row element with one Cell a column.</summary>
+    public class ExportXmlProvider : IExportProvider
+    {
+        private readonly System.Xml.XmlWriter m_w; private string[] m_names;
+        public ExportXmlProvider(string fileName) { m_w = System.Xml.XmlWriter.Create(fileName, new System.Xml.XmlWriterSettings { Indent = true }); m_w.WriteStartElement("Rows"); }
+        public void WriteRow(string[] cells)
+        {
+            if (m_names == null) { m_names = cells; return; }
+            m_w.WriteStartElement("Row");
+            for (int i = 0; i < cells.Length; i++) { m_w.WriteStartElement("Cell"); m_w.WriteAttributeString("Name", i < m_names.Length ? m_names[i] : ""); m_w.WriteString(cells[i] ?? ""); m_w.WriteEndElement(); }
+            m_w.WriteEndElement();
+        }
+        public void Dispose() { m_w.WriteEndElement(); m_w.Dispose(); }
+    }
 }
 namespace DevExpress.XtraGrid.Filter.Parser { internal static class NamespaceMarker { } }

@@ -425,4 +425,9 @@ namespace Syncfusion.Windows.Forms.Tools
         /// <summary>The height the box needs for its font.</summary>
         protected void DetermineHeightsBasedOnFont(Graphics g, ref int height) { height = ComboDropDown.FontHeight(g, Font); }
     }
+    public partial class ProgressBarAdv
+    {
+        /// <summary>Advances the bar by its Step (the export wizard moves it one row at a time).</summary>
+        public void Increment() { Increment(Step); }
+    }
 }

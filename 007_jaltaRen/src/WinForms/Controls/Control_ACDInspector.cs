@@ -18,6 +18,7 @@ using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.WinForms.Controls.Inspectors;
 using System.Collections.Generic;
 using InspectorsShared;
+using jaltaRen.WinForms.Wizards;
 
 namespace jaltaRen.WinForms.Controls
 {
@@ -258,7 +259,7 @@ namespace jaltaRen.WinForms.Controls
 
 		protected virtual void Initialize()
 		{
-			Application.EnableVisualStyles();			
+			System.Windows.Forms.Application.EnableVisualStyles();			
 			// State receives this control as its synchronizing object before any of its events are
 			// hooked up.
 			State.SynchronizingObject = this;
@@ -3215,13 +3216,13 @@ namespace jaltaRen.WinForms.Controls
 
 			// Processing shows the start time. Inactive shows a waiting message. Any other status
 			// clears the text.
-			if (e.CheckStatusResponse.ItemStatus == WorkItemStatus.Processing)
+			if (e.CheckStatusResponse.ItemStatus == WorkItemStatus.InProgress)
 			{
 				playCurTime.Append(Properties.Resources.StartedString + " : ");
 				playCurTime.Append(e.CheckStatusResponse.CreatedTime.ToShortTimeString());
 				playCurTime.Append("\t");
 			}
-			else if (e.CheckStatusResponse.ItemStatus == WorkItemStatus.Inactive)
+			else if (e.CheckStatusResponse.ItemStatus == WorkItemStatus.Pending)
 			{
 				playCurTime.Append(Properties.Resources.WaitingForStatus + "...");
 			}

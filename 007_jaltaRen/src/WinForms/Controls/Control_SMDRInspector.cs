@@ -13,13 +13,10 @@ namespace jaltaRen.WinForms.Controls
 	using DevExpress.XtraGrid.Columns;
 	using DevExpress.XtraGrid.Views.Grid;
 	using jaltaRen.Framework.Common.Logging;
-    using jaltaRen.Configuration.EnterpriseServices.Inspector;
-    using jaltaRen.Framework.ContactCenterManagement.Configuration;
     using jaltaRen.Configuration.EnterpriseServices.Messages;
-    using jaltaRen.Configuration.EnterpriseServices.Reporting.Utilities;
-    using jaltaRen.Framework.ContactCenterManagement.Work;
     using jaltaRen.Configuration.EnterpriseServices.Reporting.Data;
     using InspectorsShared;
+    using jaltaRen.WinForms.Wizards;
     using jaltaRen.WinForms.Controls.Inspectors;
     using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types;
 
@@ -2100,7 +2097,7 @@ namespace jaltaRen.WinForms.Controls
             // refused before the export wizard opens.
             if (gridView.RowCount == 0)
             {
-                MessageBox.Show(this, jaltaRen.Properties.Resources.CanNotSaveResult, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.CanNotSaveResult, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             this.Controller.LaunchExportWizard(gridView);
@@ -2126,7 +2123,7 @@ namespace jaltaRen.WinForms.Controls
             bool selectmediaserver = false;
             if (this.listView_Dates.Items.Count == 0)
             {
-                MessageBox.Show(jaltaRen.Properties.Resources.SelectValidDate, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Properties.Resources.SelectValidDate, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -2142,14 +2139,14 @@ namespace jaltaRen.WinForms.Controls
             if (!selectmediaserver)
             {
                 this.showSearching(false);
-                MessageBox.Show(jaltaRen.Properties.Resources.SelectMediaServer, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Properties.Resources.SelectMediaServer, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             if (!this.checkCallType())
             {
                 this.showSearching(false);
-                MessageBox.Show(jaltaRen.Properties.Resources.SelectCallType, jaltaRen.Properties.Resources.SMDRInspector,MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Properties.Resources.SelectCallType, Properties.Resources.SMDRInspector,MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             // The thread culture is captured before the search request and restored in finally.
@@ -2168,7 +2165,7 @@ namespace jaltaRen.WinForms.Controls
             catch (Exception ex)
             {
                 Logger.Log(Level.ERROR, "Error in search request {0}", ex);
-                MessageBox.Show(jaltaRen.Properties.Resources.ErrorOccurredDuringSearch + "\n\n" + ex.Message, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Properties.Resources.ErrorOccurredDuringSearch + "\n\n" + ex.Message, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -2213,7 +2210,7 @@ namespace jaltaRen.WinForms.Controls
             {
                 // A constraint exception reported by the search gets the read-error message. Any
                 // other error text is shown as the no-data message.
-                MessageBox.Show(e.Errors == "System.Data.ConstraintException" ? jaltaRen.Properties.Resources.ErrorReadingSearchResults : jaltaRen.Properties.Resources.NoDataSelectanotherDate, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(e.Errors == "System.Data.ConstraintException" ? Properties.Resources.ErrorReadingSearchResults : Properties.Resources.NoDataSelectanotherDate, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -2221,13 +2218,13 @@ namespace jaltaRen.WinForms.Controls
                 {
                     try
                     {
-                        this.statusBarPanel_SearchStatus.Text = jaltaRen.Properties.Resources.NoDataSelectanotherDate;
+                        this.statusBarPanel_SearchStatus.Text = Properties.Resources.NoDataSelectanotherDate;
                         // The search marks the dataset when the row cap was hit. A missing
                         // property converts to false, so no warning is shown.
                         if (Convert.ToBoolean(this.State.DSSearchResult.ExtendedProperties["MaxRecordsSurpassed"]))
                         {
                             Logger.Log(Level.ERROR, "Max Records Surpassed");
-                            MessageBox.Show(jaltaRen.Properties.Resources.SearchResultExceededMaximumPleaseRefine, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(Properties.Resources.SearchResultExceededMaximumPleaseRefine, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                     catch (Exception ex)
@@ -2243,13 +2240,13 @@ namespace jaltaRen.WinForms.Controls
                 catch (Exception exception)
                 {
                     Logger.Log(Level.ERROR, "Error Updating Grid: {0}", exception);
-                    MessageBox.Show(jaltaRen.Properties.Resources.ErrorOccurredDuringSearch + "\n\n" + exception.Message, jaltaRen.Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Properties.Resources.ErrorOccurredDuringSearch + "\n\n" + exception.Message, Properties.Resources.SMDRInspector, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
                     // The status panel always ends with the search-complete text, even after the
                     // warning or error path above.
-                    this.statusBarPanel_SearchStatus.Text = jaltaRen.Properties.Resources.SearchComplete;
+                    this.statusBarPanel_SearchStatus.Text = Properties.Resources.SearchComplete;
                 }
             }
             // The buttons are re-enabled whatever the outcome, so another search can be started.
@@ -2549,7 +2546,7 @@ namespace jaltaRen.WinForms.Controls
 
         private void updatestatusBarFilteredTotals(int total)
         {
-            this.statusBarPanel_FilteredRecords.Text = jaltaRen.Properties.Resources.FilteredRecords + ": " + total.ToString();
+            this.statusBarPanel_FilteredRecords.Text = Properties.Resources.FilteredRecords + ": " + total.ToString();
         }
                 
         private void OnReplayCurrentStreamTime(string status)
@@ -2665,15 +2662,15 @@ namespace jaltaRen.WinForms.Controls
     
             // Active items show their start time. Inactive items show a waiting message. Any other
             // status leaves the panel blank.
-            if (e.CheckStatusResponse.ItemStatus == jaltaRen.Configuration.EnterpriseServices.Types.WorkItemStatus.Active)
+            if (e.CheckStatusResponse.ItemStatus == jaltaRen.Configuration.EnterpriseServices.Types.WorkItemStatus.InProgress)
             {
-                updateString.Append(jaltaRen.Properties.Resources.StartedString + " : ");
+                updateString.Append(Properties.Resources.StartedString + " : ");
                 updateString.Append(e.CheckStatusResponse.CreatedTime.ToShortTimeString());
                 updateString.Append("\t");               
             }
-            else if (e.CheckStatusResponse.ItemStatus == jaltaRen.Configuration.EnterpriseServices.Types.WorkItemStatus.Inactive)
+            else if (e.CheckStatusResponse.ItemStatus == jaltaRen.Configuration.EnterpriseServices.Types.WorkItemStatus.Pending)
             {
-                updateString.Append(jaltaRen.Properties.Resources.WaitingForStatus + "...");
+                updateString.Append(Properties.Resources.WaitingForStatus + "...");
             }
             OnReplayCurrentStreamTime(updateString.ToString());
         }

@@ -6,11 +6,7 @@ namespace jaltaRen.WinForms.Controls
 
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.ContactCenterManagement;
-    using jaltaRen.Framework.ContactCenterManagement.SMDRManagement;
-    using jaltaRen.Framework.ContactCenterManagement.ACDManagement;    
-    using jaltaRen.Licensing.LicenseManagement;
 
-    using jaltaRen.Helpers.SyncfusionXlsIO;
 
     using jaltaRen.WinForms.Controls.Inspectors;
 
@@ -39,7 +35,7 @@ namespace jaltaRen.WinForms.Controls
 
         public void LaunchExportWizard(GridView gv)
         {
-            frmExportWizard dlg = new frmExportWizard(gv, jaltaRen.Properties.Resources.InspectorSearchResultExport);
+            frmExportWizard dlg = new frmExportWizard(gv, Properties.Resources.InspectorSearchResultExport);
             m_state.ResetExportedFlag();
             dlg.Controller = this;
             dlg.ShowDialog();

@@ -14,15 +14,11 @@ using jaltaRen.Helpers.DevExpressGridView;
 using jaltaRen.Configuration.EnterpriseServices.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.CallCenter.Messages;
-using jaltaRen.Configuration.EnterpriseServices.CallCenter;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client.Reporting;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Drivers;
-using jaltaRen.Properties;
 
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -35,6 +31,7 @@ using Syncfusion.XlsIO;
 
 namespace jaltaRen.WinForms.Controls
 {
+	using Resources = jaltaRen.WinForms.Controls.Properties.Resources;
 	public class InspectorsState
 	{
 		public InspectorsState()
@@ -639,6 +636,71 @@ namespace jaltaRen.WinForms.Controls
 			this.Searching				= false;
 			cleanUp();
 			this.OnSearchComplete(this, tce);
+		}
+		#endregion
+
+		#region StartGetMediaServers
+		/// <summary>
+		/// Asks the reporting data service for the media servers the inspectors can search; the
+		/// answer comes back on InspectorDataService_GetMediasForInspectorsCompleted.
+		/// </summary>
+		public void StartGetMediaServers()
+		{
+			this.OnGetMediaServersStarted(this, EventArgs.Empty);
+			getMediasDel	= this.InspectorDataService.GetMediasForInspectors;
+			getMediasDel.BeginInvoke(new GetAvailableSummarizeMediasRequest(), new AsyncCallback(this.InspectorDataService_GetMediasForInspectorsCompleted), null);
+		}
+		#endregion
+
+		#region StartACDRInspectorSearch
+		/// <summary>
+		/// Starts an ACD inspector search on the server; its ticket and the status polling follow
+		/// in InspectorDataService_StartACDInspectorSearchCompleted.
+		/// </summary>
+		public void StartACDRInspectorSearch(Guid[] mediaServerIDs, DateTime[] daysToSearch, int maxRecords,
+			bool filteragent, string agentfilter, bool filterqueue, string queuefilter, bool filteragentgroup, string agentgroupfilter, bool filterdate, string datefilter)
+		{
+			StartACDInspectorSearchRequest	request	= new StartACDInspectorSearchRequest();
+			request.MediaServerIDs		= mediaServerIDs;
+			request.DaysToSearch		= daysToSearch;
+			request.MaxRecords			= maxRecords;
+			request.FilterAgent			= filteragent;
+			request.AgentFilter			= agentfilter;
+			request.FilterQueue			= filterqueue;
+			request.QueueFilter			= queuefilter;
+			request.FilterAgentGroup	= filteragentgroup;
+			request.AgentGroupFilter	= agentgroupfilter;
+			request.FilterDate			= filterdate;
+			request.DateFilter			= datefilter;
+
+			this.Searching	= true;
+			this.StartTime	= DateTime.Now;
+			this.OnSearchStarted(this, EventArgs.Empty);
+			startACDSearch	= this.InspectorDataService.StartACDInspectorSearch;
+			startACDSearch.BeginInvoke(request, new AsyncCallback(this.InspectorDataService_StartACDInspectorSearchCompleted), null);
+		}
+		#endregion
+
+		#region StartSMDRInspectorSearch
+		/// <summary>
+		/// Starts an SMDR inspector search on the server; its ticket and the status polling follow
+		/// in InspectorDataService_StartSMDRInspectorSearchCompleted.
+		/// </summary>
+		public void StartSMDRInspectorSearch(Guid[] mediaServerIDs, DateTime[] daysToSearch, int maxRecord, string filter, bool callTypeFiltered, string outPlusedDigits)
+		{
+			StartSMDRInspectorSearchRequest	request	= new StartSMDRInspectorSearchRequest();
+			request.MediaServerIDs		= mediaServerIDs;
+			request.DaysToSearch		= daysToSearch;
+			request.MaxRecords			= maxRecord;
+			request.Filter				= filter;
+			request.CallTypeFiltered	= callTypeFiltered;
+			request.OutPulsedDigits		= outPlusedDigits;
+
+			this.Searching	= true;
+			this.StartTime	= DateTime.Now;
+			this.OnSearchStarted(this, EventArgs.Empty);
+			startSMDRDel	= this.InspectorDataService.StartSMDRInspectorSearch;
+			startSMDRDel.BeginInvoke(request, new AsyncCallback(this.InspectorDataService_StartSMDRInspectorSearchCompleted), null);
 		}
 		#endregion
 
@@ -1373,7 +1435,7 @@ namespace jaltaRen.WinForms.Controls
 			// thread-pool thread. The HTML, XML and Text exports drive the grid's own export link,
 			// so they are re-invoked on the synchronizing object's thread. That call re-enters
 			// this method, and there InvokeRequired is false.
-			if(exportType != ExportType.Excel && m_SynchronizingObject != null && m_SynchronizingObject.InvokeRequired)
+			if(exportType != ExportType.MSExcel && m_SynchronizingObject != null && m_SynchronizingObject.InvokeRequired)
 			{
 				m_SynchronizingObject.Invoke(new System.Threading.WaitCallback(this.export), new object[] { stateInfo });
 			}else
@@ -1381,7 +1443,7 @@ namespace jaltaRen.WinForms.Controls
 				ExportCompleteEventArgs	tce		= new ExportCompleteEventArgs();
 				try
 				{
-					if(exportType == ExportType.Excel)
+					if(exportType == ExportType.MSExcel)
 					{
                         ExcelEngine excelEngine = new ExcelEngine();
 
