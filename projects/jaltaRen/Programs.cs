@@ -34,3 +34,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BackupRestorer")]
 // CCSClient's Program reads 094's Properties.Resources.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CCSClient")]
+// Inspectors' EntryPoint reads 289's Inspectors.Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Inspectors")]
