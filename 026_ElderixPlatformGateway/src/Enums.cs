@@ -6,6 +6,7 @@ namespace Elderix.PlatformGateway
         AChannel,
         BChannel,
         None = 3,
+        Local = 4,
     }
 
 
@@ -26,6 +27,13 @@ namespace Elderix.PlatformGateway
         TransferringParty,
         NONE = None,
         AGENT = 4,
+        Accepted = 5,
+        Alerting = 6,
+        Initial = 7,
+        PartyA = 8,
+        PartyB = 9,
+        Pending = 10,
+        Transferring = 11,
     }
 
 

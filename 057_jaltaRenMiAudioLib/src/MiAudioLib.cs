@@ -12,7 +12,8 @@ namespace jaltaRen.MiAudioLib
         PF_MONITOR_APP,
         PF_MIAUDIO_SERVICE,
         PF_INTELLIPHONE_APP,
-        PF_INTELLISOFTPHONE_APP
+        PF_INTELLISOFTPHONE_APP,
+        PF_MiAUDIO_TYPE_CUSTOM = 6,
     }
 
     public struct PF_MiAUDIO_TRUSTEDAPP_PARAMS
@@ -56,7 +57,10 @@ namespace jaltaRen.MiAudioLib
         FAILED_INVALID_ARGUMENT             = -20,
         FAILED_PHONE_NOTFOUND               = -21,
         FAILED_REQUEST_REJECTED             = -22,
-        FAILED_WAIT_FOR_CHANNEL             = -23
+        FAILED_WAIT_FOR_CHANNEL             = -23,
+        PF_MiAUDIO_RC_PlayInProgressStarted = 1,
+        PF_MiAUDIO_RC_SUCCESS = 2,
+        PF_MiAUDIO_RC_WAVE_SUCCESS_WITH_WARNING = 3,
     }
 
     /// <summary>
@@ -172,7 +176,22 @@ namespace jaltaRen.MiAudioLib
         /// <summary>
         /// Explicit 192 keeps this code fixed even if members are added to the block above.
         /// </summary>
-        MIAUDIO_WAVE_RX_RECEIVED = 192
+        MIAUDIO_WAVE_RX_RECEIVED = 192,
+        PF_MiAUDIO_MSG_CONNECTION_DISCONNECT = 193,
+        PF_MiAUDIO_MSG_CONNECTION_STABLE_WITH_FIRMWARE = 194,
+        PF_MiAUDIO_MSG_FIRMWARE_NOT_MATCHED = 195,
+        PF_MiAUDIO_MSG_PlayInProgressStopped = 196,
+        PF_MiAUDIO_MSG_RX_CLOSED = 197,
+        PF_MiAUDIO_MSG_SERVER_VERSION_INCOMPATIBLE = 198,
+        PF_MiAUDIO_MSG_SilencePacketDetectedPLAYRECORD = 199,
+        PF_MiAUDIO_MSG_SilencePacketDetectedWAVEOUT = 200,
+        PF_MiAUDIO_MSG_TXRX_CLOSED = 201,
+        PF_MiAUDIO_MSG_TXRX_OPENED = 202,
+        PF_MiAUDIO_MSG_TX_CLOSED = 203,
+        PF_MiAUDIO_MSG_WAVE_OUT_END = 204,
+        PF_MiAUDIO_MSG_WAVE_OUT_ERROR = 205,
+        PF_MiAUDIO_MSG_WAVE_OUT_START = 206,
+        PF_MiAUDIO_MSG_WAVE_OUT_STOPED = 207,
     };
 
     public enum PF_MiAUDIO_LOGGING_LEVEL
@@ -203,7 +222,8 @@ namespace jaltaRen.MiAudioLib
         TALKING = 1,
         DIALING = 2,
         RINGING = 5,
-        HOLDING = 7
+        HOLDING = 7,
+        eLINE_STATE_CLEAR = 8,
     }
 
     public enum PF_MiAUDIO_RINGER_STATE

@@ -93,7 +93,8 @@ namespace jaltaRen.Client.CallControl {
         /// <summary>
         /// Client isn't presently connected to the Server service; it is attempting to re-connect.
         /// </summary>
-        Reconnecting = 2
+        Reconnecting = 2,
+        Connected = 3,
     }
 
     /// <summary>

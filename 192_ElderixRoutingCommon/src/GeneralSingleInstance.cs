@@ -41,5 +41,6 @@ namespace Elderix.Routing.Common
         CallsTranferredFailedCount,
         [PerformanceCounter("Elderix Inbound Calls Transferred Abandoned Count", "A running total of all Elderix inbound calls where the caller abandoned during a transfer", PerformanceCounterType.NumberOfItems64)]
         CallsTranferredAbandonedCount,
+        Elderix = 9,
     }
 }

@@ -31,6 +31,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
 using jaltaRen.Storage.Common.Models;
+using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 
 namespace Elderix.Routing.Acd
 {

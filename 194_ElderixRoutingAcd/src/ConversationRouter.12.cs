@@ -25,6 +25,7 @@ using jaltaRen.Framework.Common.Security;
 using Elderix.Routing.Common.Logging;
 using jaltaRen.Monitoring.Client;
 using Elderix.Routing.Common.Providers;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.Routing.Acd
 {

@@ -28,6 +28,7 @@ using Elderix.Routing.Workflow.Common.Media;
 using Elderix.PlatformGateway.Freeswitch;
 using Employee = jaltaRen.Configuration.BusinessObjects.Employee;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 
 namespace Elderix.Routing.Acd
 {

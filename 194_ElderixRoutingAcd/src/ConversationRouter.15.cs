@@ -30,6 +30,7 @@ using Timer = System.Timers.Timer;
 using System.Timers;
 using Elderix.Routing.Workflow.Common.Media;
 using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.Routing.Acd
 {

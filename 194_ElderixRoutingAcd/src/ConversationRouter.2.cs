@@ -30,6 +30,7 @@ using Elderix.Routing.Common.Sms;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Common.WorkflowExtensions.Tracking;
 using Elderix.Routing.Workflow.Common.Media;
+using AgentGroup = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup;
 
 namespace Elderix.Routing.Acd
 {

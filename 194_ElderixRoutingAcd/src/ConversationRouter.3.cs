@@ -25,6 +25,8 @@ using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Elderix.Routing.Common.Annotations;
 using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+using AgentGroup = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup;
 
 namespace Elderix.Routing.Acd
 {

@@ -29,6 +29,8 @@ using System.Reactive.Linq;
 using jaltaRen.Configuration;
 using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
+using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.Routing.Acd
 {

@@ -23,6 +23,7 @@ using MassTransit;
 using AgentGroup = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup;
 using FailedRouteReason = jaltaRen.Storage.Common.Models.FailedRouteReason;
 using Queue = jaltaRen.Server.Messaging.Diagnostics.Queue;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.Routing.Acd
 {

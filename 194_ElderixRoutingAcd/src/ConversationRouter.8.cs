@@ -35,6 +35,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Conversation = jaltaRen.Application.Data.RealTime.Statistics.Conversation;
 using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.Routing.Acd
 {

@@ -15,5 +15,11 @@ namespace jaltaRen.Server.Messaging
         AgentLoggedOut,
         InterflowSuccess = 7,
         AgentNotAvailable = 8,
+        Agent = 9,
+        BargedIn = 10,
+        Busy = 11,
+        InvalidNumber = 12,
+        NoAnswer = 13,
+        NoReason = 14,
     }
 }

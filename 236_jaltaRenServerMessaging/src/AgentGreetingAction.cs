@@ -13,5 +13,7 @@ namespace jaltaRen.Server.Messaging
 		Start = 4,
 		Save = 5,
 		AppyToQueue = 6,
+		Create = 7,
+		UpdateQueueId = 8,
 	}
 }

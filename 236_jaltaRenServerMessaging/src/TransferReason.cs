@@ -7,6 +7,7 @@ namespace jaltaRen.Server.Messaging
 	{
 		Unknown = 0,
 		NormalTransfer,
-		SystemTransfer
+		SystemTransfer,
+		NonConsultative = 3,
 	}
 }

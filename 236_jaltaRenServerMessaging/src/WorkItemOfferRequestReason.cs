@@ -9,6 +9,15 @@ namespace jaltaRen.Server.Messaging
         Transfer,
         EnhanceTransfer,
         TransferRinging,
-        Assist
+        Assist,
+        AgentConsultation = 5,
+        AgentDesktopDialingQueue = 6,
+        Callback = 7,
+        Conference = 8,
+        Consult = 9,
+        InviteToConference = 10,
+        None = 11,
+        Offer = 12,
+        RouteRequest = 13,
     }
 }

@@ -6,6 +6,8 @@ namespace jaltaRen.Server.Messaging
     public enum WorkItemOfferedToAgentReason
     {
         Routed = 0,
-        AgentPicked
+        AgentPicked,
+        AgentPickedReplica = 2,
+        InitialRouting = 3,
     }
 }

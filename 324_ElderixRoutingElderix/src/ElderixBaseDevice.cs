@@ -54,6 +54,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Xml.XPath;
 using LogLevel = jaltaRen.Framework.Common.Logging.Level;
+using SpeechSayAs = Microsoft.Speech.Synthesis.SayAs;
 
 namespace Elderix.Routing.Elderix
 {

@@ -655,7 +655,7 @@ namespace Elderix.Routing.Elderix
 
             var workFlowTypeName = VoiceVariableConstants.WorkflowType;
             var workFlowType = mediaRecord.CreateOrGetRuntimeVariable(workFlowTypeName);
-            mediaRecord.UpdateVariableData(workFlowType.ID, isHPIQ ? jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.HPIQ : jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.INQUEUE);
+            mediaRecord.UpdateVariableData(workFlowType.ID, isHPIQ ? jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.HPiQ : jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Inqueue);
 
             return mediaRecord;
         }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using SpeechSayAs = Microsoft.Speech.Synthesis.SayAs;
 
 namespace Elderix.Routing.Elderix
 {

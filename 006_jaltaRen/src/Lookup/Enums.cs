@@ -227,6 +227,22 @@ namespace jaltaRen.Lookup
         AgentWithPhone = 158,
         Dialer = 159,
         Queue30 = 160,
+        ACDQueue = 161,
+        CSQ = 162,
+        CallHandlingApplicationDN = 163,
+        DIALPLAN = 164,
+        DialPlan = 165,
+        ExternalDialNumber = 166,
+        IPTeleset_IDS = 167,
+        LPONOCSQ = 168,
+        NativePhone = 169,
+        None = 170,
+        SIPEndpoint = 171,
+        ServiceAccess = 172,
+        Unknown = 173,
+        Unkwown = 174,
+        UserPort = 175,
+        Workflow = 176,
     };
 
     public enum EmployeeRoles

@@ -10,6 +10,12 @@ namespace jaltaRen.MCC.Server.Common.Models
         Contacts_Email,
         Contacts_Phone,
         Contacts_MobilePhone,
-        Contacts_Extension
+        Contacts_Extension,
+        Email = 6,
+        Extension = 7,
+        Id = 8,
+        MobilePhone = 9,
+        Name = 10,
+        Phone = 11,
     }
 }

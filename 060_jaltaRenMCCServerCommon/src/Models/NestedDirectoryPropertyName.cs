@@ -10,6 +10,12 @@ namespace jaltaRen.MCC.Server.Common.Models
         Directory_Email,
         Directory_Phone,
         Directory_MobilePhone,
-        Directory_Type
+        Directory_Type,
+        Email = 6,
+        Id = 7,
+        MobilePhone = 8,
+        Name = 9,
+        Phone = 10,
+        Type = 11,
     }
 }

@@ -70,6 +70,12 @@ namespace jaltaRen.MCC.Server.Common.Models
         /// </summary>
         Type,
         // The CRM contacts' tax ids an older message store tagged (074 leaves them out of a record).
-        CrmContactTaxIDs
+        CrmContactTaxIDs,
+        CurrentFolder = 58,
+        FullType = 59,
+        GlobalMasterId = 60,
+        InternalLastModified = 61,
+        LastModified = 62,
+        RealTimeId = 63,
     }
 }

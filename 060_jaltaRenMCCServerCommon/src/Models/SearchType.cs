@@ -32,6 +32,7 @@ namespace jaltaRen.MCC.Server.Common.Models
         /// <summary>
         /// ReplyTemplates only
         /// </summary>
-        ReplyTemplates
+        ReplyTemplates,
+        Equalsvalue = 7,
     }
 }

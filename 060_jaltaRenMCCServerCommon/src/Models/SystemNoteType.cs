@@ -12,5 +12,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         InteractionXCouldNotBeSent,
         InteractionXHasRejectedEmailAddressesABC,
         CaseStateChanged,
+        CaseCreated = 7,
+        CaseStateChange = 8,
+        Generic = 9,
     }
 }

@@ -7,5 +7,8 @@ namespace Elderix.Routing.Workflow.Common.Media
     {
         HOLD = 0,
         HOLD_CANCEL = 1,
+        Hold = 2,
+        OriginationHold = 3,
+        Retreive = 4,
     }
 }

@@ -111,6 +111,14 @@ namespace Elderix.Routing.Workflow.Common.Media
         /// <summary>
         /// Single step transfer: the blind transfer under its other version's name
         /// </summary>
+        BlindConference = 3,
+        BlindWithConferenceMode = 4,
+        Bridge = 5,
+        FlashHookValue = 6,
+        PreTransferBlind = 7,
+        ResumeTransfer = 8,
+        eBlind = 9,
+        eConsultation = 10,
     }
 
     /// <summary>
@@ -129,7 +137,8 @@ namespace Elderix.Routing.Workflow.Common.Media
         /// <summary>
         /// Stop the input timer
         /// </summary>
-        Cancel
+        Cancel,
+        StopTimers = 3,
     }
 
     /// <summary>

@@ -73,7 +73,7 @@ namespace Elderix.Routing.Common.Elasticsearch
             try
             {
                 // maxResults is pageSize, which matches the most ids this query can ask for.
-                var searchResultList = await mSearchProxy.SearchQueryAsync(searchString, from: 0, maxResults: pageSize, searchType: SearchType.Message, includeHighlightingFragments: false, timeoutinMs: (int)timeout.TotalMilliseconds);
+                var searchResultList = await mSearchProxy.SearchQueryAsync(searchString, skip: 0, take: pageSize, searchType: SearchType.Messages, timeout: (int)timeout.TotalMilliseconds);
 
                 return pageResult.Select(curConversation =>
                 {
@@ -104,7 +104,7 @@ namespace Elderix.Routing.Common.Elasticsearch
 
             try
             {
-                var searchResultList = await mSearchProxy.SearchQueryAsync(searchString, from: 0, maxResults: pageSize, searchType: searchType, includeHighlightingFragments: false, timeoutinMs: (int)timeout.TotalMilliseconds);
+                var searchResultList = await mSearchProxy.SearchQueryAsync(searchString, skip: 0, take: pageSize, searchType: searchType, timeout: (int)timeout.TotalMilliseconds);
 
                 return pageResult.Select(curConversation =>
                 {
@@ -142,7 +142,7 @@ namespace Elderix.Routing.Common.Elasticsearch
             // items. For example, 10 pages of 100 gives up to 1000.
             for (var pageNumber = 0; pageNumber < maxPages; ++pageNumber)
             {
-                var pagedResults = await mSearchProxy.SearchQueryAsync(searchString, from: pageNumber * pageSize, maxResults: pageSize, searchType: SearchType.Message,  includeHighlightingFragments: false, timeoutinMs: (int)timeout.TotalMilliseconds);
+                var pagedResults = await mSearchProxy.SearchQueryAsync(searchString, skip: pageNumber * pageSize, take: pageSize, searchType: SearchType.Messages, timeout: (int)timeout.TotalMilliseconds);
 
                 if (pagedResults == null)
                 {
@@ -179,7 +179,7 @@ namespace Elderix.Routing.Common.Elasticsearch
             var searchResultList = new List<SearchResultsItem>();
             for (var pageNumber = 0; pageNumber < maxPages; ++pageNumber)
             {
-                var pagedResults = await mSearchProxy.SearchQueryAsync(searchString, from: pageNumber * pageSize, maxResults: pageSize, searchType: SearchType.Message, includeHighlightingFragments: false, timeoutinMs: (int)timeout.TotalMilliseconds);
+                var pagedResults = await mSearchProxy.SearchQueryAsync(searchString, skip: pageNumber * pageSize, take: pageSize, searchType: SearchType.Messages, timeout: (int)timeout.TotalMilliseconds);
 
                 if (pagedResults == null)
                 {

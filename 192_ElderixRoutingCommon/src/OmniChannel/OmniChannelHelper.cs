@@ -220,7 +220,7 @@ namespace Elderix.Routing.Common.OmniChannel
                     caseId = MediaRecord.GetVariableData<string>("<<CaseId>>");
                 }
 
-                var variables = Providers.WorkflowProvider.CreateCustomVariableList(MediaRecord, WorkflowType.B2BUA, Languages.EN_US);
+                var variables = Providers.WorkflowProvider.CreateCustomVariableList(MediaRecord, WorkflowType.B2BUA, Languages.English_UnitedStates);
                 var secondGlobalCallId = GetSecondaryGlobalCallId(variables, nodeType);
                 var conversationId = string.IsNullOrEmpty(secondGlobalCallId) ? callId : secondGlobalCallId;
 

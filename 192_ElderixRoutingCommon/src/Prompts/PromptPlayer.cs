@@ -197,7 +197,7 @@ namespace Elderix.Routing.Common.Prompts
                 if (thisLangMembers.Count <= 0)
                 {
                     Logger.Log(Level.Warning, mToken, "Using Language variable as en-US since no active language");
-                    thisLangMembers = prompt.Members.FilterOnLanguage(Languages.en_US);
+                    thisLangMembers = prompt.Members.FilterOnLanguage(Languages.English_UnitedStates);
                 }
                 if (thisLangMembers.Count <= 0)
                 { //Append non language specifc prompts IN EXISTING ORDER

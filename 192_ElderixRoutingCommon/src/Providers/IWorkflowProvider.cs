@@ -22,6 +22,9 @@ namespace Elderix.Routing.Common.Providers
         OnUnhandledException,
         Completed,
         Canceled = 6,
+        TerminateAbort = 7,
+        TerminateCompleted = 8,
+        WorkflowTerminated = 9,
     }
 
     /// <summary>
@@ -33,7 +36,14 @@ namespace Elderix.Routing.Common.Providers
         /// Chosen by the caller of TerminateWorkFlow to select how the running instance is ended.
         /// </summary>
         Cancel,
-        Abort
+        Abort,
+        Cancelled = 2,
+        Disconnected = 3,
+        ExternalAction = 4,
+        Other = 5,
+        ParentConnectionClosed = 6,
+        TerminateStopCall = 7,
+        Terminated = 8,
     }
 
     /// <summary>

@@ -59,5 +59,10 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         notqueuedOld = 13,
         disconnected = 14,
         PreparingRequest = 15,
+        Abandonned = 16,
+        AddOn = 17,
+        InProgress = 18,
+        NotAvailable = 19,
+        PublishHPiqInProgress = 20,
     }
 }

@@ -29,7 +29,9 @@ namespace Elderix.Routing.Common.WorkflowExtensions
         /// <summary>
         /// When the router is currently running a workflow.
         /// </summary>
-        Routing
+        Routing,
+        Connected = 3,
+        Published = 4,
     }
 
     /// <summary>

@@ -77,6 +77,13 @@ namespace jaltaRen.Common
         eSecondsInQueue = 18, SecondsFromLastCall = 19, IsPlayingNothingAvailable = 20,
         IS_QUEUE_CLOSED_FROM_SCHEDULE = 21,
         AgentsAvailable = 22,
+        AbandonedAvgTime = 23,
+        AgentsIdle = 24,
+        AgentsReady = 25,
+        AnsweredAvgTime = 26,
+        ConversationsWaiting = 27,
+        EstimatedWaitTime = 28,
+        LongestWait = 29,
     }
 
     public enum ePFHourFormat
@@ -273,6 +280,9 @@ namespace jaltaRen.Common
         AgentConnected = 156,
         AgentBlocked = 157,
         AgentAcquired = 158,
+        AgentUnavailable = 159,
+        ClickCallback = 160,
+        Failed = 161,
     }
 
 
@@ -340,6 +350,9 @@ namespace jaltaRen.Common
         MonitorAndCoach = 12,
         MonitorAndWhisper = 13,
         MonitorOnly = 14,
+        SilentCoach = 15,
+        SpyOnly = 16,
+        SpySendFull = 17,
     }
 
 

@@ -18,7 +18,9 @@ namespace Elderix.Routing.Elderix.Implementation
             PortNotAvailable, 
             ClientDisconnected, 
             AgentDisconnected,
-            Failure
+            Failure,
+            Default = 9,
+            None = 10,
         }
 
         /// <summary>

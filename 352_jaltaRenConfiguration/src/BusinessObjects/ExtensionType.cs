@@ -69,5 +69,15 @@ namespace jaltaRen.Configuration.BusinessObjects
     MessageKiosk = 62,
     Conference = 63,
     CallRecorder = 64,
+    Agent = 65,
+    ElderixOutbound = 66,
+    IvrCampaign = 67,
+    IvrHPiQ = 68,
+    IvrInbound = 69,
+    IvrPreAnnounce = 70,
+    IvrUpiq = 71,
+    Local = 72,
+    MiAUDIO_Virt_In = 73,
+    VoIP = 74,
   }
 }

@@ -32,7 +32,10 @@ namespace jaltaRen.CallControl.Events
 		ReseizeTimerFeature = 1012,
 		ACDAgentFeature = 1100,
 		ACDAgentBlockedFeature = 1101,
-		ACD2LoginNoLicensesFeature = 1102
+		ACD2LoginNoLicensesFeature = 1102,
+		AutoAnswer = 1103,
+		DoNotDisturb = 1104,
+		MakeBusy = 1105,
 	}
 
 	public enum AgentFeatureType
@@ -57,6 +60,11 @@ namespace jaltaRen.CallControl.Events
 		SilentCoachInitiated = 1310,
 		JoinSession = 1311,
 		BridgedConferenceActiveMembers = 1312,
+		ConnectedConsult = 1313,
+		Disabled = 1314,
+		Enabled = 1315,
+		Established = 1316,
+		NotEstablished = 1317,
 	}
 
 	/// <summary>
@@ -75,6 +83,15 @@ namespace jaltaRen.CallControl.Events
 		Reorder = 386,
 		NormalWorktimerState = 387,
 		CallsPlanMaximumCopyOperationsrLimitExceeded = 388,
+		CALL_DISCONNECTED = 389,
+		CallClearedDueToUserHangup = 390,
+		E_PARTY = 391,
+		HangUp = 392,
+		HangUpPartyA = 393,
+		HangUpPartyB = 394,
+		NO_RESOURCE = 395,
+		RemoteConnCleared = 396,
+		SERVICE = 397,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -204,6 +221,14 @@ namespace jaltaRen.CallControl.Events
         FacilityRejected = 643,
         InCompatibleDestination = 644,
         TreatmentInvalid = 645,
+        AllLinesBusy = 646,
+        Blocked = 647,
+        DESTINATION_BUSY = 648,
+        DestinationOutOfOrder = 649,
+        E_PARTY = 650,
+        INVALID_DESTINATION = 651,
+        IncomingCallsBarred = 652,
+        InvalidDestinationAddress = 653,
 	}
 
 
@@ -290,6 +315,10 @@ namespace jaltaRen.CallControl.Events
         NightCall = 644,
         HuntGroupOptionPresent = 645,
         RecallingAgent = 646,
+        CallDeliveredButPortIsBusyWithAnotherCdr = 647,
+        CallPartInitiateCDR = 648,
+        CallReceivedDueToLineBeingSeized = 649,
+        CallWasRepelled = 650,
 	}
 
 	public enum CallRetreivedCause
@@ -410,6 +439,7 @@ namespace jaltaRen.CallControl.Events
 	    RphEC = 449,
 	    NormalLogoutWorktimer = 450,
 	    RphQC = 451,
+	    DeviceDropped = 452,
 	}
 
 	public enum DeviceType
@@ -479,6 +509,14 @@ namespace jaltaRen.CallControl.Events
 		FINISHED = 24,
 		Local = 25,
 		Mi_Confirmed = 26,
+		Conferenced = 27,
+		Established = 28,
+		Failed = 29,
+		Held = 30,
+		Idle = 31,
+		OutOfService = 32,
+		Queued = 33,
+		Unavailable = 34,
 	}
 
 	/// <summary>
@@ -843,6 +881,42 @@ namespace jaltaRen.CallControl.Events
 		Ringback = 351,
 		ServiceInitiated = 352,
 		Transferred = 353,
+		Answered = 354,
+		CALL_CLEARED_EVENT = 355,
+		CALL_DELIVERED_EVENT = 356,
+		CALL_ESTABLISHED = 357,
+		CALL_RECEIVED = 358,
+		CallConferenced = 359,
+		CallDelivered = 360,
+		CallDiverted = 361,
+		CallOriginated = 362,
+		CallRetrieved = 363,
+		CallTransferred = 364,
+		DEVICE_DROPPED_EVENT = 365,
+		DeviceDropped = 366,
+		FeatureActivatedEvent = 367,
+		FeatureBridgeEvent = 368,
+		FeatureForwardEvent = 369,
+		MonitorSet = 370,
+		ORIGINATE_CONF_EVENT = 371,
+		ORIGINATE_FAILED_EVENT = 372,
+		OriginatedEvent = 373,
+		PROGRESS_EVENT = 374,
+		PathCallHoldSucceeded = 375,
+		PathCallServed = 376,
+		PathIntercept = 377,
+		PathRedirect = 378,
+		PathRequest = 379,
+		PathRequestBusy = 380,
+		PathRequestFailed = 381,
+		PathRequeue = 382,
+		PathRequeueRequest = 383,
+		PathRerouteRequest = 384,
+		PathTerminatedNoAction = 385,
+		RemotePartyUpdate = 386,
+		Seized = 387,
+		TRANSFER_COMPLETE_EVENT = 388,
+		Talking = 389,
 	}
 
     
@@ -991,6 +1065,18 @@ namespace jaltaRen.CallControl.Events
         EN_QUEUE_INTERFLOW = 21,
         EN_QUEUE_REQUEUE_PATH = 22,
         EN_QUEUE_SYNC = 23,
+        BlindTransfer = 24,
+        Callback = 25,
+        ConsultativeTransfer = 26,
+        Continuing = 27,
+        Default = 28,
+        Expired = 29,
+        NotSet = 30,
+        Parked = 31,
+        PillowMsg = 32,
+        Routing = 33,
+        ServerRouterRestart = 34,
+        TimedOut = 35,
 	}
 
 	public enum InServiceCause
@@ -1053,6 +1139,25 @@ namespace jaltaRen.CallControl.Events
         EN_QUEUE_OUTQ_025 = 39,
         EN_QUEUE_OUTQ_UNKNOWN = 40,
         EN_QUEUE_OUTQ_DEQUEUE = 41,
+        AbandonedRouter = 42,
+        AcdPartyReleased = 43,
+        AddOnAbandoned = 44,
+        CallTimeout = 45,
+        CompletedAgent = 46,
+        CompletedCaller = 47,
+        Drop = 48,
+        IbnQueueCallControl = 49,
+        InterflowRequested = 50,
+        LoginNeedActiveOfferCallback = 51,
+        NewQueue = 52,
+        NoConversation = 53,
+        None = 54,
+        NotRequired = 55,
+        Process = 56,
+        QueueOverflowCallback = 57,
+        RouterDefault = 58,
+        SecondLegClearedByUserDisconnectFirstLeg = 59,
+        Transferred = 60,
 	}
 
 	public enum OutServiceCause

@@ -223,6 +223,7 @@ namespace jaltaRen.RTStream.Softphone
         RetrieveCall = 61,
         SwapHold = 62,
         TransferComplete = 63,
+        TERMINATE_RESTARTED_AGENT_CALL = 64,
     }
 
     /// <summary>

@@ -17,7 +17,8 @@ namespace Elderix.Routing.Common.Reporting.Data
     public enum HPiQAction
     {
         Update = 0,
-        Remove = 1
+        Remove = 1,
+        AddRemove = 2,
     }
 
 }

@@ -32,6 +32,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Mera = 16,
         Default = 17,
         Ngp = 18,
+        NonSpecific = 19,
+        RenvoVik = 20,
+        VOICE = 21,
     }
 
     public enum WorkflowType
@@ -190,5 +193,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         DefaultSubroutine = 255,
         CallbackVoiceInbound = 256,
         ConversaDial = 257,
+        B2BUA = 258,
+        FacebookMessengerChat = 259,
+        GeneralAcdMedia = 260,
+        InterQueueRouting = 261,
+        CallAfterDelayWorkflow = 262,
     }
 }

@@ -96,6 +96,15 @@ namespace Elderix.PlatformGateway.Messaging
         Talk = 51,
         Passive = 52,
         MediaEncryption = 53,
+        Abandoned = 54,
+        BRIDGING = 55,
+        CONFERENCE_HOLD = 56,
+        Connecting = 57,
+        Holding = 58,
+        Inbound = 59,
+        OnHoldForConsult = 60,
+        Parked = 61,
+        RemoteHeld = 62,
     }
 
     public enum DeviceType
@@ -240,6 +249,9 @@ namespace Elderix.PlatformGateway.Messaging
         CallDisposed = 132,
         Physical = 133,
         External = 134,
+        BOUND = 135,
+        Conversation = 136,
+        Telephone = 137,
     }
 
     /// <summary>
@@ -533,6 +545,8 @@ namespace Elderix.PlatformGateway.Messaging
         OUTOFSERVICE = 270,
         ABANDONED = 271,
         NewSettings = 272,
+        ALLOTTED_TIMEOUT = 273,
+        INVALID_DNIS_RANGE = 274,
     }
 
     public enum EventType
@@ -908,6 +922,8 @@ namespace Elderix.PlatformGateway.Messaging
         AppCloseSession = 4,
         LoseRace = 5,
         UnknownCause = 6,
+        AcdPartyReleased = 7,
+        BusyEvent = 8,
     }
 
     public enum JobStatus

@@ -41,6 +41,14 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
 
         Replied,
 
-        Assigned
+        Assigned,
+        AgentWork = 15,
+        Created = 16,
+        Handled = 17,
+        Loaded = 18,
+        Merged = 19,
+        Open = 20,
+        QueueWait = 21,
+        Targeted = 22,
     }
 }

@@ -51,5 +51,7 @@ namespace jaltaRen.Storage.Common.Models
         Message,
         MccMessagePreview,
         SubmitMedia = 23,
+        ChatAccept = 24,
+        Inbound = 25,
     }
 }

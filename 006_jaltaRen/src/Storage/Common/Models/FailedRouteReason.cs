@@ -80,6 +80,18 @@ namespace jaltaRen.Storage.Common.Models
         NotInCloudlink = 16,
         ProviderError = 17,
         // the routing service's (192 WorkflowProvider) reasons
-        FailedToMoveToQueue = 18, FailedPersistToQueue = 19, GatewayFailure = 20
+        FailedToMoveToQueue = 18, FailedPersistToQueue = 19, GatewayFailure = 20,
+        Exception = 21,
+        InternalRouteFail = 22,
+        NoInQueueWorkflow = 23,
+        NoWorkflow = 24,
+        OfferedTooManyTimes = 25,
+        PendingMediaTimeout = 26,
+        QueueNotAvailbale = 27,
+        QueueNotFound = 28,
+        RQ_DynamicPathProblems = 29,
+        RouterDiagnosticToolAuditCommand = 30,
+        RoutingError = 31,
+        Unknown = 32,
     }
 }

@@ -36,5 +36,14 @@ namespace jaltaRen.Storage.Common.Models
         DraftAttachments, DraftAttachmentsInlineContent, DraftEmailImages, DraftSmsWebImages, DraftSmsImages, SmsInlineWebImages,
         ChatSentItems, ChatActive, ChatWaiting, ChatMissed, FilteredEmailSentItems,
         ArchivedSent, ArchivedChatReplies, ArchivedPendingReplies,
+        Abandoned = 48,
+        Active = 49,
+        Completed = 50,
+        ContactNotFound = 51,
+        Failed = 52,
+        Fatal = 53,
+        FolderName_IngressClosed = 54,
+        History = 55,
+        InboxSystem = 56,
     }
 }

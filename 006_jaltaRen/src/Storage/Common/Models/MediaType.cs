@@ -18,6 +18,11 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// The media of an item whose media is not known.
         /// </summary>
-        Unknown = 6
+        Unknown = 6,
+        Generic = 7,
+        ShortMessageInbound = 8,
+        Sms = 9,
+        Social = 10,
+        WebCallback = 11,
     }
 }

@@ -14,6 +14,8 @@ public class SupportRequestViewModel
 
     public string From { get; set; }
 
+    public string FromEmail { get; set; }
+
     public string Id { get; set; }
 
     public bool IsSms { get; set; }

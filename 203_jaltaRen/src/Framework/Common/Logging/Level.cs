@@ -61,6 +61,10 @@ namespace jaltaRen.Framework.Common.Logging
         DEV5 = 13,
         Technical = 14,
         VBS1 = 15,
+        PolicyDebug = 16,
+        PolicyDetails = 17,
+        PolicyReport = 18,
+        PolicyTrace = 19,
     }
 
     /// <summary>

@@ -217,7 +217,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         {
             if (queueId.HasValue)
             {
-                var conversationId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
+                var conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
                 var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
                 try
                 {
@@ -377,7 +377,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 // the interaction, so the global call segment id is used in its place.
                 if (string.IsNullOrEmpty(interactionId) || (Guid.TryParse(interactionId, out var tmp) && tmp == Guid.Empty))
                 {
-                    interactionId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
+                    interactionId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
                 }
 
                 if (this.IsCloudLinkEnabled(mediaRecord))
@@ -447,7 +447,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             var interactionId = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
             if (string.IsNullOrEmpty(interactionId) || (Guid.TryParse(interactionId, out var tmp) && tmp == Guid.Empty))
             {
-                interactionId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
+                interactionId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
             }
 
             return interactionId;
@@ -565,7 +565,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
         private void RunInqueueWorkflow(IMediaRecord mediaRecord, Guid queueId)
         {
-            var conversationId = mediaRecord.GetVariableData<string>(WorkflowVariableNames.Internal.GlobalCallSegmentId);
+            var conversationId = mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId);
             var workflowType = mediaRecord.GetVariableData<WorkflowType>(SystemVariableConstants.WorkflowType);
             // The queue is checked against current configuration because it may have been deleted
             // since the Route activity was set up.

@@ -96,6 +96,8 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         Sample = 21,
         StaticCustomRecording = 22,
         MessageGreetings = 23,
+        Application = 24,
+        QueueProvider = 25,
     }
 
     public interface IPrompt

@@ -10,5 +10,11 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Agent = 3,
         // the leg a speech prompt plays on while recognition runs; PlayPrompt sends it to the customer
         E = 4,
+        Answered = 5,
+        Inbound = 6,
+        LocalPrimeLine = 7,
+        Mute = 8,
+        Self = 9,
+        TN = 10,
     }
 }

@@ -48,5 +48,10 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         UnableToAnswer = 40,
         UnableToCallListenIn = 41,
         Unhandled = 42,
+        AgentNotAvailable = 43,
+        Failed = 44,
+        Failure = 45,
+        SupervisorDNInvalid = 46,
+        UnknownValue = 47,
     }
 }

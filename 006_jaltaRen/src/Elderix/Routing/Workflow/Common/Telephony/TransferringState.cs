@@ -24,5 +24,12 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         TransferDeliver = 16,
         TransferringTalking = 17,
         Confirmed = 18,
+        Held = 19,
+        Locked = 20,
+        Offering = 21,
+        PENDING_ANSWER = 22,
+        Transferring = 23,
+        TransferringPendingAnswer = 24,
+        Undefined = 25,
     }
 }

@@ -47,6 +47,17 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         ERR_HARDWARE_CABLE = -92,
         ERR_HARDWARE_CABLE_CHANNEL = -91,
         ERR_LINE = -90,
-        ERR_LASTERROR = -89
+        ERR_LASTERROR = -89,
+        CLEARED = 57,
+        CONFERENCE = 58,
+        HOLD = 59,
+        IN_DIALING = 60,
+        IN_TALK = 61,
+        NETWORK_NORMAL_CLEARING = 62,
+        NETWORK_OUT_OF_ORDER = 63,
+        NOT_INITIALIZED = 64,
+        OUT_OF_SERVICE = 65,
+        UNKNOW = 66,
+        eLSIDLE = 67,
     }
 }

@@ -15,5 +15,10 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Recording,
         RecordingError,
         SilenceDetected,
+        ePLAYBACK_COMPLETE = 7,
+        ePLAYBACK_ERROR = 8,
+        ePlaybackComplete = 9,
+        ePlaybackError = 10,
+        ePlaybackSilenceDetected = 11,
     }
 }

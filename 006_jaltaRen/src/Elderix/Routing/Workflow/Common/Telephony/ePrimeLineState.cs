@@ -16,5 +16,9 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         DIALING = 2,
         RINGING = 5,
         HOLDING = 7,
+        NOT_INITIALIZED = 8,
+        PRIME_LINE_BUSY = 9,
+        PRIME_LINE_IDLE = 10,
+        PRIME_LINE_WAVE_OUT_IN_PROGRESS = 11,
     }
 }
