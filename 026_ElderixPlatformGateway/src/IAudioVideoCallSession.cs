@@ -134,6 +134,9 @@ namespace Elderix.PlatformGateway
 
         void Hangup(string callId, HangupCause cause);
 
+        /// <summary>Cancels the leg that brought this call into the conference.</summary>
+        void OriginateCancel();
+
         void Answer();
 
         Task EstablishOutbound(string destination, CallOriginateOptions options);

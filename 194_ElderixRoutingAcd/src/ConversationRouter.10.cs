@@ -32,6 +32,7 @@ using jaltaRen.Storage.Common;
 using jaltaRen.Storage.Common.Models;
 using Elderix.Routing.Acd.DeviceMgr;
 using Logger=jaltaRen.Framework.Common.Logging.Logger;
+using Elderix.Routing.Workflow.Common.Variable;
 
 namespace Elderix.Routing.Acd
 {
@@ -254,7 +255,7 @@ namespace Elderix.Routing.Acd
                         Logger.Log(Level.INFO,
                             "{0} - HPiQSipTrace - QueueItem - substituting ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]",
                             this, call.ConversationId, call.HPiQState,
-                            call.MediaRecord.GetVariableData<Guid>(CallVariables.CallbackReferenceId));
+                            call.MediaRecord.GetVariableData<Guid>(VoiceVariableConstants.CallbackReferenceId));
                     }
                     else if (queuedConversations.Contains(call))
                     {
@@ -301,7 +302,7 @@ namespace Elderix.Routing.Acd
                         Logger.Log(Level.INFO,
                             "{0} - HPiQSipTrace - QueueItem - Recovered ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]",
                             this, call.ConversationId, call.HPiQState,
-                            call.MediaRecord.GetVariableData<Guid>(CallVariables.CallbackReferenceId));
+                            call.MediaRecord.GetVariableData<Guid>(VoiceVariableConstants.CallbackReferenceId));
                     }
 
                     queuedConversations.Insert(index + 1, call);
@@ -378,7 +379,7 @@ namespace Elderix.Routing.Acd
                                 Logger.Log(Level.INFO,
                                     "{0} - HPiQSipTrace - Reserving Position In Queue - ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]",
                                     this, conversation.ConversationId, conversation.HPiQState,
-                                    conversation.MediaRecord.GetVariableData<Guid>(CallVariables
+                                    conversation.MediaRecord.GetVariableData<Guid>(VoiceVariableConstants
                                         .CallbackReferenceId));
                             }
                             else
@@ -393,7 +394,7 @@ namespace Elderix.Routing.Acd
                                     Logger.Log(Level.INFO,
                                         "{0} - HPiQSipTrace - Dequeueing HPiQ Conversation - ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]",
                                         this, conversation.ConversationId, conversation.HPiQState,
-                                        conversation.MediaRecord.GetVariableData<Guid>(CallVariables
+                                        conversation.MediaRecord.GetVariableData<Guid>(VoiceVariableConstants
                                             .CallbackReferenceId));
                                 }
                             }
@@ -413,7 +414,7 @@ namespace Elderix.Routing.Acd
                                 Logger.Log(Level.INFO,
                                     "{0} - HPiQSipTrace - Dial Out Of Queue - User hung up - Removing Conversation - ConversationID: [{1}] - HPiQState: [{2}] - cbPkey: [{3}]",
                                     this, conversation.ConversationId, conversation.HPiQState,
-                                    conversation.MediaRecord.GetVariableData<Guid>(CallVariables
+                                    conversation.MediaRecord.GetVariableData<Guid>(VoiceVariableConstants
                                         .CallbackReferenceId));
                             }
                         }
@@ -453,7 +454,7 @@ namespace Elderix.Routing.Acd
                 var mediaRecord = mConversationMgr.GetMediaRecord(conversation.ConversationId);
                 if (mediaRecord != null)
                 {
-                    var variable = mediaRecord.GetVariable(CallVariables.CTXResyncQueue);
+                    var variable = mediaRecord.GetVariable(VoiceVariableConstants.CTXResyncQueue);
                     if (variable != null)
                     {
                         mediaRecord.UpdateVariableData(variable.ID, false, variable, false);
@@ -607,7 +608,7 @@ namespace Elderix.Routing.Acd
                                     }
                                     else
                                     {
-                                        var platformType = conv.MediaRecord.GetVariableData<PlatformType>(CallVariables.PlatformType);
+                                        var platformType = conv.MediaRecord.GetVariableData<PlatformType>(SystemVariableConstants.PlatformType);
                                         // Only voice conversations whose id parses as a Guid are
                                         // checked against the platform, since the call-leg lookup
                                         // uses the conversation id.
@@ -627,7 +628,7 @@ namespace Elderix.Routing.Acd
                                                 // null, and AuditClearVoiceConversation then does
                                                 // nothing.
                                                 var connection = conv.VoiceConversationSession != null
-                                                    ? conv.VoiceConversationSession.Connection
+                                                    ? (conv.VoiceConversationSession as global::Elderix.PlatformGateway.Freeswitch.FreeswitchAudioVideoCallSession)?.Connection
                                                     : mPlatformConnections.FirstOrDefault().Value;
                                                 AuditClearVoiceConversation(connection, conv, agent, timeReserved);
 

@@ -32,6 +32,7 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
 using jaltaRen.Storage.Common.Models;
 using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
+using WorkflowType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType;
 
 namespace Elderix.Routing.Acd
 {
@@ -512,8 +513,8 @@ namespace Elderix.Routing.Acd
 
                 // Each list covers both the process-route and the active-conversation workflow
                 // types of its medium. Other workflow types in the inbox are ignored.
-                List<string> tpEmailConversations = tpConversations.Where(r => r.WorkflowType == (int)WorkflowTypes.EmailProcessRouteRequest || r.WorkflowType == (int)WorkflowTypes.EmailActiveConversationRouteRequest).Select(r => r.ConversationId).ToList();
-                List<string> tpOpenMediaConversations = tpConversations.Where(r => r.WorkflowType == (int)WorkflowTypes.OpenMediaProcessRouteRequest || r.WorkflowType == (int)WorkflowTypes.OpenMediaActiveConversationRouteRequest).Select(r => r.ConversationId).ToList();
+                List<string> tpEmailConversations = tpConversations.Where(r => r.WorkflowType == (int)WorkflowType.EmailInbound || r.WorkflowType == (int)WorkflowType.EmailInqueue).Select(r => r.ConversationId).ToList();
+                List<string> tpOpenMediaConversations = tpConversations.Where(r => r.WorkflowType == (int)WorkflowType.OpenMediaInbound || r.WorkflowType == (int)WorkflowType.OpenMediaInqueue).Select(r => r.ConversationId).ToList();
 
                 // ToList never returns null, so both audit messages are always published, even
                 // when a list is empty.

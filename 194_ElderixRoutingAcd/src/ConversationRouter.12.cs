@@ -26,6 +26,7 @@ using Elderix.Routing.Common.Logging;
 using jaltaRen.Monitoring.Client;
 using Elderix.Routing.Common.Providers;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+using WorkflowType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType;
 
 namespace Elderix.Routing.Acd
 {
@@ -305,11 +306,11 @@ namespace Elderix.Routing.Acd
                         // An unfinished workflow is marked by WorkflowEnded equal to
                         // SqlDateTime.MinValue, not by null.
                         records = zenvafenRoutingContext.Set<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.EmailInbound)
-                                                                                      && r.WorkflowEnded == System.Data.SqlTypes.SqlDateTime.MinValue
+                                                                                      && r.WorkflowEnded == System.Data.SqlTypes.SqlDateTime.MinValue.Value
                                                                                       && r.WorkflowStarted > transitionTimeBuffer).ToList();
 
-                        mediaRecords = zenvafenRoutingContext.Set<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.OpenMediaInbound || (WorkflowType)r.WorkflowType == WorkflowType.ChatInbound || (WorkflowType)r.WorkflowType == WorkflowType.SmsInbound)
-                                                                                      && r.WorkflowEnded == System.Data.SqlTypes.SqlDateTime.MinValue
+                        mediaRecords = zenvafenRoutingContext.Set<global::Elderix.Routing.Common.WorkflowExtensions.Tracking.RouterStateRecord>().Where(r => ((WorkflowType)r.WorkflowType == WorkflowType.OpenMediaInbound || (WorkflowType)r.WorkflowType == WorkflowType.ChatInbound || (WorkflowType)r.WorkflowType == WorkflowType.SMSInbound)
+                                                                                      && r.WorkflowEnded == System.Data.SqlTypes.SqlDateTime.MinValue.Value
                                                                                       && r.WorkflowStarted > transitionTimeBuffer).ToList();
 
                         // Both lists are materialized inside the using block, because the context

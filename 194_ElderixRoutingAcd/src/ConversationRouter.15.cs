@@ -31,6 +31,7 @@ using System.Timers;
 using Elderix.Routing.Workflow.Common.Media;
 using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+using MassTransit.Exceptions;
 
 namespace Elderix.Routing.Acd
 {

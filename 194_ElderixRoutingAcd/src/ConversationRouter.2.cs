@@ -82,7 +82,7 @@ namespace Elderix.Routing.Acd
                 // The conversation comes back with its ConversationLock held; the finally block
                 // releases it on every path, including the early returns, so no other caller can
                 // change the conversation until this method leaves.
-                conversation = GetAcdConversation(mediaRecord, synchronizeAccess: true);
+                conversation = GetAcdConversation(mediaRecord, lockConversation: true);
                 if (conversation != null)
                 {
                     conversation.CurrentActivityId = activityId;
@@ -358,7 +358,7 @@ namespace Elderix.Routing.Acd
             AcdConversation conversation = null;
             try
             {
-                conversation = GetAcdConversation(mediaRecord, synchronizeAccess: true);
+                conversation = GetAcdConversation(mediaRecord, lockConversation: true);
                 if (conversation != null)
                 {
                     var queue = mDeviceMgr.GetQueueByPKey(conversation.QueueId);
@@ -421,7 +421,7 @@ namespace Elderix.Routing.Acd
             AcdConversation conversation = null;
             try
             {
-                conversation = GetAcdConversation(mediaRecord, synchronizeAccess: true);
+                conversation = GetAcdConversation(mediaRecord, lockConversation: true);
                 if (conversation != null)
                 {
                     await InterflowItemUnsafe(mediaRecord, destination, maintainPriority, cause, state);
@@ -442,7 +442,7 @@ namespace Elderix.Routing.Acd
             AcdConversation conversation = null;
             try
             {
-                conversation = GetAcdConversation(conversationId, synchronizeAccess: true);
+                conversation = GetAcdConversation(conversationId, lockConversation: true);
                 if (conversation != null)
                 {
                     // Clears the pending flag before raising overflow, so the conversation is not
@@ -471,7 +471,7 @@ namespace Elderix.Routing.Acd
             AcdConversation conversation = null;
             try
             {
-                conversation = GetAcdConversation(conversationId, synchronizeAccess: true);
+                conversation = GetAcdConversation(conversationId, lockConversation: true);
                 // Offered also counts as queued, so a conversation being offered to an agent still
                 // belongs to the queue until it is accepted.
                 return conversation != null && conversation.QueueId == queue &&

@@ -235,7 +235,7 @@ namespace Elderix.Routing.Acd
             {
                 // With updateFlag true the conversation comes back locked, so every path that gets
                 // one must release it in the finally block.
-                conversation = GetAcdConversation(conversationId, updateFlag: true);
+                conversation = GetAcdConversation(conversationId, lockConversation: true);
 
                 // Found the item?
                 if (conversation != null)
@@ -298,7 +298,7 @@ namespace Elderix.Routing.Acd
                 {
                     // Yes - search for as to synchronize the update of the conversation
                     // Find item and lock for update
-                    conversation = GetAcdConversation(conversationId, updateFlag: true);
+                    conversation = GetAcdConversation(conversationId, lockConversation: true);
 
                     // A conversation that cannot be found is logged only for SipProxy agents. For
                     // other media it is quietly ignored.
@@ -361,7 +361,7 @@ namespace Elderix.Routing.Acd
             AcdConversation conversation = null;
             try
             {
-                conversation = GetAcdConversation(conversationId, updateFlag: true);
+                conversation = GetAcdConversation(conversationId, lockConversation: true);
 
                 if (conversation != null)
                 {

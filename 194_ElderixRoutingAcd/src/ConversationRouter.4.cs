@@ -31,6 +31,8 @@ using Elderix.Routing.Common.Providers;
 using Elderix.Routing.Common.WorkflowExtensions;
 using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+using Elderix.Routing.Acd.DeviceMgr;
+using Elderix.Routing.Common.Logging;
 
 namespace Elderix.Routing.Acd
 {
@@ -71,7 +73,7 @@ namespace Elderix.Routing.Acd
 				// A picked item leaves the queue with cause Picked. Any other item leaves with
 				// IbnQueueCallControl.
 				OutQueueEventCause dequeueCause = item.Picked ? OutQueueEventCause.Picked : OutQueueEventCause.IbnQueueCallControl;
-                this.LogExceptions(SendRemoveFromQueueEvent(item, agent.PKey, DeviceTypes.Agent, dequeueCause));
+                SendRemoveFromQueueEvent(item, agent.PKey, DeviceTypes.Agent, dequeueCause).LogExceptions();
             }
             catch (System.Exception ex)
             {
@@ -264,7 +266,7 @@ namespace Elderix.Routing.Acd
                 {
                     Logger.Log(Level.Error, "ConversationRouter::OfferToAgent::MediaProviderInvalidCallSessionException: Unable to offer call to agent: {0}; Message: {1}", agent, ex);
                     // An invalid call session fails the conversation instead of requeueing it.
-                    this.LogExceptions(FailConversation(conversationId, FailedRouteReason.RoutingError));
+                    FailConversation(conversationId, FailedRouteReason.RoutingError).LogExceptions();
 
                     if (item != null)
                     {
@@ -295,7 +297,7 @@ namespace Elderix.Routing.Acd
 
                             if (agentConversation.State == AcdConversationState.OfferToAgentPending)
                             {
-                                this.LogExceptions(FailConversation(conversationId, FailedRouteReason.RoutingError));
+                                FailConversation(conversationId, FailedRouteReason.RoutingError).LogExceptions();
 
                                 Logger.Log(this, Level.Info, "OfferToAgent Publishing WIC: Agent:[{0}] State:[{1}]", agent.Name, agentConversation.State);
                                 PublishWorkItemCompleted(item.ConversationId, WorkItemCompletedReason.ErrorOccurred, agent);
@@ -384,7 +386,7 @@ namespace Elderix.Routing.Acd
         /// <param name="message"></param>
         public void Consume(OfferToAgentNack message)
         {
-            var item = GetAcdConversation(message);
+            var item = GetAcdConversation(message.MessageID);
             if (item != null)
             {
                 // Rejection runs off the bus consumer thread. The item is not passed, only the

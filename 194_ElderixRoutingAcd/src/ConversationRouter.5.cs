@@ -309,7 +309,7 @@ namespace Elderix.Routing.Acd
                     SetActionPerformByConversationOwner(message.FromDeviceID, conversation, true, true);
 
                     // figure out if we are talking directly to a subscriber or transferring a subscriber.
-                    transferringLeg = conversation.VoiceConversationSession.GetTransferringLeg();
+                    transferringLeg = conversation.VoiceConversationSession.GetCallIdToTransfer();
 
                     // The transferring leg may not be tracked by the router; the sync is then
                     // skipped but the transfer still proceeds with that id.

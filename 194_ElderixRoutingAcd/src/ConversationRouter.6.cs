@@ -228,7 +228,7 @@ namespace Elderix.Routing.Acd
                     if (agentLegConversation != null && agentLegConversation.ConversationId != ac.ConversationId)
                     {
                         Logger.Log(this, Level.Warn, "PerformSilentMonitor replacing conversation {0} with {1} as we believe that is the agents leg", ac.ConversationId, agentLegConversation.ConversationId);
-                        ac = agentLegConversation;
+                        ac = (AcdConversation)agentLegConversation;
                     }
                 }
 

@@ -24,6 +24,7 @@ using jaltaRen.Lookup;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
 using jaltaRen.Storage.Common.Models;
+using Elderix.Routing.Workflow.Common.Variable;
 
 namespace Elderix.Routing.Acd
 {
@@ -146,7 +147,7 @@ namespace Elderix.Routing.Acd
                             // The workflow id is read before the conversation may be swapped for
                             // the other party below. If the original leg carries no workflow id,
                             // the other party's id is used instead.
-                            Guid workflowId = conversation.MediaRecord.GetVariableData<Guid>(VariableName.WorkflowId);
+                            Guid workflowId = conversation.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.WorkflowId);
                             // AnsweredTime equal to DateTime.MinValue means the leg was never
                             // answered, and then the current conversation is kept.
                             if (conversation.VoiceConversationSession.AnsweredTime != DateTime.MinValue)
@@ -160,7 +161,7 @@ namespace Elderix.Routing.Acd
                                     if (workflowId == Guid.Empty)
                                     {
                                         workflowId =
-                                            conversation.MediaRecord.GetVariableData<Guid>(VariableName.WorkflowId);
+                                            conversation.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.WorkflowId);
                                     }
                                 }
                             }
@@ -282,24 +283,21 @@ namespace Elderix.Routing.Acd
                                         if (parkedConv != null)
                                         {
                                             parkedConv.VoiceConversationSession.Hangup(
-                                                syncHangup: true,
-                                                completeTeardown: true,
-                                                hangupCause: HangupCause.AcdPartyReleased);
+                                                force: true,
+                                                cause: HangupCause.AcdPartyReleased);
                                         }
                                         else
                                         {
                                             otherConv.VoiceConversationSession.Hangup(
-                                                syncHangup: true,
-                                                completeTeardown: true,
-                                                hangupCause: HangupCause.AcdPartyReleased);
+                                                force: true,
+                                                cause: HangupCause.AcdPartyReleased);
                                         }
                                     }
                                     else
                                     {
                                         otherConv.VoiceConversationSession.Hangup(
-                                            syncHangup: true,
-                                            completeTeardown: true,
-                                            hangupCause: HangupCause.AcdPartyReleased);
+                                            force: true,
+                                            cause: HangupCause.AcdPartyReleased);
                                     }
 
                                 }
@@ -329,9 +327,8 @@ namespace Elderix.Routing.Acd
                                     {
                                         Logger.Log(Level.Debug, "Agent [{0}] cancelled transfer while ringing route point. Hangup ringing conversation [{1}]", agentName, thisConvOnHold.ConversationId);
                                         thisConvOnHold.VoiceConversationSession.Hangup(
-                                            syncHangup: true,
-                                            completeTeardown: true,
-                                            hangupCause: HangupCause.NormalClearing);
+                                            force: true,
+                                            cause: HangupCause.NormalClearing);
                                     }
                                     else
                                     {
@@ -341,9 +338,8 @@ namespace Elderix.Routing.Acd
                                         otherConv.VoiceConversationSession.ConsultCallLegCancelled = message.MessageID;
                                         Logger.Log(Level.Debug, "Agent [{0}] cancelled transfer. Hangup conversation [{1}] - setting ConsultCallLegCancelled: [{2}]", agentName, conversation.ConversationId, message.MessageID);
                                         conversation.VoiceConversationSession.Hangup(
-                                            syncHangup: true,
-                                            completeTeardown: true,
-                                            hangupCause: HangupCause.NormalClearing);
+                                            force: true,
+                                            cause: HangupCause.NormalClearing);
                                     }
 
                                     // clean up transfer to special DN (like route point) specific tags
@@ -361,7 +357,7 @@ namespace Elderix.Routing.Acd
                                             //hangup other leg since we are are not sure if it will hangup within customer call in this case
                                             string sSpecialDeviceLegCallId = otherConv.VoiceConversationSession.Tags[FSUtils.SpecialDeviceDnConvLinkedToCustomerCallId];
                                             Logger.Log(Level.Debug, "Cancel Transfer -  believe is an orphaned call due to consulting a special device like a Route Point - CallId [{0}]", sSpecialDeviceLegCallId);
-                                            conversation.VoiceConversationSession.Hangup(sSpecialDeviceLegCallId);
+                                            conversation.VoiceConversationSession.Hangup(sSpecialDeviceLegCallId, HangupCause.NormalClearing);
                                         }
 
                                         // These transfer-link tags are removed from the agent leg
@@ -412,7 +408,7 @@ namespace Elderix.Routing.Acd
                                         {
                                             ((VoiceMediaProvider)parkedOtherConv.VoiceActions).ClearTransferringState(parkedOtherConv.MediaRecord);
 
-                                            Guid queueId = conversation.MediaRecord.GetVariableData<Guid>(VariableName.QueueId);
+                                            Guid queueId = conversation.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.Queue);
                                             
                                             string queueDnDebug = queueId.ToString();
                                             var queue = mDeviceMgr.GetQueueByPKey(queueId);
@@ -421,7 +417,7 @@ namespace Elderix.Routing.Acd
                                                 queueDnDebug = queue.Diablable;
                                             }
                                             
-                                            string cDnisDebug = parkedOtherConv.MediaRecord.GetVariableData<string>(VariableName.Dnis);
+                                            string cDnisDebug = parkedOtherConv.MediaRecord.GetVariableData<string>(SystemVariableConstants.Dnis);
                                             var cStateDebug = parkedOtherConv.State;
                                             // The parked customer's other leg is returned to its
                                             // previous state. Its old state is captured just
@@ -455,8 +451,8 @@ namespace Elderix.Routing.Acd
                                 return;
                             }
                             //Must be an invite to agent
-                            conversation.VoiceConversationSession.Hangup(syncHangup: true, completeTeardown: true,
-                                                                            hangupCause: HangupCause.NormalClearing);
+                            conversation.VoiceConversationSession.Hangup(force: true,
+                                                                            cause: HangupCause.NormalClearing);
                         }
                     }
                 }

@@ -34,7 +34,6 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Conversation = jaltaRen.Application.Data.RealTime.Statistics.Conversation;
-using AcdConversation = Elderix.Routing.Acd.DeviceMgr.AcdConversation;
 using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.Routing.Acd
@@ -63,7 +62,7 @@ namespace Elderix.Routing.Acd
                 
                 // Runs after the conference step; when the conversation is not found there is only
                 // a warning log and nothing is removed.
-                await RemoveItem(conversation: conversation, cause: cause);
+                await RemoveItem(null, item: conversation, cause: cause);
            }
             else
             {

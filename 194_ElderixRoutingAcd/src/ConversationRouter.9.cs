@@ -34,6 +34,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Routing.Common.WorkflowExtensions;
 
 using System.Net.Http;
+using WorkflowType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType;
 
 namespace Elderix.Routing.Acd
 {
@@ -121,10 +122,10 @@ namespace Elderix.Routing.Acd
                     Logger.Log(this, Level.Info, "Starting inbound conversation store sync ...");
                     var incompleteVoiceInboundConversations = incompleteConversations.Values.Where((RouterStateRecord r) =>
                     {
-                        return r.WorkflowType == (int)RouteType.VOICE_INBOUND ||
-                               r.WorkflowType == (int)RouteType.SMS_INBOUND ||
-                               r.WorkflowType == (int)RouteType.CHAT_INBOUND ||
-                               r.WorkflowType == (int)RouteType.EMAIL_INBOUND;
+                        return r.WorkflowType == (int)WorkflowType.Voice ||
+                               r.WorkflowType == (int)WorkflowType.SMSInbound ||
+                               r.WorkflowType == (int)WorkflowType.ChatInbound ||
+                               r.WorkflowType == (int)WorkflowType.EmailInbound;
                     }).ToList();
                     Logger.Log(this, Level.Info, "There are {0} incomplete INBOUND workflows that need to be re-run...", incompleteVoiceInboundConversations.Count);
                     // The chat bot wait is triggered by any incomplete conversation of any type,
@@ -178,10 +179,10 @@ namespace Elderix.Routing.Acd
                     Logger.Log(this, Level.Info, "Starting inqueue conversation store sync...");
                     var incompleteVoiceInQueueConversations = incompleteConversations.Values.Where((RouterStateRecord r) =>
                     {
-                        return r.WorkflowType == (int)RouteType.VOICE_INQUEUE ||
-                               r.WorkflowType == (int)RouteType.SMS_INQUEUE ||
-                               r.WorkflowType == (int)RouteType.CHAT_INQUEUE ||
-                               r.WorkflowType == (int)RouteType.EMAIL_INQUEUE;
+                        return r.WorkflowType == (int)WorkflowType.Inqueue ||
+                               r.WorkflowType == (int)WorkflowType.SMSInqueue ||
+                               r.WorkflowType == (int)WorkflowType.ChatInqueue ||
+                               r.WorkflowType == (int)WorkflowType.EmailInqueue;
                     }).Select(t => t).ToList();
                     Logger.Log(this, Level.Info, "There are {0} incomplete inqueue workflows that need to be queued...", incompleteVoiceInQueueConversations.Count);
 
@@ -414,7 +415,7 @@ namespace Elderix.Routing.Acd
                 item.Dispose(); //Always dispose the workflow
 
                 if (conversation.VoiceConversationSession != null)
-                    conversation.VoiceConversationSession.Dispose();
+                    conversation.VoiceConversationSession.UnRegisterDisposable();
             }
             else
             {

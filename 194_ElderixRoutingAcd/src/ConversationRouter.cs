@@ -409,7 +409,7 @@ namespace Elderix.Routing.Acd
 						}
 					}
 
-					conversation = new AcdConversation(workflowId: workflowId, caseId: caseId, conversationGlobalId: conversationId, queueId: queue.PKey, status: AcdConversationState.ReadyToOffer, timeOfLastStateChange: timeReceived, timeCreated: timeReceived, mediaRecord: mediaRecord);
+					conversation = new AcdConversation(workflowID: workflowId, caseID: caseId, callID: conversationId, queueId: queue.PKey, eState: AcdConversationState.ReadyToOffer, dtTimeOfLastStateChange: timeReceived, dtTimeCreated: timeReceived, mediaRecord: mediaRecord);
 
 					this.ConversationLog(Level.Info, conversationId, @"Conversation is now associated to workflow: {0}", workflowId);
 
@@ -434,7 +434,7 @@ namespace Elderix.Routing.Acd
 									{
 										if (record != null && record.LastWorkItemEnqueuedEvent != null)
 										{
-											var enqueue = record.LastWorkItemEnqueuedEvent.FromJson<WorkItemEnqueued>();
+											var enqueue = ServiceBusMessage.FromJson<WorkItemEnqueued>(record.LastWorkItemEnqueuedEvent);
 											// A TimeInQueue of DateTimeOffset.MinValue means no
 											// time was recorded, so the current time is kept in
 											// that case.

@@ -92,6 +92,47 @@ namespace MassTransit.Diagnostics.Introspection
     {
         void Add(string key, object value);
     }
+
+    /// <summary>A probe that keeps what the bus reported; its text is one "key: value" line an entry.</summary>
+    public class InMemoryDiagnosticsProbe : DiagnosticsProbe
+    {
+        private readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> mEntries =
+            new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>>();
+
+        public System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, object>> Entries
+        {
+            get { return mEntries; }
+        }
+
+        public void Add(string key, object value)
+        {
+            mEntries.Add(new System.Collections.Generic.KeyValuePair<string, object>(key, value));
+        }
+
+        public override string ToString()
+        {
+            var text = new System.Text.StringBuilder();
+            foreach (var entry in mEntries)
+                text.Append(entry.Key).Append(": ").Append(entry.Value).AppendLine();
+            return text.ToString();
+        }
+    }
+}
+
+namespace MassTransit
+{
+    using MassTransit.Diagnostics.Introspection;
+
+    public static class DiagnosticsExtensions
+    {
+        /// <summary>Asks the bus to report itself (IServiceBus.Inspect) into a new in-memory probe.</summary>
+        public static DiagnosticsProbe Probe(this IServiceBus bus)
+        {
+            var probe = new InMemoryDiagnosticsProbe();
+            bus.Inspect(probe);
+            return probe;
+        }
+    }
 }
 
 // Namespaces the parts name in a using directive without using a type from them.

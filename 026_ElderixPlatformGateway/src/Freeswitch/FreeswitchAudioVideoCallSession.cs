@@ -303,7 +303,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         }
 
         /// <summary>Cancels the leg that brought this call into the conference.</summary>
-        protected void OriginateCancel()
+        public void OriginateCancel()
         {
             WaitForHangUp(ConferencingCallId, HangupCause.OriginatorCancel);
         }

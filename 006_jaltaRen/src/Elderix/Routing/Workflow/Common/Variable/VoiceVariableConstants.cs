@@ -192,6 +192,10 @@ namespace Elderix.Routing.Workflow.Common.Variable
         public const string CallbackPreferredDateTimeExpiry = "<<CallbackPreferredDateTimeExpiry>>";
         public const string CallbackPriority = "<<CallbackPriority>>";
         public const string CallbackWasSubmitted = "<<CallbackWasSubmitted>>";
+        /// <summary>
+        /// Marks a conversation whose queue the router resyncs; the router clears it once the conversation is removed.
+        /// </summary>
+        public const string CTXResyncQueue = "<<CTXResyncQueue>>";
 
         /// <summary>
         /// Contains the last set of digits collected via PressWhileInQueue
