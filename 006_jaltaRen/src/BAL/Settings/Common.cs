@@ -83,6 +83,7 @@ namespace jaltaRen.BAL.Settings
 		public static string WorkflowActivityDir { get { return Get("WorkflowActivityDir"); } set { Set("WorkflowActivityDir", value); } }
 		public static string MediaDir { get { return Get("MediaDir"); } set { Set("MediaDir", value); } }
 		public static string IVRSongDir { get { return Get("IVRSongDir"); } set { Set("IVRSongDir", value); } }
+		public static string IvrDirName { get { return Get("IvrDirName"); } set { Set("IvrDirName", value); } }
 		/// <summary>The web server the updaters fetch their manifests and files from (".../ccmweb/applications/...").</summary>
 		public static string UpdaterSourceUrl { get { return Get("UpdaterSourceUrl"); } set { Set("UpdaterSourceUrl", value); } }
 		/// <summary>The site's key from its licence, kept for usage reporting; empty when reporting is anonymous.</summary>

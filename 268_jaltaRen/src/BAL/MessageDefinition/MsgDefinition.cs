@@ -12,12 +12,8 @@ namespace jaltaRen.BAL.MessageDefinition
 	using System.Text.RegularExpressions;
 	using System.Runtime.Serialization;
 	using jaltaRen.Framework;
-	using jaltaRen.InfoPortal;
-	using jaltaRen.InfoPortal.Rendering;
 	using jaltaRen.Framework.Common;
 	using jaltaRen.Framework.Common.Collections;
-	using jaltaRen.Framework.Common.RegularExpressions;
-	using jaltaRen.Framework.Common.Diagnostics.Settings;
 	using jaltaRen.WinForms.Wizards.Common;
 
 	#region MsgDefinition class
