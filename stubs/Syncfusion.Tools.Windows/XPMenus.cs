@@ -30,8 +30,15 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         }
     }
 
-    public partial class ParentBarItem : BarItem
+    /// <summary>A bar item holding bar items; Items is a snapshot list of them.</summary>
+    public interface IBarItemContainer
     {
+        System.Collections.IList Items { get; }
+    }
+
+    public partial class ParentBarItem : BarItem, IBarItemContainer
+    {
+        System.Collections.IList IBarItemContainer.Items => new System.Collections.ArrayList(Items);
         public ParentBarItem() { }
         public ParentBarItem(string text) : base(text) { }
         public ItemCollection<BarItem> Items { get; } = new ItemCollection<BarItem>();
