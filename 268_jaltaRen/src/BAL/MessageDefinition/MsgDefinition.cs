@@ -249,8 +249,9 @@ namespace jaltaRen.BAL.MessageDefinition
 	    public static string DeleteVariableFrom( string aMessageText, Guid aVariableId )
 	    {
 	        // This matches the default lowercase, hyphenated Guid text, with the id in single
-	        // quotes as buildInternalMessageNode writes it.
-	        var removeVarRegex = new Regex( string.Format( @"<VARIABLE\s*id='{0}'.*(/>|/VARIABLE>)", aVariableId ) );
+	        // quotes as buildInternalMessageNode writes it; the match ends with this variable's own
+	        // element, so the variables after it stay.
+	        var removeVarRegex = new Regex( string.Format( @"<VARIABLE\s*id='{0}'[^>]*?(/>|>.*?</VARIABLE>)", aVariableId ) );
 	        return removeVarRegex.Replace( aMessageText, string.Empty );
 	    }
 
