@@ -12,12 +12,8 @@ namespace jaltaRen.BAL.MessageDefinition
 	using System.Text.RegularExpressions;
 	using System.Runtime.Serialization;
 	using jaltaRen.Framework;
-	using jaltaRen.InfoPortal;
-	using jaltaRen.InfoPortal.Rendering;
 	using jaltaRen.Framework.Common;
 	using jaltaRen.Framework.Common.Collections;
-	using jaltaRen.Framework.Common.RegularExpressions;
-	using jaltaRen.Framework.Common.Diagnostics.Settings;
 	using jaltaRen.WinForms.Wizards.Common;
 
 	#region MsgDefinition class
@@ -253,8 +249,9 @@ namespace jaltaRen.BAL.MessageDefinition
 	    public static string DeleteVariableFrom( string aMessageText, Guid aVariableId )
 	    {
 	        // This matches the default lowercase, hyphenated Guid text, with the id in single
-	        // quotes as buildInternalMessageNode writes it.
-	        var removeVarRegex = new Regex( string.Format( @"<VARIABLE\s*id='{0}'.*(/>|/VARIABLE>)", aVariableId ) );
+	        // quotes as buildInternalMessageNode writes it; the match ends with this variable's own
+	        // element, so the variables after it stay.
+	        var removeVarRegex = new Regex( string.Format( @"<VARIABLE\s*id='{0}'[^>]*?(/>|>.*?</VARIABLE>)", aVariableId ) );
 	        return removeVarRegex.Replace( aMessageText, string.Empty );
 	    }
 
