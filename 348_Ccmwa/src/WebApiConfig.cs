@@ -4,6 +4,7 @@ using System.Web.Http.Controllers;
 using System.Web.Http.Dispatcher;
 using Ccmwa.Infrastructure;
 using Ccmwa.Services;
+using jaltaRen.Application.Data;
 using Ninject;
 
 namespace Ccmwa
@@ -37,6 +38,14 @@ namespace Ccmwa
         {
             var kernel = new StandardKernel();
             kernel.Bind<IEmailService>().To<EmailService>();
+            // the live configuration lists and the queue statistics are built once for the site
+            kernel.Bind<IDeviceConfiguration>().To<DeviceConfigurationService>().InSingletonScope();
+            kernel.Bind<IProviderManager>().To<ProviderManager>().InSingletonScope();
+            kernel.Bind<IStatisticsService>().To<StatisticsService>().InSingletonScope();
+            kernel.Bind<IAuthenticationService>().To<AuthenticationService>();
+            kernel.Bind<IWindowsAuthenticator>().To<WindowsAuthenticator>();
+            kernel.Bind<IClientConfigurationManager>().To<ClientConfigurationManager>();
+            kernel.Bind<ITagFormater>().To<TagFormater>();
             return kernel;
         }
 

@@ -6,7 +6,6 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
-using Ccmwa.Messaging.Common;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace Ccmwa.Services
