@@ -9,7 +9,9 @@ namespace jaltaRen.CustomControls
         public enum RuleSeverity
         {
             Error,
-            Warning
+            Warning,
+            Critical = 2,
+            Information = 3,
         }
 
         public ValidationError(string description, RuleSeverity severity)

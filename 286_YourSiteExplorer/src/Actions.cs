@@ -33,5 +33,7 @@ namespace YourSiteExplorer
         IQ               = 0x10000,
         ToggleRoutingToolbox = 0x20000,
         SelectionChanged = 0x40000,
+        Activate = 524288,
+        Shown = 1048576,
     }
 }

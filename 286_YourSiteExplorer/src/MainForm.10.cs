@@ -30,6 +30,7 @@ using Csla;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class MainForm : Syncfusion.Windows.Forms.Tools.RibbonForm, IProgressViewer
 	{
 		#region Private  Fields

@@ -36,6 +36,8 @@ using YourSiteExplorer.StartPage.WPFControls;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class MainForm : RibbonForm, IProgressViewer
     {
         private void toolStripButtonQueueApplyAllSpectrum_Click(object sender, EventArgs e)

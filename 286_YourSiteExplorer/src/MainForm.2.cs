@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,6 +43,7 @@ using jaltaRen.Framework.Common;
 
 namespace YourSiteExplorer
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class MainForm : RibbonForm, IProgressViewer
     {
         public DockingManager DockingManager { get { return dockingManager; } }

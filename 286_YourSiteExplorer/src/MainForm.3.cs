@@ -25,6 +25,7 @@ using YourSiteExplorer.Pages;
 using YourSiteExplorer.Plugins;
 
 namespace YourSiteExplorer {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class MainForm : RibbonForm, IProgressViewer {
 
         public void AddVariableToPrompt(object sender, GlobalEventEventArgs e) {

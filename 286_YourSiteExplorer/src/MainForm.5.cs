@@ -28,6 +28,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class MainForm : RibbonForm, IProgressViewer
     {
         private void InitializeRibbonTabGroups()

@@ -23,6 +23,7 @@ using Types = YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class MainForm : RibbonForm, YourSiteExplorer.Plugins.IProgressViewer
 	{
 		static bool ShouldEnableCreateVirtualQueueButton(IEnumerable<IEntity> selectedEntities)

@@ -1,5 +1,6 @@
 #region Namespaces
 
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

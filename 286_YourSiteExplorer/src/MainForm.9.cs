@@ -24,6 +24,8 @@ using EventBroker = jaltaRen.Framework.Common.EventBroker;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Summary description for MainForm.
     /// </summary>

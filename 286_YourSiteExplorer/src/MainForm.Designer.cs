@@ -14,6 +14,7 @@ using jaltaRen.Framework.Common;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	partial class MainForm
 	{
 		private void toolStripButtonCreateVirtualQueueGroup_Click(object sender, EventArgs e)

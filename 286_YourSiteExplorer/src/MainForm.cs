@@ -13,6 +13,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class MainForm : Syncfusion.Windows.Forms.Tools.RibbonForm, YourSiteExplorer.Plugins.IProgressViewer
     {
         private readonly System.Windows.Forms.ToolStripItem mAlarmStatusPicture;

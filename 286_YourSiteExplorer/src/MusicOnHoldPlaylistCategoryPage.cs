@@ -15,10 +15,11 @@ using YourSiteExplorer.ObjectModel;
 using YourSiteExplorer.Pages;
 
 using GridProperties = jaltaRen.CustomControls.Properties.Resources;
-using Resources = YourSiteExplorer.Properties.Resources;
 
 namespace YourSiteExplorer
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class MusicOnHoldPlaylistCategoryPage : CategoryPageBase
     {
         public MusicOnHoldPlaylistCategoryPage()

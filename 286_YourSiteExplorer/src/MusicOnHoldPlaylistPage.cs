@@ -22,6 +22,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class MusicOnHoldPlaylistPage : DataGroupPageBase
     {
         private IContainer components;

@@ -21,6 +21,7 @@ using jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     using YourSiteExplorer.Properties;
     public class Program
     {

@@ -11,6 +11,8 @@ using jaltaRen.Framework.Common.Interfaces;
 
 namespace YourSiteExplorer
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// A form that hosts the editor page for one business object container; it joins App.Tabs when
     /// built with a container and leaves it once closed.

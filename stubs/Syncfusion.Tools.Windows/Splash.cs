@@ -17,7 +17,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public int AnimationSteps { get; set; } = 10;
         public int AnimationSpeed { get; set; }
         public Form SplashForm { get; private set; }
-        public bool IsShowing => SplashForm != null && SplashForm.Visible;
+        public bool IsShowing() => SplashForm != null && SplashForm.Visible;
         public event SplashClosedEventHandler SplashClosed;
 
         public void ShowSplash(Point location, Form owner, bool modal)
@@ -44,6 +44,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 };
                 m_timer.Start();
             }
+            SplashForm.Shown += (s, e) => SplashDisplayed?.Invoke(this, EventArgs.Empty);
             if (modal) SplashForm.ShowDialog(owner); else SplashForm.Show(owner);
         }
 

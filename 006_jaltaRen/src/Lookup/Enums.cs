@@ -227,6 +227,13 @@ namespace jaltaRen.Lookup
         AgentWithPhone = 158,
         Dialer = 159,
         Queue30 = 160,
+        CallQueue = 161,
+        CallerID = 162,
+        IP = 163,
+        MOBILE = 164,
+        Tone = 165,
+        Voicemail = 166,
+        Web = 167,
     };
 
     public enum EmployeeRoles

@@ -56,6 +56,7 @@ namespace jaltaRen.RTStream
         ServiceLogin = 11,
         eMultimediaRouter = 12,
         eIgnite = 13,
+        LocalManager = 14,
     }
 
     /// <summary>

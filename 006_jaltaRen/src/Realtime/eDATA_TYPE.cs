@@ -38,5 +38,6 @@ namespace jaltaRen.Realtime
         EXTN_NOW_RTCLIENT_MONITOR = 25,
         IvrEndpoint = 26,
         CONCURRENT_RTCLIENT_MONITOR = 27,
+        eDATATYPE_DATALINK_STATUS = 28,
     }
 }

@@ -25,5 +25,7 @@ namespace jaltaRen.Monitoring.Client.Alarms
 
       [EnumMember]
       Critical,
+      Info = 5,
+      Severe = 6,
    }
 }

@@ -111,6 +111,7 @@ namespace Elderix.Routing.Workflow.Common.Media
         /// <summary>
         /// Single step transfer: the blind transfer under its other version's name
         /// </summary>
+        OneStepReferral = 3,
     }
 
     /// <summary>

@@ -11,6 +11,10 @@ namespace jaltaRen.CustomControls.CellModel
         /// </summary>
         Seconds = 1,
         Minutes = 2,
-        Hours = 3
+        Hours = 3,
+        Day = 4,
+        MinuteSlot = 5,
+        Second = 6,
+        SecondAndMinute = 7,
     }
 }

@@ -45,6 +45,7 @@ namespace jaltaRen.Lookup
         [StringValue("es-CL")] SpanishChile = 33,
         [StringValue("fr-FR")] FrenchFrance = 34,
         [StringValue("zh-CN")] ChineseSimplified = 35,
-        [StringValue("pt-BR")] PortugueseBrazil = 36
+        [StringValue("pt-BR")] PortugueseBrazil = 36,
+        AmericanEnglish = 37,
     }
 }

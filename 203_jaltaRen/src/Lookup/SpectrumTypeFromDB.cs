@@ -21,6 +21,11 @@ namespace jaltaRen.Lookup
         ATWT = 9,
         ATA = 10,
         // the names a new spectrum's starting thresholds are chosen by
-        Entered = 11, Coallesced = 12, Offered = 13, ServiceLevel = 14
+        Entered = 11, Coallesced = 12, Offered = 13, ServiceLevel = 14,
+        AbandonmentThresholds = 15,
+        BlendedAbandonmentThresholds = 16,
+        CallbackThresholds = 17,
+        OccupancyThresholds = 18,
+        ServiceLevelThresholds = 19,
     }
 }

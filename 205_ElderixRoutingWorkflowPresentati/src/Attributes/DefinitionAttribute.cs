@@ -108,6 +108,21 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
         }
 
         /// <summary>
+        /// Constructs a new activity definition for the supplied activity and designer; licence key,
+        /// workflow types and platforms are those of the default constructor.
+        /// </summary>
+        public DefinitionAttribute(Type activity, Type designer, string displayNameResource, string descriptionResource,
+            string iconResource, WorkflowToolboxVisibility toolboxVisibility) : this()
+        {
+            Activity = activity;
+            Designer = designer;
+            ToolboxVisibility = toolboxVisibility;
+            DisplayNameResource = displayNameResource;
+            DescriptionResource = descriptionResource;
+            this.ImageResource = iconResource;
+        }
+
+        /// <summary>
         /// Constructs a new activity definition that names one license key.
         /// </summary>
         public DefinitionAttribute(Type activity, Type designer, EnterpriseVWMLicense licenseKey,

@@ -14,6 +14,8 @@ namespace Elderix.Routing.Workflow.Presentation.Attributes
         /// </summary>
         None = 0,
         Licensed = 1,
-        Contextual = 2
+        Contextual = 2,
+        Always = 4,
+        ModernDesignerOnly = 8,
     }
 }

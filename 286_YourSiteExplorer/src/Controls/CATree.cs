@@ -7,6 +7,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class CATree : TreeBase
     {
         /// <summary>

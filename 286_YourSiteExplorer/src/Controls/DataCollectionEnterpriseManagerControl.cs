@@ -10,6 +10,7 @@ using YourSiteExplorer.Pages;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Connection settings used for enterprise data collection
     /// </summary>

@@ -10,6 +10,7 @@ using jaltaRen.Lookup;
 
 namespace YourSiteExplorer.Controls
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class DataCollectionSimulationControl : DataPageBase
     {
         private bool isLoadingFirstTime;

@@ -10,6 +10,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Data collection page holding the TCP port settings of a voice media server.
     /// </summary>

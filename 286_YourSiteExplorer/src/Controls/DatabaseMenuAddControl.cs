@@ -5,6 +5,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Controls
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Adds the three database kinds to the inherited add menu; each click raises the base event
     /// with a matching property page and a fresh entity.

@@ -2,6 +2,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class MCCTree : TreeBase
     {
         /// <summary>

@@ -26,6 +26,7 @@ using System.Threading;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class MultipleTabEntity : UserControl
     {
         #region  Fields & Properties

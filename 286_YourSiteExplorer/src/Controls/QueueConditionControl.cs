@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -20,6 +21,7 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class QueueConditionControl : CategoryPageBase
     {
         public delegate void ContextMenuOpenedEventHandler();

@@ -13,6 +13,7 @@ using Syncfusion.Windows.Forms;
 
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Base for the section tree panels: each instance lists the categories of one section, opens a

@@ -19,6 +19,7 @@ using YourSiteExplorer.Pages;
 
 namespace YourSiteExplorer.Dialogs
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class BrowseEntityCollectionDialog : Syncfusion.Windows.Forms.Office2007Form
     {
         readonly jaltaRen.CustomControls.LoadingStatusPanel mLoadingStatusPanel;

@@ -23,6 +23,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Dialogs
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     using Resources = YourSiteExplorer.Properties.Resources;
     public partial class ImportCSV : Form
     {

@@ -21,6 +21,7 @@ using YourSiteExplorer.Pages;
 
 namespace YourSiteExplorer.Dialogs
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public class PropertyForm : Office2007Form, ISupportDockingManager
 	{
 		private readonly Size propertyPageSize;

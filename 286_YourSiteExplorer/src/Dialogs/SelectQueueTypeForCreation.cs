@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,6 +19,7 @@ using jaltaRen.Framework.Common.Utils;
 
 namespace YourSiteExplorer.Dialogs
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Dialog that creates media queues for the selected queues and associates them
     /// in unified queue groups.

@@ -24,12 +24,13 @@ using YourSiteExplorer.ObjectModel.Base;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Pages;
 using YourSiteExplorer.Properties;
-using App = YourSiteExplorer.ObjectModel.App;
 using ISynchronizeInvoke = System.ComponentModel.ISynchronizeInvoke;
 using TreeNodeAdv = Syncfusion.Windows.Forms.Tools.TreeNodeAdv;
 
 namespace YourSiteExplorer.Dialogs
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class SyncWizardDialog   : Syncfusion.Windows.Forms.Office2007Form
     {
         private jaltaRen.CustomControls.LoadingStatusPanel mLoadingProgressPanel;

@@ -1,3 +1,4 @@
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using System;
 using System.Collections.Generic;

@@ -28,6 +28,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.ObjectModel
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class App
     {
         #region Public Events

@@ -7,6 +7,8 @@ using System.Linq;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// The Account Code Category Page
     /// </summary>

@@ -13,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Page for using spread sheet data
     /// </summary>

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -21,6 +22,7 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class AgentCategoryPage : CategoryPageBase
     {
         private System.ComponentModel.IContainer components;

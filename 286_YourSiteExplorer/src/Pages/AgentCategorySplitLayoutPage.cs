@@ -14,6 +14,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Agent page: the category grid sits in Panel1 and the quick-setup panel in Panel2, where the
     /// property page would otherwise be shown.

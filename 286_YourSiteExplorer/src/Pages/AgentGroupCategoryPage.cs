@@ -1,3 +1,4 @@
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
@@ -19,6 +20,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class AgentGroupCategoryPage : CategoryPageBase
     {
         #region Construction / Destruction

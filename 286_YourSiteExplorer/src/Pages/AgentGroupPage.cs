@@ -34,6 +34,8 @@ using Syncfusion.Grouping;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class AgentGroupPage : DataGroupPageBase, IPersistPageStateInfo
     {
         #region Members

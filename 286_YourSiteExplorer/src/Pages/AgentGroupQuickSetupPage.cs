@@ -19,6 +19,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
   public class AgentGroupQuickSetupPage : QuickSetupBasePage
   {
     MediaServerBase mMediaServer = null;

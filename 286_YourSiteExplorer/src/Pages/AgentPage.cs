@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -19,6 +20,8 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class AgentPage : DataPageBase
     {
         public AgentPage()

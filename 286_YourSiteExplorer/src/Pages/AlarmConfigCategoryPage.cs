@@ -9,6 +9,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 
     /// <summary>
     /// AlarmConfigCategoryPage

@@ -7,6 +7,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class BillingOptionsCategoryPage : CategoryPageBase
     {
         private System.ComponentModel.IContainer components;

@@ -12,6 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class NameID
     {
         private int m_id;

@@ -19,6 +19,7 @@ using Csla.Core;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
    /// <summary>
    /// Category grid listing COR objects, with the paging control and its filter bar hidden and the
    /// import button removed.

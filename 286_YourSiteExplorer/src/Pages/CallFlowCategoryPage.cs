@@ -50,6 +50,7 @@ using jaltaRen.Configuration.EnterpriseServices.Management;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class CallflowCategoryPage : WorkflowCategoryBasePage
     {
         private System.ComponentModel.IContainer components;

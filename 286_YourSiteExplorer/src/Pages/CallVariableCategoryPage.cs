@@ -23,6 +23,7 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class CallVariableCategoryPage : CategoryPageBase
     {
         private IContainer components;

@@ -21,6 +21,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Call variable entry
 	/// </summary>

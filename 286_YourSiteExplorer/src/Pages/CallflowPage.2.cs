@@ -16,6 +16,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class CallflowPage : WorkflowBasePage
     {
         #region Base Class Methods		

@@ -13,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using YourSiteExplorer.ObjectModel;
 namespace YourSiteExplorer.Pages
 {   
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CallflowPage : WorkflowBasePage
     { 
         #region Port Membership Control

@@ -36,6 +36,7 @@ using Syncfusion.Drawing;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class CallflowPage : WorkflowBasePage
 	{
 		private void dualGridQueueMembershipControl_AddingToSelectedList(object sender, GridItemsChangedEventArgs e)

@@ -15,6 +15,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CallflowPage : WorkflowBasePage
     {
         private void HuntGroupNonMembers_PerformSearch(object sender, PerformSearchEventArgs e)

@@ -35,6 +35,7 @@ using jaltaRen.CustomControls;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CallflowPage : WorkflowBasePage
     {
         private void HuntGroupMembersPagingControl_Navigation(object sender, PagingEventArgs e)

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Activities.Presentation.Model;
 using System.Activities.Presentation.Services;
@@ -26,6 +27,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CallflowPage : WorkflowBasePage
     {
         /// <summary>

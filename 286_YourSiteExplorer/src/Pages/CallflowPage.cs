@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,6 +19,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CallflowPage : WorkflowBasePage
     {
         #region Private Members

@@ -13,6 +13,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Grid page listing carrier plans. It allows only the horizontal layout, and its own import
     /// button is hidden.

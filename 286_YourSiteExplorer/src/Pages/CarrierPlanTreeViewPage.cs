@@ -22,6 +22,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Provides a TreeView of the whole carrier plan.
     /// </summary>

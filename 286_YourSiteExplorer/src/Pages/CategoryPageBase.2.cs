@@ -46,6 +46,7 @@ using Syncfusion.Drawing;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class CategoryPageBase : DesignModeUserControl, IEntityPage, IUniqueID
 	{
 		internal static Syncfusion.Windows.Forms.IconPaint IconPainter

@@ -26,6 +26,7 @@ using jaltaRen.CustomControls.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CategoryPageBase : jaltaRen.CustomControls.DesignModeUserControl, IEntityPage, jaltaRen.Framework.Common.Interfaces.IUniqueID
     {
         protected virtual void Grid_SourceListRecordChanged(object sender, RecordChangedEventArgs e)

@@ -29,6 +29,7 @@ using System.Linq;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class CategoryPageBase : DesignModeUserControl, IEntityPage, IUniqueID
     {
         #region Events

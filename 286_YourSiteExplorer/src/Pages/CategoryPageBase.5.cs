@@ -34,6 +34,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class CategoryPageBase : jaltaRen.CustomControls.DesignModeUserControl, IEntityPage, jaltaRen.Framework.Common.Interfaces.IUniqueID
     {
         #region Protected Members

@@ -36,6 +36,7 @@ using HttpClient = System.Net.Http.HttpClient;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class CategoryPageBase : DesignModeUserControl, IEntityPage, IUniqueID
 	{
 		#region Private Methods

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Activities;
 using System.Collections;
@@ -42,6 +43,8 @@ using SIPMediaServer = jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServer
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class CategoryPageBase : DesignModeUserControl, IEntityPage, IUniqueID
     {
         private static ReaderWriterLockSlim readerWriterLockSlim = new ReaderWriterLockSlim();

@@ -25,6 +25,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class CategoryPageBase : DesignModeUserControl, IEntityPage, IUniqueID
     {
         private const string OpenContextMenuItemName = "OpenContextMenuItem";

@@ -21,6 +21,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Grid page listing the charge bands of one rate; the rate must be set through SetParentRate
 	/// before LoadState, DisplayColumns or AddRowToGrid run, since they dereference it.

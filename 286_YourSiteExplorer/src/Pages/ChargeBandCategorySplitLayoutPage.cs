@@ -10,6 +10,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	/// <summary>
 	/// Split layout host that wraps one ChargeBandCategoryPage and passes its data source, state
 	/// and parent rate down to it.

@@ -12,6 +12,8 @@ using jaltaRen.Configuration.BusinessObjects;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
    /// <summary>
    /// Edits one charge band: a time slot, a first cost with its interval, and a subsequent cost
    /// increment with its interval.

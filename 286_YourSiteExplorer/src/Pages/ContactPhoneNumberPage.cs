@@ -8,6 +8,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Contact Phone Number views are composed of direct or indirect associations with other top-level
     /// object views for proper modelling of phone number transformations.

@@ -11,6 +11,7 @@ using jaltaRen.CustomControls.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Category page listing the configured data sources; rows are added through a drop-down panel
     /// offering one item per provider kind.

@@ -6,6 +6,8 @@ using jaltaRen.Configuration.BusinessObjects;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// List page of DNIS groups, backed by a DNISGroupCollection.
     /// </summary>

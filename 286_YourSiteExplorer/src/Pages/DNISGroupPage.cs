@@ -11,6 +11,7 @@ using System.Drawing;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Edit page for one DNIS group: its name, its reporting number and its member DNIS entries.
     /// </summary>

@@ -7,6 +7,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// The DNIS group quick set up page.
 	/// </summary>

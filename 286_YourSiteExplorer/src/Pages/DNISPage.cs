@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Linq;
 using System.Text;
@@ -16,6 +17,8 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class DNISPage : DataPageBase
     {
         public DNISPage()

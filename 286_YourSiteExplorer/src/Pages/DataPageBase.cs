@@ -36,6 +36,7 @@ using static jaltaRen.Configuration.BusinessObjects.Enterprise;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Base user control class that contains common properties and methods 
     /// for all Properties pages. Turns out that most of the events dealt with

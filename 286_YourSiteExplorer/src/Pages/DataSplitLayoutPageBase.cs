@@ -29,6 +29,7 @@ using System.ServiceModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class DataSplitLayoutPageBase : DesignModeUserControl,IEntityPage
     {
         #region Fields (8)

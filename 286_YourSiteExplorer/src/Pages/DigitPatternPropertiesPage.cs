@@ -23,6 +23,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Property page for one DigitPattern. Each change to rate, call type or toll fraud on a
     /// pattern with children asks whether to apply it to the whole subtree. Digit edits are checked

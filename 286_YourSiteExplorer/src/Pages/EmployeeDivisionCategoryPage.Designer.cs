@@ -7,6 +7,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class EmployeeDivisionCategoryPage : CategoryPageBase
     {
         #region Private Data Members

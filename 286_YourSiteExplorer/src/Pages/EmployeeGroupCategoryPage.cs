@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	/// <summary>
 	/// Grid page listing employee groups, with import, edit and quick setup buttons shown.
 	/// </summary>

@@ -9,6 +9,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class EmployeeGroupQuickSetupPage : QuickSetupBasePage
     {
         private System.ComponentModel.IContainer components;

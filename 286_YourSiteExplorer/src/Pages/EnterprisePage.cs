@@ -36,6 +36,8 @@ using Settings = jaltaRen.BAL.Settings.Common;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// This page edits the single enterprise record: server and ports, maintenance, e-mail alarms,
     /// screen pop, Cloudlink, smart suggestions and consolidated reporting. Each tab and field

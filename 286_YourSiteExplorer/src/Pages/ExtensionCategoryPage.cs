@@ -33,6 +33,8 @@ using jaltaRen.Application.Data;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class ExtensionCategoryPage : CategoryPageBase
     {
         #region Initialization

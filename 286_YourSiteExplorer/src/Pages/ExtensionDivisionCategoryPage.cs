@@ -6,6 +6,7 @@ using Switch = YourSiteExplorer.Properties.Resources;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// List page for extension groups; it owns the group collection and adds new rows to the shared
     /// data source.

@@ -24,6 +24,8 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
 	public class ExtensionPage : DataPageBase
 	{
 		private IContainer components;

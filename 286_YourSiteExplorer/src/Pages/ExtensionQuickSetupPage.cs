@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,6 +19,8 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     using EntityRecord = Entity<Extension>;
 
     public partial class ExtensionQuickSetupPage : QuickSetupBasePage

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +13,7 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	/// <summary>
 	/// GatewayMediaServerCategoryPage, provides to view and edit the gateway media server category.
 	/// </summary>

@@ -6,6 +6,7 @@ namespace YourSiteExplorer.Pages
     public enum GridMembershipType
     {
         Member,
-        NonMember
+        NonMember,
+        Members = 2,
     }
 }

@@ -15,6 +15,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// page for viewing the holidays
     /// </summary>

@@ -8,6 +8,7 @@ using jaltaRen.Configuration.BusinessObjects.CCS;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// page with split layout to show holidays
     /// </summary>

@@ -13,6 +13,8 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Summary description for HuntGroupCategoryPage.
     /// </summary>

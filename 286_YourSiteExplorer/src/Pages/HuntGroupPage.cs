@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +19,8 @@ using MemberMap = jaltaRen.Framework.Common.Collections.ListMap<System.Guid, jal
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class HuntGroupPage : DataGroupPageBase
     {
         public HuntGroupPage()

@@ -8,6 +8,7 @@ using jaltaRen.CustomControls.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Grid page listing make busy reasons. It refuses to delete system codes and leaves out
     /// reporting values "-3" and "-2" on sites without the licence.

@@ -7,6 +7,7 @@ using jaltaRen.Configuration.BusinessObjects.Messages;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Quick Setup for Make Busy Reason.
     /// </summary>

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -25,6 +26,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class MediaServerCategoryPage : CategoryPageBase
     {
         #region Fields

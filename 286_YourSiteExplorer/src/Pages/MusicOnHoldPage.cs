@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,6 +24,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class MusicOnHoldPage : DataPageBase
     {
         private System.ComponentModel.IContainer components;

@@ -14,6 +14,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
   /// <summary>
   /// Split page that puts the playlist category grid in the left panel of the split view; the
   /// detail pane comes from the base class.

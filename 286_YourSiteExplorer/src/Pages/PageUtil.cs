@@ -1,3 +1,4 @@
+using Csla;
 using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
@@ -9,6 +10,7 @@ using System.Linq;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Status text, maximum value and bar style for a progress display, passed around as one value.
     /// </summary>

@@ -10,6 +10,7 @@ using jaltaRen.Framework.Common.Logging;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     #region PhoneNumberCategoryPage
     /// <summary>
     /// Paged phone-number list. Area, city and contact entries are added from a pop-up menu.

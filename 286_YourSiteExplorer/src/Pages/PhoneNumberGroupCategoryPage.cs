@@ -19,6 +19,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class PhoneNumberGroupCategoryPage : CategoryPageBase
     {
         public override Guid ID

@@ -20,6 +20,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class PhoneNumberGroupCategorySplitLayoutPage : DataSplitLayoutPageBase
     {
         public override CategoryPageBase CategoryPage

@@ -16,6 +16,8 @@ using jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class PlanInboundDNISPropertyPage : DataPageBase
     {
         private IDigitPatternPlan m_planEntity;

@@ -15,6 +15,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Prompt Category Split Layout Page Class
     /// </summary>

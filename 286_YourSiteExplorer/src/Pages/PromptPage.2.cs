@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -16,6 +17,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class PromptPage : DataPageBase
     {
         protected override void hookEvents()

@@ -1,3 +1,4 @@
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
@@ -19,6 +20,7 @@ using IWorkflowEntity = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class PromptPage : DataPageBase
     {
         private void GridTextNonMembers_PerformSearch(object sender, PerformSearchEventArgs e)

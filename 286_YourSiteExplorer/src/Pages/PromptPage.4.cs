@@ -1,4 +1,5 @@
 #region USING STATEMENTS
+using Csla;
 using Csla.Core;
 using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;

@@ -16,6 +16,8 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class PromptPage : DataPageBase
     {
 

@@ -29,6 +29,8 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class PromptPage : DataPageBase
     {
         #region language specific combo box refresh handler

@@ -30,6 +30,8 @@ using Queryable = System.Linq.Queryable;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
 	public partial class PromptPage : DataPageBase
 	{
 		protected virtual void dualGridMembershipControl_TableQueryCellStyleInfo(object sender, GridTableCellStyleInfoEventArgs e)

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,6 +23,8 @@ using DataFormats = System.Windows.DataFormats;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
 	public partial class PromptPage : DataPageBase
 	{
 		private readonly Stopwatch mSaveStopWatch = new Stopwatch();

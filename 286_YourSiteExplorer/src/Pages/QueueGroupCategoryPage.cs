@@ -12,6 +12,8 @@ using System.Collections.Generic;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class QueueGroupCategoryPage : CategoryPageBase
     {
         private System.ComponentModel.IContainer components;

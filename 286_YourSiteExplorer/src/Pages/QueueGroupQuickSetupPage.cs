@@ -6,6 +6,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class QueueGroupQuickSetupPage : QuickSetupBasePage
     {
         /// <summary>

@@ -15,6 +15,8 @@ using Csla;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class QuickSetupBasePage : DataPageBase
     {
         protected Func<IQuickSetupInfo, QuickSetUpResponse> mQuickSetupFunc;

@@ -8,6 +8,7 @@ using jaltaRen.CustomControls.CellModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class RateCategoryPage : CategoryPageBase
     {
         public RateCategoryPage()

@@ -13,6 +13,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class RatePage : DataPageBase
     {
         #region fields

@@ -9,6 +9,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	/// <summary>
 	/// Editor for one Rules object: name text box, read-only expression text, and nested hosts for
 	/// routing rules and variables.

@@ -12,6 +12,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Category page listing mail servers, whose Add button opens a menu of three server kinds
     /// instead of adding a row at once.

@@ -19,6 +19,7 @@ using ImapException = Rebex.Net.ImapException;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class SMTPServerPage : DataPageBase
     {
         private BackgroundWorker mBackGroundWorkerOutgoing;

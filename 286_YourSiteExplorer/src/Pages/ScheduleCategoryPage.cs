@@ -16,6 +16,8 @@ using Csla.Core;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class ScheduleCategoryPage : CategoryPageBase
     {
         private System.ComponentModel.IContainer components = null;

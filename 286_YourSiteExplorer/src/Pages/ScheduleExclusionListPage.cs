@@ -19,6 +19,7 @@ using System.Threading;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class ScheduleExclusionListPage : DataPageBase
     {
         private bool m_isInEditMode = false;

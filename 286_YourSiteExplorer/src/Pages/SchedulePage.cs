@@ -16,6 +16,7 @@ using static YourSiteExplorer.ObjectModel.App;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	public partial class SchedulePage : DataPageBase
 	{
 		#region Constructor(s)

@@ -17,6 +17,7 @@ using jaltaRen.Framework.Common.Logging;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	/// <summary>
 	/// Server list with an extra unbound column showing each voice-response server's file
 	/// synchronization status.

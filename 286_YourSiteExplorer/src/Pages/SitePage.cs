@@ -26,6 +26,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// General tab for Site
     /// </summary>

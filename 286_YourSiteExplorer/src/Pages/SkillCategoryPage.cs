@@ -14,6 +14,7 @@ using jaltaRen.CustomControls.CellModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class SkillCategoryPage : CategoryPageBase
     {
         #region INITIALIZE

@@ -12,6 +12,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class SmsProviderPage : DataPageBase
     {
         /// <summary>

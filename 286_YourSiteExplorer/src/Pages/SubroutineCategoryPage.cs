@@ -31,6 +31,7 @@ using System.Windows.Forms;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Category page listing subroutine workflows. From here they can be created, imported with a
     /// license check, and opened for editing.

@@ -11,6 +11,8 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Provides the category client-side model for the Subscriber group.
     /// </summary>

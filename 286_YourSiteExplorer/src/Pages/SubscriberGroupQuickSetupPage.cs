@@ -4,6 +4,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
   public class SubscriberGroupQuickSetupPage : QuickSetupBasePage
   {
     private System.ComponentModel.IContainer components;

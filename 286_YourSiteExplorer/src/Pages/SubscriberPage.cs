@@ -24,6 +24,8 @@ using YourSiteExplorer.Controls;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class SubscriberPage : DataPageBase
     {
         #region Member Variables

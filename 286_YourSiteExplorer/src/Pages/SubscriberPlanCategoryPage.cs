@@ -8,6 +8,7 @@ using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.Configuration.BusinessObjects;
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// SubscriberPlan category page.
     /// </summary>

@@ -12,6 +12,7 @@ using YourSiteExplorer.ObjectModel.Base;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Page that lists a subscriber plan's inbound DNIS entries in a grid on one side of the split
     /// and shows the selected entry's properties on the other.

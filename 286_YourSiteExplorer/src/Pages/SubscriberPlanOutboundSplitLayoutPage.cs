@@ -12,6 +12,7 @@ using YourSiteExplorer.ObjectModel.Base;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Page that shows a subscriber plan's outbound digit patterns as a tree on one side of the
     /// split and the selected pattern's details on the other.

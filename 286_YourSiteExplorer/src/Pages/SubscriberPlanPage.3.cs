@@ -12,6 +12,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class SubscriberPlanPage : DataPageBase
     {
         #region Member Grid User Controls/ Related methods

@@ -10,13 +10,14 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 using YourSiteExplorer.ObjectModel;
 using Control = System.Windows.Forms.Control;
 using UITypeEditor = System.Drawing.Design.UITypeEditor;
-using Resources = YourSiteExplorer.Properties.Resources;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.CustomControls;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class SubscriberPlanPage : DataPageBase
     {
         #region Methods

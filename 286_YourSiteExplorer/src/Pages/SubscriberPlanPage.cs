@@ -25,6 +25,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class SubscriberPlanPage : YourSiteExplorer.Pages.DataPageBase
     {
         public new SubscriberPlan DataSource

@@ -7,6 +7,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class TeamQuickSetupPage : QuickSetupBasePage
     {
         #region data

@@ -17,6 +17,7 @@ using YourSiteExplorer;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class TimeOffCategorySplitLayoutPage : DataSplitLayoutPageBase
     {
 

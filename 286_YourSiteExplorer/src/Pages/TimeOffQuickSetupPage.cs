@@ -5,6 +5,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	public partial class TimeOffQuickSetupPage : QuickSetupBasePage
 	{
 		public TimeOffQuickSetupPage() : this(true)	{

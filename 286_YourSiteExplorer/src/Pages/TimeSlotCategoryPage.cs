@@ -10,6 +10,7 @@ using jaltaRen.Framework.Common;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class TimeSlotCategoryPage : CategoryPageBase
     {
         /// <summary>

@@ -8,6 +8,7 @@ using jaltaRen.Configuration.BusinessObjects;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>Represents the TimeSlotCategorySplitLayoutPage</summary>
     public partial class TimeSlotCategorySplitLayoutPage : DataSplitLayoutPageBase
     {

@@ -12,6 +12,7 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class TrafficCategoryPage : CategoryPageBase
     {
         #region constructors

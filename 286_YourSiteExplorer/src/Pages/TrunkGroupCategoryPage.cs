@@ -19,6 +19,8 @@ using System.Windows.Forms.Design;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class TrunkGroupCategoryPage : CategoryPageBase
     {
 

@@ -1,5 +1,6 @@
 namespace YourSiteExplorer.Pages
 {
+    using Csla;
     using System;
     using System.Linq;
     using System.ComponentModel;

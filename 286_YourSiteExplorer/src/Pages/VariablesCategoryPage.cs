@@ -13,6 +13,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class VariablesCategoryPage : CategoryPageBase
     {
         public IPageStateInfo PageStateInfo { get; set; }

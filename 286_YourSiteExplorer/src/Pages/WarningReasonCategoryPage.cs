@@ -6,6 +6,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class WarningReasonCategoryPage : CategoryPageBase
     {
         private WarningReasonCollection mWarningReasonSourceCollection;

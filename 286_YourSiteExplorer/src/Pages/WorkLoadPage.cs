@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,6 +17,7 @@ using Syncfusion.Windows.Forms;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class WorkLoadPage : DataPageBase
     {
         /// <summary>

@@ -13,6 +13,7 @@ using System.Windows.Forms.Integration;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	/// <summary>
 	/// Workflow page base page used for workflows page
 	/// </summary>

@@ -34,6 +34,8 @@ using static jaltaRen.Configuration.BusinessObjects.LookUpManager;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = jaltaRen.Framework.ContactCenterManagement.Properties.Resources;
    public class WorkflowCategoryBasePage : CategoryPageBase
    {
        #region Fields

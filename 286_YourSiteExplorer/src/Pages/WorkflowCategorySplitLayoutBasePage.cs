@@ -7,6 +7,7 @@ using YourSiteExplorer.ObjectModel;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// This class implements a standard 2 section split page delegate.
     /// Derive this class when you need a delegate for a toolstrip containing

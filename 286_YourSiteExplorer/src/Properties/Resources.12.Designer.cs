@@ -1,5 +1,5 @@
 // The members of YourSiteExplorer.Properties.Resources from "DuplicationDigitPatternTitle" to "ErrorMediaServerEndpointInUse"
-// that the code reads and whose designer piece is missing: strings from Resources.resx, images (none embedded) give null.
+// that the code reads and whose designer piece is missing: strings from Resources.resx, images (none embedded) give null; and the strings and images below, from EditCategories to elements_selection, that the pages and MainForm read.
 namespace YourSiteExplorer.Properties {
     
     
@@ -429,6 +429,281 @@ namespace YourSiteExplorer.Properties {
         public static global::System.Drawing.Bitmap enterpriseIcon16x16 {
             get {
                 object obj = ResourceManager.GetObject("enterpriseIcon16x16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static string EditCategories {
+            get {
+                return ResourceManager.GetString("EditCategories", resourceCulture);
+            }
+        }
+        
+        public static string EmailAddress {
+            get {
+                return ResourceManager.GetString("EmailAddress", resourceCulture);
+            }
+        }
+        
+        public static string EmailPresence {
+            get {
+                return ResourceManager.GetString("EmailPresence", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeGroup {
+            get {
+                return ResourceManager.GetString("EmployeeGroup", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeLicensingError {
+            get {
+                return ResourceManager.GetString("EmployeeLicensingError", resourceCulture);
+            }
+        }
+        
+        public static string EnterAMessage {
+            get {
+                return ResourceManager.GetString("EnterAMessage", resourceCulture);
+            }
+        }
+        
+        public static string EnterAQuestion {
+            get {
+                return ResourceManager.GetString("EnterAQuestion", resourceCulture);
+            }
+        }
+        
+        public static string EnterpriseStatus {
+            get {
+                return ResourceManager.GetString("EnterpriseStatus", resourceCulture);
+            }
+        }
+        
+        public static string Error_DBCredentialsText {
+            get {
+                return ResourceManager.GetString("Error_DBCredentialsText", resourceCulture);
+            }
+        }
+        
+        public static string Error_DBExecuteParameter {
+            get {
+                return ResourceManager.GetString("Error_DBExecuteParameter", resourceCulture);
+            }
+        }
+        
+        public static string Error_NotFoundSubroutine {
+            get {
+                return ResourceManager.GetString("Error_NotFoundSubroutine", resourceCulture);
+            }
+        }
+        
+        public static string Error_SelectDataProviderNoWriteSupport {
+            get {
+                return ResourceManager.GetString("Error_SelectDataProviderNoWriteSupport", resourceCulture);
+            }
+        }
+        
+        public static string Error_SelectDataProviderText {
+            get {
+                return ResourceManager.GetString("Error_SelectDataProviderText", resourceCulture);
+            }
+        }
+        
+        public static string Error_SelectExecutionProcess {
+            get {
+                return ResourceManager.GetString("Error_SelectExecutionProcess", resourceCulture);
+            }
+        }
+        
+        public static string Error_SelectManagementSubroutine {
+            get {
+                return ResourceManager.GetString("Error_SelectManagementSubroutine", resourceCulture);
+            }
+        }
+        
+        public static string Error_SelectSubroutine {
+            get {
+                return ResourceManager.GetString("Error_SelectSubroutine", resourceCulture);
+            }
+        }
+        
+        public static string ErrorAgentGroupQuickSetupMediaServerEmpty {
+            get {
+                return ResourceManager.GetString("ErrorAgentGroupQuickSetupMediaServerEmpty", resourceCulture);
+            }
+        }
+        
+        public static string ErrorAgentGroupQuickSetupReportingIdNotUnique {
+            get {
+                return ResourceManager.GetString("ErrorAgentGroupQuickSetupReportingIdNotUnique", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCannotDeleteDefaultWorkload {
+            get {
+                return ResourceManager.GetString("ErrorCannotDeleteDefaultWorkload", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCannotDeleteEmployeeWithSupervisorEqualToItself {
+            get {
+                return ResourceManager.GetString("ErrorCannotDeleteEmployeeWithSupervisorEqualToItself", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCannotDeleteLoggedInUser {
+            get {
+                return ResourceManager.GetString("ErrorCannotDeleteLoggedInUser", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCannotDeleteSystemAccountCodes {
+            get {
+                return ResourceManager.GetString("ErrorCannotDeleteSystemAccountCodes", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCannotDeleteSystemDndReasonCodes {
+            get {
+                return ResourceManager.GetString("ErrorCannotDeleteSystemDndReasonCodes", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCannotDeleteSystemMakeBusyCode {
+            get {
+                return ResourceManager.GetString("ErrorCannotDeleteSystemMakeBusyCode", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCantWriteToMediaDirectory {
+            get {
+                return ResourceManager.GetString("ErrorCantWriteToMediaDirectory", resourceCulture);
+            }
+        }
+        
+        public static string ErrorClusteredHotdeskAgentDelete {
+            get {
+                return ResourceManager.GetString("ErrorClusteredHotdeskAgentDelete", resourceCulture);
+            }
+        }
+        
+        public static string ErrorCommunication {
+            get {
+                return ResourceManager.GetString("ErrorCommunication", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDeleteForeignKey {
+            get {
+                return ResourceManager.GetString("ErrorDeleteForeignKey", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDeletingCurrentLoggedInEmployee {
+            get {
+                return ResourceManager.GetString("ErrorDeletingCurrentLoggedInEmployee", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDeletingSong_Text {
+            get {
+                return ResourceManager.GetString("ErrorDeletingSong_Text", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDialablePrePostFix {
+            get {
+                return ResourceManager.GetString("ErrorDialablePrePostFix", resourceCulture);
+            }
+        }
+        
+        public static string ErrorFriendlyMediaServerLicenseViolation {
+            get {
+                return ResourceManager.GetString("ErrorFriendlyMediaServerLicenseViolation", resourceCulture);
+            }
+        }
+        
+        public static string ErrorImportFailedCaption {
+            get {
+                return ResourceManager.GetString("ErrorImportFailedCaption", resourceCulture);
+            }
+        }
+        
+        public static string ErrorInvalidMultiSelectOperation {
+            get {
+                return ResourceManager.GetString("ErrorInvalidMultiSelectOperation", resourceCulture);
+            }
+        }
+        
+        public static string ErrorLoadingProviderInfo {
+            get {
+                return ResourceManager.GetString("ErrorLoadingProviderInfo", resourceCulture);
+            }
+        }
+        
+        public static string ErrorLoadingREST_Description {
+            get {
+                return ResourceManager.GetString("ErrorLoadingREST_Description", resourceCulture);
+            }
+        }
+        
+        public static string ErrorLoadingREST_Title {
+            get {
+                return ResourceManager.GetString("ErrorLoadingREST_Title", resourceCulture);
+            }
+        }
+        
+        public static string ErrorMediaServerCommuncationProblemVerifyConnection {
+            get {
+                return ResourceManager.GetString("ErrorMediaServerCommuncationProblemVerifyConnection", resourceCulture);
+            }
+        }
+        
+        public static string MessageCannotCloseTab {
+            get {
+                return ResourceManager.GetString("MessageCannotCloseTab", resourceCulture);
+            }
+        }
+        
+        public static string MessageDeletingItem {
+            get {
+                return ResourceManager.GetString("MessageDeletingItem", resourceCulture);
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap Enterprise32x32 {
+            get {
+                object obj = ResourceManager.GetObject("Enterprise32x32", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap element_new {
+            get {
+                object obj = ResourceManager.GetObject("element_new", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap element_previous {
+            get {
+                object obj = ResourceManager.GetObject("element_previous", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap element_selection {
+            get {
+                object obj = ResourceManager.GetObject("element_selection", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap elements_selection {
+            get {
+                object obj = ResourceManager.GetObject("elements_selection", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }

@@ -15,6 +15,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Utils
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Static helpers that open single-select browse dialogs for configuration entities and bind
 	/// entity selectors to data pages.

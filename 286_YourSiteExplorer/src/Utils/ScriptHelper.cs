@@ -9,6 +9,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 namespace YourSiteExplorer.Utils
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     
     /// <summary>
     /// Exposed to COM so script in a hosted web page can call these methods, and each reply goes

@@ -21,6 +21,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Utils
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Various helper methods related to Locations.
 	/// </summary>

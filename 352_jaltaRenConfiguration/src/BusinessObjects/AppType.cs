@@ -13,5 +13,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     MainServer = 32,
     Main = 64,
     SecondaryServer = 128,
+    FileSync = 256,
+    WindowsVoice = 512,
   }
 }

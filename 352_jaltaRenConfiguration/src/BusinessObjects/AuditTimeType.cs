@@ -14,5 +14,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     Hour24 = 6,
     Hour8 = 7,
     Minutes7 = 8,
+    Seconds15 = 9,
+    Seconds60 = 10,
   }
 }

@@ -9,6 +9,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     TCP,
     FTP,
     File,
-    VT100
+    VT100,
+    ConnectionNative = 5,
   }
 }

@@ -20,5 +20,15 @@ namespace jaltaRen.Configuration.BusinessObjects
     DefaultHuntGroupCos = 12,
     DefaultHotDeskCos = 13,
     DefaultRingGroupCos = 14,
+    Administration = 15,
+    Advanced = 16,
+    BasicFeatures = 17,
+    Default = 18,
+    HotDesk = 19,
+    HotDeskSpecial = 20,
+    MiCollabExternalHotDeskingUser = 21,
+    NoService = 22,
+    Telephone = 23,
+    VoiceMail = 24,
   }
 }

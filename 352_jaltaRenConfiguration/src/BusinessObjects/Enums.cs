@@ -107,6 +107,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         EnterpriseNode = 2,
         Backend = 3,
         Agents = 4,
+        PhoneSystem = 5,
     }
 
     public enum StopBits

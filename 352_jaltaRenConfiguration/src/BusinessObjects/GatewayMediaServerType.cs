@@ -7,6 +7,10 @@ namespace jaltaRen.Configuration.BusinessObjects
     /// </summary>
     None = -1,
     ElderixBorderGateway = 0,
-    ElderixOpenScape = 1
+    ElderixOpenScape = 1,
+    EventFromMSF = 2,
+    EventMessageFile = 3,
+    Mbg = 4,
+    OpenScape = 5,
   }
 }

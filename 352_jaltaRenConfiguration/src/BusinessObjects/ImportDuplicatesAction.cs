@@ -16,5 +16,10 @@ namespace jaltaRen.Configuration.BusinessObjects
         ReplaceOnlyWithNoInserts,
         Skip,
         TreatDupAsLookup,
+        ForceUpdate = 5,
+        IgnoreDuplicate = 6,
+        ReplaceDuplicate = 7,
+        TreatDuplicateAsLookup = 8,
+        Undo = 9,
     }
 }

@@ -14,6 +14,11 @@ namespace jaltaRen.Configuration.BusinessObjects
         POP3,
         EWS,
         Microsoft_OAuth,
-        Gmail_OAuth
+        Gmail_OAuth,
+        GoogleAppsIMAP4WithOAuth = 5,
+        IMAP4WithOAuth = 6,
+        POP3ISSUE19510 = 7,
+        RebexGmail = 8,
+        RebexOffice365 = 9,
     };
 }

@@ -13,6 +13,11 @@ namespace jaltaRen.Configuration.BusinessObjects
         SMTP,
         EWS,
         Microsoft_OAuth,
-        Gmail_OAuth
+        Gmail_OAuth,
+        GoogleAppsSMTPSWithOAuth = 4,
+        Http = 5,
+        RebexGoogle = 6,
+        RebexMicrosoft = 7,
+        SMTPSWithOAuth = 8,
     };
 }

@@ -68,5 +68,16 @@ namespace jaltaRen.Lookup
         VoiceServer = 146,
         VoicemailServer = 147,
         eMail = 148,
+        AgentWorkCallflow = 150,
+        Avaya = 151,
+        ChatMediaServer = 152,
+        EmailCallflow = 153,
+        EmailMediaServer = 154,
+        OmMediaServer = 155,
+        OpenMediaCallflow = 156,
+        SMSMediaServer = 157,
+        VoiceCallflow = 158,
+        VoiceMediaServer = 159,
+        WebChat = 160,
     }
 }

@@ -1053,6 +1053,8 @@ namespace jaltaRen.CallControl.Events
         EN_QUEUE_OUTQ_025 = 39,
         EN_QUEUE_OUTQ_UNKNOWN = 40,
         EN_QUEUE_OUTQ_DEQUEUE = 41,
+        CloudLinkSessionEnded = 42,
+        None = 43,
 	}
 
 	public enum OutServiceCause

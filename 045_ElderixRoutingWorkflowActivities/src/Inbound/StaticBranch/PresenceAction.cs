@@ -7,6 +7,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
     public enum PresenceAction
     {
         Read = 0,
-        Update = 1
+        Update = 1,
+        SetToUseCurrentSettings = 2,
     }
 }

@@ -14,6 +14,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Toolbox
         /// <summary>
         /// Make the toolbox item visible to the user
         /// </summary>
-        Visible
+        Visible,
+        Internal = 2,
     }
 }

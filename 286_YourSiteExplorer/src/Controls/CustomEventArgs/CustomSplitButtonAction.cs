@@ -9,6 +9,9 @@ namespace YourSiteExplorer.Controls.CustomEventArgs
         MakeHistorical,
         Edit,
         Delete,
-        Disassociate
+        Disassociate,
+        Create = 5,
+        CreateUsingItem = 6,
+        Summary = 7,
     }
 }

@@ -17,6 +17,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks;
 
 namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     using Resources = YourSiteExplorer.Properties.Resources;
     public partial class AbandonCallbackControl : EntityControlBase
     {

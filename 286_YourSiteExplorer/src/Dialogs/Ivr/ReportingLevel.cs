@@ -7,5 +7,6 @@ namespace YourSiteExplorer.Dialogs.Ivr
     {
         HideAll,
         ShowAll,
+        None = 2,
     }
 }

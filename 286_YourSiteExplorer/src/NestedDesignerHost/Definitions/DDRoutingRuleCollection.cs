@@ -1,3 +1,4 @@
+using Csla;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions;
 using Elderix.Routing.Workflow.Common.Telephony;
@@ -28,6 +29,7 @@ using Trans = YourSiteExplorer.Controls.NestedDesignerHost.NDUtility;
 
 namespace YourSiteExplorer.NestedDesignerHost.Definitions
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
   /// <summary>
   /// Defines and represents a set of Routing Rules for binding
   /// to a GroupedObjectCollectionDesigner

@@ -20,7 +20,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     /// Editor definition for the set-variable step. All of its pickers are built once, in
     /// GenerateOverlays, and are keyed by VCOverlayID.
     /// </summary>
-    public class NDDSetVariable : NDDExpressionBase<VariableCollection, Variable, Variable, Variable>
+    public partial class NDDSetVariable : NDDExpressionBase<VariableCollection, Variable, Variable, Variable>
     {
         /// <summary>
         /// Builds every overlay the step can show and returns them keyed by VCOverlayID.

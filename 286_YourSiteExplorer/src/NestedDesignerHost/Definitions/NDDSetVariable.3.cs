@@ -1,3 +1,4 @@
+using Csla;
 using YourSiteExplorer.NestedDesignerHost.NDControls;
 using YourSiteExplorer.NestedDesignerHost.Interfaces;
 using jaltaRen.Configuration.BusinessObjects;

@@ -1,3 +1,4 @@
+using Csla;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;

@@ -17,7 +17,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     /// Designer definition for variable-compare conditions: it supplies display text, grouping
     /// access and lookup sources for the nested designer grid.
     /// </summary>
-    public class NDDVariableCompare : NDDExpressionBase<VariableCompareConditionCollection, VariableCompareCondition, CombinationOperator, GuidGrouping>
+    public partial class NDDVariableCompare : NDDExpressionBase<VariableCompareConditionCollection, VariableCompareCondition, CombinationOperator, GuidGrouping>
     {
         #region Specializations (Variables)
 

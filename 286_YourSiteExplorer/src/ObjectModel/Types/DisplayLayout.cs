@@ -11,6 +11,7 @@ namespace YourSiteExplorer.ObjectModel.Types
         Horizontal = 1,
         Vertical = 2,
         Extended = 4,
-        All = 8
+        All = 8,
+        Undefined = 16,
     }
 }

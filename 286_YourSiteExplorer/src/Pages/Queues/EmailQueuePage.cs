@@ -14,6 +14,7 @@ using jaltaRen.Lookup;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// User Control for the Email queue
     /// </summary>

@@ -29,6 +29,7 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	public partial class QueueCategoryPage : CategoryPageBase
 	{
 		/// <summary>

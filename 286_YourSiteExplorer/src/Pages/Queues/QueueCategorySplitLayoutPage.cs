@@ -11,6 +11,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Split layout page that hosts the queue category page.
     /// Multiple selection editing is only allowed when every selected

@@ -33,6 +33,8 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class QueuePageBase : DataPageBase
     {
         protected PlatformType GetPlatformType(QueueBase queue)

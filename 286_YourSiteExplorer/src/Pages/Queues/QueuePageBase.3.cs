@@ -22,6 +22,7 @@ using jaltaRen.Framework.Common.Logging;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class QueuePageBase : DataPageBase
     {
         #region helper methods

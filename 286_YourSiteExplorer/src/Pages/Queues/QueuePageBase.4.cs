@@ -21,6 +21,7 @@ using Syncfusion.Grouping;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class QueuePageBase : DataPageBase
 	{
 		private void QueueSpectrumOnDataSourceChanged(object sender, ContainerDataSourceChangedEventArgs containerDataSourceChangedEventArgs)

@@ -29,6 +29,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Queues the page base.
     /// </summary>

@@ -27,6 +27,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaServers;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     ///     Base class for Basic Queue types using the Intelligent Queue routines
     /// </summary>

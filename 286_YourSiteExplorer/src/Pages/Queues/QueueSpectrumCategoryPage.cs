@@ -10,6 +10,7 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class QueueSpectrumCategoryPage : CategoryPageBase
     {
         public QueueSpectrumCategoryPage()

@@ -17,6 +17,7 @@ using RingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.Ring
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class RingGroupPage : QueuePageBase
     {
         public RingGroupPage()

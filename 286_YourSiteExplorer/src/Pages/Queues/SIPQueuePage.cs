@@ -21,6 +21,7 @@ using Elderix.Routing.Workflow.Presentation.Designer.Base;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class SIPQueuePage : QueuePageBase
     {
         #region ctor

@@ -5,6 +5,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class SMSQueuePage : MultimediaQueuePageBase
     {
 

@@ -29,6 +29,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages.Queues
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Property page for a voice queue. It adds interflow, recorded-announcement, queue-control and
     /// HPiQ workflow tabs to the shared queue page. The interflow/voice-options, membership and

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,6 +24,8 @@ using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
 
 namespace YourSiteExplorer.Pages.Security
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// This partial view can be used to display list properties
     /// </summary>

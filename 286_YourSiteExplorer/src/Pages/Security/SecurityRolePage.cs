@@ -13,6 +13,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages.Security
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class SecurityRolePage : DataPageBase
     {
         #region Properties

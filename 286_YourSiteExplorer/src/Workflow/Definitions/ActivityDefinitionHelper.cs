@@ -61,6 +61,8 @@ using EO.WebBrowser;
 
 namespace YourSiteExplorer.Workflow.Definitions
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Helper class for the definition attributes
     /// </summary>

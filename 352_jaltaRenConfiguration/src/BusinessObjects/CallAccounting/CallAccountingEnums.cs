@@ -18,6 +18,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
         Template,
         UserDefined,
         // The name the rules use for an unset (templated) type.
+        Local = 2,
     }
 
     /// <summary>

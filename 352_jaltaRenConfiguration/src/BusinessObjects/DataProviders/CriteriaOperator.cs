@@ -20,5 +20,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
         Like,
         GreaterThanOrEqual = 13,
         LessThanOrEqual = 14,
+        NotEqual = 15,
+        NotEqualTo = 16,
     }
 }

@@ -13,6 +13,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Enums
     public enum ApplyToQueuesOption
     {
         QueueSpectrum,
-        BusinessHour
+        BusinessHour,
+        BusinessHours = 2,
+        NotSet = 3,
     }
 }

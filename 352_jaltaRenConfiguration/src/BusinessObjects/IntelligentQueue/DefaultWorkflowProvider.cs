@@ -72,6 +72,15 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             AgentRecordingWorkflow = 48,
             AgentRecordingQueueControl = 49,
             Agent = 50,
+            MCCAgentGreetingWorkFlowVoice = 51,
+            MCCChatAgentInIdle = 52,
+            MCCChatInboundVoice = 53,
+            MCCEmailInboundVoice = 54,
+            MCCEmailResponse = 55,
+            MCCOutboundVoice = 56,
+            MCCSMSInboundVoice = 57,
+            OmInboundWorkflow = 58,
+            OmResponseWorkflow = 59,
 		}
 		
 		/// <summary>

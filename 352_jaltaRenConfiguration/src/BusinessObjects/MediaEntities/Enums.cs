@@ -20,6 +20,10 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         NameTag=8, 
         PreAnnounce, 
         Trunk = 10,
+        CBX = 11,
+        Callback = 12,
+        RADPort = 13,
+        Standard = 14,
     }
 
     /// <summary>
@@ -29,6 +33,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
     public enum HuntGroupMode
     {
         Terminal,
-        Circular
+        Circular,
+        StrictOrder = 2,
     }
 }

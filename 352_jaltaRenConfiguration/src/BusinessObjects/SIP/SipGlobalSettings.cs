@@ -57,5 +57,16 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         GenericSipServer = 30,
         Avaya232 = 31,
         Calisma = 32,
+        AvayaIPOMs = 33,
+        AvayaMs = 34,
+        FreeSwitch = 35,
+        GenesysPureEngage = 36,
+        MiVoiceBusinessCloud = 37,
+        MiVoiceBusinessMultiCluster = 38,
+        Microsoft = 39,
+        Native = 40,
+        RFC3261 = 41,
+        ShoretelCtmMs = 42,
+        ShoretelMs = 43,
     }
 }

@@ -14,7 +14,26 @@ namespace jaltaRen.Configuration.BusinessObjects.Security{
 	  MonitorList,
 	  ReportList,
 	  SiteList,
-	  UserList
+	  UserList,
+	  CallerMonitoring = 8,
+	  CallerVipList = 9,
+	  Card = 10,
+	  CardDesignList = 11,
+	  DeviceReport = 12,
+	  DeviceRights = 13,
+	  ImpactMonitoring = 14,
+	  Profile = 15,
+	  ProfileRights = 16,
+	  RTMonitor = 17,
+	  RTMonitorsList = 18,
+	  RealtimeDevices = 19,
+	  RealtimeUserChat = 20,
+	  RecordingCategory = 21,
+	  RepeatCallerRole = 22,
+	  Report = 23,
+	  RoleBased = 24,
+	  UserRights = 25,
+	  WatchList = 26,
   }
 
   [TypeConverter(typeof(LocalizedEnumConverter<SecurityRealTimeMonitorType>))]

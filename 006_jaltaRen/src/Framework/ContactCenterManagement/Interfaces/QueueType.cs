@@ -44,5 +44,12 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         IcorFallback = 40,
         ConferenceAgent = 41,
         OpenMediaAgent = 42,
+        Basic = 43,
+        Call = 44,
+        Eway = 45,
+        Inbound = 46,
+        OutQueue = 47,
+        VoiceMail = 48,
+        Workflow = 49,
     }
 }

@@ -20,5 +20,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         None = 9,
         Priority = 10,
         TreatGrpAsOne = 11,
+        Cascade = 12,
     }
 }

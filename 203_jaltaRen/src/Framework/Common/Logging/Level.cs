@@ -61,6 +61,9 @@ namespace jaltaRen.Framework.Common.Logging
         DEV5 = 13,
         Technical = 14,
         VBS1 = 15,
+        CommonObjects = 16,
+        DevMonitoring = 17,
+        Performance = 18,
     }
 
     /// <summary>

@@ -40,6 +40,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
         /// <summary>
         /// Annotations text
         /// </summary>
-        Brush_Annotations_Text
+        Brush_Annotations_Text,
+        WindowBrush = 9,
     }
 }

@@ -161,7 +161,8 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
         /// <summary>
         /// Clear All Annotations
         /// </summary>
-        DrawingImage_Annotations_Clear
+        DrawingImage_Annotations_Clear,
+        Cancel = 25,
     }
 
     /// <summary>

@@ -19,6 +19,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.Theme
         /// <summary>The ThemedObject contains warnings</summary>
         Warnings = 8,
         /// <summary>The ThemedObject is currently expanded</summary>
-        Expanded = 16
+        Expanded = 16,
+        Window = 32,
     }
 }

@@ -26,6 +26,7 @@ using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace YourSiteExplorer.Dialogs.Ivr.Query
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public class SimpleWrite : DBBaseUserControl, IQuerySettings
     {
         private LoadingStatusPanel mLoadingStatusPanel;

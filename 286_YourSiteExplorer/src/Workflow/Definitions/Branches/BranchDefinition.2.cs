@@ -25,6 +25,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions.Branches
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     #region Branch Definitions
 
     #region BranchQueue

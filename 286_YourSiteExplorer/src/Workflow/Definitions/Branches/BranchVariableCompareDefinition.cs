@@ -29,6 +29,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions.Branches
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
   /// <summary>
   /// Description of BranchVariableCompareDefinition.
   /// </summary>

@@ -19,6 +19,7 @@ using YourSiteExplorer.Workflow.Definitions.Branches;
 #endregion
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public sealed class AniDefinition : Elderix.Routing.Workflow.Presentation.Designer.Interfaces.ActivityDefinition<Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.ANIDigitPatternCompare> {
         /// <summary>
         /// These keys link the menu items built in GetActivityContextMenu and

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Activities;
 using System.Activities.Presentation.Model;
@@ -33,6 +34,7 @@ using DataTemplate = System.Windows.DataTemplate;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public sealed class CollectDigitsDefinition : ActivityDefinition<CollectDigitsActivity>
     {
         #region Properties

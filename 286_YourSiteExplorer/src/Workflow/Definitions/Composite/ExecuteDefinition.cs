@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Activities;
 using System.Activities.Presentation.Model;
@@ -36,6 +37,7 @@ using Microsoft.VisualBasic.Activities;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using Resources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
     public class ExecuteDefinition : ActivityDefinition<ExecuteActivity>
     {
         #region PreloadedContextKeys

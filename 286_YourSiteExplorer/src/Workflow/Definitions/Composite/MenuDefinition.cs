@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +40,8 @@ using jaltaRen.Lookup;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Designer definition for MenuActivity. It maps activity properties to property-grid editors
     /// and context-menu actions, and builds a new menu step with its default branches. All the

@@ -1,5 +1,6 @@
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using Csla;
     using System;
     using System.Activities;
     using System.Activities.Presentation;

@@ -30,6 +30,7 @@ using YourSiteExplorer.Workflow.Definitions.Branches;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using Resources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
     /// <summary>
     /// Designer definition for the database step: builds a new QueryActivity, wires the editors for
     /// its provider, read and write settings, and decides toolbox visibility.

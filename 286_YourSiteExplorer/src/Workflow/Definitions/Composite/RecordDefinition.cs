@@ -1,3 +1,4 @@
+using Csla;
 using Microsoft.VisualBasic.Activities;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch;
@@ -27,6 +28,7 @@ using YourSiteExplorer.Workflow.Definitions.Singleton;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Design-time definition of the record step. It supplies property editors, prompt menu actions
     /// and a default tree of save, discard and review branches when the activity is dropped onto

@@ -23,6 +23,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Designer definition for the redirect digit-pattern step; each context-menu entry reaches its
     /// handler through a key that must match an entry in mPropertyConfigSettings.

@@ -37,6 +37,7 @@ using System.Collections.ObjectModel;
 
 namespace YourSiteExplorer.Workflow.Definitions.Composite
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Designer definition for the variable-compare step. It starts with a single No Match outcome,
     /// and the user adds condition branches through the Add Condition command.

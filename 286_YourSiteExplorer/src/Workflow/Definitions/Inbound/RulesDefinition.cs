@@ -21,6 +21,7 @@ using PBXPlatformType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.
 
 namespace YourSiteExplorer.Workflow.Definitions.Inbound
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Designer definition for the rules step: a read-only rules name, rule selection, a
     /// stop-at-first-match flag, and success and failure branches.

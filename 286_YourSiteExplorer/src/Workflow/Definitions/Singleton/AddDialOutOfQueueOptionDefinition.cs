@@ -28,6 +28,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Designer definition for the dial-out-of-queue option; it supplies grid editors, context-menu
     /// commands and the default activity instance.

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -23,10 +24,10 @@ using Elderix.Routing.Workflow.Presentation.Properties;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using Resources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using Resources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
     /// <summary>
     /// Designer definition for the transfer step: a destination editor, an external-transfer flag
     /// hidden in tenant and shared workflows, and a new step that ends its success branch with a

@@ -20,6 +20,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// The Management Activity Definition.
     /// </summary>

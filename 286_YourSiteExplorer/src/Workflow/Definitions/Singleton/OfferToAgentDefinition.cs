@@ -14,6 +14,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// The OfferToAgent Activity Definition.
     /// </summary>

@@ -26,6 +26,7 @@ using PresentationResources = Elderix.Routing.Workflow.Presentation.Properties.R
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public sealed class PlayMessageDefinition : ActivityDefinition<PlayMessageActivity>
     {
         private static string PlayPromptAddNewPrompt = "PlayPromptAddNewPrompt";

@@ -25,6 +25,7 @@ using YourSiteExplorer.Workflow.Definitions.Branches;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using Resources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
     /// <summary>
     /// Designer definition for the activity that switches a device's mode of operation; it supplies
     /// the property grid editors, the right-click menu, toolbox visibility and the Success and

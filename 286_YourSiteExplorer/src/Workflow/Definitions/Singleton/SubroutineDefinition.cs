@@ -25,6 +25,7 @@ using jaltaRen.Framework.Common.EventBroker;
 
 namespace YourSiteExplorer.Workflow.Definitions.Singleton
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     public sealed class SubroutineDefinition : ActivityDefinition<SubroutineActivity>
     {
         #region Properties

@@ -58,6 +58,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
         Xero,
         // data sources that test their own connection (192 DatabaseExtension, 045 QuerySettings)
         Cassandra, EZPower,
+        Amazon = 43,
+        Generic = 44,
     }
 
     /// <summary>

@@ -49,7 +49,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync
             TrunkGroups,
             TelephoneDirectory,
             RemoteDirectory,
-            Finished
+            Finished,
+            StatusPageMediaSyncStart = 21,
+            StatusPageMediaSyncStop = 22,
         }
     }
 }

@@ -30,5 +30,8 @@ namespace Elderix.Routing.Workflow.Common
         /// </summary>
         Extension = 4,
         Dialable = 5,
+        CallVariable = 6,
+        NULL = 7,
+        None = 8,
     }
 }

@@ -31,6 +31,8 @@ namespace Elderix.Routing.Workflow.Common
         /// </summary>
         Agent = 4,
 
-        VirtualQueue = 5
+        VirtualQueue = 5,
+        NULL = 6,
+        QueueGroup = 7,
     }
 }

@@ -9,5 +9,10 @@ namespace Elderix.Routing.Workflow.Common
         HuntGroup = 1,
         Extension = 3,
         Node = 4,
+        Agent = 5,
+        Attendant = 6,
+        HuntGroupOrExtension = 7,
+        Station = 8,
+        VirtualAgent = 9,
     }
 }

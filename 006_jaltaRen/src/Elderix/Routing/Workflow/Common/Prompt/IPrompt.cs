@@ -96,6 +96,11 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         Sample = 21,
         StaticCustomRecording = 22,
         MessageGreetings = 23,
+        Audio = 24,
+        DataViewer = 25,
+        File = 26,
+        SystemRecording = 27,
+        UserControl = 28,
     }
 
     public interface IPrompt

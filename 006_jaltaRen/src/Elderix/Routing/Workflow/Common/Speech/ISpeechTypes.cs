@@ -32,5 +32,7 @@ namespace Elderix.Routing.Workflow.Common.Speech
         GrXML = 1,
         URI = 2,
         // 045 MenuActivity's and CollectDigitsActivity's names: an SRGS (context-free) XML grammar, the builtin number grammar
+        BuiltinGrammar = 3,
+        SRGS = 4,
     }
 }

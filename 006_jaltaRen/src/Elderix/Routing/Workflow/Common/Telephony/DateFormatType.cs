@@ -7,6 +7,13 @@ namespace Elderix.Routing.Workflow.Common.Telephony
     {
         DollarsOnly,
         DollarsAndCents,
+        CurrencyAndCents = 2,
+        CurrencyOnly = 3,
+        Decimal = 4,
+        Dollar = 5,
+        Euro = 6,
+        Regular = 7,
+        ShowWithDecimalPoints = 8,
     }
 
     /// <summary>
@@ -52,5 +59,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Date = 7,
         YYMMDD = 8,
         ISO8601 = 9,
+        DDMMYYYY = 10,
+        MMDDYYYY = 11,
     }
 }

@@ -7,5 +7,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
     {
         EurosOnly,
         EurosAndCents,
+        Euro = 2,
+        European = 3,
     }
 }

@@ -7,6 +7,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         /// Implicit values: PoundsOnly is 0, PoundsAndCents is 1.
         /// </summary>
         PoundsOnly,
-        PoundsAndCents
+        PoundsAndCents,
+        Euro = 2,
+        Pound = 3,
     }
 }

@@ -28,5 +28,9 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         CalledNumberRegularExpression,
         RegularExpressionEmail,
         CallVariableData,
+        ANIII = 17,
+        COS = 18,
+        EmergencyModeEnabled = 19,
+        Hunt = 20,
     }
 }

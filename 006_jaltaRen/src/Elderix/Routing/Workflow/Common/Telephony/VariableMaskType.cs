@@ -9,5 +9,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         FullMask,
         MaskAllExceptLastX,
         MaskAllExceptFirstX,
+        MaskFirstNCharacters = 4,
+        ShowFirstNCharacters = 5,
     }
 }

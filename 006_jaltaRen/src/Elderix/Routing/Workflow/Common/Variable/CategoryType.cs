@@ -24,5 +24,14 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Misc = 14,
         DateAndTime = 15,
         AttributesStatus = 16,
+        CALLER_OR_CALLED = 17,
+        ChatLog = 18,
+        Dialplan = 19,
+        InternalReserved = 20,
+        SmsLog = 21,
+        SysCalled = 22,
+        SysCaller = 23,
+        SysDNIS = 24,
+        Unspecified = 25,
     }
 }

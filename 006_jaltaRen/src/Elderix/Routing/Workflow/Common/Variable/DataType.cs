@@ -13,5 +13,7 @@ namespace Elderix.Routing.Workflow.Common.Variable
         // the runtime variables' types that the list lacks
         Decimal = 5,
         Guid = 6,
+        Currency = 7,
+        Number = 8,
     }
 }
