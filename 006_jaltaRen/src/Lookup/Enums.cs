@@ -243,6 +243,13 @@ namespace jaltaRen.Lookup
         Unkwown = 174,
         UserPort = 175,
         Workflow = 176,
+        CallQueue = 177,
+        CallerID = 178,
+        IP = 179,
+        MOBILE = 180,
+        Tone = 181,
+        Voicemail = 182,
+        Web = 183,
     };
 
     public enum EmployeeRoles

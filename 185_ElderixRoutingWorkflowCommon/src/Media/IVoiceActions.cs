@@ -119,6 +119,7 @@ namespace Elderix.Routing.Workflow.Common.Media
         ResumeTransfer = 8,
         eBlind = 9,
         eConsultation = 10,
+        OneStepReferral = 11,
     }
 
     /// <summary>

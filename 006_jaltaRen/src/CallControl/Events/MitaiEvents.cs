@@ -1158,6 +1158,7 @@ namespace jaltaRen.CallControl.Events
         RouterDefault = 58,
         SecondLegClearedByUserDisconnectFirstLeg = 59,
         Transferred = 60,
+        CloudLinkSessionEnded = 61,
 	}
 
 	public enum OutServiceCause

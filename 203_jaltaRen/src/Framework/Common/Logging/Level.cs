@@ -65,6 +65,9 @@ namespace jaltaRen.Framework.Common.Logging
         PolicyDetails = 17,
         PolicyReport = 18,
         PolicyTrace = 19,
+        CommonObjects = 20,
+        DevMonitoring = 21,
+        Performance = 22,
     }
 
     /// <summary>

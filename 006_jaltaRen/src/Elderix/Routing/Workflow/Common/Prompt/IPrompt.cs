@@ -98,6 +98,11 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         MessageGreetings = 23,
         Application = 24,
         QueueProvider = 25,
+        Audio = 26,
+        DataViewer = 27,
+        File = 28,
+        SystemRecording = 29,
+        UserControl = 30,
     }
 
     public interface IPrompt

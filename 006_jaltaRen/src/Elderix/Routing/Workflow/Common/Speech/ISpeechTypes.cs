@@ -34,5 +34,7 @@ namespace Elderix.Routing.Workflow.Common.Speech
         // 045 MenuActivity's and CollectDigitsActivity's names: an SRGS (context-free) XML grammar, the builtin number grammar
         BuiltIn = 3,
         Uri = 4,
+        BuiltinGrammar = 5,
+        SRGS = 6,
     }
 }
