@@ -255,7 +255,7 @@ namespace jaltaRen.CallRecording.BrariTo
         {
             if (RaiConnection == null)
             {
-                RaiConnection = new RaiConnection(RecorderIP, username, password, RaiLoginType.PreEnhanced, false);
+                RaiConnection = new RaiConnection(RecorderIP, username, password, RaiLoginType.Basic, false);
             }
 
             if (!asyncRaiConnected)
@@ -285,7 +285,7 @@ namespace jaltaRen.CallRecording.BrariTo
             if (SyncRaiConnection == null)
             {
                 // The ten-second timeout bounds each blocking sync request.
-                SyncRaiConnection = new SyncRaiConnection(RecorderIP, username, password, new TimeSpan(0, 0, 10), RaiLoginType.PreEnhanced, false);
+                SyncRaiConnection = new SyncRaiConnection(RecorderIP, username, password, new TimeSpan(0, 0, 10), RaiLoginType.Basic, false);
             }
 
             if (!SyncRaiConnected)
@@ -352,7 +352,7 @@ namespace jaltaRen.CallRecording.BrariTo
 
                 // A non-success result is only logged and is not retried; only exceptions queue
                 // the tag for retry.
-                if (result != RaiAnnotationResult.Success)
+                if (result != RaiAnnotationResult.Ok)
                 {
                     logger.ErrorFormat("JaltaRen Call Tag operation failed with the following reason: {0}", result.ToString());
                 }

@@ -26,7 +26,7 @@ namespace jaltaRen.CallRecording.BrariTo
 
             RaiSearchResult raiSearchResult = null;
             List<CallRecord> recordList = new List<CallRecord>();
-            raiSearchResult = Search(RaiDatabaseField.JaltaRenIDString, dranoFenID.ToString());
+            raiSearchResult = Search(RaiDatabaseField.JaltaRenCallID, dranoFenID.ToString());
             AddToCallRecordList(recordList, raiSearchResult);
             
             // A null first result is logged in AddToCallRecordList and then skipped here, giving
@@ -46,22 +46,22 @@ namespace jaltaRen.CallRecording.BrariTo
 
             foreach (var record in result)
             {
-                uint dbJaltaRenSegmentID = GetIntegerDBField(record, RaiDatabaseField.SegmentIDInteger);
-                string dbJaltaRenID = GetStringDBField(record, RaiDatabaseField.JaltaRenIDString);
-                uint callID = this.GetIntegerDBField(record, RaiDatabaseField.CallInteger);
+                uint dbJaltaRenSegmentID = GetIntegerDBField(record, RaiDatabaseField.SegmentId);
+                string dbJaltaRenID = GetStringDBField(record, RaiDatabaseField.JaltaRenCallID);
+                uint callID = this.GetIntegerDBField(record, RaiDatabaseField.CallId);
 
                 // A segment ID of 0 means the field is missing, so no linked search is made for
                 // that record.
                 if (dbJaltaRenSegmentID != 0)
                 {
                     logger.InfoFormat("Looking for linked calls based on SegmentID: {0}", dbJaltaRenSegmentID);
-                    IEnumerable<RaiDatabaseRecord> extraResult = Search(RaiDatabaseField.SegmentIDInteger, dbJaltaRenSegmentID);
+                    IEnumerable<RaiDatabaseRecord> extraResult = Search(RaiDatabaseField.SegmentId, dbJaltaRenSegmentID);
 
                     if (extraResult != null)
                     {
                         // Removes the originating call so it is not listed twice. A record without
                         // a call field throws here, as .Value is read on a null field.
-                        extraResult = extraResult.Where(rec => rec.GetIntegerDatabaseField(RaiDatabaseField.CallInteger).Value
+                        extraResult = extraResult.Where(rec => rec.GetIntegerDatabaseField(RaiDatabaseField.CallId).Value
                             != callID);
 
                         logger.InfoFormat("Found {0} linked calls for Call ID: {1}, adding to results...", extraResult.Count(), 
@@ -78,8 +78,8 @@ namespace jaltaRen.CallRecording.BrariTo
         {
             // Each search returns at most 1000 records. The full date range is given because a
             // date criterion is included with every query.
-            RaiSearchQuery query = new RaiSearchQuery(1000, 0, false, RaiDatabaseToSearch.Logger);
-            query.AddCriteria(RaiSearchCriteria.CreateRange(RaiDatabaseField.StartDateTimeString, DateTime.MinValue, DateTime.MaxValue));
+            RaiSearchQuery query = new RaiSearchQuery(1000, 0, false, RaiDatabaseToSearch.MainDatabase);
+            query.AddCriteria(RaiSearchCriteria.CreateRange(RaiDatabaseField.StartDateTime, DateTime.MinValue, DateTime.MaxValue));
             query.AddCriteria(RaiSearchCriteria.CreateSpecific(secondCriteria, secondCriteriaValue));
 
             return DoSearch(query);
@@ -87,8 +87,8 @@ namespace jaltaRen.CallRecording.BrariTo
 
         private RaiSearchResult Search(RaiDatabaseField secondCriteria, string secondCriteriaValue)
         {
-            RaiSearchQuery query = new RaiSearchQuery(1000, 0, false, RaiDatabaseToSearch.Logger);
-            query.AddCriteria(RaiSearchCriteria.CreateRange(RaiDatabaseField.StartDateTimeString, DateTime.MinValue, DateTime.MaxValue));
+            RaiSearchQuery query = new RaiSearchQuery(1000, 0, false, RaiDatabaseToSearch.MainDatabase);
+            query.AddCriteria(RaiSearchCriteria.CreateRange(RaiDatabaseField.StartDateTime, DateTime.MinValue, DateTime.MaxValue));
             // The string form passes '%' to CreateSpecific, while the integer form used for
             // segment IDs passes none.
             query.AddCriteria(RaiSearchCriteria.CreateSpecific(secondCriteria, secondCriteriaValue, '%'));
@@ -111,19 +111,19 @@ namespace jaltaRen.CallRecording.BrariTo
 
         private void AddResultFields(RaiSearchQuery query)
         {
-            query.AddResultField(RaiDatabaseField.StartDateTimeString);
+            query.AddResultField(RaiDatabaseField.StartDateTime);
             query.AddResultField(RaiDatabaseField.StartTimeString);
             query.AddResultField(RaiDatabaseField.UsernameString);
-            query.AddResultField(RaiDatabaseField.RecItemTextString);
-            query.AddResultField(RaiDatabaseField.CallerIdTextString);
-            query.AddResultField(RaiDatabaseField.DialledNumberTextString);
-            query.AddResultField(RaiDatabaseField.JaltaRenIDString);
-            query.AddResultField(RaiDatabaseField.JaltaRenSegmentIDString);
-            query.AddResultField(RaiDatabaseField.CallerNameString);
-            query.AddResultField(RaiDatabaseField.DirectionInteger);
-            query.AddResultField(RaiDatabaseField.DurationInteger);
-            query.AddResultField(RaiDatabaseField.CallInteger);
-            query.AddResultField(RaiDatabaseField.SegmentIDInteger);
+            query.AddResultField(RaiDatabaseField.ChannelName);
+            query.AddResultField(RaiDatabaseField.CallerId);
+            query.AddResultField(RaiDatabaseField.DialledDigits);
+            query.AddResultField(RaiDatabaseField.JaltaRenCallID);
+            query.AddResultField(RaiDatabaseField.JaltaRenSegmentID);
+            query.AddResultField(RaiDatabaseField.CallerName);
+            query.AddResultField(RaiDatabaseField.Direction);
+            query.AddResultField(RaiDatabaseField.Duration);
+            query.AddResultField(RaiDatabaseField.CallId);
+            query.AddResultField(RaiDatabaseField.SegmentId);
         }
 
         private void AddToCallRecordList(List<CallRecord> recordList, IEnumerable<RaiDatabaseRecord> raiSearchResult,
@@ -160,25 +160,25 @@ namespace jaltaRen.CallRecording.BrariTo
         {
             // Stored IDs take precedence. The linked values are used only when the record's own
             // field is null or empty. new Guid below throws if neither value gives a valid GUID.
-            string dbJaltaRenID = string.IsNullOrEmpty(GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenIDString)) &&
+            string dbJaltaRenID = string.IsNullOrEmpty(GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenCallID)) &&
                 linkedDranoFenID != string.Empty
-                ? linkedDranoFenID : GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenIDString);
-            var replayUrl = recorderConnection.BuildReplayURL(dbRecord.GetIntegerDatabaseField(RaiDatabaseField.CallInteger)
+                ? linkedDranoFenID : GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenCallID);
+            var replayUrl = recorderConnection.BuildReplayURL(dbRecord.GetIntegerDatabaseField(RaiDatabaseField.CallId)
                 .Value);
-            string dbExtension = GetStringDBField(dbRecord, RaiDatabaseField.RecItemTextString);
-            string dbCallerID = GetStringDBField(dbRecord, RaiDatabaseField.CallerIdTextString);
-            var dbCallerName = GetStringDBField(dbRecord, RaiDatabaseField.CallerNameString);
-            string dbDialledNumber = GetStringDBField(dbRecord, RaiDatabaseField.DialledNumberTextString);
+            string dbExtension = GetStringDBField(dbRecord, RaiDatabaseField.ChannelName);
+            string dbCallerID = GetStringDBField(dbRecord, RaiDatabaseField.CallerId);
+            var dbCallerName = GetStringDBField(dbRecord, RaiDatabaseField.CallerName);
+            string dbDialledNumber = GetStringDBField(dbRecord, RaiDatabaseField.DialledDigits);
             string dbOperator = GetStringDBField(dbRecord, RaiDatabaseField.UsernameString);
-            string dbAnnotation = string.IsNullOrEmpty(GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenSegmentIDString)) &&
+            string dbAnnotation = string.IsNullOrEmpty(GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenSegmentID)) &&
                 LinkedDranoFenSegmentID != string.Empty
-                ? LinkedDranoFenSegmentID : GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenSegmentIDString);
-            RaiCallDirection dbDirection = GetDirectionDBField(dbRecord, RaiDatabaseField.DirectionInteger);
-            uint dbDurationSeconds = GetIntegerDBField(dbRecord, RaiDatabaseField.DurationInteger);
+                ? LinkedDranoFenSegmentID : GetStringDBField(dbRecord, RaiDatabaseField.JaltaRenSegmentID);
+            RaiCallDirection dbDirection = GetDirectionDBField(dbRecord, RaiDatabaseField.Direction);
+            uint dbDurationSeconds = GetIntegerDBField(dbRecord, RaiDatabaseField.Duration);
             // The start time comes from StartTimeString and the end time from StartDateTimeString,
             // as mapped here.
             DateTime dbStartDateTime = GetDateTimeDBField(dbRecord, RaiDatabaseField.StartTimeString);
-            DateTime dbEndDateTime = GetDateTimeDBField(dbRecord, RaiDatabaseField.StartDateTimeString);
+            DateTime dbEndDateTime = GetDateTimeDBField(dbRecord, RaiDatabaseField.StartDateTime);
             logger.InfoFormat("Call found for ID: {0} with the following details - {1}, {2}, {3}, {4}, {5}. {6}, {7}, {8}, {9}, {10}, {11}",
                 dbJaltaRenID, dbEndDateTime.ToString(), dbStartDateTime.ToString(), replayUrl, dbExtension, dbCallerID, dbDialledNumber, 
                 dbCallerName, dbOperator, dbAnnotation, dbDirection, dbDurationSeconds);

@@ -6,6 +6,7 @@ namespace jaltaRen.CallRecording
     public enum CallDirection
     {
         Incoming = 0,
-        Outgoing = 1
+        Outgoing = 1,
+        Unknown = 2,
     }
 }

@@ -321,6 +321,12 @@ namespace BrariTo.RAI
         public const uint SIS_GET_DATABASE_DETAILS              = 0x000001B0;
 
         public const uint SIS_TAG_PFYRE_CALL                    = 0x000001B1;   // Added in 1.145.1 PFYRE
+        public const uint SIS_RECORDER_ID                       = 0x000001B7;
+        public const uint SIS_EXTERNAL_RECORDING_SOURCE         = 0x000001B8;
+        public const uint SIS_PAI                               = 0x000001B9;
+        public const uint SIS_PAI_GROUP                         = 0x000001BA;
+        public const uint SIS_RECORD_ON_DEMAND_TIME_REMAINING   = 0x000001BB;
+        public const uint SIS_RECORD_ON_DEMAND_OWNERSHIP        = 0x000001BC;
 
         public const uint SIS_GET_ORGANISATIONS                 = 0x000001B2;   // Added in 1.147.1
         public const uint SIS_SET_ORGANISATION                  = 0x000001B3;   // Added in 1.147.1
@@ -987,6 +993,7 @@ namespace BrariTo.RAI
         [StructLayout(LayoutKind.Sequential,Pack=1)]
         public struct SID_ALARMENTRY
         {
+            public const int ExtraInfoSize = (int)RB_EXTRALOGINFOSIZE;
 
             public uint alarmID;
             /// <summary>
@@ -1186,6 +1193,7 @@ namespace BrariTo.RAI
         [StructLayout(LayoutKind.Sequential,Pack=1)]
         public struct SID_LOGENTRY
         {
+            public const int ExtraInfoSize = (int)RB_EXTRALOGINFOSIZE;
             [MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)RB_EDANDTSIZE)]
             public string dateAndTime;
             [MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)RB_SIZE_USERNAME)]
@@ -1466,6 +1474,7 @@ namespace BrariTo.RAI
         [StructLayout(LayoutKind.Sequential,Pack=1)]
         public struct SID_SUPPRESS_CHANNEL_START_DETAILS
         {
+            public const int ChannelSize = (int)RB_CHANNEL_NAME_SIZE;
             [MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)RB_CHANNEL_NAME_SIZE)]
             public string Channel;
             [MarshalAs(UnmanagedType.I1)]
@@ -1475,6 +1484,7 @@ namespace BrariTo.RAI
         [StructLayout(LayoutKind.Sequential,Pack=1)]
         public struct SID_SUPPRESS_CHANNEL_STOP_DETAILS
         {
+            public const int ChannelSize = (int)RB_CHANNEL_NAME_SIZE;
             [MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)RB_CHANNEL_NAME_SIZE)]
             public string Channel;
         };
@@ -1486,6 +1496,7 @@ namespace BrariTo.RAI
         [StructLayout(LayoutKind.Sequential,Pack=1)]
         public struct SID_SUPPRESS_EXTN_START_DETAILS
         {
+            public const int ExtnSize = (int)RB_MEMBER_NAME_SIZE;
             [MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)RB_MEMBER_NAME_SIZE)]
             public string Extn;
             [MarshalAs(UnmanagedType.I1)]
@@ -1495,6 +1506,7 @@ namespace BrariTo.RAI
         [StructLayout(LayoutKind.Sequential,Pack=1)]
         public struct SID_SUPPRESS_EXTN_STOP_DETAILS
         {
+            public const int ExtnSize = (int)RB_MEMBER_NAME_SIZE;
             [MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)RB_MEMBER_NAME_SIZE)]
             public string Extn;
         };
@@ -2441,7 +2453,9 @@ namespace BrariTo.RAI
             RB_RS_TOO_MANY_REQUESTS,
             RB_RS_TRANSFER_ABORTED,
             RB_RS_RECORDER_NOT_LICENSED,
-            RB_RS_WAITING_FOR_DATA
+            RB_RS_WAITING_FOR_DATA,
+            SIE_REPLAY_STATUS_PREVIOUS  = 11,
+            SIE_REPLAY_STATUS_ERROR     = 12,
         };
 
         public enum SIE_ROD_RESULTCODE : int
@@ -2474,7 +2488,9 @@ namespace BrariTo.RAI
             RB_SS_SEARCH_STARTING,
             RB_SS_CRITERIA_FAILED,
             RB_SS_DATABASE_FAILED,
-            RB_SS_COMMS_ERROR
+            RB_SS_COMMS_ERROR,
+            SIE_SS_SETTINGUP            = 8,
+            SIE_SS_READING_RESULTS      = 9,
         };
 
         public enum SIE_SECURITY_FILTER_RESULTCODE : int
@@ -2613,5 +2629,62 @@ namespace BrariTo.RAI
             RB_WS3_BAD_SECONDARY_ADDRESS            = 25
         };
 
+
+        /// <summary>
+        /// The command IDs that RaiHelper puts in SID_MESSAGE.MessageID: each is the CSI constant
+        /// above for the same command.
+        /// </summary>
+        public static class SID_COMMAND_TYPE
+        {
+            public const uint SCT_LOGIN = CSI_LOGIN;
+            public const uint SCT_LOGIN_SILENT = CSI_SILENT_LOGIN;
+            public const uint SCT_EXTENDED_LOGIN = CSI_EXTENDED_LOGIN;
+            public const uint SCT_EXTENDED_LOGIN_SILENT = CSI_EXTENDED_SILENT_LOGIN;
+            public const uint SCT_LOGOUT = CSI_LOGOUT;
+            public const uint SCT_GET_RECORDER_ID = (CSI | SIF_GENERAL | SIS_RECORDER_ID);
+            public const uint SCT_GET_RECORDER_STATUS = CSI_GET_RECORDER_STATUS;
+            public const uint SCT_SUBSCRIBE_EVENTS = CSI_SUBSCRIBE_EVENTS;
+            public const uint SCT_KEEP_ALIVE = CSI_KEEP_ALIVE;
+            public const uint SCT_GET_RECORDING_SNAPSHOT = CSI_GET_RECORDING_SNAPSHOT;
+            public const uint SCT_SET_ALARM = CSI_SET_ALARM;
+            public const uint SCT_CLEAR_ALARM = CSI_CLEAR_ALARM;
+            public const uint SCT_ADD_LOG = CSI_ADD_EVENT_LOG;
+            public const uint SCT_GET_DATABASE_DETAILS = CSI_GET_DATABASE_DETAILS;
+            public const uint SCT_GET_RECORDABLE_ITEMS = CSI_GET_RECORDABLE_ITEMS;
+            public const uint SCT_SET_RECORDABLE_ITEMS = CSI_SET_RECORDABLE_ITEMS;
+            public const uint SCT_GET_GROUPS = CSI_GET_GROUPS;
+            public const uint SCT_SET_GROUPS = CSI_SET_GROUPS;
+            public const uint SCT_GET_CHANNEL_NAMES = CSI_GET_CHANNEL_NAMES;
+            public const uint SCT_SET_CHANNEL_NAMES = CSI_SET_CHANNEL_NAMES;
+            public const uint SCT_GET_GROUP_MEMBERS = CSI_GET_GROUP_MEMBERS;
+            public const uint SCT_SET_GROUP_MEMBERS = CSI_SET_GROUP_MEMBERS;
+            public const uint SCT_GROUP_FROM_CHANNEL_NAMES = CSI_ADD_GROUP_MEMBERS_FROM_CHANNEL_NAMES;
+            public const uint SCT_GET_SEARCH_RESULTS = CSI_GET_SEARCH_RESULTS;
+            public const uint SCT_STOP_SEARCH = CSI_STOP_SEARCH;
+            public const uint SCT_REQUEST_DBDESCRIPTOR = CSI_GET_DB_DESCRIPTOR;
+            public const uint SCT_START_SEARCH = CSI_SEARCH;
+            public const uint SCT_SEARCH_RESULTS_DEF = CSI_SEARCH_RESULTS_DEFINITION;
+            public const uint SCT_SEARCH_CRITERIA = CSI_SEARCH_CRITERIA;
+            public const uint SCT_GET_SEARCH_STATUS = CSI_GET_SEARCH_STATUS;
+            public const uint SCT_CONTINUE_SEARCH = CSI_CONTINUE_SEARCH;
+            public const uint SCT_REQUEST_CALL_DETAILS = CSI_GET_CALL_DETAILS;
+            public const uint SCT_ANNOTATE_CALL = CSI_ANNOTATE_CALL;
+            public const uint SCT_SUPPRESS_CALL_START = CSI_SUPPRESS_CALL_START;
+            public const uint SCT_SUPPRESS_CALL_STOP = CSI_SUPPRESS_CALL_STOP;
+            public const uint SCT_SUPPRESS_DEVICE_START = CSI_SUPPRESS_DEVICE_START;
+            public const uint SCT_SUPPRESS_DEVICE_STOP = CSI_SUPPRESS_DEVICE_STOP;
+            public const uint SCT_SUPPRESS_EXTN_START = CSI_SUPPRESS_EXTN_START;
+            public const uint SCT_SUPPRESS_EXTN_STOP = CSI_SUPPRESS_EXTN_STOP;
+            public const uint SCT_SUPPRESS_CHANNEL_START = CSI_SUPPRESS_CHANNEL_START;
+            public const uint SCT_SUPPRESS_CHANNEL_STOP = CSI_SUPPRESS_CHANNEL_STOP;
+            public const uint SCT_JALTAREN_TAG = CSI_TAG_PFYRE_CALL;
+            public const uint SCT_REQUEST_CALL_DATA = CSI_GET_CALL_DATA;
+            public const uint SCT_GET_LIVE_ACQUIRE_ITEMS = CSI_GET_LIVE_ACQUIRE_ITEMS;
+            public const uint SCT_GET_RECORD_ON_DEMAND_STATE = CSI_GET_RECORD_ON_DEMAND_STATE;
+            public const uint SCT_SET_RECORD_ON_DEMAND_STATE = CSI_SET_RECORD_ON_DEMAND_STATE;
+            public const uint SCT_GET_RECORD_ON_DEMAND_DEVICE_LIST = CSI_GET_RECORD_ON_DEMAND_DEVICES;
+            public const uint SCT_GET_STATISTIC = CSI_GET_STATISTIC;
+            public const uint SCT_CALLSAFE_LOCK = CSI_CALLSAFE_LOCK_CALLS;
+        }
     }
 }

@@ -302,17 +302,17 @@ namespace BrariTo.RAI
         {
             switch (searchStatus)
             {
-                case SIE_SEARCH_STATUS.SIE_SS_FAILED: // Search failed due to internal comms error
+                case SIE_SEARCH_STATUS.RB_SS_COMMS_ERROR: // Search failed due to internal comms error
                     {
                         throw new RaiSearchException(RaiSearchErrorReason.CommsError, "Search failed due to internal comms error");
                     }
 
-                case SIE_SEARCH_STATUS.SIE_SS_FAILED_CRITERIA: // Search failed due to invalid criteria
+                case SIE_SEARCH_STATUS.RB_SS_CRITERIA_FAILED: // Search failed due to invalid criteria
                     {
                         throw new RaiSearchException(RaiSearchErrorReason.CriteriaFailed, "Search failed due to invalid criteria");
                     }
 
-                case SIE_SEARCH_STATUS.SIE_SS_FAILED_DB_UNAVAILABLE: // Search failed because the database couldn't be accessed
+                case SIE_SEARCH_STATUS.RB_SS_DATABASE_FAILED: // Search failed because the database couldn't be accessed
                     {
                         throw new RaiSearchException(RaiSearchErrorReason.DatabaseFailed, "Search failed due to database being unavailable");
                     }
@@ -330,8 +330,8 @@ namespace BrariTo.RAI
                         throw new RaiSearchException(RaiSearchErrorReason.InternalError, "Search failed due to an unexpected RAInterface failure");
                     }
 
-                case SIE_SEARCH_STATUS.SIE_SS_COMPLETE:
-                case SIE_SEARCH_STATUS.SIE_SS_EXECUTING:
+                case SIE_SEARCH_STATUS.RB_SS_SEARCH_COMPLETE:
+                case SIE_SEARCH_STATUS.RB_SS_IN_PROGRESS:
                     {
                         // Status unchanged
                     }

@@ -515,7 +515,7 @@ namespace BrariTo.RAI
 
             // Only a fresh query can be queued. A failed or completed query has to be Reset back
             // to Initialisation first, as the retry path in OnSearchFailed does.
-            if(query.Status != RaiSearchQueryStatus.Initialisation)
+            if(query.Status != RaiSearchQueryStatus.Initialization)
             {
                 string message = string.Format("Cannot start search execution when Status is not Initialization, Current Status: {0}", query.Status);
                 logger.ErrorFormat("ExecuteSearch -" + message);
@@ -1959,16 +1959,16 @@ namespace BrariTo.RAI
             RaiSetChannelNamesResult processedResult;
             switch (result)
             {
-                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.SSCN_RESULT_ERROR:
+                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.RB_CNR_OK:
                     processedResult = RaiSetChannelNamesResult.NoError;
                     break;
-                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.SSCN_RESULT_NOPERMISSIONS:
+                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.RB_CNR_NO_PERMISSION:
                     processedResult = RaiSetChannelNamesResult.NoPermission;
                     break;
-                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.SSCN_RESULT_ERROR_INVALID_DEVICE_ID:
+                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.RB_CNR_INVALID_DEVICE_ID:
                     processedResult = RaiSetChannelNamesResult.InvalidDeviceID;
                     break;
-                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.SSCN_RESULT_ERROR_CHANNEL_LINK_BROKEN:
+                case RBSI.SIE_SET_CHANNEL_NAME_RESULT.RB_CNR_GROUP_LINK_BROKEN:
                     processedResult = RaiSetChannelNamesResult.ChannelLinkBroken;
                     break;
                 default:
@@ -2576,13 +2576,13 @@ namespace BrariTo.RAI
             if (callDownloadStarted)
             {
                 //add data to call container
-                uint containerResult = callContainer.AddData(callData.CallData);
+                int containerResult = callContainer.AddData(callData.CallData);
                 // Zero from AddData is treated as success; any other value abandons the download.
                 if (containerResult == 0)
                 {
                     //if the danload status indicates that the downlad is in progress or the preivous part of the call has been downaloaded
                     //the monitor the call download queue for further responses
-                    if (downloadStatus == RBSI.SIE_REPLAY_STATUS.SIE_REPLAY_STATUS_IN_PROGRESS || downloadStatus == RBSI.SIE_REPLAY_STATUS.SIE_REPLAY_STATUS_PREVIOUS)
+                    if (downloadStatus == RBSI.SIE_REPLAY_STATUS.RB_RS_IN_PROGRESS || downloadStatus == RBSI.SIE_REPLAY_STATUS.SIE_REPLAY_STATUS_PREVIOUS)
                     {
                     }
                     else
@@ -2610,7 +2610,7 @@ namespace BrariTo.RAI
         {
 
             //if the export status is ok, request the callContainer exports the file
-            if (downloadStatus == RBSI.SIE_REPLAY_STATUS.SIE_REPLAY_STATUS_OK)
+            if (downloadStatus == RBSI.SIE_REPLAY_STATUS.RB_RS_REPLAY_COMPLETE)
             {
                 logger.Info("Call download completed, requesting export of call");
                 // An empty metadata array is passed, so no call details are written with the
@@ -2619,24 +2619,24 @@ namespace BrariTo.RAI
                 callContainer.StartExport(currentCallDownload.WAVFileName, false, currentCallDownload.HighQuality, ref metaData);
 
                 //monitor export to WAV file until it completes
-                uint exporStatus = (uint)CCallContainer.CEXPORT_STATUS.EXPORTING;
+                uint exporStatus = CCallContainer.EXPORT_IN_PROGRESS;
                 // The export is polled every 100 ms until it leaves EXPORTING, or until shutdown.
                 // Shutdown stops the wait but leaves the outcome unreported.
-                while (exporStatus == (uint)CCallContainer.CEXPORT_STATUS.EXPORTING && running)
+                while (exporStatus == CCallContainer.EXPORT_IN_PROGRESS && running)
                 {
                     Thread.Sleep(100);
                     exporStatus = callContainer.GetExportStatus();
                 }
 
                 //if export errors indicate that the file download couldn't be completed and we need to report the failure
-                if (exporStatus == (uint)CCallContainer.CEXPORT_STATUS.EXPORT_ERROR)
+                if (exporStatus == CCallContainer.EXPORT_ERROR)
                 {
                     logger.ErrorFormat("Failed to download CallID: {0}, saving to WAV file failed", callDataHeader.callID);
                     // An export failure changes the status reported for this update, even though
                     // the recorder's own status was OK.
                     args.Status = RBSI.SIE_REPLAY_STATUS.SIE_REPLAY_STATUS_ERROR;
                 }
-                else if (exporStatus == (uint)CCallContainer.CEXPORT_STATUS.EXPORTED)
+                else if (exporStatus == CCallContainer.EXPORT_COMPLETE)
                 {
                     logger.InfoFormat("Call download complete - CallID: {0}", callDataHeader.callID);
                 }
@@ -2655,7 +2655,7 @@ namespace BrariTo.RAI
             {
                 // A download must open with IN_PROGRESS. Any other first status abandons the
                 // request without creating a container, and that update's data is ignored.
-                if (downloadStatus == RBSI.SIE_REPLAY_STATUS.SIE_REPLAY_STATUS_IN_PROGRESS)
+                if (downloadStatus == RBSI.SIE_REPLAY_STATUS.RB_RS_IN_PROGRESS)
                 {
                     // The container is tied to this call's ID and stream version from the first
                     // header, and to this recorder's address.
@@ -3140,39 +3140,39 @@ namespace BrariTo.RAI
                         //known error codes are mapped, otherwise we just pass on the indeterminate error
                         switch (error)
                         {
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_ERROR:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_UNKNOWN_ERROR:
                                 result = RaiErrorCode.UnknownError;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_CANT_CONNECT_TO_SEARCH:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_INTERNAL_COMMUNICATIONS_ERROR:
                                 result = RaiErrorCode.InternalCommunicationsError;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_NO_SEARCH_DEFINED:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_NO_SEARCH_DEFINED:
                                 result = RaiErrorCode.NoSearchDefined;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_SEARCH_STILL_RUNNING:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_SEARCH_STILL_RUNNING:
                                 result = RaiErrorCode.SearchStillRunning;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_UNEXPECTED_CRITERIA_STAGE:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_UNEXPECTED_CRITERIA:
                                 result = RaiErrorCode.UnexpectedCriteria;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_UNEXPECTED_RESULTS_DEF_STAGE:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_UNEXPECTED_RESULTS_DEFINITION:
                                 result = RaiErrorCode.UnexpectedResultsDefinition;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_RECORDER_SHUTTING_DOWN:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_RECORDER_SHUTTING_DOWN:
                                 result = RaiErrorCode.RecorderShuttingDown;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_NOT_LOGI_RECORDER:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_NOT_LOGI_RECORDER:
                                 result = RaiErrorCode.NotLOGIRecorder;
                                 break;
 
-                            case RBSI.SIE_ERROR_CODE.CRS_ERROR_NOT_LOGI_MASTER_RECORDER:
+                            case RBSI.SIE_ERROR_CODE.RB_EC_NOT_LOGI_MASTER_RECORDER:
                                 result = RaiErrorCode.NotLOGIMasterRecorder;
                                 break;
 
@@ -3468,9 +3468,9 @@ namespace BrariTo.RAI
             //now lets write the bytes to a known location
             //We will write once only and for now not over write..
             
-            WriteDLL(LocalRuntimeCurrentStripped + "\\PitchDLL.dll", Resources.PitchDLL);
+            WriteDLL(LocalRuntimeCurrentStripped + "\\PitchDLL.dll", Properties.Resources.PitchDLL);
 
-            WriteDLL(LocalRuntimeCurrentStripped + "\\AudioConverter.dll", Resources.AudioConverter);
+            WriteDLL(LocalRuntimeCurrentStripped + "\\AudioConverter.dll", Properties.Resources.AudioConverter);
         }
 
         // Get extraction name and location of deployed RAI and CallExtractor directory

@@ -238,6 +238,8 @@ namespace BrariTo.RAI
         AnnotationText3,
         AnnotationText4,
         AnnotationText5,
-        AnnotationText6
+        AnnotationText6,
+        StartTimeString = 1006,
+        UsernameString = 1007,
     }
 }

@@ -17,7 +17,7 @@ namespace BrariTo.RAI
             RBSI.SID_MESSAGE message;
             message.MessageID = 0;
             message.Length = 0;
-            message.Data = new byte[RBSI.MAX_MSSG_LENGTH];
+            message.Data = new byte[RBSI.RB_SIZE_MSG_DATA];
 
             return message;
         }
@@ -26,7 +26,7 @@ namespace BrariTo.RAI
         {
             RBSI.SID_MESSAGE message = RaiHelper.CreateMessage();
 
-            if (loginType == RaiLoginType.SingleUser)
+            if (loginType == RaiLoginType.Basic)
             {
                 if (silentLogin == true)
                 {
@@ -355,7 +355,7 @@ namespace BrariTo.RAI
 
                 if (annotateCallMessage.Length > 8186)
                 {
-                    string message = string.Format("CreateAnnotateCallMessage - Unable to fit annotations into RAI message, Max Length: {0}", RBSI.MAX_MSSG_LENGTH);
+                    string message = string.Format("CreateAnnotateCallMessage - Unable to fit annotations into RAI message, Max Length: {0}", RBSI.RB_SIZE_MSG_DATA);
                     logger.Error(message);
 
                     throw new InvalidOperationException(message);
@@ -840,7 +840,7 @@ namespace BrariTo.RAI
 
                 if (message.Length > 8186)
                 {
-                    string errorMessage = string.Format("CreateCallSafeLockMessage - Unable to fit calls into RAI message, Max Length: {0}", RBSI.MAX_MSSG_LENGTH);
+                    string errorMessage = string.Format("CreateCallSafeLockMessage - Unable to fit calls into RAI message, Max Length: {0}", RBSI.RB_SIZE_MSG_DATA);
                     logger.Error(errorMessage);
 
                     throw new InvalidOperationException(errorMessage);
@@ -968,7 +968,7 @@ namespace BrariTo.RAI
             return command;
         }
 
-        public static IEnumerable<T> ProcessResponseList<T>(byte[] data, uint items, int offset)
+        public static IEnumerable<T> ProcessResponseList<T>(byte[] data, uint items, int offset = 8)
             where T : struct
         {
             /*
