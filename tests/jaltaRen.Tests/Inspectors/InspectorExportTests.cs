@@ -52,5 +52,36 @@ namespace jaltaRen.Tests.Inspectors
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void A_failed_export_is_reported_with_its_file_and_once_only_until_the_flag_is_reset()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "no-such-folder-" + Guid.NewGuid().ToString("N"), "export.xls");
+            InspectorsController controller = new InspectorsController();
+            InspectorsState state = controller.State;
+            GridControl grid = new GridControl();
+            GridView view = new GridView(grid);
+            grid.DataSource = state.DSSearchResult.ACDFunctionCodeLookup;
+            view.PopulateColumns();
+
+            int reports = 0;
+            ExportCompleteEventArgs done = null;
+            using (AutoResetEvent finished = new AutoResetEvent(false))
+            {
+                state.ExportComplete += (sender, e) => { reports++; done = e; finished.Set(); };
+                controller.ExportTo(ExportTypes.ExportType.MSExcel, view, file);
+                Assert.True(finished.WaitOne(TimeSpan.FromSeconds(20)), "no ExportComplete");
+                Assert.True(done.HasErrors);
+                Assert.Equal(file, done.FileName);
+
+                // A second export before ResetExportedFlag runs but reports nothing.
+                controller.ExportTo(ExportTypes.ExportType.MSExcel, view, file);
+                Assert.False(finished.WaitOne(TimeSpan.FromSeconds(2)));
+                state.ResetExportedFlag();
+                controller.ExportTo(ExportTypes.ExportType.MSExcel, view, file);
+                Assert.True(finished.WaitOne(TimeSpan.FromSeconds(20)), "no ExportComplete after the reset");
+            }
+            Assert.Equal(2, reports);
+        }
     }
 }
