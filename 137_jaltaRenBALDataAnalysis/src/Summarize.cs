@@ -703,7 +703,7 @@ namespace jaltaRen.BAL.DataAnalysis
             // Detailed logging is forced to All for this pass and set back to the earlier level
             // afterward.
             Logger.Detailed.LoggingLevel = Level.All;
-            while (false == sx2kStreams.ProcessNextRecordInOrder()) ; // process every record in the stream, must complete before calling ProcessResumableRecords
+            while (sx2kStreams.ProcessNextRecordInOrder() == ProcessNextRecordRetCodes.NotFinished) ; // process every record in the stream, must complete before calling ProcessResumableRecords
             callSequencer.ProcessRecordStore();
             Logger.Detailed.LoggingLevel = originalLevel;
 

@@ -7,7 +7,7 @@ namespace jaltaRen.Realtime
     /// One agent's current state: the call it is on, its availability and its monitors. RealtimeMessageSerializer writes and reads
     /// these properties in its own field order.
     /// </summary>
-    public class AgentStateData : BaseStateData
+    public class AgentStateData : BaseStateData, IDeviceNowData
     {
         public AgentStateData(Guid pKey)
             : base(pKey, StateDataType.AgentState)

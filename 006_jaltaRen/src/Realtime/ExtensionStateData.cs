@@ -6,7 +6,7 @@ namespace jaltaRen.Realtime
     /// One extension's current state: the call on it and what the phone shows. RealtimeMessageSerializer writes and reads
     /// these properties in its own field order.
     /// </summary>
-    public class ExtensionStateData : BaseStateData
+    public class ExtensionStateData : BaseStateData, IDeviceNowData
     {
         public ExtensionStateData(Guid pKey)
             : base(pKey, StateDataType.ExtensionState)

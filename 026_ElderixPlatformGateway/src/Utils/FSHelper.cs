@@ -240,7 +240,7 @@ namespace Elderix.PlatformGateway.Utils
         /// Example: "X-Foo" becomes "VARIABLE_X-FOO", the header as a channel variable. The case
         /// matches only after ParseFSEvent upper-cases the key.
         /// </summary>
-        public static string AppendVariable(string customSIPHeader)
+        public static string AppendVariable(this string customSIPHeader)
         {
             return string.Format("VARIABLE_{0}", customSIPHeader);
         }

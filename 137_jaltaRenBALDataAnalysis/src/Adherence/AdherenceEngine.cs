@@ -709,14 +709,14 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
             short agentState = (short)agent.GetOverridingState();
             Guid reasonCodePKey = Guid.Empty;
             // grab the exemption reason code
-            if (agentExtn.IsMKB && agentState == (short)StatisticMgr.AllAgentStates.Aux)  // Aux
+            if (agentExtn.IsMKB && agentState == (short)jaltaRen.BAL.DataAnalysis.AgentStates.MKB)  // Aux
             {
                 if (agentExtn.MKBCode != null)
                 {
                     reasonCodePKey = agentExtn.MKBCode.PKey;
                 }
             }
-            else if (agentExtn.IsDND && agentState == (short)StatisticMgr.AllAgentStates.DoNotDisturb)         // DND
+            else if (agentExtn.IsDND && agentState == (short)jaltaRen.BAL.DataAnalysis.AgentStates.DND)         // DND
             {
                 if (agentExtn.DNDCode != null)
                 {

@@ -49,7 +49,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
                                 ) 
                             GO", (m_TableName ?? "").Replace("]", "]]"), (m_OutputFile ?? "").Replace("'", "''"));
             var runner = new ScriptRunner();
-            runner.ExecuteScript(sql, Server.ConnectionString);
+            runner.ExecuteScript(sql, global::jaltaRen.BAL.Settings.Server.ConnectionString);
         }
         #region IDisposable Members
 

@@ -2017,24 +2017,24 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                 IMiTAIFunctionCode miTaiCode = acdRecord.Parser as IMiTAIFunctionCode;
                 if (miTaiCode != null && miTaiCode.IsMiTAIAgentSetMKBReqEvent && acdRecord.MKBCode != null && acdRecord.MKBCode.IsPFWorkTimerCode)
                 {
-                    CallInfo call = null;
-                    String key = CallLifeCycleHelper.MakeTemporaryKey(acdRecord);
-                    if (m_CallsMissingACDIdleEvent.ContainsKey(key))
+                    CallInfo wtCall = null;
+                    String wtKey = CallLifeCycleHelper.MakeTemporaryKey(acdRecord);
+                    if (m_CallsMissingACDIdleEvent.ContainsKey(wtKey))
                     {
-                        call = m_CallsMissingACDIdleEvent[key];
+                        wtCall = m_CallsMissingACDIdleEvent[wtKey];
                     }
 
-                    if (call == null && m_ACDCallsInprogress.ContainsKey(key))
+                    if (wtCall == null && m_ACDCallsInprogress.ContainsKey(wtKey))
                     {
-                        call = m_ACDCallsInprogress[key].Last.Value;
+                        wtCall = m_ACDCallsInprogress[wtKey].Last.Value;
                     }
 
-                    if (call == null)
+                    if (wtCall == null)
                     {
                         return;
                     }
 
-                    call.ContainsPFWKT = true;
+                    wtCall.ContainsPFWKT = true;
                 }
 
                 return;

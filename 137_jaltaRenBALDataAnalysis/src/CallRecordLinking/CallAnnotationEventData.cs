@@ -17,9 +17,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// </summary>
         public CallAnnotationEventData(IACDRecord record)
         {
-            if (record.IsClientCallAnnotationEvent)
+            if (record.Parser.IsClientCallAnnotationEvent)
             {
-                RawDevice = record.Agent ?? record.Extn;
+                RawDevice = (Devices.Device)record.Agent ?? record.Extn;
                 this.Annotation = record.Parser.CallInfo;
             }
         }

@@ -24,9 +24,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// </summary>
         public CallDetailEventData(IACDRecord record)
         {
-            if (record.IsClientCallDetailEvent)
+            if (record.Parser.IsClientCallDetailEvent)
             {
-                RawDevice = record.Extn ?? record.Agent;
+                RawDevice = (Devices.Device)record.Extn ?? record.Agent;
                 Dictionary<string, string> keyValueData = CreateKeyValueDataFromXmlData(record.Parser.CallInfo);
                 foreach (string key in keyValueData.Keys)
                 {

@@ -161,7 +161,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// Keeps one transfer state per initiator, stored as the enum name; a repeat call
         /// overwrites it and an empty initiator is ignored.
         /// </summary>
-        public void UpdateTransferInitiators(string initiator, TransferringState state, bool addInitiator)
+        public void UpdateTransferInitiators(string initiator, TransferringState state, bool addInitiator = true)
         {
             try
             {

@@ -32,8 +32,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// One segment for the agent that did not want the call and another segment
         /// for the agent that answered the call.
         /// </summary>
-        public void StartCallSegment(DateTime eventTime, Device device, int ringingTime,
-            Queue assocQueue, bool requeued = false, bool appendToPreviousQueueSegment = false, bool forceACD = false)
+        public void StartCallSegment(DateTime eventTime, Device device, int ringingTime = 0,
+            Queue assocQueue = null, bool requeued = false, bool appendToPreviousQueueSegment = false, bool forceACD = false)
         {
             if (device != null)
             {
@@ -316,6 +316,15 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// handled as an acd vs. a dequeued abandon
         /// </summary>
         /// <param name="queue"></param>
+        public void AddDequeuedUnanswered(Queue queue, DateTime time, ABANDON_TYPE abandonType)
+        {
+            // An overflow for want of agents is dequeued as an interflow (unavailable when short);
+            // a hang-up before the overflow as an abandon.
+            AddDequeuedUnanswered(queue, time, abandonType == ABANDON_TYPE.AbandonAgentsUnavailable
+                ? global::Elderix.PlatformGateway.Messaging.EventCause.INTERFLOW
+                : global::Elderix.PlatformGateway.Messaging.EventCause.@override);
+        }
+
         public void AddDequeuedUnanswered(Queue queue, DateTime time, global::Elderix.PlatformGateway.Messaging.EventCause cause)
         {
             if (queue != null)
@@ -666,7 +675,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 if (callEventData.BaseEvent.EventType == EventType.CallOriginatedEvent)
                 {
                     callOriginEvent = (CallOriginatedEvent)callEventData.BaseEvent;
-                    if (callOriginEvent.DN == device.ID && callOriginEvent.EventCause == EventCause.REASON_FORWARD)
+                    if (callOriginEvent.DN == device.ID && callOriginEvent.EventCause == CallOriginatedCause.REASON_FORWARD)
                     {
                         isRedirected = true;
                         break;
@@ -713,7 +722,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     // A device counts as overflowed from a ring group if it is the group's
                     // overflow point, or if the original destination was the group's own dialable
                     // number.
-                    if (null != rg && callReceivedEvent.EventCause == EventCause.SATISFACTION_RECEIVED)
+                    if (null != rg && callReceivedEvent.EventCause == CallReceivedCause.SATISFACTION_RECEIVED)
                     {
                         if (device.ID.Equals(rg.OverflowPointID) || rg.Dialable.Equals(callReceivedEvent.OriginalDestinationDevice.Dn))
                         {
@@ -888,6 +897,153 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             }
             // Needs both a segment with non-ACD talk time and the device being marked as affected.
             return didExist && this.GetDeviceAffected(device);
+        }
+
+        /// <summary>
+        /// The non-ACD form that the account code and DNIS statistics call: the non-ACD talk time
+        /// of the device's segments, with the domain and time to answer of the first of them.
+        /// </summary>
+        public bool IsNonACDConvForDevice(Device device, out DeviceDomain domain, out int nonAcdDuration, out int timeToAnswer)
+        {
+            List<CallSegmentInfo> callSegments;
+            bool found = IsNonACDConvForDevice(device, out callSegments);
+            SumSegments(callSegments, s => s.nonAcdTime, out domain, out nonAcdDuration, out timeToAnswer);
+            return found;
+        }
+
+        /// <summary>
+        /// The ACD form on one queue: the ACD talk time of the device's segments, with the domain
+        /// and time to answer of the first of them.
+        /// </summary>
+        public bool IsACDConvForDeviceOnQueue(Device device, Queue queue, out DeviceDomain domain, out int acdDuration, out int timeToAnswer)
+        {
+            List<CallSegmentInfo> callSegments;
+            bool found = IsACDConvForDeviceOnQueue(device, queue, out callSegments);
+            SumSegments(callSegments, s => s.acdTime, out domain, out acdDuration, out timeToAnswer);
+            return found;
+        }
+
+        /// <summary>
+        /// Outbound (out-only) time of the device in this conversation, in the domain of the
+        /// called party.
+        /// </summary>
+        public bool IsOutboundCallForDevice(Device device, out int duration, out DeviceDomain domain)
+        {
+            domain = CalledDomain;
+            duration = GetTotalOutOnllyCallDuration(device);
+            return duration > 0;
+        }
+
+        /// <summary>
+        /// Whether an account code is credited as ACD for an agent and/or a queue (a null agent or
+        /// queue matches any): count is the number of matching entries made on ACD calls,
+        /// duration the seconds they stood.
+        /// </summary>
+        public bool ShouldCreditAccCodeAgentQueue(AccCode accountCode, Agent agent, Queue queue, out DeviceDomain domain, out int count, out int duration)
+        {
+            domain = ANIDomain;
+            count = 0;
+            duration = 0;
+            if (accountCode == null || !IsACD)
+            {
+                return false;
+            }
+            foreach (KeyValuePair<AccCodeEntry, double> kvp in GetEntriesForDevice(accountCode, agent, queue))
+            {
+                count++;
+                duration += (int)kvp.Value;
+            }
+            return count > 0;
+        }
+
+        /// <summary>
+        /// Answered (ACD) on the queue: talk time of the queue's segments, ringing time on the
+        /// queue, in the caller's domain.
+        /// </summary>
+        public bool IsACDConvForQueue(Queue queue, out DeviceDomain domain, out int talkTime, out int ringTime)
+        {
+            int timeToAnswer;
+            List<CallSegmentInfo> callSegments;
+            bool found = IsACDConvForDevice(queue, out callSegments);
+            SumSegments(callSegments, s => s.acdTime, out domain, out talkTime, out timeToAnswer);
+            if (callSegments == null || callSegments.Count == 0)
+            {
+                domain = ANIDomain;
+            }
+            ringTime = GetStateDuration(queue, AgentStates.Ringing);
+            return found;
+        }
+
+        /// <summary>
+        /// Abandoned on the queue (IsAbandonedForQueue): the time queued of the last abandon, short
+        /// when under the queue's short abandon seconds.
+        /// </summary>
+        public bool IsAbandonedConvForQueue(Queue queue, out int abandonTime, out DeviceDomain domain, out bool isShortAbandon)
+        {
+            List<DequeuedUnansweredData> abandonedData;
+            domain = ANIDomain;
+            abandonTime = 0;
+            isShortAbandon = false;
+            if (!IsAbandonedForQueue(queue, out abandonedData))
+            {
+                return false;
+            }
+            abandonTime = abandonedData[abandonedData.Count - 1].mTimeQueued;
+            isShortAbandon = abandonTime < queue.ShortAbdn;
+            return true;
+        }
+
+        /// <summary>
+        /// Interflowed from the queue (IsInterflowForQueue), with the time queued of the last one.
+        /// </summary>
+        public bool IsInterflowedForQueue(Queue queue, out int waitTime)
+        {
+            List<DequeuedUnansweredData> interflowData;
+            waitTime = 0;
+            if (!IsInterflowForQueue(queue, out interflowData))
+            {
+                return false;
+            }
+            waitTime = interflowData[interflowData.Count - 1].mTimeQueued;
+            return true;
+        }
+
+        /// <summary>
+        /// Unavailable on the queue (IsUnavailbleForQueue), with the time queued of the last one.
+        /// </summary>
+        public bool IsUnavailableForQueue(Queue queue, out int unavailableTime)
+        {
+            List<DequeuedUnansweredData> unavailableData;
+            unavailableTime = 0;
+            if (!IsUnavailbleForQueue(queue, out unavailableData))
+            {
+                return false;
+            }
+            unavailableTime = unavailableData[unavailableData.Count - 1].mTimeQueued;
+            return true;
+        }
+
+        private static void SumSegments(List<CallSegmentInfo> callSegments, Func<CallSegmentInfo, int> time, out DeviceDomain domain, out int total, out int timeToAnswer)
+        {
+            domain = DeviceDomain.Internal;
+            total = 0;
+            timeToAnswer = 0;
+            bool first = true;
+            foreach (CallSegmentInfo segment in callSegments ?? new List<CallSegmentInfo>(0))
+            {
+                int t = time(segment);
+                if (t <= 0)
+                {
+                    continue;
+                }
+                if (first)
+                {
+                    domain = segment.domain;
+                    timeToAnswer = segment.timeToAnswer;
+                    first = false;
+                }
+                total += t;
+            }
         }
 
         public bool IsExternalOutbound(Device device, out int duration)

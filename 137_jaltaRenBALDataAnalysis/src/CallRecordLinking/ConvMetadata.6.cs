@@ -458,7 +458,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// <summary>
         /// Every requested key appears in the result. Keys that are missing map to an empty string.
         /// </summary>
-        public Dictionary<string, string> GetData(string[] keys)
+        public Dictionary<string, string> GetData(params string[] keys)
         {
             Dictionary<string, string> requests = new Dictionary<string, string>();
             foreach (string key in keys)

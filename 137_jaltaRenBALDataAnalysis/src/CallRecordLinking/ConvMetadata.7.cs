@@ -107,7 +107,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             
             try
             {
-                result = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == wtStart.AnsweringParty) && (x.Value.SegmentDisposition == Disposition.AgentAnswer && x.Value.ConvType == CallType.Acd))).Value;
+                result = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == wtStart.AnsweringParty) && (x.Value.SegmentDisposition == Disposition.AgentAnswer && x.Value.ConvType == CallRecordLinking.CallType.Acd))).Value;
             }
             catch (Exception e)
             {
@@ -575,10 +575,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 string answeringParty = data.RawDevice != null ? data.RawDevice.ID : string.Empty;
                 if (!String.IsNullOrEmpty(answeringParty))
                 {                    
-                    ConversationDetailSegment answerEvent = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == answeringParty) && (x.Value.SegmentDisposition == Disposition.AgentAnswer && x.Value.ConvType == CallType.Acd))).Value;
+                    ConversationDetailSegment answerEvent = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == answeringParty) && (x.Value.SegmentDisposition == Disposition.AgentAnswer && x.Value.ConvType == CallRecordLinking.CallType.Acd))).Value;
                     if (data.TraceEventType == CallEventDataType.CallCleared && answerEvent != null)
                     {
-                        result = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == answerEvent.AnsweringParty) && (x.Value.SegmentDisposition == Disposition.Complete && x.Value.ConvType == CallType.Acd))).Value != null;
+                        result = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == answerEvent.AnsweringParty) && (x.Value.SegmentDisposition == Disposition.Complete && x.Value.ConvType == CallRecordLinking.CallType.Acd))).Value != null;
                     }
                 } 
             }
@@ -596,7 +596,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             try
             {
                 string answeringParty = data.RawDevice != null ? data.RawDevice.ID : string.Empty;
-                ringingSegment = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == answeringParty) && (x.Value.SegmentDisposition == Disposition.AgentAnswer && x.Value.ConvType == CallType.Acd))).Value;
+                ringingSegment = Segments.LastOrDefault(x => ((x.Value.AnsweringParty == answeringParty) && (x.Value.SegmentDisposition == Disposition.AgentAnswer && x.Value.ConvType == CallRecordLinking.CallType.Acd))).Value;
 
                 if (ringingSegment != null && ringingSegment is SipCdrSegment)
                 {

@@ -543,11 +543,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             // SMDR tracing enabled. Other media are not flushed.
             if(OriginatingMedia.NodeType.IsExchangeMedia())
             {
-                MyDeviceMgr.VoiceDeviceStatStream.UpdateEventTrace(Events, (ICallInfo)this);
+                MyDeviceMgr.VoiceDeviceStatStream.UpdateEventTrace(Events, this);
             }
             else if (OriginatingMedia.NodeType.IsOffboardMedia() && OriginatingMedia.IsSMDRTraceEnabled) //SW-44599
             {
-                MyDeviceMgr.VoiceDeviceStatStream.UpdateEventTrace(Events, (ICallInfo)this);
+                MyDeviceMgr.VoiceDeviceStatStream.UpdateEventTrace(Events, this);
             }
         }
 

@@ -180,11 +180,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     case EventType.State:
                         // Only Idle and Ringing states have a trace meaning. Every other device
                         // state maps to Unknown.
-                        if (ConversationEvent.DeviceState == DeviceState.Idle)
+                        if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Idle)
                         {
                             return CallEventDataType.CallCleared;
                         }
-                        else if (ConversationEvent.DeviceState == DeviceState.RINGING)
+                        else if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.RINGING)
                         {
                             return CallEventDataType.Ringing;
                         }
@@ -599,13 +599,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case EventType.State:
                     // Any State event other than Idle is ignored by default. The Ringing branch
                     // below can take that back.
-                    if (ConversationEvent.DeviceState != DeviceState.Idle)
+                    if (ConversationEvent.DeviceState != global::Elderix.PlatformGateway.Messaging.DeviceState.Idle)
                     {
                         ignoreForTrace = true;
                     }
 
                     // RONA on enterprise where it appears as a REM to an agent followed by a ring.
-                    if (ConversationEvent.DeviceState == DeviceState.RINGING)
+                    if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.RINGING)
                     {
                         // A Ringing state is kept only when the call is not self-calling and the
                         // primary device is a StatisticsEmployee. Self-calling ringing stays
@@ -751,7 +751,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case EventType.State:
                     // Idle ends the call only for non-ACD calls. ACD calls end through the
                     // work-time events.
-                    if (ConversationEvent.DeviceState == DeviceState.Idle && !ConversationEvent.ConversationMetadata.IsACD)
+                    if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Idle && !ConversationEvent.ConversationMetadata.IsACD)
                     {
                         callEnd = true;
                     }
@@ -798,13 +798,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     segmentClose = true;
                     break;
                 case EventType.State:
-                    if (ConversationEvent.DeviceState == DeviceState.Idle && !ConversationEvent.ConversationMetadata.IsACD)
+                    if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Idle && !ConversationEvent.ConversationMetadata.IsACD)
                     {
                         segmentClose = true;
                     }
 
                     // RONA on enterprise where it appears as a REM to an agent followed by a ring.
-                    if (ConversationEvent.DeviceState == DeviceState.RINGING)
+                    if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.RINGING)
                     {
                         segmentClose = true;
                     }

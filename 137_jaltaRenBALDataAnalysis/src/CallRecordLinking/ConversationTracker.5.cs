@@ -144,7 +144,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             if (linkedCalls.Count == 0 || (linkedCalls[0].IsParked && isCallDetailData && ShouldCreateCallEvent(eventData)))
             {
                 //check node type
-                if (media != null && media.NodeType == NodeTypes.CCNodeTypes.ContactServerMedia)
+                if (media != null && media.NodeType == NodeTypes.SIP)
                 {
                     ConversationEventData convData = eventData as ConversationEventData;
                     // On contact-server media only call-detail data or a conversation event from
@@ -173,7 +173,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 if (eventData.BaseEvent != null
                     && eventData.BaseEvent.EventClass == CallControl.Events.EventClass.CallEvent
                     && eventData.BaseEvent.EventType == CallControl.Events.EventType.CallOriginatedEvent
-                    && (eventData.BaseEvent as CallControl.Events.CallOriginatedEvent).EventCause == CallControl.Events.CauseCodes.LCA_FOLLOWROUTE)
+                    && (eventData.BaseEvent as CallControl.Events.CallOriginatedEvent).EventCause == CallControl.Events.CallOriginatedCause.LCA_FOLLOWROUTE)
                 {
                     int olderLinkedCallPosition = 0;
                     // Only the first linked call found to have started earlier than the call at
@@ -321,19 +321,19 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 // 61 minutes old is forced out.
                 var voiceStaleCallTime = CurrentTime.AddSeconds(StaleCallLimitsInSeconds.Voice * -1);
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.AcdMedia && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
+                    (call) => call.CallType.IsVoiceMedia() && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
                     CallsByGlobalCallIDs
                 );
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.AcdMedia && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
+                    (call) => call.CallType.IsVoiceMedia() && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
                     mCallsByMitaiTradCallID
                 );
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.AcdMedia && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
+                    (call) => call.CallType.IsVoiceMedia() && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
                     mCallsFromIQByDN
                 );
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.AcdMedia && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
+                    (call) => call.CallType.IsVoiceMedia() && !call.IsHPiQ && call.LastEventTime <= voiceStaleCallTime, true,
                     mCallsFromIQByTradCallID
                 );
             }
@@ -341,11 +341,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 var sipStaleCallTime = CurrentTime.AddSeconds(StaleCallLimitsInSeconds.SIP * -1);
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.ContactServerMedia && !call.IsHPiQ && call.LastEventTime <= sipStaleCallTime, true,
+                    (call) => call.CallType == NodeTypes.SIP && !call.IsHPiQ && call.LastEventTime <= sipStaleCallTime, true,
                     CallsByGlobalCallIDs
                 );
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.ContactServerMedia && !call.IsHPiQ && call.LastEventTime <= sipStaleCallTime, true,
+                    (call) => call.CallType == NodeTypes.SIP && !call.IsHPiQ && call.LastEventTime <= sipStaleCallTime, true,
                     ParkedCallsByGlobalCallIDs
                 );
                 // Call-detail calls are marked finished here, but only under the SIP limit.
@@ -355,7 +355,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 var emailStaleCallTime = CurrentTime.AddSeconds(StaleCallLimitsInSeconds.Email * -1);
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.AcdEmail && call.LastEventTime <= emailStaleCallTime, true,
+                    (call) => call.CallType == NodeTypes.MCCEmail && call.LastEventTime <= emailStaleCallTime, true,
                     CallsByGlobalCallIDs
                 );
             }
@@ -363,7 +363,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             {
                 var chatStaleCallTime = CurrentTime.AddSeconds(StaleCallLimitsInSeconds.Chat * -1);
                 RemoveExpiredCalls(
-                    (call) => call.CallType == CCNodeTypes.AcdChat && call.LastEventTime <= chatStaleCallTime, true,
+                    (call) => call.CallType == NodeTypes.MCCWebChat && call.LastEventTime <= chatStaleCallTime, true,
                     CallsByGlobalCallIDs
                 );
             }
@@ -420,7 +420,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     // same second would both ask for the same name.
                     if (m_sw == null || m_sw.BaseStream.Length > 5120000)
                     {
-                        string dir = Common.DataDir + "\\CallControlEventLog";
+                        string dir = jaltaRen.BAL.Settings.Common.DataDir + "\\CallControlEventLog";
                         if (!Directory.Exists(dir))
                             Directory.CreateDirectory(dir);
 

@@ -165,7 +165,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             }
         }
 
-        public StaleCallLimitsInSecondsStruct StaleCallLimitsInSeconds { get; private set; }
+        private StaleCallLimitsInSecondsStruct mStaleCallLimitsInSeconds;
+        public StaleCallLimitsInSecondsStruct StaleCallLimitsInSeconds { get { return mStaleCallLimitsInSeconds; } private set { mStaleCallLimitsInSeconds = value; } }
 
         //set when processing hangup events - this is the number of hangups the process tracker must see to know all legs of the call have been hung up
         public int CompleteCallReleaseLimit { get; protected set; }

@@ -425,7 +425,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 						CallTransferredEvent callTransferredEvent = baseEvent as CallTransferredEvent;
 						// Only a blind transfer that left this DN idle or alerting clears its
 						// transfer and hold state.
-						if (callTransferredEvent.EventCause == CallTransferredCause.BlindTransfer && (callTransferredEvent.EventState == EventState.IdleState || callTransferredEvent.EventState == EventState.Alerting))
+						if (callTransferredEvent.EventCause == CallTransferredEventCause.BlindTransfer && (callTransferredEvent.EventState == EventState.IdleState || callTransferredEvent.EventState == EventState.Alerting))
 						{
 							this.UpdateTransferInitiators(callTransferredEvent.DN, TransferringState.Unknown, false);
 							this.UpdateHoldInitiatorHeldDevice(callTransferredEvent.DN, string.Empty, false);
@@ -491,7 +491,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 					case EventType.CallRetrievedEvent:
 					{
 						CallRetrievedEvent retrieved = baseEvent as CallRetrievedEvent;
-						if (retrieved.EventCause == CallRetrievedCause.Consultation)
+						if (retrieved.EventCause == CallRetreivedCause.Consultation)
 						{
 							if (this.TransferInitiators.ContainsValue(TransferringState.Answered.ToString()))
 							{
@@ -500,9 +500,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 							}
 							this.UpdateHoldInitiatorHeldDevice(baseEvent.DN, retrieved.ThirdDevice.Dn, true);
 						}
-						else if (retrieved.EventCause == CallRetrievedCause.Reconnect || retrieved.EventCause == CallRetrievedCause.Normal)
+						else if (retrieved.EventCause == CallRetreivedCause.Reconnect || retrieved.EventCause == CallRetreivedCause.Normal)
 						{
-							if (retrieved.EventCause == CallRetrievedCause.Reconnect)
+							if (retrieved.EventCause == CallRetreivedCause.Reconnect)
 							{
 								this.UpdateTransferInitiators(retrieved.DN, TransferringState.Unknown, false);
 							}
@@ -513,7 +513,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 							{
 								this.UpdateHoldInitiatorHeldDevice(retrieved.DN, string.Empty, false);
 							}
-							else if (retrieved.EventCause == CallRetrievedCause.Reconnect && this.HoldInitiatorHeldDevicePair.ContainsKey(retrieved.DN))
+							else if (retrieved.EventCause == CallRetreivedCause.Reconnect && this.HoldInitiatorHeldDevicePair.ContainsKey(retrieved.DN))
 							{
 								this.UpdateHoldInitiatorHeldDevice(retrieved.DN, string.Empty, false);
 							}

@@ -195,7 +195,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 if (BaseEvent.EventType == EventType.Dropped)
                 {
                     var dropEvent = (DeviceDroppedEvent)BaseEvent;
-                    if (dropEvent.EventCause == EventCause.EC_CALLBACK)
+                    if (dropEvent.EventCause == DeviceDroppedCause.EC_CALLBACK)
                     {
                         //Important: this event contains no DN - only the callback agent is given
                         //so we cannot get the Agent from the DN (unlike all other events)
@@ -330,7 +330,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 	    {
 	        // For a conference, the original destination is recorded as the queue path, so the
 	        // call is linked to the queue it was first sent to.
-	        if (callReceivedEvent.EventCause == EventCause.EC_CONFERENCE && callReceivedEvent.OriginalDestinationDevice != null)
+	        if (callReceivedEvent.EventCause == CallReceivedCause.EC_CONFERENCE && callReceivedEvent.OriginalDestinationDevice != null)
 	        {
 	            var orgDestinationDn = callReceivedEvent.OriginalDestinationDevice.Dn;
 	            var conferenceQueue = GetQueue(orgDestinationDn);

@@ -153,7 +153,7 @@ namespace jaltaRen.BAL.DataAnalysis.ConcurrentAgents
 			                     Properties.Resources.NoVoiceLicense);
 		}
 
-		public VoiceLogin(string employeeId, string agentId, DateTime? dateAdded)
+		public VoiceLogin(string employeeId, string agentId, DateTime? dateAdded = null)
 			: base(employeeId, agentId)
 		{
 			DateAdded = dateAdded;

@@ -35,5 +35,29 @@ namespace jaltaRen.DataAccess
                 return cmd.ExecuteNonQuery();
             }
         }
+
+        /// <summary>
+        /// The same stored procedure call on an open connection, outside any transaction.
+        /// </summary>
+        public static int ExecuteNonQuery(SqlConnection connection, string procedureName, params object[] values)
+        {
+            using (var cmd = new SqlCommand(procedureName, connection))
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandTimeout = CommandTimeOut;
+                SqlCommandBuilder.DeriveParameters(cmd);
+                var i = 0;
+                foreach (SqlParameter parameter in cmd.Parameters)
+                {
+                    if (parameter.Direction == ParameterDirection.ReturnValue)
+                    {
+                        continue;
+                    }
+                    parameter.Value = values != null && i < values.Length ? values[i] ?? System.DBNull.Value : System.DBNull.Value;
+                    i++;
+                }
+                return cmd.ExecuteNonQuery();
+            }
+        }
     }
 }

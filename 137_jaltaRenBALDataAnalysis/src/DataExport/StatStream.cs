@@ -227,7 +227,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
             int eventType;
             // Shift records use 0 for event-based and 2 for any other type. The interval overload
             // uses 1 and 3, so all four codes stay distinct.
-            if (agentShift.ReportingType == EventReportingType.EventBased)
+            if (agentShift.ReportingType == AgentShift.ShiftReportingType.EventBased)
                 eventType = 0;
             else
                 eventType = 2;
@@ -241,7 +241,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         protected int GetEventType(AgentShiftInterval agentShift)
         {
             int eventType;
-            if (agentShift.ReportingType == EventReportingType.EventBased)
+            if (agentShift.ReportingType == AgentShift.ShiftReportingType.EventBased)
                 eventType = 1;
             else
                 eventType = 3;

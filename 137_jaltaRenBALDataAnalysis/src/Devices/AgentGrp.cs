@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Statistics;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Framework.Common.Logging;
 

@@ -41,7 +41,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                 {
                     // Only current, voice-capable, non-management nodes are collected; nodes
                     // unknown to the device manager are skipped.
-                    if (!r.IsHistorical && MediaTypeHelper.IsVoiceMedia(r.NodeType) && (r.NodeType != NodeTypes.ManagementNode))
+                    if (!r.IsHistorical && MediaTypeHelper.IsVoiceMedia((NodeTypes)r.NodeType) && ((NodeTypes)r.NodeType != NodeTypes.ManagementNode))
                     {
                         MediaServer med = DeviceManager.GetMedia(r.NodeID.ToString());
                         if (med != null)

@@ -1133,6 +1133,65 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             return trunk;
         }
 
+        private readonly Dictionary<string, IQPort> m_IQPorts = new Dictionary<string, IQPort>();
+        private readonly Dictionary<string, IQLayer> m_IQLayers = new Dictionary<string, IQLayer>();
+        private readonly Dictionary<string, IQExitCode> m_IQExitCodes = new Dictionary<string, IQExitCode>();
+
+        /// <summary>
+        /// The IQ port, menu layer and exit code that an IQ SMDR record names, by media server and ID
+        /// (an empty media server for exit codes shared by the contact center); GetCreate adds one
+        /// from the stream when none is known, as GetCreateTrunk does.
+        /// </summary>
+        public IQPort GetIQPort(string mediaServer, string iD)
+        {
+            IQPort port;
+            m_IQPorts.TryGetValue(DeviceHelper.MakeKey(mediaServer, iD), out port);
+            return port;
+        }
+
+        public IQPort GetCreateIQPort(string mediaServer, string iD)
+        {
+            IQPort port = GetIQPort(mediaServer, iD);
+            if (port == null)
+            {
+                port = new IQPort(Guid.Empty, GetMedia(mediaServer), iD, iD, this as StatisticMgr);
+                port.IsCreatedFromStream = true;
+                m_IQPorts[DeviceHelper.MakeKey(mediaServer, iD)] = port;
+            }
+            return port;
+        }
+
+        public IQLayer GetCreateIQLayer(string mediaServer, string iD)
+        {
+            IQLayer layer;
+            if (!m_IQLayers.TryGetValue(DeviceHelper.MakeKey(mediaServer, iD), out layer))
+            {
+                layer = new IQLayer(Guid.Empty, GetMedia(mediaServer), iD, iD, this as StatisticMgr);
+                layer.IsCreatedFromStream = true;
+                m_IQLayers[DeviceHelper.MakeKey(mediaServer, iD)] = layer;
+            }
+            return layer;
+        }
+
+        public IQExitCode GetIQExitCode(string mediaServer, string iD)
+        {
+            IQExitCode exitCode;
+            m_IQExitCodes.TryGetValue(DeviceHelper.MakeKey(mediaServer, iD), out exitCode);
+            return exitCode;
+        }
+
+        public IQExitCode GetCreateIQExitCode(string mediaServer, string iD)
+        {
+            IQExitCode exitCode = GetIQExitCode(mediaServer, iD);
+            if (exitCode == null)
+            {
+                exitCode = new IQExitCode(Guid.Empty, GetMedia(mediaServer), iD, iD, this as StatisticMgr);
+                exitCode.IsCreatedFromStream = true;
+                m_IQExitCodes[DeviceHelper.MakeKey(mediaServer, iD)] = exitCode;
+            }
+            return exitCode;
+        }
+
         public TrunkGrp GetCreateTrunkGrp(string mediaServer, string iD)
         {
             TrunkGrp trunkGrp = GetTrunkGrp(mediaServer, iD);

@@ -154,7 +154,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         {
             ExtensionNow.RecoverState(data);
 
-            IsDND = (data.EventState == (int)DeviceStates.DND);
+            IsDND = (data.EventState == (int)AgentStates.DND);
             InService = data.InService;
         }
 

@@ -9,7 +9,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Tools;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port;
 using Logger = jaltaRen.Framework.Common.Logging.Logger;
 
 namespace jaltaRen.BAL.DataAnalysis.Devices

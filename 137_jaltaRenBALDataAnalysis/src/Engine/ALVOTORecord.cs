@@ -520,7 +520,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
         private bool ValidateParser()
         {
-            return (m_Parser.LastError == RalriDex.NoError);
+            return (m_Parser.LastError == ALVOTOParserErrors.NoError);
         }
 
         /// <summary>

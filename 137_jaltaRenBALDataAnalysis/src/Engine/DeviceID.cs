@@ -8,6 +8,12 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         {
         }
 
+        /// <summary>
+        /// The shared agent queue placeholder (an Elderix 'P' queue ID) that an ACD record
+        /// falls back to when it names no queue.
+        /// </summary>
+        public const string QUEUE_FOR_AGENT_P0000 = "P0000";
+
 		/// <summary>
 		/// Validates a queue ID. 
 		/// </summary>

@@ -224,7 +224,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 // If the agent field is blank or there is no manager, this returns whatever
                 // m_Agent already held, which is null after Init.
-                this.m_Agent = this.m_DeviceMgr.GetAgent(this.m_MediaServer.ID, this.m_Parser.Agent);
+                this.m_Agent = this.m_DeviceMgr.GetAgentByReportingDN(this.m_MediaServer.ID, this.m_Parser.Agent);
             }
 
             return this.m_Agent;

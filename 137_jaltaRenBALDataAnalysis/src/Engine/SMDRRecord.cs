@@ -1593,7 +1593,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 // The previous-record link is mirrored into the reorder buffer's pre-linking log
                 // only while the buffer is active and only for SX2KSMDRRecord instances. Clearing
                 // the link with null updates the field but never reaches that log.
-                if (Sequencer.SMDRReorderBuffer.BufferMode == Sequencer.BufferMode.Active)
+                if (Sequencer.SMDRReorderBuffer.BufferMode == Sequencer.ReorderBufferMode.Prelink)
                 {
                     if (this is SX2KSMDRRecord)
                     {

@@ -1230,19 +1230,19 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 m_LastError = ACDParserReturnCodes.RecordNotACDRTFormat;
                 return false;
             }
-            if (jaltaRen.CallControl.VWMService.VWM.GetIsVWMEvent(record))
+            if (jaltaRen.BAL.DataAnalysis.VWM.GetIsVWMEvent(record))
             {
                 // VWMData is not reset by Init, so a value left from an earlier record is reused
                 // rather than reparsed.
                 if (VWMData == null)
-                     VWMData = jaltaRen.CallControl.VWMService.VWM.ParseRecord(record);
+                     VWMData = jaltaRen.BAL.DataAnalysis.VWM.ParseRecord(record);
                 
                 if (VWMData != null)
                 {
                     // The VWM timestamp is UTC and is converted to local time, so the record time
                     // lines up with the switch's local HHMMSS records. Only the hour, minute and
                     // second are kept.
-                    setRecordTime(jaltaRen.CallControl.VWMService.VWM.GetTimeStampUTC(VWMData).ToLocalTime());
+                    setRecordTime(jaltaRen.BAL.DataAnalysis.VWM.GetTimeStampUTC(VWMData).ToLocalTime());
                     IsVWMEvent = true;
                 }
                 m_LastError = ACDParserReturnCodes.RecordNotACDRTFormat;

@@ -77,7 +77,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             {
                 return string.IsNullOrEmpty(MyConversationEvent.MKBCode)
                     ? null
-                    : DeviceMgr.GetMKBCode(MyConversationEvent.MKBCode);
+                    : DeviceMgr.GetMKBCode(MyConversationEvent.MKBCode, Media != null ? Media.FKSite : Guid.Empty);
             }
         }
 
@@ -87,7 +87,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
             {
                 return string.IsNullOrEmpty(MyConversationEvent.DNDCode)
                     ? null
-                    : DeviceMgr.GetDNDCode(MyConversationEvent.DNDCode);
+                    : DeviceMgr.GetDNDCode(MyConversationEvent.DNDCode, Media != null ? Media.FKSite : Guid.Empty);
             }
         }
 
@@ -151,7 +151,7 @@ namespace jaltaRen.BAL.DataAnalysis.Event
         }
 
         public AgnConvEvent(global::Elderix.PlatformGateway.Messaging.ConversationEvent message, StatisticMgr deviceMgr, string mediaId)
-            : base(deviceMgr, mediaId)
+            : base(message, deviceMgr, mediaId)
         {
             MyConversationEvent = message;
 

@@ -280,7 +280,8 @@ namespace jaltaRen.BAL.DataAnalysis.FtpCollector
 
 		protected void SetEnterpriseComputerName()
 		{
-			m_computerName = (string)BAL.Registry.GetValue(REGKEY_MEDIASERVERS, REG_ENTERPRISE_COMPUTER_NAME, null);
+			Microsoft.Win32.RegistryKey key = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, REGKEY_MEDIASERVERS);
+			m_computerName = (string)(key == null ? null : key.GetValue(REG_ENTERPRISE_COMPUTER_NAME, null));
 		}
 
 		protected static void VerifyWarningFileExists()

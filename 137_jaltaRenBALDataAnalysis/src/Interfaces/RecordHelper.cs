@@ -74,6 +74,22 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		}
 
 		/// <summary>
+		/// Returns true if the record is an IQ (intelligent queue) ACD record
+		/// </summary>
+		public static bool IsIQACD(this IRecord record)
+		{
+			return (record as IQACDRecord) != null;
+		}
+
+		/// <summary>
+		/// Returns true if the record is an IQ (intelligent queue) SMDR record
+		/// </summary>
+		public static bool IsIQSMDR(this IRecord record)
+		{
+			return (record as IQSMDRRecord) != null;
+		}
+
+		/// <summary>
 		/// Returns true if the record is of type SMDRRecord
 		/// </summary>
 		/// <param name="record">Record in question</param>

@@ -634,7 +634,8 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                 IReplayEvents ile = m_Replay;
 
                 //open the endpoint with the given dates (i.e. specific dates for specific medias)
-                if (m_Replay.OpenSelectMedia(mediaIDs, dates, streamType))
+                // The inspector's stream kinds (ACD, SMDR, both) are the replay's ACD, SMDR, ACDandSMDR.
+                if (m_Replay.OpenSelectMedia(mediaIDs, dates, (jaltaRen.BAL.DataAnalysis.StreamTypes)((int)streamType + 1)))
                 {
                     // These listeners are added each time an open succeeds. The handler
                     // registrations are not removed anywhere in this class.
@@ -1459,7 +1460,7 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
             ActivateFeatureEvent activeFeatureEvent = evt as ActivateFeatureEvent;
             // Only reset-reseize features are recorded; the state then picks function code 300 or
             // 301.
-            if ((null == activeFeatureEvent) || (FeatureType.ResetReseizeTimer != activeFeatureEvent.FeatureType))
+            if ((null == activeFeatureEvent) || (ActivateFeatureType.ReseizeTimerFeature != activeFeatureEvent.FeatureType))
             {
                 return;
             }

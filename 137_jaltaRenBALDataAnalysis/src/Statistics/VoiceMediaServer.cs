@@ -1723,7 +1723,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
             ACDAgentFeatureEvent loginFailuresDueToLicenseViolation = evt as ACDAgentFeatureEvent;
             // A flexible-agent feature event is the license-failure login case.
-            if (loginFailuresDueToLicenseViolation != null && loginFailuresDueToLicenseViolation.FeatureType == jaltaRen.CallControl.Events.FeatureType.FlexibleAgentFeature)
+            if (loginFailuresDueToLicenseViolation != null && loginFailuresDueToLicenseViolation.FeatureType == jaltaRen.CallControl.Events.AgentFeatureType.ACD2LoginNoLicensesFeature)
             {
                 RaiseEventOnLoginFailureDueToLicenses(agent, true);
             }
@@ -1770,7 +1770,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 case EventType.OutOfServiceEvent:
                     // Only transitions are acted on. A failure while already down or a restore
                     // while already up is ignored.
-                    if (((OutOfServiceEvent)evt).EventCause == OutOfServiceCause.ControllerCommsFailed && m_MitaiCommsControllerUp == true)
+                    if (((OutOfServiceEvent)evt).EventCause == OutServiceCause.ControllerCommsFailed && m_MitaiCommsControllerUp == true)
                         SetCommsControllerState(false, evt.DN, evt.ToString());
                     break;
 
@@ -1919,8 +1919,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                     // Agent retrieves carry empty caller information; clear it out so that the
                     // latest actual call data is kept on the stat objects.
-                    if (callRetrieved.EventCause == CallRetrievedCause.AgentSameLine ||
-                        callRetrieved.EventCause == CallRetrievedCause.AgentDiffLine)
+                    if (callRetrieved.EventCause == CallRetreivedCause.AgentSameLine ||
+                        callRetrieved.EventCause == CallRetreivedCause.AgentDiffLine)
                     {
                         if (cidCallerName == string.Empty) cidCallerName = null;
                         if (cidCallerNumber == string.Empty) cidCallerNumber = null;
@@ -1932,12 +1932,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     break;
 
                 case EventType.ForwardFeatureEvent:
-                    if (((ForwardFeatureEvent)evt).FeatureType != FeatureType.CallForwarding)
+                    if (((ForwardFeatureEvent)evt).FeatureType != CallForwardFeatureType.CallForwarding)
                         setCallInfo = false;
                     break;
 
                 case EventType.ActivateFeatureEvent:
-                    if (((ActivateFeatureEvent)evt).FeatureType != FeatureType.MKB)
+                    if (((ActivateFeatureEvent)evt).FeatureType != ActivateFeatureType.MakeBusyFeature)
                         setCallInfo = false;
                     break;
 
@@ -2179,7 +2179,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                                 
                                 // A retrieve on a different line forces the state only when this
                                 // extension's agent put the call on hold.
-                                if (ec.EventCause != CallRetrievedCause.AgentSameLine)
+                                if (ec.EventCause != CallRetreivedCause.AgentSameLine)
                                 {
                                     // Retrieving from hold is accurate when the agent initiated the hold.
                                     if (extn.AssocAgent != null && (initiator.Key == extn.AssocAgent.ID))
@@ -2440,7 +2440,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                         case EventType.CallRetrievedEvent:
                             CallRetrievedEvent callRetrieved = (CallRetrievedEvent)callControlEvent;
                             // Only local same-line retrieves reopen the held line.
-                            if (callRetrieved.EventCause == CallRetrievedCause.AgentSameLine && callRetrieved.EventState.Equals(EventState.Local))
+                            if (callRetrieved.EventCause == CallRetreivedCause.AgentSameLine && callRetrieved.EventState.Equals(EventState.Local))
                             {
                                 // This applies to supervisor or monitor where supervisor presses page button
                                 extension.RetrieveHold(callRetrieved.EventTime, extension.GetOverridingLine());
@@ -2633,8 +2633,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
 
                         if (featureEvt != null)
                         {
-                            if (featureEvt.FeatureType == jaltaRen.CallControl.Events.FeatureType.MKB ||
-                                featureEvt.FeatureType == jaltaRen.CallControl.Events.FeatureType.DND)
+                            if (featureEvt.FeatureType == jaltaRen.CallControl.Events.ActivateFeatureType.MakeBusyFeature ||
+                                featureEvt.FeatureType == jaltaRen.CallControl.Events.ActivateFeatureType.DNDFeature)
                             {
                                 return featureEvt;
                             }

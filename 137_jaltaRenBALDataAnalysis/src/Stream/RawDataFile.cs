@@ -297,7 +297,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
                         foreach (jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.tblEnterpriseConfig_NodeRow nodeRow in Devices.Global.YoursiteDS.tblEnterpriseConfig_Node.Rows)
                         {
 
-                            if (mediaID.Equals(nodeRow.NodeID.ToString()) && MediaTypeHelper.IsVWMMedia(nodeRow.NodeType))
+                            if (mediaID.Equals(nodeRow.NodeID.ToString()) && MediaTypeHelper.IsVWMMedia((NodeTypes)nodeRow.NodeType))
                             {
                                 nodeExists = false;
                                 break;
@@ -472,7 +472,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
                 FileInfo fileInf = new FileInfo(regFullFilename);
 
                 ZipOutputStream zipOutStream = null;
-                FileStream fileStream = null;
+                System.IO.FileStream fileStream = null;
 
                 try
                 {
@@ -483,7 +483,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
                     zipOutStream.SetLevel(5);      // 0 - store only to 9 - means best compression
 
                     // Open the file as a stream
-                    fileStream = new FileStream(fileInf.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    fileStream = new System.IO.FileStream(fileInf.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     byte[] fileBytes = new byte[fileStream.Length];
 
                     // Read the file's contents into the buffer
@@ -790,7 +790,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
 
 
 
-            FileStream myStream = null;
+            System.IO.FileStream myStream = null;
             bool bSuccess = false;
             try
             {
@@ -1124,7 +1124,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
 		        }
 		        else if (File.Exists(regFullFilename))
 		        {
-		            streamReader = new StreamReader(new FileStream(regFullFilename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), System.Text.Encoding.ASCII);
+		            streamReader = new StreamReader(new System.IO.FileStream(regFullFilename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), System.Text.Encoding.ASCII);
 		            if (streamReader != null) 
 		            {
 		                m_Filename = regFullFilename;

@@ -48,6 +48,53 @@ namespace jaltaRen.BAL
         }
 
         /// <summary>
+        /// The switches whose ACD and SMDR streams come in the SX-200 format.
+        /// </summary>
+        public static bool IsMediaAcceptingSX200Stream(this NodeTypes nodeType)
+        {
+            switch (nodeType)
+            {
+                case NodeTypes.SX200ACD:
+                case NodeTypes.SX200ACDwithRealTime:
+                case NodeTypes.SX200Lite:
+                case NodeTypes.SX200MediaServer:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// The switches whose ACD and SMDR streams come in the SX-2000 format (SX-2000 and 3300 ICP).
+        /// </summary>
+        public static bool IsMediaAcceptingSX2KStream(this NodeTypes nodeType)
+        {
+            switch (nodeType)
+            {
+                case NodeTypes.SX2000ACD:
+                case NodeTypes.SX2000UCD:
+                case NodeTypes.SX2000withMiTAI:
+                case NodeTypes.ICP3300:
+                case NodeTypes.ICP3300withMiTAI:
+                case NodeTypes.SX2000UCDLite:
+                case NodeTypes.SX2000Lite:
+                case NodeTypes.SX2000MiTAILite:
+                case NodeTypes.ThreeThreeHundredICPMiTAI:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// The intelligent queue (IQ) media server.
+        /// </summary>
+        public static bool IsIQMedia(this NodeTypes nodeType)
+        {
+            return nodeType == NodeTypes.IQ;
+        }
+
+        /// <summary>
         /// Voice off the monitored switches: SIP.
         /// </summary>
         public static bool IsOffboardMedia(this NodeTypes nodeType)

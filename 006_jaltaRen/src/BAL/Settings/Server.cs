@@ -19,6 +19,15 @@ namespace jaltaRen.BAL.Settings
 			set { Set("Installed", value); }
 		}
 
+		/// <summary>
+		/// Whether an idle event that arrives for a line in its PF work timer is ignored (VoiceExtn).
+		/// </summary>
+		public static bool IgnoreOrphanedIdleDuringWorktimer
+		{
+			get { return Convert.ToBoolean(Common.GetValue(c_SERVER_REGISTRY_SUBKEY, "IgnoreOrphanedIdleDuringWorktimer", false)); }
+			set { Set("IgnoreOrphanedIdleDuringWorktimer", value); }
+		}
+
 		public static string InstallDir { get { return Get("InstallDir"); } set { Set("InstallDir", value); } }
 		public static string ConnectionString { get { return Get("ConnectionString"); } set { Set("ConnectionString", value); } }
 		public static string MCCConnectionString { get { return Get("MCCConnectionString"); } set { Set("MCCConnectionString", value); } }

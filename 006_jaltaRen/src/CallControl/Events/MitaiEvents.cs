@@ -32,7 +32,8 @@ namespace jaltaRen.CallControl.Events
 		ReseizeTimerFeature = 1012,
 		ACDAgentFeature = 1100,
 		ACDAgentBlockedFeature = 1101,
-		ACD2LoginNoLicensesFeature = 1102
+		ACD2LoginNoLicensesFeature = 1102,
+		HotDesking = 1103
 	}
 
 	public enum AgentFeatureType
@@ -75,6 +76,7 @@ namespace jaltaRen.CallControl.Events
 		Reorder = 386,
 		NormalWorktimerState = 387,
 		CallsPlanMaximumCopyOperationsrLimitExceeded = 388,
+		CallCancelled = 389,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -216,7 +218,8 @@ namespace jaltaRen.CallControl.Events
         CallForwardNoAnswerInternalFeature = 1203,
         CallForwardNoAnswerExternalFeature = 1204,
         CallForwardNoAnswerBusyFeature = 1205,
-        CallFowardAllModesFeature = 1206
+        CallFowardAllModesFeature = 1206,
+        CallForwarding = 1207
     }
 
 	public enum CallHeldCause
@@ -245,6 +248,8 @@ namespace jaltaRen.CallControl.Events
 		Consultation = 164,
 		Conference = 165,
 		SuperviseLast = 166,
+		REASON_FORWARD = 167,
+		LCA_FOLLOWROUTE = 168,
 	}
 
 	public enum CallQueuedCause
@@ -255,6 +260,7 @@ namespace jaltaRen.CallControl.Events
 		TransferToBusy = 173,
 		ReplacingLocalCallId = 174,
 		CppWaitTimeout = 175,
+		Callback = 176,
 	}
 
 	public enum CallReceivedCause
@@ -290,6 +296,8 @@ namespace jaltaRen.CallControl.Events
         NightCall = 644,
         HuntGroupOptionPresent = 645,
         RecallingAgent = 646,
+        SATISFACTION_RECEIVED = 647,
+        EC_CONFERENCE = 648,
 	}
 
 	public enum CallRetreivedCause
@@ -301,7 +309,12 @@ namespace jaltaRen.CallControl.Events
 		Retrieve = 229,
 		AlternateCallInvoked = 226,
 		ConfRetrieveInvoked = 437,
-		RetrieveInvoked = 234
+		RetrieveInvoked = 234,
+		Consultation = 438,
+		Reconnect = 439,
+		Normal = 440,
+		AgentSameLine = 441,
+		AgentDiffLine = 442,
 	}
 
 	/// <summary>
@@ -342,7 +355,8 @@ namespace jaltaRen.CallControl.Events
 		/// </summary>
 		ConsHold = 133,
 		HardHold = 137,
-		TransferInvoked = 238
+		TransferInvoked = 238,
+		BlindTransfer = 239,
 	}
 
 	public enum CallingLineCategory
@@ -410,6 +424,8 @@ namespace jaltaRen.CallControl.Events
 	    RphEC = 449,
 	    NormalLogoutWorktimer = 450,
 	    RphQC = 451,
+		FailOverReset = 452,
+		EC_CALLBACK = 453,
 	}
 
 	public enum DeviceType
@@ -997,7 +1013,8 @@ namespace jaltaRen.CallControl.Events
 	{
 		NilCause = 0,
 		DeviceInService = 270,
-		ControllerCommsRestored = 524
+		ControllerCommsRestored = 524,
+		FALLBACK = 525,
 	}
 
 	public enum MonitorSetCause
@@ -1062,7 +1079,8 @@ namespace jaltaRen.CallControl.Events
 		/// <summary>
 		/// 520 is also ControllerCommsFailed in MonitorSetCause and ResilientDeviceCause.
 		/// </summary>
-		ControllerCommsFailed = 520
+		ControllerCommsFailed = 520,
+		FAILOVER = 521,
 	}
 
 	public enum PathEventCause
@@ -1193,7 +1211,9 @@ namespace jaltaRen.CallControl.Events
 		ControllerCommsRestored = 524,
 		SecondaryControllerCommsFailed = 528,
 		SecondaryMonitorSet = 516,
-		RedirectedHandoff = 532
+		RedirectedHandoff = 532,
+		FailoverToAlternate = 533,
+		RecoverFromAlternate = 534,
 	}
 
 	public enum RoutingDeviceCause

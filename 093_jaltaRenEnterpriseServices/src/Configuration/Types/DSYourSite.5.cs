@@ -539,6 +539,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 base.Columns.Add(this.columnModifiedByClientId);
                 this.columnIsDefault = new global::System.Data.DataColumn("IsDefault", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnIsDefault);
+                base.Columns.Add(new global::System.Data.DataColumn("Presence", typeof(int), null, global::System.Data.MappingType.Element));
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("tblConfig_AgentGroupMembers_pk_constraint", new global::System.Data.DataColumn[] {
                                 this.columnPkey}, true));
                 this.columnPkey.AllowDBNull = false;

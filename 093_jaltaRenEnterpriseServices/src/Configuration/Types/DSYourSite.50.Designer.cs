@@ -416,6 +416,19 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                     base(rb) {
                 this.tabletblConfig_MakeBusyReasonCode = ((tblConfig_MakeBusyReasonCodeDataTable)(this.Table));
             }
+
+            public System.Guid FKSite {
+                get {
+                    return ((global::System.Guid)(this[this.tabletblConfig_MakeBusyReasonCode.FKSiteColumn]));
+                }
+                set {
+                    this[this.tabletblConfig_MakeBusyReasonCode.FKSiteColumn] = value;
+                }
+            }
+
+            public bool IsFKSiteNull() {
+                return this.IsNull(this.tabletblConfig_MakeBusyReasonCode.FKSiteColumn);
+            }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.Guid Pkey {

@@ -337,12 +337,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                 // the extension.
                 case CallEventType.MiTaiExtCallReceived:
                 {
-                    primaryDevice = m_Agent ?? m_Extension;
+                    primaryDevice = (Device)m_Agent ?? m_Extension;
                     break;
                 }
                 case CallEventType.MiTaiCallDiverted:
                 {
-                    primaryDevice = m_Agent ?? m_Extension;
+                    primaryDevice = (Device)m_Agent ?? m_Extension;
                     break;
                 }
                 case CallEventType.CallEstablishedAtExtension:
@@ -417,7 +417,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                         SMDRCallEvent matchedSMDREvent = this.CallInfo.FindMatchedSMDRCallEvent(this);
                         if (matchedSMDREvent != null)
                         {
-                            primaryDevice = matchedSMDREvent.GetExternalParty(m_Agent ?? m_Extension);
+                            primaryDevice = matchedSMDREvent.GetExternalParty((Device)m_Agent ?? m_Extension);
                         }
                     }
 

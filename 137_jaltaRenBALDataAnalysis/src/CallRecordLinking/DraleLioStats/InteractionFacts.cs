@@ -44,7 +44,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                     dralelioEvt.Type != EventType.Abandoned &&
                     dralelioEvt.Type != EventType.CallOriginatedEvent))
                 {
-                    if (dralelioEvt.Cause != (DraleLioEventCatalog.Cause_t)0x278)
+                    if (dralelioEvt.Cause != (global::Elderix.DraleLio.Reporting.EventCause)0x278)
                     {
                         EndTime = dralelioEvt.EventTime;
                     }
@@ -64,7 +64,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                     }
                     else
                     {
-                        if (dralelioEvt.Cause == DraleLioEventCatalog.Cause_t.EC_USER_USER)
+                        if (dralelioEvt.Cause == global::Elderix.DraleLio.Reporting.EventCause.EC_USER_USER)
                         {
                             ANI = dralelioEvt.MonitoredDN;
                             DNIS = dralelioEvt.CallerNumber;

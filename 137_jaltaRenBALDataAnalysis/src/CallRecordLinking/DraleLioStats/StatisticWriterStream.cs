@@ -573,7 +573,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
             // Audio/Video Mixer events are only of use on the AVM so don't filing them in the miccrawreporting event table as they are not useful to other reports
             bool bRetVal = true;
 
-            if (rawEvent.FeatureType == eFeatureType.MCDMIX)
+            if (rawEvent.FeatureType == global::Elderix.DraleLio.Reporting.FeatureType.MCDMIX)
             {
                 bRetVal = false;
             }
@@ -957,7 +957,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                     m_Streams.Remove(file);
 
                     //Ensure we close our reader before trying to delete from an exception or otherwise
-                    using (var reader = PFDataReader.CreateDataReader(Server.InstallDir.EndsWith(@"\") ? Server.InstallDir + m_dataFilesFolder : Server.InstallDir + @"\" + m_dataFilesFolder, file))
+                    using (var reader = PFDataReader.CreateDataReader(BAL.Settings.Server.InstallDir.EndsWith(@"\") ? BAL.Settings.Server.InstallDir + m_dataFilesFolder : BAL.Settings.Server.InstallDir + @"\" + m_dataFilesFolder, file))
                     {
                         // KeepNulls stores NULL for null fields rather than the column default. A
                         // timeout of 0 means no timeout. Rows are sent in batches of 5000, so a
@@ -996,7 +996,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 // Files go in a Summarize folder under the install directory. A separator is added
                 // only when the install path lacks a trailing backslash, e.g. "C:\App" becomes
                 // "C:\App\Summarize\".
-                string filesPath = Server.InstallDir.EndsWith(@"\") ? Server.InstallDir + m_dataFilesFolder : Server.InstallDir + @"\" + m_dataFilesFolder;
+                string filesPath = BAL.Settings.Server.InstallDir.EndsWith(@"\") ? BAL.Settings.Server.InstallDir + m_dataFilesFolder : BAL.Settings.Server.InstallDir + @"\" + m_dataFilesFolder;
                 if (!Directory.Exists(filesPath))
                 {
                     Directory.CreateDirectory(filesPath);

@@ -217,7 +217,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine.Oranda
             ExtractNonIdleInfo();
             m_IdleModifierChar = _deserializer.IdleModifier;
             m_IdleModifier = GetIdleAgentModifier(m_IdleModifierChar);
-            if (m_IdleModifier == IdleAgentModifier.Unknown)
+            if (m_IdleModifier == Interfaces.IdleAgentModifier.Unknown)
             {
                 throw new OrandaAcdParserException(string.Format("Unable to determine Idle modifier - Modifier char:[{0}]", m_IdleModifierChar), ACDParserReturnCodes.BadDataField);
             }

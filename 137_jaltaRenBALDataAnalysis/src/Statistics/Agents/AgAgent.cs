@@ -1,3 +1,4 @@
+using PbxType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Logging;
 using System;

@@ -371,7 +371,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 item.TimeOfferedToAgent = result3;
                 if (m_agent is ConvAgent)
                 {
-                    var line = (m_agent as ConvAgent).GetLine(call.UniqueID.ToString(), create: false);
+                    var line = (m_agent as ConvAgent).GetLine(call.UniqueID.ToString(), audit: false);
                     if (line != null)
                     {
                         // Records the agent's own leg: the other leg when this item is the line's
@@ -481,7 +481,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // count plus a label, for example "3-" followed by the label.
             if (call.IsConference && call.CallInfoParticipants.Count > 2)
             {
-                item.ToName = (item.ToAddress = (item.FromName = (item.FromAddress = $"{call.CallInfoParticipants.Count}-{Resources.PartyConf}")));
+                item.ToName = (item.ToAddress = (item.FromName = (item.FromAddress = $"{call.CallInfoParticipants.Count}-{Properties.Resources.PartyConf}")));
             }
             item.ClientInfo = ConvMetadata.CreateXMLDataFromKeyValueData(callInfoMap);
             if (item.ClientInfo == null)

@@ -29,7 +29,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 		public enum ShiftReportingType
 		{
 			Traditional,
-			Presence
+			Presence,
+			EventBased = 2,
 		}
 
 		#endregion

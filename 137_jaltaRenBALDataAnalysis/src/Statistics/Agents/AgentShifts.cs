@@ -801,7 +801,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             return GetPegCount(m_RingingPegCounts, line);
         }
 
-        public void SetRingingPegCount(int line, bool pegCount)
+        public void SetRingingPegCount(int line, bool pegCount = true)
         {
             SetPegCount(m_RingingPegCounts, line, pegCount);
         }
@@ -821,7 +821,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             return GetPegCount(m_HoldPegCounts, line);
         }
 
-        public void SetHoldPegCount(int line, bool pegCount)
+        public void SetHoldPegCount(int line, bool pegCount = true)
         {
             SetPegCount(m_HoldPegCounts, line, pegCount);
         }
@@ -831,7 +831,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             return GetPegCount(m_NonACDPegCounts, line);
         }
 
-        public void SetNonACDPegCount(int line, bool pegCount)
+        public void SetNonACDPegCount(int line, bool pegCount = true)
         {
             SetPegCount(m_NonACDPegCounts, line, pegCount);
         }
@@ -841,7 +841,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             return GetPegCount(m_OutPegCounts, line);
         }
 
-        public void SetOutPegCount(int line, bool pegCount)
+        public void SetOutPegCount(int line, bool pegCount = true)
         {
             SetPegCount(m_OutPegCounts, line, pegCount);
         }
@@ -851,7 +851,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             return GetPegCount(m_OutPegDurations, line);
         }
 
-        public void SetOutPegDuration(int line, bool pegCount)
+        public void SetOutPegDuration(int line, bool pegCount = true)
         {
             SetPegCount(m_OutPegDurations, line, pegCount);
         }

@@ -137,7 +137,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             if (!credited)
             {
                 List<ConvMetadata.DequeuedUnansweredData> abandondedForQueue;
-                String assocQueue = call.GetQueueForDevice(Device);
+                Queue assocQueue = call.GetQueueForDevice(Device);
                 if (call.IsAbandonedForQueue(assocQueue, out abandondedForQueue))
                 {
                     // ShouldCreditAbandon keeps a requeued call's queue abandon from being

@@ -284,7 +284,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             // Events are walked from newest to oldest.
             for (int i = cmd.Events.Count - 1; i >= 0; i--)
             {
-                ConversationEvent convEvent = (cmd.Events[i] as ConversationEventData).ConversationEvent;
+                ConvEvent convEvent = (cmd.Events[i] as ConversationEventData).ConversationEvent;
 
                 if (convEvent.IsNative && action != DeviceCtrlActionType.ModifyCallKey)
                 {
@@ -402,7 +402,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 cEvent.EventCause == EventCause.ServiceNotAvailable && cEvent.EventType == EventType.Request &&
                 Employee.Equals(cEvent.GetDeviceByType(DeviceType.MainLine)))
             {
-                if (line != null && line.CurrentLineState.IsOnHold())
+                if (line != null && line.CurrentLineState.IsHoldState())
                 {
                     return true;
                 }

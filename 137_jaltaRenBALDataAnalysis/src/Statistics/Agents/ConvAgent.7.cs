@@ -428,12 +428,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 if (cEvent.DeviceState == DeviceState.TALKING)
                 {
                     cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri,
-                        Elderix.Routing.Workflow.Common.Telephony.TransferringState.TransferCompletionRequested);
+                        global::Elderix.Routing.Workflow.Common.Telephony.TransferringState.TransferCompletionRequested);
                 }
                 else if (cEvent.DeviceState == DeviceState.DIALING)
                 {
                     cEvent.ConversationMetadata.UpdateTransferInitiators(Employee.LineUri,
-                        Elderix.Routing.Workflow.Common.Telephony.TransferringState.Initiated);
+                        global::Elderix.Routing.Workflow.Common.Telephony.TransferringState.TransferInitiated);
                 }
 
                 Inbox.RefreshCallInfo(line.CurrentCall);

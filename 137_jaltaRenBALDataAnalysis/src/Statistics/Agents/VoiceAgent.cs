@@ -710,7 +710,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private bool IsReseizeTimerEvent(BaseCallControlEvent evt)
         {
-            if (evt.EventType == EventType.ACTIVATE_FEATURE_FAIL && (int)(evt as ActivateFeatureEvent).FeatureType == (int)ActivateFeature.RESIZE_TIMER)
+            if (evt.EventType == EventType.ACTIVATE_FEATURE_FAIL && (int)(evt as ActivateFeatureEvent).FeatureType == (int)ActivateFeatureType.ReseizeTimerFeature)
             {
                 return true;
             }
@@ -771,7 +771,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         private void CreditReseizeTimerEvent(BaseCallControlEvent evt)
         {
             ActivateFeatureEvent hotKeyEvt = evt as ActivateFeatureEvent;
-            if ((int)hotKeyEvt.FeatureType == (int)ActivateFeature.RESIZE_TIMER)
+            if ((int)hotKeyEvt.FeatureType == (int)ActivateFeatureType.ReseizeTimerFeature)
             {
                 if (hotKeyEvt.State == FeatureState.CONNECT)
                 {
@@ -1121,7 +1121,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
         /// </summary>
         /// <param name="smdr">The SMDR record.</param>
         /// <param name="tryOutboundFirst">if set to <c>true</c> [try outbound first].</param>
-        internal void UpdateDurationFromACDRTCallComplete(ISMDRRecord smdr, bool tryOutboundFirst)
+        internal void UpdateDurationFromACDRTCallComplete(ISMDRRecord smdr, bool tryOutboundFirst = false)
         {
             VoiceAgentShiftDayTotals vastd = ShiftStats.ShiftDayTotals as VoiceAgentShiftDayTotals;
 

@@ -1,3 +1,4 @@
+using DeviceDomain = jaltaRen.CallControl.Events.DeviceDomain;
 using System;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;

@@ -285,7 +285,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         /// Call with true when not-present starts and false when it ends; a repeated start keeps
         /// the first start time, and an end with no recorded start is ignored.
         /// </summary>
-        public void UpdateNotPresentTime(DateTime time, bool shouldUpdateStartTime)
+        public void UpdateNotPresentTime(DateTime time, bool shouldUpdateStartTime = true)
         {
             if (shouldUpdateStartTime && NotPresentStartTime == DateTime.MinValue)
             {

@@ -93,7 +93,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
         #region Line state transitions
         #region Ringing
-        public void RingingACD(DateTime time, Queue queueDevice)
+        public void RingingACD(DateTime time, Queue queueDevice = null)
         {
             // A repeated ringing event, or a ring on a line that is already talking ACD, is
             // ignored so that the call start time is not reset.
@@ -124,7 +124,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
         }
 
-        public void StopRingingACD(DateTime time, Queue queueDevice)
+        public void StopRingingACD(DateTime time, Queue queueDevice = null)
         {
             if (this.IsRinging)
             {
@@ -390,7 +390,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             this.EndTimeOfCall = time;
         }
 
-        public void ClearLine(DateTime time, bool forceClear, int clearThresholdSecs)
+        public void ClearLine(DateTime time, bool forceClear, int clearThresholdSecs = 0)
         {
 
             if (!LineStateHelper.IsIdle(this.CurrentLineState))

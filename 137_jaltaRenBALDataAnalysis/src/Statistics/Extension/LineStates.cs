@@ -20,5 +20,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         Unknown,
         Initial = 12,
         NotKnown = 13,
+        Not_Monitored = 14,
     }
 }

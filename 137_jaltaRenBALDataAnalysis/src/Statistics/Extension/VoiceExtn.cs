@@ -428,7 +428,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     }
                     else
                     {
-                        if (line.CurrentLineState != AgentStates.Not_Monitored)
+                        if (line.CurrentLineState != LineStates.Not_Monitored)
                         {
                             if (overridingLine.LineNumber == 0)
                             {
@@ -438,7 +438,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                             {
                                 overridingLine = line;
                             }
-                            else if (overridingLine.CurrentLineState == AgentStates.Not_Monitored)
+                            else if (overridingLine.CurrentLineState == LineStates.Not_Monitored)
                             {
                                 overridingLine = line;
                             }
@@ -454,7 +454,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             return overridingLine;
         }
 
-        public void ClearLines(DateTime time, bool forceClear, int clearThresholdSecs)
+        public void ClearLines(DateTime time, bool forceClear, int clearThresholdSecs = 0)
         {
             // Each line is cleared first and then reset, so the reset sees the cleared state.
             // clearThresholdSecs is passed through to ClearLine.
@@ -783,7 +783,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 case EventType.ActivateFeatureEvent:
                     {
                         ActivateFeatureEvent activateFeatureEvent = (ActivateFeatureEvent)evt;
-                        if (activateFeatureEvent.FeatureType == FeatureType.DoNotDisturb)
+                        if (activateFeatureEvent.FeatureType == ActivateFeatureType.DNDFeature)
                         {
                             // Confirmed is also credited, so a changed DND code on an agent takes
                             // effect. CreditActivateFeatureEvent decides between set and remove.
@@ -814,12 +814,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
                         if (resilientDeviceEvent != null)
                         {
-                            if (resilientDeviceEvent.EventCause == CallControl.Events.EventCause.FailoverToAlternate)
+                            if (resilientDeviceEvent.EventCause == ResilientDeviceCause.FailoverToAlternate)
                             {
                                 ActiveMedia = this.SecondaryMediaServer;
                                 ExtensionNow.Dirty = true;
                             }
-                            else if (resilientDeviceEvent.EventCause == CallControl.Events.EventCause.RecoverFromAlternate)
+                            else if (resilientDeviceEvent.EventCause == ResilientDeviceCause.RecoverFromAlternate)
                             {
                                 ActiveMedia = MediaServer;
                                 // After recovery, the base extension of a hot-desk session
@@ -857,7 +857,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
                         // A failover reset finishes any logout that was waiting for the call to
                         // end.
-                        if (devDroppedEvent.EventCause == EventCause.FailOverReset && this.AssocAgent != null && this.AssocAgent.HasPendingLogout)
+                        if (devDroppedEvent.EventCause == DeviceDroppedCause.FailOverReset && this.AssocAgent != null && this.AssocAgent.HasPendingLogout)
                         {
                             this.AssocAgent.LogOut(evt.EventTime);
                         }
@@ -1232,12 +1232,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 return false;
             }
 
-            if (evt.EventType == EventType.ActivateFeatureEvent && ((ActivateFeatureEvent)evt).FeatureType == FeatureType.HotDesking)
+            if (evt.EventType == EventType.ActivateFeatureEvent && ((ActivateFeatureEvent)evt).FeatureType == ActivateFeatureType.HotDesking)
             {
                 return true;
             }
 
-            if (evt.EventType == EventType.HotDeskEvent && ((UserIDFeatureEvent)evt).FeatureType == FeatureType.HotDeskUserID)
+            if (evt.EventType == EventType.HotDeskEvent && ((UserIDFeatureEvent)evt).FeatureType == UserIDFeatureType.HotDeskUserFeature)
             {
                 return true;
             }
@@ -1250,7 +1250,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             if (evt.EventType == EventType.HotDeskEvent)
             {
                 UserIDFeatureEvent userIdEvent = (UserIDFeatureEvent)evt;
-                if (userIdEvent.FeatureType == FeatureType.HotDeskUserID)
+                if (userIdEvent.FeatureType == UserIDFeatureType.HotDeskUserFeature)
                 {
                     // An active user registered from another DN starts a hot-desk session and
                     // records that base extension. Confirmed ends the session.
@@ -1274,7 +1274,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             CallQueuedEvent callQueuedEvent = evt as CallQueuedEvent;
             // Only callback queueing changes state. The call is linked first, and the line is then
             // marked outbound on the internal domain.
-            if (callQueuedEvent != null && callQueuedEvent.EventCause == EventCause.Callback)
+            if (callQueuedEvent != null && callQueuedEvent.EventCause == CallQueuedCause.Callback)
             {
                 LineInfo line = GetOverridingLine();
                 if (line == null)
@@ -1629,7 +1629,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             // A cancelled call that leaves the extension Idle while still Ringing is idled, so the
             // offer does not stay ringing.
             if (loggedInAgent != null && !loggedInAgent.HasPendingLogout && loggedInAgent.LoggedIn &&
-                callClearedEvent.EventCause == EventCause.CallCancelled &&
+                callClearedEvent.EventCause == CallClearedCause.CallCancelled &&
                 GetOverridingState() == AgentStates.Ringing &&
                 callClearedEvent.EventState == EventState.IdleState)
             {
@@ -2379,7 +2379,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
         private void CreditActivateFeatureEvent(ActivateFeatureEvent activateFeatureEvent)
         {
-            if (activateFeatureEvent.FeatureType == FeatureType.DoNotDisturb && ExtensionNow != null)
+            if (activateFeatureEvent.FeatureType == ActivateFeatureType.DNDFeature && ExtensionNow != null)
             {
                 // DND times come from the media's ACD clock rather than the event time, so they
                 // line up with ACD-record DND.
@@ -2561,7 +2561,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                             !miTAIFunctionCode.IsMiTAIAgentLogoutEvent &&
                             !miTAIFunctionCode.IsMiTAIAgentLoginReqEvent)
                         {
-                            if (!BALExtensions.IsPort(this.ExtensionType))
+                            if (!Devices.BALExtensions.IsPort(this.ExtensionType))
                             {
                                 AssocAgent = record.Agent as VoiceAgent;
                                 if (!m_AgentsLoggedInToExtn.ContainsKey(AssocAgent))
@@ -2842,7 +2842,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 return;
             }
 
-            if (GetOverridingState().Equals(jaltaRen.BAL.DataAnalysis.Devices.AgentStates.Available))
+            if (GetOverridingState().Equals(jaltaRen.BAL.DataAnalysis.AgentStates.Available))
             {
                 // After non-compliance, returning to Available does not accept a classification
                 // code.
@@ -4107,7 +4107,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
             if (OnVoiceExtnIsDNDChanged != null)
             {
-                this.OnVoiceExtnIsDNDChanged(this, new VoiceExtnIsDNDChangedEventArgs(isSetting: true));
+                this.OnVoiceExtnIsDNDChanged(this, new VoiceExtnIsDNDChangedEventArgs(isDND: true));
             }
         }
 
@@ -4186,7 +4186,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
             if (OnVoiceExtnIsDNDChanged != null)
             {
-                this.OnVoiceExtnIsDNDChanged(this, new VoiceExtnIsDNDChangedEventArgs(isSetting: false));
+                this.OnVoiceExtnIsDNDChanged(this, new VoiceExtnIsDNDChangedEventArgs(isDND: false));
             }
             // The code is cleared after listeners are notified, so they still see it.
             DNDCode = null;

@@ -173,7 +173,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
             var voiceExtn = Device as VoiceExtn;
             if (voiceExtn != null)
             {
-                if (data.EventState == AgentStates.None)
+                if ((AgentStates)data.EventState == AgentStates.None)
                 {
                     // If state is none, use data that's already in memory
                     return;

@@ -80,7 +80,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
 						return false;
 					}
 				}
-				else if (mccRecord.Agent != null && mccRecord.Media.NodeType == jaltaRen.BAL.NodeTypes.MCC && mccRecord.Media.CloudlinkEnabled && mccRecord.Agent.GetOverridingState() == jaltaRen.BAL.DataAnalysis.Devices.AgentStates.LoggedOut && mccRecord.IsCompleted)
+				else if (mccRecord.Agent != null && mccRecord.Media.NodeType == jaltaRen.BAL.NodeTypes.MCC && mccRecord.Media.CloudlinkEnabled && mccRecord.Agent.GetOverridingState() == jaltaRen.BAL.DataAnalysis.AgentStates.LoggedOut && mccRecord.IsCompleted)
 				{
 					jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Debug, "Received duplicate event : {0}", new object[]
 					{

@@ -173,7 +173,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                     
                     // Only an out-of-service event caused by failover marks the group as failed,
                     // and only a fallback in-service event clears that mark.
-                    if (outOfSerivceEvent != null && outOfSerivceEvent.EventCause == OutOfServiceEvent.Cause.FAILOVER)
+                    if (outOfSerivceEvent != null && outOfSerivceEvent.EventCause == OutServiceCause.FAILOVER)
                     {
                         DeviceManager.AddRingGroupToFailed(this);
                     }
@@ -182,7 +182,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                 case EventType.GroupInService:
                     var inServiceEvent = callControlEvent as InServiceEvent;
                     
-                    if (inServiceEvent != null && inServiceEvent.EventCause == InServiceEvent.Cause.FALLBACK)
+                    if (inServiceEvent != null && inServiceEvent.EventCause == InServiceCause.FALLBACK)
                     {
                         DeviceManager.RemoveRingGroupFromFailed(this);
                     }

@@ -498,6 +498,35 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsQueueGrp
         }//public void CalculateCallAndLongestWaitingData()
 
         /// <summary>
+        /// Calls waiting across the group: the sum of the member queues' calls waiting.
+        /// </summary>
+        protected int CalculateCW()
+        {
+            int cw = 0;
+            foreach (jaltaRen.BAL.DataAnalysis.Devices.Queue queue in this.m_QueueGroup.Queues.Values)
+            {
+                cw += queue.QueueNow.CW;
+            }
+            return cw;
+        }
+
+        /// <summary>
+        /// Longest waiting across the group: the largest LW among member queues with calls waiting.
+        /// </summary>
+        protected int CalculateLW()
+        {
+            int lw = 0;
+            foreach (jaltaRen.BAL.DataAnalysis.Devices.Queue queue in this.m_QueueGroup.Queues.Values)
+            {
+                if (queue.QueueNow.CW > 0 && queue.QueueNow.LW > lw)
+                {
+                    lw = queue.QueueNow.LW;
+                }
+            }
+            return lw;
+        }
+
+        /// <summary>
         /// Calculates if a group is currently all in IVR state
         /// </summary>
         public void CalculateIsGroupIVRState()

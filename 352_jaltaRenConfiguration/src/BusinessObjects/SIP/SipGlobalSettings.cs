@@ -57,5 +57,6 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         GenericSipServer = 30,
         Avaya232 = 31,
         Calisma = 32,
+        AlcatelAdvancedACD = 33,
     }
 }

@@ -246,6 +246,9 @@ namespace Elderix.DraleLio.Reporting
         OutOfService = 703,
         AgentsReply = 704,
         CustomerFollowUp = 705,
+        EC_USER_USER = 706,
+        BlindTransferCancelled = 707,
+        NewExternalCall = 708,
     }
 
     /// <summary>
@@ -289,6 +292,7 @@ namespace Elderix.DraleLio.Reporting
         LoginLogout = 1303,
         CallForwarding = 1304,
         MKB = 1305,
+        MCDMIX = 1306,
     }
 
     /// <summary>

@@ -202,14 +202,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                                 // First leg dispatched, set leg as the ring group lead-in.
                                 if (wDevice.QueueInteractionKey == Guid.Empty)
                                 {
-                                    ((wDevice as MiTAIDeviceFacts).SetQueueInteractonID(qFact));
+                                    (wDevice as MiTAIDeviceFacts).SetQueueInteractonID(qFact);
                                 }
                             }
 
 							// If queued device was transferred to ring group, update flag.
 							if (DeviceFacts.ContainsKey(dralelioEvt.WaitingDevice))
 							{
-								((qFact as MiTAIQueueFacts).SetIsTransferFromExtension(dralelioEvt.WaitingDevice));
+								(qFact as MiTAIQueueFacts).SetIsTransferFromExtension(dralelioEvt.WaitingDevice);
 							}
 							CustomerFacts.DispatchDraleLioEvent(dralelioEvt);
 
@@ -2223,7 +2223,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                             (dFact != null) ? dFact.NodeID : 0);
 
                         // Check to see if it's a classification code in the Portal.
-                        AccCode acc = DeviceMgr.GetAccCode(dralelioEvt.Code);
+                        AccCode acc = DeviceMgr.GetAccCode(dralelioEvt.Code, Guid.Empty);
                         if (acc != null)
                         {
                             tClassFact.SetIsClassificationCode(acc.IsClassificationCode);
@@ -3257,7 +3257,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                                 var newRoot = mergedRingGroups.FirstOrDefault(x => (x.Value as MiTAIQueueFacts).PreMergedQueueInteraction.Contains(dFact.Value.QueueInteractionKey)).Value;
                                 if (newRoot != null)
                                 {
-                                    ((DeviceFacts[mitaiDevice.DeviceID][dFact.Key] as MiTAIDeviceFacts).OverrideQueueInteractonID(newRoot.QueueInteractionKey));
+                                    (DeviceFacts[mitaiDevice.DeviceID][dFact.Key] as MiTAIDeviceFacts).OverrideQueueInteractonID(newRoot.QueueInteractionKey);
                                 }
                             }
                         }

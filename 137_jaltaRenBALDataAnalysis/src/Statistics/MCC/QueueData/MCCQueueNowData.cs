@@ -1,3 +1,4 @@
+using ALVOTORecord = jaltaRen.BAL.DataAnalysis.Engine.ALVOTORecord;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;

@@ -1198,13 +1198,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public partial class tblConfig_RingGroupPropertiesRow : DataRow {
             internal tblConfig_RingGroupPropertiesRow(DataRowBuilder rb) : base(rb) { }
+            public DataColumn OverflowPointColumn => Table.Columns["OverflowPoint"];
+            public DataColumn FailoverMediaServerRefIdColumn => Table.Columns["FailoverMediaServerRefId"];
+            public System.Guid FKQueue { get => (System.Guid)this["FKQueue"]; set => this["FKQueue"] = value; }
         }
         public partial class tblConfig_RingGroupPropertiesDataTable : DSYourSiteTable<tblConfig_RingGroupPropertiesRow> {
-            public tblConfig_RingGroupPropertiesDataTable() : base("tblConfig_RingGroupProperties", "FailoverMediaServerRefId", typeof(System.Guid), "OverflowPoint", typeof(string), "RingAlgorithm", typeof(int)) { }
+            public tblConfig_RingGroupPropertiesDataTable() : base("tblConfig_RingGroupProperties", "FailoverMediaServerRefId", typeof(System.Guid), "OverflowPoint", typeof(string), "RingAlgorithm", typeof(int), "FKQueue", typeof(System.Guid)) { }
             internal tblConfig_RingGroupPropertiesDataTable(DataTable table) : base(table) { }
             public DataColumn FailoverMediaServerRefIdColumn => Columns["FailoverMediaServerRefId"];
             public DataColumn OverflowPointColumn => Columns["OverflowPoint"];
             public DataColumn RingAlgorithmColumn => Columns["RingAlgorithm"];
+            public tblConfig_RingGroupPropertiesRow FindByFKQueue(System.Guid FKQueue) => System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<tblConfig_RingGroupPropertiesRow>(Rows), r => Equals(r["FKQueue"], FKQueue));
         }
         public partial class tblConfig_RingGroupPropertiesRow { public System.Guid FailoverMediaServerRefId { get => (System.Guid)this["FailoverMediaServerRefId"]; set => this["FailoverMediaServerRefId"] = value; } }
         public partial class tblConfig_RingGroupPropertiesRow { public string OverflowPoint { get => (string)this["OverflowPoint"]; set => this["OverflowPoint"] = value; } }
@@ -1768,7 +1772,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             internal tblConfig_CA_CarrierPlanRow(DataRowBuilder rb) : base(rb) { }
         }
         public partial class tblConfig_CA_CarrierPlanDataTable : DSYourSiteTable<tblConfig_CA_CarrierPlanRow> {
-            public tblConfig_CA_CarrierPlanDataTable() : base("tblConfig_CA_CarrierPlan", "Name", typeof(string), "Pkey", typeof(System.Guid)) { }
+            public tblConfig_CA_CarrierPlanDataTable() : base("tblConfig_CA_CarrierPlan", "Name", typeof(string), "Pkey", typeof(System.Guid), "MinDurationToCost", typeof(int), "FKOutboundPatternRoot", typeof(System.Guid), "FKInboundPatternRoot", typeof(System.Guid), "FKInternalPatternRoot", typeof(System.Guid)) { }
             internal tblConfig_CA_CarrierPlanDataTable(DataTable table) : base(table) { }
             public DataColumn NameColumn => Columns["Name"];
             public DataColumn PkeyColumn => Columns["Pkey"];
@@ -1776,6 +1780,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public partial class tblConfig_CA_CarrierPlanRow { public string Name { get => (string)this["Name"]; set => this["Name"] = value; } }
         public partial class tblConfig_CA_CarrierPlanRow { public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; } }
+        public partial class tblConfig_CA_CarrierPlanRow { public int MinDurationToCost { get => (int)this["MinDurationToCost"]; set => this["MinDurationToCost"] = value; } }
+        public partial class tblConfig_CA_CarrierPlanRow { public System.Guid FKOutboundPatternRoot { get => (System.Guid)this["FKOutboundPatternRoot"]; set => this["FKOutboundPatternRoot"] = value; } }
+        public partial class tblConfig_CA_CarrierPlanRow { public System.Guid FKInboundPatternRoot { get => (System.Guid)this["FKInboundPatternRoot"]; set => this["FKInboundPatternRoot"] = value; } }
+        public partial class tblConfig_CA_CarrierPlanRow { public System.Guid FKInternalPatternRoot { get => (System.Guid)this["FKInternalPatternRoot"]; set => this["FKInternalPatternRoot"] = value; } }
         public class tblConfig_CA_CarrierPlanRowChangeEvent : EventArgs {
             public tblConfig_CA_CarrierPlanRowChangeEvent(tblConfig_CA_CarrierPlanRow row, DataRowAction action) { Row = row; Action = action; }
             public tblConfig_CA_CarrierPlanRow Row { get; }
@@ -1843,6 +1851,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public delegate void tblConfig_CA_CarrierPlanDNISRatesRowChangeEventHandler(object sender, tblConfig_CA_CarrierPlanDNISRatesRowChangeEvent e);
         public partial class tblConfig_CA_DigitPatternsRow : DataRow {
             internal tblConfig_CA_DigitPatternsRow(DataRowBuilder rb) : base(rb) { }
+            public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; }
+            public string Pattern { get => (string)this["Pattern"]; set => this["Pattern"] = value; }
+            public bool IsTollFraud { get => (bool)this["IsTollFraud"]; set => this["IsTollFraud"] = value; }
+            public System.Guid FKParent { get => (System.Guid)this["FKParent"]; set => this["FKParent"] = value; }
+            public System.Guid FKCallType { get => (System.Guid)this["FKCallType"]; set => this["FKCallType"] = value; }
+            public System.Guid FKRate { get => (System.Guid)this["FKRate"]; set => this["FKRate"] = value; }
+            public bool IsFKParentNull() => IsNull("FKParent");
+            public bool IsFKCallTypeNull() => IsNull("FKCallType");
+            public bool IsFKRateNull() => IsNull("FKRate");
         }
         public class tblConfig_CA_DigitPatternsRowChangeEvent : EventArgs {
             public tblConfig_CA_DigitPatternsRowChangeEvent(tblConfig_CA_DigitPatternsRow row, DataRowAction action) { Row = row; Action = action; }
@@ -2029,9 +2046,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public delegate void tblCCS_RecurrenceRowChangeEventHandler(object sender, tblCCS_RecurrenceRowChangeEvent e);
         public partial class tblConfig_CA_SubscriberGroup_MembersRow : DataRow {
             internal tblConfig_CA_SubscriberGroup_MembersRow(DataRowBuilder rb) : base(rb) { }
+            public tblConfig_CA_SubscriberRow tblConfig_CA_SubscriberRow { get => ((DSYourSite)this.Table.DataSet).tblConfig_CA_Subscriber.FindByPkey((Guid)this["FKSubscriber"]); set => this["FKSubscriber"] = value.Pkey; }
         }
         public partial class tblConfig_CA_SubscriberGroup_MembersDataTable : DSYourSiteTable<tblConfig_CA_SubscriberGroup_MembersRow> {
-            public tblConfig_CA_SubscriberGroup_MembersDataTable() : base("tblConfig_CA_SubscriberGroup_Members") { }
+            public tblConfig_CA_SubscriberGroup_MembersDataTable() : base("tblConfig_CA_SubscriberGroup_Members", "Pkey", typeof(System.Guid), "FKSubscriberGroup", typeof(System.Guid), "FKSubscriber", typeof(System.Guid)) { }
             internal tblConfig_CA_SubscriberGroup_MembersDataTable(DataTable table) : base(table) { }
         }
         public class tblConfig_CA_SubscriberGroup_MembersRowChangeEvent : EventArgs {
@@ -2295,7 +2313,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblEnterpriseConfig_EnterpriseRow { public bool EnableDataAnalyticsNightlySummary { get => (bool)this[this.tabletblEnterpriseConfig_Enterprise.EnableDataAnalyticsNightlySummaryColumn]; set => this[this.tabletblEnterpriseConfig_Enterprise.EnableDataAnalyticsNightlySummaryColumn] = value; } }
         public partial class tblEnterpriseConfig_EnterpriseRow { public bool IsLifeCycleReportsOn { get => (bool)this[this.tabletblEnterpriseConfig_Enterprise.IsLifeCycleReportsOnColumn]; set => this[this.tabletblEnterpriseConfig_Enterprise.IsLifeCycleReportsOnColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeDataTable : DSYourSiteTable<tblEnterpriseConfig_NodeRow> {
-            public tblEnterpriseConfig_NodeDataTable() : base("tblEnterpriseConfig_Node", "FKNodeType", typeof(int), "FKSite", typeof(System.Guid), "IPPort", typeof(int), "Name", typeof(string), "NodeID", typeof(int), "Pkey", typeof(System.Guid), "IPAddress", typeof(string), "EnableManualSummary", typeof(bool), "CallRecorderType", typeof(string), "CallRecorderConnectionInfo", typeof(string), "IsHistorical", typeof(bool), "MisyncSkipSync", typeof(bool), "UserName", typeof(string), "Password", typeof(string), "FKComputerName", typeof(System.Guid), "FKFailOver", typeof(System.Guid), "FKClusterName", typeof(System.Guid), "SilentMonitor", typeof(string), "IsLicensedForVoice", typeof(bool), "AgentRingingStateTime", typeof(int), "AreaCodeRefId", typeof(System.Guid), "CountryRefId", typeof(System.Guid), "CallCosting_DefaultCarrierPlanID", typeof(System.Guid), "CloudlinkEnabled", typeof(bool), "DoCreditNonAnsOutboundCalls", typeof(bool), "EnableMaintenanceSummary", typeof(bool), "IgnoreAllAgentSecondaryLines", typeof(bool), "Is24HourEnabled", typeof(bool), "IsLicensedForCallAccounting", typeof(bool), "IsTraceReportingEnabled", typeof(bool), "MaxPhoneNumberDigits", typeof(int), "MinPhoneNumberDigits", typeof(int), "MaximumDigits", typeof(int), "MinimumDigits", typeof(int), "MkbDndStartOnlyAfterCallIsOver", typeof(bool), "OutboundDialingPrefix", typeof(string), "PostfixDigits", typeof(string), "PrefixDigits", typeof(string)) { }
+            public tblEnterpriseConfig_NodeDataTable() : base("tblEnterpriseConfig_Node", "FKNodeType", typeof(int), "FKSite", typeof(System.Guid), "IPPort", typeof(int), "Name", typeof(string), "NodeID", typeof(int), "Pkey", typeof(System.Guid), "IPAddress", typeof(string), "EnableManualSummary", typeof(bool), "CallRecorderType", typeof(string), "CallRecorderConnectionInfo", typeof(string), "IsHistorical", typeof(bool), "MisyncSkipSync", typeof(bool), "UserName", typeof(string), "Password", typeof(string), "FKComputerName", typeof(System.Guid), "FKFailOver", typeof(System.Guid), "FKClusterName", typeof(System.Guid), "SilentMonitor", typeof(string), "IsLicensedForVoice", typeof(bool), "AgentRingingStateTime", typeof(int), "AreaCodeRefId", typeof(System.Guid), "CountryRefId", typeof(System.Guid), "CallCosting_DefaultCarrierPlanID", typeof(System.Guid), "CloudlinkEnabled", typeof(bool), "DoCreditNonAnsOutboundCalls", typeof(bool), "EnableMaintenanceSummary", typeof(bool), "IgnoreAllAgentSecondaryLines", typeof(bool), "Is24HourEnabled", typeof(bool), "IsLicensedForCallAccounting", typeof(bool), "IsTraceReportingEnabled", typeof(bool), "MaxPhoneNumberDigits", typeof(int), "MinPhoneNumberDigits", typeof(int), "MaximumDigits", typeof(int), "MinimumDigits", typeof(int), "MkbDndStartOnlyAfterCallIsOver", typeof(bool), "OutboundDialingPrefix", typeof(string), "PostfixDigits", typeof(string), "PrefixDigits", typeof(string), "FKAuditHoldingCallsAfterXXSecs", typeof(int), "FKAuditPrimeLineCallsAfterXXSecs", typeof(int), "FKAuditSecondaryLineCallsAfterXXSecs", typeof(int)) { }
             internal tblEnterpriseConfig_NodeDataTable(DataTable table) : base(table) { }
             public DataColumn FKNodeTypeColumn => Columns["FKNodeType"];
             public DataColumn FKSiteColumn => Columns["FKSite"];
@@ -2338,6 +2356,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public void RemovetblEnterpriseConfig_NodeRow(tblEnterpriseConfig_NodeRow row) => Rows.Remove(row);
             public tblEnterpriseConfig_NodeRow FindByPkey(System.Guid Pkey) => (tblEnterpriseConfig_NodeRow)Rows.Find(Pkey);
         }
+        public partial class tblEnterpriseConfig_NodeRow { public tblLookup_AuditCallsRow tblLookup_AuditCallsRowBytblLookup_AuditCalls_tblEnterpriseConfig_Node_fk_constraint => IsNull("FKAuditHoldingCallsAfterXXSecs") ? null : System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<tblLookup_AuditCallsRow>(((DSYourSite)this.Table.DataSet).tblLookup_AuditCalls.Rows), r => Equals(r["PKey"], this["FKAuditHoldingCallsAfterXXSecs"])); }
+        public partial class tblEnterpriseConfig_NodeRow { public tblLookup_AuditCallsRow tblLookup_AuditCallsRowBytblLookup_AuditCalls_tblEnterpriseConfig_Node1_fk_constraint => IsNull("FKAuditPrimeLineCallsAfterXXSecs") ? null : System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<tblLookup_AuditCallsRow>(((DSYourSite)this.Table.DataSet).tblLookup_AuditCalls.Rows), r => Equals(r["PKey"], this["FKAuditPrimeLineCallsAfterXXSecs"])); }
+        public partial class tblEnterpriseConfig_NodeRow { public tblLookup_AuditCallsRow tblLookup_AuditCallsRowBytblLookup_AuditCalls_tblEnterpriseConfig_Node2_fk_constraint => IsNull("FKAuditSecondaryLineCallsAfterXXSecs") ? null : System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<tblLookup_AuditCallsRow>(((DSYourSite)this.Table.DataSet).tblLookup_AuditCalls.Rows), r => Equals(r["PKey"], this["FKAuditSecondaryLineCallsAfterXXSecs"])); }
         public partial class tblEnterpriseConfig_NodeRow { public bool IsUserNameNull() => this.IsNull(this.tabletblEnterpriseConfig_Node.UserNameColumn); }
         public partial class tblEnterpriseConfig_NodeRow { public string UserName { get => (string)this[this.tabletblEnterpriseConfig_Node.UserNameColumn]; set => this[this.tabletblEnterpriseConfig_Node.UserNameColumn] = value; } }
         public partial class tblEnterpriseConfig_NodeRow { public bool IsPasswordNull() => this.IsNull(this.tabletblEnterpriseConfig_Node.PasswordColumn); }
@@ -2453,6 +2474,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServerRow : DataRow {
             internal tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServerRow(DataRowBuilder rb) : base(rb) { }
+            public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; }
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServerDataTable : DSYourSiteTable<tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServerRow> {
             public tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServerDataTable() : base("tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer", "Pkey", typeof(System.Guid)) { }
@@ -2462,6 +2484,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerRow : DataRow {
             internal tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerRow(DataRowBuilder rb) : base(rb) { }
+            public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; }
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerDataTable : DSYourSiteTable<tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerRow> {
             public tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerDataTable() : base("tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer", "Pkey", typeof(System.Guid)) { }
@@ -2471,6 +2494,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerRow : DataRow {
             internal tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerRow(DataRowBuilder rb) : base(rb) { }
+            public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; }
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerDataTable : DSYourSiteTable<tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerRow> {
             public tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerDataTable() : base("tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer", "Pkey", typeof(System.Guid)) { }
@@ -2480,6 +2504,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerRow : DataRow {
             internal tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerRow(DataRowBuilder rb) : base(rb) { }
+            public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; }
         }
         public partial class tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerDataTable : DSYourSiteTable<tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerRow> {
             public tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerDataTable() : base("tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer", "Pkey", typeof(System.Guid)) { }
@@ -3777,6 +3802,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblConfig_HuntGroupMembersRow { public System.Guid FKExtension { get => (System.Guid)this["FKExtension"]; set => this["FKExtension"] = value; } }
         public partial class tblConfig_HuntGroupMembersRow { public int Priority { get => (int)this["Priority"]; set => this["Priority"] = value; } }
         public partial class tblConfig_HuntGroupMembersRow { public tblConfig_HuntGroupRow tblConfig_HuntGroupRow { get => ((DSYourSite)this.Table.DataSet).tblConfig_HuntGroup.FindByPkey((Guid)this["FKHuntGroup"]); set => this["FKHuntGroup"] = value.Pkey; } }
+        public partial class tblConfig_HuntGroupRow { public tblEnterpriseConfig_NodeRow tblEnterpriseConfig_NodeRow { get => ((DSYourSite)this.Table.DataSet).tblEnterpriseConfig_Node.FindByPkey((Guid)this["FKNode"]); set => this["FKNode"] = value.Pkey; } }
+        public partial class tblConfig_HuntGroupRow { public tblConfig_HuntGroupMembersRow[] GettblConfig_HuntGroupMembersRows() => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<tblConfig_HuntGroupMembersRow>(((DSYourSite)this.Table.DataSet).tblConfig_HuntGroupMembers.Rows), m => (Guid)m["FKHuntGroup"] == (Guid)this["Pkey"])); }
         public partial class tblConfig_HuntGroupMembersDataTable : DSYourSiteTable<tblConfig_HuntGroupMembersRow> {
             public tblConfig_HuntGroupMembersDataTable() : base("tblConfig_HuntGroupMembers", "Pkey", typeof(System.Guid), "FKHuntGroup", typeof(System.Guid), "FKExtension", typeof(System.Guid), "Priority", typeof(int)) { }
             internal tblConfig_HuntGroupMembersDataTable(DataTable table) : base(table) { }
@@ -3902,7 +3929,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public DataRowAction Action { get; }
         }
         public partial class tblEnterpriseConfig_NodeMembersDataTable : DSYourSiteTable<tblEnterpriseConfig_NodeMembersRow> {
-            public tblEnterpriseConfig_NodeMembersDataTable() : base("tblEnterpriseConfig_NodeMembers", "CreatedOn", typeof(System.DateTime), "CreatedBy", typeof(string), "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "ApplicationId", typeof(string), "ApplicationGruu", typeof(string), "TrustedApplicationPort", typeof(string), "FKNode", typeof(System.Guid)) { }
+            public tblEnterpriseConfig_NodeMembersDataTable() : base("tblEnterpriseConfig_NodeMembers", "CreatedOn", typeof(System.DateTime), "CreatedBy", typeof(string), "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "ApplicationId", typeof(string), "ApplicationGruu", typeof(string), "TrustedApplicationPort", typeof(string), "FKNode", typeof(System.Guid), "FKComputer", typeof(System.Guid)) { }
             internal tblEnterpriseConfig_NodeMembersDataTable(DataTable table) : base(table) { }
             public DataColumn CreatedOnColumn => Columns["CreatedOn"];
             public DataColumn CreatedByColumn => Columns["CreatedBy"];
@@ -3919,6 +3946,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public void RemovetblEnterpriseConfig_NodeMembersRow(tblEnterpriseConfig_NodeMembersRow row) => Rows.Remove(row);
         }
         public partial class tblEnterpriseConfig_NodeMembersRow { public System.Guid FKNode { get => (System.Guid)this[this.tabletblEnterpriseConfig_NodeMembers.FKNodeColumn]; set => this[this.tabletblEnterpriseConfig_NodeMembers.FKNodeColumn] = value; } }
+        public partial class tblEnterpriseConfig_NodeMembersRow { public System.Guid FKComputer { get => (System.Guid)this["FKComputer"]; set => this["FKComputer"] = value; } }
         public partial class tblEnterpriseConfig_NodeMembersRow {
             internal tblEnterpriseConfig_NodeMembersRow(DataRowBuilder rb) : base(rb) { this.tabletblEnterpriseConfig_NodeMembers = (tblEnterpriseConfig_NodeMembersDataTable)this.Table; }
         }

@@ -252,7 +252,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types {
             public DataRowAction Action { get; private set; }
         }
         public partial class ACDParsedQueueAgentGrpEventsDataTable : YourSite.DSYourSiteTable<ACDParsedQueueAgentGrpEventsRow> {
-            public ACDParsedQueueAgentGrpEventsDataTable() : base("ACDParsedQueueAgentGrpEvents", "FKMediaServer", typeof(System.Guid), "RecordDay", typeof(System.DateTime), "RecordTime", typeof(System.DateTime), "SequenceNumber", typeof(System.Int32), "FKFunctionCode", typeof(System.Int32), "FKReturnCode", typeof(System.Int32), "QueueID", typeof(System.String), "CausedByIP", typeof(System.String), "CausedByName", typeof(System.String), "Reason", typeof(System.String), "Record", typeof(System.String), "AgentsAvailable", typeof(System.Int32), "CallsWaiting", typeof(System.Int32), "LongestWaiting", typeof(System.Int32), "RemoteCallsWaiting", typeof(System.Int32), "RemoteLongestWaiting", typeof(System.Int32)) { }
+            public ACDParsedQueueAgentGrpEventsDataTable() : base("ACDParsedQueueAgentGrpEvents", "FKMediaServer", typeof(System.Guid), "RecordDay", typeof(System.DateTime), "RecordTime", typeof(System.DateTime), "SequenceNumber", typeof(System.Int32), "FKFunctionCode", typeof(System.Int32), "FKReturnCode", typeof(System.Int32), "QueueID", typeof(System.String), "CausedByIP", typeof(System.String), "CausedByName", typeof(System.String), "Reason", typeof(System.String), "Record", typeof(System.String), "AgentsAvailable", typeof(System.Int32), "CallsWaiting", typeof(System.Int32), "LongestWaiting", typeof(System.Int32), "RemoteCallsWaiting", typeof(System.Int32), "RemoteLongestWaiting", typeof(System.Int32), "CallID", typeof(System.String)) { }
             internal ACDParsedQueueAgentGrpEventsDataTable(DataTable table) : base(table) { }
             public DataColumn FKMediaServerColumn => Columns["FKMediaServer"];
             public DataColumn RecordDayColumn => Columns["RecordDay"];
@@ -270,6 +270,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types {
             public DataColumn LongestWaitingColumn => Columns["LongestWaiting"];
             public DataColumn RemoteCallsWaitingColumn => Columns["RemoteCallsWaiting"];
             public DataColumn RemoteLongestWaitingColumn => Columns["RemoteLongestWaiting"];
+            public DataColumn CallIDColumn => Columns["CallID"];
             public ACDParsedQueueAgentGrpEventsRow NewACDParsedQueueAgentGrpEventsRow() => (ACDParsedQueueAgentGrpEventsRow)NewRow();
             public void AddACDParsedQueueAgentGrpEventsRow(ACDParsedQueueAgentGrpEventsRow row) => Rows.Add(row);
         }
@@ -292,6 +293,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types {
             public int LongestWaiting { get => (int)this[this.table.LongestWaitingColumn]; set => this[this.table.LongestWaitingColumn] = value; }
             public int RemoteCallsWaiting { get => (int)this[this.table.RemoteCallsWaitingColumn]; set => this[this.table.RemoteCallsWaitingColumn] = value; }
             public int RemoteLongestWaiting { get => (int)this[this.table.RemoteLongestWaitingColumn]; set => this[this.table.RemoteLongestWaitingColumn] = value; }
+            public string CallID { get => (string)this[this.table.CallIDColumn]; set => this[this.table.CallIDColumn] = value; }
         }
         public class ACDParsedQueueAgentGrpEventsRowChangeEvent : EventArgs {
             public ACDParsedQueueAgentGrpEventsRowChangeEvent(ACDParsedQueueAgentGrpEventsRow row, DataRowAction action) { this.Row = row; this.Action = action; }

@@ -24,5 +24,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         TransferDeliver = 16,
         TransferringTalking = 17,
         Confirmed = 18,
+        TransferCompletionRequested = 19,
     }
 }
