@@ -36,6 +36,7 @@ namespace jaltaRen.CallControl.Events
 		AutoAnswer = 1103,
 		DoNotDisturb = 1104,
 		MakeBusy = 1105,
+		HotDesking = 1106,
 	}
 
 	public enum AgentFeatureType
@@ -92,6 +93,7 @@ namespace jaltaRen.CallControl.Events
 		NO_RESOURCE = 395,
 		RemoteConnCleared = 396,
 		SERVICE = 397,
+		CallCancelled = 398,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -241,7 +243,8 @@ namespace jaltaRen.CallControl.Events
         CallForwardNoAnswerInternalFeature = 1203,
         CallForwardNoAnswerExternalFeature = 1204,
         CallForwardNoAnswerBusyFeature = 1205,
-        CallFowardAllModesFeature = 1206
+        CallFowardAllModesFeature = 1206,
+        CallForwarding = 1207
     }
 
 	public enum CallHeldCause
@@ -270,6 +273,8 @@ namespace jaltaRen.CallControl.Events
 		Consultation = 164,
 		Conference = 165,
 		SuperviseLast = 166,
+		REASON_FORWARD = 167,
+		LCA_FOLLOWROUTE = 168,
 	}
 
 	public enum CallQueuedCause
@@ -280,6 +285,7 @@ namespace jaltaRen.CallControl.Events
 		TransferToBusy = 173,
 		ReplacingLocalCallId = 174,
 		CppWaitTimeout = 175,
+		Callback = 176,
 	}
 
 	public enum CallReceivedCause
@@ -319,6 +325,8 @@ namespace jaltaRen.CallControl.Events
         CallPartInitiateCDR = 648,
         CallReceivedDueToLineBeingSeized = 649,
         CallWasRepelled = 650,
+        SATISFACTION_RECEIVED = 651,
+        EC_CONFERENCE = 652,
 	}
 
 	public enum CallRetreivedCause
@@ -330,7 +338,12 @@ namespace jaltaRen.CallControl.Events
 		Retrieve = 229,
 		AlternateCallInvoked = 226,
 		ConfRetrieveInvoked = 437,
-		RetrieveInvoked = 234
+		RetrieveInvoked = 234,
+		Consultation = 438,
+		Reconnect = 439,
+		Normal = 440,
+		AgentSameLine = 441,
+		AgentDiffLine = 442,
 	}
 
 	/// <summary>
@@ -371,7 +384,8 @@ namespace jaltaRen.CallControl.Events
 		/// </summary>
 		ConsHold = 133,
 		HardHold = 137,
-		TransferInvoked = 238
+		TransferInvoked = 238,
+		BlindTransfer = 239,
 	}
 
 	public enum CallingLineCategory
@@ -440,6 +454,8 @@ namespace jaltaRen.CallControl.Events
 	    NormalLogoutWorktimer = 450,
 	    RphQC = 451,
 	    DeviceDropped = 452,
+		FailOverReset = 453,
+		EC_CALLBACK = 454,
 	}
 
 	public enum DeviceType
@@ -1083,7 +1099,8 @@ namespace jaltaRen.CallControl.Events
 	{
 		NilCause = 0,
 		DeviceInService = 270,
-		ControllerCommsRestored = 524
+		ControllerCommsRestored = 524,
+		FALLBACK = 525,
 	}
 
 	public enum MonitorSetCause
@@ -1168,7 +1185,8 @@ namespace jaltaRen.CallControl.Events
 		/// <summary>
 		/// 520 is also ControllerCommsFailed in MonitorSetCause and ResilientDeviceCause.
 		/// </summary>
-		ControllerCommsFailed = 520
+		ControllerCommsFailed = 520,
+		FAILOVER = 521,
 	}
 
 	public enum PathEventCause
@@ -1299,7 +1317,9 @@ namespace jaltaRen.CallControl.Events
 		ControllerCommsRestored = 524,
 		SecondaryControllerCommsFailed = 528,
 		SecondaryMonitorSet = 516,
-		RedirectedHandoff = 532
+		RedirectedHandoff = 532,
+		FailoverToAlternate = 533,
+		RecoverFromAlternate = 534,
 	}
 
 	public enum RoutingDeviceCause

@@ -68,5 +68,6 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         RFC3261 = 41,
         ShoretelCtmMs = 42,
         ShoretelMs = 43,
+        AlcatelAdvancedACD = 44,
     }
 }

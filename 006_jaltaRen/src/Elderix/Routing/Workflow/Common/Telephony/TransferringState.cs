@@ -31,5 +31,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Transferring = 23,
         TransferringPendingAnswer = 24,
         Undefined = 25,
+        TransferCompletionRequested = 26,
     }
 }
