@@ -196,15 +196,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                     base(rb) {
                 this.tabletblConfig_AgentGroupMembers = ((tblConfig_AgentGroupMembersDataTable)(this.Table));
             }
-
-            public int Presence {
-                get {
-                    return ((int)(this["Presence"]));
-                }
-                set {
-                    this["Presence"] = value;
-                }
-            }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.Guid Pkey {
