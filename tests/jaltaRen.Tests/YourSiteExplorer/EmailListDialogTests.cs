@@ -68,6 +68,7 @@ namespace jaltaRen.Tests.YourSiteExplorer
                 Assert.Equal(new[] { "b@example.com", "a@example.com", "c@example.com" }, Entries(dialog));
                 Assert.Equal(1, list.SelectedIndex);
 
+                list.ClearSelected();
                 list.SelectedIndex = 2;
                 Click(dialog, "buttonDown");
                 Assert.Equal(new[] { "b@example.com", "a@example.com", "c@example.com" }, Entries(dialog));
