@@ -8,10 +8,10 @@ namespace jaltaRen.CallRecording.BrariTo
         {
             foreach (DataRow row in info.Rows)
             {
-                // Expects column 0 to hold the key and column 1 the value, both strings.
-                if ((string)row[0] == key)
+                // The Key and Value columns of JaltaRenRecorder's connection table, both strings.
+                if ((string)row["Key"] == key)
                 {
-                    return (string)row[1];
+                    return (string)row["Value"];
                 }
             }
             // A missing key gives an empty string, not null, so connection setup proceeds with an
