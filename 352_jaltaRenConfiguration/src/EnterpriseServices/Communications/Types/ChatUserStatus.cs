@@ -81,5 +81,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
     /// Status Local Disconnecting From Server
     /// </summary>
     LocalDisconnectingFromServer = 1024,
+    Available = 1025,
+    UnRegistered = 1026,
+    AnsweringInbound = 1027,
+    AnsweringOutbound = 1028,
+    OnACallWaitingForInbound = 1029,
+    MultipleConnections = 1030,
+    ConnectedButNotLoggedIn = 1031,
+    WorkReady = 1032,
+    WorkNotReady = 1033,
   }
 }
