@@ -12,6 +12,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using Elderix.DralelioConfig.Infrastructure;
+using Elderix.DralelioConfig.Models;
 
 namespace Elderix.DralelioConfig.Controllers
 {
@@ -97,7 +98,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // accounts built here share credentials.
                 serviceAccount.Username = Guid.NewGuid().ToString();
                 serviceAccount.Password = Guid.NewGuid().ToString();
-                serviceAccount.SiteRefId = new SiteCollection().Load().FirstOrDefault().ID;
+                serviceAccount.SiteRefId = new SiteCollection().Load().Cast<Sites>().FirstOrDefault().ID;
                 serviceAccount.SecurityRoleRefId = new Guid("A555AA3B-71DB-4BEE-93BD-871A45322D36");
                 serviceAccount.Reporting = mServiceReportingId;
                 serviceAccount.IsMaySeeAllQueuesEnabled = true;
@@ -345,7 +346,7 @@ namespace Elderix.DralelioConfig.Controllers
 
         private IEnumerable<AreaCityCode> GetAreaCityCodesByName(string name)
         {
-            return (new AreaCityCodeCollection().Where(d => d.Name == name)).OfType<AreaCityCode>().ToList();
+            return (new AreaCityCodeCollection().Load().Cast<AreaCityCode>().Where(d => d.Name == name)).OfType<AreaCityCode>().ToList();
         }
 
         /// <summary>

@@ -244,5 +244,7 @@ namespace jaltaRen.Lookup
         MCCNMEDIASERVER = 337,
         CiscoPortableCisco = 338,
         ElderixMiVoice = 339,
+        Media_Server_MCC = 340,
+        Media_Server_AOCS = 341,
     }
 }
