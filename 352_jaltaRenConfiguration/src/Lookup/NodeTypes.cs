@@ -302,5 +302,7 @@ namespace jaltaRen.Lookup
         isa = 395,
         ivrServerUom = 396,
         virtualmitel = 397,
+        Media_Server_MCC = 398,
+        Media_Server_AOCS = 399,
     }
 }
