@@ -321,7 +321,7 @@ namespace DraleLio.Installer.Core.Pages
                 // default the country
                 Country.SelectedValue = "Canada";
 
-                TimeZoneRegionFromDB tz = TimeZoneRegionFromDB.AmericaToronto;
+                TimeZoneRegionFromDB tz = TimeZoneRegionFromDB.Eastern;
 
                 #region Prefill Data For This Machine
 
@@ -345,8 +345,8 @@ namespace DraleLio.Installer.Core.Pages
                         Enum.TryParse(data.TimeZone, out tz);
                     }
 
-                    // None is never shown. Toronto is used in its place.
-                    TimeZone.SelectedValue = new DisplayableTimeZone(tz == TimeZoneRegionFromDB.None ? TimeZoneRegionFromDB.AmericaToronto : tz);
+                    // Unknown is never shown. Eastern (Toronto) is used in its place.
+                    TimeZone.SelectedValue = new DisplayableTimeZone(tz == TimeZoneRegionFromDB.Unknown ? TimeZoneRegionFromDB.Eastern : tz);
                 }
 
                 #endregion
@@ -375,7 +375,7 @@ namespace DraleLio.Installer.Core.Pages
                     Enum.TryParse(jaltaRen.BAL.Settings.SettingsServerWrapper.TimeZone, out tz);
                 }
 
-                TimeZone.SelectedValue = new DisplayableTimeZone(tz == TimeZoneRegionFromDB.None ? TimeZoneRegionFromDB.AmericaToronto : tz);
+                TimeZone.SelectedValue = new DisplayableTimeZone(tz == TimeZoneRegionFromDB.Unknown ? TimeZoneRegionFromDB.Eastern : tz);
 
                 // && binds tighter than ||. SSL is forced on when the server requires it, or when
                 // this is a fresh install with no saved location data. Otherwise the saved choice
@@ -414,7 +414,7 @@ namespace DraleLio.Installer.Core.Pages
                 IPAddress = IPAddress,
                 Country = Country.SelectedValue as string,
                 Language = LanguageBox.SelectedValue as string,
-                TimeZone = TimeZone.SelectedValue != null ? ((DisplayableTimeZone)TimeZone.SelectedValue).TimeZone.ToString() : TimeZoneRegionFromDB.AmericaToronto.ToString(),
+                TimeZone = TimeZone.SelectedValue != null ? ((DisplayableTimeZone)TimeZone.SelectedValue).TimeZone.ToString() : TimeZoneRegionFromDB.Eastern.ToString(),
                 UseSSL = UseSSL
             };
 
