@@ -85,7 +85,7 @@ namespace DraleLio.Installer.Core.Actions
     [System.Xml.Serialization.XmlInclude(typeof(PreReqs.SystemRequirements.VerifyNotHostingOtherDatabasesTask))]
     [System.Xml.Serialization.XmlInclude(typeof(PreReqs.SystemRequirements.WarnIfAntiVirusIsFoundInSystemTask))]
     [System.Xml.Serialization.XmlInclude(typeof(Elasticsearch.MigrateExistingConversations))]
-    // [System.Xml.Serialization.XmlInclude(typeof(Elasticsearch.MigrateIndexes))] (the task is out of the build: MigrationOption has no None or Everything)
+    [System.Xml.Serialization.XmlInclude(typeof(Elasticsearch.MigrateIndexes))]
     [System.Xml.Serialization.XmlInclude(typeof(Elasticsearch.SetCredentials))]
     [System.Xml.Serialization.XmlInclude(typeof(MigrateGlobalReplyTemplates))]
     [System.Xml.Serialization.XmlInclude(typeof(SqlTasks.ValidatingRequiredSQLAccountsTask))]

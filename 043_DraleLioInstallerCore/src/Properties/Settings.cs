@@ -233,6 +233,12 @@ namespace DraleLio.Installer.Core.Properties
         [ApplicationScopedSetting, DefaultSettingValue("^(/elasticmigrationoption)")]
         public string ElasticsearchMigrationOptionArgumentPattern => (string)this["ElasticsearchMigrationOptionArgumentPattern"];
 
+        [ApplicationScopedSetting, DefaultSettingValue("DeleteIndexesAsMigrated")]
+        public jaltaRen.ZENVAFEN.MigrationOption ElasticsearchMigrationOption => (jaltaRen.ZENVAFEN.MigrationOption)this["ElasticsearchMigrationOption"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("False")]
+        public bool ElasticsearchKeepOldSnapshots => (bool)this["ElasticsearchKeepOldSnapshots"];
+
         [ApplicationScopedSetting, DefaultSettingValue("^(/mergepatch)")]
         public string MergePatchArgumentPattern => (string)this["MergePatchArgumentPattern"];
 

@@ -66,9 +66,9 @@ namespace DraleLio.Installer.Core.Actions.Elasticsearch
                     jaltaRen.MCC.Server.Common.Elasticsearch.ElasticsearchUtil.AllowRemoteReindex();
                     // Version 8 is started on its own data path and connected locally, so it can
                     // pull documents from the legacy service on port 9200.
-                    ElasticsearchUtil.ChangePathConfig(false, ElasticsearchUtil.GetDataPathFromYml(ElasticsearchUtil.Version.Eight));
+                    ElasticsearchUtil.ChangePathConfig(false, ElasticsearchUtil.GetDataPathFromYml(ElasticsearchUtil.Version.New));
                     ElasticsearchUtil.StartService("elasticsearchv8");
-                    ElasticsearchUtil.ConnectElasticsearch(useRemote: false);
+                    ElasticsearchUtil.ConnectElasticsearch(false);
                     ElasticsearchUtil.CreateIndexTemplates();
 
                     // Reindex indexes after 'services' cluster has a yellow/green status
@@ -99,7 +99,7 @@ namespace DraleLio.Installer.Core.Actions.Elasticsearch
 
                         try
                         {
-                            reindexResponse = ElasticsearchUtil.Reindex(index, index, ElasticsearchUtil.Version.Eight, indexDocumentCount);
+                            reindexResponse = ElasticsearchUtil.Reindex(index, index, ElasticsearchUtil.Version.New, indexDocumentCount);
                         }
                         catch (ContentTooLongException)
                         {
@@ -107,12 +107,12 @@ namespace DraleLio.Installer.Core.Actions.Elasticsearch
 
                             try
                             {
-                                reindexResponse = ElasticsearchUtil.Reindex(index, index, ElasticsearchUtil.Version.Eight, indexDocumentCount, 10);
+                                reindexResponse = ElasticsearchUtil.Reindex(index, index, ElasticsearchUtil.Version.New, indexDocumentCount, 10);
                             }
                             catch (ContentTooLongException)
                             {
                                 Logger.Log(this, Level.Warning, "Re-index failed because the content was too long. Attempting to re-index using batch size of 1 instead of 10.");
-                                reindexResponse = ElasticsearchUtil.Reindex(index, index, ElasticsearchUtil.Version.Eight, indexDocumentCount, 1);
+                                reindexResponse = ElasticsearchUtil.Reindex(index, index, ElasticsearchUtil.Version.New, indexDocumentCount, 1);
                             }
                         }
 
@@ -146,9 +146,9 @@ namespace DraleLio.Installer.Core.Actions.Elasticsearch
                             estimatedTime = Utility.GetEstimatedTimeFormatted(totalDocumentCount, averageReindexedPerSec);
                         }
 
-                        // With MigrationOption.None each old index is deleted as soon as it has
-                        // been copied. A failed delete stops the migration.
-                        if (migrationOption == MigrationOption.None)
+                        // With MigrationOption.DeleteIndexesAsMigrated each old index is deleted
+                        // as soon as it has been copied. A failed delete stops the migration.
+                        if (migrationOption == MigrationOption.DeleteIndexesAsMigrated)
                         {
                             if (!legacyElasticSearchUtil.DeleteIndex(index))
                             {
@@ -170,14 +170,14 @@ namespace DraleLio.Installer.Core.Actions.Elasticsearch
 
 
                 // Uninstall Elasticsearch version 2
-                ElasticsearchUtil.UninstallElasticsearchVersion2(migrationOption == MigrationOption.Everything,keepOldSnapshots);
+                ElasticsearchUtil.UninstallElasticsearchVersion2(migrationOption == MigrationOption.KeepOldIndexes,keepOldSnapshots);
 
                 // Configure ES 8 settings back to original
                 ElasticsearchUtil.ReconfigureElasticsearchVersion8ToDefaultSettings();
 
-                // Connects again after the settings reset, with default arguments instead of the
-                // local-only connection used during migration.
-                ElasticsearchUtil.ConnectElasticsearch();
+                // Connects again after the settings reset, on the default local binding port
+                // instead of the migration's own port.
+                ElasticsearchUtil.ConnectElasticsearch(true);
                 ElasticsearchUtil.CreateIndexTemplates();
 
 
