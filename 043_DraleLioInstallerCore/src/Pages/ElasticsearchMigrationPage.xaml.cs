@@ -161,7 +161,7 @@ namespace DraleLio.Installer.Core.Pages
         {
             // Warnings hide the Recheck button and error image while a background wait is in
             // progress. The duration is only text passed to the message.
-            DisplayError(String.Format(Resources.ElasticsearchServiceNotStartedWaiting, "5 minutes"), true);
+            DisplayError(String.Format(Properties.Resources.ElasticsearchServiceNotStartedWaiting, "5 minutes"), true);
 
             Task.Factory.StartNew(() =>
             {
@@ -174,14 +174,14 @@ namespace DraleLio.Installer.Core.Pages
                 }
                 catch
                 {
-                    DisplayError(Resources.ElasticsearchServiceNotStarted);
+                    DisplayError(Properties.Resources.ElasticsearchServiceNotStarted);
                 }
             }, cancelToken.Token);
         }
 
         public void WaitForClientConnect()
         {
-            DisplayError(String.Format(Resources.ElasticsearchNotConnectedWaiting, "5 minutes"), true);
+            DisplayError(String.Format(Properties.Resources.ElasticsearchNotConnectedWaiting, "5 minutes"), true);
             Task.Factory.StartNew(() =>
             {
                 try
@@ -196,14 +196,14 @@ namespace DraleLio.Installer.Core.Pages
                 }
                 catch
                 {
-                    DisplayError(String.Format(Resources.ElasticsearchNotConnected, Common.ElasticLogsDir));
+                    DisplayError(String.Format(Properties.Resources.ElasticsearchNotConnected, Common.ElasticLogsDir));
                 }
             }, cancelToken.Token);
         }
 
         public void WaitForClusterHealthy()
         {
-            DisplayError(String.Format(Resources.ElasticsearchClusterRedTextWaiting, "5 minutes"), true);
+            DisplayError(String.Format(Properties.Resources.ElasticsearchClusterRedTextWaiting, "5 minutes"), true);
             Task.Factory.StartNew(() =>
             {
                 try
@@ -215,7 +215,7 @@ namespace DraleLio.Installer.Core.Pages
                 }
                 catch
                 {
-                    DisplayError(Resources.ElasticsearchClusterRedText);
+                    DisplayError(Properties.Resources.ElasticsearchClusterRedText);
                 }
             }, cancelToken.Token);
         }
@@ -280,9 +280,9 @@ namespace DraleLio.Installer.Core.Pages
                 }
 
                 //Update UI
-                MigrationOption0.IsChecked = (data.MigrationOption == MigrationOption.Copy);
-                MigrationOption1.IsChecked = (data.MigrationOption == MigrationOption.MoveAndDelete);
-                MigrationOption2.IsChecked = (data.MigrationOption == MigrationOption.Snapshot);
+                MigrationOption0.IsChecked = (data.MigrationOption == MigrationOption.DeleteIndexesAsMigrated);
+                MigrationOption1.IsChecked = (data.MigrationOption == MigrationOption.DeleteIndexesAfterMigration);
+                MigrationOption2.IsChecked = (data.MigrationOption == MigrationOption.KeepOldIndexes);
                 SpecifyKeepOldSnapshots.IsChecked = data.KeepOldSnapshots;
 
                 // Refresh must run before totals, because UpdateDiskSpaceTotals relies on the
@@ -476,10 +476,10 @@ namespace DraleLio.Installer.Core.Pages
 
                     this.Dispatcher.Invoke(() =>
                     {
-                        ElasticsearchNoteText.Text = String.Format(Resources.ElasticsearchNoteText, mEstimatedMigrationTime);
-                        KeepOldSnapshotsText.Text = String.Format(Resources.KeepOldElasticSnapshots, mTotalOldSnapshotsSize.FormatSize());
-                        ElasticsearchIndexPathText.Text = string.Format(Resources.ElasticsearchIndexPathText, mIndexLocationPath);
-                        ElasticsearchSnapshotPathText.Text = string.Format(Resources.ElasticsearchSnapshotPathText, mSnapshotLocationPath);
+                        ElasticsearchNoteText.Text = String.Format(Properties.Resources.ElasticsearchNoteText, mEstimatedMigrationTime);
+                        KeepOldSnapshotsText.Text = String.Format(Properties.Resources.KeepOldElasticSnapshots, mTotalOldSnapshotsSize.FormatSize());
+                        ElasticsearchIndexPathText.Text = string.Format(Properties.Resources.ElasticsearchIndexPathText, mIndexLocationPath);
+                        ElasticsearchSnapshotPathText.Text = string.Format(Properties.Resources.ElasticsearchSnapshotPathText, mSnapshotLocationPath);
                     });
                 }
             }
@@ -504,7 +504,7 @@ namespace DraleLio.Installer.Core.Pages
 
                 switch (mMigrationOption)
                 {
-                    case MigrationOption.Copy:
+                    case MigrationOption.DeleteIndexesAsMigrated:
                         // The reclaimed figure is for display only. Old snapshots count toward it
                         // only when the user chose not to keep them.
                         mReclaimedDiskSpace = mLargestIndexSize + (keepOldSnapshots ? 0 : mTotalOldSnapshotsSize);
@@ -518,7 +518,7 @@ namespace DraleLio.Installer.Core.Pages
                             : mSnapshotsOnSameDrive
                                 ? mCriticalFreeSpaceRequired + mNewClusterSnapshotSize
                                 : mCriticalFreeSpaceRequired;
-                    case MigrationOption.MoveAndDelete:
+                    case MigrationOption.DeleteIndexesAfterMigration:
                         mReclaimedDiskSpace = mTotalIndexSize + (keepOldSnapshots ? 0 : mTotalOldSnapshotsSize);
                         // Same layout as Copy, but the whole index set must fit, not just the
                         // largest index.
@@ -529,7 +529,7 @@ namespace DraleLio.Installer.Core.Pages
                                 : mCriticalFreeSpaceRequired;
                     // Nothing is reclaimed from the live indexes here. Only old snapshots count,
                     // and only when they are not kept.
-                    case MigrationOption.Snapshot:
+                    case MigrationOption.KeepOldIndexes:
                         mReclaimedDiskSpace = keepOldSnapshots ? 0 : mTotalOldSnapshotsSize;
                         return mSameDrive
                             ? mCriticalFreeSpaceRequired + mTotalIndexSize + mNewClusterSnapshotSize
@@ -553,7 +553,7 @@ namespace DraleLio.Installer.Core.Pages
             {
                 switch (mMigrationOption)
                 {
-                    case MigrationOption.Copy:
+                    case MigrationOption.DeleteIndexesAsMigrated:
                         // Data-drive need is the index space being written, plus the high disk
                         // watermark of the install drive, plus the 10 GiB buffer. The snapshot is
                         // added only when backups are not on the install drive. Example: Copy with
@@ -562,13 +562,13 @@ namespace DraleLio.Installer.Core.Pages
                         return mSnapshotsOnSameDrive
                             ? mLargestIndexSize + mHighDiskWatermarkInstallDriveSize + mDataDriveBuffer
                             : mLargestIndexSize + mHighDiskWatermarkInstallDriveSize + mDataDriveBuffer + mNewClusterSnapshotSize;
-                    case MigrationOption.MoveAndDelete:
+                    case MigrationOption.DeleteIndexesAfterMigration:
                         // Move and Snapshot size by the total index size rather than the largest
                         // index, because every index needs room at once.
                         return mSnapshotsOnSameDrive
                             ? mTotalIndexSize + mHighDiskWatermarkInstallDriveSize + mDataDriveBuffer
                             : mTotalIndexSize + mHighDiskWatermarkInstallDriveSize + mDataDriveBuffer + mNewClusterSnapshotSize;
-                    case MigrationOption.Snapshot:
+                    case MigrationOption.KeepOldIndexes:
                         return mSnapshotsOnSameDrive
                             ? mTotalIndexSize + mHighDiskWatermarkInstallDriveSize + mDataDriveBuffer
                             : mTotalIndexSize + mHighDiskWatermarkInstallDriveSize + mDataDriveBuffer + mNewClusterSnapshotSize;
@@ -588,7 +588,7 @@ namespace DraleLio.Installer.Core.Pages
         {
             try
             {
-                mIndexLocationPath = ElasticsearchUtil.GetDataPathFromYml(ElasticsearchUtil.Version.Legacy);
+                mIndexLocationPath = ElasticsearchUtil.GetDataPathFromYml(ElasticsearchUtil.Version.Old);
 
                 Logger.Log(this, Level.Info, "mIndexLocationPath set to [{0}]", mIndexLocationPath);
 
@@ -614,15 +614,15 @@ namespace DraleLio.Installer.Core.Pages
                 // one there silently stops its option from being selected.
                 if (radioButton.Name.Equals("MigrationOption0"))
                 {
-                    MigrationOption = MigrationOption.Copy;
+                    MigrationOption = MigrationOption.DeleteIndexesAsMigrated;
                 }
                 else if (radioButton.Name.Equals("MigrationOption1"))
                 {
-                    MigrationOption = MigrationOption.MoveAndDelete;
+                    MigrationOption = MigrationOption.DeleteIndexesAfterMigration;
                 }
                 else if (radioButton.Name.Equals("MigrationOption2"))
                 {
-                    MigrationOption = MigrationOption.Snapshot;
+                    MigrationOption = MigrationOption.KeepOldIndexes;
                 }
             }
         }
@@ -644,7 +644,7 @@ namespace DraleLio.Installer.Core.Pages
                 {
                     this.Dispatcher.Invoke(() =>
                     {
-                        StorageRequirementsText.Text = string.Format(Resources.StorageRequirementsText,
+                        StorageRequirementsText.Text = string.Format(Properties.Resources.StorageRequirementsText,
                             GetMinimumRequiredStorageDiskSpace().FormatSize(), mInstallDriveLetter,
                             mInstallDrive.TotalFreeSpace.FormatSize(), mInstallDrive.TotalSize.FormatSize());
                         DataDrivePanel.Visibility = Visibility.Collapsed;
@@ -652,32 +652,32 @@ namespace DraleLio.Installer.Core.Pages
 
                     // Set outside the dispatcher. The results reach the UI through the XAML
                     // bindings on the CheckingControls.
-                    StorageCheckResult = mHasEnoughStorageDiskSpace ? TestResult.PASS : TestResult.FAIL;
+                    StorageCheckResult = mHasEnoughStorageDiskSpace ? TestResult.Success : TestResult.Failure;
                 }
                 else //Storage and data drives are different.
                 {
                     this.Dispatcher.Invoke(() =>
                     {
-                        DataRequirementsText.Text = string.Format(Resources.StorageRequirementsText,
+                        DataRequirementsText.Text = string.Format(Properties.Resources.StorageRequirementsText,
                             GetMinimumRequiredDataDiskSpace().FormatSize(), mDataDriveLetter,
                             mDataDrive.TotalFreeSpace.FormatSize(), mDataDrive.TotalSize.FormatSize());
-                        StorageRequirementsText.Text = string.Format(Resources.StorageRequirementsText,
+                        StorageRequirementsText.Text = string.Format(Properties.Resources.StorageRequirementsText,
                             GetMinimumRequiredStorageDiskSpace().FormatSize(), mInstallDriveLetter,
                             mInstallDrive.TotalFreeSpace.FormatSize(), mInstallDrive.TotalSize.FormatSize());
                         DataDrivePanel.Visibility = Visibility.Visible;
                     });
 
-                    StorageCheckResult = mHasEnoughStorageDiskSpace ? TestResult.PASS : TestResult.FAIL;
-                    DataCheckResult = mHasEnoughDataDiskSpace ? TestResult.PASS : TestResult.FAIL;
+                    StorageCheckResult = mHasEnoughStorageDiskSpace ? TestResult.Success : TestResult.Failure;
+                    DataCheckResult = mHasEnoughDataDiskSpace ? TestResult.Success : TestResult.Failure;
                 }
 
                 this.Dispatcher.Invoke(() =>
                 {
-                    ElasticsearchNoteText.Text = string.Format(Resources.ElasticsearchNoteText, mEstimatedMigrationTime);
-                    KeepOldSnapshotsText.Text = string.Format(Resources.KeepOldElasticSnapshots, mTotalOldSnapshotsSize.FormatSize());
+                    ElasticsearchNoteText.Text = string.Format(Properties.Resources.ElasticsearchNoteText, mEstimatedMigrationTime);
+                    KeepOldSnapshotsText.Text = string.Format(Properties.Resources.KeepOldElasticSnapshots, mTotalOldSnapshotsSize.FormatSize());
                     // Reclaimed space is the value left by the last
                     // GetMinimumRequiredStorageDiskSpace call for the current option.
-                    ReclaimedText.Text = string.Format(Resources.ElasticsearchReclaimedSpaceText, mReclaimedDiskSpace.FormatSize());
+                    ReclaimedText.Text = string.Format(Properties.Resources.ElasticsearchReclaimedSpaceText, mReclaimedDiskSpace.FormatSize());
                 });
             }
         }
@@ -731,12 +731,12 @@ namespace DraleLio.Installer.Core.Pages
 
             if (e.CanExecute)
             {
-                var toolTip = Utility.CreateToolTip(Resources.NextButtonSuccessHeaderToolTip, Resources.NextButtonSuccessToolTipContent);
+                var toolTip = Utility.CreateToolTip(Properties.Resources.NextButtonSuccessHeaderToolTip, Properties.Resources.NextButtonSuccessToolTipContent);
                 NextPanel.ToolTip = toolTip;
             }
             else
             {
-                var toolTip = Utility.CreateToolTip(Resources.NextButtonHeaderToolTip, toolTipSubContent.ToString().TrimEnd());
+                var toolTip = Utility.CreateToolTip(Properties.Resources.NextButtonHeaderToolTip, toolTipSubContent.ToString().TrimEnd());
                 NextPanel.ToolTip = toolTip;
             }
 
@@ -751,14 +751,14 @@ namespace DraleLio.Installer.Core.Pages
         private void SetToolTips()
         {
             Logger.Log(this, Level.Debug, "Started SetToolTips");
-            MigrationOption0.ToolTip = Utility.CreateToolTip(Resources.MigrationOption1TooltipHeader,
-                Resources.MigrationOption1TooltipBody);
-            MigrationOption1.ToolTip = Utility.CreateToolTip(Resources.MigrationOption2TooltipHeader,
-                Resources.MigrationOption2TooltipBody);
-            MigrationOption2.ToolTip = Utility.CreateToolTip(Resources.MigrationOption3TooltipHeader,
-                Resources.MigrationOption3TooltipBody);
-            SpecifyKeepOldSnapshots.ToolTip = Utility.CreateToolTip(Resources.KeepOldSnapshotsHeaderToolTip,
-                Resources.KeepOldSnapshotsBodyToolTip);
+            MigrationOption0.ToolTip = Utility.CreateToolTip(Properties.Resources.MigrationOption1TooltipHeader,
+                Properties.Resources.MigrationOption1TooltipBody);
+            MigrationOption1.ToolTip = Utility.CreateToolTip(Properties.Resources.MigrationOption2TooltipHeader,
+                Properties.Resources.MigrationOption2TooltipBody);
+            MigrationOption2.ToolTip = Utility.CreateToolTip(Properties.Resources.MigrationOption3TooltipHeader,
+                Properties.Resources.MigrationOption3TooltipBody);
+            SpecifyKeepOldSnapshots.ToolTip = Utility.CreateToolTip(Properties.Resources.KeepOldSnapshotsHeaderToolTip,
+                Properties.Resources.KeepOldSnapshotsBodyToolTip);
             Logger.Log(this, Level.Debug, "Finished SetToolTips");
 
         }
