@@ -3112,7 +3112,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             CheckRingGroupExistenceInDSYoursite(record.Parser.CalledParty, out confExists, out agentHistorical);
                             if (confExists)
                             {
-                                MissingDevicesInUse[DeviceTypes.pfTYPE_UNKNOWN][record.Parser.CalledParty] = AlarmState.RaiseMe;
+                                MissingDevicesInUse[DeviceTypes.VoiceExtension][record.Parser.CalledParty] = AlarmState.RaiseMe;
                                 historicalAlarmRaised = true;
                             }
                         }
@@ -3128,7 +3128,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                     CheckExtnExistenceInDSYoursite(record.Parser.CallingParty, out confExists, out agentHistorical);
                     if (confExists)
                     {
-                        MissingDevicesInUse[DeviceTypes.pfTYPE_UNKNOWN][record.Parser.CallingParty] = AlarmState.RaiseMe;
+                        MissingDevicesInUse[DeviceTypes.VoiceExtension][record.Parser.CallingParty] = AlarmState.RaiseMe;
                         historicalAlarmRaised = true;
                     }
                 }
@@ -3149,7 +3149,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             CheckRingGroupExistenceInDSYoursite(record.Parser.ThirdParty, out confExists, out agentHistorical);
                             if (confExists)
                             {
-                                MissingDevicesInUse[DeviceTypes.pfTYPE_UNKNOWN][record.Parser.ThirdParty] = AlarmState.RaiseMe;
+                                MissingDevicesInUse[DeviceTypes.VoiceExtension][record.Parser.ThirdParty] = AlarmState.RaiseMe;
                                 historicalAlarmRaised = true;
                             }
                         }
@@ -3162,7 +3162,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 CheckAccountCodeExistenceInDSYoursite(record.Parser.AccCode, out confExists, out agentHistorical);
                 if (confExists)
                 {
-                    MissingDevicesInUse[DeviceTypes.pfTYPE_ACCOUNTCODE][record.Parser.AccCode] = AlarmState.RaiseMe;
+                    MissingDevicesInUse[DeviceTypes.AccountCode][record.Parser.AccCode] = AlarmState.RaiseMe;
                     historicalAlarmRaised = true;
                 }
             }
@@ -3173,7 +3173,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 CheckDNISExistenceInDSYoursite(record.Parser.DNISDigits, out confExists, out agentHistorical);
                 if (confExists)
                 {
-                    MissingDevicesInUse[DeviceTypes.pfTYPE_DNIS][record.Parser.DNISDigits] = AlarmState.RaiseMe;
+                    MissingDevicesInUse[DeviceTypes.DNIS][record.Parser.DNISDigits] = AlarmState.RaiseMe;
                     historicalAlarmRaised = true;
                 }
             }
@@ -3191,7 +3191,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                             CheckQueueExistenceInDSYoursite(digit, out confExists, out agentHistorical);
                             if (confExists)
                             {
-                                MissingDevicesInUse[DeviceTypes.pfTYPE_QUEUE][digit] = AlarmState.RaiseMe;
+                                MissingDevicesInUse[DeviceTypes.HuntGroup][digit] = AlarmState.RaiseMe;
                                 historicalAlarmRaised = true;
                             }
                         }
@@ -3221,21 +3221,21 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 CheckAgentExistenceInDSYoursite(record.Agent.ID, out voiceAgentStillInUse, out agentHistorical);
                 if (voiceAgentStillInUse)
                 {
-                    MissingDevicesInUse[DeviceTypes.pfTYPE_VOICEAGENT][record.Agent.ID] = AlarmState.RaiseMe;
+                    MissingDevicesInUse[DeviceTypes.Agent][record.Agent.ID] = AlarmState.RaiseMe;
                     historicalAlarmRaised = true;
 
                     // As stated in GC JIRA SL-1542 - determination: OPS import will treat historical as active agent, so clear the alarm when this happens
                     // otherwise it will just remain posted - should not occur under any other circumstances
-                    if (HistoricalDevicesInUse[DeviceTypes.pfTYPE_VOICEAGENT].ContainsKey(record.Agent.ID))
+                    if (HistoricalDevicesInUse[DeviceTypes.Agent].ContainsKey(record.Agent.ID))
                     {
-                        HistoricalDevicesInUse[DeviceTypes.pfTYPE_VOICEAGENT][record.Agent.ID] = AlarmState.ClearMe;
+                        HistoricalDevicesInUse[DeviceTypes.Agent][record.Agent.ID] = AlarmState.ClearMe;
                         agentHistorical = false;
                     }
                 }
 
                 if (agentHistorical)
                 {
-                    HistoricalDevicesInUse[DeviceTypes.pfTYPE_VOICEAGENT][record.Agent.ID] = AlarmState.RaiseMe;
+                    HistoricalDevicesInUse[DeviceTypes.Agent][record.Agent.ID] = AlarmState.RaiseMe;
                     confExists = true;
                 }
             }
@@ -3245,7 +3245,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 CheckExtnExistenceInDSYoursite(record.Extn.ID, out voiceAgentStillInUse, out agentHistorical);
                 if (voiceAgentStillInUse)
                 {
-                    MissingDevicesInUse[DeviceTypes.pfTYPE_UNKNOWN][record.Extn.ID] = AlarmState.RaiseMe;
+                    MissingDevicesInUse[DeviceTypes.VoiceExtension][record.Extn.ID] = AlarmState.RaiseMe;
                     historicalAlarmRaised = true;
                 }
             }
@@ -3255,7 +3255,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 CheckQueueExistenceInDSYoursite(record.Queue.ID, out voiceAgentStillInUse, out agentHistorical);
                 if (voiceAgentStillInUse)
                 {
-                    MissingDevicesInUse[DeviceTypes.pfTYPE_QUEUE][record.Queue.ID] = AlarmState.RaiseMe;
+                    MissingDevicesInUse[DeviceTypes.HuntGroup][record.Queue.ID] = AlarmState.RaiseMe;
                     historicalAlarmRaised = true;
                 }
             }
@@ -3265,7 +3265,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             {
                 voiceAgentStillInUse = true;
                 // An MKB set with no code is keyed by its line number.
-                MissingDevicesInUse[DeviceTypes.pfTYPE_MKBCODE][record.Parser.Line.ToString()] = AlarmState.RaiseMe;
+                MissingDevicesInUse[DeviceTypes.MakeBusyReasonCode][record.Parser.Line.ToString()] = AlarmState.RaiseMe;
                 historicalAlarmRaised = true;
             }
 
@@ -3274,7 +3274,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
                 CheckAccountCodeExistenceInDSYoursite(record.Parser.AccountCode, out voiceAgentStillInUse, out agentHistorical);
                 if (voiceAgentStillInUse)
                 {
-                    MissingDevicesInUse[DeviceTypes.pfTYPE_ACCOUNTCODE][record.Parser.AccountCode] = AlarmState.RaiseMe;
+                    MissingDevicesInUse[DeviceTypes.AccountCode][record.Parser.AccountCode] = AlarmState.RaiseMe;
                     historicalAlarmRaised = true;
                 }
             }
