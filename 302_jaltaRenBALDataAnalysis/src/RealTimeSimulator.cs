@@ -547,7 +547,7 @@ namespace jaltaRen.BAL.DataAnalysis
             switch (args.Parser.ParserType)
             {
                 case jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SMDR:
-                case jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX200:
+                case jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.Sx200:
 
                     // The original date is replaced with today's, for example 03/14. Records
                     // shorter than 6 characters throw, and the caller catches and logs that.

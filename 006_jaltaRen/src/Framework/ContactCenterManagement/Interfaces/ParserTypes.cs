@@ -35,6 +35,12 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         PF_MCCECHAT_PARSER = 35,
         PFMMP_EChat_Parser = 36,
         Shoretel = 37,
+        ACD = 38,
+        EMBEDDED_OCEANSTOR = 39,
+        ACDFileParser = 40,
+        InflowFileParser = 41,
+        MMCCFileParser = 42,
+        MMCCFileHistoryParser = 43,
     }
 
     /// <summary>

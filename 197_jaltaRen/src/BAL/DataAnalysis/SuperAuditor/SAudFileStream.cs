@@ -652,7 +652,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
                                 //update the zoom progress
                                 int recordTimeJustProcessed = dataFeederQueue.RecordGeneratedTime_HHMMSS_InSecs;
                                 if (recordTimeJustProcessed > 0) //Prevent divide by 0;
-                                    m_ZoomProgress = Math.Round((recordTimeJustProcessed / (double)simulationTime), 4);
+                                    m_ZoomProgress = System.Math.Round((recordTimeJustProcessed / (double)simulationTime), 4);
 
                                 //Speed up the processing time.
                                 Thread.Sleep(TimeSpan.FromMilliseconds(.1));
@@ -702,7 +702,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
                                 //update the zoom progress
                                 double recordTimeJustProcessed = popParser.RecordGeneratedTime_HHMMSS_InSecs;
                                 if (recordTimeJustProcessed > 0) //Prevent divide by 0;
-                                    m_ZoomProgress = Math.Round((recordTimeJustProcessed / (double)simulationTime), 4);
+                                    m_ZoomProgress = System.Math.Round((recordTimeJustProcessed / (double)simulationTime), 4);
 
                                 //Speed up the processing time.
                                 Thread.Sleep(TimeSpan.FromMilliseconds(.1));

@@ -154,7 +154,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 				{
 					// Assumes the stream reports progress as a fraction from 0 to 1; 0.456 becomes
 					// 46.
-					res = (int)Math.Round( m_Stream.LoadProgress * 100, 0 );
+					res = (int)System.Math.Round( m_Stream.LoadProgress * 100, 0 );
 				}
 				return res;
 			}
@@ -171,7 +171,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
                 int res = 0;
 				if( m_Stream != null )
 				{
-					res = (int)Math.Round( m_Stream.ZoomProgress * 100, 0 );
+					res = (int)System.Math.Round( m_Stream.ZoomProgress * 100, 0 );
 				}
 				return res;
 			}
