@@ -34,7 +34,6 @@ using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraCharts;
 using System.Windows.Threading;
 using System.Windows.Controls;
-using System.Windows.Integration;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Syncfusion.Windows.Forms;

@@ -14,7 +14,6 @@ using jaltaRen.CCS.Client.Properties;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.Client;
 using jaltaRen.CCS.Common;
-using ScheduleBuilder;
 
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;

@@ -18,8 +18,6 @@ using jaltaRen.BAL.Settings;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System.Windows.Forms.Integration;
-using appCommon = jaltaRen.CCS.Common.Models;
-using CommonConfigDataset = jaltaRen.CCS.Common.ConfigurationData;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 
 namespace jaltaRen.CCS.Client

@@ -362,7 +362,8 @@ namespace jaltaRen.CCS.Common
 		Delete = 0,
 		DateTimeDuration = 1,
 		Employee = 2,
-		LockStatus = 3
+		LockStatus = 3,
+		Change = 4,
 	}
 
 	public enum RecurrenceModificationType: int

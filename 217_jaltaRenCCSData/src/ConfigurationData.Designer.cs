@@ -68,6 +68,7 @@ namespace jaltaRen.CCS.Data
             this.Relations.Add(new DataRelation("tblSkillType_tblEmployeeSkillTypeRelation", this.Tables["tblSkillType"].Columns["SkillTypeID"], this.Tables["tblEmployeeSkillTypeRelation"].Columns["SkillTypeID"], false));
             this.Relations.Add(new DataRelation("tblJobType_tblJobTypeSkillTypeRelation", this.Tables["tblJobType"].Columns["JobTypeID"], this.Tables["tblJobTypeSkillTypeRelation"].Columns["JobTypeID"], false));
             this.Relations.Add(new DataRelation("tblEmployee_tblEmployeeAvailability", this.Tables["tblEmployee"].Columns["EmployeeID"], this.Tables["tblEmployeeAvailability"].Columns["EmployeeID"], false));
+            this.Relations.Add(new DataRelation("tblEmployee_tblEmployeeTimeOffTypeRelation", this.Tables["tblEmployee"].Columns["EmployeeID"], this.Tables["tblEmployeeTimeOffTypeRelation"].Columns["EmployeeID"], false));
             this.Relations.Add(new DataRelation("tblTimeOffType_tblEmployeeTimeOffTypeRelation", this.Tables["tblTimeOffType"].Columns["TimeOffTypeID"], this.Tables["tblEmployeeTimeOffTypeRelation"].Columns["TimeOffTypeID"], false));
             this.Relations.Add(new DataRelation("tblOvertimeType_tblEmployeeOvertimeTypeRelation", this.Tables["tblOvertimeType"].Columns["OvertimeTypeID"], this.Tables["tblEmployeeOvertimeTypeRelation"].Columns["OvertimeTypeID"], false));
         }
@@ -145,6 +146,7 @@ namespace jaltaRen.CCS.Data
             public tblScheduleEmployeeRelationRow[] GettblScheduleEmployeeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblScheduleEmployeeRelation"), r => (tblScheduleEmployeeRelationRow)r);
             public tblEmployeeShiftTypeRelationRow[] GettblEmployeeShiftTypeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeShiftTypeRelation"), r => (tblEmployeeShiftTypeRelationRow)r);
             public tblEmployeeAvailabilityRow[] GettblEmployeeAvailabilityRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeAvailability"), r => (tblEmployeeAvailabilityRow)r);
+            public tblEmployeeTimeOffTypeRelationRow[] GettblEmployeeTimeOffTypeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeTimeOffTypeRelation"), r => (tblEmployeeTimeOffTypeRelationRow)r);
             public tblEmployeeSkillTypeRelationRow[] GettblEmployeeSkillTypeRelationRows() => Array.ConvertAll(this.GetChildRows("tblEmployee_tblEmployeeSkillTypeRelation"), r => (tblEmployeeSkillTypeRelationRow)r);
         }
         public class tblEmployeeRowChangeEvent : EventArgs {
@@ -301,6 +303,7 @@ namespace jaltaRen.CCS.Data
             public DataColumn EndOffSetColumn => this.Columns["EndOffSet"];
             public tblEmployeeShiftTypeRelationRow NewtblEmployeeShiftTypeRelationRow() => (tblEmployeeShiftTypeRelationRow)this.NewRow();
             public void AddtblEmployeeShiftTypeRelationRow(tblEmployeeShiftTypeRelationRow row) => this.Rows.Add(row);
+            public tblEmployeeShiftTypeRelationRow AddtblEmployeeShiftTypeRelationRow(tblEmployeeRow parentEmployeeID, tblShiftTypeRow parentShiftTypeID, byte DayOfWeek) { var row = NewtblEmployeeShiftTypeRelationRow(); row.ItemArray = new object[] { parentEmployeeID == null ? (object)DBNull.Value : parentEmployeeID["EmployeeID"], parentShiftTypeID == null ? (object)DBNull.Value : parentShiftTypeID["ShiftTypeID"], DayOfWeek }; this.Rows.Add(row); return row; }
             public tblEmployeeShiftTypeRelationRow AddtblEmployeeShiftTypeRelationRow(tblEmployeeRow parentEmployeeID, tblShiftTypeRow parentShiftTypeID, byte DayOfWeek, Guid ScheduleID, TimeSpan StartOffset, TimeSpan EndOffSet) { var row = NewtblEmployeeShiftTypeRelationRow(); row.ItemArray = new object[] { parentEmployeeID == null ? (object)DBNull.Value : parentEmployeeID["EmployeeID"], parentShiftTypeID == null ? (object)DBNull.Value : parentShiftTypeID["ShiftTypeID"], DayOfWeek, ScheduleID, StartOffset, EndOffSet }; this.Rows.Add(row); return row; }
             public void RemovetblEmployeeShiftTypeRelationRow(tblEmployeeShiftTypeRelationRow row) => this.Rows.Remove(row);
             public tblEmployeeShiftTypeRelationRow FindByEmployeeIDShiftTypeIDDayOfWeek(Guid EmployeeID, Guid ShiftTypeID, byte DayOfWeek) => (tblEmployeeShiftTypeRelationRow)this.Rows.Find(new object[] { EmployeeID, ShiftTypeID, DayOfWeek });
@@ -364,7 +367,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblEmployeeSkillTypeRelationRowChangeEventHandler(object sender, tblEmployeeSkillTypeRelationRowChangeEvent e);
         public partial class tblEmployeeTimeOffTypeRelationDataTable : CCSDataTable<tblEmployeeTimeOffTypeRelationRow> {
-            public tblEmployeeTimeOffTypeRelationDataTable() : base("tblEmployeeTimeOffTypeRelation", "EmployeeID TimeOffTypeID", "EmployeeID", typeof(Guid), "TimeOffTypeID", typeof(Guid)) { }
+            public tblEmployeeTimeOffTypeRelationDataTable() : base("tblEmployeeTimeOffTypeRelation", "EmployeeID TimeOffTypeID", "EmployeeID", typeof(Guid), "TimeOffTypeID", typeof(Guid), "FixedAnnualAccrualAmountOverride", typeof(TimeSpan), "PercentAccrualAmountOverride", typeof(double)) { }
             public DataColumn EmployeeIDColumn => this.Columns["EmployeeID"];
             public DataColumn TimeOffTypeIDColumn => this.Columns["TimeOffTypeID"];
             public tblEmployeeTimeOffTypeRelationRow NewtblEmployeeTimeOffTypeRelationRow() => (tblEmployeeTimeOffTypeRelationRow)this.NewRow();
@@ -379,6 +382,10 @@ namespace jaltaRen.CCS.Data
         }
         public partial class tblEmployeeTimeOffTypeRelationRow : DataRow {
             internal tblEmployeeTimeOffTypeRelationRow(DataRowBuilder rb) : base(rb) { }
+            public TimeSpan FixedAnnualAccrualAmountOverride { get => (TimeSpan)this["FixedAnnualAccrualAmountOverride"]; set => this["FixedAnnualAccrualAmountOverride"] = value; }
+            public bool IsFixedAnnualAccrualAmountOverrideNull() => this.IsNull("FixedAnnualAccrualAmountOverride");
+            public double PercentAccrualAmountOverride { get => (double)this["PercentAccrualAmountOverride"]; set => this["PercentAccrualAmountOverride"] = value; }
+            public bool IsPercentAccrualAmountOverrideNull() => this.IsNull("PercentAccrualAmountOverride");
             public Guid EmployeeID { get => (Guid)this["EmployeeID"]; set => this["EmployeeID"] = value; }
             public Guid TimeOffTypeID { get => (Guid)this["TimeOffTypeID"]; set => this["TimeOffTypeID"] = value; }
             public tblTimeOffTypeRow tblTimeOffTypeRow { get => (tblTimeOffTypeRow)this.GetParentRow("tblTimeOffType_tblEmployeeTimeOffTypeRelation"); set => this.SetParentRow(value, this.Table.DataSet.Relations["tblTimeOffType_tblEmployeeTimeOffTypeRelation"]); }
@@ -953,7 +960,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblSkillTypeRowChangeEventHandler(object sender, tblSkillTypeRowChangeEvent e);
         public partial class tblTimeOffTypeDataTable : CCSDataTable<tblTimeOffTypeRow> {
-            public tblTimeOffTypeDataTable() : base("tblTimeOffType", "TimeOffTypeID", "TimeOffTypeID", typeof(Guid), "DisplayName", typeof(string), "Color", typeof(int), "IsPaid", typeof(bool), "MinimumSeniorityToQualify", typeof(int), "MaximumSeniorityToQualify", typeof(int), "MinimumSchedulingLimit", typeof(TimeSpan), "MaximumSchedulingLimit", typeof(TimeSpan), "MinimumSchedulingLimitIntervalType", typeof(int), "MaximumSchedulingLimitIntervalType", typeof(int), "IsFixedAnnualAmount", typeof(bool), "FixedAnnualAmount", typeof(TimeSpan), "IsFixedAnnualAmountAccrued", typeof(bool), "WorkedHoursPercentAmount", typeof(double), "IsFixedCarryOver", typeof(bool), "FixedCarryOverAmount", typeof(TimeSpan), "PercentCarryOverAmount", typeof(double)) { }
+            public tblTimeOffTypeDataTable() : base("tblTimeOffType", "TimeOffTypeID", "TimeOffTypeID", typeof(Guid), "DisplayName", typeof(string), "Color", typeof(int), "IsPaid", typeof(bool), "MinimumSeniorityToQualify", typeof(int), "MaximumSeniorityToQualify", typeof(int), "MinimumSchedulingLimit", typeof(TimeSpan), "MaximumSchedulingLimit", typeof(TimeSpan), "MinimumSchedulingLimitIntervalType", typeof(int), "MaximumSchedulingLimitIntervalType", typeof(int), "IsFixedAnnualAmount", typeof(bool), "FixedAnnualAmount", typeof(TimeSpan), "IsFixedAnnualAmountAccrued", typeof(bool), "WorkedHoursPercentAmount", typeof(double), "IsFixedCarryOver", typeof(bool), "FixedCarryOverAmount", typeof(TimeSpan), "PercentCarryOverAmount", typeof(double), "FixedAnnualAmountAccrualMethod", typeof(byte)) { }
             public DataColumn TimeOffTypeIDColumn => this.Columns["TimeOffTypeID"];
             public DataColumn DisplayNameColumn => this.Columns["DisplayName"];
             public DataColumn ColorColumn => this.Columns["Color"];
@@ -1010,6 +1017,8 @@ namespace jaltaRen.CCS.Data
             public bool IsFixedAnnualAmountAccrued { get => (bool)this["IsFixedAnnualAmountAccrued"]; set => this["IsFixedAnnualAmountAccrued"] = value; }
             public bool IsIsFixedAnnualAmountAccruedNull() => this.IsNull("IsFixedAnnualAmountAccrued");
             public double WorkedHoursPercentAmount { get => (double)this["WorkedHoursPercentAmount"]; set => this["WorkedHoursPercentAmount"] = value; }
+            public jaltaRen.CCS.Common.Accrual.AccrualMethod FixedAnnualAmountAccrualMethod { get => (jaltaRen.CCS.Common.Accrual.AccrualMethod)(byte)this["FixedAnnualAmountAccrualMethod"]; set => this["FixedAnnualAmountAccrualMethod"] = (byte)value; }
+            public bool IsFixedAnnualAmountAccrualMethodNull() => this.IsNull("FixedAnnualAmountAccrualMethod");
             public bool IsWorkedHoursPercentAmountNull() => this.IsNull("WorkedHoursPercentAmount");
             public bool IsFixedCarryOver { get => (bool)this["IsFixedCarryOver"]; set => this["IsFixedCarryOver"] = value; }
             public bool IsIsFixedCarryOverNull() => this.IsNull("IsFixedCarryOver");
@@ -1268,7 +1277,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblReasonCodeRowChangeEventHandler(object sender, tblReasonCodeRowChangeEvent e);
         public partial class tblSupervisorDataTable : CCSDataTable<tblSupervisorRow> {
-            public tblSupervisorDataTable() : base("tblSupervisor", "SupervisorID", "SupervisorID", typeof(Guid)) { }
+            public tblSupervisorDataTable() : base("tblSupervisor", "SupervisorID", "SupervisorID", typeof(Guid), "SupervisorName", typeof(string)) { }
             public DataColumn SupervisorIDColumn => this.Columns["SupervisorID"];
             public tblSupervisorRow NewtblSupervisorRow() => (tblSupervisorRow)this.NewRow();
             public void AddtblSupervisorRow(tblSupervisorRow row) => this.Rows.Add(row);
@@ -1283,6 +1292,8 @@ namespace jaltaRen.CCS.Data
         public partial class tblSupervisorRow : DataRow {
             internal tblSupervisorRow(DataRowBuilder rb) : base(rb) { }
             public Guid SupervisorID { get => (Guid)this["SupervisorID"]; set => this["SupervisorID"] = value; }
+            public string SupervisorName { get => (string)this["SupervisorName"]; set => this["SupervisorName"] = value; }
+            public bool IsSupervisorNameNull() => this.IsNull("SupervisorName");
         }
         public class tblSupervisorRowChangeEvent : EventArgs {
             public tblSupervisorRowChangeEvent(tblSupervisorRow row, DataRowAction action) { this.Row = row; this.Action = action; }
@@ -1386,7 +1397,7 @@ namespace jaltaRen.CCS.Data
         }
         public delegate void tblStateGroupRowChangeEventHandler(object sender, tblStateGroupRowChangeEvent e);
         public partial class tblAdherenceStateDataTable : CCSDataTable<tblAdherenceStateRow> {
-            public tblAdherenceStateDataTable() : base("tblAdherenceState", "AdherenceStateID", "AdherenceStateID", typeof(Guid), "Pkey", typeof(Guid), "Name", typeof(string), "DisplayName", typeof(string), "ACDEvent", typeof(int), "ReasonCode", typeof(Guid), "AdherenceParameterID", typeof(Guid), "StateGroupID", typeof(Guid)) { }
+            public tblAdherenceStateDataTable() : base("tblAdherenceState", "AdherenceStateID", "AdherenceStateID", typeof(Guid), "Pkey", typeof(Guid), "Name", typeof(string), "DisplayName", typeof(string), "ACDEvent", typeof(short), "ReasonCode", typeof(Guid), "AdherenceParameterID", typeof(Guid), "StateGroupID", typeof(Guid)) { }
             public DataColumn AdherenceStateIDColumn => this.Columns["AdherenceStateID"];
             public DataColumn PkeyColumn => this.Columns["Pkey"];
             public DataColumn NameColumn => this.Columns["Name"];
@@ -1397,7 +1408,7 @@ namespace jaltaRen.CCS.Data
             public DataColumn StateGroupIDColumn => this.Columns["StateGroupID"];
             public tblAdherenceStateRow NewtblAdherenceStateRow() => (tblAdherenceStateRow)this.NewRow();
             public void AddtblAdherenceStateRow(tblAdherenceStateRow row) => this.Rows.Add(row);
-            public tblAdherenceStateRow AddtblAdherenceStateRow(Guid AdherenceStateID, Guid Pkey, string Name, string DisplayName, int ACDEvent, string ReasonCode, Guid AdherenceParameterID, tblStateGroupRow parentStateGroupID) { var row = NewtblAdherenceStateRow(); row.ItemArray = new object[] { AdherenceStateID, Pkey, Name, DisplayName, ACDEvent, ReasonCode, AdherenceParameterID, parentStateGroupID == null ? (object)DBNull.Value : parentStateGroupID["StateGroupID"] }; this.Rows.Add(row); return row; }
+            public tblAdherenceStateRow AddtblAdherenceStateRow(Guid AdherenceStateID, Guid Pkey, string Name, string DisplayName, short ACDEvent, string ReasonCode, Guid AdherenceParameterID, tblStateGroupRow parentStateGroupID) { var row = NewtblAdherenceStateRow(); row.ItemArray = new object[] { AdherenceStateID, Pkey, Name, DisplayName, ACDEvent, ReasonCode, AdherenceParameterID, parentStateGroupID == null ? (object)DBNull.Value : parentStateGroupID["StateGroupID"] }; this.Rows.Add(row); return row; }
             public void RemovetblAdherenceStateRow(tblAdherenceStateRow row) => this.Rows.Remove(row);
             public tblAdherenceStateRow FindByAdherenceStateID(Guid AdherenceStateID) => (tblAdherenceStateRow)this.Rows.Find(new object[] { AdherenceStateID });
             public event tblAdherenceStateRowChangeEventHandler tblAdherenceStateRowChanged;
@@ -1417,7 +1428,7 @@ namespace jaltaRen.CCS.Data
             public string DisplayName { get => (string)this["DisplayName"]; set => this["DisplayName"] = value; }
             public bool IsDisplayNameNull() => this.IsNull("DisplayName");
             public void SetDisplayNameNull() => this["DisplayName"] = DBNull.Value;
-            public int ACDEvent { get => (int)this["ACDEvent"]; set => this["ACDEvent"] = value; }
+            public short ACDEvent { get => (short)this["ACDEvent"]; set => this["ACDEvent"] = value; }
             public bool IsACDEventNull() => this.IsNull("ACDEvent");
             public void SetACDEventNull() => this["ACDEvent"] = DBNull.Value;
             public Guid ReasonCode { get => (Guid)this["ReasonCode"]; set => this["ReasonCode"] = value; }

@@ -681,7 +681,7 @@ namespace jaltaRen.CCS.Client.Dialogs
         {
             // The employee editor is started with the employee ID as its only argument. Guid.Empty
             // is passed when the selection is not exactly one row.
-            StringBuilder sb = new StringBuilder(Settings.Client.InstallDir);
+            StringBuilder sb = new StringBuilder(jaltaRen.BAL.Settings.Client.InstallDir);
             sb.Append(Path.DirectorySeparatorChar).Append(@"Applications\YSE\YourSiteExplorer.exe");
 
             Guid empID = Guid.Empty;

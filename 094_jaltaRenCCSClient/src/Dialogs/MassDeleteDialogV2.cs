@@ -85,7 +85,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 			// enabled, meaning a usable selection would be discarded.
 			if (m_lastScheduleIndexSelected > -1 && buttonOK.Enabled)
 			{
-				cancel = (MessageBox.Show(Strings.MessageChangeSchedule, Strings.CaptionMassDelete, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel);
+				cancel = (MessageBox.Show(jaltaRen.CCS.Client.Strings.MessageChangeSchedule, jaltaRen.CCS.Client.Strings.CaptionMassDelete, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel);
 			}
 
 			if (cancel)

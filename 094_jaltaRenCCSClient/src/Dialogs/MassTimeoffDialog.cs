@@ -23,7 +23,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 			InitializeComponent();
 			foreach (tblLoadedScheduleRow scheduleRow in SchedulingData.Instance.TimeEventData.tblLoadedSchedule)
 			{
-				Data.ConfigurationData.tblScheduleRow configScheduleRow = SchedulingData.Instance.ConfigurationData.tblSchedule.FindByScheduleID(scheduleRow.ScheduleID);
+				ConfigurationData.tblScheduleRow configScheduleRow = SchedulingData.Instance.ConfigurationData.tblSchedule.FindByScheduleID(scheduleRow.ScheduleID);
 				comboBoxSchedules.Items.Add(new ListItem(configScheduleRow.ScheduleID, configScheduleRow.DisplayName));
 			}
 			if (comboBoxSchedules.Items.Count > 0)
@@ -73,7 +73,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 					bool fullTime = true;
 
 					// An employee without a payroll row is shown as full time.
-					Data.ConfigurationData.tblEmployeePayrollRow payrollRow = SchedulingData.Instance.ConfigurationData.tblEmployeePayroll.FindByEmployeeID(employeeID);
+					ConfigurationData.tblEmployeePayrollRow payrollRow = SchedulingData.Instance.ConfigurationData.tblEmployeePayroll.FindByEmployeeID(employeeID);
 
 					if (payrollRow != null && payrollRow.IsFullTime == false)
 					{
@@ -115,8 +115,8 @@ namespace jaltaRen.CCS.Client.Dialogs
 				{
 					Guid employeeID = (Guid)gridViewEmployees.GetDataRow(employeeRows[0])["EmployeeID"];
 
-					Data.ConfigurationData.tblEmployeeRow employeeRow = SchedulingData.Instance.ConfigurationData.tblEmployee.FindByEmployeeID(employeeID);
-					foreach (Data.ConfigurationData.tblEmployeeTimeOffTypeRelationRow relationRow in employeeRow.GettblEmployeeTimeOffTypeRelationRows())
+					ConfigurationData.tblEmployeeRow employeeRow = SchedulingData.Instance.ConfigurationData.tblEmployee.FindByEmployeeID(employeeID);
+					foreach (ConfigurationData.tblEmployeeTimeOffTypeRelationRow relationRow in employeeRow.GettblEmployeeTimeOffTypeRelationRows())
 					{
 						eligibleTimeOffTypes.Add(relationRow.tblTimeOffTypeRow.TimeOffTypeID);
 					}
@@ -330,7 +330,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 
 				// The OK button is only enabled while a type is selected, so SelectedItem is a row
 				// view here.
-				Guid timeOffTypeID = ((Data.ConfigurationData.tblTimeOffTypeRow)((DataRowView)listBoxTimeOffTypeList.SelectedItem).Row).TimeOffTypeID;
+				Guid timeOffTypeID = ((ConfigurationData.tblTimeOffTypeRow)((DataRowView)listBoxTimeOffTypeList.SelectedItem).Row).TimeOffTypeID;
 				// With no employees or no matching days, nothing is checked or created, and the
 				// update is sent empty.
 				if (unboundTimeOffs.Count > 0 && daysToGenerate.Count > 0)
@@ -511,7 +511,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 		{
 			// The preference value is stored as text holding the enum number. Any value not listed
 			// falls back to 15 minutes.
-			switch ((SnapToGrid)int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((Int16)PreferenceType.SnapToGrid).Value))
+			switch ((SnapToGrid)int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((Int16)Preference.General_SnapToGrid).Value))
 			{
 				case SnapToGrid.FiveMinutes:
 					return 5;
@@ -538,7 +538,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 			// primary time event
 			tblPrimaryTimeEventRow primaryRow = SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.NewtblPrimaryTimeEventRow();
 			primaryRow.TimeEventID = Guid.NewGuid();
-			primaryRow.EventType = (byte)TimeEventType.TimeOff;
+			primaryRow.EventType = (byte)EventType.Timeoff;
 			primaryRow.EmployeeID = employeeID;
 			primaryRow.StartDateTime = startDateTime;
 			primaryRow.EndDateTime = endDateTime;
@@ -566,7 +566,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 			// primary time event
 			tblPrimaryTimeEventRow primaryRow = SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.NewtblPrimaryTimeEventRow();
 			primaryRow.TimeEventID = Guid.NewGuid();
-			primaryRow.EventType = (byte)TimeEventType.Unavailable;
+			primaryRow.EventType = (byte)EventType.Unavailable;
 			primaryRow.EmployeeID = employeeID;
 			primaryRow.StartDateTime = startDateTime;
 			primaryRow.EndDateTime = endDateTime;

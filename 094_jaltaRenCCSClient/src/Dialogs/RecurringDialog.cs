@@ -140,11 +140,11 @@ namespace jaltaRen.CCS.Client.Dialogs
 
 			// Each RadioGroup pairs its buttons with enum values by position, so the two arrays
 			// must keep the same order and length.
-			this.endChoice = new RadioGroup(new RadioButton[]{endNoneRadio, endMaxOccurrencesRadio, endDateRadio}, new object[]{ RecurrenceEndChoice.None, RecurrenceEndChoice.MaxOccurrences, RecurrenceEndChoice.EndDate});
-			this.recurrenceChoice = new RadioGroup(new RadioButton[]{dailyRadio, weeklyRadio, monthlyRadio, yearlyRadio}, new object[]{RecurrenceUnit.Daily, RecurrenceUnit.Weekly, RecurrenceUnit.Monthly, RecurrenceUnit.Yearly});
-			this.dailyChoice = new RadioGroup(new RadioButton[]{dailyEveryNthDayRadio, dailyEveryWeekdayRadio}, new object[]{RecurrenceDailyChoice.EveryNthDay, RecurrenceDailyChoice.EveryWeekday});
-			this.monthlyChoice = new RadioGroup(new RadioButton[]{monthlyDayRadio, monthlyDayOfWeekRadio, monthlyWeekDayRadio}, new object[]{RecurrenceMonthlyChoice.Day, RecurrenceMonthlyChoice.DayOfWeek, RecurrenceMonthlyChoice.WeekDay});
-			this.yearlyChoice = new RadioGroup(new RadioButton[]{yearlyDayRadio, yearlyDayOfWeekRadio, yearlyWeekDayRadio}, new object[]{RecurrenceYearlyChoice.Day, RecurrenceYearlyChoice.DayOfWeek, RecurrenceYearlyChoice.WeekDay});
+			this.endChoice = new RadioGroup(new RadioButton[]{endNoneRadio, endMaxOccurrencesRadio, endDateRadio}, new object[]{ EndChoice.None, EndChoice.MaxOccurrences, EndChoice.EndDate});
+			this.recurrenceChoice = new RadioGroup(new RadioButton[]{dailyRadio, weeklyRadio, monthlyRadio, yearlyRadio}, new object[]{RecurrenceServices.RecurrenceChoice.Daily, RecurrenceServices.RecurrenceChoice.Weekly, RecurrenceServices.RecurrenceChoice.Monthly, RecurrenceServices.RecurrenceChoice.Yearly});
+			this.dailyChoice = new RadioGroup(new RadioButton[]{dailyEveryNthDayRadio, dailyEveryWeekdayRadio}, new object[]{RecurrenceServices.DailyChoice.EveryNthDay, RecurrenceServices.DailyChoice.EveryWeekday});
+			this.monthlyChoice = new RadioGroup(new RadioButton[]{monthlyDayRadio, monthlyDayOfWeekRadio, monthlyWeekDayRadio}, new object[]{RecurrenceServices.MonthlyChoice.Day, RecurrenceServices.MonthlyChoice.DayOfWeek, RecurrenceServices.MonthlyChoice.WeekDay});
+			this.yearlyChoice = new RadioGroup(new RadioButton[]{yearlyDayRadio, yearlyDayOfWeekRadio, yearlyWeekDayRadio}, new object[]{RecurrenceServices.YearlyChoice.Day, RecurrenceServices.YearlyChoice.DayOfWeek, RecurrenceServices.YearlyChoice.WeekDay});
 
             this.startDatePicker.Value = startDate;
 
@@ -190,11 +190,11 @@ namespace jaltaRen.CCS.Client.Dialogs
 				// throws.
 				this.dailyEveryNthDayEdit.Value = recurrenceRow.IsDailyEveryNthDayNull() ? 1 : recurrenceRow.DailyEveryNthDay;
 
-				if(recurrenceRow.EndChoice == (int)RecurrenceEndChoice.EndDate)
+				if(recurrenceRow.EndChoice == (int)EndChoice.EndDate)
 				{
 					this.endDateRadio.Checked = true;
 				}
-				else if(recurrenceRow.EndChoice == (int)RecurrenceEndChoice.MaxOccurrences)
+				else if(recurrenceRow.EndChoice == (int)EndChoice.MaxOccurrences)
 				{
 					this.endMaxOccurrencesRadio.Checked = true;
 					// The count is only set when the recurrence ends after N occurrences.
@@ -237,13 +237,13 @@ namespace jaltaRen.CCS.Client.Dialogs
 				this.monthlyDayOccurrenceCombo.SelectedValue = recurrenceRow.IsMonthlyDayOccurrenceNull() ? 1 : recurrenceRow.MonthlyDayOccurrence;
 				this.monthlyEveryNthMonthEdit.Value = recurrenceRow.IsMonthlyEveryNthMonthNull() ? 1 : recurrenceRow.MonthlyEveryNthMonth;
 
-				if(recurrenceRow.IsMonthlyChoiceNull() || recurrenceRow.MonthlyChoice == (int)RecurrenceMonthlyChoice.Day)
+				if(recurrenceRow.IsMonthlyChoiceNull() || recurrenceRow.MonthlyChoice == (int)RecurrenceServices.MonthlyChoice.Day)
 				{
 					this.monthlyDayRadio.Checked = true;
 				}
 				else
 				{
-					if(recurrenceRow.MonthlyChoice == (int)RecurrenceMonthlyChoice.DayOfWeek)
+					if(recurrenceRow.MonthlyChoice == (int)RecurrenceServices.MonthlyChoice.DayOfWeek)
 					{
 						this.monthlyDayOfWeekRadio.Checked = true;
 					}
@@ -263,19 +263,19 @@ namespace jaltaRen.CCS.Client.Dialogs
 				this.yearlyWeekDayMonthCombo.SelectedValue = recurrenceRow.IsYearlyWeekDayMonthNull() ? 1 : recurrenceRow.YearlyWeekDayMonth;
 				this.yearlyWeekDayTypeCombo.SelectedValue = recurrenceRow.IsYearlyWeekDayTypeNull() ? 1 : recurrenceRow.YearlyWeekDayType;
 
-				if(recurrenceRow.IsYearlyChoiceNull() || recurrenceRow.YearlyChoice == (int)RecurrenceYearlyChoice.Day)
+				if(recurrenceRow.IsYearlyChoiceNull() || recurrenceRow.YearlyChoice == (int)RecurrenceServices.YearlyChoice.Day)
 				{
 					this.yearlyDayRadio.Checked = true;
 				}
 				else
 				{
-					if(recurrenceRow.YearlyChoice == (int)RecurrenceYearlyChoice.DayOfWeek)
+					if(recurrenceRow.YearlyChoice == (int)RecurrenceServices.YearlyChoice.DayOfWeek)
 					{
 						this.yearlyDayOfWeekRadio.Checked = true;
 					}
 					else
 					{
-						this.yearlyWeekDayRadio.Checked = recurrenceRow.YearlyChoice == (int)RecurrenceYearlyChoice.WeekDay;
+						this.yearlyWeekDayRadio.Checked = recurrenceRow.YearlyChoice == (int)RecurrenceServices.YearlyChoice.WeekDay;
 					}
 				}
 			}
@@ -455,34 +455,34 @@ namespace jaltaRen.CCS.Client.Dialogs
 			// the hidden "no end date" radio, is saved as an end date.
 			if(this.endMaxOccurrencesRadio.Checked)
 			{
-				recurrenceRow.EndChoice = (int)RecurrenceEndChoice.MaxOccurrences;
+				recurrenceRow.EndChoice = (int)EndChoice.MaxOccurrences;
 				// NumericUpDown values are decimal, so they are converted. The designer limits
 				// this count to 1..999.
 				recurrenceRow.MaxOccurrences = Convert.ToInt32(this.endMaxOccurrencesEdit.Value);
 			}
 			else
 			{
-				recurrenceRow.EndChoice = (int)RecurrenceEndChoice.EndDate;
+				recurrenceRow.EndChoice = (int)EndChoice.EndDate;
 				recurrenceRow.EndDate = this.endDatePicker.Value;
 			}
 
 			if(this.dailyRadio.Checked)
 			{
-				recurrenceRow.RecurrenceChoice = (int)RecurrenceUnit.Daily;
+				recurrenceRow.RecurrenceChoice = (int)RecurrenceServices.RecurrenceChoice.Daily;
 				
 				if(this.dailyEveryNthDayRadio.Checked)
 				{
-					recurrenceRow.DailyChoice = (int)RecurrenceDailyChoice.EveryNthDay;
+					recurrenceRow.DailyChoice = (int)RecurrenceServices.DailyChoice.EveryNthDay;
 					recurrenceRow.DailyEveryNthDay = Convert.ToInt32(this.dailyEveryNthDayEdit.Value);
 				}
 				else
 				{
-					recurrenceRow.DailyChoice = (int)RecurrenceDailyChoice.EveryWeekday;
+					recurrenceRow.DailyChoice = (int)RecurrenceServices.DailyChoice.EveryWeekday;
 				}
 			}
 			else if(this.weeklyRadio.Checked)
 			{
-				recurrenceRow.RecurrenceChoice = (int)RecurrenceUnit.Weekly;
+				recurrenceRow.RecurrenceChoice = (int)RecurrenceServices.RecurrenceChoice.Weekly;
 				recurrenceRow.WeeklyEveryNthWeek = Convert.ToInt32(this.weeklyEveryNthWeekEdit.Value);
 
 				// The mask is built as Sunday=1, Monday=2, Tuesday=4, Wednesday=8, Thursday=16,
@@ -500,17 +500,17 @@ namespace jaltaRen.CCS.Client.Dialogs
 			}
 			else if(this.monthlyRadio.Checked)
 			{
-				recurrenceRow.RecurrenceChoice = (int)RecurrenceUnit.Monthly;
+				recurrenceRow.RecurrenceChoice = (int)RecurrenceServices.RecurrenceChoice.Monthly;
 				recurrenceRow.MonthlyEveryNthMonth = Convert.ToInt32(this.monthlyEveryNthMonthEdit.Value);
 					
 				if(this.monthlyDayRadio.Checked)
 				{
-					recurrenceRow.MonthlyChoice = (int)RecurrenceMonthlyChoice.Day;
+					recurrenceRow.MonthlyChoice = (int)RecurrenceServices.MonthlyChoice.Day;
 					recurrenceRow.MonthlyDay = Convert.ToInt32(this.monthlyDayEdit.Value);
 				}
 				else if(this.monthlyDayOfWeekRadio.Checked)
 				{
-					recurrenceRow.MonthlyChoice = (int)RecurrenceMonthlyChoice.DayOfWeek;
+					recurrenceRow.MonthlyChoice = (int)RecurrenceServices.MonthlyChoice.DayOfWeek;
 					// The occurrence is stored one-based: the first list entry is saved as 1. The
 					// weekday on the next line is stored as the raw zero-based index.
 					recurrenceRow.MonthlyNthOccurrence = (((int)this.monthlyNthOccurrenceCombo.SelectedIndex) + 1);
@@ -518,7 +518,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 				}
 				else
 				{
-					recurrenceRow.MonthlyChoice = (int)RecurrenceMonthlyChoice.WeekDay;
+					recurrenceRow.MonthlyChoice = (int)RecurrenceServices.MonthlyChoice.WeekDay;
 					// For the "weekday" form, both values are stored as raw zero-based indexes,
 					// with no +1.
 					recurrenceRow.MonthlyDayOccurrence = (int)this.monthlyDayOccurrenceCombo.SelectedIndex;
@@ -527,12 +527,12 @@ namespace jaltaRen.CCS.Client.Dialogs
 			}
 			else if(this.yearlyRadio.Checked)
 			{
-				recurrenceRow.RecurrenceChoice = (int)RecurrenceUnit.Yearly;
+				recurrenceRow.RecurrenceChoice = (int)RecurrenceServices.RecurrenceChoice.Yearly;
 				recurrenceRow.YearlyEveryNthYear = Convert.ToInt32(this.yearlyEveryNthYearEdit.Value);
 
 				if(this.yearlyDayRadio.Checked)
 				{
-					recurrenceRow.YearlyChoice = (int)RecurrenceYearlyChoice.Day;
+					recurrenceRow.YearlyChoice = (int)RecurrenceServices.YearlyChoice.Day;
 					// Months are stored as 1..12 from the zero-based combo index. For example,
 					// index 0 is saved as 1.
 					recurrenceRow.YearlyDayMonth = (int)this.yearlyDayMonthCombo.SelectedIndex + 1;
@@ -540,7 +540,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 				}
 				else if(this.yearlyDayOfWeekRadio.Checked)
 				{
-					recurrenceRow.YearlyChoice = (int)RecurrenceYearlyChoice.DayOfWeek;
+					recurrenceRow.YearlyChoice = (int)RecurrenceServices.YearlyChoice.DayOfWeek;
 					// Same convention as the monthly rule: occurrence is one-based, weekday is a
 					// zero-based index, and month is 1..12.
 					recurrenceRow.YearlyNthOccurrence = (int)this.yearlyNthOccurrenceCombo.SelectedIndex + 1;
@@ -549,7 +549,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 				}
 				else
 				{
-					recurrenceRow.YearlyChoice = (int)RecurrenceYearlyChoice.WeekDay;
+					recurrenceRow.YearlyChoice = (int)RecurrenceServices.YearlyChoice.WeekDay;
 					// Occurrence and weekday type are zero-based indexes here; only the month is
 					// shifted to 1..12.
 					recurrenceRow.YearlyDayOccurrence = (int)this.yearlyDayOccurrenceCombo.SelectedIndex;

@@ -76,7 +76,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 		public EditRecurringEventWarningForm( BusinessObjects.PrimaryTimeEvent primaryTimeEvent,
 											  bool newlockStatus ) : this()
 		{
-			m_changeType = TimeEventChangeType.ChangeLockStatus;
+			m_changeType = TimeEventChangeType.LockStatus;
 
 			m_employeeID = primaryTimeEvent.EmployeeID;
 			m_lockStatus = newlockStatus;
@@ -378,19 +378,19 @@ namespace jaltaRen.CCS.Client.TimebarView
 		{
 			DialogResult result = DialogResult.No;
 
-			if (eventType == Common.EventType.Primary)
+			if (eventType == Common.EventType.Shadow)
 			{
 				result = MessageBox.Show(
-					   string.Format( Strings.WarningRecurrenceUnresolvableShadow, conflictingShiftDate, employeeID ),
-					   Strings.CaptionRecurrenceError,
+					   string.Format( jaltaRen.CCS.Client.Strings.WarningRecurrenceUnresolvableShadow, conflictingShiftDate, employeeID ),
+					   jaltaRen.CCS.Client.Strings.CaptionRecurrenceError,
 					   MessageBoxButtons.YesNo,
 					   MessageBoxIcon.Warning );
 			}
 			else if (eventType == Common.EventType.Shift)
 			{
 				result = MessageBox.Show(
-					   string.Format( Strings.WarningRecurrenceUnresolvableShift, conflictingShiftDate, employeeID ),
-					   Strings.CaptionRecurrenceError,
+					   string.Format( jaltaRen.CCS.Client.Strings.WarningRecurrenceUnresolvableShift, conflictingShiftDate, employeeID ),
+					   jaltaRen.CCS.Client.Strings.CaptionRecurrenceError,
 					   MessageBoxButtons.YesNo,
 					   MessageBoxIcon.Warning );
 			}
@@ -425,7 +425,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			{
 				timeEvent = Strings.EventTypeUnavailable;
 			}
-			Dialogs.YesNoToAllDialog existDialog = new Dialogs.YesNoToAllDialog(string.Format(Strings.WarningRecurrenceTimeEventConflict, employeeRow.FullName, timeEvent, conflictingShiftDate.ToShortDateString()));
+			Dialogs.YesNoToAllDialog existDialog = new Dialogs.YesNoToAllDialog(string.Format(jaltaRen.CCS.Client.Strings.WarningRecurrenceTimeEventConflict, employeeRow.FullName, timeEvent, conflictingShiftDate.ToShortDateString()));
 			existDialog.ShowDialog();
 			return existDialog.Result;
 		}

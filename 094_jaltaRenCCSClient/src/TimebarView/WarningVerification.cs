@@ -782,14 +782,14 @@ namespace jaltaRen.CCS.Client.TimebarView
 			// Otherwise only the new hours are compared with the accrual.
 			eAccrualResult accrualResult = isTimeoftelviLor? GetAccrualResult(employeeID, dtStart, dtEnd,timeOffTypeID):getAccrualResultForNewTimeoff(employeeID, dtStart, dtEnd, timeOffTypeID);
 
-			if ((accrualResult & eAccrualResult.ExceedsTotalAvailableToAccrue) == eAccrualResult.ExceedsTotalAvailableToAccrue)
+			if ((accrualResult & eAccrualResult.eFailedCurrent) == eAccrualResult.eFailedCurrent)
 			{
 				retFlag = handleScheduleWarning(showWarning, warningsAsErrors, Strings.WarningIfExceedsAnnualTotal, ref messageBuilder);
 			}
 
 			// The future-accrual warning is raised only if the total-accrual warning did not
 			// already end the checks.
-			if (retFlag && (accrualResult & eAccrualResult.ExceedsFutureAvailableToAccrue) == eAccrualResult.ExceedsFutureAvailableToAccrue)
+			if (retFlag && (accrualResult & eAccrualResult.eFailedFuture) == eAccrualResult.eFailedFuture)
 			{
 				retFlag = handleScheduleWarning(showWarning, warningsAsErrors, Strings.WarningIfExceedsAnnualTotalInvalidate, ref messageBuilder);
 			}
@@ -799,7 +799,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 		
 		private static eAccrualResult getAccrualResultForNewTimeoff(Guid employeeID, DateTime dtStart, DateTime dtEnd, Guid timeOffTypeID)
 		{
-			var accrualResult = eAccrualResult.NoViolation;
+			var accrualResult = eAccrualResult.eNone;
 
 			EmployeeAccrual empAccrual = new EmployeeAccrual(timeOffTypeID, employeeID, RemoteDataAccessManager.DBConnectionString, dtStart);
 			
@@ -809,13 +809,13 @@ namespace jaltaRen.CCS.Client.TimebarView
 				double accrued = empAccrual.GetHoursAccrued(dtStart.Date);
 
 				if (requestHoursOff > accrued)
-					accrualResult |= eAccrualResult.ExceedsTotalAvailableToAccrue;
+					accrualResult |= eAccrualResult.eFailedCurrent;
 
 				if (empAccrual.IsFutureTimeoffBeyondAccrual(requestHoursOff, 
 															dtStart.Date, 
 															SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat))
 				{
-					accrualResult |= eAccrualResult.ExceedsFutureAvailableToAccrue;
+					accrualResult |= eAccrualResult.eFailedFuture;
 				}
 			}
 			return accrualResult;
@@ -823,7 +823,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
 		private static eAccrualResult GetAccrualResult(Guid employeeID, DateTime dtStart , DateTime dtEnd,Guid timeOffTypeID)
 		{			
-			eAccrualResult accrualResult = eAccrualResult.NoViolation;
+			eAccrualResult accrualResult = eAccrualResult.eNone;
 
 			var timeoffs = BuildListOfTimeoffs(employeeID);
 
@@ -839,7 +839,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			double totalTimeOffToGetTransfered = totalTimeOffDuringPeriodSelected - totalTimeOffBeingAccrued;
 
 			if (empAccrual.GetHoursAccrued(dtStart) < totalTimeOffDuringPeriodSelected)
-				accrualResult |= eAccrualResult.ExceedsTotalAvailableToAccrue;
+				accrualResult |= eAccrualResult.eFailedCurrent;
 
 			foreach(var timeoff in timeoffs)
 			{
@@ -849,7 +849,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 				{
 					if(empAccrual.GetHoursAccrued(timeoff.StartDateTime.AddDays(1)) - totalTimeOffToGetTransfered < 0)
 					{
-						accrualResult |= eAccrualResult.ExceedsFutureAvailableToAccrue;
+						accrualResult |= eAccrualResult.eFailedFuture;
 						break;
 					}
 				}
@@ -1504,7 +1504,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 			{
 				if (!timeOffTypeRow.IsFixedAnnualAmountAccrualMethodNull())
 				{
-					AccrualInterval fixedAccrualInterval = timeOffTypeRow.FixedAnnualAmountAccrualMethod;
+					AccrualMethod fixedAccrualInterval = timeOffTypeRow.FixedAnnualAmountAccrualMethod;
 				}
 			}
 			if (!timeOffTypeRow.IsIsFixedCarryOverNull() && timeOffTypeRow.IsFixedCarryOver)

@@ -37,6 +37,12 @@ namespace jaltaRen.CCS.Data.BusinessObjects
         [Browsable(false)]
         public DateTime ShiftStart => m_parentTimeEvent.StartDateTime;
 
+        /// <summary>
+        /// The name of the employee whose shift holds this event.
+        /// </summary>
+        [Browsable(true)]
+        public string EmployeeName => m_parentTimeEvent.EmployeeName;
+
         [Browsable(false)]
         public TimeSpan StartDelta
         {
