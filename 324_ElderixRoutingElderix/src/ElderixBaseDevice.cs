@@ -133,7 +133,7 @@ namespace Elderix.Routing.Elderix
 			this.mExtension = ext;
 			SetupRedirectsLog(ext.ExtType);
 			// Every change from the realtime provider sends this port's state to reporting again.
-			mRealtimeProvider.ProviderManager.Subscribe((args) =>
+			mRealtimeProvider.ProviderManager.Subscribe<ConnectedEventArgs>((args) =>
 			{
 				OnPortStateChanged();
 			});
@@ -155,6 +155,7 @@ namespace Elderix.Routing.Elderix
 		public int PortID { get { return mPortID; } }
 		
 		public Token LoggingToken { get { return mLoggingToken; } }
+		public IMediaRecord MediaRecord { get { return mMediaRecord; } }
 		public IDeviceID Device { get { return mDevice; } }
 		public bool TXOpened { get { return mMiAudio.IsTXOpened; } }
 		public bool RXOpened { get { return mMiAudio.IsRXOpened; } }
@@ -998,7 +999,7 @@ namespace Elderix.Routing.Elderix
 			// is at the limit, the count is taken again with the argument true and compared once
 			// more. Only when both are at or above the limit is the over-licence alarm raised and
 			// false returned.
-			int currJpmCount = ((ElderixMediaProvider)ElderixMediaProvider).GetTotalPortInUseCount();
+			int currJpmCount = ((ElderixMediaProvider)ElderixMediaProvider).GetTotalPortInUseCount(false);
 			int maxSimultPorts = ((ElderixMediaProvider)ElderixMediaProvider).ConfigProvider.TotalIvrPortsAllowedToBeInUse;
 			if (currJpmCount < maxSimultPorts)
 			{
@@ -1519,7 +1520,7 @@ namespace Elderix.Routing.Elderix
 			try
 			{
 				MiAUDIOPrimeLineStateEventArgs e = (MiAUDIOPrimeLineStateEventArgs)evt;
-				mMiAudioState = e.PrimeLineState;
+				mMiAudioState = (ePrimeLineState)e.PrimeLineState;
 
 				Logger.Log(LogLevel.Debug, mLoggingToken, "{0} - Updated Current MiAUDIO state: [{1}]",
 					this, mMiAudioState);
@@ -3212,8 +3213,8 @@ namespace Elderix.Routing.Elderix
 				PromptStyle promptStyle = new PromptStyle()
 				{
 					Volume = PromptVolume.Loud,
-					Rate = speechInfo.Rate,
-					Emphasis = speechInfo.Emphasis,
+					Rate = (PromptRate)speechInfo.Rate,
+					Emphasis = (PromptEmphasis)speechInfo.Emphasis,
 				};
 
 				promptBuilder.StartStyle(promptStyle);

@@ -184,7 +184,7 @@ namespace Elderix.Routing.Elderix
             try
             {
                 MiAUDIOPrimeLineStateEventArgs arg = (MiAUDIOPrimeLineStateEventArgs)evt;
-                mMiAudioState = arg.PrimeLineState;
+                mMiAudioState = (ePrimeLineState)arg.PrimeLineState;
 
                 Logger.Log(Level.Debug, this.mLoggingToken, "{0} - Updated Current MiAUDIO state: [{1}]", this, mMiAudioState);
 
@@ -222,7 +222,7 @@ namespace Elderix.Routing.Elderix
                             this.StartRXRingNoAnswerTimer();
                             break;
                         }
-                    case ePrimeLineState.OFFHOOK:
+                    case ePrimeLineState.TALKING:
                         {
                             this.LogTimeTookToAnswerCurrentCall();
                             this.StopRXRingNoAnswerTimer();

@@ -113,7 +113,7 @@ namespace Elderix.Routing.Elderix
                 MiAUDIOPrimeLineStateEventArgs args = (MiAUDIOPrimeLineStateEventArgs)evt;
                 // mMiAudioState is updated before the idle event is raised, because the start
                 // check reads it.
-                mMiAudioState = args.PrimeLineState;
+                mMiAudioState = (ePrimeLineState)args.PrimeLineState;
                 Logger.Log(Level.Info, mLoggingToken, "{0} - Updated Current MiAUDIO state: [{1}]", this, mMiAudioState);
 
                 // The null check covers idle transitions that arrive before

@@ -255,10 +255,10 @@ namespace Elderix.Routing.Elderix
 
                     // The call ID, global call ID and ticket are overwritten on every start, even
                     // on a reused record, so the workflow sees this leg's IDs.
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.CallId, callId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.GlobalCallId, globalCallId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.TicketId, globalCallId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.CallReceivedTime, DateTime.Now);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.CallID, callId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.GlobalCallId, globalCallId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.TicketId, globalCallId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.CallReceivedTime, DateTime.Now);
 
                     // These "last reported" variables are seeded with 50 and a 6-hour span before
                     // the workflow first runs.
@@ -333,18 +333,18 @@ namespace Elderix.Routing.Elderix
                     var mediaRecord = GetMediaRecordFromInqueueDataService(globalCallId, out var isNew);
                     mediaRecord = UpdateMediaRecord(mediaRecord, isHPIQ: true);
 
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.CallId, callId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.GlobalCallId, globalCallId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.TicketId, globalCallId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.CallReceivedTime, DateTime.Now);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.CallID, callId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.GlobalCallId, globalCallId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.TicketId, globalCallId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.CallReceivedTime, DateTime.Now);
                     mediaRecord.UpdateVariableData(VoiceVariableConstants.CallbackDestination, Queue.DN);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.ActiveWorkflowId, Guid.Empty);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.ActiveWorkFlowId, Guid.Empty);
                     var transferOrConferenceVariable = mediaRecord.CreateOrGetRuntimeVariable(WorkflowProvider.cTransferOrConferenceInProgress);
                     mediaRecord.UpdateVariableData(transferOrConferenceVariable.ID, false, transferOrConferenceVariable);
 
                     //Update Language record with Queue's assigned language
                     var lang = CommonHelper.GetLanguage(Queue.NodeID, ((ElderixMediaProvider)mMediaProvider).ConfigProvider);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.Language, lang);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.ActiveLanguage, lang);
 
                     WorkflowApplication wfapp;
                     ((ElderixMediaProvider)mMediaProvider).WorkflowProvider.RunHPiQWorkflow(mediaRecord, Queue.ID, out wfapp, mMediaProvider);
@@ -649,11 +649,11 @@ namespace Elderix.Routing.Elderix
         /// </summary>
         public IMediaRecord UpdateMediaRecord(IMediaRecord mediaRecord, bool isHPIQ = false)
         {
-            mediaRecord.UpdateVariableData(VoiceVariableConstants.QueueId, Queue.ID);
-            mediaRecord.UpdateVariableData(VoiceVariableConstants.TokenId, LoggingToken);
-            mediaRecord.UpdateVariableData(VoiceVariableConstants.NodeId, mNodeID);
+            mediaRecord.UpdateVariableData(SystemVariableConstants.Queue, Queue.ID);
+            mediaRecord.UpdateVariableData(SystemVariableConstants.TokenId, LoggingToken);
+            mediaRecord.UpdateVariableData(SystemVariableConstants.NodeId, mNodeID);
 
-            var workFlowTypeName = VoiceVariableConstants.WorkflowType;
+            var workFlowTypeName = SystemVariableConstants.WorkflowType;
             var workFlowType = mediaRecord.CreateOrGetRuntimeVariable(workFlowTypeName);
             mediaRecord.UpdateVariableData(workFlowType.ID, isHPIQ ? jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.HPiQ : jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Inqueue);
 
@@ -821,9 +821,9 @@ namespace Elderix.Routing.Elderix
                 if(isNew)
                 {
                     Logger.Log(Level.Debug, LoggingToken, "ProcessPathRequestEvent New mediaRecord -ANI {0} DNIS {1}", pathCallerDevice.Dn, pathCallerDevice.DialedDigits);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.CallId, pathEvent.CallID.ID);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.GlobalCallId, pathEvent.GlobalCallId.GlobalCallId);
-                    mediaRecord.UpdateVariableData(VoiceVariableConstants.CallReceivedTime, DateTime.Now);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.CallID, pathEvent.CallID.ID);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.GlobalCallId, pathEvent.GlobalCallId.GlobalCallId);
+                    mediaRecord.UpdateVariableData(SystemVariableConstants.CallReceivedTime, DateTime.Now);
                     mediaRecord.UpdateVariableData(VoiceVariableConstants.Dnis, pathCallerDevice.DialedDigits);
                     mediaRecord.UpdateVariableData(VoiceVariableConstants.Ani, pathCallerDevice.Dn);
                 }
@@ -852,9 +852,9 @@ namespace Elderix.Routing.Elderix
                 // other type throws, and the exception is logged.
                 var pathCallerDevice = ((PathRequeueRequestEvent)pathEvent).AcdCallerDevice;
 
-                mediaRecord.UpdateVariableData(VoiceVariableConstants.CallId, pathEvent.CallID.ID);
-                mediaRecord.UpdateVariableData(VoiceVariableConstants.GlobalCallId, pathEvent.GlobalCallId.GlobalCallId);
-                mediaRecord.UpdateVariableData(VoiceVariableConstants.CallReceivedTime, DateTime.Now);
+                mediaRecord.UpdateVariableData(SystemVariableConstants.CallID, pathEvent.CallID.ID);
+                mediaRecord.UpdateVariableData(SystemVariableConstants.GlobalCallId, pathEvent.GlobalCallId.GlobalCallId);
+                mediaRecord.UpdateVariableData(SystemVariableConstants.CallReceivedTime, DateTime.Now);
                 mediaRecord.UpdateVariableData(VoiceVariableConstants.Dnis, pathCallerDevice.DialedDigits);
                 mediaRecord.UpdateVariableData(VoiceVariableConstants.Ani, pathCallerDevice.Dn);
 
@@ -932,7 +932,7 @@ namespace Elderix.Routing.Elderix
                 // record fails.
                 var record = new Workflow.Common.Media.MediaRecord(mRealtimeProvider, null, callVariables);
 
-                record.UpdateVariableData(VoiceVariableConstants.PlatformType, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.Elderix);
+                record.UpdateVariableData(SystemVariableConstants.PlatformType, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.Elderix);
 
                 return record;
             }
@@ -972,7 +972,7 @@ namespace Elderix.Routing.Elderix
         {
             try
             {
-                mProviderManagerConnected = mRealtimeProvider.ProviderManager.Subscribe(
+                mProviderManagerConnected = mRealtimeProvider.ProviderManager.Subscribe<ConnectedEventArgs>(
                     (onNext) =>
                     {
                         // This disposes after the first notification, so conversation watching is
@@ -1117,13 +1117,13 @@ namespace Elderix.Routing.Elderix
                     var _mediaprovider = (ElderixMediaProvider)mMediaProvider;
                     // The NodeId variable is written as an int in UpdateMediaRecord, but here it
                     // is read back as a string and parsed after the JSON round trip.
-                    var nodeId = int.Parse(mediaRecord.GetVariableData<string>(VoiceVariableConstants.NodeId));
+                    var nodeId = int.Parse(mediaRecord.GetVariableData<string>(SystemVariableConstants.NodeId));
 
                     foreach (var device in _mediaprovider.ElderixBaseDevices.Values.Where(n => n.Device.NodeID == nodeId && n is ElderixHPiQDevice && n.InUse).ToList())
                     {
                         // The port is matched to this call by global call ID, and only while the
                         // callback is still in setup.
-                        if (((ElderixHPiQDevice)device).IsCallbackSetup && device.MediaRecord.GetVariableData<string>(VoiceVariableConstants.GlobalCallId) == mediaRecord.GetVariableData<string>(VoiceVariableConstants.GlobalCallId))
+                        if (((ElderixHPiQDevice)device).IsCallbackSetup && device.MediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId) == mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId))
                         {
                             var portDN = device.MediaRecord.GetVariableData<string>(VoiceVariableConstants.PortDN);
                             var matchedDevice = _mediaprovider.GetElderixBaseDevice(Key(portDN, nodeId));
@@ -1186,8 +1186,8 @@ namespace Elderix.Routing.Elderix
                         if (persistMediaRecord || Queue.FKAgentWorkflow != Guid.Empty)
                         {
                             var mediaRecord = MediaRecord.FromJson(wfInstance.Item2);
-                            mediaRecord.UpdateVariableData(VoiceVariableConstants.CallId, contactId);
-                            mediaRecord.UpdateVariableData(VoiceVariableConstants.GlobalCallId, globalCallId);
+                            mediaRecord.UpdateVariableData(SystemVariableConstants.CallID, contactId);
+                            mediaRecord.UpdateVariableData(SystemVariableConstants.GlobalCallId, globalCallId);
                             mInqueueDataService.AddTransferredCall(globalCallId, mediaRecord.ToJson());
                             Logger.Log(Level.Debug, CallsLoggingToken, "Call exited queue for reason: {0} FKAgentWorkflow is [{1}].  Will persist Media Record", reason, Queue.FKAgentWorkflow);
                         }

@@ -136,7 +136,7 @@ public class ElderixUpiqDevice : ElderixInboundDevice
 			{
 				base.ProcessPrimeLineStateEvent(evt);
 				MiAUDIOPrimeLineStateEventArgs primeLineArgs = (MiAUDIOPrimeLineStateEventArgs)evt;
-				mMiAudioState = primeLineArgs.PrimeLineState;
+				mMiAudioState = (ePrimeLineState)primeLineArgs.PrimeLineState;
 				// A dead prime line is treated as a cleared call so listeners are still notified.
 				if (mMiAudioState == ePrimeLineState.NotAlive)
 				{

@@ -49,5 +49,18 @@ namespace Elderix.Routing.Elderix.Implementation
             mBranchToFollow = branchToFollow;
             mCompletionSignal.Set();
         }
+
+        /// <summary>
+        /// The device's telephony responses for a step with no handler of its own: a request the
+        /// switch refused ends the step on Failure; the step's own agent events end it otherwise.
+        /// </summary>
+        protected void ProcessOnTelephonyResponse(TelephonyResponseArg evt)
+        {
+            if (evt is TelephonyResponseFailureReturnCodeArg failure)
+            {
+                Logger.Log(Level.Warn, mLoggingToken, "{0} Failed - ReturnCode [{1}] CallID [{2}].", this, failure.ReturnCode, failure.CallID);
+                SetComplete(eBranchType.Failure);
+            }
+        }
     }
 }

@@ -104,8 +104,8 @@ namespace Elderix.Routing.Elderix.Implementation
             if (!mCompletionSignal.WaitOne(this.mActionTimeout, true))
             {
                 //Line is in the watched state - if hold, then Held, if retreive, then Conferenced - timeout
-                if ((this.mHoldTypes == HoldTypes.Hold && mElderixBaseDevice.MiTAILineState == eLineState.Held) ||
-                    (this.mHoldTypes == HoldTypes.Retreive && mElderixBaseDevice.MiTAILineState == eLineState.Conferenced))
+                if ((this.mHoldTypes == HoldTypes.Hold && mElderixBaseDevice.MiTAILineState == eLineState.HOLD) ||
+                    (this.mHoldTypes == HoldTypes.Retreive && mElderixBaseDevice.MiTAILineState == eLineState.TALKING_CONFERENCED))
                 {
                     // A timeout throws only when the line already shows the target state (Held for
                     // hold, Conferenced for retrieve); in any other state the timeout passes

@@ -11,7 +11,7 @@ namespace Elderix.Routing.Elderix.Implementation
     /// Moves a queued call to another queue and waits for a Seized path event, a failure return
     /// code, or the timeout.
     /// </summary>
-    internal class InterflowImplementation : ActionImplementation
+    internal class InterflowImplementation : ActionImplementation, IDisposable
     {
         #region Fields
 

@@ -141,7 +141,7 @@ namespace Elderix.Routing.Elderix.Implementation
 
                     if (mReportingProvider != null)
                     {
-                        mReportingProvider.DataSent(mMediaRecord, eProcessSegmentDataSent.eMediaDataSent);
+                        mReportingProvider.DataSent(mMediaRecord, 1); // one DTMF digit
                     }
                 }
                 else if (evt is TelephonyResponseAudioChannelArg)

@@ -83,12 +83,12 @@ namespace Elderix.Routing.Elderix.Implementation
                         Logger.Log( Level.Info, this.mElderixBaseDevice.LoggingToken, "{0} Success - HPiQPort Established connection with Agent.", this );
                         this.SetComplete( eBranchType.Success );
                     }
-                    else if( miTAICallEvtRespArg.MiTAICallEvt.EventType == jaltaRen.CallControl.Events.EventType.LIB_OUT_OF_SERVICE )
+                    else if( miTAICallEvtRespArg.MiTAICallEvt.EventType == jaltaRen.CallControl.Events.EventType.OutOfServiceEvent )
                     {
                         Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} Failed - OutOfServiceEvent received while executing WaitForAgentToAnswerActivity.", this );
                         this.SetComplete( eBranchType.Failure );
                     }
-                    else if( miTAICallEvtRespArg.MiTAICallEvt.EventType == jaltaRen.CallControl.Events.EventType.CALL_FAILED )
+                    else if( miTAICallEvtRespArg.MiTAICallEvt.EventType == jaltaRen.CallControl.Events.EventType.CallFailedEvent )
                     {
                         Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} Failed - CallFailedEvent received while executing WaitForAgentToAnswerActivity.", this );
                         this.SetComplete( eBranchType.Failure );

@@ -49,7 +49,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
     using Client = jaltaRen.Client;
     using Telephony = global::Elderix.Routing.Workflow.Common.Telephony;
 
-    public class ElderixMediaProvider : IMediaProvider, Consumes<AgentGreetingConfiguration>.All
+    public class ElderixMediaProvider : IMediaProvider, IElderixActions, Consumes<AgentGreetingConfiguration>.All
     {
         /// <summary>
         /// Serializes the choice of a free UPiQ or HPiQ port across concurrent Tap calls, so two
@@ -300,7 +300,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
         {
             if (OnCollectedDataReceived != null)
             {
-                OnCollectedDataReceived(this, new CollectedDataArg(callID, digit.ConvertDigitToChar().ToString()));
+                OnCollectedDataReceived(this, new CollectedDataArg(callID, Telephony.TelephonyHelper.ConvertDigitToChar(digit).ToString()));
             }
         }
 
@@ -673,6 +673,53 @@ namespace Elderix.Routing.Elderix.MediaProvider
             }
         }
 
+        /// <summary>Stops what the call's port is playing, as StopPrompt does.</summary>
+        public void StopAudioPlayback(IMediaRecord mediaRecord)
+        {
+            StopPrompt(mediaRecord, 0);
+        }
+
+        // The voice actions below are the SIP platform's; a MiTAI/MiAUDIO port has no way to do them.
+        public void Transfer(IMediaRecord mediaRecord, TransferTypes transferType, string ani, string callerName, bool destinationIsThirdParty, string destination, int timeout)
+        {
+            throw new NotSupportedException(this + " can't transfer with a caller id");
+        }
+
+        public Task Transfer(string callId, TransferTypes transferType, string destination, string destinationCallId, bool campOnBusy, bool isInterflow, int actionTimeout, bool maintainPriority = false, bool clearExportChannels = false)
+        {
+            throw new NotSupportedException(this + " can't transfer onto another call");
+        }
+
+        public Task SilentMonitor(IMediaRecord mediaRecord, jaltaRen.Common.SilentMonitorLevel silentMonitorLevel, string supervisorDn, int timeout)
+        {
+            throw new NotSupportedException(this + " can't silent monitor");
+        }
+
+        public void ConsultationCall(IMediaRecord mediaRecord, string callerNumber, string callerName, string destination, int timeout)
+        {
+            throw new NotSupportedException(this + " can't make a consultation call");
+        }
+
+        public void CancelBridge(IMediaRecord mediaRecord)
+        {
+            throw new NotSupportedException(this + " can't cancel a bridge");
+        }
+
+        public void DisablePlayPrompt(IMediaRecord mediaRecord)
+        {
+            throw new NotSupportedException(this + " can't disable prompts");
+        }
+
+        public void SendData(IMediaRecord mediaRecord, string data, int actionTimeoutMs)
+        {
+            throw new NotSupportedException(this + " can't send data");
+        }
+
+        public void Route(IMediaRecord mediaRecord, Guid? queueId, TimeSpan timeout)
+        {
+            throw new NotSupportedException(this + " can't route");
+        }
+
         public void StartRecordingAudioFile(IMediaRecord mediaRecord, string fileName)
         {
             var nodeId = int.Parse(mediaRecord.GetVariableData<string>("<<NodeId>>"));
@@ -707,7 +754,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
             }
             else
             {
-                Logger.Log(Level.ERROR, mediaRecord.GetRedirectToken(), "<{0}> - Unable to delete audio file", this);
+                Logger.Log(Level.ERROR, LoggingTokens.GetRedirectToken(mediaRecord), "<{0}> - Unable to delete audio file", this);
             }
         }
 
@@ -927,7 +974,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
 
                     // A call held on both the MiTAI and the MiAUDIO side is redirected. Any other
                     // state uses a full transfer.
-                    if (device.MiTAILineState == eLineState.CALL_ON_HOLD && device.MiAUDIOPrimeLineState == ePrimeLineState.ON_HOLD)
+                    if (device.MiTAILineState == eLineState.HOLD && device.MiAUDIOPrimeLineState == ePrimeLineState.HOLDING)
                     {
                         var redirectImplementation = new RedirectImplementation(device, destination, actionTimeout);
                         try
@@ -1153,7 +1200,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
                 var memberList = mPromptPlayerFactory.PromptPlayer(mediaRecord, language, mAlarmProvider).GetMembersToPlay(false, prompt, ref debug, ref promptIndex);
 
                 watch.Stop();
-                Logger.Log(Level.INFORM, mediaRecord.GetRedirectToken(),
+                Logger.Log(Level.INFORM, LoggingTokens.GetRedirectToken(mediaRecord),
                    "[CalculatePromptDuration] - Retrieve Prompt Time to complete: [{0} miliseconds]",
                    watch.ElapsedMilliseconds.ToString());
 
@@ -1168,7 +1215,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
             }
 
             watch.Stop();
-            Logger.Log(Level.INFORM, mediaRecord.GetRedirectToken(),
+            Logger.Log(Level.INFORM, LoggingTokens.GetRedirectToken(mediaRecord),
                 "[CalculatePromptDuration] - Time to complete: [{0} miliseconds]",
                 watch.ElapsedMilliseconds.ToString());
 
@@ -1379,7 +1426,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
 
                 // A failed connect raises the link-down alarm. The connection-status subscription
                 // above clears it when the proxy later connects.
-                if (CallCtrlClient.Connect() == false)
+                if (CallCtrlClient.Connect(ip, port) == false)
                 {
                     Logger.Log(Level.ERROR, "ElderixBaseDevice - Failed to connect to MiTAIProxy Server, make sure MiTAIProxy server is running.");
                     mAlarmProvider.RaiseAlarm(AlarmIdentifiers.MiTAILinkDown, mMitaiProxyConnectionClassifier);
@@ -1651,7 +1698,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
                     {
                         switch (evt.EventArgs.ConnectionState)
                         {
-                            case Client.CallControl.CallControlConnectionState.Disconnected:
+                            case Client.CallControl.CallControlConnectionState.Offline:
                                 Logger.Log(Level.WARN, "ElderixBaseDevice - MiTAIProxy Server is Offline.");
                                 mAlarmProvider.RaiseAlarm(AlarmIdentifiers.MiTAILinkDown, mMitaiProxyConnectionClassifier);
                                 break;
@@ -2165,7 +2212,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
             {
                 // Uses the customer's callback language for this prompt, which may differ from the
                 // call's language.
-                var promptHelper = mPromptPlayerFactory.PromptHelper(mediaRecord, mediaRecord.GetCustomerLanguageForCallBack(promptId, language), mTextToSpeechProvider, RealtimeProvider, ConfigProvider);
+                var promptHelper = mPromptPlayerFactory.PromptHelper(mediaRecord, Helper.GetCustomerLanguageForCallBack(mediaRecord, promptId, language), mTextToSpeechProvider, RealtimeProvider, ConfigProvider);
                 memberList = promptHelper.LoadMembersToPlay(mPromptPlayerFactory, mAlarmProvider, mediaRecord, promptId, appendBeep);
             }
 

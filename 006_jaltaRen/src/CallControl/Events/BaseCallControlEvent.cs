@@ -44,5 +44,19 @@ namespace jaltaRen.CallControl.Events
         {
             return null;
         }
+
+        /// <summary>
+        /// The event's global call ids for a log line; an event that carries none is noted under
+        /// the caller's token and gives an empty string.
+        /// </summary>
+        public string GetGlobalCallIDs(jaltaRen.Framework.Common.Logging.Token loggingToken)
+        {
+            if (GlobalCallId == null)
+            {
+                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Trace, loggingToken, "{0} carries no global call id", EventType);
+                return string.Empty;
+            }
+            return GlobalCallId.ToString();
+        }
     }
 }

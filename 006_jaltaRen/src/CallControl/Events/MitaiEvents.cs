@@ -933,6 +933,9 @@ namespace jaltaRen.CallControl.Events
 		Seized = 387,
 		TRANSFER_COMPLETE_EVENT = 388,
 		Talking = 389,
+		ACTION_RETURN = 390,
+		LINE_IDLE = 391,
+		LINE_RESERVED = 392,
 	}
 
     

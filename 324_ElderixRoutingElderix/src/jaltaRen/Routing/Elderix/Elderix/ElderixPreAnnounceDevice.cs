@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Elderix.Routing;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Interfaces;
 using Elderix.Routing.Common.Providers;
@@ -129,7 +130,7 @@ namespace jaltaRen.Routing.Elderix.Elderix
                 mAgent = agent;
                 SetMediaRecordFromInqueueDataService();
 
-                var configProvider = this.ElderixMediaProvider.ConfigProvider;
+                var configProvider = ((ElderixMediaProvider)ElderixMediaProvider).ConfigProvider;
                 var language = configProvider.GetEmployeeById(request.EmployeeID);
                 mMediaRecord.UpdateVariableData("<<Language>>", language.Language);
                 mMediaRecord.UpdateVariableData("<<EmployeeId>>", request.EmployeeID);
@@ -148,7 +149,7 @@ namespace jaltaRen.Routing.Elderix.Elderix
                 var incomingArguments = new List<object> { ElderixMediaProvider };
 
                 var wf = configProvider.EntityCache.GetDevice<MediaServerBase>(agent.MediaServerRefId).AgentGreetingWorkflow;
-                return ElderixMediaProvider.WorkflowProvider.RunWorkflow(mMediaRecord, new ExecutingWorkflow(wf), incomingArguments);
+                return ((ElderixMediaProvider)ElderixMediaProvider).WorkflowProvider.RunWorkflow(mMediaRecord, new ExecutingWorkflow(wf), incomingArguments);
             }
             catch (Exception ex)
             {
@@ -180,7 +181,7 @@ namespace jaltaRen.Routing.Elderix.Elderix
 
                 if (mMediaRecord != null)
                 {
-                    ElderixMediaProvider.ReportingProvider.WorkflowStarted(mMediaRecord);
+                    ((ElderixMediaProvider)ElderixMediaProvider).ReportingProvider.WorkflowStarted(mMediaRecord);
 
                     mMediaRecord.UpdateVariableData("<<CallID>>", callOriginatedEvent.CallID.ID);
 
@@ -344,7 +345,7 @@ namespace jaltaRen.Routing.Elderix.Elderix
                         SetMediaRecordFromInqueueDataService(true);
                         Logger.Log(Level.Information, "{0} - Starting Agent Workflow - AgentDN: [{1}] - PreAnnouncePort: [{2}]", this, mAgent.Reporting, mDevice.DN);
                         var incomingArguments = new List<object> { ElderixMediaProvider };
-                        ElderixMediaProvider.WorkflowProvider.RunAgentWorkflow(mMediaRecord, mAgent.EmployeeRefId, QueueID, out WorkflowApplication wf, null, incomingArguments)
+                        ((ElderixMediaProvider)ElderixMediaProvider).WorkflowProvider.RunAgentWorkflow(mMediaRecord, mAgent.EmployeeRefId, QueueID, out WorkflowApplication wf, null, incomingArguments)
                                                            .ContinueWith(task =>
                                                            {
                                                                // IsCompleted is also true for faulted or cancelled
@@ -405,17 +406,17 @@ namespace jaltaRen.Routing.Elderix.Elderix
         private void SetMediaRecordFromInqueueDataService(bool retry = false)
         {
             // The retry argument is not used in this method.
-            var mediaRecordJson = ElderixHelper.FetchInboundTransferredCallMediaRecordFromES(mInqueueDataService, PreAnnounceGlobalCallId, LoggingToken, isPreAnnounce: true);
+            var mediaRecordJson = ElderixHelper.FetchInboundTransferredCallMediaRecordFromES(mInqueueDataService, PreAnnounceGlobalCallId, LoggingToken, retry: true);
 
             if (!string.IsNullOrEmpty(mediaRecordJson))
             {
-                mMediaRecord = MediaRecord.FromJson(mediaRecordJson);
+                mMediaRecord = global::Elderix.Routing.Workflow.Common.Media.MediaRecord.FromJson(mediaRecordJson);
                 mMediaRecord.UpdateVariableData("<<PortDN>>", mDevice.DN);
                 mMediaRecord.UpdateVariableData("<<TokenId>>", mDevice.Token);
                 mMediaRecord.UpdateVariableData("<<NodeId>>", mDevice.NodeID);
                 mMediaRecord.UpdateVariableData("<<TicketId>>", mDevice.DN);
                 mMediaRecord.UpdateVariableData("<<MediaId>>", mDevice.MediaId);
-                var mediaServer = ElderixMediaProvider.ConfigProvider.EntityCache.GetDevice<MediaServerBase>(mDevice.MediaId);
+                var mediaServer = ((ElderixMediaProvider)ElderixMediaProvider).ConfigProvider.EntityCache.GetDevice<MediaServerBase>(mDevice.MediaId);
                 mMediaRecord.UpdateVariableData("<<SiteId>>", mediaServer.SiteRefId);
                 ((MediaRecord)mMediaRecord).SetRealtimeProvider(mRealtimeProvider);
 
@@ -454,7 +455,7 @@ namespace jaltaRen.Routing.Elderix.Elderix
                     var nodeID = mAgent.GetMediaServer().NodeID;
 
                     // Abort Preannounce until Agent is Inbound again...
-                    if (ElderixMediaProvider.CallCtrlClient.GetSnapShotInfoDevice(nodeID, ConnectedDevice).CallState == mOutgoingCallState)
+                    if (((ElderixMediaProvider)ElderixMediaProvider).CallCtrlClient.GetSnapShotInfoDevice(nodeID, ConnectedDevice).CallState == mOutgoingCallState)
                     {
                         shouldAbortPreAnnounce = true;
                         Logger.Log(Level.Warning, mLoggingToken, "{0} - Agent: [{1}] is Outbound - Aborting PreAnnounce... ", this, mAgent.Reporting);

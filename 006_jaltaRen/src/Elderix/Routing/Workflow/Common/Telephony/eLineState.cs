@@ -59,5 +59,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         OUT_OF_SERVICE = 65,
         UNKNOW = 66,
         eLSIDLE = 67,
+        eLSLOCALBUSY = 68,
     }
 }
