@@ -351,7 +351,7 @@ namespace Elderix.Routing.Common.Case
                 // Only go to DB for original query states, otherwise update via Elasticsearch
                 if (currentState == null || (string)ConfigurationManager.GetFlagSetting(ConfigurationManager.FlagSettings.EsOnly) == ConfigurationManager.YesResponse)
                 {
-                    currentState = mCaseIndexController.Read(caseId, CasePropertyName.State).State;
+                    currentState = mCaseIndexController.Read(caseId, CasePropertyName.State);
                 }
 
                 // When the transition is not allowed, nothing is written and null is returned.
@@ -375,7 +375,7 @@ namespace Elderix.Routing.Common.Case
                     {
                         // on escalation where the user is in queue, agent should not be added and media or queues should not be removed
                         // from the case
-                        if (!IsChildConversation(conversationId, mediaRecord) || queueId != mediaRecord.GetVariableData<Guid>(CommonVariables.QueueId))
+                        if (!IsChildConversation(conversationId, mediaRecord) || queueId != mediaRecord.GetVariableData<Guid>(global::Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.Queue))
                         {
                             // caseRecord was just built with only State set, so this check runs
                             // against the new record, not the stored case.
@@ -396,7 +396,7 @@ namespace Elderix.Routing.Common.Case
                             }
                             // The media type here comes from the CaseMediaType variable, not from
                             // nodeType as it does on insert.
-                            caseRecord.LastMediaType = mediaRecord.GetVariableData<string>(CommonVariables.CaseMediaType);
+                            caseRecord.LastMediaType = mediaRecord.GetVariableData<string>(global::Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.CaseMediaType);
                             if (caseRecord.MediaTypes == null || !caseRecord.MediaTypes.Any(n => n.MediaType == caseRecord.LastMediaType))
                             {
                                 mCaseIndexController.AddNestedMediaTypeRecordToCaseRecord(caseRecord, new List<NestedMediaTypeRecord> { new NestedMediaTypeRecord(caseRecord.LastMediaType) });

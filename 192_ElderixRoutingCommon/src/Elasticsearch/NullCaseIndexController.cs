@@ -264,6 +264,21 @@ namespace Elderix.Routing.Common.Elasticsearch
             throw new NotImplementedException();
         }
 
+        public void AddNestedQueueRecordToCaseRecord(CaseRecord caseRecord, List<NestedQueueRecord> queueRecords)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AddNestedAgentRecordToCaseRecord(CaseRecord caseRecord, List<NestedAgentRecord> agentRecords)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AddNestedMediaTypeRecordToCaseRecord(CaseRecord caseRecord, List<NestedMediaTypeRecord> mediaTypeRecords)
+        {
+            throw new NotImplementedException();
+        }
+
         public void RemoveUserNotes(string recordId, DateTime? dateCreated)
         {
             throw new NotImplementedException();

@@ -439,6 +439,69 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
             }
         }
 
+        /// <summary>
+        /// Sets the case record's queues to the stored ones plus those given that it lacks (by id).
+        /// Like the notes, only the in-memory record changes; the caller writes it afterwards.
+        /// </summary>
+        public void AddNestedQueueRecordToCaseRecord(CaseRecord caseRecord, List<NestedQueueRecord> queueRecords)
+        {
+            if (caseRecord == null)
+            {
+                Logger.Log(Level.Error, "Cannot add queues because caseRecord was null");
+                return;
+            }
+
+            try
+            {
+                var stored = Util.GetNestedQueueRecords(Read(caseRecord.Id, Enum.GetValues(typeof(NestedQueuePropertyName)).Cast<NestedQueuePropertyName>(), caseRecord.DateCreated));
+                caseRecord.Queues = stored.Concat(queueRecords.Where(q => !stored.Any(s => s.Id == q.Id))).ToList();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Warning, "Cannot add queue records for case Id {0}, {1}", new object[] { caseRecord.Id, ex });
+            }
+        }
+
+        /// <summary>As AddNestedQueueRecordToCaseRecord, for the agents.</summary>
+        public void AddNestedAgentRecordToCaseRecord(CaseRecord caseRecord, List<NestedAgentRecord> agentRecords)
+        {
+            if (caseRecord == null)
+            {
+                Logger.Log(Level.Error, "Cannot add agents because caseRecord was null");
+                return;
+            }
+
+            try
+            {
+                var stored = Util.GetNestedAgentRecords(Read(caseRecord.Id, Enum.GetValues(typeof(NestedAgentPropertyName)).Cast<NestedAgentPropertyName>(), caseRecord.DateCreated));
+                caseRecord.Agents = stored.Concat(agentRecords.Where(a => !stored.Any(s => s.Id == a.Id))).ToList();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Warning, "Cannot add agent records for case Id {0}, {1}", new object[] { caseRecord.Id, ex });
+            }
+        }
+
+        /// <summary>As AddNestedQueueRecordToCaseRecord, for the media types (by name).</summary>
+        public void AddNestedMediaTypeRecordToCaseRecord(CaseRecord caseRecord, List<NestedMediaTypeRecord> mediaTypeRecords)
+        {
+            if (caseRecord == null)
+            {
+                Logger.Log(Level.Error, "Cannot add media types because caseRecord was null");
+                return;
+            }
+
+            try
+            {
+                var stored = Util.GetNestedMediaTypeRecords(ReadNestedMediaTypes(caseRecord.Id, caseRecord.DateCreated));
+                caseRecord.MediaTypes = stored.Concat(mediaTypeRecords.Where(m => !stored.Any(s => s.MediaType == m.MediaType))).ToList();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Warning, "Cannot add media type records for case Id {0}, {1}", new object[] { caseRecord.Id, ex });
+            }
+        }
+
         protected override void Insert(CaseRecord record, bool delayedCommit, CancellationToken token)
         {
             // A state change time is stamped only when the record has a state and no stamp yet, so

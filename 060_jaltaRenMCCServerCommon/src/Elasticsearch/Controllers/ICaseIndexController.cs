@@ -137,6 +137,18 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
       /// Clears nested collections from a case record; these sit in the delete region even though
       /// the record itself stays.
       /// </summary>
+      void AddNestedQueueRecordToCaseRecord(
+         CaseRecord caseRecord,
+         List<NestedQueueRecord> queueRecords);
+
+      void AddNestedAgentRecordToCaseRecord(
+         CaseRecord caseRecord,
+         List<NestedAgentRecord> agentRecords);
+
+      void AddNestedMediaTypeRecordToCaseRecord(
+         CaseRecord caseRecord,
+         List<NestedMediaTypeRecord> mediaTypeRecords);
+
       void RemoveUserNotes(
          string recordId,
          DateTime? dateCreated = null);

@@ -105,6 +105,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         [Text(Name = "lastmediatype", Store = true)]
         public string LastMediaType { get; set; }
 
+        /// <summary>The folder a case lies in; a closed or resolved case moves to History.</summary>
+        [Keyword(Name = "currentfolder", Store = true)]
+        public jaltaRen.Storage.Common.Models.FolderNames? CurrentFolder { get; set; }
+
         [Text(Name = "lastqueuename", Store = true)]
         public string LastQueueName { get; set; }
 

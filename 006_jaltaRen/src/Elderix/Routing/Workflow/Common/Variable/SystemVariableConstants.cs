@@ -66,6 +66,9 @@ namespace Elderix.Routing.Workflow.Common.Variable
 
         public const string ConferenceMemberCallIds = "<<ConferenceMemberCallIds>>";
 
+        /// <summary>The media type a conversation's case was opened with (MediaType's name).</summary>
+        public const string CaseMediaType = "<<CaseMediaType>>";
+
         public const string To = "<<To>>", From = "<<From>>", Subject = "<<Subject>>", PhoneNumber = "<<PhoneNumber>>", MobilePhoneNumber = "<<MobilePhoneNumber>>",
                             Email = "<<Email>>", Name = "<<Name>>", ReportingId = "<<ReportingId>>", IsWorkflowRestarted = "<<IsWorkflowRestarted>>", EmployeeName = "<<EmployeeName>>",
                             EmployeeFirstName = "<<EmployeeFirstName>>", EmployeeLastName = "<<EmployeeLastName>>", TargetUri = "<<TargetUri>>", TargetUriEmbedded = "<<TargetUriEmbedded>>", PreviewUrl = "<<PreviewUrl>>", HistoryUrl = "<<HistoryUrl>>", OpenMediaPropertyBag = "<<OpenMediaPropertyBag>>",
