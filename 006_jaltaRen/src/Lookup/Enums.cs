@@ -250,6 +250,16 @@ namespace jaltaRen.Lookup
         Tone = 181,
         Voicemail = 182,
         Web = 183,
+        AgentRole = 184,
+        CallbackRequest = 185,
+        Normal = 186,
+        Phone = 187,
+        Position = 188,
+        QueueByPeriodChartMonitor = 189,
+        QueueGroupByPeriodChartMonitor = 190,
+        Sub = 191,
+        ePhoneSet = 192,
+        eWorkItem = 193,
     };
 
     public enum EmployeeRoles

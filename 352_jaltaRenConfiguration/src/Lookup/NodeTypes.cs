@@ -304,5 +304,15 @@ namespace jaltaRen.Lookup
         virtualmitel = 397,
         Media_Server_MCC = 398,
         Media_Server_AOCS = 399,
+        Application = 400,
+        Emulation = 401,
+        External = 402,
+        Skype = 403,
+        PBX = 404,
+        Nodetypes_CTI = 405,
+        Nodetypes_CallManager = 406,
+        Nodetypes_CallManager6_1 = 407,
+        VISUAL_Q = 408,
+        AgentPbx = 409,
     }
 }

@@ -134,6 +134,10 @@ namespace jaltaRen.CallControl.Events
 		Conference = 289,
 		WhisperToAgentLeg = 290,
 		RetrievedFromHold = 291,
+		ConferenceAdded = 292,
+		ConsultationConferenced = 293,
+		MoveConsultToSession = 294,
+		Transferred = 295,
 	}
 
 	public enum CallDeliveredCause
@@ -195,6 +199,10 @@ namespace jaltaRen.CallControl.Events
 		Supervisory = 107,
 		LayoutCompleted = 108,
 		Nightchg = 109,
+		AutoAnswer = 110,
+		AutoMakeCall = 111,
+		ConferenceCompleted = 112,
+		NewCall = 113,
 	}
 
 	public enum CallFailedCause
@@ -231,6 +239,8 @@ namespace jaltaRen.CallControl.Events
         INVALID_DESTINATION = 651,
         IncomingCallsBarred = 652,
         InvalidDestinationAddress = 653,
+        OperationBusy = 654,
+        Treatment = 655,
 	}
 
 
@@ -254,7 +264,12 @@ namespace jaltaRen.CallControl.Events
 		ConsHold = 133,
 		HardHold = 137,
 		HardHoldInvoked = 142,
-		ConsHoldInvoked = 593
+		ConsHoldInvoked = 593,
+		WorkMode = 594,
+		HotDeskUnregister = 595,
+		CallerHolds = 596,
+		RemoteHotDeskRecoveryNotification = 597,
+		SingleStepConferenceCompleted = 598,
 	}
 
 	public enum CallOriginatedCause
@@ -275,6 +290,7 @@ namespace jaltaRen.CallControl.Events
 		SuperviseLast = 166,
 		REASON_FORWARD = 167,
 		LCA_FOLLOWROUTE = 168,
+		NewCall = 169,
 	}
 
 	public enum CallQueuedCause
@@ -286,6 +302,7 @@ namespace jaltaRen.CallControl.Events
 		ReplacingLocalCallId = 174,
 		CppWaitTimeout = 175,
 		Callback = 176,
+		CampBack = 177,
 	}
 
 	public enum CallReceivedCause
@@ -327,6 +344,7 @@ namespace jaltaRen.CallControl.Events
         CallWasRepelled = 650,
         SATISFACTION_RECEIVED = 651,
         EC_CONFERENCE = 652,
+        Camped = 653,
 	}
 
 	public enum CallRetreivedCause
@@ -344,6 +362,9 @@ namespace jaltaRen.CallControl.Events
 		Normal = 440,
 		AgentSameLine = 441,
 		AgentDiffLine = 442,
+		ConferenceComplete = 443,
+		CampedDropped = 444,
+		HotDeskRecovery = 445,
 	}
 
 	/// <summary>
@@ -456,6 +477,8 @@ namespace jaltaRen.CallControl.Events
 	    DeviceDropped = 452,
 		FailOverReset = 453,
 		EC_CALLBACK = 454,
+		OutOfServiceNotifyAllLines = 455,
+		ConferenceCancel = 456,
 	}
 
 	public enum DeviceType
@@ -533,6 +556,12 @@ namespace jaltaRen.CallControl.Events
 		OutOfService = 32,
 		Queued = 33,
 		Unavailable = 34,
+		Calling = 35,
+		CampedOn = 36,
+		Dialing = 37,
+		Initiated = 38,
+		Offering = 39,
+		Reseizing = 40,
 	}
 
 	/// <summary>
@@ -1049,6 +1078,7 @@ namespace jaltaRen.CallControl.Events
 		Internal = 1,
 		External = 2,
 		AGENT = 3,
+		ExternalHotDeskAgent = 4,
 	}
 
 	public enum InQueueEventCause
@@ -1187,6 +1217,8 @@ namespace jaltaRen.CallControl.Events
 		/// </summary>
 		ControllerCommsFailed = 520,
 		FAILOVER = 521,
+		Force = 522,
+		HotDeskAgentPseudoUnregister = 523,
 	}
 
 	public enum PathEventCause

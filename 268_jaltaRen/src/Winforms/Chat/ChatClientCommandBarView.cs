@@ -429,14 +429,14 @@ namespace jaltaRen.WinForms.Chat
             {
                 switch (deviceType)
                 {
-                    case DeviceTypes.eAgentDevice:
+                    case DeviceTypes.Agent:
                         user = this.ChatState.GetChatUserFromAgent(deviceId);
 
                         break;
-                    case DeviceTypes.eEmployee:
+                    case DeviceTypes.Employee:
                         user = this.ChatState.GetChatUserFromEmployee(deviceId);
                         break;
-                    case DeviceTypes.eSupervisorDevice:
+                    case DeviceTypes.SupervisorDevice:
                         if (this.ChatState._lyncClient != null)
                         {
                             user = this.ChatState.GetChatUserFromEmployee(deviceId);

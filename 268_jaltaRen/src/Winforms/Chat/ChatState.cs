@@ -452,43 +452,43 @@ namespace jaltaRen.WinForms.Chat
                 case ChatUserStatus.Away:
                     localizedStatus = Properties.Resources.eChatUserStatus_Away;
                     break;
-                case ChatUserStatus.BRB:
+                case ChatUserStatus.BeRightBack:
                     localizedStatus = Properties.Resources.eChatUserStatus_BRB;
                     break;
                 case ChatUserStatus.Busy:
                     localizedStatus = Properties.Resources.eChatUserStatus_Busy;
                     break;
-                case ChatUserStatus.DND:
+                case ChatUserStatus.DoNotDisturb:
                     localizedStatus = Properties.Resources.eChatUserStatus_DND;
                     break;
                 case ChatUserStatus.Idle:
                     localizedStatus = Properties.Resources.eChatUserStatus_Idle;
                     break;
-                case ChatUserStatus.Inconference:
+                case ChatUserStatus.InAConference:
                     localizedStatus = Properties.Resources.eChatUserStatus_Conference;
                     break;
-                case ChatUserStatus.Inmeeting:
+                case ChatUserStatus.InAMeeting:
                     localizedStatus = Properties.Resources.eChatUserStatus_Meeting;
                     break;
                 case ChatUserStatus.Invisible:
                     localizedStatus = Properties.Resources.eChatUserStatus_Invisible;
                     break;
-                case ChatUserStatus.ConnectingServer:
+                case ChatUserStatus.LocalConnectingToServer:
                     localizedStatus = Properties.Resources.eChatUserStatus_ConnectingServer;
                     break;
-                case ChatUserStatus.DisconnectingFromServer:
+                case ChatUserStatus.LocalDisconnectingFromServer:
                     localizedStatus = Properties.Resources.eChatUserStatus_DisconnectServer;
                     break;
-                case ChatUserStatus.FindingServer:
+                case ChatUserStatus.LocalFindingServer:
                     localizedStatus = Properties.Resources.eChatUserStatus_FindingServer;
                     break;
-                case ChatUserStatus.SynchronizingWithServer:
+                case ChatUserStatus.LocalSynchronizingWithServer:
                     localizedStatus = Properties.Resources.eChatUserStatus_SyncWithServer;
                     break;
                 case ChatUserStatus.Offline:
                     localizedStatus = Properties.Resources.eChatUserStatus_Offline;
                     break;
-                case ChatUserStatus.OnPhone:
+                case ChatUserStatus.OnThePhone:
                     localizedStatus = Properties.Resources.eChatUserStatus_OnThePhone;
                     break;
                 case ChatUserStatus.Online:
@@ -818,11 +818,11 @@ namespace jaltaRen.WinForms.Chat
             switch (status)
             {
                 case ChatUserStatus.Offline:
-                case ChatUserStatus.ConnectingServer:
-                case ChatUserStatus.FindingServer:
+                case ChatUserStatus.LocalConnectingToServer:
+                case ChatUserStatus.LocalFindingServer:
                 case ChatUserStatus.Unknown:
-                case ChatUserStatus.DisconnectingFromServer:
-                case ChatUserStatus.SynchronizingWithServer:
+                case ChatUserStatus.LocalDisconnectingFromServer:
+                case ChatUserStatus.LocalSynchronizingWithServer:
                     return false;
             }
             return true;

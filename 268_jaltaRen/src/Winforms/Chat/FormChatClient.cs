@@ -181,16 +181,16 @@ namespace jaltaRen.WinForms.Chat
                case ChatUserStatus.Idle:
                    return 1;
                case ChatUserStatus.Away:
-               case ChatUserStatus.BRB:
+               case ChatUserStatus.BeRightBack:
                case ChatUserStatus.OutToLunch:
                case ChatUserStatus.OutOfOffice:
                    return 2;
                case ChatUserStatus.Busy:
                case ChatUserStatus.OnThePhone:
-               case ChatUserStatus.Meeting:
-               case ChatUserStatus.Conference:
+               case ChatUserStatus.InAMeeting:
+               case ChatUserStatus.InAConference:
                    return 4;
-               case ChatUserStatus.DND:
+               case ChatUserStatus.DoNotDisturb:
                    return 5;
                case ChatUserStatus.Offline:
                case ChatUserStatus.Invisible:
@@ -1125,27 +1125,27 @@ namespace jaltaRen.WinForms.Chat
            {
                case ChatUserStatus.Away:
                    return Resources.eChatUserStatus_Away;
-               case ChatUserStatus.BRB:
+               case ChatUserStatus.BeRightBack:
                    return Resources.eChatUserStatus_BRB;
                case ChatUserStatus.Busy:
                    return Resources.eChatUserStatus_Busy;
-               case ChatUserStatus.DND:
+               case ChatUserStatus.DoNotDisturb:
                    return Resources.eChatUserStatus_DND;
                case ChatUserStatus.Idle:
                    return Resources.eChatUserStatus_Idle;
-               case ChatUserStatus.Conference:
+               case ChatUserStatus.InAConference:
                    return Resources.eChatUserStatus_Conference;
-               case ChatUserStatus.Meeting:
+               case ChatUserStatus.InAMeeting:
                    return Resources.eChatUserStatus_Meeting;
                case ChatUserStatus.Invisible:
                    return Resources.eChatUserStatus_Invisible;
-               case ChatUserStatus.ConnectingServer:
+               case ChatUserStatus.LocalConnectingToServer:
                    return Resources.eChatUserStatus_ConnectingServer;
-               case ChatUserStatus.DisconnectServer:
+               case ChatUserStatus.LocalDisconnectingFromServer:
                    return Resources.eChatUserStatus_DisconnectServer;
-               case ChatUserStatus.FindingServer:
+               case ChatUserStatus.LocalFindingServer:
                    return Resources.eChatUserStatus_FindingServer;
-               case ChatUserStatus.SyncWithServer:
+               case ChatUserStatus.LocalSynchronizingWithServer:
                    return Resources.eChatUserStatus_SyncWithServer;
                case ChatUserStatus.Offline:
                    return Resources.eChatUserStatus_Offline;

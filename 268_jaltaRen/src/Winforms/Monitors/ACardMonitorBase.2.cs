@@ -27,6 +27,7 @@ using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForms.Monitors.Alarms;
 using jaltaRen.WinForms.Monitors.Alarms.Helpers;
 using ClientApp = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -252,12 +253,12 @@ namespace jaltaRen.WinForms.Monitors
 		private ShowContextMenuEventReturnData? CreateRecorderMenuItems(string aExtension, Guid aMediaServerId, IRemoteRecorderController aRecorderController)
 		{
 			var lContextMenu = new ContextMenuStrip();
-			var lToplevelCommandHeader = new ToolStripMenuItem(Resources.CallRecordingMenuItem);
+			var lToplevelCommandHeader = new ToolStripMenuItem(MonitorResources.CallRecordingMenuItem);
 			// The lambdas capture the media server and extension at menu-build time; each click
 			// creates a fresh request from those values.
-			lToplevelCommandHeader.DropDownItems.Add(Resources.CallRecordingStartMenuItem, null,
+			lToplevelCommandHeader.DropDownItems.Add(MonitorResources.CallRecordingStartMenuItem, null,
 				(aSender, aArgs) => this.ExecuteRecorderAction("start", new StartRecordingRequest(aMediaServerId, aExtension), aRecorderController.StartRecording));
-			lToplevelCommandHeader.DropDownItems.Add(Resources.CallRecordingStopMenuItem, null,
+			lToplevelCommandHeader.DropDownItems.Add(MonitorResources.CallRecordingStopMenuItem, null,
 				(aSender, aArgs) => this.ExecuteRecorderAction("stop", new StopRecordingRequest(aMediaServerId, aExtension), aRecorderController.StopRecording));
 			lContextMenu.Items.Add(lToplevelCommandHeader);
 
@@ -305,15 +306,15 @@ namespace jaltaRen.WinForms.Monitors
 		private void LogAndShowCallRecordingServerError(ESException aException, string aExtension)
 		{
 			Logger.Log(Level.Critical, "Call recording server error trying to control extension {0} {1}", aExtension ,aException);
-			MessageBox.Show(this, String.Format("{0} {1}:{2}", Resources.ErrorFromCallRecordingServer, aException.ExceptionType, aException.Message),
-				Resources.ErrorOnServerTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show(this, String.Format("{0} {1}:{2}", MonitorResources.ErrorFromCallRecordingServer, aException.ExceptionType, aException.Message),
+				MonitorResources.ErrorOnServerTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		private void LogAndShowNoCallInProgress(string aExtension)
 		{
 			Logger.Log(Level.Critical, "Call Recording Control - There is no call in progress on extension {0}", aExtension);
-			MessageBox.Show(this, Resources.ErrorCallRecordingNotInProgress,
-				Resources.ErrorTitleCallRecording, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show(this, MonitorResources.ErrorCallRecordingNotInProgress,
+				MonitorResources.ErrorTitleCallRecording, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		private static Guid GetMediaServerIdForDevice(DeviceTypes aDeviceType, Guid aDeviceID)

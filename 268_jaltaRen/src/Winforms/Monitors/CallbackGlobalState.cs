@@ -26,6 +26,7 @@ using jaltaRen.Framework.Common.SerializationServices;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 
 namespace jaltaRen.WinForms.Monitors
@@ -874,9 +875,9 @@ namespace jaltaRen.WinForms.Monitors
         {
             // A custom title is kept. Only an empty title, or one already equal to the default
             // resource text, is set to the default.
-            if (String.IsNullOrEmpty(Title) || String.Equals(Title, Resources.CallbackRequests))
+            if (String.IsNullOrEmpty(Title) || String.Equals(Title, MonitorResources.CallbackRequests))
             {
-                Title = Resources.CallbackRequests;
+                Title = MonitorResources.CallbackRequests;
             }
         }
 

@@ -89,7 +89,7 @@ namespace jaltaRen.WinForms.Monitors
 
         public override DeviceTypes DisplayedDeviceType
         {
-            get { return DeviceTypes.Ext; }
+            get { return DeviceTypes.VoiceExtension; }
         }
 
         public override System.Collections.Generic.IList<DeviceTypes> SelectedDeviceTypes

@@ -59,6 +59,7 @@ using jaltaRen.ApplicationBlocks.UIProcess.Messages;
 using WorkInProgressInfo = jaltaRen.Monitoring.Common.WorkInProgressInfo;
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.Monitoring.Common;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 #pragma warning disable 612, 618
 namespace jaltaRen.WinForms.Monitors
 {
@@ -359,7 +360,7 @@ namespace jaltaRen.WinForms.Monitors
 					// stops at one.
 					foreach (var item in contextMenuStrip.Items.Cast<ToolStripItem>().Where(item => item.Text == MyResources.PhoneActionCall))
 					{
-						item.Text = Resources.CallBack;
+						item.Text = MonitorResources.CallBack;
 						item.Click += OnCallBackAbandonedCallClick;
 						break;
 					}
@@ -445,11 +446,11 @@ namespace jaltaRen.WinForms.Monitors
 		private void AddMccMenuItems(ContextMenuStrip menuStrip)
 		{
 			var canPreviewEmail = IsSelectingOnlyMediaTypes(
-				new HashSet<NodeTypes> { NodeTypes.eEmailCall, NodeTypes.eSms, NodeTypes.eChat, NodeTypes.eOpenMedia });
+				new HashSet<NodeTypes> { NodeTypes.Email, NodeTypes.SMS, NodeTypes.Chat, NodeTypes.OpenMedia });
 			var canNoReply = IsSelectingOnlyMediaTypes(
-				new HashSet<NodeTypes> { NodeTypes.eEmailCall, NodeTypes.eSms, NodeTypes.eOpenMedia });
+				new HashSet<NodeTypes> { NodeTypes.Email, NodeTypes.SMS, NodeTypes.OpenMedia });
 			var isChatOrSMS = IsSelectingOnlyMediaTypes(
-				new HashSet<NodeTypes> { NodeTypes.eChat, NodeTypes.eSms, NodeTypes.eOpenMedia });
+				new HashSet<NodeTypes> { NodeTypes.Chat, NodeTypes.SMS, NodeTypes.OpenMedia });
 			if (canPreviewEmail)
 			{
 				// Supervisors who may see all queues can preview any item; others only items from
@@ -471,7 +472,7 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				AddNoReplyCommand(menuStrip);
 			}
-			if (IsSelectingOnlyMediaTypes(new HashSet<NodeTypes> { NodeTypes.eEmailCall, NodeTypes.eSms, NodeTypes.eOpenMedia }))
+			if (IsSelectingOnlyMediaTypes(new HashSet<NodeTypes> { NodeTypes.Email, NodeTypes.SMS, NodeTypes.OpenMedia }))
 			{
 				AddJunkConversationCommand(menuStrip);
 			}
@@ -481,7 +482,7 @@ namespace jaltaRen.WinForms.Monitors
 				var mnuContextMenuItems = new ToolStripMenuItem
 				{
 					Name = @"mnuItemSendTo",
-					Text = Resources.SendTo
+					Text = MonitorResources.SendTo
 				};
 
 				// Chat, SMS and open media skip the extra send-to button; the agent and queue
@@ -494,7 +495,7 @@ namespace jaltaRen.WinForms.Monitors
 				var mnuSendToAgentContextMenuItem = new ToolStripMenuItem
 				{
 					Name = @"mnuItemSendToAgent",
-					Text = Resources.Agent
+					Text = MonitorResources.Agent
 				};
 				mnuSendToAgentContextMenuItem.Click += OnSendToAgentClick;
 				// Both transfer targets carry the cells of the first selected row only.
@@ -505,7 +506,7 @@ namespace jaltaRen.WinForms.Monitors
 				var mnuContextItemSendToQueue = new ToolStripMenuItem
 				{
 					Name = @"mnuItemSendToAgent",
-					Text = Resources.Queue
+					Text = MonitorResources.Queue
 				};
 				mnuContextItemSendToQueue.Click += OnSendToQueueClick;
 				mnuContextItemSendToQueue.Tag = selectedRowCells;
@@ -562,16 +563,16 @@ namespace jaltaRen.WinForms.Monitors
 				var lwhere = new List<WhereInfo>();
 				switch (serverType)
 				{
-					case NodeTypes.eEmailCall:
+					case NodeTypes.Email:
 						lwhere.Add(QueueCollection.EmailOnlyClause());
 						break;
-					case NodeTypes.eChat:
+					case NodeTypes.Chat:
 						lwhere.Add(QueueCollection.ChatOnlyClause());
 						break;
-					case NodeTypes.eSms:
+					case NodeTypes.SMS:
 						lwhere.Add(QueueCollection.SmsOnlyClause());
 						break;
-					case NodeTypes.eOpenMedia:
+					case NodeTypes.OpenMedia:
 						lwhere.Add(QueueCollection.OpenMediaOnlyClause());
 						break;
 					default:
@@ -595,7 +596,7 @@ namespace jaltaRen.WinForms.Monitors
 		{
 			if (queuedCallsGridControl.SelectedRows.Count == 0)
 			{
-				MessageBox.Show(Resources.NoMediaSelected, Resources.NoMediaSelectedTitle, MessageBoxButtons.OK);
+				MessageBox.Show(MonitorResources.NoMediaSelected, MonitorResources.NoMediaSelectedTitle, MessageBoxButtons.OK);
 
 				return;
 			}

@@ -1,5 +1,6 @@
 using DevExpress.Utils;
 using jaltaRen.Extensions.PluginFramework;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -39,7 +40,6 @@ namespace jaltaRen.WinForms.Monitors
     using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
     using SolnoVanForm = jaltaRen.WinForm_Applications.ClientShell.SolnoVanForm;
     using DataRow = Xceed.Grid.DataRow;
-    using Resources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
     using Settings = jaltaRen.WinForm_Applications.ClientShell.Properties.Settings;
 
     /// <summary>
@@ -71,7 +71,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private static void ShowNoAvailableTransferDialog()
         {
-            MessageBox.Show(Resources.NoAvailableRecipients, Resources.NoDestinationAvailiable, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(MonitorResources.NoAvailableRecipients, MonitorResources.NoDestinationAvailiable, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace jaltaRen.WinForms.Monitors
             }
             else
             {
-                MessageBox.Show(Resources.ConversationNoLongerAvailable, Resources.ConversationNoLongerAvailableTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(MonitorResources.ConversationNoLongerAvailable, MonitorResources.ConversationNoLongerAvailableTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -316,7 +316,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             if (queuedCallsGridControl.SelectedRows.Count > 0)
             {
-                var lMnuItemDelete = new ToolStripMenuItem { Name = "mnuItemDelete", Text = Resources.DeleteTitle };
+                var lMnuItemDelete = new ToolStripMenuItem { Name = "mnuItemDelete", Text = MonitorResources.DeleteTitle };
                 lMnuItemDelete.Click += OnDeleteQueuedMediaClick;
                 menuStrip.Items.Add(lMnuItemDelete);
 
@@ -324,7 +324,7 @@ namespace jaltaRen.WinForms.Monitors
                 ToolStripTextBox mnuItemSendToDestinationTextBox = CreateSendToDestinationToolStripButton();
 
                 // Add send to toolstrip button
-                var lMnuItemSendTo = new ToolStripMenuItem { Name = "mnuItemSendTo", Text = Resources.SendTo };
+                var lMnuItemSendTo = new ToolStripMenuItem { Name = "mnuItemSendTo", Text = MonitorResources.SendTo };
                 menuStrip.Items.Add(lMnuItemSendTo);
 
                 // and add tags to both
@@ -343,14 +343,14 @@ namespace jaltaRen.WinForms.Monitors
                     ContextFunctionalityProvider.GetInstance().FireShowCallItemContextMenu(this, lMnuItemSendTo.DropDownItems, null, ExternalTransfer, new CallItemEventArgs(clickedQueueId, conversationId.ToString()));
                 }
 
-                var lMnuItemSendToAgent = new ToolStripMenuItem { Name = "mnuItemSendToAgent", Text = Resources.Agent };
+                var lMnuItemSendToAgent = new ToolStripMenuItem { Name = "mnuItemSendToAgent", Text = MonitorResources.Agent };
                 lMnuItemSendToAgent.Click += OnSendToAgentClick;
                 lMnuItemSendToAgent.Tag = selectedCells;
                 lMnuItemSendTo.DropDownItems.Add(lMnuItemSendToAgent);
 
                 // This item and Send to me reuse the agent item's name, so a lookup by name finds
                 // the agent item first.
-                var lMnuItemSendToQueue = new ToolStripMenuItem { Name = "mnuItemSendToAgent", Text = Resources.Queue };
+                var lMnuItemSendToQueue = new ToolStripMenuItem { Name = "mnuItemSendToAgent", Text = MonitorResources.Queue };
                 lMnuItemSendToQueue.Click += OnSendToQueueClick;
                 lMnuItemSendToQueue.Tag = selectedCells;
                 lMnuItemSendTo.DropDownItems.Add(lMnuItemSendToQueue);
@@ -358,7 +358,7 @@ namespace jaltaRen.WinForms.Monitors
                 // Send to me is not offered for items waiting in a visual queue node type.
                 if ((NodeTypes)selectedCells[new VisualQueueDataTable().QueueMediaServerTypeColumn.ColumnName].Value != NodeTypes.VISUAL_Q)
                 {
-                    var lMnuItemSendToMe = new ToolStripMenuItem { Name = "mnuItemSendToAgent", Text = Resources.SendToMe };
+                    var lMnuItemSendToMe = new ToolStripMenuItem { Name = "mnuItemSendToAgent", Text = MonitorResources.SendToMe };
                     lMnuItemSendToMe.Click += OnSendToMeClick;
                     lMnuItemSendToMe.Tag = selectedCells;
                     lMnuItemSendTo.DropDownItems.Add(lMnuItemSendToMe);
@@ -387,7 +387,7 @@ namespace jaltaRen.WinForms.Monitors
             // Only an agent of the signed-in user with voice media qualifies; without one the
             // action is logged and nothing is sent.
             var lMeAgent = AgentCollection.GetAll()
-                .FirstOrDefault(a => WinForm_Applications.ClientShell.Configuration.App.GetIdentity().AgentIDs.Contains(a.ID) && a.MediaServerType == NodeTypes.VOICE);
+                .FirstOrDefault(a => WinForm_Applications.ClientShell.Configuration.App.GetIdentity().AgentIDs.Contains(a.ID) && a.MediaServerType == NodeTypes.Voice);
             if (lMeAgent == null)
             {
                 Logger.Log(this, Level.Warn, "Send to me failed because no voice agent is associated to the logged in user");
@@ -434,7 +434,7 @@ namespace jaltaRen.WinForms.Monitors
             var lMnuItemDelete = new ToolStripMenuItem();
             lMenu.Items.Add(lMnuItemDelete);
             lMnuItemDelete.Name = "mnuItemDelete";
-            lMnuItemDelete.Text = Resources.DeleteTitle;
+            lMnuItemDelete.Text = MonitorResources.DeleteTitle;
             lMnuItemDelete.Click += OnDeleteAbandonedCallsClick;
 
             return new ShowContextMenuEventReturnData(lMenu, MenuTypeOrder.eVisualQCommands);

@@ -25,8 +25,8 @@ using System.Windows.Forms;
 using Xceed.Grid;
 using Xceed.Grid.Collections;
 using DataRow = Xceed.Grid.DataRow;
-using Resources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 using Timer = System.Windows.Forms.Timer;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -41,7 +41,7 @@ namespace jaltaRen.WinForms.Monitors
             ToolStripMenuItem menuItem = new ToolStripMenuItem
             {
                 Name = "lMenuItemJunkConversation",
-                Text = Resources.JunkConversation,
+                Text = MonitorResources.JunkConversation,
             };
             menuItem.Click += OnJunkClick;
 
@@ -53,7 +53,7 @@ namespace jaltaRen.WinForms.Monitors
             ToolStripMenuItem menuItem = new ToolStripMenuItem
             {
                 Name = "lMenuItemPreview",
-                Text = Resources.PreviewItem,
+                Text = MonitorResources.PreviewItem,
             };
             menuItem.Click += OnPreviewClick;
 
@@ -90,7 +90,7 @@ namespace jaltaRen.WinForms.Monitors
             ToolStripMenuItem menuItem = new ToolStripMenuItem
             {
                 Name = "lMenuItemReply",
-                Text = Resources.NoReply,
+                Text = MonitorResources.NoReply,
             };
 
             menuStrip.Items.Add(menuItem);
@@ -100,7 +100,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private void OnJunkClick(object sender, EventArgs e)
         {
-            switch (MessageBox.Show(Resources.JunkConversationConfirm, Resources.ConfirmJunk, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            switch (MessageBox.Show(MonitorResources.JunkConversationConfirm, MonitorResources.ConfirmJunk, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 case DialogResult.Yes:
                     JunkSelectedConversations();
@@ -113,7 +113,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private void OnNoReplyToEmailOrOpenMedia(object sender, EventArgs e)
         {
-            switch (MessageBox.Show(Resources.NoReplyConversationConfirm, Resources.ConfirmNoReply, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            switch (MessageBox.Show(MonitorResources.NoReplyConversationConfirm, MonitorResources.ConfirmNoReply, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 case DialogResult.Yes:
                     NoReplyConversation();
@@ -276,7 +276,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private static bool ConfirmDeleteConversations()
         {
-            DialogResult lResult = MessageBox.Show(Resources.ConfirmDeleteConversations, Resources.VisualQDelete_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult lResult = MessageBox.Show(MonitorResources.ConfirmDeleteConversations, MonitorResources.VisualQDelete_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             return lResult == DialogResult.Yes;
         }
 
@@ -286,7 +286,7 @@ namespace jaltaRen.WinForms.Monitors
             // on abandoned calls.
             if(queuedCallsGridControl.SelectedRows.Count >1)
             {
-                MessageBox.Show(Resources.TooManyCallsToCallBack, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(MonitorResources.TooManyCallsToCallBack, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             CallBackSelectedCall();
@@ -312,7 +312,7 @@ namespace jaltaRen.WinForms.Monitors
                     // row to send comes from the text box Tag, not from the grid selection.
                     if (queuedCallsGridControl.SelectedRows.Count > 1)
                     {
-                        MessageBox.Show(Resources.TooManyConversationsToSend, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(MonitorResources.TooManyConversationsToSend, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     else
                     {
@@ -325,7 +325,7 @@ namespace jaltaRen.WinForms.Monitors
                     // The box goes back to its "[Extension]" placeholder whether or not the
                     // transfer ran. Clicking the box clears it again through
                     // OnSendToDestinationClick.
-                    lTextBox.Text = string.Format("[{0}]", Resources.Extension);
+                    lTextBox.Text = string.Format("[{0}]", MonitorResources.Extension);
                     if (contextMenuStrip != null)
                     {
                         contextMenuStrip.Close();
@@ -451,8 +451,8 @@ namespace jaltaRen.WinForms.Monitors
                         else
                         {
                             MessageBox.Show(
-                                Resources.WarniningDragIncompatible,
-                                Resources.WarniningDragIncompatibleTitle,
+                                MonitorResources.WarniningDragIncompatible,
+                                MonitorResources.WarniningDragIncompatibleTitle,
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
                         }

@@ -29,6 +29,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
 
 using Xceed.Grid;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
     using Framework.Common.Collections;
     using Framework.Common.Logging;
@@ -456,10 +457,10 @@ using Xceed.Grid;
         
         private void UpdateStatusMessages()
         {
-            statusLabel.Text = Resources.Ready;
+            statusLabel.Text = MonitorResources.Ready;
             // Lists the reporting value of each displayed queue except abandoned queues. Each id
             // must exist in tblConfig_Queue, because the lookup result is used directly.
-            dialableLabel.Text = Resources.Reporting + " " + String.Join(",", this.VisualQState.GetDisplayedDevices().Where(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).QueueType != (int)QueueTypes.Abandoned ).Select(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).Reporting));
+            dialableLabel.Text = MonitorResources.Reporting + " " + String.Join(",", this.VisualQState.GetDisplayedDevices().Where(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).QueueType != (int)QueueTypes.Abandoned ).Select(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).Reporting));
         }
 
         private void UpdateCountLabel(ListChangedType listChangedType)
@@ -470,7 +471,7 @@ using Xceed.Grid;
                 || listChangedType == ListChangedType.ItemDeleted
                 || listChangedType == ListChangedType.Reset)
             {
-                var lString = string.Format(Resources.ContactsInQueue, ((DataView)queuedCallsGridControl.DataSource).Count);
+                var lString = string.Format(MonitorResources.ContactsInQueue, ((DataView)queuedCallsGridControl.DataSource).Count);
 
                 // The text is only assigned when it differs, which avoids redrawing the label on
                 // every change.
@@ -530,7 +531,7 @@ using Xceed.Grid;
             }
             else
             {
-                MessageBox.Show(Resources.TooManyCallsToExtension, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(MonitorResources.TooManyCallsToExtension, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

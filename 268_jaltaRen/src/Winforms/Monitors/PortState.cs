@@ -22,6 +22,7 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using Xceed.Grid;
 using Elderix.Routing.Workflow.Common.Telephony;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -383,7 +384,7 @@ namespace jaltaRen.WinForms.Monitors
             // the resource default.
             if (string.IsNullOrEmpty(Title))
             {
-                Title = Resources.Port;
+                Title = MonitorResources.Port;
             }
         }
 

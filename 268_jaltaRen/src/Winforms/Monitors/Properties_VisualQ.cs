@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using jaltaRen.Common;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 
 namespace jaltaRen.WinForms.Monitors
@@ -20,7 +21,7 @@ namespace jaltaRen.WinForms.Monitors
         bool m_isDirty = false;
 
         [Localizable(true)]
-        public string ControlName { get; set; } = Resources.GridColors;
+        public string ControlName { get; set; } = MonitorResources.GridColors;
 
         #region Constructors and Initialization
 

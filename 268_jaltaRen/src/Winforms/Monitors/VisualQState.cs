@@ -11,6 +11,7 @@ using jaltaRen.Framework.Common.SerializationServices;
 using jaltaRen.Lookup;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorHelpers;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -399,7 +400,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             if (string.IsNullOrEmpty(Title))
             {
-                Title = Resources.VisualQ;
+                Title = MonitorResources.VisualQ;
             }
         }
 

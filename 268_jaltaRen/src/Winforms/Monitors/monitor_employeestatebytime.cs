@@ -234,19 +234,19 @@ namespace jaltaRen.WinForms.Monitors
                         {
                             ApplicationData.tblConfig_AgentRow agentRow = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData().tblConfig_Agent.FindByPkey(employeeDataRow.AgentID);
 
-                            ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.eEmployee,
+                            ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.Employee,
                                 employeeDataRow.Pkey, (agentRow != null) ? agentRow.Reporting : employeeDataRow.Extension,
                                 employeeDataRow.EventState);
                         }
                         else
                         {
-                            ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.eEmployee,
+                            ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.Employee,
                                 employeeDataRow.Pkey, employeeDataRow.Extension, employeeDataRow.EventState);
                         }
                     }
                     else
                     {
-                        ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.eEmployee,
+                        ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, menuStrip, jaltaRen.Lookup.DeviceTypes.Employee,
                             Guid.Empty, "", -1);
                     }
                 }
@@ -784,7 +784,7 @@ namespace jaltaRen.WinForms.Monitors
                             IMStateImageField imField = field as IMStateImageField;
                             if (imField.Position.Contains(cellLocation))
                             {
-                                ContextFunctionalityProvider.GetInstance().FireDeviceDoubleClickEvent(this, jaltaRen.Lookup.DeviceTypes.eEmployee,
+                                ContextFunctionalityProvider.GetInstance().FireDeviceDoubleClickEvent(this, jaltaRen.Lookup.DeviceTypes.Employee,
                                     s_row.Pkey,
                                     String.Empty,
                                     e.Button);

@@ -315,7 +315,7 @@ using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIPro
 					try
 					{
 						Guid pKey = (Guid)cell.ParentRow.Cells[cPkey].Value;
-						jaltaRen.ApplicationBlockExtensions.UIProcess.ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, contextMenu , DeviceTypes.eQUEUEGRPNOW, pKey, null, 0);
+						jaltaRen.ApplicationBlockExtensions.UIProcess.ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, contextMenu , DeviceTypes.QueueGroup, pKey, null, 0);
 					}
 					catch (Exception)
 					{}

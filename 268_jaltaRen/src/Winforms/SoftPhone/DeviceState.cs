@@ -92,10 +92,10 @@ namespace jaltaRen.WinForms.SoftPhone
                 case EventState.Calling:
                     m_lineStates[line].performLineStateChanged(StateOfLine.Calling);
                     break;
-                case EventState.Talking:
+                case EventState.Connected:
                     m_lineStates[line].performLineStateChanged(StateOfLine.Talking);
                     break;
-                case EventState.InUse:
+                case EventState.ExtensionInUseState:
                     m_lineStates[line].performLineStateChanged(StateOfLine.InUse);
                     break;
                 case EventState.Failed:
@@ -119,7 +119,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 case EventState.CampedOn:
                     m_lineStates[line].performLineStateChanged(StateOfLine.CampedOn);
                     break;
-                case EventState.Ringing:
+                case EventState.Alerting:
                     m_lineStates[line].performLineStateChanged(StateOfLine.Ringing);
                     break;
                 default:
@@ -455,7 +455,7 @@ namespace jaltaRen.WinForms.SoftPhone
             switch (oosEvent.EventCause)
             {
                 case OutServiceCause.Force:
-                case OutServiceCause.DeviceOOS:
+                case OutServiceCause.DeviceOutOfService:
                 default:
                     {
                         m_lineStates[e.CallEventData.DN].performLineStateChanged(StateOfLine.OutOfService);
@@ -479,13 +479,13 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                 switch (e.EventState)
                 {
-                    case EventState.Talking:
+                    case EventState.Connected:
                         primeLine.performLineStateChanged(StateOfLine.Talking);
                         break;
                     case EventState.Calling:
                         primeLine.performLineStateChanged(StateOfLine.Calling);
                         break;
-                    case EventState.InUse:
+                    case EventState.ExtensionInUseState:
                         primeLine.performLineStateChanged(StateOfLine.InUse);
                         break;
                     case EventState.Failed:
@@ -503,7 +503,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     case EventState.CampedOn:
                         primeLine.performLineStateChanged(StateOfLine.CampedOn);
                         break;
-                    case EventState.Ringing:
+                    case EventState.Alerting:
                         primeLine.performLineStateChanged(StateOfLine.Ringing);
                         break;
                     case EventState.OutOfService:
@@ -512,7 +512,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     case EventState.Unavailable:
                         primeLine.performLineStateChanged(StateOfLine.Unavailable);
                         break;
-                    case EventState.None:
+                    case EventState.NilState:
                     // do nothing
                     case EventState.Offering:
                     case EventState.Initiated:
@@ -676,7 +676,7 @@ namespace jaltaRen.WinForms.SoftPhone
                             lineState.OnLinePartiesChanged();
                         }
                         break;
-                    case DeviceDroppedCause.ConferenceDrop:
+                    case DeviceDroppedCause.ConferenceMemberDropped:
                         {
                             bool bRemoved = false;
                             if (lineState.CurrentParty != null)
@@ -707,7 +707,7 @@ namespace jaltaRen.WinForms.SoftPhone
                             if (bRemoved) lineState.OnLinePartiesChanged();
                         }
                         break;
-                    case DeviceDroppedCause.Drop:
+                    case DeviceDroppedCause.ThisDeviceDropped:
                         {
                             clearLine(lineState, e.EventState, e.IsWorkTimerActive, true);
                         }
@@ -719,10 +719,10 @@ namespace jaltaRen.WinForms.SoftPhone
                         }
                         break;
                     case DeviceDroppedCause.ConferenceComplete:
-                        lineState.m_callConferencedCause = CallConferencedCause.None;
+                        lineState.m_callConferencedCause = CallConferencedCause.NilCause;
                         // A completed conference resets the stored conference cause. It then drops
                         // the member exactly as a ConferenceDrop does.
-                        goto case DeviceDroppedCause.ConferenceDrop;
+                        goto case DeviceDroppedCause.ConferenceMemberDropped;
                 }
             }
         }
@@ -773,7 +773,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 line.ClearHeldParty();                
             }
             line.m_originalDestination = null;
-            line.m_callConferencedCause = CallConferencedCause.None;
+            line.m_callConferencedCause = CallConferencedCause.NilCause;
             if (isWorkTimerActive)
             {
                 line.m_startTime = DateTime.Now;
@@ -843,7 +843,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 // For silent monitoring, the held party is dropped and the line shows Talking. The
                 // flag is reset on transfer, conference or clear.
-                if (e.Cause == CallDeliveredCause.SilentMonitoring)
+                if (e.Cause == CallDeliveredCause.SilentMonitor)
                 {
                     lineState.IsSilentMonitoring = true;
                     lineState.ClearHeldParty();
@@ -987,7 +987,7 @@ namespace jaltaRen.WinForms.SoftPhone
                             lineState.OnLinePartiesChanged();
                             break;
                         }
-                    case CallQueuedCause.Waiting:
+                    case CallQueuedCause.CallIsWaiting:
                         {
                             // A waiting call becomes the current party. Other causes only switch
                             // the line to CampedOn.
@@ -1196,7 +1196,7 @@ namespace jaltaRen.WinForms.SoftPhone
                         }
                         break;
                     case CallEstablishedCause.AutoAnswer:
-                    case CallEstablishedCause.Answer:
+                    case CallEstablishedCause.Answered:
                         {
                             lineState.SetCurrentPartyInfo(new PartyInfo(e.ConnectedDevice));
                         }

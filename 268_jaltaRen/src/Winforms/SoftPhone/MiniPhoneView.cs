@@ -532,12 +532,12 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
             bool takeOverAvailable = ( m_deviceController.CanMakeNewCall && deviceState == 12 && !itself );
             // Answer is offered only for this phone itself, and only in device state 12.
             bool answerAvailable = ( m_deviceController.CanAnswer && deviceState == 12 ) && itself;
-            bool conferenceAvailable = ( m_deviceController.CanConsult && deviceType != DeviceTypes.eQueue && deviceState == 2 );
+            bool conferenceAvailable = ( m_deviceController.CanConsult && deviceType != DeviceTypes.Queue && deviceState == 2 );
             bool blindTransferAvailable = false;
             bool forwardAvailable = false;
             // Request help requires device state 2, is never offered on a queue, and is never
             // offered on this phone.
-            bool mandatoryAssign = ( m_deviceController.CanRequestHelp && deviceType != DeviceTypes.eQueue && deviceState == 2 && !itself );
+            bool mandatoryAssign = ( m_deviceController.CanRequestHelp && deviceType != DeviceTypes.Queue && deviceState == 2 && !itself );
             // A null extension becomes an empty string, so the checks below compare with
             // String.Empty only.
             string retrievedExtension = !string.IsNullOrEmpty( extension ) ? extension : string.Empty;
@@ -545,7 +545,7 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
 
             switch ( deviceType )
             {
-                case DeviceTypes.eAgent:
+                case DeviceTypes.Agent:
                     {
                         // Agents count only when their node is voice media. Otherwise the target
                         // extension is cleared and no menu is built.
@@ -603,7 +603,7 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
                     }
                     break;
 
-                case DeviceTypes.eEmployee:
+                case DeviceTypes.Employee:
                     // Employees get no actions unless an extension was supplied.
                     if ( retrievedExtension != String.Empty )
                     {
@@ -650,7 +650,7 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
                     }
                     break;
 
-                case DeviceTypes.eExtension:
+                case DeviceTypes.VoiceExtension:
                     {
                         // An extension key is tried as an agent first, and then as a configured
                         // extension. In either case only voice-media nodes give a target.
@@ -691,7 +691,7 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
                     }
                     break;
 
-                case DeviceTypes.eQueue:
+                case DeviceTypes.Queue:
                     // Queues dial their Dialable number and offer only transfer and forward, and
                     // only in state 2.
                     retrievedExtension = String.Empty;
@@ -721,10 +721,10 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
                     }
 
                     break;
-                case DeviceTypes.eTrunk: // Trunk
+                case DeviceTypes.Trunk: // Trunk
                     break;
 
-                case DeviceTypes.eVoicemail: // Voicemail
+                case DeviceTypes.Voicemail: // Voicemail
                     break;
             }
 

@@ -12,6 +12,7 @@ using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForms.Monitors.Configuration;
 using jaltaRen.WinForms.Monitors.Reusable;
 using ICardLayoutProvider = jaltaRen.WinForms.CustomControls.ICardLayoutProvider;
+using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors.MonitorProperties
 {
@@ -158,16 +159,16 @@ namespace jaltaRen.WinForms.Monitors.MonitorProperties
     /// </summary>
     static CardDesigns()
     {
-      string callerIdCard = Resources.CallerIdCard;
+      string callerIdCard = MonitorResources.CallerIdCard;
       mDefaultCardNames[new Guid("11000000-0000-0000-0000-000000000011")] = callerIdCard;
       mDefaultCardNames[new Guid("22000000-0000-0000-0000-000000000022")] = callerIdCard;
       mDefaultCardNames[new Guid("33000000-0000-0000-0000-000000000033")] = callerIdCard;
-      string classicCard = Resources.ClassicCard;
+      string classicCard = MonitorResources.ClassicCard;
       mDefaultCardNames[new Guid("10000000-0000-0000-0000-000000000001")] = classicCard;
       mDefaultCardNames[new Guid("20000000-0000-0000-0000-000000000002")] = classicCard;
       mDefaultCardNames[new Guid("30000000-0000-0000-0000-000000000003")] = classicCard;
       mDefaultCardNames[Guid.Empty] = classicCard;
-      string callCostCard = Resources.CallCostCard;
+      string callCostCard = MonitorResources.CallCostCard;
       mDefaultCardNames[new Guid("11100000-0000-0000-0000-000000000111")] = callCostCard;
       mDefaultCardNames[new Guid("22200000-0000-0000-0000-000000000222")] = callCostCard;
       mDefaultCardNames[new Guid("33300000-0000-0000-0000-000000000333")] = callCostCard;

@@ -90,5 +90,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
     ConnectedButNotLoggedIn = 1031,
     WorkReady = 1032,
     WorkNotReady = 1033,
+    Unavailable = 1034,
   }
 }
