@@ -639,7 +639,7 @@ namespace jaltaRen.MCC.Server.Common
 		/// </summary>
 		/// <param name="dictionary">The dictionary.</param>
 		/// <returns></returns>
-		public static List<NestedContactRecord> GetNestedContactRecords(Dictionary<NestedContactPropertyName, IEnumerable<string>> nestedContactRecordDictionary)
+		public static List<NestedContactRecord> GetNestedContactRecords(this Dictionary<NestedContactPropertyName, IEnumerable<string>> nestedContactRecordDictionary)
 		{
 			List<NestedContactRecord> nestedUNR = new List<NestedContactRecord>();
 
@@ -678,7 +678,7 @@ namespace jaltaRen.MCC.Server.Common
 		/// </summary>
 		/// <param name="dictionary">The dictionary.</param>
 		/// <returns></returns>
-		public static List<NestedDirectoryRecord> GetNestedDirectoryRecords(Dictionary<NestedDirectoryPropertyName, IEnumerable<string>> nestedDirectoryRecordDictionary)
+		public static List<NestedDirectoryRecord> GetNestedDirectoryRecords(this Dictionary<NestedDirectoryPropertyName, IEnumerable<string>> nestedDirectoryRecordDictionary)
 		{
 			List<NestedDirectoryRecord> nestedUNR = new List<NestedDirectoryRecord>();
 

@@ -29,6 +29,10 @@ using Microsoft.AspNet.SignalR.Configuration;
 using jaltaRen.Framework.Common.Diagnostics;
 using System.Web.Http.Batch;
 using Elderix.DralelioConfig.Models;
+using ApiLoggingMiddleware = CloudLinkProxy.Infrastructure.Tracing.ApiLoggingMiddleware;
+using PerformanceCounterMiddleware = Elderix.RenvoVik.Infrastructure.PerformanceCounterMiddleware;
+using GlobalErrorLogger = Elderix.RenvoVik.Services.GlobalErrorLogger;
+using GlobalErrorHandler = Elderix.RenvoVik.Services.GlobalErrorHandler;
 
 [assembly: OwinStartup(typeof(Elderix.DralelioConfig.Startup))]
 

@@ -22,6 +22,9 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ResetZenvafenUserPassword")]
 // CloudLinkProxy's Startup hands the OWIN pipeline 346's internal middlewares.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CloudLinkProxy")]
+// The configuration site's (282) Startup reads its Properties.Settings and hands the OWIN pipeline its internal middlewares
+// (with 346's ApiLoggingMiddleware and 091's PerformanceCounterMiddleware).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Elderix.DralelioConfig")]
 // ServerMonitoringAgent's ServerMonitor builds 216's internal AlarmServer, AlarmConfigMonitor, GeneralAlarms and counters.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ServerMonitoringAgent")]
 // DraleLio.Installer.Core's Program reads its Properties.Settings and LicenseUtility's internal ReCacheLicenseInformation.

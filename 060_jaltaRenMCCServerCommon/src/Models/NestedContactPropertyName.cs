@@ -17,5 +17,11 @@ namespace jaltaRen.MCC.Server.Common.Models
         MobilePhone = 9,
         Name = 10,
         Phone = 11,
+        Contact = 12,
+        DisplayTitle = 13,
+        Force = 14,
+        Parent = 15,
+        Role = 16,
+        SubjectTitle = 17,
     }
 }

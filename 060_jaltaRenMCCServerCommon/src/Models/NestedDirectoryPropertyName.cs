@@ -17,5 +17,11 @@ namespace jaltaRen.MCC.Server.Common.Models
         Name = 9,
         Phone = 10,
         Type = 11,
+        Directory = 12,
+        DisplayTitle = 13,
+        Focus = 14,
+        Parent = 15,
+        Role = 16,
+        SubjectTitle = 17,
     }
 }

@@ -8,7 +8,7 @@ namespace Elderix.RenvoVik.Services
     /// Lets controllers build links to named routes through IRouteService rather than calling
     /// UrlRouteManager directly.
     /// </summary>
-    public class RouteService : IRouteService
+    public class RouteService : IRouteService, Elderix.DralelioConfig.Services.IRouteService
     {
         public string GetRoute(ApiController apiController, string routeName, object routeValues)
         {

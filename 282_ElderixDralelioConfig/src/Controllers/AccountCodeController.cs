@@ -1,3 +1,4 @@
+using Csla;
 using Microsoft.AspNet.SignalR.Infrastructure;
 using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
@@ -251,7 +252,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // even for an empty body.
                 if (CheckAccess(RequiredGroup, new RuleParameters { Create = true}) == false)
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (value == null)

@@ -1,3 +1,4 @@
+using Csla;
 using jaltaRen.Configuration.BusinessObjects.UserAlarm;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;

@@ -18,7 +18,6 @@ using Microsoft.Owin;
 using Microsoft.Owin.Security;
 using Elderix.DralelioConfig.Infrastructure;
 using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
-using static CloudLinkProxy.Models.ModelExtensions;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
 using jaltaRen.Configuration.BusinessObjects;

@@ -1,3 +1,4 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
 using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;

@@ -1,3 +1,4 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
 using Csla;
 using Elderix.DralelioConfig.Controllers;
 using Elderix.DralelioConfig.Infrastructure;
@@ -68,7 +69,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // 403 without any lookup.
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() {Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // The license gate needs both the employee flagged as scheduled and the server
@@ -117,7 +118,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() { Delete = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 Employee employee = Employee.GetByID(new Guid(id));
@@ -220,7 +221,7 @@ namespace Elderix.DralelioConfig.Controllers
                 }
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() {Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 Employee employee = Employee.GetByID(new Guid(id));
@@ -236,7 +237,7 @@ namespace Elderix.DralelioConfig.Controllers
                     // The type is loaded by its ID from the request body; the type's own ID and
                     // Name are then copied onto the new assignment, so the stored Name always
                     // follows the time-off type, not the request.
-                    TimeOff timeOff = new TimeOffCollection().Where(TimeOff.Properties.ID, value.TimeOffTypeID.Value, CriteriaOperator.Equal,
+                    TimeOff timeOff = new TimeOffCollection().Where(TimeOff.Properties.ID, value.TimeOffTypeID.Value, CriteriaOperator.Equals,
                         jaltaRen.Common.CombinationOperator.And).Load().FirstOrDefault();
 
                     //Create employeeTimeOff
@@ -313,7 +314,7 @@ namespace Elderix.DralelioConfig.Controllers
                 }
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() { Edit = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 Employee employee = Employee.GetByID(new Guid(id));
@@ -391,7 +392,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() { Delete = true}))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 Employee employee = Employee.GetByID(new Guid(id));

@@ -1,3 +1,4 @@
+using Csla;
 using Elderix.DralelioConfig.Models;
 using System;
 using System.Collections.Generic;

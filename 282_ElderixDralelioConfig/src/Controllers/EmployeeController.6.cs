@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Security.Claims;
 using System.Threading.Tasks;

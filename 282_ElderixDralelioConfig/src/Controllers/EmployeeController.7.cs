@@ -1,3 +1,5 @@
+using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
@@ -21,7 +23,6 @@ using System.Web.Http;
 using System.Web.Http.Results;
 using Microsoft.AspNet.OData.Extensions;
 using Microsoft.AspNet.OData.Query;
-using UseCase = Elderix.DralelioConfig.AuthorizationPolicies.UseCase;
 
 namespace Elderix.DralelioConfig.Controllers
 {

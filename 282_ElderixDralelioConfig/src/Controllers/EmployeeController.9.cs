@@ -1,3 +1,4 @@
+using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

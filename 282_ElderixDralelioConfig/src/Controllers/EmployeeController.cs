@@ -1,3 +1,4 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
 using Csla;
 using Csla.Core;
 using Microsoft.OData;
@@ -74,7 +75,7 @@ namespace Elderix.DralelioConfig.Controllers
                 var result = GetAllEmployees();
                 if (!CheckAccess(RuleParameters.CM_OPERATION))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 return Ok(result);
             }
@@ -108,7 +109,7 @@ namespace Elderix.DralelioConfig.Controllers
                 }
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 var results = new List<EmployeeModel>();
                 foreach (var employeeModel in values)
@@ -202,7 +203,7 @@ namespace Elderix.DralelioConfig.Controllers
                 if (!CheckAccess(RuleParameters.CM_OPERATION))
                 {
                     Logger.Log(this, Level.ERROR, "GetEmployeeById - Device access check failed - Employee ID: [{0}]", id);
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 var model = employee.ToModel().AddLinks(Request);
@@ -277,7 +278,7 @@ namespace Elderix.DralelioConfig.Controllers
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Edit = true }))
                 {
                     Logger.Log(this, Level.ERROR, "PutEmployeeById - access check failed - Employee ID: [{0}]", id);
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 var results = new List<EmployeeModel>();
@@ -343,7 +344,7 @@ namespace Elderix.DralelioConfig.Controllers
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Create = true }))
                 {
                     Logger.Log(this, Level.ERROR, "PostEmployeePhotoById - Access check failed - Employee ID: [{0}]", id);
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // The previous photo is removed before the new one is decoded, so a failed upload
@@ -427,7 +428,7 @@ namespace Elderix.DralelioConfig.Controllers
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Delete = true }))
                 {
                     Logger.Log(this, Level.ERROR, "DeleteEmployeeById - Access check failed - Employee ID: [{0}]", id);
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // Each assigned agent has IsActive and IsRealTime set to false before the delete.
@@ -475,7 +476,7 @@ namespace Elderix.DralelioConfig.Controllers
                 if (!CheckAccess(RuleParameters.CM_OPERATION))
                 {
                     Logger.Log(this, Level.ERROR, "GetOvertimeByEmployee - Access check failed - Employee ID: [{0}]", id);
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // new Guid throws FormatException on a malformed ID, which the general catch turns
@@ -516,7 +517,7 @@ namespace Elderix.DralelioConfig.Controllers
                 }
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 Employee employee = Employee.GetByID(new Guid(id));
@@ -590,7 +591,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Delete = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 Employee employee = Employee.GetByID(new Guid(id));

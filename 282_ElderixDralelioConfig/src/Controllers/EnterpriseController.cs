@@ -1,5 +1,7 @@
 namespace Elderix.DralelioConfig.Controllers
 {
+    using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+    using Csla;
     using Google.Apis.Auth.OAuth2;
     using Google.Apis.Compute.v1;
     using Google.Apis.Compute.v1.Data;

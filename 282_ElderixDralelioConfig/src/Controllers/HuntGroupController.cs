@@ -156,7 +156,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if (CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() { Create = true }) == false)
                 {
-                    return new ForbiddenResult(this.Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(this.Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (value == null)
@@ -238,7 +238,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if (CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() { Create = true }) == false)
                 {
-                    return new ForbiddenResult(this.Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(this.Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (value == null)
@@ -303,7 +303,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if (this.CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters() { Create = true }) == false)
                 {
-                    return new ForbiddenResult(this.Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(this.Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (!id.IsCleanInput())
@@ -330,7 +330,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                 if (HuntGroup != null && !CheckDeviceAccess(HuntGroup, null))
                 {
-                    return new ForbiddenResult(this.Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(this.Request, Properties.Resources.InsufficientPermissions);
                 }
 
 
@@ -369,7 +369,7 @@ namespace Elderix.DralelioConfig.Controllers
             Guid guid;
             if (Guid.TryParse(id, out guid))
             {
-                collection.Where(HuntGroup.Properties.ID, guid, CriteriaOperator.EqualTo);
+                collection.Where(HuntGroup.Properties.ID, guid, CriteriaOperator.Equals);
             }
 
             var huntGroup = collection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup.Properties.Name, id, CriteriaOperator.Like).Load().OfType<jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup>().FirstOrDefault();

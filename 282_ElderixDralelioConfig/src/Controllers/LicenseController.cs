@@ -1,3 +1,4 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
 using Microsoft.OData;
 using Microsoft.OData.Edm;
 using jaltaRen.Configuration.BusinessObjects;

@@ -1,3 +1,5 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+using Csla;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
@@ -179,7 +181,7 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     // The ID criterion is added only when the id parses as a GUID. Otherwise the
                     // lookup falls back to matching by name alone.
-                    candidates.Where(Extension.Properties.ID, item, CriteriaOperator.Equal, CombinationOperator.Or);
+                    candidates.Where(Extension.Properties.ID, item, CriteriaOperator.Equals, CombinationOperator.Or);
                 }
 
                 // The lookup matches either the GUID criterion added above or a Name LIKE the raw
@@ -238,7 +240,7 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     // The ID criterion is added only for a parseable GUID. Any other id is matched
                     // by name only.
-                    candidates.Where(Extension.Properties.ID, item, CriteriaOperator.Equal, CombinationOperator.Or);
+                    candidates.Where(Extension.Properties.ID, item, CriteriaOperator.Equals, CombinationOperator.Or);
                 }
 
                 // This uses the same GUID-or-name resolution as the test endpoint, and the first
@@ -334,7 +336,7 @@ namespace Elderix.DralelioConfig.Controllers
                 Guid guid_id;
                 if (Guid.TryParse(id, out guid_id))
                 {
-                    candidates.Where(SMTPServer.Properties.ID, guid_id, CriteriaOperator.Equal, CombinationOperator.Or);
+                    candidates.Where(SMTPServer.Properties.ID, guid_id, CriteriaOperator.Equals, CombinationOperator.Or);
                 }
                 // This uses the same GUID-or-name resolution as the other by-id routes, so the
                 // first loaded match is the one deleted.

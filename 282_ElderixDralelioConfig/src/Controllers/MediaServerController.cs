@@ -1,3 +1,4 @@
+using Csla;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.OData;
 using Microsoft.Owin.Security.OAuth;
@@ -318,7 +319,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 if ( Guid.TryParse ( id , out var guid ) )
                 {
-                    mscollection.Where ( MediaServerBase.Properties.ID , guid , CriteriaOperator.Equal , CombinationOperator.Or );
+                    mscollection.Where ( MediaServerBase.Properties.ID , guid , CriteriaOperator.Equals , CombinationOperator.Or );
                 }
 
                 mscollection.Where ( MediaServerBase.Properties.Name , id , CriteriaOperator.Like , CombinationOperator.Or );
@@ -394,7 +395,7 @@ namespace Elderix.DralelioConfig.Controllers
                   : SmsMediaServer.New ();
               UpsertMediaServer(model, serverBase);
               SetSMSMediaServerProperties ( model , serverBase );
-              serverBase.MediaServerType = NodeTypes.SmsMediaServer;
+              serverBase.MediaServerType = NodeTypes.SMSMediaServer;
               const bool isHistorical = false;
               serverBase.IsHistorical = isHistorical;
               return serverBase;

@@ -1,3 +1,4 @@
+using Csla;
 using Microsoft.OData;
 using Microsoft.OData.Edm;
 using Elderix.DralelioConfig.Models;

@@ -1,3 +1,4 @@
+using Csla;
 using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
@@ -483,8 +484,8 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             var match = queues
-                .Where(QueueBase.Properties.Name, id, CriteriaOperator.EqualTo)
-                .Where(QueueBase.Properties.Reporting, id, CriteriaOperator.EqualTo)
+                .Where(QueueBase.Properties.Name, id, CriteriaOperator.Equals)
+                .Where(QueueBase.Properties.Reporting, id, CriteriaOperator.Equals)
                 .Load().FirstOrDefault();
 
             if (match == null)
@@ -918,8 +919,8 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             var match = queues
-                .Where(QueueBase.Properties.Name, id, CriteriaOperator.EqualTo)
-                .Where(QueueBase.Properties.Reporting, id, CriteriaOperator.EqualTo)
+                .Where(QueueBase.Properties.Name, id, CriteriaOperator.Equals)
+                .Where(QueueBase.Properties.Reporting, id, CriteriaOperator.Equals)
                 .Load().FirstOrDefault();
 
             // An unknown id surfaces as DeviceNotFoundException, which every caller maps to 404
@@ -945,8 +946,8 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             var match = queueGroups
-                .Where(QueueGroup.Properties.Name, id, CriteriaOperator.EqualTo)
-                .Where(QueueGroup.Properties.Reporting, id, CriteriaOperator.EqualTo)
+                .Where(QueueGroup.Properties.Name, id, CriteriaOperator.Equals)
+                .Where(QueueGroup.Properties.Reporting, id, CriteriaOperator.Equals)
                 .Load().FirstOrDefault();
 
             if (match == null)

@@ -1,3 +1,4 @@
+using Csla;
 using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;

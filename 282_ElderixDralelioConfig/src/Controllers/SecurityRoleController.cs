@@ -1,3 +1,4 @@
+using Csla;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Services;
@@ -101,7 +102,7 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     // A non-GUID id skips the query and falls through to the not-found response,
                     // so malformed ids return 404, not 400.
-                    role = collection.Where(SecurityRole.Properties.ID, idValue, CriteriaOperator.Equal).Load().FirstOrDefault();
+                    role = collection.Where(SecurityRole.Properties.ID, idValue, CriteriaOperator.Equals).Load().FirstOrDefault();
                 }
 
                 if (role == null)

@@ -250,7 +250,7 @@ namespace Elderix.DralelioConfig.Controllers
             // condition below, so the lookup is narrowed by both.
             if (Guid.TryParse(id, out Guid guid))
             {
-                query.Where(OriginalComputer.Properties.ID, guid, CriteriaOperator.Equal);
+                query.Where(OriginalComputer.Properties.ID, guid, CriteriaOperator.Equals);
             }
             OriginalComputer computer;
             // An id that fails the input check is logged and then handled as not found, so the

@@ -1,3 +1,5 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+using Csla;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
@@ -110,7 +112,7 @@ namespace Elderix.DralelioConfig.Controllers
                 var checkPNAccess = "uuid://OPERATION/devicechangemanagment";
                 if (!CheckAccess(checkPNAccess, new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (value == null)
@@ -495,7 +497,7 @@ namespace Elderix.DralelioConfig.Controllers
             // the device change management check, while PUT and DELETE ask for Edit and Delete.
             if (accessRights != null && !CheckAccess("uuid://OPERATION/devicechangemanagment", accessRights))
             {
-                throw new UnauthorizedAccessException(Resources.InsufficientPermissions);
+                throw new UnauthorizedAccessException(Properties.Resources.InsufficientPermissions);
             }
 
             SiteCollection collection = new SiteCollection();

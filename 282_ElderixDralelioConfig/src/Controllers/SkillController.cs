@@ -1,3 +1,5 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+using Csla;
 using Microsoft.OData;
 using Microsoft.OData.Edm;
 using jaltaRen.Configuration.BusinessObjects;

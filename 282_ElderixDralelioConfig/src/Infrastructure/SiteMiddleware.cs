@@ -1,3 +1,4 @@
+using Csla;
 using Elderix.DralelioConfig.Models;
 using Microsoft.Owin;
 using jaltaRen.Configuration;

@@ -9,6 +9,8 @@ namespace Elderix.DralelioConfig.Models
         Email,
         Chat,
         Sms,
-        OpenMedia
+        OpenMedia,
+        Unknown,
+        WorkItem
     }
 }

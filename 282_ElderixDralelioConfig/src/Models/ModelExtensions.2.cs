@@ -1,3 +1,4 @@
+using Csla;
 using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
 using System;
 using System.Collections.Generic;

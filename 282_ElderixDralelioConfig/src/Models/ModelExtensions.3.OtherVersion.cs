@@ -1,5 +1,12 @@
 namespace Elderix.DralelioConfig.Models
 {
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using jaltaRen.Configuration.BusinessObjects;
+    using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
+    using jaltaRen.MCC.Server.Common.Models;
+
     // Methods kept apart from ModelExtensions.3.cs because they call members of the kept-out ModelExtensions.6.cs
     // (the Elasticsearch record ToModel, GetAttachmentNames) or of the kept-out .4 (WorkLoadMediaType ToModel).
     public static partial class ModelExtensions

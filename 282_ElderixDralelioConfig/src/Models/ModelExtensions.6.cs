@@ -5,6 +5,8 @@ namespace Elderix.DralelioConfig.Models
     using System.Linq;
 
     using Elderix.DralelioConfig.Infrastructure;
+    using static Elderix.RenvoVik.Infrastructure.StandardExtensions;
+    using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 
     using jaltaRen.Framework.Common.Logging;
 
@@ -48,7 +50,7 @@ namespace Elderix.DralelioConfig.Models
                 AgentId = item.LastAgentId,
                 AgentReporting = item.LastAgentReporting,
                 AgentName = item.LastEmployeeName,
-                Variables = item.Variables,
+                Variables = item.Variables?.ToStringKeyDictionary(),
                 Contacts = item.Contacts == null || item.Contacts.Count == 0
                                ? new List<DirectoryEntryModel>()
                                : item.Contacts.Select(c => c.ToModel()).ToList(),
@@ -101,7 +103,7 @@ namespace Elderix.DralelioConfig.Models
             {
                 // FailedRouteReason is mapped only for records in the Trash folder. In any other
                 // folder the reason is ignored even when it is set.
-                if (item.Folder == jaltaRen.Storage.Common.Models.FolderNames.Trash.ToString())
+                if (item.Folder == jaltaRen.Storage.Common.Models.FolderNames.EmailTrash.ToString())
                 {
                     /* This is an extra bit of information about unanswered calls. */
                     model.FailedRouteReason = item.FailedRouteReason.ToFailedRouteReason();
@@ -325,7 +327,7 @@ namespace Elderix.DralelioConfig.Models
                 messageIndexController,
                 new List<jaltaRen.MCC.Server.Common.Models.PropertyName>
                 {
-                    jaltaRen.MCC.Server.Common.Models.PropertyName.CaseId, 
+                    jaltaRen.MCC.Server.Common.Models.PropertyName.Case, 
                     jaltaRen.MCC.Server.Common.Models.PropertyName.Subject, 
                     jaltaRen.MCC.Server.Common.Models.PropertyName.Temporary,
                     jaltaRen.MCC.Server.Common.Models.PropertyName.DateCompleted, 
@@ -333,7 +335,7 @@ namespace Elderix.DralelioConfig.Models
 
             // Assigned as returned, even when empty. Unlike subject, the case ID is always
             // overwritten.
-            caseId = indexProperties[jaltaRen.MCC.Server.Common.Models.PropertyName.CaseId];
+            caseId = indexProperties[jaltaRen.MCC.Server.Common.Models.PropertyName.Case];
 
             if (!string.IsNullOrEmpty(indexProperties[jaltaRen.MCC.Server.Common.Models.PropertyName.Subject]))
             {
@@ -386,13 +388,13 @@ namespace Elderix.DralelioConfig.Models
                 voiceIndexController,
                 new List<jaltaRen.MCC.Server.Common.Models.VoicePropertyName>
                 {
-                    jaltaRen.MCC.Server.Common.Models.VoicePropertyName.CaseId, 
+                    jaltaRen.MCC.Server.Common.Models.VoicePropertyName.Case, 
                     jaltaRen.MCC.Server.Common.Models.VoicePropertyName.Subject, 
                     jaltaRen.MCC.Server.Common.Models.VoicePropertyName.Temporary,
                     jaltaRen.MCC.Server.Common.Models.VoicePropertyName.DateCompleted, 
                 });
 
-            caseId = indexProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.CaseId];
+            caseId = indexProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.Case];
 
             if (!string.IsNullOrEmpty(indexProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.Subject]))
             {
@@ -659,13 +661,13 @@ namespace Elderix.DralelioConfig.Models
             // ID. Any other media type skips the lookup.
             switch (model.MediaType)
             {
-                case MediaType.Call:
+                case MediaType.Voice:
                     // This may be an empty string when nothing matched, and it is still passed on
                     // for the lookup.
                     var conversationId = model.GetIndexedVoiceConversationId(voiceIndexController);
                     GetConversationPropertiesFromElasticsearch(conversationId, voiceIndexController, out caseId, ref subject, out temporary, out contacts, out directory);
                     break;
-                case MediaType.SmtpEmail:
+                case MediaType.Email:
                 case MediaType.Sms:
                 case MediaType.Unknown:
                 case MediaType.WorkItem:

@@ -28,7 +28,7 @@ namespace Elderix.DralelioConfig.Models
         /// is logged), it still returns a dictionary.
         /// </summary>
         private static Dictionary<TPropertyName, string> ReadElasticsearchProperties<TMediaIndexRecord, TPropertyName>(
-            string conversationId,
+            this string conversationId,
             IRollingIndexController<TMediaIndexRecord, TPropertyName> rollingIndexController,
             List<TPropertyName> propertyNames)
             where TMediaIndexRecord : MediaRecordBase<TPropertyName>
@@ -56,7 +56,7 @@ namespace Elderix.DralelioConfig.Models
         /// the read fails.
         /// </summary>
         private static IList<DirectoryEntryModel> GetContacts<TMediaIndexRecord, TPropertyName>(
-            string conversationId,
+            this string conversationId,
             IRollingIndexController<TMediaIndexRecord, TPropertyName> rollingIndexController,
             DateTime? dateCreated)
             where TMediaIndexRecord : MediaRecordBase<TPropertyName>
@@ -102,7 +102,7 @@ namespace Elderix.DralelioConfig.Models
         /// list, never null, on a missing controller, a missing conversation ID or a failed read.
         /// </summary>
         private static IList<DirectoryEntryModel> GetDirectory<TMediaIndexRecord, TPropertyName>(
-            string conversationId,
+            this string conversationId,
             IRollingIndexController<TMediaIndexRecord, TPropertyName> rollingIndexController,
             DateTime? dateCreated)
             where TMediaIndexRecord : MediaRecordBase<TPropertyName>

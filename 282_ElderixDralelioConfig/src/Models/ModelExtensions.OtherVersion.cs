@@ -21,7 +21,7 @@ using WorkflowType = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Wor
 namespace Elderix.DralelioConfig.Models
 {
     // Members of another version, kept apart from ModelExtensions.cs: the workflow types CallProgressChat, OpenMediaChat,
-    // OpenMediaEmail, Sms, SMSOOH, DID, CTI, CallAssured, Ani, HoldingQueue ... (this tree's WorkflowType has none that means the same).
+    // OpenMediaEmail, SMSOOH, DID, CTI, CallAssured, Ani, HoldingQueue ... (added to this tree's WorkflowType, which had none that means the same).
     public static partial class ModelExtensions
     {
         #region WorkFlow
@@ -66,7 +66,7 @@ namespace Elderix.DralelioConfig.Models
                     model.MediaType = MediaType.OpenMedia;
                     break;
 
-                case WorkflowType.Sms:
+                case WorkflowType.SMSInbound:
                 case WorkflowType.OpenMediaSmsScenario:
                 case WorkflowType.CallValidationSms:
                 case WorkflowType.SMSOOH:

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -38,13 +39,13 @@ namespace Elderix.DralelioConfig.Services
         {
             {WorkflowType.ChatInbound, "DefaultInboundChat"},
             {WorkflowType.EmailInbound, "DefaultInboundEmail"},
-            {WorkflowType.OpenMedia,"DefaultInboundOpenMedia"},
-            {WorkflowType.Sms, "DefaultInboundSMS"},
-            {WorkflowType.InqueueChat, "DefaultInqueueChat"},
-            {WorkflowType.InqueueEmail,"DefaultInqueueEmail"},
-            {WorkflowType.InqueueOpenMedia, "DefaultInqueueOpenMedia"},
-            {WorkflowType.InqueueSms, "DefaultInqueueSMS"},
-            {WorkflowType.ResponseChat, "DefaultResponseChat"}
+            {WorkflowType.OpenMediaInbound,"DefaultInboundOpenMedia"},
+            {WorkflowType.SMSInbound, "DefaultInboundSMS"},
+            {WorkflowType.ChatInqueue, "DefaultInqueueChat"},
+            {WorkflowType.EmailInqueue,"DefaultInqueueEmail"},
+            {WorkflowType.OpenMediaInqueue, "DefaultInqueueOpenMedia"},
+            {WorkflowType.SMSInqueue, "DefaultInqueueSMS"},
+            {WorkflowType.ChatResponse, "DefaultResponseChat"}
         };
 
         private readonly ConcurrentDictionary<Guid, DSAuthorization> mSecurityRoleData = new ConcurrentDictionary<Guid, DSAuthorization>();
@@ -302,7 +303,7 @@ namespace Elderix.DralelioConfig.Services
                 employee = Employee.New(employeeGuid);
                 if (originalConversation is object)
                 {
-                    employee.SiteRefId = Guid.Parse(originalConversation.LoadProperty(PropertyName.Site));
+                    employee.SiteRefId = Guid.Parse(originalConversation.LoadProperty(PropertyName.SiteKey));
                 }
             }
             else
@@ -319,7 +320,7 @@ namespace Elderix.DralelioConfig.Services
 
         public List<Employee> GetEmployees()
         {
-            return new EmployeeCollection().Load().Distinct().ToList();
+            return new EmployeeCollection().Load().Cast<Employee>().Distinct().ToList();
         }
 
         public Agent GetAgentFromEmployeeIdByMedia(Guid employeeId, NodeTypes mediaType, ActionType actionType = ActionType.None)
@@ -396,7 +397,7 @@ namespace Elderix.DralelioConfig.Services
 
         public Task<IWorkflowEntity> SaveWorkflowEntity(IWorkflowEntity item)
         {
-            return Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew<IWorkflowEntity>(() =>
             {
                 if (item is Callflow callflow)
                 {

@@ -1,7 +1,6 @@
 using Microsoft.AspNet.SignalR.Hubs;
 using Microsoft.AspNet.SignalR.Infrastructure;
 using Elderix.DralelioConfig.Models;
-using static CloudLinkProxy.Models.ModelExtensions;
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Collections.Concurrent;

@@ -1,3 +1,5 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+using Csla;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
 using Elderix.DralelioConfig.Properties;
@@ -83,7 +85,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 var directoryAdmin = "uuid://OPERATION/devicechangemanagment";
                 if (!CheckAccess(directoryAdmin, new RuleParameters { Create = true }))
                 {
-                    return new ForbiddenResult(this.Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(this.Request, Properties.Resources.InsufficientPermissions);
                 }
                 if (value == null)
                 {

@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Linq;
 using System.Net.Http;
@@ -339,7 +340,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
             // A non-GUID id adds no ID criterion, and the lookup falls back to the name match on
             // the next line.
-            if (Guid.TryParse(id, out var guid)) collection.Where(Prompt.Properties.ID, guid, CriteriaOperator.Equal, CombinationOperator.Or);
+            if (Guid.TryParse(id, out var guid)) collection.Where(Prompt.Properties.ID, guid, CriteriaOperator.Equals, CombinationOperator.Or);
             // Both criteria are joined with Or, so a GUID-shaped id can match either the ID or a
             // name. FirstOrDefault returns the first match when a Like comparison hits several
             // names.

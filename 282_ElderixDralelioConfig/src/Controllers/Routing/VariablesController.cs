@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Linq;
 using System.Net.Http;
@@ -311,7 +312,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
             var devices = new CallVariableCollection();
             if (Guid.TryParse(id, out var itemGuid))
             {
-                devices.Where(CallVariable.Properties.ID, itemGuid, CriteriaOperator.Equal, CombinationOperator.Or);
+                devices.Where(CallVariable.Properties.ID, itemGuid, CriteriaOperator.Equals, CombinationOperator.Or);
             }
             CallVariable item = null;
 

@@ -1,3 +1,6 @@
+using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+using Csla;
+using ValidationException = Elderix.DralelioConfig.Models.ValidationException;
 using Elderix.DralelioConfig.Models;
 using System;
 using System.Linq;
@@ -76,7 +79,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // permission still causes a full load before getting 403.
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment"))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 return Ok(oModels);
             }
@@ -113,7 +116,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment"))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // The stored XAML must load as a DynamicActivity; any other root type makes the
@@ -169,7 +172,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // Updating needs the Edit rule on the same operation that reading uses.
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Edit = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // The null body is checked only after lookup and access, so a missing or unknown
@@ -218,7 +221,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Delete = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // The entity is cast to Callflow; GetForRequest without isSubroutine only returns
@@ -279,7 +282,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
                 if (!CheckAccess("uuid://OPERATION/devicechangemanagment"))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
                 return Ok(oModels);
             }
@@ -312,7 +315,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 var operation = "uuid://OPERATION/devicechangemanagment";
                 if (!CheckAccess(operation))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 var model = item.ToModel();
@@ -374,7 +377,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 var operation = "uuid://OPERATION/devicechangemanagment";
                 if (!CheckAccess(operation, new RuleParameters { Edit = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 if (value == null)
@@ -422,7 +425,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 var operation = "uuid://OPERATION/devicechangemanagment";
                 if (!CheckAccess(operation, new RuleParameters { Delete = true }))
                 {
-                    return new ForbiddenResult(Request, Resources.InsufficientPermissions);
+                    return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
                 // The cast holds because GetForRequest with isSubroutine true loads from

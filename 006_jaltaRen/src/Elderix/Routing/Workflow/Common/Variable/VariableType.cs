@@ -130,5 +130,9 @@ namespace Elderix.Routing.Workflow.Common.Variable
         UserDefined = 118,
         UserGroup = 119,
         VARBINARY = 120,
+        NRDecimal = 121,
+        ModelPrompt = 122,
+        AudioPrompt = 123,
+        File = 124,
     }
 }
