@@ -229,7 +229,7 @@ namespace YourSiteExplorer
 
 		private void backStageButtonRefresh_Click(object sender, EventArgs e)
 		{
-			RefreshEventArgs refreshArgs = new RefreshEventArgs(RefreshType.All);
+			ObjectModel.Types.RefreshEventArgs refreshArgs = new ObjectModel.Types.RefreshEventArgs(RefreshType.All);
 
 			refreshHelper(this, refreshArgs);
 

@@ -133,7 +133,7 @@ namespace YourSiteExplorer
             string displayTextData = e.Data.ToString();
             // Text that is not a GUID falls back to Guid.Empty, so the dialog opens with nothing
             // preselected instead of throwing.
-            Guid id = Helper.IsGuid(displayTextData) ? new Guid(displayTextData) : Guid.Empty;
+            Guid id = jaltaRen.Framework.Common.Utils.Helper.IsGuid(displayTextData) ? new Guid(displayTextData) : Guid.Empty;
 
             string[] displayText = {
                 Resources.Queue,
@@ -169,7 +169,7 @@ namespace YourSiteExplorer
             // Same contract as the queue-or-variable picker: e.Data must be non-null text, and
             // anything other than a GUID means no preselection.
             string displayTextData = e.Data.ToString();
-            Guid id = Helper.IsGuid(displayTextData) ? new Guid(displayTextData) : Guid.Empty;
+            Guid id = jaltaRen.Framework.Common.Utils.Helper.IsGuid(displayTextData) ? new Guid(displayTextData) : Guid.Empty;
 
             string[] displayText = 
             {

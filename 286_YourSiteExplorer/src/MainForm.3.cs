@@ -398,10 +398,10 @@ namespace YourSiteExplorer {
             if (lEmployee != null) {
                 using (ActiveDirectoryBrowserDialog lBrowser = new ActiveDirectoryBrowserDialog()) {
                     lBrowser.Text = YourSiteExplorer.Properties.Resources.PickUser;
-                    lBrowser.TargetSchemaClass = ActiveDirectoryBrowser.ImageType.User.ToString();
-                    lBrowser.ShownDirectoryTypes[ActiveDirectoryBrowser.ImageType.Group] = false;
-                    lBrowser.ShownDirectoryTypes[ActiveDirectoryBrowser.ImageType.OrganizationalUnit] = false;
-                    lBrowser.ShownDirectoryTypes[ActiveDirectoryBrowser.ImageType.RootNode] = false;
+                    lBrowser.TargetSchemaClass = ActiveDirectoryBrowser.ImageType.user.ToString();
+                    lBrowser.ShownDirectoryTypes[ActiveDirectoryBrowser.ImageType.group] = false;
+                    lBrowser.ShownDirectoryTypes[ActiveDirectoryBrowser.ImageType.organizationalUnit] = false;
+                    lBrowser.ShownDirectoryTypes[ActiveDirectoryBrowser.ImageType.forest] = false;
                     if (lBrowser.ShowDialog(this) == DialogResult.OK) {
                         ActiveDirectoryUser lUser = ActiveDirectoryUtil.FindUsersUnder(lBrowser.GetSelectedEntry()).First();
                         lEmployee.AssociatedIdentity = lUser.SecurityIdentifier;

@@ -219,7 +219,7 @@ namespace YourSiteExplorer
                     Enterprise enterprise = enterpriseCollection[0];
                     // This container is the one every ribbon handler below passes to SaveAll.
                     this.m_enterpriseDataSourceContainer = new BusinessObjectContainer((IEntity)enterprise);
-                    this.m_enterpriseDataSourceContainer.Disposing += new EventHandler<DisposingEventArgs>(this.m_enterpriseDataSourceContainer_Disposing);
+                    this.m_enterpriseDataSourceContainer.Disposing += new EventHandler<DisposingEventArgs>(m_enterpriseDataSourceContainer_Disposing);
                     enterprise.DataChanged += new EventHandler<EntityDataChangedEventArgs>(this.OnEnterpriseDataChanged);
                     // Same pattern as in OnEnterpriseDataChanged: each handler is detached, the
                     // control is set from the stored record, and the handler is attached again.

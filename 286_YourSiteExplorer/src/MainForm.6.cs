@@ -475,7 +475,7 @@ namespace YourSiteExplorer
                         this.UpdateRibbonButtonStates(aContextSensitiveInfoEventArgs);
                         break;
                     case Actions.Clipboard:
-                        this.SelectRibbonTab(tabHome);
+                        SelectRibbonTab(tabHome);
                         this.toolStripClipboard.Select();
                         break;
                     case Actions.Shown:
@@ -493,7 +493,7 @@ namespace YourSiteExplorer
                     case Actions.ToggleRoutingToolbox:
                         break;
                     default:
-                        this.SelectRibbonTab(tabHome);
+                        SelectRibbonTab(tabHome);
                         break;
                 }
             }
@@ -564,7 +564,7 @@ namespace YourSiteExplorer
                     this.tabHome.Visible = true;
                 }
 
-                this.ToggleCreateVirtualQueueButtonEnabledState(this.ShouldEnableCreateVirtualQueueButton(aContextSensitiveInfoEventArgs.Selection));
+                this.ToggleCreateVirtualQueueButtonEnabledState(ShouldEnableCreateVirtualQueueButton(aContextSensitiveInfoEventArgs.Selection));
                 this.ToggleCreateUnifiedQueueButtonEnabledState(aContextSensitiveInfoEventArgs.Selection);
                 // While a sync progress tab is open, the PBX sync button shows as checked and a
                 // new Active Directory sync cannot start.

@@ -468,7 +468,7 @@ namespace YourSiteExplorer
                     {
                         // When the wizard is cancelled, the context panel is restored for the
                         // container that was active.
-                        ObjectModel.App.NotifyContextSensitiveInfoChanged(this, new ContextSensitiveInfoEventArgs(ObjectModel.App.ActiveBusinessObjectContainer, ContextSensitiveInfoEventArgs.Actions.Show));
+                        ObjectModel.App.NotifyContextSensitiveInfoChanged(this, new ContextSensitiveInfoEventArgs(ObjectModel.App.ActiveBusinessObjectContainer, Actions.Show));
                     }
                 }
             }

@@ -131,7 +131,7 @@ namespace YourSiteExplorer
                 {
                     if (mdiClient.ClientRectangle.Width > 0) //Nested check in case width is 0
                     {
-                        e.Graphics.Clip = new Region(mdiClient.ClientRectangle);
+                        e.Graphics.Clip = new System.Drawing.Region(mdiClient.ClientRectangle);
                         // The angle of 90 makes a vertical gradient from the darker blue at the
                         // top to the lighter blue at the bottom.
                         System.Drawing.Drawing2D.LinearGradientBrush br = new System.Drawing.Drawing2D.LinearGradientBrush(mdiClient.ClientRectangle, Color.FromArgb(179, 209, 252), Color.FromArgb(231, 242, 255), 90);
@@ -660,7 +660,7 @@ namespace YourSiteExplorer
         }
         private void toolStripButtonMainMenuRefresh_Click(object sender, EventArgs e)
         {
-            RefreshEventArgs refresharg = new RefreshEventArgs(RefreshType.All); //YOM-3218 Fixed.
+            ObjectModel.Types.RefreshEventArgs refresharg = new ObjectModel.Types.RefreshEventArgs(RefreshType.All); //YOM-3218 Fixed.
 
             refreshHelper(this, refresharg);
         }
@@ -671,7 +671,7 @@ namespace YourSiteExplorer
             Tab activeTab = App.ActiveTab;
 
             //YOM-5683 Fixed.
-            RefreshEventArgs refresharg = new RefreshEventArgs(RefreshType.Single);
+            ObjectModel.Types.RefreshEventArgs refresharg = new ObjectModel.Types.RefreshEventArgs(RefreshType.Single);
 
             // A single refresh needs an active tab. With none, the click does nothing.
             if (activeTab != null)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using jaltaRen.Framework.Common.Collections;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using jaltaRen.Configuration.BusinessObjects;

@@ -55,7 +55,7 @@ namespace YourSiteExplorer
             }
             try
             {
-                ObjectModel.App.Start(sender: null, e: new ApplicationStartEventArgs(String.Empty));
+                ObjectModel.App.Start(source: null, e: new ApplicationStartEventArgs(String.Empty));
                 var f = new SplashForm();
                 f.Show();
                 Application.Run(ObjectModel.App.ApplicationContext);

@@ -136,6 +136,16 @@ namespace YourSiteExplorer
         /// given data source type. Unlike GetFirstContainerOfType, it also searches the sub-pages
         /// when the direct checks fail.
         /// </summary>
+        /// <summary>
+        /// Asks the tab to close, as when <paramref name="sender"/> deletes the entity it shows;
+        /// false when the tab (or its page) cancelled the close and stays open.
+        /// </summary>
+        public bool MayClose(object sender)
+        {
+            Close();
+            return IsDisposed;
+        }
+
         public bool ContainsContainerOfType(Type aType)
         {
             bool bFound = false;

@@ -36,6 +36,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public object ToolTipImage { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle Type { get; set; }
         public string UniqueName { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.PaletteRelativeEdgeAlign Edge { get; set; }
     }
     public enum ButtonStyle { BreadCrumb, ListItem, LowProfile }
     public partial class ButtonStylesValues
@@ -116,7 +117,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
     public partial class KryptonHeaderGroup
     {
-        public object Collapsed { get; set; }
+        public bool Collapsed { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteBackStyle GroupBackStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteBorderStyle GroupBorderStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.VisualOrientation HeaderPositionPrimary { get; set; }

@@ -3,7 +3,7 @@
 #pragma warning disable CS0067
 namespace Syncfusion.Grouping
 {
-    [System.Flags] public enum EngineOptimizations { DisableCounters = 1, PassThroughSort = 2, VirtualMode = 4 }
+    [System.Flags] public enum EngineOptimizations { DisableCounters = 1, PassThroughSort = 2, VirtualMode = 4, OptimizedSelectionChanged = 8 }
     public delegate void RecordEventHandler(object sender, global::Syncfusion.Grouping.RecordEventArgs e);
     public enum RelationKind { RelatedMasterDetails }
     public enum ShowRelationFields { ShowAllRelatedFields }

@@ -816,6 +816,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public void EndUpdate() { Invalidate(); }
         public void EndUpdate(bool b) { Invalidate(); }
         public void RefreshRange(GridRangeInfo range) { Invalidate(); }
+        public void RefreshRange(GridRangeInfo range, bool invalidateCells) { Invalidate(); }
         public void InvalidateRange(GridRangeInfo range, GridRangeOptions options) { Invalidate(); }
         public event CancelEventHandler CurrentCellChanging;
         public event EventHandler CurrentCellChanged;

@@ -748,7 +748,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
 
         public void BeginUpdate() { }
         public void EndUpdate() { Reload(); }
-        public void EndUpdate(bool b) { Reload(); }
+        public void EndUpdate(bool rebindingDataSource) { Reload(); }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -13,6 +13,50 @@ namespace Syncfusion.Grouping
     {
         /// <summary>The field that the column sorts or groups by (its name is the mapping name).</summary>
         public FieldDescriptor FieldDescriptor => new FieldDescriptor(Name);
+
+        /// <summary>A copy: same column, direction and comparer.</summary>
+        public SortColumnDescriptor Clone() => new SortColumnDescriptor(Name, SortDirection) { Comparer = Comparer };
+    }
+
+    public partial class Element
+    {
+        /// <summary>The record that the element shows (the element itself when it is one).</summary>
+        public Record ParentRecord => GetRecord();
+    }
+
+    public partial class Record : IDisposable
+    {
+        /// <summary>The stand-in's record holds nothing to release; the engine drops it on the next reload.</summary>
+        public void Dispose() { }
+    }
+
+    public partial class SelectedRecordsCollection
+    {
+        public void CopyTo(SelectedRecord[] array, int index) => list.CopyTo(array, index);
+    }
+}
+
+namespace Syncfusion.Windows.Forms.Grid.Grouping
+{
+    public partial class GridTable
+    {
+        /// <summary>The column shown at a cell's column index (1 is the first column after the row header); null outside.</summary>
+        public GridColumnDescriptor GetColumnDescriptorAt(int rowIndex, int colIndex)
+        {
+            var columns = TableDescriptor?.ShownColumns();
+            return columns != null && colIndex >= 1 && colIndex <= columns.Count ? columns[colIndex - 1] : null;
+        }
+    }
+
+    public partial class GridEngine
+    {
+        /// <summary>Whether cell styles are cached between paints (the stand-in builds them on each paint).</summary>
+        public bool AllowCacheStyles { get; set; }
+    }
+
+    public partial class AnyRecordFieldCellValues
+    {
+        public bool WrapText { get; set; } = true;
     }
 }
 

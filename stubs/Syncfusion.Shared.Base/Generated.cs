@@ -25,16 +25,10 @@ namespace Syncfusion.Reflection
 namespace Syncfusion.Windows.Forms
 {
     public enum AccelerateScrollingBehavior { LeftClick }
-    public partial class BackStage : global::System.ComponentModel.Component, global::System.ComponentModel.ISupportInitialize
+    public partial class BackStage : global::System.Windows.Forms.Panel, global::System.ComponentModel.ISupportInitialize
     {
         public BackStage() { }
-        public bool AllowDrop { get; set; }
-        public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
-        public string Name { get; set; }
         public object OfficeColorScheme { get; set; }
-        public event global::System.EventHandler VisibleChanged;
-        public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.BackStageButton> Controls { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.BackStageButton>();
         public BackStage(global::System.ComponentModel.IContainer container) { container?.Add(this); }
         public void BeginInit() { }
         public void EndInit() { }
@@ -44,16 +38,12 @@ namespace Syncfusion.Windows.Forms
         public BackStageButton() { }
         public string Accelerator { get; set; }
     }
-    public partial class BackStageTab
+    public partial class BackStageTab : global::System.Windows.Forms.Panel
     {
         public BackStageTab() { }
         public string Accelerator { get; set; }
-        public global::System.Drawing.Color BackColor { get; set; }
-        public global::System.Drawing.Image BackgroundImage { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
         public object Image { get; set; }
         public global::System.Drawing.Size ImageSize { get; set; }
-        public string Name { get; set; }
         public global::System.Drawing.Point Position { get; set; }
         public bool ShowCloseButton { get; set; }
         public bool ThemesEnabled { get; set; }
@@ -87,7 +77,7 @@ namespace Syncfusion.Windows.Forms
         public global::Syncfusion.Windows.Forms.Office2007Theme Office2007ColorScheme { get; set; }
         public bool PushButton { get; set; }
         public bool ResetStateOnLostFocus { get; set; }
-        public object State { get; set; }
+        public global::Syncfusion.Windows.Forms.ButtonAdvState State { get; set; }
         public bool UseVisualStyle { get; set; }
     }
     public enum ButtonAdvBorderStyle { }

@@ -84,7 +84,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public enum DockStyleEx { Bottom }
+    public enum DockStyleEx { None = global::System.Windows.Forms.DockStyle.None, Top = global::System.Windows.Forms.DockStyle.Top, Bottom = global::System.Windows.Forms.DockStyle.Bottom, Left = global::System.Windows.Forms.DockStyle.Left, Right = global::System.Windows.Forms.DockStyle.Right, Fill = global::System.Windows.Forms.DockStyle.Fill }
     public partial class DockingClientPanel : global::System.Windows.Forms.Panel
     {
         public DockingClientPanel() { }
@@ -95,10 +95,10 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Drawing.Font ActiveCaptionFont { get; set; }
         public bool AutoHideEnabled { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
-        public object DockLabelAlignment { get; set; }
+        public global::Syncfusion.Windows.Forms.Tools.DockLabelAlignmentStyle DockLabelAlignment { get; set; }
         public global::System.IO.MemoryStream DockLayoutStream { get; set; }
-        public object DockTabAlignment { get; set; }
-        public object DragProviderStyle { get; set; }
+        public global::Syncfusion.Windows.Forms.Tools.DockTabAlignmentStyle DockTabAlignment { get; set; }
+        public global::Syncfusion.Windows.Forms.Tools.DragProviderStyle DragProviderStyle { get; set; }
         public bool EnableContextMenu { get; set; }
         public global::System.Drawing.Font InActiveCaptionFont { get; set; }
         public global::System.Drawing.Color MetroButtonColor { get; set; }
@@ -244,9 +244,8 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::Syncfusion.Windows.Forms.Tools.SpecialCultureValues SpecialCultureValue { get; set; }
     }
     public enum LauncherStyle { Metro, VS2010 }
-    public partial class MainPanelValues
+    public partial class MainPanelValues : global::System.Windows.Forms.ToolStrip
     {
-        public global::System.Drawing.Size ImageScalingSize { get; set; }
     }
     public enum MarqueePosition { BottomRight, Default }
     public partial class MaskedEditBox : global::System.Windows.Forms.TextBox, global::System.ComponentModel.ISupportInitialize
@@ -321,13 +320,10 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::Syncfusion.Drawing.BrushInfo BackgroundColor { get; set; }
         public global::System.Windows.Forms.Cursors Cursor { get; set; }
     }
-    public partial class PanelValues
+    public partial class PanelValues : global::System.Windows.Forms.Panel
     {
         public global::System.Windows.Forms.AutoValidate AutoValidate { get; set; }
-        public global::System.Drawing.Color BackColor { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.CaptionTextStyle CaptionTextStyle { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
-        public object Enabled { get; set; }
         public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
         public string Name { get; set; }
         public global::System.Windows.Forms.RightToLeft RightToLeft { get; set; }
@@ -419,14 +415,13 @@ namespace Syncfusion.Windows.Forms.Tools
         public global::System.Windows.Forms.PictureBoxSizeMode QuickPanelImageLayout { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.RibbonHeaderImage RibbonHeaderImage { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.RibbonStyle RibbonStyle { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.ToolStripTabItem SelectedTab { get; set; }
         public bool ShowMinimizeButton { get; set; }
         public bool ShowQuickItemsDropDownButton { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.SystemTextValues SystemText { get; } = new global::Syncfusion.Windows.Forms.Tools.SystemTextValues();
         public global::Syncfusion.Windows.Forms.Tools.TextAlignment TitleAlignment { get; set; }
         public global::System.Drawing.Color TitleColor { get; set; }
         public event global::Syncfusion.Windows.Forms.Tools.DropDownEventHandler BeforeCustomizeDropDownPopup;
-        public global::Syncfusion.Collections.ItemCollection<object> TabGroups { get; } = new global::Syncfusion.Collections.ItemCollection<object>();
+        public global::Syncfusion.Windows.Forms.Tools.ToolStripTabGroupCollection TabGroups { get; } = new global::Syncfusion.Windows.Forms.Tools.ToolStripTabGroupCollection();
     }
     public enum RibbonHeaderImage { None }
     public enum RibbonStyle { Office2010 }
@@ -612,14 +607,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public string Name { get; set; }
         public bool Visible { get; set; }
     }
-    public partial class ToolStripTabItem
+    public partial class ToolStripTabItem : global::System.Windows.Forms.ToolStripButton
     {
         public ToolStripTabItem() { }
-        public global::System.Drawing.Color BackColor { get; set; }
-        public string Name { get; set; }
         public global::Syncfusion.Windows.Forms.Tools.PanelValues Panel { get; } = new global::Syncfusion.Windows.Forms.Tools.PanelValues();
         public int Position { get; set; }
-        public bool Visible { get; set; }
     }
     public partial class ToolTipControlValues
     {

@@ -134,7 +134,7 @@ namespace Syncfusion.Windows.Forms.Tools
             Control.Controls.Add(b);
         }
 
-        public class GalleryItemCollection : ItemCollection<ToolStripGalleryItem>
+        public partial class GalleryItemCollection : ItemCollection<ToolStripGalleryItem>
         {
             readonly ToolStripGallery gallery;
             internal GalleryItemCollection(ToolStripGallery g) { gallery = g; }

@@ -142,7 +142,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool UseIconsInTabs { get; set; }
         public Size ImageSize { get; set; }
         public Color CloseButtonBackColor { get; set; }
-        public ToolStripMenuItem ContextMenuItem { get; set; } = new ToolStripMenuItem();
+        public XPMenus.ParentBarItem ContextMenuItem { get; set; } = new XPMenus.ParentBarItem();
         public TabHost[] TabGroupHosts => host == null ? new TabHost[0] : new[] { host };
         public Form[] MdiChildren => container?.MdiChildren ?? new Form[0];
 
@@ -185,6 +185,10 @@ namespace Syncfusion.Windows.Forms.Tools
         public void ShowCloseButtonForForm(Form form, bool show) { }
         public void BeginUpdateMDIChild() { }
         public void EndUpdateMDIChildAsync() { }
+        /// <summary>Holds the tab strip's updates while the child form is changed.</summary>
+        public void BeginUpdateMDIChild(Form child) { host?.SuspendLayout(); }
+        /// <summary>Shows the changed child's tab again.</summary>
+        public void EndUpdateMDIChildAsync(Form child) { host?.ResumeLayout(); if (container != null) Sync(); }
         public void DetachFromMdiContainer(Form form, bool invalidate) { container = null; }
     }
 

@@ -13,6 +13,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
     {
         public BarItem() { }
         public BarItem(string text) { Text = text; }
+        public BarItem(string text, EventHandler click) : this(text) { Click += click; }
         public string Text { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
@@ -41,7 +42,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         System.Collections.IList IBarItemContainer.Items => new System.Collections.ArrayList(Items);
         public ParentBarItem() { }
         public ParentBarItem(string text) : base(text) { }
-        public ItemCollection<BarItem> Items { get; } = new ItemCollection<BarItem>();
+        public BarItems Items { get; } = new BarItems();
+        public VisualStyle Style { get; set; }
         public event EventHandler Popup;
         public event EventHandler BeforePopup;
 
@@ -58,6 +60,18 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
             mi.DropDownOpening += (s, e) => OnPopup();
             Fill(mi.DropDownItems);
             return mi;
+        }
+    }
+
+    /// <summary>The bar items of a parent item; FindItem looks one up by its text.</summary>
+    public class BarItems : ItemCollection<BarItem>
+    {
+        /// <summary>The first item from <paramref name="start"/> on (-1: from the first) whose text is <paramref name="text"/>, else null.</summary>
+        public BarItem FindItem(string text, int start)
+        {
+            for (int i = Math.Max(start, 0); i < Count; i++)
+                if (this[i].Text == text) return this[i];
+            return null;
         }
     }
 

@@ -544,7 +544,7 @@ namespace YourSiteExplorer.Controls
                         // row out of the range. Range 3-7 released on 7 becomes 3-6, on 3 becomes
                         // 4-7, and on 5 splits into 3-4 and 6-7. A single-row range is reduced to
                         // that row alone.
-                        if (!(Types.Keyboard.ControlKey | Types.Keyboard.ShiftKey) && range.IsRows)
+                        if (!(ObjectModel.Types.Keyboard.ControlKey | ObjectModel.Types.Keyboard.ShiftKey) && range.IsRows)
                         {
                             if ((rowIndex == range.Top) && (rowIndex == range.Bottom))
                             {

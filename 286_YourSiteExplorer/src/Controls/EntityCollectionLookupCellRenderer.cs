@@ -15,7 +15,7 @@ namespace YourSiteExplorer.Controls
     /// Drop-down lookup cell that shows a grid of related records and writes the chosen record's ID
     /// back into a Guid property of the row's entity.
     /// </summary>
-    public class EntityCollectionLookupCellRenderer<T, C> : GridDropDownGridCellRenderer, IEntityCollectionLookupCellRenderer
+    public class EntityCollectionLookupCellRenderer<T, C> : GridDropDownGridCellRenderer, jaltaRen.CustomControls.CellModel.IEntityCollectionLookupCellRenderer
             where T : jaltaRen.Configuration.BusinessObjects.EntityCollection<T,C>, new()
             where C : Entity<C>
     {

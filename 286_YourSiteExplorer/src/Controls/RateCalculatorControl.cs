@@ -7,6 +7,7 @@ using YourSiteExplorer.Pages;
 using YourSiteExplorer.Properties;
 namespace YourSiteExplorer.Controls
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class RateCalculatorControl : UserControl
     {
         /// <summary>

@@ -3,6 +3,7 @@ namespace YourSiteExplorer.ObjectModel
     #region Imports
 
     using System;
+    using Csla;
     using System.Collections.Concurrent;
     using System.ComponentModel;
     using System.Diagnostics;

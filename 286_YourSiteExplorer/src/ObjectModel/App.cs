@@ -315,7 +315,7 @@ namespace YourSiteExplorer.ObjectModel
         {
             // Throws if the default role is missing from the SecurityRoles lookup or there is no
             // current identity.
-            return LookUpManager.SecurityRoles[CurrentIdentity.DefaultSecurityRole].RoleType == SecurityRoleType.EnterpriseAdmin;
+            return LookUpManager.SecurityRoles[CurrentIdentity.DefaultSecurityRole].RoleType == (int)jaltaRen.Lookup.SecurityRoleType.EnterpriseAdmin;
         }
 
         internal static Boolean UsingSiteBasedSecurity()
@@ -379,8 +379,8 @@ namespace YourSiteExplorer.ObjectModel
         {
             // Cast throws if any offboard voice-only media server is not a SIPMediaServer. Only
             // Skype servers with a presence server set count.
-            return App.LookUpManager.MediaServerOffboardVoiceOnly.Cast<SIPMediaServer>()
-                .Any(x => x.ServerType.Equals(SIPServerType.MediaServerSkype) && !string.IsNullOrEmpty(x.PresenceServer));
+            return LookUpManager.MediaServerOffboardVoiceOnly.Cast<SIPMediaServer>()
+                .Any(x => x.ServerType.Equals(PbxType.Lync) && !string.IsNullOrEmpty(x.PresenceServer));
         }
 
         private static void Plugin_Installed( object sender, PluginDescriptorEventArgs e )

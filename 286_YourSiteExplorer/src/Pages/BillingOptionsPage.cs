@@ -101,16 +101,16 @@ namespace YourSiteExplorer.Pages
             // so a bound value can match an existing item.
             cmbReOccurance.DataSource = Enum.GetValues(typeof (ReOccuranceType));
 
-            AddBoundControl(new Types.BindingInfo(txtName, false, true, lblName));
-            AddBoundControl(new Types.BindingInfo(txtDescription));
-            AddBoundControl(new Types.BindingInfo(numSimplePercentMarkup));
-            AddBoundControl(new Types.BindingInfo(numSurchargeAmount));
-            AddBoundControl(new Types.BindingInfo(cmbReOccurance));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(txtName, false, true, lblName));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(txtDescription));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(numSimplePercentMarkup));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(numSurchargeAmount));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(cmbReOccurance));
             // Both radio buttons carry the tag "IsPercentage", so the pair binds to one property
             // and the checked button decides the pricing mode.
-            AddBoundControl(new Types.BindingInfo(rdoSurchargeAmount));
-            AddBoundControl(new Types.BindingInfo(rdoSimplePercentMarkUp));
-            AddBoundControl(new Types.BindingInfo(chkApplyToTotal));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(rdoSurchargeAmount));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(rdoSimplePercentMarkUp));
+            AddBoundControl(new ObjectModel.Types.BindingInfo(chkApplyToTotal));
 
             // The base load runs last, after every bound control is registered.
             base.LoadState();

@@ -14,6 +14,7 @@ using jaltaRen.Configuration;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public class Callator5000MediaServerPage : MediaServerBasePage
 	{
 		private DataPageBase m_activeDataCollectionPage;

@@ -26,6 +26,7 @@ using static jaltaRen.CustomControls.WorkflowsRelatedGridHelper;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Summary description for CallflowPage.
     /// </summary>

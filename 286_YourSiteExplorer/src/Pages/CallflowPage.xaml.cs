@@ -50,12 +50,12 @@ namespace YourSiteExplorer.Pages
 				// Searching and resetting the search have separate handlers for members and
 				// non-members, so each list keeps its own filter. Clearing one does not reset the
 				// other.
-				this.dualGridHuntGroupMembershipControl.GridMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.HuntGroupMembers_PerformSearch);
+				this.dualGridHuntGroupMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.HuntGroupMembers_PerformSearch);
 				this.dualGridHuntGroupMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.HuntGroupMembers_SearchReset);
 
 				// The non-members search is wired apart from the members search, so a search typed
 				// here filters only the non-members list.
-				this.dualGridHuntGroupMembershipControl.GridNonMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.HuntGroupNonMembers_PerformSearch);
+				this.dualGridHuntGroupMembershipControl.GridNonMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.HuntGroupNonMembers_PerformSearch);
 				this.dualGridHuntGroupMembershipControl.GridNonMembers.SearchReset += new EventHandler<EventArgs>(this.HuntGroupNonMembers_SearchReset);
 
 				// First, next and previous all go to one navigation handler. The handler must read
@@ -97,10 +97,10 @@ namespace YourSiteExplorer.Pages
 				this.dualGridPortMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
 				this.dualGridPortMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
 
-				this.dualGridPortMembershipControl.GridMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.PortMembers_PerformSearch);
+				this.dualGridPortMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.PortMembers_PerformSearch);
 				this.dualGridPortMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.PortMembers_SearchReset);
 
-				this.dualGridPortMembershipControl.GridNonMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.PortNonMembers_PerformSearch);
+				this.dualGridPortMembershipControl.GridNonMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.PortNonMembers_PerformSearch);
 				this.dualGridPortMembershipControl.GridNonMembers.SearchReset += new EventHandler<EventArgs>(this.PortNonMembers_SearchReset);
 
 				this.dualGridPortMembershipControl.MembersPagingControl.NavigateToFirstPage += new EventHandler<PagingEventArgs>(this.PortMembersPagingControl_Navigation);
@@ -133,10 +133,10 @@ namespace YourSiteExplorer.Pages
 				this.dualGridMediaServerMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
 				this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
 
-				this.dualGridMediaServerMembershipControl.GridMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.MediaServerMembers_PerformSearch);
+				this.dualGridMediaServerMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.MediaServerMembers_PerformSearch);
 				this.dualGridMediaServerMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.MediaServerMembers_SearchReset);
 
-				this.dualGridMediaServerMembershipControl.GridNonMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.MediaServerNonMembers_PerformSearch);
+				this.dualGridMediaServerMembershipControl.GridNonMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.MediaServerNonMembers_PerformSearch);
 				this.dualGridMediaServerMembershipControl.GridNonMembers.SearchReset += new EventHandler<EventArgs>(this.MediaServerNonMembers_SearchReset);
 
 				this.dualGridMediaServerMembershipControl.MembersPagingControl.NavigateToFirstPage += new EventHandler<PagingEventArgs>(this.MediaServerMembersPagingControl_Navigation);
@@ -168,10 +168,10 @@ namespace YourSiteExplorer.Pages
 				this.dualGridQueueMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
 				this.dualGridQueueMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
 
-				this.dualGridQueueMembershipControl.GridMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.QueueMembers_PerformSearch);
+				this.dualGridQueueMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.QueueMembers_PerformSearch);
 				this.dualGridQueueMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.QueueMembers_SearchReset);
 
-				this.dualGridQueueMembershipControl.GridNonMembers.PerformSearch += new EventHandler<Types.PerformSearchEventArgs>(this.QueueNonMembers_PerformSearch);
+				this.dualGridQueueMembershipControl.GridNonMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.QueueNonMembers_PerformSearch);
 				this.dualGridQueueMembershipControl.GridNonMembers.SearchReset += new EventHandler<EventArgs>(this.QueueNonMembers_SearchReset);
 
 				this.dualGridQueueMembershipControl.MembersPagingControl.NavigateToFirstPage += new EventHandler<PagingEventArgs>(this.QueueMembersPagingControl_Navigation);

@@ -760,7 +760,7 @@ namespace YourSiteExplorer.Pages
 			if (App.Options.DisplayLayout == DisplayLayout.Extended)
 			{
 				GridTableControl lTableControl = this.groupingFilteredList.Grid.TableControl;
-				IEntityCollectionLookupCellRenderer lRenderer = lTableControl.GetCellRenderer(lTableControl.CurrentCell.RowIndex, lTableControl.CurrentCell.ColIndex) as IEntityCollectionLookupCellRenderer;
+				jaltaRen.CustomControls.CellModel.IEntityCollectionLookupCellRenderer lRenderer = lTableControl.GetCellRenderer(lTableControl.CurrentCell.RowIndex, lTableControl.CurrentCell.ColIndex) as jaltaRen.CustomControls.CellModel.IEntityCollectionLookupCellRenderer;
 
 				if (lRenderer != null)
 				{

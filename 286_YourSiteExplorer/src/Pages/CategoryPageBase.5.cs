@@ -284,7 +284,7 @@ namespace YourSiteExplorer.Pages
                 // Lookup cells keep a drop-down grid open while active. Moving to another lookup
                 // cell shows its grid; moving to any other editable cell hides the grid of the
                 // cell just left.
-                var lRenderer = e.TableControl.GetCellRenderer(e.TableControl.CurrentCell.RowIndex, e.TableControl.CurrentCell.ColIndex) as IEntityCollectionLookupCellRenderer;
+                var lRenderer = e.TableControl.GetCellRenderer(e.TableControl.CurrentCell.RowIndex, e.TableControl.CurrentCell.ColIndex) as jaltaRen.CustomControls.CellModel.IEntityCollectionLookupCellRenderer;
 
                 if (lRenderer != null)
                 {
@@ -293,7 +293,7 @@ namespace YourSiteExplorer.Pages
                 else
                 {
                     var lPreviousRenderer = e.TableControl.GetCellRenderer(e.TableControl.CurrentCell.MoveFromRowIndex,
-                        e.TableControl.CurrentCell.MoveFromColIndex) as IEntityCollectionLookupCellRenderer;
+                        e.TableControl.CurrentCell.MoveFromColIndex) as jaltaRen.CustomControls.CellModel.IEntityCollectionLookupCellRenderer;
 
                     if (lPreviousRenderer != null)
                     {
@@ -304,7 +304,7 @@ namespace YourSiteExplorer.Pages
             else
             {
                 // They're trying to move onto a non-editable cell.  Hide the grid of the cell being left.
-                var lPreviousRenderer = e.TableControl.GetCellRenderer(e.TableControl.CurrentCell.MoveFromRowIndex, e.TableControl.CurrentCell.MoveFromColIndex) as IEntityCollectionLookupCellRenderer;
+                var lPreviousRenderer = e.TableControl.GetCellRenderer(e.TableControl.CurrentCell.MoveFromRowIndex, e.TableControl.CurrentCell.MoveFromColIndex) as jaltaRen.CustomControls.CellModel.IEntityCollectionLookupCellRenderer;
                 if (lPreviousRenderer != null)
                 {
                     lPreviousRenderer.HideGrid();
@@ -366,7 +366,7 @@ namespace YourSiteExplorer.Pages
                     }
                     catch (Exception ex)
                     {
-                        Logger.Log(this, Level.Errors, "Error occurred during cell drawing:  {0}", ex.ToString());
+                        Logger.Log(this, Level.Error, "Error occurred during cell drawing:  {0}", ex.ToString());
                     }
                 }
             }

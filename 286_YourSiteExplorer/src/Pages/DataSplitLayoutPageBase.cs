@@ -406,7 +406,7 @@ namespace YourSiteExplorer.Pages
             // while this grid uses optimized selection changes, or the change is anything other
             // than a clear with no selected record. Restarting coalesces a burst of changes into
             // one processing pass after the interval.
-            if((((App.ActiveBusinessObjectContainer != null) && ((DataSourceContainer.ID != App.ActiveBusinessObjectContainer.ID) && ((CategoryPage.GroupingFilteredList.Grid.AllowedOptimizations & GridOptimizations.OptimizedSelectionChanged) == GridOptimizations.OptimizedSelectionChanged))) || 
+            if((((App.ActiveBusinessObjectContainer != null) && ((DataSourceContainer.ID != App.ActiveBusinessObjectContainer.ID) && ((CategoryPage.GroupingFilteredList.Grid.AllowedOptimizations & Syncfusion.Grouping.EngineOptimizations.OptimizedSelectionChanged) == Syncfusion.Grouping.EngineOptimizations.OptimizedSelectionChanged))) || 
                 ((e.Action != SelectedRecordsChangedType.Clearing) || (e.SelectedRecord != null))))
             {
                 // Stop before Start so the interval counts from the latest change rather than the

@@ -23,6 +23,7 @@ using System.Text;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
 	{
 		#region Event Handlers

@@ -27,6 +27,7 @@ using Syncfusion.Windows.Forms.Tools;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
     {
         /// <summary>

@@ -15,6 +15,7 @@ using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 namespace YourSiteExplorer.Pages {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class EmployeePage : DataPageBase, IPersistPageStateInfo {
 		/// <summary>
 		/// Picks the voice media server for a new agent. A single non-historical voice server is

@@ -26,6 +26,7 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 // ReSharper disable once CheckNamespace
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Page for editing an Employee.
     /// </summary>

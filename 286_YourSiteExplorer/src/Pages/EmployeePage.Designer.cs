@@ -16,6 +16,7 @@ using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
 	{
 		private void OnHoursAvailableTimeSpanEditControlValueChanged(object sender, EventArgs e)

@@ -25,6 +25,7 @@ using Microsoft.Win32;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
     {
         bool mLicenseTypeHasChanged = false;
@@ -92,7 +93,7 @@ namespace YourSiteExplorer.Pages
         /// </summary>
         const string cMediaServerLookUp = "MediaServerLookup";
 
-        CustomEventArgs.CustomSplitButtonAction mButtonAction;
+        CustomSplitButtonAction mButtonAction;
         BrowseEntityCollectionDialog mBrowseEntityCollectionDialog;
 
         /// <summary>

@@ -44,6 +44,7 @@ using TextBox = System.Windows.Forms.TextBox;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public class ExchangeMediaServerPage : MediaServerBasePage
     {
         #region Fields

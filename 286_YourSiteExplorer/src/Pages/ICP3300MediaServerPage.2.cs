@@ -20,6 +20,7 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class ICP3300MediaServerPage : MediaServerBasePage
     {
         #region Protected Methods

@@ -21,6 +21,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class ICP3300MediaServerPage : MediaServerBasePage
     {
         private DataPageBase m_activeDataCollectionPage;

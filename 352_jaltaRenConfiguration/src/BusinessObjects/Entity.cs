@@ -213,6 +213,9 @@ namespace jaltaRen.Configuration.BusinessObjects {
         public void ForceSave() {
             base.Save(true);
         }
+        object IEntity.Save() {
+            return Save();
+        }
         public List<RuleArgs> GetRuleArgs() {
             return ValidationRules.GetRuleArgs();
         }

@@ -70,6 +70,9 @@ namespace jaltaRen.Configuration.BusinessObjects
 
     void Delete();
 
+    /// <summary>Saves the entity (a deleted one is removed from the store); returns the saved object.</summary>
+    object Save();
+
     /// <summary>
     /// The copy is a separate entity. Whether IsCopy is set on it depends on the implementation.
     /// </summary>

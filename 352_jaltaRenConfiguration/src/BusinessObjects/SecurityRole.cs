@@ -113,6 +113,18 @@ namespace jaltaRen.Configuration.BusinessObjects
                   mMayEditContacts = true, mMayImportContacts = true;
 
     /// <summary>
+    /// The levels that the MayManage…Configuration values hold: a new role starts at Full (2); the
+    /// prompt level has no System (3), which the 6.0 transformer turns into Full.
+    /// </summary>
+    public enum MayManageLevel
+    {
+      None = 0,
+      Read = 1,
+      Full = 2,
+      System = 3,
+    }
+
+    /// <summary>
     /// These levels are ints rather than flags, and a new role starts at 2. CanAccessYSE treats any
     /// value above 0 as some enterprise access.
     /// </summary>

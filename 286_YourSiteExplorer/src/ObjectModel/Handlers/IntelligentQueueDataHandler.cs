@@ -8,6 +8,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Xml.Utilities;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.ObjectModel;
+using YourSiteExplorer.Pages;
 
 namespace YourSiteExplorer.ObjectModel.Handlers
 {

@@ -354,7 +354,7 @@ namespace YourSiteExplorer.ObjectModel.Handlers
                 {
                     SecurityRole role = LookUpManager.SecurityRoles[identity.DefaultSecurityRole];
                     if (role != null)
-                        return role.RoleType == SecurityRole.RoleTypes.Enterprise;
+                        return role.RoleType == (int)jaltaRen.Lookup.SecurityRoleType.EnterpriseAdmin;
                     return false;
                 }
                 return false;

@@ -108,6 +108,19 @@ namespace YourSiteExplorer.Pages.Queues
             }
         }
 
+        /// <summary>
+        /// Reinitializes both membership grids, as DataGroupPageBase does for its pages, when the
+        /// split layout shows this page again.
+        /// </summary>
+        public virtual void RefreshMembershipControl()
+        {
+            if (dualGridMembershipControl == null)
+                return;
+
+            dualGridMembershipControl.GridMembers.Grid.Reinitialize();
+            dualGridMembershipControl.GridNonMembers.Grid.Reinitialize();
+        }
+
         #endregion
 
         #region Initialization

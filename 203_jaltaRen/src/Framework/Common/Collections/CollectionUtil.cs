@@ -179,6 +179,14 @@ namespace jaltaRen.Framework.Common.Collections
             }
         }
 
+        public static void ForEach<T>( this IEnumerable aCollection, Action<T> aAction )
+        {
+            foreach ( T lItem in aCollection )
+            {
+                aAction( lItem );
+            }
+        }
+
         /// <summary>
         /// Sorts by the key in descending order of the given comparison.
         /// </summary>
