@@ -1,4 +1,5 @@
 using System;
+using Csla;
 using System.Linq;
 using System.Windows.Forms;
 using System.Activities;

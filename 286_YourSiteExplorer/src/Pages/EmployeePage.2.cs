@@ -1,5 +1,6 @@
 #region Using Statements
 using System;
+using Csla;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.IO;

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using Csla;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;

@@ -7,6 +7,7 @@ using jaltaRen.CustomControls;
 using jaltaRen.Lookup;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using System;
+using Csla;
 using System.Linq;
 using System.Windows.Forms;
 using YourSiteExplorer.Controls;

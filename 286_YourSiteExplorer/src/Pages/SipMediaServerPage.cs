@@ -1,6 +1,7 @@
 namespace YourSiteExplorer.Pages
 {
     using System;
+    using Csla;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;

@@ -1,6 +1,7 @@
 namespace YourSiteExplorer.Pages
 {
 	using System;
+	using Csla;
 	using System.ComponentModel;
 	using System.Collections;
 	using System.Collections.Generic;
