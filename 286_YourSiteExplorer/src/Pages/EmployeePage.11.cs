@@ -1,4 +1,5 @@
 using System;
+using Csla;
 using System.Linq;
 using System.Windows.Forms;
 using System.Activities;
@@ -23,6 +24,7 @@ using System.Text;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
 	{
 		#region Event Handlers

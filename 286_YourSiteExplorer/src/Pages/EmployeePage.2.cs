@@ -1,5 +1,6 @@
 #region Using Statements
 using System;
+using Csla;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.IO;
@@ -26,6 +27,7 @@ using Form = System.Windows.Forms.Form;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
     {
 

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using Csla;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -27,6 +28,7 @@ using Syncfusion.Windows.Forms.Tools;
 
 namespace YourSiteExplorer.Pages
 {
+    using App = YourSiteExplorer.ObjectModel.App;
     public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
     {
         /// <summary>

@@ -7,6 +7,7 @@ using jaltaRen.CustomControls;
 using jaltaRen.Lookup;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using System;
+using Csla;
 using System.Linq;
 using System.Windows.Forms;
 using YourSiteExplorer.Controls;
@@ -15,6 +16,7 @@ using YourSiteExplorer.Dialogs;
 using YourSiteExplorer.ObjectModel;
 using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 namespace YourSiteExplorer.Pages {
+    using App = YourSiteExplorer.ObjectModel.App;
 	public partial class EmployeePage : DataPageBase, IPersistPageStateInfo {
 		/// <summary>
 		/// Picks the voice media server for a new agent. A single non-historical voice server is
