@@ -311,7 +311,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             this, destination));
 
                         TelephonyRequestLineCommand command = 
-                            new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.Dial, destination, 0);
+                            new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.MAKE_CALL, destination, 0);
                         TelephonyServiceManagerSingleton.Instance.ExecuteCommand(command);
                         result = ActivityExecutionResult.Succeeded;
                     }

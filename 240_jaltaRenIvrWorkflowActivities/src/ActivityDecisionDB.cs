@@ -2,6 +2,8 @@ using System;
 using System.Workflow.ComponentModel;
 using System.ComponentModel;
 using System.Workflow.ComponentModel.Design;
+using System.Workflow.ComponentModel.Compiler;
+using System.ComponentModel.Design;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Ivr.Workflow.Activities.Branch;

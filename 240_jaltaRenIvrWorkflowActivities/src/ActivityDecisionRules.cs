@@ -111,7 +111,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     //Evaluate The Actual Rule
                     if (routingRule.Type == Ivr.Common.RuleTypes.Ani
                         || routingRule.Type == Ivr.Common.RuleTypes.Dnis
-                        || routingRule.Type == Ivr.Common.RuleTypes.Redirection
+                        || routingRule.Type == Ivr.Common.RuleTypes.Redirect
                         || routingRule.Type == Ivr.Common.RuleTypes.HuntGroup)
                     {
                         //Redirection Check, translate between TRUE and FALSE
@@ -135,7 +135,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             stringBuilder.Append("FALSE");
                         }
                     }
-                    else if (routingRule.Type == Ivr.Common.RuleTypes.QueueStatistics)
+                    else if (routingRule.Type == Ivr.Common.RuleTypes.Queue)
                     {
                         if (CreateAndEvaluateQueueConditionExpression(routingRule, executionContext))
                         {
@@ -146,7 +146,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             stringBuilder.Append("FALSE");
                         }
                     }
-                    else if (routingRule.Type == Ivr.Common.RuleTypes.ModeOfOperation)
+                    else if (routingRule.Type == Ivr.Common.RuleTypes.Emergency)
                     {
                         var conditionModeOfOperation = new Ivr.Workflow.Activities.Conditions.ConditionModeOfOperation();
                         var isRouterOperational = conditionModeOfOperation.Evaluate(this, executionContext);
@@ -485,7 +485,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 {
                     routingRuleConditionValid = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.PatternMatches(callRecord.HuntGroup, patternOrValue, context);
                 }
-                else if (routingRule.Type == Ivr.Common.RuleTypes.Redirection)
+                else if (routingRule.Type == Ivr.Common.RuleTypes.Redirect)
                 {
                     routingRuleConditionValid = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.PatternMatches(callRecord.Redirection, patternOrValue, context);
                 }

@@ -129,7 +129,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     switch (state.PhoneState)
                     {
                         // OnHook is the only phone state that completes a hangup.
-                        case ePrimeLineState.OnHook:
+                        case ePrimeLineState.IDLE:
                             result = ActivityExecutionResult.Succeeded;
                             break;
                     }
@@ -152,18 +152,18 @@ namespace jaltaRen.Ivr.Workflow.Activities
             // A single 10 ms check. Unlike Answer, this timeout does not wait again before acting.
             TelephonyResponsePhoneState state =
                 TelephonyActivityHelper.WaitForLineState(context, threshHold: 10, iterations: 1,
-                lineStates: new ePrimeLineState[] { ePrimeLineState.OnHook, ePrimeLineState.Ringing }) 
+                lineStates: new ePrimeLineState[] { ePrimeLineState.IDLE, ePrimeLineState.RINGING }) 
                 as TelephonyResponsePhoneState;
             // A null state, meaning no matching phone state was seen, goes to the else branch and
             // only logs. Any state other than OnHook triggers a DropCall.
-            if (state != null && state.PhoneState != ePrimeLineState.OnHook)
+            if (state != null && state.PhoneState != ePrimeLineState.IDLE)
             {
                 // not suppose to be talking. POTENTIAL PITFALL! What if they aren't talking because we invoked an associate call
                 Logger.Log(Level.Warn, DeviceID.Token, "{0} - Line state has not cleared properly. It currently is {1}. Issuing [{2}].", 
-                    this, state.PhoneState, eLineCommand.DropCall);
+                    this, state.PhoneState, eLineCommand.HANGUP);
 
                 TelephonyRequestLineCommand command = 
-                    new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.DropCall);
+                    new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.HANGUP);
 
                 // The timeout is registered again before DropCall is sent, so a further timeout
                 // follows the drop. Nothing here limits how many times this can repeat.
@@ -176,7 +176,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             else
             {
                 // In this branch result keeps whatever the base HandleTimeout returned.
-                Logger.Log(Level.Warn, DeviceID.Token, "{0} - ActivityHangup TimedOut: Failed to issue a {1}.", this, eLineCommand.Hangup);
+                Logger.Log(Level.Warn, DeviceID.Token, "{0} - ActivityHangup TimedOut: Failed to issue a {1}.", this, eLineCommand.HANGUP);
             }
             return result;
         }

@@ -26,6 +26,7 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using System.Workflow.ComponentModel.Design;
 using System.ComponentModel.Design;
 
+using PortState = Elderix.Routing.Workflow.Common.Telephony.PortState;
 namespace jaltaRen.Ivr.Workflow.Activities
 {
     [ToolboxBitmap(typeof(ActivitySetDeviceModeOfOperation), "Resources.setDeviceModeOfOperation32x32.png")]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Csla;
 using System.Workflow.ComponentModel;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -22,6 +23,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Ivr.Common;
 
+using PortState = Elderix.Routing.Workflow.Common.Telephony.PortState;
 namespace jaltaRen.Ivr.Workflow.Activities
 {
     [WorkflowSupported(WorkflowType.Ivr)]

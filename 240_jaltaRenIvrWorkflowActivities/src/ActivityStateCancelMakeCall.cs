@@ -85,7 +85,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 {
                     TelephonyResponsePhoneState phoneState = (TelephonyResponsePhoneState)response;
 
-                    if (phoneState.PhoneState == ePrimeLineState.ePrimeLineStatePhoneIdle)
+                    if (phoneState.PhoneState == ePrimeLineState.IDLE)
                     {
                         Logger.Log(Level.DEBUG,
                             TelephonyActivityHelper.GetLoggingToken(executionContext),

@@ -32,14 +32,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
             try
             {
                 // A null response would throw here; the catch marks the state as failed.
-                TelephonyResponsePhoneState response = TelephonyActivityHelper.WaitForLineState(executionContext, 200, 1, jaltaRen.Ivr.Common.ePrimeLineState.Unknown) as TelephonyResponsePhoneState;
+                TelephonyResponsePhoneState response = TelephonyActivityHelper.WaitForLineState(executionContext, 200, 1, jaltaRen.Ivr.Common.ePrimeLineState.UNKNOWN) as TelephonyResponsePhoneState;
 
                 // An idle line has nothing to cancel, so no command is sent, and the state waits
                 // for a message or its timeout.
                 if (!TelephonyHelper.IsIdle(response.PhoneState))
                 {
                     Logger.Log(Level.Devel, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Cancelling Transfer.", this));
-                    TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, base.DeviceID, eLineCommand.CancelTransfer);
+                    TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, base.DeviceID, eLineCommand.TRANSFER_CANCEL_CONSULTATION);
                     TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request);
                 }
                 else
@@ -88,7 +88,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         ReportingProviderSingleton.Instance.CallTransferred(port.DeviceID.DN, false);
 
                         Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Transfer was not cancelled successfully.  Attempting to hangup.", this));
-                        TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, base.DeviceID, eLineCommand.Hangup);
+                        TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, base.DeviceID, eLineCommand.HANGUP);
                         // Hangup is the fallback when the line ended up in some other state; no
                         // branch is chosen here.
                         TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request);
@@ -103,7 +103,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     if (response.ToString().Contains("SXERR_FEATURE_NOT_ALLOWED"))
                     {
                         Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Transfer was not cancelled successfully.  Attempting to hangup.", this));
-                        TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, base.DeviceID, eLineCommand.Hangup);
+                        TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, base.DeviceID, eLineCommand.HANGUP);
                         TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request);
                     }
                 }

@@ -86,7 +86,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 // Send the complete transfer request to the Telephony server
                 TelephonyRequest request = new TelephonyRequestLineCommand(
-                    this.ID, this.DeviceID, eLineCommand.CompleteTransfer);
+                    this.ID, this.DeviceID, eLineCommand.TRANSFER_COMPLETE);
 
                 // Only the request is sent here; the outcome comes back later through
                 // ProcessMessage.

@@ -58,7 +58,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // Waits for the line to reach Talking or Idle, with 100 and 10 passed as the
                 // polling arguments. A null result skips the phone-state switch, and the plain
                 // transfer command is sent.
-                TelephonyResponsePhoneState  phoneState =  TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, ePrimeLineState.Talking, ePrimeLineState.IDLE) as TelephonyResponsePhoneState;
+                TelephonyResponsePhoneState  phoneState =  TelephonyActivityHelper.WaitForLineState(executionContext, 100, 10, ePrimeLineState.TALKING, ePrimeLineState.IDLE) as TelephonyResponsePhoneState;
                 CallControlHelper controlHelper = new CallControlHelper(transfer.Destination, transfer.DestinationRefId, transfer.Port, transfer.DestinationType, transfer.ExternalTransfer);
                 controlHelper.CallflowName = ActivityHelper.RootActivity(transfer).Name;
                 // The destination used is the one resolved at run time from the transfer activity,
@@ -85,17 +85,17 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     switch (phoneState.PhoneState)
                     {
                         //Line is talking, now redirect the call to the outside destination
-                        case ePrimeLineState.Talking:
+                        case ePrimeLineState.TALKING:
                             Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), 
                                 string.Format("{0} - Redirecting Call to Destination [{1}].", this, destination));
                             // A talking line is redirected whatever the transfer type, so the
                             // supervised command is never sent from this state.
-                            transferCommand = eLineCommand.Redirect;
+                            transferCommand = eLineCommand.TRANSFER_REDIRECT;
                             break;
                         //nothing to transfer..we are done
                         case ePrimeLineState.IDLE:
                             // Update line state report
-                            if (transferCommand == eLineCommand.BlindTransfer)
+                            if (transferCommand == eLineCommand.TRANSFER_BLIND)
                             {
                                 String callflowName = ActivityHelper.GetCallflowName(executionContext.Activity);
                                 String subroutineName = ActivityHelper.GetSubroutineName(executionContext.Activity);
@@ -211,7 +211,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             {
                                 Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), 
                                     string.Format("{0} - Attempting to clear the call, HangupOnSupervisedTransferError is TRUE.", this));
-                                TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.Hangup);
+                                TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(this.ID, this.DeviceID, eLineCommand.HANGUP);
                                 TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request);
                             }
                             else
@@ -297,7 +297,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         /// <returns></returns>
         public static eLineCommand GetTransferCommand(eTransferType transferType)
         {
-            eLineCommand transferCommand = eLineCommand.BlindTransfer;
+            eLineCommand transferCommand = eLineCommand.TRANSFER_BLIND;
 
             switch (transferType)
             {
@@ -307,7 +307,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 case eTransferType.Blind:
                 default:
-                    transferCommand = eLineCommand.BlindTransfer;
+                    transferCommand = eLineCommand.TRANSFER_BLIND;
                     break;
             }
             return transferCommand;

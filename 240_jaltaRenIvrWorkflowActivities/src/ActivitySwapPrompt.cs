@@ -5,6 +5,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     using System.ComponentModel;
     using System.Drawing;
     using System.Linq;
+    using Csla;
     using System.Workflow.ComponentModel;
     using System.Workflow.ComponentModel.Compiler;
     using System.Workflow.ComponentModel.Design;

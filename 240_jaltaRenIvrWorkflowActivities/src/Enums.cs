@@ -61,7 +61,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
   {
     Any = 0,
     HuntGroup = 1,
-    Extension = 3
+    Extension = 3,
+    Unknown = 4
   }
 
   public enum eTransferDestinationType

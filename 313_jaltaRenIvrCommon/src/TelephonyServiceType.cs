@@ -8,6 +8,7 @@ namespace jaltaRen.Ivr.Common
         Messaging,
         Callback,
         UPiQ,
-        Unknown
+        Unknown,
+        Avaya = 4
     }
 }

@@ -22,6 +22,8 @@ namespace jaltaRen.Ivr.Common
         TAP,
         OFFHOOK_ONHOOK,
         PRIME_LINE_CANCEL,
-        ENABLE_SILENCE_DETECTION
+        ENABLE_SILENCE_DETECTION,
+        ConferenceCommand = 17,
+        CompleteConference = 18
     }
 }

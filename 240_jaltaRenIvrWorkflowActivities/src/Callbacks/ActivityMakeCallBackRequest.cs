@@ -51,7 +51,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
             {
                 // Stays Unknown if no phone-state response arrives, which sends the switch to its
                 // abort branch.
-                ePrimeLineState curState = ePrimeLineState.ePrimeLineStateUnknown;
+                ePrimeLineState curState = ePrimeLineState.UNKNOWN;
 
                 TelephonyResponse response = WaitForIdleLine(executionContext);
 
@@ -74,12 +74,11 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 
                 switch (curState)
                 {
-                    // Both the phone-idle and the line-idle states allow the callback to be
-                    // dialled.
-                    case ePrimeLineState.ePrimeLineStatePhoneIdle:
-                    case ePrimeLineState.ePrimeLineStateIdle:
+                    // The idle line (313 has one idle state for phone and line) allows the
+                    // callback to be dialled.
+                    case ePrimeLineState.IDLE:
                         Logger.Log(Level.WARN_2, Port.LoggingToken, string.Format("{0} - Line is {1}, Making CallBack Request - dialing destination {2}.", this, curState, Destination));
-                        request = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.LineCommandMakeCallBack, Destination);
+                        request = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.MAKE_CALL, Destination);
                         break;
 
                     default:
@@ -118,7 +117,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 				    executionContext,
 				    intervalDuration,
 				    Convert.ToInt32(System.Math.Ceiling(retryCounts)),
-				    new []{ePrimeLineState.ePrimeLineStateIdle, ePrimeLineState.ePrimeLineStatePhoneIdle});
+				    new []{ePrimeLineState.IDLE});
 
 	    return response;
         }
@@ -203,7 +202,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 
             // On timeout we simply want to hang up on the phone, no harm.
             Logger.Log(Level.WARN_2, Port.LoggingToken, string.Format("{0} - Timed out... Forcing Hard Hang Up.", this));
-            TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.LineCommandHangupForce);
+            TelephonyRequestLineCommand request = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.HANGUP_HARD);
 
             ActivityTimeoutService timeoutService = context.GetService<ActivityTimeoutService>();
             // The timeout service is used without a null check, unlike the statistic service

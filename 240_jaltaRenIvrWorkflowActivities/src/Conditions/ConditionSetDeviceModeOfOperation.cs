@@ -17,6 +17,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.Common.Logging;
 #endregion
 
+using PortState = Elderix.Routing.Workflow.Common.Telephony.PortState;
 namespace jaltaRen.Ivr.Workflow.Activities.Conditions
 {
     /// <summary>

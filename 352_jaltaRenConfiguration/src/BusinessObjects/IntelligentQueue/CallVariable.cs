@@ -28,7 +28,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 {
     using jaltaRen.Configuration.BusinessObjects.Properties;
     [Serializable]
-    public class CallVariable : Entity<CallVariable>
+    public partial class CallVariable : Entity<CallVariable>
     {
         #region Properties
 

@@ -61,5 +61,33 @@ namespace jaltaRen.Ivr.Workflow
         {
             return TelephonyActivityHelper.GetLoggingToken(context);
         }
+
+        private static readonly global::Elderix.Routing.Common.AlarmProvider s_alarmProvider = new global::Elderix.Routing.Common.AlarmProvider();
+
+        /// <summary>
+        /// The name of the callflow (or subroutine) that holds the activity: its root activity's.
+        /// </summary>
+        public static string GetWorkflowName(Activity activity)
+        {
+            Activity root = RootActivity(activity);
+            return root == null ? string.Empty : root.Name;
+        }
+
+        /// <summary>
+        /// Raises the missing-callflow-device alarm for the device that the workflow names when it
+        /// is missing, and clears it when it is found.
+        /// </summary>
+        public static void SendVwmMissingCallflowDeviceAlarm(string deviceName, string workflowName, bool isMissing)
+        {
+            string classifier = string.Format("{0} - {1}", workflowName, deviceName);
+            if (isMissing)
+            {
+                s_alarmProvider.RaiseAlarm(jaltaRen.Monitoring.Client.Alarms.AlarmIdentifiers.VwmMissingCallflowDevice, classifier);
+            }
+            else
+            {
+                s_alarmProvider.ClearAlarm(jaltaRen.Monitoring.Client.Alarms.AlarmIdentifiers.VwmMissingCallflowDevice, classifier);
+            }
+        }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Workflow.ComponentModel;
@@ -165,6 +168,43 @@ namespace jaltaRen.Workflow.Telephony
                 }
             }
             return result;
+        }
+    
+
+        /// <summary>
+        /// The ports as loaded by a port query, each given the callflow stored for it, so that
+        /// saving a port's new state writes back the callflow it already has.
+        /// </summary>
+        public static List<IModeOfOperation> SetPortCallflowToDbValue(IEnumerable<Extension> ports)
+        {
+            List<IModeOfOperation> result = new List<IModeOfOperation>();
+            foreach (Extension port in ports)
+            {
+                Extension stored = Extension.GetByID(port.ID);
+                if (stored != null)
+                {
+                    port.CallflowRefId = stored.CallflowRefId;
+                }
+                result.Add(port);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Gives each port or hunt group the mode of operation and saves it.
+        /// </summary>
+        public static void UpdatePortState(ActivityExecutionContext context, IEnumerable<IModeOfOperation> entities, global::Elderix.Routing.Workflow.Common.Telephony.PortState state)
+        {
+            foreach (IModeOfOperation entity in entities)
+            {
+                entity.PortState = state;
+                Csla.Core.ISavable savable = entity as Csla.Core.ISavable;
+                if (savable != null)
+                {
+                    savable.Save();
+                }
+                Logger.Log(Level.Verbose, GetLoggingToken(context), string.Format("TelephonyActivityHelper - {0} [{1}] set to {2}.", entity.Name, entity.Reporting, state));
+            }
         }
     }
 }

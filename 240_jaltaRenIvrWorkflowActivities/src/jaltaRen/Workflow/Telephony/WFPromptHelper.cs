@@ -1,5 +1,7 @@
 using System;
 using System.Workflow.ComponentModel;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
+using jaltaRen.Framework.Common.Logging;
 using Elderix.Routing.Common.Prompts;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
@@ -36,6 +38,22 @@ namespace jaltaRen.Workflow.Telephony
         public static string FormatPromptName(Guid identifier, string name)
         {
             return PromptRecorder.FormatPromptName(identifier, name, null);
+        }
+
+        /// <summary>
+        /// The prompt stored under id, or null (logged) when it can't be read.
+        /// </summary>
+        public static Prompt Load(Guid id, ActivityExecutionContext context)
+        {
+            try
+            {
+                return Prompt.GetByID(id);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, TelephonyActivityHelper.GetLoggingToken(context), string.Format("WFPromptHelper - Could not load prompt {0}: {1}", id, ex.Message));
+                return null;
+            }
         }
 
         private static void SendMediaCommand(Guid commandId, ActivityExecutionContext context, eMediaCommand command, string promptName, int delay)

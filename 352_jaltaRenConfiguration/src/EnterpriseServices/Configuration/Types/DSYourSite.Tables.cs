@@ -3613,6 +3613,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblConfig_VWM_PromptsRow : DataRow {
             internal tblConfig_VWM_PromptsRow(DataRowBuilder rb) : base(rb) { }
         }
+        public partial class tblConfig_VWM_PromptsRow { public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; } }
         public partial class tblConfig_VWM_PromptsDataTable : DSYourSiteTable<tblConfig_VWM_PromptsRow> {
             public tblConfig_VWM_PromptsDataTable() : base("tblConfig_VWM_Prompts") { }
             internal tblConfig_VWM_PromptsDataTable(DataTable table) : base(table) { }
