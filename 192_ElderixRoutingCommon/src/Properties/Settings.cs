@@ -36,6 +36,13 @@ namespace Elderix.Routing.Common.Properties
             get { return (int)this["AddingRealtimeMonitorsDelay"]; }
         }
 
+        /// <summary>Whether the router writes its conversation tracking events to SQL (349 Bindings loads the tracking module then).</summary>
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"False")]
+        public bool ConversationTrackingPersistance
+        {
+            get { return (bool)this["ConversationTrackingPersistance"]; }
+        }
+
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"30")]
         public int ConversationTrackingPurgeAfterNDays
         {

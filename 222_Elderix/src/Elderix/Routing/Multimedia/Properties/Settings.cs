@@ -102,6 +102,13 @@ namespace Elderix.Routing.Multimedia.Properties
             get { return (int)this["SmsServiceWrapper_MaxMessagePerPulse"]; }
         }
 
+        /// <summary>How often the chat router asks the CloudLink proxy for its alarms.</summary>
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"00:00:15")]
+        public TimeSpan CloudlinkProxyAlarmMonitor_PulseInterval
+        {
+            get { return (TimeSpan)this["CloudlinkProxyAlarmMonitor_PulseInterval"]; }
+        }
+
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"00:00:05")]
         public TimeSpan SmsServiceWrapper_PulseInterval
         {

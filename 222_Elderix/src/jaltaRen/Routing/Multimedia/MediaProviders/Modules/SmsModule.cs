@@ -1,0 +1,15 @@
+using Elderix.Routing.Common.Providers;
+using Elderix.Routing.Multimedia.MediaProviders;
+using Ninject.Modules;
+
+namespace jaltaRen.Routing.Multimedia.MediaProviders.Modules
+{
+    /// <summary>The SMS channel: Bindings loads it when the service is started with its key.</summary>
+    public class SmsModule : NinjectModule
+    {
+        public override void Load()
+        {
+            Bind<IMediaProvider>().To<SmsMediaProvider>().InSingletonScope();
+        }
+    }
+}
