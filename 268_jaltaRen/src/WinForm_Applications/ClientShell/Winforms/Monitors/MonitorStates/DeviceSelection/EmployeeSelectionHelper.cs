@@ -22,12 +22,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override string DeviceGridHeaderText
         {
-            get { return Properties.Resources.Employees; }
+            get { return ClientShell.Properties.Resources.Employees; }
         }
 
         public override string GroupGridHeaderText
         {
-            get { return Properties.Resources.EmployeeGroups; }
+            get { return ClientShell.Properties.Resources.EmployeeGroups; }
         }
 
         public override EMonitorType MonitorType

@@ -27,11 +27,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         /// </summary>
         public override string DeviceGridHeaderText
         {
-            get { return Resources.Extensions; }
+            get { return ClientShell.Properties.Resources.Extensions; }
         }
         public override string GroupGridHeaderText
         {
-            get { return Resources.ExtensionGroups; }
+            get { return ClientShell.Properties.Resources.ExtensionGroups; }
         }
 
         public override EMonitorType MonitorType

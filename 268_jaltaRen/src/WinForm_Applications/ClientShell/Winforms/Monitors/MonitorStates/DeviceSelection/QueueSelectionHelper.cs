@@ -24,11 +24,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override string DeviceGridHeaderText
         {
-            get { return Resources.Queues; }
+            get { return ClientShell.Properties.Resources.Queues; }
         }
         public override string GroupGridHeaderText
         {
-            get { return Resources.QueueGroups; }
+            get { return ClientShell.Properties.Resources.QueueGroups; }
         }
 
         /// <summary>

@@ -131,7 +131,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
                 var name = columnInfo.Name;
                 // When DisplayName is empty, the header text is looked up in resources under the
                 // column name. A missing resource key gives a null header.
-                var columnDescriptor = new GridColumnDescriptor(name, name, string.IsNullOrEmpty(columnInfo.DisplayName) ? Resources.ResourceManager.GetString(name) : columnInfo.DisplayName, true, columnInfo.Width);
+                var columnDescriptor = new GridColumnDescriptor(name, name, string.IsNullOrEmpty(columnInfo.DisplayName) ? ClientShell.Properties.Resources.ResourceManager.GetString(name) : columnInfo.DisplayName, true, columnInfo.Width);
                 columnDescriptor.Appearance.AnyRecordFieldCell.CellType = columnInfo.CellType;
                 columnCollection.Add(columnDescriptor);
                 if (columnInfo.AllowFiltering)
