@@ -21,5 +21,9 @@ namespace jaltaRen.Server.Messaging
         InvalidNumber = 12,
         NoAnswer = 13,
         NoReason = 14,
+        AgentLoggedOff = 15,
+        ForcedLogout = 16,
+        InvalidAgentState = 17,
+        ReseizeTimer = 18,
     }
 }

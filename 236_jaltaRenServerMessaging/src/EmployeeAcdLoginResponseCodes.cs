@@ -7,5 +7,6 @@ namespace jaltaRen.Server.Messaging
 	{
 		Success = 0,
 		Failure = 1,
+		Failed = 2,
 	}
 }

@@ -7,6 +7,7 @@ namespace jaltaRen.Server.Messaging
 	{
 		Agent = 0,
 		Queue,
-		VoiceMail
+		VoiceMail,
+		InputQueue = 3,
 	}
 }

@@ -9,5 +9,9 @@ namespace jaltaRen.Server.Messaging
 		NormalTransfer,
 		SystemTransfer,
 		NonConsultative = 3,
+		AgentLogout = 4,
+		Agent_Transfer_To_Queue = 5,
+		Queue_Transfer_To_Agent = 6,
+		TransferredFromKeepWork = 7,
 	}
 }

@@ -52,5 +52,11 @@ namespace jaltaRen.Server.Messaging
         Resumed = 43,
         TransferredToAgent = 44,
         WasAbandoned = 45,
+        AnsweredGreeting = 46,
+        AnsweredNone = 47,
+        Discarded = 48,
+        MessageDeleted = 49,
+        Requeued = 50,
+        Sent = 51,
     }
 }

@@ -19,5 +19,8 @@ namespace jaltaRen.Server.Messaging
         None = 11,
         Offer = 12,
         RouteRequest = 13,
+        Dispatch = 14,
+        Disposition = 15,
+        Routed = 16,
     }
 }

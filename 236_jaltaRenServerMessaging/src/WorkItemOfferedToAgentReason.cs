@@ -9,5 +9,7 @@ namespace jaltaRen.Server.Messaging
         AgentPicked,
         AgentPickedReplica = 2,
         InitialRouting = 3,
+        Dispatched = 4,
+        OfferedToExternalAgent = 5,
     }
 }

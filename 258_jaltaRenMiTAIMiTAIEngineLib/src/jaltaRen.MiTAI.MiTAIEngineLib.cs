@@ -522,6 +522,8 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         FeatureEnabled = 13,
         
         ExtensionInUseState = 14,
+        SX_DEL = 15,
+        SX_DLVIDLE = 16,
     }
     
     /// <summary>

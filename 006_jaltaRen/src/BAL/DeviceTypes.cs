@@ -110,5 +110,7 @@ namespace jaltaRen.BAL
         PhoneExtensionGroupIndividualCalls = 152,
         PhoneExtensionTotalsIndividualCalls = 153,
         PhoneExtensionGroup = 154,
+        ENUM = 155,
+        MAKEBUSYCODE = 156,
     }
 }

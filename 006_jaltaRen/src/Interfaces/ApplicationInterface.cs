@@ -112,7 +112,9 @@ namespace jaltaRen.Interfaces
         /// <summary>
         /// Sentinel.
         /// </summary>
-        MaxServerMsgType = 1000
+        MaxServerMsgType = 1000,
+        DeviceCtrl = 1001,
+        QueueCtrl = 1002,
     }
 
     /// <summary>
@@ -223,6 +225,37 @@ namespace jaltaRen.Interfaces
 		RoutingFailure = 26,
 		Supervisor = 27,
 		SystemActive = 28,
+        ACCEPTED = 29,
+        ANSWERED = 30,
+        Alert = 31,
+        Closed = 32,
+        Completed = 33,
+        DialingCallback = 34,
+        HANDLING = 35,
+        HoldAnswer = 36,
+        IdlePrimaryLine = 37,
+        InCall = 38,
+        InCallConferencing = 39,
+        NotReady = 40,
+        Offer = 41,
+        Offered = 42,
+        Percolating = 43,
+        PreparingAgent = 44,
+        Queued = 45,
+        Reading = 46,
+        ReseizeTimer = 47,
+        Reserved = 48,
+        Revoked = 49,
+        Ringing = 50,
+        Seen = 51,
+        Selected = 52,
+        SilentlyRinging = 53,
+        Transfer_Complete = 54,
+        Unseen = 55,
+        eConference = 56,
+        eOnHoldWorktimer = 57,
+        eReady = 58,
+        eRingingAccepted = 59,
 	}
 
     /// <summary>
@@ -427,7 +460,10 @@ namespace jaltaRen.Interfaces
         SetQueueDND,
         RemoveQueueDND,
         SetExtnDND,
-        RemoveExtnDND
+        RemoveExtnDND,
+        DeviceDND = 5,
+        QueueDND = 6,
+        RemoveDeviceDND = 7,
     };
 
     /// <summary>
@@ -919,6 +955,8 @@ namespace jaltaRen.Interfaces
     {
         ACDDevice,
         Path,
-        Trunk
+        Trunk,
+        Queue = 3,
+        UNKNOWN_DEVICE = 4,
     }
 }

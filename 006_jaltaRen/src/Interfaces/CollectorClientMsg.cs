@@ -307,7 +307,8 @@ namespace jaltaRen.Interfaces
         {
             Unknown = -1,
             Disconnected = 0,
-            Connected = 1
+            Connected = 1,
+            UP = 2,
         }
         public CollectorConnectionStatus ConnectionStatus { get; private set; }
 

@@ -7,7 +7,8 @@ namespace jaltaRen.Interfaces
     {
         DataCollector,
 
-        MaxClientType = 100
+        MaxClientType = 100,
 
+        Onboard = 101,
     }
 }

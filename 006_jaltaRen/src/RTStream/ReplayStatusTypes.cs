@@ -8,5 +8,8 @@ namespace jaltaRen.RTStream
         LoadDayProgress = 0, 
         ZoomProgress = 1, 
         DayNotLoaded = 2,
+        Complete = 3,
+        Load = 4,
+        Zoom = 5,
     }
 }

@@ -25,6 +25,9 @@ namespace jaltaRen.RTStream
         /// Values are fixed explicitly, so new stream types need a new number rather than a
         /// reordering.
         /// </summary>
-        ConversationEvent = 5
+        ConversationEvent = 5,
+        stType_IN = 6,
+        stType_NOTVALID = 7,
+        stType_OUT = 8,
     }
 }

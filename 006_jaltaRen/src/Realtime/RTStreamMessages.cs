@@ -53,6 +53,7 @@ namespace jaltaRen.Realtime
 
         ConcurrentAgents = 28,
         ConcurrentAgentsDataType = 29,
+        Base = 30,
     }
 
     /// <summary>
@@ -63,6 +64,7 @@ namespace jaltaRen.Realtime
         None, Refresh, Delta, JoinAll, LeaveAll,
         Full = 5,
         Add = 6,
+        InitialBatch = 7,
     }
 
     /// <summary>

@@ -77,5 +77,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         InternalLastModified = 61,
         LastModified = 62,
         RealTimeId = 63,
+        session_datetime = 64,
     }
 }

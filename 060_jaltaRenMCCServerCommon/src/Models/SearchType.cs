@@ -34,5 +34,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         /// </summary>
         ReplyTemplates,
         Equalsvalue = 7,
+        Ticket = 8,
     }
 }

@@ -329,7 +329,7 @@ namespace jaltaRen.RTServer
                 foreach (var item in m_PendingMonitors)
                 {
                     var ret_code = OnMonitor(item.Value.MonitorMsg);
-                    if (ret_code != RTServerReturnCode.RTSERVER_OK)
+                    if (ret_code != RTServerReturnCode.Success)
                     {
                         if ((DateTime.Now - item.Value.RequestTime).TotalSeconds <= 120)//keep monitor upto 2 minutes
                         {
@@ -432,7 +432,7 @@ namespace jaltaRen.RTServer
             {
                 if (m_bLoggedIn ||
                     msgType == SrvrMsgType.rslt_LOGIN ||
-                    msgType == SrvrMsgType.rslt_WATCHDOG)
+                    msgType == SrvrMsgType.WatchDog)
                 {
                     if (ms != null)
                     {
@@ -643,7 +643,7 @@ namespace jaltaRen.RTServer
         protected void OnLogin(ClientLoginMsg aLoginRequest)
         {
             Framework.Common.Logging.Logger.Log(this, Level.Debug, "RTServer::RTClient::OnLogin() - RT Client {0}. Processing Login", m_connDesc);
-            RTServerReturnCode nLoginRC = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode nLoginRC = RTServerReturnCode.Failure;
 
             try
             {
@@ -656,11 +656,11 @@ namespace jaltaRen.RTServer
                     m_userName = aLoginRequest.UserName;
                     nLoginRC = m_server.EnterpriseRTMsgMgr.Authenticate(aLoginRequest);
 
-                    if (nLoginRC == RTServerReturnCode.RTSERVER_ERROR_NO_LICENSE)
+                    if (nLoginRC == RTServerReturnCode.NotLicensed)
                     {
                         throw new Exception("The Client is not licensed.");
                     }
-                    else if (nLoginRC == RTServerReturnCode.RTSERVER_ERROR_AUTHENTICATION_FAILED)
+                    else if (nLoginRC == RTServerReturnCode.LoginAuthenticationError)
                     {
                         throw new Exception(string.Format("Invalid user and/or password. Could not authenticate {0}", aLoginRequest.UserName));
                     }
@@ -669,7 +669,7 @@ namespace jaltaRen.RTServer
                         RTClientProxy mccRTClient = m_server.FindDifferentClientByUserName(m_clientHandler.Handle, aLoginRequest.UserName, ClientType.AgentMCCPlugin);
                         if (mccRTClient != null)
                         {
-                            nLoginRC = RTServerReturnCode.RTSERVER_ERROR_INVALID_LOGIN;
+                            nLoginRC = RTServerReturnCode.LoginAuthenticationError;
                             throw new Exception(string.Format("MCC Plugin at {0} can not login using username {1}. Same user is already logged in at {2}",
                                 m_connDesc, aLoginRequest.UserName, mccRTClient.ConnectionDesc));
                         }
@@ -685,7 +685,7 @@ namespace jaltaRen.RTServer
 
                 m_clientType = aLoginRequest.ClientType;
                 m_bLoggedIn = true;
-                nLoginRC = RTServerReturnCode.RTSERVER_OK;
+                nLoginRC = RTServerReturnCode.Success;
 
                 SetConnDesc();
             }
@@ -738,7 +738,7 @@ namespace jaltaRen.RTServer
                 catch (Exception ex)
                 {
                     Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in device ctrl {1}", m_connDesc, ex);
-                    SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.RTSERVER_ERROR));
+                    SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.Failure));
                 }
             }
         }
@@ -753,7 +753,7 @@ namespace jaltaRen.RTServer
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "Unexpected exception handling classification code message: {0} {1}", ex.Message, ex.StackTrace);
-                retCode = RTServerReturnCode.RTSERVER_ERROR;
+                retCode = RTServerReturnCode.Failure;
             }
 
             SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)retCode));
@@ -780,7 +780,7 @@ namespace jaltaRen.RTServer
                 {
                     Framework.Common.Logging.Logger.Log(Level.Error, "Agent {0}-{1} does not have an active associated extension; classification code {2} cannot be associated to this call",
                         agent.MediaServer.ID, agent.ID, msg.Code);
-                    return RTServerReturnCode.RTSERVER_ERROR_NO_VALID_DEVICE;
+                    return RTServerReturnCode.InvalidDevice;
                 }
 
                 agentID = agent.ID;
@@ -798,7 +798,7 @@ namespace jaltaRen.RTServer
             else
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "pkey supplied for classification code message was of type {0}; this type is not handled", device.GetType().Name);
-                return RTServerReturnCode.RTSERVER_ERROR_NO_VALID_DEVICE;
+                return RTServerReturnCode.InvalidDevice;
             }
 
             if (voiceMedia == null)
@@ -809,12 +809,12 @@ namespace jaltaRen.RTServer
 
             string record = SX2KACDParser.CreateClassificationCodeRecord(voiceMedia.ACDTime, extnID, agentID, msg.Code);
             m_server.EnterpriseRTMsgMgr.InjectACDRecord(voiceMedia.PKey, record);
-            return RTServerReturnCode.RTSERVER_OK;
+            return RTServerReturnCode.Success;
         }
 
         protected void OnResetDataLink(ResetDataLinkMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
             try
             {
                 VerifyLoggedIn();
@@ -822,13 +822,13 @@ namespace jaltaRen.RTServer
                 if (m_server != null && m_server.EnterpriseRTMsgMgr != null)
                 {
                     m_server.EnterpriseRTMsgMgr.OnResetDataLink(msg);
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in resetting the data link() {1}", m_connDesc, ex);
-                retCode = RTServerReturnCode.RTSERVER_ERROR;
+                retCode = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -838,7 +838,7 @@ namespace jaltaRen.RTServer
 
         protected void OnClearAlarm(ClearAlarmMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
             try
             {
                 VerifyLoggedIn();
@@ -846,13 +846,13 @@ namespace jaltaRen.RTServer
                 if (m_server != null && m_server.EnterpriseRTMsgMgr != null)
                 {
                     m_server.EnterpriseRTMsgMgr.OnClearAlarm(msg);
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in clearing the alarm {1}", m_connDesc, ex);
-                retCode = RTServerReturnCode.RTSERVER_ERROR;
+                retCode = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -862,7 +862,7 @@ namespace jaltaRen.RTServer
 
         protected void OnForceAlarm(ForceAlarmMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
             try
             {
                 VerifyLoggedIn();
@@ -870,13 +870,13 @@ namespace jaltaRen.RTServer
                 if (m_server != null && m_server.EnterpriseRTMsgMgr != null)
                 {
                     m_server.EnterpriseRTMsgMgr.OnForceAlarm(msg);
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in forcing the alarm {1}", m_connDesc, ex);
-                retCode = RTServerReturnCode.RTSERVER_ERROR;
+                retCode = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -905,14 +905,14 @@ namespace jaltaRen.RTServer
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in MCC msg ctrl {1}", m_connDesc, ex);
-                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.RTSERVER_ERROR));
+                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.Failure));
             }
         }
 
         protected void OnAddClientCallDetail(ClientCallDetailMsg msg)
         {
             RealtimeRCType retCode = RealtimeRCType.RTSERVER_DEVICECTRL;
-            int serverRetCode = (int)RTServerReturnCode.RTSERVER_ERROR;
+            int serverRetCode = (int)RTServerReturnCode.Failure;
             try
             {
                 VerifyLoggedIn();
@@ -971,7 +971,7 @@ namespace jaltaRen.RTServer
                     }
                     m_server.EnterpriseRTMsgMgr.InjectACDRecord(msg.Media, record);
                 }
-                serverRetCode = (int)RTServerReturnCode.RTSERVER_OK;
+                serverRetCode = (int)RTServerReturnCode.Success;
             }
             catch (EnterpriseRTMsgException enterpriseRTMsgException)
             {
@@ -984,7 +984,7 @@ namespace jaltaRen.RTServer
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client [{0}]. Error adding client call detail - IVR Port [{1}], Call Info [{2}], Mitai call ID [{3}] {4}", 
                     m_connDesc, msg.ExtnReporting, msg.CallInfo, msg.MiTAICallID, ex);
-                serverRetCode = (int)RTServerReturnCode.RTSERVER_ERROR;
+                serverRetCode = (int)RTServerReturnCode.Failure;
             }
             finally
             {
@@ -1026,13 +1026,13 @@ namespace jaltaRen.RTServer
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error adding a client call detail monitor to a call {1}", m_connDesc, ex);
-                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.RTSERVER_ERROR));
+                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.Failure));
             }
         }
 
         protected void OnAddClientCallAnnotation(ClientCallAnnotationMsg msg)
         {
-            int serverRetCode = (int)RTServerReturnCode.RTSERVER_ERROR;
+            int serverRetCode = (int)RTServerReturnCode.Failure;
             try
             {
                 VerifyLoggedIn();
@@ -1099,13 +1099,13 @@ namespace jaltaRen.RTServer
                                     msg.GlobalCallID,
                                     msg.Annotation);
                     m_server.EnterpriseRTMsgMgr.InjectACDRecord(msg.Media, record);
-                    serverRetCode = (int)RTServerReturnCode.RTSERVER_OK;
+                    serverRetCode = (int)RTServerReturnCode.Success;
                 }
             }
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error adding call annotation {1}", m_connDesc, ex);
-                serverRetCode = (int)RTServerReturnCode.RTSERVER_ERROR;
+                serverRetCode = (int)RTServerReturnCode.Failure;
             }
             finally
             {
@@ -1166,7 +1166,7 @@ namespace jaltaRen.RTServer
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error adding a client call annotation monitor to a call {1}", m_connDesc, ex);
-                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.RTSERVER_ERROR));
+                SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.Failure));
             }
         }
 
@@ -1223,7 +1223,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode OnMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_OK;
+            RTServerReturnCode retCode = RTServerReturnCode.Success;
             try
             {
                 VerifyLoggedIn();
@@ -1334,7 +1334,7 @@ namespace jaltaRen.RTServer
                 }
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in adding/removing monitor - Type:[{1}] Pkey:[{2}] {3}",
                     m_connDesc, monGuid == Guid.Empty ? "Unknown" : monType.ToString(), monGuid, ex);
-                retCode = RTServerReturnCode.RTSERVER_ERROR;
+                retCode = RTServerReturnCode.Failure;
                 SendMsg(new SrvrAckMsg(msg.SeqNumber, RealtimeRCType.RTSERVER_DEVICECTRL, (int)retCode));
             }
 
@@ -1343,7 +1343,7 @@ namespace jaltaRen.RTServer
 
         protected void OnBatchMonitor(BatchMonitorClientMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_OK;
+            RTServerReturnCode retCode = RTServerReturnCode.Success;
             try
             {
                 foreach (var monitorMsg in msg.MonitorMsgs)
@@ -1361,7 +1361,7 @@ namespace jaltaRen.RTServer
             catch (Exception ex)
             {
                 Framework.Common.Logging.Logger.Log(Level.Error, "RT Client {0}. Error in processing batch monitor {1}", m_connDesc, ex);
-                retCode = RTServerReturnCode.RTSERVER_ERROR;
+                retCode = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -1382,7 +1382,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddQueueNowMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Device dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             Queue queue = dev as Queue;
@@ -1410,7 +1410,7 @@ namespace jaltaRen.RTServer
                         m_monitors[key] = monitor;
                     }
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
             else
@@ -1422,7 +1422,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddQueueGroupNowMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode nRetCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode nRetCode = RTServerReturnCode.Failure;
 
             var monitorQGrp = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as QueueGrp;
             if (monitorQGrp != null)
@@ -1436,7 +1436,7 @@ namespace jaltaRen.RTServer
                 }
 
                 SendMsg(m_messagePool.GetMonitorMessage(monitor));
-                nRetCode = RTServerReturnCode.RTSERVER_OK;
+                nRetCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1448,7 +1448,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddQueueTotalsMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Device dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             Queue queue = dev as Queue;
@@ -1473,7 +1473,7 @@ namespace jaltaRen.RTServer
                         m_monitors[key] = monitor;
                     }
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
             else
@@ -1485,7 +1485,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddQueueGroupTotalsMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode nRetCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode nRetCode = RTServerReturnCode.Failure;
 
             var monitorQGrp = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as QueueGrp;
             if (monitorQGrp != null)
@@ -1499,7 +1499,7 @@ namespace jaltaRen.RTServer
                 }
 
                 SendMsg(m_messagePool.GetMonitorMessage(monitor));
-                nRetCode = RTServerReturnCode.RTSERVER_OK;
+                nRetCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1511,7 +1511,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddQueueByPeriodMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Device dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             Queue queue = dev as Queue;
@@ -1537,7 +1537,7 @@ namespace jaltaRen.RTServer
                                 SendMsg(m_messagePool.GetMonitorMessage(monitor));
                             }
 
-                            retCode = RTServerReturnCode.RTSERVER_OK;
+                            retCode = RTServerReturnCode.Success;
                         }
 
                         acdTime = acdTime.AddMinutes(-15);
@@ -1554,7 +1554,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddQueueGroupByPeriodMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
             var qGrp = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as QueueGrp;
             if (qGrp != null)
             {
@@ -1587,7 +1587,7 @@ namespace jaltaRen.RTServer
                                 SendMsg(m_messagePool.GetMonitorMessage(monitor));
                             }
 
-                            retCode = RTServerReturnCode.RTSERVER_OK;
+                            retCode = RTServerReturnCode.Success;
                         }
 
                         acd = acd.AddMinutes(-15);
@@ -1604,7 +1604,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddAgentStateMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Agent agent = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Agent;
             if (agent != null)
@@ -1639,13 +1639,13 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddExtnStateMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Extn extn = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Extn;
             if (extn != null)
             {
                 string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(extn, extn.ExtensionNow, SrvrMsgType.updt_EXTENSION_NOW);
+                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(extn, extn.ExtensionNow, SrvrMsgType.ExtensionNow);
 
                 if (msg.IsPersistent)
                 {
@@ -1668,7 +1668,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddExtensionNowMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Extn extn = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Extn;
             if (extn != null)
@@ -1685,7 +1685,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1697,7 +1697,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddAgentShiftStatsMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Agent agent = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Agent;
             if (agent != null)
@@ -1709,7 +1709,7 @@ namespace jaltaRen.RTServer
                 }
 
                 string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(agent, agent.shifts.ShiftDayTotals, SrvrMsgType.updt_AGENT_SHIFT_STATS);
+                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(agent, agent.shifts.ShiftDayTotals, SrvrMsgType.AgentShiftStats);
 
                 if (msg.IsPersistent)
                 {
@@ -1720,7 +1720,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1732,7 +1732,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddEmployeeStateMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Employee employee = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Employee;
             if (employee != null)
@@ -1755,7 +1755,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1767,7 +1767,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddEmployeeMultiMediaMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Employee employee = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Employee;
             if (employee != null)
@@ -1802,7 +1802,7 @@ namespace jaltaRen.RTServer
                     m_monitors[key] = monitor;
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1814,7 +1814,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddAgentGroupMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             StatisticsAgentGrp agentGroup = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as StatisticsAgentGrp;
             if (agentGroup != null)
@@ -1831,7 +1831,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1843,7 +1843,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddPBXTimeMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Device dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             VoiceMediaServerTimeData timeData = m_server.EnterpriseRTMsgMgr.GetTimeData(msg.DevicePkey);
@@ -1851,7 +1851,7 @@ namespace jaltaRen.RTServer
             if (timeData != null)
             {
                 string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(dev, timeData, SrvrMsgType.updt_PBX_TIME, s_PBXTimeInterval);
+                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(dev, timeData, SrvrMsgType.PBXTime, s_PBXTimeInterval);
 
                 if (msg.IsPersistent)
                 {
@@ -1862,7 +1862,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1874,7 +1874,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddConcurrentAgentsMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Device dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             var concurrentAgentsData = m_server.ObjectLinkerMgr.StatisticManager.ConcurrentAgentData;
@@ -1893,7 +1893,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -1905,7 +1905,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddStreamStatsMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             // The same pkey can be used for in, out and general monitors.
             MediaServer media = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as MediaServer;
@@ -1915,9 +1915,9 @@ namespace jaltaRen.RTServer
                 {
                     RTServerReturnCode inRetCode = AddStreamStatsMonitor(msg, StreamType.stType_IN);
                     RTServerReturnCode outRetCode = AddStreamStatsMonitor(msg, StreamType.stType_OUT);
-                    if (inRetCode == RTServerReturnCode.RTSERVER_OK && outRetCode == RTServerReturnCode.RTSERVER_OK)
+                    if (inRetCode == RTServerReturnCode.Success && outRetCode == RTServerReturnCode.Success)
                     {
-                        retCode = RTServerReturnCode.RTSERVER_OK;
+                        retCode = RTServerReturnCode.Success;
                     }
                 }
                 else if (MediaTypeHelper.IsExchangeMedia(media.NodeType))
@@ -1938,7 +1938,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddStreamStatsMonitor(MonitorMsg msg, StreamType streamType)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
             MediaServer dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as MediaServer;
             if (dev != null)
             {
@@ -1956,7 +1956,7 @@ namespace jaltaRen.RTServer
                     {
                         SendMsg(m_messagePool.GetMonitorMessage(monitor));
                     }
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
 
@@ -1965,7 +1965,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddAlarmMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             MediaServer media = null;
             IAlarmData alarm = null;
@@ -1991,7 +1991,7 @@ namespace jaltaRen.RTServer
             if (alarm != null)
             {
                 string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(media, alarm, SrvrMsgType.updt_ALARM);
+                var monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(media, alarm, SrvrMsgType.Alarm);
 
                 if (msg.IsPersistent)
                 {
@@ -2002,7 +2002,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else if (media != null)
             {
@@ -2020,7 +2020,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddVisualQueueMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Device dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             if (dev != null)
@@ -2059,7 +2059,7 @@ namespace jaltaRen.RTServer
                 {
                     m_monitors[key] = monitor;
                 }
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -2092,7 +2092,7 @@ namespace jaltaRen.RTServer
                 AddToIgnoreList(msg);
             }
 
-            return RTServerReturnCode.RTSERVER_OK;
+            return RTServerReturnCode.Success;
         }
 
         protected RTServerReturnCode AddCallbackGlobal(MonitorMsg msg)
@@ -2105,22 +2105,22 @@ namespace jaltaRen.RTServer
                 m_monitors[key] = monitor;
             }
 
-            return RTServerReturnCode.RTSERVER_OK;
+            return RTServerReturnCode.Success;
         }
 
         protected RTServerReturnCode HandlePresenceMonitor(MonitorMsg msg)
         {
             switch (msg.ActionType)
             {
-                case MonitorActionTypes.mnactn_ADD: return AddPresenceMonitor(msg);
+                case MonitorActionTypes.Add: return AddPresenceMonitor(msg);
                 case MonitorActionTypes.mnactn_CANCEL: return RemoveMonitor(msg);
-                default: return RTServerReturnCode.RTSERVER_ERROR;
+                default: return RTServerReturnCode.Failure;
             }
         }
 
         protected RTServerReturnCode AddPresenceMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             var dev = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey);
             IData pData = null; IList<PresenceDataItem> existingPresence = null;
@@ -2147,7 +2147,7 @@ namespace jaltaRen.RTServer
                         m_monitors[key] = monitor;
                     }
 
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
             else
@@ -2160,7 +2160,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddEmployeeAdherenceMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             StatisticsEmployee employee = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as StatisticsEmployee;
             if (employee != null)
@@ -2171,7 +2171,7 @@ namespace jaltaRen.RTServer
                     return retCode;
                 }
                 string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                SrvrMonitor monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(employee, employee.EmployeeAdherence, SrvrMsgType.updt_EMPLOYEE_ADHERENCE);
+                SrvrMonitor monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(employee, employee.EmployeeAdherence, SrvrMsgType.EmployeeAdherence);
 
                 if (msg.IsPersistent)
                 {
@@ -2181,7 +2181,7 @@ namespace jaltaRen.RTServer
                 {
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -2193,7 +2193,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddActualEventAdherenceMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             StatisticsEmployee employee = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as StatisticsEmployee;
             if (employee != null)
@@ -2209,7 +2209,7 @@ namespace jaltaRen.RTServer
                 {
                     SendMsg(new SrvrStatMsg(SrvrMsgType.rslt_ACTUAL_EVENT_ADHERENCE, new ActualEventAdherenceSnapShotData(msg.DevicePkey, employee.ActualEventAdherence.SnapShot)));
                 }
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -2221,7 +2221,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddOutOfAdherenceMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             StatisticsEmployee employee = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as StatisticsEmployee;
             if (employee != null)
@@ -2237,7 +2237,7 @@ namespace jaltaRen.RTServer
                 {
                     SendMsg(new SrvrStatMsg(SrvrMsgType.rslt_OUT_OF_ADHERENCE, new OutOfAdherenceSnapShotData(msg.DevicePkey, employee.OutOfAdherence.SnapShot)));
                 }
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -2249,7 +2249,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddAgentInboxMonitor(MonitorMsg msg)
         {
-            var response = RTServerReturnCode.RTSERVER_ERROR;
+            var response = RTServerReturnCode.Failure;
 
             var agent = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Agent;
             if (agent != null)
@@ -2261,7 +2261,7 @@ namespace jaltaRen.RTServer
                 }
 
                 string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                SrvrMonitor monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(agent, agent.Inbox, SrvrMsgType.updt_AGENT_INBOX, TimeSpan.FromSeconds(0));
+                SrvrMonitor monitor = m_monitors.ContainsKey(key) ? m_monitors[key] : new SrvrMonitor(agent, agent.Inbox, SrvrMsgType.AgentInbox, TimeSpan.FromSeconds(0));
 
                 if (agent is VoiceAgent || agent is MCCAgent)
                 {
@@ -2271,7 +2271,7 @@ namespace jaltaRen.RTServer
                     }
                 }
                 var snapShot = new AgentInboxData(agent.PKey, agent.Inbox.Items) { IsSnapshot = true };
-                SrvrStatMsg srvrMsg = new SrvrStatMsg(SrvrMsgType.updt_AGENT_INBOX, snapShot);
+                SrvrStatMsg srvrMsg = new SrvrStatMsg(SrvrMsgType.AgentInbox, snapShot);
                 if (jaltaRen.Framework.Common.Logging.Logger.ShouldLog(Level.Debug))
                 {
                     jaltaRen.Framework.Common.Logging.Logger.Log(Level.Debug, Monitor_Logger.MonitorTrace, "Sending Inbox snapshot for {0} to {1}", snapShot.AgentPkey, this.ClientHandler.IsConnected ? this.ClientHandler.RemoteEndPoint.ToString() : "[Disconnected]");
@@ -2283,7 +2283,7 @@ namespace jaltaRen.RTServer
                     m_monitors[key] = monitor;
                 }
 
-                return RTServerReturnCode.RTSERVER_OK;
+                return RTServerReturnCode.Success;
             }
 
             AddToIgnoreList(msg);
@@ -2292,7 +2292,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode AddEmployeeShiftDayMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             Employee employee = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as Employee;
             if (employee != null)
@@ -2314,7 +2314,7 @@ namespace jaltaRen.RTServer
                     SendMsg(m_messagePool.GetMonitorMessage(monitor));
                 }
 
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
             else
             {
@@ -2326,7 +2326,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode RemoveMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
             if (m_monitors.ContainsKey(key))
@@ -2340,7 +2340,7 @@ namespace jaltaRen.RTServer
                 {
                     m_PendingMonitors.Remove(key);
                 }
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
 
             return retCode;
@@ -2352,23 +2352,23 @@ namespace jaltaRen.RTServer
             RTServerReturnCode outCode = RemoveStreamStatsMonitor(msg, StreamType.stType_OUT);
             RTServerReturnCode staticStatsCode = RemoveStreamStatsMonitor(msg, StreamType.stType_NOTVALID);
 
-            if (inCode != RTServerReturnCode.RTSERVER_OK ||
-                outCode != RTServerReturnCode.RTSERVER_OK)
+            if (inCode != RTServerReturnCode.Success ||
+                outCode != RTServerReturnCode.Success)
             {
-                return RTServerReturnCode.RTSERVER_ERROR;
+                return RTServerReturnCode.Failure;
             }
 
-            return RTServerReturnCode.RTSERVER_OK;
+            return RTServerReturnCode.Success;
         }
 
         protected RTServerReturnCode RemoveStreamStatsMonitor(MonitorMsg msg, StreamType streamType)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
             string key = MakeMonitorKey(msg.MonitorType, msg.DevicePkey, streamType);
             if (m_monitors.ContainsKey(key))
             {
                 m_monitors.Remove(key);
-                retCode = RTServerReturnCode.RTSERVER_OK;
+                retCode = RTServerReturnCode.Success;
             }
 
             return retCode;
@@ -2376,7 +2376,7 @@ namespace jaltaRen.RTServer
 
         protected RTServerReturnCode RemoveByPeriodMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode retCode = RTServerReturnCode.RTSERVER_ERROR;
+            RTServerReturnCode retCode = RTServerReturnCode.Failure;
 
             for (int i = 0; i != 96; ++i)
             {
@@ -2385,7 +2385,7 @@ namespace jaltaRen.RTServer
                 if (m_monitors.ContainsKey(key))
                 {
                     m_monitors.Remove(key);
-                    retCode = RTServerReturnCode.RTSERVER_OK;
+                    retCode = RTServerReturnCode.Success;
                 }
             }
 
@@ -2522,7 +2522,7 @@ namespace jaltaRen.RTServer
                             monitor.Type == SrvrMsgType.rslt_PRESENCE_AGENT ||
                             monitor.Type == SrvrMsgType.updt_ACTUAL_EVENT_ADHERENCE ||
                             monitor.Type == SrvrMsgType.updt_OUT_OF_ADHERENCE ||
-                            monitor.Type == SrvrMsgType.updt_AGENT_INBOX ||
+                            monitor.Type == SrvrMsgType.AgentInbox ||
                             monitor.Type == SrvrMsgType.updt_IVR_STATE ||
                                 monitor.Type == SrvrMsgType.updt_CONCURRENT_AGENTS
                             ) && monitor.IsDirty(now))
@@ -2532,7 +2532,7 @@ namespace jaltaRen.RTServer
                         {
                             try
                             {
-                                if (monitor.Type != SrvrMsgType.updt_PBX_TIME && jaltaRen.Framework.Common.Logging.Logger.ShouldLog(Level.Debug))
+                                if (monitor.Type != SrvrMsgType.PBXTime && jaltaRen.Framework.Common.Logging.Logger.ShouldLog(Level.Debug))
                                 {
                                     jaltaRen.Framework.Common.Logging.Logger.Log(Level.Debug, Monitor_Logger.MonitorTrace, "Sending Monitor.  Client Endpoint {0}; Monitor Type {1}",
                                         (this.ClientHandler.IsConnected ? this.ClientHandler.RemoteEndPoint.ToString() : "[Disconnected]"), monitor.Type);
@@ -2627,7 +2627,7 @@ namespace jaltaRen.RTServer
         {
             if (!m_bLoggedIn)
             {
-                throw new EnterpriseRTMsgException(RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.RTSERVER_ERROR_NOT_LOGGED_IN,
+                throw new EnterpriseRTMsgException(RealtimeRCType.RTSERVER_DEVICECTRL, (int)RTServerReturnCode.LoginClientNotLoggedIn,
                     string.Format("Client {0} is not logged in", m_connDesc));
             }
         }

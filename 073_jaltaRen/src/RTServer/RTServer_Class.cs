@@ -1133,6 +1133,21 @@ namespace jaltaRen.RTServer
             this.WaitOnTemporaryStats(m_objLinkerMgr.StatisticManager);
         }
 
+        /// <summary>
+        /// Ends the cycle that WaitOnTemporaryStats began: each employee's out-of-adherence delta
+        /// is reset, which lets its delta writes run again.
+        /// </summary>
+        protected void ResetTemporaryStats(StatisticMgr deviceMgr)
+        {
+            if (deviceMgr == null)
+                return;
+
+            foreach (Employee employee in deviceMgr.Employees.Values)
+            {
+                employee.ResetOutOfAdherence();
+            }
+        }
+
         protected void WaitOnTemporaryStats(StatisticMgr deviceMgr)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -1313,7 +1328,7 @@ namespace jaltaRen.RTServer
                 {
                     // More granular approach to account for a MCC thick client not shutting down from Ignite and remaining available for the customer call.
                     // Ignite user names are non-unique
-                    if (client.ClientType == ClientType.IgniteProd)
+                    if (client.ClientType == ClientType.eIgnite)
                     {
                         var needsLogout = false;
                         // Matches on LoginUserName with ordinal, case-sensitive Equals.

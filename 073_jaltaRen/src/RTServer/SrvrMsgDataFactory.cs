@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Text;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Enums;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
@@ -24,10 +23,9 @@ using Device = jaltaRen.BAL.DataAnalysis.Devices.Device;
 using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
 using Extn = jaltaRen.BAL.DataAnalysis.Devices.Extn;
 using ExtensionStateData = jaltaRen.Realtime.ExtensionStateData;
-using ExtensionData = jaltaRen.Realtime.ExtensionData;
 using PresenceData = jaltaRen.Realtime.PresenceData;
 using PresenceDataItem = jaltaRen.Realtime.PresenceDataItem;
-using QueueData = jaltaRen.Realtime.QueueData;
+using QueueNowData = jaltaRen.Realtime.QueueNowData;
 using QueueTotalsData = jaltaRen.Realtime.QueueTotalsData;
 using jaltaRen.BAL.DataAnalysis.ConcurrentAgents;
 using jaltaRen.Realtime;
@@ -614,7 +612,7 @@ namespace jaltaRen.RTServer
             }
 
             if (qData.Device is Extn && !((Extn)qData.Device).IsCosted &&
-                !BALExtensions.IsVWM(((Extn)qData.Device).ExtensionType))
+                !jaltaRen.BAL.DataAnalysis.Devices.BALExtensions.IsVWM(((Extn)qData.Device).ExtensionType))
             {
                 return;
             }

@@ -84,6 +84,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		Unavailable,
 		Bridged,
 		Idle = 38,
+		AGTCancelled = 39,
+		AGTTransferTo = 40,
+		CXCCancelled = 41,
+		Conversation_Delivered = 42,
 	}
 
 	public enum CallEventDeviceState
@@ -119,5 +123,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
 		//Conference
 		CallParticipants,
+		CallID = 14,
+		CurrentQueuePkey = 15,
+		CurrentWorkStation = 16,
+		LastAccountCodeSet = 17,
+		QueueId = 18,
+		TimeAgentEstablished = 19,
+		TimeLastAcctCodeSet = 20,
+		UccxCorrelationId = 21,
 	}
 }

@@ -4,7 +4,12 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
 	{
 		ByPeriod,
 		Trace,
-		LifeCycle
+		LifeCycle,
+		BusinessReporterTrace = 3,
+		LifeCycleTrace = 4,
+		RealTime = 5,
+		RealTimeFiling = 6,
+		TraceFiling = 7,
 	}
 
 	/// <summary>

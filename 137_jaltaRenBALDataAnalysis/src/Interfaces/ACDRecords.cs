@@ -104,7 +104,23 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
 		AgentInbox = 41,
 		EmployeeShiftDayTotals = 42,
 		IVRSate = 43,
-		ConcurrentAgentsDataType = 44
+		ConcurrentAgentsDataType = 44,
+		AgentGrpTotal = 45,
+		AgentPresenceData = 46,
+		Alarm = 47,
+		ConcurrentAgentData = 48,
+		EmployeeActualEventAdherence = 49,
+		EmployeeOutOfAdherence = 50,
+		EmployeePlannedAdherence = 51,
+		EmployeeShiftDay = 52,
+		IVQDelta = 53,
+		IVRCallRouting = 54,
+		MultipleCentralizedFaxInbox = 55,
+		QueueByPeriodStats = 56,
+		QueueGroupByPeriodStats = 57,
+		QueueTotals = 58,
+		RTDBStats = 59,
+		StatsQueueNowDetail = 60,
 	}
 
 	

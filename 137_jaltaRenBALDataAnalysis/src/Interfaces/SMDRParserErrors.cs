@@ -14,5 +14,6 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         /// <summary>
         /// The names the unit tests read for a parsed record.
         /// </summary>
+        SeqNotACall = 6,
     }
 }

@@ -39,7 +39,7 @@ namespace jaltaRen.SuperAuditorRTServer
         public SuperAuditorClientProxy(SuperAuditorServer server, ServerMessagePool messagePool, ClientHandler clientSocket)
             : base(server, messagePool, clientSocket)
         {
-            m_clientType = ClientType.SuperAuditor;
+            m_clientType = ClientType.eSuperAuditor;
 
             CreateAuditorSession();
 
@@ -179,7 +179,7 @@ namespace jaltaRen.SuperAuditorRTServer
         {
             // Only logins that declare the auditor client type are accepted on this proxy; others
             // are dropped without a reply.
-            if (msg.ClientType == ClientType.SuperAuditor)
+            if (msg.ClientType == ClientType.eSuperAuditor)
                 OnLogin(msg);
         }
 
@@ -207,14 +207,14 @@ namespace jaltaRen.SuperAuditorRTServer
         /// </summary>
         protected RTServerReturnCode AddSAPBXTimeMonitor(MonitorMsg msg)
         {
-            RTServerReturnCode ret = RTServerReturnCode.Error;
+            RTServerReturnCode ret = RTServerReturnCode.Failure;
             try
             {
                 IStatisticsMedia mgtMediaServer = DeviceMgrAccessors.GetDeviceByPkey(msg.DevicePkey) as IStatisticsMedia;
                 if (mgtMediaServer != null)
                 {
                     String mKey = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
-                    SrvrMonitor srvrmonitor = m_monitors.ContainsKey(mKey) ? m_monitors[mKey] : new SrvrMonitor(mgtMediaServer as Device, mgtMediaServer.TimeData, SrvrMsgType.PbxTime);
+                    SrvrMonitor srvrmonitor = m_monitors.ContainsKey(mKey) ? m_monitors[mKey] : new SrvrMonitor(mgtMediaServer as Device, mgtMediaServer.TimeData, SrvrMsgType.PBXTime);
                     if (msg.IsPersistent)
                         m_monitors.Add(mKey, srvrmonitor);
                     else
@@ -261,7 +261,7 @@ namespace jaltaRen.SuperAuditorRTServer
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
-                ret = RTServerReturnCode.Error;
+                ret = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -288,7 +288,7 @@ namespace jaltaRen.SuperAuditorRTServer
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
-                ret = RTServerReturnCode.Error;
+                ret = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -321,7 +321,7 @@ namespace jaltaRen.SuperAuditorRTServer
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
-                ret = RTServerReturnCode.Error;
+                ret = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -343,7 +343,7 @@ namespace jaltaRen.SuperAuditorRTServer
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
-                ret = RTServerReturnCode.Error;
+                ret = RTServerReturnCode.Failure;
             }
             finally
             {
@@ -365,7 +365,7 @@ namespace jaltaRen.SuperAuditorRTServer
             catch (Exception ex)
             {
                 Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
-                ret = RTServerReturnCode.Error;
+                ret = RTServerReturnCode.Failure;
             }
             finally
             {

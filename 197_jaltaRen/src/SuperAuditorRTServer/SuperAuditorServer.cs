@@ -34,7 +34,7 @@ namespace jaltaRen.SuperAuditorRTServer
         protected override void RemoveClient(ClientHandler clientSocket)
         {
             RTClientProxy clientProxy = GetClient(clientSocket.Handle);
-            if (clientProxy != null && clientProxy.ClientType == ClientType.SuperAuditor)
+            if (clientProxy != null && clientProxy.ClientType == ClientType.eSuperAuditor)
             {
                 SuperAuditorClientProxy saClientProxy = clientProxy as SuperAuditorClientProxy;
                 SuperAuditorMgr.GetInstance().RemoveStaleSession(saClientProxy.Session);

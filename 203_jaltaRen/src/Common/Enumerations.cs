@@ -219,6 +219,18 @@ namespace jaltaRen.Common
     }
     
 
+    /// <summary>
+    /// What a callback request came from: a client's request, an early (in-queue) offer, a requeue,
+    /// or the server's voice-mail (VWM) callback on abandon. Stored as a byte in the request's Type.
+    /// </summary>
+    public enum CallbackRequestType : byte
+    {
+        Client = 0,
+        Early = 1,
+        Requeue = 2,
+        VWM = 3,
+    }
+
     public enum CallbackRequestPriority
     {
         /// <summary>
@@ -230,6 +242,7 @@ namespace jaltaRen.Common
         LOW = 10,
         // the routing service's level for abandoned-call callbacks, between HIGH and NORMAL
         Two = 2,
+        GreaterThanThirtyMins = 11,
     }
 
     public enum CallbackRequestStatus
@@ -342,6 +355,7 @@ namespace jaltaRen.Common
         AgentUnavailable = 159,
         ClickCallback = 160,
         Failed = 161,
+        AbandonedCall = 162,
     }
 
 
@@ -414,6 +428,10 @@ namespace jaltaRen.Common
         SilentCoach = 15,
         SpyOnly = 16,
         SpySendFull = 17,
+        AnnounceOnly = 18,
+        Conference = 19,
+        Record = 20,
+        Stop = 21,
     }
 
 

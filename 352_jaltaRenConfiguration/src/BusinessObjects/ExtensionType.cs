@@ -104,5 +104,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     route = 97,
     standard = 98,
     usr = 99,
+    ExtnTypeVWM = 100,
   }
 }

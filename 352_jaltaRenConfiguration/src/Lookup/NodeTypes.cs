@@ -304,5 +304,8 @@ namespace jaltaRen.Lookup
         virtualmitel = 397,
         Media_Server_MCC = 398,
         Media_Server_AOCS = 399,
+        CallatorServer = 400,
+        Mitai = 401,
+        eAvaya_Agent = 402,
     }
 }

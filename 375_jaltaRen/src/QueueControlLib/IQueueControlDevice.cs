@@ -72,7 +72,9 @@ namespace jaltaRen.QueueControlLib
 		/// <summary>
 		/// Remove device sate as DND (non-Unavailable)
 		/// </summary>
-		RemoveDnd = 1
+		RemoveDnd = 1,
+		RemDNDReceived = 2,
+		SetDNDReceived = 3,
 	}
 
 }

@@ -16,7 +16,9 @@ namespace jaltaRen.QueueControlLib
             MITAI_CODE,
             FAIL_MEDIA_DOWN,
             FAIL_ENTERPRISE_DOWN,
-            FAIL_COLLECTOR_DOWN
+            FAIL_COLLECTOR_DOWN,
+            OP_FAIL = 4,
+            OP_SUCCESS = 5,
         };
 
         int m_nOperationID;

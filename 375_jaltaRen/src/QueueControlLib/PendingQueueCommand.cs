@@ -168,7 +168,7 @@ namespace jaltaRen.QueueControlLib
                     case OperationReturnMessage.OP_RETURN_CODE.MITAI_CODE:
                         switch (message.MiTAICode)
                         {
-                            case MITAI_RETURN_CODE.MITAI_RETURN_CODE_SUCCESS:
+                            case MITAI_RETURN_CODE.SX_OK:
                                 // Record the time of the response, which is used to determine confirmation time out
                                 ResponseReceived = GetCurrentTime();
                                 // A queue state event that arrived before the response has already

@@ -120,7 +120,8 @@ namespace jaltaRen.QueueControlLib
 			STOPPING,
 			PAUSED,
 			STARTING,
-			RUNNING
+			RUNNING,
+			WAITING_TO_START = 5,
 		}
 
 		public virtual bool StartQueueControl()

@@ -94,6 +94,7 @@ namespace jaltaRen.CallControl.Events
 		RemoteConnCleared = 396,
 		SERVICE = 397,
 		CallCancelled = 398,
+		NORMAL = 399,
 	}
 
 	public enum CallConferenceFeatureCause
@@ -195,6 +196,7 @@ namespace jaltaRen.CallControl.Events
 		Supervisory = 107,
 		LayoutCompleted = 108,
 		Nightchg = 109,
+		ANSWERED_FROM_RINGING = 110,
 	}
 
 	public enum CallFailedCause
@@ -533,6 +535,8 @@ namespace jaltaRen.CallControl.Events
 		OutOfService = 32,
 		Queued = 33,
 		Unavailable = 34,
+		CALL_CLEARED = 35,
+		CALL_ESTABLISHED = 36,
 	}
 
 	/// <summary>
@@ -1093,6 +1097,14 @@ namespace jaltaRen.CallControl.Events
         Routing = 33,
         ServerRouterRestart = 34,
         TimedOut = 35,
+		AgentOff = 36,
+		AgentOn = 37,
+		CallbackOn = 38,
+		ConnectionDrop = 39,
+		Forward = 40,
+		Keepalive = 41,
+		Resubscribe = 42,
+		Transfer = 43,
 	}
 
 	public enum InServiceCause
@@ -1176,6 +1188,22 @@ namespace jaltaRen.CallControl.Events
         SecondLegClearedByUserDisconnectFirstLeg = 59,
         Transferred = 60,
         CloudLinkSessionEnded = 61,
+		Bumped = 62,
+		Connected = 63,
+		Failure = 64,
+		Forwarded = 65,
+		ManualRedirect = 66,
+		NotifyFalse = 67,
+		Parked = 68,
+		Removed = 69,
+		ResumeTalking = 70,
+		Stolen = 71,
+		Suspended = 72,
+		TagAsJunk = 73,
+		TakeoverAccepted = 74,
+		TakeoverOffer = 75,
+		TakeoverRejected = 76,
+		Talking = 77,
 	}
 
 	public enum OutServiceCause
@@ -1251,7 +1279,41 @@ namespace jaltaRen.CallControl.Events
 		Abandoned = 26,
 		Queued = 27,
 		ConversationNotFound = 28,
-        Synchronization = 29
+        Synchronization = 29,
+		Completed = 30,
+		Connected = 31,
+		Deleted = 32,
+		Disconnected = 33,
+		HandledByOtherDevice = 34,
+		Inactive = 35,
+		MailReadCompleted = 36,
+		MediaCleared = 37,
+		MediaConnected = 38,
+		NotFound = 39,
+		PFNode_HandledStatus_CallIdle = 40,
+		PFNode_HandledStatus_CallOffering = 41,
+		Pycco = 42,
+		PycoA = 43,
+		QueueAgentOff = 44,
+		QueueAgentOn = 45,
+		QueueBumped = 46,
+		QueueDetailTransfer = 47,
+		QueueKeepAlive = 48,
+		QueueResubscribe = 49,
+		QueueStolen = 50,
+		QueueTakeoverRequestAccepted = 51,
+		QueueTakeoverRequestOffered = 52,
+		QueueTakeoverRequestRejected = 53,
+		QueueTransfer = 54,
+		QueueWakeUpRequest = 55,
+		QueueWakeUpRequestFail = 56,
+		QueueWakeUpRequestSuccess = 57,
+		Requeued = 58,
+		Success = 59,
+		Suspended = 60,
+		Terminated = 61,
+		Unassigned = 62,
+		WorkDeleted = 63,
     }
 
 	/// <summary>

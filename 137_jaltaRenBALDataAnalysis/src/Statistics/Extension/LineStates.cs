@@ -21,5 +21,6 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         Initial = 12,
         NotKnown = 13,
         Not_Monitored = 14,
+        Dialing = 15,
     }
 }

@@ -8,8 +8,9 @@ namespace Elderix.Routing.Common.Reporting.Data
     public enum HPiQState
     {
         Idle = 0,
-        Busy = 1
+        Busy = 1,
 
+        On_Hook = 2,
     }
     /// <summary>
     /// Explicit values; Remove is 1.
@@ -19,6 +20,8 @@ namespace Elderix.Routing.Common.Reporting.Data
         Update = 0,
         Remove = 1,
         AddRemove = 2,
+        AddOrUpdatePort = 3,
+        RemovePort = 4,
     }
 
 }

@@ -92,9 +92,9 @@ namespace jaltaRen.Services.SuperAuditor
             { }
             //Log error
             if (threadExc != null)
-                Logger.Log((Level)ExtendedLevel.Fatal, "UNHANDLED EXCEPTION {0}", threadExc);
+                Logger.Log(Level.Fatal, "UNHANDLED EXCEPTION {0}", threadExc);
             else
-                Logger.Log((Level)ExtendedLevel.Fatal, "UNHANDLED EXCEPTION - Unexpected ExceptionObject type");
+                Logger.Log(Level.Fatal, "UNHANDLED EXCEPTION - Unexpected ExceptionObject type");
             
             if(!m_bStopped)
                 KillViaWatchDog();

@@ -230,6 +230,11 @@ namespace jaltaRen.Net.Sockets
 		}
 		#endregion
 
+		/// <summary>
+		/// Occurs when the thread that manages the clients' send work ends with an error
+		/// </summary>
+		public event EventHandler ClientManagerCrashed;
+
         #endregion
         #region Constru
         static Server()
@@ -356,6 +361,7 @@ namespace jaltaRen.Net.Sockets
                     {
                         // Start ThreadPoolDistributedWorker Based Client Manager.
                         m_workerBasedClientManager = new WorkerBasedClientManager(m_socket.LocalEndPoint.ToString());
+                        m_workerBasedClientManager.Crashed += (sender, args) => ClientManagerCrashed?.Invoke(this, args);
                         m_workerBasedClientManager.Start();
                     }
 

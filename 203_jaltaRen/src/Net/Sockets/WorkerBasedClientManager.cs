@@ -15,6 +15,8 @@ namespace jaltaRen.Net.Sockets
         ConcurrentQueue<Tuple<WaitHandle, RegistrationOnServer>> m_registrationList;
         AutoResetEvent m_registrationListUpdatedEvent;
 
+        public event EventHandler Crashed;
+
         public WorkerBasedClientManager(String LocalEndPoint)
         {
             this.m_threadPool = new jaltaRen.Threading.ThreadPool(jaltaRen.Framework.Common.Properties.Settings.Default.ThreadPoolMin,
@@ -62,6 +64,19 @@ namespace jaltaRen.Net.Sockets
         }
 
         private void ManagementThread(object obj)
+        {
+            try
+            {
+                ManageClientHandlers();
+            }
+            catch (Exception e)
+            {
+                Logger.Log(Level.Error, "ClientHandler management thread crashed: {0}", e);
+                Crashed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void ManageClientHandlers()
         {
             List<WaitHandle> regList = new List<WaitHandle>();
             Dictionary<WaitHandle, WaitHandle> workItemTracker = new Dictionary<WaitHandle, WaitHandle>();

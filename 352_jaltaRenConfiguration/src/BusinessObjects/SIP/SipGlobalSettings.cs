@@ -69,5 +69,13 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         ShoretelCtmMs = 42,
         ShoretelMs = 43,
         AlcatelAdvancedACD = 44,
+        AWS = 45,
+        Aura = 46,
+        Elderix3300ICP = 47,
+        Elderix5000 = 48,
+        Elderix5000CP = 49,
+        Elderix5000GA = 50,
+        SIPFlow = 51,
+        SIPFlowV5 = 52,
     }
 }

@@ -15,7 +15,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.Server.Messaging;
 
@@ -373,8 +373,8 @@ namespace jaltaRen.Services.EnterpriseServer
                         }
                         else if (record.EventType == EventType.OriginatorStatusChanged && record.DeviceState == DeviceState.InService)
                         {
-                            string agentId = record.GetDeviceIdByType(DeviceType.AcdGroup).Id;
-                            Agent agent = record.GetDeviceByType(DeviceType.AcdGroup) as Agent;
+                            string agentId = record.GetDeviceIdByType(DeviceType.ACDGroup).Id;
+                            Agent agent = record.GetDeviceByType(DeviceType.ACDGroup) as Agent;
                             if (agent != null)
                             {
                                 affectedEmployee = agent.Employee;

@@ -38,6 +38,7 @@ using jaltaRen.RTStream;
 using jaltaRen.Services.EnterpriseServer.MCC;
 using jaltaRen.Services.EnterpriseServer.Offboard;
 using jaltaRen.Server.Messaging;
+using Employee = jaltaRen.BAL.DataAnalysis.Devices.Employee;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

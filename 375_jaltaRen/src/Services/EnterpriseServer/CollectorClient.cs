@@ -117,7 +117,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
                     //in the event we were still in comm failure mode, let's clear it
                     node.ResetAlarms(); //So we can reset the UI paging alarms, so we are sure the monitor collector services flag is updated
-                    node.UpdateAlarms(AlarmTypes.CommFailureToCollectorService, false); //So the onboard collector service is always in sync with the server
+                    node.UpdateAlarms(AlarmTypes.NodeOffline, false); //So the onboard collector service is always in sync with the server
                 }
                 m_nodes.Add(nodeId);
                 mEnterpriseServer.CollectorServer.DumpState();
@@ -137,7 +137,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
                     //Let's clear it and post the alarm court of failed communication
                     node.ResetAlarms(); //So we can reset the UI paging alarms, so we are sure the monitor collector services flag is updated
-                    node.UpdateAlarms(AlarmTypes.CommFailureToCollectorService, true); //So the onboard collector service is always in sync with the server
+                    node.UpdateAlarms(AlarmTypes.NodeOffline, true); //So the onboard collector service is always in sync with the server
 
                     node.StopFiling();
                 }
@@ -304,8 +304,8 @@ namespace jaltaRen.Services.EnterpriseServer
 
                     // Clear any comms alarms
                     Node node = mEnterpriseServer.GetNode(msg.Node);
-                    if (node != null && node.Alarms.IsSet(AlarmTypes.CommFailureToCollectorService))
-                        node.UpdateAlarms(AlarmTypes.CommFailureToCollectorService, false);
+                    if (node != null && node.Alarms.IsSet(AlarmTypes.NodeOffline))
+                        node.UpdateAlarms(AlarmTypes.NodeOffline, false);
                 }
             }
 

@@ -7,7 +7,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using jaltaRen.Net.Sockets;
 using jaltaRen.RTStream;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using System;
 
 namespace jaltaRen.Services.EnterpriseServer
@@ -304,7 +304,7 @@ namespace jaltaRen.Services.EnterpriseServer
             // OnNewRecordReceived.
             if (node.Type == NodeTypes.PLATFORMGATEWAY && !msg.Record.StartsWith("INFO"))
             {
-                // Send the XML as a recordClick to Elderix.PlatformGateway for record construction
+                // Send the XML as a recordClick to global::Elderix.PlatformGateway for record construction
                 var conversationEvent = ConversationEvent.MakeConversationEvent(msg.Record);
                 // If the event can't be built or there is no gateway connection, the record is
                 // dropped silently but still not passed to the node.
@@ -361,7 +361,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
             if (node.Type == NodeTypes.PLATFORMGATEWAY && !msg.Record.StartsWith("INFO"))
             {
-                // Send the XML as a recordClick to Elderix.PlatformGateway for record construction
+                // Send the XML as a recordClick to global::Elderix.PlatformGateway for record construction
                 var conversationEvent = ConversationEvent.MakeConversationEvent(msg.Record);
                 if (conversationEvent != null && mEnterpriseServer.NodeMgr.AgnConnection != null)
                 {

@@ -3,7 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.RTStream;
 
@@ -76,7 +76,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         // later on the writer thread, so a true result means queued, not on disk.
                         mEventsToWrite.Enqueue(new StrongBox<string>(record.ToJson()));
                         valid = true;
-                        m_node.UpdateAlarms(AlarmTypes.OCX, false);
+                        m_node.UpdateAlarms(AlarmTypes.DataFilingIOError, false);
                     }
                     else
                     {
@@ -86,7 +86,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (IOException e)
             {
-                m_node.UpdateAlarms(AlarmTypes.OCX, true);
+                m_node.UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, new Token(typeof(ConversationEventFiler)), e.ToString());
                 m_currentWriter = null;
             }

@@ -142,12 +142,12 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 // A host is created only for the net.tcp standard binding; any other setting
                 // leaves the list empty, so nothing is opened.
-                if (Settings.Default.WCFInqueueEndPointBindings == WCFBinding.WCFNetTcpStandardBinding)
+                if (Settings.Default.WCFInqueueEndPointBindings == WCFBinding.NetTcpBinding)
                 {
                     ServiceHost DataStandardHost = ServiceHostHelper.CreateService<global::Elderix.Routing.Common.Reporting.Data.IInqueueDataService,
                                                                                    InqueueDataServer>(
                                                        new[] { mtcInqueueStandardBaseAddress },
-                                                       WCFBinding.WCFNetTcpStandardBinding, true);
+                                                       WCFBinding.NetTcpBinding, true);
                     // The server reference is set statically on the service type so that instances
                     // WCF creates can reach it.
                     InqueueDataServer.EnterpriseServer = EnterpriseServer;

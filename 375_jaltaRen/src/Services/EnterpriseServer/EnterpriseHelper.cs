@@ -42,6 +42,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Interfaces;
+using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 
 namespace jaltaRen.Services.EnterpriseServer
 {
@@ -1068,7 +1069,7 @@ namespace jaltaRen.Services.EnterpriseServer
 				mEnterpriseServer.NeedToLoadAfterAsyncYourSiteLoad = true;
 
 				stopwatch.Restart();
-				GlobalStats.StatisticGlobal.ForceLoad();
+				StatisticGlobal.ForceLoad();
 				Logger.Log(Level.Info, "ForceLoad took {0}", stopwatch.Elapsed);
 
 				AuditMediaServerAlarms();

@@ -275,7 +275,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 return;
             }
 
-            HandleOffboardCallMessageInfo(Elderix.PlatformGateway.Messaging.EventType.OffboardCallAnnotationRecorded, msg.Media, msg.ExtnReporting, msg.GlobalCallID, "CallAnnotation", msg.Annotation);
+            HandleOffboardCallMessageInfo(global::Elderix.PlatformGateway.Messaging.EventType.OffboardCallAnnotationRecorded, msg.Media, msg.ExtnReporting, msg.GlobalCallID, "CallAnnotation", msg.Annotation);
         }
 
         public void OnClearAlarm(ClearAlarmMsg msg)
@@ -303,7 +303,7 @@ namespace jaltaRen.Services.EnterpriseServer
             Node node = mEnterpriseServer.GetNode((int)msg.Node);
             if (node != null)
             {
-                StreamTypes streamType = msg.StreamType;
+                StreamTypes streamType = (StreamTypes)msg.StreamType;
                 // The local data link is reset for every node type. The collector is told only for
                 // voice and offboard nodes.
                 node.ResetDataLink(streamType);
@@ -354,7 +354,7 @@ namespace jaltaRen.Services.EnterpriseServer
             Node theNode = mEnterpriseServer.GetNode(node);
             if (theNode != null)
             {
-                stats = theNode.GetStreamStats(streamType);
+                stats = theNode.GetStreamStats((StreamTypes)streamType);
             }
             return stats;
         }

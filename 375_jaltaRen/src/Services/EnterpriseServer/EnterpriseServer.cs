@@ -56,7 +56,7 @@ using jaltaRen.Monitoring.Client.ServiceMonitoring.Messages;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Registry;
 
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using System.Threading.Tasks;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 
@@ -562,8 +562,8 @@ namespace jaltaRen.Services.EnterpriseServer
                 if (m_BALStateMachine.StartMSMQ())
                 {
                     m_enterpriseHelper.DtLastTimeMsmqStopped = DateTime.MinValue; // clear DtLastTimeMsmqStopped if we start the thread
-                    m_enterpriseHelper.UpdateAlarms(AlarmTypes.Backup, false); //clears the alarm
-                    Logger.Log(new Token(typeof(EnterpriseHelper)), Level.Info, "Cleared alarm {0}", AlarmTypes.Backup);
+                    m_enterpriseHelper.UpdateAlarms(AlarmTypes.MSMQError, false); //clears the alarm
+                    Logger.Log(new Token(typeof(EnterpriseHelper)), Level.Info, "Cleared alarm {0}", AlarmTypes.MSMQError);
                 }
             }
             else
@@ -1132,7 +1132,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // The host listens on localhost only, at the configured port. A failure to open is
                 // logged, and startup continues without recording control.
                 mRecorderProviderHost = new ServiceHost(new RemoteRecorderController(GetRecorderForMediaServer), serviceAddress);
-                ServiceHostHelper.ConfigureServiceHost<IRemoteRecorderController, RemoteRecorderController>(mRecorderProviderHost, WCFBinding.NetTcp);
+                ServiceHostHelper.ConfigureServiceHost<IRemoteRecorderController, RemoteRecorderController>(mRecorderProviderHost, WCFBinding.NetTcpBinding);
 
                 mRecorderProviderHost.Open();
             }

@@ -7,6 +7,7 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.RTStream;
 using jaltaRen.Services.EnterpriseServer.MCC;
+using jaltaRen.BAL.DataAnalysis;
 
 namespace jaltaRen.Services.EnterpriseServer
 {
@@ -67,7 +68,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (IOException e)
             {
-                m_node.UpdateAlarms(AlarmTypes.OCX, true);
+                m_node.UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
                 m_currentWriter = null;
             }

@@ -30,6 +30,9 @@ using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Server.Messaging.Diagnostics;
 using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
+using LinkedCall = jaltaRen.Server.Messaging.Diagnostics.LinkedCall;
+using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
+using AgentInbox = jaltaRen.Server.Messaging.Diagnostics.AgentInbox;
 
 namespace jaltaRen.Services.EnterpriseServer
 {

@@ -11,7 +11,7 @@ using jaltaRen.Services.EnterpriseServer.RealTime;
 using jaltaRen.Configuration.EnterpriseServices;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using System.Data;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using System.Linq;
 
 namespace jaltaRen.Services.EnterpriseServer
@@ -55,7 +55,7 @@ namespace jaltaRen.Services.EnterpriseServer
         /// </summary>
         public bool IsMiTAI
         {
-            get { return Type == jaltaRen.BAL.NodeTypes.eMitai; }
+            get { return Type == jaltaRen.BAL.NodeTypes.SX2000withMiTAI; }
         }
 
         public bool IsVWM
@@ -415,7 +415,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 UpdateAlarms(collectorAlarm, true);
                 // The check runs on the flags after the update, so a collector report that the ACD
                 // or SMDR link is down resets the ACD filer.
-                if (Alarms.IsSet(AlarmTypes.CollectorACD_Down) || Alarms.IsSet(AlarmTypes.CollectorSMDR_Down))
+                if (Alarms.IsSet(AlarmTypes.ACDLinkDown) || Alarms.IsSet(AlarmTypes.SMDRLinkDown))
                 {
                     // To provide warm restart capability. SMDR and ACD Filers need to restart gracefully after reading Duplexes.
                     RecordFiler filer = GetACDFiler();

@@ -342,12 +342,12 @@ namespace jaltaRen.Services.EnterpriseServer
                 }
                 catch (UnauthorizedAccessException e)
                 {
-                    UpdateAlarms(AlarmTypes.InitWriter, true);
+                    UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                     Logger.Log(Level.Error, "RecordFiler::InitWriter {0}", e);
                 }
                 catch (System.IO.IOException e)
                 {
-                    UpdateAlarms(AlarmTypes.InitWriter, true);
+                    UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                     Logger.Log(Level.Error, "RecordFiler::InitWriter {0}", e);
                 }
                 catch (Exception e)
@@ -413,7 +413,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (Exception e)
             {
-                UpdateAlarms(AlarmTypes.InitWriter, true);
+                UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "RecordFiler::CloseCurrentWriter {0}", e);
             }
             finally

@@ -16,6 +16,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using System.IO;
 using System.Net;
+using jaltaRen.Configuration.EnterpriseServices;
 
 namespace jaltaRen.Services.EnterpriseServer
 {
@@ -277,7 +278,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 UpdateAlarms(collectorAlarm, true);
 
                 //If something happened to the ACD link, we should reset monitoring
-                if (Alarms.IsSet(AlarmTypes.ACDLinkFailure) || Alarms.IsSet(AlarmTypes.COMLinkFailure))
+                if (Alarms.IsSet(AlarmTypes.ACDLinkDown) || Alarms.IsSet(AlarmTypes.SMDRLinkDown))
                 {
                     //Reset monitoring            
                     RecordFiler filer = GetACDFiler();
@@ -764,7 +765,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
         public void HandleACDLicenseLoginAlarm(object sender, AgentLoginLicensedEventArgs e)
         {
-            UpdateAlarms(AlarmTypes.ACDLicenseLoginError, e.LicenseViolation);
+            UpdateAlarms(AlarmTypes.TooManyAgentsLoggedIn, e.LicenseViolation);
         }
 
     }

@@ -45,5 +45,6 @@ namespace jaltaRen.Storage.Common.Models
         FolderName_IngressClosed = 54,
         History = 55,
         InboxSystem = 56,
+        Unresolved = 57,
     }
 }

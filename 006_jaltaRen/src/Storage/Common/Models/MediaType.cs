@@ -24,5 +24,7 @@ namespace jaltaRen.Storage.Common.Models
         Sms = 9,
         Social = 10,
         WebCallback = 11,
+        Facebook = 12,
+        Twitter = 13,
     }
 }

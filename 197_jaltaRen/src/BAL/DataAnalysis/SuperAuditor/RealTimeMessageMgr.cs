@@ -70,7 +70,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
         /// </summary>
         public RTServerReturnCode Authenticate(ClientLoginMsg aLoginMsg)
         {
-            RTServerReturnCode result = RTServerReturnCode.Ok;
+            RTServerReturnCode result = RTServerReturnCode.Success;
 
             // If we find that the user name is not in our employee block then we return no such user code.
             if (CollectionUtil.IsNullOrEmpty( YoursiteDS.tblConfig_Attributes_User_Employee.Select( string.Format( "LoginUserName = '{0}'", ( aLoginMsg.UserName ?? string.Empty ).Replace( "'", "''" ) ) ) ))

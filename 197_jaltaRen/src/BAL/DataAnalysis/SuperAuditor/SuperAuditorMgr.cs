@@ -76,7 +76,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 				{
 					try
 					{
-						Authentication.Instance.LoginProcess(Common.EnterpriseIPAddress);
+						Authentication.Instance.LoginProcess(BAL.Settings.Common.EnterpriseIPAddress);
 					}
 					catch (Exception ex)
 					{

@@ -68,6 +68,15 @@ namespace jaltaRen.Framework.Common.Logging
         CommonObjects = 20,
         DevMonitoring = 21,
         Performance = 22,
+        Info1 = Info,
+        Info2 = Verbose,
+        Production = Info,
+        PUBLIC = Info,
+        Finish = Info,
+        mcclogger = Info,
+        ErrorData = Error,
+        Warning3 = Warning,
+        Editor = Verbose,
     }
 
     /// <summary>

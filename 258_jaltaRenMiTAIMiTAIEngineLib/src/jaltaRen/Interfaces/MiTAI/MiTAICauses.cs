@@ -120,7 +120,8 @@ namespace jaltaRen.Interfaces.MiTAI
         PF_MITAI_COACH_MODE_INVALID = 13010,
         // The two login refusals of the application data layer (083).
         LOGIN_FAILED_PHANTOM_AGENT_ALREADY_LOGGED_ON_TO_BACKUP = 13011,
-        LOGIN_FAILED_PAPI_AGENT_NOT_ASSIGNED_ON_PBX = 13012
+        LOGIN_FAILED_PAPI_AGENT_NOT_ASSIGNED_ON_PBX = 13012,
+        MiERR_QUEUE_NOT_OBSERVED = 13013,
     }
 
 

@@ -10,7 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using jaltaRen.Server.Messaging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

@@ -9,7 +9,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.Interfaces;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.MiTAI;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC

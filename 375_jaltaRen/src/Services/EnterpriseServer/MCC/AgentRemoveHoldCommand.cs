@@ -3,10 +3,12 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.Server.Messaging;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
+using jaltaRen.BAL;
+using jaltaRen.BAL.DataAnalysis;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

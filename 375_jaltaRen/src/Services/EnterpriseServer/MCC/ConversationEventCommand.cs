@@ -1,6 +1,6 @@
 using jaltaRen.Server.Messaging;
 using jaltaRen.Framework.Common.Logging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

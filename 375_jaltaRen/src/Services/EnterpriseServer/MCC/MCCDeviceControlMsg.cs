@@ -15,6 +15,7 @@ using jaltaRen.Interfaces;
 using jaltaRen.Server.Messaging;
 using MassTransit;
 using BAL = jaltaRen.BAL.DataAnalysis;
+using jaltaRen.BAL;
 
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
@@ -97,7 +98,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     {
                         // A ringing chat is requeued and declined here, because otherwise it would
                         // stay offered to an agent who is leaving.
-                        if (inboxItem.State == InboxItemState.eRinging)
+                        if (inboxItem.State == InboxItemState.Ringing)
                         {
                             var queue = (EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetDeviceByPkey(inboxItem.QueueID)) as MCCQueue;
                             RequeueInboxItem(inboxItem, queue, agent);
@@ -165,7 +166,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // Parking is used only when the queue does not requeue on logout and the item
                     // is not ringing. A ringing item is always requeued, whatever the queue
                     // setting.
-                    if (!queue.RequeueOnLogout && item.State != InboxItemState.eRinging)
+                    if (!queue.RequeueOnLogout && item.State != InboxItemState.Ringing)
                     {
                         ParkEmailMessage(item, queue, agent);
                     }
@@ -206,12 +207,12 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     MCCQueue queue = (EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetDeviceByPkey(item.QueueID)) as MCCQueue;
                     // A ringing item gets an AgentDeclineRequest. A ready or on-hold item gets a
                     // WorkItemTransferred back to its queue. Any other state gets no bus message.
-                    if (queue == null || item.State == InboxItemState.eRinging || queue.RequeueOnLogout)
+                    if (queue == null || item.State == InboxItemState.Ringing || queue.RequeueOnLogout)
                     {
                         // A ringing item that went through the conference branch above gets a
                         // second AgentDeclineRequest here, because inboxItems still holds its old
                         // state.
-                        if (item.State == InboxItemState.eRinging)
+                        if (item.State == InboxItemState.Ringing)
                         {
                             IServiceBus bus = EnterpriseServer.GetInstance().ServiceBus;
                             var agentDecline = new AgentDeclineRequest(item.MessageID, Utility.Now)
@@ -287,12 +288,12 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // Any state not listed below is left untouched.
                 switch (item.State)
                 {
-                    case InboxItemState.eRinging:
+                    case InboxItemState.Ringing:
                     case InboxItemState.eRingingAccepted:
                         Logger.Log(Level.WARN, "Ringing email message [{0}] not properly requeued on agent [{1}] logout.", item.MessageID, agent.ID);
                         break;
                     case InboxItemState.eReady:
-                    case InboxItemState.eOnHold:
+                    case InboxItemState.OnHold:
                         // The account code is closed before the park record is written, so its set
                         // record ends at the park time.
                         ClearAccountCode(item.MessageID, agent, queue);
@@ -394,7 +395,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     agentEstablished = Utility.Now;
                 }
 
-                if (item.State == InboxItemState.eRinging)
+                if (item.State == InboxItemState.Ringing)
                 {
                     string xml = eventGenerator.MakeEventSysForceForward(Utility.Now, agent.ID, queue.ID, item.MessageID);
                     EnterpriseServer.GetInstance().NodeMgr.GetNode(this.Node).OnNewRecordReceived(StreamTypes.Event, xml);

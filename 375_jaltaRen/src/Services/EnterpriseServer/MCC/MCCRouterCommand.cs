@@ -18,8 +18,9 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.CallControl.Events;
-using Elderix.PlatformGateway.Messaging;
-using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using global::Elderix.PlatformGateway.Messaging;
+using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
+using DeviceType = global::Elderix.PlatformGateway.Messaging.DeviceType;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

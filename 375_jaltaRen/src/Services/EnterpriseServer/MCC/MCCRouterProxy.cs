@@ -15,7 +15,7 @@ using jaltaRen.Services.EnterpriseServer.PerformanceCounters;
 using MassTransit;
 using System.Threading;
 using Csla;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

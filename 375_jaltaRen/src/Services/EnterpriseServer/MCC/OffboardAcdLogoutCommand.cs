@@ -8,7 +8,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 using MassTransit;
 using jaltaRen.Common;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.Interfaces;
 using jaltaRen.Services.EnterpriseServer.Properties;
 

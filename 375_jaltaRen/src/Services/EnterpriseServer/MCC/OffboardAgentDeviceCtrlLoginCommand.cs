@@ -7,7 +7,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using jaltaRen.Server.Messaging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.Services.EnterpriseServer.Offboard;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC

@@ -3,7 +3,7 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Server.Messaging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -78,7 +78,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                         { 
                             Logger.Log(Level.Info, "Generating Conversation Event for agent login. EmployeeId:{0}]", agent.Employee.ID);
 
-                            GenerateConversationEvent(new DeviceId(DeviceType.SIPEndpoint, agent.Employee.SipAddress),
+                            GenerateConversationEvent(new DeviceId(DeviceType.SipEndpoint, agent.Employee.SipAddress),
                                 null,
                                 EventType.AcdLogIn,
                                 EventCause.NormalCallingDeviceGenerated,
@@ -96,7 +96,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                                 var generalGroups = agent.PresenceData.GetGroupsPresentInByDefault();
                                 if(generalGroups.Count > 0)
                                 {
-                                    GenerateConversationEvent(new DeviceId(DeviceType.SIPEndpoint, agent.Employee.SipAddress),
+                                    GenerateConversationEvent(new DeviceId(DeviceType.SipEndpoint, agent.Employee.SipAddress),
                                         null,
                                         EventType.ChangeAgentGroup,
                                         EventCause.NormalCallingDeviceGenerated,

@@ -1,4 +1,4 @@
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;
 
@@ -61,7 +61,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
 
             // The message's own event time is used, converted to UTC, instead of the time of
             // handling.
-            GenerateConversationEvent(new DeviceId(DeviceType.SIPEndpoint, this.m_message.Endpoint),
+            GenerateConversationEvent(new DeviceId(DeviceType.SipEndpoint, this.m_message.Endpoint),
                                       null,
                                       eventType,
                                       EventCause.NormalCallingDeviceGenerated,

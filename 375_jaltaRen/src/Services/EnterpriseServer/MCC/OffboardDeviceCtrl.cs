@@ -5,7 +5,7 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.Services.EnterpriseServer.Offboard;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
@@ -93,7 +93,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 GenerateConversationEvent(new DeviceId(DeviceType.TerminalDN, employee.SipAddress),
                                           null,
                                           eventType,
-                                          EventCause.None,
+                                          EventCause.NONE,
                                           DateTime.UtcNow,
                                           String.Empty,
                                           mediaServer.ID,
@@ -113,7 +113,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentSetMKBCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.awsGroupOutService;
+            Event = EventType.awsGroupOutService;
             Logger.Log(Level.Verbose, "New OffboardAgentSetMKBCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -167,7 +167,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentRemMKBCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.awsGroupOutServiceOff;
+            Event = EventType.awsGroupOutServiceOff;
             Logger.Log(Level.Verbose, "New OffboardAgentRemMKBCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -183,7 +183,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentSetDNDCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.DND;
+            Event = EventType.DND;
             Logger.Log(Level.Verbose, "New OffboardAgentSetDNDCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -199,7 +199,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentRemDNDCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.DNDOff;
+            Event = EventType.DNDOff;
             Logger.Log(Level.Verbose, "New OffboardAgentRemDNDCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -215,7 +215,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentJoinGroupCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.JoinACDGroup;
+            Event = EventType.JoinACDGroup;
             Logger.Log(Level.Verbose, "New OffboardAgentJoinGroupCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -231,7 +231,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentLeaveGroupCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.LeaveACDGroup;
+            Event = EventType.LeaveACDGroup;
             Logger.Log(Level.Verbose, "New OffboardAgentLeaveGroupCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -250,7 +250,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentCancelWorkTimer(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.WorkTimerOff;
+            Event = EventType.WorkTimerOff;
             Logger.Log(Level.Verbose, "New OffboardAgentCancelWorkTimer received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 
@@ -269,7 +269,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         public OffboardAgentLogoutCommand(OffboardDeviceControlMsg message, EnterpriseServer enterpriseServer)
             : base(message, enterpriseServer)
         {
-            Event = (EventType)jaltaRen.Enums.MCCEventTypes.InServiceOff;
+            Event = EventType.InServiceOff;
             Logger.Log(Level.Verbose, "New OffboardAgentLogoutCommand received: AgentID[{0}] MediaID[{1}]", Message.ID, Message.Node);
         }
 

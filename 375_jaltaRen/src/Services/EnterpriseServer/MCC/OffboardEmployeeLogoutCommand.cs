@@ -9,7 +9,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 using MassTransit;
 using jaltaRen.Common;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using System.Collections.Generic;
 using jaltaRen.Interfaces;
 using jaltaRen.Services.EnterpriseServer.Properties;
@@ -115,8 +115,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // those states is closed while the agent is still in service.
                 base.GenerateConversationEvent(new DeviceId(DeviceType.TerminalDN, agent.Employee.SipAddress),
                                                null,
-                                               (EventType)jaltaRen.Enums.MCCEventTypes.WorkTimerOff,
-                                               EventCause.None,
+                                               EventType.WorkTimerOff,
+                                               EventCause.NONE,
                                                DateTime.UtcNow,
                                                String.Empty,
                                                agent.MediaServer.ID,
@@ -128,8 +128,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             {
                 base.GenerateConversationEvent(new DeviceId(DeviceType.TerminalDN, agent.Employee.SipAddress),
                                                null,
-                                               (EventType)jaltaRen.Enums.MCCEventTypes.DNDOff,
-                                               EventCause.None,
+                                               EventType.DNDOff,
+                                               EventCause.NONE,
                                                DateTime.UtcNow,
                                                String.Empty,
                                                agent.MediaServer.ID,
@@ -141,8 +141,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             {
                 base.GenerateConversationEvent(new DeviceId(DeviceType.TerminalDN, agent.Employee.SipAddress),
                                                null,
-                                               (EventType)jaltaRen.Enums.MCCEventTypes.awsGroupOutServiceOff,
-                                               EventCause.None,
+                                               EventType.awsGroupOutServiceOff,
+                                               EventCause.NONE,
                                                DateTime.UtcNow,
                                                String.Empty,
                                                agent.MediaServer.ID,
@@ -152,8 +152,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // Logout agent for both logout commands
             base.GenerateConversationEvent(new DeviceId(DeviceType.TerminalDN, agent.Employee.SipAddress),
                                            null,
-                                           (EventType)MCCEventTypes.InServiceOff,
-                                           EventCause.None,
+                                           EventType.InServiceOff,
+                                           EventCause.NONE,
                                            DateTime.UtcNow,
                                            string.Empty,
                                            agent.MediaServer.ID,
@@ -212,7 +212,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // this agent.
                 GenerateConversationEvent(new DeviceId(DeviceType.TerminalDN, agent.Employee.SipAddress),
                                           new DeviceId(DeviceType.SplitDN, queue.Dialable),
-                                          (EventType)MCCEventTypes.CallOnQueueTimeRemove,
+                                          EventType.CallOnQueueTimeRemove,
                                           EventCause.NearQueue,
                                           DateTime.UtcNow,
                                           item.MessageID,
@@ -225,7 +225,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             {
                 GenerateConversationEvent(new DeviceId(DeviceType.AgentEmployeeDN, agent.Employee.SipAddress),
                                          null,
-                                         (EventType)jaltaRen.Enums.MCCEventTypes.CallOnHold,
+                                         EventType.CallOnHold,
                                          EventCause.HoldUrgent,
                                          DateTime.UtcNow,
                                          item.MessageID,

@@ -1,5 +1,5 @@
 using System;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -67,7 +67,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
 
             // This event is generated every time the supervisor is not DND, including when a
             // monitor request follows.
-            GenerateConversationEvent(new DeviceId(DeviceType.SIPEndpoint, agent.ID),
+            GenerateConversationEvent(new DeviceId(DeviceType.SipEndpoint, agent.ID),
                                       null,
                                       EventType.RequestForHelpNotAvailableInAgentState,
                                       EventCause.NormalCallingDeviceGenerated,

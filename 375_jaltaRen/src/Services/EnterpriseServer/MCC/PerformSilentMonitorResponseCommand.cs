@@ -1,7 +1,7 @@
 using System;
 
 using MassTransit;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
@@ -160,8 +160,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 GenerateConversationEvent(
                     new DeviceId(DeviceType.TerminalDN, mMessage.SupervisorDialable),
                     null,
-                    (EventType)(int)EnterpriseServer.MCCEventTypes.SilentMonitorInProgress,
-                    EventCause.None,
+                    EventType.SilentMonitorInProgress,
+                    EventCause.NONE,
                     mMessage.EventTime.UtcDateTime,
                     mMessage.ConversationId,
                     media.ID,

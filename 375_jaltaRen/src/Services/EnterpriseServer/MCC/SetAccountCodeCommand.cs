@@ -112,7 +112,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             // state is not one of these, the search stops and the command ends as
                             // if the item were absent.
                             if (item.State == InboxItemState.InCall || item.State == InboxItemState.NotReady
-                                 || item.State.IsOnHold() || item.State == InboxItemState.Ready || item.State == InboxItemState.Closed)
+                                 || item.State.IsOnHold() || item.State == InboxItemState.eReady || item.State == InboxItemState.Closed)
                             {
                                 inboxItem = item;
                                 break;

@@ -4,9 +4,9 @@ using jaltaRen.Framework.Common.Logging;
 using Queue = jaltaRen.BAL.DataAnalysis.Devices.Queue;
 using jaltaRen.Server.Messaging;
 
-using DeviceId = Elderix.PlatformGateway.Messaging.DeviceId;
-using DeviceType = Elderix.PlatformGateway.Messaging.DeviceType;
-using EventCause = Elderix.PlatformGateway.Messaging.EventCause;
+using DeviceId = global::Elderix.PlatformGateway.Messaging.DeviceId;
+using DeviceType = global::Elderix.PlatformGateway.Messaging.DeviceType;
+using EventCause = global::Elderix.PlatformGateway.Messaging.EventCause;
 using System;
 using Elderix.Routing.Workflow.Common.Telephony;
 
@@ -279,7 +279,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // block below and is logged as a warning.
                     GenerateConversationEvent(fromDevId, toDevId, global::Elderix.PlatformGateway.Messaging.EventType.TransferInitiated, cause,
                         m_message.EventTime.UtcDateTime, m_message.MessageID, call.CurrentMedia.ID, "", "",
-                        null, Elderix.PlatformGateway.Messaging.CallDirection.Unknown, "", false);
+                        null, global::Elderix.PlatformGateway.Messaging.CallDirection.Unknown, "", false);
                 }
                 else
                 {

@@ -16,7 +16,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Odbc;
 using jaltaRen.Framework.Common.Logging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -78,7 +78,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         private void HandleMccTransfer(Agent agent, ConvMetadata call)
         {
             PF.BAL.DataAnalysis.Devices.Queue queue = getQueue(call);
-            string callerName = call.GetData(CallEventDetailType.callerName.ToString());
+            string callerName = call.GetData(CallEventDetailType.PFCALLERNAME.ToString());
             DateTime timePicked = getDateTimePicked(m_message, call);
 
             // The source agent's inbox is checked before the queue, so an item held by an agent is
@@ -195,7 +195,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             chatCall.FutureQueueKey = toDevice.PKey;
                             // Voice queues are addressed by their Dialable number; voice agents by
                             // their device ID.
-                            var deviceCtrlMsg = new PF.RTStream.VisualQueueCtrlMsg(-1, qKey, (toDevice is PF.BAL.DataAnalysis.Statistics.Queues.VoiceQueue ? ((PF.BAL.DataAnalysis.Statistics.Queues.VoiceQueue)toDevice).Dialable : toDevice.ID), m_message.MessageID, PF.RTStream.DeviceCtrlActionType.TransferWorkItem, null);
+                            var deviceCtrlMsg = new RTStream.VisualQueueCtrlMsg(-1, qKey, (toDevice is PF.BAL.DataAnalysis.Statistics.Queues.VoiceQueue ? ((PF.BAL.DataAnalysis.Statistics.Queues.VoiceQueue)toDevice).Dialable : toDevice.ID), m_message.MessageID, RTStream.DeviceCtrlActionType.TransferWorkItem, null);
                             mEnterpriseServer.RealtimeServer.EnterpriseRTMsgMgr.OnDeviceCtrl(deviceCtrlMsg, 0, m_message.UserIpAddress, m_message.UserName);
                         }
                         return true;

@@ -15,7 +15,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.Odbc;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
+using DeviceType = global::Elderix.PlatformGateway.Messaging.DeviceType;
+using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -83,7 +85,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             if (call.CallType == NodeTypes.Voice)
             {
                 Guid qKey = call.GetQueuePkey();
-                var deviceCtrlMsg = new PF.RTStream.VisualQueueCtrlMsg(-1, qKey, mMessage.Destination, mMessage.MessageID, PF.RTStream.DeviceCtrlActionType.TransferWorkItem, null);
+                var deviceCtrlMsg = new RTStream.VisualQueueCtrlMsg(-1, qKey, mMessage.Destination, mMessage.MessageID, RTStream.DeviceCtrlActionType.TransferWorkItem, null);
                 mEnterpriseServer.RealtimeServer.EnterpriseRTMsgMgr.OnDeviceCtrl(deviceCtrlMsg, 0, mMessage.UserIpAddress, mMessage.UserName);
                 return;
             }
@@ -118,7 +120,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             if (agent != null && agent.Inbox.Contains(mMessage.MessageID))
             {
                 PF.BAL.DataAnalysis.Devices.Queue queue = getQueue(call);
-                string callerName = call.GetData(CallEventDetailType.callerName.ToString());
+                string callerName = call.GetData(CallEventDetailType.PFCALLERNAME.ToString());
                 DateTime timePicked = getDateTimePicked(mMessage, call);
                 // An empty Destination leaves the agent's state unchanged, because the external
                 // destination becomes the recorded device ID.

@@ -13,7 +13,9 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Interfaces;
 using ConvDataTypes = jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallEventDetailType;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
+using DeviceType = global::Elderix.PlatformGateway.Messaging.DeviceType;
+using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -255,7 +257,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 GenerateConversationEvent(
                     new global::Elderix.PlatformGateway.Messaging.DeviceId(DeviceType.Extension, beIp),
                     null,
-                    EventType.LOGOUT,
+                    EventType.Logout,
                     EventCause.EC_DEFLECT, 
                     m_message.EventTime.UtcDateTime,
                     m_message.MessageID,
@@ -503,7 +505,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     {
                         // RULE: if inboxItem.State = completed, then this WorkItemCompleted comes before a StatisticsReset
                         string eventStr = MCCEventGenerator.GetMCCEventGenerator(agent.MediaServer.ID).MakeEventAgentAnswerACD(m_message.EventTime.LocalDateTime, agent.ID, queueID, transactionID, "", m_message.MessageID);
-                        mEnterpriseServer.NodeMgr.GetNode(mediaSrvID).OnNewRecordReceived(StreamTypes.MccEvents, eventStr);
+                        mEnterpriseServer.NodeMgr.GetNode(mediaSrvID).OnNewRecordReceived(StreamTypes.MCCEvents, eventStr);
                     }
                 }
                 else if (m_message.Reason == WorkItemCompletedReason.MessageDeleted)
@@ -566,7 +568,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     handledStatus = PFNode_HandledStatus.DeletedFromQueue;
                 }
                 string eventStr = MCCEventGenerator.GetMCCEventGenerator(mediaSrvID).MakeEventQueueCompleted(m_message.EventTime.LocalDateTime, queue.ID, timeCreated, m_message.EventTime.LocalDateTime, queue.Dialable, transactionID, "", m_message.MessageID, "", "", handledStatus, PFNode_DeviceType.Queue, conversationScript);
-                mEnterpriseServer.NodeMgr.GetNode(mediaSrvID).OnNewRecordReceived(StreamTypes.MccEvents, eventStr);
+                mEnterpriseServer.NodeMgr.GetNode(mediaSrvID).OnNewRecordReceived(StreamTypes.MCCEvents, eventStr);
             }
             return nodeType;
         }

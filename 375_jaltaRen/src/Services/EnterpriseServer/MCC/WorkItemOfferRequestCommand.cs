@@ -7,9 +7,9 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 using System.Linq;
-using EventType = Elderix.PlatformGateway.Messaging.EventType;
+using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
     public class WorkItemOfferRequestCommand : MCCRouterCommand

@@ -118,7 +118,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 }
  
                 queue = getQueue(messageData);
-                callerName = messageData.GetData(CallEventDetailType.CallerName.ToString());
+                callerName = messageData.GetData(CallEventDetailType.PFCALLERNAME.ToString());
 
                 if (!string.IsNullOrEmpty(m_message.ScreenPopOnRingingUrl))
                 {

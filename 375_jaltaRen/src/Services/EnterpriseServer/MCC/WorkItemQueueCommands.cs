@@ -10,7 +10,9 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.RTStream;
 using jaltaRen.Server.Messaging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
+using DeviceType = global::Elderix.PlatformGateway.Messaging.DeviceType;
+using EventType = global::Elderix.PlatformGateway.Messaging.EventType;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {
@@ -79,7 +81,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // The generated XML is fed into the media server node's event stream as though
                     // that node had produced it, so the downstream consumers see a normal
                     // queue-delivered record.
-                    mEnterpriseServer.NodeMgr.GetNode(queue.MediaServer.ID).OnNewRecordReceived(StreamTypes.EVENT, eventXml);
+                    mEnterpriseServer.NodeMgr.GetNode(queue.MediaServer.ID).OnNewRecordReceived(StreamTypes.Event, eventXml);
                     // Once the item is confirmed delivered into an exchange-media queue, any hold
                     // timer kept under this MessageID is dropped so it cannot fire for an item
                     // that is now queued.
@@ -95,7 +97,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // in both ID slots and an empty Guid.
                     GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), new DeviceId(DeviceType.Queue, queue.Dialable, m_message.CalIdOfQueue, m_message.CalIdOfQueue, new Guid()),
                                                   EventType.QueueIn, ConvertInCauseToSipEventCause(m_message.Cause), m_message.EventTime.UtcDateTime, m_message.MessageID,
-                                                  queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", m_message.IsCallback);
+                                                  queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", m_message.IsCallback);
                 }
                 else
                 {
@@ -238,7 +240,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                                                               (destinationDevice != null) ? destinationDevice.ID : String.Empty);
 
 
-                    mEnterpriseServer.NodeMgr.GetNode(queue.MediaServer.ID).OnNewRecordReceived(StreamTypes.EVENT, eventXml);
+                    mEnterpriseServer.NodeMgr.GetNode(queue.MediaServer.ID).OnNewRecordReceived(StreamTypes.Event, eventXml);
                 }
                 else if (device is ConvQueue)
                 {
@@ -246,9 +248,9 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     var queue = device as ConvQueue;
                     // A missing target device yields a null destination, so the QueueOut event is
                     // raised with no endpoint rather than skipped.
-                    GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), (destinationDevice != null) ? new DeviceId(DeviceType.Endpoint, destinationDevice.ID) : null,
+                    GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), (destinationDevice != null) ? new DeviceId(DeviceType.EndPoint, destinationDevice.ID) : null,
                                                                EventType.QueueOut, ConvertOutCauseToSipEventCause(m_message.Cause), m_message.EventTime.UtcDateTime, m_message.MessageID,
-                                                                 queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", false);
+                                                                 queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", false);
                 }
                 else
                 {
@@ -421,11 +423,11 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                         {
                             destinationDeviceIdentifier = (destinationDevice as Employee).LineUri;
                         }
-                        destinationId = new DeviceId(DeviceType.Endpoint, destinationDeviceIdentifier);
+                        destinationId = new DeviceId(DeviceType.EndPoint, destinationDeviceIdentifier);
                     }
                     GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), destinationId,
                                               EventType.QueueOut, ConvertOutCauseToSipEventCause(m_message.Cause), m_message.EventTime.UtcDateTime, m_message.MessageID,
-                                              queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", false);
+                                              queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", false);
                     // The acknowledgement goes out only after the conversation event was generated
                     // without throwing; an unknown queue or an exception leaves the request with
                     // no reply.

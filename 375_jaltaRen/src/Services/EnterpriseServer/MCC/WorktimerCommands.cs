@@ -10,7 +10,8 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.Server.Messaging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
+using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace jaltaRen.Services.EnterpriseServer.MCC
 {

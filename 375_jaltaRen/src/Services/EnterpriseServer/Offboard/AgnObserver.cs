@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.Framework.Common.Logging;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.Offboard
 {

@@ -9,9 +9,9 @@ using System.Collections.Specialized;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
-using Elderix.PlatformGateway.BlueStar;
-using Elderix.PlatformGateway.BlueStar.Socket;
-using Elderix.PlatformGateway.Messaging;
+using global::Elderix.PlatformGateway.BlueStar;
+using global::Elderix.PlatformGateway.BlueStar.Socket;
+using global::Elderix.PlatformGateway.Messaging;
 
 namespace jaltaRen.Services.EnterpriseServer.Offboard
 {

@@ -53,5 +53,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Failure = 45,
         SupervisorDNInvalid = 46,
         UnknownValue = 47,
+        NotAvailable = 48,
+        Originated = 49,
+        SupervisorDND = 50,
     }
 }

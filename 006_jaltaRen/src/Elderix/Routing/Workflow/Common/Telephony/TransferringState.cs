@@ -32,5 +32,10 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         TransferringPendingAnswer = 24,
         Undefined = 25,
         TransferCompletionRequested = 26,
+        Blind = 27,
+        ReceiverHasInitiated = 28,
+        ReceiverHasRetrieved = 29,
+        Supervised = 30,
+        SupervisorBlindTransfer = 31,
     }
 }

@@ -20,5 +20,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         PRIME_LINE_BUSY = 9,
         PRIME_LINE_IDLE = 10,
         PRIME_LINE_WAVE_OUT_IN_PROGRESS = 11,
+        Multiline = 12,
+        Normal = 13,
     }
 }
