@@ -337,5 +337,8 @@ namespace jaltaRen.Lookup
         CCNodeVM = 430,
         IntelligentQueueMediaServer = 431,
         ThirdPartyMediaServer = 432,
+        CallatorServer = 433,
+        Mitai = 434,
+        eAvaya_Agent = 435,
     }
 }

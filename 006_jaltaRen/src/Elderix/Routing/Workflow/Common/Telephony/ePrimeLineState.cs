@@ -22,5 +22,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         PRIME_LINE_WAVE_OUT_IN_PROGRESS = 11,
         Out_Of_Service = 12,
         NotAlive = 13,
+        Multiline = 14,
+        Normal = 15,
     }
 }
