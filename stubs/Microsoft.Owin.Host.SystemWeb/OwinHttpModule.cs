@@ -64,6 +64,11 @@ namespace Microsoft.Owin.Host.SystemWeb
             app.Properties["host.AppName"] = HttpRuntime.AppDomainAppId;
             app.Properties["owin.Version"] = "1.0";
             app.Properties["builder.DefaultApp"] = new AppFunc(env => { env[OwinHttpHandler.PassedOn] = true; return Task.FromResult(0); });
+            // the host's data protection for the bearer and cookie tickets: System.Web's machine key, as the real host gives it
+            app.Properties["security.DataProtectionProvider"] = new Func<string[], Tuple<Func<byte[], byte[]>, Func<byte[], byte[]>>>(purposes =>
+                Tuple.Create<Func<byte[], byte[]>, Func<byte[], byte[]>>(
+                    data => System.Web.Security.MachineKey.Protect(data, purposes),
+                    data => System.Web.Security.MachineKey.Unprotect(data, purposes)));
             var startup = Activator.CreateInstance(startupType);
             startupType.GetMethod("Configuration", new[] { typeof(IAppBuilder) }).Invoke(startup, new object[] { app });
             return (AppFunc)app.Build(typeof(AppFunc));
@@ -154,8 +159,9 @@ namespace Microsoft.Owin.Host.SystemWeb
                 ["server.RemoteIpAddress"] = request.UserHostAddress,
                 ["server.LocalPort"] = request.Url.Port.ToString(),
                 ["server.IsLocal"] = request.IsLocal,
-                // an anonymous request carries no user
-                ["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : null,
+                // the request's user; an anonymous request carries an unauthenticated one with one identity, as under IIS
+                // (Mono's anonymous GenericPrincipal lists no identity)
+                ["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity()),
                 ["server.OnSendingHeaders"] = new Action<Action<object>, object>((callback, state) => onSendingHeaders.Add(Tuple.Create(callback, state))),
                 ["System.Web.HttpContextBase"] = new HttpContextWrapper(context)
             };
