@@ -1088,7 +1088,7 @@ namespace Elderix.DralelioConfig.Controllers
 
 			switch (value)
 			{
-				case EnumAgentPresence.NotPresent:
+				case EnumAgentPresence.Absent:
 					state = AgentGroupPresenceState.NotPresent;
 					break;
 				case EnumAgentPresence.Present:
@@ -1097,8 +1097,8 @@ namespace Elderix.DralelioConfig.Controllers
 				case EnumAgentPresence.NotApplicable:
 					state = AgentGroupPresenceState.NotApplicable;
 					break;
-				case EnumAgentPresence.Shadow:
-					// Shadow and LastKnown map to each other both ways; any value not listed
+				case EnumAgentPresence.LastKnown:
+					// LastKnown maps to LastKnown both ways; any value not listed
 					// becomes Present.
 					state = AgentGroupPresenceState.LastKnown;
 					break;
@@ -1122,13 +1122,13 @@ namespace Elderix.DralelioConfig.Controllers
 					state = EnumAgentPresence.NotApplicable;
 					break;
 				case AgentGroupPresenceState.NotPresent:
-					state = EnumAgentPresence.NotPresent;
+					state = EnumAgentPresence.Absent;
 					break;
 				case AgentGroupPresenceState.Present:
 					state = EnumAgentPresence.Present;
 					break;
 				case AgentGroupPresenceState.LastKnown:
-					state = EnumAgentPresence.Shadow;
+					state = EnumAgentPresence.LastKnown;
 					break;
 			}
 

@@ -44,7 +44,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 var result = this.ODataMyCollection(odata =>
                 {
-                    return new AlarmCollection().Load().AsEnumerable().Select(item =>
+                    return new AlarmCollection().Load().AsEnumerable<Alarm>().Select(item =>
                     {
                         AlarmModel model = item.ToModel();
                         AddLinks(base.Request, model);
@@ -274,7 +274,7 @@ namespace Elderix.DralelioConfig.Controllers
                     if (alarm == null)
                         throw new DeviceNotFoundException("unknown_alarm_id");
 
-                    return new AlarmConfigItemCollection().Where(AlarmConfigItem.Properties.FKAlarmID, alarm.ID).Load().AsEnumerable().Select(item =>
+                    return new AlarmConfigItemCollection().Where(AlarmConfigItem.Properties.FKAlarmID, alarm.ID).Load().AsEnumerable<AlarmConfigItem>().Select(item =>
                     {
                         return item.ToModel();
                     }).ToList();
@@ -493,7 +493,7 @@ namespace Elderix.DralelioConfig.Controllers
                     if (alarm == null)
                         throw new DeviceNotFoundException("unknown_alarm_id");
 
-                    return new AlarmSharingCollection().Where(AlarmSharing.Properties.FKAlarmID, alarm.ID).Load().AsEnumerable().Select(item =>
+                    return new AlarmSharingCollection().Where(AlarmSharing.Properties.FKAlarmID, alarm.ID).Load().AsEnumerable<AlarmSharing>().Select(item =>
                     {
                         Employee user = Employee.GetByID(item.FKEmployeeID);
 
@@ -621,7 +621,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                     Employee creator = Employee.GetByID(alarm.FKEmployeeID);
 
-                    return new AlarmStatusCollection().Where(AlarmStatus.Properties.FKAlarmID, alarm.ID).Load().AsEnumerable().Select(item =>
+                    return new AlarmStatusCollection().Where(AlarmStatus.Properties.FKAlarmID, alarm.ID).Load().AsEnumerable<AlarmStatus>().Select(item =>
                     {
                         AlarmSharingCollection alarmSharingCollection = new AlarmSharingCollection().Where(AlarmSharing.Properties.FKAlarmID, alarm.ID).Where(AlarmSharing.Properties.FKEmployeeID, item.FKEmployeeID).Load();
                         bool isRead = false;
