@@ -44,7 +44,9 @@ namespace Elderix.RenvoVik.Controllers
     using System.Web.Http.Description;
     using System.Web.Http.Results;
     using Microsoft.AspNet.OData.Query;
-    using MediaType = Models.MediaType;
+    using MediaType = Elderix.DralelioConfig.Models.MediaType;
+    using MediaFolder = Elderix.DralelioConfig.Models.MediaFolder;
+    using ConversationState = Elderix.RenvoVik.Models.ConversationState;
 
     [Authorize]
     [RoutePrefix("api/v1/conversations")]

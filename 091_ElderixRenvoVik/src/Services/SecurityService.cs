@@ -1,4 +1,5 @@
 using Elderix.RenvoVik.Models;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
