@@ -243,8 +243,8 @@ namespace Mi.ElasticsearchManager {
                         var id          = row.Cells[PropertyName.Id.ToString()].Value.ToString();
                         // A missing receive time falls back to the current UTC time, so such rows
                         // are dated at the moment of archiving.
-                        var datestring  = row.Cells[PropertyName.ReceiveTime.ToString()].Value == DBNull.Value ? DateTime.UtcNow : (DateTime)(row.Cells[PropertyName.ReceiveTime.ToString()].Value);
-                        var media       = row.Cells[PropertyName.MediaType.ToString()].Value.ToString();
+                        var datestring  = row.Cells[PropertyName.DateReceived.ToString()].Value == DBNull.Value ? DateTime.UtcNow : (DateTime)(row.Cells[PropertyName.DateReceived.ToString()].Value);
+                        var media       = row.Cells[PropertyName.Media.ToString()].Value.ToString();
                         var msgtype     = row.Cells[PropertyName.MsgType.ToString()].Value.ToString();
                         // An unparsable message id leaves messageId as Guid.Empty, and the record
                         // is still queued.
@@ -421,7 +421,7 @@ namespace Mi.ElasticsearchManager {
 
             // SMS rows are left out of the reroute. When they make up every qualifying row, the
             // handler stops before asking for confirmation.
-            var smsToBeRerouted = toBeReroutedList.Where(r => r.Cells[PropertyName.MediaType.ToString()].Value.ToString().ToLower().Equals("sms")).ToList();
+            var smsToBeRerouted = toBeReroutedList.Where(r => r.Cells[PropertyName.Media.ToString()].Value.ToString().ToLower().Equals("sms")).ToList();
 
             if(smsToBeRerouted.Any()) {
                 if(smsToBeRerouted.Count == toBeReroutedList.Count) {
@@ -439,7 +439,7 @@ namespace Mi.ElasticsearchManager {
             // The grid cells and the changes list are both updated; nothing is written to the
             // server until the changes are saved.
             foreach(DataGridViewRow row in toBeReroutedList) {
-                if(!row.Cells[PropertyName.MediaType.ToString()].Value.ToString().ToLower().Equals("sms")) {
+                if(!row.Cells[PropertyName.Media.ToString()].Value.ToString().ToLower().Equals("sms")) {
                     var messageID = row.Cells[PropertyName.Id.ToString()].Value.ToString();
                     mGrid.SaveReplaceValueToAllChangesList(messageID, PropertyName.Folder, "SystemInbox", row);
                     mGrid.SaveReplaceValueToAllChangesList(messageID, PropertyName.Disposition, "0", row);

@@ -624,7 +624,7 @@ namespace Mi.ElasticsearchManager
                             {
                                 propertyValue = GetFailedRouteReasonStringValue(propertyValue);
                             }
-                            if (propertyName == PropertyName.BODY || propertyName == PropertyName.CONTACT_BODY)
+                            if (propertyName == PropertyName.Body || propertyName == PropertyName.CONTACT_BODY)
                             {
                                 //Cut off the display (without affecting underlying data)
                                 string longString = propertyValue.ToString();

@@ -24,10 +24,10 @@ namespace Mi.ElasticsearchManager
         {
             // id is always added as the first column; the other columns follow in name order,
             // which fixes every column index used elsewhere.
-            mDataTable.Columns.Add(new DataColumn() { ColumnName = CasePropertyName.id.ToString(), DataType = GetType(CasePropertyName.id)});
+            mDataTable.Columns.Add(new DataColumn() { ColumnName = CasePropertyName.Id.ToString(), DataType = GetType(CasePropertyName.Id)});
             // The ordering is by the enum member's name, not its numeric value, so adding a member
             // can shift the index of later columns.
-            IEnumerable<CasePropertyName> filteredNames = Enum.GetValues(typeof(CasePropertyName)).Cast<CasePropertyName>().Except(new CasePropertyName[] {CasePropertyName.id}).OrderBy(p => p.ToString());
+            IEnumerable<CasePropertyName> filteredNames = Enum.GetValues(typeof(CasePropertyName)).Cast<CasePropertyName>().Except(new CasePropertyName[] {CasePropertyName.Id}).OrderBy(p => p.ToString());
             foreach (var tableName in filteredNames)
             {
                 DataColumn d = new DataColumn() { ColumnName = tableName.ToString(), DataType = GetType(tableName) };
@@ -43,10 +43,10 @@ namespace Mi.ElasticsearchManager
 
         private void SetContactDataTable()
         {
-            mDataTable.Columns.Add(new DataColumn() { ColumnName = ContactPropertyName.id.ToString(), DataType = GetType(ContactPropertyName.id) });
+            mDataTable.Columns.Add(new DataColumn() { ColumnName = ContactPropertyName.Id.ToString(), DataType = GetType(ContactPropertyName.Id) });
             // Custom is left out of the contact table; its contents are reached through the Custom
             // button instead.
-            IEnumerable<ContactPropertyName> filteredNames = Enum.GetValues(typeof(ContactPropertyName)).Cast<ContactPropertyName>().Except(new ContactPropertyName[] { ContactPropertyName.id, ContactPropertyName.Custom }).OrderBy(s => s.ToString());
+            IEnumerable<ContactPropertyName> filteredNames = Enum.GetValues(typeof(ContactPropertyName)).Cast<ContactPropertyName>().Except(new ContactPropertyName[] { ContactPropertyName.Id, ContactPropertyName.Custom }).OrderBy(s => s.ToString());
             foreach (var tableName in filteredNames)
             {
                 DataColumn d = new DataColumn() { ColumnName = tableName.ToString(), DataType = GetType(tableName) };
@@ -60,8 +60,8 @@ namespace Mi.ElasticsearchManager
 
         private void SetReplyTemplateDataTable()
         {
-            mDataTable.Columns.Add(new DataColumn() { ColumnName = ReplyTemplatePropertyName.id.ToString(), DataType = GetType(ReplyTemplatePropertyName.id) });
-            IEnumerable<ReplyTemplatePropertyName> filteredNames = Enum.GetValues(typeof(ReplyTemplatePropertyName)).Cast<ReplyTemplatePropertyName>().Except(new ReplyTemplatePropertyName[] { ReplyTemplatePropertyName.id }).OrderBy(s => s.ToString());
+            mDataTable.Columns.Add(new DataColumn() { ColumnName = ReplyTemplatePropertyName.Id.ToString(), DataType = GetType(ReplyTemplatePropertyName.Id) });
+            IEnumerable<ReplyTemplatePropertyName> filteredNames = Enum.GetValues(typeof(ReplyTemplatePropertyName)).Cast<ReplyTemplatePropertyName>().Except(new ReplyTemplatePropertyName[] { ReplyTemplatePropertyName.Id }).OrderBy(s => s.ToString());
             foreach (var tableName in filteredNames)
             {
                 DataColumn d = new DataColumn() { ColumnName = tableName.ToString(), DataType = GetType(tableName) };
@@ -75,8 +75,8 @@ namespace Mi.ElasticsearchManager
 
         private void SetPopularityDataTable()
         {
-            mDataTable.Columns.Add(new DataColumn() { ColumnName = PopularityPropertyName.id.ToString(), DataType = GetType(PopularityPropertyName.id) });
-            IEnumerable<PopularityPropertyName> filteredNames = Enum.GetValues(typeof(PopularityPropertyName)).Cast<PopularityPropertyName>().Except(new PopularityPropertyName[] { PopularityPropertyName.id }).OrderBy(s => s.ToString());
+            mDataTable.Columns.Add(new DataColumn() { ColumnName = PopularityPropertyName.Id.ToString(), DataType = GetType(PopularityPropertyName.Id) });
+            IEnumerable<PopularityPropertyName> filteredNames = Enum.GetValues(typeof(PopularityPropertyName)).Cast<PopularityPropertyName>().Except(new PopularityPropertyName[] { PopularityPropertyName.Id }).OrderBy(s => s.ToString());
             foreach (var tableName in filteredNames)
             {
                 DataColumn d = new DataColumn() { ColumnName = tableName.ToString(), DataType = GetType(tableName) };

@@ -473,10 +473,10 @@ namespace Mi.ElasticsearchManager
                     row.GetValue(PropertyName.To));
                     
                 mailMessage.CC = new Rebex.Mime.Headers.MailAddressCollection(
-                    row.GetValue(PropertyName.Cc));
+                    row.GetValue(PropertyName.CcAddresses));
                     
                 mailMessage.Bcc = new Rebex.Mime.Headers.MailAddressCollection(
-                    row.GetValue(PropertyName.BlindCarbonCopy));
+                    row.GetValue(PropertyName.BccAddresses));
                     
                 mailMessage.From = new Rebex.Mime.Headers.MailAddressCollection(
                         row.GetValue(PropertyName.From));

@@ -60,7 +60,7 @@ namespace Mi.ElasticsearchManager {
                     if ( searchCategory == "Case" ) {
                         //Don't try to delete cases that have associated messages or voices
                         //The reason for this is because other components of the system sometimes rely on the case's existence in order to function properly.
-                        if ( !RecordFound<MsgRecord>(MessageSearchAllAlias, $"{PropertyNameExtension.ToLowerCaseString(PropertyName.CaseId)}:{row.GetId()}", 1) &&
+                        if ( !RecordFound<MsgRecord>(MessageSearchAllAlias, $"{PropertyNameExtension.ToLowerCaseString(PropertyName.Case)}:{row.GetId()}", 1) &&
                              !RecordFound<VoiceRecord>(VoiceSearchAllAlias, $"{PropertyNameExtension.ToLowerCaseString(VoicePropertyName.CaseId)}:{row.GetId()}", 1) ) {
                             selectedCases.Add(row);
                             // Dates are converted to UTC before being handed to DeleteData, so the
@@ -72,7 +72,7 @@ namespace Mi.ElasticsearchManager {
                     else if ( searchCategory == "Multimedia" ) {
                         // The value in the CaseId column is passed on as caseId, along with the
                         // media, site key and archive path values.
-                        string recordingFilePath = row.Cells[ PropertyName.CaseId.ToString() ].Value.ToString();
+                        string recordingFilePath = row.Cells[ PropertyName.Case.ToString() ].Value.ToString();
                         idsToDelete.Add(new RecordBase(id: row.GetId(),
                                                        dateCreated: row.GetDateCreated()?.ToUniversalTime(),
                                                        startTime: row.GetMedia(),
@@ -82,7 +82,7 @@ namespace Mi.ElasticsearchManager {
                         rowsToRemove.Add(row);
                     }
                     else if ( searchCategory == "Voice" ) {
-                        string recordingFilePath = row.Cells[ PropertyName.CaseId.ToString() ].Value.ToString();
+                        string recordingFilePath = row.Cells[ PropertyName.Case.ToString() ].Value.ToString();
                         idsToDelete.Add(new RecordBase(id: row.GetId(),
                                                        dateCreated: row.GetDateCreated()?.ToUniversalTime(),
                                                        startTime: row.GetMedia(),

@@ -429,7 +429,7 @@ namespace Mi.ElasticsearchManager
                 }
 
                 // only look for popularity associated with cases
-                DeleteAssociatedPopularityRecords(caseName, PopularityPropertyName.Case, showProgresBar);
+                DeleteAssociatedPopularityRecords(caseName, PopularityPropertyName.CaseId, showProgresBar);
             }
 
             // Popularity records tied to this record's Id are always looked up, whether or not a

@@ -35,7 +35,11 @@ namespace jaltaRen.Forecasting
 		/// <summary>
 		/// OpenMedia Object
 		/// </summary>
-		eOpenMedia = 5
+		eOpenMedia = 5,
+		/// <summary>
+		/// Dialer Object
+		/// </summary>
+		Dialer = 6
 	}
 
 	public interface IForecastingServer

@@ -31,6 +31,18 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateLastWarned,
         LastWarnedBy,
         GlobalReplyTemplateId,
-        Type
+        Type,
+        AccountId,
+        Actions,
+        Case,
+        CaseId,
+        CaseNumber,
+        ContactId,
+        ElasticDateIndexed,
+        IsOutbound,
+        LastModifiedDateTime,
+        MessageDate,
+        Since,
+        Source,
     }
 }

@@ -18,6 +18,17 @@ namespace jaltaRen.MCC.Server.Common.Models
         ReverseMobilePhone,
         Custom,
         Extension,
-        Type
+        Type,
+        AccountId,
+        Actions,
+        ContactId,
+        ContactName,
+        CreatedBy,
+        DateIndexed,
+        ElasticDateIndexed,
+        InboundAddress,
+        LastModifiedDateTime,
+        MessageDate,
+        ModifiedBy,
     }
 }

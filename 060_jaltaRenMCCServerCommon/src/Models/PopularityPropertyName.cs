@@ -17,6 +17,19 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateLiked,
         Reuses,
         DateLastReused,
-        Type
+        Type,
+        Actions,
+        CreatedBy,
+        ElasticDateIndexed,
+        FilterQuery,
+        IndexName,
+        IsLongTerm,
+        ItemId,
+        KeywordEn,
+        KeywordFr,
+        LastModifiedDateTime,
+        MessageDate,
+        ProductId,
+        RelatedId,
     }
 }

@@ -15,6 +15,19 @@ namespace jaltaRen.MCC.Server.Common.Models
         TemplateText,
         Media,
         Tags,
-        Type
+        Type,
+        Actions,
+        BodyNoHtml,
+        BodyRawText,
+        Category,
+        CreatedBy,
+        ElasticDateIndexed,
+        LastModifiedBy,
+        LastModifiedDateTime,
+        MessageDate,
+        ModifiedBy,
+        Name,
+        Number,
+        ReplyTemplate,
     }
 }

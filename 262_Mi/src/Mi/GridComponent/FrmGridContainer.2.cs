@@ -786,7 +786,7 @@ namespace Mi.GridComponent
                   mAllChangedMessageCellsOnCurrentPage,
                       new MessageCellChangeComparer());
 
-                if (sortedMessageCellChanges.Any(cellChange => (cellChange.PropertyName == PropertyName.FolderName)
+                if (sortedMessageCellChanges.Any(cellChange => (cellChange.PropertyName == PropertyName.Folder)
                     && (cellChange.Value.ToString() == FolderNames.Trash.ToString()
                             || cellChange.Value.ToString() == FolderNames.Archived.ToString()
                             || cellChange.Value.ToString() == FolderNames.Inbox.ToString()))

@@ -208,7 +208,7 @@ namespace Mi.GridComponent
         {
             // Records past the first 1000 for one case are not returned.
             const int Take = 1000; // Some huge number that we think will never be exceeded to search all records
-            return SearchMessages(string.Format("{0}:{1}", PropertyName.CaseId.ToLowerCaseString(), caseId), 0, Take);
+            return SearchMessages(string.Format("{0}:{1}", PropertyName.Case.ToLowerCaseString(), caseId), 0, Take);
         }
 
         public IEnumerable<CaseRecord> SearchCases(string queryString, int skip, int take)

@@ -87,7 +87,7 @@ namespace Symerix.GridComponent
               {
                 // An entry that fails validation is skipped through continue. It is then neither
                 // counted in mFilesSaved nor shown in the save bar.
-                if (!cell.IsValid<FolderNames>(PropertyName.Folder) || !cell.IsValid<FailedRouteReason>(PropertyName.FailedRouteReason) || !cell.IsValid<MediaType>(PropertyName.MediaType) || !cell.IsValid<ActionType>(PropertyName.ActionType))
+                if (!cell.IsValid<FolderNames>(PropertyName.Folder) || !cell.IsValid<FailedRouteReason>(PropertyName.FailedRouteReason) || !cell.IsValid<MediaType>(PropertyName.Media) || !cell.IsValid<ActionType>(PropertyName.ActionType))
                 {
                   MessageBox.Show(string.Format("Cannot update property {0} because entered value {1} is invalid", cell.PropertyName, cell.Value), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                   continue;
