@@ -494,7 +494,7 @@ namespace jaltaRen.Services.Collector
                     case NodeTypes.CALLATOR_MITAI:
                         newNode = new MitaiNode(row);
                         break;
-                    case NodeTypes.CALLATOR:
+                    case NodeTypes.Callator:
                         Logger.Log(Level.Error, new Token(typeof(NodeMgr)), "Callator Node discovered in configuration. Unable to add to node list.");
                         // Callator nodes are never added, so any earlier node with this ID has
                         // already been removed and is not replaced.

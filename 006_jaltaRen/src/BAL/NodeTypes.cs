@@ -126,5 +126,13 @@ namespace jaltaRen.BAL
         OffboardMediaServer = 357,
         Sx2kCallLogMerger = 358,
         MitaiVoIPMonitoring = 359,
+        MITAI = 360,
+        CALLATOR_MITAI = 361,
+        ACD = 362,
+        SIP_CLUSTER = 363,
+        AvayaAVCC = 364,
+        ShortelRealtim = 365,
+        PXT_CACD_Gateway = 366,
+        PXT_ACD_Gateway = 367,
     }
 }

@@ -68,6 +68,9 @@ namespace jaltaRen.Framework.Common.Logging
         CommonObjects = 20,
         DevMonitoring = 21,
         Performance = 22,
+        Confidential = 23,
+        Simple = 24,
+        MSG = Info,
     }
 
     /// <summary>
