@@ -197,5 +197,13 @@ namespace jaltaRen.BAL
         eMedia_Twitter = 426,
         eMedia_Undefined = 427,
         AppChat = 428,
+        MITAI = 429,
+        CALLATOR_MITAI = 430,
+        ACD = 431,
+        SIP_CLUSTER = 432,
+        AvayaAVCC = 433,
+        ShortelRealtim = 434,
+        PXT_CACD_Gateway = 435,
+        PXT_ACD_Gateway = 436,
     }
 }

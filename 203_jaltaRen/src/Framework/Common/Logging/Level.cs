@@ -77,6 +77,9 @@ namespace jaltaRen.Framework.Common.Logging
         ErrorData = Error,
         Warning3 = Warning,
         Editor = Verbose,
+        Confidential = 23,
+        Simple = 24,
+        MSG = Info,
     }
 
     /// <summary>
