@@ -9,6 +9,7 @@ using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.Services;
 using Ignite.Extensibility.UI;
 using Ignite.Extensibility.Utilities;
+using Win32 = Ignite.Extensibility.UI.Controls.Win32;
 using Ignite.Properties;
 using Ignite.Views;
 using Microsoft.Win32;

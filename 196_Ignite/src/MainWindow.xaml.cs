@@ -18,6 +18,7 @@ namespace Ignite
     using Ignite.Extensibility.Models;
     using Ignite.Extensibility.UI;
     using Ignite.Extensibility.Utilities;
+    using Win32 = Ignite.Extensibility.UI.Controls.Win32;
     using Ignite.Properties;
     using Ignite.ViewModels;
 
@@ -104,7 +105,7 @@ namespace Ignite
                 {
                     // The stored value may be the Maximize resource text instead of a rectangle.
                     // In that case only maximising is done.
-                    if (position == Resources.Maximize)
+                    if (position == Properties.Resources.Maximize)
                     {
                         this.ViewModel.MaximizeWindow();
                         return;
@@ -185,7 +186,7 @@ namespace Ignite
                     // no dashboard list at all, the window closes and the rest of loading is
                     // skipped.
                     this.ViewModel.SelectedDashboard = this.ViewModel.Dashboards
-                        .FirstOrDefault(f => f.Title == Resources.MyFolders);
+                        .FirstOrDefault(f => f.Title == Properties.Resources.MyFolders);
                 }
                 else
                 {

@@ -720,7 +720,7 @@ namespace jalreVia
 
 	    public MediaServerBase GetMediaServerSnapshot(Guid mediaServerId)
 	    {
-	        return mConfigProvider.GetMediaServersSnapshot().FirstOrDefault(m => m.ID == mediaServerId);
+	        return mConfigProvider.GetMediaServersSnapshot().FirstOrDefault<MediaServerBase>(m => m.ID == mediaServerId);
 	    }
 
 		public MediaServerBase GetMediaServer(Guid mediaServerId)
@@ -994,7 +994,7 @@ namespace jalreVia
 								   .Where(AgentGroupMember.Properties.AgentGroupRefID, group.ID)
 								   .Where(AgentGroupMember.Properties.Presence, EnumAgentPresence.PreLoggedIn)
 								   .Load()
-								   .ForEach(member => RealtimeServer.JoinAgentGroups(member.AgentRefID, member.AgentGroupRefID.ToEnumerable()));
+								   .ForEach<AgentGroupMember>(member => RealtimeServer.JoinAgentGroups(member.AgentRefID, member.AgentGroupRefID.ToEnumerable()));
 		}
 
 		private void ReleaseMonitors()

@@ -496,7 +496,7 @@ namespace jalreVia
         /// </summary>
         public jaltaRen.Application.Data.RealTime.Commands.CommandResult TransferConversation(object conversation, Employee employee, object transferTo, bool isVoiceMailTransfer = false)
         {
-            if (conversation == null || transferTo == null || employee == null) return jaltaRen.Application.Data.RealTime.Commands.CommandResult.Failure;
+            if (conversation == null || transferTo == null || employee == null) return jaltaRen.Application.Data.RealTime.Commands.CommandResult.Fail;
             if (transferTo is string && String.IsNullOrEmpty(transferTo as string)) return jaltaRen.Application.Data.RealTime.Commands.CommandResult.InvalidParameters;
 
             // A search hit is turned into a minimal Conversation carrying only id, media type and
@@ -530,9 +530,9 @@ namespace jalreVia
 
 
             // A wrapper without a reply id, or an object of any other type, ends here as Failure.
-            if (rtConv == null || String.IsNullOrWhiteSpace(rtConv.ConversationId)) return jaltaRen.Application.Data.RealTime.Commands.CommandResult.Failure;
+            if (rtConv == null || String.IsNullOrWhiteSpace(rtConv.ConversationId)) return jaltaRen.Application.Data.RealTime.Commands.CommandResult.Fail;
 
-            var result = jaltaRen.Application.Data.RealTime.Commands.CommandResult.Failure;
+            var result = jaltaRen.Application.Data.RealTime.Commands.CommandResult.Fail;
 
             // The voicemail check must come before the plain Agent branch, because both test the
             // same type and only the first match runs.

@@ -152,7 +152,7 @@ namespace jalreVia
 
       var fromAddress = FromAddress;
       var fromName = FromName;
-      fromAddress.ExtractEmailContactDetails(ref fromAddress, ref fromName);
+      fromAddress.ExtractEmailContactDetails(out fromAddress, out fromName);
       FromAddress = fromAddress;
       FromName = fromName;
     }

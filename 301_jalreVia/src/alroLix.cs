@@ -27,7 +27,7 @@ namespace jalreVia
         {
         }
 
-        public T Encapsulate<T>(object serverData) where T : class
+        public T Encapsulate<T>(object serverData = null) where T : class
         {
             Type rt = typeof(T);
 

@@ -410,7 +410,7 @@ namespace jalreVia
                     {
                         // Non-email media count down only while the conversation is in queue. Once
                         // it has been offered or answered, the result is zero.
-                        ret = mSource.ConversationState == ConversationState.InQueue
+                        ret = mSource.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.InQueue
                             ? queue.GenerateStatsDuringBusinessHoursOnly
                                 ? mSource
                                   .GetServiceLevelCountDownInBusinessHours(

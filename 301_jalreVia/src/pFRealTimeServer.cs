@@ -706,9 +706,9 @@ namespace jalreVia
             {
                 var employeeId = GetEmployeeId();
 
-                if (mediaType == NodeTypes.SmsMediaServer)
+                if (mediaType == NodeTypes.SMSMediaServer)
                 {
-                    return ProviderManager.GetCommandController().CreateUri(NodeTypes.SmsMediaServer, command, itemId, employeeId, monthDate);
+                    return ProviderManager.GetCommandController().CreateUri(NodeTypes.SMSMediaServer, command, itemId, employeeId, monthDate);
                 }
                 else
                 {
@@ -1445,7 +1445,7 @@ namespace jalreVia
                 throw new Exception("No valid employee agents to obtain Identifier from");
             }
 
-            Agent smsAgent = mEmployeeAssistant.Agents.ToSafeList().FirstOrDefault(x => x.MediaServerType == NodeTypes.SmsMediaServer);
+            Agent smsAgent = mEmployeeAssistant.Agents.ToSafeList().FirstOrDefault(x => x.MediaServerType == NodeTypes.SMSMediaServer);
             if (smsAgent is not null)
             {
                 return smsAgent.ID;

@@ -731,5 +731,20 @@ namespace jalreVia
                 return new List<SearchResultsItem>();
             }
         }
+
+        private void LogInfo(string message, params object[] messageInfo)
+        {
+            Logger.Log(this, Level.Info, message, messageInfo);
+        }
+
+        private void LogError(string message, params object[] messageInfo)
+        {
+            Logger.Log(this, Level.Error, message, messageInfo);
+        }
+
+        private void LogVerbose(string message, params object[] messageInfo)
+        {
+            Logger.Log(this, Level.Verbose, message, messageInfo);
+        }
     }
 }

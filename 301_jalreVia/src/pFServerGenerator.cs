@@ -37,7 +37,7 @@ namespace jalreVia
 
         #region Abstract Methods
 
-        public TServer Encapsulate<TServer>(object initData) where TServer : class, IServerConnection
+        public TServer Encapsulate<TServer>(object initData = null) where TServer : class, IServerConnection
         {
             Type rt = typeof(TServer);
             if (rt == typeof(IRealtimeServer))

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Media;
 using AgentControlExtension.Models;
 using AgentControlExtension.ViewModels;
+using AgentControlExtension.Views;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.Extensions;
 using Ignite.Extensibility.Models;
@@ -40,7 +41,9 @@ namespace AgentControlExtension
 
         public ReadOnlyObservableCollection<IContentInformation> SidebarActions { get { return mSidebarActions; } }
 
-        public ReadOnlyObservableCollection<IPowerPanelView> PowerPanelViews { get { return null; } }
+        private readonly ObservableCollection<IPowerPanelView> mPowerPanelViews = new ObservableCollection<IPowerPanelView>();
+
+        public ReadOnlyObservableCollection<IPowerPanelView> PowerPanelViews { get { return new ReadOnlyObservableCollection<IPowerPanelView>(mPowerPanelViews); } }
 
         public ISidebarPopoverContent SidebarPopoverViewModel { get { return null; } }
 
@@ -69,6 +72,7 @@ namespace AgentControlExtension
         {
             IExtensionHost host = Extension.Instance.ExtensionHost;
             SideBarStats = new SideBarStatsViewModel();
+            InitializeSettings();
 
             var actions = new ObservableCollection<IContentInformation>();
             AddSetAccountCodeAction(host, actions);
@@ -114,6 +118,24 @@ namespace AgentControlExtension
         {
             RealtimeServer.CancelWorkTimer();
         }
+
+        /// <summary>
+        /// Adds the shut-down panel (sign out or exit) to the power panels; the dashboard calls it once
+        /// when it takes the features in, before it reads their power panels.
+        /// </summary>
+        public void AddShutDownPowerPanel()
+        {
+            var viewModel = new ShutDownViewModel();
+            var view = new ShutDownView { DataContext = viewModel };
+            viewModel.RegisterView(view);
+            mPowerPanelViews.Add(view);
+        }
+
+        /// <summary>
+        /// The agent's settings, with the members that App and the dashboard call, are in
+        /// Feature.Settings.cs; while their view models do not build, the feature goes without them.
+        /// </summary>
+        partial void InitializeSettings();
 
         public void RegisterStatusPanels(IStatusPanelHost host)
         {

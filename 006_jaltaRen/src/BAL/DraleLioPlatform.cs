@@ -11,5 +11,7 @@ namespace jaltaRen.BAL
         MiVB = 0,
         SIP = 1,
         Elite = 2,
+        DraleLio = 3,
+        DraleLioEnterprise = 4,
     }
 }

@@ -57,6 +57,7 @@ namespace jaltaRen.RTStream
         eMultimediaRouter = 12,
         eIgnite = 13,
         LocalManager = 14,
+        ThickClient = 15,
     }
 
     /// <summary>
@@ -318,7 +319,8 @@ namespace jaltaRen.RTStream
         SRC_REALTIME_DATABASE_DOWN = 224,
         SRC_CMS_DATABASE_ACCESS_FAILED = 225,
         SRC_FAILED_TO_CONNECT_TO_CMSDB = 226,
-        SRC_NET_NOT_FOUND = 227
+        SRC_NET_NOT_FOUND = 227,
+        ProviderTimeout = 228,
     }
 
     /// <summary>

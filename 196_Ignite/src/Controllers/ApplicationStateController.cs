@@ -83,6 +83,11 @@ namespace Ignite.Controllers
         /// be dynamically created in the UI. This method implements a factory
         /// pattern.
         /// </summary>
+        public object CreateViewModel(string type)
+        {
+            return CreateViewModel(type, null);
+        }
+
         public object CreateViewModel(string type, object data)
         {
             switch (type)

@@ -162,13 +162,13 @@ namespace Ignite.ViewModels
       {
         new WindowCommandItem(ActionName.Feedback, Resources.Feedback, "M63.999996,18.073C75.039375,18.073 83.987999,27.021107 83.987999,38.060093 83.987999,45.185016 80.249702,51.420254 74.638161,54.960716L78.53746,66.255996 67.361382,57.743488C66.266457,57.929485 65.14843,58.048084 63.999996,58.048084 52.960621,58.048084 44.012001,49.098976 44.012001,38.060093 44.012001,27.021107 52.960621,18.073 63.999996,18.073z M0,0L64,0 64,11.406C49.302826,11.405999 37.346001,23.36313 37.346001,38.060093 37.346001,41.045597 37.839336,43.918018 38.748764,46.600113L38.955521,47.186001 21.946999,47.186001 11.108,63.462002 11.108,47.186001 0,47.186001z", ExecuteWindowCommand),
         new WindowCommandItem(ActionName.Help, Resources.Help, "F1M1355.27,1727.8L1346.08,1727.8C1346.06,1726.48 1346.05,1725.67 1346.05,1725.38 1346.05,1722.41 1346.54,1719.96 1347.52,1718.04 1348.51,1716.12 1350.47,1713.96 1353.43,1711.56 1356.38,1709.16 1358.14,1707.58 1358.72,1706.84 1359.61,1705.66 1360.05,1704.37 1360.05,1702.95 1360.05,1700.98 1359.27,1699.29 1357.7,1697.89 1356.12,1696.49 1354,1695.78 1351.34,1695.78 1348.77,1695.78 1346.62,1696.52 1344.89,1697.98 1343.16,1699.44 1341.98,1701.68 1341.33,1704.68L1332.04,1703.53C1332.3,1699.23 1334.13,1695.58 1337.53,1692.58 1340.93,1689.58 1345.38,1688.08 1350.91,1688.08 1356.72,1688.08 1361.34,1689.6 1364.77,1692.63 1368.21,1695.67 1369.92,1699.2 1369.92,1703.24 1369.92,1705.47 1369.29,1707.58 1368.03,1709.58 1366.77,1711.57 1364.08,1714.28 1359.95,1717.71 1357.81,1719.49 1356.48,1720.92 1355.97,1722 1355.45,1723.08 1355.22,1725.01 1355.27,1727.8z M1346.08,1741.41L1346.08,1731.29 1356.2,1731.29 1356.2,1741.41 1346.08,1741.41z", ExecuteWindowCommand),
-        new WindowCommandItem(ActionName.MinimizeWindow, Resources.Minimize, "M0,0L53.333,0 53.333,8.888 0,8.888z", ExecuteWindowCommand),
-        new WindowCommandItem(ActionName.RestoreWindow, Resources.Restore, "M7.6501404,21.210974C6.6003032,21.210974,5.7401686,21.970794,5.7401686,22.890781L5.7401686,43.472335C5.7401686,44.402579,6.6003032,45.162398,7.6501404,45.162398L46.211398,45.162398C47.261481,45.162398,48.121615,44.402579,48.121615,43.472335L48.121615,22.890781C48.121615,21.970794,47.261481,21.210974,46.211398,21.210974z M25.910718,13.400355C24.380885,13.400354 23.140613,14.640189 23.140613,16.170573 23.140613,17.700468 24.380885,18.950558 25.910718,18.950558 27.440795,18.950558 28.690833,17.700468 28.690833,16.170573 28.690833,14.640189 27.440795,13.400354 25.910718,13.400355z M16.850621,13.400355C15.320545,13.400354 14.080516,14.640189 14.080516,16.170573 14.080516,17.700468 15.320545,18.950558 16.850621,18.950558 18.390464,18.950558 19.630738,17.700468 19.630738,16.170573 19.630738,14.640189 18.390464,13.400354 16.850621,13.400355z M7.8002916,13.400355C6.2602044,13.400354 5.0201755,14.640189 5.020176,16.170573 5.0201755,17.700468 6.2602044,18.950558 7.8002916,18.950558 9.3303681,18.950558 10.570397,17.700468 10.570397,16.170573 10.570397,14.640189 9.3303681,13.400354 7.8002916,13.400355z M1.9099715,9.7199147L51.371715,9.7199147C52.431563,9.7199145,53.291698,10.580328,53.291698,11.639974L53.291698,48.442908C53.291698,49.503043,52.431563,50.352714,51.371715,50.352714L1.9099715,50.352714C0.85012413,50.352714,0,49.503043,0,48.442908L0,11.639974C0,10.580328,0.85012413,9.7199145,1.9099715,9.7199147z M15.069444,0L59.340991,0C61.170642,0,62.660358,1.4898348,62.660358,3.3196311L62.660358,40.425508C62.660358,42.145316 61.270621,43.535163 59.550948,43.535163 57.831279,43.535163 56.441543,42.145316 56.441543,40.425508L56.441543,6.6292632 15.069444,6.6292632C13.239793,6.6292636 11.750077,5.1494279 11.750077,3.3196311 11.750077,1.4898348 13.239793,0 15.069444,0z", ExecuteWindowCommand),
-        new WindowCommandItem(ActionName.MaximizeWindow, Resources.Maximize, "F1M2302.41,5429.26L2244.22,5429.26C2242.98,5429.26,2241.99,5430.27,2241.99,5431.51L2241.99,5474.78C2241.99,5476.03,2242.98,5477.04,2244.22,5477.04L2302.41,5477.04C2303.64,5477.04,2304.66,5476.03,2304.66,5474.78L2304.66,5431.51C2304.66,5430.27,2303.64,5429.26,2302.41,5429.26 M2272.45,5433.57C2274.26,5433.57 2275.72,5435.03 2275.72,5436.84 2275.72,5438.64 2274.26,5440.1 2272.45,5440.1 2270.64,5440.1 2269.19,5438.64 2269.19,5436.84 2269.19,5435.03 2270.64,5433.57 2272.45,5433.57 M2261.8,5433.57C2263.61,5433.57 2265.08,5435.03 2265.08,5436.84 2265.08,5438.64 2263.61,5440.1 2261.8,5440.1 2260,5440.1 2258.54,5438.64 2258.54,5436.84 2258.54,5435.03 2260,5433.57 2261.8,5433.57 M2251.15,5433.57C2252.96,5433.57 2254.41,5435.03 2254.41,5436.84 2254.41,5438.64 2252.96,5440.1 2251.15,5440.1 2249.35,5440.1 2247.89,5438.64 2247.89,5436.84 2247.89,5435.03 2249.35,5433.57 2251.15,5433.57 M2298.57,5469.15C2298.57,5470.24,2297.56,5471.13,2296.32,5471.13L2250.98,5471.13C2249.74,5471.13,2248.74,5470.24,2248.74,5469.15L2248.74,5444.95C2248.74,5443.85,2249.74,5442.96,2250.98,5442.96L2296.32,5442.96C2297.56,5442.96,2298.57,5443.85,2298.57,5444.95L2298.57,5469.15z", ExecuteWindowCommand)
+        new WindowCommandItem(ActionName.Minimize, Resources.Minimize, "M0,0L53.333,0 53.333,8.888 0,8.888z", ExecuteWindowCommand),
+        new WindowCommandItem(ActionName.Restore, Resources.Restore, "M7.6501404,21.210974C6.6003032,21.210974,5.7401686,21.970794,5.7401686,22.890781L5.7401686,43.472335C5.7401686,44.402579,6.6003032,45.162398,7.6501404,45.162398L46.211398,45.162398C47.261481,45.162398,48.121615,44.402579,48.121615,43.472335L48.121615,22.890781C48.121615,21.970794,47.261481,21.210974,46.211398,21.210974z M25.910718,13.400355C24.380885,13.400354 23.140613,14.640189 23.140613,16.170573 23.140613,17.700468 24.380885,18.950558 25.910718,18.950558 27.440795,18.950558 28.690833,17.700468 28.690833,16.170573 28.690833,14.640189 27.440795,13.400354 25.910718,13.400355z M16.850621,13.400355C15.320545,13.400354 14.080516,14.640189 14.080516,16.170573 14.080516,17.700468 15.320545,18.950558 16.850621,18.950558 18.390464,18.950558 19.630738,17.700468 19.630738,16.170573 19.630738,14.640189 18.390464,13.400354 16.850621,13.400355z M7.8002916,13.400355C6.2602044,13.400354 5.0201755,14.640189 5.020176,16.170573 5.0201755,17.700468 6.2602044,18.950558 7.8002916,18.950558 9.3303681,18.950558 10.570397,17.700468 10.570397,16.170573 10.570397,14.640189 9.3303681,13.400354 7.8002916,13.400355z M1.9099715,9.7199147L51.371715,9.7199147C52.431563,9.7199145,53.291698,10.580328,53.291698,11.639974L53.291698,48.442908C53.291698,49.503043,52.431563,50.352714,51.371715,50.352714L1.9099715,50.352714C0.85012413,50.352714,0,49.503043,0,48.442908L0,11.639974C0,10.580328,0.85012413,9.7199145,1.9099715,9.7199147z M15.069444,0L59.340991,0C61.170642,0,62.660358,1.4898348,62.660358,3.3196311L62.660358,40.425508C62.660358,42.145316 61.270621,43.535163 59.550948,43.535163 57.831279,43.535163 56.441543,42.145316 56.441543,40.425508L56.441543,6.6292632 15.069444,6.6292632C13.239793,6.6292636 11.750077,5.1494279 11.750077,3.3196311 11.750077,1.4898348 13.239793,0 15.069444,0z", ExecuteWindowCommand),
+        new WindowCommandItem(ActionName.Maximize, Resources.Maximize, "F1M2302.41,5429.26L2244.22,5429.26C2242.98,5429.26,2241.99,5430.27,2241.99,5431.51L2241.99,5474.78C2241.99,5476.03,2242.98,5477.04,2244.22,5477.04L2302.41,5477.04C2303.64,5477.04,2304.66,5476.03,2304.66,5474.78L2304.66,5431.51C2304.66,5430.27,2303.64,5429.26,2302.41,5429.26 M2272.45,5433.57C2274.26,5433.57 2275.72,5435.03 2275.72,5436.84 2275.72,5438.64 2274.26,5440.1 2272.45,5440.1 2270.64,5440.1 2269.19,5438.64 2269.19,5436.84 2269.19,5435.03 2270.64,5433.57 2272.45,5433.57 M2261.8,5433.57C2263.61,5433.57 2265.08,5435.03 2265.08,5436.84 2265.08,5438.64 2263.61,5440.1 2261.8,5440.1 2260,5440.1 2258.54,5438.64 2258.54,5436.84 2258.54,5435.03 2260,5433.57 2261.8,5433.57 M2251.15,5433.57C2252.96,5433.57 2254.41,5435.03 2254.41,5436.84 2254.41,5438.64 2252.96,5440.1 2251.15,5440.1 2249.35,5440.1 2247.89,5438.64 2247.89,5436.84 2247.89,5435.03 2249.35,5433.57 2251.15,5433.57 M2298.57,5469.15C2298.57,5470.24,2297.56,5471.13,2296.32,5471.13L2250.98,5471.13C2249.74,5471.13,2248.74,5470.24,2248.74,5469.15L2248.74,5444.95C2248.74,5443.85,2249.74,5442.96,2250.98,5442.96L2296.32,5442.96C2297.56,5442.96,2298.57,5443.85,2298.57,5444.95L2298.57,5469.15z", ExecuteWindowCommand)
       };
       // Sets the initial restored state and command visibility. WindowCommands must be filled
       // before this call.
-      ExecuteWindowCommand(WindowCommands.FirstOrDefault(c => c.Key == ActionName.RestoreWindow));
+      ExecuteWindowCommand(WindowCommands.FirstOrDefault(c => c.Key == ActionName.Restore));
       mFeedbackViewModel = new FeedbackViewModel();
     }
 
@@ -679,14 +679,14 @@ namespace Ignite.ViewModels
       }
 
       // If this is a minimize action, minimize and leave.
-      if (item.Key == ActionName.MinimizeWindow)
+      if (item.Key == ActionName.Minimize)
       {
         MinimizeWindow();
         return;
       }
 
       // If this is a restore action, hide it and restore the window.
-      if (item.Key == ActionName.RestoreWindow)
+      if (item.Key == ActionName.Restore)
       {
         // Execution hides the chosen command at once. The WindowState setter then sets all three
         // visibilities again.
@@ -697,7 +697,7 @@ namespace Ignite.ViewModels
       }
 
       // If this is a maximize action, hide it and maximize the window.
-      if (item.Key == ActionName.MaximizeWindow)
+      if (item.Key == ActionName.Maximize)
       {
         item.Visible = false;
         MaximizeWindow();
@@ -920,8 +920,8 @@ namespace Ignite.ViewModels
 
     public void ToggleMinMaxWindow()
     {
-      IContentAction maximizeAction = WindowCommands.FirstOrDefault(i => i.Key == ActionName.MaximizeWindow);
-      IContentAction minimizeAction = WindowCommands.FirstOrDefault(i => i.Key == ActionName.RestoreWindow);
+      IContentAction maximizeAction = WindowCommands.FirstOrDefault(i => i.Key == ActionName.Maximize);
+      IContentAction minimizeAction = WindowCommands.FirstOrDefault(i => i.Key == ActionName.Restore);
 
       if (maximizeAction == null || minimizeAction == null)
         return;
@@ -1073,7 +1073,7 @@ namespace Ignite.ViewModels
 
     public void RestoreWindow()
     {
-      WindowState = UIWindowState.Restored;
+      WindowState = UIWindowState.Normal;
     }
 
     public void MinimizeWindow()
@@ -1087,22 +1087,22 @@ namespace Ignite.ViewModels
     {
       switch (WindowState)
       {
-        case UIWindowState.Restored:
+        case UIWindowState.Normal:
           // First throws if a command is missing, so all three window command keys must stay in
           // WindowCommands.
-          WindowCommands.First(c => c.Key == ActionName.MinimizeWindow).Visible = true;
-          WindowCommands.First(c => c.Key == ActionName.RestoreWindow).Visible = false;
-          WindowCommands.First(c => c.Key == ActionName.MaximizeWindow).Visible = true;
+          WindowCommands.First(c => c.Key == ActionName.Minimize).Visible = true;
+          WindowCommands.First(c => c.Key == ActionName.Restore).Visible = false;
+          WindowCommands.First(c => c.Key == ActionName.Maximize).Visible = true;
           break;
         case UIWindowState.Minimized:
-          WindowCommands.First(c => c.Key == ActionName.RestoreWindow).Visible = false;
-          WindowCommands.First(c => c.Key == ActionName.MinimizeWindow).Visible = false;
-          WindowCommands.First(c => c.Key == ActionName.MaximizeWindow).Visible = false;
+          WindowCommands.First(c => c.Key == ActionName.Restore).Visible = false;
+          WindowCommands.First(c => c.Key == ActionName.Minimize).Visible = false;
+          WindowCommands.First(c => c.Key == ActionName.Maximize).Visible = false;
           break;
         case UIWindowState.Maximized:
-          WindowCommands.First(c => c.Key == ActionName.RestoreWindow).Visible = true;
-          WindowCommands.First(c => c.Key == ActionName.MinimizeWindow).Visible = true;
-          WindowCommands.First(c => c.Key == ActionName.MaximizeWindow).Visible = false;
+          WindowCommands.First(c => c.Key == ActionName.Restore).Visible = true;
+          WindowCommands.First(c => c.Key == ActionName.Minimize).Visible = true;
+          WindowCommands.First(c => c.Key == ActionName.Maximize).Visible = false;
           break;
       }
     }
@@ -1763,7 +1763,7 @@ namespace Ignite.ViewModels
             ((App)Application.Current).CommunicatorController.Launch();
           }
 
-          if (((App) Application.Current).CommunicatorController.Type == CommunicatorType.MiCollabClient)
+          if (((App) Application.Current).CommunicatorController.Type == CommunicatorType.MiCollab)
           {
             ((App) Application.Current).CommunicatorController.MonitorConversationWindow(Settings.Default.CloseConversationWindow);
           }

@@ -15,8 +15,6 @@ using System.Reactive;
 #endregion
 
 #region Using Directives (FRAMEWORK)
-using CallStatus = jaltaRen.Application.Data.CallStatus;
-using ECallStatus = jaltaRen.Application.Data.ECallStatus;
 
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;

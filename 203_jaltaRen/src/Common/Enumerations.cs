@@ -18,6 +18,11 @@ namespace jaltaRen.Common
         DND = 5,
         LoggedInReady = 6,
         Unknown = 7,
+        Active = 8,
+        Indeterminate = 9,
+        OnBreak = 10,
+        OutOfService = 11,
+        PreLoggedIn = 12,
     }
 
     /// <summary>
@@ -414,6 +419,8 @@ namespace jaltaRen.Common
         SilentCoach = 15,
         SpyOnly = 16,
         SpySendFull = 17,
+        Normal = 18,
+        Observe = 19,
     }
 
 

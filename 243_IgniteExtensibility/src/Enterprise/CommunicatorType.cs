@@ -7,6 +7,7 @@ namespace Ignite.Extensibility.Enterprise
     {
         MiCollab,
         Lync,
-        Other
+        Other,
+        Mivoice,
     }
 } 

@@ -36,6 +36,9 @@ namespace Ignite.Extensibility.Models
         public event Action<CommunicatorPositionChangeEventArgs> OnPositionChanged;
         public event Action OnMinimized;
 
+        /// <summary>Raised when the communicator's window comes back from being minimized.</summary>
+        public event Action OnRestore;
+
         public string ProcessName { get; private set; }
         public string DisplayName { get; private set; }
         public string AppPath { get; private set; }
@@ -133,6 +136,7 @@ namespace Ignite.Extensibility.Models
             if (handle == IntPtr.Zero) return;
             bool minimized = IsIconic(handle);
             if (minimized && !mWasMinimized && OnMinimized != null) OnMinimized();
+            if (!minimized && mWasMinimized && OnRestore != null) OnRestore();
             mWasMinimized = minimized;
             RECT master;
             if (minimized || !GetWindowRect(handle, out master)) return;

@@ -144,7 +144,7 @@ namespace Ignite.Extensibility.Models
 
                 if (employeeAssistant.AgentStates.Query(states => states.FirstOrDefault(state => state.AgentMediaServerType.IsVoiceServer() && (state.CurrentState != CurrentState.LoggedOut && state.CurrentState != CurrentState.ActiveNotReady))) != null)
                 {
-                    mDeviceEndpoints = ApiClient.GetEndpoints().Where(x => x.Type == EndpointType.Desk);
+                    mDeviceEndpoints = ApiClient.GetEndpoints().Where(x => x.Type == EndpointType.DeskPhone);
                 }
             }
 

@@ -195,5 +195,15 @@ namespace Ignite.Extensibility.UI
         Feedback,
         Retry,
         Complete,
+        ApplyAdvancedSort,
+        CancelAdvancedSort,
+        ClearAdvancedSort,
+        DefaultAdvancedSort,
+        ContentView,
+        FolderView,
+        Hangup,
+        OpenChatDashboard,
+        SelectNextTheme,
+        Swap,
     }
 }

@@ -57,6 +57,14 @@ namespace Ignite.Extensibility.Models
             return ((MemberExpression)body).Member.Name;
         }
 
+        /// <summary>
+        /// Raises PropertyChanged for the property named by an expression such as () => Name.
+        /// </summary>
+        protected void OnPropertyChanged(Expression<Func<object>> property)
+        {
+            OnPropertyChanged(PropertyName(property));
+        }
+
         public virtual void OnPropertyChanged(string propertyName)
         {
             try

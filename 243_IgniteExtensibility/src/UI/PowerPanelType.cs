@@ -19,6 +19,10 @@ namespace Ignite.Extensibility.UI
 
         ShutDownView,
 
-        StatisticsView
+        StatisticsView,
+        AgentPresence,
+        Settings,
+        SignOut,
+        SignOutOrExit,
     }
 }

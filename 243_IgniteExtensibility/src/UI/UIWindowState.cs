@@ -9,6 +9,10 @@ namespace Ignite.Extensibility.UI
         Minimized,
         Maximized,
         Fullscreen,
-        Docked
+        Docked,
+        Close,
+        LeftSnapped,
+        Remove,
+        RightSnapped,
     }
 }

@@ -21,6 +21,7 @@ using jaltaRen.Configuration.BusinessObjects.AccountCodeCategories;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using Csla.Core;
+using Extension = global::AgentControlExtension.Extension;
 
 
 internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver, ISidebarPopoverContent

@@ -134,7 +134,7 @@ namespace AgentControlExtension.ViewModels
                     break;
                 // A later Disconnection replaces any set that was never consumed. Groups left on
                 // an earlier drop and not yet rejoined are forgotten.
-                case ConnectionStatus.Disconnection:
+                case ConnectionStatus.Disconnected:
                 {
                     // Need to identify agent groups on which agent belongs to
                     // then we leave those groups
@@ -290,7 +290,7 @@ namespace AgentControlExtension.ViewModels
                 {
                     var agent = agentModel.Agent;
 
-                    var member = members.FirstOrDefault(groupMember => groupMember.AgentRefID == agent.ID);
+                    var member = members.FirstOrDefault<AgentGroupMember>(groupMember => groupMember.AgentRefID == agent.ID);
 
                     if (member == null)
                     {

@@ -8,6 +8,7 @@ using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using static jaltaRen.Configuration.EnterpriseServices.Client.Authentication;
+using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Client.Management;
 using jaltaRen.Framework.Common.Collections;
 using System;
@@ -327,6 +328,25 @@ namespace AgentControlExtension.ViewModels
 
         public void Cancel()
         {
+            DismissPopoverContent?.Invoke(this);
+        }
+
+        /// <summary>
+        /// The Remove action: takes the employee's current code off every agent (make busy or do not
+        /// disturb, as the code is), then closes the popover.
+        /// </summary>
+        public void Remove()
+        {
+            var entity = OriginalAvailabilityCode?.Entity;
+            if (entity is MakeBusyReason)
+            {
+                EmployeeAssistant.Agents.ToSafeList().ForEach(agent => mRealtimeServer.RemoveAgentMakeBusy(agent.ID));
+            }
+            else if (entity is DNDReasonCode)
+            {
+                EmployeeAssistant.Agents.ToSafeList().ForEach(agent => mRealtimeServer.RemoveAgentDoNotDisturb(agent.ID));
+            }
+
             DismissPopoverContent?.Invoke(this);
         }
         

@@ -61,6 +61,13 @@ namespace AgentControlExtension.ViewModels
 			}
 		}
 
+		/// <summary>
+		/// A queue row with no greeting yet; ResyncEmployeeGreetingModel sets its recording.
+		/// </summary>
+		internal SettingsAgentGreetingQueueViewModel(SettingsAgentGreetingViewModel settingsAgentGreetingTabViewModel, QueueBase queue) : this(settingsAgentGreetingTabViewModel, queue, null)
+		{
+		}
+
 		internal SettingsAgentGreetingQueueViewModel(SettingsAgentGreetingViewModel settingsAgentGreetingTabViewModel, QueueBase queue, SettingsAgentGreetingRecordingViewModel recording) : base(false)
 		{
 			mSettingsAgentGreetingViewModel = settingsAgentGreetingTabViewModel;

@@ -106,6 +106,68 @@ namespace MultimediaExtension.Controllers
                 );
         }
 
+
+        // The actions below stood nowhere; written from MultimediaViewModel's calls, each through the
+        // filter helper of its kind and the realtime server's command of the same name.
+
+        public bool Hold(params IMediaMetadata[] media)
+        {
+            return PerformOperationFilterHoldFilterNotEmailOpenMedia(media, "Hold", conversation => EmployeeAssistant.RealtimeServer.HoldConversation(conversation));
+        }
+
+        public bool RemoveHold(params IMediaMetadata[] media)
+        {
+            return PerformOperationFilterNonHold(media, "RemoveHold", conversation => EmployeeAssistant.RealtimeServer.RemoveHoldConversation(conversation));
+        }
+
+        public bool Junk(params IMediaMetadata[] media)
+        {
+            return PerformOperationFilterNonActive(media, "Junk", conversation => EmployeeAssistant.RealtimeServer.JunkConversation(conversation));
+        }
+
+        public bool NoReply(params IMediaMetadata[] media)
+        {
+            return PerformOperationFilterNonActive(media, "NoReply", conversation => EmployeeAssistant.RealtimeServer.NoReplyNeededFor(conversation));
+        }
+
+        public bool Decline(params IMediaMetadata[] media)
+        {
+            return PerformOperation(media, "Decline", conversation => EmployeeAssistant.RealtimeServer.DeclineConversation(conversation), MediaMetaState.Ringing, true);
+        }
+
+        public bool DiscardDraft(params IMediaMetadata[] media)
+        {
+            return PerformOperation(media, "DiscardDraft", conversation => EmployeeAssistant.RealtimeServer.DiscardDraftConversation(conversation),
+                new MediaMetaState[0], false, new SystemMediaType[0], false);
+        }
+
+        public bool DiscardForwardDraft(params IMediaMetadata[] media)
+        {
+            return PerformOperation(media, "DiscardForwardDraft", conversation => EmployeeAssistant.RealtimeServer.DiscardForwardDraftConversation(conversation),
+                new MediaMetaState[0], false, new SystemMediaType[0], false);
+        }
+
+        public bool EndConversationForSip(params IMediaMetadata[] media)
+        {
+            return PerformOperation(media, "EndConversation", conversation => EmployeeAssistant.RealtimeServer.EndConversation((AcdConversation)conversation),
+                new MediaMetaState[0], false, new SystemMediaType[0], false);
+        }
+
+        public bool TagCategory(string category, params IMediaMetadata[] media)
+        {
+            return PerformOperation(media, "TagCategory", null, new MediaMetaState[0], false, new SystemMediaType[0], false,
+                category, (conversation, tag) => EmployeeAssistant.RealtimeServer.TagCategoryConversation(conversation, tag),
+                string.Empty, string.Empty, ActionType.None, null);
+        }
+
+        public bool ChangeMediaProperty(string propertyName, string value, IEnumerable<MediaMetaState> statesToFilter, bool statePositiveMatch,
+            IEnumerable<SystemMediaType> mediaTypesToFilter, bool typePositiveMatch, ActionType actionType, params IMediaMetadata[] media)
+        {
+            return PerformOperation(media, "ChangeMediaProperty", null, statesToFilter, statePositiveMatch, mediaTypesToFilter, typePositiveMatch,
+                string.Empty, null, propertyName, value, actionType,
+                (conversation, property, newValue, action) => EmployeeAssistant.RealtimeServer.ChangeMediaProperty(conversation, property, newValue, action));
+        }
+
         #endregion
 
         #region IDIisposable
@@ -352,7 +414,7 @@ namespace MultimediaExtension.Controllers
             // finishes. Failures of earlier items in the batch are not reported.
             if (checkResult && commandResult != null)
             {
-                if (commandResult.Result != CommandResult.CommandSuccess)
+                if (commandResult.Result != CommandResult.Success)
                 {
                     return false;
                 }

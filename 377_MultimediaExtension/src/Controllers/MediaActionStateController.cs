@@ -132,7 +132,7 @@ namespace MultimediaExtension.Controllers
 
 						 LongestWaitActionKey = new LocalizedActionName
 						 {
-							 ActionName = ActionName.LongestWaitItem,
+							 ActionName = ActionName.LongestWait,
 							 LocalizedText = Resources.NextLongest
 						 },
 
@@ -169,7 +169,7 @@ namespace MultimediaExtension.Controllers
 						 },
 						 CompleteActionKey = new LocalizedActionName
 						 {
-							 ActionName = ActionName.CompleteConversation,
+							 ActionName = ActionName.Complete,
 							 LocalizedText = Resources.Complete
 						 };
 
@@ -748,7 +748,7 @@ namespace MultimediaExtension.Controllers
 		private void UpdateACDStates()
 		{
 			// Hide all actions if the acd call is disconnected or transferred
-			if (((AcdConversation)ObservingMedia.Model.Source).ConversationState == ConversationState.Disconnect)
+			if (((AcdConversation)ObservingMedia.Model.Source).ConversationState == ConversationState.Ended)
 			{
 				this.HideAllItems();
 				this.ObservingMedia.HideCallConversationTransferWindow();
@@ -757,7 +757,7 @@ namespace MultimediaExtension.Controllers
 			}
 
 			// Employee might have two media items, first being in hold, Hide all actions when 1st media is disconnected or transferred
-			if (ObservingFolder.Selection.Any(s => ((AcdConversation)s.Model.Source).ConversationState == ConversationState.Disconnect))
+			if (ObservingFolder.Selection.Any(s => ((AcdConversation)s.Model.Source).ConversationState == ConversationState.Ended))
 			{
 				this.HideAllItems();
 				return;
@@ -822,7 +822,7 @@ namespace MultimediaExtension.Controllers
 
 			this.ShowItem(ActionName.NoReply, this.AreAllNotHoldAndEmailSmsMediaType());
 			// Next Longest is shown only for a single answered or held SMS or Longevity item.
-			this.ShowItem(ActionName.LongestWaitItem, this.AreAnyLongWaitItemAvailable());
+			this.ShowItem(ActionName.LongestWait, this.AreAnyLongWaitItemAvailable());
 			if (this.HasPendingServerAction)
 			{
 				this.DisableAllItems();
@@ -1190,7 +1190,7 @@ namespace MultimediaExtension.Controllers
 						}
 						break;
 
-					case ActionName.LongestWaitItem:
+					case ActionName.LongestWait:
 						if (this.LongestWaitItems != null)
 						{
 							this.LongestWaitItems();
@@ -1211,7 +1211,7 @@ namespace MultimediaExtension.Controllers
 						}
 						break;
 
-					case ActionName.CompleteConversation:
+					case ActionName.Complete:
 						if (this.CompleteConversationItem != null)
 						{
 							this.CompleteConversationItem();

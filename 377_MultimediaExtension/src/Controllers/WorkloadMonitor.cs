@@ -93,7 +93,7 @@ namespace MultimediaExtension.Controllers
                 mAgentStates,
                 collection => SumValues(
                     collection,
-                    value => value.CurrentState == CurrentState.LoggedOff
+                    value => value.CurrentState == CurrentState.LoggedOut
                         ? 0
                         : value.MaxAllowedConversations));
 

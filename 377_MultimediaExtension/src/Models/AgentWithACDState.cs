@@ -265,7 +265,7 @@ namespace MultimediaExtension.Models
 
         // A voice conversation still in progress, not in wrapup, hides the call button unless the
         // conversation in context is itself voice.
-        if (Extension.Instance.EmployeeAssistant.AcdConversations.Query(x => x.Any(conv => conv.MediaServerType.IsVoiceServer() && conv.ConversationState != ConversationState.Wrapup))
+        if (Extension.Instance.EmployeeAssistant.AcdConversations.Query(x => x.Any(conv => conv.MediaServerType.IsVoiceServer() && conv.ConversationState != ConversationState.Worktimer))
             && !Extension.Instance.EmployeeAssistant.AcdConversationInContext.MediaServerType.IsVoiceServer())
         {
           ShowCall = false;

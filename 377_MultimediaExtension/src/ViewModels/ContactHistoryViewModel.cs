@@ -320,9 +320,9 @@ namespace MultimediaExtension.ViewModels
                     return SystemNodeType.ChatSession;
                 case MediaType.Email:
                     return SystemNodeType.InboundEmailServer;
-                case MediaType.Phone:
+                case MediaType.Voice:
                     return SystemNodeType.InboundVoiceServer;
-                case MediaType.SocialMedia:
+                case MediaType.Social:
                     return SystemNodeType.LivePersonInboundAccount;
                 case MediaType.VoiceMail:
                     return SystemNodeType.VoiceMediaSource;

@@ -377,7 +377,7 @@ namespace MultimediaExtension.ViewModels
 
         public IEnumerable<MediaViewModel> SipConversations 
         { 
-            get { return Content.Where(c => c.Model.MediaServerType == NodeTypes.Sip); }
+            get { return Content.Where(c => c.Model.MediaServerType == NodeTypes.SIP); }
         }
 
         public bool IsAgentFolder
@@ -1412,7 +1412,7 @@ namespace MultimediaExtension.ViewModels
 
                     // Once a call connects its notification is removed and the call becomes the
                     // selected item.
-                    if (conversation.ConversationState == ConversationState.Connected)
+                    if (conversation.ConversationState == ConversationState.Active)
                     {
                         Extension.Instance.ExtensionHost.RemoveNotificationMessage(conversation.ConversationId);
                         if (SettingsPanelKeys.IsSideBarAlwaysShown(Extension.Instance.ExtensionHost) && SettingsPanelKeys.IsIgniteExpandedOnVoiceCallAccepted(Extension.Instance.ExtensionHost))
@@ -3050,6 +3050,7 @@ namespace MultimediaExtension.ViewModels
             ACD = 2,
             Search = 3,
             Reporting = 4,
+            ActiveCallsAndEmails = 5,
         }
     }
 }

@@ -791,7 +791,7 @@ namespace MultimediaExtension.ViewModels {
                 if(acdConversation == null)
                     return;
 
-                SelectedConversationInWorkTimer = acdConversation.ConversationState == ConversationState.Ringing;
+                SelectedConversationInWorkTimer = acdConversation.ConversationState == ConversationState.Offered;
                 if (SelectedConversationInWorkTimer)
                 {
                     UpdateWebViewUri();
@@ -1510,7 +1510,7 @@ namespace MultimediaExtension.ViewModels {
                     {
                         if ((Model.MediaServerType == NodeTypes.Exchange2010 || Model.MediaServerType == NodeTypes.SharpTools
                              || Model.MediaServerType == NodeTypes.EAWS || Model.MediaServerType == NodeTypes.Office365)
-                            && Model.Source is AcdConversation && (Model.Source as AcdConversation).ConversationState == ConversationState.Ringing)
+                            && Model.Source is AcdConversation && (Model.Source as AcdConversation).ConversationState == ConversationState.Offered)
                         {
                             uri = Model.WorkTimerPreviewURI;
                         }

@@ -473,7 +473,7 @@ namespace MultimediaExtension.ViewModels
         public async void OnCreateDraft(IContentAction action)
         {
             // Find new draft button
-            var createDraftButton = ActionBarLeftContent.FirstOrDefault(a => a.Key == ActionName.NewEmail);
+            var createDraftButton = ActionBarLeftContent.FirstOrDefault(a => a.Key == ActionName.CreateDraft);
 
             // No button means no timer, but the draft is still requested.
             if (createDraftButton != null)
@@ -1284,7 +1284,7 @@ namespace MultimediaExtension.ViewModels
                         // Blocks the calling thread until the server answers, so callers run this
                         // off the UI thread.
                         task.Wait();
-                        if (task.Result == CommandResult.Executed)
+                        if (task.Result == CommandResult.Success)
                         {
                             Extension.ExecuteOnUIThreadSynchronous = () =>
                             {
@@ -1327,7 +1327,7 @@ namespace MultimediaExtension.ViewModels
                 var task = EmployeeAssistant.RealtimeServer.Accept(conversation, ActionType.ReplyAll.ToString());
                 task.Wait();
 
-                if (task.Result == CommandResult.Executed)
+                if (task.Result == CommandResult.Success)
                 {
                     Extension.ExecuteOnUIThreadSynchronous = () =>
                     {
@@ -1371,7 +1371,7 @@ namespace MultimediaExtension.ViewModels
                     var task = EmployeeAssistant.RealtimeServer.Accept(acdConversation, ActionType.Forward.ToString());
                     task.Wait();
 
-                    if (task.Result == CommandResult.Executed)
+                    if (task.Result == CommandResult.Success)
                     {
                         Extension.ExecuteOnUIThread = () =>
                         {
@@ -1829,7 +1829,7 @@ namespace MultimediaExtension.ViewModels
         public Boolean Dtmf(AcdConversation conversation, String digits)
         {
             Logger.Log(this, Level.Debug, "[Dtmf] request for {0} - with digits {1}", conversation.ConversationId, digits);
-            return EmployeeAssistant.RealtimeServer.Dtmf(conversation, digits).Result == CommandResult.Executed;
+            return EmployeeAssistant.RealtimeServer.Dtmf(conversation, digits).Result == CommandResult.Success;
         }
 
         public void RequestAgentGreeting(String recordingName, Boolean isDefaultRecording)
@@ -2033,15 +2033,15 @@ namespace MultimediaExtension.ViewModels
             // Insert(0) puts later buttons first, so the order is New SMS, New Call, New Email.
             if (EmployeeAssistant.Agents.Query(q => q.FirstOrDefault(a => a.MediaServerType == NodeTypes.Email) != null))
             {
-                AddToActionBarLeftContent(ActionName.NewEmail);
+                AddToActionBarLeftContent(ActionName.CreateDraft);
             }
             if (EmployeeAssistant.Agents.Query(q => q.FirstOrDefault(a => a.MediaServerType == NodeTypes.MivoiceCallShoutServer) != null))
             {
-                AddToActionBarLeftContent(ActionName.NewCall);
+                AddToActionBarLeftContent(ActionName.CreateCall);
             }
             if (EmployeeAssistant.Agents.Query(q => q.FirstOrDefault(a => a.MediaServerType == NodeTypes.Sms) != null))
             {
-                AddToActionBarLeftContent(ActionName.NewSMS);
+                AddToActionBarLeftContent(ActionName.CreateSMS);
             }
             if (EmployeeAssistant.Agents.Query(q => q.FirstOrDefault(a => a.MediaServerType == NodeTypes.OpenMediaRouteServer) != null))
             {
@@ -2071,17 +2071,17 @@ namespace MultimediaExtension.ViewModels
                 // chat dashboard is not handled here.
                 if (agent.MediaServerType == NodeTypes.Email && ActionBarLeftContent.FirstOrDefault(a => a.Title == Properties.Resources.NewEmail) == null)
                 {
-                    AddToActionBarLeftContent(ActionName.NewEmail);
+                    AddToActionBarLeftContent(ActionName.CreateDraft);
                 }
 
                 if (agent.MediaServerType == NodeTypes.MivoiceCallShoutServer && ActionBarLeftContent.FirstOrDefault(a => a.Title == Properties.Resources.NewCall) == null)
                 {
-                    AddToActionBarLeftContent(ActionName.NewCall);
+                    AddToActionBarLeftContent(ActionName.CreateCall);
                 }
 
                 if (agent.MediaServerType == NodeTypes.Sms && ActionBarLeftContent.FirstOrDefault(a => a.Title == Properties.Resources.NewSMS) == null)
                 {
-                    AddToActionBarLeftContent(ActionName.NewSMS);
+                    AddToActionBarLeftContent(ActionName.CreateSMS);
                 }
             }
         }
@@ -2092,16 +2092,16 @@ namespace MultimediaExtension.ViewModels
             {
                 switch (actionName)
                 {
-                    case ActionName.NewEmail:
-                        ActionBarLeftContent.Insert(0, new ActionBarItem(ActionName.NewEmail)
+                    case ActionName.CreateDraft:
+                        ActionBarLeftContent.Insert(0, new ActionBarItem(ActionName.CreateDraft)
                         {
                             Title = Properties.Resources.NewEmail,
                             GlyphData = "M0,1.4200591L0.040033408,1.4200591 12.618441,13.742285 26.626588,27.494828 40.634736,13.742285 53.213021,1.4200591 53.333001,1.4200591 53.333001,39.08706 0,39.08706z M3.1698927,0L26.665893,0 50.161893,0 38.413892,9.8814956 26.665893,19.76299 14.917893,9.8814956z",
                             Action = OnCreateDraft
                         });
                         break;
-                    case ActionName.NewCall:
-                        ActionBarLeftContent.Insert(0, new ActionBarItem(ActionName.NewCall)
+                    case ActionName.CreateCall:
+                        ActionBarLeftContent.Insert(0, new ActionBarItem(ActionName.CreateCall)
                         {
                             Title = Properties.Resources.NewCall,
                             GlyphData = "M17.615809,13.931075C18.016371,13.934987,18.415146,14.089291,18.721796,14.395949L20.521294,16.194096C21.133193,16.807412,21.137094,17.789238,20.547295,18.418152L20.556395,18.424754 20.521294,18.459755 18.844097,20.136999 14.697,15.99359 16.454899,14.395949 16.489998,14.362049 16.499098,14.368548C16.812897,14.073641,17.215247,13.927162,17.615809,13.931075z M17.851,3.0679998L16.908317,10.139595 14.963946,8.1956482 11.840172,11.318 9.8960004,9.3739924 13.019775,6.2503214 10.780078,4.0106936z M3.6849222,8.2015991E-05C4.0854731,0.0041484833,4.4835758,0.15877151,4.789546,0.46606255L6.5890465,2.2629919C7.199697,2.8763027,7.2062273,3.8594246,6.6176672,4.4856653L6.6243868,4.4948149 6.5890465,4.5286961 4.9940166,6.2904739C4.0330763,8.9103699 5.477046,11.169544 7.6476374,13.341515 9.8168979,15.509486 12.075999,16.954933 14.6971,15.993901L18.843001,20.137337 18.841702,20.141237C14.8221,22.327409 9.7283978,20.077335 5.3168859,15.667091 0.91063499,11.260647 -1.3418064,6.1654701 0.84703445,2.1445284L0.84947491,2.143178 2.5252657,0.46606255 2.5604153,0.43090534 2.5656052,0.4374361C2.8813705,0.14250469,3.2843704,-0.0039844513,3.6849222,8.2015991E-05z",
@@ -2111,8 +2111,8 @@ namespace MultimediaExtension.ViewModels
                         // OnCreateCall relies on.
                         OutboundDialerViewModel = new OutboundDialerViewModel(this);
                         break;
-                    case ActionName.NewSMS:
-                        ActionBarLeftContent.Insert(0, new ActionBarItem(ActionName.NewSMS)
+                    case ActionName.CreateSMS:
+                        ActionBarLeftContent.Insert(0, new ActionBarItem(ActionName.CreateSMS)
                         {
                             Title = Properties.Resources.NewSMS,
                             GlyphData = "F1 M 20.385,24.979 C 20.385,25.458 19.516,25.842 18.447,25.842 L 4.892,25.842 C 3.820,25.842 2.954,25.458 2.954,24.979 L 2.954,4.620 C 2.954,4.142 3.820,3.758 4.892,3.758 L 18.447,3.758 C 19.516,3.758 20.385,4.142 20.385,4.620 L 20.385,24.979 Z M 20.650,0.000 L 2.581,0.000 C 1.159,0.000 0.000,0.979 0.000,2.188 L 0.000,30.461 C 0.000,31.670 1.159,32.649 2.581,32.649 L 20.650,32.649 C 22.074,32.649 23.232,31.670 23.232,30.461 L 23.232,2.188 C 23.232,0.979 22.074,0.000 20.650,0.000 Z",

@@ -1,6 +1,7 @@
 using Ignite.Extensibility;
 using Ignite.Extensibility.Enterprise;
 using Ignite.Extensibility.UI;
+using static Ignite.Extensibility.UI.UniversalResources;
 using Ignite.Extensibility.Utilities;
 using MultimediaExtension.Models;
 using MultimediaExtension.Properties;
@@ -998,7 +999,7 @@ namespace MultimediaExtension.ViewModels
                         this.CurrentFolder.OnMediaRemoved(this.HostViewModel.Model);
                     }
                     break;
-                case CommandResult.Failed:
+                case CommandResult.Fail:
                     Logger.Log(this, Level.Error, "Transfer to {0} failed", transferTo);
                     this.ShowTransferDestinationFail = true;
                     break;

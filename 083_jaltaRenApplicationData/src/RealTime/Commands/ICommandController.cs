@@ -24,7 +24,10 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         /// This is a separate result from Fail, so callers can tell a rejected transfer target
         /// apart from a general failure.
         /// </summary>
-        InvalidTransferDestination
+        InvalidTransferDestination,
+        InvalidExternalDestination,
+        InvalidParameters,
+        ServerRejection,
     }
 
     public enum CommandType
@@ -72,7 +75,16 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         Retry,
         CreateOutbound,
         JunkInbound,
-        NoReplyInbound
+        NoReplyInbound,
+        Disconnect,
+        DisplayRecord,
+        ReplyLater,
+        RetrieveHeld,
+        LoadDraftEditor,
+        LoadForwardDraftEditor,
+        LoadInboxDraftEditor,
+        LoadPreview,
+        RetryEmail,
     }
 
     /// <summary>
@@ -126,7 +138,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         Task<CommandResult> RemoveHold(AcdConversation conversation, Guid employeeId);
         Task<CommandResult> TagCategory(Conversation conversation, Guid employeeId, string category);
         Task<CommandResult> ChangeMediaProperty(Conversation conversation, Guid employeeId, string propertyName, string propertyValue, string actionType);
-        Task<CommandResult> SetAgentDoNotDisturb(Guid agentId, Guid dndId, string dndNotes, string caller = null);
+        Task<CommandResult> SetAgentDoNotDisturb(Guid agentId, Guid dndId, string dndNotes = null, string caller = null);
         Task<CommandResult> SetAgentMakeBusy(Guid agentId, Guid makeBusyId, string caller = null);
         /// <summary>
         /// destination is typed as object, so what it must hold depends on destinationType;
@@ -139,7 +151,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         Task<CommandResult> CancelWorkTimer(Guid employeeId);
         Task<CommandResult> Hold(AcdConversation conversation, Guid employeeId);
         Task<CommandResult> RequestAgentGreeting(Guid employeeId, string recordingName, bool isDefaultRecording);
-        Task<HttpResponse> Originate(ConversationRequestType type, string to, string from, string subject, string relatedConversationId);
+        Task<HttpResponse> Originate(ConversationRequestType type, string to, string from, string subject, string relatedConversationId = null);
         Task<HttpResponse> CreateOutboundSMS(Guid employeeId, string to, string from, string message);
         Task<HttpResponse> GetServerTimeZone();
 

@@ -24,6 +24,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Abandoned,
         // the talking state that Ignite's extensions (243 Extensions ToMediaMetaState/ToConversationState) map
         Talking,
+        InQueue,
     }
 
     public enum ConversationType
@@ -31,5 +32,8 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Unknown,
         Acd,
         NonAcd,
+        Inbound,
+        Simple,
+        Voice,
     }
 }

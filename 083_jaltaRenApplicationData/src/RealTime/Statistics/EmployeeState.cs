@@ -51,6 +51,9 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
             set { base.SetPropertyValue(ref mEnteredStateOn, value, () => EnteredStateOn); }
         }
 
+        /// <summary>Time spent in the current state so far (the monitor names it in its change notices).</summary>
+        public TimeSpan DurationInState => this.GetDurationInState();
+
         private Guid mTimeMediaServerId;
         public Guid TimeMediaServerId
         {

@@ -129,6 +129,14 @@ namespace jaltaRen.Configuration.BusinessObjects.Login
 		}
 
 		/// <summary>
+		/// Saves the login alone (the credentials as RememberCredentials says); the stored server and SSL settings stay.
+		/// </summary>
+		public void Save()
+		{
+			Save(false);
+		}
+
+		/// <summary>
 		/// Saves the login validated with the enterprise server. If the enterpise setting do not match the local settings, the user is prompted with the
 		/// defaultButton to save the enterprise setting, possibly updating the stored settings
 		/// </summary>

@@ -69,5 +69,6 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         ShoretelCtmMs = 42,
         ShoretelMs = 43,
         AlcatelAdvancedACD = 44,
+        SkypeForBusiness = 45,
     }
 }

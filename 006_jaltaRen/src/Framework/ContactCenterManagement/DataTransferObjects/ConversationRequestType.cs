@@ -54,5 +54,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// Start a request help interaction
         /// </summary>
         RequestHelp,
+        OutboundPhone,
+        SMS,
+        SupervisorRequestHelp,
     }
 }

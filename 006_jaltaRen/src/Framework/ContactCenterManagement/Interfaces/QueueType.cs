@@ -51,5 +51,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         OutQueue = 47,
         VoiceMail = 48,
         Workflow = 49,
+        Agent = 50,
     }
 }

@@ -14,5 +14,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         External,
         VoiceMail,
         EndPoint,
+        Agent,
+        ExternalNumber,
+        Identifier,
     }
 }

@@ -53,5 +53,7 @@ namespace jaltaRen.Storage.Common.Models
         SubmitMedia = 23,
         ChatAccept = 24,
         Inbound = 25,
+        AcceptRetry = 26,
+        Received = 27,
     }
 }

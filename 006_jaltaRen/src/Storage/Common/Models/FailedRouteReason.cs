@@ -93,5 +93,13 @@ namespace jaltaRen.Storage.Common.Models
         RouterDiagnosticToolAuditCommand = 30,
         RoutingError = 31,
         Unknown = 32,
+        AgentMovedDeclinedOrRequested = 33,
+        ArchivedByPolicy = 34,
+        AssignedAgentUnavailable = 35,
+        DialFailedSyncError = 36,
+        RouteAvailableForAgent = 37,
+        SmtpReceipt = 38,
+        UndeliverableMailbox = 39,
+        Unset = 40,
     }
 }

@@ -24,5 +24,11 @@ namespace jaltaRen.Storage.Common.Models
         Sms = 9,
         Social = 10,
         WebCallback = 11,
+        Unspecified = 12,
+        VoiceMail = 13,
+        IM = 14,
+        Mail = 15,
+        UC = 16,
+        WebForm = 17,
     }
 }

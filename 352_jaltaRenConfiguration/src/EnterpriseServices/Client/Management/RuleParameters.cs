@@ -8,6 +8,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 	{
 		public RuleParameters() { }
 
+		/// <summary>Asks for the view right alone.</summary>
+		public RuleParameters(bool view)
+		{
+			View = view;
+		}
+
 		public RuleParameters(bool view, bool edit, bool create, bool delete)
 		{
 			View = view;

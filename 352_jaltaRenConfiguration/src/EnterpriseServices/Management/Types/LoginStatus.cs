@@ -52,5 +52,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 		/// </summary>
 		DesktopIgniteDenied = 9,
 		Failure = 10,
+		InvalidApplicationVersion = 11,
 	}
 }

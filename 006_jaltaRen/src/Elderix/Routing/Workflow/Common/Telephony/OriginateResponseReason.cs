@@ -53,5 +53,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Failure = 45,
         SupervisorDNInvalid = 46,
         UnknownValue = 47,
+        DestinationHasDeclined = 48,
+        DestinationIsBusy = 49,
+        YourPhoneIsBusyOffhook = 50,
     }
 }
