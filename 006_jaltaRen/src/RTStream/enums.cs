@@ -78,6 +78,7 @@ namespace jaltaRen.RTStream
         LocalManager = 14,
         SALESFORCE_CONNECTOR_CLIENT = 15,
         SOFTPHONE_CLIENT = 16,
+        ThickClient = 17,
     }
 
     /// <summary>
@@ -454,6 +455,7 @@ namespace jaltaRen.RTStream
         SOFTPHONE_LICENSE_NOT_AVAILABLE = 239,
         UNKNWON_USERNAME = 240,
         VOICE_LICENSE_NOT_AVAILABLE = 241,
+        ProviderTimeout = 242,
     }
 
     /// <summary>

@@ -18,6 +18,11 @@ namespace jaltaRen.Common
         DND = 5,
         LoggedInReady = 6,
         Unknown = 7,
+        Active = 8,
+        Indeterminate = 9,
+        OnBreak = 10,
+        OutOfService = 11,
+        PreLoggedIn = 12,
     }
 
     /// <summary>
@@ -432,6 +437,8 @@ namespace jaltaRen.Common
         Conference = 19,
         Record = 20,
         Stop = 21,
+        Normal = 22,
+        Observe = 23,
     }
 
 

@@ -77,5 +77,6 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         Elderix5000GA = 50,
         SIPFlow = 51,
         SIPFlowV5 = 52,
+        SkypeForBusiness = 53,
     }
 }

@@ -26,5 +26,11 @@ namespace jaltaRen.Storage.Common.Models
         WebCallback = 11,
         Facebook = 12,
         Twitter = 13,
+        Unspecified = 14,
+        VoiceMail = 15,
+        IM = 16,
+        Mail = 17,
+        UC = 18,
+        WebForm = 19,
     }
 }

@@ -56,5 +56,8 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         NotAvailable = 48,
         Originated = 49,
         SupervisorDND = 50,
+        DestinationHasDeclined = 51,
+        DestinationIsBusy = 52,
+        YourPhoneIsBusyOffhook = 53,
     }
 }
