@@ -65,6 +65,21 @@ namespace jaltaRen.Tests.Controls
         [Fact]
         public void The_paged_list_shows_a_page_at_a_time_and_a_letter_keeps_the_names_that_start_with_it()
         {
+            // As in the program, the worker reports back on the form's thread, which DoEvents below pumps.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Paged_list();
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        private void Paged_list()
+        {
             using (var form = new Form())
             {
                 var list = new GroupingFilteredPagedList { Dock = DockStyle.Fill, PageSize = 2, SortByColumnName = "Name" };

@@ -88,6 +88,21 @@ namespace jaltaRen.Tests.YourSiteExplorer
         [Fact]
         public void The_schedule_grid_gets_the_value_once_ready_and_its_OK_reads_the_grid()
         {
+            // As in the program, the worker reports back on the form's thread, which DoEvents below pumps.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Schedule_grid();
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        private void Schedule_grid()
+        {
             using (var form = new Form())
             {
                 var gridValues = new List<string>();
