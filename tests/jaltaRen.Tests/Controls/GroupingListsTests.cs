@@ -66,15 +66,9 @@ namespace jaltaRen.Tests.Controls
         public void The_paged_list_shows_a_page_at_a_time_and_a_letter_keeps_the_names_that_start_with_it()
         {
             // As in the program, the worker reports back on the form's thread, which DoEvents below pumps.
-            var context = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            try
+            using (new FormThreadContext())
             {
                 Paged_list();
-            }
-            finally
-            {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 

@@ -7,6 +7,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.CustomControls;
+using jaltaRen.Tests.Controls;
 using Xunit;
 using YourSiteExplorer.NestedDesignerHost;
 
@@ -89,15 +90,9 @@ namespace jaltaRen.Tests.YourSiteExplorer
         public void The_schedule_grid_gets_the_value_once_ready_and_its_OK_reads_the_grid()
         {
             // As in the program, the worker reports back on the form's thread, which DoEvents below pumps.
-            var context = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            try
+            using (new FormThreadContext())
             {
                 Schedule_grid();
-            }
-            finally
-            {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 
